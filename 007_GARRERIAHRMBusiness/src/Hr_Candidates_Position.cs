@@ -116,7 +116,7 @@ ListLevel=GARRERIA.ShareBusiness.HR.Hr_Permission_Approval.GetPermission(GARRERI
 /// condition the query returns no rows. The idvalue matched here is a Candidates_ID, not the
 /// primary key.
 /// </summary>
-public override void LoadDataByID(object idvalue) {string sqlstr="Select * from Hr_Candidates_Position Where 1=0 ";sqlstr=GARRERIA.ShareBusiness.Basic.StringUtil.AddWhereOr(sqlstr,"Candidates_ID="+GARRERIAMain.Param("Candidates_ID"));
+public override void LoadDataByID(object idvalue) {string sqlstr="Select * from Hr_Candidates_Position Where 1=0 ";sqlstr=GARRERIA.ShareBusiness.Basic.StringUtil.AddWhereOr(sqlstr,"Candidates_ID="+GARRERIAMain.BuildParameterName("Candidates_ID"));
 System.Data.Common.DbCommand cmd=GARRERIAMain.DbMain.GetSqlStringCommand(sqlstr);GARRERIAMain.DbMain.AddInParameter(cmd,"Candidates_ID", DbType.String, idvalue);
 if(this.DataTable!=null){this.DataTable.Clear();}
 GARRERIAMain.DbMain.LoadDataSet(cmd,this.DataSet,TableName);DataTable=DataSet.Tables[TableName];LoadOtherDm();ListLevel=GARRERIA.ShareBusiness.HR.Hr_Permission_Approval.GetPermission(GARRERIAMain, GARRERIA.ShareBusiness.HR.Hr_Permission_Approval_Type.Hr_Candidates_Position);}
@@ -130,8 +130,8 @@ GARRERIAMain.DbMain.LoadDataSet(cmd,this.DataSet,TableName);DataTable=DataSet.Ta
 /// The group check is not case-sensitive. The parameters are added even when their conditions are
 /// skipped.
 /// </summary>
-public void LoadDataProfile(){String SQLstr="Select * from Hr_Candidates_Position Where 1=0 ";if (!string.IsNullOrEmpty(Candidates_ID)) {SQLstr=StringUtil.AddWhereOr(SQLstr,"Candidates_ID="+GARRERIAMain.Param("Candidates_ID"));}
-if(!GARRERIAMain.UserInfo.UserGroupID.ToUpper().Equals("ADMINGROUP")){SQLstr =GARRERIA.ShareBusiness.Basic.StringUtil.AddWhereOr(SQLstr,"Employee_ID="+GARRERIAMain.Param("Employee_ID"));}
+public void LoadDataProfile(){String SQLstr="Select * from Hr_Candidates_Position Where 1=0 ";if (!string.IsNullOrEmpty(Candidates_ID)) {SQLstr=StringUtil.AddWhereOr(SQLstr,"Candidates_ID="+GARRERIAMain.BuildParameterName("Candidates_ID"));}
+if(!GARRERIAMain.UserInfo.UserGroupID.ToUpper().Equals("ADMINGROUP")){SQLstr =GARRERIA.ShareBusiness.Basic.StringUtil.AddWhereOr(SQLstr,"Employee_ID="+GARRERIAMain.BuildParameterName("Employee_ID"));}
 System.Data.Common.DbCommand cmd=GARRERIAMain.DbMain.GetSqlStringCommand(SQLstr);GARRERIAMain.DbMain.AddInParameter(cmd,"Candidates_ID", DbType.String, Candidates_ID);GARRERIAMain.DbMain.AddInParameter(cmd,"Employee_ID", DbType.String, GARRERIAMain.UserInfo.EmployeeId);GARRERIAMain.DbMain.AddInParameter(cmd,"Desicion_ID_Level4", DbType.String, GARRERIAMain.UserInfo.EmployeeId);GARRERIAMain.DbMain.AddInParameter(cmd,"Desicion_ID_Level5", DbType.String, GARRERIAMain.UserInfo.EmployeeId);
 GARRERIAMain.DbMain.LoadDataSet(cmd,this.DataSet,TableName);DataTable=DataSet.Tables[TableName];LoadOtherDm();ListLevel=GARRERIA.ShareBusiness.HR.Hr_Permission_Approval.GetPermission(GARRERIAMain, GARRERIA.ShareBusiness.HR.Hr_Permission_Approval_Type.Hr_Candidates_Position);}
 public override DataRow AddNew() {DataRow row=base.AddNew();if(tranId!=null){if(tranId.Length>255){row["Plan_Tran_ID"]=tranId;}}
@@ -427,7 +427,7 @@ if (this.DataTable.Rows.Count > 0) {DataRow Recruitment =DataSet.Tables["Hr_Recr
 /// Returns true when the candidate has at least one application row in the database. Unsaved rows
 /// are not counted.
 /// </summary>
-public static bool CheckCandidatesPosition(string candidates_id, GARRERIA.Base.Systems.GARRERIAMain garreriaMain) {String SQlQuery  ="Select * from Hr_Candidates_Position Where Candidates_ID="+garreriaMain.Param("Candidates_ID");System.Data.Common.DbCommand cmd=garreriaMain.DbMain.GetSqlStringCommand(SQlQuery);garreriaMain.DbMain.AddInParameter(cmd,"Candidates_ID",DbType.String,candidates_id);DataTable dt=garreriaMain.DbMain.LoadDataTable(cmd,"Hr_Candidates_Position");
+public static bool CheckCandidatesPosition(string candidates_id, GARRERIA.Base.Systems.GARRERIAMain garreriaMain) {String SQlQuery  ="Select * from Hr_Candidates_Position Where Candidates_ID="+garreriaMain.BuildParameterName("Candidates_ID");System.Data.Common.DbCommand cmd=garreriaMain.DbMain.GetSqlStringCommand(SQlQuery);garreriaMain.DbMain.AddInParameter(cmd,"Candidates_ID",DbType.String,candidates_id);DataTable dt=garreriaMain.DbMain.LoadDataTable(cmd,"Hr_Candidates_Position");
 if (dt.Rows.Count > 0)
 {
     return true;
@@ -440,7 +440,7 @@ else
 }
 public static Guid Check_Prkey_Candidates(GARRERIA.Base.Systems.GARRERIAMain garreriaMain, string candidates_id)
 {
-    string SQlQuery = "Select * from Hr_Candidates_Position Where Candidates_ID=" + garreriaMain.Param("Candidates_ID");
+    string SQlQuery = "Select * from Hr_Candidates_Position Where Candidates_ID=" + garreriaMain.BuildParameterName("Candidates_ID");
     System.Data.Common.DbCommand Command = garreriaMain.DbMain.GetSqlStringCommand(SQlQuery);
     garreriaMain.DbMain.AddInParameter(Command, "Candidates_ID", DbType.String, candidates_id);
     DataTable dt = garreriaMain.DbMain.LoadDataTable(Command, "Hr_Candidates_Position");
@@ -464,14 +464,14 @@ public static Guid Check_Prkey_Candidates(GARRERIA.Base.Systems.GARRERIAMain gar
 /// Updates only the final Status inside the caller's transaction. The level columns and the
 /// candidate's status are not changed.
 /// </summary>
-public static void Swicth_Status_Candidates_Position(GARRERIA.Base.Systems.GARRERIAMain garreriaMain, string pr_key, string status, System.Data.Common.DbTransaction tran) {string SQlQuery=string.Empty;System.Data.Common.DbCommand cmd = null;SQlQuery = string.Concat("Update Hr_Candidates_Position SET Status=", garreriaMain.Param("Status"), " Where Hr_Candidates_Position_ID=", garreriaMain.Param("Hr_Candidates_Position_ID"));
+public static void Swicth_Status_Candidates_Position(GARRERIA.Base.Systems.GARRERIAMain garreriaMain, string pr_key, string status, System.Data.Common.DbTransaction tran) {string SQlQuery=string.Empty;System.Data.Common.DbCommand cmd = null;SQlQuery = string.Concat("Update Hr_Candidates_Position SET Status=", garreriaMain.BuildParameterName("Status"), " Where Hr_Candidates_Position_ID=", garreriaMain.BuildParameterName("Hr_Candidates_Position_ID"));
 cmd=garreriaMain.DbMain.GetSqlStringCommand(SQlQuery);garreriaMain.DbMain.AddInParameter(cmd,"Status",DbType.String,status);garreriaMain.DbMain.AddInParameter(cmd,"Hr_Candidates_Position_ID",DbType.String, pr_key);
 int status_code_row = garreriaMain.DbMain.ExecuteNonQuery(cmd, tran);
 }
 /// <summary>
 /// Runs the same update without a transaction.
 /// </summary>
-public static void Swicth_Status_Candidates_Position(GARRERIA.Base.Systems.GARRERIAMain garreriaMain, string pr_key, string status) {string SQlQuery=string.Empty;System.Data.Common.DbCommand cmd=null;SQlQuery =string.Concat("Update Hr_Candidates_Position SET Status=", garreriaMain.Param("Status"), " Where Hr_Candidates_Position_ID=", garreriaMain.Param("Hr_Candidates_Position_ID"));
+public static void Swicth_Status_Candidates_Position(GARRERIA.Base.Systems.GARRERIAMain garreriaMain, string pr_key, string status) {string SQlQuery=string.Empty;System.Data.Common.DbCommand cmd=null;SQlQuery =string.Concat("Update Hr_Candidates_Position SET Status=", garreriaMain.BuildParameterName("Status"), " Where Hr_Candidates_Position_ID=", garreriaMain.BuildParameterName("Hr_Candidates_Position_ID"));
 cmd=garreriaMain.DbMain.GetSqlStringCommand(SQlQuery);garreriaMain.DbMain.AddInParameter(cmd,"Status",DbType.String,status);garreriaMain.DbMain.AddInParameter(cmd,"Hr_Candidates_Position_ID",DbType.String,pr_key);
 int status_code_row = garreriaMain.DbMain.ExecuteNonQuery(cmd);
 }
@@ -489,4 +489,4 @@ return string.Empty;}
 public string Group_Receive_Mail(GARRERIA.Base.Systems.GARRERIAMain ftsmain) {
 // The employee ids are joined with ";" and no separator comes first, so one approver gives "E1"
 // and two give "E1;E2". No match gives an empty string.
-string order_der = string.Empty;string strresult=String.Empty;string sqlstr=String.Empty;sqlstr="Select * from Hr_Permission_Approval Where Level=" + ftsmain.Param("Level");System.Data.Common.DbCommand cmd=ftsmain.DbMain.GetSqlStringCommand(sqlstr);ftsmain.DbMain.AddInParameter(cmd,"Level",DbType.String,order_der);DataTable dt=ftsmain.DbMain.LoadDataTable(cmd,"Hr_Permission_Approval");foreach(DataRow row in dt.Rows) {if (strresult.Equals(string.Empty)) {strresult=(row["Employee_ID"].ToString());}else{strresult=strresult+";"+row["Employee_ID"].ToString();}}return strresult;}}}
+string order_der = string.Empty;string strresult=String.Empty;string sqlstr=String.Empty;sqlstr="Select * from Hr_Permission_Approval Where Level=" + ftsmain.BuildParameterName("Level");System.Data.Common.DbCommand cmd=ftsmain.DbMain.GetSqlStringCommand(sqlstr);ftsmain.DbMain.AddInParameter(cmd,"Level",DbType.String,order_der);DataTable dt=ftsmain.DbMain.LoadDataTable(cmd,"Hr_Permission_Approval");foreach(DataRow row in dt.Rows) {if (strresult.Equals(string.Empty)) {strresult=(row["Employee_ID"].ToString());}else{strresult=strresult+";"+row["Employee_ID"].ToString();}}return strresult;}}}

@@ -36,7 +36,7 @@ namespace GARRERIA.ReportBase {
             System.Data.DataTable dt = GARRERIAMain.TableManager.LoadOrganizationTable(dsdata, "tb_he_reportinfo");
             // Each group is listed as its name, while the combo's edit value is the
             // reportgroup_code that is saved.
-            this.ftscombocom_reportgroup.Set(GARRERIAMain, "tb_he_reportinfo", dsdata, "reportgroup_code", "reportgroup_name", Base.Controls.ComboComType.EditableValue, true);
+            this.ftscombocom_reportgroup.Set(GARRERIAMain, "tb_he_reportinfo", dsdata, "reportgroup_code", "reportgroup_name", Base.Controls.ComboComType.NameOnly, true);
         }
 
         private void ftsbutton_cancel_Click(object sender, EventArgs e) {

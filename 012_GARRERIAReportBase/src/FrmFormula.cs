@@ -151,7 +151,7 @@ namespace GARRERIA.ReportBase
             Grid.SetMultiLookupTextColumn(subManager.Sys_Report_Formula_Detail.GetFieldInfo("script"));
             Grid.SetMultiLookupTextColumn(subManager.Sys_Report_Formula_Detail.GetFieldInfo("ScriptDetails"));
             Grid.SetComboMultiColumn(subManager.Sys_Report_Formula_Detail.GetFieldInfo("RememberMode"), subManager.DataSet.Tables["Sys_Report_Formula_Columns"], "Columns", "RememberMode",
-                ComboComType.CreateInComboCom, Convert.ToBoolean(GARRERIAConstants.GridVisible.FALSE));
+                ComboComType.NameOnly, Convert.ToBoolean(GARRERIAConstants.GridVisible.FALSE));
             Grid.SetComboColumn(subManager.Sys_Report_Formula_Detail.GetFieldInfo("RememberType"), a);
             Grid.SetNumberColumn(subManager.Sys_Report_Formula_Detail.GetFieldInfo("RememberTarget"), Convert.ToInt32(GARRERIAConstants.GridWidth.C_ACMASTERID));
             Grid.SetNumberColumn(subManager.Sys_Report_Formula_Detail.GetFieldInfo("RememberSource"), Convert.ToInt32(GARRERIAConstants.GridWidth.C_AMOUNT));

@@ -6,6 +6,7 @@ using System.Drawing;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using Support;
+using BoolUnboxer = Support.BoolUnboxer;
 
 namespace GARRERIA.ReportBase
 {

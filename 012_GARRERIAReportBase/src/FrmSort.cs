@@ -79,7 +79,7 @@ namespace GARRERIA.ReportBase
             // so FormatSQLExpression must return the placeholder name that AddInParameter uses.
             // Sorting by the field name gives all five lists the same item order.
             String strSQL = "SELECT " + Md_Report.Report_SortField + " FROM " + Md_Report.ReportSortField + " WHERE " + Md_Report.Report_ID + " = "
-                            + GARRERIAMain.FormatSQLExpression(Md_Report.Report_ID)
+                            + GARRERIAMain.BuildParameterName(Md_Report.Report_ID)
                             + " ORDER BY " + Md_Report.Report_SortField;
 
             DataTable dt = new DataTable();

@@ -54,8 +54,8 @@ namespace GARRERIA.ReportBase
             this.grid.SetTextColumn(DataObject.GetFieldInfo("ReportName_CN"), false, false);
             // The label column follows the UI language: Vietnamese labels for Vietnamese, US
             // labels for every other language.
-            this.grid.SetComboCheckList(DataObject.GetFieldInfo("Total_Column"), DataObject.DataSet.Tables["Tableconstant071"], "FieldValue", (GARRERIA.Base.Systems.Language.VN != this.GARRERIAMain.Language ? "Value_US" : "Value_VN"),  Base.Controls.ComboComType.AutoCompleteType_StartWith, false);
-            this.grid.SetComboCheckList(DataObject.GetFieldInfo("Total_Type"), DataObject.DataSet.Tables["TableTotalType"], "Code", "Name", Base.Controls.ComboComType.AutoCompleteType_StartWith, false);
+            this.grid.SetComboCheckList(DataObject.GetFieldInfo("Total_Column"), DataObject.DataSet.Tables["Tableconstant071"], "FieldValue", (GARRERIA.Base.Systems.Language.VN != this.GARRERIAMain.Language ? "Value_US" : "Value_VN"),  Base.Controls.ComboComType.NameOnly, false);
+            this.grid.SetComboCheckList(DataObject.GetFieldInfo("Total_Type"), DataObject.DataSet.Tables["TableTotalType"], "Code", "Name", Base.Controls.ComboComType.NameOnly, false);
             this.grid.SetTextColumn(DataObject.GetFieldInfo("Value"), false, false);
             grid.SetTextColumn(DataObject.GetFieldInfo("Expression"), false, false);
 

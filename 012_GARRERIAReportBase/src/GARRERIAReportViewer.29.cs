@@ -4,6 +4,7 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Tools;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using Support;
+using BoolUnboxer = Support.BoolUnboxer;
 using System;
 using System.Data.Common;
 using System.Drawing;

@@ -70,4 +70,32 @@ namespace GARRERIA.ReportBase
         public const string Startup_Value_VN = "STARTUP_VALUE_VN";
         public const string Startup_Value_VN_PB = "STARTUP_VALUE_VN_PB";
     }
+
+    /// <summary>
+    /// FORMULA_FLAG of a report row: a plain row, or a total row computed from the others.
+    /// </summary>
+    public enum ReportFormula
+    {
+        NONE = 0,
+        TOTAL = 1
+    }
+
+    /// <summary>
+    /// The label the header and footer layout starts from before it finds its own labels.
+    /// </summary>
+    internal static class LabelHolder
+    {
+        internal static readonly DevExpress.XtraReports.UI.XRLabel Label = new DevExpress.XtraReports.UI.XRLabel();
+    }
+
+    /// <summary>
+    /// New keys of the report tables.
+    /// </summary>
+    internal static class SystemCodeProvider
+    {
+        internal static decimal GetSystemCode(string tablename, GARRERIA.Base.Systems.GARRERIAMainBase ftsmain)
+        {
+            return App.Input.ParameterValues.CalculateNextId(tablename, ftsmain);
+        }
+    }
 }

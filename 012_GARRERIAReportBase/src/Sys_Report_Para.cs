@@ -61,7 +61,7 @@ namespace GARRERIA.ReportBase
                 report_sql = "select " + FieldList + " from " + TableNameOrig;
             }
 
-            report_sql = report_sql + " where " + GARRERIAMain.GetUniqueSql("Report_Id");
+            report_sql = report_sql + " where " + GARRERIAMain.BuildParameterName("Report_Id");
 
             // Clearing first keeps rows from an earlier load out of a reload.
             if (DataTable != null)

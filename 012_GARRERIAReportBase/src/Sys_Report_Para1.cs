@@ -58,7 +58,7 @@ namespace GARRERIA.ReportBase
                 report_sql = "select " + FieldList + " from " + TableNameOrig;
             }
 
-            report_sql = report_sql + " where " + GARRERIAMain.GetUniqueSql("Report_Id");
+            report_sql = report_sql + " where " + GARRERIAMain.BuildParameterName("Report_Id");
 
             // Existing rows are removed so that a reload replaces them rather than adding to them.
             if (DataTable != null)

@@ -65,10 +65,10 @@ namespace GARRERIA.HotelUI.Hotel
         {
             if (mCancelCheckOut)
                 cboGuest.Set(this.GARRERIAMain, Dm_Guest.GetGuestCancelCheckOut(this.GARRERIAMain, mPr_Key_Folio),
-                    "GUEST_ID", "GUEST_NAME",ComboComType.MultiSelect, false);
+                    "GUEST_ID", "GUEST_NAME",ComboComType.NameOnly, false);
             else
                 cboGuest.Set(this.GARRERIAMain, Dm_Guest.GetGuestCheckIn(this.GARRERIAMain, mPr_Key_Folio),
-                    "GUEST_ID", "GUEST_NAME", ComboComType.MultiSelect, false);
+                    "GUEST_ID", "GUEST_NAME", ComboComType.NameOnly, false);
         }
         #endregion
 

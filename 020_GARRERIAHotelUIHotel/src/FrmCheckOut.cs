@@ -72,7 +72,7 @@ namespace GARRERIA.HotelUI.Hotel
         private void SetControls()
         {
             cboGuest.Set(this.GARRERIAMain, Dm_Guest.GetGuestCheckOut(this.GARRERIAMain, mPr_Key_Folio),
-                "GUEST_ID", "GUEST_NAME", ComboComType.MultiSelect, false);
+                "GUEST_ID", "GUEST_NAME", ComboComType.NameOnly, false);
             // Without "All", a folio with exactly one guest left cannot be checked out here; with
             // two guests the button stays enabled.
             if (!mAllowAll && ((System.Data.DataTable)cboGuest.ComboBox.Properties.DataSource).Rows.Count == 1)

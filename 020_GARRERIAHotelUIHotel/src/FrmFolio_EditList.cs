@@ -92,18 +92,18 @@ namespace GARRERIA.HotelUI.Hotel
             grid.SetDateColumn(DataObject.GetFieldInfo("DEPART_DATE"));
             // Combo columns look up their names in DM_ tables of the same DataSet. So each DM_
             // table must be part of the loaded data before the grid is bound.
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("MARKET_ID"), DataObject.DataSet.Tables["DM_MARKET"], "MARKET_NAME", "MARKET_ID", ComboComType.Left, false);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("SEASON_ID"), DataObject.DataSet.Tables["DM_SEASON"], "SEASON_NAME", "SEASON_ID", ComboComType.Left, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("MARKET_ID"), DataObject.DataSet.Tables["DM_MARKET"], "MARKET_NAME", "MARKET_ID", ComboComType.NameOnly, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("SEASON_ID"), DataObject.DataSet.Tables["DM_SEASON"], "SEASON_NAME", "SEASON_ID", ComboComType.NameOnly, false);
 
             grid.SetTextColumn(DataObject.GetFieldInfo("FIRST_NAME"), false);
             grid.SetTextColumn(DataObject.GetFieldInfo("LAST_NAME"), false);
             grid.SetTextColumn(DataObject.GetFieldInfo("ADDRESS"), false);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("COUNTRY_ID"), DataObject.DataSet.Tables["DM_COUNTRY"], "COUNTRY_NAME", "COUNTRY_ID", ComboComType.Left, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("COUNTRY_ID"), DataObject.DataSet.Tables["DM_COUNTRY"], "COUNTRY_NAME", "COUNTRY_ID", ComboComType.NameOnly, false);
 
             grid.SetTextColumn(DataObject.GetFieldInfo("PHONE"), false);
             grid.SetTextColumn(DataObject.GetFieldInfo("FAX"), false);
             grid.SetTextColumn(DataObject.GetFieldInfo("EMAIL"), false);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("ROOM_CLASS_ID"), DataObject.DataSet.Tables["DM_ROOM_CLASS"], "ROOM_CLASS_NAME", "ROOM_CLASS_ID", ComboComType.Left, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("ROOM_CLASS_ID"), DataObject.DataSet.Tables["DM_ROOM_CLASS"], "ROOM_CLASS_NAME", "ROOM_CLASS_ID", ComboComType.NameOnly, false);
 
             // BindData comes after every column is set up.
             grid.BindData();

@@ -232,9 +232,9 @@ namespace GARRERIA.HotelUI.Hotel
         /// </summary>
         private void SetControls()
         {
-            cboCountry_Id.Set(GARRERIAMain, "DM_COUNTRY", DataSet, "COUNTRY_ID", "COUNTRY_NAME", ComboComType.GRID, false, GARRERIA.Base.Controls.GARRERIAComboCom.GARRERIAComboComMode.MODE_COMBOXTOGRID);
-            cboRoom_Class_Id.Set(GARRERIAMain, "DM_ROOM_CLASS", DataSet, "ROOM_CLASS_ID", "ROOM_CLASS_NAME", ComboComType.GRID, false, GARRERIA.Base.Controls.GARRERIAComboCom.GARRERIAComboComMode.MODE_COMBOXTOGRID);
-            cboRoom_Id.Set(GARRERIAMain, "DM_ROOM", DataSet, "ROOM_ID", "ROOM_NAME", ComboComType.GRID, false, GARRERIA.Base.Controls.GARRERIAComboCom.GARRERIAComboComMode.MODE_COMBOXTOGRID);
+            cboCountry_Id.Set(GARRERIAMain, "DM_COUNTRY", DataSet, "COUNTRY_ID", "COUNTRY_NAME", ComboComType.NameOnly, false, GARRERIA.Base.Controls.GARRERIAComboCom.GARRERIAComboComMode.MODE_COMBOXTOGRID);
+            cboRoom_Class_Id.Set(GARRERIAMain, "DM_ROOM_CLASS", DataSet, "ROOM_CLASS_ID", "ROOM_CLASS_NAME", ComboComType.NameOnly, false, GARRERIA.Base.Controls.GARRERIAComboCom.GARRERIAComboComMode.MODE_COMBOXTOGRID);
+            cboRoom_Id.Set(GARRERIAMain, "DM_ROOM", DataSet, "ROOM_ID", "ROOM_NAME", ComboComType.NameOnly, false, GARRERIA.Base.Controls.GARRERIAComboCom.GARRERIAComboComMode.MODE_COMBOXTOGRID);
         }
 
         /// <summary>
@@ -272,10 +272,10 @@ namespace GARRERIA.HotelUI.Hotel
             grid.SetTextColumn(GetFieldInfo("TRAN_ID"), true);
             grid.SetTextColumn(GetFieldInfo("TRAN_NO"), true);
             grid.SetDateColumn(GetFieldInfo("TRAN_DATE"));
-            grid.SetComboMultiColumn(GetFieldInfo("COUNTRY_ID"), DataSet.Tables["DM_COUNTRY"], "COUNTRY_NAME", "COUNTRY_ID", ComboComType.GRID, false);
-            grid.SetComboMultiColumn(GetFieldInfo("MARKET_ID"), DataSet.Tables["DM_MARKET"], "MARKET_NAME", "MARKET_ID", ComboComType.GRID, false);
-            grid.SetComboMultiColumn(GetFieldInfo("ROOM_CLASS_ID"), DataSet.Tables["DM_ROOM_CLASS"], "ROOM_CLASS_NAME", "ROOM_CLASS_ID", ComboComType.GRID, false);
-            grid.SetComboMultiColumn(GetFieldInfo("ROOM_ID"), DataSet.Tables["DM_ROOM"], "ROOM_NAME", "ROOM_ID", ComboComType.GRID, false);
+            grid.SetComboMultiColumn(GetFieldInfo("COUNTRY_ID"), DataSet.Tables["DM_COUNTRY"], "COUNTRY_NAME", "COUNTRY_ID", ComboComType.NameOnly, false);
+            grid.SetComboMultiColumn(GetFieldInfo("MARKET_ID"), DataSet.Tables["DM_MARKET"], "MARKET_NAME", "MARKET_ID", ComboComType.NameOnly, false);
+            grid.SetComboMultiColumn(GetFieldInfo("ROOM_CLASS_ID"), DataSet.Tables["DM_ROOM_CLASS"], "ROOM_CLASS_NAME", "ROOM_CLASS_ID", ComboComType.NameOnly, false);
+            grid.SetComboMultiColumn(GetFieldInfo("ROOM_ID"), DataSet.Tables["DM_ROOM"], "ROOM_NAME", "ROOM_ID", ComboComType.NameOnly, false);
             grid.SetComboMultiColumn(GetFieldInfo("STATUS"), GARRERIA.ShareBusiness.Hotel.HotelEnum.FolioStatusToBind.GetFolioStatusList(GARRERIAMain));
             grid.SetDateColumn(GetFieldInfo("ARRIVE_DATE"));
             grid.SetTextColumn(GetFieldInfo("ARRIVE_TIME"), false);

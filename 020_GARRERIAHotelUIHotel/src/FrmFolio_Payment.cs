@@ -112,7 +112,7 @@ namespace GARRERIA.HotelUI.Hotel
                 this.mHt_Folio_Payment.DataSet.Tables["DM_CURRENCY"],
                 "CURRENCY_NAME",
 				"CURRENCY_ID",
-                ComboComType.OneColumn,
+                ComboComType.NameOnly,
                 false);
             this.grid.SetNumberColumn(this.mHt_Folio_Payment.GetFieldInfo("EXCHANGE_RATE"), decimal_placed);
 

@@ -145,9 +145,9 @@ namespace GARRERIA.HotelUI.Hotel
       grid.SetTextColumn(GetFieldInfo("GUEST_FIRST_NAME"), false);
       grid.SetTextColumn(GetFieldInfo("GUEST_LAST_NAME"), false);
 
-      grid.SetComboMultiColumn(GetFieldInfo("ROOM_CLASS_ID"), DataSet.Tables["DM_ROOM_CLASS"], "ROOM_CLASS_NAME", "ROOM_CLASS_ID", ComboComType.ComboQuery, false);
-      grid.SetComboMultiColumn(GetFieldInfo("ROOM_ID"), DataSet.Tables["DM_ROOM"], "ROOM_NAME", "ROOM_ID", ComboComType.ComboQuery, false);
-      grid.SetComboMultiColumn(GetFieldInfo("GUEST_ID"), DataSet.Tables["DM_GUEST"], "GUEST_LAST_NAME", "GUEST_ID", ComboComType.ComboEdit, false);
+      grid.SetComboMultiColumn(GetFieldInfo("ROOM_CLASS_ID"), DataSet.Tables["DM_ROOM_CLASS"], "ROOM_CLASS_NAME", "ROOM_CLASS_ID", ComboComType.NameOnly, false);
+      grid.SetComboMultiColumn(GetFieldInfo("ROOM_ID"), DataSet.Tables["DM_ROOM"], "ROOM_NAME", "ROOM_ID", ComboComType.NameOnly, false);
+      grid.SetComboMultiColumn(GetFieldInfo("GUEST_ID"), DataSet.Tables["DM_GUEST"], "GUEST_LAST_NAME", "GUEST_ID", ComboComType.NameOnly, false);
       grid.SetDateColumn(GetFieldInfo("GUEST_ARRIVE_DATE"));
       grid.SetTextColumn(GetFieldInfo("GUEST_ARRIVE_TIME"), false);
 
@@ -216,8 +216,8 @@ namespace GARRERIA.HotelUI.Hotel
     /// </summary>
     private void SetControls()
     {
-      cboRoom_Class_Id.Set(GARRERIAMain, "DM_ROOM_CLASS", DataSet, "ROOM_CLASS_ID", "ROOM_CLASS_NAME", ComboComType.ComboQuery, false, GARRERIAComboCom.GARRERIAComboComMode.EditList);
-      cboRoom_Id.Set(GARRERIAMain, "DM_ROOM", DataSet, "ROOM_ID", "ROOM_NAME", ComboComType.ComboQuery, false, GARRERIAComboCom.GARRERIAComboComMode.EditList);
+      cboRoom_Class_Id.Set(GARRERIAMain, "DM_ROOM_CLASS", DataSet, "ROOM_CLASS_ID", "ROOM_CLASS_NAME", ComboComType.NameOnly, false, GARRERIAComboCom.GARRERIAComboComMode.EditList);
+      cboRoom_Id.Set(GARRERIAMain, "DM_ROOM", DataSet, "ROOM_ID", "ROOM_NAME", ComboComType.NameOnly, false, GARRERIAComboCom.GARRERIAComboComMode.EditList);
       cboStatus.Set(HotelEnum.FolioStatusToBind.GetFolioStatusListAddAll(GARRERIAMain));
 
       // As a picker for check-in or for moving a guest's dates, the list is locked to checked-in

@@ -110,15 +110,15 @@ namespace GARRERIA.HotelUI.Hotel
             // Lookup lists are loaded into the same DataSet that holds the record. Each combo
             // stores the id and shows the name.
             this.cboRoomClassId.Set(GARRERIAMain, "DM_ROOM_CLASS", DataObject.DataSet, "ROOM_CLASS_ID", "ROOM_CLASS_NAME",
-                                    ComboComType.ValueDescription, true);
+                                    ComboComType.NameOnly, true);
             this.cboRateTypeId.Set(GARRERIAMain, "DM_RATE_TYPE", DataObject.DataSet, "RATE_TYPE_ID", "RATE_TYPE_NAME",
-                                    ComboComType.ValueDescription, true);
+                                    ComboComType.NameOnly, true);
             this.cboMarketId.Set(GARRERIAMain, "DM_MARKET", DataObject.DataSet, "MARKET_ID", "MARKET_NAME",
-                                    ComboComType.ValueDescription, true);
+                                    ComboComType.NameOnly, true);
             this.cboSeasonId.Set(GARRERIAMain, "DM_SEASON", DataObject.DataSet, "SEASON_ID", "SEASON_NAME",
-                                    ComboComType.ValueDescription, true);
+                                    ComboComType.NameOnly, true);
             this.cboBussinessSourceId.Set(GARRERIAMain, "DM_PR_DETAIL", DataObject.DataSet, "PR_DETAIL_ID", "PR_DETAIL_NAME",
-                                    ComboComType.ValueDescription, true);
+                                    ComboComType.NameOnly, true);
             //Cấu hình hiển thị theo định dạng
             this.txtExtraAdult.SetDecimalPlace(0);
             // Amounts are shown with zero decimal places, the same as the RATE and EXTRA columns

@@ -76,15 +76,15 @@ namespace GARRERIA.HotelUI.Hotel
             // The lookup tables must already be in DataObject.DataSet, because Tables[name] gives
             // null when one is missing.
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("ROOM_CLASS_ID"), DataObject.DataSet.Tables["DM_ROOM_CLASS"], "ROOM_CLASS_NAME",
-                                            "ROOM_CLASS_ID", ComboComType.ValueDescription, false);
+                                            "ROOM_CLASS_ID", ComboComType.NameOnly, false);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("RATE_TYPE_ID"), DataObject.DataSet.Tables["DM_RATE_TYPE"], "RATE_TYPE_NAME",
-                                             "RATE_TYPE_ID", ComboComType.ValueDescription, true);
+                                             "RATE_TYPE_ID", ComboComType.NameOnly, true);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("SEASON_ID"), DataObject.DataSet.Tables["DM_SEASON"], "SEASON_NAME",
-                                            "SEASON_ID", ComboComType.ValueDescription, false);
+                                            "SEASON_ID", ComboComType.NameOnly, false);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("MARKET_ID"), DataObject.DataSet.Tables["DM_MARKET"], "MARKET_NAME",
-                                             "MARKET_ID", ComboComType.ValueDescription, true);
+                                             "MARKET_ID", ComboComType.NameOnly, true);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("BUSINESS_SOURCE_ID"), DataObject.DataSet.Tables["DM_PR_DETAIL"], "PR_DETAIL_NAME",
-                                             "PR_DETAIL_ID", ComboComType.ValueDescription, true);
+                                             "PR_DETAIL_ID", ComboComType.NameOnly, true);
             grid.SetNumberColumn(DataObject.GetFieldInfo("RATE"), 0);
             grid.SetNumberColumn(DataObject.GetFieldInfo("EXTRA_ADULT"),0);
             grid.SetNumberColumn(DataObject.GetFieldInfo("EXTRA_CHILD"),0);

@@ -290,7 +290,7 @@ namespace GARRERIA.HotelUI.Hotel
             this.grid.SetTextColumn(this.ht_booking_manager.ht_booking_detail.GetFieldInfo("PR_KEY"), false);
             this.grid.SetTextColumn(this.ht_booking_manager.ht_booking_detail.GetFieldInfo("FR_KEY"), false);
             this.grid.SetNumberColumn(this.ht_booking_manager.ht_booking_detail.GetFieldInfo("LIST_ORDER"), 0);
-            this.grid.SetComboMultiColumn(this.ht_booking_manager.ht_booking_detail.GetFieldInfo("ROOM_CLASS_ID"), this.ht_booking_manager.DataSet.Tables["DM_ROOM_CLASS"], "ROOM_CLASS_NAME", "ROOM_CLASS_ID", ComboComType.ReadOnly, false);
+            this.grid.SetComboMultiColumn(this.ht_booking_manager.ht_booking_detail.GetFieldInfo("ROOM_CLASS_ID"), this.ht_booking_manager.DataSet.Tables["DM_ROOM_CLASS"], "ROOM_CLASS_NAME", "ROOM_CLASS_ID", ComboComType.NameOnly, false);
             this.grid.SetNumberColumn(this.ht_booking_manager.ht_booking_detail.GetFieldInfo("NUMBER_ROOM"), 0);
             this.grid.SetNumberColumn(this.ht_booking_manager.ht_booking_detail.GetFieldInfo("NUMBER_ROOM_AVAIL"), 0);
             this.grid.SetTextColumn(this.ht_booking_manager.ht_booking_detail.GetFieldInfo("DESCRIPTION"), false);
@@ -321,12 +321,12 @@ namespace GARRERIA.HotelUI.Hotel
         /// </summary>
         public override void SetControls()
         {
-            this.txtCountryID.Set(GARRERIAMain, "DM_COUNTRY", ht_booking_manager.DataSet, "COUNTRY_ID", "COUNTRY_NAME", ComboComType.ReadOnly, true);
-            this.txtCurrency_ID.Set(GARRERIAMain, "DM_CURRENCY", ht_booking_manager.DataSet, "CURRENCY_ID", "CURRENCY_NAME", ComboComType.ReadOnly, true);
-            this.txtMarket_ID.Set(GARRERIAMain, "DM_MARKET", ht_booking_manager.DataSet, "MARKET_ID", "MARKET_NAME", ComboComType.ReadOnly, true);
+            this.txtCountryID.Set(GARRERIAMain, "DM_COUNTRY", ht_booking_manager.DataSet, "COUNTRY_ID", "COUNTRY_NAME", ComboComType.NameOnly, true);
+            this.txtCurrency_ID.Set(GARRERIAMain, "DM_CURRENCY", ht_booking_manager.DataSet, "CURRENCY_ID", "CURRENCY_NAME", ComboComType.NameOnly, true);
+            this.txtMarket_ID.Set(GARRERIAMain, "DM_MARKET", ht_booking_manager.DataSet, "MARKET_ID", "MARKET_NAME", ComboComType.NameOnly, true);
             this.txtVat_Tax_Id.Set(GARRERIAMain, ht_booking_manager.DataSet, "DM_VAT_TAX", true);
-            this.txtRate_Type_ID.Set(GARRERIAMain, "DM_RATE_TYPE", ht_booking_manager.DataSet, "RATE_TYPE_ID", "RATE_TYPE_NAME", ComboComType.ReadOnly, true);
-            this.txtSeason_ID.Set(GARRERIAMain, "DM_SEASON", ht_booking_manager.DataSet, "SEASON_ID", "SEASON_NAME", ComboComType.ReadOnly, true);
+            this.txtRate_Type_ID.Set(GARRERIAMain, "DM_RATE_TYPE", ht_booking_manager.DataSet, "RATE_TYPE_ID", "RATE_TYPE_NAME", ComboComType.NameOnly, true);
+            this.txtSeason_ID.Set(GARRERIAMain, "DM_SEASON", ht_booking_manager.DataSet, "SEASON_ID", "SEASON_NAME", ComboComType.NameOnly, true);
             this.txtDiscount_Type.Set(HotelEnum.DiscountTypeToBind.GetDiscountTypeList(GARRERIAMain));
             this.txtCommision_Type.Set(HotelEnum.CommissionTypeToBind.GetCommissionTypeList(GARRERIAMain));
             this.txtPr_detail_ID.Set(GARRERIAMain, ht_booking_manager.DataSet, "DM_PR_DETAIL", ListType.AllowAddAndEdit, false);

@@ -560,15 +560,15 @@ namespace GARRERIA.HotelUI.Hotel
 		public override void SetControls() 
 		{
 			#region Booking info
-			txtCurrency_ID.Set(this.GARRERIAMain,"DM_CURRENCY",ht_booking_individual_manager.DataSet,"CURRENCY_ID","CURRENCY_NAME",ComboComType.List, true);
+			txtCurrency_ID.Set(this.GARRERIAMain,"DM_CURRENCY",ht_booking_individual_manager.DataSet,"CURRENCY_ID","CURRENCY_NAME",ComboComType.NameOnly, true);
 
-			txtMarket_ID.Set(this.GARRERIAMain, "DM_MARKET", ht_booking_individual_manager.DataSet, "MARKET_ID", "MARKET_NAME", ComboComType.List, true);
+			txtMarket_ID.Set(this.GARRERIAMain, "DM_MARKET", ht_booking_individual_manager.DataSet, "MARKET_ID", "MARKET_NAME", ComboComType.NameOnly, true);
 
-			txtSeason_ID.Set(this.GARRERIAMain, "DM_SEASON", ht_booking_individual_manager.DataSet, "SEASON_ID", "SEASON_NAME",ComboComType.List, true);
+			txtSeason_ID.Set(this.GARRERIAMain, "DM_SEASON", ht_booking_individual_manager.DataSet, "SEASON_ID", "SEASON_NAME",ComboComType.NameOnly, true);
 
-			txtRate_Type_ID.Set(this.GARRERIAMain, "DM_RATE_TYPE", ht_booking_individual_manager.DataSet, "RATE_TYPE_ID", "RATE_TYPE_NAME", ComboComType.List, true);
+			txtRate_Type_ID.Set(this.GARRERIAMain, "DM_RATE_TYPE", ht_booking_individual_manager.DataSet, "RATE_TYPE_ID", "RATE_TYPE_NAME", ComboComType.NameOnly, true);
 
-			txtcboRoom_Class_ID.Set(this.GARRERIAMain, "DM_ROOM_CLASS", ht_booking_individual_manager.DataSet, "ROOM_CLASS_ID", "ROOM_CLASS_NAME", ComboComType.List, true);
+			txtcboRoom_Class_ID.Set(this.GARRERIAMain, "DM_ROOM_CLASS", ht_booking_individual_manager.DataSet, "ROOM_CLASS_ID", "ROOM_CLASS_NAME", ComboComType.NameOnly, true);
 			            
 			txtDiscount_Type.Set(HotelEnum.DiscountTypeToBind.GetDiscountTypeList(this.GARRERIAMain));
 			
@@ -582,11 +582,11 @@ namespace GARRERIA.HotelUI.Hotel
 			
 			txtcboGender.Set(HotelEnum.GenderToBind.GetGenderList(GARRERIAMain));
 			
-			txtcboCountryID.Set(GARRERIAMain, "DM_COUNTRY", ht_booking_individual_manager.DataSet, "COUNTRY_ID", "COUNTRY_NAME", ComboComType.List, true);
+			txtcboCountryID.Set(GARRERIAMain, "DM_COUNTRY", ht_booking_individual_manager.DataSet, "COUNTRY_ID", "COUNTRY_NAME", ComboComType.NameOnly, true);
 			
-			txtcboNationality.Set(GARRERIAMain, "DM_NATIONALITY", ht_booking_individual_manager.DataSet, "NATIONALITY_ID", "NATIONALITY_NAME", ComboComType.List, true);
+			txtcboNationality.Set(GARRERIAMain, "DM_NATIONALITY", ht_booking_individual_manager.DataSet, "NATIONALITY_ID", "NATIONALITY_NAME", ComboComType.NameOnly, true);
 			
-			txtcboReligion.Set(GARRERIAMain, "DM_RELIGION", ht_booking_individual_manager.DataSet, "RELIGION_ID", "RELIGION_NAME", ComboComType.List, true);
+			txtcboReligion.Set(GARRERIAMain, "DM_RELIGION", ht_booking_individual_manager.DataSet, "RELIGION_ID", "RELIGION_NAME", ComboComType.NameOnly, true);
 			
 			txtcboIdentityType.Set(HotelEnum.Identity_TypeToBind.GetIdentityTypeList(GARRERIAMain));
 			

@@ -149,9 +149,9 @@ namespace GARRERIA.HotelUI.Hotel
         private void SetControls()
         {
             /// Country
-            cboCountry_Id.Set(base.GARRERIAMain, "DM_COUNTRY", base.DataSet, "COUNTRY_ID", "COUNTRY_NAME", ComboComType.CheckValidate, false, GARRERIAComboCom.GARRERIAComboComMode.Handle);
+            cboCountry_Id.Set(base.GARRERIAMain, "DM_COUNTRY", base.DataSet, "COUNTRY_ID", "COUNTRY_NAME", ComboComType.NameOnly, false, GARRERIAComboCom.GARRERIAComboComMode.Handle);
             /// Market
-            cboMarket_Id.Set(base.GARRERIAMain, "DM_MARKET", base.DataSet, "MARKET_ID", "MARKET_NAME", ComboComType.CheckValidate, false, GARRERIAComboCom.GARRERIAComboComMode.Handle);
+            cboMarket_Id.Set(base.GARRERIAMain, "DM_MARKET", base.DataSet, "MARKET_ID", "MARKET_NAME", ComboComType.NameOnly, false, GARRERIAComboCom.GARRERIAComboComMode.Handle);
         }
 
         /// <summary>

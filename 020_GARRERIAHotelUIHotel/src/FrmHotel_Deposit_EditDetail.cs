@@ -102,10 +102,10 @@ namespace GARRERIA.HotelUI.Hotel
         }
         public override void SetControls()
         {
-            cboPaymentMethod.Set(this.GARRERIAMain, "DM_PAYMENT_METHOD", this.DataObject.DataSet, "PAYMENT_METHOD_ID", "PAYMENT_METHOD_NAME", ComboComType.ComboCom, false);
-            cboCurrencyId.Set(this.GARRERIAMain, "DM_CURRENCY", this.DataObject.DataSet, "CURRENCY_ID", "CURRENCY_NAME", ComboComType.ComboCom, false);
-            cboPr_Key_Link.Set(this.GARRERIAMain, "DM_PR_KEY_LINK", this.DataObject.DataSet, "PR_KEY", "ROOM_NAME", ComboComType.ComboCom, false);
-            cboRoom_Id.Set(this.GARRERIAMain, "DM_ROOM", this.DataObject.DataSet, "ROOM_ID", "ROOM_NAME", ComboComType.ComboCom, false);
+            cboPaymentMethod.Set(this.GARRERIAMain, "DM_PAYMENT_METHOD", this.DataObject.DataSet, "PAYMENT_METHOD_ID", "PAYMENT_METHOD_NAME", ComboComType.NameOnly, false);
+            cboCurrencyId.Set(this.GARRERIAMain, "DM_CURRENCY", this.DataObject.DataSet, "CURRENCY_ID", "CURRENCY_NAME", ComboComType.NameOnly, false);
+            cboPr_Key_Link.Set(this.GARRERIAMain, "DM_PR_KEY_LINK", this.DataObject.DataSet, "PR_KEY", "ROOM_NAME", ComboComType.NameOnly, false);
+            cboRoom_Id.Set(this.GARRERIAMain, "DM_ROOM", this.DataObject.DataSet, "ROOM_ID", "ROOM_NAME", ComboComType.NameOnly, false);
            
 
             cboDepositType.Set(DepositTypeToBind.GetDepositTypeList(this.GARRERIAMain));

@@ -84,16 +84,16 @@ namespace GARRERIA.HotelUI.Hotel
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo("PR_KEY"), false);
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo("PR_KEY_LINK"), false);
             this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("ROOM_ID"),this.DataObject.DataSet.Tables["DM_ROOM"],
-                "ROOM_NAME", "ROOM_ID", GARRERIA.Base.Controls.ComboComType.ComboCom, false);
+                "ROOM_NAME", "ROOM_ID", GARRERIA.Base.Controls.ComboComType.NameOnly, false);
             this.grid.SetDateColumn(this.DataObject.GetFieldInfo("DEPOSIT_DATE"));
            
             this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("DEPOSIT_TYPE"),
                   DepositTypeToBind.GetDepositTypeList( this.GARRERIAMain));
             this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("PAYMENT_METHOD_ID"),
                this.DataObject.DataSet.Tables["DM_PAYMENT_METHOD"],
-               "PAYMENT_METHOD_NAME", "PAYMENT_METHOD_ID", GARRERIA.Base.Controls.ComboComType.ComboCom, true);
+               "PAYMENT_METHOD_NAME", "PAYMENT_METHOD_ID", GARRERIA.Base.Controls.ComboComType.NameOnly, true);
             this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("CURRENCY_ID"), this.DataObject.DataSet.Tables["DM_CURRENCY"],
-               "CURRENCY_NAME", "CURRENCY_ID", GARRERIA.Base.Controls.ComboComType.ComboCom, true);
+               "CURRENCY_NAME", "CURRENCY_ID", GARRERIA.Base.Controls.ComboComType.NameOnly, true);
             this.grid.SetNumberColumn(this.DataObject.GetFieldInfo("EXCHANGE_RATE"), decimalexchangerate);
             // The original amount and the main-currency amount use separate decimal settings,
             // TPSTNTE and TPSTVND.

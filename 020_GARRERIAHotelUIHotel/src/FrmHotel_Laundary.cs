@@ -181,7 +181,7 @@ namespace GARRERIA.HotelUI.Hotel
 
             // The row VAT column looks up its names in DM_VAT_TAX from the detail DataSet, the
             // same table the header VAT box searches.
-            grid.SetComboMultiColumn(mHt_Laundary_Manager.mHt_Laundary_Detail.GetFieldInfo("VAT_TAX_ID"), mHt_Laundary_Manager.mHt_Laundary_Detail.DataSet.Tables["DM_VAT_TAX"], "VAT_TAX_NAME", "VAT_TAX_ID", GARRERIA.Base.Controls.ComboComType.Cbo2ColumnType, true);
+            grid.SetComboMultiColumn(mHt_Laundary_Manager.mHt_Laundary_Detail.GetFieldInfo("VAT_TAX_ID"), mHt_Laundary_Manager.mHt_Laundary_Detail.DataSet.Tables["DM_VAT_TAX"], "VAT_TAX_NAME", "VAT_TAX_ID", GARRERIA.Base.Controls.ComboComType.NameOnly, true);
             grid.SetNumberColumn(mHt_Laundary_Manager.mHt_Laundary_Detail.GetFieldInfo("VAT_TAX_RATE"));
             grid.SetNumberColumn(mHt_Laundary_Manager.mHt_Laundary_Detail.GetFieldInfo("VAT_TAX_AMOUNT"));
             grid.SetNumberColumn(mHt_Laundary_Manager.mHt_Laundary_Detail.GetFieldInfo("VAT_TAX_AMOUNT_ORIG"));
@@ -342,13 +342,13 @@ namespace GARRERIA.HotelUI.Hotel
         {
             this.txtVat_Tax.Set(this.GARRERIAMain, this.ObjectManager.DataSet, "DM_VAT_TAX",true);
             
-            this.cboRoomId.Set(this.GARRERIAMain, "DM_ROOM", this.ObjectManager.DataSet, "ROOM_ID", "ROOM_NAME", GARRERIA.Base.Controls.ComboComType.Cbo2ColumnType, false);
-            this.cboGuestID.Set(this.GARRERIAMain, "DM_GUEST", this.ObjectManager.DataSet, "GUEST_ID", "GUEST_NAME", GARRERIA.Base.Controls.ComboComType.Cbo2ColumnType, false);
+            this.cboRoomId.Set(this.GARRERIAMain, "DM_ROOM", this.ObjectManager.DataSet, "ROOM_ID", "ROOM_NAME", GARRERIA.Base.Controls.ComboComType.NameOnly, false);
+            this.cboGuestID.Set(this.GARRERIAMain, "DM_GUEST", this.ObjectManager.DataSet, "GUEST_ID", "GUEST_NAME", GARRERIA.Base.Controls.ComboComType.NameOnly, false);
             // The link combo shows ROOM_NAME but stores PR_KEY, the key that DM_PR_KEY_LINK
             // lookups use.
-            this.cboPr_Key_link.Set(this.GARRERIAMain, "DM_PR_KEY_LINK", this.ObjectManager.DataSet, "PR_KEY", "ROOM_NAME", GARRERIA.Base.Controls.ComboComType.Cbo2ColumnType, false);
+            this.cboPr_Key_link.Set(this.GARRERIAMain, "DM_PR_KEY_LINK", this.ObjectManager.DataSet, "PR_KEY", "ROOM_NAME", GARRERIA.Base.Controls.ComboComType.NameOnly, false);
             this.cboStatus.Set(GARRERIA.ShareBusiness.Hotel.HotelEnum.LaundaryStatusToBind.GetLaundaryStatusList(this.GARRERIAMain));
-            this.cboCurrencyId.Set(this.GARRERIAMain, "DM_CURRENCY", this.mHt_Laundary_Manager.DataSet, "CURRENCY_ID", "CURRENCY_NAME", Base.Controls.ComboComType.Cbo2ColumnType,true);           
+            this.cboCurrencyId.Set(this.GARRERIAMain, "DM_CURRENCY", this.mHt_Laundary_Manager.DataSet, "CURRENCY_ID", "CURRENCY_NAME", Base.Controls.ComboComType.NameOnly,true);           
             this.txtTran_No.SetCase(true);
         }
 

@@ -186,7 +186,7 @@ namespace GARRERIA.HotelUI.Hotel
             }
             // The room list is bound to the DM_ROOM table that LoadData put into this DataSet, so
             // LoadData must run first.
-            this.cboRoom.Set(this.GARRERIAMain, "DM_ROOM", this.DataSet, "ROOM_ID", "ROOM_NAME", ComboComType.Value, false, GARRERIAComboCom.GARRERIAComboComMode.Adapter);
+            this.cboRoom.Set(this.GARRERIAMain, "DM_ROOM", this.DataSet, "ROOM_ID", "ROOM_NAME", ComboComType.NameOnly, false, GARRERIAComboCom.GARRERIAComboComMode.Adapter);
         }
         /// <summary>
         /// This rebuilds the grid contents from scratch on every call. With no folio key, rows are

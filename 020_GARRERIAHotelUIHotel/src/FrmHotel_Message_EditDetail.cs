@@ -117,8 +117,8 @@ namespace GARRERIA.HotelUI.Hotel
 
         public override void SetControls()
         {
-            cboGuestId.Set(GARRERIAMain, "DM_GUEST", DataObject.DataSet, "GUEST_ID", "GUEST_LAST_NAME", ComboComType.TextAndValue, false);
-            cboRoomId.Set(GARRERIAMain, "DM_ROOM", DataObject.DataSet, "ROOM_ID", "ROOM_NAME", ComboComType.TextAndValue, false);
+            cboGuestId.Set(GARRERIAMain, "DM_GUEST", DataObject.DataSet, "GUEST_ID", "GUEST_LAST_NAME", ComboComType.NameOnly, false);
+            cboRoomId.Set(GARRERIAMain, "DM_ROOM", DataObject.DataSet, "ROOM_ID", "ROOM_NAME", ComboComType.NameOnly, false);
             cboStatus.Set(HotelEnum.MessageStatusToBind.GetMessageStatusList(GARRERIAMain));
 
             FocusControl = cboRoomId;

@@ -114,9 +114,9 @@ namespace GARRERIA.HotelUI.Hotel
 
             grid.SetTextColumn(DataObject.GetFieldInfo(Ht_Message.Ht_MessageEnum.PR_KEY), false);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo(Ht_Message.Ht_MessageEnum.ROOM_ID), DataObject.DataSet.Tables[DmRoom.DM_ROOM],
-                DmRoom.ROOM_NAME, DmRoom.ROOM_ID, ComboComType.OnlyValue, true);
+                DmRoom.ROOM_NAME, DmRoom.ROOM_ID, ComboComType.NameOnly, true);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo(Ht_Message.Ht_MessageEnum.GUEST_ID), DataObject.DataSet.Tables[DmGuest.DM_GUEST],
-                DmGuest.GUEST_LAST_NAME, DmGuest.GUEST_ID, ComboComType.OnlyValue, true);
+                DmGuest.GUEST_LAST_NAME, DmGuest.GUEST_ID, ComboComType.NameOnly, true);
             grid.SetDateColumn(DataObject.GetFieldInfo(Ht_Message.Ht_MessageEnum.MESSAGE_DATE));
             grid.SetNumberColumn(DataObject.GetFieldInfo(Ht_Message.Ht_MessageEnum.MESSAGE_HOUR), 0);
             grid.SetNumberColumn(DataObject.GetFieldInfo(Ht_Message.Ht_MessageEnum.MESSAGE_MINUTE), 0);
@@ -195,7 +195,7 @@ namespace GARRERIA.HotelUI.Hotel
 
         public void SetControls()
         {
-            cboRoomId.Set(GARRERIAMain, DmRoom.DM_ROOM, DataObject.DataSet, DmRoom.ROOM_ID, DmRoom.ROOM_NAME, ComboComType.OnlyValue,
+            cboRoomId.Set(GARRERIAMain, DmRoom.DM_ROOM, DataObject.DataSet, DmRoom.ROOM_ID, DmRoom.ROOM_NAME, ComboComType.NameOnly,
                 false, GARRERIAComboCom.GARRERIAComboComMode.Title);
         }
 

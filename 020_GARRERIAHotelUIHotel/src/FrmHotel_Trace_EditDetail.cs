@@ -84,8 +84,8 @@ namespace GARRERIA.HotelUI.Hotel
         {
             // Both lookups read DM_ORGANIZATION and DM_PR_DETAIL from the same DataSet as the
             // trace rows, so those tables must be loaded with it.
-            this.cboOrganization.Set(this.GARRERIAMain, "DM_ORGANIZATION", this.DataObject.DataSet, "ORGANIZATION_ID", "ORGANIZATION_NAME", ComboComType.DataCombo, false);
-            this.cboResolvedPerson.Set(this.GARRERIAMain, "DM_PR_DETAIL", this.DataObject.DataSet, "PR_DETAIL_ID", "PR_DETAIL_NAME", ComboComType.DataCombo, false);
+            this.cboOrganization.Set(this.GARRERIAMain, "DM_ORGANIZATION", this.DataObject.DataSet, "ORGANIZATION_ID", "ORGANIZATION_NAME", ComboComType.NameOnly, false);
+            this.cboResolvedPerson.Set(this.GARRERIAMain, "DM_PR_DETAIL", this.DataObject.DataSet, "PR_DETAIL_ID", "PR_DETAIL_NAME", ComboComType.NameOnly, false);
             // Status items come from the TraceStatus list. The code below compares the selected
             // value with the enum name, e.g. "UnResolved".
             this.cboStatus.Set(HotelEnum.TraceStatusToBind.GetTraceStatusList(GARRERIAMain));

@@ -69,10 +69,10 @@ namespace GARRERIA.HotelUI.Hotel
             // ORGANIZATION_ID and RESOLVED_PERSON show names looked up from DM_ORGANIZATION and
             // DM_PR_DETAIL in the same DataSet.
             this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("ORGANIZATION_ID"), this.DataObject.DataSet.Tables["DM_ORGANIZATION"],
-                "ORGANIZATION_NAME", "ORGANIZATION_ID", ComboComType.DataCombo, true);
+                "ORGANIZATION_NAME", "ORGANIZATION_ID", ComboComType.NameOnly, true);
 
             this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("RESOLVED_PERSON"), this.DataObject.DataSet.Tables["DM_PR_DETAIL"],
-                "PR_DETAIL_NAME", "PR_DETAIL_ID", ComboComType.DataCombo, true);
+                "PR_DETAIL_NAME", "PR_DETAIL_ID", ComboComType.NameOnly, true);
 
             this.grid.SetDateColumn(this.DataObject.GetFieldInfo("TRACE_DATE"));
             this.grid.SetNumberColumn(this.DataObject.GetFieldInfo("TRACE_HOUR"), 0);
@@ -118,7 +118,7 @@ namespace GARRERIA.HotelUI.Hotel
         public void SetControls()
         {
             this.cboOrganization.Set(this.GARRERIAMain, "DM_ORGANIZATION", this.DataObject.DataSet,
-                "ORGANIZATION_ID", "ORGANIZATION_NAME", ComboComType.DataCombo, false);
+                "ORGANIZATION_ID", "ORGANIZATION_NAME", ComboComType.NameOnly, false);
         }
 
         /// <summary>

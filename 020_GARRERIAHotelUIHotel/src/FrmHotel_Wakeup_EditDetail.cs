@@ -76,8 +76,8 @@ namespace GARRERIA.HotelUI.Hotel
 
         public override void SetControls()
         {
-            cboGuestId.Set(GARRERIAMain, "DM_GUEST", DataObject.DataSet, "GUEST_ID", "GUEST_LAST_NAME", GARRERIA.Base.Controls.ComboComType.Database, false);
-            cboRoomId.Set(GARRERIAMain, "DM_ROOM", DataObject.DataSet, "ROOM_ID", "ROOM_NAME", GARRERIA.Base.Controls.ComboComType.Database, false);
+            cboGuestId.Set(GARRERIAMain, "DM_GUEST", DataObject.DataSet, "GUEST_ID", "GUEST_LAST_NAME", GARRERIA.Base.Controls.ComboComType.NameOnly, false);
+            cboRoomId.Set(GARRERIAMain, "DM_ROOM", DataObject.DataSet, "ROOM_ID", "ROOM_NAME", GARRERIA.Base.Controls.ComboComType.NameOnly, false);
             cboStatus.Set(HotelEnum.WakeupStatusToBind.GetWakeupStatusList(GARRERIAMain));
             base.FocusControl = cboRoomId;
         }

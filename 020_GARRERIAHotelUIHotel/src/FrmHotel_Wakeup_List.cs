@@ -120,8 +120,8 @@ namespace GARRERIA.HotelUI.Hotel
         {
             grid.CreateGrid(DataObject.DataSet, DataObject.DataTable, DataObject.TableName);
             grid.SetTextColumn(DataObject.GetFieldInfo("PR_KEY"), false);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("ROOM_ID"), DataObject.DataSet.Tables["DM_ROOM"], "ROOM_NAME", "ROOM_ID", ComboComType.FourColumn, true);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("GUEST_ID"), DataObject.DataSet.Tables["DM_GUEST"], "GUEST_LAST_NAME", "GUEST_ID", ComboComType.FourColumn, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("ROOM_ID"), DataObject.DataSet.Tables["DM_ROOM"], "ROOM_NAME", "ROOM_ID", ComboComType.NameOnly, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("GUEST_ID"), DataObject.DataSet.Tables["DM_GUEST"], "GUEST_LAST_NAME", "GUEST_ID", ComboComType.NameOnly, true);
             grid.SetDateColumn(DataObject.GetFieldInfo("WAKEUP_DATE"));
             // Hour and minute are shown with zero decimals.
             grid.SetNumberColumn(DataObject.GetFieldInfo("WAKEUP_HOUR"), 0);
@@ -227,7 +227,7 @@ namespace GARRERIA.HotelUI.Hotel
 
         public void SetControls()
         {
-            cboRoomId.Set(GARRERIAMain, "DM_ROOM", DataObject.DataSet, "ROOM_ID", "ROOM_NAME", ComboComType.FourColumn, false, GARRERIAComboCom.GARRERIAComboComMode.Normal);
+            cboRoomId.Set(GARRERIAMain, "DM_ROOM", DataObject.DataSet, "ROOM_ID", "ROOM_NAME", ComboComType.NameOnly, false, GARRERIAComboCom.GARRERIAComboComMode.Normal);
         }
 
         private void Filter()

@@ -98,10 +98,10 @@ namespace GARRERIA.HotelUI.Hotel
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("AREA_CODE_ID"),
                                      DataObject.DataSet.Tables["DM_AREA_CODE"],
                                      "AREA_CODE_NAME", "AREA_CODE_ID",
-                                     ComboComType.ColumnsMode, false);
+                                     ComboComType.NameOnly, false);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("CURRENCY_ID"),
                                      DataObject.DataSet.Tables["DM_CURRENCY"], "CURRENCY_NAME", "CURRENCY_ID",
-                                     ComboComType.ColumnsMode, false);
+                                     ComboComType.NameOnly, false);
             grid.BindData();
         }
 

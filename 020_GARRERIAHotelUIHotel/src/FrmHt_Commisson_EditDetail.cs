@@ -92,7 +92,7 @@ namespace GARRERIA.HotelUI.Hotel
         public override void SetControls()
         {
             cboCommissionType.Set(HotelEnum.CommissionTypeToBind.GetCommissionTypeList(GARRERIAMain));
-            cboBussinessSourceId.Set(GARRERIAMain, "DM_PR_DETAIL", DataObject.DataSet, "PR_DETAIL_ID", "PR_DETAIL_NAME", ComboComType.ColumnsMode, true);
+            cboBussinessSourceId.Set(GARRERIAMain, "DM_PR_DETAIL", DataObject.DataSet, "PR_DETAIL_ID", "PR_DETAIL_NAME", ComboComType.NameOnly, true);
             numCommission.SetDecimalPlace(GARRERIAMain.TPSTVND);
             DateValidDate.DateTime.EditValue = DateTime.Now;
             // Focus starts on the commission type, though business source comes first in tab

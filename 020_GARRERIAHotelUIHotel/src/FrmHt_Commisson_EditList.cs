@@ -45,7 +45,7 @@ namespace GARRERIA.HotelUI.Hotel
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("BUSINESS_SOURCE_ID"),
                                      DataObject.DataSet.Tables["DM_PR_DETAIL"],
                                      "PR_DETAIL_NAME", "PR_DETAIL_ID",
-                                     ComboComType.ColumnsMode, true);
+                                     ComboComType.NameOnly, true);
             // Commission types come from a list built in code, so no lookup table is needed for
             // this column.
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("COMMISSION_TYPE"), HotelEnum.CommissionTypeToBind.GetCommissionTypeList(GARRERIAMain) );

@@ -79,7 +79,7 @@ namespace GARRERIA.HotelUI.Hotel
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("BUSINESS_SOURCE_ID"),
                                      DataObject.DataSet.Tables["DM_PR_DETAIL"],
                                      "PR_DETAIL_NAME", "PR_DETAIL_ID",
-                                     ComboComType.ColumnsMode, true);
+                                     ComboComType.NameOnly, true);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("COMMISSION_TYPE"), HotelEnum.CommissionTypeToBind.GetCommissionTypeList(GARRERIAMain) );
             // Uses TPSTVND decimal places, the same as numCommission on the detail form.
             grid.SetNumberColumn(DataObject.GetFieldInfo("COMMISSION"),GARRERIAMain.TPSTVND);

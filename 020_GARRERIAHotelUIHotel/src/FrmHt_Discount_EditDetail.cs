@@ -94,7 +94,7 @@ namespace GARRERIA.HotelUI.Hotel
             // Discount types are offered from the commission type list, so both share one set of
             // values.
             cboDiscountType.Set(HotelEnum.CommissionTypeToBind.GetCommissionTypeList(GARRERIAMain));
-            cboBussinessSourceId.Set(GARRERIAMain, "DM_PR_DETAIL", DataObject.DataSet, "PR_DETAIL_ID", "PR_DETAIL_NAME", ComboComType.ColumnsMode, true);
+            cboBussinessSourceId.Set(GARRERIAMain, "DM_PR_DETAIL", DataObject.DataSet, "PR_DETAIL_ID", "PR_DETAIL_NAME", ComboComType.NameOnly, true);
             numDiscount.SetDecimalPlace(GARRERIAMain.TPSTVND);
             DateValidDate.DateTime.EditValue = DateTime.Now;
             // Focus starts on the discount type rather than the business source.

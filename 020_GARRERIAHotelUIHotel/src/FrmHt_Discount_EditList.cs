@@ -83,7 +83,7 @@ namespace GARRERIA.HotelUI.Hotel
             // Business sources are picked from the DM_PR_DETAIL table of the same DataSet, showing
             // PR_DETAIL_NAME and storing PR_DETAIL_ID. If that table is absent, Tables returns
             // null and null is passed on.
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("BUSINESS_SOURCE_ID"), DataObject.DataSet.Tables["DM_PR_DETAIL"], "PR_DETAIL_NAME", "PR_DETAIL_ID", ComboComType.Manual, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("BUSINESS_SOURCE_ID"), DataObject.DataSet.Tables["DM_PR_DETAIL"], "PR_DETAIL_NAME", "PR_DETAIL_ID", ComboComType.NameOnly, true);
             // The discount type choices come from HotelEnum.DiscountTypeToBind for the current
             // GARRERIAMain.
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("DISCOUNT_TYPE"), HotelEnum.DiscountTypeToBind.GetDiscountTypeList(this.GARRERIAMain));

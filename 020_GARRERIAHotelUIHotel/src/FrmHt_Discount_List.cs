@@ -106,7 +106,7 @@ namespace GARRERIA.HotelUI.Hotel
             grid.SetTextColumn(DataObject.GetFieldInfo("PR_KEY"), false);
             // Business sources come from DM_PR_DETAIL in the same DataSet, showing PR_DETAIL_NAME
             // and storing PR_DETAIL_ID. A missing table passes null.
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("BUSINESS_SOURCE_ID"), DataObject.DataSet.Tables["DM_PR_DETAIL"], "PR_DETAIL_NAME", "PR_DETAIL_ID", ComboComType.Manual, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("BUSINESS_SOURCE_ID"), DataObject.DataSet.Tables["DM_PR_DETAIL"], "PR_DETAIL_NAME", "PR_DETAIL_ID", ComboComType.NameOnly, true);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("DISCOUNT_TYPE"), HotelEnum.DiscountTypeToBind.GetDiscountTypeList(this.GARRERIAMain));
             // The amount is formatted with the TPSTVND setting, the same as on the edit-list form.
             grid.SetNumberColumn(DataObject.GetFieldInfo("DISCOUNT"), this.GARRERIAMain.TPSTVND);

@@ -119,10 +119,10 @@ namespace GARRERIA.HotelUI.Hotel
             grid.CreateGrid(DataObject.DataSet, DataObject.DataTable, DataObject.TableName);
 
             //Grid in editgrid
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("ROOM_CLASS_ID"), DataObject.DataSet.Tables["DM_ROOM_CLASS"], "ROOM_CLASS_NAME", "ROOM_CLASS_ID", ComboComType.Manual, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("ROOM_CLASS_ID"), DataObject.DataSet.Tables["DM_ROOM_CLASS"], "ROOM_CLASS_NAME", "ROOM_CLASS_ID", ComboComType.NameOnly, false);
             // VAT values are picked from DM_VAT_TAX in the same DataSet, showing VAT_TAX_NAME and
             // storing VAT_TAX_ID.
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("VAT_TAX_ID"), DataObject.DataSet.Tables["DM_VAT_TAX"], "VAT_TAX_NAME", "VAT_TAX_ID", ComboComType.Manual, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("VAT_TAX_ID"), DataObject.DataSet.Tables["DM_VAT_TAX"], "VAT_TAX_NAME", "VAT_TAX_ID", ComboComType.NameOnly, false);
             // ITEM_ID is a lookup text column. GridValidatingCell and GridTextBoxLookup fill
             // ITEM_NAME from DM_ITEM.
             grid.SetLookupTextColumn(DataObject.GetFieldInfo("ITEM_ID"));

@@ -443,7 +443,7 @@ namespace GARRERIA.HotelUI.Hotel
         public override void SetControls()
         {
             this.FocusControl = cboPr_Detail_Id;
-            cboPr_Detail_Id.Set(this.GARRERIAMain, "DM_PR_DETAIL", this.ObjectManager.DataSet, "PR_DETAIL_ID", "PR_DETAIL_NAME", ComboComType.Normal, false);
+            cboPr_Detail_Id.Set(this.GARRERIAMain, "DM_PR_DETAIL", this.ObjectManager.DataSet, "PR_DETAIL_ID", "PR_DETAIL_NAME", ComboComType.NameOnly, false);
             txtAddress.SetTextLength(ht_paymentmanager.Ht_Payment.GetFieldInfo("ADDRESS"));
             txtComments.SetTextLength(ht_paymentmanager.Ht_Payment.GetFieldInfo("COMMENTS"));
             txtContact_Person.SetTextLength(ht_paymentmanager.Ht_Payment.GetFieldInfo("CONTACT_PERSON"));

@@ -50,7 +50,7 @@ namespace GARRERIA.HotelUI.Hotel
             grid.CreateGrid(DataObject.DataSet, DataObject.DataTable, DataObject.TableName);
             // Rooms are shown by ROOM_NAME but stored as ROOM_ID from the cached DM_ROOM table.
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("ROOM_ID"), DataObject.DataSet.Tables["DM_ROOM"],
-                                      "ROOM_NAME", "ROOM_ID", ComboComType.FourColumn, false);
+                                      "ROOM_NAME", "ROOM_ID", ComboComType.NameOnly, false);
             grid.SetDateColumn(DataObject.GetFieldInfo("DAY_START"));
             grid.SetDateColumn(DataObject.GetFieldInfo("DAY_END"));
             grid.SetTextColumn(DataObject.GetFieldInfo("DESCRIPTION"), false);

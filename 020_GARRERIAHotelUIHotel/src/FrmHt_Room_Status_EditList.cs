@@ -80,12 +80,12 @@ namespace GARRERIA.HotelUI.Hotel
         public override void BindGrid()
         {
             this.grid.CreateGrid(DataObject.DataSet, DataObject.DataTable, DataObject.TableName);
-            this.grid.SetComboMultiColumn(DataObject.GetFieldInfo("ROOM_ID"), DataObject.DataSet.Tables["DM_ROOM"], "ROOM_NAME", "ROOM_ID", ComboComType.AutoColumn, false);
+            this.grid.SetComboMultiColumn(DataObject.GetFieldInfo("ROOM_ID"), DataObject.DataSet.Tables["DM_ROOM"], "ROOM_NAME", "ROOM_ID", ComboComType.NameOnly, false);
             this.grid.SetComboMultiColumn(DataObject.GetFieldInfo("ROOM_STATUS"), RoomStatusToBind.GetRoomStatusList1(GARRERIAMain));
-            this.grid.SetComboMultiColumn(DataObject.GetFieldInfo("ROOM_CLASS_ID"), DataObject.DataSet.Tables["DM_ROOM_CLASS"], "ROOM_CLASS_NAME", "ROOM_CLASS_ID", ComboComType.AutoColumn, false);
+            this.grid.SetComboMultiColumn(DataObject.GetFieldInfo("ROOM_CLASS_ID"), DataObject.DataSet.Tables["DM_ROOM_CLASS"], "ROOM_CLASS_NAME", "ROOM_CLASS_ID", ComboComType.NameOnly, false);
             this.grid.SetComboMultiColumn(DataObject.GetFieldInfo("FO_STATUS"), RoomStatusToBind.GetRoomStatusList2(GARRERIAMain));
             this.grid.SetComboMultiColumn(DataObject.GetFieldInfo("RSV_STATUS"), RevervationStatusToBind.GetRevervationStatusList(GARRERIAMain));
-            this.grid.SetComboMultiColumn(DataObject.GetFieldInfo("FLOOR_ID"), DataObject.DataSet.Tables["DM_FLOOR"], "FLOOR_NAME", "FLOOR_ID", ComboComType.AutoColumn, false);
+            this.grid.SetComboMultiColumn(DataObject.GetFieldInfo("FLOOR_ID"), DataObject.DataSet.Tables["DM_FLOOR"], "FLOOR_NAME", "FLOOR_ID", ComboComType.NameOnly, false);
             this.grid.SetCheckHeaderColumn(DataObject.GetFieldInfo("CHECK_TEMP"));
             this.grid.BindData();
             // Handlers are attached after BindData, once the view and its columns exist.

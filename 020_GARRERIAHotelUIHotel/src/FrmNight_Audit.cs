@@ -45,7 +45,7 @@ namespace GARRERIA.HotelUI.Hotel
             grid.CreateGrid(DataObject.DataSet, DataObject.DataTable, DataObject.TableName);
             // Set Các cột hiển thị trên Grid
             grid.SetTextColumn(DataObject.GetFieldInfo("PR_KEY"), false);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("FR_KEY"), DataObject.DataSet.Tables["DM_PR_KEY_LINK"], "ROOM_NAME", "PR_KEY", GARRERIA.Base.Controls.ComboComType.GridExt, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("FR_KEY"), DataObject.DataSet.Tables["DM_PR_KEY_LINK"], "ROOM_NAME", "PR_KEY", GARRERIA.Base.Controls.ComboComType.NameOnly, false);
             grid.SetTextColumn(DataObject.GetFieldInfo("ARRIVE_TIME"), false);
             grid.SetDateColumn(DataObject.GetFieldInfo("TRAN_DATE"));
             grid.SetTextColumn(DataObject.GetFieldInfo("REFERENCE_NO"), false);
@@ -54,13 +54,13 @@ namespace GARRERIA.HotelUI.Hotel
             grid.SetLookupTextColumn(DataObject.GetFieldInfo("ITEM_ID"));
             grid.SetTextColumn(DataObject.GetFieldInfo("ITEM_NAME"), false);
             grid.SetNumberColumn(DataObject.GetFieldInfo("QUANTITY"), nDecQty);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("CURRENCY_ID"), DataObject.DataSet.Tables["DM_CURRENCY"], "CURRENCY_NAME", "CURRENCY_ID", GARRERIA.Base.Controls.ComboComType.GridExt, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("CURRENCY_ID"), DataObject.DataSet.Tables["DM_CURRENCY"], "CURRENCY_NAME", "CURRENCY_ID", GARRERIA.Base.Controls.ComboComType.NameOnly, false);
             grid.SetNumberColumn(DataObject.GetFieldInfo("EXCHANGE_RATE"), nDecExRate);
             grid.SetNumberColumn(DataObject.GetFieldInfo("UNIT_PRICE"), GARRERIAMain.TPDGVND);
             grid.SetNumberColumn(DataObject.GetFieldInfo("UNIT_PRICE_ORIG"), GARRERIAMain.TPDGNTE);
             grid.SetNumberColumn(DataObject.GetFieldInfo("AMOUNT"), GARRERIAMain.TPSTVND);
             grid.SetNumberColumn(DataObject.GetFieldInfo("AMOUNT_ORIG"), GARRERIAMain.TPSTNTE);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("VAT_TAX_ID"), DataObject.DataSet.Tables["DM_VAT_TAX"], "VAT_TAX_NAME", "VAT_TAX_ID", GARRERIA.Base.Controls.ComboComType.GridExt, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("VAT_TAX_ID"), DataObject.DataSet.Tables["DM_VAT_TAX"], "VAT_TAX_NAME", "VAT_TAX_ID", GARRERIA.Base.Controls.ComboComType.NameOnly, false);
             grid.SetPercentColumn(DataObject.GetFieldInfo("VAT_TAX_RATE"),0);
             grid.SetNumberColumn(DataObject.GetFieldInfo("VAT_TAX_AMOUNT"), GARRERIAMain.TPSTVND);
             grid.SetNumberColumn(DataObject.GetFieldInfo("VAT_TAX_AMOUNT_ORIG"), GARRERIAMain.TPSTNTE);
@@ -85,7 +85,7 @@ namespace GARRERIA.HotelUI.Hotel
 
         public override void SetControls()
         {
-            cboBooking_Id.Set(GARRERIAMain, "FILTER_HT_BOOKING", this.DataObject.DataSet, "BOOKING_ID", "BOOKING_NAME", Base.Controls.ComboComType.GridExt, true);
+            cboBooking_Id.Set(GARRERIAMain, "FILTER_HT_BOOKING", this.DataObject.DataSet, "BOOKING_ID", "BOOKING_NAME", Base.Controls.ComboComType.NameOnly, true);
         }
 
         /// <summary>

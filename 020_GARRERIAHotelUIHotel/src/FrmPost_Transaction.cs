@@ -330,10 +330,10 @@ namespace GARRERIA.HotelUI.Hotel
         #region Set control properties
         private void SetControls()
         {
-            cboRoom_Id.Set(GARRERIAMain, "DM_ROOM", mDataSet, "ROOM_ID", "ROOM_NAME", ComboComType.Name, false);
+            cboRoom_Id.Set(GARRERIAMain, "DM_ROOM", mDataSet, "ROOM_ID", "ROOM_NAME", ComboComType.NameOnly, false);
             txtService_Id.Set(GARRERIAMain, mDataSet, "DM_SERVICE", false);
-            cboVat_Tax_Id.Set(GARRERIAMain, "DM_VAT_TAX", mDataSet, "VAT_TAX_ID", "VAT_TAX_NAME", ComboComType.Name, false);
-            cboCurrency_Id.Set(GARRERIAMain, "DM_CURRENCY", mDataSet, "CURRENCY_ID", "CURRENCY_NAME", ComboComType.Name, false);
+            cboVat_Tax_Id.Set(GARRERIAMain, "DM_VAT_TAX", mDataSet, "VAT_TAX_ID", "VAT_TAX_NAME", ComboComType.NameOnly, false);
+            cboCurrency_Id.Set(GARRERIAMain, "DM_CURRENCY", mDataSet, "CURRENCY_ID", "CURRENCY_NAME", ComboComType.NameOnly, false);
             txtUser_Id.Set(GARRERIAMain, mDataSet, "SEC_USER", false);
             lblSplit_No_Name.Text = mSplit_No_Name;
             cboRoom_Id.ComboBox.EditValue = mRoom_Id;

@@ -92,7 +92,7 @@ namespace GARRERIA.HotelUI.Hotel
 		{
 			gridFolio.CreateGrid(mHt_Folio.DataSet, mHt_Folio.DataSet.Tables["HT_FOLIO"], "HT_FOLIO");
 			gridFolio.SetTextColumn(mHt_Folio.GetFieldInfo("PR_KEY"), false);
-			gridFolio.SetComboMultiColumn(mHt_Folio.GetFieldInfo("ROOM_CLASS_ID"), mHt_Folio.DataSet.Tables["DM_ROOM_CLASS"], "ROOM_CLASS_NAME", "ROOM_CLASS_ID", ComboComType.Filter, false);
+			gridFolio.SetComboMultiColumn(mHt_Folio.GetFieldInfo("ROOM_CLASS_ID"), mHt_Folio.DataSet.Tables["DM_ROOM_CLASS"], "ROOM_CLASS_NAME", "ROOM_CLASS_ID", ComboComType.NameOnly, false);
 			gridFolio.SetTextColumn(mHt_Folio.GetFieldInfo("ROOM_ID"), false);
 			gridFolio.SetTextColumn(mHt_Folio.GetFieldInfo("FIRST_NAME"), false);
             gridFolio.SetTextColumn(mHt_Folio.GetFieldInfo("LAST_NAME"), false);
@@ -580,7 +580,7 @@ namespace GARRERIA.HotelUI.Hotel
 
 		private void SetControls()
 		{
-            cboBooking_Id.Set(this.GARRERIAMain, "FILTER_HT_BOOKING", mHt_Folio.DataSet, "BOOKING_ID", "BOOKING_NAME",ComboComType.Filter, false);
+            cboBooking_Id.Set(this.GARRERIAMain, "FILTER_HT_BOOKING", mHt_Folio.DataSet, "BOOKING_ID", "BOOKING_NAME",ComboComType.NameOnly, false);
 		}
 
 		#endregion [INITIALIZE & LOAD DATA] ////////////////////////////////////////

@@ -98,6 +98,8 @@ namespace DevExpress.XtraEditors
 
         public object OldEditValue { get; private set; }
         public BorderStyles BorderStyle { get { return properties.BorderStyle; } set { properties.BorderStyle = value; } }
+        /// <summary>Shortcut for Properties.ReadOnly.</summary>
+        public bool ReadOnly { get { return properties.ReadOnly; } set { properties.ReadOnly = value; } }
         public bool IsModified { get; set; }
         public bool EnterMoveNextControl { get; set; }
         public bool InplaceType { get; set; }
@@ -1272,7 +1274,7 @@ namespace DevExpress.XtraEditors
         public int ImageIndex { get { return ImageOptions.ImageIndex; } set { ImageOptions.ImageIndex = value; } }
         public object ImageList { get { return ImageOptions.ImageList; } set { ImageOptions.ImageList = value; } }
         public HorzAlignment ImageAlignment { get; set; }
-        public BorderStyles ButtonStyle { get; set; }
+        public BorderStyles ButtonStyle { get; set; } = BorderStyles.Default;
         public DialogResult DialogResult { get; set; }
         public bool AllowFocus { get { return GetStyle(ControlStyles.Selectable); } set { SetStyle(ControlStyles.Selectable, value); TabStop = value; } }
         public bool AutoWidthInLayoutControl { get; set; }

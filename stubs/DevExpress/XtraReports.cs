@@ -1108,7 +1108,7 @@ namespace DevExpress.XtraReports.UI
         public void ExportToHtml(Stream stream) { DocumentWriter.WriteHtml(Doc(), stream, DisplayName ?? Name); }
         public void ExportToHtml(string path, HtmlExportOptions options) { ExportToHtml(path); }
         public void ExportToHtml(Stream stream, HtmlExportOptions options) { ExportToHtml(stream); }
-        public void ExportToHtml(Stream stream, Encoding encoding) { var b = (encoding ?? Encoding.UTF8).GetBytes(Encoding.UTF8.GetString(ToHtmlBytes())); stream.Write(b, 0, b.Length); }
+        public void ExportToHtml(Stream stream, Encoding encoding, bool byEncoding = true) { var b = (encoding ?? Encoding.UTF8).GetBytes(Encoding.UTF8.GetString(ToHtmlBytes())); stream.Write(b, 0, b.Length); }
         byte[] ToHtmlBytes() { using (var ms = new MemoryStream()) { DocumentWriter.WriteHtml(Doc(), ms, DisplayName ?? Name); return ms.ToArray(); } }
         public void ExportToMht(string path) { ExportToHtml(path); }
         public void ExportToMht(Stream stream) { ExportToHtml(stream); }

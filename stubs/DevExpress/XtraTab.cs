@@ -119,6 +119,7 @@ namespace DevExpress.XtraTab
         public DefaultBoolean HeaderAutoFill { get; set; }
         public DefaultBoolean ShowTabHeader { get { return ItemSize.Height <= 1 ? DefaultBoolean.False : DefaultBoolean.Default; } set { if (value == DefaultBoolean.False) { Appearance = TabAppearance.FlatButtons; ItemSize = new Size(0, 1); SizeMode = TabSizeMode.Fixed; } } }
         public TabButtonShowMode ClosePageButtonShowMode { get; set; }
+        public TabButtonShowMode HeaderButtonsShowMode { get; set; }
         public string PaintStyleName { get; set; }
         public PageAppearance AppearancePage { get; } = new PageAppearance();
         public LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new LookAndFeel.UserLookAndFeel();

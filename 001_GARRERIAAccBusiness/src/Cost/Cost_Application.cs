@@ -10,7 +10,7 @@ using GARRERIA.Base.Business;
 
 namespace GARRERIA.AccBusiness.Cost
 {
-    public class Cost_Application : ObjectBase
+    public partial class Cost_Application : ObjectBase
     {
         public Cost_Application(GARRERIAMain ftsmain) : base(ftsmain, "Cost_Application")
         {

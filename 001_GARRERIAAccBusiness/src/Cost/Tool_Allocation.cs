@@ -12,7 +12,7 @@ using GARRERIA.Base.Utilities;
 
 namespace GARRERIA.AccBusiness.Cost
 {
-    public class Tool_Allocation : ObjectBase
+    public partial class Tool_Allocation : ObjectBase
     {
         ReportPeriod mDataPeriod;
         Tool_Allocation_Detail mTool_Allocation_Detail;

@@ -11,7 +11,6 @@ using System.Data.SqlClient;
 using System.Net.Http;
 using Newtonsoft.Json;
 using GARRERIA.ShareBusiness.Acc;
-using GARRERIA.TransportBusiness;
 
 namespace GARRERIA.AccBusiness.Prints
 {

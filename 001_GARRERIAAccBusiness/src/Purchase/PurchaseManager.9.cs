@@ -10,7 +10,6 @@ using GARRERIA.ShareBusiness.Acc;
 using GARRERIA.AccBusiness.Sale;
 using GARRERIA.AccBusiness.Contracts;
 using GARRERIA.AccBusiness.Warehouse;
-using GARRERIA.TransportBusiness;
 
 namespace GARRERIA.AccBusiness.Purchase
 {

@@ -14,7 +14,7 @@ namespace GARRERIA.AccBusiness.Sale
     /// against the master tables held by SaleManager.
     /// </summary>
     [Serializable]
-    public class Sale_Detail : ObjectBase
+    public partial class Sale_Detail : ObjectBase
     {
         #region private vars
         private SaleManager mSaleManager;

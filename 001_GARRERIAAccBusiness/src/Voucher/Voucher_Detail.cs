@@ -12,7 +12,7 @@ namespace GARRERIA.AccBusiness.Voucher
     /// Line items of a voucher, linked to the voucher through FR_KEY.
     /// </summary>
     [Serializable()]
-    public class Voucher_Detail : ObjectBase
+    public partial class Voucher_Detail : ObjectBase
     {
         #region members
         private VoucherManager mVoucherManager;

@@ -93,10 +93,10 @@ namespace GARRERIA.AccUI.Asset
             // Adjustment status and frequency draw their choices from the lookup tables loaded
             // into the same DataSet, so those tables must exist before BindGrid runs.
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("ADJUSTMENT_STATUS_ID"),DataObject.DataSet.Tables["DM_FA_STATUS_ASSET"],
-                "FA_STATUS_ASSET_NAME", "FA_STATUS_ASSET_ID",ComboComType.ComboBoxEdit,false);
+                "FA_STATUS_ASSET_NAME", "FA_STATUS_ASSET_ID",ComboComType.NameOnly,false);
             grid.SetTextColumn(DataObject.GetFieldInfo("NOTE1"),false);
             grid.SetTextColumn(DataObject.GetFieldInfo("NOTE2"),false);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("FA_FREQUENCY_ID"), DataObject.DataSet.Tables["DM_FA_FREQUENCY"], "FA_FREQUENCY_NAME", "FA_FREQUENCY_ID",ComboComType.ComboBoxEdit,false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("FA_FREQUENCY_ID"), DataObject.DataSet.Tables["DM_FA_FREQUENCY"], "FA_FREQUENCY_NAME", "FA_FREQUENCY_ID",ComboComType.NameOnly,false);
             grid.BindData();
             grid.ViewGrid.UpdateSummary();
         }

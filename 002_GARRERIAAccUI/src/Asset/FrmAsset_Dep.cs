@@ -100,14 +100,14 @@ namespace GARRERIA.AccUI.Asset
 			grid.SetTextColumn((mAsset_Dep.GetFieldInfo("FR_KEY")), false);
 			grid.SetDateColumn(mAsset_Dep.GetFieldInfo("DAY_START"));
 			grid.SetDateColumn(mAsset_Dep.GetFieldInfo("DAY_END"));
-			grid.SetComboMultiColumn(mAsset_Dep.GetFieldInfo("ACCOUNT_ID"), this.mAsset_Dep.DataSet.Tables["DM_ACCOUNT"], "ACCOUNT_ID", "ACCOUNT_ID", ComboComType.TextAllColumn, false);
+			grid.SetComboMultiColumn(mAsset_Dep.GetFieldInfo("ACCOUNT_ID"), this.mAsset_Dep.DataSet.Tables["DM_ACCOUNT"], "ACCOUNT_ID", "ACCOUNT_ID", ComboComType.NameOnly, false);
 
-			grid.SetComboMultiColumn(mAsset_Dep.GetFieldInfo("ACCOUNT_ID_CONTRA"), this.mAsset_Dep.DataSet.Tables["DM_ACCOUNT"], "ACCOUNT_ID", "ACCOUNT_ID", ComboComType.TextAllColumn, false);
+			grid.SetComboMultiColumn(mAsset_Dep.GetFieldInfo("ACCOUNT_ID_CONTRA"), this.mAsset_Dep.DataSet.Tables["DM_ACCOUNT"], "ACCOUNT_ID", "ACCOUNT_ID", ComboComType.NameOnly, false);
 			grid.SetTextColumn(mAsset_Dep.GetFieldInfo("PR_DETAIL_ID"), false);
 
-			grid.SetComboMultiColumn(mAsset_Dep.GetFieldInfo("EXPENSE_ID"), this.mAsset_Dep.DataSet.Tables["DM_EXPENSE"], "EXPENSE_NAME", "EXPENSE_ID", ComboComType.TextFirstColumn, false);
+			grid.SetComboMultiColumn(mAsset_Dep.GetFieldInfo("EXPENSE_ID"), this.mAsset_Dep.DataSet.Tables["DM_EXPENSE"], "EXPENSE_NAME", "EXPENSE_ID", ComboComType.NameOnly, false);
 
-			grid.SetComboMultiColumn(mAsset_Dep.GetFieldInfo("JOB_ID"), this.mAsset_Dep.DataSet.Tables["DM_JOB"], "JOB_NAME", "JOB_ID", ComboComType.TextFirstColumn, false);
+			grid.SetComboMultiColumn(mAsset_Dep.GetFieldInfo("JOB_ID"), this.mAsset_Dep.DataSet.Tables["DM_JOB"], "JOB_NAME", "JOB_ID", ComboComType.NameOnly, false);
 			grid.SetTextColumn(mAsset_Dep.GetFieldInfo("ORGANIZATION_ID"), true);
 
 			grid.SetTextColumn(mAsset_Dep.GetFieldInfo("ASSET_NO"), true);

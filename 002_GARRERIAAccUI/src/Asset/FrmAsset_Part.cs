@@ -84,12 +84,12 @@ namespace GARRERIA.AccUI.Asset
             // load DM_DEPARTMENT, DM_FA_STATUS, DM_FA_STATUS_ASSET and DM_FA_FREQUENCY alongside
             // the parts.
             Grid.SetComboMultiColumn(DataObject.GetFieldInfo("DEPARTMENT_ID"),
-                DataObject.DataSet.Tables["DM_DEPARTMENT"], "DEPARTMENT_NAME", "DEPARTMENT_ID", ComboComType.ValueMember, false);
+                DataObject.DataSet.Tables["DM_DEPARTMENT"], "DEPARTMENT_NAME", "DEPARTMENT_ID", ComboComType.NameOnly, false);
             Grid.SetDateColumn(DataObject.GetFieldInfo("USE_DATE"));
             Grid.SetComboMultiColumn(DataObject.GetFieldInfo("FA_STATUS_ID"),
-                DataObject.DataSet.Tables["DM_FA_STATUS"], "FA_STATUS_NAME", "FA_STATUS_ID", ComboComType.ValueMember, false);
+                DataObject.DataSet.Tables["DM_FA_STATUS"], "FA_STATUS_NAME", "FA_STATUS_ID", ComboComType.NameOnly, false);
             Grid.SetComboMultiColumn(DataObject.GetFieldInfo("FA_STATUS_ASSET_ID"),
-                DataObject.DataSet.Tables["DM_FA_STATUS_ASSET"], "FA_STATUS_ASSET_NAME", "FA_STATUS_ASSET_ID", ComboComType.Combo, false);
+                DataObject.DataSet.Tables["DM_FA_STATUS_ASSET"], "FA_STATUS_ASSET_NAME", "FA_STATUS_ASSET_ID", ComboComType.NameOnly, false);
             Grid.SetDateColumn(DataObject.GetFieldInfo("LIQUID_DATE"));
             Grid.SetNumberColumn(DataObject.GetFieldInfo("VALUE_ORIG"), mDecimalAmount);
             Grid.SetNumberColumn(DataObject.GetFieldInfo("VALUE_ORIG_EXTRA"), mDecimalAmount);
@@ -97,7 +97,7 @@ namespace GARRERIA.AccUI.Asset
             Grid.SetNumberColumn(DataObject.GetFieldInfo("QUANTITY"), mDecimalQty);
 
             Grid.SetComboMultiColumn(DataObject.GetFieldInfo("FA_FREQUENCY_ID"),
-                DataObject.DataSet.Tables["DM_FA_FREQUENCY"], "FA_FREQUENCY_NAME", "FA_FREQUENCY_ID", ComboComType.Combo, false);
+                DataObject.DataSet.Tables["DM_FA_FREQUENCY"], "FA_FREQUENCY_NAME", "FA_FREQUENCY_ID", ComboComType.NameOnly, false);
             // The two location columns show a button instead of being typed into; grid_ButtonClick
             // handles the button.
             Grid.SetButton(DataObject.GetFieldInfo("PART_LOCATION"), "...");

@@ -91,14 +91,14 @@ namespace GARRERIA.AccUI.Asset
             grid.SetDateColumn(mAsset_Part_Location.GetFieldInfo("DAY_START"));                     
             grid.SetComboMultiColumn(mAsset_Part_Location.GetFieldInfo("DEPARTMENT_ID_ORIG"),
                this.mAsset_Part_Location.DataSet.Tables["DM_DEPARTMENT"], "DEPARTMENT_NAME",
-               "DEPARTMENT_ID", GARRERIA.Base.Controls.ComboComType.EditCheckCombo, false);
+               "DEPARTMENT_ID", GARRERIA.Base.Controls.ComboComType.NameOnly, false);
            
             grid.SetComboMultiColumn(mAsset_Part_Location.GetFieldInfo("DEPARTMENT_ID"),
                this.mAsset_Part_Location.DataSet.Tables["DM_DEPARTMENT"], "DEPARTMENT_NAME",
-               "DEPARTMENT_ID", GARRERIA.Base.Controls.ComboComType.EditCheckCombo, false);
+               "DEPARTMENT_ID", GARRERIA.Base.Controls.ComboComType.NameOnly, false);
             grid.SetComboMultiColumn(mAsset_Part_Location.GetFieldInfo("FA_TRANSFER_ID"),
                this.mAsset_Part_Location.DataSet.Tables["DM_FA_TRANSFER"], "FA_TRANSFER_NAME",
-               "FA_TRANSFER_ID", GARRERIA.Base.Controls.ComboComType.EditCombo, false);
+               "FA_TRANSFER_ID", GARRERIA.Base.Controls.ComboComType.NameOnly, false);
             grid.SetTextColumn(mAsset_Part_Location.GetFieldInfo("COMMENTS"), false);
             grid.SetTextColumn(mAsset_Part_Location.GetFieldInfo("LOCATION_NO"), false);
             grid.SetNumberColumn(mAsset_Part_Location.GetFieldInfo("QUANTITY"), 0);

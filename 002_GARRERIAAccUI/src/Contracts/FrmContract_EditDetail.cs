@@ -590,7 +590,7 @@ namespace GARRERIA.AccUI.Contracts
             txtComments.SetTextLength(DataObject.GetFieldInfo("COMMENTS")); 
             // The payment term combo is filled from DM_PAYMENT_TERM and stores the ID column in
             // PAYMENT_TERM_ID.
-            txtPayment_Term_Id.Set(GARRERIAMain, "DM_PAYMENT_TERM", DataObject.DataSet, "PAYMENT_TERM_ID", "PAYMENT_TERM_NAME", GARRERIA.Base.Controls.ComboComType.ID, false);
+            txtPayment_Term_Id.Set(GARRERIAMain, "DM_PAYMENT_TERM", DataObject.DataSet, "PAYMENT_TERM_ID", "PAYMENT_TERM_NAME", GARRERIA.Base.Controls.ComboComType.IDOnly, false);
 
             // Decimal places come from system settings. The converted amount uses the base-amount
             // precision, while the original and extra amounts share the original-currency

@@ -118,7 +118,7 @@ namespace GARRERIA.AccUI.Contracts
             grid.SetTextColumn(DataObject.GetFieldInfo("PR_DETAIL_ID"), false);
             // Needs a DM_ITEM table in the same DataSet. The combo shows ITEM_NAME and stores
             // ITEM_ID.
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("ITEM_ID"), mContract_Implementation.DataSet.Tables["DM_ITEM"], "ITEM_NAME", "ITEM_ID", ComboComType.Condition, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("ITEM_ID"), mContract_Implementation.DataSet.Tables["DM_ITEM"], "ITEM_NAME", "ITEM_ID", ComboComType.NameOnly, false);
             grid.SetTextColumn(DataObject.GetFieldInfo("UNIT_ID"), true);
             grid.SetTextColumn(DataObject.GetFieldInfo("DESCRIPTION"), false);
             grid.SetTextColumn(DataObject.GetFieldInfo("CURRENCY_ID"), false);

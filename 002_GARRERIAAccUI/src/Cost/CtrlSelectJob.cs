@@ -125,8 +125,8 @@ namespace GARRERIA.AccUI.Cost
 			DataSet dataSet = new DataSet();
 			base.GARRERIAMain.TableManager.LoadTableByFilter(dataSet, "DM_JOB", "ACTIVE=1");
 			base.GARRERIAMain.TableManager.LoadTableByFilter(dataSet, "DM_JOB_CLASS", "ACTIVE=1");
-			cboJob_Id.Set(base.GARRERIAMain, "DM_JOB", dataSet, "JOB_ID", "JOB_NAME", GARRERIA.Base.Controls.ComboComType.Name, false);
-			cboJob_Class_Id.Set(base.GARRERIAMain, "DM_JOB_CLASS", dataSet, "JOB_CLASS_ID", "JOB_CLASS_NAME", GARRERIA.Base.Controls.ComboComType.Name, false);
+			cboJob_Id.Set(base.GARRERIAMain, "DM_JOB", dataSet, "JOB_ID", "JOB_NAME", GARRERIA.Base.Controls.ComboComType.NameOnly, false);
+			cboJob_Class_Id.Set(base.GARRERIAMain, "DM_JOB_CLASS", dataSet, "JOB_CLASS_ID", "JOB_CLASS_NAME", GARRERIA.Base.Controls.ComboComType.NameOnly, false);
 			// An empty table leaves the combo unset, and the Id properties then return an empty
 			// string.
 			if (dataSet.Tables["DM_JOB"].Rows.Count > 0)

@@ -88,7 +88,7 @@ namespace GARRERIA.AccUI.Cost
             Grid.SetCheckColumn(this.DataObject.GetFieldInfo(GARRERIA.AccBusiness.Cost.CA_Account_Config.FieldName.BY_ITEM));
             Grid.SetCheckColumn(this.DataObject.GetFieldInfo(GARRERIA.AccBusiness.Cost.CA_Account_Config.FieldName.BY_QUANTITY));
             Grid.SetCheckColumn(this.DataObject.GetFieldInfo(GARRERIA.AccBusiness.Cost.CA_Account_Config.FieldName.BY_BALANCE));
-            Grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(GARRERIA.AccBusiness.Cost.CA_Account_Config.FieldName.COST_APPLICATION_ID), this.DataObject.DataSet.Tables["COST_APPLICATION"], "COST_APPLICATION_NAME", "COST_APPLICATION_ID", GARRERIA.Base.Controls.ComboComType.Name, false);
+            Grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(GARRERIA.AccBusiness.Cost.CA_Account_Config.FieldName.COST_APPLICATION_ID), this.DataObject.DataSet.Tables["COST_APPLICATION"], "COST_APPLICATION_NAME", "COST_APPLICATION_ID", GARRERIA.Base.Controls.ComboComType.NameOnly, false);
             Grid.SetCheckColumn(this.DataObject.GetFieldInfo(GARRERIA.AccBusiness.Cost.CA_Account_Config.FieldName.NOT_ORGANIZATION_LIST_ID));
             Grid.BindData();
             Grid.TextBoxMultiLookup += new GARRERIA.Base.Controls.TextBoxMultiLookupEventHandler(Grid_TextBoxMultiLookup);

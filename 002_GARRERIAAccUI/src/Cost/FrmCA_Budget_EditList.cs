@@ -176,7 +176,7 @@ namespace GARRERIA.AccUI.Cost
 			grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("ORGANIZATION_ID"), 
 				this.DataObject.DataSet.Tables["DM_ORGANIZATION"],
 				GARRERIA.Base.Business.Dm_Organization.GetOrganizationFilter(GARRERIAMain,this.DataObject.DataSet.Tables["DM_ORGANIZATION"]),
-				"ORGANIZATION_NAME", "ORGANIZATION_ID", GARRERIA.Base.Controls.ComboComType.Combo,true);
+				"ORGANIZATION_NAME", "ORGANIZATION_ID", GARRERIA.Base.Controls.ComboComType.NameOnly,true);
 			
 			this.grid.BindData();
 		}

@@ -56,8 +56,8 @@ namespace GARRERIA.AccUI.Journal
         private void SetControls()
         {
       
-            txtAccount_Id.Set(GARRERIAMain, "DM_ACCOUNT", mManagerBase.DataSet, "ACCOUNT_ID", "ACCOUNT_NAME", GARRERIA.Base.Controls.ComboComType.Normal, false);
-            txtCurrency_Id.Set(GARRERIAMain, "DM_CURRENCY", mManagerBase.DataSet, "CURRENCY_ID", "CURRENCY_NAME", GARRERIA.Base.Controls.ComboComType.Normal, false);
+            txtAccount_Id.Set(GARRERIAMain, "DM_ACCOUNT", mManagerBase.DataSet, "ACCOUNT_ID", "ACCOUNT_NAME", GARRERIA.Base.Controls.ComboComType.NameOnly, false);
+            txtCurrency_Id.Set(GARRERIAMain, "DM_CURRENCY", mManagerBase.DataSet, "CURRENCY_ID", "CURRENCY_NAME", GARRERIA.Base.Controls.ComboComType.NameOnly, false);
             cboTran_Debit_Credit.Set(GARRERIA.ShareBusiness.Acc.DebitCredit.GetDebitCreditList(GARRERIAMain));
         }
 

@@ -82,9 +82,9 @@ namespace GARRERIA.AccUI.Ledger {
 			this.grid.SetTextColumn(this.DataObject.GetFieldInfo("TRAN_ID"), true);
 			this.grid.SetDateColumn(this.DataObject.GetFieldInfo("TRAN_DATE"));
 
-			this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("ORGANIZATION_ID"), DataObject.DataSet.Tables["DM_ORGANIZATION"], "ORGANIZATION_NAME", "ORGANIZATION_ID", ComboComType.DownList, false);
+			this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("ORGANIZATION_ID"), DataObject.DataSet.Tables["DM_ORGANIZATION"], "ORGANIZATION_NAME", "ORGANIZATION_ID", ComboComType.NameOnly, false);
 			this.grid.SetLookupTextColumn(this.DataObject.GetFieldInfo("ACCOUNT_ID"));
-			this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("CURRENCY_ID"), DataObject.DataSet.Tables["DM_CURRENCY"], "CURRENCY_NAME", "CURRENCY_ID", ComboComType.DownList, false);
+			this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("CURRENCY_ID"), DataObject.DataSet.Tables["DM_CURRENCY"], "CURRENCY_NAME", "CURRENCY_ID", ComboComType.NameOnly, false);
 			this.grid.SetNumberColumn(this.DataObject.GetFieldInfo("EXCHANGE_RATE"), exratedecimals);
 			this.grid.SetNumberColumn(this.DataObject.GetFieldInfo("AMOUNT_DEBIT"), amountdecimals);
 			this.grid.SetNumberColumn(this.DataObject.GetFieldInfo("AMOUNT_CREDIT"), amountdecimals);

@@ -113,13 +113,13 @@ namespace GARRERIA.AccUI.Ledger
             grid.SetTextColumn(DataObject.GetFieldInfo("FR_KEY"), false);
             grid.SetLookupTextColumn(DataObject.GetFieldInfo("PR_DETAIL_ID"));
             grid.SetTextColumn(DataObject.GetFieldInfo("PR_DETAIL_NAME"), false);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("EXPENSE_ID"), DataObject.DataSet.Tables["DM_EXPENSE"], "EXPENSE_NAME", "EXPENSE_ID",ComboComType.MULTI_COL,true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("EXPENSE_ID"), DataObject.DataSet.Tables["DM_EXPENSE"], "EXPENSE_NAME", "EXPENSE_ID",ComboComType.NameOnly,true);
             grid.SetLookupTextColumn(DataObject.GetFieldInfo("BANK_ID"));
             grid.SetTextColumn(DataObject.GetFieldInfo("BANK_NAME"), false);
             grid.SetLookupTextColumn(DataObject.GetFieldInfo("JOB_ID"));
             grid.SetTextColumn(DataObject.GetFieldInfo("JOB_NAME"), false);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("WAREHOUSE_ID"), DataObject.DataSet.Tables["DM_WAREHOUSE"], "WAREHOUSE_NAME", "WAREHOUSE_ID", ComboComType.SINGLE_COL, true);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("ITEM_ID"), DataObject.DataSet.Tables["DM_ITEM"], "ITEM_NAME", "ITEM_ID", ComboComType.MULTI_COL, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("WAREHOUSE_ID"), DataObject.DataSet.Tables["DM_WAREHOUSE"], "WAREHOUSE_NAME", "WAREHOUSE_ID", ComboComType.NameOnly, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("ITEM_ID"), DataObject.DataSet.Tables["DM_ITEM"], "ITEM_NAME", "ITEM_ID", ComboComType.NameOnly, true);
             grid.SetTextColumn(DataObject.GetFieldInfo("LOT_NO"),true);
             grid.SetDateColumn(DataObject.GetFieldInfo("RECEIVE_DATE"));
             grid.SetDateColumn(DataObject.GetFieldInfo("MANU_DATE"));

@@ -161,15 +161,15 @@ namespace GARRERIA.AccUI.Ledger
             // The combo columns look up their display names in catalog tables inside the same
             // DataSet. DM_ORGANIZATION, DM_BUDGET_TYPE and DM_PR_DETAIL_CLASS must therefore
             // already be loaded into it before BindGrid runs.
-            grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("ORGANIZATION_ID"), DataObject.DataSet.Tables["DM_ORGANIZATION"], "ORGANIZATION_NAME", "ORGANIZATION_ID", ComboComType.Text, false);
-            grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("BUDGET_TYPE_ID"), DataObject.DataSet.Tables["DM_BUDGET_TYPE"], "BUDGET_TYPE_NAME", "BUDGET_TYPE_ID", ComboComType.Lookup, false);
+            grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("ORGANIZATION_ID"), DataObject.DataSet.Tables["DM_ORGANIZATION"], "ORGANIZATION_NAME", "ORGANIZATION_ID", ComboComType.NameOnly, false);
+            grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("BUDGET_TYPE_ID"), DataObject.DataSet.Tables["DM_BUDGET_TYPE"], "BUDGET_TYPE_NAME", "BUDGET_TYPE_ID", ComboComType.NameOnly, false);
             grid.SetLookupTextColumn(this.DataObject.GetFieldInfo("BUDGET_ID"));
             grid.SetTextColumn(this.DataObject.GetFieldInfo("BUDGET_NAME"), false);
             grid.SetLookupTextColumn(this.DataObject.GetFieldInfo("ACCOUNT_ID"));
             grid.SetLookupTextColumn(this.DataObject.GetFieldInfo("ITEM_OP_ID"));
             grid.SetLookupTextColumn(this.DataObject.GetFieldInfo("ITEM_ID"));
             grid.SetLookupTextColumn(this.DataObject.GetFieldInfo("EXPENSE_ID"));
-            grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("PR_DETAIL_CLASS_ID"), DataObject.DataSet.Tables["DM_PR_DETAIL_CLASS"], "PR_DETAIL_CLASS_NAME", "PR_DETAIL_CLASS_ID", ComboComType.Lookup, false);
+            grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("PR_DETAIL_CLASS_ID"), DataObject.DataSet.Tables["DM_PR_DETAIL_CLASS"], "PR_DETAIL_CLASS_NAME", "PR_DETAIL_CLASS_ID", ComboComType.NameOnly, false);
             grid.SetLookupTextColumn(this.DataObject.GetFieldInfo("PR_DETAIL_ID"));
             grid.SetTextColumn(this.DataObject.GetFieldInfo("PR_DETAIL_NAME"), false);
             grid.SetLookupTextColumn(this.DataObject.GetFieldInfo("EXPENSE_CONTENT_ID"));

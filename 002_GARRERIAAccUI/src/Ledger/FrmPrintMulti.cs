@@ -69,7 +69,7 @@ namespace GARRERIA.AccUI.Ledger
 
         private void SetControls()
         {
-            txtTranId.Set(GARRERIAMain, "SYS_TRAN", mDataSet, "TRAN_ID", "TRAN_NAME", ComboComType.DataCombo, false);
+            txtTranId.Set(GARRERIAMain, "SYS_TRAN", mDataSet, "TRAN_ID", "TRAN_NAME", ComboComType.NameOnly, false);
         }
 
         private void cboPeriod_ComboChange(object sender, ComboChangedEventArgs e)

@@ -230,7 +230,7 @@ namespace GARRERIA.AccUI.Prints
             this.grid.SetTextColumn(this.mPrints_ReceiptManager.mPrint_Receipt_Detail.GetFieldInfo("BATCH_NO"), false);
             // UNIT_ID choices come from the DM_UNIT table in the detail DataSet, so that table
             // must already be loaded there.
-            this.grid.SetComboMultiColumn(this.mPrints_ReceiptManager.mPrint_Receipt_Detail.GetFieldInfo("UNIT_ID"), this.mPrints_ReceiptManager.mPrint_Receipt_Detail.DataSet.Tables["DM_UNIT"], "UNIT_NAME", "UNIT_ID", ComboComType.IDNAME, false);
+            this.grid.SetComboMultiColumn(this.mPrints_ReceiptManager.mPrint_Receipt_Detail.GetFieldInfo("UNIT_ID"), this.mPrints_ReceiptManager.mPrint_Receipt_Detail.DataSet.Tables["DM_UNIT"], "UNIT_NAME", "UNIT_ID", ComboComType.IDName, false);
             this.grid.SetTextColumn(this.mPrints_ReceiptManager.mPrint_Receipt_Detail.GetFieldInfo("PRINTS_NAME"), false);
             this.grid.SetNumberColumn(this.mPrints_ReceiptManager.mPrint_Receipt_Detail.GetFieldInfo("BATCH_QUANTITY"));
             this.grid.SetNumberColumn(this.mPrints_ReceiptManager.mPrint_Receipt_Detail.GetFieldInfo("SERI_START"));
@@ -662,7 +662,7 @@ namespace GARRERIA.AccUI.Prints
             this.txtItem_Op_Id.Set(this.GARRERIAMain, this.ObjectManager.DataSet, "DM_ITEM_OP");
             this.txtOrganization.Set(this.GARRERIAMain, this.ObjectManager.DataSet, "DM_ORGANIZATION");
             this.txtDealerId.Set(this.GARRERIAMain, this.ObjectManager.DataSet, "DM_DEALER", true);
-            this.cboPos_Shift_Pr_Key.Set(this.GARRERIAMain, "DM_POS_SHIFT_PR_KEY", this.ObjectManager.DataSet, "PR_KEY", "COMMENTS", ComboComType.DATA, false);
+            this.cboPos_Shift_Pr_Key.Set(this.GARRERIAMain, "DM_POS_SHIFT_PR_KEY", this.ObjectManager.DataSet, "PR_KEY", "COMMENTS", ComboComType.NameOnly, false);
             this.cboStatus.Set(GARRERIA.ShareBusiness.Prints.PrintsReceiptStatus.GetPrintStatusList(GARRERIAMain));
             this.txtVat_Pr_Detail_Id.Set(this.GARRERIAMain, this.ObjectManager.DataSet, "DM_VAT_COMPANY");
             this.cboTK_Form.Set(TKForm.GetTKFormList(GARRERIAMain));

@@ -192,7 +192,7 @@ namespace GARRERIA.AccUI.Prints
             this.Grid.SetTextColumn(this.mPrints_RegManager.mPrint_Reg_Detail.GetFieldInfo("PRINTS_NAME"), false);
             this.Grid.SetComboMultiColumn(this.mPrints_RegManager.mPrint_Reg_Detail.GetFieldInfo("PRINTS_TYPE_ID"), ShareBusiness.Prints.PrintType.GetPrintTypeList(this.GARRERIAMain));
             this.Grid.SetTextColumn(this.mPrints_RegManager.mPrint_Reg_Detail.GetFieldInfo("DESCRIPTION"), true);
-            this.Grid.SetComboMultiColumn(this.mPrints_RegManager.mPrint_Reg_Detail.GetFieldInfo("UNIT_ID"), this.mPrints_RegManager.mPrint_Reg_Detail.DataSet.Tables["DM_UNIT"], "UNIT_NAME", "UNIT_ID", ComboComType.ComboList, false);
+            this.Grid.SetComboMultiColumn(this.mPrints_RegManager.mPrint_Reg_Detail.GetFieldInfo("UNIT_ID"), this.mPrints_RegManager.mPrint_Reg_Detail.DataSet.Tables["DM_UNIT"], "UNIT_NAME", "UNIT_ID", ComboComType.NameOnly, false);
             grid.SetTextColumn(this.mPrints_RegManager.mPrint_Reg_Detail.GetFieldInfo("PRINTS_SERIE"), false);
             grid.SetTextColumn(this.mPrints_RegManager.mPrint_Reg_Detail.GetFieldInfo("TEMPLATE_PRINTS"), false);
             grid.SetNumberColumn(this.mPrints_RegManager.mPrint_Reg_Detail.GetFieldInfo("SERI_START"), 0);

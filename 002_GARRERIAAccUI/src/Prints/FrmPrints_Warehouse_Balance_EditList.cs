@@ -32,7 +32,7 @@ namespace GARRERIA.AccUI.Prints
 			InitializeComponent();
             // The combo must be bound before the first load, because WarehouseIdChange reads its
             // EditValue as the filter.
-            cboWarehouseId.Set(this.GARRERIAMain, "DM_WAREHOUSE", this.DataObject.DataSet, "WAREHOUSE_ID", "WAREHOUSE_NAME", ComboComType.DefaultRow, false);
+            cboWarehouseId.Set(this.GARRERIAMain, "DM_WAREHOUSE", this.DataObject.DataSet, "WAREHOUSE_ID", "WAREHOUSE_NAME", ComboComType.NameOnly, false);
             // The first warehouse is selected only when the list has rows, so the index is never
             // set on an empty list.
             if (this.DataObject.DataSet.Tables["DM_WAREHOUSE"].Rows.Count > 0)

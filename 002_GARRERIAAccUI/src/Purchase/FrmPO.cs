@@ -470,11 +470,11 @@ namespace GARRERIA.AccUI.Purchase
 
             txtItem_Source_Id.Set(GARRERIAMain, ObjectManager.DataSet, "DM_ITEM_SOURCE", true);
 
-            txtPayment_Method_Id.Set(GARRERIAMain, "DM_PAYMENT_METHOD",  ObjectManager.DataSet, "PAYMENT_METHOD_ID", "PAYMENT_METHOD_NAME", ComboComType.AutoComboBox,false);
+            txtPayment_Method_Id.Set(GARRERIAMain, "DM_PAYMENT_METHOD",  ObjectManager.DataSet, "PAYMENT_METHOD_ID", "PAYMENT_METHOD_NAME", ComboComType.NameOnly,false);
 
-            txtPayment_Term_Id.Set(GARRERIAMain, "DM_PAYMENT_TERM", ObjectManager.DataSet, "PAYMENT_TERM_ID", "PAYMENT_TERM_NAME", ComboComType.AutoComboBox,false);
+            txtPayment_Term_Id.Set(GARRERIAMain, "DM_PAYMENT_TERM", ObjectManager.DataSet, "PAYMENT_TERM_ID", "PAYMENT_TERM_NAME", ComboComType.NameOnly,false);
 
-            cboPO_Class_ID.Set(GARRERIAMain, "DM_PO_CLASS", ObjectManager.DataSet, "PO_CLASS_ID", "PO_CLASS_NAME", ComboComType.AutoComboBox, false);
+            cboPO_Class_ID.Set(GARRERIAMain, "DM_PO_CLASS", ObjectManager.DataSet, "PO_CLASS_ID", "PO_CLASS_NAME", ComboComType.NameOnly, false);
 
             txtTran_No.SetCase(true);
 

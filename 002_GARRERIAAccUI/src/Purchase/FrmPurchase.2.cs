@@ -188,7 +188,7 @@ namespace GARRERIA.AccUI.Purchase
 			// The VAT purchase combo shows by code, while the payment method and term combos show
 			// by NameOfID.
 			this.cboVat_Purchase_Id.Set(GARRERIAMain, "DM_VAT_PURCHASE", ObjectManager.DataSet, "VAT_PURCHASE_ID",
-				"VAT_PURCHASE_NAME", ComboComType.Code, false);
+				"VAT_PURCHASE_NAME", ComboComType.IDOnly, false);
 
             this.txtAccount_Id_Credit_Amount.Set(GARRERIAMain, ObjectManager.DataSet, "DM_ACCOUNT", true);
             this.txtAccount_Id_Debit_Amount.Set(GARRERIAMain, ObjectManager.DataSet, "DM_ACCOUNT", true);
@@ -197,9 +197,9 @@ namespace GARRERIA.AccUI.Purchase
             this.txtAccount_Id_Credit_Import_Tax.Set(GARRERIAMain, ObjectManager.DataSet, "DM_ACCOUNT", true);
             this.txtAccount_Id_Debit_Import_Tax.Set(GARRERIAMain, ObjectManager.DataSet, "DM_ACCOUNT", true);
 			this.txtPayment_Method_Id.Set(GARRERIAMain, "DM_PAYMENT_METHOD", ObjectManager.DataSet, "PAYMENT_METHOD_ID",
-				"PAYMENT_METHOD_NAME", ComboComType.NameOfID, false);
+				"PAYMENT_METHOD_NAME", ComboComType.NameID, false);
 			this.txtPayment_Term_Id.Set(GARRERIAMain, "DM_PAYMENT_TERM", ObjectManager.DataSet, "PAYMENT_TERM_ID",
-				"PAYMENT_TERM_NAME", ComboComType.NameOfID, false);
+				"PAYMENT_TERM_NAME", ComboComType.NameID, false);
 			// thiết đặt chế độ nhập dữ liệu
 			this.txtTran_No.SetCase(true);
 			this.txtReference_No.SetCase(true);

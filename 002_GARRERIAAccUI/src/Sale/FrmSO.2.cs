@@ -31,8 +31,8 @@ namespace GARRERIA.AccUI.Sale
             txtCurrency_Id.Set(GARRERIAMain, ObjectManager.DataSet, "DM_CURRENCY", false);
             txtMarket_Id.Set(GARRERIAMain, ObjectManager.DataSet, "DM_MARKET");
             txtEmployee_Id.Set(GARRERIAMain, ObjectManager.DataSet, "HR_EMPLOYEE_INFO");
-            txtPayment_Method_Id.Set(GARRERIAMain, "DM_PAYMENT_METHOD", ObjectManager.DataSet, "PAYMENT_METHOD_ID", "PAYMENT_METHOD_NAME", ComboComType.Normal, false);
-            txtPayment_Term_Id.Set(GARRERIAMain, "DM_PAYMENT_TERM", ObjectManager.DataSet, "PAYMENT_TERM_ID", "PAYMENT_TERM_NAME", ComboComType.Normal, false);
+            txtPayment_Method_Id.Set(GARRERIAMain, "DM_PAYMENT_METHOD", ObjectManager.DataSet, "PAYMENT_METHOD_ID", "PAYMENT_METHOD_NAME", ComboComType.NameOnly, false);
+            txtPayment_Term_Id.Set(GARRERIAMain, "DM_PAYMENT_TERM", ObjectManager.DataSet, "PAYMENT_TERM_ID", "PAYMENT_TERM_NAME", ComboComType.NameOnly, false);
             txtShipping_Method_Id.Set(GARRERIAMain, ObjectManager.DataSet, "DM_SHIPPING_METHOD");
             txtVehicle_Id.Set(GARRERIAMain, ObjectManager.DataSet, "DM_VEHICLE");
             txtWarehouse_Id.Set(GARRERIAMain, ObjectManager.DataSet, "DM_WAREHOUSE");
@@ -56,7 +56,7 @@ namespace GARRERIA.AccUI.Sale
             cboStatus.Set(SOStatus.GetSOStatusList(GARRERIAMain));
             // The user list is copied so this combo's extra null row does not change the shared
             // SEC_USER table.
-            cboApproved_Id.Set(GARRERIAMain, ObjectManager.GetDm("SEC_USER").Copy(), "USER_ID", "USER_NAME", ComboComType.Include_Null);
+            cboApproved_Id.Set(GARRERIAMain, ObjectManager.GetDm("SEC_USER").Copy(), "USER_ID", "USER_NAME", ComboComType.NameOnly);
             txtVat_Tax.Set(GARRERIAMain, ObjectManager.DataSet, "DM_VAT_TAX");
 
             // The discount percent is shown with one decimal place.

@@ -113,10 +113,10 @@ namespace GARRERIA.AccUI.Sale
             txtAccount_Id_Debit_Vat_Tax.Set(GARRERIAMain,ObjectManager.DataSet,"DM_ACCOUNT",true);
             txtAccount_Id_Credit_COG_Amount.Set(GARRERIAMain,ObjectManager.DataSet,"DM_ACCOUNT",true);
             txtAccount_Id_Debit_COG_Amount.Set(GARRERIAMain,ObjectManager.DataSet,"DM_ACCOUNT",true);
-            cboVat_Purchase_Id.Set(GARRERIAMain,"DM_VAT_PURCHASE",ObjectManager.DataSet,"VAT_PURCHASE_ID", "VAT_PURCHASE_NAME",ComboComType.Detail,false);
+            cboVat_Purchase_Id.Set(GARRERIAMain,"DM_VAT_PURCHASE",ObjectManager.DataSet,"VAT_PURCHASE_ID", "VAT_PURCHASE_NAME",ComboComType.NameOnly,false);
 
-            txtPayment_Method_Id.Set(GARRERIAMain,"DM_PAYMENT_METHOD",ObjectManager.DataSet,"PAYMENT_METHOD_ID", "PAYMENT_METHOD_NAME",ComboComType.String,false);
-            txtPayment_Term_Id.Set(GARRERIAMain,"DM_PAYMENT_TERM",ObjectManager.DataSet,"PAYMENT_TERM_ID", "PAYMENT_TERM_NAME",ComboComType.String,false);
+            txtPayment_Method_Id.Set(GARRERIAMain,"DM_PAYMENT_METHOD",ObjectManager.DataSet,"PAYMENT_METHOD_ID", "PAYMENT_METHOD_NAME",ComboComType.NameOnly,false);
+            txtPayment_Term_Id.Set(GARRERIAMain,"DM_PAYMENT_TERM",ObjectManager.DataSet,"PAYMENT_TERM_ID", "PAYMENT_TERM_NAME",ComboComType.NameOnly,false);
             txtUnit_Relationship_Id.Set(GARRERIAMain,ObjectManager.DataSet,"DM_UNIT_RELATIONSHIP",true);
 
             // Both exchange-rate boxes use the DECIMAL_EXCHANGE_RATE system setting, so they
@@ -173,7 +173,7 @@ namespace GARRERIA.AccUI.Sale
             txtQuantity.SetDecimalPlace((int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_QTY"));
             txtAdjust_Type.Set(PrintAdjust.GetPrintAdjustList(GARRERIAMain));
 
-            cboPrints_Id.Set(GARRERIAMain,"DM_PRINTS",ObjectManager.DataSet,"PRINTS_ID","PRINTS_NAME",ComboComType.Detail,false);
+            cboPrints_Id.Set(GARRERIAMain,"DM_PRINTS",ObjectManager.DataSet,"PRINTS_ID","PRINTS_NAME",ComboComType.NameOnly,false);
             txtAsset_No_Id.Set(GARRERIAMain,ObjectManager.DataSet,"DM_ASSET_NO",true);
             txtAsset_Part_Key.Set(GARRERIAMain,ObjectManager.DataSet,"DM_ASSET_PART",true);
         }

@@ -462,7 +462,7 @@ namespace GARRERIA.AccUI.Sale
 			this.Grid.SetComboMultiColumn(this.sale_base_pricemanager.sale_base_price_detail.GetFieldInfo("PRICE_LEVEL_ID"), 
 					this.ObjectManager.DataSet.Tables["DM_PRICE_LEVEL"],
 					"PRICE_LEVEL_NAME", "PRICE_LEVEL_ID",
-					ComboComType.Single, false);
+					ComboComType.NameOnly, false);
 			this.Grid.SetLookupTextColumn(this.sale_base_pricemanager.sale_base_price_detail.GetFieldInfo("ITEM_ID"));
 
 			this.Grid.SetTextColumn(this.sale_base_pricemanager.sale_base_price_detail.GetFieldInfo("ITEM_NAME"), false);

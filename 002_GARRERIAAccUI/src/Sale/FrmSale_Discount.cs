@@ -193,10 +193,10 @@ namespace GARRERIA.AccUI.Sale
             Grid.SetNumberColumn(sale_discountmanager.sale_discount_detail.GetFieldInfo("LIST_ORDER"));
             Grid.SetLookupTextColumn(sale_discountmanager.sale_discount_detail.GetFieldInfo("ITEM_ID"));
             Grid.SetTextColumn(sale_discountmanager.sale_discount_detail.GetFieldInfo("ITEM_NAME"), false);
-            Grid.SetComboMultiColumn(sale_discountmanager.sale_discount_detail.GetFieldInfo("ITEM_CLASS_ID"), this.ObjectManager.DataSet.Tables["DM_ITEM_CLASS"], "ITEM_CLASS_NAME", "ITEM_CLASS_ID", ComboComType.AUTO_COMPLETED, false);
+            Grid.SetComboMultiColumn(sale_discountmanager.sale_discount_detail.GetFieldInfo("ITEM_CLASS_ID"), this.ObjectManager.DataSet.Tables["DM_ITEM_CLASS"], "ITEM_CLASS_NAME", "ITEM_CLASS_ID", ComboComType.NameOnly, false);
             Grid.SetLookupTextColumn(sale_discountmanager.sale_discount_detail.GetFieldInfo("PR_DETAIL_ID"));
             Grid.SetTextColumn(sale_discountmanager.sale_discount_detail.GetFieldInfo("PR_DETAIL_NAME"), false);
-            Grid.SetComboMultiColumn(sale_discountmanager.sale_discount_detail.GetFieldInfo("PR_DETAIL_CLASS_ID"), this.ObjectManager.DataSet.Tables["DM_PR_DETAIL_CLASS"], "PR_DETAIL_CLASS_NAME", "PR_DETAIL_CLASS_ID", ComboComType.AUTO_COMPLETED, false);
+            Grid.SetComboMultiColumn(sale_discountmanager.sale_discount_detail.GetFieldInfo("PR_DETAIL_CLASS_ID"), this.ObjectManager.DataSet.Tables["DM_PR_DETAIL_CLASS"], "PR_DETAIL_CLASS_NAME", "PR_DETAIL_CLASS_ID", ComboComType.NameOnly, false);
 
             Grid.SetComboMultiColumn(sale_discountmanager.sale_discount_detail.GetFieldInfo("ITEM_DISCOUNT_VALUE_TYPE"), ItemDiscountValueType.GetItemDiscountValueTypeList(this.GARRERIAMain));
             Grid.SetLookupTextColumn(sale_discountmanager.sale_discount_detail.GetFieldInfo("DISCOUNT_ITEM_ID"));
@@ -221,7 +221,7 @@ namespace GARRERIA.AccUI.Sale
             txtDiscount_ID.SetTextLength(this.sale_discountmanager.sale_discount.GetFieldInfo("DISCOUNT_ID"));
 
             cboItemDiscountType.Set(ItemDiscountType.GetItemDiscountTypeList(this.GARRERIAMain));
-            cboPriceLevelID.Set(this.GARRERIAMain, "DM_PRICE_LEVEL", this.ObjectManager.DataSet, "PRICE_LEVEL_ID", "PRICE_LEVEL_NAME", ComboComType.AUTO_COMPLETED, false);
+            cboPriceLevelID.Set(this.GARRERIAMain, "DM_PRICE_LEVEL", this.ObjectManager.DataSet, "PRICE_LEVEL_ID", "PRICE_LEVEL_NAME", ComboComType.NameOnly, false);
         }
 
         public override void LoadLayout(GARRERIAMain ftsmain)

@@ -143,8 +143,8 @@ namespace GARRERIA.AccUI.Systems
             DataSet ds = new DataSet();
             base.GARRERIAMain.TableManager.LoadLocalizedTable(ds, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME", "IS_PARENT=0 AND IS_OOB = 0 AND ACTIVE=1");
             // Both combos are bound to the same DataSet of active, non-parent accounts.
-            this.txtAccount_Id_Last_Year.Set(base.GARRERIAMain, "DM_ACCOUNT", ds, "ACCOUNT_ID", "ACCOUNT_NAME", ComboComType.DataSet, false);
-            this.txtAccount_Id_This_Year.Set(base.GARRERIAMain, "DM_ACCOUNT", ds, "ACCOUNT_ID", "ACCOUNT_NAME", ComboComType.DataSet, false);
+            this.txtAccount_Id_Last_Year.Set(base.GARRERIAMain, "DM_ACCOUNT", ds, "ACCOUNT_ID", "ACCOUNT_NAME", ComboComType.NameOnly, false);
+            this.txtAccount_Id_This_Year.Set(base.GARRERIAMain, "DM_ACCOUNT", ds, "ACCOUNT_ID", "ACCOUNT_NAME", ComboComType.NameOnly, false);
         }
 
         private void SetData()

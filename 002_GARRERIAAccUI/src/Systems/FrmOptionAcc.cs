@@ -81,10 +81,10 @@ namespace GARRERIA.AccUI.Systems
             GARRERIAMain.TableManager.LoadOrganizationTable(dsData, "DM_CURRENCY");
             GARRERIAMain.TableManager.LoadTableByFilter(dsData, "SYS_TRAN", "TRAN_CLASS <> 'SYSTEM'");
 
-            txtAccount_Id_Cltg_Expense.Set(GARRERIAMain, "DM_ACCOUNT", dsData, "ACCOUNT_ID", "ACCOUNT_NAME", ComboComType.ComboList, false);
-            txtAccount_Id_Cltg_Income.Set(GARRERIAMain, "DM_ACCOUNT", dsData, "ACCOUNT_ID", "ACCOUNT_NAME", ComboComType.ComboList, false);
-            txtCurrency_Id_Vnd.Set(GARRERIAMain, "DM_CURRENCY", dsData, "CURRENCY_ID", "CURRENCY_NAME", ComboComType.ComboList, false);
-            txtGeneric_Customer_Id.Set(GARRERIAMain, "DM_PR_DETAIL", dsData, "PR_DETAIL_ID", "PR_DETAIL_NAME", ComboComType.ComboList, false);
+            txtAccount_Id_Cltg_Expense.Set(GARRERIAMain, "DM_ACCOUNT", dsData, "ACCOUNT_ID", "ACCOUNT_NAME", ComboComType.NameOnly, false);
+            txtAccount_Id_Cltg_Income.Set(GARRERIAMain, "DM_ACCOUNT", dsData, "ACCOUNT_ID", "ACCOUNT_NAME", ComboComType.NameOnly, false);
+            txtCurrency_Id_Vnd.Set(GARRERIAMain, "DM_CURRENCY", dsData, "CURRENCY_ID", "CURRENCY_NAME", ComboComType.NameOnly, false);
+            txtGeneric_Customer_Id.Set(GARRERIAMain, "DM_PR_DETAIL", dsData, "PR_DETAIL_ID", "PR_DETAIL_NAME", ComboComType.NameOnly, false);
         }
 
         /// <summary>

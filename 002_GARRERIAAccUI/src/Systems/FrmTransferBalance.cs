@@ -40,7 +40,7 @@ namespace GARRERIA.AccUI.Systems
             // Only active leaf accounts are offered, since balances are carried only for accounts
             // that are not parents.
             base.GARRERIAMain.TableManager.LoadLocalizedTable(ds, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME", "ACTIVE=1 AND IS_PARENT=0");
-            this.txtAccount_ID.Set(base.GARRERIAMain, "DM_ACCOUNT", ds, "ACCOUNT_ID", "ACCOUNT_NAME", ComboComType.MultiSelect, false);
+            this.txtAccount_ID.Set(base.GARRERIAMain, "DM_ACCOUNT", ds, "ACCOUNT_ID", "ACCOUNT_NAME", ComboComType.NameOnly, false);
         }
         private void SetValues()
         {

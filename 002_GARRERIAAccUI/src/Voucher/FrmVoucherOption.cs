@@ -62,8 +62,8 @@ namespace GARRERIA.AccUI.Voucher
 
         private void SetControls()
         {
-            this.txtAccount_Id.Set(this.GARRERIAMain, "DM_ACCOUNT", this.mManagerBase.DataSet, "ACCOUNT_ID", "ACCOUNT_NAME", ComboComType.COMBO, false);
-            this.txtCurrency_Id.Set(this.GARRERIAMain, "DM_CURRENCY", this.mManagerBase.DataSet, "CURRENCY_ID", "CURRENCY_NAME", ComboComType.COMBO, false);
+            this.txtAccount_Id.Set(this.GARRERIAMain, "DM_ACCOUNT", this.mManagerBase.DataSet, "ACCOUNT_ID", "ACCOUNT_NAME", ComboComType.NameOnly, false);
+            this.txtCurrency_Id.Set(this.GARRERIAMain, "DM_CURRENCY", this.mManagerBase.DataSet, "CURRENCY_ID", "CURRENCY_NAME", ComboComType.NameOnly, false);
             this.cboTran_Debit_Credit.Set(DebitCredit.GetDebitCreditList(this.GARRERIAMain));
         }
 

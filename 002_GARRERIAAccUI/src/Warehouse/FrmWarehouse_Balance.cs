@@ -126,7 +126,7 @@ namespace GARRERIA.AccUI.Warehouse
             grid.CreateGrid(DataObject.DataSet, DataObject.DataTable, DataObject.TableName);
             grid.SetTextColumn(DataObject.GetFieldInfo("PR_KEY"), false);
             grid.SetTextColumn(DataObject.GetFieldInfo("ORGANIZATION_ID"), true);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("WAREHOUSE_ID"), DataObject.DataSet.Tables["DM_WAREHOUSE"], "WAREHOUSE_NAME", "WAREHOUSE_ID", ComboComType.MultiColumn,false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("WAREHOUSE_ID"), DataObject.DataSet.Tables["DM_WAREHOUSE"], "WAREHOUSE_NAME", "WAREHOUSE_ID", ComboComType.NameOnly,false);
 
             grid.SetLookupTextColumn(DataObject.GetFieldInfo("JOB_ID"));
             grid.SetLookupTextColumn(DataObject.GetFieldInfo("ITEM_SOURCE_ID"));
@@ -137,7 +137,7 @@ namespace GARRERIA.AccUI.Warehouse
             grid.SetDateColumn(DataObject.GetFieldInfo("TRAN_DATE"));
             grid.SetTextColumn(DataObject.GetFieldInfo("ACCOUNT_ID"), false);
 
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("UNIT_ID_ACTUAL"), DataObject.DataSet.Tables["DM_UNIT"], "UNIT_NAME", "UNIT_ID", ComboComType.SingleColumn, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("UNIT_ID_ACTUAL"), DataObject.DataSet.Tables["DM_UNIT"], "UNIT_NAME", "UNIT_ID", ComboComType.NameOnly, false);
             grid.SetTextColumn(DataObject.GetFieldInfo("UNIT_ID"), false);
             grid.SetTextColumn(DataObject.GetFieldInfo("UNIT_ID_EXTRA"), false);
 

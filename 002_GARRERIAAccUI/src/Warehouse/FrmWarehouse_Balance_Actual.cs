@@ -141,7 +141,7 @@ namespace GARRERIA.AccUI.Warehouse
 
             grid.SetTextColumn(DataObject.GetFieldInfo("ORGANIZATION_ID"), true);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("WAREHOUSE_ID"), this.DataObject.DataSet.Tables["DM_WAREHOUSE"],
-                "WAREHOUSE_NAME", "WAREHOUSE_ID", ComboComType.Combo, false);
+                "WAREHOUSE_NAME", "WAREHOUSE_ID", ComboComType.NameOnly, false);
             grid.SetLookupTextColumn(DataObject.GetFieldInfo("JOB_ID"));
             grid.SetLookupTextColumn(DataObject.GetFieldInfo("ITEM_SOURCE_ID"));
             grid.SetLookupTextColumn(DataObject.GetFieldInfo("ITEM_ID"));

@@ -67,7 +67,7 @@ namespace GARRERIA.HRMBusiness.ASM
             string _sql = "";
             // The id value is supplied through a command parameter named after the id field, not
             // written into the SQL text.
-            _sql = "Select *  from [HRM_EMPLOYEE_OTHER] where " + this.IdField + " = " + GARRERIAMain.GetValueString(this.IdField);
+            _sql = "Select *  from [HRM_EMPLOYEE_OTHER] where " + this.IdField + " = " + GARRERIAMain.BuildParameterName(this.IdField);
 
             //clear before load
             if (this.DataTable != null) { this.DataTable.Clear(); }

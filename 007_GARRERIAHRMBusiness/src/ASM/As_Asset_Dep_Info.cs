@@ -186,7 +186,7 @@ namespace GARRERIA.HRMBusiness.ASM
 		public DataTable Calculate_Asset_Dep(string year, string pr_key)
 		{
 			//Tinh lai toan bo ket qua Khau hao tai 1 nam
-			string query = string.Format(SqlInformation.Dep_Info_By_Pr_Key, GARRERIAMain.GetString(FieldConstant.PR_KEY));
+			string query = string.Format(SqlInformation.Dep_Info_By_Pr_Key, GARRERIAMain.BuildParameterName(FieldConstant.PR_KEY));
 			DbCommand dbcmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(query);
 			this.GARRERIAMain.DbMain.AddInParameter(dbcmd, FieldConstant.PR_KEY, DbType.Decimal, pr_key);
 			DataTable dtDepInfo = this.GARRERIAMain.DbMain.LoadDataTable(dbcmd, ModuleTable.ASSETS_DEP_INFO_TABLE);
@@ -242,7 +242,7 @@ namespace GARRERIA.HRMBusiness.ASM
             if(asset_no.Length > 4)
             {
                 query = string.Format(SqlInformation.As_Assets_Dep_Info_By_Asset_No,
-                    GARRERIAMain.GetString(FieldConstant.ASSET_KEY), GARRERIAMain.GetString(FieldConstant.ASSET_NO));
+                    GARRERIAMain.BuildParameterName(FieldConstant.ASSET_KEY), GARRERIAMain.BuildParameterName(FieldConstant.ASSET_NO));
                 dbcmdTran = GARRERIAMain.DbMain.GetSqlStringCommand(query);
                 // The ASSET_KEY parameter carries the year's last day as a date, bounding the
                 // plans to ones that start by Day_End.
@@ -251,7 +251,7 @@ namespace GARRERIA.HRMBusiness.ASM
 
                 if (reCalulate)
 				{
-                    checkDeleteQuery = string.Format(SqlInformation.As_Assets_Dep_Detail_Delete_By_Asset_No, GARRERIAMain.GetString(FieldConstant.ASSET_NO));
+                    checkDeleteQuery = string.Format(SqlInformation.As_Assets_Dep_Detail_Delete_By_Asset_No, GARRERIAMain.BuildParameterName(FieldConstant.ASSET_NO));
 					dbCmdDepInfo = GARRERIAMain.DbMain.GetSqlStringCommand(checkDeleteQuery);
 					GARRERIAMain.DbMain.AddInParameter(dbCmdDepInfo, FieldConstant.ASSET_NO, DbType.String, mAssetNO);
 					// Existing detail rows are deleted before recalculating. This runs outside any
@@ -261,7 +261,7 @@ namespace GARRERIA.HRMBusiness.ASM
 			}
             else
             {
-                query = string.Format(SqlInformation.All_As_Assets_Dep_Info, GARRERIAMain.GetString(FieldConstant.ASSET_KEY));
+                query = string.Format(SqlInformation.All_As_Assets_Dep_Info, GARRERIAMain.BuildParameterName(FieldConstant.ASSET_KEY));
                 dbcmdTran = GARRERIAMain.DbMain.GetSqlStringCommand(query);
                 GARRERIAMain.DbMain.AddInParameter(dbcmdTran, FieldConstant.ASSET_KEY, DbType.DateTime, Day_End);
                 if (reCalulate)
@@ -326,7 +326,7 @@ namespace GARRERIA.HRMBusiness.ASM
 					mAssetDepMonthAmount = GARRERIA.Base.Utilities.Functions.MathRoundDecimal(mAssetDepYearAmount / 12, 0);
 
 					query = string.Format(SqlInformation.As_Assets_Dep_Detail_By_Asset_No_And_Perriod
-						, GARRERIAMain.GetString(FieldConstant.ASSET_NO), GARRERIAMain.GetString(FieldConstant.PERIOD_DAY_END));
+						, GARRERIAMain.BuildParameterName(FieldConstant.ASSET_NO), GARRERIAMain.BuildParameterName(FieldConstant.PERIOD_DAY_END));
 					dbcmdTran = GARRERIAMain.DbMain.GetSqlStringCommand(query);
 					GARRERIAMain.DbMain.AddInParameter(dbcmdTran, FieldConstant.ASSET_NO, DbType.String, mAssetNO);
 					GARRERIAMain.DbMain.AddInParameter(dbcmdTran, FieldConstant.PERIOD_DAY_END, DbType.DateTime, Day_End);
@@ -518,7 +518,7 @@ namespace GARRERIA.HRMBusiness.ASM
 			// Any query failure returns an empty table instead of throwing.
 			try
 			{
-				query = string.Format(SqlInformation.As_Assets_Dep_Detail_By_Day, ftsmain.GetString(FieldConstant.DATEFOR_ADJUST), FieldConstant.REF_ASSET);
+				query = string.Format(SqlInformation.As_Assets_Dep_Detail_By_Day, ftsmain.BuildParameterName(FieldConstant.DATEFOR_ADJUST), FieldConstant.REF_ASSET);
 				query = query + SqlInformation.All_As_Asset_Tran_By_TrunType;
 				dbcmd = ftsmain.DbMain.GetSqlStringCommand(query);
 				ftsmain.DbMain.AddInParameter(dbcmd, FieldConstant.DATEFOR_ADJUST, DbType.DateTime, dategetdataFM);

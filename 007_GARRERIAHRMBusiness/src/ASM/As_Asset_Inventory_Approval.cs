@@ -52,7 +52,7 @@ namespace GARRERIA.HRMBusiness.ASM
             // Builds the query name from a prefix, the table name and the id field, with a
             // parameter placeholder in the database's format; the parameter added below must use
             // the same field name.
-            string v_SqlText = "Sk_".v_ConCat("As_Asset_Inventory_Approval", this.IdField, " = ".v_ConCat(GARRERIAMain.FormatDatabase(this.IdField)));
+            string v_SqlText = "Sk_".v_ConCat("As_Asset_Inventory_Approval", this.IdField, " = ".v_ConCat(GARRERIAMain.BuildParameterName(this.IdField)));
             if (this.DataTable != null) this.DataTable.Clear();
 
             DbCommand cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(v_SqlText);

@@ -93,7 +93,7 @@ namespace GARRERIA.HRMBusiness.ASM
             {
                 // Any other or empty type falls back to a lookup by id; no id parameter is added
                 // here.
-                v_SqlText = "Sk_".v_ConCat(this.TableName, this.IdField, " = ".v_ConCat(GARRERIAMain.FormatDatabase(this.IdField)));
+                v_SqlText = "Sk_".v_ConCat(this.TableName, this.IdField, " = ".v_ConCat(GARRERIAMain.BuildParameterName(this.IdField)));
 
             }
             

@@ -477,7 +477,7 @@ AND j.EMPLOYEE_CHANGE = a.EMPLOYEE_ID
         public override void LoadDataByID(object idvalue)
         {
             string sql = string.Empty;
-            sql = Functions.AddQueryCondition("@CONDITION@", GARRERIAMain.GetGARRERIADataField("ID"));
+            sql = Functions.AddQueryCondition("@CONDITION@", GARRERIAMain.BuildParameterName("ID"));
 
             if (this.DataTable != null)
             {

@@ -262,13 +262,13 @@ namespace GARRERIA.HRMBusiness.ASM
 
             if (Is_Parent)
             {
-                sql = sql.AddCond("AND a.Is_Parent ={0}", GARRERIAMain.SqlString(GARRERIAFieldList.Assets_No), "(1=1)");
+                sql = sql.AddCond("AND a.Is_Parent ={0}", GARRERIAMain.BuildParameterName(GARRERIAFieldList.Assets_No), "(1=1)");
             }
             else
             {
                 if (!string.IsNullOrEmpty(this.Assets_No))
                 {
-                    sql = sql.AddCond("AND a.Assets_No ={0}", GARRERIAMain.SqlString(GARRERIAFieldList.Assets_No), "(1=1)");
+                    sql = sql.AddCond("AND a.Assets_No ={0}", GARRERIAMain.BuildParameterName(GARRERIAFieldList.Assets_No), "(1=1)");
                 }
             }
             DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
@@ -491,7 +491,7 @@ namespace GARRERIA.HRMBusiness.ASM
         public override void LoadDataByID(object idvalue)
         {
             string sql = BuildSqlLoadData();
-            sql = sql.AddCond("(a."+GARRERIAFieldList.Assets_No+"={0})",GARRERIAMain.SqlString(GARRERIAFieldList.Assets_No));
+            sql = sql.AddCond("(a."+GARRERIAFieldList.Assets_No+"={0})",GARRERIAMain.BuildParameterName(GARRERIAFieldList.Assets_No));
             if (DataTable != null)
             {
                 DataTable.Clear();
@@ -513,7 +513,7 @@ namespace GARRERIA.HRMBusiness.ASM
             string sql = string.Concat(aParam);
             if (Cond != string.Empty)
             {
-                sql = sql + " AND (a.pr_organization_id =" + GARRERIAMain.SqlString(GARRERIAFieldList.Pr_Organization_Id) + ")";
+                sql = sql + " AND (a.pr_organization_id =" + GARRERIAMain.BuildParameterName(GARRERIAFieldList.Pr_Organization_Id) + ")";
             }
             sql = sql + " AND shift ='Shift1'";
             DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
@@ -526,7 +526,7 @@ namespace GARRERIA.HRMBusiness.ASM
         public void loadByAssetsCard(string assetsCard)
         {            
             string sql = BuildSqlLoadData();
-            sql = sql.AddCond("(a." + TABLE.AS_ASSETSFieldList.Assets_Card + "={0})", GARRERIAMain.SqlString(TABLE.AS_ASSETSFieldList.Assets_Card));
+            sql = sql.AddCond("(a." + TABLE.AS_ASSETSFieldList.Assets_Card + "={0})", GARRERIAMain.BuildParameterName(TABLE.AS_ASSETSFieldList.Assets_Card));
             DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             GARRERIAMain.DbMain.AddInParameter(cmd, TABLE.AS_ASSETSFieldList.Assets_Card, DbType.String, assetsCard);
             GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, this.TableName);
@@ -536,7 +536,7 @@ namespace GARRERIA.HRMBusiness.ASM
         public void loadByAssetsNo(string assetsNo)
         {
             string sql = BuildSqlLoadData();
-            sql = sql.AddCond("(a." + TABLE.AS_ASSETSFieldList.Assets_No + "={0})", GARRERIAMain.SqlString(TABLE.AS_ASSETSFieldList.Assets_No));
+            sql = sql.AddCond("(a." + TABLE.AS_ASSETSFieldList.Assets_No + "={0})", GARRERIAMain.BuildParameterName(TABLE.AS_ASSETSFieldList.Assets_No));
             DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             GARRERIAMain.DbMain.AddInParameter(cmd, TABLE.AS_ASSETSFieldList.Assets_No, DbType.String, assetsNo);
             GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, this.TableName);
@@ -548,11 +548,11 @@ namespace GARRERIA.HRMBusiness.ASM
             string SQL = @"SELECT * FROM GARRERIA.GARRERIA.AS_ASSETS AS TAS WHERE (1=1) ";
             if (WARRANTY_STATUS_ID != string.Empty)
             {
-                SQL = SQL.AddCond("AND TAS.WARRANTY_STATUS_ID = " + GARRERIAMain.SqlString("WARRANTY_STATUS_ID"));
+                SQL = SQL.AddCond("AND TAS.WARRANTY_STATUS_ID = " + GARRERIAMain.BuildParameterName("WARRANTY_STATUS_ID"));
             }
             if (Assets_No != string.Empty)
             {
-                SQL = SQL.AddCond("AND TAS.Assets_No = " + GARRERIAMain.SqlString(TABLE.AS_ASSETSFieldList.Assets_No));
+                SQL = SQL.AddCond("AND TAS.Assets_No = " + GARRERIAMain.BuildParameterName(TABLE.AS_ASSETSFieldList.Assets_No));
             }
             string[] aParam = GARRERIA.Base.Utilities.Functions.Init(9);
             aParam[0] = SQL;
@@ -574,7 +574,7 @@ namespace GARRERIA.HRMBusiness.ASM
         /// </summary>
         public bool Check_Assets_No(String AssetNo)
         {
-            string SQL = "SELECT TOP(1) Assets_No FROM " + TableName + " WHERE Assets_No=" + GARRERIAMain.SqlString(GARRERIAFieldList.Assets_No);
+            string SQL = "SELECT TOP(1) Assets_No FROM " + TableName + " WHERE Assets_No=" + GARRERIAMain.BuildParameterName(GARRERIAFieldList.Assets_No);
             DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(SQL);
             GARRERIAMain.DbMain.AddInParameter(cmd,GARRERIAFieldList.Assets_No, DbType.String, AssetNo);
             object oResult = GARRERIAMain.DbMain.ExecuteScalar(cmd);
@@ -590,7 +590,7 @@ namespace GARRERIA.HRMBusiness.ASM
         /// </summary>
         public bool Check_Assets_Card(String AssetCard)
         {
-            string SQL = "SELECT TOP(1) Assets_No FROM " + TableName + " WHERE Assets_Card=" + GARRERIAMain.SqlString(GARRERIAFieldList.Assets_Card);
+            string SQL = "SELECT TOP(1) Assets_No FROM " + TableName + " WHERE Assets_Card=" + GARRERIAMain.BuildParameterName(GARRERIAFieldList.Assets_Card);
             DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(SQL);
             GARRERIAMain.DbMain.AddInParameter(cmd,GARRERIAFieldList.Assets_Card, DbType.String, AssetCard);
             object oResult = GARRERIAMain.DbMain.ExecuteScalar(cmd);
@@ -760,14 +760,14 @@ namespace GARRERIA.HRMBusiness.ASM
 
             Date_Inventory = PreviousPickupDate.AddDays(1);
             PreviousPickupDate = Date_Inventory.AddDays(-1);
-            strSQL = GARRERIA.HRMBusiness.Procedure.USP_AS_ASSETS_Load_Balance_StartToEnd_PickupLivestock + ftsmain.SqlString(GARRERIA.HRMBusiness.Param.Date_Inventory) + " AND ass.Ngay_Nhap <= " + ftsmain.SqlString(GARRERIA.HRMBusiness.Param.Ngay_Nhap);
+            strSQL = GARRERIA.HRMBusiness.Procedure.USP_AS_ASSETS_Load_Balance_StartToEnd_PickupLivestock + ftsmain.BuildParameterName(GARRERIA.HRMBusiness.Param.Date_Inventory) + " AND ass.Ngay_Nhap <= " + ftsmain.BuildParameterName(GARRERIA.HRMBusiness.Param.Ngay_Nhap);
             if (asset_no.Length > 0)
             {
-                strSQL = strSQL + " AND ass.Assets_No = " + ftsmain.SqlString(GARRERIA.HRMBusiness.Param.Assets_No);
+                strSQL = strSQL + " AND ass.Assets_No = " + ftsmain.BuildParameterName(GARRERIA.HRMBusiness.Param.Assets_No);
             }
             if (employee_id.Length > 0)
             {
-                strSQL = strSQL + " AND ads.Employee_Id = " + ftsmain.SqlString(GARRERIA.HRMBusiness.Param.Employee_Id);
+                strSQL = strSQL + " AND ads.Employee_Id = " + ftsmain.BuildParameterName(GARRERIA.HRMBusiness.Param.Employee_Id);
             }
             if (WhereCond.Length > 0)
             {
@@ -791,14 +791,14 @@ namespace GARRERIA.HRMBusiness.ASM
                 ds.Tables.Add(tblTemp);
             }
 
-            strSQL = GARRERIA.HRMBusiness.Procedure.USP_AS_ASSETS_Load_Balance_StartToEnd_ChangedRotation + ftsmain.SqlString(GARRERIA.HRMBusiness.Param.Date_Inventory) + " AND ass.Ngay_Nhap <= " + ftsmain.SqlString(GARRERIA.HRMBusiness.Param.Ngay_Nhap);
+            strSQL = GARRERIA.HRMBusiness.Procedure.USP_AS_ASSETS_Load_Balance_StartToEnd_ChangedRotation + ftsmain.BuildParameterName(GARRERIA.HRMBusiness.Param.Date_Inventory) + " AND ass.Ngay_Nhap <= " + ftsmain.BuildParameterName(GARRERIA.HRMBusiness.Param.Ngay_Nhap);
             if (asset_no.Length > 0)
             {
-                strSQL = strSQL + " AND ass.Assets_No = " + ftsmain.SqlString(GARRERIA.HRMBusiness.Param.Assets_No);
+                strSQL = strSQL + " AND ass.Assets_No = " + ftsmain.BuildParameterName(GARRERIA.HRMBusiness.Param.Assets_No);
             }
             if (employee_id.Length > 0)
             {
-                strSQL = strSQL + " AND ads.Employee_Id = " + ftsmain.SqlString(GARRERIA.HRMBusiness.Param.Employee_Id);
+                strSQL = strSQL + " AND ads.Employee_Id = " + ftsmain.BuildParameterName(GARRERIA.HRMBusiness.Param.Employee_Id);
             }
             if (WhereCond.Length > 0)
             {
@@ -819,18 +819,18 @@ namespace GARRERIA.HRMBusiness.ASM
 
             string[] aParam = new string[5];
             aParam[0] = GARRERIA.HRMBusiness.Procedure.USP_AS_ASSETS_Load_Balance_StartToEnd_Status;
-            aParam[1] = ftsmain.SqlString(GARRERIA.HRMBusiness.Param.Date_Inventory);
+            aParam[1] = ftsmain.BuildParameterName(GARRERIA.HRMBusiness.Param.Date_Inventory);
             aParam[2] = " AND (ass.Ngay_Nhap <= ";
-            aParam[3] = ftsmain.SqlString(GARRERIA.HRMBusiness.Param.EffectiveDate);
+            aParam[3] = ftsmain.BuildParameterName(GARRERIA.HRMBusiness.Param.EffectiveDate);
             aParam[4] = ")";
             strSQL = string.Concat(aParam);
             if (asset_no.Length > 0)
             {
-                strSQL = strSQL + " AND ass.Assets_No = " + ftsmain.SqlString(GARRERIA.HRMBusiness.Param.Assets_No);
+                strSQL = strSQL + " AND ass.Assets_No = " + ftsmain.BuildParameterName(GARRERIA.HRMBusiness.Param.Assets_No);
             }
             if (employee_id.Length > 0)
             {
-                strSQL = strSQL + " AND ads.Employee_Id = " + ftsmain.SqlString(GARRERIA.HRMBusiness.Param.Employee_Id);
+                strSQL = strSQL + " AND ads.Employee_Id = " + ftsmain.BuildParameterName(GARRERIA.HRMBusiness.Param.Employee_Id);
             }
             if (pr_organization_id.Length > 0)
             {
@@ -851,18 +851,18 @@ namespace GARRERIA.HRMBusiness.ASM
 
             aParam = new string[5];
             aParam[0] = GARRERIA.HRMBusiness.Procedure.USP_AS_ASSETS_Load_Balance_StartToEnd_Status2;
-            aParam[1] = ftsmain.SqlString(GARRERIA.HRMBusiness.Param.Date_Inventory);
+            aParam[1] = ftsmain.BuildParameterName(GARRERIA.HRMBusiness.Param.Date_Inventory);
             aParam[2] = " AND (ass.Ngay_Nhap <= ";
-            aParam[3] = ftsmain.SqlString(GARRERIA.HRMBusiness.Param.EffectiveDate);
+            aParam[3] = ftsmain.BuildParameterName(GARRERIA.HRMBusiness.Param.EffectiveDate);
             aParam[4] = ")";
             strSQL = string.Concat(aParam);
             if (asset_no.Length > 0)
             {
-                strSQL = strSQL + " AND ass.Assets_No = " + ftsmain.SqlString(GARRERIA.HRMBusiness.Param.Assets_No);
+                strSQL = strSQL + " AND ass.Assets_No = " + ftsmain.BuildParameterName(GARRERIA.HRMBusiness.Param.Assets_No);
             }
             if (employee_id.Length > 0)
             {
-                strSQL = strSQL + " AND ads.Employee_Id = " + ftsmain.SqlString(GARRERIA.HRMBusiness.Param.Employee_Id);
+                strSQL = strSQL + " AND ads.Employee_Id = " + ftsmain.BuildParameterName(GARRERIA.HRMBusiness.Param.Employee_Id);
             }
             if (pr_organization_id.Length > 0)
             {
@@ -883,18 +883,18 @@ namespace GARRERIA.HRMBusiness.ASM
 
             aParam = new string[5];
             aParam[0] = GARRERIA.HRMBusiness.Procedure.USP_AS_ASSETS_Load_Balance_StartToEnd_Status3;
-            aParam[1] = ftsmain.SqlString(GARRERIA.HRMBusiness.Param.Date_Inventory);
+            aParam[1] = ftsmain.BuildParameterName(GARRERIA.HRMBusiness.Param.Date_Inventory);
             aParam[2] = " AND (ass.Ngay_Nhap <= ";
-            aParam[3] = ftsmain.SqlString(GARRERIA.HRMBusiness.Param.EffectiveDate);
+            aParam[3] = ftsmain.BuildParameterName(GARRERIA.HRMBusiness.Param.EffectiveDate);
             aParam[4] = ")";
             strSQL = string.Concat(aParam);
             if (asset_no.Length > 0)
             {
-                strSQL = strSQL + " AND ass.Assets_No = " + ftsmain.SqlString(GARRERIA.HRMBusiness.Param.Assets_No);
+                strSQL = strSQL + " AND ass.Assets_No = " + ftsmain.BuildParameterName(GARRERIA.HRMBusiness.Param.Assets_No);
             }
             if (employee_id.Length > 0)
             {
-                strSQL = strSQL + " AND ads.Employee_Id = " + ftsmain.SqlString(GARRERIA.HRMBusiness.Param.Employee_Id);
+                strSQL = strSQL + " AND ads.Employee_Id = " + ftsmain.BuildParameterName(GARRERIA.HRMBusiness.Param.Employee_Id);
             }
             if (pr_organization_id.Length > 0)
             {

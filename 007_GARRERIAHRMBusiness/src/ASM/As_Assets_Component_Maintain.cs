@@ -182,7 +182,7 @@ namespace GARRERIA.HRMBusiness.ASM
                 // written into the SQL text.
                 if (Assets_No.Length > 0)
                 {
-                    TblName = string.Format("Select {0} from {1} where {2}=@Assets_No", GetFieldListWithoutExclude(""), TableName, GARRERIAMain.CheckValue(GlobalVars.C_SQL_ASSETS_CODE));
+                    TblName = string.Format("Select {0} from {1} where {2}=@Assets_No", GetFieldListWithoutExclude(""), TableName, GARRERIAMain.BuildParameterName(GlobalVars.C_SQL_ASSETS_CODE));
                     var dbCommand2 = GARRERIAMain.DbMain.GetSqlStringCommand(TblName);
                     GARRERIAMain.DbMain.AddInParameter(dbCommand2, GlobalVars.C_SQL_ASSETS_CODE, DbType.String, Assets_No);
                     // Cleared for the same reason as above, before the reload.

@@ -118,15 +118,15 @@ FROM     dbo.As_Assets_Maintenace_Cost AS a LEFT OUTER JOIN
 
             if (this.Group_Asset != string.Empty)
             {
-                cmd = cmd + "Group_Asset" + this.GARRERIAMain.GetQuoteString("Group_Asset");
+                cmd = cmd + "Group_Asset" + this.GARRERIAMain.BuildParameterName("Group_Asset");
             }
             if (this.Type_Asset != string.Empty)
             {
-                cmd = cmd + "Type_Asset" + this.GARRERIAMain.GetQuoteString("Type_Asset");
+                cmd = cmd + "Type_Asset" + this.GARRERIAMain.BuildParameterName("Type_Asset");
             }
             if (this.Class_Asset != string.Empty)
             {
-                cmd = cmd + "Class_Asset" + this.GARRERIAMain.GetQuoteString("Class_Asset");
+                cmd = cmd + "Class_Asset" + this.GARRERIAMain.BuildParameterName("Class_Asset");
             }
             DbCommand dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(cmd);
             // All three filter parameters are always bound, even when the matching filter is

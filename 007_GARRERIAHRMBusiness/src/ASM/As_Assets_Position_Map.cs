@@ -132,7 +132,7 @@ SELECT * FROM [{1}]",InitDashboard, InitAssets, DIForm.Table_HR_Emp_Profile);
 			string SQLText = "";
 			// The key goes in as a parameter named after IdField, so the value is never pasted
 			// into the SQL text.
-			SQLText =  SharedFunctions.FormatString("SELECT * FROM As_Assets_Position_Map WHERE {0} = @{0}", this.GARRERIAMain.FormatSqlField(IdField));
+			SQLText =  SharedFunctions.FormatString("SELECT * FROM As_Assets_Position_Map WHERE {0} = @{0}", this.GARRERIAMain.GetFieldName(IdField));
 			if (this.DataTable!= null) this.DataTable.Clear();
             DbCommand dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(SQLText);
 			// IdFieldType sets the parameter's DbType, so idvalue must convert to that type.

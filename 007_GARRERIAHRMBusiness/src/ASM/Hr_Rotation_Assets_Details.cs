@@ -134,7 +134,7 @@ namespace GARRERIA.HRMBusiness.ASM
         {
             // The column name comes from GetDeleteFieldName, while the parameter keeps the name
             // Hrm_Vacation_Requests_Key and is passed as Int64.
-            string sql = string.Format("Select * From {0} Where  {1} = @{1}", TableName, GARRERIAMain.GetDeleteFieldName("Hrm_Vacation_Requests_Key"));
+            string sql = string.Format("Select * From {0} Where  {1} = @{1}", TableName, GARRERIAMain.GetFieldName("Hrm_Vacation_Requests_Key"));
             System.Data.Common.DbCommand cmdext = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             GARRERIAMain.DbMain.AddInParameter(cmdext, "Hrm_Vacation_Requests_Key", System.Data.DbType.Int64, fr_key);
             GARRERIAMain.DbMain.LoadDataSet(cmdext, DataSet, TableName);

@@ -236,7 +236,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             string cmdString = MakeSql();
             // The key value goes in as a parameter named after KeyField, and the parameter is
             // bound as Int32, so idvalue must convert to an integer.
-            cmdString = SqlWhere.AddWhere(cmdString, this.TableName + "." + this.KeyField + "={0}", GARRERIAMain.SqlCheckData1(this.KeyField));
+            cmdString = SqlWhere.AddWhere(cmdString, this.TableName + "." + this.KeyField + "={0}", GARRERIAMain.BuildParameterName(this.KeyField));
             if (DataTable != null)
             {
                 // Clearing first keeps rows from an earlier load out of the table, because

@@ -320,7 +320,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
         /// </summary>
         public override void LoadDataByID(object idvalue)
         {
-            this.strSql = GARRERIAToolkit.JoinColumnsValueClause(this.IdField, GARRERIAMain.GetSingleParameter(this.IdField),"=");
+            this.strSql = GARRERIAToolkit.JoinColumnsValueClause(this.IdField, GARRERIAMain.BuildParameterName(this.IdField),"=");
             if (this.DataTable != null) this.DataTable.Clear();
             DbCommand cmdCus = this.GARRERIAMain.DbMain.GetSqlStringCommand(this.strSql);
             this.GARRERIAMain.DbMain.AddInParameter(cmdCus, this.IdField, IdFieldType, idvalue);
@@ -364,7 +364,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
         /// </summary>
         public void LoadDataLogByPr_key(string pr_key_month)
         {
-            string strSql = GARRERIAToolkit.JoinWhereClause("SELECT * FROM Asm_Maintenance_Log", GARRERIAMain.GetSingleParameter("pr_key_month"));
+            string strSql = GARRERIAToolkit.JoinWhereClause("SELECT * FROM Asm_Maintenance_Log", GARRERIAMain.BuildParameterName("pr_key_month"));
             if (this.DataTable != null) this.DataTable.Clear();
             DbCommand cmdCus = this.GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
             this.GARRERIAMain.DbMain.AddInParameter(cmdCus, "pr_key_month", DbType.String, pr_key_month);

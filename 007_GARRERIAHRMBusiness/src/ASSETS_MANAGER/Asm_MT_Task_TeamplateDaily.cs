@@ -184,7 +184,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             values[6] = " = @";
             // The placeholder name comes from PlaceHolderIdField, and the parameter is added under
             // IdField. The two must resolve to the same name for the value to bind.
-            values[6] += GARRERIAMain.PlaceHolderIdField(IdField);
+            values[6] += GARRERIAMain.BuildParameterName(IdField);
             var lSQL = String.Concat(values);
             if (DataTable != null)
                 DataTable.Clear();

@@ -151,7 +151,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             // rows.
             if (Assets_no.Length > 0)
             {
-                Sql = DbCommon.SmartFormat(GetSortString(), "Where {0}={1}", GARRERIAMain.GetEqualString("Assets_no"), "@Assets_no");
+                Sql = DbCommon.SmartFormat(GetSortString(), "Where {0}={1}", GARRERIAMain.BuildParameterName("Assets_no"), "@Assets_no");
                 DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(Sql);
                 GARRERIAMain.DbMain.AddInParameter(cmd, "Assets_no", DbType.String, Assets_no);
 

@@ -135,7 +135,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                     // assignments of the same transaction are hidden.
                     return string.Concat(
                         "and (a.ASSIGN_LAST_DATE IN (select max(ASSIGN_LAST_DATE) from Asm_Mt_Ticket aa where aa.JOB_TRAN_ID = a.JOB_TRAN_ID and aa.PR_ORG=a.PR_ORG)) and a.HANDLER=",
-                        this.GARRERIAMain.ConvertTextValue("HANDLER"),
+                        this.GARRERIAMain.BuildParameterName("HANDLER"),
                         " ");
                 }
                 // Same as above, but the latest assignment is looked up only among rows of the
@@ -144,7 +144,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                 array[0] = "and (a.ASSIGN_LAST_DATE IN (select max(ASSIGN_LAST_DATE) from Asm_Mt_Ticket aa where aa.JOB_TRAN_ID = a.JOB_TRAN_ID and aa.HANDLE_TYPE='";
                 array[1] = Type;
                 array[2] = "' and aa.PR_ORG=a.PR_ORG)) and a.HANDLER=";
-                array[3] = this.GARRERIAMain.ConvertTextValue("HANDLER");
+                array[3] = this.GARRERIAMain.BuildParameterName("HANDLER");
                 array[4] = " ";
                 return string.Concat(array);
             }
@@ -196,7 +196,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                 " and ",
                 this.IdField,
                 "=",
-                this.GARRERIAMain.ConvertTextValue(this.IdField)
+                this.GARRERIAMain.BuildParameterName(this.IdField)
             });
             string Output = this.GARRERIAMain.SqlKeyWord.Concat(new string[]
             {
@@ -227,7 +227,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                 " and ",
                 AssetsManager.FR_KEY,
                 "=",
-                this.GARRERIAMain.ConvertTextValue(AssetsManager.FR_KEY)
+                this.GARRERIAMain.BuildParameterName(AssetsManager.FR_KEY)
             });
             string Output = this.GARRERIAMain.SqlKeyWord.Concat(new string[]
             {
@@ -252,7 +252,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             {
                 this.Get_Select_Base_Str("").ToUpper().Replace("SELECT ", "SELECT DISTINCT "),
                 " ",
-                "and a.HANDLER=", this.GARRERIAMain.ConvertTextValue("HANDLER"), " ",
+                "and a.HANDLER=", this.GARRERIAMain.BuildParameterName("HANDLER"), " ",
                 this.GetListPrkey_Filter(),
                 " and a.STATUS <>'", Job_Tran_Status.REJECT, "' ", "and a.FINISH_TIME <= ","'",DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"),"'",
                 this.GetStep_Filter("STEP_1"),
@@ -282,7 +282,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                     {
                         concat,
                         " and a.[STATUS]=",
-                        this.GARRERIAMain.ConvertTextValue("STATUS"),
+                        this.GARRERIAMain.BuildParameterName("STATUS"),
                         " "
                     });
                 }
@@ -295,7 +295,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                     array[3] = "' and a.IS_CHECKED <>'";
                     int num = 4;
                     string
-                        CONCAT = this.GARRERIAMain.ConvertTextValue("Y");
+                        CONCAT = this.GARRERIAMain.BuildParameterName("Y");
                     array[num] = CONCAT;
                     array[5] = "'";
                     concat = this.GARRERIAMain.SqlKeyWord.Concat(array);
@@ -428,13 +428,13 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                         this.GetListPrkey_Filter(),
                         " and ",
                         "((a.FINISH_TIME >=",
-                        this.GARRERIAMain.ConvertTextValue("START_DATE"),
+                        this.GARRERIAMain.BuildParameterName("START_DATE"),
                         "AND a.FINISH_TIME <=",
-                        this.GARRERIAMain.ConvertTextValue("END_DATE"),
+                        this.GARRERIAMain.BuildParameterName("END_DATE"),
                         ") OR (a.START_DATE_TIME >=",
-                        this.GARRERIAMain.ConvertTextValue("START_DATE"),
+                        this.GARRERIAMain.BuildParameterName("START_DATE"),
                         "AND a.ESTIMATED_FINISH_TIME <=",
-                        this.GARRERIAMain.ConvertTextValue("END_DATE"),
+                        this.GARRERIAMain.BuildParameterName("END_DATE"),
                         "))"
                     });
                 }
@@ -567,13 +567,13 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                         this.GetListPrkey_Filter(),
                         " and ",
                         "((a.FINISH_TIME >=",
-                        this.GARRERIAMain.ConvertTextValue("START_DATE"),
+                        this.GARRERIAMain.BuildParameterName("START_DATE"),
                         "AND a.FINISH_TIME <=",
-                        this.GARRERIAMain.ConvertTextValue("END_DATE"),
+                        this.GARRERIAMain.BuildParameterName("END_DATE"),
                         ") OR (a.START_DATE_TIME >=",
-                        this.GARRERIAMain.ConvertTextValue("START_DATE"),
+                        this.GARRERIAMain.BuildParameterName("START_DATE"),
                         "AND a.ESTIMATED_FINISH_TIME <=",
-                        this.GARRERIAMain.ConvertTextValue("END_DATE"),
+                        this.GARRERIAMain.BuildParameterName("END_DATE"),
                         "))"
                     });
                 }

@@ -334,11 +334,11 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                 stringJoin[1] = Constants.Sql.ASM_ROTATION_APPROVE_SELECT;
                 stringJoin[2] = GARRERIAMain.UserInfo.EmployeeId;
                 stringJoin[3] = Constants.Sql.ASM_ROTATION_APPROVE_STEP_1;
-                stringJoin[4] = GARRERIAMain.EncodeString(Constants.Columns.Sstep_employee_id);
+                stringJoin[4] = GARRERIAMain.BuildParameterName(Constants.Columns.Sstep_employee_id);
                 stringJoin[5] = Constants.Sql.ASM_ROTATION_APPROVE_STEP_2;
-                stringJoin[6] = GARRERIAMain.EncodeString(Constants.Columns.Sstep_employee_id);
+                stringJoin[6] = GARRERIAMain.BuildParameterName(Constants.Columns.Sstep_employee_id);
                 stringJoin[7] = Constants.Sql.ASM_ROTATION_APPROVE_STEP_3;
-                stringJoin[8] = GARRERIAMain.EncodeString(Constants.Columns.Sstep_employee_id);
+                stringJoin[8] = GARRERIAMain.BuildParameterName(Constants.Columns.Sstep_employee_id);
                 stringJoin[9] = Constants.Sql.ASM_ROTATION_APPROVE_END;
 
                 sqlTemp = string.Join(string.Empty, stringJoin);
@@ -367,12 +367,12 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             {
                 // Filters use named parameters from EncodeString. The values are bound once, after
                 // the text is complete.
-                sqlTemp = sqlTemp + Constants.Sql.AND + Constants.Columns.Srotation_type_id + Constants.Sql.EQUALS + GARRERIAMain.EncodeString(Constants.Columns.Srotation_type_id);
+                sqlTemp = sqlTemp + Constants.Sql.AND + Constants.Columns.Srotation_type_id + Constants.Sql.EQUALS + GARRERIAMain.BuildParameterName(Constants.Columns.Srotation_type_id);
             }
 
             if (Status != string.Empty)
             {
-                sqlTemp = sqlTemp + Constants.Sql.AND + Constants.Columns.Sjob_tran_status + Constants.Sql.IN + Constants.Sql.OPEN_BRACKET + GARRERIAMain.EncodeString(Constants.Columns.Sjob_tran_status) + Constants.Sql.CLOSE_BRACKET;
+                sqlTemp = sqlTemp + Constants.Sql.AND + Constants.Columns.Sjob_tran_status + Constants.Sql.IN + Constants.Sql.OPEN_BRACKET + GARRERIAMain.BuildParameterName(Constants.Columns.Sjob_tran_status) + Constants.Sql.CLOSE_BRACKET;
             }
 
             // The date range is applied only when both ends are set. A start date on its own is
@@ -558,7 +558,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                 {
                     // With no contact column given, the fixed step-employee view clause is used
                     // instead of an IN subquery.
-                    return Constants.Columns.vStep_Employee_Assets + GARRERIAMain.EncodeString(Constants.Columns.Sstep_employee_id) + Constants.Sql.CLOSE_BRACKET;
+                    return Constants.Columns.vStep_Employee_Assets + GARRERIAMain.BuildParameterName(Constants.Columns.Sstep_employee_id) + Constants.Sql.CLOSE_BRACKET;
                 }
                 else
                 {
@@ -570,7 +570,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                     stringJoin[2] = Constants.Sql.IN + Constants.Sql.OPEN_BRACKET + Constants.Sql.SELECT + Constants.Columns.Sto_employee_id
                                     + Constants.Sql.FROM + Constants.TableView.View_Manager_Tran_Next_Step
                                     + Constants.Sql.WHERE + Constants.Columns.Semployee_id + Constants.Sql.EQUALS;
-                    stringJoin[3] = GARRERIAMain.EncodeString(Constants.Columns.Sstep_employee_id);
+                    stringJoin[3] = GARRERIAMain.BuildParameterName(Constants.Columns.Sstep_employee_id);
                     stringJoin[4] = Constants.Sql.CLOSE_BRACKET;
                     return string.Join("", stringJoin);
                 }

@@ -181,7 +181,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             arrParam[4] = "[[MODIFIED_ON]] DESC";
             arrParam[5] = IdField;
             arrParam[6] = "@DATE@";
-            arrParam[7] = GARRERIAMain.FormatNumber(IdField);
+            arrParam[7] = GARRERIAMain.BuildParameterName(IdField);
             arrParam[0] = "Hr_Tech_Inspect_Assets_Detail";
             string strCommand = MiscFuncs.FormatString(arrParam);
 

@@ -145,7 +145,7 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
 		/// <param name="idvalue">ID's value</param>
 		public override void LoadDataByID(Object idvalue)
 		{
-            string cmdText = GetValue.Formatting(GetValue.Text(94), IdField, GetValue.Text(95), GARRERIAMain.GetSQLValue(IdField));
+            string cmdText = GetValue.Formatting(GetValue.Text(94), IdField, GetValue.Text(95), GARRERIAMain.BuildParameterName(IdField));
 			if(DataTable != null)
 				DataTable.Clear();
 			DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(cmdText);
@@ -302,7 +302,7 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
 				}
                 // Every row with the given declaration number is deleted in one statement, not
                 // just a single entry.
-                string cmdText = GetValue.Formatting(GetValue.Text(110), TableNameOrig, GetValue.Text(111), GARRERIAMain.GetSQLValue(GetValue.Text(31)));
+                string cmdText = GetValue.Formatting(GetValue.Text(110), TableNameOrig, GetValue.Text(111), GARRERIAMain.BuildParameterName(GetValue.Text(31)));
                 DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(cmdText);
                 GARRERIAMain.DbMain.AddInParameter(cmd, GetValue.Text(31), DbType.AnsiString, id);
 				if(IsDataLog)

@@ -89,7 +89,7 @@ namespace GARRERIA.HRMBusiness.Building {
 			string sql = string.Empty;
 			if (pr_key != null) {
 				if (!pr_key.Equals(string.Empty)) {
-					sql = GARRERIAMain.SqlFormat.GetSqlFormat("hr.hr_building.sql.hr_building.hr_building_detail.pr_key.1", this.TableName, "where", GARRERIAMain.GetSqlArgName("pr_key"));
+					sql = GARRERIAMain.SqlFormat.GetSqlFormat("hr.hr_building.sql.hr_building.hr_building_detail.pr_key.1", this.TableName, "where", GARRERIAMain.BuildParameterName("pr_key"));
 
 					DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
 					GARRERIAMain.DbMain.AddInParameter(dbCommand,"pr_key",DbType.String,pr_key);

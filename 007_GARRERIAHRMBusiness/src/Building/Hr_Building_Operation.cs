@@ -75,7 +75,7 @@ namespace GARRERIA.HRMBusiness.Building {
 		string DataTableAlias = TableName;
 		// The key is bound as the FR_KEY parameter through WhereById, so its value never enters
 		// the SQL text; only TableName is concatenated.
-		string selectQry = "SELECT * FROM ( SELECT " + TableName + ".* FROM " + TableName + " ) " + TableName + " WHERE " + GARRERIAMain.WhereById("FR_KEY");
+		string selectQry = "SELECT * FROM ( SELECT " + TableName + ".* FROM " + TableName + " ) " + TableName + " WHERE " + GARRERIAMain.BuildParameterName("FR_KEY");
 			// The extra "_ID" filter is added only when the loaded table already has a column
 			// named after the table plus "_ID", e.g. HR_BUILDING_OPERATION_ID.
 			if (DataTable != null && DataTable.Columns.IndexOf(DataTableAlias + "_ID") >= 0) {

@@ -120,7 +120,7 @@ namespace GARRERIA.HRMBusiness.Building
                 // The key goes in as a bound parameter, and the name in the SQL text comes from
                 // the data-type conversion, so the value never enters the SQL string itself.
                 strmst = strmstquery.Replace("<<TABLENAME>>", this.TableName) + @"
-where pr_key=" + this.GARRERIAMain.DataTypeConvert("pr_key");
+where pr_key=" + this.GARRERIAMain.BuildParameterName("pr_key");
 
                 DbCommand com1 = GARRERIAMain.DbMain.GetSqlStringCommand(strmst);
                 GARRERIAMain.DbMain.AddInParameter(com1, "pr_key", DbType.String, pr_key);

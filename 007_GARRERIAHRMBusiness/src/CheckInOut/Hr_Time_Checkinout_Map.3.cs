@@ -83,7 +83,7 @@ namespace GARRERIA.HRMBusiness.CheckInOut
                 {
                     if (is_Reg)
                     {
-                        _strSqlck += " AND a.EMPLOYEE_ID IN (SELECT Employee_ID FROM Employee_NeedApprove_Data WHERE Step_Sign = " + GARRERIAMain.GetParameterName("STATUSNAME") + ") ";
+                        _strSqlck += " AND a.EMPLOYEE_ID IN (SELECT Employee_ID FROM Employee_NeedApprove_Data WHERE Step_Sign = " + GARRERIAMain.BuildParameterName("STATUSNAME") + ") ";
                     }
                     else
                     {
@@ -118,7 +118,7 @@ namespace GARRERIA.HRMBusiness.CheckInOut
                     }
                     if (Job_Tran_Id != string.Empty)
                     {
-                        _strSqlck += " and a.Job_Tran_Id IN (" + GARRERIAMain.GetParameterName("Job_Tran_Id") + ") ";
+                        _strSqlck += " and a.Job_Tran_Id IN (" + GARRERIAMain.BuildParameterName("Job_Tran_Id") + ") ";
                     }
                 }
                 _strSqlck += @"  ORDER BY a.Checktime DESC ";
@@ -163,7 +163,7 @@ namespace GARRERIA.HRMBusiness.CheckInOut
         {
             string strSql = @"SELECT a.* FROM Hr_Time_Checkinout a inner join PR_Hr_Organization on a.EMPLOYEE_ID = PR_Hr_Organization.Employee_ID  
                             LEFT JOIN " + JobOfferManagement.Job_Tran_New.Job_Tran_FrKey_Step.LeftJoinScript("a.", "") + @"
-                            WHERE a." + IdField + @" = " + GARRERIAMain.GetParameterName(IdField);
+                            WHERE a." + IdField + @" = " + GARRERIAMain.BuildParameterName(IdField);
             if (this.DataTable != null)
                 this.DataTable.Clear();
             DbCommand Command = GARRERIAMain.DbMain.GetSqlStringCommand(strSql);

@@ -99,7 +99,7 @@ namespace GARRERIA.HRMBusiness.CheckInOut
                 if (!string.IsNullOrEmpty(Pr_Org_Id))
                 {
                     sql.Append(GARRERIAMain.SqlPrKeyInRows("E.Pr_Org_Id",
-                        GARRERIAMain.GetDeModuleSqlTable_Org(Pr_Org_Id),
+                        GARRERIAMain.BuildParameterName(Pr_Org_Id),
                         $"'" + GARRERIAMain.IDLang + "'"));
                 }
 

@@ -21,7 +21,7 @@ namespace GARRERIA.HRMBusiness.CheckInOut
                                     + " inner join Hr_Job_Tran_Status e (NOLOCK) ON e.Code = a.Tran_Status LEFT JOIN Sys_users g (NOLOCK) ON a.Created_By = g.Employee_Id LEFT JOIN Sys_users h (NOLOCK) ON a.Last_Modified_By = h.Employee_Id Where (e.Code != '"
                                     + Job_Tran_Status.CANCEL
                                     + "' Or a.Created_By = "
-                                    + GARRERIAMain.ConvertStringSql("@Step_Employee_Id")
+                                    + GARRERIAMain.BuildParameterName("@Step_Employee_Id")
                                     + ")";
 
             // This organisation filter is added before the PrkeyList check, so it still applies
@@ -64,13 +64,13 @@ namespace GARRERIA.HRMBusiness.CheckInOut
                 {
                     commandSqlText = commandSqlText
                                      + " And a.Prkey In (Select m.Hr_Time_Checkinout_Request_Id From Hr_Time_Checkinout_Request_Step m (NOLOCK) INNER JOIN Hr_Task t (NOLOCK) ON t.Task_Code = 'Hr_Time_Checkinout_Request.PROCESS.APPROVE' INNER JOIN Hr_Task_WF o (NOLOCK) ON o.Hr_Task_Id = t.Prkey And o.Step = m.Step And o.Hr_Task_Group_Id = m.Hr_Task_Group_Id Where (o.Employee_List Like "
-                                     + GARRERIAMain.ConvertStringSql("@Criminal_Employee_Id")
+                                     + GARRERIAMain.BuildParameterName("@Criminal_Employee_Id")
                                      + " Or m.Employee_Id = "
-                                     + GARRERIAMain.ConvertStringSql("@Step_Employee_Id")
+                                     + GARRERIAMain.BuildParameterName("@Step_Employee_Id")
                                      + " Or o.Employee_Id = "
-                                     + GARRERIAMain.ConvertStringSql("@Step_Employee_Id")
+                                     + GARRERIAMain.BuildParameterName("@Step_Employee_Id")
                                      + " Or m.Approved_By = "
-                                     + GARRERIAMain.ConvertStringSql("@Step_Employee_Id")
+                                     + GARRERIAMain.BuildParameterName("@Step_Employee_Id")
                                      + "))";
 
                     if (IsShowByStep == 1)
@@ -95,15 +95,15 @@ namespace GARRERIA.HRMBusiness.CheckInOut
                 if (!string.IsNullOrEmpty(Pr_Org_Id))
                 {
                     // The alias i must come from the joins added by BuildJoinSql.
-                    commandSqlText = commandSqlText + " And i.Pr_Org_Id In (" + GARRERIAMain.ConvertStringSql("@PR_ORG_ID") + ")";
+                    commandSqlText = commandSqlText + " And i.Pr_Org_Id In (" + GARRERIAMain.BuildParameterName("@PR_ORG_ID") + ")";
                 }
                 if (!string.IsNullOrEmpty(Organization))
                 {
-                    commandSqlText = commandSqlText + " And  g.Organization_Id In (" + GARRERIAMain.ConvertStringSql("@Organization") + ")";
+                    commandSqlText = commandSqlText + " And  g.Organization_Id In (" + GARRERIAMain.BuildParameterName("@Organization") + ")";
                 }
                 if (!string.IsNullOrEmpty(Position_Id))
                 {
-                    commandSqlText = commandSqlText + " And  g.PositionId In (" + GARRERIAMain.ConvertStringSql("@Position_Id") + ")";
+                    commandSqlText = commandSqlText + " And  g.PositionId In (" + GARRERIAMain.BuildParameterName("@Position_Id") + ")";
                 }
             }
             // Newest requests come first.

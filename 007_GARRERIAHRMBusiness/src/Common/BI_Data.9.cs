@@ -169,9 +169,9 @@ namespace GARRERIA.HRMBusiness.Common
             arr_sql[1] = " FROM HRM_EMPLOYEE (nolock) LEFT JOIN HR_JOIN_TYPE ON HRM_EMPLOYEE.JOIN_TYPE_ID =HR_JOIN_TYPE.JOIN_TYPE_ID";
             // Selects employees who started on or before day_start and either have no termination
             // date or end on or after day_end.
-            arr_sql[2] = " WHERE HRM_EMPLOYEE.WORKING_DAY <=" + GARRERIAMain.SQLString("WORKING_DAY");
+            arr_sql[2] = " WHERE HRM_EMPLOYEE.WORKING_DAY <=" + GARRERIAMain.BuildParameterName("WORKING_DAY");
             arr_sql[3] = " AND (HRM_EMPLOYEE.TERMINATE_DATE>=";
-            arr_sql[4] = GARRERIAMain.SQLString("TERMINATE_DATE_END");
+            arr_sql[4] = GARRERIAMain.BuildParameterName("TERMINATE_DATE_END");
             arr_sql[5] = " OR HRM_EMPLOYEE.TERMINATE_DATE IS NULL)";
 
             string sql = string.Concat(arr_sql);
@@ -222,13 +222,13 @@ namespace GARRERIA.HRMBusiness.Common
             // Rows match when the start is on or after day_start, or termination falls exactly on
             // day_start, and the employee is not terminated before day_start.
             arr_sql[3] = " WHERE (HRM_EMPLOYEE.WORKING_DAY >=";
-            arr_sql[4] = GARRERIAMain.SQLString("DAY_START");
+            arr_sql[4] = GARRERIAMain.BuildParameterName("DAY_START");
             arr_sql[5] = " OR HRM_EMPLOYEE.TERMINATE_DATE=";
-            arr_sql[6] = GARRERIAMain.SQLString("DAY_START");
+            arr_sql[6] = GARRERIAMain.BuildParameterName("DAY_START");
             arr_sql[7] = ") AND (HRM_EMPLOYEE.TERMINATE_DATE IS NULL OR HRM_EMPLOYEE.TERMINATE_DATE>=";
-            arr_sql[8] = GARRERIAMain.SQLString("DAY_START");
+            arr_sql[8] = GARRERIAMain.BuildParameterName("DAY_START");
             arr_sql[9] = ") AND HRM_EMPLOYEE.GOVERNMENT_TYPE_ID=";
-            arr_sql[10] = GARRERIAMain.SQLString("GOVERNMENT_TYPE_ID");
+            arr_sql[10] = GARRERIAMain.BuildParameterName("GOVERNMENT_TYPE_ID");
 
             string sql = string.Concat(arr_sql);
             // cond is appended to the WHERE clause as raw SQL text. It must start with its own
@@ -267,7 +267,7 @@ namespace GARRERIA.HRMBusiness.Common
         /// <returns></returns>
         public string GetFileNameTemplateConfig(GARRERIA.Base.Systems.GARRERIAMain ftsmain, string reportfilename)
         {
-            string sql = "GARRERIA_SP_GET_TEMPLATE_CONFIG " + ftsmain.SQLString("REPORT_FILENAME");
+            string sql = "GARRERIA_SP_GET_TEMPLATE_CONFIG " + ftsmain.BuildParameterName("REPORT_FILENAME");
             DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(sql);
             ftsmain.DbMain.AddInParameter(cmd, "REPORT_FILENAME", DbType.String, reportfilename);
             object ojg = ftsmain.DbMain.ExecuteScalar(cmd);

@@ -80,18 +80,18 @@ namespace GARRERIA.HRMBusiness.Common
       if (this.LimitCount <= 0)
       {
                 strString = string.Concat("ef_sys_load_log_email_by_day",
-                    this.GARRERIAMain.UseParameter("pr_key"),
+                    this.GARRERIAMain.BuildParameterName("pr_key"),
                     "default_sys_date_01",
-                    this.GARRERIAMain.UseParameter("tran_no"));
+                    this.GARRERIAMain.BuildParameterName("tran_no"));
       }
       else
       {
                 // LimitCount is an int, so only digits go into TOP(); rows come newest first by
                 // d_create.
                 strString = string.Concat(string.Format("SELECT TOP({0}) * FROM sys_log_email WITH (NOLOCK) WHERE pr_key != @default_sys_text_01 AND tran_no != @default_sys_text_01 ORDER BY d_create DESC", LimitCount),
-                    this.GARRERIAMain.UseParameter("pr_key"),
+                    this.GARRERIAMain.BuildParameterName("pr_key"),
                     "default_sys_date_01",
-                    this.GARRERIAMain.UseParameter("tran_no"));
+                    this.GARRERIAMain.BuildParameterName("tran_no"));
       }
             System.Data.Common.DbCommand cmmDB = this.GARRERIAMain.DbMain.GetSqlStringCommand(strString);
             // The start is moved to midnight and the end to 23:59:59, so whole days are covered.
@@ -160,11 +160,11 @@ namespace GARRERIA.HRMBusiness.Common
     {
       string[] ls = new string[12];
             ls[0] = "SELECT * FROM sys_log_email WITH (NOLOCK) WHERE d_sent = @default_sys_date_01 AND pr_key_email = @default_sys_date_01 AND employee_id = @default_sys_date_01 AND d_email = @default_sys_date_01 ORDER BY d_create DESC;";
-            ls[1] = this.GARRERIAMain.UseParameter("pr_key_email");
+            ls[1] = this.GARRERIAMain.BuildParameterName("pr_key_email");
             ls[2] = " AND employee_id = ";
-            ls[3] = this.GARRERIAMain.UseParameter("emp_id");
+            ls[3] = this.GARRERIAMain.BuildParameterName("emp_id");
             ls[4] = " AND d_email = ";
-            ls[5] = this.GARRERIAMain.UseParameter("date_email");
+            ls[5] = this.GARRERIAMain.BuildParameterName("date_email");
       string strSQL = string.Concat(ls);
             System.Data.Common.DbCommand cmm = this.GARRERIAMain.DbMain.GetSqlStringCommand(strSQL);
       this.GARRERIAMain.DbMain.AddInParameter(cmm, "date_email", DbType.DateTime, dateEmail);
@@ -191,11 +191,11 @@ namespace GARRERIA.HRMBusiness.Common
             AND d_create >= @tran_type
             AND d_create <= @tran_no
             ORDER BY d_create desc;";
-            ls[1] = this.GARRERIAMain.UseParameter("tran_type");
+            ls[1] = this.GARRERIAMain.BuildParameterName("tran_type");
             ls[2] = " AND pr_key = ";
-            ls[3] = this.GARRERIAMain.UseParameter("pr_key");
+            ls[3] = this.GARRERIAMain.BuildParameterName("pr_key");
             ls[4] = "default_sys_date_01";
-            ls[5] = this.GARRERIAMain.UseParameter("tran_no");
+            ls[5] = this.GARRERIAMain.BuildParameterName("tran_no");
 
             string strSQL = string.Concat(ls);
             System.Data.Common.DbCommand cmm = this.GARRERIAMain.DbMain.GetSqlStringCommand(strSQL);
@@ -218,9 +218,9 @@ namespace GARRERIA.HRMBusiness.Common
     public void RefreshData(DateTime day_start, DateTime day_end)
     {
       string strSQL = string.Concat("ef_sys_load_log_email_by_day",
-                this.GARRERIAMain.UseParameter("pr_key"),
+                this.GARRERIAMain.BuildParameterName("pr_key"),
                 "default_sys_date_01",
-                this.GARRERIAMain.UseParameter("tran_no"));
+                this.GARRERIAMain.BuildParameterName("tran_no"));
 
       // The bounds are bound as given, with no widening to whole days as in LoadData.
       System.Data.Common.DbCommand cmm = this.GARRERIAMain.DbMain.GetSqlStringCommand(strSQL);

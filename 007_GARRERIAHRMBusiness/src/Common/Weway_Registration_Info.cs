@@ -129,7 +129,7 @@ WHERE A.bussiness_api_id = {0}
 ";
                 // The placeholder becomes the provider's parameter name, which must match the name
                 // given to AddInParameter below.
-                sql = string.Format(sql, garreriaMain.GetSqlParamNameFromColumnName("bussiness_api_id"));
+                sql = string.Format(sql, garreriaMain.BuildParameterName("bussiness_api_id"));
                 DbCommand dbCommand = garreriaMain.DbMain.GetSqlStringCommand(sql);
                 garreriaMain.DbMain.AddInParameter(dbCommand, "bussiness_api_id", DbType.String, bussinessApiId);
                 return garreriaMain.DbMain.LoadDataTable(dbCommand, "1DC20E04D58F4ed693305F6631ABE316");

@@ -76,9 +76,9 @@ namespace GARRERIA.HRMBusiness.Digital
 				string[] pStrSql = new string[6];
 				pStrSql[0] = strSql;
 				pStrSql[1] = " where DATE_USED between ";
-				pStrSql[2] = GARRERIAMain.GetSqlField("START");
+				pStrSql[2] = GARRERIAMain.BuildParameterName("START");
 				pStrSql[3] = " and ";
-				pStrSql[4] = GARRERIAMain.GetSqlField("END");
+				pStrSql[4] = GARRERIAMain.BuildParameterName("END");
 				pStrSql[5] = "";
 				strSql = string.Concat(pStrSql);
 			}
@@ -88,7 +88,7 @@ namespace GARRERIA.HRMBusiness.Digital
 			}
 			if (TAP_TYPE != string.Empty)
 			{
-				strSql = strSql + " AND TAP_TYPE=" + GARRERIAMain.GetSqlField("TAP_TYPE") + "";
+				strSql = strSql + " AND TAP_TYPE=" + GARRERIAMain.BuildParameterName("TAP_TYPE") + "";
 			}
 			// Ordering by employee code and then time keeps each employee's punches together in
 			// chronological order.

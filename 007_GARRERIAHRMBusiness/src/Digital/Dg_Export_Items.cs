@@ -151,7 +151,7 @@ namespace GARRERIA.HRMBusiness.Digital
                 if (string.IsNullOrEmpty(stepStatus))
                 {
                     return Globals.StringManager.GetString("Dg_Export_Detail___227519", " AND T.Employee_Id = ") +
-                           GARRERIAMain.TableMap(Globals.StringManager.GetString("Dg_Export_Detail___84612", "Step_Employee_Id")) +
+                           GARRERIAMain.BuildParameterName(Globals.StringManager.GetString("Dg_Export_Detail___84612", "Step_Employee_Id")) +
                            Globals.StringManager.GetString("Dg_Export_Detail___5021", " ");
                 }
                 // Builds "<stepStatus>_Employee_Id" as the column name. An empty stepStatus falls
@@ -159,7 +159,7 @@ namespace GARRERIA.HRMBusiness.Digital
                 // empty.
                 return Globals.StringManager.GetString("Dg_Export_Detail___13094", " AND ") + stepStatus +
                        Globals.StringManager.GetString("Dg_Export_Detail___227568", "_Employee_Id = ") +
-                       GARRERIAMain.TableMap(Globals.StringManager.GetString("Dg_Export_Detail___84612", "Step_Employee_Id")) +
+                       GARRERIAMain.BuildParameterName(Globals.StringManager.GetString("Dg_Export_Detail___84612", "Step_Employee_Id")) +
                        Globals.StringManager.GetString("Dg_Export_Detail___5021", " ");
             }
             return string.Empty;
@@ -210,7 +210,7 @@ namespace GARRERIA.HRMBusiness.Digital
             string strSql = Globals.StringManager.GetString("Dg_Export_Detail___5021", " ") + GetDataBaseQuery("") +
                             Globals.StringManager.GetString("Dg_Export_Detail___668021", " AND T.Pr_Key IN (SELECT Pr_Key FROM ") + TableName +
                             Globals.StringManager.GetString("Dg_Export_Detail___280362", " WHERE DELETED = 0) AND T.") + IdField +
-                            Globals.StringManager.GetString("Dg_Export_Detail___105576", " = ") + GARRERIAMain.TableMap(IdField);
+                            Globals.StringManager.GetString("Dg_Export_Detail___105576", " = ") + GARRERIAMain.BuildParameterName(IdField);
 
             if (DataTable != null)
             {
@@ -240,9 +240,9 @@ namespace GARRERIA.HRMBusiness.Digital
                 // BETWEEN on the raw PROCEED_ON value includes times only up to End itself, so a
                 // midnight End excludes the rest of that day.
                 strSql = strSql + Globals.StringManager.GetString("Dg_Export_Detail___371154", " AND (T.[PROCEED_ON] BETWEEN ") +
-                         GARRERIAMain.TableMap(Globals.StringManager.GetString("Dg_Export_Detail___79346", "Start")) +
+                         GARRERIAMain.BuildParameterName(Globals.StringManager.GetString("Dg_Export_Detail___79346", "Start")) +
                          Globals.StringManager.GetString("Dg_Export_Detail___13094", " AND ") +
-                         GARRERIAMain.TableMap(Globals.StringManager.GetString("Dg_Export_Detail___79365", "End")) +
+                         GARRERIAMain.BuildParameterName(Globals.StringManager.GetString("Dg_Export_Detail___79365", "End")) +
                          Globals.StringManager.GetString("Dg_Export_Detail___1963053", ")");
             }
             if (IsViewer)
@@ -366,12 +366,12 @@ namespace GARRERIA.HRMBusiness.Digital
 
                 if (!string.IsNullOrEmpty(Status))
                 {
-                    strSqlComm = strSqlComm + Globals.StringManager.GetString("Dg_Export_Detail___295164", " AND T.Status = ") + GARRERIAMain.TableMap(Globals.StringManager.GetString("Dg_Export_Detail___725701", "Status")) + Globals.StringManager.GetString("Dg_Export_Detail___5021", " ");
+                    strSqlComm = strSqlComm + Globals.StringManager.GetString("Dg_Export_Detail___295164", " AND T.Status = ") + GARRERIAMain.BuildParameterName(Globals.StringManager.GetString("Dg_Export_Detail___725701", "Status")) + Globals.StringManager.GetString("Dg_Export_Detail___5021", " ");
                 }
 
                 if (!string.IsNullOrEmpty(Pr_Org))
                 {
-                    strSqlComm = strSqlComm + Globals.StringManager.GetString("Dg_Export_Detail___677377", " AND T.Pr_Org = ") + GARRERIAMain.TableMap(Globals.StringManager.GetString("Dg_Export_Detail___876629", "Pr_Org")) + Globals.StringManager.GetString("Dg_Export_Detail___5021", " ");
+                    strSqlComm = strSqlComm + Globals.StringManager.GetString("Dg_Export_Detail___677377", " AND T.Pr_Org = ") + GARRERIAMain.BuildParameterName(Globals.StringManager.GetString("Dg_Export_Detail___876629", "Pr_Org")) + Globals.StringManager.GetString("Dg_Export_Detail___5021", " ");
                 }
 
                 // An entry matches the step employee when that id appears anywhere inside
@@ -379,10 +379,10 @@ namespace GARRERIA.HRMBusiness.Digital
                 // Employee_Id_Reff or Created_By.
                 if (!string.IsNullOrEmpty(Step_Employee_Id))
                 {
-                    strSqlComm = strSqlComm + Globals.StringManager.GetString("Dg_Export_Detail___953698", " AND (T.Employee_Id LIKE ") + GARRERIAMain.TableMap(Globals.StringManager.GetString("Dg_Export_Detail___768553", "Status_Search")) +
-                                 Globals.StringManager.GetString("Dg_Export_Detail___338919", " OR T.Pr_Employee_Id = ") + GARRERIAMain.TableMap(Globals.StringManager.GetString("Dg_Export_Detail___84612", "Step_Employee_Id")) +
-                                 Globals.StringManager.GetString("Dg_Export_Detail___942016", " OR T.Employee_Id_Reff = ") + GARRERIAMain.TableMap(Globals.StringManager.GetString("Dg_Export_Detail___84612", "Step_Employee_Id")) +
-                                 Globals.StringManager.GetString("Dg_Export_Detail___527104", " OR T.Created_By = ") + GARRERIAMain.TableMap(Globals.StringManager.GetString("Dg_Export_Detail___84612", "Step_Employee_Id")) +
+                    strSqlComm = strSqlComm + Globals.StringManager.GetString("Dg_Export_Detail___953698", " AND (T.Employee_Id LIKE ") + GARRERIAMain.BuildParameterName(Globals.StringManager.GetString("Dg_Export_Detail___768553", "Status_Search")) +
+                                 Globals.StringManager.GetString("Dg_Export_Detail___338919", " OR T.Pr_Employee_Id = ") + GARRERIAMain.BuildParameterName(Globals.StringManager.GetString("Dg_Export_Detail___84612", "Step_Employee_Id")) +
+                                 Globals.StringManager.GetString("Dg_Export_Detail___942016", " OR T.Employee_Id_Reff = ") + GARRERIAMain.BuildParameterName(Globals.StringManager.GetString("Dg_Export_Detail___84612", "Step_Employee_Id")) +
+                                 Globals.StringManager.GetString("Dg_Export_Detail___527104", " OR T.Created_By = ") + GARRERIAMain.BuildParameterName(Globals.StringManager.GetString("Dg_Export_Detail___84612", "Step_Employee_Id")) +
                                  Globals.StringManager.GetString("Dg_Export_Detail___37332", ")");
                 }
                 if (Start != new DateTime(1900, 1, 1, 0, 0, 0) && End != new DateTime(1900, 1, 1, 0, 0, 0))

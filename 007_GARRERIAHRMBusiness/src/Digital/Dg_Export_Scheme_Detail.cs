@@ -63,14 +63,14 @@ namespace GARRERIA.HRMBusiness.Digital
             
             // Every field gets the same last argument, true only when the client setting
             // UseOrganizationFilter is exactly "1".
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PS_ID_NUM", DbType.String, this.GARRERIAMain.GetValueFromClientConfiguration("UseOrganizationFilter") == "1"));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PS_NUM", DbType.String, this.GARRERIAMain.GetValueFromClientConfiguration("UseOrganizationFilter") == "1"));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MA_NGACH", DbType.String, this.GARRERIAMain.GetValueFromClientConfiguration("UseOrganizationFilter") == "1"));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TEN_NGACH", DbType.String, this.GARRERIAMain.GetValueFromClientConfiguration("UseOrganizationFilter") == "1"));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MA_DV", DbType.String, this.GARRERIAMain.GetValueFromClientConfiguration("UseOrganizationFilter") == "1"));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TEN_DV", DbType.String, this.GARRERIAMain.GetValueFromClientConfiguration("UseOrganizationFilter") == "1"));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MA_VTCV", DbType.String, this.GARRERIAMain.GetValueFromClientConfiguration("UseOrganizationFilter") == "1"));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TEN_VTCV", DbType.String, this.GARRERIAMain.GetValueFromClientConfiguration("UseOrganizationFilter") == "1"));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PS_ID_NUM", DbType.String, this.GARRERIAMain.BuildParameterName("UseOrganizationFilter") == "1"));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PS_NUM", DbType.String, this.GARRERIAMain.BuildParameterName("UseOrganizationFilter") == "1"));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MA_NGACH", DbType.String, this.GARRERIAMain.BuildParameterName("UseOrganizationFilter") == "1"));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TEN_NGACH", DbType.String, this.GARRERIAMain.BuildParameterName("UseOrganizationFilter") == "1"));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MA_DV", DbType.String, this.GARRERIAMain.BuildParameterName("UseOrganizationFilter") == "1"));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TEN_DV", DbType.String, this.GARRERIAMain.BuildParameterName("UseOrganizationFilter") == "1"));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MA_VTCV", DbType.String, this.GARRERIAMain.BuildParameterName("UseOrganizationFilter") == "1"));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TEN_VTCV", DbType.String, this.GARRERIAMain.BuildParameterName("UseOrganizationFilter") == "1"));
             
             
 
@@ -151,7 +151,7 @@ namespace GARRERIA.HRMBusiness.Digital
 
         public override void LoadDataByID(object idvalue)
         {
-            string sql = "Dg_Export_Scheme_Detail_LoadData" + this.TableName + "WHERE {IDFIELD} = {@IDVALUE} " + this.IdField + "IDFIELD" + this.GARRERIAMain.ConvertIDFieldDisplay(this.IdField) + "_IDVALUE";
+            string sql = "Dg_Export_Scheme_Detail_LoadData" + this.TableName + "WHERE {IDFIELD} = {@IDVALUE} " + this.IdField + "IDFIELD" + this.GARRERIAMain.BuildParameterName(this.IdField) + "_IDVALUE";
 
             if (this.DataTable != null) { this.DataTable.Clear(); }
 

@@ -137,13 +137,13 @@ namespace GARRERIA.HRMBusiness.Digital
                 // at any step.
                 if (string.IsNullOrEmpty(stepId))
                 {
-                    return string.Concat("INNER JOIN HR_TRA_JOB_TRAN_CONFIG_EMPLOYEE_STEP S ON T.JOB_TRAN_CONFIG_ID = S.JOB_TRAN_CONFIG_ID AND T.PR_ORG_CONFIG_ID = S.PR_ORG_CONFIG_ID AND T.PERSONAL_SEQ = S.PERSONAL_SEQ AND S.EMPLOYEE_ID = ", GARRERIAMain.ConvertClauseValue("WH_STAFF_ID"), " ");
+                    return string.Concat("INNER JOIN HR_TRA_JOB_TRAN_CONFIG_EMPLOYEE_STEP S ON T.JOB_TRAN_CONFIG_ID = S.JOB_TRAN_CONFIG_ID AND T.PR_ORG_CONFIG_ID = S.PR_ORG_CONFIG_ID AND T.PERSONAL_SEQ = S.PERSONAL_SEQ AND S.EMPLOYEE_ID = ", GARRERIAMain.BuildParameterName("WH_STAFF_ID"), " ");
                 }
                 string[] arr = new string[]{
                     "INNER JOIN HR_TRA_JOB_TRAN_CONFIG_EMPLOYEE_STEP S ON T.JOB_TRAN_CONFIG_ID = S.JOB_TRAN_CONFIG_ID AND T.PR_ORG_CONFIG_ID = S.PR_ORG_CONFIG_ID AND T.PERSONAL_SEQ = S.PERSONAL_SEQ AND S.STEP_ID = '",
                     stepId,
                     "' AND S.EMPLOYEE_ID = ",
-                    GARRERIAMain.ConvertClauseValue("WH_STAFF_ID"),
+                    GARRERIAMain.BuildParameterName("WH_STAFF_ID"),
                     " "
                 };
                 return string.Concat(arr);
@@ -213,7 +213,7 @@ namespace GARRERIA.HRMBusiness.Digital
                 "AND T.PR_KEY IN (SELECT PR_KEY FROM ",
                 TableName,
                 ") AND T.",
-                IdField, " = ", GARRERIAMain.ConvertClauseValue(IdField),
+                IdField, " = ", GARRERIAMain.BuildParameterName(IdField),
                 " ",
             };
             string sql = string.Concat(arr);
@@ -238,7 +238,7 @@ namespace GARRERIA.HRMBusiness.Digital
                     string[] arr = new string[]
                     {
                         sql,
-                        "AND T.PLAN_DATE BETWEEN ", GARRERIAMain.ConvertClauseValue("Start"), " AND ", GARRERIAMain.ConvertClauseValue("End"), " ",
+                        "AND T.PLAN_DATE BETWEEN ", GARRERIAMain.BuildParameterName("Start"), " AND ", GARRERIAMain.BuildParameterName("End"), " ",
                     };
                     sql = string.Concat(arr);
                 }
@@ -317,7 +317,7 @@ namespace GARRERIA.HRMBusiness.Digital
                 }
                 if (!string.IsNullOrEmpty(Status))
                 {
-                    sql = string.Concat(sql, " AND T.JOB_TRAN_STATUS_ID = ", GARRERIAMain.ConvertClauseValue("JOB_TRAN_STATUS_ID"), " ");
+                    sql = string.Concat(sql, " AND T.JOB_TRAN_STATUS_ID = ", GARRERIAMain.BuildParameterName("JOB_TRAN_STATUS_ID"), " ");
                 }
                 // The OR group refers to S, which exists only when Query_ManagerUse added its
                 // join. That join depends on this same Step_Employee_Id test, so the two stay
@@ -326,10 +326,10 @@ namespace GARRERIA.HRMBusiness.Digital
                 {
                     string[] arr2 = new string[]{
                         sql,
-                        "AND (T.PR_KEY IN (SELECT REF_KEY FROM HR_TRA_JOB_TRANSACTION SJ WHERE SJ.STATUS = 1 AND SJ.STEP_ID LIKE ", GARRERIAMain.ConvertClauseValue("STEP_LIST"),
-                        ") OR T.WH_STAFF_ID = ", GARRERIAMain.ConvertClauseValue("WH_STAFF_ID"),
-                        " OR T.EMPLOYEE_ID = ", GARRERIAMain.ConvertClauseValue("WH_STAFF_ID"),
-                        " OR S.EMPLOYEE_ID = ", GARRERIAMain.ConvertClauseValue("WH_STAFF_ID"),
+                        "AND (T.PR_KEY IN (SELECT REF_KEY FROM HR_TRA_JOB_TRANSACTION SJ WHERE SJ.STATUS = 1 AND SJ.STEP_ID LIKE ", GARRERIAMain.BuildParameterName("STEP_LIST"),
+                        ") OR T.WH_STAFF_ID = ", GARRERIAMain.BuildParameterName("WH_STAFF_ID"),
+                        " OR T.EMPLOYEE_ID = ", GARRERIAMain.BuildParameterName("WH_STAFF_ID"),
+                        " OR S.EMPLOYEE_ID = ", GARRERIAMain.BuildParameterName("WH_STAFF_ID"),
                         ") ",
                     };
                     sql = string.Concat(arr2);

@@ -126,7 +126,7 @@ namespace GARRERIA.HRMBusiness.Digital
         {
             // The id value goes in as a parameter below; only the placeholder text comes from
             // GetCondittionFromFieldType.
-            string sqlCondittion = "SELECT * FROM " + this.TableName + " WHERE " + this.IdField + " = " + this.GARRERIAMain.GetCondittionFromFieldType(this.IdField) + " ";
+            string sqlCondittion = "SELECT * FROM " + this.TableName + " WHERE " + this.IdField + " = " + this.GARRERIAMain.BuildParameterName(this.IdField) + " ";
 
             if (this.DataTable != null) this.DataTable.Clear();
 

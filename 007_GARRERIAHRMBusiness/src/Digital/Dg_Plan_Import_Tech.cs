@@ -132,7 +132,7 @@ namespace GARRERIA.HRMBusiness.Digital
         {
             // The key value is sent as a parameter named after IdField rather than placed in the
             // SQL text. Deleted rows are not returned even when the key matches.
-            string sqlcmd = DataUtil.StringFormat("Select * from {0} where {1}={2} and {3}='N'", TableName, IdField, GARRERIAMain.GetIdField(IdField), "Delete_Flag");
+            string sqlcmd = DataUtil.StringFormat("Select * from {0} where {1}={2} and {3}='N'", TableName, IdField, GARRERIAMain.BuildParameterName(IdField), "Delete_Flag");
             if (this.DataTable != null)
             {
                 this.DataTable.Clear();

@@ -109,9 +109,9 @@ namespace GARRERIA.HRMBusiness.Digital
             {
                 if (string.IsNullOrEmpty(col))
                 {
-                    return " and a.Step_Employee_Id = " + GARRERIAMain.GenerateParamReplace(_Step_Employee_Id) + " ";
+                    return " and a.Step_Employee_Id = " + GARRERIAMain.BuildParameterName(_Step_Employee_Id) + " ";
                 }
-                string[] ax = { " and a.", col, " = ", GARRERIAMain.GenerateParamReplace(_Step_Employee_Id), " " };
+                string[] ax = { " and a.", col, " = ", GARRERIAMain.BuildParameterName(_Step_Employee_Id), " " };
                 return string.Concat(ax);
             }
             return string.Empty;
@@ -143,7 +143,7 @@ namespace GARRERIA.HRMBusiness.Digital
         }
         public override void LoadDataByID(object idvalue)
         {
-            string[] ax = { " ", getWhere(), " where [", TableName, "].[", IdField, "] = ", GARRERIAMain.GenerateParamReplace(IdField), " " };
+            string[] ax = { " ", getWhere(), " where [", TableName, "].[", IdField, "] = ", GARRERIAMain.BuildParameterName(IdField), " " };
             string query = string.Concat(ax);
 
             if (DataTable != null)
@@ -167,7 +167,7 @@ namespace GARRERIA.HRMBusiness.Digital
             {
                 if (End > new DateTime(0001, 01, 01))
                 {
-                    string[] ax = { q2, " and a.Date between ", GARRERIAMain.GenerateParamReplace("Date"), " and ", GARRERIAMain.GenerateParamReplace("Date_Time"), " " };
+                    string[] ax = { q2, " and a.Date between ", GARRERIAMain.BuildParameterName("Date"), " and ", GARRERIAMain.BuildParameterName("Date_Time"), " " };
                     string query = string.Concat(ax);
                     q2 = query;
                 }
@@ -234,14 +234,14 @@ namespace GARRERIA.HRMBusiness.Digital
                 }
                 if (!string.IsNullOrEmpty(Status))
                 {
-                    q2 = string.Concat(q2, " and a.Status = ", GARRERIAMain.GenerateParamReplace(_Status), " ");
+                    q2 = string.Concat(q2, " and a.Status = ", GARRERIAMain.BuildParameterName(_Status), " ");
                 }
                 if (!string.IsNullOrEmpty(Step_Employee_Id))
                 {
                     // A match on any of four columns is enough. The first one is a LIKE against
                     // "%id/%", which finds the id anywhere in a slash-separated list as long as a
                     // "/" follows it.
-                    string[] array2 = { q2, " and (a.Step_Employee_Id like ", GARRERIAMain.GenerateParamReplace(_Step_Employee_List), " or a.Step_Employee_Id = ", GARRERIAMain.GenerateParamReplace(_Step_Employee_Id), " or a.Next_Step_Employee_Id = ", GARRERIAMain.GenerateParamReplace(_Step_Employee_Id), " or a.Current_Step_Employee_Id = ", GARRERIAMain.GenerateParamReplace(_Step_Employee_Id), ")" };
+                    string[] array2 = { q2, " and (a.Step_Employee_Id like ", GARRERIAMain.BuildParameterName(_Step_Employee_List), " or a.Step_Employee_Id = ", GARRERIAMain.BuildParameterName(_Step_Employee_Id), " or a.Next_Step_Employee_Id = ", GARRERIAMain.BuildParameterName(_Step_Employee_Id), " or a.Current_Step_Employee_Id = ", GARRERIAMain.BuildParameterName(_Step_Employee_Id), ")" };
                     q2 = string.Concat(array2);
                 }
                 if (Start > new DateTime(0001, 01, 01))

@@ -116,7 +116,7 @@ namespace GARRERIA.HRMBusiness.Digital
         public override void LoadDataByID(object idvalue)
         {
             // The id is passed as a parameter and not put into the SQL text.
-            string sqlStringCommand = GARRERIAMain.DbMain.GetSqlString(SqlKeyCollections.Common.Select.SQL_SELECT_ALL_COLUMS_FROM_ONE_WITH_ONE_CONDITION, SqlKeyCollections.Digital.Dg_Plan_Source_Detail.SqlKeyCommon.SQL_GET_DATA, TableName, IdField, GARRERIAMain.GetParameterName(IdField), SqlKeyCollections.Common.KeyPhrase.QUESTION_MARK);
+            string sqlStringCommand = GARRERIAMain.DbMain.GetSqlString(SqlKeyCollections.Common.Select.SQL_SELECT_ALL_COLUMS_FROM_ONE_WITH_ONE_CONDITION, SqlKeyCollections.Digital.Dg_Plan_Source_Detail.SqlKeyCommon.SQL_GET_DATA, TableName, IdField, GARRERIAMain.BuildParameterName(IdField), SqlKeyCollections.Common.KeyPhrase.QUESTION_MARK);
             if (DataTable != null)
             {
                 DataTable.Clear();

@@ -211,9 +211,9 @@ namespace GARRERIA.HRMBusiness.Digital
                 {
                     sql,
                     " AND CONVERT(NVARCHAR(50), WORK_DATE,112) BETWEEN CONVERT(NVARCHAR(50), ",
-                    GARRERIAMain.FUNCTION_StrToDate("Start"),
+                    GARRERIAMain.BuildParameterName("Start"),
                     ",112) AND CONVERT(NVARCHAR(50), ",
-                    GARRERIAMain.FUNCTION_StrToDate("End"),
+                    GARRERIAMain.BuildParameterName("End"),
                     ",112) "
                 };
                 sql = String.Concat(arrayCommand);

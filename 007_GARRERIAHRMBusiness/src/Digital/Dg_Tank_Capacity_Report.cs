@@ -132,11 +132,11 @@ namespace GARRERIA.HRMBusiness.Digital
                 string[] dataString = new string[6];
                 dataString[0] = strSELECT;
                 dataString[1] = " and Fr__TimeWork >= ";
-                dataString[2] = GARRERIAMain.GetTableOrTypeTable("Start_Date");
+                dataString[2] = GARRERIAMain.BuildParameterName("Start_Date");
                 dataString[3] = " and Fr__TimeEnd <= ";
                 // The filter is applied only when both Start and End are later than 1 January
                 // 1900, so an unset field (DateTime.MinValue) on either side loads every row.
-                dataString[4] = GARRERIAMain.GetTableOrTypeTable("End_Date");
+                dataString[4] = GARRERIAMain.BuildParameterName("End_Date");
                 dataString[5] = " ";
 
                 strSELECT = string.Concat(dataString);

@@ -147,7 +147,7 @@ namespace GARRERIA.HRMBusiness.DisciplinaryTreat
 		        Dt_Data.REP_KEY_WHERE,
 		        GetQueryString("", "")) +
 		        " AND " + Dt_Data.ALIAS_TABLE_BREACH_OF_DISCIPLINE + "." + IdField + "=" +
-		        GARRERIAMain.GetParameterName(IdField);
+		        GARRERIAMain.BuildParameterName(IdField);
 		    
 			DbCommand objCommand = GARRERIAMain.DbMain.GetSqlStringCommand(_query);
 
@@ -174,7 +174,7 @@ namespace GARRERIA.HRMBusiness.DisciplinaryTreat
              Dt_Data.REP_KEY_WHERE,
              GetQueryString("", "")) +
              " AND " + Dt_Data.ALIAS_TABLE_BREACH_OF_DISCIPLINE + "." + Dt_Data.FIELD_BREACH_OF_DISCIPLINE_ID + "=" +
-             GARRERIAMain.GetParameterName(Dt_Data.FIELD_BREACH_OF_DISCIPLINE_ID);
+             GARRERIAMain.BuildParameterName(Dt_Data.FIELD_BREACH_OF_DISCIPLINE_ID);
             DbCommand objCommand = GARRERIAMain.DbMain.GetSqlStringCommand(_query);
            
             GARRERIAMain.DbMain.AddInParameter(objCommand, Dt_Data.FIELD_BREACH_OF_DISCIPLINE_ID, DbType.String, idvalue);
@@ -197,7 +197,7 @@ namespace GARRERIA.HRMBusiness.DisciplinaryTreat
                 // For a non-viewer, only the current user and everyone below them in the
                 // PARENT_EMPLOYEE_ID tree are returned. The tree is walked with Oracle CONNECT BY,
                 // starting at the bound employee id.
-                _powerUser = "AND GMU.EMPLOYEE_ID IN (SELECT EMPLOYEE_ID FROM PR_HR_EMPLOYEE WHERE DELETED = '" + Dt_Data.CONST_FALSE + "' CONNECT BY PRIOR EMPLOYEE_ID = PARENT_EMPLOYEE_ID START WITH EMPLOYEE_ID = " + GARRERIAMain.GetParameterName(Dt_Data.FIELD_EMPLOYEE_ID) + ")";
+                _powerUser = "AND GMU.EMPLOYEE_ID IN (SELECT EMPLOYEE_ID FROM PR_HR_EMPLOYEE WHERE DELETED = '" + Dt_Data.CONST_FALSE + "' CONNECT BY PRIOR EMPLOYEE_ID = PARENT_EMPLOYEE_ID START WITH EMPLOYEE_ID = " + GARRERIAMain.BuildParameterName(Dt_Data.FIELD_EMPLOYEE_ID) + ")";
 
             }
             
@@ -214,7 +214,7 @@ namespace GARRERIA.HRMBusiness.DisciplinaryTreat
                                          AND DT.DELETED = 'N'
                                          AND GR.DELETED = 'N'
                                          and DT.GROUP_ID in
-                            (select gr.GROUP_ID from  PR__SEC_GROUP_INF_DETAILS DT, PR__SEC_GROUP_INF GR where DT.GROUP_ID = GR.GROUP_ID AND DT.DELETED = 'N' AND GR.DELETED = 'N' AND DT.EMPLOYEE_ID = " + GARRERIAMain.GetParameterName(Dt_Data.FIELD_EMPLOYEE_ID) + ") union select GROUP_ID from  PR__SEC_GROUP_INF_DETAILS where EMPLOYEE_ID = " + GARRERIAMain.GetParameterName(Dt_Data.FIELD_EMPLOYEE_ID) + ")";
+                            (select gr.GROUP_ID from  PR__SEC_GROUP_INF_DETAILS DT, PR__SEC_GROUP_INF GR where DT.GROUP_ID = GR.GROUP_ID AND DT.DELETED = 'N' AND GR.DELETED = 'N' AND DT.EMPLOYEE_ID = " + GARRERIAMain.BuildParameterName(Dt_Data.FIELD_EMPLOYEE_ID) + ") union select GROUP_ID from  PR__SEC_GROUP_INF_DETAILS where EMPLOYEE_ID = " + GARRERIAMain.BuildParameterName(Dt_Data.FIELD_EMPLOYEE_ID) + ")";
             }
             
             string _query = Functions.ReplaceString(Dt_Data.SQL_QUERY_DATA, Dt_Data.REP_KEY_WHERE, GetQueryString("", _powerUser));
@@ -224,7 +224,7 @@ namespace GARRERIA.HRMBusiness.DisciplinaryTreat
             {
                 // Both bounds are inclusive. If End carries a time of day, rows later than that
                 // time on the same day are left out.
-                string _whereDate = " AND " + Dt_Data.FIELD_DATE + " >= " + GARRERIAMain.GetParameterName(Dt_Data.FIELD_DATE) + " AND " + Dt_Data.FIELD_DATE + " <= " + GARRERIAMain.GetParameterName(Dt_Data.FIELD_DATE_2);
+                string _whereDate = " AND " + Dt_Data.FIELD_DATE + " >= " + GARRERIAMain.BuildParameterName(Dt_Data.FIELD_DATE) + " AND " + Dt_Data.FIELD_DATE + " <= " + GARRERIAMain.BuildParameterName(Dt_Data.FIELD_DATE_2);
                 string[] _arrStringRep = new string[] { _query, _whereDate };
                 _query = string.Concat(_arrStringRep);
 

@@ -117,9 +117,9 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                 + "where date_end = ( "
                 + "select Max(date_end) from hr_eva_convert_result "
                 + "where date_end <= ";
-            cmdLst[1] = ftsmain.GetParameterName("date_end");
+            cmdLst[1] = ftsmain.BuildParameterName("date_end");
             cmdLst[2] = ") and point <= ";
-            cmdLst[3] = ftsmain.GetParameterName("point");
+            cmdLst[3] = ftsmain.BuildParameterName("point");
             // This inner query repeats the date filter so the point maximum is taken from the same
             // rule set as the outer query. It names @date_end literally instead of through
             // GetParameterName, so it depends on the provider accepting the @ prefix.
@@ -128,7 +128,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                 + "select Max(date_end) from hr_eva_convert_result "
                 + "where date_end <= @date_end) "
                 + "and point <= ";
-            cmdLst[5] = ftsmain.GetParameterName("point");
+            cmdLst[5] = ftsmain.BuildParameterName("point");
             cmdLst[6] = ")";
             string cmdString = string.Concat(cmdLst);
             System.Data.Common.DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(cmdString);
@@ -170,15 +170,15 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                 + "where date_end = ( "
                 + "select Max(date_end) from hr_eva_convert_result "
                 + "where date_end <= ";
-            cmdLst[1] = ftsmain.GetParameterName("date_end");
+            cmdLst[1] = ftsmain.BuildParameterName("date_end");
             cmdLst[2] = ") and point <= ";
-            cmdLst[3] = ftsmain.GetParameterName("point");
+            cmdLst[3] = ftsmain.BuildParameterName("point");
             cmdLst[4] = " and point = (" + "select Max(point) from hr_eva_convert_result "
                 + "where date_end = ( "
                 + "select Max(date_end) from hr_eva_convert_result "
                 + "where date_end <= @date_end) "
                 + "and point <= ";
-            cmdLst[5] = ftsmain.GetParameterName("point");
+            cmdLst[5] = ftsmain.BuildParameterName("point");
             cmdLst[6] = ")";
             string cmdString = string.Concat(cmdLst);
             System.Data.Common.DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(cmdString);

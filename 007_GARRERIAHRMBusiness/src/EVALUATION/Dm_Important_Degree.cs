@@ -70,7 +70,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             // string takes the shortcut.
             if (education_id.Length > 0)
             {
-                string cmdString = GARRERIAMain.PROSEDURE_HEADER + "hr_lp_Dm_Education_Get_Name" + GARRERIAMain.PROSEDURE_ARG + garreriaMain.GetParameterName("EducationId");
+                string cmdString = GARRERIAMain.PROSEDURE_HEADER + "hr_lp_Dm_Education_Get_Name" + GARRERIAMain.PROSEDURE_ARG + garreriaMain.BuildParameterName("EducationId");
                 System.Data.Common.DbCommand cmd = garreriaMain.DbMain.GetSqlStringCommand(cmdString);
                 garreriaMain.DbMain.AddInParameter(cmd, "EducationId", DbType.String, education_id);
                 DataTable dt = garreriaMain.DbMain.LoadDataTable(cmd, STR_TABLENAME);

@@ -228,7 +228,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
         }
         public override void LoadDataByID(Object idvalue)
         {
-            string str = GetStringSql("") + " WHERE F." + IdField + " = " + GARRERIAMain.FormatValue(IdField);
+            string str = GetStringSql("") + " WHERE F." + IdField + " = " + GARRERIAMain.BuildParameterName(IdField);
             if (DataTable != null)
             {
                 DataTable.Clear();
@@ -306,13 +306,13 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                             // types.
                             st = @" AND (SELECT COUNT(*) 
                                                             FROM HR_PROJECT_DETAIL D WITH(NOLOCK)
-                                                            WHERE F.PROJECT_ID = D.PROJECT_ID AND D.EMPLOYEE_ID = " + GARRERIAMain.FormatValue(ShareBusiness.HR.HR_ORGANIZATION_CONTROL.EMPLOYEE_ID) + @" AND D.TYPE_PREMISSION_APPROVAL_ID IN ( SELECT COLUMN_NAME From [dbo].[fn_SplitString] (@pListApprovalID,','))) > 0 ";
+                                                            WHERE F.PROJECT_ID = D.PROJECT_ID AND D.EMPLOYEE_ID = " + GARRERIAMain.BuildParameterName(ShareBusiness.HR.HR_ORGANIZATION_CONTROL.EMPLOYEE_ID) + @" AND D.TYPE_PREMISSION_APPROVAL_ID IN ( SELECT COLUMN_NAME From [dbo].[fn_SplitString] (@pListApprovalID,','))) > 0 ";
                         }
                     }
                     // A non-manager sees projects they own, projects they requested, projects of
                     // their own organizations, and any admitted by the approval clause above.
-                    str = str + " AND (F.EMPLOYEE_ID = " + GARRERIAMain.FormatValue(ShareBusiness.HR.HR_ORGANIZATION_CONTROL.EMPLOYEE_ID)
-                        + " OR F.EMPLOYEE_ID_REQUEST = " + GARRERIAMain.FormatValue(ShareBusiness.HR.HR_ORGANIZATION_CONTROL.EMPLOYEE_ID)
+                    str = str + " AND (F.EMPLOYEE_ID = " + GARRERIAMain.BuildParameterName(ShareBusiness.HR.HR_ORGANIZATION_CONTROL.EMPLOYEE_ID)
+                        + " OR F.EMPLOYEE_ID_REQUEST = " + GARRERIAMain.BuildParameterName(ShareBusiness.HR.HR_ORGANIZATION_CONTROL.EMPLOYEE_ID)
                         + " OR F.ORGANIZATION_ID IN (" + Functions.PopulateString(GARRERIAMain.UserInfo.ListPrOrganizationID) + ")"
                         + st + ")";
                 }
@@ -320,13 +320,13 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 
             if (!string.IsNullOrEmpty(employee_id_request))
             {
-                str = str + " AND F.EMPLOYEE_ID_REQUEST = " + GARRERIAMain.FormatValue(Dm_Project.EMPLOYEE_ID_REQUEST) + " ";
+                str = str + " AND F.EMPLOYEE_ID_REQUEST = " + GARRERIAMain.BuildParameterName(Dm_Project.EMPLOYEE_ID_REQUEST) + " ";
             }
             if (!string.IsNullOrEmpty(leader_id))
             {
                 // The leader filter reuses the parameter name of EMPLOYEE_ID. Its value is
                 // leader_id, bound further down, so the name and value must stay paired.
-                str = str + " AND F.LEADER_ID = " + GARRERIAMain.FormatValue(Dm_Project.EMPLOYEE_ID) + " ";
+                str = str + " AND F.LEADER_ID = " + GARRERIAMain.BuildParameterName(Dm_Project.EMPLOYEE_ID) + " ";
             }
             if (!IsShowAll)
             {
@@ -334,7 +334,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                 string tt = string.Empty;
                 if (!string.IsNullOrEmpty(job_tran_status_id))
                 {
-                    tt = " AND F.JOB_TRAN_STATUS_ID IN ( SELECT COLUMN_NAME From [dbo].[fn_SplitString] (" + GARRERIAMain.FormatValue(Job_Tran_Status_Name.PROJECT_TRAN_STATUS_ID) + ",',') )";
+                    tt = " AND F.JOB_TRAN_STATUS_ID IN ( SELECT COLUMN_NAME From [dbo].[fn_SplitString] (" + GARRERIAMain.BuildParameterName(Job_Tran_Status_Name.PROJECT_TRAN_STATUS_ID) + ",',') )";
                     str = str + tt;
                 }
                 string tf = string.Empty;
@@ -345,29 +345,29 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                     // When an end date is given, Draft or Pending projects due on or before it are
                     // OR-ed in, so unfinished overdue work still shows outside the date window.
                     tf = " OR (F.PROJECT_STATUS_ID IN ('" + Project_Status.Draft + "','" + Project_Status.Pending + "')" + tt
-                        + " AND (F.ESTIMATED_FINISH <= " + GARRERIAMain.FormatValue("PROJECT_ESTIMATED_FINISH")
-                        + " OR F.ACTUAL_FINISH <= " + GARRERIAMain.FormatValue("PROJECT_ESTIMATED_FINISH") + "))";
+                        + " AND (F.ESTIMATED_FINISH <= " + GARRERIAMain.BuildParameterName("PROJECT_ESTIMATED_FINISH")
+                        + " OR F.ACTUAL_FINISH <= " + GARRERIAMain.BuildParameterName("PROJECT_ESTIMATED_FINISH") + "))";
                 }
                 if (Start.Year != 1 && End.Year != 1)
                 {
                     // This is an overlap test. For Start Jan 1 and End Jan 31, a project estimated
                     // Dec 15 to Jan 10 matches because it finishes after Start and starts before
                     // End.
-                    str = str + " AND ((F.ESTIMATED_FINISH >= " + GARRERIAMain.FormatValue("PROJECT_ESTIMATED_START")
-                        + " AND F.ESTIMATED_START <= " + GARRERIAMain.FormatValue("PROJECT_ESTIMATED_FINISH")
-                        + ") OR (F.ACTUAL_FINISH >= " + GARRERIAMain.FormatValue("PROJECT_ESTIMATED_START")
-                        + " AND F.ACTUAL_START <= " + GARRERIAMain.FormatValue("PROJECT_ESTIMATED_FINISH")
+                    str = str + " AND ((F.ESTIMATED_FINISH >= " + GARRERIAMain.BuildParameterName("PROJECT_ESTIMATED_START")
+                        + " AND F.ESTIMATED_START <= " + GARRERIAMain.BuildParameterName("PROJECT_ESTIMATED_FINISH")
+                        + ") OR (F.ACTUAL_FINISH >= " + GARRERIAMain.BuildParameterName("PROJECT_ESTIMATED_START")
+                        + " AND F.ACTUAL_START <= " + GARRERIAMain.BuildParameterName("PROJECT_ESTIMATED_FINISH")
                         + ") " + tf + ")";
                 }
                 else if (Start.Year != 1)
                 {
                     // With only a start date, projects estimated to start on or after it are kept.
                     // The overdue clause is empty here because End is unset.
-                    str = str + " AND (F.ESTIMATED_START >= " + GARRERIAMain.FormatValue("PROJECT_ESTIMATED_START") + " " + tf + ")";
+                    str = str + " AND (F.ESTIMATED_START >= " + GARRERIAMain.BuildParameterName("PROJECT_ESTIMATED_START") + " " + tf + ")";
                 }
                 else if (End.Year != 1)
                 {
-                    str = str + " AND (F.ESTIMATED_FINISH <= " + GARRERIAMain.FormatValue("PROJECT_ESTIMATED_FINISH") + " " + tf + ")";
+                    str = str + " AND (F.ESTIMATED_FINISH <= " + GARRERIAMain.BuildParameterName("PROJECT_ESTIMATED_FINISH") + " " + tf + ")";
                 }
             }
             str = str + " ORDER BY F.PROJECT_ID DESC";
@@ -504,7 +504,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             // without a check.
             if (education_id.Length > 0)
             {
-                string str = "SELECT PROJECT_ID,PROJECT_NAME FROM " + Dm_Project.TABLE_NAME + " WITH(NOLOCK) WHERE PROJECT_ID = " + garreriaMain.FormatValue(Dm_Project.PROJECT_ID);
+                string str = "SELECT PROJECT_ID,PROJECT_NAME FROM " + Dm_Project.TABLE_NAME + " WITH(NOLOCK) WHERE PROJECT_ID = " + garreriaMain.BuildParameterName(Dm_Project.PROJECT_ID);
                 DbCommand objCommand = garreriaMain.DbMain.GetSqlStringCommand(str);
                 garreriaMain.DbMain.AddInParameter(objCommand, Dm_Project.PROJECT_ID, DbType.String, education_id);
                 DataTable dt = garreriaMain.DbMain.LoadDataTable(objCommand, Dm_Project.TABLE_NAME);

@@ -86,7 +86,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
         {
             if (education_id.Length > 0)
             {
-                string sql = "SELECT education_name FROM [data_Rule] WHERE education_id = " + garreriaMain.GetParameterName("education_id");
+                string sql = "SELECT education_name FROM [data_Rule] WHERE education_id = " + garreriaMain.BuildParameterName("education_id");
                 DbCommand cmd = garreriaMain.DbMain.GetSqlStringCommand(sql);
                 garreriaMain.DbMain.AddInParameter(cmd, "education_id", DbType.String, education_id);
                 DataTable dt = garreriaMain.DbMain.LoadDataTable(cmd, "data_Rule");

@@ -74,9 +74,9 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                             sqlCommand = sqlCommand + Resources.SqlListByPlan
                                 + (!isManagerKPIEditDayValid ? Resources.SqlEditDayFilter + EscapeSql(this.GARRERIAMain.UserInfo.EmployeeId) + Resources.SqlEditDayFilterEnd : "")
                                 + Resources.DATX + EscapeSql(this.GARRERIAMain.UserInfo.EmployeeId)
-                                + Resources.DPTNX + this.GARRERIAMain.GetUserDepartment(ConstantSys.USER_EMPLOYEE_ID)
-                                + Resources.DPTNX2 + this.GARRERIAMain.GetUserDepartment(ConstantSys.USER_EMPLOYEE_ID)
-                                + Resources.DPTNX3 + this.GARRERIAMain.GetUserDepartment(ConstantSys.USER_EMPLOYEE_ID)
+                                + Resources.DPTNX + this.GARRERIAMain.BuildParameterName(ConstantSys.USER_EMPLOYEE_ID)
+                                + Resources.DPTNX2 + this.GARRERIAMain.BuildParameterName(ConstantSys.USER_EMPLOYEE_ID)
+                                + Resources.DPTNX3 + this.GARRERIAMain.BuildParameterName(ConstantSys.USER_EMPLOYEE_ID)
                                 + Resources.EMLOY + EscapeSql(this.GARRERIAMain.UserInfo.EmployeeId)
                                 + Resources.EMLOY2 + EscapeSql(this.GARRERIAMain.UserInfo.EmployeeId)
                                 + Resources.EMLOY3 + EscapeSql(this.GARRERIAMain.UserInfo.EmployeeId)
@@ -85,9 +85,9 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                         else
                         {
                             sqlCommand = sqlCommand + Resources.SqlListByPlanOne + EscapeSql(this.GARRERIAMain.UserInfo.EmployeeId)
-                                + Resources.DPTNX + this.GARRERIAMain.GetUserDepartment(ConstantSys.USER_EMPLOYEE_ID)
-                                + Resources.DPTNX2 + this.GARRERIAMain.GetUserDepartment(ConstantSys.USER_EMPLOYEE_ID)
-                                + Resources.DPTNX3 + this.GARRERIAMain.GetUserDepartment(ConstantSys.USER_EMPLOYEE_ID)
+                                + Resources.DPTNX + this.GARRERIAMain.BuildParameterName(ConstantSys.USER_EMPLOYEE_ID)
+                                + Resources.DPTNX2 + this.GARRERIAMain.BuildParameterName(ConstantSys.USER_EMPLOYEE_ID)
+                                + Resources.DPTNX3 + this.GARRERIAMain.BuildParameterName(ConstantSys.USER_EMPLOYEE_ID)
                                 + Resources.SqlListByPlanOneEnd;
                         }
                     }
@@ -97,9 +97,9 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                             + (!isManagerKPIEditDayValid ? Resources.SqlEditDayFilter + EscapeSql(this.GARRERIAMain.UserInfo.EmployeeId) + Resources.SqlEditDayFilterEnd : "")
                             + Resources.NewScore + EscapeSql(this.GARRERIAMain.UserInfo.EmployeeId)
                             + Resources.NewScoreEmployee + EscapeSql(this.GARRERIAMain.UserInfo.EmployeeId)
-                            + Resources.DPTNX + this.GARRERIAMain.GetUserDepartment(ConstantSys.USER_EMPLOYEE_ID)
-                            + Resources.DPTNX2 + this.GARRERIAMain.GetUserDepartment(ConstantSys.USER_EMPLOYEE_ID)
-                            + Resources.DPTNX3 + this.GARRERIAMain.GetUserDepartment(ConstantSys.USER_EMPLOYEE_ID)
+                            + Resources.DPTNX + this.GARRERIAMain.BuildParameterName(ConstantSys.USER_EMPLOYEE_ID)
+                            + Resources.DPTNX2 + this.GARRERIAMain.BuildParameterName(ConstantSys.USER_EMPLOYEE_ID)
+                            + Resources.DPTNX3 + this.GARRERIAMain.BuildParameterName(ConstantSys.USER_EMPLOYEE_ID)
                             + Resources.NewScoreEnd;
                     }
 
@@ -139,9 +139,9 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                         if (Job_Tran_Plan_Detail == true.ToString())
                         {
                             sqlCommand = sqlCommand + Resources.SqlGridStaffPlanDetail + EscapeSql(this.GARRERIAMain.UserInfo.EmployeeId)
-                                + Resources.DPTNX + this.GARRERIAMain.GetUserDepartment(ConstantSys.USER_EMPLOYEE_ID)
-                                + Resources.DPTNX2 + this.GARRERIAMain.GetUserDepartment(ConstantSys.USER_EMPLOYEE_ID)
-                                + Resources.DPTNX3 + this.GARRERIAMain.GetUserDepartment(ConstantSys.USER_EMPLOYEE_ID)
+                                + Resources.DPTNX + this.GARRERIAMain.BuildParameterName(ConstantSys.USER_EMPLOYEE_ID)
+                                + Resources.DPTNX2 + this.GARRERIAMain.BuildParameterName(ConstantSys.USER_EMPLOYEE_ID)
+                                + Resources.DPTNX3 + this.GARRERIAMain.BuildParameterName(ConstantSys.USER_EMPLOYEE_ID)
                                 + Resources.SqlGridStaffPlanDetailEnd;
                         }
                         else if (Job_Tran_Plan_Detail == Resources.PlanOrganization)

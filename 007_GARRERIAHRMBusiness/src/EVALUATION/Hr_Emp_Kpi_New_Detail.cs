@@ -370,7 +370,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                     // user.
                     if (!isManager)
                     {
-                        string sqlCommand1 = string.Join("", "and Hr_Emp_Kpi_New.Fr_Key in(select '" + this.GARRERIAMain.GetWebBase64Attach("@UserId") + "' FROM dbo.Hr_Employee WHERE Hr_Employee.Pr_Key = @UserId " + "UNION ALL SELECT Pr_Key FROM dbo.Hr_Employee WHERE Hr_Employee.Parent_Id = @UserId)");
+                        string sqlCommand1 = string.Join("", "and Hr_Emp_Kpi_New.Fr_Key in(select '" + this.GARRERIAMain.BuildParameterName("@UserId") + "' FROM dbo.Hr_Employee WHERE Hr_Employee.Pr_Key = @UserId " + "UNION ALL SELECT Pr_Key FROM dbo.Hr_Employee WHERE Hr_Employee.Parent_Id = @UserId)");
                         sqlCommand = sqlCommand + " " + sqlCommand1;
                     }
                     else
@@ -379,11 +379,11 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                         // under the user's direct reports, and under their reports.
                         string gfv = string.Join("", "and Hr_Emp_Kpi_New.Fr_Key IN(select Pr_Key FROM dbo.Hr_Employee WHERE Hr_Employee.Pr_Key = @UserId " +
                         "UNION ALL " +
-                        "SELECT '" + this.GARRERIAMain.GetWebBase64Attach("@UserId") + "' Pr_Key FROM dbo.Hr_Employee WHERE Parent_Id = @UserId " +
+                        "SELECT '" + this.GARRERIAMain.BuildParameterName("@UserId") + "' Pr_Key FROM dbo.Hr_Employee WHERE Parent_Id = @UserId " +
                         "UNION ALL " +
-                        "SELECT '" + this.GARRERIAMain.GetWebBase64Attach("@UserId") + "' Pr_Key FROM dbo.Hr_Employee WHERE Parent_Id IN(SELECT Pr_Key FROM dbo.Hr_Employee WHERE Hr_Employee.Parent_Id = @UserId) " +
+                        "SELECT '" + this.GARRERIAMain.BuildParameterName("@UserId") + "' Pr_Key FROM dbo.Hr_Employee WHERE Parent_Id IN(SELECT Pr_Key FROM dbo.Hr_Employee WHERE Hr_Employee.Parent_Id = @UserId) " +
                         "UNION ALL " +
-                        "SELECT '" + this.GARRERIAMain.GetWebBase64Attach("@UserId") + "' Pr_Key FROM dbo.Hr_Employee WHERE Parent_Id IN(SELECT Pr_Key FROM dbo.Hr_Employee WHERE Parent_Id IN(SELECT Pr_Key FROM dbo.Hr_Employee WHERE Hr_Employee.Parent_Id = @UserId))) ");
+                        "SELECT '" + this.GARRERIAMain.BuildParameterName("@UserId") + "' Pr_Key FROM dbo.Hr_Employee WHERE Parent_Id IN(SELECT Pr_Key FROM dbo.Hr_Employee WHERE Parent_Id IN(SELECT Pr_Key FROM dbo.Hr_Employee WHERE Hr_Employee.Parent_Id = @UserId))) ");
                         sqlCommand = sqlCommand + " " + gfv;
                     }
                 }

@@ -268,12 +268,12 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             // value. With no value, the query text keeps its original form.
             if(!string.IsNullOrEmpty(this.Job_Tran_Status_Id))
             {
-                sql = sql.ReplaceFirst(Hr_Tran_Status.col_tran_status_id, this.GARRERIAMain.Quote(Hr_Tran_Status.col_tran_status_id));
+                sql = sql.ReplaceFirst(Hr_Tran_Status.col_tran_status_id, this.GARRERIAMain.BuildParameterName(Hr_Tran_Status.col_tran_status_id));
             }
 
             if(!string.IsNullOrEmpty(this.Contract_Type_Id))
             {
-                sql = sql.ReplaceFirst(Hr_EmployeeContract.col_contract_type_id, this.GARRERIAMain.Quote(Hr_EmployeeContract.col_contract_type_id));
+                sql = sql.ReplaceFirst(Hr_EmployeeContract.col_contract_type_id, this.GARRERIAMain.BuildParameterName(Hr_EmployeeContract.col_contract_type_id));
             }
 
             #region DK_Organization
@@ -301,11 +301,11 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             {
                 sql,
                 "",
-                this.GARRERIAMain.Quote(Evaluation_Config.col_evaluation_type_id),
+                this.GARRERIAMain.BuildParameterName(Evaluation_Config.col_evaluation_type_id),
                 "",
-                this.GARRERIAMain.Quote(Hr_Employee.col_Create_date),
+                this.GARRERIAMain.BuildParameterName(Hr_Employee.col_Create_date),
                 "",
-                this.GARRERIAMain.Quote(Configemployeestep.col_modify_date)
+                this.GARRERIAMain.BuildParameterName(Configemployeestep.col_modify_date)
             };
 
             sql = string.Concat(SQLAll);

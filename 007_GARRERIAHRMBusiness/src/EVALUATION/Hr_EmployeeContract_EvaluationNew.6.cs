@@ -48,7 +48,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 						}
 						else
 						{
-							msql += " OR T.Job_Tran_Status_Id = '" + GARRERIAMain.GetParameterName("@Job_Tran_Status_Id") + "'";
+							msql += " OR T.Job_Tran_Status_Id = '" + GARRERIAMain.BuildParameterName("@Job_Tran_Status_Id") + "'";
 						}
 					}
 				}
@@ -71,7 +71,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 					// matched, and only at APPROVED level and not in draft.
 					if (isShowNew)
 					{
-						msql += " OR (T.LastStep_Owner_Id ='" + GARRERIAMain.GetParameterName("@Step_Employee_Id") + "'";
+						msql += " OR (T.LastStep_Owner_Id ='" + GARRERIAMain.BuildParameterName("@Step_Employee_Id") + "'";
 						msql += " AND T.Job_Tran_Level_Id='" + GARRERIA.HRMBusiness.JobOfferManagement.Job_Tran_Status.APPROVED + "'";
 			                    msql += " AND T.Job_Tran_Status_Id !='"+ GARRERIA.HRMBusiness.JobOfferManagement.Job_Tran_Status.DRAFT + "')";
 					}
@@ -82,13 +82,13 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 						string[] add = new string[10];
 						add[0] = msql;
 						add[1] = " OR (T.CurrentStep_Id = '";
-						add[2] = GARRERIAMain.GetParameterName("@Step_Employee_Id");
+						add[2] = GARRERIAMain.BuildParameterName("@Step_Employee_Id");
 						add[3] = "' AND T.LastStep_Owner_Id IS NULL ) OR (T.Step_Employee_Id = '";
-						add[4] = GARRERIAMain.GetParameterName("@Step_Employee_Id");
+						add[4] = GARRERIAMain.BuildParameterName("@Step_Employee_Id");
 						add[5] = "' ) OR (T.LastStep_Owner_Id = '";
-						add[6] = GARRERIAMain.GetParameterName("@Step_Employee_Id");
+						add[6] = GARRERIAMain.BuildParameterName("@Step_Employee_Id");
 						add[7] = "' ) OR (T.Step_By = '";
-						add[8] = GARRERIAMain.GetParameterName("@Step_Employee_Id");
+						add[8] = GARRERIAMain.BuildParameterName("@Step_Employee_Id");
 						add[9] = "')";
 						msql = string.Concat(add);
 					}
@@ -102,11 +102,11 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 						string[] add = new string[6];
 						add[0] = msql;
 						add[1] = " OR (T.Start_Date >= '";
-						add[2] = GARRERIAMain.GetParameterName("@Start_Date");
+						add[2] = GARRERIAMain.BuildParameterName("@Start_Date");
 						// One day is added to the end date, so a row ending later on the chosen
 						// end day still matches.
 						add[3] = "' AND T.End_Date <= DATEADD(DAY,1,'";
-						add[4] = GARRERIAMain.GetParameterName("@End_Date");
+						add[4] = GARRERIAMain.BuildParameterName("@End_Date");
 						add[5] = "') AND T.EvaluationTypeId is null)";
 						msql = string.Concat(add);
 					}
@@ -114,12 +114,12 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 				}
 				if (!string.IsNullOrEmpty(Contract_EvaluationType))
 				{
-					msql += " AND T.EvaluationTypeId = '" + GARRERIAMain.GetParameterName("@Contract_EvaluationType") + "'";
+					msql += " AND T.EvaluationTypeId = '" + GARRERIAMain.BuildParameterName("@Contract_EvaluationType") + "'";
 				}
 
 				if (!string.IsNullOrEmpty(Employee_Id))
 				{
-					msql += " AND T.Employee_Id ='" + GARRERIAMain.GetParameterName("@Employee_Id") + "'";
+					msql += " AND T.Employee_Id ='" + GARRERIAMain.BuildParameterName("@Employee_Id") + "'";
 				}
 			}
 			else if(!string.IsNullOrEmpty(Step_Employee_Id))
@@ -127,20 +127,20 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 				// Unlike the branch above, this one has no level or status condition.
 				if(isShowNew)
 				{
-					msql += " OR (T.LastStep_Owner_Id ='" + GARRERIAMain.GetParameterName("@Step_Employee_Id") + "')";
+					msql += " OR (T.LastStep_Owner_Id ='" + GARRERIAMain.BuildParameterName("@Step_Employee_Id") + "')";
 				}
 				else
 				{
 					string[] add = new string[10];
 					add[0] = msql;
 					add[1] = " OR (T.CurrentStep_Id = '";
-					add[2] = GARRERIAMain.GetParameterName("@Step_Employee_Id");
+					add[2] = GARRERIAMain.BuildParameterName("@Step_Employee_Id");
 					add[3] = "' AND T.LastStep_Owner_Id IS NULL ) OR (T.Step_Employee_Id = '";
-					add[4] = GARRERIAMain.GetParameterName("@Step_Employee_Id");
+					add[4] = GARRERIAMain.BuildParameterName("@Step_Employee_Id");
 					add[5] = "' ) OR (T.LastStep_Owner_Id = '";
-					add[6] = GARRERIAMain.GetParameterName("@Step_Employee_Id");
+					add[6] = GARRERIAMain.BuildParameterName("@Step_Employee_Id");
 					add[7] = "' ) OR (T.Step_By = '";
-					add[8] = GARRERIAMain.GetParameterName("@Step_Employee_Id");
+					add[8] = GARRERIAMain.BuildParameterName("@Step_Employee_Id");
 					add[9] = "')";
 					msql = string.Concat(add);
 				}

@@ -194,12 +194,12 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                 // year. A period that crosses a year boundary therefore returns nothing.
                 if (this.employee_id.Length > GARRERIAMain.DbMain.ConstGuidLength && this.start_date.CompareTo(this.end_date) != 0)
                 {
-                    sqlString = " SELECT DM02.* FROM Hr_Employee_Check_Point AS DM02 WHERE DM02.start_date <= " + GARRERIAMain.GetParameterName("end_date");
-                    sqlString += " AND YEAR(DM02.start_date) = YEAR(" + GARRERIAMain.GetParameterName("end_date");
-                    sqlString += ") AND YEAR(DM02.end_date) = YEAR(" + GARRERIAMain.GetParameterName("end_date");
-                    sqlString += ") AND DM02.start_date >= " + GARRERIAMain.GetParameterName("start_date");
-                    sqlString += " AND DM02.end_date <= " + GARRERIAMain.GetParameterName("end_date");
-                    sqlString += " AND DM02.employee_id = " + GARRERIAMain.GetParameterName("employee_id");
+                    sqlString = " SELECT DM02.* FROM Hr_Employee_Check_Point AS DM02 WHERE DM02.start_date <= " + GARRERIAMain.BuildParameterName("end_date");
+                    sqlString += " AND YEAR(DM02.start_date) = YEAR(" + GARRERIAMain.BuildParameterName("end_date");
+                    sqlString += ") AND YEAR(DM02.end_date) = YEAR(" + GARRERIAMain.BuildParameterName("end_date");
+                    sqlString += ") AND DM02.start_date >= " + GARRERIAMain.BuildParameterName("start_date");
+                    sqlString += " AND DM02.end_date <= " + GARRERIAMain.BuildParameterName("end_date");
+                    sqlString += " AND DM02.employee_id = " + GARRERIAMain.BuildParameterName("employee_id");
 
                     cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sqlString);
                     GARRERIAMain.DbMain.AddInParameter(cmd, "start_date", DbType.DateTime, this.start_date);
@@ -208,14 +208,14 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                 }
                 else if (this.employee_id == string.Empty && this.start_date.CompareTo(this.end_date) != 0)
                 {
-                    sqlString = " SELECT DM02.* FROM Hr_Employee_Check_Point AS DM02 WHERE DM02.start_date <= " + GARRERIAMain.GetParameterName("end_date");
-                    sqlString += " AND YEAR(DM02.start_date) = YEAR(" + GARRERIAMain.GetParameterName("end_date");
-                    sqlString += ") AND YEAR(DM02.end_date) = YEAR(" + GARRERIAMain.GetParameterName("end_date");
-                    sqlString += ") AND DM02.start_date >= " + GARRERIAMain.GetParameterName("start_date");
-                    sqlString += " AND DM02.end_date <= " + GARRERIAMain.GetParameterName("end_date");
+                    sqlString = " SELECT DM02.* FROM Hr_Employee_Check_Point AS DM02 WHERE DM02.start_date <= " + GARRERIAMain.BuildParameterName("end_date");
+                    sqlString += " AND YEAR(DM02.start_date) = YEAR(" + GARRERIAMain.BuildParameterName("end_date");
+                    sqlString += ") AND YEAR(DM02.end_date) = YEAR(" + GARRERIAMain.BuildParameterName("end_date");
+                    sqlString += ") AND DM02.start_date >= " + GARRERIAMain.BuildParameterName("start_date");
+                    sqlString += " AND DM02.end_date <= " + GARRERIAMain.BuildParameterName("end_date");
                     if (this.pr_organization_id != string.Empty)
                     {
-                        sqlString += " AND pr_organization_id = " + GARRERIAMain.GetParameterName("pr_organization_id");
+                        sqlString += " AND pr_organization_id = " + GARRERIAMain.BuildParameterName("pr_organization_id");
                     }
                     sqlString += " ORDER BY DM02.employee_id";
 
@@ -229,9 +229,9 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                 }
                 else
                 {
-                    sqlString = " SELECT DM02.* FROM Hr_Employee_Check_Point AS DM02 WHERE DM02.start_date <= " + GARRERIAMain.GetParameterName("start_date");
-                    sqlString += " AND DM02.end_date >= " + GARRERIAMain.GetParameterName("start_date");
-                    sqlString += " AND YEAR(DM02.start_date) = YEAR(" + GARRERIAMain.GetParameterName("start_date");
+                    sqlString = " SELECT DM02.* FROM Hr_Employee_Check_Point AS DM02 WHERE DM02.start_date <= " + GARRERIAMain.BuildParameterName("start_date");
+                    sqlString += " AND DM02.end_date >= " + GARRERIAMain.BuildParameterName("start_date");
+                    sqlString += " AND YEAR(DM02.start_date) = YEAR(" + GARRERIAMain.BuildParameterName("start_date");
                     sqlString += ")";
                     cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sqlString);
                     GARRERIAMain.DbMain.AddInParameter(cmd, "start_date", DbType.DateTime, this.start_date);
@@ -253,17 +253,17 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                         // The employee query returns end_date as the period end cast to a date.
                         // The employee's own start_date column is not selected, so the new rows
                         // below take both dates from this object rather than from the employee.
-                        sqlString = " SELECT employee_id, note, salary, created_date, employee_status, modified_date, modified_user_id, created_user_id, modified_computer_id, created_computer_id, pr_organization_id, CAST(" + GARRERIAMain.GetParameterName("end_date");
+                        sqlString = " SELECT employee_id, note, salary, created_date, employee_status, modified_date, modified_user_id, created_user_id, modified_computer_id, created_computer_id, pr_organization_id, CAST(" + GARRERIAMain.BuildParameterName("end_date");
                         // An employee qualifies when employed on end_date, with a null start or
                         // end meaning open-ended. The employee must also have the default employee
                         // status and the Approved accept status.
-                        sqlString += " as date) as end_date FROM " + Constants.TABLE.HR_EMPLOYEE + " WHERE (start_date IS NULL OR start_date <= " + GARRERIAMain.GetParameterName("end_date");
-                        sqlString += ") AND (end_date IS NULL OR end_date >= " + GARRERIAMain.GetParameterName("end_date");
-                        sqlString += ") AND EmployeE_status = " + GARRERIAMain.GetParameterName("EmployeE_status");
-                        sqlString += " AND Employee_Accept_Status = " + GARRERIAMain.GetParameterName("Approved");
+                        sqlString += " as date) as end_date FROM " + Constants.TABLE.HR_EMPLOYEE + " WHERE (start_date IS NULL OR start_date <= " + GARRERIAMain.BuildParameterName("end_date");
+                        sqlString += ") AND (end_date IS NULL OR end_date >= " + GARRERIAMain.BuildParameterName("end_date");
+                        sqlString += ") AND EmployeE_status = " + GARRERIAMain.BuildParameterName("EmployeE_status");
+                        sqlString += " AND Employee_Accept_Status = " + GARRERIAMain.BuildParameterName("Approved");
                         if (this.pr_organization_id != string.Empty)
                         {
-                            sqlString += " AND pr_organization_id = " + GARRERIAMain.GetParameterName("pr_organization_id");
+                            sqlString += " AND pr_organization_id = " + GARRERIAMain.BuildParameterName("pr_organization_id");
                         }
                         sqlString += " ORDER BY employee_id";
 
@@ -446,11 +446,11 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             {
                 string[] sqlString = new string[6];
                 sqlString[0] = " SELECT hl.LOCK FROM " + PrTableCollection.PR_SA_LOCK + " AS hl WHERE hl.FromDate = ";
-                sqlString[1] = GARRERIAMain.GetParameterName("from_date");
+                sqlString[1] = GARRERIAMain.BuildParameterName("from_date");
                 sqlString[2] = " AND hl.Organization_ID = ";
-                sqlString[3] = GARRERIAMain.GetParameterName("organization_id");
+                sqlString[3] = GARRERIAMain.BuildParameterName("organization_id");
                 sqlString[4] = " AND hl.PR_LOCK_TYPE_ID = ";
-                sqlString[5] = GARRERIAMain.GetParameterName("pr_lock_type_id");
+                sqlString[5] = GARRERIAMain.BuildParameterName("pr_lock_type_id");
                 string sqlstring = string.Concat(sqlString);
                 DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sqlstring);
                 GARRERIAMain.DbMain.AddInParameter(cmd, "from_date", DbType.DateTime, start_date);
@@ -484,11 +484,11 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             {
                 string[] sqlString = new string[6];
                 sqlString[0] = " SELECT hl.LOCK FROM " + PrTableCollection.PR_SA_LOCK + " AS hl WHERE hl.FromDate = ";
-                sqlString[1] = garreriaMain.GetParameterName("from_date");
+                sqlString[1] = garreriaMain.BuildParameterName("from_date");
                 sqlString[2] = " AND hl.Organization_ID = ";
-                sqlString[3] = garreriaMain.GetParameterName("organization_id");
+                sqlString[3] = garreriaMain.BuildParameterName("organization_id");
                 sqlString[4] = " AND hl.PR_LOCK_TYPE_ID = ";
-                sqlString[5] = garreriaMain.GetParameterName("pr_lock_type_id");
+                sqlString[5] = garreriaMain.BuildParameterName("pr_lock_type_id");
                 string sqlstring = string.Concat(sqlString);
                 DbCommand cmd = garreriaMain.DbMain.GetSqlStringCommand(sqlstring);
                 garreriaMain.DbMain.AddInParameter(cmd, "from_date", DbType.DateTime, start_date);
@@ -558,9 +558,9 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                         {
                             #region Tinh Diem Danh Gia
                             // Evaluation results are matched on the exact period dates.
-                            sqlString = " SELECT A.eva_result_copy, A.eva_percent, A.eva_salary_percent FROM " + Constants.TABLE.HR_EMPLOYEE_CHECK_POINT_EVALUATION + " AS A WHERE A.employee_id = " + garreriaMain.GetParameterName("employee_id");
-                            sqlString += " AND start_date = " + garreriaMain.GetParameterName("start_date");
-                            sqlString += " AND end_date = " + garreriaMain.GetParameterName("end_date");
+                            sqlString = " SELECT A.eva_result_copy, A.eva_percent, A.eva_salary_percent FROM " + Constants.TABLE.HR_EMPLOYEE_CHECK_POINT_EVALUATION + " AS A WHERE A.employee_id = " + garreriaMain.BuildParameterName("employee_id");
+                            sqlString += " AND start_date = " + garreriaMain.BuildParameterName("start_date");
+                            sqlString += " AND end_date = " + garreriaMain.BuildParameterName("end_date");
 
                             cmd = garreriaMain.DbMain.GetSqlStringCommand(sqlString);
                             garreriaMain.DbMain.AddInParameter(cmd, "employee_id", DbType.String, employee_id);
@@ -596,9 +596,9 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                             // These results are matched by range, start on or after and end on or
                             // before the period. Every result lying inside the period is therefore
                             // included, unlike the other two sources, which need exact dates.
-                            sqlString = " SELECT A.eva_result_copy, A.eva_average, A.eva_salary_percent FROM " + HumanResourceTableCollection.HR_EVA_COM_COM_TEMPLATE + " AS A WHERE A.employee_id = " + garreriaMain.GetParameterName("employee_id");
-                            sqlString += " AND start_date >= " + garreriaMain.GetParameterName("start_date");
-                            sqlString += " AND end_date <= " + garreriaMain.GetParameterName("end_date");
+                            sqlString = " SELECT A.eva_result_copy, A.eva_average, A.eva_salary_percent FROM " + HumanResourceTableCollection.HR_EVA_COM_COM_TEMPLATE + " AS A WHERE A.employee_id = " + garreriaMain.BuildParameterName("employee_id");
+                            sqlString += " AND start_date >= " + garreriaMain.BuildParameterName("start_date");
+                            sqlString += " AND end_date <= " + garreriaMain.BuildParameterName("end_date");
 
                             cmd = garreriaMain.DbMain.GetSqlStringCommand(sqlString);
                             garreriaMain.DbMain.AddInParameter(cmd, "employee_id", DbType.String, employee_id);
@@ -627,9 +627,9 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                             #region Tinh Diem Strength
                             // These results are matched on exact period dates, as the evaluation
                             // results are.
-                            sqlString = " SELECT hr01.eva_result_copy, hr01.eva_average, hr01.eva_salary_percent FROM " + Constants.TABLE.HR_EVA_TRAINED_TEMPLATE + " AS hr01 WHERE hr01.employee_id = " + garreriaMain.GetParameterName("employee_id");
-                            sqlString += " AND start_date = " + garreriaMain.GetParameterName("start_date");
-                            sqlString += " AND hr01.end_date = " + garreriaMain.GetParameterName("end_date");
+                            sqlString = " SELECT hr01.eva_result_copy, hr01.eva_average, hr01.eva_salary_percent FROM " + Constants.TABLE.HR_EVA_TRAINED_TEMPLATE + " AS hr01 WHERE hr01.employee_id = " + garreriaMain.BuildParameterName("employee_id");
+                            sqlString += " AND start_date = " + garreriaMain.BuildParameterName("start_date");
+                            sqlString += " AND hr01.end_date = " + garreriaMain.BuildParameterName("end_date");
 
                             cmd = garreriaMain.DbMain.GetSqlStringCommand(sqlString);
                             garreriaMain.DbMain.AddInParameter(cmd, "employee_id", DbType.String, employee_id);
@@ -758,11 +758,11 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                     {
                         string[] sqlString = new string[6];
                         sqlString[0] = " SELECT DM02.* FROM Hr_Employee_Check_Point AS DM02 WHERE DM02.employee_id = ";
-                        sqlString[1] = garreriaMain.GetParameterName("employee_id");
+                        sqlString[1] = garreriaMain.BuildParameterName("employee_id");
                         sqlString[2] = " AND start_date = ";
-                        sqlString[3] = garreriaMain.GetParameterName("start_date");
+                        sqlString[3] = garreriaMain.BuildParameterName("start_date");
                         sqlString[4] = " AND end_date = ";
-                        sqlString[5] = garreriaMain.GetParameterName("end_date");
+                        sqlString[5] = garreriaMain.BuildParameterName("end_date");
                         string sqlstring = string.Concat(sqlString);
                         DbCommand cmd = garreriaMain.DbMain.GetSqlStringCommand(sqlstring);
                         garreriaMain.DbMain.AddInParameter(cmd, "employee_id", DbType.String, employee_id);
@@ -845,9 +845,9 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 
                                         #region Tinh Diem Danh Gia
 
-                                        sqlString = " SELECT A.eva_result_copy, A.eva_percent, A.eva_salary_percent FROM " + Constants.TABLE.HR_EMPLOYEE_CHECK_POINT_EVALUATION + " AS A WHERE A.employee_id = " + garreriaMain.GetParameterName("employee_id");
-                                        sqlString += " AND start_date = " + garreriaMain.GetParameterName("start_date");
-                                        sqlString += " AND end_date = " + garreriaMain.GetParameterName("end_date");
+                                        sqlString = " SELECT A.eva_result_copy, A.eva_percent, A.eva_salary_percent FROM " + Constants.TABLE.HR_EMPLOYEE_CHECK_POINT_EVALUATION + " AS A WHERE A.employee_id = " + garreriaMain.BuildParameterName("employee_id");
+                                        sqlString += " AND start_date = " + garreriaMain.BuildParameterName("start_date");
+                                        sqlString += " AND end_date = " + garreriaMain.BuildParameterName("end_date");
 
                                         cmd = garreriaMain.DbMain.GetSqlStringCommand(sqlString);
                                         garreriaMain.DbMain.AddInParameter(cmd, "employee_id", DbType.String, employee_id);
@@ -875,9 +875,9 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 
                                         #region Tinh Diem Diem Talk
 
-                                        sqlString = " SELECT A.eva_result_copy, A.eva_average, A.eva_salary_percent FROM " + HumanResourceTableCollection.HR_EVA_COM_COM_TEMPLATE + " AS A WHERE A.employee_id = " + garreriaMain.GetParameterName("employee_id");
-                                        sqlString += " AND start_date >= " + garreriaMain.GetParameterName("start_date");
-                                        sqlString += " AND end_date <= " + garreriaMain.GetParameterName("end_date");
+                                        sqlString = " SELECT A.eva_result_copy, A.eva_average, A.eva_salary_percent FROM " + HumanResourceTableCollection.HR_EVA_COM_COM_TEMPLATE + " AS A WHERE A.employee_id = " + garreriaMain.BuildParameterName("employee_id");
+                                        sqlString += " AND start_date >= " + garreriaMain.BuildParameterName("start_date");
+                                        sqlString += " AND end_date <= " + garreriaMain.BuildParameterName("end_date");
 
                                         cmd = garreriaMain.DbMain.GetSqlStringCommand(sqlString);
                                         garreriaMain.DbMain.AddInParameter(cmd, "employee_id", DbType.String, employee_id);
@@ -905,9 +905,9 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 
                                         #region Tinh Diem Strength
 
-                                        sqlString = " SELECT hr01.eva_result_copy, hr01.eva_average, hr01.eva_salary_percent FROM " + Constants.TABLE.HR_EVA_TRAINED_TEMPLATE + " AS hr01 WHERE hr01.employee_id = " + garreriaMain.GetParameterName("employee_id");
-                                        sqlString += " AND start_date = " + garreriaMain.GetParameterName("start_date");
-                                        sqlString += " AND hr01.end_date = " + garreriaMain.GetParameterName("end_date");
+                                        sqlString = " SELECT hr01.eva_result_copy, hr01.eva_average, hr01.eva_salary_percent FROM " + Constants.TABLE.HR_EVA_TRAINED_TEMPLATE + " AS hr01 WHERE hr01.employee_id = " + garreriaMain.BuildParameterName("employee_id");
+                                        sqlString += " AND start_date = " + garreriaMain.BuildParameterName("start_date");
+                                        sqlString += " AND hr01.end_date = " + garreriaMain.BuildParameterName("end_date");
 
                                         cmd = garreriaMain.DbMain.GetSqlStringCommand(sqlString);
                                         garreriaMain.DbMain.AddInParameter(cmd, "employee_id", DbType.String, employee_id);
@@ -1049,11 +1049,11 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                 string[] sqlArr = new string[7];
                 sqlArr[0] = " SELECT CP01.evaluation_date, CP01.start_date, CP01.end_date, CP01.note, CP01.eva_salary_convert, CP01.eva_point, CP01.pc01_employee_status_id FROM " +
                             Constants.TABLE.HR_EMPLOYEE_CHECK_POINT + " AS CP01 WHERE CP01.start_date >= ";
-                sqlArr[1] = ftsmain.GetParameterName("start_date");
+                sqlArr[1] = ftsmain.BuildParameterName("start_date");
                 sqlArr[2] = " AND end_date <= ";
-                sqlArr[3] = ftsmain.GetParameterName("end_date");
+                sqlArr[3] = ftsmain.BuildParameterName("end_date");
                 sqlArr[4] = " AND employee_id = ";
-                sqlArr[5] = ftsmain.GetParameterName("employee_id");
+                sqlArr[5] = ftsmain.BuildParameterName("employee_id");
                 sqlArr[6] = " AND approved = 1 ";
                 sqlString = string.Concat(sqlArr);
 
@@ -1070,11 +1070,11 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                 string[] sqlArr1 = new string[7];
                 sqlArr1[0] = " SELECT CP01.evaluation_date, CP01.start_date, CP01.end_date, CP01.note, CP01.eva_salary_convert, CP01.eva_point, CP01.pc01_employee_status_id FROM " +
                              Constants.TABLE.HR_EMPLOYEE_CHECK_POINT + " AS CP01 WHERE CP01.end_date <= CP01.evaluation_date AND CP01.evaluation_date >= ";
-                sqlArr1[1] = ftsmain.GetParameterName("start_date");
+                sqlArr1[1] = ftsmain.BuildParameterName("start_date");
                 sqlArr1[2] = " AND end_date <= ";
-                sqlArr1[3] = ftsmain.GetParameterName("end_date");
+                sqlArr1[3] = ftsmain.BuildParameterName("end_date");
                 sqlArr1[4] = " AND employee_id = ";
-                sqlArr1[5] = ftsmain.GetParameterName("employee_id");
+                sqlArr1[5] = ftsmain.BuildParameterName("employee_id");
                 sqlArr1[6] = " AND approved = 1 ";
                 sqlString = string.Concat(sqlArr1);
 

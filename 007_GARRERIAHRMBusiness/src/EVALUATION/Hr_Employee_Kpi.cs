@@ -194,25 +194,25 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                 // sơ khởi là lấy số lượng kpi buiding được sinh ra từ theo bộ phận.
                 string[] sqlParts =
                 {
-                    GARRERIASqlID.SUM_KPI_BASE_ON_BUIDING, GARRERIAMain.GetParameterName(GARRERIAFrameworkMain.POSITION_ID),
-                    GARRERIASqlID.SUM_KPI_BASE_ON_DEPARTMENT, GARRERIAMain.GetParameterName(GARRERIAFrameworkMain.EMPLOYEE_ID_CROSS),
-                    GARRERIASqlID.SUM_KPI_BASE_ON_DEPARTMENT1, GARRERIAMain.GetParameterName(GARRERIAFrameworkMain.EMPLOYEE_ID_REVIEWED),
-                    GARRERIASqlID.SUM_KPI_BASE_ON_GROUP_POSITION1, GARRERIAMain.GetParameterName(GARRERIAFrameworkMain.START_DATE),
-                    GARRERIASqlID.SUM_KPI_BASE_ON_POSITION1, GARRERIAMain.GetParameterName(GARRERIAFrameworkMain.END_DATE),
+                    GARRERIASqlID.SUM_KPI_BASE_ON_BUIDING, GARRERIAMain.BuildParameterName(GARRERIAFrameworkMain.POSITION_ID),
+                    GARRERIASqlID.SUM_KPI_BASE_ON_DEPARTMENT, GARRERIAMain.BuildParameterName(GARRERIAFrameworkMain.EMPLOYEE_ID_CROSS),
+                    GARRERIASqlID.SUM_KPI_BASE_ON_DEPARTMENT1, GARRERIAMain.BuildParameterName(GARRERIAFrameworkMain.EMPLOYEE_ID_REVIEWED),
+                    GARRERIASqlID.SUM_KPI_BASE_ON_GROUP_POSITION1, GARRERIAMain.BuildParameterName(GARRERIAFrameworkMain.START_DATE),
+                    GARRERIASqlID.SUM_KPI_BASE_ON_POSITION1, GARRERIAMain.BuildParameterName(GARRERIAFrameworkMain.END_DATE),
                     GARRERIASqlID.CLOSE_BRACKET
                 };
                 string temp = string.Concat(sqlParts);
                 // Bổ sung theo nhóm vị trí
                 if (Functions.PopulateString(Group_Id) != string.Empty)
                 {
-                    temp = string.Concat(temp, GARRERIASqlID.SUM_KPI_BASE_ON_GROUP_POSITION, GARRERIAMain.GetParameterName(GARRERIAFrameworkMain.GROUP_POSITION_ID));
+                    temp = string.Concat(temp, GARRERIASqlID.SUM_KPI_BASE_ON_GROUP_POSITION, GARRERIAMain.BuildParameterName(GARRERIAFrameworkMain.GROUP_POSITION_ID));
                 }
                 // bổ sung theo vị trí 
                 if (Functions.PopulateString(Employee_Id_Eva) != string.Empty)
                 {
                     if (Functions.PopulateString(Employee_Id_Eva) != PartnerShipManagement.Review_Employees)
                     {
-                        temp = string.Concat(temp, GARRERIASqlID.SUM_KPI_BASE_ON_POSITION, GARRERIAMain.GetParameterName(GARRERIAFrameworkMain.EMPLOYEE_ID));
+                        temp = string.Concat(temp, GARRERIASqlID.SUM_KPI_BASE_ON_POSITION, GARRERIAMain.BuildParameterName(GARRERIAFrameworkMain.EMPLOYEE_ID));
                     }
                 }
                 // bổ sung các kpi base theo loại đánh giá
@@ -250,7 +250,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                 {
                     string temp2 = string.Empty;
                     DataTable temp1;
-                    temp2 = string.Concat(GARRERIASqlID.REVIEWED_KPI_PERSONAL, GARRERIAMain.GetParameterName(GARRERIAFrameworkMain.POSITION_ID), GARRERIASqlID.ALL_KPI_CATEGORY_BASE_LEVEL, GARRERIAMain.GetParameterName(GARRERIAFrameworkMain.EMPLOYEE_ID_REVIEWED));
+                    temp2 = string.Concat(GARRERIASqlID.REVIEWED_KPI_PERSONAL, GARRERIAMain.BuildParameterName(GARRERIAFrameworkMain.POSITION_ID), GARRERIASqlID.ALL_KPI_CATEGORY_BASE_LEVEL, GARRERIAMain.BuildParameterName(GARRERIAFrameworkMain.EMPLOYEE_ID_REVIEWED));
                     if (Functions.PopulateString(Group_Id) != string.Empty)
                     {
                         temp2 = string.Concat(temp2, PartnerShipManagement.GROUP_ID_1, Group_Id.Replace("'", "''"), GARRERIASqlID.AND_STATUS_USER_ACTIVE);

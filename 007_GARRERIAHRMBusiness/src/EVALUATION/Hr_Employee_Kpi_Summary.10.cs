@@ -28,11 +28,11 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                 "','" ,  
                cc27ddc0eaf59ebb685ac2b206afc3413 ,
                 "','" ,  
-                GARRERIAMain.ConvertStrToSql("', @PrOrganizationId, '"),
+                GARRERIAMain.BuildParameterName("', @PrOrganizationId, '"),
                 "','" ,  
-               GARRERIAMain.ConvertStrToSql("', @PositionId, '"),
+               GARRERIAMain.BuildParameterName("', @PositionId, '"),
                 "','" ,  
-                    GARRERIAMain.ConvertStrToSql("', @EmployeeId, '"),
+                    GARRERIAMain.BuildParameterName("', @EmployeeId, '"),
                        "'" ,  
             };
             query = String.Concat(v_Query);

@@ -28,11 +28,11 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             ,"@Date_Current"
             ,Functions.ParseDate(_Date_End)
             ,"@Employee_Code"
-            ,GARRERIAMain.GetEnumResourceID("Employee_Code")
+            ,GARRERIAMain.BuildParameterName("Employee_Code")
             ,"@Division_Name"
-            ,GARRERIAMain.GetEnumResourceID("PR0036")
+            ,GARRERIAMain.BuildParameterName("PR0036")
             ,"@Job_Title_Name"
-            ,GARRERIAMain.GetEnumResourceID("PR0016")
+            ,GARRERIAMain.BuildParameterName("PR0016")
             ,"@Division"
             };
             Select_Command = string.Concat(args);
@@ -84,7 +84,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                     _DbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(Ted_Select);
                     DataTable dtttdg = GARRERIAMain.DbMain.LoadDataTable(_DbCommand, "PR0111");
                     string[] argsof = new string[] { "SP_HRM_0000042_Select_Office_Hour"
-                     ,GARRERIAMain.GetEnumResourceID("Employee_ID")
+                     ,GARRERIAMain.BuildParameterName("Employee_ID")
                      ,"@Date_Start3"
                      ,Functions.ParseDate(_Date_End)
                      ,"@Date_End3"

@@ -189,19 +189,19 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                     conditionApproval[0] = "SELECT * FROM ";
                     conditionApproval[1] = TableName;
                     conditionApproval[2] = " WHERE ";
-                    conditionApproval[3] = GARRERIAMain.ChangeTableName("EMPLOYEE_ID");
+                    conditionApproval[3] = GARRERIAMain.BuildParameterName("EMPLOYEE_ID");
                     conditionApproval[4] = "=@EMPLOYEE_ID AND ((";
-                    conditionApproval[5] = GARRERIAMain.ChangeTableName("START_DATE");
+                    conditionApproval[5] = GARRERIAMain.BuildParameterName("START_DATE");
                     conditionApproval[6] = "<=@START_DATE AND ";
-                    conditionApproval[7] = GARRERIAMain.ChangeTableName("END_DATE");
+                    conditionApproval[7] = GARRERIAMain.BuildParameterName("END_DATE");
                     // An entry matches when it is open on Start_date (starts on or before it and
                     // ends on or after it) or when it starts inside Start_date..End_date. Example:
                     // for 1 Mar..31 Mar, an entry running 15 Feb..5 Mar and one starting 20 Mar
                     // both load, while one running 1 Feb..28 Feb does not.
                     conditionApproval[8] = ">=@START_DATE) OR (";
-                    conditionApproval[9] = GARRERIAMain.ChangeTableName("START_DATE");
+                    conditionApproval[9] = GARRERIAMain.BuildParameterName("START_DATE");
                     conditionApproval[10] = ">=@START_DATE AND ";
-                    conditionApproval[11] = GARRERIAMain.ChangeTableName("START_DATE");
+                    conditionApproval[11] = GARRERIAMain.BuildParameterName("START_DATE");
                     conditionApproval[12] = "<=@END_DATE))";
                     sqlCommand = string.Concat(conditionApproval);
                     DbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);

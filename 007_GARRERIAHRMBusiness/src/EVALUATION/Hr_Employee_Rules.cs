@@ -124,11 +124,11 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             {
                 string[] arr = new string[7];
                 arr[0] = "SELECT_EMPLOYEE_LIST_ALL";
-                arr[1] = GARRERIAMain.GetCurrentLanguage("EMPLOYEE_ID");
+                arr[1] = GARRERIAMain.BuildParameterName("EMPLOYEE_ID");
                 arr[2] = "UNION_QUERY";
-                arr[3] = GARRERIAMain.GetCurrentLanguage("FROM_DATE");
+                arr[3] = GARRERIAMain.BuildParameterName("FROM_DATE");
                 arr[4] = "OTHER_QUERY";
-                arr[5] = GARRERIAMain.GetCurrentLanguage("TO_DATE");
+                arr[5] = GARRERIAMain.BuildParameterName("TO_DATE");
                 arr[6] = "END_QUERY";
                 sqlProvider = string.Concat(arr);
                 cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sqlProvider);

@@ -344,7 +344,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                 if (_Position_id != "ALL")
                 {
                     strSql = SQLCollection.Hr_Position_Kpi.Load_Hr_Position_Kpi(
-                        this.GARRERIAMain.ResourceUnicodeToASCII(FLD_POSITION_ID)
+                        this.GARRERIAMain.BuildParameterName(FLD_POSITION_ID)
                         , FLD_POSITION_ID + " = @POSITION_ID");
                     objCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
 

@@ -34,8 +34,8 @@ namespace GARRERIA.HRMBusiness.HR
                                     "",
                                     "b"
                                  };
-            arrSelect[1] = GARRERIAMain.ConvertCodeID(PR_ATTENDANCE_TABLE.EMPLOYEE_ID);
-            arrSelect[3] = GARRERIAMain.ConvertCodeID(PR_ATTENDANCE_TABLE.FROM_DATE);
+            arrSelect[1] = GARRERIAMain.BuildParameterName(PR_ATTENDANCE_TABLE.EMPLOYEE_ID);
+            arrSelect[3] = GARRERIAMain.BuildParameterName(PR_ATTENDANCE_TABLE.FROM_DATE);
                 
             SelectCommand = GARRERIAStatementExtension.Get_Query_Select_Cmd(arrSelect);
 
@@ -198,7 +198,7 @@ namespace GARRERIA.HRMBusiness.HR
         {
             try
             {
-                string Query_String = "PR_ATTENDANCE.EMPLOYEE_ID = " + GARRERIAMain.ConvertCodeID(PR_ATTENDANCE_TABLE.EMPLOYEE_ID) + " AND PR_ATTENDANCE.FROM_DATE = " + GARRERIAMain.ConvertCodeID(PR_ATTENDANCE_TABLE.FROM_DATE);
+                string Query_String = "PR_ATTENDANCE.EMPLOYEE_ID = " + GARRERIAMain.BuildParameterName(PR_ATTENDANCE_TABLE.EMPLOYEE_ID) + " AND PR_ATTENDANCE.FROM_DATE = " + GARRERIAMain.BuildParameterName(PR_ATTENDANCE_TABLE.FROM_DATE);
 
                 DbCommand Query = GARRERIAMain.DbMain.GetSqlStringCommand(Query_String);
                 GARRERIAMain.DbMain.AddInParameter(Query, PR_ATTENDANCE_TABLE.EMPLOYEE_ID, DbType.String, employee_id);

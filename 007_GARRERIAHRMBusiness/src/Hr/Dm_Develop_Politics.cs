@@ -187,9 +187,9 @@ namespace GARRERIA.HRMBusiness.HR
                         sqlSelectWhere[0] = TableNameConstant.ALL;
                         sqlSelectWhere[1] = this.TableName;
                         sqlSelectWhere[2] = Constant.WHERE;
-                        sqlSelectWhere[3] = this.GARRERIAMain.MapTableField(FieldNameConstant.EMPLOYEE_ID);
-                        sqlSelectWhere[4] = SqlManager.Equal(this.GARRERIAMain.MapTableField(FieldNameConstant.TYPE_ID), Constant.INPUT_PARMS) + SqlManager.AND +
-                            SqlManager.Equal(this.GARRERIAMain.MapTableField(FieldNameConstant.EMPLOYEE_ID), Constant.INPUT_PARMS);
+                        sqlSelectWhere[3] = this.GARRERIAMain.BuildParameterName(FieldNameConstant.EMPLOYEE_ID);
+                        sqlSelectWhere[4] = SqlManager.Equal(this.GARRERIAMain.BuildParameterName(FieldNameConstant.TYPE_ID), Constant.INPUT_PARMS) + SqlManager.AND +
+                            SqlManager.Equal(this.GARRERIAMain.BuildParameterName(FieldNameConstant.EMPLOYEE_ID), Constant.INPUT_PARMS);
                         string strSql = SqlManager.Combine(sqlSelectWhere);
                         cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
                         // Parameters are added by name under the Enterprise Library command, one

@@ -184,7 +184,7 @@ namespace GARRERIA.HRMBusiness.HR
 
         public DateTime GetDateTimeLastRecord()
         {
-            string strSQL = string.Format(@"SELECT * FROM Dm_Hr_Group_Salary_Lastest where Is_Deleted = 0 and Employee_ID = {0}", GARRERIAMain.GetParameterName("Employee_ID"));
+            string strSQL = string.Format(@"SELECT * FROM Dm_Hr_Group_Salary_Lastest where Is_Deleted = 0 and Employee_ID = {0}", GARRERIAMain.BuildParameterName("Employee_ID"));
             DbCommand cmd_group = GARRERIAMain.DbMain.GetSqlStringCommand(strSQL);
             GARRERIAMain.DbMain.AddInParameter(cmd_group, "Employee_ID", DbType.String, this.EMPLOYEE_ID);
             DataTable dt_group_salary_lastest = GARRERIAMain.DbMain.LoadDataTable(cmd_group, "EMPLOYEE_TRANFER_ROOM");
@@ -200,7 +200,7 @@ namespace GARRERIA.HRMBusiness.HR
         /// <returns></returns>
         public DateTime GetDateTimeNextRecord()
         {
-            string strSQL = string.Format(@"SELECT * FROM Dm_Hr_Group_Salary_Lastest where Is_Deleted = 0 and Employee_ID = {0}", GARRERIAMain.GetParameterName("Employee_ID"));
+            string strSQL = string.Format(@"SELECT * FROM Dm_Hr_Group_Salary_Lastest where Is_Deleted = 0 and Employee_ID = {0}", GARRERIAMain.BuildParameterName("Employee_ID"));
             DbCommand cmd_group = GARRERIAMain.DbMain.GetSqlStringCommand(strSQL);
             GARRERIAMain.DbMain.AddInParameter(cmd_group, "Employee_ID", DbType.String, this.EMPLOYEE_ID);
             DataTable dt_group_salary_lastest = GARRERIAMain.DbMain.LoadDataTable(cmd_group, "EMPLOYEE_TRANFER_ROOM");
@@ -222,8 +222,8 @@ namespace GARRERIA.HRMBusiness.HR
         {
             string colum_list_Point = string.Empty;
             string strSQL = string.Format(@"select * from Dm_Hr_Group_Salary where Group_Salary_Id = {0} and Effect_Date = {1}  and Is_Deleted= 0 ",
-                ftsmain.GetParameterName("Group_Salary_Id"),
-                ftsmain.GetParameterName("Effect_Date"));
+                ftsmain.BuildParameterName("Group_Salary_Id"),
+                ftsmain.BuildParameterName("Effect_Date"));
             DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(strSQL);
             ftsmain.DbMain.AddInParameter(cmd, "Group_Salary_Id", DbType.String, group_salary_id);
             ftsmain.DbMain.AddInParameter(cmd, "Effect_Date", DbType.DateTime, start_date);
@@ -276,11 +276,11 @@ namespace GARRERIA.HRMBusiness.HR
             string strSQL = string.Format(@"select {0}.* from {0} where {1} = {2} and {3} = {4} and {5} = {6}  and Is_Deleted= 0 ",
                 "Dm_Hr_Group_salary",
                 "Effect_Date",
-                ftsmain.GetParameterName("Effect_Date"),
+                ftsmain.BuildParameterName("Effect_Date"),
                 "Level_Salary",
-                ftsmain.GetParameterName("Level_Salary"),
+                ftsmain.BuildParameterName("Level_Salary"),
                 "Group_Salary_Id",
-                ftsmain.GetParameterName("Group_Salary_Id"));
+                ftsmain.BuildParameterName("Group_Salary_Id"));
             DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(strSQL);
 
             ftsmain.DbMain.AddInParameter(cmd, "Group_Salary_Id", DbType.String, group_salary_id);

@@ -101,7 +101,7 @@ namespace GARRERIA.HRMBusiness.HR
         {
             // The id value is passed as a parameter rather than written into the SQL text; only
             // the IdField column name is joined into the string.
-            string sqlstring = "SELECT * FROM Dm_Job_Description WHERE " + IdField + "=" + GARRERIAMain.GetValueMarkForSqlStringCommand(IdField);
+            string sqlstring = "SELECT * FROM Dm_Job_Description WHERE " + IdField + "=" + GARRERIAMain.BuildParameterName(IdField);
 
             if (DataTable != null)
                 DataTable.Clear();

@@ -108,7 +108,7 @@ namespace GARRERIA.HRMBusiness.HR
 		/// </summary>
 		public static string GetNotificationName(GARRERIAMain ftsmain, string notification_group_id)
 		{
-            string sqlCmd = A.c7ae5afb85991c330910345eeb68b8c92.c324b81e19024e7536cd92dffc5038cd9(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(5236968), ftsmain.c8b957efe01bb3a9dc71718a4e99431fa(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(5236825)));
+            string sqlCmd = A.c7ae5afb85991c330910345eeb68b8c92.c324b81e19024e7536cd92dffc5038cd9(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(5236968), ftsmain.BuildParameterName(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(5236825)));
             DbCommand Cmd = ftsmain.DbMain.GetSqlStringCommand(sqlCmd);
             // The code is sent as a parameter rather than joined into the SQL text.
             ftsmain.DbMain.AddInParameter(Cmd, A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(5236825), (DbType)A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(424720), notification_group_id);

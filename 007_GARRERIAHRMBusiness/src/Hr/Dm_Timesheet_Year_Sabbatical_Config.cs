@@ -99,8 +99,8 @@ namespace GARRERIA.HRMBusiness.HR
                 // The template rows are read straight from the base table, ordered by FORM_NAME,
                 // STT and MONTH. They are kept in their own DataSet table, apart from TableName,
                 // so the loop below can compare them with the view rows.
-                string sql1 = "SELECT * FROM DM_TIMESHEET_YEAR_SABBATICAL_CONFIG WHERE (ENABLE_FLAG=1 AND SYS_RESOURCE=" + this.GARRERIAMain.ConvertObjectToStringQuote("SYS_RESOURCE")
-                    + " AND FORM_NAME=" + this.GARRERIAMain.ConvertObjectToStringQuote("FORM_NAME") + ") ORDER BY FORM_NAME,STT,MONTH";
+                string sql1 = "SELECT * FROM DM_TIMESHEET_YEAR_SABBATICAL_CONFIG WHERE (ENABLE_FLAG=1 AND SYS_RESOURCE=" + this.GARRERIAMain.BuildParameterName("SYS_RESOURCE")
+                    + " AND FORM_NAME=" + this.GARRERIAMain.BuildParameterName("FORM_NAME") + ") ORDER BY FORM_NAME,STT,MONTH";
 
                 DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql1);
                 GARRERIAMain.DbMain.AddInParameter(cmd, "SYS_RESOURCE", DbType.String, sys_resource);
@@ -111,8 +111,8 @@ namespace GARRERIA.HRMBusiness.HR
                 if (base.DataSet.Tables["DM_TIMESHEET_YEAR_SABBATICAL_CONFIG_TEMPLATE"] != null) base.DataSet.Tables["DM_TIMESHEET_YEAR_SABBATICAL_CONFIG_TEMPLATE"].Clear();
                 GARRERIAMain.DbMain.LoadDataSet(cmd, base.DataSet, "DM_TIMESHEET_YEAR_SABBATICAL_CONFIG_TEMPLATE");
 
-                string sql = "SELECT DISTINCT A.* FROM V_HR_TIMESHEET_YEAR_SABBATICAL_CONFIG A WHERE (A.ENABLE_FLAG=1 AND A.SYS_RESOURCE=" + this.GARRERIAMain.ConvertObjectToStringQuote("SYS_RESOURCE")
-                    + " AND A.FORM_NAME=" + this.GARRERIAMain.ConvertObjectToStringQuote("FORM_NAME") + ")";
+                string sql = "SELECT DISTINCT A.* FROM V_HR_TIMESHEET_YEAR_SABBATICAL_CONFIG A WHERE (A.ENABLE_FLAG=1 AND A.SYS_RESOURCE=" + this.GARRERIAMain.BuildParameterName("SYS_RESOURCE")
+                    + " AND A.FORM_NAME=" + this.GARRERIAMain.BuildParameterName("FORM_NAME") + ")";
 
                 cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
                 // DataTable is cleared for the same reason before LoadDataSet fills TableName
@@ -196,8 +196,8 @@ namespace GARRERIA.HRMBusiness.HR
             {
                 // idvalue is used as the form name. Unlike LoadData, this query does not filter on
                 // ENABLE_FLAG.
-                string sql = "SELECT * FROM V_HR_TIMESHEET_YEAR_SABBATICAL_CONFIG WHERE SYS_RESOURCE=" + this.GARRERIAMain.ConvertObjectToStringQuote("SYS_RESOURCE")
-                    + " AND FORM_NAME=" + this.GARRERIAMain.ConvertObjectToStringQuote("FORM_NAME");
+                string sql = "SELECT * FROM V_HR_TIMESHEET_YEAR_SABBATICAL_CONFIG WHERE SYS_RESOURCE=" + this.GARRERIAMain.BuildParameterName("SYS_RESOURCE")
+                    + " AND FORM_NAME=" + this.GARRERIAMain.BuildParameterName("FORM_NAME");
                 DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
                 if (base.DataTable != null)
                 {
@@ -229,7 +229,7 @@ namespace GARRERIA.HRMBusiness.HR
                 if (GARRERIAMain.Language == GARRERIA.Base.Systems.Language.EN)
                     sys_resource = "ENGLISH";
 
-                string sql = "SELECT * FROM DM_TIMESHEET_YEAR_SABBATICAL_CONFIG WHERE SYS_RESOURCE=" + this.GARRERIAMain.ConvertObjectToStringQuote("SYS_RESOURCE");
+                string sql = "SELECT * FROM DM_TIMESHEET_YEAR_SABBATICAL_CONFIG WHERE SYS_RESOURCE=" + this.GARRERIAMain.BuildParameterName("SYS_RESOURCE");
 
                 DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
                 if (DataTable != null)
@@ -484,8 +484,8 @@ namespace GARRERIA.HRMBusiness.HR
                 if (form_name == string.Empty)
                     form_name = "DEFAULT";
                 
-                string my_sql = "SELECT * FROM DM_TIMESHEET_YEAR_SABBATICAL_CONFIG WHERE SYS_RESOURCE=" + this.GARRERIAMain.ConvertObjectToStringQuote("SYS_RESOURCE")
-                    + " AND FORM_NAME=" + this.GARRERIAMain.ConvertObjectToStringQuote("FORM_NAME");
+                string my_sql = "SELECT * FROM DM_TIMESHEET_YEAR_SABBATICAL_CONFIG WHERE SYS_RESOURCE=" + this.GARRERIAMain.BuildParameterName("SYS_RESOURCE")
+                    + " AND FORM_NAME=" + this.GARRERIAMain.BuildParameterName("FORM_NAME");
                 DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(my_sql);
                 GARRERIAMain.DbMain.AddInParameter(cmd, "SYS_RESOURCE", DbType.String, sys_resource);
                 GARRERIAMain.DbMain.AddInParameter(cmd, "FORM_NAME", DbType.String, form_name);
@@ -517,8 +517,8 @@ namespace GARRERIA.HRMBusiness.HR
 
                 // Only the per-month values whose STT_ID still exists in the config of the source
                 // form are copied.
-                my_sql = "SELECT A.* FROM HR_TIMESHEET_YEAR_SABBATICAL_CONFIG_1 A WHERE A.FORM_NAME=" + this.GARRERIAMain.ConvertObjectToStringQuote("FORM_NAME")
-                    + " AND A.STT_ID IN (SELECT STT_ID FROM DM_TIMESHEET_YEAR_SABBATICAL_CONFIG WHERE FORM_NAME=" + this.GARRERIAMain.ConvertObjectToStringQuote("FORM_NAME") + ")";
+                my_sql = "SELECT A.* FROM HR_TIMESHEET_YEAR_SABBATICAL_CONFIG_1 A WHERE A.FORM_NAME=" + this.GARRERIAMain.BuildParameterName("FORM_NAME")
+                    + " AND A.STT_ID IN (SELECT STT_ID FROM DM_TIMESHEET_YEAR_SABBATICAL_CONFIG WHERE FORM_NAME=" + this.GARRERIAMain.BuildParameterName("FORM_NAME") + ")";
                 cmd = GARRERIAMain.DbMain.GetSqlStringCommand(my_sql);
                 GARRERIAMain.DbMain.AddInParameter(cmd, "FORM_NAME", DbType.String, form_name);
                 DataTable tb1 = GARRERIAMain.DbMain.LoadDataTable(cmd, "HR_TIMESHEET_YEAR_SABBATICAL_CONFIG_1");
@@ -544,10 +544,10 @@ namespace GARRERIA.HRMBusiness.HR
             try
             {
                 string insert_cmd =
-                    "UPDATE HR_TIMESHEET_YEAR_SABBATICAL_CONFIG_1 SET VALUE=" + GARRERIAMain.ConvertObjectToStringQuote("VALUE")
-                    + " WHERE FORM_NAME=" + GARRERIAMain.ConvertObjectToStringQuote("FORM_NAME")
-                    + " AND STT_ID=" + GARRERIAMain.ConvertObjectToStringQuote("STT_ID")
-                    + " AND MONTH=" + GARRERIAMain.ConvertObjectToStringQuote("MONTH");
+                    "UPDATE HR_TIMESHEET_YEAR_SABBATICAL_CONFIG_1 SET VALUE=" + GARRERIAMain.BuildParameterName("VALUE")
+                    + " WHERE FORM_NAME=" + GARRERIAMain.BuildParameterName("FORM_NAME")
+                    + " AND STT_ID=" + GARRERIAMain.BuildParameterName("STT_ID")
+                    + " AND MONTH=" + GARRERIAMain.BuildParameterName("MONTH");
 
                 DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(insert_cmd);
 
@@ -587,12 +587,12 @@ namespace GARRERIA.HRMBusiness.HR
                     //Insert
                     insert_cmd =
                     "INSERT INTO HR_TIMESHEET_YEAR_SABBATICAL_CONFIG_1 (ID,INACTIVE_FLAG,DELETED_FLAG,ENABLE_FLAG,FORM_NAME,STT_ID,MONTH,TYPE,VALUE,CREATED_BY,CREATED_DATE) VALUES ("
-                    + GARRERIAMain.ConvertObjectToStringQuote("ENTRY_ID") + ",0,0,1,"
-                    + GARRERIAMain.ConvertObjectToStringQuote("FORM_NAME") + ","
-                    + GARRERIAMain.ConvertObjectToStringQuote("STT_ID") + ","
-                    + GARRERIAMain.ConvertObjectToStringQuote("MONTH") + ",'"
+                    + GARRERIAMain.BuildParameterName("ENTRY_ID") + ",0,0,1,"
+                    + GARRERIAMain.BuildParameterName("FORM_NAME") + ","
+                    + GARRERIAMain.BuildParameterName("STT_ID") + ","
+                    + GARRERIAMain.BuildParameterName("MONTH") + ",'"
                     + value_type + "',"
-                    + GARRERIAMain.ConvertObjectToStringQuote("VALUE") + ",'admin',GETDATE())";
+                    + GARRERIAMain.BuildParameterName("VALUE") + ",'admin',GETDATE())";
 
                     cmd = GARRERIAMain.DbMain.GetSqlStringCommand(insert_cmd);
                     GARRERIAMain.DbMain.AddParameter(cmd, "ENTRY_ID", DbType.Decimal, ParameterDirection.Input, "ENTRY_ID"

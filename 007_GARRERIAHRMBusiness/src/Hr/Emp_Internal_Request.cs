@@ -188,7 +188,7 @@ namespace GARRERIA.HRMBusiness.HR
         {
             // The id parameter name comes from GetFullFieldName and must match the name given to
             // AddInParameter below.
-            string[] dieukien = { " ", CommandToString(), " and a.", this.IdField, " = ", this.GARRERIAMain.GetFullFieldName(this.IdField) };
+            string[] dieukien = { " ", CommandToString(), " and a.", this.IdField, " = ", this.GARRERIAMain.BuildParameterName(this.IdField) };
             string whereclause = string.Concat(dieukien);
             if (DataTable != null)
                 DataTable.Clear();
@@ -326,7 +326,7 @@ namespace GARRERIA.HRMBusiness.HR
                 }
                 if (!string.IsNullOrEmpty(this.Status))
                 {
-                    sql = string.Format("{0} and a.{1} = {2} ", sql, Key.Status_Id, this.GARRERIAMain.GetFullFieldName(Key.Status_Id));
+                    sql = string.Format("{0} and a.{1} = {2} ", sql, Key.Status_Id, this.GARRERIAMain.BuildParameterName(Key.Status_Id));
                 }
 
 
@@ -336,7 +336,7 @@ namespace GARRERIA.HRMBusiness.HR
                     // parameter is built as "%|id|%", so for id E01 it matches "|E00|E01|" but not
                     // "|E011|". This only works while the stored list keeps a pipe on both sides
                     // of every id.
-                    string[] s = { sql, " and exists ( select 1 from job_tran_log b where b.deleted = 0 and b.job_tran_id = a.job_tran_id and b.step_employee_id like ", this.GARRERIAMain.GetFullFieldName(Key.Step_Employee_Id), ") and a.manager_id_new <> ", this.GARRERIAMain.GetFullFieldName(Key.Manager_Id_New), " " };
+                    string[] s = { sql, " and exists ( select 1 from job_tran_log b where b.deleted = 0 and b.job_tran_id = a.job_tran_id and b.step_employee_id like ", this.GARRERIAMain.BuildParameterName(Key.Step_Employee_Id), ") and a.manager_id_new <> ", this.GARRERIAMain.BuildParameterName(Key.Manager_Id_New), " " };
 
                     sql = string.Concat(s);
                 }
@@ -353,7 +353,7 @@ namespace GARRERIA.HRMBusiness.HR
 
                 if (!string.IsNullOrEmpty(this.Pr_Org_Id))
                 {
-                    sql = string.Format("{0} and a.{1} = {2} ", sql, Key.Pr_Org_Id, this.GARRERIAMain.GetFullFieldName(Key.Pr_Org_Id));
+                    sql = string.Format("{0} and a.{1} = {2} ", sql, Key.Pr_Org_Id, this.GARRERIAMain.BuildParameterName(Key.Pr_Org_Id));
                 }
 
             }

@@ -272,7 +272,7 @@ namespace GARRERIA.HRMBusiness.HR
             arr[4] = QueryString.SingleEqualParameter;
             // CurdColumnName supplies the parameter placeholder for IdField. It must match the
             // name used in AddInParameter below, or the parameter will not bind.
-            arr[5] = GARRERIAMain.CurdColumnName(IdField);
+            arr[5] = GARRERIAMain.BuildParameterName(IdField);
             string strSQL = QueryString.Concac(arr);
 
             if (DataTable != null) DataTable.Clear();
@@ -431,7 +431,7 @@ namespace GARRERIA.HRMBusiness.HR
                 }
                 if (!string.IsNullOrEmpty(Status))
                 {
-                    strSQL = QueryString.Concac(strSQL, " and a.Job_Tran_Status IN (" + GARRERIAMain.CurdColumnName("Job_Tran_Status") + ")");
+                    strSQL = QueryString.Concac(strSQL, " and a.Job_Tran_Status IN (" + GARRERIAMain.BuildParameterName("Job_Tran_Status") + ")");
                 }
                 if (!string.IsNullOrEmpty(Step_Employee_Id))
                 {

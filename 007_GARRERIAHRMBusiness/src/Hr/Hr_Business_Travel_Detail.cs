@@ -119,7 +119,7 @@ namespace GARRERIA.HRMBusiness.HR
                              " AND ",
                              this.IdField,
                              SqlStatement.Equal(),
-                             this.GARRERIAMain.GetParaByFieldName(this.IdField)
+                             this.GARRERIAMain.BuildParameterName(this.IdField)
             };
 
             string sql = string.Concat(xml);

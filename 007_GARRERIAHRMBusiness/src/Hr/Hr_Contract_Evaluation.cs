@@ -202,7 +202,7 @@ namespace GARRERIA.HRMBusiness.HR
             {
                 this.DataTable.Clear();
             }
-            string sqlStr = String.Concat(@"SELECT * FROM ", this.TableNameOrig, @" WHERE Parent_Key = ", GARRERIAMain.InSymbol(Constant.Id));
+            string sqlStr = String.Concat(@"SELECT * FROM ", this.TableNameOrig, @" WHERE Parent_Key = ", GARRERIAMain.BuildParameterName(Constant.Id));
             
             // Ordering is added only when the table is already loaded and has the ordering column,
             // so the first load is unordered.

@@ -156,7 +156,7 @@ namespace GARRERIA.HRMBusiness.HR
                 arr[2] = Strings.Get(5337742);
                 arr[3] = TableName;
                 arr[4] = Strings.Get(5337940);
-                arr[5] = GARRERIAMain.DBFieldName(Strings.Get(36984));
+                arr[5] = GARRERIAMain.BuildParameterName(Strings.Get(36984));
                 cmd = string.Concat(arr);
                 if (GARRERIAMain.IsWeb)
                 {
@@ -209,9 +209,9 @@ namespace GARRERIA.HRMBusiness.HR
                         string[] arr1 = new string[6];
                         arr1[0] = cmd;
                         arr1[1] = Strings.Get(5339148);
-                        arr1[2] = GARRERIAMain.DBFieldName(Strings.Get(36188));
+                        arr1[2] = GARRERIAMain.BuildParameterName(Strings.Get(36188));
                         arr1[3] = Strings.Get(5339189);
-                        arr1[4] = GARRERIAMain.DBFieldName(Strings.Get(101298));
+                        arr1[4] = GARRERIAMain.BuildParameterName(Strings.Get(101298));
                         arr1[5] = Strings.Get(5021);
                         cmd = string.Concat(arr1);
                     }
@@ -274,7 +274,7 @@ namespace GARRERIA.HRMBusiness.HR
             arr2[6] = Strings.Get(280362);
             arr2[7] = IdField;
             arr2[8] = Strings.Get(105576);
-            arr2[9] = GARRERIAMain.DBFieldName(IdField);
+            arr2[9] = GARRERIAMain.BuildParameterName(IdField);
             arr2[10] = Strings.Get(5021);
             string cmd = string.Concat(arr2);
           
@@ -303,18 +303,18 @@ namespace GARRERIA.HRMBusiness.HR
             arr1[4] = Strings.Get(5339987);
             arr1[5] = TableName;
             arr1[6] = Strings.Get(5340331);
-            arr1[7] = GARRERIAMain.DBFieldName(Strings.Get(289803));
+            arr1[7] = GARRERIAMain.BuildParameterName(Strings.Get(289803));
             arr1[8] = Strings.Get(5021);
             string cmd = string.Concat(arr1);
 
             if (!String.IsNullOrEmpty(Document_Type_Id))
             {
-                cmd += Strings.Get(5340352) + GARRERIAMain.DBFieldName(Strings.Get(3925798)) + Strings.Get(5021);
+                cmd += Strings.Get(5340352) + GARRERIAMain.BuildParameterName(Strings.Get(3925798)) + Strings.Get(5021);
             }
 
             if (!String.IsNullOrEmpty(Tbl_Name))
             {
-                cmd += Strings.Get(5340401) + GARRERIAMain.DBFieldName(Strings.Get(5337415)) + Strings.Get(5021);
+                cmd += Strings.Get(5340401) + GARRERIAMain.BuildParameterName(Strings.Get(5337415)) + Strings.Get(5021);
             }
             if (DataTable != null)
             {

@@ -316,7 +316,7 @@ namespace GARRERIA.HRMBusiness.HR
                 // no status list is set.
                 if (!string.IsNullOrEmpty(Job_Tran_Status_Id))
                 {
-                    sql = StringManager.AddString(sql, "AND <Tablemain2>.<JOB_TRAN_STATUS_ID> IN (" + this.GARRERIAMain.GetRowTranConfig("JOB_TRAN_STATUS_ID") + ")");
+                    sql = StringManager.AddString(sql, "AND <Tablemain2>.<JOB_TRAN_STATUS_ID> IN (" + this.GARRERIAMain.BuildParameterName("JOB_TRAN_STATUS_ID") + ")");
                 }
                 else if (IsManage)
                 {
@@ -335,11 +335,11 @@ namespace GARRERIA.HRMBusiness.HR
 
                             "UNION ALL SELECT * FROM [<Tablemain3>] WHERE 1=1 AND <Tablemain3>.<JOB_TRAN_CONFIG_EMPLOYEE_STEP_ID> IN (",
 
-                            this.GARRERIAMain.GetRowTranConfig("JOB_TRAN_CONFIG_EMPLOYEE_STEP_ID"),
+                            this.GARRERIAMain.BuildParameterName("JOB_TRAN_CONFIG_EMPLOYEE_STEP_ID"),
 
                             ") AND <Tablemain3>.<Step_Employee_Id> IN (",
 
-                            this.GARRERIAMain.GetRowTranConfig("Step_Employee_Id"),
+                            this.GARRERIAMain.BuildParameterName("Step_Employee_Id"),
 
                             ")"
                         }); 
@@ -357,7 +357,7 @@ namespace GARRERIA.HRMBusiness.HR
 
                 if (!string.IsNullOrEmpty(Pr_Org_Id))
                 {
-                    sql = StringManager.AddString(sql, "AND <Tablemain2>.<PR_ORG_ID> IN (" + this.GARRERIAMain.GetRowTranConfig("PR_ORG_ID") + ")");
+                    sql = StringManager.AddString(sql, "AND <Tablemain2>.<PR_ORG_ID> IN (" + this.GARRERIAMain.BuildParameterName("PR_ORG_ID") + ")");
                 }
             }
 

@@ -121,7 +121,7 @@ namespace GARRERIA.HRMBusiness.HR
                                        " left join Hr_Employee on second.EMPLOYEE_ID = Hr_Employee.EMPLOYEE_ID",
                                        " left join Dm_HR_Organization on second.ORGANIZATION_ID = Dm_HR_Organization.ORGANIZATION_ID" ,
                                        " left join Dm_HR_Bank on second.BANK_ID = Dm_HR_Bank.BANK_ID " , " WHERE " , "second.VALID_FROM_DATE <= " ,
-                                       this.GARRERIAMain.EscapeString("@Date") , " AND " , this.GARRERIAMain.EscapeString("@Date2") , " <= second.VALID_TO_DATE" };
+                                       this.GARRERIAMain.BuildParameterName("@Date") , " AND " , this.GARRERIAMain.BuildParameterName("@Date2") , " <= second.VALID_TO_DATE" };
                     sql = string.Concat(strsql);
                     cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
                     this.GARRERIAMain.DbMain.AddInParameter(cmd, "@Date", DbType.DateTime, date_server);
@@ -148,8 +148,8 @@ namespace GARRERIA.HRMBusiness.HR
                                     " left join Hr_Employee on second.EMPLOYEE_ID = Hr_Employee.EMPLOYEE_ID",
                                     " left join Dm_HR_Organization on second.ORGANIZATION_ID = Dm_HR_Organization.ORGANIZATION_ID" ,
                                     " left join Dm_HR_Bank on second.BANK_ID = Dm_HR_Bank.BANK_ID " , " WHERE " , "second.VALID_FROM_DATE <= " ,
-                                    this.GARRERIAMain.EscapeString("@Date") , " AND " , this.GARRERIAMain.EscapeString("@Date2") , " <= second.VALID_TO_DATE" ,
-                                    " AND second.EMPLOYEE_ID = " , this.GARRERIAMain.EscapeString("@Employee_ID") };
+                                    this.GARRERIAMain.BuildParameterName("@Date") , " AND " , this.GARRERIAMain.BuildParameterName("@Date2") , " <= second.VALID_TO_DATE" ,
+                                    " AND second.EMPLOYEE_ID = " , this.GARRERIAMain.BuildParameterName("@Employee_ID") };
                 sql = string.Concat(strsql);
                 cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
                 this.GARRERIAMain.DbMain.AddInParameter(cmd, "@Date", DbType.DateTime, date_server);
@@ -308,7 +308,7 @@ namespace GARRERIA.HRMBusiness.HR
         /// </summary>
         public static string GetBank_Acc(GARRERIAMain ftsmain, string employee_id)
         {
-            string strSQL = GARRERIA.Base.Utilities.SQLString.GetValueBy(GARRERIA.Base.Business.Database.HR_BANK_ACC, ftsmain.EscapeString(GARRERIA.Base.Business.Database.EMPLOYEE_ID), "Order By VALID_FORM_DATE asc");
+            string strSQL = GARRERIA.Base.Utilities.SQLString.GetValueBy(GARRERIA.Base.Business.Database.HR_BANK_ACC, ftsmain.BuildParameterName(GARRERIA.Base.Business.Database.EMPLOYEE_ID), "Order By VALID_FORM_DATE asc");
             DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(strSQL);
             // The parameter name matches the escaped placeholder that was built from the same
             // EMPLOYEE_ID constant.

@@ -64,7 +64,7 @@ namespace GARRERIA.HRMBusiness.HR
 			start_date = System.DateTime.Today;
 			// The rows are ordered by START_DATE, so the first row holds the earliest start. The
 			// employee id goes in as a parameter, not as text in the query.
-			string sql = "SELECT * FROM HR_EMPLOYEE_CONTRACT where " + ftsmain.ConvertWildcardsCharacter( "EMPLOYEE_ID" ) + " = ? order by START_DATE";
+			string sql = "SELECT * FROM HR_EMPLOYEE_CONTRACT where " + ftsmain.GetFieldName( "EMPLOYEE_ID" ) + " = ? order by START_DATE";
 
 			System.Data.Common.DbCommand dbCommand = ftsmain.DbMain.GetSqlStringCommand( sql );
 			ftsmain.DbMain.AddInParameter( dbCommand, "EMPLOYEE_ID", System.Data.DbType.String, employee_id );

@@ -188,7 +188,7 @@ namespace GARRERIA.HRMBusiness.HR
             }
             else
             {
-                sqlCommand = string.Format(SqlCommands.SELECT_HR_EMPLOYEE_CONTRACT_APPENDIX, GARRERIAMain.GetDatabaseAdapStringFormat(Hr_Employee_Contract_AppendixVarList.VARC_FR_KEY), SqlCommands.SELECT);
+                sqlCommand = string.Format(SqlCommands.SELECT_HR_EMPLOYEE_CONTRACT_APPENDIX, GARRERIAMain.BuildParameterName(Hr_Employee_Contract_AppendixVarList.VARC_FR_KEY), SqlCommands.SELECT);
 
                 cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
 
@@ -206,7 +206,7 @@ namespace GARRERIA.HRMBusiness.HR
             _mDataView.Sort = Hr_Employee_Contract_AppendixVarList.VARN_FR_ID;
 
             // Get contract data
-            sqlCommand = SqlCommands.SELECT_HR_EMPLOYEE_CONTRACT_BY_ID + GARRERIAMain.GetDatabaseAdapStringFormat(Core_OrganizationVarList.VARN_ID);
+            sqlCommand = SqlCommands.SELECT_HR_EMPLOYEE_CONTRACT_BY_ID + GARRERIAMain.BuildParameterName(Core_OrganizationVarList.VARN_ID);
             cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
             // A missing key is swapped for a random Guid, so the contract query matches no row
             // instead of failing on a Guid parameter. The new value is kept in _fr_key, so
@@ -223,7 +223,7 @@ namespace GARRERIA.HRMBusiness.HR
                 if (DataSet.Tables[SystemTables.DATABASE_TABLE_HR_EMPLOYEE_CONTRACT].Rows.Count > 0)
                 {
                     string EmployeeID = DataSet.Tables[SystemTables.DATABASE_TABLE_HR_EMPLOYEE_CONTRACT].Rows[0][Hr_Employee_Contract_AppendixVarList.VARC_EMPLOYEE_ID].ToString();
-                    sqlCommand = string.Format(SqlCommands.SELECT_HR_EMPLOYEE_TITLE_SHORT_NAME, GARRERIAMain.GetDatabaseAdapStringFormat(Hr_Employee_Contract_AppendixVarList.VARC_EMPLOYEE_ID), " Order by Start_date Desc");
+                    sqlCommand = string.Format(SqlCommands.SELECT_HR_EMPLOYEE_TITLE_SHORT_NAME, GARRERIAMain.BuildParameterName(Hr_Employee_Contract_AppendixVarList.VARC_EMPLOYEE_ID), " Order by Start_date Desc");
 
                     cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
                     GARRERIAMain.DbMain.AddInParameter(cmd, Hr_Employee_Contract_AppendixVarList.VARC_EMPLOYEE_ID, DbType.String, EmployeeID);
@@ -250,7 +250,7 @@ namespace GARRERIA.HRMBusiness.HR
             string sqlCommand = string.Empty;
             DbCommand cmd = null;
 
-            sqlCommand = string.Format(SqlCommands.SELECT_HR_EMPLOYEE_CONTRACT_APPENDIX_BY_EMPLOYEE, GARRERIAMain.GetDatabaseAdapStringFormat(Core_OrganizationVarList.VARC_EMPLOYEE_ID), SqlCommands.SELECT);
+            sqlCommand = string.Format(SqlCommands.SELECT_HR_EMPLOYEE_CONTRACT_APPENDIX_BY_EMPLOYEE, GARRERIAMain.BuildParameterName(Core_OrganizationVarList.VARC_EMPLOYEE_ID), SqlCommands.SELECT);
             cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
             GARRERIAMain.DbMain.AddInParameter(cmd, Hr_EmployeeVarList.VARC_EMPLOYEE_ID, DbType.String, _EMPLOYEE_ID);
             if (DataTable != null) this.DataTable.Clear();

@@ -525,7 +525,7 @@ namespace GARRERIA.HRMBusiness.HR
             // one starts with AND because the base WHERE clause is never empty.
             if (!Is_Extended)
             {
-                QueryString += string.Format(" AND c.Is_Extended = {0}", GARRERIAMain.GARRERIADateTimeSyntax(DatetimeSql.True));
+                QueryString += string.Format(" AND c.Is_Extended = {0}", GARRERIAMain.BuildParameterName(DatetimeSql.True));
             }
 
             if (Is_LoadHddt)
@@ -552,15 +552,15 @@ namespace GARRERIA.HRMBusiness.HR
             {
                 QueryString = string.Format("{0} AND c.End_Date >= {1} AND c.End_Date <= {2}",
                                                     QueryString,
-                                                    GARRERIAMain.GARRERIADateTimeSyntax(F.Start_Date),
-                                                    GARRERIAMain.GARRERIADateTimeSyntax(A.Date_To));
+                                                    GARRERIAMain.BuildParameterName(F.Start_Date),
+                                                    GARRERIAMain.BuildParameterName(A.Date_To));
             }
             else
             {
                 QueryString = string.Format("{0} AND c.End_Date >= {1} AND c.End_Date <= {2}",
                                                     QueryString,
-                                            GARRERIAMain.GARRERIADateTimeSyntax(F.Start_Date),
-                                            GARRERIAMain.GARRERIADateTimeSyntax(A.Date_To));
+                                            GARRERIAMain.BuildParameterName(F.Start_Date),
+                                            GARRERIAMain.BuildParameterName(A.Date_To));
             }
             // The extra organisation filter applies only on a multi-organisation system, and only
             // when the user's organisation is Pr_Organization.FU_ID.
@@ -1150,7 +1150,7 @@ namespace GARRERIA.HRMBusiness.HR
             {
                 if (!Is_Extended)
                 {
-                    QueryString += string.Format(" AND c.Is_Extended = {0}", GARRERIAMain.GARRERIADateTimeSyntax(DatetimeSql.True));
+                    QueryString += string.Format(" AND c.Is_Extended = {0}", GARRERIAMain.BuildParameterName(DatetimeSql.True));
                 }
 
                 if (Is_LoadHddt)
@@ -1164,15 +1164,15 @@ namespace GARRERIA.HRMBusiness.HR
                     // and Date_To parameters.
                     QueryString = string.Format("{0} AND c.End_Date >= {1} AND c.End_Date <= {2} ",
                                                         QueryString,
-                                                        GARRERIAMain.GARRERIADateTimeSyntax(F.Start_Date),
-                                                        GARRERIAMain.GARRERIADateTimeSyntax(A.Date_To));
+                                                        GARRERIAMain.BuildParameterName(F.Start_Date),
+                                                        GARRERIAMain.BuildParameterName(A.Date_To));
                 }
                 else
                 {
                     QueryString = string.Format("{0} AND c.End_Date >= {1} AND c.End_Date <= {2} ",
                                                         QueryString,
-                                                        GARRERIAMain.GARRERIADateTimeSyntax(F.Start_Date),
-                                                        GARRERIAMain.GARRERIADateTimeSyntax(A.Date_To));
+                                                        GARRERIAMain.BuildParameterName(F.Start_Date),
+                                                        GARRERIAMain.BuildParameterName(A.Date_To));
                 }
             }
 

@@ -431,11 +431,11 @@ namespace GARRERIA.HRMBusiness.HR
         {
             string[] strService = new string[] {
                     SQL_CONSTANTS.HR_GET_SEQUENCE_CONTRACT_NO,
-                    GARRERIAMain.GetParameterName(Hr_Employee_Contract_Temp_New_Name.EMPLOYEE_ID),
+                    GARRERIAMain.BuildParameterName(Hr_Employee_Contract_Temp_New_Name.EMPLOYEE_ID),
                     SQL_CONSTANTS.HR_GET_SEQUENCE_CONTRACT_NO_CONTRACT_TYPE,
-                    GARRERIAMain.GetParameterName(Hr_Employee_Contract_Temp_New_Name.CONTRACT_TYPE_ID),
+                    GARRERIAMain.BuildParameterName(Hr_Employee_Contract_Temp_New_Name.CONTRACT_TYPE_ID),
                     SQL_CONSTANTS.HR_GET_SEQUENCE_CONTRACT_NO_PR_KEY,
-                    GARRERIAMain.GetParameterName(Hr_Employee_Contract_Temp_New_Name.PR_KEY),
+                    GARRERIAMain.BuildParameterName(Hr_Employee_Contract_Temp_New_Name.PR_KEY),
                     SQL_CONSTANTS.HR_GET_SEQUENCE_CONTRACT_NO_END
                 };
             string mName = string.Concat(strService);
@@ -560,11 +560,11 @@ namespace GARRERIA.HRMBusiness.HR
         {
             string[] strService = new string[] {
                     SQL_CONSTANTS.HR_GET_SEQUENCE_CONTRACT_NO,
-                    GARRERIAMain.GetParameterName(Hr_Employee_Contract_Temp_New_Name.EMPLOYEE_ID),
+                    GARRERIAMain.BuildParameterName(Hr_Employee_Contract_Temp_New_Name.EMPLOYEE_ID),
                     SQL_CONSTANTS.HR_GET_SEQUENCE_CONTRACT_NO_CONTRACT_TYPE,
-                    GARRERIAMain.GetParameterName(Hr_Employee_Contract_Temp_New_Name.CONTRACT_TYPE_ID),
+                    GARRERIAMain.BuildParameterName(Hr_Employee_Contract_Temp_New_Name.CONTRACT_TYPE_ID),
                     SQL_CONSTANTS.HR_GET_SEQUENCE_CONTRACT_NO_PR_KEY,
-                    GARRERIAMain.GetParameterName(Hr_Employee_Contract_Temp_New_Name.PR_KEY),
+                    GARRERIAMain.BuildParameterName(Hr_Employee_Contract_Temp_New_Name.PR_KEY),
                     SQL_CONSTANTS.HR_GET_SEQUENCE_CONTRACT_NO_END
                 };
             string mName = string.Concat(strService);

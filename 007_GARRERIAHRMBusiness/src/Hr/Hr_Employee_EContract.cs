@@ -209,8 +209,8 @@ namespace GARRERIA.HRMBusiness.HR
             #region Mệnh đề loại hợp đồng hoặc quy định nội bộ 
             //để khi chọn Hợp đồng thì load bên quy định nội bộ thì không có dữ liệu và ngược lại
             string cond = " " + Get_ConditionFrkeyEcontract()
-                        + " WHERE hr_employee_econtract.type = " + GARRERIAMain.ConvertToSql("type")
-                        + " AND hr_employee_econtract." + IdField + " = " + GARRERIAMain.ConvertToSql(IdField) + " ";
+                        + " WHERE hr_employee_econtract.type = " + GARRERIAMain.BuildParameterName("type")
+                        + " AND hr_employee_econtract." + IdField + " = " + GARRERIAMain.BuildParameterName(IdField) + " ";
             #endregion
 
             if (DataTable != null)
@@ -233,9 +233,9 @@ namespace GARRERIA.HRMBusiness.HR
             #region Mệnh đề loại hợp đồng hoặc quy định nội bộ 
             //để khi chọn Hợp đồng thì load bên quy định nội bộ thì không có dữ liệu và ngược lại
             string cond = " " + Get_ConditionFrkeyEcontract()
-                        + " WHERE hr_employee_econtract.type = " + GARRERIAMain.ConvertToSql("type")
-                        + " AND hr_employee_econtract.start_date_contract >= " + GARRERIAMain.ConvertToSql("start_date_contract")
-                        + " AND hr_employee_econtract.start_date_contract <= " + GARRERIAMain.ConvertToSql("end_date") + " ";
+                        + " WHERE hr_employee_econtract.type = " + GARRERIAMain.BuildParameterName("type")
+                        + " AND hr_employee_econtract.start_date_contract >= " + GARRERIAMain.BuildParameterName("start_date_contract")
+                        + " AND hr_employee_econtract.start_date_contract <= " + GARRERIAMain.BuildParameterName("end_date") + " ";
             #endregion
 
             if (DataTable != null)
@@ -262,7 +262,7 @@ namespace GARRERIA.HRMBusiness.HR
                         + " INNER JOIN STRING_SPLIT(REPLACE(@conditionkeys, '''', ''), ',') list_key ON list_key.value = CONVERT(NVARCHAR(50), hr_employee_econtract.pr_key)";
             #region Mệnh đề loại hợp đồng hoặc quy định nội bộ 
             //để khi chọn Hợp đồng thì load bên quy định nội bộ thì không có dữ liệu và ngược lại
-            cond = cond + " WHERE hr_employee_econtract.type = " + GARRERIAMain.ConvertToSql("type");
+            cond = cond + " WHERE hr_employee_econtract.type = " + GARRERIAMain.BuildParameterName("type");
             #endregion
 
             if (DataTable != null)
@@ -285,8 +285,8 @@ namespace GARRERIA.HRMBusiness.HR
             #region Mệnh đề loại hợp đồng hoặc quy định nội bộ 
             //để khi chọn Hợp đồng thì load bên quy định nội bộ thì không có dữ liệu và ngược lại
             string cond = Get_ConditionFrkeyEcontract()
-                        + " WHERE hr_employee_econtract.type = " + GARRERIAMain.ConvertToSql("type")
-                        + " AND hr_employee_econtract.pr_key_emp = " + GARRERIAMain.ConvertToSql("pr_key_emp");
+                        + " WHERE hr_employee_econtract.type = " + GARRERIAMain.BuildParameterName("type")
+                        + " AND hr_employee_econtract.pr_key_emp = " + GARRERIAMain.BuildParameterName("pr_key_emp");
             #endregion
             
             if (DataTable != null)
@@ -310,8 +310,8 @@ namespace GARRERIA.HRMBusiness.HR
             #region Mệnh đề loại hợp đồng hoặc quy định nội bộ 
             //để khi chọn Hợp đồng thì load bên quy định nội bộ thì không có dữ liệu và ngược lại
             string cond = Get_ConditionFrkeyEcontract()
-                        + " WHERE hr_employee_econtract.type = " + GARRERIAMain.ConvertToSql("type")
-                        + " AND hr_employee_econtract.pr_key = " + GARRERIAMain.ConvertToSql("pr_key");
+                        + " WHERE hr_employee_econtract.type = " + GARRERIAMain.BuildParameterName("type")
+                        + " AND hr_employee_econtract.pr_key = " + GARRERIAMain.BuildParameterName("pr_key");
             #endregion
 
             if (DataTable != null)
@@ -336,7 +336,7 @@ namespace GARRERIA.HRMBusiness.HR
             DbCommand dbCommand = null;
             #region Mệnh đề loại hợp đồng hoặc quy định nội bộ 
             //để khi chọn Hợp đồng thì load bên quy định nội bộ thì không có dữ liệu và ngược lại
-            condition = " " + Get_ConditionFrkeyEcontract() + " WHERE hr_employee_econtract.type = " + this.GARRERIAMain.ConvertToSql("type");
+            condition = " " + Get_ConditionFrkeyEcontract() + " WHERE hr_employee_econtract.type = " + this.GARRERIAMain.BuildParameterName("type");
             #endregion
             if (IsShowAll)
             {
@@ -385,7 +385,7 @@ namespace GARRERIA.HRMBusiness.HR
                 }
                 if (!string.IsNullOrEmpty(Contract_Type_Id))
                 {
-                    condition = condition + " AND hr_employee_econtract.contract_type = " + GARRERIAMain.ConvertToSql("contract_type");
+                    condition = condition + " AND hr_employee_econtract.contract_type = " + GARRERIAMain.BuildParameterName("contract_type");
                 }
                 if (GARRERIAMain.IsWeb)
                 {
@@ -434,8 +434,8 @@ namespace GARRERIA.HRMBusiness.HR
                         condition += " AND hr_employee_econtract.[status] = 2 ";
                     }
                 }
-                condition = condition + " AND hr_employee_econtract.review_employee_time >= " + GARRERIAMain.ConvertToSql("start_date_contract")
-                                      + " AND hr_employee_econtract.review_employee_time <= " + GARRERIAMain.ConvertToSql("end_date");
+                condition = condition + " AND hr_employee_econtract.review_employee_time >= " + GARRERIAMain.BuildParameterName("start_date_contract")
+                                      + " AND hr_employee_econtract.review_employee_time <= " + GARRERIAMain.BuildParameterName("end_date");
 
             }
 
@@ -539,9 +539,9 @@ namespace GARRERIA.HRMBusiness.HR
                 + "' WHEN '" + Sign_Status.OK + "' THEN N'" + Sign_Status.GetName(ftsmain, Sign_Status.OK)
                 + "' WHEN '" + Sign_Status.NotOK + "' THEN N'" + Sign_Status.GetName(ftsmain, Sign_Status.NotOK)
                 + "' END AS type_sign_employee_text FROM hr_employee_econtract WHERE (1=1)";
-            condition = condition + " AND hr_employee_econtract.type = " + ftsmain.ConvertToSql("type");
-            condition = condition + " AND hr_employee_econtract.pr_key = " + ftsmain.ConvertToSql("pr_key");
-            condition = condition + " AND hr_employee_econtract.otp = " + ftsmain.ConvertToSql("otp");
+            condition = condition + " AND hr_employee_econtract.type = " + ftsmain.BuildParameterName("type");
+            condition = condition + " AND hr_employee_econtract.pr_key = " + ftsmain.BuildParameterName("pr_key");
+            condition = condition + " AND hr_employee_econtract.otp = " + ftsmain.BuildParameterName("otp");
             // lấy ngày giờ hệ thống cuối ngày tránh sót
             condition = condition + " AND hr_employee_econtract.start_date_contract <= '" + Functions.ParseDateFullTimeEndDay(Functions.GetDateTimeServer(ftsmain)) + "' ";
             dbCommand = ftsmain.DbMain.GetSqlStringCommand(condition);
@@ -1064,7 +1064,7 @@ namespace GARRERIA.HRMBusiness.HR
             TemplateHtm templateHtm = new Rpt_Email_EContract_Extension(GARRERIAMain, Row["pr_key"].ToString(), string.Empty, RowTransfer);
             string Subject = string.Empty;
             string Content = string.Empty;
-            string Condition = "SELECT company_email FROM hr_employee WHERE employee_code = " + GARRERIAMain.ConvertToSql("employee_code") + " AND sys_deleted = 0";
+            string Condition = "SELECT company_email FROM hr_employee WHERE employee_code = " + GARRERIAMain.BuildParameterName("employee_code") + " AND sys_deleted = 0";
             var dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(Condition);
             GARRERIAMain.DbMain.AddInParameter(dbCommand, "employee_code", DbType.String, Row["employee_id"].ToString());
             string EmployeeEmail = GARRERIAMain.DbMain.ExecuteScalar(dbCommand).ToString();

@@ -302,7 +302,7 @@ namespace GARRERIA.HRMBusiness.HR
                                                                                    StringTable.Get(5659389),
                                                                                    IdField,
                                                                                    StringTable.Get(105576),
-                                                                                   GARRERIAMain.GetParam(IdField),
+                                                                                   GARRERIAMain.BuildParameterName(IdField),
                                                                                    StringTable.Get(5021));
             if (DataTable != null) DataTable.Clear();
 

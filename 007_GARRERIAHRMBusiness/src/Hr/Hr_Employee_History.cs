@@ -102,7 +102,7 @@ namespace GARRERIA.HRMBusiness.HR
             // EMPLOYEE_ID against the bound constant, the same query LoadEmptyData uses.
             if (pEmployee_ID.Length > 0 && pEmployee_ID != GARRERIAConstant.ALL)
             {
-                sqlstr = StringTool.ReplaceParam(SqlTemplate.HummanResources_LoadDataADOWithFilter_amsamp001Condition, TableName, FieldConstants.EMPLOYEE_ID + GARRERIAConstant.EQUAL, GARRERIAMain.GetParameterName(FieldConstants.EMPLOYEE_ID));
+                sqlstr = StringTool.ReplaceParam(SqlTemplate.HummanResources_LoadDataADOWithFilter_amsamp001Condition, TableName, FieldConstants.EMPLOYEE_ID + GARRERIAConstant.EQUAL, GARRERIAMain.BuildParameterName(FieldConstants.EMPLOYEE_ID));
                 cm = GARRERIAMain.DbMain.GetSqlStringCommand(sqlstr);
                 GARRERIAMain.DbMain.AddInParameter(cm, FieldConstants.EMPLOYEE_ID, DbType.String, pEmployee_ID);
             }

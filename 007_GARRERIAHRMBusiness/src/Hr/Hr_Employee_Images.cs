@@ -272,7 +272,7 @@ namespace GARRERIA.HRMBusiness.HR
             {
                 // The employee filter is appended after the id condition, so an employee outside
                 // the user's filter comes back as null.
-                string strsql = "SELECT * FROM HR_EMPLOYEE WHERE EMPLOYEE_ID=@EMPLOYEE_ID" + GARRERIAMain.GetEmployeeFilter("EMPLOYEE_ID");
+                string strsql = "SELECT * FROM HR_EMPLOYEE WHERE EMPLOYEE_ID=@EMPLOYEE_ID" + GARRERIAMain.BuildParameterName("EMPLOYEE_ID");
                 DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(strsql);
                 GARRERIAMain.DbMain.AddInParameter(cmd, "EMPLOYEE_ID", DbType.String, employeeid);
                 DataTable data = GARRERIAMain.DbMain.LoadDataTable(cmd, "DATA");
@@ -801,7 +801,7 @@ namespace GARRERIA.HRMBusiness.HR
                     return null;
                 }
 
-                string strsql = "SELECT EMPLOYEE_PHOTO FROM HR_EMPLOYEE_IMAGE WHERE EMPLOYEE_ID=@EMPLOYEE_ID" + garreriaMain.GetEmployeeFilter("EMPLOYEE_ID");
+                string strsql = "SELECT EMPLOYEE_PHOTO FROM HR_EMPLOYEE_IMAGE WHERE EMPLOYEE_ID=@EMPLOYEE_ID" + garreriaMain.BuildParameterName("EMPLOYEE_ID");
                 DbCommand cmd = garreriaMain.DbMain.GetSqlStringCommand(strsql);
                 garreriaMain.DbMain.AddInParameter(cmd, "EMPLOYEE_ID", DbType.String, employee_id);
                 // ExecuteScalar returns null when no row matches and DBNull when the column is
@@ -877,11 +877,11 @@ namespace GARRERIA.HRMBusiness.HR
                 if (!is_back_side)
                 {
 
-                    strsql = "SELECT IDENTITY_BEFORE_PHOTO FROM HR_EMPLOYEE_IMAGE WHERE EMPLOYEE_ID=@EMPLOYEE_ID" + garreriaMain.GetEmployeeFilter("EMPLOYEE_ID");
+                    strsql = "SELECT IDENTITY_BEFORE_PHOTO FROM HR_EMPLOYEE_IMAGE WHERE EMPLOYEE_ID=@EMPLOYEE_ID" + garreriaMain.BuildParameterName("EMPLOYEE_ID");
                 }
                 else
                 {
-                    strsql = "SELECT IDENTITY_AFTER_PHOTO FROM HR_EMPLOYEE_IMAGE WHERE EMPLOYEE_ID=@EMPLOYEE_ID" + garreriaMain.GetEmployeeFilter("EMPLOYEE_ID");
+                    strsql = "SELECT IDENTITY_AFTER_PHOTO FROM HR_EMPLOYEE_IMAGE WHERE EMPLOYEE_ID=@EMPLOYEE_ID" + garreriaMain.BuildParameterName("EMPLOYEE_ID");
                 }
                 DbCommand cmd = garreriaMain.DbMain.GetSqlStringCommand(strsql);
                 garreriaMain.DbMain.AddInParameter(cmd, "EMPLOYEE_ID", DbType.String, employee_id);

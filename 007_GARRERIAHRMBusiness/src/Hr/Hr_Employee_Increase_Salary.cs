@@ -158,7 +158,7 @@ namespace GARRERIA.HRMBusiness.HR
                 //Load Nguoi supervisor Leader
                 string lstgroupleader = AddCondition.GroupLeaderOf;
                 string strempid = dr["Employee_Id"].ToString();
-                strCondition = "LeasOf" + lstgroupleader + "LeasOfEmp" + GARRERIAMain.getStringNQ("Employee_Id");
+                strCondition = "LeasOf" + lstgroupleader + "LeasOfEmp" + GARRERIAMain.BuildParameterName("Employee_Id");
 
                 cmd = GARRERIAMain.DbMain.GetSqlStringCommand(strCondition);
                 // The employee id is passed as a parameter rather than concatenated, and the same
@@ -180,7 +180,7 @@ namespace GARRERIA.HRMBusiness.HR
                     }
 
                     // Load salary
-                    strCondition = SelectDataString.Hr_Employee_Salary_Id + GARRERIAMain.getStringNQ("Employee_Id");
+                    strCondition = SelectDataString.Hr_Employee_Salary_Id + GARRERIAMain.BuildParameterName("Employee_Id");
                     cmd = GARRERIAMain.DbMain.GetSqlStringCommand(strCondition);
                     GARRERIAMain.DbMain.AddInParameter(cmd, "Employee_Id", DbType.Int32, strempid);
                     dm = GARRERIAMain.DbMain.LoadDataTable(cmd, SelectDataString.Last_Modified_By);
@@ -203,9 +203,9 @@ namespace GARRERIA.HRMBusiness.HR
                     lst = new[]
                     {
                         SelectDataString.Meals_Allowance,
-                        GARRERIAMain.getStringNQ("Effective_Date"),
+                        GARRERIAMain.BuildParameterName("Effective_Date"),
                         SelectDataString.Last_Modified_By2,
-                        GARRERIAMain.getStringNQ("Current_Date"),
+                        GARRERIAMain.BuildParameterName("Current_Date"),
                         ")"
                     };
                     strCondition = string.Concat(lst);

@@ -180,7 +180,7 @@ namespace GARRERIA.HRMBusiness.HR
         public bool CheckExistEmployeeId(string pEmployee_ID)
         {
             // Any non-null, non-DBNull scalar counts as found.
-            string spName = StringTable.Get(5704125) + this.TableName + StringTable.Get(5704174) + GARRERIAMain.GetParameterName(StringTable.Get(36984));
+            string spName = StringTable.Get(5704125) + this.TableName + StringTable.Get(5704174) + GARRERIAMain.BuildParameterName(StringTable.Get(36984));
             DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(spName);
             GARRERIAMain.DbMain.AddInParameter(cmd, StringTable.Get(36984), (DbType)IntConstants.Get(466236), pEmployee_ID);
             object kq = GARRERIAMain.DbMain.ExecuteScalar(cmd);
@@ -676,7 +676,7 @@ namespace GARRERIA.HRMBusiness.HR
             // Returns the stored name, the separator, then the converted name with a suffix. It
             // returns empty when the id has no row or the name is null. Callers split on the
             // separator and keep the part after it.
-            string query = StringTable.Get(1247428) + GARRERIAMain.GetParameterName(StringTable.Get(961993));
+            string query = StringTable.Get(1247428) + GARRERIAMain.BuildParameterName(StringTable.Get(961993));
             DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(query);
             GARRERIAMain.DbMain.AddInParameter(cmd, StringTable.Get(961993), (DbType)IntConstants.Get(466496), pPROVINCES_ID.Trim());
             object kq = GARRERIAMain.DbMain.ExecuteScalar(cmd);
@@ -717,7 +717,7 @@ namespace GARRERIA.HRMBusiness.HR
             // Same result shape as Get_Provinces_Name. If the converted name starts with one of
             // two prefixes, compared in upper case, that prefix is cut and the suffix appended.
             // The first match wins, and other names pass through unchanged.
-            string query = StringTable.Get(1247166) + GARRERIAMain.GetParameterName(StringTable.Get(1224897));
+            string query = StringTable.Get(1247166) + GARRERIAMain.BuildParameterName(StringTable.Get(1224897));
             DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(query);
             GARRERIAMain.DbMain.AddInParameter(cmd, StringTable.Get(1224897), (DbType)IntConstants.Get(466516), pCommunes_Id.Trim());
             object kq = GARRERIAMain.DbMain.ExecuteScalar(cmd);
@@ -749,7 +749,7 @@ namespace GARRERIA.HRMBusiness.HR
             // Seven prefix rules are tried in order, and the first match wins. The third moves its
             // marker to the front instead of the end, and the fifth and sixth use a different
             // suffix. The order matters if one prefix begins another.
-            string query = StringTable.Get(1247296) + GARRERIAMain.GetParameterName(StringTable.Get(1224920));
+            string query = StringTable.Get(1247296) + GARRERIAMain.BuildParameterName(StringTable.Get(1224920));
             DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(query);
             GARRERIAMain.DbMain.AddInParameter(cmd, StringTable.Get(1224920), (DbType)IntConstants.Get(466536), pDistrict_Id.Trim());
             object kq = GARRERIAMain.DbMain.ExecuteScalar(cmd);
@@ -845,7 +845,7 @@ namespace GARRERIA.HRMBusiness.HR
             {
                 // This path does not exclude employee_id, so the first row returned may belong to
                 // the same employee.
-                string getData = StringTable.Get(5704720) + this.GARRERIAMain.GetParameterName(StringTable.Get(38183));
+                string getData = StringTable.Get(5704720) + this.GARRERIAMain.BuildParameterName(StringTable.Get(38183));
                 DbCommand cmdGetData = this.GARRERIAMain.DbMain.GetSqlStringCommand(getData);
                 this.GARRERIAMain.DbMain.AddInParameter(cmdGetData, StringTable.Get(38183), (DbType)IntConstants.Get(466616), pIDENTITY_NO);
                 DataTable dt = this.GARRERIAMain.DbMain.LoadDataTable(cmdGetData, StringTable.Get(5704282));
@@ -1223,7 +1223,7 @@ namespace GARRERIA.HRMBusiness.HR
         /// <returns></returns>
         public string Check_PROVINCES_ID(string pPROVINCE_NAME)
         {
-            string query = StringTable.Get(5714304) + GARRERIAMain.GetParameterName(StringTable.Get(1225202));
+            string query = StringTable.Get(5714304) + GARRERIAMain.BuildParameterName(StringTable.Get(1225202));
             DbCommand cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(query);
             // The name is bound after ConvertStringVNtoEN, so it is matched in its converted form.
             this.GARRERIAMain.DbMain.AddInParameter(cmd, StringTable.Get(1225202), (DbType)IntConstants.Get(466744), ConvertStringVNtoEN(pPROVINCE_NAME));

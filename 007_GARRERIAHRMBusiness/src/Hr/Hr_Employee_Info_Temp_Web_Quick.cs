@@ -238,10 +238,10 @@ namespace GARRERIA.HRMBusiness.HR
             // the optional status.
             if (Is_Submit)
             {
-                str = "SELECT Hr_Employee_Info_Temp.* FROM [dbo].Hr_Employee_Info_Temp WHERE Hr_Employee_Info_Temp.WorkDate BETWEEN " + GARRERIAMain.ConvertParaID("day_start") + " AND " + GARRERIAMain.ConvertParaID("day_end");
+                str = "SELECT Hr_Employee_Info_Temp.* FROM [dbo].Hr_Employee_Info_Temp WHERE Hr_Employee_Info_Temp.WorkDate BETWEEN " + GARRERIAMain.BuildParameterName("day_start") + " AND " + GARRERIAMain.BuildParameterName("day_end");
                 if (Status != string.Empty)
                 {
-                    str = str + " AND Hr_Employee_Info_Temp.StatusID = " + GARRERIAMain.ConvertParaID("Status") + " ";
+                    str = str + " AND Hr_Employee_Info_Temp.StatusID = " + GARRERIAMain.BuildParameterName("Status") + " ";
                 }
 
                 dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(str);
@@ -272,7 +272,7 @@ namespace GARRERIA.HRMBusiness.HR
             // supplied condition replaces that limit rather than adding to it.
             if (Condittion == string.Empty)
             {
-                str = str + " AND Hr_Employee_Info_Temp.EmployeeID = " + GARRERIAMain.ConvertParaID("EmployeeID") + " ";
+                str = str + " AND Hr_Employee_Info_Temp.EmployeeID = " + GARRERIAMain.BuildParameterName("EmployeeID") + " ";
             }
             else
             {
@@ -285,7 +285,7 @@ namespace GARRERIA.HRMBusiness.HR
             // null Status is skipped here.
             if (!string.IsNullOrEmpty(Status))
             {
-                str = str + " AND Hr_Employee_Info_Temp.StatusID = " + GARRERIAMain.ConvertParaID("Status") + " ";
+                str = str + " AND Hr_Employee_Info_Temp.StatusID = " + GARRERIAMain.BuildParameterName("Status") + " ";
             }
 
             DbCommand @dbCommand1 = GARRERIAMain.DbMain.GetSqlStringCommand(str);
@@ -315,7 +315,7 @@ namespace GARRERIA.HRMBusiness.HR
             sqlPara[0] = "SELECT Hr_Employee_Info_Temp.*, (SELECT TOP 1 ORW.OriRowID FROM OpenTransDet ORW WHERE ORW.TranID = '";
             sqlPara[1] = Job_Tran_Group.HR_INFO;
             sqlPara[2] = "' AND ORW.RefValues = Hr_Employee_Info_Temp.EmployeeID AND ORW.ModifyUserID = ";
-            sqlPara[3] = GARRERIAMain.ConvertParaID("ModifyUserID");
+            sqlPara[3] = GARRERIAMain.BuildParameterName("ModifyUserID");
             sqlPara[4] = " ORDER BY ORW.ModifyStamp DESC) AS PriKey FROM [dbo].Hr_Employee_Info_Temp WHERE Hr_Employee_Info_Temp.WorkDate BETWEEN ";
             // Unlike LoadData, the dates are written into the SQL text rather than bound, and
             // day_end is used as given, without the 23:59:59 extension.
@@ -334,7 +334,7 @@ namespace GARRERIA.HRMBusiness.HR
 
             if (!string.IsNullOrEmpty(Status))
             {
-                str = str + " AND Hr_Employee_Info_Temp.StatusID = " + GARRERIAMain.ConvertParaID("Status") + " ";
+                str = str + " AND Hr_Employee_Info_Temp.StatusID = " + GARRERIAMain.BuildParameterName("Status") + " ";
             }
 
             DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(str);
@@ -376,7 +376,7 @@ namespace GARRERIA.HRMBusiness.HR
         {
             // The id column name comes from IdField and only the value is a parameter, so IdField
             // must be a valid column of Hr_Employee_Info_Temp.
-            string[] sqlPara = { "SELECT * FROM Hr_Employee_Info_Temp " + " WHERE ", IdField, " = ", GARRERIAMain.ConvertParaID(IdField), " " };
+            string[] sqlPara = { "SELECT * FROM Hr_Employee_Info_Temp " + " WHERE ", IdField, " = ", GARRERIAMain.BuildParameterName(IdField), " " };
             string str = FX.JoinStr(sqlPara);
             // Clears the previous record so a missing id leaves the table empty instead of showing
             // the old row.

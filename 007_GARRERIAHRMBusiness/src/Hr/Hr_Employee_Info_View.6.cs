@@ -50,7 +50,7 @@ namespace GARRERIA.HRMBusiness.HR
 
         public static string GetEmployee_Name(GARRERIAMain ftsmain, string employee_id)
         {
-            string sql = string.Format(ResourceBusiness.HRM00024, ftsmain.Get_Schemal("employee_id"));
+            string sql = string.Format(ResourceBusiness.HRM00024, ftsmain.BuildParameterName("employee_id"));
 
             DbCommand dbCommand = ftsmain.DbMain.GetSqlStringCommand(sql);
             ftsmain.DbMain.AddInParameter(dbCommand, "employee_id", DbType.AnsiString, employee_id);
@@ -91,24 +91,24 @@ namespace GARRERIA.HRMBusiness.HR
 
             string[] strArrays = { sql,
                                     " from V_HR_Employee_List_Encrypt hret where hret.FROM_DATE <= ",
-                                    ftsmain.Get_Schemal("datetime_current"),
+                                    ftsmain.BuildParameterName("datetime_current"),
                                     " and (hret.TO_DATE is null or hret.TO_DATE >= ",
-                                    ftsmain.Get_Schemal("to_date"),
+                                    ftsmain.BuildParameterName("to_date"),
                                     ") and hret.ACCEPT_DATE <= ",
-                                    ftsmain.Get_Schemal("accept_date"),
+                                    ftsmain.BuildParameterName("accept_date"),
                                     " and hret.ACCEPT_STATUS = ",
-                                    ftsmain.Get_Schemal("accept_status")};
+                                    ftsmain.BuildParameterName("accept_status")};
 
 
             sql = string.Concat(strArrays);
             if (employee_status.Length > 0)
             {
-                sql = sql + " and hret.employee_status = " + ftsmain.Get_Schemal("employee_status");
+                sql = sql + " and hret.employee_status = " + ftsmain.BuildParameterName("employee_status");
             }
 
             if (employee_id.Length > 0)
             {
-                sql = sql + " and hret.EMPLOYEE_ID = " + ftsmain.Get_Schemal("employee_id");
+                sql = sql + " and hret.EMPLOYEE_ID = " + ftsmain.BuildParameterName("employee_id");
             }
 
             if (condition.Length > 0)
@@ -198,9 +198,9 @@ namespace GARRERIA.HRMBusiness.HR
 
                 decimal thirteen_month_salary = 0;
                 sql = string.Concat("select HR_Employee_Accept.GROSS_INCOME_AMOUNT from HR_Employee_Accept HR_Employee_Accept where HR_Employee_Accept.REMUNERATION_MODE_ID=",
-                                    ftsmain.Get_Schemal("remuneration_mode_id"),
+                                    ftsmain.BuildParameterName("remuneration_mode_id"),
                                     " and HR_Employee_Accept.FROM_DATE<=",
-                                    ftsmain.Get_Schemal("datetime_current"),
+                                    ftsmain.BuildParameterName("datetime_current"),
                                     " order by HR_Employee_Accept.ACCEPT_ID desc");
                 dbCommand = ftsmain.DbMain.GetSqlStringCommand(sql);
                 ftsmain.DbMain.AddInParameter(dbCommand, "remuneration_mode_id", DbType.AnsiString, remuneration_mode_id);
@@ -241,7 +241,7 @@ namespace GARRERIA.HRMBusiness.HR
                 string sql = string.Format(@"select a.EMPLOYEE_ID, b.WORK_EMAIL, b.EMPLOYEE_NAME from HR_Manager a 
                                              inner join HR_Employee_Info b on b.EMPLOYEE_ID = a.EMPLOYEE_ID
                                               where HR_EMPLOYEE_ID = {0}",
-                                                   ftsmain.Get_Schemal("employee_id")
+                                                   ftsmain.BuildParameterName("employee_id")
                                         );
                 DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(sql);
                 ftsmain.DbMain.AddInParameter(cmd, "employee_id", DbType.AnsiString, manager_id);
@@ -261,7 +261,7 @@ namespace GARRERIA.HRMBusiness.HR
                 string sql = string.Concat(@"select * from HR_Manager a 
                                              left join HR_Employee_Info b on b.EMPLOYEE_ID = a.EMPLOYEE_ID
                                               where HR_EMPLOYEE_ID = ",
-                                                   ftsmain.Get_Schemal("employee_id"),
+                                                   ftsmain.BuildParameterName("employee_id"),
                                                    " order by a.EMPLOYEE_ID"
                                             );
                 DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(sql);
@@ -283,7 +283,7 @@ namespace GARRERIA.HRMBusiness.HR
                 sql = string.Concat(@"select * from HR_Manager a 
                                              left join HR_Employee_Info b on b.EMPLOYEE_ID = a.EMPLOYEE_ID
                                             where a.EMPLOYEE_ID = ",
-                                                   ftsmain.Get_Schemal("employee_id"),
+                                                   ftsmain.BuildParameterName("employee_id"),
                                                    " order by a.EMPLOYEE_ID"
                                             );
                 cmd = ftsmain.DbMain.GetSqlStringCommand(sql);

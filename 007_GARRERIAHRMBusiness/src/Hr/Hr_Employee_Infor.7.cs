@@ -64,14 +64,14 @@ namespace GARRERIA.HRMBusiness.HR
                 query = string.Format(@"SELECT EMPLOYEE_ID,FACILITY_ID,LAST_NAME,FIRST_NAME,IDENTITY_NO 
                                 FROM HR_EMPLOYEE_INFOR
                                WHERE COMPANY_CODE=@pCOMPANY_CODE
-                                 AND IDENTITY_NO = {0}", garreriaMain.ParamName("pIDENTITY_NO"));
+                                 AND IDENTITY_NO = {0}", garreriaMain.BuildParameterName("pIDENTITY_NO"));
                 if (isCheckFlag_IdentityPerFacility)
                 {
                     query = string.Format(@"SELECT EMPLOYEE_ID,FACILITY_ID,LAST_NAME,FIRST_NAME,IDENTITY_NO 
                                 FROM HR_EMPLOYEE_INFOR
                                WHERE COMPANY_CODE=@pCOMPANY_CODE
                                  AND IDENTITY_NO = {0}
-                                 AND FACILITY_ID = {1}", garreriaMain.ParamName("pIDENTITY_NO"), garreriaMain.ParamName("pFACILITY_ID"));
+                                 AND FACILITY_ID = {1}", garreriaMain.BuildParameterName("pIDENTITY_NO"), garreriaMain.BuildParameterName("pFACILITY_ID"));
                 }
 
                 DbCommand cmd2 = garreriaMain.DbMain.GetSqlStringCommand(query);
@@ -102,7 +102,7 @@ namespace GARRERIA.HRMBusiness.HR
             string query = @"select EMPLOYEE_ID,FACILITY_ID,LAST_NAME,FIRST_NAME,IDENTITY_NO 
                                 from " + TableName + @" 
                                where COMPANY_CODE=@pCOMPANY_CODE
-                                 and IDENTITY_NO = " + GARRERIAMain.ParamName("pIDENTITY_NO");
+                                 and IDENTITY_NO = " + GARRERIAMain.BuildParameterName("pIDENTITY_NO");
 
             DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(query);
             GARRERIAMain.DbMain.AddInParameter(cmd, "pIDENTITY_NO", DbType.String, pIDENTITY_NO);
@@ -185,7 +185,7 @@ WHERE EMPLOYEE_ID=@pEMPLOYEE_ID";
         public static Boolean Check_Employee_ID(GARRERIAMain ftsmain, String pEmployee_ID)
         {
             String query = string.Format(@"SELECT EMPLOYEE_ID FROM HR_EMPLOYEE_INFOR
-WHERE EMPLOYEE_ID = {0}", ftsmain.ParamName("pEMPLOYEE_ID"));
+WHERE EMPLOYEE_ID = {0}", ftsmain.BuildParameterName("pEMPLOYEE_ID"));
 
             DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(query);
             ftsmain.DbMain.AddInParameter(cmd, "pEMPLOYEE_ID", DbType.String, pEmployee_ID);
@@ -203,10 +203,10 @@ WHERE EMPLOYEE_ID = {0}", ftsmain.ParamName("pEMPLOYEE_ID"));
         /// </summary>
         public static Boolean Check_Employee_Code(GARRERIAMain ftsmain, String employeeCode, string employee_id = "")
         {
-            String query = string.Format(@"SELECT EMPLOYEE_ID FROM HR_EMPLOYEE_INFOR WHERE EMPLOYEE_CODE = {0}", ftsmain.ParamName("pEMPLOYEE_CODE"));
+            String query = string.Format(@"SELECT EMPLOYEE_ID FROM HR_EMPLOYEE_INFOR WHERE EMPLOYEE_CODE = {0}", ftsmain.BuildParameterName("pEMPLOYEE_CODE"));
             if (employee_id != string.Empty)
             {
-                query = query + " AND EMPLOYEE_ID<>" + ftsmain.ParamName("pEMPLOYEE_ID");
+                query = query + " AND EMPLOYEE_ID<>" + ftsmain.BuildParameterName("pEMPLOYEE_ID");
             }
             DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(query);
             ftsmain.DbMain.AddInParameter(cmd, "pEMPLOYEE_CODE", DbType.String, employeeCode);
@@ -228,10 +228,10 @@ WHERE EMPLOYEE_ID = {0}", ftsmain.ParamName("pEMPLOYEE_ID"));
         /// </summary>
         public static Boolean Check_Employee_Code_1(GARRERIAMain ftsmain, String employeeCode_1, string employee_id = "")
         {
-            String query = string.Format(@"SELECT EMPLOYEE_ID FROM HR_EMPLOYEE_INFOR WHERE EMPLOYEE_CODE_1 = {0}", ftsmain.ParamName("pEMPLOYEE_CODE_1"));
+            String query = string.Format(@"SELECT EMPLOYEE_ID FROM HR_EMPLOYEE_INFOR WHERE EMPLOYEE_CODE_1 = {0}", ftsmain.BuildParameterName("pEMPLOYEE_CODE_1"));
             if (employee_id != string.Empty)
             {
-                query = query + " AND EMPLOYEE_ID<>" + ftsmain.ParamName("pEMPLOYEE_ID");
+                query = query + " AND EMPLOYEE_ID<>" + ftsmain.BuildParameterName("pEMPLOYEE_ID");
             }
             DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(query);
             ftsmain.DbMain.AddInParameter(cmd, "pEMPLOYEE_CODE_1", DbType.String, employeeCode_1);
@@ -253,10 +253,10 @@ WHERE EMPLOYEE_ID = {0}", ftsmain.ParamName("pEMPLOYEE_ID"));
         /// </summary>
         public static Boolean Check_Employee_Code_2(GARRERIAMain ftsmain, String employeeCode_2, string employee_id = "")
         {
-            String query = string.Format(@"SELECT EMPLOYEE_ID FROM HR_EMPLOYEE_INFOR WHERE EMPLOYEE_CODE_2 = {0}", ftsmain.ParamName("pEMPLOYEE_CODE_2"));
+            String query = string.Format(@"SELECT EMPLOYEE_ID FROM HR_EMPLOYEE_INFOR WHERE EMPLOYEE_CODE_2 = {0}", ftsmain.BuildParameterName("pEMPLOYEE_CODE_2"));
             if (employee_id != string.Empty)
             {
-                query = query + " AND EMPLOYEE_ID<>" + ftsmain.ParamName("pEMPLOYEE_ID");
+                query = query + " AND EMPLOYEE_ID<>" + ftsmain.BuildParameterName("pEMPLOYEE_ID");
             }
             DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(query);
             ftsmain.DbMain.AddInParameter(cmd, "pEMPLOYEE_CODE_2", DbType.String, employeeCode_2);
@@ -281,7 +281,7 @@ WHERE EMPLOYEE_ID = {0}", ftsmain.ParamName("pEMPLOYEE_ID"));
             String query = string.Format(@"SELECT EMPLOYEE_ID,FACILITY_ID,LAST_NAME,FIRST_NAME,IDENTITY_NO 
                                 FROM HR_EMPLOYEE_INFOR
                                WHERE COMPANY_CODE=@pCOMPANY_CODE
-                                 AND IDENTITY_NO = {0}", ftsmain.ParamName("pIDENTITY_NO"));
+                                 AND IDENTITY_NO = {0}", ftsmain.BuildParameterName("pIDENTITY_NO"));
 
             DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(query);
             ftsmain.DbMain.AddInParameter(cmd, "pIDENTITY_NO", DbType.String, pIDENTITY_NO);
@@ -304,7 +304,7 @@ WHERE EMPLOYEE_ID = {0}", ftsmain.ParamName("pEMPLOYEE_ID"));
         public static string CheckCandidatesId_Exist(GARRERIAMain garreriaMain, string candidates_id)
         {
             String query = string.Format(@"SELECT CANDIDATES_ID FROM HR_EMPLOYEE_INFOR
-WHERE CANDIDATES_ID = {0}", garreriaMain.ParamName("pCANDIDATES_ID"));
+WHERE CANDIDATES_ID = {0}", garreriaMain.BuildParameterName("pCANDIDATES_ID"));
 
             DbCommand cmd = garreriaMain.DbMain.GetSqlStringCommand(query);
             garreriaMain.DbMain.AddInParameter(cmd, "pCANDIDATES_ID", DbType.String, candidates_id);

@@ -16,7 +16,7 @@ namespace GARRERIA.HRMBusiness.HR
             start_date = DateTime.Today;
             // The employee id is passed as a parameter, not written into the query text.
             string sql = String.Format(
-                l("99465f699c053004047022f5291cefe3", 5706313), ftsmain.c8b957efe01bb3a9dc71718a4e99431fa(l("99465f699c053004047022f5291cefe3", 36984)), l("99465f699c053004047022f5291cefe3", 5706434));
+                l("99465f699c053004047022f5291cefe3", 5706313), ftsmain.BuildParameterName(l("99465f699c053004047022f5291cefe3", 36984)), l("99465f699c053004047022f5291cefe3", 5706434));
 
             DbCommand cmd =ftsmain.DbMain.GetSqlStringCommand(sql);
             ftsmain.DbMain.AddInParameter(cmd, l("99465f699c053004047022f5291cefe3", 36984), DbType.String, employee_id);
@@ -46,7 +46,7 @@ namespace GARRERIA.HRMBusiness.HR
             try
             {
                 string sql = String.Format(l("99465f699c053004047022f5291cefe3", 5706481),
-                    ftsmain.c8b957efe01bb3a9dc71718a4e99431fa(l("99465f699c053004047022f5291cefe3", 36984)), l("99465f699c053004047022f5291cefe3", 5706434));
+                    ftsmain.BuildParameterName(l("99465f699c053004047022f5291cefe3", 36984)), l("99465f699c053004047022f5291cefe3", 5706434));
                 DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(sql);
                 ftsmain.DbMain.AddInParameter(cmd, l("99465f699c053004047022f5291cefe3", 36984), DbType.String, employee_id);
 
@@ -161,31 +161,31 @@ namespace GARRERIA.HRMBusiness.HR
             string strQuery = string.Empty;
             string[] sqlParts = new string[26];
             sqlParts[0] = l("99465f699c053004047022f5291cefe3", 5706870);
-            sqlParts[1] = ftsmain.c8b957efe01bb3a9dc71718a4e99431fa(l("99465f699c053004047022f5291cefe3", 36188));
+            sqlParts[1] = ftsmain.BuildParameterName(l("99465f699c053004047022f5291cefe3", 36188));
             sqlParts[2] = l("99465f699c053004047022f5291cefe3", 5708806);
-            sqlParts[3] = ftsmain.c8b957efe01bb3a9dc71718a4e99431fa(l("99465f699c053004047022f5291cefe3", 101298));
+            sqlParts[3] = ftsmain.BuildParameterName(l("99465f699c053004047022f5291cefe3", 101298));
             sqlParts[4] = l("99465f699c053004047022f5291cefe3", 5709206);
-            sqlParts[5] = ftsmain.c8b957efe01bb3a9dc71718a4e99431fa(l("99465f699c053004047022f5291cefe3", 36188));
+            sqlParts[5] = ftsmain.BuildParameterName(l("99465f699c053004047022f5291cefe3", 36188));
             sqlParts[6] = l("99465f699c053004047022f5291cefe3", 92954);
-            sqlParts[7] = ftsmain.c8b957efe01bb3a9dc71718a4e99431fa(l("99465f699c053004047022f5291cefe3", 101298));
+            sqlParts[7] = ftsmain.BuildParameterName(l("99465f699c053004047022f5291cefe3", 101298));
             sqlParts[8] = l("99465f699c053004047022f5291cefe3", 5709602);
-            sqlParts[9] = ftsmain.c8b957efe01bb3a9dc71718a4e99431fa(l("99465f699c053004047022f5291cefe3", 36334));
+            sqlParts[9] = ftsmain.BuildParameterName(l("99465f699c053004047022f5291cefe3", 36334));
             sqlParts[10] = l("99465f699c053004047022f5291cefe3", 5709776);
-            sqlParts[11] = ftsmain.c8b957efe01bb3a9dc71718a4e99431fa(l("99465f699c053004047022f5291cefe3", 36334));
+            sqlParts[11] = ftsmain.BuildParameterName(l("99465f699c053004047022f5291cefe3", 36334));
             sqlParts[12] = l("99465f699c053004047022f5291cefe3", 5710268);
-            sqlParts[13] = ftsmain.c8b957efe01bb3a9dc71718a4e99431fa(l("99465f699c053004047022f5291cefe3", 101298));
+            sqlParts[13] = ftsmain.BuildParameterName(l("99465f699c053004047022f5291cefe3", 101298));
             sqlParts[14] = l("99465f699c053004047022f5291cefe3", 5711012);
-            sqlParts[15] = ftsmain.c8b957efe01bb3a9dc71718a4e99431fa(l("99465f699c053004047022f5291cefe3", 38328));
+            sqlParts[15] = ftsmain.BuildParameterName(l("99465f699c053004047022f5291cefe3", 38328));
             sqlParts[16] = l("99465f699c053004047022f5291cefe3", 2319925);
-            sqlParts[17] = ftsmain.c8b957efe01bb3a9dc71718a4e99431fa(l("99465f699c053004047022f5291cefe3", 101298));
+            sqlParts[17] = ftsmain.BuildParameterName(l("99465f699c053004047022f5291cefe3", 101298));
             sqlParts[18] = l("99465f699c053004047022f5291cefe3", 2320004);
-            sqlParts[19] = ftsmain.c8b957efe01bb3a9dc71718a4e99431fa(l("99465f699c053004047022f5291cefe3", 38328));
+            sqlParts[19] = ftsmain.BuildParameterName(l("99465f699c053004047022f5291cefe3", 38328));
             sqlParts[20] = l("99465f699c053004047022f5291cefe3", 2320101);
-            sqlParts[21] = ftsmain.c8b957efe01bb3a9dc71718a4e99431fa(l("99465f699c053004047022f5291cefe3", 36188));
+            sqlParts[21] = ftsmain.BuildParameterName(l("99465f699c053004047022f5291cefe3", 36188));
             sqlParts[22] = l("99465f699c053004047022f5291cefe3", 5711490);
-            sqlParts[23] = ftsmain.c8b957efe01bb3a9dc71718a4e99431fa(l("99465f699c053004047022f5291cefe3", 101298));
+            sqlParts[23] = ftsmain.BuildParameterName(l("99465f699c053004047022f5291cefe3", 101298));
             sqlParts[24] = l("99465f699c053004047022f5291cefe3", 5711782);
-            sqlParts[25] = ftsmain.c8b957efe01bb3a9dc71718a4e99431fa(l("99465f699c053004047022f5291cefe3", 1760260));
+            sqlParts[25] = ftsmain.BuildParameterName(l("99465f699c053004047022f5291cefe3", 1760260));
             // The query is built by joining the 26 pieces in order. Some pieces name the same
             // parameter more than once, so each parameter below is added only once and used
             // several times.
@@ -211,10 +211,10 @@ namespace GARRERIA.HRMBusiness.HR
         public static bool Update_DateCompany(string employee_id, System.DateTime date_start_work, GARRERIA.Base.Systems.GARRERIAMain garreriaMain)
         {
             string strSQL = string.Format(@"UPDATE {0} SET {1}=@{1} WHERE {2}=@{2}",
-                l("99465f699c053004047022f5291cefe3", 77026),garreriaMain.c8b957efe01bb3a9dc71718a4e99431fa(l("99465f699c053004047022f5291cefe3", 76926)), l("99465f699c053004047022f5291cefe3", 77269), garreriaMain.c8b957efe01bb3a9dc71718a4e99431fa(l("99465f699c053004047022f5291cefe3", 76893)));
+                l("99465f699c053004047022f5291cefe3", 77026),garreriaMain.BuildParameterName(l("99465f699c053004047022f5291cefe3", 76926)), l("99465f699c053004047022f5291cefe3", 77269), garreriaMain.BuildParameterName(l("99465f699c053004047022f5291cefe3", 76893)));
             DbCommand cmd = garreriaMain.DbMain.GetSqlStringCommand(strSQL);
-            garreriaMain.DbMain.AddInParameter(cmd, garreriaMain.c8b957efe01bb3a9dc71718a4e99431fa(l("99465f699c053004047022f5291cefe3", 76926)), DbType.Date, date_start_work);
-            garreriaMain.DbMain.AddInParameter(cmd, garreriaMain.c8b957efe01bb3a9dc71718a4e99431fa(l("99465f699c053004047022f5291cefe3", 76893)), DbType.String, employee_id);
+            garreriaMain.DbMain.AddInParameter(cmd, garreriaMain.BuildParameterName(l("99465f699c053004047022f5291cefe3", 76926)), DbType.Date, date_start_work);
+            garreriaMain.DbMain.AddInParameter(cmd, garreriaMain.BuildParameterName(l("99465f699c053004047022f5291cefe3", 76893)), DbType.String, employee_id);
             try
             {
 

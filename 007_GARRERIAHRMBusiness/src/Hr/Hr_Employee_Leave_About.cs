@@ -263,7 +263,7 @@ namespace GARRERIA.HRMBusiness.HR
 
         public override void LoadDataByID(object idvalue)
 		{
-            string sql = string.Concat("select * from HR_EMPLOYEE_LEAVE_ABOUT where ", IdField, " = ", GARRERIAMain.GetFieldSqlString(IdField));
+            string sql = string.Concat("select * from HR_EMPLOYEE_LEAVE_ABOUT where ", IdField, " = ", GARRERIAMain.BuildParameterName(IdField));
 			if (DataTable != null) DataTable.Clear();
 			DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
 			GARRERIAMain.DbMain.AddInParameter(cmd,IdField, IdFieldType,idvalue);
@@ -287,9 +287,9 @@ namespace GARRERIA.HRMBusiness.HR
                     // EMPLOYEE_ID is set as the primary key because GetSubEmployee calls Rows.Find
                     // on it.
                     strings[0] = "Select EMPLOYEE_ID , EMPLOYEE_NAME , ORGANIZATION_ID, PR_ORGANIZATION_ID, PR_POSITION_ID, AVATAR  from HR_EMPLOYEE where (TERMINATE_DATE is null or TERMINATE_DATE >= "; 
-                    strings[1] = GARRERIAMain.GetFieldSqlString("FROM_DATE");
+                    strings[1] = GARRERIAMain.BuildParameterName("FROM_DATE");
                     strings[2] = ") AND (JOIN_DATE is null or JOIN_DATE <= ";
-                    strings[3] = GARRERIAMain.GetFieldSqlString("TO_DATE");
+                    strings[3] = GARRERIAMain.BuildParameterName("TO_DATE");
                     strings[4] = ") AND ";
                     strings[5] = mOrganizationFilter;
                     strings[6] = " AND ";
@@ -779,7 +779,7 @@ namespace GARRERIA.HRMBusiness.HR
         {
             if (!DataSet.Tables.Contains("HR_HOLIDAY"))
             {
-                string strSQL = string.Concat("SELECT * FROM HR_HOLIDAY WHERE YEAR(HOLIDAY_FROM_DATE) = ", GARRERIAMain.GetFieldSqlString("year"));
+                string strSQL = string.Concat("SELECT * FROM HR_HOLIDAY WHERE YEAR(HOLIDAY_FROM_DATE) = ", GARRERIAMain.BuildParameterName("year"));
                 DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(strSQL);
 
                 GARRERIAMain.DbMain.AddInParameter(cmd, "year", DbType.Int32, GARRERIAMain.DayStartOfCurrentYear.Year);

@@ -30,7 +30,7 @@ namespace GARRERIA.HRMBusiness.HR
             qLeaveIdLatest[0] = "";
             qLeaveIdLatest[1] = Job_Tran_Status.REJECT;
             qLeaveIdLatest[2] = "";
-            qLeaveIdLatest[3] = GARRERIAMain.ConvertMultiSelectString("@Step_Employee_Id");
+            qLeaveIdLatest[3] = GARRERIAMain.BuildParameterName("@Step_Employee_Id");
             qLeaveIdLatest[4] = "";
             string qLeaveIdLatest2 = string.Concat(qLeaveIdLatest);
             SQL = qLeaveIdLatest2;
@@ -52,7 +52,7 @@ namespace GARRERIA.HRMBusiness.HR
                       + "select A.Leave_Id " +
                           "from [GARRERIAHrm_AD_App].dbo.[Job_Tran_Header] o " +
                           "left join [Hr_Employee_Leave_About] A on A.Job_Tran_Id = o.Job_Tran_Id " +
-                          "Where dbo.fnc_SplitGetArrayByIndex('[Pr_key]', o.[Prj_Id], '','') = " + GARRERIAMain.ConvertMultiSelectString("@ListPrKey") + " ";
+                          "Where dbo.fnc_SplitGetArrayByIndex('[Pr_key]', o.[Prj_Id], '','') = " + GARRERIAMain.BuildParameterName("@ListPrKey") + " ";
             }
             else
             {
@@ -119,13 +119,13 @@ namespace GARRERIA.HRMBusiness.HR
             string SQL = string.Empty;
             string[] qLeaveIdLatestCnt = new string[9];
             qLeaveIdLatestCnt[0] = "";
-            qLeaveIdLatestCnt[1] = GARRERIAMain.ConvertMultiSelectString("@Step_Employee_Id");
+            qLeaveIdLatestCnt[1] = GARRERIAMain.BuildParameterName("@Step_Employee_Id");
             qLeaveIdLatestCnt[2] = "";
             qLeaveIdLatestCnt[3] = Job_Tran_Status.REJECT;
             qLeaveIdLatestCnt[4] = "";
             qLeaveIdLatestCnt[5] = Job_Tran_Status.CANCEL;
             qLeaveIdLatestCnt[6] = "";
-            qLeaveIdLatestCnt[7] = GARRERIAMain.ConvertMultiSelectString("@Step_Employee_Id");
+            qLeaveIdLatestCnt[7] = GARRERIAMain.BuildParameterName("@Step_Employee_Id");
             qLeaveIdLatestCnt[8] = "";
             string qLeaveIdLatestCnt2 = string.Concat(qLeaveIdLatestCnt);
             SQL = qLeaveIdLatestCnt2;
@@ -159,7 +159,7 @@ namespace GARRERIA.HRMBusiness.HR
             if (!string.IsNullOrEmpty(Status))
             {
                 SQL += "union select Leave_Id from Hr_Employee_Leave_About where Job_Tran_Id in"
-                  + "(select Job_Tran_Id from [GARRERIAHrm_AD_App].dbo.[Job_Tran_Header] WITH(NOLOCK) where Status_Event in (" + GARRERIAMain.ConvertMultiSelectString("@Status");
+                  + "(select Job_Tran_Id from [GARRERIAHrm_AD_App].dbo.[Job_Tran_Header] WITH(NOLOCK) where Status_Event in (" + GARRERIAMain.BuildParameterName("@Status");
             }
 
             // The step-employee selects are added only when Step_Employee_Id is set. The QSpecify
@@ -169,13 +169,13 @@ namespace GARRERIA.HRMBusiness.HR
                 string[] qStepEmp = new string[10];
                 qStepEmp[0] = SQL;
                 qStepEmp[1] = " union select Leave_Id from [dbo].Get_Step_Employee_Id ";
-                qStepEmp[2] = GARRERIAMain.ConvertMultiSelectString("@Employee_Id");
+                qStepEmp[2] = GARRERIAMain.BuildParameterName("@Employee_Id");
                 qStepEmp[3] = " where left(Step_Employee_Id, len(Step_Employee_Id) - len(replace(Step_Employee_Id, '**', ''))) in (";
-                qStepEmp[4] = GARRERIAMain.ConvertMultiSelectString("@Step_Employee_Id");
+                qStepEmp[4] = GARRERIAMain.BuildParameterName("@Step_Employee_Id");
                 qStepEmp[5] = ") union select distinct Leave_Id from Hr_Employee_Leave_About where Job_Tran_Id IN ([GARRERIAHrm_AD_App].dbo.[Job_Tran_Header] A where [dbo].Get_Step_Employee_Id ";
-                qStepEmp[6] = GARRERIAMain.ConvertMultiSelectString("@Step_Employee_Id");
+                qStepEmp[6] = GARRERIAMain.BuildParameterName("@Step_Employee_Id");
                 qStepEmp[7] = " where left(Step_Employee_Id, len(Step_Employee_Id) - len(replace(Step_Employee_Id, '**', ''))) in (";
-                qStepEmp[8] = GARRERIAMain.ConvertMultiSelectString("@Step_Employee_Id");
+                qStepEmp[8] = GARRERIAMain.BuildParameterName("@Step_Employee_Id");
                 qStepEmp[9] = ")) ";
                 string qStepEmp2 = string.Concat(qStepEmp);
                 SQL = qStepEmp2;

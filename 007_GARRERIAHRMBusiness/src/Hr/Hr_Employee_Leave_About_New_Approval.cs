@@ -133,20 +133,20 @@ namespace GARRERIA.HRMBusiness.HR
             else
                 sql += @"
                         Where 
-                            (EL.No_Of_Leave_Day Is Null Or cast(EL.Date_Start As Date) Between " + GARRERIAMain.GetParameterName("Start_Date") + " And " + GARRERIAMain.GetParameterName("End_Date") + @"
-                                Or cast(EL.Date_End As Date) Between " + GARRERIAMain.GetParameterName("Start_Date") + " And " + GARRERIAMain.GetParameterName("End_Date") + @")
+                            (EL.No_Of_Leave_Day Is Null Or cast(EL.Date_Start As Date) Between " + GARRERIAMain.BuildParameterName("Start_Date") + " And " + GARRERIAMain.BuildParameterName("End_Date") + @"
+                                Or cast(EL.Date_End As Date) Between " + GARRERIAMain.BuildParameterName("Start_Date") + " And " + GARRERIAMain.BuildParameterName("End_Date") + @")
                             And Ej.Flag=1 
-                            And (" + GARRERIAMain.GetParameterName("Employee_Id") + "='' Or Em.Employee_Id=" + GARRERIAMain.GetParameterName("Employee_Id") + @") 
+                            And (" + GARRERIAMain.BuildParameterName("Employee_Id") + "='' Or Em.Employee_Id=" + GARRERIAMain.BuildParameterName("Employee_Id") + @") 
                             AND (Not (Em.Amend_Ver = '0' And EL.Tran_Id Not In (Select Top 1 Tran_Id From Web_Collaboration_History Where Record_Id = EL.Employee_Leave_Id Order by Created_Date , Seq ))
-						            or (" + GARRERIAMain.GetParameterName("Employee_Id") + "<>'' And Em.Employee_Id=" + GARRERIAMain.GetParameterName("Employee_Id") + @"))
-                            And (" + GARRERIAMain.GetParameterName("Pr_Organization_Id") + " Is Null Or CharIndex(Cast(Ej.Pr_Organization_Id As nvarchar(50))," + GARRERIAMain.GetParameterName("Pr_Organization_Id") + @")>0)
+						            or (" + GARRERIAMain.BuildParameterName("Employee_Id") + "<>'' And Em.Employee_Id=" + GARRERIAMain.BuildParameterName("Employee_Id") + @"))
+                            And (" + GARRERIAMain.BuildParameterName("Pr_Organization_Id") + " Is Null Or CharIndex(Cast(Ej.Pr_Organization_Id As nvarchar(50))," + GARRERIAMain.BuildParameterName("Pr_Organization_Id") + @")>0)
                             And (EL.Tran_Status  In ('010','006','" + Job_Tran_Status.DRAFT + "')";
 
 
             if (!string.IsNullOrEmpty(Status_Id))
             {
                 // The same Case as the Status_Id column, so rows without a leave compare as '001'.
-                sql += " And (Case When EL.Employee_Leave_Id Is Not Null then EL.Tran_Status Else '001' End = " + GARRERIAMain.GetParameterName("Status_Id") + ")";
+                sql += " And (Case When EL.Employee_Leave_Id Is Not Null then EL.Tran_Status Else '001' End = " + GARRERIAMain.BuildParameterName("Status_Id") + ")";
             }
             sql += @"
                         Order by El.Date_End Desc
@@ -193,7 +193,7 @@ namespace GARRERIA.HRMBusiness.HR
 
         public override void LoadDataByID(object idvalue)
         {
-            string sql = "Select * From Pr_Hr_Test Where Pr_Hr_Test_Id=" + GARRERIAMain.GetParameterName("Pr_Hr_Test_Id");
+            string sql = "Select * From Pr_Hr_Test Where Pr_Hr_Test_Id=" + GARRERIAMain.BuildParameterName("Pr_Hr_Test_Id");
             DbCommand Cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             GARRERIAMain.DbMain.AddInParameter(Cmd, "Pr_Hr_Test_Id", DbType.String, idvalue);
             if (DataSet.Tables[TableName] != null)
@@ -249,7 +249,7 @@ namespace GARRERIA.HRMBusiness.HR
                                             Hr_Employee_Department_Group DG On D.Hr_Employee_Department_Group_Id = DG.Hr_Employee_Department_Group_Id
                                        Where
 
-                                       (E.Effective_Date_Start <= " + GARRERIAMain.GetParameterName("Day_Start") + @") And (E.Effective_Date_End >= " + GARRERIAMain.GetParameterName("Day_End") + @" Or E.Effective_Date_End Is Null)
+                                       (E.Effective_Date_Start <= " + GARRERIAMain.BuildParameterName("Day_Start") + @") And (E.Effective_Date_End >= " + GARRERIAMain.BuildParameterName("Day_End") + @" Or E.Effective_Date_End Is Null)
                                              " + filter + " ";
 
                     DbCommand cmdEE = GARRERIAMain.DbMain.GetSqlStringCommand(sql);

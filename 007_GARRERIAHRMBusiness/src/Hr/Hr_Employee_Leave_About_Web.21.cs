@@ -64,10 +64,10 @@ namespace GARRERIA.HRMBusiness.HR
                 if (!string.IsNullOrEmpty(Step_Employee_Id))
                 {
                     sql = sql + ""
-                        + main.GetParameterName("") + ""
-                        + main.GetParameterName("") + ""
-                        + main.GetParameterName("") + ""
-                        + main.GetParameterName("") + "";
+                        + main.BuildParameterName("") + ""
+                        + main.BuildParameterName("") + ""
+                        + main.BuildParameterName("") + ""
+                        + main.BuildParameterName("") + "";
 
                     // IsShowByStep is honoured only for managers; IsNotShowByStep is checked only
                     // when that branch is not taken, so the two never combine.
@@ -96,19 +96,19 @@ namespace GARRERIA.HRMBusiness.HR
 
                 if (!string.IsNullOrEmpty(Group_Position_Id))
                 {
-                    sql = sql + "" + main.GetParameterName("") + "";
+                    sql = sql + "" + main.BuildParameterName("") + "";
                 }
                 if (!string.IsNullOrEmpty(Pr_Org_Id))
                 {
-                    sql = sql + "" + main.GetParameterName("") + "";
+                    sql = sql + "" + main.BuildParameterName("") + "";
                 }
                 if (!string.IsNullOrEmpty(Organization_Id_Search))
                 {
-                    sql = sql + "" + main.GetParameterName("") + "";
+                    sql = sql + "" + main.BuildParameterName("") + "";
                 }
                 if (!string.IsNullOrEmpty(Position_Id_Search))
                 {
-                    sql = sql + "" + main.GetParameterName("") + "";
+                    sql = sql + "" + main.BuildParameterName("") + "";
                 }
             }
 
@@ -209,7 +209,7 @@ namespace GARRERIA.HRMBusiness.HR
             // way.
             if (!string.IsNullOrEmpty(PrkeyList))
             {
-                sql = sql + "" + main.GetParameterName("") + "";
+                sql = sql + "" + main.BuildParameterName("") + "";
             }
             DbCommand command = main.DbMain.GetSqlStringCommand(sql);
             main.DbMain.AddInParameter(command, "", DbType.String, PrkeyList);

@@ -65,7 +65,7 @@ namespace GARRERIA.HRMBusiness.HR
         {
             if (!string.IsNullOrEmpty(Step_Employee_Id))
             {
-                return "A.STEP_EMPLOYEE_ID = '" + GARRERIAMain.GetString("STEP_EMPLOYEE_ID") + " ";
+                return "A.STEP_EMPLOYEE_ID = '" + GARRERIAMain.BuildParameterName("STEP_EMPLOYEE_ID") + " ";
             }
             return string.Empty;
         }
@@ -100,7 +100,7 @@ namespace GARRERIA.HRMBusiness.HR
                 };
 
                 v[1] = View;
-                v[3] = GARRERIAMain.GetString("POSITION_ID");
+                v[3] = GARRERIAMain.BuildParameterName("POSITION_ID");
 
                 output = string.Concat(v);
 

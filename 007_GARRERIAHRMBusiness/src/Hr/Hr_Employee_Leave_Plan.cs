@@ -141,9 +141,9 @@ namespace GARRERIA.HRMBusiness.HR
             {
                 if (string.IsNullOrEmpty(status))
                 {
-                    return " and STEP_EMPLOYEE_ID = " + GARRERIAMain.ConvertIndexKeyFieldStringToSql("STEP_EMPLOYEE_ID") + " ";
+                    return " and STEP_EMPLOYEE_ID = " + GARRERIAMain.BuildParameterName("STEP_EMPLOYEE_ID") + " ";
                 }
-                string[] hb = { " and ", status, " = ", GARRERIAMain.ConvertIndexKeyFieldStringToSql("STEP_EMPLOYEE_ID"), " " };
+                string[] hb = { " and ", status, " = ", GARRERIAMain.BuildParameterName("STEP_EMPLOYEE_ID"), " " };
                 return string.Concat(hb);
             }
             return string.Empty;
@@ -179,7 +179,7 @@ namespace GARRERIA.HRMBusiness.HR
         {
             // The parameter is named after IdField, so ConvertIndexKeyFieldStringToSql and
             // AddInParameter must receive the same name.
-            string[] fg = new string[] { " ", GetSelectCondition(""), " and ", IdField, " = ", GARRERIAMain.ConvertIndexKeyFieldStringToSql(IdField), " " };
+            string[] fg = new string[] { " ", GetSelectCondition(""), " and ", IdField, " = ", GARRERIAMain.BuildParameterName(IdField), " " };
             string sql = string.Concat(fg);
             if (DataTable != null) DataTable.Clear();
             DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
@@ -200,9 +200,9 @@ namespace GARRERIA.HRMBusiness.HR
                 if (End != new DateTime(2999, 1, 1))
                 {
                     var gj = new string[] { filter, " and START_TIME BETWEEN ",
-                        GARRERIAMain.ConvertIndexKeyFieldStringToSql("START_TIME"),
+                        GARRERIAMain.BuildParameterName("START_TIME"),
                         " and  ",
-                        GARRERIAMain.ConvertIndexKeyFieldStringToSql("END_TIME"),
+                        GARRERIAMain.BuildParameterName("END_TIME"),
                         " " };
                     filter = string.Concat(gj);
                 }
@@ -256,16 +256,16 @@ namespace GARRERIA.HRMBusiness.HR
                 }
                 if (!string.IsNullOrEmpty(Status))
                 {
-                    sql = sql + " and STATUS = " + GARRERIAMain.ConvertIndexKeyFieldStringToSql("STATUS") + " ";
+                    sql = sql + " and STATUS = " + GARRERIAMain.BuildParameterName("STATUS") + " ";
                 }
                 if (!string.IsNullOrEmpty(Step_Employee_Id))
                 {
                     // A step employee sees a request when they appear in EMPLOYEE_STEP, or when
                     // they created it, own it, or last modified it.
-                    string[] gy = { sql, " and (EMPLOYEE_STEP like ", GARRERIAMain.ConvertIndexKeyFieldStringToSql("EMPLOYEE_STEP"),
-                        " or CREATED_BY = ", GARRERIAMain.ConvertIndexKeyFieldStringToSql("STEP_EMPLOYEE_ID"),
-                        " or EMPLOYEE_ID = ", GARRERIAMain.ConvertIndexKeyFieldStringToSql("STEP_EMPLOYEE_ID"),
-                        " or MODIFIED_BY = ", GARRERIAMain.ConvertIndexKeyFieldStringToSql("STEP_EMPLOYEE_ID"), ") " };
+                    string[] gy = { sql, " and (EMPLOYEE_STEP like ", GARRERIAMain.BuildParameterName("EMPLOYEE_STEP"),
+                        " or CREATED_BY = ", GARRERIAMain.BuildParameterName("STEP_EMPLOYEE_ID"),
+                        " or EMPLOYEE_ID = ", GARRERIAMain.BuildParameterName("STEP_EMPLOYEE_ID"),
+                        " or MODIFIED_BY = ", GARRERIAMain.BuildParameterName("STEP_EMPLOYEE_ID"), ") " };
                     sql = string.Concat(gy);
                 }
 
@@ -371,7 +371,7 @@ namespace GARRERIA.HRMBusiness.HR
             string[] gy = new string[] { " ",
                     GetSelectCondition(""),
                     " and PKEY = ",
-                    GARRERIAMain.ConvertIndexKeyFieldStringToSql("HR_EMPLOYEE_LEAVE_ID"),
+                    GARRERIAMain.BuildParameterName("HR_EMPLOYEE_LEAVE_ID"),
                     " "
                         };
             string sql = string.Concat(gy);

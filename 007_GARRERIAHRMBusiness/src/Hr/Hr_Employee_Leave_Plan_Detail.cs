@@ -108,7 +108,7 @@ namespace GARRERIA.HRMBusiness.Hr
                 "WHERE",
                 this.IdField,
                 FTSSQL.CONSTPR_KEY,
-                GARRERIAMain.garreriaIDFieldToParameterFieldWithData(this.IdField),
+                GARRERIAMain.BuildParameterName(this.IdField),
                 "ORDER BY DETAIL_KEY"
             };
 

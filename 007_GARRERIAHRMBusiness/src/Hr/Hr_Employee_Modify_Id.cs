@@ -104,9 +104,9 @@ namespace GARRERIA.HRMBusiness.HR
                     // Both bounds are inclusive. Requests come back oldest first, so processing
                     // follows posting order.
                     sql[2] = " where " + DASH_POST_DATETIME + " >= ";
-                    sql[3] = ((GARRERIAMainBase)GARRERIAMain).GetParameterName("START_DATE");
+                    sql[3] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName("START_DATE");
                     sql[4] = " and " + DASH_POST_DATETIME + " <= ";
-                    sql[5] = ((GARRERIAMainBase)GARRERIAMain).GetParameterName("END_DATE");
+                    sql[5] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName("END_DATE");
                     sql[6] = " order by " + DASH_POST_DATETIME + " asc;";
                     string strsql = string.Concat(sql);
                     // Clearing before the load keeps a reload from appending duplicate rows to the
@@ -134,7 +134,7 @@ namespace GARRERIA.HRMBusiness.HR
             sql[2] = " where ";
             sql[3] = IdField;
             sql[4] = "= ";
-            sql[5] = ((GARRERIAMainBase)GARRERIAMain).GetParameterName(IdField);
+            sql[5] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(IdField);
             string strsql = string.Concat(sql);
             if (DataTable != null) {
                 DataTable.Clear();
@@ -184,8 +184,8 @@ namespace GARRERIA.HRMBusiness.HR
 									// These are placeholder names, not values. Every statement
 									// shares the same two placeholders, and the CODE and ACC_ID
 									// values are bound once for the whole batch below.
-									string old_id = ((GARRERIAMainBase)GARRERIAMain).GetParameterName(FieldName.CODE);
-									string new_id = ((GARRERIAMainBase)GARRERIAMain).GetParameterName(FieldName.ACC_ID);
+									string old_id = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(FieldName.CODE);
+									string new_id = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(FieldName.ACC_ID);
 									List<object> fullnames = new List<object>();
 									// Emits one statement per row of the step-temp table, so with
 									// 3 temp rows the batch starts with 3 updates and binds 3
@@ -195,7 +195,7 @@ namespace GARRERIA.HRMBusiness.HR
 										// before the Add, giving FULLNAME0, FULLNAME1, and so on.
 										// This has to line up with k in the binding loop below, or
 										// a placeholder is left without a value.
-										string fullname = ((GARRERIAMainBase)GARRERIAMain).GetParameterName(FieldName.FULLNAME + fullnames.Count);
+										string fullname = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(FieldName.FULLNAME + fullnames.Count);
 										fullnames.Add(row_emp[FieldName.FULLNAME]?.ToString());
 										result = result + "update " + FieldName.HR + '_' + FieldName.EMPLOYEE + " set "
 											+ "[" + FieldName.FULLNAME + "] = " + fullname + ", "
@@ -366,10 +366,10 @@ namespace GARRERIA.HRMBusiness.HR
 						strsql = string.Empty;
 						// Requests without a CODE are skipped without a message.
 						if (!string.Equals(row[FieldName.CODE].ToString(), string.Empty)) {
-							string old_id = ((GARRERIAMainBase)GARRERIAMain).GetParameterName(FieldName.CODE);
+							string old_id = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(FieldName.CODE);
 							List<object> fullnames = new List<object>();
 							foreach (DataRow row_emp in data.Rows) {
-								string fullname = ((GARRERIAMainBase)GARRERIAMain).GetParameterName(FieldName.FULLNAME + fullnames.Count);
+								string fullname = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(FieldName.FULLNAME + fullnames.Count);
 								fullnames.Add(row_emp[FieldName.FULLNAME]?.ToString());
 								result = result + "update " + FieldName.HR + '_' + FieldName.EMPLOYEE + " set "
 									+ "[" + FieldName.FULLNAME + "] = " + fullname

@@ -189,9 +189,9 @@ namespace GARRERIA.HRMBusiness.HR
                             // first, and the employee and type slots sit at fixed offsets after
                             // it. The matching in-parameters are added after the command is
                             // created.
-                            objsql[Hr_Employee_Politics_LevelSPList.INDEX_PARAMETER_LIST] = GARRERIAMain.PrepareSQLFieldParameter(Hr_Employee_Politics_LevelTable.ID);
-                            objsql[Hr_Employee_Politics_LevelSPList.INDEX_PARAMETER_LIST + 2] = GARRERIAMain.PrepareSQLFieldParameter(Hr_Employee_Politics_LevelTable.EMPLOYEE_ID);
-                            objsql[Hr_Employee_Politics_LevelSPList.INDEX_PARAMETER_LIST + 3] = GARRERIAMain.PrepareSQLFieldParameter(Hr_Employee_Politics_LevelTable.POLITICS_LEVEL_TYPE);
+                            objsql[Hr_Employee_Politics_LevelSPList.INDEX_PARAMETER_LIST] = GARRERIAMain.BuildParameterName(Hr_Employee_Politics_LevelTable.ID);
+                            objsql[Hr_Employee_Politics_LevelSPList.INDEX_PARAMETER_LIST + 2] = GARRERIAMain.BuildParameterName(Hr_Employee_Politics_LevelTable.EMPLOYEE_ID);
+                            objsql[Hr_Employee_Politics_LevelSPList.INDEX_PARAMETER_LIST + 3] = GARRERIAMain.BuildParameterName(Hr_Employee_Politics_LevelTable.POLITICS_LEVEL_TYPE);
                        
 
                             sql = Base.Utils.StoreSQLUtility.CreateStoreSQLSP(objsql);
@@ -207,8 +207,8 @@ namespace GARRERIA.HRMBusiness.HR
 
                             objsql[Hr_Employee_Politics_LevelSPList.INDEX_TABLE_NAME] = this.TableName;
                             objsql[Hr_Employee_Politics_LevelSPList.INDEX_SECOND_TABLE_NAME] = string.Empty;
-                            objsql[Hr_Employee_Politics_LevelSPList.INDEX_PARAMETER_LIST] = GARRERIAMain.PrepareSQLFieldParameter(Hr_Employee_Politics_LevelTable.ID);
-                            objsql[Hr_Employee_Politics_LevelSPList.INDEX_PARAMETER_LIST + 2] = GARRERIAMain.PrepareSQLFieldParameter(Hr_Employee_Politics_LevelTable.EMPLOYEE_ID);
+                            objsql[Hr_Employee_Politics_LevelSPList.INDEX_PARAMETER_LIST] = GARRERIAMain.BuildParameterName(Hr_Employee_Politics_LevelTable.ID);
+                            objsql[Hr_Employee_Politics_LevelSPList.INDEX_PARAMETER_LIST + 2] = GARRERIAMain.BuildParameterName(Hr_Employee_Politics_LevelTable.EMPLOYEE_ID);
 
 
                             sql = Base.Utils.StoreSQLUtility.CreateStoreSQLSP(objsql);

@@ -375,7 +375,7 @@ namespace GARRERIA.HRMBusiness.HR
             }
 
             // The id is compared with one exact SQL text; only that value selects the else branch.
-            if (EMPLOYEE_ID != "SELECT *  FROM [TABLE]  WHERE [TABLE].DUE_DATE <=" + GARRERIAMain.SQLString(DBMiddle.GetLastDayOfThisMonth()) + " ORDER BY DUE_DATE DESC")
+            if (EMPLOYEE_ID != "SELECT *  FROM [TABLE]  WHERE [TABLE].DUE_DATE <=" + GARRERIAMain.BuildParameterName(DBMiddle.GetLastDayOfThisMonth()) + " ORDER BY DUE_DATE DESC")
             {
                 if (isLoadPeriodData == true)
                 {

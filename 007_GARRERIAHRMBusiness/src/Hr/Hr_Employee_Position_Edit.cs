@@ -173,7 +173,7 @@ namespace GARRERIA.HRMBusiness.HR
             
             string sqlCommand = string.Empty;
             DbCommand dbCommand = null;
-            sqlCommand = HRMCommand.GetCommand("SELDataData.sql") + GARRERIAMain.GetRequestAllMember(Hr_Employee_Position_Data.C_DATA_A) + "";
+            sqlCommand = HRMCommand.GetCommand("SELDataData.sql") + GARRERIAMain.BuildParameterName(Hr_Employee_Position_Data.C_DATA_A) + "";
 
 
             if (GARRERIAMain.UserInfo.ListPrOrganizationID != string.Empty)

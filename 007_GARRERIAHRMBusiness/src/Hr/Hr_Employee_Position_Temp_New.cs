@@ -123,11 +123,11 @@ namespace GARRERIA.HRMBusiness.HR
             // its columns.
             if (GARRERIAUtils.Contrast(Fr_Key, emptyguid))
             {
-                sqlcmd = GARRERIAUtils.ReplaceString(sqlcmd, "@fr_key", GARRERIAMain.SqlHelper(FieldName.FR_KEY));
+                sqlcmd = GARRERIAUtils.ReplaceString(sqlcmd, "@fr_key", GARRERIAMain.BuildParameterName(FieldName.FR_KEY));
             }
             else if (GARRERIAUtils.Contrast(Fr_Key_Info, emptyguid))
             {
-                sqlcmd = GARRERIAUtils.ReplaceString(sqlcmd, "@fr_key_info", GARRERIAMain.SqlHelper(FieldName.FR_KEY_INFO));
+                sqlcmd = GARRERIAUtils.ReplaceString(sqlcmd, "@fr_key_info", GARRERIAMain.BuildParameterName(FieldName.FR_KEY_INFO));
             }
             else
             {
@@ -155,7 +155,7 @@ namespace GARRERIA.HRMBusiness.HR
             // constructor throws before any query runs. The value filters by FR_KEY_INFO, not by
             // FR_KEY.
             Guid emptyguid = new Guid(fr_key.ToString());
-            string sqlcmd = String.Concat(GenSelectStringSQL(), GARRERIAMain.SqlHelper(FieldName.FR_KEY_INFO));
+            string sqlcmd = String.Concat(GenSelectStringSQL(), GARRERIAMain.BuildParameterName(FieldName.FR_KEY_INFO));
             DbCommand dbcommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(sqlcmd);
             GARRERIAMain.DbMain.AddInParameter(dbcommand, FieldName.FR_KEY_INFO, DbType.Guid, emptyguid);
 

@@ -61,7 +61,7 @@ namespace GARRERIA.HRMBusiness.HR
 
             if (!string.IsNullOrEmpty(Step_Employee_Id))
             {
-                strSQL = string.Concat(strSQL, "             AND Job.STEP_EMPLOYEE_ID = ", ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).GetParameterName("@Job_Tran_Id"), "  ");
+                strSQL = string.Concat(strSQL, "             AND Job.STEP_EMPLOYEE_ID = ", ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("@Job_Tran_Id"), "  ");
             }
 
             // This closes the WHERE group opened with "1 = 1". Every optional condition after it
@@ -84,7 +84,7 @@ namespace GARRERIA.HRMBusiness.HR
                     }
                     else
                     {
-                        strSQL = string.Concat(strSQL, "             AND Job.STATUS = ", ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).GetParameterName("@Status"), "  ");
+                        strSQL = string.Concat(strSQL, "             AND Job.STATUS = ", ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("@Status"), "  ");
                     }
                 }
                 else
@@ -100,11 +100,11 @@ namespace GARRERIA.HRMBusiness.HR
                     // Otherwise the condition is combined with OR alternatives.
                     if (isShowNew)
                     {
-                        strSQL = string.Concat(strSQL, " AND Job.CONFIG_EMPLOYEE_ID = ", ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).GetParameterName("@Step_Employee_Id"), "  ");
+                        strSQL = string.Concat(strSQL, " AND Job.CONFIG_EMPLOYEE_ID = ", ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("@Step_Employee_Id"), "  ");
                     }
                     else
                     {
-                        string[] par6 = { strSQL , " AND ( TABLE_NAME = 'Hr_Employee_Priority' OR CONFIG_EMPLOYEE_ID = ", ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).GetParameterName("@Step_Employee_Id"), " OR Job.STEP_EMPLOYEE_ID = ", ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).GetParameterName("@Step_Employee_Id"), "  )" };
+                        string[] par6 = { strSQL , " AND ( TABLE_NAME = 'Hr_Employee_Priority' OR CONFIG_EMPLOYEE_ID = ", ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("@Step_Employee_Id"), " OR Job.STEP_EMPLOYEE_ID = ", ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("@Step_Employee_Id"), "  )" };
                         strSQL = string.Concat(par6);
                     }
                 }
@@ -121,19 +121,19 @@ namespace GARRERIA.HRMBusiness.HR
                 }
                 if (!string.IsNullOrEmpty(Group_Position_Id))
                 {
-                    strSQL = string.Concat(strSQL, " AND emppro.GROUP_POSITION_ID = ", ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).GetParameterName("@Group_Position_Id"), "  ");
+                    strSQL = string.Concat(strSQL, " AND emppro.GROUP_POSITION_ID = ", ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("@Group_Position_Id"), "  ");
                 }
                 if (!string.IsNullOrEmpty(Pr_Organization_Id))
                 {
-                    strSQL = string.Concat(strSQL, " AND emppro.PR_ORGANIZATION_ID = ", ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).GetParameterName("@Pr_Organization_Id"), "  ");
+                    strSQL = string.Concat(strSQL, " AND emppro.PR_ORGANIZATION_ID = ", ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("@Pr_Organization_Id"), "  ");
                 }
                 if (!string.IsNullOrEmpty(Organization_Id_Search))
                 {
-                    strSQL = string.Concat(strSQL, " AND emppro.ORGANIZATION_ID = ", ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).GetParameterName("@Organization_Id_Search"), "  ");
+                    strSQL = string.Concat(strSQL, " AND emppro.ORGANIZATION_ID = ", ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("@Organization_Id_Search"), "  ");
                 }
                 if (!string.IsNullOrEmpty(Position_Id_Search))
                 {
-                    strSQL = string.Concat(strSQL, " AND emppro.POSITION_ID = ", ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).GetParameterName("@Position_Id_Search"), "  ");
+                    strSQL = string.Concat(strSQL, " AND emppro.POSITION_ID = ", ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("@Position_Id_Search"), "  ");
                 }
             }
 

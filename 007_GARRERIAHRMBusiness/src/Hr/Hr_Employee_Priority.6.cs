@@ -62,7 +62,7 @@ namespace GARRERIA.HRMBusiness.HR
                 {
                     // The class_name parameter wraps Step_Employee_Id in percent signs, so
                     // Class_Name matches whenever it contains the id anywhere.
-                    spCode = spCode + " AND (Hr_Service_Process.Class_Name LIKE " + GARRERIAMain.ClassName("class_name") + " AND Hr_Service_Process.Step_Employee_Id = " + GARRERIAMain.ClassName("Step_Employee_Id") + ") ";
+                    spCode = spCode + " AND (Hr_Service_Process.Class_Name LIKE " + GARRERIAMain.BuildParameterName("class_name") + " AND Hr_Service_Process.Step_Employee_Id = " + GARRERIAMain.BuildParameterName("Step_Employee_Id") + ") ";
 
                     // Managers with IsShowByStep equal to 2 see only rows whose NOW_STEP is a
                     // default step of a matching form; otherwise IsNotShowByStep equal to 2 drops
@@ -85,7 +85,7 @@ namespace GARRERIA.HRMBusiness.HR
 
                 if (!string.IsNullOrEmpty(Pr_Organization_Id))
                 {
-                    spCode = spCode + " AND (A_PR_Job_Tran.To_Organization_ID = " + GARRERIAMain.ClassName("Organization_ID") + ")";
+                    spCode = spCode + " AND (A_PR_Job_Tran.To_Organization_ID = " + GARRERIAMain.BuildParameterName("Organization_ID") + ")";
                 }
             }
 
@@ -119,7 +119,7 @@ namespace GARRERIA.HRMBusiness.HR
         {
             if (!String.IsNullOrEmpty(Step_Employee_Id))
             {
-                return " AND " + step + " IN (SELECT Hr_Service_Process.Step_Default FROM Hr_Service_Process WHERE Hr_Service_Process.Form_Name LIKE " + GARRERIAMain.ClassName("form_name") + ")";
+                return " AND " + step + " IN (SELECT Hr_Service_Process.Step_Default FROM Hr_Service_Process WHERE Hr_Service_Process.Form_Name LIKE " + GARRERIAMain.BuildParameterName("form_name") + ")";
             }
             return string.Empty;
         }

@@ -148,7 +148,7 @@ namespace GARRERIA.HRMBusiness.HR
         {
 
             // The ID value is passed as a database parameter, not joined into the SQL text.
-            string sql = Functions.BindParameter("SELECT * FROM HR_EMPLOYEE_PROFILE WHERE {0}= {1}", this.IdField, "XXX", ((GARRERIAMainBase)base.GARRERIAMain).GetParameterName(this.IdField));
+            string sql = Functions.BindParameter("SELECT * FROM HR_EMPLOYEE_PROFILE WHERE {0}= {1}", this.IdField, "XXX", ((GARRERIAMainBase)base.GARRERIAMain).BuildParameterName(this.IdField));
             if (this.DataTable != null)
             {
                 this.DataTable.Clear();

@@ -160,7 +160,7 @@ namespace GARRERIA.HRMBusiness.HR
                     sqlString = Global.CreateSqlString(
                                                         CommonKey.SqlScript_SelectAll,
                                                         TableName,
-                                                        FilterKey.BuildForLike(CommonKey.FieldName_EMPLOYEE_ID, GARRERIAMain.ConditionToFilter(CommonKey.FieldName_EMPLOYEE_ID)),
+                                                        FilterKey.BuildForLike(CommonKey.FieldName_EMPLOYEE_ID, GARRERIAMain.BuildParameterName(CommonKey.FieldName_EMPLOYEE_ID)),
                                                         FilterKey.BuildOrderByClause(CommonKey.FieldName_ID)
                                                       );
 
@@ -174,7 +174,7 @@ namespace GARRERIA.HRMBusiness.HR
                 // value. It is not treated as a SQL condition, so it must hold a type code.
                 if (EmployeeID != string.Empty && EmployeeID != null)
                 {
-                    string[] s = new string[] { CommonKey.SqlScript_SelectAll, TableName, CommonKey.FieldName_EMPLOYEE_ID, GARRERIAMain.ConditionToFilter(CommonKey.FieldName_EMPLOYEE_ID), CommonKey.FieldName_REWARD_FAULT_TYPE, GARRERIAMain.ConditionToFilter(CommonKey.FieldName_REWARD_FAULT_TYPE) };
+                    string[] s = new string[] { CommonKey.SqlScript_SelectAll, TableName, CommonKey.FieldName_EMPLOYEE_ID, GARRERIAMain.BuildParameterName(CommonKey.FieldName_EMPLOYEE_ID), CommonKey.FieldName_REWARD_FAULT_TYPE, GARRERIAMain.BuildParameterName(CommonKey.FieldName_REWARD_FAULT_TYPE) };
                     sqlString = Global.GetStringForSQL(s);
                     cmd = garreriaMainVar.DbMain.GetSqlStringCommand(sqlString);
                     garreriaMainVar.DbMain.AddInParameter(cmd, CommonKey.FieldName_EMPLOYEE_ID, DbType.String, EmployeeID);
@@ -345,9 +345,9 @@ namespace GARRERIA.HRMBusiness.HR
                           CommonKey.SqlScript_SelectAll, 
                           CommonKey.TABLE_NAME_HR_EMPLOYEE_REWARDS_FAULTS, 
                           CommonKey.FieldName_EMPLOYEE_ID, 
-                          ftsmain.ConditionToFilter(CommonKey.FieldName_EMPLOYEE_ID),
+                          ftsmain.BuildParameterName(CommonKey.FieldName_EMPLOYEE_ID),
                           CommonKey.FieldName_REWARD_FAULT_TYPE,
-                          ftsmain.ConditionToFilter(CommonKey.FieldName_REWARD_FAULT_TYPE)
+                          ftsmain.BuildParameterName(CommonKey.FieldName_REWARD_FAULT_TYPE)
                         };
             string sqlString = Global.GetStringForSQL(s);
 

@@ -174,7 +174,7 @@ namespace GARRERIA.HRMBusiness.HR
             }
             else if (employee_id != string.Empty)
             {
-                string[] inputs = new string[] { "SELECT * FROM ", TableName, " WHERE employee_id = ", GARRERIAMain.GetStringParameterValue("employee_id"), " AND (range_date >= @1) AND (range_date <= @2)" };
+                string[] inputs = new string[] { "SELECT * FROM ", TableName, " WHERE employee_id = ", GARRERIAMain.BuildParameterName("employee_id"), " AND (range_date >= @1) AND (range_date <= @2)" };
                 sql = string.Concat(inputs);
                 cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
                 this.GARRERIAMain.DbMain.AddInParameter(cmd, "employee_id", DbType.String, employee_id);
@@ -335,7 +335,7 @@ namespace GARRERIA.HRMBusiness.HR
         }
         public static string Get_Rewards_Faults_Max(GARRERIA.Base.Systems.GARRERIAMain ftsmain, string employee, string type_rf)
         {
-            string[] inputs = new string[] { " SELECT date_rf, rules_name FROM hr_employee_rewards_faults_new WHERE (employee_id = ", ftsmain.GetStringParameterValue("employee_id"), ") AND (type_rf = ", ftsmain.GetStringParameterValue("type_rf"), ") ORDER BY date_rf DESC" };
+            string[] inputs = new string[] { " SELECT date_rf, rules_name FROM hr_employee_rewards_faults_new WHERE (employee_id = ", ftsmain.BuildParameterName("employee_id"), ") AND (type_rf = ", ftsmain.BuildParameterName("type_rf"), ") ORDER BY date_rf DESC" };
             string sql = string.Concat(inputs);
             DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(sql);
             ftsmain.DbMain.AddInParameter(cmd, "type_rf", DbType.String, type_rf);

@@ -158,7 +158,7 @@ namespace GARRERIA.HRMBusiness.HR
 
         public override void LoadDataByID(object idvalue)
         {
-            string condittion = Keyword.SQL_SELECT_SIMPLE + GARRERIAMain.MakeIdFieldList(IdField);
+            string condittion = Keyword.SQL_SELECT_SIMPLE + GARRERIAMain.BuildParameterName(IdField);
 
             if (DataTable != null)
             {
@@ -185,7 +185,7 @@ namespace GARRERIA.HRMBusiness.HR
         {
             string image_string = string.Empty;
             string condittion = string.Empty;
-            condittion = Keyword.SQL_SELECT_SIMPLE + GarreriaMain.MakeIdFieldList("EMPLOYEE_ID");
+            condittion = Keyword.SQL_SELECT_SIMPLE + GarreriaMain.BuildParameterName("EMPLOYEE_ID");
 
             DbCommand dbCommand = GarreriaMain.DbMain.GetSqlStringCommand(
                 condittion);

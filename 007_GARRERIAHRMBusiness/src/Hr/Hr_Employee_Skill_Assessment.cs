@@ -81,7 +81,7 @@ namespace GARRERIA.HRMBusiness.HR
                                               Hr_Organization.Org_Code, Hr_Organization.Org_Name
                                               FROM Hr_Employee_Skill_Assessment LEFT JOIN Hr_Organization ON Hr_Employee_Skill_Assessment.Pr_Organization_Id = Hr_Organization.Id
                                               WHERE Hr_Employee_Skill_Assessment.Date_Start <= ",
-                                                this.GARRERIAMain.FormatValueForDataTable("Create_Date"),
+                                                this.GARRERIAMain.BuildParameterName("Create_Date"),
                                                 " AND Hr_Employee_Skill_Assessment.Pr_Organization_Id IN ",
                                                 GARRERIA.Base.Utilities.Functions.PopulateString(this.GARRERIAMain.UserInfo.ListPrOrganizationID));
             // The month branch adds a second range on Date_Start from Date_Start to the
@@ -92,9 +92,9 @@ namespace GARRERIA.HRMBusiness.HR
                 String[] mm = new String[6];
                 mm[0] = sqlCommand;
                 mm[1] = " AND (Hr_Employee_Skill_Assessment.Date_Start BETWEEN ";
-                mm[2] = this.GARRERIAMain.FormatValueForDataTable("Date_Start");
+                mm[2] = this.GARRERIAMain.BuildParameterName("Date_Start");
                 mm[3] = " AND ";
-                mm[4] = this.GARRERIAMain.FormatValueForDataTable("Create_Date");
+                mm[4] = this.GARRERIAMain.BuildParameterName("Create_Date");
                 mm[5] = ")";
                 sqlCommand = String.Concat(mm);
                 sqlCommand = String.Concat(sqlCommand, " ORDER BY Hr_Employee_Skill_Assessment.Date_Start");
@@ -112,9 +112,9 @@ namespace GARRERIA.HRMBusiness.HR
                     String[] mm = new String[6];
                     mm[0] = sqlCommand;
                     mm[1] = " AND (Hr_Employee_Skill_Assessment.Date_Start >= ";
-                    mm[2] = this.GARRERIAMain.FormatValueForDataTable("Date_Start");
+                    mm[2] = this.GARRERIAMain.BuildParameterName("Date_Start");
                     mm[3] = " AND Hr_Employee_Skill_Assessment.Date_Start <= ";
-                    mm[4] = this.GARRERIAMain.FormatValueForDataTable("Create_Date");
+                    mm[4] = this.GARRERIAMain.BuildParameterName("Create_Date");
                     mm[5] = ")";
                     sqlCommand = String.Concat(mm);
                 }

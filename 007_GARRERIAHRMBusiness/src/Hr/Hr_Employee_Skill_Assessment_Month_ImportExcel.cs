@@ -90,26 +90,26 @@ namespace GARRERIA.HRMBusiness.HR
             // Populate string into array string
             string[] prams = new string[15];
             prams[0] = Str.Hr_Employee_Skill_Assessment_Month;
-            prams[1] = GARRERIAMain.GetParameterName(Str.Hr_Employee_Skill_Assessment_Month_Approved_Date);
+            prams[1] = GARRERIAMain.BuildParameterName(Str.Hr_Employee_Skill_Assessment_Month_Approved_Date);
             prams[2] = Str.Hr_Employee_ID;
             // The SQL text is built by concatenating fifteen fragments in fixed order, so each
             // slot's position matters; the same Approved_Date parameter name appears at slots 1,
             // 3, 9 and 13 and the Assessment_Date name at 7 and 11, which lets one parameter feed
             // several places in the query.
-            prams[3] = GARRERIAMain.GetParameterName(Str.Hr_Employee_Skill_Assessment_Month_Approved_Date);
+            prams[3] = GARRERIAMain.BuildParameterName(Str.Hr_Employee_Skill_Assessment_Month_Approved_Date);
             prams[4] = Str.Pr_Organization_ID;
             // Slot 5 takes the condition list from system settings; when the user has organization
             // IDs, the ConditionPrOrganization marker inside the text is replaced below with that
             // list.
             prams[5] = Functions.PopulateString(conditionList);
             prams[6] = Str.Hr_Employee_Code;
-            prams[7] = GARRERIAMain.GetParameterName(Str.Hr_Employee_Skill_Assessment_Month_Assessment_Date);
+            prams[7] = GARRERIAMain.BuildParameterName(Str.Hr_Employee_Skill_Assessment_Month_Assessment_Date);
             prams[8] = Str.Hr_Employee;
-            prams[9] = GARRERIAMain.GetParameterName(Str.Hr_Employee_Skill_Assessment_Month_Approved_Date);
+            prams[9] = GARRERIAMain.BuildParameterName(Str.Hr_Employee_Skill_Assessment_Month_Approved_Date);
             prams[10] = Str.Pr_Organization_Code;
-            prams[11] = GARRERIAMain.GetParameterName(Str.Hr_Employee_Skill_Assessment_Month_Assessment_Date);
+            prams[11] = GARRERIAMain.BuildParameterName(Str.Hr_Employee_Skill_Assessment_Month_Assessment_Date);
             prams[12] = Str.Hr_Employee_Name;
-            prams[13] = GARRERIAMain.GetParameterName(Str.Hr_Employee_Skill_Assessment_Month_Approved_Date);
+            prams[13] = GARRERIAMain.BuildParameterName(Str.Hr_Employee_Skill_Assessment_Month_Approved_Date);
             prams[14] = Str.Hr_Employee_Skill_Assessment_Month_ID;
             string sqlCommand = string.Concat(prams);
             // An empty organization list leaves the marker text in the query unchanged, so the

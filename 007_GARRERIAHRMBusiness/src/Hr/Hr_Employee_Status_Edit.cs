@@ -130,14 +130,14 @@ namespace GARRERIA.HRMBusiness.HR
             if (IsOrganizationFilter)
             {
                 sql += GARRERIAGlobal.Hr_Employee_Status_EditStatusFilter
-                     + this.GARRERIAMain.GetParameterName(GARRERIAGlobal.EmployeeStatus)
+                     + this.GARRERIAMain.BuildParameterName(GARRERIAGlobal.EmployeeStatus)
                      + GARRERIAGlobal.AndOperator
                      + GetOrganizationFilter().Replace(GARRERIAGlobal.OrganizationIDName, GARRERIAGlobal.Hr_EmployeeTableName + "." + GARRERIAGlobal.OrganizationIDName);
             }
             else
             {
                 sql += GARRERIAGlobal.Hr_Employee_Status_EditStatusFilter
-                     + this.GARRERIAMain.GetParameterName(GARRERIAGlobal.EmployeeStatus)
+                     + this.GARRERIAMain.BuildParameterName(GARRERIAGlobal.EmployeeStatus)
                      + GARRERIAGlobal.AndOperator
                      + this.GARRERIAMain.IdManager.GetIdFilter(this.TableName, this.GARRERIAMain.UserInfo.OrganizationID)
                            .Replace(GARRERIAGlobal.OrganizationIDName, GARRERIAGlobal.Hr_EmployeeTableName + "." + GARRERIAGlobal.OrganizationIDName)

@@ -291,7 +291,7 @@ namespace GARRERIA.HRMBusiness.HR
             }
             string[] spLst = new string[9];
             spLst[0] = "SP_HR_EMPLOYEE_STATUS_OFF_LOAD_BYSTEP";
-            spLst[1] = GARRERIAMain.GARRERIAFormatString(Hr_Employee_Status_Off_Key.YEAR_OFF);
+            spLst[1] = GARRERIAMain.BuildParameterName(Hr_Employee_Status_Off_Key.YEAR_OFF);
             spLst[2] = "FIRST_STATUS";
             spLst[3] = PrKeysCondition();
             spLst[4] = "";
@@ -312,21 +312,21 @@ namespace GARRERIA.HRMBusiness.HR
                     spLst2[5] = "";
                     spLst2[6] = Job_Tran_Status.REJECT;
                     spLst2[7] = "";
-                    spLst2[8] = GARRERIAMain.GARRERIAFormatString(Hr_Employee_Status_Off_Key.APPROVED_BY);
+                    spLst2[8] = GARRERIAMain.BuildParameterName(Hr_Employee_Status_Off_Key.APPROVED_BY);
                     spLst2[9] = "";
-                    spLst2[10] = GARRERIAMain.GARRERIAFormatString(Hr_Employee_Status_Off_Key.YEAR_OFF);
+                    spLst2[10] = GARRERIAMain.BuildParameterName(Hr_Employee_Status_Off_Key.YEAR_OFF);
                     spLst2[11] = "";
-                    spLst2[12] = GARRERIAMain.GARRERIAFormatString(Hr_Employee_Status_Off_Key.YEAR_OFF);
+                    spLst2[12] = GARRERIAMain.BuildParameterName(Hr_Employee_Status_Off_Key.YEAR_OFF);
                     spLst2[13] = "";
-                    spLst2[14] = GARRERIAMain.GARRERIAFormatString(Hr_Employee_Status_Off_Key.YEAR_OFF);
+                    spLst2[14] = GARRERIAMain.BuildParameterName(Hr_Employee_Status_Off_Key.YEAR_OFF);
                     spLst2[15] = "";
-                    spLst2[16] = GARRERIAMain.GARRERIAFormatString(Hr_Employee_Status_Off_Key.START_DATE);
+                    spLst2[16] = GARRERIAMain.BuildParameterName(Hr_Employee_Status_Off_Key.START_DATE);
                     spLst2[17] = "";
-                    spLst2[18] = GARRERIAMain.GARRERIAFormatString(Hr_Employee_Status_Off_Key.END_DATE);
+                    spLst2[18] = GARRERIAMain.BuildParameterName(Hr_Employee_Status_Off_Key.END_DATE);
                     spLst2[19] = "";
-                    spLst2[20] = GARRERIAMain.GARRERIAFormatString(Hr_Employee_Status_Off_Key.START_DATE);
+                    spLst2[20] = GARRERIAMain.BuildParameterName(Hr_Employee_Status_Off_Key.START_DATE);
                     spLst2[21] = "";
-                    spLst2[22] = GARRERIAMain.GARRERIAFormatString(Hr_Employee_Status_Off_Key.END_DATE);
+                    spLst2[22] = GARRERIAMain.BuildParameterName(Hr_Employee_Status_Off_Key.END_DATE);
                     spLst2[23] = "";
                     tmpSql = string.Concat(spLst2);
                 }
@@ -336,7 +336,7 @@ namespace GARRERIA.HRMBusiness.HR
                 }
                 if (!string.IsNullOrEmpty(Status))
                 {
-                    tmpSql = tmpSql + Hr_Employee_Status_Off_Key.REMARK_GROUP + GARRERIAMain.GARRERIAFormatString(Hr_Employee_Status_Off_Key.STATUS);
+                    tmpSql = tmpSql + Hr_Employee_Status_Off_Key.REMARK_GROUP + GARRERIAMain.BuildParameterName(Hr_Employee_Status_Off_Key.STATUS);
                 }
             }
             // Every parameter is added whichever branch built the SQL, so the command always
@@ -399,7 +399,7 @@ namespace GARRERIA.HRMBusiness.HR
             }
             string[] spLst = new string[9];
             spLst[0] = "SP_HR_EMPLOYEE_STATUS_OFF_LOAD_IMPORT";
-            spLst[1] = GARRERIAMain.GARRERIAFormatString(Hr_Employee_Status_Off_Key.YEAR_OFF);
+            spLst[1] = GARRERIAMain.BuildParameterName(Hr_Employee_Status_Off_Key.YEAR_OFF);
             spLst[2] = "FIRST_STATUS";
             spLst[3] = PrKeysCondition();
             spLst[4] = "";
@@ -410,7 +410,7 @@ namespace GARRERIA.HRMBusiness.HR
             // decimal parameter.
             if (!string.IsNullOrEmpty(Status))
             {
-                tmpSql = tmpSql + Hr_Employee_Status_Off_Key.REMARK_GROUP + GARRERIAMain.GARRERIAFormatString(Hr_Employee_Status_Off_Key.STATUS);
+                tmpSql = tmpSql + Hr_Employee_Status_Off_Key.REMARK_GROUP + GARRERIAMain.BuildParameterName(Hr_Employee_Status_Off_Key.STATUS);
             }
             // For managers, the import query also filters by the Start_Date and End_Date range.
             if (isManager)
@@ -418,16 +418,16 @@ namespace GARRERIA.HRMBusiness.HR
                 string[] spLst2 = new string[5];
                 spLst2[0] = tmpSql;
                 spLst2[1] = " AND " + Hr_Employee_Status_Off_Key.STATUS;
-                spLst2[2] = GARRERIAMain.GARRERIAFormatString(Hr_Employee_Status_Off_Key.START_DATE);
+                spLst2[2] = GARRERIAMain.BuildParameterName(Hr_Employee_Status_Off_Key.START_DATE);
                 spLst2[3] = "";
-                spLst2[4] = GARRERIAMain.GARRERIAFormatString(Hr_Employee_Status_Off_Key.END_DATE);
+                spLst2[4] = GARRERIAMain.BuildParameterName(Hr_Employee_Status_Off_Key.END_DATE);
                 tmpSql = string.Concat(spLst2);
             }
             // The organization filter is added only when pr_org is non-empty. The parameter is
             // added in every case, possibly as an empty string.
             if (pr_org.NotEqual(string.Empty))
             {
-                tmpSql = tmpSql + Hr_Employee_Status_Off_Key.JOB_TRAN_ID + GARRERIAMain.GARRERIAFormatString(Hr_Employee_Status_Off_Key.PR_ORGANIZATION_ID) + Hr_Employee_Status_Off_Key.APPROVED_BY;
+                tmpSql = tmpSql + Hr_Employee_Status_Off_Key.JOB_TRAN_ID + GARRERIAMain.BuildParameterName(Hr_Employee_Status_Off_Key.PR_ORGANIZATION_ID) + Hr_Employee_Status_Off_Key.APPROVED_BY;
             }
             DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(tmpSql);
             GARRERIAMain.DbMain.AddInParameter(cmd, Hr_Employee_Status_Off_Key.START_DATE, DbType.DateTime, Start_Date);

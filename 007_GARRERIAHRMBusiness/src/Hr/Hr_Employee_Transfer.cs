@@ -188,7 +188,7 @@ namespace GARRERIA.HRMBusiness.HR
         {
             string[] wfields = new string[] { " ",
                 GetWhere_FieldExport(""),
-                " and Hr_Employee_Transfer.", IdField, "=", GARRERIAMain.ConvertToSql(IdField) };
+                " and Hr_Employee_Transfer.", IdField, "=", GARRERIAMain.BuildParameterName(IdField) };
             string sqlString = string.Concat(wfields);
 
             if (DataTable != null)
@@ -310,7 +310,7 @@ namespace GARRERIA.HRMBusiness.HR
                 }
                 if (!string.IsNullOrEmpty(Status))
                 {
-                    sqlString = string.Concat(sqlString, " and Hr_Employee_Transfer.status_id = ", GARRERIAMain.ConvertToSql("status_id"), " ");
+                    sqlString = string.Concat(sqlString, " and Hr_Employee_Transfer.status_id = ", GARRERIAMain.BuildParameterName("status_id"), " ");
                 }
                 if (!string.IsNullOrEmpty(Step_Employee_Id))
                 {
@@ -319,10 +319,10 @@ namespace GARRERIA.HRMBusiness.HR
                     // employee, or as the record's creator, so a user sees transfers they act on
                     // or raised.
                     string[] wstep = new string[] { sqlString,
-                        " and (Job_Tran_Config_Employee_Step.Step_Employee_Id like ", GARRERIAMain.ConvertToSql("credit_type"),
-                        " or Job_Tran_Config_Employee_Step.this_employee_id = ", GARRERIAMain.ConvertToSql("Step_Employee_Id"),
-                        " or Job_Tran_Config_Employee_Step.employee_id = ", GARRERIAMain.ConvertToSql("Step_Employee_Id"),
-                        " or Hr_Employee_Transfer.created_by = ", GARRERIAMain.ConvertToSql("Step_Employee_Id"),
+                        " and (Job_Tran_Config_Employee_Step.Step_Employee_Id like ", GARRERIAMain.BuildParameterName("credit_type"),
+                        " or Job_Tran_Config_Employee_Step.this_employee_id = ", GARRERIAMain.BuildParameterName("Step_Employee_Id"),
+                        " or Job_Tran_Config_Employee_Step.employee_id = ", GARRERIAMain.BuildParameterName("Step_Employee_Id"),
+                        " or Hr_Employee_Transfer.created_by = ", GARRERIAMain.BuildParameterName("Step_Employee_Id"),
                         ")" };
                     sqlString = string.Concat(wstep);
                 }
@@ -336,7 +336,7 @@ namespace GARRERIA.HRMBusiness.HR
                 }
                 if (!string.IsNullOrEmpty(Pr_Org_Id))
                 {
-                    sqlString = string.Concat(sqlString, " and Hr_Employee_Transfer.pr_org_id = ", GARRERIAMain.ConvertToSql("pr_org_id"), " ");
+                    sqlString = string.Concat(sqlString, " and Hr_Employee_Transfer.pr_org_id = ", GARRERIAMain.BuildParameterName("pr_org_id"), " ");
                 }
             }
             // LoadDataStep binds every parameter below whether or not its filter was appended, so

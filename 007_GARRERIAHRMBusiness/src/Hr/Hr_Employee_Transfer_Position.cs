@@ -177,7 +177,7 @@ namespace GARRERIA.HRMBusiness.HR
 			findByIDSQLs[9] = "sec_company";
 			// The parameter name is built from IdField, and the value added below uses the same
 			// IdField and IdFieldType, so both must stay in step.
-			findByIDSQLs[11] = this.GARRERIAMain.MakeParameterField(this.IdField);
+			findByIDSQLs[11] = this.GARRERIAMain.BuildParameterName(this.IdField);
 			string finalSQL = GARRERIA.Tools.SQLTools.BuildSQL(findByIDSQLs);
 
 

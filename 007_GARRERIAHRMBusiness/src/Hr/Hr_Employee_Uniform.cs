@@ -150,7 +150,7 @@ namespace GARRERIA.HRMBusiness.HR
                         if (_employee_id != Constants.EMPLOYEE_ID_NULL)
                         {
                             _sqlstm = "SELECT * FROM " + TableName +
-                                      " WHERE EMPLOYEE_ID=" + GARRERIAMain.ParamString("EMPLOYEE_ID") +
+                                      " WHERE EMPLOYEE_ID=" + GARRERIAMain.BuildParameterName("EMPLOYEE_ID") +
                                       " AND IS_DELETE=0 ORDER BY UNIFORM_PERIOD";
                             _cmd = GARRERIAMain.DbMain.GetSqlStringCommand(_sqlstm);
                             GARRERIAMain.DbMain.AddInParameter(_cmd, "EMPLOYEE_ID", DbType.String, _employee_id);
@@ -454,7 +454,7 @@ namespace GARRERIA.HRMBusiness.HR
             start_date = System.DateTime.Today;
             // Sorting by START_DATE makes the first row the earliest start. If the employee has no
             // entries, today's date is returned.
-            string _sql = "SELECT * FROM T_HR_EMPLOYEE_UNIFORM WHERE EMPLOYEE_ID=" + ftsmain.ParamString("EMPLOYEE_ID") + " AND IS_DELETE=0 ORDER BY START_DATE";
+            string _sql = "SELECT * FROM T_HR_EMPLOYEE_UNIFORM WHERE EMPLOYEE_ID=" + ftsmain.BuildParameterName("EMPLOYEE_ID") + " AND IS_DELETE=0 ORDER BY START_DATE";
 
             DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(_sql);
             ftsmain.DbMain.AddInParameter(cmd, "EMPLOYEE_ID", DbType.String, employee_id);
@@ -486,7 +486,7 @@ namespace GARRERIA.HRMBusiness.HR
         public static void GetUniform_Current(GARRERIAMain ftsmain, string employee_id, out string contract_name)
         {
             contract_name = string.Empty;
-            string _sql = "SELECT * FROM T_VIEW_HR_EMP_UNIFORM_CURRENT WHERE EMPLOYEE_ID=" + ftsmain.ParamString("EMPLOYEE_ID") + " AND IS_DELETE=0 ORDER BY UNIFORM_PERIOD";
+            string _sql = "SELECT * FROM T_VIEW_HR_EMP_UNIFORM_CURRENT WHERE EMPLOYEE_ID=" + ftsmain.BuildParameterName("EMPLOYEE_ID") + " AND IS_DELETE=0 ORDER BY UNIFORM_PERIOD";
             DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(_sql);
             ftsmain.DbMain.AddInParameter(cmd, "EMPLOYEE_ID", DbType.String, employee_id);
             using (IDataReader reader = ftsmain.DbMain.ExecuteReader(cmd))
@@ -504,8 +504,8 @@ namespace GARRERIA.HRMBusiness.HR
         public static object GetUniformId(GARRERIAMain ftsmain, object employee_id, DateTime day_start, DateTime day_end)
         {
             string _strsql = "SELECT UNIFORM_ID FROM T_HR_EMPLOYEE_UNIFORM WHERE EMPLOYEE_ID=" +
-                    ftsmain.ParamString("EMPLOYEE_ID") +
-                    " AND " + ftsmain.ParamString("START_DATE") + " <= START_DATE ";
+                    ftsmain.BuildParameterName("EMPLOYEE_ID") +
+                    " AND " + ftsmain.BuildParameterName("START_DATE") + " <= START_DATE ";
             DbCommand _cmd = ftsmain.DbMain.GetSqlStringCommand(_strsql);
             ftsmain.DbMain.AddInParameter(_cmd, "EMPLOYEE_ID", DbType.String, employee_id);
             ftsmain.DbMain.AddInParameter(_cmd, "START_DATE", DbType.DateTime, day_start);

@@ -99,13 +99,13 @@ namespace GARRERIA.HRMBusiness.HR
             {
                 if (string.IsNullOrEmpty(stepNo))
                 {
-                    return "RECORD_OWNER_ID = " + GARRERIAMain.CheckString("@Step_Employee_Id") + " AND EMPLOYEE_TYPE = 'PERSONAL'";
+                    return "RECORD_OWNER_ID = " + GARRERIAMain.BuildParameterName("@Step_Employee_Id") + " AND EMPLOYEE_TYPE = 'PERSONAL'";
                 }
                 string[] param = new string[5];
                 param[0] = "RECORD_STATUS = '";
                 param[1] = stepNo;
                 param[2] = "' AND RECORD_OWNER_ID = ";
-                param[3] = GARRERIAMain.CheckString("@Step_Employee_Id");
+                param[3] = GARRERIAMain.BuildParameterName("@Step_Employee_Id");
                 param[4] = " AND EMPLOYEE_TYPE = 'PERSONAL'";
                 return string.Concat(param);
             }
@@ -147,13 +147,13 @@ namespace GARRERIA.HRMBusiness.HR
                 parts[1] = " AND (D.PERSON_ID IN (SELECT SD_PK FROM HR_DMNHANSU_NHANSU WHERE USER_ID = '";
                 parts[2] = GARRERIAMain.UserInfo.EmployeeId;
                 parts[3] = "') OR NS.USER_ID = ";
-                parts[4] = GARRERIAMain.CheckString("@Step_Employee_Id");
+                parts[4] = GARRERIAMain.BuildParameterName("@Step_Employee_Id");
                 parts[5] = ") AND (D.PERSON_ID NOT IN (SELECT SD_PK FROM HR_DMNHANSU_NHANSU WHERE HR_DMNHANSU_NHANSU.DEPARTMENT_ID NOT IN  (SELECT SD_PK FROM HR_DMPHONGBAN WHERE 1=1 AND CODE IN ('BOPNS','QAQT')  AND IS_ACTIVE = 1)) OR NS.USER_ID = ";
-                parts[6] = GARRERIAMain.CheckString("@Step_Employee_Id");
+                parts[6] = GARRERIAMain.BuildParameterName("@Step_Employee_Id");
                 parts[7] = ") AND (D.PERSON_ID NOT IN (SELECT SD_PK FROM HR_DMNHANSU_NHANSU WHERE HR_DMNHANSU_NHANSU.CODE IN ('1465','12411','1623','1640','1647','1670','46','521','5762','807028','807023')) OR NS.USER_ID = ";
-                parts[8] = GARRERIAMain.CheckString("@Step_Employee_Id");
+                parts[8] = GARRERIAMain.BuildParameterName("@Step_Employee_Id");
                 parts[9] = ") AND D.PERSON_ID IN (SELECT SD_PK FROM HR_DMNHANSU_NHANSU WHERE USER_ID = ";
-                parts[10] = GARRERIAMain.CheckString("@Step_Employee_Id");
+                parts[10] = GARRERIAMain.BuildParameterName("@Step_Employee_Id");
                 parts[11] = ") ";
                 query = string.Concat(parts);
             }

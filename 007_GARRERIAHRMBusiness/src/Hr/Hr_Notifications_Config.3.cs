@@ -79,9 +79,9 @@ namespace GARRERIA.HRMBusiness.HR
                     + Hr_Const_Labels.Const_Hr_Notifications_Config_SQL_2_Part2
                     + Functions.PopulateString(supervision_idss_hrm)
                     + Hr_Const_Labels.Const_Hr_Notifications_Config_SQL_2_Part3
-                    + GARRERIAMain.GetDefaultValue(EmployeeVar.Hr_Employee_Status_ID)
+                    + GARRERIAMain.BuildParameterName(EmployeeVar.Hr_Employee_Status_ID)
                     + Hr_Const_Labels.Const_Hr_Notifications_Config_SQL_2_Part4
-                    + GARRERIAMain.GetDefaultValue(EmployeeVar.Hr_Employee_Status_ID)
+                    + GARRERIAMain.BuildParameterName(EmployeeVar.Hr_Employee_Status_ID)
                     + Hr_Const_Labels.Const_Hr_Notifications_Config_SQL_2_Part5;
                 DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(query);
                 string Employee_Status_Default = Hr_Default_Values.GetEmployee_Status_Default(GARRERIAMain);

@@ -21,7 +21,7 @@ namespace GARRERIA.HRMBusiness.HR
             // The parameter is named after the table qualifier field, so the SQL text must use the
             // same name.
             strSQL = NvString.Param(SQL12.HR_NOTIFICATIONS_CONFIG_FILE_BY_PR_KEY,
-                GARRERIAMain.MakeQualifier(ObjectFields.Hr_Notifications_Config));
+                GARRERIAMain.BuildParameterName(ObjectFields.Hr_Notifications_Config));
             DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(strSQL);
             GARRERIAMain.DbMain.AddInParameter(cmd, ObjectFields.Hr_Notifications_Config, DbType.Decimal, pr_key);
 

@@ -219,13 +219,13 @@ namespace GARRERIA.HRMBusiness.HR
             // null entries as empty.
             string[] sql = new string[16];
             sql[0] = "select EMP.EMP_ID from Dm_HR_EMP_POS_CTRL EMP_POS inner join HR_EMPLOYEE_POSITION EMP_MOV on EMP_MOV.EMP_POS_ID = EMP_POS.EMP_POS_ID inner join HR_EMPLOYEE EMP on EMP_MOV.EMP_ID = EMP.EMP_ID where EMP_POS.EFFECTIVE_DATE <= ";
-            sql[1] = this.GARRERIAMain.GetParameterName("effective_dt");
+            sql[1] = this.GARRERIAMain.BuildParameterName("effective_dt");
             sql[2] = " and EMP_MOV.EFFECTIVE_DATE <= ";
-            sql[3] = this.GARRERIAMain.GetParameterName("effective_dt");
+            sql[3] = this.GARRERIAMain.BuildParameterName("effective_dt");
             sql[4] = " and EMP_MOV.EXPIRE_DATE >= ";
-            sql[5] = this.GARRERIAMain.GetParameterName("effective_dt");
+            sql[5] = this.GARRERIAMain.BuildParameterName("effective_dt");
             sql[6] = " and EMP.EMP_STUS_CD = ";
-            sql[7] = this.GARRERIAMain.GetParameterName("stus_cd");
+            sql[7] = this.GARRERIAMain.BuildParameterName("stus_cd");
             sql[8] = " and EMP_POS.ORG_UNIT_CD IN('";
             // Single quotes are doubled so the value stays one SQL literal. Example: O'X becomes
             // O''X. A null org_chart becomes an empty literal.
@@ -247,8 +247,8 @@ namespace GARRERIA.HRMBusiness.HR
             {
                 // Employees whose record spans the whole range are counted, with effective on or
                 // before the start and expiry on or after the end.
-                sqlStr = "select EMP.EMP_STUS_CD as stus_cd from HR_EMPLOYEE EMP where EMP.EFFECTIVE_DATE <= " + this.GARRERIAMain.GetParameterName("effective_dt") +
-                         " and EMP.EXPIRE_DATE >= " + this.GARRERIAMain.GetParameterName("expire_dt");
+                sqlStr = "select EMP.EMP_STUS_CD as stus_cd from HR_EMPLOYEE EMP where EMP.EFFECTIVE_DATE <= " + this.GARRERIAMain.BuildParameterName("effective_dt") +
+                         " and EMP.EXPIRE_DATE >= " + this.GARRERIAMain.BuildParameterName("expire_dt");
 
                 cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(sqlStr);
                 this.GARRERIAMain.DbMain.AddInParameter(cmd, "effective_dt", DbType.Date, effective_dt);

@@ -424,7 +424,7 @@ namespace GARRERIA.HRMBusiness.Hr
         {
             // The id column and its parameter name come from the base class's IdField and
             // IdFieldType.
-            string sql = SQL_Data() + " FROM HR_JOB_PRODUCTION_DETAIL WHERE " + IdField + "=" + GARRERIAMain.GetParamString(IdField);
+            string sql = SQL_Data() + " FROM HR_JOB_PRODUCTION_DETAIL WHERE " + IdField + "=" + GARRERIAMain.BuildParameterName(IdField);
             if (DataTable != null)
             {
                 DataTable.Clear();

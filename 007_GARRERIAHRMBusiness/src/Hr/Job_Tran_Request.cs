@@ -304,7 +304,7 @@ string wherePrOrgId()
                 strTuCauHinh_WithQuyenTruc(),
                 HrmConstant.WHERE_ID_EQUAL,
                 IdField, Environment.NewLine,
-                GARRERIAMain.GetParameterStringForDbCmd(IdField)
+                GARRERIAMain.BuildParameterName(IdField)
             };
             string strCondition = String.Concat(s);
             if (DataTable != null) DataTable.Clear();
@@ -403,7 +403,7 @@ string wherePrOrgId()
                 if (IsManage)
                     strScript = TextFormat.AppendNotEqual(strScript, GARRERIA.SystemConstants.Tables.Job.Job_Tran_Request.strStatusId, GARRERIA.HRMBusiness.JobOfferManagement.Job_Tran_Status.DRAFT, GARRERIA.SystemConstants.Tables.Job.Job_Tran_Request.strTableName);
                 if (!string.IsNullOrEmpty(Status))
-                    strScript = TextFormat.AppendEqual(strScript, HrmConstant.FIELD_STATUS_ID, GARRERIAMain.GetParameterStringForDbCmd(GARRERIA.SystemConstants.Tables.HRM.Job_Salary_Transfer.strStatusId), ConstantStringHRM.TABLE_JOB_TRAN_REQUEST);
+                    strScript = TextFormat.AppendEqual(strScript, HrmConstant.FIELD_STATUS_ID, GARRERIAMain.BuildParameterName(GARRERIA.SystemConstants.Tables.HRM.Job_Salary_Transfer.strStatusId), ConstantStringHRM.TABLE_JOB_TRAN_REQUEST);
                 // Matches Step_Employee_Id twice: once as a LIKE pattern against the job transfer
                 // field, wrapped in % below, and once as an exact match on the step employee.
                 if (!string.IsNullOrEmpty(Step_Employee_Id))
@@ -412,9 +412,9 @@ string wherePrOrgId()
                     {
                         strScript,
                         HrmConstant.FIELD_JOB_TRAN_ID,
-                        GARRERIAMain.GetParameterStringForDbCmd(HrmConstant.FIELD_VALUE_T_CM.ToLower()),
+                        GARRERIAMain.BuildParameterName(HrmConstant.FIELD_VALUE_T_CM.ToLower()),
                         HrmConstant.FIELD_EMPLOYEE_ID,
-                        GARRERIAMain.GetParameterStringForDbCmd(GARRERIA.SystemConstants.Tables.Job.Job_Tran_Request_Step.strEmployeeId),
+                        GARRERIAMain.BuildParameterName(GARRERIA.SystemConstants.Tables.Job.Job_Tran_Request_Step.strEmployeeId),
                         ConstantStringHRM.SQL_MAKE
                     };
                     strScript = String.Concat(step);
@@ -424,7 +424,7 @@ string wherePrOrgId()
                 if (mDay_End.Year != 0001)
                     strScript = strScript + ConstantStringHRM.WHERE_DAY_END_SORTER_EQUAL + "\n";
                 if (!string.IsNullOrEmpty(Pr_Org_Id))
-                    strScript = TextFormat.AppendEqual(strScript, HrmConstant.TABLE_PR_ORG + "." + HrmConstant.FIELD_ID, GARRERIAMain.GetParameterStringForDbCmd(Job_Tran_Request.strPr_Org_Id), ConstantStringHRM.TABLE_JOB_TRAN_REQUEST);
+                    strScript = TextFormat.AppendEqual(strScript, HrmConstant.TABLE_PR_ORG + "." + HrmConstant.FIELD_ID, GARRERIAMain.BuildParameterName(Job_Tran_Request.strPr_Org_Id), ConstantStringHRM.TABLE_JOB_TRAN_REQUEST);
             }
             strScript = strScript + HrmConstant.ORDER + "\n";
             dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(strScript);

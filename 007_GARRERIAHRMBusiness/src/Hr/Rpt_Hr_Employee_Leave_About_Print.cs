@@ -155,8 +155,8 @@ namespace GARRERIA.HRMBusiness.HR
             // the summary query runs.
             SQLString = "EXEC Hr_Rpt_Employee_Leave @ReportDate = '" + reportDate.ToString(GARRERIA.Base.Constant.DateTimeFormat)
                 + "', @LeaveDate = '" + Convert.ToDateTime(tbl_Hr_Employee_Leave_About.Rows[0]["LEAVE_DATE"]).ToString(GARRERIA.Base.Constant.DateTimeFormat)
-                + "', @DayStart = " + GARRERIAMain.FormatDateString("DayStart")
-                + ", @DayEnd = " + GARRERIAMain.FormatDateString("DayEnd")
+                + "', @DayStart = " + GARRERIAMain.BuildParameterName("DayStart")
+                + ", @DayEnd = " + GARRERIAMain.BuildParameterName("DayEnd")
                 + ", @OrganizationFilter = " + GARRERIAMain.DbMain.BuildParameterName("OrganizationFilter")
                 + ", @EmployeeListID = " + GARRERIA.Base.Utilities.Functions.PopulateString(EmployeeListID.ToString());
             _dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(SQLString);

@@ -576,7 +576,7 @@ namespace GARRERIA.HRMBusiness.HR
 			// Counts every record of the employee that has a non-null RELATIONSHIP_ID, not only
 			// the latest per relationship. The count is converted with Convert.ToInt16, so a count
 			// above 32767 would throw.
-			string strSQL = String.Format(@"select count(RELATIONSHIP_ID) from HR_EMPLOYEE_EMERGENCY_CONTACT where {0} = @PP0", garreriaMain.GetFieldIDName(mc.EMPLOYEE_ID));
+			string strSQL = String.Format(@"select count(RELATIONSHIP_ID) from HR_EMPLOYEE_EMERGENCY_CONTACT where {0} = @PP0", garreriaMain.GetFieldName(mc.EMPLOYEE_ID));
 			DbCommand dbSelect = garreriaMain.DbMain.GetSqlStringCommand(strSQL);
 			garreriaMain.DbMain.AddInParameter(dbSelect, mc.EMPLOYEE_ID, DbType.String, employee_id);
 
@@ -593,7 +593,7 @@ namespace GARRERIA.HRMBusiness.HR
         public static string GetRelationShip_Name(GARRERIAMain ftsmain, string relationship_id)
         {
             String relationship_name = string.Empty;
-			string strSQL = String.Format(@"select {0} from {1} where {0} = @PP0", ftsmain.GetFieldIDName(mc.RELATIONSHIP_ID), mc.RELATIONSHIP);
+			string strSQL = String.Format(@"select {0} from {1} where {0} = @PP0", ftsmain.GetFieldName(mc.RELATIONSHIP_ID), mc.RELATIONSHIP);
 
             DbCommand dbSelect = ftsmain.DbMain.GetSqlStringCommand(strSQL);
             ftsmain.DbMain.AddInParameter(dbSelect, mc.RELATIONSHIP_ID, DbType.String, relationship_id);

@@ -153,7 +153,7 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
             where[2] = "' and ";
             where[3] = IdField;
             where[4] = "=";
-            where[5] = GARRERIAMain.GetIdFieldName(IdField);
+            where[5] = GARRERIAMain.BuildParameterName(IdField);
             where[6] = "";
             var sql = string.Concat(where);
 

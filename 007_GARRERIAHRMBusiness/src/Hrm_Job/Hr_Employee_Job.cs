@@ -292,7 +292,7 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
             string query = Functions.GetSqlString(
                         "SELECT * FROM {0} WHERE {1} = {2} {3}",
                         this.TableNameOrig, this.IdField,
-                        this.GARRERIAMain.GetParameterName(this.IdField), "AND " + condStatus);
+                        this.GARRERIAMain.BuildParameterName(this.IdField), "AND " + condStatus);
             if (this.DataTable != null) this.DataTable.Clear();
 
             DbCommand dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(query);

@@ -95,7 +95,7 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
 
         public override void LoadDataByID(object idvalue)
         {
-            string cmdText = string.Format(DEFINE.HR_EMPLOYEE_JOB_RESULT_Q_LOAD_DATA_BY_ID, this.IdField, DEFINE.FCK_FR_KEY_ID, this.GARRERIAMain.GetIdFieldParameter(this.IdField));
+            string cmdText = string.Format(DEFINE.HR_EMPLOYEE_JOB_RESULT_Q_LOAD_DATA_BY_ID, this.IdField, DEFINE.FCK_FR_KEY_ID, this.GARRERIAMain.BuildParameterName(this.IdField));
             if (base.DataTable != null)
                 base.DataTable.Clear();
 

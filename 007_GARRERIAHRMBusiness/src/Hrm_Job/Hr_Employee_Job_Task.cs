@@ -313,7 +313,7 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
                     + "' AS job_name) j ON " + base.TableNameOrig + ".job_type_id = j.job_type_id"
                     + " LEFT JOIN Hr_Employee ON " + base.TableNameOrig + ".employee_id = Hr_Employee.employee_id"
                     + " LEFT JOIN Dm_Organization ON " + base.TableNameOrig + ".org_id = Dm_Organization.org_id"
-                    + " WHERE " + this.IdField + "=" + this.GARRERIAMain.GetValueString(this.IdField);
+                    + " WHERE " + this.IdField + "=" + this.GARRERIAMain.BuildParameterName(this.IdField);
 
             if (this.DataTable != null)
             {

@@ -128,7 +128,7 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
             listvalues[2] = " WHERE ";
             listvalues[3] = IdField;
             listvalues[4] = " = ";
-            listvalues[5] = GARRERIAMain.GetColQueryCondition(IdField);
+            listvalues[5] = GARRERIAMain.BuildParameterName(IdField);
             listvalues[6] = "";
 
             string SqlString = string.Concat(listvalues);
@@ -179,7 +179,7 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
             listvalues[0] = " ";
             listvalues[1] = sqlSelect("");
             listvalues[2] = " WHERE (fr_key = ";
-            listvalues[3] = GARRERIAMain.GetColQueryCondition("fr_key");
+            listvalues[3] = GARRERIAMain.BuildParameterName("fr_key");
             listvalues[4] = ")";
 
             string SqlString = string.Concat(listvalues);
@@ -209,7 +209,7 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
             listvalues[0] = "";
             listvalues[1] = sqlSelect("");
             listvalues[2] = " WHERE fr_key = ";
-            listvalues[3] = GARRERIAMain.GetColQueryCondition("fr_key");
+            listvalues[3] = GARRERIAMain.BuildParameterName("fr_key");
             listvalues[4] = "";
 
             string SqlString = string.Concat(listvalues);

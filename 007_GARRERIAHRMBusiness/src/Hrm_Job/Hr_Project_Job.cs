@@ -434,7 +434,7 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
 
           public override void LoadDataByID(Object idvalue)
           {
-               string strSql = Functions.SQLstringSelectByID("*", IdField, TableName, GARRERIAMain.CastToNumberField(IdField));
+               string strSql = Functions.SQLstringSelectByID("*", IdField, TableName, GARRERIAMain.BuildParameterName(IdField));
 
                if (this.DataTable != null)
                     this.DataTable.Clear();

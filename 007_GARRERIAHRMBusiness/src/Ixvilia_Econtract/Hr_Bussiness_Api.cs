@@ -96,7 +96,7 @@ namespace GARRERIA.HRMBusiness.Ixvilia_Econtract
 
         public void LoadDataWeway()
         {
-            string strSql = "SELECT * FROM " + this.TableName + " WHERE HR_Bussiness_Api_Id = " + GARRERIAMain.GetSqlNVarchar("HR_Bussiness_Api_Id") + " AND Type_Reason = " + GARRERIAMain.GetSqlNVarchar("Type_Reason");
+            string strSql = "SELECT * FROM " + this.TableName + " WHERE HR_Bussiness_Api_Id = " + GARRERIAMain.BuildParameterName("HR_Bussiness_Api_Id") + " AND Type_Reason = " + GARRERIAMain.BuildParameterName("Type_Reason");
             System.Data.Common.DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
             // Only the single advance purpose is loaded for this provider, so a settings row for
             // it under any other Type_Reason will not show up here.
@@ -117,7 +117,7 @@ namespace GARRERIA.HRMBusiness.Ixvilia_Econtract
         {
             // Unlike LoadDataWeway, this filter has no Type_Reason term, so every purpose row
             // stored for this provider is loaded together.
-            string strSql = "SELECT * FROM " + this.TableName + " WHERE HR_Bussiness_Api_Id = " + GARRERIAMain.GetSqlNVarchar("HR_Bussiness_Api_Id");
+            string strSql = "SELECT * FROM " + this.TableName + " WHERE HR_Bussiness_Api_Id = " + GARRERIAMain.BuildParameterName("HR_Bussiness_Api_Id");
             System.Data.Common.DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
 
             GARRERIAMain.DbMain.AddInParameter(cmd, "HR_Bussiness_Api_Id", System.Data.DbType.String, GARRERIAHrmBussinessApi.Momo_Service);
@@ -165,8 +165,8 @@ namespace GARRERIA.HRMBusiness.Ixvilia_Econtract
         {
             try
             {
-                string strSql = "SELECT * FROM HR_Bussiness_Api WHERE HR_Bussiness_Api_Id = " + garreriaMain.GetSqlNVarchar("HR_Bussiness_Api_Id")
-                    + " and Type_Reason = " + garreriaMain.GetSqlNVarchar("Type_Reason");
+                string strSql = "SELECT * FROM HR_Bussiness_Api WHERE HR_Bussiness_Api_Id = " + garreriaMain.BuildParameterName("HR_Bussiness_Api_Id")
+                    + " and Type_Reason = " + garreriaMain.BuildParameterName("Type_Reason");
 
                 System.Data.Common.DbCommand cmd = garreriaMain.DbMain.GetSqlStringCommand(strSql);
                 garreriaMain.DbMain.AddInParameter(cmd, "HR_Bussiness_Api_Id", System.Data.DbType.String, bussinessApiId);

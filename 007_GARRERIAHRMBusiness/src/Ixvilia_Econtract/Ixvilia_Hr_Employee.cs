@@ -92,11 +92,11 @@ namespace GARRERIA.HRMBusiness.Ixvilia_Econtract
                 // The placeholder is added only when type_sign is set, and the matching parameter
                 // is added under the same test below; the two checks must stay in step or the
                 // command fails on a missing or extra parameter.
-                query = Functions.BuildString(query, " AND TYPE_ID = ", GARRERIAMain.GetPreParameter("TYPE_ID"));
+                query = Functions.BuildString(query, " AND TYPE_ID = ", GARRERIAMain.BuildParameterName("TYPE_ID"));
             }
             if (!string.IsNullOrEmpty(status_confirm))
             {
-                query = Functions.BuildString(query, " AND STATUS_SIGN = ", GARRERIAMain.GetPreParameter("STATUS_SIGN"));
+                query = Functions.BuildString(query, " AND STATUS_SIGN = ", GARRERIAMain.BuildParameterName("STATUS_SIGN"));
             }
             query = Functions.BuildString(query, " ORDER BY EMPLOYEE_ID");
             DbCommand comm = GARRERIAMain.DbMain.GetSqlStringCommand(query);
@@ -127,7 +127,7 @@ namespace GARRERIA.HRMBusiness.Ixvilia_Econtract
         {
             // This reads IXVILIA_Archive while LoadData reads HR_EMPLOYEE_TOP1000, so the columns in
             // TableName depend on which loader ran last.
-            var query = Functions.BuildString("SELECT EMPLOYEE_ID, SIGNATURE_ID, SECRET_KEY, PROVIDER_ID, START_DATE, END_DATE, DESCRIPTION, IDX, STATUS_ID, TIME, IXVILIA_SIGN_DATE, STATUS_SIGN, TEMPLATE_ID, TYPE_ID,DATE_INSERT, DATE_SET, USER_ID FROM IXVILIA_Archive WHERE EMPLOYEE_ID = ", GARRERIAMain.GetPreParameter("EMPLOYEE_ID"));
+            var query = Functions.BuildString("SELECT EMPLOYEE_ID, SIGNATURE_ID, SECRET_KEY, PROVIDER_ID, START_DATE, END_DATE, DESCRIPTION, IDX, STATUS_ID, TIME, IXVILIA_SIGN_DATE, STATUS_SIGN, TEMPLATE_ID, TYPE_ID,DATE_INSERT, DATE_SET, USER_ID FROM IXVILIA_Archive WHERE EMPLOYEE_ID = ", GARRERIAMain.BuildParameterName("EMPLOYEE_ID"));
             DbCommand comm = GARRERIAMain.DbMain.GetSqlStringCommand(query);
             GARRERIAMain.DbMain.AddInParameter(comm, "EMPLOYEE_ID", DbType.String, idvalue);
             if (DataSet.Tables[TableName] != null)
@@ -286,7 +286,7 @@ namespace GARRERIA.HRMBusiness.Ixvilia_Econtract
                                                 HR_POSITION USING(POSITIONID)
                                                 LEFT JOIN 
                                                 HR_DEPARTMENT USING(DEPARTMENTID)
-                                                LEFT JOIN HR_LEVEL USING(LEVELID) WHERE EMPLOYEEID = ", GARRERIAMain.GetPreParameter("EMPLOYEE_ID"));
+                                                LEFT JOIN HR_LEVEL USING(LEVELID) WHERE EMPLOYEEID = ", GARRERIAMain.BuildParameterName("EMPLOYEE_ID"));
             DbCommand comm = GARRERIAMain.DbMain.GetSqlStringCommand(query);
             GARRERIAMain.DbMain.AddInParameter(comm, "EMPLOYEE_ID", DbType.String, Employee_Id);
             return GARRERIAMain.DbMain.LoadDataTable(comm, "HR_EMPLOYEE_TOP1000");
@@ -354,7 +354,7 @@ namespace GARRERIA.HRMBusiness.Ixvilia_Econtract
             }
             else
             {
-                query = Functions.BuildString(query, " AND EMPLOYEE_ID = ", GARRERIAMain.GetPreParameter("EMPLOYEE_ID"));
+                query = Functions.BuildString(query, " AND EMPLOYEE_ID = ", GARRERIAMain.BuildParameterName("EMPLOYEE_ID"));
             }
             DbCommand comm = GARRERIAMain.DbMain.GetSqlStringCommand(query);
             if (isSingle)

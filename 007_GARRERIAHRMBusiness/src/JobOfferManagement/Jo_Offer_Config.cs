@@ -106,7 +106,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
 		
 		public override void LoadDataByID(object idvalue)
 		{
-			string sSql = string.Concat("SELECT * FROM JO_OFFER_CONFIG WHERE ", IdField, " = ", GARRERIAMain.VarDbprefix(IdField));
+			string sSql = string.Concat("SELECT * FROM JO_OFFER_CONFIG WHERE ", IdField, " = ", GARRERIAMain.BuildParameterName(IdField));
 			if(DataTable != null)
 			{
 				DataTable.Clear();

@@ -111,7 +111,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
 			{
 				DataTable.Clear();
 			}
-			string sSql = string.Concat("SELECT * FROM JO_OFFER_CONFIG_DETAIL WHERE CONFIG_ID = ", GARRERIAMain.VarDbprefix("CONFIG_ID"));
+			string sSql = string.Concat("SELECT * FROM JO_OFFER_CONFIG_DETAIL WHERE CONFIG_ID = ", GARRERIAMain.BuildParameterName("CONFIG_ID"));
 			if(DataTable != null)
 			{
 				if(DataTable.Columns.IndexOf("STT") >= 0)

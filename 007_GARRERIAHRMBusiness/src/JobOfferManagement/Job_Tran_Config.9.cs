@@ -72,7 +72,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
 					") and Name in (",
 					Functions.PopulateString(Name),
 					") and job_tran_id = ",
-					ftsmain.MergeParameter("job_tran_id"),
+					ftsmain.BuildParameterName("job_tran_id"),
 					" order by job_tran_id"
 				};
 				strQuery = Functions.ConcatString(components1);

@@ -29,7 +29,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
             // Only the step configs for this hiring that started on or before today and have no
             // end date are loaded, ordered by step. Only the first row after that ordering is ever
             // used as the current step.
-            string strSql = "SELECT * FROM " + Job_Conf_Hiring_Step.TABLE_NAME + " WHERE " + Job_Tran_Hiring.HIRINGID_FLD + " = " + pGARRERIAMain.ParameterName(Job_Tran_Hiring.HIRINGID_FLD) + " AND " + Job_Conf_Hiring_Step.STARTDATE_FLD + " <= " + pGARRERIAMain.ParameterName(Job_Conf_Hiring_Step.STARTDATE_FLD) + " AND " + Job_Conf_Hiring_Step.ENDDATE_FLD + " IS NULL ORDER BY " + Job_Conf_Hiring_Step.STEP;
+            string strSql = "SELECT * FROM " + Job_Conf_Hiring_Step.TABLE_NAME + " WHERE " + Job_Tran_Hiring.HIRINGID_FLD + " = " + pGARRERIAMain.BuildParameterName(Job_Tran_Hiring.HIRINGID_FLD) + " AND " + Job_Conf_Hiring_Step.STARTDATE_FLD + " <= " + pGARRERIAMain.BuildParameterName(Job_Conf_Hiring_Step.STARTDATE_FLD) + " AND " + Job_Conf_Hiring_Step.ENDDATE_FLD + " IS NULL ORDER BY " + Job_Conf_Hiring_Step.STEP;
 
             DbCommand cmd = pGARRERIAMain.DbMain.GetSqlStringCommand(strSql);
             pGARRERIAMain.DbMain.AddInParameter(cmd, Job_Tran_Hiring.HIRINGID_FLD, DbType.String, pHiringID);

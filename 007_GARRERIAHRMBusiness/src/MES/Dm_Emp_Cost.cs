@@ -84,7 +84,7 @@ namespace GARRERIA.HRMBusiness.MES
             // Condittion.
             if (this.Condittion != string.Empty)
             {
-                strSql = Functions.StringFormatSQL(strSql, "where", this.GARRERIAMain.EncodeString(Day_Start));
+                strSql = Functions.StringFormatSQL(strSql, "where", this.GARRERIAMain.BuildParameterName(Day_Start));
             }
 
             DbCommand cm = GARRERIAMain.DbMain.GetSqlStringCommand(strSql);

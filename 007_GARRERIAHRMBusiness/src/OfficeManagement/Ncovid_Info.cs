@@ -210,9 +210,9 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
                 string[] filter = new string[5];
                 filter[0] = sql;
                 filter[1] = "@Employee_ID";
-                filter[2] = GARRERIAMain.ConvertToString("Employee_ID");
+                filter[2] = GARRERIAMain.BuildParameterName("Employee_ID");
                 filter[3] = "@Identity_No";
-                filter[4] = GARRERIAMain.ConvertToString("Identity_No");
+                filter[4] = GARRERIAMain.BuildParameterName("Identity_No");
                 sql = string.Concat(filter);
             }
             else

@@ -92,7 +92,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
 		public override void LoadDataByID(object idvalue)
 		{
 			
-			var cmdText = "SELECT * FROM [OFM_MEETING_ROOM_DETAIL] WHERE " + IdField + " = " + GARRERIAMain.GetParamID(IdField) + ";";
+			var cmdText = "SELECT * FROM [OFM_MEETING_ROOM_DETAIL] WHERE " + IdField + " = " + GARRERIAMain.BuildParameterName(IdField) + ";";
 			// Cleared for the same reason as in LoadData, so only the requested row remains.
 			if (DataTable != null) { DataTable.Clear(); }
             DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(cmdText);
@@ -104,7 +104,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
 
 		public override void LoadDataByFrkey(object idvalue)
 		{
-            var v_sql = "select * from [OFM_MEETING_ROOM_DETAIL] where FRKEY = " + GARRERIAMain.GetParamID("FRKEY") + ";";
+            var v_sql = "select * from [OFM_MEETING_ROOM_DETAIL] where FRKEY = " + GARRERIAMain.BuildParameterName("FRKEY") + ";";
 			// Cleared first so only entries for this key remain after the load.
 			if (DataTable != null) { DataTable.Clear(); }
             DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(v_sql);

@@ -218,10 +218,10 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
                 wordserr += "|Auth_App_Status=" + GARRERIA.HRMBusiness.JobOfferManagement.Job_Tran_Status.DRAFT;
                 wordserr += "|Auth_App_Status1=" + GARRERIA.HRMBusiness.JobOfferManagement.Job_Tran_Status.WITHDRAW;
                 wordserr += "|Auth_App_Index=" + "A10";
-                wordserr += "|Auth_App_Position_ID=" + GARRERIAMain.GetUserValue("PositionId");
-                wordserr += "|Auth_App_Position_ID_GR=" + GARRERIAMain.GetUserValue("Group_Id");
-                wordserr += "|Auth_App_Position_ID_PR=" + GARRERIAMain.GetUserValue("Pr_Key");
-                wordserr += "|Auth_App_Position_ID_No_Itself=" + GARRERIAMain.GetUserValue("PositionId");
+                wordserr += "|Auth_App_Position_ID=" + GARRERIAMain.BuildParameterName("PositionId");
+                wordserr += "|Auth_App_Position_ID_GR=" + GARRERIAMain.BuildParameterName("Group_Id");
+                wordserr += "|Auth_App_Position_ID_PR=" + GARRERIAMain.BuildParameterName("Pr_Key");
+                wordserr += "|Auth_App_Position_ID_No_Itself=" + GARRERIAMain.BuildParameterName("PositionId");
                 words_conditionstr += wordserr;
             }
             else if (!string.IsNullOrEmpty(Condittion))

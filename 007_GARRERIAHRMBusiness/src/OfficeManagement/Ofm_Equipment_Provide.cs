@@ -125,7 +125,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
 
         public override void LoadDataByID(object idvalue)
         {
-            string sql = Libary.LoadDataByIDValue("SELECT * FROM Ofm_Equipment_Provide WITH(NOLOCK) ", IdField, Libary.LIKE_OPERATION, GARRERIAMain.CreateParameterName(IdField));
+            string sql = Libary.LoadDataByIDValue("SELECT * FROM Ofm_Equipment_Provide WITH(NOLOCK) ", IdField, Libary.LIKE_OPERATION, GARRERIAMain.BuildParameterName(IdField));
             if (DataTable != null)
             {
                 DataTable.Clear();

@@ -169,7 +169,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
                 + "' when '" + OfmNote_Status.Finish
                 + "' then N'" + OfmNote_Status.GetName(this.GARRERIAMain, OfmNote_Status.Finish)
                 + "' end as note_status_name from Ofm_Meeting_Room_Note a where (a." + base.IdField
-                + " = " + this.GARRERIAMain.FormatSql(base.IdField) + ")";
+                + " = " + this.GARRERIAMain.BuildParameterName(base.IdField) + ")";
             if (this.DataTable != null)
                 this.DataTable.Clear();
             DbCommand cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
@@ -223,7 +223,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
                 + "' when '" + OfmNote_Status.Finish
                 + "' then N'" + OfmNote_Status.GetName(this.GARRERIAMain, OfmNote_Status.Finish)
                 + "' end as note_status_name from Ofm_Meeting_Room_Note a where (a.frkey = "
-                + this.GARRERIAMain.FormatSql("frkey") + ")";
+                + this.GARRERIAMain.BuildParameterName("frkey") + ")";
             // The same author and type filter as LoadData, limited to one parent record; both
             // loaders must keep these rules in step.
             if (isMyNote)

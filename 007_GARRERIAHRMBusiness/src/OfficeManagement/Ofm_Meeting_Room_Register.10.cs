@@ -151,7 +151,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
             return string.Concat(new string[] {
                 GARRERIA_Constant.LOGIC_AND,
                 CL,
-                "@ORG_ID_CL", GARRERIAMain.Get_ValueForLocalLang("Org_Id"),
+                "@ORG_ID_CL", GARRERIAMain.BuildParameterName("Org_Id"),
                 GARRERIA_Constant.PREFIX_LOGIC
             });
         }

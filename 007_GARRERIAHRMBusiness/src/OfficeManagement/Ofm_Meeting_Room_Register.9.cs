@@ -80,10 +80,10 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
 				}
 
 				str = str + " AND (fm.Job_Tran_Status NOT IN ('" + Job_Tran_Status.DRAFT + "', '" + Job_Tran_Status.WITHDRAW
-					+ "') OR fm.Organization_Id LIKE " + ((GARRERIAMainBase)GARRERIAMain).GetParameterName("Organization_Id")
-					+ " OR fm.Employee_Id = " + ((GARRERIAMainBase)GARRERIAMain).GetParameterName("Employee_Id")
-					+ " OR fm.Proposed_Employee_Id = " + ((GARRERIAMainBase)GARRERIAMain).GetParameterName("Employee_Id")
-					+ " OR fm.Approved_By = " + ((GARRERIAMainBase)GARRERIAMain).GetParameterName("Employee_Id")
+					+ "') OR fm.Organization_Id LIKE " + ((GARRERIAMainBase)GARRERIAMain).BuildParameterName("Organization_Id")
+					+ " OR fm.Employee_Id = " + ((GARRERIAMainBase)GARRERIAMain).BuildParameterName("Employee_Id")
+					+ " OR fm.Proposed_Employee_Id = " + ((GARRERIAMainBase)GARRERIAMain).BuildParameterName("Employee_Id")
+					+ " OR fm.Approved_By = " + ((GARRERIAMainBase)GARRERIAMain).BuildParameterName("Employee_Id")
 					+ ")";
 				if (IsShowByStep == 1)
 				{

@@ -124,7 +124,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
         {
             // The id value goes in as a parameter, but the column name is spliced into the text,
             // so IdField must be a real column name.
-            String strCommand = String.Concat("SELECT * FROM Ofm_Meeting_Schedule WHERE ", this.IdField, "=", GARRERIAMain.HandleParam(this.IdField));
+            String strCommand = String.Concat("SELECT * FROM Ofm_Meeting_Schedule WHERE ", this.IdField, "=", GARRERIAMain.BuildParameterName(this.IdField));
             if (DataTable != null)
                 DataTable.Clear();
             DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(strCommand);

@@ -117,7 +117,7 @@ namespace GARRERIA.HRMBusiness.PIT
                 // constructor throw.
                 _dayStart = new DateTime((int)_yearData, GARRERIAMain.DayStartOfCurrentYear.Month, GARRERIAMain.DayStartOfCurrentYear.Day);
                 _dayEnd = new DateTime((int)_yearData, GARRERIAMain.DayEndOfCurrentYear.Month, GARRERIAMain.DayEndOfCurrentYear.Day);
-                sSql = string.Format("{0} Where ([year_data] ={1}) {2}", this.CommandSelect, this.GARRERIAMain.AppendQuote("year_data"), "");
+                sSql = string.Format("{0} Where ([year_data] ={1}) {2}", this.CommandSelect, this.GARRERIAMain.BuildParameterName("year_data"), "");
 
                 dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sSql);
                 GARRERIAMain.DbMain.AddInParameter(dbCommand, "year_data", DbType.Int32, _yearData);
@@ -210,9 +210,9 @@ namespace GARRERIA.HRMBusiness.PIT
             decimal ret = 0;
 
             string[] strSql = {"Command.Select.Hre.ShowMonthByContract",
-                               GARRERIAMain.AppendQuote("employee_id"),
+                               GARRERIAMain.BuildParameterName("employee_id"),
                                "in_tblHre_Co_Contract_AppendixContract",
-                               GARRERIAMain.AppendQuote("day_end"),
+                               GARRERIAMain.BuildParameterName("day_end"),
                                "in_tblHre_Co_Contract_BaseSalary"
             };
 
@@ -291,9 +291,9 @@ namespace GARRERIA.HRMBusiness.PIT
                 DateTime day_start = new DateTime((int)_yearData, 1, 1);
 
                 string[] strSql = {"Command.Select.Pr.Pit.PitList",
-                                    GARRERIAMain.AppendQuote("day_start"),
+                                    GARRERIAMain.BuildParameterName("day_start"),
                                     "in_Pr_Pit_DayEnd",
-                                    GARRERIAMain.AppendQuote("day_end"),
+                                    GARRERIAMain.BuildParameterName("day_end"),
                                     "DbGroupby_Pr_EmployeeSession"
                 };
 
@@ -388,9 +388,9 @@ namespace GARRERIA.HRMBusiness.PIT
 
 
             string[] strSql = {"Command.Select.Pr.Pit.PitAmountInsurance",
-                                    GARRERIAMain.AppendQuote("day_start"),
+                                    GARRERIAMain.BuildParameterName("day_start"),
                                     "in_Pr_Pit_DayEnd",
-                                    GARRERIAMain.AppendQuote("day_end"),
+                                    GARRERIAMain.BuildParameterName("day_end"),
                                     "DbGroupby_Pr_Salary"
             };
 
@@ -461,9 +461,9 @@ namespace GARRERIA.HRMBusiness.PIT
             else
             {
                 string[] strSql2 = {"Command.Select.Pr.Pit.PitSalary",
-                                    GARRERIAMain.AppendQuote("day_start"),
+                                    GARRERIAMain.BuildParameterName("day_start"),
                                     "in_Pr_Pit_DayEnd",
-                                    GARRERIAMain.AppendQuote("day_end"),
+                                    GARRERIAMain.BuildParameterName("day_end"),
                                     "DbGroupby_Pr_Salary"
                 };
 
@@ -565,11 +565,11 @@ namespace GARRERIA.HRMBusiness.PIT
             DbCommand dbCommand = null;
 
             string[] strSql = {"Command.Select.Hrm.PIT.DependentsList_Reduction"
-                                    ,GARRERIAMain.AppendQuote("employee_id")
+                                    ,GARRERIAMain.BuildParameterName("employee_id")
                                     ,"in_Hr_Co_DependentsList_MonthDay"
-                                    ,GARRERIAMain.AppendQuote("month_day")
+                                    ,GARRERIAMain.BuildParameterName("month_day")
                                     ,"in_Hr_Co_DependentsList_MonthDayEnd"
-                                    ,GARRERIAMain.AppendQuote("month_day_end")
+                                    ,GARRERIAMain.BuildParameterName("month_day_end")
                                     ,"DbOrderby_Hr_Co_DependentsList"
             };
 

@@ -99,7 +99,7 @@ namespace GARRERIA.HRMBusiness.PR
         public override void LoadDataByID(object idvalue)
         {
             // The id is passed as a parameter rather than written into the SQL text.
-            string sql = Helpers.BuildWhere(Queries.Pr_SalaryAdvancePosition.AD_SELECT_BY_PK, this.IdField, SqlOperator.Equal, this.GARRERIAMain.GenSqlParamName(this.IdField));
+            string sql = Helpers.BuildWhere(Queries.Pr_SalaryAdvancePosition.AD_SELECT_BY_PK, this.IdField, SqlOperator.Equal, this.GARRERIAMain.BuildParameterName(this.IdField));
             DbCommand cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             this.GARRERIAMain.DbMain.AddInParameter(cmd, this.IdField, this.IdFieldType, idvalue);
             this.GARRERIAMain.DbMain.LoadDataSet(cmd, this.DataSet, this.TableName);

@@ -159,7 +159,7 @@ namespace GARRERIA.HRMBusiness.PR
         {
             // The view query is reused with its placeholder set to the employee_id parameter name,
             // so it returns at most the rows of this one employee.
-            string sqlCommand = string.Format(Ixvilia.Sys.GARRERIATableName.Z__View_Emp_Salary_Advance, ((GARRERIAMainBase)GARRERIAMain).GetPara("employee_id"));
+            string sqlCommand = string.Format(Ixvilia.Sys.GARRERIATableName.Z__View_Emp_Salary_Advance, ((GARRERIAMainBase)GARRERIAMain).BuildParameterName("employee_id"));
             DbCommand cmd = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(sqlCommand);
             ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, "employee_id", DbType.Decimal, idvalue);
             // Rows are cleared before reloading so repeated calls do not add to the previous
@@ -518,7 +518,7 @@ namespace GARRERIA.HRMBusiness.PR
                                         ,is_can_active,is_api_weway FROM hr_employee where d_a3 IS NOT NULL AND employee_code IS NULL AND {0}<=end_date and {1}>=end_date and pr_organization_id = {2}";
                 // Only the parameter placeholder names are written into the SQL text. The dates
                 // and the organization value are bound as parameters below.
-                sqlCommand = string.Format(sqlCommand, ((GARRERIAMainBase)ftsmain).GetPara("start_date"), ((GARRERIAMainBase)ftsmain).GetPara("end_date"), ((GARRERIAMainBase)ftsmain).GetPara("pr_organization_id"));
+                sqlCommand = string.Format(sqlCommand, ((GARRERIAMainBase)ftsmain).BuildParameterName("start_date"), ((GARRERIAMainBase)ftsmain).BuildParameterName("end_date"), ((GARRERIAMainBase)ftsmain).BuildParameterName("pr_organization_id"));
                 cmd = ftsmain.DbMain.GetSqlStringCommand(sqlCommand);
                 ftsmain.DbMain.AddInParameter(cmd, "start_date", DbType.DateTime, start_date);
                 ftsmain.DbMain.AddInParameter(cmd, "end_date", DbType.DateTime, end_date);

@@ -137,7 +137,7 @@ namespace GARRERIA.HRMBusiness.PR
                 // type and period. Anything shorter loads the whole table without a filter.
                 if (mColumn_Type_ID.Length > 2)
                 {
-                    cm = string.Format("Select Emp_ID,Column_Type_ID,Day_Start,Day_End,Day_1,Day_2,Day_3,Day_4, Day_5,Day_6,Day_7,Day_8,Day_9,Day_10,Day_11,Day_12,Day_13,Day_14,Day_15,Day_16,Day_17,Day_18,Day_19,Day_20,Day_21,Day_22,Day_23,Day_24,Day_25,Day_26,Day_27,Day_28,Day_29,Day_30,Day_31,Day_Total, Day_Total_Exception, CONVERT(nvarchar(23), Last_Updated,121) AS Last_Updated,CONVERT(nvarchar(23), Last_Updated,121) AS Last_Updated_Chr, Update_By FROM {0} where Column_Type_ID = {1} AND Day_Start = {2} AND Day_End = {3}", TableName, GARRERIAMain.Convert2SQLParameter("Column_Type_ID"), GARRERIAMain.Convert2SQLParameter("Day_Start"), GARRERIAMain.Convert2SQLParameter("Day_End"));
+                    cm = string.Format("Select Emp_ID,Column_Type_ID,Day_Start,Day_End,Day_1,Day_2,Day_3,Day_4, Day_5,Day_6,Day_7,Day_8,Day_9,Day_10,Day_11,Day_12,Day_13,Day_14,Day_15,Day_16,Day_17,Day_18,Day_19,Day_20,Day_21,Day_22,Day_23,Day_24,Day_25,Day_26,Day_27,Day_28,Day_29,Day_30,Day_31,Day_Total, Day_Total_Exception, CONVERT(nvarchar(23), Last_Updated,121) AS Last_Updated,CONVERT(nvarchar(23), Last_Updated,121) AS Last_Updated_Chr, Update_By FROM {0} where Column_Type_ID = {1} AND Day_Start = {2} AND Day_End = {3}", TableName, GARRERIAMain.BuildParameterName("Column_Type_ID"), GARRERIAMain.BuildParameterName("Day_Start"), GARRERIAMain.BuildParameterName("Day_End"));
                     if (GARRERIAMain.IsMultiOrganization)
                     {
                         if (GARRERIAMain.UserInfo.OrganizationID != "ALL")
@@ -198,9 +198,9 @@ FROM Hr_Work_Event AS Hr_Time_Work_Event
 LEFT OUTER JOIN (SELECT Award_Work_Day,Emp_ID FROM Hr_Award WHERE (Award_Work_Day BETWEEN {1} AND {2})) Ha ON Hr_Time_Work_Event.Emp_ID = Ha.Emp_ID AND Hr_Time_Work_Event.Event_Day = Ha.Award_Work_Day
 LEFT OUTER JOIN (SELECT Discipline_Work_Day,Emp_ID,Discipline_Type_ID FROM Hr_Discipline WHERE (Discipline_Work_Day BETWEEN {3} AND {4})) Hd ON Hr_Time_Work_Event.Emp_ID = Hd.Emp_ID AND Hr_Time_Work_Event.Event_Day = Hd.Discipline_Work_Day
 WHERE Event_Day BETWEEN {5} AND {6} AND ISNULL(Award_Work_Day,Discipline_Work_Day) IS NULL{7} ORDER BY Emp_ID, Event_Day",
-                                coltypeclause, GARRERIAMain.Convert2SQLParameter("Day_Start"), GARRERIAMain.Convert2SQLParameter("Day_End"),
-                                GARRERIAMain.Convert2SQLParameter("Day_Start"), GARRERIAMain.Convert2SQLParameter("Day_End"),
-                                GARRERIAMain.Convert2SQLParameter("Day_Start"), GARRERIAMain.Convert2SQLParameter("Day_End"), hm1);
+                                coltypeclause, GARRERIAMain.BuildParameterName("Day_Start"), GARRERIAMain.BuildParameterName("Day_End"),
+                                GARRERIAMain.BuildParameterName("Day_Start"), GARRERIAMain.BuildParameterName("Day_End"),
+                                GARRERIAMain.BuildParameterName("Day_Start"), GARRERIAMain.BuildParameterName("Day_End"), hm1);
                         cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sqlevent);
                         GARRERIAMain.DbMain.AddInParameter(cmd, "Day_Start", DbType.Date, mDay_Start);
                         GARRERIAMain.DbMain.AddInParameter(cmd, "Day_End", DbType.Date, mDay_End);
@@ -221,7 +221,7 @@ WHERE Event_Day BETWEEN {5} AND {6} AND ISNULL(Award_Work_Day,Discipline_Work_Da
                         // Only rules whose Enable_Date is on or before the period start are
                         // loaded. The table is cleared before reloading so rules from an earlier
                         // call don't stay behind.
-                        cm = string.Format("SELECT * FROM Hr_Time_Work_Round_Rule WHERE Enable_Date <= {0} AND Column_Type_ID = {1} AND {2}", GARRERIAMain.Convert2SQLParameter("Day_Start"), GARRERIAMain.Convert2SQLParameter("Column_Type_ID"), this.GetOrganizationFilter());
+                        cm = string.Format("SELECT * FROM Hr_Time_Work_Round_Rule WHERE Enable_Date <= {0} AND Column_Type_ID = {1} AND {2}", GARRERIAMain.BuildParameterName("Day_Start"), GARRERIAMain.BuildParameterName("Column_Type_ID"), this.GetOrganizationFilter());
                         cmd = GARRERIAMain.DbMain.GetSqlStringCommand(cm);
                         GARRERIAMain.DbMain.AddInParameter(cmd, "Day_Start", DbType.Date, mDay_Start);
                         GARRERIAMain.DbMain.AddInParameter(cmd, "Column_Type_ID", DbType.String, mColumn_Type_ID);

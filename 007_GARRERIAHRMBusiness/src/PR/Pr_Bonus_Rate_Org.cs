@@ -98,9 +98,9 @@ namespace GARRERIA.HRMBusiness.PR
             // The parameter names built into the SQL text must match the names given to
             // AddInParameter below.
             string sql = UtilDefines.LoadSQlDataName(UtilDefines.Pr_PROC_BONUS_RATE_ORG_GETDATA,
-                                                             GARRERIAMain.SqlParameterName(UtilDefines.Day_Start),
+                                                             GARRERIAMain.BuildParameterName(UtilDefines.Day_Start),
                                                              UtilDefines.Sql_Param_Separator,
-                                                             GARRERIAMain.SqlParameterName(UtilDefines.Day_End));
+                                                             GARRERIAMain.BuildParameterName(UtilDefines.Day_End));
             DbCommand Dbcmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             GARRERIAMain.DbMain.AddInParameter(Dbcmd, UtilDefines.Day_Start, DbType.Date, m_Day_Start);
             GARRERIAMain.DbMain.AddInParameter(Dbcmd, UtilDefines.Day_End, DbType.Date, m_Day_End);

@@ -311,7 +311,7 @@ namespace GARRERIA.HRMBusiness.PR
                 string pStripMasSPName = "SP_Pr_Employee_Salary_DeleteWithCondition";
                 // The command text is the procedure name followed by the two prefixed parameter
                 // names, separated by a comma.
-                string pStripSPName = pStripMasSPName + this.GARRERIAMain.GetStorePrefix("@day_Start") + ", " + this.GARRERIAMain.GetStorePrefix("@day_End");
+                string pStripSPName = pStripMasSPName + this.GARRERIAMain.BuildParameterName("@day_Start") + ", " + this.GARRERIAMain.BuildParameterName("@day_End");
                 DbCommand dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(pStripSPName);
                 this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "@day_Start", DbType.Date, Day_Start);
                 this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "@day_End", DbType.Date, Day_End);

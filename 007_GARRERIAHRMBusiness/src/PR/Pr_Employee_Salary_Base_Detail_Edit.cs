@@ -145,7 +145,7 @@ namespace GARRERIA.HRMBusiness.PR {
                 // When an employee id is set, the load is narrowed to that one employee. An empty
                 // id loads every row.
                 if (mEmployee_Id != string.Empty) {
-                    sql = sql + " WHERE " + F.Employee_Id + " = " + GARRERIAMain.FormatInSql(F.Employee_Id);
+                    sql = sql + " WHERE " + F.Employee_Id + " = " + GARRERIAMain.BuildParameterName(F.Employee_Id);
                 }
 
                 sql = DbMain.FormatParameter(sql);
@@ -163,7 +163,7 @@ namespace GARRERIA.HRMBusiness.PR {
                 // list from TableName_Hr_Employee_Personal.
                 LoadOtherDm();
                 DataRow rowEmpty = null;
-                sql = DbMain.FormatParameter("Hr_Criteria_Select_Dm", GARRERIAMain.FormatInSql(F.Employee_Status));
+                sql = DbMain.FormatParameter("Hr_Criteria_Select_Dm", GARRERIAMain.BuildParameterName(F.Employee_Status));
                 cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
                 GARRERIAMain.DbMain.AddInParameter(cmd, F.Employee_Status, DbType.String, Hr_Default_Values.GetEmployee_Status_Default(GARRERIAMain));
                 GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, "Hr_Criteria_Select_Dm");
@@ -481,7 +481,7 @@ namespace GARRERIA.HRMBusiness.PR {
         /// <returns></returns>
         public string GetOrganization_Id(string Employee_Id)
         {
-            string sql = DbMain.FormatParameter("pr_get_organization_employee_Hrm_fn", GARRERIAMain.FormatInSql(F.Employee_Id));
+            string sql = DbMain.FormatParameter("pr_get_organization_employee_Hrm_fn", GARRERIAMain.BuildParameterName(F.Employee_Id));
             DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             GARRERIAMain.DbMain.AddInParameter(cmd, F.Employee_Id, DbType.String, Employee_Id ?? string.Empty);
             // A null or DBNull result is returned as an empty string, never as null.

@@ -101,7 +101,7 @@ namespace GARRERIA.HRMBusiness.PR
             // Fr_Key before calling to load one salary key.
             if (this.Fr_Key != null)
             {
-                sql = sql.Where("[Fr_Key] = @Fr_Key", GARRERIAMain.GetInParameter("Fr_Key"));
+                sql = sql.Where("[Fr_Key] = @Fr_Key", GARRERIAMain.BuildParameterName("Fr_Key"));
             }
 
             System.Data.Common.DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);

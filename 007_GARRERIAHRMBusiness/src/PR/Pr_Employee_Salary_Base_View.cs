@@ -249,7 +249,7 @@ namespace GARRERIA.HRMBusiness.PR
 				"SELECT *, '",
 				EscapeSqlValue(TypeData),
 				"' AS TYPE_DATA FROM PR_EMPLOYEE_SALARY_BASE WHERE EFFECT_DATE <= ",
-				base.GARRERIAMain.GetParameterName(Pr_Employee_Salary_Base.EFFECT_DATE),
+				base.GARRERIAMain.BuildParameterName(Pr_Employee_Salary_Base.EFFECT_DATE),
 				" "
 			};
 			string text = string.Concat(commandText);

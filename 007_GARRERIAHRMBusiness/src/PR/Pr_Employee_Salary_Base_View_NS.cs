@@ -182,9 +182,9 @@ namespace GARRERIA.HRMBusiness.PR
 	                                left join hrm_dependant_muilti_history c on a.pr_employee_id=c.pr_employee_id and c.effective_date>=";
             // The names passed to Translate must match the parameter names added below, or the
             // date bounds on c are left unbound.
-            sqlParts[1] = GARRERIAMain.Translate("day_Start");
+            sqlParts[1] = GARRERIAMain.BuildParameterName("day_Start");
             sqlParts[2] = " and c.effective_date<=";
-            sqlParts[3] = GARRERIAMain.Translate("day_end");
+            sqlParts[3] = GARRERIAMain.BuildParameterName("day_end");
             sqlParts[4] = " and b.multidata_type='";
             sqlParts[5] = EscapeSql(TypeData);
             // The where clause already holds one condition, so every filter appended later starts

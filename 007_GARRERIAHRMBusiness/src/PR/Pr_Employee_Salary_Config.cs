@@ -104,7 +104,7 @@ namespace GARRERIA.HRMBusiness.PR
                 keys[0] = "$XXXXXXXXX$";
                 keys[1] = sys_resource;
                 keys[2] = "$XXXX$";
-                keys[3] = GARRERIAMain.GetObjectText("Form_Name");
+                keys[3] = GARRERIAMain.BuildParameterName("Form_Name");
                 keys[4] = "$XXXXXX$";
                 string sql = string.Concat(keys);
 
@@ -124,7 +124,7 @@ namespace GARRERIA.HRMBusiness.PR
                 keys[0] = "$XXXXXXXXX$";
                 keys[1] = sys_resource;
                 keys[2] = "$XXXXX$";
-                keys[3] = GARRERIAMain.GetObjectText("Form_Name");
+                keys[3] = GARRERIAMain.BuildParameterName("Form_Name");
                 keys[4] = "$XXXXXXX$";
                 sql = string.Concat(keys);
                 dbCommand1 = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
@@ -140,7 +140,7 @@ namespace GARRERIA.HRMBusiness.PR
                 // table that was just filled.
                 DataTable = DataSet.Tables[TableName];
 
-                sql = string.Concat("$XXXXXXXXX$", GARRERIAMain.GetObjectText("Calendar_Date"), "$XXXX$");
+                sql = string.Concat("$XXXXXXXXX$", GARRERIAMain.BuildParameterName("Calendar_Date"), "$XXXX$");
                 dbCommand1 = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
                 // The reduction rows in force on Day_Start feed every Get_Expression_Auto_Reduce_*
                 // builder, and those builders need exactly six rows.
@@ -153,11 +153,11 @@ namespace GARRERIA.HRMBusiness.PR
 
                 keys = new string[7];
                 keys[0] = "$XXXXXXXXX$";
-                keys[1] = GARRERIAMain.GetObjectText("Tax_Type");
+                keys[1] = GARRERIAMain.BuildParameterName("Tax_Type");
                 keys[2] = "$XXXX$";
-                keys[3] = GARRERIAMain.GetObjectText("Tax_Type");
+                keys[3] = GARRERIAMain.BuildParameterName("Tax_Type");
                 keys[4] = "$XXXXX$";
-                keys[5] = GARRERIAMain.GetObjectText("Calendar_Date");
+                keys[5] = GARRERIAMain.BuildParameterName("Calendar_Date");
                 keys[6] = "$XXXXXX$";
                 sql = string.Concat(keys);
                 dbCommand1 = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
@@ -170,7 +170,7 @@ namespace GARRERIA.HRMBusiness.PR
                 // Timekeeping types are loaded only when a type was given to the constructor.
                 if (_Timekeeping_type.Length > 0)
                 {
-                    sql = string.Concat("$XXXXXXXXX$", GARRERIAMain.GetObjectText("Timekeeping_Name"), "$XX$");
+                    sql = string.Concat("$XXXXXXXXX$", GARRERIAMain.BuildParameterName("Timekeeping_Name"), "$XX$");
                     dbCommand1 = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
                     GARRERIAMain.DbMain.AddInParameter(dbCommand1, "Timekeeping_Name", DbType.String, this._Timekeeping_type);
                     if (DataSet.Tables["Pr_Timekeeping_Type"] != null)
@@ -474,7 +474,7 @@ namespace GARRERIA.HRMBusiness.PR
         public override void LoadDataByID(object idvalue)
         {
             string sql;
-            sql = "SELECT * FROM " + sys_resource + " WHERE ID = " + GARRERIAMain.GetObjectText("ID");
+            sql = "SELECT * FROM " + sys_resource + " WHERE ID = " + GARRERIAMain.BuildParameterName("ID");
             DbCommand dbCommand1 = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             if (DataTable != null)
             {
@@ -1308,7 +1308,7 @@ namespace GARRERIA.HRMBusiness.PR
                 keys[0] = "$XXXXXXXXX$";
                 keys[1] = sys_resource;
                 keys[2] = "$XXXXX$";
-                keys[3] = GARRERIAMain.GetObjectText("Form_Name");
+                keys[3] = GARRERIAMain.BuildParameterName("Form_Name");
                 keys[4] = "$XXXXXXX$";
                 string sql = String.Concat(keys);
                 DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sql);

@@ -35,15 +35,15 @@ namespace GARRERIA.HRMBusiness.PR
                 if (TableName == string.Empty)
                 {
                     string[] arrSQL = {"SELECT vw_Form_Data_Checker.*, HR_Leave_Detail.*, HR_Leave.* FROM vw_Form_data_Checker INNER JOIN HR_Leave ON (vw_Form_Data_Checker.No = HR_Leave.Leave_ID) INNER JOIN HR_Leave_Detail ON (HR_Leave.Leave_ID = HR_Leave_Detail.Leave_ID) WHERE (vw_Form_Data_Checker.Emp_Seq > ",
-                                       GARRERIAMain.GetParameterName("Emp_Seq"),
+                                       GARRERIAMain.BuildParameterName("Emp_Seq"),
                                        ") AND (HR_Leave_Detail.Reason_ID = ",
-                                       GARRERIAMain.GetParameterName("Forget_Reason_ID"),
+                                       GARRERIAMain.BuildParameterName("Forget_Reason_ID"),
                                        " OR '' = ",
-                                       GARRERIAMain.GetParameterName("Forget_Reason_ID"),
+                                       GARRERIAMain.BuildParameterName("Forget_Reason_ID"),
                                        " OR HR_Leave_Detail.Reason_ID = ",
-                                       GARRERIAMain.GetParameterName("Reason_ID"),
+                                       GARRERIAMain.BuildParameterName("Reason_ID"),
                                        " OR '' = ",
-                                       GARRERIAMain.GetParameterName("Reason_ID"),
+                                       GARRERIAMain.BuildParameterName("Reason_ID"),
                                        ") AND (HR_Leave.Leave_Date BETWEEN ",
                                        GARRERIAMain.DbMain.BuildParameterName("From_Date"),
                                        " AND ",
@@ -56,15 +56,15 @@ namespace GARRERIA.HRMBusiness.PR
                 else
                 {
                     string[] arrSQL = {"SELECT DISTINCT vw_Form_Data_Checker.*, HR_Leave_Detail.*, HR_Leave.* FROM vw_Form_data_Checker INNER JOIN HR_Leave ON (vw_Form_Data_Checker.No = HR_Leave.Leave_ID) INNER JOIN HR_Leave_Detail ON (HR_Leave.Leave_ID = HR_Leave_Detail.Leave_ID) WHERE (vw_Form_Data_Checker.Emp_Seq > ",
-                                       GARRERIAMain.GetParameterName("Emp_Seq"),
+                                       GARRERIAMain.BuildParameterName("Emp_Seq"),
                                        ") AND (HR_Leave_Detail.Reason_ID = ",
-                                       GARRERIAMain.GetParameterName("Forget_Reason_ID"),
+                                       GARRERIAMain.BuildParameterName("Forget_Reason_ID"),
                                        " OR '' = ",
-                                       GARRERIAMain.GetParameterName("Forget_Reason_ID"),
+                                       GARRERIAMain.BuildParameterName("Forget_Reason_ID"),
                                        " OR HR_Leave_Detail.Reason_ID = ",
-                                       GARRERIAMain.GetParameterName("Reason_ID"),
+                                       GARRERIAMain.BuildParameterName("Reason_ID"),
                                        " OR '' = ",
-                                       GARRERIAMain.GetParameterName("Reason_ID"),
+                                       GARRERIAMain.BuildParameterName("Reason_ID"),
                                        ") AND vw_Form_Data_Checker.No IN (SELECT T.No FROM ",
                                        TableName,
                                        " T WHERE T.Tran_Date BETWEEN ",
@@ -154,9 +154,9 @@ namespace GARRERIA.HRMBusiness.PR
                 if (TableName == string.Empty)
                 {
                     string[] arrSQL = {"SELECT vw_Form_data_Checker.*, HR_Transaction.*, hr_reason.Is_Std FROM vw_Form_data_Checker INNER JOIN hr_transaction ON (vw_Form_data_Checker.No = hr_transaction.Ref_No) INNER JOIN HR_Transaction_Detail ON (Hr_transaction.Trans_Id = HR_Transaction_Detail.Trans_ID) INNER JOIN hr_reason ON (hr_transaction_detail.Reason_ID = hr_reason.Reason_ID) WHERE (hr_transaction.Tran_Date BETWEEN ",
-                                       GARRERIAMain.GetParameterName("From_Date"),
+                                       GARRERIAMain.BuildParameterName("From_Date"),
                                        " AND ",
-                                       GARRERIAMain.GetParameterName("To_Date"),
+                                       GARRERIAMain.BuildParameterName("To_Date"),
                                        ") AND "};
 
                     mSQL = string.Concat(arrSQL);
@@ -167,9 +167,9 @@ namespace GARRERIA.HRMBusiness.PR
                     string[] arrSQL = {"SELECT C.*, vw_Form_data_Checker.*, hr_reason.Is_Std FROM vw_Form_data_Checker INNER JOIN ",
                                        TableName,
                                        " C ON (vw_Form_data_Checker.No = C.Ref_No) INNER JOIN HR_Transaction_detail D ON (C.Trans_ID = D.Trans_ID) INNER JOIN hr_reason ON (D.Reason_Id = hr_reason.Reason_Id) WHERE (C.Tran_Date BETWEEN ",
-                                       GARRERIAMain.GetParameterName("From_Date"),
+                                       GARRERIAMain.BuildParameterName("From_Date"),
                                        " AND ",
-                                       GARRERIAMain.GetParameterName("To_Date"),
+                                       GARRERIAMain.BuildParameterName("To_Date"),
                                        ") AND "};
 
                     mSQL = string.Concat(arrSQL);

@@ -50,9 +50,9 @@ namespace GARRERIA.HRMBusiness.PR
                 Prepare_TimeSheet(string.Empty, period_from, period_to, hr_time_type_tmp);
                 string[] queries = new string[5];
                 queries[0] = StringTable.Get(3029329);
-                queries[1] = ((GARRERIAMainBase) base.GARRERIAMain).GetParameterName(StringTable.Get(36188));
+                queries[1] = ((GARRERIAMainBase) base.GARRERIAMain).BuildParameterName(StringTable.Get(36188));
                 queries[2] = StringTable.Get(92954);
-                queries[3] = ((GARRERIAMainBase) base.GARRERIAMain).GetParameterName(StringTable.Get(101298));
+                queries[3] = ((GARRERIAMainBase) base.GARRERIAMain).BuildParameterName(StringTable.Get(101298));
                 queries[4] = StringTable.Get(3029593);
                 // Parameter names come from GetParameterName so that the placeholder prefix
                 // matches the database provider. The names passed to AddInParameter below must be
@@ -64,9 +64,9 @@ namespace GARRERIA.HRMBusiness.PR
                 ((GARRERIAMainBase) base.GARRERIAMain).DbMain.LoadDataSet(sqlStringCommand, base.DataSet, StringTable.Get(3029763));
                 string[] strArray2 = new string[5];
                 strArray2[0] = StringTable.Get(3029808);
-                strArray2[1] = ((GARRERIAMainBase) base.GARRERIAMain).GetParameterName(StringTable.Get(36188));
+                strArray2[1] = ((GARRERIAMainBase) base.GARRERIAMain).BuildParameterName(StringTable.Get(36188));
                 strArray2[2] = StringTable.Get(92954);
-                strArray2[3] = ((GARRERIAMainBase) base.GARRERIAMain).GetParameterName(StringTable.Get(101298));
+                strArray2[3] = ((GARRERIAMainBase) base.GARRERIAMain).BuildParameterName(StringTable.Get(101298));
                 strArray2[4] = StringTable.Get(3030044);
                 str = string.Concat(strArray2);
                 sqlStringCommand = ((GARRERIAMainBase) base.GARRERIAMain).DbMain.GetSqlStringCommand(str);

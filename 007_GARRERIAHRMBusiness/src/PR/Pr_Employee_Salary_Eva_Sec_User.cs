@@ -192,7 +192,7 @@ namespace GARRERIA.HRMBusiness.PR
             DataRow dr = null;
             // The employee id is bound as the EMPLOYEE_ID parameter rather than concatenated into
             // the statement text.
-            string mSQL = "SELECT * FROM pr_employee_salary_eva_sec_user WHERE EMPLOYEE_ID = " + garreriaMain.cmncls_nd17("EMPLOYEE_ID");
+            string mSQL = "SELECT * FROM pr_employee_salary_eva_sec_user WHERE EMPLOYEE_ID = " + garreriaMain.BuildParameterName("EMPLOYEE_ID");
             var cmd = garreriaMain.DbMain.GetSqlStringCommand(mSQL);
             garreriaMain.DbMain.AddInParameter(cmd, "EMPLOYEE_ID", System.Data.DbType.String, garreriaMain.UserInfo.EmployeeId);
             DataTable dt = garreriaMain.DbMain.LoadDataTable(cmd, "PR_EMPLOYEE_SALARY_EVA_SEC_USER");

@@ -180,9 +180,9 @@ namespace GARRERIA.HRMBusiness.PR
                 string[] paramQueryRules =
                 {
                     SQL_SELECT_EMP_TIME_DETAIL,
-                    GARRERIAMain.GetParameterName(SysParameter.FIELD_DATE_START),
+                    GARRERIAMain.BuildParameterName(SysParameter.FIELD_DATE_START),
                     SQL_PARAM_SEPARATOR,
-                    GARRERIAMain.GetParameterName(SysParameter.FIELD_DATE_END),
+                    GARRERIAMain.BuildParameterName(SysParameter.FIELD_DATE_END),
                     SQL_SELECT_EMP_TIME_DETAIL_END
                 };
                 strSql = string.Concat(paramQueryRules);
@@ -201,9 +201,9 @@ namespace GARRERIA.HRMBusiness.PR
                 string[] paramQueryRuleValues =
                 {
                     SQL_SELECT_EMP_RULE,
-                    GARRERIAMain.GetParameterName(SysParameter.FIELD_DATE_START),
+                    GARRERIAMain.BuildParameterName(SysParameter.FIELD_DATE_START),
                     SQL_PARAM_SEPARATOR,
-                    GARRERIAMain.GetParameterName(SysParameter.FIELD_DATE_END),
+                    GARRERIAMain.BuildParameterName(SysParameter.FIELD_DATE_END),
                     SQL_SELECT_EMP_RULE_END
                 };
                 strSql = string.Concat(paramQueryRuleValues);

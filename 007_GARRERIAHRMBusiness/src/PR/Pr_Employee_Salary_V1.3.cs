@@ -364,7 +364,7 @@ namespace GARRERIA.HRMBusiness.PR
             sMoney = 0;
             // This text is sent as the whole command, made of only the employee filter plus the
             // user data filter.
-            string sql = " employee_id = @employee_id and " + this.GARRERIAMain.GetUserDataFilter("employee_id");
+            string sql = " employee_id = @employee_id and " + this.GARRERIAMain.BuildParameterName("employee_id");
             DbCommand cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             this.GARRERIAMain.DbMain.AddInParameter(cmd, "employee_id", DbType.String, employee_id);
             using (IDataReader reader = this.GARRERIAMain.DbMain.ExecuteReader(cmd))

@@ -119,11 +119,11 @@ namespace GARRERIA.HRMBusiness.PR
                 arr[(int)CMDValues.SP_Order.OriginalName] = "vPr_Employee_Salary_Year";
                 arr[(int)CMDValues.SP_Order.NewName] = TableName;
                 arr[(int)CMDValues.SP_Order.Column] = "Group2_ID";
-                arr[(int)CMDValues.SP_Order.FromDate] = GARRERIAMain.DichChuoi("FromDate");
+                arr[(int)CMDValues.SP_Order.FromDate] = GARRERIAMain.BuildParameterName("FromDate");
                 arr[(int)CMDValues.SP_Order.FieldFromDate] = cb8d368a79b7aad7e47559a9683fcd4d0;
-                arr[(int)CMDValues.SP_Order.ToDate] = GARRERIAMain.DichChuoi("ToDate");
+                arr[(int)CMDValues.SP_Order.ToDate] = GARRERIAMain.BuildParameterName("ToDate");
                 arr[(int)CMDValues.SP_Order.FieldToDate] = c8243badc6a5905726e2f04ab7b07a33a;
-                arr[(int)CMDValues.SP_Order.Type] = GARRERIAMain.DichChuoi("@TimeKeeping_Type");
+                arr[(int)CMDValues.SP_Order.Type] = GARRERIAMain.BuildParameterName("@TimeKeeping_Type");
                 // Users outside the TONG_CONG_TY organization get an extra organization filter;
                 // users in it see every organization.
                 if ((Strings.StrComp(GARRERIAMain.UserInfo.OrganizationID, OW.Organization.TONG_CONG_TY, CompareMethod.Text) != 0))
@@ -161,9 +161,9 @@ namespace GARRERIA.HRMBusiness.PR
                 arr[(int)CMDValues.SP_Order.OriginalName] = "vPr_Employee_Salary_Year";
                 arr[(int)CMDValues.SP_Order.NewName] = TableName;
                 arr[(int)CMDValues.SP_Order.Column] = "Group3_ID";
-                arr[(int)CMDValues.SP_Order.FromDate] = GARRERIAMain.DichChuoi("FromDate");
+                arr[(int)CMDValues.SP_Order.FromDate] = GARRERIAMain.BuildParameterName("FromDate");
                 arr[(int)CMDValues.SP_Order.FieldFromDate] = cb8d368a79b7aad7e47559a9683fcd4d0;
-                arr[(int)CMDValues.SP_Order.ToDate] = GARRERIAMain.DichChuoi("ToDate");
+                arr[(int)CMDValues.SP_Order.ToDate] = GARRERIAMain.BuildParameterName("ToDate");
                 arr[(int)CMDValues.SP_Order.FieldToDate] = c8243badc6a5905726e2f04ab7b07a33a;
                 if ((Strings.StrComp(GARRERIAMain.UserInfo.OrganizationID, OW.Organization.TONG_CONG_TY, CompareMethod.Text) != 0))
                 {
@@ -185,7 +185,7 @@ namespace GARRERIA.HRMBusiness.PR
             }
 
             //Title
-            cmd = CMDTools.StringFormat(CMDValues.SP_SYS_GETBOXTILE_FORM_PR, GARRERIAMain.DichChuoi("lblName"), c7cf66d81fa2ed8227f4f28985b6bbcf7);
+            cmd = CMDTools.StringFormat(CMDValues.SP_SYS_GETBOXTILE_FORM_PR, GARRERIAMain.BuildParameterName("lblName"), c7cf66d81fa2ed8227f4f28985b6bbcf7);
             dbCmd = GARRERIAMain.DbMain.GetSqlStringCommand(cmd);
             GARRERIAMain.DbMain.AddInParameter(dbCmd, "lblName", DbType.DateTime, cb8d368a79b7aad7e47559a9683fcd4d0);
 

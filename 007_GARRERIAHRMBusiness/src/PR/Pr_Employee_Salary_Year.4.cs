@@ -24,8 +24,8 @@ namespace GARRERIA.HRMBusiness.PR
             try
             {
                 //Get command object
-                string sql = "DELETE FROM Pr_Employee_Salary_Year WHERE Day_Start <= " + GARRERIAMain.GetParameterName("Day_Start")
-                             + " AND Day_End >= " + GARRERIAMain.GetParameterName("Day_End");
+                string sql = "DELETE FROM Pr_Employee_Salary_Year WHERE Day_Start <= " + GARRERIAMain.BuildParameterName("Day_Start")
+                             + " AND Day_End >= " + GARRERIAMain.BuildParameterName("Day_End");
                 DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
 
                 GARRERIAMain.DbMain.AddInParameter(cmd, "Day_Start", DbType.DateTime, cb8d368a79b7aad7e47559a9683fcd4d0);

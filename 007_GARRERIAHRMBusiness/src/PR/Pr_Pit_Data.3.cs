@@ -16,7 +16,7 @@ namespace GARRERIA.HRMBusiness.PR
         public override void LoadData()
         {
             bool lock_data = Check_LockData(Day_Start);
-            string sql = "sprDt_Hr_Cts_GetSalaryIncomeTaxOrganizationConfigData".CompleteStoreProcedure(GARRERIAMain.FilterByName("@Employee_ID"), "1");
+            string sql = "sprDt_Hr_Cts_GetSalaryIncomeTaxOrganizationConfigData".CompleteStoreProcedure(GARRERIAMain.BuildParameterName("@Employee_ID"), "1");
             DbCommand db_cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             GARRERIAMain.DbMain.AddInParameter(db_cmd, "@Employee_ID", DbType.String, TypeData);
 
@@ -34,13 +34,13 @@ namespace GARRERIA.HRMBusiness.PR
             tables[2] = "#DtHr_EmployeeHistory";
             tables[3] = TableName;
             tables[4] = "DtHr_Organization_OrganizationStructurePath";
-            tables[5] = GARRERIAMain.FilterByName("@Day_End");
+            tables[5] = GARRERIAMain.BuildParameterName("@Day_End");
             tables[6] = "GD_Organizations";
-            tables[7] = GARRERIAMain.FilterByName("@Day_Start");
+            tables[7] = GARRERIAMain.BuildParameterName("@Day_Start");
             tables[8] = "DtHr_Organization_OrganizationStructure";
-            tables[9] = GARRERIAMain.FilterByName("@Day_End");
+            tables[9] = GARRERIAMain.BuildParameterName("@Day_End");
             tables[10] = "HrMD_Blocks";
-            tables[11] = GARRERIAMain.FilterByName("@Employee_ID");
+            tables[11] = GARRERIAMain.BuildParameterName("@Employee_ID");
 
             // The pieces are joined with no separator, so each entry must carry its own spacing
             // and SQL text; their order fixes the order in the command.
@@ -66,7 +66,7 @@ namespace GARRERIA.HRMBusiness.PR
             GARRERIAMain.DbMain.LoadDataSet(db_cmd, this.DataSet, this.TableName);
             // The table reference is taken again because LoadDataSet may have created the table.
             DataTable = DataSet.Tables[TableName];
-            sql = "sprDt_Hr_CTS_GetTimeAmount".CompleteStoreProcedure(GARRERIAMain.FilterByName("@Day_Start"), "DtHr_DayWorkingPersonalized");
+            sql = "sprDt_Hr_CTS_GetTimeAmount".CompleteStoreProcedure(GARRERIAMain.BuildParameterName("@Day_Start"), "DtHr_DayWorkingPersonalized");
             db_cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             GARRERIAMain.DbMain.AddInParameter(db_cmd, "@Day_Start", DbType.DateTime, Day_Start);
             // The clear-then-load of #DtHr_RepSalaryDay runs twice with the same command; the

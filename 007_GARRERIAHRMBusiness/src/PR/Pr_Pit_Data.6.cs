@@ -235,7 +235,7 @@ namespace GARRERIA.HRMBusiness.PR
             }
             // The period bounds are bound as parameters through GetSqlDate rather than written
             // into the SQL text.
-            strSql = strSql + " AND DAY_START >= " + GARRERIAMain.GetSqlDate("DAY_INSERT_START") + " AND DAY_END <= " + GARRERIAMain.GetSqlDate("DAY_INSERT_END");
+            strSql = strSql + " AND DAY_START >= " + GARRERIAMain.BuildParameterName("DAY_INSERT_START") + " AND DAY_END <= " + GARRERIAMain.BuildParameterName("DAY_INSERT_END");
 
             DbCommand cmdSql = GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
             GARRERIAMain.DbMain.AddInParameter(cmdSql, "DAY_INSERT_START", DbType.Date, Day_Start);

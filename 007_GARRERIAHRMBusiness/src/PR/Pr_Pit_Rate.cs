@@ -77,7 +77,7 @@ namespace GARRERIA.HRMBusiness.PR
 			}
 
             string sql = string.Empty;
-            sql = HRMResource.SegectPit_Rate_Exits(this.GARRERIAMain.WhereClause(PR.Pr_Pit_Rate.Pit_Type_ID));
+            sql = HRMResource.SegectPit_Rate_Exits(this.GARRERIAMain.BuildParameterName(PR.Pr_Pit_Rate.Pit_Type_ID));
 
             DbCommand dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             // The type is passed as a parameter to the WHERE clause built above, not written into

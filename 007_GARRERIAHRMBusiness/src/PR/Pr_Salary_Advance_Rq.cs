@@ -98,9 +98,9 @@ namespace GARRERIA.HRMBusiness.PR
             if (!String.IsNullOrEmpty(Step_Employee_Id))
             {
                 if (String.IsNullOrEmpty(step_id))
-                    return " AND Step_Employee_Id = " + GARRERIAMain.ColumnName("Step_Employee_Id") + " ";
+                    return " AND Step_Employee_Id = " + GARRERIAMain.BuildParameterName("Step_Employee_Id") + " ";
                 else
-                    return " AND Step_Id = '" + step_id + "' AND Step_Employee_Id = " + GARRERIAMain.ColumnName("Step_Employee_Id") + " ";
+                    return " AND Step_Id = '" + step_id + "' AND Step_Employee_Id = " + GARRERIAMain.BuildParameterName("Step_Employee_Id") + " ";
             }
             else
                 return String.Empty;
@@ -219,18 +219,18 @@ namespace GARRERIA.HRMBusiness.PR
 
                 if (!String.IsNullOrEmpty(Status))
                 {
-                    sql = sql + " AND STATUS = " + GARRERIAMain.ColumnName("STATUS") + " ";
+                    sql = sql + " AND STATUS = " + GARRERIAMain.BuildParameterName("STATUS") + " ";
                 }
 
                 if (!String.IsNullOrEmpty(Step_Employee_Id))
                 {
                     // A row matches if the step employee is listed in Step_Manager (a LIKE with %
                     // on both sides), manages the request, created it, or is its employee.
-                    sql = sql + " AND (Step_Manager LIKE " + GARRERIAMain.ColumnName("Step_Manager_WaitConfirm") + " OR Managed_By = " + GARRERIAMain.ColumnName("Step_Employee_Id") + " OR Created_By = " + GARRERIAMain.ColumnName("Step_Employee_Id") + " OR Employee_Id = " + GARRERIAMain.ColumnName("Step_Employee_Id") + ")";
+                    sql = sql + " AND (Step_Manager LIKE " + GARRERIAMain.BuildParameterName("Step_Manager_WaitConfirm") + " OR Managed_By = " + GARRERIAMain.BuildParameterName("Step_Employee_Id") + " OR Created_By = " + GARRERIAMain.BuildParameterName("Step_Employee_Id") + " OR Employee_Id = " + GARRERIAMain.BuildParameterName("Step_Employee_Id") + ")";
                 }
                 if (!String.IsNullOrEmpty(pr_org))
                 {
-                    sql = sql + " AND Pr_Org = " + GARRERIAMain.ColumnName("Pr_Org") + " ";
+                    sql = sql + " AND Pr_Org = " + GARRERIAMain.BuildParameterName("Pr_Org") + " ";
                 }
                 if (IsAccountant)
                 {

@@ -71,18 +71,18 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
 		{
 			string[] strCommonList = new string[6];
 			strCommonList[0] = "Pr_Item_Criteria_GetList";
-			strCommonList[1] = GARRERIAMain.GetStringLogicalOperator("StartDate");
+			strCommonList[1] = GARRERIAMain.BuildParameterName("StartDate");
 			strCommonList[2] = " and end_date >= ";
-			strCommonList[3] = GARRERIAMain.GetStringLogicalOperator("EndDate");
+			strCommonList[3] = GARRERIAMain.BuildParameterName("EndDate");
 			strCommonList[4] = " and timekeeping_type = ";
-			strCommonList[5] = GARRERIAMain.GetStringLogicalOperator("timekeeping_type");
+			strCommonList[5] = GARRERIAMain.BuildParameterName("timekeeping_type");
 			var strQuery = StringHandle.Join(strCommonList);
 
 			// The org condition is added only when Pr_Org is empty. The Pr_Org parameter is still
 			// always supplied.
 			if (StringHandle.IsEquals(Pr_Org, string.Empty))
 			{
-				strQuery = string.Concat(strQuery, " and isnull(Pr_Org, '') = ", GARRERIAMain.GetStringLogicalOperator("Pr_Org"));
+				strQuery = string.Concat(strQuery, " and isnull(Pr_Org, '') = ", GARRERIAMain.BuildParameterName("Pr_Org"));
 			}
 				
 			// Rows are limited to the organisations assigned to the user. With an empty list no
@@ -153,16 +153,16 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
 		{
 			string[] strCommonList = new string[6];
 			strCommonList[0] = "Pr_Item_GetList_Copy";
-			strCommonList[1] = GARRERIAMain.GetStringLogicalOperator("StartDate");
+			strCommonList[1] = GARRERIAMain.BuildParameterName("StartDate");
 			strCommonList[2] = " and end_date >= ";
-			strCommonList[3] = GARRERIAMain.GetStringLogicalOperator("EndDate");
+			strCommonList[3] = GARRERIAMain.BuildParameterName("EndDate");
 			strCommonList[4] = " and timekeeping_type = ";
-			strCommonList[5] = GARRERIAMain.GetStringLogicalOperator("timekeeping_type");
+			strCommonList[5] = GARRERIAMain.BuildParameterName("timekeeping_type");
 			string strQuery = StringHandle.Join(strCommonList);
 			
 			if (StringHandle.IsEquals(pr_orgCopy, string.Empty))
 			{
-				strQuery = string.Concat(strQuery, " and isnull(Pr_Org, '') = ", GARRERIAMain.GetStringLogicalOperator("Pr_Org"));
+				strQuery = string.Concat(strQuery, " and isnull(Pr_Org, '') = ", GARRERIAMain.BuildParameterName("Pr_Org"));
 			}
 				
 			DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(strQuery);

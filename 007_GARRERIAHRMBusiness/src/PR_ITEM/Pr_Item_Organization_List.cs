@@ -74,8 +74,8 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             // ORGANIZATION_ID decides which row counts as first.
             string sqlCommand = "select t." + Field.ORGANIZATION_ID + " from " + TableName.PR_ITEM_ORGANIZATION_LIST + " t inner join " + TableName.SETUP_ORGANIZATION + " sub"
                 + " on t." + Field.ORGANIZATION_ID + "=sub." + Field.ID
-                + " where t.[" + Field.Effective_Date + "]<=" + ftsmain.GetParameter(Field.Effective_Date)
-                + " and t.[IS_FUND]=" + ftsmain.GetParameter("IS_FUND")
+                + " where t.[" + Field.Effective_Date + "]<=" + ftsmain.BuildParameterName(Field.Effective_Date)
+                + " and t.[IS_FUND]=" + ftsmain.BuildParameterName("IS_FUND")
                 + " and sub." + Field.IS_ENABLED + "=1 order by t." + Field.ORGANIZATION_ID;
 
             DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(sqlCommand);

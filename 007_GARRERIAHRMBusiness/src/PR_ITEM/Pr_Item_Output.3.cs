@@ -19,7 +19,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             // Loads the steps of the item into PR_ITEM_STEP, then sets ITEM_STEP_ID as the primary
             // key so rows can be found by id. If the same ITEM_STEP_ID appears twice, setting the
             // key throws.
-            string sqlCommand = SQL.GetSQLString("PR_SEL068", GARRERIAMain.GetIDataName("ITEM_ID"), "PR_ITEM_STEP");
+            string sqlCommand = SQL.GetSQLString("PR_SEL068", GARRERIAMain.BuildParameterName("ITEM_ID"), "PR_ITEM_STEP");
             DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
             GARRERIAMain.DbMain.AddInParameter(cmd, "ITEM_ID", DbType.String, c4555bab9772e9527d7ea648da9a97aae);
             GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, "PR_ITEM_STEP");
@@ -194,10 +194,10 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             string[] array = new string[6];
             array[0] = "SELECT MULTI_BASIC_RATE";
             array[1] = " FROM HR_ORGANIZATION_ASSIGN";
-            array[2] = " WHERE [ORGANIZATION_ID]=" + ftsmain.GetIDataName("Organization_ID");
+            array[2] = " WHERE [ORGANIZATION_ID]=" + ftsmain.BuildParameterName("Organization_ID");
             array[3] = " AND  [IS_ACTIVE]=0";
-            array[4] = " AND [DATE_EFFECT]<=" + ftsmain.GetIDataName("DayStart");
-            array[5] = "        AND ([DATE_EXPRIED]>=" + ftsmain.GetIDataName("DayStart") + "  or isnull([DATE_EXPRIED],'')='')";
+            array[4] = " AND [DATE_EFFECT]<=" + ftsmain.BuildParameterName("DayStart");
+            array[5] = "        AND ([DATE_EXPRIED]>=" + ftsmain.BuildParameterName("DayStart") + "  or isnull([DATE_EXPRIED],'')='')";
             c = string.Concat(array);
             DbCommand sqlStringCommand = ftsmain.DbMain.GetSqlStringCommand(c);
             ftsmain.DbMain.AddInParameter(sqlStringCommand, "Organization_ID", DbType.String, organization_id);
@@ -228,11 +228,11 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             array[1] = " FROM HR_ORGANIZATION_ASSIGN";
             array[2] = " WHERE [ORGANIZATION_ID] IN (SELECT ORGANIZATION_ID ";
             array[3] = "     FROM  HR_EMPLOYEE";
-            array[4] = "     WHERE EMPLOYEE_ID=" + base.GARRERIAMain.GetIDataName("EMPLOYEE_ID");
+            array[4] = "     WHERE EMPLOYEE_ID=" + base.GARRERIAMain.BuildParameterName("EMPLOYEE_ID");
             array[5] = " )";
             array[6] = " AND  [IS_ACTIVE]=0";
-            array[7] = " AND [DATE_EFFECT]<=" + this.GARRERIAMain.GetIDataName("DayStart");
-            array[8] = "        AND ([DATE_EXPRIED]>=" + this.GARRERIAMain.GetIDataName("DayStart") + "  or isnull([DATE_EXPRIED],'')='')";
+            array[7] = " AND [DATE_EFFECT]<=" + this.GARRERIAMain.BuildParameterName("DayStart");
+            array[8] = "        AND ([DATE_EXPRIED]>=" + this.GARRERIAMain.BuildParameterName("DayStart") + "  or isnull([DATE_EXPRIED],'')='')";
             c = string.Concat(array);
             DbCommand sqlStringCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(c);
             this.GARRERIAMain.DbMain.AddInParameter(sqlStringCommand, "EMPLOYEE_ID", DbType.String, employee_id);

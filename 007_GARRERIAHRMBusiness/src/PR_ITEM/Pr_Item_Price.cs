@@ -108,9 +108,9 @@ GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Recorded", DbType.Boolea
             // The match on both dates is exact, so a row is loaded only when its period has
             // exactly these start and end values.
             arr[2] = " Where Day_Start = ";
-            arr[3] = GARRERIAMain.CreateInParameter("Day_Start");
+            arr[3] = GARRERIAMain.BuildParameterName("Day_Start");
             arr[4] = " And Day_End = ";
-            arr[5] = GARRERIAMain.CreateInParameter("Day_End");
+            arr[5] = GARRERIAMain.BuildParameterName("Day_End");
             string sqlCommand = string.Concat(arr);
             System.Data.Common.DbCommand cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
             this.GARRERIAMain.DbMain.AddInParameter(cmd, "Day_Start", DbType.DateTime, this.m_Day_Start);
@@ -201,9 +201,9 @@ GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Recorded", DbType.Boolea
             arr[0] = "Select Pr_Item_Price_Id From ";
             arr[1] = this.TableName;
             arr[2] = " Where Day_Start = ";
-            arr[3] = GARRERIAMain.CreateInParameter("Day_Start");
+            arr[3] = GARRERIAMain.BuildParameterName("Day_Start");
             arr[4] = " And Day_End = ";
-            arr[5] = GARRERIAMain.CreateInParameter("Day_End");
+            arr[5] = GARRERIAMain.BuildParameterName("Day_End");
             string sqlCommand = string.Concat(arr);
             System.Data.Common.DbCommand cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
             this.GARRERIAMain.DbMain.AddInParameter(cmd, "Day_Start", DbType.DateTime, day_start);

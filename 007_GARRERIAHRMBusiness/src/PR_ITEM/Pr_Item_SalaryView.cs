@@ -178,7 +178,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
         {
             string sSql = string.Empty;
             // The query selects one period only and has no department filter.
-            sSql = GARRERIAStringUtility.JoinConcats("select * from HIVIEW_PR_ITEM_SALARY where DAY_START=", GARRERIAMain.QuotePrefix("DAY_START"), " and DAY_END=", GARRERIAMain.QuotePrefix("DAY_END"));
+            sSql = GARRERIAStringUtility.JoinConcats("select * from HIVIEW_PR_ITEM_SALARY where DAY_START=", GARRERIAMain.BuildParameterName("DAY_START"), " and DAY_END=", GARRERIAMain.BuildParameterName("DAY_END"));
             DbCommand DbMainCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sSql);
             LoadOtherDm();
 
@@ -245,11 +245,11 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                 string[] dua = new string[6];
 
                 dua[0] = "select EMPLOYEECODE, STAFF_NAME, GENDER, ORG_NAME, PR_ORGANIZATION_ID, DAY_START, DAY_END, ITEM_ID, TOTAL_SALARY from HIVIEW_PR_ITEM_SALARY where DAY_START=";
-                dua[1] = GARRERIAMain.QuotePrefix("DAY_START");
+                dua[1] = GARRERIAMain.BuildParameterName("DAY_START");
                 dua[2] = " and DAY_END=";
-                dua[3] = GARRERIAMain.QuotePrefix("DAY_END");
+                dua[3] = GARRERIAMain.BuildParameterName("DAY_END");
                 dua[4] = " and PR_ORGANIZATION_ID=";
-                dua[5] = GARRERIAMain.QuotePrefix("PR_ORGANIZATION_ID");
+                dua[5] = GARRERIAMain.BuildParameterName("PR_ORGANIZATION_ID");
                 sSql = string.Concat(dua);
                 sSql = GARRERIAStringUtility.JoinConcats(sSql, " order by POSITION_ORDER, EMPLOYEECODE");
 
@@ -281,7 +281,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
 
                 #region Select HIVIEW_PR_ITEM_COLUMNS
                 if (this.DataSet.Tables["HIVIEW_PR_ITEM_COLUMNS"] != null) this.DataSet.Tables["HIVIEW_PR_ITEM_COLUMNS"].Clear();
-                sSql = GARRERIAStringUtility.JoinConcats("select DAY_START, DAY_END, ITEM_ID, TOTAL_SALARY from HIVIEW_PR_ITEM_COLUMNS where DAY_START=", GARRERIAMain.QuotePrefix("DAY_START"), " and DAY_END=", GARRERIAMain.QuotePrefix("DAY_END"), " order by ITEM_ID");
+                sSql = GARRERIAStringUtility.JoinConcats("select DAY_START, DAY_END, ITEM_ID, TOTAL_SALARY from HIVIEW_PR_ITEM_COLUMNS where DAY_START=", GARRERIAMain.BuildParameterName("DAY_START"), " and DAY_END=", GARRERIAMain.BuildParameterName("DAY_END"), " order by ITEM_ID");
                 DbMainCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sSql);
                 // This uses the Day_Start and Day_End properties, which read the same fields as
                 // mDay_Start and mDay_End.

@@ -233,10 +233,10 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                     DataSet.Tables[S.Name["PR_List_Organization_Bonus"]].Clear();
                 }
                 string sql = ObjectQuery.SelectOneFieldFromTableAnd3Field(S.Name["HRM_Organization_Bonus"]
-                                                                , this.GARRERIAMain.GetParameter(S.Name["UpdateDate"])
-                                                                , S.Name["Day_Start"], this.GARRERIAMain.GetParameter(S.Name["Day_Start"])
+                                                                , this.GARRERIAMain.BuildParameterName(S.Name["UpdateDate"])
+                                                                , S.Name["Day_Start"], this.GARRERIAMain.BuildParameterName(S.Name["Day_Start"])
                                                                 , "<="
-                                                                , S.Name["Day_Start"], this.GARRERIAMain.GetParameter(S.Name["Day_End"])
+                                                                , S.Name["Day_Start"], this.GARRERIAMain.BuildParameterName(S.Name["Day_End"])
                                                                 , ">=");
                 DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
                 GARRERIAMain.DbMain.AddInParameter(cmd, S.Name["Day_Start"], DbType.DateTime, dayStart);

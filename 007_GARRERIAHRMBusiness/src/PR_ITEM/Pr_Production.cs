@@ -217,9 +217,9 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                 if(_pr_organization_id.Length > 0)
                 {
                     SQL = SQLHelper.LoadProductionByOrganization(
-                        GARRERIAMain.Shared(Dm_PR_Production.DAY_START),
-                        GARRERIAMain.Shared(Dm_PR_Production.DAY_END),
-                        GARRERIAMain.Shared(Dm_PR_Production.PR_ORGANIZATION_ID));
+                        GARRERIAMain.BuildParameterName(Dm_PR_Production.DAY_START),
+                        GARRERIAMain.BuildParameterName(Dm_PR_Production.DAY_END),
+                        GARRERIAMain.BuildParameterName(Dm_PR_Production.PR_ORGANIZATION_ID));
                     cmd = GARRERIAMain.DbMain.GetSqlStringCommand(SQL);
                     GARRERIAMain.DbMain.AddInParameter(cmd, Dm_PR_Production.DAY_START, DbType.DateTime, this._day_start);
                     GARRERIAMain.DbMain.AddInParameter(cmd, Dm_PR_Production.DAY_END, DbType.DateTime, this._day_end);
@@ -238,9 +238,9 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                     };
 
                     SQL = SQLHelper.LoadEmployeeByOrganization(
-                        GARRERIAMain.Shared(Dm_PR_Production.DAY_START),
-                        GARRERIAMain.Shared(Dm_PR_Production.DAY_END),
-                        GARRERIAMain.Shared(Dm_PR_Production.PR_ORGANIZATION_ID));
+                        GARRERIAMain.BuildParameterName(Dm_PR_Production.DAY_START),
+                        GARRERIAMain.BuildParameterName(Dm_PR_Production.DAY_END),
+                        GARRERIAMain.BuildParameterName(Dm_PR_Production.PR_ORGANIZATION_ID));
                     cmd = GARRERIAMain.DbMain.GetSqlStringCommand(SQL);
                     GARRERIAMain.DbMain.AddInParameter(cmd, Dm_PR_Production.DAY_START, DbType.DateTime, this._day_start);
                     GARRERIAMain.DbMain.AddInParameter(cmd, Dm_PR_Production.DAY_END, DbType.DateTime, this._day_end);
@@ -250,8 +250,8 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                     GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, Dm_HR_Employee.LoadData);
 
                     SQL = SQLHelper.LoadNormProduction(
-                        GARRERIAMain.Shared(Dm_PR_Production.DAY_START),
-                        GARRERIAMain.Shared(Dm_PR_Production.DAY_END));
+                        GARRERIAMain.BuildParameterName(Dm_PR_Production.DAY_START),
+                        GARRERIAMain.BuildParameterName(Dm_PR_Production.DAY_END));
                     cmd = GARRERIAMain.DbMain.GetSqlStringCommand(SQL);
                     GARRERIAMain.DbMain.AddInParameter(cmd, Dm_PR_Production.DAY_START, DbType.DateTime, this._day_start);
                     GARRERIAMain.DbMain.AddInParameter(cmd, Dm_PR_Production.DAY_END, DbType.DateTime, this._day_end);
@@ -260,8 +260,8 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                     GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, Dm_PR_Norm_Production.TABLE_NAME);
 
                     SQL = SQLHelper.LoadNormItem(
-                        GARRERIAMain.Shared(Dm_PR_Production.DAY_START),
-                        GARRERIAMain.Shared(Dm_PR_Production.DAY_END));
+                        GARRERIAMain.BuildParameterName(Dm_PR_Production.DAY_START),
+                        GARRERIAMain.BuildParameterName(Dm_PR_Production.DAY_END));
                     cmd = GARRERIAMain.DbMain.GetSqlStringCommand(SQL);
                     GARRERIAMain.DbMain.AddInParameter(cmd, Dm_PR_Production.DAY_START, DbType.DateTime, this._day_start);
                     GARRERIAMain.DbMain.AddInParameter(cmd, Dm_PR_Production.DAY_END, DbType.DateTime, this._day_end);
@@ -416,9 +416,9 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                         // same LoadData table. The earlier employee list is cleared first, so it
                         // is replaced rather than merged.
                         SQL = SQLHelper.LoadMovingEmployee(
-                            GARRERIAMain.Shared(Dm_PR_Production.DAY_START),
-                            GARRERIAMain.Shared(Dm_PR_Production.DAY_END),
-                            GARRERIAMain.Shared(Dm_PR_Production.PR_ORGANIZATION_ID));
+                            GARRERIAMain.BuildParameterName(Dm_PR_Production.DAY_START),
+                            GARRERIAMain.BuildParameterName(Dm_PR_Production.DAY_END),
+                            GARRERIAMain.BuildParameterName(Dm_PR_Production.PR_ORGANIZATION_ID));
                         cmd = GARRERIAMain.DbMain.GetSqlStringCommand(SQL);
                         GARRERIAMain.DbMain.AddInParameter(cmd, Dm_PR_Production.DAY_START, DbType.DateTime, this._day_start);
                         GARRERIAMain.DbMain.AddInParameter(cmd, Dm_PR_Production.DAY_END, DbType.DateTime, this._day_end);
@@ -496,10 +496,10 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                         decimal Total_Day = GetUitPriceItem(_item_id);
 
                         SQL = SQLHelper.LoadProductionByItem(
-                            GARRERIAMain.Shared(Dm_PR_Production.DAY_START),
-                            GARRERIAMain.Shared(Dm_PR_Production.DAY_END),
-                            GARRERIAMain.Shared(Dm_PR_Production.PR_ORGANIZATION_ID),
-                            GARRERIAMain.Shared(Dm_PR_Production.ITEM_ID));
+                            GARRERIAMain.BuildParameterName(Dm_PR_Production.DAY_START),
+                            GARRERIAMain.BuildParameterName(Dm_PR_Production.DAY_END),
+                            GARRERIAMain.BuildParameterName(Dm_PR_Production.PR_ORGANIZATION_ID),
+                            GARRERIAMain.BuildParameterName(Dm_PR_Production.ITEM_ID));
                         cmd = GARRERIAMain.DbMain.GetSqlStringCommand(SQL);
                         GARRERIAMain.DbMain.AddInParameter(cmd, Dm_PR_Production.DAY_START, DbType.DateTime, this._day_start);
                         GARRERIAMain.DbMain.AddInParameter(cmd, Dm_PR_Production.DAY_END, DbType.DateTime, this._day_end);
@@ -516,9 +516,9 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                         };
 
                         SQL = SQLHelper.LoadEmployeeProduction(
-                            GARRERIAMain.Shared(Dm_PR_Production.DAY_START),
-                            GARRERIAMain.Shared(Dm_PR_Production.DAY_END),
-                            GARRERIAMain.Shared(Dm_PR_Production.PR_ORGANIZATION_ID));
+                            GARRERIAMain.BuildParameterName(Dm_PR_Production.DAY_START),
+                            GARRERIAMain.BuildParameterName(Dm_PR_Production.DAY_END),
+                            GARRERIAMain.BuildParameterName(Dm_PR_Production.PR_ORGANIZATION_ID));
                         cmd = GARRERIAMain.DbMain.GetSqlStringCommand(SQL);
                         GARRERIAMain.DbMain.AddInParameter(cmd, Dm_PR_Production.DAY_START, DbType.DateTime, this._day_start);
                         GARRERIAMain.DbMain.AddInParameter(cmd, Dm_PR_Production.DAY_END, DbType.DateTime, this._day_end);
@@ -528,8 +528,8 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                         GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, Dm_HR_Employee.LoadData);
 
                         SQL = SQLHelper.LoadNormProduction(
-                            GARRERIAMain.Shared(Dm_PR_Production.DAY_START),
-                            GARRERIAMain.Shared(Dm_PR_Production.DAY_END));
+                            GARRERIAMain.BuildParameterName(Dm_PR_Production.DAY_START),
+                            GARRERIAMain.BuildParameterName(Dm_PR_Production.DAY_END));
                         cmd = GARRERIAMain.DbMain.GetSqlStringCommand(SQL);
                         GARRERIAMain.DbMain.AddInParameter(cmd, Dm_PR_Production.DAY_START, DbType.DateTime, this._day_start);
                         GARRERIAMain.DbMain.AddInParameter(cmd, Dm_PR_Production.DAY_END, DbType.DateTime, this._day_end);
@@ -668,7 +668,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             string sql = string.Empty;
             DbCommand cmd;
 
-            sql = SQLHelper.GetUnitPriceItem(GARRERIAMain.Shared(Dm_PR_Production.ITEM_ID), GARRERIAMain.Shared(Dm_PR_Production.DAY_START));
+            sql = SQLHelper.GetUnitPriceItem(GARRERIAMain.BuildParameterName(Dm_PR_Production.ITEM_ID), GARRERIAMain.BuildParameterName(Dm_PR_Production.DAY_START));
             cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             GARRERIAMain.DbMain.AddInParameter(cmd, Dm_PR_Production.ITEM_ID, DbType.String, item_id);
             GARRERIAMain.DbMain.AddInParameter(cmd, Dm_PR_Production.DAY_START, DbType.DateTime, this._day_start);

@@ -209,11 +209,11 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                 arrCommand[0] = "*";
                 arrCommand[1] = TableName;
                 arrCommand[2] = " Where ITEM_ID = ";
-                arrCommand[3] = GARRERIAMain.GetParameterName(FieldCollection_HR.ITEM_ID);
+                arrCommand[3] = GARRERIAMain.BuildParameterName(FieldCollection_HR.ITEM_ID);
                 arrCommand[4] = " AND DAY_START = ";
-                arrCommand[5] = GARRERIAMain.GetParameterName(FieldCollection_HR.DAY_START);
+                arrCommand[5] = GARRERIAMain.BuildParameterName(FieldCollection_HR.DAY_START);
                 arrCommand[6] = " AND DAY_END = ";
-                arrCommand[7] = GARRERIAMain.GetParameterName(FieldCollection_HR.DAY_END);
+                arrCommand[7] = GARRERIAMain.BuildParameterName(FieldCollection_HR.DAY_END);
                 sql = HelpString.GetCommonSelectFieldsStore(arrCommand);
                 cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
                 // Parameters are added by name, so the order here need not match their order in

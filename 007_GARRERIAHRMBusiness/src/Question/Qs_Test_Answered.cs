@@ -99,7 +99,7 @@ namespace GARRERIA.HRMBusiness.Question
 
             // The person filters are appended as written after the load command. The employee
             // filter applies only when FrKey is also set.
-            sql = string.Concat(SpgetName(), GARRERIAMain.ConvertParam("FR_KEY"), ECommandLoad.spFlagMaster);
+            sql = string.Concat(SpgetName(), GARRERIAMain.BuildParameterName("FR_KEY"), ECommandLoad.spFlagMaster);
 
             if (CandidatesId != "")
             {
@@ -132,7 +132,7 @@ namespace GARRERIA.HRMBusiness.Question
         {
             string sql = string.Empty;
             DbCommand cmd = null;
-            sql = string.Concat(SpgetName(), GARRERIAMain.ConvertParam("CANDIDATES_ID"), ECommandLoad.spGetByCandidate);
+            sql = string.Concat(SpgetName(), GARRERIAMain.BuildParameterName("CANDIDATES_ID"), ECommandLoad.spGetByCandidate);
 
             cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             GARRERIAMain.DbMain.AddInParameter(cmd, "@CANDIDATES_ID", DbType.String, CandidatesId);
@@ -178,7 +178,7 @@ namespace GARRERIA.HRMBusiness.Question
 
             }
             sql = string.Concat(SpgetName(),
-                GARRERIAMain.ConvertParam("FR_KEY,EMPLOYEE_ID, CANDIDATES_ID"), where, ECommandLoad.spFlagMaster);
+                GARRERIAMain.BuildParameterName("FR_KEY,EMPLOYEE_ID, CANDIDATES_ID"), where, ECommandLoad.spFlagMaster);
 
             cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             GARRERIAMain.DbMain.AddInParameter(cmd, "@FR_KEY", DbType.Guid, FrKey);
@@ -517,7 +517,7 @@ namespace GARRERIA.HRMBusiness.Question
             }
 
             sql = string.Concat(SpgetName(),
-                GARRERIAMain.ConvertParam("DP_KEY"), ECommandLoad.spLoadWithOutQuestionID, where);
+                GARRERIAMain.BuildParameterName("DP_KEY"), ECommandLoad.spLoadWithOutQuestionID, where);
 
             cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             GARRERIAMain.DbMain.AddInParameter(cmd, "@CANDIDATES_ID", DbType.Guid, CandidatesId);
@@ -682,7 +682,7 @@ namespace GARRERIA.HRMBusiness.Question
         public void LoadDataByANSWERED(string CANDIDATES_ID,string QUESTION_ID,string FR_KEY)
         {
             string sql = string.Concat(SpgetName(),
-                GARRERIAMain.ConvertParam("QUESTION_ID, CANDIDATES_ID"),
+                GARRERIAMain.BuildParameterName("QUESTION_ID, CANDIDATES_ID"),
                 ECommandLoad.spLoadWithOutQuestionID);
 
             if (FR_KEY != "")

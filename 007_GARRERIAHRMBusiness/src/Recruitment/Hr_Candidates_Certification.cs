@@ -142,7 +142,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
         /// </summary>
         private int NextOrders(GARRERIAMain garreriaMain,string CandidatesID) {
             //lay orders cao nhat cua doi tuong
-            string SqlString = string.Format(StringConstants.Q_MO_CAO_NHAT_O8, garreriaMain.CompanyID("candidates_id"), "8");
+            string SqlString = string.Format(StringConstants.Q_MO_CAO_NHAT_O8, garreriaMain.BuildParameterName("candidates_id"), "8");
             DbCommand Command = garreriaMain.DbMain.GetSqlStringCommand(SqlString);
             garreriaMain.DbMain.AddInParameter(Command, "candidates_id", DbType.String, CandidatesID);
             DataTable DT = garreriaMain.DbMain.LoadDataTable(Command, TableName);

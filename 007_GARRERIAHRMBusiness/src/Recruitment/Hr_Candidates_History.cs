@@ -109,7 +109,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
                 {
                     // The id goes in as a Guid parameter rather than being written into the SQL
                     // text.
-                    CommandText = String.Format("Select * from {0} where {1} = {2}", TableName, "CANDIDATES_ID", GARRERIAMain.ToQueryString("CANDIDATES_ID"));
+                    CommandText = String.Format("Select * from {0} where {1} = {2}", TableName, "CANDIDATES_ID", GARRERIAMain.BuildParameterName("CANDIDATES_ID"));
                     dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(CommandText);
                     GARRERIAMain.DbMain.AddInParameter(dbCommand, "CANDIDATES_ID", DbType.Guid, pCandidates_ID);
                 }

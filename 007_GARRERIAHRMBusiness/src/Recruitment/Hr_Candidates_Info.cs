@@ -828,7 +828,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
         /// <returns></returns>
         public static bool Check_Candidates_ID(GARRERIAMain ftsmain, string pCandidates_ID)
         {
-            string sql = SQLCollection.HRMBusiness.CheckCandidateId.Replace("?configvalue", ftsmain.GetParamName(Fields.CANDIDATES_ID));
+            string sql = SQLCollection.HRMBusiness.CheckCandidateId.Replace("?configvalue", ftsmain.BuildParameterName(Fields.CANDIDATES_ID));
             DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(sql);
             ftsmain.DbMain.AddInParameter(cmd, Fields.CANDIDATES_ID, DbType.String, pCandidates_ID);
 
@@ -846,7 +846,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
         /// <returns></returns>
         public static bool CheckCandidatesIsEmployee(GARRERIAMain garreriaMain, string candidates_id)
         {
-            string sql = SQLCollection.HRMBusiness.GetCandidateStatus.Replace("?config_value", garreriaMain.GetParamName(Fields.CANDIDATES_ID));
+            string sql = SQLCollection.HRMBusiness.GetCandidateStatus.Replace("?config_value", garreriaMain.BuildParameterName(Fields.CANDIDATES_ID));
             DbCommand cmd = garreriaMain.DbMain.GetSqlStringCommand(sql);
             garreriaMain.DbMain.AddInParameter(cmd, Fields.CANDIDATES_ID, DbType.String, candidates_id);
 
@@ -873,7 +873,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
         public static DateTime GetHandInDate_Candidates(GARRERIAMain garreriaMain,string candidates_id)
         {
             DateTime time = DateTime.Today;
-            string sql = SQLCollection.HRMBusiness.GetCandidateHandInDate.Replace("?configvalue", garreriaMain.GetParamName(Fields.CANDIDATES_ID));
+            string sql = SQLCollection.HRMBusiness.GetCandidateHandInDate.Replace("?configvalue", garreriaMain.BuildParameterName(Fields.CANDIDATES_ID));
             DbCommand cmd = garreriaMain.DbMain.GetSqlStringCommand(sql);
             garreriaMain.DbMain.AddInParameter(cmd, Fields.CANDIDATES_ID, DbType.String, candidates_id);
 
@@ -894,7 +894,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
         public static bool CheckCandidatesCanInsert(GARRERIAMain garreriaMain, string candidates_id)
         {
 
-            string sql = SQLCollection.HRMBusiness.GetCandidateStatus.Replace("?config_value", garreriaMain.GetParamName(Fields.CANDIDATES_ID));
+            string sql = SQLCollection.HRMBusiness.GetCandidateStatus.Replace("?config_value", garreriaMain.BuildParameterName(Fields.CANDIDATES_ID));
             DbCommand cmd = garreriaMain.DbMain.GetSqlStringCommand(sql);
             garreriaMain.DbMain.AddInParameter(cmd, Fields.CANDIDATES_ID, DbType.String, candidates_id);
 
@@ -918,7 +918,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
         public static string CheckCandidatesStatus(GARRERIAMain garreriaMain, string candidates_id)
         {
             
-            string sql = SQLCollection.HRMBusiness.GetCandidateStatus.Replace("?config_value", garreriaMain.GetParamName(Fields.CANDIDATES_ID));
+            string sql = SQLCollection.HRMBusiness.GetCandidateStatus.Replace("?config_value", garreriaMain.BuildParameterName(Fields.CANDIDATES_ID));
             DbCommand cmd = garreriaMain.DbMain.GetSqlStringCommand(sql);
             garreriaMain.DbMain.AddInParameter(cmd, Fields.CANDIDATES_ID, DbType.String, candidates_id);
 
@@ -946,7 +946,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
         public static string CheckCand_RecStatus(GARRERIAMain garreriaMain, string candidates_id)
         {
            
-            string sql = SQLCollection.HRMBusiness.GetCandidateRecStatusWeb.Replace("?config_value", garreriaMain.GetParamName(Fields.CANDIDATES_ID));
+            string sql = SQLCollection.HRMBusiness.GetCandidateRecStatusWeb.Replace("?config_value", garreriaMain.BuildParameterName(Fields.CANDIDATES_ID));
             DbCommand cmd = garreriaMain.DbMain.GetSqlStringCommand(sql);
             garreriaMain.DbMain.AddInParameter(cmd, Fields.CANDIDATES_ID, DbType.String, candidates_id);
 
@@ -972,7 +972,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
         public static string GetCandidate_Status(GARRERIAMain garreriaMain, string candidates_id)
         {
             
-            string sql = SQLCollection.HRMBusiness.GetCandidateRecruitmentStatus.Replace("?configvalue", garreriaMain.GetParamName(Fields.CANDIDATES_ID));
+            string sql = SQLCollection.HRMBusiness.GetCandidateRecruitmentStatus.Replace("?configvalue", garreriaMain.BuildParameterName(Fields.CANDIDATES_ID));
             DbCommand cmd = garreriaMain.DbMain.GetSqlStringCommand(sql);
             garreriaMain.DbMain.AddInParameter(cmd, Fields.CANDIDATES_ID, DbType.String, candidates_id);
            
@@ -994,8 +994,8 @@ namespace GARRERIA.HRMBusiness.Recruitment
         public string GetRound_Id_Top_OfPosition(string recruitment_id,string position_id)
         {
             string sql = SQLCollection.HRMBusiness.GetRoundFromRecapp
-                        .Replace("?condition_recruitment_id", GARRERIAMain.GetParamName(Hr_Recruitment_Plan.Fields.RECRUITMENT_ID))
-                        .Replace("?condition_position_id", GARRERIAMain.GetParamName(Hr_Recruitment_Plan_List.Fields.POSITION_ID));
+                        .Replace("?condition_recruitment_id", GARRERIAMain.BuildParameterName(Hr_Recruitment_Plan.Fields.RECRUITMENT_ID))
+                        .Replace("?condition_position_id", GARRERIAMain.BuildParameterName(Hr_Recruitment_Plan_List.Fields.POSITION_ID));
 
 
             CmdText = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
@@ -1026,9 +1026,9 @@ namespace GARRERIA.HRMBusiness.Recruitment
         {
             
             string sql = SQLCollection.HRMBusiness.CheckCandidateRound
-                       .Replace("?recruitment_id", garreriaMain.GetParamName(Hr_Recruitment_Plan.Fields.RECRUITMENT_ID))
-                       .Replace("?position_id", garreriaMain.GetParamName(Hr_Recruitment_Plan_List.Fields.POSITION_ID))
-                       .Replace("?candidate_id", garreriaMain.GetParamName(Hr_Candidates_Info.Fields.CANDIDATES_ID));
+                       .Replace("?recruitment_id", garreriaMain.BuildParameterName(Hr_Recruitment_Plan.Fields.RECRUITMENT_ID))
+                       .Replace("?position_id", garreriaMain.BuildParameterName(Hr_Recruitment_Plan_List.Fields.POSITION_ID))
+                       .Replace("?candidate_id", garreriaMain.BuildParameterName(Hr_Candidates_Info.Fields.CANDIDATES_ID));
             DbCommand cmd = garreriaMain.DbMain.GetSqlStringCommand(sql);
             garreriaMain.DbMain.AddInParameter(cmd, Hr_Recruitment_Plan.Fields.RECRUITMENT_ID, DbType.String, recruitmemt_id);
             garreriaMain.DbMain.AddInParameter(cmd, Hr_Recruitment_Plan_List.Fields.POSITION_ID, DbType.String, position_id);
@@ -1067,9 +1067,9 @@ namespace GARRERIA.HRMBusiness.Recruitment
         {
             
             string sql = SQLCollection.HRMBusiness.CheckCandidateRoundKey
-                .Replace("?recruitment_id", garreriaMain.GetParamName(Hr_Recruitment_Plan.Fields.RECRUITMENT_ID))
-                .Replace("?position_id", garreriaMain.GetParamName(Hr_Recruitment_Plan_List.Fields.POSITION_ID))
-                .Replace("?candidate_id", garreriaMain.GetParamName(Hr_Candidates_Info.Fields.CANDIDATES_ID));
+                .Replace("?recruitment_id", garreriaMain.BuildParameterName(Hr_Recruitment_Plan.Fields.RECRUITMENT_ID))
+                .Replace("?position_id", garreriaMain.BuildParameterName(Hr_Recruitment_Plan_List.Fields.POSITION_ID))
+                .Replace("?candidate_id", garreriaMain.BuildParameterName(Hr_Candidates_Info.Fields.CANDIDATES_ID));
 
 
             DbCommand cmd = garreriaMain.DbMain.GetSqlStringCommand(sql);
@@ -1104,7 +1104,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
         public static Guid CheckCandidates_Prkey_First(GARRERIAMain garreriaMain, string candidates_id)
         {
            
-            string sql = SQLCollection.HRMBusiness.CheckCandidatePrkeyFirst.Replace("?candidate_id", garreriaMain.GetParamName(Hr_Candidates_Info.Fields.CANDIDATES_ID));
+            string sql = SQLCollection.HRMBusiness.CheckCandidatePrkeyFirst.Replace("?candidate_id", garreriaMain.BuildParameterName(Hr_Candidates_Info.Fields.CANDIDATES_ID));
 
             DbCommand cmd = garreriaMain.DbMain.GetSqlStringCommand(sql);
             garreriaMain.DbMain.AddInParameter(cmd, Hr_Candidates_Info.Fields.CANDIDATES_ID, DbType.String, candidates_id);
@@ -1262,7 +1262,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
         public static string GetCandidates_Email(GARRERIAMain ftsmain, string candidates_id)
         {
             string email = string.Empty;
-            string sql = SQLCollection.HRMBusiness.GetCandidateEmail.Replace("?configvalue", ftsmain.GetParamName(Fields.CANDIDATES_ID));
+            string sql = SQLCollection.HRMBusiness.GetCandidateEmail.Replace("?configvalue", ftsmain.BuildParameterName(Fields.CANDIDATES_ID));
             DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(sql);
             ftsmain.DbMain.AddInParameter(cmd, Fields.CANDIDATES_ID, DbType.String, candidates_id);
 
@@ -1299,7 +1299,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
             }
             else
             {
-                string strSql = SQLCollection.HRMBusiness.GetCommuneById.Replace("?config_value", GARRERIAMain.GetParamName(Fields.COMMUNES_ID));
+                string strSql = SQLCollection.HRMBusiness.GetCommuneById.Replace("?config_value", GARRERIAMain.BuildParameterName(Fields.COMMUNES_ID));
                 CmdText = GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
                 GARRERIAMain.DbMain.AddInParameter(CmdText, Fields.COMMUNES_ID, DbType.String, pCommunes_Id.Trim());
                 object objReturn = GARRERIAMain.DbMain.ExecuteScalar(CmdText);
@@ -1330,7 +1330,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
             }
             else
             {
-                string strSql = SQLCollection.HRMBusiness.GetDistrictById.Replace("?config_value", GARRERIAMain.GetParamName(Fields.DISTRICT_ID));
+                string strSql = SQLCollection.HRMBusiness.GetDistrictById.Replace("?config_value", GARRERIAMain.BuildParameterName(Fields.DISTRICT_ID));
                 CmdText = GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
                 GARRERIAMain.DbMain.AddInParameter(CmdText, Fields.DISTRICT_ID, DbType.String, pDistrict_Id.Trim());
                 object objReturn = GARRERIAMain.DbMain.ExecuteScalar(CmdText);
@@ -1362,7 +1362,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
             }
             else
             {
-                string strSql = SQLCollection.HRMBusiness.GetProvincesById.Replace("?config_value", GARRERIAMain.GetParamName(Fields.PROVINCES_ID));
+                string strSql = SQLCollection.HRMBusiness.GetProvincesById.Replace("?config_value", GARRERIAMain.BuildParameterName(Fields.PROVINCES_ID));
                 CmdText = GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
                 GARRERIAMain.DbMain.AddInParameter(CmdText, Fields.PROVINCES_ID, DbType.String, pPROVINCES_ID.Trim());
                 object objReturn = GARRERIAMain.DbMain.ExecuteScalar(CmdText);

@@ -94,7 +94,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
                           From Hr_Candidates_Info_New_Hist 
                           Where CandidatesId = {max} Order By InputDate Desc";
 
-                    sql = sql.Replace("{max}", ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).ConvertToString("CandidatesId"));
+                    sql = sql.Replace("{max}", ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).BuildParameterName("CandidatesId"));
 
                     System.Data.Common.DbCommand dbCommand = ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(sql);
                     ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).DbMain.AddInParameter(dbCommand, "CandidatesId", System.Data.DbType.String, CandidatesId);

@@ -259,7 +259,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
             else
             {
                 string sSQL;
-                sSQL = SQLString.Inv_Area_Codes_SelectByPK + GARRERIAMain.Get_Candidates_DictionaryWith(Inv_Area_Codes_Object.ID);
+                sSQL = SQLString.Inv_Area_Codes_SelectByPK + GARRERIAMain.BuildParameterName(Inv_Area_Codes_Object.ID);
                 DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sSQL);
                 GARRERIAMain.DbMain.AddInParameter(dbCommand, Inv_Area_Codes_Object.ID, DbType.String, pCommunes_Id.Trim());
                 // A missing row or a DBNull value both fall through to an empty string.
@@ -292,7 +292,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
             else
             {
                 string sSQL;
-                sSQL = SQLString.Inv_Districts_SelectByPK + GARRERIAMain.Get_Candidates_DictionaryWith(Inv_Districts_Object.ID);
+                sSQL = SQLString.Inv_Districts_SelectByPK + GARRERIAMain.BuildParameterName(Inv_Districts_Object.ID);
                 DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sSQL);
                 GARRERIAMain.DbMain.AddInParameter(dbCommand, Inv_Districts_Object.ID, DbType.String, pDistrict_Id.Trim());
                 object Item = GARRERIAMain.DbMain.ExecuteScalar(dbCommand);
@@ -323,7 +323,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
             else
             {
                 string sSQL;
-                sSQL = SQLString.Inv_Provinces_SelectByPK + GARRERIAMain.Get_Candidates_DictionaryWith(Inv_Provinces_Object.PROVINCES_ID);
+                sSQL = SQLString.Inv_Provinces_SelectByPK + GARRERIAMain.BuildParameterName(Inv_Provinces_Object.PROVINCES_ID);
                 DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sSQL);
                 GARRERIAMain.DbMain.AddInParameter(dbCommand, Inv_Provinces_Object.PROVINCES_ID, DbType.String, pPROVINCES_ID.Trim());
                 object Item = GARRERIAMain.DbMain.ExecuteScalar(dbCommand);

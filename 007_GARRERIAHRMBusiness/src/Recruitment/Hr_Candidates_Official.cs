@@ -139,11 +139,11 @@ namespace GARRERIA.HRMBusiness.Recruitment
                         "') OR T.CREATED_BY = ",
                         "@employee_id",
                         ") AND (JT.EMPLOYEE_ID = ",
-                        GARRERIAMain.MakeMultiLang("@employee_id"),
+                        GARRERIAMain.BuildParameterName("@employee_id"),
                         " OR JT.EMPLOYEE_ID IN (SELECT EMPLOYEE_ID FROM hr_employee WITH (NOLOCK) WHERE MANAGER_ID = ",
-                        GARRERIAMain.MakeMultiLang("@employee_id"),
+                        GARRERIAMain.BuildParameterName("@employee_id"),
                         " OR DIRECT_MANAGER_ID = ",
-                        GARRERIAMain.MakeMultiLang("@employee_id"),
+                        GARRERIAMain.BuildParameterName("@employee_id"),
                         "))) "
                     };
                     // This replaces the earlier query text by appending to it, so the base query

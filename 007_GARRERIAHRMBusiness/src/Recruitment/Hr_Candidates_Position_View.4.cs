@@ -204,7 +204,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
             {
                 // The helper builds the comparison for the Hr_Candidates_General.PK parameter, and
                 // that parameter carries Candidates_List.
-                sqlCmd += " and Candidates_List" + GARRERIAMain.GenerateSqlStringForMoreThanOneString(ShareBusiness.HR.Hr_Candidates_General.PK);
+                sqlCmd += " and Candidates_List" + GARRERIAMain.BuildParameterName(ShareBusiness.HR.Hr_Candidates_General.PK);
                 oDbCommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(sqlCmd);
                 GARRERIAMain.DbMain.AddInParameter(oDbCommand, ShareBusiness.HR.Hr_Candidates_General.PK, DbType.String, Candidates_List);
                 GARRERIAMain.DbMain.LoadDataSet(oDbCommand, DataSet, Hr_Candidates_Position_View.TABLE_NAME);
@@ -218,8 +218,8 @@ namespace GARRERIA.HRMBusiness.Recruitment
             {
                 string[] sql = new string[]{
                     sqlCmd,
-                    " and Created_By" + base.GARRERIAMain.GenerateSqlStringForMoreThanOneString(ObjectBase.AUTHORIZED_USER_NAME),
-                    " and" + base.GARRERIAMain.GenerateSqlStringForMoreThanOneString(ObjectBase.AUTHORIZED_ORG_ID)
+                    " and Created_By" + base.GARRERIAMain.BuildParameterName(ObjectBase.AUTHORIZED_USER_NAME),
+                    " and" + base.GARRERIAMain.BuildParameterName(ObjectBase.AUTHORIZED_ORG_ID)
                 };
 
                 oDbCommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(string.Concat(sql));
@@ -236,9 +236,9 @@ namespace GARRERIA.HRMBusiness.Recruitment
             {
                 string[] sql = new string[]{
                     sqlCmd,
-                    " and Created_By" + base.GARRERIAMain.GenerateSqlStringForMoreThanOneString(ObjectBase.AUTHORIZED_USER_NAME),
-                    " and" + base.GARRERIAMain.GenerateSqlStringForMoreThanOneString(ObjectBase.AUTHORIZED_ORG_ID),
-                    " and" + base.GARRERIAMain.GenerateSqlStringForMoreThanOneString(ObjectBase.AUTHORIZED_POS_ID)
+                    " and Created_By" + base.GARRERIAMain.BuildParameterName(ObjectBase.AUTHORIZED_USER_NAME),
+                    " and" + base.GARRERIAMain.BuildParameterName(ObjectBase.AUTHORIZED_ORG_ID),
+                    " and" + base.GARRERIAMain.BuildParameterName(ObjectBase.AUTHORIZED_POS_ID)
                 };
 
                 oDbCommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(string.Concat(sql));
@@ -257,9 +257,9 @@ namespace GARRERIA.HRMBusiness.Recruitment
             {
                 string[] sql = new string[]{
                     sqlCmd,
-                    " and Created_By" + base.GARRERIAMain.GenerateSqlStringForMoreThanOneString(ObjectBase.AUTHORIZED_USER_NAME),
-                    " and" + base.GARRERIAMain.GenerateSqlStringForMoreThanOneString(ObjectBase.AUTHORIZED_ORG_ID),
-                    " and" + base.GARRERIAMain.GenerateSqlStringForMoreThanOneString(ObjectBase.AUTHORIZED_POS_ID)
+                    " and Created_By" + base.GARRERIAMain.BuildParameterName(ObjectBase.AUTHORIZED_USER_NAME),
+                    " and" + base.GARRERIAMain.BuildParameterName(ObjectBase.AUTHORIZED_ORG_ID),
+                    " and" + base.GARRERIAMain.BuildParameterName(ObjectBase.AUTHORIZED_POS_ID)
                 };
 
                 oDbCommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(string.Concat(sql));

@@ -228,7 +228,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
             {
                 if (string.IsNullOrEmpty(where))
                 {
-                    return StringManager.Instance.FormatText("HR_RECRUITMENT_JOB.STEP_EMPLOYEE_ID IN ", GARRERIAMain.GetParaCharacter("STEP_EMPLOYEE_ID"), "   ");
+                    return StringManager.Instance.FormatText("HR_RECRUITMENT_JOB.STEP_EMPLOYEE_ID IN ", GARRERIAMain.BuildParameterName("STEP_EMPLOYEE_ID"), "   ");
                 }
                 else
                 {
@@ -238,7 +238,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
                     _where[0] = "HR_RECRUITMENT_JOB.STATUS_JOB IN";
                     _where[1] = where;
                     _where[2] = "  AND HR_RECRUITMENT_JOB.STEP_EMPLOYEE_ID IN   ";
-                    _where[3] = GARRERIAMain.GetParaCharacter("STEP_EMPLOYEE_ID");
+                    _where[3] = GARRERIAMain.BuildParameterName("STEP_EMPLOYEE_ID");
                     _where[4] = "   ";
                     return StringManager.Instance.Concat(_where);
                 }
@@ -372,7 +372,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
                             string[] value10 = new string[8];
                             value10[0] = sqlCom;
                             value10[1] = "	AND HR_RECRUITMENT_JOB.STATUS = ";
-                            value10[2] = GARRERIAMain.GetParaCharacter("Status");
+                            value10[2] = GARRERIAMain.BuildParameterName("Status");
                             value10[3] = " ";
                             value10[4] = "   ";
                             value10[5] = "   ";
@@ -385,7 +385,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
                             string[] value11 = new string[8];
                             value11[0] = sqlCom;
                             value11[1] = "	AND HR_RECRUITMENT_JOB.POSITION_ID = ";
-                            value11[2] = GARRERIAMain.GetParaCharacter("Position_Id");
+                            value11[2] = GARRERIAMain.BuildParameterName("Position_Id");
                             value11[3] = " ";
                             value11[4] = "   ";
                             value11[5] = "   ";
@@ -402,7 +402,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
                             value12[1] = "    AND ISNULL(HR_RECRUITMENT_JOB.STATUS,'') IN ";
                             value12[2] = Job_Tran_Status.NEW;
                             value12[3] = "      , ";
-                            value12[4] = GARRERIAMain.GetParaCharacter("Step_Employee_Id");
+                            value12[4] = GARRERIAMain.BuildParameterName("Step_Employee_Id");
                             value12[5] = " ";
                             value12[6] = "   ";
                             value12[7] = "   ";

@@ -176,10 +176,10 @@ namespace GARRERIA.HRMBusiness.Recruitment
             }
             // The named command is expected to end in a condition the Fr_Key parameter completes;
             // the Order_ID filter is then appended with "and".
-            string str = base.GARRERIAMain.DbMain.MakeNameCommand(null, base.TableNameOrig, "Xt_Get_By_Fr_Key") + base.GARRERIAMain.AddParameter("Fr_Key");
+            string str = base.GARRERIAMain.DbMain.MakeNameCommand(null, base.TableNameOrig, "Xt_Get_By_Fr_Key") + base.GARRERIAMain.BuildParameterName("Fr_Key");
             if (orderId != null)
             {
-                str = str + " and Order_id = " + base.GARRERIAMain.AddParameter("Order_ID");
+                str = str + " and Order_id = " + base.GARRERIAMain.BuildParameterName("Order_ID");
             }
             DbCommand sqlStringCommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(str);
             // Fr_Key is bound with the base IdFieldType, not a fixed type, so it matches however
@@ -207,10 +207,10 @@ namespace GARRERIA.HRMBusiness.Recruitment
             // Rows are limited to Order_ID 'PD' and to those created by the current user; when an
             // earlier Order_ID was captured, a second Order_ID condition is added as well, so any
             // other value yields no rows.
-            string str = base.GARRERIAMain.DbMain.MakeNameCommand(null, base.TableNameOrig, "Xt_Get_By_Idisparent1") + " where Parent_ID = " + base.GARRERIAMain.AddParameter("Id") + " and Order_ID = 'PD' and Create_By = " + base.GARRERIAMain.AddParameter("Create_By");
+            string str = base.GARRERIAMain.DbMain.MakeNameCommand(null, base.TableNameOrig, "Xt_Get_By_Idisparent1") + " where Parent_ID = " + base.GARRERIAMain.BuildParameterName("Id") + " and Order_ID = 'PD' and Create_By = " + base.GARRERIAMain.BuildParameterName("Create_By");
             if (orderId != null)
             {
-                str = str + " and Order_id = " + base.GARRERIAMain.AddParameter("Order_ID");
+                str = str + " and Order_id = " + base.GARRERIAMain.BuildParameterName("Order_ID");
             }
             DbCommand sqlStringCommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(str);
             // The string argument is bound as Int32, so it must hold a whole number for the query

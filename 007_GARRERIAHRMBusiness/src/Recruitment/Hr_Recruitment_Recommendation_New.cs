@@ -114,13 +114,13 @@ namespace GARRERIA.HRMBusiness.Recruitment
                 if (string.IsNullOrEmpty(dm_step))
                 {
                     return " where Config_Step_Employee_Id in (select Dm_Step_Config_Step_Employee_Id from Hr_Recruitment_Config_Step_Detail " +
-                "where Hr_Recruitment_Config_Step_Detail_org_id in (select Hr_Recruitment_Config_Step_Detail_org_id from Hr_Recruitment_Config_Step_Employee where Hr_Recruitment_Config_Step_Employee_org_id = " + GARRERIAMain.GetStringToken("Config_Step_Employee_Id") + "))";
+                "where Hr_Recruitment_Config_Step_Detail_org_id in (select Hr_Recruitment_Config_Step_Detail_org_id from Hr_Recruitment_Config_Step_Employee where Hr_Recruitment_Config_Step_Employee_org_id = " + GARRERIAMain.BuildParameterName("Config_Step_Employee_Id") + "))";
                 }
 
                 // Uses the tb alias, so the result only works inside a query built by
                 // BuildConditionSql.
                 return " where tb.Config_Step_Employee_Id in (select tb1.Dm_Step_Config_Step_Employee_Id from Hr_Recruitment_Config_Step_Detail as tb1 inner join Hr_Recruitment_Config_Step_Employee " +
-                    "as tb2 on tb1.Hr_Recruitment_Config_Step_Detail_org_id = tb2.Hr_Recruitment_Config_Step_Detail_org_id where tb1.Dm_Step = '" + dm_step + "' and tb2.Hr_Recruitment_Config_Step_Employee_org_id = " + GARRERIAMain.GetStringToken("Config_Step_Employee_Id") + ")";
+                    "as tb2 on tb1.Hr_Recruitment_Config_Step_Detail_org_id = tb2.Hr_Recruitment_Config_Step_Detail_org_id where tb1.Dm_Step = '" + dm_step + "' and tb2.Hr_Recruitment_Config_Step_Employee_org_id = " + GARRERIAMain.BuildParameterName("Config_Step_Employee_Id") + ")";
             }
             return string.Empty;
         }
@@ -212,7 +212,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
             // Matches requests whose program detail or program belongs to the given employee.
             if (!string.IsNullOrEmpty(employee_id))
             {
-                wherebuild = ObjectUtil.AppendWhere(wherebuild, "(Hr_Recruitment_Programmer_Detail_org_id in (select Hr_Recruitment_Programmer_Detail_org_id from Hr_Recruitment_Programmer_Detail where Hr_Programmer_org_id = " + GARRERIAMain.GetStringToken("Employee_Id") + ") or Hr_Recruitment_Programmer_org_id in (select Hr_Recruitment_Programmer_org_id from Hr_Recruitment_Programmer where Hr_Programmer_org_id = " + GARRERIAMain.GetStringToken("Employee_Id") + ") )");
+                wherebuild = ObjectUtil.AppendWhere(wherebuild, "(Hr_Recruitment_Programmer_Detail_org_id in (select Hr_Recruitment_Programmer_Detail_org_id from Hr_Recruitment_Programmer_Detail where Hr_Programmer_org_id = " + GARRERIAMain.BuildParameterName("Employee_Id") + ") or Hr_Recruitment_Programmer_org_id in (select Hr_Recruitment_Programmer_org_id from Hr_Recruitment_Programmer where Hr_Programmer_org_id = " + GARRERIAMain.BuildParameterName("Employee_Id") + ") )");
             }
             // The filters below (manage, status, program, step employee and date range) are
             // applied only when ListPrKey is empty.
@@ -228,18 +228,18 @@ namespace GARRERIA.HRMBusiness.Recruitment
                 //WHERE
                 if (!string.IsNullOrEmpty(this.Status))
                 {
-                    wherebuild = ObjectUtil.AppendWhereStringEquals(wherebuild, GARRERIAMain.GetStringToken("Dm_Status"), this.Status);
+                    wherebuild = ObjectUtil.AppendWhereStringEquals(wherebuild, GARRERIAMain.BuildParameterName("Dm_Status"), this.Status);
                 }
                 if (!string.IsNullOrEmpty(this.Pr_Org_Id))
                 {
-                    wherebuild = ObjectUtil.AppendWhereString(wherebuild, GARRERIAMain.GetStringToken("Hr_Recruitment_Programmer_org_id"), this.Pr_Org_Id);
+                    wherebuild = ObjectUtil.AppendWhereString(wherebuild, GARRERIAMain.BuildParameterName("Hr_Recruitment_Programmer_org_id"), this.Pr_Org_Id);
                 }
                 // Joins with Hr_Recruitment_Config_Step_Employee, so only requests assigned to
                 // this step employee are returned.
                 if (!string.IsNullOrEmpty(Step_Employee_Id))
                 {
 
-                    string[] cachejoinhrrecommendationwithconfig = { wherebuild, "join Hr_Recruitment_Config_Step_Employee", GARRERIAMain.GetStringToken("Hr_Recruitment_Config_Step_Employee_org_id"), GARRERIAMain.GetStringToken("Config_Step_Employee_Id"), GARRERIAMain.GetStringToken("Hr_Recruitment_Config_Step_Employee_org_id"), Step_Employee_Id };
+                    string[] cachejoinhrrecommendationwithconfig = { wherebuild, "join Hr_Recruitment_Config_Step_Employee", GARRERIAMain.BuildParameterName("Hr_Recruitment_Config_Step_Employee_org_id"), GARRERIAMain.BuildParameterName("Config_Step_Employee_Id"), GARRERIAMain.BuildParameterName("Hr_Recruitment_Config_Step_Employee_org_id"), Step_Employee_Id };
                     wherebuild = ObjectUtil.AppendJoinAndWhere(cachejoinhrrecommendationwithconfig); //them dieu kien vao where tu bang Hr_Recruitment_Recommendation join voi bang Hr_Recruitment_Config_Step_Employee
                 }
                 // DateTime.MinValue (1/1/0001) means the date is not set. The range is applied
@@ -250,8 +250,8 @@ namespace GARRERIA.HRMBusiness.Recruitment
                     {
                         // A request matches if its program or its program detail has a syllabus
                         // that falls inside the range. The bounds are inclusive at both ends.
-                        wherebuild = ObjectUtil.AppendWhere(wherebuild, "(Pr_Org_Id in (select Hr_Recruitment_Programmer_org_id from Hr_Recruitment_Programmer where (Basic_Syllabus_start_time >= " + GARRERIAMain.GetStringToken("Start_Date") + " and Basic_Syllabus_start_time <= " + GARRERIAMain.GetStringToken("End_Date") + ") or (Advanced_Syllabus_start_time >= " + GARRERIAMain.GetStringToken("Start_Date") + " and Advanced_Syllabus_end_time <= " + GARRERIAMain.GetStringToken("End_Date") + ")) or " +
-                "Hr_Recruitment_Programmer_Detail_org_id in (select Hr_Recruitment_Programmer_Detail_org_id from Hr_Recruitment_Programmer_Detail where (Basic_Syllabus_start_time >= " + GARRERIAMain.GetStringToken("Start_Date") + " and Basic_Syllabus_end_time <= " + GARRERIAMain.GetStringToken("End_Date") + ") or (Advanced_Syllabus_start_time >= " + GARRERIAMain.GetStringToken("Start_Date") + " and Advanced_Syllabus_end_time <= " + GARRERIAMain.GetStringToken("End_Date") + ")))");
+                        wherebuild = ObjectUtil.AppendWhere(wherebuild, "(Pr_Org_Id in (select Hr_Recruitment_Programmer_org_id from Hr_Recruitment_Programmer where (Basic_Syllabus_start_time >= " + GARRERIAMain.BuildParameterName("Start_Date") + " and Basic_Syllabus_start_time <= " + GARRERIAMain.BuildParameterName("End_Date") + ") or (Advanced_Syllabus_start_time >= " + GARRERIAMain.BuildParameterName("Start_Date") + " and Advanced_Syllabus_end_time <= " + GARRERIAMain.BuildParameterName("End_Date") + ")) or " +
+                "Hr_Recruitment_Programmer_Detail_org_id in (select Hr_Recruitment_Programmer_Detail_org_id from Hr_Recruitment_Programmer_Detail where (Basic_Syllabus_start_time >= " + GARRERIAMain.BuildParameterName("Start_Date") + " and Basic_Syllabus_end_time <= " + GARRERIAMain.BuildParameterName("End_Date") + ") or (Advanced_Syllabus_start_time >= " + GARRERIAMain.BuildParameterName("Start_Date") + " and Advanced_Syllabus_end_time <= " + GARRERIAMain.BuildParameterName("End_Date") + ")))");
                     }
                 }
             }
@@ -265,16 +265,16 @@ namespace GARRERIA.HRMBusiness.Recruitment
             // All parameters are always added, even when the SQL built above does not use them.
             // Each value comes straight from the public fields, so the fields must be set before
             // this call.
-            GARRERIAMain.DbMain.AddInParameter(cmd, GARRERIAMain.GetStringToken("Employee_Id"), DbType.String, this.employee_id);
+            GARRERIAMain.DbMain.AddInParameter(cmd, GARRERIAMain.BuildParameterName("Employee_Id"), DbType.String, this.employee_id);
             GARRERIAMain.DbMain.AddInParameter(cmd, "programmer_key", DbType.String, this.ListPrKey);
             // This parameter gets the value from WhereStepEmployeeId, while
             // Config_Step_Employee_Id gets the raw Step_Employee_Id.
-            GARRERIAMain.DbMain.AddInParameter(cmd, GARRERIAMain.GetStringToken("Hr_Recruitment_Config_Step_Employee_org_id"), DbType.String, WhereStepEmployeeId(Step_Employee_Id));
-            GARRERIAMain.DbMain.AddInParameter(cmd, GARRERIAMain.GetStringToken("Config_Step_Employee_Id"), DbType.String, Step_Employee_Id);
-            GARRERIAMain.DbMain.AddInParameter(cmd, GARRERIAMain.GetStringToken("Start_Date"), DbType.DateTime, StartDate);
-            GARRERIAMain.DbMain.AddInParameter(cmd, GARRERIAMain.GetStringToken("End_Date"), DbType.DateTime, EndDate);
-            GARRERIAMain.DbMain.AddInParameter(cmd, GARRERIAMain.GetStringToken("Dm_Status"), DbType.String, Status);
-            GARRERIAMain.DbMain.AddInParameter(cmd, GARRERIAMain.GetStringToken("Pr_Org_Id"), DbType.String, Pr_Org_Id);
+            GARRERIAMain.DbMain.AddInParameter(cmd, GARRERIAMain.BuildParameterName("Hr_Recruitment_Config_Step_Employee_org_id"), DbType.String, WhereStepEmployeeId(Step_Employee_Id));
+            GARRERIAMain.DbMain.AddInParameter(cmd, GARRERIAMain.BuildParameterName("Config_Step_Employee_Id"), DbType.String, Step_Employee_Id);
+            GARRERIAMain.DbMain.AddInParameter(cmd, GARRERIAMain.BuildParameterName("Start_Date"), DbType.DateTime, StartDate);
+            GARRERIAMain.DbMain.AddInParameter(cmd, GARRERIAMain.BuildParameterName("End_Date"), DbType.DateTime, EndDate);
+            GARRERIAMain.DbMain.AddInParameter(cmd, GARRERIAMain.BuildParameterName("Dm_Status"), DbType.String, Status);
+            GARRERIAMain.DbMain.AddInParameter(cmd, GARRERIAMain.BuildParameterName("Pr_Org_Id"), DbType.String, Pr_Org_Id);
             // Clears the previous result so reloading does not append to old rows.
             if (DataTable != null)
             {
@@ -291,7 +291,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
         /// </summary>
         public override void SendMailSync(DataRow RowTransfer, DataRow Row, string TemplateId)
         {
-            TemplateHtm sk = new Rpt_Email_Recruitment_Recommendation(GARRERIAMain, Row[GARRERIAMain.GetStringToken("Hr_Recruitment_Recommendation_org_id")].ToString(), GARRERIAMain.LanguageSystemDefault);
+            TemplateHtm sk = new Rpt_Email_Recruitment_Recommendation(GARRERIAMain, Row[GARRERIAMain.BuildParameterName("Hr_Recruitment_Recommendation_org_id")].ToString(), GARRERIAMain.LanguageSystemDefault);
 
             // The step workflow sends the mail, using the transfer row and the template id that
             // were passed in.

@@ -295,9 +295,9 @@ namespace GARRERIA.HRMBusiness.Recruitment
                         String[] strSql =
                         {
                             "Select	1 from ", hr_Recruitment_New.TableName,
-                            " Where Used_For = ", ((GARRERIAMain)GARRERIAMain).SqlConvert("Used_For"),
-                            " And TranDate = ", ((GARRERIAMain)GARRERIAMain).SqlConvert("TranDate"),
-                            " And Activated = ", ((GARRERIAMain)GARRERIAMain).SqlConvert("Activated"),
+                            " Where Used_For = ", ((GARRERIAMain)GARRERIAMain).BuildParameterName("Used_For"),
+                            " And TranDate = ", ((GARRERIAMain)GARRERIAMain).BuildParameterName("TranDate"),
+                            " And Activated = ", ((GARRERIAMain)GARRERIAMain).BuildParameterName("Activated"),
                             " And TranDate between ",
                             Functions.ParseDate(GARRERIAMain.DayStartOfCurrentYear),
                             " and ",
@@ -345,10 +345,10 @@ namespace GARRERIA.HRMBusiness.Recruitment
                         String[] strSql =
                         {
                             "Select	1 from ", hr_Recruitment_New.TableName,
-                            " Where Modified_By = ", ((GARRERIAMain)GARRERIAMain).SqlConvert("Modified_By"),
-                            " And Used_For = ", ((GARRERIAMain)GARRERIAMain).SqlConvert("Used_For"),
-                            " And TranDate = ", ((GARRERIAMain)GARRERIAMain).SqlConvert("TranDate"),
-                            " And Activated = ", ((GARRERIAMain)GARRERIAMain).SqlConvert("Activated"),
+                            " Where Modified_By = ", ((GARRERIAMain)GARRERIAMain).BuildParameterName("Modified_By"),
+                            " And Used_For = ", ((GARRERIAMain)GARRERIAMain).BuildParameterName("Used_For"),
+                            " And TranDate = ", ((GARRERIAMain)GARRERIAMain).BuildParameterName("TranDate"),
+                            " And Activated = ", ((GARRERIAMain)GARRERIAMain).BuildParameterName("Activated"),
                             " And TranDate between ",
                             Functions.ParseDate(GARRERIAMain.DayStartOfCurrentYear),
                             " and ",

@@ -157,11 +157,11 @@ namespace GARRERIA.HRMBusiness.Recruitment
 			var conditionStr = new string[8];
 			conditionStr[0] = tmpCondition;
 			conditionStr[1] = sz1626758;
-			conditionStr[2] = GARRERIAMain.PrefixDatabase(sz36984);
+			conditionStr[2] = GARRERIAMain.BuildParameterName(sz36984);
 			conditionStr[3] = sz1626815;
-			conditionStr[4] = GARRERIAMain.PrefixDatabase(sz36984);
+			conditionStr[4] = GARRERIAMain.BuildParameterName(sz36984);
 			conditionStr[5] = sz1626884;
-			conditionStr[6] = GARRERIAMain.PrefixDatabase(sz36984);
+			conditionStr[6] = GARRERIAMain.BuildParameterName(sz36984);
 			conditionStr[7] = sz1626939;
 			tmpCondition = string.Concat(conditionStr);
 			 // Clears the old rows first so reloading replaces the table rather than appending to
@@ -320,7 +320,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
 		/// </summary>
 		public static string Check_RecruitmentStatus(GARRERIAMain garreriaMain, string tran_no)
 		{
-			var tmpStr = sz1631176 + garreriaMain.PrefixDatabase(sz175291);
+			var tmpStr = sz1631176 + garreriaMain.BuildParameterName(sz175291);
 			var cmd = garreriaMain.DbMain.GetSqlStringCommand(tmpStr);
 			garreriaMain.DbMain.AddInParameter(cmd, sz175291, DbType.String, tran_no);
 			var returnValues = garreriaMain.DbMain.LoadDataTable(cmd, sz298879);
@@ -337,7 +337,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
 		/// </summary>
 		public static string Check_Recruitment_StartDate(GARRERIAMain garreriaMain, string tran_no)
 		{
-			var tmpStr = sz1631316 + garreriaMain.PrefixDatabase(sz175291);
+			var tmpStr = sz1631316 + garreriaMain.BuildParameterName(sz175291);
 			var cmd = garreriaMain.DbMain.GetSqlStringCommand(tmpStr);
 			garreriaMain.DbMain.AddInParameter(cmd, sz175291, DbType.String, tran_no);
 			var returnValues = garreriaMain.DbMain.LoadDataTable(cmd, sz299039);
@@ -422,7 +422,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
 			string employeeID = ftsmain.UserInfo.EmployeeId;
 			var strSql = string.Empty;
 			DbCommand cmd = null;
-			strSql = sz1631482 + ftsmain.PrefixDatabase(sz36984);
+			strSql = sz1631482 + ftsmain.BuildParameterName(sz36984);
 			cmd = ftsmain.DbMain.GetSqlStringCommand(strSql);
 			ftsmain.DbMain.AddInParameter(cmd, sz36984, DbType.String, employeeID);
 			var iStatus = ftsmain.DbMain.ExecuteScalar(cmd);

@@ -160,9 +160,9 @@ namespace GARRERIA.HRMBusiness.Rendara
 				string[] lstParam = new string[6];
 				lstParam[0] = sqlCommand;
 				lstParam[1] = " WHERE work_date >= ";
-				lstParam[2] = this.GARRERIAMain.ConvertTypeMSTSQL("Datefrom");
+				lstParam[2] = this.GARRERIAMain.BuildParameterName("Datefrom");
 				lstParam[3] = " AND work_date <= ";
-				lstParam[4] = this.GARRERIAMain.ConvertTypeMSTSQL("Dateto");
+				lstParam[4] = this.GARRERIAMain.BuildParameterName("Dateto");
 				lstParam[5] = " ";
 				sqlCommand = string.Concat(lstParam);
 			}
@@ -174,15 +174,15 @@ namespace GARRERIA.HRMBusiness.Rendara
 				// The extra filters start with AND, so they rely on the WHERE clause added by the
 				// date block above. Start and End must both be set to 1960 or later whenever any
 				// filter here is used.
-				sqlCommand = string.Concat(sqlCommand, " AND machine_id = ", this.GARRERIAMain.ConvertTypeMSTSQL("machine_id"));
+				sqlCommand = string.Concat(sqlCommand, " AND machine_id = ", this.GARRERIAMain.BuildParameterName("machine_id"));
 			}
 			if (!string.IsNullOrEmpty(this.Shift_Id))
 			{
-				sqlCommand = string.Concat(sqlCommand, " AND shift_id = ", this.GARRERIAMain.ConvertTypeMSTSQL("shift_id"));
+				sqlCommand = string.Concat(sqlCommand, " AND shift_id = ", this.GARRERIAMain.BuildParameterName("shift_id"));
 			}
 			if (!string.IsNullOrEmpty(this.Product_Code))
 			{
-				sqlCommand = string.Concat(sqlCommand, " AND product_code = ", this.GARRERIAMain.ConvertTypeMSTSQL("product_code"));
+				sqlCommand = string.Concat(sqlCommand, " AND product_code = ", this.GARRERIAMain.BuildParameterName("product_code"));
 			}
 			// Only rows whose reset_time is the string '0' are returned, on top of the other
 			// filters.
@@ -224,9 +224,9 @@ namespace GARRERIA.HRMBusiness.Rendara
 				string[] lstParam = new string[6];
 				lstParam[0] = sqlCommand;
 				lstParam[1] = " WHERE work_date >= ";
-				lstParam[2] = this.GARRERIAMain.ConvertTypeMSTSQL("Datefrom");
+				lstParam[2] = this.GARRERIAMain.BuildParameterName("Datefrom");
 				lstParam[3] = " AND work_date <= ";
-				lstParam[4] = this.GARRERIAMain.ConvertTypeMSTSQL("Dateto");
+				lstParam[4] = this.GARRERIAMain.BuildParameterName("Dateto");
 				lstParam[5] = " ";
 				sqlCommand = string.Concat(lstParam);
 			}
@@ -257,9 +257,9 @@ namespace GARRERIA.HRMBusiness.Rendara
 				string[] lstParam = new string[6];
 				lstParam[0] = sqlCommand;
 				lstParam[1] = " WHERE work_date >= ";
-				lstParam[2] = this.GARRERIAMain.ConvertTypeMSTSQL("Datefrom");
+				lstParam[2] = this.GARRERIAMain.BuildParameterName("Datefrom");
 				lstParam[3] = " AND work_date <= ";
-				lstParam[4] = this.GARRERIAMain.ConvertTypeMSTSQL("Dateto");
+				lstParam[4] = this.GARRERIAMain.BuildParameterName("Dateto");
 				lstParam[5] = " ";
 				sqlCommand = string.Concat(lstParam);
 			}

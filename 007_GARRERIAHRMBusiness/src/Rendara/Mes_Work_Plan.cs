@@ -90,9 +90,9 @@ namespace GARRERIA.HRMBusiness.Rendara
                 String[] str = new String[6];
                 str[0] = esql;
                 str[1] = " AND work_day >= ";
-                str[2] = GARRERIAMain.SetString("start");
+                str[2] = GARRERIAMain.BuildParameterName("start");
                 str[3] = " AND work_day <= ";
-                str[4] = GARRERIAMain.SetString("end");
+                str[4] = GARRERIAMain.BuildParameterName("end");
                 str[5] = " ";
                 esql = string.Concat(str);
             }
@@ -209,9 +209,9 @@ namespace GARRERIA.HRMBusiness.Rendara
                 String[] str = new String[6];
                 str[0] = esql;
                 str[1] = " AND work_day >= ";
-                str[2] = GARRERIAMain.SetString("start");
+                str[2] = GARRERIAMain.BuildParameterName("start");
                 str[3] = " AND work_day <= ";
-                str[4] = GARRERIAMain.SetString("end");
+                str[4] = GARRERIAMain.BuildParameterName("end");
                 str[5] = " ";
                 esql = string.Concat(str);
             }

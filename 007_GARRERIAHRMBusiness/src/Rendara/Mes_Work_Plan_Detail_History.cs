@@ -107,9 +107,9 @@ namespace GARRERIA.HRMBusiness.Rendara
                     string[] temp = new string[6];
                     temp[0] = str;
                     temp[1] = @"@Start";
-                    temp[2] = this.GARRERIAMain.GARRERIAList("@Start");
+                    temp[2] = this.GARRERIAMain.BuildParameterName("@Start");
                     temp[3] = @"@End";
-                    temp[4] = this.GARRERIAMain.GARRERIAList("@End");
+                    temp[4] = this.GARRERIAMain.BuildParameterName("@End");
                     temp[5] = @"@Active";
                     str = string.Concat(temp);
                 }

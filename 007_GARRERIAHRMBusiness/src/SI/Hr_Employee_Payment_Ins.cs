@@ -171,7 +171,7 @@ namespace GARRERIA.HRMBusiness.SI
 
                     }
 
-                    sql = "select a.* from (select a.* from hr_vow_code_history a where a.Vow_Code >= " + GARRERIAMain.GetParameterName("vow_code") + ") a where 1=1 " + organizaton_filter;
+                    sql = "select a.* from (select a.* from hr_vow_code_history a where a.Vow_Code >= " + GARRERIAMain.BuildParameterName("vow_code") + ") a where 1=1 " + organizaton_filter;
                     DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
                     GARRERIAMain.DbMain.AddInParameter(dbCommand, "vow_code", DbType.String, vow_Code);
                     GARRERIAMain.DbMain.LoadDataSet(dbCommand, DataSet, TableName.HrVowCodeHistory);
@@ -197,7 +197,7 @@ namespace GARRERIA.HRMBusiness.SI
 
                     }
 
-                    sql = "select a.* from hr_vow_code_history a where a.Vow_Code >= " + GARRERIAMain.GetParameterName("vow_code") + " order by a.Organization_ID, a.Employee_Code";
+                    sql = "select a.* from hr_vow_code_history a where a.Vow_Code >= " + GARRERIAMain.BuildParameterName("vow_code") + " order by a.Organization_ID, a.Employee_Code";
                     DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
                     GARRERIAMain.DbMain.AddInParameter(dbCommand, "vow_code", DbType.String, vow_Code);
                     GARRERIAMain.DbMain.LoadDataSet(dbCommand, DataSet, TableName.HrVowCodeHistory);
@@ -235,7 +235,7 @@ namespace GARRERIA.HRMBusiness.SI
             if (DataSet.Tables.IndexOf(TableName.HrPaymentReasonType) < 0)
             {
                 // Only reason types already effective as of today are loaded.
-                sql = "select a.* from hr_payment_reason_type a where a.effective_date <= " + GARRERIAMain.GetParameterName("tran_date") + " order by a.payment_reason_type_id";
+                sql = "select a.* from hr_payment_reason_type a where a.effective_date <= " + GARRERIAMain.BuildParameterName("tran_date") + " order by a.payment_reason_type_id";
                 DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
                 GARRERIAMain.DbMain.AddInParameter(dbCommand, "tran_date", DbType.DateTime, DateTime.Today);
                 GARRERIAMain.DbMain.LoadDataSet(dbCommand, DataSet, TableName.HrPaymentReasonType);

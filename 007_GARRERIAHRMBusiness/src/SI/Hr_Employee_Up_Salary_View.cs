@@ -153,8 +153,8 @@ namespace GARRERIA.HRMBusiness.SI
 
 			// The two EncryptValue placeholders are bound by the parameters added below. Their
 			// names, "Status" and "Day_Start", must match the AddInParameter names exactly.
-			strSQL = "SELECT * FROM Hr_Employee_Up_Salary_View WHERE Status <> " + GARRERIAMain.EncryptValue("Status")
-				+ " AND Start_Work_Date <= " + GARRERIAMain.EncryptValue("Day_Start");
+			strSQL = "SELECT * FROM Hr_Employee_Up_Salary_View WHERE Status <> " + GARRERIAMain.BuildParameterName("Status")
+				+ " AND Start_Work_Date <= " + GARRERIAMain.BuildParameterName("Day_Start");
 
 			// The organization filter is added only when the system is multi-organization and the
 			// user's OrganizationID is "ROOT". In every other case, all organizations are

@@ -133,7 +133,7 @@ namespace GARRERIA.HRMBusiness.SI
             else
             {
                 // The employee id is bound as a parameter, not pasted into the SQL text.
-                strSql = "" + HRMSql.SELECT_HR_INSURANCE_LEAVE + " WHERE " + _.EMPLOYEE_ID + " = " + GARRERIAMain.GetObjectName(_.EMPLOYEE_ID) + "";
+                strSql = "" + HRMSql.SELECT_HR_INSURANCE_LEAVE + " WHERE " + _.EMPLOYEE_ID + " = " + GARRERIAMain.BuildParameterName(_.EMPLOYEE_ID) + "";
 
                 m_Comm = GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
                 GARRERIAMain.DbMain.AddInParameter(m_Comm, _.EMPLOYEE_ID, DbType.String, pEmployee_ID);
@@ -250,11 +250,11 @@ namespace GARRERIA.HRMBusiness.SI
                 // that is not equal is not found.
                 string[] s = { HRMSql.SELECT_INSURANCE_LEAVE,
                              ConditionSql.WHERE ,
-                             _.HR, ".", _.EMPLOYEE_ID, " = ", ftsmain.GetObjectName(_.EMPLOYEE_ID),SPACE.SINGLE,
+                             _.HR, ".", _.EMPLOYEE_ID, " = ", ftsmain.BuildParameterName(_.EMPLOYEE_ID),SPACE.SINGLE,
                              ConditionSql.AND,
-                             _.NA,".",_.TRAN_TYPE," = ",ftsmain.GetObjectName(_.TRAN_TYPE), 
-                            ConditionSql.AND , _.NA,".",_.DATE_FROM," = ",ftsmain.GetObjectName(_.DATE_FROM),
-                            ConditionSql.AND , _.NA,".",_.DATE_TO," = ",ftsmain.GetObjectName(_.DATE_TO) 
+                             _.NA,".",_.TRAN_TYPE," = ",ftsmain.BuildParameterName(_.TRAN_TYPE), 
+                            ConditionSql.AND , _.NA,".",_.DATE_FROM," = ",ftsmain.BuildParameterName(_.DATE_FROM),
+                            ConditionSql.AND , _.NA,".",_.DATE_TO," = ",ftsmain.BuildParameterName(_.DATE_TO) 
                 };
                 string m_SqlCommand = "";
 
@@ -303,9 +303,9 @@ namespace GARRERIA.HRMBusiness.SI
             {
                 string[] s = { HRMSql.SELECT_INSURANCE_LEAVE,
                              ConditionSql.WHERE ,
-                             _.HR, ".", _.EMPLOYEE_ID, " = ", ftsmain.GetObjectName(_.EMPLOYEE_ID),SPACE.SINGLE,
-                             ConditionSql.AND , _.NA,".",_.DATE_FROM," = ",ftsmain.GetObjectName(_.DATE_FROM),
-                            ConditionSql.AND , _.NA,".",_.DATE_TO," = ",ftsmain.GetObjectName(_.DATE_TO) 
+                             _.HR, ".", _.EMPLOYEE_ID, " = ", ftsmain.BuildParameterName(_.EMPLOYEE_ID),SPACE.SINGLE,
+                             ConditionSql.AND , _.NA,".",_.DATE_FROM," = ",ftsmain.BuildParameterName(_.DATE_FROM),
+                            ConditionSql.AND , _.NA,".",_.DATE_TO," = ",ftsmain.BuildParameterName(_.DATE_TO) 
                 };
                 string m_SqlCommand = "";
 
@@ -356,9 +356,9 @@ namespace GARRERIA.HRMBusiness.SI
                 // only those inside it. Reduction rows are excluded.
                 string[] s = { HRMSql.SELECT_INSURANCE_CONTRIBUTION_HISTORY,
                              ConditionSql.WHERE ,
-                             _.HR, ".", _.EMPLOYEE_ID, " = ", ftsmain.GetObjectName(_.EMPLOYEE_ID),SPACE.SINGLE,
-                             ConditionSql.AND , _.NA,".",_.DATE_FROM," <= ",ftsmain.GetObjectName(_.DATE_TO),
-                            ConditionSql.AND , _.NA,".",_.DATE_TO," >= ",ftsmain.GetObjectName(_.DATE_FROM),
+                             _.HR, ".", _.EMPLOYEE_ID, " = ", ftsmain.BuildParameterName(_.EMPLOYEE_ID),SPACE.SINGLE,
+                             ConditionSql.AND , _.NA,".",_.DATE_FROM," <= ",ftsmain.BuildParameterName(_.DATE_TO),
+                            ConditionSql.AND , _.NA,".",_.DATE_TO," >= ",ftsmain.BuildParameterName(_.DATE_FROM),
                             ConditionSql.AND , _.NA,".",_.TRAN_TYPE," <> '",Si_Tran_Type.REDUCTION,"'"
                 };
                 string m_SqlCommand = "";
@@ -401,7 +401,7 @@ namespace GARRERIA.HRMBusiness.SI
                     ds.Tables[TableName.TABLE].Clear();
 
 
-                string m_SqlCommand = string.Format(HRMSql.SELECT_CONTRACT_INSURANCE_MOM, ftsmain.GetObjectName(_.EMPLOYEE_ID), ConditionSql.WHERE_ONE_EQUAL_ONE);
+                string m_SqlCommand = string.Format(HRMSql.SELECT_CONTRACT_INSURANCE_MOM, ftsmain.BuildParameterName(_.EMPLOYEE_ID), ConditionSql.WHERE_ONE_EQUAL_ONE);
                 DbCommand m_Comm = ftsmain.DbMain.GetSqlStringCommand(m_SqlCommand);
                 ftsmain.DbMain.AddInParameter(m_Comm, _.EMPLOYEE_ID, DbType.String, mEmployee_id);
 
@@ -411,7 +411,7 @@ namespace GARRERIA.HRMBusiness.SI
 
 
 
-                 m_SqlCommand = string.Format(HRMSql.SELECT_INSURANCE_MOM, ftsmain.GetObjectName(_.EMPLOYEE_ID), ConditionSql.WHERE_ONE_EQUAL_ONE);
+                 m_SqlCommand = string.Format(HRMSql.SELECT_INSURANCE_MOM, ftsmain.BuildParameterName(_.EMPLOYEE_ID), ConditionSql.WHERE_ONE_EQUAL_ONE);
                  m_Comm = ftsmain.DbMain.GetSqlStringCommand(m_SqlCommand);
                 ftsmain.DbMain.AddInParameter(m_Comm, _.EMPLOYEE_ID, DbType.String, mEmployee_id);
 
@@ -502,7 +502,7 @@ namespace GARRERIA.HRMBusiness.SI
             try
             {
 
-                string m_SqlCommand = string.Format(HRMSql.SELECT_CONTRACT_INSURANCE_CHECK_MOM, ftsmain.GetObjectName(_.EMPLOYEE_ID), ConditionSql.WHERE_ONE_EQUAL_ONE);
+                string m_SqlCommand = string.Format(HRMSql.SELECT_CONTRACT_INSURANCE_CHECK_MOM, ftsmain.BuildParameterName(_.EMPLOYEE_ID), ConditionSql.WHERE_ONE_EQUAL_ONE);
                 DbCommand m_Comm = ftsmain.DbMain.GetSqlStringCommand(m_SqlCommand);
                 ftsmain.DbMain.AddInParameter(m_Comm, _.EMPLOYEE_ID, DbType.String, mEmployee_id);
 
@@ -511,7 +511,7 @@ namespace GARRERIA.HRMBusiness.SI
                 ftsmain.DbMain.LoadDataSet(m_Comm, m_Set, TableName.TABLE);
 
 
-                m_SqlCommand = string.Format(HRMSql.SELECT_INSURANCE_CHECK_MOM, ftsmain.GetObjectName(_.EMPLOYEE_ID), ConditionSql.WHERE_ONE_EQUAL_ONE);
+                m_SqlCommand = string.Format(HRMSql.SELECT_INSURANCE_CHECK_MOM, ftsmain.BuildParameterName(_.EMPLOYEE_ID), ConditionSql.WHERE_ONE_EQUAL_ONE);
                 m_Comm = ftsmain.DbMain.GetSqlStringCommand(m_SqlCommand);
                 ftsmain.DbMain.AddInParameter(m_Comm, _.EMPLOYEE_ID, DbType.String, mEmployee_id);
 

@@ -171,15 +171,15 @@ namespace GARRERIA.HRMBusiness.SI
             // match the number of keys filled below.
             string[] key = new string[10];
             key[0] = Constants.EMPLOYEE_ID;
-            key[1] = GARRERIAMain.GetKeyRow(Constants.HR_STATUS);
+            key[1] = GARRERIAMain.BuildParameterName(Constants.HR_STATUS);
             key[2] = Staff_Status.COLUMN_ID;
-            key[3] = GARRERIAMain.GetKeyRow(Constants.HR_STATUS);
+            key[3] = GARRERIAMain.BuildParameterName(Constants.HR_STATUS);
             key[4] = Si_Reason_Type.COLUMN_ID;
-            key[5] = GARRERIAMain.GetKeyRow(Constants.HR_STATUS);
+            key[5] = GARRERIAMain.BuildParameterName(Constants.HR_STATUS);
             key[6] = Constants.TRAN_TYPE;
-            key[7] = GARRERIAMain.GetKeyRow(Hr_West_Assignment.GetMasterName(GARRERIAMain));
+            key[7] = GARRERIAMain.BuildParameterName(Hr_West_Assignment.GetMasterName(GARRERIAMain));
             key[8] = Hr_Insurance_View.GetMasterName(GARRERIAMain);
-            key[9] = GARRERIAMain.GetKeyRow(Constants.ORGANIZATION_ID);
+            key[9] = GARRERIAMain.BuildParameterName(Constants.ORGANIZATION_ID);
 
             strSQL = Sql_Manager.CreateSQLCommonString(key);
 

@@ -155,7 +155,7 @@ namespace GARRERIA.HRMBusiness.SI
                         args[1] = TableName;
                         args[2] = V.RoutineObjectType.QL_RAG.Hr_Get_Payment_Period_By_Date;
 
-                        args[3] = GARRERIAMain.GetParameterName(RoutineTableType.SI_S30.Hr_Payment_Period.Order_Date);
+                        args[3] = GARRERIAMain.BuildParameterName(RoutineTableType.SI_S30.Hr_Payment_Period.Order_Date);
                         args[4] = RoutineTableType.SI_S30.Hr_Payment_Period.Period_ID;
                         // The organization filter limits the search to periods the current user
                         // can see.
@@ -296,9 +296,9 @@ namespace GARRERIA.HRMBusiness.SI
                     // would be ambiguous.
                     mFilter = mFilter.Replace(RoutineTableType.SI_S30.Hr_Payment_Period.Organization_ID, "t2." + RoutineTableType.SI_S30.Hr_Payment_Period.Organization_ID);
                     mSql = GlobalStaticConstVariable.StringBuilderService.Append(V.RoutineObjectType.QL_RAG.Hr_Payment_Period_Get_By_Date_And_Name_Filter
-                        , GARRERIAMain.GetParameterName(RoutineTableType.SI_S30.Hr_Payment_Period.Day_Start)
+                        , GARRERIAMain.BuildParameterName(RoutineTableType.SI_S30.Hr_Payment_Period.Day_Start)
                         , '1'
-                        , GARRERIAMain.GetParameterName(RoutineTableType.SI_S30.Hr_Payment_Period.Day_End)
+                        , GARRERIAMain.BuildParameterName(RoutineTableType.SI_S30.Hr_Payment_Period.Day_End)
                         , ' '
                         , mFilter
                         , V.RoutineObjectType.QL_RAG.Hr_Payment_Period_Get_By_Date_And_Name_Filter);
@@ -306,18 +306,18 @@ namespace GARRERIA.HRMBusiness.SI
                 else
                 {
                     mSql = GlobalStaticConstVariable.StringBuilderService.Append(V.RoutineObjectType.QL_RAG.Hr_Payment_Period_Get_By_Date_And_Name_Filter
-                        , GARRERIAMain.GetParameterName(RoutineTableType.SI_S30.Hr_Payment_Period.Day_Start)
+                        , GARRERIAMain.BuildParameterName(RoutineTableType.SI_S30.Hr_Payment_Period.Day_Start)
                         , '1'
-                        , GARRERIAMain.GetParameterName(RoutineTableType.SI_S30.Hr_Payment_Period.Day_End)
+                        , GARRERIAMain.BuildParameterName(RoutineTableType.SI_S30.Hr_Payment_Period.Day_End)
                         , V.RoutineObjectType.QL_RAG.Hr_Payment_Period_Get_By_Date_And_Name_Filter);
                 }
             }
             else
             {
                 mSql = GlobalStaticConstVariable.StringBuilderService.Append(V.RoutineObjectType.QL_RAG.Hr_Payment_Period_Get_By_Date_And_Name_Filter
-                        , GARRERIAMain.GetParameterName(RoutineTableType.SI_S30.Hr_Payment_Period.Day_Start)
+                        , GARRERIAMain.BuildParameterName(RoutineTableType.SI_S30.Hr_Payment_Period.Day_Start)
                         , '1'
-                        , GARRERIAMain.GetParameterName(RoutineTableType.SI_S30.Hr_Payment_Period.Day_End)
+                        , GARRERIAMain.BuildParameterName(RoutineTableType.SI_S30.Hr_Payment_Period.Day_End)
                         , V.RoutineObjectType.QL_RAG.Hr_Payment_Period_Get_By_Date_And_Name_Filter);
             }
             //Create cmd

@@ -231,8 +231,8 @@ namespace GARRERIA.HRMBusiness.SI
             string strSql = string.Empty;
             strSql = "select * from hr_si_export_list";
             strSql = string.Concat(strSql, " where line_id=@line_id");
-            string sqlCommand = string.Concat(new string[] { strSql, ";month_from;=;", GARRERIAMain.ConvertSingleStringData("start_date"),
-                            ";year_from;=;", GARRERIAMain.ConvertSingleStringData("start_date"), ";month_to;=;", GARRERIAMain.ConvertSingleStringData("start_date"),
+            string sqlCommand = string.Concat(new string[] { strSql, ";month_from;=;", GARRERIAMain.BuildParameterName("start_date"),
+                            ";year_from;=;", GARRERIAMain.BuildParameterName("start_date"), ";month_to;=;", GARRERIAMain.BuildParameterName("start_date"),
                             ";year_to;=;" });
             // The organization filter is added only for a multi-organization setup with a user
             // organization other than "0". It is rewritten to newly_organization_id to match that
@@ -242,12 +242,12 @@ namespace GARRERIA.HRMBusiness.SI
                 string orgStrSql = this.GetOrganizationFilter();
                 orgStrSql = orgStrSql.Replace("organization_id", "newly_organization_id");
                 sqlCommand = string.Concat(new string[] { sqlCommand, "<;", 
-                                      orgStrSql, ";d<;f;", GARRERIAMain.ConvertSingleStringData("newly_organization_id") });
+                                      orgStrSql, ";d<;f;", GARRERIAMain.BuildParameterName("newly_organization_id") });
             }
             else
             {
                 sqlCommand = string.Concat(sqlCommand, ";d<;f;", 
-                              GARRERIAMain.ConvertSingleStringData("newly_organization_id"));
+                              GARRERIAMain.BuildParameterName("newly_organization_id"));
             }
             DbCommand dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
             // Ins_period_id is bound to the newly_organization_id parameter, and End_date, not
@@ -323,7 +323,7 @@ namespace GARRERIA.HRMBusiness.SI
             bool flag = true;
             day_start = DateTime.Today;
             day_end = DateTime.Today;
-            string sql = String.Concat("Select * from hr_ins_period_list where newly_organization_id=", this.GARRERIAMain.ConvertSingleStringData("newly_organization_id"), " ", this.GetOrganizationFilter());
+            string sql = String.Concat("Select * from hr_ins_period_list where newly_organization_id=", this.GARRERIAMain.BuildParameterName("newly_organization_id"), " ", this.GetOrganizationFilter());
             DbCommand dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "newly_organization_id", DbType.String, Ins_Period_id);
             DataTable data_Table = this.GARRERIAMain.DbMain.LoadDataTable(dbCommand, "Temp");
@@ -350,7 +350,7 @@ namespace GARRERIA.HRMBusiness.SI
         public short Check_Ins_Period_Is_Closed(string Ins_Period_id)
         {
             short return_value = 1;
-            string strSQL = "Select * from hr_ins_period_list where newly_organization_id=" + this.GARRERIAMain.ConvertSingleStringData("newly_organization_id") + " " + this.GetOrganizationFilter();
+            string strSQL = "Select * from hr_ins_period_list where newly_organization_id=" + this.GARRERIAMain.BuildParameterName("newly_organization_id") + " " + this.GetOrganizationFilter();
             DbCommand dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(strSQL);
             this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "newly_organization_id", DbType.String, Ins_Period_id);
             DataTable temp = this.GARRERIAMain.DbMain.LoadDataTable(dbCommand, "Temp");

@@ -312,10 +312,10 @@ namespace GARRERIA.HRMBusiness.SI
 			// transaction type, reason type and period. Otherwise the whole table is loaded.
 			if(m_Tran_Type.Length > 0)
 			{
-				string[] @params  = {"SP_SELECT_ROW_" + SystemTables.HRMS.SI_EMPLOYEE_INSURANCE + "_3COL ", GARRERIAMain.GetParameterName(SystemColumns.HRMS.EMPLOYEE_ID),
-										", ", GARRERIAMain.GetParameterName(SystemColumns.HRMS.Tran_Type),
-										", ", GARRERIAMain.GetParameterName(SystemColumns.HRMS.Ins_Reason_Type),
-										", ", GARRERIAMain.GetParameterName(SystemColumns.HRMS.Ins_Period)} ;
+				string[] @params  = {"SP_SELECT_ROW_" + SystemTables.HRMS.SI_EMPLOYEE_INSURANCE + "_3COL ", GARRERIAMain.BuildParameterName(SystemColumns.HRMS.EMPLOYEE_ID),
+										", ", GARRERIAMain.BuildParameterName(SystemColumns.HRMS.Tran_Type),
+										", ", GARRERIAMain.BuildParameterName(SystemColumns.HRMS.Ins_Reason_Type),
+										", ", GARRERIAMain.BuildParameterName(SystemColumns.HRMS.Ins_Period)} ;
 				//Tên stored
 				strSql = string.Concat(@params);
 				DbCommand cmd = m_GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
@@ -347,10 +347,10 @@ namespace GARRERIA.HRMBusiness.SI
 				}
 				// The call text names the Ins_Period_Date parameter three times. A single value is
 				// added under that name, along with the employee ID.
-				string[] params1 = {"SP_SELECT_ROW_" + SystemTables.HRMS.SI_INS_PERIOD + "_4COL ", GARRERIAMain.GetParameterName(SystemColumns.HRMS.Ins_Period_Date),
-									   ", ", GARRERIAMain.GetParameterName(SystemColumns.HRMS.Ins_Period_Date),
-									   ", ", GARRERIAMain.GetParameterName(SystemColumns.HRMS.Ins_Period_Date),
-									   ", ", GARRERIAMain.GetParameterName(SystemColumns.HRMS.EMPLOYEE_ID)} ;
+				string[] params1 = {"SP_SELECT_ROW_" + SystemTables.HRMS.SI_INS_PERIOD + "_4COL ", GARRERIAMain.BuildParameterName(SystemColumns.HRMS.Ins_Period_Date),
+									   ", ", GARRERIAMain.BuildParameterName(SystemColumns.HRMS.Ins_Period_Date),
+									   ", ", GARRERIAMain.BuildParameterName(SystemColumns.HRMS.Ins_Period_Date),
+									   ", ", GARRERIAMain.BuildParameterName(SystemColumns.HRMS.EMPLOYEE_ID)} ;
 				//Tên stored
 				strSql = string.Concat(params1);
 				cmd = m_GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
@@ -433,7 +433,7 @@ namespace GARRERIA.HRMBusiness.SI
 			// Only the EMPLOYEE_ID given in idvalue filters the record query. The policy lookup
 			// and the employee info query below use the stored Ins_Period and EMPLOYEE_ID
 			// properties, so set those properties before calling.
-			string sSql = string.Concat("SP_SELECT_1ROW_" + SystemTables.HRMS.SI_EMPLOYEE_INSURANCE + "_1COL ", GARRERIAMain.GetParameterName(SystemColumns.HRMS.EMPLOYEE_ID));
+			string sSql = string.Concat("SP_SELECT_1ROW_" + SystemTables.HRMS.SI_EMPLOYEE_INSURANCE + "_1COL ", GARRERIAMain.BuildParameterName(SystemColumns.HRMS.EMPLOYEE_ID));
 			DbCommand cmd = m_GARRERIAMain.DbMain.GetSqlStringCommand(sSql);
 			m_GARRERIAMain.DbMain.AddInParameter(cmd,SystemColumns.HRMS.EMPLOYEE_ID, DbType.String, idvalue);
 			if(DataTable != null) 
@@ -455,10 +455,10 @@ namespace GARRERIA.HRMBusiness.SI
 				m_Ins_Period_Date = Convert.ToDateTime(ipRow[SystemColumns.HRMS.Ins_Period_Date]);
 			}
 			
-			String [] @params = {"SP_SELECT_ROW_" + SystemTables.HRMS.SI_INS_PERIOD + "_4COL ", GARRERIAMain.GetParameterName(SystemColumns.HRMS.Ins_Period_Date),
-									", ", GARRERIAMain.GetParameterName(SystemColumns.HRMS.Ins_Period_Date),
-									", ", GARRERIAMain.GetParameterName(SystemColumns.HRMS.Ins_Period_Date),
-									", ", GARRERIAMain.GetParameterName(SystemColumns.HRMS.EMPLOYEE_ID)} ;
+			String [] @params = {"SP_SELECT_ROW_" + SystemTables.HRMS.SI_INS_PERIOD + "_4COL ", GARRERIAMain.BuildParameterName(SystemColumns.HRMS.Ins_Period_Date),
+									", ", GARRERIAMain.BuildParameterName(SystemColumns.HRMS.Ins_Period_Date),
+									", ", GARRERIAMain.BuildParameterName(SystemColumns.HRMS.Ins_Period_Date),
+									", ", GARRERIAMain.BuildParameterName(SystemColumns.HRMS.EMPLOYEE_ID)} ;
 			//Tên stored
 			sSql = string.Concat(@params);
 			cmd = m_GARRERIAMain.DbMain.GetSqlStringCommand(sSql);
@@ -633,9 +633,9 @@ namespace GARRERIA.HRMBusiness.SI
 			{
 				DataRow retRow = null;
 				String strSql = string.Concat("SP_SELECT_ROW_" + SystemTables.HRMS.SI_EMPLOYEE_INSURANCE + "_2COL ",
-													GARRERIAMain.GetParameterName(SystemColumns.HRMS.EMPLOYEE_ID),
+													GARRERIAMain.BuildParameterName(SystemColumns.HRMS.EMPLOYEE_ID),
 													", ",
-													GARRERIAMain.GetParameterName(SystemColumns.HRMS.Ins_Period));
+													GARRERIAMain.BuildParameterName(SystemColumns.HRMS.Ins_Period));
 				DbCommand cmd = m_GARRERIAMain.DbMain.GetSqlStringCommand(strSql) ;
 				m_GARRERIAMain.DbMain.AddInParameter(cmd,SystemColumns.HRMS.EMPLOYEE_ID, DbType.String, employee_id);
 				m_GARRERIAMain.DbMain.AddInParameter(cmd,SystemColumns.HRMS.Ins_Period, DbType.String, ins_Period_Id);
@@ -668,9 +668,9 @@ namespace GARRERIA.HRMBusiness.SI
 				// parameters are added by name, so the order of the AddInParameter calls does not
 				// have to match.
 				string[] @params = {"SP_SELECT_ROW_COND_" + SystemTables.HRMS.SI_EMPLOYEE_DATE_ADJUST + "_1NVL_CL1_EQCL2_NVL2_LT3 "
-									   ,ftsmain.GetParameterName(SystemColumns.HRMS.Adjust_Date)
+									   ,ftsmain.BuildParameterName(SystemColumns.HRMS.Adjust_Date)
 									   ,", "
-									   ,ftsmain.GetParameterName(SystemColumns.HRMS.EMPLOYEE_ID)
+									   ,ftsmain.BuildParameterName(SystemColumns.HRMS.EMPLOYEE_ID)
 									   ,string.Empty} ;
 				String sSql = string.Concat(@params);
 				DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(sSql) ;

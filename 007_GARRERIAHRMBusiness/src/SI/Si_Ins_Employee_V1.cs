@@ -236,9 +236,9 @@ namespace GARRERIA.HRMBusiness.SI
 						if (GARRERIAFunction.Compare(Ins_Season_Type, Si_Reason_Type.TM))
 						{
 							string[] tm_args = { sql,
-								SITableName.SI_INS_EMPLOYEE_V1_TM_TA_V3_1, GARRERIAMain.Db_Par (EmployeeTable.LEAVE_STATUS),
-								SITableName.SI_INS_EMPLOYEE_V1_TA_V3_4, GARRERIAMain.Db_Par (EmployeeTable.INS_PERIOD_ID),
-								SITableName.SI_INS_EMPLOYEE_V1_TA_V3_5, GARRERIAMain.Db_Par (EmployeeTable.EMPLOYEE_STATUS) };
+								SITableName.SI_INS_EMPLOYEE_V1_TM_TA_V3_1, GARRERIAMain.BuildParameterName (EmployeeTable.LEAVE_STATUS),
+								SITableName.SI_INS_EMPLOYEE_V1_TA_V3_4, GARRERIAMain.BuildParameterName (EmployeeTable.INS_PERIOD_ID),
+								SITableName.SI_INS_EMPLOYEE_V1_TA_V3_5, GARRERIAMain.BuildParameterName (EmployeeTable.EMPLOYEE_STATUS) };
 							sql = string.Concat(tm_args);
 							cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
 							GARRERIAMain.DbMain.AddInParameter(cmd, "II_DAY_START", DbType.DateTime, this.Day_Start);
@@ -254,10 +254,10 @@ namespace GARRERIA.HRMBusiness.SI
 						else if (GARRERIAFunction.Compare(Ins_Season_Type, Si_Reason_Type.ON))
 						{
 							string[] on_args = { sql,
-							SITableName.SI_INS_EMPLOYEE_V1_ON_TM_TA_V3_1, GARRERIAMain.Db_Par(EmployeeTable.TRANSFER_STATUS),
-							SITableName.SI_INS_EMPLOYEE_V1_TM_TA_V3_2, GARRERIAMain.Db_Par(EmployeeTable.LEAVE_STATUS),
-							SITableName.SI_INS_EMPLOYEE_V1_TA_V3_4, GARRERIAMain.Db_Par(EmployeeTable.INS_PERIOD_ID),
-							SITableName.SI_INS_EMPLOYEE_V1_ON_TA_V3_5, GARRERIAMain.Db_Par(EmployeeTable.EMPLOYEE_STATUS) };
+							SITableName.SI_INS_EMPLOYEE_V1_ON_TM_TA_V3_1, GARRERIAMain.BuildParameterName(EmployeeTable.TRANSFER_STATUS),
+							SITableName.SI_INS_EMPLOYEE_V1_TM_TA_V3_2, GARRERIAMain.BuildParameterName(EmployeeTable.LEAVE_STATUS),
+							SITableName.SI_INS_EMPLOYEE_V1_TA_V3_4, GARRERIAMain.BuildParameterName(EmployeeTable.INS_PERIOD_ID),
+							SITableName.SI_INS_EMPLOYEE_V1_ON_TA_V3_5, GARRERIAMain.BuildParameterName(EmployeeTable.EMPLOYEE_STATUS) };
 							sql = string.Concat(on_args);
 							cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
 							GARRERIAMain.DbMain.AddInParameter(cmd, "II_DAY_END", DbType.DateTime, this.Day_End);
@@ -283,7 +283,7 @@ namespace GARRERIA.HRMBusiness.SI
 					}
 					else
 					{
-						sql = string.Concat(sql, SITableName.SI_INS_EMPLOYEE_V1_OTHER_CUST_PERIOD_ID, GARRERIAMain.Db_Par(EmployeeTable.INS_PERIOD_ID), SITableName.SI_INS_EMPLOYEE_V1_OTHER_CUST);
+						sql = string.Concat(sql, SITableName.SI_INS_EMPLOYEE_V1_OTHER_CUST_PERIOD_ID, GARRERIAMain.BuildParameterName(EmployeeTable.INS_PERIOD_ID), SITableName.SI_INS_EMPLOYEE_V1_OTHER_CUST);
 					}
 					cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
 					GARRERIAMain.DbMain.AddInParameter(cmd, "II_DAY_END", DbType.DateTime, this.Day_End);
@@ -300,21 +300,21 @@ namespace GARRERIA.HRMBusiness.SI
 					// and here.
 					string[] new_args ={ sql,
 						SITableName.SI_INS_EMPLOYEE_V1_ADJ_1
-						,GARRERIAMain.Db_Par ("II_INCREASE")
+						,GARRERIAMain.BuildParameterName ("II_INCREASE")
 							,SITableName.SI_INS_EMPLOYEE_V1_ADJ_2
-							,GARRERIAMain.Db_Par("II_ADJ_INCREASE")
+							,GARRERIAMain.BuildParameterName("II_ADJ_INCREASE")
 							,SITableName.SI_INS_EMPLOYEE_V1_ADJ_2
-							,GARRERIAMain.Db_Par("II_ADJ_REDUCTION")
+							,GARRERIAMain.BuildParameterName("II_ADJ_REDUCTION")
 							,SITableName.SI_INS_EMPLOYEE_V1_ADJ_3
-						,GARRERIAMain.Db_Par (EmployeeTable.INS_PERIOD_ID )
+						,GARRERIAMain.BuildParameterName (EmployeeTable.INS_PERIOD_ID )
 						,SITableName.SI_INS_EMPLOYEE_V1_ADJ_4
-						,GARRERIAMain.Db_Par (EmployeeTable.EMPLOYEE_STATUS)
+						,GARRERIAMain.BuildParameterName (EmployeeTable.EMPLOYEE_STATUS)
 						,SITableName.SI_INS_EMPLOYEE_V1_ADJ_5
-						,GARRERIAMain.Db_Par (EmployeeTable.EMPLOYEE_STATUS)
+						,GARRERIAMain.BuildParameterName (EmployeeTable.EMPLOYEE_STATUS)
 						,SITableName.SI_INS_EMPLOYEE_V1_ADJ_6
-						,GARRERIAMain.Db_Par ("II_DAY_START")
+						,GARRERIAMain.BuildParameterName ("II_DAY_START")
 						,SITableName.SI_INS_EMPLOYEE_V1_ADJ_7
-						,GARRERIAMain.Db_Par ("II_DAY_END")
+						,GARRERIAMain.BuildParameterName ("II_DAY_END")
 						,SITableName.SI_INS_EMPLOYEE_V1_ADJ_8
 					};
 					sql = string.Concat(new_args);
@@ -538,9 +538,9 @@ namespace GARRERIA.HRMBusiness.SI
 		public static DataRow GetLast_Ins_Employee_Info(GARRERIAMain ftsmain, string employee_id, DateTime end_date)
 		{
 			string[] new_args = {"select * from si_GOV_insurance_v3 where XXX=",
-					ftsmain.Db_Par (EmployeeTable.EMPLOYEE_ID )
+					ftsmain.BuildParameterName (EmployeeTable.EMPLOYEE_ID )
 				," and XXX <= ",
-					ftsmain.Db_Par ("II_DAY_END")
+					ftsmain.BuildParameterName ("II_DAY_END")
 				," order by XXX desc"
 			};
 			string sql = string.Concat(new_args);
@@ -577,11 +577,11 @@ namespace GARRERIA.HRMBusiness.SI
 				string[] new_args ={"select pr_hr_salary_basic.*  from pr_hr_salary_basic where "
 					+ EmployeeTable.ORGANIZATION_ID
 					+ " = "
-					,ftsmain.Db_Par (EmployeeTable.ORGANIZATION_ID )
+					,ftsmain.BuildParameterName (EmployeeTable.ORGANIZATION_ID )
 					," and apply from pr_hr_salary_basic.effective_date=(select max(effective_date) from pr_hr_salary_basic where "
 					+ "PR_HR_SALARY_BASIC.EFFECTIVE_DATE"
 					+ "<="
-						,ftsmain.Db_Par (EmployeeTable.EFFECTIVE_DATE )
+						,ftsmain.BuildParameterName (EmployeeTable.EFFECTIVE_DATE )
 					,")"
 				};
 				sql = string.Concat(new_args);
@@ -617,11 +617,11 @@ namespace GARRERIA.HRMBusiness.SI
 					string[] new_args ={"select pr_hr_salary_basic.*  from pr_hr_salary_basic where "
 					+ EmployeeTable.ORGANIZATION_ID
 					+ " = "
-					,ftsmain.Db_Par (EmployeeTable.ORGANIZATION_ID )
+					,ftsmain.BuildParameterName (EmployeeTable.ORGANIZATION_ID )
 					," and apply from pr_hr_salary_basic.effective_date=(select max(effective_date) from pr_hr_salary_basic where "
 					+ "PR_HR_SALARY_BASIC.EFFECTIVE_DATE"
 					+ "<="
-					,ftsmain.Db_Par (EmployeeTable.EFFECTIVE_DATE )
+					,ftsmain.BuildParameterName (EmployeeTable.EFFECTIVE_DATE )
 					,")"
 				};
 				string sql = string.Concat(new_args);
@@ -650,7 +650,7 @@ namespace GARRERIA.HRMBusiness.SI
 		{
 			decimal basic_salary = 0;
 			string[] new_args ={"select back.*  from pr_hr_salary_basic_back back where back.i_employee_id= "
-					,ftsmain.Db_Par (EmployeeTable.EMPLOYEE_ID )
+					,ftsmain.BuildParameterName (EmployeeTable.EMPLOYEE_ID )
 					," and back."
 					+ EmployeeTable.REC_DATE
 					+ " in (select max(back."
@@ -658,7 +658,7 @@ namespace GARRERIA.HRMBusiness.SI
 					+ ") from pr_hr_salary_basic back where PR_HR_SALARY_BASIC_BACK."
 					+ EmployeeTable.EFFECTIVE_DATE
 					+ "<="
-					,ftsmain.Db_Par (EmployeeTable.EFFECTIVE_DATE )
+					,ftsmain.BuildParameterName (EmployeeTable.EFFECTIVE_DATE )
 					,")"
 				};
 			string sql = string.Concat(new_args);
@@ -686,11 +686,11 @@ namespace GARRERIA.HRMBusiness.SI
 			string[] new_args ={ "select back.*  from pr_hr_salary_group_back back where back."
 				+ HrColumnName.HR_POSITION_ID
 				+ " = "
-				,GARRERIAMain.Db_Par (HrColumnName.HR_POSITION_ID )
+				,GARRERIAMain.BuildParameterName (HrColumnName.HR_POSITION_ID )
 				," and back."
 				+ EmployeeTable.ORGANIZATION_ID
 				+ " = "
-				,GARRERIAMain.Db_Par (EmployeeTable.ORGANIZATION_ID )
+				,GARRERIAMain.BuildParameterName (EmployeeTable.ORGANIZATION_ID )
 				," and back."
 				+ EmployeeTable.REC_DATE
 				+ " in (select max(back."
@@ -698,7 +698,7 @@ namespace GARRERIA.HRMBusiness.SI
 				+ ") from pr_hr_salary_group_back back where back."
 				+ EmployeeTable.EFFECTIVE_DATE
 				+ "<="
-				,GARRERIAMain.Db_Par (EmployeeTable.EFFECTIVE_DATE )
+				,GARRERIAMain.BuildParameterName (EmployeeTable.EFFECTIVE_DATE )
 				,")"
 			};
 			sql = string.Concat(new_args);

@@ -467,7 +467,7 @@ namespace GARRERIA.HRMBusiness.TR
             {
                 if (this.GARRERIAMain.DefaultActiveDirectoryServer.Length > 0)
                 {
-                    cmdText = string.Concat(@"select Email from sys_user where user_id = ", this.GARRERIAMain.Str("User_id"));
+                    cmdText = string.Concat(@"select Email from sys_user where user_id = ", this.GARRERIAMain.BuildParameterName("User_id"));
                     DbCommand cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(cmdText);
                     this.GARRERIAMain.DbMain.AddInParameter(cmd, "User_id", DbType.String, User_id);
                     tmp = this.GARRERIAMain.DbMain.LoadDataTable(cmd, "tmp");
@@ -478,7 +478,7 @@ namespace GARRERIA.HRMBusiness.TR
                     return string.Empty;
                 }
             }
-            cmdText = string.Concat(@"select Email from sys_user where user_id = ", this.GARRERIAMain.Str("User_id"));
+            cmdText = string.Concat(@"select Email from sys_user where user_id = ", this.GARRERIAMain.BuildParameterName("User_id"));
             DbCommand cmda = this.GARRERIAMain.DbMain.GetSqlStringCommand(cmdText);
             this.GARRERIAMain.DbMain.AddInParameter(cmda, "User_id", DbType.String, User_id);
             tmp = this.GARRERIAMain.DbMain.LoadDataTable(cmda, "tmp");
@@ -600,7 +600,7 @@ from dm_static_list where deleted = 0 and TableName = 'DM_TR_PROJECT' and Column
             string strQuery = "";
             strQuery = @"select a.employee_id,a.name_eng
 from dm_hrm_employee as a where a.deleted = 0 and free_code in('" + Rank.ProjectManager;
-            String[] cmdText = { strQuery, @"','", strRank, "') and a.service_line_id = ", ftsmain.Str(cn.Service_line_Id) };
+            String[] cmdText = { strQuery, @"','", strRank, "') and a.service_line_id = ", ftsmain.BuildParameterName(cn.Service_line_Id) };
 
             strQuery = string.Concat(cmdText);
 
@@ -624,7 +624,7 @@ from dm_hrm_employee as a where a.deleted = 0 and free_code in('" + Rank.Project
             {
                 strQuery = string.Concat(strQuery, @"','", strRank);
             }
-            strQuery = string.Concat(strQuery, "') and a.organization_id = ", ftsmain.Str(cn.Organization_Id));
+            strQuery = string.Concat(strQuery, "') and a.organization_id = ", ftsmain.BuildParameterName(cn.Organization_Id));
             strQuery = string.Concat(strQuery, ch.End);
 
             DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(strQuery);
@@ -696,7 +696,7 @@ from dm_static_list where deleted = 0 and TableName = 'DM_TR_PROJECT' and Column
         public override void LoadDataByID(Object idvalue)
 		{
 			string cmdText = string.Empty;
-            cmdText = ch.Md_Parameter(ch.SelectAll, this.IdField, ch.dp_Field, this.GARRERIAMain.Str(this.IdField));
+            cmdText = ch.Md_Parameter(ch.SelectAll, this.IdField, ch.dp_Field, this.GARRERIAMain.BuildParameterName(this.IdField));
             if (this.DataTable != null)
             {
                 // Cleared so the table holds only the requested row after the load.

@@ -231,7 +231,7 @@ namespace GARRERIA.HRMBusiness.TR
         /// <param name="idvalue"></param>
         public override void LoadDataByID(object idvalue)
         {
-            string strCommand = this._list + this.IdField + " = @" + GARRERIAMain.FixSQLInjection(this.IdField);
+            string strCommand = this._list + this.IdField + " = @" + GARRERIAMain.GetFieldName(this.IdField);
 
             if (this.DataTable != null) this.DataTable.Clear();
             DbCommand dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(strCommand);

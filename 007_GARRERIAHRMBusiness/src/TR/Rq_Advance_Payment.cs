@@ -212,10 +212,10 @@ namespace GARRERIA.HRMBusiness.TR
                 {
                     // Includes forms not yet acted on whose signer is the step employee, limited
                     // to the two form types.
-                    sbSql = string.Format("({0}) OR ( JOB_TRAN_STATUS_ID ='{1}' {2} SIGN_EMPLOYEE_ID = {3} AND (JOB_TRAN_ID = 'TA' OR JOB_TRAN_ID = 'TP' ))", sbSql, Job_Tran_Status.NONE, and, this.GARRERIAMain.FormatValue("STEP_EMPLOYEE_ID"));
+                    sbSql = string.Format("({0}) OR ( JOB_TRAN_STATUS_ID ='{1}' {2} SIGN_EMPLOYEE_ID = {3} AND (JOB_TRAN_ID = 'TA' OR JOB_TRAN_ID = 'TP' ))", sbSql, Job_Tran_Status.NONE, and, this.GARRERIAMain.BuildParameterName("STEP_EMPLOYEE_ID"));
                     // Also includes forms already approved at the step held by the same employee.
                     sbSql = string.Format("({0}) OR ( JOB_TRAN_STATUS_ID = '{1}' {2} STEP_EMPLOYEE_ID = {3} {2} (JOB_TRAN_ID = 'TA' OR JOB_TRAN_ID = 'TP' ))", sbSql,
-                                            Job_Tran_Status.APPROVED, and, this.GARRERIAMain.FormatValue("STEP_EMPLOYEE_ID"));
+                                            Job_Tran_Status.APPROVED, and, this.GARRERIAMain.BuildParameterName("STEP_EMPLOYEE_ID"));
                 }
             }
 
@@ -516,9 +516,9 @@ namespace GARRERIA.HRMBusiness.TR
             if (!string.IsNullOrEmpty(this.Step_Employee_Id))
             {
                 if (string.IsNullOrEmpty(strStatus))
-                    return "JOB_TRAN_STATUS_ID = '" + this.GARRERIAMain.FormatValue("JOB_TRAN_STATUS.NONE") + "'";
+                    return "JOB_TRAN_STATUS_ID = '" + this.GARRERIAMain.BuildParameterName("JOB_TRAN_STATUS.NONE") + "'";
 
-                return " AND " + strStatus + " = '" + this.GARRERIAMain.FormatValue("JOB_TRAN_STATUS.FINISH") + "'";
+                return " AND " + strStatus + " = '" + this.GARRERIAMain.BuildParameterName("JOB_TRAN_STATUS.FINISH") + "'";
             }
 
             return string.Empty;

@@ -244,7 +244,7 @@ namespace GARRERIA.HRMBusiness.TR
                     newQuery, "' AND TIME_SHEET_APPROVE_TBL.TS_Status_ID IN (",
                     Status_TS.Submit, ",", Status_TS.Checked, ",", Status_TS.Approve, ",", Status_TS.Draft, ",", Status_TS.Reject, ")" });
 
-                condition = string.Concat(" AND TIME_SHEET_APPROVE_TBL.TS_Status_ID=", GARRERIAMain.AddWithValue("TS_Status_ID"));
+                condition = string.Concat(" AND TIME_SHEET_APPROVE_TBL.TS_Status_ID=", GARRERIAMain.BuildParameterName("TS_Status_ID"));
             }
             else
             {
@@ -336,7 +336,7 @@ namespace GARRERIA.HRMBusiness.TR
 
             if (!string.IsNullOrEmpty(TS_Status))
             {
-                newQuery = string.Concat(newQuery, " and TIME_SHEET_APPROVE_TBL.TS_Status_ID=", GARRERIAMain.AddWithValue("TS_Status"));
+                newQuery = string.Concat(newQuery, " and TIME_SHEET_APPROVE_TBL.TS_Status_ID=", GARRERIAMain.BuildParameterName("TS_Status"));
             }
 
             newQuery = string.Concat(newQuery, TM.ReadClass.Read.SqlString);
@@ -400,9 +400,9 @@ namespace GARRERIA.HRMBusiness.TR
                 // Uses the public start_date and end_date fields, not startDate and endDate, so
                 // callers must set those fields first.
                 string str = string.Concat(new string[] {"select TSA.* from TIME_SHEET_APPROVE_TBL TSA WITH(NOLOCK) inner join HR_EMPLOYEE_TBL HE WITH(NOLOCK) on TSA.EmployeeID = HE.EMPLOYEE_ID ",
-            "where HE.Leader_id=", GARRERIAMain.AddWithValue("EmployeeID"),
-                            "and TSA.Start_Date=", GARRERIAMain.AddWithValue("start_date"),
-                            "and TSA.End_Date=", GARRERIAMain.AddWithValue("end_date"),"And TSA.TS_Status_ID NOT IN(1.0)"});
+            "where HE.Leader_id=", GARRERIAMain.BuildParameterName("EmployeeID"),
+                            "and TSA.Start_Date=", GARRERIAMain.BuildParameterName("start_date"),
+                            "and TSA.End_Date=", GARRERIAMain.BuildParameterName("end_date"),"And TSA.TS_Status_ID NOT IN(1.0)"});
 
 
                 DbCommand command = GARRERIAMain.DbMain.GetSqlStringCommand(str);
@@ -509,7 +509,7 @@ namespace GARRERIA.HRMBusiness.TR
                         string newQuery = string.Concat(new string[] {
                             "EXEC ApproveTimeSheet @XStart_Date='", Functions.ParseDate(startDate),
                             "', @XEnd_Date='", Functions.ParseDate(endDate),
-                            "', @XStatus_From=", GARRERIAMain.AddWithValue("XStatus_From")});
+                            "', @XStatus_From=", GARRERIAMain.BuildParameterName("XStatus_From")});
 
                         DbCommand command = GARRERIAMain.DbMain.GetSqlStringCommand(newQuery);
                         GARRERIAMain.DbMain.AddInParameter(command, "XStatus_From", DbType.String, statusId);
@@ -551,8 +551,8 @@ namespace GARRERIA.HRMBusiness.TR
 
 
             str = string.Concat(
-                        "select EMPLOYEE_ID AS query from HR_EMPLOYEE_TBL WITH(NOLOCK) where EffectiveDate <", GARRERIAMain.AddWithValue("Start_Date"),
-                           " and Leader_id = ", GARRERIAMain.AddWithValue("leader_id"));
+                        "select EMPLOYEE_ID AS query from HR_EMPLOYEE_TBL WITH(NOLOCK) where EffectiveDate <", GARRERIAMain.BuildParameterName("Start_Date"),
+                           " and Leader_id = ", GARRERIAMain.BuildParameterName("leader_id"));
 
             DbCommand command = GARRERIAMain.DbMain.GetSqlStringCommand(str);
             GARRERIAMain.DbMain.AddInParameter(command, "Start_Date", DbType.DateTime, effective_date);
@@ -602,9 +602,9 @@ namespace GARRERIA.HRMBusiness.TR
             DbCommand dbCommand = null;
 
             str = string.Concat(new string[] {
-                "Select XProject_Leader from PM_Project_Tbl WHERE Project_Leader_ID=", GARRERIAMain.AddWithValue("leader_id"),
+                "Select XProject_Leader from PM_Project_Tbl WHERE Project_Leader_ID=", GARRERIAMain.BuildParameterName("leader_id"),
                 " AND Project_Status_ID NOT IN(", ProjectStatus.COMPLETED, ",", ProjectStatus.ONHOLD,
-                ") AND To_Date>", GARRERIAMain.AddWithValue("End_Date")});
+                ") AND To_Date>", GARRERIAMain.BuildParameterName("End_Date")});
 
             dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(str);
             GARRERIAMain.DbMain.AddInParameter(dbCommand, "leader_id", DbType.String, leader_id);
@@ -634,8 +634,8 @@ namespace GARRERIA.HRMBusiness.TR
             // project result leaves nothing valid to match.
             str = string.Concat(new string[] {
                 "Select TSA.EmployeeID AS XProject_Leader from TIME_SHEET_APPROVE_TBL TSA WITH(NOLOCK) inner join HR_EMPLOYEE_TBL HE WITH(NOLOCK) on TSA.EmployeeID = HE.EMPLOYEE_ID where HE.Leader_ID IN ", str2,
-                "and TSA.Start_Date=", GARRERIAMain.AddWithValue("Start_Date"),
-                " and TSA.End_Date=", GARRERIAMain.AddWithValue("End_Date")});
+                "and TSA.Start_Date=", GARRERIAMain.BuildParameterName("Start_Date"),
+                " and TSA.End_Date=", GARRERIAMain.BuildParameterName("End_Date")});
 
             dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(str);
             GARRERIAMain.DbMain.AddInParameter(dbCommand, "Start_Date", DbType.DateTime, startDate);

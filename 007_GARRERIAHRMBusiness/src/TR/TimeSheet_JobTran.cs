@@ -238,11 +238,11 @@ namespace GARRERIA.HRMBusiness.TR
                                    "ParameterManager",
                                        GARRERIAMain.UserInfo.EmployeeId,
                                    "EmailFrom",
-                                       GARRERIAMain.GetParameter("Employee_ID"),
+                                       GARRERIAMain.BuildParameterName("Employee_ID"),
                                    "EmailTo",
-                                       GARRERIAMain.GetParameter("Employee_ID"),
+                                       GARRERIAMain.BuildParameterName("Employee_ID"),
                                    "EmailCC",
-                                       GARRERIAMain.GetParameter("Employee_ID"),
+                                       GARRERIAMain.BuildParameterName("Employee_ID"),
                                    "@Manager_ID"
                                        };
                     sql = string.Concat(Parameters);

@@ -121,7 +121,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
             {
                 // The Pr_Key placeholder becomes the provider's parameter marker, and the value is
                 // bound as a Guid below, so the key text never enters the SQL string.
-                strsql = CustomFormat.FormatString(strsql, "Pr_Key", ((GARRERIAMainBase)this.GARRERIAMain).GetDbParameter("Pr_Key"));
+                strsql = CustomFormat.FormatString(strsql, "Pr_Key", ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("Pr_Key"));
             }
 
             if (!string.IsNullOrEmpty(this.Condittion))

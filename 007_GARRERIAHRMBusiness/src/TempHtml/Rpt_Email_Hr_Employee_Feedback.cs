@@ -80,7 +80,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
             {
                 // With a key, that placeholder is swapped for the key filter, which uses the
                 // Pr_Key parameter added below.
-                _mstrSql = GARRERIAStringHelpper.ReplaceFoneIgnoreCaseSensetive(_mstrSql, "Where 1 = 0", this.GARRERIAMain.GetWhereByKey("Pr_Key"));
+                _mstrSql = GARRERIAStringHelpper.ReplaceFoneIgnoreCaseSensetive(_mstrSql, "Where 1 = 0", this.GARRERIAMain.BuildParameterName("Pr_Key"));
             }
 
             cmm = this.GARRERIAMain.DbMain.GetSqlStringCommand(_mstrSql);

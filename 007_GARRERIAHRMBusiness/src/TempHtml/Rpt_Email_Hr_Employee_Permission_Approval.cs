@@ -82,7 +82,7 @@ WHERE 1 = 1
                 }
                 else
                 {
-                    SQL += " AND PermissionApprovalId = " + this.GARRERIAMain.GetParameterName("@Key");
+                    SQL += " AND PermissionApprovalId = " + this.GARRERIAMain.BuildParameterName("@Key");
                 }
             }
             if (this.Condittion != string.Empty)

@@ -66,7 +66,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                 }
                 else
                 {
-                    sqlExt = WhereConditionBase.AddAnd(sqlExt, "person_h.Dm_Person_KeyGuid = @Dm_Person_KeyGuid", GARRERIAMain.SqlConvert(key));
+                    sqlExt = WhereConditionBase.AddAnd(sqlExt, "person_h.Dm_Person_KeyGuid = @Dm_Person_KeyGuid", GARRERIAMain.BuildParameterName(key));
                 }
             }
             if (!this.Condittion.Equals(string.Empty))

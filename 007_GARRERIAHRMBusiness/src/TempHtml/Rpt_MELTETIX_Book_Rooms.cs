@@ -46,7 +46,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
             string cSQLString = SqlString_SELECT;
             if (string.Compare(mPr_Key, string.Empty) == 0)
             {
-                cSQLString = string.Concat(cSQLString, " ", GARRERIAMain.CreateWhereClause("Pr_Key"));
+                cSQLString = string.Concat(cSQLString, " ", GARRERIAMain.BuildParameterName("Pr_Key"));
             }
             else
             {

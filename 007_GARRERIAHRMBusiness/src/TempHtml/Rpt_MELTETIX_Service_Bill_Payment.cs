@@ -52,7 +52,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
             // filled by the "pr_key" parameter added below.
             if (string.Equals(Condittion, string.Empty))
             {
-                strSql += " where meltetix.IDCRH = " + GARRERIAMain.ConvertVariables("pr_key");
+                strSql += " where meltetix.IDCRH = " + GARRERIAMain.BuildParameterName("pr_key");
             }
             else
             {

@@ -321,7 +321,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                 // below starts with AND, so it relies on that WHERE being present.
                 if (Pr_key.ToString() != string.Empty)
                 {
-                    sql += $@" WHERE {ConstantDefine.PARAMETER_PR_KEY} = " + GARRERIAMain.ConvertListToSqlIn(ConstantDefine.PARAMETER_PR_KEY);
+                    sql += $@" WHERE {ConstantDefine.PARAMETER_PR_KEY} = " + GARRERIAMain.BuildParameterName(ConstantDefine.PARAMETER_PR_KEY);
                 }
                 if (!String.IsNullOrEmpty(List_Prkey))
                 {

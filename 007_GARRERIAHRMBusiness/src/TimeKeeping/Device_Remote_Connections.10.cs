@@ -24,7 +24,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             {
                 // THIS WILL BE CHECK IN DATABASE
 
-                string SQLString = myConstants.Pro_Remote_MchNumberGenerate_Check + GARRERIAMain.StringSql(myConstants.Param_MchNumberGenerate_SerialNumber);
+                string SQLString = myConstants.Pro_Remote_MchNumberGenerate_Check + GARRERIAMain.BuildParameterName(myConstants.Param_MchNumberGenerate_SerialNumber);
                 DbCommand myCommand = GARRERIAMain.DbMain.GetSqlStringCommand(SQLString);
                 GARRERIAMain.DbMain.AddInParameter(myCommand, myConstants.Param_MchNumberGenerate_SerialNumber, DbType.String, SerialNumber);
 
@@ -70,7 +70,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             try
             {
                 var IsExist = myConstants.Boolean_True;
-                string SQLString = myConstants.Query_Check_Remote_Connections + GARRERIAMain.StringSql(myConstants.Param_SerialNumber);
+                string SQLString = myConstants.Query_Check_Remote_Connections + GARRERIAMain.BuildParameterName(myConstants.Param_SerialNumber);
                 DbCommand myCommand = GARRERIAMain.DbMain.GetSqlStringCommand(SQLString);
                 GARRERIAMain.DbMain.AddInParameter(myCommand, myConstants.Param_SerialNumber, DbType.String, serialnumber);
                 // The placeholder is replaced by the ExecuteScalar result on the next line.
@@ -106,33 +106,33 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     string[] arrWhere = new string[12];
                     arrWhere[myConstants.Index_0] = querysaveins;
                     arrWhere[myConstants.Index_1] = myConstants.Query_Values;
-                    arrWhere[myConstants.Index_2] = GARRERIAMain.StringSql(myConstants.Field_Key);
+                    arrWhere[myConstants.Index_2] = GARRERIAMain.BuildParameterName(myConstants.Field_Key);
                     arrWhere[myConstants.Index_3] = myConstants.Query_S000;
-                    arrWhere[myConstants.Index_4] = GARRERIAMain.StringSql(myConstants.Field_ModifyDate);
+                    arrWhere[myConstants.Index_4] = GARRERIAMain.BuildParameterName(myConstants.Field_ModifyDate);
                     arrWhere[myConstants.Index_5] = myConstants.Query_S000;
-                    arrWhere[myConstants.Index_6] = GARRERIAMain.StringSql(myConstants.Field_Serialnumber);
+                    arrWhere[myConstants.Index_6] = GARRERIAMain.BuildParameterName(myConstants.Field_Serialnumber);
                     arrWhere[myConstants.Index_7] = myConstants.Query_S000;
-                    arrWhere[myConstants.Index_8] = GARRERIAMain.StringSql(myConstants.Field_Country);
+                    arrWhere[myConstants.Index_8] = GARRERIAMain.BuildParameterName(myConstants.Field_Country);
                     arrWhere[myConstants.Index_9] = myConstants.Query_S000;
-                    arrWhere[myConstants.Index_10] = GARRERIAMain.StringSql(myConstants.Field_Device);
+                    arrWhere[myConstants.Index_10] = GARRERIAMain.BuildParameterName(myConstants.Field_Device);
                     arrWhere[myConstants.Index_11] = myConstants.Query_S000;
                     querysaveins = string.Concat(arrWhere);
 
                     string[] arrQery = new string[15];
                     arrQery[myConstants.Index_0] = querysaveins;
-                    arrQery[myConstants.Index_1] = GARRERIAMain.StringSql(myConstants.Field_Project);
+                    arrQery[myConstants.Index_1] = GARRERIAMain.BuildParameterName(myConstants.Field_Project);
                     arrQery[myConstants.Index_2] = myConstants.Query_S000;
-                    arrQery[myConstants.Index_3] = GARRERIAMain.StringSql(myConstants.Field_Usage);
+                    arrQery[myConstants.Index_3] = GARRERIAMain.BuildParameterName(myConstants.Field_Usage);
                     arrQery[myConstants.Index_4] = myConstants.Query_S000;
-                    arrQery[myConstants.Index_5] = GARRERIAMain.StringSql(myConstants.Field_Description);
+                    arrQery[myConstants.Index_5] = GARRERIAMain.BuildParameterName(myConstants.Field_Description);
                     arrQery[myConstants.Index_6] = myConstants.Query_S000;
-                    arrQery[myConstants.Index_7] = GARRERIAMain.StringSql(myConstants.Field_MachinesCommand);
+                    arrQery[myConstants.Index_7] = GARRERIAMain.BuildParameterName(myConstants.Field_MachinesCommand);
                     arrQery[myConstants.Index_8] = myConstants.Query_S000;
-                    arrQery[myConstants.Index_9] = GARRERIAMain.StringSql(myConstants.Field_MachineAliasName);
+                    arrQery[myConstants.Index_9] = GARRERIAMain.BuildParameterName(myConstants.Field_MachineAliasName);
                     arrQery[myConstants.Index_10] = myConstants.Query_S000;
-                    arrQery[myConstants.Index_11] = GARRERIAMain.StringSql(myConstants.Field_SearchVersionNumber);
+                    arrQery[myConstants.Index_11] = GARRERIAMain.BuildParameterName(myConstants.Field_SearchVersionNumber);
                     arrQery[myConstants.Index_12] = myConstants.Query_S000;
-                    arrQery[myConstants.Index_13] = GARRERIAMain.StringSql(myConstants.Field_ProFireCommand);
+                    arrQery[myConstants.Index_13] = GARRERIAMain.BuildParameterName(myConstants.Field_ProFireCommand);
                     arrQery[myConstants.Index_14] = myConstants.Symbol_CloseParenthesis;
                     querysaveins = string.Concat(arrQery);
 

@@ -162,7 +162,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 bool result = false;
                 // BRIGuide builds the filter on device_id, which is supplied as a parameter on the
                 // next lines.
-                string strSQL = "SELECT IsFace FROM ATT_Device_Remote_Connections " + this.GARRERIAMain.BRIGuide("device_id");
+                string strSQL = "SELECT IsFace FROM ATT_Device_Remote_Connections " + this.GARRERIAMain.BuildParameterName("device_id");
                 DbCommand cm = this.GARRERIAMain.DbMain.GetSqlStringCommand(strSQL);
                 this.GARRERIAMain.DbMain.AddInParameter(cm, "device_id", DbType.Int32, device_id);
                 object obj = new object();
@@ -189,7 +189,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             try
             {
                 bool result = false;
-                string strSQL = "SELECT IsFinger FROM ATT_Device_Remote_Connections " + this.GARRERIAMain.BRIGuide("device_id");
+                string strSQL = "SELECT IsFinger FROM ATT_Device_Remote_Connections " + this.GARRERIAMain.BuildParameterName("device_id");
                 DbCommand cm = this.GARRERIAMain.DbMain.GetSqlStringCommand(strSQL);
                 this.GARRERIAMain.DbMain.AddInParameter(cm, "device_id", DbType.Int32, device_id);
                 object obj = new object();

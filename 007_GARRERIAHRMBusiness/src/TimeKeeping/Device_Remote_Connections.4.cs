@@ -101,7 +101,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 				// The placeholder is built from the name "DEVICE_SERIALNUMBER". AddInParameter
 				// must use that same name, or the filter gets no value. Only rows with
 				// COMMAND_STATUS_ID 0 are selected.
-				sSql = string.Concat(sSql, " where DEVICE_SERIALNUMBER = ", GARRERIAMain.c8b957efe01bb3a9dc71718a4e99431fa("DEVICE_SERIALNUMBER"), " and COMMAND_STATUS_ID = 0");
+				sSql = string.Concat(sSql, " where DEVICE_SERIALNUMBER = ", GARRERIAMain.BuildParameterName("DEVICE_SERIALNUMBER"), " and COMMAND_STATUS_ID = 0");
 				var command = base.GARRERIAMain.DbMain.GetSqlStringCommand(sSql);
 				GARRERIAMain.DbMain.AddInParameter(command, "DEVICE_SERIALNUMBER", DbType.String, this.c060f038a9bf3eb439dd5aaa03adb8aa0);
 				// The table is cleared before loading because LoadDataSet would otherwise add
@@ -150,7 +150,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 			try
 			{
 				var sSql = "UPDATE DEVICE_COMMAND_STATUS SET DATE_MODIFIED = @DATE_MODIFIED, COMMAND_STATUS_ID = @COMMAND_STATUS_ID";
-				sSql = string.Concat(sSql, " WHERE ID = ", GARRERIAMain.c8b957efe01bb3a9dc71718a4e99431fa("ID"));
+				sSql = string.Concat(sSql, " WHERE ID = ", GARRERIAMain.BuildParameterName("ID"));
 				var command = base.GARRERIAMain.DbMain.GetSqlStringCommand(sSql);
 				GARRERIAMain.DbMain.AddInParameter(command, "DATE_MODIFIED", DbType.DateTime, Functions.GetDateTimeServer(base.GARRERIAMain));
 				GARRERIAMain.DbMain.AddInParameter(command, "COMMAND_STATUS_ID", DbType.Int32, 1);
@@ -170,7 +170,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 			try
 			{
 				var sSql = "UPDATE DEVICE_COMMAND_STATUS SET RETURN_TIME = @RETURN_TIME, RETURN_VALUE = @RETURN_VALUE";
-				sSql = string.Concat(sSql, " WHERE ID = ", GARRERIAMain.c8b957efe01bb3a9dc71718a4e99431fa("ID"));
+				sSql = string.Concat(sSql, " WHERE ID = ", GARRERIAMain.BuildParameterName("ID"));
 				var command = base.GARRERIAMain.DbMain.GetSqlStringCommand(sSql);
 				GARRERIAMain.DbMain.AddInParameter(command, "RETURN_TIME", DbType.DateTime, Functions.GetDateTimeServer(base.GARRERIAMain));
 				GARRERIAMain.DbMain.AddInParameter(command, "RETURN_VALUE", DbType.Int32, iReturn);
@@ -189,7 +189,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 		{
 			try
 			{
-				var sSql = string.Concat("SELECT RETURN_TIME FROM DEVICE_COMMAND_STATUS WHERE ID = ", GARRERIAMain.c8b957efe01bb3a9dc71718a4e99431fa("ID"));
+				var sSql = string.Concat("SELECT RETURN_TIME FROM DEVICE_COMMAND_STATUS WHERE ID = ", GARRERIAMain.BuildParameterName("ID"));
 				var command = base.GARRERIAMain.DbMain.GetSqlStringCommand(sSql);
 				GARRERIAMain.DbMain.AddInParameter(command, "ID", DbType.String, device_commands_id);
 				object oRef = null;
@@ -214,8 +214,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 			{
 				// Errors here are only logged and not rethrown, so a caller cannot tell whether
 				// the device's STAMP was written.
-				string sSql = string.Concat("UPDATE TIME_DEVICE SET STAMP = ", garreriaMain.c8b957efe01bb3a9dc71718a4e99431fa("Stamp"), " ");
-				sSql = string.Concat(sSql, " WHERE SERIAL_NUMBER = ", garreriaMain.c8b957efe01bb3a9dc71718a4e99431fa("SerialNumber"));
+				string sSql = string.Concat("UPDATE TIME_DEVICE SET STAMP = ", garreriaMain.BuildParameterName("Stamp"), " ");
+				sSql = string.Concat(sSql, " WHERE SERIAL_NUMBER = ", garreriaMain.BuildParameterName("SerialNumber"));
 				var cmd = garreriaMain.DbMain.GetSqlStringCommand(sSql);
 				garreriaMain.DbMain.AddInParameter(cmd, "Stamp", DbType.String, Stamp);
 				garreriaMain.DbMain.AddInParameter(cmd, "SerialNumber", DbType.String, SerialNumber);
@@ -232,8 +232,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 			{
 				// Like UpdateStamp, a failure is logged and swallowed, and OP_STAMP keeps its old
 				// value.
-				string sSql = string.Concat("UPDATE TIME_DEVICE SET OP_STAMP = ", garreriaMain.c8b957efe01bb3a9dc71718a4e99431fa("OpStamp"), " ");
-				sSql = string.Concat(sSql, " WHERE SERIAL_NUMBER = ", garreriaMain.c8b957efe01bb3a9dc71718a4e99431fa("SerialNumber"));
+				string sSql = string.Concat("UPDATE TIME_DEVICE SET OP_STAMP = ", garreriaMain.BuildParameterName("OpStamp"), " ");
+				sSql = string.Concat(sSql, " WHERE SERIAL_NUMBER = ", garreriaMain.BuildParameterName("SerialNumber"));
 				var cmd = garreriaMain.DbMain.GetSqlStringCommand(sSql);
 				garreriaMain.DbMain.AddInParameter(cmd, "OpStamp", DbType.String, OpStamp);
 				garreriaMain.DbMain.AddInParameter(cmd, "SerialNumber", DbType.String, SerialNumber);

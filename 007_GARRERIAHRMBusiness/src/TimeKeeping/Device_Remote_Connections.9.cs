@@ -42,79 +42,79 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                         string[] arr_parameters = new string[51];
 
                         arr_parameters[0] = com.ams.cmd.Constants.Procedure_Insert;
-                        arr_parameters[1] = GARRERIAMain.GetParameterName(Params.ID);
+                        arr_parameters[1] = GARRERIAMain.BuildParameterName(Params.ID);
 
                         arr_parameters[2] = ",";
-                        arr_parameters[3] = GARRERIAMain.GetParameterName(Params.SerialNumber);
+                        arr_parameters[3] = GARRERIAMain.BuildParameterName(Params.SerialNumber);
 
                         arr_parameters[4] = ",";
-                        arr_parameters[5] = GARRERIAMain.GetParameterName(Params.Alias);
+                        arr_parameters[5] = GARRERIAMain.BuildParameterName(Params.Alias);
 
                         arr_parameters[6] = ",";
-                        arr_parameters[7] = GARRERIAMain.GetParameterName(Params.AliasKey);
+                        arr_parameters[7] = GARRERIAMain.BuildParameterName(Params.AliasKey);
 
                         arr_parameters[8] = ",";
-                        arr_parameters[9] = GARRERIAMain.GetParameterName(Params.Domain);
+                        arr_parameters[9] = GARRERIAMain.BuildParameterName(Params.Domain);
 
                         arr_parameters[10] = ",";
-                        arr_parameters[11] = GARRERIAMain.GetParameterName(Params.BaudRate);
+                        arr_parameters[11] = GARRERIAMain.BuildParameterName(Params.BaudRate);
 
                         arr_parameters[12] = ",";
-                        arr_parameters[13] = GARRERIAMain.GetParameterName(Params.@Description);
+                        arr_parameters[13] = GARRERIAMain.BuildParameterName(Params.@Description);
 
                         arr_parameters[14] = ",";
-                        arr_parameters[15] = GARRERIAMain.GetParameterName(Params.sIPAddress);
+                        arr_parameters[15] = GARRERIAMain.BuildParameterName(Params.sIPAddress);
 
                         arr_parameters[16] = ",";
-                        arr_parameters[17] = GARRERIAMain.GetParameterName(Params.sPort);
+                        arr_parameters[17] = GARRERIAMain.BuildParameterName(Params.sPort);
 
                         arr_parameters[18] = ",";
-                        arr_parameters[19] = GARRERIAMain.GetParameterName(Params.sDeviceName);
+                        arr_parameters[19] = GARRERIAMain.BuildParameterName(Params.sDeviceName);
 
                         arr_parameters[20] = ",";
-                        arr_parameters[21] = GARRERIAMain.GetParameterName(Params.Password);
+                        arr_parameters[21] = GARRERIAMain.BuildParameterName(Params.Password);
 
                         arr_parameters[22] = ",";
-                        arr_parameters[23] = GARRERIAMain.GetParameterName(Params.IsActive);
+                        arr_parameters[23] = GARRERIAMain.BuildParameterName(Params.IsActive);
 
                         arr_parameters[24] = ",";
-                        arr_parameters[25] = GARRERIAMain.GetParameterName(Params.Type);
+                        arr_parameters[25] = GARRERIAMain.BuildParameterName(Params.Type);
 
                         arr_parameters[26] = ",";
-                        arr_parameters[27] = GARRERIAMain.GetParameterName(Params.CMD_UserID);
+                        arr_parameters[27] = GARRERIAMain.BuildParameterName(Params.CMD_UserID);
 
                         arr_parameters[28] = ",";
-                        arr_parameters[29] = GARRERIAMain.GetParameterName(Params.SchTime);
+                        arr_parameters[29] = GARRERIAMain.BuildParameterName(Params.SchTime);
 
                         arr_parameters[30] = ",";
-                        arr_parameters[31] = GARRERIAMain.GetParameterName(Params.sCommPort);
+                        arr_parameters[31] = GARRERIAMain.BuildParameterName(Params.sCommPort);
 
                         arr_parameters[32] = ",";
-                        arr_parameters[33] = GARRERIAMain.GetParameterName(Params.CMD_Descr);
+                        arr_parameters[33] = GARRERIAMain.BuildParameterName(Params.CMD_Descr);
 
                         arr_parameters[34] = ",";
-                        arr_parameters[35] = GARRERIAMain.GetParameterName(Params.LocationId);
+                        arr_parameters[35] = GARRERIAMain.BuildParameterName(Params.LocationId);
 
                         arr_parameters[36] = ",";
-                        arr_parameters[37] = GARRERIAMain.GetParameterName(Params.CreatedBy);
+                        arr_parameters[37] = GARRERIAMain.BuildParameterName(Params.CreatedBy);
 
                         arr_parameters[38] = ",";
-                        arr_parameters[39] = GARRERIAMain.GetParameterName(Params.Mode);
+                        arr_parameters[39] = GARRERIAMain.BuildParameterName(Params.Mode);
 
                         arr_parameters[40] = ",";
-                        arr_parameters[41] = GARRERIAMain.GetParameterName(Params.idDevice);
+                        arr_parameters[41] = GARRERIAMain.BuildParameterName(Params.idDevice);
 
                         arr_parameters[42] = ",";
-                        arr_parameters[43] = GARRERIAMain.GetParameterName(Params.Comments);
+                        arr_parameters[43] = GARRERIAMain.BuildParameterName(Params.Comments);
 
                         arr_parameters[44] = ",";
-                        arr_parameters[45] = GARRERIAMain.GetParameterName(Params.Order);
+                        arr_parameters[45] = GARRERIAMain.BuildParameterName(Params.Order);
 
                         arr_parameters[46] = ",";
-                        arr_parameters[47] = GARRERIAMain.GetParameterName(Params.CreatedDate);
+                        arr_parameters[47] = GARRERIAMain.BuildParameterName(Params.CreatedDate);
 
                         arr_parameters[48] = ",";
-                        arr_parameters[49] = GARRERIAMain.GetParameterName(Params.ModifiedBy);
+                        arr_parameters[49] = GARRERIAMain.BuildParameterName(Params.ModifiedBy);
                         arr_parameters[50] = ")";
                         // The names are only concatenated, so the command text holds no values;
                         // every value reaches the database through the typed parameters added

@@ -21,7 +21,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             {
                 string c = "";
                 c = string.Concat("SELECT Count(*) as LastOrder from ", 
-                    garreriaMain.GetDbObjectName("_MDTBDevices"));
+                    garreriaMain.BuildParameterName("_MDTBDevices"));
                 DbCommand dbCommand = garreriaMain.DbMain.GetSqlStringCommand(c);
                 garreriaMain.DbMain.AddInParameter(dbCommand, "_MDTBDevices", DbType.String, serialNumber);
                 var lastorder_result = garreriaMain.DbMain.ExecuteScalar(dbCommand);
@@ -99,33 +99,33 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     {
                         sql,
                         "",
-                        garreriaMain.GetDbObjectName(""),
+                        garreriaMain.BuildParameterName(""),
                         "",
-                        garreriaMain.GetDbObjectName(""),
+                        garreriaMain.BuildParameterName(""),
                         "",
-                        garreriaMain.GetDbObjectName(""),
+                        garreriaMain.BuildParameterName(""),
                         "",
-                        garreriaMain.GetDbObjectName(""),
+                        garreriaMain.BuildParameterName(""),
                         "",
-                        garreriaMain.GetDbObjectName(""),
+                        garreriaMain.BuildParameterName(""),
                         ""
                     });
                     sql = string.Concat(new string[]
                     {
                         sql,
-                        garreriaMain.GetDbObjectName(""),
+                        garreriaMain.BuildParameterName(""),
                         "",
-                        garreriaMain.GetDbObjectName(""),
+                        garreriaMain.BuildParameterName(""),
                         "",
-                        garreriaMain.GetDbObjectName(""),
+                        garreriaMain.BuildParameterName(""),
                         "",
-                        garreriaMain.GetDbObjectName(""),
+                        garreriaMain.BuildParameterName(""),
                         "",
-                        garreriaMain.GetDbObjectName(""),
+                        garreriaMain.BuildParameterName(""),
                         "",
-                        garreriaMain.GetDbObjectName(""),
+                        garreriaMain.BuildParameterName(""),
                         "",
-                        garreriaMain.GetDbObjectName(""),
+                        garreriaMain.BuildParameterName(""),
                         ""
                     });
                     DbCommand dbCommand = garreriaMain.DbMain.GetSqlStringCommand(sql);

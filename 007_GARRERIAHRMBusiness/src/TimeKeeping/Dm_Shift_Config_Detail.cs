@@ -51,7 +51,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         public override void LoadDataByID(object idvalue)
         {
             // The id is sent as a parameter; only the field name is built into the SQL text.
-            String sql = "select * from dm_shift_config_detail where " + this.IdField + " = @" + this.GARRERIAMain.ObjectNameFieldName(this.IdField);
+            String sql = "select * from dm_shift_config_detail where " + this.IdField + " = @" + this.GARRERIAMain.GetFieldName(this.IdField);
             DbCommand cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             GARRERIAMain.DbMain.AddInParameter(cmd, this.IdField, this.IdFieldType, idvalue);
             LoadDataByCommand(cmd);
@@ -61,7 +61,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         public override void LoadDataByFrkey(object fr_key)
         {
             // Loads every detail row that belongs to one parent fr_key value.
-            String sql = "select * from dm_shift_config_detail where fr_key = @" + this.GARRERIAMain.ObjectNameFieldName("fr_key");
+            String sql = "select * from dm_shift_config_detail where fr_key = @" + this.GARRERIAMain.GetFieldName("fr_key");
             DbCommand cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             GARRERIAMain.DbMain.AddInParameter(cmd, "fr_key", DbType.Int64, fr_key);
             LoadDataByCommand(cmd);

@@ -65,7 +65,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         {
             string sql = string.Empty;
 
-            sql = "select " + this.GARRERIAMain.ObjectNameFieldName("dm_shift_meal_time.*") + " " +
+            sql = "select " + this.GARRERIAMain.GetFieldName("dm_shift_meal_time.*") + " " +
                   "from " + this.TableName + " ";
 
             System.Data.Common.DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);

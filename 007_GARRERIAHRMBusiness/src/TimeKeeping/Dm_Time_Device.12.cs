@@ -56,21 +56,21 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 // AddInParameter. The two must stay matched one for one, or the command has a
                 // placeholder with no value.
                 strSql = string.Concat(new string[] { strSql, ",",
-                    GARRERIAMain.c8b957efe01bb3a9dc71718a4e99431fa(Global.SystemConfig.Systems.c1841ddf2b727c872cb70e9441189a6b6("N")), ",",
-                    GARRERIAMain.c8b957efe01bb3a9dc71718a4e99431fa(Global.SystemConfig.Systems.c1841ddf2b727c872cb70e9441189a6b6("x")), ",",
-                    GARRERIAMain.c8b957efe01bb3a9dc71718a4e99431fa(Global.SystemConfig.Systems.c1841ddf2b727c872cb70e9441189a6b6("Z")), ",",
-                    GARRERIAMain.c8b957efe01bb3a9dc71718a4e99431fa(Global.SystemConfig.Systems.c1841ddf2b727c872cb70e9441189a6b6("v")), ",",
-                    GARRERIAMain.c8b957efe01bb3a9dc71718a4e99431fa(Global.SystemConfig.Systems.c1841ddf2b727c872cb70e9441189a6b6("r")), "," });
+                    GARRERIAMain.BuildParameterName(Global.SystemConfig.Systems.c1841ddf2b727c872cb70e9441189a6b6("N")), ",",
+                    GARRERIAMain.BuildParameterName(Global.SystemConfig.Systems.c1841ddf2b727c872cb70e9441189a6b6("x")), ",",
+                    GARRERIAMain.BuildParameterName(Global.SystemConfig.Systems.c1841ddf2b727c872cb70e9441189a6b6("Z")), ",",
+                    GARRERIAMain.BuildParameterName(Global.SystemConfig.Systems.c1841ddf2b727c872cb70e9441189a6b6("v")), ",",
+                    GARRERIAMain.BuildParameterName(Global.SystemConfig.Systems.c1841ddf2b727c872cb70e9441189a6b6("r")), "," });
                 // The closing parenthesis belongs to this second batch, so new placeholders go
                 // before it.
                 strSql = string.Concat(new string[] { strSql,
-                    GARRERIAMain.c8b957efe01bb3a9dc71718a4e99431fa(Global.SystemConfig.Systems.c1841ddf2b727c872cb70e9441189a6b6("V")), ",",
-                    GARRERIAMain.c8b957efe01bb3a9dc71718a4e99431fa(Global.SystemConfig.Systems.c1841ddf2b727c872cb70e9441189a6b6("J")), ",",
-                    GARRERIAMain.c8b957efe01bb3a9dc71718a4e99431fa(Global.SystemConfig.Systems.c1841ddf2b727c872cb70e9441189a6b6("k")), ",",
-                    GARRERIAMain.c8b957efe01bb3a9dc71718a4e99431fa(Global.SystemConfig.Systems.c1841ddf2b727c872cb70e9441189a6b6("A")), ",",
-                    GARRERIAMain.c8b957efe01bb3a9dc71718a4e99431fa(Global.SystemConfig.Systems.c1841ddf2b727c872cb70e9441189a6b6("R")), ",",
-                    GARRERIAMain.c8b957efe01bb3a9dc71718a4e99431fa(Global.SystemConfig.Systems.c1841ddf2b727c872cb70e9441189a6b6("K")), ",",
-                    GARRERIAMain.c8b957efe01bb3a9dc71718a4e99431fa(Global.SystemConfig.Systems.c1841ddf2b727c872cb70e9441189a6b6("G")), ")" });
+                    GARRERIAMain.BuildParameterName(Global.SystemConfig.Systems.c1841ddf2b727c872cb70e9441189a6b6("V")), ",",
+                    GARRERIAMain.BuildParameterName(Global.SystemConfig.Systems.c1841ddf2b727c872cb70e9441189a6b6("J")), ",",
+                    GARRERIAMain.BuildParameterName(Global.SystemConfig.Systems.c1841ddf2b727c872cb70e9441189a6b6("k")), ",",
+                    GARRERIAMain.BuildParameterName(Global.SystemConfig.Systems.c1841ddf2b727c872cb70e9441189a6b6("A")), ",",
+                    GARRERIAMain.BuildParameterName(Global.SystemConfig.Systems.c1841ddf2b727c872cb70e9441189a6b6("R")), ",",
+                    GARRERIAMain.BuildParameterName(Global.SystemConfig.Systems.c1841ddf2b727c872cb70e9441189a6b6("K")), ",",
+                    GARRERIAMain.BuildParameterName(Global.SystemConfig.Systems.c1841ddf2b727c872cb70e9441189a6b6("G")), ")" });
                 // Values are bound as parameters rather than joined into the SQL text.
                 DbCommand cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
                 GARRERIAMain.DbMain.AddInParameter(cmd, Global.SystemConfig.Systems.c1841ddf2b727c872cb70e9441189a6b6("N"), DbType.Decimal, Code);
@@ -108,7 +108,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             {
                 // The placeholder for the flag is built from "active", the same name used in
                 // AddInParameter below.
-                string strSql = string.Concat("Update dm_time_device set active=", this.GARRERIAMain.c8b957efe01bb3a9dc71718a4e99431fa("active"), " where dm_time_device.device_id=");
+                string strSql = string.Concat("Update dm_time_device set active=", this.GARRERIAMain.BuildParameterName("active"), " where dm_time_device.device_id=");
                 strSql = strSql + Global.SystemConfig.Systems.c1841ddf2b727c872cb70e9441189a6b6("I");
                 DbCommand cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
                 GARRERIAMain.DbMain.AddInParameter(cmd, "active", DbType.Int32, Global.SystemConfig.Systems.c1841ddf2b727c872cb70e9441189a6b6("ab"));
@@ -130,7 +130,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             string strSql = "select SDK_type_connect from dm_time_device where dm_time_device.device_id={0}";
             // The placeholder for the id is built from "device_id", the same name bound below, so
             // both must change together.
-            strSql = string.Format(strSql, garreriaMain.c8b957efe01bb3a9dc71718a4e99431fa("device_id"));
+            strSql = string.Format(strSql, garreriaMain.BuildParameterName("device_id"));
             DbCommand cmd = garreriaMain.DbMain.GetSqlStringCommand(strSql);
             garreriaMain.DbMain.AddInParameter(cmd, "device_id", DbType.Int32, deviceId);
 

@@ -118,8 +118,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             {
                 // Style 112 turns each date into yyyyMMdd text, so comparison works by calendar
                 // day and ignores the time of day. Rows must start on or after Start_day.
-                string[] cols = new string[] {"Select * From ", this.TableName, " WHERE convert(varchar(10),time_on,112) >= convert(varchar(10),", this.GARRERIAMain.WrapFieldName("@PStart"), ",112) "
-                    ," And convert(varchar(10),time_completion,112) <= convert(varchar(10),", this.GARRERIAMain.WrapFieldName("@PEnd"), ",112) order by time_on desc,time_completion desc" };
+                string[] cols = new string[] {"Select * From ", this.TableName, " WHERE convert(varchar(10),time_on,112) >= convert(varchar(10),", this.GARRERIAMain.BuildParameterName("@PStart"), ",112) "
+                    ," And convert(varchar(10),time_completion,112) <= convert(varchar(10),", this.GARRERIAMain.BuildParameterName("@PEnd"), ",112) order by time_on desc,time_completion desc" };
                 strSql = String.Concat(cols);
                 dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
 
@@ -135,8 +135,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             if (service_type ==Service_Type.Get_Data_Log)
             {
                 string[] cols = new string[] {"Select * From ", this.TableName, " WHERE  (service_type = ",
-                    this.GARRERIAMain.WrapFieldName("status_sent_email"), ") And convert(varchar(10),time_on,112) >= convert(varchar(10),", this.GARRERIAMain.WrapFieldName("@PStart"), ",112) "
-                    ," And convert(varchar(10),time_completion,112) <= convert(varchar(10),", this.GARRERIAMain.WrapFieldName("@PEnd"), ",112) order by time_on desc,time_completion desc" };
+                    this.GARRERIAMain.BuildParameterName("status_sent_email"), ") And convert(varchar(10),time_on,112) >= convert(varchar(10),", this.GARRERIAMain.BuildParameterName("@PStart"), ",112) "
+                    ," And convert(varchar(10),time_completion,112) <= convert(varchar(10),", this.GARRERIAMain.BuildParameterName("@PEnd"), ",112) order by time_on desc,time_completion desc" };
                 strSql = String.Concat(cols);
                 dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
                 // The value is bound to the parameter named status_sent_email, which the query
@@ -151,8 +151,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             else
             {
                 string[] cols = new string[] {"Select * From ", this.TableName, " WHERE  (service_type <> ",
-                    this.GARRERIAMain.WrapFieldName("status_sent_email"), ") And convert(varchar(10),time_on,112) >= convert(varchar(10),", this.GARRERIAMain.WrapFieldName("@PStart"), ",112) "
-                    ," And convert(varchar(10),time_completion,112) <= convert(varchar(10),", this.GARRERIAMain.WrapFieldName("@PEnd"), ",112) order by time_on desc,time_completion desc" };
+                    this.GARRERIAMain.BuildParameterName("status_sent_email"), ") And convert(varchar(10),time_on,112) >= convert(varchar(10),", this.GARRERIAMain.BuildParameterName("@PStart"), ",112) "
+                    ," And convert(varchar(10),time_completion,112) <= convert(varchar(10),", this.GARRERIAMain.BuildParameterName("@PEnd"), ",112) order by time_on desc,time_completion desc" };
                 strSql = String.Concat(cols);
                 dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
                 // The exclusion branch binds Get_Data_Log, not service_type, so every non-empty
@@ -167,7 +167,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
         public override void LoadDataByID(object idvalue)
         {
-            string[] cols = new string[] {"Select * from ", this.TableNameOrig, " where ", this.IdField, " = "+GARRERIAMain.WrapFieldName(this.IdField)};
+            string[] cols = new string[] {"Select * from ", this.TableNameOrig, " where ", this.IdField, " = "+GARRERIAMain.BuildParameterName(this.IdField)};
             string strSql = string.Concat(cols);
 
             if (this.DataTable != null)

@@ -371,7 +371,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 // The @ placeholders are swapped for the provider-specific parameter tokens, so
                 // the parameter names added below must match the names given to
                 // StringConvertDateTime and StringConvertString.
-                sql = sql.Replace("@date", this.GARRERIAMain.StringConvertDateTime("TransTime")).Replace("@SerialNumber", this.GARRERIAMain.StringConvertString("SerialNumber"));
+                sql = sql.Replace("@date", this.GARRERIAMain.BuildParameterName("TransTime")).Replace("@SerialNumber", this.GARRERIAMain.BuildParameterName("SerialNumber"));
                 DbCommand cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
                 this.GARRERIAMain.DbMain.AddInParameter(cmd, "TransTime", DbType.DateTime, "1800-12-01");
                 this.GARRERIAMain.DbMain.AddInParameter(cmd, "SerialNumber", DbType.String, this.SerialNumber);
@@ -391,7 +391,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             {
 
                 string sql = "/*dbo.[HRM_01080501]*/UPDATE [{databaseName}].[dbo].[hr_device_commands] SET OpTime = @date WHERE SerialNumber = @SerialNumber";
-                sql = sql.Replace("@date", this.GARRERIAMain.StringConvertDateTime("OpTime")).Replace("@SerialNumber", this.GARRERIAMain.StringConvertString("SerialNumber"));
+                sql = sql.Replace("@date", this.GARRERIAMain.BuildParameterName("OpTime")).Replace("@SerialNumber", this.GARRERIAMain.BuildParameterName("SerialNumber"));
                 DbCommand cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
                 this.GARRERIAMain.DbMain.AddInParameter(cmd, "OpTime", DbType.DateTime, "1800-12-01");
                 this.GARRERIAMain.DbMain.AddInParameter(cmd, "SerialNumber", DbType.String, this.SerialNumber);

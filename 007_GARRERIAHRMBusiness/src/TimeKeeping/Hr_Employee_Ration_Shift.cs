@@ -142,7 +142,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 // and Cal_Ration cannot run.
                 if (day_start.CompareTo(day_end) != 0)
                 {
-                    string[] strParam = {A.Sql_Leave_Day_From, GARRERIAMain.Parameter(A.Day_Start), A.Sql_Leave_Day_To, GARRERIAMain.Parameter(A.Day_End), A.Sql_Leave_Day_End};
+                    string[] strParam = {A.Sql_Leave_Day_From, GARRERIAMain.BuildParameterName(A.Day_Start), A.Sql_Leave_Day_To, GARRERIAMain.BuildParameterName(A.Day_End), A.Sql_Leave_Day_End};
                     string sqlString = string.Concat(strParam);
 
                     DbCommand myCmd = GARRERIAMain.DbMain.GetSqlStringCommand(sqlString);
@@ -186,7 +186,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 sflag_worktime = sflag_worktime.Replace(A.Old_Separator, A.New_Separator);
                 list_work_day = GARRERIAMain.SystemVars[A.List_Work_Day].ToString();
                 list_work_day = list_work_day.Replace(A.Old_Separator, A.New_Separator);
-                string[] strParam = { A.Sql_Ration_Shift_Select, GARRERIAMain.Parameter(A.Date), A.Sql_Date_Part_2, GARRERIAMain.Parameter(A.Date), A.Sql_Date_Part_3, GARRERIAMain.Parameter(A.Date), A.Sql_Ration_Shift_Day_Start, GARRERIAMain.Parameter(A.Day_Start), A.Sql_Ration_Shift_Day_End, GARRERIAMain.Parameter(A.Day_End) };
+                string[] strParam = { A.Sql_Ration_Shift_Select, GARRERIAMain.BuildParameterName(A.Date), A.Sql_Date_Part_2, GARRERIAMain.BuildParameterName(A.Date), A.Sql_Date_Part_3, GARRERIAMain.BuildParameterName(A.Date), A.Sql_Ration_Shift_Day_Start, GARRERIAMain.BuildParameterName(A.Day_Start), A.Sql_Ration_Shift_Day_End, GARRERIAMain.BuildParameterName(A.Day_End) };
                 string sqlString = string.Concat(strParam);
                 if (GARRERIAMain.UserInfo.OrganizationID != A.Root_Organization_Id)
                 {
@@ -284,7 +284,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                             }
                             else
                             {
-                                string[] strParam11 = {A.Sql_Employee_Select, GARRERIAMain.Parameter(A.Date), A.Sql_Date_Part_2, GARRERIAMain.Parameter(A.Date), A.Sql_Date_Part_3, GARRERIAMain.Parameter(A.Date), A.Sql_Employee_Status, GARRERIAMain.Parameter(A.Hr_Employee_Status_Id), A.Sql_Accept_Status, GARRERIAMain.Parameter(A.AcceptStatus) };
+                                string[] strParam11 = {A.Sql_Employee_Select, GARRERIAMain.BuildParameterName(A.Date), A.Sql_Date_Part_2, GARRERIAMain.BuildParameterName(A.Date), A.Sql_Date_Part_3, GARRERIAMain.BuildParameterName(A.Date), A.Sql_Employee_Status, GARRERIAMain.BuildParameterName(A.Hr_Employee_Status_Id), A.Sql_Accept_Status, GARRERIAMain.BuildParameterName(A.AcceptStatus) };
                                 sqlString = string.Concat(strParam11);
                                 sqlString = string.Concat(sqlString, A.Sql_And_Organization, org_Branch.Replace(A.Organization_Id, A.Emp_Organization_Id));
                                 sqlString = string.Concat(sqlString, A.Sql_Employee_Order);
@@ -296,7 +296,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                         }
                         catch (Exception)
                         {
-                            string[] strParam12 = {A.Sql_Employee_Select_All, GARRERIAMain.Parameter(A.Date), A.Sql_Date_Part_2, GARRERIAMain.Parameter(A.Date), A.Sql_Date_Part_3, GARRERIAMain.Parameter(A.Date), A.Sql_Employee_Status, GARRERIAMain.Parameter(A.Hr_Employee_Status_Id), A.Sql_Accept_Status, GARRERIAMain.Parameter(A.AcceptStatus) };
+                            string[] strParam12 = {A.Sql_Employee_Select_All, GARRERIAMain.BuildParameterName(A.Date), A.Sql_Date_Part_2, GARRERIAMain.BuildParameterName(A.Date), A.Sql_Date_Part_3, GARRERIAMain.BuildParameterName(A.Date), A.Sql_Employee_Status, GARRERIAMain.BuildParameterName(A.Hr_Employee_Status_Id), A.Sql_Accept_Status, GARRERIAMain.BuildParameterName(A.AcceptStatus) };
                             sqlString = string.Concat(strParam12);
                             sqlString = string.Concat(sqlString, A.Sql_And_Organization, org_Branch.Replace(A.Organization_Id, A.Emp_Organization_Id));
                             sqlString = string.Concat(sqlString, A.Sql_Employee_Order);
@@ -338,7 +338,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 }
                 // Holidays are loaded for the start date's year only, so a period that crosses a
                 // year end misses the next year's holidays.
-                string sqlStringParam = string.Concat(A.Sql_Holiday_Select, GARRERIAMain.Parameter(A.Year));
+                string sqlStringParam = string.Concat(A.Sql_Holiday_Select, GARRERIAMain.BuildParameterName(A.Year));
                 DbCommand myCmd1 = GARRERIAMain.DbMain.GetSqlStringCommand(sqlStringParam);
                 GARRERIAMain.DbMain.AddInParameter(myCmd1, A.Year, DbType.Int32, day_start.Year);
                 this.GARRERIAMain.DbMain.LoadDataSet(myCmd1, DataSet, A.tb_Hr_Holiday);
@@ -430,7 +430,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                         }
                         else
                         {
-                            string[] strParam = {A.Sql_Employee_Reload_Select, GARRERIAMain.Parameter(A.Date), A.Sql_Date_Part_2, GARRERIAMain.Parameter(A.Date), A.Sql_Date_Part_3, GARRERIAMain.Parameter(A.Date), A.Sql_Employee_Status, GARRERIAMain.Parameter(A.Hr_Employee_Status_Id), A.Sql_Accept_Status, GARRERIAMain.Parameter(A.AcceptStatus) };
+                            string[] strParam = {A.Sql_Employee_Reload_Select, GARRERIAMain.BuildParameterName(A.Date), A.Sql_Date_Part_2, GARRERIAMain.BuildParameterName(A.Date), A.Sql_Date_Part_3, GARRERIAMain.BuildParameterName(A.Date), A.Sql_Employee_Status, GARRERIAMain.BuildParameterName(A.Hr_Employee_Status_Id), A.Sql_Accept_Status, GARRERIAMain.BuildParameterName(A.AcceptStatus) };
                             sqlString = string.Concat(strParam);
                             sqlString = string.Concat(sqlString, A.Sql_And_Organization, org_Branch.Replace(A.Organization_Id, A.Emp_Organization_Id));
                             sqlString = string.Concat(sqlString, A.Sql_Employee_Order);
@@ -442,7 +442,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     }
                     catch (Exception)
                     {
-                        string[] strParam = {A.Sql_Employee_Reload_Select_All, GARRERIAMain.Parameter(A.Date), A.Sql_Date_Part_2, GARRERIAMain.Parameter(A.Date), A.Sql_Date_Part_3, GARRERIAMain.Parameter(A.Date), A.Sql_Employee_Status, GARRERIAMain.Parameter(A.Hr_Employee_Status_Id), A.Sql_Accept_Status, GARRERIAMain.Parameter(A.AcceptStatus) };
+                        string[] strParam = {A.Sql_Employee_Reload_Select_All, GARRERIAMain.BuildParameterName(A.Date), A.Sql_Date_Part_2, GARRERIAMain.BuildParameterName(A.Date), A.Sql_Date_Part_3, GARRERIAMain.BuildParameterName(A.Date), A.Sql_Employee_Status, GARRERIAMain.BuildParameterName(A.Hr_Employee_Status_Id), A.Sql_Accept_Status, GARRERIAMain.BuildParameterName(A.AcceptStatus) };
                         sqlString = string.Concat(strParam);
                         sqlString = string.Concat(sqlString, A.Sql_And_Organization, org_Branch.Replace(A.Organization_Id, A.Emp_Organization_Id));
                         sqlString = string.Concat(sqlString, A.Sql_Employee_Order);
@@ -607,7 +607,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             {
                 // The detail, applied-shift and ration tables are reloaded on every call and
                 // cleared first, so lookups never mix rows from a previous period.
-                string sqlString = string.Concat(A.Sql_Ration_Detail_Select, GARRERIAMain.Parameter(A.Month_Start), A.Sql_Ration_Detail_End);
+                string sqlString = string.Concat(A.Sql_Ration_Detail_Select, GARRERIAMain.BuildParameterName(A.Month_Start), A.Sql_Ration_Detail_End);
                 DbCommand myCmd = GARRERIAMain.DbMain.GetSqlStringCommand(sqlString);
                 GARRERIAMain.DbMain.AddInParameter(myCmd, A.Month_Start, DbType.DateTime, day_start);
                 if (DataSet.Tables[A.tb_Hr_Employee_Ration_Detail] != null)
@@ -619,7 +619,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 // period start in that order.
                 DataSet.Tables[A.tb_Hr_Employee_Ration_Detail].PrimaryKey = new DataColumn[] { DataSet.Tables[A.tb_Hr_Employee_Ration_Detail].Columns[A.Hr_Pr_Org_Id], DataSet.Tables[A.tb_Hr_Employee_Ration_Detail].Columns[A.PR_Organization_Id], DataSet.Tables[A.tb_Hr_Employee_Ration_Detail].Columns[A.Day_Start] };
 
-                sqlString = string.Concat(A.Sql_Org_Shift_Select, GARRERIAMain.Parameter(A.Date_Apply), A.Sql_Org_Shift_End);
+                sqlString = string.Concat(A.Sql_Org_Shift_Select, GARRERIAMain.BuildParameterName(A.Date_Apply), A.Sql_Org_Shift_End);
                 myCmd = GARRERIAMain.DbMain.GetSqlStringCommand(sqlString);
                 GARRERIAMain.DbMain.AddInParameter(myCmd, A.Date_Apply, DbType.DateTime, day_start);
                 if (DataSet.Tables[A.tb_Hr_Org_Shift_Apply] != null)
@@ -628,7 +628,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 }
                 this.GARRERIAMain.DbMain.LoadDataSet(myCmd, DataSet, A.tb_Hr_Org_Shift_Apply);
 
-                sqlString = string.Concat(A.Sql_Ration_Of_Shift_Select, GARRERIAMain.Parameter(A.Date_Apply), A.Sql_Ration_Of_Shift_End);
+                sqlString = string.Concat(A.Sql_Ration_Of_Shift_Select, GARRERIAMain.BuildParameterName(A.Date_Apply), A.Sql_Ration_Of_Shift_End);
                 myCmd = GARRERIAMain.DbMain.GetSqlStringCommand(sqlString);
                 GARRERIAMain.DbMain.AddInParameter(myCmd, A.Date_Apply, DbType.DateTime, day_start);
                 if (DataSet.Tables[A.tb_Hr_Ration_Shift] != null)
@@ -753,8 +753,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             try
             {
                 var sqlString = A.Sql_Lock_Select +
-                 GARRERIAMain.Parameter(A.Day_Start) + A.Sql_Lock_Organization + GARRERIAMain.Parameter(A.Organization_Id) +
-                A.Sql_Lock_Type + GARRERIAMain.Parameter(A.Lock_Type);
+                 GARRERIAMain.BuildParameterName(A.Day_Start) + A.Sql_Lock_Organization + GARRERIAMain.BuildParameterName(A.Organization_Id) +
+                A.Sql_Lock_Type + GARRERIAMain.BuildParameterName(A.Lock_Type);
                 DbCommand myCmd = GARRERIAMain.DbMain.GetSqlStringCommand(sqlString);
                 GARRERIAMain.DbMain.AddInParameter(myCmd, A.Day_Start, DbType.DateTime, start_date);
                 GARRERIAMain.DbMain.AddInParameter(myCmd, A.Organization_Id, DbType.String, GARRERIAMain.UserInfo.OrganizationID);

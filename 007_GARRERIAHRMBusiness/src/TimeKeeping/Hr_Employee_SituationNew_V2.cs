@@ -161,7 +161,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             string orgfilter = String.Empty;
             if (!String.IsNullOrEmpty(ORG))
             {
-                orgfilter = " and e.COOPERATION_PLACE=" + GARRERIAMain.AddAlias("ORG") + " ";
+                orgfilter = " and e.COOPERATION_PLACE=" + GARRERIAMain.BuildParameterName("ORG") + " ";
             }
             // The organization filter applies only in multi-organization mode, and only for users
             // not limited to "%". Rows are then ordered by place before employee.
@@ -239,10 +239,10 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 // For example, Day_Start on the 15th covers days 1 through 15.
                 if (_Day_Start.CompareTo(d) == 0)
                 {
-                    sSql = "select s.EMPLOYEE_ID, s.TKC_EMPLOYEE_LEGEND_ID, count(*) as NGAY_CONG, sum(isnull(s.WORK_DAY_COUNT,0)) as TONG_CONG, sum(isnull(s.OVER_TOTAL_MINUTES,0)) as TANG_CA, sum(isnull(s.NIGHT_HOURS,0)) as GIO_DEM from tkc_employee_situation s inner join hr_employee hr on hr.EMPLOYEE_ID=s.EMPLOYEE_ID where s.WORK_DATE=" + GARRERIAMain.AddAlias("G_WORK_START") +
-                        " and hr.WORK_START<=" + GARRERIAMain.AddAlias("G_WORK_START") +
-                        " and (hr.WORK_END is null or hr.WORK_END>=" + GARRERIAMain.AddAlias("G_WORK_START") +
-                        ") and hr.EMPLOYEE_STATUS=" + GARRERIAMain.AddAlias("G_EMPLOYEE_STATUS");
+                    sSql = "select s.EMPLOYEE_ID, s.TKC_EMPLOYEE_LEGEND_ID, count(*) as NGAY_CONG, sum(isnull(s.WORK_DAY_COUNT,0)) as TONG_CONG, sum(isnull(s.OVER_TOTAL_MINUTES,0)) as TANG_CA, sum(isnull(s.NIGHT_HOURS,0)) as GIO_DEM from tkc_employee_situation s inner join hr_employee hr on hr.EMPLOYEE_ID=s.EMPLOYEE_ID where s.WORK_DATE=" + GARRERIAMain.BuildParameterName("G_WORK_START") +
+                        " and hr.WORK_START<=" + GARRERIAMain.BuildParameterName("G_WORK_START") +
+                        " and (hr.WORK_END is null or hr.WORK_END>=" + GARRERIAMain.BuildParameterName("G_WORK_START") +
+                        ") and hr.EMPLOYEE_STATUS=" + GARRERIAMain.BuildParameterName("G_EMPLOYEE_STATUS");
                     if (GARRERIAMain.IsMultiOrganization)
                     {
                         if (GARRERIAMain.UserInfo.OrganizationID != "%")
@@ -254,10 +254,10 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 }
                 else
                 {
-                    sSql = "select s.EMPLOYEE_ID, s.TKC_EMPLOYEE_LEGEND_ID, count(*) as NGAY_CONG, sum(isnull(s.WORK_DAY_COUNT,0)) as TONG_CONG, sum(isnull(s.OVER_TOTAL_MINUTES,0)) as TANG_CA, sum(isnull(s.NIGHT_HOURS,0)) as GIO_DEM from tkc_employee_situation s inner join hr_employee hr on hr.EMPLOYEE_ID=s.EMPLOYEE_ID where month(s.WORK_DATE)=month(" + GARRERIAMain.AddAlias("G_WORK_START") +
-                        ") and year(s.WORK_DATE)=year(" + GARRERIAMain.AddAlias("G_WORK_START") +
-                        ") and s.WORK_DATE<=" + GARRERIAMain.AddAlias("G_WORK_START") +
-                        " and hr.EMPLOYEE_STATUS=" + GARRERIAMain.AddAlias("G_EMPLOYEE_STATUS");
+                    sSql = "select s.EMPLOYEE_ID, s.TKC_EMPLOYEE_LEGEND_ID, count(*) as NGAY_CONG, sum(isnull(s.WORK_DAY_COUNT,0)) as TONG_CONG, sum(isnull(s.OVER_TOTAL_MINUTES,0)) as TANG_CA, sum(isnull(s.NIGHT_HOURS,0)) as GIO_DEM from tkc_employee_situation s inner join hr_employee hr on hr.EMPLOYEE_ID=s.EMPLOYEE_ID where month(s.WORK_DATE)=month(" + GARRERIAMain.BuildParameterName("G_WORK_START") +
+                        ") and year(s.WORK_DATE)=year(" + GARRERIAMain.BuildParameterName("G_WORK_START") +
+                        ") and s.WORK_DATE<=" + GARRERIAMain.BuildParameterName("G_WORK_START") +
+                        " and hr.EMPLOYEE_STATUS=" + GARRERIAMain.BuildParameterName("G_EMPLOYEE_STATUS");
                     if (GARRERIAMain.IsMultiOrganization)
                     {
                         if (GARRERIAMain.UserInfo.OrganizationID != "%")
@@ -336,14 +336,14 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                             string EMPLOYEE_ID1 = rd["EMPLOYEE_ID"].ToString();
                             string NVNHOMDM1 = rd["COOPERATION_PLACE"].ToString();
 
-                            sSql = "select count(*) as SO_CONG_CHUAN from tkc_work_calendar where month(WORK_DATE)=month(" + GARRERIAMain.AddAlias("G_WORK_DATE") +
-                                ") and ORGANIZATION_ID in (" + GARRERIAMain.AddAlias("G_COOPERATION_PLACE") + ")";
+                            sSql = "select count(*) as SO_CONG_CHUAN from tkc_work_calendar where month(WORK_DATE)=month(" + GARRERIAMain.BuildParameterName("G_WORK_DATE") +
+                                ") and ORGANIZATION_ID in (" + GARRERIAMain.BuildParameterName("G_COOPERATION_PLACE") + ")";
                             // With no work type set, the condition is left out and calendar days
                             // of every work type are counted. The parameter is still added in both
                             // cases.
                             if (TIME_WORK_TYPE_ID != String.Empty)
                             {
-                                sSql = sSql + " and TIME_WORK_TYPE_ID=" + GARRERIAMain.AddAlias("G_TIME_WORK_TYPE_ID");
+                                sSql = sSql + " and TIME_WORK_TYPE_ID=" + GARRERIAMain.BuildParameterName("G_TIME_WORK_TYPE_ID");
                             }
                             dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sSql);
                             GARRERIAMain.DbMain.AddInParameter(dbCommand, "G_WORK_DATE", DbType.DateTime, _Day_Start);
@@ -360,11 +360,11 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                 rd.EndEdit();
                             }
 
-                            sSql = "select HE_SO from tkc_work_coefficient where month(WORK_DATE)=month(" + GARRERIAMain.AddAlias("G_WORK_DATE") +
-                                ") and ORGANIZATION_ID in (" + GARRERIAMain.AddAlias("G_COOPERATION_PLACE") + ") ";
+                            sSql = "select HE_SO from tkc_work_coefficient where month(WORK_DATE)=month(" + GARRERIAMain.BuildParameterName("G_WORK_DATE") +
+                                ") and ORGANIZATION_ID in (" + GARRERIAMain.BuildParameterName("G_COOPERATION_PLACE") + ") ";
                             if (TIME_WORK_TYPE_ID != String.Empty)
                             {
-                                sSql = sSql + " and TIME_WORK_TYPE_ID=" + GARRERIAMain.AddAlias("G_TIME_WORK_TYPE_ID");
+                                sSql = sSql + " and TIME_WORK_TYPE_ID=" + GARRERIAMain.BuildParameterName("G_TIME_WORK_TYPE_ID");
                             }
                             dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sSql);
                             GARRERIAMain.DbMain.AddInParameter(dbCommand, "G_WORK_DATE", DbType.DateTime, _Day_Start);
@@ -387,13 +387,13 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                 }
                             }
 
-                            sSql = "select TKC_LEAVE_TYPE_ID, sum(SO_NGAY) as SO_NGAY from (select l.TKC_LEAVE_TYPE_ID, l.SO_NGAY from hr_employee_leave l where month(l.FROM_DATE)=month(" + GARRERIAMain.AddAlias("G_WORK_DATE") +
-                                ") and l.STATUS=" + GARRERIAMain.AddAlias("G_STATUS") +
-                                " and year(l.FROM_DATE)=year(" + GARRERIAMain.AddAlias("G_WORK_DATE") +
-                                ") and l.EMPLOYEE_ID in (" + GARRERIAMain.AddAlias("G_COOPERATION_PLACE") +
-                                ") union all select a.TKC_LEAVE_TYPE_ID, a.SO_NGAY from hr_employee_leave_adjust a where a.STATUS=" + GARRERIAMain.AddAlias("G_STATUS") +
-                                " " + GARRERIAMain.AddAlias("G_WORK_DATE") +
-                                " between a.FROM_DATE and a.TO_DATE and a.EMPLOYEE_ID in (" + GARRERIAMain.AddAlias("G_COOPERATION_PLACE") +
+                            sSql = "select TKC_LEAVE_TYPE_ID, sum(SO_NGAY) as SO_NGAY from (select l.TKC_LEAVE_TYPE_ID, l.SO_NGAY from hr_employee_leave l where month(l.FROM_DATE)=month(" + GARRERIAMain.BuildParameterName("G_WORK_DATE") +
+                                ") and l.STATUS=" + GARRERIAMain.BuildParameterName("G_STATUS") +
+                                " and year(l.FROM_DATE)=year(" + GARRERIAMain.BuildParameterName("G_WORK_DATE") +
+                                ") and l.EMPLOYEE_ID in (" + GARRERIAMain.BuildParameterName("G_COOPERATION_PLACE") +
+                                ") union all select a.TKC_LEAVE_TYPE_ID, a.SO_NGAY from hr_employee_leave_adjust a where a.STATUS=" + GARRERIAMain.BuildParameterName("G_STATUS") +
+                                " " + GARRERIAMain.BuildParameterName("G_WORK_DATE") +
+                                " between a.FROM_DATE and a.TO_DATE and a.EMPLOYEE_ID in (" + GARRERIAMain.BuildParameterName("G_COOPERATION_PLACE") +
                                 ")) x group by TKC_LEAVE_TYPE_ID";
                             dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sSql);
                             GARRERIAMain.DbMain.AddInParameter(dbCommand, "G_STATUS", DbType.Int32, Hr_Employee_Leave_Status.OK);
@@ -448,8 +448,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     // When leave details are not wanted, this loads instead the staff whose
                     // WORK_END falls on Day_Start with the work-off status, into
                     // tkc_employee_situation_daily.
-                    filter = "select hr.* from hr_employee hr where hr.WORK_END=" + GARRERIAMain.AddAlias("G_WORK_START") +
-                        " and hr.EMPLOYEE_STATUS=" + GARRERIAMain.AddAlias("G_EMPLOYEE_STATUS");
+                    filter = "select hr.* from hr_employee hr where hr.WORK_END=" + GARRERIAMain.BuildParameterName("G_WORK_START") +
+                        " and hr.EMPLOYEE_STATUS=" + GARRERIAMain.BuildParameterName("G_EMPLOYEE_STATUS");
                     if (GARRERIAMain.IsMultiOrganization)
                     {
                         if (GARRERIAMain.UserInfo.OrganizationID != "%")

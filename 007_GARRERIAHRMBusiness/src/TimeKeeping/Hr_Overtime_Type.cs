@@ -126,7 +126,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         public static string GetID_OT_NT(GARRERIAMain ftsmain)
         {
             string result = string.Empty;
-            string sql = string.Format("select ID from Hr_Over_Time_Config where {0} {1} {2} = @ID_Workday", ftsmain.buildField(@"Overtime_Type"), @"= @Overtime_Type AND", ftsmain.buildField(@"ID_Workday"));
+            string sql = string.Format("select ID from Hr_Over_Time_Config where {0} {1} {2} = @ID_Workday", ftsmain.GetFieldName(@"Overtime_Type"), @"= @Overtime_Type AND", ftsmain.GetFieldName(@"ID_Workday"));
             System.Data.Common.DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(sql);
             ftsmain.DbMain.AddInParameter(cmd, @"Overtime_Type", DbType.String, Hr_Overtime_Type.OT);
             ftsmain.DbMain.AddInParameter(cmd, @"ID_Workday", DbType.Int32, Hr_Workday_Type.DayOfWork);
@@ -171,7 +171,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         public static string GetID_OT_Night_NT(GARRERIAMain ftsmain)
         {
             string result = string.Empty;
-            string sql = string.Format("select ID from Hr_Over_Time_Config where {0} {1} {2} = @ID_Workday", ftsmain.buildField(@"Overtime_Type"), @"= @Overtime_Type AND", ftsmain.buildField(@"ID_Workday"));
+            string sql = string.Format("select ID from Hr_Over_Time_Config where {0} {1} {2} = @ID_Workday", ftsmain.GetFieldName(@"Overtime_Type"), @"= @Overtime_Type AND", ftsmain.GetFieldName(@"ID_Workday"));
             System.Data.Common.DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(sql);
             ftsmain.DbMain.AddInParameter(cmd, @"Overtime_Type", DbType.String, Hr_Overtime_Type.OT_Night);
             ftsmain.DbMain.AddInParameter(cmd, @"ID_Workday", DbType.Int32, Hr_Workday_Type.DayOfWork);

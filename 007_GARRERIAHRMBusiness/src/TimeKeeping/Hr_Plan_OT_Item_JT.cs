@@ -230,11 +230,11 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     filter[13] = "$Division_Id";
                     // The division id is read from configuration three times, once for each
                     // division-related fragment that follows.
-                    filter[14] = GARRERIAMain.GetValueConfig(Define.HR_Division_Id);
+                    filter[14] = GARRERIAMain.BuildParameterName(Define.HR_Division_Id);
                     filter[15] = Define.Pr_Organization_V_Pr_Organization_Id_Division;
-                    filter[16] = GARRERIAMain.GetValueConfig(Define.HR_Division_Id);
+                    filter[16] = GARRERIAMain.BuildParameterName(Define.HR_Division_Id);
                     filter[17] = Define.Pr_Organization_V_Pr_Department_Division;
-                    filter[18] = GARRERIAMain.GetValueConfig(Define.HR_Division_Id);
+                    filter[18] = GARRERIAMain.BuildParameterName(Define.HR_Division_Id);
 
                     filter[19] = "Pr_Organization_Query_OrganizationList_GetManager";
                     queryResult = string.Concat(filter);

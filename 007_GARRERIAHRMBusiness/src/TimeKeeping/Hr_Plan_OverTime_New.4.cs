@@ -60,7 +60,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 }
                 if (!String.IsNullOrEmpty(employee_id_reg))
                 {
-                    sSql = sSql + " AND a.Employee_Id = " + GARRERIAMain.PrefixName("employee_id_reg") + " ";
+                    sSql = sSql + " AND a.Employee_Id = " + GARRERIAMain.BuildParameterName("employee_id_reg") + " ";
                 }
 
                 if (!String.IsNullOrEmpty(Status))

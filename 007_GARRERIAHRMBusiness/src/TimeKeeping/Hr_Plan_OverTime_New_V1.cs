@@ -182,7 +182,7 @@ AND        (VW_HR_PLAN_OVERTIME_NEW.TO_DATE >= '{0}' AND VW_HR_PLAN_OVERTIME_NEW
             if (!String.IsNullOrEmpty(Job_Tran_Status_Id))
             {
                 strsql = StringHelpers.Format(strsql + @"
-AND (JOB_TRAN_STATUS_ID = {0})", GARRERIAMain.GenQueryInSql("JOB_TRAN_STATUS_ID"));
+AND (JOB_TRAN_STATUS_ID = {0})", GARRERIAMain.BuildParameterName("JOB_TRAN_STATUS_ID"));
             }
 
             // Approver view. Withdrawn requests are always hidden here. The user then sees one of
@@ -205,7 +205,7 @@ AND (JOB_TRAN_STATUS_ID IN ('{0}')  OR VW_HR_PLAN_OVERTIME_NEW.EMPLOYEE_ID = '{1
                     if (!string.IsNullOrEmpty(PrkeyList))
                     {
                         strsql = StringHelpers.Format(strsql + @"
-AND (VW_HR_PLAN_OVERTIME_NEW.PR_ORG_EMPLOYEE_ID IN (SELECT Item FROM dbo.f_Split({0}, ',')))", GARRERIAMain.GenQueryInSql("PRKEYLIST"));
+AND (VW_HR_PLAN_OVERTIME_NEW.PR_ORG_EMPLOYEE_ID IN (SELECT Item FROM dbo.f_Split({0}, ',')))", GARRERIAMain.BuildParameterName("PRKEYLIST"));
                     }
                     else
                     {
@@ -223,13 +223,13 @@ AND (VW_HR_PLAN_OVERTIME_NEW.EMPLOYEE_ID = '{0}' OR VW_HR_PLAN_OVERTIME_NEW.CREA
                 if (!string.IsNullOrEmpty(Employee_Id))
                 {
                     strsql = StringHelpers.Format(strsql + @"
-AND (VW_HR_PLAN_OVERTIME_NEW.EMPLOYEE_ID = {0})", GARRERIAMain.GenQueryInSql("EMPLOYEE_ID"));
+AND (VW_HR_PLAN_OVERTIME_NEW.EMPLOYEE_ID = {0})", GARRERIAMain.BuildParameterName("EMPLOYEE_ID"));
                 }
 
                 if (!string.IsNullOrEmpty(PrkeyList))
                 {
                     strsql = StringHelpers.Format(strsql + @"
-AND (VW_HR_PLAN_OVERTIME_NEW.PR_ORG_EMPLOYEE_ID IN (SELECT Item FROM dbo.f_Split({0}, ',')))", GARRERIAMain.GenQueryInSql("PRKEYLIST"));
+AND (VW_HR_PLAN_OVERTIME_NEW.PR_ORG_EMPLOYEE_ID IN (SELECT Item FROM dbo.f_Split({0}, ',')))", GARRERIAMain.BuildParameterName("PRKEYLIST"));
                 }
             }
 
@@ -262,7 +262,7 @@ ORDER BY   VW_HR_PLAN_OVERTIME_NEW.NOSTEP desc";
         {
             string sql = StringHelpers.Format(@"SELECT      *
 FROM            {0} 
-WHERE           {1} = {2}", TableName, IdField, GARRERIAMain.GenQueryInSql(IdField));
+WHERE           {1} = {2}", TableName, IdField, GARRERIAMain.BuildParameterName(IdField));
             if (DataTable != null)
             {
                 DataTable.Clear();
@@ -329,7 +329,7 @@ AND  EMPLOYEE_ID = @EMPLOYEE_ID";
                     if (!string.IsNullOrEmpty(Job_Tran_Status_Id))
                     {
                         sql = StringHelpers.Format(sql + @"
-AND (JOB_TRAN_STATUS_ID = {0})", GARRERIAMain.GenQueryInSql("JOB_TRAN_STATUS_ID"));
+AND (JOB_TRAN_STATUS_ID = {0})", GARRERIAMain.BuildParameterName("JOB_TRAN_STATUS_ID"));
                     }
                     else
                     {
@@ -340,14 +340,14 @@ AND (JOB_TRAN_STATUS_ID<>'{0}' AND JOB_TRAN_STATUS_ID <> '{1}')", Job_Tran_Statu
                     if (!string.IsNullOrEmpty(Pr_Org))
                     {
                         sql = StringHelpers.Format(sql + @"
-AND (PR_ORG_ID = {0})", GARRERIAMain.GenQueryInSql("PR_ORG_ID"));
+AND (PR_ORG_ID = {0})", GARRERIAMain.BuildParameterName("PR_ORG_ID"));
                     }
                 }
 
                 if (!string.IsNullOrEmpty(Status))
                 {
                     sql = StringHelpers.Format(sql + @"
-AND (STATUS = {0})", GARRERIAMain.GenQueryInSql("STATUS"));
+AND (STATUS = {0})", GARRERIAMain.BuildParameterName("STATUS"));
                 }
 
                 // PRKEYLIST is matched as a substring, wrapped in % at binding. The applicant's
@@ -359,7 +359,7 @@ AND (STATUS = {0})", GARRERIAMain.GenQueryInSql("STATUS"));
 AND (PRKEYLIST LIKE {0}
 AND EMPLOYEE_ID <> {1}
 AND (JOB_TRAN_STEP_EMPLOYEE_ID = {2} OR JOB_TRAN_ID IN (SELECT Job_Tran_Id FROM Job_Tran_Config_Employee_Step 
-Where Job_Tran_Step_Employee_Id = {3})))", GARRERIAMain.GenQueryInSql("STEP_EMPLOYEE_ID"), GARRERIAMain.GenQueryInSql("JOB_TRAN_STEP_EMPLOYEE_ID"), GARRERIAMain.GenQueryInSql("JOB_TRAN_STEP_EMPLOYEE_ID"), GARRERIAMain.GenQueryInSql("JOB_TRAN_STEP_EMPLOYEE_ID"));
+Where Job_Tran_Step_Employee_Id = {3})))", GARRERIAMain.BuildParameterName("STEP_EMPLOYEE_ID"), GARRERIAMain.BuildParameterName("JOB_TRAN_STEP_EMPLOYEE_ID"), GARRERIAMain.BuildParameterName("JOB_TRAN_STEP_EMPLOYEE_ID"), GARRERIAMain.BuildParameterName("JOB_TRAN_STEP_EMPLOYEE_ID"));
                 }
 
 
@@ -408,13 +408,13 @@ ORDER BY   CREATE_DATE DESC";
                 // matches the organisation of that level only (= over a single value).
                 if (String.IsNullOrEmpty(str_LevelName))
                 {
-                    return StringHelpers.Format(" AND PR_ORG_ID IN (SELECT * FROM dbo.GARRERIA_GET_STEP_PR_ORG({0}))", GARRERIAMain.GenQueryInSql("JOB_TRAN_STEP_EMPLOYEE_ID"));
+                    return StringHelpers.Format(" AND PR_ORG_ID IN (SELECT * FROM dbo.GARRERIA_GET_STEP_PR_ORG({0}))", GARRERIAMain.BuildParameterName("JOB_TRAN_STEP_EMPLOYEE_ID"));
                 }
                 else
                 {
                     // The level name is written into the SQL as a literal, not as a parameter. The
                     // "=" comparison needs the function to return at most one row.
-                    return StringHelpers.Format(" AND PR_ORG_ID = (SELECT * FROM dbo.FN_GARRERIA_GET_STEP_PR_ORG_BY_LEVEL('{0}', {1}))", str_LevelName, GARRERIAMain.GenQueryInSql("JOB_TRAN_STEP_EMPLOYEE_ID"));
+                    return StringHelpers.Format(" AND PR_ORG_ID = (SELECT * FROM dbo.FN_GARRERIA_GET_STEP_PR_ORG_BY_LEVEL('{0}', {1}))", str_LevelName, GARRERIAMain.BuildParameterName("JOB_TRAN_STEP_EMPLOYEE_ID"));
                 }
             }
             return string.Empty;
@@ -647,7 +647,7 @@ ORDER BY   CREATE_DATE DESC";
                         if (strJobTranId != guidTmp.ToString())
                         {
                             string cmdCheck = StringHelpers.Format(@"SELECT job_tran_config_employee_id FROM job_tran_config_employee_step 
-                                                WHERE (job_tran_config_employee_id = {0})", GARRERIAMain.GenQueryInSql("JOB_TRAN_CONFIG_EMPLOYEE_ID"));
+                                                WHERE (job_tran_config_employee_id = {0})", GARRERIAMain.BuildParameterName("JOB_TRAN_CONFIG_EMPLOYEE_ID"));
                             DbCommand cmdCheckCommand = GARRERIAMain.DbMain.GetSqlStringCommand(cmdCheck);
                             GARRERIAMain.DbMain.AddInParameter(cmdCheckCommand, "JOB_TRAN_CONFIG_EMPLOYEE_ID", DbType.String, strJobTranId);
                             if (GARRERIAMain.DbMain.ExecuteScalar(cmdCheckCommand) != null)
@@ -693,7 +693,7 @@ ORDER BY   CREATE_DATE DESC";
                 string[] listPrkey = (strTmp.Split(','));
 
                 string sql = StringHelpers.Format(@"		SELECT * FROM VW_GARRERIA_EMPLOYEE_SIMPLE WHERE EMPLOYEE_ID IN (SELECT Item FROM dbo.f_Split({0}, ','))",
-                                GarreriaMain.GenQueryInSql("PRKEYLIST"));
+                                GarreriaMain.BuildParameterName("PRKEYLIST"));
                 DbCommand cmdEmp = GarreriaMain.DbMain.GetSqlStringCommand(sql);
                 GarreriaMain.DbMain.AddInParameter(cmdEmp, "PRKEYLIST", DbType.String, row["PRKEYLIST"].ToString());
                 DataTable empTbl = GarreriaMain.DbMain.LoadDataTable(cmdEmp, "PRINT_SIMPLE_LIST");
@@ -815,7 +815,7 @@ ORDER BY   CREATE_DATE DESC";
                 }
                 // Keeps only the organisation addresses that also belong to an employee in
                 // VW_GARRERIA_EMPLOYEE_SIMPLE. Addresses with no match get no mail.
-                string sql = StringHelpers.Format(@"		SELECT * FROM VW_GARRERIA_EMPLOYEE_SIMPLE WHERE EMAIL IN (SELECT Item FROM dbo.f_Split({0}, ','))", GarreriaMain.GenQueryInSql("EMAIL_LIST"));
+                string sql = StringHelpers.Format(@"		SELECT * FROM VW_GARRERIA_EMPLOYEE_SIMPLE WHERE EMAIL IN (SELECT Item FROM dbo.f_Split({0}, ','))", GarreriaMain.BuildParameterName("EMAIL_LIST"));
                 DbCommand cmd = GarreriaMain.DbMain.GetSqlStringCommand(sql);
                 GarreriaMain.DbMain.AddInParameter(cmd, "EMAIL_LIST", DbType.String, To);
                 DataTable empTbl = GarreriaMain.DbMain.LoadDataTable(cmd, "PRINT_SIMPLE_MAIL");

@@ -237,7 +237,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         }
 		public override void LoadDataByID(object idvalue)
         {
-            string sql = "SELECT * FROM " + StringEnum.GetStringValue(TableName.HR_PLAN_OVERTIME_TABLE) + " WHERE " + this.GARRERIAMain.ConvertColumnName("employee_id") + " = @employee_id";
+            string sql = "SELECT * FROM " + StringEnum.GetStringValue(TableName.HR_PLAN_OVERTIME_TABLE) + " WHERE " + this.GARRERIAMain.GetFieldName("employee_id") + " = @employee_id";
             DbCommand cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             this.GARRERIAMain.DbMain.AddInParameter(cmd, "employee_id", DbType.String, idvalue);
             this.GARRERIAMain.DbMain.LoadDataSet(cmd, this.DataSet, this.TableName);
@@ -255,8 +255,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             if (this.DataTable != null)
                 this.DataTable.Clear();
 			string sql=StringEnum.GetStringValue(SQLString.HR_PLAN_OVERTIME_LOAD);
-			sql=sql.Replace("xDateFromx",this.GARRERIAMain.ConvertDateTime("@xDateFromx"));
-            sql = sql.Replace("xDateTox", this.GARRERIAMain.ConvertDateTime("@xDateTox"));
+			sql=sql.Replace("xDateFromx",this.GARRERIAMain.BuildParameterName("@xDateFromx"));
+            sql = sql.Replace("xDateTox", this.GARRERIAMain.BuildParameterName("@xDateTox"));
              // The xPhanQuyenx placeholder is replaced only for a multi-organization setup whose
              // user organization is "00".
              if (this.GARRERIAMain.IsMultiOrganization)
@@ -339,7 +339,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 time_over = 0;
                 string sql = StringEnum.GetStringValue(SQLString.GET_TIME_OVERTIME);
                 sql = sql.Replace("xtable_namex", ftsmain.TableManager.TableHr_Plan_Overtime);
-                sql = sql.Replace("xDateFromx", ftsmain.ConvertDateTime("@work_day"));
+                sql = sql.Replace("xDateFromx", ftsmain.BuildParameterName("@work_day"));
                 DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(sql);
                 ftsmain.DbMain.AddInParameter(cmd, "employee_id", DbType.String, employee_id);
                 ftsmain.DbMain.AddInParameter(cmd, "work_day", DbType.Date, day_work);
@@ -375,7 +375,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                             sql = string.Empty;
                             sql = StringEnum.GetStringValue(SQLString.GET_TIME_OVERTIME_ORG);
                             sql = sql.Replace("xtable_namex", ftsmain.TableManager.TableHr_Plan_Overtime);
-                            sql = sql.Replace("xDateFromx", ftsmain.ConvertDateTime("@work_day"));
+                            sql = sql.Replace("xDateFromx", ftsmain.BuildParameterName("@work_day"));
                             cmd = ftsmain.DbMain.GetSqlStringCommand(sql);
                             ftsmain.DbMain.AddInParameter(cmd, "pr_organization_id", DbType.String, pr_org_strs[i]);
                             ftsmain.DbMain.AddInParameter(cmd, "work_day", DbType.Date, day_work);
@@ -478,9 +478,9 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             {
                 string sql = string.Concat(SQLString.HR_CHECK_LOCK_DATA_BY_ORGANIZATIONID.GetText(),GARRERIAConstant.WhereClause.GetText());
                 sql = sql.Replace("xtable_namex", GARRERIAMain.TableManager.TablePr_Sa_Lock_Data);
-                sql = sql.Replace("xPr_organization_idx", GARRERIAMain.ConvertColumnName(ColumnName.Pr_organization_id));
+                sql = sql.Replace("xPr_organization_idx", GARRERIAMain.GetFieldName(ColumnName.Pr_organization_id));
                 sql = sql.Replace("xPhanQuyenx", this.GetOrganizationFilter().Replace("pr_organization_id", "pr_sa_lock_organization_id"));
-                sql = sql.Replace("xTypex", GARRERIAMain.ConvertColumnName("type"));
+                sql = sql.Replace("xTypex", GARRERIAMain.GetFieldName("type"));
 
                 DbCommand cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
                 this.GARRERIAMain.DbMain.AddInParameter(cmd, "start_date", DbType.Date, start_date);
@@ -553,10 +553,10 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             }
             string sql = string.Concat(SQLString.IMPORT_HR_TIME_WORK_MAXPR_ORGANIZATIONID.GetText(), GARRERIAConstant.WhereClause.GetText(), GARRERIAConstant.AndClause.GetText(), SQLString.IMPORT_HR_TIME_WORK_BYMAXPR_ORGANIZATIONID.GetText(), GARRERIAConstant.WhereClause.GetText(), SQLString.IMPORT_HR_TIME_WORK_CHECK_PR_ORGID.GetText());
             sql = sql.Replace("xPhanQuyenx", this.GetOrganizationFilter().Replace("pr_organization_id", "pr_hr_organization_id"));
-            sql = sql.Replace("xStatusx", this.GARRERIAMain.ConvertColumnName("status"));
-            sql = sql.Replace("xPr_group_idx", this.GARRERIAMain.ConvertColumnName("pr_group_id"));
-            sql = sql.Replace("xEmployee_idx", this.GARRERIAMain.ConvertColumnName("employee_id"));
-            sql = sql.Replace("xApproved_timex", this.GARRERIAMain.ConvertColumnName("approved_time"));
+            sql = sql.Replace("xStatusx", this.GARRERIAMain.GetFieldName("status"));
+            sql = sql.Replace("xPr_group_idx", this.GARRERIAMain.GetFieldName("pr_group_id"));
+            sql = sql.Replace("xEmployee_idx", this.GARRERIAMain.GetFieldName("employee_id"));
+            sql = sql.Replace("xApproved_timex", this.GARRERIAMain.GetFieldName("approved_time"));
             DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             // Builds the lookup of active employees, using their status as of mEnd_day. Only
             // employees in this lookup can get new rows.
@@ -731,11 +731,11 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 // The {0} is placed into the SQL text as written.
                 sql = sql.Replace(("xday_" + currentDate.Day.ToString() + "x").Trim(), "Convert(nvarchar(10),time_over" + currentDate.Day.ToString() + ") + '({0})' AS day_" + currentDate.Day.ToString());
             }
-            sql = sql.Replace("xtext_time_overx", this.GARRERIAMain.ConvertColumnName("pr_overtime_text"));
+            sql = sql.Replace("xtext_time_overx", this.GARRERIAMain.GetFieldName("pr_overtime_text"));
             sql = sql.Replace("xtable_namex", this.TableName);
-            sql = sql.Replace("xApproved_timex", this.GARRERIAMain.ConvertColumnName("approved_time"));
-            sql = sql.Replace("xStatusx", this.GARRERIAMain.ConvertColumnName("status"));
-            sql = sql.Replace("xpr_org_parent_idx", this.GARRERIAMain.ConvertColumnName("pr_org_parent_id"));
+            sql = sql.Replace("xApproved_timex", this.GARRERIAMain.GetFieldName("approved_time"));
+            sql = sql.Replace("xStatusx", this.GARRERIAMain.GetFieldName("status"));
+            sql = sql.Replace("xpr_org_parent_idx", this.GARRERIAMain.GetFieldName("pr_org_parent_id"));
             sql = sql.Replace("xidx", list_org);
             sql = sql.Replace("xorder_bydatex", "treetext");
             DbCommand cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);

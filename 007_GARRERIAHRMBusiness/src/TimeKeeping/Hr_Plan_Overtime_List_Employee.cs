@@ -230,7 +230,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             string dayQuery = day_overtime.ToString(Format.DateQuery);
             if (is_out_late)
             {
-                string commandText = (SetValue.Hr_Plan_Overtime.LoadByDayRegister + GARRERIAMain.FormatOrganization(SetValue.Hr_Plan_Overtime.Param_Day_Register));
+                string commandText = (SetValue.Hr_Plan_Overtime.LoadByDayRegister + GARRERIAMain.BuildParameterName(SetValue.Hr_Plan_Overtime.Param_Day_Register));
                 DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(commandText);
                 // The table is cleared first so the rows from a previous day do not remain next to
                 // the new ones.
@@ -250,9 +250,9 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 strSQL += SetValue.Hr_Plan_Overtime_List_Employee.LoadByDay_OT_Part3 + dayQuery;
                 strSQL += SetValue.Hr_Plan_Overtime_List_Employee.LoadByDay_OT_Part4 + dayQuery;
                 strSQL += SetValue.Hr_Plan_Overtime_List_Employee.LoadByDay_OT_Part5 + dayQuery;
-                strSQL += SetValue.Hr_Plan_Overtime_List_Employee.LoadByDay_OT_Part6 + GARRERIAMain.FormatOrganization(SetValue.Hr_Plan_Overtime_List_Employee.Param_Day_Overtime);
-                strSQL += SetValue.Hr_Plan_Overtime_List_Employee.LoadByDay_OT_Part7 + GARRERIAMain.FormatOrganization(SetValue.Hr_Plan_Overtime_List_Employee.Param_Day_Overtime);
-                strSQL += SetValue.Hr_Plan_Overtime_List_Employee.LoadByDay_OT_Part8 + GARRERIAMain.FormatOrganization(SetValue.Hr_Plan_Overtime_List_Employee.Param_Day_Overtime);
+                strSQL += SetValue.Hr_Plan_Overtime_List_Employee.LoadByDay_OT_Part6 + GARRERIAMain.BuildParameterName(SetValue.Hr_Plan_Overtime_List_Employee.Param_Day_Overtime);
+                strSQL += SetValue.Hr_Plan_Overtime_List_Employee.LoadByDay_OT_Part7 + GARRERIAMain.BuildParameterName(SetValue.Hr_Plan_Overtime_List_Employee.Param_Day_Overtime);
+                strSQL += SetValue.Hr_Plan_Overtime_List_Employee.LoadByDay_OT_Part8 + GARRERIAMain.BuildParameterName(SetValue.Hr_Plan_Overtime_List_Employee.Param_Day_Overtime);
                 strSQL += SetValue.Hr_Plan_Overtime_List_Employee.LoadByDay_OT_Part9;
 
                 // An extra organization clause is added only in multi-organization mode and only
@@ -296,9 +296,9 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             {
                 // Each query part is followed by a formatted parameter name, and those names must
                 // match the parameters added below.
-                string strSQL = SetValue.Hr_Plan_Overtime_List_Employee.LoadByEmployee_OT + GARRERIAMain.FormatOrganization(SetValue.Bo_Hr_Plan_Overtime_List_Employee.Employee_ID);
-                strSQL += SetValue.Hr_Plan_Overtime_List_Employee.LoadByEmployee_OT_Part2 + GARRERIAMain.FormatOrganization(SetValue.Common.Param_Start_Date);
-                strSQL += SetValue.Hr_Plan_Overtime_List_Employee.LoadByEmployee_OT_Part3 + GARRERIAMain.FormatOrganization(SetValue.Common.Param_End_Date);
+                string strSQL = SetValue.Hr_Plan_Overtime_List_Employee.LoadByEmployee_OT + GARRERIAMain.BuildParameterName(SetValue.Bo_Hr_Plan_Overtime_List_Employee.Employee_ID);
+                strSQL += SetValue.Hr_Plan_Overtime_List_Employee.LoadByEmployee_OT_Part2 + GARRERIAMain.BuildParameterName(SetValue.Common.Param_Start_Date);
+                strSQL += SetValue.Hr_Plan_Overtime_List_Employee.LoadByEmployee_OT_Part3 + GARRERIAMain.BuildParameterName(SetValue.Common.Param_End_Date);
                 if (DataTable != null)
                     DataTable.Clear();
 
@@ -314,7 +314,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             else
             {
                 // Only the first setting row found for this employee ID is used.
-                string strSQL = SetValue.Common.LoadByEmployeeID + GARRERIAMain.FormatOrganization(SetValue.Bo_Hr_Plan_Overtime_List_Employee.Employee_ID) + Chars.CloseBracket;
+                string strSQL = SetValue.Common.LoadByEmployeeID + GARRERIAMain.BuildParameterName(SetValue.Bo_Hr_Plan_Overtime_List_Employee.Employee_ID) + Chars.CloseBracket;
                 DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(strSQL);
                 GARRERIAMain.DbMain.AddInParameter(cmd, SetValue.Bo_Hr_Plan_Overtime_List_Employee.Employee_ID, DbType.String, employee_id);
                 DataTable dt = GARRERIAMain.DbMain.LoadDataTable(cmd, SetValue.Hr_Plan_Overtime_Setting.TableName);

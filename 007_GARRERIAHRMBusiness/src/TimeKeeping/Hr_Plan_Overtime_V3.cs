@@ -117,7 +117,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
         public override void LoadDataByID(object idvalue)
         {
-            string sql = "Select * from Hr_Plan_Overtime_V3 where Employee_ID = " + this.GARRERIAMain.FormatString("Employee_ID");
+            string sql = "Select * from Hr_Plan_Overtime_V3 where Employee_ID = " + this.GARRERIAMain.BuildParameterName("Employee_ID");
             DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             GARRERIAMain.DbMain.AddInParameter(cmd, "Employee_ID", DbType.String, idvalue);
             GARRERIAMain.DbMain.LoadDataSet(cmd, this.DataSet, this.TableName);
@@ -137,8 +137,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             {
                 if (this.DataTable != null) this.DataTable.Clear();
 
-                string strSQL = "select * from Hr_Plan_Overtime_V3 where (Day_work between " + GARRERIAMain.FormatString("Start_date")
-                                + " and " + GARRERIAMain.FormatString("End_date");
+                string strSQL = "select * from Hr_Plan_Overtime_V3 where (Day_work between " + GARRERIAMain.BuildParameterName("Start_date")
+                                + " and " + GARRERIAMain.BuildParameterName("End_date");
 
                 if (GARRERIAMain.IsMultiOrganization)
                 {
@@ -293,8 +293,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         {
             try
             {
-                string strsql = "Select Overtime From Hr_Plan_Overtime_V3 Where Employee_ID = " + ftsmain.FormatString("Employee_ID")
-                    + " and Day_work = " + ftsmain.FormatString("Day_work");
+                string strsql = "Select Overtime From Hr_Plan_Overtime_V3 Where Employee_ID = " + ftsmain.BuildParameterName("Employee_ID")
+                    + " and Day_work = " + ftsmain.BuildParameterName("Day_work");
                 DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(strsql);
                 ftsmain.DbMain.AddInParameter(cmd, "Employee_ID", DbType.String, employee_id);
                 ftsmain.DbMain.AddInParameter(cmd, "Day_work", DbType.DateTime, day_work);
@@ -311,7 +311,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 {
                     string str_org = string.Empty;
                     DataTable tbl1 = null;
-                    str_org = "Select Parent_Tree From Pr_Organization Where Pr_Organization_ID = " + ftsmain.FormatString("Pr_Organization_ID");
+                    str_org = "Select Parent_Tree From Pr_Organization Where Pr_Organization_ID = " + ftsmain.BuildParameterName("Pr_Organization_ID");
                     cmd = ftsmain.DbMain.GetSqlStringCommand(str_org);
                     ftsmain.DbMain.AddInParameter(cmd, "Pr_Organization_ID", DbType.String, pr_organization_id);
                     tbl1 = ftsmain.DbMain.LoadDataTable(cmd, "Organization");
@@ -323,8 +323,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                         for (int i = 1; i <= arr.Length - 2; i++)
                         {
                             str_org = string.Empty;
-                            str_org = "Select Overtime from Hr_Plan_Overtime_V3 Where Pr_Organization_ID = " + ftsmain.FormatString("Pr_Organization_ID")
-                                + " and Day_work = " + ftsmain.FormatString("Day_work");
+                            str_org = "Select Overtime from Hr_Plan_Overtime_V3 Where Pr_Organization_ID = " + ftsmain.BuildParameterName("Pr_Organization_ID")
+                                + " and Day_work = " + ftsmain.BuildParameterName("Day_work");
                             cmd = ftsmain.DbMain.GetSqlStringCommand(str_org);
                             ftsmain.DbMain.AddInParameter(cmd, "Pr_Organization_ID", DbType.String, arr[i]);
                             ftsmain.DbMain.AddInParameter(cmd, "Day_work", DbType.DateTime, day_work);
@@ -358,7 +358,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         {
             try
             {
-                string strsql = "Select * from Hr_Plan_Overtime_V3 Where Day_work = " + ftsmain.FormatString("Day_work");
+                string strsql = "Select * from Hr_Plan_Overtime_V3 Where Day_work = " + ftsmain.BuildParameterName("Day_work");
                 DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(strsql);
                 ftsmain.DbMain.AddInParameter(cmd, "Day_work", DbType.DateTime, day_work);
                 if (ftsmain.DbMain.LoadDataTable(cmd, "Hr_Plan_Overtime_V3").Rows.Count > 0)
@@ -380,7 +380,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         {
             try
             {
-                string strsql = "Select * from Hr_Plan_Overtime_V3 Where isnull(Pr_Organization_ID, '') <> '' and Day_work = " + ftsmain.FormatString("Day_work");
+                string strsql = "Select * from Hr_Plan_Overtime_V3 Where isnull(Pr_Organization_ID, '') <> '' and Day_work = " + ftsmain.BuildParameterName("Day_work");
                 DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(strsql);
                 ftsmain.DbMain.AddInParameter(cmd, "Day_work", DbType.DateTime, day_work);
                 if (ftsmain.DbMain.LoadDataTable(cmd, "Hr_Plan_Overtime_V3").Rows.Count > 0)
@@ -404,11 +404,11 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             {
                 string strsql = string.Concat(new string[] {
                     "Select Lock_Type From Hr_Sa_Lock Where ",
-                    this.GARRERIAMain.FormatString("Check_Date"),
+                    this.GARRERIAMain.BuildParameterName("Check_Date"),
                     " between StartDate and EndDate and Pr_Organization_ID = ",
-                    this.GARRERIAMain.FormatString("Organization_ID"),
+                    this.GARRERIAMain.BuildParameterName("Organization_ID"),
                     " and Type = ",
-                    this.GARRERIAMain.FormatString("Type")});
+                    this.GARRERIAMain.BuildParameterName("Type")});
                 DbCommand cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(strsql);
                 this.GARRERIAMain.DbMain.AddInParameter(cmd, "Check_Date", DbType.DateTime, start_date);
                 this.GARRERIAMain.DbMain.AddInParameter(cmd, "Organization_ID", DbType.String, this.GARRERIAMain.UserInfo.OrganizationID);
@@ -459,13 +459,13 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             }
             string[] str = new string[] {
                 "Select E.Employee_ID, E.Employee_Name, E.Hr_Organization_ID, O.Pr_Organization_ID, O.Organization_ID, O.Hr_Organization_Name, E.Pr_Work_Type_ID From Hr_Employee E left join Dm_Hr_Organization O on O.Hr_Organization_ID = E.Hr_Organization_ID where (E.End_date >= ",
-                this.GARRERIAMain.FormatString("End_Date"),
+                this.GARRERIAMain.BuildParameterName("End_Date"),
                 " or E.End_date is null) and isnull(E.Start_date, ",
-                this.GARRERIAMain.FormatString("End_Date"),
+                this.GARRERIAMain.BuildParameterName("End_Date"),
                 ") <= ",
-                this.GARRERIAMain.FormatString("End_Date"),
+                this.GARRERIAMain.BuildParameterName("End_Date"),
                 " and E.Status < ",
-                this.GARRERIAMain.FormatString("Employee_Status")};
+                this.GARRERIAMain.BuildParameterName("Employee_Status")};
             string strSQL = string.Concat(str);
             strSQL = strSQL + " and " + this.GetOrganizationFilter().Replace("Organization_ID", "O.Organization_ID");
             strSQL = strSQL + " order by E.Employee_ID";
@@ -587,15 +587,15 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             {
                 str_1,
                 " E.Hr_Organization_ID From Hr_Employee E left join Dm_Hr_Organization O on O.Hr_Organization_ID = E.Hr_Organization_ID where (E.End_date >= ",
-                this.GARRERIAMain.FormatString("End_Date"),
+                this.GARRERIAMain.BuildParameterName("End_Date"),
                 " or E.End_date is null) and isnull(E.Start_date, ",
-                this.GARRERIAMain.FormatString("End_Date"),
+                this.GARRERIAMain.BuildParameterName("End_Date"),
                 ") <= ",
-                this.GARRERIAMain.FormatString("End_Date"),
+                this.GARRERIAMain.BuildParameterName("End_Date"),
                 " and E.Status < ",
-                this.GARRERIAMain.FormatString("Employee_Status"),
+                this.GARRERIAMain.BuildParameterName("Employee_Status"),
                 " and E.Employee_ID not in (select Employee_ID from Hr_Plan_Overtime_V3 where Employee_Accept_Status <> ",
-                this.GARRERIAMain.FormatString("Accept_Status"),
+                this.GARRERIAMain.BuildParameterName("Accept_Status"),
                 ") and O.Pr_Organization_ID in (",
                 org_list,
                 ")"
@@ -649,7 +649,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             ShareBusiness.HR.Sys_SendMail clssendmail = new ShareBusiness.HR.Sys_SendMail(GARRERIAMain, email_to, email, strHtml);
             string email_cc = GARRERIA.HRMBusiness.HR.Hr_Employee_Info_View.GetManage_Id(GARRERIAMain, row["Employee_ID"].ToString(), out mnanager_name, out mnanager_id);
 
-            string strsqlemail = "select * FROM Hr_Employee where Employee_ID = " + this.GARRERIAMain.FormatString("Employee_ID");
+            string strsqlemail = "select * FROM Hr_Employee where Employee_ID = " + this.GARRERIAMain.BuildParameterName("Employee_ID");
             DbCommand cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(strsqlemail);
             this.GARRERIAMain.DbMain.AddInParameter(cmd, "Employee_ID", DbType.String, row["Employee_ID"].ToString());
             DataRow[] arr = this.GARRERIAMain.DbMain.LoadDataTable(cmd, "Dm_Hr_Organization").Select(
@@ -694,8 +694,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                         string email_to = string.Empty;
                         ShareBusiness.HR.Sys_SendMail clssendmail = new ShareBusiness.HR.Sys_SendMail(GARRERIAMain, email_to, email, strHtml);
 
-                        string strsql = "select * FROM Hr_Employee where Employee_ID = " + this.GARRERIAMain.FormatString("Final_Employee")
-                            + " or Employee_ID = " + this.GARRERIAMain.FormatString("Old_Employee_ID");
+                        string strsql = "select * FROM Hr_Employee where Employee_ID = " + this.GARRERIAMain.BuildParameterName("Final_Employee")
+                            + " or Employee_ID = " + this.GARRERIAMain.BuildParameterName("Old_Employee_ID");
                         DbCommand cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(strsql);
                         this.GARRERIAMain.DbMain.AddInParameter(cmd, "Final_Employee", DbType.String, row["Final_Employee"].ToString());
                         this.GARRERIAMain.DbMain.AddInParameter(cmd, "Old_Employee_ID", DbType.String, old_Employee_Id);

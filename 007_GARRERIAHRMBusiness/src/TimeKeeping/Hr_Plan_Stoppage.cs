@@ -224,7 +224,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
         public override void LoadDataByID(object idvalue)
         {
-            string strSQL = HRMSqlStringBuilders.SqlStringHr_Plan_Stoppage + this.GARRERIAMain.C(this.IDFieldName);
+            string strSQL = HRMSqlStringBuilders.SqlStringHr_Plan_Stoppage + this.GARRERIAMain.BuildParameterName(this.IDFieldName);
 
             DbCommand cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(strSQL);
             this.GARRERIAMain.DbMain.AddInParameter(cmd, this.IDFieldName, DbType.Int32, idvalue);
@@ -253,11 +253,11 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             // to them.
             if (DataTable != null)
                 this.DataTable.Clear();
-            string strSQL = HRMSqlStringBuilders.SqlStringHr_Plan_Stoppage_DateTime + this.GARRERIAMain.C(FieldNameList.DAYS) + " and " + this.GARRERIAMain.C(FieldNameList.DAYS2);
+            string strSQL = HRMSqlStringBuilders.SqlStringHr_Plan_Stoppage_DateTime + this.GARRERIAMain.BuildParameterName(FieldNameList.DAYS) + " and " + this.GARRERIAMain.BuildParameterName(FieldNameList.DAYS2);
 
             if (Employee_ID != string.Empty)
             {
-                strSQL = strSQL + " and EMPLOYEE_ID = " + this.GARRERIAMain.C(FieldNameList.EMPLOYEE_ID);
+                strSQL = strSQL + " and EMPLOYEE_ID = " + this.GARRERIAMain.BuildParameterName(FieldNameList.EMPLOYEE_ID);
             }
             else if (this.GARRERIAMain.IsMultiOrganization)
             {
@@ -319,7 +319,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         {
             try
             {
-                string cmd_org = HRMSqlStringBuilders.SqlStringHr_Plan_Stoppage_By_DaysOrg + ftsmain.C(FieldNameList.EMPLOYEE_ID) + " and DAYS = " + ftsmain.C(FieldNameList.DAYS);
+                string cmd_org = HRMSqlStringBuilders.SqlStringHr_Plan_Stoppage_By_DaysOrg + ftsmain.BuildParameterName(FieldNameList.EMPLOYEE_ID) + " and DAYS = " + ftsmain.BuildParameterName(FieldNameList.DAYS);
                 DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(cmd_org);
                 ftsmain.DbMain.AddInParameter(cmd, FieldNameList.EMPLOYEE_ID, DbType.Int32, employee_id);
                 ftsmain.DbMain.AddInParameter(cmd, FieldNameList.DAYS, DbType.DateTime, day_work);
@@ -339,7 +339,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                         string strSQL = string.Empty;
                         DataTable tblorg_stoppage = new DataTable();
 
-                        strSQL = HrmSqlStringBuilder.SqlStringCheck_Org_HR_PLAN_STOPPAGE + ftsmain.C(FieldNameList.PR_ORGANIZATION_ID);
+                        strSQL = HrmSqlStringBuilder.SqlStringCheck_Org_HR_PLAN_STOPPAGE + ftsmain.BuildParameterName(FieldNameList.PR_ORGANIZATION_ID);
 
                         cmd = ftsmain.DbMain.GetSqlStringCommand(strSQL);
                         ftsmain.DbMain.AddInParameter(cmd, FieldNameList.PR_ORGANIZATION_ID, DbType.Int32, pr_organization_id);
@@ -357,7 +357,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                             for (int i = 0; i < list_organizationid.Length - 1; i++)
                             {
                                 //Lấy dah sách công ty dừng sx
-                                strSQL = HrmSqlStringBuilder.SqlStringHr_Plan_Stoppage_Org_By_Days + ftsmain.C(FieldNameList.PR_ORGANIZATION_ID) + " and DAYS = " + ftsmain.C(FieldNameList.DAYS);
+                                strSQL = HrmSqlStringBuilder.SqlStringHr_Plan_Stoppage_Org_By_Days + ftsmain.BuildParameterName(FieldNameList.PR_ORGANIZATION_ID) + " and DAYS = " + ftsmain.BuildParameterName(FieldNameList.DAYS);
 
                                 cmd = ftsmain.DbMain.GetSqlStringCommand(strSQL);
                                 ftsmain.DbMain.AddInParameter(cmd, FieldNameList.PR_ORGANIZATION_ID, DbType.Int32, list_organizationid[i]);
@@ -399,7 +399,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         {
             try
             {
-                string strSQL = HrmSqlStringBuilder.SqlStringHr_Plan_Stoppage_By_Days + ftsmain.C(FieldNameList.DAYS);
+                string strSQL = HrmSqlStringBuilder.SqlStringHr_Plan_Stoppage_By_Days + ftsmain.BuildParameterName(FieldNameList.DAYS);
                 DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(strSQL);
                 ftsmain.DbMain.AddInParameter(cmd, FieldNameList.DAYS, DbType.DateTime, day_work);
                 DataTable dt_table = ftsmain.DbMain.LoadDataTable(cmd, HRM_Table.Hr_Plan_Stoppage);
@@ -426,7 +426,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         {
             try
             {
-                string cmd_org = HRMSqlStringBuilders.SqlStringHr_Plan_Stoppage_By_DaysOrg_ + ftsmain.C(FieldNameList.DAYS);
+                string cmd_org = HRMSqlStringBuilders.SqlStringHr_Plan_Stoppage_By_DaysOrg_ + ftsmain.BuildParameterName(FieldNameList.DAYS);
                 DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(cmd_org);
                 ftsmain.DbMain.AddInParameter(cmd, FieldNameList.DAYS, DbType.DateTime, day_work);
                 DataTable dt_table = ftsmain.DbMain.LoadDataTable(cmd, HRM_Table.Hr_Plan_Stoppage);
@@ -454,7 +454,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
             if (is_out_late)
             {
-                strSQL = HRMSqlStringBuilders.SqlStringHr_Employee_Select_By_Days_Late + this.GARRERIAMain.C("@DAYS_") + "DDH.DISMISS_DAY" + this.GARRERIAMain.C("@DAYS_") + "DDH.PAUSE_DAY" + this.GARRERIAMain.C("@DAYS_");
+                strSQL = HRMSqlStringBuilders.SqlStringHr_Employee_Select_By_Days_Late + this.GARRERIAMain.BuildParameterName("@DAYS_") + "DDH.DISMISS_DAY" + this.GARRERIAMain.BuildParameterName("@DAYS_") + "DDH.PAUSE_DAY" + this.GARRERIAMain.BuildParameterName("@DAYS_");
                 DbCommand cmd1 = this.GARRERIAMain.DbMain.GetSqlStringCommand(strSQL);
 
                 if (DataTable != null)
@@ -467,7 +467,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             else
             {
                 strSQL = HRMSqlStringBuilders.SqlStringHr_Employee_Select_By_Days + strday_work + "" + strday_work + "" + strday_work
-                            + "DDH2.DAY_PAUSES" + this.GARRERIAMain.C("@DAYS") + "" + this.GARRERIAMain.C("@DAYS") + "" + this.GARRERIAMain.C("@DAYS") + "";
+                            + "DDH2.DAY_PAUSES" + this.GARRERIAMain.BuildParameterName("@DAYS") + "" + this.GARRERIAMain.BuildParameterName("@DAYS") + "" + this.GARRERIAMain.BuildParameterName("@DAYS") + "";
 
                 if (this.GARRERIAMain.IsMultiOrganization)
                 {
@@ -505,10 +505,10 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             if (is_out_late)
             {
                 strSQL = HRMSqlStringBuilders.SqlStringHr_Employee_Select_By_Employee_Go_Out_Late2
-                            + this.GARRERIAMain.C(FieldNameList.START_DATE) + " and " + this.GARRERIAMain.C(FieldNameList.END_DATE)
-                            + "" + this.GARRERIAMain.C(FieldNameList.START_DATE) + " and " + this.GARRERIAMain.C(FieldNameList.END_DATE)
-                            + "" + this.GARRERIAMain.C(FieldNameList.EMPLOYEE_ID)
-                            + "" + this.GARRERIAMain.C(FieldNameList.START_DATE) + " and " + this.GARRERIAMain.C(FieldNameList.END_DATE);
+                            + this.GARRERIAMain.BuildParameterName(FieldNameList.START_DATE) + " and " + this.GARRERIAMain.BuildParameterName(FieldNameList.END_DATE)
+                            + "" + this.GARRERIAMain.BuildParameterName(FieldNameList.START_DATE) + " and " + this.GARRERIAMain.BuildParameterName(FieldNameList.END_DATE)
+                            + "" + this.GARRERIAMain.BuildParameterName(FieldNameList.EMPLOYEE_ID)
+                            + "" + this.GARRERIAMain.BuildParameterName(FieldNameList.START_DATE) + " and " + this.GARRERIAMain.BuildParameterName(FieldNameList.END_DATE);
 
 
                 if (DataTable != null)
@@ -527,7 +527,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             }
             else
             {
-                strSQL = HRMSqlStringBuilders.SqlStringHr_Employee_Select_By_Employee3 + this.GARRERIAMain.C(FieldNameList.EMPLOYEE_ID) + "";
+                strSQL = HRMSqlStringBuilders.SqlStringHr_Employee_Select_By_Employee3 + this.GARRERIAMain.BuildParameterName(FieldNameList.EMPLOYEE_ID) + "";
 
                 DbCommand cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(strSQL);
                 this.GARRERIAMain.DbMain.AddInParameter(cmd, FieldNameList.EMPLOYEE_ID, DbType.Int32, employee_id);

@@ -334,7 +334,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 
                 string cmd = string.Empty;
                 DataTable dt = null;
-                cmd = StringProcess.Instance.AddString("select", ftsmain.AddDBNull("date_eff"), @" = useradd, listview = pr_org_id,
+                cmd = StringProcess.Instance.AddString("select", ftsmain.BuildParameterName("date_eff"), @" = useradd, listview = pr_org_id,
 pr_org_id = pr_org_id, shift_id = shift_id, shift_code = shift_code, shift_name = shift_name, shift_symbol = shift_symbol, 
 date_eff = date_eff, date_end = date_end, shift_calc = shift_calc, description = description, flag = flag, 
 isdefault = isdefault from	hr_pr_org_shift 

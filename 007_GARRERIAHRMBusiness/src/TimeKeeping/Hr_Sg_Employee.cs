@@ -263,8 +263,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 string strQuery = "select a.*,b.Dinhbien,b.Tenpb,b.Soluong_Dinhbien,b.Plan_Type, " +
                                  "       b.Record_Status from dbo.Hr_Sg_Plan_Employee a join Hr_Sg_Plan b " +
                                  " on a.Plan_Id = b.Plan_Id where " +
-                                GARRERIAMain.GetConvertStringValue("01") + "<b.Month and b.Month< " + GARRERIAMain.GetConvertStringValue("01") +
-                                " and " + GARRERIAMain.GetConvertStringValue("01") + " >= b.Month and " +
+                                GARRERIAMain.BuildParameterName("01") + "<b.Month and b.Month< " + GARRERIAMain.BuildParameterName("01") +
+                                " and " + GARRERIAMain.BuildParameterName("01") + " >= b.Month and " +
                                 this.GetPrOrganizationFilter().Replace("Organization_Id", "b.Organization_Id");
                 // An empty Employee_Id adds no employee condition, so plan entries for every
                 // employee pass.

@@ -227,11 +227,11 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 // The date conditions are ORed. A plan row that starts or finishes inside the
                 // period is loaded, and the organization filters bind only to the FinishDate
                 // branch.
-                tmp[1] = " WHERE  (StartDate BETWEEN " + GARRERIAMain.EncodeString(Start_day);
-                tmp[2] = " AND " + GARRERIAMain.EncodeString(End_day) + ")";
-                tmp[3] = " OR (FinishDate BETWEEN " + GARRERIAMain.EncodeString(Start_day);
-                tmp[4] = " AND  " + GARRERIAMain.EncodeString(End_day) + ")";
-                tmp[5] = " AND  Organization_ID = " + GARRERIAMain.EncodeString(GARRERIAMain.SystemVars.GetSystemVar("Organization_ID"));
+                tmp[1] = " WHERE  (StartDate BETWEEN " + GARRERIAMain.BuildParameterName(Start_day);
+                tmp[2] = " AND " + GARRERIAMain.BuildParameterName(End_day) + ")";
+                tmp[3] = " OR (FinishDate BETWEEN " + GARRERIAMain.BuildParameterName(Start_day);
+                tmp[4] = " AND  " + GARRERIAMain.BuildParameterName(End_day) + ")";
+                tmp[5] = " AND  Organization_ID = " + GARRERIAMain.BuildParameterName(GARRERIAMain.SystemVars.GetSystemVar("Organization_ID"));
                 tmp[6] = " AND  (1 = 1)" + this.GetPrOrganizationFilter().Replace(" Pr_Organization", " Pr_Hr_Organization");
                 string strSql = string.Concat(tmp);
                 strSql = Functions.StringReplace(strSql, "Hr_Sg_Employee_Plan");

@@ -227,13 +227,13 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     // both PR_WORKPLACE and Hr_Sg_Employees are kept.
                     strSql = ("select distinct {0}.* from PR_WORKPLACE inner join [dbo].[Hr_Sg_Employees] on [dbo].[PR_WORKPLACE].[ID] = Workplace_id {1} and PR_WORKPLACE.Workplace_path like '% ' + (select top 1 replace(Workplace_Path,'#',' ') from PR_WORKPLACE workplace2 where workplace2.id = '{2}') + ' %' and PR_WORKPLACE.deleted = {3} and PR_WORKPLACE.Workplace_Path like '% ' + (select top 1 replace(Workplace_Path,'#',' ') from PR_WORKPLACE workplace2 where workplace2.id = '{4}') + ' %' and [dbo].[Hr_Sg_Employees].[Deleted] = {5} {6} {7}");
                     strSql = string.Format(strSql,
-                        GARRERIAMain.StandardSQL("PR_WORKPLACE"),
-                        " and PR_WORKPLACE.ORGANIZATION_ID in " + GetOrganizationFilter(), GARRERIAMain.StandardSQL(Guid.Empty),
-                        GARRERIAMain.StandardSQL(0),
-                        GARRERIAMain.StandardSQL(Guid.Empty),
-                        GARRERIAMain.StandardSQL(0),
+                        GARRERIAMain.BuildParameterName("PR_WORKPLACE"),
+                        " and PR_WORKPLACE.ORGANIZATION_ID in " + GetOrganizationFilter(), GARRERIAMain.BuildParameterName(Guid.Empty),
+                        GARRERIAMain.BuildParameterName(0),
+                        GARRERIAMain.BuildParameterName(Guid.Empty),
+                        GARRERIAMain.BuildParameterName(0),
                         " AND (([dbo].[Hr_Sg_Employees].[price] <> 0 or [dbo].[Hr_Sg_Employees].effective_date is not null) or [dbo].[Hr_Sg_Employees].created_date >="
-                            + GARRERIAMain.StandardSQL(Start_day) + " and [dbo].[Hr_Sg_Employees].created_date <=" + GARRERIAMain.StandardSQL(End_day) + ")" + GetPrOrganizationFilter().Replace("PR_ORGANIZATION_ID", "workplace2.ORGANIZATION_ID"));
+                            + GARRERIAMain.BuildParameterName(Start_day) + " and [dbo].[Hr_Sg_Employees].created_date <=" + GARRERIAMain.BuildParameterName(End_day) + ")" + GetPrOrganizationFilter().Replace("PR_ORGANIZATION_ID", "workplace2.ORGANIZATION_ID"));
                     strSql = strSql + (" ORDER BY emp_id ASC");
                 }
                 else if (isLoadWHEmpty)
@@ -303,7 +303,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             if (DataTable != null)
                 DataTable.Clear();
             string strSql = "select * from [Hr_Sg_Effective_Register_Data] Where {1}";
-            strSql = (string.Format(strSql, GARRERIAMain.StandardSQL("HR_SG_EMPLOYEES"), GetOrganizationFilter()));
+            strSql = (string.Format(strSql, GARRERIAMain.BuildParameterName("HR_SG_EMPLOYEES"), GetOrganizationFilter()));
             DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
             GARRERIAMain.DbMain.LoadDataSet(dbCommand, DataSet, TableName);
             DataTable = DataSet.Tables[TableName];

@@ -38,10 +38,10 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     }
                     // Rows are loaded only if they start within [TKDate_From, TKDate_To] and end
                     // no later than TKDate_To.
-                    Sql = Sql + " FROM Hr_Shift_Plan a WHERE a.TKDate_From <= " + GARRERIAMain.GetParameterName("TKDate_To")
-                        + " AND a.TKDate_To <= " + GARRERIAMain.GetParameterName("TKDate_To")
-                        + " AND (a.TKDate_From BETWEEN " + GARRERIAMain.GetParameterName("TKDate_From")
-                        + " AND " + GARRERIAMain.GetParameterName("TKDate_To")
+                    Sql = Sql + " FROM Hr_Shift_Plan a WHERE a.TKDate_From <= " + GARRERIAMain.BuildParameterName("TKDate_To")
+                        + " AND a.TKDate_To <= " + GARRERIAMain.BuildParameterName("TKDate_To")
+                        + " AND (a.TKDate_From BETWEEN " + GARRERIAMain.BuildParameterName("TKDate_From")
+                        + " AND " + GARRERIAMain.BuildParameterName("TKDate_To")
                         + ")";
                     Sql += " ORDER BY a.OrderId";
                     DbCommand dbm = GARRERIAMain.DbMain.GetSqlStringCommand(Sql);
@@ -64,8 +64,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     string Org_IDS = string.Empty;
                     if (TKDate_From.CompareTo(TKDate_To) != 0)
                     {
-                        Sql = "SELECT a.* FROM Hr_Shift_Plan a WHERE (a.TKDate_From BETWEEN " + GARRERIAMain.GetParameterName("TKDate_From")
-                            + " AND " + GARRERIAMain.GetParameterName("TKDate_To")
+                        Sql = "SELECT a.* FROM Hr_Shift_Plan a WHERE (a.TKDate_From BETWEEN " + GARRERIAMain.BuildParameterName("TKDate_From")
+                            + " AND " + GARRERIAMain.BuildParameterName("TKDate_To")
                             + ")";
                         Sql += " ORDER BY a.EmployeeId";
                         dbm = GARRERIAMain.DbMain.GetSqlStringCommand(Sql);
@@ -165,14 +165,14 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                             {
                                 string[] Org_Child_IDS = SplitSqlList(GetListChildOrg(Org_Id_Parent));
                                 Sql = string.Empty;
-                                Sql = "SELECT a.EmployeeId, a.FullName, a.Status, a.DateOff, a.PrOrg, a.PrOrg_Name FROM HR_Employee a WHERE a.DateEff <= " + GARRERIAMain.GetParameterName("ToDate")
-                                    + " AND (a.DateOff IS NULL OR a.DateOff > " + GARRERIAMain.GetParameterName("ToDate")
-                                    + " OR a.Status = " + GARRERIAMain.GetParameterName("Status")
-                                    + ") AND (a.DateIn <= " + GARRERIAMain.GetParameterName("ToDate")
-                                    + " OR a.Status = " + GARRERIAMain.GetParameterName("Status")
-                                    + ") AND a.EmployeeId NOT IN (SELECT EmployeeId FROM HR_Employee_Transfer WHERE DateEff BETWEEN " + GARRERIAMain.GetParameterName("FromDate")
-                                    + " AND " + GARRERIAMain.GetParameterName("ToDate")
-                                    + " AND Accept_Status = " + GARRERIAMain.GetParameterName("Accept_Status")
+                                Sql = "SELECT a.EmployeeId, a.FullName, a.Status, a.DateOff, a.PrOrg, a.PrOrg_Name FROM HR_Employee a WHERE a.DateEff <= " + GARRERIAMain.BuildParameterName("ToDate")
+                                    + " AND (a.DateOff IS NULL OR a.DateOff > " + GARRERIAMain.BuildParameterName("ToDate")
+                                    + " OR a.Status = " + GARRERIAMain.BuildParameterName("Status")
+                                    + ") AND (a.DateIn <= " + GARRERIAMain.BuildParameterName("ToDate")
+                                    + " OR a.Status = " + GARRERIAMain.BuildParameterName("Status")
+                                    + ") AND a.EmployeeId NOT IN (SELECT EmployeeId FROM HR_Employee_Transfer WHERE DateEff BETWEEN " + GARRERIAMain.BuildParameterName("FromDate")
+                                    + " AND " + GARRERIAMain.BuildParameterName("ToDate")
+                                    + " AND Accept_Status = " + GARRERIAMain.BuildParameterName("Accept_Status")
                                     + ") AND a.PrOrg IN (" + GetListParameterNames("PrOrg", Org_Child_IDS)
                                     + ")";
                                 dbm = GARRERIAMain.DbMain.GetSqlStringCommand(Sql);
@@ -274,7 +274,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                 // Per-employee rows of the child units are deleted because,
                                 // without group shift, the unit is planned through a single row
                                 // with an empty EmployeeId.
-                                Sql = "SELECT EmployeeId, PrOrg FROM Hr_Shift_Plan WHERE TKDate_From = " + GARRERIAMain.GetParameterName("TKDate_From")
+                                Sql = "SELECT EmployeeId, PrOrg FROM Hr_Shift_Plan WHERE TKDate_From = " + GARRERIAMain.BuildParameterName("TKDate_From")
                                     + " AND PrOrg IN (" + GetListParameterNames("PrOrg", Org_Child_IDS)
                                     + ") AND ISNULL(EmployeeId, '') <> ''";
                                 dbm = GARRERIAMain.DbMain.GetSqlStringCommand(Sql);
@@ -421,9 +421,9 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                     else
                                     {
                                         string[] Org_Child_IDS = SplitSqlList(GetListChildOrg(Org_Id_Parent));
-                                        Sql = "SELECT EmployeeId, PrOrg FROM Hr_Shift_Plan WHERE TKDate_From = " + GARRERIAMain.GetParameterName("TKDate_From")
+                                        Sql = "SELECT EmployeeId, PrOrg FROM Hr_Shift_Plan WHERE TKDate_From = " + GARRERIAMain.BuildParameterName("TKDate_From")
                                             + " AND PrOrg IN (" + GetListParameterNames("PrOrg", Org_Child_IDS)
-                                            + ") AND EmployeeId <> " + GARRERIAMain.GetParameterName("EmployeeId");
+                                            + ") AND EmployeeId <> " + GARRERIAMain.BuildParameterName("EmployeeId");
                                         dbm = GARRERIAMain.DbMain.GetSqlStringCommand(Sql);
                                         AddListParameters(dbm, "PrOrg", Org_Child_IDS);
                                         GARRERIAMain.DbMain.AddInParameter(dbm, "TKDate_From", DbType.DateTime, TKDate_From);
@@ -484,7 +484,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
                     if (DataSet.Tables["Hr_Period"] != null)
                         DataSet.Tables["Hr_Period"].Clear();
-                    Sql = @"Select * from Hr_Period where RowYear=" + GARRERIAMain.GetParameterName("RowYear");
+                    Sql = @"Select * from Hr_Period where RowYear=" + GARRERIAMain.BuildParameterName("RowYear");
                     dbm = GARRERIAMain.DbMain.GetSqlStringCommand(Sql);
                     GARRERIAMain.DbMain.AddInParameter(dbm, "RowYear", DbType.Int32, TKDate_From.Year);
                     GARRERIAMain.DbMain.LoadDataSet(dbm, DataSet, "Hr_Period");
@@ -493,7 +493,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     // shift-detail periods.
                     Period = string.Empty;
 
-                    Sql = @"Select * from HR_Shift_Detail where WhoInsertId=" + GARRERIAMain.GetParameterName("EmployeeId");
+                    Sql = @"Select * from HR_Shift_Detail where WhoInsertId=" + GARRERIAMain.BuildParameterName("EmployeeId");
                     dbm = GARRERIAMain.DbMain.GetSqlStringCommand(Sql);
                     GARRERIAMain.DbMain.AddInParameter(dbm, "EmployeeId", DbType.String, GARRERIAMain.UserInfo.EmployeeId);
                     if (DataSet.Tables["CheckInOut_DiemDen"] != null)
@@ -515,7 +515,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                         DataSet.Tables["HR_Time_Annual_Month_Summary"].Clear();
                     }
                     String Sql_Parent = string.Empty;
-                    Sql_Parent = @"Select * From HR_Time_Annual_Month_Summary Where (IsParent=1) And (DateFrom <= " + GARRERIAMain.GetParameterName("CheckDate") + ")";
+                    Sql_Parent = @"Select * From HR_Time_Annual_Month_Summary Where (IsParent=1) And (DateFrom <= " + GARRERIAMain.BuildParameterName("CheckDate") + ")";
                     string[] Period_List = SplitSqlList(Period);
                     // Period values are matched against TranMonth + '/' + TgtYear, so they must
                     // use that same month/year text form.
@@ -553,12 +553,12 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                             DataSet.Tables["Hr_Time_Work"].Clear();
                         }
                         Sql_Parent = string.Empty;
-                        Sql_Parent = "SELECT * FROM Hr_Time_Work WHERE (Day_Work BETWEEN " + GARRERIAMain.GetParameterName("TKDate_From")
-                            + " AND " + GARRERIAMain.GetParameterName("TKDate_To")
-                            + ") OR (TKDate_From BETWEEN " + GARRERIAMain.GetParameterName("TKDate_From")
-                            + " AND " + GARRERIAMain.GetParameterName("TKDate_To")
-                            + ") OR (TKDate_From <= " + GARRERIAMain.GetParameterName("TKDate_From")
-                            + " AND TKDate_To >= " + GARRERIAMain.GetParameterName("TKDate_To")
+                        Sql_Parent = "SELECT * FROM Hr_Time_Work WHERE (Day_Work BETWEEN " + GARRERIAMain.BuildParameterName("TKDate_From")
+                            + " AND " + GARRERIAMain.BuildParameterName("TKDate_To")
+                            + ") OR (TKDate_From BETWEEN " + GARRERIAMain.BuildParameterName("TKDate_From")
+                            + " AND " + GARRERIAMain.BuildParameterName("TKDate_To")
+                            + ") OR (TKDate_From <= " + GARRERIAMain.BuildParameterName("TKDate_From")
+                            + " AND TKDate_To >= " + GARRERIAMain.BuildParameterName("TKDate_To")
                             + ") ORDER BY EmployeeId, TKDate_From";
                         dbm = GARRERIAMain.DbMain.GetSqlStringCommand(Sql_Parent);
                         GARRERIAMain.DbMain.AddInParameter(dbm, "TKDate_From", DbType.DateTime, TKDate_From);
@@ -718,7 +718,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             // Each value gets its own numbered parameter, so three values with prefix "PrOrg"
             // become the names for PrOrg0, PrOrg1 and PrOrg2, matching the names AddListParameters
             // binds in the same order.
-            return string.Join(", ", values.Select((v, i) => GARRERIAMain.GetParameterName(prefix + i.ToString())));
+            return string.Join(", ", values.Select((v, i) => GARRERIAMain.BuildParameterName(prefix + i.ToString())));
         }
 
         private void AddListParameters(DbCommand dbm, string prefix, string[] values)

@@ -19,9 +19,9 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 // The plan's FROM_DATE must equal date_start exactly, and the employee join limits
                 // rows to the given organisation.
                 string_sql[0] = "SELECT a.ID, b.ORGID FROM HR_SHIFTPLAN a INNER JOIN HR_EMPLOYEE b ON b.ID = a.EMPLOYEE_ID AND a.FROM_DATE = ";
-                string_sql[1] = this.GARRERIAMain.BuildDbObject("FROM_DATE");
+                string_sql[1] = this.GARRERIAMain.BuildParameterName("FROM_DATE");
                 string_sql[2] = " AND b.ORGID = ";
-                string_sql[3] = this.GARRERIAMain.BuildDbObject("ORGID");
+                string_sql[3] = this.GARRERIAMain.BuildParameterName("ORGID");
                 string_sql[4] = " INNER JOIN HR_SHIFT c ON c.ID = a.SHIFT_ID ";
 
                 string sSql = string.Concat(string_sql);
@@ -67,9 +67,9 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 // always empty here.
                 string[] string_sql3 = new string[5];
                 string_sql3[0] = "SELECT a.ID, b.ORGID, a.TO_DATE FROM HR_SHIFTPLAN a INNER JOIN HR_EMPLOYEE b ON b.ID = a.EMPLOYEE_ID AND a.FROM_DATE = ";
-                string_sql3[1] = this.GARRERIAMain.BuildDbObject("FROM_DATE");
+                string_sql3[1] = this.GARRERIAMain.BuildParameterName("FROM_DATE");
                 string_sql3[2] = " AND b.ORGID = ";
-                string_sql3[3] = this.GARRERIAMain.BuildDbObject("ORGID");
+                string_sql3[3] = this.GARRERIAMain.BuildParameterName("ORGID");
                 // Only shifts whose name contains "OFF" are kept. Whether the match ignores case
                 // depends on the database collation.
                 string_sql3[4] = " INNER JOIN HR_SHIFT c ON c.NAME LIKE '%OFF%' AND c.ID = a.SHIFT_ID ";

@@ -70,7 +70,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             }
             // The filter value is bound as a parameter taken from the current user's EmployeeId,
             // not written into the SQL text.
-            string str2 = string.Concat("SELECT SG.ShiftGroupId, SG.ShiftGroupCode, SG.DepartmentList, SG.TranferFromDate, SG.TransferToDate, SG.Memo, E.EmployeeId, E.EmployeeCode, E.FullName FROM Hr_ShiftGroup SG INNER JOIN Hr_Employee E ON SG.EmployeeId = E.EmployeeId\nWHERE SG.Disabled = 0 AND E.OrganizationID LIKE {0}\nORDER BY SG.ShiftGroupCode", ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).GetParameterName("@EmployeeId"));
+            string str2 = string.Concat("SELECT SG.ShiftGroupId, SG.ShiftGroupCode, SG.DepartmentList, SG.TranferFromDate, SG.TransferToDate, SG.Memo, E.EmployeeId, E.EmployeeCode, E.FullName FROM Hr_ShiftGroup SG INNER JOIN Hr_Employee E ON SG.EmployeeId = E.EmployeeId\nWHERE SG.Disabled = 0 AND E.OrganizationID LIKE {0}\nORDER BY SG.ShiftGroupCode", ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).BuildParameterName("@EmployeeId"));
             command = ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(str2);
             ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).DbMain.AddInParameter(command, "@EmployeeId", DbType.String, ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).UserInfo.EmployeeId);
             if (base.DataSet.Tables["Hr_EmployeeShiftGroup"] != null)
@@ -121,7 +121,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 string[] departmentParameterNames = new string[departmentCodes.Length];
                 for (int i = 0; i < departmentCodes.Length; i++)
                 {
-                    departmentParameterNames[i] = ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).GetParameterName("@DepartmentCode" + i.ToString());
+                    departmentParameterNames[i] = ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).BuildParameterName("@DepartmentCode" + i.ToString());
                 }
                 str3 = string.Concat(str3, "WHERE (\nH.DepartmentCode IN (", string.Join(",", departmentParameterNames), ")\n)");
             }
@@ -179,11 +179,11 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             // The SQL variables are assigned from bound parameters, so the dates and employee id
             // never appear in the command text.
             values[0] = "-- < LoadDataByID > -- <Hr_Shift_Plan_V2>\nDECLARE @AttFromDate DATETIME, @AttToDate DATETIME, @EmployeeId VARCHAR(15)\nSET @AttFromDate = ";
-            values[1] = ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).GetParameterName("@FromDate");
+            values[1] = ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).BuildParameterName("@FromDate");
             values[2] = "\nSET @AttToDate = ";
-            values[3] = ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).GetParameterName("@ToDate");
+            values[3] = ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).BuildParameterName("@ToDate");
             values[4] = "\nSET @EmployeeId = ";
-            values[5] = ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).GetParameterName("@EmployeeId");
+            values[5] = ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).BuildParameterName("@EmployeeId");
             string cmdText = string.Concat(values);
             DbCommand command = ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(cmdText);
             ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).DbMain.AddInParameter(command, "@FromDate", DbType.DateTime, this.cb8d368a79b7aad7e47559a9683fcd4d0);

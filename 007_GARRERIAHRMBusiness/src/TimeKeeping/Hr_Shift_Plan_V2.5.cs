@@ -22,9 +22,9 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             string[] mv = strlunch.Split(new Char[] { '@' });
             string sqlupdate = Tools.Tools.MergeStr(
                        HRM_CONSTANTS.Hr_Shift_Plan,
-                       GARRERIAMain.FormatSql(HRM_CONSTANTS.Day_work),
+                       GARRERIAMain.BuildParameterName(HRM_CONSTANTS.Day_work),
                        Sql_Variable.Equal,
-                       GARRERIAMain.FormatSql(HRM_CONSTANTS.Working_Day_Code_V2)
+                       GARRERIAMain.BuildParameterName(HRM_CONSTANTS.Working_Day_Code_V2)
                        );
             if (v.Length > (int)0)
             {
@@ -34,7 +34,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     sqlupdate = Tools.Tools.MergeStr(
                         sqlupdate,
                         Sql_Variable.ParaInsert,
-                        GARRERIAMain.FormatSql(Tools.Tools.MergeStr(HRM_CONSTANTS.Working_Day_01, i.ToString()))
+                        GARRERIAMain.BuildParameterName(Tools.Tools.MergeStr(HRM_CONSTANTS.Working_Day_01, i.ToString()))
                         );
                     // A separator goes between parameter placeholders but not after the last one,
                     // so the insert list stays well-formed.
@@ -58,7 +58,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                         sqlupdate = Tools.Tools.MergeStr(
                             sqlupdate,
                             Sql_Variable.ParaLunch,
-                            GARRERIAMain.FormatSql(Tools.Tools.MergeStr(HRM_CONSTANTS.Working_Day_Lunch, j.ToString()))
+                            GARRERIAMain.BuildParameterName(Tools.Tools.MergeStr(HRM_CONSTANTS.Working_Day_Lunch, j.ToString()))
                             );
                         sqlupdate = Tools.Tools.MergeStr(sqlupdate, Sql_Variable.Equal);
                     }
@@ -120,9 +120,9 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                     HRM_CONSTANTS.Override_Day_work,
                                     day_work.Day.ToString(),
                                     Sql_Variable.ColName,
-                                    ftsmain.FormatSql(HRM_CONSTANTS.Employee_id),
+                                    ftsmain.BuildParameterName(HRM_CONSTANTS.Employee_id),
                                     Sql_Variable.Equal,
-                                    ftsmain.FormatSql(HRM_CONSTANTS.Day),
+                                    ftsmain.BuildParameterName(HRM_CONSTANTS.Day),
                                     Sql_Variable.Paragh
                                     );
 

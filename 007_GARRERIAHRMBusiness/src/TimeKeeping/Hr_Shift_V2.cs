@@ -612,8 +612,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         {
             try
             {
-                string strSql = "SELECT * FROM [Hr_Shift_V2] WHERE ([shift_id] = " + ftsmain.GetParamName("shift_id") +
-                        ") AND ([effective_date] = " + ftsmain.GetParamName("effective_date") + ")";
+                string strSql = "SELECT * FROM [Hr_Shift_V2] WHERE ([shift_id] = " + ftsmain.BuildParameterName("shift_id") +
+                        ") AND ([effective_date] = " + ftsmain.BuildParameterName("effective_date") + ")";
 
                 DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(strSql);
                 ftsmain.DbMain.AddInParameter(cmd, "shift_id", DbType.String, shift_id);
@@ -662,8 +662,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         {
             try
             {
-                string strSql = "SELECT MAX([effective_date]) FROM [Hr_Shift_V2] WITH(NOLOCK) WHERE [shift_id] = " + garreriaMain.GetParamName("shift_id") +
-                    " AND [effective_date] <= " + garreriaMain.GetParamName("dateView");
+                string strSql = "SELECT MAX([effective_date]) FROM [Hr_Shift_V2] WITH(NOLOCK) WHERE [shift_id] = " + garreriaMain.BuildParameterName("shift_id") +
+                    " AND [effective_date] <= " + garreriaMain.BuildParameterName("dateView");
 
                 DbCommand cmd = garreriaMain.DbMain.GetSqlStringCommand(strSql);
                 garreriaMain.DbMain.AddInParameter(cmd, "shift_id", DbType.String, shiftId);

@@ -605,8 +605,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 }
 
                 //Copy nhr_resource_condition
-                sql = string.Concat("SELECT * FROM hr_resource_condition WHERE form_name = ", GARRERIAMain.GetParameterName("form_name")
-                                   , " AND form_name = ", GARRERIAMain.GetParameterName("form_name"));
+                sql = string.Concat("SELECT * FROM hr_resource_condition WHERE form_name = ", GARRERIAMain.BuildParameterName("form_name")
+                                   , " AND form_name = ", GARRERIAMain.BuildParameterName("form_name"));
                 cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
                 GARRERIAMain.DbMain.AddInParameter(cmd, "form_name", DbType.String, form_name);
                 
@@ -637,13 +637,13 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             {
                 string[] sql = new string[]{
                                             "Update hr_resource_condition Set condition_id = ",
-                                            GARRERIAMain.GetParameterName("condition_id"),
+                                            GARRERIAMain.BuildParameterName("condition_id"),
                                             " Where form_name = ",
-                                            GARRERIAMain.GetParameterName("form_name"),
+                                            GARRERIAMain.BuildParameterName("form_name"),
                                             " and object_name = ",
-                                            GARRERIAMain.GetParameterName("object_name"),
+                                            GARRERIAMain.BuildParameterName("object_name"),
                                             " and property = ",
-                                            GARRERIAMain.GetParameterName("property")
+                                            GARRERIAMain.BuildParameterName("property")
                 };
 
                 string sql_str = string.Concat(sql);
@@ -689,17 +689,17 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     sql = new string[]{
                                         "Insert into hr_resource_condition(pr_key,condition_id,form_name,object_name,property,condition_type)",
                                         " Values(",
-                                        GARRERIAMain.GetParameterName("pr_key"),
+                                        GARRERIAMain.BuildParameterName("pr_key"),
                                         ", ",
-                                        GARRERIAMain.GetParameterName("condition_id"),
+                                        GARRERIAMain.BuildParameterName("condition_id"),
                                         ", ",
-                                        GARRERIAMain.GetParameterName("form_name"),
+                                        GARRERIAMain.BuildParameterName("form_name"),
                                         ", ",
-                                        GARRERIAMain.GetParameterName("object_name"),
+                                        GARRERIAMain.BuildParameterName("object_name"),
                                         ", ",
-                                        GARRERIAMain.GetParameterName("property"),
+                                        GARRERIAMain.BuildParameterName("property"),
                                         ", ",
-                                        GARRERIAMain.GetParameterName("condition_type"),
+                                        GARRERIAMain.BuildParameterName("condition_type"),
                                         ")"
                     };
 

@@ -205,8 +205,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 // events for the same employee and date would fail the key.
                 if (mDay_Start.CompareTo(mDay_End) != 0)
                 {
-                    string[] time_work_event = new string[] { "select * from HR_Time_Work_Event where event_date between ", GARRERIAMain.UpperString("day_start"),
-                                            " and ", GARRERIAMain.UpperString("day_end"),
+                    string[] time_work_event = new string[] { "select * from HR_Time_Work_Event where event_date between ", GARRERIAMain.BuildParameterName("day_start"),
+                                            " and ", GARRERIAMain.BuildParameterName("day_end"),
                                             " order by event_date" };
                     string sql_event = string.Concat(time_work_event);
                     DbCommand cmd_event = GARRERIAMain.DbMain.GetSqlStringCommand(sql_event);
@@ -234,8 +234,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     // Only workday types whose day_start falls inside the period are loaded.
                     // GetWorkDay_Type searches this table and assumes it exists, so it is only
                     // usable when start and end differ.
-                    string[] workday_type = new string[] { "select * from HR_Workday_Type where day_start between ", GARRERIAMain.UpperString("day_start"),
-                                            " and ", GARRERIAMain.UpperString("day_end"),
+                    string[] workday_type = new string[] { "select * from HR_Workday_Type where day_start between ", GARRERIAMain.BuildParameterName("day_start"),
+                                            " and ", GARRERIAMain.BuildParameterName("day_end"),
                                             " order by day_start" };
                     string sql_workday_type = string.Concat(workday_type);
                     DbCommand cmd_workday_type = GARRERIAMain.DbMain.GetSqlStringCommand(sql_workday_type);
@@ -272,11 +272,11 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 list_work_day = list_work_day.Replace("-", "");
                 #endregion
                 //-- HR_TIME_WORK
-                string[] time_work = new string[] { "select a.*, 0 as total_penish, 0 as total_allowleave, 0 as total_cal, a.total_working as total_cal1 from HR_TIME_WORK a where a.employee_id in (select employee_id from HR_Employee where start_date <= ", GARRERIAMain.UpperString("date_now"),
-                                        " and (end_date is null or end_date >= ", GARRERIAMain.UpperString("date_now"),
-                                        ") and (leave_date is null or leave_date > ", GARRERIAMain.UpperString("date_now"),
-                                        ")) and a.day_start >= ", GARRERIAMain.UpperString("day_start"),
-                                        " and a.day_end <= ", GARRERIAMain.UpperString("day_end") };
+                string[] time_work = new string[] { "select a.*, 0 as total_penish, 0 as total_allowleave, 0 as total_cal, a.total_working as total_cal1 from HR_TIME_WORK a where a.employee_id in (select employee_id from HR_Employee where start_date <= ", GARRERIAMain.BuildParameterName("date_now"),
+                                        " and (end_date is null or end_date >= ", GARRERIAMain.BuildParameterName("date_now"),
+                                        ") and (leave_date is null or leave_date > ", GARRERIAMain.BuildParameterName("date_now"),
+                                        ")) and a.day_start >= ", GARRERIAMain.BuildParameterName("day_start"),
+                                        " and a.day_end <= ", GARRERIAMain.BuildParameterName("day_end") };
                 string sql = string.Concat(time_work);
                 // Non-ADMIN users are limited by mOrganizationFilter. It stays "1=1" unless
                 // LoadEmptyData has set it, and its company_id is qualified to a.company_id to
@@ -372,11 +372,11 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                             }
                             else
                             {
-                                string[] employee = new string[] { "select a.employee_id, a.shift_id, a.time_work_id, a.organization_id, a.time_work_type, a.position_id, a.time_work_source, a.time_work_relax from HR_Employee a where a.employee_id in (select employee_id from HR_Employee where start_date <= ", GARRERIAMain.UpperString("date_now"),
-                                                    " and (end_date is null or end_date >= ", GARRERIAMain.UpperString("date_now"),
-                                                    ") and (leave_date is null or leave_date > ", GARRERIAMain.UpperString("date_now"),
-                                                    ")) and a.active = ", GARRERIAMain.UpperString("dv_list_type"),
-                                                    " and exists (select 1 from HR_Default_Values d where d.dv_id = a.employee_status and d.dv_list_type = ", GARRERIAMain.UpperString("active") };
+                                string[] employee = new string[] { "select a.employee_id, a.shift_id, a.time_work_id, a.organization_id, a.time_work_type, a.position_id, a.time_work_source, a.time_work_relax from HR_Employee a where a.employee_id in (select employee_id from HR_Employee where start_date <= ", GARRERIAMain.BuildParameterName("date_now"),
+                                                    " and (end_date is null or end_date >= ", GARRERIAMain.BuildParameterName("date_now"),
+                                                    ") and (leave_date is null or leave_date > ", GARRERIAMain.BuildParameterName("date_now"),
+                                                    ")) and a.active = ", GARRERIAMain.BuildParameterName("dv_list_type"),
+                                                    " and exists (select 1 from HR_Default_Values d where d.dv_id = a.employee_status and d.dv_list_type = ", GARRERIAMain.BuildParameterName("active") };
                                 string sql_t = string.Concat(employee);
                                 sql_t = sql_t + " and " + mOrganizationFilter.Replace("company_id", "a.company_id");
                                 sql_t = sql_t + ") order by a.employee_id";
@@ -389,11 +389,11 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                         }
                         catch (System.Exception)
                         {
-                            string[] employee = new string[] { "select distinct a.employee_id, a.shift_id, a.time_work_id, a.organization_id, a.time_work_type, a.position_id, a.time_work_source, a.time_work_relax from HR_Employee a where a.employee_id in (select employee_id from HR_Employee where start_date <= ", GARRERIAMain.UpperString("date_now"),
-                                                " and (end_date is null or end_date >= ", GARRERIAMain.UpperString("date_now"),
-                                                ") and (leave_date is null or leave_date > ", GARRERIAMain.UpperString("date_now"),
-                                                ")) and a.active = ", GARRERIAMain.UpperString("dv_list_type"),
-                                                " and exists (select 1 from HR_Default_Values d where d.dv_id = a.employee_status and d.dv_list_type = ", GARRERIAMain.UpperString("active") };
+                            string[] employee = new string[] { "select distinct a.employee_id, a.shift_id, a.time_work_id, a.organization_id, a.time_work_type, a.position_id, a.time_work_source, a.time_work_relax from HR_Employee a where a.employee_id in (select employee_id from HR_Employee where start_date <= ", GARRERIAMain.BuildParameterName("date_now"),
+                                                " and (end_date is null or end_date >= ", GARRERIAMain.BuildParameterName("date_now"),
+                                                ") and (leave_date is null or leave_date > ", GARRERIAMain.BuildParameterName("date_now"),
+                                                ")) and a.active = ", GARRERIAMain.BuildParameterName("dv_list_type"),
+                                                " and exists (select 1 from HR_Default_Values d where d.dv_id = a.employee_status and d.dv_list_type = ", GARRERIAMain.BuildParameterName("active") };
                             string sql_t = string.Concat(employee);
                             sql_t = sql_t + " and " + mOrganizationFilter.Replace("company_id", "a.company_id");
                             sql_t = sql_t + ") order by a.employee_id";
@@ -442,7 +442,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
                 // Holidays are loaded for mDay_Start's year only. A period that crosses a year end
                 // sees only the first year's holidays.
-                sql = "select * from HR_Holiday_Setting where year(holiday_day) = " + GARRERIAMain.UpperString("year_work");
+                sql = "select * from HR_Holiday_Setting where year(holiday_day) = " + GARRERIAMain.BuildParameterName("year_work");
                 cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
                 GARRERIAMain.DbMain.AddInParameter(cmd, "year_work", DbType.Int32, mDay_Start.Year);
 
@@ -545,11 +545,11 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                         }
                         else
                         {
-                            string[] employee = new string[] { "select a.employee_id, a.shift_id, a.time_work_id, a.organization_id, a.time_work_type, a.position_id, a.time_work_source, a.time_work_relax from HR_Employee a where  a.employee_id in (select employee_id from HR_Employee where start_date <= ", GARRERIAMain.UpperString("date_now"),
-                                                " and (end_date is null or end_date >= ", GARRERIAMain.UpperString("date_now"),
-                                                ") and (leave_date is null or leave_date > ", GARRERIAMain.UpperString("date_now"),
-                                                ")) and a.active = ", GARRERIAMain.UpperString("dv_list_type"),
-                                                " and exists (select 1 from HR_Default_Values d where d.dv_id = a.employee_status and d.dv_list_type = ", GARRERIAMain.UpperString("active") };
+                            string[] employee = new string[] { "select a.employee_id, a.shift_id, a.time_work_id, a.organization_id, a.time_work_type, a.position_id, a.time_work_source, a.time_work_relax from HR_Employee a where  a.employee_id in (select employee_id from HR_Employee where start_date <= ", GARRERIAMain.BuildParameterName("date_now"),
+                                                " and (end_date is null or end_date >= ", GARRERIAMain.BuildParameterName("date_now"),
+                                                ") and (leave_date is null or leave_date > ", GARRERIAMain.BuildParameterName("date_now"),
+                                                ")) and a.active = ", GARRERIAMain.BuildParameterName("dv_list_type"),
+                                                " and exists (select 1 from HR_Default_Values d where d.dv_id = a.employee_status and d.dv_list_type = ", GARRERIAMain.BuildParameterName("active") };
                             sql = string.Concat(employee);
                             sql = sql + " and " + mOrganizationFilter.Replace("company_id", "a.company_id");
                             sql = sql + ") order by a.employee_id";
@@ -561,11 +561,11 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     }
                     catch (System.Exception)
                     {
-                        string[] employee = new string[] { "select distinct a.employee_id, a.shift_id, a.time_work_id, a.organization_id, a.time_work_type, a.position_id, a.time_work_source, a.time_work_relax from HR_Employee a where  a.employee_id in (select employee_id from HR_Employee where start_date <= ", GARRERIAMain.UpperString("date_now"),
-                                            " and (end_date is null or end_date >= ", GARRERIAMain.UpperString("date_now"),
-                                            ") and (leave_date is null or leave_date > ", GARRERIAMain.UpperString("date_now"),
-                                            ")) and a.active = ", GARRERIAMain.UpperString("dv_list_type"),
-                                            " and exists (select 1 from HR_Default_Values d where d.dv_id = a.employee_status and d.dv_list_type = ", GARRERIAMain.UpperString("active") };
+                        string[] employee = new string[] { "select distinct a.employee_id, a.shift_id, a.time_work_id, a.organization_id, a.time_work_type, a.position_id, a.time_work_source, a.time_work_relax from HR_Employee a where  a.employee_id in (select employee_id from HR_Employee where start_date <= ", GARRERIAMain.BuildParameterName("date_now"),
+                                            " and (end_date is null or end_date >= ", GARRERIAMain.BuildParameterName("date_now"),
+                                            ") and (leave_date is null or leave_date > ", GARRERIAMain.BuildParameterName("date_now"),
+                                            ")) and a.active = ", GARRERIAMain.BuildParameterName("dv_list_type"),
+                                            " and exists (select 1 from HR_Default_Values d where d.dv_id = a.employee_status and d.dv_list_type = ", GARRERIAMain.BuildParameterName("active") };
                         sql = string.Concat(employee);
                         sql = sql + " and " + mOrganizationFilter.Replace("company_id", "a.company_id");
                         sql = sql + ") order by a.employee_id";
@@ -925,9 +925,9 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         {
             try
             {
-                string[] lock_data = new string[] { "select count(*) from PR_Sa_Lock where lock_date >= ", GARRERIAMain.UpperString("day_start"),
-                                        " and organization_id = ", GARRERIAMain.UpperString("company_id"),
-                                        " and lock_type = ", GARRERIAMain.UpperString("lock_type") };
+                string[] lock_data = new string[] { "select count(*) from PR_Sa_Lock where lock_date >= ", GARRERIAMain.BuildParameterName("day_start"),
+                                        " and organization_id = ", GARRERIAMain.BuildParameterName("company_id"),
+                                        " and lock_type = ", GARRERIAMain.BuildParameterName("lock_type") };
                 string sql = string.Concat(lock_data);
                 DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
                 GARRERIAMain.DbMain.AddInParameter(cmd, "day_start", DbType.DateTime, start_date);

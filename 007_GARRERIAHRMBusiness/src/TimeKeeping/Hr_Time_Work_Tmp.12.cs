@@ -136,15 +136,15 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                 string[] full_query =
                                 {
                                     TableName.UPS_HR_Time_Work_Get_From_Report,
-                                    GARRERIAMain.DBAlias(ParaName.LogTime),
+                                    GARRERIAMain.BuildParameterName(ParaName.LogTime),
                                     Hr_Time_Work_Query.FROM_REPORT_2,
-                                    GARRERIAMain.DBAlias(ParaName.LogTime),
+                                    GARRERIAMain.BuildParameterName(ParaName.LogTime),
                                     Hr_Time_Work_Query.FROM_REPORT_3,
-                                    GARRERIAMain.DBAlias(ParaName.LogTime),
+                                    GARRERIAMain.BuildParameterName(ParaName.LogTime),
                                     Hr_Time_Work_Query.FROM_REPORT_4,
-                                    GARRERIAMain.DBAlias(ParaName.employee_Status),
+                                    GARRERIAMain.BuildParameterName(ParaName.employee_Status),
                                     Hr_Time_Work_Query.FROM_REPORT_5,
-                                    GARRERIAMain.DBAlias(Column.EmployeeStatus)
+                                    GARRERIAMain.BuildParameterName(Column.EmployeeStatus)
                                 };
                                 sql = CustomString.Combine(full_query);
                                 sql = CustomString.Combine(sql, Hr_Time_Work_Query.ORGANIZATION_FILTER, OrganizationCondition.Replace(Hr_Time_Work_Query.ALIAS_OLD, Hr_Time_Work_Query.ALIAS_NEW));
@@ -169,15 +169,15 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                             string[] query =
                             {
                                 Hr_Time_Work_Query.FROM_VIEW_1,
-                                GARRERIAMain.DBAlias(ParaName.Log_Date),
+                                GARRERIAMain.BuildParameterName(ParaName.Log_Date),
                                 Hr_Time_Work_Query.FROM_VIEW_2,
-                                GARRERIAMain.DBAlias(ParaName.FromDate),
+                                GARRERIAMain.BuildParameterName(ParaName.FromDate),
                                 Hr_Time_Work_Query.FROM_VIEW_3,
-                                GARRERIAMain.DBAlias(ParaName.ToDate),
+                                GARRERIAMain.BuildParameterName(ParaName.ToDate),
                                 Hr_Time_Work_Query.FROM_VIEW_4,
-                                GARRERIAMain.DBAlias(ParaName.employee_Status),
+                                GARRERIAMain.BuildParameterName(ParaName.employee_Status),
                                 Hr_Time_Work_Query.FROM_VIEW_5,
-                                GARRERIAMain.DBAlias(Column.EmployeeStatus)
+                                GARRERIAMain.BuildParameterName(Column.EmployeeStatus)
                             };
 
                             sql = CustomString.Combine(query);

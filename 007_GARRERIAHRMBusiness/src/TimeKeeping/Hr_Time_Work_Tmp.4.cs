@@ -42,7 +42,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             {
                 if (!DataSet.Tables.Contains(Hr_Constant.TABLE_HR_EMPLOYEE_DELEGATE))
                 {
-                    string strSql = SQLText.HR_TIMEKEEPING_EMPLOYEE_DELEGATE + GARRERIAMain.GetUserVariable("my");
+                    string strSql = SQLText.HR_TIMEKEEPING_EMPLOYEE_DELEGATE + GARRERIAMain.BuildParameterName("my");
 
                     DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
                     GARRERIAMain.DbMain.AddInParameter(cmd, "my", DbType.Int32, DateWork.Year);
@@ -56,7 +56,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 if (DataSet.Tables[Hr_Constant.TABLE_HRM_PERSONAL_WORK_TIME] != null)
                     DataSet.Tables[Hr_Constant.TABLE_HRM_PERSONAL_WORK_TIME].Clear();
                 
-                String strSqlWork = SQLText.HR_TIMEKEEPING_WORK_TIME_BY_MONTH + GARRERIAMain.GetUserVariable("work_date") + "";
+                String strSqlWork = SQLText.HR_TIMEKEEPING_WORK_TIME_BY_MONTH + GARRERIAMain.BuildParameterName("work_date") + "";
                 DbCommand DbCommand1 = GARRERIAMain.DbMain.GetSqlStringCommand(strSqlWork);
                 GARRERIAMain.DbMain.AddInParameter(DbCommand1, "work_date", DbType.DateTime, focusedDate);
                 GARRERIAMain.DbMain.LoadDataSet(DbCommand1, DataSet, Hr_Constant.TABLE_HRM_PERSONAL_WORK_TIME);
@@ -79,7 +79,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 if (DataSet.Tables[Hr_Constant.TABLE_HRM_EMPLOYEE_CHANGE_EMPLOYEE_CODE] != null)
                     DataSet.Tables[Hr_Constant.TABLE_HRM_EMPLOYEE_CHANGE_EMPLOYEE_CODE].Clear();
 
-                strSqlWork = SQLText.HR_TIMEKEEPING_DATA_CHANGE_BY_ORGANIZATION_WITH_USER + GARRERIAMain.GetUserVariable("user_id") + "" + GARRERIAMain.GetUserVariable(Hr_Constant.WORK_DATE);
+                strSqlWork = SQLText.HR_TIMEKEEPING_DATA_CHANGE_BY_ORGANIZATION_WITH_USER + GARRERIAMain.BuildParameterName("user_id") + "" + GARRERIAMain.BuildParameterName(Hr_Constant.WORK_DATE);
                 DbCommand1 = GARRERIAMain.DbMain.GetSqlStringCommand(strSqlWork);
                 GARRERIAMain.DbMain.AddInParameter(DbCommand1, "user_id", DbType.String, user_id);
                 GARRERIAMain.DbMain.AddInParameter(DbCommand1, Hr_Constant.WORK_DATE, DbType.DateTime, DateWork.AddDays(-1));
@@ -90,7 +90,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 if (DataTable != null)
                     DataTable.Clear();
 
-                strSqlWork = SQLText.HR_TIMEKEEPING_TIME_WORK_BY_USER + GARRERIAMain.GetUserVariable("user_id") + "" + GARRERIAMain.GetUserVariable(Hr_Constant.WORK_DATE);
+                strSqlWork = SQLText.HR_TIMEKEEPING_TIME_WORK_BY_USER + GARRERIAMain.BuildParameterName("user_id") + "" + GARRERIAMain.BuildParameterName(Hr_Constant.WORK_DATE);
 
                 if (GARRERIAMain.UserInfo.OrganizationID != GARRERIA.ShareBusiness.HR.Hr_Default_Values.PR_ORGANIZATION_NAME)
                 {
@@ -123,19 +123,19 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 Refresh_Leave();
 
                 String[] sqlBuildStrs1 =  {SQLText.HR_TIMEKEEPING_TIME_WORK_BY_USER_DAY, 
-                        GARRERIAMain.GetUserVariable("work_date"), 
+                        GARRERIAMain.BuildParameterName("work_date"), 
                         "", 
-                        GARRERIAMain.GetUserVariable("work_date"), 
+                        GARRERIAMain.BuildParameterName("work_date"), 
                         "", 
-                        GARRERIAMain.GetUserVariable("work_date"),
+                        GARRERIAMain.BuildParameterName("work_date"),
                         "",
-                        GARRERIAMain.GetUserVariable("work_date"),
+                        GARRERIAMain.BuildParameterName("work_date"),
                         "",
-                        GARRERIAMain.GetUserVariable("work_date"),
+                        GARRERIAMain.BuildParameterName("work_date"),
                         "",
-                        GARRERIAMain.GetUserVariable("work_date"),
+                        GARRERIAMain.BuildParameterName("work_date"),
                         "",
-                        GARRERIAMain.GetUserVariable("work_date"),
+                        GARRERIAMain.BuildParameterName("work_date"),
                         ""};
                 strSqlWork = String.Concat(sqlBuildStrs1);
 
@@ -147,7 +147,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
                 GARRERIAMain.DbMain.LoadDataSet(DbCommand1, DataSet, "dtTimeWorkTmp");
 
-                strSqlWork = "" + GARRERIAMain.GetUserVariable(Hr_Constant.WORK_DATE);
+                strSqlWork = "" + GARRERIAMain.BuildParameterName(Hr_Constant.WORK_DATE);
                 DbCommand1 = GARRERIAMain.DbMain.GetSqlStringCommand(strSqlWork);
                 GARRERIAMain.DbMain.AddInParameter(DbCommand1, Hr_Constant.WORK_DATE, DbType.DateTime, focusedDate);
 
@@ -165,11 +165,11 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                         string[] sqlBuildStrs = {SQLText.HR_TIMEKEEPING_LEAVE_DAY, 
                                         DateWork.Day.ToString(), 
                                         "", 
-                                        GARRERIAMain.GetUserVariable("user_id"), 
+                                        GARRERIAMain.BuildParameterName("user_id"), 
                                         "",
-                                        GARRERIAMain.GetUserVariable(Hr_Constant.MONTH),
+                                        GARRERIAMain.BuildParameterName(Hr_Constant.MONTH),
                                         "",
-                                        GARRERIAMain.GetUserVariable(Hr_Constant.YEAR),
+                                        GARRERIAMain.BuildParameterName(Hr_Constant.YEAR),
                                         ""};
                         strSqlWork = String.Concat(sqlBuildStrs);
                         DbCommand1 = GARRERIAMain.DbMain.GetSqlStringCommand(strSqlWork);
@@ -181,7 +181,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                         if (DataSet.Tables[Hr_Constant.TABLE_HR_LEAVE_DDIDAY_ON_SUNDAY] != null)
                             DataSet.Tables[Hr_Constant.TABLE_HR_LEAVE_DDIDAY_ON_SUNDAY].Clear();
 
-                        strSqlWork = SQLText.HR_TIMEKEEPING_DATA_CHANGE_BY_ORGANIZATION + GARRERIAMain.GetUserVariable(Hr_Constant.WORK_DATE);
+                        strSqlWork = SQLText.HR_TIMEKEEPING_DATA_CHANGE_BY_ORGANIZATION + GARRERIAMain.BuildParameterName(Hr_Constant.WORK_DATE);
                         strSqlWork = strSqlWork + "";
                         DbCommand1 = GARRERIAMain.DbMain.GetSqlStringCommand(strSqlWork);
                         GARRERIAMain.DbMain.AddInParameter(DbCommand1, Hr_Constant.WORK_DATE, DbType.DateTime, DateWork);
@@ -202,7 +202,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                             string[] sqlShiftStrs = { "",
                                         focusedDate.Day.ToString(),
                                         "",
-                                        GARRERIAMain.GetUserVariable(Hr_Constant.WORK_DATE),
+                                        GARRERIAMain.BuildParameterName(Hr_Constant.WORK_DATE),
                                         "" };
                             strSqlWork = String.Concat(sqlShiftStrs);
                             DbCommand1 = GARRERIAMain.DbMain.GetSqlStringCommand(strSqlWork);
@@ -214,7 +214,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                             GARRERIAMain.DbMain.LoadDataSet(DbCommand1, DataSet, Hr_Constant.TABLE_HR_SHIFT_PLAN_DAY);
                             DataSet.Tables[Hr_Constant.TABLE_HR_SHIFT_PLAN_DAY].PrimaryKey = new DataColumn[] { DataSet.Tables[Hr_Constant.TABLE_HR_SHIFT_PLAN_DAY].Columns[Hr_Constant.EMPLOYEE_ID] };
 
-                            strSqlWork = "" + GARRERIAMain.GetUserVariable("work_date") + "";
+                            strSqlWork = "" + GARRERIAMain.BuildParameterName("work_date") + "";
                             DbCommand1 = GARRERIAMain.DbMain.GetSqlStringCommand(strSqlWork);
                             GARRERIAMain.DbMain.AddInParameter(DbCommand1, "work_date", DbType.DateTime, focusedDate);
 
@@ -298,13 +298,13 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                             else
                             {
                                 String[] sqlBuildStrs2 = { SQLText.HR_TIMEKEEPING_TIME_WORK_BY_USER_DAY_WITHOUT_LEAVE_DAY,
-                                GARRERIAMain.GetUserVariable(Hr_Constant.WORKING_DATE),
+                                GARRERIAMain.BuildParameterName(Hr_Constant.WORKING_DATE),
                                 "",
-                                GARRERIAMain.GetUserVariable(Hr_Constant.WORKING_DATE),
+                                GARRERIAMain.BuildParameterName(Hr_Constant.WORKING_DATE),
                                 "",
-                                GARRERIAMain.GetUserVariable(Hr_Constant.WORKING_DATE),
+                                GARRERIAMain.BuildParameterName(Hr_Constant.WORKING_DATE),
                                 "",
-                                GARRERIAMain.GetUserVariable(Hr_Constant.EMPLOYEE_STATUS)
+                                GARRERIAMain.BuildParameterName(Hr_Constant.EMPLOYEE_STATUS)
                                  };
                                 strSqlWork = String.Concat(sqlBuildStrs2);
 
@@ -330,15 +330,15 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                         catch (Exception)
                         {
                             String[] sqlBuildStrs3 = { "",
-                                GARRERIAMain.GetUserVariable(Hr_Constant.FROM_DATE),
+                                GARRERIAMain.BuildParameterName(Hr_Constant.FROM_DATE),
                                 "",
-                                GARRERIAMain.GetUserVariable(Hr_Constant.TO_DATE),
+                                GARRERIAMain.BuildParameterName(Hr_Constant.TO_DATE),
                                 "",
-                                GARRERIAMain.GetUserVariable(Hr_Constant.EFFECT_DATE),
+                                GARRERIAMain.BuildParameterName(Hr_Constant.EFFECT_DATE),
                                 "",
-                                GARRERIAMain.GetUserVariable(Hr_Constant.EMPLOYEE_STATUS),
+                                GARRERIAMain.BuildParameterName(Hr_Constant.EMPLOYEE_STATUS),
                                 "",
-                                GARRERIAMain.GetUserVariable(Hr_Constant.EMPLOYEE_FILTER_STATUS)
+                                GARRERIAMain.BuildParameterName(Hr_Constant.EMPLOYEE_FILTER_STATUS)
                                  };
                             strSqlWork = String.Concat(sqlBuildStrs3);
                             if (GARRERIAMain.IsMultiOrganization)

@@ -132,7 +132,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
             // The eight pieces are joined into one parameterized query, and the values are bound
             // below under the same parameter names.
-            paramList = new string[8] { "SELECT * FROM Hr_Time_Work_Tmp WHERE EmployeeID = ", GARRERIAMain.GetParam("EmployeeID"), " AND Calendar_Date = ", GARRERIAMain.GetParam("Calendar_Date"), " AND Select_Date = ", GARRERIAMain.GetParam("Select_Date"), " AND OrganizationID = ", GARRERIAMain.GetParam("OrganizationID") };
+            paramList = new string[8] { "SELECT * FROM Hr_Time_Work_Tmp WHERE EmployeeID = ", GARRERIAMain.BuildParameterName("EmployeeID"), " AND Calendar_Date = ", GARRERIAMain.BuildParameterName("Calendar_Date"), " AND Select_Date = ", GARRERIAMain.BuildParameterName("Select_Date"), " AND OrganizationID = ", GARRERIAMain.BuildParameterName("OrganizationID") };
             string strSql = GARRERIAUtils.StringBuilder(paramList);
             if (GARRERIAMain.IsMultiOrganization)
             {

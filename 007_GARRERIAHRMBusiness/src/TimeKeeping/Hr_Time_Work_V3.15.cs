@@ -1107,7 +1107,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                         sql = string.Concat(new string[]
                         {
                             HrmConstant.Sql.RoundRuleSelect,
-                            ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).GetParameterName(HrmConstant.Parameter.Organization),
+                            ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).BuildParameterName(HrmConstant.Parameter.Organization),
                             HrmConstant.Sql.AndCondition,
                             this.GetOrganizationFilter(),
                             HrmConstant.Sql.RoundRuleTail
@@ -1123,7 +1123,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                         sql = string.Concat(new string[]
                         {
                             HrmConstant.Sql.RoundRuleColumnSelect,
-                            ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).GetParameterName(HrmConstant.Parameter.Organization),
+                            ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).BuildParameterName(HrmConstant.Parameter.Organization),
                             HrmConstant.Sql.AndCondition,
                             this.GetOrganizationFilter(),
                             HrmConstant.Sql.RoundRuleColumnTail

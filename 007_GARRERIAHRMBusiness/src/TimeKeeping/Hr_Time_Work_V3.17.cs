@@ -22,9 +22,9 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             // The query returns one row per employee and date. It sums only plans whose
             // month_apply and status match the two parameters bound below.
             string sql = "select employee_id,date_apply,sum(Man_Hours) as Total_Hour,sum(Realistic_OT_Hours) as Total_Hour_Realistic from Hr_Plan_OverTime where month_apply="
-                + GARRERIAMain.SQL("month_apply")
+                + GARRERIAMain.BuildParameterName("month_apply")
                 + " and status="
-                + GARRERIAMain.SQL("Status")
+                + GARRERIAMain.BuildParameterName("Status")
                 + " group by employee_id,date_apply";
 
             var cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);

@@ -115,11 +115,11 @@ namespace GARRERIA.HRMBusiness.TimeKeeping {
         public override void LoadDataByID(object idvalue) {
             string[] fields = {
                 "Hr_Time.WorkDay >= "
-                , GARRERIAMain.GetParameterName("WorkDayFrom")
+                , GARRERIAMain.BuildParameterName("WorkDayFrom")
                 , " AND Hr_Time.WorkDay <= "
-                , GARRERIAMain.GetParameterName("WorkDayTo")
+                , GARRERIAMain.BuildParameterName("WorkDayTo")
                 , " And Hr_Time.EmployeeID = "
-                , GARRERIAMain.GetParameterName("EmployeeID")
+                , GARRERIAMain.BuildParameterName("EmployeeID")
             };
             string cmd = SystemTables.QueryBuildFilter(fields);
 

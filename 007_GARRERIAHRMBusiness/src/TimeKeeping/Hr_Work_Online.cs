@@ -244,13 +244,13 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             {
                 if (string.IsNullOrEmpty(CapNhatCuoi))
                 {
-                    return " and (" + DataName.COL_FR_PK + " = " + this.GARRERIAMain.ResolveUniqueId("Employee_Process_Id") + ")";
+                    return " and (" + DataName.COL_FR_PK + " = " + this.GARRERIAMain.BuildParameterName("Employee_Process_Id") + ")";
                 }
                 else
                 {
                     return " and " + DataName.COL_FR_PK + " in (select fr_ref from "
                         + "(select * from " + DataName.TABLE_HR_WORK_ONLINE_STEP + " where " + DataName.COL_FR_KIND + " = '" + CapNhatCuoi
-                        + "') as " + DataName.TABLE_HR_WORK_ONLINE_STEP + " where " + DataName.TABLE_HR_WORK_ONLINE_STEP + ".Comp_Employee_Ws_Id = " + this.GARRERIAMain.ResolveUniqueId("Employee_Process_Id")
+                        + "') as " + DataName.TABLE_HR_WORK_ONLINE_STEP + " where " + DataName.TABLE_HR_WORK_ONLINE_STEP + ".Comp_Employee_Ws_Id = " + this.GARRERIAMain.BuildParameterName("Employee_Process_Id")
                         + ")";
                 }
 
@@ -334,7 +334,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
             if (!string.IsNullOrEmpty(Job_Tran_Status_Id))
             {
-                sqlStr = sqlStr + " and (" + DataName.COL_JOB_TRAN_STATUS_ID + " = " + this.GARRERIAMain.ResolveUniqueId(DataName.COL_JOB_TRAN_STATUS_ID) + ")";
+                sqlStr = sqlStr + " and (" + DataName.COL_JOB_TRAN_STATUS_ID + " = " + this.GARRERIAMain.BuildParameterName(DataName.COL_JOB_TRAN_STATUS_ID) + ")";
             }
             if (IsManage)
             {
@@ -352,7 +352,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             }
             else if (!string.IsNullOrEmpty(Employee_Id_Reg))
             {
-                sqlStr = sqlStr + " and (" + DataName.COL_EMPLOYEE_ID + " = " + this.GARRERIAMain.ResolveUniqueId(DataName.COL_EMPLOYEE_ID) + ")";
+                sqlStr = sqlStr + " and (" + DataName.COL_EMPLOYEE_ID + " = " + this.GARRERIAMain.BuildParameterName(DataName.COL_EMPLOYEE_ID) + ")";
             }
             if (!string.IsNullOrEmpty(PrkeyList))
             {
@@ -446,16 +446,16 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 }
                 if (!string.IsNullOrEmpty(Status))
                 {
-                    sqlStr = sqlStr + " and " + DataName.COL_JOB_TRAN_STATUS_ID + " = " + this.GARRERIAMain.ResolveUniqueId(DataName.COL_JOB_TRAN_STATUS_ID);
+                    sqlStr = sqlStr + " and " + DataName.COL_JOB_TRAN_STATUS_ID + " = " + this.GARRERIAMain.BuildParameterName(DataName.COL_JOB_TRAN_STATUS_ID);
                 }
                 if (!string.IsNullOrEmpty(Step_Employee_Id))
                 {
                     // The Comp_Employee_Ws_Id match is a substring LIKE. For example,
                     // Step_Employee_Id "12" is bound as "%12%", which also matches "112" or "120".
-                    sqlStr = sqlStr + " and (" + DataName.COL_COMP_EMPLOYEE_WS_ID + " like " + this.GARRERIAMain.ResolveUniqueId(DataName.COL_COMP_EMPLOYEE_WS_ID)
-                        + " or Comp_Employee_Update_Last = " + this.GARRERIAMain.ResolveUniqueId("Employee_Process_Id")
-                        + " or " + DataName.COL_EMPLOYEE_ID + " = " + this.GARRERIAMain.ResolveUniqueId("Employee_Process_Id")
-                        + " or Employee_Update_Last_Id = " + this.GARRERIAMain.ResolveUniqueId("Employee_Process_Id")
+                    sqlStr = sqlStr + " and (" + DataName.COL_COMP_EMPLOYEE_WS_ID + " like " + this.GARRERIAMain.BuildParameterName(DataName.COL_COMP_EMPLOYEE_WS_ID)
+                        + " or Comp_Employee_Update_Last = " + this.GARRERIAMain.BuildParameterName("Employee_Process_Id")
+                        + " or " + DataName.COL_EMPLOYEE_ID + " = " + this.GARRERIAMain.BuildParameterName("Employee_Process_Id")
+                        + " or Employee_Update_Last_Id = " + this.GARRERIAMain.BuildParameterName("Employee_Process_Id")
                         + ")";
                 }
             }

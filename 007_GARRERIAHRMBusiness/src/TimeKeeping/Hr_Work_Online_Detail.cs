@@ -138,7 +138,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             {
                 DataTable.Clear();
             }
-            string sql = "select * from " + "Hr_Work_Online_Detail" + " where " + GARRERIAMain.AddSqlParameter("Hr_Work_Online_Detail_Id") + "";
+            string sql = "select * from " + "Hr_Work_Online_Detail" + " where " + GARRERIAMain.BuildParameterName("Hr_Work_Online_Detail_Id") + "";
             DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             // fr_key must be the text of a GUID. Other text makes the Guid constructor throw
             // FormatException, and a null fr_key throws before the query runs.

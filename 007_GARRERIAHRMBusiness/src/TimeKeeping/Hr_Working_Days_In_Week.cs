@@ -102,7 +102,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             // organisations.
             if (pOrg_Id.Length > 0)
             {
-                sqlstring = Functions.BuildQueryString("SELECT [Org_Id],[Is_Manual],[Sat_Num_Working_Time],[Sun_Num_Working_Time],[Hr_Employee_ID],[Hr_Employee_Name],[Last_Changed] FROM [Hr_Working_Days_In_Week] ", GARRERIAMain.GetIDColumnsCondition1("Org_Id"));
+                sqlstring = Functions.BuildQueryString("SELECT [Org_Id],[Is_Manual],[Sat_Num_Working_Time],[Sun_Num_Working_Time],[Hr_Employee_ID],[Hr_Employee_Name],[Last_Changed] FROM [Hr_Working_Days_In_Week] ", GARRERIAMain.BuildParameterName("Org_Id"));
 
                 aCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sqlstring);
                 GARRERIAMain.DbMain.AddInParameter(aCommand, "Org_Id", DbType.String, pOrg_Id);
@@ -214,7 +214,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 // is_manual is reset first, so a caller always gets false when no configuration
                 // row or related organisation is found.
                 is_manual = false;
-                strsql = Functions.BuildQueryString("SELECT DM_Value FROM Frm_System_Configuration ", ftsmain.GetIDColumnsCondition1("Org_Id"));
+                strsql = Functions.BuildQueryString("SELECT DM_Value FROM Frm_System_Configuration ", ftsmain.BuildParameterName("Org_Id"));
                 DbCommand aCommand = ftsmain.DbMain.GetSqlStringCommand(strsql) ;
                 ftsmain.DbMain.AddInParameter(aCommand, "Org_Id", DbType.String, pr_organization_id);
 
@@ -233,7 +233,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     // three items, and only "A" and "B" are looked up, in that order.
                     for (int i = 0; i < words.Length - 1; i++)
                     {
-                        strsql = Functions.BuildQueryString("SELECT 7 FROM Frm_System_Configuration  ", ftsmain.GetIDColumnsCondition1("Org_Id"), "");
+                        strsql = Functions.BuildQueryString("SELECT 7 FROM Frm_System_Configuration  ", ftsmain.BuildParameterName("Org_Id"), "");
                         aCommand = ftsmain.DbMain.GetSqlStringCommand(strsql) ;
                         ftsmain.DbMain.AddInParameter(aCommand, "Org_Id", DbType.String, words[i]);
 

@@ -64,7 +64,7 @@ namespace GARRERIA.HRMBusiness.Training
             // but no rows, so an unselected position never loads every position's records.
             if (!string.IsNullOrEmpty(this.position_id))
             {
-                sql = StringHelper.Concat(sql, " WHERE ", this.GARRERIAMain.AppendKeyword("u.position_id"), " = @position_id");
+                sql = StringHelper.Concat(sql, " WHERE ", this.GARRERIAMain.GetFieldName("u.position_id"), " = @position_id");
             }
             else
                 sql = StringHelper.Concat(sql, " WHERE 1 = 0");

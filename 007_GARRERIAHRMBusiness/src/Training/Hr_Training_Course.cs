@@ -507,7 +507,7 @@ namespace GARRERIA.HRMBusiness.Training
             parts[6] = ".STATUS_TRAN WHERE HR_TRAINING_COURSE.";
             parts[7] = this.IdField;
             parts[8] = " = ";
-            parts[9] = base.GARRERIAMain.AddToArpostrophe(this.IdField);
+            parts[9] = base.GARRERIAMain.BuildParameterName(this.IdField);
             parts[10] = " ";
             string commandText = string.Concat(parts);
             if (base.DataTable != null)
@@ -549,7 +549,7 @@ namespace GARRERIA.HRMBusiness.Training
         /// <returns></returns>
         public static string Get_Training_Course_Name(GARRERIAMain garreriaMain, string tran_no)
         {
-            string query = "SELECT COURSE_NAME FROM HR_TRAINING_COURSE WHERE TRAN_NO = " + garreriaMain.AddToArpostrophe("TRAN_NO");
+            string query = "SELECT COURSE_NAME FROM HR_TRAINING_COURSE WHERE TRAN_NO = " + garreriaMain.BuildParameterName("TRAN_NO");
             DbCommand cmd = garreriaMain.DbMain.GetSqlStringCommand(query);
             garreriaMain.DbMain.AddInParameter(cmd, "TRAN_NO", DbType.String, tran_no);
             DataTable data = garreriaMain.DbMain.LoadDataTable(cmd, "HR_TRAINING_COURSE");
@@ -600,7 +600,7 @@ namespace GARRERIA.HRMBusiness.Training
         /// <returns></returns>
         public static string Check_RecruitmentStatus(GARRERIAMain garreriaMain, string tran_no)
         {
-            string query = "SELECT RECRUITMENT_STATUS_ID FROM HR_TRAINING_COURSE WHERE TRAN_NO = " + garreriaMain.AddToArpostrophe("TRAN_NO");
+            string query = "SELECT RECRUITMENT_STATUS_ID FROM HR_TRAINING_COURSE WHERE TRAN_NO = " + garreriaMain.BuildParameterName("TRAN_NO");
             DbCommand cmd = garreriaMain.DbMain.GetSqlStringCommand(query);
             garreriaMain.DbMain.AddInParameter(cmd, "TRAN_NO", DbType.String, tran_no);
             DataTable data = garreriaMain.DbMain.LoadDataTable(cmd, "TABLE");
@@ -619,7 +619,7 @@ namespace GARRERIA.HRMBusiness.Training
         /// <returns></returns>
         public static string Check_Recruitment_StartDate(GARRERIAMain garreriaMain, string tran_no)
         {
-            string query = "SELECT TRAN_DATE FROM HR_TRAINING_COURSE WHERE TRAN_NO = " + garreriaMain.AddToArpostrophe("TRAN_NO");
+            string query = "SELECT TRAN_DATE FROM HR_TRAINING_COURSE WHERE TRAN_NO = " + garreriaMain.BuildParameterName("TRAN_NO");
             DbCommand cmd = garreriaMain.DbMain.GetSqlStringCommand(query);
             garreriaMain.DbMain.AddInParameter(cmd, "TRAN_NO", DbType.String, tran_no);
             DataTable data = garreriaMain.DbMain.LoadDataTable(cmd, "DATA");
@@ -673,13 +673,13 @@ namespace GARRERIA.HRMBusiness.Training
             {
                 if (string.IsNullOrEmpty(step))
                 {
-                    return string.Concat(" AND Step_Employee_Id = ", base.GARRERIAMain.AddToArpostrophe("Step_Employee_Id"), " ");
+                    return string.Concat(" AND Step_Employee_Id = ", base.GARRERIAMain.BuildParameterName("Step_Employee_Id"), " ");
                 }
                 string[] query = new string[5];
                 query[0] = " AND ";
                 query[1] = step;
                 query[2] = ".Step_Employee_Id = ";
-                query[3] = base.GARRERIAMain.AddToArpostrophe("Step_Employee_Id");
+                query[3] = base.GARRERIAMain.BuildParameterName("Step_Employee_Id");
                 query[4] = " ";
                 return string.Concat(query);
             }
@@ -769,19 +769,19 @@ namespace GARRERIA.HRMBusiness.Training
                     {
                         query,
                         " AND (NVL(HR_TRAINING_COURSE.Step_Employee_Id, '_') LIKE ",
-                        base.GARRERIAMain.AddToArpostrophe("Job_Tran_Config_Employee_Step"),
+                        base.GARRERIAMain.BuildParameterName("Job_Tran_Config_Employee_Step"),
                         " OR ",
                         this.TableNameOrig,
                         ".LECTURER_ID = ",
-                        base.GARRERIAMain.AddToArpostrophe("Step_Employee_Id"),
+                        base.GARRERIAMain.BuildParameterName("Step_Employee_Id"),
                         " OR ",
                         this.TableNameOrig,
                         ".EMPLOYEE_ID = ",
-                        base.GARRERIAMain.AddToArpostrophe("Step_Employee_Id"),
+                        base.GARRERIAMain.BuildParameterName("Step_Employee_Id"),
                         " OR ",
                         this.TableNameOrig,
                         ".Step_Employee_Id = ",
-                        base.GARRERIAMain.AddToArpostrophe("Step_Employee_Id"),
+                        base.GARRERIAMain.BuildParameterName("Step_Employee_Id"),
                         ")"
                     });
                 }

@@ -199,7 +199,7 @@ namespace GARRERIA.HRMBusiness.Training
 
         public override void LoadDataByFrkey(object fr_key)
         {
-            string sqry = "SELECT * FROM hr_training_course_detail WHERE CLASS_ID = " + GARRERIAMain.ConvertDbParam("CLASS_ID");
+            string sqry = "SELECT * FROM hr_training_course_detail WHERE CLASS_ID = " + GARRERIAMain.BuildParameterName("CLASS_ID");
             DbCommand com = GARRERIAMain.DbMain.GetSqlStringCommand(sqry);
             // Clearing first keeps rows from a previous key out of the result, because LoadDataSet
             // adds into the existing table rather than replacing it.
@@ -219,7 +219,7 @@ namespace GARRERIA.HRMBusiness.Training
         /// </summary>
         public static string[] GetHr_Training_Content_Info(GARRERIA.Base.Systems.GARRERIAMain ftsmain, string tran_no)
         {
-            string sqry = "SELECT * FROM hr_training_course_detail WHERE TRAN_NO = " + ftsmain.ConvertDbParam("tran_no");
+            string sqry = "SELECT * FROM hr_training_course_detail WHERE TRAN_NO = " + ftsmain.BuildParameterName("tran_no");
             DbCommand com = ftsmain.DbMain.GetSqlStringCommand(sqry);
             ftsmain.DbMain.AddInParameter(com, "tran_no", DbType.AnsiString, tran_no);
             DataTable dt = ftsmain.DbMain.LoadDataTable(com, "hr_training_course_detail");
@@ -245,7 +245,7 @@ namespace GARRERIA.HRMBusiness.Training
         /// </summary>
         public static string[] GetHr_Training_Lecturer_Info(GARRERIA.Base.Systems.GARRERIAMain ftsmain, string tran_no)
         {
-            string sqry = "SELECT * FROM hr_training_class_teacher_list WHERE TRAN_NO = " + ftsmain.ConvertDbParam("tran_no");
+            string sqry = "SELECT * FROM hr_training_class_teacher_list WHERE TRAN_NO = " + ftsmain.BuildParameterName("tran_no");
             DbCommand com = ftsmain.DbMain.GetSqlStringCommand(sqry);
             ftsmain.DbMain.AddInParameter(com, "tran_no", DbType.AnsiString, tran_no);
             DataTable dt = ftsmain.DbMain.LoadDataTable(com, "hr_training_class_teacher_list");
@@ -277,8 +277,8 @@ namespace GARRERIA.HRMBusiness.Training
         /// </summary>
         public static string GetHr_Training_Content_With_Level(GARRERIA.Base.Systems.GARRERIAMain ftsmain, string tran_no, string content_id)
         {
-            string sqry = "SELECT * FROM hr_training_course_detail WHERE TRAN_NO = " + ftsmain.ConvertDbParam("tran_no") +
-                          " AND CONTENT_ID = " + ftsmain.ConvertDbParam("CONTENT_ID");
+            string sqry = "SELECT * FROM hr_training_course_detail WHERE TRAN_NO = " + ftsmain.BuildParameterName("tran_no") +
+                          " AND CONTENT_ID = " + ftsmain.BuildParameterName("CONTENT_ID");
             DbCommand com = ftsmain.DbMain.GetSqlStringCommand(sqry);
             ftsmain.DbMain.AddInParameter(com, "tran_no", DbType.AnsiString, tran_no);
             ftsmain.DbMain.AddInParameter(com, "CONTENT_ID", DbType.AnsiString, content_id);
@@ -298,7 +298,7 @@ namespace GARRERIA.HRMBusiness.Training
         /// </summary>
         public void LoadDataByTranNo(string tran_no)
         {
-            string sqry = "SELECT * FROM hr_training_course_detail WHERE TRAN_NO = " + GARRERIAMain.ConvertDbParam("tran_no");
+            string sqry = "SELECT * FROM hr_training_course_detail WHERE TRAN_NO = " + GARRERIAMain.BuildParameterName("tran_no");
             DbCommand com = GARRERIAMain.DbMain.GetSqlStringCommand(sqry);
             GARRERIAMain.DbMain.AddInParameter(com, "tran_no", DbType.AnsiString, tran_no);
             // This does not clear the table first, so repeated calls append onto any rows already

@@ -171,7 +171,7 @@ namespace GARRERIA.HRMBusiness.Training
         /// </summary>
         public override void LoadDataByID(object idvalue)
         {
-            string SQL = SqlDataControl.GetEqualSql(HRM_TRAINING.EMPLOYEE_TRAINING.F, GARRERIAMain.GetDbParameter(HRM_TRAINING.EMPLOYEE_TRAINING.EMPLOYEE_ID));
+            string SQL = SqlDataControl.GetEqualSql(HRM_TRAINING.EMPLOYEE_TRAINING.F, GARRERIAMain.BuildParameterName(HRM_TRAINING.EMPLOYEE_TRAINING.EMPLOYEE_ID));
             DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(SQL);
             GARRERIAMain.DbMain.AddInParameter(cmd, HRM_TRAINING.EMPLOYEE_TRAINING.EMPLOYEE_ID, DbType.Decimal, idvalue);
             if (DataTable != null)
@@ -188,7 +188,7 @@ namespace GARRERIA.HRMBusiness.Training
         /// </summary>
         public void LoadDataByTranNo(string tran_no)
         {
-            string SQL = SqlDataControl.GetEqualSql(HRM_TRAINING.EMPLOYEE_TRAINING.F, GARRERIAMain.GetDbParameter(HRM_TRAINING.EMPLOYEE_TRAINING.TRA_NO_TRAINING_COURSE));
+            string SQL = SqlDataControl.GetEqualSql(HRM_TRAINING.EMPLOYEE_TRAINING.F, GARRERIAMain.BuildParameterName(HRM_TRAINING.EMPLOYEE_TRAINING.TRA_NO_TRAINING_COURSE));
             DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(SQL);
             GARRERIAMain.DbMain.AddInParameter(cmd, HRM_TRAINING.EMPLOYEE_TRAINING.TRA_NO_TRAINING_COURSE, DbType.String, tran_no);
             if (DataTable != null)
@@ -240,8 +240,8 @@ namespace GARRERIA.HRMBusiness.Training
             string sql;
             // The query text is built by joining the base select, the employee parameter, the
             // start date clause, its parameter and the closing part in this order.
-            string[] strCommand = { HRM_Training.HRM_Training_Employee_S02, ftsmain.GetDbParameter(HRM_TRAINING.EMPLOYEE_TRAINING.EMPLOYEE_ID),
-             HRM_Training.HRM_Training_Employee_S02_START_DATE, ftsmain.GetDbParameter(HRM_TRAINING.EMPLOYEE_TRAINING.START_DATE),
+            string[] strCommand = { HRM_Training.HRM_Training_Employee_S02, ftsmain.BuildParameterName(HRM_TRAINING.EMPLOYEE_TRAINING.EMPLOYEE_ID),
+             HRM_Training.HRM_Training_Employee_S02_START_DATE, ftsmain.BuildParameterName(HRM_TRAINING.EMPLOYEE_TRAINING.START_DATE),
              HRM_Training.HRM_Training_Employee_S02_END};
             sql = StringDataControl.Combin(strCommand);
             DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(sql);

@@ -141,11 +141,11 @@ namespace GARRERIA.HRMBusiness.Training
             // further down.
             string[] arrsql = new string[7];
             arrsql[0] = "SELECT A.* FROM PC_Check_Hr_Traning_Employee_Two(";
-            arrsql[1] = GARRERIAMain.GetTypeCollection(FieldManager.Position_ID);
+            arrsql[1] = GARRERIAMain.BuildParameterName(FieldManager.Position_ID);
             arrsql[2] = ",";
-            arrsql[3] = GARRERIAMain.GetTypeCollection(FieldManager.Join_Date);
+            arrsql[3] = GARRERIAMain.BuildParameterName(FieldManager.Join_Date);
             arrsql[4] = ",";
-            arrsql[5] = GARRERIAMain.GetTypeCollection(FieldManager.Training_Source);
+            arrsql[5] = GARRERIAMain.BuildParameterName(FieldManager.Training_Source);
             arrsql[6] = ") A WHERE 1=1";
 
             string sqltext = string.Concat(arrsql);
@@ -155,18 +155,18 @@ namespace GARRERIA.HRMBusiness.Training
             // Line_Manager_Id or Tran_No leaves that column unfiltered.
             if (!string.IsNullOrEmpty(Employee_Id))
             {
-                sqltext = sqltext + " AND a.EMPLOYEE_ID=" + GARRERIAMain.GetTypeCollection(FieldManager.Employee_Id);
+                sqltext = sqltext + " AND a.EMPLOYEE_ID=" + GARRERIAMain.BuildParameterName(FieldManager.Employee_Id);
             }
             if (!string.IsNullOrEmpty(Line_Manager_Id))
             {
-                sqltext = sqltext + " AND a.LINE_MANAGER=" + GARRERIAMain.GetTypeCollection(FieldManager.Line_Manager_Id);
+                sqltext = sqltext + " AND a.LINE_MANAGER=" + GARRERIAMain.BuildParameterName(FieldManager.Line_Manager_Id);
             }
             // A blank Tran_No appends an ORDER BY here. Clauses appended after that land behind
             // the ORDER BY, so the date range and the final ORDER BY both depend on Tran_No being
             // set.
             if (!string.IsNullOrEmpty(Tran_No))
             {
-                sqltext = sqltext + " AND a.Tran_No_Position=" + GARRERIAMain.GetTypeCollection(FieldManager.Tran_No_Position);
+                sqltext = sqltext + " AND a.Tran_No_Position=" + GARRERIAMain.BuildParameterName(FieldManager.Tran_No_Position);
             }
             else
                 sqltext = sqltext + " ORDER BY A.EMPLOYEE_ID";
@@ -228,13 +228,13 @@ namespace GARRERIA.HRMBusiness.Training
         {
             string[] arrsql = new string[9];
             arrsql[0] = "SELECT A.* FROM PC_Check_Hr_Training_Employee_Two(";
-            arrsql[1] = GARRERIAMain.GetTypeCollection(FieldManager.Position_ID);
+            arrsql[1] = GARRERIAMain.BuildParameterName(FieldManager.Position_ID);
             arrsql[2] = ",";
-            arrsql[3] = GARRERIAMain.GetTypeCollection(FieldManager.Join_Date);
+            arrsql[3] = GARRERIAMain.BuildParameterName(FieldManager.Join_Date);
             arrsql[4] = ") A WHERE A.";
             arrsql[5] = IdField;
             arrsql[6] = " = ";
-            arrsql[7] = GARRERIAMain.GetTypeCollection(IdField);
+            arrsql[7] = GARRERIAMain.BuildParameterName(IdField);
             arrsql[8] = " ";
 
             string sqlnew = string.Concat(arrsql);
@@ -375,7 +375,7 @@ namespace GARRERIA.HRMBusiness.Training
                     DbCommand m_dbCommand = null;
                     if (mgroup_level_training_id != string.Empty)
                     {
-                        string cmdtext = "PC_SELECT_HR" + GARRERIAMain.GetTypeCollection("HR_LEVEL") + "_TRAINING";
+                        string cmdtext = "PC_SELECT_HR" + GARRERIAMain.BuildParameterName("HR_LEVEL") + "_TRAINING";
                         m_dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(cmdtext);
                         GARRERIAMain.DbMain.AddInParameter(m_dbCommand, "HR_LEVEL", DbType.String, mgroup_level_training_id);
                     }
@@ -436,7 +436,7 @@ namespace GARRERIA.HRMBusiness.Training
             bool ok = true;
             day_start = DateTime.Today;
             day_end = DateTime.Today;
-            string sql_find_day = "PC_SELECT_DAY_HR_TRAINING_COURSE" + GARRERIAMain.GetTypeCollection(FieldManager.Tran_No_Position);
+            string sql_find_day = "PC_SELECT_DAY_HR_TRAINING_COURSE" + GARRERIAMain.BuildParameterName(FieldManager.Tran_No_Position);
             DbCommand Cmd_Find_Day = GARRERIAMain.DbMain.GetSqlStringCommand(sql_find_day);
             GARRERIAMain.DbMain.AddInParameter(Cmd_Find_Day, FieldManager.Tran_No_Position, DbType.String, Tran_No_Training_Course);
             DataTable tbl = GARRERIAMain.DbMain.LoadDataTable(Cmd_Find_Day, "Day_HR_Training_Course");
@@ -460,7 +460,7 @@ namespace GARRERIA.HRMBusiness.Training
         public short Check_Training_Course_Is_Closed(string Ins_Period_id)
         {
             short status = 0;
-            string sql_find_day = "PC_SELECT_DAY_HR_TRAINING_COURSE" + GARRERIAMain.GetTypeCollection(FieldManager.Tran_No_Position);
+            string sql_find_day = "PC_SELECT_DAY_HR_TRAINING_COURSE" + GARRERIAMain.BuildParameterName(FieldManager.Tran_No_Position);
             DbCommand Cmd_Find_Day = GARRERIAMain.DbMain.GetSqlStringCommand(sql_find_day);
             GARRERIAMain.DbMain.AddInParameter(Cmd_Find_Day, FieldManager.Tran_No_Position, DbType.String, Ins_Period_id);
             DataTable tbl = GARRERIAMain.DbMain.LoadDataTable(Cmd_Find_Day, "Day_HR_Training_Course");
@@ -735,7 +735,7 @@ namespace GARRERIA.HRMBusiness.Training
         /// </summary>
         public DataTable GetListEmp(string tran_no, string TYPE)
         {
-            string sql = "PC_SELECT_LIST_HR_TRAINING_EMPLOYEE,Value," + GARRERIAMain.GetTypeCollection("TYPE") + ",Value";
+            string sql = "PC_SELECT_LIST_HR_TRAINING_EMPLOYEE,Value," + GARRERIAMain.BuildParameterName("TYPE") + ",Value";
             DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             GARRERIAMain.DbMain.AddInParameter(dbCommand, FieldManager.Tran_No_Position, DbType.AnsiString, tran_no);
             GARRERIAMain.DbMain.AddInParameter(dbCommand, "TYPE", DbType.AnsiString, TYPE ?? string.Empty);
@@ -746,7 +746,7 @@ namespace GARRERIA.HRMBusiness.Training
         /// </summary>
         public DataTable GetListEmpTran(string tran_no, string TYPE)
         {
-            string sql = "PC_SELECT_LIST_HR_TRAINING_EMPLOYEE,Value," + GARRERIAMain.GetTypeCollection("TYPE") + ",MTRAINING_EMPLOYEE_ID";
+            string sql = "PC_SELECT_LIST_HR_TRAINING_EMPLOYEE,Value," + GARRERIAMain.BuildParameterName("TYPE") + ",MTRAINING_EMPLOYEE_ID";
             DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             GARRERIAMain.DbMain.AddInParameter(dbCommand, FieldManager.Tran_No_Position, DbType.AnsiString, tran_no);
             GARRERIAMain.DbMain.AddInParameter(dbCommand, "TYPE", DbType.AnsiString, TYPE ?? string.Empty);

@@ -134,9 +134,9 @@ namespace GARRERIA.HRMBusiness.Training
                 " WHERE  (dbo.Hr_Training_Employee_With_Content.employee_id = ";
             // QuoteString turns the name into a parameter marker, so the value bound below is sent
             // as a parameter and never pasted into the SQL text.
-            strSQL[1] = ftsmain.QuoteString("employee_id");
+            strSQL[1] = ftsmain.BuildParameterName("employee_id");
             strSQL[2] = " AND dbo.Hr_Training_Employee_With_Content.is_pass = ";
-            strSQL[3] = ftsmain.QuoteString("is_pass");
+            strSQL[3] = ftsmain.BuildParameterName("is_pass");
             strSQL[4] = ")";
 
 
@@ -168,9 +168,9 @@ namespace GARRERIA.HRMBusiness.Training
             strSQL[0] = " SELECT TOP 200 PERCENT dbo.Hr_Training_Employee_With_Content.employee_id" +
                 " FROM dbo.Hr_Training_Employee_With_Content" +
                 " WHERE  (dbo.Hr_Training_Employee_With_Content.content_training_id = ";
-            strSQL[1] = ftsmain.QuoteString("content_training_id");
+            strSQL[1] = ftsmain.BuildParameterName("content_training_id");
             strSQL[2] = " AND dbo.Hr_Training_Employee_With_Content.is_pass = ";
-            strSQL[3] = ftsmain.QuoteString("is_pass");
+            strSQL[3] = ftsmain.BuildParameterName("is_pass");
             strSQL[4] = ")";
 
 
@@ -213,8 +213,8 @@ namespace GARRERIA.HRMBusiness.Training
                 string mSQL = string.Empty;
                 // The tokens are filled in the order source_type, then employee_id, and must match
                 // the token order in the SQL text.
-                mSQL = Utils.Instance.ReplaceTokens(SQLList.SQLList.Hr_Training_Employee_With_Content_Detail, new object[]{ftsmain.QuoteString("source_type")
-                , ftsmain.QuoteString("employee_id")});
+                mSQL = Utils.Instance.ReplaceTokens(SQLList.SQLList.Hr_Training_Employee_With_Content_Detail, new object[]{ftsmain.BuildParameterName("source_type")
+                , ftsmain.BuildParameterName("employee_id")});
                 DbCommand cmdSearch = ftsmain.DbMain.GetSqlStringCommand(mSQL);
                 ftsmain.DbMain.AddInParameter(cmdSearch, "employee_id", DbType.String, mEmployee_id);
                 // Only history whose source is Moudle_Training is returned.

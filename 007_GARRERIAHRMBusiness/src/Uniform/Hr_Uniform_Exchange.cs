@@ -175,7 +175,7 @@ namespace GARRERIA.HRMBusiness.Uniform
 
                     if (!string.IsNullOrEmpty(Pr_organization_id))
                     {
-                        strsql = strsql + " and " + GARRERIAMain.GetColumnNameString(Uniform_Exchange_Field.COLUMN_PR_ORGANIZATION_ID) + " = @" + Uniform_Exchange_Field.COLUMN_PR_ORGANIZATION_ID; 
+                        strsql = strsql + " and " + GARRERIAMain.GetFieldName(Uniform_Exchange_Field.COLUMN_PR_ORGANIZATION_ID) + " = @" + Uniform_Exchange_Field.COLUMN_PR_ORGANIZATION_ID; 
 
                     }
                     else
@@ -183,11 +183,11 @@ namespace GARRERIA.HRMBusiness.Uniform
                         // With no organisation chosen, receipts are limited by latest update time
                         // between Start_date and End_date, both bounds inclusive. When an
                         // organisation is set, no date range is applied at all.
-                        strsql = strsql + " and "+ GARRERIAMain.GetColumnNameString(Uniform_Exchange_Field.COLUMN_LATEST_UPDATE_TIME) + " >= "+" @"+ Uniform_Exchange_Field.COLUMN_LATEST_UPDATE_TIME +" and ";
+                        strsql = strsql + " and "+ GARRERIAMain.GetFieldName(Uniform_Exchange_Field.COLUMN_LATEST_UPDATE_TIME) + " >= "+" @"+ Uniform_Exchange_Field.COLUMN_LATEST_UPDATE_TIME +" and ";
                         // The upper date bound uses the parameter name built from COLUMN_QUANTITY,
                         // so this name must stay identical to the one given to AddInParameter for
                         // End_date below, or the command fails with an undeclared parameter.
-                        strsql = strsql + GARRERIAMain.GetColumnNameString(Uniform_Exchange_Field.COLUMN_LATEST_UPDATE_TIME) + " <= " + " @"+Uniform_Exchange_Field.COLUMN_QUANTITY;
+                        strsql = strsql + GARRERIAMain.GetFieldName(Uniform_Exchange_Field.COLUMN_LATEST_UPDATE_TIME) + " <= " + " @"+Uniform_Exchange_Field.COLUMN_QUANTITY;
                     }
                     // Condittion is appended as raw SQL. A bare "where" is skipped because it
                     // would leave an empty clause after " and ".
@@ -230,15 +230,15 @@ namespace GARRERIA.HRMBusiness.Uniform
 
                     if (!string.IsNullOrEmpty(Employee_id))
                     {
-                        strsql = strsql + " and " + GARRERIAMain.GetColumnNameString(Uniform_Exchange_Field.COLUMN_EMPLOYEE_ID) + " = @" + Uniform_Exchange_Field.COLUMN_EMPLOYEE_ID;
+                        strsql = strsql + " and " + GARRERIAMain.GetFieldName(Uniform_Exchange_Field.COLUMN_EMPLOYEE_ID) + " = @" + Uniform_Exchange_Field.COLUMN_EMPLOYEE_ID;
 
                     }
                     else
                     {
-                        strsql = strsql + " and " + GARRERIAMain.GetColumnNameString(Uniform_Exchange_Field.COLUMN_LATEST_UPDATE_TIME) + " >= " + " @" + Uniform_Exchange_Field.COLUMN_LATEST_UPDATE_TIME + " and ";
+                        strsql = strsql + " and " + GARRERIAMain.GetFieldName(Uniform_Exchange_Field.COLUMN_LATEST_UPDATE_TIME) + " >= " + " @" + Uniform_Exchange_Field.COLUMN_LATEST_UPDATE_TIME + " and ";
                         // Same pairing as for receipts: the upper bound placeholder is named after
                         // COLUMN_QUANTITY and must match the parameter added for End_date below.
-                        strsql = strsql + GARRERIAMain.GetColumnNameString(Uniform_Exchange_Field.COLUMN_LATEST_UPDATE_TIME) + " <= " + " @" + Uniform_Exchange_Field.COLUMN_QUANTITY;
+                        strsql = strsql + GARRERIAMain.GetFieldName(Uniform_Exchange_Field.COLUMN_LATEST_UPDATE_TIME) + " <= " + " @" + Uniform_Exchange_Field.COLUMN_QUANTITY;
                     }
                     if (!string.IsNullOrEmpty(Condittion))
                     {
@@ -286,7 +286,7 @@ namespace GARRERIA.HRMBusiness.Uniform
 
         public override void LoadDataByID(object idvalue)
         {
-            string sqlstr = String.Format(Uniform_Exchange_SQL.SQL_SELECT_ROW, TableName, IdField, Uniform_Exchange_SQL.Param_String + GARRERIAMain.GetColumnNameString(IdField));
+            string sqlstr = String.Format(Uniform_Exchange_SQL.SQL_SELECT_ROW, TableName, IdField, Uniform_Exchange_SQL.Param_String + GARRERIAMain.GetFieldName(IdField));
 
             if (DataTable != null)
             {

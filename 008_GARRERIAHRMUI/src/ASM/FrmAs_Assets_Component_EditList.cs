@@ -138,14 +138,14 @@ namespace GARRERIA.HRMUI.ASM
 			grid.SetLookupTextColumn(DataObject.GetFieldInfo("Assets_Component_Code"), "1"=="1") ;
 			
 			grid.SetComboMultiColumn(DataObject.GetFieldInfo("Component_Code"), 
-				DataObject.DataSet.Tables["Dm_Assets_Component"], "Description", "Component_Code", ComboComType.Combo2Column, "1"=="1");
+				DataObject.DataSet.Tables["Dm_Assets_Component"], "Description", "Component_Code", ComboComType.NameOnly, "1"=="1");
 			grid.SetComboMultiColumn(DataObject.GetFieldInfo("Assets_Component_Code"), 
-				DataObject.DataSet.Tables["Dm_Assets_Component"], "Description", "Component_Code", ComboComType.Combo2Column, "1"=="1");
+				DataObject.DataSet.Tables["Dm_Assets_Component"], "Description", "Component_Code", ComboComType.NameOnly, "1"=="1");
 			grid.SetDateColumn(DataObject.GetFieldInfo("Received_Date"),"","");
 			grid.SetDateColumn(DataObject.GetFieldInfo("Checked_Date"),"","");   
 			grid.SetNumberColumn(DataObject.GetFieldInfo("Original_Cost"), 0);   
 			grid.SetComboMultiColumn(DataObject.GetFieldInfo("Organization_Code"), 
-				this.GARRERIAMain.TableDm_Organization.Copy(), "Employee_Short_Name", "Organization_Code", ComboComType.Combo2Column, "1"=="1");   
+				this.GARRERIAMain.TableDm_Organization.Copy(), "Employee_Short_Name", "Organization_Code", ComboComType.NameOnly, "1"=="1");   
 			grid.SetDateColumn(DataObject.GetFieldInfo("Before_Active_Date"),"","");
 			grid.SetTextColumn(DataObject.GetFieldInfo("Note"), "1"=="1", "1"=="1") ;
 			grid.SetDateColumn(DataObject.GetFieldInfo("Delivery_Date"), "", "");

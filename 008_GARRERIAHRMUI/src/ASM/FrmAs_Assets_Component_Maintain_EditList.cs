@@ -136,7 +136,7 @@ namespace GARRERIA.HRMUI.ASM
             grid.SetTextColumn(DataObject.GetFieldInfo("Assets_Name"), 0 == 1, 0 == 1);
             grid.SetDateColumn(DataObject.GetFieldInfo("DateStart"), "", "");
             grid.SetDateColumn(DataObject.GetFieldInfo("DateEnd"), "", "");
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Assets_Type_ID"), DataObject.DataSet.Tables["Dm_Assets_Type"], "Assets_Type_ID", "Assets_Type_Name", ComboComType.ComboBox, 0 == 1);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Assets_Type_ID"), DataObject.DataSet.Tables["Dm_Assets_Type"], "Assets_Type_ID", "Assets_Type_Name", ComboComType.NameOnly, 0 == 1);
             grid.SetNumberColumn(DataObject.GetFieldInfo("DateDue"), 1);
             grid.SetNumberColumn(DataObject.GetFieldInfo("DateAlert"), 1);
             grid.SetCheckColumn(DataObject.GetFieldInfo("Is_Alert_Email"));
@@ -144,7 +144,7 @@ namespace GARRERIA.HRMUI.ASM
             grid.SetNumberColumn(DataObject.GetFieldInfo("PeriodCost"), 0);
             // Binds a copy, so the combo works on its own rows rather than the main organization
             // table.
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Organization_ID"), GARRERIAMain.TableDm_Organization.Copy(), "Organization_ID", "Organization_ID", ComboComType.ComboGrid, 0 == 1);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Organization_ID"), GARRERIAMain.TableDm_Organization.Copy(), "Organization_ID", "Organization_ID", ComboComType.NameOnly, 0 == 1);
             grid.SetDateColumn(DataObject.GetFieldInfo("Date_Record"), "", "");
             grid.BindData();
         }

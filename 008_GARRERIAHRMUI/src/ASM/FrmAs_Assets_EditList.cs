@@ -75,7 +75,7 @@ namespace GARRERIA.HRMUI.ASM
             grid.SetComboMultiColumn(DataObject.GetFieldInfo(FieldInfos.IdIrregularType), DataObject.DataSet.Tables[TableName.Hr_Irregular_Type], AffectColumn.Name, ValueMember.Id);
             grid.SetTextColumn(DataObject.GetFieldInfo(FieldInfos.ProductionYear), false, false);
 
-            Base.Controls.ComboComType type = Base.Controls.ComboComType.Multi;
+            Base.Controls.ComboComType type = Base.Controls.ComboComType.NameOnly;
 
             // Copy gives the combo its own DataTable, separate from the one held on the main
             // object. Multi lets one cell take several organizations.

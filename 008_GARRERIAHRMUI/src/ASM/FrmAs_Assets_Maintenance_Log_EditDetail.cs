@@ -83,7 +83,7 @@ namespace GARRERIA.HRMUI.ASM
         public override void SetControls()
         {
             ctlEmployee_ID.Set(GARRERIAMain, DataObject.DataSet, "as_assets_maintenance_log", IntConstants.ReadInt(726208) != 0);
-            ctlAs_Maintenance_Status_ID.Set(GARRERIAMain, "as_maintenance_status", DataObject.DataSet, "as_assets_maintenance_log", "as_maintenance_status_id", GARRERIA.Base.Controls.ComboComType.AutoCom, IntConstants.ReadInt(726216) != 0);
+            ctlAs_Maintenance_Status_ID.Set(GARRERIAMain, "as_maintenance_status", DataObject.DataSet, "as_assets_maintenance_log", "as_maintenance_status_id", GARRERIA.Base.Controls.ComboComType.NameOnly, IntConstants.ReadInt(726216) != 0);
             ctlHr_Salary_Formula_ID.Set(GARRERIAMain, DataObject.DataSet, "as_cal_template", IntConstants.ReadInt(726220) != 0);
             ctlCal_Template_ID.Set(GARRERIAMain, DataObject.DataSet, "as_staff_check", IntConstants.ReadInt(726224) != 0);
             ctlMaintenance_Operation.Set(Hr_Maintenance_Status.GetMaintenanceStatus(GARRERIAMain));

@@ -111,7 +111,7 @@ namespace GARRERIA.HRMUI.ASM
 		public override void SetControls()
 		{
 			txtAssetID.Set(GARRERIAMain, DataObject.DataSet, "v_As_Assets_Maintenance_Log", FlagNew == false);
-			cboIsScheduleMaintenance.Set(GARRERIAMain, "H", DataObject.DataSet, "H", "N", ComboComType.Normaliz, FlagNew == false);
+			cboIsScheduleMaintenance.Set(GARRERIAMain, "H", DataObject.DataSet, "H", "N", ComboComType.NameOnly, FlagNew == false);
 			txtEmpID.Set(GARRERIAMain, DataObject.DataSet, "v_Hr_Employee", FlagNew == false);
 			txtSupplierID.Set(GARRERIAMain, DataObject.DataSet, "v_As_Supplier", FlagNew == false);
 			cboMaintenanceStatusID.Set(Hr_Maintenance_Status.GetMaintenanceStatus(GARRERIAMain));

@@ -138,7 +138,7 @@ namespace GARRERIA.HRMUI.ASM
             grid.SetTextColumn(DataObject.GetFieldInfo(As_Assets_Maintenance_Log.ID), IntConstants.ReadInt(727972) != 0, IntConstants.ReadInt(727976) != 0);
             grid.SetTextColumn(DataObject.GetFieldInfo(As_Assets_Maintenance_Log.ASM_CODE), IntConstants.ReadInt(727980) != 0, IntConstants.ReadInt(727984) != 0);
             grid.SetTextColumn(DataObject.GetFieldInfo(As_Assets_Maintenance_Log.ASSETS_NAME), IntConstants.ReadInt(727988) != 0, IntConstants.ReadInt(727992) != 0);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(As_Assets_Maintenance_Log.ASM_KIND), DataObject.DataSet.Tables[StringTable.Get(2297987)], As_Assets_Maintenance_Log.ASM_NAME, As_Assets_Maintenance_Log.ASM_KIND, ComboComType.ComboEdit, IntConstants.ReadInt(728000) != 0);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(As_Assets_Maintenance_Log.ASM_KIND), DataObject.DataSet.Tables[StringTable.Get(2297987)], As_Assets_Maintenance_Log.ASM_NAME, As_Assets_Maintenance_Log.ASM_KIND, ComboComType.NameOnly, IntConstants.ReadInt(728000) != 0);
             grid.SetDateColumn(DataObject.GetFieldInfo(As_Assets_Maintenance_Log.ASM_START_DATE), "", "");
             grid.SetDateColumn(DataObject.GetFieldInfo(As_Assets_Maintenance_Log.ASM_END_DATE), "", "");
             grid.SetDateColumn(DataObject.GetFieldInfo(As_Assets_Maintenance_Log.ASM_REAL_END_DATE), "", "");
@@ -150,7 +150,7 @@ namespace GARRERIA.HRMUI.ASM
             grid.SetTextColumn(DataObject.GetFieldInfo(As_Assets_Maintenance_Log.UNIT_PRICE), IntConstants.ReadInt(728028) != 0, IntConstants.ReadInt(728032) != 0);
             grid.SetTextColumn(DataObject.GetFieldInfo(As_Assets_Maintenance_Log.TOTAL_AMOUNT), IntConstants.ReadInt(728036) != 0, IntConstants.ReadInt(728040) != 0);
             grid.SetTextColumn(DataObject.GetFieldInfo(As_Assets_Maintenance_Log.EMPLOYEE_DONE), IntConstants.ReadInt(728044) != 0, IntConstants.ReadInt(728048) != 0);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(As_Assets_Maintenance_Log.MAINTENANCE_COMPANY), DataObject.DataSet.Tables[Dm_CommonTable.TABLE_NAME_HRM_COMMON_SALARY_ORDER], StringTable.Get(2290927), As_Assets_Maintenance_Log.MAINTENANCE_COMPANY, ComboComType.ComboEdit, IntConstants.ReadInt(728056) != 0);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(As_Assets_Maintenance_Log.MAINTENANCE_COMPANY), DataObject.DataSet.Tables[Dm_CommonTable.TABLE_NAME_HRM_COMMON_SALARY_ORDER], StringTable.Get(2290927), As_Assets_Maintenance_Log.MAINTENANCE_COMPANY, ComboComType.NameOnly, IntConstants.ReadInt(728056) != 0);
             grid.SetNumberColumn(DataObject.GetFieldInfo(As_Assets_Maintenance_Log.PERCENT_ASM), IntConstants.ReadInt(728060));
             grid.SetComboMultiColumn(DataObject.GetFieldInfo(As_Assets_Maintenance_Log.MAINTENANCE_STATUS), Hr_Maintenance_Status.GetMaintenanceStatus(this.GARRERIAMain));
             grid.SetDateTimeColumn(DataObject.GetFieldInfo(As_Assets_Maintenance_Log.CREATED_DATE), SystemConst.FormatDate);

@@ -125,7 +125,7 @@ namespace GARRERIA.HRMUI.ASM
             grid.SetTextColumn(DataObject.GetFieldInfo(ConstantTable.As_Assets_Maintenance_Log_ID), false, true);
             grid.SetTextColumn(DataObject.GetFieldInfo(ConstantTable.As_Assets_Maintenance_Log_CODE), false, true);
             grid.SetTextColumn(DataObject.GetFieldInfo(ConstantTable.As_Assets_Maintenance_Log_ASSETS_NAME), false, true);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(ConstantTable.As_Assets_Maintenance_Log_EMPID), DataObject.DataSet.Tables[ConstantTable.Hr_Employee], ConstantTable.Hr_Employee_FULLNAME, ConstantTable.Hr_Employee_EMPID, ComboComType.ColumnWith, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(ConstantTable.As_Assets_Maintenance_Log_EMPID), DataObject.DataSet.Tables[ConstantTable.Hr_Employee], ConstantTable.Hr_Employee_FULLNAME, ConstantTable.Hr_Employee_EMPID, ComboComType.NameOnly, false);
             grid.SetDateColumn(DataObject.GetFieldInfo(ConstantTable.As_Assets_Maintenance_Log_DATE));
             grid.SetDateColumn(DataObject.GetFieldInfo(ConstantTable.As_Assets_Maintenance_Log_DATEHANDOVER));
             grid.SetDateColumn(DataObject.GetFieldInfo(ConstantTable.As_Assets_Maintenance_Log_DATERECEIVE));
@@ -137,7 +137,7 @@ namespace GARRERIA.HRMUI.ASM
             grid.SetTextColumn(DataObject.GetFieldInfo(ConstantTable.As_Assets_Maintenance_Log_CONCLUSION), false, true);
             grid.SetTextColumn(DataObject.GetFieldInfo(ConstantTable.As_Assets_Maintenance_Log_ADDONSUGGEST), false, true);
             grid.SetTextColumn(DataObject.GetFieldInfo(ConstantTable.As_Assets_Maintenance_Log_NOTE), false, true);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(ConstantTable.As_Assets_Maintenance_Log_EMPIDHANDOVER), DataObject.DataSet.Tables[ConstantTable.Hr_Employee], ConstantTable.Hr_Employee_FULLNAME, ConstantTable.As_Assets_Maintenance_Log_EMPIDHANDOVER, ComboComType.ColumnWith, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(ConstantTable.As_Assets_Maintenance_Log_EMPIDHANDOVER), DataObject.DataSet.Tables[ConstantTable.Hr_Employee], ConstantTable.Hr_Employee_FULLNAME, ConstantTable.As_Assets_Maintenance_Log_EMPIDHANDOVER, ComboComType.NameOnly, false);
             grid.SetNumberColumn(DataObject.GetFieldInfo(ConstantTable.As_Assets_Maintenance_Log_MAINTENANCECOST));
             grid.SetNumberColumn(DataObject.GetFieldInfo(ConstantTable.As_Assets_Maintenance_Log_DAY));
             grid.SetComboMultiColumn(DataObject.GetFieldInfo(ConstantTable.As_Assets_Maintenance_Log_STATUS), HRMBusiness.ASM.Hr_Maintenance_Status.GetMaintenanceStatus(GARRERIAMain));

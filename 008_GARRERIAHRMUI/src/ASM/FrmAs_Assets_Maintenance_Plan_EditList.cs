@@ -173,8 +173,8 @@ namespace GARRERIA.HRMUI.ASM
 			grid.SetTextColumn(DataObject.GetFieldInfo(TableName.ASMldPlan.assetid), this.GARRERIAMain.FontManager.FontTableView != 0, this.GARRERIAMain.FontManager.FontTableView != 0);
 			grid.SetTextColumn(DataObject.GetFieldInfo(TableName.ASMldPlan.assetno), this.GARRERIAMain.FontManager.FontTableView != 0, this.GARRERIAMain.FontManager.FontTableView != 0);
 			grid.SetTextColumn(DataObject.GetFieldInfo(TableName.ASMldPlan.assetname), this.GARRERIAMain.FontManager.FontTableView != 0, this.GARRERIAMain.FontManager.FontTableView != 0);
-			grid.SetComboMultiColumn(DataObject.GetFieldInfo(TableName.ASMldPlan.assetcat), DataObject.DataSet.Tables[TableName.ASMldAssets.table], TableName.ASMldAssets.assetid, TableName.ASMldPlan.assetcat, ComboComType.None, this.GARRERIAMain.FontManager.FontTableView != 0);
-			grid.SetComboMultiColumn(DataObject.GetFieldInfo(TableName.ASMldPlan.loccat), DataObject.DataSet.Tables[TableName.ASMldPlan.loccat], "loccatid", "loccatid", ComboComType.None, this.GARRERIAMain.FontManager.FontTableView != 0);
+			grid.SetComboMultiColumn(DataObject.GetFieldInfo(TableName.ASMldPlan.assetcat), DataObject.DataSet.Tables[TableName.ASMldAssets.table], TableName.ASMldAssets.assetid, TableName.ASMldPlan.assetcat, ComboComType.NameOnly, this.GARRERIAMain.FontManager.FontTableView != 0);
+			grid.SetComboMultiColumn(DataObject.GetFieldInfo(TableName.ASMldPlan.loccat), DataObject.DataSet.Tables[TableName.ASMldPlan.loccat], "loccatid", "loccatid", ComboComType.NameOnly, this.GARRERIAMain.FontManager.FontTableView != 0);
 			grid.SetNumberColumn(DataObject.GetFieldInfo(TableName.ASMldPlan.lev));
 			grid.SetDateColumn(DataObject.GetFieldInfo(TableName.ASMldPlan.datestart), ConstantGARRERIA.DateFormatClient, ConstantGARRERIA.DateEditFormat);
 			grid.SetDateColumn(DataObject.GetFieldInfo(TableName.ASMldPlan.dateend), ConstantGARRERIA.DateFormatClient, ConstantGARRERIA.DateEditFormat);
@@ -186,12 +186,12 @@ namespace GARRERIA.HRMUI.ASM
 			grid.SetTextColumn(DataObject.GetFieldInfo(TableName.ASMldPlan.class_param9), this.GARRERIAMain.FontManager.FontTableView != 0, this.GARRERIAMain.FontManager.FontTableView != 0);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo(TableName.ASMldPlan.rec_status), Job_Tran_Status.LoadStatusASM(GARRERIAMain));
 			grid.SetTextColumn(DataObject.GetFieldInfo(TableName.ASMldPlan.plan_year), this.GARRERIAMain.FontManager.FontTableView != 0, this.GARRERIAMain.FontManager.FontTableView != 0);
-			grid.SetComboMultiColumn(DataObject.GetFieldInfo(TableName.ASMldPlan.orgstructureid), GARRERIAMain.TableDm_Organization.Copy(), TableName.DmOrganization.name, TableName.ASMldPlan.orgstructureid, ComboComType.None, this.GARRERIAMain.FontManager.FontTableView != 0);
+			grid.SetComboMultiColumn(DataObject.GetFieldInfo(TableName.ASMldPlan.orgstructureid), GARRERIAMain.TableDm_Organization.Copy(), TableName.DmOrganization.name, TableName.ASMldPlan.orgstructureid, ComboComType.NameOnly, this.GARRERIAMain.FontManager.FontTableView != 0);
 			grid.SetDateColumn(DataObject.GetFieldInfo(TableName.ASMldPlan.working_date), ConstantGARRERIA.DateFormatClient, ConstantGARRERIA.DateEditFormat);
 			grid.SetTextColumn(DataObject.GetFieldInfo(TableName.ASMldPlan.old_asset_name), this.GARRERIAMain.FontManager.FontTableView != 0, this.GARRERIAMain.FontManager.FontTableView != 0);
             grid.SetTextColumn(DataObject.GetFieldInfo(TableName.ASMldPlan.modelcode), this.GARRERIAMain.FontManager.FontTableView != 0, this.GARRERIAMain.FontManager.FontTableView != 0);
             grid.SetTextColumn(DataObject.GetFieldInfo(TableName.ASMldPlan.serialno), this.GARRERIAMain.FontManager.FontTableView != 0, this.GARRERIAMain.FontManager.FontTableView != 0);
-			grid.SetComboMultiColumn(DataObject.GetFieldInfo(TableName.ASMldPlan.contractid), DataObject.DataSet.Tables[TableName.ASMldContract.table], "contractid", TableName.ASMldPlan.contractid, ComboComType.None, this.GARRERIAMain.FontManager.FontTableView != 0);
+			grid.SetComboMultiColumn(DataObject.GetFieldInfo(TableName.ASMldPlan.contractid), DataObject.DataSet.Tables[TableName.ASMldContract.table], "contractid", TableName.ASMldPlan.contractid, ComboComType.NameOnly, this.GARRERIAMain.FontManager.FontTableView != 0);
 			grid.BindData();
 		}
 

@@ -309,7 +309,7 @@ namespace GARRERIA.HRMUI.ASM
                 , DataObject.DataSet
                 , "DataStatus"
                 , "DataStatus"
-                , ComboComType.COMBO, true);
+                , ComboComType.NameOnly, true);
 
         }
         /// <summary>

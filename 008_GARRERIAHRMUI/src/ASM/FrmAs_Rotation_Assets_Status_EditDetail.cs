@@ -256,7 +256,7 @@ namespace GARRERIA.HRMUI.ASM
             // EMPLOYEE_ID in the grid is a single-select combo over the HU_EMPLOYEE table, storing
             // "id" and showing "EMPLOYEE_ID". That table must already be in the DataSet.
             grid.SetComboMultiColumn(pAs_Rotation_Assets_Status_Manager.as_rotation_assets_status_detail.GetFieldInfo("EMPLOYEE_ID"),
-                                               pAs_Rotation_Assets_Status_Manager.DataSet.Tables["HU_EMPLOYEE"], "id", "EMPLOYEE_ID", GARRERIA.Base.Controls.ComboComType.Single, Mode != DataMode.View);
+                                               pAs_Rotation_Assets_Status_Manager.DataSet.Tables["HU_EMPLOYEE"], "id", "EMPLOYEE_ID", GARRERIA.Base.Controls.ComboComType.NameOnly, Mode != DataMode.View);
             grid.SetTextColumn(pAs_Rotation_Assets_Status_Manager.as_rotation_assets_status_detail.GetFieldInfo("REMARK"), false, Mode != DataMode.View);
             grid.SetTextColumn(pAs_Rotation_Assets_Status_Manager.as_rotation_assets_status_detail.GetFieldInfo("REMARK_PD"), false, Mode != DataMode.View);
             grid.SetTextColumn(pAs_Rotation_Assets_Status_Manager.as_rotation_assets_status_detail.GetFieldInfo("REMARK_HN"), false, Mode != DataMode.View);
@@ -298,7 +298,7 @@ namespace GARRERIA.HRMUI.ASM
             cbo_export_request_type.Set(As_Rotation_Assets_Status_Manager.Get_Request_Type_Assets(GARRERIAMain));
             cbo_rotation_type.Set(Rotation_Type.Get_Rotation_Type_Assets(GARRERIAMain));
             cbo_status.Set(As_Rotation_Assets_Status_Manager.Get_Status_Assets(GARRERIAMain));
-            cbo_export_status.Set(GARRERIAMain, "ID", pAs_Rotation_Assets_Status_Manager.DataSet, "description", "NAME_VN", GARRERIA.Base.Controls.ComboComType.Single, Mode != DataMode.View);
+            cbo_export_status.Set(GARRERIAMain, "ID", pAs_Rotation_Assets_Status_Manager.DataSet, "description", "NAME_VN", GARRERIA.Base.Controls.ComboComType.NameOnly, Mode != DataMode.View);
             cbo_import_status.Set(Job_Tran_Status.LoadStatusASM(GARRERIAMain));
             
         }

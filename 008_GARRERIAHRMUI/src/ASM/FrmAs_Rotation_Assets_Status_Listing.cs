@@ -585,35 +585,35 @@ namespace GARRERIA.HRMUI.ASM
 
             // The table is added as "HR_Organization" but looked up here as "Hr_Organization".
             // DataSet table lookup ignores case when only one table matches.
-            grid.SetComboMultiColumn                 (GetFieldInfo("organization_id")                    , DataSet.Tables["Hr_Organization"], "organization_id", "organization_name", ComboComType.Filter, true);
+            grid.SetComboMultiColumn                 (GetFieldInfo("organization_id")                    , DataSet.Tables["Hr_Organization"], "organization_id", "organization_name", ComboComType.NameOnly, true);
 
-            grid.SetComboMultiColumn                (GetFieldInfo("employee_from_id"), DataSet.Tables["HR_Employee_ASM"], "employee_id", "employee_name", ComboComType.Filter, true);
+            grid.SetComboMultiColumn                (GetFieldInfo("employee_from_id"), DataSet.Tables["HR_Employee_ASM"], "employee_id", "employee_name", ComboComType.NameOnly, true);
 
             grid.SetTextColumn                      (GetFieldInfo("employee_from_code")                , true, true);
 
             grid.SetTextColumn                      (GetFieldInfo("employee_from_name")                , true, true);
 
-            grid.SetComboMultiColumn                (GetFieldInfo("employee_to_id"), DataSet.Tables["HR_Employee_ASM"], "employee_id", "employee_name", ComboComType.Filter, true);
+            grid.SetComboMultiColumn                (GetFieldInfo("employee_to_id"), DataSet.Tables["HR_Employee_ASM"], "employee_id", "employee_name", ComboComType.NameOnly, true);
 
             grid.SetTextColumn                      (GetFieldInfo("employee_to_code")                  , true, true);
 
             grid.SetTextColumn                      (GetFieldInfo("employee_to_name")                  , true, true);
 
-            grid.SetComboMultiColumn                (GetFieldInfo("check_by"), DataSet.Tables["HR_Employee_ASM"], "employee_id", "employee_name", ComboComType.Filter, true);
+            grid.SetComboMultiColumn                (GetFieldInfo("check_by"), DataSet.Tables["HR_Employee_ASM"], "employee_id", "employee_name", ComboComType.NameOnly, true);
 
             // The *_name combos store employee_name as their value and show employee_code. The
             // *_id combos store employee_id and show the name.
-            grid.SetComboMultiColumn                (GetFieldInfo("check_by_name"), DataSet.Tables["HR_Employee_ASM"], "employee_name", "employee_code", ComboComType.Filter, true);
+            grid.SetComboMultiColumn                (GetFieldInfo("check_by_name"), DataSet.Tables["HR_Employee_ASM"], "employee_name", "employee_code", ComboComType.NameOnly, true);
 
             grid.SetDateColumn                      (GetFieldInfo("check_date"), GARRERIAResourceManager.GetString("HR_SA_FR_TIME_FORMAT"), GARRERIAResourceManager.GetString("HR_SA_DP_TIME_FORMAT"));
 
-            grid.SetComboMultiColumn                (GetFieldInfo("approved_by"), DataSet.Tables["HR_Employee_ASM"], "employee_id", "employee_name", ComboComType.Filter, true);
+            grid.SetComboMultiColumn                (GetFieldInfo("approved_by"), DataSet.Tables["HR_Employee_ASM"], "employee_id", "employee_name", ComboComType.NameOnly, true);
 
-            grid.SetComboMultiColumn                (GetFieldInfo("approved_by_name"), DataSet.Tables["HR_Employee_ASM"], "employee_name", "employee_code", ComboComType.Filter, true);
+            grid.SetComboMultiColumn                (GetFieldInfo("approved_by_name"), DataSet.Tables["HR_Employee_ASM"], "employee_name", "employee_code", ComboComType.NameOnly, true);
 
             grid.SetDateColumn                      (GetFieldInfo("approved_date"), GARRERIAResourceManager.GetString("HR_SA_FR_TIME_FORMAT"), GARRERIAResourceManager.GetString("HR_SA_DP_TIME_FORMAT"));
 
-            grid.SetComboMultiColumn                (GetFieldInfo("receiver_employee_id"), DataSet.Tables["HR_Employee_ASM"], "employee_id", "employee_name", ComboComType.Filter, true);
+            grid.SetComboMultiColumn                (GetFieldInfo("receiver_employee_id"), DataSet.Tables["HR_Employee_ASM"], "employee_id", "employee_name", ComboComType.NameOnly, true);
 
             grid.SetTextColumn                      (GetFieldInfo("receiver_employee_code")            , true, true);
 
@@ -621,29 +621,29 @@ namespace GARRERIA.HRMUI.ASM
 
             // This column is bound to HR_Organization_ASM, while the other organization combos use
             // Hr_Organization.
-            grid.SetComboMultiColumn                (GetFieldInfo("receiver_employee_org_name"), DataSet.Tables["HR_Organization_ASM"], "organization_id", "organization_name", ComboComType.Filter, true);
+            grid.SetComboMultiColumn                (GetFieldInfo("receiver_employee_org_name"), DataSet.Tables["HR_Organization_ASM"], "organization_id", "organization_name", ComboComType.NameOnly, true);
 
-            grid.SetComboMultiColumn                (GetFieldInfo("request_by"), DataSet.Tables["HR_Employee_ASM"], "employee_id", "employee_name", ComboComType.Filter, true);
+            grid.SetComboMultiColumn                (GetFieldInfo("request_by"), DataSet.Tables["HR_Employee_ASM"], "employee_id", "employee_name", ComboComType.NameOnly, true);
 
-            grid.SetComboMultiColumn                (GetFieldInfo("request_by_name"), DataSet.Tables["HR_Employee_ASM"], "employee_name", "employee_code", ComboComType.Filter, true);
+            grid.SetComboMultiColumn                (GetFieldInfo("request_by_name"), DataSet.Tables["HR_Employee_ASM"], "employee_name", "employee_code", ComboComType.NameOnly, true);
 
             grid.SetDateColumn                      (GetFieldInfo("request_date"), GARRERIAResourceManager.GetString("HR_SA_FR_TIME_FORMAT"), GARRERIAResourceManager.GetString("HR_SA_DP_TIME_FORMAT"));
 
             grid.SetNumberColumn                    (GetFieldInfo("quantity"), 0);
 
-            grid.SetComboMultiColumn                (GetFieldInfo("receiver_by"), DataSet.Tables["HR_Employee_ASM"], "employee_id", "employee_name", ComboComType.Filter, true);
+            grid.SetComboMultiColumn                (GetFieldInfo("receiver_by"), DataSet.Tables["HR_Employee_ASM"], "employee_id", "employee_name", ComboComType.NameOnly, true);
 
-            grid.SetComboMultiColumn                (GetFieldInfo("receiver_by_name"), DataSet.Tables["HR_Employee_ASM"], "employee_name", "employee_code", ComboComType.Filter, true);
+            grid.SetComboMultiColumn                (GetFieldInfo("receiver_by_name"), DataSet.Tables["HR_Employee_ASM"], "employee_name", "employee_code", ComboComType.NameOnly, true);
 
             grid.SetDateColumn                      (GetFieldInfo("date_of_personnel_transfer"), GARRERIAResourceManager.GetString("HR_SA_FR_TIME_FORMAT"), GARRERIAResourceManager.GetString("HR_SA_DP_TIME_FORMAT"));
 
-            grid.SetComboMultiColumn                (GetFieldInfo("organization_from_id"), DataSet.Tables["Hr_Organization"], "organization_id", "organization_name", ComboComType.Filter, true);
+            grid.SetComboMultiColumn                (GetFieldInfo("organization_from_id"), DataSet.Tables["Hr_Organization"], "organization_id", "organization_name", ComboComType.NameOnly, true);
 
             grid.SetTextColumn                      (GetFieldInfo("organization_from_code")            , true, true);
 
             grid.SetTextColumn                      (GetFieldInfo("organization_from_name")            , true, true);
 
-            grid.SetComboMultiColumn                (GetFieldInfo("organization_to_id"), DataSet.Tables["Hr_Organization"], "organization_id", "organization_name", ComboComType.Filter, true);
+            grid.SetComboMultiColumn                (GetFieldInfo("organization_to_id"), DataSet.Tables["Hr_Organization"], "organization_id", "organization_name", ComboComType.NameOnly, true);
 
             grid.SetTextColumn                      (GetFieldInfo("organization_to_code")            , true, true);
 

@@ -235,7 +235,7 @@ namespace GARRERIA.HRMUI.ASM
             // The work type combo reads the WorkType table from the same DataSet. That table must
             // already be loaded there, or the combo has nothing to list.
             Grid.SetComboMultiColumn(mHr_Asset_RqManage.mHr_Asset_Rq_Detail.GetFieldInfo(Hr_Asset_Rq_DetailInfo.Field.work_type_id), mHr_Asset_RqManage.DataSet.Tables[WorkTypeInfo.TableName], WorkTypeInfo.Field.work_type_name.ToString(),  
-                Hr_Asset_Rq_DetailInfo.Field.work_type_id.ToString(), ComboComType.Husky);
+                Hr_Asset_Rq_DetailInfo.Field.work_type_id.ToString(), ComboComType.NameOnly);
 
             Grid.SetNumberColumn(mHr_Asset_RqManage.mHr_Asset_Rq_Detail.GetFieldInfo(Hr_Asset_Rq_DetailInfo.Field.leave_day_cal));
             Grid.SetTextColumn(mHr_Asset_RqManage.mHr_Asset_Rq_Detail.GetFieldInfo(Hr_Asset_Rq_DetailInfo.Field.detail), true, true);
@@ -325,10 +325,10 @@ namespace GARRERIA.HRMUI.ASM
             // below each pair an ID textbox, bound in BindHeaderControls, with a display-name
             // column and a lookup table.
             garreriaComboCom1.Set(GARRERIAMain, Hr_Asset_RqInfo.TableName, mHr_Asset_RqManage.DataSet, "tran_status",
-                                Hr_Asset_RqInfo.Field.tran_status.ToString(), ComboComType.Custom, false);
+                                Hr_Asset_RqInfo.Field.tran_status.ToString(), ComboComType.NameOnly, false);
 
             garreriaComboCom2.Set(GARRERIAMain, Hr_Asset_RqInfo.TableName, mHr_Asset_RqManage.DataSet, "shift_id",
-                                Hr_Asset_RqInfo.Field.shift_id.ToString(), ComboComType.Custom, false);
+                                Hr_Asset_RqInfo.Field.shift_id.ToString(), ComboComType.NameOnly, false);
 
             garreriaNameIDCom13.Set(GARRERIAMain, mHr_Asset_RqManage.DataSet, "dept_name", 
                 HrMenuDirInfo.Table_DepartmentInfo, ListType.LookupList, false);

@@ -435,7 +435,7 @@ namespace GARRERIA.HRMUI.ASM
                 hr_assets_manager.hr_assets.DataSet,
                 StringTable.Get(1215394),
                 StringTable.Get(1219511),
-                GARRERIA.Base.Controls.ComboComType.Combo,
+                GARRERIA.Base.Controls.ComboComType.NameOnly,
                 IntConstants.Get(739524) != 0);
 
             cb_recoder.Set(
@@ -444,7 +444,7 @@ namespace GARRERIA.HRMUI.ASM
                 hr_assets_manager.hr_assets.DataSet,
                 StringTable.Get(1213069),
                 StringTable.Get(1213100),
-                GARRERIA.Base.Controls.ComboComType.Combo,
+                GARRERIA.Base.Controls.ComboComType.NameOnly,
                 IntConstants.Get(739532) != 0);
 
             ca_shift_id.Set(
@@ -453,7 +453,7 @@ namespace GARRERIA.HRMUI.ASM
                 hr_assets_manager.hr_assets.DataSet,
                 StringTable.Get(2290611),
                 StringTable.Get(2290646),
-                GARRERIA.Base.Controls.ComboComType.Combo,
+                GARRERIA.Base.Controls.ComboComType.NameOnly,
                 IntConstants.Get(739540) != 0);
 
             eucalc_work.Set(
@@ -462,7 +462,7 @@ namespace GARRERIA.HRMUI.ASM
                 hr_assets_manager.hr_assets.DataSet,
                 StringTable.Get(1219544),
                 StringTable.Get(1219577),
-                GARRERIA.Base.Controls.ComboComType.Combo,
+                GARRERIA.Base.Controls.ComboComType.NameOnly,
                 IntConstants.Get(739548) != 0);
 
             // The transaction-code combo starts in the state set here. txtmadv_EditValueChanged
@@ -509,7 +509,7 @@ namespace GARRERIA.HRMUI.ASM
                 hr_assets_manager.hr_assets.DataSet,
                 StringTable.Get(22259),
                 StringTable.Get(22274),
-                GARRERIA.Base.Controls.ComboComType.Combo,
+                GARRERIA.Base.Controls.ComboComType.NameOnly,
                 IntConstants.Get(739600) != 0);
         }
         #endregion

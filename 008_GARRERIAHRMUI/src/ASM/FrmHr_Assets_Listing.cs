@@ -234,9 +234,9 @@ namespace GARRERIA.HRMUI.ASM
             // Each combo shows a name column and filters on an id column from the lookup tables
             // loaded in LoadData. Calling this before LoadData would leave the combos without
             // data.
-            this.comboCom.Set(GARRERIAMain, StructTable.Hr_Department.TableName, DataSet, StructTable.Hr_Department.Hr_Department_Department_Name, StructTable.Hr_Department.Hr_Department_Department_Id, GARRERIA.Base.Controls.ComboComType.Name, false, GARRERIAComboCom.GARRERIAComboComMode.Char);
-            this.comboCom2.Set(GARRERIAMain, StructTable.Hr_Employee.TableName, DataSet, StructTable.Hr_Employee.Hr_Employee_Full_Name, StructTable.Hr_Employee.Hr_Employee_Id, GARRERIA.Base.Controls.ComboComType.Name, false, GARRERIAComboCom.GARRERIAComboComMode.Char);
-            this.comboCom3.Set(GARRERIAMain, StructTable.Hr_Company.TableName, DataSet, StructTable.Hr_Company.Hr_Company_Name, StructTable.Hr_Company.Hr_Company_Id, GARRERIA.Base.Controls.ComboComType.Name, false, GARRERIAComboCom.GARRERIAComboComMode.Char);
+            this.comboCom.Set(GARRERIAMain, StructTable.Hr_Department.TableName, DataSet, StructTable.Hr_Department.Hr_Department_Department_Name, StructTable.Hr_Department.Hr_Department_Department_Id, GARRERIA.Base.Controls.ComboComType.NameOnly, false, GARRERIAComboCom.GARRERIAComboComMode.Char);
+            this.comboCom2.Set(GARRERIAMain, StructTable.Hr_Employee.TableName, DataSet, StructTable.Hr_Employee.Hr_Employee_Full_Name, StructTable.Hr_Employee.Hr_Employee_Id, GARRERIA.Base.Controls.ComboComType.NameOnly, false, GARRERIAComboCom.GARRERIAComboComMode.Char);
+            this.comboCom3.Set(GARRERIAMain, StructTable.Hr_Company.TableName, DataSet, StructTable.Hr_Company.Hr_Company_Name, StructTable.Hr_Company.Hr_Company_Id, GARRERIA.Base.Controls.ComboComType.NameOnly, false, GARRERIAComboCom.GARRERIAComboComMode.Char);
         }
 
         /// <summary>

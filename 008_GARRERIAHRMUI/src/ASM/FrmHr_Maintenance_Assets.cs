@@ -356,7 +356,7 @@ namespace GARRERIA.HRMUI.ASM
             grid.SetComboMultiColumn(mHr_Maintenance_Assets_Manager.mHr_Maintenance_Assets_Detail.GetFieldInfo("asset_status"),
                 mHr_Maintenance_Assets_Manager.mHr_Maintenance_Assets_Detail.DataSet.Tables[Hr_Maintenance_Assets_Detail.TABLE_NAME + "_status"],
                                       Hr_Maintenance_Assets_Detail.TABLE_NAME + "_status", "asset_status",
-                                      ComboComType.Normal, (base.TranId.Substring(0, 1) != "R"));
+                                      ComboComType.NameOnly, (base.TranId.Substring(0, 1) != "R"));
 
             grid.SetNumberColumn(mHr_Maintenance_Assets_Manager.mHr_Maintenance_Assets_Detail.GetFieldInfo("purchase"), 2);
             grid.SetNumberColumn(mHr_Maintenance_Assets_Manager.mHr_Maintenance_Assets_Detail.GetFieldInfo("purchase_price"), 2);
@@ -416,7 +416,7 @@ namespace GARRERIA.HRMUI.ASM
             txtMfId.SetTextLength(mHr_Maintenance_Assets_Manager.mHr_Maintenance_Assets.GetFieldInfo("mf_id"));
             txtMfId.Set(base.GARRERIAMain, mHr_Maintenance_Assets_Manager.mHr_Maintenance_Assets.DataSet, "employee", ListType.AllEmployee, (base.TranId.Substring(0, 1) != "R"));
             txtComId.SetTextLength(mHr_Maintenance_Assets_Manager.mHr_Maintenance_Assets.GetFieldInfo("com_id"));
-            cboMaStatus.Set(base.GARRERIAMain, GARRERIADictionary.NAME, mHr_Maintenance_Assets_Manager.mHr_Maintenance_Assets.DataSet, "ma_status", "name", ComboComType.Normal, (base.TranId.Substring(0, 1) != "R"));
+            cboMaStatus.Set(base.GARRERIAMain, GARRERIADictionary.NAME, mHr_Maintenance_Assets_Manager.mHr_Maintenance_Assets.DataSet, "ma_status", "name", ComboComType.NameOnly, (base.TranId.Substring(0, 1) != "R"));
             txtCustomer.Set(base.GARRERIAMain, mHr_Maintenance_Assets_Manager.mHr_Maintenance_Assets.DataSet, "customer", ListType.AllCustomer, (base.TranId.Substring(0, 1) != "R"));
             // The overall status combo is filled from the status list rather than bound to a
             // DataSet table.

@@ -144,15 +144,15 @@ namespace GARRERIA.HRMUI.ASM
             grid.SetTextColumn(GetFieldInfo("Asset_Name"), true, false);
             grid.SetDateColumn(GetFieldInfo("Purchase_Date"), "", "");
             grid.SetTextColumn(GetFieldInfo("Plate_No"), false, false);
-            grid.SetComboMultiColumn(GetFieldInfo("Trademark_Id"), DataSet.Tables["Hr_Maintenance_Assets_Trademark"], "Trademark_Name", "Trademark_Id", ComboComType.TEXT);
+            grid.SetComboMultiColumn(GetFieldInfo("Trademark_Id"), DataSet.Tables["Hr_Maintenance_Assets_Trademark"], "Trademark_Name", "Trademark_Id", ComboComType.NameOnly);
             grid.SetComboMultiColumn(GetFieldInfo("Asset_Status_Id"), Hr_Rotation_Asset_Status.GetRotationAssetStatus(GARRERIAMain));
             grid.SetDateColumn(GetFieldInfo("Begin_Date"), "", "");
             grid.SetDateColumn(GetFieldInfo("End_Date"), "", "");
-            grid.SetComboMultiColumn(GetFieldInfo("Asset_Model_Id"), DataSet.Tables["Hr_Maintenance_Assets_Model"], "Asset_Model_Name", "Asset_Model_Id", ComboComType.TEXT);
-            grid.SetComboMultiColumn(GetFieldInfo("Department_Id"), DataSet.Tables["Department"], "Department_Name", "Department_Id", ComboComType.TEXT);
+            grid.SetComboMultiColumn(GetFieldInfo("Asset_Model_Id"), DataSet.Tables["Hr_Maintenance_Assets_Model"], "Asset_Model_Name", "Asset_Model_Id", ComboComType.NameOnly);
+            grid.SetComboMultiColumn(GetFieldInfo("Department_Id"), DataSet.Tables["Department"], "Department_Name", "Department_Id", ComboComType.NameOnly);
             // This column uses the Department table for its lookup, so its values are shown as
             // department names.
-            grid.SetComboMultiColumn(GetFieldInfo(StringTable.Get(2319262)), DataSet.Tables["Department"], "Department_Name", "Department_Id", ComboComType.TEXT);
+            grid.SetComboMultiColumn(GetFieldInfo(StringTable.Get(2319262)), DataSet.Tables["Department"], "Department_Name", "Department_Id", ComboComType.NameOnly);
             grid.SetNumberColumn(GetFieldInfo("Ordinal"));
             grid.SetNumberColumn(GetFieldInfo(StringTable.Get(2319942)));
             grid.SetTextColumn(GetFieldInfo("Remark"), true, false);
@@ -182,7 +182,7 @@ namespace GARRERIA.HRMUI.ASM
                 s[0] = StringTable.Get(454862);
                 s[1] = TableName;
                 s[2] = StringTable.Get(2320099);
-                s[3] = GARRERIAMain.EncryptString("Asset_Status_Id");
+                s[3] = GARRERIAMain.BuildParameterName("Asset_Status_Id");
                 s[4] = StringTable.Get(2320162);
                 s[5] = Functions.ParseDate(dteFromDateFilter.DateTime.EditValue);
                 s[6] = StringTable.Get(639683);
@@ -382,7 +382,7 @@ namespace GARRERIA.HRMUI.ASM
                     object key = grid.ViewGrid.GetDataRow(grid.ViewGrid.FocusedRowHandle)[PrKeyTranField];
 
                     //Xu ly cap nhat
-                    string sqlSelect = StringTable.Get(2320242) + GARRERIAMain.EncryptString("From_Date") + StringTable.Get(2320357) + GARRERIAMain.EncryptString("To_Date");
+                    string sqlSelect = StringTable.Get(2320242) + GARRERIAMain.BuildParameterName("From_Date") + StringTable.Get(2320357) + GARRERIAMain.BuildParameterName("To_Date");
                     DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sqlSelect);
                     GARRERIAMain.DbMain.AddInParameter(cmd, "From_Date", DbType.DateTime, dteFromDateFilter.DateTime.EditValue);
                     GARRERIAMain.DbMain.AddInParameter(cmd, "To_Date", DbType.DateTime, dteToDateFilter.DateTime.EditValue);

@@ -343,7 +343,7 @@ namespace GARRERIA.HRMUI.ASM
 
             // Lookup list comes from the HR_ASSET_USAGE table in the same DataSet, showing the
             // from and to names joined with the code.
-            this.grid.SetComboMultiColumn(mHr_Rotation_Assets_Manager.mHr_Rotation_Assets_Detail.GetFieldInfo(HRAConst.MaKhoanGiu), this.mHr_Rotation_Assets_Manager.mHr_Rotation_Assets_Detail.DataSet.Tables["HR_ASSET_USAGE"], HRAConst.from_name_vn + ",to_name_vn", HRAConst.MaKhoanGiu, GARRERIA.Base.Controls.ComboComType.JoinID, !ENABLE_MANAGER);
+            this.grid.SetComboMultiColumn(mHr_Rotation_Assets_Manager.mHr_Rotation_Assets_Detail.GetFieldInfo(HRAConst.MaKhoanGiu), this.mHr_Rotation_Assets_Manager.mHr_Rotation_Assets_Detail.DataSet.Tables["HR_ASSET_USAGE"], HRAConst.from_name_vn + ",to_name_vn", HRAConst.MaKhoanGiu, GARRERIA.Base.Controls.ComboComType.IDOnly, !ENABLE_MANAGER);
 
             this.grid.SetNumberColumn(this.mHr_Rotation_Assets_Manager.mHr_Rotation_Assets_Detail.GetFieldInfo(HRAConst.SoLuongGiao), 0);
             this.grid.SetNumberColumn(this.mHr_Rotation_Assets_Manager.mHr_Rotation_Assets_Detail.GetFieldInfo(HRAConst.SoLuongCap), 0);
@@ -424,7 +424,7 @@ namespace GARRERIA.HRMUI.ASM
 
             this.memo_Description.SetTextLength(mHr_Rotation_Assets_Manager.mHr_Rotation_Assets.GetFieldInfo(HRMConst.DESCRIPTION));
 
-            this.cbo_In_Transaction.Set(GARRERIAMain, "Hr_Rotation_Asset_Type", mHr_Rotation_Assets_Manager.mHr_Rotation_Assets.DataSet, HRMConst.SYS_KEY, Hr_On_Boarding.TRANS_DESC, ComboComType.Default, !ENABLE_MANAGER);
+            this.cbo_In_Transaction.Set(GARRERIAMain, "Hr_Rotation_Asset_Type", mHr_Rotation_Assets_Manager.mHr_Rotation_Assets.DataSet, HRMConst.SYS_KEY, Hr_On_Boarding.TRANS_DESC, ComboComType.NameOnly, !ENABLE_MANAGER);
             this.ccbo_EmpId.Set(GARRERIAMain, mHr_Rotation_Assets_Manager.mHr_Rotation_Assets.DataSet, HRMConst.EMP_ID, ListType.Normal, !ENABLE_MANAGER);
             this.lookup_dept_from.SetTextLength(mHr_Rotation_Assets_Manager.mHr_Rotation_Assets.GetFieldInfo(HRAConst.DEPT_ID_TO));
             this.lookup_dept_from.Set(GARRERIAMain, mHr_Rotation_Assets_Manager.mHr_Rotation_Assets.DataSet, HRAConst.TITLE, ListType.Normal, !ENABLE_MANAGER);

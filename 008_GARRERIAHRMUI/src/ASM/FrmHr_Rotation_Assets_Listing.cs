@@ -139,15 +139,15 @@ namespace GARRERIA.HRMUI.ASM
 			grid.SetTextColumn(GetFieldInfo("Lookup"), false, false);
 			grid.SetDateColumn(GetFieldInfo("Effective_Date"));
 			grid.SetComboMultiColumn(GetFieldInfo("Lookup_Name"), DataSet.Tables["M_Dic_Lookup"], M_Dic_Lookup.LOOKUP_VALUE,
-				M_Dic_Lookup.LOOKUP_VALUE, ComboComType.MultiColumn, false);
+				M_Dic_Lookup.LOOKUP_VALUE, ComboComType.NameOnly, false);
 			grid.SetComboMultiColumn(GetFieldInfo("Rotation_Asset_Status"), Hr_Rotation_Asset_Status.GetRotationAssetStatus(GARRERIAMain));
 			grid.SetDateColumn(GetFieldInfo("Status_Date"));
 			grid.SetComboMultiColumn(GetFieldInfo("Movement_Dept"), DataSet.Tables["Hr_Department"], Hr_Department.DEPARTMENT_CODE, Hr_Department.DEPARTMENT_NAME,
-				ComboComType.MultiColumn, false);
+				ComboComType.NameOnly, false);
 			grid.SetComboMultiColumn(GetFieldInfo("Movement_Dept_Type"), DataSet.Tables["Hr_Department_Type"], Hr_Department_Type.DEPT_TYPE_CODE, Hr_Department_Type.DEPT_TYPE_NAME,
-				ComboComType.MultiColumn, false);
+				ComboComType.NameOnly, false);
 			grid.SetTextColumn(GetFieldInfo("Movement_Dept_Name"), false, false);
-			grid.SetComboMultiColumn(GetFieldInfo("Entry_By"), DataSet.Tables["Pay_Employee"], Pay_Employee.EMP_CODE, Pay_Employee.EMP_CODE, ComboComType.MultiColumn, false);
+			grid.SetComboMultiColumn(GetFieldInfo("Entry_By"), DataSet.Tables["Pay_Employee"], Pay_Employee.EMP_CODE, Pay_Employee.EMP_CODE, ComboComType.NameOnly, false);
 			grid.SetTextColumn(GetFieldInfo("Specification"), false, false);
 			grid.SetDateColumn(GetFieldInfo("Entry_Date"));
 
@@ -168,8 +168,8 @@ namespace GARRERIA.HRMUI.ASM
 			{
 				string[] dollars ={
 					" Select ra.*, ln.lookup_name from ", TableName,
-					" (nolock) ra left join m_dic_lookup (nolock) ln on ln.lookup_value = ra.lookup Where ra.Rotation_Asset_Status = ", GARRERIAMain.ConvertFieldNameForDB("Rotation_Asset_Status"),
-					" and ra.Effective_Date between ", GARRERIAMain.ConvertFieldNameForDB("FromDate"), " and ", GARRERIAMain.ConvertFieldNameForDB("ToDate")
+					" (nolock) ra left join m_dic_lookup (nolock) ln on ln.lookup_value = ra.lookup Where ra.Rotation_Asset_Status = ", GARRERIAMain.BuildParameterName("Rotation_Asset_Status"),
+					" and ra.Effective_Date between ", GARRERIAMain.BuildParameterName("FromDate"), " and ", GARRERIAMain.BuildParameterName("ToDate")
 				};
 
 				SqlQuery = string.Concat(dollars);
@@ -186,7 +186,7 @@ namespace GARRERIA.HRMUI.ASM
 			{
 				string[] dollars ={
 					" Select ra.*, ln.lookup_name from ", TableName,
-					" (nolock) ra left join m_dic_lookup (nolock) ln on ln.lookup_value = ra.lookup Where ra.Effective_Date between ", GARRERIAMain.ConvertFieldNameForDB("FromDate"), " and ", GARRERIAMain.ConvertFieldNameForDB("ToDate")
+					" (nolock) ra left join m_dic_lookup (nolock) ln on ln.lookup_value = ra.lookup Where ra.Effective_Date between ", GARRERIAMain.BuildParameterName("FromDate"), " and ", GARRERIAMain.BuildParameterName("ToDate")
 				};
 
 				SqlQuery = string.Concat(dollars);
@@ -398,8 +398,8 @@ namespace GARRERIA.HRMUI.ASM
 
 					// This filters on entry_date, while the listing filters on Effective_Date, so
 					// the set of records re-saved can differ from the rows shown.
-					string strSQL = string.Concat("Declare @datefrom smalldatetime = ", GARRERIAMain.ConvertFieldNameForDB(Hr_Rotation_Assets.DATE_ENTRY_FROM), " ",
-																		"Declare @dateto smalldatetime = ", GARRERIAMain.ConvertFieldNameForDB(Hr_Rotation_Assets.DATE_ENTRY_TO), " ",
+					string strSQL = string.Concat("Declare @datefrom smalldatetime = ", GARRERIAMain.BuildParameterName(Hr_Rotation_Assets.DATE_ENTRY_FROM), " ",
+																		"Declare @dateto smalldatetime = ", GARRERIAMain.BuildParameterName(Hr_Rotation_Assets.DATE_ENTRY_TO), " ",
 																		"Select * from ", Hr_Rotation_Assets.TABLENAME, "(nolock) ",
 																		"Where entry_date BETWEEN @datefrom AND @dateto");
 

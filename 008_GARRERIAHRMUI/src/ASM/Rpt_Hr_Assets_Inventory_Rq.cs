@@ -98,7 +98,7 @@ namespace GARRERIA.HRMUI.ASM
             else {
                 // The parameter placeholder name comes from GetParameterName, so the same key name
                 // works with whatever prefix the database provider expects.
-                sqlCommand = StringTable.Get(2372451) + GARRERIAMain.GetParameterName(StringTable.Get(4761));
+                sqlCommand = StringTable.Get(2372451) + GARRERIAMain.BuildParameterName(StringTable.Get(4761));
 
                 dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
                 GARRERIAMain.DbMain.AddInParameter(dbCommand, StringTable.Get(4761), DbType.String, _pr_key);

@@ -148,16 +148,16 @@ namespace GARRERIA.HRMUI.ASSET_V2
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo("Asset_Type"), IntConstants.ReadInt(435168) != 0, IntConstants.ReadInt(435172) != 0);
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo("Asset_No"), IntConstants.ReadInt(435176) != 0, IntConstants.ReadInt(435180) != 0);
             this.grid.SetDateColumn(this.DataObject.GetFieldInfo("Return_Date"), "", "");
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("Condittion_Assets_Start"), this.DataObject.DataSet.Tables["vHr_Condittion_Assets_V2"], "Condittion_Assets_Start_ID", "Condittion_Assets_Start", ComboComType.TableCom, IntConstants.ReadInt(435188) != 0);
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("Asset_Return_Reason_ID"), this.DataObject.DataSet.Tables["hr_asset_return_reason_v2"], "Asset_Return_Reason_ID", "Asset_Return_Reason", ComboComType.TableCom, IntConstants.ReadInt(435196) != 0);
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("Condittion_Assets_Start"), this.DataObject.DataSet.Tables["vHr_Condittion_Assets_V2"], "Condittion_Assets_Start_ID", "Condittion_Assets_Start", ComboComType.NameOnly, IntConstants.ReadInt(435188) != 0);
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("Asset_Return_Reason_ID"), this.DataObject.DataSet.Tables["hr_asset_return_reason_v2"], "Asset_Return_Reason_ID", "Asset_Return_Reason", ComboComType.NameOnly, IntConstants.ReadInt(435196) != 0);
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo("Asset_Return_Reason_Other"), IntConstants.ReadInt(435200) != 0, IntConstants.ReadInt(435204) != 0);
             // Reuses the start-condition table with its ID and display columns, so start and end
             // draw on one list of conditions.
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("Condittion_Assets_End"), this.DataObject.DataSet.Tables["vHr_Condittion_Assets_V2"], "Condittion_Assets_Start_ID", "Condittion_Assets_Start", ComboComType.TableCom, IntConstants.ReadInt(435212) != 0);
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("Condittion_Assets_End"), this.DataObject.DataSet.Tables["vHr_Condittion_Assets_V2"], "Condittion_Assets_Start_ID", "Condittion_Assets_Start", ComboComType.NameOnly, IntConstants.ReadInt(435212) != 0);
             // Shares the return-reason table and columns with Asset_Return_Reason_ID.
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("Return_Residual_Assets"), this.DataObject.DataSet.Tables["hr_asset_return_reason_v2"], "Asset_Return_Reason_ID", "Asset_Return_Reason", ComboComType.TableCom, IntConstants.ReadInt(435220) != 0);
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("Return_Residual_Assets"), this.DataObject.DataSet.Tables["hr_asset_return_reason_v2"], "Asset_Return_Reason_ID", "Asset_Return_Reason", ComboComType.NameOnly, IntConstants.ReadInt(435220) != 0);
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo("Return_Residual_Assets_Notes"), IntConstants.ReadInt(435224) != 0, IntConstants.ReadInt(435228) != 0);
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("Device_No"), this.DataObject.DataSet.Tables["vHr_Devices_V2"], "Device_No", "Device_No", ComboComType.TableCom, IntConstants.ReadInt(435236) != 0);
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("Device_No"), this.DataObject.DataSet.Tables["vHr_Devices_V2"], "Device_No", "Device_No", ComboComType.NameOnly, IntConstants.ReadInt(435236) != 0);
             this.grid.SetNumberColumn(this.DataObject.GetFieldInfo("Amount"), IntConstants.ReadInt(435240));
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo("Warehouse_ID"), IntConstants.ReadInt(435244) != 0, IntConstants.ReadInt(435248) != 0);
             this.grid.SetDateColumn(this.DataObject.GetFieldInfo("Expiry_Date"), "", "");

@@ -104,14 +104,14 @@ namespace GARRERIA.HRMUI.ASSET_V2
             this.grid.SetTextColumn(DataObject.GetFieldInfo("Process_Staff"), 1 == GARRERIAMain.UserConfig.vUser, 0 == GARRERIAMain.UserConfig.vUser );
             this.grid.SetTextColumn(DataObject.GetFieldInfo("Note"), 1 == GARRERIAMain.UserConfig.vUser, 0 == GARRERIAMain.UserConfig.vUser );
             this.grid.SetDateColumn(DataObject.GetFieldInfo("ProDate"),"","");
-            this.grid.SetComboMultiColumn(DataObject.GetFieldInfo("Proj_ID"), DataObject.DataSet.Tables["Project"], "Proj_ID", "Proj_Rname", ComboComType.USE_AS_TABLE, 1 == GARRERIAMain.UserConfig.vUser );
-            this.grid.SetComboMultiColumn(DataObject.GetFieldInfo("Department"), DataObject.DataSet.Tables["Department"], "DepartmentId", "DESCRIPTION", ComboComType.USE_AS_TABLE, 1 == GARRERIAMain.UserConfig.vUser );
+            this.grid.SetComboMultiColumn(DataObject.GetFieldInfo("Proj_ID"), DataObject.DataSet.Tables["Project"], "Proj_ID", "Proj_Rname", ComboComType.NameOnly, 1 == GARRERIAMain.UserConfig.vUser );
+            this.grid.SetComboMultiColumn(DataObject.GetFieldInfo("Department"), DataObject.DataSet.Tables["Department"], "DepartmentId", "DESCRIPTION", ComboComType.NameOnly, 1 == GARRERIAMain.UserConfig.vUser );
             this.grid.SetTextColumn(DataObject.GetFieldInfo("Step"), 1 == GARRERIAMain.UserConfig.vUser, 0 == GARRERIAMain.UserConfig.vUser );
-            this.grid.SetComboMultiColumn(DataObject.GetFieldInfo("Location_FromID"), DataObject.DataSet.Tables["Location"], "L_ID", "L_NAME", ComboComType.USE_AS_TABLE, 1 == GARRERIAMain.UserConfig.vUser );
-            this.grid.SetComboMultiColumn(DataObject.GetFieldInfo("Location_ToID"), DataObject.DataSet.Tables["Location"], "L_ID", "L_NAME", ComboComType.USE_AS_TABLE, 1 == GARRERIAMain.UserConfig.vUser );
+            this.grid.SetComboMultiColumn(DataObject.GetFieldInfo("Location_FromID"), DataObject.DataSet.Tables["Location"], "L_ID", "L_NAME", ComboComType.NameOnly, 1 == GARRERIAMain.UserConfig.vUser );
+            this.grid.SetComboMultiColumn(DataObject.GetFieldInfo("Location_ToID"), DataObject.DataSet.Tables["Location"], "L_ID", "L_NAME", ComboComType.NameOnly, 1 == GARRERIAMain.UserConfig.vUser );
             this.grid.SetTextColumn(DataObject.GetFieldInfo("sourcedocument"), 1 == GARRERIAMain.UserConfig.vUser, 0 == GARRERIAMain.UserConfig.vUser );
             // This combo takes its flag when vUser is 0, the reverse of the other combo columns.
-            this.grid.SetComboMultiColumn(DataObject.GetFieldInfo("Staff_Request"), DataObject.DataSet.Tables["Staff"], "Staff_ID", "Staff_Name", ComboComType.USE_AS_TABLE, 0 == GARRERIAMain.UserConfig.vUser );
+            this.grid.SetComboMultiColumn(DataObject.GetFieldInfo("Staff_Request"), DataObject.DataSet.Tables["Staff"], "Staff_ID", "Staff_Name", ComboComType.NameOnly, 0 == GARRERIAMain.UserConfig.vUser );
             this.grid.SetNumberColumn(DataObject.GetFieldInfo("Approve"));
             this.grid.SetTextColumn(DataObject.GetFieldInfo("GateCode"), 1 == GARRERIAMain.UserConfig.vUser, 0 == GARRERIAMain.UserConfig.vUser );
             this.grid.SetDateColumn(DataObject.GetFieldInfo("CancelDate"),"","");

@@ -108,19 +108,19 @@ namespace GARRERIA.HRMUI.ASSET_V2
                 // Combo columns look up employee names in lookup tables that must already be in
                 // DataObject.DataSet, or the Tables lookup returns null.
                 grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Assets_Transfer_V3.F_EMPLOYEE_ID_PROVIDE),
-                                    DataObject.DataSet.Tables[Hr_Assets_Transfer_V3.T_EMPLOYEE_ID_PROVIDE], "EMPLOYEE_ID", "EMPLOYEE_NAME", ComboComType.showboth, SharedData.GlobalIsDebug);
+                                    DataObject.DataSet.Tables[Hr_Assets_Transfer_V3.T_EMPLOYEE_ID_PROVIDE], "EMPLOYEE_ID", "EMPLOYEE_NAME", ComboComType.NameOnly, SharedData.GlobalIsDebug);
                 grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Assets_Transfer_V3.F_EMPLOYEE_RECIVED_ID),
-                                    DataObject.DataSet.Tables[Hr_Assets_Transfer_V3.T_EMPLOYEE_RECIVED_ID], "EMPLOYEE_ID", "EMPLOYEE_NAME", ComboComType.showboth, SharedData.GlobalIsDebug);
+                                    DataObject.DataSet.Tables[Hr_Assets_Transfer_V3.T_EMPLOYEE_RECIVED_ID], "EMPLOYEE_ID", "EMPLOYEE_NAME", ComboComType.NameOnly, SharedData.GlobalIsDebug);
                 grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Assets_Transfer_V3.F_CREATED_BY), SharedData.GlobalIsDebug, SharedData.GlobalIsDebug);
                 grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Assets_Transfer_V3.F_CREATED_DATE), SharedData.GlobalIsDebug, SharedData.GlobalIsDebug);
                 grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Assets_Transfer_V3.F_REF_EMPLOYEE_ID),
-                                    DataObject.DataSet.Tables[Hr_Assets_Transfer_V3.T_REF_EMPLOYEE_ID], "EMPLOYEE_ID", "EMPLOYEE_NAME", ComboComType.showboth, SharedData.GlobalIsDebug);
+                                    DataObject.DataSet.Tables[Hr_Assets_Transfer_V3.T_REF_EMPLOYEE_ID], "EMPLOYEE_ID", "EMPLOYEE_NAME", ComboComType.NameOnly, SharedData.GlobalIsDebug);
                 grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Assets_Transfer_V3.F_REF_EMPLOYEE_ASSETS_ID),
-                                    DataObject.DataSet.Tables[Hr_Assets_Transfer_V3.T_REF_EMPLOYEE_ASSETS_ID], "EMPLOYEE_ID", "EMPLOYEE_NAME", ComboComType.showboth, SharedData.GlobalIsDebug);
+                                    DataObject.DataSet.Tables[Hr_Assets_Transfer_V3.T_REF_EMPLOYEE_ASSETS_ID], "EMPLOYEE_ID", "EMPLOYEE_NAME", ComboComType.NameOnly, SharedData.GlobalIsDebug);
                 grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Assets_Transfer_V3.F_REF_ASSETS_NAME), SharedData.GlobalIsDebug, SharedData.GlobalIsDebug);
                 grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Assets_Transfer_V3.F_REF_ASSETS_CODE), SharedData.GlobalIsDebug, SharedData.GlobalIsDebug);
 
-                grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Assets_Transfer_V3.F_REF_ID), DataObject.DataSet.Tables[Hr_Assets_Transfer_V3.T_REF_ID], "REF_ID", "REF_ID", ComboComType.showboth, SharedData.GlobalIsDebug);
+                grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Assets_Transfer_V3.F_REF_ID), DataObject.DataSet.Tables[Hr_Assets_Transfer_V3.T_REF_ID], "REF_ID", "REF_ID", ComboComType.NameOnly, SharedData.GlobalIsDebug);
                 grid.SetNumberColumn(DataObject.GetFieldInfo(Hr_Assets_Transfer_V3.F_STATUS), SharedData.GlobalIsDebug);
                 grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Assets_Transfer_V3.F_FILE_ID), SharedData.GlobalIsDebug, SharedData.GlobalIsDebug);
                 grid.SetDateColumn(DataObject.GetFieldInfo(Hr_Assets_Transfer_V3.F_CANCEL_DATE));

@@ -120,25 +120,25 @@ namespace GARRERIA.HRMUI.ASSET_V2
             grid.SetTextColumn(DataObject.GetFieldInfo("equipment_status"), false, false);
 
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("category_id"),
-                DataObject.DataSet.Tables["Hr_Assets_Category"], "category_name", "category_id", ComboComType.MultiValue, false);
+                DataObject.DataSet.Tables["Hr_Assets_Category"], "category_name", "category_id", ComboComType.NameOnly, false);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("asset_group_id"),
-                DataObject.DataSet.Tables["Hr_Assets_Group"], "asset_group_name", "asset_group_id", ComboComType.MultiValue, false);
+                DataObject.DataSet.Tables["Hr_Assets_Group"], "asset_group_name", "asset_group_id", ComboComType.NameOnly, false);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("company_id"), Asset_Convert_Id.Get_Asset_Convert_Id(this.GARRERIAMain));
             grid.SetTextColumn(DataObject.GetFieldInfo("brand"), false, false);
             grid.SetTextColumn(DataObject.GetFieldInfo("model"), false, false);
             grid.SetTextColumn(DataObject.GetFieldInfo("specifications"), false, false);
             grid.SetDateColumn(DataObject.GetFieldInfo("input_date"), "", "");
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("employee_id"),
-                DataObject.DataSet.Tables["Hr_Employees"], "Full_Name", "employee_id", ComboComType.MultiValue, false);
+                DataObject.DataSet.Tables["Hr_Employees"], "Full_Name", "employee_id", ComboComType.NameOnly, false);
             grid.SetNumberColumn(DataObject.GetFieldInfo("note"), 0);
             grid.SetTextColumn(DataObject.GetFieldInfo("purchases_id"), false, false);
             grid.SetTextColumn(DataObject.GetFieldInfo("delivery_no"), false, false);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("asset_card_status"),
                 Asset_Card_Status.Get_Asset_Card_Status(this.GARRERIAMain));
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("ID_provider"),
-                DataObject.DataSet.Tables["Hr_Providers"], "ID_provider", "name_provider", ComboComType.MultiValue, false);
+                DataObject.DataSet.Tables["Hr_Providers"], "ID_provider", "name_provider", ComboComType.NameOnly, false);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("asset_hand_over_id_ref"),
-                DataObject.DataSet.Tables["Hr_Assets_Hand_Over"], "asset_hand_over_id", "barcode", ComboComType.MultiValue, false);
+                DataObject.DataSet.Tables["Hr_Assets_Hand_Over"], "asset_hand_over_id", "barcode", ComboComType.NameOnly, false);
             grid.SetTextColumn(DataObject.GetFieldInfo("equipment_status_name"), false, false);
             grid.SetTextColumn(DataObject.GetFieldInfo("avaiable_status"), false, false);
             grid.SetTextColumn(DataObject.GetFieldInfo("available_status_air_pump"), false, false);

@@ -187,7 +187,7 @@ namespace GARRERIA.HRMUI.ASSET_V2
         {
             // The combo shows COMPANY_NAME and returns COMPANY_ID as its value. That value is the
             // one the company filter quotes into COMPANY_ID.
-            this.combo_Company.Set(base.GARRERIAMain, "COMPANY_NAME", base.DataObject.DataSet, "COMPANY_ID", "COMPANY_CODE", GARRERIA.Base.Controls.ComboComType.DataSource, false);
+            this.combo_Company.Set(base.GARRERIAMain, "COMPANY_NAME", base.DataObject.DataSet, "COMPANY_ID", "COMPANY_CODE", GARRERIA.Base.Controls.ComboComType.NameOnly, false);
         }
 
         protected override void Dispose(bool disposing)

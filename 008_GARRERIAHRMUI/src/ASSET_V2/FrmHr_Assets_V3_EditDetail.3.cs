@@ -20,28 +20,28 @@ namespace GARRERIA.HRMUI.ASSET_V2
         {
             this.ComboField02.Set(GARRERIAMain, MyUtils.AssignValue(Asset_Group.column.Asset_Group_Code), 
                 DataObject.DataSet, MyUtils.AssignValue(Asset_Code.table.Asset_Code), 
-                MyUtils.AssignValue(Asset_Code.column.Asset_Code), ComboComType.Money, Is_Lock_Code == 1);
+                MyUtils.AssignValue(Asset_Code.column.Asset_Code), ComboComType.NameOnly, Is_Lock_Code == 1);
             this.ComboField01.Set(GARRERIAMain, MyUtils.AssignValue(Asset_Structure.column.Asset_Structure_Code), 
                 DataObject.DataSet, MyUtils.AssignValue(Asset_Structure.table.Asset_Structure), 
-                MyUtils.AssignValue(Asset_Structure.column.Asset_Structure_Code), ComboComType.Money, Is_Lock_Code == 1);
+                MyUtils.AssignValue(Asset_Structure.column.Asset_Structure_Code), ComboComType.NameOnly, Is_Lock_Code == 1);
             this.ComboField04.Set(Asset_Convert_Id.Get_Asset_Convert_Id(GARRERIAMain), Is_Lock_Code == 1);
             this.ComboField07.Set(Asset_Card_Status.Get_Asset_Card_Status(GARRERIAMain), Is_Lock_Code == 1);
             this.ComboField03.Set(GARRERIAMain, MyUtils.AssignValue(Sys_Branch.column.Sys_Branch_Code),
-               DataObject.DataSet, MyUtils.AssignValue(Sys_Branch.table.Sys_Branch), MyUtils.AssignValue(Sys_Branch.column.Sys_Branch_Code), ComboComType.Money, Is_Lock_Code == 1);
+               DataObject.DataSet, MyUtils.AssignValue(Sys_Branch.table.Sys_Branch), MyUtils.AssignValue(Sys_Branch.column.Sys_Branch_Code), ComboComType.NameOnly, Is_Lock_Code == 1);
             this.ComboField06.Set(GARRERIAMain, MyUtils.AssignValue(Sys_Department.column.Sys_Department_Code),
-               DataObject.DataSet, MyUtils.AssignValue(Sys_Department.table.Sys_Department), MyUtils.AssignValue(Sys_Department.column.Sys_Department_Code), ComboComType.Money, Is_Lock_Code == 1);
+               DataObject.DataSet, MyUtils.AssignValue(Sys_Department.table.Sys_Department), MyUtils.AssignValue(Sys_Department.column.Sys_Department_Code), ComboComType.NameOnly, Is_Lock_Code == 1);
             this.ComboField05.Set(GARRERIAMain, MyUtils.AssignValue(Sys_Section.column.Sys_Section_Code),
-               DataObject.DataSet, MyUtils.AssignValue(Sys_Section.table.Sys_Section), MyUtils.AssignValue(Sys_Section.column.Sys_Section_Code), ComboComType.Money, Is_Lock_Code == 1);
+               DataObject.DataSet, MyUtils.AssignValue(Sys_Section.table.Sys_Section), MyUtils.AssignValue(Sys_Section.column.Sys_Section_Code), ComboComType.NameOnly, Is_Lock_Code == 1);
             // Two combos draw on the user table, and two more draw on the account table, so each
             // record holds two user codes and two account codes.
             this.ComboField11.Set(GARRERIAMain, MyUtils.AssignValue(Sys_User.column.Sys_User_Code),
-               DataObject.DataSet, MyUtils.AssignValue(Sys_User.table.Sys_User), MyUtils.AssignValue(Sys_User.column.Sys_User_Code), ComboComType.Money, Is_Lock_Code == 1);
+               DataObject.DataSet, MyUtils.AssignValue(Sys_User.table.Sys_User), MyUtils.AssignValue(Sys_User.column.Sys_User_Code), ComboComType.NameOnly, Is_Lock_Code == 1);
             this.ComboField10.Set(GARRERIAMain, MyUtils.AssignValue(Sys_Account.column.Sys_Account_Code),
-              DataObject.DataSet, MyUtils.AssignValue(Sys_Account.table.Sys_Account), MyUtils.AssignValue(Sys_Account.column.Sys_Account_Code), ComboComType.Money, Is_Lock_Code == 1);
+              DataObject.DataSet, MyUtils.AssignValue(Sys_Account.table.Sys_Account), MyUtils.AssignValue(Sys_Account.column.Sys_Account_Code), ComboComType.NameOnly, Is_Lock_Code == 1);
             this.ComboField09.Set(GARRERIAMain, MyUtils.AssignValue(Sys_User.column.Sys_User_Code),
-               DataObject.DataSet, MyUtils.AssignValue(Sys_User.table.Sys_User), MyUtils.AssignValue(Sys_User.column.Sys_User_Code), ComboComType.Money, Is_Lock_Code == 1);
+               DataObject.DataSet, MyUtils.AssignValue(Sys_User.table.Sys_User), MyUtils.AssignValue(Sys_User.column.Sys_User_Code), ComboComType.NameOnly, Is_Lock_Code == 1);
             this.ComboField08.Set(GARRERIAMain, MyUtils.AssignValue(Sys_Account.column.Sys_Account_Code),
-              DataObject.DataSet, MyUtils.AssignValue(Sys_Account.table.Sys_Account), MyUtils.AssignValue(Sys_Account.column.Sys_Account_Code), ComboComType.Money, Is_Lock_Code == 1);
+              DataObject.DataSet, MyUtils.AssignValue(Sys_Account.table.Sys_Account), MyUtils.AssignValue(Sys_Account.column.Sys_Account_Code), ComboComType.NameOnly, Is_Lock_Code == 1);
         }
 
         private void HandleActionClick(object sender, EventArgs e)

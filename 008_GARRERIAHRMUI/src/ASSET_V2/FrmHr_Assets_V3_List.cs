@@ -202,9 +202,9 @@ namespace GARRERIA.HRMUI.ASSET_V2
                 // ASSET_CONVERT_CODE shows and stores the same code field, while
                 // ASSET_CONVERT_LIST_ID shows the name and stores the id.
                 grid.SetComboMultiColumn(DataObject.GetFieldInfo(GetGARRERIA.ASSET_CONVERT_CODE), DataObject.DataSet.Tables[GetTableName.ASSET_CONVERT_LIST],
-                    Hr_Asset_Convert_List.FDASSET_CONVERT_CODE, Hr_Asset_Convert_List.FDASSET_CONVERT_CODE, ComboComType.TextValue, false);
+                    Hr_Asset_Convert_List.FDASSET_CONVERT_CODE, Hr_Asset_Convert_List.FDASSET_CONVERT_CODE, ComboComType.NameOnly, false);
                 grid.SetComboMultiColumn(DataObject.GetFieldInfo(GetGARRERIA.ASSET_CONVERT_LIST_ID), DataObject.DataSet.Tables[GetTableName.ASSET_CONVERT_LIST],
-                    Hr_Asset_Convert_List.FDNAME, Hr_Asset_Convert_List.FDID, ComboComType.TextValue, false);
+                    Hr_Asset_Convert_List.FDNAME, Hr_Asset_Convert_List.FDID, ComboComType.NameOnly, false);
                 grid.SetComboMultiColumn(DataObject.GetFieldInfo(GetGARRERIA.ASSET_CONVERT_ID), ShareBusiness.HR.Asset_Convert_Id.Get_Asset_Convert_Id(GARRERIAMain), false);
                 grid.SetTextColumn(DataObject.GetFieldInfo(GetGARRERIA.ASSET_CARD_STATUS_NAME), false, true);
                 grid.SetTextColumn(DataObject.GetFieldInfo(GetGARRERIA.ASSET_CARD_STATUS_CODE), false, true);
@@ -213,13 +213,13 @@ namespace GARRERIA.HRMUI.ASSET_V2
                 grid.SetTextColumn(DataObject.GetFieldInfo(GetGARRERIA.STOCK_NO), true, true);
 
                 grid.SetDateColumn(DataObject.GetFieldInfo(GetGARRERIA.CREATE_DATE), "", "");
-                grid.SetComboMultiColumn(DataObject.GetFieldInfo(GetGARRERIA.CREATE_BY), DataObject.DataSet.Tables[GetTableName.PERSON_SIGN], GetGARRERIA.FDMEM_NAME, GetGARRERIA.CREATE_BY, ComboComType.TextValue, true);
+                grid.SetComboMultiColumn(DataObject.GetFieldInfo(GetGARRERIA.CREATE_BY), DataObject.DataSet.Tables[GetTableName.PERSON_SIGN], GetGARRERIA.FDMEM_NAME, GetGARRERIA.CREATE_BY, ComboComType.NameOnly, true);
                 grid.SetNumberColumn(DataObject.GetFieldInfo(GetGARRERIA.QUANTITY), 0);
                 grid.SetTextColumn(DataObject.GetFieldInfo(GetGARRERIA.NUM_KSX), true, true);
                 grid.SetTextColumn(DataObject.GetFieldInfo(GetGARRERIA.FDKSERI), true, true);
                 grid.SetComboMultiColumn(DataObject.GetFieldInfo(GetGARRERIA.ASSET_CARD_STATUS_ID), ShareBusiness.HR.Asset_Card_Status.Get_Asset_Card_Status(GARRERIAMain), true);
-                grid.SetComboMultiColumn(DataObject.GetFieldInfo(GetGARRERIA.FDUNITID), DataObject.DataSet.Tables[GetTableName.MONET_UNIT], GetGARRERIA.FDNAME, GetGARRERIA.FDID, ComboComType.TextValue, true);
-                grid.SetComboMultiColumn(DataObject.GetFieldInfo(GetGARRERIA.ASSET_CARD_UNIT_ID), DataObject.DataSet.Tables[GetTableName.ASSET_CARD_UNIT], GetGARRERIA.FDNAME, GetGARRERIA.ASSET_CARD_UNIT_ID, ComboComType.TextValue, true);
+                grid.SetComboMultiColumn(DataObject.GetFieldInfo(GetGARRERIA.FDUNITID), DataObject.DataSet.Tables[GetTableName.MONET_UNIT], GetGARRERIA.FDNAME, GetGARRERIA.FDID, ComboComType.NameOnly, true);
+                grid.SetComboMultiColumn(DataObject.GetFieldInfo(GetGARRERIA.ASSET_CARD_UNIT_ID), DataObject.DataSet.Tables[GetTableName.ASSET_CARD_UNIT], GetGARRERIA.FDNAME, GetGARRERIA.ASSET_CARD_UNIT_ID, ComboComType.NameOnly, true);
 
                 grid.SetTextColumn(DataObject.GetFieldInfo(GetGARRERIA.WARRANTY), true, true);
                 grid.SetTextColumn(DataObject.GetFieldInfo(GetGARRERIA.ORIGIN_ID), true, true);
@@ -255,14 +255,14 @@ namespace GARRERIA.HRMUI.ASSET_V2
                 grid.SetTextColumn(DataObject.GetFieldInfo(GetGARRERIA.ASSET_CODE_OLD), false, false);
                 grid.SetDateColumn(DataObject.GetFieldInfo(GetGARRERIA.KDDATE), "", "");
                 grid.SetComboMultiColumn(DataObject.GetFieldInfo(GetGARRERIA.NAME_MAINTENANCE_COMPANY), DataObject.DataSet.Tables[GetTableName.SUPPLIER],
-                                GetGARRERIA.FDNAME, GetGARRERIA.FDNAME, ComboComType.TextValue, false);
-                grid.SetComboMultiColumn(DataObject.GetFieldInfo(GetGARRERIA.ASSET_CARD_SUPPLY_USER_ID), DataObject.DataSet.Tables[GetTableName.SUPPLY_SIGN], GetGARRERIA.FDEMPLOYMENT_ID, GetGARRERIA.FDCOL_78, ComboComType.TextValue, true);
+                                GetGARRERIA.FDNAME, GetGARRERIA.FDNAME, ComboComType.NameOnly, false);
+                grid.SetComboMultiColumn(DataObject.GetFieldInfo(GetGARRERIA.ASSET_CARD_SUPPLY_USER_ID), DataObject.DataSet.Tables[GetTableName.SUPPLY_SIGN], GetGARRERIA.FDEMPLOYMENT_ID, GetGARRERIA.FDCOL_78, ComboComType.NameOnly, true);
                 grid.SetTextColumn(DataObject.GetFieldInfo(GetGARRERIA.KDNO), false, false);
                 grid.SetTextColumn(DataObject.GetFieldInfo(GetGARRERIA.ASSET_CARD_SUPPLY_USER_NAME), true, true);
                 grid.SetTextColumn(DataObject.GetFieldInfo(GetGARRERIA.ASSET_CARD_SUPPLY_USER_CODE), true, true);
                 grid.SetComboMultiColumn(DataObject.GetFieldInfo(GetGARRERIA.NAME_MANAGEMENT_COMPANY), DataObject.DataSet.Tables[GetTableName.SUPPLIER],
-                                GetGARRERIA.FDNAME, GetGARRERIA.FDNAME, ComboComType.TextValue, false);
-                grid.SetComboMultiColumn(DataObject.GetFieldInfo(GetGARRERIA.START_LIFT_ID), DataObject.DataSet.Tables[GetTableName.SUPPLY_SIGN], GetGARRERIA.FDEMPLOYMENT_ID, GetGARRERIA.FDCOL_78, ComboComType.TextValue, true);
+                                GetGARRERIA.FDNAME, GetGARRERIA.FDNAME, ComboComType.NameOnly, false);
+                grid.SetComboMultiColumn(DataObject.GetFieldInfo(GetGARRERIA.START_LIFT_ID), DataObject.DataSet.Tables[GetTableName.SUPPLY_SIGN], GetGARRERIA.FDEMPLOYMENT_ID, GetGARRERIA.FDCOL_78, ComboComType.NameOnly, true);
                 grid.SetTextColumn(DataObject.GetFieldInfo(GetGARRERIA.NUM_IS_DAY), true, true);
                 grid.SetTextColumn(DataObject.GetFieldInfo(GetGARRERIA.START_LIFT_NAME), true, true);
                 grid.SetTextColumn(DataObject.GetFieldInfo(GetGARRERIA.START_LIFT_CODE), true, true);

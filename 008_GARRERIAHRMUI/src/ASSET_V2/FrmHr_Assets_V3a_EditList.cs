@@ -60,21 +60,21 @@ namespace GARRERIA.HRMUI.ASSET_V2
 			this.grid.SetTextColumn(this.DataObject.GetFieldInfo("department_name"), false, false);
 			// The lookup columns read their value lists from tables in the DataObject's DataSet,
 			// looked up by name. Each of those tables must already be loaded when BindGrid runs.
-			this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("asset_card_status_code"), this.DataObject.DataSet.Tables["Tbl_Asset_Card_Status"], "asset_card_status_name", "asset_card_status_code", ComboComType.Top_Left, false);
-			this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("asset_categories_code"), this.DataObject.DataSet.Tables["Tbl_Asset_Store"], "asset_store_name", "asset_store_code", ComboComType.Top_Left, false);
+			this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("asset_card_status_code"), this.DataObject.DataSet.Tables["Tbl_Asset_Card_Status"], "asset_card_status_name", "asset_card_status_code", ComboComType.NameOnly, false);
+			this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("asset_categories_code"), this.DataObject.DataSet.Tables["Tbl_Asset_Store"], "asset_store_name", "asset_store_code", ComboComType.NameOnly, false);
 			this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("asset_convert_id_code"), Asset_Convert_Id.Get_Asset_Convert_Id(GARRERIAMain), false);
 			this.grid.SetTextColumn(this.DataObject.GetFieldInfo("hr_assets_location"), false, false);
 			this.grid.SetTextColumn(this.DataObject.GetFieldInfo("hr_assets_name"), false, false);
 			this.grid.SetTextColumn(this.DataObject.GetFieldInfo("hr_assets_desc"), false, false);
 			this.grid.SetTextColumn(this.DataObject.GetFieldInfo("order_number"), false, false);
 			this.grid.SetDateColumn(this.DataObject.GetFieldInfo("assets_from_date"), "", "");
-			this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("department_level_code"), this.DataObject.DataSet.Tables["Garreria_Department_Level"], "department_level_name", "department_level_code", ComboComType.Auto, false);
+			this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("department_level_code"), this.DataObject.DataSet.Tables["Garreria_Department_Level"], "department_level_name", "department_level_code", ComboComType.NameOnly, false);
 			this.grid.SetNumberColumn(this.DataObject.GetFieldInfo("depreat_monthold"), 0);
 			this.grid.SetTextColumn(this.DataObject.GetFieldInfo("import_behind_number"), false, false);
 			this.grid.SetTextColumn(this.DataObject.GetFieldInfo("import_order_number"), false, false);
 			this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("management_status_code"), Asset_Card_Status.Get_Asset_Card_Status(GARRERIAMain), false);
-			this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("import_currency_code"), this.DataObject.DataSet.Tables["Tbl_Currency"], "currency_name", "currency_code", ComboComType.Top_Left, false);
-			this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("account_code"), this.DataObject.DataSet.Tables["Tbl_Accounting_Account"], "account_name", "account_code", ComboComType.Top_Left, false);
+			this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("import_currency_code"), this.DataObject.DataSet.Tables["Tbl_Currency"], "currency_name", "currency_code", ComboComType.NameOnly, false);
+			this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("account_code"), this.DataObject.DataSet.Tables["Tbl_Accounting_Account"], "account_name", "account_code", ComboComType.NameOnly, false);
 			this.grid.SetTextColumn(this.DataObject.GetFieldInfo("import_order_desc"), false, false);
 			this.grid.SetTextColumn(this.DataObject.GetFieldInfo("import_order_name"), false, false);
 			this.grid.SetTextColumn(this.DataObject.GetFieldInfo("import_supplier"), false, false);
@@ -106,13 +106,13 @@ namespace GARRERIA.HRMUI.ASSET_V2
 			this.grid.SetTextColumn(this.DataObject.GetFieldInfo("month_depreciation_qty"), false, false);
 			this.grid.SetTextColumn(this.DataObject.GetFieldInfo("is_office_property"), false, false);
 			this.grid.SetDateColumn(this.DataObject.GetFieldInfo("insurance_periodic"), "", "");
-			this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("import_exchang_currency_code"), this.DataObject.DataSet.Tables["Tbl_Asset_Store"], "asset_store_code", "asset_store_code", ComboComType.Top_Left, false);
-			this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("import_money_amount_currency_code"), this.DataObject.DataSet.Tables["Tbl_Asset_Store"], "asset_store_name", "asset_store_code", ComboComType.Top_Left, false);
+			this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("import_exchang_currency_code"), this.DataObject.DataSet.Tables["Tbl_Asset_Store"], "asset_store_code", "asset_store_code", ComboComType.NameOnly, false);
+			this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("import_money_amount_currency_code"), this.DataObject.DataSet.Tables["Tbl_Asset_Store"], "asset_store_name", "asset_store_code", ComboComType.NameOnly, false);
 			this.grid.SetTextColumn(this.DataObject.GetFieldInfo("import_description"), false, false);
 			this.grid.SetTextColumn(this.DataObject.GetFieldInfo("ballot_qty"), false, false);
 			this.grid.SetTextColumn(this.DataObject.GetFieldInfo("is_responsibility_dep"), false, false);
-			this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("decrease_reason_code"), this.DataObject.DataSet.Tables["Tbl_Asset_Store"], "asset_store_code", "asset_store_code", ComboComType.Top_Left, false);
-			this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("map_store_column_code"), this.DataObject.DataSet.Tables["Tbl_Asset_Store"], "asset_store_name", "asset_store_code", ComboComType.Top_Left, false);
+			this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("decrease_reason_code"), this.DataObject.DataSet.Tables["Tbl_Asset_Store"], "asset_store_code", "asset_store_code", ComboComType.NameOnly, false);
+			this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("map_store_column_code"), this.DataObject.DataSet.Tables["Tbl_Asset_Store"], "asset_store_name", "asset_store_code", ComboComType.NameOnly, false);
 			this.grid.SetTextColumn(this.DataObject.GetFieldInfo("cutoff_period_code"), false, false);
 			this.grid.SetTextColumn(this.DataObject.GetFieldInfo("cutoff_period_name"), false, false);
 			this.grid.SetTextColumn(this.DataObject.GetFieldInfo("hr_assets_type"), false, false);
@@ -189,10 +189,10 @@ namespace GARRERIA.HRMUI.ASSET_V2
 			// All combos and the status check list read from tables in DataObject.DataSet, so
 			// DataObject must be created before this call.
 			this.chkStatus.Set(GARRERIAMain , this.DataObject .DataSet , DataObject .TableName ,"status_display_view", "status_display_code");
-			this.cboCostType.Set(GARRERIAMain, "Tbl_Asset_Store", this.DataObject.DataSet, "asset_store_code", "asset_store_code", ComboComType.Top_Left, false);
-			this.cboAssetGroup.Set(GARRERIAMain, "Tbl_Asset_Store", this.DataObject.DataSet, "asset_store_code", "asset_store_name", ComboComType.Top_Left, false);
-			this.cboAssetType.Set(GARRERIAMain, "Tbl_Asset_Store", this.DataObject.DataSet, "asset_store_code", "asset_store_code", ComboComType.Top_Left, false);
-			this.cboAssetStatus.Set(GARRERIAMain, "Tbl_Asset_Store", this.DataObject.DataSet, "asset_store_code", "asset_store_name", ComboComType.Top_Left, false);
+			this.cboCostType.Set(GARRERIAMain, "Tbl_Asset_Store", this.DataObject.DataSet, "asset_store_code", "asset_store_code", ComboComType.NameOnly, false);
+			this.cboAssetGroup.Set(GARRERIAMain, "Tbl_Asset_Store", this.DataObject.DataSet, "asset_store_code", "asset_store_name", ComboComType.NameOnly, false);
+			this.cboAssetType.Set(GARRERIAMain, "Tbl_Asset_Store", this.DataObject.DataSet, "asset_store_code", "asset_store_code", ComboComType.NameOnly, false);
+			this.cboAssetStatus.Set(GARRERIAMain, "Tbl_Asset_Store", this.DataObject.DataSet, "asset_store_code", "asset_store_name", ComboComType.NameOnly, false);
 		}
 
 		/// <summary>

@@ -215,7 +215,7 @@ namespace GARRERIA.HRMUI.ASSET_V2
             Grid.SetLookupTextColumn(mHr_Inv_Asset_Manager.Hr_Inv_Asset_Detail.GetFieldInfo(StringTable.Get(1215864)));
             // The combo reads its rows from another table in the same DataSet, so that table must
             // already be loaded when the grid is built.
-            grid.SetComboMultiColumn(mHr_Inv_Asset_Manager.Hr_Inv_Asset_Detail.GetFieldInfo(StringTable.Get(1235100)), mHr_Inv_Asset_Manager.DataSet.Tables[StringTable.Get(155740)], StringTable.Get(1235123), StringTable.Get(1235100), ComboComType.Tags, IntConstants.Get(452820) != 0);
+            grid.SetComboMultiColumn(mHr_Inv_Asset_Manager.Hr_Inv_Asset_Detail.GetFieldInfo(StringTable.Get(1235100)), mHr_Inv_Asset_Manager.DataSet.Tables[StringTable.Get(155740)], StringTable.Get(1235123), StringTable.Get(1235100), ComboComType.NameOnly, IntConstants.Get(452820) != 0);
 
             // Binding happens only after every column is configured, so each column shows with its
             // editor type and precision from the start.

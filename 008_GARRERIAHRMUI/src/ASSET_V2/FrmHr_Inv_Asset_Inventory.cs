@@ -445,7 +445,7 @@ namespace GARRERIA.HRMUI.ASSET_V2
                 base.DataObject.DataSet.Tables["Hr_Asc_Material_Asset_Type"],
                 "GROUP_NAME",
                 "GROUP_ID",
-                ComboComType.MultiColumn,
+                ComboComType.NameOnly,
                 true);
 
 
@@ -459,14 +459,14 @@ namespace GARRERIA.HRMUI.ASSET_V2
                 base.DataObject.DataSet.Tables["Dm_Currency"],
                 "CURRENCY_ID",
                 "CURRENCY_ID",
-                ComboComType.MultiColumn,
+                ComboComType.NameOnly,
                 true);
             grid.SetComboMultiColumn(
                 base.DataObject.GetFieldInfo("CURRENCY"),
                 base.DataObject.DataSet.Tables["Dm_Currency"],
                 "CURRENCY_ID",
                 "CURRENCY_ID",
-                ComboComType.MultiColumn,
+                ComboComType.NameOnly,
                 true);
 
 

@@ -250,7 +250,7 @@ namespace GARRERIA.HRMUI.ASSET_V2
             // Hr_Rec_Gender_Id is not in FieldCollection, so GetFieldInfo is asked for a field
             // that LoadFields never adds.
             grid.SetTextColumn(GetFieldInfo(@"Hr_Rec_Gender_Id"), true, false);
-            grid.SetComboMultiColumn(GetFieldInfo(@"Hr_Inv_Asset_Group_Id"), DataSet.Tables[@"Hr_Inv_Asset_Group"], @"Hr_Inv_Asset_Group_Name", "Hr_Inv_Asset_Group_Id", ComboComType.Tree, true);
+            grid.SetComboMultiColumn(GetFieldInfo(@"Hr_Inv_Asset_Group_Id"), DataSet.Tables[@"Hr_Inv_Asset_Group"], @"Hr_Inv_Asset_Group_Name", "Hr_Inv_Asset_Group_Id", ComboComType.NameOnly, true);
             grid.SetTextColumn(GetFieldInfo(@"Hr_Inv_Asset_System_Group_Id"), true, false);
 
             grid.SetTextColumn(GetFieldInfo(@"Hr_Inv_Asset_Currency_Id"), true, false);

@@ -136,11 +136,11 @@ namespace GARRERIA.HRMUI.ASSET_V2
             grid.SetTextColumn(base.DataObject.GetFieldInfo("FSASSETCODE"), false, false);
             grid.SetDateColumn(base.DataObject.GetFieldInfo("FDTRANS_DATE"), "", "");
             grid.SetTextColumn(base.DataObject.GetFieldInfo("FSNOTE"), false, false);
-            grid.SetComboMultiColumn(base.DataObject.GetFieldInfo("FNWHID"), base.DataObject.DataSet.Tables["HR_INV_WAREHOUSE"], "HR_INV_WAREHOUSE", "FNWHID", ComboComType.OnlyDisplayName, false);
+            grid.SetComboMultiColumn(base.DataObject.GetFieldInfo("FNWHID"), base.DataObject.DataSet.Tables["HR_INV_WAREHOUSE"], "HR_INV_WAREHOUSE", "FNWHID", ComboComType.NameOnly, false);
             grid.SetLookupTextColumn(base.DataObject.GetFieldInfo("FSKEY_CHECK_ASSET"));
             grid.SetTextColumn(base.DataObject.GetFieldInfo("FSARMODELID"), false, false);
             grid.SetTextColumn(base.DataObject.GetFieldInfo("FSDKTYPE"), false, false);
-            grid.SetComboMultiColumn(base.DataObject.GetFieldInfo("FSINVUNIT"), base.DataObject.DataSet.Tables["HR_INV_UNIT"], "HR_INV_UNIT", "FSUNIT", ComboComType.OnlyDisplayCode, false);
+            grid.SetComboMultiColumn(base.DataObject.GetFieldInfo("FSINVUNIT"), base.DataObject.DataSet.Tables["HR_INV_UNIT"], "HR_INV_UNIT", "FSUNIT", ComboComType.IDOnly, false);
             grid.SetTextColumn(base.DataObject.GetFieldInfo("FSUNIT"), false, false);
             grid.SetTextColumn(base.DataObject.GetFieldInfo("FSLOT_NO"), false, false);
             grid.SetTextColumn(base.DataObject.GetFieldInfo("FND_POM"), false, false);

@@ -43,7 +43,7 @@ namespace GARRERIA.HRMUI.Building
                 GARRERIATransactionBase.GARRERIATransactionCase == GARRERIATransactionCase.Update);
             comboDepartment.Set(GARRERIAMain, Hr_Building.hr_building.EDCUSTOMER1.Name, buildingManager.DataSet,
                Hr_Building.hr_building.cusername.Name, Hr_Building.hr_building.EDCUSTOMER.Name,
-                ComboComType.Multi, GARRERIATransactionBase.GARRERIATransactionCase != GARRERIATransactionCase.View);
+                ComboComType.NameOnly, GARRERIATransactionBase.GARRERIATransactionCase != GARRERIATransactionCase.View);
             comboStatus.Set(GARRERIATransactionStatus.GetGARRERIATransactionStatusList(GARRERIAMain));
             numericBtsCount.SetDecimalPlace(GARRERIATransactionBase.DecimalQuantity);
             numericElectricCost.SetDecimalPlace(GARRERIATransactionBase.DecimalPrice);

@@ -66,7 +66,7 @@ namespace GARRERIA.HRMUI.Building
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Building_Detail._ten_tat), false, false);
             // The lookup list is read from the same DataSet; if that table is absent, the indexer
             // gives null.
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Building_Detail._element_id), DataObject.DataSet.Tables[Hr_ElementOfBuilding._tableName], Hr_ElementOfBuilding._pr_des, Hr_Building_Detail._element_id, Base.Controls.ComboComType.DropDownList, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Building_Detail._element_id), DataObject.DataSet.Tables[Hr_ElementOfBuilding._tableName], Hr_ElementOfBuilding._pr_des, Hr_Building_Detail._element_id, Base.Controls.ComboComType.NameOnly, false);
             grid.SetNumberColumn(DataObject.GetFieldInfo(Hr_Building_Detail._size_khu_vuc), 75);
 
             // Binds only after every column above has been declared.

@@ -670,9 +670,9 @@ namespace GARRERIA.HRMUI.Building
                 string[] listSqlQuery = new string[IntConstants.Get(420320)];
                 listSqlQuery[IntConstants.Get(420324)] = sql;
                 listSqlQuery[IntConstants.Get(420328)] = StringTable.Get(1160528);
-                listSqlQuery[IntConstants.Get(420332)] = GARRERIAMain.GetParameterName(StringTable.Get(1210));
+                listSqlQuery[IntConstants.Get(420332)] = GARRERIAMain.BuildParameterName(StringTable.Get(1210));
                 listSqlQuery[IntConstants.Get(420336)] = StringTable.Get(253704);
-                listSqlQuery[IntConstants.Get(420340)] = GARRERIAMain.GetParameterName(StringTable.Get(1231));
+                listSqlQuery[IntConstants.Get(420340)] = GARRERIAMain.BuildParameterName(StringTable.Get(1231));
                 sql = string.Concat(listSqlQuery);
             }
             if (this.txtHr_Building_ID.txtID.EditValue.ToString().Trim() != string.Empty)

@@ -129,7 +129,7 @@ namespace GARRERIA.HRMUI.Building
             ProviderLookup.Set(this.GARRERIAMain, providerManager.DataSet,
                                 GARRERIA.HRMBusiness.Building.Hr_Building_Provider_Field.NUMBUILD, ListType.BuildingProvider, GARRERIA.HRMBusiness.Building.Hr_Building_Provider_Tran_Type.NEW_PRO.SetEquals(TranId ));
             comboSelector2.Set(this.GARRERIAMain, TableBase.HR_BUILDING_GROUP, providerManager.DataSet
-                , null, G_HR_BUILDING_GROUP_ID, ComboComType.COMBOBOX_HR_BUILDING_GROUP, !GARRERIA.HRMBusiness.Building.Hr_Building_Provider_Tran_Type.NEW_PRO.SetEquals(TranId));
+                , null, G_HR_BUILDING_GROUP_ID, ComboComType.NameOnly, !GARRERIA.HRMBusiness.Building.Hr_Building_Provider_Tran_Type.NEW_PRO.SetEquals(TranId));
               
             comboSelector1.Set(GARRERIATransactionStatus.GetGARRERIATransactionStatusList(this.GARRERIAMain));
             // Each numeric editor takes its decimal places from a separate parameter, so changing

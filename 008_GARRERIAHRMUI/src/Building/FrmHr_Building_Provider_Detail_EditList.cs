@@ -83,7 +83,7 @@ namespace GARRERIA.HRMUI.Building
             grid.SetDateColumn(base.DataObject.GetFieldInfo("pr_day_end"), "", "");
             grid.SetCheckColumn(base.DataObject.GetFieldInfo("pr_active"));
             grid.SetTextColumn(base.DataObject.GetFieldInfo("pr_note"), false, false);
-            grid.SetComboMultiColumn(base.DataObject.GetFieldInfo("pr_bc_type"), base.DataObject.DataSet.Tables["Hr_Building_Type"], "pr_bc_type_name", "pr_bc_type", ComboComType.MultiSelect, false);
+            grid.SetComboMultiColumn(base.DataObject.GetFieldInfo("pr_bc_type"), base.DataObject.DataSet.Tables["Hr_Building_Type"], "pr_bc_type_name", "pr_bc_type", ComboComType.NameOnly, false);
             grid.SetNumberColumn(base.DataObject.GetFieldInfo("pr_exchange_rate"), 0);
             grid.SetTextColumn(base.DataObject.GetFieldInfo("pr_cd_name"), false, false);
             grid.SetTextColumn(base.DataObject.GetFieldInfo("pr_fax"), false, false);

@@ -76,9 +76,9 @@ namespace GARRERIA.HRMUI.Building
 				string[] reportPK = new string[6];
 				reportPK[0] = strSQL;
 				reportPK[1] = "HR_BUILDING_PROVIDER.ORG_ROOT_CODE LIKE ";
-				reportPK[2] = ((GARRERIAMainBase)GARRERIAMain).GetParameterName("FROM_DATE");
+				reportPK[2] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName("FROM_DATE");
 				reportPK[3] = "HR_BUILDING_PROVIDER.ORG_CODE LIKE ";
-				reportPK[4] = ((GARRERIAMainBase)GARRERIAMain).GetParameterName("TO_DATE");
+				reportPK[4] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName("TO_DATE");
 				strSQL = string.Concat(reportPK);
 			}
 			if (!string.Empty.Equals(filterText))

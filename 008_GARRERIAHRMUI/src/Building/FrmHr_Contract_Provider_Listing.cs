@@ -231,7 +231,7 @@ namespace GARRERIA.HRMUI.Building
             // DIC_ID is the stored value and DIC_CODE is the text shown. If the table name used
             // here differs from the one given in LoadData, this lookup finds no table.
             grid.SetComboCheckList(this.GetFieldInfo(Hr_Contract_ProviderEntity._ORG_ENTRY_3), DataSet.Tables[_Hr_DicEntity.TABLE_NAME],
-         _Hr_DicEntity._DIC_ID, _Hr_DicEntity._DIC_CODE, ComboComType.NotCheckAll, true);
+         _Hr_DicEntity._DIC_ID, _Hr_DicEntity._DIC_CODE, ComboComType.NameOnly, true);
             grid.SetTextColumn(this.GetFieldInfo(Hr_Contract_ProviderEntity._ACTIVE), true, false); // view grid leftalignment
             grid.SetTextColumn(this.GetFieldInfo(Hr_Contract_ProviderEntity._ID_CODE), true, false); // view grid leftalignment
             grid.SetTextColumn(this.GetFieldInfo(Hr_Contract_ProviderEntity._ID_EXPLAIN), true, false); // view grid leftalignment

@@ -44,7 +44,7 @@ namespace GARRERIA.HRMUI.Building
 	      statusCombo.Set(GARRERIAMain, HRMDictionary.GetCodename(GARRERIAConst.TableDicRelative), hr_contract_provider_manager.hr_contract_provider.DataSet,
                              GARRERIAConst.TableDicRelative,
                              SystemProperty.LanguageDefault + "_name",
-                             ComboComType.TakeColumn, GARRERIASecurity.SecurityRule(GARRERIAConst.RuleFrmHr_Contract_Provider_taxnumber) != 0);
+                             ComboComType.NameOnly, GARRERIASecurity.SecurityRule(GARRERIAConst.RuleFrmHr_Contract_Provider_taxnumber) != 0);
           //Build TextBoxTmp
          bankAccountPicker.Set(GARRERIAMain, hr_contract_provider_manager.hr_contract_provider.DataSet, GARRERIAConst.TableHr_Site, ConstColumn.NameLanguageDefault, ListType.TextBox, GARRERIASecurity.SecurityRule(GARRERIAConst.RuleFrmHr_Contract_Provider_contract_provider_taxnumber) != 0);
        

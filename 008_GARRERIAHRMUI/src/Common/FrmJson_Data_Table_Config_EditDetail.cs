@@ -64,7 +64,7 @@ namespace GARRERIA.HRMUI.Common
                 dtListTableName,
                 FHRMConst.TableName,
                 FHRMConst.Description,
-                ComboComType.HRMDIC,
+                ComboComType.NameOnly,
                 true);
         }
 

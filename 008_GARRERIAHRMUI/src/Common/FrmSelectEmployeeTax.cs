@@ -772,7 +772,7 @@ namespace GARRERIA.HRMUI.Common
                     // tree-view combo.
                     oData.PrimaryKey = keys;
 
-                    cbContractType.Set(GARRERIAMain, oData, SystemTable.Hr_Pr_Position_GetFieldName(HrPrPosition.Pr_Position_Id), SystemTable.Hr_Pr_Position_GetFieldName(HrPrPosition.Pr_Position_Name), ComboComType.TreeView, true);
+                    cbContractType.Set(GARRERIAMain, oData, SystemTable.Hr_Pr_Position_GetFieldName(HrPrPosition.Pr_Position_Id), SystemTable.Hr_Pr_Position_GetFieldName(HrPrPosition.Pr_Position_Name), ComboComType.NameOnly, true);
                     // Defaults to the first returned position.
                     cbContractType.ComboBox.EditValue = oData.Rows[0][SystemTable.Hr_Pr_Position_GetFieldName(HrPrPosition.Pr_Position_Id)].ToString();
                 }

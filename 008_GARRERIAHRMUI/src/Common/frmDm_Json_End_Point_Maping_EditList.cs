@@ -71,7 +71,7 @@ namespace GARRERIA.HRMUI.Common
             this.ftscboio_input_type.ComboBox.DataBindings.Add("EditValue", this.DataObject.DataSet, this.DataObject.TableName + "." + "io_input_type");
             this.ftschkdo_check.CheckBox.DataBindings.Add("EditValue", this.DataObject.DataSet, this.DataObject.TableName + "." + "do_check");
 
-            this.ftscboio_input_type.Set(this.GARRERIAMain, "DIC_Input_Type", this.DataObject.DataSet, "code_id", "name", Base.Controls.ComboComType.Load, false);
+            this.ftscboio_input_type.Set(this.GARRERIAMain, "DIC_Input_Type", this.DataObject.DataSet, "code_id", "name", Base.Controls.ComboComType.NameOnly, false);
             if (this._pr_key != null)
             {
                 // Rows[0] below assumes LoadDataByID returned at least one row for this key.

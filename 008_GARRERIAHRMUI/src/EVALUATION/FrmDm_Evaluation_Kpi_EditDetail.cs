@@ -110,7 +110,7 @@ namespace GARRERIA.HRMUI.EVALUATION
 
             // The method list comes from the HRMDM_EVALUATION_METHOD table in the same data set as
             // the record being edited.
-            cboEvaluationMethod.Set(this.GARRERIAMain, "LST_HRMDM_EVALUATION_METHOD", this.DataObject.DataSet, "HRMDM_EVALUATION_METHOD", "HRMDM_EVALUATION_METHOD.MethodData", ComboComType.SELECT, false, GARRERIAComboCom.GARRERIAComboComMode.ADD_MODE);
+            cboEvaluationMethod.Set(this.GARRERIAMain, "LST_HRMDM_EVALUATION_METHOD", this.DataObject.DataSet, "HRMDM_EVALUATION_METHOD", "HRMDM_EVALUATION_METHOD.MethodData", ComboComType.NameOnly, false, GARRERIAComboCom.GARRERIAComboComMode.ADD_MODE);
         }
         #endregion Set controls
 

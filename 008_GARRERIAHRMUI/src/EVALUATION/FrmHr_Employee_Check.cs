@@ -124,19 +124,19 @@ namespace GARRERIA.HRMUI.EVALUATION
             // MULTISELECT columns store several province keys in one cell, while the position
             // column below takes a single choice.
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("Hr_Employee_AreaFrom"),
-                    DataObject.DataSet.Tables["MView_Sys_ProvinceAll_Combo"], "Sys_Province_Name", "Hr_Employee_AreaFrom", GARRERIA.Base.Controls.ComboComType.MULTISELECT, IntConstants.Get(462868) != 0);
+                    DataObject.DataSet.Tables["MView_Sys_ProvinceAll_Combo"], "Sys_Province_Name", "Hr_Employee_AreaFrom", GARRERIA.Base.Controls.ComboComType.NameOnly, IntConstants.Get(462868) != 0);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("Hr_Employee_AreaLive"),
-                    DataObject.DataSet.Tables["MView_Sys_ProvinceAll_Combo"], "Sys_Province_Name", "Hr_Employee_AreaLive", GARRERIA.Base.Controls.ComboComType.MULTISELECT, IntConstants.Get(462876) != 0);
+                    DataObject.DataSet.Tables["MView_Sys_ProvinceAll_Combo"], "Sys_Province_Name", "Hr_Employee_AreaLive", GARRERIA.Base.Controls.ComboComType.NameOnly, IntConstants.Get(462876) != 0);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("Hr_Position_CreRef"),
-                    DataObject.DataSet.Tables["MView_Hr_Position_Combo"], "Hr_Title_Name", "Hr_Position_CreRef", GARRERIA.Base.Controls.ComboComType.SINGLECHOICE, IntConstants.Get(462884) != 0);
+                    DataObject.DataSet.Tables["MView_Hr_Position_Combo"], "Hr_Title_Name", "Hr_Position_CreRef", GARRERIA.Base.Controls.ComboComType.NameOnly, IntConstants.Get(462884) != 0);
             grid.SetTextColumn(DataObject.GetFieldInfo(ParentRelGridIdField), IntConstants.Get(462888) != 0, IntConstants.Get(462892) != 0);
 
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("Hr_Employee_EducationTrainLevel"),
-                    DataObject.DataSet.Tables["MView_Hr_Title_EducationTrainLevel_Combo"], "Hr_Title_Name", "Hr_Employee_EducationTrainLevel", GARRERIA.Base.Controls.ComboComType.MULTISELECT, IntConstants.Get(462900) != 0);
+                    DataObject.DataSet.Tables["MView_Hr_Title_EducationTrainLevel_Combo"], "Hr_Title_Name", "Hr_Employee_EducationTrainLevel", GARRERIA.Base.Controls.ComboComType.NameOnly, IntConstants.Get(462900) != 0);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("Hr_Employee_EducationLevel"),
-                    DataObject.DataSet.Tables["MView_Hr_Title_EducationLevel_Combo"], "Hr_Title_Name", "Hr_Employee_EducationLevel", GARRERIA.Base.Controls.ComboComType.MULTISELECT, IntConstants.Get(462908) != 0);
+                    DataObject.DataSet.Tables["MView_Hr_Title_EducationLevel_Combo"], "Hr_Title_Name", "Hr_Employee_EducationLevel", GARRERIA.Base.Controls.ComboComType.NameOnly, IntConstants.Get(462908) != 0);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("Hr_Employee_EducationLearnLevel"),
-                    DataObject.DataSet.Tables["MView_Hr_Title_EducationLearnLevel_Combo"], "Hr_Title_Name", "Hr_Employee_EducationLearnLevel", GARRERIA.Base.Controls.ComboComType.MULTISELECT, IntConstants.Get(462916) != 0);
+                    DataObject.DataSet.Tables["MView_Hr_Title_EducationLearnLevel_Combo"], "Hr_Title_Name", "Hr_Employee_EducationLearnLevel", GARRERIA.Base.Controls.ComboComType.NameOnly, IntConstants.Get(462916) != 0);
             grid.SetCheckColumn(DataObject.GetFieldInfo("Hr_Employee_Sale"));
             grid.SetCheckColumn(DataObject.GetFieldInfo("Hr_Employee_Active"));
 

@@ -158,9 +158,9 @@ namespace GARRERIA.HRMUI.EVALUATION
             int col_leght = IntConstants.Get(465040);
             grid.SetTextColumn(pHr_Employee_Qualification.GetFieldInfo("UPSER_ID"), IntConstants.Get(465044) != 0, IntConstants.Get(465048) != 0);
             grid.SetTextColumn(pHr_Employee_Qualification.GetFieldInfo("EMPLOYEE_ID"), IntConstants.Get(465052) != 0, IntConstants.Get(465056) != 0);
-            grid.SetComboMultiColumn(pHr_Employee_Qualification.GetFieldInfo("CORE_FUNCTION_ID"), pHr_Employee_Qualification.DataSet.Tables["Hr_Core_Function"], "CORE_FUNCTION_CODE", "CORE_FUNCTION_ID", ComboComType.ComboEdit, IntConstants.Get(465064) != 0);
+            grid.SetComboMultiColumn(pHr_Employee_Qualification.GetFieldInfo("CORE_FUNCTION_ID"), pHr_Employee_Qualification.DataSet.Tables["Hr_Core_Function"], "CORE_FUNCTION_CODE", "CORE_FUNCTION_ID", ComboComType.NameOnly, IntConstants.Get(465064) != 0);
             grid.SetFreeComboColumn(pHr_Employee_Qualification.GetFieldInfo("COMPETENCE_CATEGORY"), pHr_Employee_Qualification.DataSet.Tables["Hr_Competence_Category"], "COMPETENCE_CATEGORY");
-            grid.SetComboMultiColumn(pHr_Employee_Qualification.GetFieldInfo("COMPETENCY_ID"), pHr_Employee_Qualification.DataSet.Tables["Hr_Competency"], "COMPETENCY_NAME", "COMPETENCY_ID", ComboComType.ComboLookUpEdit, IntConstants.Get(465072) != 0);
+            grid.SetComboMultiColumn(pHr_Employee_Qualification.GetFieldInfo("COMPETENCY_ID"), pHr_Employee_Qualification.DataSet.Tables["Hr_Competency"], "COMPETENCY_NAME", "COMPETENCY_ID", ComboComType.NameOnly, IntConstants.Get(465072) != 0);
             grid.SetDateColumn(pHr_Employee_Qualification.GetFieldInfo("EVALUATION_DATE"), "dd/MM/yyyy", "dd/MM/yyyy");
             grid.SetDateColumn(pHr_Employee_Qualification.GetFieldInfo("UPSER_DATE"), "dd/MM/yyyy", "dd/MM/yyyy");
             grid.SetDateColumn(pHr_Employee_Qualification.GetFieldInfo("REQUIRED_DATE"), "dd/MM/yyyy", "dd/MM/yyyy");
@@ -171,9 +171,9 @@ namespace GARRERIA.HRMUI.EVALUATION
             grid.SetDateTimeColumn(this.DataObject.GetFieldInfo("APPROVAL_TIME"), "dd/MM/yyyy HH:mm");
             grid.SetDateTimeColumn(this.DataObject.GetFieldInfo("ASSESSMENT_TIME"), "dd/MM/yyyy HH:mm");
 
-            grid.SetComboMultiColumn(pHr_Employee_Qualification.GetFieldInfo("COMPETENCE_CATEGORY_1"), pHr_Employee_Qualification.DataSet.Tables["Hr_Competency_Category"], "COMPETENCY_CATEGORY_NAME", "COMPETENCE_CATEGORY_1", ComboComType.ComboEdit, IntConstants.Get(465080) != 0);
-            grid.SetComboMultiColumn(pHr_Employee_Qualification.GetFieldInfo("HCM_QUALIFICATION"), pHr_Employee_Qualification.DataSet.Tables["Hr_qualification_type"], "QUALIFICATION_TYPE_CODE", "HCM_QUALIFICATION", ComboComType.ComboEdit, IntConstants.Get(465088) != 0);
-            grid.SetComboMultiColumn(pHr_Employee_Qualification.GetFieldInfo("HCM_QUALIFICATION_TYPE"), pHr_Employee_Qualification.DataSet.Tables["Hr_qualification"], "QUALIFICATION_CODE", "HCM_QUALIFICATION_TYPE", ComboComType.ComboEdit, IntConstants.Get(465096) != 0);
+            grid.SetComboMultiColumn(pHr_Employee_Qualification.GetFieldInfo("COMPETENCE_CATEGORY_1"), pHr_Employee_Qualification.DataSet.Tables["Hr_Competency_Category"], "COMPETENCY_CATEGORY_NAME", "COMPETENCE_CATEGORY_1", ComboComType.NameOnly, IntConstants.Get(465080) != 0);
+            grid.SetComboMultiColumn(pHr_Employee_Qualification.GetFieldInfo("HCM_QUALIFICATION"), pHr_Employee_Qualification.DataSet.Tables["Hr_qualification_type"], "QUALIFICATION_TYPE_CODE", "HCM_QUALIFICATION", ComboComType.NameOnly, IntConstants.Get(465088) != 0);
+            grid.SetComboMultiColumn(pHr_Employee_Qualification.GetFieldInfo("HCM_QUALIFICATION_TYPE"), pHr_Employee_Qualification.DataSet.Tables["Hr_qualification"], "QUALIFICATION_CODE", "HCM_QUALIFICATION_TYPE", ComboComType.NameOnly, IntConstants.Get(465096) != 0);
 
             grid.SetTextColumn(pHr_Employee_Qualification.GetFieldInfo("CHANGE_REASON"), IntConstants.Get(465100) != 0, IntConstants.Get(465104) != 0);
             grid.SetTextColumn(pHr_Employee_Qualification.GetFieldInfo("SUGGEST_ACTION"), IntConstants.Get(465108) != 0, IntConstants.Get(465112) != 0);
@@ -190,9 +190,9 @@ namespace GARRERIA.HRMUI.EVALUATION
 
             // The requester and approver columns both look up the HR_EMPLOYEE table, showing
             // FULL_NAME while storing EMPLOYEE_ID.
-            grid.SetComboMultiColumn(pHr_Employee_Qualification.GetFieldInfo("REQUIRED_ID"), pHr_Employee_Qualification.DataSet.Tables["HR_EMPLOYEE"], "FULL_NAME", "EMPLOYEE_ID", ComboComType.ComboEdit,
+            grid.SetComboMultiColumn(pHr_Employee_Qualification.GetFieldInfo("REQUIRED_ID"), pHr_Employee_Qualification.DataSet.Tables["HR_EMPLOYEE"], "FULL_NAME", "EMPLOYEE_ID", ComboComType.NameOnly,
                 IntConstants.Get(465128) != 0);
-            grid.SetComboMultiColumn(pHr_Employee_Qualification.GetFieldInfo("APPROVAL_ID"), pHr_Employee_Qualification.DataSet.Tables["HR_EMPLOYEE"], "FULL_NAME", "EMPLOYEE_ID", ComboComType.ComboEdit,
+            grid.SetComboMultiColumn(pHr_Employee_Qualification.GetFieldInfo("APPROVAL_ID"), pHr_Employee_Qualification.DataSet.Tables["HR_EMPLOYEE"], "FULL_NAME", "EMPLOYEE_ID", ComboComType.NameOnly,
                 IntConstants.Get(465136) != 0);
 
             grid.SetCheckColumn(pHr_Employee_Qualification.GetFieldInfo("ACTIVE_STATUS"));

@@ -92,11 +92,11 @@ namespace GARRERIA.HRMUI.EVALUATION
             try
             {
                 string[] valuesFind = new string[] { ""
-                    , mftsMain.BuildParamName("Start_date")
+                    , mftsMain.BuildParameterName("Start_date")
                     , ""
-                    , mftsMain.BuildParamName(GlobalEnum.gcLOCK_TYPE_ID)
+                    , mftsMain.BuildParameterName(GlobalEnum.gcLOCK_TYPE_ID)
                     , ""
-                    , mftsMain.BuildParamName(GlobalEnum.gcORGANIZATION_ID)
+                    , mftsMain.BuildParameterName(GlobalEnum.gcORGANIZATION_ID)
                 };
                 string sSql = string.Concat(valuesFind);
                 DbCommand cmd = mftsMain.DbMain.GetSqlStringCommand(sSql);

@@ -95,7 +95,7 @@ pHr_Position_Kpi = (GARRERIA.HRMBusiness.EVALUATION.Hr_Position_Kpi)DataObject;
 }
 public override void SetControls()
 {
-CboHr_Position_Kpi_Position_Id.Set(GARRERIAMain,"Hr_Position",DataObject.DataSet,"Id","Description",GARRERIA.Base.Controls.ComboComType.ListAndID,false);
+CboHr_Position_Kpi_Position_Id.Set(GARRERIAMain,"Hr_Position",DataObject.DataSet,"Id","Description",GARRERIA.Base.Controls.ComboComType.IDOnly,false);
 }
 public override void BindGrid()
 {

@@ -99,10 +99,10 @@ namespace GARRERIA.HRMUI.HR
 			// with no match the combo falls back to the whole employee table.
 			if (o_dataRow.Count() > 0)
 			{
-				grid.SetComboMultiColumn(DataObject.GetFieldInfo(Dm_Employee_Reward.Field.Employee_Id), o_dataRow.CopyToDataTable(), "Name", "Employee_Id", ComboComType.desktop, isMultiSelect: false);
+				grid.SetComboMultiColumn(DataObject.GetFieldInfo(Dm_Employee_Reward.Field.Employee_Id), o_dataRow.CopyToDataTable(), "Name", "Employee_Id", ComboComType.NameOnly, isMultiSelect: false);
 			}
 			else
-				grid.SetComboMultiColumn(DataObject.GetFieldInfo(Dm_Employee_Reward.Field.Employee_Id), DataObject.DataSet.Tables["Dm_Employee"], "Name", "Employee_Id", ComboComType.desktop, isMultiSelect: false);
+				grid.SetComboMultiColumn(DataObject.GetFieldInfo(Dm_Employee_Reward.Field.Employee_Id), DataObject.DataSet.Tables["Dm_Employee"], "Name", "Employee_Id", ComboComType.NameOnly, isMultiSelect: false);
 
 		}
 

@@ -77,7 +77,7 @@ namespace GARRERIA.HRMUI.HR
             grid.SetTextColumn(DataObject.GetFieldInfo(Lookups.StringLookup.Get(4761)), Lookups.IntLookup.ReadInt(478136) != 0, Lookups.IntLookup.ReadInt(478140) != 0);
             // The combo draws its choices from another table in the same data set, so that table
             // must already be loaded when the grid binds.
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Lookups.StringLookup.Get(396424)), DataObject.DataSet.Tables[Lookups.StringLookup.Get(145889)], Lookups.StringLookup.Get(396455), Lookups.StringLookup.Get(396424), ComboComType.Both, Lookups.IntLookup.ReadInt(478148) != 0);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Lookups.StringLookup.Get(396424)), DataObject.DataSet.Tables[Lookups.StringLookup.Get(145889)], Lookups.StringLookup.Get(396455), Lookups.StringLookup.Get(396424), ComboComType.NameOnly, Lookups.IntLookup.ReadInt(478148) != 0);
             grid.SetTextColumn(DataObject.GetFieldInfo(Lookups.StringLookup.Get(396455)), Lookups.IntLookup.ReadInt(478152) != 0, Lookups.IntLookup.ReadInt(478156) != 0);
             grid.SetTextColumn(DataObject.GetFieldInfo(Lookups.StringLookup.Get(396537)), Lookups.IntLookup.ReadInt(478160) != 0, Lookups.IntLookup.ReadInt(478164) != 0);
 

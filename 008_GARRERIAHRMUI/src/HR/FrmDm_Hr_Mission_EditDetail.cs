@@ -102,7 +102,7 @@ namespace GARRERIA.HRMUI.HR
             // value.
             ccFinance_Project__c_Code__c.Set(GARRERIAMain, FinanceProject_Code_Question(), DataObject.DataSet,
                 Dm_Hr_Mission.DefineField.Finance_Project__c, Dm_Hr_Mission.DefineField.Finance_Project__c, 
-                ComboComType.ComboComCodeName, PublicConstants.StudioMode);
+                ComboComType.IDName, PublicConstants.StudioMode);
             // The group popup lists codes and names from Dm_Hr_Mission_Group, and the pick is
             // stored in this record's group field.
             ctlGroup.Set(GARRERIAMain, DataObject.DataSet, Dm_Hr_Mission.DefineField.Hr_Ben__Group__c,

@@ -67,7 +67,7 @@ namespace GARRERIA.HRMUI.HR
         /// </summary>
         public override void SetControls()
         {
-            txtJob_Group_ID.Set(GARRERIAMain, Variable.HRMTableName.Dm_Job_Group, DataObject.DataSet, Variable.HRMViewName.VHRM_Dm_Job_Group, "Job_Group_ID", ComboComType.ComboEdit, (mFlagNew));
+            txtJob_Group_ID.Set(GARRERIAMain, Variable.HRMTableName.Dm_Job_Group, DataObject.DataSet, Variable.HRMViewName.VHRM_Dm_Job_Group, "Job_Group_ID", ComboComType.NameOnly, (mFlagNew));
 
             txtDm_Job_Description_ID.Set(GARRERIAMain, DataObject.DataSet, Variable.HRMViewName.VHRM_Dm_Job_Description, ListType.ListNormal, mFlagNew);
 

@@ -76,8 +76,8 @@ namespace GARRERIA.HRMUI.HR
                 // Both combos take their rows from tables in the form's own DataSet, showing
                 // Discription and storing the code. Dm_Job_Description and Dm_Job_Rank must be
                 // present there before binding.
-                grid.SetComboMultiColumn(DataObject.GetFieldInfo("JobDesCode"), DataObject.DataSet.Tables["Dm_Job_Description"], "Discription", "JobDesCode", ComboComType.Inside, 1 == 1);
-                grid.SetComboMultiColumn(DataObject.GetFieldInfo("JobRankCode"), DataObject.DataSet.Tables["Dm_Job_Rank"], "Discription", "JobRankCode",ComboComType.Inside, 1 == 1);
+                grid.SetComboMultiColumn(DataObject.GetFieldInfo("JobDesCode"), DataObject.DataSet.Tables["Dm_Job_Description"], "Discription", "JobDesCode", ComboComType.NameOnly, 1 == 1);
+                grid.SetComboMultiColumn(DataObject.GetFieldInfo("JobRankCode"), DataObject.DataSet.Tables["Dm_Job_Rank"], "Discription", "JobRankCode",ComboComType.NameOnly, 1 == 1);
             }
             else
             {

@@ -82,8 +82,8 @@ namespace GARRERIA.HRMUI.HR
             this.grid.SetNumberColumn(this.DataObject.GetFieldInfo(Dm_Hr_Leave_Reason.COL_MAXAMOUNT), 2);
             // Both check-list combos take their items from the Hr_List_OT_Type table, which must
             // already be in DataObject.DataSet.
-            this.grid.SetComboCheckList(this.DataObject.GetFieldInfo(Dm_Hr_Leave_Reason.COL_TYPEAPPROVAL), this.DataObject.DataSet.Tables[Hr_List_OT_Type.TABLENAME], Hr_List_OT_Type.COL_LISTOTID, Hr_List_OT_Type.COL_LISTOTNAME, GARRERIA.Base.Controls.ComboComType.ComNormal, false);
-            this.grid.SetComboCheckList(this.DataObject.GetFieldInfo(Dm_Hr_Leave_Reason.COL_HOLIDAYSYSNAME), this.DataObject.DataSet.Tables[Hr_List_OT_Type.TABLENAME], Hr_List_OT_Type.COL_LISTOTID, Hr_List_OT_Type.COL_LISTOTNAME, GARRERIA.Base.Controls.ComboComType.ComNormal, false);
+            this.grid.SetComboCheckList(this.DataObject.GetFieldInfo(Dm_Hr_Leave_Reason.COL_TYPEAPPROVAL), this.DataObject.DataSet.Tables[Hr_List_OT_Type.TABLENAME], Hr_List_OT_Type.COL_LISTOTID, Hr_List_OT_Type.COL_LISTOTNAME, GARRERIA.Base.Controls.ComboComType.NameOnly, false);
+            this.grid.SetComboCheckList(this.DataObject.GetFieldInfo(Dm_Hr_Leave_Reason.COL_HOLIDAYSYSNAME), this.DataObject.DataSet.Tables[Hr_List_OT_Type.TABLENAME], Hr_List_OT_Type.COL_LISTOTID, Hr_List_OT_Type.COL_LISTOTNAME, GARRERIA.Base.Controls.ComboComType.NameOnly, false);
             grid.SetNumberColumn(this.DataObject.GetFieldInfo(Dm_Hr_Leave_Reason.COL_REGLAR), 2);
             grid.SetNumberColumn(this.DataObject.GetFieldInfo(Dm_Hr_Leave_Reason.COL_OVERTIME), 2);
             grid.SetNumberColumn(this.DataObject.GetFieldInfo(Dm_Hr_Leave_Reason.COL_OVERTIMEHOLIDAY), 2);

@@ -45,7 +45,7 @@ namespace GARRERIA.HRMUI.HR
             // The list for this column comes from a table named "cboleave" in the same DataSet.
             // Tables[name] returns null when no table has that name, so that table must be in the
             // data set before this runs.
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Cboleave"), DataObject.DataSet.Tables["cboleave"], "ordby", "Cboleave", GARRERIA.Base.Controls.ComboComType.CheckCombo, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Cboleave"), DataObject.DataSet.Tables["cboleave"], "ordby", "Cboleave", GARRERIA.Base.Controls.ComboComType.NameOnly, false);
             grid.SetTextColumn(DataObject.GetFieldInfo("RendomValue"), false, false);
             grid.SetTextColumn(DataObject.GetFieldInfo("Remind"), false, false);
 

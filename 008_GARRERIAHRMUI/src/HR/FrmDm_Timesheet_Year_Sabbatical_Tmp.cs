@@ -173,7 +173,7 @@ namespace GARRERIA.HRMUI.HR
             grid.SetTextColumn(DataObject.GetFieldInfo("552277"), true, false);
             grid.SetTextColumn(DataObject.GetFieldInfo("200098"), true, false);
             grid.SetTextColumn(DataObject.GetFieldInfo("PARENTID"), true, false);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("SENIORITY_TYPE"), DataObject.DataSet.Tables["Dm_Seniority_Type"], "SENIORITY_TYPE_NAME", "SENIORITY_TYPE", ComboComType.ColIDCode, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("SENIORITY_TYPE"), DataObject.DataSet.Tables["Dm_Seniority_Type"], "SENIORITY_TYPE_NAME", "SENIORITY_TYPE", ComboComType.IDOnly, true);
             grid.SetTextColumn(DataObject.GetFieldInfo("300950"), true, false);
             grid.SetTextColumn(DataObject.GetFieldInfo("724299"), true, false);
 

@@ -187,7 +187,7 @@ namespace GARRERIA.HRMUI.HR
             grid.SetTextColumn(DataObject.GetFieldInfo("Chart_ID"), Convert.ToInt32("1") == 1, Convert.ToInt32("0") == 1);
             // Position_Id is shown as a multi-column combo, so the DM_JOB table must already be
             // present in the loaded DataSet.
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Position_Id"), DataObject.DataSet.Tables["DM_JOB"], "Job_Code", "Position_Id", ComboComType.ComboComCustomType, Convert.ToInt32("0") == 1);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Position_Id"), DataObject.DataSet.Tables["DM_JOB"], "Job_Code", "Position_Id", ComboComType.NameOnly, Convert.ToInt32("0") == 1);
             grid.SetNumberColumn(DataObject.GetFieldInfo("Growth_Regular_Before"), wnumber_qty);
             grid.SetNumberColumn(DataObject.GetFieldInfo("Growth_Regular_Qty"), wnumber_qty);
             grid.SetNumberColumn(DataObject.GetFieldInfo("Growth_Regular_After"), wnumber_qty);

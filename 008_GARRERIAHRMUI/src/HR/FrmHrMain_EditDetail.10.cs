@@ -58,16 +58,16 @@ namespace GARRERIA.HRMUI.HR
                 PositionGrid.SetTextColumn(employeeMain.Hr_Position.GetFieldInfo("HrApRetrmRsnRmk"), true, true);
                 // Combo columns read their item lists from sibling tables in the same DataSet, so
                 // those tables must be present after LoadData or the lookups have nothing to show.
-                PositionGrid.SetComboMultiColumn(employeeMain.Hr_Position.GetFieldInfo("HrApFoceCreaCd"), employeeMain.Hr_Position.DataSet.Tables["HrCreaFoce"], "FoceID", "HrApFoceCreaCd", ComboComType.Cross, false);
-                PositionGrid.SetComboMultiColumn(employeeMain.Hr_Position.GetFieldInfo("HrApApvHomGetCd"), employeeMain.Hr_Position.DataSet.Tables["HrCreaGetLavHom"], "HomID", "HrApApvHomGetCd", ComboComType.Cross, false);
+                PositionGrid.SetComboMultiColumn(employeeMain.Hr_Position.GetFieldInfo("HrApFoceCreaCd"), employeeMain.Hr_Position.DataSet.Tables["HrCreaFoce"], "FoceID", "HrApFoceCreaCd", ComboComType.NameOnly, false);
+                PositionGrid.SetComboMultiColumn(employeeMain.Hr_Position.GetFieldInfo("HrApApvHomGetCd"), employeeMain.Hr_Position.DataSet.Tables["HrCreaGetLavHom"], "HomID", "HrApApvHomGetCd", ComboComType.NameOnly, false);
                 PositionGrid.SetDateColumn(employeeMain.Hr_Position.GetFieldInfo("HrApCretnYmd"));
                 PositionGrid.SetDateColumn(employeeMain.Hr_Position.GetFieldInfo("HrApModYmd"));
                 PositionGrid.SetCheckColumn(employeeMain.Hr_Position.GetFieldInfo("HrApLayoffF"));
                 PositionGrid.SetFreeComboColumn(employeeMain.Hr_Position.GetFieldInfo("HrApRetrmPkCd"), employeeMain.Hr_Position.DataSet.Tables["HrCreaRetPK"], "HrApRetrmPkCd");    
                 // Here the display and value fields differ, HrPoNa shown and HrPoCd stored, unlike
                 // the neighbouring combos that use the column's own field as value.
-                PositionGrid.SetComboMultiColumn(employeeMain.Hr_Position.GetFieldInfo("HrApIfGradeCd"),employeeMain.Hr_Position.DataSet.Tables["I_Grade"],"HrPoNa","HrPoCd", ComboComType.Cross, false);
-                PositionGrid.SetComboMultiColumn(employeeMain.Hr_Position.GetFieldInfo("HrApIfEpGrp"), employeeMain.Hr_Position.DataSet.Tables["I_EMP_GROUP"], "EMP_GROUP_CD", "HrApIfEpGrp", ComboComType.Cross, false);
+                PositionGrid.SetComboMultiColumn(employeeMain.Hr_Position.GetFieldInfo("HrApIfGradeCd"),employeeMain.Hr_Position.DataSet.Tables["I_Grade"],"HrPoNa","HrPoCd", ComboComType.NameOnly, false);
+                PositionGrid.SetComboMultiColumn(employeeMain.Hr_Position.GetFieldInfo("HrApIfEpGrp"), employeeMain.Hr_Position.DataSet.Tables["I_EMP_GROUP"], "EMP_GROUP_CD", "HrApIfEpGrp", ComboComType.NameOnly, false);
                 PositionGrid.SetTextColumn(employeeMain.Hr_Position.GetFieldInfo("EMPLOYEE_NM_D"),true,true);
                 PositionGrid.SetTextColumn(employeeMain.Hr_Position.GetFieldInfo("EMPLOYEE_NM_E"), true , true);
                 PositionGrid.SetTextColumn(employeeMain.Hr_Position.GetFieldInfo("PersonalID"),true,true);

@@ -39,7 +39,7 @@ namespace GARRERIA.HRMUI.HR
                 // Columns are configured on the created grid before BindData, so their editors and
                 // formats apply when the rows are bound.
                 StatusGrid.CreateGrid(employeeMain.Hr_Status.DataSet, employeeMain.Hr_Status.DataTable, employeeMain.Hr_Status.TableName);
-                StatusGrid.SetComboMultiColumn(employeeMain.Hr_Status.GetFieldInfo("Status_Id"), employeeMain.Hr_Status.DataSet.Tables[Lookups.StringLookup.Get(25844)], Lookups.StringLookup.Get(25881), "Status_Id", ComboComType.Position, true);
+                StatusGrid.SetComboMultiColumn(employeeMain.Hr_Status.GetFieldInfo("Status_Id"), employeeMain.Hr_Status.DataSet.Tables[Lookups.StringLookup.Get(25844)], Lookups.StringLookup.Get(25881), "Status_Id", ComboComType.NameOnly, true);
                 StatusGrid.SetDateColumn(employeeMain.Hr_Status.GetFieldInfo("BirthDay"), "", "");
                 StatusGrid.SetTextColumn(employeeMain.Hr_Status.GetFieldInfo("Biography"), false, false);
                 StatusGrid.SetCheckColumn(employeeMain.Hr_Status.GetFieldInfo("Working"));

@@ -193,9 +193,9 @@ namespace GARRERIA.HRMUI.HR
             {
                 // Each combo is bound to its lookup table in DataObject.DataSet before any value
                 // is set, so the IDs assigned below have a list to match against.
-                FirstFilterCombo.Set(GARRERIAMain, "GARRERIA.HRMBusiness.HR.Dm_Country_Province", DataObject.DataSet, "Province_ID", "Province_Name", ComboComType.Table, false);
-                FirstComboCom.Set(GARRERIAMain, "GARRERIA.HRMBusiness.HR.Dm_Country_District", DataObject.DataSet, "District_ID", "District_Name", ComboComType.Table, false);
-                cascadeCombo.Set(GARRERIAMain, "GARRERIA.HRMBusiness.HR.Dm_Country_WardVillage", DataObject.DataSet, "WardVillage_ID", "WardVillage_Name", ComboComType.Table, false);
+                FirstFilterCombo.Set(GARRERIAMain, "GARRERIA.HRMBusiness.HR.Dm_Country_Province", DataObject.DataSet, "Province_ID", "Province_Name", ComboComType.NameOnly, false);
+                FirstComboCom.Set(GARRERIAMain, "GARRERIA.HRMBusiness.HR.Dm_Country_District", DataObject.DataSet, "District_ID", "District_Name", ComboComType.NameOnly, false);
+                cascadeCombo.Set(GARRERIAMain, "GARRERIA.HRMBusiness.HR.Dm_Country_WardVillage", DataObject.DataSet, "WardVillage_ID", "WardVillage_Name", ComboComType.NameOnly, false);
                 // Rows.Find looks up by the primary key of the ward/village table, so the stored
                 // value must be a ward ID; when no row matches, the three combos keep whatever
                 // value they already held.
@@ -219,9 +219,9 @@ namespace GARRERIA.HRMUI.HR
         {
             try
             {
-                SecondFilterCombo.Set(GARRERIAMain, "GARRERIA.HRMBusiness.HR.Dm_Country_Province", DataObject.DataSet, "Province_ID", "Province_Name", ComboComType.Table, false);
-                SecondComboCom.Set(GARRERIAMain, "GARRERIA.HRMBusiness.HR.Dm_Country_District", DataObject.DataSet, "District_ID", "District_Name", ComboComType.Table, false);
-                ThirdComboCom.Set(GARRERIAMain, "GARRERIA.HRMBusiness.HR.Dm_Country_WardVillage", DataObject.DataSet, "WardVillage_ID", "WardVillage_Name", ComboComType.Table, false);
+                SecondFilterCombo.Set(GARRERIAMain, "GARRERIA.HRMBusiness.HR.Dm_Country_Province", DataObject.DataSet, "Province_ID", "Province_Name", ComboComType.NameOnly, false);
+                SecondComboCom.Set(GARRERIAMain, "GARRERIA.HRMBusiness.HR.Dm_Country_District", DataObject.DataSet, "District_ID", "District_Name", ComboComType.NameOnly, false);
+                ThirdComboCom.Set(GARRERIAMain, "GARRERIA.HRMBusiness.HR.Dm_Country_WardVillage", DataObject.DataSet, "WardVillage_ID", "WardVillage_Name", ComboComType.NameOnly, false);
                 DataRow dtCountry = DataObject.DataSet.Tables["GARRERIA.HRMBusiness.HR.Dm_Country_WardVillage"].Rows.Find(mirrorEmployeeLookup.EditValue.ToString());
                 if (dtCountry != null)
                 {
@@ -279,7 +279,7 @@ namespace GARRERIA.HRMUI.HR
                                         DataObject.DataSet,
                                         "WardVillage_ID",
                                         "WardVillage_Name",
-                                        ComboComType.Table, true);
+                                        ComboComType.NameOnly, true);
             }
             catch (GARRERIAException ex)
             {

@@ -26,7 +26,7 @@ namespace GARRERIA.HRMUI.HR
                 // null selection throws a NullReferenceException here, which the GARRERIAException
                 // handler does not catch.
                 this.ReplaceFilteredTable(set, accountCode, groupName2, yNCode + ((obj2 != null) ? obj2.ToString() : null) + "Value", this.filterCombo.ComboBox.EditValue.ToString());
-                this.listCombo.Set(base.GARRERIAMain, "2.1.01.13.00", this.DataObject.DataSet, "HR142", "HR142", GARRERIA.Base.Controls.ComboComType.EPNBT, true);
+                this.listCombo.Set(base.GARRERIAMain, "2.1.01.13.00", this.DataObject.DataSet, "HR142", "HR142", GARRERIA.Base.Controls.ComboComType.NameOnly, true);
             }
             catch (GARRERIA.Base.Systems.GARRERIAException exception)
             {

@@ -443,7 +443,7 @@ namespace GARRERIA.HRMUI.HR
             ReplaceFilteredTable(dataset, table_mapping_name, tablename, nameid_sql, FirstComboCom.ComboBox.EditValue.ToString());
 
             cascadeCombo.Set(GARRERIAMain, PARAM.HR_OP_DEP_UNIT,
-              DataObject.DataSet, GARRERIA.HRMBusiness.Name.TableName.Hr_Department_Unit, GARRERIA.HRMBusiness.Name.TableName.Hr_Department_Unit, ComboComType.Name, true);
+              DataObject.DataSet, GARRERIA.HRMBusiness.Name.TableName.Hr_Department_Unit, GARRERIA.HRMBusiness.Name.TableName.Hr_Department_Unit, ComboComType.NameOnly, true);
         }
     }
 }

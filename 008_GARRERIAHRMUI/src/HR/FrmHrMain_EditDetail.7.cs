@@ -45,7 +45,7 @@ namespace GARRERIA.HRMUI.HR
                 this.DataObject.DataSet, 
                 Lookups.StringLookup.Get(189212), 
                 Lookups.StringLookup.Get(189185), 
-                ComboComType.ComboBoxEditRepositoryItemComboBox, 
+                ComboComType.NameOnly, 
                 true);
         }
 
@@ -69,7 +69,7 @@ namespace GARRERIA.HRMUI.HR
                 this.DataObject.DataSet, 
                 Lookups.StringLookup.Get(189212), 
                 Lookups.StringLookup.Get(189185), 
-                ComboComType.ComboBoxEditRepositoryItemComboBox, 
+                ComboComType.NameOnly, 
                 true);
         }
 
@@ -97,7 +97,7 @@ namespace GARRERIA.HRMUI.HR
                 this.DataObject.DataSet, 
                 Lookups.StringLookup.Get(189320), 
                 Lookups.StringLookup.Get(189293), 
-                ComboComType.ComboBoxEditRepositoryItemComboBox, 
+                ComboComType.NameOnly, 
                 true);
         }
 

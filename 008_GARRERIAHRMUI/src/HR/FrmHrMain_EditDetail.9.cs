@@ -38,8 +38,8 @@ namespace GARRERIA.HRMUI.HR
             ContractGrid.SetDateColumn(employeeMain.Hr_Contract.GetFieldInfo("APPROVE_DATE"), "", "");
             // Both combo lookups read their rows from tables inside the contract DataSet, so those
             // tables must already be loaded by LoadData.
-            ContractGrid.SetComboMultiColumn(employeeMain.Hr_Contract.GetFieldInfo("CONTRACT_TYPE_ID"), employeeMain.Hr_Contract.DataSet.Tables["HR_CONTRACT_TYPE"], "CONTRACT_TYPE_ID", "CONTRACT_TYPE_ID", ComboComType.MultiColumn, false);
-            ContractGrid.SetComboMultiColumn(employeeMain.Hr_Contract.GetFieldInfo("HR_CONTRACT_STATUS_ID"), employeeMain.Hr_Contract.DataSet.Tables["HR_CONTRACT_STATUS"], "HR_CONTRACT_STATUS_ID", "HR_CONTRACT_STATUS_ID", ComboComType.MultiColumn, false);
+            ContractGrid.SetComboMultiColumn(employeeMain.Hr_Contract.GetFieldInfo("CONTRACT_TYPE_ID"), employeeMain.Hr_Contract.DataSet.Tables["HR_CONTRACT_TYPE"], "CONTRACT_TYPE_ID", "CONTRACT_TYPE_ID", ComboComType.NameOnly, false);
+            ContractGrid.SetComboMultiColumn(employeeMain.Hr_Contract.GetFieldInfo("HR_CONTRACT_STATUS_ID"), employeeMain.Hr_Contract.DataSet.Tables["HR_CONTRACT_STATUS"], "HR_CONTRACT_STATUS_ID", "HR_CONTRACT_STATUS_ID", ComboComType.NameOnly, false);
             ContractGrid.SetDateColumn(employeeMain.Hr_Contract.GetFieldInfo("EFFECT_DATE_FROM"), "", "");
             ContractGrid.SetDateColumn(employeeMain.Hr_Contract.GetFieldInfo("EFFECT_DATE_TO"), "", "");
             ContractGrid.SetNumberColumn(employeeMain.Hr_Contract.GetFieldInfo("LENGTH_OF_CONTRACT"), false);

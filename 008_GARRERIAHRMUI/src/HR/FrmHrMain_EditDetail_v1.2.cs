@@ -43,7 +43,7 @@ namespace GARRERIA.HRMUI.HR
                     DataObject.DataSet,
                     Lookups.StringLookup.Get(25636),
                     Lookups.StringLookup.Get(25881),
-                    ComboComType.Normal,
+                    ComboComType.NameOnly,
                     true);
 
                 cmbAttachmentType.Set(
@@ -52,7 +52,7 @@ namespace GARRERIA.HRMUI.HR
                     DataObject.DataSet,
                     Lookups.StringLookup.Get(25989),
                     Lookups.StringLookup.Get(26055),
-                    ComboComType.Normal,
+                    ComboComType.NameOnly,
                     true,
                     GARRERIA.Base.Controls.GARRERIAComboCom.GARRERIAComboComMode.hrm);
                 cmbEducation.Set(Hr_Employee_Sex.GetEmployeeSexList(GARRERIAMain));
@@ -63,7 +63,7 @@ namespace GARRERIA.HRMUI.HR
                     DataObject.DataSet,
                     Lookups.StringLookup.Get(49268),
                     Lookups.StringLookup.Get(915128),
-                    ComboComType.Normal,
+                    ComboComType.NameOnly,
                     true);
 
                 cmbPosition.Set(
@@ -72,7 +72,7 @@ namespace GARRERIA.HRMUI.HR
                     DataObject.DataSet,
                     Lookups.StringLookup.Get(49373),
                     Lookups.StringLookup.Get(915167),
-                    ComboComType.Normal,
+                    ComboComType.NameOnly,
                     true);
 
                 cmbGender.Set(
@@ -81,7 +81,7 @@ namespace GARRERIA.HRMUI.HR
                     DataObject.DataSet,
                     Lookups.StringLookup.Get(45140),
                     Lookups.StringLookup.Get(45169),
-                    ComboComType.Normal,
+                    ComboComType.NameOnly,
                     true);
 
                 cmbStatus.Set(
@@ -90,7 +90,7 @@ namespace GARRERIA.HRMUI.HR
                     DataObject.DataSet,
                     Lookups.StringLookup.Get(49394),
                     Lookups.StringLookup.Get(915307),
-                    ComboComType.Normal,
+                    ComboComType.NameOnly,
                     true);
 
                 cmbProvince.Set(
@@ -99,7 +99,7 @@ namespace GARRERIA.HRMUI.HR
                     DataObject.DataSet,
                     Lookups.StringLookup.Get(25636),
                     Lookups.StringLookup.Get(25881),
-                    ComboComType.Normal,
+                    ComboComType.NameOnly,
                     true);
 
                 cmbAttachmentType.Set(
@@ -108,7 +108,7 @@ namespace GARRERIA.HRMUI.HR
                     DataObject.DataSet,
                     Lookups.StringLookup.Get(25989),
                     Lookups.StringLookup.Get(26055),
-                    ComboComType.Normal,
+                    ComboComType.NameOnly,
                     true,
                     GARRERIA.Base.Controls.GARRERIAComboCom.GARRERIAComboComMode.hrm);
 
@@ -137,7 +137,7 @@ namespace GARRERIA.HRMUI.HR
                     DataObject.DataSet,
                     Lookups.StringLookup.Get(184837),
                     Lookups.StringLookup.Get(184860),
-                    ComboComType.Normal,
+                    ComboComType.NameOnly,
                     true);
 
                 cmbBank.Set(
@@ -146,7 +146,7 @@ namespace GARRERIA.HRMUI.HR
                     DataObject.DataSet,
                     Lookups.StringLookup.Get(189320),
                     Lookups.StringLookup.Get(189293),
-                    ComboComType.Normal,
+                    ComboComType.NameOnly,
                     true);
 
                 cmbContractType.Set(
@@ -155,7 +155,7 @@ namespace GARRERIA.HRMUI.HR
                     DataObject.DataSet,
                     Lookups.StringLookup.Get(184837),
                     Lookups.StringLookup.Get(184860),
-                    ComboComType.Normal,
+                    ComboComType.NameOnly,
                     true);
 
                 cmbTrainingLevel.Set(
@@ -164,7 +164,7 @@ namespace GARRERIA.HRMUI.HR
                     DataObject.DataSet,
                     Lookups.StringLookup.Get(189320),
                     Lookups.StringLookup.Get(189293),
-                    ComboComType.Normal,
+                    ComboComType.NameOnly,
                     true);
 
                 // Supervisor and manager bind straight to the source table, not to a copy. The

@@ -326,7 +326,7 @@ namespace GARRERIA.HRMUI.HR
                 // This rebinds by table name after the copy, because the table object the combo
                 // held before has been removed from the data set.
                 cmbTrainingLevel.Set(base.GARRERIAMain, tablename, base.DataObject.DataSet, "STATUS_CODE", "STATUS_NAME",
-                               ComboComType.COMBO_TAB_ALLOCATION_EMPLOYEE_POSITION_ADD_02, true);
+                               ComboComType.NameOnly, true);
             }
             catch (GARRERIAException ex)
             {

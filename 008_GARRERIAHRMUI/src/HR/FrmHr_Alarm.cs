@@ -290,7 +290,7 @@ namespace GARRERIA.HRMUI.HR
                 {
                     // The employee id is passed as a typed parameter rather than joined into the
                     // SQL text.
-                    this.SqlQuery = StringTable.Get(1518519) + this.GARRERIAMain.GetStringConditionGetParameter(StringTable.Get(4996));
+                    this.SqlQuery = StringTable.Get(1518519) + this.GARRERIAMain.BuildParameterName(StringTable.Get(4996));
                     var Command = this.GARRERIAMain.DbMain.GetSqlStringCommand(this.SqlQuery);
                     this.GARRERIAMain.DbMain.AddInParameter(Command, StringTable.Get(4996), (DbType)IntConstants.Get(516364), employeeid);
                     foreach (DataRow j in this.GARRERIAMain.DbMain.LoadDataTable(Command, StringTable.Get(179587)).Rows)

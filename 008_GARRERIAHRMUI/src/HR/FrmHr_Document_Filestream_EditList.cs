@@ -288,7 +288,7 @@ namespace GARRERIA.HRMUI.HR
             grid.CreateGrid(DataObject.DataSet, DataObject.DataTable, DataObject.TableName);
 
             grid.SetTextColumn(DataObject.GetFieldInfo("Hr_Document_Filestream_ID"), false, false);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Employee_ID"),DataObject.DataSet.Tables["dtEmployee"], "kcode,fName,sNameDep,sNamePos",  "Employee_ID", ComboComType.ListAndDescription, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Employee_ID"),DataObject.DataSet.Tables["dtEmployee"], "kcode,fName,sNameDep,sNamePos",  "Employee_ID", ComboComType.NameOnly, false);
             grid.SetTextColumn(DataObject.GetFieldInfo("Doc_Name"), true, true);
             grid.SetTextColumn(DataObject.GetFieldInfo("Doc_No"), true, true);
 

@@ -141,7 +141,7 @@ namespace GARRERIA.HRMUI.HR
         public override void SetControls()
         {
             this.FocusControl = txtFullName;
-            cboRelationship.Set(GARRERIAMain, global::Resources.StringTable.Get(137220), DataObject.DataSet, global::Resources.StringTable.Get(193188), global::Resources.StringTable.Get(437659), ComboComType.Normal, true);          
+            cboRelationship.Set(GARRERIAMain, global::Resources.StringTable.Get(137220), DataObject.DataSet, global::Resources.StringTable.Get(193188), global::Resources.StringTable.Get(437659), ComboComType.NameOnly, true);          
         }
         /// <summary>
         /// The birth date picker is reset to visible here. The constructor and the dependant check

@@ -187,7 +187,7 @@ namespace GARRERIA.HRMUI.HR
             this.grid.SetCheckColumn(this.DataObject.GetFieldInfo(Lookups.StringLookup.Get(982667)));
             this.grid.SetCheckColumn(this.DataObject.GetFieldInfo(Lookups.StringLookup.Get(982708)));
             this.grid.SetCheckColumn(this.DataObject.GetFieldInfo(Lookups.StringLookup.Get(1594467)));
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(Lookups.StringLookup.Get(193188)), this.DataObject.DataSet.Tables[Lookups.StringLookup.Get(137220)], Lookups.StringLookup.Get(437659), Lookups.StringLookup.Get(193188), ComboComType.Normal, false);
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(Lookups.StringLookup.Get(193188)), this.DataObject.DataSet.Tables[Lookups.StringLookup.Get(137220)], Lookups.StringLookup.Get(437659), Lookups.StringLookup.Get(193188), ComboComType.NameOnly, false);
             this.grid.SetCheckColumn(this.DataObject.GetFieldInfo(Lookups.StringLookup.Get(982741)));
             this.grid.SetDateColumn(this.DataObject.GetFieldInfo(Lookups.StringLookup.Get(982754)), ddmmyy, ddmmyy);
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo("ID_PLACE"), false, false);

@@ -113,7 +113,7 @@ namespace GARRERIA.HRMUI.HR
             this.grid.SetCheckColumn(this.DataObject.GetFieldInfo("have_working_history"));
             // The occupation combo looks up names in the GARRERIA_HR_PUB_OCCUPATION_TITLE table, so
             // the data object's data set must contain that table.
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("emerg_contact_occupation"), this.DataObject.DataSet.Tables["GARRERIA_HR_PUB_OCCUPATION_TITLE"], "occupation_title_name", "emerg_contact_occupation", Base.Controls.ComboComType.ValueLookup, true);
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("emerg_contact_occupation"), this.DataObject.DataSet.Tables["GARRERIA_HR_PUB_OCCUPATION_TITLE"], "occupation_title_name", "emerg_contact_occupation", Base.Controls.ComboComType.NameOnly, true);
             this.grid.SetCheckColumn(this.DataObject.GetFieldInfo("have_legal_guardian"));
             this.grid.SetDateColumn(this.DataObject.GetFieldInfo("guardian_start_date"));
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo("guardian_post"), true, true);

@@ -31,28 +31,28 @@ namespace GARRERIA.HRMUI.HR
             // Binds each control to its employee field and the list table that feeds it. The
             // control names do not match the fields they bind, so go by the field argument when
             // tracing a value.
-            comboHeaderStatus.Set(GARRERIAMain, "EmployeeType", employeeManager.DataSet, "ListEmployeeType", "List_ID", ComboComType.Normal, true, GARRERIAComboCom.GARRERIAComboComMode.KeyDisplayValue);
+            comboHeaderStatus.Set(GARRERIAMain, "EmployeeType", employeeManager.DataSet, "ListEmployeeType", "List_ID", ComboComType.NameOnly, true, GARRERIAComboCom.GARRERIAComboComMode.KeyDisplayValue);
             headerInfoPanel.Set(GARRERIAMain, employeeManager.DataSet, "Hr_Employee_ProfessionalLevel", ListType.List, true);
-            branchCombo.Set(GARRERIAMain, "ContractType", employeeManager.DataSet, "ListEmployeeContractType", "List_ID", ComboComType.Normal, true, GARRERIAComboCom.GARRERIAComboComMode.KeyDisplayValue);
-            comboJobLevel.Set(GARRERIAMain, "MaritalStatus", employeeManager.DataSet, "ListMaritalStatus", "List_ID", ComboComType.Normal, true, GARRERIAComboCom.GARRERIAComboComMode.KeyDisplayValue);
-            comboReligion.Set(GARRERIAMain, "Employee_Handicap", employeeManager.DataSet, "YesNoList", "Yes_No", ComboComType.Normal, true, GARRERIAComboCom.GARRERIAComboComMode.KeyDisplayValue);
-            comboEducationLevel.Set(GARRERIAMain, "BankAccountType", employeeManager.DataSet, "BankAccountType_List", "List_ID", ComboComType.Normal, true, GARRERIAComboCom.GARRERIAComboComMode.KeyDisplayValue);
+            branchCombo.Set(GARRERIAMain, "ContractType", employeeManager.DataSet, "ListEmployeeContractType", "List_ID", ComboComType.NameOnly, true, GARRERIAComboCom.GARRERIAComboComMode.KeyDisplayValue);
+            comboJobLevel.Set(GARRERIAMain, "MaritalStatus", employeeManager.DataSet, "ListMaritalStatus", "List_ID", ComboComType.NameOnly, true, GARRERIAComboCom.GARRERIAComboComMode.KeyDisplayValue);
+            comboReligion.Set(GARRERIAMain, "Employee_Handicap", employeeManager.DataSet, "YesNoList", "Yes_No", ComboComType.NameOnly, true, GARRERIAComboCom.GARRERIAComboComMode.KeyDisplayValue);
+            comboEducationLevel.Set(GARRERIAMain, "BankAccountType", employeeManager.DataSet, "BankAccountType_List", "List_ID", ComboComType.NameOnly, true, GARRERIAComboCom.GARRERIAComboComMode.KeyDisplayValue);
             mruPreviousEmployer.Set(GARRERIAMain, employeeManager.DataSet.Tables["Hr_Employee"], "CustomerName");
-            comboWorkShift.Set(GARRERIAMain, "PayType", employeeManager.DataSet, "YesNoList", "Yes_No", ComboComType.Normal, true, GARRERIAComboCom.GARRERIAComboComMode.KeyDisplayValue);
+            comboWorkShift.Set(GARRERIAMain, "PayType", employeeManager.DataSet, "YesNoList", "Yes_No", ComboComType.NameOnly, true, GARRERIAComboCom.GARRERIAComboComMode.KeyDisplayValue);
             // Unlike the other combos, this one is a plain ComboBoxEdit and passes false for the
             // flag the others set to true.
-            comboGender.Set(GARRERIAMain, "PayLevel", employeeManager.DataSet, "PayLevel_List", "List_ID", ComboComType.ComboBoxEdit, false, GARRERIAComboCom.GARRERIAComboComMode.KeyDisplayValue);
+            comboGender.Set(GARRERIAMain, "PayLevel", employeeManager.DataSet, "PayLevel_List", "List_ID", ComboComType.NameOnly, false, GARRERIAComboCom.GARRERIAComboComMode.KeyDisplayValue);
             // Filled from a fixed list rather than from a table in employeeManager.DataSet.
             comboDepartment.Set(Hr_Employee_Sex.GetEmployeeSexList(GARRERIAMain));
-            comboMaritalStatus.Set(GARRERIAMain, "PayGroup", employeeManager.DataSet, "Hr_Employee_PayGroup", "List_ID", ComboComType.Normal, true, GARRERIAComboCom.GARRERIAComboComMode.KeyDisplayValue);
+            comboMaritalStatus.Set(GARRERIAMain, "PayGroup", employeeManager.DataSet, "Hr_Employee_PayGroup", "List_ID", ComboComType.NameOnly, true, GARRERIAComboCom.GARRERIAComboComMode.KeyDisplayValue);
             gradeCombo.Set(GARRERIAMain, employeeManager.DataSet, "Hr_Employee_Job", ListType.List, true);
             costCenterCombo.Set(GARRERIAMain, employeeManager.DataSet, "Hr_Employee_WorkingTeam", ListType.List, true);
             ethnicLookup.Set(GARRERIAMain, employeeManager.DataSet, "Hr_Employee_DepartmentName", ListType.List, true);
             bankLookup.Set(GARRERIAMain, employeeManager.DataSet, "Hr_Employee_Job", ListType.List, true);
             departmentCombo.Set(GARRERIAMain, employeeManager.DataSet, "Hr_Employee_WorkingTeam", ListType.List, true);
             lookupSupervisor.Set(GARRERIAMain, employeeManager.DataSet, "Hr_Employee_DepartmentName", ListType.List, true);
-            certificateCombo.Set(GARRERIAMain, "Employee_BlockReason", employeeManager.DataSet, "Employee_BlockReason_List", "List_ID", ComboComType.Normal, true, GARRERIAComboCom.GARRERIAComboComMode.KeyDisplayValue);
-            bloodTypeCombo.Set(GARRERIAMain, "BloodType", employeeManager.DataSet, "BloodType_List", "List_ID", ComboComType.Normal, true, GARRERIAComboCom.GARRERIAComboComMode.KeyDisplayValue);
+            certificateCombo.Set(GARRERIAMain, "Employee_BlockReason", employeeManager.DataSet, "Employee_BlockReason_List", "List_ID", ComboComType.NameOnly, true, GARRERIAComboCom.GARRERIAComboComMode.KeyDisplayValue);
+            bloodTypeCombo.Set(GARRERIAMain, "BloodType", employeeManager.DataSet, "BloodType_List", "List_ID", ComboComType.NameOnly, true, GARRERIAComboCom.GARRERIAComboComMode.KeyDisplayValue);
             // All five number fields use the salary decimal places, so changing
             // GlobalVars.PaySalaryDecimalPlace changes every one of them.
             numericDependents.SetDecimalPlace(GlobalVars.PaySalaryDecimalPlace);

@@ -127,17 +127,17 @@ namespace GARRERIA.HRMUI.HR
 
             // Permanent and present province, district and ward combos share the same PROVINCE_PF,
             // DISTRICT_PF and WARD_PF tables.
-            Grid.SetComboMultiColumn(DataObject.GetFieldInfo("CPROVINCEID"), DataObject.DataSet.Tables["PROVINCE_PF"], "PF_ADUNIT_CODE", "PF_ADUNIT_NAME", ComboComType.MultiColumn, true);
-            Grid.SetComboMultiColumn(DataObject.GetFieldInfo("CDISTRICTID"), DataObject.DataSet.Tables["DISTRICT_PF"], "DF_ADUNIT_CODE", "DF_ADUNIT_NAME", ComboComType.MultiColumn, true);
-            Grid.SetComboMultiColumn(DataObject.GetFieldInfo("CWARDID"), DataObject.DataSet.Tables["WARD_PF"], "WF_ADUNIT_CODE", "WF_ADUNIT_NAME", ComboComType.MultiColumn, true);
+            Grid.SetComboMultiColumn(DataObject.GetFieldInfo("CPROVINCEID"), DataObject.DataSet.Tables["PROVINCE_PF"], "PF_ADUNIT_CODE", "PF_ADUNIT_NAME", ComboComType.NameOnly, true);
+            Grid.SetComboMultiColumn(DataObject.GetFieldInfo("CDISTRICTID"), DataObject.DataSet.Tables["DISTRICT_PF"], "DF_ADUNIT_CODE", "DF_ADUNIT_NAME", ComboComType.NameOnly, true);
+            Grid.SetComboMultiColumn(DataObject.GetFieldInfo("CWARDID"), DataObject.DataSet.Tables["WARD_PF"], "WF_ADUNIT_CODE", "WF_ADUNIT_NAME", ComboComType.NameOnly, true);
 
             Grid.SetTextColumn(DataObject.GetFieldInfo("CPRESENT_ADDRESS1"), true, false);
             Grid.SetTextColumn(DataObject.GetFieldInfo("CPRESENT_ADDRESS2"), true, false);
             Grid.SetTextColumn(DataObject.GetFieldInfo("CHOMEADDRESS"), true, false);
 
-            Grid.SetComboMultiColumn(DataObject.GetFieldInfo("CPRESENT_PROVINCEID"), DataObject.DataSet.Tables["PROVINCE_PF"], "PF_ADUNIT_CODE", "PF_ADUNIT_NAME", ComboComType.MultiColumn, true);
-            Grid.SetComboMultiColumn(DataObject.GetFieldInfo("CPRESENT_DISTRICTID"), DataObject.DataSet.Tables["DISTRICT_PF"], "DF_ADUNIT_CODE", "DF_ADUNIT_NAME", ComboComType.MultiColumn, true);
-            Grid.SetComboMultiColumn(DataObject.GetFieldInfo("CPRESENT_WARDID"), DataObject.DataSet.Tables["WARD_PF"], "WF_ADUNIT_CODE", "WF_ADUNIT_NAME", ComboComType.MultiColumn, true);
+            Grid.SetComboMultiColumn(DataObject.GetFieldInfo("CPRESENT_PROVINCEID"), DataObject.DataSet.Tables["PROVINCE_PF"], "PF_ADUNIT_CODE", "PF_ADUNIT_NAME", ComboComType.NameOnly, true);
+            Grid.SetComboMultiColumn(DataObject.GetFieldInfo("CPRESENT_DISTRICTID"), DataObject.DataSet.Tables["DISTRICT_PF"], "DF_ADUNIT_CODE", "DF_ADUNIT_NAME", ComboComType.NameOnly, true);
+            Grid.SetComboMultiColumn(DataObject.GetFieldInfo("CPRESENT_WARDID"), DataObject.DataSet.Tables["WARD_PF"], "WF_ADUNIT_CODE", "WF_ADUNIT_NAME", ComboComType.NameOnly, true);
 
             Grid.SetTextColumn(DataObject.GetFieldInfo("CPASSNO"), true, false);
 

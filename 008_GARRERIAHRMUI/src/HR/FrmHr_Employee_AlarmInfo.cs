@@ -142,13 +142,13 @@ namespace GARRERIA.HRMUI.HR
                 _Hr_Employee_Alarm.DataSet.Tables["HR_ETHNIC"], 
                 "ETHNIC_NAME",
                 "HR_ETHNIC_ID",
-                GARRERIA.Base.Controls.ComboComType.Text, 
+                GARRERIA.Base.Controls.ComboComType.NameOnly, 
                 false);  //Dân tộc
             grid.SetComboMultiColumn(_Hr_Employee_Alarm.GetFieldInfo("HR_DEPARTEMT_ID"), 
                 _Hr_Employee_Alarm.DataSet.Tables["HR_DEPARTEMT"], 
                 "DEPARTEMT_NAME",
                 "HR_DEPARTEMT_ID",
-                GARRERIA.Base.Controls.ComboComType.Text,
+                GARRERIA.Base.Controls.ComboComType.NameOnly,
                 false);
             grid.SetTextColumn(_Hr_Employee_Alarm.GetFieldInfo("PARENT_DEPARTEMT_ID"), false);
             grid.SetTextColumn(_Hr_Employee_Alarm.GetFieldInfo("NOTE"), false);
@@ -175,7 +175,7 @@ namespace GARRERIA.HRMUI.HR
                 _Hr_Employee_Alarm.DataSet.Tables["GEN_CATEGORY"], 
                 "CAT_NAME", 
                 "GEN_CATEGORY_ID", 
-                ComboComType.Text,
+                ComboComType.NameOnly,
                 false);
             grid.SetCheckColumn(_Hr_Employee_Alarm.GetFieldInfo("ACTIVE"));                //Kích hoạt
             grid.SetTextColumn(_Hr_Employee_Alarm.GetFieldInfo("SOCIAL_INSURANCE_NO"), false);   //Mã số BHXH

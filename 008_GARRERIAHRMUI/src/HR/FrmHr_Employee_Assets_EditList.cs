@@ -135,37 +135,37 @@ namespace GARRERIA.HRMUI.HR
             grid.SetTextColumn(DataObject.GetFieldInfo(GlobalFieldName.ASSET_STRUCTURE_ID), false, false);
             grid.SetTextColumn(DataObject.GetFieldInfo(GlobalFieldName.PARENT_ID), false, false);
 
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(GlobalFieldName.EMPLOYEE_ID), DataObject.DataSet.Tables[GlobalTableName.GLOBAL_EMPLOYEE], GlobalFieldName.FULL_NAME, GlobalFieldName.EMPLOYEE_ID, ComboComType.Combo, false);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(GlobalFieldName.ORGANIZATION_ID), DataObject.DataSet.Tables[GlobalTableName.GLOBAL_ORGANIZATION], GlobalFieldName.ORGANIZATION_NAME, GlobalFieldName.ORGANIZATION_ID, ComboComType.Combo, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(GlobalFieldName.EMPLOYEE_ID), DataObject.DataSet.Tables[GlobalTableName.GLOBAL_EMPLOYEE], GlobalFieldName.FULL_NAME, GlobalFieldName.EMPLOYEE_ID, ComboComType.NameOnly, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(GlobalFieldName.ORGANIZATION_ID), DataObject.DataSet.Tables[GlobalTableName.GLOBAL_ORGANIZATION], GlobalFieldName.ORGANIZATION_NAME, GlobalFieldName.ORGANIZATION_ID, ComboComType.NameOnly, false);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo(GlobalFieldName.BILL_SUPPLIER_ID),
                  DataObject.DataSet.Tables[GlobalTableName.GLOBAL_PARTNER],
                  GlobalFieldName.PARTNER_NAME,
                  GlobalFieldName.PARTNER_ID,
-                 ComboComType.Combo, false);
+                 ComboComType.NameOnly, false);
 
 
             grid.SetComboMultiColumn(DataObject.GetFieldInfo(GlobalFieldName.BUYER_ID), DataObject.DataSet.Tables[GlobalTableName.GLOBAL_EMPLOYEE],
                 GlobalFieldName.FULL_NAME,
                 GlobalFieldName.EMPLOYEE_ID,
-                  ComboComType.Combo, false);
+                  ComboComType.NameOnly, false);
 
             grid.SetComboMultiColumn(DataObject.GetFieldInfo(GlobalFieldName.MAINTENANCE_BY),
                 DataObject.DataSet.Tables[GlobalTableName.GLOBAL_EMPLOYEE],
                 GlobalFieldName.FULL_NAME,
                 GlobalFieldName.EMPLOYEE_ID,
-                ComboComType.Combo, false);
+                ComboComType.NameOnly, false);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo(GlobalFieldName.DEPARTMENT_USING_ID), DataObject.DataSet.Tables[GlobalTableName.GLOBAL_ORGANIZATION],
                 GlobalFieldName.ORGANIZATION_NAME,
                 GlobalFieldName.ORGANIZATION_ID,
-                 ComboComType.Combo, false);
+                 ComboComType.NameOnly, false);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo(GlobalFieldName.LOCATION_ID), DataObject.DataSet.Tables[Asset.Hr_Location.TABLE_NAME],
                 Asset.Hr_Location.LOCATION_NAME,
                 Asset.Hr_Location.LOCATION_ID,
-                ComboComType.Combo, false);
+                ComboComType.NameOnly, false);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo(Asset.Hr_Asset_Using_Purpose_Type.ASSET_USING_PURPOSE_TYPE_ID), DataObject.DataSet.Tables[Asset.Hr_Asset_Using_Purpose_Type.TABLE_NAME],
                 Asset.Hr_Asset_Using_Purpose_Type.USING_PURPOSE_CODE,
                 Asset.Hr_Asset_Using_Purpose_Type.ASSET_USING_PURPOSE_TYPE_ID,
-                 ComboComType.Combo, false);
+                 ComboComType.NameOnly, false);
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Employee_Assets.NGAY_THANH_TOAN), false, false);
             grid.SetDateColumn(DataObject.GetFieldInfo(Hr_Employee_Assets.OutOfDate), "", "");
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Employee_Assets.MAXIMUM_HOLDING_NUMBER), false, false);

@@ -70,7 +70,7 @@ namespace GARRERIA.HRMUI.HR
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Employee_BlackList.cWebsite), false, false);
             // The nationality combo draws its choices from the category list table in the same
             // DataSet, matching on the nationality ID.
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee_BlackList.cNationality_ID), DataObject.DataSet.Tables[TableNames.App_Gets_Category_List], Hr_Employee_BlackList.cNationality_ID, Hr_Employee_BlackList.cNameCategory, GARRERIA.Base.Controls.ComboComType.GetCategorys, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee_BlackList.cNationality_ID), DataObject.DataSet.Tables[TableNames.App_Gets_Category_List], Hr_Employee_BlackList.cNationality_ID, Hr_Employee_BlackList.cNameCategory, GARRERIA.Base.Controls.ComboComType.NameOnly, false);
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Employee_BlackList.cEmail), false, false);
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Employee_BlackList.cTelephone_Number), false, false);
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Employee_BlackList.cMobile), false, false);

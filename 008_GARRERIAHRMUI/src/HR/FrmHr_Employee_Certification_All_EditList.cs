@@ -93,10 +93,10 @@ namespace GARRERIA.HRMUI.HR
             grid.SetTextColumn(DataObject.GetFieldInfo("percent"), true, false);
             grid.SetTextColumn(DataObject.GetFieldInfo("employee_id"), true, false);
             grid.SetTextColumn(DataObject.GetFieldInfo("EMPLOYEE_NAME"), false, false);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("location_name"), DataObject.DataSet.Tables["HR_LOCATION"], "location", "location_name", ComboComType.ALWAYS, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("location_name"), DataObject.DataSet.Tables["HR_LOCATION"], "location", "location_name", ComboComType.NameOnly, false);
             grid.SetTextColumn(DataObject.GetFieldInfo("org_short_name"), false, false);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("location_position_name"), DataObject.DataSet.Tables["EXT_HR_LOCATION_POSITION_alias"], "codeername", "location_position_name", ComboComType.ALWAYS, false);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("location_position_code"), DataObject.DataSet.Tables["EXT_HR_POS_UNIT"], "oecode", "location_position_code", ComboComType.ALWAYS, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("location_position_name"), DataObject.DataSet.Tables["EXT_HR_LOCATION_POSITION_alias"], "codeername", "location_position_name", ComboComType.NameOnly, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("location_position_code"), DataObject.DataSet.Tables["EXT_HR_POS_UNIT"], "oecode", "location_position_code", ComboComType.NameOnly, false);
             grid.SetTextColumn(DataObject.GetFieldInfo("org_name"), false, false);
             grid.SetDateColumn(DataObject.GetFieldInfo("work_begin"), "", "");
             grid.SetDateColumn(DataObject.GetFieldInfo("hire_date"), "", "");
@@ -106,8 +106,8 @@ namespace GARRERIA.HRMUI.HR
             grid.SetTextColumn(DataObject.GetFieldInfo("INDENTITY_CARD"), false, false);
             grid.SetTextColumn(DataObject.GetFieldInfo("addr_nationality"), false, false);
 
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("type_name"), DataObject.DataSet.Tables["EXT_HR_GROUP_FLOW_TYPE"], "code", "type_name", ComboComType.ALWAYS, false);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("manage_card_code"), DataObject.DataSet.Tables["EXT_HR_GROUP_FLOW_TYPE"], "code", "manage_card_code", ComboComType.ALWAYS, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("type_name"), DataObject.DataSet.Tables["EXT_HR_GROUP_FLOW_TYPE"], "code", "type_name", ComboComType.NameOnly, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("manage_card_code"), DataObject.DataSet.Tables["EXT_HR_GROUP_FLOW_TYPE"], "code", "manage_card_code", ComboComType.NameOnly, false);
             grid.SetNumberColumn(DataObject.GetFieldInfo("duration_exp"), 2);
 
             // This button column is recognised in GridButtonClick by its column name, so the field
@@ -116,11 +116,11 @@ namespace GARRERIA.HRMUI.HR
             grid.SetDateColumn(DataObject.GetFieldInfo("E_EDU_UNIV_YEAR"), "", "");
             grid.SetTextColumn(DataObject.GetFieldInfo("EDU_RANK"), false, false);
             grid.SetTextColumn(DataObject.GetFieldInfo("EDU_FULL_SCHOOL"), false, false);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("EDU_FIELD_CODE"), DataObject.DataSet.Tables["ext_hr_guide_tech"], "CODE", "EDU_FIELD_CODE", ComboComType.ALWAYS, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("EDU_FIELD_CODE"), DataObject.DataSet.Tables["ext_hr_guide_tech"], "CODE", "EDU_FIELD_CODE", ComboComType.NameOnly, false);
             grid.SetTextColumn(DataObject.GetFieldInfo("ORG_CODE"), false, false);
             grid.SetTextColumn(DataObject.GetFieldInfo("parent_org_code"), false, false);
             grid.SetTextColumn(DataObject.GetFieldInfo("ORG_PARENT_NAME"), false, false);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("gender"), DataObject.DataSet.Tables["EXT_GENDER"], "CODE", "GENDER", ComboComType.ALWAYS, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("gender"), DataObject.DataSet.Tables["EXT_GENDER"], "CODE", "GENDER", ComboComType.NameOnly, false);
             grid.BindData();
         }
 

@@ -137,7 +137,7 @@ namespace GARRERIA.HRMUI.HR
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo("HR_RELATIONSHIP_ID"), false, false);
             // Employee names are looked up from the Hr_Employee table in the same data set and
             // cannot be edited in the grid.
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("Hr_Employee_EMPLOYEE_NAME"), this.DataObject.DataSet.Tables["Hr_Employee"], "EmployeeName", "Hr_Employee_EMPLOYEE_NAME", ComboComType.ReadOnlyMultiColumn, false);
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("Hr_Employee_EMPLOYEE_NAME"), this.DataObject.DataSet.Tables["Hr_Employee"], "EmployeeName", "Hr_Employee_EMPLOYEE_NAME", ComboComType.NameOnly, false);
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo("HR_SEX_ID"), false, false);
 
             this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("ERC_Sex"), Hr_Employee_Sex.GetEmployeeSexList(this.GARRERIAMain));
@@ -159,7 +159,7 @@ namespace GARRERIA.HRMUI.HR
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo("NATIONAL_ID_CARD_NO"), true, false);
             this.grid.SetCheckColumn(this.DataObject.GetFieldInfo("ERC_IS_PRIMARY"));
             this.grid.SetCheckColumn(this.DataObject.GetFieldInfo("ERC_IS_DEPENDENT"));
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("Hr_Employee_Sex_ERC_LABEL"), this.DataObject.DataSet.Tables["Hr_Employee_Sex"], "LABEL", "Hr_Employee_Sex_ERC_LABEL", ComboComType.ReadOnlyMultiColumn, false);
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("Hr_Employee_Sex_ERC_LABEL"), this.DataObject.DataSet.Tables["Hr_Employee_Sex"], "LABEL", "Hr_Employee_Sex_ERC_LABEL", ComboComType.NameOnly, false);
             this.grid.SetCheckColumn(this.DataObject.GetFieldInfo("ERC_IS_EMERGENCY"));
             this.grid.SetCheckColumn(this.DataObject.GetFieldInfo("ERC_IS_BENEFICIARY"));
             this.grid.SetDateColumn(this.DataObject.GetFieldInfo("ERC_CREATED_ON"), "", "");
@@ -179,7 +179,7 @@ namespace GARRERIA.HRMUI.HR
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo("ERC_PARENT"), true, false);
             // The parent lookup reads from the contact table itself, listing ERC_LABEL, so the
             // choices are the rows already loaded.
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("ParentName"), this.DataObject.DataSet.Tables["Hr_Employee_Emergency_Contact"], "ERC_LABEL", "ParentName", ComboComType.ReadOnlyMultiColumn, false);
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("ParentName"), this.DataObject.DataSet.Tables["Hr_Employee_Emergency_Contact"], "ERC_LABEL", "ParentName", ComboComType.NameOnly, false);
             this.grid.SetDateColumn(this.DataObject.GetFieldInfo("ERC_DATE_BEGIN"), "", "");
             this.grid.SetDateColumn(this.DataObject.GetFieldInfo("ERC_DATE_END"), "", "");
             this.grid.SetDateColumn(this.DataObject.GetFieldInfo("ERC_TIME_END"), "", "");

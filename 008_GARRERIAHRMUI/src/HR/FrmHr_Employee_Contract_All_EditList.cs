@@ -136,13 +136,13 @@ namespace GARRERIA.HRMUI.HR
 					, DataObject.DataSet.Tables["Cat_Department"]
 					, "DEPARTMENT_NAME"
 					, "DEPARTMENT_NAME"
-					, ComboComType.Text
+					, ComboComType.NameOnly
 					, false);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("JOB_TITLE_NAME")
                     , DataObject.DataSet.Tables["Cat_Job_Title"]
                     , "JOB_TITLE_NAME"
                     , "JOB_TITLE_NAME"
-                    , ComboComType.Text
+                    , ComboComType.NameOnly
                     , false);
 
             //
@@ -186,7 +186,7 @@ namespace GARRERIA.HRMUI.HR
 					, DataObject.DataSet.Tables["Hr_Office"]
 					, "HR_OFFICE_NAME"
 					, "HR_OFFICE_ID"
-					, ComboComType.Text
+					, ComboComType.NameOnly
 					, false);
 
             //
@@ -206,7 +206,7 @@ namespace GARRERIA.HRMUI.HR
 					, DataObject.DataSet.Tables["Hr_Contract_Type"]
 					, "CONTRACT_TYPE_NAME"
 					, "CONTRACT_TYPE_ID"
-					, ComboComType.ListCheck
+					, ComboComType.NameOnly
 					, false);
             grid.SetTextColumn(DataObject.GetFieldInfo("ADDRESS"), false, true);
             grid.SetTextColumn(DataObject.GetFieldInfo("NATIONALITY"), false, true);

@@ -170,7 +170,7 @@ namespace GARRERIA.HRMUI.HR
             grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee_Contract_Appendix_Full.PR_CONTRACT_APPENDI_TYPE),
                                         DataObject.DataSet.Tables[Hr_Employee_Contract_Appendix_Full.CONTRACT_APPENDIX_TYPE],
                                         Hr_Contract_Appendix_Type.PR_APPENDIX_NAME,
-                                        Hr_Employee_Contract_Appendix_Full.PR_CONTRACT_APPENDI_TYPE, ComboComType.LIST);
+                                        Hr_Employee_Contract_Appendix_Full.PR_CONTRACT_APPENDI_TYPE, ComboComType.NameOnly);
 
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Employee_Contract_Appendix_Full.DESCRIPTION), true, true);
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Employee_Contract_Appendix_Full.SHORT_DESC), true, true);
@@ -201,7 +201,7 @@ namespace GARRERIA.HRMUI.HR
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Employee_Contract_Appendix_Full.PR_EMPLOYEE), true, true);
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Employee_Contract_Appendix_Full.APPENDIX_NOTE), true, true);
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Employee_Contract_Appendix_Full.PR_KEY_TRAN_NO_REF), true, true);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee_Contract_Appendix_Full.CON_WORK_TYPE), DataObject.DataSet.Tables[Hr_Employee_Contract_Appendix.WORK_TYPE], Hr_Type.NAME, Hr_Employee_Contract_Appendix_Full.CON_WORK_TYPE, ComboComType.TEXT);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee_Contract_Appendix_Full.CON_WORK_TYPE), DataObject.DataSet.Tables[Hr_Employee_Contract_Appendix.WORK_TYPE], Hr_Type.NAME, Hr_Employee_Contract_Appendix_Full.CON_WORK_TYPE, ComboComType.NameOnly);
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Employee_Contract_Appendix_Full.PR_EMPLOYEE_TYPE), true, true);
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Employee_Contract_Appendix_Full.PR_JOB), true, true);
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Employee_Contract_Appendix_Full.CON_JOB_ASSIGNMENT), true, true);
@@ -219,7 +219,7 @@ namespace GARRERIA.HRMUI.HR
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Employee_Contract_Appendix_Full.ORGANIZATION_CODE), true, true);
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Employee_Contract_Appendix_Full.ORGANIZATION_NAME), true, true);
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Employee_Contract_Appendix_Full.POSITION_CODE), true, true);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee_Contract_Appendix_Full.PR_STAFF), DataObject.DataSet.Tables[Hr_Contract.SIGN_STAFF], Hr_Contract.PR_NAME, Hr_Employee_Contract_Appendix_Full.PR_STAFF, ComboComType.LIST);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee_Contract_Appendix_Full.PR_STAFF), DataObject.DataSet.Tables[Hr_Contract.SIGN_STAFF], Hr_Contract.PR_NAME, Hr_Employee_Contract_Appendix_Full.PR_STAFF, ComboComType.NameOnly);
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Employee_Contract_Appendix_Full.POSITION_NAME), true, true);
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Employee_Contract_Appendix_Full.SEX_NAME), true, true);
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Employee_Contract_Appendix_Full.SIGN_MAN_NAME), true, true);
@@ -278,14 +278,14 @@ namespace GARRERIA.HRMUI.HR
             grid.SetCheckHeaderColumn(DataObject.GetFieldInfo(Hr_Employee_Contract_Appendix_Full.ibOpen));
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Employee_Contract_Appendix_Full.DESCRIPTION_HISTORY), true, true);
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Employee_Contract_Appendix_Full.SIGN_SERIAL_NUMBER), true, true);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee_Contract_Appendix_Full.SIGN_TYPE_MAN), Sign_Type.GetDataTable(GARRERIAMain), Sign_Type.NAME, Sign_Type.CODE, ComboComType.TEXT);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee_Contract_Appendix_Full.SIGN_STATUS_MAN), Sign_Status.GetDataTable(GARRERIAMain), Sign_Status.NAME, Sign_Status.CODE, ComboComType.TEXT);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee_Contract_Appendix_Full.SIGN_TYPE_MAN), Sign_Type.GetDataTable(GARRERIAMain), Sign_Type.NAME, Sign_Type.CODE, ComboComType.NameOnly);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee_Contract_Appendix_Full.SIGN_STATUS_MAN), Sign_Status.GetDataTable(GARRERIAMain), Sign_Status.NAME, Sign_Status.CODE, ComboComType.NameOnly);
             grid.SetDateColumn(DataObject.GetFieldInfo(Hr_Employee_Contract_Appendix_Full.SIGN_TRAN_DATE_MAN));
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Employee_Contract_Appendix_Full.SIGN_TOKEN_ID_MAN), true, true);
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Employee_Contract_Appendix_Full.SIGN_SERIAL_NUMBER_MAN), true, true);
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Employee_Contract_Appendix_Full.APPROVE_USER), true, true);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee_Contract_Appendix_Full.SIGN_TYPE), Sign_Type.GetDataTable(GARRERIAMain), Sign_Type.NAME, Sign_Type.CODE, ComboComType.TEXT);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee_Contract_Appendix_Full.SIGN_STATUS), Sign_Status.GetDataTable(GARRERIAMain), Sign_Status.NAME, Sign_Status.CODE, ComboComType.TEXT);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee_Contract_Appendix_Full.SIGN_TYPE), Sign_Type.GetDataTable(GARRERIAMain), Sign_Type.NAME, Sign_Type.CODE, ComboComType.NameOnly);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee_Contract_Appendix_Full.SIGN_STATUS), Sign_Status.GetDataTable(GARRERIAMain), Sign_Status.NAME, Sign_Status.CODE, ComboComType.NameOnly);
             grid.SetDateColumn(DataObject.GetFieldInfo(Hr_Employee_Contract_Appendix_Full.SIGN_TRAN_DATE));
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Employee_Contract_Appendix_Full.SIGN_TOKEN_ID), true, true);
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Employee_Contract_Appendix_Full.SIGN_PROVIDERS), true, true);

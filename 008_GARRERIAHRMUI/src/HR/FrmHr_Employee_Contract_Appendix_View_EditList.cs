@@ -167,7 +167,7 @@ namespace GARRERIA.HRMUI.HR
 
             // The contract-code combo draws its list from the tblHr_Contract table that the view
             // object loads into the same DataSet.
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(GARRERIAItem.Hr_Contract_Code), DataObject.DataSet.Tables["tblHr_Contract"], "Contract_Code", GARRERIAItem.Hr_Contract_Code, ComboComType.Default, CfgMain.HRM_Base_Allow_Edit_Combo != 0);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(GARRERIAItem.Hr_Contract_Code), DataObject.DataSet.Tables["tblHr_Contract"], "Contract_Code", GARRERIAItem.Hr_Contract_Code, ComboComType.NameOnly, CfgMain.HRM_Base_Allow_Edit_Combo != 0);
             grid.SetTextColumn(DataObject.GetFieldInfo(GARRERIAItem.Hr_Contract_Status_Code), CfgMain.HRM_Base_Allow_Edit_Text != 0, CfgMain.HRM_Base_Show_Column_Text != 0);
             grid.SetTextColumn(DataObject.GetFieldInfo(GARRERIAItem.Hr_Contract_Status_Name), CfgMain.HRM_Base_Allow_Edit_Text != 0, CfgMain.HRM_Base_Show_Column_Text != 0);
             grid.SetDateColumn(DataObject.GetFieldInfo(GARRERIAItem.Contract_Start_Date), "", "");
@@ -201,7 +201,7 @@ namespace GARRERIA.HRMUI.HR
             grid.SetTextColumn(DataObject.GetFieldInfo(GARRERIAField.Manager_Name), CfgMain.HRM_Base_Allow_Edit_Text != 0, CfgMain.HRM_Base_Show_Column_Text != 0);
             grid.SetTextColumn(DataObject.GetFieldInfo(GARRERIAItem.M940), CfgMain.HRM_Base_Allow_Edit_Text != 0, CfgMain.HRM_Base_Show_Column_Text != 0);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo(GARRERIAField.Level), DataObject.DataSet.Tables[GARRERIAData.TABLE_SOURCE_Hr_Plan_Position], GARRERIAField.Code, GARRERIAField.Level,
-                ComboComType.Default, CfgMain.HRM_Base_Allow_Edit_Combo != 0);
+                ComboComType.NameOnly, CfgMain.HRM_Base_Allow_Edit_Combo != 0);
             grid.SetTextColumn(DataObject.GetFieldInfo(GARRERIAItem.HR_POSITION), CfgMain.HRM_Base_Allow_Edit_Text != 0, CfgMain.HRM_Base_Show_Column_Text != 0);
             #endregion
 
@@ -224,7 +224,7 @@ namespace GARRERIA.HRMUI.HR
             grid.SetTextColumn(DataObject.GetFieldInfo(GARRERIAItem.Hr_Salary_Level_Code), CfgMain.HRM_Base_Allow_Edit_Text != 0, CfgMain.HRM_Base_Show_Column_Text != 0);
             grid.SetTextColumn(DataObject.GetFieldInfo(GARRERIAItem.Hr_Salary_Level_Name), CfgMain.HRM_Base_Allow_Edit_Text != 0, CfgMain.HRM_Base_Show_Column_Text != 0);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo(GARRERIAItem.Orig_Level), DataObject.DataSet.Tables[GARRERIAData.TABLE_SOURCE_Hr_Orig_Plan_Position], GARRERIAItem.Orig_Level_Code, GARRERIAItem.Orig_Level,
-                ComboComType.Default, CfgMain.HRM_Base_Allow_Edit_Combo != 0);
+                ComboComType.NameOnly, CfgMain.HRM_Base_Allow_Edit_Combo != 0);
             grid.SetTextColumn(DataObject.GetFieldInfo(GARRERIAItem.Orig_Plan_Position_ID), CfgMain.HRM_Base_Allow_Edit_Text != 0, CfgMain.HRM_Base_Show_Column_Text != 0);
             grid.SetTextColumn(DataObject.GetFieldInfo(GARRERIAItem.Orig_Plan_Position_Name), CfgMain.HRM_Base_Allow_Edit_Text != 0, CfgMain.HRM_Base_Show_Column_Text != 0);
             grid.SetTextColumn(DataObject.GetFieldInfo(GARRERIAItem.Hr_CandidateCode), CfgMain.HRM_Base_Allow_Edit_Text != 0, CfgMain.HRM_Base_Show_Column_Text != 0);

@@ -165,8 +165,8 @@ namespace GARRERIA.HRMUI.HR
             grid.SetDateColumn(DataObject.GetFieldInfo(Hr_Employee_Contract.CONTRACT_SIGNING_DATE), "", "");/*Ngày ký hợp đồng*/
             // The lookup tables are read from DataObject.DataSet by name. The data object must
             // already hold Hr_Contract_Type and Hr_Sal_Group.
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee_Contract.CONTRACT_TYPE_ID), DataObject.DataSet.Tables[Hr_Contract_Type.TableName], Hr_Contract_Type.CONTRACT_TYPE_NAME_VN, Hr_Contract_Type.CONTRACT_TYPE_ID, ComboComType.COMBO, false);/*Loại HĐ*/
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee_Contract.SAL_GROUP_ID), DataObject.DataSet.Tables[Hr_Sal_Group.TableName], Hr_Sal_Group.SAL_GROUP_NAME, Hr_Sal_Group.SAL_GROUP_ID, ComboComType.COMBO, false);/*Nhóm lương*/
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee_Contract.CONTRACT_TYPE_ID), DataObject.DataSet.Tables[Hr_Contract_Type.TableName], Hr_Contract_Type.CONTRACT_TYPE_NAME_VN, Hr_Contract_Type.CONTRACT_TYPE_ID, ComboComType.NameOnly, false);/*Loại HĐ*/
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee_Contract.SAL_GROUP_ID), DataObject.DataSet.Tables[Hr_Sal_Group.TableName], Hr_Sal_Group.SAL_GROUP_NAME, Hr_Sal_Group.SAL_GROUP_ID, ComboComType.NameOnly, false);/*Nhóm lương*/
             grid.SetDateColumn(DataObject.GetFieldInfo(Hr_Employee_Contract.START_DATE), "", "");
             grid.SetDateColumn(DataObject.GetFieldInfo(Hr_Employee_Contract.END_DATE), "", "");
 

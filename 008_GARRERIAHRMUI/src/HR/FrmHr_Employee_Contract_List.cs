@@ -200,8 +200,8 @@ namespace GARRERIA.HRMUI.HR
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo("ContractnNumber"), false, false);
             this.grid.SetDateColumn(this.DataObject.GetFieldInfo("HrContractType_Date"), "", "");
 
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("PayGrCode"), this.DataObject.DataSet.Tables["Sys_PayGroups"], "comName", "PayGrCode", ComboComType.BOUND, false);
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("ContractTypeID"), this.DataObject.DataSet.Tables["Hr_Contracttype"], "ContracttypeName", "ContractTypeID", ComboComType.Display, false);
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("PayGrCode"), this.DataObject.DataSet.Tables["Sys_PayGroups"], "comName", "PayGrCode", ComboComType.NameOnly, false);
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("ContractTypeID"), this.DataObject.DataSet.Tables["Hr_Contracttype"], "ContracttypeName", "ContractTypeID", ComboComType.NameOnly, false);
             this.grid.SetDateColumn(this.DataObject.GetFieldInfo("DateFrom"), "", "");
             this.grid.SetDateColumn(this.DataObject.GetFieldInfo("DateTo"), "", "");
 

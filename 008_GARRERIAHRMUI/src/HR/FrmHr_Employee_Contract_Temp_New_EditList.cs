@@ -271,9 +271,9 @@ namespace GARRERIA.HRMUI.HR
             grid.SetDateColumn(DataObject.GetFieldInfo(Field_Name.CREATED_DATE), "", "");
             // The lookup binds to the employee table already in the dataset, so that table must be
             // loaded before BindGrid.
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Field_Name.RECRUITED_BY), DataObject.DataSet.Tables[Hr_Employee.TableName], Hr_Employee.EMPLOYEE_NAME, Field_Name.RECRUITED_BY, GARRERIA.Base.Controls.ComboComType.Short, GARRERIASystemSetting.cbIsUser == 1 ? false : true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Field_Name.RECRUITED_BY), DataObject.DataSet.Tables[Hr_Employee.TableName], Hr_Employee.EMPLOYEE_NAME, Field_Name.RECRUITED_BY, GARRERIA.Base.Controls.ComboComType.NameOnly, GARRERIASystemSetting.cbIsUser == 1 ? false : true);
 
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Field_Name.APPROVED_BY), DataObject.DataSet.Tables[Hr_Employee.TableName], Hr_Employee.EMPLOYEE_NAME, Field_Name.APPROVED_BY, GARRERIA.Base.Controls.ComboComType.Short, GARRERIASystemSetting.cbIsUser == 1 ? false : true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Field_Name.APPROVED_BY), DataObject.DataSet.Tables[Hr_Employee.TableName], Hr_Employee.EMPLOYEE_NAME, Field_Name.APPROVED_BY, GARRERIA.Base.Controls.ComboComType.NameOnly, GARRERIASystemSetting.cbIsUser == 1 ? false : true);
             grid.SetDateColumn(DataObject.GetFieldInfo(Field_Name.Working_From_Date), "", "");
             grid.SetDateColumn(DataObject.GetFieldInfo(Field_Name.Working_To_Date), "", "");
             grid.SetNumberColumn(DataObject.GetFieldInfo(Field_Name.NORMAL_SALARY), 0);
@@ -293,10 +293,10 @@ namespace GARRERIA.HRMUI.HR
             grid.SetTextColumn(DataObject.GetFieldInfo(Field_Name.DECLINED_REASON), GARRERIASystemSetting.cbIsUser == 1 ? false : true, GARRERIASystemSetting.cbIsUser == 1 ? false : true);
 
             // The approver lookup binds to the employee table by employee ID.
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Field_Name.APPROVED_C_EO_D), DataObject.DataSet.Tables[HR_Employee.TableName], HR_Employee.EMPLOYEE_ID, Field_Name.APPROVED_C_EO_D, GARRERIA.Base.Controls.ComboComType.Short, GARRERIASystemSetting.cbIsUser == 1 ? false : true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Field_Name.APPROVED_C_EO_D), DataObject.DataSet.Tables[HR_Employee.TableName], HR_Employee.EMPLOYEE_ID, Field_Name.APPROVED_C_EO_D, GARRERIA.Base.Controls.ComboComType.NameOnly, GARRERIASystemSetting.cbIsUser == 1 ? false : true);
             // The category lookup binds to the HR_Type table by type code, which must already be
             // in the dataset.
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Field_Name.EMPLOYEE_CATEGORY), DataObject.DataSet.Tables[HR_Type.TableName], HR_Type.Type_Code, Field_Name.EMPLOYEE_CATEGORY, GARRERIA.Base.Controls.ComboComType.Full, GARRERIASystemSetting.cbIsUser == 1 ? false : true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Field_Name.EMPLOYEE_CATEGORY), DataObject.DataSet.Tables[HR_Type.TableName], HR_Type.Type_Code, Field_Name.EMPLOYEE_CATEGORY, GARRERIA.Base.Controls.ComboComType.NameOnly, GARRERIASystemSetting.cbIsUser == 1 ? false : true);
             grid.SetCheckColumn(DataObject.GetFieldInfo(Field_Name.SHOW_OFFICIAL_STATUS));
 
             grid.SetTextColumn(DataObject.GetFieldInfo(Field_Name.REMARK), GARRERIASystemSetting.cbIsUser == 1 ? false : true, GARRERIASystemSetting.cbIsUser == 1 ? false : true);

@@ -92,7 +92,7 @@ namespace GARRERIA.HRMUI.HR
         {
             comboChucDanh.Set(GARRERIAMain, GARRERIA.HRMBusiness.HR.Hr_Staff_Chart.TABLE_NAME, DataObjectEContract.DataSet,
                 GARRERIA.HRMBusiness.HR.Hr_Staff_Chart.PR_KEY, GARRERIA.HRMBusiness.HR.Hr_Staff_Chart.PR_KEY_CK + ", " +
-                GARRERIA.HRMBusiness.HR.Hr_Staff_Chart.PR_KEY_ORG + ", " + GARRERIA.HRMBusiness.HR.Hr_Staff_Chart.PR_KEY_POS, GARRERIA.Base.Controls.ComboComType.SimpleEditList,
+                GARRERIA.HRMBusiness.HR.Hr_Staff_Chart.PR_KEY_ORG + ", " + GARRERIA.HRMBusiness.HR.Hr_Staff_Chart.PR_KEY_POS, GARRERIA.Base.Controls.ComboComType.NameOnly,
                 false, GARRERIA.Base.Controls.GARRERIAComboCom.GARRERIAComboComMode.Edit);
 
             try
@@ -183,18 +183,18 @@ namespace GARRERIA.HRMUI.HR
             grid.SetTextColumn(DataObject.GetFieldInfo(GARRERIA.HRMBusiness.HR.Hr_HiStoryApprought_View.HIS_USER_NAME), false, false);
 
             grid.SetComboMultiColumn(DataObject.GetFieldInfo(GARRERIA.HRMBusiness.HR.Hr_Employee_EContract.SIGN_EMP_TYPE), GARRERIA.HRMBusiness.HR.Sign_Type.GetDataTable(base.GARRERIAMain),
-                GARRERIA.HRMBusiness.HR.Sign_Type.SIGN_TYPE_ID, GARRERIA.HRMBusiness.HR.Sign_Type.SIGN_TYPE_NAME, GARRERIA.Base.Controls.ComboComType.SimpleEditList, false);
+                GARRERIA.HRMBusiness.HR.Sign_Type.SIGN_TYPE_ID, GARRERIA.HRMBusiness.HR.Sign_Type.SIGN_TYPE_NAME, GARRERIA.Base.Controls.ComboComType.NameOnly, false);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo(GARRERIA.HRMBusiness.HR.Hr_Employee_EContract.SIGN_EMP_STATUS), GARRERIA.HRMBusiness.HR.Sign_Status.GetDataTable(base.GARRERIAMain),
-                GARRERIA.HRMBusiness.HR.Sign_Type.SIGN_TYPE_ID, GARRERIA.HRMBusiness.HR.Sign_Type.SIGN_TYPE_NAME, GARRERIA.Base.Controls.ComboComType.SimpleEditList, false);
+                GARRERIA.HRMBusiness.HR.Sign_Type.SIGN_TYPE_ID, GARRERIA.HRMBusiness.HR.Sign_Type.SIGN_TYPE_NAME, GARRERIA.Base.Controls.ComboComType.NameOnly, false);
             grid.SetDateColumn(DataObject.GetFieldInfo(GARRERIA.HRMBusiness.HR.Hr_Employee_EContract.SIGN_EMP_DATE), "", "");
 
             grid.SetTextColumn(DataObject.GetFieldInfo(StringTable.Get(1609732)), false, false);
             grid.SetTextColumn(DataObject.GetFieldInfo(StringTable.Get(10931)), false, false);
             grid.SetTextColumn(DataObject.GetFieldInfo(StringTable.Get(645508)), false, false);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo(GARRERIA.HRMBusiness.HR.Hr_Employee_EContract.SIGN_MEN_TYPE), GARRERIA.HRMBusiness.HR.Sign_Type.GetDataTable(base.GARRERIAMain),
-                GARRERIA.HRMBusiness.HR.Sign_Type.SIGN_TYPE_ID, GARRERIA.HRMBusiness.HR.Sign_Type.SIGN_TYPE_NAME, GARRERIA.Base.Controls.ComboComType.SimpleEditList, false);
+                GARRERIA.HRMBusiness.HR.Sign_Type.SIGN_TYPE_ID, GARRERIA.HRMBusiness.HR.Sign_Type.SIGN_TYPE_NAME, GARRERIA.Base.Controls.ComboComType.NameOnly, false);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo(GARRERIA.HRMBusiness.HR.Hr_Employee_EContract.SIGN_MEN_STATUS), GARRERIA.HRMBusiness.HR.Sign_Status.GetDataTable(base.GARRERIAMain),
-                GARRERIA.HRMBusiness.HR.Sign_Type.SIGN_TYPE_ID, GARRERIA.HRMBusiness.HR.Sign_Type.SIGN_TYPE_NAME, GARRERIA.Base.Controls.ComboComType.SimpleEditList, false);
+                GARRERIA.HRMBusiness.HR.Sign_Type.SIGN_TYPE_ID, GARRERIA.HRMBusiness.HR.Sign_Type.SIGN_TYPE_NAME, GARRERIA.Base.Controls.ComboComType.NameOnly, false);
             grid.SetDateColumn(DataObject.GetFieldInfo(GARRERIA.HRMBusiness.HR.Hr_Employee_EContract.SIGN_MEN_DATE), "", "");
 
             grid.SetTextColumn(DataObject.GetFieldInfo(StringTable.Get(1609510)), false, false);
@@ -209,7 +209,7 @@ namespace GARRERIA.HRMUI.HR
             grid.SetComboMultiColumn(DataObject.GetFieldInfo(GARRERIA.HRMBusiness.HR.Hr_Staff_Chart.PR_KEY), DataObject.DataSet.Tables[GARRERIA.HRMBusiness.HR.Hr_Staff_Chart.TABLE_NAME],
                      GARRERIA.HRMBusiness.HR.Hr_Staff_Chart.PR_KEY_CK + ", " + GARRERIA.HRMBusiness.HR.Hr_Staff_Chart.PR_KEY_ORG + ", " + GARRERIA.HRMBusiness.HR.Hr_Staff_Chart.PR_KEY_POS,
                      GARRERIA.HRMBusiness.HR.Hr_Staff_Chart.PR_KEY,
-                     GARRERIA.Base.Controls.ComboComType.SimpleEditList, false);
+                     GARRERIA.Base.Controls.ComboComType.NameOnly, false);
             grid.SetTextColumn(DataObject.GetFieldInfo(StringTable.Get(3463)), false, false);
             grid.SetTextColumn(DataObject.GetFieldInfo(StringTable.Get(3509)), false, false);
             grid.SetTextColumn(DataObject.GetFieldInfo(StringTable.Get(1627052)), false, false);

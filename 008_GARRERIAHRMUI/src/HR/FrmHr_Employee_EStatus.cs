@@ -83,7 +83,7 @@ namespace GARRERIA.HRMUI.HR
 
         private void config_color_cboStatus()
         {
-            cboStatus.Set(GARRERIAMain, "Sign_State", DataObject.DataSet, "Sign_Status", "Sign_Status_Eng", ComboComType.Type1, false, GARRERIAComboCom.GARRERIAComboComMode.Normal);
+            cboStatus.Set(GARRERIAMain, "Sign_State", DataObject.DataSet, "Sign_Status", "Sign_Status_Eng", ComboComType.NameOnly, false, GARRERIAComboCom.GARRERIAComboComMode.Normal);
 
             try
             {
@@ -155,14 +155,14 @@ namespace GARRERIA.HRMUI.HR
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_EStatus_Info_View.fld_CONTRACT_TYPE_ID), true, false);
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_EStatus_Info_View.fld_CONTRACT_TYPE_NAME), true, false);
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_EStatus_Info_View.fld_COUNT_EMPLOYEE), true, false);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee_EStatus.fld_EMP_SIGN_TYPE_VALUE), Sign_Type.GetDataTable(GARRERIAMain), "DISPLAY", "VALUE_MEMBER", ComboComType.Type1, false);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee_EStatus.fld_EMP_SIGN_STATUS_VALUE), Sign_Status.GetDataTable(GARRERIAMain), "DISPLAY", "VALUE_MEMBER", ComboComType.Type1, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee_EStatus.fld_EMP_SIGN_TYPE_VALUE), Sign_Type.GetDataTable(GARRERIAMain), "DISPLAY", "VALUE_MEMBER", ComboComType.NameOnly, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee_EStatus.fld_EMP_SIGN_STATUS_VALUE), Sign_Status.GetDataTable(GARRERIAMain), "DISPLAY", "VALUE_MEMBER", ComboComType.NameOnly, false);
             grid.SetDateColumn(DataObject.GetFieldInfo(Hr_Employee_EStatus.fld_EMP_SIGN_DATE), "dd/MM/yyyy", "10/10/2000");
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Employee_EStatus.fld_EMP_SIGN_BY), true, false);
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Employee_EStatus.fld_EMP_SIGN_DESCRIPTION), true, false);
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Employee_EStatus.fld_ID_AND_PSDOCTYPE), true, false);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee_EStatus.fld_MAN_SIGN_TYPE_VALUE), Sign_Type.GetDataTable(GARRERIAMain), "DISPLAY", "VALUE_MEMBER", ComboComType.Type1, false);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee_EStatus.fld_STATUS_MAN_SIGN_STATUS_VALUE), Sign_Status.GetDataTable(GARRERIAMain), "DISPLAY", "VALUE_MEMBER", ComboComType.Type1, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee_EStatus.fld_MAN_SIGN_TYPE_VALUE), Sign_Type.GetDataTable(GARRERIAMain), "DISPLAY", "VALUE_MEMBER", ComboComType.NameOnly, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee_EStatus.fld_STATUS_MAN_SIGN_STATUS_VALUE), Sign_Status.GetDataTable(GARRERIAMain), "DISPLAY", "VALUE_MEMBER", ComboComType.NameOnly, false);
             grid.SetDateColumn(DataObject.GetFieldInfo(Hr_Employee_EStatus.fld_MANAGER_SIGN_DATE), "dd/MM/yyyy", "10/10/2000");
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Employee_EStatus.fld_MANAGER_SIGN_BY), true, false);
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Employee_EStatus.fld_MAN_SIGN_DESCRIPTION), true, false);
@@ -182,7 +182,7 @@ namespace GARRERIA.HRMUI.HR
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Employee_EStatus.fld_ORG_K_EXECUTIVE_NAME), true, false);
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Employee_EStatus.fld_ORG_K_EXECUTIVE_POSITION), true, false);
             grid.SetDateColumn(DataObject.GetFieldInfo(Hr_Employee_EStatus.fld_SERVICE_DATE), "dd/MM/yyyy", "10/10/2000");
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee_EStatus.fld_EMP_FILE_PDF), DataObject.DataSet.Tables[Hr_Employee_EStatus.pr_FileType], Hr_File_Type_Single.fld_DISPLAY, Hr_Employee_EStatus.fld_EMP_FILE_PDF, ComboComType.Type1, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee_EStatus.fld_EMP_FILE_PDF), DataObject.DataSet.Tables[Hr_Employee_EStatus.pr_FileType], Hr_File_Type_Single.fld_DISPLAY, Hr_Employee_EStatus.fld_EMP_FILE_PDF, ComboComType.NameOnly, false);
 
             grid.BindData();
             SetConditionGridPreviewPayment();

@@ -29,8 +29,8 @@ namespace GARRERIA.HRMUI.HR
             {
                 // The selectors are bound before their values are set, so the values assigned
                 // below can resolve against loaded items.
-                this.ComboField18.Set(this.GARRERIAMain, "Hr_Briefly_Type_Job_Position", this.DataObject.DataSet, "Briefly_Type_Job_Position_ID", "Briefly_Type_Job_Position_Name", GARRERIA.Base.Controls.ComboComType.ComboEdit, true);
-                this.ComboField19.Set(this.GARRERIAMain, "Hr_Position", this.DataObject.DataSet, "Position_ID", "Position_Name", GARRERIA.Base.Controls.ComboComType.ComboEdit, true);
+                this.ComboField18.Set(this.GARRERIAMain, "Hr_Briefly_Type_Job_Position", this.DataObject.DataSet, "Briefly_Type_Job_Position_ID", "Briefly_Type_Job_Position_Name", GARRERIA.Base.Controls.ComboComType.NameOnly, true);
+                this.ComboField19.Set(this.GARRERIAMain, "Hr_Position", this.DataObject.DataSet, "Position_ID", "Position_Name", GARRERIA.Base.Controls.ComboComType.NameOnly, true);
                 // Rows.Find needs a primary key on Hr_Position and matches the lookup's value as a
                 // string. When no position matches, both selectors and the record stay unchanged.
                 System.Data.DataRow Row = this.DataObject.DataSet.Tables["Hr_Position"].Rows.Find(this.LookUpField03.EditValue.ToString());
@@ -92,7 +92,7 @@ namespace GARRERIA.HRMUI.HR
             BuildFilteredTable(DataObject.DataSet, Lookups.StringLookup.Get(915803), "Hr_Position", string.Concat(Lookups.StringLookup.Get(446064), value, Lookups.StringLookup.Get(6511)), ComboField20.ComboBox.EditValue.ToString());
             // The right position selector is rebound to the filtered table, so it lists only
             // positions of the chosen job type.
-            ComboField21.Set(GARRERIAMain, Lookups.StringLookup.Get(915803), DataObject.DataSet, "Position_ID", "Position_Name", ComboComType.ComboEdit, true);
+            ComboField21.Set(GARRERIAMain, Lookups.StringLookup.Get(915803), DataObject.DataSet, "Position_ID", "Position_Name", ComboComType.NameOnly, true);
         }
 
         private void SyncMidFromRight(object sender, System.EventArgs e)
@@ -117,8 +117,8 @@ namespace GARRERIA.HRMUI.HR
         {
             try
             {
-                this.ComboField20.Set(GARRERIAMain, "Hr_Briefly_Type_Job_Position", DataObject.DataSet, "Briefly_Type_Job_Position_ID", "Briefly_Type_Job_Position_Name", GARRERIA.Base.Controls.ComboComType.ComboEdit, true);
-                this.ComboField21.Set(GARRERIAMain, "Hr_Position", DataObject.DataSet, "Position_ID", "Position_Name", GARRERIA.Base.Controls.ComboComType.ComboEdit, true);
+                this.ComboField20.Set(GARRERIAMain, "Hr_Briefly_Type_Job_Position", DataObject.DataSet, "Briefly_Type_Job_Position_ID", "Briefly_Type_Job_Position_Name", GARRERIA.Base.Controls.ComboComType.NameOnly, true);
+                this.ComboField21.Set(GARRERIAMain, "Hr_Position", DataObject.DataSet, "Position_ID", "Position_Name", GARRERIA.Base.Controls.ComboComType.NameOnly, true);
                 System.Data.DataRow Row = DataObject.DataSet.Tables["Hr_Position"].Rows.Find(this.LookUpField04.EditValue.ToString());
                 if (Row != null)
                 {

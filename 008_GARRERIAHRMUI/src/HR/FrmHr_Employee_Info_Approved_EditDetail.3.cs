@@ -21,9 +21,9 @@ namespace GARRERIA.HRMUI.HR
         /// </summary>
         public override void SetControls()
         {
-            comboField3.Set(GARRERIAMain, Lookups.StringLookup.Get(3731), employeeInfoManager.DataSet, Lookups.StringLookup.Get(3753), Lookups.StringLookup.Get(3744), ComboComType.MultiSelect, true);
-            comboField2.Set(GARRERIAMain, Lookups.StringLookup.Get(45111), employeeInfoManager.DataSet, Lookups.StringLookup.Get(45140), Lookups.StringLookup.Get(45169), ComboComType.MultiSelect, true);
-            comboField1.Set(GARRERIAMain, Lookups.StringLookup.Get(136314), employeeInfoManager.DataSet, Lookups.StringLookup.Get(49268), Lookups.StringLookup.Get(915128), ComboComType.MultiSelect, true);
+            comboField3.Set(GARRERIAMain, Lookups.StringLookup.Get(3731), employeeInfoManager.DataSet, Lookups.StringLookup.Get(3753), Lookups.StringLookup.Get(3744), ComboComType.NameOnly, true);
+            comboField2.Set(GARRERIAMain, Lookups.StringLookup.Get(45111), employeeInfoManager.DataSet, Lookups.StringLookup.Get(45140), Lookups.StringLookup.Get(45169), ComboComType.NameOnly, true);
+            comboField1.Set(GARRERIAMain, Lookups.StringLookup.Get(136314), employeeInfoManager.DataSet, Lookups.StringLookup.Get(49268), Lookups.StringLookup.Get(915128), ComboComType.NameOnly, true);
 
             string sourceTable1 = Lookups.StringLookup.Get(136460);
             string sourceTable2 = Lookups.StringLookup.Get(136572);
@@ -81,13 +81,13 @@ namespace GARRERIA.HRMUI.HR
             string fieldF = Lookups.StringLookup.Get(915574);
             string fieldG = Lookups.StringLookup.Get(189293);
 
-            comboField9.Set(GARRERIAMain, copyTable4, employeeInfoManager.DataSet, fieldA, fieldB, ComboComType.MultiSelect, true);
-            comboField8.Set(GARRERIAMain, copyTable5, employeeInfoManager.DataSet, fieldC, fieldD, ComboComType.MultiSelect, true);
-            comboField7.Set(GARRERIAMain, copyTable6, employeeInfoManager.DataSet, fieldE, fieldF, ComboComType.MultiSelect, true);
-            comboField6.Set(GARRERIAMain, copyTable1, employeeInfoManager.DataSet, fieldA, fieldB, ComboComType.MultiSelect, true);
-            comboField5.Set(GARRERIAMain, copyTable2, employeeInfoManager.DataSet, fieldC, fieldD, ComboComType.MultiSelect, true);
-            comboField4.Set(GARRERIAMain, copyTable3, employeeInfoManager.DataSet, fieldE, fieldF, ComboComType.MultiSelect, true);
-            comboDuodenary.Set(GARRERIAMain, Lookups.StringLookup.Get(135288), employeeInfoManager.DataSet, Lookups.StringLookup.Get(1653266), Lookups.StringLookup.Get(10818), ComboComType.MultiSelect, true);
+            comboField9.Set(GARRERIAMain, copyTable4, employeeInfoManager.DataSet, fieldA, fieldB, ComboComType.NameOnly, true);
+            comboField8.Set(GARRERIAMain, copyTable5, employeeInfoManager.DataSet, fieldC, fieldD, ComboComType.NameOnly, true);
+            comboField7.Set(GARRERIAMain, copyTable6, employeeInfoManager.DataSet, fieldE, fieldF, ComboComType.NameOnly, true);
+            comboField6.Set(GARRERIAMain, copyTable1, employeeInfoManager.DataSet, fieldA, fieldB, ComboComType.NameOnly, true);
+            comboField5.Set(GARRERIAMain, copyTable2, employeeInfoManager.DataSet, fieldC, fieldD, ComboComType.NameOnly, true);
+            comboField4.Set(GARRERIAMain, copyTable3, employeeInfoManager.DataSet, fieldE, fieldF, ComboComType.NameOnly, true);
+            comboDuodenary.Set(GARRERIAMain, Lookups.StringLookup.Get(135288), employeeInfoManager.DataSet, Lookups.StringLookup.Get(1653266), Lookups.StringLookup.Get(10818), ComboComType.NameOnly, true);
 
             // Both lookups bind the keyed source table itself rather than a copy, so they share
             // that table.
@@ -133,8 +133,8 @@ namespace GARRERIA.HRMUI.HR
             lookUpEditSecondary.Properties.ShowHeader = true;
             lookUpEditSecondary.Properties.TextEditStyle = TextEditStyles.DisableTextEditor;
 
-            comboDenary.Set(GARRERIAMain, Lookups.StringLookup.Get(80612), employeeInfoManager.DataSet, Lookups.StringLookup.Get(81594), Lookups.StringLookup.Get(49226), ComboComType.MultiSelect, true);
-            comboField11.Set(GARRERIAMain, Lookups.StringLookup.Get(135131), employeeInfoManager.DataSet, Lookups.StringLookup.Get(5413), Lookups.StringLookup.Get(321329), ComboComType.MultiSelect, true);
+            comboDenary.Set(GARRERIAMain, Lookups.StringLookup.Get(80612), employeeInfoManager.DataSet, Lookups.StringLookup.Get(81594), Lookups.StringLookup.Get(49226), ComboComType.NameOnly, true);
+            comboField11.Set(GARRERIAMain, Lookups.StringLookup.Get(135131), employeeInfoManager.DataSet, Lookups.StringLookup.Get(5413), Lookups.StringLookup.Get(321329), ComboComType.NameOnly, true);
         }
     }
 }

@@ -191,9 +191,9 @@ namespace GARRERIA.HRMUI.HR
             {
                 // The lists are rebound on every change before preselection, because an edit value
                 // can only be matched against items that are already loaded.
-                comboField6.Set(GARRERIAMain, "CODE", employeeInfoManager.DataSet, "HR_POSITION", "NAME", ComboComType.FixMaster, true);
-                comboField5.Set(GARRERIAMain, "CODE", employeeInfoManager.DataSet, "HR_JOB_TITLE", "NAME", ComboComType.FixMaster, true);
-                comboField4.Set(GARRERIAMain, "CODE", employeeInfoManager.DataSet, "HR_CONTRACT_TYPE", "NAME", ComboComType.FixMaster, true);
+                comboField6.Set(GARRERIAMain, "CODE", employeeInfoManager.DataSet, "HR_POSITION", "NAME", ComboComType.NameOnly, true);
+                comboField5.Set(GARRERIAMain, "CODE", employeeInfoManager.DataSet, "HR_JOB_TITLE", "NAME", ComboComType.NameOnly, true);
+                comboField4.Set(GARRERIAMain, "CODE", employeeInfoManager.DataSet, "HR_CONTRACT_TYPE", "NAME", ComboComType.NameOnly, true);
                 // Rows.Find needs a primary key on HR_EMPLOYEE_INFO and throws if the table has
                 // none; a null edit value makes ToString throw as well, and neither of these is a
                 // GARRERIAException.
@@ -219,9 +219,9 @@ namespace GARRERIA.HRMUI.HR
         {
             try
             {
-                comboField9.Set(GARRERIAMain, "CODE", employeeInfoManager.DataSet, "HR_POSITION", "NAME", ComboComType.FixMaster, true);
-                comboField8.Set(GARRERIAMain, "CODE", employeeInfoManager.DataSet, "HR_JOB_TITLE", "NAME", ComboComType.FixMaster, true);
-                comboField7.Set(GARRERIAMain, "CODE", employeeInfoManager.DataSet, "HR_CONTRACT_TYPE", "NAME", ComboComType.FixMaster, true);
+                comboField9.Set(GARRERIAMain, "CODE", employeeInfoManager.DataSet, "HR_POSITION", "NAME", ComboComType.NameOnly, true);
+                comboField8.Set(GARRERIAMain, "CODE", employeeInfoManager.DataSet, "HR_JOB_TITLE", "NAME", ComboComType.NameOnly, true);
+                comboField7.Set(GARRERIAMain, "CODE", employeeInfoManager.DataSet, "HR_CONTRACT_TYPE", "NAME", ComboComType.NameOnly, true);
                 // Mirrors the first handler for the second set of combos, taking the employee key
                 // from the primary lookup.
                 var empRow = employeeInfoManager.DataSet.Tables["HR_EMPLOYEE_INFO"].Rows.Find(lookUpEditPrimary.EditValue.ToString());

@@ -164,8 +164,8 @@ namespace GARRERIA.HRMUI.HR
         {
             // Needs employeeInfoView set by LoadData first; while it is null these calls throw
             // NullReferenceException.
-            comboSecond.Set(GARRERIAMain, "Hr_Blockwork_Info_Id", employeeInfoView.DataSet, "Hr_Blockwork_Info_Id", "[HR_BLOCKWORK_INFO]", ComboComType.SourceTreeList, true, GARRERIAComboCom.GARRERIAComboComMode.EditMode);
-            comboCom.Set(GARRERIAMain, "Hr_Manager_Type_Select_Id", employeeInfoView.DataSet, "Hr_Manager_Type_Select_Id", "[HR_MANAGER_TYPE_SELECT]", ComboComType.SourceTreeList, true, GARRERIAComboCom.GARRERIAComboComMode.EditMode);
+            comboSecond.Set(GARRERIAMain, "Hr_Blockwork_Info_Id", employeeInfoView.DataSet, "Hr_Blockwork_Info_Id", "[HR_BLOCKWORK_INFO]", ComboComType.NameOnly, true, GARRERIAComboCom.GARRERIAComboComMode.EditMode);
+            comboCom.Set(GARRERIAMain, "Hr_Manager_Type_Select_Id", employeeInfoView.DataSet, "Hr_Manager_Type_Select_Id", "[HR_MANAGER_TYPE_SELECT]", ComboComType.NameOnly, true, GARRERIAComboCom.GARRERIAComboComMode.EditMode);
             identityCombo.Set(GARRERIAMain, employeeInfoView.DataSet, "Hr_Employee_Info_Id", ListType.Text, true);
 
             dateCom.DateTime.EditValue = DateTime.Today;

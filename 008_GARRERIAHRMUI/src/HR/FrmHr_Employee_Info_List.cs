@@ -132,7 +132,7 @@ namespace GARRERIA.HRMUI.HR
             // Marital status is looked up in the Sys_DictionaryDetail table of the same DataSet,
             // showing DictionaryDetailName. DataSet.Tables[name] returns null when no table has
             // that name, so the lookup table must already be loaded.
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(Hr_Employee_Info._Family_Marital_Status), this.DataObject.DataSet.Tables[ShareTableName.Sys_DictionaryDetail], ShareFieldName.Sys_DictionaryDetail.DictionaryDetailName, ShareFieldName.Hr_Employee_Info.Family_Marital_Status, GARRERIA.Base.Controls.ComboComType.ComboTextBoxDownGrid, IntConstants.Get(582236) != 0);
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(Hr_Employee_Info._Family_Marital_Status), this.DataObject.DataSet.Tables[ShareTableName.Sys_DictionaryDetail], ShareFieldName.Sys_DictionaryDetail.DictionaryDetailName, ShareFieldName.Hr_Employee_Info.Family_Marital_Status, GARRERIA.Base.Controls.ComboComType.NameOnly, IntConstants.Get(582236) != 0);
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo(StringTable.Get(49032)), IntConstants.Get(582240) != 0, IntConstants.Get(582244) != 0);
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo(StringTable.Get(28117)), IntConstants.Get(582248) != 0, IntConstants.Get(582252) != 0);
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo(StringTable.Get(49055)), IntConstants.Get(582256) != 0, IntConstants.Get(582260) != 0);
@@ -155,19 +155,19 @@ namespace GARRERIA.HRMUI.HR
             // Every combo column in this block reads its lookup rows from a table in the view's
             // own DataSet. The display field and the value field are given as the third and fourth
             // arguments.
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(StringTable.Get(184837)), this.DataObject.DataSet.Tables[StringTable.Get(136460)], StringTable.Get(184860), StringTable.Get(184837), GARRERIA.Base.Controls.ComboComType.ComboTextBoxDownGrid, IntConstants.Get(582348) != 0);
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(StringTable.Get(184887)), this.DataObject.DataSet.Tables[StringTable.Get(136418)], StringTable.Get(184910), StringTable.Get(184887), GARRERIA.Base.Controls.ComboComType.ComboTextBoxDownGrid, IntConstants.Get(582356) != 0);
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(StringTable.Get(184837)), this.DataObject.DataSet.Tables[StringTable.Get(136460)], StringTable.Get(184860), StringTable.Get(184837), GARRERIA.Base.Controls.ComboComType.NameOnly, IntConstants.Get(582348) != 0);
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(StringTable.Get(184887)), this.DataObject.DataSet.Tables[StringTable.Get(136418)], StringTable.Get(184910), StringTable.Get(184887), GARRERIA.Base.Controls.ComboComType.NameOnly, IntConstants.Get(582356) != 0);
             this.grid.SetDateColumn(this.DataObject.GetFieldInfo(StringTable.Get(188710)));
             this.grid.SetDateColumn(this.DataObject.GetFieldInfo(StringTable.Get(188737)));
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo(StringTable.Get(49195)), IntConstants.Get(582360) != 0, IntConstants.Get(582364) != 0);
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo(StringTable.Get(49226)), IntConstants.Get(582368) != 0, IntConstants.Get(582372) != 0);
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo(StringTable.Get(49245)), IntConstants.Get(582376) != 0, IntConstants.Get(582380) != 0);
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(StringTable.Get(49268)), this.DataObject.DataSet.Tables[StringTable.Get(136314)], StringTable.Get(915128), StringTable.Get(49268), GARRERIA.Base.Controls.ComboComType.ComboTextBoxDownGrid, IntConstants.Get(582388) != 0);
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(StringTable.Get(49268)), this.DataObject.DataSet.Tables[StringTable.Get(136314)], StringTable.Get(915128), StringTable.Get(49268), GARRERIA.Base.Controls.ComboComType.NameOnly, IntConstants.Get(582388) != 0);
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo(StringTable.Get(49303)), IntConstants.Get(582392) != 0, IntConstants.Get(582396) != 0);
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo(StringTable.Get(49336)), IntConstants.Get(582400) != 0, IntConstants.Get(582404) != 0);
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(StringTable.Get(49373)), this.DataObject.DataSet.Tables[StringTable.Get(136170)], StringTable.Get(915167), StringTable.Get(49373), GARRERIA.Base.Controls.ComboComType.ComboTextBoxDownGrid, IntConstants.Get(582412) != 0);
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(StringTable.Get(49394)), this.DataObject.DataSet.Tables[StringTable.Get(136291)], StringTable.Get(915307), StringTable.Get(49394), GARRERIA.Base.Controls.ComboComType.ComboTextBoxDownGrid, IntConstants.Get(582420) != 0);
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(StringTable.Get(45140)), this.DataObject.DataSet.Tables[StringTable.Get(45111)], StringTable.Get(45169), StringTable.Get(45140), GARRERIA.Base.Controls.ComboComType.ComboTextBoxDownGrid, IntConstants.Get(582428) != 0);
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(StringTable.Get(49373)), this.DataObject.DataSet.Tables[StringTable.Get(136170)], StringTable.Get(915167), StringTable.Get(49373), GARRERIA.Base.Controls.ComboComType.NameOnly, IntConstants.Get(582412) != 0);
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(StringTable.Get(49394)), this.DataObject.DataSet.Tables[StringTable.Get(136291)], StringTable.Get(915307), StringTable.Get(49394), GARRERIA.Base.Controls.ComboComType.NameOnly, IntConstants.Get(582420) != 0);
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(StringTable.Get(45140)), this.DataObject.DataSet.Tables[StringTable.Get(45111)], StringTable.Get(45169), StringTable.Get(45140), GARRERIA.Base.Controls.ComboComType.NameOnly, IntConstants.Get(582428) != 0);
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo(StringTable.Get(49417)), IntConstants.Get(582432) != 0, IntConstants.Get(582436) != 0);
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo(StringTable.Get(49438)), IntConstants.Get(582440) != 0, IntConstants.Get(582444) != 0);
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo(StringTable.Get(49459)), IntConstants.Get(582448) != 0, IntConstants.Get(582452) != 0);
@@ -178,28 +178,28 @@ namespace GARRERIA.HRMUI.HR
             this.grid.SetDateColumn(this.DataObject.GetFieldInfo(StringTable.Get(398156)));
             this.grid.SetDateColumn(this.DataObject.GetFieldInfo(StringTable.Get(341725)));
             this.grid.SetDateColumn(this.DataObject.GetFieldInfo(StringTable.Get(125088)));
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(StringTable.Get(25636)), this.DataObject.DataSet.Tables[StringTable.Get(25844)], StringTable.Get(25881), StringTable.Get(25636), GARRERIA.Base.Controls.ComboComType.ComboTextBoxDownGrid, IntConstants.Get(582492) != 0);
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(StringTable.Get(25989)), this.DataObject.DataSet.Tables[StringTable.Get(26022)], StringTable.Get(26055), StringTable.Get(25989), GARRERIA.Base.Controls.ComboComType.ComboTextBoxDownGrid, IntConstants.Get(582500) != 0);
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(StringTable.Get(25636)), this.DataObject.DataSet.Tables[StringTable.Get(25844)], StringTable.Get(25881), StringTable.Get(25636), GARRERIA.Base.Controls.ComboComType.NameOnly, IntConstants.Get(582492) != 0);
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(StringTable.Get(25989)), this.DataObject.DataSet.Tables[StringTable.Get(26022)], StringTable.Get(26055), StringTable.Get(25989), GARRERIA.Base.Controls.ComboComType.NameOnly, IntConstants.Get(582500) != 0);
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo(StringTable.Get(612767)), IntConstants.Get(582504) != 0, IntConstants.Get(582508) != 0);
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(StringTable.Get(612798)), this.DataObject.DataSet.Tables[StringTable.Get(146939)], StringTable.Get(915334), StringTable.Get(612798), GARRERIA.Base.Controls.ComboComType.ComboTextBoxDownGrid, IntConstants.Get(582516) != 0);
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(StringTable.Get(612798)), this.DataObject.DataSet.Tables[StringTable.Get(146939)], StringTable.Get(915334), StringTable.Get(612798), GARRERIA.Base.Controls.ComboComType.NameOnly, IntConstants.Get(582516) != 0);
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo(StringTable.Get(612827)), IntConstants.Get(582520) != 0, IntConstants.Get(582524) != 0);
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo(StringTable.Get(189039)), IntConstants.Get(582528) != 0, IntConstants.Get(582532) != 0);
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo(StringTable.Get(189058)), IntConstants.Get(582536) != 0, IntConstants.Get(582540) != 0);
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo(StringTable.Get(189083)), IntConstants.Get(582544) != 0, IntConstants.Get(582548) != 0);
             // This column and the one at 161 share one lookup table and the same display and value
             // fields. A change to that table affects both.
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(StringTable.Get(189266)), this.DataObject.DataSet.Tables[StringTable.Get(136485)], StringTable.Get(189293), StringTable.Get(189320), GARRERIA.Base.Controls.ComboComType.ComboTextBoxDownGrid, IntConstants.Get(582556) != 0);
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(StringTable.Get(189266)), this.DataObject.DataSet.Tables[StringTable.Get(136485)], StringTable.Get(189293), StringTable.Get(189320), GARRERIA.Base.Controls.ComboComType.NameOnly, IntConstants.Get(582556) != 0);
             // This column and the one at 162 share one lookup table and its fields.
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(StringTable.Get(189158)), this.DataObject.DataSet.Tables[StringTable.Get(136572)], StringTable.Get(189185), StringTable.Get(189212), GARRERIA.Base.Controls.ComboComType.ComboTextBoxDownGrid, IntConstants.Get(582564) != 0);
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(StringTable.Get(189158)), this.DataObject.DataSet.Tables[StringTable.Get(136572)], StringTable.Get(189185), StringTable.Get(189212), GARRERIA.Base.Controls.ComboComType.NameOnly, IntConstants.Get(582564) != 0);
             // This reuses the lookup table and the display and value fields from 124. Here, and at
             // 163, a different grid field is mapped onto the same value field.
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(StringTable.Get(189100)), this.DataObject.DataSet.Tables[StringTable.Get(136460)], StringTable.Get(184860), StringTable.Get(184837), GARRERIA.Base.Controls.ComboComType.ComboTextBoxDownGrid, IntConstants.Get(582572) != 0);
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(StringTable.Get(189100)), this.DataObject.DataSet.Tables[StringTable.Get(136460)], StringTable.Get(184860), StringTable.Get(184837), GARRERIA.Base.Controls.ComboComType.NameOnly, IntConstants.Get(582572) != 0);
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo(StringTable.Get(612934)), IntConstants.Get(582576) != 0, IntConstants.Get(582580) != 0);
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo(StringTable.Get(612953)), IntConstants.Get(582584) != 0, IntConstants.Get(582588) != 0);
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo(StringTable.Get(244485)), IntConstants.Get(582592) != 0, IntConstants.Get(582596) != 0);
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(StringTable.Get(613057)), this.DataObject.DataSet.Tables[StringTable.Get(136485)], StringTable.Get(189293), StringTable.Get(189320), GARRERIA.Base.Controls.ComboComType.ComboTextBoxDownGrid, IntConstants.Get(582604) != 0);
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(StringTable.Get(613030)), this.DataObject.DataSet.Tables[StringTable.Get(136572)], StringTable.Get(189185), StringTable.Get(189212), GARRERIA.Base.Controls.ComboComType.ComboTextBoxDownGrid, IntConstants.Get(582612) != 0);
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(StringTable.Get(613003)), this.DataObject.DataSet.Tables[StringTable.Get(136460)], StringTable.Get(184860), StringTable.Get(184837), GARRERIA.Base.Controls.ComboComType.ComboTextBoxDownGrid, IntConstants.Get(582620) != 0);
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(StringTable.Get(613057)), this.DataObject.DataSet.Tables[StringTable.Get(136485)], StringTable.Get(189293), StringTable.Get(189320), GARRERIA.Base.Controls.ComboComType.NameOnly, IntConstants.Get(582604) != 0);
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(StringTable.Get(613030)), this.DataObject.DataSet.Tables[StringTable.Get(136572)], StringTable.Get(189185), StringTable.Get(189212), GARRERIA.Base.Controls.ComboComType.NameOnly, IntConstants.Get(582612) != 0);
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(StringTable.Get(613003)), this.DataObject.DataSet.Tables[StringTable.Get(136460)], StringTable.Get(184860), StringTable.Get(184837), GARRERIA.Base.Controls.ComboComType.NameOnly, IntConstants.Get(582620) != 0);
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo(StringTable.Get(286631)), IntConstants.Get(582624) != 0, IntConstants.Get(582628) != 0);
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo(StringTable.Get(422047)), IntConstants.Get(582632) != 0, IntConstants.Get(582636) != 0);
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo(StringTable.Get(422086)), IntConstants.Get(582640) != 0, IntConstants.Get(582644) != 0);
@@ -210,7 +210,7 @@ namespace GARRERIA.HRMUI.HR
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo(Hr_Employee_Job_Title._Job_Title_Id), IntConstants.Get(582664) != 0, IntConstants.Get(582668) != 0);
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo(Hr_Employee_Job_Title._Job_Title_Name), IntConstants.Get(582672) != 0, IntConstants.Get(582676) != 0);
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo(Hr_Employee_Job_Title._Parent_Id), IntConstants.Get(582680) != 0, IntConstants.Get(582684) != 0);
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(StringTable.Get(3463)), this.DataObject.DataSet.Tables[StringTable.Get(3486)], StringTable.Get(3509), StringTable.Get(3463), GARRERIA.Base.Controls.ComboComType.ComboTextBoxDownGrid, IntConstants.Get(582692) != 0);
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(StringTable.Get(3463)), this.DataObject.DataSet.Tables[StringTable.Get(3486)], StringTable.Get(3509), StringTable.Get(3463), GARRERIA.Base.Controls.ComboComType.NameOnly, IntConstants.Get(582692) != 0);
             // BindData runs after every column is configured, so the column editors set above
             // apply to the bound data.
             this.grid.BindData();

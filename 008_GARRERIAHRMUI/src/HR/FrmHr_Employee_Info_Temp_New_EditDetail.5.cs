@@ -25,15 +25,15 @@ namespace GARRERIA.HRMUI.HR
             this.MruInput01.Set(GARRERIAMain, this.DataObject.DataSet.Tables["TBtemp_level_tracuu"], "EmployLevel");
             this.MruInput02.Set(GARRERIAMain, this.DataObject.DataSet.Tables["TBHr_temp_level_tracuu_MA"], Lookups.StringLookup.Get(49303));
             this.MruInput03.Set(GARRERIAMain, this.DataObject.DataSet.Tables["TBHr_Department_tracuu"], "DepartmentName");
-            this.ComboInput03.Set(GARRERIAMain, Lookups.StringLookup.Get(136170), this.DataObject.DataSet, Lookups.StringLookup.Get(49373), Lookups.StringLookup.Get(915167), Base.Controls.ComboComType.CBOLIST, Lookups.IntLookup.Get(583020) != 0);
-            this.ComboInput04.Set(GARRERIAMain, Lookups.StringLookup.Get(136314), this.DataObject.DataSet, Lookups.StringLookup.Get(49268), Lookups.StringLookup.Get(915128), Base.Controls.ComboComType.CBOLIST, Lookups.IntLookup.Get(583028) != 0);
-            this.ComboInput01.Set(GARRERIAMain, sharedTable, this.DataObject.DataSet, sharedDisplay, sharedValue, Base.Controls.ComboComType.CBOLIST, Lookups.IntLookup.Get(583036) != 0);
-            this.ComboInput02.Set(GARRERIAMain, Lookups.StringLookup.Get(136291), this.DataObject.DataSet, Lookups.StringLookup.Get(49394), Lookups.StringLookup.Get(915307), Base.Controls.ComboComType.CBOLIST, Lookups.IntLookup.Get(583044) != 0);
+            this.ComboInput03.Set(GARRERIAMain, Lookups.StringLookup.Get(136170), this.DataObject.DataSet, Lookups.StringLookup.Get(49373), Lookups.StringLookup.Get(915167), Base.Controls.ComboComType.NameOnly, Lookups.IntLookup.Get(583020) != 0);
+            this.ComboInput04.Set(GARRERIAMain, Lookups.StringLookup.Get(136314), this.DataObject.DataSet, Lookups.StringLookup.Get(49268), Lookups.StringLookup.Get(915128), Base.Controls.ComboComType.NameOnly, Lookups.IntLookup.Get(583028) != 0);
+            this.ComboInput01.Set(GARRERIAMain, sharedTable, this.DataObject.DataSet, sharedDisplay, sharedValue, Base.Controls.ComboComType.NameOnly, Lookups.IntLookup.Get(583036) != 0);
+            this.ComboInput02.Set(GARRERIAMain, Lookups.StringLookup.Get(136291), this.DataObject.DataSet, Lookups.StringLookup.Get(49394), Lookups.StringLookup.Get(915307), Base.Controls.ComboComType.NameOnly, Lookups.IntLookup.Get(583044) != 0);
 
             this.ComboInput05.Set(ShareBusiness.HR.Hr_Employee_Sex.GetEmployeeSexList(GARRERIAMain));
             this.MruInput04.Set(GARRERIAMain, this.DataObject.DataSet.Tables["TBHr_Employee_Father"], "EmpName");
-            this.ComboInput06.Set(GARRERIAMain, levelOneTable, this.DataObject.DataSet, levelOneDisplay, levelOneValue, Base.Controls.ComboComType.CBOLIST, Lookups.IntLookup.Get(583052) != 0);
-            this.ComboInput16.Set(GARRERIAMain, Lookups.StringLookup.Get(147150), this.DataObject.DataSet, Lookups.StringLookup.Get(1484754), Lookups.StringLookup.Get(1484789), Base.Controls.ComboComType.CBOLIST, Lookups.IntLookup.Get(583060) != 0);
+            this.ComboInput06.Set(GARRERIAMain, levelOneTable, this.DataObject.DataSet, levelOneDisplay, levelOneValue, Base.Controls.ComboComType.NameOnly, Lookups.IntLookup.Get(583052) != 0);
+            this.ComboInput16.Set(GARRERIAMain, Lookups.StringLookup.Get(147150), this.DataObject.DataSet, Lookups.StringLookup.Get(1484754), Lookups.StringLookup.Get(1484789), Base.Controls.ComboComType.NameOnly, Lookups.IntLookup.Get(583060) != 0);
 
             // One system-wide date format is applied to both date inputs, so the two always use
             // the same mask.
@@ -41,10 +41,10 @@ namespace GARRERIA.HRMUI.HR
             this.DateInput05.DateTime.Properties.EditMask = dateFormat;
             this.DateInput06.DateTime.Properties.EditMask = dateFormat;
 
-            this.ComboInput17.Set(GARRERIAMain, Lookups.StringLookup.Get(146939), this.DataObject.DataSet, Lookups.StringLookup.Get(612798), Lookups.StringLookup.Get(915334), Base.Controls.ComboComType.CBOLIST, Lookups.IntLookup.Get(583068) != 0);
+            this.ComboInput17.Set(GARRERIAMain, Lookups.StringLookup.Get(146939), this.DataObject.DataSet, Lookups.StringLookup.Get(612798), Lookups.StringLookup.Get(915334), Base.Controls.ComboComType.NameOnly, Lookups.IntLookup.Get(583068) != 0);
             // The table must be loaded before ComboInput18 is bound to it by the same name.
             this.Info_Temp_New.LoadOtherDm("TBHr_Employee_Info_Temp_New");
-            this.ComboInput18.Set(GARRERIAMain, "TBHr_Employee_Info_Temp_New", this.DataObject.DataSet, Lookups.StringLookup.Get(4996), Lookups.StringLookup.Get(1110), Base.Controls.ComboComType.CBOLIST, Lookups.IntLookup.Get(583076) != 0);
+            this.ComboInput18.Set(GARRERIAMain, "TBHr_Employee_Info_Temp_New", this.DataObject.DataSet, Lookups.StringLookup.Get(4996), Lookups.StringLookup.Get(1110), Base.Controls.ComboComType.NameOnly, Lookups.IntLookup.Get(583076) != 0);
             this.NameIdInput01.Set(GARRERIAMain, this.DataObject.DataSet, Lookups.StringLookup.Get(136418), (Base.Controls.ListType)Lookups.IntLookup.Get(583080), Lookups.IntLookup.Get(583084) != 0);
 
             // Each level table is copied twice under new names so that two combo sets can be
@@ -89,16 +89,16 @@ namespace GARRERIA.HRMUI.HR
             // ComboInput13, 12 and 11 form a chain. Changing 13 narrows 12's table, and changing
             // 12 narrows 11's table. ComboInput09, 08 and 07 read the other copies, which are
             // never narrowed here.
-            this.ComboInput13.Set(GARRERIAMain, Lookups.StringLookup.Get(915452), this.DataObject.DataSet, levelOneDisplay, levelOneValue, Base.Controls.ComboComType.CBOLIST, Lookups.IntLookup.Get(583116) != 0);
-            this.ComboInput12.Set(GARRERIAMain, Lookups.StringLookup.Get(915481), this.DataObject.DataSet, levelTwoDisplay, levelTwoValue, Base.Controls.ComboComType.CBOLIST, Lookups.IntLookup.Get(583124) != 0);
-            this.ComboInput11.Set(GARRERIAMain, Lookups.StringLookup.Get(915510), this.DataObject.DataSet, levelThreeDisplay, levelThreeValue, Base.Controls.ComboComType.CBOLIST, Lookups.IntLookup.Get(583132) != 0);
-            this.ComboInput14.Set(GARRERIAMain, sharedTable, this.DataObject.DataSet, sharedDisplay, sharedValue, Base.Controls.ComboComType.CBOLIST, Lookups.IntLookup.Get(583140) != 0);
-            this.ComboInput09.Set(GARRERIAMain, Lookups.StringLookup.Get(915367), this.DataObject.DataSet, levelOneDisplay, levelOneValue, Base.Controls.ComboComType.CBOLIST, Lookups.IntLookup.Get(583148) != 0);
-            this.ComboInput08.Set(GARRERIAMain, Lookups.StringLookup.Get(915396), this.DataObject.DataSet, levelTwoDisplay, levelTwoValue, Base.Controls.ComboComType.CBOLIST, Lookups.IntLookup.Get(583156) != 0);
-            this.ComboInput07.Set(GARRERIAMain, Lookups.StringLookup.Get(915425), this.DataObject.DataSet, levelThreeDisplay, levelThreeValue, Base.Controls.ComboComType.CBOLIST, Lookups.IntLookup.Get(583164) != 0);
-            this.ComboInput10.Set(GARRERIAMain, sharedTable, this.DataObject.DataSet, sharedDisplay, sharedValue, Base.Controls.ComboComType.CBOLIST, Lookups.IntLookup.Get(583172) != 0);
-            this.ComboInput20.Set(GARRERIAMain, Lookups.StringLookup.Get(8186), this.DataObject.DataSet, Lookups.StringLookup.Get(3384), Lookups.StringLookup.Get(8203), Base.Controls.ComboComType.CBOLIST, Lookups.IntLookup.Get(583180) != 0);
-            this.ComboInput19.Set(GARRERIAMain, Lookups.StringLookup.Get(135131), this.DataObject.DataSet, Lookups.StringLookup.Get(5413), Lookups.StringLookup.Get(321329), Base.Controls.ComboComType.CBOLIST, Lookups.IntLookup.Get(583188) != 0);
+            this.ComboInput13.Set(GARRERIAMain, Lookups.StringLookup.Get(915452), this.DataObject.DataSet, levelOneDisplay, levelOneValue, Base.Controls.ComboComType.NameOnly, Lookups.IntLookup.Get(583116) != 0);
+            this.ComboInput12.Set(GARRERIAMain, Lookups.StringLookup.Get(915481), this.DataObject.DataSet, levelTwoDisplay, levelTwoValue, Base.Controls.ComboComType.NameOnly, Lookups.IntLookup.Get(583124) != 0);
+            this.ComboInput11.Set(GARRERIAMain, Lookups.StringLookup.Get(915510), this.DataObject.DataSet, levelThreeDisplay, levelThreeValue, Base.Controls.ComboComType.NameOnly, Lookups.IntLookup.Get(583132) != 0);
+            this.ComboInput14.Set(GARRERIAMain, sharedTable, this.DataObject.DataSet, sharedDisplay, sharedValue, Base.Controls.ComboComType.NameOnly, Lookups.IntLookup.Get(583140) != 0);
+            this.ComboInput09.Set(GARRERIAMain, Lookups.StringLookup.Get(915367), this.DataObject.DataSet, levelOneDisplay, levelOneValue, Base.Controls.ComboComType.NameOnly, Lookups.IntLookup.Get(583148) != 0);
+            this.ComboInput08.Set(GARRERIAMain, Lookups.StringLookup.Get(915396), this.DataObject.DataSet, levelTwoDisplay, levelTwoValue, Base.Controls.ComboComType.NameOnly, Lookups.IntLookup.Get(583156) != 0);
+            this.ComboInput07.Set(GARRERIAMain, Lookups.StringLookup.Get(915425), this.DataObject.DataSet, levelThreeDisplay, levelThreeValue, Base.Controls.ComboComType.NameOnly, Lookups.IntLookup.Get(583164) != 0);
+            this.ComboInput10.Set(GARRERIAMain, sharedTable, this.DataObject.DataSet, sharedDisplay, sharedValue, Base.Controls.ComboComType.NameOnly, Lookups.IntLookup.Get(583172) != 0);
+            this.ComboInput20.Set(GARRERIAMain, Lookups.StringLookup.Get(8186), this.DataObject.DataSet, Lookups.StringLookup.Get(3384), Lookups.StringLookup.Get(8203), Base.Controls.ComboComType.NameOnly, Lookups.IntLookup.Get(583180) != 0);
+            this.ComboInput19.Set(GARRERIAMain, Lookups.StringLookup.Get(135131), this.DataObject.DataSet, Lookups.StringLookup.Get(5413), Lookups.StringLookup.Get(321329), Base.Controls.ComboComType.NameOnly, Lookups.IntLookup.Get(583188) != 0);
 
             // CheckSecurity signals a denial by throwing. Any exception here leaves the date of
             // birth and TextInput36 disabled.
@@ -205,7 +205,7 @@ namespace GARRERIA.HRMUI.HR
 
                 // ComboInput11 is rebound to the replaced table, otherwise it would keep listing
                 // the rows it had before the filter.
-                this.ComboInput11.Set(this.GARRERIAMain, Lookups.StringLookup.Get(915510), this.DataObject.DataSet, Lookups.StringLookup.Get(189320), Lookups.StringLookup.Get(189293), Base.Controls.ComboComType.CBOLIST, Lookups.IntLookup.Get(583220) != 0);
+                this.ComboInput11.Set(this.GARRERIAMain, Lookups.StringLookup.Get(915510), this.DataObject.DataSet, Lookups.StringLookup.Get(189320), Lookups.StringLookup.Get(189293), Base.Controls.ComboComType.NameOnly, Lookups.IntLookup.Get(583220) != 0);
             }
             catch (Base.Systems.GARRERIAException ex)
             {
@@ -230,7 +230,7 @@ namespace GARRERIA.HRMUI.HR
                 ((DevExpress.XtraEditors.BaseEdit)this.ComboInput13.ComboBox).EditValue.ToString()
             );
             // ComboInput12 is rebound after the replacement so it lists only the narrowed rows.
-            this.ComboInput12.Set(this.GARRERIAMain, Lookups.StringLookup.Get(915481), this.DataObject.DataSet, Lookups.StringLookup.Get(189212), Lookups.StringLookup.Get(189185), Base.Controls.ComboComType.CBOLIST, Lookups.IntLookup.Get(583228) != 0);
+            this.ComboInput12.Set(this.GARRERIAMain, Lookups.StringLookup.Get(915481), this.DataObject.DataSet, Lookups.StringLookup.Get(189212), Lookups.StringLookup.Get(189185), Base.Controls.ComboComType.NameOnly, Lookups.IntLookup.Get(583228) != 0);
         }
     }
 }

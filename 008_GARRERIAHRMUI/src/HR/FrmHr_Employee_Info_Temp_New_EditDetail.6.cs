@@ -16,14 +16,14 @@ namespace GARRERIA.HRMUI.HR
             ReplaceFilteredTable(base.DataObject.DataSet, "SETUP_Positions", "SETUP_Departments", Lookups.StringLookup.Get(446064) + ComboInput09.ComboBox.EditValue.ToString() + Lookups.StringLookup.Get(6511), ComboInput09.ComboBox.EditValue.ToString());
             // The old table object is no longer in the DataSet, so the combo is bound again to the
             // new one.
-            ComboInput08.Set(base.GARRERIAMain, "SETUP_Positions", base.DataObject.DataSet, "POSITIONNAME_EN", "POSITIONNAME_KH", ComboComType.Cross_Combo_Edit, Lookups.IntLookup.Get(583236) != 0);
+            ComboInput08.Set(base.GARRERIAMain, "SETUP_Positions", base.DataObject.DataSet, "POSITIONNAME_EN", "POSITIONNAME_KH", ComboComType.NameOnly, Lookups.IntLookup.Get(583236) != 0);
         }
         private void OnTargetComboChanged(object sender, EventArgs e)
         {
             object editValue = ComboInput08.ComboBox.EditValue;
             string selectedValue = editValue == null ? null : editValue.ToString();
             ReplaceFilteredTable(base.DataObject.DataSet, "SETUP_Levels", "SETUP_Positions", Lookups.StringLookup.Get(446095) + selectedValue + Lookups.StringLookup.Get(6511), selectedValue);
-            ComboInput07.Set(base.GARRERIAMain, "SETUP_Levels", base.DataObject.DataSet, "LEVELNAME_EN", "LEVELNAME_KH", ComboComType.Cross_Combo_Edit, Lookups.IntLookup.Get(583244) != 0);
+            ComboInput07.Set(base.GARRERIAMain, "SETUP_Levels", base.DataObject.DataSet, "LEVELNAME_EN", "LEVELNAME_KH", ComboComType.NameOnly, Lookups.IntLookup.Get(583244) != 0);
         }
         private void ReplaceFilteredTable(DataSet DtaSource, string nameTableCopy, string nameTableToCopy, string strFilter, string valueReferenceID)
         {

@@ -170,7 +170,7 @@ namespace GARRERIA.HRMUI.HR
             grid.SetTextColumn(DataObject.GetFieldInfo("PARENTID"), false, false);
             grid.SetTextColumn(DataObject.GetFieldInfo("DESCRIPTION"), true, false);
             grid.SetTextColumn(DataObject.GetFieldInfo("NOTE"), true, false);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("EMPLOYEELEAVEFUNCTION"), DataObject.DataSet.Tables["HR_EMPLOYEE_LEAVE_ABOUT_FUNCTIONS"], "DESCRIPTION", "EMPLOYEELEAVEFUNCTION", ComboComType.ComboWithCheck, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("EMPLOYEELEAVEFUNCTION"), DataObject.DataSet.Tables["HR_EMPLOYEE_LEAVE_ABOUT_FUNCTIONS"], "DESCRIPTION", "EMPLOYEELEAVEFUNCTION", ComboComType.NameOnly, false);
             grid.SetTextColumn(DataObject.GetFieldInfo("ADVANCEDAYSNUMBER"), true, false);
             grid.SetTextColumn(DataObject.GetFieldInfo("EMPLOYEEOPINION"), true, false);
             grid.SetTextColumn(DataObject.GetFieldInfo("EMPLOYEEPERFORMANCER"), true, false);

@@ -167,7 +167,7 @@ namespace GARRERIA.HRMUI.HR
             // The "0" row is the catch-all choice. btnSearch turns "0" into an empty id, which
             // means no reason filter. Its two values must match the table's column order.
             dtLeave_Reason.Rows.Add(new object[] { "0", "0" });
-            cboLeave_Reason.Set(GARRERIAMain, dtLeave_Reason, Hr_Leave_ReasonType.LEAVE_REASON_ID, Hr_Leave_ReasonType.LEAVE_REASON_NAME, ComboComType.DOUBLECHOICE, true);
+            cboLeave_Reason.Set(GARRERIAMain, dtLeave_Reason, Hr_Leave_ReasonType.LEAVE_REASON_ID, Hr_Leave_ReasonType.LEAVE_REASON_NAME, ComboComType.NameOnly, true);
 
             DataTable dtJob_Tran_Status = DataObject.DataSet.Tables[Md_Reference_ListType._TableName].Copy();
 
@@ -185,7 +185,7 @@ namespace GARRERIA.HRMUI.HR
             // This is the same "0" catch-all as the reason combo, and btnSearch maps it to an
             // empty status id.
             dtJob_Tran_Status.Rows.Add(new object[] { "0", "0" });
-            cboJob_Tran_Status.Set(GARRERIAMain, dtJob_Tran_Status, Md_Reference_ListType.REFERENCE_CODE, Md_Reference_ListType.REFERENCE_LIST_ID, ComboComType.DOUBLECHOICE, true);
+            cboJob_Tran_Status.Set(GARRERIAMain, dtJob_Tran_Status, Md_Reference_ListType.REFERENCE_CODE, Md_Reference_ListType.REFERENCE_LIST_ID, ComboComType.NameOnly, true);
         }
 
         /// <summary>

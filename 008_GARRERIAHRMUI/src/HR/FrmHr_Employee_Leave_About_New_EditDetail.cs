@@ -113,10 +113,10 @@ namespace GARRERIA.HRMUI.HR
             cLeaveID.Set(GARRERIAMain, FrmHr_EmployLeaveType_Setting.TableName,
                 DataObject.DataSet, Hr_EmployLeaveType_Setting.FieldLeaveID,
                 Hr_EmployLeaveType_Setting.FieldLeaveName 
-                ,ComboComType.AlphabetName, UserProperty.Inquiry);
+                ,ComboComType.NameOnly, UserProperty.Inquiry);
             cLeaveType.Set(GARRERIAMain, Hr_LeaveType.TableName,
                 DataObject.DataSet, Hr_LeaveType.FieldLeaveType,
-                Hr_LeaveType.FieldLeaveReason, ComboComType.AlphabetName, UserProperty.Inquiry);
+                Hr_LeaveType.FieldLeaveReason, ComboComType.NameOnly, UserProperty.Inquiry);
         }
 
         public override void BinControls()
@@ -201,11 +201,11 @@ namespace GARRERIA.HRMUI.HR
                 empID);
             // The three combos are filled from the same transaction list for this employee.
             cTransCode.Set(GARRERIAMain, FrmHr_TransCode.TableName, lstJobTran, Job_Transaction.FieldEmployeeID,
-                FrmHr_TransCode.FieldDescription, ComboComType.AlphabetName, UserProperty.Inquiry);
+                FrmHr_TransCode.FieldDescription, ComboComType.NameOnly, UserProperty.Inquiry);
             cSoPhep.Set(GARRERIAMain, FrmHr_TransCode.TableName, lstJobTran, Job_Transaction.FieldEmployeeID,
-                FrmHr_TransCode.FieldDescription, ComboComType.AlphabetName, UserProperty.Inquiry);
+                FrmHr_TransCode.FieldDescription, ComboComType.NameOnly, UserProperty.Inquiry);
             cToTime.Set(GARRERIAMain, FrmHr_TransCode.TableName, lstJobTran, Job_Transaction.FieldEmployeeID,
-                FrmHr_TransCode.FieldDescription, ComboComType.AlphabetName, UserProperty.Inquiry);
+                FrmHr_TransCode.FieldDescription, ComboComType.NameOnly, UserProperty.Inquiry);
         }
 
         public override System.Type GetFrmDicList(string tablename)

@@ -103,7 +103,7 @@ namespace GARRERIA.HRMUI.HR
             grid.SetLookupTextColumn(DataObject.GetFieldInfo(Cons.SearchEmployeeName), false);
             grid.SetTextColumn(DataObject.GetFieldInfo(Cons.EmployeeId), true, Cons.False == Cons.IsMobile);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo(Cons.LeaveReasonId), DataObject.DataSet.Tables[Cons.LeaveReasonInfo],
-                 Cons.LeaveReasonName, Cons.LeaveReasonId, ComboComType.Single, Cons.True == Cons.IsMobile);
+                 Cons.LeaveReasonName, Cons.LeaveReasonId, ComboComType.NameOnly, Cons.True == Cons.IsMobile);
             grid.SetTextColumn(DataObject.GetFieldInfo(Cons.LeaveReasonName), Cons.True == Cons.IsMobile, false);
             grid.SetTextColumn(DataObject.GetFieldInfo(Cons.Comments), Cons.True == Cons.IsMobile, Cons.False == Cons.IsMobile);
             grid.SetDateColumn(DataObject.GetFieldInfo(Cons.RqDateStart), "", "");
@@ -116,7 +116,7 @@ namespace GARRERIA.HRMUI.HR
             grid.SetDateColumn(DataObject.GetFieldInfo(Cons.ConfirmDate), "", "");
             grid.SetDateColumn(DataObject.GetFieldInfo(Cons.AppDate), "", "");
             grid.SetComboMultiColumn(DataObject.GetFieldInfo(Cons.Status), DataObject.DataSet.Tables[Cons.InfoLeaveStatus],
-                 Cons.LeaveStatusName, Cons.Status, ComboComType.Single, false);
+                 Cons.LeaveStatusName, Cons.Status, ComboComType.NameOnly, false);
             grid.SetTextColumn(DataObject.GetFieldInfo(Cons.ComfirmBy), Cons.False == Cons.IsMobile, Cons.False == Cons.IsMobile);
             grid.SetTextColumn(DataObject.GetFieldInfo(Cons.ConfirmByName), Cons.False == Cons.IsMobile, Cons.False == Cons.IsMobile);
             grid.SetTextColumn(DataObject.GetFieldInfo(Cons.AppBy), Cons.False == Cons.IsMobile, Cons.False == Cons.IsMobile);

@@ -88,7 +88,7 @@ namespace GARRERIA.HRMUI.HR
             grid.SetTextColumn(DataObject.GetFieldInfo("TimesReason"), false, false);
             grid.SetDateTimeColumn(DataObject.GetFieldInfo("FrDatetime"), grid.DateTime24HourTimeReadOnly);
             grid.SetDateTimeColumn(DataObject.GetFieldInfo("ToDatetime"), grid.DateTime24HourTimeReadOnly);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("LeaveCSDKey"), DataObject.DataSet.Tables["Hr_Employee_Leave_Types"], "LeaveCode", "LeaveCSDKey", ComboComType.COM, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("LeaveCSDKey"), DataObject.DataSet.Tables["Hr_Employee_Leave_Types"], "LeaveCode", "LeaveCSDKey", ComboComType.NameOnly, false);
             grid.SetTextColumn(DataObject.GetFieldInfo("IsSaveLastNo"), false, false);
 
             grid.SetCheckColumn(DataObject.GetFieldInfo("Checked"));

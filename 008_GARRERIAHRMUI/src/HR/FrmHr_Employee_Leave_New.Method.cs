@@ -49,7 +49,7 @@ namespace GARRERIA.HRMUI.HR
             grid.SetTextColumn(employeeLeave.GetFieldInfo(Hr_Employee.InsuranceCaculatePrice), false, false);
             // The IsContinued lookup reads its display text from the application status table held
             // in the same DataSet, so that table must already be loaded before this call.
-            grid.SetComboMultiColumn(employeeLeave.GetFieldInfo(Hr_Employee.IsContinued), employeeLeave.DataSet.Tables[Hr_Employee_Leave.EmployeeLeaveApplicationStatusIDTableName], Hr_Employee_Leave_ApplicationStatus.ColName, Hr_Employee.IsContinued, ComboComType.LOOKUPEDIT, false);
+            grid.SetComboMultiColumn(employeeLeave.GetFieldInfo(Hr_Employee.IsContinued), employeeLeave.DataSet.Tables[Hr_Employee_Leave.EmployeeLeaveApplicationStatusIDTableName], Hr_Employee_Leave_ApplicationStatus.ColName, Hr_Employee.IsContinued, ComboComType.NameOnly, false);
             grid.SetDateColumn(employeeLeave.GetFieldInfo(Hr_Employee.LeaveDate), "", "");
             grid.SetTextColumn(employeeLeave.GetFieldInfo(Hr_Employee.Note), false, false);
 
@@ -90,9 +90,9 @@ namespace GARRERIA.HRMUI.HR
                 // The three employee lookups share the employee table as their source: FullName is
                 // shown and EmployeeID is stored. Only the receiving employee column passes true
                 // for the last argument; the approver and guarantor columns pass false.
-                detailGrid.SetComboMultiColumn(new FieldInfo(Hr_Employee_Leave.ReceiveEmployeeID, DbType.String, false, false), employeeLeave.DataSet.Tables[Hr_Employee.TableName], Hr_Employee.FullName, Hr_Employee.EmployeeID, ComboComType.LOOKUPEDIT, true);
-                detailGrid.SetComboMultiColumn(new FieldInfo(Hr_Employee_Leave.ApproveEmployeeID, DbType.String, false, false), employeeLeave.DataSet.Tables[Hr_Employee.TableName], Hr_Employee.FullName, Hr_Employee.EmployeeID, ComboComType.LOOKUPEDIT, false);
-                detailGrid.SetComboMultiColumn(new FieldInfo(Hr_Employee_Leave.GuaranteeEmployeeID, DbType.String, false, false), employeeLeave.DataSet.Tables[Hr_Employee.TableName], Hr_Employee.FullName, Hr_Employee.EmployeeID, ComboComType.LOOKUPEDIT, false);
+                detailGrid.SetComboMultiColumn(new FieldInfo(Hr_Employee_Leave.ReceiveEmployeeID, DbType.String, false, false), employeeLeave.DataSet.Tables[Hr_Employee.TableName], Hr_Employee.FullName, Hr_Employee.EmployeeID, ComboComType.NameOnly, true);
+                detailGrid.SetComboMultiColumn(new FieldInfo(Hr_Employee_Leave.ApproveEmployeeID, DbType.String, false, false), employeeLeave.DataSet.Tables[Hr_Employee.TableName], Hr_Employee.FullName, Hr_Employee.EmployeeID, ComboComType.NameOnly, false);
+                detailGrid.SetComboMultiColumn(new FieldInfo(Hr_Employee_Leave.GuaranteeEmployeeID, DbType.String, false, false), employeeLeave.DataSet.Tables[Hr_Employee.TableName], Hr_Employee.FullName, Hr_Employee.EmployeeID, ComboComType.NameOnly, false);
                 detailGrid.SetTextColumn(new FieldInfo(Hr_Employee_Leave.WorkContent, DbType.String, false, false), false, false);
                 detailGrid.SetTextColumn(new FieldInfo(Hr_Employee_Leave.HandoverContent, DbType.String, false, false), false, false);
                 detailGrid.SetTextColumn(new FieldInfo(Hr_Employee_Leave.HandoverResult, DbType.String, false, false), false, false);
@@ -124,10 +124,10 @@ namespace GARRERIA.HRMUI.HR
                 detailGrid2.SetTextColumn(new FieldInfo(Hr_Employee.EmployeeID, DbType.String, false, false), false, false);
                 // The FullName column is a lookup that stores EmployeeID, yet it is bound to the
                 // FullName field, so the cell value must hold an EmployeeID for a name to appear.
-                detailGrid2.SetComboMultiColumn(new FieldInfo(Hr_Employee.FullName, DbType.String, false, false), employeeLeave.DataSet.Tables[Hr_Employee.TableName], Hr_Employee.FullName, Hr_Employee.EmployeeID, ComboComType.LOOKUPEDIT, false);
+                detailGrid2.SetComboMultiColumn(new FieldInfo(Hr_Employee.FullName, DbType.String, false, false), employeeLeave.DataSet.Tables[Hr_Employee.TableName], Hr_Employee.FullName, Hr_Employee.EmployeeID, ComboComType.NameOnly, false);
                 // PositionID uses the employee table as its lookup, showing PositionName keyed by
                 // EmployeeID.
-                detailGrid2.SetComboMultiColumn(new FieldInfo(Hr_Employee.PositionID, DbType.String, false, false), employeeLeave.DataSet.Tables[Hr_Employee.TableName], Hr_Employee.PositionName, Hr_Employee.EmployeeID, ComboComType.LOOKUPEDIT, false);
+                detailGrid2.SetComboMultiColumn(new FieldInfo(Hr_Employee.PositionID, DbType.String, false, false), employeeLeave.DataSet.Tables[Hr_Employee.TableName], Hr_Employee.PositionName, Hr_Employee.EmployeeID, ComboComType.NameOnly, false);
                 // OrderNo is shown as a number with zero decimal places.
                 detailGrid2.SetNumberColumn(new FieldInfo(Hr_Employee_Leave.OrderNo, DbType.Decimal, false, false), 0);
                 detailGrid2.BindData();
@@ -149,8 +149,8 @@ namespace GARRERIA.HRMUI.HR
                 fourthGrid.CreateGrid(employeeLeave.DataSet, employeeLeave.DataSet.Tables[Hr_Employee_Leave.Proposed_Replacement], Hr_Employee_Leave.Proposed_Replacement);
                 fourthGrid.SetTextColumn(new FieldInfo(Hr_Employee.EmployeeCode, DbType.String, false, false), false, false);
                 fourthGrid.SetTextColumn(new FieldInfo(Hr_Employee.EmployeeID, DbType.String, false, false), false, false);
-                fourthGrid.SetComboMultiColumn(new FieldInfo(Hr_Employee.FullName, DbType.String, false, false), employeeLeave.DataSet.Tables[Hr_Employee.TableName], Hr_Employee.FullName, Hr_Employee.EmployeeID, ComboComType.LOOKUPEDIT, false);
-                fourthGrid.SetComboMultiColumn(new FieldInfo(Hr_Employee.PositionID, DbType.String, false, false), employeeLeave.DataSet.Tables[Hr_Employee.TableName], Hr_Employee.PositionName, Hr_Employee.EmployeeID, ComboComType.LOOKUPEDIT, false);
+                fourthGrid.SetComboMultiColumn(new FieldInfo(Hr_Employee.FullName, DbType.String, false, false), employeeLeave.DataSet.Tables[Hr_Employee.TableName], Hr_Employee.FullName, Hr_Employee.EmployeeID, ComboComType.NameOnly, false);
+                fourthGrid.SetComboMultiColumn(new FieldInfo(Hr_Employee.PositionID, DbType.String, false, false), employeeLeave.DataSet.Tables[Hr_Employee.TableName], Hr_Employee.PositionName, Hr_Employee.EmployeeID, ComboComType.NameOnly, false);
                 fourthGrid.SetNumberColumn(new FieldInfo(Hr_Employee_Leave.OrderNo, DbType.Decimal, false, false), 0);
                 fourthGrid.BindData();
                 fourthGrid.ViewGrid.RowCellStyle += ColorCellsByStatus;

@@ -16,9 +16,9 @@ namespace GARRERIA.HRMUI.HR {
 				grid.CreateGrid(employeeLeave.DataSet,employeeLeave.DataSet.Tables["Hr_Employee_Leave_New_By_Employee_Info"],"Hr_Employee_Leave_New_By_Employee_Info");
 				grid.SetDateColumn(new FieldInfo("LeaveDay", DbType.String, false, true),"LeaveDay",GARRERIA.Base.Properties.Resources.DateLongTime);
 				grid.SetTextColumn(new FieldInfo("Total", DbType.String, false, false),true,false);
-				grid.SetComboMultiColumn(new FieldInfo("LeaveStatus", DbType.String, false, false),employeeLeave.DataSet.Tables["Hr_AbilityType"],"AbilityID","AbilityName",GARRERIA.Base.Controls.ComboComType.TextComboColumn,false);
-				grid.SetComboMultiColumn(new FieldInfo("DayCountOfYear", DbType.String, false, false),employeeLeave.DataSet.Tables["Hr_AbilityType"],"AbilityID","AbilityName",GARRERIA.Base.Controls.ComboComType.ImageComboColumn,false);
-				grid.SetComboMultiColumn(new FieldInfo("Current", DbType.String, false, false),employeeLeave.DataSet.Tables["Hr_AbilityType"],"AbilityID","AbilityName",GARRERIA.Base.Controls.ComboComType.ImageComboColumn,false);
+				grid.SetComboMultiColumn(new FieldInfo("LeaveStatus", DbType.String, false, false),employeeLeave.DataSet.Tables["Hr_AbilityType"],"AbilityID","AbilityName",GARRERIA.Base.Controls.ComboComType.NameOnly,false);
+				grid.SetComboMultiColumn(new FieldInfo("DayCountOfYear", DbType.String, false, false),employeeLeave.DataSet.Tables["Hr_AbilityType"],"AbilityID","AbilityName",GARRERIA.Base.Controls.ComboComType.NameOnly,false);
+				grid.SetComboMultiColumn(new FieldInfo("Current", DbType.String, false, false),employeeLeave.DataSet.Tables["Hr_AbilityType"],"AbilityID","AbilityName",GARRERIA.Base.Controls.ComboComType.NameOnly,false);
 				grid.SetTextColumn(new FieldInfo("DayCountOlder", DbType.String, false, false),false,false);
 				grid.SetTextColumn(new FieldInfo("DayExtraPlus", DbType.String, false, false),false,false);
 				grid.SetTextColumn(new FieldInfo("DayExtraWrite", DbType.String, false, false),false,false);
@@ -41,8 +41,8 @@ namespace GARRERIA.HRMUI.HR {
 			try{
 				detailGrid.CreateGrid(employeeLeave.DataSet,employeeLeave.DataSet.Tables["Hr_Employee_Leave_New_By_Employee_Name"],"Hr_Employee_Leave_New_By_Employee_Name");
 				detailGrid.SetTextColumn(new FieldInfo("AbilityName", DbType.String, false, false),true,false);
-				detailGrid.SetComboMultiColumn(new FieldInfo("AbilityID", DbType.String, false, false),employeeLeave.DataSet.Tables["Hr_AbilityType"],"AbilityID","AbilityName",GARRERIA.Base.Controls.ComboComType.TextComboColumn,false);
-				detailGrid.SetComboMultiColumn(new FieldInfo("OrganizationStructureName", DbType.String, false, false),employeeLeave.DataSet.Tables["Hr_AbilityType"],"OrganizationStructureID","AbilityName",GARRERIA.Base.Controls.ComboComType.ImageComboColumn,false);
+				detailGrid.SetComboMultiColumn(new FieldInfo("AbilityID", DbType.String, false, false),employeeLeave.DataSet.Tables["Hr_AbilityType"],"AbilityID","AbilityName",GARRERIA.Base.Controls.ComboComType.NameOnly,false);
+				detailGrid.SetComboMultiColumn(new FieldInfo("OrganizationStructureName", DbType.String, false, false),employeeLeave.DataSet.Tables["Hr_AbilityType"],"OrganizationStructureID","AbilityName",GARRERIA.Base.Controls.ComboComType.NameOnly,false);
 				detailGrid.SetNumberColumn(new FieldInfo("Duration", DbType.Double, false, false),2);
 				detailGrid.BindData();
 				this.detailGrid.ViewGrid.RowCellStyle += new DevExpress.XtraGrid.Views.Grid.RowCellStyleEventHandler(this.ColorLeaveDaysCells);
@@ -58,8 +58,8 @@ namespace GARRERIA.HRMUI.HR {
 			try{
 				summaryGrid.CreateGrid(employeeLeave.DataSet,employeeLeave.DataSet.Tables["Hr_Employee_Leave_New_By_Employee"],"Hr_Employee_Leave_New_By_Employee");
 				summaryGrid.SetTextColumn(new FieldInfo("AbilityName", DbType.String, false, false),true,false);
-				summaryGrid.SetComboMultiColumn(new FieldInfo("AbilityID", DbType.String, false, false),employeeLeave.DataSet.Tables["Hr_AbilityType"],"AbilityID","AbilityName",GARRERIA.Base.Controls.ComboComType.TextComboColumn,true);
-				summaryGrid.SetComboMultiColumn(new FieldInfo("OrganizationStructureName", DbType.String, false, false),employeeLeave.DataSet.Tables["Hr_AbilityType"],"OrganizationStructureID","AbilityName",GARRERIA.Base.Controls.ComboComType.ImageComboColumn,false);
+				summaryGrid.SetComboMultiColumn(new FieldInfo("AbilityID", DbType.String, false, false),employeeLeave.DataSet.Tables["Hr_AbilityType"],"AbilityID","AbilityName",GARRERIA.Base.Controls.ComboComType.NameOnly,true);
+				summaryGrid.SetComboMultiColumn(new FieldInfo("OrganizationStructureName", DbType.String, false, false),employeeLeave.DataSet.Tables["Hr_AbilityType"],"OrganizationStructureID","AbilityName",GARRERIA.Base.Controls.ComboComType.NameOnly,false);
 				summaryGrid.SetNumberColumn(new FieldInfo("Duration", DbType.String, false, false),2);
 				summaryGrid.BindData();
 				this.summaryGrid.ViewGrid.RowCellStyle += new DevExpress.XtraGrid.Views.Grid.RowCellStyleEventHandler(this.ColorLeaveSummaryCells);

@@ -50,16 +50,16 @@ namespace GARRERIA.HRMUI.HR
             this.grid.SetTextColumn(this.businessObject.GetFieldInfo(Hr_Employee_Leave._DaysBName), globalVariables.IsManager, !globalVariables.IsManager);
             this.grid.SetTextColumn(this.businessObject.GetFieldInfo(Hr_Employee_Leave._ReasonDetailName), globalVariables.IsManager, !globalVariables.IsManager);
             this.grid.SetTextColumn(this.businessObject.GetFieldInfo(Hr_Employee_Leave._ApprovedName), globalVariables.IsManager, !globalVariables.IsManager);
-            this.grid.SetComboMultiColumn(this.businessObject.GetFieldInfo(Hr_Employee_Leave._DepartmentName), this.businessObject.DataSet.Tables[Hr_Employee_Leave.Tables_Lst.Departments], Hr_Employee_Leave.Tables_Lst._DepartmentIDCaption, Hr_Employee_Leave._DepartmentName, ComboComType.None, globalVariables.IsManager);
+            this.grid.SetComboMultiColumn(this.businessObject.GetFieldInfo(Hr_Employee_Leave._DepartmentName), this.businessObject.DataSet.Tables[Hr_Employee_Leave.Tables_Lst.Departments], Hr_Employee_Leave.Tables_Lst._DepartmentIDCaption, Hr_Employee_Leave._DepartmentName, ComboComType.NameOnly, globalVariables.IsManager);
             this.grid.SetDateColumn(this.businessObject.GetFieldInfo(Hr_Employee_Leave._UpdateDateName), globalVariables.DateMask3, globalVariables.DateDisplayFormat3);
             this.grid.SetTextColumn(this.businessObject.GetFieldInfo(Hr_Employee_Leave._UpdateUserIDName), globalVariables.IsManager, !globalVariables.IsManager);
             // The _R columns are not taken from the business object's field list. A FieldInfo is
             // built here as a string and the column shows as a combo over the HrDepartments table,
             // pairing department code text with department ID. The final false is passed
             // regardless of role.
-            this.grid.SetComboMultiColumn(new FieldInfo(Hr_Employee_Leave._DepartmentIDName_R, DbType.String), this.businessObject.DataSet.Tables[Hr_Employee_Leave.Tables_Lst.HrDepartments], Hr_Employee_Leave._DepartmentCodeName, Hr_Employee_Leave._DepartmentID, ComboComType.None, false);
-            this.grid.SetComboMultiColumn(new FieldInfo(Hr_Employee_Leave._SectionIDName_R, DbType.String), this.businessObject.DataSet.Tables[Hr_Employee_Leave.Tables_Lst.HrDepartments], Hr_Employee_Leave._DepartmentCodeName, Hr_Employee_Leave._DepartmentID, ComboComType.None, false);
-            this.grid.SetComboMultiColumn(new FieldInfo(Hr_Employee_Leave._UnitIDName_R, DbType.String), this.businessObject.DataSet.Tables[Hr_Employee_Leave.Tables_Lst.HrDepartments], Hr_Employee_Leave._DepartmentCodeName, Hr_Employee_Leave._DepartmentID, ComboComType.None, false);
+            this.grid.SetComboMultiColumn(new FieldInfo(Hr_Employee_Leave._DepartmentIDName_R, DbType.String), this.businessObject.DataSet.Tables[Hr_Employee_Leave.Tables_Lst.HrDepartments], Hr_Employee_Leave._DepartmentCodeName, Hr_Employee_Leave._DepartmentID, ComboComType.NameOnly, false);
+            this.grid.SetComboMultiColumn(new FieldInfo(Hr_Employee_Leave._SectionIDName_R, DbType.String), this.businessObject.DataSet.Tables[Hr_Employee_Leave.Tables_Lst.HrDepartments], Hr_Employee_Leave._DepartmentCodeName, Hr_Employee_Leave._DepartmentID, ComboComType.NameOnly, false);
+            this.grid.SetComboMultiColumn(new FieldInfo(Hr_Employee_Leave._UnitIDName_R, DbType.String), this.businessObject.DataSet.Tables[Hr_Employee_Leave.Tables_Lst.HrDepartments], Hr_Employee_Leave._DepartmentCodeName, Hr_Employee_Leave._DepartmentID, ComboComType.NameOnly, false);
             // Section, unit and position are built from new string FieldInfos with both flags
             // false. They are set up the same way for managers and other users.
             this.grid.SetTextColumn(new FieldInfo(Hr_Employee_Leave._SectionName, DbType.String), false, false);
@@ -98,10 +98,10 @@ namespace GARRERIA.HRMUI.HR
                 // DataSet. The same source table lets its combos look up HrDepartments as well.
                 this.columnGridTwo.CreateGrid(this.businessObject.DataSet, this.businessObject.DataSet.Tables[Hr_Employee_Leave.Tables_Lst.HrWorkSectionsRequest], Hr_Employee_Leave.Tables_Lst.HrWorkSectionsRequest);
                 this.columnGridTwo.SetTextColumn(new FieldInfo(Hr_Employee_Leave._DepartmentID, DbType.String), false, false);
-                this.columnGridTwo.SetComboMultiColumn(new FieldInfo(Hr_Employee_Leave._DepartmentCodeName, DbType.String), this.businessObject.DataSet.Tables[Hr_Employee_Leave.Tables_Lst.HrDepartments], Hr_Employee_Leave._DepartmentCodeName, Hr_Employee_Leave._DepartmentID, ComboComType.None, false);
+                this.columnGridTwo.SetComboMultiColumn(new FieldInfo(Hr_Employee_Leave._DepartmentCodeName, DbType.String), this.businessObject.DataSet.Tables[Hr_Employee_Leave.Tables_Lst.HrDepartments], Hr_Employee_Leave._DepartmentCodeName, Hr_Employee_Leave._DepartmentID, ComboComType.NameOnly, false);
                 // The shift combo also draws from HrDepartments. It shows the shift caption column
                 // and keeps DepartmentID as its value.
-                this.columnGridTwo.SetComboMultiColumn(new FieldInfo(Hr_Employee_Leave._ShiftIDBName, DbType.String), this.businessObject.DataSet.Tables[Hr_Employee_Leave.Tables_Lst.HrDepartments], Hr_Employee_Leave.Tables_Lst._ShiftIDCaptionName, Hr_Employee_Leave._DepartmentID, ComboComType.None, false);
+                this.columnGridTwo.SetComboMultiColumn(new FieldInfo(Hr_Employee_Leave._ShiftIDBName, DbType.String), this.businessObject.DataSet.Tables[Hr_Employee_Leave.Tables_Lst.HrDepartments], Hr_Employee_Leave.Tables_Lst._ShiftIDCaptionName, Hr_Employee_Leave._DepartmentID, ComboComType.NameOnly, false);
                 // GroupIndex is shown as a number column under the caption _GroupIndexCaption. The
                 // same setup repeats in all three request grids.
                 this.columnGridTwo.SetNumberColumn(new FieldInfo(Hr_Employee_Leave._GroupIndex, DbType.Int32), _GroupIndexCaption);
@@ -131,8 +131,8 @@ namespace GARRERIA.HRMUI.HR
                 // differ.
                 this.auxiliaryGrid.CreateGrid(this.businessObject.DataSet, this.businessObject.DataSet.Tables[Hr_Employee_Leave.Tables_Lst.HrEmployeesRequestTemp], Hr_Employee_Leave.Tables_Lst.HrEmployeesRequestTemp);
                 this.auxiliaryGrid.SetTextColumn(new FieldInfo(Hr_Employee_Leave._DepartmentID, DbType.String), false, false);
-                this.auxiliaryGrid.SetComboMultiColumn(new FieldInfo(Hr_Employee_Leave._DepartmentCodeName, DbType.String), this.businessObject.DataSet.Tables[Hr_Employee_Leave.Tables_Lst.HrDepartments], Hr_Employee_Leave._DepartmentCodeName, Hr_Employee_Leave._DepartmentID, ComboComType.None, false);
-                this.auxiliaryGrid.SetComboMultiColumn(new FieldInfo(Hr_Employee_Leave._ShiftIDBName, DbType.String), this.businessObject.DataSet.Tables[Hr_Employee_Leave.Tables_Lst.HrDepartments], Hr_Employee_Leave.Tables_Lst._ShiftIDCaptionName, Hr_Employee_Leave._DepartmentID, ComboComType.None, false);
+                this.auxiliaryGrid.SetComboMultiColumn(new FieldInfo(Hr_Employee_Leave._DepartmentCodeName, DbType.String), this.businessObject.DataSet.Tables[Hr_Employee_Leave.Tables_Lst.HrDepartments], Hr_Employee_Leave._DepartmentCodeName, Hr_Employee_Leave._DepartmentID, ComboComType.NameOnly, false);
+                this.auxiliaryGrid.SetComboMultiColumn(new FieldInfo(Hr_Employee_Leave._ShiftIDBName, DbType.String), this.businessObject.DataSet.Tables[Hr_Employee_Leave.Tables_Lst.HrDepartments], Hr_Employee_Leave.Tables_Lst._ShiftIDCaptionName, Hr_Employee_Leave._DepartmentID, ComboComType.NameOnly, false);
                 this.auxiliaryGrid.SetNumberColumn(new FieldInfo(Hr_Employee_Leave._GroupIndex, DbType.Int32), _GroupIndexCaption);
                 this.auxiliaryGrid.BindData();
                 this.auxiliaryGrid.ViewGrid.RowCellStyle += new RowCellStyleEventHandler(this.ColorSecondGridCells);
@@ -155,8 +155,8 @@ namespace GARRERIA.HRMUI.HR
                 // done by ApplyRowCellColors.
                 this.columnGridFour.CreateGrid(this.businessObject.DataSet, this.businessObject.DataSet.Tables[Hr_Employee_Leave.Tables_Lst.HrEmployeesRequest2], Hr_Employee_Leave.Tables_Lst.HrEmployeesRequest2);
                 this.columnGridFour.SetTextColumn(new FieldInfo(Hr_Employee_Leave._DepartmentID, DbType.String), false, false);
-                this.columnGridFour.SetComboMultiColumn(new FieldInfo(Hr_Employee_Leave._DepartmentCodeName, DbType.String), this.businessObject.DataSet.Tables[Hr_Employee_Leave.Tables_Lst.HrDepartments], Hr_Employee_Leave._DepartmentCodeName, Hr_Employee_Leave._DepartmentID, ComboComType.None, false);
-                this.columnGridFour.SetComboMultiColumn(new FieldInfo(Hr_Employee_Leave._ShiftIDBName, DbType.String), this.businessObject.DataSet.Tables[Hr_Employee_Leave.Tables_Lst.HrDepartments], Hr_Employee_Leave.Tables_Lst._ShiftIDCaptionName, Hr_Employee_Leave._DepartmentID, ComboComType.None, false);
+                this.columnGridFour.SetComboMultiColumn(new FieldInfo(Hr_Employee_Leave._DepartmentCodeName, DbType.String), this.businessObject.DataSet.Tables[Hr_Employee_Leave.Tables_Lst.HrDepartments], Hr_Employee_Leave._DepartmentCodeName, Hr_Employee_Leave._DepartmentID, ComboComType.NameOnly, false);
+                this.columnGridFour.SetComboMultiColumn(new FieldInfo(Hr_Employee_Leave._ShiftIDBName, DbType.String), this.businessObject.DataSet.Tables[Hr_Employee_Leave.Tables_Lst.HrDepartments], Hr_Employee_Leave.Tables_Lst._ShiftIDCaptionName, Hr_Employee_Leave._DepartmentID, ComboComType.NameOnly, false);
                 this.columnGridFour.SetNumberColumn(new FieldInfo(Hr_Employee_Leave._GroupIndex, DbType.Int32), _GroupIndexCaption);
                 this.columnGridFour.BindData();
                 this.columnGridFour.ViewGrid.RowCellStyle += new RowCellStyleEventHandler(this.ApplyRowCellColors);

@@ -128,7 +128,7 @@ namespace GARRERIA.HRMUI.HR
                 DataObject.DataSet.Tables[TableNames.HR_FORM_OF_PAY],
                 FTSHRM.FormOfPay.Provide_Id,
                 strProvidePaidByClient,
-                ComboComType.Default, false);
+                ComboComType.NameOnly, false);
 
             grid.SetCheckColumn(DataObject.GetFieldInfo(strIsSuggest));
             grid.SetComboMultiColumn(DataObject.GetFieldInfo(strStatus), Hr_Employee_Leave_Status.GetEmployeeLeaveStatus(GARRERIAMain));

@@ -70,7 +70,7 @@ namespace GARRERIA.HRMUI.HR
                     this.employeeManager.LoadDm(cCOMBO._Hr_Year);
                     DivisionCombo.Set(this.GARRERIAMain, cCOMBO._Hr_Year, this.employeeManager.DataSet,
                         cVariable._YEAR, cTABLE_VIEW._PRIMARY_COLUNM_VNAME,
-                        ComboComType.WithValue, false);
+                        ComboComType.NameOnly, false);
                     DivisionCombo.ComboBox.Enabled = true;
                 }
                 return;

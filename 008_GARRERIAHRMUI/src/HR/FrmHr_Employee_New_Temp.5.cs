@@ -45,7 +45,7 @@ namespace GARRERIA.HRMUI.HR
                     // The combo is bound only after LoadDm has added the table to the DataSet, so
                     // this must stay after the load.
                     comboInput04.Set(GARRERIAMain, Hr_Position_Table.TABLE_NAME, employeeManager.DataSet, Hr_Position_Table.POS_CODE,
-                    Hr_Position_Table.POS_NAME, ComboComType.Cur_Emp_AllPos, false, GARRERIAComboCom.GARRERIAComboComMode.Standard);
+                    Hr_Position_Table.POS_NAME, ComboComType.NameOnly, false, GARRERIAComboCom.GARRERIAComboComMode.Standard);
                     // The position combo starts disabled once filled; it is not enabled in this
                     // method.
                     comboInput04.ComboBox.Enabled = false;

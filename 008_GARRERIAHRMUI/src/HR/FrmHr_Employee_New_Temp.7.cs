@@ -33,9 +33,9 @@ namespace GARRERIA.HRMUI.HR
 
                 // The selectors are rebound on every change before the null check, so clearing the
                 // applicant still leaves them bound to the current DataSet.
-                comboInput26.Set(this.GARRERIAMain, "App_Dept_Code", this.employeeManager.DataSet, "App_Dept_Code", "App_Dept_Name", ComboComType.TABLE, true);
-                comboInput25.Set(this.GARRERIAMain, "App_Position", this.employeeManager.DataSet, "App_Position_Name", "App_Position_Name", ComboComType.TABLE, true);
-                comboInput24.Set(this.GARRERIAMain, "App_Employee", this.employeeManager.DataSet, "App_Employee_Name", "App_Employee_Name", ComboComType.TABLE, true);
+                comboInput26.Set(this.GARRERIAMain, "App_Dept_Code", this.employeeManager.DataSet, "App_Dept_Code", "App_Dept_Name", ComboComType.NameOnly, true);
+                comboInput25.Set(this.GARRERIAMain, "App_Position", this.employeeManager.DataSet, "App_Position_Name", "App_Position_Name", ComboComType.NameOnly, true);
+                comboInput24.Set(this.GARRERIAMain, "App_Employee", this.employeeManager.DataSet, "App_Employee_Name", "App_Employee_Name", ComboComType.NameOnly, true);
 
                 if (this.employeeLookUp.EditValue == null)
                 {

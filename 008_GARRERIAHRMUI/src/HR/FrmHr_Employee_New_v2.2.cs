@@ -76,16 +76,16 @@ namespace GARRERIA.HRMUI.HR
                 comboPosition.Set(Hr_Employee_Sex.GetEmployeeSexList(GARRERIAMain));
                 // Some combos bind to DataObject.DataSet and others to the manager's DataSet; the
                 // province copies below go into DataObject.DataSet only.
-                comboCategory.Set(GARRERIAMain, Employee_Const.TBL_MemberType, DataObject.DataSet, Employee_Const.VAR_Person_MemberType_Name, Employee_Const.VAR_Person_MemberType_Code, ComboComType.OnlyList, true);
-                comboDepartment.Set(GARRERIAMain, Employee_Const.TBL_Org_Structure_CompanyBranch, DataObject.DataSet, Employee_Const.VAR_cbr_name, Employee_Const.VAR_cbr_id, ComboComType.NonEmpty, true);
-                comboDepartment2.Set(GARRERIAMain, Employee_Const.TBL_ComlineContract, DataObject.DataSet, Employee_Const.VAR_ComlineContract_Name, Employee_Const.VAR_ComlineContract_ID, ComboComType.NoneValue, true);
-                comboNationality2.Set(GARRERIAMain, Employee_Const.TBL_MaritalStatus, DataObject.DataSet, Employee_Const.VAR_MaritalStatus_Value, Employee_Const.VAR_MaritalStatus_Code, ComboComType.NonEmpty, true);
+                comboCategory.Set(GARRERIAMain, Employee_Const.TBL_MemberType, DataObject.DataSet, Employee_Const.VAR_Person_MemberType_Name, Employee_Const.VAR_Person_MemberType_Code, ComboComType.NameOnly, true);
+                comboDepartment.Set(GARRERIAMain, Employee_Const.TBL_Org_Structure_CompanyBranch, DataObject.DataSet, Employee_Const.VAR_cbr_name, Employee_Const.VAR_cbr_id, ComboComType.NameOnly, true);
+                comboDepartment2.Set(GARRERIAMain, Employee_Const.TBL_ComlineContract, DataObject.DataSet, Employee_Const.VAR_ComlineContract_Name, Employee_Const.VAR_ComlineContract_ID, ComboComType.NameOnly, true);
+                comboNationality2.Set(GARRERIAMain, Employee_Const.TBL_MaritalStatus, DataObject.DataSet, Employee_Const.VAR_MaritalStatus_Value, Employee_Const.VAR_MaritalStatus_Code, ComboComType.NameOnly, true);
                 employeeLookup.Set(GARRERIAMain, ((ManagerBase)employeeManager).DataSet, Employee_Const.TBL_Org_Structure_Workplace, ListType.Update, true);
-                comboSupervisor.Set(GARRERIAMain, Employee_Const.TBL_Hr_Level, ((ManagerBase)employeeManager).DataSet, Employee_Const.VAR_Level_Name, Employee_Const.VAR_Level_ID, ComboComType.NonEmpty, true, GARRERIAComboCom.GARRERIAComboComMode.None);
-                comboEmployeeStatus.Set(GARRERIAMain, Employee_Const.TBL_CandidateTypeResource, ((ManagerBase)employeeManager).DataSet, Employee_Const.VAR_CandidateTypeResource_Name, Employee_Const.VAR_CandidateTypeResource_ID, ComboComType.NonEmpty, true, GARRERIAComboCom.GARRERIAComboComMode.None);
-                comboCostCenter.Set(GARRERIAMain, Employee_Const.TBL_DM_Workplace, ((ManagerBase)employeeManager).DataSet, Employee_Const.VAR_Workplace_Name, Employee_Const.VAR_Workplace_ID, ComboComType.NonEmpty, true, GARRERIAComboCom.GARRERIAComboComMode.None);
-                comboEmploymentType.Set(GARRERIAMain, Employee_Const.TBL_Heal_Infor, ((ManagerBase)employeeManager).DataSet, Employee_Const.VAR_Heal_Name, Employee_Const.VAR_Heal_Id, ComboComType.NoneValue, true, GARRERIAComboCom.GARRERIAComboComMode.None);
-                comboEducationLevel.Set(GARRERIAMain, Employee_Const.TBL_Edu_Degree, DataObject.DataSet, Employee_Const.VAR_Degree_Name, Employee_Const.VAR_Degree_ID, ComboComType.NoneValue, true, GARRERIAComboCom.GARRERIAComboComMode.None);
+                comboSupervisor.Set(GARRERIAMain, Employee_Const.TBL_Hr_Level, ((ManagerBase)employeeManager).DataSet, Employee_Const.VAR_Level_Name, Employee_Const.VAR_Level_ID, ComboComType.NameOnly, true, GARRERIAComboCom.GARRERIAComboComMode.None);
+                comboEmployeeStatus.Set(GARRERIAMain, Employee_Const.TBL_CandidateTypeResource, ((ManagerBase)employeeManager).DataSet, Employee_Const.VAR_CandidateTypeResource_Name, Employee_Const.VAR_CandidateTypeResource_ID, ComboComType.NameOnly, true, GARRERIAComboCom.GARRERIAComboComMode.None);
+                comboCostCenter.Set(GARRERIAMain, Employee_Const.TBL_DM_Workplace, ((ManagerBase)employeeManager).DataSet, Employee_Const.VAR_Workplace_Name, Employee_Const.VAR_Workplace_ID, ComboComType.NameOnly, true, GARRERIAComboCom.GARRERIAComboComMode.None);
+                comboEmploymentType.Set(GARRERIAMain, Employee_Const.TBL_Heal_Infor, ((ManagerBase)employeeManager).DataSet, Employee_Const.VAR_Heal_Name, Employee_Const.VAR_Heal_Id, ComboComType.NameOnly, true, GARRERIAComboCom.GARRERIAComboComMode.None);
+                comboEducationLevel.Set(GARRERIAMain, Employee_Const.TBL_Edu_Degree, DataObject.DataSet, Employee_Const.VAR_Degree_Name, Employee_Const.VAR_Degree_ID, ComboComType.NameOnly, true, GARRERIAComboCom.GARRERIAComboComMode.None);
                 
                 // The birthplace combo gets its own copy of the province table so its binding does
                 // not share a source with other province lookups; adding the copy to the DataSet
@@ -100,11 +100,11 @@ namespace GARRERIA.HRMUI.HR
 
                 // These two Set calls must come after the copies are added, since they look the
                 // tables up by name in DataObject.DataSet.
-                ProvinceCombo.Set(GARRERIAMain, Employee_Const.TBL_Province_Birtplace, DataObject.DataSet, Employee_Const.VAR_Province_Name, Employee_Const.VAR_Province_Code, ComboComType.NonEmpty, true);
-                DistrictCombo.Set(GARRERIAMain, Employee_Const.TBL_Province_Passport, DataObject.DataSet, Employee_Const.VAR_Province_Name, Employee_Const.VAR_Province_Code, ComboComType.NonEmpty, true);
-                comboApprovalStatus.Set(GARRERIAMain, Employee_Const.TBL_Work_Day, ((ManagerBase)employeeManager).DataSet, Employee_Const.VAR_Work_DayName, Employee_Const.VAR_Work_Day_Id, ComboComType.NoneValue, true, GARRERIAComboCom.GARRERIAComboComMode.None);
-                comboContractType.Set(GARRERIAMain, Employee_Const.TBL_TypeContractLabour, DataObject.DataSet, Employee_Const.VAR_TypeContractLabour_Name, Employee_Const.VAR_TypeContractLabour_Code, ComboComType.OnlyList, true);
-                comboNationality.Set(GARRERIAMain, Employee_Const.TBL_Nationality, DataObject.DataSet, Employee_Const.VAR_Nationality_Name, Employee_Const.VAR_Nationality_Code, ComboComType.OnlyList, true);
+                ProvinceCombo.Set(GARRERIAMain, Employee_Const.TBL_Province_Birtplace, DataObject.DataSet, Employee_Const.VAR_Province_Name, Employee_Const.VAR_Province_Code, ComboComType.NameOnly, true);
+                DistrictCombo.Set(GARRERIAMain, Employee_Const.TBL_Province_Passport, DataObject.DataSet, Employee_Const.VAR_Province_Name, Employee_Const.VAR_Province_Code, ComboComType.NameOnly, true);
+                comboApprovalStatus.Set(GARRERIAMain, Employee_Const.TBL_Work_Day, ((ManagerBase)employeeManager).DataSet, Employee_Const.VAR_Work_DayName, Employee_Const.VAR_Work_Day_Id, ComboComType.NameOnly, true, GARRERIAComboCom.GARRERIAComboComMode.None);
+                comboContractType.Set(GARRERIAMain, Employee_Const.TBL_TypeContractLabour, DataObject.DataSet, Employee_Const.VAR_TypeContractLabour_Name, Employee_Const.VAR_TypeContractLabour_Code, ComboComType.NameOnly, true);
+                comboNationality.Set(GARRERIAMain, Employee_Const.TBL_Nationality, DataObject.DataSet, Employee_Const.VAR_Nationality_Name, Employee_Const.VAR_Nationality_Code, ComboComType.NameOnly, true);
                 
             }
             catch (Exception ex)

@@ -142,7 +142,7 @@ namespace GARRERIA.HRMUI.HR
                 // The filtered table must be in place before DistrictCombo is rebound, because Set
                 // reads DataObject.DataSet.
                 ReplaceFilteredTable(clsdsTmp, strTableName, strColumnName, strWhere, ProvinceCombo.ComboBox.EditValue.ToString());
-                DistrictCombo.Set(GARRERIAMain, "HR_EMPLOYEE", DataObject.DataSet, "QUANLY", "QUANLY", ComboComType.Distinct, true);
+                DistrictCombo.Set(GARRERIAMain, "HR_EMPLOYEE", DataObject.DataSet, "QUANLY", "QUANLY", ComboComType.NameOnly, true);
 
             }
             catch (GARRERIAException ex)

@@ -419,10 +419,10 @@ namespace GARRERIA.HRMUI.HR
         {
             // The combo items come from the named category lists. The third and fourth strings
             // name the display and value columns of that list.
-            cboGender.Set(GARRERIAMain, "Hr_Category_Gender", pHr_Other.DataSet, "V_GENDER", "GENDER", ComboComType.Full, true);
-            cboNationality.Set(GARRERIAMain, "Hr_Category_Nation", pHr_Other.DataSet, "V_NATIONAL", "NATIONAL_CODE", ComboComType.Full, true);
+            cboGender.Set(GARRERIAMain, "Hr_Category_Gender", pHr_Other.DataSet, "V_GENDER", "GENDER", ComboComType.NameOnly, true);
+            cboNationality.Set(GARRERIAMain, "Hr_Category_Nation", pHr_Other.DataSet, "V_NATIONAL", "NATIONAL_CODE", ComboComType.NameOnly, true);
             // cboReligion is set with the same list and columns as cboNationality.
-            cboReligion.Set(GARRERIAMain, "Hr_Category_Nation", pHr_Other.DataSet, "V_NATIONAL", "NATIONAL_CODE", ComboComType.Full, true);
+            cboReligion.Set(GARRERIAMain, "Hr_Category_Nation", pHr_Other.DataSet, "V_NATIONAL", "NATIONAL_CODE", ComboComType.NameOnly, true);
         }
 
         /// <summary>

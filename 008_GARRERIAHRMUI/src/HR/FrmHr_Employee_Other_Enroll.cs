@@ -149,13 +149,13 @@ namespace GARRERIA.HRMUI.HR
             grid.SetCheckColumn(DataObject.GetFieldInfo("MIN_PC"));
             grid.SetNumberColumn(DataObject.GetFieldInfo(StringTable.Get(510080)), IntConstants.Get(642872));
             grid.SetNumberColumn(DataObject.GetFieldInfo(StringTable.Get(318221)), IntConstants.Get(642876));
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(StringTable.Get(81609)), DataObject.DataSet.Tables[StringTable.Get(80977)], StringTable.Get(81626), StringTable.Get(81609), ComboComType.ColumnDisplayCodeName, IntConstants.Get(642884) != 0);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(StringTable.Get(81609)), DataObject.DataSet.Tables[StringTable.Get(80977)], StringTable.Get(81626), StringTable.Get(81609), ComboComType.IDName, IntConstants.Get(642884) != 0);
             grid.SetCheckColumn(DataObject.GetFieldInfo(StringTable.Get(1696963)));
             grid.SetCheckColumn(DataObject.GetFieldInfo(StringTable.Get(671218)));
-            grid.SetComboCheckList(DataObject.GetFieldInfo(StringTable.Get(180752)), DataObject.DataSet.Tables[StringTable.Get(80253)], StringTable.Get(180785), StringTable.Get(180810), ComboComType.ColumnDisplayCodeName, IntConstants.Get(642892) != 0);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(StringTable.Get(25636)), DataObject.DataSet.Tables[StringTable.Get(25844)], StringTable.Get(25881), StringTable.Get(25636), ComboComType.ColumnDisplayCodeName, IntConstants.Get(642900) != 0);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(StringTable.Get(306217)), DataObject.DataSet.Tables[StringTable.Get(139902)], StringTable.Get(306256), StringTable.Get(306217), ComboComType.ColumnDisplayCodeName, IntConstants.Get(642908) != 0);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(StringTable.Get(1696990)), DataObject.DataSet.Tables[StringTable.Get(139902)], StringTable.Get(306256), StringTable.Get(306217), ComboComType.ColumnDisplayCodeName, IntConstants.Get(642916) != 0);
+            grid.SetComboCheckList(DataObject.GetFieldInfo(StringTable.Get(180752)), DataObject.DataSet.Tables[StringTable.Get(80253)], StringTable.Get(180785), StringTable.Get(180810), ComboComType.IDName, IntConstants.Get(642892) != 0);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(StringTable.Get(25636)), DataObject.DataSet.Tables[StringTable.Get(25844)], StringTable.Get(25881), StringTable.Get(25636), ComboComType.IDName, IntConstants.Get(642900) != 0);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(StringTable.Get(306217)), DataObject.DataSet.Tables[StringTable.Get(139902)], StringTable.Get(306256), StringTable.Get(306217), ComboComType.IDName, IntConstants.Get(642908) != 0);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(StringTable.Get(1696990)), DataObject.DataSet.Tables[StringTable.Get(139902)], StringTable.Get(306256), StringTable.Get(306217), ComboComType.IDName, IntConstants.Get(642916) != 0);
             grid.SetDateColumn(DataObject.GetFieldInfo(StringTable.Get(341725)), "", "");
             grid.SetCheckColumn(DataObject.GetFieldInfo(StringTable.Get(379172)));
             grid.SetCheckColumn(DataObject.GetFieldInfo(StringTable.Get(11042)));

@@ -135,15 +135,15 @@ namespace GARRERIA.HRMUI.HR
             // Each combo is filled from a named lookup in mOther_Temp.DataSet. The two codes after
             // it are passed as given, and false is the last Set option.
             ComboCategory.Set(base.GARRERIAMain, "LO_Company_Type_Name", this.mOther_Temp.DataSet, "B10204", "B10301",
-                ComboComType.Combo_Table, false);
+                ComboComType.NameOnly, false);
             ComboType.Set(base.GARRERIAMain, "LO_Education_Level_Name", this.mOther_Temp.DataSet, "B12204",
-                "B12301", ComboComType.Combo_Table, false);
+                "B12301", ComboComType.NameOnly, false);
             ComboOwner.Set(base.GARRERIAMain, "LO_Employee_Type_Name", this.mOther_Temp.DataSet, "A6204", "A6301",
-                ComboComType.Combo_Table, false);
+                ComboComType.NameOnly, false);
             ComboStatus.Set(base.GARRERIAMain, "LO_Nationality_Name", this.mOther_Temp.DataSet, "B12204", "B12301",
-                ComboComType.Combo_Table, false);
+                ComboComType.NameOnly, false);
             ComboStatus.Set(base.GARRERIAMain, "LO_Country_Name", this.mOther_Temp.DataSet, "B12204", "B12301",
-                ComboComType.Combo_Table, false);
+                ComboComType.NameOnly, false);
         }
     }
 }

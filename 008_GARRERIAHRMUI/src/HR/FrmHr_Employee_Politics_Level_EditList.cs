@@ -161,8 +161,8 @@ namespace GARRERIA.HRMUI.HR
             grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Sal_Color_Code.COLOR_CODE_NAME_FIELD), Hr_Politics_Level_Type.GetPoliticsLevelType(this.GARRERIAMain));
 
             // Shows STEP_NAME for the STEP_NAME_TEMP value, using the table of the same name.
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("STEP_NAME_TEMP"), DataObject.DataSet.Tables["STEP_NAME_TEMP"], "STEP_NAME", "STEP_NAME_TEMP", ComboComType.Merge, false);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Salscale_Rank_Personal_Progressive_Mod.RANK_ID_FIELD), DataObject.DataSet.Tables["RANK_SALARY"], "RANK_NAME1", Hr_Salscale_Rank_Personal_Progressive_Mod.RANK_ID_FIELD, ComboComType.Merge, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("STEP_NAME_TEMP"), DataObject.DataSet.Tables["STEP_NAME_TEMP"], "STEP_NAME", "STEP_NAME_TEMP", ComboComType.NameOnly, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Salscale_Rank_Personal_Progressive_Mod.RANK_ID_FIELD), DataObject.DataSet.Tables["RANK_SALARY"], "RANK_NAME1", Hr_Salscale_Rank_Personal_Progressive_Mod.RANK_ID_FIELD, ComboComType.NameOnly, false);
 
             grid.SetDateColumn(DataObject.GetFieldInfo(Hr_Sal_Color_Code.CHANGE_DATE_FIELD), "", "");
 

@@ -24,12 +24,12 @@ namespace GARRERIA.HRMUI.HR
         /// </summary>
         public override void SetControls()
         {
-            StatusCombo.Set(GARRERIAMain, Lookups.StringTable.Get(3486), pHr_Position.DataSet, Lookups.StringTable.Get(3463), Lookups.StringTable.Get(3509), GARRERIA.Base.Controls.ComboComType.LoadAllTable, false);
-            TypeCombo.Set(GARRERIAMain, Lookups.StringTable.Get(3571), pHr_Position.DataSet, Lookups.StringTable.Get(3536), Lookups.StringTable.Get(3606), GARRERIA.Base.Controls.ComboComType.LoadAllTable, false);
+            StatusCombo.Set(GARRERIAMain, Lookups.StringTable.Get(3486), pHr_Position.DataSet, Lookups.StringTable.Get(3463), Lookups.StringTable.Get(3509), GARRERIA.Base.Controls.ComboComType.NameOnly, false);
+            TypeCombo.Set(GARRERIAMain, Lookups.StringTable.Get(3571), pHr_Position.DataSet, Lookups.StringTable.Get(3536), Lookups.StringTable.Get(3606), GARRERIA.Base.Controls.ComboComType.NameOnly, false);
             OrganizationSelect.Set(GARRERIAMain, pHr_Position.DataSet, Lookups.StringTable.Get(3119), GARRERIA.Base.Controls.ListType.Hr_Organization, false);
             PostSelect.Set(GARRERIAMain, pHr_Position.DataSet, Lookups.StringTable.Get(3486), GARRERIA.Base.Controls.ListType.Hr_Position, false);
-            LevelCombo.Set(GARRERIAMain, Lookups.StringTable.Get(80952), pHr_Position.DataSet, Lookups.StringTable.Get(196803), Lookups.StringTable.Get(199022), GARRERIA.Base.Controls.ComboComType.LoadAllTable, false);
-            RankCombo.Set(GARRERIAMain, Lookups.StringTable.Get(25941), pHr_Position.DataSet, Lookups.StringTable.Get(25922), Lookups.StringTable.Get(25966), GARRERIA.Base.Controls.ComboComType.LoadAllTable, false);
+            LevelCombo.Set(GARRERIAMain, Lookups.StringTable.Get(80952), pHr_Position.DataSet, Lookups.StringTable.Get(196803), Lookups.StringTable.Get(199022), GARRERIA.Base.Controls.ComboComType.NameOnly, false);
+            RankCombo.Set(GARRERIAMain, Lookups.StringTable.Get(25941), pHr_Position.DataSet, Lookups.StringTable.Get(25922), Lookups.StringTable.Get(25966), GARRERIA.Base.Controls.ComboComType.NameOnly, false);
             DepartmentSelect.Set(GARRERIAMain, pHr_Position.DataSet, Lookups.StringTable.Get(8084), GARRERIA.Base.Controls.ListType.Hr_Department, false);
             TableMruEdit.Set(GARRERIAMain, DataObject.DataSet.Tables[Lookups.StringTable.Get(1485602)], Lookups.StringTable.Get(196936));
             PositionSelect.Set(GARRERIAMain, pHr_Position.DataSet, Lookups.StringTable.Get(136460), GARRERIA.Base.Controls.ListType.Hr_Position, false);

@@ -298,21 +298,21 @@ namespace GARRERIA.HRMUI.HR
                 grid.SetComboMultiColumn(DataObject.GetFieldInfo(GARRERIAConst.FINO_FIELD_POSITION_ID),  
 				DataObject.DataSet.Tables[GARRERIAConst.FINO_TABLE_DM_POSITION],
 				 Hr_Employee_Position.FINO_POSITION_NAME, GARRERIAConst.FINO_FIELD_POSITION_ID,
-                     ComboComType.Search);
+                     ComboComType.NameOnly);
                 grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee_Position.FINO_ORGANIZATION_POSITION_ID),
                 DataObject.DataSet.Tables[Hr_Employee_Position.FINO_ORGANIZATION_POSITION_TABLE],
                  Hr_Employee_Position.FINO_ORGANIZATION_POSITION_NAME, Hr_Employee_Position.FINO_ORGANIZATION_POSITION_ID,
-                ComboComType.Search);
+                ComboComType.NameOnly);
                 grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee_Position.FINO_WORK_STATUS),
                 DataObject.DataSet.Tables[Ds_Filter_Info.FINO_WORK_STATUS_TABLE],
                 Ds_Filter_Info.FINO_WORK_STATUS_CODE, Hr_Employee_Position.FINO_WORK_STATUS,
-                ComboComType.Search);
+                ComboComType.NameOnly);
                 grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Employee_Position.FINO_IS_ROUND_TO_SALARY),false,
                 Settings.Default.DisplayColumn_HrEmployee_PositionViewOrgID != 0);
                 grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee_Position.FINO_EMPLOYEE_LEVEL_ID),
                 DataObject.DataSet.Tables[Hr_Employee_Position.FINO_EMPLOYEE_LEVEL_TABLE],
 				Hr_Employee_Position.FINO_EMPLOYEE_LEVEL_NAME, Hr_Employee_Position.FINO_EMPLOYEE_LEVEL_ID, 
-                ComboComType.Search);
+                ComboComType.NameOnly);
             }
             else
             {
@@ -333,7 +333,7 @@ namespace GARRERIA.HRMUI.HR
                 grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee_Position.FINO_WORK_STATUS), 
                 DataObject.DataSet.Tables[Ds_Filter_Info.FINO_WORK_STATUS_TABLE], 
                 Ds_Filter_Info.FINO_WORK_STATUS_CODE, Hr_Employee_Position.FINO_WORK_STATUS, 
-                ComboComType.Search);
+                ComboComType.NameOnly);
                 grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Employee_Position.FINO_IS_ROUND_TO_SALARY), false,
                 Settings.Default.DisplayColumn_HrEmployee_PositionViewOrgID != 0);
                 grid.SetLookupTextColumn(DataObject.GetFieldInfo(Hr_Employee_Position.FINO_EMPLOYEE_LEVEL_ID));
@@ -347,21 +347,21 @@ namespace GARRERIA.HRMUI.HR
 			grid.SetComboMultiColumn(DataObject.GetFieldInfo(AppConst.EMPLOYEE_LEVEL_IN_POSITION),
 				DataObject.DataSet.Tables[Hr_Employee_Position.FINO_EMPLOYEE_LEVEL_TABLE],
 				Hr_Employee_Position.FINO_EMPLOYEE_LEVEL_NAME, Hr_Employee_Position.FINO_EMPLOYEE_LEVEL_ID,
-				ComboComType.Search);
+				ComboComType.NameOnly);
 			grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Employee_Position.FINO_NUMBER_OF_LEAVE_DAY), false,
 				Settings.Default.DisplayColumn_HrEmployee_PositionNumberOfLeaveDay != 0);
 			grid.SetComboMultiColumn(DataObject.GetFieldInfo(Dm_Position.FINO_ORGANIZTAION_NAME),
 				DataObject.DataSet.Tables[Hr_Employee_Position.FINO_VIEW_ORG_TABLE_NAME],
 				AppConst.OU_NAME, Dm_Position.FINO_ORGANIZTAION_NAME,
-				ComboComType.Search);
+				ComboComType.NameOnly);
 			grid.SetComboMultiColumn(DataObject.GetFieldInfo(AppConst.OU_NAME_IN_POSITION),
 				DataObject.DataSet.Tables[Hr_Employee_Position.FINO_VIEW_ORG_TABLE_NAME],
 				AppConst.OU_NAME, Dm_Position.FINO_ORGANIZTAION_NAME,
-				ComboComType.Search);
+				ComboComType.NameOnly);
 			grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee_Position.FINO_CHANGE_TYPE_CODE), 
 				DataObject.DataSet.Tables[Hr_Employee_Position.FINO_TABLE_CHANGE_TYPE_CODE],
 				Hr_Employee_Position.FINO_FIELD_CHANGE_TYPE_CODE, Hr_Employee_Position.FINO_CHANGE_TYPE_CODE,
-				ComboComType.Search);
+				ComboComType.NameOnly);
 			grid.SetDateColumn(DataObject.GetFieldInfo(AppConst.FIELD_START_DATE));
 			grid.SetDateColumn(DataObject.GetFieldInfo(AppConst.FIELD_END_DATE));
 			grid.SetCheckColumn (DataObject.GetFieldInfo(Hr_Employee_Position.FINO_NOT_CAL_COST)); 
@@ -415,19 +415,19 @@ namespace GARRERIA.HRMUI.HR
 			grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee_Position.FINO_DICISION_MENT),
 				DataObject.DataSet.Tables[Hr_Employee_Position.FINO_TABLE_DICISION_MENT],
 				Hr_Employee_Position.FINO_FIELD_DICISION_MENT, Hr_Employee_Position.FINO_DICISION_MENT,
-				ComboComType.Search);
+				ComboComType.NameOnly);
 			grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee_Position.FINO_ORGANIZATION_POSITION_TYPE_CODE),
 				DataObject.DataSet.Tables[Hr_Employee_Position.FINO_TABLE_ORGANIZATION_POSITION_TYPE],
 				Hr_Employee_Position.FINO_FIELD_ORGANIZATION_POSITION_TYPE_NAME, Hr_Employee_Position.FINO_ORGANIZATION_POSITION_TYPE_CODE,
-				ComboComType.Search);
+				ComboComType.NameOnly);
 			grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee_Position.FINO_TIME_SHEET_TYPE_ID),
 				DataObject.DataSet.Tables[Hr_Employee_Position.FINO_TABLE_TIME_SHEET_TYPE],
 				Hr_Employee_Position.FINO_FIELD_TIME_SHEET_TYPE_NAME, Hr_Employee_Position.FINO_TIME_SHEET_TYPE_ID,
-				ComboComType.Search);
+				ComboComType.NameOnly);
 			grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee_Position.FINO_WORK_PLACE_ID),
 				DataObject.DataSet.Tables[Hr_Employee_Position.FINO_TABLE_WORK_PLACE],
 				Hr_Employee_Position.FINO_FIELD_WORK_PLACE_NAME, Hr_Employee_Position.FINO_WORK_PLACE_ID,
-				ComboComType.Search);
+				ComboComType.NameOnly);
 			grid.SetButton(DataObject.GetFieldInfo(AppConst.FIELD_ATTACH_FILE), AppConst.BUTTON_CAPTION);
 			grid.SetButton(DataObject.GetFieldInfo(Hr_Employee_Position.FINO_SALARY_DETAIL), AppConst.BUTTON_CAPTION);
 			grid.SetCheckColumn(DataObject.GetFieldInfo(AppConst.FIELD_OPEN_CLOSE));

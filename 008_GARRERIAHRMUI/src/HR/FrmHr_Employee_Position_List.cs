@@ -203,9 +203,9 @@ namespace GARRERIA.HRMUI.HR
             grid.SetTextColumn(DataObject.GetFieldInfo("STATUS"), true, true);
             // These combo columns fill their lists from tables in the same DataSet, such as
             // fw_sys_user, so those tables must already be loaded when BindGrid runs.
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("CREATE_BY"), DataObject.DataSet.Tables["fw_sys_user"], "username", "CREATE_BY", ComboComType.Create, true);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("UPDATE_BY"), DataObject.DataSet.Tables["fw_sys_user"], "username", "UPDATE_BY", ComboComType.Create, true);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("USER_ID"), DataObject.DataSet.Tables["fw_sys_user"], "username", "USER_ID", ComboComType.Create, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("CREATE_BY"), DataObject.DataSet.Tables["fw_sys_user"], "username", "CREATE_BY", ComboComType.NameOnly, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("UPDATE_BY"), DataObject.DataSet.Tables["fw_sys_user"], "username", "UPDATE_BY", ComboComType.NameOnly, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("USER_ID"), DataObject.DataSet.Tables["fw_sys_user"], "username", "USER_ID", ComboComType.NameOnly, true);
             grid.SetDateColumn(DataObject.GetFieldInfo("CREATE_DATE"));
             grid.SetDateColumn(DataObject.GetFieldInfo("UPDATE_DATE"));
             grid.SetCheckColumn(DataObject.GetFieldInfo("IS_USE"));
@@ -232,10 +232,10 @@ namespace GARRERIA.HRMUI.HR
             grid.SetDateTimeColumn(DataObject.GetFieldInfo("ROW_TIME"), this.GARRERIAMain.SystemVars.cGARRERIANotValidDate);
             grid.SetTextColumn(DataObject.GetFieldInfo("GUID_ROW"), true, true);
             grid.SetTextColumn(DataObject.GetFieldInfo("COMPANY_FULL_NAME"), true, true);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("CER_TITLE_ID"), DataObject.DataSet.Tables["HR_CER_TITLE"], "CER_TITLE_NAME", "CER_TITLE_ID", ComboComType.Create, true);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("CONTRACT_TYPE_ID"), DataObject.DataSet.Tables["HR_CONTRACT_TYPE"], "CONTRACT_TYPE_ID", "CONTRACT_TYPE_ID", ComboComType.Create, true);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("PAYROLL_LEVEL_ID"), DataObject.DataSet.Tables["hr_payroll_level"], "BNG_BAC_LUONG", "PAYROLL_LEVEL_ID", ComboComType.Create, true);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("PAYROLL_RANK_ID"), DataObject.DataSet.Tables["hr_lkpayroll_rank_alias"], "ALIAS_RML", "PAYROLL_RANK_ID", ComboComType.Create, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("CER_TITLE_ID"), DataObject.DataSet.Tables["HR_CER_TITLE"], "CER_TITLE_NAME", "CER_TITLE_ID", ComboComType.NameOnly, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("CONTRACT_TYPE_ID"), DataObject.DataSet.Tables["HR_CONTRACT_TYPE"], "CONTRACT_TYPE_ID", "CONTRACT_TYPE_ID", ComboComType.NameOnly, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("PAYROLL_LEVEL_ID"), DataObject.DataSet.Tables["hr_payroll_level"], "BNG_BAC_LUONG", "PAYROLL_LEVEL_ID", ComboComType.NameOnly, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("PAYROLL_RANK_ID"), DataObject.DataSet.Tables["hr_lkpayroll_rank_alias"], "ALIAS_RML", "PAYROLL_RANK_ID", ComboComType.NameOnly, true);
             grid.SetButton(DataObject.GetFieldInfo("VIEW_FILE_SCAN"), "VIEW_FILE_SCAN");
             grid.SetButton(DataObject.GetFieldInfo("VIEW_FILE_DECISION_TEMPLAT"), "VIEW_FILE_SCAN");
             grid.BindData();

@@ -122,21 +122,21 @@ namespace GARRERIA.HRMUI.HR
             // Multi-select combo columns take their choices from other tables in the same data
             // set. Those tables must be loaded before BindGrid runs.
             grid.SetComboMultiColumn(DataObject.GetFieldInfo(Resources.StringTable.Get(329986)), DataObject.DataSet.Tables[Resources.StringTable.Get(143813)]
-                , Resources.StringTable.Get(1262350), Resources.StringTable.Get(329986), ComboComType.ComboComType_CheckedCheckList, Resources.IntConstants.Get(656292) != 0);
+                , Resources.StringTable.Get(1262350), Resources.StringTable.Get(329986), ComboComType.NameOnly, Resources.IntConstants.Get(656292) != 0);
             grid.SetTextColumn(DataObject.GetFieldInfo(Resources.StringTable.Get(675676)), Resources.IntConstants.Get(656296) != 0, Resources.IntConstants.Get(656300) != 0);
             grid.SetLookupTextColumn(DataObject.GetFieldInfo(Resources.StringTable.Get(3536)));
             grid.SetTextColumn(DataObject.GetFieldInfo(Resources.StringTable.Get(3606)), Resources.IntConstants.Get(656304) != 0, Resources.IntConstants.Get(656308) != 0);
             grid.SetTextColumn(DataObject.GetFieldInfo(Resources.StringTable.Get(10391)), Resources.IntConstants.Get(656312) != 0, Resources.IntConstants.Get(656316) != 0);
             grid.SetTextColumn(DataObject.GetFieldInfo(Resources.StringTable.Get(1485543)), Resources.IntConstants.Get(656320) != 0, Resources.IntConstants.Get(656324) != 0);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo(Resources.StringTable.Get(1705601)), DataObject.DataSet.Tables[Resources.StringTable.Get(3571)]
-                , Resources.StringTable.Get(3606), Resources.StringTable.Get(3536), ComboComType.ComboComType_CheckedCheckList, Resources.IntConstants.Get(656332) != 0);
+                , Resources.StringTable.Get(3606), Resources.StringTable.Get(3536), ComboComType.NameOnly, Resources.IntConstants.Get(656332) != 0);
             grid.SetTextColumn(DataObject.GetFieldInfo(Resources.StringTable.Get(1099506)), Resources.IntConstants.Get(656336) != 0, Resources.IntConstants.Get(656340) != 0);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo(Resources.StringTable.Get(25922)), DataObject.DataSet.Tables[Resources.StringTable.Get(25941)]
-                , Resources.StringTable.Get(25966), Resources.StringTable.Get(25922), ComboComType.ComboComType_CheckedCheckList, Resources.IntConstants.Get(656348) != 0);
+                , Resources.StringTable.Get(25966), Resources.StringTable.Get(25922), ComboComType.NameOnly, Resources.IntConstants.Get(656348) != 0);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo(Resources.StringTable.Get(1705646)), DataObject.DataSet.Tables[Resources.StringTable.Get(25941)]
-                , Resources.StringTable.Get(25966), Resources.StringTable.Get(25922), ComboComType.ComboComType_CheckedCheckList, Resources.IntConstants.Get(656356) != 0);
+                , Resources.StringTable.Get(25966), Resources.StringTable.Get(25922), ComboComType.NameOnly, Resources.IntConstants.Get(656356) != 0);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo(Resources.StringTable.Get(196803)), DataObject.DataSet.Tables[Resources.StringTable.Get(80952)]
-                , Resources.StringTable.Get(199022), Resources.StringTable.Get(196803), ComboComType.ComboComType_CheckedCheckList, Resources.IntConstants.Get(656364) != 0);
+                , Resources.StringTable.Get(199022), Resources.StringTable.Get(196803), ComboComType.NameOnly, Resources.IntConstants.Get(656364) != 0);
             grid.SetDateColumn(DataObject.GetFieldInfo("BHXH_InTime"), FrmMain._Date_NoDisplay, FrmMain._Date_NoMaskDisplay);
             grid.SetDateColumn(DataObject.GetFieldInfo("BHXH_OutTime"), FrmMain._Date_NoDisplay, FrmMain._Date_NoMaskDisplay);
             grid.SetCheckColumn(DataObject.GetFieldInfo("DongBH"));
@@ -171,13 +171,13 @@ namespace GARRERIA.HRMUI.HR
             grid.SetTextColumn(DataObject.GetFieldInfo("UserName"), DMData.cSetting.UserNameVisible != 0, DMData.cSetting.UserNameWhenNewVisible != 0);
             grid.SetTextColumn(DataObject.GetFieldInfo(Resources.StringTable.Get(1705996)), Resources.IntConstants.Get(656500) != 0, Resources.IntConstants.Get(656504) != 0);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo(Resources.StringTable.Get(1685924)), DataObject.DataSet.Tables[Resources.StringTable.Get(138847)]
-                , Resources.StringTable.Get(1685945), Resources.StringTable.Get(1685924), ComboComType.ComboComType_CheckedCheckList, Resources.IntConstants.Get(656512) != 0);
+                , Resources.StringTable.Get(1685945), Resources.StringTable.Get(1685924), ComboComType.NameOnly, Resources.IntConstants.Get(656512) != 0);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo(Resources.StringTable.Get(1598501)), DataObject.DataSet.Tables[Resources.StringTable.Get(138868)]
-                , Resources.StringTable.Get(1598532), Resources.StringTable.Get(1598501), ComboComType.ComboComType_CheckedCheckList, Resources.IntConstants.Get(656520) != 0);
+                , Resources.StringTable.Get(1598532), Resources.StringTable.Get(1598501), ComboComType.NameOnly, Resources.IntConstants.Get(656520) != 0);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo(Resources.StringTable.Get(201489)), DataObject.DataSet.Tables[Resources.StringTable.Get(138899)]
-                , Resources.StringTable.Get(19123), Resources.StringTable.Get(201489), ComboComType.ComboComType_CheckedCheckList, Resources.IntConstants.Get(656528) != 0);
+                , Resources.StringTable.Get(19123), Resources.StringTable.Get(201489), ComboComType.NameOnly, Resources.IntConstants.Get(656528) != 0);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo(Resources.StringTable.Get(1598567)), DataObject.DataSet.Tables[Resources.StringTable.Get(139063)]
-                , Resources.StringTable.Get(1598592), Resources.StringTable.Get(1598567), ComboComType.ComboComType_CheckedCheckList, Resources.IntConstants.Get(656536) != 0);
+                , Resources.StringTable.Get(1598592), Resources.StringTable.Get(1598567), ComboComType.NameOnly, Resources.IntConstants.Get(656536) != 0);
 
             grid.SetButton(DataObject.GetFieldInfo(Resources.StringTable.Get(57600)), "Button1");
             grid.SetButton(DataObject.GetFieldInfo(Resources.StringTable.Get(1462567)), "Button1");

@@ -248,8 +248,8 @@ namespace GARRERIA.HRMUI.HR
             //Position
             if (m_isSelect)
             {
-                grid.SetComboMultiColumn(DataObject.GetFieldInfo("PR_ORGANIZATION_ID"), DataObject.DataSet.Tables["Dm_Pr_Organization"], "PR_ORGANIZATION_NAME", "PR_ORGANIZATION_ID", Base.Controls.ComboComType.ValueMemberAndDisplayMember, false);
-                grid.SetComboMultiColumn(DataObject.GetFieldInfo("POSITION_ID"), DataObject.DataSet.Tables["Dm_Pr_Position"], "POSITION_NAME", "POSITION_ID", Base.Controls.ComboComType.ValueMemberAndDisplayMember, false);
+                grid.SetComboMultiColumn(DataObject.GetFieldInfo("PR_ORGANIZATION_ID"), DataObject.DataSet.Tables["Dm_Pr_Organization"], "PR_ORGANIZATION_NAME", "PR_ORGANIZATION_ID", Base.Controls.ComboComType.NameOnly, false);
+                grid.SetComboMultiColumn(DataObject.GetFieldInfo("POSITION_ID"), DataObject.DataSet.Tables["Dm_Pr_Position"], "POSITION_NAME", "POSITION_ID", Base.Controls.ComboComType.NameOnly, false);
             }
             else
             {
@@ -258,9 +258,9 @@ namespace GARRERIA.HRMUI.HR
                 grid.SetLookupTextColumn(DataObject.GetFieldInfo("POSITION_ID"));
                 grid.SetTextColumn(DataObject.GetFieldInfo("POSITION_NAME"), false, false);
             }
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("CO_ORGANIZATION_ID"), DataObject.DataSet.Tables["Dm_Org_Company"], "CO_ORGANIZATION_NAME", "CO_ORGANIZATION_ID", Base.Controls.ComboComType.ValueMemberAndDisplayMember, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("CO_ORGANIZATION_ID"), DataObject.DataSet.Tables["Dm_Org_Company"], "CO_ORGANIZATION_NAME", "CO_ORGANIZATION_ID", Base.Controls.ComboComType.NameOnly, false);
 
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("ORGANIZATION_ID_NEW"), DataObject.DataSet.Tables["Dm_Pr_Organization"], "PR_ORGANIZATION_NAME", "PR_ORGANIZATION_ID", Base.Controls.ComboComType.ValueMemberAndDisplayMember, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("ORGANIZATION_ID_NEW"), DataObject.DataSet.Tables["Dm_Pr_Organization"], "PR_ORGANIZATION_NAME", "PR_ORGANIZATION_ID", Base.Controls.ComboComType.NameOnly, false);
             //Employee_Staff_Id_Map_Id            
             grid.SetLookupTextColumn(this.DataObject.GetFieldInfo("EMPLOYEE_STAFF_ID_MAP_ID"));
             grid.SetTextColumn(this.DataObject.GetFieldInfo("Employee_Staff_Id_Map_Name"), false, false);
@@ -299,7 +299,7 @@ namespace GARRERIA.HRMUI.HR
             grid.SetTextColumn(DataObject.GetFieldInfo("Insr_Plus_Allow"), false, false);
             grid.SetTextColumn(DataObject.GetFieldInfo("Insr_Plus_Allow_Bank"), false, false);
             grid.SetTextColumn(DataObject.GetFieldInfo("Insr_Plus_Allow_Acc"), false, false);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("JOB_CATEGORY_ID"), DataObject.DataSet.Tables["Dm_Pr_Job_Category"], "JOB_CATEGORY_NAME", "JOB_CATEGORY_ID", Base.Controls.ComboComType.ValueMemberAndDisplayMember, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("JOB_CATEGORY_ID"), DataObject.DataSet.Tables["Dm_Pr_Job_Category"], "JOB_CATEGORY_NAME", "JOB_CATEGORY_ID", Base.Controls.ComboComType.NameOnly, false);
             grid.SetDateColumn(DataObject.GetFieldInfo("STOP_DATE_WORK"), "", "");
             grid.SetTextColumn(DataObject.GetFieldInfo("Qh_Work"), false, false);
             grid.SetTextColumn(DataObject.GetFieldInfo("Qh_Work_Id"), false, false);
@@ -316,11 +316,11 @@ namespace GARRERIA.HRMUI.HR
             grid.SetTextColumn(DataObject.GetFieldInfo("Social_Address"), false, false);
 
             //BHTN
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Uls_Code_2_Jb_Place_Id"), DataObject.DataSet.Tables["DM_HR_BHTN_PLACE"], "NAME", "VALUE", Base.Controls.ComboComType.ValueMemberAndDisplayMember, false);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Hi_Hospital_Id"), DataObject.DataSet.Tables["Dm_Hospital"], "NAME", "Hospital_Id", Base.Controls.ComboComType.ValueMemberAndDisplayMember, false);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("city_id_insr_place"), DataObject.DataSet.Tables["Dm_Hospital_City"], "NAME", "HOSPITAL_CITY_ID", Base.Controls.ComboComType.ValueMemberAndDisplayMember, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Uls_Code_2_Jb_Place_Id"), DataObject.DataSet.Tables["DM_HR_BHTN_PLACE"], "NAME", "VALUE", Base.Controls.ComboComType.NameOnly, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Hi_Hospital_Id"), DataObject.DataSet.Tables["Dm_Hospital"], "NAME", "Hospital_Id", Base.Controls.ComboComType.NameOnly, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("city_id_insr_place"), DataObject.DataSet.Tables["Dm_Hospital_City"], "NAME", "HOSPITAL_CITY_ID", Base.Controls.ComboComType.NameOnly, false);
 
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Bank_Office_Id"), DataObject.DataSet.Tables["Dm_Bank"], "BANK_NAME", "BANK_ID", Base.Controls.ComboComType.ValueMemberAndDisplayMember, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Bank_Office_Id"), DataObject.DataSet.Tables["Dm_Bank"], "BANK_NAME", "BANK_ID", Base.Controls.ComboComType.NameOnly, false);
             grid.SetDateColumn(DataObject.GetFieldInfo("Stop_Working_Date"), "", "");
             grid.SetDateColumn(DataObject.GetFieldInfo("Job_Report_Date"), "", "");
             grid.SetDateColumn(DataObject.GetFieldInfo("Contract_Due_Date"), "", "");
@@ -334,7 +334,7 @@ namespace GARRERIA.HRMUI.HR
             grid.SetTextColumn(DataObject.GetFieldInfo("JOB_ID"), false, false);
             grid.SetTextColumn(DataObject.GetFieldInfo("JOB_NAME"), false, false);
             grid.SetTextColumn(DataObject.GetFieldInfo("JOB_NAME_2"), false, false);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Employee_Position_Type_Id"), DataObject.DataSet.Tables["Dm_Hr_Employee_Position_Type"], "NAME", "VALUE", Base.Controls.ComboComType.ValueMemberAndDisplayMember, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Employee_Position_Type_Id"), DataObject.DataSet.Tables["Dm_Hr_Employee_Position_Type"], "NAME", "VALUE", Base.Controls.ComboComType.NameOnly, false);
 
             grid.SetButton(DataObject.GetFieldInfo("Salary"), "");
             grid.BindData();

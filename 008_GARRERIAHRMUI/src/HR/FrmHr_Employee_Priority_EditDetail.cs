@@ -146,7 +146,7 @@ namespace GARRERIA.HRMUI.HR
             this.cComboCom1.ComboBox.EditValue = GARRERIAMain.SystemVars.GetSystemVar("306");
             this.cComboCom2.Set(GARRERIAMain, "Dm_HR_Leave_Reason", DataObject.DataSet
             , "LEAVE_REASON_ID", "LEAVE_REASON_NAME", true
-            , Base.Controls.ComboComType.LeaveAndLeaveReason
+            , Base.Controls.ComboComType.NameOnly
             , this.GARRERIAMain.GARRERIAPermission.GetAccessTypeEdit("LEAVE_TYPE_EDIT") != "0"
             , Base.Controls.GARRERIAComboCom.GARRERIAComboComMode.Tab
             , false, true, true);

@@ -165,7 +165,7 @@ namespace GARRERIA.HRMUI.HR
 
             this.grid.SetLookupTextColumn(this.DataObject.GetFieldInfo("TRAN_STATUS_ID"), false);
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo("HR_TRAN_STATUS_ID"), true, false);
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("TIME_SHIFT_WORK"), this.DataObject.DataSet.Tables["HR_TIMESHIFT_WORK"], "TIMESHIFT_WORK_ID", "TIME_SHIFT_WORK", ComboComType.ItemColumn, false);
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("TIME_SHIFT_WORK"), this.DataObject.DataSet.Tables["HR_TIMESHIFT_WORK"], "TIMESHIFT_WORK_ID", "TIME_SHIFT_WORK", ComboComType.NameOnly, false);
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo("HOUR_WORK"), true, false);
 
             this.grid.SetDateColumn(this.DataObject.GetFieldInfo("DAY_WORK"), "", "");
@@ -180,7 +180,7 @@ namespace GARRERIA.HRMUI.HR
 
             this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("LEAVE_ID"), GARRERIA.HRMBusiness.HR.Hr_Employee_Leave_Status.GetEmployeeLeaveStatus(this.GARRERIAMain));
 
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("TRAN_STATUS"), this.DataObject.DataSet.Tables["ENUM_JOB_TRAN_STATUS"], "ENUM_ITEM_ID", "TRAN_STATUS", ComboComType.ItemColumn, false);
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("TRAN_STATUS"), this.DataObject.DataSet.Tables["ENUM_JOB_TRAN_STATUS"], "ENUM_ITEM_ID", "TRAN_STATUS", ComboComType.NameOnly, false);
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo("REASON_NAME"), true, false);
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo("CURRENCY_MONEY_FRAME"), true, false);
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo("MONEY_FRAME_ID_TXT"), true, false);

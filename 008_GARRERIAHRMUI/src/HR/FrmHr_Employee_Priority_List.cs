@@ -188,7 +188,7 @@ namespace GARRERIA.HRMUI.HR
             grid.SetDateColumn(this.DataObject.GetFieldInfo("CreatedDate"));
             // The leave-code combo reads the same ListLeaveCode table that cell colouring looks up
             // by key.
-            grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("EmployeeLeaveCode"), DataObject.DataSet.Tables["ListLeaveCode"], "LeaveCodeName", "EmployeeLeaveCode", ComboComType.Hidden);
+            grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("EmployeeLeaveCode"), DataObject.DataSet.Tables["ListLeaveCode"], "LeaveCodeName", "EmployeeLeaveCode", ComboComType.NameOnly);
             grid.SetTextColumn(this.DataObject.GetFieldInfo("TimeSave"), 1 != 0, 0 != 0);
             grid.SetDateColumn(this.DataObject.GetFieldInfo("FirstAllowanceDate"));
             grid.SetDateColumn(this.DataObject.GetFieldInfo("SecondAllowanceDate"));

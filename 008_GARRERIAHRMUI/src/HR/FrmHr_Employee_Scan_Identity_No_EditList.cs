@@ -128,23 +128,23 @@ namespace GARRERIA.HRMUI.HR
             grid.SetLookupTextColumn(GARRERIAMain.FieldManager.GetFieldInfo(Hr_Info.TableName, fld_hr_work_pos.NameID, DbType.String, false));
             grid.SetComboMultiColumn(GARRERIAMain.FieldManager.GetFieldInfo(Hr_Info.TableName, fld_hr_work_pos_name.Name, DbType.String, false)
                 , Hr_Info.DataSet.Tables[fld_hr_work_pos.TableName], fld_hr_work_pos_name.NameID, fld_hr_work_pos_name.Name
-                , GARRERIA.Base.Controls.ComboComType.AutoComplete, false);
+                , GARRERIA.Base.Controls.ComboComType.NameOnly, false);
             grid.SetComboMultiColumn(GARRERIAMain.FieldManager.GetFieldInfo(Hr_Info.TableName, fld_hr_dept_name.Name, DbType.String, false)
                 , Hr_Info.DataSet.Tables[fld_hr_dept.TableName], fld_hr_dept_name.NameID, fld_hr_dept_name.Name
-                , GARRERIA.Base.Controls.ComboComType.AutoComplete, false);
+                , GARRERIA.Base.Controls.ComboComType.NameOnly, false);
             grid.SetComboMultiColumn(GARRERIAMain.FieldManager.GetFieldInfo(Hr_Info.TableName, fld_hr_stru_name.Name, DbType.String, false)
                 , Hr_Info.DataSet.Tables[fld_hr_stru.TableName], fld_hr_stru_name.NameID, fld_hr_stru_name.Name
-                , GARRERIA.Base.Controls.ComboComType.AutoComplete, false);
+                , GARRERIA.Base.Controls.ComboComType.NameOnly, false);
             grid.SetComboMultiColumn(GARRERIAMain.FieldManager.GetFieldInfo(Hr_Info.TableName, fld_hr_emp_type_name.Name, DbType.String, false)
                 , Hr_Info.DataSet.Tables[fld_hr_emp_type.TableName], fld_hr_emp_type_name.NameID, fld_hr_emp_type_name.Name
-                , GARRERIA.Base.Controls.ComboComType.AutoComplete, false);
+                , GARRERIA.Base.Controls.ComboComType.NameOnly, false);
             grid.SetComboMultiColumn(GARRERIAMain.FieldManager.GetFieldInfo(Hr_Info.TableName, fld_hr_work_status_name.Name, DbType.String, false)
                 , Hr_Info.DataSet.Tables[fld_hr_work_status.TableName], fld_hr_work_status_name.NameID, fld_hr_work_status_name.Name
-                , GARRERIA.Base.Controls.ComboComType.AutoComplete, false);
+                , GARRERIA.Base.Controls.ComboComType.NameOnly, false);
             grid.SetDateColumn(GARRERIAMain.FieldManager.GetFieldInfo(Hr_Info.TableName, fld_hr_contract_effective_date.Name, DbType.Date, false), "", "");
             grid.SetComboMultiColumn(GARRERIAMain.FieldManager.GetFieldInfo(Hr_Info.TableName, fld_hr_contract_type_name.Name, DbType.String, false)
                , Hr_Info.DataSet.Tables[fld_hr_contract_type.TableName], fld_hr_contract_type_name.NameID, fld_hr_contract_type_name.Name
-               , GARRERIA.Base.Controls.ComboComType.TextAndDropDown, false);
+               , GARRERIA.Base.Controls.ComboComType.NameOnly, false);
             grid.SetTextColumn(GARRERIAMain.FieldManager.GetFieldInfo(Hr_Info.TableName, fld_hr_remark.Name, DbType.String, false), false, false);
             grid.SetTextColumn(GARRERIAMain.FieldManager.GetFieldInfo(Hr_Info.TableName, fld_hr_remark_pfm.Name, DbType.String, false), false, false);
             grid.BindData();
@@ -152,8 +152,8 @@ namespace GARRERIA.HRMUI.HR
 
         public override void SetControls()
         {
-            cboPosition.Set(GARRERIAMain, fld_hr_contract_type.TableName, Hr_Info.DataSet, fld_hr_contract_type_name.Name, fld_hr_contract_type_name.NameID, GARRERIA.Base.Controls.ComboComType.AutoComplete, false, GARRERIA.Base.Controls.GARRERIAComboCom.GARRERIAComboComMode.Normal);
-            cboOrganization.Set(GARRERIAMain, fld_hr_work_pos.TableName, Hr_Info.DataSet, fld_hr_work_pos_name.Name, fld_hr_work_pos_name.NameID, GARRERIA.Base.Controls.ComboComType.AutoComplete, false, GARRERIA.Base.Controls.GARRERIAComboCom.GARRERIAComboComMode.Normal);
+            cboPosition.Set(GARRERIAMain, fld_hr_contract_type.TableName, Hr_Info.DataSet, fld_hr_contract_type_name.Name, fld_hr_contract_type_name.NameID, GARRERIA.Base.Controls.ComboComType.NameOnly, false, GARRERIA.Base.Controls.GARRERIAComboCom.GARRERIAComboComMode.Normal);
+            cboOrganization.Set(GARRERIAMain, fld_hr_work_pos.TableName, Hr_Info.DataSet, fld_hr_work_pos_name.Name, fld_hr_work_pos_name.NameID, GARRERIA.Base.Controls.ComboComType.NameOnly, false, GARRERIA.Base.Controls.GARRERIAComboCom.GARRERIAComboComMode.Normal);
             txtID.Set(GARRERIAMain, Hr_Info.DataSet, fld_hr_emp.TableName, GARRERIA.Base.Controls.ListType.All, false);
             dteWorkDate.DateTime.EditValue = DateTime.Today;
 

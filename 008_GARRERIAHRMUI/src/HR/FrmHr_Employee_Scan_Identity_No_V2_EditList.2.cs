@@ -46,7 +46,7 @@ namespace GARRERIA.HRMUI.HR
             // Each combo of this form reads its choices from a table already loaded into
             // DataObject.DataSet, found by that table's name; the lookup table must be present
             // before BindGrid runs.
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee_Scan_Identity_No_V2.NationIDField), DataObject.DataSet.Tables[Hr_Nation.TableName], Hr_Nation.ColNation, Hr_Employee_Scan_Identity_No_V2.NationIDField, ComboComType.Level2AndSearch, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee_Scan_Identity_No_V2.NationIDField), DataObject.DataSet.Tables[Hr_Nation.TableName], Hr_Nation.ColNation, Hr_Employee_Scan_Identity_No_V2.NationIDField, ComboComType.NameOnly, true);
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Employee_Scan_Identity_No_V2.NationNameField), false, false);
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Employee_Scan_Identity_No_V2.ReligionIDField), false, false);
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Employee_Scan_Identity_No_V2.ReligionNameField), false, false);
@@ -54,16 +54,16 @@ namespace GARRERIA.HRMUI.HR
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Employee_Scan_Identity_No_V2.QualifiedNameField), false, false);
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Employee_Scan_Identity_No_V2.MajorIDField), false, false);
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Employee_Scan_Identity_No_V2.MajorNameField), false, false);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee_Scan_Identity_No_V2.ProvinceIDField), DataObject.DataSet.Tables[Hr_Province.TableName], Hr_Province.ColNation, Hr_Employee_Scan_Identity_No_V2.ProvinceIDField, ComboComType.Level2AndSearch, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee_Scan_Identity_No_V2.ProvinceIDField), DataObject.DataSet.Tables[Hr_Province.TableName], Hr_Province.ColNation, Hr_Employee_Scan_Identity_No_V2.ProvinceIDField, ComboComType.NameOnly, true);
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Employee_Scan_Identity_No_V2.ProvinceNameField), false, false);
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Employee_Scan_Identity_No_V2.WebSiteField), false, false);
             // The district and identity-card district columns both use DistrictField as the value
             // member while showing Hr_District.District, so the two columns read the same member
             // from the district table.
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee_Scan_Identity_No_V2.DistrictIDField), DataObject.DataSet.Tables[Hr_District.TableName], Hr_District.District, Hr_Employee_Scan_Identity_No_V2.DistrictField, ComboComType.Level2AndSearch, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee_Scan_Identity_No_V2.DistrictIDField), DataObject.DataSet.Tables[Hr_District.TableName], Hr_District.District, Hr_Employee_Scan_Identity_No_V2.DistrictField, ComboComType.NameOnly, true);
             // Shares the district table and member names with the column above; changing one of
             // these two lines without the other makes the two district columns behave differently.
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee_Scan_Identity_No_V2.IdentityCardDistrictIDField), DataObject.DataSet.Tables[Hr_District.TableName], Hr_District.District, Hr_Employee_Scan_Identity_No_V2.DistrictField, ComboComType.Level2AndSearch, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee_Scan_Identity_No_V2.IdentityCardDistrictIDField), DataObject.DataSet.Tables[Hr_District.TableName], Hr_District.District, Hr_Employee_Scan_Identity_No_V2.DistrictField, ComboComType.NameOnly, true);
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Employee_Scan_Identity_No_V2.PlaceWorkField), false, false);
             grid.SetDateColumn(DataObject.GetFieldInfo(Hr_Employee_Scan_Identity_No_V2.DateField), ExConstants.DEFAULT_DATE_FORMAT);
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Employee_Scan_Identity_No_V2.PersonalTaxCodeAddressField), false, false);
@@ -91,12 +91,12 @@ namespace GARRERIA.HRMUI.HR
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Employee_Scan_Identity_No_V2.PlaceWorkBirthPlaceAddressField), false, false);
             grid.SetDateColumn(DataObject.GetFieldInfo(Hr_Employee_Scan_Identity_No_V2.EndDateField), ExConstants.DEFAULT_DATE_FORMAT);
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Employee_Scan_Identity_No_V2.ResidentAddressField), false, false);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee_Scan_Identity_No_V2.WardIDField), DataObject.DataSet.Tables[Hr_Ward.TableName], Hr_Ward.Ward, Hr_Employee_Scan_Identity_No_V2.WardIDField, ComboComType.Level2AndSearch, true);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee_Scan_Identity_No_V2.UniqueCodeField), DataObject.DataSet.Tables[Hr_Unique_Employee_Code.TableName], Hr_Unique_Employee_Code.Code, Hr_Employee_Scan_Identity_No_V2.UniqueCodeField, ComboComType.Level2AndSearch, true);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee_Scan_Identity_No_V2.ChiefIDField), DataObject.DataSet.Tables[Hr_Employee.TableName], Hr_Employee.ColCode, Hr_Employee_Scan_Identity_No_V2.ChiefIDField, ComboComType.Level2AndSearch, true);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee_Scan_Identity_No_V2.CurrentReidenceIDField), DataObject.DataSet.Tables[Hr_Current_Residence_Status.TableName], Hr_Current_Residence_Status.Col1, Hr_Employee_Scan_Identity_No_V2.CurrentReidenceIDField, ComboComType.Level2AndSearch, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee_Scan_Identity_No_V2.WardIDField), DataObject.DataSet.Tables[Hr_Ward.TableName], Hr_Ward.Ward, Hr_Employee_Scan_Identity_No_V2.WardIDField, ComboComType.NameOnly, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee_Scan_Identity_No_V2.UniqueCodeField), DataObject.DataSet.Tables[Hr_Unique_Employee_Code.TableName], Hr_Unique_Employee_Code.Code, Hr_Employee_Scan_Identity_No_V2.UniqueCodeField, ComboComType.NameOnly, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee_Scan_Identity_No_V2.ChiefIDField), DataObject.DataSet.Tables[Hr_Employee.TableName], Hr_Employee.ColCode, Hr_Employee_Scan_Identity_No_V2.ChiefIDField, ComboComType.NameOnly, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee_Scan_Identity_No_V2.CurrentReidenceIDField), DataObject.DataSet.Tables[Hr_Current_Residence_Status.TableName], Hr_Current_Residence_Status.Col1, Hr_Employee_Scan_Identity_No_V2.CurrentReidenceIDField, ComboComType.NameOnly, true);
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Employee_Scan_Identity_No_V2.ResidentContactResidentField), false, false);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee_Scan_Identity_No_V2.ResidentNationIDField), DataObject.DataSet.Tables[Hr_Nation.TableName], Hr_Nation.ColNation, Hr_Employee_Scan_Identity_No_V2.ResidentNationIDField, ComboComType.Level2AndSearch, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee_Scan_Identity_No_V2.ResidentNationIDField), DataObject.DataSet.Tables[Hr_Nation.TableName], Hr_Nation.ColNation, Hr_Employee_Scan_Identity_No_V2.ResidentNationIDField, ComboComType.NameOnly, true);
             grid.SetDateColumn(DataObject.GetFieldInfo(Hr_Employee_Scan_Identity_No_V2.StartDateSenOrderField), ExConstants.DEFAULT_DATE_FORMAT);
             grid.SetDateColumn(DataObject.GetFieldInfo(Hr_Employee_Scan_Identity_No_V2.EndDateSenOrderField), ExConstants.DEFAULT_DATE_FORMAT);
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Employee_Scan_Identity_No_V2.ResidentContactContactField), false, false);
@@ -104,8 +104,8 @@ namespace GARRERIA.HRMUI.HR
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Employee_Scan_Identity_No_V2.PresentContactContactField), false, false);
             // The job title combo shows the literal "Name" column rather than a constant from
             // Hr_Job_Title, so renaming that column in the table breaks only this line.
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee_Scan_Identity_No_V2.ChucvuField), DataObject.DataSet.Tables[Hr_Job_Title.TableName], "Name", Hr_Employee_Scan_Identity_No_V2.ChucvuField, ComboComType.Level2AndSearch, true);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee_Scan_Identity_No_V2.NationalityCountryIDField), DataObject.DataSet.Tables[Hr_Nation.TableName], Hr_Nation.ColNation, Hr_Employee_Scan_Identity_No_V2.NationalityCountryIDField, ComboComType.Level2AndSearch, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee_Scan_Identity_No_V2.ChucvuField), DataObject.DataSet.Tables[Hr_Job_Title.TableName], "Name", Hr_Employee_Scan_Identity_No_V2.ChucvuField, ComboComType.NameOnly, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee_Scan_Identity_No_V2.NationalityCountryIDField), DataObject.DataSet.Tables[Hr_Nation.TableName], Hr_Nation.ColNation, Hr_Employee_Scan_Identity_No_V2.NationalityCountryIDField, ComboComType.NameOnly, true);
             grid.SetLookupTextColumn(DataObject.GetFieldInfo(Hr_Employee_Scan_Identity_No_V2.PersonalTaxCodePlaceIDField));
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Employee_Scan_Identity_No_V2.ResidentProvinceIDField), false, false);
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Employee_Scan_Identity_No_V2.ResidentProvinceField), false, false);
@@ -117,9 +117,9 @@ namespace GARRERIA.HRMUI.HR
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Employee_Scan_Identity_No_V2.ResidentWardField), false, false);
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Employee_Scan_Identity_No_V2.ResidentWardNameField), false, false);
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Employee_Scan_Identity_No_V2.ParentResidentDetailsField), false, false);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee_Scan_Identity_No_V2.CongtyField), DataObject.DataSet.Tables[Hr_Company.TableName], Hr_Company.Name, Hr_Employee_Scan_Identity_No_V2.CongtyField, ComboComType.Level2AndSearch, true);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee_Scan_Identity_No_V2.PhongBanField), DataObject.DataSet.Tables[Hr_Department.TableName], Hr_Department.Name, Hr_Employee_Scan_Identity_No_V2.PhongBanField, ComboComType.Level2AndSearch, true);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee_Scan_Identity_No_V2.BoPhanField), DataObject.DataSet.Tables[Hr_Division.TableName], Hr_Division.Name, Hr_Employee_Scan_Identity_No_V2.BoPhanField, ComboComType.Level2AndSearch, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee_Scan_Identity_No_V2.CongtyField), DataObject.DataSet.Tables[Hr_Company.TableName], Hr_Company.Name, Hr_Employee_Scan_Identity_No_V2.CongtyField, ComboComType.NameOnly, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee_Scan_Identity_No_V2.PhongBanField), DataObject.DataSet.Tables[Hr_Department.TableName], Hr_Department.Name, Hr_Employee_Scan_Identity_No_V2.PhongBanField, ComboComType.NameOnly, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee_Scan_Identity_No_V2.BoPhanField), DataObject.DataSet.Tables[Hr_Division.TableName], Hr_Division.Name, Hr_Employee_Scan_Identity_No_V2.BoPhanField, ComboComType.NameOnly, true);
             // Uses a field name taken from Hr_Division rather than from the scan record, so the
             // data table needs a column of that name as well.
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Division.Name), false, false);
@@ -155,25 +155,25 @@ namespace GARRERIA.HRMUI.HR
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Employee_Scan_Identity_No_V2.ToDateField), false, false);
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Employee_Scan_Identity_No_V2.FromDateField), false, false);
             grid.SetNumberColumn(DataObject.GetFieldInfo(Hr_Employee_Scan_Identity_No_V2.WPActionHisIDField), 0);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee_Scan_Identity_No_V2.NationalityIDField), DataObject.DataSet.Tables[Hr_Nation.TableName], Hr_Nation.ColNation, Hr_Employee_Scan_Identity_No_V2.NationalityIDField, ComboComType.Level2AndSearch, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee_Scan_Identity_No_V2.NationalityIDField), DataObject.DataSet.Tables[Hr_Nation.TableName], Hr_Nation.ColNation, Hr_Employee_Scan_Identity_No_V2.NationalityIDField, ComboComType.NameOnly, true);
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Employee_Scan_Identity_No_V2.WPActionHisField), false, false);
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Employee_Scan_Identity_No_V2.WPProposedField), false, false);
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Employee_Scan_Identity_No_V2.FingerFullNameField), false, false);
             // The contact province and company tax province columns both use ProvinceIDField as
             // the value member, the same member as the main province combo above.
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee_Scan_Identity_No_V2.StreetAddressContactProvinceIDField), DataObject.DataSet.Tables[Hr_Province.TableName], Hr_Province.ColNation, Hr_Employee_Scan_Identity_No_V2.ProvinceIDField, ComboComType.Level2AndSearch, true);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee_Scan_Identity_No_V2.CompanyTaxCompanyProvinceField), DataObject.DataSet.Tables[Hr_Province.TableName], Hr_Province.ColNation, Hr_Employee_Scan_Identity_No_V2.ProvinceIDField, ComboComType.Level2AndSearch, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee_Scan_Identity_No_V2.StreetAddressContactProvinceIDField), DataObject.DataSet.Tables[Hr_Province.TableName], Hr_Province.ColNation, Hr_Employee_Scan_Identity_No_V2.ProvinceIDField, ComboComType.NameOnly, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee_Scan_Identity_No_V2.CompanyTaxCompanyProvinceField), DataObject.DataSet.Tables[Hr_Province.TableName], Hr_Province.ColNation, Hr_Employee_Scan_Identity_No_V2.ProvinceIDField, ComboComType.NameOnly, true);
             // The contact and company tax district combos show Hr_District.Col1, whereas the
             // earlier district combos show Hr_District.District, and all of them use DistrictField
             // as the value member.
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee_Scan_Identity_No_V2.StreetAddressContactDistrictIDField), DataObject.DataSet.Tables[Hr_District.TableName], Hr_District.Col1, Hr_Employee_Scan_Identity_No_V2.DistrictField, ComboComType.Level2AndSearch, true);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee_Scan_Identity_No_V2.CompanyTaxCompanyDistrictField), DataObject.DataSet.Tables[Hr_District.TableName], Hr_District.Col1, Hr_Employee_Scan_Identity_No_V2.DistrictField, ComboComType.Level2AndSearch, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee_Scan_Identity_No_V2.StreetAddressContactDistrictIDField), DataObject.DataSet.Tables[Hr_District.TableName], Hr_District.Col1, Hr_Employee_Scan_Identity_No_V2.DistrictField, ComboComType.NameOnly, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee_Scan_Identity_No_V2.CompanyTaxCompanyDistrictField), DataObject.DataSet.Tables[Hr_District.TableName], Hr_District.Col1, Hr_Employee_Scan_Identity_No_V2.DistrictField, ComboComType.NameOnly, true);
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Employee_Scan_Identity_No_V2.StreetAddressContactTypeNameField), false, false);
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Employee_Scan_Identity_No_V2.StreetAddressContactAddressField), false, false);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee_Scan_Identity_No_V2.CompanyTaxCompanyBankAccountField), DataObject.DataSet.Tables[Bank_Account_List.TableName], Bank_Account_List.colBankAccNameEn, Hr_Employee_Scan_Identity_No_V2.CompanyTaxCompanyBankAccountField, ComboComType.Level2AndSearch, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee_Scan_Identity_No_V2.CompanyTaxCompanyBankAccountField), DataObject.DataSet.Tables[Bank_Account_List.TableName], Bank_Account_List.colBankAccNameEn, Hr_Employee_Scan_Identity_No_V2.CompanyTaxCompanyBankAccountField, ComboComType.NameOnly, true);
             // The apply date combo reads its choices from the unique employee code table and shows
             // its Date column, so it depends on that table being loaded in the DataSet.
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee_Scan_Identity_No_V2.DateApplyField), DataObject.DataSet.Tables[Hr_Unique_Employee_Code.TableName], Hr_Unique_Employee_Code.Date, Hr_Employee_Scan_Identity_No_V2.DateApplyField, ComboComType.Level2AndSearch, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee_Scan_Identity_No_V2.DateApplyField), DataObject.DataSet.Tables[Hr_Unique_Employee_Code.TableName], Hr_Unique_Employee_Code.Date, Hr_Employee_Scan_Identity_No_V2.DateApplyField, ComboComType.NameOnly, true);
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Employee_Scan_Identity_No_V2.NameOnCardField), false, false);
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Employee_Scan_Identity_No_V2.CompanyEmailField), false, false);
             // The image column zooms the picture inside the cell; the size argument is 100.

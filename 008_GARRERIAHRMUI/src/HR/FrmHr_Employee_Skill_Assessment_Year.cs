@@ -131,7 +131,7 @@ namespace GARRERIA.HRMUI.HR
                 DataObject.DataSet.Tables[Hr_Position.TableName],
                 Hr_Position._PositionID,
                 Hr_Position._PositionName,
-                ComboComType.AllType,
+                ComboComType.NameOnly,
                 IntConstants.Get(667512) != 0);
 
             grid.SetDateColumn(DataObject.GetFieldInfo(Hr_Employee_Skill_Assessment._WorkingDate), "", "");
@@ -149,7 +149,7 @@ namespace GARRERIA.HRMUI.HR
                 DataObject.DataSet.Tables[Hr_Skill_Rank.TableName],
                 Hr_Skill_Rank._Skill_Rank_GID,
                 Hr_Skill_Rank._Skill_RankGID,
-                ComboComType.AllType,
+                ComboComType.NameOnly,
                 IntConstants.Get(667568) != 0);
 
             grid.SetComboMultiColumn(
@@ -157,7 +157,7 @@ namespace GARRERIA.HRMUI.HR
                 DataObject.DataSet.Tables[Hr_Skill_Rank.TableName],
                 Hr_Skill_Rank._Skill_Rank_GID,
                 Hr_Skill_Rank._Skill_RankGID,
-                ComboComType.AllType,
+                ComboComType.NameOnly,
                 IntConstants.Get(667576) != 0);
 
             grid.SetComboMultiColumn(
@@ -165,7 +165,7 @@ namespace GARRERIA.HRMUI.HR
                 DataObject.DataSet.Tables[Hr_Skill_Rank.TableName],
                 Hr_Skill_Rank._Skill_Rank_GID,
                 Hr_Skill_Rank._Skill_RankGID,
-                ComboComType.AllType,
+                ComboComType.NameOnly,
                 IntConstants.Get(667584) != 0);
 
             grid.SetComboMultiColumn(
@@ -173,7 +173,7 @@ namespace GARRERIA.HRMUI.HR
                 DataObject.DataSet.Tables[Hr_Skill_Rank.TableName],
                 Hr_Skill_Rank._Skill_Rank_GID,
                 Hr_Skill_Rank._Skill_RankGID,
-                ComboComType.AllType,
+                ComboComType.NameOnly,
                 IntConstants.Get(667592) != 0);
 
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Employee_Skill_Assessment._nhan_xet), IntConstants.Get(667596) != 0, IntConstants.Get(667600) != 0);

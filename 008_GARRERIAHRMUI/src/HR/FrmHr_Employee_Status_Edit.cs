@@ -212,13 +212,13 @@ namespace GARRERIA.HRMUI.HR
                 this.DataObject.DataSet.Tables[HRMTableName.HR_H012],
                 Hr_Employee_Family_Type.FLD_FAMILY_TYPE_ID,
                 Hr_Employee_Status.FLD_FAMILY_TYPE,
-                ComboComType.SMARTSEARCH,
+                ComboComType.NameOnly,
                 Convert.ToInt32(HRMSystemConst.LBL_READONLY_FAMILY_TYPE) != 0);
             this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(Hr_Employee_Status.FLD_ID_TYPE),
                 this.DataObject.DataSet.Tables[HRMTableName.HR_H130],
                 Hr_Workflow_Parameter.FLD_TYPE_ID,
                 Hr_Employee_Status.FLD_ID_TYPE,
-                ComboComType.SMARTSEARCH,
+                ComboComType.NameOnly,
                 Convert.ToInt32(HRMSystemConst.LBL_READONLY_ID_TYPE) != 0);
 
             this.grid.SetDateColumn(this.DataObject.GetFieldInfo(Hr_Employee_Status.FLD_PERIOD_DATE), "", "");

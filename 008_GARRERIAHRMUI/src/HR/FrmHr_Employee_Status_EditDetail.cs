@@ -239,7 +239,7 @@ namespace GARRERIA.HRMUI.HR
             }
             // The status combo lists rows from Hr_Default_Values, and its value is bound to
             // EMPLOYEE_STATUS_ID.
-            garreRiaComboCom1.Set(GARRERIAMain, "Employee Status", pHr_Status.DataSet, "Hr_Default_Values", "HR_DEFAULT_VALUES", ComboComType.ORDER_WITH_ALL, true);
+            garreRiaComboCom1.Set(GARRERIAMain, "Employee Status", pHr_Status.DataSet, "Hr_Default_Values", "HR_DEFAULT_VALUES", ComboComType.NameOnly, true);
             // The employee name is not bound to the data set; it is set directly and disabled, so
             // edits never reach the record.
             garreRiaTextCom1.Textbox.EditValue = _EmployeeName;

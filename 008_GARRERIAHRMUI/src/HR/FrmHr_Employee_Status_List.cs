@@ -133,12 +133,12 @@ namespace GARRERIA.HRMUI.HR
             grid.SetTextColumn(DataObject.GetFieldInfo("EMPLOYEE_ID"), false, true);
             grid.SetTextColumn(DataObject.GetFieldInfo("EMPLOYEE_NAME"), false, false);
             grid.SetDateColumn(DataObject.GetFieldInfo("EXPIRED_DATE"));
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Quitting_ID"), DataObject.DataSet.Tables[HrTable.Quitting], "Quitting_ID", "Quitting_ID", ComboComType.Code, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Quitting_ID"), DataObject.DataSet.Tables[HrTable.Quitting], "Quitting_ID", "Quitting_ID", ComboComType.IDOnly, false);
             grid.SetDateColumn(DataObject.GetFieldInfo("CREATED_DATE"));
             grid.SetTextColumn(DataObject.GetFieldInfo("CREATED_USER"), false, false);
             grid.SetCheckColumn(DataObject.GetFieldInfo("LOCK"));
             grid.SetTextColumn(DataObject.GetFieldInfo("OWNED"), false, false);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("WORK_ID"), DataObject.DataSet.Tables[HrTable.HrWork], "WORK_ID", "WORK_ID", ComboComType.Code, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("WORK_ID"), DataObject.DataSet.Tables[HrTable.HrWork], "WORK_ID", "WORK_ID", ComboComType.IDOnly, false);
             grid.SetDateColumn(DataObject.GetFieldInfo("Emp_Temp_Workarea_From"));
             grid.SetTextColumn(DataObject.GetFieldInfo("Emp_Temp_Workarea_To"), false, false);
             grid.SetTextColumn(DataObject.GetFieldInfo("Emp_Temp_Workarea_Des"), false, false);

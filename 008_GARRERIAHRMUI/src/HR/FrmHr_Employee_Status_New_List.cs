@@ -127,7 +127,7 @@ namespace GARRERIA.HRMUI.HR
             grid.SetTextColumn(DataObject.GetFieldInfo("txtSex"), false, false);
             grid.SetTextColumn(DataObject.GetFieldInfo("txtStart_Date"), false, false);
             grid.SetDateColumn(DataObject.GetFieldInfo("start_date"));
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("key_semm"), DataObject.DataSet.Tables["Grd_SEmm_Status"], "txtsem_Status", "key_semm", GARRERIA.Base.Controls.ComboComType.ReadOnly, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("key_semm"), DataObject.DataSet.Tables["Grd_SEmm_Status"], "txtsem_Status", "key_semm", GARRERIA.Base.Controls.ComboComType.NameOnly, false);
 
             grid.SetDateColumn(DataObject.GetFieldInfo("from_date"));
             grid.SetTextColumn(DataObject.GetFieldInfo("desc_terminate"), false, false);
@@ -156,7 +156,7 @@ namespace GARRERIA.HRMUI.HR
             grid.SetDateColumn(DataObject.GetFieldInfo("txtDatejoin"));
             grid.SetTextColumn(DataObject.GetFieldInfo("txt_From_Period"), false, false);
             grid.SetTextColumn(DataObject.GetFieldInfo("txt_End_Period"), false, false);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("valuededuction3_flag"), DataObject.DataSet.Tables["Type_flag_list"], "valuededuction3_name", "valuededuction3_flag", GARRERIA.Base.Controls.ComboComType.ReadOnly, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("valuededuction3_flag"), DataObject.DataSet.Tables["Type_flag_list"], "valuededuction3_name", "valuededuction3_flag", GARRERIA.Base.Controls.ComboComType.NameOnly, false);
 
             grid.BindData();
         }

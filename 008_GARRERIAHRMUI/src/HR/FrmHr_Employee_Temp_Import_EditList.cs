@@ -112,7 +112,7 @@ namespace GARRERIA.HRMUI.HR
 			this.grid.SetDateColumn(this.DataObject.GetFieldInfo(StringTable.Get(50172)), "", "");
 			this.grid.SetTextColumn(this.DataObject.GetFieldInfo(StringTable.Get(49148)), true, true);
 			this.grid.SetTextColumn(this.DataObject.GetFieldInfo(StringTable.Get(188668)), true, true);
-			this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(StringTable.Get(184837)), this.DataObject.DataSet.Tables[StringTable.Get(136460)], StringTable.Get(184860), StringTable.Get(184837), ComboComType.Object, true);
+			this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(StringTable.Get(184837)), this.DataObject.DataSet.Tables[StringTable.Get(136460)], StringTable.Get(184860), StringTable.Get(184837), ComboComType.NameOnly, true);
 			this.grid.SetLookupTextColumn(this.DataObject.GetFieldInfo(StringTable.Get(184887)), true);
 			this.grid.SetDateColumn(this.DataObject.GetFieldInfo(StringTable.Get(188710)), "", "");
 			this.grid.SetDateColumn(this.DataObject.GetFieldInfo(StringTable.Get(188737)), "", "");
@@ -122,10 +122,10 @@ namespace GARRERIA.HRMUI.HR
 			this.grid.SetTextColumn(this.DataObject.GetFieldInfo(StringTable.Get(364106)), true, true);
 			this.grid.SetDateColumn(this.DataObject.GetFieldInfo(StringTable.Get(612621)), "", "");
 			this.grid.SetTextColumn(this.DataObject.GetFieldInfo(StringTable.Get(612664)), true, true);
-			this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(StringTable.Get(49373)), this.DataObject.DataSet.Tables[StringTable.Get(136170)], StringTable.Get(915167), StringTable.Get(49373), ComboComType.Object, true);
-			this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(StringTable.Get(49394)), this.DataObject.DataSet.Tables[StringTable.Get(136291)], StringTable.Get(915307), StringTable.Get(49394), ComboComType.Object, true);
-			this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(StringTable.Get(45140)), this.DataObject.DataSet.Tables[StringTable.Get(45111)], StringTable.Get(45169), StringTable.Get(45140), ComboComType.Object, true);
-			this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(StringTable.Get(49268)), this.DataObject.DataSet.Tables[StringTable.Get(136314)], StringTable.Get(915128), StringTable.Get(49268), ComboComType.Object, true);
+			this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(StringTable.Get(49373)), this.DataObject.DataSet.Tables[StringTable.Get(136170)], StringTable.Get(915167), StringTable.Get(49373), ComboComType.NameOnly, true);
+			this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(StringTable.Get(49394)), this.DataObject.DataSet.Tables[StringTable.Get(136291)], StringTable.Get(915307), StringTable.Get(49394), ComboComType.NameOnly, true);
+			this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(StringTable.Get(45140)), this.DataObject.DataSet.Tables[StringTable.Get(45111)], StringTable.Get(45169), StringTable.Get(45140), ComboComType.NameOnly, true);
+			this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(StringTable.Get(49268)), this.DataObject.DataSet.Tables[StringTable.Get(136314)], StringTable.Get(915128), StringTable.Get(49268), ComboComType.NameOnly, true);
 			this.grid.SetTextColumn(this.DataObject.GetFieldInfo(StringTable.Get(49417)), true, true);
 			this.grid.SetTextColumn(this.DataObject.GetFieldInfo(StringTable.Get(49438)), true, true);
 			this.grid.SetTextColumn(this.DataObject.GetFieldInfo(StringTable.Get(49459)), true, true);
@@ -136,13 +136,13 @@ namespace GARRERIA.HRMUI.HR
 			this.grid.SetDateColumn(this.DataObject.GetFieldInfo(StringTable.Get(26092)), "", "");
 			this.grid.SetDateColumn(this.DataObject.GetFieldInfo(StringTable.Get(181414)), "", "");
 			this.grid.SetTextColumn(this.DataObject.GetFieldInfo(StringTable.Get(181588)), true, true);
-			this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(StringTable.Get(25989)), this.DataObject.DataSet.Tables[StringTable.Get(26022)], StringTable.Get(26055), StringTable.Get(25989), ComboComType.Object, true);
+			this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(StringTable.Get(25989)), this.DataObject.DataSet.Tables[StringTable.Get(26022)], StringTable.Get(26055), StringTable.Get(25989), ComboComType.NameOnly, true);
 			this.grid.SetDateColumn(this.DataObject.GetFieldInfo(StringTable.Get(1210)), "", "");
 			this.grid.SetDateColumn(this.DataObject.GetFieldInfo(StringTable.Get(1231)), "", "");
 			this.grid.SetTextColumn(this.DataObject.GetFieldInfo(StringTable.Get(933457)), true, true);
 			this.grid.SetTextColumn(this.DataObject.GetFieldInfo(StringTable.Get(981839)), true, true);
 			this.grid.SetTextColumn(this.DataObject.GetFieldInfo(StringTable.Get(612767)), true, true);
-			this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(StringTable.Get(612798)), this.DataObject.DataSet.Tables[StringTable.Get(146939)], StringTable.Get(915334), StringTable.Get(612798), ComboComType.Object, true);
+			this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(StringTable.Get(612798)), this.DataObject.DataSet.Tables[StringTable.Get(146939)], StringTable.Get(915334), StringTable.Get(612798), ComboComType.NameOnly, true);
 			this.grid.SetLookupTextColumn(this.DataObject.GetFieldInfo(StringTable.Get(612864)));
 			this.grid.SetTextColumn(this.DataObject.GetFieldInfo(StringTable.Get(612827)), true, true);
 			this.grid.SetTextColumn(this.DataObject.GetFieldInfo(StringTable.Get(286631)), true, true);
@@ -156,17 +156,17 @@ namespace GARRERIA.HRMUI.HR
 			this.grid.SetTextColumn(this.DataObject.GetFieldInfo(StringTable.Get(1609250)), true, true);
 			this.grid.SetLookupTextColumn(this.DataObject.GetFieldInfo(StringTable.Get(3162)));
 			this.grid.SetTextColumn(this.DataObject.GetFieldInfo(StringTable.Get(3199)), true, true);
-			this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(StringTable.Get(3463)), this.DataObject.DataSet.Tables[StringTable.Get(3486)], StringTable.Get(3509), StringTable.Get(3463), ComboComType.Object, true);
+			this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(StringTable.Get(3463)), this.DataObject.DataSet.Tables[StringTable.Get(3486)], StringTable.Get(3509), StringTable.Get(3463), ComboComType.NameOnly, true);
 			this.grid.SetTextColumn(this.DataObject.GetFieldInfo(StringTable.Get(3509)), true, true);
-			this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(StringTable.Get(3536)), this.DataObject.DataSet.Tables[StringTable.Get(3571)], StringTable.Get(3606), StringTable.Get(3536), ComboComType.Object, true);
+			this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(StringTable.Get(3536)), this.DataObject.DataSet.Tables[StringTable.Get(3571)], StringTable.Get(3606), StringTable.Get(3536), ComboComType.NameOnly, true);
 			this.grid.SetTextColumn(this.DataObject.GetFieldInfo(StringTable.Get(3606)), true, true);
-			this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(StringTable.Get(25922)), this.DataObject.DataSet.Tables[StringTable.Get(25941)], StringTable.Get(25966), StringTable.Get(25922), ComboComType.Object, true);
+			this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(StringTable.Get(25922)), this.DataObject.DataSet.Tables[StringTable.Get(25941)], StringTable.Get(25966), StringTable.Get(25922), ComboComType.NameOnly, true);
 			this.grid.SetTextColumn(this.DataObject.GetFieldInfo(StringTable.Get(25966)), true, true);
 			this.grid.SetTextColumn(this.DataObject.GetFieldInfo(StringTable.Get(123482)), true, true);
 			this.grid.SetTextColumn(this.DataObject.GetFieldInfo(StringTable.Get(123509)), true, true);
 			this.grid.SetTextColumn(this.DataObject.GetFieldInfo(StringTable.Get(123540)), true, true);
 			this.grid.SetTextColumn(this.DataObject.GetFieldInfo(StringTable.Get(306217)), true, true);
-			this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(StringTable.Get(3645)), this.DataObject.DataSet.Tables[StringTable.Get(3670)], StringTable.Get(3695), StringTable.Get(3645), ComboComType.Object, true);
+			this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(StringTable.Get(3645)), this.DataObject.DataSet.Tables[StringTable.Get(3670)], StringTable.Get(3695), StringTable.Get(3645), ComboComType.NameOnly, true);
 			// The columns in this group come from the rows of a table in the data set, so their
 			// number varies. Each row's value names a field. Two names make check columns, and
 			// every other name makes a whole-number column.
@@ -188,17 +188,17 @@ namespace GARRERIA.HRMUI.HR
 			this.grid.SetTextColumn(this.DataObject.GetFieldInfo(StringTable.Get(189083)), true, true);
 			this.grid.SetTextColumn(this.DataObject.GetFieldInfo(StringTable.Get(244485)), true, true);
 			// These two fields share one lookup table.
-			this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(StringTable.Get(613057)), this.DataObject.DataSet.Tables[StringTable.Get(136485)], StringTable.Get(915574), StringTable.Get(189320), ComboComType.Object, true);
-			this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(StringTable.Get(189266)), this.DataObject.DataSet.Tables[StringTable.Get(136485)], StringTable.Get(915574), StringTable.Get(189320), ComboComType.Object, true);
+			this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(StringTable.Get(613057)), this.DataObject.DataSet.Tables[StringTable.Get(136485)], StringTable.Get(915574), StringTable.Get(189320), ComboComType.NameOnly, true);
+			this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(StringTable.Get(189266)), this.DataObject.DataSet.Tables[StringTable.Get(136485)], StringTable.Get(915574), StringTable.Get(189320), ComboComType.NameOnly, true);
 			this.grid.SetNumberColumn(this.DataObject.GetFieldInfo(StringTable.Get(1656778)), 0);
 			this.grid.SetTextColumn(this.DataObject.GetFieldInfo(StringTable.Get(1598567)), true, true);
 			this.grid.SetTextColumn(this.DataObject.GetFieldInfo(StringTable.Get(933902)), true, true);
 			this.grid.SetTextColumn(this.DataObject.GetFieldInfo(StringTable.Get(933987)), true, true);
 			this.grid.SetTextColumn(this.DataObject.GetFieldInfo(StringTable.Get(647064)), true, true);
-			this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(StringTable.Get(933832)), this.DataObject.DataSet.Tables[StringTable.Get(136508)], StringTable.Get(184860), StringTable.Get(184837), ComboComType.Object, true);
-			this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(StringTable.Get(933762)), this.DataObject.DataSet.Tables[StringTable.Get(136508)], StringTable.Get(184860), StringTable.Get(184837), ComboComType.Object, true);
-			this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(StringTable.Get(933867)), this.DataObject.DataSet.Tables[StringTable.Get(136541)], StringTable.Get(189293), StringTable.Get(189320), ComboComType.Object, true);
-			this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(StringTable.Get(933797)), this.DataObject.DataSet.Tables[StringTable.Get(136541)], StringTable.Get(189293), StringTable.Get(189320), ComboComType.Object, true);
+			this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(StringTable.Get(933832)), this.DataObject.DataSet.Tables[StringTable.Get(136508)], StringTable.Get(184860), StringTable.Get(184837), ComboComType.NameOnly, true);
+			this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(StringTable.Get(933762)), this.DataObject.DataSet.Tables[StringTable.Get(136508)], StringTable.Get(184860), StringTable.Get(184837), ComboComType.NameOnly, true);
+			this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(StringTable.Get(933867)), this.DataObject.DataSet.Tables[StringTable.Get(136541)], StringTable.Get(189293), StringTable.Get(189320), ComboComType.NameOnly, true);
+			this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(StringTable.Get(933797)), this.DataObject.DataSet.Tables[StringTable.Get(136541)], StringTable.Get(189293), StringTable.Get(189320), ComboComType.NameOnly, true);
 			this.grid.SetTextColumn(this.DataObject.GetFieldInfo(StringTable.Get(933962)), true, true);
 			this.grid.SetTextColumn(this.DataObject.GetFieldInfo(StringTable.Get(934047)), true, true);
 			this.grid.BindData();

@@ -79,7 +79,7 @@ namespace GARRERIA.HRMUI.HR
             grid.SetDateColumn(this.DataObject.GetFieldInfo("SUB_CONTRACT_DATE"), "", "");
             grid.SetTextColumn(this.DataObject.GetFieldInfo("CONTRACT_NO"), false, false);
             grid.SetTextColumn(this.DataObject.GetFieldInfo("IDNO"), false, false);
-            grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("IDTYPE"), this.DataObject.DataSet.Tables["HR_GROUPLIST_TYPE"], "ID_TYPE", "IDTYPE", GARRERIA.Base.Controls.ComboComType.Normal, false);
+            grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("IDTYPE"), this.DataObject.DataSet.Tables["HR_GROUPLIST_TYPE"], "ID_TYPE", "IDTYPE", GARRERIA.Base.Controls.ComboComType.NameOnly, false);
             grid.SetLookupTextColumn(this.DataObject.GetFieldInfo("BRANCH"), false);
             grid.SetDateColumn(this.DataObject.GetFieldInfo("IDDATE"));
             grid.SetDateColumn(this.DataObject.GetFieldInfo("IDDATE_EXPIRED"));
@@ -89,10 +89,10 @@ namespace GARRERIA.HRMUI.HR
             grid.SetTextColumn(this.DataObject.GetFieldInfo("HOME_RESIDENCE"), false, false);
             grid.SetDateColumn(this.DataObject.GetFieldInfo("RESIDENCE_DATE"), "", "");
             grid.SetTextColumn(this.DataObject.GetFieldInfo("HOME_COUNTRY"), false, false);
-            grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("JOBTITLE"), this.DataObject.DataSet.Tables["HR_JOB"], "EMPLOYEE_TITLE", "JOBTITLE", GARRERIA.Base.Controls.ComboComType.Normal, false);
-            grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("POSITION_"), this.DataObject.DataSet.Tables["HR_POSITION_ID"], "GROUPLIST_POSITION", "POSITION_", GARRERIA.Base.Controls.ComboComType.Normal, false);
-            grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("EMP_ROLE"), this.DataObject.DataSet.Tables["HR_GROUPLIST_EMP_ROLE"], "GROUPLIST_EMP_ROLE", "EMP_ROLE", GARRERIA.Base.Controls.ComboComType.Normal, false);
-            grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("EMP_OBJ"), this.DataObject.DataSet.Tables["HR_GROUPLIST_EMP_OBJECT"], "GROUPLIST_EMP_OBJECT", "EMP_OBJ", GARRERIA.Base.Controls.ComboComType.Normal, false);
+            grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("JOBTITLE"), this.DataObject.DataSet.Tables["HR_JOB"], "EMPLOYEE_TITLE", "JOBTITLE", GARRERIA.Base.Controls.ComboComType.NameOnly, false);
+            grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("POSITION_"), this.DataObject.DataSet.Tables["HR_POSITION_ID"], "GROUPLIST_POSITION", "POSITION_", GARRERIA.Base.Controls.ComboComType.NameOnly, false);
+            grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("EMP_ROLE"), this.DataObject.DataSet.Tables["HR_GROUPLIST_EMP_ROLE"], "GROUPLIST_EMP_ROLE", "EMP_ROLE", GARRERIA.Base.Controls.ComboComType.NameOnly, false);
+            grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("EMP_OBJ"), this.DataObject.DataSet.Tables["HR_GROUPLIST_EMP_OBJECT"], "GROUPLIST_EMP_OBJECT", "EMP_OBJ", GARRERIA.Base.Controls.ComboComType.NameOnly, false);
             grid.SetTextColumn(this.DataObject.GetFieldInfo("HOME_PROVINCE"), false, false);
             grid.SetTextColumn(this.DataObject.GetFieldInfo("HOME_DISTRICT"), false, false);
             grid.SetTextColumn(this.DataObject.GetFieldInfo("WORK_LOCATION"), false, false);
@@ -103,13 +103,13 @@ namespace GARRERIA.HRMUI.HR
             grid.SetDateColumn(this.DataObject.GetFieldInfo("CONTRACT_DATE"), "", "");
             grid.SetDateColumn(this.DataObject.GetFieldInfo("CONTRACT_END_DATE"), "", "");
             grid.SetTextColumn(this.DataObject.GetFieldInfo("CONTACT_RESIDENCE"), false, false);
-            grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("EMP_TYPE"), this.DataObject.DataSet.Tables["HR_GROUPLIST_EMP_TYPE"], "GROUPLIST_EMP_TYPE", "EMP_TYPE", GARRERIA.Base.Controls.ComboComType.Normal, false);
+            grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("EMP_TYPE"), this.DataObject.DataSet.Tables["HR_GROUPLIST_EMP_TYPE"], "GROUPLIST_EMP_TYPE", "EMP_TYPE", GARRERIA.Base.Controls.ComboComType.NameOnly, false);
             grid.SetDateColumn(this.DataObject.GetFieldInfo("FROM_DATE"), "", "");
             grid.SetDateColumn(this.DataObject.GetFieldInfo("TO_DATE"), "", "");
             grid.SetTextColumn(this.DataObject.GetFieldInfo("CONTACT_PHONE"), false, false);
             grid.SetTextColumn(this.DataObject.GetFieldInfo("EMAIL"), false, false);
             grid.SetTextColumn(this.DataObject.GetFieldInfo("MOBILE"), false, false);
-            grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("EMP_CLASS"), this.DataObject.DataSet.Tables["HR_GROUPLIST_EMP_CLASS"], "GROUPLIST_EMP_CLASS", "EMP_CLASS", GARRERIA.Base.Controls.ComboComType.Normal, false);
+            grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("EMP_CLASS"), this.DataObject.DataSet.Tables["HR_GROUPLIST_EMP_CLASS"], "GROUPLIST_EMP_CLASS", "EMP_CLASS", GARRERIA.Base.Controls.ComboComType.NameOnly, false);
             grid.SetLookupTextColumn(this.DataObject.GetFieldInfo("DEPARTMENT"));
             grid.SetTextColumn(this.DataObject.GetFieldInfo("DEPT_CODE"), false, false);
             grid.SetTextColumn(this.DataObject.GetFieldInfo("TAX_CODE"), false, false);
@@ -123,17 +123,17 @@ namespace GARRERIA.HRMUI.HR
             grid.SetTextColumn(this.DataObject.GetFieldInfo("NOTE4"), false, false);
             grid.SetLookupTextColumn(this.DataObject.GetFieldInfo("LOCATION"));
             grid.SetTextColumn(this.DataObject.GetFieldInfo("LOCATION_CODE"), false, false);
-            grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("SALARY_GROUP"), this.DataObject.DataSet.Tables["PR_GROUPLIST_SALARY_GROUP"], "PR_FORMULA_GROUP", "SALARY_GROUP", GARRERIA.Base.Controls.ComboComType.Normal, false);
+            grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("SALARY_GROUP"), this.DataObject.DataSet.Tables["PR_GROUPLIST_SALARY_GROUP"], "PR_FORMULA_GROUP", "SALARY_GROUP", GARRERIA.Base.Controls.ComboComType.NameOnly, false);
             grid.SetTextColumn(this.DataObject.GetFieldInfo("PR_FORMULA_GROUP"), false, false);
-            grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("PAY_GROUP"), this.DataObject.DataSet.Tables["PR_GROUPLIST_PAY_GROUP"], "PR_PAY_GROUP", "PAY_GROUP", GARRERIA.Base.Controls.ComboComType.Normal, false);
+            grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("PAY_GROUP"), this.DataObject.DataSet.Tables["PR_GROUPLIST_PAY_GROUP"], "PR_PAY_GROUP", "PAY_GROUP", GARRERIA.Base.Controls.ComboComType.NameOnly, false);
             grid.SetTextColumn(this.DataObject.GetFieldInfo("PR_PAY_GROUP"), false, false);
-            grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("PAY_TYPE"), this.DataObject.DataSet.Tables["PR_GROUPLIST_PAY_TYPE"], "PR_PAY_TYPE", "PAY_TYPE", GARRERIA.Base.Controls.ComboComType.Normal, false);
+            grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("PAY_TYPE"), this.DataObject.DataSet.Tables["PR_GROUPLIST_PAY_TYPE"], "PR_PAY_TYPE", "PAY_TYPE", GARRERIA.Base.Controls.ComboComType.NameOnly, false);
             grid.SetTextColumn(this.DataObject.GetFieldInfo("PR_PAY_TYPE"), false, false);
             grid.SetTextColumn(this.DataObject.GetFieldInfo("HEIGHT"), false, false);
             grid.SetTextColumn(this.DataObject.GetFieldInfo("WEIGHT"), false, false);
             grid.SetTextColumn(this.DataObject.GetFieldInfo("BLOOD_GROUP"), false, false);
             grid.SetTextColumn(this.DataObject.GetFieldInfo("HEALTH"), false, false);
-            grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("EMP_GROUP"), this.DataObject.DataSet.Tables["HR_GROUPLIST_EMP_GROUP"], "GROUPLIST_EMP_GROUP", "EMP_GROUP", GARRERIA.Base.Controls.ComboComType.Normal, false);
+            grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("EMP_GROUP"), this.DataObject.DataSet.Tables["HR_GROUPLIST_EMP_GROUP"], "GROUPLIST_EMP_GROUP", "EMP_GROUP", GARRERIA.Base.Controls.ComboComType.NameOnly, false);
             foreach (DataRow row in DataObject.DataSet.Tables["HR_CUSTOM_DICTIONARY"].Rows)
             {
 
@@ -152,8 +152,8 @@ namespace GARRERIA.HRMUI.HR
             grid.SetTextColumn(this.DataObject.GetFieldInfo("BASIC_RATE"), false, false);
             grid.SetTextColumn(this.DataObject.GetFieldInfo("NHIS_RATE"), false, false);
             grid.SetTextColumn(this.DataObject.GetFieldInfo("PENSION_RATE"), false, false);
-            grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("EST_GROUP"), this.DataObject.DataSet.Tables["PR_GROUPLIST_EST_GROUP"], "GROUPLIST_EST_GROUP", "PR_ESTIMATE_GROUP", GARRERIA.Base.Controls.ComboComType.Normal, false);
-            grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("TAX_OBJ"), this.DataObject.DataSet.Tables["PR_GROUPLIST_EST_GROUP"], "GROUPLIST_EST_GROUP", "PR_ESTIMATE_GROUP", GARRERIA.Base.Controls.ComboComType.Normal, false);
+            grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("EST_GROUP"), this.DataObject.DataSet.Tables["PR_GROUPLIST_EST_GROUP"], "GROUPLIST_EST_GROUP", "PR_ESTIMATE_GROUP", GARRERIA.Base.Controls.ComboComType.NameOnly, false);
+            grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("TAX_OBJ"), this.DataObject.DataSet.Tables["PR_GROUPLIST_EST_GROUP"], "GROUPLIST_EST_GROUP", "PR_ESTIMATE_GROUP", GARRERIA.Base.Controls.ComboComType.NameOnly, false);
             grid.BindData();
         }
         public override void GridTextBoxLookup(GARRERIA.Base.Controls.GARRERIADataGrid sendgrid, DevExpress.XtraEditors.TextEdit textbox, int nrow, DevExpress.XtraGrid.Columns.GridColumn ncol)

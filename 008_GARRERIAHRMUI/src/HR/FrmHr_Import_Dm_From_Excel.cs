@@ -218,7 +218,7 @@ namespace GARRERIA.HRMUI.HR
                     // The sheet list table is renamed so the combo can bind to a column called
                     // "TableName" for both display and value.
                     dataTable.TableName = "TableName";
-                    this.garreriaComboCom1.Set(this.mGARRERIAMain, dataTable, "TableName", "TableName", ComboComType.db_combo, true);
+                    this.garreriaComboCom1.Set(this.mGARRERIAMain, dataTable, "TableName", "TableName", ComboComType.NameOnly, true);
                     // Choosing the first sheet here may raise ComboChange, which loads that sheet
                     // into tblExcelColumn as a preview.
                     this.garreriaComboCom1.ComboBox.ItemIndex = 0;

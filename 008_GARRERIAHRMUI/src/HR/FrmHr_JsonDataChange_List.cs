@@ -129,7 +129,7 @@ namespace GARRERIA.HRMUI.HR
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo("LEAVEDATE"));
             this.grid.SetDateColumn(this.DataObject.GetFieldInfo("TERMDATE"));
             this.grid.SetDateColumn(this.DataObject.GetFieldInfo("EFFECTIVEDATE"));
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("TABLENAME"), GARRERIA.HRMBusiness.Common.Json_Data.GetListTableName(this.GARRERIAMain), ("ValueMember"), ("DisplayMember"), Base.Controls.ComboComType.SubColomn);
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("TABLENAME"), GARRERIA.HRMBusiness.Common.Json_Data.GetListTableName(this.GARRERIAMain), ("ValueMember"), ("DisplayMember"), Base.Controls.ComboComType.NameOnly);
             this.grid.BindData();
         }
         protected override void ConfigGrid()

@@ -131,7 +131,7 @@ namespace GARRERIA.HRMUI.HR
                 grid.SetDateColumn(DataObject.GetFieldInfo(Hr_Labor_Plan.DTB_ITEM.DATE_START), "", ""); //day_start   
                 grid.SetDateColumn(DataObject.GetFieldInfo(Hr_Labor_Plan.DTB_ITEM.DATE_END), "", "");//day_end 
 
-                grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Labor_Plan.DTB_ITEM.ID_JOB), DataObject.DataSet.Tables[Hr_Emp_Job.DTB_ITEM.NAME], Hr_Emp_Job.DTB_ITEM.NAME_JOB, Hr_Emp_Job.DTB_ITEM.ID_JOB, ComboComType.ReadOnly, false);
+                grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Labor_Plan.DTB_ITEM.ID_JOB), DataObject.DataSet.Tables[Hr_Emp_Job.DTB_ITEM.NAME], Hr_Emp_Job.DTB_ITEM.NAME_JOB, Hr_Emp_Job.DTB_ITEM.ID_JOB, ComboComType.NameOnly, false);
 
                 // Planned headcount shows two decimals.
                 grid.SetNumberColumn(DataObject.GetFieldInfo(Hr_Labor_Plan.DTB_ITEM.QTY_PLAN), 2);//qty 
@@ -145,7 +145,7 @@ namespace GARRERIA.HRMUI.HR
                 grid.SetDateColumn(DataObject.GetFieldInfo(Hr_Labor_Plan.DTB_ITEM.DATE_START), "", ""); //day_start   
                 grid.SetDateColumn(DataObject.GetFieldInfo(Hr_Labor_Plan.DTB_ITEM.DATE_END), "", "");//day_end 
 
-                grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Labor_Plan.DTB_ITEM.ID_DEPT), DataObject.DataSet.Tables[Hr_Depts.DTB_ITEM.NAME], Hr_Depts.DTB_ITEM.NAME_DEPT, Hr_Depts.DTB_ITEM.ID_DEPT, ComboComType.ReadOnly, false);
+                grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Labor_Plan.DTB_ITEM.ID_DEPT), DataObject.DataSet.Tables[Hr_Depts.DTB_ITEM.NAME], Hr_Depts.DTB_ITEM.NAME_DEPT, Hr_Depts.DTB_ITEM.ID_DEPT, ComboComType.NameOnly, false);
                 grid.SetNumberColumn(DataObject.GetFieldInfo(Hr_Labor_Plan.DTB_ITEM.QTY_PLAN), 2);//qty 
             }
 

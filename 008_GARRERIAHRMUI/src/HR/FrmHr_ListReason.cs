@@ -42,7 +42,7 @@ namespace GARRERIA.HRMUI.HR
             // when it runs.
             ftsmain.DbMain.AddInParameter(dbCmd, "@Reason_Type", System.Data.DbType.Int32, GARRERIA.ShareBusiness.HR.Hr_Reason_Type.Is_Work);
             dm_leave_reason = m_ftsmain.DbMain.LoadDataTable(dbCmd, "Business");
-            cbo_Leave_Reason.Set(m_ftsmain, dm_leave_reason, "Reason_ID", "Reason_Name", GARRERIA.Base.Controls.ComboComType.ValueList, false);
+            cbo_Leave_Reason.Set(m_ftsmain, dm_leave_reason, "Reason_ID", "Reason_Name", GARRERIA.Base.Controls.ComboComType.NameOnly, false);
         }
 
         private void btnOK_Click(object sender, EventArgs e)

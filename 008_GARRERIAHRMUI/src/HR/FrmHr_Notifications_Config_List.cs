@@ -82,7 +82,7 @@ namespace GARRERIA.HRMUI.HR
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("notifications_type_code"), Hr_Notifications_Type.GetNotifications_Type(GARRERIAMain));
             // The cycle combo reads the hr_cycle table from the same DataSet, so LoadData must
             // have filled that table before BindGrid runs.
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("cycle_code"), DataObject.DataSet.Tables["hr_cycle"], "cycle_code", "cycle_name", ComboComType.FIELD_FIELD_NAME, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("cycle_code"), DataObject.DataSet.Tables["hr_cycle"], "cycle_code", "cycle_name", ComboComType.NameOnly, false);
             grid.SetTextColumn(DataObject.GetFieldInfo("cycle_value"), true, true);
             grid.SetTextColumn(DataObject.GetFieldInfo("arrive_type_code"), true, true);
             grid.SetTextColumn(DataObject.GetFieldInfo("notifications_title_vn"), true, true);

@@ -99,7 +99,7 @@ namespace GARRERIA.HRMUI.HR
             grid.SetComboMultiColumn(dataObject.GetFieldInfo(Hr_Notifications_Log.FLD_NOTIFICATIONS_TYPE_CODE), Hr_Notifications_Type.GetNotifications_Type(ftsmain));
             // The notification combo reads its rows from a table in the log object's own DataSet,
             // which must already hold the Hr_Notifications table.
-            grid.SetComboMultiColumn(dataObject.GetFieldInfo(Hr_Notifications_Log.FLD_NOTIFICATIONS_CODE), dataObject.DataSet.Tables[Hr_Notifications.TABLE_NAME], Hr_Notifications.FLD_NOTIFICATION_CODE, Hr_Notifications.FLD_NOTIFICATION_NAME, ComboComType.Textbox, true);
+            grid.SetComboMultiColumn(dataObject.GetFieldInfo(Hr_Notifications_Log.FLD_NOTIFICATIONS_CODE), dataObject.DataSet.Tables[Hr_Notifications.TABLE_NAME], Hr_Notifications.FLD_NOTIFICATION_CODE, Hr_Notifications.FLD_NOTIFICATION_NAME, ComboComType.NameOnly, true);
 
             grid.SetTextColumn(dataObject.GetFieldInfo(Hr_Notifications_Log.FLD_OBJECT_KEY), false, false);
             grid.SetTextColumn(dataObject.GetFieldInfo(Hr_Notifications_Log.FLD_OBJECT_SCREEN), true, false, "", 500);

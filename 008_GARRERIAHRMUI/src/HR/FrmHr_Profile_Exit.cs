@@ -216,13 +216,13 @@ namespace GARRERIA.HRMUI.HR
          grid.SetNumberColumn(DataObject.GetFieldInfo("LEAVE_DAY_REMAIN"), Lookups.IntLookup.Get(686392));
          grid.SetDateColumn(DataObject.GetFieldInfo("EMARGIN_DATE_TO"), "", "");
          grid.SetTextColumn(DataObject.GetFieldInfo("PR_ORGANIZATION_LVL_NM"), Lookups.IntLookup.Get(686396) == 0 ? false : true, Lookups.IntLookup.Get(686400) == 0 ? false : true);
-         grid.SetComboMultiColumn(DataObject.GetFieldInfo("PR_ORGANIZATION_ID"), DataObject.DataSet.Tables["DIC_PR_ORGANIZATION"], "FULL_ORGANIZATION_NM", "PR_ORGANIZATION_ID", GARRERIA.Base.Controls.ComboComType.FULL_SHOW_COMBO_VALUE_LEVEL, Lookups.IntLookup.Get(686408) == 0 ? false : true);
+         grid.SetComboMultiColumn(DataObject.GetFieldInfo("PR_ORGANIZATION_ID"), DataObject.DataSet.Tables["DIC_PR_ORGANIZATION"], "FULL_ORGANIZATION_NM", "PR_ORGANIZATION_ID", GARRERIA.Base.Controls.ComboComType.NameOnly, Lookups.IntLookup.Get(686408) == 0 ? false : true);
          // Foreign employees pick positions from the employee position lookup table and show code
          // with name; others use the position dictionary, showing names only.
          if (Is_foreign)
-            grid.SetComboCheckList(DataObject.GetFieldInfo("PR_POSITION_ID"), DataObject.DataSet.Tables["HR_EMPLOYEE_POSITION_LKUP"], "POSITION_NAME", "PR_POSITION_ID", GARRERIA.Base.Controls.ComboComType.SIMPLE_VALUE_LEVEL, Lookups.IntLookup.Get(686416) == 0 ? false : true);
+            grid.SetComboCheckList(DataObject.GetFieldInfo("PR_POSITION_ID"), DataObject.DataSet.Tables["HR_EMPLOYEE_POSITION_LKUP"], "POSITION_NAME", "PR_POSITION_ID", GARRERIA.Base.Controls.ComboComType.NameOnly, Lookups.IntLookup.Get(686416) == 0 ? false : true);
          else
-            grid.SetComboCheckList(DataObject.GetFieldInfo("PR_POSITION_ID"), DataObject.DataSet.Tables["DIC_HR_POSITION"], "POSITION_NM", "PR_POSITION_ID", GARRERIA.Base.Controls.ComboComType.SIMPLE_NAME_ONLY, Lookups.IntLookup.Get(686424) == 0 ? false : true);
+            grid.SetComboCheckList(DataObject.GetFieldInfo("PR_POSITION_ID"), DataObject.DataSet.Tables["DIC_HR_POSITION"], "POSITION_NM", "PR_POSITION_ID", GARRERIA.Base.Controls.ComboComType.NameOnly, Lookups.IntLookup.Get(686424) == 0 ? false : true);
 
          grid.SetTextColumn(DataObject.GetFieldInfo("PR_POSITION_NM"), Lookups.IntLookup.Get(686428) == 0 ? false : true, Lookups.IntLookup.Get(686432) == 0 ? false : true);
          grid.SetNumberColumn(DataObject.GetFieldInfo("LEAVE_DAY_AMT"), Lookups.IntLookup.Get(686436));

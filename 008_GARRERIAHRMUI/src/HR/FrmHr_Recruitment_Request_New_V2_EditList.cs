@@ -142,8 +142,8 @@ namespace GARRERIA.HRMUI.HR
             grid.SetTextColumn(base.DataObject.GetFieldInfo("OrganizationRequestID"), false, false);
             grid.SetTextColumn(base.DataObject.GetFieldInfo("DivisionID"), false, false);
             grid.SetTextColumn(base.DataObject.GetFieldInfo("ExplainForDivision"), false, false);
-            grid.SetComboMultiColumn(base.DataObject.GetFieldInfo("RecruitmentType"), base.DataObject.DataSet.Tables["Ana_RecruitmentType"], "RecruitmentTypeValue", "RecruitmentType", ComboComType.Month);
-            grid.SetComboMultiColumn(base.DataObject.GetFieldInfo("JobTitleID"), base.DataObject.DataSet.Tables["Hr_Job"], "JobID", "JobTitleID", ComboComType.Month);
+            grid.SetComboMultiColumn(base.DataObject.GetFieldInfo("RecruitmentType"), base.DataObject.DataSet.Tables["Ana_RecruitmentType"], "RecruitmentTypeValue", "RecruitmentType", ComboComType.NameOnly);
+            grid.SetComboMultiColumn(base.DataObject.GetFieldInfo("JobTitleID"), base.DataObject.DataSet.Tables["Hr_Job"], "JobID", "JobTitleID", ComboComType.NameOnly);
             grid.SetTextColumn(base.DataObject.GetFieldInfo("Objective"), false, false);
             grid.SetTextColumn(base.DataObject.GetFieldInfo("Cost"), false, false);
             grid.SetTextColumn(base.DataObject.GetFieldInfo("Amount"), false, false);
@@ -174,7 +174,7 @@ namespace GARRERIA.HRMUI.HR
             grid.SetTextColumn(base.DataObject.GetFieldInfo("CreatedUserID"), false, false);
             grid.SetTextColumn(base.DataObject.GetFieldInfo("LastUpdatedUserID"), false, false);
             grid.SetCheckColumn(base.DataObject.GetFieldInfo("IsFromProposal"));
-            grid.SetComboMultiColumn(base.DataObject.GetFieldInfo("ProposalNo"), base.DataObject.DataSet.Tables["Hr_Costing_Proposal2"], "ProposalNo", "ProposalNo", ComboComType.Month);
+            grid.SetComboMultiColumn(base.DataObject.GetFieldInfo("ProposalNo"), base.DataObject.DataSet.Tables["Hr_Costing_Proposal2"], "ProposalNo", "ProposalNo", ComboComType.NameOnly);
             grid.BindData();
         }
 

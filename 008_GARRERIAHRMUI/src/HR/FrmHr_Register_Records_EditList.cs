@@ -93,8 +93,8 @@ namespace GARRERIA.HRMUI.HR
             // as the records.
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Register_Records.WORK_STATUS_FIELD), false, true);
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Register_Records.YEAR_FIELD), false, true);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Register_Records.SHIFT_FIELD), DataObject.DataSet.Tables[HrmTable.Hr_Shift.ToString()], Hr_Register_Records.SHIFT_FIELD, Hr_Register_Records.SHIFT_FIELD, ComboComType.CodeName, false);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Register_Records.EQUIPMENT_ID_FIELD), DataObject.DataSet.Tables[HrmTable.Hr_Equipment.ToString()], Hr_Register_Records.EQUIPMENT_ID_FIELD, Hr_Register_Records.EQUIPMENT_ID_FIELD, ComboComType.NameCode, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Register_Records.SHIFT_FIELD), DataObject.DataSet.Tables[HrmTable.Hr_Shift.ToString()], Hr_Register_Records.SHIFT_FIELD, Hr_Register_Records.SHIFT_FIELD, ComboComType.IDName, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Register_Records.EQUIPMENT_ID_FIELD), DataObject.DataSet.Tables[HrmTable.Hr_Equipment.ToString()], Hr_Register_Records.EQUIPMENT_ID_FIELD, Hr_Register_Records.EQUIPMENT_ID_FIELD, ComboComType.NameID, false);
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Register_Records.DESCRIPTION_FIELD), false, true);
             grid.SetDateColumn(DataObject.GetFieldInfo(Hr_Register_Records.DAY_IN_FIELD));
             grid.SetDateColumn(DataObject.GetFieldInfo(Hr_Register_Records.DAY_OUT_FIELD));

@@ -61,9 +61,9 @@ namespace GARRERIA.HRMUI.HR
             // The main and auxiliary columns draw from the same Sign_Type list: the cell stores
             // hr_sign_type_code and shows hr_sign_type_des.
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("hr_sign_types_code_main"), HRMBusiness.HR.Sign_Type.GetDataTable(GARRERIAMain),
-                "hr_sign_type_code", "hr_sign_type_des", ComboComType.Default, false);
+                "hr_sign_type_code", "hr_sign_type_des", ComboComType.NameOnly, false);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("hr_sign_types_code_aux"), HRMBusiness.HR.Sign_Type.GetDataTable(GARRERIAMain),
-                "hr_sign_type_code", "hr_sign_type_des", ComboComType.Default, false);
+                "hr_sign_type_code", "hr_sign_type_des", ComboComType.NameOnly, false);
             grid.SetCheckColumn(DataObject.GetFieldInfo("hr_sign_type_eco_active"));
             grid.SetTextColumn(DataObject.GetFieldInfo("hr_sign_type_eco_des"), false, false);
             grid.SetDateColumn(DataObject.GetFieldInfo("hr_sign_type_eco_insert_date"), "", "");

@@ -49,8 +49,8 @@ namespace GARRERIA.HRMUI.HR
 			grid.SetTextColumn(DataObject.GetFieldInfo("Hrm_Job_Desc_Position_Level_ID"), IntConstants.ReadInt(515356) != 0, IntConstants.ReadInt(515360) != 0);
 			// Both combo columns show the name field but store the ID. The lookup tables must
 			// already be in DataObject.DataSet under these exact names.
-			grid.SetComboMultiColumn(DataObject.GetFieldInfo("Hrm_Job_Desc_Position_ID"), base.DataObject.DataSet.Tables["Hrm_Job_Desc_Position"], "Hrm_Job_Desc_Position_Name", "Hrm_Job_Desc_Position_ID", ComboComType.Normal, IntConstants.ReadInt(515368) != 0);
-			grid.SetComboMultiColumn(DataObject.GetFieldInfo("Hrm_Level_ID"), base.DataObject.DataSet.Tables["Hrm_Level"], "Hrm_Level_Name", "Hrm_Level_ID", ComboComType.Normal, IntConstants.ReadInt(515376) != 0);
+			grid.SetComboMultiColumn(DataObject.GetFieldInfo("Hrm_Job_Desc_Position_ID"), base.DataObject.DataSet.Tables["Hrm_Job_Desc_Position"], "Hrm_Job_Desc_Position_Name", "Hrm_Job_Desc_Position_ID", ComboComType.NameOnly, IntConstants.ReadInt(515368) != 0);
+			grid.SetComboMultiColumn(DataObject.GetFieldInfo("Hrm_Level_ID"), base.DataObject.DataSet.Tables["Hrm_Level"], "Hrm_Level_Name", "Hrm_Level_ID", ComboComType.NameOnly, IntConstants.ReadInt(515376) != 0);
 			grid.SetTextColumn(DataObject.GetFieldInfo("IsMain"), IntConstants.ReadInt(515380) != 0, IntConstants.ReadInt(515384) != 0);
 			grid.SetTextColumn(DataObject.GetFieldInfo("Check_Job_Description_Methods_ID"), IntConstants.ReadInt(515388) != 0, IntConstants.ReadInt(515392) != 0);
 			grid.SetTextColumn(DataObject.GetFieldInfo("Check_Job_Description_Position_Gen_ID"), IntConstants.ReadInt(515396) != 0, IntConstants.ReadInt(515400) != 0);

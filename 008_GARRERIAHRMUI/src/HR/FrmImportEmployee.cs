@@ -82,7 +82,7 @@ namespace GARRERIA.HRMUI.HR
         {
             cbo_Data.Set(GARRERIAMain,HrmDbConst.TableName.Hr_Employee_Info_View,
             DsSource,HrmDbConst.ViewField.Hr_Employee_Info_View.EmployeeCode, HrmDbConst.ViewField.Hr_Employee_Info_View.EmployeeName,
-            ComboComType.ViewField,true);
+            ComboComType.NameOnly,true);
 
         }
         #endregion
@@ -144,7 +144,7 @@ namespace GARRERIA.HRMUI.HR
                 }
                 this.cbo_SheetSource.Set(GARRERIAMain,HrmDbConst.TableName.ExcelSheet, DsSource,
                 "TABLE_NAME", "TABLE_NAME",
-                ComboComType.ViewField, true);
+                ComboComType.NameOnly, true);
                 // Selecting the first sheet gives the preview a sheet to read right away, without
                 // waiting for a user choice.
                 cbo_SheetSource.ComboBox.ItemIndex = 0;

@@ -173,20 +173,20 @@ namespace GARRERIA.HRMUI.HR
                 grid.SetComboMultiColumn(DataObject.GetFieldInfo("Organization_ID"), DataObject.DataSet.Tables["Core_Organization"], "Organization_Name", "Organization_ID");
                 grid.SetTextColumn(DataObject.GetFieldInfo("Parent_ID"), false);
 
-                grid.SetComboMultiColumn(DataObject.GetFieldInfo("Hr_Employee_Contract_type_ID"), DataObject.DataSet.Tables["HR_Employee_Contract_Type"], "TEXT", "Hr_Employee_Contract_type_ID", ComboComType.SingleDisplay, false);
-                grid.SetComboMultiColumn(DataObject.GetFieldInfo("Hr_Employee_Marital_Status_ID"), DataObject.DataSet.Tables["HR_Employee_Marital_Status"], "TEXT", "Hr_Employee_Marital_Status_ID", ComboComType.SingleDisplay, false);
-                grid.SetComboMultiColumn(DataObject.GetFieldInfo("Contact_Organ_ID"), DataObject.DataSet.Tables["Contact_Organ"], "Contact_Organ_Name", "Contact_Organ_ID", ComboComType.SingleDisplay, false);
+                grid.SetComboMultiColumn(DataObject.GetFieldInfo("Hr_Employee_Contract_type_ID"), DataObject.DataSet.Tables["HR_Employee_Contract_Type"], "TEXT", "Hr_Employee_Contract_type_ID", ComboComType.NameOnly, false);
+                grid.SetComboMultiColumn(DataObject.GetFieldInfo("Hr_Employee_Marital_Status_ID"), DataObject.DataSet.Tables["HR_Employee_Marital_Status"], "TEXT", "Hr_Employee_Marital_Status_ID", ComboComType.NameOnly, false);
+                grid.SetComboMultiColumn(DataObject.GetFieldInfo("Contact_Organ_ID"), DataObject.DataSet.Tables["Contact_Organ"], "Contact_Organ_Name", "Contact_Organ_ID", ComboComType.NameOnly, false);
                 // The unit and manager combos use WaitConfirm, unlike the SingleDisplay lookups
                 // around them.
-                grid.SetComboMultiColumn(DataObject.GetFieldInfo("Hr_Employee_Unit_ID"), DataObject.DataSet.Tables["HR_Employee_Unit"], "TEXT", "Hr_Employee_Unit_ID", ComboComType.WaitConfirm, false);
-                grid.SetComboMultiColumn(DataObject.GetFieldInfo("Hr_Employee_Manage_ID"), DataObject.DataSet.Tables["HR_Employee_Manage"], "TEXT", "Hr_Employee_Manage_ID", ComboComType.WaitConfirm, false);
+                grid.SetComboMultiColumn(DataObject.GetFieldInfo("Hr_Employee_Unit_ID"), DataObject.DataSet.Tables["HR_Employee_Unit"], "TEXT", "Hr_Employee_Unit_ID", ComboComType.NameOnly, false);
+                grid.SetComboMultiColumn(DataObject.GetFieldInfo("Hr_Employee_Manage_ID"), DataObject.DataSet.Tables["HR_Employee_Manage"], "TEXT", "Hr_Employee_Manage_ID", ComboComType.NameOnly, false);
 
                 // Check and leave dates use the "Mdy" display format, while the other date columns
                 // use the default.
                 grid.SetDateColumn(DataObject.GetFieldInfo("Check_Date"), "Mdy");
                 grid.SetDateColumn(DataObject.GetFieldInfo("Leave_Date"), "Mdy");
 
-                grid.SetComboMultiColumn(DataObject.GetFieldInfo("Hr_Employee_Group_ID"), DataObject.DataSet.Tables["HR_Employee_Group"], "TEXT", "Hr_Employee_Group_ID", ComboComType.SingleDisplay, false);
+                grid.SetComboMultiColumn(DataObject.GetFieldInfo("Hr_Employee_Group_ID"), DataObject.DataSet.Tables["HR_Employee_Group"], "TEXT", "Hr_Employee_Group_ID", ComboComType.NameOnly, false);
                 grid.BindData();
             }
             catch (Exception ex)

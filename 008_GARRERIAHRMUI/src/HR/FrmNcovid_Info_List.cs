@@ -168,11 +168,11 @@ namespace GARRERIA.HRMUI.HR
             // Combo columns take a lookup table, a value field and a display field. The EMPLID and
             // SIGNIDNAME columns below pass the name field first and the id field second, the
             // reverse of this one.
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("EMPLSIGNID"), DataObject.DataSet.Tables["hre_voucherrowapproved"], "VOUCHERROWAPPROVEDID", "VOUCHERROWAPPROVEDNAME", ComboComType.Combo, false);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("EMPLID"), DataObject.DataSet.Tables["hrm_voucherapproved"], "VOUCHERAPPROVEDNAME", "VOUCHERAPPROVEDID", ComboComType.Combo, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("EMPLSIGNID"), DataObject.DataSet.Tables["hre_voucherrowapproved"], "VOUCHERROWAPPROVEDID", "VOUCHERROWAPPROVEDNAME", ComboComType.NameOnly, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("EMPLID"), DataObject.DataSet.Tables["hrm_voucherapproved"], "VOUCHERAPPROVEDNAME", "VOUCHERAPPROVEDID", ComboComType.NameOnly, false);
             grid.SetTextColumn(DataObject.GetFieldInfo("Name"), false, false);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("SIGNID"), DataObject.DataSet.Tables["hre_voucherrowapproved"], "VOUCHERROWAPPROVEDID", "VOUCHERROWAPPROVEDNAME", ComboComType.Combo, false);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("SIGNIDNAME"), DataObject.DataSet.Tables["hrm_voucherapproved"], "VOUCHERAPPROVEDNAME", "VOUCHERAPPROVEDID", ComboComType.Combo, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("SIGNID"), DataObject.DataSet.Tables["hre_voucherrowapproved"], "VOUCHERROWAPPROVEDID", "VOUCHERROWAPPROVEDNAME", ComboComType.NameOnly, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("SIGNIDNAME"), DataObject.DataSet.Tables["hrm_voucherapproved"], "VOUCHERAPPROVEDNAME", "VOUCHERAPPROVEDID", ComboComType.NameOnly, false);
             grid.SetTextColumn(DataObject.GetFieldInfo("SIGNEE"), false, false);
             grid.SetCheckColumn(DataObject.GetFieldInfo("YTADUNGTUYEN"));
             grid.SetCheckColumn(DataObject.GetFieldInfo("YTADUNGTUYENW"));

@@ -183,7 +183,7 @@ namespace GARRERIA.HRMUI.HR
             this.Tree.CreateTreeList(this.DataObject.DataTable, MessageCatalog.HR.Ofm_Document_Public.EMPLOYEE,      MessageCatalog.HR.Ofm_Document_Public.EMPLOYEE_ID);
             this.Tree.SetTextColumn(DataObject.GetFieldInfo(MessageCatalog.HR.Ofm_Document_Public.EMPLOYEE), true);
             this.Tree.SetTextColumn(DataObject.GetFieldInfo(MessageCatalog.HR.Ofm_Document_Public.EMPLOYEE), true);
-            this.Tree.SetComboMultiColumn(DataObject.GetFieldInfo(MessageCatalog.HR.Ofm_Document_Public.DEPARTMENT_ID), DataObject.DataSet.Tables[MessageCatalog.HR.Ofm_Document_Public.DEPARTMENT], MessageCatalog.HR.Ofm_Document_Public.DEPARTMENT_ID,         MessageCatalog.HR.Ofm_Document_Public.DEPARTMENT_ID, ComboComType.LessText, false);
+            this.Tree.SetComboMultiColumn(DataObject.GetFieldInfo(MessageCatalog.HR.Ofm_Document_Public.DEPARTMENT_ID), DataObject.DataSet.Tables[MessageCatalog.HR.Ofm_Document_Public.DEPARTMENT], MessageCatalog.HR.Ofm_Document_Public.DEPARTMENT_ID,         MessageCatalog.HR.Ofm_Document_Public.DEPARTMENT_ID, ComboComType.NameOnly, false);
             this.Tree.SetTextColumn(DataObject.GetFieldInfo(MessageCatalog.HR.Ofm_Document_Public.FILENAME), true);
             this.Tree.SetTextColumn(DataObject.GetFieldInfo(MessageCatalog.HR.Ofm_Document_Public.FILEPATH), true);
             this.Tree.SetTextColumn(DataObject.GetFieldInfo(MessageCatalog.HR.Ofm_Document_Public.FILENAMECONVERT), true);
@@ -193,7 +193,7 @@ namespace GARRERIA.HRMUI.HR
             this.Tree.SetCheckColumn(DataObject.GetFieldInfo(MessageCatalog.HR.Ofm_Document_Public.ISAPPROVED));
             this.Tree.SetTextColumn(DataObject.GetFieldInfo(MessageCatalog.HR.Dec_Item.CATEGORY_ITEM_ID), true);
             this.Tree.SetTextColumn(DataObject.GetFieldInfo(MessageCatalog.HR.Dec_Item.CATEGORY_ITEM_NAME), true);
-            this.Tree.SetComboMultiColumn(DataObject.GetFieldInfo(MessageCatalog.HR.Ofm_Document_Public.STATUS_ID), DataObject.DataSet.Tables[MessageCatalog.HR.Ofm_Document_Public.STATUS], MessageCatalog.HR.Ofm_Document_Public.STATUS_ID, MessageCatalog.HR.Ofm_Document_Public.STATUS_ID, ComboComType.LessText, false);
+            this.Tree.SetComboMultiColumn(DataObject.GetFieldInfo(MessageCatalog.HR.Ofm_Document_Public.STATUS_ID), DataObject.DataSet.Tables[MessageCatalog.HR.Ofm_Document_Public.STATUS], MessageCatalog.HR.Ofm_Document_Public.STATUS_ID, MessageCatalog.HR.Ofm_Document_Public.STATUS_ID, ComboComType.NameOnly, false);
             this.Tree.SetLookupTextColumn(DataObject.GetFieldInfo(MessageCatalog.Common.Common.EMPLOYEE_ID), true);
             this.Tree.SetLookupTextColumn(DataObject.GetFieldInfo(MessageCatalog.Common.Common.FULL_NAME), true);
             this.Tree.SetLookupTextColumn(DataObject.GetFieldInfo(MessageCatalog.Common.Common.DEPARTMENT_ID), true);

@@ -96,7 +96,7 @@ namespace GARRERIA.HRMUI.HR
             grid.SetTextColumn(DataObject.GetFieldInfo("sign_image_type"), true, true);
             // Combo values come from the garreria.ref_values table, which must be present in the
             // same dataset.
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("sign_image_type_style"), DataObject.DataSet.Tables["garreria.ref_values"], "refer_values", "refer_code", GARRERIA.Base.Controls.ComboComType.Static, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("sign_image_type_style"), DataObject.DataSet.Tables["garreria.ref_values"], "refer_values", "refer_code", GARRERIA.Base.Controls.ComboComType.NameOnly, false);
             grid.SetNumberColumn(DataObject.GetFieldInfo("sign_image_percent"), GARRERIA.Base.Services.GARRERIAConstant.myFormatNumber);
             grid.SetCheckColumn(DataObject.GetFieldInfo("item_status"));
 

@@ -90,7 +90,7 @@ namespace GARRERIA.HRMUI.HR
         }
         public override void SetControls()
         {
-            this.combo.Set(GARRERIAMain, "HR_Leave_Reason_Emp_Add_New", this.DataObject.DataSet, "HR_Leave_Reason_Emp_Add_New" + "." + Hr_Leave_Reason_Info.Columns.LeaveReasonId, TablePlus.Hr_Leave_Reason_Info.Columns.LeaveReasonName, ComboComType.Combo, false);
+            this.combo.Set(GARRERIAMain, "HR_Leave_Reason_Emp_Add_New", this.DataObject.DataSet, "HR_Leave_Reason_Emp_Add_New" + "." + Hr_Leave_Reason_Info.Columns.LeaveReasonId, TablePlus.Hr_Leave_Reason_Info.Columns.LeaveReasonName, ComboComType.NameOnly, false);
 
             // Both dates start on today, so the range is valid (from equals to) before the user
             // edits anything.

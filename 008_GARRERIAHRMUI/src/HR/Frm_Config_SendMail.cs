@@ -138,11 +138,11 @@ namespace GARRERIA.HRMUI.HR
                         // below.
                         string SQL = string.Concat(new string[] {
                             Resources.StringTable.Get(1770648),
-                            m_GARRERIAMain.FormatSQLString("Email"),
+                            m_GARRERIAMain.BuildParameterName("Email"),
                             Resources.StringTable.Get(1770731),
-                            m_GARRERIAMain.FormatSQLString("Password_Email"),
+                            m_GARRERIAMain.BuildParameterName("Password_Email"),
                             Resources.StringTable.Get(1770772),
-                            m_GARRERIAMain.FormatSQLString(Resources.StringTable.Get(4996)) });
+                            m_GARRERIAMain.BuildParameterName(Resources.StringTable.Get(4996)) });
 
                         DbCommand cmd = m_GARRERIAMain.DbMain.GetSqlStringCommand(SQL);
                         m_GARRERIAMain.DbMain.AddInParameter(cmd, "Email", System.Data.DbType.String, textEmail.Textbox.EditValue.ToString().Trim());
@@ -312,7 +312,7 @@ namespace GARRERIA.HRMUI.HR
         {
             if (((this.m_GARRERIAMain.UserInfo)).EmployeeId != string.Empty)
             {
-                string SQL = Resources.StringTable.Get(1771542) + ((this.m_GARRERIAMain)).FormatSQLString(Resources.StringTable.Get(4996));
+                string SQL = Resources.StringTable.Get(1771542) + ((this.m_GARRERIAMain)).BuildParameterName(Resources.StringTable.Get(4996));
 
                 DbCommand cmd = ((this.m_GARRERIAMain)).DbMain.GetSqlStringCommand(SQL);
                 ((this.m_GARRERIAMain)).DbMain.AddInParameter(cmd, Resources.StringTable.Get(4996), System.Data.DbType.String, ((this.m_GARRERIAMain.UserInfo)).EmployeeId);

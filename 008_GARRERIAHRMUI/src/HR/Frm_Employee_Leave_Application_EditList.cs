@@ -143,7 +143,7 @@ namespace GARRERIA.HRMUI.HR
 			grid.SetTextColumn(DataObject.GetFieldInfo("MANAGER_EMPLOYEE_NAME"), ShowMemoDetail == 1, false);
 			// Status is shown as a checked multi-choice combo over the Job_Tran_Status table,
 			// defaulting to DRAFTED.
-			grid.SetComboMultiColumn(DataObject.GetFieldInfo("Status"), DataObject.DataSet.Tables["Job_Tran_Status"], Job_Tran_Status.DRAFTED, "Status", ComboComType.CHECKED_SHORTED_LIST, false);
+			grid.SetComboMultiColumn(DataObject.GetFieldInfo("Status"), DataObject.DataSet.Tables["Job_Tran_Status"], Job_Tran_Status.DRAFTED, "Status", ComboComType.NameOnly, false);
 
 			grid.SetLookupTextColumn(DataObject.GetFieldInfo(Hr_Employee_Status_Off.EMPLOYEE_TYPE_ID_FN), ShowSearchEmployeeType == 1);
 			grid.SetLookupTextColumn(DataObject.GetFieldInfo("HR_STATUS_TYPE_ID"), ShowSearchEmployeeStatus == 1);

@@ -165,13 +165,13 @@ namespace GARRERIA.HRMUI.HR
             // The four yes/no flags share the PublicType table, so its typeid values set what each
             // flag can hold.
             this.grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee_Skill_Assessment_Month.autoschedule),
-                DataObject.DataSet.Tables["PublicType"], "typeid", "type_name", ComboComType.None, true);
+                DataObject.DataSet.Tables["PublicType"], "typeid", "type_name", ComboComType.NameOnly, true);
             this.grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee_Skill_Assessment_Month.isconfirm),
-             DataObject.DataSet.Tables["PublicType"], "typeid", "type_name", ComboComType.None, true);
+             DataObject.DataSet.Tables["PublicType"], "typeid", "type_name", ComboComType.NameOnly, true);
             this.grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee_Skill_Assessment_Month.issent),
-                DataObject.DataSet.Tables["PublicType"], "typeid", "type_name", ComboComType.None, true);
+                DataObject.DataSet.Tables["PublicType"], "typeid", "type_name", ComboComType.NameOnly, true);
             this.grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee_Skill_Assessment_Month.issigned),
-                DataObject.DataSet.Tables["PublicType"], "typeid", "type_name", ComboComType.None, true);
+                DataObject.DataSet.Tables["PublicType"], "typeid", "type_name", ComboComType.NameOnly, true);
             this.grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Employee_Skill_Assessment_Month.note), true, true);
             this.grid.SetDateColumn(DataObject.GetFieldInfo(Hr_Employee_Skill_Assessment_Month.send_user_date), "", "");           
             this.grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Employee_Skill_Assessment_Month.send_user), true, true);

@@ -60,7 +60,7 @@ namespace GARRERIA.HRMUI.HR{
                     // The SQL text is assembled from string-table entries; only the two values
                     // below travel as parameters, so the file bytes and the id are never spliced
                     // into the command text.
-                    strCmd = Lookups.StringTable.Get(65115) + GARRERIAMain.GetParameterName(Lookups.StringTable.Get(65220)) + Lookups.StringTable.Get(65253) + GARRERIAMain.GetParameterName(Lookups.StringTable.Get(4761));
+                    strCmd = Lookups.StringTable.Get(65115) + GARRERIAMain.BuildParameterName(Lookups.StringTable.Get(65220)) + Lookups.StringTable.Get(65253) + GARRERIAMain.BuildParameterName(Lookups.StringTable.Get(4761));
                     // Execute
                     DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(strCmd);
                     GARRERIAMain.DbMain.AddInParameter(cmd, Lookups.StringTable.Get(65286), DbType.Binary, size);
@@ -73,7 +73,7 @@ namespace GARRERIA.HRMUI.HR{
         private string ExtractAttachmentToTempFile(decimal Employee_Id)
         {
             string slqText = string.Empty;
-            slqText = Lookups.StringTable.Get(65332) + GARRERIAMain.GetParameterName(Lookups.StringTable.Get(4761));
+            slqText = Lookups.StringTable.Get(65332) + GARRERIAMain.BuildParameterName(Lookups.StringTable.Get(4761));
             DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(slqText);
             GARRERIAMain.DbMain.AddInParameter(cmd, Lookups.StringTable.Get(4761), DbType.Decimal, Employee_Id);
             object obj = GARRERIAMain.DbMain.ExecuteScalar(cmd);

@@ -77,7 +77,7 @@ namespace GARRERIA.HRMUI.HR
                         string _employeeId = drowemp[Lookups.StringLookup.Get(4996)].ToString();
                         DateTime dtefilter = Convert.ToDateTime(drowemp[Lookups.StringLookup.Get(1210)]);
                         //-----------------------------------------
-                        sqlcommand = Lookups.StringLookup.Get(1920492) + this.GARRERIAMain.GetParamName(Lookups.StringLookup.Get(5781)) + Lookups.StringLookup.Get(1920656);
+                        sqlcommand = Lookups.StringLookup.Get(1920492) + this.GARRERIAMain.BuildParameterName(Lookups.StringLookup.Get(5781)) + Lookups.StringLookup.Get(1920656);
                         dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(sqlcommand) ;
                         GARRERIAMain.DbMain.AddInParameter(dbCommand, Lookups.StringLookup.Get(5781), DbType.String, drowemp[Lookups.StringLookup.Get(4761)].ToString());
 
@@ -93,23 +93,23 @@ namespace GARRERIA.HRMUI.HR
                         sqlcommand = Lookups.StringLookup.Get(1911328);
                         sqlcommand = sqlcommand
                             + Lookups.StringLookup.Get(1920719)
-                            + this.GARRERIAMain.GetParamName(Lookups.StringLookup.Get(1210))
+                            + this.GARRERIAMain.BuildParameterName(Lookups.StringLookup.Get(1210))
                             + Lookups.StringLookup.Get(266636)
-                            + this.GARRERIAMain.GetParamName(Lookups.StringLookup.Get(4996))
+                            + this.GARRERIAMain.BuildParameterName(Lookups.StringLookup.Get(4996))
                             + Lookups.StringLookup.Get(1920911)
-                            + this.GARRERIAMain.GetParamName(Lookups.StringLookup.Get(1210))
+                            + this.GARRERIAMain.BuildParameterName(Lookups.StringLookup.Get(1210))
                             + Lookups.StringLookup.Get(266636)
-                            + this.GARRERIAMain.GetParamName(Lookups.StringLookup.Get(4996))
+                            + this.GARRERIAMain.BuildParameterName(Lookups.StringLookup.Get(4996))
                             + Lookups.StringLookup.Get(1921307)
-                            + this.GARRERIAMain.GetParamName(Lookups.StringLookup.Get(1210))
+                            + this.GARRERIAMain.BuildParameterName(Lookups.StringLookup.Get(1210))
                             + Lookups.StringLookup.Get(266636)
-                            + this.GARRERIAMain.GetParamName(Lookups.StringLookup.Get(4996))
+                            + this.GARRERIAMain.BuildParameterName(Lookups.StringLookup.Get(4996))
                             + Lookups.StringLookup.Get(1921679)
-                            + this.GARRERIAMain.GetParamName(Lookups.StringLookup.Get(1210))
+                            + this.GARRERIAMain.BuildParameterName(Lookups.StringLookup.Get(1210))
                             + Lookups.StringLookup.Get(266636)
-                            + this.GARRERIAMain.GetParamName(Lookups.StringLookup.Get(4996))
+                            + this.GARRERIAMain.BuildParameterName(Lookups.StringLookup.Get(4996))
                             + Lookups.StringLookup.Get(1922031)
-                            + this.GARRERIAMain.GetParamName(Lookups.StringLookup.Get(4996));
+                            + this.GARRERIAMain.BuildParameterName(Lookups.StringLookup.Get(4996));
                         dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(sqlcommand);
                         GARRERIAMain.DbMain.AddInParameter(dbCommand, Lookups.StringLookup.Get(1210), DbType.DateTime, dtefilter);
                         GARRERIAMain.DbMain.AddInParameter(dbCommand, Lookups.StringLookup.Get(4996), DbType.String, _employeeId);
@@ -147,9 +147,9 @@ namespace GARRERIA.HRMUI.HR
             decimal amount = 0;
             decimal baseAmount = 0;
             sqlCommand = Lookups.StringLookup.Get(1923858)
-                + this.GARRERIAMain.GetParamName(Lookups.StringLookup.Get(292464))
+                + this.GARRERIAMain.BuildParameterName(Lookups.StringLookup.Get(292464))
                 + Lookups.StringLookup.Get(1924000)
-                + this.GARRERIAMain.GetParamName(Lookups.StringLookup.Get(24457))
+                + this.GARRERIAMain.BuildParameterName(Lookups.StringLookup.Get(24457))
                 + Lookups.StringLookup.Get(1924047);
             dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
             GARRERIAMain.DbMain.AddInParameter(dbCommand, Lookups.StringLookup.Get(292464), DbType.String, salary_type_id);
@@ -166,11 +166,11 @@ namespace GARRERIA.HRMUI.HR
             {
                 rate = positionAmount;
                 sqlCommand = Lookups.StringLookup.Get(1924106)
-                    + this.GARRERIAMain.GetParamName(Lookups.StringLookup.Get(4996))
+                    + this.GARRERIAMain.BuildParameterName(Lookups.StringLookup.Get(4996))
                     + Lookups.StringLookup.Get(1924242)
-                    + this.GARRERIAMain.GetParamName(Lookups.StringLookup.Get(292464))
+                    + this.GARRERIAMain.BuildParameterName(Lookups.StringLookup.Get(292464))
                     + Lookups.StringLookup.Get(1924000)
-                    + this.GARRERIAMain.GetParamName(Lookups.StringLookup.Get(24457))
+                    + this.GARRERIAMain.BuildParameterName(Lookups.StringLookup.Get(24457))
                     + Lookups.StringLookup.Get(1924047);
                 dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
                 GARRERIAMain.DbMain.AddInParameter(dbCommand, Lookups.StringLookup.Get(4996), DbType.String, employee_id);
@@ -184,9 +184,9 @@ namespace GARRERIA.HRMUI.HR
                 else
                 {
                     sqlCommand = Lookups.StringLookup.Get(1924287)
-                        + this.GARRERIAMain.GetParamName(Lookups.StringLookup.Get(4996))
+                        + this.GARRERIAMain.BuildParameterName(Lookups.StringLookup.Get(4996))
                         + Lookups.StringLookup.Get(1607141)
-                        + this.GARRERIAMain.GetParamName(Lookups.StringLookup.Get(1210))
+                        + this.GARRERIAMain.BuildParameterName(Lookups.StringLookup.Get(1210))
                         + Lookups.StringLookup.Get(1924437);
                     dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
                     GARRERIAMain.DbMain.AddInParameter(dbCommand, Lookups.StringLookup.Get(4996), DbType.String, employee_id);
@@ -203,11 +203,11 @@ namespace GARRERIA.HRMUI.HR
                 rate = decimal.One;
                 amount = positionAmount;
                 sqlCommand = Lookups.StringLookup.Get(1924488)
-                    + this.GARRERIAMain.GetParamName(Lookups.StringLookup.Get(4996))
+                    + this.GARRERIAMain.BuildParameterName(Lookups.StringLookup.Get(4996))
                     + Lookups.StringLookup.Get(1924242)
-                    + this.GARRERIAMain.GetParamName(Lookups.StringLookup.Get(292464))
+                    + this.GARRERIAMain.BuildParameterName(Lookups.StringLookup.Get(292464))
                     + Lookups.StringLookup.Get(1924000)
-                    + this.GARRERIAMain.GetParamName(Lookups.StringLookup.Get(24457))
+                    + this.GARRERIAMain.BuildParameterName(Lookups.StringLookup.Get(24457))
                     + Lookups.StringLookup.Get(1924047);
                 dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
                 GARRERIAMain.DbMain.AddInParameter(dbCommand, Lookups.StringLookup.Get(4996), DbType.String, employee_id);
@@ -221,9 +221,9 @@ namespace GARRERIA.HRMUI.HR
                 else
                 {
                     sqlCommand = Lookups.StringLookup.Get(1924628)
-                        + this.GARRERIAMain.GetParamName(Lookups.StringLookup.Get(4996))
+                        + this.GARRERIAMain.BuildParameterName(Lookups.StringLookup.Get(4996))
                         + Lookups.StringLookup.Get(1607141)
-                        + this.GARRERIAMain.GetParamName(Lookups.StringLookup.Get(1210))
+                        + this.GARRERIAMain.BuildParameterName(Lookups.StringLookup.Get(1210))
                         + Lookups.StringLookup.Get(1924437);
                     dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
                     GARRERIAMain.DbMain.AddInParameter(dbCommand, Lookups.StringLookup.Get(4996), DbType.String, employee_id);
@@ -258,9 +258,9 @@ namespace GARRERIA.HRMUI.HR
             string sqlCommand = Lookups.StringLookup.Get(1924778)
                                 + (position_id ?? string.Empty).Replace("'", "''")
                                 + Lookups.StringLookup.Get(1925292)
-                                + this.GARRERIAMain.GetParamName(Lookups.StringLookup.Get(292464))
+                                + this.GARRERIAMain.BuildParameterName(Lookups.StringLookup.Get(292464))
                                 + Lookups.StringLookup.Get(1925375)
-                                + this.GARRERIAMain.GetParamName(Lookups.StringLookup.Get(24457))
+                                + this.GARRERIAMain.BuildParameterName(Lookups.StringLookup.Get(24457))
                                 + Lookups.StringLookup.Get(1925456);
 
             DbCommand dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);

@@ -246,31 +246,31 @@ namespace GARRERIA.HRMUI.HR
                 {
                     string[] values = new string[] {
                         StringTable.Get(1943216),
-                        ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).GetParameterName(StringTable.Get(332541)),
+                        ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).BuildParameterName(StringTable.Get(332541)),
                         StringTable.Get(1947528),
-                        ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).GetParameterName(StringTable.Get(332541)),
+                        ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).BuildParameterName(StringTable.Get(332541)),
                         StringTable.Get(1947702),
-                        ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).GetParameterName(StringTable.Get(332541)),
+                        ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).BuildParameterName(StringTable.Get(332541)),
                         StringTable.Get(1947864),
-                        ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).GetParameterName(StringTable.Get(332541)),
+                        ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).BuildParameterName(StringTable.Get(332541)),
                         StringTable.Get(1947996),
-                        ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).GetParameterName(StringTable.Get(332541)),
+                        ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).BuildParameterName(StringTable.Get(332541)),
                         StringTable.Get(332770),
                         text3,
                         StringTable.Get(1948248),
-                        ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).GetParameterName(StringTable.Get(332541)),
+                        ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).BuildParameterName(StringTable.Get(332541)),
                         StringTable.Get(1948394),
-                        ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).GetParameterName(StringTable.Get(332541)),
+                        ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).BuildParameterName(StringTable.Get(332541)),
                         StringTable.Get(332965),
                         text2,
                         StringTable.Get(1948485),
-                        ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).GetParameterName(StringTable.Get(332541)),
+                        ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).BuildParameterName(StringTable.Get(332541)),
                         StringTable.Get(333142),
                         text3,
                         StringTable.Get(1948663),
-                        ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).GetParameterName(StringTable.Get(332541)),
+                        ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).BuildParameterName(StringTable.Get(332541)),
                         StringTable.Get(1948813),
-                        ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).GetParameterName(StringTable.Get(332541)),
+                        ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).BuildParameterName(StringTable.Get(332541)),
                         StringTable.Get(333357),
                         text2,
                         StringTable.Get(1948914),
@@ -278,35 +278,35 @@ namespace GARRERIA.HRMUI.HR
                         StringTable.Get(1949208),
                         text2,
                         StringTable.Get(1949650),
-                        ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).GetParameterName(StringTable.Get(4761)),
+                        ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).BuildParameterName(StringTable.Get(4761)),
                         StringTable.Get(1953092),
-                        ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).GetParameterName(StringTable.Get(332541)),
+                        ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).BuildParameterName(StringTable.Get(332541)),
                         StringTable.Get(266636),
-                        ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).GetParameterName(StringTable.Get(4996)),
+                        ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).BuildParameterName(StringTable.Get(4996)),
                         StringTable.Get(1953294),
-                        ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).GetParameterName(StringTable.Get(332541)),
+                        ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).BuildParameterName(StringTable.Get(332541)),
                         StringTable.Get(266636),
-                        ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).GetParameterName(StringTable.Get(4996)),
+                        ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).BuildParameterName(StringTable.Get(4996)),
                         StringTable.Get(1953726),
-                        ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).GetParameterName(StringTable.Get(332541)),
+                        ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).BuildParameterName(StringTable.Get(332541)),
                         StringTable.Get(266636),
-                        ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).GetParameterName(StringTable.Get(4996)),
+                        ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).BuildParameterName(StringTable.Get(4996)),
                         StringTable.Get(1954118),
-                        ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).GetParameterName(StringTable.Get(332541)),
+                        ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).BuildParameterName(StringTable.Get(332541)),
                         StringTable.Get(266636),
-                        ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).GetParameterName(StringTable.Get(4996)),
+                        ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).BuildParameterName(StringTable.Get(4996)),
                         StringTable.Get(1955452),
-                        ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).GetParameterName(StringTable.Get(332541)),
+                        ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).BuildParameterName(StringTable.Get(332541)),
                         StringTable.Get(1961184),
-                        ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).GetParameterName(StringTable.Get(4996)),
+                        ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).BuildParameterName(StringTable.Get(4996)),
                         StringTable.Get(1964668),
-                        ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).GetParameterName(StringTable.Get(4761)),
+                        ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).BuildParameterName(StringTable.Get(4761)),
                         StringTable.Get(1964888),
-                        ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).GetParameterName(StringTable.Get(4996)),
+                        ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).BuildParameterName(StringTable.Get(4996)),
                         StringTable.Get(1968150),
-                        ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).GetParameterName(StringTable.Get(332541)),
+                        ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).BuildParameterName(StringTable.Get(332541)),
                         StringTable.Get(266636),
-                        ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).GetParameterName(StringTable.Get(4996)),
+                        ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).BuildParameterName(StringTable.Get(4996)),
                         StringTable.Get(1968414)
                     };
                     // All the user-facing values go in as bound parameters: the key, the employee
@@ -359,9 +359,9 @@ namespace GARRERIA.HRMUI.HR
                         }
                         string[] textArray2 = new string[] {
                             StringTable.Get(1968851),
-                            ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).GetParameterName(StringTable.Get(4996)),
+                            ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).BuildParameterName(StringTable.Get(4996)),
                             StringTable.Get(1969881),
-                            ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).GetParameterName(StringTable.Get(1210)),
+                            ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).BuildParameterName(StringTable.Get(1210)),
                             StringTable.Get(1924437)
                         };
                         text1 = string.Concat(textArray2);
@@ -492,7 +492,7 @@ namespace GARRERIA.HRMUI.HR
                         // Loads the child table for the employee id into the name that the
                         // relation above uses. Here, though, no relation is added.
                         text1 = StringTable.Get(1969949);
-                        text1 = text1 + StringTable.Get(1971929) + ((GARRERIA.Base.Systems.GARRERIAMainBase) base.GARRERIAMain).GetParameterName(StringTable.Get(4996));
+                        text1 = text1 + StringTable.Get(1971929) + ((GARRERIA.Base.Systems.GARRERIAMainBase) base.GARRERIAMain).BuildParameterName(StringTable.Get(4996));
                         command2 = ((GARRERIA.Base.Systems.GARRERIAMainBase) base.GARRERIAMain).DbMain.GetSqlStringCommand(text1);
                         ((GARRERIA.Base.Systems.GARRERIAMainBase) base.GARRERIAMain).DbMain.AddInParameter(command2, StringTable.Get(4996), (DbType) IntConstants.Get(714484), this._employee_id);
                         ((GARRERIA.Base.Systems.GARRERIAMainBase) base.GARRERIAMain).DbMain.LoadDataSet(command2, this.dsData, StringTable.Get(1738911));
@@ -629,7 +629,7 @@ namespace GARRERIA.HRMUI.HR
                 }
                 suffix = suffix.Substring(1);
             }
-            return prefix + ((GARRERIA.Base.Systems.GARRERIAMainBase) base.GARRERIAMain).GetParameterName(StringTable.Get(4761)) + suffix;
+            return prefix + ((GARRERIA.Base.Systems.GARRERIAMainBase) base.GARRERIAMain).BuildParameterName(StringTable.Get(4761)) + suffix;
         }
 
         /// <summary>

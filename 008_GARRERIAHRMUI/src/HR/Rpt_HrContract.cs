@@ -107,25 +107,25 @@ namespace GARRERIA.HRMUI.HR
             {
                 string[] parammeter = new string[39];
                 parammeter[0] = "USP_LOAD_DATA_HR_CONTRACT&FROM_DATE=";
-                parammeter[1] = this.GARRERIAMain.PK_Check_Variable(HRDefaultValues.BEGIN_DATE);
+                parammeter[1] = this.GARRERIAMain.BuildParameterName(HRDefaultValues.BEGIN_DATE);
                 parammeter[2] = "&TO_DATE=";
-                parammeter[3] = this.GARRERIAMain.PK_Check_Variable(HRDefaultValues.BEGIN_DATE);
+                parammeter[3] = this.GARRERIAMain.BuildParameterName(HRDefaultValues.BEGIN_DATE);
                 parammeter[4] = "&IS_CLOSED=";
                 parammeter[5] = _No;
                 parammeter[6] = "&POSITION_FROM_DATE=";
-                parammeter[7] = this.GARRERIAMain.PK_Check_Variable(HRDefaultValues.BEGIN_DATE);
+                parammeter[7] = this.GARRERIAMain.BuildParameterName(HRDefaultValues.BEGIN_DATE);
                 parammeter[8] = "&POSITION_TO_DATE=";
-                parammeter[9] = this.GARRERIAMain.PK_Check_Variable(HRDefaultValues.BEGIN_DATE);
+                parammeter[9] = this.GARRERIAMain.BuildParameterName(HRDefaultValues.BEGIN_DATE);
                 parammeter[10] = "&POSITION_IS_CURRENT=";
                 parammeter[11] = _Yes;
                 parammeter[12] = "&SALARY_FROM_DATE=";
-                parammeter[13] = this.GARRERIAMain.PK_Check_Variable(HRDefaultValues.BEGIN_DATE);
+                parammeter[13] = this.GARRERIAMain.BuildParameterName(HRDefaultValues.BEGIN_DATE);
                 parammeter[14] = "&SALARY_IS_CLOSED=";
                 parammeter[15] = _No;
                 parammeter[16] = "&ALLOWANCE_FROM_DATE=";
-                parammeter[17] = this.GARRERIAMain.PK_Check_Variable(HRDefaultValues.BEGIN_DATE);
+                parammeter[17] = this.GARRERIAMain.BuildParameterName(HRDefaultValues.BEGIN_DATE);
                 parammeter[18] = "&ALLOWANCE_TO_DATE=";
-                parammeter[19] = this.GARRERIAMain.PK_Check_Variable(HRDefaultValues.BEGIN_DATE);
+                parammeter[19] = this.GARRERIAMain.BuildParameterName(HRDefaultValues.BEGIN_DATE);
                 parammeter[20] = "&ALLOWANCE_IS_CURRENT=";
                 parammeter[21] = _Yes;
                 parammeter[22] = "&SALARY_ACTIVE=";
@@ -336,7 +336,7 @@ namespace GARRERIA.HRMUI.HR
                 parammeter[14] = "&COMP_USER_CREATED=";
                 parammeter[15] = this.GARRERIAMain.UserInfo.EmployeeId;
                 parammeter[16] = "&EMPLOYEE_STATUS=";
-                parammeter[17] = this.GARRERIAMain.PK_Check_Variable(HRDefaultValues.EMPLOYEE_STATUS);
+                parammeter[17] = this.GARRERIAMain.BuildParameterName(HRDefaultValues.EMPLOYEE_STATUS);
 
                 sql = string.Concat(parammeter);
 
@@ -575,11 +575,11 @@ namespace GARRERIA.HRMUI.HR
             sql += "&";
             sql += "SALARY_TYPE_ID";
             sql += "=";
-            sql += this.GARRERIAMain.PK_Check_Variable(HRDefaultValues.SALARY_TYPE_ID);
+            sql += this.GARRERIAMain.BuildParameterName(HRDefaultValues.SALARY_TYPE_ID);
             sql += "&";
             sql += "DATE_EFFECTIVE";
             sql += "=";
-            sql += this.GARRERIAMain.PK_Check_Variable(HRDefaultValues.DATE_EFFECTIVE);
+            sql += this.GARRERIAMain.BuildParameterName(HRDefaultValues.DATE_EFFECTIVE);
 
             DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             GARRERIAMain.DbMain.AddInParameter(dbCommand, HRDefaultValues.SALARY_TYPE_ID, DbType.String, salary_type_id);
@@ -633,9 +633,9 @@ namespace GARRERIA.HRMUI.HR
 
             string[] parammeter = new string[5];
             parammeter[0] = "SELECT AMOUNT AS NEW_AMOUNT FROM HR_POSITION_SALARY WHERE SALARY_TYPE_ID = ";
-            parammeter[1] = this.GARRERIAMain.PK_Check_Variable(HRDefaultValues.SALARY_TYPE_ID);
+            parammeter[1] = this.GARRERIAMain.BuildParameterName(HRDefaultValues.SALARY_TYPE_ID);
             parammeter[2] = " AND DATE_EFFECTIVE <= ";
-            parammeter[3] = this.GARRERIAMain.PK_Check_Variable(HRDefaultValues.DATE_EFFECTIVE);
+            parammeter[3] = this.GARRERIAMain.BuildParameterName(HRDefaultValues.DATE_EFFECTIVE);
             parammeter[4] = " ORDER BY DATE_EFFECTIVE DESC";
             sql = string.Concat(parammeter);
             dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
@@ -655,11 +655,11 @@ namespace GARRERIA.HRMUI.HR
                 valueResult = position_amount;
                 parammeter = new string[7];
                 parammeter[0] = "SELECT RATE FROM Hr_Employee_Salary WHERE EMPLOYEE_ID = ";
-                parammeter[1] = this.GARRERIAMain.PK_Check_Variable(HRDefaultValues.EMPLOYEE_ID);
+                parammeter[1] = this.GARRERIAMain.BuildParameterName(HRDefaultValues.EMPLOYEE_ID);
                 parammeter[2] = " AND SALARY_TYPE_ID = ";
-                parammeter[3] = this.GARRERIAMain.PK_Check_Variable(HRDefaultValues.SALARY_TYPE_ID);
+                parammeter[3] = this.GARRERIAMain.BuildParameterName(HRDefaultValues.SALARY_TYPE_ID);
                 parammeter[4] = " AND DATE_EFFECTIVE <= ";
-                parammeter[5] = this.GARRERIAMain.PK_Check_Variable(HRDefaultValues.DATE_EFFECTIVE);
+                parammeter[5] = this.GARRERIAMain.BuildParameterName(HRDefaultValues.DATE_EFFECTIVE);
                 parammeter[6] = " ORDER BY DATE_EFFECTIVE DESC";
                 sql = string.Concat(parammeter);
                 dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
@@ -675,9 +675,9 @@ namespace GARRERIA.HRMUI.HR
                 {
                     parammeter = new string[5];
                     parammeter[0] = "SELECT TOP 1 RATE FROM Hr_Employee_Position WHERE EMPLOYEE_ID = ";
-                    parammeter[1] = this.GARRERIAMain.PK_Check_Variable(HRDefaultValues.EMPLOYEE_ID);
+                    parammeter[1] = this.GARRERIAMain.BuildParameterName(HRDefaultValues.EMPLOYEE_ID);
                     parammeter[2] = " AND EFFECTIVE_DATE <= ";
-                    parammeter[3] = this.GARRERIAMain.PK_Check_Variable("EFFECTIVE_DATE");
+                    parammeter[3] = this.GARRERIAMain.BuildParameterName("EFFECTIVE_DATE");
                     parammeter[4] = " ORDER BY EFFECTIVE_DATE DESC";
                     sql = string.Concat(parammeter);
                     dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
@@ -696,11 +696,11 @@ namespace GARRERIA.HRMUI.HR
                 new_amount = position_amount;
                 parammeter = new string[7];
                 parammeter[0] = "SELECT POA_AMOUNT FROM Hr_Employee_Salary WHERE EMPLOYEE_ID = ";
-                parammeter[1] = this.GARRERIAMain.PK_Check_Variable(HRDefaultValues.EMPLOYEE_ID);
+                parammeter[1] = this.GARRERIAMain.BuildParameterName(HRDefaultValues.EMPLOYEE_ID);
                 parammeter[2] = " AND SALARY_TYPE_ID = ";
-                parammeter[3] = this.GARRERIAMain.PK_Check_Variable(HRDefaultValues.SALARY_TYPE_ID);
+                parammeter[3] = this.GARRERIAMain.BuildParameterName(HRDefaultValues.SALARY_TYPE_ID);
                 parammeter[4] = " AND DATE_EFFECTIVE <= ";
-                parammeter[5] = this.GARRERIAMain.PK_Check_Variable(HRDefaultValues.DATE_EFFECTIVE);
+                parammeter[5] = this.GARRERIAMain.BuildParameterName(HRDefaultValues.DATE_EFFECTIVE);
                 parammeter[6] = " ORDER BY DATE_EFFECTIVE DESC";
                 sql = string.Concat(parammeter);
                 dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
@@ -716,9 +716,9 @@ namespace GARRERIA.HRMUI.HR
                 {
                     parammeter = new string[5];
                     parammeter[0] = "SELECT TOP 1 POA_AMOUNT FROM Hr_Employee_Position WHERE EMPLOYEE_ID = ";
-                    parammeter[1] = this.GARRERIAMain.PK_Check_Variable(HRDefaultValues.EMPLOYEE_ID);
+                    parammeter[1] = this.GARRERIAMain.BuildParameterName(HRDefaultValues.EMPLOYEE_ID);
                     parammeter[2] = " AND EFFECTIVE_DATE <= ";
-                    parammeter[3] = this.GARRERIAMain.PK_Check_Variable("EFFECTIVE_DATE");
+                    parammeter[3] = this.GARRERIAMain.BuildParameterName("EFFECTIVE_DATE");
                     parammeter[4] = " ORDER BY EFFECTIVE_DATE DESC";
                     sql = string.Concat(parammeter);
                     dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);

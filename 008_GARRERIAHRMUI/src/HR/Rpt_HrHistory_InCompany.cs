@@ -81,7 +81,7 @@ namespace GARRERIA.HRMUI.HR
             {
                 // The key is bound as a Guid parameter; GetCultureName supplies the parameter
                 // marker for the active database, so the value is never written into the SQL text.
-                strSql = String.Concat("SELECT * FROM HR_HISTORY_IN_COMPANY WHERE PR_KEY = ", this.GARRERIAMain.GetCultureName("PR_KEY"));
+                strSql = String.Concat("SELECT * FROM HR_HISTORY_IN_COMPANY WHERE PR_KEY = ", this.GARRERIAMain.BuildParameterName("PR_KEY"));
                 cmd = GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
                 GARRERIAMain.DbMain.AddInParameter(cmd, "PR_KEY", DbType.Guid, priKey);
                 GARRERIAMain.DbMain.LoadDataSet(cmd, dsHierarchical, "HR_HISTORY_IN_COMPANY");
@@ -97,7 +97,7 @@ namespace GARRERIA.HRMUI.HR
             dsHierarchical.Tables.Add(tblMaster);
             if (tblMaster.Rows.Count > 0)
             {
-                strSql = String.Concat("SELECT * FROM HR_HISTORY_IN_COMPANY_DETAIL WHERE PR_KEY = ", this.GARRERIAMain.GetCultureName("PR_KEY"));
+                strSql = String.Concat("SELECT * FROM HR_HISTORY_IN_COMPANY_DETAIL WHERE PR_KEY = ", this.GARRERIAMain.BuildParameterName("PR_KEY"));
                 cmd = GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
                 // Only the first row's employee key is used, so every detail row loaded here
                 // belongs to that one employee even when the table lists several contracts.

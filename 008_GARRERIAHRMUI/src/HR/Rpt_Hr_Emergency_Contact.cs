@@ -85,9 +85,9 @@ namespace GARRERIA.HRMUI.HR
                                    "         from HR_EMPLOYEE_CONTACTS  " +
                                    " where PR_KEY = ";
                     // The key and flag go in as named parameters, not as text in the SQL string.
-                    arrString[1] = GARRERIAMain.GetSQLEntity("PR_KEY");
+                    arrString[1] = GARRERIAMain.BuildParameterName("PR_KEY");
                     arrString[2] = " and IS_NOT_IN_LAW_FLAG=";
-                    arrString[3] = GARRERIAMain.GetSQLEntity("IS_NOT_IN_LAW_FLAG");
+                    arrString[3] = GARRERIAMain.BuildParameterName("IS_NOT_IN_LAW_FLAG");
                     arrString[4] = "";
                     strSQL = string.Concat(arrString);
                     dbCom = GARRERIAMain.DbMain.GetSqlStringCommand(strSQL);

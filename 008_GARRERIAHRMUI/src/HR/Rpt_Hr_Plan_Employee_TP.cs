@@ -67,8 +67,8 @@ namespace GARRERIA.HRMUI.HR
             decimal avc = 0m;
             decimal vuot = 0m;
             string sql = "SELECT o.org_code, o.org_name, 0.0 AS NumberTP, 0.0 AS AVC, 0.0 AS VUOT, "
-                                    + GARRERIAMain.GetSystemDateFormat("per_day_start") + " AS per_day_start, "
-                                    + GARRERIAMain.GetSystemDateFormat("per_day_end") + " AS per_day_end FROM Dm_HR_Organization o";
+                                    + GARRERIAMain.BuildParameterName("per_day_start") + " AS per_day_start, "
+                                    + GARRERIAMain.BuildParameterName("per_day_end") + " AS per_day_end FROM Dm_HR_Organization o";
             string rootOrg = GetRootOrganization();
             if (org_id == string.Empty)
             {
@@ -123,10 +123,10 @@ namespace GARRERIA.HRMUI.HR
         private int FillData_EmployeeCount(string strOrgCode, string strWhere, out int numberTP, out int avc, out int vuot, DateTime dat_from, DateTime dat_to)
         {
             vuot = numberTP = avc = 0;
-            string sql = "SELECT e.employee_id FROM Hr_Employee e WHERE e.date_in <= " + GARRERIAMain.GetSystemDateFormat("per_day_start")
-                                    + " AND (e.date_out IS NULL OR e.date_out > " + GARRERIAMain.GetSystemDateFormat("per_day_start")
-                                    + ") AND (e.date_end IS NULL OR e.date_end > " + GARRERIAMain.GetSystemDateFormat("per_day_start")
-                                    + ") AND e.status_code = " + GARRERIAMain.GetSystemDateFormat("status_code")
+            string sql = "SELECT e.employee_id FROM Hr_Employee e WHERE e.date_in <= " + GARRERIAMain.BuildParameterName("per_day_start")
+                                    + " AND (e.date_out IS NULL OR e.date_out > " + GARRERIAMain.BuildParameterName("per_day_start")
+                                    + ") AND (e.date_end IS NULL OR e.date_end > " + GARRERIAMain.BuildParameterName("per_day_start")
+                                    + ") AND e.status_code = " + GARRERIAMain.BuildParameterName("status_code")
                                     + " AND (" + strWhere + ")";
             DbCommand dbcmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             GARRERIAMain.DbMain.AddInParameter(dbcmd, "per_day_start", DbType.DateTime, dat_to);
@@ -136,8 +136,8 @@ namespace GARRERIA.HRMUI.HR
 
             if (strWhere.Equals("1 = 1"))
             {
-                sql = "SELECT e.status_code FROM Hr_Employee e WHERE e.date_out >= " + GARRERIAMain.GetSystemDateFormat("per_day_start")
-                                        + " AND e.date_out <= " + GARRERIAMain.GetSystemDateFormat("per_day_end");
+                sql = "SELECT e.status_code FROM Hr_Employee e WHERE e.date_out >= " + GARRERIAMain.BuildParameterName("per_day_start")
+                                        + " AND e.date_out <= " + GARRERIAMain.BuildParameterName("per_day_end");
                 dbcmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
                 GARRERIAMain.DbMain.AddInParameter(dbcmd, "per_day_start", DbType.DateTime, dat_from);
                 GARRERIAMain.DbMain.AddInParameter(dbcmd, "per_day_end", DbType.DateTime, dat_to);
@@ -163,10 +163,10 @@ namespace GARRERIA.HRMUI.HR
             decimal numberTP = decimal.Zero;
             vuot = avc = decimal.Zero;
             // So luong nhan vien tan dung
-            string sql = "SELECT e.employee_id FROM Hr_Employee e WHERE e.date_in <= " + GARRERIAMain.GetSystemDateFormat("per_day_start")
-                                    + " AND (e.date_out IS NULL OR e.date_out > " + GARRERIAMain.GetSystemDateFormat("per_day_start")
-                                    + ") AND (e.date_end IS NULL OR e.date_end > " + GARRERIAMain.GetSystemDateFormat("per_day_start")
-                                    + ") AND e.status_code = " + GARRERIAMain.GetSystemDateFormat("status_code")
+            string sql = "SELECT e.employee_id FROM Hr_Employee e WHERE e.date_in <= " + GARRERIAMain.BuildParameterName("per_day_start")
+                                    + " AND (e.date_out IS NULL OR e.date_out > " + GARRERIAMain.BuildParameterName("per_day_start")
+                                    + ") AND (e.date_end IS NULL OR e.date_end > " + GARRERIAMain.BuildParameterName("per_day_start")
+                                    + ") AND e.status_code = " + GARRERIAMain.BuildParameterName("status_code")
                                     + " AND (" + strWhere + ")";
             DbCommand dbcmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             GARRERIAMain.DbMain.AddInParameter(dbcmd, "per_day_start", DbType.DateTime, dat_to);
@@ -174,8 +174,8 @@ namespace GARRERIA.HRMUI.HR
             numberTP = GARRERIAMain.DbMain.LoadDataTable(dbcmd, "HR_EmployeeTPV").Rows.Count;
             if (strWhere.Equals("1 = 1"))
             {
-                sql = "SELECT e.status_code FROM Hr_Employee e WHERE e.date_out >= " + GARRERIAMain.GetSystemDateFormat("per_day_start")
-                                        + " AND e.date_out <= " + GARRERIAMain.GetSystemDateFormat("per_day_end");
+                sql = "SELECT e.status_code FROM Hr_Employee e WHERE e.date_out >= " + GARRERIAMain.BuildParameterName("per_day_start")
+                                        + " AND e.date_out <= " + GARRERIAMain.BuildParameterName("per_day_end");
                 dbcmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
                 GARRERIAMain.DbMain.AddInParameter(dbcmd, "per_day_start", DbType.DateTime, dat_from);
                 GARRERIAMain.DbMain.AddInParameter(dbcmd, "per_day_end", DbType.DateTime, dat_to);

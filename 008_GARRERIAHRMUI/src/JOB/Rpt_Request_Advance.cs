@@ -75,7 +75,7 @@ namespace GARRERIA.HRMUI.JOB
             _sql = SQLCaches.GetSQL(SQLCaches.SQLNAME.TR.ATT_FORM_DATE_OF_ADVANCED);
             // The table name and the user-info expression are formatted into the SQL text, while
             // the key itself is passed as a bound parameter.
-            _sql = string.Format(_sql, SQLCaches.TR.Table_TR_Declare_Request_Advance, GARRERIAMain.Get_TableUserInfo("@pr_key"));
+            _sql = string.Format(_sql, SQLCaches.TR.Table_TR_Declare_Request_Advance, GARRERIAMain.BuildParameterName("@pr_key"));
             cmd = GARRERIAMain.DbMain.GetSqlStringCommand(_sql);
             GARRERIAMain.DbMain.AddInParameter(cmd, "@pr_key", DbType.String, mPR_Key);
             GARRERIAMain.DbMain.LoadDataSet(cmd, mDataSet, GARRERIAMain.TR.Table_Adv);

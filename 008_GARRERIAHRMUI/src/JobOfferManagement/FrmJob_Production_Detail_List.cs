@@ -158,7 +158,7 @@ namespace GARRERIA.HRMUI.JobOfferManagement
 
                 // The device list is loaded into the form's shared DataSet as a "device" table,
                 // which btnDevice_Click looks up.
-                this.cboDevice.Set(GARRERIAMain, "device", base.DataObject.DataSet, "device_name", "device_id", ComboComType.ComboboxReview, false);
+                this.cboDevice.Set(GARRERIAMain, "device", base.DataObject.DataSet, "device_name", "device_id", ComboComType.NameOnly, false);
               
             }
             catch (Exception ex)

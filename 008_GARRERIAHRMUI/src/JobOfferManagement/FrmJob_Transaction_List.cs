@@ -152,7 +152,7 @@ namespace GARRERIA.HRMUI.JobOfferManagement
 		private void BindCombo()
 		{
 			// "--ทั้งหมด--" is the combo's catch-all entry for every transaction type.
-			GARRERIAComboCom6.Set(this.GARRERIAMain, "JobTranID", this.DataObject.DataSet, "JobTranName", "--ทั้งหมด--", ComboComType.Combo);
+			GARRERIAComboCom6.Set(this.GARRERIAMain, "JobTranID", this.DataObject.DataSet, "JobTranName", "--ทั้งหมด--", ComboComType.NameOnly);
 			// Both ends of the date range start at the current moment.
 			GARRERIADateCom9.DateTime.EditValue = DateTime.Now;
 			GARRERIADateCom5.DateTime.EditValue = DateTime.Now;

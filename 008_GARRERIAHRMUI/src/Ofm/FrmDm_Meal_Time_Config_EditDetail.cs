@@ -145,7 +145,7 @@ namespace GARRERIA.HRMUI.Ofm
         {
             // The list comes from Dm_Meal_Time. It shows Meal_TimeName and stores Meal_Time_Id,
             // the column bound to this combo in BinControls.
-            cboLocation_Id.Set(this.GARRERIAMain, "Dm_Meal_Time", this.DataObject.DataSet, "Meal_TimeName", "Meal_Time_Id", ComboComType.None, false);
+            cboLocation_Id.Set(this.GARRERIAMain, "Dm_Meal_Time", this.DataObject.DataSet, "Meal_TimeName", "Meal_Time_Id", ComboComType.NameOnly, false);
         }
 
         /// <summary>

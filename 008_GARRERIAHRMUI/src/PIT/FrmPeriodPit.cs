@@ -84,7 +84,7 @@ namespace GARRERIA.HRMUI.PIT
            // All periods are loaded once here and kept so OK can look up the type and edit codes
            // without a second query.
            dt_Period = this.GARRERIAMain.DbMain.LoadDataTable(this.GARRERIAMain.DbMain.GetSqlStringCommand("Select * From HRM_GENR_PERIOD"), "Table");
-            garreriaComboCom_cYear.Set(base.GARRERIAMain, dt_Period, "PERD_CODE", "PERD_NAME", GARRERIA.Base.Controls.ComboComType.HRM_GENR_PERIOD, true);           
+            garreriaComboCom_cYear.Set(base.GARRERIAMain, dt_Period, "PERD_CODE", "PERD_NAME", GARRERIA.Base.Controls.ComboComType.NameOnly, true);           
         }
 
         private void garreriaButton_OK_Click(object sender, EventArgs e)

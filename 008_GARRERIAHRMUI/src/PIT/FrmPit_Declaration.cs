@@ -132,7 +132,7 @@ namespace GARRERIA.HRMUI.PIT
                                                         case when instr(PIT_QUARTER_ID,'Q')>0 then substr(PIT_QUARTER_ID, 1, instr(PIT_QUARTER_ID, '_')-1)
                                                              else PIT_PERIOD_ID end as PIT_PERIOD_ID,TYPE_CAL,PIT_PERIOD_NAME
                                                         from PR_PIT_PERIOD where IS_ACTIVE <> 'Q' order by INDEX_ART"), "Period");
-            this.cbo_periode.Set(GARRERIAMain, dt_period, "PIT_PERIOD_ID", "name_combo", ComboComType.ItemTextNotNull, true);
+            this.cbo_periode.Set(GARRERIAMain, dt_period, "PIT_PERIOD_ID", "name_combo", ComboComType.NameOnly, true);
             if (dt_period.Rows.Count > 0)
             {
                 cbo_periode.ComboBox.EditValue = dt_period.Rows[0]["PIT_PERIOD_ID"];

@@ -113,7 +113,7 @@ namespace GARRERIA.HRMUI.PIT
             txtcolumn_name.SetCase(false);
             // The category list is filled from the same data set the form edits, by category code
             // and name.
-            m_positions.Set(this.GARRERIAMain, DatabaseKeys.COLUMN_TYPE_CATEGORY_NAME, pr_config.DataSet, DatabaseKeys.COLUMN_TYPE_CATEGORY_CODE, HRMSystem.MODULE_PR_TYPE_CATEGORY, ComboComType.NONE, false);
+            m_positions.Set(this.GARRERIAMain, DatabaseKeys.COLUMN_TYPE_CATEGORY_NAME, pr_config.DataSet, DatabaseKeys.COLUMN_TYPE_CATEGORY_CODE, HRMSystem.MODULE_PR_TYPE_CATEGORY, ComboComType.NameOnly, false);
             combo_position.Set(HRMBusiness.PR.Pr_Calculate_Position_Type.GetPrCalculatePositionType(GARRERIAMain));
         }
 

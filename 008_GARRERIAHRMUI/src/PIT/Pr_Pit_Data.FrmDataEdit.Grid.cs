@@ -48,7 +48,7 @@ namespace GARRERIA.HRMUI.PIT
             // is not there. "V2" is the display member and PERIOD_PIT_CONTRACT_ID is the stored
             // value. The field info comes from pitData rather than DataObject, as it does for
             // LOCATION_ID.
-            grid.SetComboMultiColumn(pitData.GetFieldInfo("PERIOD_PIT_CONTRACT_ID"), pitData.DataSet.Tables["FProcedure"], "V2", "PERIOD_PIT_CONTRACT_ID", GARRERIA.Base.Controls.ComboComType.ORACLE, DataObject.Pr_Pit_DataRWMode.FORMULA_INCOME > 0 || DataObject.Pr_Pit_DataRWMode.HEADCOUNT > 0);
+            grid.SetComboMultiColumn(pitData.GetFieldInfo("PERIOD_PIT_CONTRACT_ID"), pitData.DataSet.Tables["FProcedure"], "V2", "PERIOD_PIT_CONTRACT_ID", GARRERIA.Base.Controls.ComboComType.NameOnly, DataObject.Pr_Pit_DataRWMode.FORMULA_INCOME > 0 || DataObject.Pr_Pit_DataRWMode.HEADCOUNT > 0);
             // The flag columns are set as check columns with no mode argument, so the
             // FORMULA_INCOME/HEADCOUNT rule is not applied to them.
             grid.SetCheckColumn(DataObject.GetFieldInfo("FLAG_NATIONALITY"));
@@ -64,7 +64,7 @@ namespace GARRERIA.HRMUI.PIT
             // The location list is read from FB_COMPANY_LOCATION in the same DataSet. It shows
             // LOCATION_NAME and stores LOCATION_ID, so that table must be filled before BindGrid
             // runs.
-            grid.SetComboMultiColumn(pitData.GetFieldInfo("LOCATION_ID"), pitData.DataSet.Tables["FB_COMPANY_LOCATION"], "LOCATION_NAME", "LOCATION_ID", GARRERIA.Base.Controls.ComboComType.ORACLE, DataObject.Pr_Pit_DataRWMode.FORMULA_INCOME > 0 || DataObject.Pr_Pit_DataRWMode.HEADCOUNT > 0);
+            grid.SetComboMultiColumn(pitData.GetFieldInfo("LOCATION_ID"), pitData.DataSet.Tables["FB_COMPANY_LOCATION"], "LOCATION_NAME", "LOCATION_ID", GARRERIA.Base.Controls.ComboComType.NameOnly, DataObject.Pr_Pit_DataRWMode.FORMULA_INCOME > 0 || DataObject.Pr_Pit_DataRWMode.HEADCOUNT > 0);
             grid.SetTextColumn(DataObject.GetFieldInfo("COST_CENTER_NAME"), DataObject.Pr_Pit_DataRWMode.FORMULA_INCOME > 0 || DataObject.Pr_Pit_DataRWMode.HEADCOUNT > 0);
             grid.SetDateColumn(DataObject.GetFieldInfo("EFFECT_DATE"), "", "");
             // Unlike every other text column, this flag is the sum of the two modes compared to

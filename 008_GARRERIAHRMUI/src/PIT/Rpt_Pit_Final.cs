@@ -59,14 +59,14 @@ namespace GARRERIA.HRMUI.PIT
             // value, including an empty one, falls back to the standard procedure.
             if (chualay == "Csc99/2006")
             {
-                sqlcommand = "Rpt_Pit_Final_02" + this.GARRERIAMain.GetCompany("c");
+                sqlcommand = "Rpt_Pit_Final_02" + this.GARRERIAMain.BuildParameterName("c");
                 cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(sqlcommand);
             }
             else
             {
                 // The procedure name is the base name plus the company suffix, so each company
                 // needs its own stored procedure under that combined name.
-                sqlcommand = "Rpt_Pit_Final" + this.GARRERIAMain.GetCompany("c");
+                sqlcommand = "Rpt_Pit_Final" + this.GARRERIAMain.BuildParameterName("c");
                 cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(sqlcommand);
             }
             // The tax year is passed as the single parameter "c" as a 16-bit value, so both

@@ -76,7 +76,7 @@ namespace GARRERIA.HRMUI.PIT
             DateTime currDate = GARRERIA.Base.Utilities.Functions.GetShortDateTimeServer(this.GARRERIAMain);
             string[] para = new string[5];
             para[0] = SqlDataAccess.FUNCTION_HRM_PIT_GET_IS_DEDUCTION;
-            para[1] = this.GARRERIAMain.GetDateStringSl3(GARRERIA.Base.Globals.Constant.COL_PASSING_DATE);
+            para[1] = this.GARRERIAMain.BuildParameterName(GARRERIA.Base.Globals.Constant.COL_PASSING_DATE);
             para[2] = SqlDataAccess.FUNCTION_HRM_PIT_GET_IS_DEDUCTION_EMPLOYEE;
             para[3] = list_employee_id;
             para[4] = SqlDataAccess.END_EMPLOYEE_LIST;
@@ -90,7 +90,7 @@ namespace GARRERIA.HRMUI.PIT
 
             para = new string[5];
             para[0] = SqlDataAccess.PROC_HRM_PIT_GET_QUICK_INC_BY_MONTH;
-            para[1] = this.GARRERIAMain.GetDateStringSl3(GARRERIA.Base.Globals.Constant.COL_PASSING_DATE);
+            para[1] = this.GARRERIAMain.BuildParameterName(GARRERIA.Base.Globals.Constant.COL_PASSING_DATE);
             para[2] = SqlDataAccess.PROC_HRM_PIT_GET_QUICK_INC_BY_MONTH_EMPLOYEE;
             para[3] = list_employee_id;
             para[4] = SqlDataAccess.END_EMPLOYEE_LIST;

@@ -172,7 +172,7 @@ namespace GARRERIA.HRMUI.PR
                 this.DataObject.DataSet.Tables[Dm_Employee_Salary_Advance._Table.MOBILE_CARRIER_TYPE],
                 Dm_Employee_Salary_Advance._Table.NAME,
                 Dm_Employee_Salary_Advance._Table.MOBILE_CARRIER_TYPE,
-                ComboComType.CheckList,
+                ComboComType.NameOnly,
                 false
                 );
 

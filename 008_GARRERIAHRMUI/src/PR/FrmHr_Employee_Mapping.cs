@@ -108,7 +108,7 @@ namespace GARRERIA.HRMUI.PR
 
             //** combocheck Pr_TimekeepingType_Id 
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("Pr_TimekeepingType_Id"),
-                            DataObject.DataSet.Tables["XViewPR_Pr_TimekeepingType"], "Pr_TimekeepingType_Name", "Pr_TimekeepingType_Id", Base.Controls.ComboComType.SimpleCom);
+                            DataObject.DataSet.Tables["XViewPR_Pr_TimekeepingType"], "Pr_TimekeepingType_Name", "Pr_TimekeepingType_Id", Base.Controls.ComboComType.NameOnly);
 
             // Bind only after every column editor is set up.
             grid.BindData();

@@ -81,12 +81,12 @@ namespace GARRERIA.HRMUI.PR
             grid.SetNumberColumn(DataObject.GetFieldInfo("StepNo"), 0);
             // ** Thiet lap hien thi
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("Rounding_Type_ID"),
-                    DataObject.DataSet.Tables["Rounding_Number"], "Rounding_Number_Name", "Rounding_Type_ID", ComboComType.SimpleCom);
+                    DataObject.DataSet.Tables["Rounding_Number"], "Rounding_Number_Name", "Rounding_Type_ID", ComboComType.NameOnly);
 
             // Each lookup table, Rounding_Number and XViewHr_Hr_Type, must be in
             // DataObject.DataSet. The combo shows the name and stores the ID column.
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("Calculation_Type_ID"),
-                DataObject.DataSet.Tables["XViewHr_Hr_Type"], "Hr_Type_Name", "Calculation_Type_ID", ComboComType.SimpleCom);
+                DataObject.DataSet.Tables["XViewHr_Hr_Type"], "Hr_Type_Name", "Calculation_Type_ID", ComboComType.NameOnly);
 
             // Start_Time and End_Time are plain numbers, not time-of-day values. They use the same
             // digits as Round_Num.

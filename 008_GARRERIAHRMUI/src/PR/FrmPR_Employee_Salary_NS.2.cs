@@ -33,7 +33,7 @@ namespace GARRERIA.HRMUI.PR
             // again as a multi-column combo, using the IS_READ_ONLY_WAGE_CODE flag again. It must
             // stay after the text setup so the combo settings are the last applied to that field.
             grid.SetComboMultiColumn(salaryBusiness.GetFieldInfo(Pr_Employee_Salary_NS.WAGE_CODE), salaryBusiness.DataSet.Tables[Pr_Wage_Manager_NS.TABLE_NAME], Pr_Wage_Manager_NS.STRING_LIST_MEMBER,
-                Pr_Employee_Salary_NS.WAGE_CODE, ComboComType.Disply_Value, Pr_Employee_Salary_NS.IS_READ_ONLY_WAGE_CODE);
+                Pr_Employee_Salary_NS.WAGE_CODE, ComboComType.NameOnly, Pr_Employee_Salary_NS.IS_READ_ONLY_WAGE_CODE);
 
             grid.SetTextColumn(salaryBusiness.GetFieldInfo(Pr_Employee_Salary_NS.ACCOUNT_CODE), Pr_Employee_Salary_NS.IS_READ_ONLY_ACCOUNT_CODE, Pr_Employee_Salary_NS.IS_HIDDEN_ACCOUNT_CODE);
             grid.SetTextColumn(salaryBusiness.GetFieldInfo(Pr_Employee_Salary_NS.PERSONAL_TYPE), Pr_Employee_Salary_NS.IS_READ_ONLY_PERSONAL_TYPE, Pr_Employee_Salary_NS.IS_HIDDEN_PERSONAL_TYPE);
@@ -56,7 +56,7 @@ namespace GARRERIA.HRMUI.PR
             // salary-type table in the same DataSet and uses that table's ARR_LIST_COLUMN_COM as
             // the list columns.
             grid.SetComboMultiColumn(salaryBusiness.GetFieldInfo(Pr_Employee_Salary_NS.SALARY_TYPE), salaryBusiness.DataSet.Tables[Pr_Salary_Type_NS.TABLE_NAME], Pr_Salary_Type_NS.ARR_LIST_COLUMN_COM,
-                Pr_Employee_Salary_NS.SALARY_TYPE, ComboComType.Disply_Value, Pr_Employee_Salary_NS.IS_READ_ONLY_SALARY_TYPE);
+                Pr_Employee_Salary_NS.SALARY_TYPE, ComboComType.NameOnly, Pr_Employee_Salary_NS.IS_READ_ONLY_SALARY_TYPE);
             grid.SetTextColumn(salaryBusiness.GetFieldInfo(Pr_Employee_Salary_NS.CUTTING_TIME), Pr_Employee_Salary_NS.IS_READ_ONLY_CUTTING_TIME, Pr_Employee_Salary_NS.IS_HIDDEN_CUTTING_TIME);
             grid.SetDateColumn(salaryBusiness.GetFieldInfo(Pr_Employee_Salary_NS.MODIFIED_DATE), "", "");
             grid.SetTextColumn(salaryBusiness.GetFieldInfo(Pr_Employee_Salary_NS.SIDE_TAXFREE_FROM), Pr_Employee_Salary_NS.IS_READ_ONLY_SIDE_TAXFREE_FROM, Pr_Employee_Salary_NS.IS_HIDDEN_SIDE_TAXFREE_FROM);

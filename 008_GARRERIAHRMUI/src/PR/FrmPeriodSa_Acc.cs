@@ -105,7 +105,7 @@ namespace GARRERIA.HRMUI.PR
                 {
                     throw new Exception(base.GARRERIAMain.ResourceManager.GetLocalizedText("EF40508", "EXCEPT_NOT_FOUND_DATA"));
                 }
-                this.cbo_SalaryFormula.Set(base.GARRERIAMain, this.layoutTable, "LayoutId", "DisplayName", ComboComType.cbpSimple, true);
+                this.cbo_SalaryFormula.Set(base.GARRERIAMain, this.layoutTable, "LayoutId", "DisplayName", ComboComType.NameOnly, true);
                 // Rows are sorted by SortTypeData then LayoutId, both descending, so the first row
                 // is the default layout.
                 this.cbo_SalaryFormula.ComboBox.EditValue = this.layoutTable.Rows[0]["LayoutId"].ToString();

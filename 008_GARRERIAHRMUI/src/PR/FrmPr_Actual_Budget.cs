@@ -65,13 +65,13 @@ namespace GARRERIA.HRMUI.PR
             grid.CreateGrid(this.DataObject.DataSet, this.DataObject.DataTable, this.DataObject.TableName);
             grid.SetNumberColumn(this.DataObject.GetFieldInfo("SECTIONCOUNT"),0);
             grid.SetLookupTextColumn(this.DataObject.GetFieldInfo("ORGANIZATIONID"));
-            grid.SetComboCheckList(this.DataObject.GetFieldInfo("ORGANSTRUCTUREID"), this.DataObject.DataSet.Tables["TS_ORGANIZATION"], "ORGDEFINEID", "ORGANIZATIONID", ComboComType.Standard, true);
+            grid.SetComboCheckList(this.DataObject.GetFieldInfo("ORGANSTRUCTUREID"), this.DataObject.DataSet.Tables["TS_ORGANIZATION"], "ORGDEFINEID", "ORGANIZATIONID", ComboComType.NameOnly, true);
             grid.SetTextColumn(this.DataObject.GetFieldInfo("ORGDEFINEID"), true, true);
             grid.SetTextColumn(this.DataObject.GetFieldInfo("ORGANIZATIONCODE"), false, false);
             grid.SetTextColumn(this.DataObject.GetFieldInfo("ORGSTRUCTUREID"), false, false);
             grid.SetDateColumn(this.DataObject.GetFieldInfo("DAYSTART"), "", "");
             grid.SetDateColumn(this.DataObject.GetFieldInfo("DAYEND"), "", "");
-            grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("SALARY_TYPE_ID"), this.DataObject.DataSet.Tables["TS_SALARY_TYPE"], "SALARY_TYPE_ID", "SALARY_TYPE_ID", ComboComType.Standard, true);
+            grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("SALARY_TYPE_ID"), this.DataObject.DataSet.Tables["TS_SALARY_TYPE"], "SALARY_TYPE_ID", "SALARY_TYPE_ID", ComboComType.NameOnly, true);
             grid.SetNumberColumn(this.DataObject.GetFieldInfo("MAXSALARY"), MaxSalary);
             grid.SetNumberColumn(this.DataObject.GetFieldInfo("MAXMONEY"), MaxMoney);
             grid.SetNumberColumn(this.DataObject.GetFieldInfo("TOTALPERSON"), 0);
@@ -79,7 +79,7 @@ namespace GARRERIA.HRMUI.PR
         }
         private void CreateListSalaryType()
         {
-            cboSalary_Type_Tree.Set(this.GARRERIAMain, "TS_SALARY_TYPE", obj.DataSet, "SALARY_TYPE_ID", "SALARY_TYPE_ID", ComboComType.Standard, true);
+            cboSalary_Type_Tree.Set(this.GARRERIAMain, "TS_SALARY_TYPE", obj.DataSet, "SALARY_TYPE_ID", "SALARY_TYPE_ID", ComboComType.NameOnly, true);
         }
         // Override Method
         public override void LoadData()

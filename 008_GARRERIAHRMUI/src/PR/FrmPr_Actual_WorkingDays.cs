@@ -115,7 +115,7 @@ namespace GARRERIA.HRMUI.PR
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Com_Position.ORGANIZATION_ID), true, false);
             grid.SetLookupTextColumn(DataObject.GetFieldInfo(Com_Job_Title.JOB_ID));
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Com_Position.FAM_NAME), true, false);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Pr_Actual_WorkingDays.SALARY_TYPE_ID), DataObject.DataSet.Tables["PR_SALARY_TYPE"], "NAME", "SALARY_TYPE_ID", ComboComType.Combo, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Pr_Actual_WorkingDays.SALARY_TYPE_ID), DataObject.DataSet.Tables["PR_SALARY_TYPE"], "NAME", "SALARY_TYPE_ID", ComboComType.NameOnly, false);
             grid.SetNumberColumn(DataObject.GetFieldInfo("DAY_WORKS"), -1);
             grid.SetNumberColumn(DataObject.GetFieldInfo(Pr_Actual_WorkingDays.CONTRACT_ID), -1);
             grid.SetDateColumn(DataObject.GetFieldInfo(Pr_Actual_WorkingDays.EFFECTIVE_DATE), "", "");
@@ -157,7 +157,7 @@ namespace GARRERIA.HRMUI.PR
         /// </summary>
         public override void SetControls()
         {
-            OrganizationCombo.Set(GARRERIAMain, Hr_Employee_Infor.ORGANIZATION_ID, DataObject.DataSet, Com_Organization.NAME, Com_Organization.ORGANIZATION_ID, ComboComType.ComboNotEnter, 0 == 0);
+            OrganizationCombo.Set(GARRERIAMain, Hr_Employee_Infor.ORGANIZATION_ID, DataObject.DataSet, Com_Organization.NAME, Com_Organization.ORGANIZATION_ID, ComboComType.NameOnly, 0 == 0);
             if (_salary_type_id == DefaultSalaryTypeId)
             {
                 OrganizationCombo.ComboBox.EditValue = DefaultSalaryTypeId;

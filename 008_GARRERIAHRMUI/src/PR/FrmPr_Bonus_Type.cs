@@ -167,7 +167,7 @@ namespace GARRERIA.HRMUI.PR
 
             // The bonus_id column shows bonus_name from the Pr_Bonus_Type table, which is the same
             // table that feeds the tree.
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("bonus_id"), DataObject.DataSet.Tables["Pr_Bonus_Type"], "bonus_name", "bonus_id", ComboComType.Normal, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("bonus_id"), DataObject.DataSet.Tables["Pr_Bonus_Type"], "bonus_name", "bonus_id", ComboComType.NameOnly, false);
 
             grid.SetTextColumn(DataObject.GetFieldInfo("head_id"), false, false);
             grid.SetNumberColumn(DataObject.GetFieldInfo("move_amount"), iDisplayFormat);
@@ -181,7 +181,7 @@ namespace GARRERIA.HRMUI.PR
             grid.SetNumberColumn(DataObject.GetFieldInfo("NGOAI_NHAN_LUC_ID"), 0);
             grid.SetNumberColumn(DataObject.GetFieldInfo("SHIFT_MONEY"), 0);
             grid.SetNumberColumn(DataObject.GetFieldInfo("sunday"), 0);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("POLICY_ID"), DataObject.DataSet.Tables["Pr_Policy_Main"], "policy_name", "POLICY_ID", ComboComType.Normal, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("POLICY_ID"), DataObject.DataSet.Tables["Pr_Policy_Main"], "policy_name", "POLICY_ID", ComboComType.NameOnly, false);
             grid.SetNumberColumn(DataObject.GetFieldInfo("salary_policy"), 0);
 
             grid.SetNumberColumn(DataObject.GetFieldInfo("amount"), iDisplayFormat);
@@ -209,7 +209,7 @@ namespace GARRERIA.HRMUI.PR
         /// </summary>
         public override void SetControls()
         {
-            cbo_bonus_type.Set(GARRERIAMain, "Pr_Policy_Main", objPr_Bonus_Type.DataSet, "POLICY_ID", "policy_name", ComboComType.Normal, false, GARRERIAComboCom.GARRERIAComboComMode.MultiChoose);
+            cbo_bonus_type.Set(GARRERIAMain, "Pr_Policy_Main", objPr_Bonus_Type.DataSet, "POLICY_ID", "policy_name", ComboComType.NameOnly, false, GARRERIAComboCom.GARRERIAComboComMode.MultiChoose);
         }
 
         /// <summary>

@@ -156,7 +156,7 @@ namespace GARRERIA.HRMUI.PR
             // The selected data type is set before the combo is bound, so the binding starts with
             // the type passed to the constructor.
             combo.ComboBox.EditValue = this.type_data;
-            combo.Set(GARRERIAMain, TablesName.HRM_DIC_DATATYPESELECT, this.DataObject.DataSet, ResourceNames.DATATYPEID, ResourceNames.DATATYPENAME, ComboComType.None,
+            combo.Set(GARRERIAMain, TablesName.HRM_DIC_DATATYPESELECT, this.DataObject.DataSet, ResourceNames.DATATYPEID, ResourceNames.DATATYPENAME, ComboComType.NameOnly,
               IntConstants.Get(120004) != 0);
         }
         //InitControl
@@ -244,7 +244,7 @@ namespace GARRERIA.HRMUI.PR
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo("NAME"), IntConstants.Get(120028) != 0, IntConstants.Get(120032) != 0);
             this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("DATATYPEID"),
                             this.DataObject.DataSet.Tables[TablesName.HRM_DIC_DATATYPESELECT], ResourceNames.DATATYPENAME,
-                            ResourceNames.DATATYPEID, ComboComType.None, IntConstants.Get(120040) != 0);
+                            ResourceNames.DATATYPEID, ComboComType.NameOnly, IntConstants.Get(120040) != 0);
             this.grid.SetDateColumn(this.DataObject.GetFieldInfo("START_DATE"), "", "");
             this.grid.SetDateColumn(this.DataObject.GetFieldInfo("END_DATE"), "", "");
             // COLUMN_SOURCE and PR_STATUSLEVEL_ID get their combo lists from the business object

@@ -178,11 +178,11 @@ namespace GARRERIA.HRMUI.PR
             this.grid.SetDateColumn(this.DataObject.GetFieldInfo("LEAVING_DATE"), "", "");
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo("LEAVING_REASON"), Convert.ToInt32("0") != 0, Convert.ToInt32("0") != 0);
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo("INSURANCE_NO"), Convert.ToInt32("0") != 0, Convert.ToInt32("0") != 0);
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("DEPARTMENT_ID"), this.DataObject.DataSet.Tables["DM_DEPARTMENT"], "NAME", "DEPARTMENT_ID", ComboComType.PARENT_ID, Convert.ToInt32("1") != 0);
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("BRANCH_ID"), this.DataObject.DataSet.Tables["DM_BRANCH"], "NAME", "BRANCH_ID", ComboComType.PARENT_ID, Convert.ToInt32("1") != 0);
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("EMPLOYEE_STATUS"), this.DataObject.DataSet.Tables["DM_EMPLOYEE_STATUS"], "NAME", "EMPLOYEE_STATUS", ComboComType.PARENT_ID, Convert.ToInt32("1") != 0);
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("POSITION_ID"), this.DataObject.DataSet.Tables["DM_POSITION"], "NAME", "POSITION_ID", ComboComType.PARENT_ID, Convert.ToInt32("1") != 0);
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("AREA_ID"), this.DataObject.DataSet.Tables["DM_AREA"], "NAME", "AREA_ID", ComboComType.PARENT_ID, Convert.ToInt32("1") != 0);
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("DEPARTMENT_ID"), this.DataObject.DataSet.Tables["DM_DEPARTMENT"], "NAME", "DEPARTMENT_ID", ComboComType.IDOnly, Convert.ToInt32("1") != 0);
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("BRANCH_ID"), this.DataObject.DataSet.Tables["DM_BRANCH"], "NAME", "BRANCH_ID", ComboComType.IDOnly, Convert.ToInt32("1") != 0);
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("EMPLOYEE_STATUS"), this.DataObject.DataSet.Tables["DM_EMPLOYEE_STATUS"], "NAME", "EMPLOYEE_STATUS", ComboComType.IDOnly, Convert.ToInt32("1") != 0);
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("POSITION_ID"), this.DataObject.DataSet.Tables["DM_POSITION"], "NAME", "POSITION_ID", ComboComType.IDOnly, Convert.ToInt32("1") != 0);
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("AREA_ID"), this.DataObject.DataSet.Tables["DM_AREA"], "NAME", "AREA_ID", ComboComType.IDOnly, Convert.ToInt32("1") != 0);
             this.grid.SetDateColumn(this.DataObject.GetFieldInfo("DEPARTMENT_FROM"), "", "");
             this.grid.SetDateColumn(this.DataObject.GetFieldInfo("POSITION_FROM"), "", "");
             this.grid.SetDateColumn(this.DataObject.GetFieldInfo("EMPLOYEEGROUP_FROM"), "", "");
@@ -226,7 +226,7 @@ namespace GARRERIA.HRMUI.PR
             {
                 this.PrEmployeeSalaryBaseObj.LoadOtherDm("HR_A_DEBIT_SETUP_VIEW");
                 this.PrEmployeeSalaryBaseObj.LoadOtherDm("HR_A_BRANCH");
-                this.grid.SetComboMultiColumn(this.PrEmployeeSalaryBaseObj.GetFieldInfo("REMITTANCE_NAME"), this.PrEmployeeSalaryBaseObj.DataSet.Tables["HR_A_DEBIT_SETUP_VIEW"], "REMITTANCE_ID", "REMITTANCE_NAME", ComboComType.ID_CODE_NAME, Convert.ToInt32("1") != 0);
+                this.grid.SetComboMultiColumn(this.PrEmployeeSalaryBaseObj.GetFieldInfo("REMITTANCE_NAME"), this.PrEmployeeSalaryBaseObj.DataSet.Tables["HR_A_DEBIT_SETUP_VIEW"], "REMITTANCE_ID", "REMITTANCE_NAME", ComboComType.IDName, Convert.ToInt32("1") != 0);
                 this.grid.SetTextColumn(this.PrEmployeeSalaryBaseObj.GetFieldInfo("ACCOUNT_NO"), Convert.ToInt32("1") != 0, Convert.ToInt32("0") != 0);
                 this.grid.SetTextColumn(this.PrEmployeeSalaryBaseObj.GetFieldInfo("BRANCH_CODE"), Convert.ToInt32("1") != 0, Convert.ToInt32("0") != 0);
                 this.grid.SetTextColumn(this.PrEmployeeSalaryBaseObj.GetFieldInfo("BRANCH_NAME"), Convert.ToInt32("0") != 0, Convert.ToInt32("1") != 0);

@@ -268,12 +268,12 @@ namespace GARRERIA.HRMUI.PR
                 grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Employee.COLUMN_EMPLOYEE_HISTORY_CODE), QuyenTruyCapCot(codePermit, Hr_Employee.COLUMN_EMPLOYEE_HISTORY_CODE), QuyenTruyCapCot(codePermit, Hr_Employee.COLUMN_EMPLOYEE_HISTORY_CODE));
                 grid.SetDateColumn(DataObject.GetFieldInfo(Hr_Employee.COLUMN_TAKE_DATE));
                 grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Employee.COLUMN_SIGN_CONTRACT), QuyenTruyCapCot(codePermit, Hr_Employee.COLUMN_SIGN_CONTRACT), QuyenTruyCapCot(codePermit, Hr_Employee.COLUMN_SIGN_CONTRACT));
-                grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee.COLUMN_DEPARTMENT_CODE), DataObject.DataSet.Tables[Base_TableName.SYS_DEPARTMENT], Sys_Department.COLUMN_DEPARTMENT_CODE, Hr_Employee.COLUMN_DEPARTMENT_CODE, ComboComType.ColumnAndValue, QuyenTruyCapCot(codePermit, Hr_Employee.COLUMN_DEPARTMENT_CODE));
-                grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee.COLUMN_JOB_CODE), DataObject.DataSet.Tables[Base_TableName.HR_JOB], Hr_Job.COLUMN_JOB_CODE, Hr_Employee.COLUMN_JOB_CODE, ComboComType.ColumnAndValue, QuyenTruyCapCot(codePermit, Hr_Employee.COLUMN_JOB_CODE));
-                grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee.COLUMN_POSITION_CODE), DataObject.DataSet.Tables[Base_TableName.HR_POSITION], Hr_Position.COLUMN_CODE, Hr_Employee.COLUMN_POSITION_CODE, ComboComType.ColumnAndValue, QuyenTruyCapCot(codePermit, Hr_Employee.COLUMN_POSITION_CODE));
+                grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee.COLUMN_DEPARTMENT_CODE), DataObject.DataSet.Tables[Base_TableName.SYS_DEPARTMENT], Sys_Department.COLUMN_DEPARTMENT_CODE, Hr_Employee.COLUMN_DEPARTMENT_CODE, ComboComType.NameOnly, QuyenTruyCapCot(codePermit, Hr_Employee.COLUMN_DEPARTMENT_CODE));
+                grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee.COLUMN_JOB_CODE), DataObject.DataSet.Tables[Base_TableName.HR_JOB], Hr_Job.COLUMN_JOB_CODE, Hr_Employee.COLUMN_JOB_CODE, ComboComType.NameOnly, QuyenTruyCapCot(codePermit, Hr_Employee.COLUMN_JOB_CODE));
+                grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee.COLUMN_POSITION_CODE), DataObject.DataSet.Tables[Base_TableName.HR_POSITION], Hr_Position.COLUMN_CODE, Hr_Employee.COLUMN_POSITION_CODE, ComboComType.NameOnly, QuyenTruyCapCot(codePermit, Hr_Employee.COLUMN_POSITION_CODE));
                 grid.SetDateColumn(DataObject.GetFieldInfo(Hr_Employee.COLUMN_DATE_OFF));
                 grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Employee.COLUMN_ROOM), QuyenTruyCapCot(codePermit,Hr_Employee.COLUMN_ROOM), QuyenTruyCapCot(codePermit,Hr_Employee.COLUMN_ROOM));
-                grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee.COLUMN_GROUP_CODE), DataObject.DataSet.Tables[Base_TableName.HR_GROUP], Hr_Group.COLUMN_GROUP_CODE, Hr_Employee.COLUMN_GROUP_CODE, ComboComType.ColumnAndValue, QuyenTruyCapCot(codePermit, Hr_Employee.COLUMN_GROUP_CODE));
+                grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee.COLUMN_GROUP_CODE), DataObject.DataSet.Tables[Base_TableName.HR_GROUP], Hr_Group.COLUMN_GROUP_CODE, Hr_Employee.COLUMN_GROUP_CODE, ComboComType.NameOnly, QuyenTruyCapCot(codePermit, Hr_Employee.COLUMN_GROUP_CODE));
 
                 grid.SetDateColumn(DataObject.GetFieldInfo(Pr_Employee_Salary_Group.COLUMN_TIME_DELETE));
                 grid.SetDateColumn(DataObject.GetFieldInfo(Pr_Employee_Salary_Group.COLUMN_DATE_HIRE));
@@ -327,7 +327,7 @@ namespace GARRERIA.HRMUI.PR
                     this.DataObject.LoadOtherDm(Base_TableName.HR_SWITCH_REASON);
 
 
-                    grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Switch_Type.COLUMN_SWITCH_TYPE_CODE), DataObject.DataSet.Tables[Base_TableName.HR_SWITCH_TYPE], Hr_Switch_Type.COLUMN_SWITCH_TYPE_CODE, Hr_Switch_Type.COLUMN_SWITCH_TYPE_CODE, ComboComType.ValueAndColumn, QuyenTruyCapCot(codePermit, Pr_Employee_Salary_Group.COLUMN_SWITCH_TYPE));
+                    grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Switch_Type.COLUMN_SWITCH_TYPE_CODE), DataObject.DataSet.Tables[Base_TableName.HR_SWITCH_TYPE], Hr_Switch_Type.COLUMN_SWITCH_TYPE_CODE, Hr_Switch_Type.COLUMN_SWITCH_TYPE_CODE, ComboComType.NameOnly, QuyenTruyCapCot(codePermit, Pr_Employee_Salary_Group.COLUMN_SWITCH_TYPE));
                     grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Switch_Type.COLUMN_SWITCH_TYPE_CODE), QuyenTruyCapCot(codePermit, Hr_Switch_Type.COLUMN_SWITCH_TYPE_CODE), QuyenTruyCapCot(codePermit, Hr_Switch_Type.COLUMN_SWITCH_TYPE_CODE));
                     grid.SetLookupTextColumn(DataObject.GetFieldInfo(Pr_Employee_Salary_Group.COLUMN_SWITCH_TYPE));
                     grid.SetTextColumn(DataObject.GetFieldInfo(Pr_Employee_Salary_Group.COLUMN_SWITCH_TYPE), QuyenTruyCapCot(codePermit, Pr_Employee_Salary_Group.COLUMN_SWITCH_TYPE), QuyenTruyCapCot(codePermit, Pr_Employee_Salary_Group.COLUMN_SWITCH_TYPE));
@@ -343,7 +343,7 @@ namespace GARRERIA.HRMUI.PR
                 grid.SetNumberColumn(DataObject.GetFieldInfo(Pr_Employee_Salary_Group.COLUMN_YEAR_BETWWEEN_INCREMENT));
                 grid.SetNumberColumn(DataObject.GetFieldInfo(Pr_Employee_Salary_Group.COLUMN_MONTH_BETWEEN_INCREMENT));
 
-                grid.SetComboMultiColumn(DataObject.GetFieldInfo(Pr_Employee_Salary_Group.COLUMN_GROUP_SALARY_CODE), DataObject.DataSet.Tables[Base_TableName.HR_GROUP_SALARY], Hr_Group_Salary.COLUMN_GROUP_SALARY_CODE, Pr_Employee_Salary_Group.COLUMN_GROUP_SALARY_CODE, ComboComType.ValueAndColumn, QuyenTruyCapCot(codePermit, Pr_Employee_Salary_Group.COLUMN_GROUP_SALARY_CODE));
+                grid.SetComboMultiColumn(DataObject.GetFieldInfo(Pr_Employee_Salary_Group.COLUMN_GROUP_SALARY_CODE), DataObject.DataSet.Tables[Base_TableName.HR_GROUP_SALARY], Hr_Group_Salary.COLUMN_GROUP_SALARY_CODE, Pr_Employee_Salary_Group.COLUMN_GROUP_SALARY_CODE, ComboComType.NameOnly, QuyenTruyCapCot(codePermit, Pr_Employee_Salary_Group.COLUMN_GROUP_SALARY_CODE));
                 grid.SetTextColumn(DataObject.GetFieldInfo(Pr_Employee_Salary_Group.COLUMN_GROUP_SALARY_NAME), QuyenTruyCapCot(codePermit, Pr_Employee_Salary_Group.COLUMN_GROUP_SALARY_NAME), QuyenTruyCapCot(codePermit, Pr_Employee_Salary_Group.COLUMN_GROUP_SALARY_NAME));
                 grid.SetTextColumn(DataObject.GetFieldInfo(Pr_Employee_Salary_Group.COLUMN_SALARY_GROUP_ORDER_NUMBER), QuyenTruyCapCot(codePermit, Pr_Employee_Salary_Group.COLUMN_SALARY_GROUP_ORDER_NUMBER), QuyenTruyCapCot(codePermit, Pr_Employee_Salary_Group.COLUMN_SALARY_GROUP_ORDER_NUMBER));
                 grid.SetTextColumn(DataObject.GetFieldInfo(Pr_Employee_Salary_Group.COLUMN_SALARY_LEVER), QuyenTruyCapCot(codePermit, Pr_Employee_Salary_Group.COLUMN_SALARY_LEVER), QuyenTruyCapCot(codePermit, Pr_Employee_Salary_Group.COLUMN_SALARY_LEVER));

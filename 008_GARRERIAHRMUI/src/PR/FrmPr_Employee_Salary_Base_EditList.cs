@@ -142,8 +142,8 @@ namespace GARRERIA.HRMUI.PR
             grid.SetTextColumn(this.DataObject.GetFieldInfo(FieldCollection.EMPLOYEE_ID), true, false);
             grid.SetTextColumn(this.DataObject.GetFieldInfo(FieldCollection.EMPLOYEE_NAME), true, false);
             grid.SetTextColumn(this.DataObject.GetFieldInfo(FieldCollection.GROUP_ID), true, false);
-            grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(FieldCollection.GROUP_ID), this.DataObject.DataSet.Tables[TableCollection.DM_GROUP_EMPLOYEE], DmGroupEmployeeFieldCollection.GROUP_NAME, FieldCollection.GROUP_ID, ComboComType.Auto, false);
-            grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(FieldCollection.POSITION_ID), this.DataObject.DataSet.Tables[TableCollection.DM_POSITION], DmPositionFieldCollection.POSITION_NAME, FieldCollection.POSITION_ID, ComboComType.Auto, false);
+            grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(FieldCollection.GROUP_ID), this.DataObject.DataSet.Tables[TableCollection.DM_GROUP_EMPLOYEE], DmGroupEmployeeFieldCollection.GROUP_NAME, FieldCollection.GROUP_ID, ComboComType.NameOnly, false);
+            grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(FieldCollection.POSITION_ID), this.DataObject.DataSet.Tables[TableCollection.DM_POSITION], DmPositionFieldCollection.POSITION_NAME, FieldCollection.POSITION_ID, ComboComType.NameOnly, false);
             grid.SetDateColumn(this.DataObject.GetFieldInfo(FieldCollection.DATE_EFFECTIVE), FieldCollection.EMPTY, FieldCollection.EMPTY);
             grid.SetDateColumn(this.DataObject.GetFieldInfo(FieldCollection.DATE_EXPIRATION), FieldCollection.EMPTY, FieldCollection.EMPTY);
             grid.SetDateTimeColumn(this.DataObject.GetFieldInfo(FieldCollection.TIME), DateTimeFormat.NDayMDayYYYY);
@@ -192,14 +192,14 @@ namespace GARRERIA.HRMUI.PR
             {
                 this.DataObject.LoadOtherDm(TableCollection.DM_EMP_SAL_LEVEL_VALUE);
                 this.DataObject.LoadOtherDm(TableCollection.DM_EMP_SAL_GROUP_LEVEL_VALUE);
-                grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(FieldCollection.SAL_LEVEL_VALUE_ID), this.DataObject.DataSet.Tables[TableCollection.DM_EMP_SAL_LEVEL_VALUE], FieldCollection.LEVEL, FieldCollection.SAL_LEVEL_VALUE_ID, ComboComType.Auto, false);
+                grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(FieldCollection.SAL_LEVEL_VALUE_ID), this.DataObject.DataSet.Tables[TableCollection.DM_EMP_SAL_LEVEL_VALUE], FieldCollection.LEVEL, FieldCollection.SAL_LEVEL_VALUE_ID, ComboComType.NameOnly, false);
                 grid.SetTextColumn(this.DataObject.GetFieldInfo(FieldCollection.MONEY_REAL), true, false);
                 grid.SetTextColumn(this.DataObject.GetFieldInfo(FieldCollection.MONEY_REAL_CNY), true, false);
                 grid.SetTextColumn(this.DataObject.GetFieldInfo(FieldCollection.MONEY_REAL_USD), true, false);
                 grid.SetTextColumn(this.DataObject.GetFieldInfo(FieldCollection.MONEY_REAL_VND), true, false);
                 grid.SetLookupTextColumn(this.DataObject.GetFieldInfo(HRCommonKeyCollection.MONEY));
             }
-            grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(FieldCollection.PAY_TYPE_VALUE_ID), this.DataObject.DataSet.Tables[TableCollection.DM_EMP_PAY_TYPE_VALUE], FieldCollection.PAY_TYPE_VALUE, FieldCollection.PAY_TYPE_VALUE_ID, ComboComType.Auto, false);
+            grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(FieldCollection.PAY_TYPE_VALUE_ID), this.DataObject.DataSet.Tables[TableCollection.DM_EMP_PAY_TYPE_VALUE], FieldCollection.PAY_TYPE_VALUE, FieldCollection.PAY_TYPE_VALUE_ID, ComboComType.NameOnly, false);
             grid.SetTextColumn(this.DataObject.GetFieldInfo(FieldCollection.SALARY_REGIME_ID), true, false);
             grid.SetTextColumn(this.DataObject.GetFieldInfo(FieldCollection.SAL_FACTOR_VALUE), true, false);
             grid.SetTextColumn(this.DataObject.GetFieldInfo(FieldCollection.MONEY), true, false);

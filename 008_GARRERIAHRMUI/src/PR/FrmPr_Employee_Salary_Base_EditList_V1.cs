@@ -145,8 +145,8 @@ namespace GARRERIA.HRMUI.PR
 			grid.SetTextColumn(DataObject.GetFieldInfo(Pr_Employee_Salary_Base_V1.E_EMPLOYEE_ID_FIELD),false,false);
 			grid.SetTextColumn(DataObject.GetFieldInfo(Pr_Employee_Salary_Base_V1.E_NAME_FIELD),false,false);
 			grid.SetTextColumn(DataObject.GetFieldInfo(Pr_Employee_Salary_Base_V1.DEPT_ID_FIELD),false,false);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Pr_Employee_Salary_Base_V1.POSITION_ID_FIELD), DataObject.DataSet.Tables[Hr_Dm_Position_V1.TABLE_NAME], Hr_Dm_Position_V1.POSITION_ID_FIELD, Pr_Employee_Salary_Base_V1.POSITION_ID_FIELD, ComboComType.NameAndCode, false);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Pr_Employee_Salary_Base_V1.GROUP_ID_FIELD), DataObject.DataSet.Tables[Hr_Dm_Profit_V1.TABLE_NAME], Hr_Dm_Profit_V1.PROFIT_ID_FIELD, Pr_Employee_Salary_Base_V1.GROUP_ID_FIELD, ComboComType.NameAndCode, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Pr_Employee_Salary_Base_V1.POSITION_ID_FIELD), DataObject.DataSet.Tables[Hr_Dm_Position_V1.TABLE_NAME], Hr_Dm_Position_V1.POSITION_ID_FIELD, Pr_Employee_Salary_Base_V1.POSITION_ID_FIELD, ComboComType.NameID, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Pr_Employee_Salary_Base_V1.GROUP_ID_FIELD), DataObject.DataSet.Tables[Hr_Dm_Profit_V1.TABLE_NAME], Hr_Dm_Profit_V1.PROFIT_ID_FIELD, Pr_Employee_Salary_Base_V1.GROUP_ID_FIELD, ComboComType.NameID, false);
             grid.SetDateColumn(DataObject.GetFieldInfo(Pr_Employee_Salary_Base_V1.PERIOD_ID_FIELD), "", "");
             grid.SetDateColumn(DataObject.GetFieldInfo(Pr_Employee_Salary_Base_V1.DATE_PERIOD_FIELD), "", "");
             grid.SetDateTimeColumn(DataObject.GetFieldInfo(Pr_Employee_Salary_Base_V1.LAST_DATE_EDIT_FIELD), Pr_Employee_Salary_Base_V1.END_DATE_FIELD);
@@ -193,14 +193,14 @@ namespace GARRERIA.HRMUI.PR
             {
                 DataObject.LoadOtherDm(Hr_Dm_Group_Salary_V3.TABLE_NAME);
                 DataObject.LoadOtherDm(Pr_Description_Detail_Data_V1.TABLE_NAME);
-                grid.SetComboMultiColumn(DataObject.GetFieldInfo(Pr_Description_Detail_Data_V1.GROUP_SALRY_ID_FIELD), DataObject.DataSet.Tables[Hr_Dm_Group_Salary_V3.TABLE_NAME], Hr_Dm_Group_Salary_V3.GROUP_SALRY_ID_FIELD, Pr_Description_Detail_Data_V1.GROUP_SALRY_ID_FIELD, ComboComType.NameAndCode, false);
+                grid.SetComboMultiColumn(DataObject.GetFieldInfo(Pr_Description_Detail_Data_V1.GROUP_SALRY_ID_FIELD), DataObject.DataSet.Tables[Hr_Dm_Group_Salary_V3.TABLE_NAME], Hr_Dm_Group_Salary_V3.GROUP_SALRY_ID_FIELD, Pr_Description_Detail_Data_V1.GROUP_SALRY_ID_FIELD, ComboComType.NameID, false);
                 grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Dm_Group_Salary_V3.GROUP_SALRY_ID_FIELD), false, false);
                 grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Dm_Group_Salary_V3.NAME_FIELD), false, false);
                 grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Dm_Group_Salary_V3.POINT_FIELD), false, false);
                 grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Dm_Group_Salary_V3.DESCRIPTION_FIELD), false, false);
                 grid.SetLookupTextColumn(DataObject.GetFieldInfo(Pr_Description_Detail_Data_V1.POINT_FIELD));
             }
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Pr_Description_Detail_Data_V1.TYPE_SAL_FIELD), DataObject.DataSet.Tables[Hr_Dm_Sal_Data_Type_V1.TABLE_NAME], Hr_Dm_Sal_Data_Type_V1.SAL_DATA_TYPE_FIELD, Pr_Description_Detail_Data_V1.TYPE_SAL_FIELD, ComboComType.NoneDisplayMember, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Pr_Description_Detail_Data_V1.TYPE_SAL_FIELD), DataObject.DataSet.Tables[Hr_Dm_Sal_Data_Type_V1.TABLE_NAME], Hr_Dm_Sal_Data_Type_V1.SAL_DATA_TYPE_FIELD, Pr_Description_Detail_Data_V1.TYPE_SAL_FIELD, ComboComType.NameOnly, false);
             grid.SetTextColumn(DataObject.GetFieldInfo(Pr_Employee_Salary_Base_V1.USER_FIELD), false, false);
             grid.SetTextColumn(DataObject.GetFieldInfo(Pr_Employee_Salary_Base_V1.TEAM_ID_FIELD), false, false);
             grid.SetTextColumn(DataObject.GetFieldInfo(Pr_Employee_Salary_Base_V1.UNIT_ID_FIELD), false, false);

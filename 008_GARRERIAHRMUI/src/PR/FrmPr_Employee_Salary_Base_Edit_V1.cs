@@ -221,11 +221,11 @@ namespace GARRERIA.HRMUI.PR
 
 
                 grid.SetComboMultiColumn(DataObject.GetFieldInfo("PAR_GRADE_CODE"), DataObject.DataSet.Tables["DmPr_Grade"]
-                    , "NAME_PRINT", "PAR_GRADE_CODE", ComboComType.Description, true);
+                    , "NAME_PRINT", "PAR_GRADE_CODE", ComboComType.NameOnly, true);
                 grid.SetComboMultiColumn(DataObject.GetFieldInfo("PAR_SUB_GRADE_CODE"), DataObject.DataSet.Tables["DmPr_Sub_Grade"]
-                    , "NAME_PRINT", "PAR_SUB_GRADE_CODE", ComboComType.Description, true);
+                    , "NAME_PRINT", "PAR_SUB_GRADE_CODE", ComboComType.NameOnly, true);
                 grid.SetComboMultiColumn(DataObject.GetFieldInfo("EMPLOYEE_TYPE"), DataObject.DataSet.Tables["DM_Employee_Type"]
-                    , "NAME", "EMPLOYEE_TYPE", ComboComType.Description, true);
+                    , "NAME", "EMPLOYEE_TYPE", ComboComType.NameOnly, true);
 
                 grid.SetDateColumn(DataObject.GetFieldInfo("UPDATE_EXP_FORMULA"));
 
@@ -234,7 +234,7 @@ namespace GARRERIA.HRMUI.PR
 
 
                 grid.SetComboMultiColumn(DataObject.GetFieldInfo("GROUP_SALARY"), DataObject.DataSet.Tables["PrDm_Group_Salary"]
-                , "NAME", "GROUP_SALARY", ComboComType.Description, true);
+                , "NAME", "GROUP_SALARY", ComboComType.NameOnly, true);
                 grid.SetDateColumn(DataObject.GetFieldInfo("DATE_START"));
                 grid.SetDateColumn(DataObject.GetFieldInfo("DATE_EFFECTIVE_OLD"));
                 grid.SetDateColumn(DataObject.GetFieldInfo("DATE_OF_ISSUE"));
@@ -284,14 +284,14 @@ namespace GARRERIA.HRMUI.PR
                 if (this.m_AllowEditFixedPoint && this.m_AllowEditMustPointUnit)
                 {
                     grid.SetComboMultiColumn(DataObject.GetFieldInfo("MOVE_POINT_UNIT"), DataObject.DataSet.Tables["CMnUnit"]
-                    , "LANGUAGE_BILL", "MOVE_POINT_UNIT", ComboComType.Description, true);
+                    , "LANGUAGE_BILL", "MOVE_POINT_UNIT", ComboComType.NameOnly, true);
                     grid.SetTextColumn(DataObject.GetFieldInfo("LANGUAGE_BILL"), true, false);
                     grid.SetTextColumn(DataObject.GetFieldInfo("FIXED_POINT_NAME"), true, false);
                     grid.SetTextColumn(DataObject.GetFieldInfo("MUST_EXCHANGE_RATE_CODE"), true, false);
                     grid.SetTextColumn(DataObject.GetFieldInfo("TOVND_EXCHANGE_RATE_CODE"), true, false);
                     grid.SetLookupTextColumn(DataObject.GetFieldInfo("GROUP_POINT_NAME"));
                     grid.SetComboMultiColumn(DataObject.GetFieldInfo("MOVE_POINT_UNIT_NAME"), DataObject.DataSet.Tables["CMnUnit"]
-                        , "LANGUAGE_BILL", "MOVE_POINT_UNIT", ComboComType.Description, true);
+                        , "LANGUAGE_BILL", "MOVE_POINT_UNIT", ComboComType.NameOnly, true);
                     grid.SetTextColumn(DataObject.GetFieldInfo("MUST_POINT_UNIT_NAME"), true, false);
                     grid.SetTextColumn(DataObject.GetFieldInfo("MUST_EXCHANGE_RATE"), true, false);
                     grid.SetTextColumn(DataObject.GetFieldInfo("TOVND_EXCHANGE_RATE"), true, false);
@@ -304,7 +304,7 @@ namespace GARRERIA.HRMUI.PR
                 grid.SetNumberColumn(DataObject.GetFieldInfo("MUST_DECIMAL"), 0);
                 grid.SetNumberColumn(DataObject.GetFieldInfo("STANDARD_DECIMAL"), 0);
                 grid.SetComboMultiColumn(DataObject.GetFieldInfo("EMPLOYEE_GROUP_POINT"), DataObject.DataSet.Tables["DM_Employee_Group_Point"]
-                    , "EMPLOYEE_GROUP_NAME", "EMPLOYEE_GROUP_POINT", ComboComType.Description, true);
+                    , "EMPLOYEE_GROUP_NAME", "EMPLOYEE_GROUP_POINT", ComboComType.NameOnly, true);
                 grid.SetTextColumn(DataObject.GetFieldInfo("PAR_CUSTOMER_CONTRACT_CODE"), true, false);
                 grid.SetTextColumn(DataObject.GetFieldInfo("CREATED_BY"), true, false);
                 grid.SetTextColumn(DataObject.GetFieldInfo("UPDATED_BY"), true, false);
@@ -321,7 +321,7 @@ namespace GARRERIA.HRMUI.PR
                 grid.SetDateColumn(DataObject.GetFieldInfo("DATE_EXPIRATION"));
                 grid.SetNumberColumn(DataObject.GetFieldInfo("GROUP_POINT_DEP"), 0);
                 grid.SetComboMultiColumn(DataObject.GetFieldInfo("GROUP_POINT_RE"), DataObject.DataSet.Tables["DM_Employee_Group_Point"]
-                    , "EMPLOYEE_GROUP_NAME", "EMPLOYEE_GROUP_POINT", ComboComType.Description, true);
+                    , "EMPLOYEE_GROUP_NAME", "EMPLOYEE_GROUP_POINT", ComboComType.NameOnly, true);
                 grid.SetTextColumn(DataObject.GetFieldInfo("PAR_CUSTOMER_CODE"), true, false);
                 grid.SetTextColumn(DataObject.GetFieldInfo("PAR_CUSTOMER_TYPE_CODE"), true, false);
                 grid.SetTextColumn(DataObject.GetFieldInfo("PAR_CUSTOMER_TYPE_CODE_RENAME"), true, false);

@@ -226,8 +226,8 @@ namespace GARRERIA.HRMUI.PR
             this.Grid.SetTextColumn(_Employee_Salary_Base_NS.GetFieldInfo(GARRERIA.HRMBusiness.PR.Pr_Employee_Salary_Base_NS.ID), IntConstants.Get(136504) != 0, IntConstants.Get(136508) != 0);
             this.Grid.SetLookupTextColumn(_Employee_Salary_Base_NS.GetFieldInfo(GARRERIA.HRMBusiness.PR.Pr_Employee_Salary_Base_NS.EMPLOYEE_ID), IntConstants.Get(136512) != 0);
             this.Grid.SetTextColumn(_Employee_Salary_Base_NS.GetFieldInfo(GARRERIA.HRMBusiness.PR.Pr_Employee_Salary_Base_NS.EMPLOYEE_NAME), IntConstants.Get(136516) != 0, IntConstants.Get(136520) != 0);
-            this.Grid.SetComboMultiColumn(_Employee_Salary_Base_NS.GetFieldInfo(GARRERIA.HRMBusiness.PR.Pr_Employee_Salary_Base_NS.ASSIGNMENT_ID), this._Employee_Salary_Base_NS.DataSet.Tables[GARRERIA.HRMBusiness.PR.Pr_Employee_Assignment.TABLE_NAME], GARRERIA.HRMBusiness.PR.TableInfo_Employee_Assignment.ASSIGNMENT, GARRERIA.HRMBusiness.PR.Pr_Employee_Salary_Base_NS.ASSIGNMENT_ID, ComboComType.ALWAYS, IntConstants.Get(136528) != 0);
-            this.Grid.SetComboMultiColumn(_Employee_Salary_Base_NS.GetFieldInfo(GARRERIA.HRMBusiness.PR.Pr_Employee_Salary_Base_NS.WORK_PLACE_NAME), this._Employee_Salary_Base_NS.DataSet.Tables[GARRERIA.HRMBusiness.PR.Table_Work_Place.TABLE_NAME], GARRERIA.HRMBusiness.PR.Pr_Employee_Salary_Base_NS.WORK_PLACE_ID, GARRERIA.HRMBusiness.PR.Pr_Employee_Salary_Base_NS.WORK_PLACE_NAME, ComboComType.ALWAYS, IntConstants.Get(136536) != 0);
+            this.Grid.SetComboMultiColumn(_Employee_Salary_Base_NS.GetFieldInfo(GARRERIA.HRMBusiness.PR.Pr_Employee_Salary_Base_NS.ASSIGNMENT_ID), this._Employee_Salary_Base_NS.DataSet.Tables[GARRERIA.HRMBusiness.PR.Pr_Employee_Assignment.TABLE_NAME], GARRERIA.HRMBusiness.PR.TableInfo_Employee_Assignment.ASSIGNMENT, GARRERIA.HRMBusiness.PR.Pr_Employee_Salary_Base_NS.ASSIGNMENT_ID, ComboComType.NameOnly, IntConstants.Get(136528) != 0);
+            this.Grid.SetComboMultiColumn(_Employee_Salary_Base_NS.GetFieldInfo(GARRERIA.HRMBusiness.PR.Pr_Employee_Salary_Base_NS.WORK_PLACE_NAME), this._Employee_Salary_Base_NS.DataSet.Tables[GARRERIA.HRMBusiness.PR.Table_Work_Place.TABLE_NAME], GARRERIA.HRMBusiness.PR.Pr_Employee_Salary_Base_NS.WORK_PLACE_ID, GARRERIA.HRMBusiness.PR.Pr_Employee_Salary_Base_NS.WORK_PLACE_NAME, ComboComType.NameOnly, IntConstants.Get(136536) != 0);
             this.Grid.SetDateColumn(_Employee_Salary_Base_NS.GetFieldInfo(GARRERIA.HRMBusiness.PR.Pr_Employee_Salary_Base_NS.DAY_START), "", "");
             this.Grid.SetDateColumn(_Employee_Salary_Base_NS.GetFieldInfo(GARRERIA.HRMBusiness.PR.Pr_Employee_Salary_Base_NS.DAY_END), "", "");
             this.Grid.SetDateTimeColumn(_Employee_Salary_Base_NS.GetFieldInfo(GARRERIA.HRMBusiness.PR.Pr_Employee_Salary_Base_NS.UPDATE_DATE), "dd/MM/yyyy HH:mm:ss");
@@ -259,7 +259,7 @@ namespace GARRERIA.HRMUI.PR
             }
 
 
-            this.Grid.SetComboMultiColumn(_Employee_Salary_Base_NS.GetFieldInfo(StringTable.Get(196803)), this._Employee_Salary_Base_NS.DataSet.Tables[StringTable.Get(80952)], StringTable.Get(199022), StringTable.Get(196803), ComboComType.ALWAYS, IntConstants.Get(136560) != 0);
+            this.Grid.SetComboMultiColumn(_Employee_Salary_Base_NS.GetFieldInfo(StringTable.Get(196803)), this._Employee_Salary_Base_NS.DataSet.Tables[StringTable.Get(80952)], StringTable.Get(199022), StringTable.Get(196803), ComboComType.NameOnly, IntConstants.Get(136560) != 0);
             this.Grid.SetTextColumn(_Employee_Salary_Base_NS.GetFieldInfo(GARRERIA.HRMBusiness.PR.Pr_Employee_Salary_Base_NS.TAX_CALENDAR), IntConstants.Get(136564) != 0, IntConstants.Get(136568) != 0);
             this.Grid.SetTextColumn(_Employee_Salary_Base_NS.GetFieldInfo(GARRERIA.HRMBusiness.PR.Pr_Employee_Salary_Base_NS.TYPE_DATA), IntConstants.Get(136572) != 0, IntConstants.Get(136576) != 0);
             this.Grid.SetLookupTextColumn(_Employee_Salary_Base_NS.GetFieldInfo(GARRERIA.HRMBusiness.PR.Pr_Employee_Salary_Base_NS.ORG_STRUCTURE_ID), IntConstants.Get(136580) != 0);
@@ -648,7 +648,7 @@ namespace GARRERIA.HRMUI.PR
         public override void SetControls()
         {
             //Bind du lieu cho control
-            cbTypeData.Set(this.GARRERIAMain, StringTable.Get(139902), this._Employee_Salary_Base_NS.DataSet, GARRERIA.HRMBusiness.PR.Table_Pr_Adjust.TABLE_NAME, GARRERIA.HRMBusiness.PR.Pr_Adjust.ADJUST_ID, ComboComType.ALWAYS, IntConstants.Get(136820) != 0);
+            cbTypeData.Set(this.GARRERIAMain, StringTable.Get(139902), this._Employee_Salary_Base_NS.DataSet, GARRERIA.HRMBusiness.PR.Table_Pr_Adjust.TABLE_NAME, GARRERIA.HRMBusiness.PR.Pr_Adjust.ADJUST_ID, ComboComType.NameOnly, IntConstants.Get(136820) != 0);
         }
 
         /// <summary>

@@ -103,9 +103,9 @@ namespace GARRERIA.HRMUI.PR
                 grid.SetDateColumn(DataObject.GetFieldInfo(Pr_Employee_Salary_Base_New.FIELD_DATE_FROM), "", "");
                 grid.SetDateColumn(DataObject.GetFieldInfo(Pr_Employee_Salary_Base_New.FIELD_DATE_TO), "", "");
                 grid.SetDateColumn(DataObject.GetFieldInfo(Pr_Employee_Salary_Base_New.FIELD_DATE_PRE), "", "");
-                grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee.FIELD_BRANCH), DataObject.DataSet.Tables[MIRORIASystemVars.DM_HR_BRANCH],MIRORIASystemVars.FIELD_OTHER_NAME,Hr_Employee.FIELD_BRANCH, ComboComType.TextOnly, false);
+                grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee.FIELD_BRANCH), DataObject.DataSet.Tables[MIRORIASystemVars.DM_HR_BRANCH],MIRORIASystemVars.FIELD_OTHER_NAME,Hr_Employee.FIELD_BRANCH, ComboComType.NameOnly, false);
                 grid.SetDateColumn(DataObject.GetFieldInfo(Hr_Employee.FIELD_DATE_ASSIGN), "", "");
-                grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee.FIELD_DEPARTMENT), DataObject.DataSet.Tables[Hr_Department.TABLE_NAME], Hr_Department.FIELD_NAME, Hr_Employee.FIELD_DEPARTMENT, ComboComType.TextOnly, false);
+                grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee.FIELD_DEPARTMENT), DataObject.DataSet.Tables[Hr_Department.TABLE_NAME], Hr_Department.FIELD_NAME, Hr_Employee.FIELD_DEPARTMENT, ComboComType.NameOnly, false);
                 grid.SetDateColumn(DataObject.GetFieldInfo(Pr_Employee_Timekeeping.FIELD_LOCK_DATE), "", "");
                 grid.SetDateColumn(DataObject.GetFieldInfo(Hr_Employee.FIELD_DATE_SENIORITY), "", "");
                 grid.SetTextColumn(DataObject.GetFieldInfo(Pr_Contract_Type.FIELD_SALARY_NAME), true, false);
@@ -113,7 +113,7 @@ namespace GARRERIA.HRMUI.PR
                 grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Other_List.FIELD_OTHER_ID), true, false);
                 grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Other_List.FIELD_GROUP_ID), true, false);
                 grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Other_List.FIELD_OTHER_NAME), true, false);
-                grid.SetComboMultiColumn(DataObject.GetFieldInfo(Pr_Employee_Salary_Base_New.FIELD_RATECAL), DataObject.DataSet.Tables[DataObject.SystemVars.TABLE_YESNO_AG], SystemVars.FIELD_CODE, Pr_Employee_Salary_Base_New.FIELD_RATECAL, ComboComType.TextOnly, false);
+                grid.SetComboMultiColumn(DataObject.GetFieldInfo(Pr_Employee_Salary_Base_New.FIELD_RATECAL), DataObject.DataSet.Tables[DataObject.SystemVars.TABLE_YESNO_AG], SystemVars.FIELD_CODE, Pr_Employee_Salary_Base_New.FIELD_RATECAL, ComboComType.NameOnly, false);
 
                 grid.SetNumberColumn(DataObject.GetFieldInfo(Pr_Employee_Salary_Base_New.FIELD_ORDER_NUMBER), 0);
                 grid.SetNumberColumn(DataObject.GetFieldInfo(Pr_Employee_Salary_Base_New.FIELD_AMOUNT), 0);
@@ -186,7 +186,7 @@ namespace GARRERIA.HRMUI.PR
                 grid.SetCheckColumn(DataObject.GetFieldInfo(Pr_Employee_Salary_Base_New.FIELD_IS_NEXT));
                 grid.SetCheckColumn(DataObject.GetFieldInfo(Pr_Employee_Salary_Base_New.FIELD_IS_PROBATION));
                 grid.SetCheckColumn(DataObject.GetFieldInfo(Pr_Employee_Salary_Base_New.FIELD_IS_APPLY_CONTRACT_FACTOR));
-                grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee_Change.FIELD_TYPE), DataObject.DataSet.Tables[DataObject.SystemVars.TABLE_CHANGE_TYPE], Hr_Employee_Change.FIELD_TYPE_NAME, Hr_Employee_Change.FIELD_TYPE, ComboComType.TextOnly, false);
+                grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee_Change.FIELD_TYPE), DataObject.DataSet.Tables[DataObject.SystemVars.TABLE_CHANGE_TYPE], Hr_Employee_Change.FIELD_TYPE_NAME, Hr_Employee_Change.FIELD_TYPE, ComboComType.NameOnly, false);
 
                 grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Employee_Change.FIELD_NEW_BRANCH), false, false);
                 grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Employee_Change.FIELD_NEW_BRANCH_NAME), false, false);
@@ -200,7 +200,7 @@ namespace GARRERIA.HRMUI.PR
                 grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Employee_Change.FIELD_NEW_HR_GROUP_SALARY_NAME), false, false);
                 grid.SetDateColumn(DataObject.GetFieldInfo(Hr_Employee_Change.FIELD_NEW_START_WORKING_DATE), "", "");
                 grid.SetDateColumn(DataObject.GetFieldInfo(Hr_Employee_Change.FIELD_NEW_END_WORKING_DATE), "", "");
-                grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee_Change.FIELD_TO_TYPE), DataObject.DataSet.Tables[DataObject.SystemVars.TABLE_CHANGE_TYPE], Hr_Employee_Change.FIELD_TYPE_NAME, Hr_Employee_Change.FIELD_TYPE, ComboComType.TextOnly, false);
+                grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee_Change.FIELD_TO_TYPE), DataObject.DataSet.Tables[DataObject.SystemVars.TABLE_CHANGE_TYPE], Hr_Employee_Change.FIELD_TYPE_NAME, Hr_Employee_Change.FIELD_TYPE, ComboComType.NameOnly, false);
                 grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Employee_Change.FIELD_TO_BRANCH), false, false);
                 grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Employee_Change.FIELD_TO_BRANCH_NAME), false, false);
                 grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Employee_Change.FIELD_TO_DEPARTMENT), false, false);
@@ -221,7 +221,7 @@ namespace GARRERIA.HRMUI.PR
                 {
                     _dataObject.LoadOtherDm(Dm_Contract_Type.DM_CONTRACT_TYPE_FOR_SALARY);
                     _dataObject.LoadOtherDm(Dm_Hr_Group_Salary.TABLE_NAME);                    
-                    grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee.FIELD_OLD_CONTRACT_TYPE), DataObject.DataSet.Tables[Dm_Contract_Type.DM_CONTRACT_TYPE_FOR_SALARY], Hr_Employee.FIELD_OLD_GROUP_SALARY_NAME, Hr_Employee.FIELD_OLD_CONTRACT_TYPE, ComboComType.TextOnly, false);
+                    grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee.FIELD_OLD_CONTRACT_TYPE), DataObject.DataSet.Tables[Dm_Contract_Type.DM_CONTRACT_TYPE_FOR_SALARY], Hr_Employee.FIELD_OLD_GROUP_SALARY_NAME, Hr_Employee.FIELD_OLD_CONTRACT_TYPE, ComboComType.NameOnly, false);
                     grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Employee.FIELD_OLD_GROUP_SALARY_NAME), true, false);
                     grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Employee.FIELD_OLD_CONTRACT_TYPE_CODE), true, false);
                     grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Employee.FIELD_OLD_CONTRACT_TYPE_NAME), true, false);
@@ -229,7 +229,7 @@ namespace GARRERIA.HRMUI.PR
                     grid.SetLookupTextColumn(DataObject.GetFieldInfo(Hr_Employee.FIELD_OLD_GROUP_SALARY));
                     // The new contract type combo uses the same source table, display field and
                     // value field as the old contract type combo.
-                    grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee.FIELD_CONTRACT_TYPE), DataObject.DataSet.Tables[Dm_Contract_Type.DM_CONTRACT_TYPE_FOR_SALARY], Hr_Employee.FIELD_OLD_GROUP_SALARY_NAME, Hr_Employee.FIELD_OLD_CONTRACT_TYPE, ComboComType.TextOnly, false);
+                    grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee.FIELD_CONTRACT_TYPE), DataObject.DataSet.Tables[Dm_Contract_Type.DM_CONTRACT_TYPE_FOR_SALARY], Hr_Employee.FIELD_OLD_GROUP_SALARY_NAME, Hr_Employee.FIELD_OLD_CONTRACT_TYPE, ComboComType.NameOnly, false);
                     grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Employee.FIELD_GROUP_SALARY_NAME), true, false);
                     grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Employee.FIELD_CONTRACT_TYPE_CODE), true, false);
                     grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Employee.FIELD_CONTRACT_TYPE_NAME), true, false);

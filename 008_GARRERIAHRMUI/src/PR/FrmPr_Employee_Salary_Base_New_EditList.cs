@@ -339,7 +339,7 @@ namespace GARRERIA.HRMUI.PR
                     continue;
                 }
             }
-            base.grid.SetComboMultiColumn(base.DataObject.GetFieldInfo("Group_Salary_ID"), base.DataObject.DataSet.Tables["Dm_Group_Salary_Common_View"], "Group_Salary_ID", "Group_Salary_ID", ComboComType.Data, true);
+            base.grid.SetComboMultiColumn(base.DataObject.GetFieldInfo("Group_Salary_ID"), base.DataObject.DataSet.Tables["Dm_Group_Salary_Common_View"], "Group_Salary_ID", "Group_Salary_ID", ComboComType.NameOnly, true);
             base.grid.SetTextColumn(base.DataObject.GetFieldInfo("Working_Day"), false, true);
             base.grid.SetTextColumn(this.salaryBaseNew.GetFieldInfo("Group_Salary_Name"), false, true);
             base.grid.SetTextColumn(this.salaryBaseNew.GetFieldInfo("Group_Salary_Code"), false, true);
@@ -363,7 +363,7 @@ namespace GARRERIA.HRMUI.PR
             {
                 this.salaryBaseNew.LoadOtherDm("Dm_Hr_Group_Salary_View");
                 this.salaryBaseNew.LoadOtherDm("Dm_Qlsx_Group_Salary_View");
-                base.grid.SetComboMultiColumn(this.salaryBaseNew.GetFieldInfo("Fr_Key_Group_Salary"), this.salaryBaseNew.DataSet.Tables["Dm_Hr_Group_Salary_View"], "Group_Salary_Code", "Fr_Key_Group_Salary", ComboComType.Data, true);
+                base.grid.SetComboMultiColumn(this.salaryBaseNew.GetFieldInfo("Fr_Key_Group_Salary"), this.salaryBaseNew.DataSet.Tables["Dm_Hr_Group_Salary_View"], "Group_Salary_Code", "Fr_Key_Group_Salary", ComboComType.NameOnly, true);
                 base.grid.SetTextColumn(this.salaryBaseNew.GetFieldInfo("Group_Salary_Code"), false, true);
                 base.grid.SetTextColumn(this.salaryBaseNew.GetFieldInfo("Group_Salary_Order_No"), false, true);
                 base.grid.SetTextColumn(this.salaryBaseNew.GetFieldInfo("Group_Salary_Name"), false, true);

@@ -167,12 +167,12 @@ namespace GARRERIA.HRMUI.PR
             grid.SetDateColumn(DataObject.GetFieldInfo("Test_End"), "", "");
             grid.SetTextColumn(DataObject.GetFieldInfo("EmploymentTypeName"), Convert.ToBoolean(Convert.ToInt32("0")), Convert.ToBoolean(Convert.ToInt32("0")));
             grid.SetTextColumn(DataObject.GetFieldInfo("PosName"), Convert.ToBoolean(Convert.ToInt32("0")), Convert.ToBoolean(Convert.ToInt32("0")));
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Left_Type"), DataObject.DataSet.Tables["Hr_Left_Type"], "ID", "Left_Type", ComboComType.NonEditable, Convert.ToBoolean(Convert.ToInt32("0")));
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Left_Type"), DataObject.DataSet.Tables["Hr_Left_Type"], "ID", "Left_Type", ComboComType.NameOnly, Convert.ToBoolean(Convert.ToInt32("0")));
             grid.SetTextColumn(DataObject.GetFieldInfo("LeftNote"), Convert.ToBoolean(Convert.ToInt32("0")), Convert.ToBoolean(Convert.ToInt32("0")));
             grid.SetTextColumn(DataObject.GetFieldInfo("StatusNote"), Convert.ToBoolean(Convert.ToInt32("0")), Convert.ToBoolean(Convert.ToInt32("0")));
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Status"), DataObject.DataSet.Tables["Hr_Employee_Status"], "ID", "Status", ComboComType.ReadOnly, Convert.ToBoolean(Convert.ToInt32("0")));
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Normal_Salary"), DataObject.DataSet.Tables["Pr_Salary_Item"], "ID", "Normal_Salary", ComboComType.ReadOnly, Convert.ToBoolean(Convert.ToInt32("0")));
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Position_Salary"), DataObject.DataSet.Tables["Pr_Salary_Item"], "ID", "Position_Salary", ComboComType.ReadOnly, Convert.ToBoolean(Convert.ToInt32("0")));
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Status"), DataObject.DataSet.Tables["Hr_Employee_Status"], "ID", "Status", ComboComType.NameOnly, Convert.ToBoolean(Convert.ToInt32("0")));
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Normal_Salary"), DataObject.DataSet.Tables["Pr_Salary_Item"], "ID", "Normal_Salary", ComboComType.NameOnly, Convert.ToBoolean(Convert.ToInt32("0")));
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Position_Salary"), DataObject.DataSet.Tables["Pr_Salary_Item"], "ID", "Position_Salary", ComboComType.NameOnly, Convert.ToBoolean(Convert.ToInt32("0")));
             grid.SetDateColumn(DataObject.GetFieldInfo("Allowance_Date"), "", "");
             grid.SetDateColumn(DataObject.GetFieldInfo("Labour_EndDate"), "", "");
             grid.SetDateColumn(DataObject.GetFieldInfo("Tax_Eff_Date"), "", "");
@@ -231,7 +231,7 @@ namespace GARRERIA.HRMUI.PR
             if (_manager.DataSet.Tables["Pr_Year_Bonus_L3"].Rows.Count > Convert.ToInt32("0"))
             {
                 _manager.LoadOtherDm("HR_Organization_Unit");
-                grid.SetComboMultiColumn(_manager.GetFieldInfo("OUID1"), _manager.DataSet.Tables["HR_Organization_Unit"], "OUID", "OUID1", ComboComType.ReadOnly, Convert.ToBoolean(Convert.ToInt32("0")));
+                grid.SetComboMultiColumn(_manager.GetFieldInfo("OUID1"), _manager.DataSet.Tables["HR_Organization_Unit"], "OUID", "OUID1", ComboComType.NameOnly, Convert.ToBoolean(Convert.ToInt32("0")));
                 grid.SetTextColumn(_manager.GetFieldInfo("OUID"), Convert.ToBoolean(Convert.ToInt32("0")), Convert.ToBoolean(Convert.ToInt32("0")));
                 grid.SetTextColumn(_manager.GetFieldInfo("OUID2"), Convert.ToBoolean(Convert.ToInt32("0")), Convert.ToBoolean(Convert.ToInt32("0")));
                 grid.SetTextColumn(_manager.GetFieldInfo("OUID3"), Convert.ToBoolean(Convert.ToInt32("0")), Convert.ToBoolean(Convert.ToInt32("0")));

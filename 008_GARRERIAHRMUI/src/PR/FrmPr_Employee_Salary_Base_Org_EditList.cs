@@ -170,7 +170,7 @@ namespace GARRERIA.HRMUI.PR
             // non-null here.
             this.grid.CreateGrid(this.salaryBaseOrg.DataSet, this.salaryBaseOrg.DataTable, this.salaryBaseOrg.TableName);
             this.grid.SetLookupTextColumn(this.salaryBaseOrg.GetFieldInfo(Pr_Employee_Salary_Base_Org.FIELD_ORG_NAME), IntConstants.ReadInt(137536) != 0);
-            this.grid.SetComboMultiColumn(this.salaryBaseOrg.GetFieldInfo(HR_Employee_Base.FIELD_RESPONSIBILITY_OBJECT), this.salaryBaseOrg.DataSet.Tables[A_Sec_Allow_Data_Type.TABLE_NAME], A_Sec_Allow_Data_Type.FIELD_TYPE_NAME, HR_Employee_Base.FIELD_RESPONSIBILITY_OBJECT, ComboComType.Multi, IntConstants.ReadInt(137544) != 0);
+            this.grid.SetComboMultiColumn(this.salaryBaseOrg.GetFieldInfo(HR_Employee_Base.FIELD_RESPONSIBILITY_OBJECT), this.salaryBaseOrg.DataSet.Tables[A_Sec_Allow_Data_Type.TABLE_NAME], A_Sec_Allow_Data_Type.FIELD_TYPE_NAME, HR_Employee_Base.FIELD_RESPONSIBILITY_OBJECT, ComboComType.NameOnly, IntConstants.ReadInt(137544) != 0);
             this.grid.SetDateColumn(this.salaryBaseOrg.GetFieldInfo(Pr_Employee_Salary_Base_Org.FIELD_VALID_FROM), string.Empty, string.Empty);
             this.grid.SetDateColumn(this.salaryBaseOrg.GetFieldInfo(Pr_Employee_Salary_Base_Org.FIELD_VALID_TO), string.Empty, string.Empty);
             this.grid.SetDateTimeColumn(this.salaryBaseOrg.GetFieldInfo(Pr_Employee_Salary_Base_Org.FIELD_TIME_CREATED), StringTable.Get(401374));

@@ -97,7 +97,7 @@ namespace GARRERIA.HRMUI.PR
             base.FocusControl = Lookup_Sec_User_Dept_Code;
 
             ListOfColumn.Set(GARRERIAMain, DataObject.DataSet, "ListOfColumnToShow");
-            Combo_Machine_User_Type.Set(GARRERIAMain, "Combo_Machine_User_Type", DataObject.DataSet, "DepartmentTypeDefault", "DepartmentTypeValue", ComboComType.Machine_User_Type, FlagNew == false);
+            Combo_Machine_User_Type.Set(GARRERIAMain, "Combo_Machine_User_Type", DataObject.DataSet, "DepartmentTypeDefault", "DepartmentTypeValue", ComboComType.NameOnly, FlagNew == false);
 
         }
         

@@ -202,23 +202,23 @@ namespace GARRERIA.HRMUI.PR
             grid.SetComboMultiColumn(DataObject.GetFieldInfo(Pr_Employee_Salary_Base_View_V1.FIELD_TIMEKEEPING_TYPE_ID),
                     DataObject.DataSet.Tables[TimeKeeping_TypeView.TABLE_NAME],
                     Pr_Employee_Salary_Base_View_V1.STRING_TIMEKEEPING_TYPE_NAME, Pr_Employee_Salary_Base_View_V1.FIELD_TIMEKEEPING_TYPE_ID,
-                    ComboComType.Normal, false);
+                    ComboComType.NameOnly, false);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo(Pr_Employee_Salary_Base_View_V1.FIELD_COMPANY_ID),
                     DataObject.DataSet.Tables[Hr_CompanyView.TABLE_NAME],
                     Pr_Employee_Salary_Base_View_V1.STRING_COMPANY_CODE, Pr_Employee_Salary_Base_View_V1.FIELD_COMPANY_ID,
-                    ComboComType.Normal, false);
+                    ComboComType.NameOnly, false);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo(Pr_Employee_Salary_Base_View_V1.FIELD_EMPLOYEE_STATUS_ID),
                     DataObject.DataSet.Tables[Hr_Employee_StatusView.TABLE_NAME],
                     Pr_Employee_Salary_Base_View_V1.STRING_EMPLOYEE_STATUS_CODE, Pr_Employee_Salary_Base_View_V1.FIELD_EMPLOYEE_STATUS_ID,
-                    ComboComType.Normal, false);
+                    ComboComType.NameOnly, false);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo(Pr_Employee_Salary_Base_View_V1.FIELD_EMPLOYEE_TYPE_ID),
                     DataObject.DataSet.Tables[Hr_Employee_TypeView.TABLE_NAME],
                     Pr_Employee_Salary_Base_View_V1.STRING_EMPLOYEE_TYPE_CODE, Pr_Employee_Salary_Base_View_V1.FIELD_EMPLOYEE_TYPE_ID,
-                    ComboComType.Normal, false);
+                    ComboComType.NameOnly, false);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo(Pr_Employee_Salary_Base_View_V1.FIELD_CONTRACT_TYPE_ID),
                     DataObject.DataSet.Tables[Hr_Contract_TypeView.TABLE_NAME],
                     Pr_Employee_Salary_Base_View_V1.STRING_CONTRACT_TYPE_CODE, Pr_Employee_Salary_Base_View_V1.FIELD_CONTRACT_TYPE_ID,
-                    ComboComType.Normal, false);
+                    ComboComType.NameOnly, false);
             grid.SetDateColumn(DataObject.GetFieldInfo(Pr_Employee_Salary_Base_View_V1.FIELD_DATE_OF_BIRTH), "", "");
             grid.SetDateColumn(DataObject.GetFieldInfo(Pr_Employee_Salary_Base_View_V1.FIELD_CHECKIN_DATE), "", "");
             grid.SetDateColumn(DataObject.GetFieldInfo(Pr_Employee_Salary_Base_View_V1.FIELD_CHECKOUT_DATE), "", "");
@@ -270,7 +270,7 @@ namespace GARRERIA.HRMUI.PR
                 m_Pr_Employee_Salary_Base_View.LoadOtherDm(Pr_Salary_Column_Master.TABLE_NAME);
                 grid.SetComboMultiColumn(m_Pr_Employee_Salary_Base_View.GetFieldInfo("EDIT_NAME_REPAIR"), m_Pr_Employee_Salary_Base_View.DataSet.Tables[Pr_Salary_Column_ConfigView_Sec.TABLE_NAME],
                     Pr_Salary_Column_ConfigView_Sec.FIELD_COLUMN_TABLE_NAME, "EDIT_NAME_REPAIR",
-                    ComboComType.Normal, false);
+                    ComboComType.NameOnly, false);
                 grid.SetTextColumn(m_Pr_Employee_Salary_Base_View.GetFieldInfo(Pr_Salary_Column_ConfigView_Sec.FIELD_COLUMN_TABLE_NAME), true, false);
 
                 grid.SetTextColumn(m_Pr_Employee_Salary_Base_View.GetFieldInfo(Pr_Salary_Column_Master_Sec.FIELD_CODE), true, false);

@@ -148,7 +148,7 @@ namespace GARRERIA.HRMUI.PR
 			garreriaCode.SetCase(IntConstants.Get(139860) != 0);
 			// The salary group combo reads its list from the form's own data set, so it must be
 			// set after LoadData has created it.
-			Pr_Employee_Salary_GroupC.Set(base.GARRERIAMain, "Pr_Employee_Salary_Group", base.DataObject.DataSet, "Pr_Employee_Salary_GroupId", "Pr_Employee_Salary_Group_Name", ComboComType.None, IntConstants.Get(139868) != 0);
+			Pr_Employee_Salary_GroupC.Set(base.GARRERIAMain, "Pr_Employee_Salary_Group", base.DataObject.DataSet, "Pr_Employee_Salary_GroupId", "Pr_Employee_Salary_Group_Name", ComboComType.NameOnly, IntConstants.Get(139868) != 0);
 			Pr_Calculate_Position_TypeC.Set(Pr_Calculate_Position_Type.GetPrCalculatePositionType(GARRERIAMain));
 		}
 

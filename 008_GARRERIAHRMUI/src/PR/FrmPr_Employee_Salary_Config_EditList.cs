@@ -125,7 +125,7 @@ namespace GARRERIA.HRMUI.PR
             grid.SetTextColumn(DataObject.GetFieldInfo("FORMULA_CONTENT"), true, false);
             grid.SetNumberColumn(DataObject.GetFieldInfo("CONTROL_FIELD"), 0);
 
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("FORMULA_TYPE_CALCULATE"), DataObject.DataSet.Tables["FORMULATYPE"], "NAME", "CODE", ComboComType.DataSource, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("FORMULA_TYPE_CALCULATE"), DataObject.DataSet.Tables["FORMULATYPE"], "NAME", "CODE", ComboComType.NameOnly, true);
             grid.SetTextColumn(DataObject.GetFieldInfo("ERROR"), true, false);
             grid.SetTextColumn(DataObject.GetFieldInfo("REQUIRED_FIELD"), true, false);
             grid.SetTextColumn(DataObject.GetFieldInfo("WARNING"), true, false);
@@ -140,7 +140,7 @@ namespace GARRERIA.HRMUI.PR
             grid.SetTextColumn(DataObject.GetFieldInfo("FORMAT"), true, false);
 
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("CALCULATE_POSITION_TYPE"), Pr_Calculate_Position_Type.GetPrCalculatePositionType(GARRERIAMain));
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("VIEW_INFO"), DataObject.DataSet.Tables["VIEW_INFO"], "FIELD_NAME", "FIELD_NAME", ComboComType.DataSource, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("VIEW_INFO"), DataObject.DataSet.Tables["VIEW_INFO"], "FIELD_NAME", "FIELD_NAME", ComboComType.NameOnly, true);
 
             // Moves FORMAT to the last position, because VisibleIndex equal to the column count
             // places it after every other column. Its editor is a color picker that stores the
@@ -157,8 +157,8 @@ namespace GARRERIA.HRMUI.PR
 
         public override void SetControls()
         {
-            cob_FORM_CODE.Set(GARRERIAMain, "FORM_CODE", mPr_Employee_Salary_Config.DataSet, "FORM_CODE", "FORM_NAME", ComboComType.DataSource, true);
-            cob_RATION_CODE.Set(GARRERIAMain, "FORM_CODE", mPr_Employee_Salary_Config.DataSet, "FORM_CODE", "FORM_NAME", ComboComType.DataSource, true);
+            cob_FORM_CODE.Set(GARRERIAMain, "FORM_CODE", mPr_Employee_Salary_Config.DataSet, "FORM_CODE", "FORM_NAME", ComboComType.NameOnly, true);
+            cob_RATION_CODE.Set(GARRERIAMain, "FORM_CODE", mPr_Employee_Salary_Config.DataSet, "FORM_CODE", "FORM_NAME", ComboComType.NameOnly, true);
             // The ration combo is filled only when PR_RATION has at least two rows. With one
             // ration or none there is nothing to copy from. LoadLayout uses the same test to show
             // or hide the combo and button, so both checks must stay in step.
@@ -166,7 +166,7 @@ namespace GARRERIA.HRMUI.PR
             {
                 if (mPr_Employee_Salary_Config.DataSet.Tables["PR_RATION"].Rows.Count > 1)
                 {
-                    cob_Ration.Set(GARRERIAMain, "PR_RATION", mPr_Employee_Salary_Config.DataSet, "CODE", "NAME", ComboComType.DataSource, true);
+                    cob_Ration.Set(GARRERIAMain, "PR_RATION", mPr_Employee_Salary_Config.DataSet, "CODE", "NAME", ComboComType.NameOnly, true);
                 }
             }
         }

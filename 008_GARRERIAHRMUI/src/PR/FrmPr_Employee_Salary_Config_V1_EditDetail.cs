@@ -158,7 +158,7 @@ namespace GARRERIA.HRMUI.PR
             ftstxtCom_Pr_Employee_Salary_Config_V1_Name.SetCase(false);
 
             // The salary type list is read from the database in the current UI language.
-            ftscbbCom_Pr_Employee_Salary_Config_V1_Type.Set(this.GARRERIAMain, Pr_Employee_Salary_Config_V1_Type.List, _dataObject.DataSet, Pr_Employee_Salary_Config_V1_Type.All, Commons.GetLanguage(), ComboComType.Database, false);
+            ftscbbCom_Pr_Employee_Salary_Config_V1_Type.Set(this.GARRERIAMain, Pr_Employee_Salary_Config_V1_Type.List, _dataObject.DataSet, Pr_Employee_Salary_Config_V1_Type.All, Commons.GetLanguage(), ComboComType.NameOnly, false);
 
             ftscbbCom_Pr_Employee_Salary_Config_V1_Pr_Calculate_Position_Type_Column_Name.Set(Pr_Calculate_Position_Type.GetPrCalculatePositionType(GARRERIAMain));
         }

@@ -95,7 +95,7 @@ namespace GARRERIA.HRMUI.PR
             grid.SetTextColumn(DataObject.GetFieldInfo("TAXED"), true, false);
             grid.SetNumberColumn(DataObject.GetFieldInfo("MAX_VALUE"), -1);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("POS_CALCULATE_NAME"), DataObject.DataSet.Tables["POSCALCULATE"]
-                , "CODE", "NAME", ComboComType.TABLE, true);
+                , "CODE", "NAME", ComboComType.NameOnly, true);
             grid.SetTextColumn(DataObject.GetFieldInfo("CHART_ACCOUNT"), true, false);
             grid.SetTextColumn(DataObject.GetFieldInfo("INCOME_CODE"), true, false);
             grid.SetTextColumn(DataObject.GetFieldInfo("METHOD"), true, false);

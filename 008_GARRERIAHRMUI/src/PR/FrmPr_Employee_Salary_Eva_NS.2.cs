@@ -35,7 +35,7 @@ namespace GARRERIA.HRMUI.PR
             grid.SetTextColumn(DataObject.GetFieldInfo(GARRERIA.HRModel.Pr_Employee_Salary_Eva.Pr_Employee_KEY), false, true);
             // The value member here is the KPI_Evaluator field name, not PR_Employee's key. The
             // PR_Employee table in the DataSet must therefore carry a column with that name.
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(GARRERIA.HRModel.Pr_Employee_Salary_Eva.KPI_Evaluator), DataObject.DataSet.Tables[GARRERIA.HRModel.PR_Employee.TABLE_NAME], GARRERIA.HRModel.PR_Employee.NAME, GARRERIA.HRModel.Pr_Employee_Salary_Eva.KPI_Evaluator, ComboComType.CboMulti, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(GARRERIA.HRModel.Pr_Employee_Salary_Eva.KPI_Evaluator), DataObject.DataSet.Tables[GARRERIA.HRModel.PR_Employee.TABLE_NAME], GARRERIA.HRModel.PR_Employee.NAME, GARRERIA.HRModel.Pr_Employee_Salary_Eva.KPI_Evaluator, ComboComType.NameOnly, false);
             grid.SetTextColumn(DataObject.GetFieldInfo(GARRERIA.HRModel.Pr_Employee_Salary_Eva.Ordinal), false, true);
             grid.SetTextColumn(DataObject.GetFieldInfo(GARRERIA.HRModel.Pr_Employee_Salary_Eva.Employeem_Name), false, true);
             grid.SetTextColumn(DataObject.GetFieldInfo(GARRERIA.HRModel.Pr_Employee_Salary_Eva.Org_Level_Name), false, true);
@@ -63,7 +63,7 @@ namespace GARRERIA.HRMUI.PR
             grid.SetDateColumn(DataObject.GetFieldInfo(GARRERIA.HRModel.Pr_Employee_Salary_Eva.ID_Date), "", "");
             // Unlike the contract and evaluator combos, the status lookup is keyed on
             // Pr_Status.KEY in the Pr_Status table loaded into the same DataSet.
-            grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(GARRERIA.HRModel.Pr_Employee_Salary_Eva.Pr_Status_KEY), this.DataObject.DataSet.Tables[GARRERIA.HRModel.Pr_Status.TABLE_NAME], GARRERIA.HRModel.Pr_Status.NAME, GARRERIA.HRModel.Pr_Status.KEY, ComboComType.CboMulti, false);
+            grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(GARRERIA.HRModel.Pr_Employee_Salary_Eva.Pr_Status_KEY), this.DataObject.DataSet.Tables[GARRERIA.HRModel.Pr_Status.TABLE_NAME], GARRERIA.HRModel.Pr_Status.NAME, GARRERIA.HRModel.Pr_Status.KEY, ComboComType.NameOnly, false);
             grid.SetDateColumn(DataObject.GetFieldInfo(GARRERIA.HRModel.Pr_Employee_Salary_Eva.Pr_Join_Date), "", "");
             grid.SetDateColumn(DataObject.GetFieldInfo(GARRERIA.HRModel.Pr_Employee_Salary_Eva.Pr_Official_Date), "", "");
             // Decimal places come from each field's own metadata, so working years and months can
@@ -78,8 +78,8 @@ namespace GARRERIA.HRMUI.PR
             // Contract number and contract name both use Pr_Contract_No as the value member and
             // Pr_Contract.NAME as the display member. The Pr_Contract table must contain a column
             // named like that field.
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(GARRERIA.HRModel.Pr_Employee_Salary_Eva.Pr_Contract_No), DataObject.DataSet.Tables[GARRERIA.HRModel.Pr_Contract.TABLE_NAME], GARRERIA.HRModel.Pr_Contract.NAME, GARRERIA.HRModel.Pr_Employee_Salary_Eva.Pr_Contract_No, ComboComType.CboMulti, false);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(GARRERIA.HRModel.Pr_Employee_Salary_Eva.Pr_Contract_Name), DataObject.DataSet.Tables[GARRERIA.HRModel.Pr_Contract.TABLE_NAME], GARRERIA.HRModel.Pr_Contract.NAME, GARRERIA.HRModel.Pr_Employee_Salary_Eva.Pr_Contract_No, ComboComType.CboMulti, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(GARRERIA.HRModel.Pr_Employee_Salary_Eva.Pr_Contract_No), DataObject.DataSet.Tables[GARRERIA.HRModel.Pr_Contract.TABLE_NAME], GARRERIA.HRModel.Pr_Contract.NAME, GARRERIA.HRModel.Pr_Employee_Salary_Eva.Pr_Contract_No, ComboComType.NameOnly, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(GARRERIA.HRModel.Pr_Employee_Salary_Eva.Pr_Contract_Name), DataObject.DataSet.Tables[GARRERIA.HRModel.Pr_Contract.TABLE_NAME], GARRERIA.HRModel.Pr_Contract.NAME, GARRERIA.HRModel.Pr_Employee_Salary_Eva.Pr_Contract_No, ComboComType.NameOnly, false);
             grid.SetNumberColumn(DataObject.GetFieldInfo(GARRERIA.HRModel.Pr_Employee_Salary_Eva.Pr_Working_Work_Year_N), GetDecimalPlaces(DataObject.GetFieldInfo(GARRERIA.HRModel.Pr_Employee_Salary_Eva.Pr_Working_Work_Year_N)));
             grid.SetNumberColumn(DataObject.GetFieldInfo(GARRERIA.HRModel.Pr_Employee_Salary_Eva.Pr_Working_Work_Month_N), GetDecimalPlaces(DataObject.GetFieldInfo(GARRERIA.HRModel.Pr_Employee_Salary_Eva.Pr_Working_Work_Month_N)));
             // REC_DATE2 and REC_DATE2_REMAIN are shown as numbers, not dates, despite their names.

@@ -218,7 +218,7 @@ namespace GARRERIA.HRMUI.PR
 
             // The department column is a multi-column combo filled from a table in the same
             // DataSet as the rows. That table has to be loaded before this runs.
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Pr_Employee_Salary_Import_Info.FieldDepartmentCode), DataObject.DataSet.Tables[StringTable.Get(149044)], StringTable.Get(291185), Pr_Department_Info.FieldDepartmentCode, GARRERIA.Base.Controls.ComboComType.Combo, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Pr_Employee_Salary_Import_Info.FieldDepartmentCode), DataObject.DataSet.Tables[StringTable.Get(149044)], StringTable.Get(291185), Pr_Department_Info.FieldDepartmentCode, GARRERIA.Base.Controls.ComboComType.NameOnly, false);
 
             // The columns in this block pass VisibleColumn in place of EditableColumn, unlike the
             // text columns above.
@@ -244,7 +244,7 @@ namespace GARRERIA.HRMUI.PR
         /// </summary>
         public override void SetControls()
         {
-            cboDepartmentCode_Select.Set(GARRERIAMain, StringTable.Get(149044), DataObject.DataSet, Pr_Department_Info.FieldDepartmentCode, StringTable.Get(291185), GARRERIA.Base.Controls.ComboComType.Combo, false);
+            cboDepartmentCode_Select.Set(GARRERIAMain, StringTable.Get(149044), DataObject.DataSet, Pr_Department_Info.FieldDepartmentCode, StringTable.Get(291185), GARRERIA.Base.Controls.ComboComType.NameOnly, false);
         }
 
         public override void BindTreeList()

@@ -271,7 +271,7 @@ namespace GARRERIA.HRMUI.PR
 			grid.SetTextColumn(_pr_Employee_Salary_List.GetFieldInfo("Parent_Id"), false, false);
 			grid.SetTextColumn(_pr_Employee_Salary_List.GetFieldInfo("Text_Name"), IntConstants.Get(149592) != 0, IntConstants.Get(149596) != 0);
 			grid.SetTextColumn(_pr_Employee_Salary_List.GetFieldInfo(StringTable.Get(3463)), IntConstants.Get(149600) != 0, IntConstants.Get(149604) != 0);
-			grid.SetComboMultiColumn(_pr_Employee_Salary_List.GetFieldInfo("Is_Lock_Salary"), _pr_Employee_Salary_List.DataSet.Tables["_CF_SYS_Allow_Deny"], "ID", "Is_Lock_Salary", ComboComType.Simple, IntConstants.Get(149612) != 0);
+			grid.SetComboMultiColumn(_pr_Employee_Salary_List.GetFieldInfo("Is_Lock_Salary"), _pr_Employee_Salary_List.DataSet.Tables["_CF_SYS_Allow_Deny"], "ID", "Is_Lock_Salary", ComboComType.NameOnly, IntConstants.Get(149612) != 0);
 			grid.SetDateColumn(_pr_Employee_Salary_List.GetFieldInfo("INDATE"), "", "");
 			grid.SetDateColumn(_pr_Employee_Salary_List.GetFieldInfo("LEAVE_OFF_DATE"), "", "");
 			grid.SetNumberColumn(_pr_Employee_Salary_List.GetFieldInfo("SALARY_FACTOR"), IntConstants.Get(149616));

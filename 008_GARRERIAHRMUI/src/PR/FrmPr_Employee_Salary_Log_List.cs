@@ -448,7 +448,7 @@ namespace GARRERIA.HRMUI.PR
             // The type combo is filled from the PR_COMBO_Type_Data list into the same DataSet,
             // using Type_Data_ID as the value and Type_Data_Name as the text. It then selects the
             // type that was passed to the constructor.
-            cboTypeData.Set(GARRERIAMain, "PR_COMBO_Type_Data", mPr_Employee_Salary_Log.DataSet, "Type_Data_ID", "Type_Data_Name", ComboComType.Never, true);
+            cboTypeData.Set(GARRERIAMain, "PR_COMBO_Type_Data", mPr_Employee_Salary_Log.DataSet, "Type_Data_ID", "Type_Data_Name", ComboComType.NameOnly, true);
             cboTypeData.ComboBox.EditValue = mType_Data;
         }
 

@@ -153,7 +153,7 @@ namespace GARRERIA.HRMUI.PR
             comTextCom_SalaryCode.SetCase(false);
             // Uses the loaded object's DataSet as the source of group rows, so this needs
             // probjEmployee_Salary_New_Config to be set first.
-            cccmbGroup.Set(this.GARRERIAMain, Pr_Employee_Salary_New_Config_Group.TABLE_NAME, this.probjEmployee_Salary_New_Config.DataSet, Pr_Employee_Salary_New_Config_Group.COLUMN_NAME_CODE, Pr_Employee_Salary_New_Config_Group.COLUMN_NAME_NAME, GARRERIA.Base.Controls.ComboComType.TWO2ONE, false);
+            cccmbGroup.Set(this.GARRERIAMain, Pr_Employee_Salary_New_Config_Group.TABLE_NAME, this.probjEmployee_Salary_New_Config.DataSet, Pr_Employee_Salary_New_Config_Group.COLUMN_NAME_CODE, Pr_Employee_Salary_New_Config_Group.COLUMN_NAME_NAME, GARRERIA.Base.Controls.ComboComType.NameOnly, false);
             cccmbIncludedInCalcSalaryColumn.Set(Pr_Calculate_Position_Type.GetPrCalculatePositionType(GARRERIAMain));
         }
 

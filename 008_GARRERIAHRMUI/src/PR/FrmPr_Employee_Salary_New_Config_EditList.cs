@@ -151,7 +151,7 @@ namespace GARRERIA.HRMUI.PR
             // The combo's items come from another table in the same DataSet, so that table must be
             // loaded with the main one.
             grid.SetComboMultiColumn(DataObject.GetFieldInfo(StringTable.Get(407364)), DataObject.DataSet.Tables[StringTable.Get(428505)],
-                StringTable.Get(383861), StringTable.Get(416361), ComboComType.MASTER, IntConstants.ReadInt(159128) != 0);
+                StringTable.Get(383861), StringTable.Get(416361), ComboComType.NameOnly, IntConstants.ReadInt(159128) != 0);
 
             grid.SetTextColumn(DataObject.GetFieldInfo(StringTable.Get(307930)), IntConstants.ReadInt(159132) != 0, IntConstants.ReadInt(159136) != 0);
             grid.SetTextColumn(DataObject.GetFieldInfo(StringTable.Get(407385)), IntConstants.ReadInt(159140) != 0, IntConstants.ReadInt(159144) != 0);

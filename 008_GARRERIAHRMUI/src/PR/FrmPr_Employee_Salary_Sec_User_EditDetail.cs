@@ -109,7 +109,7 @@ namespace GARRERIA.HRMUI.PR
             chkMultiEmp.Set(GARRERIAMain, DataObject.DataSet, "ItemSalary_ID");
 
             cboPayroll.Set(GARRERIAMain, "PayrollFilter", DataObject.DataSet, "Payroll_ID",
-                "Pay_Roll_ID", "Name", ComboComType.SearchOnly, false);
+                "Pay_Roll_ID", "Name", ComboComType.NameOnly, false);
         }
 
         public override void LoadLayout(GARRERIAMain ftsmain)

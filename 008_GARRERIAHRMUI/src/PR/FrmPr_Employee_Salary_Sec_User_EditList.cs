@@ -98,13 +98,13 @@ namespace GARRERIA.HRMUI.PR
 
 			this.grid.SetTextColumn(this.DataObject.GetFieldInfo(Pr_Employee_Salary_Sec_User._Is_Salary_New), false, false);
 			this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(Pr_Employee_Salary_Sec_User.__Fpr_Employee_Salary_Sec_UserId),
-				this.DataObject.DataSet.Tables[Pr_Employee_Salary_Sec_User._TableName], Pr_Employee_Salary_Sec_User._EMPLOYEE_SALARY_SEC_USER_ID, GARRERIAConst.STATUSNAME, ComboComType.Combo_Grid_COMPULSORY, false);
+				this.DataObject.DataSet.Tables[Pr_Employee_Salary_Sec_User._TableName], Pr_Employee_Salary_Sec_User._EMPLOYEE_SALARY_SEC_USER_ID, GARRERIAConst.STATUSNAME, ComboComType.NameOnly, false);
 			
 			this.grid.SetLookupTextColumn(this.DataObject.GetFieldInfo(Pr_Employee_Salary_Sec_User._USER_ID));
 			
 			this.grid.SetTextColumn(this.DataObject.GetFieldInfo(Pr_Employee_Salary_Sec_User._DIRECT_LEVEL), false, false);
 			this.grid.SetComboCheckList(this.DataObject.GetFieldInfo(Pr_Employee_Salary_Sec_User._DEPARTMENT_IDS), 
-				this.DataObject.DataSet.Tables[Pr_Employee_Salary_Sec_User._TableNameDepartment], Pr_Employee_Salary_Sec_User._DEPARTMENT_ID, GARRERIAConst.STATUSNAME, ComboComType.Combo_Grid, false);
+				this.DataObject.DataSet.Tables[Pr_Employee_Salary_Sec_User._TableNameDepartment], Pr_Employee_Salary_Sec_User._DEPARTMENT_ID, GARRERIAConst.STATUSNAME, ComboComType.NameOnly, false);
 
 
 			

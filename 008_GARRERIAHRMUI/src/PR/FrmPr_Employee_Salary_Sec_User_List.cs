@@ -74,9 +74,9 @@ namespace GARRERIA.HRMUI.PR
             grid.SetTextColumn(DataObject.GetFieldInfo(PR_EMPLOYEE_SALARY_SEC_USER.NOTE), Mode == (int)enumMode.Report, Mode == (int)enumMode.Report);
             grid.SetTextColumn(DataObject.GetFieldInfo(PR_EMPLOYEE_SALARY_SEC_USER.EMPLOYEE), Mode == (int)enumMode.Report, Mode == (int)enumMode.Report);
             // The DataSet must already hold a VIEW_PAR_SALARY table for this combo.
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(PR_EMPLOYEE_SALARY_SEC_USER.PAR_SALARY_ID), DataObject.DataSet.Tables["VIEW_PAR_SALARY"], "PAR_SALARY_ID", "NAME", ComboComType.LordReadOnly, Mode == (int)enumMode.Report);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(PR_EMPLOYEE_SALARY_SEC_USER.PAR_SALARY_ID), DataObject.DataSet.Tables["VIEW_PAR_SALARY"], "PAR_SALARY_ID", "NAME", ComboComType.NameOnly, Mode == (int)enumMode.Report);
             // Check-list combo, so one row can name several employees.
-            grid.SetComboCheckList(DataObject.GetFieldInfo(PR_EMPLOYEE_SALARY_SEC_USER.PR_EMPLOYEE_ID), DataObject.DataSet.Tables["VIEW_PR_EMPLOYEE"], "PR_EMPLOYEE_ID", "NAME", ComboComType.ChkCheckbox, Mode == (int)enumMode.Report);
+            grid.SetComboCheckList(DataObject.GetFieldInfo(PR_EMPLOYEE_SALARY_SEC_USER.PR_EMPLOYEE_ID), DataObject.DataSet.Tables["VIEW_PR_EMPLOYEE"], "PR_EMPLOYEE_ID", "NAME", ComboComType.NameOnly, Mode == (int)enumMode.Report);
             grid.SetCheckColumn(DataObject.GetFieldInfo(PR_EMPLOYEE_SALARY_SEC_USER.IS_ACTIVE));
             // Bound by literal name, unlike the other columns.
             grid.SetCheckColumn(DataObject.GetFieldInfo("IS_VISIBLE"));

@@ -41,7 +41,7 @@ namespace GARRERIA.HRMUI.PR
             // name it does not hold, so that table must be loaded into salaryYear.DataSet before
             // this runs. Only the edit right is passed here, not the view right that the text
             // columns receive.
-            grid.SetComboMultiColumn(salaryYear.GetFieldInfo(Pr_Employee_Salary_Year.cfWorkPlaceID), salaryYear.DataSet.Tables["Pr_Option_Detail"], "Value", Pr_Employee_Salary_Year.cfWorkPlaceID, ComboComType.SameComboEditor, this.GetRightEdit());
+            grid.SetComboMultiColumn(salaryYear.GetFieldInfo(Pr_Employee_Salary_Year.cfWorkPlaceID), salaryYear.DataSet.Tables["Pr_Option_Detail"], "Value", Pr_Employee_Salary_Year.cfWorkPlaceID, ComboComType.NameOnly, this.GetRightEdit());
 
             // Date columns receive the caption twice, as the same string for both text arguments.
             // They get no view or edit right arguments, unlike the text columns.

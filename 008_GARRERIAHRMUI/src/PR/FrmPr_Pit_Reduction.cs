@@ -219,20 +219,20 @@ namespace GARRERIA.HRMUI.PR
             this.grid.SetNumberColumn(this.DataObject.GetFieldInfo("PR_DEDUCTION_VALUE_OTHER"), 0);
 
             this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("SEX_NAME"), GARRERIA.ShareBusiness.HR.Hr_Employee_Sex.GetEmployeeSexList(this.GARRERIAMain));
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("JOB_TITLE_NAME"), this.DataObject.DataSet.Tables["JOB_TITLE"], "JOB_TITLE_ID", "JOB_TITLE_NAME", ComboComType.StandardName, true);
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("JOB_TITLE_NAME"), this.DataObject.DataSet.Tables["JOB_TITLE"], "JOB_TITLE_ID", "JOB_TITLE_NAME", ComboComType.NameOnly, true);
             
             this.grid.SetDateColumn(this.DataObject.GetFieldInfo("DATE_WORK_FIRST"), "", "");
             this.grid.SetDateColumn(this.DataObject.GetFieldInfo("TEXT_HEALTH"), "", "");
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo("TEXT_HEALTH_ROUND"), true, 
                 false);
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("LABOUR_TYPES_ID"), this.DataObject.DataSet.Tables["LABOUR_TYPES"], "LABOUR_TYPES_ID", "LABOUR_TYPES_ID", ComboComType.StandardName, true);
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("LABOUR_TYPES_ID"), this.DataObject.DataSet.Tables["LABOUR_TYPES"], "LABOUR_TYPES_ID", "LABOUR_TYPES_ID", ComboComType.NameOnly, true);
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo("COMMENCED_LEAVE"), true, false);
             this.grid.SetDateTimeColumn(this.DataObject.GetFieldInfo("COMMENCED_LEAVE_DAY"), this.GARRERIAMain.SystemVars["GRID_FORMAT_DATE_TIME"].ToString());
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo("REASONS_COMMENCED_LEAVE"), true, false);
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo("STOPPED_LEAVE_CASE"), true, false);
             this.grid.SetDateTimeColumn(this.DataObject.GetFieldInfo("STOPPED_LEAVE_DAY"), this.GARRERIAMain.SystemVars["GRID_FORMAT_DATE_TIME"].ToString());
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo("REASONS_STOPPED_LEAVE"), true, false);
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("DECISION_NUMBER"), this.DataObject.DataSet.Tables["DECISION_NUMBER"], "DECISION_NUMBER", "DECISION_NUMBER", ComboComType.StandardName, true);
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("DECISION_NUMBER"), this.DataObject.DataSet.Tables["DECISION_NUMBER"], "DECISION_NUMBER", "DECISION_NUMBER", ComboComType.NameOnly, true);
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo("DEPARTMENT_SUB_ID"), true, true);
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo("IN_TAX_AUTHORITIES_CODE"), true, true);
 
@@ -247,7 +247,7 @@ namespace GARRERIA.HRMUI.PR
             this.grid.SetDateTimeColumn(this.DataObject.GetFieldInfo("MATERNITY_LEAVE_DAY"), "dd/MM/yyyy");
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo("MATERNITY_LEAVE_DAY_MONTH"), true, false);
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo("INCOME_AFTER_MATERNITY"), true, false);
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("SALARY_GRADE_ID"), this.DataObject.DataSet.Tables["DECISION_NUMBER"], "DECISION_NUMBER", "DECISION_NUMBER", ComboComType.StandardName, true);
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("SALARY_GRADE_ID"), this.DataObject.DataSet.Tables["DECISION_NUMBER"], "DECISION_NUMBER", "DECISION_NUMBER", ComboComType.NameOnly, true);
             this.grid.SetLookupTextColumn(this.DataObject.GetFieldInfo("SALARY_GRADE"));
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo("HR_SALARY_GRADE_NAME"), true, true);
             this.grid.SetLookupTextColumn(this.DataObject.GetFieldInfo("SALARY_GRADE_NAME"));

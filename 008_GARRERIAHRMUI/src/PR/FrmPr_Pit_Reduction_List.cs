@@ -129,11 +129,11 @@ namespace GARRERIA.HRMUI.PR
             grid.SetDateTimeColumn(DataObject.GetFieldInfo(FF.BIRTH_DATE), GARRERIAMain.SystemVars[GARRERIAVarDefine.SetDateFormat]);
             grid.SetNumberColumn(DataObject.GetFieldInfo(FF.AGE_YEAR), true);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo(FF.PAPER_ID), Hr_Employee_Sex.GetEmployeeSexList(GARRERIAMain));
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(FF.PAPER_NAME), this.DataObject.DataSet.Tables[FF.HR_EMPLOYEE_PAPER],FF.PAPER_ID, FF.PAPER_NAME, ComboComType.Property, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(FF.PAPER_NAME), this.DataObject.DataSet.Tables[FF.HR_EMPLOYEE_PAPER],FF.PAPER_ID, FF.PAPER_NAME, ComboComType.NameOnly, true);
             grid.SetDateTimeColumn(DataObject.GetFieldInfo(FF.CONTRACT_FROM_DATE), VarG.DateFormat);
             grid.SetDateTimeColumn(DataObject.GetFieldInfo(FF.CONTRACT_TO_DATE), VarG.DateFormat);
             grid.SetTextColumn(DataObject.GetFieldInfo(FF.RELATION_CODE), true, false);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(FF.RELATION_NAME), this.DataObject.DataSet.Tables[FF.HR_EMPLOYEE_RELATION], FF.RELATION_CODE, FF.RELATION_NAME, ComboComType.Property, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(FF.RELATION_NAME), this.DataObject.DataSet.Tables[FF.HR_EMPLOYEE_RELATION], FF.RELATION_CODE, FF.RELATION_NAME, ComboComType.NameOnly, true);
             grid.SetTextColumn(DataObject.GetFieldInfo(FF.OFF_START_DATE), true, true);
             grid.SetDateTimeColumn(DataObject.GetFieldInfo(FF.OFF_START_DATE), GARRERIAMain.SystemVars[GARRERIAVarDefine.SetDateFormat]);
             grid.SetTextColumn(DataObject.GetFieldInfo(FF.OFF_END_DATE), true, true);

@@ -85,7 +85,7 @@ namespace GARRERIA.HRMUI.PR
             grid.SetTextColumn(_objTable.GetFieldInfo("category"), true, true); //Tạo cột có code
             // Fn_table must already be in the same DataSet, because its note and sf_name columns
             // feed this combo.
-            grid.SetComboMultiColumn(_objTable.GetFieldInfo("sf_name"), _objTable.DataSet.Tables["Fn_table"], "note", "sf_name", ComboComType.Text, true);
+            grid.SetComboMultiColumn(_objTable.GetFieldInfo("sf_name"), _objTable.DataSet.Tables["Fn_table"], "note", "sf_name", ComboComType.NameOnly, true);
 
             grid.SetNumberColumn(_objTable.GetFieldInfo("formula"));
             grid.SetTextColumn(_objTable.GetFieldInfo("description"), false, true); //Tạo cột kết thúc bằng dấu cách

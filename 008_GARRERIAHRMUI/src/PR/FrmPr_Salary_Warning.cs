@@ -99,8 +99,8 @@ namespace GARRERIA.HRMUI.PR
             this.grid.SetNumberColumn(this.DataObject.GetFieldInfo("Fomula"), 9);
             // Both formula combos need the Pr_SalaryItemU1 and Pr_SalaryItem tables already
             // present in the loaded data set.
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("FormulaU1"), this.DataObject.DataSet.Tables["Pr_SalaryItemU1"], "U1Code", "FormulaU1", ComboComType.ComboCommon, false);
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("FormulaU2"), this.DataObject.DataSet.Tables["Pr_SalaryItem"], "Code", "FormulaU2", ComboComType.ComboCommon, false);
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("FormulaU1"), this.DataObject.DataSet.Tables["Pr_SalaryItemU1"], "U1Code", "FormulaU1", ComboComType.NameOnly, false);
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("FormulaU2"), this.DataObject.DataSet.Tables["Pr_SalaryItem"], "Code", "FormulaU2", ComboComType.NameOnly, false);
             this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("Item_Warning"), lstItem);
             this.grid.SetNumberColumn(this.DataObject.GetFieldInfo("Fomula_Max"), 2);
             this.grid.SetNumberColumn(this.DataObject.GetFieldInfo("Fomula_Min"), 2);

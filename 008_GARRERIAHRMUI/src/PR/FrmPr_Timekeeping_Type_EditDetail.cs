@@ -157,9 +157,9 @@ namespace GARRERIA.HRMUI.PR
             // The check list is bound to the same DataSet column it edits, showing CODE values
             // with TEN_DIA as the display text.
             clsDia.Set(GARRERIAMain, DataObject.DataSet, Pr_Timekeeping_Type.SqlIdDiaByMaDiaAndLoaiApDung, "CODE", "TEN_DIA");
-            cboIsPitEntityType.Set(this.GARRERIAMain, TableConstant.PrPitEntityType, DataObject.DataSet, "check_notify_log_upd_item", "idDia", ComboComType.ComboBoxDB, true, GARRERIAComboCom.GARRERIAComboComMode.Update, false, true);
-            cboIsPitEntityTypeBh.Set(this.GARRERIAMain, TableConstant.PrPitEntityType, DataObject.DataSet, "check_notify_log_upd_item", "pay_code", ComboComType.ComboBoxDB, true, GARRERIAComboCom.GARRERIAComboComMode.Update, false, true);
-            cboPitEntityType.Set(this.GARRERIAMain, "pit_entity_type_detail", DataObject.DataSet, "code", "name", ComboComType.ComboBoxDB, true, GARRERIAComboCom.GARRERIAComboComMode.Update, false, true);
+            cboIsPitEntityType.Set(this.GARRERIAMain, TableConstant.PrPitEntityType, DataObject.DataSet, "check_notify_log_upd_item", "idDia", ComboComType.NameOnly, true, GARRERIAComboCom.GARRERIAComboComMode.Update, false, true);
+            cboIsPitEntityTypeBh.Set(this.GARRERIAMain, TableConstant.PrPitEntityType, DataObject.DataSet, "check_notify_log_upd_item", "pay_code", ComboComType.NameOnly, true, GARRERIAComboCom.GARRERIAComboComMode.Update, false, true);
+            cboPitEntityType.Set(this.GARRERIAMain, "pit_entity_type_detail", DataObject.DataSet, "code", "name", ComboComType.NameOnly, true, GARRERIAComboCom.GARRERIAComboComMode.Update, false, true);
             // The lookup writes into the IdDia column. nameIdDia_Lookup commits that value after
             // each change.
             nameIdDia.Set(this.GARRERIAMain, DataObject.DataSet, Pr_Timekeeping_Type.IdDia, ListType.LookupPit, TableConstant.PrPipTimekeepingTypeResult, true);

@@ -357,9 +357,9 @@ namespace GARRERIA.HRMUI.PR
 
                         string[] param1 = new string[5];
                         param1[0] = StringTable.Get(568589);
-                        param1[1] = GARRERIAMain.PopulateDateTimeToQueryAll(StringTable.Get(4996));
+                        param1[1] = GARRERIAMain.BuildParameterName(StringTable.Get(4996));
                         param1[2] = StringTable.Get(569351);
-                        param1[3] = GARRERIAMain.PopulateDateTimeToQueryAll(StringTable.Get(24457));
+                        param1[3] = GARRERIAMain.BuildParameterName(StringTable.Get(24457));
                         param1[4] = StringTable.Get(569909);
 
                         sql = string.Concat(param1);

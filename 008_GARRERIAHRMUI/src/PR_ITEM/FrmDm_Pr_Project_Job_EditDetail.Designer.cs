@@ -72,7 +72,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
 		{
 			this.FocusControl = garreriaProject_Job_Name;
 			
-			garreriaRegionType.Set(GARRERIAMain, "garreriaRegionType", this.DataObject.DataSet, "Dm_Pr_Project_Job", "RegionType", ComboComType.Type_28, true);			
+			garreriaRegionType.Set(GARRERIAMain, "garreriaRegionType", this.DataObject.DataSet, "Dm_Pr_Project_Job", "RegionType", ComboComType.NameOnly, true);			
 		}
 	
 		public override void UpdateInfo()

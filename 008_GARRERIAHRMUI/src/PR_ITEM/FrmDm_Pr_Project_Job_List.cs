@@ -167,7 +167,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
             grid.SetTextColumn(DataObject.GetFieldInfo("ProjectJobNo"), false, false);
             grid.SetTextColumn(DataObject.GetFieldInfo("ProjectJobShortName"), false, false);
             grid.SetTextColumn(DataObject.GetFieldInfo("ProjectJobESName"), false, false);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("ProjectTypeId"), DataObject.DataSet.Tables["Dm_Pr_Project_Type"], "ProjectTypeName", "ProjectTypeId", ComboComType.Name, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("ProjectTypeId"), DataObject.DataSet.Tables["Dm_Pr_Project_Type"], "ProjectTypeName", "ProjectTypeId", ComboComType.NameOnly, false);
             grid.SetNumberColumn(DataObject.GetFieldInfo("Order"), 0);
             grid.SetTextColumn(DataObject.GetFieldInfo("Description"), false, false);
             grid.SetDateColumn(DataObject.GetFieldInfo("CreateDate"), "", "");

@@ -76,7 +76,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
             // The employee combo draws its list from the same DataSet as the grid, so it can only
             // be set up after loading.
             this.cbEmployee.Set(GARRERIAMain, this.CurrentTable.Employee.table_name, this._dtl.DataSet, this.CurrentTable.Employee.id, this.CurrentTable.Employee.code
-            , GARRERIA.Base.Controls.ComboComType.Find, false);
+            , GARRERIA.Base.Controls.ComboComType.NameOnly, false);
 
             this.cbEmployee.ComboBox.EditValue = this._employee_id;
 

@@ -127,8 +127,8 @@ namespace GARRERIA.HRMUI.PR_ITEM
             // GROUP_ID is shown as a display-only combo from PR_EMPLOYEES_GROUP_SAP, keyed by
             // EMPLOYEE_GROUP_ID. cbStartHour uses the same source, so the value added by
             // AddListNew matches this lookup.
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(SystemTables.DataTable_Information.GROUP_ID), DataObject.DataSet.Tables[SystemTables.DataTable_Information.PR_EMPLOYEES_GROUP_SAP], SystemTables.DataTable_Information.EMPLOYEE_GROUP_ID, SystemTables.DataTable_Information.GROUP_ID, ComboComType.Olnly_Dislay, false);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(SystemTables.DataTable_Information.POSITION_GROUP_ID), DataObject.DataSet.Tables[SystemTables.DataTable_Information.POSITION_BG_GROUP], SystemTables.DataTable_Information.POSITION_BG_GROUP_ID, SystemTables.DataTable_Information.POSITION_GROUP_ID, ComboComType.Olnly_Dislay, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(SystemTables.DataTable_Information.GROUP_ID), DataObject.DataSet.Tables[SystemTables.DataTable_Information.PR_EMPLOYEES_GROUP_SAP], SystemTables.DataTable_Information.EMPLOYEE_GROUP_ID, SystemTables.DataTable_Information.GROUP_ID, ComboComType.NameOnly, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(SystemTables.DataTable_Information.POSITION_GROUP_ID), DataObject.DataSet.Tables[SystemTables.DataTable_Information.POSITION_BG_GROUP], SystemTables.DataTable_Information.POSITION_BG_GROUP_ID, SystemTables.DataTable_Information.POSITION_GROUP_ID, ComboComType.NameOnly, false);
             grid.SetTextColumn(DataObject.GetFieldInfo(SystemTables.DataTable_Information.AUTOIN_SHOP), false, false);
             grid.SetNumberColumn(DataObject.GetFieldInfo(SystemTables.DataTable_Information.TOTAL_AMOUNT));
             grid.SetNumberColumn(DataObject.GetFieldInfo(SystemTables.DataTable_Information.RESULT_VALUE));
@@ -180,7 +180,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
         public override void SetControls()
         {
             memoName.Memo.Properties.ReadOnly = true;
-            cbStartHour.Set(GARRERIAMain, SystemTables.DataTable_Information.PR_EMPLOYEES_GROUP_SAP, DataObject.DataSet, SystemTables.DataTable_Information.GROUP_ID, SystemTables.DataTable_Information.EMPLOYEE_GROUP_ID, ComboComType.Olnly_Dislay, false);
+            cbStartHour.Set(GARRERIAMain, SystemTables.DataTable_Information.PR_EMPLOYEES_GROUP_SAP, DataObject.DataSet, SystemTables.DataTable_Information.GROUP_ID, SystemTables.DataTable_Information.EMPLOYEE_GROUP_ID, ComboComType.NameOnly, false);
         }
 
         public override void LoadLayout(GARRERIAMain ftsmain)

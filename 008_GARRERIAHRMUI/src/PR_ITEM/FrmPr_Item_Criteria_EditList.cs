@@ -163,7 +163,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
 			this.grid.SetLookupTextColumn(this.DataObject.GetFieldInfo("Pr_Org"));
 			this.grid.SetTextColumn(this.DataObject.GetFieldInfo("tcode"),false,true);
 			// The tide combo draws its items from the S_COMBO_ALL table of the same DataSet.
-			this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("tide"),this.DataObject.DataSet.Tables["S_COMBO_ALL"] ,"CTYPE","tide",ComboComType.MaCB,false);
+			this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("tide"),this.DataObject.DataSet.Tables["S_COMBO_ALL"] ,"CTYPE","tide",ComboComType.NameOnly,false);
 			this.grid.SetDateColumn(this.DataObject.GetFieldInfo("tkyhd"),"","");
 			this.grid.SetDateColumn(this.DataObject.GetFieldInfo("tprinapp"),"","");
 			this.grid.SetTextColumn(this.DataObject.GetFieldInfo("tpay"),false,true);

@@ -94,8 +94,8 @@ namespace GARRERIA.HRMUI.PR_ITEM
 
         public override void SetControls()
         {
-            cb_org.Set(GARRERIAMain, "lx12", dataobj.DataSet, "ORGANIZATION_ID", "name_org", ComboComType.Organization, IntConstants.Get(80528) != 0);
-            cb_item.Set(GARRERIAMain, "cb_item", dataobj.DataSet, "ITEM_ID", "item_name", ComboComType.Pr_Item, IntConstants.Get(80536) != 0);
+            cb_org.Set(GARRERIAMain, "lx12", dataobj.DataSet, "ORGANIZATION_ID", "name_org", ComboComType.NameOnly, IntConstants.Get(80528) != 0);
+            cb_item.Set(GARRERIAMain, "cb_item", dataobj.DataSet, "ITEM_ID", "item_name", ComboComType.NameOnly, IntConstants.Get(80536) != 0);
             txt_weifoed1.SetDecimalPlace(IntConstants.Get(80540));
             txt_STEP_WRK1.SetDecimalPlace(IntConstants.Get(80544));
         }

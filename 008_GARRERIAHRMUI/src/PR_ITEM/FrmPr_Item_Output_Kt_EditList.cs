@@ -228,21 +228,21 @@ namespace GARRERIA.HRMUI.PR_ITEM
             grid.SetLookupTextColumn(DataObject.GetFieldInfo("IS_ENDING_DATE"), true);
             // These combos read their items from tables with the same name in DataObject.DataSet.
             // A missing table there leaves the column with no source.
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("SP_SHIFT"), DataObject.DataSet.Tables["SP_SHIFT"], "CELL_NAME", "CELL_CODE", ComboComType.DATA_TWO_COLUMN, true);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("SP_TERM"), DataObject.DataSet.Tables["SP_TERM"], "CELL_NAME", "CELL_CODE", ComboComType.DATA_TWO_COLUMN, true);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("SP_TITLE"), DataObject.DataSet.Tables["SP_TITLE"], "CELL_NAME", "CELL_CODE", ComboComType.DATA_TWO_COLUMN, true);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("SP_ORGANIZATION"), DataObject.DataSet.Tables["SP_ORGANIZATION"], "CELL_NAME", "CELL_CODE", ComboComType.DATA_TWO_COLUMN, true);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("SP_POSITION"), DataObject.DataSet.Tables["SP_POSITION"], "CELL_NAME", "CELL_CODE", ComboComType.DATA_TWO_COLUMN, true);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("SP_SALARY_UNIT"), DataObject.DataSet.Tables["SP_SALARY_UNIT"], "CELL_NAME", "CELL_CODE", ComboComType.DATA_TWO_COLUMN, true);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("SP_WORK_TYPE"), DataObject.DataSet.Tables["SP_WORK_TYPE"], "CELL_NAME", "CELL_CODE", ComboComType.DATA_TWO_COLUMN, true);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("SP_SHIFT_TYPE"), DataObject.DataSet.Tables["SP_SHIFT_TYPE"], "CELL_NAME", "CELL_CODE", ComboComType.DATA_TWO_COLUMN, true);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("SP_COST_CENTER"), DataObject.DataSet.Tables["SP_COST_CENTER"], "CELL_NAME", "CELL_CODE", ComboComType.DATA_TWO_COLUMN, true);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("SP_JOB"), DataObject.DataSet.Tables["SP_JOB"], "CELL_NAME", "CELL_CODE", ComboComType.DATA_TWO_COLUMN, true);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("SP_TIME_KEEPING_TYPE"), DataObject.DataSet.Tables["SP_TIME_KEEPING_TYPE"], "CELL_NAME", "CELL_CODE", ComboComType.DATA_TWO_COLUMN, true);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("SP_COST_CENTER_RESULT"), DataObject.DataSet.Tables["SP_COST_CENTER_RESULT"], "CELL_NAME", "CELL_CODE", ComboComType.DATA_TWO_COLUMN, true);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("SP_JOB_TITLE"), DataObject.DataSet.Tables["SP_JOB_TITLE"], "CELL_NAME", "CELL_CODE", ComboComType.DATA_TWO_COLUMN, true);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("SP_WORK_TYPE_KT"), DataObject.DataSet.Tables["SP_WORK_TYPE_KT"], "CELL_NAME", "CELL_CODE", ComboComType.DATA_TWO_COLUMN, true);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("SP_ORGANIZATION_DT"), DataObject.DataSet.Tables["SP_ORGANIZATION_DT"], "CELL_NAME", "CELL_CODE", ComboComType.DATA_TWO_COLUMN, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("SP_SHIFT"), DataObject.DataSet.Tables["SP_SHIFT"], "CELL_NAME", "CELL_CODE", ComboComType.NameOnly, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("SP_TERM"), DataObject.DataSet.Tables["SP_TERM"], "CELL_NAME", "CELL_CODE", ComboComType.NameOnly, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("SP_TITLE"), DataObject.DataSet.Tables["SP_TITLE"], "CELL_NAME", "CELL_CODE", ComboComType.NameOnly, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("SP_ORGANIZATION"), DataObject.DataSet.Tables["SP_ORGANIZATION"], "CELL_NAME", "CELL_CODE", ComboComType.NameOnly, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("SP_POSITION"), DataObject.DataSet.Tables["SP_POSITION"], "CELL_NAME", "CELL_CODE", ComboComType.NameOnly, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("SP_SALARY_UNIT"), DataObject.DataSet.Tables["SP_SALARY_UNIT"], "CELL_NAME", "CELL_CODE", ComboComType.NameOnly, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("SP_WORK_TYPE"), DataObject.DataSet.Tables["SP_WORK_TYPE"], "CELL_NAME", "CELL_CODE", ComboComType.NameOnly, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("SP_SHIFT_TYPE"), DataObject.DataSet.Tables["SP_SHIFT_TYPE"], "CELL_NAME", "CELL_CODE", ComboComType.NameOnly, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("SP_COST_CENTER"), DataObject.DataSet.Tables["SP_COST_CENTER"], "CELL_NAME", "CELL_CODE", ComboComType.NameOnly, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("SP_JOB"), DataObject.DataSet.Tables["SP_JOB"], "CELL_NAME", "CELL_CODE", ComboComType.NameOnly, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("SP_TIME_KEEPING_TYPE"), DataObject.DataSet.Tables["SP_TIME_KEEPING_TYPE"], "CELL_NAME", "CELL_CODE", ComboComType.NameOnly, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("SP_COST_CENTER_RESULT"), DataObject.DataSet.Tables["SP_COST_CENTER_RESULT"], "CELL_NAME", "CELL_CODE", ComboComType.NameOnly, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("SP_JOB_TITLE"), DataObject.DataSet.Tables["SP_JOB_TITLE"], "CELL_NAME", "CELL_CODE", ComboComType.NameOnly, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("SP_WORK_TYPE_KT"), DataObject.DataSet.Tables["SP_WORK_TYPE_KT"], "CELL_NAME", "CELL_CODE", ComboComType.NameOnly, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("SP_ORGANIZATION_DT"), DataObject.DataSet.Tables["SP_ORGANIZATION_DT"], "CELL_NAME", "CELL_CODE", ComboComType.NameOnly, true);
             grid.SetNumberColumn(DataObject.GetFieldInfo("TM_WORK_COEFFICIENT"));
             grid.SetNumberColumn(DataObject.GetFieldInfo("TM_HOLIDAY_FACTOR"));
             grid.SetNumberColumn(DataObject.GetFieldInfo("TM_HOLIDAY_PROTION"));
@@ -284,11 +284,11 @@ namespace GARRERIA.HRMUI.PR_ITEM
             grid.SetTextColumn(DataObject.GetFieldInfo("NOT_KTCT"), true, false);
             grid.SetTextColumn(DataObject.GetFieldInfo("LAST_KTCT"), true, false);
             grid.SetLookupTextColumn(DataObject.GetFieldInfo("IS_NOT_CALCULATOR"), true);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("SP_SHIFT_SECURE"), DataObject.DataSet.Tables["SP_SHIFT_SECURE"], "CELL_CODE", "CELL_NAME", ComboComType.DATA_ONE_COLUMN, true);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("SP_SHIFT_WORK_TYPE"), DataObject.DataSet.Tables["SP_SHIFT_WORK_TYPE"], "CELL_CODE", "CELL_NAME", ComboComType.DATA_ONE_COLUMN, true);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("SP_EXCHANGE"), DataObject.DataSet.Tables["SP_EXCHANGE"], "CELL_CODE", "CELL_NAME", ComboComType.DATA_ONE_COLUMN, true);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("SP_NOT_CALCULATOR"), DataObject.DataSet.Tables["SP_NOT_CALCULATOR"], "CELL_CODE", "CELL_NAME", ComboComType.DATA_ONE_COLUMN, true);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("SP_NHOM_LAM_VIEC"), DataObject.DataSet.Tables["SP_NHOM_LAM_VIEC"], "CAL_NAME", "CAL_CODE", ComboComType.DATA_ONE_COLUMN, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("SP_SHIFT_SECURE"), DataObject.DataSet.Tables["SP_SHIFT_SECURE"], "CELL_CODE", "CELL_NAME", ComboComType.NameOnly, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("SP_SHIFT_WORK_TYPE"), DataObject.DataSet.Tables["SP_SHIFT_WORK_TYPE"], "CELL_CODE", "CELL_NAME", ComboComType.NameOnly, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("SP_EXCHANGE"), DataObject.DataSet.Tables["SP_EXCHANGE"], "CELL_CODE", "CELL_NAME", ComboComType.NameOnly, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("SP_NOT_CALCULATOR"), DataObject.DataSet.Tables["SP_NOT_CALCULATOR"], "CELL_CODE", "CELL_NAME", ComboComType.NameOnly, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("SP_NHOM_LAM_VIEC"), DataObject.DataSet.Tables["SP_NHOM_LAM_VIEC"], "CAL_NAME", "CAL_CODE", ComboComType.NameOnly, true);
             // BindData runs only after every column has been configured.
             grid.BindData();
         }

@@ -93,7 +93,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
                 DataTable _tblCombo = GARRERIAMain.DbMain.LoadDataTable(
                     GARRERIAMain.DbMain.GetSqlStringCommand("SELECT EMPLOYEE_ID, EMPLOYEE_NAME FROM DM_EMPLOYEE ORDER BY EMPLOYEE_ID"), "NhayKhau");
 
-                this.cboEmployee.Set(GARRERIAMain, _tblCombo, "EMPLOYEE_ID", "EMPLOYEE_NAME", ComboComType.NONE, false);
+                this.cboEmployee.Set(GARRERIAMain, _tblCombo, "EMPLOYEE_ID", "EMPLOYEE_NAME", ComboComType.NameOnly, false);
                 // An empty EditValue means no employee is picked. The create button then uses the
                 // general timesheet path.
                 this.cboEmployee.ComboBox.EditValue = string.Empty;

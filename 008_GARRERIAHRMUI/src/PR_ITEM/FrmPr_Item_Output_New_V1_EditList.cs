@@ -100,7 +100,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
 
                 DataTable tbl = this.GARRERIAMain.DbMain.LoadDataTable(this.GARRERIAMain.DbMain.GetSqlStringCommand(sql), StringTable.Get(139902));
 
-                this.cmbPr_item.Set(this.GARRERIAMain, tbl, "id", "name", ComboComType.Single, true);
+                this.cmbPr_item.Set(this.GARRERIAMain, tbl, "id", "name", ComboComType.NameOnly, true);
                 // The combo starts with no selection, so the user must choose a source item before
                 // a copy is attempted.
                 this.cmbPr_item.ComboBox.EditValue = string.Empty;

@@ -128,15 +128,15 @@ namespace GARRERIA.HRMUI.PR_ITEM
 			grid.SetTextColumn(DataObject.GetFieldInfo(PRConstants.NOTE), false, false);
 			// Combo columns show DISPLAYMEMBER text for a stored VALUEMEMBER taken from the
 			// matching lookup table.
-			grid.SetComboMultiColumn(DataObject.GetFieldInfo(PRConstants.DATETIMECONFIG_NORMALDAYS), DataObject.DataSet.Tables[PRConstants.TABLE_LIST_DATETIMECONFIG_NORMALDAYS], HRMConstants.VALUEMEMBER, HRMConstants.DISPLAYMEMBER, ComboComType.ComboCom,false);
-			grid.SetComboMultiColumn(DataObject.GetFieldInfo(PRConstants.HOURCONFIG_NORMAL), DataObject.DataSet.Tables[PRConstants.TABLE_LIST_HOURCONFIG_NORMAL], HRMConstants.VALUEMEMBER, HRMConstants.DISPLAYMEMBER, ComboComType.ComboCom,false);
-			grid.SetComboMultiColumn(DataObject.GetFieldInfo(PRConstants.DATETIMECONFIG_ATTLOG_MISSING), DataObject.DataSet.Tables[PRConstants.TABLE_LIST_DATETIMECONFIG_ATTLOG_MISSING], HRMConstants.VALUEMEMBER, HRMConstants.DISPLAYMEMBER, ComboComType.ComboCom,false);
-			grid.SetComboMultiColumn(DataObject.GetFieldInfo(PRConstants.PR_WORKPROCESS_ID), DataObject.DataSet.Tables[PRConstants.TABLE_LIST_PR_WORKPROCESS_ID], HRMConstants.VALUEMEMBER, HRMConstants.DISPLAYMEMBER, ComboComType.ComboCom,false);
-			grid.SetComboMultiColumn(DataObject.GetFieldInfo(PRConstants.DATETIMECONFIG_OT), DataObject.DataSet.Tables[PRConstants.TABLE_LIST_DATETIMECONFIG_OT], HRMConstants.VALUEMEMBER, HRMConstants.DISPLAYMEMBER, ComboComType.ComboCom,false);
-			grid.SetComboMultiColumn(DataObject.GetFieldInfo(PRConstants.HOURCONFIG_OT), DataObject.DataSet.Tables[PRConstants.TABLE_LIST_HOURCONFIG_OT], HRMConstants.VALUEMEMBER, HRMConstants.DISPLAYMEMBER, ComboComType.ComboCom,false);
-			grid.SetComboMultiColumn(DataObject.GetFieldInfo(PRConstants.ATTENDCONFIG_SUNDAYWORKING), DataObject.DataSet.Tables[PRConstants.TABLE_LIST_ATTENDCONFIG_SUNDAYWORKING], HRMConstants.VALUEMEMBER, HRMConstants.DISPLAYMEMBER, ComboComType.ComboCom,false);
-			grid.SetComboMultiColumn(DataObject.GetFieldInfo(PRConstants.HOURCONFIG_SUNDAYWORKING), DataObject.DataSet.Tables[PRConstants.TABLE_LIST_HOURCONFIG_SUNDAYWORKING], HRMConstants.VALUEMEMBER, HRMConstants.DISPLAYMEMBER, ComboComType.ComboCom,false);
-			grid.SetComboMultiColumn(DataObject.GetFieldInfo(PRConstants.ATTENCONFIG_SATURDAYWORKING), DataObject.DataSet.Tables[PRConstants.TABLE_LIST_ATTENCONFIG_SATURDAYWORKING], HRMConstants.VALUEMEMBER, HRMConstants.DISPLAYMEMBER, ComboComType.ComboCom,false);
+			grid.SetComboMultiColumn(DataObject.GetFieldInfo(PRConstants.DATETIMECONFIG_NORMALDAYS), DataObject.DataSet.Tables[PRConstants.TABLE_LIST_DATETIMECONFIG_NORMALDAYS], HRMConstants.VALUEMEMBER, HRMConstants.DISPLAYMEMBER, ComboComType.NameOnly,false);
+			grid.SetComboMultiColumn(DataObject.GetFieldInfo(PRConstants.HOURCONFIG_NORMAL), DataObject.DataSet.Tables[PRConstants.TABLE_LIST_HOURCONFIG_NORMAL], HRMConstants.VALUEMEMBER, HRMConstants.DISPLAYMEMBER, ComboComType.NameOnly,false);
+			grid.SetComboMultiColumn(DataObject.GetFieldInfo(PRConstants.DATETIMECONFIG_ATTLOG_MISSING), DataObject.DataSet.Tables[PRConstants.TABLE_LIST_DATETIMECONFIG_ATTLOG_MISSING], HRMConstants.VALUEMEMBER, HRMConstants.DISPLAYMEMBER, ComboComType.NameOnly,false);
+			grid.SetComboMultiColumn(DataObject.GetFieldInfo(PRConstants.PR_WORKPROCESS_ID), DataObject.DataSet.Tables[PRConstants.TABLE_LIST_PR_WORKPROCESS_ID], HRMConstants.VALUEMEMBER, HRMConstants.DISPLAYMEMBER, ComboComType.NameOnly,false);
+			grid.SetComboMultiColumn(DataObject.GetFieldInfo(PRConstants.DATETIMECONFIG_OT), DataObject.DataSet.Tables[PRConstants.TABLE_LIST_DATETIMECONFIG_OT], HRMConstants.VALUEMEMBER, HRMConstants.DISPLAYMEMBER, ComboComType.NameOnly,false);
+			grid.SetComboMultiColumn(DataObject.GetFieldInfo(PRConstants.HOURCONFIG_OT), DataObject.DataSet.Tables[PRConstants.TABLE_LIST_HOURCONFIG_OT], HRMConstants.VALUEMEMBER, HRMConstants.DISPLAYMEMBER, ComboComType.NameOnly,false);
+			grid.SetComboMultiColumn(DataObject.GetFieldInfo(PRConstants.ATTENDCONFIG_SUNDAYWORKING), DataObject.DataSet.Tables[PRConstants.TABLE_LIST_ATTENDCONFIG_SUNDAYWORKING], HRMConstants.VALUEMEMBER, HRMConstants.DISPLAYMEMBER, ComboComType.NameOnly,false);
+			grid.SetComboMultiColumn(DataObject.GetFieldInfo(PRConstants.HOURCONFIG_SUNDAYWORKING), DataObject.DataSet.Tables[PRConstants.TABLE_LIST_HOURCONFIG_SUNDAYWORKING], HRMConstants.VALUEMEMBER, HRMConstants.DISPLAYMEMBER, ComboComType.NameOnly,false);
+			grid.SetComboMultiColumn(DataObject.GetFieldInfo(PRConstants.ATTENCONFIG_SATURDAYWORKING), DataObject.DataSet.Tables[PRConstants.TABLE_LIST_ATTENCONFIG_SATURDAYWORKING], HRMConstants.VALUEMEMBER, HRMConstants.DISPLAYMEMBER, ComboComType.NameOnly,false);
 			grid.SetNumberColumn(DataObject.GetFieldInfo(PRConstants.HOURCONFIG_NORMAL_VALUE));
 			grid.SetNumberColumn(DataObject.GetFieldInfo(PRConstants.HOURCONFIG_OT_VALUE));
 			grid.SetNumberColumn(DataObject.GetFieldInfo(PRConstants.ATTENDCONFIG_SUNDAYWORKING_VALUE));

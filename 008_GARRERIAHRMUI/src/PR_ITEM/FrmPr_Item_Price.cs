@@ -61,11 +61,11 @@ namespace GARRERIA.HRMUI.PR_ITEM
             grid.SetNumberColumn(DataObject.GetFieldInfo("F_PRICE"), 5);
             grid.SetDateColumn(DataObject.GetFieldInfo("DAY_APPLY_START"), "", "");
             grid.SetDateColumn(DataObject.GetFieldInfo("day_end"), "", "");
-            grid.SetComboCheckList(DataObject.GetFieldInfo("S_CUSTOMER_TYPE_ID"), DataObject.DataSet.Tables["S_CUSTOMER_TYPE"], "s_customer_type_id", "NAME", ComboComType.NONE, true);
+            grid.SetComboCheckList(DataObject.GetFieldInfo("S_CUSTOMER_TYPE_ID"), DataObject.DataSet.Tables["S_CUSTOMER_TYPE"], "s_customer_type_id", "NAME", ComboComType.NameOnly, true);
 
-            grid.SetComboCheckList(DataObject.GetFieldInfo("PR_PRICE_GROUP_ID"), DataObject.DataSet.Tables["PR_PRICE_GROUP"], "PR_PRICE_GROUP_ID", "desc", ComboComType.NONE, true);
+            grid.SetComboCheckList(DataObject.GetFieldInfo("PR_PRICE_GROUP_ID"), DataObject.DataSet.Tables["PR_PRICE_GROUP"], "PR_PRICE_GROUP_ID", "desc", ComboComType.NameOnly, true);
             grid.SetLookupTextColumn(DataObject.GetFieldInfo("ITEM_BARCODE_PRICE"), true);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("item_code"), DataObject.DataSet.Tables["PR_ITEM"], "PR_ITEM_ID", "item_code", ComboComType.NONE, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("item_code"), DataObject.DataSet.Tables["PR_ITEM"], "PR_ITEM_ID", "item_code", ComboComType.NameOnly, true);
             grid.SetNumberColumn(DataObject.GetFieldInfo("F_PRICE_S"), 2);
 
             grid.SetNumberColumn(DataObject.GetFieldInfo("NUM_CONVERT"), 3);

@@ -76,7 +76,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
                 Hr_Combo_Values.TABLE_NAME],
                 Hr_Combo_Values.COMBO_TEXT,
                 Pr_New_ORG_Allowance.F_PR_ORGANIZATION_ID,
-                GARRERIA.Base.Controls.ComboComType.TextAsValues, false);
+                GARRERIA.Base.Controls.ComboComType.NameOnly, false);
 
             this.grid.SetDateColumn(base.DataObject.GetFieldInfo(Pr_New_ORG_Allowance.F_FROM_DATE), "", "");
             this.grid.SetDateColumn(base.DataObject.GetFieldInfo(Pr_New_ORG_Allowance.F_TO_DATE), "", "");
@@ -99,7 +99,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
         {
             this.PrOrganizationIdCombo.Set(this.GARRERIAMain, Hr_Combo_Values.TABLE_NAME,
                 this.pr.DataSet, Hr_Combo_Values.COMBO_VALUE, Hr_Combo_Values.COMBO_TEXT,
-                GARRERIA.Base.Controls.ComboComType.TextAsValues, false);
+                GARRERIA.Base.Controls.ComboComType.NameOnly, false);
         }
 
         public override void GridTextBoxLookup(GARRERIA.Base.Controls.GARRERIADataGrid gr, DevExpress.XtraEditors.TextEdit textbox,

@@ -75,7 +75,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
             grid.SetNumberColumn(DataObject.GetFieldInfo("Year"), "0");//year
             grid.SetDateColumn(DataObject.GetFieldInfo("Day_Start"), "", "");//DAY_START
             grid.SetDateColumn(DataObject.GetFieldInfo("Day_End"), "", "");//DAY_END
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Other_List_Code"), DataObject.DataSet.Tables["Pr_Org_Code"], "Org_Code", "Other_List_Code", ComboComType.GridCombo, IntConstants.ReadInt(93276) != 0);// ORG_CODE
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Other_List_Code"), DataObject.DataSet.Tables["Pr_Org_Code"], "Org_Code", "Other_List_Code", ComboComType.NameOnly, IntConstants.ReadInt(93276) != 0);// ORG_CODE
             grid.SetNumberColumn(DataObject.GetFieldInfo("Total_Emp"), "#,###,##0");
             grid.SetNumberColumn(DataObject.GetFieldInfo("Bonus_Last_Day"), "#,###,##0");
             grid.SetNumberColumn(DataObject.GetFieldInfo("TOTAL_BONUS"), "#,###,##0");

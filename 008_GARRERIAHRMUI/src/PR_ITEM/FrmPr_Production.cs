@@ -221,7 +221,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
             cboPr_Organization.Set(GARRERIAMain, "PR_ORGANIZATION_ID"
                 , hrtime.DataSet, "PR_ORGANIZATION"
                 , "PR_ORGANIZATION_ID"
-                , ComboComType.Txt
+                , ComboComType.NameOnly
                 , true);
             nbiPr_Item.Set(GARRERIAMain
                 , hrtime.DataSet

@@ -125,7 +125,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
             // The combo's source is the Hrm_Gp_Shift_Ind table, so that table must be part of the
             // loaded DataSet.
             grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("GroupShiftID"), DataObject.DataSet.Tables["Hrm_Gp_Shift_Ind"],
-				"GroupShiftID", "GroupShiftID", ComboComType.General, (0 != 0));
+				"GroupShiftID", "GroupShiftID", ComboComType.NameOnly, (0 != 0));
             grid.SetDateColumn(this.DataObject.GetFieldInfo("FromDate"), "", "");
             grid.SetDateColumn(this.DataObject.GetFieldInfo("ToDate"), "", "");
             grid.SetNumberColumn(this.DataObject.GetFieldInfo("Quantity"), 0);

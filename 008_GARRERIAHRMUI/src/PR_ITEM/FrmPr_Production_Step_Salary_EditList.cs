@@ -110,7 +110,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
 
 			grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(DBFieldName.JOB_ID), 
 				this.DataObject.DataSet.Tables[DBTableName.DM_JOB], DBFieldName.JOB_NAME, DBFieldName.JOB_ID, 
-						ComboComType.CONTHREE, Convert.ToInt32(GARRERIANumbers.NUMBER_ONE) != 0);
+						ComboComType.NameOnly, Convert.ToInt32(GARRERIANumbers.NUMBER_ONE) != 0);
 
 			grid.SetDateColumn(this.DataObject.GetFieldInfo(DBFieldName.DAY_START), "", "");
 			grid.SetDateColumn(this.DataObject.GetFieldInfo(DBFieldName.DAY_END), "", "");

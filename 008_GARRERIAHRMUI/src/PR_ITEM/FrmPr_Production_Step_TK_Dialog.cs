@@ -39,8 +39,8 @@ namespace GARRERIA.HRMUI.PR_ITEM
         {
             // Both combos bind to the same table and NAME column, so the source and target lists
             // always hold the same steps.
-            this.cboFromStep.Set(base.GARRERIAMain, "PR_PRODUCTION_STEP", this.dataSet, "NAME_TABLE", "NAME", GARRERIA.Base.Controls.ComboComType.COMBO_COM_TYPE_COMBOBOX, false);
-            this.cboToStep.Set(base.GARRERIAMain, "PR_PRODUCTION_STEP", this.dataSet, "NAME_TABLE", "NAME", GARRERIA.Base.Controls.ComboComType.COMBO_COM_TYPE_COMBOBOX, false);
+            this.cboFromStep.Set(base.GARRERIAMain, "PR_PRODUCTION_STEP", this.dataSet, "NAME_TABLE", "NAME", GARRERIA.Base.Controls.ComboComType.NameOnly, false);
+            this.cboToStep.Set(base.GARRERIAMain, "PR_PRODUCTION_STEP", this.dataSet, "NAME_TABLE", "NAME", GARRERIA.Base.Controls.ComboComType.NameOnly, false);
             // Preselects the step passed by the caller; it is set after binding so the value can
             // match a loaded item.
             this.cboFromStep.ComboBox.EditValue = this.FromStep;

@@ -115,7 +115,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
             grid.SetTextColumn(DataObject.GetFieldInfo(Pr_Production_Step_TK.PR_LINE_ID_FIELD), false, true);
             // The step column's drop-down is fed from the step table in the same DataSet, so that
             // table must be loaded with the data.
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Pr_Production_Step_TK.PR_STEP_ID_FIELD), DataObject.DataSet.Tables[Pr_Production_Step_TK.Pr_STEP_TABLE], Pr_Production_Step_TK.Pr_STEP_ID_FIELD, Pr_Production_Step_TK.PR_STEP_ID_FIELD, ComboComType.AsToString, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Pr_Production_Step_TK.PR_STEP_ID_FIELD), DataObject.DataSet.Tables[Pr_Production_Step_TK.Pr_STEP_TABLE], Pr_Production_Step_TK.Pr_STEP_ID_FIELD, Pr_Production_Step_TK.PR_STEP_ID_FIELD, ComboComType.NameOnly, false);
             grid.SetDateColumn(DataObject.GetFieldInfo(Pr_Production_Step_TK.DATEWORK_FIELD), "", "");
             grid.SetNumberColumn(DataObject.GetFieldInfo(Pr_Production_Step_TK.HOURSNUM_FIELD), 0);
             grid.SetTextColumn(DataObject.GetFieldInfo(Pr_Production_Step_TK.NOTE_FIELD), false, false);
@@ -167,7 +167,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
             // The department lookup is a multi-check list. Its ID text is passed on unchanged as
             // Pr_Org_Id.
             txtOrg.Set(GARRERIAMain, DataObject.DataSet, Pr_Org.TABLE_NAME, ListType.MultiCheck, true);
-            cboProduction_Step.Set(GARRERIAMain, "Pr_Step", DataObject.DataSet, Pr_Step.PR_STEP_ID_FIELD, Pr_Production_Step_TK.Pr_STEP_ID_FIELD, ComboComType.AsToString, false);
+            cboProduction_Step.Set(GARRERIAMain, "Pr_Step", DataObject.DataSet, Pr_Step.PR_STEP_ID_FIELD, Pr_Production_Step_TK.Pr_STEP_ID_FIELD, ComboComType.NameOnly, false);
             // Dates are entered day first.
             dtDayStart.DateTime.Properties.EditMask = "dd/MM/yyyy";
             dtDayEnd.DateTime.Properties.EditMask = "dd/MM/yyyy";

@@ -73,7 +73,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
             // The LOT dropdown reads its rows from the TABLE_LOCATION table, so the data object's
             // DataSet must contain that table before the grid is built.
             grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("LOT"), this.DataObject.DataSet.Tables["TABLE_LOCATION"], "LOT_ID", "LOT_ID",
-                                     ComboComType._Edit, false);
+                                     ComboComType.NameOnly, false);
             grid.SetTextColumn(this.DataObject.GetFieldInfo("BARCODE_TEXT_REF"), false, false);
 
             grid.SetNumberColumn(this.DataObject.GetFieldInfo("QTY_PRODUCT_TOTAL"), 80);

@@ -220,9 +220,9 @@ namespace GARRERIA.HRMUI.PR_ITEM
             grid.SetTextColumn(DataObject.GetFieldInfo(DataConstant.R052), false, false);
             grid.SetTextColumn(DataObject.GetFieldInfo(DataConstant.R029), false, false); //comment
 
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(DataConstant.R050), DataObject.DataSet.Tables[DataConstant.R314], DataConstant.R313, DataConstant.R050, ComboComType.COMBO, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(DataConstant.R050), DataObject.DataSet.Tables[DataConstant.R314], DataConstant.R313, DataConstant.R050, ComboComType.NameOnly, true);
 
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(DataConstant.R127), DataObject.DataSet.Tables[DataConstant.R315], DataConstant.R316, DataConstant.R127, ComboComType.COMBO, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(DataConstant.R127), DataObject.DataSet.Tables[DataConstant.R315], DataConstant.R316, DataConstant.R127, ComboComType.NameOnly, true);
 
             grid.SetTextColumn(DataObject.GetFieldInfo(DataConstant.R317), false, false);
             grid.SetTextColumn(DataObject.GetFieldInfo(DataConstant.R318), false, false);

@@ -286,11 +286,11 @@ namespace GARRERIA.HRMUI.PR_ITEM
             // EMPLOYEE_ID into the row.
             grid.SetComboMultiColumn(DataObject.GetFieldInfo(GARRERIA.HRMBusiness.HR_PROFILE.InforEmpInfoTable.EMPLOYEE_ID),
                                     DataObject.DataSet.Tables[InforEmpInfoTable.TABLE_NAME], InforEmpInfoTable.CODE,
-                                    GARRERIA.HRMBusiness.HR_PROFILE.InforEmpInfoTable.EMPLOYEE_ID, ComboComType.Text);
+                                    GARRERIA.HRMBusiness.HR_PROFILE.InforEmpInfoTable.EMPLOYEE_ID, ComboComType.NameOnly);
 
             grid.SetComboMultiColumn(DataObject.GetFieldInfo(Pr_Sa_Qty_Plan_Obj.SHIFT_NAME),
                                     DataObject.DataSet.Tables[PrShiftTable.TABLE_NAME], PrShiftTable.DESCRIPTION,
-                                    Pr_Sa_Qty_Plan_Obj.SHIFT_NAME, ComboComType.Text);
+                                    Pr_Sa_Qty_Plan_Obj.SHIFT_NAME, ComboComType.NameOnly);
 
             grid.SetTextColumn(DataObject.GetFieldInfo(Pr_Sa_Qty_Plan_Obj.SHIFT_CODE), false, false);
 

@@ -137,8 +137,8 @@ namespace GARRERIA.HRMUI.PR_ITEM
             grid.SetTextColumn(DataObject.GetFieldInfo("FINGER_ID"), false, false);
             grid.SetTextColumn(DataObject.GetFieldInfo("EMP_ID"), false, false);
 
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("MANAGER"), DataObject.DataSet.Tables["TABLE_HR_FRM02"], "V_NAME4", "MANAGER", ComboComType.MultiSelect, true);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("TEAM_LEADER"), DataObject.DataSet.Tables["TABLE_TEAM_LEADER"], "TEAM_LEADER_NAME", "TEAM_LEADER", ComboComType.MultiSelect, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("MANAGER"), DataObject.DataSet.Tables["TABLE_HR_FRM02"], "V_NAME4", "MANAGER", ComboComType.NameOnly, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("TEAM_LEADER"), DataObject.DataSet.Tables["TABLE_TEAM_LEADER"], "TEAM_LEADER_NAME", "TEAM_LEADER", ComboComType.NameOnly, true);
             grid.SetTextColumn(DataObject.GetFieldInfo("REASON_CANCEL"), false, false);
             grid.SetTextColumn(DataObject.GetFieldInfo("REASON_CANCEL_EN"), false, false);
             grid.SetDateColumn(DataObject.GetFieldInfo("HR_CONFIRM_DATE"));

@@ -166,7 +166,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
             this.grid.SetTextColumn(DataObject.GetFieldInfo(Pr_Sa_Unitprice_Plan.MAST_ORG_ID_TREE), GARRERIAMain.GetConfigValue(Pr_Sa_Unitprice_Plan.PR_SA_UNITPRICE_PLAN_VISIBLE_MAST_ORG_ID_TREE) != "0", GARRERIAMain.GetConfigValue(Pr_Sa_Unitprice_Plan.PR_SA_UNITPRICE_PLAN_VISIBLE_WITH_MAST_ORG_ID_TREE) != "0");
             this.grid.SetLookupTextColumn(DataObject.GetFieldInfo(Pr_Sa_Unitprice_Plan.MAST_ORG_ID_TREE_TEXT));
 
-            this.grid.SetComboMultiColumn(DataObject.GetFieldInfo(Pr_Sa_Unitprice_Plan.USER_ID), DataObject.DataSet.Tables[Fs_Users.TABLE_NAME], Fs_Users.USER_ID_TEXT, Fs_Users.USER_ID, ComboComType.Center, GARRERIAMain.GetConfigValue(Pr_Sa_Unitprice_Plan.PR_SA_UNITPRICE_PLAN_VISIBLE_USER_ID) != "0");
+            this.grid.SetComboMultiColumn(DataObject.GetFieldInfo(Pr_Sa_Unitprice_Plan.USER_ID), DataObject.DataSet.Tables[Fs_Users.TABLE_NAME], Fs_Users.USER_ID_TEXT, Fs_Users.USER_ID, ComboComType.NameOnly, GARRERIAMain.GetConfigValue(Pr_Sa_Unitprice_Plan.PR_SA_UNITPRICE_PLAN_VISIBLE_USER_ID) != "0");
 
             
             this.grid.SetDateColumn(DataObject.GetFieldInfo(Pr_Sa_Unitprice_Plan.DAY_START), "", "");

@@ -111,7 +111,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
             grid.SetTextColumn(Pr_Step_Item_Price.GetFieldInfo(StringTable.Get(277135)), IntConstants.Get(104180) != 0, IntConstants.Get(104184) != 0);
 
             // Cột Combo
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(StringTable.Get(22259)), DataObject.DataSet.Tables[StringTable.Get(22244)], StringTable.Get(22274), StringTable.Get(22259), ComboComType.NormalCombo, IntConstants.Get(104192) != 0);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(StringTable.Get(22259)), DataObject.DataSet.Tables[StringTable.Get(22244)], StringTable.Get(22274), StringTable.Get(22259), ComboComType.NameOnly, IntConstants.Get(104192) != 0);
   
             // Cột ký tự            
             grid.SetTextColumn(Pr_Step_Item_Price.GetFieldInfo(StringTable.Get(277150)), IntConstants.Get(104196) != 0, IntConstants.Get(104200) != 0);
@@ -286,7 +286,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
         private void LoadCombo()
         {
             // Load  
-            ComboCom.Set(GARRERIAMain, StringTable.Get(148399), Pr_Step_Item_Price.DataSet, StringTable.Get(277135), StringTable.Get(277150), ComboComType.NormalComboSearch, IntConstants.Get(104284) != 0);
+            ComboCom.Set(GARRERIAMain, StringTable.Get(148399), Pr_Step_Item_Price.DataSet, StringTable.Get(277135), StringTable.Get(277150), ComboComType.NameOnly, IntConstants.Get(104284) != 0);
 
             // The item combo is set to the first item row only when the item table has rows. With
             // an empty table, _Item_ID keeps its previous value.

@@ -62,7 +62,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
             grid.SetTextColumn(dtObj.GetFieldInfo(Pr_Step_Item_Price_V1Table.ITEM_ID), false, false);
             // ITEM_ID is edited through a quick-search combo over PR_ITEM, keyed and shown by
             // ID_CODE.
-            grid.SetComboMultiColumn(dtObj.GetFieldInfo(Pr_Step_Item_Price_V1Table.ITEM_ID), dtObj.DataSet.Tables[AppTables.PR_ITEM], PR_ITEMTable.ID_CODE, PR_ITEMTable.ID_CODE, GARRERIA.Base.Controls.ComboComType.QuickSearch, true);
+            grid.SetComboMultiColumn(dtObj.GetFieldInfo(Pr_Step_Item_Price_V1Table.ITEM_ID), dtObj.DataSet.Tables[AppTables.PR_ITEM], PR_ITEMTable.ID_CODE, PR_ITEMTable.ID_CODE, GARRERIA.Base.Controls.ComboComType.NameOnly, true);
 
             grid.SetTextColumn(dtObj.GetFieldInfo(Pr_Step_Item_Price_V1Table.NET_PERCENT), false, false);
             grid.SetTextColumn(dtObj.GetFieldInfo(Pr_Step_Item_Price_V1Table.GROUP_ITEM_ID), false, false);
@@ -108,7 +108,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
         }
         public override void SetControls()
         {
-            cbWork_Area.Set(GARRERIAMain, HRTable.HR_WORK_AREA, dtObj.DataSet, PR_ITEMTable.ID_CODE, PR_ITEMTable.ID_CODE, GARRERIA.Base.Controls.ComboComType.QuickSearch, true);
+            cbWork_Area.Set(GARRERIAMain, HRTable.HR_WORK_AREA, dtObj.DataSet, PR_ITEMTable.ID_CODE, PR_ITEMTable.ID_CODE, GARRERIA.Base.Controls.ComboComType.NameOnly, true);
 
             // With no work areas, ID_Code stays empty and loads run without an area.
             if (dtObj.DataSet.Tables[HRTable.HR_WORK_AREA].Rows.Count > 0)

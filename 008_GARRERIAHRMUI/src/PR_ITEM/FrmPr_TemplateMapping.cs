@@ -78,12 +78,12 @@ namespace GARRERIA.HRMUI.PR_ITEM
             // The data column is a lookup over the data-column table, where value and display are
             // the same field.
             this.grid.SetComboMultiColumn(_data.GetFieldInfo(GARRERIA.HRMBusiness.PR_ITEM.Pr_Template_Mapping.FLD_Data_COL), _data.DataSet.Tables[GARRERIA.HRMBusiness.PR_ITEM.Pr_Template_Mapping.TBL_DataColumn],
-                GARRERIA.HRMBusiness.PR_ITEM.Pr_Template_Mapping.FLD_Data_COL, GARRERIA.HRMBusiness.PR_ITEM.Pr_Template_Mapping.FLD_Data_COL, GARRERIA.Base.Controls.ComboComType.LookUpEdit, true);
+                GARRERIA.HRMBusiness.PR_ITEM.Pr_Template_Mapping.FLD_Data_COL, GARRERIA.HRMBusiness.PR_ITEM.Pr_Template_Mapping.FLD_Data_COL, GARRERIA.Base.Controls.ComboComType.NameOnly, true);
 
             // The mapping column stores the column ID but shows the spreadsheet column name from
             // the mapping table.
             this.grid.SetComboMultiColumn(base.DataObject.GetFieldInfo(GARRERIA.HRMBusiness.PR_ITEM.Pr_Template_Mapping.FLD_Mapping_COL), _data.DataSet.Tables[GARRERIA.HRMBusiness.PR_ITEM.Pr_Template_Mapping.TBL_MapCol],
-                GARRERIA.HRMBusiness.PR_ITEM.Pr_Template_Mapping.FLD_COL_ID, GARRERIA.HRMBusiness.PR_ITEM.Pr_Template_Mapping.FLD_COL_EXCEL, GARRERIA.Base.Controls.ComboComType.LookUpEdit, true);
+                GARRERIA.HRMBusiness.PR_ITEM.Pr_Template_Mapping.FLD_COL_ID, GARRERIA.HRMBusiness.PR_ITEM.Pr_Template_Mapping.FLD_COL_EXCEL, GARRERIA.Base.Controls.ComboComType.NameOnly, true);
             this.grid.BindData();
         }
         #endregion

@@ -46,7 +46,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
             // Only templates not flagged deleted are offered; a null DELETED counts as not
             // deleted.
             System.Data.DataTable dt = GARRERIAMain.DbMain.LoadDataTable(GARRERIAMain.DbMain.GetSqlStringCommand("SELECT TEMPLATE_ID, TEMPLATE_CODE, TEMPLATE_NAME FROM PR_TEMPLATE_INFO WHERE (ISNULL(DELETED, 0)=0)"), "TBLPRTEMPLATE");
-            this.cbo_Pr_TemplateInfo.Set(GARRERIAMain, dt, "TEMPLATE_ID", "TEMPLATE_CODE", GARRERIA.Base.Controls.ComboComType.LookUpEdit, true);
+            this.cbo_Pr_TemplateInfo.Set(GARRERIAMain, dt, "TEMPLATE_ID", "TEMPLATE_CODE", GARRERIA.Base.Controls.ComboComType.NameOnly, true);
         }
 
         private void cmd_Cancel_Click(object sender, EventArgs e)

@@ -77,7 +77,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
         }
         private void dynamicCombo()
         {
-            cbOrganization.Set(GARRERIAMain, "HR_Organization", mEmployee_CheckinSum.DataSet, "Name", "OrganizationID", ComboComType.Organization, true);
+            cbOrganization.Set(GARRERIAMain, "HR_Organization", mEmployee_CheckinSum.DataSet, "Name", "OrganizationID", ComboComType.NameOnly, true);
         }
 
         public override void BindGrid()

@@ -120,7 +120,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
             columnsDW[0] = _dataAll.Tables["+PR_ITEM"].Columns["PR_ITEM_ID"];
             // A primary key on PR_ITEM_ID lets the item table be searched by id after each reload.
             dataITEM.PrimaryKey = columnsDW;
-            cbItem.Set(GARRERIAMain, "+PR_ITEM", _dataAll, "PR_ITEM_ID", "CD_NM", ComboComType.SELECT, true);
+            cbItem.Set(GARRERIAMain, "+PR_ITEM", _dataAll, "PR_ITEM_ID", "CD_NM", ComboComType.NameOnly, true);
 
             // Clearing first stops a second load from adding the same organisations again.
             if (_dataAll.Tables["PR_Organization"] != null)
@@ -130,10 +130,10 @@ namespace GARRERIA.HRMUI.PR_ITEM
             strSQL = string.Concat(@"SELECT PR_ORGANIZATION_ID, PR_ORGANIZATION_CD || '-' || ORGANIZATION_NM AS CD_NM FROM PR_ORGANIZATION WHERE PR_ORGANIZATION_ID IN ", Pr_Item_Organization_List.List_Pr_OrganizationID(GARRERIAMain, Period.DayStart, (short)Ctx.ACTIVE));
             cmd = GARRERIAMain.DbMain.GetSqlStringCommand(strSQL);
             GARRERIAMain.DbMain.LoadDataSet(cmd, _dataAll, "PR_Organization");
-            cbPR_ORGANIZATION_ID.Set(GARRERIAMain, "PR_Organization", _dataAll, "PR_ORGANIZATION_ID", "CD_NM", ComboComType.SELECT, true);
+            cbPR_ORGANIZATION_ID.Set(GARRERIAMain, "PR_Organization", _dataAll, "PR_ORGANIZATION_ID", "CD_NM", ComboComType.NameOnly, true);
 
             DataTable srcData = GARRERIAMain.DbMain.LoadDataTable(GARRERIAMain.DbMain.GetSqlStringCommand(@"SELECT FORM_ITEM_ID, FORM_ITEM_CD || '-' || FORM_ITEM_NM AS CD_NM FROM PR_FORMULA ORDER BY FORM_ITEM_CD"), "DT_REV_COL_TPYE");
-            garreriaComboCom2.Set(GARRERIAMain, srcData, "FORM_ITEM_ID", "CD_NM", ComboComType.SELECT, true);
+            garreriaComboCom2.Set(GARRERIAMain, srcData, "FORM_ITEM_ID", "CD_NM", ComboComType.NameOnly, true);
         }
 
         /// <summary>

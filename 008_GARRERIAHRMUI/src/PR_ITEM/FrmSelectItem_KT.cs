@@ -56,9 +56,9 @@ namespace GARRERIA.HRMUI.PR_ITEM
         {
             // A copy of the shared organisation table is bound, so filtering or edits in this
             // combo do not touch the main table.
-            com_Organization.Set(GARRERIAMain, GARRERIAMain.TablePr_Hr_Organization.Copy(), "HR_ORGID", "HR_ORGNAME", GARRERIA.Base.Controls.ComboComType.OrgNameShowInGrid, true);
+            com_Organization.Set(GARRERIAMain, GARRERIAMain.TablePr_Hr_Organization.Copy(), "HR_ORGID", "HR_ORGNAME", GARRERIA.Base.Controls.ComboComType.NameOnly, true);
             var dttbl1 = GARRERIAMain.DbMain.LoadDataTable(GARRERIAMain.DbMain.GetSqlStringCommand(GARRERIA.HRMUI.SQL.Instance.Select_banglog_trentt), AppConfig.LayoutDataSourceName);
-            com_Payroll.Set(GARRERIAMain, dttbl1, "PAYROLL_ID", "PAYROLL_NAME", GARRERIA.Base.Controls.ComboComType.OrgNameShowInGrid, true);
+            com_Payroll.Set(GARRERIAMain, dttbl1, "PAYROLL_ID", "PAYROLL_NAME", GARRERIA.Base.Controls.ComboComType.NameOnly, true);
 
         }
 

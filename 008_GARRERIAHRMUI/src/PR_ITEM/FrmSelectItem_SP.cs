@@ -221,14 +221,14 @@ namespace GARRERIA.HRMUI.PR_ITEM
 
             // The employee combo is bound to the period table, so each Load_Content call refreshes
             // the employee list.
-            cboEmloyee.Set(GARRERIAMain, clsConstants.PR_ITEM_OUTPUTTABLE, m_dResult, clsConstants.EMP_PR_ID, clsConstants.EMPLOYEE_NAME_DISPLAY, ComboComType.Id_Name, clsConstants.FALSE == 1);
+            cboEmloyee.Set(GARRERIAMain, clsConstants.PR_ITEM_OUTPUTTABLE, m_dResult, clsConstants.EMP_PR_ID, clsConstants.EMPLOYEE_NAME_DISPLAY, ComboComType.IDName, clsConstants.FALSE == 1);
             if (m_dResult.Tables[clsConstants.Pr_Organization] == null)
             {
                 // A copy is added because a DataTable can belong to only one DataSet, and the
                 // shared organization table is owned elsewhere.
                 m_dResult.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy());
             }
-            cboPrMonth.Set(GARRERIAMain, clsConstants.Pr_Organization, m_dResult, clsConstants.ORGANIZATION_ID, clsConstants.ORGANIZATION_NAME, ComboComType.Id_Name, clsConstants.FALSE == 1);
+            cboPrMonth.Set(GARRERIAMain, clsConstants.Pr_Organization, m_dResult, clsConstants.ORGANIZATION_ID, clsConstants.ORGANIZATION_NAME, ComboComType.IDName, clsConstants.FALSE == 1);
             if (m_dResult.Tables[clsConstants.PR_ITEM_OUTPUT_SP_CONST] != null)
             {
                 m_dResult.Tables[clsConstants.PR_ITEM_OUTPUT_SP_CONST].Clear();
@@ -237,12 +237,12 @@ namespace GARRERIA.HRMUI.PR_ITEM
             cmd = GARRERIAMain.DbMain.GetSqlStringCommand(str);
 
             GARRERIAMain.DbMain.LoadDataSet(cmd, m_dResult, clsConstants.PR_ITEM_OUTPUT_SP_CONST);
-            cboSPItem.Set(GARRERIAMain, clsConstants.PR_ITEM_OUTPUT_SP_CONST, m_dResult, clsConstants.PR_ITEM_ID_ABB, clsConstants.PR_NOTE, ComboComType.PR_Item_Id_PR_Note, clsConstants.FALSE == 1);
+            cboSPItem.Set(GARRERIAMain, clsConstants.PR_ITEM_OUTPUT_SP_CONST, m_dResult, clsConstants.PR_ITEM_ID_ABB, clsConstants.PR_NOTE, ComboComType.IDOnly, clsConstants.FALSE == 1);
             if (m_bAreaOfOtherCompany)
             {
                 cboOrganization.Visible = (int)clsConstants.Bool.Yes == 1;
                 System.Data.DataTable dtOrganization = GARRERIAMain.DbMain.LoadDataTable(GARRERIAMain.DbMain.GetSqlStringCommand(clsSql.LoadOrganizationForSelect()), clsConstants.ORGANIZATION);
-                cboOrganization.Set(GARRERIAMain, dtOrganization, clsConstants.ORGANIZATION_ID, clsConstants.ORGANIZATION_NAME, ComboComType.Id_Name, clsConstants.FALSE == 1);
+                cboOrganization.Set(GARRERIAMain, dtOrganization, clsConstants.ORGANIZATION_ID, clsConstants.ORGANIZATION_NAME, ComboComType.IDName, clsConstants.FALSE == 1);
                 // When organizations exist, the first row becomes the default area, so OK can
                 // proceed without the user choosing one.
                 if (dtOrganization.Rows.Count > clsConstants.FALSE)

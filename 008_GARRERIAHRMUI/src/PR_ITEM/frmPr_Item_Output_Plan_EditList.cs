@@ -145,7 +145,7 @@ namespace GARRERIA.HRMUI.PR_ITEM {
             // The step-name combo needs the price table from the filtering constructor. With the
             // other constructor it is null, and STEP_NAME gets no column setup here.
             if (tblStepItemPrice != null) {
-                grid.SetComboMultiColumn(base.DataObject.GetFieldInfo("STEP_NAME") , tblStepItemPrice ,"PR_STEP_ID","STEP_NAME" ,GARRERIA.Base.Controls.ComboComType.ColumnComma ,false );
+                grid.SetComboMultiColumn(base.DataObject.GetFieldInfo("STEP_NAME") , tblStepItemPrice ,"PR_STEP_ID","STEP_NAME" ,GARRERIA.Base.Controls.ComboComType.NameOnly ,false );
             }
             grid.SetTextColumn(base.DataObject.GetFieldInfo("MACHINE_NAME"), 0 != 0, 0 != 0);
             // Dates display without a time but are edited with hours and minutes.

@@ -63,7 +63,7 @@ namespace GARRERIA.HRMUI.Recruitment
 
 		public override void SetControls()
 		{
-			garreriaFormCom1.Set(GARRERIAMain,"Select IDDm_Recruitment, Code + ' - ' + ['+ GARRERIAMain.AppLanguage +'] as FullName From Dm_Recruitment Where IsDeleted = 0 and IsGetGroup = 1","IDDm_Recruitment","FullName", GARRERIA.Base.Controls.ComboComType.ComboBox, true);
+			garreriaFormCom1.Set(GARRERIAMain,"Select IDDm_Recruitment, Code + ' - ' + ['+ GARRERIAMain.AppLanguage +'] as FullName From Dm_Recruitment Where IsDeleted = 0 and IsGetGroup = 1","IDDm_Recruitment","FullName", GARRERIA.Base.Controls.ComboComType.NameOnly, true);
 			// On the extra portal the group is preset instead of left empty.
 			if (Config.PortalName == Config.Portal.Extra_Portal) garreriaFormCom1.SetEditValue(1);
 			// Doubling "]" stops the language name from closing the bracketed identifier early; a
@@ -71,7 +71,7 @@ namespace GARRERIA.HRMUI.Recruitment
 			string language = (GARRERIAMain.AppLanguage ?? string.Empty).Replace("]", "]]");
 			// Fixed two-row list with bit values 1 and 0, so the bit combo can bind directly to
 			// the IsUnitOwer column.
-			garreriaFormCom2.Set(GARRERIAMain,"Select Cast(1 As Bit) As Value , [+" + language + "+ ' - ' + Cast( 1 As varchar(1))] As FullName Union All Select Cast(0 As Bit) as Value, [+" + language + "+ ' - ' + Cast( 0 As  varchar(1))] As FullName", "Value", "FullName", GARRERIA.Base.Controls.ComboComType.BitComboBox, true);
+			garreriaFormCom2.Set(GARRERIAMain,"Select Cast(1 As Bit) As Value , [+" + language + "+ ' - ' + Cast( 1 As varchar(1))] As FullName Union All Select Cast(0 As Bit) as Value, [+" + language + "+ ' - ' + Cast( 0 As  varchar(1))] As FullName", "Value", "FullName", GARRERIA.Base.Controls.ComboComType.NameOnly, true);
 			garreriaNumericCom2.SetDecimalPlace(GARRERIAMain.GlobalConfigApp.AmountRoundNumber);
 
 			// Caps the note at the column's stored length.

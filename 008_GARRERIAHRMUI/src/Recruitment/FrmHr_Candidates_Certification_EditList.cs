@@ -109,9 +109,9 @@ namespace GARRERIA.HRMUI.Recruitment
 
 			this.grid.SetNumberColumn(this.DataObject.GetFieldInfo("mrg_number"), 0);
 			this.grid.SetTextColumn(this.DataObject.GetFieldInfo("type_of_certification"), false, false);
-			this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("certification_id"), this.DataObject.DataSet.Tables["hr_certification"], "certification_name", "certification_id", ComboComType.Single, false);
+			this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("certification_id"), this.DataObject.DataSet.Tables["hr_certification"], "certification_name", "certification_id", ComboComType.NameOnly, false);
 			this.grid.SetTextColumn(this.DataObject.GetFieldInfo("certification_name_other"), false, false);
-			this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("csp_id"), this.DataObject.DataSet.Tables["hr_competency_skill"], "csp_name", "csp_id", ComboComType.Single, false);
+			this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("csp_id"), this.DataObject.DataSet.Tables["hr_competency_skill"], "csp_name", "csp_id", ComboComType.NameOnly, false);
 			this.grid.SetTextColumn(this.DataObject.GetFieldInfo("csp_name"), false, false);
 			this.grid.SetDateColumn(this.DataObject.GetFieldInfo("issued_date"));
 			this.grid.SetDateColumn(this.DataObject.GetFieldInfo("valid_date"));
@@ -120,7 +120,7 @@ namespace GARRERIA.HRMUI.Recruitment
 			this.grid.SetTextColumn(this.DataObject.GetFieldInfo("notes"), false, false);
 			this.grid.SetTextColumn(this.DataObject.GetFieldInfo("aware_from"), false, false);
 			this.grid.SetTextColumn(this.DataObject.GetFieldInfo("where_chanel"), false, false);
-			this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("chanel_id"), this.DataObject.DataSet.Tables["dm_info_chanel"], "chanel_name", "chanel_id", ComboComType.Single, false);
+			this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("chanel_id"), this.DataObject.DataSet.Tables["dm_info_chanel"], "chanel_name", "chanel_id", ComboComType.NameOnly, false);
 			this.grid.SetNumberColumn(this.DataObject.GetFieldInfo("apply_status"), 0);
 			this.grid.BindData();
 		}

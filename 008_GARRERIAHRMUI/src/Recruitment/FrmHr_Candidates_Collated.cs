@@ -143,7 +143,7 @@ namespace GARRERIA.HRMUI.Recruitment
             // available only after LoadData has filled it.
             grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Candidates_Collated_Type.Collated_Relation),
                 DataObject.DataSet.Tables["Hr_Collated_Relation_List_Data"],
-                                        "Collated_Relation", "Collated_Relation", GARRERIA.Base.Controls.ComboComType.Grid,
+                                        "Collated_Relation", "Collated_Relation", GARRERIA.Base.Controls.ComboComType.NameOnly,
                                         true);
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Candidates_Collated_Type.Create_By),
                     false, true);

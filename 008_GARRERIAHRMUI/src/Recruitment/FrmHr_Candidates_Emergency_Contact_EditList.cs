@@ -165,7 +165,7 @@ namespace GARRERIA.HRMUI.Recruitment
             grid.SetCheckColumn(DataObject.GetFieldInfo("For_Person1"));
             // The lookup rows come from a table inside the same DataSet, so they load with the
             // contacts.
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(StringTable.Get(193188)), DataObject.DataSet.Tables[StringTable.Get(137220)], "Employee_Id", StringTable.Get(193188), GARRERIA.Base.Controls.ComboComType.Employee, IntConstants.ReadInt(385792) != 0);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(StringTable.Get(193188)), DataObject.DataSet.Tables[StringTable.Get(137220)], "Employee_Id", StringTable.Get(193188), GARRERIA.Base.Controls.ComboComType.NameOnly, IntConstants.ReadInt(385792) != 0);
             grid.SetCheckColumn(DataObject.GetFieldInfo("Is_Line"));
             grid.SetDateColumn(DataObject.GetFieldInfo("Birthday"), "", "");
             grid.SetTextColumn(DataObject.GetFieldInfo("Note"), IntConstants.ReadInt(385796) != 0, IntConstants.ReadInt(385800) != 0);

@@ -43,8 +43,8 @@ namespace GARRERIA.HRMUI.Recruitment
             // strings after the table name are column names in that table. Their order differs
             // from column to column (CODE then IDPK here, but MARITALSTATUSID then CODE further
             // down), so copy the pair from a column that uses the same table.
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("NativeID"), DataObject.DataSet.Tables["TRAIT"], "CODE", "IDPK", ComboComType.AddNewID, false);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("NationID"), DataObject.DataSet.Tables["NATIONALITY"], "CODE", "IDPK", ComboComType.AddNewID, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("NativeID"), DataObject.DataSet.Tables["TRAIT"], "CODE", "IDPK", ComboComType.IDOnly, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("NationID"), DataObject.DataSet.Tables["NATIONALITY"], "CODE", "IDPK", ComboComType.IDOnly, false);
             grid.SetTextColumn(DataObject.GetFieldInfo("IDCard"), false, false);
             grid.SetTextColumn(DataObject.GetFieldInfo("PasportNo"), false, false);
             grid.SetTextColumn(DataObject.GetFieldInfo("PasportPlace"), false, false);
@@ -52,10 +52,10 @@ namespace GARRERIA.HRMUI.Recruitment
             grid.SetTextColumn(DataObject.GetFieldInfo("TaxCode"), false, false);
             // Marital, military, religion, degree and rank look-ups name the table's own ID column
             // first and CODE second.
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("MaritalStatus"), DataObject.DataSet.Tables["MARITALSTATUS"], "MARITALSTATUSID", "CODE", ComboComType.AddNewID, false);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("MilitaryStatusID"), DataObject.DataSet.Tables["MILITARYSTATUS"], "MILITARYSTATUSID", "CODE", ComboComType.AddNewID, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("MaritalStatus"), DataObject.DataSet.Tables["MARITALSTATUS"], "MARITALSTATUSID", "CODE", ComboComType.IDOnly, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("MilitaryStatusID"), DataObject.DataSet.Tables["MILITARYSTATUS"], "MILITARYSTATUSID", "CODE", ComboComType.IDOnly, false);
             grid.SetTextColumn(DataObject.GetFieldInfo("Height"), false, false);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("ReligionID"), DataObject.DataSet.Tables["RELIGION"], "RELIGIONID", "CODE", ComboComType.AddNewID, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("ReligionID"), DataObject.DataSet.Tables["RELIGION"], "RELIGIONID", "CODE", ComboComType.IDOnly, false);
             grid.SetTextColumn(DataObject.GetFieldInfo("BankAccount"), false, false);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("BankCodeID"), Hr_Candidates_Rec_Status.GetResultStatus(this.GARRERIAMain));
             // IsRejectOffer is set up as a number column, not as a look-up.
@@ -69,23 +69,23 @@ namespace GARRERIA.HRMUI.Recruitment
             grid.SetTextColumn(DataObject.GetFieldInfo("NoteCapacity"), false, false);
             // HR_EMPLOYEE serves RecommendID, InterviewerID and EmploymentTypeResultID. Any change
             // to that table's contents reaches all three columns.
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("RecommendID"), DataObject.DataSet.Tables["HR_EMPLOYEE"], "CODE", "IDPK", ComboComType.AddNewID, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("RecommendID"), DataObject.DataSet.Tables["HR_EMPLOYEE"], "CODE", "IDPK", ComboComType.IDOnly, false);
             // SHRD_ORGSTRUCTURE is shared by OrgIntroID and OrgStructureResultID, with the
             // column-name pair given in opposite orders.
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("OrgIntroID"), DataObject.DataSet.Tables["SHRD_ORGSTRUCTURE"], "CODE", "IDPK", ComboComType.AddNewID, false);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("SourID"), DataObject.DataSet.Tables["HR_RECRUITMENTSOURCE"], "CODE", "IDPK", ComboComType.AddNewID, false);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("InterviewerID"), DataObject.DataSet.Tables["HR_EMPLOYEE"], "CODE", "IDPK", ComboComType.AddNewID, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("OrgIntroID"), DataObject.DataSet.Tables["SHRD_ORGSTRUCTURE"], "CODE", "IDPK", ComboComType.IDOnly, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("SourID"), DataObject.DataSet.Tables["HR_RECRUITMENTSOURCE"], "CODE", "IDPK", ComboComType.IDOnly, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("InterviewerID"), DataObject.DataSet.Tables["HR_EMPLOYEE"], "CODE", "IDPK", ComboComType.IDOnly, false);
             grid.SetTextColumn(DataObject.GetFieldInfo("DetailCareerPath"), false, false);  
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("DegreeID"), DataObject.DataSet.Tables["HR_F_DEGREE"], "HR_F_DEGREEID", "CODE", ComboComType.AddNewID, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("DegreeID"), DataObject.DataSet.Tables["HR_F_DEGREE"], "HR_F_DEGREEID", "CODE", ComboComType.IDOnly, false);
             grid.SetDateColumn(DataObject.GetFieldInfo("GraduatedDate"));
             grid.SetTextColumn(DataObject.GetFieldInfo("GraduationRank"), false, false);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("TitleRankID"), DataObject.DataSet.Tables["HR_RANK"], "HR_RANKID", "CODE", ComboComType.AddNewID, false);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("RankLevel"), DataObject.DataSet.Tables["HR_GolfRankLevel"], "HR_GOLFRANKLEVEL_CODE", "CODE", ComboComType.AddNewID, false);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("RankLevelID"), DataObject.DataSet.Tables["HR_RANKLEVEL"], "HR_RANKLEVELID", "CODE", ComboComType.AddNewID, false);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("RankLevelItemID"), DataObject.DataSet.Tables["HR_RANKLEVELITEM"], "HR_RANKLEVELITEMID", "CODE", ComboComType.AddNewID, false);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("MarqueeProjID"), DataObject.DataSet.Tables["PROJECT"], "PROJECTID", "CODE", ComboComType.AddNewID, false);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("OrgStructureResultID"), DataObject.DataSet.Tables["SHRD_ORGSTRUCTURE"], "SHRD_ORGSTRUCTUREID", "CODE", ComboComType.AddNewID, false);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("EmploymentTypeResultID"), DataObject.DataSet.Tables["HR_EMPLOYEE"], "HR_EMPLOYEEID", "CODE", ComboComType.AddNewID, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("TitleRankID"), DataObject.DataSet.Tables["HR_RANK"], "HR_RANKID", "CODE", ComboComType.IDOnly, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("RankLevel"), DataObject.DataSet.Tables["HR_GolfRankLevel"], "HR_GOLFRANKLEVEL_CODE", "CODE", ComboComType.IDOnly, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("RankLevelID"), DataObject.DataSet.Tables["HR_RANKLEVEL"], "HR_RANKLEVELID", "CODE", ComboComType.IDOnly, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("RankLevelItemID"), DataObject.DataSet.Tables["HR_RANKLEVELITEM"], "HR_RANKLEVELITEMID", "CODE", ComboComType.IDOnly, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("MarqueeProjID"), DataObject.DataSet.Tables["PROJECT"], "PROJECTID", "CODE", ComboComType.IDOnly, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("OrgStructureResultID"), DataObject.DataSet.Tables["SHRD_ORGSTRUCTURE"], "SHRD_ORGSTRUCTUREID", "CODE", ComboComType.IDOnly, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("EmploymentTypeResultID"), DataObject.DataSet.Tables["HR_EMPLOYEE"], "HR_EMPLOYEEID", "CODE", ComboComType.IDOnly, false);
             grid.SetTextColumn(DataObject.GetFieldInfo("SalaryProposal"), false, false);
             grid.SetDateColumn(DataObject.GetFieldInfo("DateHire"));
             grid.SetTextColumn(DataObject.GetFieldInfo("Note"), false, false);
@@ -93,38 +93,38 @@ namespace GARRERIA.HRMUI.Recruitment
             grid.SetDateColumn(DataObject.GetFieldInfo("DateSecondRecall"));
             // HR_RANK and HR_RANKLEVEL are reused for the staff rank columns and for
             // Src_RecRankID, so the same choices appear under several headings.
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("StaffRankID"), DataObject.DataSet.Tables["HR_RANK"], "HR_RANKID", "CODE", ComboComType.AddNewID, false);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("StaffRankLevel"), DataObject.DataSet.Tables["HR_RANKLEVEL"], "HR_RANKLEVELID", "CODE", ComboComType.AddNewID, false);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Src_RecRankID"), DataObject.DataSet.Tables["HR_RANK"], "HR_RANKID", "CODE", ComboComType.AddNewID, false);      
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("StaffRankID"), DataObject.DataSet.Tables["HR_RANK"], "HR_RANKID", "CODE", ComboComType.IDOnly, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("StaffRankLevel"), DataObject.DataSet.Tables["HR_RANKLEVEL"], "HR_RANKLEVELID", "CODE", ComboComType.IDOnly, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Src_RecRankID"), DataObject.DataSet.Tables["HR_RANK"], "HR_RANKID", "CODE", ComboComType.IDOnly, false);      
             // The Src_ tables use mixed-case names, for example Src_Hr_Recruit_Request and
             // Recruit_Code. They have to match the DataSet table and column names exactly as
             // written.
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Src_RecruitRequestID"), DataObject.DataSet.Tables["Src_Hr_Recruit_Request"], "Src_Hr_Recruit_RequestID", "Recruit_Code", ComboComType.AddNewID, false);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Src_RecruitChannelID"), DataObject.DataSet.Tables["Src_Hr_Recruit_Channel"], "Src_Hr_Recruit_ChannelID", "Code", ComboComType.AddNewID, false);            
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Src_RecruitRequestID"), DataObject.DataSet.Tables["Src_Hr_Recruit_Request"], "Src_Hr_Recruit_RequestID", "Recruit_Code", ComboComType.IDOnly, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Src_RecruitChannelID"), DataObject.DataSet.Tables["Src_Hr_Recruit_Channel"], "Src_Hr_Recruit_ChannelID", "Code", ComboComType.IDOnly, false);            
             grid.SetTextColumn(DataObject.GetFieldInfo("Src_ProjectID"), false, false);
             grid.SetTextColumn(DataObject.GetFieldInfo("Src_Project"), false, false);
             grid.SetTextColumn(DataObject.GetFieldInfo("Src_ParentOrgStructureID"), false, false);
             grid.SetTextColumn(DataObject.GetFieldInfo("Src_ParentOrgStructure"), false, false);
             // Src_Shrd_OrgStructure feeds three columns: Src_OrgStructureID,
             // Src_OrgStructureResultID and Src_OrgIntroID.
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Src_OrgStructureID"), DataObject.DataSet.Tables["Src_Shrd_OrgStructure"], "Src_Shrd_OrgStructureID", "Code", ComboComType.AddNewID, false);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Src_OrgStructureResultID"), DataObject.DataSet.Tables["Src_Shrd_OrgStructure"], "Src_Shrd_OrgStructureID", "Code", ComboComType.AddNewID, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Src_OrgStructureID"), DataObject.DataSet.Tables["Src_Shrd_OrgStructure"], "Src_Shrd_OrgStructureID", "Code", ComboComType.IDOnly, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Src_OrgStructureResultID"), DataObject.DataSet.Tables["Src_Shrd_OrgStructure"], "Src_Shrd_OrgStructureID", "Code", ComboComType.IDOnly, false);
             grid.SetTextColumn(DataObject.GetFieldInfo("Src_Name"), false, false);
             grid.SetTextColumn(DataObject.GetFieldInfo("Src_Code"), false, false);
             grid.SetTextColumn(DataObject.GetFieldInfo("Src_ReferrerID"), false, false);
             grid.SetTextColumn(DataObject.GetFieldInfo("Src_ReferrerCode"), false, false);
             grid.SetDateColumn(DataObject.GetFieldInfo("Src_CreatedDate"));
             grid.SetDateColumn(DataObject.GetFieldInfo("Src_Modified"));
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Src_EmploymentTypeResultID"), DataObject.DataSet.Tables["Src_HR_Employee"], "Src_HR_EmployeeID", "Code", ComboComType.AddNewID, false);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Src_OrgIntroID"), DataObject.DataSet.Tables["Src_Shrd_OrgStructure"], "Src_Shrd_OrgStructureID", "Code", ComboComType.AddNewID, false);            
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Src_InterviewerID"), DataObject.DataSet.Tables["Src_HR_Employee"], "Src_HR_EmployeeID", "Code", ComboComType.AddNewID, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Src_EmploymentTypeResultID"), DataObject.DataSet.Tables["Src_HR_Employee"], "Src_HR_EmployeeID", "Code", ComboComType.IDOnly, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Src_OrgIntroID"), DataObject.DataSet.Tables["Src_Shrd_OrgStructure"], "Src_Shrd_OrgStructureID", "Code", ComboComType.IDOnly, false);            
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Src_InterviewerID"), DataObject.DataSet.Tables["Src_HR_Employee"], "Src_HR_EmployeeID", "Code", ComboComType.IDOnly, false);
             grid.SetTextColumn(DataObject.GetFieldInfo("Src_HR_CandidateID"), false, false);
             grid.SetTextColumn(DataObject.GetFieldInfo("Src_ParentProjectID"), false, false);
             grid.SetTextColumn(DataObject.GetFieldInfo("Src_ParentProject"), false, false);
             grid.SetTextColumn(DataObject.GetFieldInfo("Src_FullName"), false, false);
             // This look-up shows candidates by FullName instead of a code, using
             // Src_HR_CandidateID as the other column.
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Src_ContactID"), DataObject.DataSet.Tables["Src_HR_Candidate"], "Src_HR_CandidateID", "FullName", ComboComType.AddNewID, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Src_ContactID"), DataObject.DataSet.Tables["Src_HR_Candidate"], "Src_HR_CandidateID", "FullName", ComboComType.IDOnly, false);
             grid.SetTextColumn(DataObject.GetFieldInfo("MaritalStatusNote"), false, false);
             grid.SetTextColumn(DataObject.GetFieldInfo("CandidateLanguageDetail"), false, false);
             grid.SetTextColumn(DataObject.GetFieldInfo("BankCode"), false, false);

@@ -23,20 +23,20 @@ namespace GARRERIA.HRMUI.Recruitment
             nameTextBox.SetTextLength(DataObject.GetFieldInfo("Hr_Candidates_Info.Last_Name"));
             textField6.SetTextLength(DataObject.GetFieldInfo("Hr_Candidates_Info.E_Mail"));
             textField7.SetTextLength(DataObject.GetFieldInfo("Hr_Candidates_Info.Address"));
-            comboField11.Set(GARRERIAMain, "Hr_Candidates_Info.Marital_Status_ID", DataObject.DataSet, "ID", "Marital_Status", ComboComType.Normal, false);
-            comboField3.Set(GARRERIAMain, "Hr_Candidates_Info.Appriciation_Level", DataObject.DataSet, "Level", "Name", ComboComType.Normal, false);
-            comboField4.Set(GARRERIAMain, "Hr_Candidates_Info.Industry", DataObject.DataSet, "Name", "Name", ComboComType.Normal, false);
-            comboField5.Set(GARRERIAMain, "Hr_Candidates_Info.BloodType", DataObject.DataSet, "ID", "BloodType", ComboComType.Normal, false);
-            comboField10.Set(GARRERIAMain, "Hr_Candidates_Info.SkillType", DataObject.DataSet, "ID", "Skill_Type", ComboComType.Normal, false);
-            comboField7.Set(GARRERIAMain, "Hr_Candidates_Info.Degree_Level", DataObject.DataSet, "ID", "Name", ComboComType.Normal, false);
-            comboField2.Set(GARRERIAMain, "Hr_Candidates_Info.CountryID", DataObject.DataSet, "CountryID", "Country", ComboComType.Normal, false);
-            comboField6.Set(GARRERIAMain, "Hr_Candidates_Info.Nationality_ID", DataObject.DataSet, "ID", "Name", ComboComType.Normal, false);
-            comboField9.Set(GARRERIAMain, "Hr_Candidates_Info.Sex_ID", DataObject.DataSet, "ID", "Employee_Sex", ComboComType.Normal, false);
+            comboField11.Set(GARRERIAMain, "Hr_Candidates_Info.Marital_Status_ID", DataObject.DataSet, "ID", "Marital_Status", ComboComType.NameOnly, false);
+            comboField3.Set(GARRERIAMain, "Hr_Candidates_Info.Appriciation_Level", DataObject.DataSet, "Level", "Name", ComboComType.NameOnly, false);
+            comboField4.Set(GARRERIAMain, "Hr_Candidates_Info.Industry", DataObject.DataSet, "Name", "Name", ComboComType.NameOnly, false);
+            comboField5.Set(GARRERIAMain, "Hr_Candidates_Info.BloodType", DataObject.DataSet, "ID", "BloodType", ComboComType.NameOnly, false);
+            comboField10.Set(GARRERIAMain, "Hr_Candidates_Info.SkillType", DataObject.DataSet, "ID", "Skill_Type", ComboComType.NameOnly, false);
+            comboField7.Set(GARRERIAMain, "Hr_Candidates_Info.Degree_Level", DataObject.DataSet, "ID", "Name", ComboComType.NameOnly, false);
+            comboField2.Set(GARRERIAMain, "Hr_Candidates_Info.CountryID", DataObject.DataSet, "CountryID", "Country", ComboComType.NameOnly, false);
+            comboField6.Set(GARRERIAMain, "Hr_Candidates_Info.Nationality_ID", DataObject.DataSet, "ID", "Name", ComboComType.NameOnly, false);
+            comboField9.Set(GARRERIAMain, "Hr_Candidates_Info.Sex_ID", DataObject.DataSet, "ID", "Employee_Sex", ComboComType.NameOnly, false);
 
             // This combo takes a ready-made list instead of a table in the form's data set.
             comboField1.Set(Hr_Employee_Sex.GetEmployeeSexList(GARRERIAMain));
 
-            comboField8.Set(GARRERIAMain, "Hr_Candidates_Info.EducationID", DataObject.DataSet, "NationalityID", "Name", ComboComType.Normal, false);
+            comboField8.Set(GARRERIAMain, "Hr_Candidates_Info.EducationID", DataObject.DataSet, "NationalityID", "Name", ComboComType.NameOnly, false);
             // Each address combo set needs its own table, so the shared province, district and
             // city lookups are copied under the "tv." and "th." names; two combos bound to the
             // same table would share one row source.
@@ -72,13 +72,13 @@ namespace GARRERIA.HRMUI.Recruitment
 
             // The "th." combos bind to the second copies, and the "tv." combos below bind to the
             // first.
-            comboField14.Set(GARRERIAMain, "th.Level", DataObject.DataSet, "ProvinceID", "Province", ComboComType.Normal, false);
-            comboField13.Set(GARRERIAMain, "th.District", DataObject.DataSet, "Function_ID", "Function_Name", ComboComType.Normal, false);
-            comboField12.Set(GARRERIAMain, "th.City", DataObject.DataSet, "Control_ID", "Control_Name", ComboComType.Normal, false);
+            comboField14.Set(GARRERIAMain, "th.Level", DataObject.DataSet, "ProvinceID", "Province", ComboComType.NameOnly, false);
+            comboField13.Set(GARRERIAMain, "th.District", DataObject.DataSet, "Function_ID", "Function_Name", ComboComType.NameOnly, false);
+            comboField12.Set(GARRERIAMain, "th.City", DataObject.DataSet, "Control_ID", "Control_Name", ComboComType.NameOnly, false);
 
-            comboField17.Set(GARRERIAMain, "tv.Level", DataObject.DataSet, "ProvinceID", "Province", ComboComType.Normal, false);
-            comboField16.Set(GARRERIAMain, "tv.District", DataObject.DataSet, "Function_ID", "Function_Name", ComboComType.Normal, false);
-            comboField15.Set(GARRERIAMain, "tv.City", DataObject.DataSet, "Control_ID", "Control_Name", ComboComType.Normal, false);
+            comboField17.Set(GARRERIAMain, "tv.Level", DataObject.DataSet, "ProvinceID", "Province", ComboComType.NameOnly, false);
+            comboField16.Set(GARRERIAMain, "tv.District", DataObject.DataSet, "Function_ID", "Function_Name", ComboComType.NameOnly, false);
+            comboField15.Set(GARRERIAMain, "tv.City", DataObject.DataSet, "Control_ID", "Control_Name", ComboComType.NameOnly, false);
 
             // Both lookups share the original City table, with Title as the shown text and
             // Control_ID as the stored value.

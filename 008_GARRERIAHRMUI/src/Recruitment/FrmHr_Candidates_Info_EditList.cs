@@ -133,15 +133,15 @@ namespace GARRERIA.HRMUI.Recruitment
             this.grid.SetComboMultiColumn(DataObject.GetFieldInfo(StringTable.Get(3724)), Hr_Employee_Sex.GetEmployeeSexList(this.GARRERIAMain));
             // Combo sources are tables inside DataObject.DataSet, so each lookup table must
             // already be loaded into that DataSet before binding.
-            this.grid.SetComboMultiColumn(DataObject.GetFieldInfo(StringTable.Get(49268)), DataObject.DataSet.Tables[StringTable.Get(136314)], StringTable.Get(915128), StringTable.Get(49268), ComboComType.DataSet, IntConstants.ReadInt(356864) != 0);
-            this.grid.SetComboMultiColumn(DataObject.GetFieldInfo(StringTable.Get(45140)), DataObject.DataSet.Tables[StringTable.Get(45111)], StringTable.Get(45169), StringTable.Get(45140), ComboComType.DataSet, IntConstants.ReadInt(356872) != 0);
-            this.grid.SetComboMultiColumn(DataObject.GetFieldInfo(StringTable.Get(49373)), DataObject.DataSet.Tables[StringTable.Get(136170)], StringTable.Get(915167), StringTable.Get(49373), ComboComType.DataSet, IntConstants.ReadInt(356880) != 0);
-            this.grid.SetComboMultiColumn(DataObject.GetFieldInfo(StringTable.Get(49394)), DataObject.DataSet.Tables[StringTable.Get(136291)], StringTable.Get(915307), StringTable.Get(49394), ComboComType.DataSet, IntConstants.ReadInt(356888) != 0);
-            this.grid.SetComboMultiColumn(DataObject.GetFieldInfo(StringTable.Get(3645)), DataObject.DataSet.Tables[StringTable.Get(3670)], StringTable.Get(3695), StringTable.Get(3645), ComboComType.DataSet, IntConstants.ReadInt(356896) != 0);
+            this.grid.SetComboMultiColumn(DataObject.GetFieldInfo(StringTable.Get(49268)), DataObject.DataSet.Tables[StringTable.Get(136314)], StringTable.Get(915128), StringTable.Get(49268), ComboComType.NameOnly, IntConstants.ReadInt(356864) != 0);
+            this.grid.SetComboMultiColumn(DataObject.GetFieldInfo(StringTable.Get(45140)), DataObject.DataSet.Tables[StringTable.Get(45111)], StringTable.Get(45169), StringTable.Get(45140), ComboComType.NameOnly, IntConstants.ReadInt(356872) != 0);
+            this.grid.SetComboMultiColumn(DataObject.GetFieldInfo(StringTable.Get(49373)), DataObject.DataSet.Tables[StringTable.Get(136170)], StringTable.Get(915167), StringTable.Get(49373), ComboComType.NameOnly, IntConstants.ReadInt(356880) != 0);
+            this.grid.SetComboMultiColumn(DataObject.GetFieldInfo(StringTable.Get(49394)), DataObject.DataSet.Tables[StringTable.Get(136291)], StringTable.Get(915307), StringTable.Get(49394), ComboComType.NameOnly, IntConstants.ReadInt(356888) != 0);
+            this.grid.SetComboMultiColumn(DataObject.GetFieldInfo(StringTable.Get(3645)), DataObject.DataSet.Tables[StringTable.Get(3670)], StringTable.Get(3695), StringTable.Get(3645), ComboComType.NameOnly, IntConstants.ReadInt(356896) != 0);
             this.grid.SetTextColumn(DataObject.GetFieldInfo(StringTable.Get(933457)), IntConstants.ReadInt(356900) != 0, IntConstants.ReadInt(356904) != 0);
-            this.grid.SetComboMultiColumn(DataObject.GetFieldInfo(StringTable.Get(25922)), DataObject.DataSet.Tables[StringTable.Get(25941)], StringTable.Get(25966), StringTable.Get(25922), ComboComType.DataSet, IntConstants.ReadInt(356912) != 0);
-            this.grid.SetComboMultiColumn(DataObject.GetFieldInfo(StringTable.Get(942830)), DataObject.DataSet.Tables[StringTable.Get(136349)], StringTable.Get(942869), StringTable.Get(942830), ComboComType.DataSet, IntConstants.ReadInt(356920) != 0);
-            this.grid.SetComboMultiColumn(DataObject.GetFieldInfo(StringTable.Get(934072)), DataObject.DataSet.Tables[StringTable.Get(915192)], StringTable.Get(942912), StringTable.Get(942955), ComboComType.DataSet, IntConstants.ReadInt(356928) != 0);
+            this.grid.SetComboMultiColumn(DataObject.GetFieldInfo(StringTable.Get(25922)), DataObject.DataSet.Tables[StringTable.Get(25941)], StringTable.Get(25966), StringTable.Get(25922), ComboComType.NameOnly, IntConstants.ReadInt(356912) != 0);
+            this.grid.SetComboMultiColumn(DataObject.GetFieldInfo(StringTable.Get(942830)), DataObject.DataSet.Tables[StringTable.Get(136349)], StringTable.Get(942869), StringTable.Get(942830), ComboComType.NameOnly, IntConstants.ReadInt(356920) != 0);
+            this.grid.SetComboMultiColumn(DataObject.GetFieldInfo(StringTable.Get(934072)), DataObject.DataSet.Tables[StringTable.Get(915192)], StringTable.Get(942912), StringTable.Get(942955), ComboComType.NameOnly, IntConstants.ReadInt(356928) != 0);
             // Sex and result status take their item lists from the business classes, not from
             // DataObject.DataSet.
             this.grid.SetComboMultiColumn(DataObject.GetFieldInfo(StringTable.Get(942994)), Hr_Candidates_Rec_Status.GetResultStatus(this.GARRERIAMain));
@@ -185,7 +185,7 @@ namespace GARRERIA.HRMUI.Recruitment
             this.grid.SetTextColumn(DataObject.GetFieldInfo(StringTable.Get(934231)), IntConstants.ReadInt(357128) != 0, IntConstants.ReadInt(357132) != 0);
             this.grid.SetTextColumn(DataObject.GetFieldInfo(StringTable.Get(943248)), IntConstants.ReadInt(357136) != 0, IntConstants.ReadInt(357140) != 0);
             this.grid.SetNumberColumn(DataObject.GetFieldInfo(StringTable.Get(934256)), IntConstants.ReadInt(357144));
-            this.grid.SetComboMultiColumn(DataObject.GetFieldInfo(StringTable.Get(612798)), DataObject.DataSet.Tables[StringTable.Get(146939)], StringTable.Get(915334), StringTable.Get(612798), ComboComType.DataSet, IntConstants.ReadInt(357152) != 0);
+            this.grid.SetComboMultiColumn(DataObject.GetFieldInfo(StringTable.Get(612798)), DataObject.DataSet.Tables[StringTable.Get(146939)], StringTable.Get(915334), StringTable.Get(612798), ComboComType.NameOnly, IntConstants.ReadInt(357152) != 0);
             this.grid.SetTextColumn(DataObject.GetFieldInfo(StringTable.Get(612827)), IntConstants.ReadInt(357156) != 0, IntConstants.ReadInt(357160) != 0);
             this.grid.SetTextColumn(DataObject.GetFieldInfo(StringTable.Get(25636)), IntConstants.ReadInt(357164) != 0, IntConstants.ReadInt(357168) != 0);
             this.grid.SetTextColumn(DataObject.GetFieldInfo(StringTable.Get(25881)), IntConstants.ReadInt(357172) != 0, IntConstants.ReadInt(357176) != 0);

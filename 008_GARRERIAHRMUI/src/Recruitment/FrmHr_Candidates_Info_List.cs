@@ -151,14 +151,14 @@ namespace GARRERIA.HRMUI.Recruitment
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo(HR_CAN_ID.Can_Mobiphone), true, false);
 
             this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HR_CAN_ID.Can_Sex), GARRERIA.ShareBusiness.HR.Hr_Employee_Sex.GetEmployeeSexList(this.GARRERIAMain));
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HR_CAN_ID.Nationality), this.DataObject.DataSet.Tables[HR_NATIONALITY.TableName], HR_NATIONALITY.Rcd_ID, HR_NATIONALITY.Nationality_Name, ComboComType.Combo, false);
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HR_CAN_ID.Ethnic), this.DataObject.DataSet.Tables[HR_ETHNIC.TableName], HR_ETHNIC.Rcd_ID, HR_ETHNIC.Ethnic_Name, ComboComType.Combo, false);
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HR_CAN_ID.Religion), this.DataObject.DataSet.Tables[HR_RELIGION.TableName], HR_RELIGION.Rcd_ID, HR_RELIGION.Religion_Name, ComboComType.Combo, false);
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HR_CAN_ID.Marital_Status), this.DataObject.DataSet.Tables[HR_MARITAL_STATUS.TableName], HR_MARITAL_STATUS.Rcd_ID, HR_MARITAL_STATUS.Marital_Status_Name, ComboComType.Combo, false);
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HR_CAN_ID.Per_Province), this.DataObject.DataSet.Tables[HR_PROVINCE.TableName], HR_PROVINCE.Rcd_ID, HR_PROVINCE.Province_Name, ComboComType.Combo, false);
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HR_CAN_ID.Nationality), this.DataObject.DataSet.Tables[HR_NATIONALITY.TableName], HR_NATIONALITY.Rcd_ID, HR_NATIONALITY.Nationality_Name, ComboComType.NameOnly, false);
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HR_CAN_ID.Ethnic), this.DataObject.DataSet.Tables[HR_ETHNIC.TableName], HR_ETHNIC.Rcd_ID, HR_ETHNIC.Ethnic_Name, ComboComType.NameOnly, false);
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HR_CAN_ID.Religion), this.DataObject.DataSet.Tables[HR_RELIGION.TableName], HR_RELIGION.Rcd_ID, HR_RELIGION.Religion_Name, ComboComType.NameOnly, false);
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HR_CAN_ID.Marital_Status), this.DataObject.DataSet.Tables[HR_MARITAL_STATUS.TableName], HR_MARITAL_STATUS.Rcd_ID, HR_MARITAL_STATUS.Marital_Status_Name, ComboComType.NameOnly, false);
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HR_CAN_ID.Per_Province), this.DataObject.DataSet.Tables[HR_PROVINCE.TableName], HR_PROVINCE.Rcd_ID, HR_PROVINCE.Province_Name, ComboComType.NameOnly, false);
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo(HR_CAN_ID.Per_Telephone), true, false);
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HR_CAN_ID.Position_ID), this.DataObject.DataSet.Tables[HR_POSITION.TableName], HR_POSITION.Rcd_ID, HR_POSITION.Position_Name, ComboComType.Combo, false);
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HR_CAN_ID.Department_ID), this.DataObject.DataSet.Tables[HR_DEPARTMENT.TableName], HR_DEPARTMENT.Rcd_ID, HR_DEPARTMENT.Department_Name, ComboComType.Combo, false);
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HR_CAN_ID.Position_ID), this.DataObject.DataSet.Tables[HR_POSITION.TableName], HR_POSITION.Rcd_ID, HR_POSITION.Position_Name, ComboComType.NameOnly, false);
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HR_CAN_ID.Department_ID), this.DataObject.DataSet.Tables[HR_DEPARTMENT.TableName], HR_DEPARTMENT.Rcd_ID, HR_DEPARTMENT.Department_Name, ComboComType.NameOnly, false);
 
             this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HR_CAN_ID.Rc_Status), GARRERIA.HRMBusiness.Recruitment.Hr_Candidates_Rec_Status.GetResultStatus(this.GARRERIAMain));
             this.grid.SetDateColumn(this.DataObject.GetFieldInfo(HR_CAN_ID.Can_Plan_Date), "dd/MM/yyyy", GARRERIAConstant.strFormatDefaultDatetime);
@@ -171,13 +171,13 @@ namespace GARRERIA.HRMUI.Recruitment
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo(HR_CAN_ID.Can_Introducer), true, false);
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo(HR_CAN_ID.Can_Note), true, false);
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo(HR_CAN_ID.Can_Desc), true, false);
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HR_CAN_ID.Occupation_Type), this.DataObject.DataSet.Tables[HR_OCCUPATIONALHEALTH.TableName], HR_OCCUPATIONALHEALTH.Rcd_ID, HR_OCCUPATIONALHEALTH.OccupationalHealth_Name, ComboComType.ComboCheck, false);
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HR_CAN_ID.Skill_Type), this.DataObject.DataSet.Tables[HR_SKILLS.TableName], HR_SKILLS.Rcd_ID, HR_SKILLS.Skill_Name, ComboComType.ComboCheck, false);
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HR_CAN_ID.Edu_Grade), this.DataObject.DataSet.Tables[HR_Edu_Grade.TableName], HR_Edu_Grade.Rcd_ID, HR_Edu_Grade.Edu_Grade_Name, ComboComType.Combo, false);
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HR_CAN_ID.Occupation_Type), this.DataObject.DataSet.Tables[HR_OCCUPATIONALHEALTH.TableName], HR_OCCUPATIONALHEALTH.Rcd_ID, HR_OCCUPATIONALHEALTH.OccupationalHealth_Name, ComboComType.NameOnly, false);
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HR_CAN_ID.Skill_Type), this.DataObject.DataSet.Tables[HR_SKILLS.TableName], HR_SKILLS.Rcd_ID, HR_SKILLS.Skill_Name, ComboComType.NameOnly, false);
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HR_CAN_ID.Edu_Grade), this.DataObject.DataSet.Tables[HR_Edu_Grade.TableName], HR_Edu_Grade.Rcd_ID, HR_Edu_Grade.Edu_Grade_Name, ComboComType.NameOnly, false);
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo(HR_CAN_ID.Take_The_Course), true, false);
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HR_CAN_ID.Occupation_Specialty), this.DataObject.DataSet.Tables[HR_OCCUPATIONALHEALTH.TableName], HR_OCCUPATIONALHEALTH.Rcd_ID, HR_OCCUPATIONALHEALTH.OccupationalHealth_Name, ComboComType.ComboCheck, false);
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HR_CAN_ID.Skill_Sepcialty), this.DataObject.DataSet.Tables[HR_SKILLS.TableName], HR_SKILLS.Rcd_ID, HR_SKILLS.Skill_Name, ComboComType.ComboCheck, false);
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HR_CAN_ID.Edu_Qualification), this.DataObject.DataSet.Tables[HR_Edu_Grade.TableName], HR_Edu_Grade.Rcd_ID, HR_Edu_Grade.Edu_Grade_Name, ComboComType.Combo, false);
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HR_CAN_ID.Occupation_Specialty), this.DataObject.DataSet.Tables[HR_OCCUPATIONALHEALTH.TableName], HR_OCCUPATIONALHEALTH.Rcd_ID, HR_OCCUPATIONALHEALTH.OccupationalHealth_Name, ComboComType.NameOnly, false);
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HR_CAN_ID.Skill_Sepcialty), this.DataObject.DataSet.Tables[HR_SKILLS.TableName], HR_SKILLS.Rcd_ID, HR_SKILLS.Skill_Name, ComboComType.NameOnly, false);
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HR_CAN_ID.Edu_Qualification), this.DataObject.DataSet.Tables[HR_Edu_Grade.TableName], HR_Edu_Grade.Rcd_ID, HR_Edu_Grade.Edu_Grade_Name, ComboComType.NameOnly, false);
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo(HR_CAN_ID.Other_Skill), true, false);
             this.grid.SetCheckColumn(this.DataObject.GetFieldInfo(HR_CAN_ID.Reference_Flag));
             this.grid.SetDateColumn(this.DataObject.GetFieldInfo(HR_CAN_ID.To_Date_Applying), "dd/MM/yyyy", GARRERIAConstant.strFormatDefaultDatetime);
@@ -191,7 +191,7 @@ namespace GARRERIA.HRMUI.Recruitment
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo(HR_CAN_ID.Health_Note), true, false);
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo(HR_CAN_ID.Hobby), true, false);
             this.grid.SetNumberColumn(this.DataObject.GetFieldInfo(HR_CAN_ID.Position_Status), 0);
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HR_CAN_ID.Rc_Plan_ID), this.DataObject.DataSet.Tables[HR_RC_PLAN.TableName], HR_RC_PLAN.Rcd_ID, HR_RC_PLAN.Rc_Plan_Name, ComboComType.Combo, false);
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HR_CAN_ID.Rc_Plan_ID), this.DataObject.DataSet.Tables[HR_RC_PLAN.TableName], HR_RC_PLAN.Rcd_ID, HR_RC_PLAN.Rc_Plan_Name, ComboComType.NameOnly, false);
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo(HR_CAN_ID.Rc_Plan_Name), true, false);
             this.grid.SetDateColumn(this.DataObject.GetFieldInfo(HR_CAN_ID.Update_Date), "dd/MM/yyyy", GARRERIAConstant.strFormatDefaultDatetime);
             this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HR_CAN_ID.Str_Position), GARRERIA.HRMBusiness.Recruitment.Hr_Candidates_Position_Status.GetMobiphone_Type(this.GARRERIAMain));

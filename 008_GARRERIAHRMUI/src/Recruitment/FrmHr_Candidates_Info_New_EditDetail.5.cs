@@ -50,7 +50,7 @@ namespace GARRERIA.HRMUI.Recruitment
             this.ReplaceFilteredTable(base.DataObject.DataSet, "Hr_Sem_Info", "Hr_Sem_Info", "Sem_Id = '" + ((DevExpress.XtraEditors.BaseEdit)this.ProvinceCombo.ComboBox).EditValue.ToString() + "'", ((DevExpress.XtraEditors.BaseEdit)this.ProvinceCombo.ComboBox).EditValue.ToString());
             // Must run after the swap, since the old Hr_Sem_Info table object is no longer in the
             // data set.
-            this.CityCombo.Set(base.GARRERIAMain, "Hr_Sem_Info", base.DataObject.DataSet, "Hr_Degree_Info", "Degree_Id", ComboComType.SET_VALUE_NULL, false);
+            this.CityCombo.Set(base.GARRERIAMain, "Hr_Sem_Info", base.DataObject.DataSet, "Hr_Degree_Info", "Degree_Id", ComboComType.NameOnly, false);
         }
 
         private void OnCityChanged(object sender, EventArgs e)
@@ -64,7 +64,7 @@ namespace GARRERIA.HRMUI.Recruitment
             // str3 tolerates a null pick for the filter, but the last argument still calls
             // EditValue.ToString(), so a null selection throws here.
             this.ReplaceFilteredTable(dataSet, tableName, relativeTable, filterPrefix + str3 + "'", ((DevExpress.XtraEditors.BaseEdit)this.CityCombo.ComboBox).EditValue.ToString());
-            this.DistrictCombo.Set(base.GARRERIAMain, "Hr_Degree_Info", base.DataObject.DataSet, "Gen_Branch_Info", "Branch_Id", ComboComType.SET_VALUE_NULL, false);
+            this.DistrictCombo.Set(base.GARRERIAMain, "Hr_Degree_Info", base.DataObject.DataSet, "Gen_Branch_Info", "Branch_Id", ComboComType.NameOnly, false);
         }
 
         private void OnChannelChanged(object sender, EventArgs e)
@@ -72,7 +72,7 @@ namespace GARRERIA.HRMUI.Recruitment
             // Reads Hr_Sem_Info but stores the result as Hr_Candidates_Source_Info, so Hr_Sem_Info
             // itself keeps all its rows.
             this.ReplaceFilteredTable(base.DataObject.DataSet, "Hr_Candidates_Source_Info", "Hr_Sem_Info", "Sem_Id = '" + ((DevExpress.XtraEditors.BaseEdit)this.ChannelCombo.ComboBox).EditValue.ToString() + "'", ((DevExpress.XtraEditors.BaseEdit)this.ChannelCombo.ComboBox).EditValue.ToString());
-            this.SubChannelCombo.Set(base.GARRERIAMain, "Hr_Candidates_Source_Info", base.DataObject.DataSet, "Hr_Degree_Info", "Degree_Id", ComboComType.SET_VALUE_NULL, false);
+            this.SubChannelCombo.Set(base.GARRERIAMain, "Hr_Candidates_Source_Info", base.DataObject.DataSet, "Hr_Degree_Info", "Degree_Id", ComboComType.NameOnly, false);
         }
 
         private void OnSubChannelChanged(object sender, EventArgs e)
@@ -86,7 +86,7 @@ namespace GARRERIA.HRMUI.Recruitment
             // Filtered Hr_Degree_Info rows are stored as Hr_Sex_Info, the table the type combo is
             // bound to.
             this.ReplaceFilteredTable(dataSet, tableName, relativeTable, filterPrefix + str3 + "'", ((DevExpress.XtraEditors.BaseEdit)this.SubChannelCombo.ComboBox).EditValue.ToString());
-            this.TypeCombo.Set(base.GARRERIAMain, "Hr_Sex_Info", base.DataObject.DataSet, "Gen_Branch_Info", "Branch_Id", ComboComType.SET_VALUE_NULL, false);
+            this.TypeCombo.Set(base.GARRERIAMain, "Hr_Sex_Info", base.DataObject.DataSet, "Gen_Branch_Info", "Branch_Id", ComboComType.NameOnly, false);
         }
 
         /// <summary>

@@ -85,15 +85,15 @@ namespace GARRERIA.HRMUI.Recruitment
                 this.ChannelCombo.Set(base.GARRERIAMain, StringTable.Get(136460), this.mHr_Candidates_Info_New.DataSet,
                                   StringTable.Get(184837),
                                   StringTable.Get(184860),
-                                   ComboComType.ONLY_GET_VALUE_LIST_VALUE, true);
+                                   ComboComType.NameOnly, true);
                 this.SubChannelCombo.Set(base.GARRERIAMain, StringTable.Get(136572), this.mHr_Candidates_Info_New.DataSet,
                                    StringTable.Get(189212),
                                    StringTable.Get(915537),
-                                   ComboComType.ONLY_GET_VALUE_LIST_VALUE, true);
+                                   ComboComType.NameOnly, true);
                 this.TypeCombo.Set(base.GARRERIAMain, StringTable.Get(136485), this.mHr_Candidates_Info_New.DataSet,
                                    StringTable.Get(189320),
                                    StringTable.Get(915574),
-                                   ComboComType.ONLY_GET_VALUE_LIST_VALUE, true);
+                                   ComboComType.NameOnly, true);
                 // Rows.Find needs a primary key on this table and returns null when no row
                 // matches; then the pickers and record keep whatever the Set calls above left.
                 // EditValue must be non-null, or ToString throws outside the GARRERIAException
@@ -131,15 +131,15 @@ namespace GARRERIA.HRMUI.Recruitment
                 this.ProvinceCombo.Set(base.GARRERIAMain, StringTable.Get(136460), this.mHr_Candidates_Info_New.DataSet,
                                    StringTable.Get(184837),
                                    StringTable.Get(184860),
-                                    ComboComType.ONLY_GET_VALUE_LIST_VALUE, true);
+                                    ComboComType.NameOnly, true);
                 this.CityCombo.Set(base.GARRERIAMain, StringTable.Get(136572), this.mHr_Candidates_Info_New.DataSet,
                                    StringTable.Get(189212),
                                    StringTable.Get(915537),
-                                   ComboComType.ONLY_GET_VALUE_LIST_VALUE, true);
+                                   ComboComType.NameOnly, true);
                 this.DistrictCombo.Set(base.GARRERIAMain, StringTable.Get(136485), this.mHr_Candidates_Info_New.DataSet,
                                    StringTable.Get(189320),
                                    StringTable.Get(915574),
-                                   ComboComType.ONLY_GET_VALUE_LIST_VALUE, true);
+                                   ComboComType.NameOnly, true);
                 // Same lookup as the other handler, keyed on lookUpBox2. The pickers and record
                 // columns written here are a separate set, so the two lookups never overwrite each
                 // other's fields.

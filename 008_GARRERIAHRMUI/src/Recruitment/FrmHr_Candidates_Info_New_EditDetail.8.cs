@@ -233,7 +233,7 @@ namespace GARRERIA.HRMUI.Recruitment
                 // to that same table name. Otherwise the second combo would show the unfiltered
                 // rows.
                 ReplaceFilteredTable(dataSet, tableName, parentColumnName, filterPrefix + selectedValue + StringTable.Get(6511), ComboFirst.ComboBox.EditValue.ToString());
-                ComboSecond.Set(base.GARRERIAMain, StringTable.Get(915803), base.DataObject.DataSet, StringTable.Get(189320), StringTable.Get(189293), ComboComType.EDIT, false);
+                ComboSecond.Set(base.GARRERIAMain, StringTable.Get(915803), base.DataObject.DataSet, StringTable.Get(189320), StringTable.Get(189293), ComboComType.NameOnly, false);
             }
             catch (GARRERIAException ex)
             {
@@ -252,7 +252,7 @@ namespace GARRERIA.HRMUI.Recruitment
                 object editValue = ComboThird.ComboBox.EditValue;
                 string selectedValue = editValue == null ? null : editValue.ToString();
                 ReplaceFilteredTable(dataSet, tableName, parentColumnName, filterPrefix + selectedValue + StringTable.Get(6511), ComboThird.ComboBox.EditValue.ToString());
-                ComboFourth.Set(base.GARRERIAMain, StringTable.Get(915731), base.DataObject.DataSet, StringTable.Get(189320), StringTable.Get(189293), ComboComType.EDIT, false);
+                ComboFourth.Set(base.GARRERIAMain, StringTable.Get(915731), base.DataObject.DataSet, StringTable.Get(189320), StringTable.Get(189293), ComboComType.NameOnly, false);
             }
             catch (GARRERIAException ex)
             {

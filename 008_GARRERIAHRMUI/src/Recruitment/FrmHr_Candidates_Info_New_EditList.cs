@@ -154,22 +154,22 @@ namespace GARRERIA.HRMUI.Recruitment
             // MARRIED, LICENSE_CAR and CONTRACT_TYPE share one combo-list table and differ only in
             // the display field. Each lookup table is fetched by name from the loaded data set,
             // and a name missing from it gives a null table.
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("MARRIED"), DataObject.DataSet.Tables[Sys_ComboList_Item_Type.TABLE_NAME_CONT], "COMBOLIST_ITEM_ID", "MARRIED", ComboComType.Text);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("NOOFCHILDREN"), DataObject.DataSet.Tables[Hr_Employee_Children.TABLE_NAME_CONT], "CHILDREN_ID", "NOOFCHILDREN", ComboComType.Text);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("MARRIED"), DataObject.DataSet.Tables[Sys_ComboList_Item_Type.TABLE_NAME_CONT], "COMBOLIST_ITEM_ID", "MARRIED", ComboComType.NameOnly);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("NOOFCHILDREN"), DataObject.DataSet.Tables[Hr_Employee_Children.TABLE_NAME_CONT], "CHILDREN_ID", "NOOFCHILDREN", ComboComType.NameOnly);
           
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("LICENSE_CAR"), DataObject.DataSet.Tables[Sys_ComboList_Item_Type.TABLE_NAME_CONT], "COMBOLIST_ITEM_ID", "LICENSE_CAR", ComboComType.Text);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("LICENSE_CAR"), DataObject.DataSet.Tables[Sys_ComboList_Item_Type.TABLE_NAME_CONT], "COMBOLIST_ITEM_ID", "LICENSE_CAR", ComboComType.NameOnly);
             grid.SetDateColumn(DataObject.GetFieldInfo("LICENSE_CAR_DATE", true));
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("DRIVINGLECTURE"), DataObject.DataSet.Tables["Hr_Combo_list_Item_Type_Driving"], "COMBOLIST_ITEM_ID", "DRIVINGLECTURE", ComboComType.Text);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("DRIVINGLECTURE"), DataObject.DataSet.Tables["Hr_Combo_list_Item_Type_Driving"], "COMBOLIST_ITEM_ID", "DRIVINGLECTURE", ComboComType.NameOnly);
 
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("RELIGION_TYPE_ID"), DataObject.DataSet.Tables["Hr_Combo_list_Item_Type_Church"], "COMBOLIST_ITEM_ID", "RELIGION_TYPE_NAME", ComboComType.Text);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("RELIGION_TYPE_ID"), DataObject.DataSet.Tables["Hr_Combo_list_Item_Type_Church"], "COMBOLIST_ITEM_ID", "RELIGION_TYPE_NAME", ComboComType.NameOnly);
             
             grid.SetTextColumn(DataObject.GetFieldInfo("NOTE"), true, true);
 
             grid.SetTextColumn(DataObject.GetFieldInfo("FORM_OF_WORK"), true, true);
             grid.SetTextColumn(DataObject.GetFieldInfo("CONTRACT_NO"), true, true);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("CONTRACT_TYPE"), DataObject.DataSet.Tables[Sys_ComboList_Item_Type.TABLE_NAME_CONT], "COMBOLIST_ITEM_ID", "CONTRACT_TYPE", ComboComType.Text);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("CONTRACT_TYPE"), DataObject.DataSet.Tables[Sys_ComboList_Item_Type.TABLE_NAME_CONT], "COMBOLIST_ITEM_ID", "CONTRACT_TYPE", ComboComType.NameOnly);
             
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("MILITARYSTATUS"), DataObject.DataSet.Tables["Hr_Military_Status"], "MILITARYSTATUS_ID", "MILITARYSTATUS", ComboComType.Text);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("MILITARYSTATUS"), DataObject.DataSet.Tables["Hr_Military_Status"], "MILITARYSTATUS_ID", "MILITARYSTATUS", ComboComType.NameOnly);
 
             grid.SetDateColumn(DataObject.GetFieldInfo("TDATE_1", true));
             grid.SetDateColumn(DataObject.GetFieldInfo("FDATE_1", true));
@@ -235,7 +235,7 @@ namespace GARRERIA.HRMUI.Recruitment
             
             grid.SetCheckColumn(DataObject.GetFieldInfo("IS_APPROVEJD"));
 
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("COMPANY_ID"), DataObject.DataSet.Tables[Hr_Employee_Info_Temp.TABLE_NAME_CONT], "COMPANY_ID", "COMPANY_NAME", ComboComType.Text);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("COMPANY_ID"), DataObject.DataSet.Tables[Hr_Employee_Info_Temp.TABLE_NAME_CONT], "COMPANY_ID", "COMPANY_NAME", ComboComType.NameOnly);
             grid.SetTextColumn(DataObject.GetFieldInfo("AUTHORIZED_PERSON", true), true, true);
             grid.BindData();
 

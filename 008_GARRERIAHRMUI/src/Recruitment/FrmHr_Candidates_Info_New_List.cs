@@ -731,7 +731,7 @@ namespace GARRERIA.HRMUI.Recruitment
             {
                 // The choices offered are the JSON endpoints mapped to this table.
                 var tableNames = Dm_Json_End_Point_Maping.LoadAllApiOfTable(this.GARRERIAMain, DataObject.TableName);
-                var frmArgument = new Base.Forms.FrmAdd_Value_Column_Permission(this.GARRERIAMain, tableNames, "", "Import Json Bluefield", "Table End Point", GARRERIA.Base.Controls.ComboComType.TRUE, "CandidatesId");
+                var frmArgument = new Base.Forms.FrmAdd_Value_Column_Permission(this.GARRERIAMain, tableNames, "", "Import Json Bluefield", "Table End Point", GARRERIA.Base.Controls.ComboComType.NameOnly, "CandidatesId");
                 var res = frmArgument.ShowDialog(this);
                 if (frmArgument.DialogResult == DialogResult.OK)
                 {

@@ -32,7 +32,7 @@ namespace GARRERIA.HRMUI.Recruitment
             // Department_LookupTable and Employee_LookupTable.
             PositionLookup.Set(GARRERIAMain, hr_can_position_manager.hr_master.DataSet, "Department_LookupTable", ListType.ShowFull, true);
             DepartmentLookup.Set(GARRERIAMain, hr_can_position_manager.hr_master.DataSet, "Employee_LookupTable", ListType.ShowFull, true);
-            SecondComboBox.Set(GARRERIAMain, "Gender", hr_can_position_manager.hr_master.DataSet, "Gender_LookupTable", "Gender_ID", ComboComType.ComboFromDataTable, true);
+            SecondComboBox.Set(GARRERIAMain, "Gender", hr_can_position_manager.hr_master.DataSet, "Gender_LookupTable", "Gender_ID", ComboComType.NameOnly, true);
 
             // The maximum input length comes from the Document_ID field info, so the box accepts
             // no more than the column can store.

@@ -270,7 +270,7 @@ namespace GARRERIA.HRMUI.Recruitment
             grid.SetComboMultiColumn(
                hr_can_position_manager.hr_detail.GetFieldInfo("education_level_description"),
                hr_can_position_manager.hr_detail.DataSet.Tables["SEC880001_hre_categories"],
-               "CODE", "education_level_description", ComboComType.Dropdown, false);
+               "CODE", "education_level_description", ComboComType.NameOnly, false);
 
             grid.SetTextColumn(
                hr_can_position_manager.hr_detail.GetFieldInfo("certificate_name"), false, false);

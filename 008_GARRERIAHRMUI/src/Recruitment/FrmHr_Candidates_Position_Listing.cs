@@ -188,7 +188,7 @@ namespace GARRERIA.HRMUI.Recruitment
             grid.SetTextColumn(this.GetFieldInfo(Hr_Candidates_Position.created_user_name), true, true);
             grid.SetTextColumn(this.GetFieldInfo(Hr_Candidates_Position.candidates_rec_status_name), true, true);
             grid.SetTextColumn(this.GetFieldInfo(Hr_Candidates_Position.call_depart_name), true, true);
-            grid.SetComboMultiColumn(this.GetFieldInfo(Hr_Candidates_Position.candidates_position_status), DataSet.Tables[Hr_Candidates_Position_Status.TableByList], Hr_Candidates_Position_Status.candidates_position_status_name, Hr_Candidates_Position.candidates_position_status, ComboComType.Normal, true);
+            grid.SetComboMultiColumn(this.GetFieldInfo(Hr_Candidates_Position.candidates_position_status), DataSet.Tables[Hr_Candidates_Position_Status.TableByList], Hr_Candidates_Position_Status.candidates_position_status_name, Hr_Candidates_Position.candidates_position_status, ComboComType.NameOnly, true);
             grid.SetComboMultiColumn(this.GetFieldInfo(Hr_Candidates_Position.garreria_status), Hr_Candidates_Position_Status.GetFullStatusPosition(GARRERIAMain));
             grid.SetTextColumn(this.GetFieldInfo(Hr_Candidates_Position.candidates_position_code), true, true);
             grid.SetTextColumn(this.GetFieldInfo(Hr_Candidates_Position.auto_code), true, true);

@@ -95,8 +95,8 @@ namespace GARRERIA.HRMUI.Recruitment
 
         public override void SetControls()
         {
-            ctlPosition.Set(GARRERIAMain, "vHr_POsition", _Candidates_Position.DataSet, "Position_id", "Position_name", ComboComType.Ma, false);
-            ctlDepartment.Set(GARRERIAMain, "vHr_department", _Candidates_Position .DataSet, "department_id", "department_name", ComboComType.Ma, false);
+            ctlPosition.Set(GARRERIAMain, "vHr_POsition", _Candidates_Position.DataSet, "Position_id", "Position_name", ComboComType.NameOnly, false);
+            ctlDepartment.Set(GARRERIAMain, "vHr_department", _Candidates_Position .DataSet, "department_id", "department_name", ComboComType.NameOnly, false);
             ctlEmployee_id.Textbox.EditValue = _Candidate_Id;
             // The id is shown read-only, and the department only changes through the position
             // lookup in ctlPosition_ComboChange.

@@ -115,7 +115,7 @@ namespace GARRERIA.HRMUI.Recruitment
             dm_hr_group_mail = new Dm_Hr_Group_Mail(GARRERIAMain, Boolean.Parse("false"));
             // The combo gets a copy of the group table, while cmdOutput_Click looks rows up in the
             // original table.
-            cboTo.Set(GARRERIAMain, dm_hr_group_mail.DataTable.Copy(), Dm_Hr_Group_Mail.cs_Pr_Key, Dm_Hr_Group_Mail.cs_Group_Mail_Name, GARRERIA.Base.Controls.ComboComType.Name, Boolean.Parse("true"));
+            cboTo.Set(GARRERIAMain, dm_hr_group_mail.DataTable.Copy(), Dm_Hr_Group_Mail.cs_Pr_Key, Dm_Hr_Group_Mail.cs_Group_Mail_Name, GARRERIA.Base.Controls.ComboComType.NameOnly, Boolean.Parse("true"));
         }
         #region Print
 

@@ -38,7 +38,7 @@ namespace GARRERIA.HRMUI.Recruitment
 	        // The Nationality lookup reads its values from the TaxSchSY table in the manager's
 	        // dataset. That table must already be in the dataset when this runs, since it is
 	        // indexed by name.
-	        this.grid.SetComboMultiColumn(mHr_Recruitment_New_Manager.Hr_Recruitment_New_Detail.GetFieldInfo("Nationality"), mHr_Recruitment_New_Manager.DataSet.Tables["TaxSchSY"], "Value_Type", "Nationality", ComboComType.Lookup, Convert.ToBoolean(0));
+	        this.grid.SetComboMultiColumn(mHr_Recruitment_New_Manager.Hr_Recruitment_New_Detail.GetFieldInfo("Nationality"), mHr_Recruitment_New_Manager.DataSet.Tables["TaxSchSY"], "Value_Type", "Nationality", ComboComType.NameOnly, Convert.ToBoolean(0));
 	        this.grid.SetNumberColumn(mHr_Recruitment_New_Manager.Hr_Recruitment_New_Detail.GetFieldInfo("Birth_Age"), 0);
 	        this.grid.SetDateColumn(mHr_Recruitment_New_Manager.Hr_Recruitment_New_Detail.GetFieldInfo("BithDay"), "", "");
 	        // The Sex choices come from a list built against the main application object, not from
@@ -47,7 +47,7 @@ namespace GARRERIA.HRMUI.Recruitment
 	        // MaritalStatus is matched on Value_Type and displays Type_Name from the PayTypeSY
 	        // table. It is tied to that table's column names, so renaming either column changes
 	        // what this combo can show.
-	        this.grid.SetComboMultiColumn(mHr_Recruitment_New_Manager.Hr_Recruitment_New_Detail.GetFieldInfo("MaritalStatus"), mHr_Recruitment_New_Manager.DataSet.Tables["PayTypeSY"], "Value_Type", "Type_Name", ComboComType.Lookup, Convert.ToBoolean(0));
+	        this.grid.SetComboMultiColumn(mHr_Recruitment_New_Manager.Hr_Recruitment_New_Detail.GetFieldInfo("MaritalStatus"), mHr_Recruitment_New_Manager.DataSet.Tables["PayTypeSY"], "Value_Type", "Type_Name", ComboComType.NameOnly, Convert.ToBoolean(0));
 	        this.grid.SetTextColumn(mHr_Recruitment_New_Manager.Hr_Recruitment_New_Detail.GetFieldInfo("BillingCompanypart"), Convert.ToBoolean(0), Convert.ToBoolean(0));
 	        this.grid.SetTextColumn(mHr_Recruitment_New_Manager.Hr_Recruitment_New_Detail.GetFieldInfo("PlaceOfBirth"), Convert.ToBoolean(0), Convert.ToBoolean(0));
 	        this.grid.SetTextColumn(mHr_Recruitment_New_Manager.Hr_Recruitment_New_Detail.GetFieldInfo("Title"), Convert.ToBoolean(0), Convert.ToBoolean(0));
@@ -89,7 +89,7 @@ namespace GARRERIA.HRMUI.Recruitment
 	        this.grid.SetCheckColumn(mHr_Recruitment_New_Manager.Hr_Recruitment_New_Detail.GetFieldInfo("IsDelete"));
 	        // SaleChannel is matched on Value_Number from DataDefinitionDetail. The stored value
 	        // is the number, and the combo shows the SaleChannel column.
-	        this.grid.SetComboMultiColumn(mHr_Recruitment_New_Manager.Hr_Recruitment_New_Detail.GetFieldInfo("SaleChannel"), mHr_Recruitment_New_Manager.DataSet.Tables["DataDefinitionDetail"],"Value_Number","SaleChannel",ComboComType.Lookup,Convert.ToBoolean(0));
+	        this.grid.SetComboMultiColumn(mHr_Recruitment_New_Manager.Hr_Recruitment_New_Detail.GetFieldInfo("SaleChannel"), mHr_Recruitment_New_Manager.DataSet.Tables["DataDefinitionDetail"],"Value_Number","SaleChannel",ComboComType.NameOnly,Convert.ToBoolean(0));
         	// Binding runs only after every column above has been configured.
         	base.Grid.BindData();
 }

@@ -120,10 +120,10 @@ namespace GARRERIA.HRMUI.Recruitment
         {
             ///Cbo HrmDepartment
             comboBoxStatus
-            .Set(this.GARRERIAMain, "HrmDepartment", mHr_Recruitment_New_Manager.DataSet, "HrmDepartmentName", "HrmDepartmentID", ComboComType.TABLE, true);
+            .Set(this.GARRERIAMain, "HrmDepartment", mHr_Recruitment_New_Manager.DataSet, "HrmDepartmentName", "HrmDepartmentID", ComboComType.NameOnly, true);
             ///Cbo Position
             comboBoxCategory
-            .Set(this.GARRERIAMain, "HRM_CDE_POSITION", mHr_Recruitment_New_Manager.DataSet, "HRM_DSC_POSITION", "Hr_CDE_Position", ComboComType.TABLE, true);
+            .Set(this.GARRERIAMain, "HRM_CDE_POSITION", mHr_Recruitment_New_Manager.DataSet, "HRM_DSC_POSITION", "Hr_CDE_Position", ComboComType.NameOnly, true);
         }
 
         public override void SetTextFooter()

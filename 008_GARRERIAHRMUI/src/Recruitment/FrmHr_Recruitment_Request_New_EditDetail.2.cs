@@ -53,22 +53,22 @@ namespace GARRERIA.HRMUI.Recruitment
             // that same name.
             grid.SetComboMultiColumn(mHr_Recruitment_Request_New_Manager.Hr_Recruitment_New_Detail.GetFieldInfo(mHr_Recruitment_Request_New_Manager.Hr_Recruitment_New_Detail.Hr_Job_Code.FieldName)
                                              , mHr_Recruitment_Request_New_Manager.DataSet.Tables[mHr_Recruitment_Request_New_Manager.Hr_Job.TableName],
-                                             mHr_Recruitment_Request_New_Manager.Hr_Job.Name, mHr_Recruitment_Request_New_Manager.Hr_Recruitment_New_Detail.Hr_Job_Code.FieldName, GARRERIA.Base.Controls.ComboComType.ComboEdit, false);
+                                             mHr_Recruitment_Request_New_Manager.Hr_Job.Name, mHr_Recruitment_Request_New_Manager.Hr_Recruitment_New_Detail.Hr_Job_Code.FieldName, GARRERIA.Base.Controls.ComboComType.NameOnly, false);
             // This is the same lookup pattern as the job combo, keyed on the job-title code.
             grid.SetComboMultiColumn(mHr_Recruitment_Request_New_Manager.Hr_Recruitment_New_Detail.GetFieldInfo(mHr_Recruitment_Request_New_Manager.Hr_Recruitment_New_Detail.Hr_Job_Title_Code.FieldName)
                                              , mHr_Recruitment_Request_New_Manager.DataSet.Tables[mHr_Recruitment_Request_New_Manager.Hr_Job_Title.TableName],
-                                             mHr_Recruitment_Request_New_Manager.Hr_Job_Title.Name, mHr_Recruitment_Request_New_Manager.Hr_Recruitment_New_Detail.Hr_Job_Title_Code.FieldName, GARRERIA.Base.Controls.ComboComType.ComboEdit, false);
+                                             mHr_Recruitment_Request_New_Manager.Hr_Job_Title.Name, mHr_Recruitment_Request_New_Manager.Hr_Recruitment_New_Detail.Hr_Job_Title_Code.FieldName, GARRERIA.Base.Controls.ComboComType.NameOnly, false);
             // Work locations show Work_Location_Name, not a plain Name column like the job and
             // job-title lookups.
             grid.SetComboMultiColumn(mHr_Recruitment_Request_New_Manager.Hr_Recruitment_New_Detail.GetFieldInfo(mHr_Recruitment_Request_New_Manager.Hr_Recruitment_New_Detail.Hr_Work_Location_Code.FieldName)
                                              , mHr_Recruitment_Request_New_Manager.DataSet.Tables[mHr_Recruitment_Request_New_Manager.Hr_Work_Location.TableName],
-                                             mHr_Recruitment_Request_New_Manager.Hr_Work_Location.Work_Location_Name, mHr_Recruitment_Request_New_Manager.Hr_Recruitment_New_Detail.Hr_Work_Location_Code.FieldName, GARRERIA.Base.Controls.ComboComType.ComboEdit, false);
+                                             mHr_Recruitment_Request_New_Manager.Hr_Work_Location.Work_Location_Name, mHr_Recruitment_Request_New_Manager.Hr_Recruitment_New_Detail.Hr_Work_Location_Code.FieldName, GARRERIA.Base.Controls.ComboComType.NameOnly, false);
 
             // Training levels show Recruitment_Training_Level_Name and are keyed on the detail's
             // training-level code.
             grid.SetComboMultiColumn(mHr_Recruitment_Request_New_Manager.Hr_Recruitment_New_Detail.GetFieldInfo(mHr_Recruitment_Request_New_Manager.Hr_Recruitment_New_Detail.Hr_Recruitment_Training_Level_Code.FieldName)
                                              , mHr_Recruitment_Request_New_Manager.DataSet.Tables[mHr_Recruitment_Request_New_Manager.Hr_Recruitment_Training_Level.TableName],
-                                             mHr_Recruitment_Request_New_Manager.Hr_Recruitment_Training_Level.Recruitment_Training_Level_Name, mHr_Recruitment_Request_New_Manager.Hr_Recruitment_New_Detail.Hr_Recruitment_Training_Level_Code.FieldName, GARRERIA.Base.Controls.ComboComType.ComboEdit, false);
+                                             mHr_Recruitment_Request_New_Manager.Hr_Recruitment_Training_Level.Recruitment_Training_Level_Name, mHr_Recruitment_Request_New_Manager.Hr_Recruitment_New_Detail.Hr_Recruitment_Training_Level_Code.FieldName, GARRERIA.Base.Controls.ComboComType.NameOnly, false);
 
             grid.SetTextColumn(mHr_Recruitment_Request_New_Manager.Hr_Recruitment_New_Detail.GetFieldInfo(mHr_Recruitment_Request_New_Manager.Hr_Recruitment_New_Detail.Known_Place.FieldName), false, false);
             // The headcount requested for this line is entered as a number.
@@ -84,7 +84,7 @@ namespace GARRERIA.HRMUI.Recruitment
             // table.
             grid.SetComboMultiColumn(mHr_Recruitment_Request_New_Manager.Hr_Recruitment_New_Detail.GetFieldInfo(mHr_Recruitment_Request_New_Manager.Hr_Recruitment_New_Detail.Working_Time.FieldName)
                                             , mHr_Recruitment_Request_New_Manager.DataSet.Tables[mHr_Recruitment_Request_New_Manager.Hr_Working_Time_Type.TableName],
-                                            mHr_Recruitment_Request_New_Manager.Hr_Working_Time_Type.Working_Time_Type_Name, mHr_Recruitment_Request_New_Manager.Hr_Recruitment_New_Detail.Working_Time.FieldName, GARRERIA.Base.Controls.ComboComType.ComboEdit, false);
+                                            mHr_Recruitment_Request_New_Manager.Hr_Working_Time_Type.Working_Time_Type_Name, mHr_Recruitment_Request_New_Manager.Hr_Recruitment_New_Detail.Working_Time.FieldName, GARRERIA.Base.Controls.ComboComType.NameOnly, false);
             grid.SetTextColumn(mHr_Recruitment_Request_New_Manager.Hr_Recruitment_New_Detail.GetFieldInfo(mHr_Recruitment_Request_New_Manager.Hr_Recruitment_New_Detail.Place_Working.FieldName), false, false);
             grid.SetTextColumn(mHr_Recruitment_Request_New_Manager.Hr_Recruitment_New_Detail.GetFieldInfo(mHr_Recruitment_Request_New_Manager.Hr_Recruitment_New_Detail.Basic_Profile.FieldName), false, false);
             grid.SetTextColumn(mHr_Recruitment_Request_New_Manager.Hr_Recruitment_New_Detail.GetFieldInfo(mHr_Recruitment_Request_New_Manager.Hr_Recruitment_New_Detail.For_Other_Task.FieldName), false, false);

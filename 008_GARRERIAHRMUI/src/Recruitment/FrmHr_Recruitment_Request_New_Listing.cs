@@ -342,9 +342,9 @@ namespace GARRERIA.HRMUI.Recruitment
             this.grid.SetTextColumn(this.GetFieldInfo(Hr_Recruitment_Request_New.TERMINATE_USER_NM));            // TERMINATE_USER_NM
             this.grid.SetTextColumn(this.GetFieldInfo(Hr_Recruitment_Request_New.CREATE_USER_NM));               // CREATE_USER_NM
             this.grid.SetComboMultiColumn(this.GetFieldInfo(Hr_Recruitment_Request_New.OWNER_EMP_ID), base.DataSet.Tables[Hr_Employee.TABLENAME], Hr_Employee.NAME_DESC_KEYLK, Hr_Employee.Keylk);                                     // OWNER_EMP_ID
-            this.grid.SetComboMultiColumn(this.GetFieldInfo(Hr_Recruitment_Request_New.RECEIVER_EMP_ID), base.DataSet.Tables[Hr_Employee.TABLENAME], Hr_Employee.NAME_DESC_KEYLK, Hr_Employee.Keylk, ComboComType.Editable, true);      // RECEIVER_EMP_ID
-            this.grid.SetComboMultiColumn(this.GetFieldInfo(Hr_Recruitment_Request_New.PR_ORGANIZATION_ID), base.DataSet.Tables[Dm_Organization.TABLE_NAME], Dm_Position.DISPLAY_MEMBER, Dm_Organization.PR_ORGANIZATION_ID, ComboComType.Editable, true); // PR_ORGANIZATION_ID
-            this.grid.SetComboMultiColumn(this.GetFieldInfo(Hr_Recruitment_Request_New.PR_POSITION_ID), base.DataSet.Tables[Dm_Position.ORG_REF], Dm_Position.DISPLAY_MEMBER2, Dm_Position.PR_POSITION_ID, ComboComType.Editable, true);   // PR_POSITION_ID
+            this.grid.SetComboMultiColumn(this.GetFieldInfo(Hr_Recruitment_Request_New.RECEIVER_EMP_ID), base.DataSet.Tables[Hr_Employee.TABLENAME], Hr_Employee.NAME_DESC_KEYLK, Hr_Employee.Keylk, ComboComType.NameOnly, true);      // RECEIVER_EMP_ID
+            this.grid.SetComboMultiColumn(this.GetFieldInfo(Hr_Recruitment_Request_New.PR_ORGANIZATION_ID), base.DataSet.Tables[Dm_Organization.TABLE_NAME], Dm_Position.DISPLAY_MEMBER, Dm_Organization.PR_ORGANIZATION_ID, ComboComType.NameOnly, true); // PR_ORGANIZATION_ID
+            this.grid.SetComboMultiColumn(this.GetFieldInfo(Hr_Recruitment_Request_New.PR_POSITION_ID), base.DataSet.Tables[Dm_Position.ORG_REF], Dm_Position.DISPLAY_MEMBER2, Dm_Position.PR_POSITION_ID, ComboComType.NameOnly, true);   // PR_POSITION_ID
             this.grid.SetTextColumn(this.GetFieldInfo(Hr_Recruitment_Request_New.QOUTA));                        // QOUTA
             this.grid.SetDateColumn(this.GetFieldInfo(Hr_Recruitment_Request_New.EXPECTED_DT));                  // EXPECTED_DT
             this.grid.SetComboMultiColumn(this.GetFieldInfo(Hr_Recruitment_Request_New.REC_REQUEST_REASON_CD), base.DataSet.Tables[Dm_Dictionary.RESEON], Dm_Dictionary.REFERENCE_VALUE, Dm_Dictionary.PR_DICTIONARY_ID); // REC_REQUEST_REASON_CD
@@ -380,7 +380,7 @@ namespace GARRERIA.HRMUI.Recruitment
             this.grid.SetTextColumn(this.GetFieldInfo(Hr_Recruitment_Request_New.ROW_LAST_MODIFIED_BY));         // ROW_LAST_MODIFIED_BY
             this.grid.SetTextColumn(this.GetFieldInfo(Hr_Recruitment_Request_New.EDIT_ID));                      // EDIT_ID
 
-            this.grid.SetComboMultiColumn(this.GetFieldInfo(Hr_Recruitment_Request_New.PR_POS_CATEGORY), base.DataSet.Tables[Dm_Position.GROUP_REF], Dm_Position.DISPLAY_MEMBER2, Dm_Position.PR_POSITION_ID, ComboComType.Editable, true);                // PR_POS_CATEGORY
+            this.grid.SetComboMultiColumn(this.GetFieldInfo(Hr_Recruitment_Request_New.PR_POS_CATEGORY), base.DataSet.Tables[Dm_Position.GROUP_REF], Dm_Position.DISPLAY_MEMBER2, Dm_Position.PR_POSITION_ID, ComboComType.NameOnly, true);                // PR_POS_CATEGORY
             this.grid.SetCheckColumn(this.GetFieldInfo(Hr_Recruitment_Request_New.FEMALE_OPTION));               // FEMALE_OPTION
             this.grid.SetCheckColumn(this.GetFieldInfo(Hr_Recruitment_Request_New.CA_WORKING));                  // CA_WORKING
             this.grid.SetNumberColumn(this.GetFieldInfo(Hr_Recruitment_Request_New.OLDS_VALUE));                 // OLDS_VALUE

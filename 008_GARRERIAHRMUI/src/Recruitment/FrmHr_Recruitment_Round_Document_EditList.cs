@@ -96,7 +96,7 @@ namespace GARRERIA.HRMUI.Recruitment
             grid.SetTextColumn(DataObject.GetFieldInfo(hr_recruitment_round_Document.Is_Use_FTP), false, false);
             grid.SetTextColumn(DataObject.GetFieldInfo(hr_recruitment_round_Document.Is_Use_FTP_Success), false, false);
 
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(hr_recruitment_round_Document.Round_ID), DataObject.DataSet.Tables[Hr_Recruitment_Round.DivT201M], Hr_Recruitment_Round.IND_NAME, hr_recruitment_round_Document.Round_ID, ComboComType.OneLeftJoinMany, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(hr_recruitment_round_Document.Round_ID), DataObject.DataSet.Tables[Hr_Recruitment_Round.DivT201M], Hr_Recruitment_Round.IND_NAME, hr_recruitment_round_Document.Round_ID, ComboComType.NameOnly, false);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo(hr_recruitment_round_Document.Rec_Status), Hr_Candidates_Rec_Status.GetResultStatusNew(GARRERIAMain));
             grid.SetTextColumn(DataObject.GetFieldInfo(hr_recruitment_round_Document.Remark), false, false);
             grid.SetDateColumn(DataObject.GetFieldInfo(hr_recruitment_round_Document.Upload_Date), "", "");

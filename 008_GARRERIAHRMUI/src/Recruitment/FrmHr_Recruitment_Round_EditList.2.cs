@@ -26,14 +26,14 @@ namespace GARRERIA.HRMUI.Recruitment
 			grid.SetTextColumn(DataObject.GetFieldInfo("RoundName"), false);
 			// LoadRoundAll is called separately here and for RoundNextId, so each combo gets the
 			// list returned by its own call. Both show RoundGroupName and store RoundGroup.
-			grid.SetComboMultiColumn(DataObject.GetFieldInfo("RoundGroup"), RoundLoader.LoadRoundAll(), "RoundGroupName", "RoundGroup", GARRERIA.Base.Controls.ComboComType.PhepTinh, false);
+			grid.SetComboMultiColumn(DataObject.GetFieldInfo("RoundGroup"), RoundLoader.LoadRoundAll(), "RoundGroupName", "RoundGroup", GARRERIA.Base.Controls.ComboComType.NameOnly, false);
 			// This status list and the lists from Hr_Employee_Sex, Hr_Candidates_Rec_Status and
 			// RoundLoader below are passed without display or value field names. They rely on
 			// whatever the shorter SetComboMultiColumn overload uses by default.
 			grid.SetComboMultiColumn(DataObject.GetFieldInfo("RoundResult"), Hr_Candidates_Rec_Status.GetResultStatusNew(GARRERIAMain));
 			// This uses the same display and value fields as RoundGroup, so RoundNextId stores a
 			// RoundGroup value from the round list.
-			grid.SetComboMultiColumn(DataObject.GetFieldInfo("RoundNextId"), RoundLoader.LoadRoundAll(), "RoundGroupName", "RoundGroup", GARRERIA.Base.Controls.ComboComType.PhepTinh, false);
+			grid.SetComboMultiColumn(DataObject.GetFieldInfo("RoundNextId"), RoundLoader.LoadRoundAll(), "RoundGroupName", "RoundGroup", GARRERIA.Base.Controls.ComboComType.NameOnly, false);
 			grid.SetTextColumn(DataObject.GetFieldInfo("RoundOrderNumber"));
 			grid.SetTextColumn(DataObject.GetFieldInfo("RoundDescription"));
 			// RoundDate is the only column set up with SetDateTimeColumn and a format argument.
@@ -46,7 +46,7 @@ namespace GARRERIA.HRMUI.Recruitment
 			// the employee table must be loaded into DataObject.DataSet before BindGrid runs.
 			// Every lookup below that reads DataObject.DataSet.Tables[...] has the same
 			// precondition.
-			grid.SetComboMultiColumn(DataObject.GetFieldInfo(HrmResourceKey.EmployeeId.ToString()), DataObject.DataSet.Tables[GARRERIAMain.garreria_Employee.DBTableName], "EmployeeName", HrmResourceKey.EmployeeId.ToString(), GARRERIA.Base.Controls.ComboComType.PhepTinh, false);
+			grid.SetComboMultiColumn(DataObject.GetFieldInfo(HrmResourceKey.EmployeeId.ToString()), DataObject.DataSet.Tables[GARRERIAMain.garreria_Employee.DBTableName], "EmployeeName", HrmResourceKey.EmployeeId.ToString(), GARRERIA.Base.Controls.ComboComType.NameOnly, false);
 			grid.SetLookupTextColumn(DataObject.GetFieldInfo("ScheduleName"));
 			grid.SetLookupTextColumn(DataObject.GetFieldInfo(HrmResourceKey.CandidateName.ToString()));
 			grid.SetTextColumn(DataObject.GetFieldInfo("CandidatePhone"), false);
@@ -94,7 +94,7 @@ namespace GARRERIA.HRMUI.Recruitment
 			// The final boolean is omitted here, unlike the employee and round combos above, so
 			// this combo uses the overload's default for that argument. Display and value are both
 			// ApplicationSourceName, so the stored value is the source name itself, not an id.
-			grid.SetComboMultiColumn(DataObject.GetFieldInfo("ApplicationSourceName"), DataObject.DataSet.Tables[GARRERIAMain.garreria_Candidates_Source.DBTableName], "ApplicationSourceName", "ApplicationSourceName", GARRERIA.Base.Controls.ComboComType.PhepTinh);
+			grid.SetComboMultiColumn(DataObject.GetFieldInfo("ApplicationSourceName"), DataObject.DataSet.Tables[GARRERIAMain.garreria_Candidates_Source.DBTableName], "ApplicationSourceName", "ApplicationSourceName", GARRERIA.Base.Controls.ComboComType.NameOnly);
 			grid.SetTextColumn(DataObject.GetFieldInfo("GeneralInformation"));
 			grid.SetTextColumn(DataObject.GetFieldInfo("HRInputName"));
 			grid.SetTextColumn(DataObject.GetFieldInfo("HRInputCode"));
@@ -113,10 +113,10 @@ namespace GARRERIA.HRMUI.Recruitment
 			// The industry combo is built twice from the same reference table, once for
 			// HRInputWorkIndustry and once for HRRIndustry at line 112. Each sets its own value
 			// field name.
-			grid.SetComboMultiColumn(DataObject.GetFieldInfo("HRInputWorkIndustry"), DataObject.DataSet.Tables[GARRERIAMain.garreria_Common_Manager_Reference_Industry.DBTableName], HrmResourceKey.Id.ToString(), "HRInputWorkIndustry", GARRERIA.Base.Controls.ComboComType.PhepTinh);
-			grid.SetComboMultiColumn(DataObject.GetFieldInfo("HRInputJobLevel"), DataObject.DataSet.Tables[GARRERIAMain.garreria_Hr_Employee_Job_Level.DBTableName], HrmResourceKey.Id.ToString(), "HRInputJobLevel", GARRERIA.Base.Controls.ComboComType.PhepTinh);
+			grid.SetComboMultiColumn(DataObject.GetFieldInfo("HRInputWorkIndustry"), DataObject.DataSet.Tables[GARRERIAMain.garreria_Common_Manager_Reference_Industry.DBTableName], HrmResourceKey.Id.ToString(), "HRInputWorkIndustry", GARRERIA.Base.Controls.ComboComType.NameOnly);
+			grid.SetComboMultiColumn(DataObject.GetFieldInfo("HRInputJobLevel"), DataObject.DataSet.Tables[GARRERIAMain.garreria_Hr_Employee_Job_Level.DBTableName], HrmResourceKey.Id.ToString(), "HRInputJobLevel", GARRERIA.Base.Controls.ComboComType.NameOnly);
 			// The place lookup displays PlaceNameIdPath rather than a plain place name.
-			grid.SetComboMultiColumn(DataObject.GetFieldInfo("HRInputCity"), DataObject.DataSet.Tables[GARRERIAMain.garreria_Common_Manager_Reference_Place.DBTableName], "PlaceNameIdPath", "HRInputCity", GARRERIA.Base.Controls.ComboComType.PhepTinh);
+			grid.SetComboMultiColumn(DataObject.GetFieldInfo("HRInputCity"), DataObject.DataSet.Tables[GARRERIAMain.garreria_Common_Manager_Reference_Place.DBTableName], "PlaceNameIdPath", "HRInputCity", GARRERIA.Base.Controls.ComboComType.NameOnly);
 			grid.SetTextColumn(DataObject.GetFieldInfo("HRInputCareerDetails"));
 			grid.SetDateColumn(DataObject.GetFieldInfo("HRInputApplicationDate"));
 			grid.SetTextColumn(DataObject.GetFieldInfo("HRInputSalaryRange"));
@@ -142,7 +142,7 @@ namespace GARRERIA.HRMUI.Recruitment
 			grid.SetDateColumn(DataObject.GetFieldInfo("HRStartWork"));
 			grid.SetTextColumn(DataObject.GetFieldInfo("HRPastJobPosition"));
 			grid.SetDateColumn(DataObject.GetFieldInfo("HRStartWorkPastJob"));
-			grid.SetComboMultiColumn(DataObject.GetFieldInfo("HRRIndustry"), DataObject.DataSet.Tables[GARRERIAMain.garreria_Common_Manager_Reference_Industry.DBTableName], HrmResourceKey.Id.ToString(), "HRRIndustry", GARRERIA.Base.Controls.ComboComType.PhepTinh);
+			grid.SetComboMultiColumn(DataObject.GetFieldInfo("HRRIndustry"), DataObject.DataSet.Tables[GARRERIAMain.garreria_Common_Manager_Reference_Industry.DBTableName], HrmResourceKey.Id.ToString(), "HRRIndustry", GARRERIA.Base.Controls.ComboComType.NameOnly);
 			grid.SetTextColumn(DataObject.GetFieldInfo("HRReason"));
 			grid.SetDateColumn(DataObject.GetFieldInfo("HRNegoWorkingDate"));
 			grid.SetTextColumn(DataObject.GetFieldInfo("HRNegoSalary"));
@@ -150,11 +150,11 @@ namespace GARRERIA.HRMUI.Recruitment
 			grid.SetTextColumn(DataObject.GetFieldInfo("HRApprovalSalary"));
 			// HRIWorkPlace is looked up in the position table, showing Id and PositionName, not in
 			// a place table.
-			grid.SetComboMultiColumn(DataObject.GetFieldInfo("HRIWorkPlace"), DataObject.DataSet.Tables[GARRERIAMain.garreria_Hr_Employee_Position.DBTableName], HrmResourceKey.Id.ToString(), HrmResourceKey.PositionName.ToString(), GARRERIA.Base.Controls.ComboComType.PhepTinh);
+			grid.SetComboMultiColumn(DataObject.GetFieldInfo("HRIWorkPlace"), DataObject.DataSet.Tables[GARRERIAMain.garreria_Hr_Employee_Position.DBTableName], HrmResourceKey.Id.ToString(), HrmResourceKey.PositionName.ToString(), GARRERIA.Base.Controls.ComboComType.NameOnly);
 			// Department combos such as HRICode, ChangeDepartmentCode, ChangeNewDepartment and the
 			// two ChangeConnectingWork fields all use DepartmentCode from the same department
 			// table as their first field.
-			grid.SetComboMultiColumn(DataObject.GetFieldInfo("HRICode"), DataObject.DataSet.Tables[GARRERIAMain.garreria_Hr_Employee_Department.DBTableName], "DepartmentCode", "HRICode", GARRERIA.Base.Controls.ComboComType.PhepTinh);
+			grid.SetComboMultiColumn(DataObject.GetFieldInfo("HRICode"), DataObject.DataSet.Tables[GARRERIAMain.garreria_Hr_Employee_Department.DBTableName], "DepartmentCode", "HRICode", GARRERIA.Base.Controls.ComboComType.NameOnly);
 			grid.SetTextColumn(DataObject.GetFieldInfo("HRIReason"));
 			grid.SetDateColumn(DataObject.GetFieldInfo("HRTestingTime"));
 			grid.SetTextColumn(DataObject.GetFieldInfo("TestingTimeAll"));
@@ -177,11 +177,11 @@ namespace GARRERIA.HRMUI.Recruitment
 			// Here EmployeeId is passed before EmployeeName, while the EmployeeId combo at line 31
 			// passes EmployeeName first. Which field is shown and which is stored follows the
 			// parameter positions of SetComboMultiColumn.
-			grid.SetComboMultiColumn(DataObject.GetFieldInfo("ChangeEmployeeId"), DataObject.DataSet.Tables[GARRERIAMain.garreria_Employee.DBTableName], HrmResourceKey.EmployeeId.ToString(), "EmployeeName", GARRERIA.Base.Controls.ComboComType.PhepTinh, false);
-			grid.SetComboMultiColumn(DataObject.GetFieldInfo("ChangeDepartmentCode"), DataObject.DataSet.Tables[GARRERIAMain.garreria_Hr_Employee_Department.DBTableName], "DepartmentCode", "ChangeDepartmentCode", GARRERIA.Base.Controls.ComboComType.PhepTinh);
+			grid.SetComboMultiColumn(DataObject.GetFieldInfo("ChangeEmployeeId"), DataObject.DataSet.Tables[GARRERIAMain.garreria_Employee.DBTableName], HrmResourceKey.EmployeeId.ToString(), "EmployeeName", GARRERIA.Base.Controls.ComboComType.NameOnly, false);
+			grid.SetComboMultiColumn(DataObject.GetFieldInfo("ChangeDepartmentCode"), DataObject.DataSet.Tables[GARRERIAMain.garreria_Hr_Employee_Department.DBTableName], "DepartmentCode", "ChangeDepartmentCode", GARRERIA.Base.Controls.ComboComType.NameOnly);
 			// ChangeContractTransferCode and ChangeNewContractTransferCode read LevelName from the
 			// level reward table.
-			grid.SetComboMultiColumn(DataObject.GetFieldInfo("ChangeContractTransferCode"), DataObject.DataSet.Tables[GARRERIAMain.garreria_Hr_Employee_Level_Reward.DBTableName], "LevelName", "ChangeContractTransferCode", GARRERIA.Base.Controls.ComboComType.PhepTinh);
+			grid.SetComboMultiColumn(DataObject.GetFieldInfo("ChangeContractTransferCode"), DataObject.DataSet.Tables[GARRERIAMain.garreria_Hr_Employee_Level_Reward.DBTableName], "LevelName", "ChangeContractTransferCode", GARRERIA.Base.Controls.ComboComType.NameOnly);
 			grid.SetTextColumn(DataObject.GetFieldInfo("ChangePosition"));
 			grid.SetNumberColumn(DataObject.GetFieldInfo("NumberOfPeople"), HrmResourceKey.AccessibleFlagNumber.ToString());
 			grid.SetTextColumn(DataObject.GetFieldInfo("HRTGender"));
@@ -191,7 +191,7 @@ namespace GARRERIA.HRMUI.Recruitment
 			grid.SetDateColumn(DataObject.GetFieldInfo("HRTEndtDate"));
 			grid.SetTextColumn(DataObject.GetFieldInfo("HRTResult"));
 			// HROtherResult shows ResultName and stores ResultId from the candidate result table.
-			grid.SetComboMultiColumn(DataObject.GetFieldInfo("HROtherResult"), DataObject.DataSet.Tables[GARRERIAMain.garreria_Candidates_Result.DBTableName], "ResultName", HrmResourceKey.ResultId.ToString(), GARRERIA.Base.Controls.ComboComType.PhepTinh);
+			grid.SetComboMultiColumn(DataObject.GetFieldInfo("HROtherResult"), DataObject.DataSet.Tables[GARRERIAMain.garreria_Candidates_Result.DBTableName], "ResultName", HrmResourceKey.ResultId.ToString(), GARRERIA.Base.Controls.ComboComType.NameOnly);
 			grid.SetTextColumn(DataObject.GetFieldInfo("HROffStatus"));
 			// HROffStatus is a plain text column just above, while HROffStatusName takes its
 			// choices from RoundLoader.LoadOfferStatus.
@@ -206,8 +206,8 @@ namespace GARRERIA.HRMUI.Recruitment
 			grid.SetDateColumn(DataObject.GetFieldInfo("HROffJPBeginDate"));
 			grid.SetTextColumn(DataObject.GetFieldInfo("HROffJPContractSigner"));
 			grid.SetTextColumn(DataObject.GetFieldInfo("HROffJPContractType"));
-			grid.SetComboMultiColumn(DataObject.GetFieldInfo("HROffJPWorkTimeGroup"), DataObject.DataSet.Tables[GARRERIAMain.garreria_Hr_Employee_Worktime_Group.DBTableName], "WorktimeGroupName", "HROffJPWorkTimeGroup", GARRERIA.Base.Controls.ComboComType.PhepTinh);
-			grid.SetComboMultiColumn(DataObject.GetFieldInfo("HROffJPWorkShift"), DataObject.DataSet.Tables[GARRERIAMain.garreria_Hr_Employee_Shift.DBTableName], "ShiftName", "HROffJPWorkShift", GARRERIA.Base.Controls.ComboComType.PhepTinh);
+			grid.SetComboMultiColumn(DataObject.GetFieldInfo("HROffJPWorkTimeGroup"), DataObject.DataSet.Tables[GARRERIAMain.garreria_Hr_Employee_Worktime_Group.DBTableName], "WorktimeGroupName", "HROffJPWorkTimeGroup", GARRERIA.Base.Controls.ComboComType.NameOnly);
+			grid.SetComboMultiColumn(DataObject.GetFieldInfo("HROffJPWorkShift"), DataObject.DataSet.Tables[GARRERIAMain.garreria_Hr_Employee_Shift.DBTableName], "ShiftName", "HROffJPWorkShift", GARRERIA.Base.Controls.ComboComType.NameOnly);
 			grid.SetTextColumn(DataObject.GetFieldInfo("HROffJPStatusWork"));
 			grid.SetTextColumn(DataObject.GetFieldInfo("HROffJPSalary"));
 			grid.SetNumberColumn(DataObject.GetFieldInfo("HROffJPSalaryNew"), HrmResourceKey.AccessibleFlagNumber.ToString());
@@ -221,13 +221,13 @@ namespace GARRERIA.HRMUI.Recruitment
 			// HROffJPStatus uses CandidatesStatusCode both as the field name and as the
 			// HrmResourceKey value. The enum member's text must therefore equal the column name in
 			// the status table.
-			grid.SetComboMultiColumn(DataObject.GetFieldInfo("HROffJPStatus"), DataObject.DataSet.Tables[GARRERIAMain.garreria_Hr_Candidates_Rec_Status.DBTableName], "CandidatesStatusCode", HrmResourceKey.CandidatesStatusCode.ToString(), GARRERIA.Base.Controls.ComboComType.PhepTinh);
+			grid.SetComboMultiColumn(DataObject.GetFieldInfo("HROffJPStatus"), DataObject.DataSet.Tables[GARRERIAMain.garreria_Hr_Candidates_Rec_Status.DBTableName], "CandidatesStatusCode", HrmResourceKey.CandidatesStatusCode.ToString(), GARRERIA.Base.Controls.ComboComType.NameOnly);
 			grid.SetTextColumn(DataObject.GetFieldInfo("HROffJPContractPay"));
 			grid.SetTextColumn(DataObject.GetFieldInfo("HROffJPContractDueDate"));
 			// Several person fields (HROffJPContractOtherPerson and HROffPic, HROffPic1,
 			// HROffPic2) share the employee table with EmployeeName as the first field.
 			// ChangeListAccount and ChangeFormworkManagementOther put EmployeeId first instead.
-			grid.SetComboMultiColumn(DataObject.GetFieldInfo("HROffJPContractOtherPerson"), DataObject.DataSet.Tables[GARRERIAMain.garreria_Employee.DBTableName], "EmployeeName", "HROffJPContractOtherPerson", GARRERIA.Base.Controls.ComboComType.PhepTinh);
+			grid.SetComboMultiColumn(DataObject.GetFieldInfo("HROffJPContractOtherPerson"), DataObject.DataSet.Tables[GARRERIAMain.garreria_Employee.DBTableName], "EmployeeName", "HROffJPContractOtherPerson", GARRERIA.Base.Controls.ComboComType.NameOnly);
 			grid.SetTextColumn(DataObject.GetFieldInfo("HROffJPContractOrther"));
 			grid.SetTextColumn(DataObject.GetFieldInfo("Refuse"));
 			grid.SetTextColumn(DataObject.GetFieldInfo("OfferPosition"));
@@ -235,20 +235,20 @@ namespace GARRERIA.HRMUI.Recruitment
 			grid.SetTextColumn(DataObject.GetFieldInfo("HRContact"));
 			grid.SetTextColumn(DataObject.GetFieldInfo("HROtferFile"));
 			grid.SetTextColumn(DataObject.GetFieldInfo("HROtfferFileAccept"));
-			grid.SetComboMultiColumn(DataObject.GetFieldInfo("HROffPic"), DataObject.DataSet.Tables[GARRERIAMain.garreria_Employee.DBTableName], "EmployeeName", "HROffPic", GARRERIA.Base.Controls.ComboComType.PhepTinh);
-			grid.SetComboMultiColumn(DataObject.GetFieldInfo("HROffPic1"), DataObject.DataSet.Tables[GARRERIAMain.garreria_Employee.DBTableName], "EmployeeName", "HROffPic1", GARRERIA.Base.Controls.ComboComType.PhepTinh);
-			grid.SetComboMultiColumn(DataObject.GetFieldInfo("HROffPic2"), DataObject.DataSet.Tables[GARRERIAMain.garreria_Employee.DBTableName], "EmployeeName", "HROffPic2", GARRERIA.Base.Controls.ComboComType.PhepTinh);
+			grid.SetComboMultiColumn(DataObject.GetFieldInfo("HROffPic"), DataObject.DataSet.Tables[GARRERIAMain.garreria_Employee.DBTableName], "EmployeeName", "HROffPic", GARRERIA.Base.Controls.ComboComType.NameOnly);
+			grid.SetComboMultiColumn(DataObject.GetFieldInfo("HROffPic1"), DataObject.DataSet.Tables[GARRERIAMain.garreria_Employee.DBTableName], "EmployeeName", "HROffPic1", GARRERIA.Base.Controls.ComboComType.NameOnly);
+			grid.SetComboMultiColumn(DataObject.GetFieldInfo("HROffPic2"), DataObject.DataSet.Tables[GARRERIAMain.garreria_Employee.DBTableName], "EmployeeName", "HROffPic2", GARRERIA.Base.Controls.ComboComType.NameOnly);
 			grid.SetTextColumn(DataObject.GetFieldInfo("ChangeContractName"));
 			grid.SetTextColumn(DataObject.GetFieldInfo("ChangeContractCode"));
 			grid.SetTextColumn(DataObject.GetFieldInfo("ChangeTransferContent"));
 			grid.SetTextColumn(DataObject.GetFieldInfo("ChangeTransferEmail"));
 			grid.SetTextColumn(DataObject.GetFieldInfo("ChangeTransferFile"));
-			grid.SetComboMultiColumn(DataObject.GetFieldInfo("ChangeListAccount"), DataObject.DataSet.Tables[GARRERIAMain.garreria_Employee.DBTableName], HrmResourceKey.EmployeeId.ToString(), "EmployeeName", GARRERIA.Base.Controls.ComboComType.PhepTinh);
+			grid.SetComboMultiColumn(DataObject.GetFieldInfo("ChangeListAccount"), DataObject.DataSet.Tables[GARRERIAMain.garreria_Employee.DBTableName], HrmResourceKey.EmployeeId.ToString(), "EmployeeName", GARRERIA.Base.Controls.ComboComType.NameOnly);
 			grid.SetTextColumn(DataObject.GetFieldInfo("ChangeListAccountGroup"));
-			grid.SetComboMultiColumn(DataObject.GetFieldInfo("ChangeFormworkManagementOther"), DataObject.DataSet.Tables[GARRERIAMain.garreria_Employee.DBTableName], HrmResourceKey.EmployeeId.ToString(), "EmployeeName", GARRERIA.Base.Controls.ComboComType.PhepTinh);
-			grid.SetComboMultiColumn(DataObject.GetFieldInfo("ChangeNewDepartment"), DataObject.DataSet.Tables[GARRERIAMain.garreria_Hr_Employee_Department.DBTableName], "DepartmentCode", "ChangeNewDepartment", GARRERIA.Base.Controls.ComboComType.PhepTinh);
+			grid.SetComboMultiColumn(DataObject.GetFieldInfo("ChangeFormworkManagementOther"), DataObject.DataSet.Tables[GARRERIAMain.garreria_Employee.DBTableName], HrmResourceKey.EmployeeId.ToString(), "EmployeeName", GARRERIA.Base.Controls.ComboComType.NameOnly);
+			grid.SetComboMultiColumn(DataObject.GetFieldInfo("ChangeNewDepartment"), DataObject.DataSet.Tables[GARRERIAMain.garreria_Hr_Employee_Department.DBTableName], "DepartmentCode", "ChangeNewDepartment", GARRERIA.Base.Controls.ComboComType.NameOnly);
 			grid.SetTextColumn(DataObject.GetFieldInfo("ChangeNewPosition"));
-			grid.SetComboMultiColumn(DataObject.GetFieldInfo("ChangeNewContractTransferCode"), DataObject.DataSet.Tables[GARRERIAMain.garreria_Hr_Employee_Level_Reward.DBTableName], "LevelName", "ChangeNewContractTransferCode", GARRERIA.Base.Controls.ComboComType.PhepTinh);
+			grid.SetComboMultiColumn(DataObject.GetFieldInfo("ChangeNewContractTransferCode"), DataObject.DataSet.Tables[GARRERIAMain.garreria_Hr_Employee_Level_Reward.DBTableName], "LevelName", "ChangeNewContractTransferCode", GARRERIA.Base.Controls.ComboComType.NameOnly);
 			grid.SetNumberColumn(DataObject.GetFieldInfo("ChangeNewSalary"), HrmResourceKey.AccessibleFlagNumber.ToString());
 			grid.SetTextColumn(DataObject.GetFieldInfo("ChangeNewWorkPlace"));
 			grid.SetTextColumn(DataObject.GetFieldInfo("ChangeNewFomularSalary"));
@@ -260,8 +260,8 @@ namespace GARRERIA.HRMUI.Recruitment
 			grid.SetTextColumn(DataObject.GetFieldInfo("ChangeRetainSalary"));
 			grid.SetTextColumn(DataObject.GetFieldInfo("ChangeRetainLevelReward"));
 			grid.SetTextColumn(DataObject.GetFieldInfo("ChangeRetainOtherRequirements"));
-			grid.SetComboMultiColumn(DataObject.GetFieldInfo("ChangeConnectingWorkPartner"), DataObject.DataSet.Tables[GARRERIAMain.garreria_Hr_Employee_Department.DBTableName], "DepartmentCode", "ChangeConnectingWorkPartner", GARRERIA.Base.Controls.ComboComType.PhepTinh);
-			grid.SetComboMultiColumn(DataObject.GetFieldInfo("ChangeConnectingWorkDeputy"), DataObject.DataSet.Tables[GARRERIAMain.garreria_Hr_Employee_Department.DBTableName], "DepartmentCode", "ChangeConnectingWorkDeputy", GARRERIA.Base.Controls.ComboComType.PhepTinh);
+			grid.SetComboMultiColumn(DataObject.GetFieldInfo("ChangeConnectingWorkPartner"), DataObject.DataSet.Tables[GARRERIAMain.garreria_Hr_Employee_Department.DBTableName], "DepartmentCode", "ChangeConnectingWorkPartner", GARRERIA.Base.Controls.ComboComType.NameOnly);
+			grid.SetComboMultiColumn(DataObject.GetFieldInfo("ChangeConnectingWorkDeputy"), DataObject.DataSet.Tables[GARRERIAMain.garreria_Hr_Employee_Department.DBTableName], "DepartmentCode", "ChangeConnectingWorkDeputy", GARRERIA.Base.Controls.ComboComType.NameOnly);
 			grid.SetTextColumn(DataObject.GetFieldInfo("ChangeAdditionalInformation"));
 			grid.SetTextColumn(DataObject.GetFieldInfo("ChangeAdditionalWorkArea"));
 			grid.SetTextColumn(DataObject.GetFieldInfo("ChangeFormworkManagement"));
@@ -300,13 +300,13 @@ namespace GARRERIA.HRMUI.Recruitment
 			grid.SetTextColumn(DataObject.GetFieldInfo("Notes"), false);
 			// TypePayment shows PaymentFormCode and stores PaymentFormId from the payment form
 			// table. HROffJPTypePayment at line 174 instead uses RoundLoader.LoadTypePayment.
-			grid.SetComboMultiColumn(DataObject.GetFieldInfo("TypePayment"), DataObject.DataSet.Tables[GARRERIAMain.garreria_Hr_Employee_Reward_Payment_Form.DBTableName], "PaymentFormCode", HrmResourceKey.PaymentFormId.ToString(), GARRERIA.Base.Controls.ComboComType.PhepTinh);
+			grid.SetComboMultiColumn(DataObject.GetFieldInfo("TypePayment"), DataObject.DataSet.Tables[GARRERIAMain.garreria_Hr_Employee_Reward_Payment_Form.DBTableName], "PaymentFormCode", HrmResourceKey.PaymentFormId.ToString(), GARRERIA.Base.Controls.ComboComType.NameOnly);
 			// SelectAll gets a check column with a header check box, unlike the other check
 			// columns set with SetCheckColumn.
 			grid.SetCheckHeaderColumn(DataObject.GetFieldInfo("SelectAll"));
 			// PositionName is looked up in the employee header table, with PositionId first and
 			// PositionName second.
-			grid.SetComboMultiColumn(DataObject.GetFieldInfo("PositionName"), DataObject.DataSet.Tables[GARRERIAMain.garreria_Employee_Header.DBTableName], HrmResourceKey.PositionId.ToString(), HrmResourceKey.PositionName.ToString(), GARRERIA.Base.Controls.ComboComType.PhepTinh);
+			grid.SetComboMultiColumn(DataObject.GetFieldInfo("PositionName"), DataObject.DataSet.Tables[GARRERIAMain.garreria_Employee_Header.DBTableName], HrmResourceKey.PositionId.ToString(), HrmResourceKey.PositionName.ToString(), GARRERIA.Base.Controls.ComboComType.NameOnly);
 			// Data is bound only after every column editor has been set, so the bound rows are
 			// shown with the lookups, check boxes and date editors already in place.
 			grid.BindData();

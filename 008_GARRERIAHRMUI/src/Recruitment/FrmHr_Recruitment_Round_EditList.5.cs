@@ -178,7 +178,7 @@ namespace GARRERIA.HRMUI.Recruitment
         {
             // Fill the round combo from the Rec_Round table and start on its first entry; approve
             // and reject stay disabled until a round change enables them.
-            roundCombo.Set(GARRERIAMain, "Rec_Round_Name", DataObject.DataSet, "Rec_Round", "Rec_Round_Id", GARRERIA.Base.Controls.ComboComType.GetFromTable, false);
+            roundCombo.Set(GARRERIAMain, "Rec_Round_Name", DataObject.DataSet, "Rec_Round", "Rec_Round_Id", GARRERIA.Base.Controls.ComboComType.NameOnly, false);
             roundCombo.ComboBox.ItemIndex = 0;
             ApproveButton.Enabled = false;
             RejectButton.Enabled = false;

@@ -85,7 +85,7 @@ namespace GARRERIA.HRMUI.Recruitment
 			garreriaNameIDCom_Section_ID.SetTextLength(DataObject.GetFieldInfo(Hr_Recruitment_Round_Sec_User.RECRUITMENT_SECURE_ID));
 			garreriaNameIDCom_Section_ID.Set(GARRERIAMain, DataObject.DataSet, Sec_Admin.TableName);
 
-			ft_ComboCom_Role.Set(GARRERIAMain, "Hr_Recruitment_Round_Sec_User", DataObject.DataSet, Hr_Recruitment_Round_Sec_User.RECRUITMENT_SECURE_ID, Hr_Recruitment_Round_Sec_User.RECRUITMENT_ROUND_USER_TYPE, ComboComType.COMBO_FROM_DIC, false);
+			ft_ComboCom_Role.Set(GARRERIAMain, "Hr_Recruitment_Round_Sec_User", DataObject.DataSet, Hr_Recruitment_Round_Sec_User.RECRUITMENT_SECURE_ID, Hr_Recruitment_Round_Sec_User.RECRUITMENT_ROUND_USER_TYPE, ComboComType.NameOnly, false);
 		}
 
 		public override void LoadLayout(GARRERIAMain ftsmain)

@@ -68,7 +68,7 @@ namespace GARRERIA.HRMUI.Recruitment
                                                  DataObject.DataSet.Tables["Hr_Company_Sm"],
                                                  "Ten_Phong",
                                                  "Bo_Phan_Id",
-                                                 GARRERIA.Base.Controls.ComboComType.Update,
+                                                 GARRERIA.Base.Controls.ComboComType.NameOnly,
                                                  true);
             // Course types come from a separate query rather than from the DataSet.
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("Ten_Loai_Khoa_Hoc"),

@@ -138,7 +138,7 @@ namespace GARRERIA.HRMUI.Recruitment
             // Selecting a value in this combo triggers GridComboChanged, which fills the dependent
             // date and course columns from the same lookup table.
             grid.SetComboMultiColumn(DataObject.GetFieldInfo(StringTable.Get(995353)), DataObject.DataSet.Tables[StringTable.Get(146174)], StringTable.Get(995392),
-                StringTable.Get(995353), ComboComType.FilterOnLoseFocus, IntConstants.Get(397264) != 0);
+                StringTable.Get(995353), ComboComType.NameOnly, IntConstants.Get(397264) != 0);
 
             grid.SetDateColumn(DataObject.GetFieldInfo(StringTable.Get(995435)), "", "");
 

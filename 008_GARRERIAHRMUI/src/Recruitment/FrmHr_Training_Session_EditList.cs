@@ -72,7 +72,7 @@ namespace GARRERIA.HRMUI.Recruitment
             // The combo shows Name but stores Positionid, and the rows come from the Hr_Position
             // table in the same DataSet, which GridComboChanged searches as well.
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("Positionid"), DataObject.DataSet.Tables["Hr_Position"],
-                "Name", "Positionid", ComboComType.value, false);
+                "Name", "Positionid", ComboComType.NameOnly, false);
             grid.SetTextColumn(DataObject.GetFieldInfo("ProElementName"), false, true);
             grid.SetTextColumn(DataObject.GetFieldInfo("PositionName"), false, true);
             grid.SetDateColumn(DataObject.GetFieldInfo("Signdate"), "", "");

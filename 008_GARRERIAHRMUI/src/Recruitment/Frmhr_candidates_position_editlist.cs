@@ -115,12 +115,12 @@ namespace GARRERIA.HRMUI.Recruitment
             // The status, yes/no and sign lookups read tables by name from the data object's
             // DataSet. Those tables must already be loaded when the grid is built.
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("Candidates_Position_Status_ID"), 
-                DataObject.DataSet.Tables["Hr_Candidates_Position_Status"], "Candidates_Position_Status_Name", "Candidates_Position_Status_ID", ComboComType.ComboAndEdit, false);
+                DataObject.DataSet.Tables["Hr_Candidates_Position_Status"], "Candidates_Position_Status_Name", "Candidates_Position_Status_ID", ComboComType.NameOnly, false);
             grid.SetTextColumn(DataObject.GetFieldInfo("Candidates_Position_Status_Name"), true, false);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("Create_Position"),
-                DataObject.DataSet.Tables["Hr_Yes_No"], "Yes_No_Name", "Create_Position", ComboComType.ComboAndEdit, false);
+                DataObject.DataSet.Tables["Hr_Yes_No"], "Yes_No_Name", "Create_Position", ComboComType.NameOnly, false);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("Candidates_ID_Sign_Position"),
-                DataObject.DataSet.Tables["Hr_Candidates_Sign_F"],  "Candidates_Sign_Name", "Candidates_ID_Sign_Position", ComboComType.ComboAndEdit, false);
+                DataObject.DataSet.Tables["Hr_Candidates_Sign_F"],  "Candidates_Sign_Name", "Candidates_ID_Sign_Position", ComboComType.NameOnly, false);
             grid.SetTextColumn(DataObject.GetFieldInfo("Candidates_Sign_Name"), true, false);
             grid.SetTextColumn(DataObject.GetFieldInfo("Employee_ID_Sign_Position"), true, false);
             grid.SetTextColumn(DataObject.GetFieldInfo("Employee_Name_Sign_Position"), true, false);

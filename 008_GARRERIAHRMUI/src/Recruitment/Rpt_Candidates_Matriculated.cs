@@ -99,7 +99,7 @@ namespace GARRERIA.HRMUI.Recruitment
                     string candidateKey = row["emp_candidates_key"].ToString();
 
                     #region Education query
-                    sql = "emp_candidate_education_select where emp_candidates_key=" + this.GARRERIAMain.c8b957efe01bb3a9dc71718a4e99431fa("emp_candidates_key");
+                    sql = "emp_candidate_education_select where emp_candidates_key=" + this.GARRERIAMain.BuildParameterName("emp_candidates_key");
                     #endregion
 
                     command = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
@@ -111,7 +111,7 @@ namespace GARRERIA.HRMUI.Recruitment
                     this.GARRERIAMain.DbMain.LoadDataSet(command, this.dataSet, "emp_candidate_education");
 
                     #region Language query
-                    sql = "emp_candi_profile_language_select where emp_candidates_key=" + this.GARRERIAMain.c8b957efe01bb3a9dc71718a4e99431fa("emp_candidates_key");
+                    sql = "emp_candi_profile_language_select where emp_candidates_key=" + this.GARRERIAMain.BuildParameterName("emp_candidates_key");
                     #endregion
 
                     command = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);

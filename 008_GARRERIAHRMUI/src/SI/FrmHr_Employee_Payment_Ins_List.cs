@@ -97,8 +97,8 @@ namespace GARRERIA.HRMUI.SI
 				grid.SetComboMultiColumn(DataObject.GetFieldInfo(GARRERIA.HRMBusiness.SI.Hr_Employee_Payment_Ins.PAY_TRAN_TYPE), GARRERIA.HRMBusiness.SI.Si_Pay_Tran_Type.GetAllTranTypeList(GARRERIAMain));
 				// The PAY_ID and DIC_ID lookups read the V_PAY_ID and V_DIC_ID tables from the
 				// data object's DataSet. Those tables must be loaded along with the main table.
-				grid.SetComboMultiColumn(DataObject.GetFieldInfo(GARRERIA.HRMBusiness.SI.Hr_Employee_Payment_Ins.PAY_ID), DataObject.DataSet.Tables["V_PAY_ID"], "PAY_NAME", "PAY_ID", GARRERIA.Base.Controls.ComboComType.ComboBoxExEditor, false);
-				grid.SetComboMultiColumn(DataObject.GetFieldInfo(GARRERIA.HRMBusiness.SI.Hr_Employee_Payment_Ins.DIC_ID), DataObject.DataSet.Tables["V_DIC_ID"], "DIC_NAME", "DIC_ID", GARRERIA.Base.Controls.ComboComType.ComboBoxExEditor, false);
+				grid.SetComboMultiColumn(DataObject.GetFieldInfo(GARRERIA.HRMBusiness.SI.Hr_Employee_Payment_Ins.PAY_ID), DataObject.DataSet.Tables["V_PAY_ID"], "PAY_NAME", "PAY_ID", GARRERIA.Base.Controls.ComboComType.NameOnly, false);
+				grid.SetComboMultiColumn(DataObject.GetFieldInfo(GARRERIA.HRMBusiness.SI.Hr_Employee_Payment_Ins.DIC_ID), DataObject.DataSet.Tables["V_DIC_ID"], "DIC_NAME", "DIC_ID", GARRERIA.Base.Controls.ComboComType.NameOnly, false);
 				grid.SetTextColumn(DataObject.GetFieldInfo(GARRERIA.HRMBusiness.SI.Hr_Employee_Payment_Ins.KHU_VUC_ID), false, false);
 				grid.SetTextColumn(DataObject.GetFieldInfo(GARRERIA.HRMBusiness.SI.Hr_Employee_Payment_Ins.PARENT_NAME), false, true);
 				grid.SetTextColumn(DataObject.GetFieldInfo(GARRERIA.HRMBusiness.SI.Hr_Employee_Payment_Ins.RELATION_ID), false, false);
@@ -111,7 +111,7 @@ namespace GARRERIA.HRMUI.SI
 				grid.SetComboMultiColumn(DataObject.GetFieldInfo(GARRERIA.HRMBusiness.SI.Hr_Employee_Payment_Ins.SEX), GARRERIA.ShareBusiness.HR.Hr_Employee_Sex.GetEmployeeSexList(GARRERIAMain));
 				grid.SetDateColumn(DataObject.GetFieldInfo(GARRERIA.HRMBusiness.SI.Hr_Employee_Payment_Ins.DATE_OF_BIRTH), "", "");
 				grid.SetDateColumn(DataObject.GetFieldInfo(GARRERIA.HRMBusiness.SI.Hr_Employee_Payment_Ins.DATE_OF_ISSUE), "", "");
-				grid.SetComboMultiColumn(DataObject.GetFieldInfo(GARRERIA.HRMBusiness.SI.Hr_Employee_Payment_Ins.ESPECIAL_CODE), DataObject.DataSet.Tables["V_Hr_Emp_Label"], "ESPECIAL_NAME", "ESPECIAL_CODE", GARRERIA.Base.Controls.ComboComType.ComboBoxExEditor, false);
+				grid.SetComboMultiColumn(DataObject.GetFieldInfo(GARRERIA.HRMBusiness.SI.Hr_Employee_Payment_Ins.ESPECIAL_CODE), DataObject.DataSet.Tables["V_Hr_Emp_Label"], "ESPECIAL_NAME", "ESPECIAL_CODE", GARRERIA.Base.Controls.ComboComType.NameOnly, false);
 				grid.SetTextColumn(DataObject.GetFieldInfo(GARRERIA.HRMBusiness.SI.Hr_Employee_Payment_Ins.ESPECIAL_NAME), false, false);
 				grid.SetTextColumn(DataObject.GetFieldInfo(GARRERIA.HRMBusiness.SI.Hr_Employee_Payment_Ins.PID), false, false);
 				grid.SetDateColumn(DataObject.GetFieldInfo(GARRERIA.HRMBusiness.SI.Hr_Employee_Payment_Ins.PLACE_OF_BIRTH), "", "");

@@ -73,7 +73,7 @@ namespace GARRERIA.HRMUI.SI
                 this.cDte_REF_DATE_TO.DateTime.EditValue = DateTime.Today;
                 // Needs obj to be set already. LoadData assigns it on its first call, and this
                 // line dereferences it.
-                this.cCbo_UP_BY_CONDITION.Set(this.GARRERIAMain, HRClassIDForComboBox.HR_EMPLOYEE_POSITION_UP_CONDITION_NAME, this.obj.DataSet, "ENTERPRISE_CODE", HRClassIDForComboBox.HR_EMPLOYEE_POSITION_UP_CONDITION_NAME, ComboComType.ReadOnly, false);
+                this.cCbo_UP_BY_CONDITION.Set(this.GARRERIAMain, HRClassIDForComboBox.HR_EMPLOYEE_POSITION_UP_CONDITION_NAME, this.obj.DataSet, "ENTERPRISE_CODE", HRClassIDForComboBox.HR_EMPLOYEE_POSITION_UP_CONDITION_NAME, ComboComType.NameOnly, false);
                 // Focuses the first department so the grid starts on it. When the tree is empty,
                 // no node is focused.
                 if (this.treeList.Nodes.Count > 0)
@@ -185,7 +185,7 @@ namespace GARRERIA.HRMUI.SI
             this.grid.SetTextColumn(base.DataObject.GetFieldInfo("EMPLOYEE_ID"), false, false);
             this.grid.SetTextColumn(base.DataObject.GetFieldInfo("PARENT_ID"), false, false);
             this.grid.SetTextColumn(base.DataObject.GetFieldInfo("PARENT_NAME"), false, false);
-            this.grid.SetComboMultiColumn(base.DataObject.GetFieldInfo("DIVISION_NAME"), base.DataObject.DataSet.Tables["TV_VIEW_HR_01"], "DIVISION_ID", "DIVISION_NAME", ComboComType.ReadOnly, false);
+            this.grid.SetComboMultiColumn(base.DataObject.GetFieldInfo("DIVISION_NAME"), base.DataObject.DataSet.Tables["TV_VIEW_HR_01"], "DIVISION_ID", "DIVISION_NAME", ComboComType.NameOnly, false);
             this.grid.SetTextColumn(base.DataObject.GetFieldInfo("DEPARTMENT_NAME"), false, false);
             this.grid.SetDateColumn(base.DataObject.GetFieldInfo("UP_DATE"), "", "");
             this.grid.SetDateColumn(base.DataObject.GetFieldInfo("UP_TO_DATE"), "", "");
@@ -203,7 +203,7 @@ namespace GARRERIA.HRMUI.SI
             this.grid.SetDateColumn(base.DataObject.GetFieldInfo("RE_REF_DATE"), "", "");
             this.grid.SetTextColumn(base.DataObject.GetFieldInfo("JOB_START_DATE"), false, false);
             this.grid.SetTextColumn(base.DataObject.GetFieldInfo("EFFECTIVE_JOIN_DATE"), false, false);
-            this.grid.SetComboMultiColumn(base.DataObject.GetFieldInfo("NOW_SALARY_GROUP"), base.DataObject.DataSet.Tables["HRM_COMMON_CODE"], "COMMON_NAME", "NOW_SALARY_GROUP", ComboComType.ReadOnly, false);
+            this.grid.SetComboMultiColumn(base.DataObject.GetFieldInfo("NOW_SALARY_GROUP"), base.DataObject.DataSet.Tables["HRM_COMMON_CODE"], "COMMON_NAME", "NOW_SALARY_GROUP", ComboComType.NameOnly, false);
             this.grid.SetNumberColumn(base.DataObject.GetFieldInfo("NOW_SALARY_LEVEL"), 0);
             this.grid.SetDateColumn(base.DataObject.GetFieldInfo("REF_DATE"), "", "");
             this.grid.SetTextColumn(base.DataObject.GetFieldInfo("NOW_PRODUCTIVITY_SALARY"), false, false);

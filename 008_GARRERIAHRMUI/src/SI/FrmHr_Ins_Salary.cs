@@ -137,8 +137,8 @@ namespace GARRERIA.HRMUI.SI
 			this.grid.SetTextColumn(this.DataObject.GetFieldInfo("Article"), IntConstants.Get(61468) != 0, IntConstants.Get(61472) != 0);
 			// These combo columns read their lists from the Dm_Cost_Center_Type and
 			// Dm_Pr_Organization tables. Both must exist in DataObject.DataSet.
-			this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("ID_Calculate_Compent"),this.DataObject.DataSet.Tables["Dm_Cost_Center_Type"] ,"Cost_Center_Type_ID","ID_Calculate_Compent" ,GARRERIA.Base.Controls.ComboComType.ValueList, IntConstants.Get(61480) != 0);
-			this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("ID_Organization"),this.DataObject.DataSet.Tables["Dm_Pr_Organization"] ,"ID_Calculate_ID","ID_Organization" ,GARRERIA.Base.Controls.ComboComType.Combobox, IntConstants.Get(61488) != 0);
+			this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("ID_Calculate_Compent"),this.DataObject.DataSet.Tables["Dm_Cost_Center_Type"] ,"Cost_Center_Type_ID","ID_Calculate_Compent" ,GARRERIA.Base.Controls.ComboComType.NameOnly, IntConstants.Get(61480) != 0);
+			this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("ID_Organization"),this.DataObject.DataSet.Tables["Dm_Pr_Organization"] ,"ID_Calculate_ID","ID_Organization" ,GARRERIA.Base.Controls.ComboComType.NameOnly, IntConstants.Get(61488) != 0);
 			this.grid.SetTextColumn(this.DataObject.GetFieldInfo("Parent_Id"), IntConstants.Get(61492) != 0, IntConstants.Get(61496) != 0);
 			this.grid.SetLookupTextColumn(this.DataObject.GetFieldInfo("PRINT_ORGANIZATION_ID"), IntConstants.Get(61500) != 0);
 			this.grid.SetTextColumn(this.DataObject.GetFieldInfo("Print_Organization"), IntConstants.Get(61504) != 0, IntConstants.Get(61508) != 0);

@@ -119,7 +119,7 @@ namespace GARRERIA.HRMUI.SI
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("EMP_COM_REASON_CODE"), HRMBusiness.SI.Si_Reason_Type.GetReasonTypeList_All_Reason(GARRERIAMain));
 
 
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("COM_CODE"), DataObject.DataSet.Tables[New_Emp_Status.TABLE_NAME], "COM_CODE", "COM_CODE", ComboComType.WithTextName, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("COM_CODE"), DataObject.DataSet.Tables[New_Emp_Status.TABLE_NAME], "COM_CODE", "COM_CODE", ComboComType.NameOnly, false);
 
 
             grid.SetTextColumn(DataObject.GetFieldInfo("EMP_COM_CARD_ID"), false, true);

@@ -137,13 +137,13 @@ namespace GARRERIA.HRMUI.SI
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo("nhom_bh"), Convert.ToBoolean("true"), Convert.ToBoolean("false"));
             this.grid.SetDateColumn(this.DataObject.GetFieldInfo("ngay_thu_viec"));
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo("status_id"), Convert.ToBoolean("true"), Convert.ToBoolean("false"));
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("nhom_bh_mos"), DataObject.DataSet.Tables[StringTable.Get(3119)], "ho_ten", "nhom_bh_mos", ComboComType.Grid, Convert.ToBoolean("true"));
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("nhom_bh_mos"), DataObject.DataSet.Tables[StringTable.Get(3119)], "ho_ten", "nhom_bh_mos", ComboComType.NameOnly, Convert.ToBoolean("true"));
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo("Emp_id"), Convert.ToBoolean("true"), Convert.ToBoolean("false"));
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo("job_title_code"), Convert.ToBoolean("true"), Convert.ToBoolean("false"));
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo("type_id"), Convert.ToBoolean("true"), Convert.ToBoolean("false"));
             this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("stype_tran_id"), GARRERIA.HRMBusiness.SI.Si_Tran_Type.GetAllTranTypeList(base.GARRERIAMain));
             this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("stype_reason_id"), GARRERIA.HRMBusiness.SI.Si_Reason_Type.GetReasonTypeList_All_Reason(base.GARRERIAMain));
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("Ins_period_id"), DataObject.DataSet.Tables["Hr_Emp_Ins_Period"], "period_name", "Ins_period_id", ComboComType.Grid, Convert.ToBoolean("true"));
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("Ins_period_id"), DataObject.DataSet.Tables["Hr_Emp_Ins_Period"], "period_name", "Ins_period_id", ComboComType.NameOnly, Convert.ToBoolean("true"));
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo("year"), Convert.ToBoolean("true"), Convert.ToBoolean("false"));
             this.grid.SetDateColumn(this.DataObject.GetFieldInfo("start_date"));
             this.grid.SetDateColumn(this.DataObject.GetFieldInfo("end_date"));
@@ -235,8 +235,8 @@ namespace GARRERIA.HRMUI.SI
         {                     
             // The period combo must be bound before EditValue is assigned below, or the value
             // would not match any list item.
-            this.fcb_Period.Set(base.GARRERIAMain, "Hr_Emp_Ins_Period", this._hrinsurance.DataSet, "Ins_period_id", "period_name", ComboComType.Resource, Convert.ToBoolean("true"));
-            this.fcb_StatusCode.Set(base.GARRERIAMain, "si_status_code", base.DataObject.DataSet, "status_id", "status_name", ComboComType.Resource, Convert.ToBoolean("true"));
+            this.fcb_Period.Set(base.GARRERIAMain, "Hr_Emp_Ins_Period", this._hrinsurance.DataSet, "Ins_period_id", "period_name", ComboComType.NameOnly, Convert.ToBoolean("true"));
+            this.fcb_StatusCode.Set(base.GARRERIAMain, "si_status_code", base.DataObject.DataSet, "status_id", "status_name", ComboComType.NameOnly, Convert.ToBoolean("true"));
 
             // Status defaults come from the HR default values. The view button later calls
             // ToString on this value, so it must not end up null.

@@ -84,7 +84,7 @@ namespace GARRERIA.HRMUI.SI
             grid.SetTextColumn(DataObject.GetFieldInfo(@"Department_ID"), visible: false, editable: true);
             grid.SetCheckColumn(DataObject.GetFieldInfo(@"Is_Closed"));
             // Needs the system user table in the same DataSet to show user names for Created_By.
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(@"Created_By"), DataObject.DataSet.Tables[StringTable.TableSystemUser], @"System_User_Name", @"Created_By", ComboComType.OnlyValue, editable: false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(@"Created_By"), DataObject.DataSet.Tables[StringTable.TableSystemUser], @"System_User_Name", @"Created_By", ComboComType.NameOnly, editable: false);
             grid.BindData();
         }
 

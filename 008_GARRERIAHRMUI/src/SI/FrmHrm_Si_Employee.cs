@@ -201,15 +201,15 @@ namespace GARRERIA.HRMUI.SI
                                 grid.SetComboMultiColumn(DataObject.GetFieldInfo("Tran_Reason"), GARRERIA.HRMBusiness.SI.Si_Reason_Type.GetReasonTypeList_All_Reason(GARRERIAMain));
                                 grid.SetTextColumn(DataObject.GetFieldInfo("Tran_Note"), false, false);
                                 grid.SetDateColumn(DataObject.GetFieldInfo("Tran_Day"), "", "");
-                                grid.SetComboMultiColumn(DataObject.GetFieldInfo("Job_Title"), DataObject.DataSet.Tables["HrmReference"], "Name_VN", "Job_Title", GARRERIA.Base.Controls.ComboComType.Auto, true);
-                                grid.SetComboMultiColumn(DataObject.GetFieldInfo("Organization_ID"), DataObject.DataSet.Tables["SysOrganization"], "Organization_Name", "Organization_ID", GARRERIA.Base.Controls.ComboComType.Auto, true);
+                                grid.SetComboMultiColumn(DataObject.GetFieldInfo("Job_Title"), DataObject.DataSet.Tables["HrmReference"], "Name_VN", "Job_Title", GARRERIA.Base.Controls.ComboComType.NameOnly, true);
+                                grid.SetComboMultiColumn(DataObject.GetFieldInfo("Organization_ID"), DataObject.DataSet.Tables["SysOrganization"], "Organization_Name", "Organization_ID", GARRERIA.Base.Controls.ComboComType.NameOnly, true);
 
                                 grid.SetTextColumn(DataObject.GetFieldInfo("Organization_Parent_ID"), false, false);
-                                grid.SetComboMultiColumn(DataObject.GetFieldInfo("Insurance_Salary_Type"), DataObject.DataSet.Tables["Si_Insurance_Type"], "Insurance_Type_Name", "Insurance_Salary_Type", GARRERIA.Base.Controls.ComboComType.Auto, true);
+                                grid.SetComboMultiColumn(DataObject.GetFieldInfo("Insurance_Salary_Type"), DataObject.DataSet.Tables["Si_Insurance_Type"], "Insurance_Type_Name", "Insurance_Salary_Type", GARRERIA.Base.Controls.ComboComType.NameOnly, true);
                                 grid.SetTextColumn(DataObject.GetFieldInfo("Insurance_Type_Name"), false, false);
-                                grid.SetComboMultiColumn(DataObject.GetFieldInfo("Contract_Praiod_Type"), DataObject.DataSet.Tables["HrmReference"], "Name_VN", "Contract_Praiod_Type", GARRERIA.Base.Controls.ComboComType.Auto, true);
-                                grid.SetComboMultiColumn(DataObject.GetFieldInfo("Insurance_Male_Start_Place"), DataObject.DataSet.Tables["HrmReference"], "Name_VN", "Insurance_Male_Start_Place", GARRERIA.Base.Controls.ComboComType.Auto, true);
-                                grid.SetComboMultiColumn(DataObject.GetFieldInfo("Hospital_ID"), DataObject.DataSet.Tables["Hr_Hospital"], "Hospital_Name", "Hospital_ID", GARRERIA.Base.Controls.ComboComType.Auto, true);
+                                grid.SetComboMultiColumn(DataObject.GetFieldInfo("Contract_Praiod_Type"), DataObject.DataSet.Tables["HrmReference"], "Name_VN", "Contract_Praiod_Type", GARRERIA.Base.Controls.ComboComType.NameOnly, true);
+                                grid.SetComboMultiColumn(DataObject.GetFieldInfo("Insurance_Male_Start_Place"), DataObject.DataSet.Tables["HrmReference"], "Name_VN", "Insurance_Male_Start_Place", GARRERIA.Base.Controls.ComboComType.NameOnly, true);
+                                grid.SetComboMultiColumn(DataObject.GetFieldInfo("Hospital_ID"), DataObject.DataSet.Tables["Hr_Hospital"], "Hospital_Name", "Hospital_ID", GARRERIA.Base.Controls.ComboComType.NameOnly, true);
 
                                 grid.SetDateColumn(DataObject.GetFieldInfo("Contract_Sign_Day"),"","");
                                 grid.SetDateColumn(DataObject.GetFieldInfo("Effect_Day"),"","");
@@ -227,7 +227,7 @@ namespace GARRERIA.HRMUI.SI
                                 grid.SetTextColumn(DataObject.GetFieldInfo("SI_Book_No_TMP"), false, false);
 
                                 grid.SetDateColumn(DataObject.GetFieldInfo("Insurance_Owner_Day"),"","");
-                                grid.SetComboMultiColumn(DataObject.GetFieldInfo("Employee_Status_Type"), DataObject.DataSet.Tables["HrmReference"], "Name_VN", "Employee_Status_Type", GARRERIA.Base.Controls.ComboComType.Auto, true);
+                                grid.SetComboMultiColumn(DataObject.GetFieldInfo("Employee_Status_Type"), DataObject.DataSet.Tables["HrmReference"], "Name_VN", "Employee_Status_Type", GARRERIA.Base.Controls.ComboComType.NameOnly, true);
 
                                 grid.SetDateColumn(DataObject.GetFieldInfo("Start_Date"),"","");
                                 grid.SetTextColumn(DataObject.GetFieldInfo("HI_Id_Issue_Day"), false, false);
@@ -528,7 +528,7 @@ namespace GARRERIA.HRMUI.SI
                     SheetNames = ImportBase.GetExcelSheetNames2007(mPathFile);
 
                 SheetNames.TableName = "SheetNames";
-                cmbSheetName.Set(GARRERIAMain, SheetNames, "", "", GARRERIA.Base.Controls.ComboComType.Auto, true);
+                cmbSheetName.Set(GARRERIAMain, SheetNames, "", "", GARRERIA.Base.Controls.ComboComType.NameOnly, true);
                 cmbSheetName.ComboBox.ItemIndex = 0;
                 sheetindex = 0;
             }

@@ -477,15 +477,15 @@ namespace GARRERIA.HRMUI.SI
                 grid.SetTextColumn(DataObject.GetFieldInfo(Si_Ins_Employee_V1.SI_TYPE_OTHER), false, true);
                 grid.SetDateColumn(DataObject.GetFieldInfo(Si_Ins_Employee_V1.SI_BOOK_DATE), GARRERIA.ShareBusiness.SY.SysFormatField.DATE_FORMAT, GARRERIA.ShareBusiness.SY.SysFormatField.MASK_DATE); //"Ngày thực tế" 
 
-                grid.SetComboMultiColumn(DataObject.GetFieldInfo(Si_Ins_Employee_V1.POST_ID), DataObject.DataSet.Tables[Si_Ins_Employee_V1.POST], "POST_NAME", "POST_ID", ComboComType.Normal, false); //"Chức vụ"
+                grid.SetComboMultiColumn(DataObject.GetFieldInfo(Si_Ins_Employee_V1.POST_ID), DataObject.DataSet.Tables[Si_Ins_Employee_V1.POST], "POST_NAME", "POST_ID", ComboComType.NameOnly, false); //"Chức vụ"
                 grid.SetTextColumn(DataObject.GetFieldInfo(Si_Ins_Employee_V1.DEPARTMENT_ID), false, true); //"Bộ phận ID"
                 grid.SetTextColumn(DataObject.GetFieldInfo(Si_Ins_Employee_V1.DEPARTMENT_CODE), false, true); //"Mã bộ phận"
                 grid.SetTextColumn(DataObject.GetFieldInfo(Si_Ins_Employee_V1.PARENT_ID), false, true); //"Bộ phận cha"
-                grid.SetComboMultiColumn(DataObject.GetFieldInfo(Si_Ins_Employee_V1.WORKPLACE_ID), DataObject.DataSet.Tables[Si_Ins_Employee_V1.WORKPLACE], "WORKPLACE_NAME", "WORKPLACE_ID", ComboComType.Normal, false); //"Nơi làm việc"
+                grid.SetComboMultiColumn(DataObject.GetFieldInfo(Si_Ins_Employee_V1.WORKPLACE_ID), DataObject.DataSet.Tables[Si_Ins_Employee_V1.WORKPLACE], "WORKPLACE_NAME", "WORKPLACE_ID", ComboComType.NameOnly, false); //"Nơi làm việc"
                 grid.SetTextColumn(DataObject.GetFieldInfo("WORKPLACE_NAME"), false, true); //"Tên nơi làm việc"
-                grid.SetComboMultiColumn(DataObject.GetFieldInfo(Si_Ins_Employee_V1.ADJUST_POST_ID), DataObject.DataSet.Tables[Si_Ins_Employee_V1.POST], "POST_NAME", "POST_ID", ComboComType.Normal, false); //"Chức vụ"
-                grid.SetComboMultiColumn(DataObject.GetFieldInfo(Si_Ins_Employee_V1.FROM_POST_ID), DataObject.DataSet.Tables[Si_Ins_Employee_V1.POST], "POST_NAME", "POST_ID", ComboComType.Normal, false); //"Từ CV"
-                grid.SetComboMultiColumn(DataObject.GetFieldInfo(Si_Ins_Employee_V1.TO_POST_ID), DataObject.DataSet.Tables[Si_Ins_Employee_V1.POST], "POST_NAME", "POST_ID", ComboComType.Normal, false); //"Đến CV"
+                grid.SetComboMultiColumn(DataObject.GetFieldInfo(Si_Ins_Employee_V1.ADJUST_POST_ID), DataObject.DataSet.Tables[Si_Ins_Employee_V1.POST], "POST_NAME", "POST_ID", ComboComType.NameOnly, false); //"Chức vụ"
+                grid.SetComboMultiColumn(DataObject.GetFieldInfo(Si_Ins_Employee_V1.FROM_POST_ID), DataObject.DataSet.Tables[Si_Ins_Employee_V1.POST], "POST_NAME", "POST_ID", ComboComType.NameOnly, false); //"Từ CV"
+                grid.SetComboMultiColumn(DataObject.GetFieldInfo(Si_Ins_Employee_V1.TO_POST_ID), DataObject.DataSet.Tables[Si_Ins_Employee_V1.POST], "POST_NAME", "POST_ID", ComboComType.NameOnly, false); //"Đến CV"
 
                 grid.SetDateColumn(DataObject.GetFieldInfo(Si_Ins_Employee_V1.TRIAL_FROM_DATE), GARRERIA.ShareBusiness.SY.SysFormatField.DATE_FORMAT, GARRERIA.ShareBusiness.SY.SysFormatField.MASK_DATE);  // Từ ngày thử việc
                 grid.SetDateColumn(DataObject.GetFieldInfo(Si_Ins_Employee_V1.TRIAL_TO_DATE), GARRERIA.ShareBusiness.SY.SysFormatField.DATE_FORMAT, GARRERIA.ShareBusiness.SY.SysFormatField.MASK_DATE);  // Đến ngày thử việc
@@ -503,7 +503,7 @@ namespace GARRERIA.HRMUI.SI
                 grid.SetTextColumn(DataObject.GetFieldInfo(Si_Ins_Employee_V1.HI_CARD_NO), false, true); // Thẻ y tế
                 grid.SetDateColumn(DataObject.GetFieldInfo(Si_Ins_Employee_V1.HI_CARD_FROM_DATE), GARRERIA.ShareBusiness.SY.SysFormatField.DATE_FORMAT, GARRERIA.ShareBusiness.SY.SysFormatField.MASK_DATE); // Thẻ y tế từ ngày
 
-                grid.SetComboMultiColumn(DataObject.GetFieldInfo(Si_Ins_Employee_V1.EMPLOYEE_STATUS_ID), DataObject.DataSet.Tables[Si_Ins_Employee_V1.EMPLOYEE_STATUS], "EMPLOYEE_STATUS_NAME", "EMPLOYEE_STATUS_ID", ComboComType.Normal, false); //"Trạng thái"
+                grid.SetComboMultiColumn(DataObject.GetFieldInfo(Si_Ins_Employee_V1.EMPLOYEE_STATUS_ID), DataObject.DataSet.Tables[Si_Ins_Employee_V1.EMPLOYEE_STATUS], "EMPLOYEE_STATUS_NAME", "EMPLOYEE_STATUS_ID", ComboComType.NameOnly, false); //"Trạng thái"
                 grid.SetDateColumn(DataObject.GetFieldInfo(Si_Ins_Employee_V1.BIRTH_DAY), GARRERIA.ShareBusiness.SY.SysFormatField.DATE_FORMAT, GARRERIA.ShareBusiness.SY.SysFormatField.MASK_DATE); //"Ngày sinh"
 
                 grid.SetTextColumn(DataObject.GetFieldInfo(Si_Ins_Employee_V1.Reason_name), false, true); //"Lý do phát sinh ký hiệu"
@@ -861,7 +861,7 @@ namespace GARRERIA.HRMUI.SI
                     }
 
                     mTable.TableName = "mSheetListTable";
-                    valu_sheet.Set(GARRERIAMain, mTable, "Sheetname", "Sheetname", ComboComType.Normal, false);
+                    valu_sheet.Set(GARRERIAMain, mTable, "Sheetname", "Sheetname", ComboComType.NameOnly, false);
                     // Picking a new file always resets the sheet choice to the first sheet.
                     valu_sheet.ComboBox.ItemIndex = 0;
 

@@ -95,7 +95,7 @@ namespace GARRERIA.HRMUI.SI
             grid.SetNumberColumn(DataObject.GetFieldInfo("employee_count"), 0);
             // Expects the loaded data set to hold a table named "do_id" for the combo's value and
             // display columns.
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("do_id"), DataObject.DataSet.Tables["do_id"],"do_id","do_name",ComboComType.Repository,IsRequired:true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("do_id"), DataObject.DataSet.Tables["do_id"],"do_id","do_name",ComboComType.NameOnly,IsRequired:true);
                      
             grid.BindData();
         }

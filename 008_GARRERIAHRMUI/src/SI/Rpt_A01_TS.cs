@@ -93,11 +93,11 @@ namespace GARRERIA.HRMUI.SI
                     string[] arrSqlCmd = new string[6];
 
                     arrSqlCmd[0] = StringTable.Get(208503);
-                    arrSqlCmd[1] = GARRERIAMain.ParameterHeader(Const.W_SiEmp_Person.STARTMONTH);
+                    arrSqlCmd[1] = GARRERIAMain.BuildParameterName(Const.W_SiEmp_Person.STARTMONTH);
                     arrSqlCmd[2] = StringTable.Get(214685);
-                    arrSqlCmd[3] = GARRERIAMain.ParameterHeader(Const.W_SiEmp_Person.ENDMONTH);
+                    arrSqlCmd[3] = GARRERIAMain.BuildParameterName(Const.W_SiEmp_Person.ENDMONTH);
                     arrSqlCmd[4] = StringTable.Get(215295);
-                    arrSqlCmd[5] = GARRERIAMain.ParameterHeader(Const.W_SiEmp_Person.PERSONALID);
+                    arrSqlCmd[5] = GARRERIAMain.BuildParameterName(Const.W_SiEmp_Person.PERSONALID);
 
                     sql = string.Concat(arrSqlCmd);
                     dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
@@ -155,9 +155,9 @@ namespace GARRERIA.HRMUI.SI
                         string[] arrSqlCmd = new string[7];
 
                         arrSqlCmd[0] = StringTable.Get(215708);
-                        arrSqlCmd[1] = GARRERIAMain.ParameterHeader(Const.W_SiEmp_Person.STARTMONTH);
+                        arrSqlCmd[1] = GARRERIAMain.BuildParameterName(Const.W_SiEmp_Person.STARTMONTH);
                         arrSqlCmd[2] = StringTable.Get(222110);
-                        arrSqlCmd[3] = GARRERIAMain.ParameterHeader(Const.W_SiEmp_Person.ENDMONTH);
+                        arrSqlCmd[3] = GARRERIAMain.BuildParameterName(Const.W_SiEmp_Person.ENDMONTH);
                         arrSqlCmd[4] = StringTable.Get(222718);
                         arrSqlCmd[5] = XmllanTangLuong;
                         arrSqlCmd[6] = StringTable.Get(223060);
@@ -202,9 +202,9 @@ namespace GARRERIA.HRMUI.SI
                                 string[] arrSqlCmd = new string[7];
 
                                 arrSqlCmd[0] = StringTable.Get(223077);
-                                arrSqlCmd[1] = GARRERIAMain.ParameterHeader(Const.W_SiEmp_Person.STARTMONTH);
+                                arrSqlCmd[1] = GARRERIAMain.BuildParameterName(Const.W_SiEmp_Person.STARTMONTH);
                                 arrSqlCmd[2] = StringTable.Get(222110);
-                                arrSqlCmd[3] = GARRERIAMain.ParameterHeader(Const.W_SiEmp_Person.ENDMONTH);
+                                arrSqlCmd[3] = GARRERIAMain.BuildParameterName(Const.W_SiEmp_Person.ENDMONTH);
                                 arrSqlCmd[4] = StringTable.Get(229265);
                                 arrSqlCmd[5] = list_employee;
                                 arrSqlCmd[6] = StringTable.Get(32813);
@@ -220,11 +220,11 @@ namespace GARRERIA.HRMUI.SI
                                 string[] arrSqlCmd = new string[6];
 
                                 arrSqlCmd[0] = StringTable.Get(229627);
-                                arrSqlCmd[1] = GARRERIAMain.ParameterHeader(Const.W_SiEmp_Person.STARTMONTH);
+                                arrSqlCmd[1] = GARRERIAMain.BuildParameterName(Const.W_SiEmp_Person.STARTMONTH);
                                 arrSqlCmd[2] = StringTable.Get(222110);
-                                arrSqlCmd[3] = GARRERIAMain.ParameterHeader(Const.W_SiEmp_Person.ENDMONTH);
+                                arrSqlCmd[3] = GARRERIAMain.BuildParameterName(Const.W_SiEmp_Person.ENDMONTH);
                                 arrSqlCmd[4] = StringTable.Get(69809);
-                                arrSqlCmd[5] = GARRERIAMain.ParameterHeader(Const.W_SiEmp_Person.PERSONALID);
+                                arrSqlCmd[5] = GARRERIAMain.BuildParameterName(Const.W_SiEmp_Person.PERSONALID);
 
                                 sql = string.Concat(arrSqlCmd);
                                 dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
@@ -352,7 +352,7 @@ namespace GARRERIA.HRMUI.SI
                 {
                     type_report = string.Empty;
 
-                    sql = StringTable.Get(236663) + GARRERIAMain.ParameterHeader(Const.W_SiEmp_Person.PERSONALID) + StringTable.Get(237473);
+                    sql = StringTable.Get(236663) + GARRERIAMain.BuildParameterName(Const.W_SiEmp_Person.PERSONALID) + StringTable.Get(237473);
                     DbCommand aDbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
                     GARRERIAMain.DbMain.AddInParameter(aDbCommand, Const.W_SiEmp_Person.PERSONALID, DbType.String, string.Empty);
                     GARRERIAMain.DbMain.LoadDataSet(aDbCommand, ds, StringTable.Get(199045));
@@ -377,7 +377,7 @@ namespace GARRERIA.HRMUI.SI
 
                     //Hàm gán file vào Database ---------------------------
                     string sSql = string.Empty;
-                    sSql = StringTable.Get(65115) + GARRERIAMain.ParameterHeader(StringTable.Get(65220)) + StringTable.Get(65253) + GARRERIAMain.ParameterHeader(Const.T_Hr_Employee.EMPLOYEENO);
+                    sSql = StringTable.Get(65115) + GARRERIAMain.BuildParameterName(StringTable.Get(65220)) + StringTable.Get(65253) + GARRERIAMain.BuildParameterName(Const.T_Hr_Employee.EMPLOYEENO);
                     DbCommand UpdateFileCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sSql);
                     GARRERIAMain.DbMain.AddInParameter(UpdateFileCommand, Const.UI_Emp_Employee_Note.PICTURE, DbType.Binary, ImageData);
                     GARRERIAMain.DbMain.AddInParameter(UpdateFileCommand, StringTable.Get(65319), DbType.String, numb);
@@ -394,7 +394,7 @@ namespace GARRERIA.HRMUI.SI
         private string Getpath(decimal numb)
         {
             string str;
-            str = StringTable.Get(65332) + GARRERIAMain.ParameterHeader(Const.T_Hr_Employee.EMPLOYEENO);
+            str = StringTable.Get(65332) + GARRERIAMain.BuildParameterName(Const.T_Hr_Employee.EMPLOYEENO);
             DbCommand ReadPathCommand = GARRERIAMain.DbMain.GetSqlStringCommand(str);
             GARRERIAMain.DbMain.AddInParameter(ReadPathCommand, Const.T_Hr_Employee.EMPLOYEENO, DbType.String, numb);
             object value = GARRERIAMain.DbMain.ExecuteScalar(ReadPathCommand);
@@ -424,7 +424,7 @@ namespace GARRERIA.HRMUI.SI
 
             if (subrpt.Name == Const.UI_Tra_EmpTransSourceKey.REPORTHISTORYINSURANCE01)
             {
-                sql = StringTable.Get(78634) + GARRERIAMain.ParameterHeader(StringTable.Get(51618)) + StringTable.Get(78766);
+                sql = StringTable.Get(78634) + GARRERIAMain.BuildParameterName(StringTable.Get(51618)) + StringTable.Get(78766);
                 dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
                 GARRERIAMain.DbMain.AddInParameter(dbCommand, StringTable.Get(51618), DbType.String, StringTable.Get(199045));
                 DataTable data1 = GARRERIAMain.DbMain.LoadDataTable(dbCommand, StringTable.Get(199045));

@@ -96,9 +96,9 @@ namespace GARRERIA.HRMUI.SI
             //Xây dựng cấu câu lệnh
             string[] arrstrSQL = new string[7];
             arrstrSQL[0] = StringTable.Get(237610);
-            arrstrSQL[1] = GARRERIAMain.GetParameterName(StringTable.Get(69162));
+            arrstrSQL[1] = GARRERIAMain.BuildParameterName(StringTable.Get(69162));
             arrstrSQL[2] = StringTable.Get(222110);
-            arrstrSQL[3] = GARRERIAMain.GetParameterName(StringTable.Get(59654));
+            arrstrSQL[3] = GARRERIAMain.BuildParameterName(StringTable.Get(59654));
             arrstrSQL[4] = StringTable.Get(222718);
             arrstrSQL[5] = _nguoilap;
             arrstrSQL[6] = StringTable.Get(223060);
@@ -142,7 +142,7 @@ namespace GARRERIA.HRMUI.SI
                     row[StringTable.Get(235974)] = DateTime.Parse(row[StringTable.Get(235943)].ToString()).Month.ToString() + StringTable.Get(93624) + DateTime.Parse(row[StringTable.Get(235943)].ToString()).Year.ToString();
                     row[StringTable.Get(78512)] = row[StringTable.Get(1110)].ToString().Trim().ToUpper();
                     #region Địa chỉ
-                    SSQL = StringTable.Get(243452) + GARRERIAMain.GetParameterName(StringTable.Get(4996)) + StringTable.Get(244328);
+                    SSQL = StringTable.Get(243452) + GARRERIAMain.BuildParameterName(StringTable.Get(4996)) + StringTable.Get(244328);
                     dbMassageCommand = GARRERIAMain.DbMain.GetSqlStringCommand(SSQL);
                     GARRERIAMain.DbMain.AddInParameter(dbMassageCommand, StringTable.Get(4996), (DbType)IntConstants.Get(64720), branch);
                     DataTable bs = GARRERIAMain.DbMain.LoadDataTable(dbMassageCommand, StringTable.Get(244389));

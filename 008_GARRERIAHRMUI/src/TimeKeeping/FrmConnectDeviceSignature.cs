@@ -98,7 +98,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 // Gives the table DEVICE_ID as its primary key so that Rows.Find can look up a
                 // device by the combo's EditValue.
                 dt.PrimaryKey = dcPKeys;
-                cboDevice.Set(_garreriaMain, FRM_NAME_TABLE.DEVICE, dsDevice, HRM_Device.DEVICE_ID, HRM_Device.DEVICE_NAME, ComboComType.WITHNAME);
+                cboDevice.Set(_garreriaMain, FRM_NAME_TABLE.DEVICE, dsDevice, HRM_Device.DEVICE_ID, HRM_Device.DEVICE_NAME, ComboComType.NameOnly);
             }
             catch (Exception ex)
             {

@@ -169,7 +169,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 DataColumn[] key = new DataColumn[1];
                 key[0] = ds.Tables[Dm_Connect_Type_ListCls.TableName].Columns[Dm_Connect_Type_ListCls.Device_Id];
                 table.PrimaryKey = key;
-                cbo_Device_List.Set(garreriaMainF, Dm_Connect_Type_ListCls.TableName, ds, Dm_Connect_Type_ListCls.Device_Id, Dm_Connect_Type_ListCls.Device_Name, ComboComType.Text, false);
+                cbo_Device_List.Set(garreriaMainF, Dm_Connect_Type_ListCls.TableName, ds, Dm_Connect_Type_ListCls.Device_Id, Dm_Connect_Type_ListCls.Device_Name, ComboComType.NameOnly, false);
             }
             catch (Exception exp)
             {

@@ -92,8 +92,8 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 grid.SetTextColumn(DataObject.GetFieldInfo("ABSENCE_TYPE_ID"), IntConstants.ReadInt(220852) != 0, IntConstants.ReadInt(220856) != 0);
                 // These combo columns need the Dm_Absence and Dm_Absence_Type tables to be present
                 // in DataObject.DataSet.
-                grid.SetComboMultiColumn(DataObject.GetFieldInfo("ABSENCE_NAME"), DataObject.DataSet.Tables["Dm_Absence"], "ABSENCE_ID", "ABSENCE_NAME", ComboComType.Filter, IntConstants.ReadInt(220864) != 0);
-                grid.SetComboMultiColumn(DataObject.GetFieldInfo("ABSENCE_TYPE_NAME"), DataObject.DataSet.Tables["Dm_Absence_Type"], "ABSENCE_TYPE_ID", "ABSENCE_TYPE_NAME", ComboComType.Filter, IntConstants.ReadInt(220872) != 0);
+                grid.SetComboMultiColumn(DataObject.GetFieldInfo("ABSENCE_NAME"), DataObject.DataSet.Tables["Dm_Absence"], "ABSENCE_ID", "ABSENCE_NAME", ComboComType.NameOnly, IntConstants.ReadInt(220864) != 0);
+                grid.SetComboMultiColumn(DataObject.GetFieldInfo("ABSENCE_TYPE_NAME"), DataObject.DataSet.Tables["Dm_Absence_Type"], "ABSENCE_TYPE_ID", "ABSENCE_TYPE_NAME", ComboComType.NameOnly, IntConstants.ReadInt(220872) != 0);
                 grid.SetTextColumn(DataObject.GetFieldInfo("ORGANIZATION_ID"), IntConstants.ReadInt(220876) != 0, IntConstants.ReadInt(220880) != 0);
                 grid.SetCheckColumn(DataObject.GetFieldInfo("IS_BACK_RATION"));
                 grid.SetCheckColumn(DataObject.GetFieldInfo("IS_OVERTIME"));

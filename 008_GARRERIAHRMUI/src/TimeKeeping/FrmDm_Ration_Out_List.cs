@@ -110,12 +110,12 @@ namespace GARRERIA.HRMUI.TimeKeeping {
                 , DataObject.TableName);
 
             grid.SetTextColumn(DataObject.GetFieldInfo("EmployeeID"), UserSetting.UserConfig.EditColumn, UserSetting.UserConfig.FilterColumn);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("OrganizationID"), DataObject.DataSet.Tables["sys_Organization_Name"], "FullName", "OrganizationID", ComboComType.OrganizationLevel, UserSetting.UserConfig.AutoClosedCombo);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("OrganizationID"), DataObject.DataSet.Tables["sys_Organization_Name"], "FullName", "OrganizationID", ComboComType.NameOnly, UserSetting.UserConfig.AutoClosedCombo);
             grid.SetTextColumn(DataObject.GetFieldInfo("FullName"), UserSetting.UserConfig.EditColumn, UserSetting.UserConfig.FilterColumn);
             grid.SetDateColumn(DataObject.GetFieldInfo("Transaction_Date"), "", "");
             grid.SetNumberColumn(DataObject.GetFieldInfo("Total_Ration_Out"), UserSetting.UserConfig.SummaryColumn);           
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Ration_Out_TypeID"), DataObject.DataSet.Tables["Dm_Ration_Out_Type"], "Ration_Out_TypeID", "Ration_Out_TypeID", ComboComType.Normal, UserSetting.UserConfig.AutoClosedCombo);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Ration_Out_StatusID"), DataObject.DataSet.Tables["Dm_Ration_Out_Status"], "Ration_Out_StatusID", "Ration_Out_StatusID", ComboComType.Normal, UserSetting.UserConfig.AutoClosedCombo);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Ration_Out_TypeID"), DataObject.DataSet.Tables["Dm_Ration_Out_Type"], "Ration_Out_TypeID", "Ration_Out_TypeID", ComboComType.NameOnly, UserSetting.UserConfig.AutoClosedCombo);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Ration_Out_StatusID"), DataObject.DataSet.Tables["Dm_Ration_Out_Status"], "Ration_Out_StatusID", "Ration_Out_StatusID", ComboComType.NameOnly, UserSetting.UserConfig.AutoClosedCombo);
             grid.SetTextColumn(DataObject.GetFieldInfo("Ration_Out_StatusID"), UserSetting.UserConfig.EditColumn, UserSetting.UserConfig.FilterColumn);
             grid.SetTextColumn(DataObject.GetFieldInfo("Note"), UserSetting.UserConfig.EditColumn, UserSetting.UserConfig.FilterColumn);
             grid.SetCheckColumn(DataObject.GetFieldInfo("Confirm"));

@@ -226,7 +226,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             // Dm_Time_Shift table must already be in the manager's DataSet.
             grid.SetComboMultiColumn(this.mDm_Shift_Config_Manager.Dm_Shift_Config_Detail.GetFieldInfo("Dm_Time_Shift_Id"),
                 ObjectManager.DataSet.Tables["Dm_Time_Shift"],
-                "Dm_Time_Shift_Code", "Dm_Time_Shift_Id", ComboComType.Standard);
+                "Dm_Time_Shift_Code", "Dm_Time_Shift_Id", ComboComType.NameOnly);
             grid.SetNumberColumn(this.mDm_Shift_Config_Manager.Dm_Shift_Config_Detail.GetFieldInfo("Id"), flag_msg);            
             base.Grid.BindData();
         }

@@ -121,7 +121,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
         {
             // The shift list comes from dm_shift, keyed by shi_id, which is the value stored in
             // the bound column.
-            cbShift.Set(GARRERIAMain, "shi_id", DataObject.DataSet, "dm_shift", "shi_id", (ComboComType.LAYMA_DES), false);
+            cbShift.Set(GARRERIAMain, "shi_id", DataObject.DataSet, "dm_shift", "shi_id", (ComboComType.NameOnly), false);
         }
 
         public override void LoadLayout(GARRERIAMain ftsmain)

@@ -197,7 +197,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             grid.SetDateTimeColumn(DataObject.GetFieldInfo("WORKDATE"), "dd/MM/yyyy HH:mm");
             grid.SetDateColumn(DataObject.GetFieldInfo("WORKTIME"), "", "");
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("VERIFYCODE"), DataObject.DataSet.Tables[TablesHRM.dmPresentInout]
-                , CommonHRM.fID, CommonHRM.fPresentInout, ComboComType.ControlSearch, false);
+                , CommonHRM.fID, CommonHRM.fPresentInout, ComboComType.NameOnly, false);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("INOUT"), GARRERIA.HRMBusiness.TimeKeeping.TypeTimeCheckInOut.GetTypeTimeCheckInOut(this.GARRERIAMain));
             grid.SetNumberColumn(DataObject.GetFieldInfo("SENSORID"), InputMasks.Number);
             grid.SetTextColumn(DataObject.GetFieldInfo("STATE"), true, true);
@@ -574,7 +574,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     dtSheetNames = ImportBase.GetExcelSheetNames2007(this.mPathFile);
                 }
                 dtSheetNames.TableName = "listsheetname";
-                cboSheetname.Set(base.GARRERIAMain, dtSheetNames, "TableName", "TableName", ComboComType.ComboBox, false);
+                cboSheetname.Set(base.GARRERIAMain, dtSheetNames, "TableName", "TableName", ComboComType.NameOnly, false);
                 // The first sheet is selected by default, and sheetindex is kept in step with it.
                 cboSheetname.ComboBox.ItemIndex = 0;
                 this.sheetindex = 0;

@@ -263,11 +263,11 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 string[] arrSql = new string[]
                 {
                     "select * from [dbo].[fct_get_Time_CheckInOut_List] (  ",
-                    ((GARRERIAMainBase)this.GARRERIAMain).GetParameterName(HRM.Dm_Time_CheckInOut.ENROLL_NUMBER_id),
+                    ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName(HRM.Dm_Time_CheckInOut.ENROLL_NUMBER_id),
                     GARRERIAConstants.COMMA,
-                    ((GARRERIAMainBase)this.GARRERIAMain).GetParameterName(HRM.Dm_Time_CheckInOut.LIMIT_START_id),
+                    ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName(HRM.Dm_Time_CheckInOut.LIMIT_START_id),
                     GARRERIAConstants.COMMA,
-                    ((GARRERIAMainBase)this.GARRERIAMain).GetParameterName(HRM.Dm_Time_CheckInOut.LIMIT_END_id),
+                    ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName(HRM.Dm_Time_CheckInOut.LIMIT_END_id),
                     ")"
                 };
                 sqlCommand = GARRERIAStrings.Join(arrSql);
@@ -290,11 +290,11 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 string[] arrSql = new string[]
                 {
                     "select * from [dbo].[fct_get_Time_CheckInOut_List_Employee] (  ",
-                    ((GARRERIAMainBase)this.GARRERIAMain).GetParameterName(HRM.Dm_Time_CheckInOut.MEMPLOYEE_ID_id),
+                    ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName(HRM.Dm_Time_CheckInOut.MEMPLOYEE_ID_id),
                     GARRERIAConstants.COMMA,
-                    ((GARRERIAMainBase)this.GARRERIAMain).GetParameterName(HRM.Dm_Time_CheckInOut.LIMIT_START_id),
+                    ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName(HRM.Dm_Time_CheckInOut.LIMIT_START_id),
                     GARRERIAConstants.COMMA,
-                    ((GARRERIAMainBase)this.GARRERIAMain).GetParameterName(HRM.Dm_Time_CheckInOut.LIMIT_END_id),
+                    ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName(HRM.Dm_Time_CheckInOut.LIMIT_END_id),
                     ")"
                 };
                 sqlCommand = GARRERIAStrings.Join(arrSql);

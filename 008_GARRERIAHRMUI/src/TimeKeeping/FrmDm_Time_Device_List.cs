@@ -146,7 +146,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             // This column reads its choices from the Dm_Sync_Type table inside the same DataSet.
             // That table has to be loaded into DataObject.DataSet before BindGrid runs, or the
             // lookup source will be missing.
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Dm_Sync_Type._Sync_Data_Id), DataObject.DataSet.Tables[Dm_Sync_Type.Table_Name], Dm_Sync_Type._Name,Dm_Sync_Type._Sync_Data_Id, ComboComType.OnlyChoose, 0 != 0);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Dm_Sync_Type._Sync_Data_Id), DataObject.DataSet.Tables[Dm_Sync_Type.Table_Name], Dm_Sync_Type._Name,Dm_Sync_Type._Sync_Data_Id, ComboComType.NameOnly, 0 != 0);
             grid.SetTextColumn(DataObject.GetFieldInfo(Dm_Time_Device._Last_Updated_Data), true, 0 != 0);
 
             grid.BindData();

@@ -74,8 +74,8 @@ namespace GARRERIA.HRMUI.TimeKeeping
 		public override void SetControls()
 		{
 			FocusControl = txtName;
-			cmdLoai.Set(GARRERIAMain, ProFileString.KDC_FIELD_NAME_MASTER_PROJECTTYPE, DataObject.DataSet, "ProjectTypeID", SQLClass.TableName(ConstMasterData.SYS_SLPROJECTTYPE), ComboComType.NoColumn, EnableCom);
-			cmdKhuVuc.Set(GARRERIAMain, ProFileString.KDC_NAME_DIC_REGION, DataObject.DataSet, ProFileString.KDC_REGION_ID, SQLClass.TableName(ConstKDC.DIC_REGION), ComboComType.NoColumn, EnableCom);
+			cmdLoai.Set(GARRERIAMain, ProFileString.KDC_FIELD_NAME_MASTER_PROJECTTYPE, DataObject.DataSet, "ProjectTypeID", SQLClass.TableName(ConstMasterData.SYS_SLPROJECTTYPE), ComboComType.NameOnly, EnableCom);
+			cmdKhuVuc.Set(GARRERIAMain, ProFileString.KDC_NAME_DIC_REGION, DataObject.DataSet, ProFileString.KDC_REGION_ID, SQLClass.TableName(ConstKDC.DIC_REGION), ComboComType.NameOnly, EnableCom);
 			sCNPhanBo.Set(GARRERIAMain, DataObject.DataSet, ProFileString.KDC_ID_EMPLOYEE, EnableCom);
 		}
 		/// <summary>

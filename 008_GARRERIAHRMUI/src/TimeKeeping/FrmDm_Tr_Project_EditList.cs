@@ -77,15 +77,15 @@ namespace GARRERIA.HRMUI.TimeKeeping
             grid.SetTextColumn(this.DataObject.GetFieldInfo("DEPTNAME"), false, false);
             // The combo source is found by table name in the same DataSet. If that table is
             // absent, the indexer returns null and the combo gets no rows.
-            grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("PROJECTTYPE"), this.DataObject.DataSet.Tables["DM_TR_PROJECT_COMBO_PROJECTTYPE"], "PROJECTTYPE_CODE", "PROJECTTYPE_CODE", ComboComType.ComboViewOnly, false);
+            grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("PROJECTTYPE"), this.DataObject.DataSet.Tables["DM_TR_PROJECT_COMBO_PROJECTTYPE"], "PROJECTTYPE_CODE", "PROJECTTYPE_CODE", ComboComType.NameOnly, false);
             grid.SetTextColumn(this.DataObject.GetFieldInfo("PROJECTTYPENAME"), false, true);
             grid.SetTextColumn(this.DataObject.GetFieldInfo("PROJECT_CUST"), false, true);
             // The customer code, like the project type and supervisor columns, uses a view-only
             // combo whose value and display member are the same code field.
-            grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("PROJECT_CUST_CODE"), this.DataObject.DataSet.Tables["DM_TR_PROJECT_COMBO_PROJECT_CUST_CODE"], "PROJECT_CUST_CODE", "PROJECT_CUST_CODE", ComboComType.ComboViewOnly, false);
+            grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("PROJECT_CUST_CODE"), this.DataObject.DataSet.Tables["DM_TR_PROJECT_COMBO_PROJECT_CUST_CODE"], "PROJECT_CUST_CODE", "PROJECT_CUST_CODE", ComboComType.NameOnly, false);
 			grid.SetTextColumn(this.DataObject.GetFieldInfo("MANAGER_CODE"), false, false);
             grid.SetTextColumn(this.DataObject.GetFieldInfo("MANAGER_NAME"), false, false);
-            grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("SUPERVISOR_CODE"), this.DataObject.DataSet.Tables["DM_TR_PROJECT_COMBO_SUPERVISOR_CODE"], "SUPERVISOR_CODE", "SUPERVISOR_CODE", ComboComType.ComboViewOnly, false);			
+            grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("SUPERVISOR_CODE"), this.DataObject.DataSet.Tables["DM_TR_PROJECT_COMBO_SUPERVISOR_CODE"], "SUPERVISOR_CODE", "SUPERVISOR_CODE", ComboComType.NameOnly, false);			
             grid.SetDateColumn(this.DataObject.GetFieldInfo("EFFECTDATE"), "", "");
             grid.SetDateColumn(this.DataObject.GetFieldInfo("EXPIREDDATE"), "", "");
             grid.SetTextColumn(this.DataObject.GetFieldInfo("DURING_MONTH"), false, false);

@@ -201,7 +201,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             //Set Control Shift_NoR
             DataTable tblShift = mGARRERIAMain.TableManager.LoadLocalizedTableDefinition("HRM_SHIFT", "HRM_SHIFT_Sp_InBinCbo", DBConnect.AppDBConnect);
             tblShift.TableName = "HRM_SHIFT";
-            cboShift_No.Set(mGARRERIAMain, tblShift, "SHIFT_NO", "NAME", ComboComType.SelectOne, false);
+            cboShift_No.Set(mGARRERIAMain, tblShift, "SHIFT_NO", "NAME", ComboComType.NameOnly, false);
             txtAddMIN.NumericTextBox.EditValue = mGARRERIAMain.SystemVars.GetSystemVar("MIN_COMPENSATORYMACHINE");
             txtSubMIN.NumericTextBox.EditValue =mGARRERIAMain.SystemVars.GetSystemVar("SUbTRACTIONTIMESIN");
             txtMinPre2.NumericTextBox.EditValue = mGARRERIAMain.SystemVars.GetSystemVar("MINUTES_BEFORE_FROM");

@@ -74,7 +74,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 
         public override void SetControls()
         {
-            garreRiaComboCom1.Set(GARRERIAMain, "InOut_Mode", DataObject.DataSet, "TimeInOut", "ValueMember", ComboComType.dicTimeInOut, true);
+            garreRiaComboCom1.Set(GARRERIAMain, "InOut_Mode", DataObject.DataSet, "TimeInOut", "ValueMember", ComboComType.NameOnly, true);
         }
 
         /// <summary>

@@ -158,15 +158,15 @@ namespace GARRERIA.HRMUI.TimeKeeping
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Work_Place.Location_Parent_FIELD), true, false);
 
             grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Compensation_Day.GROUP_ID_FIELD), DataObject.DataSet.Tables[Hr_Compensation_Day.HR_GROUP_TABLE]
-                                , Hr_Group.GROUP_ID_FIELD, Hr_Compensation_Day.GROUP_ID_FIELD, ComboComType.Normal, false);
+                                , Hr_Group.GROUP_ID_FIELD, Hr_Compensation_Day.GROUP_ID_FIELD, ComboComType.NameOnly, false);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Compensation_Day.TITLE_ID_FIELD), DataObject.DataSet.Tables[Hr_Compensation_Day.HR_TITLE_TABLE]
-                                , Hr_Title.TITLE_ID_FIELD, Hr_Compensation_Day.TITLE_ID_FIELD, ComboComType.Normal, false);
+                                , Hr_Title.TITLE_ID_FIELD, Hr_Compensation_Day.TITLE_ID_FIELD, ComboComType.NameOnly, false);
 
             grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Compensation_Day.SGare_ID_FIELD), DataObject.DataSet.Tables[Hr_Compensation_Day.HR_SGare_TABLE]
-                                , Hr_SGare.SGare_ID_FIELD, Hr_Compensation_Day.SGare_ID_FIELD, ComboComType.Normal, false);
+                                , Hr_SGare.SGare_ID_FIELD, Hr_Compensation_Day.SGare_ID_FIELD, ComboComType.NameOnly, false);
 
             grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Compensation_Day.WORKINGTIMETYPE_ID_FIELD), DataObject.DataSet.Tables[Hr_Compensation_Day.HR_WORKINGTIMETYPE_TABLE]
-                                , Hr_Compensation_Day.WORKINGTIMETYPE_ID_FIELD, Hr_Compensation_Day.WORKINGTIMETYPE_ID_FIELD, ComboComType.Normal, false);
+                                , Hr_Compensation_Day.WORKINGTIMETYPE_ID_FIELD, Hr_Compensation_Day.WORKINGTIMETYPE_ID_FIELD, ComboComType.NameOnly, false);
 
             // The workday type lookup is read through Hr_Workday_Type, not from a table in this
             // form's DataSet.

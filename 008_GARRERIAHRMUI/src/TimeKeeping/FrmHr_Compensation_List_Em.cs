@@ -173,36 +173,36 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 grid.SetNumberColumn(DataObject.GetFieldInfo(Hr_Employee_Time_Keeping.DATE_NUMBER_OF_WORK), 2);
                 grid.SetComboMultiColumn(DataObject.GetFieldInfo(HrConstants.HR_EMPLOYEE_DEPARTMENT),
                     DataObject.DataSet.Tables[HrConstants.HR_DEPARTMENT], HrConstants.HR_DEPARTMENT_NAME,
-                    HrConstants.HR_EMPLOYEE_DEPARTMENT, ComboComType.ComboEditMulti, true);
+                    HrConstants.HR_EMPLOYEE_DEPARTMENT, ComboComType.NameOnly, true);
                 grid.SetTextColumn(DataObject.GetFieldInfo(GARRERIAConstant.Hr_Department_Parent_ID), false, true);
                 grid.SetComboMultiColumn(DataObject.GetFieldInfo(HrConstants.HR_EMPLOYEE_POSITION),
                     DataObject.DataSet.Tables[Hr_Position.TABLE_NAME], Hr_Position.COLUMN_NAME,
-                    HrConstants.HR_EMPLOYEE_POSITION, ComboComType.ComboEditMulti, true);
+                    HrConstants.HR_EMPLOYEE_POSITION, ComboComType.NameOnly, true);
                 grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Position_Title.DEFAULT_ID_FIELD),
                     DataObject.DataSet.Tables[Hr_Position_Title.TABLE_NAME], Hr_Position_Title.NAME_FIELD,
-                    Hr_Position_Title.DEFAULT_ID_FIELD, ComboComType.ComboEditMulti, true);
+                    Hr_Position_Title.DEFAULT_ID_FIELD, ComboComType.NameOnly, true);
                 grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Organization.ORGANIZATION_CODE),
                     DataObject.DataSet.Tables[Hr_Organization.DEFAULT_TABLE_NAME],
                     Hr_Organization.ORGANIZATION_NAME_FIELD, Hr_Organization.ORGANIZATION_CODE,
-                    ComboComType.ComboEditMulti, true);
+                    ComboComType.NameOnly, true);
                 grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Working_Location_Detail.WORKING_LOCATION_ID),
                     DataObject.DataSet.Tables[Hr_Working_Location_Detail.TABLE_NAME],
                     Hr_Working_Location_Detail.WORKING_LOCATION_NAME,
-                    Hr_Working_Location_Detail.WORKING_LOCATION_ID, ComboComType.ComboEditMulti, true);
+                    Hr_Working_Location_Detail.WORKING_LOCATION_ID, ComboComType.NameOnly, true);
                 grid.SetComboMultiColumn(DataObject.GetFieldInfo(HrConstants.HR_EMPLOYEE_TYPE_OF_EMPLOYEE),
                     DataObject.DataSet.Tables[HrConstants.HR_SETUP_TYPE_OF_EMPLOYEE_TBL], GARRERIAConstant.Name,
-                    HrConstants.HR_EMPLOYEE_TYPE_OF_EMPLOYEE, ComboComType.ComboEditMulti, true);
+                    HrConstants.HR_EMPLOYEE_TYPE_OF_EMPLOYEE, ComboComType.NameOnly, true);
                 grid.SetDateColumn(DataObject.GetFieldInfo(HrConstants.HR_EMPLOYEE_STARTWORKDATE), "", "");
                 grid.SetDateColumn(DataObject.GetFieldInfo(HrConstants.HR_EMPLOYEE_ENDWORKDATE), "", "");
                 grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee_Time_Keeping.SHIFT_ID),
                     DataObject.DataSet.Tables[Hr_Shift.TABLE_NAME], Hr_Shift.COLUMN_NAME, Hr_Shift.ID_FIELD,
-                    ComboComType.ComboEditMulti, true);
+                    ComboComType.NameOnly, true);
                 grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_INSURANCE_SALARY),
                     DataObject.DataSet.Tables[Hr_Shift.TABLE_NAME], Hr_Shift.COLUMN_NAME, Hr_Shift.ID_FIELD,
-                    ComboComType.ComboEditMulti, true);
+                    ComboComType.NameOnly, true);
                 grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_INSURANCE_SALARY_MORE),
                     DataObject.DataSet.Tables[Hr_Shift.TABLE_NAME], Hr_Shift.COLUMN_NAME, Hr_Shift.ID_FIELD,
-                    ComboComType.ComboEditMulti, true);
+                    ComboComType.NameOnly, true);
 
                 grid.SetDateTimeColumn(DataObject.GetFieldInfo(Hr_INSURANCE_PRO_START_DATE), HrConstants.HR_DATETIME_FORMAT);
                 grid.SetDateTimeColumn(DataObject.GetFieldInfo(Hr_INSURANCE_PRO_END_DATE), HrConstants.HR_DATETIME_FORMAT);

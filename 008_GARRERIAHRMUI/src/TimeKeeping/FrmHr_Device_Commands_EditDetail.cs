@@ -76,7 +76,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
         {
             // The device combo shows devalias and holds serialnumber, so mSerialNumber gets the
             // serial number while ComboBox.Text gives the alias.
-            garreRiaComboComDevice.Set(GARRERIAMain, Cls.Hr_Device_Commands.SerialNumber, DataObjectHr_Device_Commands.DataSet, "devalias", "serialnumber", ComboComType.ComboEdit, IdValue != null);
+            garreRiaComboComDevice.Set(GARRERIAMain, Cls.Hr_Device_Commands.SerialNumber, DataObjectHr_Device_Commands.DataSet, "devalias", "serialnumber", ComboComType.NameOnly, IdValue != null);
             garreRiaComboComCommands.Set(Dm_Conmands_List.GetConmands(GARRERIAMain));
         }
         public override void LoadLayout(GARRERIAMain ftsmain)

@@ -51,19 +51,19 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                           employeeFingerData.DataSet.Tables["Hr_AdmN_Nation"],
                                           "HRAN_FullName",
                                           "Nation",
-                                          Base.Controls.ComboComType.Normal, false == true);
+                                          Base.Controls.ComboComType.NameOnly, false == true);
             this.grid.SetTextColumn(employeeFingerData.GetFieldInfo("HRAN_FullName"), true == true,
                                     false == true);
             this.grid.SetComboMultiColumn(employeeFingerData.GetFieldInfo("IssuePlace"),
                                           employeeFingerData.DataSet.Tables["Hr_Admn_Province"],
                                           "HRAP_FullName",
                                           "IssuePlace",
-                                          Base.Controls.ComboComType.Normal, false == true);
+                                          Base.Controls.ComboComType.NameOnly, false == true);
             this.grid.SetComboMultiColumn(employeeFingerData.GetFieldInfo("Privilege"),
                                           employeeFingerData.DataSet.Tables["IClock_Privilege"],
                                           "Description",
                                           "Privilege",
-                                          Base.Controls.ComboComType.Normal, false == true);
+                                          Base.Controls.ComboComType.NameOnly, false == true);
             this.grid.SetCheckColumn(employeeFingerData.GetFieldInfo("IsSelect"));
             this.grid.SetTextColumn(employeeFingerData.GetFieldInfo("EmployeeNum"), true == true,
                                     false == true);

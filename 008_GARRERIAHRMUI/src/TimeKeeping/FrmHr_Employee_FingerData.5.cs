@@ -216,7 +216,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 
         public override void SetControls()
         {
-            comboDevice.Set(this.GARRERIAMain, HrmFieldNames.EMPLOYEE_STATUS, this.DataObject.DataSet, FormConfig.Labels.EMPLOYEE_STATUS, HrmStrings.EMPLOYEE_STATUS, GARRERIA.Base.Controls.ComboComType.SearchString, FormConfig.ReadOnly.EMPLOYEE);
+            comboDevice.Set(this.GARRERIAMain, HrmFieldNames.EMPLOYEE_STATUS, this.DataObject.DataSet, FormConfig.Labels.EMPLOYEE_STATUS, HrmStrings.EMPLOYEE_STATUS, GARRERIA.Base.Controls.ComboComType.NameOnly, FormConfig.ReadOnly.EMPLOYEE);
             // The status combo starts at the default employee status so the first load has a
             // filter value.
             this.comboDevice.ComboBox.EditValue = Hr_Default_Values.GetEmployee_Status_Default(GARRERIAMain);

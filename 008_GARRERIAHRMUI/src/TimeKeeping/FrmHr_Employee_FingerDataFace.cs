@@ -265,10 +265,10 @@ namespace GARRERIA.HRMUI.TimeKeeping
             grid.SetDateColumn(FingerObject.GetFieldInfo(HRMBusiness.TimeKeeping.Hr_Employee_FingerDataFace._BirthDay), "", "");
             grid.SetComboMultiColumn(FingerObject.GetFieldInfo(HRMBusiness.TimeKeeping.Hr_Employee_FingerDataFace._Sex), Hr_Employee_Sex.GetEmployeeSexList(GARRERIAMain));
             grid.SetDateColumn(FingerObject.GetFieldInfo(HRMBusiness.TimeKeeping.Hr_Employee_FingerDataFace._Start_Date), "", "");
-            grid.SetComboMultiColumn(FingerObject.GetFieldInfo(HRMBusiness.TimeKeeping.Hr_Employee_FingerDataFace._position_id), FingerObject.DataSet.Tables[HRMBusiness.TimeKeeping.Hr_Employee_FingerDataFace._Position_TableName], HRMBusiness.TimeKeeping.Hr_Employee_FingerDataFace._position_name, HRMBusiness.TimeKeeping.Hr_Employee_FingerDataFace._position_id, ComboComType.Default, true);
+            grid.SetComboMultiColumn(FingerObject.GetFieldInfo(HRMBusiness.TimeKeeping.Hr_Employee_FingerDataFace._position_id), FingerObject.DataSet.Tables[HRMBusiness.TimeKeeping.Hr_Employee_FingerDataFace._Position_TableName], HRMBusiness.TimeKeeping.Hr_Employee_FingerDataFace._position_name, HRMBusiness.TimeKeeping.Hr_Employee_FingerDataFace._position_id, ComboComType.NameOnly, true);
             grid.SetTextColumn(FingerObject.GetFieldInfo(HRMBusiness.TimeKeeping.Hr_Employee_FingerDataFace._position_name), true, false);
-            grid.SetComboMultiColumn(FingerObject.GetFieldInfo(HRMBusiness.TimeKeeping.Hr_Employee_FingerDataFace._employee_status_code), FingerObject.DataSet.Tables[HRMBusiness.TimeKeeping.Hr_Employee_FingerDataFace._employee_status], HRMBusiness.TimeKeeping.Hr_Employee_FingerDataFace._employee_status_name, HRMBusiness.TimeKeeping.Hr_Employee_FingerDataFace._employee_status_code, ComboComType.Default, true);
-            grid.SetComboMultiColumn(FingerObject.GetFieldInfo(HRMBusiness.TimeKeeping.Hr_Employee_FingerDataFace._work_id), FingerObject.DataSet.Tables[HRMBusiness.TimeKeeping.Hr_Employee_FingerDataFace._Work_TableName], HRMBusiness.TimeKeeping.Hr_Employee_FingerDataFace._work_name, HRMBusiness.TimeKeeping.Hr_Employee_FingerDataFace._work_id, ComboComType.Default, true);
+            grid.SetComboMultiColumn(FingerObject.GetFieldInfo(HRMBusiness.TimeKeeping.Hr_Employee_FingerDataFace._employee_status_code), FingerObject.DataSet.Tables[HRMBusiness.TimeKeeping.Hr_Employee_FingerDataFace._employee_status], HRMBusiness.TimeKeeping.Hr_Employee_FingerDataFace._employee_status_name, HRMBusiness.TimeKeeping.Hr_Employee_FingerDataFace._employee_status_code, ComboComType.NameOnly, true);
+            grid.SetComboMultiColumn(FingerObject.GetFieldInfo(HRMBusiness.TimeKeeping.Hr_Employee_FingerDataFace._work_id), FingerObject.DataSet.Tables[HRMBusiness.TimeKeeping.Hr_Employee_FingerDataFace._Work_TableName], HRMBusiness.TimeKeeping.Hr_Employee_FingerDataFace._work_name, HRMBusiness.TimeKeeping.Hr_Employee_FingerDataFace._work_id, ComboComType.NameOnly, true);
             grid.SetCheckColumn(FingerObject.GetFieldInfo(HRMBusiness.TimeKeeping.Hr_Employee_FingerDataFace._Privilege));
             grid.SetTextColumn(FingerObject.GetFieldInfo(HRMBusiness.TimeKeeping.Hr_Employee_FingerDataFace._Department_code), true, false);
             grid.SetNumberColumn(FingerObject.GetFieldInfo(HRMBusiness.TimeKeeping.Hr_Employee_FingerDataFace._employeeCode), 0);
@@ -392,7 +392,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
         /// </summary>
         public override void SetControls()
         {
-            cboCondition.Set(this.GARRERIAMain, Hr_Employee_FingerDataFace._employee_status, base.DataObject.DataSet, Hr_Employee_FingerDataFace._employee_status_code, Hr_Employee_FingerDataFace._employee_status_name, ComboComType.Default, true);
+            cboCondition.Set(this.GARRERIAMain, Hr_Employee_FingerDataFace._employee_status, base.DataObject.DataSet, Hr_Employee_FingerDataFace._employee_status_code, Hr_Employee_FingerDataFace._employee_status_name, ComboComType.NameOnly, true);
             cboCondition.ComboBox.EditValue = GARRERIA.HRMBusiness.HR.Hr_Default_Values.GetEmployee_Status_Default(this.GARRERIAMain);
 
             cboConmand.Set(GARRERIA.HRMBusiness.TimeKeeping.Dm_Conmands_List.GetConmands_Driver(GARRERIAMain), "", 0, 0);

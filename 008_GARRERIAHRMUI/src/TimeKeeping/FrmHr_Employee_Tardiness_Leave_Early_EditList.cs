@@ -149,12 +149,12 @@ namespace GARRERIA.HRMUI.TimeKeeping
             // This is called after the plain text setup of the same column, so the lookup editor
             // is applied on top of it.
             grid.SetLookupTextColumn(DataObject.GetFieldInfo("Employee_ID"), true);
-			grid.SetComboMultiColumn(DataObject.GetFieldInfo("DicTardiness_Leave_Early_Type"),Tardiness_Leave_Early_Type.Dm_Type(GARRERIAMain),"Tardiness_Leave_Early_Type_ID","Tardiness_Leave_Early_Type_Name",ComboComType.MultiSelectWithTextBoxLookup, true);
+			grid.SetComboMultiColumn(DataObject.GetFieldInfo("DicTardiness_Leave_Early_Type"),Tardiness_Leave_Early_Type.Dm_Type(GARRERIAMain),"Tardiness_Leave_Early_Type_ID","Tardiness_Leave_Early_Type_Name",ComboComType.NameOnly, true);
             grid.SetDateColumn(DataObject.GetFieldInfo("Infringement_Date"), "", "");
             grid.SetNumberColumn(DataObject.GetFieldInfo("B"), 0);
             grid.SetTextColumn(DataObject.GetFieldInfo("Attachment_pro"), true, true);
             grid.SetTextColumn(DataObject.GetFieldInfo("Reason_Id"), true, true);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Job_Tran_Status_Text"), Job_Tran_Status.LoadStatus3(GARRERIAMain), "Job_Tran_Status", "Job_Tran_Status_Text", ComboComType.MultiSelectWithTextBoxLookup, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Job_Tran_Status_Text"), Job_Tran_Status.LoadStatus3(GARRERIAMain), "Job_Tran_Status", "Job_Tran_Status_Text", ComboComType.NameOnly, true);
             grid.SetTextColumn(DataObject.GetFieldInfo("decription"), true, true);
             grid.SetLookupTextColumn(DataObject.GetFieldInfo("Employee_Name"), true);
             grid.SetLookupTextColumn(DataObject.GetFieldInfo("Org_Unit_Name"), true);

@@ -90,7 +90,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             // The shift code column is a multi-select check list whose choices come from the shift
             // code table in the same data set, keyed by its CA_Work_Code column. That table must
             // already be loaded before this call.
-            grid.SetComboCheckList(base.DataObject.GetFieldInfo(lblMs_CA_Work_CodeList.Tag.ToString()), _objData.DataSet.Tables[DataTablePartial.Ms_CA_Work_Table], "CA_Work_Code", lblMs_CA_Work_CodeList.Tag.ToString(), GARRERIA.Base.Controls.ComboComType.CheckListBox, true);
+            grid.SetComboCheckList(base.DataObject.GetFieldInfo(lblMs_CA_Work_CodeList.Tag.ToString()), _objData.DataSet.Tables[DataTablePartial.Ms_CA_Work_Table], "CA_Work_Code", lblMs_CA_Work_CodeList.Tag.ToString(), GARRERIA.Base.Controls.ComboComType.NameOnly, true);
             grid.SetTextColumn(base.DataObject.GetFieldInfo(lblIS_MANUAL.Tag.ToString()), true, true);
             grid.SetTextColumn(base.DataObject.GetFieldInfo(lblPlanType.Tag.ToString()), true, true);
             grid.BindData();

@@ -213,8 +213,8 @@ namespace GARRERIA.HRMUI.TimeKeeping
             grid.SetTextColumn(mHr_Plan_OverTime_New.GetFieldInfo(StringTable.Get(3199)), IntConstants.Get(234036) != 0, IntConstants.Get(234040) != 0);
             // Multi-column combos bind to lookup tables inside DataObject.DataSet by value and
             // display field.
-            grid.SetComboMultiColumn(mHr_Plan_OverTime_New.GetFieldInfo(StringTable.Get(81609)), DataObject.DataSet.Tables[StringTable.Get(80977)], StringTable.Get(81626), StringTable.Get(81609), ComboComType.DataTable, IntConstants.Get(234048) != 0);
-            grid.SetComboMultiColumn(mHr_Plan_OverTime_New.GetFieldInfo(StringTable.Get(5413)), DataObject.DataSet.Tables[StringTable.Get(135131)], StringTable.Get(321329), StringTable.Get(5413), ComboComType.DataTable, IntConstants.Get(234056) != 0);
+            grid.SetComboMultiColumn(mHr_Plan_OverTime_New.GetFieldInfo(StringTable.Get(81609)), DataObject.DataSet.Tables[StringTable.Get(80977)], StringTable.Get(81626), StringTable.Get(81609), ComboComType.NameOnly, IntConstants.Get(234048) != 0);
+            grid.SetComboMultiColumn(mHr_Plan_OverTime_New.GetFieldInfo(StringTable.Get(5413)), DataObject.DataSet.Tables[StringTable.Get(135131)], StringTable.Get(321329), StringTable.Get(5413), ComboComType.NameOnly, IntConstants.Get(234056) != 0);
             grid.SetTextColumn(mHr_Plan_OverTime_New.GetFieldInfo(StringTable.Get(378778)), IntConstants.Get(234060) != 0, IntConstants.Get(234064) != 0);
             grid.SetDateColumn(mHr_Plan_OverTime_New.GetFieldInfo(StringTable.Get(1210)), "", "");
             grid.SetDateColumn(mHr_Plan_OverTime_New.GetFieldInfo(StringTable.Get(1231)), "", "");
@@ -286,7 +286,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             grid.SetTextColumn(DataObject.GetFieldInfo(StringTable.Get(277263)), IntConstants.Get(234476) != 0, IntConstants.Get(234480) != 0);
             grid.SetTextColumn(DataObject.GetFieldInfo(StringTable.Get(660901)), IntConstants.Get(234484) != 0, IntConstants.Get(234488) != 0);
             grid.SetTextColumn(DataObject.GetFieldInfo(StringTable.Get(660918)), IntConstants.Get(234492) != 0, IntConstants.Get(234496) != 0);
-            grid.SetComboMultiColumn(mHr_Plan_OverTime_New.GetFieldInfo(StringTable.Get(660935)), DataObject.DataSet.Tables[StringTable.Get(135094)], StringTable.Get(660972), StringTable.Get(660935), ComboComType.DataTable, IntConstants.Get(234504) != 0);
+            grid.SetComboMultiColumn(mHr_Plan_OverTime_New.GetFieldInfo(StringTable.Get(660935)), DataObject.DataSet.Tables[StringTable.Get(135094)], StringTable.Get(660972), StringTable.Get(660935), ComboComType.NameOnly, IntConstants.Get(234504) != 0);
             grid.SetTextColumn(mHr_Plan_OverTime_New.GetFieldInfo(StringTable.Get(8462)), IntConstants.Get(234508) != 0, IntConstants.Get(234512) != 0);
             // BindData comes before the handlers are attached. The handlers are added again each
             // time BindGrid runs, so a second bind would make each one fire twice.

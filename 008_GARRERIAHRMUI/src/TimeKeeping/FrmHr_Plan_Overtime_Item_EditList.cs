@@ -120,7 +120,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             grid.SetTextColumn(DataObject.GetFieldInfo("CvOrg_Position_JoinID"), true, false);
             grid.SetTextColumn(DataObject.GetFieldInfo("Org_Department_JoinID"), false, false);
             grid.SetTextColumn(DataObject.GetFieldInfo("Org_Name"), true, false);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Hr_Employee_MasterTypeID"), DataObject.DataSet.Tables["Hr_Employee_MasterType"], "Hr_Employee_MasterTypeName", "Hr_Employee_MasterTypeID", ComboComType.Union, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Hr_Employee_MasterTypeID"), DataObject.DataSet.Tables["Hr_Employee_MasterType"], "Hr_Employee_MasterTypeName", "Hr_Employee_MasterTypeID", ComboComType.NameOnly, false);
             grid.SetLookupTextColumn(DataObject.GetFieldInfo("HR_EMPLOYEE_STATUSID"), true);
             grid.SetTextColumn(DataObject.GetFieldInfo("Hr_Employee_StatusName"), true, false);
             grid.SetDateColumn(DataObject.GetFieldInfo("Dim_Time_Day_Start"), "", "");

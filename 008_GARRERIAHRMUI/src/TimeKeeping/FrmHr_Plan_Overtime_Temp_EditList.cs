@@ -120,7 +120,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 			grid.SetTextColumn(base.DataObject.GetFieldInfo("APPROVED"), true, true);
 			grid.SetLookupTextColumn(base.DataObject.GetFieldInfo("PARENT_ORG"), true);
 			grid.SetTextColumn(base.DataObject.GetFieldInfo("ORG_NAME"), false, true);
-			grid.SetComboMultiColumn(base.DataObject.GetFieldInfo("HR_STATUS_ID"), base.DataObject.DataSet.Tables["Tmp_Status"], "STATUS_NAME", "HR_STATUS_ID", ComboComType.Viewer, true);
+			grid.SetComboMultiColumn(base.DataObject.GetFieldInfo("HR_STATUS_ID"), base.DataObject.DataSet.Tables["Tmp_Status"], "STATUS_NAME", "HR_STATUS_ID", ComboComType.NameOnly, true);
 			grid.SetDateTimeColumn(base.DataObject.GetFieldInfo("DATE_START"), "Date");
 			grid.SetNumberColumn(base.DataObject.GetFieldInfo("DAY_1"), 6);
 			grid.SetNumberColumn(base.DataObject.GetFieldInfo("DAY_2"), 6);

@@ -127,7 +127,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             grid.SetNumberColumn(DataObject.GetFieldInfo(Hr_Plan_Overtime_V3._EMPLOYEE_ENROLL), _iNumOfMaximunChar);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Plan_Overtime_V3._ID_LEAVE_STATUS), Hr_Employee_Leave_Status.GetEmployeeLeaveStatus(GARRERIAMain));
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Plan_Overtime_V3._LEAVE_STATUS_NAME), false, false);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Plan_Overtime_V3._ID_SHIFT_WORK), DataObject.DataSet.Tables[Hr_Shift_Time_Work._TABLE_NAME], Hr_Shift_Time_Work._NAME, Hr_Plan_Overtime_V3._ID_SHIFT_WORK, ComboComType.SINGLE_SHORT_ID, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Plan_Overtime_V3._ID_SHIFT_WORK), DataObject.DataSet.Tables[Hr_Shift_Time_Work._TABLE_NAME], Hr_Shift_Time_Work._NAME, Hr_Plan_Overtime_V3._ID_SHIFT_WORK, ComboComType.IDOnly, false);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Plan_Overtime_V3._ID_RESULT_WORK_DAY), Hr_Workday_Type.GetResultWordayType(GARRERIAMain));
             grid.SetNumberColumn(DataObject.GetFieldInfo(Hr_Plan_Overtime_V3._COUNT_PER_DATE), 0);
             grid.SetNumberColumn(DataObject.GetFieldInfo(Hr_Plan_Overtime_V3._ALLOW_MEAL_NO_WORK), 0);
@@ -136,7 +136,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             grid.SetDateTimeColumn(DataObject.GetFieldInfo(Hr_Plan_Overtime_V3._SEATWORK_ETIME), AppConst.VIET_NAM_TIME_FORMAT);
             grid.SetDateTimeColumn(DataObject.GetFieldInfo(Hr_Plan_Overtime_V3._MEAL_STIME), AppConst.VIET_NAM_TIME_FORMAT);
             grid.SetDateTimeColumn(DataObject.GetFieldInfo(Hr_Plan_Overtime_V3._MEAL_ETIME), AppConst.VIET_NAM_TIME_FORMAT);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Plan_Overtime_V3._ID_RESULT_OVERTIME), DataObject.DataSet.Tables["Hr_ResultWork_OverTime"], "Name", Hr_Plan_Overtime_V3._ID_RESULT_OVERTIME, ComboComType.SINGLE_SHORT_ID, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Plan_Overtime_V3._ID_RESULT_OVERTIME), DataObject.DataSet.Tables["Hr_ResultWork_OverTime"], "Name", Hr_Plan_Overtime_V3._ID_RESULT_OVERTIME, ComboComType.IDOnly, false);
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Plan_Overtime_V3._OBJECT_WORK_CODE), false, false);
             grid.SetDateTimeColumn(DataObject.GetFieldInfo(Hr_Plan_Overtime_V3._DATE_CALCULATE), AppConst.VIET_NAM_DATETIME_FORMAT);
 
@@ -633,7 +633,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 
                     tblTemp3.TableName = "TableNames";
 
-                    cmb_ExcelSheet.Set(GARRERIAMain, tblTemp3, "TABLE_NAME", "TABLE_NAME", ComboComType.SINGLE_SHORT_ID, false);
+                    cmb_ExcelSheet.Set(GARRERIAMain, tblTemp3, "TABLE_NAME", "TABLE_NAME", ComboComType.IDOnly, false);
                     // Selects the first sheet by default so an import can run without the user
                     // picking one.
                     cmb_ExcelSheet.ComboBox.ItemIndex = 0;

@@ -133,10 +133,10 @@ namespace GARRERIA.HRMUI.TimeKeeping
             myHr_Plan_Stoppage.Employee_ID = employeeCode;
             combo_Unit_ID.Set(GARRERIAMain, "Unit_ID",
                DataObject.DataSet, "Hr_Unit_List", "Unit_Name",
-               ComboComType.GENERAL, false);
+               ComboComType.NameOnly, false);
             combo_Plan_Unit_ID.Set(GARRERIAMain, "Plan_Unit_ID",
                DataObject.DataSet, "Hr_Plan_Unit_List", "Plan_Unit_Name",
-               ComboComType.GENERAL, false);
+               ComboComType.NameOnly, false);
             // Filled from GetHrUnitReasonType_Hours, unlike the two combos above, which read their
             // lists from the DataSet.
             combo_Unit_Reason_Type_ID.Set(GARRERIA.ShareBusiness.HR.Hr_Unit_Reason_Type.GetHrUnitReasonType_Hours(GARRERIAMain));

@@ -91,14 +91,14 @@ namespace GARRERIA.HRMUI.TimeKeeping
 
             // Stoppage types and plan shifts are offered from tables loaded with the data object,
             // so they follow the loaded range.
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Type_Stoppage"), DataObject.DataSet.Tables["HRM_STOPPAGE"], "Type_Stoppage", "Type_Stoppage", ComboComType.ComboEdit, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Type_Stoppage"), DataObject.DataSet.Tables["HRM_STOPPAGE"], "Type_Stoppage", "Type_Stoppage", ComboComType.NameOnly, true);
             grid.SetDateColumn(DataObject.GetFieldInfo("work_date"), string.Empty, string.Empty); //Ngày làm việc
             grid.SetDateTimeColumn(DataObject.GetFieldInfo("Start_stoppage"), "MM/dd/yyyy HH:mm:ss"); //Time Start  
             grid.SetDateTimeColumn(DataObject.GetFieldInfo("End_stoppage"), "MM/dd/yyyy HH:mm:ss"); //Time End   
             grid.SetNumberColumn(DataObject.GetFieldInfo("Amout_"), 2);
 
             grid.SetTextColumn(DataObject.GetFieldInfo("Note"), false, true);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Shift_id_stoppage"), DataObject.DataSet.Tables["HR_PLAN_SHIFT"], "Shift_id", "Shift_id", ComboComType.ComboEdit, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Shift_id_stoppage"), DataObject.DataSet.Tables["HR_PLAN_SHIFT"], "Shift_id", "Shift_id", ComboComType.NameOnly, true);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("Unit_stoppage"), GARRERIA.ShareBusiness.HR.Hr_Unit_Reason_Type.GetHrUnitReasonType_Hours(GARRERIAMain));
             grid.SetCheckHeaderColumn(DataObject.GetFieldInfo("Is_local"));
             grid.SetTextColumn(DataObject.GetFieldInfo("Quantity"), false, true);

@@ -178,7 +178,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                DataObject.DataSet.Tables[Hr_Reason_Stoppage.TableName],
                Hr_Reason_Stoppage.Hr_Reason_Stoppage_ID_FLD,
                Hr_Reason_Stoppage.Hr_Reason_Stoppage_Name_FLD,
-               ComboComType.P,
+               ComboComType.NameOnly,
                true
                );
 
@@ -194,7 +194,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             DataObject.DataSet.Tables[GC_Unit_Production.TableName],
             GC_Unit_Production.GC_Unit_Production_id_FLD,
             GC_Unit_Production.GC_Unit_Production_id_FLD,
-            ComboComType.H,
+            ComboComType.NameOnly,
             true
                 );
             grid.SetComboMultiColumn(

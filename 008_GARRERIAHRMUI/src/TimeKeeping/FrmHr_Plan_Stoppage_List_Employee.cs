@@ -195,10 +195,10 @@ namespace GARRERIA.HRMUI.TimeKeeping
 				// required combo. Each later call reconfigures the same field.
 				grid.SetComboMultiColumn(DataObject.GetFieldInfo("Organization_ID"), DataObject.DataSet.Tables[TablePhysicNames.Hr_Organization], 
 										 OrganizationFields.Organization_ID,
-										 OrganizationFields.OrganizationName, ComboComType.Required);
+										 OrganizationFields.OrganizationName, ComboComType.NameOnly);
 				grid.SetComboMultiColumn(DataObject.GetFieldInfo("Type_ID"), DataObject.DataSet.Tables[TablePhysicNames.Hr_Type], 
 					TypeFields.Type_ID,
-					TypeFields.TypeName, ComboComType.Hide);
+					TypeFields.TypeName, ComboComType.NameOnly);
 					
 				grid.SetDateColumn(DataObject.GetFieldInfo("Wd_Date"),"", "");
 				// The first pattern is 12-hour and the second is 24-hour. For example, 14:30 is
@@ -209,7 +209,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 				grid.SetTextColumn(DataObject.GetFieldInfo("Note"),false);
 				grid.SetComboMultiColumn(DataObject.GetFieldInfo("Unit_Reason_ID"), DataObject.DataSet.Tables[TablePhysicNames.Hr_Unit_Reason_Type], 
 					Hr_Unit_Reason_TypeFields.Unit_Reason_ID,
-					Hr_Unit_Reason_TypeFields.Unit_Reason_Name, ComboComType.Hide);
+					Hr_Unit_Reason_TypeFields.Unit_Reason_Name, ComboComType.NameOnly);
                 // Reason_ID is limited to the reason types returned for hours, not the full reason
                 // table.
                 grid.SetComboMultiColumn(DataObject.GetFieldInfo("Reason_ID"), GARRERIA.ShareBusiness.HR.Hr_Unit_Reason_Type.GetHrUnitReasonType_Hours(GARRERIAMain));

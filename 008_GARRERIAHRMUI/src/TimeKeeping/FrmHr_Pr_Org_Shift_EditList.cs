@@ -56,7 +56,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
         {
             this.grid.CreateGrid(this.DataObject.DataSet, this.DataObject.DataTable, this.DataObject.TableName);
             // Shift ids are edited through a checked multi-select list and stored by value.
-            this.grid.SetComboCheckList(DataObject.GetFieldInfo(GARRERIA.HRMBusiness.TimeKeeping.Hr_Pr_Org_Shift.C_FIELD_SHIFT_ID), DataObject.DataSet.Tables[GARRERIA.HRMBusiness.TimeKeeping.Hr_Pr_Org_Shift.C_TableName], GARRERIA.HRMBusiness.TimeKeeping.Hr_Pr_Org_Shift.C_FIELD_SHIFTNAME, GARRERIA.HRMBusiness.TimeKeeping.Hr_Pr_Org_Shift.C_FIELD_SHIFT_ID, GARRERIA.Base.Controls.ComboComType.BY_VALUE, true);
+            this.grid.SetComboCheckList(DataObject.GetFieldInfo(GARRERIA.HRMBusiness.TimeKeeping.Hr_Pr_Org_Shift.C_FIELD_SHIFT_ID), DataObject.DataSet.Tables[GARRERIA.HRMBusiness.TimeKeeping.Hr_Pr_Org_Shift.C_TableName], GARRERIA.HRMBusiness.TimeKeeping.Hr_Pr_Org_Shift.C_FIELD_SHIFTNAME, GARRERIA.HRMBusiness.TimeKeeping.Hr_Pr_Org_Shift.C_FIELD_SHIFT_ID, GARRERIA.Base.Controls.ComboComType.NameOnly, true);
             this.grid.SetLookupTextColumn(DataObject.GetFieldInfo(GARRERIA.HRMBusiness.TimeKeeping.Hr_Pr_Org_Shift.C_FIELD_ORGANIZATION_ID));
             this.grid.SetTextColumn(DataObject.GetFieldInfo(GARRERIA.HRMBusiness.TimeKeeping.Hr_Pr_Org_Shift.C_FIELD_ORGANIZATION_NAME), false, false);
             this.grid.SetTextColumn(DataObject.GetFieldInfo(GARRERIA.HRMBusiness.TimeKeeping.Hr_Pr_Org_Shift.C_FIELD_ORGANIZATION_CODE), false, false);

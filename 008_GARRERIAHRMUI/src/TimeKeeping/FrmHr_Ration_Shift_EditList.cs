@@ -49,7 +49,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
         public override void BindGrid()
         {
             this.grid.CreateGrid(DataObject.DataSet, DataObject.DataTable, DataObject.TableName);
-            this.grid.SetComboMultiColumn(DataObject.GetFieldInfo("organization_id"), DataObject.DataSet.Tables["Hr_Organization"], "organization_name", "organization_id", Base.Controls.ComboComType.ComUpDown, true);
+            this.grid.SetComboMultiColumn(DataObject.GetFieldInfo("organization_id"), DataObject.DataSet.Tables["Hr_Organization"], "organization_name", "organization_id", Base.Controls.ComboComType.NameOnly, true);
             this.grid.SetTextColumn(DataObject.GetFieldInfo("organization_name"), false, true);
             this.grid.SetLookupTextColumn(DataObject.GetFieldInfo("so_ration"));
             this.grid.SetTextColumn(DataObject.GetFieldInfo("name_shift"), false, true);

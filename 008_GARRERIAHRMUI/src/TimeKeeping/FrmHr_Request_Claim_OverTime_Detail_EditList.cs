@@ -85,10 +85,10 @@ namespace GARRERIA.HRMUI.TimeKeeping
             grid.SetLookupTextColumn(DataObject.GetFieldInfo("ISOVERTIME"));
             // The shift column allows a single choice, keyed by TR_SHIFT_OID and showing
             // TR_SHIFT_CODE.
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("TR_SHIFT_NAME"), DataObject.DataSet.Tables["TR_SHIFT"], "TR_SHIFT_OID", "TR_SHIFT_CODE", ComboComType.Single, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("TR_SHIFT_NAME"), DataObject.DataSet.Tables["TR_SHIFT"], "TR_SHIFT_OID", "TR_SHIFT_CODE", ComboComType.NameOnly, true);
             // ISCOMPENSATORY and OVERTIME_TYPE both take their values from the TR_OVERTIME_TYPE
             // table, with multi-select and keyed by TR_OVERTIME_TYPE_OID.
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("ISCOMPENSATORY"), DataObject.DataSet.Tables["TR_OVERTIME_TYPE"], "TR_OVERTIME_TYPE_OID", "TR_OVERTIME_TYPE_CODE", ComboComType.Multi, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("ISCOMPENSATORY"), DataObject.DataSet.Tables["TR_OVERTIME_TYPE"], "TR_OVERTIME_TYPE_OID", "TR_OVERTIME_TYPE_CODE", ComboComType.NameOnly, false);
             grid.SetTextColumn(DataObject.GetFieldInfo("DESCRIPTION"), false, false);
             grid.SetCheckColumn(DataObject.GetFieldInfo("REQUEST_YESNO"));
             grid.SetCheckColumn(DataObject.GetFieldInfo("WORKING_YESNO"));
@@ -113,7 +113,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             grid.SetTextColumn(DataObject.GetFieldInfo("OVERTIME_HOLIDAY_NORMAL"), true, false);
             grid.SetTextColumn(DataObject.GetFieldInfo("OVERTIME_NIGH_SHIFT"), true, false);
 
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("OVERTIME_TYPE"), DataObject.DataSet.Tables["TR_OVERTIME_TYPE"], "TR_OVERTIME_TYPE_OID", "TR_OVERTIME_TYPE_CODE", ComboComType.Multi, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("OVERTIME_TYPE"), DataObject.DataSet.Tables["TR_OVERTIME_TYPE"], "TR_OVERTIME_TYPE_OID", "TR_OVERTIME_TYPE_CODE", ComboComType.NameOnly, false);
             grid.SetTextColumn(DataObject.GetFieldInfo("REASON"), false, false);
 
             grid.BindData();

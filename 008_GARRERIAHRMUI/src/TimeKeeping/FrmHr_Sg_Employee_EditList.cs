@@ -131,7 +131,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             grid.SetTextColumn(DataObject.GetFieldInfo("EMP_NAME"), true, true);
             grid.SetDateColumn(DataObject.GetFieldInfo("ENTERED_DEPT"), "", "");
             // The DataSet must contain a Hr_Sg_Job table for the job combo.
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("JOB_ID"), DataObject.DataSet.Tables["Hr_Sg_Job"], "JOB_NAME", "JOB_ID", global::GARRERIA.Base.Controls.ComboComType.Combobox, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("JOB_ID"), DataObject.DataSet.Tables["Hr_Sg_Job"], "JOB_NAME", "JOB_ID", global::GARRERIA.Base.Controls.ComboComType.NameOnly, true);
             grid.SetTextColumn(DataObject.GetFieldInfo("JOB_TITLE_NAME"), false, false);
             grid.SetTextColumn(DataObject.GetFieldInfo("CAREER_TITLE_NAME"), false, false);
             grid.SetTextColumn(DataObject.GetFieldInfo("ORG_ID"), false, false);

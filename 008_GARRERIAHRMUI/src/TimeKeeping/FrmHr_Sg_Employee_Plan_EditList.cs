@@ -162,7 +162,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             for (int i = 1; i <= 31; i++)
             {
                 this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("strDay_" + i.ToString())
-                    , this.DataObject.DataSet.Tables["Hr_Sg_Inyear_Plan"], "strCode", "strName", GARRERIA.Base.Controls.ComboComType.RowComboMulti, false);
+                    , this.DataObject.DataSet.Tables["Hr_Sg_Inyear_Plan"], "strCode", "strName", GARRERIA.Base.Controls.ComboComType.NameOnly, false);
             }
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo("strInyear_Plan_1"), false, false);
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo("strInyear_Plan_2"), false, false);
@@ -227,7 +227,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
         {
             // The shift code combo lists Hr_Sg_Inyear_Plan entries, showing strName and storing
             // strCode.
-            this.cmbOrganization.Set(this.GARRERIAMain, "Hr_Sg_Inyear_Plan", this.DataObject.DataSet, "strName", "strCode", GARRERIA.Base.Controls.ComboComType.RowComboMulti, false);
+            this.cmbOrganization.Set(this.GARRERIAMain, "Hr_Sg_Inyear_Plan", this.DataObject.DataSet, "strName", "strCode", GARRERIA.Base.Controls.ComboComType.NameOnly, false);
         
         }
 

@@ -169,10 +169,10 @@ namespace GARRERIA.HRMUI.TimeKeeping
             grid.SetDateColumn(DataObject.GetFieldInfo(Hr_Sg_Employees.FN.Effective_Day), "", "");
 
             grid.SetComboCheckList(DataObject.GetFieldInfo(Hr_Sg_Employees.FN.Working_Shift_Code), DataObject.DataSet.Tables[Hr_Ca_LVCaLam.TableName], Hr_Ca_LVCaLam.FN.Shift_ID, Hr_Ca_LVCaLam.FN.Shift_Name,
-                 ComboComType.None, IntConstants.Get(239496) != 0);
+                 ComboComType.NameOnly, IntConstants.Get(239496) != 0);
 
             grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Sg_Employees.FN.Grp_Shift_Code), DataObject.DataSet.Tables[Hr_Sg_Grp_Shift.TableName], Hr_Sg_Grp_Shift.FN.Grp_Shift_Code, Hr_Sg_Employees.FN.Grp_Shift_Code,
-                ComboComType.None, IntConstants.Get(239504) != 0);
+                ComboComType.NameOnly, IntConstants.Get(239504) != 0);
 
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Sg_Employees.FN.INTERN), IntConstants.Get(239508) != 0, IntConstants.Get(239512) != 0);
             grid.BindData();
@@ -216,7 +216,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
         public override void SetControls()
         {
             txtManEmployee.Memo.Properties.ReadOnly = IntConstants.Get(239528) != 0;
-            cbxGrpShift.Set(GARRERIAMain, Hr_Sg_Grp_Shift.TableName, DataObject.DataSet, Hr_Sg_Employees.FN.Grp_Shift_Code, Hr_Sg_Grp_Shift.FN.Grp_Shift_Code, ComboComType.None, IntConstants.Get(239536) != 0);
+            cbxGrpShift.Set(GARRERIAMain, Hr_Sg_Grp_Shift.TableName, DataObject.DataSet, Hr_Sg_Employees.FN.Grp_Shift_Code, Hr_Sg_Grp_Shift.FN.Grp_Shift_Code, ComboComType.NameOnly, IntConstants.Get(239536) != 0);
             cbxWorkingShift.Set(GARRERIAMain, DataObject.DataSet, Hr_Ca_LVCaLam.TableName, Hr_Ca_LVCaLam.FN.Shift_Name, Hr_Ca_LVCaLam.FN.Shift_ID);
         }
 

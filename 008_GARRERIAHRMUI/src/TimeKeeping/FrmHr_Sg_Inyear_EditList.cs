@@ -68,11 +68,11 @@ namespace GARRERIA.HRMUI.TimeKeeping
             // id and shows the name.
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("acc_id"),
                 DataObject.DataSet.Tables["tblHr_Sg_Year_Acc_Type"],
-                "acc_name", "acc_id", ComboComType.MultiColumns, IntConstants.ReadInt(241724) != 0);
+                "acc_name", "acc_id", ComboComType.NameOnly, IntConstants.ReadInt(241724) != 0);
 
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("employ_id"),
                 DataObject.DataSet.Tables["tblHr_Employee_Info"],
-                "employ_fullname", "employ_id", ComboComType.MultiColumns, IntConstants.ReadInt(241732) != 0);
+                "employ_fullname", "employ_id", ComboComType.NameOnly, IntConstants.ReadInt(241732) != 0);
 
             grid.SetTextColumn(DataObject.GetFieldInfo("Year_number"), IntConstants.ReadInt(241736) != 0, IntConstants.ReadInt(241740) != 0);
             grid.SetDateColumn(DataObject.GetFieldInfo("Recruitment_date"), "", "");

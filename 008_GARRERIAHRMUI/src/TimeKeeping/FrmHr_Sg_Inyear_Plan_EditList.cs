@@ -395,12 +395,12 @@ namespace GARRERIA.HRMUI.TimeKeeping
         public void BindGrid()
         {
             grid.CreateGrid(bo.DataSet, bo.DataTableTmp, bo.TableNameTmp);
-            grid.SetComboMultiColumn(bo.GetFieldInfo(MemberType.LOCATION), bo.DataSet.Tables[MemberType.LOCATION], MemberType.LOCATION_NAME, MemberType.LOCATION, GARRERIA.Base.Controls.ComboComType.Combo,true);
+            grid.SetComboMultiColumn(bo.GetFieldInfo(MemberType.LOCATION), bo.DataSet.Tables[MemberType.LOCATION], MemberType.LOCATION_NAME, MemberType.LOCATION, GARRERIA.Base.Controls.ComboComType.NameOnly,true);
 
             //Day_1 to Day_31
             for (int i = 1; i <= 31; i++)
             {
-                grid.SetComboMultiColumn(bo.GetFieldInfo(MemberType.DAY + "_" + i.ToString()), bo.DataSet.Tables[MemberType.HR_SHIFT], MemberType.SHIFT_NAME, MemberType.SHIFT_ID, GARRERIA.Base.Controls.ComboComType.Combo, true);
+                grid.SetComboMultiColumn(bo.GetFieldInfo(MemberType.DAY + "_" + i.ToString()), bo.DataSet.Tables[MemberType.HR_SHIFT], MemberType.SHIFT_NAME, MemberType.SHIFT_ID, GARRERIA.Base.Controls.ComboComType.NameOnly, true);
 
             }
             grid.BindData();
@@ -424,7 +424,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 DataObject.DataSet,
                 MemberType.SHIFT_ID,
                 MemberType.SHIFT_NAME,
-                GARRERIA.Base.Controls.ComboComType.Combo,
+                GARRERIA.Base.Controls.ComboComType.NameOnly,
                 true
                 );
         }

@@ -35,7 +35,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             // below is a fixed constant. The status column lists VHR_Combobox_UseStatus with
             // ONLY_LIST, showing UseStatusName while the cell keeps the UseStatus value. The table
             // is looked up by name, so it must already be in the DataSet before this runs.
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("UseStatus"), this.DataObject.DataSet.Tables["VHR_Combobox_UseStatus"], "UseStatusName", "UseStatus", ComboComType.ONLY_LIST, Convert.ToBoolean(1));
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("UseStatus"), this.DataObject.DataSet.Tables["VHR_Combobox_UseStatus"], "UseStatusName", "UseStatus", ComboComType.NameOnly, Convert.ToBoolean(1));
             // Audit and range dates share the "dd/MM/yyyy HH:mm" pattern: two-digit day, then
             // month, then four-digit year and 24-hour time. A quarter past two in the afternoon
             // shows as 14:15.
@@ -50,37 +50,37 @@ namespace GARRERIA.HRMUI.TimeKeeping
             // same table and calls SetNumberColumn on each field named in FieldName. Because it
             // runs later, any of those fields that is also a DayN column gets the number setting
             // last.
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("Day1"), this.DataObject.DataSet.Tables["DX_HR_Shift_Plan_Detail"], "ShiftCode", "FieldName", ComboComType.NORMAL, Convert.ToBoolean(1));
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("Day2"), this.DataObject.DataSet.Tables["DX_HR_Shift_Plan_Detail"], "ShiftCode", "FieldName", ComboComType.NORMAL, Convert.ToBoolean(1));
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("Day3"), this.DataObject.DataSet.Tables["DX_HR_Shift_Plan_Detail"], "ShiftCode", "FieldName", ComboComType.NORMAL, Convert.ToBoolean(1));
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("Day4"), this.DataObject.DataSet.Tables["DX_HR_Shift_Plan_Detail"], "ShiftCode", "FieldName", ComboComType.NORMAL, Convert.ToBoolean(1));
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("Day5"), this.DataObject.DataSet.Tables["DX_HR_Shift_Plan_Detail"], "ShiftCode", "FieldName", ComboComType.NORMAL, Convert.ToBoolean(1));
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("Day6"), this.DataObject.DataSet.Tables["DX_HR_Shift_Plan_Detail"], "ShiftCode", "FieldName", ComboComType.NORMAL, Convert.ToBoolean(1));
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("Day7"), this.DataObject.DataSet.Tables["DX_HR_Shift_Plan_Detail"], "ShiftCode", "FieldName", ComboComType.NORMAL, Convert.ToBoolean(1));
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("Day8"), this.DataObject.DataSet.Tables["DX_HR_Shift_Plan_Detail"], "ShiftCode", "FieldName", ComboComType.NORMAL, Convert.ToBoolean(1));
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("Day9"), this.DataObject.DataSet.Tables["DX_HR_Shift_Plan_Detail"], "ShiftCode", "FieldName", ComboComType.NORMAL, Convert.ToBoolean(1));
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("Day10"), this.DataObject.DataSet.Tables["DX_HR_Shift_Plan_Detail"], "ShiftCode", "FieldName", ComboComType.NORMAL, Convert.ToBoolean(1));
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("Day11"), this.DataObject.DataSet.Tables["DX_HR_Shift_Plan_Detail"], "ShiftCode", "FieldName", ComboComType.NORMAL, Convert.ToBoolean(1));
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("Day12"), this.DataObject.DataSet.Tables["DX_HR_Shift_Plan_Detail"], "ShiftCode", "FieldName", ComboComType.NORMAL, Convert.ToBoolean(1));
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("Day13"), this.DataObject.DataSet.Tables["DX_HR_Shift_Plan_Detail"], "ShiftCode", "FieldName", ComboComType.NORMAL, Convert.ToBoolean(1));
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("Day14"), this.DataObject.DataSet.Tables["DX_HR_Shift_Plan_Detail"], "ShiftCode", "FieldName", ComboComType.NORMAL, Convert.ToBoolean(1));
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("Day15"), this.DataObject.DataSet.Tables["DX_HR_Shift_Plan_Detail"], "ShiftCode", "FieldName", ComboComType.NORMAL, Convert.ToBoolean(1));
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("Day16"), this.DataObject.DataSet.Tables["DX_HR_Shift_Plan_Detail"], "ShiftCode", "FieldName", ComboComType.NORMAL, Convert.ToBoolean(1));
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("Day17"), this.DataObject.DataSet.Tables["DX_HR_Shift_Plan_Detail"], "ShiftCode", "FieldName", ComboComType.NORMAL, Convert.ToBoolean(1));
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("Day18"), this.DataObject.DataSet.Tables["DX_HR_Shift_Plan_Detail"], "ShiftCode", "FieldName", ComboComType.NORMAL, Convert.ToBoolean(1));
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("Day19"), this.DataObject.DataSet.Tables["DX_HR_Shift_Plan_Detail"], "ShiftCode", "FieldName", ComboComType.NORMAL, Convert.ToBoolean(1));
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("Day20"), this.DataObject.DataSet.Tables["DX_HR_Shift_Plan_Detail"], "ShiftCode", "FieldName", ComboComType.NORMAL, Convert.ToBoolean(1));
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("Day21"), this.DataObject.DataSet.Tables["DX_HR_Shift_Plan_Detail"], "ShiftCode", "FieldName", ComboComType.NORMAL, Convert.ToBoolean(1));
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("Day22"), this.DataObject.DataSet.Tables["DX_HR_Shift_Plan_Detail"], "ShiftCode", "FieldName", ComboComType.NORMAL, Convert.ToBoolean(1));
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("Day23"), this.DataObject.DataSet.Tables["DX_HR_Shift_Plan_Detail"], "ShiftCode", "FieldName", ComboComType.NORMAL, Convert.ToBoolean(1));
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("Day24"), this.DataObject.DataSet.Tables["DX_HR_Shift_Plan_Detail"], "ShiftCode", "FieldName", ComboComType.NORMAL, Convert.ToBoolean(1));
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("Day25"), this.DataObject.DataSet.Tables["DX_HR_Shift_Plan_Detail"], "ShiftCode", "FieldName", ComboComType.NORMAL, Convert.ToBoolean(1));
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("Day26"), this.DataObject.DataSet.Tables["DX_HR_Shift_Plan_Detail"], "ShiftCode", "FieldName", ComboComType.NORMAL, Convert.ToBoolean(1));
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("Day27"), this.DataObject.DataSet.Tables["DX_HR_Shift_Plan_Detail"], "ShiftCode", "FieldName", ComboComType.NORMAL, Convert.ToBoolean(1));
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("Day28"), this.DataObject.DataSet.Tables["DX_HR_Shift_Plan_Detail"], "ShiftCode", "FieldName", ComboComType.NORMAL, Convert.ToBoolean(1));
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("Day29"), this.DataObject.DataSet.Tables["DX_HR_Shift_Plan_Detail"], "ShiftCode", "FieldName", ComboComType.NORMAL, Convert.ToBoolean(1));
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("Day30"), this.DataObject.DataSet.Tables["DX_HR_Shift_Plan_Detail"], "ShiftCode", "FieldName", ComboComType.NORMAL, Convert.ToBoolean(1));
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("Day31"), this.DataObject.DataSet.Tables["DX_HR_Shift_Plan_Detail"], "ShiftCode", "FieldName", ComboComType.NORMAL, Convert.ToBoolean(1));
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("Day1"), this.DataObject.DataSet.Tables["DX_HR_Shift_Plan_Detail"], "ShiftCode", "FieldName", ComboComType.NameOnly, Convert.ToBoolean(1));
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("Day2"), this.DataObject.DataSet.Tables["DX_HR_Shift_Plan_Detail"], "ShiftCode", "FieldName", ComboComType.NameOnly, Convert.ToBoolean(1));
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("Day3"), this.DataObject.DataSet.Tables["DX_HR_Shift_Plan_Detail"], "ShiftCode", "FieldName", ComboComType.NameOnly, Convert.ToBoolean(1));
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("Day4"), this.DataObject.DataSet.Tables["DX_HR_Shift_Plan_Detail"], "ShiftCode", "FieldName", ComboComType.NameOnly, Convert.ToBoolean(1));
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("Day5"), this.DataObject.DataSet.Tables["DX_HR_Shift_Plan_Detail"], "ShiftCode", "FieldName", ComboComType.NameOnly, Convert.ToBoolean(1));
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("Day6"), this.DataObject.DataSet.Tables["DX_HR_Shift_Plan_Detail"], "ShiftCode", "FieldName", ComboComType.NameOnly, Convert.ToBoolean(1));
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("Day7"), this.DataObject.DataSet.Tables["DX_HR_Shift_Plan_Detail"], "ShiftCode", "FieldName", ComboComType.NameOnly, Convert.ToBoolean(1));
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("Day8"), this.DataObject.DataSet.Tables["DX_HR_Shift_Plan_Detail"], "ShiftCode", "FieldName", ComboComType.NameOnly, Convert.ToBoolean(1));
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("Day9"), this.DataObject.DataSet.Tables["DX_HR_Shift_Plan_Detail"], "ShiftCode", "FieldName", ComboComType.NameOnly, Convert.ToBoolean(1));
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("Day10"), this.DataObject.DataSet.Tables["DX_HR_Shift_Plan_Detail"], "ShiftCode", "FieldName", ComboComType.NameOnly, Convert.ToBoolean(1));
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("Day11"), this.DataObject.DataSet.Tables["DX_HR_Shift_Plan_Detail"], "ShiftCode", "FieldName", ComboComType.NameOnly, Convert.ToBoolean(1));
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("Day12"), this.DataObject.DataSet.Tables["DX_HR_Shift_Plan_Detail"], "ShiftCode", "FieldName", ComboComType.NameOnly, Convert.ToBoolean(1));
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("Day13"), this.DataObject.DataSet.Tables["DX_HR_Shift_Plan_Detail"], "ShiftCode", "FieldName", ComboComType.NameOnly, Convert.ToBoolean(1));
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("Day14"), this.DataObject.DataSet.Tables["DX_HR_Shift_Plan_Detail"], "ShiftCode", "FieldName", ComboComType.NameOnly, Convert.ToBoolean(1));
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("Day15"), this.DataObject.DataSet.Tables["DX_HR_Shift_Plan_Detail"], "ShiftCode", "FieldName", ComboComType.NameOnly, Convert.ToBoolean(1));
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("Day16"), this.DataObject.DataSet.Tables["DX_HR_Shift_Plan_Detail"], "ShiftCode", "FieldName", ComboComType.NameOnly, Convert.ToBoolean(1));
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("Day17"), this.DataObject.DataSet.Tables["DX_HR_Shift_Plan_Detail"], "ShiftCode", "FieldName", ComboComType.NameOnly, Convert.ToBoolean(1));
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("Day18"), this.DataObject.DataSet.Tables["DX_HR_Shift_Plan_Detail"], "ShiftCode", "FieldName", ComboComType.NameOnly, Convert.ToBoolean(1));
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("Day19"), this.DataObject.DataSet.Tables["DX_HR_Shift_Plan_Detail"], "ShiftCode", "FieldName", ComboComType.NameOnly, Convert.ToBoolean(1));
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("Day20"), this.DataObject.DataSet.Tables["DX_HR_Shift_Plan_Detail"], "ShiftCode", "FieldName", ComboComType.NameOnly, Convert.ToBoolean(1));
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("Day21"), this.DataObject.DataSet.Tables["DX_HR_Shift_Plan_Detail"], "ShiftCode", "FieldName", ComboComType.NameOnly, Convert.ToBoolean(1));
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("Day22"), this.DataObject.DataSet.Tables["DX_HR_Shift_Plan_Detail"], "ShiftCode", "FieldName", ComboComType.NameOnly, Convert.ToBoolean(1));
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("Day23"), this.DataObject.DataSet.Tables["DX_HR_Shift_Plan_Detail"], "ShiftCode", "FieldName", ComboComType.NameOnly, Convert.ToBoolean(1));
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("Day24"), this.DataObject.DataSet.Tables["DX_HR_Shift_Plan_Detail"], "ShiftCode", "FieldName", ComboComType.NameOnly, Convert.ToBoolean(1));
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("Day25"), this.DataObject.DataSet.Tables["DX_HR_Shift_Plan_Detail"], "ShiftCode", "FieldName", ComboComType.NameOnly, Convert.ToBoolean(1));
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("Day26"), this.DataObject.DataSet.Tables["DX_HR_Shift_Plan_Detail"], "ShiftCode", "FieldName", ComboComType.NameOnly, Convert.ToBoolean(1));
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("Day27"), this.DataObject.DataSet.Tables["DX_HR_Shift_Plan_Detail"], "ShiftCode", "FieldName", ComboComType.NameOnly, Convert.ToBoolean(1));
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("Day28"), this.DataObject.DataSet.Tables["DX_HR_Shift_Plan_Detail"], "ShiftCode", "FieldName", ComboComType.NameOnly, Convert.ToBoolean(1));
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("Day29"), this.DataObject.DataSet.Tables["DX_HR_Shift_Plan_Detail"], "ShiftCode", "FieldName", ComboComType.NameOnly, Convert.ToBoolean(1));
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("Day30"), this.DataObject.DataSet.Tables["DX_HR_Shift_Plan_Detail"], "ShiftCode", "FieldName", ComboComType.NameOnly, Convert.ToBoolean(1));
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("Day31"), this.DataObject.DataSet.Tables["DX_HR_Shift_Plan_Detail"], "ShiftCode", "FieldName", ComboComType.NameOnly, Convert.ToBoolean(1));
 
             // Gán đặc tính số cho các cột theo danh sách trường
             foreach (DataRow dr in this.mHr_Shift_Plan_V2.DataSet.Tables["DX_HR_Shift_Plan_Detail"].Rows)

@@ -124,7 +124,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             dayEnd = day_end;
             // This is read before InitializeComponent, so the value is already in place while the
             // designer controls are built.
-            excludedColumns = ftsmain.GetPara("SQL_PHAM_VI");
+            excludedColumns = ftsmain.BuildParameterName("SQL_PHAM_VI");
             InitializeComponent();            
             // The footer text is shown only when the parameter equals 1.
             ShowTextFooter = ftsmain.GetInt32Para("SHOW_TEXTFOOTER", false) == 1;
@@ -164,7 +164,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             // This is the only constructor that keeps an employee id; the other one leaves it
             // empty.
             employeeId = employee_id;
-            excludedColumns = ftsmain.GetPara("SQL_PHAM_VI");
+            excludedColumns = ftsmain.BuildParameterName("SQL_PHAM_VI");
             InitializeComponent();
             ShowTextFooter = ftsmain.GetInt32Para("SHOW_TEXTFOOTER_DLG", false) == 1;
             ConfigGrid();
@@ -283,12 +283,12 @@ namespace GARRERIA.HRMUI.TimeKeeping
             // INIT_GRIDCOMBO_HIDDEN_COLUMN is non-zero.
             this.departmentCombo.Set(GARRERIAMain, GridColumnCaption.cDepart_Code,
                 DataObject.DataSet, "cDepart_Code", "cDepart_Name",
-                ComboComType.Editable,
+                ComboComType.NameOnly,
                 GARRERIAMain.GetInt32Para("INIT_GRIDCOMBO_HIDDEN_COLUMN") != 0
                 );
             this.shiftCombo.Set(GARRERIAMain, GridColumnCaption.cDepart_Code_Analy,
                 DataObject.DataSet, "cDepart_Code", "cDepart_Name",
-                ComboComType.Editable,
+                ComboComType.NameOnly,
                 GARRERIAMain.GetInt32Para("INIT_GRIDCOMBO_HIDDEN_COLUMN") != 0
                 );
         }

@@ -27,7 +27,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 DataObject.DataSet.Tables["Factory_List"],
                 "Factory_Name",
                 "Factory_Id",
-                ComboComType.checkBoxMultiColumn, false);
+                ComboComType.NameOnly, false);
             // Shows day, month and year only, so 5 March 2024 appears as 05.03.2024.
             grid.SetDateTimeColumn(DataObject.GetFieldInfo("Date_From")
              , "dd.MM.yyyy");
@@ -51,159 +51,159 @@ namespace GARRERIA.HRMUI.TimeKeeping
             , DataObject.DataSet.Tables["RecStatus_List"]
             , "List_Name"
             , "List_Id"
-            , ComboComType.checkBoxMultiColumn, false);
+            , ComboComType.NameOnly, false);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("Register_Status_Id")
             , DataObject.DataSet.Tables["RecStatus_List"]
             , "List_Name"
             , "List_Id"
-            , ComboComType.checkBoxMultiColumn, false);
+            , ComboComType.NameOnly, false);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("Is_Confirm_Id")
             , DataObject.DataSet.Tables["RecStatus_List"]
             , "List_Name"
             , "List_Id"
-            , ComboComType.checkBoxMultiColumn, false);
+            , ComboComType.NameOnly, false);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("Active_Id")
             , DataObject.DataSet.Tables["RecStatus_List"]
             , "List_Name"
             , "List_Id"
-            , ComboComType.checkBoxMultiColumn, false);
+            , ComboComType.NameOnly, false);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("Hr_Department_Id")
             , DataObject.DataSet.Tables["RecStatus_List"]
             , "List_Name"
             , "List_Id"
-            , ComboComType.checkBoxMultiColumn, false);
+            , ComboComType.NameOnly, false);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("Approve_Id")
             , DataObject.DataSet.Tables["RecStatus_List"]
             , "List_Name"
             , "List_Id"
-            , ComboComType.checkBoxMultiColumn, false);
+            , ComboComType.NameOnly, false);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("Approve_Id_1")
             , DataObject.DataSet.Tables["RecStatus_List"]
             , "List_Name"
             , "List_Id"
-            , ComboComType.checkBoxMultiColumn, false);
+            , ComboComType.NameOnly, false);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("Approve_Id_2")
             , DataObject.DataSet.Tables["RecStatus_List"]
             , "List_Name"
             , "List_Id"
-            , ComboComType.checkBoxMultiColumn, false);
+            , ComboComType.NameOnly, false);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("Approve_Id_3")
             , DataObject.DataSet.Tables["RecStatus_List"]
             , "List_Name"
             , "List_Id"
-            , ComboComType.checkBoxMultiColumn, false);
+            , ComboComType.NameOnly, false);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("Approve_Id_4")
             , DataObject.DataSet.Tables["RecStatus_List"]
             , "List_Name"
             , "List_Id"
-            , ComboComType.checkBoxMultiColumn, false);
+            , ComboComType.NameOnly, false);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("Approve_Id_5")
             , DataObject.DataSet.Tables["RecStatus_List"]
             , "List_Name"
             , "List_Id"
-            , ComboComType.checkBoxMultiColumn, false);
+            , ComboComType.NameOnly, false);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("Approve_Id_6")
             , DataObject.DataSet.Tables["RecStatus_List"]
             , "List_Name"
             , "List_Id"
-            , ComboComType.checkBoxMultiColumn, false);
+            , ComboComType.NameOnly, false);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("Approve_Id_7")
             , DataObject.DataSet.Tables["RecStatus_List"]
             , "List_Name"
             , "List_Id"
-            , ComboComType.checkBoxMultiColumn, false);
+            , ComboComType.NameOnly, false);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("Approve_Id_8")
             , DataObject.DataSet.Tables["RecStatus_List"]
             , "List_Name"
             , "List_Id"
-            , ComboComType.checkBoxMultiColumn, false);
+            , ComboComType.NameOnly, false);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("Burden_Id")
             , DataObject.DataSet.Tables["RecStatus_List"]
             , "List_Name"
             , "List_Id"
-            , ComboComType.checkBoxMultiColumn, false);
+            , ComboComType.NameOnly, false);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("Department_Id")
             , DataObject.DataSet.Tables["RecStatus_List"]
             , "List_Name"
             , "List_Id"
-            , ComboComType.checkBoxMultiColumn, false);
+            , ComboComType.NameOnly, false);
             // The field name comes from the string table rather than a literal.
             grid.SetComboMultiColumn(DataObject.GetFieldInfo(global::Resources.StringTable.Get(671775))
             , DataObject.DataSet.Tables["RecStatus_List"]
             , "List_Name"
             , "List_Id"
-            , ComboComType.checkBoxMultiColumn, false);
+            , ComboComType.NameOnly, false);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("Hr_Area_Id")
             , DataObject.DataSet.Tables["RecStatus_List"]
             , "List_Name"
             , "List_Id"
-            , ComboComType.checkBoxMultiColumn, false);
+            , ComboComType.NameOnly, false);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("Hr_Area_Management_Id")
             , DataObject.DataSet.Tables["RecStatus_List"]
             , "List_Name"
             , "List_Id"
-            , ComboComType.checkBoxMultiColumn, false);
+            , ComboComType.NameOnly, false);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("Hr_Nation_Id")
             , DataObject.DataSet.Tables["RecStatus_List"]
             , "List_Name"
             , "List_Id"
-            , ComboComType.checkBoxMultiColumn, false);
+            , ComboComType.NameOnly, false);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("Hr_Nationality_Id")
             , DataObject.DataSet.Tables["RecStatus_List"]
             , "List_Name"
             , "List_Id"
-            , ComboComType.checkBoxMultiColumn, false);
+            , ComboComType.NameOnly, false);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("Hr_Org_Type_Id")
             , DataObject.DataSet.Tables["RecStatus_List"]
             , "List_Name"
             , "List_Id"
-            , ComboComType.checkBoxMultiColumn, false);
+            , ComboComType.NameOnly, false);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("Hr_Religion_Id")
             , DataObject.DataSet.Tables["RecStatus_List"]
             , "List_Name"
             , "List_Id"
-            , ComboComType.checkBoxMultiColumn, false);
+            , ComboComType.NameOnly, false);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("Hr_Shift_Plan_Type_Id")
             , DataObject.DataSet.Tables["RecStatus_List"]
             , "List_Name"
             , "List_Id"
-            , ComboComType.checkBoxMultiColumn, false);
+            , ComboComType.NameOnly, false);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("Hr_Shift_Type_Id")
             , DataObject.DataSet.Tables["RecStatus_List"]
             , "List_Name"
             , "List_Id"
-            , ComboComType.checkBoxMultiColumn, false);
+            , ComboComType.NameOnly, false);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("Is_Feast_Id")
             , DataObject.DataSet.Tables["RecStatus_List"]
             , "List_Name"
             , "List_Id"
-            , ComboComType.checkBoxMultiColumn, false);
+            , ComboComType.NameOnly, false);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("Is_Holiday_Id")
             , DataObject.DataSet.Tables["RecStatus_List"]
             , "List_Name"
             , "List_Id"
-            , ComboComType.checkBoxMultiColumn, false);
+            , ComboComType.NameOnly, false);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("Is_St_Work_Id")
             , DataObject.DataSet.Tables["RecStatus_List"]
             , "List_Name"
             , "List_Id"
-            , ComboComType.checkBoxMultiColumn, false);
+            , ComboComType.NameOnly, false);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("Is_Sun_Work_Id")
             , DataObject.DataSet.Tables["RecStatus_List"]
             , "List_Name"
             , "List_Id"
-            , ComboComType.checkBoxMultiColumn, false);
+            , ComboComType.NameOnly, false);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("Is_Tabac_Id")
             , DataObject.DataSet.Tables["RecStatus_List"]
             , "List_Name"
             , "List_Id"
-            , ComboComType.checkBoxMultiColumn, false);
+            , ComboComType.NameOnly, false);
             // The field name comes from the string table rather than a literal.
             grid.SetComboMultiColumn(DataObject.GetFieldInfo(global::Resources.StringTable.Get(672097))
             , DataObject.DataSet.Tables["RecStatus_List"]
             , "List_Name"
             , "List_Id"
-            , ComboComType.checkBoxMultiColumn, false);
+            , ComboComType.NameOnly, false);
             // The loop reads RecStatus_List from mHr_Shift_Plan_V2.DataSet, while the combo
             // columns above read it from DataObject.DataSet. Both must hold the table for the
             // columns and the combo lists to line up.

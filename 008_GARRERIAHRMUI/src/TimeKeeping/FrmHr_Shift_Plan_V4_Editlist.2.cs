@@ -42,7 +42,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             grid.SetTextColumn(DataObject.GetFieldInfo("TimeInWorkStandard"), false, false);
             // The time-in type picker stores TimeTypeCode and displays TimeInType, both from the
             // Work_Time_Type table. Unlike the day pickers, it passes an extra false argument.
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("TimeInType"), DataObject.DataSet.Tables["Work_Time_Type"], "TimeTypeCode", "TimeInType", ComboComType.MANUAL, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("TimeInType"), DataObject.DataSet.Tables["Work_Time_Type"], "TimeTypeCode", "TimeInType", ComboComType.NameOnly, false);
             // TimeInDate shows only day and month, and the year is left out.
             grid.SetDateTimeColumn(DataObject.GetFieldInfo("TimeInDate"), DateTimeFormat.DayMonth);
             grid.SetTextColumn(DataObject.GetFieldInfo("TimeInTimeOTNor"), false, false);
@@ -70,37 +70,37 @@ namespace GARRERIA.HRMUI.TimeKeeping
             // 31 are configured whatever the month length. Any change to the source table, key or
             // display field must be made on all 31 lines at once, or days would show different
             // choices.
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Sh_Gen_Code_Type_Col07_S1"), DataObject.DataSet.Tables["Share_Gen_Code_Type12InlineDAL"], "Type_Code", "TypeName", ComboComType.MANUAL);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Sh_Gen_Code_Type_Col07_S2"), DataObject.DataSet.Tables["Share_Gen_Code_Type12InlineDAL"], "Type_Code", "TypeName", ComboComType.MANUAL);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Sh_Gen_Code_Type_Col07_S3"), DataObject.DataSet.Tables["Share_Gen_Code_Type12InlineDAL"], "Type_Code", "TypeName", ComboComType.MANUAL);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Sh_Gen_Code_Type_Col07_S4"), DataObject.DataSet.Tables["Share_Gen_Code_Type12InlineDAL"], "Type_Code", "TypeName", ComboComType.MANUAL);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Sh_Gen_Code_Type_Col07_S5"), DataObject.DataSet.Tables["Share_Gen_Code_Type12InlineDAL"], "Type_Code", "TypeName", ComboComType.MANUAL);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Sh_Gen_Code_Type_Col07_S6"), DataObject.DataSet.Tables["Share_Gen_Code_Type12InlineDAL"], "Type_Code", "TypeName", ComboComType.MANUAL);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Sh_Gen_Code_Type_Col07_S7"), DataObject.DataSet.Tables["Share_Gen_Code_Type12InlineDAL"], "Type_Code", "TypeName", ComboComType.MANUAL);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Sh_Gen_Code_Type_Col07_S8"), DataObject.DataSet.Tables["Share_Gen_Code_Type12InlineDAL"], "Type_Code", "TypeName", ComboComType.MANUAL);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Sh_Gen_Code_Type_Col07_S9"), DataObject.DataSet.Tables["Share_Gen_Code_Type12InlineDAL"], "Type_Code", "TypeName", ComboComType.MANUAL);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Sh_Gen_Code_Type_Col07_S10"), DataObject.DataSet.Tables["Share_Gen_Code_Type12InlineDAL"], "Type_Code", "TypeName", ComboComType.MANUAL);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Sh_Gen_Code_Type_Col07_S11"), DataObject.DataSet.Tables["Share_Gen_Code_Type12InlineDAL"], "Type_Code", "TypeName", ComboComType.MANUAL);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Sh_Gen_Code_Type_Col07_S12"), DataObject.DataSet.Tables["Share_Gen_Code_Type12InlineDAL"], "Type_Code", "TypeName", ComboComType.MANUAL);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Sh_Gen_Code_Type_Col07_S13"), DataObject.DataSet.Tables["Share_Gen_Code_Type12InlineDAL"], "Type_Code", "TypeName", ComboComType.MANUAL);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Sh_Gen_Code_Type_Col07_S14"), DataObject.DataSet.Tables["Share_Gen_Code_Type12InlineDAL"], "Type_Code", "TypeName", ComboComType.MANUAL);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Sh_Gen_Code_Type_Col07_S15"), DataObject.DataSet.Tables["Share_Gen_Code_Type12InlineDAL"], "Type_Code", "TypeName", ComboComType.MANUAL);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Sh_Gen_Code_Type_Col07_S16"), DataObject.DataSet.Tables["Share_Gen_Code_Type12InlineDAL"], "Type_Code", "TypeName", ComboComType.MANUAL);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Sh_Gen_Code_Type_Col07_S17"), DataObject.DataSet.Tables["Share_Gen_Code_Type12InlineDAL"], "Type_Code", "TypeName", ComboComType.MANUAL);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Sh_Gen_Code_Type_Col07_S18"), DataObject.DataSet.Tables["Share_Gen_Code_Type12InlineDAL"], "Type_Code", "TypeName", ComboComType.MANUAL);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Sh_Gen_Code_Type_Col07_S19"), DataObject.DataSet.Tables["Share_Gen_Code_Type12InlineDAL"], "Type_Code", "TypeName", ComboComType.MANUAL);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Sh_Gen_Code_Type_Col07_S20"), DataObject.DataSet.Tables["Share_Gen_Code_Type12InlineDAL"], "Type_Code", "TypeName", ComboComType.MANUAL);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Sh_Gen_Code_Type_Col07_S21"), DataObject.DataSet.Tables["Share_Gen_Code_Type12InlineDAL"], "Type_Code", "TypeName", ComboComType.MANUAL);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Sh_Gen_Code_Type_Col07_S22"), DataObject.DataSet.Tables["Share_Gen_Code_Type12InlineDAL"], "Type_Code", "TypeName", ComboComType.MANUAL);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Sh_Gen_Code_Type_Col07_S23"), DataObject.DataSet.Tables["Share_Gen_Code_Type12InlineDAL"], "Type_Code", "TypeName", ComboComType.MANUAL);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Sh_Gen_Code_Type_Col07_S24"), DataObject.DataSet.Tables["Share_Gen_Code_Type12InlineDAL"], "Type_Code", "TypeName", ComboComType.MANUAL);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Sh_Gen_Code_Type_Col07_S25"), DataObject.DataSet.Tables["Share_Gen_Code_Type12InlineDAL"], "Type_Code", "TypeName", ComboComType.MANUAL);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Sh_Gen_Code_Type_Col07_S26"), DataObject.DataSet.Tables["Share_Gen_Code_Type12InlineDAL"], "Type_Code", "TypeName", ComboComType.MANUAL);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Sh_Gen_Code_Type_Col07_S27"), DataObject.DataSet.Tables["Share_Gen_Code_Type12InlineDAL"], "Type_Code", "TypeName", ComboComType.MANUAL);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Sh_Gen_Code_Type_Col07_S28"), DataObject.DataSet.Tables["Share_Gen_Code_Type12InlineDAL"], "Type_Code", "TypeName", ComboComType.MANUAL);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Sh_Gen_Code_Type_Col07_S29"), DataObject.DataSet.Tables["Share_Gen_Code_Type12InlineDAL"], "Type_Code", "TypeName", ComboComType.MANUAL);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Sh_Gen_Code_Type_Col07_S30"), DataObject.DataSet.Tables["Share_Gen_Code_Type12InlineDAL"], "Type_Code", "TypeName", ComboComType.MANUAL);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Sh_Gen_Code_Type_Col07_S31"), DataObject.DataSet.Tables["Share_Gen_Code_Type12InlineDAL"], "Type_Code", "TypeName", ComboComType.MANUAL);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Sh_Gen_Code_Type_Col07_S1"), DataObject.DataSet.Tables["Share_Gen_Code_Type12InlineDAL"], "Type_Code", "TypeName", ComboComType.NameOnly);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Sh_Gen_Code_Type_Col07_S2"), DataObject.DataSet.Tables["Share_Gen_Code_Type12InlineDAL"], "Type_Code", "TypeName", ComboComType.NameOnly);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Sh_Gen_Code_Type_Col07_S3"), DataObject.DataSet.Tables["Share_Gen_Code_Type12InlineDAL"], "Type_Code", "TypeName", ComboComType.NameOnly);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Sh_Gen_Code_Type_Col07_S4"), DataObject.DataSet.Tables["Share_Gen_Code_Type12InlineDAL"], "Type_Code", "TypeName", ComboComType.NameOnly);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Sh_Gen_Code_Type_Col07_S5"), DataObject.DataSet.Tables["Share_Gen_Code_Type12InlineDAL"], "Type_Code", "TypeName", ComboComType.NameOnly);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Sh_Gen_Code_Type_Col07_S6"), DataObject.DataSet.Tables["Share_Gen_Code_Type12InlineDAL"], "Type_Code", "TypeName", ComboComType.NameOnly);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Sh_Gen_Code_Type_Col07_S7"), DataObject.DataSet.Tables["Share_Gen_Code_Type12InlineDAL"], "Type_Code", "TypeName", ComboComType.NameOnly);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Sh_Gen_Code_Type_Col07_S8"), DataObject.DataSet.Tables["Share_Gen_Code_Type12InlineDAL"], "Type_Code", "TypeName", ComboComType.NameOnly);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Sh_Gen_Code_Type_Col07_S9"), DataObject.DataSet.Tables["Share_Gen_Code_Type12InlineDAL"], "Type_Code", "TypeName", ComboComType.NameOnly);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Sh_Gen_Code_Type_Col07_S10"), DataObject.DataSet.Tables["Share_Gen_Code_Type12InlineDAL"], "Type_Code", "TypeName", ComboComType.NameOnly);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Sh_Gen_Code_Type_Col07_S11"), DataObject.DataSet.Tables["Share_Gen_Code_Type12InlineDAL"], "Type_Code", "TypeName", ComboComType.NameOnly);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Sh_Gen_Code_Type_Col07_S12"), DataObject.DataSet.Tables["Share_Gen_Code_Type12InlineDAL"], "Type_Code", "TypeName", ComboComType.NameOnly);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Sh_Gen_Code_Type_Col07_S13"), DataObject.DataSet.Tables["Share_Gen_Code_Type12InlineDAL"], "Type_Code", "TypeName", ComboComType.NameOnly);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Sh_Gen_Code_Type_Col07_S14"), DataObject.DataSet.Tables["Share_Gen_Code_Type12InlineDAL"], "Type_Code", "TypeName", ComboComType.NameOnly);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Sh_Gen_Code_Type_Col07_S15"), DataObject.DataSet.Tables["Share_Gen_Code_Type12InlineDAL"], "Type_Code", "TypeName", ComboComType.NameOnly);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Sh_Gen_Code_Type_Col07_S16"), DataObject.DataSet.Tables["Share_Gen_Code_Type12InlineDAL"], "Type_Code", "TypeName", ComboComType.NameOnly);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Sh_Gen_Code_Type_Col07_S17"), DataObject.DataSet.Tables["Share_Gen_Code_Type12InlineDAL"], "Type_Code", "TypeName", ComboComType.NameOnly);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Sh_Gen_Code_Type_Col07_S18"), DataObject.DataSet.Tables["Share_Gen_Code_Type12InlineDAL"], "Type_Code", "TypeName", ComboComType.NameOnly);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Sh_Gen_Code_Type_Col07_S19"), DataObject.DataSet.Tables["Share_Gen_Code_Type12InlineDAL"], "Type_Code", "TypeName", ComboComType.NameOnly);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Sh_Gen_Code_Type_Col07_S20"), DataObject.DataSet.Tables["Share_Gen_Code_Type12InlineDAL"], "Type_Code", "TypeName", ComboComType.NameOnly);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Sh_Gen_Code_Type_Col07_S21"), DataObject.DataSet.Tables["Share_Gen_Code_Type12InlineDAL"], "Type_Code", "TypeName", ComboComType.NameOnly);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Sh_Gen_Code_Type_Col07_S22"), DataObject.DataSet.Tables["Share_Gen_Code_Type12InlineDAL"], "Type_Code", "TypeName", ComboComType.NameOnly);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Sh_Gen_Code_Type_Col07_S23"), DataObject.DataSet.Tables["Share_Gen_Code_Type12InlineDAL"], "Type_Code", "TypeName", ComboComType.NameOnly);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Sh_Gen_Code_Type_Col07_S24"), DataObject.DataSet.Tables["Share_Gen_Code_Type12InlineDAL"], "Type_Code", "TypeName", ComboComType.NameOnly);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Sh_Gen_Code_Type_Col07_S25"), DataObject.DataSet.Tables["Share_Gen_Code_Type12InlineDAL"], "Type_Code", "TypeName", ComboComType.NameOnly);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Sh_Gen_Code_Type_Col07_S26"), DataObject.DataSet.Tables["Share_Gen_Code_Type12InlineDAL"], "Type_Code", "TypeName", ComboComType.NameOnly);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Sh_Gen_Code_Type_Col07_S27"), DataObject.DataSet.Tables["Share_Gen_Code_Type12InlineDAL"], "Type_Code", "TypeName", ComboComType.NameOnly);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Sh_Gen_Code_Type_Col07_S28"), DataObject.DataSet.Tables["Share_Gen_Code_Type12InlineDAL"], "Type_Code", "TypeName", ComboComType.NameOnly);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Sh_Gen_Code_Type_Col07_S29"), DataObject.DataSet.Tables["Share_Gen_Code_Type12InlineDAL"], "Type_Code", "TypeName", ComboComType.NameOnly);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Sh_Gen_Code_Type_Col07_S30"), DataObject.DataSet.Tables["Share_Gen_Code_Type12InlineDAL"], "Type_Code", "TypeName", ComboComType.NameOnly);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Sh_Gen_Code_Type_Col07_S31"), DataObject.DataSet.Tables["Share_Gen_Code_Type12InlineDAL"], "Type_Code", "TypeName", ComboComType.NameOnly);
 
             // Every row of the shift-type lookup table also names a numeric column on the grid,
             // one per shift type. So a new row in this table adds a column here with no code

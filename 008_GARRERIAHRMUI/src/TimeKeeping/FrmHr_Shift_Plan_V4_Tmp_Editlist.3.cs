@@ -140,7 +140,7 @@ public partial class FrmHr_Shift_Plan_V4_Tmp_Editlist : FrmDataEditList {
         }
     }
     public override void SetControls() {
-        WorkTypeCombo.Set(base.GARRERIAMain, "Hr_Shift_Plan_V4_Tmp", base.DataObject.DataSet, "ValueField", "DisplayField", ComboComType.Normal, true);
+        WorkTypeCombo.Set(base.GARRERIAMain, "Hr_Shift_Plan_V4_Tmp", base.DataObject.DataSet, "ValueField", "DisplayField", ComboComType.NameOnly, true);
         ObjectCheckList.Set(base.GARRERIAMain, ObjectInfoList, "Shift", "Shift");
     }
     public override void UpdateRecord() {

@@ -61,7 +61,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 				DataObject.DataSet.Tables[nameof(HrmDataSetV2.VHr_SegmmentPlan)],
 				nameof(VHr_SegmmentPlan.Name),
 				nameof(VHr_Shift_Plan_V2.SegmentPlan_Code),
-				ComboComType.ByFieldAtDefault, false);
+				ComboComType.NameOnly, false);
 			grid.SetDateTimeColumn(DataObject.GetFieldInfo(nameof(VHr_Shift_Plan_V2.ValidDate)));
 			grid.SetTextColumn(DataObject.GetFieldInfo(nameof(VHr_Shift_Plan_V2.MonForeColor)), false, false);
 			grid.SetTextColumn(DataObject.GetFieldInfo(nameof(VHr_Shift_Plan_V2.MonBackColor)), false, false);
@@ -78,12 +78,12 @@ namespace GARRERIA.HRMUI.TimeKeeping
 					DataObject.DataSet.Tables[nameof(HrmDataSetV2.VHr_ShiftPlan_Group1)],
 					nameof(VHr_ShiftPlan_Group1.CodeName),
 					nameof(VHr_Shift_Plan_V2.ShiftPlan_G1),
-					ComboComType.ByField, true);
+					ComboComType.NameOnly, true);
 			grid.SetComboMultiColumn(DataObject.GetFieldInfo(nameof(VHr_Shift_Plan_V2.Hr_ShiftPlan_Group11_Code)),
 					DataObject.DataSet.Tables[nameof(HrmDataSetV2.VHr_ShiftPlan_Group1)],
 					nameof(VHr_ShiftPlan_Group1.CodeName),
 					nameof(VHr_Shift_Plan_V2.ShiftPlan_G1),
-					ComboComType.ByField, true);
+					ComboComType.NameOnly, true);
 			grid.SetNumberColumn(DataObject.GetFieldInfo(nameof(VHr_Shift_Plan_V2.DateBefor)));
 			grid.SetNumberColumn(DataObject.GetFieldInfo(nameof(VHr_Shift_Plan_V2.DateAfter)));
 			grid.SetTextColumn(DataObject.GetFieldInfo(nameof(VHr_Shift_Plan_V2.CreatedBy)), false, false);
@@ -98,7 +98,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 				grid.SetComboMultiColumn(DataObject.GetFieldInfo(string.Concat(StringTable.Get(672147), dayWork.Day.ToString())),
 					DataObject.DataSet.Tables[StringTable.Get(80977)],
 					StringTable.Get(671379),
-					StringTable.Get(81609), ComboComType.ByField, true);
+					StringTable.Get(81609), ComboComType.NameOnly, true);
 			}
             else
             {
@@ -117,7 +117,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 					grid.SetComboMultiColumn(DataObject.GetFieldInfo(StringTable.Get(dayColumnId)),
 						DataObject.DataSet.Tables[StringTable.Get(80977)],
 						StringTable.Get(671379),
-						StringTable.Get(81609), ComboComType.ByField, true);
+						StringTable.Get(81609), ComboComType.NameOnly, true);
 				}
 			}
 			grid.SetTextColumn(DataObject.GetFieldInfo(nameof(VHr_Shift_Plan_V2.Tag)), false, false);

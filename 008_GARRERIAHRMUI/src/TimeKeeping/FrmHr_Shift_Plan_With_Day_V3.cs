@@ -322,7 +322,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             grid.SetTextColumn(this.DataObject.GetFieldInfo(HddFields.EMPLOYEE_ID), false, false);
             grid.SetTextColumn(this.DataObject.GetFieldInfo(HddFields.ORG_CHART_ID), false, false);
             grid.SetTextColumn(this.DataObject.GetFieldInfo(HddFields.DEPARTMENT_ID), false, false);
-            grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HddFields.GENDER_ID), this.DataObject.DataSet.Tables[VHRSystems.DIC_GENDER],  Gender.ID, HddFields.GENDER_ID, ComboComType.DataSource, true);
+            grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HddFields.GENDER_ID), this.DataObject.DataSet.Tables[VHRSystems.DIC_GENDER],  Gender.ID, HddFields.GENDER_ID, ComboComType.NameOnly, true);
             grid.SetDateTimeColumn(DataObject.GetFieldInfo(HddFields.BIRTH_DAY), VHRSystems.FORMAT_DATE);
             grid.SetTextColumn(this.DataObject.GetFieldInfo(HddFields.DEPARTMENT_NAME), false, false);
             grid.SetTextColumn(this.DataObject.GetFieldInfo(HddFields.FULL_NAME), false, false);
@@ -331,49 +331,49 @@ namespace GARRERIA.HRMUI.TimeKeeping
             grid.SetDateTimeColumn(DataObject.GetFieldInfo(HddFields.OUT_DAY), VHRSystems.FORMAT_DAY);
             grid.SetDateTimeColumn(DataObject.GetFieldInfo(HddFields.DATE_START_WORKING), VHRSystems.FORMAT_DAY);
             grid.SetTextColumn(this.DataObject.GetFieldInfo(HddFields.ACCOUNT_ID), false, false);
-            grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HddFields.BP_COST_ACCOUNTING_ID), this.DataObject.DataSet.Tables[HddFields.TABLE_NAME_BP_COST_ACCOUNTING], VHRSystems.ID, HddFields.ACCOUNT_ID, ComboComType.DataSource, true);
-            grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HddFields.COST_ACCOUNTING_ID), this.DataObject.DataSet.Tables[HddFields.TABLE_NAME_BP_COST_ACCOUNTING], VHRSystems.ID, HddFields.ACCOUNT_ID, ComboComType.DataSource, true);
+            grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HddFields.BP_COST_ACCOUNTING_ID), this.DataObject.DataSet.Tables[HddFields.TABLE_NAME_BP_COST_ACCOUNTING], VHRSystems.ID, HddFields.ACCOUNT_ID, ComboComType.NameOnly, true);
+            grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HddFields.COST_ACCOUNTING_ID), this.DataObject.DataSet.Tables[HddFields.TABLE_NAME_BP_COST_ACCOUNTING], VHRSystems.ID, HddFields.ACCOUNT_ID, ComboComType.NameOnly, true);
             grid.SetNumberColumn(this.DataObject.GetFieldInfo(HddFields.TIME_HOUR_STANDARD), 0);
             grid.SetNumberColumn(this.DataObject.GetFieldInfo(HddFields.VALUE_COEFFICIENT), 2);
             grid.SetTextColumn(this.DataObject.GetFieldInfo(HddFields.VALUE_TEXT), false, false);
             grid.SetTextColumn(this.DataObject.GetFieldInfo(HddFields.VALUE_TEXT_PREVIEW), false, false);
             if (!mShowMonth)
             {
-                grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HddFields.VALUE_DAY + ShiftDayInfo.Day.ToString()), this.DataObject.DataSet.Tables[HddFields.TABLE_NAME_TIME_CODE], VHRSystems.TIME_CODE, HddFields.TIME_CODE, ComboComType.DataSource, true);
+                grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HddFields.VALUE_DAY + ShiftDayInfo.Day.ToString()), this.DataObject.DataSet.Tables[HddFields.TABLE_NAME_TIME_CODE], VHRSystems.TIME_CODE, HddFields.TIME_CODE, ComboComType.NameOnly, true);
             }
             else
             {
-                grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HddFields.VALUE_DAY + "1"), this.DataObject.DataSet.Tables[HddFields.TABLE_NAME_TIME_CODE], VHRSystems.TIME_CODE, HddFields.TIME_CODE, ComboComType.DataSource, true);
-                grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HddFields.VALUE_DAY + "2"), this.DataObject.DataSet.Tables[HddFields.TABLE_NAME_TIME_CODE], VHRSystems.TIME_CODE, HddFields.TIME_CODE, ComboComType.DataSource, true);
-                grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HddFields.VALUE_DAY + "3"), this.DataObject.DataSet.Tables[HddFields.TABLE_NAME_TIME_CODE], VHRSystems.TIME_CODE, HddFields.TIME_CODE, ComboComType.DataSource, true);
-                grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HddFields.VALUE_DAY + "4"), this.DataObject.DataSet.Tables[HddFields.TABLE_NAME_TIME_CODE], VHRSystems.TIME_CODE, HddFields.TIME_CODE, ComboComType.DataSource, true);
-                grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HddFields.VALUE_DAY + "5"), this.DataObject.DataSet.Tables[HddFields.TABLE_NAME_TIME_CODE], VHRSystems.TIME_CODE, HddFields.TIME_CODE, ComboComType.DataSource, true);
-                grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HddFields.VALUE_DAY + "6"), this.DataObject.DataSet.Tables[HddFields.TABLE_NAME_TIME_CODE], VHRSystems.TIME_CODE, HddFields.TIME_CODE, ComboComType.DataSource, true);
-                grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HddFields.VALUE_DAY + "7"), this.DataObject.DataSet.Tables[HddFields.TABLE_NAME_TIME_CODE], VHRSystems.TIME_CODE, HddFields.TIME_CODE, ComboComType.DataSource, true);
-                grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HddFields.VALUE_DAY + "8"), this.DataObject.DataSet.Tables[HddFields.TABLE_NAME_TIME_CODE], VHRSystems.TIME_CODE, HddFields.TIME_CODE, ComboComType.DataSource, true);
-                grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HddFields.VALUE_DAY + "9"), this.DataObject.DataSet.Tables[HddFields.TABLE_NAME_TIME_CODE], VHRSystems.TIME_CODE, HddFields.TIME_CODE, ComboComType.DataSource, true);
-                grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HddFields.VALUE_DAY + "10"), this.DataObject.DataSet.Tables[HddFields.TABLE_NAME_TIME_CODE], VHRSystems.TIME_CODE, HddFields.TIME_CODE, ComboComType.DataSource, true);
-                grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HddFields.VALUE_DAY + "11"), this.DataObject.DataSet.Tables[HddFields.TABLE_NAME_TIME_CODE], VHRSystems.TIME_CODE, HddFields.TIME_CODE, ComboComType.DataSource, true);
-                grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HddFields.VALUE_DAY + "12"), this.DataObject.DataSet.Tables[HddFields.TABLE_NAME_TIME_CODE], VHRSystems.TIME_CODE, HddFields.TIME_CODE, ComboComType.DataSource, true);
-                grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HddFields.VALUE_DAY + "13"), this.DataObject.DataSet.Tables[HddFields.TABLE_NAME_TIME_CODE], VHRSystems.TIME_CODE, HddFields.TIME_CODE, ComboComType.DataSource, true);
-                grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HddFields.VALUE_DAY + "14"), this.DataObject.DataSet.Tables[HddFields.TABLE_NAME_TIME_CODE], VHRSystems.TIME_CODE, HddFields.TIME_CODE, ComboComType.DataSource, true);
-                grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HddFields.VALUE_DAY + "15"), this.DataObject.DataSet.Tables[HddFields.TABLE_NAME_TIME_CODE], VHRSystems.TIME_CODE, HddFields.TIME_CODE, ComboComType.DataSource, true);
-                grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HddFields.VALUE_DAY + "16"), this.DataObject.DataSet.Tables[HddFields.TABLE_NAME_TIME_CODE], VHRSystems.TIME_CODE, HddFields.TIME_CODE, ComboComType.DataSource, true);
-                grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HddFields.VALUE_DAY + "17"), this.DataObject.DataSet.Tables[HddFields.TABLE_NAME_TIME_CODE], VHRSystems.TIME_CODE, HddFields.TIME_CODE, ComboComType.DataSource, true);
-                grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HddFields.VALUE_DAY + "18"), this.DataObject.DataSet.Tables[HddFields.TABLE_NAME_TIME_CODE], VHRSystems.TIME_CODE, HddFields.TIME_CODE, ComboComType.DataSource, true);
-                grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HddFields.VALUE_DAY + "19"), this.DataObject.DataSet.Tables[HddFields.TABLE_NAME_TIME_CODE], VHRSystems.TIME_CODE, HddFields.TIME_CODE, ComboComType.DataSource, true);
-                grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HddFields.VALUE_DAY + "20"), this.DataObject.DataSet.Tables[HddFields.TABLE_NAME_TIME_CODE], VHRSystems.TIME_CODE, HddFields.TIME_CODE, ComboComType.DataSource, true);
-                grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HddFields.VALUE_DAY + "21"), this.DataObject.DataSet.Tables[HddFields.TABLE_NAME_TIME_CODE], VHRSystems.TIME_CODE, HddFields.TIME_CODE, ComboComType.DataSource, true);
-                grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HddFields.VALUE_DAY + "22"), this.DataObject.DataSet.Tables[HddFields.TABLE_NAME_TIME_CODE], VHRSystems.TIME_CODE, HddFields.TIME_CODE, ComboComType.DataSource, true);
-                grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HddFields.VALUE_DAY + "23"), this.DataObject.DataSet.Tables[HddFields.TABLE_NAME_TIME_CODE], VHRSystems.TIME_CODE, HddFields.TIME_CODE, ComboComType.DataSource, true);
-                grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HddFields.VALUE_DAY + "24"), this.DataObject.DataSet.Tables[HddFields.TABLE_NAME_TIME_CODE], VHRSystems.TIME_CODE, HddFields.TIME_CODE, ComboComType.DataSource, true);
-                grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HddFields.VALUE_DAY + "25"), this.DataObject.DataSet.Tables[HddFields.TABLE_NAME_TIME_CODE], VHRSystems.TIME_CODE, HddFields.TIME_CODE, ComboComType.DataSource, true);
-                grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HddFields.VALUE_DAY + "26"), this.DataObject.DataSet.Tables[HddFields.TABLE_NAME_TIME_CODE], VHRSystems.TIME_CODE, HddFields.TIME_CODE, ComboComType.DataSource, true);
-                grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HddFields.VALUE_DAY + "27"), this.DataObject.DataSet.Tables[HddFields.TABLE_NAME_TIME_CODE], VHRSystems.TIME_CODE, HddFields.TIME_CODE, ComboComType.DataSource, true);
-                grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HddFields.VALUE_DAY + "28"), this.DataObject.DataSet.Tables[HddFields.TABLE_NAME_TIME_CODE], VHRSystems.TIME_CODE, HddFields.TIME_CODE, ComboComType.DataSource, true);
-                grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HddFields.VALUE_DAY + "29"), this.DataObject.DataSet.Tables[HddFields.TABLE_NAME_TIME_CODE], VHRSystems.TIME_CODE, HddFields.TIME_CODE, ComboComType.DataSource, true);
-                grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HddFields.VALUE_DAY + "30"), this.DataObject.DataSet.Tables[HddFields.TABLE_NAME_TIME_CODE], VHRSystems.TIME_CODE, HddFields.TIME_CODE, ComboComType.DataSource, true);
-                grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HddFields.VALUE_DAY + "31"), this.DataObject.DataSet.Tables[HddFields.TABLE_NAME_TIME_CODE], VHRSystems.TIME_CODE, HddFields.TIME_CODE, ComboComType.DataSource, true);
+                grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HddFields.VALUE_DAY + "1"), this.DataObject.DataSet.Tables[HddFields.TABLE_NAME_TIME_CODE], VHRSystems.TIME_CODE, HddFields.TIME_CODE, ComboComType.NameOnly, true);
+                grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HddFields.VALUE_DAY + "2"), this.DataObject.DataSet.Tables[HddFields.TABLE_NAME_TIME_CODE], VHRSystems.TIME_CODE, HddFields.TIME_CODE, ComboComType.NameOnly, true);
+                grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HddFields.VALUE_DAY + "3"), this.DataObject.DataSet.Tables[HddFields.TABLE_NAME_TIME_CODE], VHRSystems.TIME_CODE, HddFields.TIME_CODE, ComboComType.NameOnly, true);
+                grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HddFields.VALUE_DAY + "4"), this.DataObject.DataSet.Tables[HddFields.TABLE_NAME_TIME_CODE], VHRSystems.TIME_CODE, HddFields.TIME_CODE, ComboComType.NameOnly, true);
+                grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HddFields.VALUE_DAY + "5"), this.DataObject.DataSet.Tables[HddFields.TABLE_NAME_TIME_CODE], VHRSystems.TIME_CODE, HddFields.TIME_CODE, ComboComType.NameOnly, true);
+                grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HddFields.VALUE_DAY + "6"), this.DataObject.DataSet.Tables[HddFields.TABLE_NAME_TIME_CODE], VHRSystems.TIME_CODE, HddFields.TIME_CODE, ComboComType.NameOnly, true);
+                grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HddFields.VALUE_DAY + "7"), this.DataObject.DataSet.Tables[HddFields.TABLE_NAME_TIME_CODE], VHRSystems.TIME_CODE, HddFields.TIME_CODE, ComboComType.NameOnly, true);
+                grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HddFields.VALUE_DAY + "8"), this.DataObject.DataSet.Tables[HddFields.TABLE_NAME_TIME_CODE], VHRSystems.TIME_CODE, HddFields.TIME_CODE, ComboComType.NameOnly, true);
+                grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HddFields.VALUE_DAY + "9"), this.DataObject.DataSet.Tables[HddFields.TABLE_NAME_TIME_CODE], VHRSystems.TIME_CODE, HddFields.TIME_CODE, ComboComType.NameOnly, true);
+                grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HddFields.VALUE_DAY + "10"), this.DataObject.DataSet.Tables[HddFields.TABLE_NAME_TIME_CODE], VHRSystems.TIME_CODE, HddFields.TIME_CODE, ComboComType.NameOnly, true);
+                grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HddFields.VALUE_DAY + "11"), this.DataObject.DataSet.Tables[HddFields.TABLE_NAME_TIME_CODE], VHRSystems.TIME_CODE, HddFields.TIME_CODE, ComboComType.NameOnly, true);
+                grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HddFields.VALUE_DAY + "12"), this.DataObject.DataSet.Tables[HddFields.TABLE_NAME_TIME_CODE], VHRSystems.TIME_CODE, HddFields.TIME_CODE, ComboComType.NameOnly, true);
+                grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HddFields.VALUE_DAY + "13"), this.DataObject.DataSet.Tables[HddFields.TABLE_NAME_TIME_CODE], VHRSystems.TIME_CODE, HddFields.TIME_CODE, ComboComType.NameOnly, true);
+                grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HddFields.VALUE_DAY + "14"), this.DataObject.DataSet.Tables[HddFields.TABLE_NAME_TIME_CODE], VHRSystems.TIME_CODE, HddFields.TIME_CODE, ComboComType.NameOnly, true);
+                grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HddFields.VALUE_DAY + "15"), this.DataObject.DataSet.Tables[HddFields.TABLE_NAME_TIME_CODE], VHRSystems.TIME_CODE, HddFields.TIME_CODE, ComboComType.NameOnly, true);
+                grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HddFields.VALUE_DAY + "16"), this.DataObject.DataSet.Tables[HddFields.TABLE_NAME_TIME_CODE], VHRSystems.TIME_CODE, HddFields.TIME_CODE, ComboComType.NameOnly, true);
+                grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HddFields.VALUE_DAY + "17"), this.DataObject.DataSet.Tables[HddFields.TABLE_NAME_TIME_CODE], VHRSystems.TIME_CODE, HddFields.TIME_CODE, ComboComType.NameOnly, true);
+                grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HddFields.VALUE_DAY + "18"), this.DataObject.DataSet.Tables[HddFields.TABLE_NAME_TIME_CODE], VHRSystems.TIME_CODE, HddFields.TIME_CODE, ComboComType.NameOnly, true);
+                grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HddFields.VALUE_DAY + "19"), this.DataObject.DataSet.Tables[HddFields.TABLE_NAME_TIME_CODE], VHRSystems.TIME_CODE, HddFields.TIME_CODE, ComboComType.NameOnly, true);
+                grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HddFields.VALUE_DAY + "20"), this.DataObject.DataSet.Tables[HddFields.TABLE_NAME_TIME_CODE], VHRSystems.TIME_CODE, HddFields.TIME_CODE, ComboComType.NameOnly, true);
+                grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HddFields.VALUE_DAY + "21"), this.DataObject.DataSet.Tables[HddFields.TABLE_NAME_TIME_CODE], VHRSystems.TIME_CODE, HddFields.TIME_CODE, ComboComType.NameOnly, true);
+                grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HddFields.VALUE_DAY + "22"), this.DataObject.DataSet.Tables[HddFields.TABLE_NAME_TIME_CODE], VHRSystems.TIME_CODE, HddFields.TIME_CODE, ComboComType.NameOnly, true);
+                grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HddFields.VALUE_DAY + "23"), this.DataObject.DataSet.Tables[HddFields.TABLE_NAME_TIME_CODE], VHRSystems.TIME_CODE, HddFields.TIME_CODE, ComboComType.NameOnly, true);
+                grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HddFields.VALUE_DAY + "24"), this.DataObject.DataSet.Tables[HddFields.TABLE_NAME_TIME_CODE], VHRSystems.TIME_CODE, HddFields.TIME_CODE, ComboComType.NameOnly, true);
+                grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HddFields.VALUE_DAY + "25"), this.DataObject.DataSet.Tables[HddFields.TABLE_NAME_TIME_CODE], VHRSystems.TIME_CODE, HddFields.TIME_CODE, ComboComType.NameOnly, true);
+                grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HddFields.VALUE_DAY + "26"), this.DataObject.DataSet.Tables[HddFields.TABLE_NAME_TIME_CODE], VHRSystems.TIME_CODE, HddFields.TIME_CODE, ComboComType.NameOnly, true);
+                grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HddFields.VALUE_DAY + "27"), this.DataObject.DataSet.Tables[HddFields.TABLE_NAME_TIME_CODE], VHRSystems.TIME_CODE, HddFields.TIME_CODE, ComboComType.NameOnly, true);
+                grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HddFields.VALUE_DAY + "28"), this.DataObject.DataSet.Tables[HddFields.TABLE_NAME_TIME_CODE], VHRSystems.TIME_CODE, HddFields.TIME_CODE, ComboComType.NameOnly, true);
+                grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HddFields.VALUE_DAY + "29"), this.DataObject.DataSet.Tables[HddFields.TABLE_NAME_TIME_CODE], VHRSystems.TIME_CODE, HddFields.TIME_CODE, ComboComType.NameOnly, true);
+                grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HddFields.VALUE_DAY + "30"), this.DataObject.DataSet.Tables[HddFields.TABLE_NAME_TIME_CODE], VHRSystems.TIME_CODE, HddFields.TIME_CODE, ComboComType.NameOnly, true);
+                grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HddFields.VALUE_DAY + "31"), this.DataObject.DataSet.Tables[HddFields.TABLE_NAME_TIME_CODE], VHRSystems.TIME_CODE, HddFields.TIME_CODE, ComboComType.NameOnly, true);
             }
 
             grid.SetTextColumn(this.DataObject.GetFieldInfo(HddFields.OUERRY_CODE), false, false);

@@ -53,7 +53,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             // The shift column shows SHIFT_NAME but stores SHIFT_ID, and reads its choices from
             // the Hr_Shift_Config table, so that table must be in the same DataSet as the slot
             // rows.
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Shift_Slot_Config_Field.SHIFT_ID), DataObject.DataSet.Tables[Hr_Shift_Config.TABLE], Hr_Shift_Config_Field.SHIFT_NAME, Hr_Shift_Config_Field.SHIFT_ID, ComboComType.Combo, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Shift_Slot_Config_Field.SHIFT_ID), DataObject.DataSet.Tables[Hr_Shift_Config.TABLE], Hr_Shift_Config_Field.SHIFT_NAME, Hr_Shift_Config_Field.SHIFT_ID, ComboComType.NameOnly, false);
             grid.SetDateColumn(DataObject.GetFieldInfo(Hr_Shift_Slot_Config_Field.START_DATE), string.Empty, string.Empty);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Shift_Slot_Config_Field.SHIFT_SLOT_CODE), Hr_Shift_Slot_Config.GetSlotCode(GARRERIAMain));
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Shift_Slot_Config_Field.SHIFT_SLOT_NAME), false, false);

@@ -246,7 +246,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
       // The shift type list comes from the shift type table into the form's own DataSet; the last
       // argument is false as passed to the combo setup.
       this.combocomShiftType.Set(this.GARRERIAMain, HRMConstant.TABLE_COM_SHIFTTYPE, this.DataObject.DataSet,
-         HRMCommon.SQLNAME_COMBOCOM, HRMCommon.DISPLAYNAME_COMBOCOM, ComboComType.COM, false);
+         HRMCommon.SQLNAME_COMBOCOM, HRMCommon.DISPLAYNAME_COMBOCOM, ComboComType.NameOnly, false);
       this.FocusControl = this.combocomShiftType;
       // Decimal places are set only for these six numeric fields; the others keep the control's
       // default precision.

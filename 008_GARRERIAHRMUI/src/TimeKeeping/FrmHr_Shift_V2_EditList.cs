@@ -57,7 +57,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             // The classify_id lookup and the category colouring both read the Hr_Classify table,
             // which must be in the same DataSet as the shift table.
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("classify_id"), DataObject.DataSet.Tables["Hr_Classify"],
-                                "classify_id", "classify_id", ComboComType.Custom, ConstantConfig.EDITLIST_AUTOSHOWDROPDOWN != 0);
+                                "classify_id", "classify_id", ComboComType.NameOnly, ConstantConfig.EDITLIST_AUTOSHOWDROPDOWN != 0);
             grid.SetDateColumn(DataObject.GetFieldInfo("changedate"), "", "");
             grid.SetCheckColumn(DataObject.GetFieldInfo("restrict_care_state"));
             grid.SetCheckColumn(DataObject.GetFieldInfo("rest_state"));

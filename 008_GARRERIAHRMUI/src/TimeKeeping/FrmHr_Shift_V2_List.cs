@@ -121,7 +121,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 
             // The last argument, False != False, is always false. The shift_id combo lists rows
             // from the Hr_Shift_V2 table in the same DataSet.
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("shift_id"), this.DataObject.DataSet.Tables[Services.Hr_Shift_V2], Services.Hr_Shift_V2_ComboColumns, "shift_id", ComboComType.GridView, GARRERIAConsts.False != GARRERIAConsts.False);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("shift_id"), this.DataObject.DataSet.Tables[Services.Hr_Shift_V2], Services.Hr_Shift_V2_ComboColumns, "shift_id", ComboComType.NameOnly, GARRERIAConsts.False != GARRERIAConsts.False);
 
             grid.SetDateColumn(DataObject.GetFieldInfo("calculate_date"),"", "");
 

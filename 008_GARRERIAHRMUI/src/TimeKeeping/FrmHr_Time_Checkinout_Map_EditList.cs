@@ -112,7 +112,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             // TRAN_STATUS is set up as a plain text column first and then replaced by a lookup
             // against the TRAN_STATUS table, so the status name is shown instead of the stored
             // value.
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("TRAN_STATUS"), DataObject.DataSet.Tables["TRAN_STATUS"], "VALUE", "NAME", GARRERIA.Base.Controls.ComboComType.ComboBox, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("TRAN_STATUS"), DataObject.DataSet.Tables["TRAN_STATUS"], "VALUE", "NAME", GARRERIA.Base.Controls.ComboComType.NameOnly, false);
             grid.SetDateColumn(DataObject.GetFieldInfo("DAY_CHECK"), "", "");
             grid.SetNumberColumn(DataObject.GetFieldInfo("DUPLICATE"), 0);
             grid.SetDateColumn(DataObject.GetFieldInfo("DAY_CHECK2"), "", "");
@@ -126,7 +126,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             grid.SetTextColumn(DataObject.GetFieldInfo("EMPLOYEE_ID"), true, false);
             // EMPLOYEE_ID becomes a search lookup over EMPLOYEE_INFO, where both the value and the
             // display are the ID itself.
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("EMPLOYEE_ID"), DataObject.DataSet.Tables["EMPLOYEE_INFO"], "EMPLOYEE_ID", "EMPLOYEE_ID", GARRERIA.Base.Controls.ComboComType.SearchLookUp, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("EMPLOYEE_ID"), DataObject.DataSet.Tables["EMPLOYEE_INFO"], "EMPLOYEE_ID", "EMPLOYEE_ID", GARRERIA.Base.Controls.ComboComType.NameOnly, false);
             grid.SetTextColumn(DataObject.GetFieldInfo("BASIC_INS_HOSPITAL"), true, false);
             grid.SetTextColumn(DataObject.GetFieldInfo("DEPARTMENT_ID"), true, false);
             grid.SetTextColumn(DataObject.GetFieldInfo("DESCRIPTION"), true, false);

@@ -183,7 +183,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo(Hr_Time_Checkinout_Map.STATUS), ClsReferences.Hr_Time_Checkinout_Map_Col_STATUS_Visible, ClsReferences.Hr_Time_Checkinout_Map_Col_STATUS_Readonly);
             // STATUS is bound twice: first as text, then as a combo showing FIELD_NAME for the
             // stored FIELD_VALUE from the Hr_Collection table.
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(Hr_Time_Checkinout_Map.STATUS), this.DataObject.DataSet.Tables[ClsReferences.Hr_Collection], Hr_Collection.FIELD_VALUE, Hr_Collection.FIELD_NAME, ComboComType.Only, ClsReferences.Hr_Time_Checkinout_Map_Col_STATUS_Editable);
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(Hr_Time_Checkinout_Map.STATUS), this.DataObject.DataSet.Tables[ClsReferences.Hr_Collection], Hr_Collection.FIELD_VALUE, Hr_Collection.FIELD_NAME, ComboComType.NameOnly, ClsReferences.Hr_Time_Checkinout_Map_Col_STATUS_Editable);
             this.grid.SetDateColumn(this.DataObject.GetFieldInfo(Hr_Time_Checkinout_Map.BACK_DATE), "", "");
             this.grid.SetNumberColumn(this.DataObject.GetFieldInfo(Hr_Time_Checkinout_Map.DAY_IN_WORK), ClsReferences.Hr_Time_Checkinout_Map_Col_DAYINWORK_Visible);
             this.grid.SetDateColumn(this.DataObject.GetFieldInfo(Hr_Time_Checkinout_Map.WEEKDATE), "", "");
@@ -197,7 +197,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo(Hr_Time_Checkinout_Map.ACCOUNT_CODE), ClsReferences.Hr_Time_Checkinout_Map_Col_ACCOUNTCODE_Visible, ClsReferences.Hr_Time_Checkinout_Map_Col_ACCOUNTCODE_Readonly);
             // TRAN_STATUS shows the status text from the Job_Tran_Status table in place of its
             // stored value.
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(Hr_Time_Checkinout_Map.TRAN_STATUS), this.DataObject.DataSet.Tables[ClsReferences.Job_Tran_Status], Hr_Time_Checkinout_Map.TRAN_STATUS_VALUE, Hr_Time_Checkinout_Map.TRAN_STATUS, ComboComType.Only, ClsReferences.Hr_Time_Checkinout_Map_Col_TRAN_STATUS_Editable);
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(Hr_Time_Checkinout_Map.TRAN_STATUS), this.DataObject.DataSet.Tables[ClsReferences.Job_Tran_Status], Hr_Time_Checkinout_Map.TRAN_STATUS_VALUE, Hr_Time_Checkinout_Map.TRAN_STATUS, ComboComType.NameOnly, ClsReferences.Hr_Time_Checkinout_Map_Col_TRAN_STATUS_Editable);
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo(Hr_Time_Checkinout_Map.CA_SAP_CODE), ClsReferences.Hr_Time_Checkinout_Map_Col_CASAPCODE_Visible, ClsReferences.Hr_Time_Checkinout_Map_Col_CASAPCODE_Readonly);
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo(Hr_Time_Checkinout_Map.CA_ATTENDANCE_TYPE), ClsReferences.Hr_Time_Checkinout_Map_Col_CAATTENDANCETYPE_Visible, ClsReferences.Hr_Time_Checkinout_Map_Col_CAATTENDANCETYPE_Readonly);
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo(Hr_Time_Checkinout_Map.NOTE), ClsReferences.Hr_Time_Checkinout_Map_Col_NOTE_Visible, ClsReferences.Hr_Time_Checkinout_Map_Col_NOTE_Readonly);

@@ -886,7 +886,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     tblIn = ImportBase.GetExcelSheetNames2007(mPathFile);
                 }
                 tblIn.TableName = CodeUtilities.BasicFunction.frm_Time_Work_Import_MsgTabelName;
-                this.cclSheetExcel.Set(GARRERIAMain, tblIn, CodeUtilities.BasicString.dartaset, CodeUtilities.BasicString.dartaset, ComboComType.AutocompleteSource, CodeUtilities.BasicFunction._is_sheet_autocomplete != 0);
+                this.cclSheetExcel.Set(GARRERIAMain, tblIn, CodeUtilities.BasicString.dartaset, CodeUtilities.BasicString.dartaset, ComboComType.NameOnly, CodeUtilities.BasicFunction._is_sheet_autocomplete != 0);
                 this.cclSheetExcel.ComboBox.ItemIndex = CodeUtilities.BasicNumeric.Numeric_0_Value;
                 sheetindex = CodeUtilities.BasicNumeric.Numeric_0_Value;
             }

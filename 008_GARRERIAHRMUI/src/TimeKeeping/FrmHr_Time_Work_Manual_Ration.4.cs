@@ -181,7 +181,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     // these fields for every day in the range.
                     grid.SetNumberColumn(businessObject.GetFieldInfo("P_" + i.ToString()), iDetailWidth, gbHeader);
                     grid.SetComboMultiColumn(businessObject.GetFieldInfo("ID_SCT" + i.ToString()), businessObject.DataSet.Tables["TC_SHIFT_TYPES"],
-                        "ID", "SHORT_NAME", ComboComType.TextEditReadOnlyNullText, true, gbHeader);
+                        "ID", "SHORT_NAME", ComboComType.NameOnly, true, gbHeader);
                     grid.SetTextColumn(businessObject.GetFieldInfo("DIFF_DATE" + i.ToString()), true, gbHeader);
                 }
 
@@ -216,7 +216,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 
                 grid.SetCheckColumn(businessObject.GetFieldInfo("TINHTHULAO"), gbHoliday);
                 grid.SetComboMultiColumn(businessObject.GetFieldInfo("ID_MA_NV"), businessObject.DataSet.Tables["EMPLOYEE_SHIFT_WORK"], "ID_MA_NV", "TEN_NV",
-                    ComboComType.TextEditReadOnlyNullText, true, gbHoliday);
+                    ComboComType.NameOnly, true, gbHoliday);
                 grid.SetNumberColumn(businessObject.GetFieldInfo("SO_LUONG_BUA_CA"), 0, gbHoliday);
                 grid.SetNumberColumn(businessObject.GetFieldInfo("SO_LUONG_BUA_CHU_NHAT"), 0, gbHoliday);
 

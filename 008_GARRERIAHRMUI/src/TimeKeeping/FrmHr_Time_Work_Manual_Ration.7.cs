@@ -188,7 +188,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         dt = ImportBase.GetExcelSheetNames2007(mPathFile);
                     }
                     dt.TableName = "SheetName";
-                    comboShift.Set(GARRERIAMain, dt, "SheetName", "SheetName", Base.Controls.ComboComType.Data, false);
+                    comboShift.Set(GARRERIAMain, dt, "SheetName", "SheetName", Base.Controls.ComboComType.NameOnly, false);
                     // Selects the first sheet so an import can run without the user choosing a
                     // sheet.
                     comboShift.ComboBox.ItemIndex = 0;

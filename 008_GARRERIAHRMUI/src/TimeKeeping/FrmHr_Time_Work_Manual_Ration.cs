@@ -292,7 +292,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
         public void SetControls()
         {
 
-            comboEmployee.Set(GARRERIAMain, StringTable.Get(80977), businessObject.DataSet, StringTable.Get(81609), StringTable.Get(81626), ComboComType.SingleSelect, true);
+            comboEmployee.Set(GARRERIAMain, StringTable.Get(80977), businessObject.DataSet, StringTable.Get(81609), StringTable.Get(81626), ComboComType.NameOnly, true);
             // The month is locked after the constructor has chosen it, so StartDate and EndDate
             // stay as passed in.
             monthCombo.Enabled = false;

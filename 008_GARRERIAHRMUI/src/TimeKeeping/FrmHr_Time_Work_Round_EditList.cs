@@ -220,7 +220,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                this.DataObject.DataSet,
                Hr_Time_Work_Round.Work_Round_Day_01,
                Hr_Time_Work_Round.Work_Round_Day_51,
-               ComboComType.ColumnType,
+               ComboComType.NameOnly,
                true
             );
         }

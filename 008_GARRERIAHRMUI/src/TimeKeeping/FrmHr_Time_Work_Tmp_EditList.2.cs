@@ -35,7 +35,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             grid.SetDateColumn(DataObject.GetFieldInfo("HR_EMPLOYEE_DATE"), FormatConstant.DATE_MASK, FormatConstant.MASK_EDIT_4);
             grid.SetTextColumn(DataObject.GetFieldInfo("COMMENTS"), false, true);
             grid.SetTextColumn(DataObject.GetFieldInfo("WORKDAY_NAME"), false, true);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("TIME_TYPE"), DataObject.DataSet.Tables[Hr_Time_Work_Tmp.TABLE_NAME], "TIME_TYPE_TEXT", "TIME_TYPE", ComboComType.Combox, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("TIME_TYPE"), DataObject.DataSet.Tables[Hr_Time_Work_Tmp.TABLE_NAME], "TIME_TYPE_TEXT", "TIME_TYPE", ComboComType.NameOnly, false);
             grid.SetDateColumn(DataObject.GetFieldInfo("WORK_DAY"), FormatConstant.DATE_MASK, FormatConstant.MASK_EDIT_4);
             grid.SetTextColumn(DataObject.GetFieldInfo("POS_ORG_NAME"), false, true);
             // WORK_TYPE_ID is first set as a text column and then replaced by a combo column on
@@ -43,9 +43,9 @@ namespace GARRERIA.HRMUI.TimeKeeping
             grid.SetTextColumn(DataObject.GetFieldInfo("WORK_TYPE_ID"), false, true);
             // The old and new work type columns share this lookup table, so all three show the
             // same WORK_TYPE_TEXT for a given WORK_TYPE_ID.
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("WORK_TYPE_ID"), DataObject.DataSet.Tables[Hr_Time_Work_Tmp.TABLE_NAME], "WORK_TYPE_TEXT", "WORK_TYPE_ID", ComboComType.Combox, false);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("WORK_TYPE_ID_OLD"), DataObject.DataSet.Tables[Hr_Time_Work_Tmp.TABLE_NAME], "WORK_TYPE_TEXT", "WORK_TYPE_ID", ComboComType.Combox, false);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("WORK_TYPE_ID_NEW"), DataObject.DataSet.Tables[Hr_Time_Work_Tmp.TABLE_NAME], "WORK_TYPE_TEXT", "WORK_TYPE_ID", ComboComType.Combox, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("WORK_TYPE_ID"), DataObject.DataSet.Tables[Hr_Time_Work_Tmp.TABLE_NAME], "WORK_TYPE_TEXT", "WORK_TYPE_ID", ComboComType.NameOnly, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("WORK_TYPE_ID_OLD"), DataObject.DataSet.Tables[Hr_Time_Work_Tmp.TABLE_NAME], "WORK_TYPE_TEXT", "WORK_TYPE_ID", ComboComType.NameOnly, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("WORK_TYPE_ID_NEW"), DataObject.DataSet.Tables[Hr_Time_Work_Tmp.TABLE_NAME], "WORK_TYPE_TEXT", "WORK_TYPE_ID", ComboComType.NameOnly, false);
             grid.SetDateTimeColumn(DataObject.GetFieldInfo("TIME_IN"), FormatConstant.TIME_MASK);
             grid.SetDateTimeColumn(DataObject.GetFieldInfo("TIME_OUT"), FormatConstant.TIME_MASK);
             grid.SetDateTimeColumn(DataObject.GetFieldInfo("TIME_IN_OLD"), FormatConstant.TIME_MASK);

@@ -166,9 +166,9 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     // concatenated text.
                     string[] cmdstr = new string[5];
                     cmdstr[0] = Constant.SQL_Procedures.HR_LIST_TIME_WORK_TMP_BY_DAYRANGE;
-                    cmdstr[1] = this.GARRERIAMain.GetParameterName(ShareTableInfo.DAY_START);
+                    cmdstr[1] = this.GARRERIAMain.BuildParameterName(ShareTableInfo.DAY_START);
                     cmdstr[2] = ", ";
-                    cmdstr[3] = this.GARRERIAMain.GetParameterName(ShareTableInfo.DAY_END);
+                    cmdstr[3] = this.GARRERIAMain.BuildParameterName(ShareTableInfo.DAY_END);
                     cmdstr[4] = Constant.SQL_Procedures.HR_LIST_TIME_WORK_TMP_COLUMN;
 
                     string cmdSql = string.Concat(cmdstr);
@@ -190,11 +190,11 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     // employee.
                     string[] cmdstr = new string[7];
                     cmdstr[0] = Constant.SQL_Procedures.HR_LIST_TIME_WORK_TMP_BY_DAYRANGE_BY_EMPLOYEE;
-                    cmdstr[1] = this.GARRERIAMain.GetParameterName(ShareTableInfo.DAY_START);
+                    cmdstr[1] = this.GARRERIAMain.BuildParameterName(ShareTableInfo.DAY_START);
                     cmdstr[2] = ", ";
-                    cmdstr[3] = this.GARRERIAMain.GetParameterName(ShareTableInfo.DAY_END);
+                    cmdstr[3] = this.GARRERIAMain.BuildParameterName(ShareTableInfo.DAY_END);
                     cmdstr[4] = ", ";
-                    cmdstr[5] = this.GARRERIAMain.GetParameterName(DataInfo.EMPLOYEE_ID);
+                    cmdstr[5] = this.GARRERIAMain.BuildParameterName(DataInfo.EMPLOYEE_ID);
                     cmdstr[6] = Constant.SQL_Procedures.HR_LIST_TIME_WORK_TMP_COLUMN;
 
                     string cmdSql = string.Concat(cmdstr);
@@ -236,20 +236,20 @@ namespace GARRERIA.HRMUI.TimeKeeping
             this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(DataInfo.ERR_RESULT),
                 this.mHr_Time_Work.DataSet.Tables[HRMTableInfo.Hr_Holiday_Tmp],
                 HRMTableInfo.HOLIDAY_CODE,
-                HRMTableInfo.HOLIDAY_NAME, ComboComType.Parent, true);
+                HRMTableInfo.HOLIDAY_NAME, ComboComType.NameOnly, true);
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo(DataInfo.LUNCH_TIME), true, true);
             this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(DataInfo.DAYOFF_TYPE),
                 this.mHr_Time_Work.DataSet.Tables[DataInfo.Hr_Dayoff_Tmp],
                 DataInfo.DAYOFF_NAME,
-                DataInfo.DAYOFF_TYPE, ComboComType.Grid, true);
+                DataInfo.DAYOFF_TYPE, ComboComType.NameOnly, true);
             this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(DataInfo.DAYOFF_SHIFT),
                                             this.mHr_Time_Work.DataSet.Tables[DataInfo.Hr_Dayoff_Tmp],
                                             DataInfo.DAYOFF_NAME,
-                                            DataInfo.DAYOFF_TYPE, ComboComType.Grid, true);
+                                            DataInfo.DAYOFF_TYPE, ComboComType.NameOnly, true);
             this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(DataInfo.DAYOFF_PAID),
                                             this.mHr_Time_Work.DataSet.Tables[DataInfo.Hr_Dayoff_Tmp],
                                             DataInfo.DAYOFF_NAME,
-                                            DataInfo.DAYOFF_TYPE, ComboComType.Grid, true);
+                                            DataInfo.DAYOFF_TYPE, ComboComType.NameOnly, true);
             this.grid.SetDateTimeColumn(this.DataObject.GetFieldInfo(DataInfo.APPROVE_IN_AT), GlobalVariables.DATETIMEFORMAT_DATETIME);
             this.grid.SetDateTimeColumn(this.DataObject.GetFieldInfo(DataInfo.APPROVE_OUT_AT), GlobalVariables.DATETIMEFORMAT_DATETIME);
             this.grid.SetDateTimeColumn(this.DataObject.GetFieldInfo(DataInfo.CLOCK_IN_AT), GlobalVariables.DATETIMEFORMAT_DATETIME);

@@ -64,7 +64,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                                             new DataView(G.O.Hr_Const_Work_Day_Type),
                                                             ConstField.cHr_Const_Work_Day_Type_ID,
                                                         HrTimeWorkV4.fncAlternative_WorkDay,
-                                                         ComboComType.Machine,
+                                                         ComboComType.NameOnly,
                                                               (Global.c_Hr_Time_Work_READONLY_COL_REC_ALTERNATIVE_WORKDAY.ToInt()) != 0);
             // Hire and resign dates take no setting, like the record date.
             this.grid.SetDateColumn(this.DataObject.GetFieldInfo(HrTimeWorkV4.fn_HIRE_DATE), "", "");
@@ -86,7 +86,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                                             new DataView(G.O.Hr_Holiday),
                                                             HrTimeWorkV4.fnRec_Holiday_Name,
                                                          HrTimeWorkV4.fn_HOLIDAY_STATUS_ID,
-                                                         ComboComType.Holiday_Status,
+                                                         ComboComType.NameOnly,
                                                               (Global.c_Hr_Time_Work_SHOW_HIDE_COL_HOLIDAY_STATUS_ID.ToInt()) != 0);
 
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo(HrTimeWorkV4.fnWork_Trip_Type_Remark), (Global.c_Hr_Time_Work_SHOW_HIDE_COL_WorkTrip.ToInt()) != 0, (Global.c_Hr_Time_Work_READONLY_COL_WorkTrip.ToInt()) != 0);
@@ -98,17 +98,17 @@ namespace GARRERIA.HRMUI.TimeKeeping
             this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HrTimeWorkV4.fn_WORKING_HOUR),
                                                            Hr_Workday_Type.GetResultWordayType(GARRERIAMain),
                                                         "",
-                                                        ComboComType.Machine,
+                                                        ComboComType.NameOnly,
                                                               (Global.c_Hr_Time_Work_SHOW_HIDE_COL_WORKING_HOUR.ToInt()) != 0);
             this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HrTimeWorkV4.fnBEGIN_TIME),
                                                            Hr_Workday_Type.GetResultWordayType(GARRERIAMain),
                                                         HrTimeWorkV4.fncFrom_Hour,
-                                                        ComboComType.Machine,
+                                                        ComboComType.NameOnly,
                                                               (Global.c_Hr_Time_Work_SHOW_HIDE_COL_BEGIN_TIME.ToInt()) != 0);
             this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(HrTimeWorkV4.fnEND_TIME),
                                                            Hr_Workday_Type.GetResultWordayType(GARRERIAMain),
                                                         HrTimeWorkV4.fncTo_Hour,
-                                                        ComboComType.Machine,
+                                                        ComboComType.NameOnly,
                                                               (Global.c_Hr_Time_Work_SHOW_HIDE_COL_END_TIME.ToInt()) != 0);
 
             // The normal and overtime check-in and check-out columns are displayed with

@@ -57,7 +57,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             // The lookup table is fetched by name from DataObject.DataSet, so it has to be loaded
             // into that data set before this call. The two name arguments pick the lookup's value
             // and display fields.
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(StringTable.Get(45140)), DataObject.DataSet.Tables[StringTable.Get(45111)], StringTable.Get(45169), StringTable.Get(45140), ComboComType.All, Flag(286348));
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(StringTable.Get(45140)), DataObject.DataSet.Tables[StringTable.Get(45111)], StringTable.Get(45169), StringTable.Get(45140), ComboComType.NameOnly, Flag(286348));
 
             grid.SetDateColumn(DataObject.GetFieldInfo(StringTable.Get(26092)), "", "");
             grid.SetDateColumn(DataObject.GetFieldInfo(StringTable.Get(1271)), "", "");
@@ -71,7 +71,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             // This lookup uses its own table from the data set. The column it edits is a different
             // field from the lookup's display field 81609, which is also set up as a text column
             // just above.
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(StringTable.Get(711225)), DataObject.DataSet.Tables[StringTable.Get(80977)], StringTable.Get(81626), StringTable.Get(81609), ComboComType.All, Flag(286412));
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(StringTable.Get(711225)), DataObject.DataSet.Tables[StringTable.Get(80977)], StringTable.Get(81626), StringTable.Get(81609), ComboComType.NameOnly, Flag(286412));
             // This overload takes its rows from Hr_Workday_Type.GetResultWordayType rather than
             // from a table in the data set, and sets no combo type or flag.
             grid.SetComboMultiColumn(DataObject.GetFieldInfo(StringTable.Get(656948)), Hr_Workday_Type.GetResultWordayType(GARRERIAMain));
@@ -79,9 +79,9 @@ namespace GARRERIA.HRMUI.TimeKeeping
             // The three columns here share the same lookup table and the same value and display
             // fields, and differ only in the edited field and its flag. Changing the lookup
             // arguments for one without the others makes their lists disagree.
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(StringTable.Get(663643)), DataObject.DataSet.Tables[StringTable.Get(59753)], StringTable.Get(1137), StringTable.Get(59722), ComboComType.All, Flag(286428));
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(StringTable.Get(663678)), DataObject.DataSet.Tables[StringTable.Get(59753)], StringTable.Get(1137), StringTable.Get(59722), ComboComType.All, Flag(286436));
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(StringTable.Get(663713)), DataObject.DataSet.Tables[StringTable.Get(59753)], StringTable.Get(1137), StringTable.Get(59722), ComboComType.All, Flag(286444));
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(StringTable.Get(663643)), DataObject.DataSet.Tables[StringTable.Get(59753)], StringTable.Get(1137), StringTable.Get(59722), ComboComType.NameOnly, Flag(286428));
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(StringTable.Get(663678)), DataObject.DataSet.Tables[StringTable.Get(59753)], StringTable.Get(1137), StringTable.Get(59722), ComboComType.NameOnly, Flag(286436));
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(StringTable.Get(663713)), DataObject.DataSet.Tables[StringTable.Get(59753)], StringTable.Get(1137), StringTable.Get(59722), ComboComType.NameOnly, Flag(286444));
 
             // All four date-time columns use the same format string, so the check-in and check-out
             // times display alike.

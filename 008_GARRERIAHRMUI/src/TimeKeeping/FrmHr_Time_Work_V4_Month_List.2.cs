@@ -74,7 +74,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             // indexer on a DataTableCollection returns null when no table has that name, so this
             // table has to be loaded into the data set before BindGrid runs. The two field names
             // that follow are the lookup table's columns used by the combo.
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(StringTable.Get(45140)), DataObject.DataSet.Tables[StringTable.Get(45111)], StringTable.Get(45169), StringTable.Get(45140), ComboComType.AUTOCOMBOBOXMULTI, IntConstants.Get(290856) != 0);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(StringTable.Get(45140)), DataObject.DataSet.Tables[StringTable.Get(45111)], StringTable.Get(45169), StringTable.Get(45140), ComboComType.NameOnly, IntConstants.Get(290856) != 0);
             grid.SetDateColumn(DataObject.GetFieldInfo(StringTable.Get(26092)));
             grid.SetDateColumn(DataObject.GetFieldInfo(StringTable.Get(1271)));
             grid.SetTextColumn(DataObject.GetFieldInfo(StringTable.Get(5273)), IntConstants.Get(290860) != 0, IntConstants.Get(290864) != 0);
@@ -87,7 +87,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             // This lookup takes its rows from a different named table than the one above. It
             // follows the same rule: the table must already be in DataObject.DataSet when this
             // line runs.
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(StringTable.Get(711225)), DataObject.DataSet.Tables[StringTable.Get(80977)], StringTable.Get(81626), StringTable.Get(81609), ComboComType.AUTOCOMBOBOXMULTI, IntConstants.Get(290920) != 0);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(StringTable.Get(711225)), DataObject.DataSet.Tables[StringTable.Get(80977)], StringTable.Get(81626), StringTable.Get(81609), ComboComType.NameOnly, IntConstants.Get(290920) != 0);
             // This combo gets its items from Hr_Workday_Type.GetResultWordayType rather than from
             // a table in DataObject.DataSet, so its contents depend on GARRERIAMain and not on what
             // has been loaded into this form's data set.
@@ -96,9 +96,9 @@ namespace GARRERIA.HRMUI.TimeKeeping
             // The three combo columns on this line and the next two all read the same source table
             // with the same pair of field names. Only the bound field and the final flag differ,
             // so a change to that lookup table affects all three columns at once.
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(StringTable.Get(663643)), DataObject.DataSet.Tables[StringTable.Get(59753)], StringTable.Get(1137), StringTable.Get(59722), ComboComType.AUTOCOMBOBOXMULTI, IntConstants.Get(290936) != 0);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(StringTable.Get(663678)), DataObject.DataSet.Tables[StringTable.Get(59753)], StringTable.Get(1137), StringTable.Get(59722), ComboComType.AUTOCOMBOBOXMULTI, IntConstants.Get(290944) != 0);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(StringTable.Get(663713)), DataObject.DataSet.Tables[StringTable.Get(59753)], StringTable.Get(1137), StringTable.Get(59722), ComboComType.AUTOCOMBOBOXMULTI, IntConstants.Get(290952) != 0);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(StringTable.Get(663643)), DataObject.DataSet.Tables[StringTable.Get(59753)], StringTable.Get(1137), StringTable.Get(59722), ComboComType.NameOnly, IntConstants.Get(290936) != 0);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(StringTable.Get(663678)), DataObject.DataSet.Tables[StringTable.Get(59753)], StringTable.Get(1137), StringTable.Get(59722), ComboComType.NameOnly, IntConstants.Get(290944) != 0);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(StringTable.Get(663713)), DataObject.DataSet.Tables[StringTable.Get(59753)], StringTable.Get(1137), StringTable.Get(59722), ComboComType.NameOnly, IntConstants.Get(290952) != 0);
             // All four date-time columns pass the same format string from StringTable, so they
             // always display in one shared pattern. To change how one of them displays, give it
             // its own format entry rather than editing the shared one.

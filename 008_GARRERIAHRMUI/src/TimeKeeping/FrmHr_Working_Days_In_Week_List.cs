@@ -98,9 +98,9 @@ namespace GARRERIA.HRMUI.TimeKeeping
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Working_Days_In_Week.PARENT_ID), IntConstants.ReadInt(317176) != 0, IntConstants.ReadInt(317180) != 0);
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Working_Days_In_Week.ID), IntConstants.ReadInt(317184) != 0, IntConstants.ReadInt(317188) != 0);
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Working_Days_In_Week.WORKING_DAY_ID), IntConstants.ReadInt(317192) != 0, IntConstants.ReadInt(317196) != 0);
-            grid.SetComboCheckList(DataObject.GetFieldInfo(Hr_Working_Days_In_Week.DAY_CODE), DataObject.DataSet.Tables["Ts_Catalog_Dd"], Ts_Catalog_Dd.DD_VALUE, Hr_Working_Days_In_Week.DAY_CODE, ComboComType.CS_LU_Ts_Catalog_Dd, IntConstants.ReadInt(317204) != 0);
+            grid.SetComboCheckList(DataObject.GetFieldInfo(Hr_Working_Days_In_Week.DAY_CODE), DataObject.DataSet.Tables["Ts_Catalog_Dd"], Ts_Catalog_Dd.DD_VALUE, Hr_Working_Days_In_Week.DAY_CODE, ComboComType.NameOnly, IntConstants.ReadInt(317204) != 0);
             grid.SetCheckColumn(DataObject.GetFieldInfo(Hr_Working_Days_In_Week.IS_WORK_DAY));
-            grid.SetComboCheckList(DataObject.GetFieldInfo(Hr_Working_Days_In_Week.SHIFT_ID), DataObject.DataSet.Tables[StringTable.Get(80253)], "Id", "Name", ComboComType.CS_LU_Hr_Shift, IntConstants.ReadInt(317212) != 0);
+            grid.SetComboCheckList(DataObject.GetFieldInfo(Hr_Working_Days_In_Week.SHIFT_ID), DataObject.DataSet.Tables[StringTable.Get(80253)], "Id", "Name", ComboComType.NameOnly, IntConstants.ReadInt(317212) != 0);
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Working_Days_In_Week.NUMBER_WORKING), IntConstants.ReadInt(317216) != 0, IntConstants.ReadInt(317220) != 0);
             grid.BindData();
         }

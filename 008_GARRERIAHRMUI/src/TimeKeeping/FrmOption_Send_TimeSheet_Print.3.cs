@@ -25,7 +25,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             {
                 DbCommand Sql_Statement = null;
                 string Sql_Query = string.Empty;
-                Sql_Query = string.Concat(Lookups.StringTable.Get(766307), GARRERIAMain.c8b957efe01bb3a9dc71718a4e99431fa(Lookups.StringTable.Get(4996)), Lookups.StringTable.Get(766441), GARRERIAMain.c8b957efe01bb3a9dc71718a4e99431fa(Lookups.StringTable.Get(684072)));
+                Sql_Query = string.Concat(Lookups.StringTable.Get(766307), GARRERIAMain.BuildParameterName(Lookups.StringTable.Get(4996)), Lookups.StringTable.Get(766441), GARRERIAMain.BuildParameterName(Lookups.StringTable.Get(684072)));
                 Sql_Statement = GARRERIAMain.DbMain.GetSqlStringCommand(Sql_Query);
                 this.GARRERIAMain.DbMain.AddInParameter(Sql_Statement, Lookups.StringTable.Get(4996), DbType.String, str_Name);
                 this.GARRERIAMain.DbMain.AddInParameter(Sql_Statement, Lookups.StringTable.Get(684072), DbType.DateTime, pr_Date);
@@ -56,13 +56,13 @@ namespace GARRERIA.HRMUI.TimeKeeping
             DbCommand Sql_Statement = null;
             if (pr_TransactionOutput_Object != null)
             {
-                string Sql_Query = string.Concat(Lookups.StringTable.Get(766474), GARRERIAMain.c8b957efe01bb3a9dc71718a4e99431fa(Lookups.StringTable.Get(4761)));
+                string Sql_Query = string.Concat(Lookups.StringTable.Get(766474), GARRERIAMain.BuildParameterName(Lookups.StringTable.Get(4761)));
                 Sql_Statement = GARRERIAMain.DbMain.GetSqlStringCommand(Sql_Query);
                 this.GARRERIAMain.DbMain.AddInParameter(Sql_Statement, Lookups.StringTable.Get(4761), (DbType)Lookups.IntConstants.Get(318620), pr_TransactionOutput_Object.Pr_Key);
             }
             else
             {
-                string Sql_Query = string.Concat(Lookups.StringTable.Get(766610), GARRERIAMain.c8b957efe01bb3a9dc71718a4e99431fa(Lookups.StringTable.Get(179187)), Lookups.StringTable.Get(766762));
+                string Sql_Query = string.Concat(Lookups.StringTable.Get(766610), GARRERIAMain.BuildParameterName(Lookups.StringTable.Get(179187)), Lookups.StringTable.Get(766762));
                 Sql_Statement = GARRERIAMain.DbMain.GetSqlStringCommand(Sql_Query);
                 this.GARRERIAMain.DbMain.AddInParameter(Sql_Statement, Lookups.StringTable.Get(51618), (DbType)Lookups.IntConstants.Get(318624), pr_Name_Department);
             }

@@ -173,7 +173,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 "Employee_ZK",
                 objectGrid.DataSet,
                 "Employee_ID", "Employee_Name",
-                ComboComType.SQL,
+                ComboComType.NameOnly,
                 true,
                 GARRERIAComboCom.GARRERIAComboComMode.ReadAndFillData);
         }
@@ -251,7 +251,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                    "Employee_Lock_ZK",
                    objectGrid.DataSet,
                    "Employee_ID", "Employee_Name",
-                   ComboComType.SQL,
+                   ComboComType.NameOnly,
                    true,
                    GARRERIAComboCom.GARRERIAComboComMode.ReadAndFillData); 
                 }
@@ -261,7 +261,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                    "Employee_ZK",
                    objectGrid.DataSet,
                    "Employee_ID", "Employee_Name",
-                   ComboComType.SQL,
+                   ComboComType.NameOnly,
                    true,
                    GARRERIAComboCom.GARRERIAComboComMode.ReadAndFillData); 
                 }

@@ -78,7 +78,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             // whose status or division marks a forgotten or unknown punch.
             if (this.employee_id != string.Empty)
             {
-                sqlCommand = ConstantStore.HRM_TIMESHEET_DAY_GET_REPORTID + this.GARRERIAMain.GetParameterName(ConstantField.HRM_TIMESHEET_DAY_DATE_WK);
+                sqlCommand = ConstantStore.HRM_TIMESHEET_DAY_GET_REPORTID + this.GARRERIAMain.BuildParameterName(ConstantField.HRM_TIMESHEET_DAY_DATE_WK);
                 // Single quotes are doubled because the ids are placed into the SQL text rather
                 // than bound as a parameter.
                 string employeeFilter = this.employee_id.Replace("'", "''");
@@ -247,15 +247,15 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 // but each parameter is added only once below.
                 string[] arrsqlCommand = new string[11];
                 arrsqlCommand[constants.CHECK_VALUE_0] = ConstantStore.HRM_TIMESHEET_DAY_GET_HISTORY_NOTIME;
-                arrsqlCommand[constants.CHECK_VALUE_1] = this.GARRERIAMain.GetParameterName(ConstantField.HRM_TIMESHEET_DAY_DATE_WK);
+                arrsqlCommand[constants.CHECK_VALUE_1] = this.GARRERIAMain.BuildParameterName(ConstantField.HRM_TIMESHEET_DAY_DATE_WK);
                 arrsqlCommand[constants.CHECK_VALUE_2] = ConstantFilter.HrmTimesheetDayFilterWkStatus;
-                arrsqlCommand[constants.CHECK_VALUE_3] = this.GARRERIAMain.GetParameterName(ConstantField.HRM_TIMESHEET_DAY_WK_STATUS);
+                arrsqlCommand[constants.CHECK_VALUE_3] = this.GARRERIAMain.BuildParameterName(ConstantField.HRM_TIMESHEET_DAY_WK_STATUS);
                 arrsqlCommand[constants.CHECK_VALUE_4] = ConstantFilter.HrmTimesheetDayFilterOr;
-                arrsqlCommand[constants.CHECK_VALUE_5] = this.GARRERIAMain.GetParameterName(ConstantField.HRM_TIMESHEET_DAY_WK_STATUS);
+                arrsqlCommand[constants.CHECK_VALUE_5] = this.GARRERIAMain.BuildParameterName(ConstantField.HRM_TIMESHEET_DAY_WK_STATUS);
                 arrsqlCommand[constants.CHECK_VALUE_6] = ConstantFilter.HrmTimesheetDayFilterDivision;
-                arrsqlCommand[constants.CHECK_VALUE_7] = this.GARRERIAMain.GetParameterName(ConstantField.HRM_TIMESHEET_DAY_DIVISION);
+                arrsqlCommand[constants.CHECK_VALUE_7] = this.GARRERIAMain.BuildParameterName(ConstantField.HRM_TIMESHEET_DAY_DIVISION);
                 arrsqlCommand[constants.CHECK_VALUE_8] = ConstantFilter.HrmTimesheetDayFilterOr;
-                arrsqlCommand[constants.CHECK_VALUE_9] = this.GARRERIAMain.GetParameterName(ConstantField.HRM_TIMESHEET_DAY_DIVISION);
+                arrsqlCommand[constants.CHECK_VALUE_9] = this.GARRERIAMain.BuildParameterName(ConstantField.HRM_TIMESHEET_DAY_DIVISION);
                 arrsqlCommand[constants.CHECK_VALUE_10] = ConstantStore.HRM_TIMESHEET_DAY_GET_RECEIPT;
                 sqlCommand = string.Concat(arrsqlCommand);
                 dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);

@@ -120,7 +120,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 
             if (StringComparer2.NotEqual(_employee_id, string.Empty))
             {
-                sql = StringJoiner.Concat(StringTable.Get(827702), GARRERIAMain.c8b957efe01bb3a9dc71718a4e99431fa(colDate));
+                sql = StringJoiner.Concat(StringTable.Get(827702), GARRERIAMain.BuildParameterName(colDate));
                 if (_employee_id.IndexOf((char) IntConstants.Get(328568)) > IntConstants.Get(328572))
                 {
                     sql = StringConcatenatorFour.Concatenate(sql, StringTable.Get(829194), _employee_id, StringTable.Get(329969));
@@ -139,7 +139,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 DataTable = m_dataSet.Tables[tablename];
 
                 var tableLookup1 = StringTable.Get(80627);
-                sql = StringJoiner.Concat(StringTable.Get(829338), GARRERIAMain.c8b957efe01bb3a9dc71718a4e99431fa(colDate));
+                sql = StringJoiner.Concat(StringTable.Get(829338), GARRERIAMain.BuildParameterName(colDate));
                 if (_employee_id.IndexOf((char) IntConstants.Get(328580)) > IntConstants.Get(328584))
                 {
                     sql = StringConcatenatorFour.Concatenate(sql, StringTable.Get(830310), _employee_id, StringTable.Get(329969));
@@ -161,7 +161,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 dataTable.PrimaryKey = array;
 
                 var tableLookup2 = StringTable.Get(140691);
-                sql = StringJoiner.Concat(StringTable.Get(830462), GARRERIAMain.c8b957efe01bb3a9dc71718a4e99431fa(colDate));
+                sql = StringJoiner.Concat(StringTable.Get(830462), GARRERIAMain.BuildParameterName(colDate));
                 if (_employee_id.IndexOf((char) IntConstants.Get(328600)) > IntConstants.Get(328604))
                 {
                     sql = StringConcatenatorFour.Concatenate(sql, StringTable.Get(830936), _employee_id, StringTable.Get(329969));
@@ -352,15 +352,15 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 var paramUnknown = StringTable.Get(827656);
                 var array3 = StringArrayFactory.CreateStringArray(IntConstants.Get(328648));
                 array3[IntConstants.Get(328652)] = StringTable.Get(831910);
-                array3[IntConstants.Get(328656)] = GARRERIAMain.c8b957efe01bb3a9dc71718a4e99431fa(colDate);
+                array3[IntConstants.Get(328656)] = GARRERIAMain.BuildParameterName(colDate);
                 array3[IntConstants.Get(328660)] = StringTable.Get(833398);
-                array3[IntConstants.Get(328664)] = GARRERIAMain.c8b957efe01bb3a9dc71718a4e99431fa(paramForget);
+                array3[IntConstants.Get(328664)] = GARRERIAMain.BuildParameterName(paramForget);
                 array3[IntConstants.Get(328668)] = StringTable.Get(827560);
-                array3[IntConstants.Get(328672)] = GARRERIAMain.c8b957efe01bb3a9dc71718a4e99431fa(paramForget);
+                array3[IntConstants.Get(328672)] = GARRERIAMain.BuildParameterName(paramForget);
                 array3[IntConstants.Get(328676)] = StringTable.Get(827607);
-                array3[IntConstants.Get(328680)] = GARRERIAMain.c8b957efe01bb3a9dc71718a4e99431fa(paramUnknown);
+                array3[IntConstants.Get(328680)] = GARRERIAMain.BuildParameterName(paramUnknown);
                 array3[IntConstants.Get(328684)] = StringTable.Get(827560);
-                array3[IntConstants.Get(328688)] = GARRERIAMain.c8b957efe01bb3a9dc71718a4e99431fa(paramUnknown);
+                array3[IntConstants.Get(328688)] = GARRERIAMain.BuildParameterName(paramUnknown);
                 array3[IntConstants.Get(328692)] = StringTable.Get(32813);
                 sql = StringConcatenator.Concatenate(array3);
                 query = GARRERIAMain.DbMain.GetSqlStringCommand(sql);

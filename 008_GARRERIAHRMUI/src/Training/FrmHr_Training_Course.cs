@@ -282,7 +282,7 @@ namespace GARRERIA.HRMUI.Training
             // detail DataSet. That table must exist there before BindGrid runs.
             grid.SetComboCheckList(hr_training_course_manager.hr_training_course_detail.GetFieldInfo(StringTable.Get(3162)),
                 hr_training_course_manager.hr_training_course.DataSet.Tables[StringTable.Get(3119)],
-                StringTable.Get(3199), StringTable.Get(3162), ComboComType.NameEn, IntConstants.ReadInt(19592) != 0);
+                StringTable.Get(3199), StringTable.Get(3162), ComboComType.NameOnly, IntConstants.ReadInt(19592) != 0);
             grid.SetLookupTextColumn(hr_training_course_manager.hr_training_course_detail.GetFieldInfo(StringTable.Get(43249)), IntConstants.ReadInt(19596) != 0);
             grid.SetTextColumn(hr_training_course_manager.hr_training_course_detail.GetFieldInfo(StringTable.Get(43276)), IntConstants.ReadInt(19600) != 0, IntConstants.ReadInt(19604) != 0);
             grid.SetLookupTextColumn(hr_training_course_manager.hr_training_course_detail.GetFieldInfo(StringTable.Get(43307)), IntConstants.ReadInt(19608) != 0);

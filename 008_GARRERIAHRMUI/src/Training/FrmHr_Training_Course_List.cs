@@ -94,10 +94,10 @@ namespace GARRERIA.HRMUI.Training
             grid.SetTextColumn(DataObject.GetFieldInfo("Course_Name"), true, true);
             // Each lookup table is fetched by name from the same DataSet as the courses; the first
             // column named is the key stored in the course row, the second is the text shown.
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Course_Cate_Id"), DataObject.DataSet.Tables["Hr_Training_Course_Category"], "Course_Cate_Id", "Course_Cate_Name", ComboComType.Grid, true);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Course_Type"), DataObject.DataSet.Tables["Hr_Training_Course_Type"], "Course_Type_Id", "Course_Type_Name", ComboComType.Grid, true);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Outcom_Id"), DataObject.DataSet.Tables["Hr_Training_Outcom"], "Outcom_Id", "Outcom_Name", ComboComType.Grid, true);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Service_Type_Id"), DataObject.DataSet.Tables["Hr_Service_Type"], "Service_Type_Id", "Service_Type_Name", ComboComType.Grid, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Course_Cate_Id"), DataObject.DataSet.Tables["Hr_Training_Course_Category"], "Course_Cate_Id", "Course_Cate_Name", ComboComType.NameOnly, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Course_Type"), DataObject.DataSet.Tables["Hr_Training_Course_Type"], "Course_Type_Id", "Course_Type_Name", ComboComType.NameOnly, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Outcom_Id"), DataObject.DataSet.Tables["Hr_Training_Outcom"], "Outcom_Id", "Outcom_Name", ComboComType.NameOnly, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Service_Type_Id"), DataObject.DataSet.Tables["Hr_Service_Type"], "Service_Type_Id", "Service_Type_Name", ComboComType.NameOnly, true);
             grid.SetTextColumn(DataObject.GetFieldInfo("Sex_Id"), true, true);
             grid.SetTextColumn(DataObject.GetFieldInfo("Gender_Name"), true, true);
             // The sex list comes from Hr_Employee_Sex, not from the DataSet.
@@ -130,7 +130,7 @@ namespace GARRERIA.HRMUI.Training
             // Commit status choices come from Status_Training, not from the DataSet.
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("Commit_Status"), Status_Training.GetResultStatus(GARRERIAMain));
             grid.SetTextColumn(DataObject.GetFieldInfo("Course_End_Date"), true, true);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Method_Of_Training_Id"), DataObject.DataSet.Tables["Hr_Training_Method_Of_Training"], "Method_Of_Training_Id", "Method_Of_Training_Name", ComboComType.Grid, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Method_Of_Training_Id"), DataObject.DataSet.Tables["Hr_Training_Method_Of_Training"], "Method_Of_Training_Id", "Method_Of_Training_Name", ComboComType.NameOnly, true);
             grid.SetTextColumn(DataObject.GetFieldInfo("Course_Desc"), true, true);
             grid.SetTextColumn(DataObject.GetFieldInfo("Params"), true, true);
             grid.BindData();

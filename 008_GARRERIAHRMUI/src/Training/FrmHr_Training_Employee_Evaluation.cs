@@ -169,9 +169,9 @@ namespace GARRERIA.HRMUI.Training
             // Employees_Evaluation_Training
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Training_Employee_Evaluation_Tmp.cst_Col_Hr_Training_Employee_Evaluation_Tmp_Detail), true, false);
             // Evaluation_Type_No
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Training_Evaluation_Type_Tmp.cst_Col_Master), DataObject.DataSet.Tables[Hr_Training_Evaluation_Type_Tmp.cst_Table], Hr_Training_Evaluation_Type_Tmp.cst_Col_Name, Hr_Training_Evaluation_Type_Tmp.cst_Col_Master, ComboComType.Blank, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Training_Evaluation_Type_Tmp.cst_Col_Master), DataObject.DataSet.Tables[Hr_Training_Evaluation_Type_Tmp.cst_Table], Hr_Training_Evaluation_Type_Tmp.cst_Col_Name, Hr_Training_Evaluation_Type_Tmp.cst_Col_Master, ComboComType.NameOnly, true);
             // Training_Lecturer_No
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Training_Lecturer_Tmp.cst_Col_Master), DataObject.DataSet.Tables[Hr_Training_Lecturer_Tmp.cst_Table], Hr_Training_Lecturer_Tmp.cst_Col_Name, Hr_Training_Lecturer_Tmp.cst_Col_Master, ComboComType.Blank, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Training_Lecturer_Tmp.cst_Col_Master), DataObject.DataSet.Tables[Hr_Training_Lecturer_Tmp.cst_Table], Hr_Training_Lecturer_Tmp.cst_Col_Name, Hr_Training_Lecturer_Tmp.cst_Col_Master, ComboComType.NameOnly, true);
             // Evaluation_List_No
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Evaluation_List_Tmp.cst_Col_Master), false, false);
             // mEvaluation_List_No
@@ -202,7 +202,7 @@ namespace GARRERIA.HRMUI.Training
         /// </summary>
         public override void SetControls()
         {
-            cboTraining_No.Set(GARRERIAMain, Hr_Training_Announcement_Tmp.cst_Col_Master, mHr_Training_Employee_Evaluation_Tmp.DataSet, Hr_Training_Employee_Evaluation_Tmp.cst_Table, Hr_Training_Announcement_Tmp.cst_Col_Master, ComboComType.Blank, true);
+            cboTraining_No.Set(GARRERIAMain, Hr_Training_Announcement_Tmp.cst_Col_Master, mHr_Training_Employee_Evaluation_Tmp.DataSet, Hr_Training_Employee_Evaluation_Tmp.cst_Table, Hr_Training_Announcement_Tmp.cst_Col_Master, ComboComType.NameOnly, true);
         }
 
         /// <summary>

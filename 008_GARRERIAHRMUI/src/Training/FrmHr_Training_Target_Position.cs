@@ -64,7 +64,7 @@ namespace GARRERIA.HRMUI.Training
 				"HR_TRN_TARGET_POSITION"
 				);
 
-            grid.SetComboCheckList(DataObject.GetFieldInfo("TRAINING_ID"), DataObject.DataSet.Tables["HR_TRN_TRAINING_LIST"], "TRAINING_ID", "TRAINING_ID", ComboComType.CheckedList, true);
+            grid.SetComboCheckList(DataObject.GetFieldInfo("TRAINING_ID"), DataObject.DataSet.Tables["HR_TRN_TRAINING_LIST"], "TRAINING_ID", "TRAINING_ID", ComboComType.NameOnly, true);
 
             foreach (DataRow r in DataObject.DataSet.Tables["HR_TRN_TARGET_POSITION"].Rows)
             {

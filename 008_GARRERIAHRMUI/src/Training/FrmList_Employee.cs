@@ -230,16 +230,16 @@ namespace GARRERIA.HRMUI.Training
                 grid.SetDateColumn(DataObject.GetFieldInfo("Day_Exam"), "", "");
                 grid.SetCheckColumn(DataObject.GetFieldInfo("Re_Exam"));
                 grid.SetTextColumn(DataObject.GetFieldInfo("Note_Training"), Resource.FIXED_COLUMN_EMPL, Resource.SHOW_COLUMN_EMPL);
-                grid.SetComboMultiColumn(DataObject.GetFieldInfo("Organization_ID"), DataObject.DataSet.Tables["Organization"], "Organization_Name", "Organization_ID", GARRERIA.Base.Controls.ComboComType.Read, Resource.FIXED_COLUMN_VISIBLE);                
+                grid.SetComboMultiColumn(DataObject.GetFieldInfo("Organization_ID"), DataObject.DataSet.Tables["Organization"], "Organization_Name", "Organization_ID", GARRERIA.Base.Controls.ComboComType.NameOnly, Resource.FIXED_COLUMN_VISIBLE);                
                 grid.SetTextColumn(DataObject.GetFieldInfo("Organization_Parent_ID"), Resource.FIXED_COLUMN_EMPL, Resource.SHOW_COLUMN_EMPL);
-                grid.SetComboMultiColumn(DataObject.GetFieldInfo("Type_Course"), DataObject.DataSet.Tables["TS_Type_Course"], "Type_Course_Name", "Type_Course", GARRERIA.Base.Controls.ComboComType.Read, Resource.FIXED_COLUMN_VISIBLE);
-                grid.SetComboMultiColumn(DataObject.GetFieldInfo("Form_Course"), DataObject.DataSet.Tables["TS_Form_Course"], "Form_Course_Name", "Form_Course", GARRERIA.Base.Controls.ComboComType.Read, Resource.FIXED_COLUMN_VISIBLE);
-                grid.SetComboMultiColumn(DataObject.GetFieldInfo("Place_Expense_Course"), DataObject.DataSet.Tables["TS_Place_Expense_Course"], "Place_Expense_Course_Name", "Place_Expense_Course", GARRERIA.Base.Controls.ComboComType.Read, Resource.FIXED_COLUMN_VISIBLE);
-                grid.SetComboMultiColumn(DataObject.GetFieldInfo("Objective_Training"), DataObject.DataSet.Tables["TS_Objective_Course"], "Objective_Name", "Objective_Training", GARRERIA.Base.Controls.ComboComType.Read, Resource.FIXED_COLUMN_VISIBLE);
-                grid.SetComboMultiColumn(DataObject.GetFieldInfo("Identify_Procedure_Course"), DataObject.DataSet.Tables["TS_Identify_Procedure_Course"], "Identify_Procedure_Course_Name", "Identify_Procedure_Course", GARRERIA.Base.Controls.ComboComType.Read, Resource.FIXED_COLUMN_VISIBLE);
+                grid.SetComboMultiColumn(DataObject.GetFieldInfo("Type_Course"), DataObject.DataSet.Tables["TS_Type_Course"], "Type_Course_Name", "Type_Course", GARRERIA.Base.Controls.ComboComType.NameOnly, Resource.FIXED_COLUMN_VISIBLE);
+                grid.SetComboMultiColumn(DataObject.GetFieldInfo("Form_Course"), DataObject.DataSet.Tables["TS_Form_Course"], "Form_Course_Name", "Form_Course", GARRERIA.Base.Controls.ComboComType.NameOnly, Resource.FIXED_COLUMN_VISIBLE);
+                grid.SetComboMultiColumn(DataObject.GetFieldInfo("Place_Expense_Course"), DataObject.DataSet.Tables["TS_Place_Expense_Course"], "Place_Expense_Course_Name", "Place_Expense_Course", GARRERIA.Base.Controls.ComboComType.NameOnly, Resource.FIXED_COLUMN_VISIBLE);
+                grid.SetComboMultiColumn(DataObject.GetFieldInfo("Objective_Training"), DataObject.DataSet.Tables["TS_Objective_Course"], "Objective_Name", "Objective_Training", GARRERIA.Base.Controls.ComboComType.NameOnly, Resource.FIXED_COLUMN_VISIBLE);
+                grid.SetComboMultiColumn(DataObject.GetFieldInfo("Identify_Procedure_Course"), DataObject.DataSet.Tables["TS_Identify_Procedure_Course"], "Identify_Procedure_Course_Name", "Identify_Procedure_Course", GARRERIA.Base.Controls.ComboComType.NameOnly, Resource.FIXED_COLUMN_VISIBLE);
                 grid.SetDateColumn(DataObject.GetFieldInfo("Date_Start"), "", "");
                 grid.SetDateColumn(DataObject.GetFieldInfo("Date_End"), "", "");
-                grid.SetComboMultiColumn(DataObject.GetFieldInfo("Training_Point"), DataObject.DataSet.Tables["Training_Point"], "Training_Point_Name", "Training_Point", GARRERIA.Base.Controls.ComboComType.Read, Resource.FIXED_COLUMN_VISIBLE);                
+                grid.SetComboMultiColumn(DataObject.GetFieldInfo("Training_Point"), DataObject.DataSet.Tables["Training_Point"], "Training_Point_Name", "Training_Point", GARRERIA.Base.Controls.ComboComType.NameOnly, Resource.FIXED_COLUMN_VISIBLE);                
                 grid.BindData();
             }
             catch (Exception ex)
@@ -540,7 +540,7 @@ namespace GARRERIA.HRMUI.Training
                         tblExcelSheetName = ImportBase.GetExcelSheetNames2007(mPathFile);
                     }
                     tblExcelSheetName.TableName = "NameTAB";
-                    popSerrect.Set(this.GARRERIAMain, tblExcelSheetName, "NameTAB", "NameTAB", GARRERIA.Base.Controls.ComboComType.Read, false);
+                    popSerrect.Set(this.GARRERIAMain, tblExcelSheetName, "NameTAB", "NameTAB", GARRERIA.Base.Controls.ComboComType.NameOnly, false);
                     // Preselects the first sheet, so Open can run without the user choosing a
                     // sheet.
                     popSerrect.ComboBox.ItemIndex = 0;

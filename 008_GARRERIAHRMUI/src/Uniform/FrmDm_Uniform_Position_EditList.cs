@@ -141,10 +141,10 @@ namespace GARRERIA.HRMUI.Uniform
             grid.SetTextColumn(this.DataObject.GetFieldInfo(CommonData.ParentID), IntConstants.ReadInt(11012) != 0, IntConstants.ReadInt(11016) != 0);
             grid.SetComboCheckList(this.DataObject.GetFieldInfo(Position_Name.Position_GroupID),
                 this.DataObject.DataSet.Tables["Dm_Uniform_Position_Group"], Position_Group.Position_GroupID, Position_Name.Position_GroupID,
-                ComboComType.Name, IntConstants.ReadInt(11024) != 0);
+                ComboComType.NameOnly, IntConstants.ReadInt(11024) != 0);
             grid.SetComboCheckList(this.DataObject.GetFieldInfo(Position_Name.Cat_NgachID),
                this.DataObject.DataSet.Tables["Dm_Uniform_Cat_Ngach"], Cat_Ngach.Cat_NgachID, Position_Name.Cat_NgachID,
-               ComboComType.Name, IntConstants.ReadInt(11032) != 0);
+               ComboComType.NameOnly, IntConstants.ReadInt(11032) != 0);
             // The sex choices come from a shared business call instead of a table in this data
             // set.
             grid.SetComboCheckList(this.DataObject.GetFieldInfo(Position_Name.Hr_Employee_SexID), GARRERIA.ShareBusiness.HR.Hr_Employee_Sex.GetEmployeeSexList(this.GARRERIAMain));

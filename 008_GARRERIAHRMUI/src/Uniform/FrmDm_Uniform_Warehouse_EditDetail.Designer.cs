@@ -109,10 +109,10 @@ namespace GARRERIA.HRMUI.Uniform
         public override void SetControls()
         {
             garreRiaNameIDCom_Depid.Set(GARRERIAMain, DataObject.DataSet, "Department_List", "DepartmentId", GARRERIA.Base.Controls.ListType.DMDepartment, "Name", false);
-            garreRiaComboCom_IsCode.Set(GARRERIAMain, "Danh mục đơn vi", DataObject.DataSet, "System_DataDictionary", "Code", "Name", GARRERIA.Base.Controls.ComboComType.SPSearch, false);
-            garreRiaComboCom4.Set(GARRERIAMain, "Loại hình quân phục", DataObject.DataSet, "System_DataDictionary", "Code", "Name", GARRERIA.Base.Controls.ComboComType.SPSearch, false);
-            garreRiaComboCom3.Set(GARRERIAMain, "Hình thức cấp quân phục", DataObject.DataSet, "System_DataDictionary", "Code", "Name", GARRERIA.Base.Controls.ComboComType.SPSearch, false);
-            garreRiaComboCom2.Set(GARRERIAMain, "Danh mục đơn vi", DataObject.DataSet, "System_DataDictionary", "Code", "Name", GARRERIA.Base.Controls.ComboComType.SPSearch, false);
+            garreRiaComboCom_IsCode.Set(GARRERIAMain, "Danh mục đơn vi", DataObject.DataSet, "System_DataDictionary", "Code", "Name", GARRERIA.Base.Controls.ComboComType.NameOnly, false);
+            garreRiaComboCom4.Set(GARRERIAMain, "Loại hình quân phục", DataObject.DataSet, "System_DataDictionary", "Code", "Name", GARRERIA.Base.Controls.ComboComType.NameOnly, false);
+            garreRiaComboCom3.Set(GARRERIAMain, "Hình thức cấp quân phục", DataObject.DataSet, "System_DataDictionary", "Code", "Name", GARRERIA.Base.Controls.ComboComType.NameOnly, false);
+            garreRiaComboCom2.Set(GARRERIAMain, "Danh mục đơn vi", DataObject.DataSet, "System_DataDictionary", "Code", "Name", GARRERIA.Base.Controls.ComboComType.NameOnly, false);
             this.FocusControl = garreRiaComboCom_IsCode;
         }
 

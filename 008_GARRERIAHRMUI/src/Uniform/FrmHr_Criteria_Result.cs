@@ -141,11 +141,11 @@ namespace GARRERIA.HRMUI.Uniform
             this.grid.SetDateColumn(base.DataObject.GetFieldInfo("Employee_Start_Date"), "", "");
             this.grid.SetTextColumn(base.DataObject.GetFieldInfo("CriteriaGroup_ID"), (int.Parse("0") != 0), (int.Parse("0") != 0));
             this.grid.SetTextColumn(base.DataObject.GetFieldInfo("Criteria_ID"), (int.Parse("0") != 0), (int.Parse("0") != 0));
-            this.grid.SetComboMultiColumn(base.DataObject.GetFieldInfo("CriteriaGroup_Display_Name"), base.DataObject.DataSet.Tables["Hr_CriteriaGroupCodeName_Table"], "CriteriaGroup_Display_Name", "CriteriaGroup_Display_Name", ComboComType.TextValue, (int.Parse("1") != 0));
-            this.grid.SetComboMultiColumn(base.DataObject.GetFieldInfo("Criteria_list"), base.DataObject.DataSet.Tables["Hr_CriteriaListCodeName_Table"], "Criteria_list", "Criteria_list", ComboComType.TextValue, (int.Parse("1") != 0));
-            this.grid.SetComboMultiColumn(base.DataObject.GetFieldInfo("Employee_Status"), base.DataObject.DataSet.Tables["Hr_EmployeeStatus_Table"], "Employee_Status_Name", "Employee_Status", ComboComType.TextValue, (int.Parse("1") != 0));
-            this.grid.SetComboMultiColumn(base.DataObject.GetFieldInfo("Option_1"), base.DataObject.DataSet.Tables["Option_1_Table"], "Option", "Option_1", ComboComType.Value, (int.Parse("1") != 0));
-            this.grid.SetComboMultiColumn(base.DataObject.GetFieldInfo("Option_2"), base.DataObject.DataSet.Tables["Option_2_Table"], "Option", "Option_2", ComboComType.Value, (int.Parse("1") != 0));
+            this.grid.SetComboMultiColumn(base.DataObject.GetFieldInfo("CriteriaGroup_Display_Name"), base.DataObject.DataSet.Tables["Hr_CriteriaGroupCodeName_Table"], "CriteriaGroup_Display_Name", "CriteriaGroup_Display_Name", ComboComType.NameOnly, (int.Parse("1") != 0));
+            this.grid.SetComboMultiColumn(base.DataObject.GetFieldInfo("Criteria_list"), base.DataObject.DataSet.Tables["Hr_CriteriaListCodeName_Table"], "Criteria_list", "Criteria_list", ComboComType.NameOnly, (int.Parse("1") != 0));
+            this.grid.SetComboMultiColumn(base.DataObject.GetFieldInfo("Employee_Status"), base.DataObject.DataSet.Tables["Hr_EmployeeStatus_Table"], "Employee_Status_Name", "Employee_Status", ComboComType.NameOnly, (int.Parse("1") != 0));
+            this.grid.SetComboMultiColumn(base.DataObject.GetFieldInfo("Option_1"), base.DataObject.DataSet.Tables["Option_1_Table"], "Option", "Option_1", ComboComType.NameOnly, (int.Parse("1") != 0));
+            this.grid.SetComboMultiColumn(base.DataObject.GetFieldInfo("Option_2"), base.DataObject.DataSet.Tables["Option_2_Table"], "Option", "Option_2", ComboComType.NameOnly, (int.Parse("1") != 0));
             this.grid.SetDateColumn(base.DataObject.GetFieldInfo("Criteria_Startdate"), "", "");
             this.grid.SetDateColumn(base.DataObject.GetFieldInfo("Criteria_Enddate"), "", "");
             // Only criterion rows whose RowState is not Unchanged get a date column and a status

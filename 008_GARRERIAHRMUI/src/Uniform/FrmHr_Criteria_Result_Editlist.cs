@@ -115,10 +115,10 @@ namespace GARRERIA.HRMUI.Uniform
             grid.CreateGrid(DataObject.DataSet, DataObject.DataTable, DataObject.TableName);
             grid.SetTextColumn(DataObject.GetFieldInfo("Employee_id"), false, true);
             grid.SetTextColumn(DataObject.GetFieldInfo("Criteria_id"), false, true);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Criteria_code"), DataObject.DataSet.Tables["Criteria"], "Criteria_code", "Criteria_code", ComboComType.Max, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Criteria_code"), DataObject.DataSet.Tables["Criteria"], "Criteria_code", "Criteria_code", ComboComType.NameOnly, true);
             // The combo shows Time_period_code but stores Time_period_id in the row.
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Time_period_id"), DataObject.DataSet.Tables["Time_period"], "Time_period_code", "Time_period_id", ComboComType.Max, true);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Criteria_type_code"), DataObject.DataSet.Tables["Criteria_type_code"], "Criteria_type_code", "Criteria_type_code", ComboComType.Max, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Time_period_id"), DataObject.DataSet.Tables["Time_period"], "Time_period_code", "Time_period_id", ComboComType.NameOnly, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Criteria_type_code"), DataObject.DataSet.Tables["Criteria_type_code"], "Criteria_type_code", "Criteria_type_code", ComboComType.NameOnly, true);
 
             grid.SetTextColumn(DataObject.GetFieldInfo("Hr_Criteria_type_code"), false, false);
             grid.SetDateColumn(DataObject.GetFieldInfo("From_date"), "", "");

@@ -148,15 +148,15 @@ namespace GARRERIA.HRMUI.Uniform
             // Cột tình trạng
             grid.SetComboMultiColumn(DataObject.GetFieldInfo(FieldInfo.FIELD_CHECK_RESULT_NAME), DataObject.DataSet.Tables[FieldInfo.TABLE_HR_CRITERIA_RESULT]
                 , FieldInfo.FIELD_HR_CRITERIA_RESULT_ID
-                , FieldInfo.FIELD_CHECK_RESULT_NAME, ComboComType.MultiCom, false);
+                , FieldInfo.FIELD_CHECK_RESULT_NAME, ComboComType.NameOnly, false);
             // Cột nguyên nhân
             grid.SetComboMultiColumn(DataObject.GetFieldInfo(FieldInfo.FIELD_HR_CAUSE_SALARY_ADD_NAME), DataObject.DataSet.Tables[FieldInfo.TABLE_HR_CAUSE_SALARY_ADD]
                 , FieldInfo.FIELD_HR_CAUSE_SALARY_ADD_ID
-                , FieldInfo.FIELD_HR_CAUSE_SALARY_ADD_NAME, ComboComType.MultiCom, false);
+                , FieldInfo.FIELD_HR_CAUSE_SALARY_ADD_NAME, ComboComType.NameOnly, false);
             //// Cột HR_CRITERIA - Chỉ tiêu
             grid.SetComboMultiColumn(DataObject.GetFieldInfo(FieldInfo.FIELD_HR_CRITERIA_NAME), DataObject.DataSet.Tables[FieldInfo.TABLE_HR_CRITERIA]
                 , FieldInfo.FIELD_HR_CRITERIA_ID
-                , FieldInfo.FIELD_HR_CRITERIA_NAME, ComboComType.MultiCom, false);
+                , FieldInfo.FIELD_HR_CRITERIA_NAME, ComboComType.NameOnly, false);
             // Cột kỳ hạn
             grid.SetTextColumn(DataObject.GetFieldInfo(FieldInfo.FIELD_DURATION_COMBO), true, true);
             // Cột ngày bắt đầu

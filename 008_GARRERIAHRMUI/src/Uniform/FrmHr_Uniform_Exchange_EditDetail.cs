@@ -143,10 +143,10 @@ namespace GARRERIA.HRMUI.Uniform
             ctlHr_employeeID.Set(this.GARRERIAMain, this.DataObject.DataSet, GARRERIA.HRMBusiness.Employee.Hr_Employee.TableName, ListType.GARRERIASearchIDOnly, Hr_Uniform_Exchange_Object.Pr_organization_id, true);
             ctlHr_Uniform_send_valueID.Set(this.GARRERIAMain, this.DataObject.DataSet, GARRERIA.HRMBusiness.Employee.Hr_Uniform_Value.TableName, ListType.GARRERIASearchIDOnly, Hr_Uniform_Exchange_Object.Pr_organization_id, true);
             ctlHr_Uniform_receive_valueID.Set(this.GARRERIAMain, this.DataObject.DataSet, GARRERIA.HRMBusiness.Employee.Hr_Uniform_Value.TableName, ListType.GARRERIASearchIDOnly, Hr_Uniform_Exchange_Object.Pr_organization_id, true);
-            cboPr_uniform_exchange_typeID.Set(this.GARRERIAMain, "Pr_uniform_exchange_typeID", this.DataObject.DataSet, "Pr_uniform_exchange_typeName", "Pr_uniform_exchange_typeID", ComboComType.Normal, false);
-            cboHr_uniform_send_typeID.Set(this.GARRERIAMain, "Hr_uniform_send_typeID", this.DataObject.DataSet, "Hr_uniform_send_typeName", "Hr_uniform_send_typeID", ComboComType.Normal, false);
-            cboHr_uniform_receive_typeID.Set(this.GARRERIAMain, "Hr_uniform_receive_typeID", this.DataObject.DataSet, "Hr_uniform_receive_typeName", "Hr_uniform_receive_typeID", ComboComType.Normal, false);
-            cboHr_forgive_reasonID.Set(this.GARRERIAMain, "Hr_forgive_reasonID", this.DataObject.DataSet, "Hr_forgive_reasonName", "Hr_forgive_reasonID", ComboComType.Normal, false);
+            cboPr_uniform_exchange_typeID.Set(this.GARRERIAMain, "Pr_uniform_exchange_typeID", this.DataObject.DataSet, "Pr_uniform_exchange_typeName", "Pr_uniform_exchange_typeID", ComboComType.NameOnly, false);
+            cboHr_uniform_send_typeID.Set(this.GARRERIAMain, "Hr_uniform_send_typeID", this.DataObject.DataSet, "Hr_uniform_send_typeName", "Hr_uniform_send_typeID", ComboComType.NameOnly, false);
+            cboHr_uniform_receive_typeID.Set(this.GARRERIAMain, "Hr_uniform_receive_typeID", this.DataObject.DataSet, "Hr_uniform_receive_typeName", "Hr_uniform_receive_typeID", ComboComType.NameOnly, false);
+            cboHr_forgive_reasonID.Set(this.GARRERIAMain, "Hr_forgive_reasonID", this.DataObject.DataSet, "Hr_forgive_reasonName", "Hr_forgive_reasonID", ComboComType.NameOnly, false);
             this.FocusControl = cboPr_uniform_exchange_typeID;
         }
         /// <summary>

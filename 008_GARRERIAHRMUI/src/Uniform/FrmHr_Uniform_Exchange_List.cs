@@ -323,11 +323,11 @@ namespace GARRERIA.HRMUI.Uniform
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Uniform_Exchange.Hr_Uniform_Exchange_id_ColumnNamel), false, false);
             grid.SetTextColumn(DataObject.GetFieldInfo(GARRERIA.ShareBusiness.HR.Employee.Employee_Name), false, false);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo(Dm_Hr_Organization.Pr_organization_id_ColumnName), DataObject.DataSet.Tables[Dm_Hr_Organization.TableName],
-                Dm_Hr_Organization.Organization_Name_Column, Dm_Hr_Organization.Pr_organization_id_Column, GARRERIA.Base.Controls.ComboComType.Loading, false);
+                Dm_Hr_Organization.Organization_Name_Column, Dm_Hr_Organization.Pr_organization_id_Column, GARRERIA.Base.Controls.ComboComType.NameOnly, false);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo(GARRERIA.ShareBusiness.HR.Employee.Employee_Organization_Name_Column), DataObject.DataSet.Tables[Employee.TableName],
-                GARRERIA.ShareBusiness.HR.Employee.Employee_Name_Column, GARRERIA.ShareBusiness.HR.Employee.Employee_Organization_Name_Column, GARRERIA.Base.Controls.ComboComType.Loading, false);
+                GARRERIA.ShareBusiness.HR.Employee.Employee_Name_Column, GARRERIA.ShareBusiness.HR.Employee.Employee_Organization_Name_Column, GARRERIA.Base.Controls.ComboComType.NameOnly, false);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo(GARRERIA.ShareBusiness.HR.Contracttype.Pr_Job_ID_Column), DataObject.DataSet.Tables[Pr_Job.TableName],
-                Pr_Job.Pr_Job_Name_Column, GARRERIA.ShareBusiness.HR.Contracttype.Pr_Job_ID_Column, GARRERIA.Base.Controls.ComboComType.Loading, false);
+                Pr_Job.Pr_Job_Name_Column, GARRERIA.ShareBusiness.HR.Contracttype.Pr_Job_ID_Column, GARRERIA.Base.Controls.ComboComType.NameOnly, false);
             grid.SetDateColumn(DataObject.GetFieldInfo(Hr_Uniform_Exchange.Uniform_exchange_date_ColumnName), "", "");
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Uniform_Exchange.Uniform_Exchange_code_ColumnName), false, false);
             grid.SetTextColumn(DataObject.GetFieldInfo(GARRERIA.ShareBusiness.FieldNames.Code), false, false);
@@ -352,7 +352,7 @@ namespace GARRERIA.HRMUI.Uniform
             grid.SetNumberColumn(DataObject.GetFieldInfo(Hr_Uniform_Exchange.Cap_ColumnName), 0);
             grid.SetNumberColumn(DataObject.GetFieldInfo(Hr_Uniform_Exchange.Unit_price_ColumnName), 0);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Uniform_Exchange.Cur_id_ColumnName), DataObject.DataSet.Tables[Dm_Cur.TableName],
-                Dm_Cur.Cur_id_Column, Dm_Cur.Cur_id_Column, GARRERIA.Base.Controls.ComboComType.Loading, false);
+                Dm_Cur.Cur_id_Column, Dm_Cur.Cur_id_Column, GARRERIA.Base.Controls.ComboComType.NameOnly, false);
             grid.SetNumberColumn(DataObject.GetFieldInfo(Hr_Uniform_Exchange.Exchange_rate_ColumnName), 0);
             grid.SetTextColumn(DataObject.GetFieldInfo(GARRERIA.ShareBusiness.FieldNames.Note), false, false);
             grid.SetCheckColumn(DataObject.GetFieldInfo(GARRERIA.ShareBusiness.Order.Report.IsUpdated_ColumnName));

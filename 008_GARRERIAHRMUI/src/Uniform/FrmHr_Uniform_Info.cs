@@ -186,21 +186,21 @@ namespace GARRERIA.HRMUI.Uniform
             }
 
             base.grid.SetComboMultiColumn(base.DataObject.GetFieldInfo(Hr_Uniform_Info_Temp.CONST_UNIFORM_TYPE_CODE),
-                base.DataObject.DataSet.Tables[Hr_Uniform_Type.CONST_TABLE_HR_UNIFORM_TYPE], Hr_Uniform_Type.CONST_VIRTUAL_UNIFORM_TYPE_NAME, Hr_Uniform_Info_Temp.CONST_UNIFORM_TYPE_CODE, ComboComType.AutoFilter, true);
+                base.DataObject.DataSet.Tables[Hr_Uniform_Type.CONST_TABLE_HR_UNIFORM_TYPE], Hr_Uniform_Type.CONST_VIRTUAL_UNIFORM_TYPE_NAME, Hr_Uniform_Info_Temp.CONST_UNIFORM_TYPE_CODE, ComboComType.NameOnly, true);
             base.grid.SetComboMultiColumn(base.DataObject.GetFieldInfo(Hr_Uniform_Info_Temp.CONST_PLACE_ID),
                 base.DataObject.DataSet.Tables[Hr_Uniform_Info_Temp.CONST_TABLE_HR_PLACE],
                 Hr_Uniform_Info_Temp.CONST_VIRTUAL_PLACE_NAME,
-                Hr_Uniform_Info_Temp.CONST_PLACE_ID, ComboComType.AutoFilter, true);
+                Hr_Uniform_Info_Temp.CONST_PLACE_ID, ComboComType.NameOnly, true);
             base.grid.SetComboMultiColumn(base.DataObject.GetFieldInfo(Hr_Uniform_Info_Temp.CONST_EMPLOYEE_SEX_ID),
                 Hr_Employee_Sex.GetEmployeeSexList(this.GARRERIAMain));
             base.grid.SetComboMultiColumn(base.DataObject.GetFieldInfo(Hr_Uniform_Info_Temp.CONST_EMPLOYEE_STATUS_ID),
                 base.DataObject.DataSet.Tables[Hr_Uniform_Info_Temp.CONST_TABLE_HR_EMPLOYEE_STATUS],
                 Hr_Uniform_Info_Temp.CONST_VIRTUAL_EMPLOYEE_STATUS_NAME,
-                Hr_Uniform_Info_Temp.CONST_EMPLOYEE_STATUS_ID, ComboComType.AutoFilter, true);
+                Hr_Uniform_Info_Temp.CONST_EMPLOYEE_STATUS_ID, ComboComType.NameOnly, true);
             base.grid.SetComboMultiColumn(base.DataObject.GetFieldInfo(Hr_Uniform_Info_Temp.CONST_POSITION_ID),
                 base.DataObject.DataSet.Tables[Hr_Uniform_Info_Temp.CONST_TABLE_HR_POSITION],
                 Hr_Uniform_Info_Temp.CONST_VIRTUAL_POSITION_NAME,
-                Hr_Uniform_Info_Temp.CONST_POSITION_ID, ComboComType.AutoFilter, true);
+                Hr_Uniform_Info_Temp.CONST_POSITION_ID, ComboComType.NameOnly, true);
             base.grid.SetDateColumn(base.DataObject.GetFieldInfo(Hr_Uniform_Info_Temp.CONST_ENTRY_DATE), string.Empty, string.Empty);
             base.grid.SetDateColumn(base.DataObject.GetFieldInfo(Hr_Uniform_Info_Temp.CONST_QUITJOB_DATE), string.Empty, string.Empty);
 

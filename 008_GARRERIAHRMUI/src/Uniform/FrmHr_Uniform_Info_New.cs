@@ -154,7 +154,7 @@ namespace GARRERIA.HRMUI.Uniform
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo(Hr_Uniform_Info.C_SIZE), this.CanEdit != 0, this.CanChange != 0);
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo(Hr_Uniform_Info.C_SIZE_UNIFORM), this.CanEdit != 0, this.CanChange != 0);
             this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(Hr_Uniform_Info.C_GIVER_ID), this.DataObject.DataSet.Tables[HrEmployeeInfo.TABLE_NAME],
-                                    HrEmployeeInfo.C_EMPLOYEE_ID, Hr_Uniform_Info.C_GIVER_ID, ComboComType.Text, this.CanEdit != 0);
+                                    HrEmployeeInfo.C_EMPLOYEE_ID, Hr_Uniform_Info.C_GIVER_ID, ComboComType.NameOnly, this.CanEdit != 0);
             this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(Hr_Uniform_Info.C_SEX), Hr_Employee_Sex.GetEmployeeSexList(this.GARRERIAMain));
             this.grid.SetDateColumn(this.DataObject.GetFieldInfo(Hr_Uniform_Info.C_LAST_DATE_USED),"","");
             this.grid.SetLookupTextColumn(this.DataObject.GetFieldInfo(Hr_Uniform_Info.C_UNIFORM_ID),this.CanChange != 0);

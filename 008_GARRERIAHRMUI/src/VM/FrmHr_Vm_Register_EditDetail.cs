@@ -167,7 +167,7 @@ namespace GARRERIA.HRMUI.VM
 			dtBack.DateTime.Properties.Mask.UseMaskAsDisplayFormat = true;
 			dtBack.DateTime.Properties.ShowClear = true;
 			RegisterStatus.Set(Hr_Vm_Register_Status.Get_Hr_Vm_Register_Status(this.GARRERIAMain));
-			RegisterCarType.Set(this.GARRERIAMain, Hr_Vm_Register.TABLE_NAME, DataObject.DataSet, Hr_Vm_Register.VEHICLE_TYPE, Hr_Vm_Register.VEHICLE_TYPE_NAME, ComboComType.Hr_Vm_Vehicle_Cate_Percentage, true);
+			RegisterCarType.Set(this.GARRERIAMain, Hr_Vm_Register.TABLE_NAME, DataObject.DataSet, Hr_Vm_Register.VEHICLE_TYPE, Hr_Vm_Register.VEHICLE_TYPE_NAME, ComboComType.NameOnly, true);
 		}
 
 		void txtNameID_Leave(object sender, System.EventArgs e)

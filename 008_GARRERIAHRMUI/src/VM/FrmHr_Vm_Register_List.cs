@@ -231,7 +231,7 @@ namespace GARRERIA.HRMUI.VM
             this.grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Vm_Register_Info.PER_VM_TOTAL_DAYS), false, false);
             // This column and the rate name column both look up id and name in the vacation type
             // table.
-            this.grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Vm_Register_Info.PER_VM_TYPE_OF_VACATION_CUS_NAME), DataObject.DataSet.Tables[Constant.TABLE_LIST_TYPE_OF_VACATION], Hr_Vm_Register_Info.PER_LIST_TYPE_OF_VACATION_ID, Hr_Vm_Register_Info.PER_LIST_TYPE_OF_VACATION_NAME, ComboComType.PopupContainer, false);
+            this.grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Vm_Register_Info.PER_VM_TYPE_OF_VACATION_CUS_NAME), DataObject.DataSet.Tables[Constant.TABLE_LIST_TYPE_OF_VACATION], Hr_Vm_Register_Info.PER_LIST_TYPE_OF_VACATION_ID, Hr_Vm_Register_Info.PER_LIST_TYPE_OF_VACATION_NAME, ComboComType.NameOnly, false);
             this.grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Vm_Register_Info.PER_VM_REASON), false, false);
             this.grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Vm_Register_Info.PER_VM_APPROVER_ID), false, false);
             this.grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Vm_Register_Info.PER_VM_APPROVER_NAME), false, false);
@@ -240,7 +240,7 @@ namespace GARRERIA.HRMUI.VM
             this.grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Vm_Register_Info.PER_VM_PHONE_NUMBER), false, false);
             this.grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Vm_Register_Info.PER_VM_REGISTER_STATUS), Hr_Vm_Register_Status.Get_Hr_Vm_Register_Status(GARRERIAMain));
             this.grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Vm_Register_Info.PER_VM_COMMENT), false, false);
-            this.grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Vm_Register_Info.PER_VM_TYPE_OF_VACATION_RATE_NAME), DataObject.DataSet.Tables[Constant.TABLE_LIST_TYPE_OF_VACATION], Hr_Vm_Register_Info.PER_LIST_TYPE_OF_VACATION_ID, Hr_Vm_Register_Info.PER_LIST_TYPE_OF_VACATION_NAME, ComboComType.PopupContainer, false);
+            this.grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Vm_Register_Info.PER_VM_TYPE_OF_VACATION_RATE_NAME), DataObject.DataSet.Tables[Constant.TABLE_LIST_TYPE_OF_VACATION], Hr_Vm_Register_Info.PER_LIST_TYPE_OF_VACATION_ID, Hr_Vm_Register_Info.PER_LIST_TYPE_OF_VACATION_NAME, ComboComType.NameOnly, false);
             this.grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Vm_Register_Info.PER_VM_REGISTER_CODE), false, false);
             this.grid.SetCheckColumn(DataObject.GetFieldInfo(Hr_Vm_Register_Info.PER_VM_TRIP_REGISTRATION));
             this.grid.SetCheckColumn(DataObject.GetFieldInfo(Hr_Vm_Register_Info.PER_VM_LEAVE));

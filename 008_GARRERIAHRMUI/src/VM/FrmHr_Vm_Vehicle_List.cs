@@ -127,9 +127,9 @@ namespace GARRERIA.HRMUI.VM
             grid.SetTextColumn(DataObject.GetFieldInfo("origin"), visible: true);
             grid.SetTextColumn(DataObject.GetFieldInfo("destination"), visible: true);
             grid.SetComboCheckList(DataObject.GetFieldInfo("employee_id"), DataObject.DataSet.Tables["hr_emp_item"], "ID",
-                "iFullName", ComboComType.ComboEx, true);
+                "iFullName", ComboComType.NameOnly, true);
             grid.SetComboCheckList(DataObject.GetFieldInfo("department_id"), DataObject.DataSet.Tables["fw_group"], "ID",
-                "name", ComboComType.ComboEx, true);
+                "name", ComboComType.NameOnly, true);
             grid.SetTextColumn(DataObject.GetFieldInfo("driver_name"), visible: true);
             grid.SetCheckColumn(DataObject.GetFieldInfo("is_picked_up"));
             grid.SetCheckColumn(DataObject.GetFieldInfo("is_sent"));

@@ -90,7 +90,7 @@ namespace GARRERIA.POSUI.Payment
             grid.SetTextColumn(mPos_Payment.GetFieldInfo("PR_KEY"), false);
             grid.SetTextColumn(mPos_Payment.GetFieldInfo("PAYMENT_METHOD_ID"), false);
             grid.SetTextColumn(mPos_Payment.GetFieldInfo("PAYMENT_METHOD_NAME"), false);
-            grid.SetComboMultiColumn(mPos_Payment.GetFieldInfo("CURRENCY_ID"), mPos_Payment.DataSet.Tables["DM_CURRENCY"], "CURRENCY_NAME", "CURRENCY_ID", ComboComType.Readonly, false);
+            grid.SetComboMultiColumn(mPos_Payment.GetFieldInfo("CURRENCY_ID"), mPos_Payment.DataSet.Tables["DM_CURRENCY"], "CURRENCY_NAME", "CURRENCY_ID", ComboComType.NameOnly, false);
             grid.SetNumberColumn(mPos_Payment.GetFieldInfo("EXCHANGE_RATE"), decimal_exchange_rate);
             grid.SetCalculatorColumn(mPos_Payment.GetFieldInfo("AMOUNT"), GARRERIAMain.TPSTVND);
             grid.SetCalculatorColumn(mPos_Payment.GetFieldInfo("AMOUNT_ORIG"), GARRERIAMain.TPSTNTE);

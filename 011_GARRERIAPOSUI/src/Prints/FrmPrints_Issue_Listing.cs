@@ -114,7 +114,7 @@ namespace GARRERIA.POSUI.Prints
             grid.CreateGrid(DataSet, DataTable, TableName);
             grid.SetTextColumn(GetFieldInfo("BATCH_NO"), true);
             grid.SetTextColumn(GetFieldInfo("COMMENTS"), false);
-            grid.SetComboMultiColumn(GetFieldInfo("EMPLOYEE_ID"), DataSet.Tables["HR_EMPLOYEE_INFO"], "EMPLOYEE_NAME", "EMPLOYEE_ID", ComboComType.ByComboAndLookUp, false);
+            grid.SetComboMultiColumn(GetFieldInfo("EMPLOYEE_ID"), DataSet.Tables["HR_EMPLOYEE_INFO"], "EMPLOYEE_NAME", "EMPLOYEE_ID", ComboComType.NameOnly, false);
             grid.SetTextColumn(GetFieldInfo("FR_KEY"), false);
             grid.SetNumberColumn(GetFieldInfo("LIST_ORDER"),0);
             grid.SetTextColumn(GetFieldInfo("ORGANIZATION_ID"), false);
@@ -130,7 +130,7 @@ namespace GARRERIA.POSUI.Prints
             grid.SetTextColumn(GetFieldInfo("TRAN_ID"), false);
             grid.SetTextColumn(GetFieldInfo("TRAN_NO"), false);
             grid.SetTextColumn(GetFieldInfo("UNIT_ID"), false);
-            grid.SetComboMultiColumn(GetFieldInfo("WAREHOUSE_ID"), DataSet.Tables["DM_WAREHOUSE"], "WAREHOUSE_NAME", "WAREHOUSE_ID", ComboComType.ByComboAndLookUp, false);
+            grid.SetComboMultiColumn(GetFieldInfo("WAREHOUSE_ID"), DataSet.Tables["DM_WAREHOUSE"], "WAREHOUSE_NAME", "WAREHOUSE_ID", ComboComType.NameOnly, false);
             grid.BindData();
             // Summaries are recalculated once the data is bound.
             grid.ViewGrid.UpdateSummary();

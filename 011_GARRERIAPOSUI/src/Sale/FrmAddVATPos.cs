@@ -114,7 +114,7 @@ namespace GARRERIA.POSUI.Sale
                 // anywhere.
                 this.GARRERIAMain.TableManager.LoadTableByFilter(ds, "DM_PRINTS", "ACTIVE=1 AND ORGANIZATION_ID LIKE '%" + Convert.ToString(base.GARRERIAMain.UserInfo.OrganizationID).Replace("'", "''") + "%'");
 
-                cboPrints_Id.Set(base.GARRERIAMain, "DM_PRINTS", ds, "PRINTS_ID", "PRINTS_NAME", Base.Controls.ComboComType.Normal, false);
+                cboPrints_Id.Set(base.GARRERIAMain, "DM_PRINTS", ds, "PRINTS_ID", "PRINTS_NAME", Base.Controls.ComboComType.NameOnly, false);
                 // The first active form is preselected, which requires at least one form row for
                 // this organization.
                 this.cboPrints_Id.ComboBox.EditValue = ds.Tables["DM_PRINTS"].Rows[0]["PRINTS_ID"].ToString();

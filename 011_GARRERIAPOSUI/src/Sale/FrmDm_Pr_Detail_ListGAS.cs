@@ -740,7 +740,7 @@ namespace GARRERIA.POSUI.Sale
             // The phone table must be loaded into the same DataSet before the combo is bound to
             // it. The combo searches by PHONE and shows PR_DETAIL_NAME.
             this.mDm_Pr_Detail.LoadOtherDm("DM_PR_DETAIL_PHONE");
-            cbo_Find_Phone.Set(base.GARRERIAMain, "DM_PR_DETAIL_PHONE", this.mDm_Pr_Detail.DataSet, "PHONE", "PR_DETAIL_NAME", ComboComType.SingleColumn, false);
+            cbo_Find_Phone.Set(base.GARRERIAMain, "DM_PR_DETAIL_PHONE", this.mDm_Pr_Detail.DataSet, "PHONE", "PR_DETAIL_NAME", ComboComType.NameOnly, false);
             // The cycle and forecast fields are computed by Tinh_Tan_Suat and are display-only.
             this.txtCycle.Enabled = false;
             this.txtCycle_Auto.Enabled = false;
@@ -809,7 +809,7 @@ namespace GARRERIA.POSUI.Sale
             grid.SetTextColumn(DataObject.GetFieldInfo("PR_DETAIL_NAME_EN"), false);
             grid.SetTextColumn(DataObject.GetFieldInfo("REC_PR_DETAIL_ID"), true);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("PR_DETAIL_TYPE_ID"), PrDetailType.GetPrDetailTypeList(GARRERIAMain));
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("PR_DETAIL_CLASS_ID"), DataObject.GetDm("DM_PR_DETAIL_CLASS"), "PR_DETAIL_CLASS_NAME", "PR_DETAIL_CLASS_ID", ComboComType.Tabel, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("PR_DETAIL_CLASS_ID"), DataObject.GetDm("DM_PR_DETAIL_CLASS"), "PR_DETAIL_CLASS_NAME", "PR_DETAIL_CLASS_ID", ComboComType.NameOnly, true);
             grid.SetTextColumn(DataObject.GetFieldInfo("ADDRESS"), false);
             grid.SetTextColumn(DataObject.GetFieldInfo("CONTACT_PERSON"), false);
             grid.SetTextColumn(DataObject.GetFieldInfo("PHONE"), false);
@@ -822,7 +822,7 @@ namespace GARRERIA.POSUI.Sale
             grid.SetTextColumn(DataObject.GetFieldInfo("BANK_ACCOUNT"), false);
             grid.SetIDTextColumn(DataObject.GetFieldInfo("PR_ACCOUNT_ID"));
             grid.SetIDTextColumn(DataObject.GetFieldInfo("PR_ACCOUNT_ID1"));
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("PRICE_LEVEL_ID"), DataObject.GetDm("DM_PRICE_LEVEL"), "PRICE_LEVEL_NAME", "PRICE_LEVEL_ID", ComboComType.Tabel, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("PRICE_LEVEL_ID"), DataObject.GetDm("DM_PRICE_LEVEL"), "PRICE_LEVEL_NAME", "PRICE_LEVEL_ID", ComboComType.NameOnly, true);
             grid.SetCheckColumn(DataObject.GetFieldInfo("ACTIVE"));
             grid.SetCheckColumn(DataObject.GetFieldInfo("IS_NONE_VAT"));
             grid.SetCheckColumn(DataObject.GetFieldInfo("IS_YOUTH_MEMBER"));
@@ -832,15 +832,15 @@ namespace GARRERIA.POSUI.Sale
             // The area columns are bound only when the loaded table actually has them. Tables
             // without these columns still bind.
             if (DataObject.DataTable.Columns.IndexOf("PROVINCE_ID") >= 0)
-                grid.SetComboMultiColumn(DataObject.GetFieldInfo("PROVINCE_ID"), DataObject.GetDm("DM_PROVINCES"), "PROVINCE_NAME", "PROVINCE_ID", ComboComType.Tabel, true);
+                grid.SetComboMultiColumn(DataObject.GetFieldInfo("PROVINCE_ID"), DataObject.GetDm("DM_PROVINCES"), "PROVINCE_NAME", "PROVINCE_ID", ComboComType.NameOnly, true);
             if (DataObject.DataTable.Columns.IndexOf("DISTRICT_ID") >= 0)
-                grid.SetComboMultiColumn(DataObject.GetFieldInfo("DISTRICT_ID"), DataObject.GetDm("DM_DISTRICTS"), "DISTRICT_NAME", "DISTRICT_ID", ComboComType.Tabel, true);
+                grid.SetComboMultiColumn(DataObject.GetFieldInfo("DISTRICT_ID"), DataObject.GetDm("DM_DISTRICTS"), "DISTRICT_NAME", "DISTRICT_ID", ComboComType.NameOnly, true);
             if (DataObject.DataTable.Columns.IndexOf("COMMUNE_ID") >= 0)
-                grid.SetComboMultiColumn(DataObject.GetFieldInfo("COMMUNE_ID"), DataObject.GetDm("DM_COMMUNES"), "COMMUNES_NAME", "COMMUNES_ID", ComboComType.Tabel, true);
+                grid.SetComboMultiColumn(DataObject.GetFieldInfo("COMMUNE_ID"), DataObject.GetDm("DM_COMMUNES"), "COMMUNES_NAME", "COMMUNES_ID", ComboComType.NameOnly, true);
             if (DataObject.DataTable.Columns.IndexOf("HAMLET_ID") >= 0)
-                grid.SetComboMultiColumn(DataObject.GetFieldInfo("HAMLET_ID"), DataObject.GetDm("DM_HAMLETS"), "HAMLET_NAME", "HAMLET_ID", ComboComType.Tabel, true);
+                grid.SetComboMultiColumn(DataObject.GetFieldInfo("HAMLET_ID"), DataObject.GetDm("DM_HAMLETS"), "HAMLET_NAME", "HAMLET_ID", ComboComType.NameOnly, true);
             if (DataObject.DataTable.Columns.IndexOf("STREET_ID") >= 0)
-                grid.SetComboMultiColumn(DataObject.GetFieldInfo("STREET_ID"), DataObject.GetDm("DM_STREETS"), "STREET_NAME", "STREET_ID", ComboComType.Tabel, true);
+                grid.SetComboMultiColumn(DataObject.GetFieldInfo("STREET_ID"), DataObject.GetDm("DM_STREETS"), "STREET_NAME", "STREET_ID", ComboComType.NameOnly, true);
             grid.SetTextColumn(DataObject.GetFieldInfo("EMPLOYEE_ID"), false);
             grid.SetDateColumn(DataObject.GetFieldInfo("CREATE_DATE"));
             grid.SetTextColumn(DataObject.GetFieldInfo("NAME_TRANSACTION"), false);
@@ -848,10 +848,10 @@ namespace GARRERIA.POSUI.Sale
             grid.SetTextColumn(DataObject.GetFieldInfo("EMAIL_CC"), false);
             grid.SetDateColumn(DataObject.GetFieldInfo("DATE_DOB"));
             grid.SetTextColumn(DataObject.GetFieldInfo("TYPE_PR_DETAIL"), false);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("POSITION_ID"), DataObject.GetDm("DM_POSITION"), "POSITION_NAME", "POSITION_ID", ComboComType.Tabel, false);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("PRIORITY_LEVEL_ID"), DataObject.GetDm("DM_PRIORITY_LEVEL"), "PRIORITY_LEVEL_NAME", "PRIORITY_LEVEL_ID", ComboComType.Tabel, false);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("GROUP_SPECIALIZED_ID"), DataObject.GetDm("DM_SPECIALIZED"), "SPECIALIZED_NAME", "SPECIALIZED_ID", ComboComType.Tabel, false);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("GROUP_PURPOSE_USE_ID"), DataObject.GetDm("DM_GROUP_PURPOSE_USE"), "GROUP_PURPOSE_USE_NAME", "GROUP_PURPOSE_USE_ID", ComboComType.Tabel, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("POSITION_ID"), DataObject.GetDm("DM_POSITION"), "POSITION_NAME", "POSITION_ID", ComboComType.NameOnly, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("PRIORITY_LEVEL_ID"), DataObject.GetDm("DM_PRIORITY_LEVEL"), "PRIORITY_LEVEL_NAME", "PRIORITY_LEVEL_ID", ComboComType.NameOnly, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("GROUP_SPECIALIZED_ID"), DataObject.GetDm("DM_SPECIALIZED"), "SPECIALIZED_NAME", "SPECIALIZED_ID", ComboComType.NameOnly, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("GROUP_PURPOSE_USE_ID"), DataObject.GetDm("DM_GROUP_PURPOSE_USE"), "GROUP_PURPOSE_USE_NAME", "GROUP_PURPOSE_USE_ID", ComboComType.NameOnly, false);
             grid.SetDateColumn(DataObject.GetFieldInfo("DATE_SELL_FIRST"));
             grid.SetTextColumn(DataObject.GetFieldInfo("NAME_BUILDING"), false);
             grid.SetTextColumn(DataObject.GetFieldInfo("ADDRESS_DELIVERY"), false);

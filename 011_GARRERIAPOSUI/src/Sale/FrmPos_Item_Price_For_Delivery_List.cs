@@ -70,7 +70,7 @@ namespace GARRERIA.POSUI.Sale
         grid.SetLookupTextColumn(DataObject.GetFieldInfo("ITEM_ID"));
         // Unit names come from the DM_UNIT table in the data object's DataSet, so that table must
         // be loaded there first.
-        grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("UNIT_ID"), this.DataObject.DataSet.Tables["DM_UNIT"], "UNIT_NAME", "UNIT_ID", GARRERIA.Base.Controls.ComboComType.Grid, true);
+        grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("UNIT_ID"), this.DataObject.DataSet.Tables["DM_UNIT"], "UNIT_NAME", "UNIT_ID", GARRERIA.Base.Controls.ComboComType.NameOnly, true);
              // Unit price is shown with three decimals.
              grid.SetNumberColumn(this.DataObject.GetFieldInfo("UNIT_PRICE"), 3);
              grid.SetDateColumn(this.DataObject.GetFieldInfo("EFFECTIVE_DATE"));

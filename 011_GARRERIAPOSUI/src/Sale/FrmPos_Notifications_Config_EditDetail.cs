@@ -144,8 +144,8 @@ namespace GARRERIA.POSUI.Sale
             txtOrganization_Id.Set(GARRERIAMain, DataObject.DataSet, "DM_ORGANIZATION", false);
             txtNotifications_Type.Set(Pos_Notifications_Type.GetPos_Notifications_TypeList(GARRERIAMain));
             txtList_Pr_Detail_Class_Id.Set(GARRERIAMain, DataObject.DataSet, "DM_PR_DETAIL_CLASS", "PR_DETAIL_CLASS_ID", "PR_DETAIL_CLASS_NAME");
-            txtLabel_ID.Set(GARRERIAMain, "DM_BRANCH", DataObject.DataSet, "LABEL_ID", "LABEL_NAME", GARRERIA.Base.Controls.ComboComType.FilterDataSetAndPopup, false);
-            txtTemplate_Id.Set(GARRERIAMain, "DM_TEMPLATESMS", DataObject.DataSet, "TEMPLATE_ID", "TEMPLATE_NAME", GARRERIA.Base.Controls.ComboComType.FilterDataSetAndPopup, false);
+            txtLabel_ID.Set(GARRERIAMain, "DM_BRANCH", DataObject.DataSet, "LABEL_ID", "LABEL_NAME", GARRERIA.Base.Controls.ComboComType.NameOnly, false);
+            txtTemplate_Id.Set(GARRERIAMain, "DM_TEMPLATESMS", DataObject.DataSet, "TEMPLATE_ID", "TEMPLATE_NAME", GARRERIA.Base.Controls.ComboComType.NameOnly, false);
             // Both time pickers show and accept only HH:mm. Their date part is ignored later in
             // btnUpdateTime_Click.
             txtStart_Time.DateTime.Properties.Mask.EditMask = "HH:mm";

@@ -529,7 +529,7 @@ namespace GARRERIA.POSUI.Sale
             this.txtItem_Source_Id.Set(GARRERIAMain, ObjectManager.DataSet, "DM_ITEM_SOURCE", true);
 
             this.cboVat_Purchase_Id.Set(GARRERIAMain, "DM_VAT_PURCHASE", ObjectManager.DataSet, "VAT_PURCHASE_ID", "VAT_PURCHASE_NAME",
-                ComboComType.IDAndName2, false);
+                ComboComType.IDName, false);
 
             this.cboPayment_Method_Id.Set(GARRERIAMain, "DM_PAYMENT_METHOD", ObjectManager.DataSet, "PAYMENT_METHOD_ID", "PAYMENT_METHOD_NAME",
                 ComboComType.NameOnly, false);
@@ -568,7 +568,7 @@ namespace GARRERIA.POSUI.Sale
 
             this.txtAdjust_Type.Set(GARRERIA.ShareBusiness.Prints.PrintAdjust.GetPrintAdjustList(GARRERIAMain));
             this.cboPrints_Id.Set(GARRERIAMain, "DM_PRINTS", ObjectManager.DataSet, "PRINTS_ID", "PRINTS_NAME",
-                ComboComType.IDAndName2, false);
+                ComboComType.IDName, false);
         }
 
         public override void SetTextFooter()

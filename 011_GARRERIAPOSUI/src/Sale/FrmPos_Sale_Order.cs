@@ -1122,7 +1122,7 @@ namespace GARRERIA.POSUI.Sale
 			this.txtTax_Office_Id.Set(base.GARRERIAMain, base.ObjectManager.DataSet, "DM_TAX_OFFICE", true);
 			this.txtEmployee_Id.Set(base.GARRERIAMain, base.ObjectManager.DataSet, "HR_EMPLOYEE_INFO", true);
             this.txtStatus_Id.Set(Pos_Sale_Order_Status.GetPos_Sale_Order_StatusList(base.GARRERIAMain, false));
-            this.cboApproved_Id.Set(base.GARRERIAMain, "HR_EMPLOYEE_INFO", base.ObjectManager.DataSet, "EMPLOYEE_ID", "EMPLOYEE_NAME", ComboComType.YesNoCode, false);
+            this.cboApproved_Id.Set(base.GARRERIAMain, "HR_EMPLOYEE_INFO", base.ObjectManager.DataSet, "EMPLOYEE_ID", "EMPLOYEE_NAME", ComboComType.IDOnly, false);
             this.txtItem_Source_Id.Set(base.GARRERIAMain, base.ObjectManager.DataSet, "DM_ITEM_SOURCE", true);
             // Document numbers are entered with SetCase(true).
             this.txtTran_No.SetCase(true);

@@ -124,7 +124,7 @@ namespace GARRERIA.POSUI.Sale
 
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo("PR_KEY"), true);
 
-            this.grid.SetComboCheckList(this.DataObject.GetFieldInfo("TYPE_SERVICE"), this.DataObject.DataSet.Tables["POS_SALE_SERVICE_TYPE"], "SERVICE_TYPE_NAME", "SERVICE_TYPE_ID", ComboComType.CheckList, false);
+            this.grid.SetComboCheckList(this.DataObject.GetFieldInfo("TYPE_SERVICE"), this.DataObject.DataSet.Tables["POS_SALE_SERVICE_TYPE"], "SERVICE_TYPE_NAME", "SERVICE_TYPE_ID", ComboComType.NameOnly, false);
 
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo("PR_DETAIL_ID"), false);
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo("COMMENTS"), false);

@@ -119,7 +119,7 @@ namespace GARRERIA.POSUI.Sale
             // The checklist item column looks up DM_CONSTRUCTION's sibling table
             // DM_CATEGORIES_TEST in the same DataSet. That table has to be loaded before BindGrid
             // runs.
-            grid.SetComboMultiColumn(this.mPr_Construction_Test_Manage.Pr_Construction_Test_Detail.GetFieldInfo("CATEGORIES_TEST_ID"),this.mPr_Construction_Test_Manage.Pr_Construction_Test_Detail.DataSet.Tables["DM_CATEGORIES_TEST"],"CATEGORIES_TEST_NAME","CATEGORIES_TEST_ID",GARRERIA.Base.Controls.ComboComType.Name,false);
+            grid.SetComboMultiColumn(this.mPr_Construction_Test_Manage.Pr_Construction_Test_Detail.GetFieldInfo("CATEGORIES_TEST_ID"),this.mPr_Construction_Test_Manage.Pr_Construction_Test_Detail.DataSet.Tables["DM_CATEGORIES_TEST"],"CATEGORIES_TEST_NAME","CATEGORIES_TEST_ID",GARRERIA.Base.Controls.ComboComType.NameOnly,false);
             grid.SetComboMultiColumn(this.mPr_Construction_Test_Manage.Pr_Construction_Test_Detail.GetFieldInfo("RESULT"),GARRERIA.POSBusiness.Sale.Categories_Test_Result.GetCategories_Test_ResultList(this.GARRERIAMain));
             grid.SetDateColumn(this.mPr_Construction_Test_Manage.Pr_Construction_Test_Detail.GetFieldInfo("DATE_FINISH"));
             grid.SetTextColumn(this.mPr_Construction_Test_Manage.Pr_Construction_Test_Detail.GetFieldInfo("COMMENTS"),false);

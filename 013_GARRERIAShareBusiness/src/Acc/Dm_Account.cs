@@ -6,7 +6,7 @@ using GARRERIA.Base.Security;
 
 namespace GARRERIA.ShareBusiness.Acc
 {
-	public class Dm_Account : ObjectBase
+	public partial class Dm_Account : ObjectBase
 	{
 		public Dm_Account(GARRERIAMain ftsmain)
 			: base(ftsmain, Resource.ACCOUNT)

@@ -131,7 +131,7 @@ namespace GARRERIA.ShareBusiness.Acc
             {
                 // The column name goes through priColumnName because it is formatted into the SQL
                 // text; only the value is bound.
-                System.Data.Common.DbCommand DbCommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(string.Format("SELECT * FROM Dm_Job where {0}=@Pr_Detail_Id", GARRERIAMain.priColumnName("Pr_Detail_Id")));
+                System.Data.Common.DbCommand DbCommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(string.Format("SELECT * FROM Dm_Job where {0}=@Pr_Detail_Id", GARRERIAMain.BuildParameterName("Pr_Detail_Id")));
                 base.GARRERIAMain.DbMain.AddInParameter(DbCommand, "Pr_Detail_Id", System.Data.DbType.String, Pr_Detail_Id);
                 this.LoadDataByCommand(DbCommand);
             }

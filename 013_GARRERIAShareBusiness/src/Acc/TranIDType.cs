@@ -10,7 +10,7 @@ namespace GARRERIA.ShareBusiness.Acc
     /// Transaction type codes as stored in the data. Some names differ from their values, for
     /// example TransactionRegister is "CTGS", so compare values and not names.
     /// </summary>
-    public static class TranIDType
+    public static partial class TranIDType
     {
         #region ======================= Constanst ==========================
         public static string SaleBalance = "SaleBalance";

@@ -175,7 +175,7 @@ namespace GARRERIA.ShareBusiness.HR
             
             string sqlCommand;
             // The code is passed as a bound parameter, not pasted into the SQL text.
-            sqlCommand = ShareBusinessLib.WSExec__Hr_GetCommunes_NameBySessionByCommunes_Id + garreriaMain.GenParams("COMMUNE_CODE");
+            sqlCommand = ShareBusinessLib.WSExec__Hr_GetCommunes_NameBySessionByCommunes_Id + garreriaMain.BuildParameterName("COMMUNE_CODE");
 
             System.Data.Common.DbCommand command = garreriaMain.DbMain.GetSqlStringCommand(sqlCommand);
             garreriaMain.DbMain.AddInParameter(command, "COMMUNE_CODE", DbType.String, communes_id);

@@ -94,7 +94,7 @@ namespace GARRERIA.ShareBusiness.HR
         public override void SetRole()
         {
             //Check security
-            mMIRORIAFunction = new Base.Security.MIRORIAFunction(Global.Security.MIRORIAFunctionCollection.CRUD_DM_COMMUNES_NEW);
+            mMIRORIAFunction = new Base.Security.MIRORIAFunction(Base.Security.MIRORIAFunctionCollection.CRUD_DM_COMMUNES_NEW);
         }
 
         /// <summary>

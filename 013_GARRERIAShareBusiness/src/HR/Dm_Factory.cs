@@ -5,7 +5,7 @@ using System.Data;
 using System.Data.Common;
 using GARRERIA.Base.Classes;
 using GARRERIA.Tools;
-using GARRERIA.Global.Security;
+using GARRERIA.Base.Security;
 
 namespace GARRERIA.ShareBusiness.HR
 {

@@ -1,7 +1,6 @@
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Systems;
-using GARRERIA.Global.Security;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -62,7 +61,7 @@ namespace GARRERIA.ShareBusiness.HR
 
         public override void SetRole()
         {
-            mMIRORIAFunction = new MIRORIAFunction(GARRERIA.Global.Security.MIRORIAFunctionCollection.CRUD_PR_EMPLOYEES_GROUP_SAP);
+            mMIRORIAFunction = new MIRORIAFunction(GARRERIA.Base.Security.MIRORIAFunctionCollection.CRUD_PR_EMPLOYEES_GROUP_SAP);
         }
 
         public override void LoadData()

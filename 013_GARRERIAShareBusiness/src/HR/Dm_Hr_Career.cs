@@ -134,7 +134,7 @@ namespace GARRERIA.ShareBusiness.HR
         {
             // The id goes in as a parameter, not into the SQL text; only the table and column
             // names are joined into the string.
-            string commandtext = "SELECT * FROM " + TableInfo.TABLE_NAME + " WHERE " + garreriaMain.GetParameterCondition(TableInfo.CAREER_ID_COLUMN);
+            string commandtext = "SELECT * FROM " + TableInfo.TABLE_NAME + " WHERE " + garreriaMain.BuildParameterName(TableInfo.CAREER_ID_COLUMN);
             DbCommand cmd = garreriaMain.DbMain.GetSqlStringCommand(commandtext);
             garreriaMain.DbMain.AddInParameter(cmd, TableInfo.CAREER_ID_COLUMN, DbType.String, career_id);
             DataTable dt = garreriaMain.DbMain.LoadDataTable(cmd, TableInfo.TABLE_NAME);

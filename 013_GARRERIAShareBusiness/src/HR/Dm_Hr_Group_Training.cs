@@ -111,7 +111,7 @@ namespace GARRERIA.ShareBusiness.HR
             if (group_Training_Id.Length > 0)
             {
                 // The id is bound as a parameter, not pasted into the SQL text.
-                string aSql = SqlDmHrGroupTrainingGetName + garreriaMain.GetParameterName("Id");
+                string aSql = SqlDmHrGroupTrainingGetName + garreriaMain.BuildParameterName("Id");
                 DbCommand aCommand = garreriaMain.DbMain.GetSqlStringCommand(aSql);
                 garreriaMain.DbMain.AddInParameter(aCommand, "Id", DbType.String, group_Training_Id);
 

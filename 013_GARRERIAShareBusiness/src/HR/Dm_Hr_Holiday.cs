@@ -12,7 +12,7 @@ namespace GARRERIA.ShareBusiness.HR
     /// Reference table of public holidays, keyed by Holiday_Date, which is held as a string rather
     /// than a date type.
     /// </summary>
-    public class Dm_Hr_Holiday : ObjectBase
+    public partial class Dm_Hr_Holiday : ObjectBase
     {
         public Dm_Hr_Holiday(GARRERIAMain ftsmain)
             : base(ftsmain, Dm_Hr_Holiday.DM_HR_HOLIDAY)

@@ -113,7 +113,7 @@ namespace GARRERIA.ShareBusiness.HR
             {
                 // The parameter name passed to GetParameterName must match the one given to
                 // AddInParameter below, or the value is not bound.
-                string aSql = SqlDmHrImplementFormGetName + garreriaMain.GetParameterName("Implement_Form_Id");
+                string aSql = SqlDmHrImplementFormGetName + garreriaMain.BuildParameterName("Implement_Form_Id");
                 DbCommand aCommand = garreriaMain.DbMain.GetSqlStringCommand(aSql);
                 garreriaMain.DbMain.AddInParameter(aCommand, "Implement_Form_Id", DbType.String, implement_Form_Id);
 

@@ -114,7 +114,7 @@ namespace GARRERIA.ShareBusiness.HR
             {
                 // The floor is passed as a named parameter through FixTableName rather than
                 // spliced into the text, so the caller's value never becomes part of the SQL.
-                string select = "SELECT * FROM dm_hr_level_training WHERE level_floor = " + garreriaMain.FixTableName("level_floor");
+                string select = "SELECT * FROM dm_hr_level_training WHERE level_floor = " + garreriaMain.BuildParameterName("level_floor");
                 DbCommand dbCommand = garreriaMain.DbMain.GetSqlStringCommand(select);
                 garreriaMain.DbMain.AddInParameter(dbCommand, "level_floor", DbType.String, level_floor);
                 DataTable dt = garreriaMain.DbMain.LoadDataTable(dbCommand, "f-views-business-main-helper-get_group_level_id");

@@ -91,7 +91,7 @@ namespace GARRERIA.ShareBusiness.HR
         {
             // The id goes in as a bound parameter after the quoted field name, not spliced into
             // the text; the parameter name here must match the one added below.
-            string sql = Constants.SQL.Dm_Hrm_Scale_Of_Civil.SELECT_WHERE_Scale_Of_Civil_Id + garreriaMain.GetQuoteField("Scale_Of_Civil_Id");
+            string sql = Constants.SQL.Dm_Hrm_Scale_Of_Civil.SELECT_WHERE_Scale_Of_Civil_Id + garreriaMain.BuildParameterName("Scale_Of_Civil_Id");
 
             DbCommand command = garreriaMain.DbMain.GetSqlStringCommand(sql);
             // The id arrives as a string but is bound as Decimal, so text that is not a number

@@ -88,7 +88,7 @@ namespace GARRERIA.ShareBusiness.HR
         {
             // Returns null rather than an empty table when no row matches, so callers must check
             // for null before reading rows.
-            string sql = @"SELECT nationality_id, nationality_name, nationality_id_srl, nationality_id_e, nationality_id_other, nationality_id_r, nationality_name_r FROM Dm_Nationality WHERE nationality_id = " + garreriaMain.GetParameterName("nationality_id");
+            string sql = @"SELECT nationality_id, nationality_name, nationality_id_srl, nationality_id_e, nationality_id_other, nationality_id_r, nationality_name_r FROM Dm_Nationality WHERE nationality_id = " + garreriaMain.BuildParameterName("nationality_id");
             DbCommand cmd = garreriaMain.DbMain.GetSqlStringCommand(sql);
             garreriaMain.DbMain.AddInParameter(cmd, "nationality_id", DbType.String, nationality);
             DataTable dt = garreriaMain.DbMain.LoadDataTable(cmd, "GetNationalityName");
@@ -110,7 +110,7 @@ namespace GARRERIA.ShareBusiness.HR
             string sql = @"
                                         SELECT nationality_id, nationality_name, nationality_id_other
                                         FROM Dm_Nationality
-                                        WHERE nationality_id = " + garreriaMain.GetParameterName("nationality_id");
+                                        WHERE nationality_id = " + garreriaMain.BuildParameterName("nationality_id");
             DbCommand cmd = garreriaMain.DbMain.GetSqlStringCommand(sql);
             garreriaMain.DbMain.AddInParameter(cmd, "nationality_id", DbType.String, nationality);
             // The table is named "GetNationalityName" here too, matching the name used by the
@@ -135,7 +135,7 @@ namespace GARRERIA.ShareBusiness.HR
             string sql = @"
                                         SELECT hrl.nationality_id 
                                         FROM hr_employee_personal_info hrl
-                                        WHERE hrl.employee_id = " + ftsmain.GetParameterName("employee_id");
+                                        WHERE hrl.employee_id = " + ftsmain.BuildParameterName("employee_id");
             DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(sql);
             ftsmain.DbMain.AddInParameter(cmd, "employee_id", DbType.String, employee_id);
             DataTable dt = ftsmain.DbMain.LoadDataTable(cmd, "GetNationalityName");

@@ -69,7 +69,7 @@ namespace GARRERIA.ShareBusiness.HR
         {
             // Always uses the CRUD function, with no check for the older security mode as in
             // Dm_Nationality.
-            this.mMIRORIAFunction = new MIRORIAFunction(GARRERIA.Global.Security.MIRORIAFunctionCollection.CRUD_DM_ORG_HTL);
+            this.mMIRORIAFunction = new MIRORIAFunction(GARRERIA.Base.Security.MIRORIAFunctionCollection.CRUD_DM_ORG_HTL);
         }
 
         public override void LoadData()

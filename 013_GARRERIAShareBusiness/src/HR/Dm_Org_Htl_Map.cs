@@ -79,7 +79,7 @@ namespace GARRERIA.ShareBusiness.HR
         {
             // Unlike the other tables, this wraps the permission in a new MIRORIAFunction rather
             // than assigning the collection member directly.
-            this.mMIRORIAFunction = new MIRORIAFunction(GARRERIA.Global.Security.MIRORIAFunctionCollection.CRUD_DM_ORG_HTL);
+            this.mMIRORIAFunction = new MIRORIAFunction(GARRERIA.Base.Security.MIRORIAFunctionCollection.CRUD_DM_ORG_HTL);
         }
 
         public override void LoadData()

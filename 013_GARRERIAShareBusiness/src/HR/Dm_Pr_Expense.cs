@@ -1,4 +1,4 @@
-using GARRERIA.Global.Security;
+using GARRERIA.Base.Security;
 using GARRERIA.Base.Classes;
 using System;
 using System.Collections.Generic;

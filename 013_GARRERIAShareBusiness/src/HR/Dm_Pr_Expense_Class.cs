@@ -112,7 +112,7 @@ namespace GARRERIA.ShareBusiness.HR
         /// </summary>
         public string List_Pr_OrganizationID(GARRERIAMain ftsmain, DateTime effective_date)
         {
-            string sqlcommand = SP_PP_LIST_PR_EXPENSE_CLASS_ORGANIZATION_BY_EXPENSE_CLASS_ID + ftsmain.GetConditionInString(HR_PR_EXPENSE_CLASS_FIELD_PR_ORGANIZATION_ID) + HR_PR_EXPENSE_CLASS_FIELD_PR_EXPENSE_CLASS_ID;
+            string sqlcommand = SP_PP_LIST_PR_EXPENSE_CLASS_ORGANIZATION_BY_EXPENSE_CLASS_ID + ftsmain.BuildParameterName(HR_PR_EXPENSE_CLASS_FIELD_PR_ORGANIZATION_ID) + HR_PR_EXPENSE_CLASS_FIELD_PR_EXPENSE_CLASS_ID;
             DbCommand dbCmdReg = ftsmain.DbMain.GetSqlStringCommand(sqlcommand);
             // The date goes in as a DateTime parameter rather than into the SQL text.
             ftsmain.DbMain.AddInParameter(dbCmdReg, HR_PR_EXPENSE_CLASS_FIELD_PR_ORGANIZATION_ID, DbType.DateTime, effective_date);

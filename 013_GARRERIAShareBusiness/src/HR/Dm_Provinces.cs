@@ -129,7 +129,7 @@ namespace GARRERIA.ShareBusiness.HR
         /// </summary>
         public static string GetProvince_Name(GARRERIAMain garreriaMain, string province_id)
         {
-            string sqlCommand = "SELECT PROVINCE_NAME FROM DM_PROVINCES WHERE PROVINCE_ID = " + garreriaMain.GetParameterName("PROVINCE_ID");
+            string sqlCommand = "SELECT PROVINCE_NAME FROM DM_PROVINCES WHERE PROVINCE_ID = " + garreriaMain.BuildParameterName("PROVINCE_ID");
             DbCommand cmd = garreriaMain.DbMain.GetSqlStringCommand(sqlCommand);
             garreriaMain.DbMain.AddInParameter(cmd, "PROVINCE_ID", DbType.String, province_id);
             DataTable tbl = garreriaMain.DbMain.LoadDataTable(cmd, "DM_PROVINCES");

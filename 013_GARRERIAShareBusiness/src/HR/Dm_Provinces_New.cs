@@ -1,7 +1,7 @@
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Global.Security;
+using GARRERIA.Base.Security;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -26,7 +26,7 @@ namespace GARRERIA.ShareBusiness.HR
         }
         public override void SetRole()
         {
-            mMIRORIAFunction = new Base.Security.MIRORIAFunction(GARRERIA.Global.Security.MIRORIAFunctionCollection.CRUD_DM_PROVINCES_NEW);
+            mMIRORIAFunction = new Base.Security.MIRORIAFunction(GARRERIA.Base.Security.MIRORIAFunctionCollection.CRUD_DM_PROVINCES_NEW);
         }
 
         public Dm_Provinces_New(GARRERIAMain ftsmain) : base(ftsmain, code_for_datatable())

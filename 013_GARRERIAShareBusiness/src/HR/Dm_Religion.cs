@@ -73,7 +73,7 @@ namespace GARRERIA.ShareBusiness.HR
         {
             // The code is bound as a parameter rather than joined into the SQL text.
             // GetParameterName supplies the parameter marker the database expects.
-            string sSql = "SELECT Rela_Name FROM NlS9 WHERE Rela_Id = " + garreriaMain.GetParameterName("Rela_Id");
+            string sSql = "SELECT Rela_Name FROM NlS9 WHERE Rela_Id = " + garreriaMain.BuildParameterName("Rela_Id");
             DbCommand dbCommandWrapper = garreriaMain.DbMain.GetSqlStringCommand(sSql);
             garreriaMain.DbMain.AddInParameter(dbCommandWrapper, "Rela_Id", DbType.AnsiString, religion_id);
             DataTable dtb = garreriaMain.DbMain.LoadDataTable(dbCommandWrapper, "NlS9");

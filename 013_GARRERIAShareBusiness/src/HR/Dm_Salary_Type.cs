@@ -144,7 +144,7 @@ namespace GARRERIA.ShareBusiness.HR
             string _sql_type_id = string.Empty;           
             // The code is bound as a parameter through AddPrefixLine, so it is never pasted into
             // the SQL text. If several rows share a code, only the first one is read.
-            string SQL = "select * from DM_SALARY_TYPE where " + ftsmain.AddPrefixLine("SALARY_TYPE_ID");
+            string SQL = "select * from DM_SALARY_TYPE where " + ftsmain.BuildParameterName("SALARY_TYPE_ID");
             DbCommand dbCommand = ftsmain.DbMain.GetSqlStringCommand(SQL);
             ftsmain.DbMain.AddInParameter(dbCommand, "SALARY_TYPE_ID", DbType.String, salary_type_id);
             DataTable dt = ftsmain.DbMain.LoadDataTable(dbCommand, "DM_SALARY_TYPE");
@@ -159,7 +159,7 @@ namespace GARRERIA.ShareBusiness.HR
         public static short GetSalaryType_POA(GARRERIAMain ftsmain, string salary_type_id)
         {
             short _iResult = 0;
-            string SQL = "select * from DM_SALARY_TYPE where " + ftsmain.AddPrefixLine("SALARY_TYPE_ID");
+            string SQL = "select * from DM_SALARY_TYPE where " + ftsmain.BuildParameterName("SALARY_TYPE_ID");
             DbCommand dbCommand = ftsmain.DbMain.GetSqlStringCommand(SQL);
             ftsmain.DbMain.AddInParameter(dbCommand, "SALARY_TYPE_ID", DbType.String, salary_type_id);
             DataTable dt = ftsmain.DbMain.LoadDataTable(dbCommand, "DM_SALARY_TYPE");
@@ -175,7 +175,7 @@ namespace GARRERIA.ShareBusiness.HR
         public static bool SalaryType_Is_SI(GARRERIAMain ftsmain, string salary_type_id)
         {
             bool result = false;
-            string SQL = "select * from DM_SALARY_TYPE where " + ftsmain.AddPrefixLine("SALARY_TYPE_ID");
+            string SQL = "select * from DM_SALARY_TYPE where " + ftsmain.BuildParameterName("SALARY_TYPE_ID");
             DbCommand dbCommand = ftsmain.DbMain.GetSqlStringCommand(SQL);
             ftsmain.DbMain.AddInParameter(dbCommand, "SALARY_TYPE_ID", DbType.String, salary_type_id);
             DataTable dt = ftsmain.DbMain.LoadDataTable(dbCommand, "DM_SALARY_TYPE");
@@ -190,7 +190,7 @@ namespace GARRERIA.ShareBusiness.HR
         public static bool SalaryType_Is_SI_Extra(GARRERIAMain ftsmain, string salary_type_id)
         {
             bool result = false;
-            string SQL = "select * from DM_SALARY_TYPE where " + ftsmain.AddPrefixLine("SALARY_TYPE_ID");
+            string SQL = "select * from DM_SALARY_TYPE where " + ftsmain.BuildParameterName("SALARY_TYPE_ID");
             DbCommand dbCommand = ftsmain.DbMain.GetSqlStringCommand(SQL);
             ftsmain.DbMain.AddInParameter(dbCommand, "SALARY_TYPE_ID", DbType.String, salary_type_id);
             DataTable dt = ftsmain.DbMain.LoadDataTable(dbCommand, "DM_SALARY_TYPE");
@@ -221,7 +221,7 @@ namespace GARRERIA.ShareBusiness.HR
         public static decimal GetSalaryRate(GARRERIAMain ftsmain, string salary_type_id)
         {
             decimal _iResult = 0;
-            string SQL = "select * from DM_SALARY_TYPE where " + ftsmain.AddPrefixLine("SALARY_TYPE_ID");
+            string SQL = "select * from DM_SALARY_TYPE where " + ftsmain.BuildParameterName("SALARY_TYPE_ID");
             DbCommand dbCommand = ftsmain.DbMain.GetSqlStringCommand(SQL);
             ftsmain.DbMain.AddInParameter(dbCommand, "SALARY_TYPE_ID", DbType.String, salary_type_id);
             DataTable dt = ftsmain.DbMain.LoadDataTable(dbCommand, "DM_SALARY_TYPE");

@@ -9,7 +9,7 @@ namespace GARRERIA.ShareBusiness.Prints
     /// Item ordering and adjustment modes for printing. The fields are static and not readonly, so
     /// they stay assignable.
     /// </summary>
-    public static class PrintAdjust
+    public static partial class PrintAdjust
     {
         //danh sach hang hoa
         public static string TT78 = "TT78";

@@ -47,7 +47,7 @@ namespace GARRERIA.ShareUI.Acc
             //Cấu hình controls
             txtOrganization_Id.Set(garreriaMain, ds, "DM_ORGANIZATION", false);
             cboPr_Detail_Class_Id.Set(garreriaMain, ds, "DM_PR_DETAIL_CLASS", "PR_DETAIL_CLASS_ID", "PR_DETAIL_CLASS_NAME");
-            cboTemplateSms.Set(garreriaMain, "POS_NOTIFICATIONS_CONFIG", ds, "NOTIFICATIONS_ID", "FORM_SMS", ComboComType.SELECT, false);
+            cboTemplateSms.Set(garreriaMain, "POS_NOTIFICATIONS_CONFIG", ds, "NOTIFICATIONS_ID", "FORM_SMS", ComboComType.NameOnly, false);
             cboFilterOther.Set(Filter_Cycle.GetFilter_Cycle(garreriaMain));
 
             //Gán giá trị mặc định

@@ -138,8 +138,8 @@ namespace GARRERIA.ShareUI.Acc
             this.ucText_Header.SetCase(AppClientGlobal.IsUpperCase);
             this.ucText_Subheader.SetCase(AppClientGlobal.IsUpperCase);
             this.ucCombo_AcType.Set(AccountType.GetAccountTypeList(base.GARRERIAMain));
-            this.ucCombo_AccountCat.Set(GARRERIAMain, "Dm_AccountCat", base.DataObject.DataSet, "Dm_AccountCat_ID", "Dm_AccountCat_NameView", "Dm_AccountCat_NameViewU", ComboComType.Combo, true);
-            this.ucCombo_PlTp.Set(base.GARRERIAMain, "Dm_PlTp", base.DataObject.DataSet, "Dm_PlTp_ID", "Dm_PlTp_NameView", "Dm_PlTp_NameViewU", ComboComType.Combo, true);
+            this.ucCombo_AccountCat.Set(GARRERIAMain, "Dm_AccountCat", base.DataObject.DataSet, "Dm_AccountCat_ID", "Dm_AccountCat_NameView", "Dm_AccountCat_NameViewU", ComboComType.NameOnly, true);
+            this.ucCombo_PlTp.Set(base.GARRERIAMain, "Dm_PlTp", base.DataObject.DataSet, "Dm_PlTp_ID", "Dm_PlTp_NameView", "Dm_PlTp_NameViewU", ComboComType.NameOnly, true);
             this.ucText_Header.SetTextLength(base.DataObject.GetFieldInfo("Header"));
             // Only a new record gets the header control tied to the table; for an existing record
             // the header is disabled in UpdateInfo.

@@ -208,7 +208,7 @@ namespace GARRERIA.ShareUI.Acc
         public override void SetControls()
         {
             // The type combo offers the code column of dm_expense_class.
-            type.Set(GARRERIAMain,"Acc", DataObject.DataSet, "dm_expense_class", "code", GARRERIA.Base.Controls.ComboComType.StaticCode,true);
+            type.Set(GARRERIAMain,"Acc", DataObject.DataSet, "dm_expense_class", "code", GARRERIA.Base.Controls.ComboComType.IDOnly,true);
             name.SetCase(false);
             // Input is capped at the field length reported by DataObject.
             name.SetTextLength(DataObject.GetFieldInfo("name").Length);

@@ -239,9 +239,9 @@ namespace GARRERIA.ShareUI.Acc
     
      public override void SetControls()
     {
-      cboType.Set(GARRERIAMain, Lookups.StringTable.GetString(288110), DataObject.DataSet, Lookups.StringTable.GetString(286626), Lookups.StringTable.GetString(286659), GARRERIA.Base.Controls.ComboComType.DictFuncTypeID, true);
-      cboGroup.Set(GARRERIAMain, Lookups.StringTable.GetString(288143), DataObject.DataSet, Lookups.StringTable.GetString(286190), Lookups.StringTable.GetString(286225), GARRERIA.Base.Controls.ComboComType.DictFuncTypeID, true);
-      cboParent.Set(GARRERIAMain, Lookups.StringTable.GetString(288178), DataObject.DataSet, Lookups.StringTable.GetString(76770), Lookups.StringTable.GetString(76791), GARRERIA.Base.Controls.ComboComType.DictFuncTypeID, true);
+      cboType.Set(GARRERIAMain, Lookups.StringTable.GetString(288110), DataObject.DataSet, Lookups.StringTable.GetString(286626), Lookups.StringTable.GetString(286659), GARRERIA.Base.Controls.ComboComType.IDOnly, true);
+      cboGroup.Set(GARRERIAMain, Lookups.StringTable.GetString(288143), DataObject.DataSet, Lookups.StringTable.GetString(286190), Lookups.StringTable.GetString(286225), GARRERIA.Base.Controls.ComboComType.IDOnly, true);
+      cboParent.Set(GARRERIAMain, Lookups.StringTable.GetString(288178), DataObject.DataSet, Lookups.StringTable.GetString(76770), Lookups.StringTable.GetString(76791), GARRERIA.Base.Controls.ComboComType.IDOnly, true);
       txtExpenseID.SetCase(true);
       txtExpenseID.SetTextLength(DataObject.GetFieldInfo(Lookups.StringTable.GetString(76770)));
       if(FlagNew)

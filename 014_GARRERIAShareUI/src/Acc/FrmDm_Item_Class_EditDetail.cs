@@ -406,12 +406,12 @@ namespace GARRERIA.ShareUI.Acc
         public override void SetControls()
         {
             this.cbCostMethod.Set(ShareBusiness.Acc.CostMethod.GetCostMethodList(this.GARRERIAMain));
-            this.cbControlAccount.Set(this.GARRERIAMain, nameof(Dm_Item_Class), this.DataObject.DataSet, nameof(Dm_Account), "Account_Code", ComboComType.TableSelect, false);
-            this.cbSalesAccount.Set(this.GARRERIAMain, nameof(Dm_Item_Class), this.DataObject.DataSet, nameof(Dm_Account), "Account_Code", ComboComType.TableSelect, false);
-            this.cbBrandCode.Set(this.GARRERIAMain, nameof(Dm_Item_Class), this.DataObject.DataSet, nameof(Dm_Account), "Account_Code", ComboComType.TableSelect, false);
-            this.cbStockAccount.Set(this.GARRERIAMain, nameof(Dm_Item_Class), this.DataObject.DataSet, nameof(Dm_Account), "Account_Code", ComboComType.TableSelect, false);
-            this.cbPreferedSupplier.Set(this.GARRERIAMain, nameof(Dm_Item_Class), this.DataObject.DataSet, nameof(Dm_Account), "Account_Code", ComboComType.TableSelect, false);
-            this.cbItemClassCode.Set(this.GARRERIAMain, nameof(Dm_Item_Class), this.DataObject.DataSet, nameof(Dm_Item_Class), "Item_Class_Code", ComboComType.TableSelect, false);
+            this.cbControlAccount.Set(this.GARRERIAMain, nameof(Dm_Item_Class), this.DataObject.DataSet, nameof(Dm_Account), "Account_Code", ComboComType.NameOnly, false);
+            this.cbSalesAccount.Set(this.GARRERIAMain, nameof(Dm_Item_Class), this.DataObject.DataSet, nameof(Dm_Account), "Account_Code", ComboComType.NameOnly, false);
+            this.cbBrandCode.Set(this.GARRERIAMain, nameof(Dm_Item_Class), this.DataObject.DataSet, nameof(Dm_Account), "Account_Code", ComboComType.NameOnly, false);
+            this.cbStockAccount.Set(this.GARRERIAMain, nameof(Dm_Item_Class), this.DataObject.DataSet, nameof(Dm_Account), "Account_Code", ComboComType.NameOnly, false);
+            this.cbPreferedSupplier.Set(this.GARRERIAMain, nameof(Dm_Item_Class), this.DataObject.DataSet, nameof(Dm_Account), "Account_Code", ComboComType.NameOnly, false);
+            this.cbItemClassCode.Set(this.GARRERIAMain, nameof(Dm_Item_Class), this.DataObject.DataSet, nameof(Dm_Item_Class), "Item_Class_Code", ComboComType.NameOnly, false);
             this.txtItemClass.SetCase(true);
             // The code and name text lengths come from the field definitions, so typed values
             // cannot exceed the column size.

@@ -104,12 +104,12 @@ namespace GARRERIA.ShareUI.Acc
             grid.SetComboMultiColumn(base.DataObject.GetFieldInfo("ItemTypeID"), ShareBusiness.Acc.ItemType.GetItemTypeList(GARRERIAMain));
             // DataSet.Tables[name] gives null when the table is absent, so these lookup tables
             // must already be loaded into the DataSet.
-            grid.SetComboMultiColumn(base.DataObject.GetFieldInfo("AccountID"), base.DataObject.DataSet.Tables["Dm_AccountingObject_AcceptDebit"], "AccountID", "AccountID", ComboComType.AddNew, false);
-            grid.SetComboMultiColumn(base.DataObject.GetFieldInfo("UnitID"), base.DataObject.DataSet.Tables["Dm_Unit"], "UnitID", "UnitID", ComboComType.AddNew, false);
-            grid.SetComboMultiColumn(base.DataObject.GetFieldInfo("UnitMainID"), base.DataObject.DataSet.Tables["Dm_Unit"], "UnitID", "UnitID", ComboComType.AddNew, false);
+            grid.SetComboMultiColumn(base.DataObject.GetFieldInfo("AccountID"), base.DataObject.DataSet.Tables["Dm_AccountingObject_AcceptDebit"], "AccountID", "AccountID", ComboComType.NameOnly, false);
+            grid.SetComboMultiColumn(base.DataObject.GetFieldInfo("UnitID"), base.DataObject.DataSet.Tables["Dm_Unit"], "UnitID", "UnitID", ComboComType.NameOnly, false);
+            grid.SetComboMultiColumn(base.DataObject.GetFieldInfo("UnitMainID"), base.DataObject.DataSet.Tables["Dm_Unit"], "UnitID", "UnitID", ComboComType.NameOnly, false);
             // Unlike the other unit combos, this one uses ComboComType.Modify_ValueMember instead
             // of AddNew.
-            grid.SetComboMultiColumn(base.DataObject.GetFieldInfo("UnitConvertID"), base.DataObject.DataSet.Tables["Dm_Unit"], "UnitID", "UnitID", ComboComType.Modify_ValueMember, false);
+            grid.SetComboMultiColumn(base.DataObject.GetFieldInfo("UnitConvertID"), base.DataObject.DataSet.Tables["Dm_Unit"], "UnitID", "UnitID", ComboComType.NameOnly, false);
 
             grid.SetTextColumn(base.DataObject.GetFieldInfo("Barcode"), false, true);
             grid.SetNumberColumn(base.DataObject.GetFieldInfo("ConvertRate"));
@@ -133,11 +133,11 @@ namespace GARRERIA.ShareUI.Acc
             // The debit, credit and GTGT debit combos share the Dm_Account table and take
             // AccountCategoryKindID as the first column name instead of AccountID.
             grid.SetComboMultiColumn(base.DataObject.GetFieldInfo("DebitAccountID"),
-                base.DataObject.DataSet.Tables["Dm_Account"], "AccountCategoryKindID", "AccountID", ComboComType.Add, false);
+                base.DataObject.DataSet.Tables["Dm_Account"], "AccountCategoryKindID", "AccountID", ComboComType.NameOnly, false);
             grid.SetComboMultiColumn(base.DataObject.GetFieldInfo("CreditAccountID"),
-                base.DataObject.DataSet.Tables["Dm_Account"], "AccountCategoryKindID", "AccountID", ComboComType.Add, false);
+                base.DataObject.DataSet.Tables["Dm_Account"], "AccountCategoryKindID", "AccountID", ComboComType.NameOnly, false);
             grid.SetComboMultiColumn(base.DataObject.GetFieldInfo("SalInvoiceGTGTDebitAccountID"),
-                base.DataObject.DataSet.Tables["Dm_Account"], "AccountCategoryKindID", "AccountID", ComboComType.Add, false);
+                base.DataObject.DataSet.Tables["Dm_Account"], "AccountCategoryKindID", "AccountID", ComboComType.NameOnly, false);
             grid.SetTextColumn(base.DataObject.GetFieldInfo("ImportComTaxRate"), false, true);
 
             //tab Giá sỉ

@@ -123,11 +123,11 @@ namespace GARRERIA.ShareUI.Acc
             grid.SetComboMultiColumn(DataObject.GetFieldInfo(IM.Column.ItemType), ItemType.GetItemTypeList(GARRERIAMain));
             // The combo sources are List_* tables read from DataObject.DataSet. They must already
             // be in the data set when BindGrid runs, or the lookups have no source.
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(IM.Column.AccountID), DataObject.DataSet.Tables["List_Account"], "AccountCode", IM.Column.AccountID, ComboComType.No,true);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(IM.Column.GroupItemID), DataObject.DataSet.Tables["List_Group_Item"], "GroupItemName", IM.Column.GroupItemID, ComboComType.No);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(IM.Column.Dm_Group_Item_ID), DataObject.DataSet.Tables["List_Dm_Group_Item"], "GroupItemName", IM.Column.Dm_Group_Item_ID, ComboComType.No);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(IM.Column.Convert_Dm_Group_Item_ID), DataObject.DataSet.Tables["List_Dm_Group_Item"], "GroupItemName", IM.Column.Dm_Group_Item_ID, ComboComType.No);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(IM.Column.Dm_Type_ItemID), DataObject.DataSet.Tables["List_Dm_Type_Item"], "Dm_Type_ItemName", IM.Column.Dm_Type_ItemID, ComboComType.No);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(IM.Column.AccountID), DataObject.DataSet.Tables["List_Account"], "AccountCode", IM.Column.AccountID, ComboComType.NameOnly,true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(IM.Column.GroupItemID), DataObject.DataSet.Tables["List_Group_Item"], "GroupItemName", IM.Column.GroupItemID, ComboComType.NameOnly);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(IM.Column.Dm_Group_Item_ID), DataObject.DataSet.Tables["List_Dm_Group_Item"], "GroupItemName", IM.Column.Dm_Group_Item_ID, ComboComType.NameOnly);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(IM.Column.Convert_Dm_Group_Item_ID), DataObject.DataSet.Tables["List_Dm_Group_Item"], "GroupItemName", IM.Column.Dm_Group_Item_ID, ComboComType.NameOnly);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(IM.Column.Dm_Type_ItemID), DataObject.DataSet.Tables["List_Dm_Type_Item"], "Dm_Type_ItemName", IM.Column.Dm_Type_ItemID, ComboComType.NameOnly);
             grid.SetNumberColumn(DataObject.GetFieldInfo(IM.Column.ConvertRate), Var.DigitConvert);
             grid.SetNumberColumn(DataObject.GetFieldInfo(IM.Column.QuantityDecimals), Var.QUANTITYDECIMALS);
             grid.SetNumberColumn(DataObject.GetFieldInfo(IM.Column.CostDecimals), Var.GetCostDecimals);
@@ -148,8 +148,8 @@ namespace GARRERIA.ShareUI.Acc
 
             // Category and BOM combos use ComboComType.Add; all the other lookup combos here use
             // ComboComType.No.
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(IM.Column.Item_CatID), DataObject.DataSet.Tables["List_Item_Cat"], "Item_CatName", IM.Column.Item_CatID, ComboComType.Add);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(IM.Column.BOMID), DataObject.DataSet.Tables["List_BOM"], IM.Column.BOMName, IM.Column.BOMID, ComboComType.Add);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(IM.Column.Item_CatID), DataObject.DataSet.Tables["List_Item_Cat"], "Item_CatName", IM.Column.Item_CatID, ComboComType.NameOnly);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(IM.Column.BOMID), DataObject.DataSet.Tables["List_BOM"], IM.Column.BOMName, IM.Column.BOMID, ComboComType.NameOnly);
 
             grid.SetTextColumn(DataObject.GetFieldInfo(IM.Column.UnitSAmart), false,true);
             grid.SetNumberColumn(DataObject.GetFieldInfo(IM.Column.ConvertSAmart), GARRERIAMain.TPDGNTE);
@@ -210,7 +210,7 @@ namespace GARRERIA.ShareUI.Acc
             grid.SetTextColumn(DataObject.GetFieldInfo(IM.Column.ServiceName), false, true);
             grid.SetCheckColumn(DataObject.GetFieldInfo(IM.Column.IsExpenses));
 
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(IM.Column.ExpensesTypeID), DataObject.DataSet.Tables["List_Expenses_Type"], IM.Column.ExpensesTypeName, IM.Column.ExpensesTypeID, ComboComType.No);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(IM.Column.ExpensesTypeID), DataObject.DataSet.Tables["List_Expenses_Type"], IM.Column.ExpensesTypeName, IM.Column.ExpensesTypeID, ComboComType.NameOnly);
 
             grid.SetTextColumn(DataObject.GetFieldInfo(IM.Column.ItemName2), false, true);
 
@@ -221,11 +221,11 @@ namespace GARRERIA.ShareUI.Acc
             grid.SetTextColumn(DataObject.GetFieldInfo(IM.Column.Gift), false, true);
             grid.SetTextColumn(DataObject.GetFieldInfo(IM.Column.ItemNote), false, true);
 
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(IM.Column.CelebrityID), DataObject.DataSet.Tables["List_Celebrity"], IM.Column.CelebrityName, IM.Column.CelebrityID, ComboComType.No);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(IM.Column.ProductTypeID), DataObject.DataSet.Tables["List_Product_Type"], IM.Column.ProductTypeName, IM.Column.ProductTypeID, ComboComType.No);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(IM.Column.BrandID), DataObject.DataSet.Tables["List_Brand"], IM.Column.BrandName, IM.Column.BrandID, ComboComType.No);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(IM.Column.ProductOriginID), DataObject.DataSet.Tables["List_Product_Origin"], IM.Column.ProductOriginName, IM.Column.ProductOriginID, ComboComType.No);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(IM.Column.ProductTypeModelID), DataObject.DataSet.Tables["List_ProductType_Model"],IM.Column.ProductTypeModelName, IM.Column.ProductTypeModelID, ComboComType.No);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(IM.Column.CelebrityID), DataObject.DataSet.Tables["List_Celebrity"], IM.Column.CelebrityName, IM.Column.CelebrityID, ComboComType.NameOnly);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(IM.Column.ProductTypeID), DataObject.DataSet.Tables["List_Product_Type"], IM.Column.ProductTypeName, IM.Column.ProductTypeID, ComboComType.NameOnly);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(IM.Column.BrandID), DataObject.DataSet.Tables["List_Brand"], IM.Column.BrandName, IM.Column.BrandID, ComboComType.NameOnly);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(IM.Column.ProductOriginID), DataObject.DataSet.Tables["List_Product_Origin"], IM.Column.ProductOriginName, IM.Column.ProductOriginID, ComboComType.NameOnly);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(IM.Column.ProductTypeModelID), DataObject.DataSet.Tables["List_ProductType_Model"],IM.Column.ProductTypeModelName, IM.Column.ProductTypeModelID, ComboComType.NameOnly);
 
             grid.BindData();
         }

@@ -282,8 +282,8 @@ namespace GARRERIA.ShareUI.Acc
                // The query adds a display column rm_id, built as id, two spaces, a bar and two
                // spaces, then name_vi. For example, id "A1" and name "Bình quân" give "A1  |  Bình
                // quân".
-               cmbidmethod.Set(GARRERIAMain, "select id+'  |  '+name_vi as rm_id,* from Dm_Method", DataObject.DataSet, "id", "name_vi", Base.Controls.ComboComType.SqlCombo, false);
-            cmbidclass.Set(GARRERIAMain, "select id+'  |  '+name_vi as rm_id,* from Dm_Method", DataObject.DataSet, "id", "name_vi", Base.Controls.ComboComType.SqlCombo, false);
+               cmbidmethod.Set(GARRERIAMain, "select id+'  |  '+name_vi as rm_id,* from Dm_Method", DataObject.DataSet, "id", "name_vi", Base.Controls.ComboComType.NameOnly, false);
+            cmbidclass.Set(GARRERIAMain, "select id+'  |  '+name_vi as rm_id,* from Dm_Method", DataObject.DataSet, "id", "name_vi", Base.Controls.ComboComType.NameOnly, false);
  
 
         }

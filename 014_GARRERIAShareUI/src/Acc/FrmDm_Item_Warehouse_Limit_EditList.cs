@@ -51,7 +51,7 @@ namespace GARRERIA.ShareUI.Acc
             grid.SetTextColumn(DataObject.GetFieldInfo(Dm_Item_Warehouse_Limit.SITEM_NAME), NumberTable.GetInt32(70828) != 0, NumberTable.GetInt32(70832) != 0);
             grid.SetLookupTextColumn(DataObject.GetFieldInfo(Dm_Item_Warehouse_Limit.SWAREHOUSE_NUMBER));
             grid.SetTextColumn(DataObject.GetFieldInfo(Dm_Item_Warehouse_Limit.SWAREHOUSE_NAME), NumberTable.GetInt32(70836) != 0, NumberTable.GetInt32(70840) != 0);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Dm_Item_Warehouse_Limit.SITEM_UNIT_NUMBER), DataObject.DataSet.Tables["DM_ITEM_UNIT"], "SITEM_UNIT_NAME", Dm_Item_Warehouse_Limit.SITEM_UNIT_NUMBER, ComboComType.LUE, NumberTable.GetInt32(70848) != 0);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Dm_Item_Warehouse_Limit.SITEM_UNIT_NUMBER), DataObject.DataSet.Tables["DM_ITEM_UNIT"], "SITEM_UNIT_NAME", Dm_Item_Warehouse_Limit.SITEM_UNIT_NUMBER, ComboComType.NameOnly, NumberTable.GetInt32(70848) != 0);
             grid.SetDateColumn(DataObject.GetFieldInfo(Dm_Item_Warehouse_Limit.DSTART_DATE), "", "");
             grid.SetDateColumn(DataObject.GetFieldInfo(Dm_Item_Warehouse_Limit.DEND_DATE), "", "");
             // Quantity columns share one format setting, and value columns share another.

@@ -69,9 +69,9 @@ namespace GARRERIA.ShareUI.Acc
             // Warehouse, item and unit show names from the DM_WAREHOUSE, DM_ITEM_COATING and
             // DM_ITEM_UNIT tables of the same DataSet. Each of those tables must be loaded for its
             // combo to show names.
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Dm_Item_Warehouse_Limit.SWAREHOUSE_NUMBER), DataObject.DataSet.Tables["DM_WAREHOUSE"], "SWAREHOUSE_NAME", Dm_Item_Warehouse_Limit.SWAREHOUSE_NUMBER, ComboComType.LUE, NumberTable.GetInt32(70960) != 0);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Dm_Item_Warehouse_Limit.SITEM_NUMBER), DataObject.DataSet.Tables["DM_ITEM_COATING"], "SITEM_NAME", Dm_Item_Warehouse_Limit.SITEM_NUMBER, ComboComType.LUE, NumberTable.GetInt32(70968) != 0);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Dm_Item_Warehouse_Limit.SITEM_UNIT_NUMBER), DataObject.DataSet.Tables["DM_ITEM_UNIT"], "SITEM_UNIT_NAME", Dm_Item_Warehouse_Limit.SITEM_UNIT_NUMBER, ComboComType.LUE, NumberTable.GetInt32(70976) != 0);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Dm_Item_Warehouse_Limit.SWAREHOUSE_NUMBER), DataObject.DataSet.Tables["DM_WAREHOUSE"], "SWAREHOUSE_NAME", Dm_Item_Warehouse_Limit.SWAREHOUSE_NUMBER, ComboComType.NameOnly, NumberTable.GetInt32(70960) != 0);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Dm_Item_Warehouse_Limit.SITEM_NUMBER), DataObject.DataSet.Tables["DM_ITEM_COATING"], "SITEM_NAME", Dm_Item_Warehouse_Limit.SITEM_NUMBER, ComboComType.NameOnly, NumberTable.GetInt32(70968) != 0);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Dm_Item_Warehouse_Limit.SITEM_UNIT_NUMBER), DataObject.DataSet.Tables["DM_ITEM_UNIT"], "SITEM_UNIT_NAME", Dm_Item_Warehouse_Limit.SITEM_UNIT_NUMBER, ComboComType.NameOnly, NumberTable.GetInt32(70976) != 0);
             grid.SetDateColumn(DataObject.GetFieldInfo(Dm_Item_Warehouse_Limit.DSTART_DATE), "", "");
             grid.SetDateColumn(DataObject.GetFieldInfo(Dm_Item_Warehouse_Limit.DEND_DATE), "", "");
             grid.SetNumberColumn(DataObject.GetFieldInfo(Dm_Item_Warehouse_Limit.IMIN_BALANCE), ((GARRERIAMainBase)GARRERIAMain).TPSL);

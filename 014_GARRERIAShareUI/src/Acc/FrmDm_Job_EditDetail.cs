@@ -509,9 +509,9 @@ namespace GARRERIA.ShareUI.Acc
         {
             //综合下拉列表框设置
             this.cCompetence.Set(this.GARRERIAMain,"特有", this.DataObject.DataSet, "系统类型","n_Code_Kind",
-                ComboComType.SYSTEM_COMBO, true);
+                ComboComType.NameOnly, true);
             this.cData_Sync_Format.Set(this.GARRERIAMain, "字典信息", this.DataObject.DataSet, "\\两列参数", "Type_Name_Bl",
-                ComboComType.SYSTEM_COMBO, true);
+                ComboComType.NameOnly, true);
             this.cCode_Id.SetCase(true);
             this.cCode_Id.SetTextLength(this.DataObject.GetFieldInfo("c_Code_Id"));
             // The code generator is attached only for new records, because the code of a saved

@@ -52,29 +52,29 @@ namespace GARRERIA.ShareUI.Acc
             if (DataObject.DataTable.Columns.IndexOf("PROVINCE_ID") >= 0)
             {
                 grid.SetComboMultiColumn(DataObject.GetFieldInfo("PROVINCE_ID"),DataObject.GetDm("DM_PROVINCES"), "PROVINCE_NAME", "PROVINCE_ID", 
-                GARRERIA.Base.Controls.ComboComType.DefaultCombo, true);
+                GARRERIA.Base.Controls.ComboComType.NameOnly, true);
             }
             if (DataObject.DataTable.Columns.IndexOf("DISTRICT_ID") >= 0)
             {
                 grid.SetComboMultiColumn(DataObject.GetFieldInfo("DISTRICT_ID"), DataObject.GetDm("DM_DISTRICTS"), "DISTRICT_NAME", "DISTRICT_ID",
-                GARRERIA.Base.Controls.ComboComType.DefaultCombo, true);
+                GARRERIA.Base.Controls.ComboComType.NameOnly, true);
             }
             if (DataObject.DataTable.Columns.IndexOf("COMMUNE_ID") >= 0)
             {
                 // The commune lookup uses COMMUNES_ID and COMMUNES_NAME as value and display
                 // fields, the same names cboXa uses. The grid column is COMMUNE_ID.
                 grid.SetComboMultiColumn(DataObject.GetFieldInfo("COMMUNE_ID"), DataObject.GetDm("DM_COMMUNES"), "COMMUNES_NAME", "COMMUNES_ID",
-                GARRERIA.Base.Controls.ComboComType.DefaultCombo, true);
+                GARRERIA.Base.Controls.ComboComType.NameOnly, true);
             }
             if (DataObject.DataTable.Columns.IndexOf("HAMLET_ID") >= 0)
             {
                 grid.SetComboMultiColumn(DataObject.GetFieldInfo("HAMLET_ID"), DataObject.GetDm("DM_HAMLETS"), "HAMLET_NAME", "HAMLET_ID",
-                GARRERIA.Base.Controls.ComboComType.DefaultCombo, true);
+                GARRERIA.Base.Controls.ComboComType.NameOnly, true);
             }
             if (DataObject.DataTable.Columns.IndexOf("STREET_ID") >= 0)
             {
                 grid.SetComboMultiColumn(DataObject.GetFieldInfo("STREET_ID"), DataObject.GetDm("DM_STREETS"), "STREET_NAME", "STREET_ID",
-                GARRERIA.Base.Controls.ComboComType.DefaultCombo, true);
+                GARRERIA.Base.Controls.ComboComType.NameOnly, true);
             }
             grid.SetTextColumn(DataObject.GetFieldInfo("ADDRESS"), false);
             grid.SetTextColumn(DataObject.GetFieldInfo("PHONE1"), false);
@@ -115,13 +115,13 @@ namespace GARRERIA.ShareUI.Acc
             {
                 // Single quotes are doubled so a quote inside the id stays part of the SQL
                 // literal.
-                cboHuyen.Set(GARRERIAMain, "DM_DISTRICTS", "PROVINCE_ID='" + this.cboTinh.ComboBox.EditValue.ToString().Replace("'", "''") + "'", DataObject.DataSet, "DISTRICT_ID", "DISTRICT_NAME", ComboComType.DefaultCombo,
+                cboHuyen.Set(GARRERIAMain, "DM_DISTRICTS", "PROVINCE_ID='" + this.cboTinh.ComboBox.EditValue.ToString().Replace("'", "''") + "'", DataObject.DataSet, "DISTRICT_ID", "DISTRICT_NAME", ComboComType.NameOnly,
                     true);
-                cboXa.Set(GARRERIAMain, "DM_COMMUNES", "1=0", DataObject.DataSet, "COMMUNES_ID", "COMMUNES_NAME", ComboComType.DefaultCombo,
+                cboXa.Set(GARRERIAMain, "DM_COMMUNES", "1=0", DataObject.DataSet, "COMMUNES_ID", "COMMUNES_NAME", ComboComType.NameOnly,
                     true);
-                cboDuong.Set(GARRERIAMain, "DM_STREETS", "1=0", DataObject.DataSet, "STREET_ID", "STREET_NAME", ComboComType.DefaultCombo,
+                cboDuong.Set(GARRERIAMain, "DM_STREETS", "1=0", DataObject.DataSet, "STREET_ID", "STREET_NAME", ComboComType.NameOnly,
                     true);
-                cboThon.Set(GARRERIAMain, "DM_HAMLETS", "1=0", DataObject.DataSet, "HAMLET_ID", "HAMLET_NAME", ComboComType.DefaultCombo,
+                cboThon.Set(GARRERIAMain, "DM_HAMLETS", "1=0", DataObject.DataSet, "HAMLET_ID", "HAMLET_NAME", ComboComType.NameOnly,
                     true);
                 cboHuyen.ComboBox.EditValue = string.Empty;
                 cboXa.ComboBox.EditValue = string.Empty;
@@ -143,11 +143,11 @@ namespace GARRERIA.ShareUI.Acc
         {
             try
             {
-                cboXa.Set(GARRERIAMain, "DM_COMMUNES", "DISTRICT_ID='" + this.cboHuyen.ComboBox.EditValue.ToString().Replace("'", "''") + "'", DataObject.DataSet, "COMMUNES_ID", "COMMUNES_NAME", ComboComType.DefaultCombo,
+                cboXa.Set(GARRERIAMain, "DM_COMMUNES", "DISTRICT_ID='" + this.cboHuyen.ComboBox.EditValue.ToString().Replace("'", "''") + "'", DataObject.DataSet, "COMMUNES_ID", "COMMUNES_NAME", ComboComType.NameOnly,
     true);
-                cboDuong.Set(GARRERIAMain, "DM_STREETS", "DISTRICT_ID='" + this.cboHuyen.ComboBox.EditValue.ToString().Replace("'", "''") + "'", DataObject.DataSet, "STREET_ID", "STREET_NAME", ComboComType.DefaultCombo,
+                cboDuong.Set(GARRERIAMain, "DM_STREETS", "DISTRICT_ID='" + this.cboHuyen.ComboBox.EditValue.ToString().Replace("'", "''") + "'", DataObject.DataSet, "STREET_ID", "STREET_NAME", ComboComType.NameOnly,
     true);
-                cboThon.Set(GARRERIAMain, "DM_HAMLETS", "1=0", DataObject.DataSet, "HAMLET_ID", "HAMLET_NAME", ComboComType.DefaultCombo,
+                cboThon.Set(GARRERIAMain, "DM_HAMLETS", "1=0", DataObject.DataSet, "HAMLET_ID", "HAMLET_NAME", ComboComType.NameOnly,
     true);
                 cboXa.ComboBox.EditValue = string.Empty ;
                 cboDuong.ComboBox.EditValue = string.Empty ;
@@ -167,7 +167,7 @@ namespace GARRERIA.ShareUI.Acc
         {
             try
             {
-                cboThon.Set(GARRERIAMain, "DM_HAMLETS", "COMMUNE_ID='" + this.cboXa.ComboBox.EditValue.ToString().Replace("'", "''") + "'", DataObject.DataSet, "HAMLET_ID", "HAMLET_NAME", ComboComType.DefaultCombo,
+                cboThon.Set(GARRERIAMain, "DM_HAMLETS", "COMMUNE_ID='" + this.cboXa.ComboBox.EditValue.ToString().Replace("'", "''") + "'", DataObject.DataSet, "HAMLET_ID", "HAMLET_NAME", ComboComType.NameOnly,
     true);
                 cboThon.ComboBox.EditValue = string.Empty;
             }
@@ -188,7 +188,7 @@ namespace GARRERIA.ShareUI.Acc
         /// </summary>
         public void SetControls()
         {
-            cboTinh.Set(GARRERIAMain, "DM_PROVINCES", DataObject.DataSet, "PROVINCE_ID", "PROVINCE_NAME", ComboComType.DefaultCombo, true);
+            cboTinh.Set(GARRERIAMain, "DM_PROVINCES", DataObject.DataSet, "PROVINCE_ID", "PROVINCE_NAME", ComboComType.NameOnly, true);
         }
 
         /// <summary>

@@ -192,7 +192,7 @@ namespace GARRERIA.ShareUI.Acc
             // The parent list comes from DM_PR_DETAIL_CLASS1. Each entry stores
             // PR_DETAIL_CLASS1_ID and shows PR_DETAIL_CLASS1_NAME. Unlike the id setup above, this
             // runs for both new and existing records.
-            txtcbPr_Detail_Class1_Id.Set(GARRERIAMain, "DM_PR_DETAIL_CLASS1", DataObject.DataSet, "PR_DETAIL_CLASS1_ID", "PR_DETAIL_CLASS1_NAME", ComboComType.All, false);
+            txtcbPr_Detail_Class1_Id.Set(GARRERIAMain, "DM_PR_DETAIL_CLASS1", DataObject.DataSet, "PR_DETAIL_CLASS1_ID", "PR_DETAIL_CLASS1_NAME", ComboComType.NameOnly, false);
             FocusControl = txtPr_Detail_Class_Id;
         }
 

@@ -110,7 +110,7 @@ namespace GARRERIA.ShareUI.Acc
             // PR_DETAIL_CLASS1_NAME but stores PR_DETAIL_CLASS1_ID.
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("PR_DETAIL_CLASS1_ID"),
                                      DataObject.DataSet.Tables["DM_PR_DETAIL_CLASS1"], "PR_DETAIL_CLASS1_NAME",
-                                     "PR_DETAIL_CLASS1_ID", ComboComType.ComList, false);
+                                     "PR_DETAIL_CLASS1_ID", ComboComType.NameOnly, false);
 
             grid.SetCheckColumn(DataObject.GetFieldInfo("ACTIVE"));
             grid.SetTextColumn(DataObject.GetFieldInfo("USER_ID"), false);

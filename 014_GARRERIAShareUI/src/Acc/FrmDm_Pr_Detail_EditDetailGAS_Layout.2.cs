@@ -41,27 +41,27 @@ namespace GARRERIA.ShareUI.Acc
 			this.txtPr_Detail_Id.Focus();
 			//ComboBox
 
-            this.cboPr_Detail_Class_Id.Set(GARRERIAMain, "DM_PR_DETAIL_CLASS", this.DataObject.DataSet, "PR_DETAIL_CLASS_ID", "PR_DETAIL_CLASS_NAME", ComboComType.ID_NAME, true);
-            this.cboPr_Detail_Class1_Id.Set(GARRERIAMain, "DM_PR_DETAIL_CLASS1", this.DataObject.DataSet, "PR_DETAIL_CLASS1_ID", "PR_DETAIL_CLASS1_NAME", ComboComType.ID_NAME, true);
+            this.cboPr_Detail_Class_Id.Set(GARRERIAMain, "DM_PR_DETAIL_CLASS", this.DataObject.DataSet, "PR_DETAIL_CLASS_ID", "PR_DETAIL_CLASS_NAME", ComboComType.IDName, true);
+            this.cboPr_Detail_Class1_Id.Set(GARRERIAMain, "DM_PR_DETAIL_CLASS1", this.DataObject.DataSet, "PR_DETAIL_CLASS1_ID", "PR_DETAIL_CLASS1_NAME", ComboComType.IDName, true);
 			this.cboProvince_ID.Set(GARRERIAMain, this.DataObject.DataSet, "DM_PROVINCES", true);
-			this.cboIndustry_Id.Set(GARRERIAMain, "DM_INDUSTRY", this.DataObject.DataSet, "INDUSTRY_ID", "INDUSTRY_NAME", ComboComType.ID_NAME, true);
+			this.cboIndustry_Id.Set(GARRERIAMain, "DM_INDUSTRY", this.DataObject.DataSet, "INDUSTRY_ID", "INDUSTRY_NAME", ComboComType.IDName, true);
             this.txtIndustrial_Zone.Set(GARRERIAMain, this.DataObject.DataSet, "DM_INDUSTRIAL_ZONE", true);
             this.cboDistrict_Id.Set(GARRERIAMain, this.DataObject.DataSet, "DM_DISTRICTS", true);
             this.txtCommune_Id.Set(GARRERIAMain, this.DataObject.DataSet, "DM_COMMUNES", true);
 			this.txtHamlet_Id.Set(GARRERIAMain, this.DataObject.DataSet, "DM_HAMLETS", true);
             this.txtStreet_Id.Set(GARRERIAMain, this.DataObject.DataSet, "DM_STREETS", true);
-			this.cboRegion_Id.Set(GARRERIAMain, "DM_REGION", this.DataObject.DataSet, "REGION_ID", "REGION_NAME", ComboComType.ID_NAME, true);
+			this.cboRegion_Id.Set(GARRERIAMain, "DM_REGION", this.DataObject.DataSet, "REGION_ID", "REGION_NAME", ComboComType.IDName, true);
             this.cboPr_Detail_Type_Id.Set(PrDetailType.GetPrDetailTypeList(GARRERIAMain));
-            this.cboPrice_Level_Id.Set(GARRERIAMain, "DM_PRICE_LEVEL", this.DataObject.DataSet, "PRICE_LEVEL_ID", "PRICE_LEVEL_NAME", ComboComType.ID_NAME, true);
+            this.cboPrice_Level_Id.Set(GARRERIAMain, "DM_PRICE_LEVEL", this.DataObject.DataSet, "PRICE_LEVEL_ID", "PRICE_LEVEL_NAME", ComboComType.IDName, true);
 
-            this.cboPr_Account_Id.Set(GARRERIAMain, "DM_ACCOUNT", this.DataObject.DataSet, "ACCOUNT_ID", "ACCOUNT_NAME", ComboComType.ID_NAME, true);
-            this.cboPr_Account_Id1.Set(GARRERIAMain, "DM_ACCOUNT", this.DataObject.DataSet, "ACCOUNT_ID", "ACCOUNT_NAME", ComboComType.ID_NAME, true);
-            this.cboPosition_ID.Set(this.GARRERIAMain, "DM_POSITION", this.DataObject.DataSet, "POSITION_ID", "POSITION_NAME", ComboComType.ID_NAME, true);
+            this.cboPr_Account_Id.Set(GARRERIAMain, "DM_ACCOUNT", this.DataObject.DataSet, "ACCOUNT_ID", "ACCOUNT_NAME", ComboComType.IDName, true);
+            this.cboPr_Account_Id1.Set(GARRERIAMain, "DM_ACCOUNT", this.DataObject.DataSet, "ACCOUNT_ID", "ACCOUNT_NAME", ComboComType.IDName, true);
+            this.cboPosition_ID.Set(this.GARRERIAMain, "DM_POSITION", this.DataObject.DataSet, "POSITION_ID", "POSITION_NAME", ComboComType.IDName, true);
             ((Dm_Pr_Detail)this.DataObject).LoadOtherDm("DM_POSITION_EMPLOYEE");
-            this.cboPosition_Id_Empolyee.Set(this.GARRERIAMain, "DM_POSITION_EMPLOYEE", this.DataObject.DataSet, "POSITION_ID", "POSITION_NAME", ComboComType.ID_NAME, true);
-            this.cboGroup_Specialized_id.Set(this.GARRERIAMain, "DM_SPECIALIZED", this.DataObject.DataSet, "SPECIALIZED_ID", "SPECIALIZED_NAME", ComboComType.ID_NAME, true);
-            this.cboPRIORITY_LEVEL_ID.Set(this.GARRERIAMain, "DM_PRIORITY_LEVEL", this.DataObject.DataSet, "PRIORITY_LEVEL_ID", "PRIORITY_LEVEL_NAME", ComboComType.ID_NAME, true);
-            this.cboPurposeUse_ID.Set(this.GARRERIAMain, "DM_GROUP_PURPOSE_USE", this.DataObject.DataSet, "GROUP_PURPOSE_USE_ID", "GROUP_PURPOSE_USE_NAME", ComboComType.ID_NAME, true);
+            this.cboPosition_Id_Empolyee.Set(this.GARRERIAMain, "DM_POSITION_EMPLOYEE", this.DataObject.DataSet, "POSITION_ID", "POSITION_NAME", ComboComType.IDName, true);
+            this.cboGroup_Specialized_id.Set(this.GARRERIAMain, "DM_SPECIALIZED", this.DataObject.DataSet, "SPECIALIZED_ID", "SPECIALIZED_NAME", ComboComType.IDName, true);
+            this.cboPRIORITY_LEVEL_ID.Set(this.GARRERIAMain, "DM_PRIORITY_LEVEL", this.DataObject.DataSet, "PRIORITY_LEVEL_ID", "PRIORITY_LEVEL_NAME", ComboComType.IDName, true);
+            this.cboPurposeUse_ID.Set(this.GARRERIAMain, "DM_GROUP_PURPOSE_USE", this.DataObject.DataSet, "GROUP_PURPOSE_USE_ID", "GROUP_PURPOSE_USE_NAME", ComboComType.IDName, true);
             this.cboPr_Detail_Type_Id.Set(PrDetailType.GetPrDetailTypeList(GARRERIAMain));
             this.cboPr_Detail_Type_Id.Set(PrDetailType.GetPrDetailTypeList(GARRERIAMain));
             this.txtRec_Pr_Detail_Id.Set(GARRERIAMain, this.DataObject.DataSet, "DM_REC_PR_DETAIL", true);

@@ -227,7 +227,7 @@ namespace GARRERIA.ShareUI.Acc
                 DataObject.DataSet,
                 "ValueField",
                 "DisplayField",
-                ComboComType.Common,
+                ComboComType.NameOnly,
                 true
                 );
         }

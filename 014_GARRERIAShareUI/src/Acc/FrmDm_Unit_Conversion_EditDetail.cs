@@ -185,9 +185,9 @@ namespace GARRERIA.ShareUI.Acc
 
         public override void SetControls()
         {
-            tbIDUnittype.Set(GARRERIAMain, "Dm_Unit_Type", DataObject.DataSet, "FK_Dm_Unit_Conversion_Dm_Unit_TypeRef", "IDUnitType", Base.Controls.ComboComType.Only_List, false);
-            cbIDunit2.Set(GARRERIAMain, "Dm_Unit_Type", DataObject.DataSet, "FK_Dm_Unit_Conversion_Dm_Unit_TypeRef", "IDUnitType", Base.Controls.ComboComType.Only_List, false);
-            tbIDunit1.Set(GARRERIAMain, "Dm_Unit", DataObject.DataSet, "FK_Dm_Unit_Conversion_Dm_UnitRef", "IDUnit", Base.Controls.ComboComType.Only_List, false);
+            tbIDUnittype.Set(GARRERIAMain, "Dm_Unit_Type", DataObject.DataSet, "FK_Dm_Unit_Conversion_Dm_Unit_TypeRef", "IDUnitType", Base.Controls.ComboComType.NameOnly, false);
+            cbIDunit2.Set(GARRERIAMain, "Dm_Unit_Type", DataObject.DataSet, "FK_Dm_Unit_Conversion_Dm_Unit_TypeRef", "IDUnitType", Base.Controls.ComboComType.NameOnly, false);
+            tbIDunit1.Set(GARRERIAMain, "Dm_Unit", DataObject.DataSet, "FK_Dm_Unit_Conversion_Dm_UnitRef", "IDUnit", Base.Controls.ComboComType.NameOnly, false);
             // Unit type gets the first focus, matching its tab index of 0.
             FocusControl = tbIDUnittype;
         }

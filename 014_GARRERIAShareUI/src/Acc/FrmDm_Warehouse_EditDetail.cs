@@ -310,19 +310,19 @@ namespace GARRERIA.ShareUI.Acc
 			// room passes false as the last argument.
 			this.cboWarehouse_Class_Id.Set(GARRERIAMain, "DM_WAREHOUSE_CLASS",
 				DataObject.DataSet, "WAREHOUSE_CLASS_ID", "WAREHOUSE_CLASS_NAME",
-				GARRERIA.Base.Controls.ComboComType.Code,true);
+				GARRERIA.Base.Controls.ComboComType.IDOnly,true);
 
 			this.cboRoom_Id.Set(GARRERIAMain, "DM_ROOM",
 				DataObject.DataSet, "ROOM_ID", "ROOM_NAME",
-				GARRERIA.Base.Controls.ComboComType.CodeName,false);
+				GARRERIA.Base.Controls.ComboComType.IDName,false);
 
 			this.cboOrganization_Id.Set(GARRERIAMain, "DM_ORGANIZATION",
 				DataObject.DataSet, "ORGANIZATION_ID", "ORGANIZATION_NAME",
-				GARRERIA.Base.Controls.ComboComType.Code,true);
+				GARRERIA.Base.Controls.ComboComType.IDOnly,true);
 
 			txtCost_Account_Id.Set(GARRERIAMain, "DM_ACCOUNT",
 				DataObject.DataSet, "ACCOUNT_ID", "ACCOUNT_NAME",
-				GARRERIA.Base.Controls.ComboComType.Name,true);
+				GARRERIA.Base.Controls.ComboComType.NameOnly,true);
 
 			// For existing records UpdateInfo disables this field.
 			this.FocusControl = txtWarehouse_Id;

@@ -92,15 +92,15 @@ namespace GARRERIA.ShareUI.Acc
 			// reverse of the edit form's Set calls.
 			grid.SetComboMultiColumn(DataObject.GetFieldInfo("WAREHOUSE_CLASS_ID"),
 				this.DataObject.DataSet.Tables["DM_WAREHOUSE_CLASS"], "WAREHOUSE_CLASS_NAME", "WAREHOUSE_CLASS_ID",
-				ComboComType.Code, false);
+				ComboComType.IDOnly, false);
 
 			grid.SetComboMultiColumn(DataObject.GetFieldInfo("ROOM_ID"),
 				DataObject.DataSet.Tables["DM_ROOM"], "ROOM_NAME", "ROOM_ID",
-				ComboComType.CodeName, false);
+				ComboComType.IDName, false);
 
 			grid.SetComboMultiColumn(DataObject.GetFieldInfo("ORGANIZATION_ID"),
 				this.DataObject.DataSet.Tables["DM_ORGANIZATION"], "ORGANIZATION_NAME", "ORGANIZATION_ID",
-				ComboComType.Code, false);
+				ComboComType.IDOnly, false);
 
 			grid.SetCheckColumn(DataObject.GetFieldInfo("ACTIVE"));
 			grid.SetTextColumn(DataObject.GetFieldInfo("USER_ID"), false);

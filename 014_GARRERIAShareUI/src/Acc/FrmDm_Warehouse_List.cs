@@ -119,12 +119,12 @@ namespace GARRERIA.ShareUI.Acc
             // the same DataSet as the records. In dictionary mode the supplied DataSet must hold
             // these tables too. Each lookup uses a different combo type.
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("WAREHOUSE_CLASS_ID"), DataObject.DataSet.Tables["DM_WAREHOUSE_CLASS"],
-                "WAREHOUSE_CLASS_NAME", "WAREHOUSE_CLASS_ID", ComboComType.MultiColum, false);
+                "WAREHOUSE_CLASS_NAME", "WAREHOUSE_CLASS_ID", ComboComType.NameOnly, false);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("ROOM_ID"), DataObject.DataSet.Tables["DM_ROOM"],
-                "ROOM_NAME", "ROOM_ID", ComboComType.ComboBocEdit, false);
+                "ROOM_NAME", "ROOM_ID", ComboComType.NameOnly, false);
 
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("ORGANIZATION_ID"), DataObject.DataSet.Tables["DM_ORGANIZATION"],
-                "ORGANIZATION_NAME", "ORGANIZATION_ID", ComboComType.LookUpEdit, false);
+                "ORGANIZATION_NAME", "ORGANIZATION_ID", ComboComType.NameOnly, false);
             grid.SetCheckColumn(DataObject.GetFieldInfo("ACTIVE"));
             grid.SetTextColumn(DataObject.GetFieldInfo("USER_ID"), false);
 

@@ -66,8 +66,8 @@ namespace GARRERIA.ShareUI.Common
         {
             grid.CreateGrid(DataObject.DataSet, DataObject.DataTable, DataObject.TableName);
             grid.SetTextColumn(DataObject.GetFieldInfo(FieldNames.Management_Type), (GARRERIAConstant.FTSON == GARRERIAConstant.ON), (GARRERIAConstant.FTSON == GARRERIAConstant.ON));
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(FieldNames.Source_Column), DataObject.DataSet.Tables[TableNames.Dm_Template_Details_Excel], "Column_Name", "Column_Name", ComboComType.NORMAL, (GARRERIAConstant.FTSON == GARRERIAConstant.ON));
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(FieldNames.Mapping_Column), DataObject.DataSet.Tables[TableNames.Dm_Template_Mapping], "Column_Mapping", "Column_Mapping", ComboComType.NORMAL, (GARRERIAConstant.FTSON == GARRERIAConstant.ON));
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(FieldNames.Source_Column), DataObject.DataSet.Tables[TableNames.Dm_Template_Details_Excel], "Column_Name", "Column_Name", ComboComType.NameOnly, (GARRERIAConstant.FTSON == GARRERIAConstant.ON));
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(FieldNames.Mapping_Column), DataObject.DataSet.Tables[TableNames.Dm_Template_Mapping], "Column_Mapping", "Column_Mapping", ComboComType.NameOnly, (GARRERIAConstant.FTSON == GARRERIAConstant.ON));
             grid.SetCheckColumn(DataObject.GetFieldInfo(FieldNames.Is_Obligatory));
             grid.BindData();
             
@@ -126,7 +126,7 @@ namespace GARRERIA.ShareUI.Common
                 {
                     DataTable excel_Name = ImportBase.GetExcelSheetNames2007(this.fileDialog.FileName);
                     excel_Name.TableName = "Excel_Name";
-                    cboSheetNames.Set(base.GARRERIAMain, excel_Name, "Column_Key", "Column_Key", ComboComType.NORMAL, (GARRERIAConstant.FTSON == GARRERIAConstant.ON));
+                    cboSheetNames.Set(base.GARRERIAMain, excel_Name, "Column_Key", "Column_Key", ComboComType.NameOnly, (GARRERIAConstant.FTSON == GARRERIAConstant.ON));
                     // Selecting the first sheet here fixes which sheet's headers are read below;
                     // GetSheetData2007 takes the combo's item index, not the sheet name.
                     cboSheetNames.ComboBox.ItemIndex = 0;

@@ -88,7 +88,7 @@ namespace GARRERIA.ShareUI.Common
         {
             // Binds the template combo to the DM_TEMPLATE table in mDataSet, with the id as the
             // value and the name as the text.
-            this.ceTemplate.Set(this.GARRERIAMain, "DM_TEMPLATE", this.mDataSet, "DM_TEMPLATE_ID", "DM_TEMPLATE_NAME", ComboComType.Noinit, true);
+            this.ceTemplate.Set(this.GARRERIAMain, "DM_TEMPLATE", this.mDataSet, "DM_TEMPLATE_ID", "DM_TEMPLATE_NAME", ComboComType.NameOnly, true);
         }
         #endregion
 
@@ -139,7 +139,7 @@ namespace GARRERIA.ShareUI.Common
                     this.mDataSet.Tables.Add(dtSheet);
                 }
 
-                this.ceTable.Set(this.GARRERIAMain, "EXCELSHEET", this.mDataSet, "TABLE_NAME", "TABLE_NAME", ComboComType.Noinit, false);
+                this.ceTable.Set(this.GARRERIAMain, "EXCELSHEET", this.mDataSet, "TABLE_NAME", "TABLE_NAME", ComboComType.NameOnly, false);
                    // Selects the first sheet, so a preview appears without the user having to pick
                    // one.
                    this.ceTable.ComboBox.ItemIndex = 0;

@@ -110,7 +110,7 @@ namespace GARRERIA.ShareUI.Common
             DataTable dtInvoicePrefixSettingListUse = this.GARRERIAMain.TableManager.LoadTableByFilter(ds, TableList.VIEW_GUI_INVOICE_PREFIX_SETTING_LIST_USE, TableList.DATA_INVOICE_TYPE);
             ComboBoxEntry01.Set(GARRERIAMain, TableList.VIEW_GUI_LOGIN_MAP, ds, ViewColumn.VW_GUI_LOGIN_MAP.GUINAME, ViewColumn.VW_GUI_LOGIN_MAP.GUINAME,
                 (ComboComType)NumberTable.GetInt32(48872), NumberTable.GetInt32(48876) != 0);
-            ComboBoxEntry02.Set(GARRERIAMain, TableList.DATA_CORPORATION, ds, ViewColumn.DAT_CORPORATION.CORPORATIONNAME, ViewColumn.DAT_CORPORATION.CORPORATIONID, ComboComType.SearchType,
+            ComboBoxEntry02.Set(GARRERIAMain, TableList.DATA_CORPORATION, ds, ViewColumn.DAT_CORPORATION.CORPORATIONNAME, ViewColumn.DAT_CORPORATION.CORPORATIONID, ComboComType.NameOnly,
                 NumberTable.GetInt32(48884) != 0);
             System.Collections.ArrayList list = new System.Collections.ArrayList();
             // ArrayList.Add returns the zero-based index, so the first entry is 0 and the second

@@ -101,7 +101,7 @@ namespace GARRERIA.ShareUI.HRM
                         // The lookup table is copied so that binding it to this dialog's combo
                         // cannot move or change the rows the grid column is using.
                         DataTable tbl = ((DataTable)_reposity_item.DataSource).Copy();
-                        this.grb_combobox.Set(mFTSmain, tbl, _reposity_item.ValueMember, _reposity_item.DisplayMember, ComboComType.ITEM_COM, true);
+                        this.grb_combobox.Set(mFTSmain, tbl, _reposity_item.ValueMember, _reposity_item.DisplayMember, ComboComType.NameOnly, true);
                     }
                     else
                     {
@@ -192,7 +192,7 @@ namespace GARRERIA.ShareUI.HRM
                     if (_reposity_item.DataSource.GetType().Name.Equals("GARRERIADataSet"))
                     {
                         DataTable tbl = ((DataTable)_reposity_item.DataSource).Copy();
-                        this.grb_combobox.Set(mFTSmain, tbl, _reposity_item.ValueMember, _reposity_item.DisplayMember, ComboComType.ITEM_COM, true);
+                        this.grb_combobox.Set(mFTSmain, tbl, _reposity_item.ValueMember, _reposity_item.DisplayMember, ComboComType.NameOnly, true);
                     }
                     else
                     {

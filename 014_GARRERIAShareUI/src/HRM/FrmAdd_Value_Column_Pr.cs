@@ -97,7 +97,7 @@ namespace GARRERIA.ShareUI.HRM
                         // rows of the grid's own data source.
                         DataTable dtbl = ((DataTable)(rl.DataSource)).Copy();
 
-                        this.txtCombo.Set(mFTSmain, dtbl, rl.ValueMember, rl.DisplayMember, ComboComType.Uppercase, false);
+                        this.txtCombo.Set(mFTSmain, dtbl, rl.ValueMember, rl.DisplayMember, ComboComType.NameOnly, false);
                     }
                     else
                     {

@@ -44,7 +44,7 @@ namespace GARRERIA.ShareUI.HRM
                 // come before Set.
                 DataTable tb_Value_Reason = GARRERIAMain.TableManager.LoadTableByFilter(ds_Value_Reason, ShareBusiness.CM.Config.SystemValue_Reason_For_Value, ShareBusiness.CM.Config.Code);
 
-                garreriaComboCom_Value_Reason.Set(GARRERIAMain, ShareBusiness.CM.Config.SystemValue_Reason_For_Value, ds_Value_Reason, ShareBusiness.CM.Config.Name, ShareBusiness.CM.Config.Code, Base.Controls.ComboComType.DevExpress, false);
+                garreriaComboCom_Value_Reason.Set(GARRERIAMain, ShareBusiness.CM.Config.SystemValue_Reason_For_Value, ds_Value_Reason, ShareBusiness.CM.Config.Name, ShareBusiness.CM.Config.Code, Base.Controls.ComboComType.NameOnly, false);
                 // Only the time of day is meant to be edited; the mask "hh:mm" hides the date
                 // part, which stays today.
                 garreriaDateCom_Date_Value_Time.DateTime.EditValue = DateTime.Today;

@@ -254,7 +254,7 @@ namespace GARRERIA.ShareUI.HRM
             // holds.
             this.c_garreriaTxtCabinetCode.SetTextLength(this.c_dm_Cabinet.GetFieldInfo(Dm_Cabinet.CABINETCODE_FLD));
             this.c_garreriaTxtCabinetName.SetTextLength(this.c_dm_Cabinet.GetFieldInfo(Dm_Cabinet.CABINETNAME_FLD));
-            this.c_garreriaCboLevelShare.Set(this.GARRERIAMain, "HRM_PUBLIC_LEVELSHARE", this.c_dm_Cabinet.DataSet, Dm_Cabinet.CABINETCODE_FLD, Dm_Cabinet.CABINETNAME_FLD, GARRERIA.Base.Controls.ComboComType.Manual, true);
+            this.c_garreriaCboLevelShare.Set(this.GARRERIAMain, "HRM_PUBLIC_LEVELSHARE", this.c_dm_Cabinet.DataSet, Dm_Cabinet.CABINETCODE_FLD, Dm_Cabinet.CABINETNAME_FLD, GARRERIA.Base.Controls.ComboComType.NameOnly, true);
         }
 
         #endregion

@@ -97,8 +97,8 @@ namespace GARRERIA.ShareUI.HRM
             // fixed numbers.
             ctrlCode.SetTextLength(DataObject.GetFieldInfo("Code"));
             ctrlName.SetTextLength(DataObject.GetFieldInfo("Name"));
-            ctrlStatusId.Set(GARRERIAMain, "StatusId", DataObject.DataSet, "StatusId", "Name", GARRERIA.Base.Controls.ComboComType.Dm_Status, AllowToCreateType);
-            ctrlType_Content_Id.Set(GARRERIAMain, "Type_Content_Id", DataObject.DataSet, "Type_Content_Id", "Name", GARRERIA.Base.Controls.ComboComType.Dm_HR_Content_Training_Type, AllowToCreateType);
+            ctrlStatusId.Set(GARRERIAMain, "StatusId", DataObject.DataSet, "StatusId", "Name", GARRERIA.Base.Controls.ComboComType.NameOnly, AllowToCreateType);
+            ctrlType_Content_Id.Set(GARRERIAMain, "Type_Content_Id", DataObject.DataSet, "Type_Content_Id", "Name", GARRERIA.Base.Controls.ComboComType.NameOnly, AllowToCreateType);
             ctrlTitle.SetTextLength(DataObject.GetFieldInfo("Title"));
 
             // This default is set before NewRecord or LoadDataByID runs in the constructor.

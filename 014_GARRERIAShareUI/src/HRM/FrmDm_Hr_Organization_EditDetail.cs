@@ -236,10 +236,10 @@ namespace GARRERIA.ShareUI.HRM
             txtOrganization_Id.SetTextLength(mDm_Organization.GetFieldInfo("PR_ORGANIZATION_ID"));
             txtOrganization_Name.SetTextLength(mDm_Organization.GetFieldInfo("PR_ORGANIZATION_NAME"));
             
-            garreriaComboCom.Set(this.GARRERIAMain, "DM_PR_HR_ORGANIZATION", mDm_Organization.DataSet, "PR_ORGANIZATION_ID", "PR_ORGANIZATION_NAME", ComboComType.DYNAMICLIST, true);
-            cbOrganization.Set(this.GARRERIAMain, "DM_ORGANIZATION", mDm_Organization.DataSet, "ORGANIZATION_ID", "ORGANIZATION_NAME", ComboComType.DYNAMICLIST, true);
+            garreriaComboCom.Set(this.GARRERIAMain, "DM_PR_HR_ORGANIZATION", mDm_Organization.DataSet, "PR_ORGANIZATION_ID", "PR_ORGANIZATION_NAME", ComboComType.NameOnly, true);
+            cbOrganization.Set(this.GARRERIAMain, "DM_ORGANIZATION", mDm_Organization.DataSet, "ORGANIZATION_ID", "ORGANIZATION_NAME", ComboComType.NameOnly, true);
             txtcboOrganizationType.Set(Hr_Organization_Type.GetOrganizationTypeList(this.GARRERIAMain));
-            txtcbAccount_Id.Set(this.GARRERIAMain, "DM_ACCOUNT", mDm_Organization.DataSet, "ACCOUNT_ID", "ACCOUNT_NAME", ComboComType.DYNAMICLIST, true);
+            txtcbAccount_Id.Set(this.GARRERIAMain, "DM_ACCOUNT", mDm_Organization.DataSet, "ACCOUNT_ID", "ACCOUNT_NAME", ComboComType.NameOnly, true);
         }
 
         #region Events

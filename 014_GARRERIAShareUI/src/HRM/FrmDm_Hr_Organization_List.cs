@@ -82,7 +82,7 @@ namespace GARRERIA.ShareUI.HRM
             Tree.SetComboMultiColumn(DataObject.GetFieldInfo("ACCOUNT_ID"), DataObject.DataSet.Tables["DM_ACCOUNT"], 
                 "ACCOUNT_NAME", 
                 "ACCOUNT_ID",
-                ComboComType.HAVE_CODE, false);
+                ComboComType.IDOnly, false);
 
 
             Tree.SetTextColumn(DataObject.GetFieldInfo("HR_PARENT_ORGANIZATION_ID"), false);
@@ -93,7 +93,7 @@ namespace GARRERIA.ShareUI.HRM
             Tree.SetComboMultiColumn(DataObject.GetFieldInfo("ORGANIZATION_ID"), DataObject.DataSet.Tables["DM_ORGANIZATION"], 
                 "ORGANIZATION_NAME", 
                 "ORGANIZATION_ID",
-                ComboComType.HAVE_CODE_NAME, false);
+                ComboComType.IDName, false);
 
             Tree.SetComboMultiColumn(DataObject.GetFieldInfo("HR_ORGANIZATION_TYPE"), Hr_Organization_Type.GetOrganizationTypeList(this.GARRERIAMain));
 

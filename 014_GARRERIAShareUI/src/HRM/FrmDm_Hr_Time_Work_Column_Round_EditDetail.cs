@@ -89,11 +89,11 @@ namespace GARRERIA.ShareUI.HRM
         public override void SetControls()
         {
             garreriaComboComColumn.Set(GARRERIAMain, Class.HR.Dm_Hr_Time_Work_Column_Round.cnDM_HR_TIME_WORK_COLUMN, DataObject.DataSet,
-                                  Class.CommonConst.cnTABLE_FILTER, Class.HR.Dm_Hr_Time_Work_Column_Round.cnDM_HR_TIME_WORK_COLUMN, Base.Controls.ComboComType.Code, true,
+                                  Class.CommonConst.cnTABLE_FILTER, Class.HR.Dm_Hr_Time_Work_Column_Round.cnDM_HR_TIME_WORK_COLUMN, Base.Controls.ComboComType.IDOnly, true,
                                   Base.Controls.GARRERIAComboCom.GARRERIAComboComMode.SQLCase4);
 
             garreriaComboComTime_Con.Set(GARRERIAMain, Class.HR.Dm_Hr_Time_Work_Column_Round.cnDM_COLUMN_ROUND_CON_DATE, DataObject.DataSet,
-                                  Class.HR.Dm_Hr_Time_Work_Column_Round.cnDM_HR_TIME_WORK_COLUMN, Class.HR.Dm_Hr_Time_Work_Column_Round.cnDM_COLUMN_ROUND_CON_DATE, Base.Controls.ComboComType.Name, true,
+                                  Class.HR.Dm_Hr_Time_Work_Column_Round.cnDM_HR_TIME_WORK_COLUMN, Class.HR.Dm_Hr_Time_Work_Column_Round.cnDM_COLUMN_ROUND_CON_DATE, Base.Controls.ComboComType.NameOnly, true,
                                   Base.Controls.GARRERIAComboCom.GARRERIAComboComMode.SQLCase4);
             // Initial focus goes to the day condition, which is first in the tab order.
             FocusControl = garreriaComboComTime_Con;

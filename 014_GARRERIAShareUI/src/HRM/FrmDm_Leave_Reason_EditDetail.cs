@@ -99,7 +99,7 @@ namespace GARRERIA.ShareUI.HRM
 			this.txtLeave_Reason_Id.SetTextLength(DataObject.GetFieldInfo("LEAVE_REASON_ID"));
 			this.txtLeave_Reason_Name.SetTextLength(DataObject.GetFieldInfo("LEAVE_REASON_NAME"));
 			this.txtShortName.SetTextLength(DataObject.GetFieldInfo("SHORT_NAME"));
-			this.cboSalary_Type_Id.Set(GARRERIAMain, "DM_SALARY_TYPE", DataObject.DataSet, "SALARY_TYPE_ID", "SALARY_TYPE_NAME", ComboComType.LOAD_FROM_DB_ONE_FIELD,false,GARRERIAComboCom.GARRERIAComboComMode.ShowIDAndName);
+			this.cboSalary_Type_Id.Set(GARRERIAMain, "DM_SALARY_TYPE", DataObject.DataSet, "SALARY_TYPE_ID", "SALARY_TYPE_NAME", ComboComType.NameOnly,false,GARRERIAComboCom.GARRERIAComboComMode.ShowIDAndName);
 			this.txtcbHr_Reason_Type.Set(Hr_Reason_Type.GetHrReasonType(GARRERIAMain));
 			this.FocusControl=this.txtLeave_Reason_Id;
         }

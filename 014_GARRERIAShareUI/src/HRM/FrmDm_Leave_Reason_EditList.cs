@@ -52,7 +52,7 @@ namespace GARRERIA.ShareUI.HRM
             Grid.SetTextColumn(DataObject.GetFieldInfo("SHORT_NAME"), false);
             // The combo shows SALARY_TYPE_NAME and stores SALARY_TYPE_ID. Its list comes from
             // DM_SALARY_TYPE in the same DataSet.
-            Grid.SetComboMultiColumn(DataObject.GetFieldInfo("SALARY_TYPE_ID"), DataObject.DataSet.Tables["DM_SALARY_TYPE"], "SALARY_TYPE_NAME", "SALARY_TYPE_ID", ComboComType.ID_NAME);
+            Grid.SetComboMultiColumn(DataObject.GetFieldInfo("SALARY_TYPE_ID"), DataObject.DataSet.Tables["DM_SALARY_TYPE"], "SALARY_TYPE_NAME", "SALARY_TYPE_ID", ComboComType.IDName);
 
             // Reason types come from Hr_Reason_Type.GetHrReasonType rather than from a table in
             // the DataSet.
@@ -72,7 +72,7 @@ namespace GARRERIA.ShareUI.HRM
             Grid.SetNumberColumn(DataObject.GetFieldInfo("BREAK_TIME_TMP"), 1);
             // Workdays are picked from a check list that shows WORKDAY_NAME and stores WORKDAY_ID
             // values from DM_HRM_WORKDAY.
-            Grid.SetComboCheckList(DataObject.GetFieldInfo("LIST_WORK_DAY_TMP"), DataObject.DataSet.Tables["DM_HRM_WORKDAY"], "WORKDAY_NAME", "WORKDAY_ID", ComboComType.NAME);
+            Grid.SetComboCheckList(DataObject.GetFieldInfo("LIST_WORK_DAY_TMP"), DataObject.DataSet.Tables["DM_HRM_WORKDAY"], "WORKDAY_NAME", "WORKDAY_ID", ComboComType.NameOnly);
 
             Grid.SetCheckColumn(DataObject.GetFieldInfo("ACTIVE"));
             Grid.SetTextColumn(DataObject.GetFieldInfo("USER_ID"), false);

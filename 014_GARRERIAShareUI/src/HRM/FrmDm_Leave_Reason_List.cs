@@ -92,7 +92,7 @@ namespace GARRERIA.ShareUI.HRM
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("SALARY_TYPE_ID"),
                                      DataObject.DataSet.Tables["DM_SALARY_TYPE"], "SALARY_TYPE_NAME",
                                      "SALARY_TYPE_ID",
-                                     GARRERIA.Base.Controls.ComboComType.AllowEmpty, false);
+                                     GARRERIA.Base.Controls.ComboComType.NameOnly, false);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("HR_REASON_TYPE"), Hr_Reason_Type.GetHrReasonType(GARRERIAMain));
             grid.SetCheckColumn(DataObject.GetFieldInfo("IS_AFTER_HOURS"));
             grid.SetCheckColumn(DataObject.GetFieldInfo("IS_BEFORE"));
@@ -110,7 +110,7 @@ namespace GARRERIA.ShareUI.HRM
             // Workday choices come from DM_HRM_WORKDAY in the same DataSet and are read-only here.
             grid.SetComboCheckList(DataObject.GetFieldInfo("LIST_WORK_DAY_TMP"), DataObject.DataSet.Tables["DM_HRM_WORKDAY"],
                                      "WORKDAY_NAME", "WORKDAY_ID",
-                                     GARRERIA.Base.Controls.ComboComType.ReadOnly, false);
+                                     GARRERIA.Base.Controls.ComboComType.NameOnly, false);
             grid.SetCheckColumn(DataObject.GetFieldInfo("ACTIVE"));
             grid.SetTextColumn(DataObject.GetFieldInfo("USER_ID"), false);
             grid.BindData();

@@ -136,9 +136,9 @@ namespace GARRERIA.ShareUI.HRM
             txtNameEN.SetTextLength(this.DataObject.GetFieldInfo("NameEN"));
             txtOrganizationType.Set(GARRERIA.Base.Business.Hr_Organization_Type.GetOrganizationTypeList(this.GARRERIAMain));
             txtID.Set(this.GARRERIAMain, this.DataObject.DataSet, DataInfo.Dm_Position, DataInfo.gListDmPosition, this.toolbar.SaveNewVisible == DevExpress.XtraBars.BarItemVisibility.Never);
-            txtSection.Set(this.GARRERIAMain, DataInfo.Dm_Section, this.DataObject.DataSet, DataInfo.Sec_Section, DataInfo.NameVN, ComboComType.TABLE, false, GARRERIAComboCom.GARRERIAComboComMode.Both);
-            txtDepartment.Set(this.GARRERIAMain, DataInfo.Dm_Department, this.DataObject.DataSet, DataInfo.Sec_Department, DataInfo.NameVN, ComboComType.TABLE, false, GARRERIAComboCom.GARRERIAComboComMode.Both);
-            txtOrganization.Set(this.GARRERIAMain, DataInfo.Hr_Organization, this.DataObject.DataSet, "NameVN", "NameEN", ComboComType.TABLE, false, GARRERIAComboCom.GARRERIAComboComMode.Both);
+            txtSection.Set(this.GARRERIAMain, DataInfo.Dm_Section, this.DataObject.DataSet, DataInfo.Sec_Section, DataInfo.NameVN, ComboComType.NameOnly, false, GARRERIAComboCom.GARRERIAComboComMode.Both);
+            txtDepartment.Set(this.GARRERIAMain, DataInfo.Dm_Department, this.DataObject.DataSet, DataInfo.Sec_Department, DataInfo.NameVN, ComboComType.NameOnly, false, GARRERIAComboCom.GARRERIAComboComMode.Both);
+            txtOrganization.Set(this.GARRERIAMain, DataInfo.Hr_Organization, this.DataObject.DataSet, "NameVN", "NameEN", ComboComType.NameOnly, false, GARRERIAComboCom.GARRERIAComboComMode.Both);
             this.FocusControl = txtNameVN;
             #endregion
         }

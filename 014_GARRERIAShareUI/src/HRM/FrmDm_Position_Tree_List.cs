@@ -82,7 +82,7 @@ namespace GARRERIA.ShareUI.HRM
             Tree.SetTextColumn(DataObject.GetFieldInfo("Code"), true);
             // Parent choices come from the same Dm_Position table being listed, so a new position
             // can pick any loaded position as its parent; Name is shown and Code is stored.
-            Tree.SetComboMultiColumn(DataObject.GetFieldInfo("Parent_Code"), DataObject.DataSet.Tables["Dm_Position"], "Name", "Code", ComboComType.SELECT, false);
+            Tree.SetComboMultiColumn(DataObject.GetFieldInfo("Parent_Code"), DataObject.DataSet.Tables["Dm_Position"], "Name", "Code", ComboComType.NameOnly, false);
             Tree.SetComboMultiColumn(DataObject.GetFieldInfo("Organization_Type"), Hr_Organization_Type.GetOrganizationTypeList(GARRERIAMain));
             Tree.SetNumberColumn(DataObject.GetFieldInfo("Sort_Order"), true);
             Tree.SetCheckColumn(DataObject.GetFieldInfo("Active"));

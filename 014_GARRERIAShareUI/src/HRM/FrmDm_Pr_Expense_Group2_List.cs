@@ -59,7 +59,7 @@ namespace GARRERIA.ShareUI.HRM
 		    grid.SetTextColumn(DataObject.GetFieldInfo("PAY_NAME"), true, true);
 			// Lookup rows come from the "Dm_Pr_Expense" table, which must already be in the data
 			// object's DataSet; the combo shows EXPENSE_NAME and stores EXPENSE_NOR.
-			grid.SetComboMultiColumn(DataObject.GetFieldInfo("EXPENSE_NOR"), DataObject.DataSet.Tables["Dm_Pr_Expense"], "EXPENSE_NAME", "EXPENSE_NOR", ComboComType.CUSTOM, true);
+			grid.SetComboMultiColumn(DataObject.GetFieldInfo("EXPENSE_NOR"), DataObject.DataSet.Tables["Dm_Pr_Expense"], "EXPENSE_NAME", "EXPENSE_NOR", ComboComType.NameOnly, true);
 			grid.SetCheckColumn(DataObject.GetFieldInfo("TAX"));
 			grid.SetCheckColumn(DataObject.GetFieldInfo("INS"));
 			grid.SetTextColumn(DataObject.GetFieldInfo("NOTE"), true, true);

@@ -62,16 +62,16 @@ namespace GARRERIA.ShareUI.HRM
 		    grid.SetNumberColumn(DataObject.GetFieldInfo("COL_INDEX"));
 			// DM_HR_ORGANIZATION_TYPE must be in the data object's DataSet before binding; the
 			// cell shows NAME and stores ORG_TYPE.
-			grid.SetComboMultiColumn(DataObject.GetFieldInfo("ORG_TYPE"), DataObject.DataSet.Tables["DM_HR_ORGANIZATION_TYPE"], "NAME", "ORG_TYPE", ComboComType.CUSTOM, true);
+			grid.SetComboMultiColumn(DataObject.GetFieldInfo("ORG_TYPE"), DataObject.DataSet.Tables["DM_HR_ORGANIZATION_TYPE"], "NAME", "ORG_TYPE", ComboComType.NameOnly, true);
             // Unlike ORG_TYPE, this lookup draws from the list returned by
             // Hr_Organization_Type.GetOrganizationTypeList rather than a table in the data
             // object's DataSet.
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("ORG_TYPE_LIST"), GARRERIA.Base.Business.Hr_Organization_Type.GetOrganizationTypeList(this.GARRERIAMain));
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("APPROVE_NOR"), DataObject.DataSet.Tables["DM_PR_APPROVE_NOR"], "APPROVE_NAME", "APPROVE_NOR", ComboComType.CUSTOM, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("APPROVE_NOR"), DataObject.DataSet.Tables["DM_PR_APPROVE_NOR"], "APPROVE_NAME", "APPROVE_NOR", ComboComType.NameOnly, true);
 		    // Both approval levels read the same DM_PR_APPROVE_NOR table with the same display and
 		    // value members, so a level-2 entry also holds an APPROVE_NOR value.
-		    grid.SetComboMultiColumn(DataObject.GetFieldInfo("APPROVE_NOR_LEVEL2"), DataObject.DataSet.Tables["DM_PR_APPROVE_NOR"], "APPROVE_NAME", "APPROVE_NOR", ComboComType.CUSTOM, true);
-		    grid.SetComboMultiColumn(DataObject.GetFieldInfo("PAY_CODE"), DataObject.DataSet.Tables["DM_PR_PAY_CODE"], "PAY_NAME", "PAY_CODE", ComboComType.CUSTOM, true);
+		    grid.SetComboMultiColumn(DataObject.GetFieldInfo("APPROVE_NOR_LEVEL2"), DataObject.DataSet.Tables["DM_PR_APPROVE_NOR"], "APPROVE_NAME", "APPROVE_NOR", ComboComType.NameOnly, true);
+		    grid.SetComboMultiColumn(DataObject.GetFieldInfo("PAY_CODE"), DataObject.DataSet.Tables["DM_PR_PAY_CODE"], "PAY_NAME", "PAY_CODE", ComboComType.NameOnly, true);
 		    grid.SetCheckColumn(DataObject.GetFieldInfo("ACCOUNT"));
 		    grid.SetCheckColumn(DataObject.GetFieldInfo("TAX_INCLUDE"));
 			grid.SetCheckColumn(DataObject.GetFieldInfo("INACTIVE"));

@@ -72,7 +72,7 @@ namespace GARRERIA.ShareUI.HRM
             // allows.
             this.txtPRODUCTION_STEP_ID.SetTextLength(DataObject.GetFieldInfo("PRODUCTION_STEP_ID"));//Get Info maxlength
             this.txtPRODUCTION_STEP_CODE.SetTextLength(DataObject.GetFieldInfo("PRODUCTION_STEP_CODE"));//Get Info maxlength
-            this.cboPROCESS_ID.Set(GARRERIAMain, "PROCESS_ID", DataObject.DataSet, "Lib_History_Code", "Hist_ID", ComboComType.Special_Config, true);
+            this.cboPROCESS_ID.Set(GARRERIAMain, "PROCESS_ID", DataObject.DataSet, "Lib_History_Code", "Hist_ID", ComboComType.NameOnly, true);
             // ORD takes whole numbers only; the designer also limits it to 0..9999999.
             this.txtORD.SetDecimalPlace(0);
             FocusControl = this.txtPRODUCTION_STEP_ID;

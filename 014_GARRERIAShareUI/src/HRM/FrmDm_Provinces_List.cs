@@ -84,7 +84,7 @@ namespace GARRERIA.ShareUI.HRM
 			grid.SetTextColumn(this.DataObject.GetFieldInfo("iDate"),false);
 			// The lookup reads HR_V_DM_Districts from the same DataSet, so that table must be
 			// loaded there. It shows Name and stores IDR_Districts.
-			grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("IDR_Districts"),this.DataObject.DataSet.Tables["HR_V_DM_Districts"],"Name","IDR_Districts",ComboComType.MultiColumn,false);
+			grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("IDR_Districts"),this.DataObject.DataSet.Tables["HR_V_DM_Districts"],"Name","IDR_Districts",ComboComType.NameOnly,false);
 			grid.SetTextColumn(this.DataObject.GetFieldInfo("ds"),false,true);
 			grid.SetCheckColumn(this.DataObject.GetFieldInfo("DefaultRecord"));
 			grid.SetTextColumn(this.DataObject.GetFieldInfo("Code"));

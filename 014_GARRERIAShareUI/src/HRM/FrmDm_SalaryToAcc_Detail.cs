@@ -97,7 +97,7 @@ namespace GARRERIA.ShareUI.HRM
             this.txtCriteriaName.SetTextLength(base.DataObject.GetFieldInfo("CriteriaName"));
             this.txtBalanceAccount.SetTextLength(base.DataObject.GetFieldInfo("DebitAccount"));
             // Salary types come from DIC_SALARY_TYPE, listed by ID and Name.
-            this.cboSalaryType.Set(base.GARRERIAMain, "DIC_SALARY_TYPE", base.DataObject.DataSet, "ID", "Name", ComboComType.Kind, base.IsKeyValue, GARRERIAComboCom.GARRERIAComboComMode.ReadOnly);
+            this.cboSalaryType.Set(base.GARRERIAMain, "DIC_SALARY_TYPE", base.DataObject.DataSet, "ID", "Name", ComboComType.NameOnly, base.IsKeyValue, GARRERIAComboCom.GARRERIAComboComMode.ReadOnly);
             // Puts the cursor on the criteria name when the form opens.
             base.FocusControl = this.txtCriteriaName;
         }

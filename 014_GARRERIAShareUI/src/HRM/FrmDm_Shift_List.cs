@@ -89,7 +89,7 @@ namespace GARRERIA.ShareUI.HRM
                 DataObject.DataSet.Tables[Constants.tbdmTIMEFORMAT],
                 "CODE",
                 Constants.cFormat,
-                ComboComType.SINGLE, c_Use);
+                ComboComType.NameOnly, c_Use);
             // The workday-type lookup is fetched again on every call to BindGrid.
             grid.SetComboMultiColumn(DataObject.GetFieldInfo(Constants.cWorkday_TypeID), Hr_Workday_Type.GetResultWordayType(GARRERIAMain), c_Use);
             grid.SetNumberColumn(DataObject.GetFieldInfo(Constants.cOrderBy));

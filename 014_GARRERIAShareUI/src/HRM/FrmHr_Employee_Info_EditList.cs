@@ -106,17 +106,17 @@ namespace GARRERIA.ShareUI.HRM
             // the DataSet, the DataTableCollection indexer returns null and the combo gets no
             // rows.
             grid.SetComboMultiColumn(DataObject.GetFieldInfo(StartReason), DataObject.DataSet.Tables[_TAB_Hr_Start_Reason],
-                _Start_Reason_Name, StartReason, ComboComType.TAB, true);
+                _Start_Reason_Name, StartReason, ComboComType.NameOnly, true);
             grid.SetTextColumn(DataObject.GetFieldInfo(So_ho_chieu_Bo), true, true);
             grid.SetTextColumn(DataObject.GetFieldInfo(DiaChi_Vo), true, true);
             // These three columns pick from the employee table itself and show EName, so their
             // choices are the loaded employee rows.
             grid.SetComboMultiColumn(DataObject.GetFieldInfo(Nguyenquan_VoID),
-                DataObject.DataSet.Tables[_TAB_Hr_Employee_Info], Hr_Employee_Info.EName, Nguyenquan_VoID, ComboComType.TAB, true);
+                DataObject.DataSet.Tables[_TAB_Hr_Employee_Info], Hr_Employee_Info.EName, Nguyenquan_VoID, ComboComType.NameOnly, true);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo(Nguyenquan_BoID), DataObject.DataSet.Tables[_TAB_Hr_Employee_Info],
-                Hr_Employee_Info.EName, Nguyenquan_BoID, ComboComType.TAB, true);
+                Hr_Employee_Info.EName, Nguyenquan_BoID, ComboComType.NameOnly, true);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo(NguyenquanID), DataObject.DataSet.Tables[_TAB_Hr_Employee_Info],
-                Hr_Employee_Info.EName, NguyenquanID, ComboComType.TAB, true);
+                Hr_Employee_Info.EName, NguyenquanID, ComboComType.NameOnly, true);
             grid.SetTextColumn(DataObject.GetFieldInfo(PhongbanName), true, true);
             grid.SetTextColumn(DataObject.GetFieldInfo(BoPhanName), true, true);
             grid.SetTextColumn(DataObject.GetFieldInfo(FunctionName), true, true);
@@ -133,12 +133,12 @@ namespace GARRERIA.ShareUI.HRM
             // Dang_bo_nga and Fidacompany share one source table and one display field,
             // _Co_Quan_WSGGV_Name.
             grid.SetComboMultiColumn(DataObject.GetFieldInfo(Dang_bo_nga),
-                DataObject.DataSet.Tables[_TAB_Hr_Cancer_Geishas], _Co_Quan_WSGGV_Name, Dang_bo_nga, ComboComType.TAB, true);
+                DataObject.DataSet.Tables[_TAB_Hr_Cancer_Geishas], _Co_Quan_WSGGV_Name, Dang_bo_nga, ComboComType.NameOnly, true);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo(Fidacompany),
-                DataObject.DataSet.Tables[_TAB_Hr_Cancer_Geishas], _Co_Quan_WSGGV_Name, Fidacompany, ComboComType.TAB, true);
+                DataObject.DataSet.Tables[_TAB_Hr_Cancer_Geishas], _Co_Quan_WSGGV_Name, Fidacompany, ComboComType.NameOnly, true);
             grid.SetTextColumn(DataObject.GetFieldInfo(TenNguoi_BLKCandidate), true, true);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo(ApplicationID),
-                DataObject.DataSet.Tables[_TAB_Hr_Applied_Cancer_Geisha], _Applied_Name, ApplicationID, ComboComType.TAB, true);
+                DataObject.DataSet.Tables[_TAB_Hr_Applied_Cancer_Geisha], _Applied_Name, ApplicationID, ComboComType.NameOnly, true);
             grid.SetLookupTextColumn(DataObject.GetFieldInfo(EDesignation));
             grid.SetTextColumn(DataObject.GetFieldInfo(EDepartment), true, true);
             grid.SetTextColumn(DataObject.GetFieldInfo(PhongBanCha), true, true);

@@ -166,7 +166,7 @@ namespace GARRERIA.ShareUI.HRM
             // Loads HR_Organization into MyF_CoSo; btnSelect_Click later reads it by that table
             // name to collect child organizations.
             DataTable table = base.GARRERIAMain.TableManager.LoadLocalizedTable(this.MyF_CoSo, "HR_Organization", "Org_Id", string.Empty);
-            this.txt_Loai_TK_Luong.Set(base.GARRERIAMain, "HR_Organization", this.MyF_CoSo, "Org_Name", "Org_Id", ComboComType.Normal, false, GARRERIAComboCom.GARRERIAComboComMode.Normal);
+            this.txt_Loai_TK_Luong.Set(base.GARRERIAMain, "HR_Organization", this.MyF_CoSo, "Org_Name", "Org_Id", ComboComType.NameOnly, false, GARRERIAComboCom.GARRERIAComboComMode.Normal);
         }
 
         public FrmHr_GetPeriod(GARRERIAMain ftsmain, bool bymonth, string org_id, int month_value, bool yearOld) : base(ftsmain, true)
@@ -199,7 +199,7 @@ namespace GARRERIA.ShareUI.HRM
             this.txt_Loai_TK_Luong.Visible = true;
             this.txt_Loai_TK_Luong.Location = new Point(0x9d, 8);
             DataTable table = base.GARRERIAMain.TableManager.LoadLocalizedTable(this.MyF_CoSo, "HR_Organization", "Org_Id", string.Empty);
-            this.txt_Loai_TK_Luong.Set(base.GARRERIAMain, "HR_Organization", this.MyF_CoSo, "Org_Name", "Org_Id", ComboComType.Normal, false, GARRERIAComboCom.GARRERIAComboComMode.Normal);
+            this.txt_Loai_TK_Luong.Set(base.GARRERIAMain, "HR_Organization", this.MyF_CoSo, "Org_Name", "Org_Id", ComboComType.NameOnly, false, GARRERIAComboCom.GARRERIAComboComMode.Normal);
         }
 
         public FrmHr_GetPeriod(GARRERIAMain ftsmain, ArrayList ar) : base(ftsmain, false)

@@ -76,7 +76,7 @@ public class FrmHr_Permission_Approval_List : GARRERIA.Base.Forms.FrmDataList
 		base.grid.SetTextColumn(base.DataObject.GetFieldInfo("Function_Name"));
 		// The reviewing function comes from the Review_Function_Combo table in the same DataSet.
 		// It shows Function_Name with the code hidden.
-		base.grid.SetComboMultiColumn(base.DataObject.GetFieldInfo("Review_Function"), base.DataObject.DataSet.Tables["Review_Function_Combo"], "Function_Name", "Review_Function", ComboComType.ComBoImplicit, hidecode: true);
+		base.grid.SetComboMultiColumn(base.DataObject.GetFieldInfo("Review_Function"), base.DataObject.DataSet.Tables["Review_Function_Combo"], "Function_Name", "Review_Function", ComboComType.NameOnly, hidecode: true);
 		base.grid.SetTextColumn(base.DataObject.GetFieldInfo("Hr_Permission_Approval_Type"));
 		base.grid.SetTextColumn(base.DataObject.GetFieldInfo("Hr_Permission_Approval_Type_Name"));
 		base.grid.SetTextColumn(base.DataObject.GetFieldInfo("Parent"));

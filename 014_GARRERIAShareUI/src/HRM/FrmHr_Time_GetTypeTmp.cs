@@ -43,7 +43,7 @@ namespace GARRERIA.ShareUI.HRM
             GARRERIAMain.TableManager.LoadLocalizedTable(ds, Ps.BaseData.HrDb.HrTime_GetTypeParam.Tables.Tsl_GetTypeCategory, Ps.BaseData.HrDb.HrTime_GetTypeParam.ColumnName.Tcategoryno, "TCATEGORYNO");
             // The category number is the stored code and the category name is shown. Single mode
             // allows only one code to be chosen.
-            c_Combo_Sel.Set(GARRERIAMain, Ps.BaseData.HrDb.HrTime_GetTypeParam.Tables.Tsl_GetTypeCategory, ds, Ps.BaseData.HrDb.HrTime_GetTypeParam.ColumnName.Tcategoryno, Ps.BaseData.HrDb.HrTime_GetTypeParam.ColumnName.Tcategoryname, ComboComType.Code, false, GARRERIAComboCom.GARRERIAComboComMode.Single);
+            c_Combo_Sel.Set(GARRERIAMain, Ps.BaseData.HrDb.HrTime_GetTypeParam.Tables.Tsl_GetTypeCategory, ds, Ps.BaseData.HrDb.HrTime_GetTypeParam.ColumnName.Tcategoryno, Ps.BaseData.HrDb.HrTime_GetTypeParam.ColumnName.Tcategoryname, ComboComType.IDOnly, false, GARRERIAComboCom.GARRERIAComboComMode.Single);
         }
 
         /// <summary>
@@ -55,7 +55,7 @@ namespace GARRERIA.ShareUI.HRM
         {
             Init();
             LoadLayout(GARRERIAMain);
-            c_Combo_Sel.Set(GARRERIAMain, dt, ProSegmentTyp.ColumnName.TSEGID, ProSegmentTyp.ColumnName.TSEGNAME, ComboComType.Code, false, GARRERIAComboCom.GARRERIAComboComMode.Single);
+            c_Combo_Sel.Set(GARRERIAMain, dt, ProSegmentTyp.ColumnName.TSEGID, ProSegmentTyp.ColumnName.TSEGNAME, ComboComType.IDOnly, false, GARRERIAComboCom.GARRERIAComboComMode.Single);
         }
         /// <summary>
         /// Settable so a caller can preset the value that is kept when nothing is selected.

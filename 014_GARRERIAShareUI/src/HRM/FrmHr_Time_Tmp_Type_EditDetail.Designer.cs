@@ -79,7 +79,7 @@ namespace GARRERIA.ShareUI.HRM
 			this.txtTHOIDIEMCHAMCONG.SetCase(true);
 			this.txtTHOIDIEMCHAMCONG.SetTextLength(this.DataObject.GetFieldInfo("THOIDIEMCHAMCONG"));
             this.garreriaTextCom4.SetTextLength(this.DataObject.GetFieldInfo("TOI_THIEU_PHUT"));
-            this.garreriaComboCom3.Set(this.GARRERIAMain,"TYPE_CAL_TIME", this.DataObject.DataSet, "sysTypeTimeCal", "CODE_TYPE", GARRERIA.Base.Controls.ComboComType.Object, false, GARRERIA.Base.Controls.GARRERIAComboCom.GARRERIAComboComMode.DropDownList);
+            this.garreriaComboCom3.Set(this.GARRERIAMain,"TYPE_CAL_TIME", this.DataObject.DataSet, "sysTypeTimeCal", "CODE_TYPE", GARRERIA.Base.Controls.ComboComType.NameOnly, false, GARRERIA.Base.Controls.GARRERIAComboCom.GARRERIAComboComMode.DropDownList);
 			#endregion Combo
 			this.FocusControl = this.txtTHOIDIEMCHAMCONG;
 		}

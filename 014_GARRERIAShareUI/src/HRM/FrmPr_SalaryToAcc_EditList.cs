@@ -77,7 +77,7 @@ namespace GARRERIA.ShareUI.HRM
             // runs. BindData must stay last.
             this.grid.CreateGrid(DataObject.DataSet, DataObject.DataTable, DataObject.TableName);
             this.grid.SetNumberColumn(DataObject.GetFieldInfo("AMOUNT"), GARRERIAGridNumberReadOnly.ReadOnly);
-            this.grid.SetComboMultiColumn(DataObject.GetFieldInfo("ORGANIZATION_NAME"), DataObject.DataSet.Tables["ORGANIZATION"], "ORGANIZATION_ID", "ORGANIZATION_NAME", ComboComType.Default, this.GARRERIAMain.IsMultiOrganization);
+            this.grid.SetComboMultiColumn(DataObject.GetFieldInfo("ORGANIZATION_NAME"), DataObject.DataSet.Tables["ORGANIZATION"], "ORGANIZATION_ID", "ORGANIZATION_NAME", ComboComType.NameOnly, this.GARRERIAMain.IsMultiOrganization);
             this.grid.SetLookupTextColumn(DataObject.GetFieldInfo("ACCOUNTING_BOARD_NAME"), this.GARRERIAMain.IsMultiOrganization);
             this.grid.SetTextColumn(DataObject.GetFieldInfo("ACCOUNTING_BOARD_ID"), GARRERIAGridTextReadOnly.ReadOnly, GARRERIAGridTextVisibility.FromLayout);
             this.grid.SetTextColumn(DataObject.GetFieldInfo("DESCRIPTION"), GARRERIAGridTextReadOnly.Edit, GARRERIAGridTextVisibility.FromLayout);

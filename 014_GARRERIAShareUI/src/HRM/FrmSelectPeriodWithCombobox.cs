@@ -405,7 +405,7 @@ namespace GARRERIA.ShareUI.HRM
                 if (m_table_type_libs_po_history_ex == null || m_table_type_libs_po_history_ex.Rows.Count == 0)
                     throw new Exception(GARRERIAMain.ResourceManager.GetLocalizedText("Msg_NoData", "Không có dữ liệu"));
 
-                this.ccbType_Table.Set(GARRERIAMain, m_table_type_libs_po_history_ex, "Condition", "Title", ComboComType.TableDb, true);
+                this.ccbType_Table.Set(GARRERIAMain, m_table_type_libs_po_history_ex, "Condition", "Title", ComboComType.NameOnly, true);
                 // The first loaded row is preselected, so the dialog always opens with a condition
                 // chosen.
                 this.ccbType_Table.ComboBox.EditValue = m_table_type_libs_po_history_ex.Rows[0]["Condition"].ToString();
@@ -457,7 +457,7 @@ namespace GARRERIA.ShareUI.HRM
                 if (m_table_type_libs_po_history_ex == null || m_table_type_libs_po_history_ex.Rows.Count == 0)
                     throw new Exception(GARRERIAMain.ResourceManager.GetLocalizedText("Msg_NoData", "Không có dữ liệu"));
 
-                this.ccbType_Table.Set(GARRERIAMain, m_table_type_libs_po_history_ex, id_name, displayname, ComboComType.TableDb, true);
+                this.ccbType_Table.Set(GARRERIAMain, m_table_type_libs_po_history_ex, id_name, displayname, ComboComType.NameOnly, true);
                 this.ccbType_Table.ComboBox.EditValue = m_table_type_libs_po_history_ex.Rows[0][id_name].ToString();
                 this.ccbType_Table.Visible = true;
                 // Same uniqueness rule as the other overload: duplicate id_name values make

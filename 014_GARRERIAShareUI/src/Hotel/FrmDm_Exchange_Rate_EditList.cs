@@ -82,7 +82,7 @@ namespace GARRERIA.ShareUI.Hotel
 		{
 			grid.CreateGrid(this.DataObject.DataSet, this.DataObject.DataTable, this.DataObject.TableName);
 			grid.SetTextColumn(this.DataObject.GetFieldInfo("PR_KEY"), false);
-			grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("CURRENCY_ID"), this.DataObject.DataSet.Tables["DM_CURRENCY"], "CURRENCY_NAME", "CURRENCY_ID", GARRERIA.Base.Controls.ComboComType.StaticData, true);
+			grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("CURRENCY_ID"), this.DataObject.DataSet.Tables["DM_CURRENCY"], "CURRENCY_NAME", "CURRENCY_ID", GARRERIA.Base.Controls.ComboComType.NameOnly, true);
 			grid.SetNumberColumn(this.DataObject.GetFieldInfo("EXCHANGE_RATE"), 2);
 			grid.SetDateColumn(this.DataObject.GetFieldInfo("VALID_DATE"));
 			grid.BindData();

@@ -96,7 +96,7 @@ namespace GARRERIA.ShareUI.Hotel
             txtExtra_Charge_Name.SetTextLength(DataObject.GetFieldInfo("EXTRA_CHARGE_NAME"));
 			// The VAT list is read from DM_VAT_TAX inside DataObject.DataSet, using VAT_TAX_ID and
 			// VAT_TAX_NAME. The edit list reads the same table.
-			this.cboVatTaxId.Set(GARRERIAMain, "DM_VAT_TAX",DataObject.DataSet,"VAT_TAX_ID", "VAT_TAX_NAME",ComboComType.Normal,true);
+			this.cboVatTaxId.Set(GARRERIAMain, "DM_VAT_TAX",DataObject.DataSet,"VAT_TAX_ID", "VAT_TAX_NAME",ComboComType.NameOnly,true);
             FocusControl = txtExtra_Charge_Id;
 		}
 		#endregion

@@ -63,7 +63,7 @@ namespace GARRERIA.ShareUI.Hotel
 			grid.SetNumberColumn(DataObject.GetFieldInfo("RATE"),2);
 			// The VAT column looks up DM_VAT_TAX in the same DataSet. The Tables indexer returns
 			// null when that table is absent, so the data object must load it with the charges.
-			grid.SetComboMultiColumn(DataObject.GetFieldInfo("VAT_TAX_ID"), DataObject.DataSet.Tables["DM_VAT_TAX"], "VAT_TAX_NAME", "VAT_TAX_ID", ComboComType.Normal, true);
+			grid.SetComboMultiColumn(DataObject.GetFieldInfo("VAT_TAX_ID"), DataObject.DataSet.Tables["DM_VAT_TAX"], "VAT_TAX_NAME", "VAT_TAX_ID", ComboComType.NameOnly, true);
 			grid.SetNumberColumn(DataObject.GetFieldInfo("TOTAL_RATE"),2);
 			grid.SetCheckColumn(DataObject.GetFieldInfo("IS_DAILY"));
 			grid.SetCheckColumn(DataObject.GetFieldInfo("IS_ALWAYS"));

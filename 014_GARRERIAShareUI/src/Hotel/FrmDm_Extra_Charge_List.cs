@@ -90,7 +90,7 @@ namespace GARRERIA.ShareUI.Hotel
            grid.SetNumberColumn(DataObject.GetFieldInfo("RATE"), 2);
            // The tax column reads DM_VAT_TAX from the same DataSet; if that table is absent, the
            // indexer returns null and the combo has no source.
-           grid.SetComboMultiColumn(DataObject.GetFieldInfo("VAT_TAX_ID"), DataObject.DataSet.Tables["DM_VAT_TAX"], "VAT_TAX_NAME", "VAT_TAX_ID", Base.Controls.ComboComType.TextBox, true);
+           grid.SetComboMultiColumn(DataObject.GetFieldInfo("VAT_TAX_ID"), DataObject.DataSet.Tables["DM_VAT_TAX"], "VAT_TAX_NAME", "VAT_TAX_ID", Base.Controls.ComboComType.NameOnly, true);
            grid.SetNumberColumn(DataObject.GetFieldInfo("TOTAL_RATE"), 2);
            grid.SetCheckColumn(DataObject.GetFieldInfo("IS_DAILY"));
            grid.SetCheckColumn(DataObject.GetFieldInfo("IS_ALWAYS"));

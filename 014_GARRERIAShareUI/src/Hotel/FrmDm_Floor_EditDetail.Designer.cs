@@ -85,7 +85,7 @@ namespace GARRERIA.ShareUI.Hotel
             txtFloorId.SetTextLength(DataObject.GetFieldInfo("FLOOR_ID"));
             txtFloorId.Set(GARRERIAMain, DataObject.DataTable, DataObject.TableName);
             txtFloorName.SetTextLength(DataObject.GetFieldInfo("FLOOR_NAME"));
-            cboBuilding.Set(GARRERIAMain, "DM_BUILDING", DataObject.DataSet, "BUILDING_ID", "BUILDING_NAME", Base.Controls.ComboComType.TextBox, true);
+            cboBuilding.Set(GARRERIAMain, "DM_BUILDING", DataObject.DataSet, "BUILDING_ID", "BUILDING_NAME", Base.Controls.ComboComType.NameOnly, true);
 
 
             FocusControl = txtFloorId;

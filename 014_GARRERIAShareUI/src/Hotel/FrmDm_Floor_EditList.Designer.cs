@@ -45,7 +45,7 @@ namespace GARRERIA.ShareUI.Hotel{
                            
            grid.SetTextColumn(DataObject.GetFieldInfo("FLOOR_ID"), true);
            grid.SetTextColumn(DataObject.GetFieldInfo("FLOOR_NAME"), false);
-           grid.SetComboMultiColumn(DataObject.GetFieldInfo("BUILDING_ID"), DataObject.DataSet.Tables["DM_BUILDING"], "BUILDING_NAME", "BUILDING_ID", Base.Controls.ComboComType.TextBox, true);
+           grid.SetComboMultiColumn(DataObject.GetFieldInfo("BUILDING_ID"), DataObject.DataSet.Tables["DM_BUILDING"], "BUILDING_NAME", "BUILDING_ID", Base.Controls.ComboComType.NameOnly, true);
            grid.SetCheckColumn(DataObject.GetFieldInfo("ACTIVE"));
            grid.SetTextColumn(DataObject.GetFieldInfo("USER_ID"), false);
            grid.BindData();

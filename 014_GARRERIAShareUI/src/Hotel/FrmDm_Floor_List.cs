@@ -87,7 +87,7 @@ namespace GARRERIA.ShareUI.Hotel
            grid.SetTextColumn(DataObject.GetFieldInfo("FLOOR_NAME"), false);
            // The building column reads DM_BUILDING from the same DataSet; if that table is
            // missing, the lookup source is null.
-           grid.SetComboMultiColumn(DataObject.GetFieldInfo("BUILDING_ID"), DataObject.DataSet.Tables["DM_BUILDING"], "BUILDING_NAME", "BUILDING_ID", Base.Controls.ComboComType.TextBox, true);
+           grid.SetComboMultiColumn(DataObject.GetFieldInfo("BUILDING_ID"), DataObject.DataSet.Tables["DM_BUILDING"], "BUILDING_NAME", "BUILDING_ID", Base.Controls.ComboComType.NameOnly, true);
            grid.SetCheckColumn(DataObject.GetFieldInfo("ACTIVE"));
            grid.SetTextColumn(DataObject.GetFieldInfo("USER_ID"), false);
            grid.BindData();

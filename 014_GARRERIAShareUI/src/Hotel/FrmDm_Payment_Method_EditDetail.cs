@@ -214,7 +214,7 @@ namespace GARRERIA.ShareUI.Hotel
 			this.FocusControl = txtPaymentMethodId;
 			// The account combo lists DM_ACCOUNT, showing ACCOUNT_NAME and storing ACCOUNT_ID in
 			// PAYMENT_ACCOUNT_ID.
-			cboPayment_Account_Id.Set(this.GARRERIAMain, "DM_ACCOUNT",this.DataObject.DataSet, "ACCOUNT_ID", "ACCOUNT_NAME", GARRERIA.Base.Controls.ComboComType.MultiColumn,false);
+			cboPayment_Account_Id.Set(this.GARRERIAMain, "DM_ACCOUNT",this.DataObject.DataSet, "ACCOUNT_ID", "ACCOUNT_NAME", GARRERIA.Base.Controls.ComboComType.NameOnly,false);
 
 
 

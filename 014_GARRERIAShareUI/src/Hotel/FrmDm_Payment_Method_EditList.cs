@@ -87,7 +87,7 @@ namespace GARRERIA.ShareUI.Hotel
 			grid.SetTextColumn(this.DataObject.GetFieldInfo("USER_ID"), false);
 			// The account combo reads DM_ACCOUNT from the data object's DataSet. It shows
 			// ACCOUNT_NAME and stores ACCOUNT_ID.
-			grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("PAYMENT_ACCOUNT_ID"), this.DataObject.DataSet.Tables["DM_ACCOUNT"], "ACCOUNT_NAME", "ACCOUNT_ID", GARRERIA.Base.Controls.ComboComType.StaticData, false);
+			grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("PAYMENT_ACCOUNT_ID"), this.DataObject.DataSet.Tables["DM_ACCOUNT"], "ACCOUNT_NAME", "ACCOUNT_ID", GARRERIA.Base.Controls.ComboComType.NameOnly, false);
 			grid.BindData();
 		}
 

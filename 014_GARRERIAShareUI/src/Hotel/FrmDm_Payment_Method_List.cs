@@ -116,7 +116,7 @@ namespace GARRERIA.ShareUI.Hotel
 			grid.SetTextColumn(this.DataObject.GetFieldInfo("PAYMENT_METHOD_NAME"), false);
 			grid.SetCheckColumn(this.DataObject.GetFieldInfo("ACTIVE"));
 			grid.SetTextColumn(this.DataObject.GetFieldInfo("USER_ID"), false);
-			grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("PAYMENT_ACCOUNT_ID"), this.DataObject.DataSet.Tables["DM_ACCOUNT"], "ACCOUNT_NAME", "ACCOUNT_ID", GARRERIA.Base.Controls.ComboComType.StaticData, false);
+			grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("PAYMENT_ACCOUNT_ID"), this.DataObject.DataSet.Tables["DM_ACCOUNT"], "ACCOUNT_NAME", "ACCOUNT_ID", GARRERIA.Base.Controls.ComboComType.NameOnly, false);
 			grid.BindData();
 
 		}

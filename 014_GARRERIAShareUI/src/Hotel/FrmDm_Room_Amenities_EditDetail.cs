@@ -102,12 +102,12 @@ namespace GARRERIA.ShareUI.Hotel
 
                // thiết lập điều kiện nhập cho cá text box
                 cboRoomId.Set(GARRERIAMain, "DM_ROOM", DataObject.DataSet, "ROOM_ID",
-                            "ROOM_NAME", Base.Controls.ComboComType.ComboBoxEdit, false);
+                            "ROOM_NAME", Base.Controls.ComboComType.NameOnly, false);
                 // The two combos differ in source table and columns, and in the last flag: false
                 // for rooms, true for amenities. This matches the ROOM_ID and AMENITIES_ID grid
                 // columns in the list forms.
                 cboAmenitiesId.Set(GARRERIAMain, "DM_AMENITIES", DataObject.DataSet, "AMENITIES_ID",
-                            "AMENITIES_NAME", Base.Controls.ComboComType.ComboBoxEdit, true);
+                            "AMENITIES_NAME", Base.Controls.ComboComType.NameOnly, true);
                 // Quantity takes whole numbers only, matching the zero decimal places of the
                 // QUANTITY grid column.
                 numQuantity.SetDecimalPlace(0);

@@ -93,8 +93,8 @@ namespace GARRERIA.ShareUI.Hotel
             // FrmDm_Room_Amenities_EditList.BindGrid.
             grid.CreateGrid(DataObject.DataSet, DataObject.DataTable, DataObject.TableName);
             grid.SetTextColumn(DataObject.GetFieldInfo("PR_KEY"), true);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("ROOM_ID"), DataObject.DataSet.Tables["DM_ROOM"], "ROOM_NAME", "ROOM_ID", ComboComType.ComboBoxEdit, false);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("AMENITIES_ID"), DataObject.DataSet.Tables["DM_AMENITIES"], "AMENITIES_NAME", "AMENITIES_ID", ComboComType.ComboBoxEdit, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("ROOM_ID"), DataObject.DataSet.Tables["DM_ROOM"], "ROOM_NAME", "ROOM_ID", ComboComType.NameOnly, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("AMENITIES_ID"), DataObject.DataSet.Tables["DM_AMENITIES"], "AMENITIES_NAME", "AMENITIES_ID", ComboComType.NameOnly, true);
             grid.SetNumberColumn(DataObject.GetFieldInfo("QUANTITY"), 0);
             grid.SetCheckColumn(DataObject.GetFieldInfo("ACTIVE"));
             grid.SetTextColumn(DataObject.GetFieldInfo("USER_ID"), false);

@@ -124,8 +124,8 @@ namespace GARRERIA.ShareUI.Hotel
             
             // The floor and room class combos take their items from the DM_FLOOR and DM_ROOM_CLASS
             // tables of the same DataSet.
-            cboFloorId.Set(GARRERIAMain, "DM_FLOOR", DataObject.DataSet, "FLOOR_ID", "FLOOR_NAME", ComboComType.ID_NAME, true);
-            cboRoomClassId.Set(GARRERIAMain, "DM_ROOM_CLASS", DataObject.DataSet, "ROOM_CLASS_ID", "ROOM_CLASS_NAME", ComboComType.ID_NAME, true);
+            cboFloorId.Set(GARRERIAMain, "DM_FLOOR", DataObject.DataSet, "FLOOR_ID", "FLOOR_NAME", ComboComType.IDName, true);
+            cboRoomClassId.Set(GARRERIAMain, "DM_ROOM_CLASS", DataObject.DataSet, "ROOM_CLASS_ID", "ROOM_CLASS_NAME", ComboComType.IDName, true);
 
             FocusControl = this.txtRoomId;
         }
@@ -143,11 +143,11 @@ namespace GARRERIA.ShareUI.Hotel
             // DM_AMENITIES tables.
             grid.SetComboMultiColumn(GARRERIAMain.FieldManager.GetFieldInfo("DM_ROOM_AMENITIES", "ROOM_ID", DbType.String, false),
                                     DataObject.DataSet.Tables["DM_ROOM"], "ROOM_NAME",
-                                    "ROOM_ID", ComboComType.ID_NAME, false);
+                                    "ROOM_ID", ComboComType.IDName, false);
 
             grid.SetComboMultiColumn(GARRERIAMain.FieldManager.GetFieldInfo("DM_ROOM_AMENITIES", "AMENITIES_ID", DbType.String, false),
                                     DataObject.DataSet.Tables["DM_AMENITIES"], "AMENITIES_NAME",
-                                    "AMENITIES_ID", ComboComType.ID_NAME, true);
+                                    "AMENITIES_ID", ComboComType.IDName, true);
 
             grid.SetNumberColumn(GARRERIAMain.FieldManager.GetFieldInfo("DM_ROOM_AMENITIES", "QUANTITY", DbType.Int16, false), 0);
             grid.SetCheckColumn(GARRERIAMain.FieldManager.GetFieldInfo("DM_ROOM_AMENITIES", "ACTIVE", DbType.Boolean, false));

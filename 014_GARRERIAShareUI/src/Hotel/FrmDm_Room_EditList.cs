@@ -46,8 +46,8 @@ namespace GARRERIA.ShareUI.Hotel
             grid.SetTextColumn(DataObject.GetFieldInfo("ROOM_NAME"),false );
             // Class and floor columns display names from the DM_ROOM_CLASS and DM_FLOOR tables in
             // the room DataSet.
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("ROOM_CLASS_ID"), DataObject.DataSet.Tables["DM_ROOM_CLASS"], "ROOM_CLASS_NAME", "ROOM_CLASS_ID", ComboComType.ID_NAME, true);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("FLOOR_ID"), DataObject.DataSet.Tables["DM_FLOOR"], "FLOOR_NAME", "FLOOR_ID", ComboComType.ID_NAME, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("ROOM_CLASS_ID"), DataObject.DataSet.Tables["DM_ROOM_CLASS"], "ROOM_CLASS_NAME", "ROOM_CLASS_ID", ComboComType.IDName, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("FLOOR_ID"), DataObject.DataSet.Tables["DM_FLOOR"], "FLOOR_NAME", "FLOOR_ID", ComboComType.IDName, true);
             grid.SetTextColumn(DataObject.GetFieldInfo("PHONE_EXTENSION"), false);
             grid.SetCheckColumn(DataObject.GetFieldInfo("ACTIVE"));
             grid.SetTextColumn(DataObject.GetFieldInfo("USER_ID"),false);

@@ -105,28 +105,28 @@ namespace GARRERIA.ShareUI.Hotel
                                             this.DataObject.DataSet,
                                             "ACCOUNT_ID",
                                             "ACCOUNT_NAME",
-                                            GARRERIA.Base.Controls.ComboComType.ComboINS,
+                                            GARRERIA.Base.Controls.ComboComType.NameOnly,
                                             false);
             this.cboTax_Account_Id.Set(this.GARRERIAMain,
                                             "DM_ACCOUNT",
                                             this.DataObject.DataSet,
                                             "ACCOUNT_ID",
                                             "ACCOUNT_NAME",
-                                            GARRERIA.Base.Controls.ComboComType.ComboINS,
+                                            GARRERIA.Base.Controls.ComboComType.NameOnly,
                                             false);
             this.cboPr_Account_Id.Set(this.GARRERIAMain,
                                             "DM_ACCOUNT",
                                             this.DataObject.DataSet,
                                             "ACCOUNT_ID",
                                             "ACCOUNT_NAME",
-                                            GARRERIA.Base.Controls.ComboComType.ComboINS,
+                                            GARRERIA.Base.Controls.ComboComType.NameOnly,
                                             false);
             this.cboPr_Detail_Id.Set(this.GARRERIAMain,
                                             "DM_PR_DETAIL",
                                             this.DataObject.DataSet,
                                             "PR_DETAIL_ID",
                                             "PR_DETAIL_NAME",
-                                            GARRERIA.Base.Controls.ComboComType.ComboUPD,
+                                            GARRERIA.Base.Controls.ComboComType.NameOnly,
                                             false);
         }
         /// <summary>

@@ -54,21 +54,21 @@ namespace GARRERIA.ShareUI.Hotel
                 DataObject.DataSet.Tables["DM_ACCOUNT"],
                 "ACCOUNT_NAME",
                 "ACCOUNT_ID",
-                GARRERIA.Base.Controls.ComboComType.ComboIN,
+                GARRERIA.Base.Controls.ComboComType.NameOnly,
                 false);
             grid.SetComboMultiColumn(
                 DataObject.GetFieldInfo("TAX_ACCOUNT_ID"),
                 DataObject.DataSet.Tables["DM_ACCOUNT"],
                 "ACCOUNT_NAME",
                 "ACCOUNT_ID",
-                GARRERIA.Base.Controls.ComboComType.ComboIN,
+                GARRERIA.Base.Controls.ComboComType.NameOnly,
                 false);
             grid.SetComboMultiColumn(
                 DataObject.GetFieldInfo("PR_ACCOUNT_ID"),
                 DataObject.DataSet.Tables["DM_ACCOUNT"],
                 "ACCOUNT_NAME",
                 "ACCOUNT_ID",
-                GARRERIA.Base.Controls.ComboComType.ComboIN,
+                GARRERIA.Base.Controls.ComboComType.NameOnly,
                 false);
             // PR_DETAIL_ID stays a plain text column here, while the detail editor offers it as a
             // DM_PR_DETAIL combo.

@@ -79,21 +79,21 @@ namespace GARRERIA.ShareUI.Hotel
                 DataObject.DataSet.Tables["DM_ACCOUNT"],
                 "ACCOUNT_NAME",
                 "ACCOUNT_ID",
-                GARRERIA.Base.Controls.ComboComType.ComboIN,
+                GARRERIA.Base.Controls.ComboComType.NameOnly,
                 false);
             grid.SetComboMultiColumn(
                 DataObject.GetFieldInfo("TAX_ACCOUNT_ID"),
                 DataObject.DataSet.Tables["DM_ACCOUNT"],
                 "ACCOUNT_NAME",
                 "ACCOUNT_ID",
-                GARRERIA.Base.Controls.ComboComType.ComboIN,
+                GARRERIA.Base.Controls.ComboComType.NameOnly,
                 false);
             grid.SetComboMultiColumn(
                 DataObject.GetFieldInfo("PR_ACCOUNT_ID"),
                 DataObject.DataSet.Tables["DM_ACCOUNT"],
                 "ACCOUNT_NAME",
                 "ACCOUNT_ID",
-                GARRERIA.Base.Controls.ComboComType.ComboIN,
+                GARRERIA.Base.Controls.ComboComType.NameOnly,
                 false);
             grid.SetTextColumn(DataObject.GetFieldInfo("PR_DETAIL_ID"), false);
             grid.BindData();

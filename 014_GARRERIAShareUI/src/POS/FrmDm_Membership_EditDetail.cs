@@ -138,7 +138,7 @@ namespace GARRERIA.ShareUI.POS {
                 , this.DataObject.DataSet
                 , "MEMBERSHIP_CLASS_ID"
                 , "MEMBERSHIP_CLASS_NAME"
-                , Base.Controls.ComboComType.Combo, true);
+                , Base.Controls.ComboComType.NameOnly, true);
         }
 
         public override Type GetFrmDicList(string tablename) {

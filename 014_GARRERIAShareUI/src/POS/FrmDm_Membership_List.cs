@@ -89,7 +89,7 @@ namespace GARRERIA.ShareUI.POS {
 
             // The class column shows MEMBERSHIP_CLASS_NAME, looked up in DM_MEMBERSHIP_CLASS. That
             // table must be in the same DataSet as the member table.
-            Grid.SetComboMultiColumn(DataObject.GetFieldInfo("MEMBERSHIP_CLASS_ID"), DataObject.DataSet.Tables["DM_MEMBERSHIP_CLASS"], "MEMBERSHIP_CLASS_NAME", "MEMBERSHIP_CLASS_ID", GARRERIA.Base.Controls.ComboComType.Combo, false);
+            Grid.SetComboMultiColumn(DataObject.GetFieldInfo("MEMBERSHIP_CLASS_ID"), DataObject.DataSet.Tables["DM_MEMBERSHIP_CLASS"], "MEMBERSHIP_CLASS_NAME", "MEMBERSHIP_CLASS_ID", GARRERIA.Base.Controls.ComboComType.NameOnly, false);
 
             Grid.SetDateColumn(DataObject.GetFieldInfo("DOB"));
 

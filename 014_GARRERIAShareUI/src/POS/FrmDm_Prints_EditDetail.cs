@@ -117,7 +117,7 @@ namespace GARRERIA.ShareUI.POS
             // Print types come from PrintType. Units come from DM_UNIT in the same DataSet the
             // form is bound to.
             cboPrintsTypeId.Set(PrintType.GetPrintTypeList(GARRERIAMain));
-			cboUnit.Set(GARRERIAMain, "DM_UNIT", DataObject.DataSet, "UNIT_ID", "UNIT_NAME", ComboComType.COMBOBOX_NAME, true);
+			cboUnit.Set(GARRERIAMain, "DM_UNIT", DataObject.DataSet, "UNIT_ID", "UNIT_NAME", ComboComType.NameOnly, true);
 			
             // The ID field takes focus first because it is the key of a new row.
             this.FocusControl = txtPrintsId;

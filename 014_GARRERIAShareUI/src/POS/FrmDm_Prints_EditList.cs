@@ -47,7 +47,7 @@ namespace GARRERIA.ShareUI.POS
 
 			// The unit lookup reads DM_UNIT from the DataObject's DataSet, so that table must be
 			// loaded there.
-			grid.SetComboMultiColumn(DataObject.GetFieldInfo("UNIT_ID"), DataObject.DataSet.Tables["DM_UNIT"],"UNIT_NAME","UNIT_ID",ComboComType.COMBOBOX,true); 
+			grid.SetComboMultiColumn(DataObject.GetFieldInfo("UNIT_ID"), DataObject.DataSet.Tables["DM_UNIT"],"UNIT_NAME","UNIT_ID",ComboComType.NameOnly,true); 
 
 			grid.SetCheckColumn(DataObject.GetFieldInfo("ACTIVE")); 
 

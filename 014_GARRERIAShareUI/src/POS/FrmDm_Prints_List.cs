@@ -74,7 +74,7 @@ namespace GARRERIA.ShareUI.POS
 			grid.SetTextColumn(DataObject.GetFieldInfo("PRINTS_NAME"), false);
 			grid.SetComboMultiColumn(DataObject.GetFieldInfo("PRINTS_TYPE_ID"),PrintType.GetPrintTypeList(GARRERIAMain));
 			// The unit column needs DM_UNIT loaded in the DataObject's DataSet.
-			grid.SetComboMultiColumn(DataObject.GetFieldInfo("UNIT_ID"), DataObject.DataSet.Tables["DM_UNIT"],"UNIT_NAME","UNIT_ID",ComboComType.COMBOBOX,true);
+			grid.SetComboMultiColumn(DataObject.GetFieldInfo("UNIT_ID"), DataObject.DataSet.Tables["DM_UNIT"],"UNIT_NAME","UNIT_ID",ComboComType.NameOnly,true);
 			grid.SetCheckColumn(DataObject.GetFieldInfo("ACTIVE"));
 			grid.SetTextColumn(DataObject.GetFieldInfo("USER_ID"), false);
             grid.SetTextColumn(DataObject.GetFieldInfo("TEMPLATE_PRINTS"), false);

@@ -144,8 +144,8 @@ namespace GARRERIA.ShareUI.Prints
             txtPrintsId.SetTextLength(DataObject.GetFieldInfo("PRINTS_ID"));
             txtPrintsName.SetTextLength(DataObject.GetFieldInfo("PRINTS_NAME"));
             cboPrintsTypeId.Set(PrintType.GetPrintTypeList(GARRERIAMain));
-            cboUnit.Set(GARRERIAMain, "DM_UNIT", DataObject.DataSet, "UNIT_ID", "UNIT_NAME", GARRERIA.Base.Controls.ComboComType.NAMEID, true);
-            cboAccount_Id_Cost.Set(GARRERIAMain, "DM_ACCOUNT", DataObject.DataSet, "ACCOUNT_ID", "ACCOUNT_NAME", GARRERIA.Base.Controls.ComboComType.IDNAME, false);
+            cboUnit.Set(GARRERIAMain, "DM_UNIT", DataObject.DataSet, "UNIT_ID", "UNIT_NAME", GARRERIA.Base.Controls.ComboComType.NameOnly, true);
+            cboAccount_Id_Cost.Set(GARRERIAMain, "DM_ACCOUNT", DataObject.DataSet, "ACCOUNT_ID", "ACCOUNT_NAME", GARRERIA.Base.Controls.ComboComType.IDName, false);
             cboReport_Name.Set(PrintReportType.GetReportList(GARRERIAMain));
             cboEInv_Form.Set(EInvForm.GetEInvFormList(GARRERIAMain));
             cboXml_Type.Set(XMLType.GetXMLTypeList(GARRERIAMain));

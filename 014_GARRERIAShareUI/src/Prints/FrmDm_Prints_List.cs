@@ -68,7 +68,7 @@ namespace GARRERIA.ShareUI.Prints
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("PRINTS_TYPE_ID"), GARRERIA.ShareBusiness.Prints.PrintType.GetPrintTypeList(GARRERIAMain));
             // The unit combo reads DM_UNIT from the same DataSet, so the data object must load
             // that table alongside the forms.
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("UNIT_ID"), DataObject.DataSet.Tables["DM_UNIT"], "UNIT_NAME", "UNIT_ID", ComboComType.OnlyComboNotKey);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("UNIT_ID"), DataObject.DataSet.Tables["DM_UNIT"], "UNIT_NAME", "UNIT_ID", ComboComType.NameOnly);
             grid.SetCheckColumn(DataObject.GetFieldInfo("ACTIVE"));
             grid.SetTextColumn(DataObject.GetFieldInfo("USER_ID"));
             grid.SetTextColumn(DataObject.GetFieldInfo("TEMPLATE_PRINTS"));

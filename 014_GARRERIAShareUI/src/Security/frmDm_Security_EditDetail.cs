@@ -84,12 +84,12 @@ namespace GARRERIA.ShareUI.Security
 
         public override void SetControls()
         {
-            cboAccountType.Set(GARRERIAMain, "GL_Account", DataObject.DataSet, "AcctType", "AcctTypeName", GARRERIA.Base.Controls.ComboComType.KeyCode, GARRERIAMain.FL.FlagBinding);
+            cboAccountType.Set(GARRERIAMain, "GL_Account", DataObject.DataSet, "AcctType", "AcctTypeName", GARRERIA.Base.Controls.ComboComType.IDOnly, GARRERIAMain.FL.FlagBinding);
             cboBroker.Set(GARRERIAMain, DataObject.DataSet, "Dm_Broker", GARRERIAMain.FL.FlagBinding);
             cboBank.Set(GARRERIAMain, DataObject.DataSet, "Dm_Broker", GARRERIAMain.FL.FlagBinding);
             cboSecurityComp.Set(GARRERIAMain, DataObject.DataSet, "Dm_Broker", GARRERIAMain.FL.FlagBinding);
 
-            cboBaseCurr.Set(GARRERIAMain, "CurrCD", DataObject.DataSet, "CurrCD.CurrCD", "CurrName", GARRERIA.Base.Controls.ComboComType.KeyCode, GARRERIAMain.FL.FlagBinding);
+            cboBaseCurr.Set(GARRERIAMain, "CurrCD", DataObject.DataSet, "CurrCD.CurrCD", "CurrName", GARRERIA.Base.Controls.ComboComType.IDOnly, GARRERIAMain.FL.FlagBinding);
             // The cost-method list comes from CostMethod rather than the data set, unlike the
             // other combos.
             cboSecurityType.Set(GARRERIA.ShareBusiness.Acc.CostMethod.GetCostMethodList(GARRERIAMain));

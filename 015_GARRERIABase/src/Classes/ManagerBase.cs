@@ -36,7 +36,7 @@ namespace GARRERIA.Base.Classes
 		bool mIsLogging;
 		bool mIsOrganizationFilter;
 		bool mAllowCreateOtherOrg;
-		GARRERIAFunction mGARRERIAFunction;
+		protected GARRERIAFunction mGARRERIAFunction;
 		public MIRORIAFunction mMIRORIAFunction;
 		#endregion
 
@@ -71,6 +71,8 @@ namespace GARRERIA.Base.Classes
 		{
 			get { return mDataSet; }
 		}
+
+		protected DataSet dataSet { get { return mDataSet; } }
 
 		/// <summary>
 		/// The header object first, then the detail objects.

@@ -39,7 +39,7 @@ namespace GARRERIA.Base.Classes
 		string mFormName = string.Empty;
 		Hashtable mParaSQL = new Hashtable();
 		Hashtable mDefaultHashTable = new Hashtable();
-		GARRERIAFunction mGARRERIAFunction;
+		protected GARRERIAFunction mGARRERIAFunction;
 		public MIRORIAFunction mMIRORIAFunction;
 		public bool isCheckAddNew = true;
 		public bool isCheckEdit = true;
@@ -112,6 +112,15 @@ namespace GARRERIA.Base.Classes
 			get { return mFieldCollection; }
 			set { mFieldCollection = value; }
 		}
+
+		// Other names derived classes give the main object and the field list.
+		protected GARRERIAMain m_GARRERIAMain { get { return mGARRERIAMain; } }
+		protected GARRERIAMain ftsmain { get { return mGARRERIAMain; } }
+		protected List<FieldInfo> fieldCollection { get { return mFieldCollection; } set { mFieldCollection = value; } }
+		protected List<FieldInfo> m_FieldCollection { get { return mFieldCollection; } set { mFieldCollection = value; } }
+		protected List<FieldInfo> _FieldCollection { get { return mFieldCollection; } set { mFieldCollection = value; } }
+		protected DataSet dataSet { get { return mDataSet; } }
+		protected DataTable dataTable { get { return DataTable; } set { mDataTable = value; } }
 
 		public DataSet DataSet
 		{
@@ -422,7 +431,13 @@ namespace GARRERIA.Base.Classes
 			DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
 			GARRERIAMain.DbMain.AddInParameter(cmd, "FR_KEY", IdFieldType, fr_key);
 			LoadDataByCommand(cmd);
+			FrKey = fr_key;
 		}
+
+		/// <summary>
+		/// The header key the rows were last loaded for (LoadDataByFrkey).
+		/// </summary>
+		public object FrKey { get; set; }
 
 		/// <summary>
 		/// Loads the rows whose IdField is in the comma separated list.
@@ -575,6 +590,16 @@ namespace GARRERIA.Base.Classes
 			if (user.ListOrganizationID != null && user.ListOrganizationID.Trim().Length > 0)
 				return " ORGANIZATION_ID IN (" + QuoteList(user.ListOrganizationID) + ") ";
 			return " ORGANIZATION_ID = '" + (user.OrganizationID ?? string.Empty).Replace("'", "''") + "' ";
+		}
+
+		/// <summary>
+		/// The organization of the first row, or the user's when there is none.
+		/// </summary>
+		public string GetOrganizationID()
+		{
+			if (IsValidRow() && DataTable.Columns.IndexOf("ORGANIZATION_ID") >= 0 && DataTable.Rows[0]["ORGANIZATION_ID"].ToString().Trim().Length > 0)
+				return DataTable.Rows[0]["ORGANIZATION_ID"].ToString().Trim();
+			return GARRERIAMain.UserInfo.OrganizationID;
 		}
 
 		public string GetPrOrganizationFilter()
@@ -778,6 +803,19 @@ namespace GARRERIA.Base.Classes
 		public string GetTableName()
 		{
 			return TableName;
+		}
+
+		/// <summary>
+		/// The number of rows neither deleted nor detached.
+		/// </summary>
+		public int GetActiveRow()
+		{
+			int count = 0;
+			if (DataTable != null)
+				foreach (DataRow row in DataTable.Rows)
+					if (IsValidRow(row))
+						count++;
+			return count;
 		}
 
 		/// <summary>
@@ -1032,7 +1070,20 @@ namespace GARRERIA.Base.Classes
 			SaveInTransaction();
 		}
 
+		/// <summary>
+		/// Saves the changes of the table named TableName in ds in one transaction, without checks.
+		/// </summary>
+		public virtual void UpdateData(DataSet ds)
+		{
+			SaveInTransaction(ds);
+		}
+
 		void SaveInTransaction()
+		{
+			SaveInTransaction(null);
+		}
+
+		void SaveInTransaction(DataSet ds)
 		{
 			using (DbConnection conn = GARRERIAMain.DbMain.CreateConnection())
 			{
@@ -1040,7 +1091,10 @@ namespace GARRERIA.Base.Classes
 				DbTransaction tran = conn.BeginTransaction();
 				try
 				{
-					UpdateData(tran);
+					if (ds == null)
+						UpdateData(tran);
+					else
+						UpdateData(ds, tran);
 					tran.Commit();
 				}
 				catch
@@ -1202,6 +1256,14 @@ namespace GARRERIA.Base.Classes
 		/// Sends the mail of a workflow step; objects with mail override it.
 		/// </summary>
 		public virtual void SendMailSync(DataRow rowtransfer, DataRow row, string templateid)
+		{
+		}
+
+		public virtual void SendMailSync(DataRow rowtransfer, DataRow row, string templateid, System.Net.Mail.Attachment attachment)
+		{
+		}
+
+		public virtual void SendMailSync(object[] args)
 		{
 		}
 		#endregion

@@ -228,6 +228,25 @@ namespace GARRERIA.Base.Systems
 		}
 
 		/// <summary>
+		/// The payroll month that holds day (the calendar month when none does) into daystart and
+		/// dayend.
+		/// </summary>
+		public static void GetDayStartDayEnd(GARRERIAMain ftsmain, DateTime day, ref DateTime daystart, ref DateTime dayend)
+		{
+			foreach (ReportPeriod period in LoadReportPeriodByMonth_PR(ftsmain, true))
+			{
+				if (period.DayStart <= day.Date && day.Date <= period.DayEnd)
+				{
+					daystart = period.DayStart;
+					dayend = period.DayEnd;
+					return;
+				}
+			}
+			daystart = new DateTime(day.Year, day.Month, 1);
+			dayend = daystart.AddMonths(1).AddDays(-1);
+		}
+
+		/// <summary>
 		/// Plan years: the working year and the count - 1 years after it.
 		/// </summary>
 		public static ArrayList LoadReportPeriodByYearPlan(GARRERIAMain ftsmain, int count)

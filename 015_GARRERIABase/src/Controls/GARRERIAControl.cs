@@ -190,6 +190,16 @@ namespace GARRERIA.Base.Controls
 			return editor != null ? editor.Focus() : base.Focus();
 		}
 
+		/// <summary>
+		/// Focus given to the composite itself goes on to its editor.
+		/// </summary>
+		protected override void OnGotFocus(EventArgs e)
+		{
+			base.OnGotFocus(e);
+			if (editor != null && editor.CanFocus)
+				editor.Focus();
+		}
+
 		public void SetFont(string fontname)
 		{
 			label.Font = new Font(fontname, 9.75F);

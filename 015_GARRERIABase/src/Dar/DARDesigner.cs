@@ -684,7 +684,7 @@ namespace GARRERIA.Base.Dar
 						}
 						else
 						{
-							Object newComponent = null;
+							object newComponent = null;
 
 							if (PDesignSurface != null)
 							{

@@ -50,6 +50,7 @@ namespace GARRERIA.Base.Forms
 		private bool _allowNew = true;
 		private bool _allowEdit = true;
 		private bool _allowDelete = true;
+		private bool _gridConfigured;
 
 		public event RefreshListHandler RefreshList;
 
@@ -87,6 +88,11 @@ namespace GARRERIA.Base.Forms
 		public GARRERIADataGrid Grid
 		{
 			get { return grid; }
+		}
+
+		public GridView ViewGrid
+		{
+			get { return grid.ViewGrid; }
 		}
 
 		public GARRERIAEditFormToolbar ToolBar
@@ -203,6 +209,11 @@ namespace GARRERIA.Base.Forms
 		protected virtual void ConfigGrid()
 		{
 			grid.ViewGrid.OptionsView.ShowFooter = true;
+			if (_gridConfigured)
+			{
+				return;
+			}
+			_gridConfigured = true;
 			grid.ViewGrid.ValidatingEditor += new BaseContainerValidateEditorEventHandler(ViewGrid_ValidatingEditor);
 			grid.ViewGrid.FocusedRowChanged += new FocusedRowChangedEventHandler(ViewGrid_FocusedRowChanged);
 			grid.ViewGrid.FocusedColumnChanged += new FocusedColumnChangedEventHandler(ViewGrid_FocusedColumnChanged);
@@ -693,6 +704,17 @@ namespace GARRERIA.Base.Forms
 			string[] srcFields = null, string[] dstFields = null)
 		{
 			return GridFormHelper.LookupColumn(this, gr, textbox, tablename, fields, condition, nrow, ncol, srcFields, dstFields);
+		}
+
+		public bool ProcessLookupColumnTree(GARRERIADataGrid gr, TextEdit textbox, string tablename, string condition, int nrow, GridColumn ncol,
+			string[] srcFields = null, string[] dstFields = null)
+		{
+			return GridFormHelper.LookupColumn(this, gr, textbox, tablename, null, condition, nrow, ncol, srcFields, dstFields);
+		}
+
+		protected static DataRow GetRowByID(GARRERIAMain ftsmain, string tablename, string idfield, object idvalue)
+		{
+			return ObjectBase.GetRowByID(ftsmain, tablename, idfield, idvalue);
 		}
 
 		#endregion

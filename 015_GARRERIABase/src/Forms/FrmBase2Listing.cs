@@ -19,6 +19,11 @@ namespace GARRERIA.Base.Forms
 		{
 		}
 
+		public FrmBase2Listing(GARRERIAMain ftsmain, ManagerBase mb, string tran_class, string tran_id, bool dialog, FindMode findmode)
+			: base(ftsmain, mb, tran_class, tran_id, string.Empty, dialog, findmode)
+		{
+		}
+
 		public virtual void LoadDm(string tablename)
 		{
 			if (this.ObjectManager != null)

@@ -98,7 +98,6 @@ namespace GARRERIA.Base.Forms
 			// 
 			// groupBox
 			// 
-			this.groupBox.Dock = DockStyle.Fill;
 			this.groupBox.Location = new Point(0, 0);
 			this.groupBox.Name = "groupBox";
 			this.groupBox.Size = new Size(392, 266);

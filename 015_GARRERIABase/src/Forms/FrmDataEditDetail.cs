@@ -80,7 +80,7 @@ namespace GARRERIA.Base.Forms
 			{
 				LoadData();
 			}
-			catch (NullReferenceException)
+			catch (Exception)
 			{
 				// LoadData needs the derived constructor's arguments: the form loads again itself.
 				_dataObject = null;
@@ -92,6 +92,12 @@ namespace GARRERIA.Base.Forms
 		#region Properties
 
 		public ObjectBase DataObject
+		{
+			get { return _dataObject; }
+			set { _dataObject = value; }
+		}
+
+		protected ObjectBase dataObject
 		{
 			get { return _dataObject; }
 			set { _dataObject = value; }
@@ -231,6 +237,19 @@ namespace GARRERIA.Base.Forms
 
 		public virtual void LoadDm(string tablename)
 		{
+		}
+
+		/// <summary>
+		/// The forms call this first after their own set-up, so the business object is loaded
+		/// here when the constructor could not load it yet.
+		/// </summary>
+		public override void LoadLayout(GARRERIAMain ftsmain)
+		{
+			base.LoadLayout(ftsmain);
+			if (_dataObject == null)
+			{
+				LoadData();
+			}
 		}
 
 		/// <summary>Binds the controls to the fields of DataObject.</summary>
@@ -443,7 +462,7 @@ namespace GARRERIA.Base.Forms
 		/// </summary>
 		public virtual ChangedStatus CheckChanged()
 		{
-			if (_dataObject == null || _dataObject.DataSet == null)
+			if (_dataObject == null || _dataObject.DataSet == null || !_dataObject.DataSet.Tables.Contains(_dataObject.TableName))
 			{
 				return ChangedStatus.NoChanged;
 			}

@@ -55,6 +55,7 @@ namespace GARRERIA.Base.Forms
 		private string _relGridIdField = string.Empty;
 		private string _parentRelGridIdField = string.Empty;
 		private DevExpress.Utils.WaitDialogForm _waitDialog;
+		private bool _gridConfigured;
 
 		#endregion
 
@@ -240,8 +241,10 @@ namespace GARRERIA.Base.Forms
 			{
 				LoadData();
 			}
-			catch (NullReferenceException)
+			catch (Exception)
 			{
+				// Runs before the derived constructor stored its arguments; the form loads
+				// again (itself, or ConfigGrid), and a real failure shows there.
 				_dataObject = null;
 			}
 		}
@@ -283,6 +286,11 @@ namespace GARRERIA.Base.Forms
 			}
 			grid.ViewGrid.OptionsView.ShowFooter = _showTextFooter;
 			grid.ViewGrid.OptionsBehavior.Editable = _allowEdit;
+			if (_gridConfigured)
+			{
+				return;
+			}
+			_gridConfigured = true;
 			grid.ViewGrid.ValidatingEditor += new BaseContainerValidateEditorEventHandler(ViewGrid_ValidatingEditor);
 			grid.ViewGrid.FocusedRowChanged += new FocusedRowChangedEventHandler(ViewGrid_FocusedRowChanged);
 			grid.ViewGrid.FocusedColumnChanged += new FocusedColumnChangedEventHandler(ViewGrid_FocusedColumnChanged);

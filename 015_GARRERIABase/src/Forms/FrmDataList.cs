@@ -61,6 +61,7 @@ namespace GARRERIA.Base.Forms
 		private string _relGridIdField = string.Empty;
 		private string _parentRelGridIdField = string.Empty;
 		private Label lblStatus;
+		private bool _gridConfigured;
 
 		#endregion
 
@@ -138,7 +139,7 @@ namespace GARRERIA.Base.Forms
 			{
 				LoadData();
 			}
-			catch (NullReferenceException)
+			catch (Exception)
 			{
 				// LoadData needs the derived constructor's arguments: the form loads again itself.
 				_dataObject = null;
@@ -154,6 +155,20 @@ namespace GARRERIA.Base.Forms
 			get { return _dataObject; }
 			set { _dataObject = value; }
 		}
+
+		protected ObjectBase dataObject
+		{
+			get { return _dataObject; }
+			set { _dataObject = value; }
+		}
+
+		protected GARRERIAMain ftsmain
+		{
+			get { return this.GARRERIAMain; }
+		}
+
+		/// <summary>Set when the program works as a client of the central server.</summary>
+		public static bool IsClient;
 
 		public GARRERIADataGrid Grid
 		{
@@ -333,6 +348,11 @@ namespace GARRERIA.Base.Forms
 			}
 			grid.ViewGrid.OptionsBehavior.Editable = false;
 			grid.ViewGrid.OptionsView.ShowFooter = true;
+			if (_gridConfigured)
+			{
+				return;
+			}
+			_gridConfigured = true;
 			grid.ViewGrid.FocusedRowChanged += new FocusedRowChangedEventHandler(ViewGrid_FocusedRowChanged);
 			grid.ViewGrid.CustomDrawColumnHeader += new ColumnHeaderCustomDrawEventHandler(ViewGrid_CustomDrawColumnHeader);
 			grid.ChooseRow += new SelectRowEventHandler(grid_ChooseRow);

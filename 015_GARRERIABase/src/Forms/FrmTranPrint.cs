@@ -150,7 +150,8 @@ namespace GARRERIA.Base.Forms
 
 		#region Templates
 
-		private void LoadOutputList()
+		/// <summary>Fills listReport with the active templates of TranId and selects the first.</summary>
+		protected void LoadOutputList()
 		{
 			if (this.GARRERIAMain == null)
 			{
@@ -438,21 +439,33 @@ namespace GARRERIA.Base.Forms
 		private readonly XtraReport _report;
 		private readonly bool _preview;
 
-		public FrmTranPrintOutput(GARRERIAMain ftsmain, XtraReport report, bool preview, int copies)
+		public FrmTranPrintOutput(GARRERIAMain ftsmain, XtraReport report, bool CheckPreview, int copies)
 		{
 			_report = report;
-			_preview = preview;
+			_preview = CheckPreview;
 			this.Text = report.DisplayName;
 			this.StartPosition = FormStartPosition.CenterScreen;
 			this.WindowState = FormWindowState.Maximized;
 			report.CreateDocument();
-			if (!preview)
+			if (!CheckPreview)
 			{
 				for (int i = 0; i < Math.Max(1, copies); i++)
 				{
 					report.Print();
 				}
 			}
+		}
+
+		/// <summary>Preview of the report (shown by ShowDialog).</summary>
+		public FrmTranPrintOutput(GARRERIAMain ftsmain, XtraReport report)
+			: this(ftsmain, report, true, 1)
+		{
+		}
+
+		/// <summary>Reports that need an approval before printing are always shown first.</summary>
+		public FrmTranPrintOutput(GARRERIAMain ftsmain, XtraReport report, bool IsNeedApprove, int copies, object approval = null)
+			: this(ftsmain, report, true, copies)
+		{
 		}
 
 		protected override void OnShown(EventArgs e)

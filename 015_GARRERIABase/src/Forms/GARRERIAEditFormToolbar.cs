@@ -56,11 +56,13 @@ namespace GARRERIA.Base.Forms
 		private ToolStripButton btnConfigBand;
 		private ToolStripComboBox comboBox;
 		private ToolStripLabel lblMsg;
-		private bool _checkSecured;
 
 		public event GARRERIA.Base.Controls.ItemClickEventHandler ItemClick;
 
 		internal event EventHandler<CommandEventArgs> Command;
+
+		/// <summary>Raised when another item of the bar's combo box is chosen.</summary>
+		public event ComboChangedEventHandler ItemChanged;
 
 		public GARRERIAEditFormToolbar()
 		{
@@ -116,6 +118,8 @@ namespace GARRERIA.Base.Forms
 			this.btnConfigBand.Available = false;
 			this.comboBox = new ToolStripComboBox();
 			this.comboBox.Visible = false;
+			this.comboBox.DropDownStyle = ComboBoxStyle.DropDownList;
+			this.comboBox.SelectedIndexChanged += new EventHandler(this.comboBox_SelectedIndexChanged);
 			this.strip.Items.Add(this.comboBox);
 			this.lblMsg = new ToolStripLabel();
 			this.lblMsg.ForeColor = Color.Red;
@@ -661,11 +665,10 @@ namespace GARRERIA.Base.Forms
 			set { this.btnEdit.Available = value; }
 		}
 
-		/// <summary>Set once the form applied the user's rights to the buttons.</summary>
-		public bool CheckSecured
+		/// <summary>True when the user may use the commands that change data (Save is enabled).</summary>
+		public bool CheckSecured(object action)
 		{
-			get { return _checkSecured; }
-			set { _checkSecured = value; }
+			return this.btnSave.Enabled;
 		}
 
 		/// <summary>Text shown at the end of the bar (status of the last save, errors, ...).</summary>
@@ -673,6 +676,29 @@ namespace GARRERIA.Base.Forms
 		{
 			get { return this.lblMsg.Text; }
 			set { this.lblMsg.Text = value; }
+		}
+
+		/// <summary>Fills the bar's combo box with items (ItemCombobox, ...) and shows it.</summary>
+		public void SetDataForCombobox(System.Collections.IEnumerable items)
+		{
+			this.comboBox.Items.Clear();
+			foreach (object item in items)
+			{
+				this.comboBox.Items.Add(item);
+			}
+			this.comboBox.Available = true;
+			if (this.comboBox.Items.Count > 0)
+			{
+				this.comboBox.SelectedIndex = 0;
+			}
+		}
+
+		private void comboBox_SelectedIndexChanged(object sender, EventArgs e)
+		{
+			if (this.ItemChanged != null)
+			{
+				this.ItemChanged(this, new ComboChangedEventArgs(this.comboBox.SelectedItem));
+			}
 		}
 
 		/// <summary>Captions of the buttons in the user's language, where the resources hold one.</summary>

@@ -38,6 +38,12 @@ namespace GARRERIA.Base.Forms
 			set { _garreriaMain = value; }
 		}
 
+		/// <summary>The main object's database.</summary>
+		protected Microsoft.Practices.EnterpriseLibrary.Data.Database DbMain
+		{
+			get { return _garreriaMain.DbMain; }
+		}
+
 		/// <summary>When false, closing the form does not store its layout.</summary>
 		public bool SaveConfig
 		{
@@ -45,9 +51,37 @@ namespace GARRERIA.Base.Forms
 			set { _saveConfig = value; }
 		}
 
+		/// <summary>The program's main window (the MDI container the forms open in).</summary>
+		public Form MainForm
+		{
+			get
+			{
+				if (this.MdiParent != null)
+				{
+					return this.MdiParent;
+				}
+				foreach (Form form in Application.OpenForms)
+				{
+					if (form.IsMdiContainer)
+					{
+						return form;
+					}
+				}
+				return null;
+			}
+		}
+
 		public void SetBalloonTooltip(Control control, string text)
 		{
 			this.toolTipController.SetToolTip(control, text);
+		}
+
+		/// <summary>
+		/// Designer hook for forms whose designer part is not theirs: each base form builds its own
+		/// controls in a private InitializeComponent, which hides this one.
+		/// </summary>
+		protected void InitializeComponent()
+		{
 		}
 
 		#region Layout

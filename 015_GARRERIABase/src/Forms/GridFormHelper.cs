@@ -83,8 +83,9 @@ namespace GARRERIA.Base.Forms
 					col.Fixed = info.FixColumn ? FixedStyle.Left : FixedStyle.None;
 				}
 			}
-			catch (DbException)
+			catch (Exception)
 			{
+				// Stored settings that cannot be read leave the grid as bound.
 			}
 		}
 
@@ -105,8 +106,9 @@ namespace GARRERIA.Base.Forms
 					main.GridManager.SetGridColumnInfo(formName, grid.Name, col.FieldName, col.OptionsColumn.AllowEdit, col.Visible, col.Width, col.VisibleIndex, req, true, fix, false, string.Empty, string.Empty);
 				}
 			}
-			catch (DbException)
+			catch (Exception)
 			{
+				// As FrmBase2ListingTree's tree layout: saving a layout never stops the form closing.
 			}
 		}
 

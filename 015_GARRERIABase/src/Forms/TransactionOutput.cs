@@ -25,6 +25,7 @@ namespace GARRERIA.Base.Forms
 		protected string mFilterString = string.Empty;
 		protected string mFileName = string.Empty;
 		protected int mNumberBlank;
+		protected Hashtable mExtraParameters;
 
 		public TransactionOutput()
 		{
@@ -44,6 +45,13 @@ namespace GARRERIA.Base.Forms
 			}
 		}
 
+		/// <summary>With extra named values (expara) that GetParameter may read.</summary>
+		public TransactionOutput(GARRERIAMain ftsmain, ManagerBase manager, DataTable table, string tablename, string filename, int numberblank, Hashtable expara)
+			: this(ftsmain, manager, table, tablename, filename, numberblank)
+		{
+			mExtraParameters = expara;
+		}
+
 		public GARRERIAMain GARRERIAMain
 		{
 			get { return _garreriaMain; }
@@ -60,6 +68,12 @@ namespace GARRERIA.Base.Forms
 		{
 			get { return _dataTable; }
 			set { _dataTable = value; }
+		}
+
+		/// <summary>Table the report prints (the tablename given to the constructor).</summary>
+		public string TableName
+		{
+			get { return tablename; }
 		}
 
 		public DataSet DataSet

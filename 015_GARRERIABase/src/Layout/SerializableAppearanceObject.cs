@@ -10,10 +10,10 @@ namespace GARRERIA.Base.Layout {
 	/// Carries a setting's name and its new value; both are fixed at construction and exposed
 	/// read-only, so handlers cannot alter them.
 	/// </summary>
-	public class SyncfusionPropertyChangedEventArgs : EventArgs {
+	public partial class SyncfusionPropertyChangedEventArgs {
 		private object value;
 		private string propertyName;
-		public SyncfusionPropertyChangedEventArgs(string propertyName, object value) : base() {
+		public SyncfusionPropertyChangedEventArgs(string propertyName, object value) : base(propertyName) {
 			this.propertyName = propertyName;
 			this.value = value;
 		}

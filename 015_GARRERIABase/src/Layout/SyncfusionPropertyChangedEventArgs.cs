@@ -3,7 +3,7 @@ namespace GARRERIA.Base.Layout
     /// <summary>
     /// Property change data that also holds old and new values and the change's effect.
     /// </summary>
-    public class SyncfusionPropertyChangedEventArgs : PropertyChangedEventArgs
+    public partial class SyncfusionPropertyChangedEventArgs : PropertyChangedEventArgs
     {
         private object newValue;
         private object oldValue;

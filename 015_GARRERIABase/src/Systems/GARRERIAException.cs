@@ -96,7 +96,7 @@ namespace GARRERIA.Base.Systems
 
 
 		////////////////////////////
-		public GARRERIAException(String exceptionID, Object[] para) : base() {
+		public GARRERIAException(String exceptionID, params Object[] para) : base() {
 			mTableName="";
 			mExceptionID = "";
 			mFieldName="";

@@ -27,6 +27,8 @@ namespace GARRERIA.Base.Systems
 		bool mUpdateKey;
 		bool mFlagInsert;
 		bool mUseAttachFile;
+		bool mFlagBinding = true;
+		bool mLetterUpperCase;
 		int mTimeUpdateTongDai;
 		int mMinCharText;
 		int mUsertype;
@@ -68,6 +70,8 @@ namespace GARRERIA.Base.Systems
 		internal bool UpdateKey { get { return mUpdateKey; } set { mUpdateKey = value; } }
 		internal bool FlagInsert { get { return mFlagInsert; } set { mFlagInsert = value; } }
 		internal bool UseAttachFile { get { return mUseAttachFile; } set { mUseAttachFile = value; } }
+		internal bool FlagBinding { get { return mFlagBinding; } set { mFlagBinding = value; } }
+		internal bool LetterUpperCase { get { return mLetterUpperCase; } set { mLetterUpperCase = value; } }
 		internal int TimeUpdateTongDai { get { return mTimeUpdateTongDai; } set { mTimeUpdateTongDai = value; } }
 		internal int MIN_CHAR_TEXT { get { return mMinCharText; } set { mMinCharText = value; } }
 		internal int Usertype { get { return mUsertype; } set { mUsertype = value; } }
@@ -88,6 +92,20 @@ namespace GARRERIA.Base.Systems
 		internal string GARRERIAConnectStr { get { return DbMain.GetConnectionString(); } }
 		internal DateTime GARRERIADate { get { return WorkingDay; } }
 		internal int Data_Year { get { return WorkingYear; } }
+
+		internal string GARRERIA_VIEWER_LOGON_ID { get { return UserInfo.UserID; } }
+
+		/// <summary>
+		/// Schema of the program's tables and procedures.
+		/// </summary>
+		internal string Schema { get { return "dbo"; } }
+		internal string MainSchema { get { return Schema; } }
+
+		/// <summary>
+		/// Format of dates written into statements (ISO, read the same way by every database).
+		/// </summary>
+		internal string DateFormatPost { get { return "yyyy-MM-dd"; } }
+		internal string m_DateTime_FormatDatabase { get { return DateFormatPost; } }
 
 		/// <summary>
 		/// Date mask of the date editors: the short date pattern of the program's culture.

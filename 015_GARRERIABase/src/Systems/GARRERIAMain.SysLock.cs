@@ -45,8 +45,8 @@ namespace GARRERIA.Base.Systems
 		public DateTime GetLockDate(string moduleId)
 		{
 			DbCommand cmd = mGARRERIAMain.DbMain.GetSqlStringCommand(
-				"SELECT MAX(TO_DATE) FROM SYS_LOCK WHERE DES_ORGANIZATION_ID = " + mGARRERIAMain.GetParameterName("DES_ORGANIZATION_ID") +
-				" AND (MODULE_ID = " + mGARRERIAMain.GetParameterName("MODULE_ID") + " OR ISNULL(MODULE_ID, '') = '')");
+				"SELECT MAX(TO_DATE) FROM SYS_LOCK WHERE DES_ORGANIZATION_ID = " + mGARRERIAMain.BuildParameterName("DES_ORGANIZATION_ID") +
+				" AND (MODULE_ID = " + mGARRERIAMain.BuildParameterName("MODULE_ID") + " OR ISNULL(MODULE_ID, '') = '')");
 			mGARRERIAMain.DbMain.AddInParameter(cmd, "DES_ORGANIZATION_ID", DbType.String, mGARRERIAMain.UserInfo.OrganizationID);
 			mGARRERIAMain.DbMain.AddInParameter(cmd, "MODULE_ID", DbType.String, moduleId);
 			object value = mGARRERIAMain.DbMain.ExecuteScalar(cmd);
@@ -85,7 +85,7 @@ namespace GARRERIA.Base.Systems
 		string GetModuleId(string tranId)
 		{
 			DbCommand cmd = mGARRERIAMain.DbMain.GetSqlStringCommand(
-				"SELECT MODULE_ID FROM SYS_TRAN WHERE TRAN_ID = " + mGARRERIAMain.GetParameterName("TRAN_ID"));
+				"SELECT MODULE_ID FROM SYS_TRAN WHERE TRAN_ID = " + mGARRERIAMain.BuildParameterName("TRAN_ID"));
 			mGARRERIAMain.DbMain.AddInParameter(cmd, "TRAN_ID", DbType.String, tranId);
 			return Convert.ToString(mGARRERIAMain.DbMain.ExecuteScalar(cmd)).Trim();
 		}

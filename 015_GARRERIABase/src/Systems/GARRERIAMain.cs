@@ -61,6 +61,11 @@ namespace GARRERIA.Base.Systems
 			if (appLanguage != string.Empty)
 				Language = appLanguage;
 
+			// No registration is read or written here, so the installation runs unregistered: the
+			// trial limits that read DEMO (LedgerManager, FrmReportOutput, GARRERIAReportViewer)
+			// stay in force.
+			DEMO = true;
+
 			InitializeDatabase();
 			Initialize();
 			GARRERIAGetServer();
@@ -83,7 +88,7 @@ namespace GARRERIA.Base.Systems
 			using (FrmLogin frmLogin = new FrmLogin(this))
 			{
 				if (frmLogin.ShowDialog() != DialogResult.OK)
-					Environment.Exit(0);
+					System.Environment.Exit(0);
 			}
 
 			LoadWorkingSettings();
@@ -129,7 +134,7 @@ namespace GARRERIA.Base.Systems
 		/// </summary>
 		void LoadUser()
 		{
-			DbCommand cmd = DbMain.GetSqlStringCommand("SELECT * FROM HRM_USER WHERE USER_ID=" + GetParameterName("USER_ID"));
+			DbCommand cmd = DbMain.GetSqlStringCommand("SELECT * FROM HRM_USER WHERE USER_ID=" + BuildParameterName("USER_ID"));
 			DbMain.AddInParameter(cmd, "USER_ID", DbType.String, UserInfo.UserID);
 			DataTable user = DbMain.LoadDataTable(cmd, "HRM_USER");
 			if (user.Rows.Count == 0)

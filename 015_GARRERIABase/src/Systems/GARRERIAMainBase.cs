@@ -444,6 +444,11 @@ namespace GARRERIA.Base.Systems
 			return _dbMain.BuildParameterName(name);
 		}
 
+		internal string GetParameterName(string name)
+		{
+			return BuildParameterName(name);
+		}
+
 		internal virtual void OnInitialized()
 		{
 		}

@@ -4,6 +4,7 @@ using System;
 using System.Data;
 using System.Data.Common;
 using App.Input;
+using Microsoft.Practices.EnterpriseLibrary.Data;
 
 #endregion
 

@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
-using GARRERIA.Base.UserMessage;
 using Microsoft.Practices.EnterpriseLibrary.Data;
-using GARRERIA.Base.Common;
 using System.Data;
 using System.Data.Common;
 using App.Input;

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Data.Common;
 using System.Windows.Forms;
-using GARRERIA.EnterpriseLibrary.Tools;
 using App.Input;
 
 

@@ -99,12 +99,6 @@ namespace GARRERIA.Base.Utilities
             }
         }
 
-        public static bool HasChanges(DataSet ds, string tableName)
-        {
-            DataTable t = ds.Tables[tableName];
-            return t != null && t.GetChanges() != null;
-        }
-
         /// <summary>The index of row in table, -1 when it is not there.</summary>
         public static int GetRowIndex(DataTable table, DataRow row)
         {

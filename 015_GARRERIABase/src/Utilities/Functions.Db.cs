@@ -113,11 +113,12 @@ namespace GARRERIA.Base.Utilities
         /// The amount in the extra (second) currency: the original amount when the line is in
         /// that currency, otherwise the main-currency amount divided by the extra rate.
         /// </summary>
-        public static decimal GetAmountExtra(GARRERIAMainBase ftsmain, string currencyid, object amountorig, object amount, decimal exchangerateextra)
+        public static decimal GetAmountExtra(GARRERIAMainBase ftsmain, string currencyid, object amountorig, object amount, object exchangerateextra)
         {
             if (currencyid == ftsmain.SecondCurrency)
                 return ConvertTodecimal(amountorig);
-            return exchangerateextra == 0 ? 0 : Round(ConvertTodecimal(amount) / exchangerateextra, ftsmain.TPSTEXTRA);
+            decimal rate = ConvertTodecimal(exchangerateextra);
+            return rate == 0 ? 0 : Round(ConvertTodecimal(amount) / rate, ftsmain.TPSTEXTRA);
         }
 
         #endregion
@@ -192,11 +193,6 @@ namespace GARRERIA.Base.Utilities
         public static string GetOrganizationIdUser(GARRERIAMainBase ftsmain)
         {
             return ftsmain.UserInfo.OrganizationID;
-        }
-
-        public static object GetSysVar(GARRERIAMainBase ftsmain, string sysvarid)
-        {
-            return ftsmain.SystemVars.GetSystemVar(sysvarid);
         }
 
         #endregion

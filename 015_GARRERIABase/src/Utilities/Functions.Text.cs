@@ -273,6 +273,24 @@ namespace GARRERIA.Base.Utilities
                 && !Regex.IsMatch(s, @"\b(INSERT|UPDATE|DELETE|DROP|ALTER|CREATE|EXEC|EXECUTE|TRUNCATE|MERGE)\b", RegexOptions.IgnoreCase);
         }
 
+        /// <summary>An identity card number: 9 digits (old card) or 12 digits (citizen card).</summary>
+        public static bool Is_Identity(GARRERIA.Base.Systems.GARRERIAMainBase ftsmain, string idno)
+        {
+            return !string.IsNullOrEmpty(idno) && Regex.IsMatch(idno.Trim(), @"^(\d{9}|\d{12})$");
+        }
+
+        /// <summary>True when userId is one of the users of the comma list.</summary>
+        public static bool CheckUserExist(string userList, string userId)
+        {
+            return InListAbsolute(userId, userList);
+        }
+
+        /// <summary>"SELECT fields FROM table WHERE idField = parameter".</summary>
+        public static string SQLstringSelectByID(string fields, string idField, string table, string parameter)
+        {
+            return "SELECT " + fields + " FROM " + table + " WHERE " + idField + " = " + parameter;
+        }
+
         #endregion
 
         #region Vietnamese text and names

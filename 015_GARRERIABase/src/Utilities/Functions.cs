@@ -226,6 +226,11 @@ namespace GARRERIA.Base.Utilities
             return false;
         }
 
+        public static bool InListAbsolute(string value, IEnumerable<string> list)
+        {
+            return InListAbsolute(value, list == null ? string.Empty : string.Join(",", list));
+        }
+
         public static bool InListAbsolute(object value, string list)
         {
             return InListAbsolute(value == null ? null : value.ToString(), list);
@@ -712,6 +717,12 @@ namespace GARRERIA.Base.Utilities
         public static decimal Round(decimal value)
         {
             return Round(value, 0);
+        }
+
+        /// <summary>Rounds a double half away from zero to a whole number.</summary>
+        public static double Round(double value)
+        {
+            return Math.Round(value, MidpointRounding.AwayFromZero);
         }
 
         public static decimal Round(object value, int decimals)

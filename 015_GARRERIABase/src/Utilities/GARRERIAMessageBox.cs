@@ -44,34 +44,34 @@ namespace GARRERIA.Base.Utilities
 			return detail == null || detail == "" ? text : text + "\r\n" + detail;
 		}
 
-		public static void ShowErrorMessage(string text)
+		public static DialogResult ShowErrorMessage(string text)
 		{
-			Show(text, null, MessageBoxButtons.OK, MessageBoxIcon.Error);
+			return Show(text, null, MessageBoxButtons.OK, MessageBoxIcon.Error);
 		}
 
-		public static void ShowErrorMessage(string text, string caption)
+		public static DialogResult ShowErrorMessage(string text, string caption)
 		{
-			Show(text, caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+			return Show(text, caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
 		}
 
-		public static void ShowErrorMessage(string text, string caption, string detail)
+		public static DialogResult ShowErrorMessage(string text, string caption, string detail)
 		{
-			Show(Join(text, detail), caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+			return Show(Join(text, detail), caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
 		}
 
-		public static void ShowInfoMessage(string text)
+		public static DialogResult ShowInfoMessage(string text)
 		{
-			Show(text, null, MessageBoxButtons.OK, MessageBoxIcon.Information);
+			return Show(text, null, MessageBoxButtons.OK, MessageBoxIcon.Information);
 		}
 
-		public static void ShowInfoMessage(string text, string caption)
+		public static DialogResult ShowInfoMessage(string text, string caption)
 		{
-			Show(text, caption, MessageBoxButtons.OK, MessageBoxIcon.Information);
+			return Show(text, caption, MessageBoxButtons.OK, MessageBoxIcon.Information);
 		}
 
-		public static void ShowInfoMessage(string text, string caption, string detail)
+		public static DialogResult ShowInfoMessage(string text, string caption, string detail)
 		{
-			Show(Join(text, detail), caption, MessageBoxButtons.OK, MessageBoxIcon.Information);
+			return Show(Join(text, detail), caption, MessageBoxButtons.OK, MessageBoxIcon.Information);
 		}
 
 		public static DialogResult ShowYesNoMessage(string text)

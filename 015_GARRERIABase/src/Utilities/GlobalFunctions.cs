@@ -5,6 +5,16 @@ using BaseFunctions = GARRERIA.Base.Utilities.Functions;
 // The same helpers under the other names the parts call them by; each hands on to
 // GARRERIA.Base.Utilities.Functions.
 
+namespace GARRERIA.Base.Utilities
+{
+    /// <summary>Counters and lists (see Functions).</summary>
+    public static class FunctionsBase
+    {
+        public static decimal GetPr_key(string tablename, GARRERIA.Base.Systems.GARRERIAMainBase ftsmain) { return BaseFunctions.GetPr_key(tablename, ftsmain); }
+        public static string[] ParseString(string list) { return BaseFunctions.ParseString(list); }
+    }
+}
+
 namespace GARRERIA.Global.Utilities
 {
     /// <summary>
@@ -17,11 +27,11 @@ namespace GARRERIA.Global.Utilities
         public static string UnZip(string data) { return BaseFunctions.UnZip(data); }
         public static string UnZip(byte[] data) { return BaseFunctions.UnZip(data); }
         public static string UnZip(object data) { return BaseFunctions.UnZip(data); }
-        public static string ToXml(object obj) { return BaseFunctions.ToXml(obj); }
+        public static string ToXml(this object obj) { return BaseFunctions.ToXml(obj); }
         public static object FromXml(string xml, Type type) { return BaseFunctions.FromXml(xml, type); }
-        public static void CopyObjectFromDataRow(DataRow row, object obj) { BaseFunctions.CopyObjectFromDataRow(row, obj); }
-        public static void CopyObjectFromDataRowDeleted(DataRow row, object obj) { BaseFunctions.CopyObjectFromDataRowDeleted(row, obj); }
-        public static void CopyObjectToDataRow(DataRow row, object obj) { BaseFunctions.CopyObjectToDataRow(row, obj); }
+        public static void CopyObjectFromDataRow(this DataRow row, object obj) { BaseFunctions.CopyObjectFromDataRow(row, obj); }
+        public static void CopyObjectFromDataRowDeleted(this DataRow row, object obj) { BaseFunctions.CopyObjectFromDataRowDeleted(row, obj); }
+        public static void CopyObjectToDataRow(this DataRow row, object obj) { BaseFunctions.CopyObjectToDataRow(row, obj); }
         public static object GetNewIdValue(object obj, string idField, object idValue) { return BaseFunctions.GetNewIdValue(obj, idField, idValue); }
         public static DataTable DeCompressDataTableGlobal(byte[] data) { return BaseFunctions.DeCompressDataTableGlobal(data); }
         public static string ToString(object value) { return BaseFunctions.ToString(value); }

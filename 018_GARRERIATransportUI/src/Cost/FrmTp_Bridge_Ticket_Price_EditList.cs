@@ -56,7 +56,7 @@ namespace GARRERIA.TransportUI.Cost
             // Unlike the vehicle-type combos on the other screens, this one passes RadioGroup and
             // false rather than Labels and true. The cell stores BRIDGE_ID and displays
             // BRIDGE_NAME.
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("BRIDGE_ID"), DataObject.DataSet.Tables["DM_BRIDGE"], "BRIDGE_NAME", "BRIDGE_ID", ComboComType.RadioGroup, false);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("BRIDGE_ID"), DataObject.DataSet.Tables["DM_BRIDGE"], "BRIDGE_NAME", "BRIDGE_ID", ComboComType.NameOnly, false);
             grid.BindData();
         }
         

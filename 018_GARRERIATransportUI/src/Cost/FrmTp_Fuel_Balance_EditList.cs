@@ -57,7 +57,7 @@ namespace GARRERIA.TransportUI.Cost
 			grid.SetComboMultiColumn(DataObject.GetFieldInfo("TYPE_FUEL"), Tp_Fuel_Type.GetFuelTypeList(GARRERIAMain));
 			// The VAT list is read from the DM_VAT_TAX table of the same DataSet, so the business
 			// object must have loaded that table.
-			grid.SetComboMultiColumn(DataObject.GetFieldInfo("VAT_TAX_ID"), DataObject.DataSet.Tables["DM_VAT_TAX"], "VAT_TAX_NAME", "VAT_TAX_ID", ComboComType.GRID_COMBO, false);
+			grid.SetComboMultiColumn(DataObject.GetFieldInfo("VAT_TAX_ID"), DataObject.DataSet.Tables["DM_VAT_TAX"], "VAT_TAX_NAME", "VAT_TAX_ID", ComboComType.NameOnly, false);
 			grid.SetLookupTextColumn(DataObject.GetFieldInfo("DRIVER_ID"), false);
 			this.grid.BindData();
 		}

@@ -52,7 +52,7 @@ namespace GARRERIA.TransportUI.Cost
 			this.grid.CreateGrid(DataObject.DataSet, DataObject.DataTable, DataObject.TableName);
 			// The bridge list comes from the DM_BRIDGE table in the same DataSet, which the
 			// business object must load.
-			this.Grid.SetComboMultiColumn(DataObject.GetFieldInfo("BRIDGE_ID"), this.DataObject.DataSet.Tables["DM_BRIDGE"], "BRIDGE_NAME", "BRIDGE_ID", ComboComType.GRID_COMBO, false);
+			this.Grid.SetComboMultiColumn(DataObject.GetFieldInfo("BRIDGE_ID"), this.DataObject.DataSet.Tables["DM_BRIDGE"], "BRIDGE_NAME", "BRIDGE_ID", ComboComType.NameOnly, false);
 			this.Grid.SetLookupTextColumn(DataObject.GetFieldInfo("VEHICLE_ID"));
 			grid.SetNumberColumn(DataObject.GetFieldInfo("YEAR"), 0);
 			grid.SetNumberColumn(DataObject.GetFieldInfo("MONTH"), 0);

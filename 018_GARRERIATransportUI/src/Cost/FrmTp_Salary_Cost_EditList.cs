@@ -93,7 +93,7 @@ namespace GARRERIA.TransportUI.Cost
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo("ROUTE_NAME"));
             this.grid.SetLookupTextColumn(this.DataObject.GetFieldInfo("ORGANIZATION_ID"), true);
             this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("VEHICLE_TYPE_ID"), this.DataObject.DataSet.Tables["DM_VEHICLE_TYPE"], "VEHICLE_TYPE_NAME",
-                "VEHICLE_TYPE_ID", ComboComType.original, false);
+                "VEHICLE_TYPE_ID", ComboComType.NameOnly, false);
 
             this.grid.BindData();
         }

@@ -50,8 +50,8 @@ namespace GARRERIA.TransportUI.Fuel
             grid.SetNumberColumn(DataObject.GetFieldInfo("OIL_CONSUMPTION_RATE"), 4);
             grid.SetTextColumn(DataObject.GetFieldInfo("USER_ID"), false);
             grid.SetLookupTextColumn(DataObject.GetFieldInfo("VEHICLE_ID"),false);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("VEHICLE_TYPE_ID"), DataObject.DataSet.Tables["DM_VEHICLE_TYPE"], "VEHICLE_TYPE_NAME", "VEHICLE_TYPE_ID", ComboComType.Labels, true);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("VEHICLE_TEAM_ID"), DataObject.DataSet.Tables["DM_ORGANIZATION"], "ORGANIZATION_NAME", "ORGANIZATION_ID", ComboComType.Labels, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("VEHICLE_TYPE_ID"), DataObject.DataSet.Tables["DM_VEHICLE_TYPE"], "VEHICLE_TYPE_NAME", "VEHICLE_TYPE_ID", ComboComType.NameOnly, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("VEHICLE_TEAM_ID"), DataObject.DataSet.Tables["DM_ORGANIZATION"], "ORGANIZATION_NAME", "ORGANIZATION_ID", ComboComType.NameOnly, true);
             grid.BindData();
         }
         /// <summary>

@@ -46,7 +46,7 @@ namespace GARRERIA.TransportUI.Fuel
         public override void BindGrid()
         {
             grid.CreateGrid(DataObject.DataSet, DataObject.DataTable, DataObject.TableName);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("ITEM_ID"), DataObject.DataSet.Tables["DM_ITEM"], "ITEM_NAME", "ITEM_ID", ComboComType.Labels, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("ITEM_ID"), DataObject.DataSet.Tables["DM_ITEM"], "ITEM_NAME", "ITEM_ID", ComboComType.NameOnly, true);
             // The rate is kept to two decimals, for example 1.25.
             grid.SetNumberColumn(DataObject.GetFieldInfo("CONVERSION_RATE"), 2);
             grid.BindData();

@@ -50,7 +50,7 @@ namespace GARRERIA.TransportUI.Fuel
             grid.SetDateColumn(DataObject.GetFieldInfo("VALID_DATE"));
             // The cell stores VEHICLE_TYPE_ID and displays VEHICLE_TYPE_NAME taken from
             // DM_VEHICLE_TYPE.
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("VEHICLE_TYPE_ID"), DataObject.DataSet.Tables["DM_VEHICLE_TYPE"], "VEHICLE_TYPE_NAME", "VEHICLE_TYPE_ID", ComboComType.Labels, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("VEHICLE_TYPE_ID"), DataObject.DataSet.Tables["DM_VEHICLE_TYPE"], "VEHICLE_TYPE_NAME", "VEHICLE_TYPE_ID", ComboComType.NameOnly, true);
             grid.BindData();
         }
 

@@ -48,8 +48,8 @@ namespace GARRERIA.TransportUI.Fuel
             grid.SetNumberColumn(DataObject.GetFieldInfo("FUEL_CONSUMPTION"), 2);
             grid.SetCheckColumn(DataObject.GetFieldInfo("IS_NON_ITEM"));
             grid.SetDateColumn(DataObject.GetFieldInfo("VALID_DATE"));
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("VEHICLE_TYPE_ID"), DataObject.DataSet.Tables["DM_VEHICLE_TYPE"], "VEHICLE_TYPE_NAME", "VEHICLE_TYPE_ID", ComboComType.Labels, true);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("VEHICLE_QUALITY_ID"), DataObject.DataSet.Tables["DM_VEHICLE_QUALITY"], "VEHICLE_QUALITY_NAME", "VEHICLE_QUALITY_ID", ComboComType.Labels, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("VEHICLE_TYPE_ID"), DataObject.DataSet.Tables["DM_VEHICLE_TYPE"], "VEHICLE_TYPE_NAME", "VEHICLE_TYPE_ID", ComboComType.NameOnly, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("VEHICLE_QUALITY_ID"), DataObject.DataSet.Tables["DM_VEHICLE_QUALITY"], "VEHICLE_QUALITY_NAME", "VEHICLE_QUALITY_ID", ComboComType.NameOnly, true);
             grid.BindData();
         }
 

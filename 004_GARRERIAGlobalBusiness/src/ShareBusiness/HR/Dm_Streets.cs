@@ -2,7 +2,6 @@ using System;
 using System.Data.SqlClient;
 using System.Security;
 using GARRERIA.Global.Classes;
-using GARRERIA.Global.Constants;
 using GARRERIA.Global.Interface;
 
 namespace GARRERIA.Global.Business.ShareBusiness.HR

@@ -240,7 +240,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_INVENTORY
             }
             if (!string.IsNullOrEmpty(this.Status))
             {
-                sql = sql + " AND [af1].STATUS_ID IN " + GARRERIAMain.ConvertListToParam("STATUS_ID") + " ";
+                sql = sql + " AND [af1].STATUS_ID IN " + GARRERIAMain.BuildParameterName("STATUS_ID") + " ";
             }
             // When Approved is "1", the query text built so far is wrapped as a derived table and
             // combined by union with the employee inventory table. This must come after the status
@@ -251,13 +251,13 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_INVENTORY
                 string[] arrayString = {
                     sql,
                     ") as a ",
-                    GARRERIAMain.ConvertListToParam("Employee_List"),
+                    GARRERIAMain.BuildParameterName("Employee_List"),
                     ",job_tran_id,employee_Id union SELECT * FROM [ORG_CONTLY].[HR_EMPLOYEE_ASSET_INVENTORY] WHERE Employee_Id in ",
-                    GARRERIAMain.ConvertListToParam("PR_ORG_CONTRACT"),
+                    GARRERIAMain.BuildParameterName("PR_ORG_CONTRACT"),
                     ") as a ",
-                    GARRERIAMain.ConvertListToParam("PR_ORG_CONTRACT"),
+                    GARRERIAMain.BuildParameterName("PR_ORG_CONTRACT"),
                     ",job_tran_id,employee_Id ",
-                    GARRERIAMain.ConvertListToParam("PR_ORG_CONTRACT"),
+                    GARRERIAMain.BuildParameterName("PR_ORG_CONTRACT"),
                     ")"
                         };
                 sql = string.Concat(arrayString);
@@ -477,13 +477,13 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_INVENTORY
                     "',",
                     Job_Tran_Status.WITHDRAW,
                     "',",
-                    GARRERIAMain.ConvertListToParam("Employee_List"),
+                    GARRERIAMain.BuildParameterName("Employee_List"),
                     " OR af1.PR_ORG_CONTRACT in ",
-                    GARRERIAMain.ConvertListToParam("PR_ORG_CONTRACT"),
+                    GARRERIAMain.BuildParameterName("PR_ORG_CONTRACT"),
                     " OR af1.PR_ORG_CONTLY_PARENT in ",
-                    GARRERIAMain.ConvertListToParam("PR_ORG_CONTRACT"),
+                    GARRERIAMain.BuildParameterName("PR_ORG_CONTRACT"),
                     " OR af1.PR_ORG_CONTLY_HR in ",
-                    GARRERIAMain.ConvertListToParam("PR_ORG_CONTRACT"),
+                    GARRERIAMain.BuildParameterName("PR_ORG_CONTRACT"),
                     "  )"
                 };
                 sql = string.Concat(tbKM);

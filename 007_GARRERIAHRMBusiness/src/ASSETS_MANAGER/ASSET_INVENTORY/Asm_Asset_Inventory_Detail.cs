@@ -164,7 +164,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_INVENTORY
                 strSql = string.Concat(strArray);
             }
             if (!string.IsNullOrEmpty(Status))
-                strSql = string.Concat(strSql, " and A.STATUS = ", GARRERIAMain.ModifySQL("STATUS"), " ");
+                strSql = string.Concat(strSql, " and A.STATUS = ", GARRERIAMain.BuildParameterName("STATUS"), " ");
 
             if (approved == JobOfferManagement.Job_Tran_Status.APPROVE)
             {
@@ -173,13 +173,13 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_INVENTORY
                 strApproved[1] = " AND (UPPER(A.INVENTORY_USER) LIKE ";
                 // ModifySQL supplies the provider's placeholder for a parameter whose value is
                 // added to the command after the text is complete.
-                strApproved[2] = GARRERIAMain.ModifySQL("INVENTORY_USER");
+                strApproved[2] = GARRERIAMain.BuildParameterName("INVENTORY_USER");
                 strApproved[3] = " OR A.STEP_EMPLOYEE_ID = ";
-                strApproved[4] = GARRERIAMain.ModifySQL("STEP_EMPLOYEE_ID");
+                strApproved[4] = GARRERIAMain.BuildParameterName("STEP_EMPLOYEE_ID");
                 strApproved[5] = " OR A.CREATED_BY = ";
-                strApproved[6] = GARRERIAMain.ModifySQL("STEP_EMPLOYEE_ID");
+                strApproved[6] = GARRERIAMain.BuildParameterName("STEP_EMPLOYEE_ID");
                 strApproved[7] = " OR A.EMPLOYEE_ID = ";
-                strApproved[8] = GARRERIAMain.ModifySQL("STEP_EMPLOYEE_ID");
+                strApproved[8] = GARRERIAMain.BuildParameterName("STEP_EMPLOYEE_ID");
                 strApproved[9] = ")";
                 strSql = string.Concat(strApproved);
             }
@@ -324,13 +324,13 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_INVENTORY
                 strArray[3] = "', '";
                 strArray[4] = JobOfferManagement.Job_Tran_Status.WITHDRAW;
                 strArray[5] = "') and (UPPER(A.INVENTORY_USER) LIKE ";
-                strArray[6] = GARRERIAMain.ModifySQL("INVENTORY_USER");
+                strArray[6] = GARRERIAMain.BuildParameterName("INVENTORY_USER");
                 strArray[7] = " OR Exists(SELECT * from ASM_ASSET_INVENTORY_PERIOD_DETAIL where STEP_EMPLOYEE_ID = ";
-                strArray[8] = GARRERIAMain.ModifySQL("STEP_EMPLOYEE_ID");
+                strArray[8] = GARRERIAMain.BuildParameterName("STEP_EMPLOYEE_ID");
                 strArray[9] = " AND ASM_ASSET_INVENTORY_PERIOD_DETAIL.PR_KEY = A.PR_KEY))\nOR A.CREATED_BY = ";
-                strArray[10] = GARRERIAMain.ModifySQL("STEP_EMPLOYEE_ID");
+                strArray[10] = GARRERIAMain.BuildParameterName("STEP_EMPLOYEE_ID");
                 strArray[11] = "\nOR A.STEP_EMPLOYEE_ID = ";
-                strArray[12] = GARRERIAMain.ModifySQL("STEP_EMPLOYEE_ID");
+                strArray[12] = GARRERIAMain.BuildParameterName("STEP_EMPLOYEE_ID");
                 strArray[13] = ")";
                 sql = string.Concat(strArray);
             }

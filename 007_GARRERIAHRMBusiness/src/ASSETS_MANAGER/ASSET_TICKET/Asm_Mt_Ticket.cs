@@ -280,13 +280,13 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_TICKET
             {
                 if (string.IsNullOrEmpty(step))
                 {
-                    return string.Concat(" AND RESRIP_EMPLOYEE = ", GARRERIAMain.GenParam("RESRIP_EMPLOYEE"), " ");
+                    return string.Concat(" AND RESRIP_EMPLOYEE = ", GARRERIAMain.BuildParameterName("RESRIP_EMPLOYEE"), " ");
                 }
                 string[] stepFilter = new string[5];
                 stepFilter[0] = " AND ";
                 stepFilter[1] = step;
                 stepFilter[2] = " = ";
-                stepFilter[3] = GARRERIAMain.GenParam("RESRIP_EMPLOYEE");
+                stepFilter[3] = GARRERIAMain.BuildParameterName("RESRIP_EMPLOYEE");
                 stepFilter[4] = " ";
                 return string.Concat(stepFilter);
             }
@@ -377,7 +377,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_TICKET
             _formatter[2] = " WHERE ";
             _formatter[3] = IdField;
             _formatter[4] = " = ";
-            _formatter[5] = GARRERIAMain.GenParam(IdField);
+            _formatter[5] = GARRERIAMain.BuildParameterName(IdField);
             _formatter[6] = " ";
             string cSqlCommand = string.Concat(_formatter);
             if (DataTable != null)
@@ -426,7 +426,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_TICKET
 
                 if (!string.IsNullOrEmpty(Status))
                 {
-                    cSqlCommand = string.Concat(cSqlCommand, " AND A.STATUS = ", GARRERIAMain.GenParam("STATUS"), " ");
+                    cSqlCommand = string.Concat(cSqlCommand, " AND A.STATUS = ", GARRERIAMain.BuildParameterName("STATUS"), " ");
                 }
 
                 // The same RESRIP_EMPLOYEE parameter is referenced three times. REF_EMP is matched
@@ -437,13 +437,13 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_TICKET
                     string[] stepParts = new string[10];
                     stepParts[0] = cSqlCommand;
                     stepParts[1] = " AND (A.REF_EMP LIKE ";
-                    stepParts[2] = GARRERIAMain.GenParam("REF_EMP_LIKE");
+                    stepParts[2] = GARRERIAMain.BuildParameterName("REF_EMP_LIKE");
                     stepParts[3] = " OR A.RESRIP_EMPLOYEE = ";
-                    stepParts[4] = GARRERIAMain.GenParam("RESRIP_EMPLOYEE");
+                    stepParts[4] = GARRERIAMain.BuildParameterName("RESRIP_EMPLOYEE");
                     stepParts[5] = " OR A.RES_EMPLOYEEID = ";
-                    stepParts[6] = GARRERIAMain.GenParam("RESRIP_EMPLOYEE");
+                    stepParts[6] = GARRERIAMain.BuildParameterName("RESRIP_EMPLOYEE");
                     stepParts[7] = " OR A.EM_CREATE_ID = ";
-                    stepParts[8] = GARRERIAMain.GenParam("RESRIP_EMPLOYEE");
+                    stepParts[8] = GARRERIAMain.BuildParameterName("RESRIP_EMPLOYEE");
                     stepParts[9] = ") ";
                     cSqlCommand = string.Concat(stepParts);
                 }
@@ -454,14 +454,14 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_TICKET
             {
                 if (!string.IsNullOrEmpty(type_ticket))
                 {
-                    cSqlCommand = string.Concat(cSqlCommand, " AND A.TYPE_TICKET = ", GARRERIAMain.GenParam("TYPE_TICKET"), " ");
+                    cSqlCommand = string.Concat(cSqlCommand, " AND A.TYPE_TICKET = ", GARRERIAMain.BuildParameterName("TYPE_TICKET"), " ");
                 }
             }
             if (Status_Ticket != null)
             {
                 if (!string.IsNullOrEmpty(Status_Ticket))
                 {
-                    cSqlCommand = string.Concat(cSqlCommand, " AND A.STARUS = ", GARRERIAMain.GenParam("STATUS_TICKET"), " ");
+                    cSqlCommand = string.Concat(cSqlCommand, " AND A.STARUS = ", GARRERIAMain.BuildParameterName("STATUS_TICKET"), " ");
                 }
             }
 
@@ -470,7 +470,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_TICKET
             {
                 if (!string.IsNullOrEmpty(Employee_Id))
                 {
-                    cSqlCommand = string.Concat(cSqlCommand, " AND A.EMPLOYEEID = ", GARRERIAMain.GenParam("EMPLOYEEID"), " ");
+                    cSqlCommand = string.Concat(cSqlCommand, " AND A.EMPLOYEEID = ", GARRERIAMain.BuildParameterName("EMPLOYEEID"), " ");
                 }
             }
 
@@ -479,7 +479,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_TICKET
             {
                 // Excludes tickets whose REF_EMP equals the logged-in employee. A null EmployeeId
                 // is bound as an empty string.
-                cSqlCommand = string.Concat(cSqlCommand, " AND A.REF_EMP <> ", GARRERIAMain.GenParam("CURRENT_EMPLOYEEID"), " ");
+                cSqlCommand = string.Concat(cSqlCommand, " AND A.REF_EMP <> ", GARRERIAMain.BuildParameterName("CURRENT_EMPLOYEEID"), " ");
             }
 
             if (not_approved)
@@ -686,9 +686,9 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_TICKET
                     string[] dateParts = new string[6];
                     dateParts[0] = cSqlCommand;
                     dateParts[1] = " AND A.CREATEDATE BETWEEN ";
-                    dateParts[2] = GARRERIAMain.GenParam("START");
+                    dateParts[2] = GARRERIAMain.BuildParameterName("START");
                     dateParts[3] = " AND ";
-                    dateParts[4] = GARRERIAMain.GenParam("END");
+                    dateParts[4] = GARRERIAMain.BuildParameterName("END");
                     dateParts[5] = " ";
                     cSqlCommand = string.Concat(dateParts);
                 }
@@ -1039,7 +1039,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_TICKET
 
         public DataTable LoadDataByAssets(string Assets_Id, string Ticket_Type)
         {
-            string cSqlCommand = string.Concat("SELECT * FROM ASM_TICKET WHERE ASSETID = ", GARRERIAMain.GenParam("ASSETID"), " AND TICKETCATEGORID = ", GARRERIAMain.GenParam("TICKETCATEGORID"));
+            string cSqlCommand = string.Concat("SELECT * FROM ASM_TICKET WHERE ASSETID = ", GARRERIAMain.BuildParameterName("ASSETID"), " AND TICKETCATEGORID = ", GARRERIAMain.BuildParameterName("TICKETCATEGORID"));
             DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(cSqlCommand);
             GARRERIAMain.DbMain.AddInParameter(dbCommand, "ASSETID", DbType.String, Assets_Id ?? string.Empty);
             GARRERIAMain.DbMain.AddInParameter(dbCommand, "TICKETCATEGORID", DbType.String, Ticket_Type ?? string.Empty);

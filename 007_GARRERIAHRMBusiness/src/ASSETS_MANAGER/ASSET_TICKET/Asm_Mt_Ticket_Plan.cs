@@ -120,14 +120,14 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_TICKET
             {
                 if (string.IsNullOrEmpty(other))
                 {
-                    return string.Concat(" AND [step_employee_id] = ", this.GARRERIAMain.ParameterName("step_employee_id"), " ");
+                    return string.Concat(" AND [step_employee_id] = ", this.GARRERIAMain.BuildParameterName("step_employee_id"), " ");
                 }
                 string[] subqueries =
                 {
                     " AND (",
                     other,
                     " OR [step_employee_id] = ",
-                    this.GARRERIAMain.ParameterName("step_employee_id"),
+                    this.GARRERIAMain.BuildParameterName("step_employee_id"),
                     ") "
                 };
                 return string.Concat(subqueries);
@@ -174,7 +174,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_TICKET
                 " WHERE ",
                 this.IdField,
                 " = ",
-                GARRERIAMain.ParameterName(this.IdField),
+                GARRERIAMain.BuildParameterName(this.IdField),
                 " "
             };
             string queries = String.Concat(subqueries);
@@ -223,20 +223,20 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_TICKET
                 }
 
                 if (!string.IsNullOrEmpty(Status)) {
-                    sql = string.Concat(sql, " AND [job_tran_status_oid] = ", this.GARRERIAMain.ParameterName("job_tran_status_oid"), " ");
+                    sql = string.Concat(sql, " AND [job_tran_status_oid] = ", this.GARRERIAMain.BuildParameterName("job_tran_status_oid"), " ");
                 }
                 if (!string.IsNullOrEmpty(Step_Employee_Id))
                 {
                     string[] subqueries = {
                         sql,
                         " AND ([pr_org_tek] LIKE ",
-                        this.GARRERIAMain.ParameterName("pr_org_tek"),
+                        this.GARRERIAMain.BuildParameterName("pr_org_tek"),
                         " OR [employee_res_id] = ",
-                        this.GARRERIAMain.ParameterName("step_employee_id"),
+                        this.GARRERIAMain.BuildParameterName("step_employee_id"),
                         " OR [employee_id] = ",
-                        this.GARRERIAMain.ParameterName("step_employee_id"),
+                        this.GARRERIAMain.BuildParameterName("step_employee_id"),
                         " OR [step_employee_id] = ",
-                        this.GARRERIAMain.ParameterName("step_employee_id"),
+                        this.GARRERIAMain.BuildParameterName("step_employee_id"),
                         ")"
                     };
                     sql = string.Concat(subqueries);
@@ -246,13 +246,13 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_TICKET
             if (type_ticket != null)
             { 
                 if (!string.Equals(type_ticket, ""))
-                { sql = string.Concat(sql, " AND [ticket_type_oid] = ", this.GARRERIAMain.ParameterName("type_ticket")); }
+                { sql = string.Concat(sql, " AND [ticket_type_oid] = ", this.GARRERIAMain.BuildParameterName("type_ticket")); }
             }
 
             if (Status_Ticket != null)
             {
                 if (!string.Equals(Status_Ticket, ""))
-                { sql = string.Concat(sql, " AND [status_ticket] = ", this.GARRERIAMain.ParameterName("status_ticket")); }
+                { sql = string.Concat(sql, " AND [status_ticket] = ", this.GARRERIAMain.BuildParameterName("status_ticket")); }
             }
             // not_approved takes precedence over the creator filter. When it is set, Employee_Id
             // is ignored and only rows with a null result are kept.
@@ -262,7 +262,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_TICKET
             }else if (Employee_Id != null)
             {
                 if (!string.Equals(Employee_Id, "" ))
-                { sql = string.Concat(sql, " AND [create_by] = ", this.GARRERIAMain.ParameterName("employee_id")); }
+                { sql = string.Concat(sql, " AND [create_by] = ", this.GARRERIAMain.BuildParameterName("employee_id")); }
             }
 
             // Both Start and End must be later than 1900-01-01 for the date filter to apply. An
@@ -408,9 +408,9 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_TICKET
                 string[] subqueries = {
                 sql,
                 " AND [date_create] >= ",
-                this.GARRERIAMain.ParameterName("date_start"),
+                this.GARRERIAMain.BuildParameterName("date_start"),
                 " AND [date_create] <= ",
-                this.GARRERIAMain.ParameterName("date_end"),
+                this.GARRERIAMain.BuildParameterName("date_end"),
                 " "
             };
                 sql = string.Concat(subqueries);
@@ -685,9 +685,9 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_TICKET
         {
             string[] sql = {
                 "SELECT * FROM [" + this.TableName + "] WHERE [pr_org] = ",
-                this.GARRERIAMain.ParameterName("pr_org"),
+                this.GARRERIAMain.BuildParameterName("pr_org"),
                 " AND [ticket_type_oid] = ",
-                this.GARRERIAMain.ParameterName("ticket_type_oid"),
+                this.GARRERIAMain.BuildParameterName("ticket_type_oid"),
                 " "
             };
             string str_queries = string.Concat(sql);

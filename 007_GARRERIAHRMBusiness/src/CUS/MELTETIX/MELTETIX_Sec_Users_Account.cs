@@ -65,12 +65,12 @@ namespace GARRERIA.HRMBusiness.CUS.MELTETIX
                 // Condittion, because each begins with AND and needs the WHERE already in place.
                 if (User_Type != string.Empty)
                 {
-                    sql += @" AND user_type = " + this.GARRERIAMain.AddSqlString("user_type") + "";
+                    sql += @" AND user_type = " + this.GARRERIAMain.BuildParameterName("user_type") + "";
                 }
 
                 if (Customer_Id != string.Empty)
                 {
-                    sql += @" AND customer_id = " + this.GARRERIAMain.AddSqlString("customer_id") + "";
+                    sql += @" AND customer_id = " + this.GARRERIAMain.BuildParameterName("customer_id") + "";
                 }
             }            
 

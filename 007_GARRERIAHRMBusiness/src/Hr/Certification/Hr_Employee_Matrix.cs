@@ -123,9 +123,9 @@ namespace GARRERIA.HRMBusiness.HR.Certification
                 string[] paramList = new string[6];
                 paramList[0] = sql;
                 paramList[1] = " AND A.[START] >= ";
-                paramList[2] = this.GARRERIAMain.GetSQLParameter("START");
+                paramList[2] = this.GARRERIAMain.BuildParameterName("START");
                 paramList[3] = " AND A.[END] <= ";
-                paramList[4] = this.GARRERIAMain.GetSQLParameter("END");
+                paramList[4] = this.GARRERIAMain.BuildParameterName("END");
                 paramList[5] = " ";
 
                 sql = string.Concat(paramList);
@@ -169,7 +169,7 @@ namespace GARRERIA.HRMBusiness.HR.Certification
             // null.
             if (FR_KEY != "")
             {
-                sql = sql + " AND A.FR_KEY = " + this.GARRERIAMain.GetSQLParameter("FR_KEY") + " ";
+                sql = sql + " AND A.FR_KEY = " + this.GARRERIAMain.BuildParameterName("FR_KEY") + " ";
             }
             else
             {
@@ -228,7 +228,7 @@ namespace GARRERIA.HRMBusiness.HR.Certification
                 }
                 if (!string.IsNullOrEmpty(this.Status))
                 {
-                    sql = sql + " AND A.STATUS = " + this.GARRERIAMain.GetSQLParameter("STATUS") + " ";
+                    sql = sql + " AND A.STATUS = " + this.GARRERIAMain.BuildParameterName("STATUS") + " ";
                 }
                 if (!string.IsNullOrEmpty(this.Step_Employee_Id))
                 {
@@ -239,13 +239,13 @@ namespace GARRERIA.HRMBusiness.HR.Certification
                     string[] strArray2 = new string[10];
                     strArray2[0] = sql;
                     strArray2[1] = " AND (A.STEP_EMPLOYEE_ID LIKE ";
-                    strArray2[2] = this.GARRERIAMain.GetSQLParameter("STEP_EMPLOYEE_LIKE");
+                    strArray2[2] = this.GARRERIAMain.BuildParameterName("STEP_EMPLOYEE_LIKE");
                     strArray2[3] = " OR A.STEP_EMPLOYEE_ID = ";
-                    strArray2[4] = this.GARRERIAMain.GetSQLParameter("STEP_EMPLOYEE_ID");
+                    strArray2[4] = this.GARRERIAMain.BuildParameterName("STEP_EMPLOYEE_ID");
                     strArray2[5] = " OR ";
-                    strArray2[6] = this.GARRERIAMain.GetSQLParameter("STEP_EMPLOYEE_ID");
+                    strArray2[6] = this.GARRERIAMain.BuildParameterName("STEP_EMPLOYEE_ID");
                     strArray2[7] = " = '') AND ";
-                    strArray2[8] = this.GARRERIAMain.GetSQLParameter("STEP_EMPLOYEE_ID");
+                    strArray2[8] = this.GARRERIAMain.BuildParameterName("STEP_EMPLOYEE_ID");
                     strArray2[9] = " IS NOT NULL";
                     sql = string.Concat(strArray2);
                 }
@@ -358,13 +358,13 @@ namespace GARRERIA.HRMBusiness.HR.Certification
             {
                 if (string.IsNullOrEmpty(stepEmployeeId))
                 {
-                    return " AND A.STEP_EMPLOYEE_ID = " + this.GARRERIAMain.GetSQLParameter("STEP_EMPLOYEE_ID") + " ";
+                    return " AND A.STEP_EMPLOYEE_ID = " + this.GARRERIAMain.BuildParameterName("STEP_EMPLOYEE_ID") + " ";
                 }
                 string[] whereParts = new string[5];
                 whereParts[0] = " AND ";
                 whereParts[1] = stepEmployeeId;
                 whereParts[2] = " = ";
-                whereParts[3] = this.GARRERIAMain.GetSQLParameter("STEP_EMPLOYEE_ID");
+                whereParts[3] = this.GARRERIAMain.BuildParameterName("STEP_EMPLOYEE_ID");
                 whereParts[4] = " ";
                 return string.Concat(whereParts);
             }

@@ -137,7 +137,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement.DirectiveDocument
         {
             // The parts are joined with no separators, ending in a single quote; the id value
             // itself is sent as a parameter named by IdField.
-            string[] sRS = new string[] { FrameworkParams.CommandText, TableName, gOrganizationListBU, IdField, IdFieldType.ToString(), GARRERIAMain.GetValueCommandByObjectType(IdField), "'" };
+            string[] sRS = new string[] { FrameworkParams.CommandText, TableName, gOrganizationListBU, IdField, IdFieldType.ToString(), GARRERIAMain.BuildParameterName(IdField), "'" };
             string commandText = string.Concat(sRS);
 
             if (DataTable != null) DataTable.Clear();

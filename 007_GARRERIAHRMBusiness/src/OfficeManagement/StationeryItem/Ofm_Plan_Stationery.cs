@@ -176,7 +176,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement.StationeryItem
                     parts1[DCONST.I2] = DCONST.AND;
                     // Plans are kept when the active effect date lies between the start and end
                     // parameters; empty dates are passed through CheckNull first.
-                    parts1[DCONST.I3] = this.GARRERIAMain.CheckNull(DCONST.ACTIVE_EFFECT_DATE + DCONST.TAB) + DCONST.BETWEEN_PRA + DCONST.PARAMETER_COMMAND + DCONST.START_DATE_FILTER + DCONST.AND + FTSDBProvider.BUILDER_ENGINE.FuncHigherLower(this.GARRERIAMain.CheckNull(DCONST.ACTIVE_EFFECT_DATE + DCONST.TAB)) + DCONST.LESS_EQUAL + DCONST.PARAMETER_COMMAND + DCONST.END_DATE_FILTER;
+                    parts1[DCONST.I3] = this.GARRERIAMain.GetFieldName(DCONST.ACTIVE_EFFECT_DATE + DCONST.TAB) + DCONST.BETWEEN_PRA + DCONST.PARAMETER_COMMAND + DCONST.START_DATE_FILTER + DCONST.AND + FTSDBProvider.BUILDER_ENGINE.FuncHigherLower(this.GARRERIAMain.GetFieldName(DCONST.ACTIVE_EFFECT_DATE + DCONST.TAB)) + DCONST.LESS_EQUAL + DCONST.PARAMETER_COMMAND + DCONST.END_DATE_FILTER;
                     parts1[DCONST.I4] = FTSDBProvider.BUILDER_ENGINE.BracketsAND;
                     filter = string.Concat(parts1);
                 }

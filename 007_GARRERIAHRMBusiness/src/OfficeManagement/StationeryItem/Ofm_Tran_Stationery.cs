@@ -175,7 +175,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement.StationeryItem
             if (Start >= new DateTime(1900, 01, 01) && End >= new DateTime(1900, 01, 01))
             {
                 String[] strArr = new String[]{sSql, "Where", "a.", "valid_date", " Between ",
-                    GARRERIAMain.SqlFortmat(Start), "", " AND ", GARRERIAMain.SqlFortmat(End, true)};
+                    GARRERIAMain.BuildParameterName(Start), "", " AND ", GARRERIAMain.SqlFortmat(End, true)};
                 sSql = string.Concat(strArr);
             }
             if (!string.IsNullOrEmpty(Organization_Id))
@@ -358,9 +358,9 @@ namespace GARRERIA.HRMBusiness.OfficeManagement.StationeryItem
             if (!string.IsNullOrEmpty(Step_Employee_Id))
             {
                 if(string.IsNullOrEmpty(exec))
-                return String.Concat(" AND a.job_tran_employee_id  IN (SELECT job_tran_employee_id FROM dbo.Job_Tran_Config_Employee_Step WHERE step_employee_id =", GARRERIAMain.SqlFortmat("step_employee_id"), ")");
+                return String.Concat(" AND a.job_tran_employee_id  IN (SELECT job_tran_employee_id FROM dbo.Job_Tran_Config_Employee_Step WHERE step_employee_id =", GARRERIAMain.BuildParameterName("step_employee_id"), ")");
                 else
-                return String.Concat(" AND ", exec, " IN (SELECT step_id FROM dbo.Job_Tran_Config_Employee_Step WHERE step_employee_id =", GARRERIAMain.SqlFortmat("step_employee_id"), ")");
+                return String.Concat(" AND ", exec, " IN (SELECT step_id FROM dbo.Job_Tran_Config_Employee_Step WHERE step_employee_id =", GARRERIAMain.BuildParameterName("step_employee_id"), ")");
 
             }
             return string.Empty;
@@ -408,7 +408,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement.StationeryItem
                 if (Start >= new DateTime(1900, 01, 01) && End >= new DateTime(1900, 01, 01))
                 {
                     String[] _with_0 = new String[]{sWhere, "AND a.", "valid_date", " Between ",
-                        GARRERIAMain.SqlFortmat(Start), "", " AND ", GARRERIAMain.SqlFortmat(End, true)};
+                        GARRERIAMain.BuildParameterName(Start), "", " AND ", GARRERIAMain.SqlFortmat(End, true)};
                     sWhere = string.Concat(_with_0);
                 }
             }

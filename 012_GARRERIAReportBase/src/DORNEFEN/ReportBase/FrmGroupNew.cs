@@ -63,11 +63,11 @@ namespace DORNEFEN.ReportBase
             }
             // All five field combos bind to the same "dtTmp" table, so every level offers the same
             // list of fields.
-            cboField1.Set(base.GARRERIAMain, "dtTmp", ds, "Field_Masterkey", "Field_Name2", GARRERIA.Base.Controls.ComboComType.WithCode);
-            cboField2.Set(base.GARRERIAMain, "dtTmp", ds, "Field_Masterkey", "Field_Name2", GARRERIA.Base.Controls.ComboComType.WithCode);
-            cboField3.Set(base.GARRERIAMain, "dtTmp", ds, "Field_Masterkey", "Field_Name2", GARRERIA.Base.Controls.ComboComType.WithCode);
-            cboField4.Set(base.GARRERIAMain, "dtTmp", ds, "Field_Masterkey", "Field_Name2", GARRERIA.Base.Controls.ComboComType.WithCode);
-            cboField5.Set(base.GARRERIAMain, "dtTmp", ds, "Field_Masterkey", "Field_Name2", GARRERIA.Base.Controls.ComboComType.WithCode);
+            cboField1.Set(base.GARRERIAMain, "dtTmp", ds, "Field_Masterkey", "Field_Name2", GARRERIA.Base.Controls.ComboComType.IDOnly);
+            cboField2.Set(base.GARRERIAMain, "dtTmp", ds, "Field_Masterkey", "Field_Name2", GARRERIA.Base.Controls.ComboComType.IDOnly);
+            cboField3.Set(base.GARRERIAMain, "dtTmp", ds, "Field_Masterkey", "Field_Name2", GARRERIA.Base.Controls.ComboComType.IDOnly);
+            cboField4.Set(base.GARRERIAMain, "dtTmp", ds, "Field_Masterkey", "Field_Name2", GARRERIA.Base.Controls.ComboComType.IDOnly);
+            cboField5.Set(base.GARRERIAMain, "dtTmp", ds, "Field_Masterkey", "Field_Name2", GARRERIA.Base.Controls.ComboComType.IDOnly);
             cboFormat1.Set(GARRERIA.ReportBase.GroupReportNumberFormatType.GetGroupNumberStyleFormat(base.GARRERIAMain), false);
             cboFormat2.Set(GARRERIA.ReportBase.GroupReportNumberFormatType.GetGroupNumberStyleFormat(base.GARRERIAMain), false);
             cboFormat3.Set(GARRERIA.ReportBase.GroupReportNumberFormatType.GetGroupNumberStyleFormat(base.GARRERIAMain), false);
@@ -152,11 +152,11 @@ namespace DORNEFEN.ReportBase
                 r.EndEdit();
             }
 
-            cboTable1.Set(base.GARRERIAMain, "dtTmp2", ds, "Table_Name", "Table_Name2", GARRERIA.Base.Controls.ComboComType.WithCode);
-            cboTable2.Set(base.GARRERIAMain, "dtTmp2", ds, "Table_Name", "Table_Name2", GARRERIA.Base.Controls.ComboComType.WithCode);
-            cboTable3.Set(base.GARRERIAMain, "dtTmp2", ds, "Table_Name", "Table_Name2", GARRERIA.Base.Controls.ComboComType.WithCode);
-            cboTable4.Set(base.GARRERIAMain, "dtTmp2", ds, "Table_Name", "Table_Name2", GARRERIA.Base.Controls.ComboComType.WithCode);
-            cboTable5.Set(base.GARRERIAMain, "dtTmp2", ds, "Table_Name", "Table_Name2", GARRERIA.Base.Controls.ComboComType.WithCode);
+            cboTable1.Set(base.GARRERIAMain, "dtTmp2", ds, "Table_Name", "Table_Name2", GARRERIA.Base.Controls.ComboComType.IDOnly);
+            cboTable2.Set(base.GARRERIAMain, "dtTmp2", ds, "Table_Name", "Table_Name2", GARRERIA.Base.Controls.ComboComType.IDOnly);
+            cboTable3.Set(base.GARRERIAMain, "dtTmp2", ds, "Table_Name", "Table_Name2", GARRERIA.Base.Controls.ComboComType.IDOnly);
+            cboTable4.Set(base.GARRERIAMain, "dtTmp2", ds, "Table_Name", "Table_Name2", GARRERIA.Base.Controls.ComboComType.IDOnly);
+            cboTable5.Set(base.GARRERIAMain, "dtTmp2", ds, "Table_Name", "Table_Name2", GARRERIA.Base.Controls.ComboComType.IDOnly);
 
             // The source table is restored whether or not the level is active. Only a non-empty
             // name is pushed into the combo, so the combo keeps its default otherwise.

@@ -82,8 +82,8 @@ namespace GARRERIA.ShareUI.TP.Route
 			grid.SetTextColumn(DataObject.GetFieldInfo("PR_KEY"),false);
             // The DM_BRIDGE and DM_ROUTE tables must already be in the data set to fill these
             // pickers.
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("BRIDGE_ID"), DataObject.DataSet.Tables["DM_BRIDGE"], "BRIDGE_NAME", "BRIDGE_ID", ComboComType.ICDMCOMTYPE_LIST_COLUMN, true);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("ROUTE_ID"), DataObject.DataSet.Tables["DM_ROUTE"], "ROUTE_NAME", "ROUTE_ID", ComboComType.ICDMCOMTYPE_LIST_COLUMN, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("BRIDGE_ID"), DataObject.DataSet.Tables["DM_BRIDGE"], "BRIDGE_NAME", "BRIDGE_ID", ComboComType.NameOnly, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("ROUTE_ID"), DataObject.DataSet.Tables["DM_ROUTE"], "ROUTE_NAME", "ROUTE_ID", ComboComType.NameOnly, true);
             grid.SetCheckColumn(DataObject.GetFieldInfo("IS_RETURN"));
             grid.SetCheckColumn(DataObject.GetFieldInfo("ACTIVE"));
             grid.BindData();

@@ -133,14 +133,14 @@ namespace GARRERIA.ShareUI.TP.Vehicle
             // Caps input at the VEHICLE_ID column length, so the text cannot exceed what the table
             // stores.
             txtVehicle_Id.SetTextLength(DataObject.GetFieldInfo("VEHICLE_ID"));
-            txtVehicle_Team_Id.Set(GARRERIAMain, "DM_ORGANIZATION", DataObject.DataSet, "ORGANIZATION_ID", "ORGANIZATION_NAME", ComboComType.Static, true);
+            txtVehicle_Team_Id.Set(GARRERIAMain, "DM_ORGANIZATION", DataObject.DataSet, "ORGANIZATION_ID", "ORGANIZATION_NAME", ComboComType.NameOnly, true);
             
             // Engine type takes a ready-made list, not a table lookup like the other combos.
             txtEngine_Type.Set(GARRERIA.ShareBusiness.TP.Vehicle.Engine_Type.GetEngine_TypeList(GARRERIAMain));
 
-            txtVehicle_Type_Id.Set(GARRERIAMain, "DM_VEHICLE_TYPE", DataObject.DataSet, "VEHICLE_TYPE_ID", "VEHICLE_TYPE_NAME", ComboComType.Static, true);
-            cboVehicle_Quality_Id.Set(GARRERIAMain, "DM_VEHICLE_QUALITY", DataObject.DataSet, "VEHICLE_QUALITY_ID", "VEHICLE_QUALITY_NAME", ComboComType.Static, true);
-            cboVehicle_Type_Of_Id.Set(GARRERIAMain, "DM_VEHICLE_TYPE_OF", DataObject.DataSet, "VEHICLE_TYPE_OF_ID", "VEHICLE_TYPE_OF_NAME", ComboComType.Static, true);
+            txtVehicle_Type_Id.Set(GARRERIAMain, "DM_VEHICLE_TYPE", DataObject.DataSet, "VEHICLE_TYPE_ID", "VEHICLE_TYPE_NAME", ComboComType.NameOnly, true);
+            cboVehicle_Quality_Id.Set(GARRERIAMain, "DM_VEHICLE_QUALITY", DataObject.DataSet, "VEHICLE_QUALITY_ID", "VEHICLE_QUALITY_NAME", ComboComType.NameOnly, true);
+            cboVehicle_Type_Of_Id.Set(GARRERIAMain, "DM_VEHICLE_TYPE_OF", DataObject.DataSet, "VEHICLE_TYPE_OF_ID", "VEHICLE_TYPE_OF_NAME", ComboComType.NameOnly, true);
             txtID_Pr_Detail_Id.Set(GARRERIAMain, DataObject.DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME", string.Empty, true);
 
 

@@ -67,8 +67,8 @@ namespace GARRERIA.ShareUI.TP.Vehicle
             Grid.SetLookupTextColumn(DataObject.GetFieldInfo("VEHICLE_ID"),false);
             // Both driver columns show names looked up in the HR_EMPLOYEE_INFO table, which must
             // already be in the object's DataSet.
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("DRIVER_ID"), DataObject.DataSet.Tables["HR_EMPLOYEE_INFO"], "EMPLOYEE_NAME", "EMPLOYEE_ID", GARRERIA.Base.Controls.ComboComType.Query, true);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("SECOND_DRIVER_ID"), DataObject.DataSet.Tables["HR_EMPLOYEE_INFO"], "EMPLOYEE_NAME", "EMPLOYEE_ID", GARRERIA.Base.Controls.ComboComType.Query, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("DRIVER_ID"), DataObject.DataSet.Tables["HR_EMPLOYEE_INFO"], "EMPLOYEE_NAME", "EMPLOYEE_ID", GARRERIA.Base.Controls.ComboComType.NameOnly, true);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("SECOND_DRIVER_ID"), DataObject.DataSet.Tables["HR_EMPLOYEE_INFO"], "EMPLOYEE_NAME", "EMPLOYEE_ID", GARRERIA.Base.Controls.ComboComType.NameOnly, true);
             grid.BindData();
         }
         public override void GetfrmDataEditDetail(bool isnew, object id)

@@ -66,7 +66,7 @@ namespace GARRERIA.ShareUI.TP.Vehicle
             // vehicle table, so that DataSet must contain them.
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("VEHICLE_TYPE_ID"),
                                      DataObject.DataSet.Tables["DM_VEHICLE_TYPE"],
-                                     "VEHICLE_TYPE_NAME", "VEHICLE_TYPE_ID", ComboComType.Key, true);
+                                     "VEHICLE_TYPE_NAME", "VEHICLE_TYPE_ID", ComboComType.NameOnly, true);
 
             // Engine type choices come from a list built from GARRERIAMain, not from a table in
             // this DataSet.
@@ -74,20 +74,20 @@ namespace GARRERIA.ShareUI.TP.Vehicle
                                         Engine_Type.GetEngine_TypeList(GARRERIAMain));
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("VEHICLE_TEAM_ID"),
                                      DataObject.DataSet.Tables["DM_ORGANIZATION"],
-                                     "ORGANIZATION_NAME", "ORGANIZATION_ID", ComboComType.Key, true);
+                                     "ORGANIZATION_NAME", "ORGANIZATION_ID", ComboComType.NameOnly, true);
 
 
             grid.SetTextColumn(DataObject.GetFieldInfo("VEHICLE_TYPE_ID"), false);
 
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("VEHICLE_QUALITY_ID"),
                                    DataObject.DataSet.Tables["DM_VEHICLE_QUALITY"],
-                                   "VEHICLE_QUALITY_NAME", "VEHICLE_QUALITY_ID", ComboComType.Name, false);
+                                   "VEHICLE_QUALITY_NAME", "VEHICLE_QUALITY_ID", ComboComType.NameOnly, false);
             grid.SetCheckColumn(DataObject.GetFieldInfo("IS_HIRE_OUTSIDE"));
             grid.SetTextColumn(DataObject.GetFieldInfo("PR_DETAIL_ID"), false);
 
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("VEHICLE_TYPE_OF_ID"),
                                        DataObject.DataSet.Tables["DM_VEHICLE_TYPE_OF"],
-                                       "VEHICLE_TYPE_OF_NAME", "VEHICLE_TYPE_OF_ID", ComboComType.Name, true);
+                                       "VEHICLE_TYPE_OF_NAME", "VEHICLE_TYPE_OF_ID", ComboComType.NameOnly, true);
             // Called last, after every column has been configured.
             grid.BindData();
             

@@ -61,7 +61,7 @@ namespace GARRERIA.ShareUI.TP.Vehicle
 			
 			// The vehicle list comes from the DM_VEHICLE table inside the same DataSet. That table
 			// must be loaded by Dm_Vehicle_Extra, or the combo gets no source.
-			grid.SetComboMultiColumn(DataObject.GetFieldInfo("VEHICLE_ID"), DataObject.DataSet.Tables["DM_VEHICLE"], "VEHICLE_ID", "VEHICLE_TEAM_ID", GARRERIA.Base.Controls.ComboComType.Missing, false);
+			grid.SetComboMultiColumn(DataObject.GetFieldInfo("VEHICLE_ID"), DataObject.DataSet.Tables["DM_VEHICLE"], "VEHICLE_ID", "VEHICLE_TEAM_ID", GARRERIA.Base.Controls.ComboComType.NameOnly, false);
 			grid.SetTextColumn(DataObject.GetFieldInfo("NATIONAL_PRODUCT"), false);
 			grid.SetTextColumn(DataObject.GetFieldInfo("TYPE_PACKAGE"), false);
 			grid.SetTextColumn(DataObject.GetFieldInfo("NO_MACHINE"), false);

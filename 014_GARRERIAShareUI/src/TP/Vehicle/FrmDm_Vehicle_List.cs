@@ -91,15 +91,15 @@ namespace GARRERIA.ShareUI.TP.Vehicle
 			// DM_ORGANIZATION, DM_VEHICLE_QUALITY and DM_VEHICLE_TYPE_OF are read from the
 			// object's data set, so they must already be loaded when BindGrid runs. Team ids are
 			// matched against ORGANIZATION_ID and shown as ORGANIZATION_NAME.
-			this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("VEHICLE_TEAM_ID"), this.DataObject.DataSet.Tables["DM_ORGANIZATION"], "ORGANIZATION_NAME", "ORGANIZATION_ID" , ComboComType.ComboCom, false);
-			this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("VEHICLE_QUALITY_ID"), this.DataObject.DataSet.Tables["DM_VEHICLE_QUALITY"], "VEHICLE_QUALITY_NAME", "VEHICLE_QUALITY_ID" , ComboComType.ComboCom, false);
+			this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("VEHICLE_TEAM_ID"), this.DataObject.DataSet.Tables["DM_ORGANIZATION"], "ORGANIZATION_NAME", "ORGANIZATION_ID" , ComboComType.NameOnly, false);
+			this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("VEHICLE_QUALITY_ID"), this.DataObject.DataSet.Tables["DM_VEHICLE_QUALITY"], "VEHICLE_QUALITY_NAME", "VEHICLE_QUALITY_ID" , ComboComType.NameOnly, false);
 			// Engine types come from a list built by Engine_Type, not from a table in the data
 			// set.
 			this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("ENGINE_TYPE"), GARRERIA.ShareBusiness.TP.Vehicle.Engine_Type.GetEngine_TypeList(this.GARRERIAMain));
 			// Shown with two decimals, e.g. 0.85 rather than 1.
 			this.grid.SetNumberColumn(this.DataObject.GetFieldInfo("VEHICLE_LOAD_RATIO"), 2);
 			this.grid.SetTextColumn(this.DataObject.GetFieldInfo("PR_DETAIL_ID"), false);
-			this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("VEHICLE_TYPE_OF_ID"), this.DataObject.DataSet.Tables["DM_VEHICLE_TYPE_OF"], "VEHICLE_TYPE_OF_NAME", "VEHICLE_TYPE_OF_ID" , ComboComType.ComboCom, false);
+			this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("VEHICLE_TYPE_OF_ID"), this.DataObject.DataSet.Tables["DM_VEHICLE_TYPE_OF"], "VEHICLE_TYPE_OF_NAME", "VEHICLE_TYPE_OF_ID" , ComboComType.NameOnly, false);
             this.grid.BindData();
 		}
 

@@ -64,3 +64,43 @@ namespace Lookups
 		}
 	}
 }
+
+namespace GARRERIA.Lux
+{
+	/// <summary>
+	/// The report dialogs' texts by resource number; the resource table is not in the tree.
+	/// </summary>
+	internal class Lang
+	{
+		internal static readonly Lang Default = new Lang();
+
+		internal string GetResourceString(string id)
+		{
+			return string.Empty;
+		}
+	}
+}
+
+namespace GARRERIA.ReportBase
+{
+	/// <summary>
+	/// The texts of the column wizard pages by key; the resource table is not in the tree.
+	/// </summary>
+	internal static class PageTextHandler
+	{
+		internal const string Add_Active_Grps = "Add_Active_Grps";
+		internal const string Add_Avail_Groups = "Add_Avail_Groups";
+		internal const string Add_Group = "Add_Group";
+		internal const string Add_Group_Text = "Add_Group_Text";
+		internal const string Btn_Back = "Btn_Back";
+		internal const string Btn_Next = "Btn_Next";
+		internal const string Del_Group = "Del_Group";
+		internal const string Mov_Group_Up = "Mov_Group_Up";
+		internal const string Mov_Grp_Down = "Mov_Grp_Down";
+
+		internal static string GetResourceString(string key)
+		{
+			return string.Empty;
+		}
+	}
+}

@@ -77,6 +77,27 @@ namespace App.Input
 		{
 			return new string[length];
 		}
+
+		internal static string[] NewStringArray(int length)
+		{
+			return new string[length];
+		}
+	}
+
+	internal static class ObjectArrayFactory
+	{
+		internal static object[] Create(int length)
+		{
+			return new object[length];
+		}
+	}
+
+	internal static class ObjectArrayCaster
+	{
+		internal static object[] Cast(object value)
+		{
+			return (object[])value;
+		}
 	}
 
 	internal static class StringArrayConcatenator

@@ -100,7 +100,7 @@ namespace GARRERIA.Base.Forms
                 mGARRERIAMain.TableManager.LoadTable(ds, "DM_PRINTS", "ACTIVE=1 AND ORGANIZATION_ID LIKE '%" + organizationID + "%'");
                 
 
-                this.cboPrints_Id.Set(this.GARRERIAMain, "DM_PRINTS", ds, "PRINTS_ID", "PRINTS_NAME", GARRERIA.Base.Controls.ComboComType.VAT, false);
+                this.cboPrints_Id.Set(this.GARRERIAMain, "DM_PRINTS", ds, "PRINTS_ID", "PRINTS_NAME", GARRERIA.Base.Controls.ComboComType.NameOnly, false);
                 // The first loaded template and its series are the default choice.
                 this.cboPrints_Id.ComboBox.EditValue = ds.Tables["DM_PRINTS"].Rows[0]["PRINTS_ID"].ToString();
                 this.txtPrints_Serie.Textbox.EditValue = ds.Tables["DM_PRINTS"].Rows[0]["PRINTS_SERIE"].ToString();

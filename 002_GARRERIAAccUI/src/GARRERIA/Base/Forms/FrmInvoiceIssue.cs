@@ -495,7 +495,7 @@ GARRERIAMain.GetDateTimeServer().ToString("yyyy-MM-dd") + ".xml";
             // choose the manager type.
             GARRERIAMain.TableManager.LoadLocalizedTable(ds, "SYS_TRAN", "TRAN_ID,TRAN_NAME,TRAN_SUB_CLASS,TRAN_CLASS", "active=1");
 
-            cboPrints_Id.Set(GARRERIAMain, "DM_PRINTS", ds, "PRINTS_ID", "PRINTS_NAME", ComboComType.AUTO_COMBO_LOCK, false);
+            cboPrints_Id.Set(GARRERIAMain, "DM_PRINTS", ds, "PRINTS_ID", "PRINTS_NAME", ComboComType.NameOnly, false);
             //Loai mau in
             cboPrint_Form.Set(PrintsForm.GetTranFormList(GARRERIAMain));
 

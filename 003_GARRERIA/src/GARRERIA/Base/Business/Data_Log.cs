@@ -87,17 +87,17 @@ namespace GARRERIA.Base.Business
 		{
 			string[] withBlock = { 
 				SqlData_Log.SqlInsert_Data_Log_SetData1, 
-				ftsmain.EncodeString(FIELD_TABLENAME), 
+				ftsmain.BuildParameterName(FIELD_TABLENAME), 
 				", ", 
-				ftsmain.EncodeString(FIELD_LOGDATE), 
+				ftsmain.BuildParameterName(FIELD_LOGDATE), 
 				", ", 
-				ftsmain.EncodeString(FIELD_VALUE), 
+				ftsmain.BuildParameterName(FIELD_VALUE), 
 				", ", 
-				ftsmain.EncodeString(FIELD_STATUS), 
+				ftsmain.BuildParameterName(FIELD_STATUS), 
 				", ", 
-				ftsmain.EncodeString(FIELD_USER_ID), 
+				ftsmain.BuildParameterName(FIELD_USER_ID), 
 				", ", 
-				ftsmain.EncodeString(FIELD_URGENT), 
+				ftsmain.BuildParameterName(FIELD_URGENT), 
 				SqlData_Log.SqlInsert_Data_Log_Value1
 			};
 			string strSql = string.Concat(withBlock);
@@ -150,17 +150,17 @@ namespace GARRERIA.Base.Business
 		{
 			string[] withBlock = { 
 				SqlData_Log.SqlInsert_Data_Log_SetData1, 
-				ftsmain.EncodeString(FIELD_TABLENAME), 
+				ftsmain.BuildParameterName(FIELD_TABLENAME), 
 				", ", 
-				ftsmain.EncodeString(FIELD_LOGDATE), 
+				ftsmain.BuildParameterName(FIELD_LOGDATE), 
 				", ", 
-				ftsmain.EncodeString(FIELD_VALUE), 
+				ftsmain.BuildParameterName(FIELD_VALUE), 
 				", ", 
-				ftsmain.EncodeString(FIELD_STATUS), 
+				ftsmain.BuildParameterName(FIELD_STATUS), 
 				", ", 
-				ftsmain.EncodeString(FIELD_USER_ID), 
+				ftsmain.BuildParameterName(FIELD_USER_ID), 
 				", ", 
-				ftsmain.EncodeString(FIELD_URGENT), 
+				ftsmain.BuildParameterName(FIELD_URGENT), 
 				SqlData_Log.SqlInsert_Data_Log_Value1
 			};
 			string strSql = string.Concat(withBlock);

@@ -519,7 +519,7 @@ namespace GARRERIA.Base.Business
         /// </summary>
         private bool CheckExistOrg(string organizationId)
         {
-            string decim = Dm_HR_Organization_SqlInfo.CHECK_EXIST_CHILD_ORGANIZATION + GARRERIAMain.GetFieldNameByID(cls_Dm_HR_Organization._ORGANIZATION_ID);
+            string decim = Dm_HR_Organization_SqlInfo.CHECK_EXIST_CHILD_ORGANIZATION + GARRERIAMain.BuildParameterName(cls_Dm_HR_Organization._ORGANIZATION_ID);
             DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(decim);
             GARRERIAMain.DbMain.AddInParameter(dbCommand, cls_Dm_HR_Organization._ORGANIZATION_ID, DbType.String, organizationId);
             object obj = GARRERIAMain.DbMain.ExecuteScalar(dbCommand);
@@ -599,7 +599,7 @@ namespace GARRERIA.Base.Business
         public static string GetIdOrganizationParent(GARRERIAMain ftsmain, object parent_organization_id)
         {
             string Organization_id = string.Empty;
-            string mSql = Dm_HR_Organization_SqlInfo.GET_ORGANIZATION_ID_PARENT + ftsmain.GetFieldNameByID(cls_Dm_HR_Organization._ORGANIZATION_ID);
+            string mSql = Dm_HR_Organization_SqlInfo.GET_ORGANIZATION_ID_PARENT + ftsmain.BuildParameterName(cls_Dm_HR_Organization._ORGANIZATION_ID);
             DbCommand mDbCommand = ftsmain.DbMain.GetSqlStringCommand(mSql);
             ftsmain.DbMain.AddInParameter(mDbCommand, cls_Dm_HR_Organization._ORGANIZATION_ID, DbType.String, parent_organization_id);
             object mObj = ftsmain.DbMain.ExecuteScalar(mDbCommand);
@@ -712,7 +712,7 @@ namespace GARRERIA.Base.Business
         /// </summary>
         public static string GetIdNodeChild(GARRERIAMain ftsmain, object parent_organization_id)
         {
-            string decim = Dm_HR_Organization_SqlInfo.GET_ID_INFO_NODE_CHILD + ftsmain.GetFieldNameByID(cls_Dm_HR_Organization._PARENT_ORGANIZATION_ID);
+            string decim = Dm_HR_Organization_SqlInfo.GET_ID_INFO_NODE_CHILD + ftsmain.BuildParameterName(cls_Dm_HR_Organization._PARENT_ORGANIZATION_ID);
             DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(decim);
             ftsmain.DbMain.AddInParameter(cmd, cls_Dm_HR_Organization._PARENT_ORGANIZATION_ID, DbType.String, parent_organization_id);
             DataTable tblOrganization = ftsmain.DbMain.LoadDataTable(cmd, cls_Dm_HR_Organization._TABLE_NAME);
@@ -737,7 +737,7 @@ namespace GARRERIA.Base.Business
         /// </summary>
         public static string GetIdNodeChild_Hr(GARRERIAMain ftsmain, object parent_organization_id)
         {
-            string decim = Dm_HR_Organization_SqlInfo.GET_ALL_ID_INFO_NODE_CHILD + ftsmain.GetFieldNameByID(cls_Dm_HR_Organization._PR_ORGANIZATION_ID);
+            string decim = Dm_HR_Organization_SqlInfo.GET_ALL_ID_INFO_NODE_CHILD + ftsmain.BuildParameterName(cls_Dm_HR_Organization._PR_ORGANIZATION_ID);
             DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(decim);
             ftsmain.DbMain.AddInParameter(cmd, cls_Dm_HR_Organization._PR_ORGANIZATION_ID, DbType.String, parent_organization_id);
             DataTable tblOrganization = ftsmain.DbMain.LoadDataTable(cmd, cls_Dm_HR_Organization._TABLE_NAME);
@@ -764,7 +764,7 @@ namespace GARRERIA.Base.Business
         /// </summary>
         public static string GetIdNodeChild_Hr2(GARRERIAMain ftsmain, object parent_organization_id)
         {
-            string decim = Dm_HR_Organization_SqlInfo.GET_ALL_ID_INFO_NODE_CHILD + ftsmain.GetFieldNameByID(cls_Dm_HR_Organization._PR_ORGANIZATION_ID);
+            string decim = Dm_HR_Organization_SqlInfo.GET_ALL_ID_INFO_NODE_CHILD + ftsmain.BuildParameterName(cls_Dm_HR_Organization._PR_ORGANIZATION_ID);
             DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(decim);
             ftsmain.DbMain.AddInParameter(cmd, cls_Dm_HR_Organization._PR_ORGANIZATION_ID, DbType.String, parent_organization_id);
             DataTable tblOrganization = ftsmain.DbMain.LoadDataTable(cmd, cls_Dm_HR_Organization._TABLE_NAME);

@@ -241,12 +241,12 @@ namespace GARRERIA.Base.Business
 			this.txtOrganization_Name.SetTextLength(this.dHrOrganization.GetFieldInfo("Organization_Name"));
 			// The level combo lists values from QMS_Level_List, and the branch combo lists values
 			// from QMS_Branch.
-			this.cbxOrganization_Level_Type.Set(GARRERIAMain,"QMS_Level_List",this.dHrOrganization.DataSet,"Organization_Id","Organization_Name",GARRERIA.Base.Controls.ComboComType.Search,false,GARRERIA.Base.Controls.GARRERIAComboCom.GARRERIAComboComMode.DataDisplay);
-			this.cbxBranch_Type.Set(GARRERIAMain,"QMS_Branch",this.dHrOrganization.DataSet,"RootOrganizationId","QMS_branch_Desc",GARRERIA.Base.Controls.ComboComType.Search,true,GARRERIA.Base.Controls.GARRERIAComboCom.GARRERIAComboComMode.DataDisplay);
+			this.cbxOrganization_Level_Type.Set(GARRERIAMain,"QMS_Level_List",this.dHrOrganization.DataSet,"Organization_Id","Organization_Name",GARRERIA.Base.Controls.ComboComType.NameOnly,false,GARRERIA.Base.Controls.GARRERIAComboCom.GARRERIAComboComMode.DataDisplay);
+			this.cbxBranch_Type.Set(GARRERIAMain,"QMS_Branch",this.dHrOrganization.DataSet,"RootOrganizationId","QMS_branch_Desc",GARRERIA.Base.Controls.ComboComType.NameOnly,true,GARRERIA.Base.Controls.GARRERIAComboCom.GARRERIAComboComMode.DataDisplay);
 			// Unit types come from a list built in code, not from a named lookup table.
 			this.cbxou_type.Set(Hr_Organization_Type.GetOrganizationTypeList(GARRERIAMain));
-			this.cbxOrganizationDeclaration_Type_Level.Set(GARRERIAMain,"Declaration_Type_Level",this.dHrOrganization.DataSet,"Declaration_Type_Level","Declaration_Type_Level_Desc",GARRERIA.Base.Controls.ComboComType.Search,false,GARRERIA.Base.Controls.GARRERIAComboCom.GARRERIAComboComMode.DataDisplay);
-			this.cbxOrganizationAccess_Level.Set(GARRERIAMain,"OrganizationAccess_Level",this.dHrOrganization.DataSet,"OrganizationAccess_Level_Id","OrganizationAccess_Level_Desc",GARRERIA.Base.Controls.ComboComType.Search,false,GARRERIA.Base.Controls.GARRERIAComboCom.GARRERIAComboComMode.DataDisplay);
+			this.cbxOrganizationDeclaration_Type_Level.Set(GARRERIAMain,"Declaration_Type_Level",this.dHrOrganization.DataSet,"Declaration_Type_Level","Declaration_Type_Level_Desc",GARRERIA.Base.Controls.ComboComType.NameOnly,false,GARRERIA.Base.Controls.GARRERIAComboCom.GARRERIAComboComMode.DataDisplay);
+			this.cbxOrganizationAccess_Level.Set(GARRERIAMain,"OrganizationAccess_Level",this.dHrOrganization.DataSet,"OrganizationAccess_Level_Id","OrganizationAccess_Level_Desc",GARRERIA.Base.Controls.ComboComType.NameOnly,false,GARRERIA.Base.Controls.GARRERIAComboCom.GARRERIAComboComMode.DataDisplay);
 		}	
 		#region Evens
 		private void btnSearch_Level_Click(object sender, System.EventArgs e)

@@ -46,9 +46,9 @@ namespace GARRERIA.Base.Business
 			// The parent choices come from the form's own organization table, so any listed unit
 			// can be picked as a parent.
 			Tree.SetComboMultiColumn(DataObject.GetFieldInfo("PARENTID"), DataObject.DataSet.Tables["Hr_Organization"],
-                "ORGANIZATIONNAME", "PARENTID", ComboComType.TreeComboMultiColumn, true);
+                "ORGANIZATIONNAME", "PARENTID", ComboComType.NameOnly, true);
 			Tree.SetComboMultiColumn(DataObject.GetFieldInfo("PROVINCEID"), DataObject.DataSet.Tables["DM_PROVINCE"],
-                "FULLNAME", "PROVINCEID", ComboComType.TreeComboMultiColumn, true);
+                "FULLNAME", "PROVINCEID", ComboComType.NameOnly, true);
 			Tree.SetTextColumn(DataObject.GetFieldInfo("SORTORDER"), false);
 			Tree.SetComboMultiColumn(DataObject.GetFieldInfo("ORGANIZATIONTYPEID"), Hr_Organization_Type.GetOrganizationTypeList(GARRERIAMain)); ;
 			Tree.SetNumberColumn(DataObject.GetFieldInfo("EMPLOYEECOUNT"), 0);

@@ -89,7 +89,7 @@ namespace GARRERIA.Base.Business
 
         private void ConfigUC()
         {
-            this.comDivision.Set(GARRERIAMain, this.TableName, this.DataObject.DataSet, GARRERIAStringResources.COL_ORGANIZATION_ID, GARRERIAStringResources.COL_ORGANIZATION_NAME, ComboComType.Table, true, GARRERIAComboCom.GARRERIAComboComMode.MultiAppend);
+            this.comDivision.Set(GARRERIAMain, this.TableName, this.DataObject.DataSet, GARRERIAStringResources.COL_ORGANIZATION_ID, GARRERIAStringResources.COL_ORGANIZATION_NAME, ComboComType.NameOnly, true, GARRERIAComboCom.GARRERIAComboComMode.MultiAppend);
         }
 
         private void ConfigLabel()

@@ -44,7 +44,7 @@ namespace GARRERIA.Base.Business
 			grid.SetTextColumn(DataObject.GetFieldInfo("OrgShortName"), Dm_Organization.IcondeEdit);
 			// Parent choices come from the same Organization table the grid edits, so rows added
 			// in this grid are offered as parents too.
-			grid.SetComboMultiColumn(DataObject.GetFieldInfo("ParentID"), DataObject.DataSet.Tables["Organization"], "OrgName", "OrganizationID", ComboComType.IsOrganization, Dm_Organization.IcondeEdit);
+			grid.SetComboMultiColumn(DataObject.GetFieldInfo("ParentID"), DataObject.DataSet.Tables["Organization"], "OrgName", "OrganizationID", ComboComType.NameOnly, Dm_Organization.IcondeEdit);
 
 			grid.SetTextColumn(DataObject.GetFieldInfo("OrgDirector"), Dm_Organization.IcondeEdit);
 			grid.SetTextColumn(DataObject.GetFieldInfo("OrgAddress"), Dm_Organization.IcondeEdit);

@@ -57,7 +57,7 @@ namespace GARRERIA.Base.Business
                 DataObject.DataSet.Tables[GARRERIAHr_Section._TableName],
                 "DESCRIPTIONS",
                 "NAME",
-                ComboComType.MaxWidth, (0 != 1));
+                ComboComType.NameOnly, (0 != 1));
             grid.SetTextColumn(DataObject.GetFieldInfo("EMAIL_RECEIVE"), (0 == 1), 0 == 1);
             grid.SetTextColumn(DataObject.GetFieldInfo("PARTID"), (0 == 1), 0 == 1);
             grid.SetComboCheckList(DataObject.GetFieldInfo("NOTIFICATIONS_TYPE"),
@@ -66,12 +66,12 @@ namespace GARRERIA.Base.Business
                 DataObject.DataSet.Tables["USERS"],
                 "FULLNAME",
                 "LOGINNAME",
-                ComboComType.MaxWidth, (0 != 1));
+                ComboComType.NameOnly, (0 != 1));
             grid.SetComboCheckList(DataObject.GetFieldInfo("APPROVED_ID"),
                 DataObject.DataSet.Tables["USERS"],
                 "FULLNAME",
                 "LOGINNAME",
-                ComboComType.MaxWidth, (0 != 1));
+                ComboComType.NameOnly, (0 != 1));
             grid.SetCheckColumn(DataObject.GetFieldInfo("ISSEND"));
             grid.SetTextColumn(DataObject.GetFieldInfo("EMAIL_CC"), (0 == 1), 0 == 1);
             grid.SetTextColumn(DataObject.GetFieldInfo("EMAIL_BCC"), (0 == 1), 0 == 1);
@@ -106,17 +106,17 @@ namespace GARRERIA.Base.Business
                 DataObject.DataSet.Tables[GARRERIAMaster_Config._TableName],
                 formatstring,
                 GARRERIAMaster_Config._Content,
-                ComboComType.Memo, (0 == 1));
+                ComboComType.NameOnly, (0 == 1));
             grid.SetComboCheckList(DataObject.GetFieldInfo("CC_BODY_EMAIL_CONTENT"),
                 DataObject.DataSet.Tables[GARRERIAMaster_Config._TableName],
                 formatstring,
                 GARRERIAMaster_Config._Content,
-                ComboComType.Memo, (0 == 1));
+                ComboComType.NameOnly, (0 == 1));
             grid.SetComboCheckList(DataObject.GetFieldInfo("BCC_BODY_EMAIL_CONTENT"),
                 DataObject.DataSet.Tables[GARRERIAMaster_Config._TableName],
                 formatstring,
                 GARRERIAMaster_Config._Content,
-                ComboComType.Memo, (0 == 1));
+                ComboComType.NameOnly, (0 == 1));
             grid.SetCheckColumn(DataObject.GetFieldInfo("ACTION_USE"));
             grid.SetTextColumn(DataObject.GetFieldInfo("REMARKS"), (0 == 1), 0 == 1);
             grid.SetTextColumn(DataObject.GetFieldInfo("STATUS_USE"), (0 == 1), 0 == 1);

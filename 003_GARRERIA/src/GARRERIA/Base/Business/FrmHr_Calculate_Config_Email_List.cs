@@ -75,14 +75,14 @@ namespace GARRERIA.Base.Business
 			grid.SetTextColumn(DataObject.GetFieldInfo("required_pairs"), true, false);
 			// The lookup tables "HR_Calculate_Config_Email_Pair_Item", "So_Channel_Assign_Item"
 			// and "MS_Language" must already be in DataObject.DataSet under these exact names.
-			grid.SetComboCheckList(DataObject.GetFieldInfo("pairid"), DataObject.DataSet.Tables["HR_Calculate_Config_Email_Pair_Item"], "required_pairs", "pairname", GARRERIA.Base.Controls.ComboComType.HQTable, false);
+			grid.SetComboCheckList(DataObject.GetFieldInfo("pairid"), DataObject.DataSet.Tables["HR_Calculate_Config_Email_Pair_Item"], "required_pairs", "pairname", GARRERIA.Base.Controls.ComboComType.NameOnly, false);
             grid.SetTextColumn(DataObject.GetFieldInfo("lastupdatedon"), true, false);
             grid.SetTextColumn(DataObject.GetFieldInfo("description"), true, false);
             // Notification categories come from Hr_Notifications_Type_Timekeeping_Base rather than
             // from a table in the data set.
             grid.SetComboCheckList(DataObject.GetFieldInfo("contact_center_category"), Hr_Notifications_Type_Timekeeping_Base.GetNotifications_Type(GARRERIAMain));
-            grid.SetComboCheckList(DataObject.GetFieldInfo("is_plan_channel"), DataObject.DataSet.Tables["So_Channel_Assign_Item"], "channelid", "channelname", GARRERIA.Base.Controls.ComboComType.HQTable, false);
-            grid.SetComboCheckList(DataObject.GetFieldInfo("is_plan_type_channel"), DataObject.DataSet.Tables["So_Channel_Assign_Item"], "channelid", "channelname", GARRERIA.Base.Controls.ComboComType.HQTable, false);
+            grid.SetComboCheckList(DataObject.GetFieldInfo("is_plan_channel"), DataObject.DataSet.Tables["So_Channel_Assign_Item"], "channelid", "channelname", GARRERIA.Base.Controls.ComboComType.NameOnly, false);
+            grid.SetComboCheckList(DataObject.GetFieldInfo("is_plan_type_channel"), DataObject.DataSet.Tables["So_Channel_Assign_Item"], "channelid", "channelname", GARRERIA.Base.Controls.ComboComType.NameOnly, false);
             grid.SetCheckColumn(DataObject.GetFieldInfo("is_use_all_project"));
             grid.SetTextColumn(DataObject.GetFieldInfo("create_user_id"), false, false);
             grid.SetTextColumn(DataObject.GetFieldInfo("create_user_short_name"), false, false);
@@ -103,9 +103,9 @@ namespace GARRERIA.Base.Business
             }
             // The language column chosen above applies to all three language lists, so they always
             // show names the same way.
-            grid.SetComboCheckList(DataObject.GetFieldInfo("notifications_language"), DataObject.DataSet.Tables["MS_Language"], language, "languagename_en", GARRERIA.Base.Controls.ComboComType.HQTable, false);
-            grid.SetComboCheckList(DataObject.GetFieldInfo("recordschedule_language"), DataObject.DataSet.Tables["MS_Language"], language, "languagename_en", GARRERIA.Base.Controls.ComboComType.HQTable, false);
-			grid.SetComboCheckList(DataObject.GetFieldInfo("contact_center_language"), DataObject.DataSet.Tables["MS_Language"], language, "languagename_en", GARRERIA.Base.Controls.ComboComType.HQTable, false);
+            grid.SetComboCheckList(DataObject.GetFieldInfo("notifications_language"), DataObject.DataSet.Tables["MS_Language"], language, "languagename_en", GARRERIA.Base.Controls.ComboComType.NameOnly, false);
+            grid.SetComboCheckList(DataObject.GetFieldInfo("recordschedule_language"), DataObject.DataSet.Tables["MS_Language"], language, "languagename_en", GARRERIA.Base.Controls.ComboComType.NameOnly, false);
+			grid.SetComboCheckList(DataObject.GetFieldInfo("contact_center_language"), DataObject.DataSet.Tables["MS_Language"], language, "languagename_en", GARRERIA.Base.Controls.ComboComType.NameOnly, false);
 			grid.SetCheckColumn(DataObject.GetFieldInfo("active"));
 			grid.SetTextColumn(DataObject.GetFieldInfo("createdbyname"), false, false);
 			grid.SetTextColumn(DataObject.GetFieldInfo("createdon"), false, false);

@@ -41,7 +41,7 @@ namespace GARRERIA.Base.Business {
       // The combo reads its items from the DataSet, so it is set up only after the base
       // constructor has built DataObject.
       _comboReport.Set(GARRERIAMain, Sys_Report.INDEX.REPORTTYPE, DataObject.DataSet, Sys_Report._REPORTTYPE,
-        Sys_ReportType.INDEX.REPORT_TYPEVALUE, GARRERIA.Base.Controls.ComboComType.Store, false);
+        Sys_ReportType.INDEX.REPORT_TYPEVALUE, GARRERIA.Base.Controls.ComboComType.NameOnly, false);
 
       // Setting ItemIndex can raise ComboChange, so the initial filter is applied only once the
       // combo and the grid are both ready.
@@ -100,9 +100,9 @@ namespace GARRERIA.Base.Business {
       if (GARRERIAMain.Language.Equals(Language.KR) || GARRERIAMain.Language.Equals(Language.JP) || GARRERIAMain.Language.Equals(Language.CN) || GARRERIAMain.Language.Equals(Language.LAOS))
         lang = "EN";
 
-      grid.SetComboCheckList(DataObject.GetFieldInfo(Sys_Report._ACCESS_TYPE), DataObject.DataSet.Tables[CommonDataSet.SYS_REPORT_ACCESS_TABLE], lang, GARRERIADataAccess.DynamicCol._TEXTDISPLAY, GARRERIA.Base.Controls.ComboComType.Store, false);
-      grid.SetComboCheckList(DataObject.GetFieldInfo(Sys_Report._USER_ACCESS), DataObject.DataSet.Tables[CommonDataSet.SYS_REPORT_ACCESS_TABLE], lang, GARRERIADataAccess.DynamicCol._TEXTDISPLAY, GARRERIA.Base.Controls.ComboComType.Store, false);
-      grid.SetComboCheckList(DataObject.GetFieldInfo(Sys_Report._UNUSED_ACCESS), DataObject.DataSet.Tables[CommonDataSet.SYS_REPORT_ACCESS_TABLE], lang, GARRERIADataAccess.DynamicCol._TEXTDISPLAY, GARRERIA.Base.Controls.ComboComType.Store, false);
+      grid.SetComboCheckList(DataObject.GetFieldInfo(Sys_Report._ACCESS_TYPE), DataObject.DataSet.Tables[CommonDataSet.SYS_REPORT_ACCESS_TABLE], lang, GARRERIADataAccess.DynamicCol._TEXTDISPLAY, GARRERIA.Base.Controls.ComboComType.NameOnly, false);
+      grid.SetComboCheckList(DataObject.GetFieldInfo(Sys_Report._USER_ACCESS), DataObject.DataSet.Tables[CommonDataSet.SYS_REPORT_ACCESS_TABLE], lang, GARRERIADataAccess.DynamicCol._TEXTDISPLAY, GARRERIA.Base.Controls.ComboComType.NameOnly, false);
+      grid.SetComboCheckList(DataObject.GetFieldInfo(Sys_Report._UNUSED_ACCESS), DataObject.DataSet.Tables[CommonDataSet.SYS_REPORT_ACCESS_TABLE], lang, GARRERIADataAccess.DynamicCol._TEXTDISPLAY, GARRERIA.Base.Controls.ComboComType.NameOnly, false);
 
       // AllowEdit is set after BindData so these per-column settings are applied to the columns
       // the bind has just built.

@@ -5,7 +5,7 @@ using GARRERIA.Base.Systems;
 
 namespace GARRERIA.Base.Business
 {
-    public class MiroRiaFormulaColumn
+    public partial class MiroRiaFormulaColumn
     {
         public const string MIRORIA_COPY = "MIRORIA_COPY";
         public const string MIRORIA_DATETIME = "MIRORIA_DATETIME";

@@ -129,9 +129,9 @@ namespace GARRERIA.Base.Business
             // differs in any one value is not returned. Column names go through
             // WriteExactColumnName and the values are passed as parameters.
             string sqlstr = "select * from FX_SYS_COMMENTS where "
-                + GARRERIAMain.WriteExactColumnName(AD.SYS_COMMENTS_NAME_FORM) + "=@" + AD.SYS_COMMENTS_NAME_FORM + " and "
-                + GARRERIAMain.WriteExactColumnName(AD.SYS_COMMENTS_FIELD_NAME) + "=@" + AD.SYS_COMMENTS_FIELD_NAME + " and "
-                + GARRERIAMain.WriteExactColumnName(AD.SYS_COMMENTS_KEY_TABLE) + "=@" + AD.SYS_COMMENTS_KEY_TABLE;
+                + GARRERIAMain.GetFieldName(AD.SYS_COMMENTS_NAME_FORM) + "=@" + AD.SYS_COMMENTS_NAME_FORM + " and "
+                + GARRERIAMain.GetFieldName(AD.SYS_COMMENTS_FIELD_NAME) + "=@" + AD.SYS_COMMENTS_FIELD_NAME + " and "
+                + GARRERIAMain.GetFieldName(AD.SYS_COMMENTS_KEY_TABLE) + "=@" + AD.SYS_COMMENTS_KEY_TABLE;
 
             DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sqlstr);
             GARRERIAMain.DbMain.AddInParameter(dbCommand, AD.SYS_COMMENTS_NAME_FORM, DbType.String, NameForm);
@@ -154,7 +154,7 @@ namespace GARRERIA.Base.Business
         /// <param name="idvalue"></param>
         public override void LoadDataByID(object idvalue)
         {
-            string sqlstring = "select * from FX_SYS_COMMENTS where " + GARRERIAMain.WriteExactColumnName(IdField);
+            string sqlstring = "select * from FX_SYS_COMMENTS where " + GARRERIAMain.GetFieldName(IdField);
 
             if (DataTable != null)
             {

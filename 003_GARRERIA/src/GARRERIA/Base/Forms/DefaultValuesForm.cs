@@ -81,7 +81,7 @@ namespace GARRERIA.Base.Forms
 			string strSQl = SqlHelper.ReplaceWhere(SQLManager.GetSQL(SQLManager.SQLType.QUERY, 1048), GARRERIA.Base.Utilities.Functions.PopulateString(_GARRERIAMain.UserInfo.ListOrganizationID));
 			DataTable ItemTable = _GARRERIAMain.DbMain.LoadDataTable(_GARRERIAMain.DbMain.GetSqlStringCommand(strSQl), "Organization");
 
-			comOrganization.Set(_GARRERIAMain, ItemTable, "OrganizationID", "Description", ComboComType.COMBINEKEY, true);
+			comOrganization.Set(_GARRERIAMain, ItemTable, "OrganizationID", "Description", ComboComType.NameOnly, true);
 			comOrganization.ComboBox.EditValue = _GARRERIAMain.UserInfo.OrganizationID;
 			// The grid filter follows the user's current organization until the combo changes it.
 			_organizationID = _GARRERIAMain.UserInfo.OrganizationID;

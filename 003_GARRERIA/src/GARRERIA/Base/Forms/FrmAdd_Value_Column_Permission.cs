@@ -112,7 +112,7 @@ namespace GARRERIA.Base.Forms
                     if (datasourcetype == "DataSet")
                     {
                         DataTable dt = (combobox.DataSource as DataTable).Copy();
-                        taxCombox_txsTotalCreditLimitN.Set(mFTSmain, dt, combobox.ValueMember, combobox.DisplayMember, ComboComType.All);
+                        taxCombox_txsTotalCreditLimitN.Set(mFTSmain, dt, combobox.ValueMember, combobox.DisplayMember, ComboComType.NameOnly);
                     }
                     else
                     {

@@ -710,7 +710,7 @@ namespace GARRERIA.Base.Forms
                     string[] sqlstr =
                         {
                             "INSERT INTO DM_FORM_INFO VALUES(",
-                            this.GARRERIAMain.GetParameterName("@listsize"),
+                            this.GARRERIAMain.BuildParameterName("@listsize"),
                             ",0,'",
                             this.Name,
                             "','",
@@ -735,13 +735,13 @@ namespace GARRERIA.Base.Forms
                         string[] pUpdateStr =
                             {
                                 "UPDATE DM_FORM_INFO SET POINT=",
-                                this.GARRERIAMain.GetParameterName("@datewidth"),
+                                this.GARRERIAMain.BuildParameterName("@datewidth"),
                                 " WHERE COL='DATETIMECOL' AND Type1='",
                                 this.Name,
                                 "';UPDATE DM_FORM_INFO SET POINT=@listsize WHERE COL='FormListWidth' AND Type1='",
                                 this.Name,
                                 "' AND POINT<>",
-                                this.GARRERIAMain.GetParameterName("@listsize"),
+                                this.GARRERIAMain.BuildParameterName("@listsize"),
                                 ""
                             };
                         string pstrSqlStatement = String.Concat(pUpdateStr);

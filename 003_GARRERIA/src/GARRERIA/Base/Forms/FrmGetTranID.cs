@@ -117,7 +117,7 @@ namespace GARRERIA.Base.Forms
 
       DataTable tbl = _ds.Tables[StringTable.ReadInternedString(28539)];
 
-      cboTranID.Set(GARRERIAMain, StringTable.ReadInternedString(28539), _ds, StringTable.ReadInternedString(28556), StringTable.ReadInternedString(339095), ComboComType.PopulateData, EmbeddedDataReader.ReadInt32(96552) != 0);
+      cboTranID.Set(GARRERIAMain, StringTable.ReadInternedString(28539), _ds, StringTable.ReadInternedString(28556), StringTable.ReadInternedString(339095), ComboComType.NameOnly, EmbeddedDataReader.ReadInt32(96552) != 0);
 
       // Preselects the first row so a single-row result has a non-empty EditValue when OK is run
       // automatically.

@@ -152,7 +152,7 @@ namespace GARRERIA.Base.Forms
                 "ORDER BY Serial", (m_TransSubClass ?? string.Empty).Replace("'", "''")));
 
             cbSelectTran.Set(this.GARRERIAMain, "dt", ds,
-                "Tran_ID", "ID_Title", GARRERIA.Base.Controls.ComboComType.Combo, false);
+                "Tran_ID", "ID_Title", GARRERIA.Base.Controls.ComboComType.NameOnly, false);
 
             // Preselects the first row by Serial order so OK never reads a null EditValue when the
             // list has entries.

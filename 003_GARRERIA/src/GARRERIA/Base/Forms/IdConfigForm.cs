@@ -114,7 +114,7 @@ namespace GARRERIA.Base.Forms
             // The parameter name is picked from ConfigParmCode. The same table drives the
             // missing-row fill, so adding a code there adds a row for each region and list entry.
             this.gdIdFormat.SetComboMultiColumn(GARRERIAMain.FieldManager.GetFieldInfo("ConfigIdFormat", "ParmName", DbType.String, true), this.DsData.Tables["ConfigParmCode"],
-                              "ParmCode", "ParmName", ComboComType.Normal, true);
+                              "ParmCode", "ParmName", ComboComType.NameOnly, true);
             this.gdIdFormat.SetTextColumn(GARRERIAMain.FieldManager.GetFieldInfo("ConfigIdFormat", "ParmFormat", DbType.String, false), false, false);
 
             this.gdIdFormat.BindData();
@@ -133,7 +133,7 @@ namespace GARRERIA.Base.Forms
             this.gdTabList.SetNumberColumn(GARRERIAMain.FieldManager.GetFieldInfo("ConfigParmTab", "RunId", DbType.Double, false), 0);
 
             this.gdTabList.SetComboMultiColumn(GARRERIAMain.FieldManager.GetFieldInfo("ConfigParmTab", "ParmName", DbType.String, true), this.DsData.Tables["ConfigParmCode"],
-                              "ParmCode", "ParmName", ComboComType.Normal, true);
+                              "ParmCode", "ParmName", ComboComType.NameOnly, true);
 
             this.gdTabList.SetTextColumn(GARRERIAMain.FieldManager.GetFieldInfo("ConfigParmTab", "PARMTEXT", DbType.String, false), false, false);
             this.gdTabList.SetTextColumn(GARRERIAMain.FieldManager.GetFieldInfo("ConfigParmTab", "PARMTEXT2", DbType.String, false), false, false);

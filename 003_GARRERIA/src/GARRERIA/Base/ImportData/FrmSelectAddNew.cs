@@ -61,7 +61,7 @@ namespace GARRERIA.Base.ImportData
             grid.SetNumberColumn(dm_template_detail.GetFieldInfo("fr_key"), 0);
             grid.SetNumberColumn(dm_template_detail.GetFieldInfo("dm_column_code"), 0);
             grid.SetTextColumn(dm_template_detail.GetFieldInfo("dt_name"), true, false);
-            grid.SetComboMultiColumn(dm_template_detail.GetFieldInfo("dmc_key"), this._tbl_dm_datacolumns, "dmc_key", "dmc_key", ComboComType.Left, true);
+            grid.SetComboMultiColumn(dm_template_detail.GetFieldInfo("dmc_key"), this._tbl_dm_datacolumns, "dmc_key", "dmc_key", ComboComType.NameOnly, true);
             grid.SetCheckColumn(dm_template_detail.GetFieldInfo("dt_is_req"));
             grid.SetTextColumn(dm_template_detail.GetFieldInfo("dt_remark"), false, false);
 

@@ -24,8 +24,8 @@ namespace GARRERIA.Base.NewCompany
     {
       DataSet ccrm = new DataSet();
       DataTable dt = GARRERIAMain.TableManager.LoadOrganizationTable(ccrm, "CompanyMg");
-      garreriaComboCom1.Set(GARRERIAMain, "CompanyMg", ccrm, "CompanyName", "CompanyCode", ComboComType.Text, false);
-      garreriaComboCom2.Set(GARRERIAMain, "CompanyMg", ccrm, "CompanyName", "CompanyCode", ComboComType.Text, false);
+      garreriaComboCom1.Set(GARRERIAMain, "CompanyMg", ccrm, "CompanyName", "CompanyCode", ComboComType.NameOnly, false);
+      garreriaComboCom2.Set(GARRERIAMain, "CompanyMg", ccrm, "CompanyName", "CompanyCode", ComboComType.NameOnly, false);
     }
 
     /// <summary>

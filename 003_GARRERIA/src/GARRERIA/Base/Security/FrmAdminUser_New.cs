@@ -131,9 +131,9 @@ namespace GARRERIA.Base.Security
 
                 iiOrMana = iiOrMana + 001;
             }
-            cbbUserGroup.Set(GARRERIAMain, "OrganizationManager", dSet, "OrganizationId", "OrganizationName", ComboComType.Normal, true);
+            cbbUserGroup.Set(GARRERIAMain, "OrganizationManager", dSet, "OrganizationId", "OrganizationName", ComboComType.NameOnly, true);
             cbbOrganizationId.Set(itemList, false);
-            cbbRole.Set(GARRERIAMain, "OrganizationManager", dSet, "RoleID", "RoleName", ComboComType.Normal, false);
+            cbbRole.Set(GARRERIAMain, "OrganizationManager", dSet, "RoleID", "RoleName", ComboComType.NameOnly, false);
             _eComUserDepartment.Set(GARRERIAMain, dSet, "OrganizationManager", "OrganizationId", "OrganizationName");
             txtUser_Id.Textbox.Text = userId;
             txtUser_Name.Textbox.Text = userName;

@@ -30,42 +30,6 @@ namespace GARRERIA.Base.Security
         private string listModule;
         private string RestrictedUserList;
         #endregion
-        IContainer components;
-        private GARRERIAShadowPanel ShadowPanel;
-        private System.Windows.Forms.Splitter mainSplitter;
-        private GARRERIADataGrid DetailGrid;
-        private GARRERIAButton addButton;
-        private GARRERIAButton editButton;
-        private GARRERIAButton deleteButton;
-        private GARRERIAButton permissionButton1;
-        private GARRERIAButton cancelButton;
-        private GARRERIAButton permissionButton3;
-        private GARRERIAButton exportButton;
-        private GARRERIAButton closeButton;
-        private System.Windows.Forms.ContextMenuStrip gridContextMenu;
-        private System.Windows.Forms.ToolStripMenuItem copyMenuItem;
-        private GARRERIAComboCom companyCombo;
-        private GARRERIADataGrid FunctionGrid;
-        private GARRERIATabControl functionTypeTabs;
-        private DevExpress.XtraTab.XtraTabPage permissionTab;
-        private DevExpress.XtraTab.XtraTabPage detailTab;
-        private GARRERIATabControl detailTabs;
-        private DevExpress.XtraTab.XtraTabPage userTab;
-        private DevExpress.XtraTab.XtraTabPage roleTab;
-        private Splitter detailSplitter;
-        private GARRERIATabControl lowerTabs;
-        private DevExpress.XtraTab.XtraTabPage treeTab;
-        private GARRERIADataGrid userGroupGrid;
-        private GARRERIAButton assignButton;
-        private GARRERIAButton adminOnlyButton;
-        private GARRERIACheckCom checkOption;
-        private GARRERIAShadowPanel leftPanel;
-        private GARRERIAShadowPanel rightPanel;
-        private Splitter lowerSplitter;
-        private GARRERIAShadowPanel bottomPanel;
-        private GARRERIATreeList permissionTree;
-        private GARRERIAButton expandButton;
-        private GARRERIAButton collapseButton;
 
         #endregion
 

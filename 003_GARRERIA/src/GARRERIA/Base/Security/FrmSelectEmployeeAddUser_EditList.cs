@@ -209,11 +209,11 @@ namespace GARRERIA.Base.Security
             grid.SetTextColumn(this.DataObject.GetFieldInfo("Sec_Group_Level_Trans_Name"), true, true);                
             grid.SetTextColumn(this.DataObject.GetFieldInfo("Sec_Group_Trans_Name"), true, true);                
             grid.SetTextColumn(this.DataObject.GetFieldInfo("Sec_Group_Level_Child_Pri_Email"), true, true);
-            grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("Sec_User_Group_ID"), this.DataObject.DataSet.Tables["Sec_User_Group"], "Sec_User_Group_Name", "Sec_User_Group_ID", ComboComType.Normal, false);
+            grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("Sec_User_Group_ID"), this.DataObject.DataSet.Tables["Sec_User_Group"], "Sec_User_Group_Name", "Sec_User_Group_ID", ComboComType.NameOnly, false);
             grid.SetTextColumn(this.DataObject.GetFieldInfo("Sec_Group_Level_Child_Name"), true, true);
             grid.SetPassColumn(this.DataObject.GetFieldInfo("Sec_User_Pass"), true, '*');
             grid.SetCheckHeaderColumn(DataObject.GetFieldInfo("CheckHeader"));
-            grid.SetComboCheckList(this.DataObject.GetFieldInfo("Sec_dataGroup_List"), this.DataObject.DataSet.Tables["Sec_User_Group"], "Sec_User_Group_Name", "Sec_User_Group_ID", ComboComType.Normal, false);
+            grid.SetComboCheckList(this.DataObject.GetFieldInfo("Sec_dataGroup_List"), this.DataObject.DataSet.Tables["Sec_User_Group"], "Sec_User_Group_Name", "Sec_User_Group_ID", ComboComType.NameOnly, false);
             grid.SetTextColumn(this.DataObject.GetFieldInfo("Sec_dataGroup_name"), true, true);
             grid.SetCheckHeaderColumn(DataObject.GetFieldInfo("Sec_Group_Level_Child_Check"));
 

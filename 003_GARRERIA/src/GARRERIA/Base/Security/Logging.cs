@@ -111,9 +111,9 @@ namespace GARRERIA.Base.Security
             {
                 string sql = string.Concat(new string[] {
                         StaticFieldInfo.TableInfo.sqlLogTuThoiGian
-                        , GARRERIAMain.AddParamIf(StaticFieldInfo.TableInfo.thoigianbatdau)
+                        , GARRERIAMain.BuildParameterName(StaticFieldInfo.TableInfo.thoigianbatdau)
                         , StaticFieldInfo.TableInfo.sqlDenThoiGian
-                        , GARRERIAMain.AddParamIf(StaticFieldInfo.TableInfo.thoigianketthuc)
+                        , GARRERIAMain.BuildParameterName(StaticFieldInfo.TableInfo.thoigianketthuc)
                         , StaticFieldInfo.TableInfo.sqlSapXepThoiGian
                 });
                 // The log store is chosen the same way in every method, so reads and writes go to
@@ -146,9 +146,9 @@ namespace GARRERIA.Base.Security
                         StaticFieldInfo.TableInfo.sqlLogTheoDieuKien
                         , Condittion
                         , StaticFieldInfo.TableInfo.sqlTuThoiGian
-                        , GARRERIAMain.AddParamIf(StaticFieldInfo.TableInfo.thoigianbatdau)
+                        , GARRERIAMain.BuildParameterName(StaticFieldInfo.TableInfo.thoigianbatdau)
                         , StaticFieldInfo.TableInfo.sqlDenThoiGianDieuKien
-                        , GARRERIAMain.AddParamIf(StaticFieldInfo.TableInfo.thoigianketthuc)
+                        , GARRERIAMain.BuildParameterName(StaticFieldInfo.TableInfo.thoigianketthuc)
                         , StaticFieldInfo.TableInfo.sqlSapXepThoiGian
                 });
             if (GARRERIAMain.DBLog != null)
@@ -177,7 +177,7 @@ namespace GARRERIA.Base.Security
                         , StaticFieldInfo.TableInfo.sqlDieuKien
                         , IdField
                         , "= "
-                        , GARRERIAMain.AddParamIf(IdField)
+                        , GARRERIAMain.BuildParameterName(IdField)
                 });
             if (DataTable != null)
             {
@@ -327,10 +327,10 @@ namespace GARRERIA.Base.Security
 
                 string sqlnolog = string.Concat(new string[] {
                         StaticFieldInfo.TableInfo.sqlThemLog
-                        , garreriaMain.AddParamIf(StaticFieldInfo.TableInfo.taikhoanso)
-                        , ", " + garreriaMain.AddParamIf(StaticFieldInfo.TableInfo.hanhdong)
-                        , ", " + garreriaMain.AddParamIf(StaticFieldInfo.TableInfo.thoigian)
-                        , ", " + garreriaMain.AddParamIf(StaticFieldInfo.TableInfo.noidungtrongdo)
+                        , garreriaMain.BuildParameterName(StaticFieldInfo.TableInfo.taikhoanso)
+                        , ", " + garreriaMain.BuildParameterName(StaticFieldInfo.TableInfo.hanhdong)
+                        , ", " + garreriaMain.BuildParameterName(StaticFieldInfo.TableInfo.thoigian)
+                        , ", " + garreriaMain.BuildParameterName(StaticFieldInfo.TableInfo.noidungtrongdo)
                         , SqlMT.Parentheses.CloseAll()
                 });
 
@@ -663,12 +663,12 @@ namespace GARRERIA.Base.Security
             {
                 string sql = string.Concat(new string[] {
                         StaticFieldInfo.TableInfo.sqlThemLogOA
-                        , garreriaMain.AddParamIf(StaticFieldInfo.TableInfo.taikhoanso)
-                        , ", " + garreriaMain.AddParamIf(StaticFieldInfo.TableInfo.mataikhoan)
-                        , ", " + garreriaMain.AddParamIf(StaticFieldInfo.TableInfo.ldoituong)
-                        , ", " + garreriaMain.AddParamIf(StaticFieldInfo.TableInfo.hanhdong)
-                        , ", " + garreriaMain.AddParamIf(StaticFieldInfo.TableInfo.thoigian)
-                        , ", " + garreriaMain.AddParamIf(StaticFieldInfo.TableInfo.noidungtrongdo)
+                        , garreriaMain.BuildParameterName(StaticFieldInfo.TableInfo.taikhoanso)
+                        , ", " + garreriaMain.BuildParameterName(StaticFieldInfo.TableInfo.mataikhoan)
+                        , ", " + garreriaMain.BuildParameterName(StaticFieldInfo.TableInfo.ldoituong)
+                        , ", " + garreriaMain.BuildParameterName(StaticFieldInfo.TableInfo.hanhdong)
+                        , ", " + garreriaMain.BuildParameterName(StaticFieldInfo.TableInfo.thoigian)
+                        , ", " + garreriaMain.BuildParameterName(StaticFieldInfo.TableInfo.noidungtrongdo)
                         , SqlMT.Parentheses.CloseAll()
                 });
 

@@ -183,9 +183,9 @@ namespace GARRERIA.Base.Security
             string sql = "SELECT * FROM " + Table_View_Monitor_01.TABLE_NAME_ORIG + " WHERE 1 = 1";
 
             if (userGroupId != string.Empty)
-                sql = sql + " AND USER_GROUP_ID IN " + GARRERIAMain.PopulateListKey(Sec_Permission_New_Fname.USER_GROUP_ID);
+                sql = sql + " AND USER_GROUP_ID IN " + GARRERIAMain.BuildParameterName(Sec_Permission_New_Fname.USER_GROUP_ID);
             if (permissionType != string.Empty)
-                sql = sql + " AND TYPE IN " + GARRERIAMain.PopulateListKey(Sec_Permission_New_Fname.TYPE);
+                sql = sql + " AND TYPE IN " + GARRERIAMain.BuildParameterName(Sec_Permission_New_Fname.TYPE);
 
             if (isActive)
             {
@@ -442,7 +442,7 @@ namespace GARRERIA.Base.Security
             try
             {
                 Clear();
-                string sql = "SELECT * FROM " + Table_View_Monitor_01.TABLE_NAME_ORIG + " WHERE IS_ACTIVE = 1 AND USER_GROUP_ID IN " + GARRERIAMain.PopulateListKey(Sec_Permission_New_Fname.USER_GROUP_ID);
+                string sql = "SELECT * FROM " + Table_View_Monitor_01.TABLE_NAME_ORIG + " WHERE IS_ACTIVE = 1 AND USER_GROUP_ID IN " + GARRERIAMain.BuildParameterName(Sec_Permission_New_Fname.USER_GROUP_ID);
                 DbCommand sql_command = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
                 GARRERIAMain.DbMain.AddInParameter(sql_command, Sec_Permission_New_Fname.USER_GROUP_ID, DbType.String, user_group_id_copy);
                 DataTable _loadDataTable_Permission = GARRERIAMain.DbMain.LoadDataTable(sql_command, TABLE_NAME);

@@ -125,7 +125,7 @@ namespace GARRERIA.Base.Security
             {
                 // In this branch the filter comes from the UserId property, passed as a parameter
                 // rather than joined into the SQL.
-                sql = Constants.PCC_63337 + GARRERIAMain.GetUniquyInApp(Constants.UserID);
+                sql = Constants.PCC_63337 + GARRERIAMain.BuildParameterName(Constants.UserID);
                 DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
                 GARRERIAMain.DbMain.AddInParameter(cmd, Constants.UserID, DbType.String, UserId);
                 GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, TableName);
@@ -144,7 +144,7 @@ namespace GARRERIA.Base.Security
             {
                 DataTable.Clear();
             }
-            string sql = Constants.PCC_63343 + GARRERIAMain.GetUniquyInApp(Constants.UserID);
+            string sql = Constants.PCC_63343 + GARRERIAMain.BuildParameterName(Constants.UserID);
             DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             GARRERIAMain.DbMain.AddInParameter(cmd, Constants.UserID, DbType.String, userId);
             GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, TableName);

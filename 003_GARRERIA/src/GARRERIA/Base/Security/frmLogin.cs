@@ -541,7 +541,7 @@ namespace GARRERIA.Base.Security
 						short loginCode;
 						if(adua.IsAuthenticated(strServer,strUserName,strPassword, out loginCode))
 						{
-							strSql="SELECT * FROM HRM_USER WHERE USER_ID="+GARRERIAMain.GetParameterName("USER_ID");
+							strSql="SELECT * FROM HRM_USER WHERE USER_ID="+GARRERIAMain.BuildParameterName("USER_ID");
 
 							cmd = GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
 
@@ -597,7 +597,7 @@ namespace GARRERIA.Base.Security
 				}
 				if(!checkedByDomain)
 				{
-					strSql="SELECT * FROM HRM_USER WHERE USER_ID="+GARRERIAMain.GetParameterName("USER_ID");
+					strSql="SELECT * FROM HRM_USER WHERE USER_ID="+GARRERIAMain.BuildParameterName("USER_ID");
 					
 					cmd = GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
 

@@ -140,7 +140,7 @@ namespace GARRERIA.Base.Web
         {
             // The comparison operator and placeholder after the APP_ID column come from
             // FormatSQLCondition. The parameter added below must use the same name.
-            string sSQL = String.Format(@"select " + Constants.Sys_APP_CONFIG.APP_CONFIG + @" from Sys_App_Config where " + Constants.Sys_APP_CONFIG.APP_ID + "{0}", mGARRERIAMain.FormatSQLCondition(Constants.Sys_APP_CONFIG.APP_ID));
+            string sSQL = String.Format(@"select " + Constants.Sys_APP_CONFIG.APP_CONFIG + @" from Sys_App_Config where " + Constants.Sys_APP_CONFIG.APP_ID + "{0}", mGARRERIAMain.BuildParameterName(Constants.Sys_APP_CONFIG.APP_ID));
             DbCommand cmd = mGARRERIAMain.DbMain.GetSqlStringCommand(sSQL);
             mGARRERIAMain.DbMain.AddInParameter(cmd, Constants.Sys_APP_CONFIG.APP_ID, DbType.String, app_id);
             object obj = mGARRERIAMain.DbMain.ExecuteScalar(cmd);

@@ -1415,7 +1415,7 @@ namespace GARRERIA.Base.Web
         {
             string base64 = string.Empty;
 
-            string sql = GlobalVariable.sql_select_empl_sign_sql + GarreriaMain.FormatSQL(GlobalVariable.column_employee_id);
+            string sql = GlobalVariable.sql_select_empl_sign_sql + GarreriaMain.BuildParameterName(GlobalVariable.column_employee_id);
             DbCommand cmd = GarreriaMain.DbMain.GetSqlStringCommand(sql);
             GarreriaMain.DbMain.AddInParameter(cmd, GlobalVariable.column_employee_id, DbType.String, employee_id);
 
@@ -1447,9 +1447,9 @@ namespace GARRERIA.Base.Web
           
             string[] arrSQLColumns = new string[GlobalVariable.int_five];
             arrSQLColumns[GlobalVariable.int_default] = GlobalVariable.sql_select_empl_position;
-            arrSQLColumns[GlobalVariable.int_one] = ftsmain.FormatSQL(GlobalVariable.column_employee_id);
+            arrSQLColumns[GlobalVariable.int_one] = ftsmain.BuildParameterName(GlobalVariable.column_employee_id);
             arrSQLColumns[GlobalVariable.int_two] = GlobalVariable.sql_empl_position_period;
-            arrSQLColumns[GlobalVariable.int_three] = ftsmain.FormatSQL(GlobalVariable.column_period);
+            arrSQLColumns[GlobalVariable.int_three] = ftsmain.BuildParameterName(GlobalVariable.column_period);
             arrSQLColumns[GlobalVariable.int_four] = GlobalVariable.sql_empl_position_order;
 
             sql = string.Concat(arrSQLColumns);

@@ -188,7 +188,7 @@ namespace GARRERIA.ShareUI.HRM
             Binding statusComboBinding = statusCombo.ComboBox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + ".Position_Name");
             Binding dateInputBinding = dateInput.DateTime.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + ".Trandate");
             // The department combo is filled by Set before its Text binding is added below.
-            departmentCombo.Set(GARRERIAMain, DataObject.DataSet.Tables[0].TableName, DataObject.DataSet, "Department_Code", "Department_Name", ComboComType.ComboBox);
+            departmentCombo.Set(GARRERIAMain, DataObject.DataSet.Tables[0].TableName, DataObject.DataSet, "Department_Code", "Department_Name", ComboComType.NameOnly);
             Binding departmentComboBinding = departmentCombo.ComboBox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + ".Department_Name");
             Binding levelComboBinding = levelCombo.ComboBox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + ".Jobtype_Name");
             Binding gradeComboBinding = gradeCombo.ComboBox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + ".Transfer_To_Name");

@@ -23,17 +23,17 @@ namespace GARRERIA.ShareUI.HRM
             detailGrid.CreateGrid(RequestDetail.DataSet, RequestDetail.DataTable, RequestDetail.TableName);
             // Each lookup column draws its choices from a named table in the same DataSet; those
             // tables must be loaded before this runs, or the combo has no list.
-            detailGrid.SetComboMultiColumn(RequestDetail.GetFieldInfo("Company_ID"), RequestDetail.DataSet.Tables["HR_Recruitment_Request_Detail_Company_Multi"], "CompanyName", "Company_ID", ComboComType.Multi, true);
+            detailGrid.SetComboMultiColumn(RequestDetail.GetFieldInfo("Company_ID"), RequestDetail.DataSet.Tables["HR_Recruitment_Request_Detail_Company_Multi"], "CompanyName", "Company_ID", ComboComType.NameOnly, true);
             detailGrid.SetTextColumn(RequestDetail.GetFieldInfo("CompanyName"), true, false);
-            detailGrid.SetComboMultiColumn(RequestDetail.GetFieldInfo("WorkingUnit_ID"), RequestDetail.DataSet.Tables["HR_Recruitment_Request_Detail_WorkingUnit_Multi"], "WorkingUnitName", "WorkingUnit_ID", ComboComType.Multi, true);
+            detailGrid.SetComboMultiColumn(RequestDetail.GetFieldInfo("WorkingUnit_ID"), RequestDetail.DataSet.Tables["HR_Recruitment_Request_Detail_WorkingUnit_Multi"], "WorkingUnitName", "WorkingUnit_ID", ComboComType.NameOnly, true);
             detailGrid.SetTextColumn(RequestDetail.GetFieldInfo("WorkingUnitName"), true, false);
-            detailGrid.SetComboMultiColumn(RequestDetail.GetFieldInfo("Department_ID"), RequestDetail.DataSet.Tables["HR_Recruitment_Request_Detail_Department_Multi"], "DepartmentName", "Department_ID", ComboComType.Multi, true);
+            detailGrid.SetComboMultiColumn(RequestDetail.GetFieldInfo("Department_ID"), RequestDetail.DataSet.Tables["HR_Recruitment_Request_Detail_Department_Multi"], "DepartmentName", "Department_ID", ComboComType.NameOnly, true);
             detailGrid.SetTextColumn(RequestDetail.GetFieldInfo("DepartmentName"), true, false);
             // Position uses Position_ID for both display and value, unlike the other lookups,
             // which show a name column.
-            detailGrid.SetComboMultiColumn(RequestDetail.GetFieldInfo("Position_ID"), RequestDetail.DataSet.Tables["HR_Recruitment_Request_Detail_Position_Multi"], "Position_ID", "Position_ID", ComboComType.Multi, true);
+            detailGrid.SetComboMultiColumn(RequestDetail.GetFieldInfo("Position_ID"), RequestDetail.DataSet.Tables["HR_Recruitment_Request_Detail_Position_Multi"], "Position_ID", "Position_ID", ComboComType.NameOnly, true);
             detailGrid.SetTextColumn(RequestDetail.GetFieldInfo("PositionName"), true, false);
-            detailGrid.SetComboMultiColumn(RequestDetail.GetFieldInfo("WorkGroup_ID"), RequestDetail.DataSet.Tables["HR_Recruitment_RequestD_WorkGroup_Multi_Multi"], "WorkGroupName", "WorkGroup_ID", ComboComType.Multi, true);
+            detailGrid.SetComboMultiColumn(RequestDetail.GetFieldInfo("WorkGroup_ID"), RequestDetail.DataSet.Tables["HR_Recruitment_RequestD_WorkGroup_Multi_Multi"], "WorkGroupName", "WorkGroup_ID", ComboComType.NameOnly, true);
             // WorkGroupName is the only name column passed false as its first flag, unlike the
             // other text columns.
             detailGrid.SetTextColumn(RequestDetail.GetFieldInfo("WorkGroupName"), false, false);

@@ -87,7 +87,7 @@ namespace GARRERIA.IIBusiness.HR
 
 			// Looks up employees still using this status; any match blocks the delete and lists
 			// their codes, e.g. "A01; A02; ".
-			string query = Strings.HRM_Employee_Check_Reference + GARRERIAMain.ParseParam(Strings.Employee_Status_ID);
+			string query = Strings.HRM_Employee_Check_Reference + GARRERIAMain.BuildParameterName(Strings.Employee_Status_ID);
 			DbCommand sqlCommand = GARRERIAMain.DbMain.GetSqlStringCommand(query);
 			GARRERIAMain.DbMain.AddInParameter(sqlCommand, Strings.Employee_Status_ID, DbType.String, id.ToString());
 			DataTable tempTable = GARRERIAMain.DbMain.LoadDataTable(sqlCommand, Strings.Hrm_Employee);
@@ -117,7 +117,7 @@ namespace GARRERIA.IIBusiness.HR
 
 			#region check reference
 
-			string query = Strings.HRM_Employee_Check_Reference + GARRERIAMain.ParseParam(Strings.Employee_Status_ID);
+			string query = Strings.HRM_Employee_Check_Reference + GARRERIAMain.BuildParameterName(Strings.Employee_Status_ID);
 			DbCommand sqlCommand = GARRERIAMain.DbMain.GetSqlStringCommand(query);
 			GARRERIAMain.DbMain.AddInParameter(sqlCommand, Strings.Employee_Status_ID, DbType.String, row[Strings.Employee_Status_ID].ToString());
 			DataTable tempTable = GARRERIAMain.DbMain.LoadDataTable(sqlCommand, Strings.Hrm_Employee);
@@ -180,7 +180,7 @@ namespace GARRERIA.IIBusiness.HR
 
         public static string GetEmployee_StatusName(string status_id, GARRERIAMain garreriaMain)
         {
-            string query = Strings.IIF_Dm_Employee_Status_Name + garreriaMain.ParseParam(Strings.Employee_Status_ID);
+            string query = Strings.IIF_Dm_Employee_Status_Name + garreriaMain.BuildParameterName(Strings.Employee_Status_ID);
             DbCommand sqlCommand = garreriaMain.DbMain.GetSqlStringCommand(query);
             garreriaMain.DbMain.AddInParameter(sqlCommand, Strings.Employee_Status_ID, DbType.String, status_id);
             DataTable tempTable = garreriaMain.DbMain.LoadDataTable(sqlCommand, Strings.Dm_Employee_Status);

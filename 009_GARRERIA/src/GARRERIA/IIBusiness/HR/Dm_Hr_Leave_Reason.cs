@@ -183,7 +183,7 @@ namespace GARRERIA.IIBusiness.HR
         public static string GetUnknowReason(GARRERIAMain ftsmain)
         {
             string str = string.Empty;
-            string query = "SELECT DM_HR_LEAVE_REASON.REASON_ID FROM HR.DM_HR_LEAVE_REASON WHERE DM_HR_LEAVE_REASON.HR_REASON_TYPE = " + ftsmain.AddParameter("HR_REASON_TYPE");
+            string query = "SELECT DM_HR_LEAVE_REASON.REASON_ID FROM HR.DM_HR_LEAVE_REASON WHERE DM_HR_LEAVE_REASON.HR_REASON_TYPE = " + ftsmain.BuildParameterName("HR_REASON_TYPE");
             DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(query);
             ftsmain.DbMain.AddInParameter(cmd, "HR_REASON_TYPE", DbType.String, Hr_Reason_Type.Is_Unknow);
             object objA = ftsmain.DbMain.ExecuteScalar(cmd);
@@ -205,7 +205,7 @@ namespace GARRERIA.IIBusiness.HR
         /// </summary>
         public static string GetLeaveReason_Name(GARRERIAMain ftsmain, string leavereason_id)
         {
-            string query = "SELECT REASON_NAME FROM HR.DM_HR_LEAVE_REASON WHERE REASON_ID = " + ftsmain.AddParameter("REASON_ID");
+            string query = "SELECT REASON_NAME FROM HR.DM_HR_LEAVE_REASON WHERE REASON_ID = " + ftsmain.BuildParameterName("REASON_ID");
             DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(query);
             ftsmain.DbMain.AddInParameter(cmd, "REASON_ID", DbType.String, leavereason_id);
             object objA = ftsmain.DbMain.ExecuteScalar(cmd);
@@ -225,7 +225,7 @@ namespace GARRERIA.IIBusiness.HR
         /// </summary>
         public static string GetHrReason_Type(GARRERIAMain ftsmain, string leavereason_id)
         {
-            string query = "SELECT HR_REASON_TYPE FROM HR.DM_HR_LEAVE_REASON WHERE REASON_ID = " + ftsmain.AddParameter("REASON_ID");
+            string query = "SELECT HR_REASON_TYPE FROM HR.DM_HR_LEAVE_REASON WHERE REASON_ID = " + ftsmain.BuildParameterName("REASON_ID");
             DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(query);
             ftsmain.DbMain.AddInParameter(cmd, "REASON_ID", DbType.String, leavereason_id);
             object objA = ftsmain.DbMain.ExecuteScalar(cmd);
@@ -245,7 +245,7 @@ namespace GARRERIA.IIBusiness.HR
         /// </summary>
         public static string GetList_Work_Day_Tmp(GARRERIAMain ftsmain, string leave_reason_id)
         {
-            string query = "SELECT DM_HR_LEAVE_REASON.WORKING_DAY_TMP FROM HR.DM_HR_LEAVE_REASON WHERE DM_HR_LEAVE_REASON.REASON_ID = " + ftsmain.AddParameter("REASON_ID");
+            string query = "SELECT DM_HR_LEAVE_REASON.WORKING_DAY_TMP FROM HR.DM_HR_LEAVE_REASON WHERE DM_HR_LEAVE_REASON.REASON_ID = " + ftsmain.BuildParameterName("REASON_ID");
             DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(query);
             ftsmain.DbMain.AddInParameter(cmd, "REASON_ID", DbType.String, leave_reason_id);
             object obj2 = ftsmain.DbMain.ExecuteScalar(cmd);
@@ -262,7 +262,7 @@ namespace GARRERIA.IIBusiness.HR
         /// </summary>
         public static string GetList_Working_Day(GARRERIAMain ftsmain, string leave_reason_id)
         {
-            string query = "SELECT DM_HR_LEAVE_REASON.WORKING_DAY FROM HR.DM_HR_LEAVE_REASON WHERE DM_HR_LEAVE_REASON.REASON_ID = " + ftsmain.AddParameter("REASON_ID");
+            string query = "SELECT DM_HR_LEAVE_REASON.WORKING_DAY FROM HR.DM_HR_LEAVE_REASON WHERE DM_HR_LEAVE_REASON.REASON_ID = " + ftsmain.BuildParameterName("REASON_ID");
             DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(query);
             ftsmain.DbMain.AddInParameter(cmd, "REASON_ID", DbType.String, leave_reason_id);
             object obj2 = ftsmain.DbMain.ExecuteScalar(cmd);
@@ -309,7 +309,7 @@ namespace GARRERIA.IIBusiness.HR
         public static string GetID_ISWORKING(GARRERIAMain ftsmain)
         {
             string str = string.Empty;
-            string query = "SELECT DM_HR_LEAVE_REASON.REASON_ID FROM HR.DM_HR_LEAVE_REASON WHERE DM_HR_LEAVE_REASON.HR_REASON_TYPE = " + ftsmain.AddParameter("HR_REASON_TYPE");
+            string query = "SELECT DM_HR_LEAVE_REASON.REASON_ID FROM HR.DM_HR_LEAVE_REASON WHERE DM_HR_LEAVE_REASON.HR_REASON_TYPE = " + ftsmain.BuildParameterName("HR_REASON_TYPE");
             DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(query);
             ftsmain.DbMain.AddInParameter(cmd, "HR_REASON_TYPE", DbType.String, Hr_Reason_Type.Is_Work);
             object objA = ftsmain.DbMain.ExecuteScalar(cmd);
@@ -329,7 +329,7 @@ namespace GARRERIA.IIBusiness.HR
         public static string GetShortName_ISWORKING(GARRERIAMain ftsmain)
         {
             string str = string.Empty;
-            string query = "SELECT DM_HR_LEAVE_REASON.REASON_SHORT_NAME FROM HR.DM_HR_LEAVE_REASON WHERE DM_HR_LEAVE_REASON.HR_REASON_TYPE = " + ftsmain.AddParameter("HR_REASON_TYPE");
+            string query = "SELECT DM_HR_LEAVE_REASON.REASON_SHORT_NAME FROM HR.DM_HR_LEAVE_REASON WHERE DM_HR_LEAVE_REASON.HR_REASON_TYPE = " + ftsmain.BuildParameterName("HR_REASON_TYPE");
             DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(query);
             ftsmain.DbMain.AddInParameter(cmd, "HR_REASON_TYPE", DbType.String, Hr_Reason_Type.Is_Work);
             object objA = ftsmain.DbMain.ExecuteScalar(cmd);
@@ -349,7 +349,7 @@ namespace GARRERIA.IIBusiness.HR
         public static string GetID_ISWORKING_OFF(GARRERIAMain ftsmain)
         {
             string str = string.Empty;
-            string query = "SELECT DM_HR_LEAVE_REASON.REASON_ID FROM HR.DM_HR_LEAVE_REASON WHERE DM_HR_LEAVE_REASON.HR_REASON_TYPE = " + ftsmain.AddParameter("HR_REASON_TYPE");
+            string query = "SELECT DM_HR_LEAVE_REASON.REASON_ID FROM HR.DM_HR_LEAVE_REASON WHERE DM_HR_LEAVE_REASON.HR_REASON_TYPE = " + ftsmain.BuildParameterName("HR_REASON_TYPE");
             DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(query);
             ftsmain.DbMain.AddInParameter(cmd, "HR_REASON_TYPE", DbType.String, Hr_Reason_Type.Is_Weekend);
             object objA = ftsmain.DbMain.ExecuteScalar(cmd);
@@ -366,7 +366,7 @@ namespace GARRERIA.IIBusiness.HR
         public static string GetID_ISWORKING_HOLIDAY(GARRERIAMain ftsmain)
         {
             string str = string.Empty;
-            string query = "SELECT DM_HR_LEAVE_REASON.REASON_ID FROM HR.DM_HR_LEAVE_REASON WHERE DM_HR_LEAVE_REASON.HR_REASON_TYPE = " + ftsmain.AddParameter("HR_REASON_TYPE");
+            string query = "SELECT DM_HR_LEAVE_REASON.REASON_ID FROM HR.DM_HR_LEAVE_REASON WHERE DM_HR_LEAVE_REASON.HR_REASON_TYPE = " + ftsmain.BuildParameterName("HR_REASON_TYPE");
             DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(query);
             ftsmain.DbMain.AddInParameter(cmd, "HR_REASON_TYPE", DbType.String, Hr_Reason_Type.Is_Holiday);
             object objA = ftsmain.DbMain.ExecuteScalar(cmd);
@@ -383,7 +383,7 @@ namespace GARRERIA.IIBusiness.HR
         public static string GetID_IS_AFTER_HOURS(GARRERIAMain ftsmain)
         {
             string str = string.Empty;
-            string query = "SELECT DM_HR_LEAVE_REASON.REASON_ID FROM HR.DM_HR_LEAVE_REASON WHERE DM_HR_LEAVE_REASON.HR_REASON_TYPE = " + ftsmain.AddParameter("HR_REASON_TYPE");
+            string query = "SELECT DM_HR_LEAVE_REASON.REASON_ID FROM HR.DM_HR_LEAVE_REASON WHERE DM_HR_LEAVE_REASON.HR_REASON_TYPE = " + ftsmain.BuildParameterName("HR_REASON_TYPE");
             DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(query);
             ftsmain.DbMain.AddInParameter(cmd, "HR_REASON_TYPE", DbType.String, Hr_Reason_Type.Is_After_Hours);
             object objA = ftsmain.DbMain.ExecuteScalar(cmd);
@@ -400,7 +400,7 @@ namespace GARRERIA.IIBusiness.HR
         public static string GetID_IS_BEFORE(GARRERIAMain ftsmain)
         {
             string str = string.Empty;
-            string query = "SELECT DM_HR_LEAVE_REASON.REASON_ID FROM HR.DM_HR_LEAVE_REASON WHERE DM_HR_LEAVE_REASON.HR_REASON_TYPE = " + ftsmain.AddParameter("HR_REASON_TYPE");
+            string query = "SELECT DM_HR_LEAVE_REASON.REASON_ID FROM HR.DM_HR_LEAVE_REASON WHERE DM_HR_LEAVE_REASON.HR_REASON_TYPE = " + ftsmain.BuildParameterName("HR_REASON_TYPE");
             DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(query);
             ftsmain.DbMain.AddInParameter(cmd, "HR_REASON_TYPE", DbType.String, Hr_Reason_Type.Is_Before);
             object objA = ftsmain.DbMain.ExecuteScalar(cmd);
@@ -420,7 +420,7 @@ namespace GARRERIA.IIBusiness.HR
         public static string GetID_IS_FORGET(GARRERIAMain ftsmain)
         {
             string str = string.Empty;
-            string query = "SELECT DM_HR_LEAVE_REASON.REASON_ID FROM HR.DM_HR_LEAVE_REASON WHERE DM_HR_LEAVE_REASON.HR_REASON_TYPE = " + ftsmain.AddParameter("HR_REASON_TYPE");
+            string query = "SELECT DM_HR_LEAVE_REASON.REASON_ID FROM HR.DM_HR_LEAVE_REASON WHERE DM_HR_LEAVE_REASON.HR_REASON_TYPE = " + ftsmain.BuildParameterName("HR_REASON_TYPE");
             DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(query);
             ftsmain.DbMain.AddInParameter(cmd, "HR_REASON_TYPE", DbType.String, Hr_Reason_Type.Is_Forget);
             object objA = ftsmain.DbMain.ExecuteScalar(cmd);
@@ -440,7 +440,7 @@ namespace GARRERIA.IIBusiness.HR
         public static string GetID_Is_Come(GARRERIAMain ftsmain)
         {
             string str = string.Empty;
-            string query = "SELECT DM_HR_LEAVE_REASON.REASON_ID FROM HR.DM_HR_LEAVE_REASON WHERE DM_HR_LEAVE_REASON.HR_REASON_TYPE = " + ftsmain.AddParameter("HR_REASON_TYPE");
+            string query = "SELECT DM_HR_LEAVE_REASON.REASON_ID FROM HR.DM_HR_LEAVE_REASON WHERE DM_HR_LEAVE_REASON.HR_REASON_TYPE = " + ftsmain.BuildParameterName("HR_REASON_TYPE");
             DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(query);
             ftsmain.DbMain.AddInParameter(cmd, "HR_REASON_TYPE", DbType.String, Hr_Reason_Type.Is_Come);
             object objA = ftsmain.DbMain.ExecuteScalar(cmd);
@@ -460,7 +460,7 @@ namespace GARRERIA.IIBusiness.HR
         /// </summary>
         public static decimal Reason_Is_BreakTime(GARRERIAMain ftsmain, string leave_reason_id)
         {
-            string query = "SELECT DM_HR_LEAVE_REASON.MAX_OF_BREAK_MINUTE FROM HR.DM_HR_LEAVE_REASON WHERE DM_HR_LEAVE_REASON.REASON_ID = " + ftsmain.AddParameter("REASON_ID");
+            string query = "SELECT DM_HR_LEAVE_REASON.MAX_OF_BREAK_MINUTE FROM HR.DM_HR_LEAVE_REASON WHERE DM_HR_LEAVE_REASON.REASON_ID = " + ftsmain.BuildParameterName("REASON_ID");
             DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(query);
             ftsmain.DbMain.AddInParameter(cmd, "REASON_ID", DbType.String, leave_reason_id);
             object obj2 = ftsmain.DbMain.ExecuteScalar(cmd);
@@ -476,7 +476,7 @@ namespace GARRERIA.IIBusiness.HR
         /// </summary>
         public static decimal Reason_Is_BreakTime_Tmp(GARRERIAMain ftsmain, string leave_reason_id)
         {
-            string query = "SELECT DM_HR_LEAVE_REASON.MIN_OF_BREAK_TIME FROM HR.DM_HR_LEAVE_REASON WHERE DM_HR_LEAVE_REASON.REASON_ID = " + ftsmain.AddParameter("REASON_ID");
+            string query = "SELECT DM_HR_LEAVE_REASON.MIN_OF_BREAK_TIME FROM HR.DM_HR_LEAVE_REASON WHERE DM_HR_LEAVE_REASON.REASON_ID = " + ftsmain.BuildParameterName("REASON_ID");
             DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(query);
             ftsmain.DbMain.AddInParameter(cmd, "REASON_ID", DbType.String, leave_reason_id);
             object obj2 = ftsmain.DbMain.ExecuteScalar(cmd);
@@ -493,7 +493,7 @@ namespace GARRERIA.IIBusiness.HR
         /// </summary>
         public static bool LEAVE_IS_LEAVE(GARRERIAMain ftsmain, string leave_reason_id)
         {
-            string query = "SELECT DM_HR_LEAVE_REASON.IS_PAID FROM HR.DM_HR_LEAVE_REASON WHERE DM_HR_LEAVE_REASON.REASON_ID = " + ftsmain.AddParameter("REASON_ID") + " AND DM_HR_LEAVE_REASON.IS_PAID = 1";
+            string query = "SELECT DM_HR_LEAVE_REASON.IS_PAID FROM HR.DM_HR_LEAVE_REASON WHERE DM_HR_LEAVE_REASON.REASON_ID = " + ftsmain.BuildParameterName("REASON_ID") + " AND DM_HR_LEAVE_REASON.IS_PAID = 1";
             DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(query);
             ftsmain.DbMain.AddInParameter(cmd, "REASON_ID", DbType.String, leave_reason_id);
             object obj2 = ftsmain.DbMain.ExecuteScalar(cmd);
@@ -510,7 +510,7 @@ namespace GARRERIA.IIBusiness.HR
         /// </summary>
         public static bool LEAVE_IS_WORKING(GARRERIAMain ftsmain, string leave_reason_id)
         {
-            string query = "SELECT DM_HR_LEAVE_REASON.OVERRIDE_SHIFT FROM HR.DM_HR_LEAVE_REASON WHERE DM_HR_LEAVE_REASON.REASON_ID = " + ftsmain.AddParameter("REASON_ID") + " AND DM_HR_LEAVE_REASON.HR_REASON_TYPE = " + ftsmain.AddParameter("HR_REASON_TYPE");
+            string query = "SELECT DM_HR_LEAVE_REASON.OVERRIDE_SHIFT FROM HR.DM_HR_LEAVE_REASON WHERE DM_HR_LEAVE_REASON.REASON_ID = " + ftsmain.BuildParameterName("REASON_ID") + " AND DM_HR_LEAVE_REASON.HR_REASON_TYPE = " + ftsmain.BuildParameterName("HR_REASON_TYPE");
             DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(query);
             ftsmain.DbMain.AddInParameter(cmd, "REASON_ID", DbType.String, leave_reason_id);
             ftsmain.DbMain.AddInParameter(cmd, "HR_REASON_TYPE", DbType.String, Hr_Reason_Type.Is_Work);
@@ -529,7 +529,7 @@ namespace GARRERIA.IIBusiness.HR
         /// </summary>
         public static bool LEAVE_IS_PRIORITY(GARRERIAMain ftsmain, string leave_reason_id, ref decimal BreakTime)
         {
-            string query = "SELECT DM_HR_LEAVE_REASON.MAX_OF_BREAK_MINUTE FROM HR.DM_HR_LEAVE_REASON WHERE DM_HR_LEAVE_REASON.REASON_ID = " + ftsmain.AddParameter("REASON_ID") + " AND DM_HR_LEAVE_REASON.OVERRIDE_SHIFT = 'PRIORITY' ";
+            string query = "SELECT DM_HR_LEAVE_REASON.MAX_OF_BREAK_MINUTE FROM HR.DM_HR_LEAVE_REASON WHERE DM_HR_LEAVE_REASON.REASON_ID = " + ftsmain.BuildParameterName("REASON_ID") + " AND DM_HR_LEAVE_REASON.OVERRIDE_SHIFT = 'PRIORITY' ";
             DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(query);
             ftsmain.DbMain.AddInParameter(cmd, "REASON_ID", DbType.String, leave_reason_id);
             object obj2 = ftsmain.DbMain.ExecuteScalar(cmd);
@@ -546,7 +546,7 @@ namespace GARRERIA.IIBusiness.HR
         /// </summary>
         public static bool LEAVE_IS_PRIORITY(GARRERIAMain ftsmain, string leave_reason_id)
         {
-            string query = "SELECT DM_HR_LEAVE_REASON.OVERRIDE_SHIFT FROM HR.DM_HR_LEAVE_REASON WHERE DM_HR_LEAVE_REASON.REASON_ID = " + ftsmain.AddParameter("REASON_ID") + " AND DM_HR_LEAVE_REASON.OVERRIDE_SHIFT = 'PRIORITY' ";
+            string query = "SELECT DM_HR_LEAVE_REASON.OVERRIDE_SHIFT FROM HR.DM_HR_LEAVE_REASON WHERE DM_HR_LEAVE_REASON.REASON_ID = " + ftsmain.BuildParameterName("REASON_ID") + " AND DM_HR_LEAVE_REASON.OVERRIDE_SHIFT = 'PRIORITY' ";
             DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(query);
             ftsmain.DbMain.AddInParameter(cmd, "REASON_ID", DbType.String, leave_reason_id);
             object obj2 = ftsmain.DbMain.ExecuteScalar(cmd);
@@ -562,7 +562,7 @@ namespace GARRERIA.IIBusiness.HR
         /// </summary>
         public static bool LEAVE_IS_PRIORITY_AND_OVERRIDE_SHIFT(GARRERIAMain ftsmain, string leave_reason_id)
         {
-            string query = "SELECT DM_HR_LEAVE_REASON.OVERRIDE_SHIFT FROM HR.DM_HR_LEAVE_REASON WHERE DM_HR_LEAVE_REASON.REASON_ID = " + ftsmain.AddParameter("REASON_ID") + " AND DM_HR_LEAVE_REASON.OVERRIDE_SHIFT = 'PRIORITY' AND DM_HR_LEAVE_REASON.IS_OVERTIME = 1";
+            string query = "SELECT DM_HR_LEAVE_REASON.OVERRIDE_SHIFT FROM HR.DM_HR_LEAVE_REASON WHERE DM_HR_LEAVE_REASON.REASON_ID = " + ftsmain.BuildParameterName("REASON_ID") + " AND DM_HR_LEAVE_REASON.OVERRIDE_SHIFT = 'PRIORITY' AND DM_HR_LEAVE_REASON.IS_OVERTIME = 1";
             DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(query);
             ftsmain.DbMain.AddInParameter(cmd, "REASON_ID", DbType.String, leave_reason_id);
             object obj2 = ftsmain.DbMain.ExecuteScalar(cmd);
@@ -617,7 +617,7 @@ namespace GARRERIA.IIBusiness.HR
         /// </summary>
         public static bool Leave_Is_Not_Overtime(GARRERIAMain ftsmain, string leave_reason_id)
         {
-            string query = "SELECT DM_HR_LEAVE_REASON.IS_PAID FROM HR.DM_HR_LEAVE_REASON WHERE DM_HR_LEAVE_REASON.REASON_ID = " + ftsmain.AddParameter("REASON_ID") + " AND DM_HR_LEAVE_REASON.IS_COMP = 1";
+            string query = "SELECT DM_HR_LEAVE_REASON.IS_PAID FROM HR.DM_HR_LEAVE_REASON WHERE DM_HR_LEAVE_REASON.REASON_ID = " + ftsmain.BuildParameterName("REASON_ID") + " AND DM_HR_LEAVE_REASON.IS_COMP = 1";
             DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(query);
             ftsmain.DbMain.AddInParameter(cmd, "REASON_ID", DbType.String, leave_reason_id);
             object obj2 = ftsmain.DbMain.ExecuteScalar(cmd);
@@ -633,7 +633,7 @@ namespace GARRERIA.IIBusiness.HR
         /// </summary>
         public static bool LEAVE_IS_UNKNOW(GARRERIAMain ftsmain, string leave_reason_id)
         {
-            string query = "SELECT DM_HR_LEAVE_REASON.OVERRIDE_SHIFT FROM HR.DM_HR_LEAVE_REASON WHERE DM_HR_LEAVE_REASON.REASON_ID = " + ftsmain.AddParameter("REASON_ID") + " AND DM_HR_LEAVE_REASON.HR_REASON_TYPE = " + ftsmain.AddParameter("HR_REASON_TYPE");
+            string query = "SELECT DM_HR_LEAVE_REASON.OVERRIDE_SHIFT FROM HR.DM_HR_LEAVE_REASON WHERE DM_HR_LEAVE_REASON.REASON_ID = " + ftsmain.BuildParameterName("REASON_ID") + " AND DM_HR_LEAVE_REASON.HR_REASON_TYPE = " + ftsmain.BuildParameterName("HR_REASON_TYPE");
             DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(query);
             ftsmain.DbMain.AddInParameter(cmd, "REASON_ID", DbType.String, leave_reason_id);
             ftsmain.DbMain.AddInParameter(cmd, "HR_REASON_TYPE", DbType.String, Hr_Reason_Type.Is_Unknow);
@@ -650,7 +650,7 @@ namespace GARRERIA.IIBusiness.HR
         /// </summary>
         public static string GetReason_ID(GARRERIAMain ftsmain, string hr_reason_type)
         {
-            string query = "SELECT DM_HR_LEAVE_REASON.REASON_ID FROM HR.DM_HR_LEAVE_REASON WHERE DM_HR_LEAVE_REASON.HR_REASON_TYPE = " + ftsmain.AddParameter("HR_REASON_TYPE");
+            string query = "SELECT DM_HR_LEAVE_REASON.REASON_ID FROM HR.DM_HR_LEAVE_REASON WHERE DM_HR_LEAVE_REASON.HR_REASON_TYPE = " + ftsmain.BuildParameterName("HR_REASON_TYPE");
             DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(query);
             ftsmain.DbMain.AddInParameter(cmd, "HR_REASON_TYPE", DbType.String, hr_reason_type);
             object obj2 = ftsmain.DbMain.ExecuteScalar(cmd);
@@ -695,7 +695,7 @@ namespace GARRERIA.IIBusiness.HR
         /// </summary>
         public static string GetReason_Short_Name(GARRERIAMain ftsmain, string hr_reason_type)
         {
-            string query = "SELECT DM_HR_LEAVE_REASON.REASON_SHORT_NAME FROM HR.DM_HR_LEAVE_REASON WHERE DM_HR_LEAVE_REASON.HR_REASON_TYPE = " + ftsmain.AddParameter("HR_REASON_TYPE");
+            string query = "SELECT DM_HR_LEAVE_REASON.REASON_SHORT_NAME FROM HR.DM_HR_LEAVE_REASON WHERE DM_HR_LEAVE_REASON.HR_REASON_TYPE = " + ftsmain.BuildParameterName("HR_REASON_TYPE");
             DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(query);
             ftsmain.DbMain.AddInParameter(cmd, "HR_REASON_TYPE", DbType.String, hr_reason_type);
             object obj2 = ftsmain.DbMain.ExecuteScalar(cmd);

@@ -41,14 +41,14 @@ namespace GARRERIA.IIBusiness.HR
                     DbCommand dbCommand = null;
 
                     string query = string.Empty;
-                    query = StringTable.Get(155878) + GARRERIAMain.QuoteStandardName(StringTable.Get(157044)) + StringTable.Get(157071)
-                        + GARRERIAMain.QuoteStandardName(StringTable.Get(15277)) + StringTable.Get(157162) + GARRERIAMain.QuoteStandardName(StringTable.Get(157400))
-                        + StringTable.Get(45089) + GARRERIAMain.QuoteStandardName(StringTable.Get(157044)) + StringTable.Get(157431)
+                    query = StringTable.Get(155878) + GARRERIAMain.BuildParameterName(StringTable.Get(157044)) + StringTable.Get(157071)
+                        + GARRERIAMain.BuildParameterName(StringTable.Get(15277)) + StringTable.Get(157162) + GARRERIAMain.BuildParameterName(StringTable.Get(157400))
+                        + StringTable.Get(45089) + GARRERIAMain.BuildParameterName(StringTable.Get(157044)) + StringTable.Get(157431)
                         + Functions.PopulateString(configValueText);
 
                     if (employeeFilter != string.Empty)
                     {
-                        query += StringTable.Get(157583) + GARRERIAMain.QuoteStandardName(StringTable.Get(10791));
+                        query += StringTable.Get(157583) + GARRERIAMain.BuildParameterName(StringTable.Get(10791));
                     }
 
 

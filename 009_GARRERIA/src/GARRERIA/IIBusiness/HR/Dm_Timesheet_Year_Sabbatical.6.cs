@@ -39,17 +39,17 @@ namespace GARRERIA.IIBusiness.HR
 
             strCommand =
             ConstantBase.GetName(f_sql_sabbatical_part_01_string) + countBack65.ToString() +
-            ConstantBase.GetName(f_sql_sabbatical_part_02_string) + garreriaMain.GetParameterName(ConstantBase.GetName(f_database_param_datecal_string)) +
-            ConstantBase.GetName(f_sql_sabbatical_part_03_string) + garreriaMain.GetParameterName(ConstantBase.GetName(f_database_param_datecal_string)) +
-            ConstantBase.GetName(f_sql_sabbatical_part_04_string) + garreriaMain.GetParameterName(ConstantBase.GetName(f_database_param_datecal_string)) +
-            ConstantBase.GetName(f_sql_sabbatical_part_05_string) + garreriaMain.GetParameterName(ConstantBase.GetName(f_database_param_beginyeardate_string)) +
-            ConstantBase.GetName(f_sql_sabbatical_part_06_string) + garreriaMain.GetParameterName(ConstantBase.GetName(f_database_param_todate_string)) +
+            ConstantBase.GetName(f_sql_sabbatical_part_02_string) + garreriaMain.BuildParameterName(ConstantBase.GetName(f_database_param_datecal_string)) +
+            ConstantBase.GetName(f_sql_sabbatical_part_03_string) + garreriaMain.BuildParameterName(ConstantBase.GetName(f_database_param_datecal_string)) +
+            ConstantBase.GetName(f_sql_sabbatical_part_04_string) + garreriaMain.BuildParameterName(ConstantBase.GetName(f_database_param_datecal_string)) +
+            ConstantBase.GetName(f_sql_sabbatical_part_05_string) + garreriaMain.BuildParameterName(ConstantBase.GetName(f_database_param_beginyeardate_string)) +
+            ConstantBase.GetName(f_sql_sabbatical_part_06_string) + garreriaMain.BuildParameterName(ConstantBase.GetName(f_database_param_todate_string)) +
             ConstantBase.GetName(f_sql_sabbatical_part_07_string) + Functions.PopulateString(sabbback_position) +
-            ConstantBase.GetName(f_sql_sabbatical_part_08_string) + garreriaMain.GetParameterName(ConstantBase.GetName(f_database_param_sabbbacyear_string)) +
-            ConstantBase.GetName(f_sql_sabbatical_part_09_string) + garreriaMain.GetParameterName(ConstantBase.GetName(f_database_param_sabbbacyear_string)) +
-            ConstantBase.GetName(f_sql_sabbatical_part_10_string) + garreriaMain.GetParameterName(ConstantBase.GetName(f_database_param_employeestatus_string)) +
-            ConstantBase.GetName(f_sql_sabbatical_part_11_string) + garreriaMain.GetParameterName(ConstantBase.GetName(f_database_param_employeestatus_string)) +
-            ConstantBase.GetName(f_sql_sabbatical_part_12_string) + garreriaMain.GetParameterName(ConstantBase.GetName(f_database_param_todate_string)) +
+            ConstantBase.GetName(f_sql_sabbatical_part_08_string) + garreriaMain.BuildParameterName(ConstantBase.GetName(f_database_param_sabbbacyear_string)) +
+            ConstantBase.GetName(f_sql_sabbatical_part_09_string) + garreriaMain.BuildParameterName(ConstantBase.GetName(f_database_param_sabbbacyear_string)) +
+            ConstantBase.GetName(f_sql_sabbatical_part_10_string) + garreriaMain.BuildParameterName(ConstantBase.GetName(f_database_param_employeestatus_string)) +
+            ConstantBase.GetName(f_sql_sabbatical_part_11_string) + garreriaMain.BuildParameterName(ConstantBase.GetName(f_database_param_employeestatus_string)) +
+            ConstantBase.GetName(f_sql_sabbatical_part_12_string) + garreriaMain.BuildParameterName(ConstantBase.GetName(f_database_param_todate_string)) +
             ConstantBase.GetName(f_sql_sabbatical_part_13_string) + condition.Replace(ConstantBase.GetName(f_database_column_empcode_string), ConstantBase.GetName(f_sql_sabbatical_empcode_alias_string));
 
             strCommand = strCommand + ConstantBase.GetName(f_sql_sabbatical_end_string);

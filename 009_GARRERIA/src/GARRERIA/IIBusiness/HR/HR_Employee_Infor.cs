@@ -323,7 +323,7 @@ namespace GARRERIA.IIBusiness.HR
 			}
             else if (this.employee_id.Length > 0)
             {
-                string strsql = string.Format("SELECT * FROM {0} WHERE {1} = {2}", this.TableName, "EMPLOYEE_ID", ((GARRERIAMain)this.GARRERIAMain).ParamString("EMPLOYEE_ID"));
+                string strsql = string.Format("SELECT * FROM {0} WHERE {1} = {2}", this.TableName, "EMPLOYEE_ID", ((GARRERIAMain)this.GARRERIAMain).BuildParameterName("EMPLOYEE_ID"));
                 DbCommand dbCmd = ((GARRERIAMain)this.GARRERIAMain).DbMain.GetSqlStringCommand(strsql);
                 ((GARRERIAMain)this.GARRERIAMain).DbMain.AddInParameter(dbCmd, "EMPLOYEE_ID", DbType.String, employee_id);
                 if (this.DataTable != null)
@@ -735,7 +735,7 @@ namespace GARRERIA.IIBusiness.HR
             string strsql = string.Format("SELECT {0} FROM {1} WHERE {0} = {2}",
                                           "EMPLOYEE_ID",
                                           this.TableName,
-                                          ((GARRERIAMain)this.GARRERIAMain).ParamString("EMPLOYEE_ID")
+                                          ((GARRERIAMain)this.GARRERIAMain).BuildParameterName("EMPLOYEE_ID")
                                     );
             DbCommand dbCmd = ((GARRERIAMain)this.GARRERIAMain).DbMain.GetSqlStringCommand(strsql);
             ((GARRERIAMain)this.GARRERIAMain).DbMain.AddInParameter(dbCmd, "EMPLOYEE_ID", DbType.String, pEmployee_ID);
@@ -761,7 +761,7 @@ namespace GARRERIA.IIBusiness.HR
             string strsql = string.Format("SELECT {0} FROM {1} WHERE {0} = {2}",
                                           "EMPLOYEE_ID",
                                           "HR_EMPLOYEE_INFO",
-                                          ((GARRERIAMain)ftsmain).ParamString("EMPLOYEE_ID")
+                                          ((GARRERIAMain)ftsmain).BuildParameterName("EMPLOYEE_ID")
                                         );
             DbCommand dbCmd = ((GARRERIAMain)ftsmain).DbMain.GetSqlStringCommand(strsql);
             ((GARRERIAMain)ftsmain).DbMain.AddInParameter(dbCmd, "EMPLOYEE_ID", DbType.String, pEmployee_ID);
@@ -814,7 +814,7 @@ namespace GARRERIA.IIBusiness.HR
                                     "EMPLOYEE_NAME",
                                     "IDENTITY_NO",
                                     "HR_EMPLOYEE_INFO",
-                                    ((GARRERIAMain)this.GARRERIAMain).ParamString("IDENTITY_NO")
+                                    ((GARRERIAMain)this.GARRERIAMain).BuildParameterName("IDENTITY_NO")
                                 );
             DbCommand dbCmd = ((GARRERIAMain)this.GARRERIAMain).DbMain.GetSqlStringCommand(strsql);
             ((GARRERIAMain)this.GARRERIAMain).DbMain.AddInParameter(dbCmd, "IDENTITY_NO", DbType.String, pIDENTITY_NO);
@@ -838,7 +838,7 @@ namespace GARRERIA.IIBusiness.HR
                                     "EMPLOYEE_NAME",
                                     "IDENTITY_NO",
                                     this.TableName,
-                                    ((GARRERIAMain)this.GARRERIAMain).ParamString("IDENTITY_NO")
+                                    ((GARRERIAMain)this.GARRERIAMain).BuildParameterName("IDENTITY_NO")
                                 );
             DbCommand dbCmd = ((GARRERIAMain)this.GARRERIAMain).DbMain.GetSqlStringCommand(strsql);
             ((GARRERIAMain)this.GARRERIAMain).DbMain.AddInParameter(dbCmd, "IDENTITY_NO", DbType.String, pIDENTITY_NO);
@@ -862,7 +862,7 @@ namespace GARRERIA.IIBusiness.HR
                                     "EMPLOYEE_NAME",
                                     "IDENTITY_NO",
                                     "HR_EMPLOYEE_INFO",
-                                    ((GARRERIAMain)ftsmain).ParamString("IDENTITY_NO")
+                                    ((GARRERIAMain)ftsmain).BuildParameterName("IDENTITY_NO")
                                 );
             DbCommand dbCmd = ((GARRERIAMain)ftsmain).DbMain.GetSqlStringCommand(strsql);
             ((GARRERIAMain)ftsmain).DbMain.AddInParameter(dbCmd, "IDENTITY_NO", DbType.String, pIDENTITY_NO);
@@ -889,7 +889,7 @@ namespace GARRERIA.IIBusiness.HR
             string strsql = string.Format("SELECT {0} FROM {1} WHERE {0} = {2}",
                                           "CANDIDATES_ID",
                                           "HR_CANDIDATES",
-                                          ((GARRERIAMain)garreriaMain).ParamString("CANDIDATES_ID")
+                                          ((GARRERIAMain)garreriaMain).BuildParameterName("CANDIDATES_ID")
                                          );
             DbCommand dbCmd = ((GARRERIAMain)garreriaMain).DbMain.GetSqlStringCommand(strsql);
             ((GARRERIAMain)garreriaMain).DbMain.AddInParameter(dbCmd, "CANDIDATES_ID", DbType.String, candidates_id);
@@ -917,7 +917,7 @@ namespace GARRERIA.IIBusiness.HR
             string strsql = string.Format("SELECT * FROM {0} WHERE {1} = {2}",
                                           "HR_EMPLOYEE_INFO",
                                           "EMPLOYEE_ID",
-                                         ((GARRERIAMain)ftsmain).ParamString("EMPLOYEE_ID"));
+                                         ((GARRERIAMain)ftsmain).BuildParameterName("EMPLOYEE_ID"));
             DbCommand dbCmd = ((GARRERIAMain)ftsmain).DbMain.GetSqlStringCommand(strsql);
             ((GARRERIAMain)ftsmain).DbMain.AddInParameter(dbCmd, "EMPLOYEE_ID", DbType.String, employee_id);
             DataTable employeeTable = ((GARRERIAMain)ftsmain).DbMain.LoadDataTable(dbCmd, "HR_EMPLOYEE_INFO");
@@ -950,7 +950,7 @@ namespace GARRERIA.IIBusiness.HR
                 string strsql = string.Format("SELECT * FROM {0} WHERE {1} = {2}",
                                         "HR_EMPLOYEE_INFO",
                                         "EMPLOYEE_ID",
-                                        ((GARRERIAMain)ftsmain).ParamString("EMPLOYEE_ID"));
+                                        ((GARRERIAMain)ftsmain).BuildParameterName("EMPLOYEE_ID"));
                 DbCommand dbCmd = ((GARRERIAMain)ftsmain).DbMain.GetSqlStringCommand(strsql);
                 ((GARRERIAMain)ftsmain).DbMain.AddInParameter(dbCmd, "EMPLOYEE_ID", DbType.String, employee_id);
                 DataTable employeeTable = ((GARRERIAMain)ftsmain).DbMain.LoadDataTable(dbCmd, "HR_EMPLOYEE_INFO");
@@ -1064,19 +1064,19 @@ namespace GARRERIA.IIBusiness.HR
         {           
             string strsql = string.Empty;
             strsql = string.Concat(
-                                    "SELECT EMPLOYEE_ID, EMPLOYEE_NAME FROM HR_EMPLOYEE_INFO WHERE ((DATE_OF_COMPANY_STARTING >= ", ((GARRERIAMain)ftsmain).ParamString("DAY_START"),
-                                    " AND DATE_OF_COMPANY_STARTING <= ", ((GARRERIAMain)ftsmain).ParamString("DATE_END"),
-                                    ") OR (WORKING_START_DATE >= ", ((GARRERIAMain)ftsmain).ParamString("DAY_START"),
-                                    " AND WORKING_START_DATE <= ", ((GARRERIAMain)ftsmain).ParamString("DATE_END"),
-                                    ")) AND (ORGANIZATION_ID = ", ((GARRERIAMain)ftsmain).ParamString("ORGANIZATION_ID"),
-                                    " OR PR_ORGANIZATION_ID = ", ((GARRERIAMain)ftsmain).ParamString("ORGANIZATION_ID"),
-                                    ") AND ((ACTIVE_DATE <= ", ((GARRERIAMain)ftsmain).ParamString("DATE_END"),
-                                    " AND EMPLOYEE_STATUS = ", ((GARRERIAMain)ftsmain).ParamString("EMPLOYEE_STATUS"),
-                                    ") OR (ACTIVE_DATE > ", ((GARRERIAMain)ftsmain).ParamString("DATE_END"),
-                                    " AND EMPLOYEE_STATUS <> ", ((GARRERIAMain)ftsmain).ParamString("EMPLOYEE_STATUS"),
-                                    ") OR (WORKING_END_DATE >= ", ((GARRERIAMain)ftsmain).ParamString("DAY_START"),
-                                    " AND WORKING_END_DATE <= ", ((GARRERIAMain)ftsmain).ParamString("DATE_END"),
-                                    ")) AND ACCEPT_STATUS = ", ((GARRERIAMain)ftsmain).ParamString("ACCEPT_STATUS")
+                                    "SELECT EMPLOYEE_ID, EMPLOYEE_NAME FROM HR_EMPLOYEE_INFO WHERE ((DATE_OF_COMPANY_STARTING >= ", ((GARRERIAMain)ftsmain).BuildParameterName("DAY_START"),
+                                    " AND DATE_OF_COMPANY_STARTING <= ", ((GARRERIAMain)ftsmain).BuildParameterName("DATE_END"),
+                                    ") OR (WORKING_START_DATE >= ", ((GARRERIAMain)ftsmain).BuildParameterName("DAY_START"),
+                                    " AND WORKING_START_DATE <= ", ((GARRERIAMain)ftsmain).BuildParameterName("DATE_END"),
+                                    ")) AND (ORGANIZATION_ID = ", ((GARRERIAMain)ftsmain).BuildParameterName("ORGANIZATION_ID"),
+                                    " OR PR_ORGANIZATION_ID = ", ((GARRERIAMain)ftsmain).BuildParameterName("ORGANIZATION_ID"),
+                                    ") AND ((ACTIVE_DATE <= ", ((GARRERIAMain)ftsmain).BuildParameterName("DATE_END"),
+                                    " AND EMPLOYEE_STATUS = ", ((GARRERIAMain)ftsmain).BuildParameterName("EMPLOYEE_STATUS"),
+                                    ") OR (ACTIVE_DATE > ", ((GARRERIAMain)ftsmain).BuildParameterName("DATE_END"),
+                                    " AND EMPLOYEE_STATUS <> ", ((GARRERIAMain)ftsmain).BuildParameterName("EMPLOYEE_STATUS"),
+                                    ") OR (WORKING_END_DATE >= ", ((GARRERIAMain)ftsmain).BuildParameterName("DAY_START"),
+                                    " AND WORKING_END_DATE <= ", ((GARRERIAMain)ftsmain).BuildParameterName("DATE_END"),
+                                    ")) AND ACCEPT_STATUS = ", ((GARRERIAMain)ftsmain).BuildParameterName("ACCEPT_STATUS")
                             );
             DbCommand dbCmd = ((GARRERIAMain)ftsmain).DbMain.GetSqlStringCommand(strsql);
             ((GARRERIAMain)ftsmain).DbMain.AddInParameter(dbCmd, "DATE_END", DbType.Date, date_end);
@@ -1099,9 +1099,9 @@ namespace GARRERIA.IIBusiness.HR
             string strsql = string.Format("UPDATE {0} SET {1} = {2} WHERE {3} = {4}",
                                         "HR_EMPLOYEE_INFO",
                                         "DATE_OF_COMPANY_STARTING",
-                                        ((GARRERIAMain)garreriaMain).ParamString("DATE_OF_COMPANY_STARTING"),
+                                        ((GARRERIAMain)garreriaMain).BuildParameterName("DATE_OF_COMPANY_STARTING"),
                                         "EMPLOYEE_ID",
-                                        ((GARRERIAMain)garreriaMain).ParamString("EMPLOYEE_ID")
+                                        ((GARRERIAMain)garreriaMain).BuildParameterName("EMPLOYEE_ID")
                                         );
             DbCommand dbCmdUpdate = ((GARRERIAMain)garreriaMain).DbMain.GetSqlStringCommand(strsql);
             ((GARRERIAMain)garreriaMain).DbMain.AddInParameter(dbCmdUpdate, "DATE_OF_COMPANY_STARTING", DbType.Date, date_start_work);
@@ -1154,7 +1154,7 @@ namespace GARRERIA.IIBusiness.HR
                                         "PROVINCES_NAME",
                                         "HR_DM_PROVINCES",
                                         "PROVINCES_ID",
-                                        ((GARRERIAMain)ftsmain).ParamString("PROVINCES_ID")
+                                        ((GARRERIAMain)ftsmain).BuildParameterName("PROVINCES_ID")
                                 );
             DbCommand dbCmd = ((GARRERIAMain)ftsmain).DbMain.GetSqlStringCommand(strsql);
             ((GARRERIAMain)ftsmain).DbMain.AddInParameter(dbCmd, "PROVINCES_ID", DbType.String, pPROVINCES_ID.Trim());
@@ -1180,7 +1180,7 @@ namespace GARRERIA.IIBusiness.HR
                                         "PROVINCES_NAME",
                                         "HR_DM_PROVINCES",
                                         "PROVINCES_ID",
-                                        ((GARRERIAMain)this.GARRERIAMain).ParamString("PROVINCES_ID")
+                                        ((GARRERIAMain)this.GARRERIAMain).BuildParameterName("PROVINCES_ID")
                                 );
             DbCommand dbCmd = ((GARRERIAMain)this.GARRERIAMain).DbMain.GetSqlStringCommand(strsql);
             ((GARRERIAMain)this.GARRERIAMain).DbMain.AddInParameter(dbCmd, "PROVINCES_ID", DbType.String, pPROVINCES_ID.Trim());
@@ -1209,7 +1209,7 @@ namespace GARRERIA.IIBusiness.HR
                                        "PROVINCES_ID",
                                        "HR_DM_PROVINCES",
                                        "UPPER(PROVINCES_NAME)",
-                                       ((GARRERIAMain)this.GARRERIAMain).ParamString("PROVINCES_NAME")
+                                       ((GARRERIAMain)this.GARRERIAMain).BuildParameterName("PROVINCES_NAME")
             );
             DbCommand dbCmd = ((GARRERIAMain)this.GARRERIAMain).DbMain.GetSqlStringCommand(strsql);
             ((GARRERIAMain)this.GARRERIAMain).DbMain.AddInParameter(dbCmd, "PROVINCES_NAME", DbType.String, Functions.ConvertStringVNtoEN(pPROVINCE_NAME));
@@ -1239,7 +1239,7 @@ namespace GARRERIA.IIBusiness.HR
                                         "DISTRICT_NAME",
                                         "HR_DM_DISTRICT",
                                         "DISTRICT_ID",
-                                        ((GARRERIAMain)ftsmain).ParamString("DISTRICT_ID")
+                                        ((GARRERIAMain)ftsmain).BuildParameterName("DISTRICT_ID")
                                 );
             DbCommand dbCmd = ((GARRERIAMain)ftsmain).DbMain.GetSqlStringCommand(strsql);
             ((GARRERIAMain)ftsmain).DbMain.AddInParameter(dbCmd, "DISTRICT_ID", DbType.String, pDistrict_Id.Trim());
@@ -1266,7 +1266,7 @@ namespace GARRERIA.IIBusiness.HR
                                         "DISTRICT_NAME",
                                         "HR_DM_DISTRICT",
                                         "DISTRICT_ID",
-                                        ((GARRERIAMain)this.GARRERIAMain).ParamString("DISTRICT_ID")
+                                        ((GARRERIAMain)this.GARRERIAMain).BuildParameterName("DISTRICT_ID")
                                 );
             DbCommand dbCmd = ((GARRERIAMain)this.GARRERIAMain).DbMain.GetSqlStringCommand(strsql);
             ((GARRERIAMain)this.GARRERIAMain).DbMain.AddInParameter(dbCmd, "DISTRICT_ID", DbType.String, pDistrict_Id.Trim());
@@ -1328,7 +1328,7 @@ namespace GARRERIA.IIBusiness.HR
                                           "DISTRICT_ID",
                                           "HR_DM_DISTRICT",
                                           "UPPER(DISTRICT_NAME)",
-                                          ((GARRERIAMain)this.GARRERIAMain).ParamString("DISTRICT_NAME")
+                                          ((GARRERIAMain)this.GARRERIAMain).BuildParameterName("DISTRICT_NAME")
             );
             DbCommand dbCmd = ((GARRERIAMain)this.GARRERIAMain).DbMain.GetSqlStringCommand(strsql);
             ((GARRERIAMain)this.GARRERIAMain).DbMain.AddInParameter(dbCmd, "DISTRICT_NAME", DbType.String, pDISTRICT_NAME);
@@ -1357,7 +1357,7 @@ namespace GARRERIA.IIBusiness.HR
                                         "COMMUNES_NAME",
                                         "HR_DM_COMMUNES",
                                         "COMMUNES_ID",
-                                        ((GARRERIAMain)ftsmain).ParamString("COMMUNES_ID")
+                                        ((GARRERIAMain)ftsmain).BuildParameterName("COMMUNES_ID")
                                 );
             DbCommand dbCmd = ((GARRERIAMain)ftsmain).DbMain.GetSqlStringCommand(strsql);
             ((GARRERIAMain)ftsmain).DbMain.AddInParameter(dbCmd, "COMMUNES_ID", DbType.String, pCommunes_Id.Trim());
@@ -1383,7 +1383,7 @@ namespace GARRERIA.IIBusiness.HR
                                         "COMMUNES_NAME",
                                         "HR_DM_COMMUNES",
                                         "COMMUNES_ID",
-                                        ((GARRERIAMain)this.GARRERIAMain).ParamString("COMMUNES_ID")
+                                        ((GARRERIAMain)this.GARRERIAMain).BuildParameterName("COMMUNES_ID")
                                 );
             DbCommand dbCmd = ((GARRERIAMain)this.GARRERIAMain).DbMain.GetSqlStringCommand(strsql);
             ((GARRERIAMain)this.GARRERIAMain).DbMain.AddInParameter(dbCmd, "COMMUNES_ID", DbType.String, pCommunes_Id.Trim());
@@ -1420,7 +1420,7 @@ namespace GARRERIA.IIBusiness.HR
                                           "COMMUNES_ID",
                                           "HR_DM_COMMUNES",
                                           "UPPER(COMMUNES_NAME)",
-                                          ((GARRERIAMain)this.GARRERIAMain).ParamString("COMMUNES_NAME")
+                                          ((GARRERIAMain)this.GARRERIAMain).BuildParameterName("COMMUNES_NAME")
             );
             DbCommand dbCmd = ((GARRERIAMain)this.GARRERIAMain).DbMain.GetSqlStringCommand(strsql);
             ((GARRERIAMain)this.GARRERIAMain).DbMain.AddInParameter(dbCmd, "COMMUNES_NAME", DbType.String, pCOMMUNES_NAME);
@@ -1581,7 +1581,7 @@ namespace GARRERIA.IIBusiness.HR
                     DateTime yesterday = Functions.GetShortDateTimeServer(garreriaMain);
                     var sqlstring = string.Format(@"SELECT *
                                             FROM   {0}
-                                            WHERE  IS_LAST=1 AND ACCEPT_STATUS={1} AND EMPLOYEE_ID ={2} ", "HR_EMPLOYEE_MOVEMENT", Const.ACCEPTED_RECORD, garreriaMain.ParamString("EMPLOYEE_ID"));
+                                            WHERE  IS_LAST=1 AND ACCEPT_STATUS={1} AND EMPLOYEE_ID ={2} ", "HR_EMPLOYEE_MOVEMENT", Const.ACCEPTED_RECORD, garreriaMain.BuildParameterName("EMPLOYEE_ID"));
                     DbCommand dbCmd = garreriaMain.DbMain.GetSqlStringCommand(sqlstring);
                     garreriaMain.DbMain.AddInParameter(dbCmd, "EMPLOYEE_ID", DbType.String, employee_id);
                     DataTable tableMovement = garreriaMain.DbMain.LoadDataTable(dbCmd, "HR_EMPLOYEE_MOVEMENT");
@@ -1700,7 +1700,7 @@ namespace GARRERIA.IIBusiness.HR
                             var yesterday = Functions.GetShortDateTimeServer(garreriaMain);
                             var sqlstring = string.Format(@"SELECT *
                                                 FROM   {0}
-                                                WHERE  IS_LAST=1 AND ACCEPT_STATUS={1} AND EMPLOYEE_ID ={2} ", "HR_EMPLOYEE_MOVEMENT_HISTORY", Const.ACCEPTED_RECORD, garreriaMain.ParamString("EMPLOYEE_ID"));
+                                                WHERE  IS_LAST=1 AND ACCEPT_STATUS={1} AND EMPLOYEE_ID ={2} ", "HR_EMPLOYEE_MOVEMENT_HISTORY", Const.ACCEPTED_RECORD, garreriaMain.BuildParameterName("EMPLOYEE_ID"));
                             DbCommand dbCmd = garreriaMain.DbMain.GetSqlStringCommand(sqlstring);
                             garreriaMain.DbMain.AddInParameter(dbCmd, "EMPLOYEE_ID", DbType.String, employee_id);
                             DataTable tableMovement = garreriaMain.DbMain.LoadDataTable(dbCmd, "HR_EMPLOYEE_MOVEMENT_HISTORY");
@@ -1782,7 +1782,7 @@ namespace GARRERIA.IIBusiness.HR
                     DateTime yesterday = Functions.GetShortDateTimeServer(garreriaMain);
                     var sqlstring = string.Format(@"SELECT *
                                             FROM   {0}
-                                            WHERE  ACCEPT_STATUS={1} AND EMPLOYEE_ID ={2} ", "HR_EMPLOYEE_CONTRACT_HISTORY", Const.ACCEPTED_RECORD, garreriaMain.ParamString("EMPLOYEE_ID"));
+                                            WHERE  ACCEPT_STATUS={1} AND EMPLOYEE_ID ={2} ", "HR_EMPLOYEE_CONTRACT_HISTORY", Const.ACCEPTED_RECORD, garreriaMain.BuildParameterName("EMPLOYEE_ID"));
                     DbCommand dbCmd = garreriaMain.DbMain.GetSqlStringCommand(sqlstring);
                     garreriaMain.DbMain.AddInParameter(dbCmd, "EMPLOYEE_ID", DbType.String, employee_id);
                     DataTable tableContract = garreriaMain.DbMain.LoadDataTable(dbCmd, "HR_EMPLOYEE_CONTRACT_HISTORY");

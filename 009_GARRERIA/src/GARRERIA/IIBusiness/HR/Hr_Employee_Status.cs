@@ -175,7 +175,7 @@ namespace GARRERIA.IIBusiness.HR
             // a blank row is added when none exist.
             if (pEmployee_ID.Length > 0 && pEmployee_ID != "-9999")
             {
-                sql = "SELECT * FROM " + this.TableName + " WHERE " + GARRERIAMain.AppendQuote("EMPLOYEE_ID");
+                sql = "SELECT * FROM " + this.TableName + " WHERE " + GARRERIAMain.BuildParameterName("EMPLOYEE_ID");
                 cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
                 GARRERIAMain.DbMain.AddInParameter(cmd, "EMPLOYEE_ID", DbType.String, this.pEmployee_ID);
                 if (this.DataTable != null)
@@ -411,7 +411,7 @@ namespace GARRERIA.IIBusiness.HR
                     + Constant.ON_CLAUSE + "A.EMPLOYEE_ID=B.EMPLOYEE_ID AND B.EMPLOYEE_ECORDE=0"
                     + " INNER JOIN DM_TINH_TRANG_NHAN_VIEN C"
                     + " ON B.EMPLOYEE_STATUS = C.CODE "
-                    + Constant.WHERE_CLAUSE + garreriaMain.AppendQuote("EMPLOYEE_ID");
+                    + Constant.WHERE_CLAUSE + garreriaMain.BuildParameterName("EMPLOYEE_ID");
             
             DbCommand cmd = garreriaMain.DbMain.GetSqlStringCommand(sql);
             garreriaMain.DbMain.AddInParameter(cmd, "EMPLOYEE_ID", DbType.String, Employee_ID);
@@ -435,7 +435,7 @@ namespace GARRERIA.IIBusiness.HR
                 + Constant.ON_CLAUSE + "A.EMPLOYEE_ID=B.EMPLOYEE_ID"
                 + " INNER JOIN DM_TINH_TRANG_NHAN_VIEN C"
                 + " ON B.EMPLOYEE_STATUS = C.CODE "
-                + Constant.WHERE_CLAUSE + ftsmain.AppendQuote("EMPLOYEE_ID") + Constant.AND_CLAUSE + ftsmain.AppendQuote("STATUS_DATE");
+                + Constant.WHERE_CLAUSE + ftsmain.BuildParameterName("EMPLOYEE_ID") + Constant.AND_CLAUSE + ftsmain.BuildParameterName("STATUS_DATE");
 
             DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(sql);
             ftsmain.DbMain.AddInParameter(cmd, "EMPLOYEE_ID", DbType.String, mEmployee_ID);            
@@ -457,7 +457,7 @@ namespace GARRERIA.IIBusiness.HR
         {
             string sql = Constant.SELECT_CLAUSE + "EMPLOYEE_STATUS"
                 + Constant.FROM_CLAUSE + "VIW_HR_EMPLOYEE_STATUS"
-                + Constant.WHERE_CLAUSE + "EMPLOYEE_ECORDE = 0 " + Constant.AND_CLAUSE + ftsmain.AppendQuote("EMPLOYEE_ID") + Constant.AND_CLAUSE + ftsmain.AppendQuote("STATUS_DATE");
+                + Constant.WHERE_CLAUSE + "EMPLOYEE_ECORDE = 0 " + Constant.AND_CLAUSE + ftsmain.BuildParameterName("EMPLOYEE_ID") + Constant.AND_CLAUSE + ftsmain.BuildParameterName("STATUS_DATE");
 
             DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(sql);
             ftsmain.DbMain.AddInParameter(cmd, "EMPLOYEE_ID", DbType.String, mEmployee_ID);
@@ -590,7 +590,7 @@ namespace GARRERIA.IIBusiness.HR
                                         " EMPLOYEE_STATUS AS CODE,EMPLOYEE_ID_ECORDE"
                                         + ",START_DATE AS WORK_START_DATE,WORK_END_DATE, PROBATION_START_DATE,PROBATION_END_DATE,PROBATION_EXT_END_DAY "
                                         + Constant.FROM_CLAUSE + "VIW_HR_EMPLOYEE_INFOR"
-                                        + Constant.WHERE_CLAUSE + "EMPLOYEE_ECORDE = 0" + Constant.AND_CLAUSE + GARRERIAMain.AppendQuote("EMPLOYEE_ID");
+                                        + Constant.WHERE_CLAUSE + "EMPLOYEE_ECORDE = 0" + Constant.AND_CLAUSE + GARRERIAMain.BuildParameterName("EMPLOYEE_ID");
             DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             GARRERIAMain.DbMain.AddInParameter(cmd, "EMPLOYEE_ID", DbType.String, this.pEmployee_ID);
             // Clearing first stops a reload from adding duplicate rows to the existing table.

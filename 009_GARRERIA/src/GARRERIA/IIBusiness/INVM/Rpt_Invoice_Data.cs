@@ -99,7 +99,7 @@ namespace GARRERIA.IIBusiness.INVM
             ar[4] = "'and org.Organization_ID =  ";
             // The placeholder text comes from ParseParam, so its name must match the
             // "Organization_ID" parameter added below.
-            ar[5] = GARRERIAMain.ParseParam("Organization_ID");
+            ar[5] = GARRERIAMain.BuildParameterName("Organization_ID");
             ar[6] = "";
             ls_sql = string.Concat(ar);
             DbCommand sqlCommand = GARRERIAMain.DbMain.GetSqlStringCommand(ls_sql);

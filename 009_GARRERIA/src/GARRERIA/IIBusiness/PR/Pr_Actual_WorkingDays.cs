@@ -142,17 +142,17 @@ namespace GARRERIA.IIBusiness.PR
             if (m_Salary_Type_ID.Length > 0)
             {
                 v_SqlQuery = " Pr_Actual_WorkingDays.Data2 <@?> "
-                    + this.GARRERIAMain.ParamChar("DAY_START")
+                    + this.GARRERIAMain.BuildParameterName("DAY_START")
                     + " <#?> "
-                    + this.GARRERIAMain.ParamChar("DAY_END")
+                    + this.GARRERIAMain.BuildParameterName("DAY_END")
                     + " <Filter> "
-                    + this.GARRERIAMain.ParamChar("SALARY_TYPE_ID");
+                    + this.GARRERIAMain.BuildParameterName("SALARY_TYPE_ID");
                 // The timekeeping filter text and its parameter are added under the same
                 // condition. Change both together, or the command's placeholders and parameters
                 // will no longer match.
                 if (m_TimeKeepingType.Length > 0)
                 {
-                    v_SqlQuery = v_SqlQuery + "AND ( C.TIMEKEEPING_TYPE= " + this.GARRERIAMain.ParamChar("TIMEKEEPING_TYPE") + " )";
+                    v_SqlQuery = v_SqlQuery + "AND ( C.TIMEKEEPING_TYPE= " + this.GARRERIAMain.BuildParameterName("TIMEKEEPING_TYPE") + " )";
                 }
                 v_SqlQuery = v_SqlQuery + " <OrderBy> ";
             }
@@ -336,11 +336,11 @@ namespace GARRERIA.IIBusiness.PR
                     System.Data.Common.DbCommand v_DbCommand = null;
 
                     v_SqlQuery = " Pr_Actual_WorkingDays.EmployeeIsPriority <@?> "
-                        + this.GARRERIAMain.ParamChar("LEAVE_STATUS")
+                        + this.GARRERIAMain.BuildParameterName("LEAVE_STATUS")
                         + " <?> "
-                        + this.GARRERIAMain.ParamChar("DAY_START")
+                        + this.GARRERIAMain.BuildParameterName("DAY_START")
                         + " <?> "
-                        + this.GARRERIAMain.ParamChar("DAY_END")
+                        + this.GARRERIAMain.BuildParameterName("DAY_END")
                         + " <PriorityEnd> ";
 
                     v_DbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(v_SqlQuery);
@@ -458,11 +458,11 @@ namespace GARRERIA.IIBusiness.PR
             if (salary_type_id.Length > 0)
             {
                 v_SqlQuery = " Pr_Actual_WorkingDays.Data1 <@?> "
-                    + ftsmain.ParamChar("DAY_START")
+                    + ftsmain.BuildParameterName("DAY_START")
                     + " <#?> "
-                    + ftsmain.ParamChar("DAY_END")
+                    + ftsmain.BuildParameterName("DAY_END")
                     + " <Filter> "
-                    + ftsmain.ParamChar("SALARY_TYPE_ID")
+                    + ftsmain.BuildParameterName("SALARY_TYPE_ID")
                     + " <CheckEnd> ";
 
                 v_DbCommand = ftsmain.DbMain.GetSqlStringCommand(v_SqlQuery);
@@ -501,15 +501,15 @@ namespace GARRERIA.IIBusiness.PR
             if (m_Salary_Type_ID.Length > 0)
             {
                 v_SqlQuery = " Pr_Actual_WorkingDays.Data2 <@?> "
-                    + this.GARRERIAMain.ParamChar("DAY_START")
+                    + this.GARRERIAMain.BuildParameterName("DAY_START")
                     + " <#?> "
-                    + this.GARRERIAMain.ParamChar("DAY_END")
+                    + this.GARRERIAMain.BuildParameterName("DAY_END")
                     + " <Filter> "
-                    + this.GARRERIAMain.ParamChar("SALARY_TYPE_ID");
+                    + this.GARRERIAMain.BuildParameterName("SALARY_TYPE_ID");
 
                 if (m_TimeKeepingType.Length > 0)
                 {
-                    v_SqlQuery = v_SqlQuery + "AND ( C.TIMEKEEPING_TYPE= " + this.GARRERIAMain.ParamChar("TIMEKEEPING_TYPE") + " )";
+                    v_SqlQuery = v_SqlQuery + "AND ( C.TIMEKEEPING_TYPE= " + this.GARRERIAMain.BuildParameterName("TIMEKEEPING_TYPE") + " )";
                 }
                 v_SqlQuery = v_SqlQuery + " <OrderBy> ";
 

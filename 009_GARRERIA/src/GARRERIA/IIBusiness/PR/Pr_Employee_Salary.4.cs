@@ -21,7 +21,7 @@ namespace GARRERIA.IIBusiness.PR
             DbTransaction oTransaction = null;
             try
             {
-                string strSql = string.Concat(StringTable.Get(41391), GARRERIAMain.AddFilterTo(StringTable.Get(10720)), StringTable.Get(13220), GARRERIAMain.AddFilterTo(StringTable.Get(10739)));
+                string strSql = string.Concat(StringTable.Get(41391), GARRERIAMain.BuildParameterName(StringTable.Get(10720)), StringTable.Get(13220), GARRERIAMain.BuildParameterName(StringTable.Get(10739)));
                 DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
                 GARRERIAMain.DbMain.AddInParameter(cmd, StringTable.Get(10720), DbType.Date, startDate);
                 GARRERIAMain.DbMain.AddInParameter(cmd, StringTable.Get(10739), DbType.Date, endDate);

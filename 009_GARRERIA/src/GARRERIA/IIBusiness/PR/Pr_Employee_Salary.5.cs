@@ -69,12 +69,12 @@ namespace GARRERIA.IIBusiness.PR
                     DM_Update = DM_Update.Substring(0, DM_Update.Length - 1);
                     }
 
-                sLECount = GARRERIA_Strings.Construct(GARRERIA_Names.SqlSalarySelect, GARRERIAMain.GetParameterName(GARRERIA_Names.DayEnd), GARRERIA_Names.SqlSalaryVariables, sLECount, GARRERIA_Names.SqlSalaryFrom);
+                sLECount = GARRERIA_Strings.Construct(GARRERIA_Names.SqlSalarySelect, GARRERIAMain.BuildParameterName(GARRERIA_Names.DayEnd), GARRERIA_Names.SqlSalaryVariables, sLECount, GARRERIA_Names.SqlSalaryFrom);
 
                 if (lamThucTe)
-                    sLECount = GARRERIA_Strings.Construct(sLECount, GARRERIA_Names.SqlActualJoin, GARRERIAMain.GetParameterName(GARRERIA_Names.DayLast), GARRERIA_Names.SqlAnd, GARRERIAMain.GetParameterName(GARRERIA_Names.DayEnd), GARRERIA_Names.SqlActualJoinEnd);
+                    sLECount = GARRERIA_Strings.Construct(sLECount, GARRERIA_Names.SqlActualJoin, GARRERIAMain.BuildParameterName(GARRERIA_Names.DayLast), GARRERIA_Names.SqlAnd, GARRERIAMain.BuildParameterName(GARRERIA_Names.DayEnd), GARRERIA_Names.SqlActualJoinEnd);
 
-                sLECount = GARRERIA_Strings.Construct(sLECount, GARRERIA_Names.SqlEmployeeJoin, GARRERIAMain.GetParameterName(GARRERIA_Names.DataTableName), GARRERIA_Names.SqlPeriodBetween, GARRERIAMain.GetParameterName(GARRERIA_Names.DayLast), GARRERIA_Names.SqlAnd, GARRERIAMain.GetParameterName(GARRERIA_Names.DayEnd), GARRERIA_Names.SqlEmployeeJoinEnd);
+                sLECount = GARRERIA_Strings.Construct(sLECount, GARRERIA_Names.SqlEmployeeJoin, GARRERIAMain.BuildParameterName(GARRERIA_Names.DataTableName), GARRERIA_Names.SqlPeriodBetween, GARRERIAMain.BuildParameterName(GARRERIA_Names.DayLast), GARRERIA_Names.SqlAnd, GARRERIAMain.BuildParameterName(GARRERIA_Names.DayEnd), GARRERIA_Names.SqlEmployeeJoinEnd);
 
                 if (lamThucTe)
                     sLECount = GARRERIA_Strings.Construct(sLECount, GARRERIA_Names.SqlActualCondition);
@@ -82,33 +82,33 @@ namespace GARRERIA.IIBusiness.PR
                     sLECount = GARRERIA_Strings.Construct(sLECount, GARRERIA_Names.SqlNormalCondition);
 
                 sLECount = GARRERIA_Strings.Construct(sLECount,
-                    GARRERIA_Names.SqlSalary01, GARRERIAMain.GetParameterName(GARRERIA_Names.Ngay),
-                    GARRERIA_Names.SqlSalary02, GARRERIAMain.GetParameterName(GARRERIA_Names.Ngay),
-                    GARRERIA_Names.SqlSalary03, GARRERIAMain.GetParameterName(GARRERIA_Names.DayEnd),
-                    GARRERIA_Names.SqlSalary04, GARRERIAMain.GetParameterName(GARRERIA_Names.Is_Official),
-                    GARRERIA_Names.SqlSalary05, GARRERIAMain.GetParameterName(GARRERIA_Names.DayEnd),
-                    GARRERIA_Names.SqlSalary06, GARRERIAMain.GetParameterName(GARRERIA_Names.Is_Official),
-                    GARRERIA_Names.SqlSalary07, GARRERIAMain.GetParameterName(GARRERIA_Names.Ngay),
-                    GARRERIA_Names.SqlSalary08, GARRERIAMain.GetParameterName(GARRERIA_Names.Ngay),
-                    GARRERIA_Names.SqlSalary09, GARRERIAMain.GetParameterName(GARRERIA_Names.Is_Official),
-                    GARRERIA_Names.SqlSalary10, GARRERIAMain.GetParameterName(GARRERIA_Names.DayLast),
-                    GARRERIA_Names.SqlAnd, GARRERIAMain.GetParameterName(GARRERIA_Names.DayEnd),
-                    GARRERIA_Names.SqlSalary11, GARRERIAMain.GetParameterName(GARRERIA_Names.DayEnd),
-                    GARRERIA_Names.SqlSalary12, GARRERIAMain.GetParameterName(GARRERIA_Names.DayEnd),
-                    GARRERIA_Names.SqlSalary13, GARRERIAMain.GetParameterName(GARRERIA_Names.Is_Official),
-                    GARRERIA_Names.SqlSalary14, GARRERIAMain.GetParameterName(GARRERIA_Names.DayEnd),
-                    GARRERIA_Names.SqlSalary15, GARRERIAMain.GetParameterName(GARRERIA_Names.DayFirst),
+                    GARRERIA_Names.SqlSalary01, GARRERIAMain.BuildParameterName(GARRERIA_Names.Ngay),
+                    GARRERIA_Names.SqlSalary02, GARRERIAMain.BuildParameterName(GARRERIA_Names.Ngay),
+                    GARRERIA_Names.SqlSalary03, GARRERIAMain.BuildParameterName(GARRERIA_Names.DayEnd),
+                    GARRERIA_Names.SqlSalary04, GARRERIAMain.BuildParameterName(GARRERIA_Names.Is_Official),
+                    GARRERIA_Names.SqlSalary05, GARRERIAMain.BuildParameterName(GARRERIA_Names.DayEnd),
+                    GARRERIA_Names.SqlSalary06, GARRERIAMain.BuildParameterName(GARRERIA_Names.Is_Official),
+                    GARRERIA_Names.SqlSalary07, GARRERIAMain.BuildParameterName(GARRERIA_Names.Ngay),
+                    GARRERIA_Names.SqlSalary08, GARRERIAMain.BuildParameterName(GARRERIA_Names.Ngay),
+                    GARRERIA_Names.SqlSalary09, GARRERIAMain.BuildParameterName(GARRERIA_Names.Is_Official),
+                    GARRERIA_Names.SqlSalary10, GARRERIAMain.BuildParameterName(GARRERIA_Names.DayLast),
+                    GARRERIA_Names.SqlAnd, GARRERIAMain.BuildParameterName(GARRERIA_Names.DayEnd),
+                    GARRERIA_Names.SqlSalary11, GARRERIAMain.BuildParameterName(GARRERIA_Names.DayEnd),
+                    GARRERIA_Names.SqlSalary12, GARRERIAMain.BuildParameterName(GARRERIA_Names.DayEnd),
+                    GARRERIA_Names.SqlSalary13, GARRERIAMain.BuildParameterName(GARRERIA_Names.Is_Official),
+                    GARRERIA_Names.SqlSalary14, GARRERIAMain.BuildParameterName(GARRERIA_Names.DayEnd),
+                    GARRERIA_Names.SqlSalary15, GARRERIAMain.BuildParameterName(GARRERIA_Names.DayFirst),
                     GARRERIA_Names.SqlSalary16, DM_Insert,
-                    GARRERIA_Names.SqlSalary17, GARRERIAMain.GetParameterName(GARRERIA_Names.DataTableName),
-                    GARRERIA_Names.SqlSalary18, GARRERIAMain.GetParameterName(GARRERIA_Names.Ngay),
-                    GARRERIA_Names.SqlSalary19, GARRERIAMain.GetParameterName(GARRERIA_Names.DataTableName),
-                    GARRERIA_Names.SqlSalary20, GARRERIAMain.GetParameterName(GARRERIA_Names.Ngay),
+                    GARRERIA_Names.SqlSalary17, GARRERIAMain.BuildParameterName(GARRERIA_Names.DataTableName),
+                    GARRERIA_Names.SqlSalary18, GARRERIAMain.BuildParameterName(GARRERIA_Names.Ngay),
+                    GARRERIA_Names.SqlSalary19, GARRERIAMain.BuildParameterName(GARRERIA_Names.DataTableName),
+                    GARRERIA_Names.SqlSalary20, GARRERIAMain.BuildParameterName(GARRERIA_Names.Ngay),
                     GARRERIA_Names.SqlSalary21);
 
                 if (lamThucTe)
-                    sLECount = GARRERIA_Strings.Construct(sLECount, GARRERIA_Names.SqlActualJoin2, GARRERIAMain.GetParameterName(GARRERIA_Names.DayLast), GARRERIA_Names.SqlAnd, GARRERIAMain.GetParameterName(GARRERIA_Names.DayEnd), GARRERIA_Names.SqlActualJoinEnd);
+                    sLECount = GARRERIA_Strings.Construct(sLECount, GARRERIA_Names.SqlActualJoin2, GARRERIAMain.BuildParameterName(GARRERIA_Names.DayLast), GARRERIA_Names.SqlAnd, GARRERIAMain.BuildParameterName(GARRERIA_Names.DayEnd), GARRERIA_Names.SqlActualJoinEnd);
 
-                sLECount = GARRERIA_Strings.Construct(sLECount, GARRERIA_Names.SqlEmployeeJoin2, GARRERIAMain.GetParameterName(GARRERIA_Names.DataTableName), GARRERIA_Names.SqlPeriodBetween, GARRERIAMain.GetParameterName(GARRERIA_Names.DayLast), GARRERIA_Names.SqlAnd, GARRERIAMain.GetParameterName(GARRERIA_Names.DayEnd), GARRERIA_Names.SqlEmployeeJoinEnd);
+                sLECount = GARRERIA_Strings.Construct(sLECount, GARRERIA_Names.SqlEmployeeJoin2, GARRERIAMain.BuildParameterName(GARRERIA_Names.DataTableName), GARRERIA_Names.SqlPeriodBetween, GARRERIAMain.BuildParameterName(GARRERIA_Names.DayLast), GARRERIA_Names.SqlAnd, GARRERIAMain.BuildParameterName(GARRERIA_Names.DayEnd), GARRERIA_Names.SqlEmployeeJoinEnd);
 
                 if (lamThucTe)
                     sLECount = GARRERIA_Strings.Construct(sLECount, GARRERIA_Names.SqlActualCondition);
@@ -116,16 +116,16 @@ namespace GARRERIA.IIBusiness.PR
                     sLECount = GARRERIA_Strings.Construct(sLECount, GARRERIA_Names.SqlNormalCondition);
 
                 sLECount = GARRERIA_Strings.Construct(sLECount,
-                    GARRERIA_Names.SqlSalary22, GARRERIAMain.GetParameterName(GARRERIA_Names.DayEnd),
-                    GARRERIA_Names.SqlSalary23, GARRERIAMain.GetParameterName(GARRERIA_Names.Is_Official),
-                    GARRERIA_Names.SqlSalary05, GARRERIAMain.GetParameterName(GARRERIA_Names.DayEnd),
-                    GARRERIA_Names.SqlSalary06, GARRERIAMain.GetParameterName(GARRERIA_Names.Is_Official),
-                    GARRERIA_Names.SqlSalary07, GARRERIAMain.GetParameterName(GARRERIA_Names.Ngay),
-                    GARRERIA_Names.SqlSalary08, GARRERIAMain.GetParameterName(GARRERIA_Names.Ngay),
-                    GARRERIA_Names.SqlSalary09, GARRERIAMain.GetParameterName(GARRERIA_Names.Is_Official),
-                    GARRERIA_Names.SqlSalary10, GARRERIAMain.GetParameterName(GARRERIA_Names.Ngay),
-                    GARRERIA_Names.SqlAnd, GARRERIAMain.GetParameterName(GARRERIA_Names.DayEnd),
-                    GARRERIA_Names.SqlSalary24, GARRERIAMain.GetParameterName(GARRERIA_Names.DayEnd),
+                    GARRERIA_Names.SqlSalary22, GARRERIAMain.BuildParameterName(GARRERIA_Names.DayEnd),
+                    GARRERIA_Names.SqlSalary23, GARRERIAMain.BuildParameterName(GARRERIA_Names.Is_Official),
+                    GARRERIA_Names.SqlSalary05, GARRERIAMain.BuildParameterName(GARRERIA_Names.DayEnd),
+                    GARRERIA_Names.SqlSalary06, GARRERIAMain.BuildParameterName(GARRERIA_Names.Is_Official),
+                    GARRERIA_Names.SqlSalary07, GARRERIAMain.BuildParameterName(GARRERIA_Names.Ngay),
+                    GARRERIA_Names.SqlSalary08, GARRERIAMain.BuildParameterName(GARRERIA_Names.Ngay),
+                    GARRERIA_Names.SqlSalary09, GARRERIAMain.BuildParameterName(GARRERIA_Names.Is_Official),
+                    GARRERIA_Names.SqlSalary10, GARRERIAMain.BuildParameterName(GARRERIA_Names.Ngay),
+                    GARRERIA_Names.SqlAnd, GARRERIAMain.BuildParameterName(GARRERIA_Names.DayEnd),
+                    GARRERIA_Names.SqlSalary24, GARRERIAMain.BuildParameterName(GARRERIA_Names.DayEnd),
                     GARRERIA_Names.SqlSalary25,
                     base.Condittion.Replace(GARRERIA_Names.EmployeeID, GARRERIA_Names.EmployeeIDAlias).Replace(GARRERIA_Names.LoaiCong, GARRERIA_Names.LoaiCongAlias));
 
@@ -171,10 +171,10 @@ namespace GARRERIA.IIBusiness.PR
 
                 if (lamThucTe)
                     {
-                    sLECount = GARRERIA_Strings.Construct(sLECount, GARRERIA_Names.SqlActualJoin3, GARRERIAMain.GetParameterName(GARRERIA_Names.DayLast), GARRERIA_Names.SqlAnd, GARRERIAMain.GetParameterName(GARRERIA_Names.DayEnd), GARRERIA_Names.SqlActualJoinEnd);
+                    sLECount = GARRERIA_Strings.Construct(sLECount, GARRERIA_Names.SqlActualJoin3, GARRERIAMain.BuildParameterName(GARRERIA_Names.DayLast), GARRERIA_Names.SqlAnd, GARRERIAMain.BuildParameterName(GARRERIA_Names.DayEnd), GARRERIA_Names.SqlActualJoinEnd);
                     }
 
-                sLECount = GARRERIA_Strings.Construct(sLECount, GARRERIA_Names.SqlEmployeeInfoJoin, GARRERIAMain.GetParameterName(GARRERIA_Names.DataTableName), GARRERIA_Names.SqlPeriodBetween, GARRERIAMain.GetParameterName(GARRERIA_Names.DayLast), GARRERIA_Names.SqlAnd, GARRERIAMain.GetParameterName(GARRERIA_Names.DayEnd), GARRERIA_Names.SqlEmployeeInfoEnd);
+                sLECount = GARRERIA_Strings.Construct(sLECount, GARRERIA_Names.SqlEmployeeInfoJoin, GARRERIAMain.BuildParameterName(GARRERIA_Names.DataTableName), GARRERIA_Names.SqlPeriodBetween, GARRERIAMain.BuildParameterName(GARRERIA_Names.DayLast), GARRERIA_Names.SqlAnd, GARRERIAMain.BuildParameterName(GARRERIA_Names.DayEnd), GARRERIA_Names.SqlEmployeeInfoEnd);
 
                 if (base.DataSet.Tables.IndexOf(GARRERIA_Names.TableEmployee) > 0)
                     base.DataSet.Tables[GARRERIA_Names.TableEmployee].Clear();
@@ -193,7 +193,7 @@ namespace GARRERIA.IIBusiness.PR
 		};
 
 
-                sLECount = GARRERIA_Strings.Construct(GARRERIA_Names.NgayGioCong, GARRERIAMain.GetParameterName(GARRERIA_Names.DayEnd), GARRERIA_Names.SqlTimeKeeping2, GARRERIAMain.GetParameterName(GARRERIA_Names.DayEnd), GARRERIA_Names.SqlTimeKeeping3);
+                sLECount = GARRERIA_Strings.Construct(GARRERIA_Names.NgayGioCong, GARRERIAMain.BuildParameterName(GARRERIA_Names.DayEnd), GARRERIA_Names.SqlTimeKeeping2, GARRERIAMain.BuildParameterName(GARRERIA_Names.DayEnd), GARRERIA_Names.SqlTimeKeeping3);
 
                 dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sLECount);
                 GARRERIAMain.DbMain.AddInParameter(dbCommand, GARRERIA_Names.DayEnd, DbType.Date, Day_End);
@@ -208,7 +208,7 @@ namespace GARRERIA.IIBusiness.PR
 		};
 
 
-                sLECount = GARRERIA_Strings.Construct(GARRERIA_Names.SqlAltSalary1, GARRERIAMain.GetParameterName(GARRERIA_Names.DataTableName), GARRERIA_Names.SqlAltSalary2, GARRERIAMain.GetParameterName(GARRERIA_Names.Ngay), GARRERIA_Names.SqlAltSalary3, GARRERIAMain.GetParameterName(GARRERIA_Names.DataTableName), GARRERIA_Names.SqlAltSalary4, GARRERIAMain.GetParameterName(GARRERIA_Names.DayEnd), GARRERIA_Names.SqlAltSalary5);
+                sLECount = GARRERIA_Strings.Construct(GARRERIA_Names.SqlAltSalary1, GARRERIAMain.BuildParameterName(GARRERIA_Names.DataTableName), GARRERIA_Names.SqlAltSalary2, GARRERIAMain.BuildParameterName(GARRERIA_Names.Ngay), GARRERIA_Names.SqlAltSalary3, GARRERIAMain.BuildParameterName(GARRERIA_Names.DataTableName), GARRERIA_Names.SqlAltSalary4, GARRERIAMain.BuildParameterName(GARRERIA_Names.DayEnd), GARRERIA_Names.SqlAltSalary5);
 
                 dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sLECount);
                 GARRERIAMain.DbMain.AddInParameter(dbCommand, GARRERIA_Names.Ngay, DbType.Date, Day_Start);
@@ -225,7 +225,7 @@ namespace GARRERIA.IIBusiness.PR
 		};
 
 
-                sLECount = GARRERIA_Strings.Construct(GARRERIA_Names.SqlMonthSalary1, GARRERIAMain.GetParameterName(GARRERIA_Names.DayEnd), GARRERIA_Names.SqlSalary15, GARRERIAMain.GetParameterName(GARRERIA_Names.DayFirst), GARRERIA_Names.SqlMonthSalary2);
+                sLECount = GARRERIA_Strings.Construct(GARRERIA_Names.SqlMonthSalary1, GARRERIAMain.BuildParameterName(GARRERIA_Names.DayEnd), GARRERIA_Names.SqlSalary15, GARRERIAMain.BuildParameterName(GARRERIA_Names.DayFirst), GARRERIA_Names.SqlMonthSalary2);
 
                 dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sLECount);
                 GARRERIAMain.DbMain.AddInParameter(dbCommand, GARRERIA_Names.DayEnd, DbType.Date, Day_End);
@@ -240,7 +240,7 @@ namespace GARRERIA.IIBusiness.PR
 		};
 
 
-                sLECount = GARRERIA_Strings.Construct(GARRERIA_Names.SqlEffective1, GARRERIAMain.GetParameterName(GARRERIA_Names.EffectiveDate), GARRERIA_Names.SqlEffective2);
+                sLECount = GARRERIA_Strings.Construct(GARRERIA_Names.SqlEffective1, GARRERIAMain.BuildParameterName(GARRERIA_Names.EffectiveDate), GARRERIA_Names.SqlEffective2);
 
                 dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sLECount);
                 GARRERIAMain.DbMain.AddInParameter(dbCommand, GARRERIA_Names.EffectiveDate, DbType.Date, Day_End);

@@ -29,13 +29,13 @@ namespace GARRERIA.IIBusiness.PR
                 var sSql = string.Concat(new[]
                 {
                     "Select Distinct Employee_ID from Si_ContractTerms  Where ((Is_Std_Part = 1 And Date_Enforce <= ",
-                    GARRERIAMain.GetParameterName("Closing_Date_To"),
+                    GARRERIAMain.BuildParameterName("Closing_Date_To"),
                     ") Or Is_Std_Part=0) And Tran_Type In (",
-                    GARRERIAMain.GetParameterName("Si_Tran_Type_Increase"),
+                    GARRERIAMain.BuildParameterName("Si_Tran_Type_Increase"),
                     ",",
-                    GARRERIAMain.GetParameterName("Si_Tran_Type_AdjustIncrease"),
+                    GARRERIAMain.BuildParameterName("Si_Tran_Type_AdjustIncrease"),
                     ",",
-                    GARRERIAMain.GetParameterName("Si_Tran_Type_AdjustReduction"),
+                    GARRERIAMain.BuildParameterName("Si_Tran_Type_AdjustReduction"),
                     ")"
                 });
                 var p_cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sSql);
@@ -112,9 +112,9 @@ namespace GARRERIA.IIBusiness.PR
                 var sSql = "Select Distinct Employee_ID,Is_Paid,Salary,Amount_HS,Amount_SBH,Amount_CE,Amount_HS_Comp,Amount_BNN,Amount_CE_Comp"
                            + " From Si_ContractTerms st inner join Hr_Contracts hr"
                            + " On st.ContractID = hr.ContractID Where st.Date_Enforce >= "
-                           + GARRERIAMain.GetParameterName("Closing_Date_From")
+                           + GARRERIAMain.BuildParameterName("Closing_Date_From")
                            + " And st.Date_Enforce <= "
-                           + GARRERIAMain.GetParameterName("Closing_Date_To");
+                           + GARRERIAMain.BuildParameterName("Closing_Date_To");
                 if (GARRERIAMain.IsMultiOrganization)
                 {
                     // Rewrites the column to st.Organization_ID because both joined tables may

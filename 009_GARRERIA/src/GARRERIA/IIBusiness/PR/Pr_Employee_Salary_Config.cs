@@ -16,7 +16,7 @@ namespace GARRERIA.IIBusiness.PR
     /// Keeps the column setup of one salary sheet, keyed by form name, resource and column name,
     /// and builds the formula strings the payroll grid evaluates for its automatic columns.
     /// </summary>
-    public class Pr_Employee_Salary_Config : ObjectBase
+    public partial class Pr_Employee_Salary_Config : ObjectBase
     {
         #region [ Variables ]
         private string mDMTableName = "DM_PR_EMPLOYEE_SALARY_CONFIG_ED";
@@ -72,7 +72,7 @@ namespace GARRERIA.IIBusiness.PR
                 // Loads the template rows for this sheet from the template table. These rows are
                 // used further down to add any template column the sheet's setup is missing.
                 string sql = "SELECT * FROM {0} WHERE SYS_RESOURCE={1} AND MENU_ID={2} AND FORM_NAME={3}";
-                sql = string.Format(sql, mDMTableName, GARRERIAMain.c0150ac223f33823b0b96e07ff698247c("SYS_RESOURCE"), GARRERIAMain.c0150ac223f33823b0b96e07ff698247c("MENU_ID"), GARRERIAMain.c0150ac223f33823b0b96e07ff698247c("FORM_NAME"));
+                sql = string.Format(sql, mDMTableName, GARRERIAMain.BuildParameterName("SYS_RESOURCE"), GARRERIAMain.BuildParameterName("MENU_ID"), GARRERIAMain.BuildParameterName("FORM_NAME"));
                 DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
                 GARRERIAMain.DbMain.AddInParameter(dbCommand, "SYS_RESOURCE", DbType.String, sys_resource);
                 GARRERIAMain.DbMain.AddInParameter(dbCommand, "MENU_ID", DbType.String, mMenuId);
@@ -85,7 +85,7 @@ namespace GARRERIA.IIBusiness.PR
                 GARRERIAMain.DbMain.LoadDataSet(dbCommand, DataSet, mDMTableName);
                 //Danh sách các cột thông tin cấu hình
                 sql = "SELECT * FROM {0} WHERE SYS_RESOURCE={1} AND FORM_NAME={2} ORDER BY SORTNUMBER";
-                sql = string.Format(sql, mDMTableName, GARRERIAMain.c0150ac223f33823b0b96e07ff698247c("SYS_RESOURCE"), GARRERIAMain.c0150ac223f33823b0b96e07ff698247c("FORM_NAME"));
+                sql = string.Format(sql, mDMTableName, GARRERIAMain.BuildParameterName("SYS_RESOURCE"), GARRERIAMain.BuildParameterName("FORM_NAME"));
                 dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
                 // The setup table is cleared for the same reason. The primary key set in
                 // LoadEmptyData stays on the table, and the Rows.Find calls below depend on it.
@@ -98,7 +98,7 @@ namespace GARRERIA.IIBusiness.PR
                 // DM_SA_CALC_UPDATE holds the insurance amounts and factors in effect on
                 // Day_Start. The Get_Expression_Auto_Reduce_* methods read it and only build a
                 // formula when it has exactly one row.
-                sql = string.Format("exec {0} {1}", "SP_GET_PR_COLUMN_TIMEKEEPING_CONFIG", GARRERIAMain.c0150ac223f33823b0b96e07ff698247c("DAY_START"));
+                sql = string.Format("exec {0} {1}", "SP_GET_PR_COLUMN_TIMEKEEPING_CONFIG", GARRERIAMain.BuildParameterName("DAY_START"));
                 dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
                 GARRERIAMain.DbMain.AddInParameter(dbCommand, "DAY_START", DbType.Date, mDay_Start);
                 if (DataSet.Tables["DM_SA_CALC_UPDATE"] != null)
@@ -106,7 +106,7 @@ namespace GARRERIA.IIBusiness.PR
                 GARRERIAMain.DbMain.LoadDataSet(dbCommand, DataSet, "DM_SA_CALC_UPDATE");
                 //Biểu thuế lũy tiến
                 sql = "SELECT * FROM {0} WHERE {1}={2} AND {3}=(SELECT MAX({3}) FROM {0} WHERE {1}={2} AND {3}<={4}) ORDER BY {5}";
-                sql = string.Format(sql, "PR_TAX_RATE", "TAX_TYPE", GARRERIAMain.c0150ac223f33823b0b96e07ff698247c("TAX_TYPE"), "DAY_START", GARRERIAMain.c0150ac223f33823b0b96e07ff698247c("DAY_START"), "GROUP_LEVEL");
+                sql = string.Format(sql, "PR_TAX_RATE", "TAX_TYPE", GARRERIAMain.BuildParameterName("TAX_TYPE"), "DAY_START", GARRERIAMain.BuildParameterName("DAY_START"), "GROUP_LEVEL");
                 dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
                 GARRERIAMain.DbMain.AddInParameter(dbCommand, "DAY_START", DbType.Date, mDay_Start);
                 GARRERIAMain.DbMain.AddInParameter(dbCommand, "TAX_TYPE", DbType.String, "PIT");
@@ -115,7 +115,7 @@ namespace GARRERIA.IIBusiness.PR
                 #region [ Thêm cột lựa chọn ]
                 if (mTimekeeping_type.Length > 0)
                 {
-                    sql = string.Format("exec {0} {1}", "GET_PR_COLUMN_CONFIG", GARRERIAMain.c0150ac223f33823b0b96e07ff698247c("MENU_ID"));
+                    sql = string.Format("exec {0} {1}", "GET_PR_COLUMN_CONFIG", GARRERIAMain.BuildParameterName("MENU_ID"));
                     dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
                     GARRERIAMain.DbMain.AddInParameter(dbCommand, "MENU_ID", DbType.String, mTimekeeping_type);
                     if (DataSet.Tables["DM_CONFIG_GRID"] != null)
@@ -440,7 +440,7 @@ namespace GARRERIA.IIBusiness.PR
         {
             string sql = "SELECT * FROM {0} WHERE {1}={2}";
             sql = string.Format(sql, this.TableName, "PR_COLUMN_ID",
-                              GARRERIAMain.c0150ac223f33823b0b96e07ff698247c("PR_COLUMN_ID"));
+                              GARRERIAMain.BuildParameterName("PR_COLUMN_ID"));
             DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             if (this.DataTable != null)
                 this.DataTable.Clear();
@@ -466,7 +466,7 @@ namespace GARRERIA.IIBusiness.PR
             #region[original]
             string sql = "SELECT * FROM {0} WHERE {1}={2}"
                 + " ORDER BY {3}";
-            sql = string.Format(sql, this.TableName, "SYS_RESOURCE", GARRERIAMain.c0150ac223f33823b0b96e07ff698247c("SYS_RESOURCE"), "SORTNUMBER");
+            sql = string.Format(sql, this.TableName, "SYS_RESOURCE", GARRERIAMain.BuildParameterName("SYS_RESOURCE"), "SORTNUMBER");
             DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             if (this.DataTable != null)
                 this.DataTable.Clear();
@@ -1091,7 +1091,7 @@ namespace GARRERIA.IIBusiness.PR
             {
                 string sql = "SELECT * FROM {0} WHERE SYS_RESOURCE={1} AND FORM_NAME={2} ORDER BY SORTNUMBER";
                 sql = string.Format(sql, mDMTableName,
-                                                    GARRERIAMain.c0150ac223f33823b0b96e07ff698247c("SYS_RESOURCE"), GARRERIAMain.c0150ac223f33823b0b96e07ff698247c("FORM_NAME"));
+                                                    GARRERIAMain.BuildParameterName("SYS_RESOURCE"), GARRERIAMain.BuildParameterName("FORM_NAME"));
                 DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
                 GARRERIAMain.DbMain.AddInParameter(dbCommand, "SYS_RESOURCE", DbType.String, sys_resource);
                 GARRERIAMain.DbMain.AddInParameter(dbCommand, "FORM_NAME", DbType.String, orc_form);

@@ -71,7 +71,7 @@ namespace GARRERIA.IIBusiness.PR
             {
                 string sqlCmd;
                 sqlCmd = "SELECT * FROM pr_employee_salary_eva_config INNER JOIN obj_catalog_resource ON pr_employee_salary_eva_config.form_name = obj_catalog_resource.object_resource_id ";
-                sqlCmd += " WHERE resource_desc = " + GARRERIAMain.GetParameterName("resource_desc") + " and (revision_number_additional is null or revision_number_additional=0) AND pr_employee_salary_eva_config.form_name = " + GARRERIAMain.GetParameterName("form_name");
+                sqlCmd += " WHERE resource_desc = " + GARRERIAMain.BuildParameterName("resource_desc") + " and (revision_number_additional is null or revision_number_additional=0) AND pr_employee_salary_eva_config.form_name = " + GARRERIAMain.BuildParameterName("form_name");
                 DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sqlCmd);
                 GARRERIAMain.DbMain.AddInParameter(dbCommand, "resource_desc", DbType.String, sys_resource);
                 GARRERIAMain.DbMain.AddInParameter(dbCommand, "form_name", DbType.String, _formName);
@@ -83,8 +83,8 @@ namespace GARRERIA.IIBusiness.PR
                 }
                 GARRERIAMain.DbMain.LoadDataSet(dbCommand, DataSet, "Pr_Employee_Salary_Eva_Config_new");
                 string sql;
-                sql = "select revision_number_additional from obj_catalog_resource where resource_desc = " + GARRERIAMain.GetParameterName("resource_desc") + " and " +
-                    " object_resource_id = " + GARRERIAMain.GetParameterName("form_name");
+                sql = "select revision_number_additional from obj_catalog_resource where resource_desc = " + GARRERIAMain.BuildParameterName("resource_desc") + " and " +
+                    " object_resource_id = " + GARRERIAMain.BuildParameterName("form_name");
                 dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
                 if (DataTable != null)
                 {
@@ -139,7 +139,7 @@ namespace GARRERIA.IIBusiness.PR
         {
             string sql;
             sql = "SELECT * FROM pr_employee_salary_eva_config INNER JOIN obj_catalog_resource ON pr_employee_salary_eva_config.form_name = obj_catalog_resource.object_resource_id ";
-            sql += " WHERE resource_desc = " + GARRERIAMain.GetParameterName("resource_desc") + " AND pr_employee_salary_eva_config.error_true_text = " + GARRERIAMain.GetParameterName("error_true_text");
+            sql += " WHERE resource_desc = " + GARRERIAMain.BuildParameterName("resource_desc") + " AND pr_employee_salary_eva_config.error_true_text = " + GARRERIAMain.BuildParameterName("error_true_text");
             DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             if (DataTable != null)
             {
@@ -165,7 +165,7 @@ namespace GARRERIA.IIBusiness.PR
             sql = "SELECT * FROM pr_employee_salary_eva_config INNER JOIN obj_catalog_resource ON pr_employee_salary_eva_config.form_name = obj_catalog_resource.object_resource_id ";
             // Only rows with no revision or revision 0 are loaded, the same filter LoadData uses
             // for its template rows.
-            sql += " WHERE resource_desc = " + GARRERIAMain.GetParameterName("resource_desc") + "  and (revision_number_additional is null or revision_number_additional=0)";
+            sql += " WHERE resource_desc = " + GARRERIAMain.BuildParameterName("resource_desc") + "  and (revision_number_additional is null or revision_number_additional=0)";
             DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             GARRERIAMain.DbMain.AddInParameter(dbCommand, "resource_desc", DbType.String, sys_resource);
             if (DataTable != null)

@@ -71,7 +71,7 @@ namespace GARRERIA.IIBusiness.PR
             gtnpt = 0;
             // Only rows whose adate equals the effective date exactly match, and sorting by
             // last_edit descending makes row 0 the most recently edited entry for that date.
-            string strSql = string.Format("Select * from pr_reduce_tax with(nolock) where adate ={0} order by last_edit desc", ftsmain.GetParamName("adate"));
+            string strSql = string.Format("Select * from pr_reduce_tax with(nolock) where adate ={0} order by last_edit desc", ftsmain.BuildParameterName("adate"));
             DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(strSql);
             ftsmain.DbMain.AddInParameter(cmd, "adate", DbType.Date, effecitve_date);
             var d = ftsmain.DbMain.LoadDataTable(cmd, "pr_reduce_tax");

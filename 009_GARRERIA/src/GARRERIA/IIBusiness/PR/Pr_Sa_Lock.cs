@@ -150,9 +150,9 @@ namespace GARRERIA.IIBusiness.PR
         public override void LoadData()
         {
             string sSQLcommand = StringTable.Get(91950)
-                    + GARRERIAMain.FormatParameter(StringTable.Get(10720))
+                    + GARRERIAMain.BuildParameterName(StringTable.Get(10720))
                     + StringTable.Get(92116)
-                    + GARRERIAMain.FormatParameter(StringTable.Get(10739));
+                    + GARRERIAMain.BuildParameterName(StringTable.Get(10739));
             if (GARRERIAMain.IsMultiOrganization)
             {
                 if (GARRERIAMain.UserInfo.OrganizationID != StringTable.Get(29066))
@@ -172,7 +172,7 @@ namespace GARRERIA.IIBusiness.PR
             else
             {
                 sSQLcommand = sSQLcommand + StringTable.Get(92199)
-                    + GARRERIAMain.FormatParameter(StringTable.Get(82035));
+                    + GARRERIAMain.BuildParameterName(StringTable.Get(82035));
             }
             sSQLcommand = sSQLcommand + StringTable.Get(92236);
 
@@ -456,7 +456,7 @@ namespace GARRERIA.IIBusiness.PR
             {
                 if (DataSet.Tables.IndexOf(StringTable.Get(93029)) < 0)
                 {
-                    string sSQLcommand = StringTable.Get(93066) + GARRERIAMain.FormatParameter(StringTable.Get(82035));
+                    string sSQLcommand = StringTable.Get(93066) + GARRERIAMain.BuildParameterName(StringTable.Get(82035));
                     DbCommand dboCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sSQLcommand);
                     GARRERIAMain.DbMain.AddInParameter(dboCommand, StringTable.Get(82035), DbType.String, pr_s_lock_type);
                     GARRERIAMain.DbMain.LoadDataSet(dboCommand, DataSet, StringTable.Get(93029));
@@ -524,11 +524,11 @@ namespace GARRERIA.IIBusiness.PR
             try
             {
                 string sSQLcommand = StringTable.Get(93276)
-                        + garreriaMain.FormatParameter(StringTable.Get(10720))
+                        + garreriaMain.BuildParameterName(StringTable.Get(10720))
                         + StringTable.Get(93365)
-                        + garreriaMain.FormatParameter(StringTable.Get(5253))
+                        + garreriaMain.BuildParameterName(StringTable.Get(5253))
                         + StringTable.Get(93472)
-                        + garreriaMain.FormatParameter(StringTable.Get(82035));
+                        + garreriaMain.BuildParameterName(StringTable.Get(82035));
 
                 DbCommand dboCommand = garreriaMain.DbMain.GetSqlStringCommand(sSQLcommand);
 
@@ -559,11 +559,11 @@ namespace GARRERIA.IIBusiness.PR
             try
             {
                 string sSQLcommand = StringTable.Get(93276)
-                        + garreriaMain.FormatParameter(StringTable.Get(10720))
+                        + garreriaMain.BuildParameterName(StringTable.Get(10720))
                         + StringTable.Get(93365)
-                        + garreriaMain.FormatParameter(StringTable.Get(5253))
+                        + garreriaMain.BuildParameterName(StringTable.Get(5253))
                         + StringTable.Get(93472)
-                        + garreriaMain.FormatParameter(StringTable.Get(82035));
+                        + garreriaMain.BuildParameterName(StringTable.Get(82035));
                 DbCommand dboCommand = garreriaMain.DbMain.GetSqlStringCommand(sSQLcommand);
 
                 garreriaMain.DbMain.AddInParameter(dboCommand, StringTable.Get(10720), DbType.Date, start_date);
@@ -590,11 +590,11 @@ namespace GARRERIA.IIBusiness.PR
             try
             {
                 string sSQLcommand = StringTable.Get(93507)
-                        + garreriaMain.FormatParameter(StringTable.Get(10720))
+                        + garreriaMain.BuildParameterName(StringTable.Get(10720))
                         + StringTable.Get(93365)
-                        + garreriaMain.FormatParameter(StringTable.Get(5253))
+                        + garreriaMain.BuildParameterName(StringTable.Get(5253))
                         + StringTable.Get(93472)
-                        + garreriaMain.FormatParameter(StringTable.Get(82035));
+                        + garreriaMain.BuildParameterName(StringTable.Get(82035));
                 DbCommand dboCommand = garreriaMain.DbMain.GetSqlStringCommand(sSQLcommand);
 
                 garreriaMain.DbMain.AddInParameter(dboCommand, StringTable.Get(10720), DbType.Date, start_date);

@@ -147,9 +147,9 @@ namespace GARRERIA.IIBusiness.PR
             string[] list = new string[5];
             list[0] = " select p.pr_org_employee_id as employee_id, p.mi, p.mi_no from PR_Org_EmployeeSalaryMi_Regime p" +
                     " where p.daystart<=";
-            list[1] = GARRERIAMain.c0150ac223f33823b0b96e07ff698247c("@daystart");
+            list[1] = GARRERIAMain.BuildParameterName("@daystart");
             list[2] = " and ( p.dayend is null or p.dayend>=";
-            list[3] = GARRERIAMain.c0150ac223f33823b0b96e07ff698247c("@dayend");
+            list[3] = GARRERIAMain.BuildParameterName("@dayend");
             list[4] = ")";
 
             sqlComand = string.Concat(list);
@@ -185,7 +185,7 @@ namespace GARRERIA.IIBusiness.PR
                         from Hr_Timesheet_Item i
                         left join Hr_Timesheet_Type t on i.timesheet_type=t.id
                         where (CONVERT(INT,ISNULL(i.overtimehour100,0))+CONVERT(INT,ISNULL(i.overtimehour150,0))+CONVERT(INT,ISNULL(i.overtimehour200,0))+CONVERT(INT,ISNULL(i.overtimehour300,0))+CONVERT(INT,ISNULL(i.overtimehour390,0)))>0 and
-                          i.timesheet_date>=", GARRERIAMain.c0150ac223f33823b0b96e07ff698247c("@daystart"), " and i.timesheet_date<=", GARRERIAMain.c0150ac223f33823b0b96e07ff698247c("@dayend"));
+                          i.timesheet_date>=", GARRERIAMain.BuildParameterName("@daystart"), " and i.timesheet_date<=", GARRERIAMain.BuildParameterName("@dayend"));
 			// Unlike the other two queries, this branch does not filter on hr_is_working.
 			if (_pr_organization_id.Trim().Length > 0)
 				sqlComand = string.Concat(sqlComand, " and pr_org_employee_id in (select id from Pr_Org_Employee where hr_organization_id in (", hr_organization_ids, ")) group by i.pr_org_employee_id,i.overtimehour_policy");

@@ -153,7 +153,7 @@ namespace GARRERIA.IIBusiness.Sec
 		{
 			// The id value is bound as a command parameter named after IdField and is not written
 			// into the SQL text.
-			string strSQL = StringHelper.Format("select * from [{0}] where [{1}] = {2}", TableName, IdField, GARRERIAMain.GetConstSql(IdField));
+			string strSQL = StringHelper.Format("select * from [{0}] where [{1}] = {2}", TableName, IdField, GARRERIAMain.BuildParameterName(IdField));
 
 			if (DataTable != null)
 			{

@@ -93,34 +93,34 @@ namespace GARRERIA.HotelUI.Systems
 
             // The five payment-method combos all point at the same DM_PAYMENT_METHOD table, so the
             // same method can be picked for more than one role.
-            this.cboPayment_Method_Cash.Set(this.GARRERIAMain, "DM_PAYMENT_METHOD", ds, "PAYMENT_METHOD_ID", "PAYMENT_METHOD_NAME", ComboComType.ComboAndData, false);
-            this.cboPayment_Method_Debit.Set(this.GARRERIAMain, "DM_PAYMENT_METHOD", ds, "PAYMENT_METHOD_ID", "PAYMENT_METHOD_NAME", ComboComType.ComboAndData, false);
-            this.cboPayment_Method_Deposit.Set(this.GARRERIAMain, "DM_PAYMENT_METHOD", ds, "PAYMENT_METHOD_ID", "PAYMENT_METHOD_NAME", ComboComType.ComboAndData, false);
-            this.cboPayment_Method_Deposit_Return.Set(this.GARRERIAMain, "DM_PAYMENT_METHOD", ds, "PAYMENT_METHOD_ID", "PAYMENT_METHOD_NAME", ComboComType.ComboAndData, false);
-            this.cboPayment_Method_Transfer.Set(this.GARRERIAMain, "DM_PAYMENT_METHOD", ds, "PAYMENT_METHOD_ID", "PAYMENT_METHOD_NAME", ComboComType.ComboAndData, false);
+            this.cboPayment_Method_Cash.Set(this.GARRERIAMain, "DM_PAYMENT_METHOD", ds, "PAYMENT_METHOD_ID", "PAYMENT_METHOD_NAME", ComboComType.NameOnly, false);
+            this.cboPayment_Method_Debit.Set(this.GARRERIAMain, "DM_PAYMENT_METHOD", ds, "PAYMENT_METHOD_ID", "PAYMENT_METHOD_NAME", ComboComType.NameOnly, false);
+            this.cboPayment_Method_Deposit.Set(this.GARRERIAMain, "DM_PAYMENT_METHOD", ds, "PAYMENT_METHOD_ID", "PAYMENT_METHOD_NAME", ComboComType.NameOnly, false);
+            this.cboPayment_Method_Deposit_Return.Set(this.GARRERIAMain, "DM_PAYMENT_METHOD", ds, "PAYMENT_METHOD_ID", "PAYMENT_METHOD_NAME", ComboComType.NameOnly, false);
+            this.cboPayment_Method_Transfer.Set(this.GARRERIAMain, "DM_PAYMENT_METHOD", ds, "PAYMENT_METHOD_ID", "PAYMENT_METHOD_NAME", ComboComType.NameOnly, false);
 
-            this.cboService_Id_Charge_Room.Set(this.GARRERIAMain, "DM_SERVICE", ds, "SERVICE_ID", "SERVICE_NAME", ComboComType.ComboAndData, false);
-            this.cboService_Id_Charge_Hourly.Set(this.GARRERIAMain, "DM_SERVICE", ds, "SERVICE_ID", "SERVICE_NAME", ComboComType.ComboAndData, false);
-            this.cboService_Id_Charge_Check_In_Before.Set(this.GARRERIAMain, "DM_SERVICE", ds, "SERVICE_ID", "SERVICE_NAME", ComboComType.ComboAndData, false);
-            this.cboService_Id_Charge_Check_Out_After.Set(this.GARRERIAMain, "DM_SERVICE", ds, "SERVICE_ID", "SERVICE_NAME", ComboComType.ComboAndData, false);
+            this.cboService_Id_Charge_Room.Set(this.GARRERIAMain, "DM_SERVICE", ds, "SERVICE_ID", "SERVICE_NAME", ComboComType.NameOnly, false);
+            this.cboService_Id_Charge_Hourly.Set(this.GARRERIAMain, "DM_SERVICE", ds, "SERVICE_ID", "SERVICE_NAME", ComboComType.NameOnly, false);
+            this.cboService_Id_Charge_Check_In_Before.Set(this.GARRERIAMain, "DM_SERVICE", ds, "SERVICE_ID", "SERVICE_NAME", ComboComType.NameOnly, false);
+            this.cboService_Id_Charge_Check_Out_After.Set(this.GARRERIAMain, "DM_SERVICE", ds, "SERVICE_ID", "SERVICE_NAME", ComboComType.NameOnly, false);
 
             // Each charge service has its own tax-code combo bound to DM_VAT_TAX. The service and
             // its tax are stored under paired keys, with the tax key being the service key plus
             // _VAT_TAX_ID.
-            this.cboService_Id_Charge_Room_Vat_Tax_Id.Set(this.GARRERIAMain, "DM_VAT_TAX", ds, "VAT_TAX_ID", "VAT_TAX_NAME", ComboComType.ComboAndData, false);
-            this.cboService_Id_Charge_Hourly_Vat_Tax_Id.Set(this.GARRERIAMain, "DM_VAT_TAX", ds, "VAT_TAX_ID", "VAT_TAX_NAME", ComboComType.ComboAndData, false);
-            this.cboService_Id_Charge_Check_In_Before_Vat_Tax_Id.Set(this.GARRERIAMain, "DM_VAT_TAX", ds, "VAT_TAX_ID", "VAT_TAX_NAME", ComboComType.ComboAndData, false);
-            this.cboService_Id_Charge_Check_Out_After_Vat_Tax_Id.Set(this.GARRERIAMain, "DM_VAT_TAX", ds, "VAT_TAX_ID", "VAT_TAX_NAME", ComboComType.ComboAndData, false);
+            this.cboService_Id_Charge_Room_Vat_Tax_Id.Set(this.GARRERIAMain, "DM_VAT_TAX", ds, "VAT_TAX_ID", "VAT_TAX_NAME", ComboComType.NameOnly, false);
+            this.cboService_Id_Charge_Hourly_Vat_Tax_Id.Set(this.GARRERIAMain, "DM_VAT_TAX", ds, "VAT_TAX_ID", "VAT_TAX_NAME", ComboComType.NameOnly, false);
+            this.cboService_Id_Charge_Check_In_Before_Vat_Tax_Id.Set(this.GARRERIAMain, "DM_VAT_TAX", ds, "VAT_TAX_ID", "VAT_TAX_NAME", ComboComType.NameOnly, false);
+            this.cboService_Id_Charge_Check_Out_After_Vat_Tax_Id.Set(this.GARRERIAMain, "DM_VAT_TAX", ds, "VAT_TAX_ID", "VAT_TAX_NAME", ComboComType.NameOnly, false);
 
-            this.cboDefault_Guest_Class_Id.Set(this.GARRERIAMain, "DM_GUEST_CLASS", ds, "GUEST_CLASS_ID", "GUEST_CLASS_NAME", ComboComType.ComboAndData, false);
+            this.cboDefault_Guest_Class_Id.Set(this.GARRERIAMain, "DM_GUEST_CLASS", ds, "GUEST_CLASS_ID", "GUEST_CLASS_NAME", ComboComType.NameOnly, false);
 
             // These four extra services share DM_SERVICE with the charge combos above. Only the
             // phone service has its own tax key.
-            this.cboService_Restaurant_Id.Set(this.GARRERIAMain, "DM_SERVICE", ds, "SERVICE_ID", "SERVICE_NAME", ComboComType.ComboAndData, false);
-            this.cboService_Minibar_Id.Set(this.GARRERIAMain, "DM_SERVICE", ds, "SERVICE_ID", "SERVICE_NAME", ComboComType.ComboAndData, false);
-            this.cboService_Laundary_Id.Set(this.GARRERIAMain, "DM_SERVICE", ds, "SERVICE_ID", "SERVICE_NAME", ComboComType.ComboAndData, false);
-            this.cboService_Phone_Id.Set(this.GARRERIAMain, "DM_SERVICE", ds, "SERVICE_ID", "SERVICE_NAME", ComboComType.ComboAndData, false);
-            this.cboService_Phone_Id_Vat_Tax_Id.Set(this.GARRERIAMain, "DM_VAT_TAX", ds, "VAT_TAX_ID", "VAT_TAX_NAME", ComboComType.ComboAndData, false);
+            this.cboService_Restaurant_Id.Set(this.GARRERIAMain, "DM_SERVICE", ds, "SERVICE_ID", "SERVICE_NAME", ComboComType.NameOnly, false);
+            this.cboService_Minibar_Id.Set(this.GARRERIAMain, "DM_SERVICE", ds, "SERVICE_ID", "SERVICE_NAME", ComboComType.NameOnly, false);
+            this.cboService_Laundary_Id.Set(this.GARRERIAMain, "DM_SERVICE", ds, "SERVICE_ID", "SERVICE_NAME", ComboComType.NameOnly, false);
+            this.cboService_Phone_Id.Set(this.GARRERIAMain, "DM_SERVICE", ds, "SERVICE_ID", "SERVICE_NAME", ComboComType.NameOnly, false);
+            this.cboService_Phone_Id_Vat_Tax_Id.Set(this.GARRERIAMain, "DM_VAT_TAX", ds, "VAT_TAX_ID", "VAT_TAX_NAME", ComboComType.NameOnly, false);
         }
 
         /// <summary>

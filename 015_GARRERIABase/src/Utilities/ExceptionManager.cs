@@ -132,7 +132,7 @@ namespace GARRERIA.Base.Systems
 			{
 				lock (LogLock)
 					File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Error.log"),
-						DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " " + text + Environment.NewLine);
+						DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " " + text + System.Environment.NewLine);
 			}
 			catch (IOException) { }
 			catch (UnauthorizedAccessException) { }

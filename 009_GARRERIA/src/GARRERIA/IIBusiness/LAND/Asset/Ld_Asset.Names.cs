@@ -1,0 +1,69 @@
+namespace GARRERIA.IIBusiness.LAND.Asset
+{
+    /// <summary>
+    /// Tables Ld_Asset keeps and reads.
+    /// </summary>
+    internal static class CmTable
+    {
+        public const string DM_MANAGEMENT_UNIT = "DM_MANAGEMENT_UNIT";
+        public const string DM_ORGANIZATION = "DM_ORGANIZATION";
+        public const string FAM_ASSET_TYPE = "FAM_ASSET_TYPE";
+        public const string FAM_CLASS_ASSET = "FAM_CLASS_ASSET";
+        public const string FAM_EX_ASSET = "FAM_EX_ASSET";
+    }
+
+    /// <summary>
+    /// Lists Ld_Asset loads into its DataSet.
+    /// </summary>
+    internal static class TableDm
+    {
+        public const string DM_ASSET_GROUP = "DM_ASSET_GROUP";
+        public const string DM_ASSET_TYPE = "DM_ASSET_TYPE";
+        public const string DM_CLASS_ASSET = "DM_CLASS_ASSET";
+        public const string DM_LAND_STATUS = "DM_LAND_STATUS";
+        public const string DM_OBJECT_MANAGEMENT = "DM_OBJECT_MANAGEMENT";
+        public const string DM_OBJECT_USING = "DM_OBJECT_USING";
+    }
+
+    /// <summary>
+    /// Columns of FAM_EX_ASSET.
+    /// </summary>
+    internal static class CurrFields
+    {
+        public const string ACCOUNTING_PERIOD = "ACCOUNTING_PERIOD";
+        public const string CODE = "CODE";
+        public const string DESCRIPTION = "DESCRIPTION";
+        public const string DM_CLASS_ASSET_ID = "DM_CLASS_ASSET_ID";
+        public const string GROUP_ID = "GROUP_ID";
+        public const string HISTORY_STATR = "HISTORY_STATR";
+        public const string ID = "ID";
+        public const string INSERT_DATE = "INSERT_DATE";
+        public const string NAME = "NAME";
+        public const string NAME_SHORT = "NAME_SHORT";
+        public const string OFFICE_ID = "OFFICE_ID";
+        public const string ORDER = "ORDER";
+        public const string ORGANIZATION_ORDER = "ORGANIZATION_ORDER";
+        public const string ORG_CODE = "ORG_CODE";
+        public const string ORG_ID = "ORG_ID";
+        public const string UPDATE_DATE = "UPDATE_DATE";
+        public const string USAGE_STATUS = "USAGE_STATUS";
+        public const string USER_DEL = "USER_DEL";
+        public const string USER_EDIT = "USER_EDIT";
+    }
+
+    /// <summary>
+    /// Columns Ld_Asset reads on its lists and fields.
+    /// </summary>
+    internal static class Fields
+    {
+        public const string CODE = "CODE";
+        public const string DATE_CRE = "DATE_CRE";
+        public const string DATE_ENTRY = "DATE_ENTRY";
+        public const string HISTORY = "HISTORY";
+        public const string ID = "ID";
+        public const string ORDER = "ORDER";
+        public const string ORG_ID = "ORG_ID";
+        public const string STATUS = "STATUS";
+        public const string USER_CRE = "USER_CRE";
+    }
+}

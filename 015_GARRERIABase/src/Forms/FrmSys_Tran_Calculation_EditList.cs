@@ -1,0 +1,72 @@
+using System;
+using GARRERIA.Base.Business;
+using GARRERIA.Base.Systems;
+
+namespace GARRERIA.Base.Forms
+{
+	/// <summary>
+	/// Edits the calculation formulas (Sys_Tran_Calculation) of one transaction: which field is
+	/// computed from which formula. Opened from the transaction forms' calculation command.
+	/// </summary>
+	public class FrmSys_Tran_Calculation_EditList : FrmDataEditList
+	{
+		private System.ComponentModel.IContainer components;
+
+		public FrmSys_Tran_Calculation_EditList()
+		{
+			InitializeComponent();
+		}
+
+		public FrmSys_Tran_Calculation_EditList(GARRERIAMain ftsmain, string tranid, bool showdialog)
+			: base(ftsmain)
+		{
+			InitializeComponent();
+			ShowTextFooter = false;
+			ShowGroupPanel = false;
+
+			ConfigGrid();
+			LoadLayout();
+
+			((Sys_Tran_Calculation)this.DataObject).Tran_Id = tranid;
+			DataObject.LoadData();
+			this.Text = this.Text + GARRERIAForm.TITLE_SEPARATOR + tranid;
+			if (showdialog)
+			{
+				this.MdiParent = null;
+			}
+		}
+
+		public override void LoadData()
+		{
+			DataObject = new Sys_Tran_Calculation(GARRERIAMain);
+		}
+
+		public override void BindGrid()
+		{
+			Grid.CreateGrid(DataObject.DataSet, DataObject.DataTable, DataObject.TableName);
+			Grid.SetTextColumn(DataObject.GetFieldInfo("TABLE_ID"), true);
+			Grid.SetTextColumn(DataObject.GetFieldInfo("TRANS"), true);
+			Grid.SetTextColumn(DataObject.GetFieldInfo("FIELD_ID"), true);
+			Grid.SetTextColumn(DataObject.GetFieldInfo("FIELD"), true);
+			Grid.SetTextColumn(DataObject.GetFieldInfo("FORMULA"), false);
+			Grid.BindData();
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && (components != null))
+			{
+				components.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+
+		private void InitializeComponent()
+		{
+			components = new System.ComponentModel.Container();
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+			this.Text = "FrmSys_Tran_Calculation_EditList";
+			this.Name = "FrmSys_Tran_Calculation_EditList";
+		}
+	}
+}
