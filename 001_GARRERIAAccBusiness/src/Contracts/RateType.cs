@@ -16,8 +16,8 @@ namespace GARRERIA.AccBusiness.Contracts
         {
             return new List<ItemCombobox>
             {
-                new ItemCombobox(YEAR, ftsmain.MsgManager.GetMessage("RATE_TYPE_" + YEAR)),
-                new ItemCombobox(MONTH, ftsmain.MsgManager.GetMessage("RATE_TYPE_" + MONTH))
+                new ItemCombobox(YEAR, ftsmain.MsgManager.Localize("RATE_TYPE_" + YEAR)),
+                new ItemCombobox(MONTH, ftsmain.MsgManager.Localize("RATE_TYPE_" + MONTH))
             };
         }
     }

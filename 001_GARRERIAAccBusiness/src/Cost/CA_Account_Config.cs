@@ -11,7 +11,7 @@ namespace GARRERIA.AccBusiness.Cost
   /// Holds the rules that map accounts to cost categories, selected by side, contra account, job,
   /// expense class and organization list.
   /// </summary>
-  public  class CA_Account_Config:ObjectBase
+  public  partial class CA_Account_Config:ObjectBase
     {
       public CA_Account_Config(GARRERIAMain ftsmain)
           : base(ftsmain, "CA_Account_Config")

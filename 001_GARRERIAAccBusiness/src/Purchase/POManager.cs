@@ -17,7 +17,7 @@ namespace GARRERIA.AccBusiness.Purchase
     /// reference lists and calculation formulas both of them use.
     /// </summary>
     [Serializable()]
-    public class POManager : ManagerBase
+    public partial class POManager : ManagerBase
     {
         /// <summary>
         /// Header table. Everything below reads the header from row 0 only.

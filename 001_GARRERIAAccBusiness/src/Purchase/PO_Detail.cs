@@ -15,7 +15,7 @@ namespace GARRERIA.AccBusiness.Purchase
 
 
     [Serializable]
-    public class PO_Detail : ObjectBase
+    public partial class PO_Detail : ObjectBase
     {
 
         private POManager mPOManager;

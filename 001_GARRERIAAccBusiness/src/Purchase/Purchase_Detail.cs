@@ -12,7 +12,7 @@ namespace GARRERIA.AccBusiness.Purchase
     /// The class is marked Serializable, so any field added to it must be serializable too.
     /// </summary>
     [Serializable]
-    public class Purchase_Detail : ObjectBase
+    public partial class Purchase_Detail : ObjectBase
     {
         /// <summary>
         /// Set once in the constructor. The catalog checks in CheckBusinessRules read lookup tables

@@ -8,7 +8,7 @@ namespace GARRERIA.AccBusiness.Sale
     /// reference lookups go through the owning SOManager.
     /// </summary>
     [Serializable]
-    public class SO_Detail : GARRERIA.Base.Classes.ObjectBase
+    public partial class SO_Detail : GARRERIA.Base.Classes.ObjectBase
     {
         private SOManager mSOManager;
 

@@ -85,6 +85,30 @@ namespace GARRERIA.AccBusiness.Sale
 
         public void CreateSaleTransactionAdjustCKTMERROR(SaleManager saleManager, bool isvat)
         {
+            FillAdjustingInvoice(saleManager, isvat, true);
+        }
+
+        /// <summary>
+        /// Fills saleManager with an invoice adjusting this one (quantity or price up or down):
+        /// the header and lines are copied with zero quantities and amounts for the user to enter
+        /// the correction, linked back through ADJUST_PR_KEY.
+        /// </summary>
+        public void CreateSaleTransactionAdjust(SaleManager saleManager, bool isvat)
+        {
+            FillAdjustingInvoice(saleManager, isvat, false);
+        }
+
+        /// <summary>
+        /// Fills saleManager with an invoice adjusting the VAT information of this one; the lines
+        /// carry no value, only the items and their VAT codes.
+        /// </summary>
+        public void CreateSaleTransactionAdjustInfo(SaleManager saleManager, bool isvat)
+        {
+            FillAdjustingInvoice(saleManager, isvat, false);
+        }
+
+        void FillAdjustingInvoice(SaleManager saleManager, bool isvat, bool tradediscounterror)
+        {
             // Lookup tables named with "DM_" are copied into the target manager only when it lacks
             // a table of that name. Its own copy is never replaced, and DataSet.Tables.Add would
             // throw on a duplicate name.
@@ -206,7 +230,7 @@ namespace GARRERIA.AccBusiness.Sale
                 saleManager.sale_detail.SetValue(newrow, "LOT_nO", this.sale_detail.GetValue(sourceRow, "LOT_nO"));
                 // For this operation code only, the source line's AMOUNT is carried into
                 // EMPLOYEE_COMMISSION. The line's own amount is still zeroed above.
-                if (sourceRow["ITEM_OP_ID"].ToString() == "11180101")
+                if (tradediscounterror && sourceRow["ITEM_OP_ID"].ToString() == "11180101")
                 {
                     saleManager.sale_detail.SetValue(newrow, "EMPLOYEE_COMMISSION", this.sale_detail.GetValue(sourceRow, "AMOUNT"));
                 }

@@ -35,7 +35,7 @@ namespace GARRERIA.AccBusiness.Sale
                 return;
             decimal exrate2 = (decimal)sale.DataTable.Rows[0]["EXCHANGE_RATE_EXTRA"];
             string currencyid = sale.DataTable.Rows[0]["CURRENCY_ID"].ToString();
-            if (GARRERIAMain.SecondCurrency == GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY").ToString())
+            if (GARRERIAMain.SecondCurrency == GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString())
                 return;
             string[] fields = { "VAT_TAX_AMOUNT", "AMOUNT", "VAT_INCOME_AMOUNT", "DISCOUNT_AMOUNT", "LUX_TAX_AMOUNT",
                 "EMPLOYEE_COMMISSION", "EXPORT_TAX_AMOUNT", "SALE_COST", "TOTAL_AMOUNT" };
@@ -136,7 +136,7 @@ namespace GARRERIA.AccBusiness.Sale
         public void LoadSO()
         {
             if (DataSet.Tables.IndexOf("DM_SO") < 0)
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_SO", "STATUS in ('" + SOStatus.APPROVED + "','" + SOStatus.DELIVERED + "') and " + Dm_Organization.GetOrganizationFilter(GARRERIAMain, GetDm("DM_ORGANIZATION"), GARRERIAMain.UserInfo.ParentOrganizationID));
+                GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_SO", "STATUS in ('" + SOStatus.APPROVED + "','" + SOStatus.DELIVERED + "') and " + Dm_Organization.GetOrganizationFilter(GARRERIAMain, GetDm("DM_ORGANIZATION"), GARRERIAMain.UserInfo.ParentOrganizationID));
         }
 
         /// <summary>

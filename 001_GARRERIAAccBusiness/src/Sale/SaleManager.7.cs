@@ -20,7 +20,7 @@ namespace GARRERIA.AccBusiness.Sale
         public void LoadSBO()
         {
             if (DataSet.Tables.IndexOf("DM_SBO") < 0)
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_SBO", "SBO_ID,SBO_TRAN_ID,SBO_TRAN_NO,SBO_TRAN_DATE,PR_DETAIL_ID,PR_DETAIL_NAME,CURRENCY_ID,STATUS,PAYMENT_METHOD_ID,PAYMENT_TERM_ID", "STATUS ='" + SBOStatus.OPEN + "' and " + Dm_Organization.GetOrganizationFilter(GARRERIAMain, GetDm("DM_ORGANIZATION"), GARRERIAMain.UserInfo.ParentOrganizationID));
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_SBO", "SBO_ID,SBO_TRAN_ID,SBO_TRAN_NO,SBO_TRAN_DATE,PR_DETAIL_ID,PR_DETAIL_NAME,CURRENCY_ID,STATUS,PAYMENT_METHOD_ID,PAYMENT_TERM_ID", "STATUS ='" + SBOStatus.OPEN + "' and " + Dm_Organization.GetOrganizationFilter(GARRERIAMain, GetDm("DM_ORGANIZATION"), GARRERIAMain.UserInfo.ParentOrganizationID));
         }
 
         /// <summary>
@@ -30,7 +30,7 @@ namespace GARRERIA.AccBusiness.Sale
         public void LoadSII()
         {
             if (DataSet.Tables.IndexOf("DM_SII") < 0)
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_SII", "STATUS in ('" + SOStatus.APPROVED + "','" + SOStatus.DELIVERED + "') and " + Dm_Organization.GetOrganizationFilter(GARRERIAMain, GetDm("DM_ORGANIZATION"), GARRERIAMain.UserInfo.ParentOrganizationID));
+                GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_SII", "STATUS in ('" + SOStatus.APPROVED + "','" + SOStatus.DELIVERED + "') and " + Dm_Organization.GetOrganizationFilter(GARRERIAMain, GetDm("DM_ORGANIZATION"), GARRERIAMain.UserInfo.ParentOrganizationID));
         }
 
         /// <summary>

@@ -4,7 +4,6 @@ using System.Data;
 using System.Windows.Forms;
 using GARRERIA.AccBusiness.Asset;
 using GARRERIA.AccUI.Systems;
-using GARRERIA.Base.BaseLibs;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;

@@ -1,4 +1,3 @@
-using GARRERIA.AccBusiness.Domain.General;
 using GARRERIA.Base.Utilities;
 using System;
 using System.ComponentModel;

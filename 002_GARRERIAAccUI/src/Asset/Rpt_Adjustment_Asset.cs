@@ -2,7 +2,6 @@ using System;
 using GARRERIA.Base.Systems;
 using System.Data;
 using GARRERIA.Base.Forms;
-using GARRERIA.Base.Interfaces;
 using GARRERIA.Base.Utilities;
 using System.Collections;
 using System.Collections.Generic;

@@ -18,7 +18,6 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Controls;
 using GARRERIA.AccBusiness.Contracts;
-using GARRERIA.Base.Util;
 using GARRERIA.AccUI.Systems;
 
 namespace GARRERIA.AccUI.Contracts

@@ -10,8 +10,6 @@ using System.ComponentModel;
 using GARRERIA.Base.Forms;
 using GARRERIA.AccUI.Systems;
 using GARRERIA.AccBusiness.Systems;
-using GARRERIA.AccBusiness.Base;
-using GARRERIA.AccBusiness.CommonForms;
 
 namespace GARRERIA.AccUI.Contracts
 {

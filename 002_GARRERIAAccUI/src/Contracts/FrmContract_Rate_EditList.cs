@@ -14,7 +14,6 @@ using DevExpress.XtraEditors.DXErrorProvider;
 
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Dictionary;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
 

@@ -8,7 +8,6 @@ using GARRERIA.AccBusiness.Cost;
 using GARRERIA.Base.Utilities;
 using GARRERIA.AccUI.Systems;
 using GARRERIA.Tools;
-using GARRERIA.Base.Reports;
 
 namespace GARRERIA.AccUI.Cost
 {

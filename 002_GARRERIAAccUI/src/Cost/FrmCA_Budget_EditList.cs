@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Data;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
-using GARRERIA.AccBusiness.Base;
 using GARRERIA.AccBusiness.Cost;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Utilities;

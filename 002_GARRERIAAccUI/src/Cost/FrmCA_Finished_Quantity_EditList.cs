@@ -9,7 +9,6 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
-using GARRERIA.AccBusiness.General;
 using GARRERIA.AccUI.Systems;
 using GARRERIA.AccBusiness.Cost;
 

@@ -20,8 +20,6 @@ using GARRERIA.AccBusiness.Cost;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Forms;
-using GARRERIA.Base.Util;
-using GARRERIA.AccBusiness.Inventory;
 using GARRERIA.AccUI.Systems;
 
 

@@ -1,19 +1,11 @@
 using System;
 using System.Windows.Forms;
-using GARRERIA.AccBusiness.Bill;
-using GARRERIA.AccBusiness.Report;
 using DevExpress.XtraReports.UI;
 using GARRERIA.AccBusiness.Enums;
-using GARRERIA.AccBusiness.Audit;
 using GARRERIA.Base.Systems;
-using GARRERIA.AccUI.Create;
-using GARRERIA.AccUI.Report;
-using GARRERIA.AccUI.Edit;
 using GARRERIA.Base.Classes;
-using GARRERIA.AccBusiness.Class;
 using DevExpress.XtraEditors.Controls;
 using GARRERIA.Base.Security;
-using GARRERIA.AccUI.Report.Frm;
 using GARRERIA.AccBusiness.Cost;
 
 

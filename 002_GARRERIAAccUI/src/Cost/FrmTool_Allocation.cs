@@ -5,7 +5,6 @@ using GARRERIA.Base.Classes;
 using DevExpress.XtraGrid.Columns;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
-using GARRERIA.Base.Helpers;
 using GARRERIA.Base.Security;
 using GARRERIA.AccBusiness.Cost;
 using GARRERIA.AccUI.Systems;

@@ -5,7 +5,6 @@ using GARRERIA.Base.Forms;
 using System.Data;
 using GARRERIA.ShareBusiness;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Loader;
 using GARRERIA.Base.Security;
 
 namespace GARRERIA.AccUI.Journal

@@ -5,14 +5,9 @@ using DevExpress.XtraReports.UI;
 using System.Data;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Enums;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Forms;
-using GARRERIA.ReportBase.Systems;
-using GARRERIA.Base.Objects;
-using GARRERIA.ReportBase.Controls;
 using GARRERIA.AccBusiness.Journal;
-using GARRERIA.AccBusiness.Report;
 
 namespace GARRERIA.AccUI.Journal
 {

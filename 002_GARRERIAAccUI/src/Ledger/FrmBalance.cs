@@ -11,7 +11,6 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.AccBusiness.Ledger;
 using GARRERIA.AccUI.Systems;
-using GARRERIA.AccUI.Catalog.Account;
 using GARRERIA.ShareBusiness.Acc;
 using DevExpress.XtraEditors;
 

@@ -16,7 +16,6 @@ using GARRERIA.AccUI.Sale;
 using GARRERIA.ShareBusiness.Acc;
 using System.Data.SqlClient;
 using DevExpress.XtraGrid.Views.Base;
-using GARRERIA.Base.Managers;
 
 namespace GARRERIA.AccUI.Ledger 
 {

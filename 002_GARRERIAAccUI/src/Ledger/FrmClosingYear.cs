@@ -7,7 +7,6 @@ using GARRERIA.Base.Utilities;
 using GARRERIA.AccBusiness.Ledger;
 using GARRERIA.ShareBusiness.Acc;
 using System.Data;
-using GARRERIA.ShareBusiness.Pos;
 using GARRERIA.Base.Security;
 using GARRERIA.AccBusiness.Warehouse;
 

@@ -14,11 +14,9 @@ using DevExpress.XtraReports.UI;
 
 
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Catalog;
 using GARRERIA.Base.Controls;
 using System.IO;
 
-using GARRERIA.GARRERIAException;
 using GARRERIA.Base.Business;
 using GARRERIA.AccBusiness.Voucher;
 using GARRERIA.AccBusiness.Journal;

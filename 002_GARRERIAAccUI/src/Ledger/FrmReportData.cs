@@ -10,9 +10,7 @@ using GARRERIA.Base.Forms;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Fields;
 using GARRERIA.ReportBase;
-using GARRERIA.ReportBase.Common;
 using GARRERIA.AccBusiness.Ledger;
 
 

@@ -11,7 +11,6 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Forms;
 
 using GARRERIA.ReportBase;
-using GARRERIA.AccBusiness.Accounting;
 
 using DevExpress.XtraEditors;
 

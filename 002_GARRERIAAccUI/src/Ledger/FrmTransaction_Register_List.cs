@@ -13,21 +13,12 @@ using GARRERIA.Base.Systems;
 
 using GARRERIA.Tools;
 
-using GARRERIA.Report;
 using GARRERIA.ReportBase;
 
 using GARRERIA.ShareBusiness.Security;
-using GARRERIA.ShareBusiness.Systems;
-using GARRERIA.ShareBusiness.Organizations;
-using GARRERIA.ShareBusiness.Dictionarys;
-using GARRERIA.ShareBusiness.Expenses;
 
-using GARRERIA.POSBusiness.Sales;
-using GARRERIA.POSBusiness.Invs;
-using GARRERIA.POSBusiness.Cashs;
 
 using GARRERIA.AccBusiness.Ledger;
-using GARRERIA.AccBusiness.Dictionarys;
 
 namespace GARRERIA.AccUI.Ledger
 {

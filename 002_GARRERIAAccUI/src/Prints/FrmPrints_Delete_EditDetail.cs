@@ -13,7 +13,6 @@ using GARRERIA.Base.Classes;
 using Newtonsoft.Json;
 using GARRERIA.AccBusiness.Sale;
 using GARRERIA.POSBusiness.Sale;
-using GARRERIA.ReportBase.Reports;
 using System.Data.SqlClient;
 using System.Net.Http;
 using GARRERIA.Tools;

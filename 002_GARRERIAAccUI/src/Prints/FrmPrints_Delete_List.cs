@@ -6,9 +6,7 @@ using System.Windows.Forms;
 
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Common;
 using GARRERIA.Base.Forms;
-using GARRERIA.Base.FastReport;
 
 using GARRERIA.AccBusiness.Prints;
 using GARRERIA.Tools;

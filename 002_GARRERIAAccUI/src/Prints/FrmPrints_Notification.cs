@@ -4,23 +4,18 @@ using System.Windows.Forms;
 using GARRERIA.Base;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Controls;
-using GARRERIA.Base.Db;
-using GARRERIA.Base.Extensions;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Layout;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.AccBusiness.NetworkService;
 using GARRERIA.AccBusiness.Prints;
 using GARRERIA.AccBusiness.Sale;
-using GARRERIA.AccBusiness.DMBase;
 using System.IO;
 using System.IO.Compression;
 using System.Windows;
 using System.Xml.Serialization;
 using GARRERIA.ShareBusiness.Prints;
-using GARRERIA.AccBusiness.CompositeReport;
 using GARRERIA.AccUI.Prints;
 
 namespace GARRERIA.AccUI.Prints

@@ -9,11 +9,8 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using GARRERIA.Base.Controls;
 using System.Data;
-using GARRERIA.Base.Source;
-using GARRERIA.Base.Interfaces;
 using DevExpress.XtraBars;
 using System;
-using GARRERIA.ShareBusiness.Constants;
 using GARRERIA.ShareUI.Common;
 
 

@@ -5,9 +5,7 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors;
 using GARRERIA.Base.Controls;
 using GARRERIA.AccBusiness;
-using GARRERIA.AccUI.Common;
 using GARRERIA.Base.Forms;
-using GARRERIA.Base.Common;
 using DevExpress.XtraGrid.Columns;
 
 namespace GARRERIA.AccUI.Prints

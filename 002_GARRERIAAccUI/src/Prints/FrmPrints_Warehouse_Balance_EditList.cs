@@ -2,8 +2,6 @@ using System;
 using System.Drawing;
 using System.Data;
 using System.Windows.Forms;
-using GARRERIA.Base.Constants;
-using GARRERIA.Base.Objects;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Forms;
@@ -11,7 +9,6 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Controls;
 using GARRERIA.ShareUI.Common;
 using GARRERIA.AccBusiness;	
-using GARRERIA.Base.Reports;
 using DevExpress.XtraGrid;
 using DevExpress.XtraEditors.Controls;
 

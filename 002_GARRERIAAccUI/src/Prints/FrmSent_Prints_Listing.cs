@@ -11,7 +11,6 @@ using GARRERIA.Base.Layout;
 using GARRERIA.AccUI.Systems;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Security;
-using GARRERIA.Base.Enums;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Classes;
@@ -24,7 +23,6 @@ using GARRERIA.AccBusiness.Sale;
 using GARRERIA.AccBusiness.Purchase;
 using GARRERIA.AccReport;
 using GARRERIA.AccReport.Prints;
-using GARRERIA.ReportBase.Prints;
 
 using System.IO;
 using System.Collections;

@@ -10,7 +10,6 @@ using DevExpress.XtraBars;
 using GARRERIA.ShareBusiness;
 using GARRERIA.ShareBusiness.Prints;
 using GARRERIA.AccBusiness.Sale;
-using GARRERIA.AccBusiness.Costs;
 using GARRERIA.AccUI.Systems;
 using GARRERIA.Base.Business;
 using GARRERIA.Base.Systems;

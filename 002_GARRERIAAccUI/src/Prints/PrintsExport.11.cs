@@ -8,6 +8,7 @@ using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Security;
 using GARRERIA.ShareBusiness.Acc;
 using GARRERIA.ShareBusiness.Prints;
+using HD = GARRERIA.ShareBusiness.Prints.HD;
 
 namespace GARRERIA.AccUI.Prints
 {

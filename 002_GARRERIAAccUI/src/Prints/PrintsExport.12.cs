@@ -12,8 +12,6 @@ using System.Drawing.Imaging;
 using System.Web;
 using System.Web.Services;
 using System.Windows.Forms;
-using GARRERIA.Tools.ESCPos;
-using GARRERIA.Base.Drivers;
 using GARRERIA.Base.Utilities;
 using GARRERIA.ShareBusiness;
 using System.Xml.Serialization;
@@ -22,12 +20,8 @@ using System.Net.Http.Headers;
 using System.Runtime.Remoting.Metadata.W3cXsd2001;
 using System.Diagnostics.Eventing.Reader;
 using GARRERIA.ShareBusiness.Prints.PXK;
-using Microsoft.Office.Interop.Word;
-using PdfiumViewer;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 
-using GARRERIA.ShareBusiness.Prints.FDesign;
-using NReco.PdfGenerator;
 using Newtonsoft.Json;
 
 namespace GARRERIA.AccUI.Prints

@@ -12,7 +12,6 @@ using System.Data;
 using GARRERIA.Base.Systems;
 using System.Xml.Linq;
 using System.IO;
-using GARRERIA.Base.Common;
 using System.Data.Common;
 using GARRERIA.ShareUI;
 using DevExpress.XtraEditors;
@@ -20,7 +19,6 @@ using System.Windows.Forms;
 using System.Net.Http;
 using Newtonsoft.Json;
 using GARRERIA.ShareBusiness.POS.HD;
-using Microsoft.Office.Interop.Word;
 
 namespace GARRERIA.AccUI.Prints
 {

@@ -12,11 +12,8 @@ using GARRERIA.AccReport.Prints;
 using System.Xml.Serialization;
 using System.Xml.Linq;
 using GARRERIA.Tools;
-using GARRERIA.Tools.Serialize;
 using System.Data.Common;
-using GARRERIA.Tools.Utilities;
 using log4net;
-using GARRERIA.Base.Exceptions;
 using System.Security.Claims;
 using System.Net.Http;
 using System.Windows.Forms;
@@ -25,7 +22,6 @@ using Microsoft.Practices.EnterpriseLibrary.Data;
 using System.Xml.Schema;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using PdfiumViewer;
 using System.Drawing.Printing;
 namespace GARRERIA.AccUI.Prints
 {

@@ -1,4 +1,3 @@
-using GARRERIA.Base.Extensions;
 using GARRERIA.Base.Systems;
 using System;
 using System.IO;
@@ -18,11 +17,9 @@ using GARRERIA.ShareBusiness.Prints.TD;
 using GARRERIA.ShareBusiness.Prints;
 using GARRERIA.Base.Utilities;
 using GARRERIA.ShareBusiness.POS.BTH;
-using Microsoft.Office.Interop.Word;
 using Newtonsoft.Json;
 using System.Net.Http.Headers;
 using System.Xml.Serialization;
-using System.Deployment.Application;
 using GARRERIA.AccBusiness.Prints;
 
 namespace GARRERIA.AccUI.Prints

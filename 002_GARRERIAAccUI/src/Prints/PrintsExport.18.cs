@@ -8,9 +8,7 @@ using GARRERIA.ShareBusiness.Acc;
 
 
 using System.Windows.Forms;
-using Microsoft.Office.Interop.Word;
 
-using GARRERIA.ShareBusiness.TptVehicle;
 
 
 using GARRERIA.Base.Utilities;
@@ -21,15 +19,11 @@ using GARRERIA.Base.Security;
 using GARRERIA.ShareBusiness.Prints;
 using GARRERIA.ShareBusiness.Prints.HD;
 using System.Net.Http;
-using GARRERIA.AccBusiness.Acc;
 using GARRERIA.TransportBusiness;
-using NReco.PdfGenerator;
 using iTextSharp.text.pdf;
 using iTextSharp.text;
-using GARRERIA.POSBusiness.POSSecond;
 
 using GARRERIA.POSBusiness;
-using GARRERIA.Base.Dict;
 
 
 namespace GARRERIA.AccUI.Prints

@@ -11,8 +11,6 @@ using System.Xml;
 using System.Xml.Serialization;
 using System.Xml.Xsl;
 using GARRERIA.Base.Systems;
-using GARRERIA.ShareBusiness.Core;
-using LogManager = GARRERIA.Base.Systems.LogManager;
 using Newtonsoft.Json;
 
 #endregion

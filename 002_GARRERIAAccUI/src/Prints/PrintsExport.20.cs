@@ -10,7 +10,6 @@ namespace GARRERIA.AccUI.Prints
     using GARRERIA.Base.Business;
     using GARRERIA.Base.Systems;
     using System.Windows.Forms;
-    using GARRERIA.Base.Entities;
     using DevExpress.XtraGrid.Columns;
     using DevExpress.XtraGrid;
     using DevExpress.XtraGrid.Views.Base;
@@ -21,11 +20,7 @@ namespace GARRERIA.AccUI.Prints
     using DevExpress.XtraEditors.Controls;
     using GARRERIA.Base.Utilities;
     using GARRERIA.AccBusiness;
-    using GARRERIA.AccBusiness.Catalog;
-    using GARRERIA.ShareBusiness.Wizard;
     using GARRERIA.ShareUI;
-    using GARRERIA.ShareUI.Reports.Parameters;
-    using GARRERIA.ShareReport;
     using GARRERIA.AccReport;
     using System.Xml.Linq;
     using DevExpress.Utils;
@@ -33,16 +28,8 @@ namespace GARRERIA.AccUI.Prints
     using GARRERIA.ShareBusiness.POS.HD;
     using ICSharpCode.SharpZipLib.Zip;
     using System.Xml;
-    using dbExcelTemplate;
-    using ShareReport;
-    using ShareBusiness.Catalog;
-    using GARRERIA.AccReport.Misc;
-    using GARRERIA.ShareBusiness.Wizard.BaoCaoDoanhSo;
     using GARRERIA.ShareBusiness.Prints.BCDS;
-    using Status = GARRERIA.ShareBusiness.POS.HD.Status;
-    using GARRERIA.POSBusiness.HD;
     using DevExpress.Data.Filtering;
-    using GARRERIA.TransportBusiness.MessageBus;
     using System.Diagnostics;
 
     public partial class PrintsExport

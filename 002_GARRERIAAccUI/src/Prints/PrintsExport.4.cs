@@ -7,7 +7,6 @@ using System.IO;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Resources.Utilities;
 using GARRERIA.Base.Classes;
 using GARRERIA.AccBusiness.Prints;
 using System.Web.Services.Protocols;
@@ -18,7 +17,6 @@ using System.Xml;
 using System.IO.Compression;
 using System.Security.Cryptography;
 using ICSharpCode.SharpZipLib.Zip;
-using NReco.PdfGenerator;
 #endregion
 
 namespace GARRERIA.AccUI.Prints

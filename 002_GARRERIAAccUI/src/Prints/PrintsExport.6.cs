@@ -452,16 +452,6 @@ namespace GARRERIA.AccUI.Prints
             }
         }
 
-        private static void AddSqlParameter(DbCommand command, string name, string value)
-        {
-            DbParameter parameter = command.CreateParameter();
-            parameter.ParameterName = name;
-            // A null value is sent as an empty string, so it matches empty columns rather than SQL
-            // NULL.
-            parameter.Value = value ?? string.Empty;
-            command.Parameters.Add(parameter);
-        }
-
         public static string CompressFile(string path, string filename)
         {
             // The file list is taken before the archive is created, so the zip never includes

@@ -12,9 +12,6 @@ using System.Xml;
 using Newtonsoft.Json;
 using System.IO;
 using GARRERIA.ShareBusiness.POS.HD;
-using GARRERIA.Base.Enum;
-using GARRERIA.Base.Datas;
-using GARRERIA.GARRERIACommon;
 
 namespace GARRERIA.AccUI.Prints
 {

@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Collections;
 using GARRERIA.Base.Forms;
 using GARRERIA.AccBusiness.Prints;
 using DevExpress.XtraGrid.Views.Base;

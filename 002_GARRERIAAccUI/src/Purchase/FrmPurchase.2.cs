@@ -8,17 +8,12 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Methods;
 using GARRERIA.Base.Controls;
-using GARRERIA.Tools.Printings;
 using GARRERIA.ShareUI;
 using GARRERIA.ShareBusiness;
 using GARRERIA.ShareBusiness.Acc;
-using GARRERIA.Report.Acc;
 using GARRERIA.AccBusiness.Purchase;
-using GARRERIA.AccBusiness.Report;
 using GARRERIA.Base.Classes;
-using GARRERIA.Tools.Classes;
 
 namespace GARRERIA.AccUI.Purchase
 {

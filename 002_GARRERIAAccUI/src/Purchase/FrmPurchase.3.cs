@@ -1,10 +1,4 @@
 using GARRERIA.AccBusiness.Purchase;
-using GARRERIA.AccUI.Feature;
-using GARRERIA.AccUI.Sales;
-using GARRERIA.AccUI.Stock.StockTransfer;
-using GARRERIA.AccUI.Stock.StockJournal;
-using GARRERIA.AccUI.Stock.StockIssue;
-using GARRERIA.AccUI.Stock.StockReceived;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;

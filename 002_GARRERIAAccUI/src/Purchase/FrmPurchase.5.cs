@@ -4,8 +4,6 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using GARRERIA.AccBusiness;
-using GARRERIA.AccBusiness.Base;
-using GARRERIA.AccBusiness.Item;
 using System;
 using System.Data;
 using GARRERIA.AccBusiness.Purchase;

@@ -7,7 +7,6 @@ using DevExpress.XtraPrinting;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraGrid.Views.BandedGrid;
 
-using GARRERIA.AccBusiness.GeneralLedger;
 using GARRERIA.AccBusiness.Purchase;
 using GARRERIA.AccBusiness.Sale;
 using GARRERIA.AccBusiness.Voucher;
@@ -16,22 +15,17 @@ using GARRERIA.AccReport.Purchase;
 using GARRERIA.AccUI.Sale;
 using GARRERIA.AccUI.Voucher;
 using GARRERIA.AccUI.Asset;
-using GARRERIA.AccUI.GeneralLedger;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.ReportBase.Reports;
 using GARRERIA.ShareBusiness.Acc;
-using GARRERIA.Tools.TableExport;
 using GARRERIA.Base.Controls;
-using GARRERIA.Tools.VoucherPrint;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using System.Data.SqlClient;
 
 using System.Data;
 
-using GARRERIA.AccBusiness.Management;
 using GARRERIA.AccReport.Voucher;
 
 namespace GARRERIA.AccUI.Purchase

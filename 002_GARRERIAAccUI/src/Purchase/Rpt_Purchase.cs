@@ -6,15 +6,10 @@ using System.Collections.Generic;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Utilities.Reports.Commons;
 using GARRERIA.Base.Utilities;
 
-using GARRERIA.Base.Systems.Interfaces;
 using GARRERIA.Base.Systems;
-using GARRERIA.ShareBusiness.Commons;
-using GARRERIA.AccBusiness.Planning;
 using GARRERIA.ShareBusiness.Acc;
-using GARRERIA.AccUI.Planning;
 using GARRERIA.AccBusiness.Purchase;
 
 namespace GARRERIA.AccUI.Purchase

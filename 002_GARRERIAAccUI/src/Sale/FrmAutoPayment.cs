@@ -18,7 +18,6 @@ namespace GARRERIA.AccUI.Sale
 	using GARRERIA.Base.Controls;
 	using GARRERIA.Base.Forms;
 	using GARRERIA.Base.Utilities;
-	using GARRERIA.ReportBase.Utilities;
     #endregion
     #endregion
 

@@ -6,15 +6,9 @@ using GARRERIA.AccBusiness.Sale;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid;
-using GARRERIA.AccBusiness.Base;
-using GARRERIA.Base.Utils;
-using GARRERIA.AccUI.Report;
 using System.Data;
 using log4net;
 using DevExpress.XtraEditors.Controls;
-using GARRERIA.Base.Enums;
-using GARRERIA.Base.Objects;
-using PdfiumViewer;
 using GARRERIA.Base.Controls;
 
 namespace GARRERIA.AccUI.Sale

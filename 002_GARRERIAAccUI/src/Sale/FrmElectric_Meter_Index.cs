@@ -6,19 +6,15 @@ using GARRERIA.Base;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Classes;
 using GARRERIA.AccBusiness;
-using GARRERIA.Base.Libraries;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
-using GARRERIA.Base.Attribute;
 using System.Windows.Forms;
 using GARRERIA.Base.Utilities;
 using DevExpress.XtraEditors;
 using GARRERIA.Base.Controls;
 using DevExpress.XtraGrid;
-using GARRERIA.Base.Forms.Dialog;
 using GARRERIA.AccBusiness.Sale;
-using GARRERIA.Base.Constants;
 using GARRERIA.ShareBusiness.Acc;
 
 namespace GARRERIA.AccUI.Sale

@@ -5,7 +5,6 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Layout;
-using GARRERIA.AccBusiness.Stock;
 using GARRERIA.Tools;
 using DevExpress.XtraGrid.Columns;
 using System.Windows.Forms;
@@ -13,8 +12,6 @@ using System.Data;
 using DevExpress.Utils;
 using DevExpress.XtraBars;
 using DevExpress.XtraPrinting;
-using GARRERIA.Tools.Log;
-using GARRERIA.Base.Authentication;
 using log4net;
 
 namespace GARRERIA.AccUI.Sale

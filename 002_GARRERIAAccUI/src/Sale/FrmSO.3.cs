@@ -12,8 +12,6 @@ using GARRERIA.Base.Controls;
 using System.Data;
 using GARRERIA.Tools;
 using GARRERIA.Base.Systems;
-using GARRERIA.AccBusiness.Financial;
-using GARRERIA.AccReport.Rpt;
 using DevExpress.XtraGrid.Views.Card.ViewInfo;
 
 namespace GARRERIA.AccUI.Sale

@@ -18,7 +18,6 @@ using GARRERIA.AccBusiness.Purchase;
 using GARRERIA.ShareBusiness.Acc;
 
 using GARRERIA.AccUI.Purchase;
-using GARRERIA.TransportUI.TP;
 
 namespace GARRERIA.AccUI.Sale
 {

@@ -13,61 +13,8 @@ namespace GARRERIA.AccUI.Sale
     public partial class FrmSO : FrmBase2
     {
         #region Declares
-        protected GARRERIAShadowPanel groupPr_Detail;
-        protected GARRERIAShadowPanel groupOther;
-        protected GARRERIATextCom txtAddress;
-        protected GARRERIATextCom txtComments;
         protected System.ComponentModel.IContainer components;
         protected SOManager somanager;
-        protected GARRERIANameIDCom txtPr_Detail_Id;
-        protected GARRERIATextCom txtTax_File_Number;
-        protected GARRERIANameIDCom txtMarket_Id;
-        protected GARRERIATextCom txtPr_Detail_Name;
-        protected GARRERIAShadowPanel groupVoucher;
-        protected GARRERIATextCom txtTran_No;
-        protected GARRERIADateCom txtTran_Date;
-        protected GARRERIANameIDCom txtCurrency_Id;
-        protected GARRERIANumericCom txtExchange_Rate;
-        protected GARRERIANumericCom txtExchange_Rate_Extra;
-        protected GARRERIANameIDCom txtEmployee_Id;
-        protected GARRERIANameIDCom txtOrganization_ID;
-        protected GARRERIAComboCom txtPayment_Method_Id;
-        protected GARRERIAComboCom txtPayment_Term_Id;
-        protected GARRERIATextCom txtContact_Person;
-        protected GARRERIAShadowPanel groupApprove;
-        private GARRERIAComboCom cboStatus;
-        protected GARRERIADateCom txtApprove_Date;
-        protected GARRERIADateCom txtRelease_Date;
-        protected GARRERIAShadowPanel groupCurrency;
-        private GARRERIAButton cmdConvertInvoice;
-        private GARRERIAButton cmdConvertSale;
-        protected GARRERIAReadOnlyNumericCom txtTotal_Amount;
-        protected GARRERIAReadOnlyNumericCom txtAmount;
-        protected GARRERIAPercentCom txtDiscount;
-        protected GARRERIAVatCom txtVat_Tax;
-        protected GARRERIANameIDCom txtVehicle_Id;
-        protected GARRERIANameIDCom txtShipping_Method_Id;
-        private GARRERIAComboCom cboApproved_Id;
-        protected GARRERIADateCom txtDelivery_Date;
-        private GARRERIACheckCom chkIs_Over_Credit_Limit;
-        protected GARRERIANameIDCom txtItem_Op_Id;
-        protected GARRERIANameIDCom txtWarehouse_Id;
-        protected GARRERIANameIDCom txtItem_Source_Id;
-        protected GARRERIANameIDCom txtSBO_Tran_No;
-        private GARRERIAButton cmdConvertSII;
-        private GARRERIAButton cmdRelease;
-        private GARRERIAButton cmdApprove;
-        private GARRERIAButton cmdConvertIssue;
-        protected GARRERIATextCom txtDriver_Name;
-        private GARRERIAButton cmdConvertInternalTransfer;
-        protected GARRERIANameIDCom txtDeliver_Organization_Id;
-        private GARRERIAButton cmdCreateNDCNB;
-        private GARRERIAButton cmdCreateNKHO;
-        private GARRERIAButton cmdTpOrder;
-        private GARRERIAButton cmdApprove_Exclude_Debit;
-        private GARRERIAButton cmdCreateSO;
-        private GARRERIAButton cmdSelectLot;
-        private GARRERIACheckCom chkIs_Once;
         #endregion
         #region Constructs, Init functions
         public FrmSO()

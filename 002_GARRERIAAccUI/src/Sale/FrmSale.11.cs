@@ -13,7 +13,6 @@ namespace GARRERIA.AccUI.Sale
     using GARRERIA.ShareBusiness.Acc;
     using GARRERIA.ShareBusiness.Prints;
     using GARRERIA.TransportBusiness.TP;
-    using GARRERIA.TransportUI.TP;
     using System;
     using System.Data;
     using System.Windows.Forms;

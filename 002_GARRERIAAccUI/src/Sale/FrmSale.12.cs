@@ -7,31 +7,16 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraEditors;
 
 using GARRERIA.AccBusiness.Sale;
-using GARRERIA.AccBusiness.Sale.Tables;
-using GARRERIA.AccBusiness.CustomerTable;
-using GARRERIA.AccReport.Storage;
 
 
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Utilities.ExportExcel;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Controls;
-using GARRERIA.Base.Settings;
 using GARRERIA.Base.Security;
-using GARRERIA.Base.Languages;
 
-using GARRERIA.AccUI.Base;
-using GARRERIA.AccUI.UserControls;
-using GARRERIA.AccUI.Customer;
-using GARRERIA.AccUI.Prines.Config_J10;
-using GARRERIA.AccReport.Planning;
 
-using GARRERIA.Base.XML;
-using GARRERIA.ShareBusiness.Caculator;
-using GARRERIA.Base.Dialogs;
-using GARRERIA.AccUI.EInvoice;
 using GARRERIA.AccUI.Prints;
 using System.IO;
 using System.Data.Common;
@@ -39,18 +24,11 @@ using DevExpress.XtraReports.UI;
 using GARRERIA.Base.Security;
 using System.IO.Compression;
 using DevExpress.XtraEditors.Controls;
-using GARRERIA.ShareUI.SParams;
 using System.Web.Services;
-using GARRERIA.ReportBase.Reports;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using GARRERIA.ShareBusiness;
 using GARRERIA.ShareBusiness.Prints;
-using GARRERIA.ShareUI.SearchObject;
-using GARRERIA.ShareBusiness.Customers;
-using GARRERIA.ShareUI.Step_Dialog;
-using GARRERIA.Base.Utilities.Database;
-using GARRERIA.ReportBase.Reports.TRANPORT;
 
 namespace GARRERIA.AccUI.Sale
 {

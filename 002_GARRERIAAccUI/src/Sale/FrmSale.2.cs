@@ -10,7 +10,6 @@ namespace GARRERIA.AccUI.Sale
 {
     public partial class FrmSale : FrmBase2
     {
-        protected SaleManager salemanager;
 
         public override void BindGrid()
         {

@@ -2,7 +2,6 @@
 
 using System;
 using System.Windows.Forms;
-using GARRERIA.AccBusiness.Manager;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;

@@ -6,19 +6,14 @@ using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.AccUI.Catalog;
 using GARRERIA.AccBusiness.Sale;
 using GARRERIA.AccBusiness.Warehouse;
 using GARRERIA.AccUI.Systems;
 using GARRERIA.ShareBusiness.Acc;
 using DevExpress.XtraEditors;
-using GARRERIA.ShareUI.Systems;
-using GARRERIA.TransportUI.Booking;
-using GARRERIA.TransportBusiness.Booking;
 using DevExpress.XtraGrid;
 
 
-using NReco.PdfGenerator;
 namespace GARRERIA.AccUI.Sale
 {
     public partial class FrmSale : FrmBase2

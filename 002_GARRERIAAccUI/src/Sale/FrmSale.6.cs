@@ -6,14 +6,9 @@ namespace GARRERIA.AccUI.Sale
     using System.Data;
     using System.Net.Http;
     using System.Windows.Forms;
-    using App_Code;
     using Base;
     using Base.Classes;
-    using Base.Commands;
     using Base.Controls;
-    using Base.Controls.Data;
-    using Base.Controls.Themes;
-    using Base.Extensions;
     using Base.Forms;
     using Base.Security;
     using Base.Systems;
@@ -24,12 +19,10 @@ namespace GARRERIA.AccUI.Sale
     using DevExpress.XtraGrid;
     using DevExpress.XtraGrid.Columns;
     using DevExpress.XtraGrid.Views.Grid;
-    using GARRERIA.AccReport.ImportInvoice;
     using GARRERIA.ReportBase;
     using GARRERIA.ShareBusiness;
     using GARRERIA.ShareBusiness.Acc;
     using GARRERIA.Tools;
-    using PdfiumViewer;
     using DevExpress.XtraReports.UI;
 
     #endregion

@@ -7,8 +7,6 @@ using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Layout;
 using GARRERIA.AccBusiness.Sale;
-using GARRERIA.AccBusiness.Partner;
-using GARRERIA.AccBusiness.General;
 namespace GARRERIA.AccUI.Sale
 {
     public partial class FrmSale : FrmBase2

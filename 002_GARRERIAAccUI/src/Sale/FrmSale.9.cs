@@ -7,26 +7,16 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Utilities.Enumeration;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Columns;
 using GARRERIA.AccBusiness.Sale;
 using GARRERIA.AccUI.Ledger;
-using GARRERIA.AccBusiness.Dashboard;
 using GARRERIA.ShareBusiness.Acc;
 using GARRERIA.POSBusiness;
-using GARRERIA.AccUI.Einvoice.WebRef;
-using GARRERIA.AccBusiness.Einvoice;
-using GARRERIA.Tools.ExportXml.Utility;
-using GARRERIA.Tools.ExportXml.Models.EInvoice;
-using GARRERIA.Tools.ExportXml.Models.EInvoiceModel;
 using DevExpress.LookAndFeel;
 using DevExpress.Skins;
-using GARRERIA.AccBusiness.SaleOrder;
 using DevExpress.XtraEditors.Repository;
-using GARRERIA.AccBusiness.Share;
 using log4net;
-using GARRERIA.AccBusiness.Dispatch;
 
 
 namespace GARRERIA.AccUI.Sale

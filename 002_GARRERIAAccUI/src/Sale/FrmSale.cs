@@ -1,16 +1,12 @@
 using System.Windows.Forms;
 
-using GARRERIA.Base.Interfaces;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Controls;
-using GARRERIA.Base.Tools;
 using GARRERIA.Base;
 
 using GARRERIA.AccBusiness.Sale;
-using GARRERIA.AccBusiness.General;
-using GARRERIA.AccBusiness.Inventory;
 
 namespace GARRERIA.AccUI.Sale
 {

@@ -7,7 +7,6 @@ using System.ComponentModel;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Layout;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.FormTypes;
 
 using DevExpress.XtraPrinting;
 using DevExpress.XtraEditors;

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 
 using GARRERIA.AccBusiness.Sale;
 using GARRERIA.Base.Controls;
-using GARRERIA.Base.Displays;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Layout;
 using GARRERIA.Base.Systems;

@@ -2,12 +2,10 @@ using System;
 using System.Collections;
 using System.Data;
 using DevExpress.XtraReports.UI;
-using GARRERIA.Base.Data;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Interface;
 using GARRERIA.AccBusiness.Sale;
 
 namespace GARRERIA.AccUI.Sale

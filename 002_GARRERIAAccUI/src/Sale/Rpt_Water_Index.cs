@@ -9,10 +9,7 @@ using GARRERIA.Base.Controls;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 
-using GARRERIA.ShareBusiness.Cache;
 
-using GARRERIA.AccBusiness.Classes;
-using GARRERIA.AccBusiness.Parameters;
 using GARRERIA.AccBusiness.Sale;
 
 namespace GARRERIA.AccUI.Sale

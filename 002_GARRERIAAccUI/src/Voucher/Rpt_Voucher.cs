@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Data;
 using GARRERIA.ShareBusiness;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Systems.Controls;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Classes;

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Controls.Editors;
 using GARRERIA.AccReport;
 using GARRERIA.Tools;
 using System.IO;
@@ -16,14 +15,11 @@ using DevExpress.XtraGrid.Columns;
 using System.Net.Http;
 using System.Xml.Serialization;
 using System.Xml.XPath;
-using GARRERIA.AccUI.Bank;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Business;
 using GARRERIA.Base;
 using System.IO.Compression;
-using GARRERIA.Base.Business.Models;
-using GARRERIA.Base.Classes.BaseServices;
 
 namespace GARRERIA.AccUI.Warehouse
 {

@@ -14,7 +14,6 @@ using GARRERIA.Base.Classes;
 using DevExpress.XtraBars;
 using GARRERIA.AccBusiness.Warehouse;
 using GARRERIA.AccUI.Systems;
-using GARRERIA.Share.Queries;
 
 namespace GARRERIA.AccUI.Warehouse
 {

@@ -13,7 +13,6 @@ using GARRERIA.Base.Controls;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
-using GARRERIA.Base.Services;
 using DevExpress.XtraBars;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 namespace GARRERIA.AccUI.Warehouse

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using GARRERIA.Base.Security;
-using GARRERIA.Base.SqlBuilder;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Globals;

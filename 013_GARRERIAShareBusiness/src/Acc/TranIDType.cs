@@ -1,5 +1,4 @@
 using GARRERIA.Base.Security;
-using GARRERIA.Base.SqlBuilder;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Globals;

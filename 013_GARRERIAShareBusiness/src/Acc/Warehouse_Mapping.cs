@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Security;
-using GARRERIA.Base.SqlBuilder;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Globals;
 using GARRERIA.Base.Systems;

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using GARRERIA.Base.Controls;
-using GARRERIA.Base.Extensions;
 using DevExpress.Data;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;

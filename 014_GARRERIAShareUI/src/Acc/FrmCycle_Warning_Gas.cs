@@ -31,11 +31,7 @@ using DevExpress.Utils.Serializing.Helpers;
 
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Forms;
-using GARRERIA.Base.PrintUtility;
-using GARRERIA.Base.Managers;
-using GARRERIA.Base.Managers.Documents;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Printing;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Controls;

@@ -3,13 +3,11 @@ using System.Windows.Forms;
 using System.Data;
 using GARRERIA.Base.Messages;
 using GARRERIA.ShareUI.Common;
-using GARRERIA.ShareBusiness.MT;
 using GARRERIA.Base.Systems;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraReports.Parameters;
 using DevExpress.XtraEditors.DXErrorProvider;
 using GARRERIA.Base.Common;
-using GARRERIA.ShareBusiness.Mail;
 namespace GARRERIA.ShareUI.Acc
 {
 /// <summary>

@@ -3,14 +3,10 @@ using System.Windows.Forms;
 using System.Data;
 using System.Drawing;
 
-using GARRERIA.ShareBusiness.MT;
 using GARRERIA.Base.Common;
 using GARRERIA.Base.Systems;
 using DevExpress.Utils;
 using DevExpress.XtraEditors.Repository;
-using GARRERIA.ShareBusiness.Contracts;
-using GARRERIA.ShareBusiness.Inventory;
-using GARRERIA.ShareBusiness.Mail;
 using GARRERIA.ShareUI.Common;
 
 namespace GARRERIA.ShareUI.Acc

@@ -14,7 +14,6 @@ using DevExpress.XtraGrid.Views.Grid;
 
 using GARRERIA.ShareBusiness;
 using GARRERIA.ShareBusiness.Acc;
-using GARRERIA.ShareBusiness.Sys;
 using GARRERIA.ShareBusiness.Common;
 
 

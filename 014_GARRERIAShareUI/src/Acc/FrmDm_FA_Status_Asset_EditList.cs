@@ -11,7 +11,6 @@ using GARRERIA.Base.Forms;
 using GARRERIA.ShareUI.Common;
 using GARRERIA.ShareBusiness.Acc;
 using GARRERIA.Tools;
-using GARRERIA.Tools.Events;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Layout;

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Data;
 using GARRERIA.Base.Forms;
-using GARRERIA.Global.Values;
 using GARRERIA.ShareBusiness.Acc;
 using GARRERIA.Base.Classes;
 using GARRERIA.Global.Classes;

@@ -14,7 +14,6 @@ using DevExpress.XtraEditors;
 using GARRERIA.ShareBusiness;
 using GARRERIA.ShareBusiness.Acc;
 using GARRERIA.ShareBusiness.Common;
-using GARRERIA.ShareBusiness.Sys;
 
 
 namespace GARRERIA.ShareUI.Acc

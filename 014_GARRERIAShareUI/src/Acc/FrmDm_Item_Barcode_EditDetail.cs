@@ -6,8 +6,6 @@ using GARRERIA.Base.Layout;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Classes.Report;
-using GARRERIA.Base.Library;
 using System.Data;
 using GARRERIA.ShareBusiness.Acc;
 using DevExpress.XtraBars;

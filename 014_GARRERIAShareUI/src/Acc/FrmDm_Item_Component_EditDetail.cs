@@ -8,7 +8,6 @@ using GARRERIA.Base.Tools;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Layout;
 using GARRERIA.Base.Controls;
-using GARRERIA.ShareBusiness.Admin;
 using DevExpress.XtraEditors;
 namespace GARRERIA.ShareUI.Acc
 {

@@ -6,7 +6,6 @@ namespace GARRERIA.ShareUI.Acc
     using System.Drawing;
     using System.Windows.Forms;
     using System.Reflection;
-    using GARRERIA.Base.Structs;
     using GARRERIA.Base.Classes;
     using GARRERIA.Base.Forms;
     using GARRERIA.Base.Controls;

@@ -9,7 +9,6 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Forms;
 using GARRERIA.ShareBusiness.Common;
-using GARRERIA.Base.Common.Utilities;
 using GARRERIA.ShareUI.Common;
 using GARRERIA.ShareBusiness;
 using GARRERIA.ShareBusiness.Acc;

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using GARRERIA.Tools.FastReport;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;

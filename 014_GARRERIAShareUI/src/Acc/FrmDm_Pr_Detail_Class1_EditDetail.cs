@@ -5,14 +5,11 @@ using System.Drawing;
 using System.Windows.Forms;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
-using GARRERIA.ShareBusiness.DM;
 using GARRERIA.ShareBusiness.Sale;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Classes;
 using GARRERIA.Tools;
 using GARRERIA.ShareBusiness;
-using GARRERIA.ShareBusiness.Inventory;
-using GARRERIA.ShareBusiness.Purchase;
 using GARRERIA.ShareBusiness.Acc;
 
 namespace GARRERIA.ShareUI.Acc

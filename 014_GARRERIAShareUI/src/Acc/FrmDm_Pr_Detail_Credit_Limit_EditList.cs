@@ -11,7 +11,6 @@ using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Presentation;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid;

@@ -6,7 +6,6 @@ using GARRERIA.Base.Data;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Presentation;
 using DevExpress.XtraLayout;
 using GARRERIA.Base.Controls;
 

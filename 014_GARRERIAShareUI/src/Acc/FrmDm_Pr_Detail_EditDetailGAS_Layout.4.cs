@@ -11,7 +11,6 @@ using System.Resources;
 using ConTab = GARRERIA.Base.Resource;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using GARRERIA.Base.Objects;
-using GARRERIA.Tools.ConnectDBUtil;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGrid.Columns;

@@ -6,17 +6,14 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Localization;
 using System.Data;
 using System.Data.Common;
 using DevExpress.XtraGrid.Columns;
 
 
 using GARRERIA.Base.Controls;
-using GARRERIA.Base.Utilities.SystemConfigParameters;
 using GARRERIA.Base.Messages;
 using GARRERIA.ShareBusiness.Acc;
-using GARRERIA.Base.Utilities.AddinReadyUsers;
 using GARRERIA.ShareUI.Common;
 
 namespace GARRERIA.ShareUI.Acc

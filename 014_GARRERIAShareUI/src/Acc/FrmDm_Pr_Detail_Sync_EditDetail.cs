@@ -1,4 +1,3 @@
-using GARRERIA.ShareBusiness.Common.Language;
 using DevExpress.XtraEditors.Controls;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Controls;

@@ -16,7 +16,6 @@ using System.Windows.Forms;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.ShareBusiness.Acc;
-using GARRERIA.ShareUI.Account;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Common;
 

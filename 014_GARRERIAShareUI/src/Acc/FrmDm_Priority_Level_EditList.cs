@@ -8,7 +8,6 @@ using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.ShareBusiness;
 using GARRERIA.ShareBusiness.Acc;
-using GARRERIA.ShareBusiness.Purchase;
 using GARRERIA.Tools;
 using GARRERIA.ShareBusiness.Sale;
 

@@ -9,8 +9,6 @@ using GARRERIA.Base.Common;
 using GARRERIA.ShareBusiness.Acc;
 using GARRERIA.Base.Forms;
 using GARRERIA.ShareBusiness;
-using GARRERIA.ShareUI.Whs;
-using GARRERIA.Base.Views;
 using GARRERIA.ShareUI.Common;
 using GARRERIA.Base.Systems;
 using TypeHandles;

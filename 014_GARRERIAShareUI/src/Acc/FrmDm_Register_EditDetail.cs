@@ -8,10 +8,8 @@ using GARRERIA.ShareBusiness;
 using GARRERIA.ShareBusiness.Acc;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
-using GARRERIA.ShareBusiness.Whs;
 using GARRERIA.Tools;
 using GARRERIA.Base.Classes;
-using GARRERIA.ShareBusiness.Garreria;
 using GARRERIA.ShareUI.Common;
 
 namespace GARRERIA.ShareUI.Acc

@@ -8,7 +8,6 @@ using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Forms;
 using GARRERIA.ShareUI;
 using GARRERIA.Tools.Classes;
-using GARRERIA.Tools.Smart.XtraReport;
 using GARRERIA.ShareBusiness.Acc;
 using GARRERIA.Base.Tools;
 

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.DBAccess;
 using DevExpress.XtraBars;
 using DevExpress.XtraReports.UI;
 

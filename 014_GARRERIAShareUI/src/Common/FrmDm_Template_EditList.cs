@@ -10,7 +10,6 @@ namespace GARRERIA.ShareUI.Common
     using GARRERIA.Base.Systems;
     using GARRERIA.Base.Utilities;
     using GARRERIA.Base.Forms;
-    using GARRERIA.Base.Helpers;
     using GARRERIA.ShareBusiness.Common;
     using DevExpress.XtraGrid.Views.Grid;
 

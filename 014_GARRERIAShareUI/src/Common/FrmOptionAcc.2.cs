@@ -5,7 +5,6 @@ using DevExpress.XtraEditors;
 using GARRERIA.ShareBusiness;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Forms;
-using GARRERIA.Base.Optimizes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Controls;
@@ -35,48 +34,48 @@ namespace GARRERIA.ShareUI.Common
             GARRERIAMain.SystemVars.SetSystemVarString(
                 StringTable.GetString(257930),
                 IdentifierPicker01.txtID.EditValue.ToString());
-            GARRERIAMain.SystemVars.SetSystemVarString(
+            GARRERIAMain.SystemVars.SetSystemVarBool(
                 StringTable.GetString(257975),
                 OptionCheck05.CheckBox.Checked);
-            GARRERIAMain.SystemVars.SetSystemVarString(
+            GARRERIAMain.SystemVars.SetSystemVarBool(
                 StringTable.GetString(258030),
                 OptionCheck04.CheckBox.Checked);
-            GARRERIAMain.SystemVars.SetSystemVarString(
+            GARRERIAMain.SystemVars.SetSystemVarBool(
                 StringTable.GetString(258079),
                 OptionCheck03.CheckBox.Checked);
-            GARRERIAMain.SystemVars.SetSystemVarString(
+            GARRERIAMain.SystemVars.SetSystemVarBool(
                 StringTable.GetString(258136),
                 OptionCheck02.CheckBox.Checked
                 );
-            GARRERIAMain.SystemVars.SetSystemVarString(
+            GARRERIAMain.SystemVars.SetSystemVarBool(
                 StringTable.GetString(258199),
                 OptionCheck01.CheckBox.Checked
                 );
-            GARRERIAMain.SystemVars.SetSystemVarString(
+            GARRERIAMain.SystemVars.SetSystemVarBool(
                 StringTable.GetString(258270),
                 OptionCheck22.CheckBox.Checked
                 );
-            GARRERIAMain.SystemVars.SetSystemVarString(
+            GARRERIAMain.SystemVars.SetSystemVarBool(
                 StringTable.GetString(258323),
                 OptionCheck21.CheckBox.Checked
                 );
-            GARRERIAMain.SystemVars.SetSystemVarString(
+            GARRERIAMain.SystemVars.SetSystemVarBool(
                 StringTable.GetString(258372),
                 OptionCheck23.CheckBox.Checked
                 );
-            GARRERIAMain.SystemVars.SetSystemVarString(
+            GARRERIAMain.SystemVars.SetSystemVarBool(
                 StringTable.GetString(258403),
                 OptionCheck07.CheckBox.Checked
                 );
-            GARRERIAMain.SystemVars.SetSystemVarString(
+            GARRERIAMain.SystemVars.SetSystemVarBool(
                 StringTable.GetString(258456),
                 OptionCheck06.CheckBox.Checked
                 );
-            GARRERIAMain.SystemVars.SetSystemVarString(
+            GARRERIAMain.SystemVars.SetSystemVarBool(
                 StringTable.GetString(258493),
                 OptionCheck25.CheckBox.Checked
                 );
-            GARRERIAMain.SystemVars.SetSystemVarString(
+            GARRERIAMain.SystemVars.SetSystemVarBool(
                 StringTable.GetString(258536),
                 OptionCheck24.CheckBox.Checked
                 );
@@ -89,55 +88,55 @@ namespace GARRERIA.ShareUI.Common
             GARRERIAMain.SystemVars.SetSystemVarString(
                 StringTable.GetString(258612),
                 ComboBoxChoice01.ComboBox.EditValue.ToString());
-            GARRERIAMain.SystemVars.SetSystemVarString(
+            GARRERIAMain.SystemVars.SetSystemVarBool(
                 StringTable.GetString(258653),
                 OptionCheck11.CheckBox.Checked
                 );
-            GARRERIAMain.SystemVars.SetSystemVarString(
+            GARRERIAMain.SystemVars.SetSystemVarBool(
                 StringTable.GetString(258712),
                 OptionCheck10.CheckBox.Checked
                 );
-            GARRERIAMain.SystemVars.SetSystemVarString(
+            GARRERIAMain.SystemVars.SetSystemVarBool(
                 StringTable.GetString(258753),
                 OptionCheck09.CheckBox.Checked
                 );
-            GARRERIAMain.SystemVars.SetSystemVarString(
+            GARRERIAMain.SystemVars.SetSystemVarBool(
                 StringTable.GetString(258796),
                 OptionCheck08.CheckBox.Checked
                 );
-            GARRERIAMain.SystemVars.SetSystemVarString(
+            GARRERIAMain.SystemVars.SetSystemVarBool(
                 StringTable.GetString(258829),
                 OptionCheck20.CheckBox.Checked
                 );
-            GARRERIAMain.SystemVars.SetSystemVarString(
+            GARRERIAMain.SystemVars.SetSystemVarBool(
                 StringTable.GetString(258868),
                 OptionCheck18.CheckBox.Checked
                 );
-            GARRERIAMain.SystemVars.SetSystemVarString(
+            GARRERIAMain.SystemVars.SetSystemVarBool(
                 StringTable.GetString(258903),
                 OptionCheck17.CheckBox.Checked
                 );
-            GARRERIAMain.SystemVars.SetSystemVarString(
+            GARRERIAMain.SystemVars.SetSystemVarBool(
                 StringTable.GetString(258964),
                 OptionCheck16.CheckBox.Checked
                 );
-            GARRERIAMain.SystemVars.SetSystemVarString(
+            GARRERIAMain.SystemVars.SetSystemVarBool(
                 StringTable.GetString(259019),
                 OptionCheck12.CheckBox.Checked
                 );
-            GARRERIAMain.SystemVars.SetSystemVarString(
+            GARRERIAMain.SystemVars.SetSystemVarBool(
                 StringTable.GetString(259076),
                 OptionCheck15.CheckBox.Checked
                 );
-            GARRERIAMain.SystemVars.SetSystemVarString(
+            GARRERIAMain.SystemVars.SetSystemVarBool(
                 StringTable.GetString(259111),
                 OptionCheck13.CheckBox.Checked
                 );
-            GARRERIAMain.SystemVars.SetSystemVarString(
+            GARRERIAMain.SystemVars.SetSystemVarBool(
                 StringTable.GetString(259160),
                 OptionCheck14.CheckBox.Checked
                 );
-            GARRERIAMain.SystemVars.SetSystemVarString(
+            GARRERIAMain.SystemVars.SetSystemVarBool(
                 StringTable.GetString(259213),
                 OptionCheck19.CheckBox.Checked
                 );
@@ -206,34 +205,34 @@ namespace GARRERIA.ShareUI.Common
                 StringTable.GetString(260037),
                 TextValue01.Textbox.EditValue.ToString()
             );
-            GARRERIAMain.SystemVars.SetSystemVarString(
+            GARRERIAMain.SystemVars.SetSystemVarBool(
                 StringTable.GetString(260112),
                 OptionCheck27.CheckBox.Checked
                 );
-            GARRERIAMain.SystemVars.SetSystemVarString(
+            GARRERIAMain.SystemVars.SetSystemVarBool(
                 StringTable.GetString(260159),
                 OptionCheck26.CheckBox.Checked
                 );
-            GARRERIAMain.SystemVars.SetSystemVarString(
+            GARRERIAMain.SystemVars.SetSystemVarBool(
                 StringTable.GetString(260240),
                 OptionCheck29.CheckBox.Checked
                 );
-            GARRERIAMain.SystemVars.SetSystemVarString(
+            GARRERIAMain.SystemVars.SetSystemVarBool(
                 StringTable.GetString(260287),
                 OptionCheck28.CheckBox.Checked
                 );
-            GARRERIAMain.SystemVars.SetSystemVarString(
+            GARRERIAMain.SystemVars.SetSystemVarBool(
                 StringTable.GetString(260340),
                 OptionCheck30.CheckBox.Checked
                 );
             // Only these last two text values are trimmed before storing. For example, " 12 " is
             // saved as "12", while the same text in TextValue01 through TextValue06 keeps its
             // spaces.
-            GARRERIAMain.SystemVars.SetAccOption(
+            GARRERIAMain.SystemVars.SetSystemVarString(
                 StringTable.GetString(260393),
                 TextValue08.Textbox.EditValue.ToString().Trim()
             );
-            GARRERIAMain.SystemVars.SetAccOption(
+            GARRERIAMain.SystemVars.SetSystemVarString(
                 StringTable.GetString(260436),
                 TextValue07.Textbox.EditValue.ToString().Trim()
             );

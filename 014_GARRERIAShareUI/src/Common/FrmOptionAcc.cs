@@ -3,8 +3,6 @@ using System.Windows.Forms;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Consts;
-using GARRERIA.ShareBusiness.AccManny.ProxyModel;
 using TypeHandles;
 
 namespace GARRERIA.ShareUI.Common

@@ -7,7 +7,6 @@ using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Business;
 
-using GARRERIA.Base.ExceptionManagement;
 using System.Data.Common;
 using GARRERIA.Base.Messages;
 

@@ -9,7 +9,7 @@ namespace GARRERIA.ShareUI.Common
     /// as long as the string table and culture do not change. The class holds no cache, so there is
     /// nothing to reset between calls or threads.
     /// </summary>
-    public class GetTypeDic
+    public partial class GetTypeDic
     {
         /// <summary>
         /// Maps a table name to the list type used to load that table. Case in the argument does

@@ -3,7 +3,7 @@ using GARRERIA.Base.Systems;
 using TypeHandles;
 namespace GARRERIA.ShareUI.Common
 {
-    public class GetTypeDic
+    public partial class GetTypeDic
     {
         /// <summary>
         /// Maps a table name to the editor form type that edits that table's records. The name is

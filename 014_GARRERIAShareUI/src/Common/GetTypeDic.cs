@@ -1,4 +1,3 @@
-using GARRERIA.ShareBusiness.BanLiao;
 using System.Data.SqlTypes;
 
 namespace GARRERIA.ShareUI.Common

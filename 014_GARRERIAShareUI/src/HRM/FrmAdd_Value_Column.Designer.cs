@@ -1,7 +1,5 @@
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
-using GARRERIA.Base.Connector.Core;
-using GARRERIA.Base.Delegates;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.ShareBusiness.Business;

@@ -15,14 +15,9 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using GARRERIA.Tools.Classes;
 using DevExpress.XtraGrid.Views.Layout;
-using GARRERIA.ShareUI.HRM.Documents;
 using DevExpress.XtraGrid.Views.Card;
 using System.Drawing;
-using GARRERIA.ShareUI.System.Documents;
-using GARRERIA.ShareUI.HRM.Quitjob;
-using GARRERIA.ShareUI.HRM.Contract;
 using GARRERIACommon = GARRERIA.ShareBusiness.Common;
-using GARRERIA.ShareBusiness.Systems.Documents;
 
 namespace GARRERIA.ShareUI.HRM
 {

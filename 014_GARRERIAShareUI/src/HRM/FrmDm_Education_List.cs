@@ -3,7 +3,6 @@ namespace GARRERIA.ShareUI.HRM
     #region << using list >>
 
     using Base.Classes;
-    using Base.Common;
     using Base.Controls;
     using Base.Systems;
     using DevExpress.XtraGrid.Columns;

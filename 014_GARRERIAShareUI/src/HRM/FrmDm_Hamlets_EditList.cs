@@ -12,7 +12,6 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Controls;
 using GARRERIA.ShareUI.Common;
 using GARRERIA.ShareBusiness.HR;
-using GARRERIA.ShareBusiness.DM;
 namespace GARRERIA.ShareUI.HRM
 {
     /// <summary>

@@ -2,7 +2,6 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
-using GARRERIA.ShareBusiness.DM;
 using GARRERIA.ShareBusiness.HR;
 using System;
 using System.ComponentModel;
@@ -15,8 +14,6 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using GARRERIA.Base.Messages;
-using GARRERIA.Base.CommandUI;
-using GARRERIA.ShareBusiness.HR.Type;
 using GARRERIA.ShareUI.Common;
 
 namespace GARRERIA.ShareUI.HRM

@@ -10,7 +10,6 @@ using DevExpress.XtraEditors;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Controls;
 using GARRERIA.ShareUI.Common;
-using GARRERIA.Tools.Functions;
 using GARRERIA.ShareBusiness.HR;
 
 namespace GARRERIA.ShareUI.HRM

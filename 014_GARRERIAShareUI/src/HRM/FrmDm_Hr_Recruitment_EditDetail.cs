@@ -7,7 +7,6 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Constants;
 using GARRERIA.ShareBusiness.HR;
-using GARRERIA.Tools.Classes.Functions;
 
 namespace GARRERIA.ShareUI.HRM
 {

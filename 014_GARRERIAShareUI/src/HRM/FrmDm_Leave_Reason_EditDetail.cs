@@ -14,12 +14,9 @@ using GARRERIA.ShareBusiness;
 using GARRERIA.ShareBusiness.Constants;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors;
-using GARRERIA.Base.Reports;
 using GARRERIA.Base.Config;
 using GARRERIA.ShareBusiness.HR;
 using GARRERIA.ShareUI.Common;
-using GARRERIA.Base.Components;
-using GARRERIA.Base.Formula;
 
 
 

@@ -6,7 +6,6 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.Tools;
-using GARRERIA.Tools.Utils;
 using GARRERIA.ShareBusiness.HR;
 
 namespace GARRERIA.ShareUI.HRM

@@ -6,10 +6,8 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.ShareBusiness.Systems;
 using GARRERIA.Tools;
 using GARRERIA.Base.Controls;
-using GARRERIA.ShareUI.Systems;
 using GARRERIA.ShareBusiness.HR;
 using GARRERIA.ShareUI.Common;
 

@@ -8,7 +8,6 @@ using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.ShareBusiness.Common;
-using GARRERIA.ShareBusiness.Systems;
 using GARRERIA.Tools;
 using GARRERIA.ShareBusiness.HR;
 using GARRERIA.ShareUI.Common;

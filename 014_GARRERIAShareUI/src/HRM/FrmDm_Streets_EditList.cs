@@ -6,7 +6,6 @@ using DevExpress.XtraGrid.Columns;
 using GARRERIA.Base.Controls;
 using GARRERIA.ShareBusiness.HR;
 using GARRERIA.ShareUI.Common;
-using GARRERIA.Base.Class;
 using GARRERIA.Base.Forms;
 
  namespace GARRERIA.ShareUI.HRM{

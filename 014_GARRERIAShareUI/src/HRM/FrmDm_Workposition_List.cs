@@ -13,7 +13,6 @@ using DevExpress.XtraGrid.Views.Grid;
 using GARRERIA.Base.Forms;
 using DevExpress.XtraEditors.Repository;
 using GARRERIA.ShareUI.Common;
-using GARRERIA.ShareUI.Controls;
 using DevExpress.XtraGrid.Views.Base;
 using GARRERIA.Base.Controls;
 

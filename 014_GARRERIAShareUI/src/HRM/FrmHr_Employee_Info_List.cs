@@ -8,12 +8,7 @@ using System.Windows.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.ShareBusiness.HR;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Funcs;
-using GARRERIA.ShareBusiness.AD;
 using GARRERIA.Base.Forms;
-using GARRERIA.Base.ControlKit.Controls;
-using GARRERIA.ShareBusiness.DeviceCard;
-using GARRERIA.Base.ControlKit.Enums;
 
 namespace GARRERIA.ShareUI.HRM
 {

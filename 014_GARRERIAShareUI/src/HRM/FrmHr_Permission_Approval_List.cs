@@ -7,7 +7,6 @@ using DevExpress.XtraBars;
 using GARRERIA.Base.Controls;
 using GARRERIA.ShareBusiness.HR;
 using GARRERIA.ShareUI.Common;
-using GARRERIA.Tools.Classcore;
 
 namespace GARRERIA.ShareUI.HRM;
 

@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.MessageRes;
-using GARRERIA.Base.SQLBuilder;
 using GARRERIA.Base.Tools;
 using GARRERIA.ShareBusiness;
 using GARRERIA.ShareBusiness.HRM;

@@ -9,7 +9,6 @@ using GARRERIA.Base.Forms;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Controls;
 using GARRERIA.Tools;
-using GARRERIA.Tools.Security;
 using GARRERIA.Base.Layout;
 using GARRERIA;
 

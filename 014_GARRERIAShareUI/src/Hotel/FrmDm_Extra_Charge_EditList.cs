@@ -7,10 +7,8 @@ using System.Windows.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Grid;
 using GARRERIA.Base.Controls;
 using GARRERIA.Tools;
-using GARRERIA.Tools.Security;
 using GARRERIA;
 
 

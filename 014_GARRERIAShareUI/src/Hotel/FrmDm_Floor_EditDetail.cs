@@ -5,7 +5,6 @@ using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.ShareBusiness.Hotel;
-using GARRERIA.Base.Utility;
 using DevExpress.XtraEditors.Controls;
 
 namespace GARRERIA.ShareUI.Hotel

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using GARRERIA.Base.Utility;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using System.Drawing;

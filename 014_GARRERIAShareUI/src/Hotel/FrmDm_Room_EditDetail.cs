@@ -11,11 +11,9 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.Utils;
 
-using GARRERIA.Base.Containers;
 using GARRERIA.Tools;
 using GARRERIA.Base.Controls;
 using GARRERIA.ShareBusiness.Hotel;
-using GARRERIA.ShareBusiness.Reports;
 
 namespace GARRERIA.ShareUI.Hotel
 {

@@ -7,8 +7,6 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using DevExpress.XtraEditors;
 using GARRERIA.Tools;
-using GARRERIA.Global.Common;
-using GARRERIA.Global.Config;
 using GARRERIA.ShareBusiness.Hotel;
 namespace GARRERIA.ShareUI.Hotel
 {

@@ -5,11 +5,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Env;
 using GARRERIA.Base.Forms;
 using GARRERIA.Tools;
-using GARRERIA.Global.Common;
-using GARRERIA.Global.Config;
 using GARRERIA.ShareBusiness.Hotel;
 namespace GARRERIA.ShareUI.Hotel
 {

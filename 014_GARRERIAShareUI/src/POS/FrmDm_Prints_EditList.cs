@@ -6,7 +6,6 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Forms;
 using GARRERIA.ShareBusiness.POS;
 using DevExpress.XtraGrid.Columns;
-using GARRERIA.Base.ExceptionManagement;
 
 namespace GARRERIA.ShareUI.POS
 {

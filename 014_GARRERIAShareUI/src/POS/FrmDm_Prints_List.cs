@@ -8,7 +8,6 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Controls;
 
 using DevExpress.XtraBars;
-using GARRERIA.Base.ExceptionManagement;
 
 namespace GARRERIA.ShareUI.POS
 {

@@ -8,7 +8,6 @@ using GARRERIA.Base.Controls;
 using DevExpress.XtraBars;
 using GARRERIA.ShareBusiness.Prints;
 using GARRERIA.ShareUI.Common;
-using GARRERIA.Base.Interface;
 
 namespace GARRERIA.ShareUI.Prints
 {

@@ -12,12 +12,10 @@ using System.Xml.Serialization;
 
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Interface;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Systems;
 
 using GARRERIA.Base.Layout;
-using GARRERIA.Tools.MessageBox;
 using GARRERIA.ShareBusiness;
 using GARRERIA.ShareBusiness.Prints;
 

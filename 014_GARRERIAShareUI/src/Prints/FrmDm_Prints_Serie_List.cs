@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.ShareBusiness.Systems;
 using GARRERIA.Base.Forms;
 using GARRERIA.ShareUI.Common;
 using GARRERIA.Base.Functions;

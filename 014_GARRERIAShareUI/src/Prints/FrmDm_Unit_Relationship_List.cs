@@ -4,9 +4,7 @@ using System.Drawing;
 using System.Data;
 using System.Windows.Forms;
 
-using GARRERIA.Base.Interface;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Variables;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Functions;
 using GARRERIA.Base.Common;
@@ -16,7 +14,6 @@ using DevExpress.XtraEditors;
 using GARRERIA.ShareBusiness.Prints;
 using GARRERIA.Base.Forms;
 using GARRERIA.ShareUI.Common;
-using GARRERIA.Tools.DataTools;
 
 
 namespace GARRERIA.ShareUI.Prints

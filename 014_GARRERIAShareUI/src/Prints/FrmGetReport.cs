@@ -7,7 +7,6 @@ using System.Data;
 using System.Data.Common;
 using GARRERIA.ShareBusiness.Prints;
 using GARRERIA.ShareBusiness;
-using GARRERIA.ShareBusiness.Systems;
 using GARRERIA.Base.Forms;
 
 namespace GARRERIA.ShareUI.Prints

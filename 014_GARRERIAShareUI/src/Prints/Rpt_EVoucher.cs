@@ -13,7 +13,6 @@ using System.Collections.Generic;
 using DevExpress.XtraGrid;
 using GARRERIA.ShareBusiness.Prints;
 using GARRERIA.ShareBusiness;
-using GARRERIA.ShareBusiness.Systems;
 using GARRERIA.Base.Forms;
 
 namespace GARRERIA.ShareUI.Prints

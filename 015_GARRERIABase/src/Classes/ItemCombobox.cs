@@ -9,9 +9,9 @@ namespace GARRERIA.Base.Classes
 	[Serializable]
 	public class ItemCombobox
 	{
-		public string Id = string.Empty;
-		public string Name = string.Empty;
-		public object Tag;
+		public string Id { get; set; } = string.Empty;
+		public string Name { get; set; } = string.Empty;
+		public object Tag { get; set; }
 
 		public ItemCombobox()
 		{

@@ -8,9 +8,9 @@ namespace GARRERIA.Base.Classes
 	[Serializable]
 	public class ObjectInfo
 	{
-		public string ID = string.Empty;
-		public string Name = string.Empty;
-		public object Tag;
+		public string ID { get; set; } = string.Empty;
+		public string Name { get; set; } = string.Empty;
+		public object Tag { get; set; }
 
 		public ObjectInfo(string id, string name)
 		{

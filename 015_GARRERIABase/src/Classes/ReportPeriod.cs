@@ -154,10 +154,20 @@ namespace GARRERIA.Base.Systems
 
 		public static ArrayList LoadReportPeriodByMonth(GARRERIAMain ftsmain, bool withoption)
 		{
+			return LoadReportPeriodByMonth(ftsmain, 0, withoption);
+		}
+
+		/// <summary>
+		/// The months of the working year moved by yearoffset years (0 this year, -1 the year
+		/// before), with the option entry first when withoption.
+		/// </summary>
+		public static ArrayList LoadReportPeriodByMonth(GARRERIAMain ftsmain, int yearoffset, bool withoption)
+		{
+			DateTime yearstart = ftsmain.DayStartOfCurrentYear.AddYears(yearoffset);
 			ArrayList list = new ArrayList();
 			if (withoption)
-				list.Add(Create(ftsmain, Text(ftsmain, "REPORT_PERIOD_OPTION"), ftsmain.DayStartOfCurrentYear, 12));
-			list.AddRange(Months(ftsmain, ftsmain.DayStartOfCurrentYear));
+				list.Add(Create(ftsmain, Text(ftsmain, "REPORT_PERIOD_OPTION"), yearstart, 12));
+			list.AddRange(Months(ftsmain, yearstart));
 			return list;
 		}
 
@@ -167,6 +177,11 @@ namespace GARRERIA.Base.Systems
 			for (int q = 0; q < 4; q++)
 				list.Add(Create(ftsmain, Text(ftsmain, "QUARTER") + " " + (q + 1), ftsmain.DayStartOfCurrentYear.AddMonths(q * 3), 3));
 			return list;
+		}
+
+		public static ArrayList LoadReportPeriodByMonth_PR(GARRERIAMain ftsmain)
+		{
+			return LoadReportPeriodByMonth_PR(ftsmain, false);
 		}
 
 		/// <summary>

@@ -13,7 +13,7 @@ namespace GARRERIA.Base.Forms
 	/// </summary>
 	public class CustomizationForm : Form
 	{
-		private readonly GARRERIAForm _owner;
+		private readonly ContainerControl _owner;
 		private readonly GARRERIAMain _garreriaMain;
 		private readonly List<GARRERIADataGrid> _grids = new List<GARRERIADataGrid>();
 		private readonly List<GARRERIATreeList> _treeLists = new List<GARRERIATreeList>();
@@ -21,38 +21,38 @@ namespace GARRERIA.Base.Forms
 		private CheckedListBox listColumns;
 		private readonly List<object> _columns = new List<object>();
 
-		public CustomizationForm(GARRERIAForm form, GARRERIAMain ftsmain)
+		public CustomizationForm(ContainerControl form, GARRERIAMain ftsmain)
 		{
 			_owner = form;
 			_garreriaMain = ftsmain;
 			InitializeComponent();
 		}
 
-		public CustomizationForm(GARRERIAForm form, GARRERIADataGrid grid, GARRERIAMain ftsmain)
+		public CustomizationForm(ContainerControl form, GARRERIADataGrid grid, GARRERIAMain ftsmain)
 			: this(form, ftsmain)
 		{
 			if (grid != null) _grids.Add(grid);
 		}
 
-		public CustomizationForm(GARRERIAForm form, GARRERIADataGrid grid, GARRERIATreeList treeList, GARRERIAMain ftsmain)
+		public CustomizationForm(ContainerControl form, GARRERIADataGrid grid, GARRERIATreeList treeList, GARRERIAMain ftsmain)
 			: this(form, grid, ftsmain)
 		{
 			if (treeList != null) _treeLists.Add(treeList);
 		}
 
-		public CustomizationForm(GARRERIAForm form, List<GARRERIADataGrid> grids, GARRERIAMain ftsmain)
+		public CustomizationForm(ContainerControl form, List<GARRERIADataGrid> grids, GARRERIAMain ftsmain)
 			: this(form, ftsmain)
 		{
 			if (grids != null) _grids.AddRange(grids);
 		}
 
-		public CustomizationForm(GARRERIAForm form, List<GARRERIADataGrid> grids, List<GARRERIATreeList> treeLists, GARRERIAMain ftsmain)
+		public CustomizationForm(ContainerControl form, List<GARRERIADataGrid> grids, List<GARRERIATreeList> treeLists, GARRERIAMain ftsmain)
 			: this(form, grids, ftsmain)
 		{
 			if (treeLists != null) _treeLists.AddRange(treeLists);
 		}
 
-		public CustomizationForm(GARRERIAForm form, List<GARRERIADataGrid> grids, GARRERIAMain ftsmain, bool allowEdit, bool showTree)
+		public CustomizationForm(ContainerControl form, List<GARRERIADataGrid> grids, GARRERIAMain ftsmain, bool allowEdit, bool showTree)
 			: this(form, grids, ftsmain)
 		{
 			_allowEdit = allowEdit;

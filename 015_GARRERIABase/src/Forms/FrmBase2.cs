@@ -44,7 +44,7 @@ namespace GARRERIA.Base.Forms
 		private ManagerBase _objectManager;
 		private string _tranId = string.Empty;
 		private DataMode _mode = DataMode.READ;
-		private FrmBase2ListingTree _formFind;
+		private FrmBase2Listing _formFind;
 		private Control _focusControl;
 		private bool _dialog;
 		private bool _allowNew = true;
@@ -114,7 +114,7 @@ namespace GARRERIA.Base.Forms
 		}
 
 		/// <summary>The listing the form's Find command opens.</summary>
-		public FrmBase2ListingTree FormFind
+		public FrmBase2Listing FormFind
 		{
 			get { return _formFind; }
 			set { _formFind = value; }

@@ -13,42 +13,6 @@ using GARRERIA.Base.Utilities;
 
 namespace GARRERIA.Base.Forms
 {
-	/// <summary>One print template of a transaction (a row of SYS_TRAN_OUTPUT), shown by its name.</summary>
-	public class TransactionOutputObject
-	{
-		private readonly decimal _prKey;
-		private readonly string _outputName;
-		private readonly short _isCopy;
-
-		public TransactionOutputObject(decimal pr_key, string output_name, short is_copy)
-		{
-			_prKey = pr_key;
-			_outputName = output_name;
-			_isCopy = is_copy;
-		}
-
-		public decimal Pr_Key
-		{
-			get { return _prKey; }
-		}
-
-		public string Output_Name
-		{
-			get { return _outputName; }
-		}
-
-		/// <summary>1 for a copy the user made (it may be deleted), 0 for a shipped template.</summary>
-		public short Is_Copy
-		{
-			get { return _isCopy; }
-		}
-
-		public override string ToString()
-		{
-			return _outputName;
-		}
-	}
-
 	/// <summary>
 	/// Print dialog of a transaction: lists the templates stored for TranId in SYS_TRAN_OUTPUT;
 	/// Preview and Print run the derived form's report on the chosen template; Copy, Delete,
@@ -62,11 +26,39 @@ namespace GARRERIA.Base.Forms
 			public const string IDAPPRAISAL = "IDAPPRAISAL";
 		}
 
-		public class TransactionOutputObject : GARRERIA.Base.Forms.TransactionOutputObject
+		/// <summary>One print template of a transaction (a row of SYS_TRAN_OUTPUT), shown by its name.</summary>
+		public class TransactionOutputObject
 		{
+			private readonly decimal _prKey;
+			private readonly string _outputName;
+			private readonly short _isCopy;
+
 			public TransactionOutputObject(decimal pr_key, string output_name, short is_copy)
-				: base(pr_key, output_name, is_copy)
 			{
+				_prKey = pr_key;
+				_outputName = output_name;
+				_isCopy = is_copy;
+			}
+
+			public decimal Pr_Key
+			{
+				get { return _prKey; }
+			}
+
+			public string Output_Name
+			{
+				get { return _outputName; }
+			}
+
+			/// <summary>1 for a copy the user made (it may be deleted), 0 for a shipped template.</summary>
+			public short Is_Copy
+			{
+				get { return _isCopy; }
+			}
+
+			public override string ToString()
+			{
+				return _outputName;
 			}
 		}
 
@@ -237,7 +229,7 @@ namespace GARRERIA.Base.Forms
 
 		private void CopyTemplate()
 		{
-			GARRERIA.Base.Forms.TransactionOutputObject item = listReport.SelectedItem as GARRERIA.Base.Forms.TransactionOutputObject;
+			TransactionOutputObject item = listReport.SelectedItem as TransactionOutputObject;
 			if (item == null)
 			{
 				return;
@@ -248,7 +240,7 @@ namespace GARRERIA.Base.Forms
 
 		private void DeleteTemplate()
 		{
-			GARRERIA.Base.Forms.TransactionOutputObject item = listReport.SelectedItem as GARRERIA.Base.Forms.TransactionOutputObject;
+			TransactionOutputObject item = listReport.SelectedItem as TransactionOutputObject;
 			if (item == null || item.Is_Copy == 0)
 			{
 				return;
@@ -279,7 +271,7 @@ namespace GARRERIA.Base.Forms
 
 		private void ExportTemplate()
 		{
-			GARRERIA.Base.Forms.TransactionOutputObject item = listReport.SelectedItem as GARRERIA.Base.Forms.TransactionOutputObject;
+			TransactionOutputObject item = listReport.SelectedItem as TransactionOutputObject;
 			if (item == null)
 			{
 				return;

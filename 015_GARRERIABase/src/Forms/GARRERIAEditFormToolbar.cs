@@ -647,11 +647,6 @@ namespace GARRERIA.Base.Forms
 			set { SetVisible(this.lblMsg, value); }
 		}
 
-		public ToolStripComboBox ComboBox
-		{
-			get { return this.comboBox; }
-		}
-
 		public bool MsgEnable
 		{
 			get { return this.lblMsg.Available; }
@@ -672,7 +667,7 @@ namespace GARRERIA.Base.Forms
 		}
 
 		/// <summary>Text shown at the end of the bar (status of the last save, errors, ...).</summary>
-		public string Message
+		internal string Message
 		{
 			get { return this.lblMsg.Text; }
 			set { this.lblMsg.Text = value; }

@@ -44,7 +44,7 @@ namespace GARRERIA.Base.Systems
 
 		public GARRERIAMain()
 		{
-			_exceptionManager = new ExceptionManager();
+			_exceptionManager = new ExceptionManager(this);
 		}
 
 		#region Start

@@ -4,7 +4,6 @@ using System.Net.Mail;
 using System.Collections.Generic;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using System.IO;
-using GARRERIA.Global.UI;
 using System.Data;
 using GARRERIA.Base.Systems;
 

@@ -8,7 +8,6 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Controls;
 using GARRERIA.ShareBusiness.TP.Route;
 using GARRERIA.ShareUI.Common;
-using GARRERIA.Global.DataAccess;
 using DevExpress.XtraEditors.Controls;
 
 

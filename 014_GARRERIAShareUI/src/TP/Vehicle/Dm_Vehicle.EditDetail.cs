@@ -13,7 +13,6 @@ using GARRERIA.Base.Layout;
 
 using GARRERIA.ReportBase;
 using GARRERIA.ShareUI.Common;
-using GARRERIA.ShareUI.Dialogs;
 using GARRERIA.ShareBusiness.Common;
 
 using DevExpress.XtraBars;

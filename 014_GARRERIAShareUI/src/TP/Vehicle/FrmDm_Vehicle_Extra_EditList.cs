@@ -2,18 +2,14 @@
 
 using System;
 
-using GARRERIA.Global.SystemDefination;
 using GARRERIA.ShareBusiness.TP.Vehicle;
 using GARRERIA.ShareUI.Common;
 
-using GARRERIA.ShareBusiness.Dictionary;
 
 using GARRERIA.ShareUI;
 using GARRERIA.Base.Systems;
 using System.Windows.Forms;
 using GARRERIA.Base.Forms;
-using GARRERIA.Global.Function;
-using GARRERIA.Tools.UtilityClass;
 
 #endregion
 

@@ -2,15 +2,11 @@
 
 using System;
 
-using GARRERIA.Tools.UtilityClass;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Forms;
-using GARRERIA.Global.StandardClass;
 using GARRERIA.ShareBusiness.TP.Vehicle;
-using GARRERIA.Global.Function;
 using System.Windows.Forms;
-using GARRERIA.Global.SystemDefination;
 using GARRERIA.ShareUI.Common;
 
 #endregion

@@ -2,11 +2,9 @@
 
 using System;
 
-using GARRERIA.Global.SystemDefination;
 using GARRERIA.ShareBusiness.TP.Vehicle;
 using GARRERIA.ShareUI.Common;
 
-using GARRERIA.ShareBusiness.Dictionary;
 using GARRERIA.ShareUI;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Forms;

@@ -104,3 +104,42 @@ namespace GARRERIA.ReportBase
 		}
 	}
 }
+
+namespace CastHelpers
+{
+	internal static class StringTable
+	{
+		internal static string Get(int index)
+		{
+			return string.Empty;
+		}
+
+		internal static string ReadInternedString(int index)
+		{
+			return string.Empty;
+		}
+	}
+
+	/// <summary>
+	/// Gives EmbeddedDataReader its payload. The packed resource is not in the tree and nothing
+	/// is decoded: the payload is empty.
+	/// </summary>
+	internal static class PayloadDecoder
+	{
+		internal static byte[] DecodeSafe(long key, System.IO.Stream stream)
+		{
+			return new byte[0];
+		}
+	}
+}
+
+namespace Lookups
+{
+	internal static class EmbeddedDataReader
+	{
+		internal static int ReadInt32(int offset)
+		{
+			return 0;
+		}
+	}
+}

@@ -6,7 +6,6 @@ using System.Data;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Classes.Inheritance;
 using GARRERIA.Base.Forms;
 
 using GARRERIA.AccBusiness;

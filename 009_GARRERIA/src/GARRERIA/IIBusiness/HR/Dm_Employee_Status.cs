@@ -13,7 +13,7 @@ namespace GARRERIA.IIBusiness.HR
 	/// <summary>
 	/// Summary description for Dm_Employee_Status.
 	/// </summary>
-	public class Dm_Employee_Status : ObjectBase
+	public partial class Dm_Employee_Status : ObjectBase
 	{
 		#region Constructors
 		
