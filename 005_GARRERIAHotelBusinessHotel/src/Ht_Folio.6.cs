@@ -110,7 +110,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                         }
                         dr["VAT_TAX_ID"] = vatTaxID;
                         // The tax table stores rates as whole percents, so 10 becomes 0.10 here.
-                        dr["VAT_TAX_RATE"] = Convert.ToDecimal(ftsmain.TableManager.GetFieldValue(ftsmain.TableManager.LoadTableDefinition("DM_VAT_TAX"), vatTaxID, "VAT_TAX_RATE")) / 100;
+                        dr["VAT_TAX_RATE"] = Convert.ToDecimal(ftsmain.TableManager.GetRowValue(ftsmain.TableManager.LoadTableDefinition("DM_VAT_TAX"), vatTaxID, "VAT_TAX_RATE")) / 100;
 
                         // The split number depends on whether the folio's booking detail key
                         // passes CheckPrKeyBookingDetail. When it does not, the default split from

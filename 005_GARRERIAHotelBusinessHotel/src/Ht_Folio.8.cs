@@ -112,7 +112,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                         dt_ht_charge_check_out_after["VAT_TAX_ID"] = vat_tax_id;
                         // VAT_TAX_RATE in DM_VAT_TAX is read as a whole percent and stored as a
                         // fraction. For example, 10 becomes 0.1.
-                        dt_ht_charge_check_out_after["VAT_TAX_RATE"] = Convert.ToDecimal(ftsmain.TableManager.GetFieldValue(ftsmain.TableManager.LoadTableDefinition("DM_VAT_TAX"), vat_tax_id, "VAT_TAX_RATE")) / 100;
+                        dt_ht_charge_check_out_after["VAT_TAX_RATE"] = Convert.ToDecimal(ftsmain.TableManager.GetRowValue(ftsmain.TableManager.LoadTableDefinition("DM_VAT_TAX"), vat_tax_id, "VAT_TAX_RATE")) / 100;
                         // The split assignment depends on the booking-detail check. When the check
                         // fails, the configured default split is used. Otherwise the row goes to
                         // split 0.

@@ -641,7 +641,7 @@ public class FrmReportOutput : ReportForm
 				case "Config":
 					// The HIDDEN_CONFIG_REPORT setting chooses whether edit or update rights are
 					// checked before the config list opens.
-					if ((bool)this.GARRERIAMain.SystemVars.getSysVar("HIDDEN_CONFIG_REPORT"))
+					if ((bool)this.GARRERIAMain.SystemVars.GetSystemVar("HIDDEN_CONFIG_REPORT"))
 					{
 						GARRERIAMain.SecurityManager.CheckSecurity(GARRERIAFunctionCollection.REPORT_MANAGEMENT,
 							MIRORIAFunctionCollection.VIEW_REPORT_MANAGEMENT, DataAction.EditAction, DataAction.ExecuteAction);

@@ -46,43 +46,43 @@ namespace GARRERIA.AccBusiness.Asset
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_KEY", DbType.Guid, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_KEY_FA", DbType.Guid, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ORGANIZATION_ID", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TRAN_ID", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ADJUSTMENT_DATE", DbType.Date, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "FA_ACCOUNT_ID", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ASSET_NO", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ASSET_ID", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DESCRIPTION", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "MANU_YEAR", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "MANU_COUNTRY", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "FA_STATUS_ID", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ADJUSTMENT_STATUS_ID", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PURCHASE_DATE", DbType.Date, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_DETAIL_ID", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "UNIT", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "USE_DATE", DbType.Date, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "LIQUID_DATE", DbType.Date, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DEP_METHOD_ID", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DEP_LENGTH", DbType.Int16, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "FA_OPERATION_ID", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "FA_SOURCE_ID", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "EFFECTIVE_DATE", DbType.Date, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "BOOK_QUANTITY", DbType.Currency, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "BOOK_VALUE_ORIG", DbType.Currency, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "BOOK_DEP_VALUE_CURRENT", DbType.Currency, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ACTUAL_QUANTITY", DbType.Currency, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ACTUAL_VALUE", DbType.Currency, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ACTUAL_DEP_VALUE", DbType.Currency, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "REMAIN_VALUE_CURRENT", DbType.Currency, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DIFF_QUANTITY", DbType.Currency, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DIFF_VALUE", DbType.Currency, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DIFF_DEP_VALUE", DbType.Currency, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "NOTE1", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "NOTE2", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "FA_FREQUENCY_ID", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ADJUSTMENT_DETAIL", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY", DbType.Guid, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY_FA", DbType.Guid, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORGANIZATION_ID", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRAN_ID", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ADJUSTMENT_DATE", DbType.Date, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FA_ACCOUNT_ID", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ASSET_NO", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ASSET_ID", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DESCRIPTION", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MANU_YEAR", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MANU_COUNTRY", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FA_STATUS_ID", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ADJUSTMENT_STATUS_ID", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PURCHASE_DATE", DbType.Date, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_DETAIL_ID", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UNIT", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "USE_DATE", DbType.Date, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LIQUID_DATE", DbType.Date, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DEP_METHOD_ID", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DEP_LENGTH", DbType.Int16, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FA_OPERATION_ID", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FA_SOURCE_ID", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EFFECTIVE_DATE", DbType.Date, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BOOK_QUANTITY", DbType.Currency, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BOOK_VALUE_ORIG", DbType.Currency, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BOOK_DEP_VALUE_CURRENT", DbType.Currency, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ACTUAL_QUANTITY", DbType.Currency, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ACTUAL_VALUE", DbType.Currency, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ACTUAL_DEP_VALUE", DbType.Currency, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "REMAIN_VALUE_CURRENT", DbType.Currency, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DIFF_QUANTITY", DbType.Currency, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DIFF_VALUE", DbType.Currency, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DIFF_DEP_VALUE", DbType.Currency, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NOTE1", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NOTE2", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FA_FREQUENCY_ID", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ADJUSTMENT_DETAIL", DbType.String, false));
             // ADJUSTMENT_DETAIL is excluded from saving. The SELECTs in LoadData and LoadEmptyData
             // create it as an empty computed column.
             this.ExcludedFieldList = "ADJUSTMENT_DETAIL";
@@ -132,30 +132,30 @@ namespace GARRERIA.AccBusiness.Asset
             if (DataSet.Tables.IndexOf("DM_PR_DETAIL") < 0)
             {
                 // The filter 0=1 loads the DM_PR_DETAIL columns with no rows.
-                GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME", "0=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME", "0=1");
             }
             if (DataSet.Tables.IndexOf("DM_FA_STATUS") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_FA_STATUS", "FA_STATUS_ID,FA_STATUS_NAME", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_FA_STATUS", "FA_STATUS_ID,FA_STATUS_NAME", "ACTIVE=1");
             }
 			 // Tình trạng của tài sản
             if (DataSet.Tables.IndexOf("DM_FA_STATUS_ASSET") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_FA_STATUS_ASSET", "FA_STATUS_ASSET_ID,FA_STATUS_ASSET_NAME", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_FA_STATUS_ASSET", "FA_STATUS_ASSET_ID,FA_STATUS_ASSET_NAME", "ACTIVE=1");
             }
             // Tần suất kiểm kê
             if (DataSet.Tables.IndexOf("DM_FA_FREQUENCY") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_FA_FREQUENCY", "FA_FREQUENCY_ID,FA_FREQUENCY_NAME", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_FA_FREQUENCY", "FA_FREQUENCY_ID,FA_FREQUENCY_NAME", "ACTIVE=1");
             }
 
             if (DataSet.Tables.IndexOf("DM_ACCOUNT") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_BANK,IS_OOB,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID", "ACTIVE=1 AND IS_PARENT=0 AND IS_OOB=0");
+                GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_BANK,IS_OOB,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID", "ACTIVE=1 AND IS_PARENT=0 AND IS_OOB=0");
             }
             if (DataSet.Tables.IndexOf("DM_ORGANIZATION") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1");
             }
         }
         #endregion LoadData
@@ -227,11 +227,11 @@ namespace GARRERIA.AccBusiness.Asset
                                 // changed, is recorded as an increase.
                                 if (Convert.ToDecimal(Row["DIFF_VALUE"]) < 0)
                                 {
-                                    row["FA_OPERATION_ID"] = GARRERIAMain.SystemVars.GetSystemVars("FA_OPERATION_ADJUSTMENT_DECREASE");
+                                    row["FA_OPERATION_ID"] = GARRERIAMain.SystemVars.GetSystemVar("FA_OPERATION_ADJUSTMENT_DECREASE");
                                 }
                                 else
                                 {
-                                    row["FA_OPERATION_ID"] = GARRERIAMain.SystemVars.GetSystemVars("FA_OPERATION_ADJUSTMENT_INCREASE");
+                                    row["FA_OPERATION_ID"] = GARRERIAMain.SystemVars.GetSystemVar("FA_OPERATION_ADJUSTMENT_INCREASE");
                                 }
 
                                 // An empty system setting for the increase or decrease operation
@@ -299,8 +299,8 @@ namespace GARRERIA.AccBusiness.Asset
                     {
                         // Entries are recognised only by the operation ids currently set. If the
                         // setting has changed since the entries were created, they are not found.
-                        if (dr["FA_OPERATION_ID"].ToString().Trim() == ((object)GARRERIAMain.SystemVars.GetSystemVars("FA_OPERATION_ADJUSTMENT_INCREASE")).ToString().Trim() ||
-                            dr["FA_OPERATION_ID"].ToString().Trim() == ((object)GARRERIAMain.SystemVars.GetSystemVars("FA_OPERATION_ADJUSTMENT_DECREASE")).ToString().Trim())
+                        if (dr["FA_OPERATION_ID"].ToString().Trim() == ((object)GARRERIAMain.SystemVars.GetSystemVar("FA_OPERATION_ADJUSTMENT_INCREASE")).ToString().Trim() ||
+                            dr["FA_OPERATION_ID"].ToString().Trim() == ((object)GARRERIAMain.SystemVars.GetSystemVar("FA_OPERATION_ADJUSTMENT_DECREASE")).ToString().Trim())
                         {
                             tranIsDelete = true;
                             listDrAdjustment.Add(dr);
@@ -408,7 +408,7 @@ namespace GARRERIA.AccBusiness.Asset
                     DataTable dtOrganization;
                     if (this.DataSet.Tables.IndexOf("DM_ORGANIZATION") < 0)
                     {
-                        dtOrganization = GARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE =1");
+                        dtOrganization = GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE =1");
                     }
                     else
                     {

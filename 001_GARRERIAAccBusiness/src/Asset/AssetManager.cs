@@ -55,45 +55,45 @@ namespace GARRERIA.AccBusiness.Asset
             // other managers is not reloaded; RefreshDm reloads them every time.
             if (this.DataSet.Tables.IndexOf("DM_PR_DETAIL") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME,CONTACT_PERSON,ADDRESS,TAX_FILE_NUMBER", "0=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME,CONTACT_PERSON,ADDRESS,TAX_FILE_NUMBER", "0=1");
             }
            
             if (this.DataSet.Tables.IndexOf("DM_EXPENSE") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_EXPENSE", "EXPENSE_ID,EXPENSE_NAME", "ACTIVE=1 and IS_PARENT=0");
+                GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_EXPENSE", "EXPENSE_ID,EXPENSE_NAME", "ACTIVE=1 and IS_PARENT=0");
             }
             if (this.DataSet.Tables.IndexOf("DM_FA_SOURCE") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_FA_SOURCE", "FA_SOURCE_ID,FA_SOURCE_NAME", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_FA_SOURCE", "FA_SOURCE_ID,FA_SOURCE_NAME", "ACTIVE=1");
             }
             
             if (this.DataSet.Tables.IndexOf("DM_FA_CLASS") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_FA_CLASS", "FA_CLASS_ID,FA_CLASS_NAME,FA_ACCOUNT_ID,DEP_ACCOUNT_ID,EXPENSE_ACCOUNT_ID", "ACTIVE=1 and IS_PARENT=0");
+                GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_FA_CLASS", "FA_CLASS_ID,FA_CLASS_NAME,FA_ACCOUNT_ID,DEP_ACCOUNT_ID,EXPENSE_ACCOUNT_ID", "ACTIVE=1 and IS_PARENT=0");
             }
             if (this.DataSet.Tables.IndexOf("DM_FA_OPERATION") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_FA_OPERATION", "FA_OPERATION_ID,FA_OPERATION_NAME", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_FA_OPERATION", "FA_OPERATION_ID,FA_OPERATION_NAME", "ACTIVE=1");
             }
             if (this.DataSet.Tables.IndexOf("DM_FA_STATUS") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_FA_STATUS", "FA_STATUS_ID,FA_STATUS_NAME", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_FA_STATUS", "FA_STATUS_ID,FA_STATUS_NAME", "ACTIVE=1");
             }
             if (this.DataSet.Tables.IndexOf("DM_ACCOUNT") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_BANK,IS_ITEM,IS_OOB,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID,IS_CHAPTER,IS_CAPITAL_SOURCE", "ACTIVE=1 AND IS_PARENT=0");
+                GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_BANK,IS_ITEM,IS_OOB,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID,IS_CHAPTER,IS_CAPITAL_SOURCE", "ACTIVE=1 AND IS_PARENT=0");
             }
             if (this.DataSet.Tables.IndexOf("DM_CURRENCY") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_CURRENCY", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "DM_CURRENCY", "ACTIVE=1");
             }
             if (this.DataSet.Tables.IndexOf("DM_JOB") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_JOB", "ACTIVE=1 and IS_PARENT=0");
+                GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "DM_JOB", "ACTIVE=1 and IS_PARENT=0");
             }
             if (this.DataSet.Tables.IndexOf("DM_ORGANIZATION") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE,IS_POS", "1=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE,IS_POS", "1=1");
             }
 
             
@@ -104,15 +104,15 @@ namespace GARRERIA.AccBusiness.Asset
         }
        public override void RefreshDm()
        {
-            GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_EXPENSE", "EXPENSE_ID,EXPENSE_NAME", "ACTIVE=1 and IS_PARENT=0");
-            GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_FA_SOURCE", "FA_SOURCE_ID,FA_SOURCE_NAME", "ACTIVE=1");            
-            GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_FA_CLASS", "FA_CLASS_ID,FA_CLASS_NAME,FA_ACCOUNT_ID,DEP_ACCOUNT_ID,EXPENSE_ACCOUNT_ID", "ACTIVE=1 and IS_PARENT=0");
-            GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_FA_OPERATION", "FA_OPERATION_ID,FA_OPERATION_NAME", "ACTIVE=1");            
-            GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_FA_STATUS", "FA_STATUS_ID,FA_STATUS_NAME", "ACTIVE=1");            
-            GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_BANK,IS_OOB,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID,IS_CHAPTER,IS_CAPITAL_SOURCE", "ACTIVE=1 AND IS_PARENT=0");            
-            GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_CURRENCY", "ACTIVE=1");            
-            GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_JOB", "ACTIVE=1 and IS_PARENT=0");
-            GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE,IS_POS", "1=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_EXPENSE", "EXPENSE_ID,EXPENSE_NAME", "ACTIVE=1 and IS_PARENT=0");
+            GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_FA_SOURCE", "FA_SOURCE_ID,FA_SOURCE_NAME", "ACTIVE=1");            
+            GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_FA_CLASS", "FA_CLASS_ID,FA_CLASS_NAME,FA_ACCOUNT_ID,DEP_ACCOUNT_ID,EXPENSE_ACCOUNT_ID", "ACTIVE=1 and IS_PARENT=0");
+            GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_FA_OPERATION", "FA_OPERATION_ID,FA_OPERATION_NAME", "ACTIVE=1");            
+            GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_FA_STATUS", "FA_STATUS_ID,FA_STATUS_NAME", "ACTIVE=1");            
+            GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_BANK,IS_OOB,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID,IS_CHAPTER,IS_CAPITAL_SOURCE", "ACTIVE=1 AND IS_PARENT=0");            
+            GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "DM_CURRENCY", "ACTIVE=1");            
+            GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "DM_JOB", "ACTIVE=1 and IS_PARENT=0");
+            GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE,IS_POS", "1=1");
 
             
 
@@ -262,7 +262,7 @@ namespace GARRERIA.AccBusiness.Asset
                 decimal decDepLengthRemain = CalculateDepLengthRemain((DateTime)row["EFFECTIVE_DATE"]);
                 // DEP_LENGTH is cast to int before decimal, so the column must hold an int and not
                 // be null.
-                int decimalamount = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+                int decimalamount = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
                 
 
                 switch (fieldname)
@@ -363,7 +363,7 @@ namespace GARRERIA.AccBusiness.Asset
                    decimal decDepLength = (decimal)(int)asset.GetValue(0, "DEP_LENGTH");
                    string strDepMethodId = asset.GetValue(0, "DEP_METHOD_ID").ToString().Trim();
                    decimal decDepLengthRemain = CalculateDepLengthRemain((DateTime)row["EFFECTIVE_DATE"]);
-                   int decimalamount = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+                   int decimalamount = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
 
                    switch (fieldName)
                    {
@@ -585,9 +585,9 @@ namespace GARRERIA.AccBusiness.Asset
            {
                return;
            }
-           string strDepMethodIdByMonth = GARRERIAMain.SystemVars.GetSystemVars("DEP_METHOD_ID_BY_MONTH").ToString();
-           int decimalamount = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-           int decimalamountOrig = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+           string strDepMethodIdByMonth = GARRERIAMain.SystemVars.GetSystemVar("DEP_METHOD_ID_BY_MONTH").ToString();
+           int decimalamount = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+           int decimalamountOrig = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
            ReportPeriod dataperiod = this.GetDataPeriod(changeddate);
            // Any amount already booked for this period is zeroed and the accumulated totals are
            // rebuilt first, so repeating the calculation for the same period replaces the charge
@@ -713,8 +713,8 @@ namespace GARRERIA.AccBusiness.Asset
        public static void UpdateDepreciation(GARRERIAMain ftsmain, string tran_id, DataTable tblDel)
        {
            DataSet ds = new DataSet();
-           ftsmain.TableManager.LoadTable(ds, "DM_FA_OPERATION");            
-           ftsmain.TableManager.LoadTable(ds, "DM_FA_SOURCE");
+           ftsmain.TableManager.LoadOrganizationTable(ds, "DM_FA_OPERATION");            
+           ftsmain.TableManager.LoadOrganizationTable(ds, "DM_FA_SOURCE");
            //Tạo đối tượng tài sản chi tiết
            ObjectBase tmpAssetDetail = new Asset_Detail(ftsmain , ds, tran_id);
            tmpAssetDetail.LoadData();
@@ -1057,17 +1057,17 @@ namespace GARRERIA.AccBusiness.Asset
            {
                return Functions.GetTranNo(TranId, GetOrganizationID(), GARRERIAMain.DayStartOfOrigYear.Year,
                                            GARRERIAMain, tran,
-                                           ((bool)GARRERIAMain.SystemVars.GetSystemVars("FIX_LENGTH_TRAN_NO")),
-                                           (int)GARRERIAMain.SystemVars.GetSystemVars("TRAN_NO_LENGTH"),
-                                           (bool)GARRERIAMain.SystemVars.GetSystemVars("TRAN_NO_BY_CODE"), true);
+                                           ((bool)GARRERIAMain.SystemVars.GetSystemVar("FIX_LENGTH_TRAN_NO")),
+                                           (int)GARRERIAMain.SystemVars.GetSystemVar("TRAN_NO_LENGTH"),
+                                           (bool)GARRERIAMain.SystemVars.GetSystemVar("TRAN_NO_BY_CODE"), true);
            }
            else
            {
                return Functions.GetTranNo(TranId, string.Empty, GARRERIAMain.DayStartOfOrigYear.Year,
                                            GARRERIAMain, tran,
-                                           (bool)GARRERIAMain.SystemVars.GetSystemVars("FIX_LENGTH_TRAN_NO"),
-                                           (int)GARRERIAMain.SystemVars.GetSystemVars("TRAN_NO_LENGTH"),
-                                           (bool)GARRERIAMain.SystemVars.GetSystemVars("TRAN_NO_BY_CODE"), true);
+                                           (bool)GARRERIAMain.SystemVars.GetSystemVar("FIX_LENGTH_TRAN_NO"),
+                                           (int)GARRERIAMain.SystemVars.GetSystemVar("TRAN_NO_LENGTH"),
+                                           (bool)GARRERIAMain.SystemVars.GetSystemVar("TRAN_NO_BY_CODE"), true);
            }
        }
        /// <summary>
@@ -1080,17 +1080,17 @@ namespace GARRERIA.AccBusiness.Asset
            {
                return Functions.GetTranNo(TranId, GetOrganizationID(), GARRERIAMain.DayStartOfOrigYear.Year,
                                             GARRERIAMain, tran,
-                                            (bool)GARRERIAMain.SystemVars.GetSystemVars("FIX_LENGTH_TRAN_NO"),
-                                            (int)GARRERIAMain.SystemVars.GetSystemVars("TRAN_NO_LENGTH"),
-                                            (bool)GARRERIAMain.SystemVars.GetSystemVars("TRAN_NO_BY_CODE"), false);
+                                            (bool)GARRERIAMain.SystemVars.GetSystemVar("FIX_LENGTH_TRAN_NO"),
+                                            (int)GARRERIAMain.SystemVars.GetSystemVar("TRAN_NO_LENGTH"),
+                                            (bool)GARRERIAMain.SystemVars.GetSystemVar("TRAN_NO_BY_CODE"), false);
            }
            else
            {
                return Functions.GetTranNo(TranId, string.Empty, GARRERIAMain.DayStartOfOrigYear.Year,
                                            GARRERIAMain, tran,
-                                           (bool)GARRERIAMain.SystemVars.GetSystemVars("FIX_LENGTH_TRAN_NO"),
-                                           (int)GARRERIAMain.SystemVars.GetSystemVars("TRAN_NO_LENGTH"),
-                                           (bool)GARRERIAMain.SystemVars.GetSystemVars("TRAN_NO_BY_CODE"), false);
+                                           (bool)GARRERIAMain.SystemVars.GetSystemVar("FIX_LENGTH_TRAN_NO"),
+                                           (int)GARRERIAMain.SystemVars.GetSystemVar("TRAN_NO_LENGTH"),
+                                           (bool)GARRERIAMain.SystemVars.GetSystemVar("TRAN_NO_BY_CODE"), false);
            }
        }
       #endregion     

@@ -49,22 +49,22 @@ namespace GARRERIA.AccBusiness.Cost
         {
             FieldCollection = new List<FieldInfo>();
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_KEY", System.Data.DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ORGANIZATION_ID", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ACCOUNT_ID", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "JOB_ID", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "JOB_NAME", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "EXPENSE_ID", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "EXPENSE_NAME", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "QUANTITY", System.Data.DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "AMOUNT", System.Data.DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "AMOUNT_EXTRA", System.Data.DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ORIGINAL_AMOUNT", System.Data.DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ORIGINAL_AMOUNT_EXTRA", System.Data.DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ACTUAL", System.Data.DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ACTUAL_EXTRA", System.Data.DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DAY_START", System.Data.DbType.Date, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DAY_END", System.Data.DbType.Date, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY", System.Data.DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORGANIZATION_ID", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ACCOUNT_ID", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "JOB_ID", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "JOB_NAME", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EXPENSE_ID", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EXPENSE_NAME", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "QUANTITY", System.Data.DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AMOUNT", System.Data.DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AMOUNT_EXTRA", System.Data.DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORIGINAL_AMOUNT", System.Data.DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORIGINAL_AMOUNT_EXTRA", System.Data.DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ACTUAL", System.Data.DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ACTUAL_EXTRA", System.Data.DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DAY_START", System.Data.DbType.Date, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DAY_END", System.Data.DbType.Date, false));
 
 
             // These columns come from joins or are computed, and they are not columns of
@@ -78,19 +78,19 @@ namespace GARRERIA.AccBusiness.Cost
             // are not reloaded. RefreshDm reloads them unconditionally.
             if (DataSet.Tables.IndexOf("DM_ACCOUNT") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,IS_PARENT", "ACTIVE=1 AND IS_PARENT=0");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,IS_PARENT", "ACTIVE=1 AND IS_PARENT=0");
             }
             if (DataSet.Tables.IndexOf("DM_JOB") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_JOB", "JOB_ID,JOB_NAME", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_JOB", "JOB_ID,JOB_NAME", "ACTIVE=1");
             }
              if (DataSet.Tables.IndexOf("DM_EXPENSE") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_EXPENSE", "EXPENSE_ID,EXPENSE_NAME", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_EXPENSE", "EXPENSE_ID,EXPENSE_NAME", "ACTIVE=1");
             }
             if (DataSet.Tables.IndexOf("DM_ORGANIZATION") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1");
             }
         }
 
@@ -98,10 +98,10 @@ namespace GARRERIA.AccBusiness.Cost
         {
             // This always reloads, so changes to the lookups made since the first load are picked
             // up.
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,IS_PARENT", "ACTIVE=1 AND IS_PARENT=0");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_JOB", "JOB_ID,JOB_NAME", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_EXPENSE", "EXPENSE_ID,EXPENSE_NAME", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,IS_PARENT", "ACTIVE=1 AND IS_PARENT=0");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_JOB", "JOB_ID,JOB_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_EXPENSE", "EXPENSE_ID,EXPENSE_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1");
 
         }
 
@@ -189,7 +189,7 @@ namespace GARRERIA.AccBusiness.Cost
                 newRow["JOB_ID"] = mJobID;
                 // The job name is looked up from the loaded DM_JOB table, so that lookup must
                 // already be loaded.
-                newRow["JOB_NAME"] = GARRERIAMain.TableManager.GetNameFieldValue(this.DataSet.Tables["DM_JOB"], "DM_JOB", mJobID);
+                newRow["JOB_NAME"] = GARRERIAMain.TableManager.GetRowValue(this.DataSet.Tables["DM_JOB"], "DM_JOB", mJobID);
                 newRow.EndEdit();
                 this.DataTable.Rows.Add(newRow);
 

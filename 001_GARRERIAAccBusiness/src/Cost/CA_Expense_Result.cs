@@ -87,24 +87,24 @@ namespace GARRERIA.AccBusiness.Cost
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_KEY", DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "FR_KEY", DbType.Guid, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DAY_START", DbType.Date, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DAY_END", DbType.Date, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ORGANIZATION_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ACCOUNT_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ACCOUNT_ID_CONTRA", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_DETAIL_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "JOB_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "JOB_NAME", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "JOB_ID_CONTRA", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "EXPENSE_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "EXPENSE_CLASS_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "EXPENSE_CLASS_NAME", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ITEM_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "QUANTITY", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "AMOUNT", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "AMOUNT_EXTRA", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY", DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FR_KEY", DbType.Guid, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DAY_START", DbType.Date, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DAY_END", DbType.Date, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORGANIZATION_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ACCOUNT_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ACCOUNT_ID_CONTRA", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_DETAIL_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "JOB_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "JOB_NAME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "JOB_ID_CONTRA", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EXPENSE_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EXPENSE_CLASS_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EXPENSE_CLASS_NAME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ITEM_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "QUANTITY", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AMOUNT", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AMOUNT_EXTRA", DbType.Decimal, false));
             // JOB_NAME and EXPENSE_CLASS_NAME come only from the joins for display and are
             // excluded from the field list.
             ExcludedFieldList = "JOB_NAME,EXPENSE_CLASS_NAME";
@@ -116,27 +116,27 @@ namespace GARRERIA.AccBusiness.Cost
             // shared with other objects is not reloaded.
             if (DataSet.Tables.IndexOf("DM_ACCOUNT") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,IS_PARENT", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,IS_PARENT", "ACTIVE=1");
             }
 
             if (DataSet.Tables.IndexOf("DM_DETAIL_ACCOUNT") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_DETAIL_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_DETAIL_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME", "ACTIVE=1");
             }
 
             if (DataSet.Tables.IndexOf("CA_ACCOUNT_CONFIG") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "CA_ACCOUNT_CONFIG");
+                GARRERIAMain.TableManager.LoadOrganizationTable(DataSet, "CA_ACCOUNT_CONFIG");
             }
 
             if (DataSet.Tables.IndexOf("COST_APPLICATION") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "COST_APPLICATION");
+                GARRERIAMain.TableManager.LoadOrganizationTable(DataSet, "COST_APPLICATION");
             }
 
             if (DataSet.Tables.IndexOf("DM_ORGANIZATION") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1");
             }
         }
 
@@ -145,10 +145,10 @@ namespace GARRERIA.AccBusiness.Cost
 
             // Unlike LoadOtherDm, this reloads DM_ACCOUNT without IS_PARENT and does not reload
             // CA_ACCOUNT_CONFIG.
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_DETAIL_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "COST_APPLICATION");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_DETAIL_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadOrganizationTable(DataSet, "COST_APPLICATION");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1");
         }
 
         public override void SetRole()
@@ -218,7 +218,7 @@ namespace GARRERIA.AccBusiness.Cost
                             + " FROM CA_EXPENSE_RESULT LEFT JOIN DM_JOB ON CA_EXPENSE_RESULT.JOB_ID=DM_JOB.JOB_ID LEFT JOIN DM_EXPENSE_CLASS ON CA_EXPENSE_RESULT.EXPENSE_CLASS_ID=DM_EXPENSE_CLASS.EXPENSE_CLASS_ID"
                             + " WHERE  DAY_START = " + Functions.ParseDate(this.DayStart) + " and DAY_END = " + Functions.ParseDate(this.DayEnd)
                             + " AND DM_JOB.JOB_CLASS_ID=" + GARRERIAMain.BuildParameterName("JOB_CLASS_ID")
-                            + " AND ACCOUNT_ID IN " + Functions.GetSubAccountFromList(GARRERIAMain, this.GARRERIAMain.SystemVars.GetSystemVars("PRODUCT_COST_ACCOUNT_LIST").ToString())
+                            + " AND ACCOUNT_ID IN " + Functions.GetSubAccountFromList(GARRERIAMain, this.GARRERIAMain.SystemVars.GetSystemVar("PRODUCT_COST_ACCOUNT_LIST").ToString())
                             + " and " + mOrganizationFilter
                             + " GROUP BY CA_EXPENSE_RESULT.DAY_START, CA_EXPENSE_RESULT.DAY_END,CA_EXPENSE_RESULT.ACCOUNT_ID, CA_EXPENSE_RESULT.JOB_ID, CA_EXPENSE_RESULT.EXPENSE_CLASS_ID"
                             + ", DM_JOB.JOB_NAME, DM_EXPENSE_CLASS.EXPENSE_CLASS_NAME";
@@ -234,7 +234,7 @@ namespace GARRERIA.AccBusiness.Cost
                             + " FROM CA_EXPENSE_RESULT LEFT JOIN DM_JOB ON CA_EXPENSE_RESULT.JOB_ID=DM_JOB.JOB_ID LEFT JOIN DM_EXPENSE_CLASS ON CA_EXPENSE_RESULT.EXPENSE_CLASS_ID=DM_EXPENSE_CLASS.EXPENSE_CLASS_ID"
                             + " WHERE  DAY_START = " + Functions.ParseDate(this.DayStart) + " and DAY_END = " + Functions.ParseDate(this.DayEnd)
                             + " AND CA_EXPENSE_RESULT.JOB_ID=" + GARRERIAMain.BuildParameterName("JOB_ID")
-                            + " AND ACCOUNT_ID IN " + Functions.GetSubAccountFromList(GARRERIAMain, this.GARRERIAMain.SystemVars.GetSystemVars("PRODUCT_COST_ACCOUNT_LIST").ToString())
+                            + " AND ACCOUNT_ID IN " + Functions.GetSubAccountFromList(GARRERIAMain, this.GARRERIAMain.SystemVars.GetSystemVar("PRODUCT_COST_ACCOUNT_LIST").ToString())
                             + " and " + mOrganizationFilter
                             + " GROUP BY CA_EXPENSE_RESULT.DAY_START, CA_EXPENSE_RESULT.DAY_END,CA_EXPENSE_RESULT.ACCOUNT_ID, CA_EXPENSE_RESULT.JOB_ID, CA_EXPENSE_RESULT.EXPENSE_CLASS_ID"
                             + ", DM_JOB.JOB_NAME, DM_EXPENSE_CLASS.EXPENSE_CLASS_NAME";

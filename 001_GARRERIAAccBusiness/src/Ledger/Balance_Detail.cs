@@ -63,27 +63,27 @@ namespace GARRERIA.AccBusiness.Ledger
         public override void LoadFields()
         {
             FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_KEY", System.Data.DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "FR_KEY", System.Data.DbType.Guid, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_DETAIL_ID", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_DETAIL_NAME", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "EXPENSE_ID", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "JOB_ID", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "JOB_NAME", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "BANK_ID", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "BANK_NAME", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "WAREHOUSE_ID", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ITEM_ID", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "LOT_NO", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "RECEIVE_DATE", DbType.Date));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "MANU_DATE", DbType.Date));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "EXPIRE_DATE", DbType.Date));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "QUANTITY", DbType.Currency));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "QUANTITY_EXTRA", DbType.Currency));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "UNIT_PRICE", DbType.Currency));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "AMOUNT", DbType.Currency));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "AMOUNT_ORIG", DbType.Currency));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "AMOUNT_EXTRA", DbType.Currency));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY", System.Data.DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FR_KEY", System.Data.DbType.Guid, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_DETAIL_ID", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_DETAIL_NAME", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EXPENSE_ID", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "JOB_ID", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "JOB_NAME", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BANK_ID", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BANK_NAME", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "WAREHOUSE_ID", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ITEM_ID", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LOT_NO", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "RECEIVE_DATE", DbType.Date));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MANU_DATE", DbType.Date));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EXPIRE_DATE", DbType.Date));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "QUANTITY", DbType.Currency));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "QUANTITY_EXTRA", DbType.Currency));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UNIT_PRICE", DbType.Currency));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AMOUNT", DbType.Currency));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AMOUNT_ORIG", DbType.Currency));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AMOUNT_EXTRA", DbType.Currency));
             // DETAIL is declared here directly, not through FieldManager.
             FieldCollection.Add(new FieldInfo("DETAIL", DbType.String, false, false));
 
@@ -105,31 +105,31 @@ namespace GARRERIA.AccBusiness.Ledger
         public override void LoadOtherDm()
         {
             if (DataSet.Tables.IndexOf("DM_ACCOUNT") < 0)
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_PAYMENT,IS_JOB,IS_EXPENSE,IS_BANK,IS_ITEM,IS_VAT,IS_OOB,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID", "ACTIVE=1 AND IS_PARENT=0");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_PAYMENT,IS_JOB,IS_EXPENSE,IS_BANK,IS_ITEM,IS_VAT,IS_OOB,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID", "ACTIVE=1 AND IS_PARENT=0");
             if (DataSet.Tables.IndexOf("DM_PR_DETAIL") < 0)
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PR_DETAIL", "1=0");
+                GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_PR_DETAIL", "1=0");
             if (DataSet.Tables.IndexOf("DM_JOB") < 0)
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_JOB");
+                GARRERIAMain.TableManager.LoadOrganizationTable(DataSet, "DM_JOB");
             if (DataSet.Tables.IndexOf("DM_EXPENSE") < 0)
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_EXPENSE");
+                GARRERIAMain.TableManager.LoadOrganizationTable(DataSet, "DM_EXPENSE");
             if (DataSet.Tables.IndexOf("DM_WAREHOUSE") < 0)
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_WAREHOUSE");
+                GARRERIAMain.TableManager.LoadOrganizationTable(DataSet, "DM_WAREHOUSE");
             if (DataSet.Tables.IndexOf("DM_ITEM") < 0)
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ITEM");
+                GARRERIAMain.TableManager.LoadOrganizationTable(DataSet, "DM_ITEM");
             if (DataSet.Tables.IndexOf("DM_BANK") < 0)
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_BANK", "BANK_ID,BANK_NAME", "ACTIVE=1", "SELECT BANK_ID,BANK_NAME + ', ' + BANK_BRANCH AS BANK_NAME FROM DM_BANK WHERE ACTIVE=1 ORDER BY BANK_ID");
+                GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "DM_BANK", "BANK_ID,BANK_NAME", "ACTIVE=1", "SELECT BANK_ID,BANK_NAME + ', ' + BANK_BRANCH AS BANK_NAME FROM DM_BANK WHERE ACTIVE=1 ORDER BY BANK_ID");
         }
 
         public override void RefreshDm()
         {
             // Unlike LoadOtherDm, this reloads every lookup table unconditionally. DM_PR_DETAIL is
             // not reloaded, and the bank name no longer includes the branch.
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_PAYMENT,IS_JOB,IS_EXPENSE,IS_BANK,IS_ITEM,IS_VAT,IS_OOB,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID", "ACTIVE=1 AND IS_PARENT=0");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_JOB");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_EXPENSE");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_WAREHOUSE");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ITEM");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_BANK", "BANK_ID,BANK_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_PAYMENT,IS_JOB,IS_EXPENSE,IS_BANK,IS_ITEM,IS_VAT,IS_OOB,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID", "ACTIVE=1 AND IS_PARENT=0");
+            GARRERIAMain.TableManager.LoadOrganizationTable(DataSet, "DM_JOB");
+            GARRERIAMain.TableManager.LoadOrganizationTable(DataSet, "DM_EXPENSE");
+            GARRERIAMain.TableManager.LoadOrganizationTable(DataSet, "DM_WAREHOUSE");
+            GARRERIAMain.TableManager.LoadOrganizationTable(DataSet, "DM_ITEM");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_BANK", "BANK_ID,BANK_NAME", "ACTIVE=1");
         }
 
         public override DataRow AddNew()
@@ -232,12 +232,12 @@ namespace GARRERIA.AccBusiness.Ledger
 
 
             if (pr_detail_type == GARRERIA.Base.Business.PrDetailType.CUSTOMER)
-                accountID = (ftsmain.SystemVars.GetSystemVars("AR_ACCOUNT_ID")).ToString();
+                accountID = (ftsmain.SystemVars.GetSystemVar("AR_ACCOUNT_ID")).ToString();
             else if (pr_detail_type == GARRERIA.Base.Business.PrDetailType.VENDOR)
-                accountID = (ftsmain.SystemVars.GetSystemVars("AP_ACCOUNT_ID")).ToString();
+                accountID = (ftsmain.SystemVars.GetSystemVar("AP_ACCOUNT_ID")).ToString();
             else
                 if (pr_detail_type == GARRERIA.Base.Business.PrDetailType.EMPLOYEE)
-                    accountID = (ftsmain.SystemVars.GetSystemVars("ADVANCE_ACCOUNT_ID")).ToString();
+                    accountID = (ftsmain.SystemVars.GetSystemVar("ADVANCE_ACCOUNT_ID")).ToString();
 
 
             // Sums every detail line for this partner under any balance whose account starts with
@@ -269,12 +269,12 @@ namespace GARRERIA.AccBusiness.Ledger
 
 
             if (pr_detail_type == GARRERIA.Base.Business.PrDetailType.CUSTOMER)
-                accountID = (ftsmain.SystemVars.GetSystemVars("AR_ACCOUNT_ID")).ToString();
+                accountID = (ftsmain.SystemVars.GetSystemVar("AR_ACCOUNT_ID")).ToString();
             else if (pr_detail_type == GARRERIA.Base.Business.PrDetailType.VENDOR)
-                accountID = (ftsmain.SystemVars.GetSystemVars("AP_ACCOUNT_ID")).ToString();
+                accountID = (ftsmain.SystemVars.GetSystemVar("AP_ACCOUNT_ID")).ToString();
             else
                 if (pr_detail_type == GARRERIA.Base.Business.PrDetailType.EMPLOYEE)
-                    accountID = (ftsmain.SystemVars.GetSystemVars("ADVANCE_ACCOUNT_ID")).ToString();
+                    accountID = (ftsmain.SystemVars.GetSystemVar("ADVANCE_ACCOUNT_ID")).ToString();
 
             DbCommand cmd;
             string strSQL;

@@ -30,7 +30,7 @@ namespace GARRERIA.AccBusiness.Ledger
         {
             // Every adjustment line is posted under this transaction id, so the period queries
             // exclude it and old adjustments can be cleared before new ones are written.
-            string tran_id = mGARRERIAMain.SystemVars.GetSystemVars("TRAN_ID_CLTGCN").ToString();
+            string tran_id = mGARRERIAMain.SystemVars.GetSystemVar("TRAN_ID_CLTGCN").ToString();
             string filter = Dm_Organization.GetOrganizationFilter(mGARRERIAMain, mDmOrganization, mGARRERIAMain.UserInfo.OrganizationID);
             DataSet m = new DataSet();
 
@@ -220,7 +220,7 @@ namespace GARRERIA.AccBusiness.Ledger
             // The transaction number is tran_id plus a zero-padded month and a four-digit year, so
             // month 3 gives "-03/" followed by the year.
             objectLedger.Tran_No = objectLedger.Tran_ID + "-" + date.Month.ToString().PadLeft(2, '0') + "/" + date.Year.ToString().PadLeft(4, '0');
-            objectLedger.Comments = this.mGARRERIAMain.MsgManager.GetMessage("MSG_RATE_ADJUSTMENT_TRANSACTION");
+            objectLedger.Comments = this.mGARRERIAMain.MsgManager.Localize("MSG_RATE_ADJUSTMENT_TRANSACTION");
             objectLedger.Description = objectLedger.Comments;
             objectLedger.Description_Uls = objectLedger.Comments;
             objectLedger.Currency_ID = currency_id;
@@ -313,7 +313,7 @@ namespace GARRERIA.AccBusiness.Ledger
                             // IS_DOWNLOAD holds one character per workstation. Public tables start
                             // as all '0' and others as all '1', so three workstations give "000"
                             // or "111".
-                            int NUMBER_WORKSTATION = Convert.ToInt32(this.mGARRERIAMain.SystemVars.GetSystemVars("NUMBER_WORKSTATION"));
+                            int NUMBER_WORKSTATION = Convert.ToInt32(this.mGARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
                             if (this.mGARRERIAMain.CommunicateManager.IsPulic("LEDGER"))
                             {
                                 for (int i = 0; i < NUMBER_WORKSTATION; i++)
@@ -411,10 +411,10 @@ namespace GARRERIA.AccBusiness.Ledger
         {
             // These precision settings must be integers; they are unboxed directly with an int
             // cast.
-            int EXCHANGE_RATE_DEC = (int)this.mGARRERIAMain.SystemVars.GetSystemVars("DECIMAL_EXCHANGE_RATE");
-            int AMOUNT_DEC = (int)this.mGARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            int PRICE_ORIG_DEC = (int)this.mGARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE_ORIG");
-            string tran_id = this.mGARRERIAMain.SystemVars.GetSystemVars("TRAN_ID_CLTGCASH").ToString();
+            int EXCHANGE_RATE_DEC = (int)this.mGARRERIAMain.SystemVars.GetSystemVar("DECIMAL_EXCHANGE_RATE");
+            int AMOUNT_DEC = (int)this.mGARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            int PRICE_ORIG_DEC = (int)this.mGARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE_ORIG");
+            string tran_id = this.mGARRERIAMain.SystemVars.GetSystemVar("TRAN_ID_CLTGCASH").ToString();
 
             // Unlike RateAdjustmentAPAR, this filter is not given the user's organization, and
             // adjustments are posted under the user's organization id.
@@ -469,7 +469,7 @@ namespace GARRERIA.AccBusiness.Ledger
                       "  AND CURRENCY_ID = " + this.mGARRERIAMain.BuildParameterName("CURRENCY_ID") + " and " + filter;
             cmd = this.mGARRERIAMain.DbMain.GetSqlStringCommand(sql);
             this.mGARRERIAMain.DbMain.AddInParameter(cmd, "ACCOUNT_ID", DbType.String, accountid);
-            this.mGARRERIAMain.DbMain.AddInParameter(cmd, "TRAN_ID", DbType.String, this.mGARRERIAMain.SystemVars.GetSystemVars("TRAN_ID_CLTG").ToString());
+            this.mGARRERIAMain.DbMain.AddInParameter(cmd, "TRAN_ID", DbType.String, this.mGARRERIAMain.SystemVars.GetSystemVar("TRAN_ID_CLTG").ToString());
             this.mGARRERIAMain.DbMain.AddInParameter(cmd, "CURRENCY_ID", DbType.String, currencyid);
             this.mGARRERIAMain.DbMain.LoadDataSet(cmd, m, "TMPDATA");
 
@@ -483,7 +483,7 @@ namespace GARRERIA.AccBusiness.Ledger
                   "  AND CURRENCY_ID = " + this.mGARRERIAMain.BuildParameterName("CURRENCY_ID") + " and " + filter;
             cmd = this.mGARRERIAMain.DbMain.GetSqlStringCommand(sql);
             this.mGARRERIAMain.DbMain.AddInParameter(cmd, "ACCOUNT_ID", DbType.String, accountid);
-            this.mGARRERIAMain.DbMain.AddInParameter(cmd, "TRAN_ID", DbType.String, this.mGARRERIAMain.SystemVars.GetSystemVars("TRAN_ID_CLTG").ToString());
+            this.mGARRERIAMain.DbMain.AddInParameter(cmd, "TRAN_ID", DbType.String, this.mGARRERIAMain.SystemVars.GetSystemVar("TRAN_ID_CLTG").ToString());
             this.mGARRERIAMain.DbMain.AddInParameter(cmd, "CURRENCY_ID", DbType.String, currencyid);
             this.mGARRERIAMain.DbMain.LoadDataSet(cmd, m, "TMPDATA1");
 
@@ -569,7 +569,7 @@ namespace GARRERIA.AccBusiness.Ledger
 
                     // Old adjustment lines are cleared in the same transaction as the new ones are
                     // written, so the booked result reflects only this run.
-                    this.RemoveAll(this.mGARRERIAMain.SystemVars.GetSystemVars("TRAN_ID_CLTG").ToString(),
+                    this.RemoveAll(this.mGARRERIAMain.SystemVars.GetSystemVar("TRAN_ID_CLTG").ToString(),
                         dataperiod.DayEnd, accountid, transaction);
                     this.Update(transaction);
 

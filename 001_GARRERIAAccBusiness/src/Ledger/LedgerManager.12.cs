@@ -78,7 +78,7 @@ namespace GARRERIA.AccBusiness.Ledger
                             string downloadInfo=string.Empty;
                             // One flag character per workstation: "0" for a public table and "1"
                             // otherwise. Example: NUMBER_WORKSTATION 3 gives "000" or "111".
-                            int numberWorkStation = Convert.ToInt32(this.mGARRERIAMain.SystemVars.GetSystemVars("NUMBER_WORKSTATION"));
+                            int numberWorkStation = Convert.ToInt32(this.mGARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
                             if (this.mGARRERIAMain.CommunicateManager.IsPulic("LEDGER"))
                             {
                                 for (int index = 0; index < numberWorkStation; index++)
@@ -309,7 +309,7 @@ namespace GARRERIA.AccBusiness.Ledger
                         else
                         {
                             string downloadInfo = string.Empty;
-                            int numberWorkStation = Convert.ToInt32(this.mGARRERIAMain.SystemVars.GetSystemVars("NUMBER_WORKSTATION"));
+                            int numberWorkStation = Convert.ToInt32(this.mGARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
                             if (this.mGARRERIAMain.CommunicateManager.IsPulic("LEDGER"))
                             {
                                 for (int index = 0; index < numberWorkStation; index++)
@@ -441,7 +441,7 @@ namespace GARRERIA.AccBusiness.Ledger
         {
             decimal AccountBalance = GetPRAccountBalance(ftsmain, dmorganization, organizationid, accountid, prdetailid, todate);
             decimal CreditLimit; CreditLimit = 0;
-            if ((bool)ftsmain.SystemVars.GetSystemVars("CREDIT_LIMIT_BY_ITEM_CLASS1")==true)
+            if ((bool)ftsmain.SystemVars.GetSystemVar("CREDIT_LIMIT_BY_ITEM_CLASS1")==true)
                 CreditLimit = GetCreditLimitByItemClass1(ftsmain, organizationid, accountid, prdetailid, itemid, todate);
             else
                 CreditLimit = GetCreditLimit(ftsmain, organizationid, accountid, prdetailid, todate);

@@ -105,7 +105,7 @@ namespace GARRERIA.AccBusiness.Ledger
                                 // "111" when it is false. Convert.ToInt32 returns 0 for a null
                                 // value, which gives an empty string. A non-numeric value throws
                                 // before anything is deleted.
-                                int number = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVars("NUMBER_WORKSTATION"));
+                                int number = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
                                 if (mGARRERIAMain.CommunicateManager.IsPulic("LEDGER"))
                                 {
                                     for (int k = 0; k < number; k++)
@@ -226,7 +226,7 @@ namespace GARRERIA.AccBusiness.Ledger
                                 else
                                 {
                                     string isDownLoad = string.Empty;
-                                    int number = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVars("NUMBER_WORKSTATION"));
+                                    int number = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
                                     if (mGARRERIAMain.CommunicateManager.IsPulic("LEDGER"))
                                     {
                                         for (int k = 0; k < number; k++)
@@ -325,7 +325,7 @@ namespace GARRERIA.AccBusiness.Ledger
                             else
                             {
                                 string isDownLoad = string.Empty;
-                                int number = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVars("NUMBER_WORKSTATION"));
+                                int number = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
                                 if (mGARRERIAMain.CommunicateManager.IsPulic("LEDGER"))
                                 {
                                     for (int k = 0; k < number; k++)
@@ -430,7 +430,7 @@ namespace GARRERIA.AccBusiness.Ledger
                             else
                             {
                                 string isDownLoad = string.Empty;
-                                int number = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVars("NUMBER_WORKSTATION"));
+                                int number = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
                                 if (mGARRERIAMain.CommunicateManager.IsPulic("LEDGER"))
                                 {
                                     for (int k = 0; k < number; k++)
@@ -529,7 +529,7 @@ namespace GARRERIA.AccBusiness.Ledger
                                 else
                                 {
                                     string isDownLoad = string.Empty;
-                                    int number = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVars("NUMBER_WORKSTATION"));
+                                    int number = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
                                     if (mGARRERIAMain.CommunicateManager.IsPulic("LEDGER"))
                                     {
                                         for (int k = 0; k < number; k++)

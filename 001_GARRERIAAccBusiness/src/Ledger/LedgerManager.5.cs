@@ -42,7 +42,7 @@ namespace GARRERIA.AccBusiness.Ledger
                 {
 
                     // Nếu nhóm theo từng tổ chức
-                    if ((bool)mGARRERIAMain.SystemVars.GetSystemVars("GROUP_PR_BY_ORGANIZATION"))
+                    if ((bool)mGARRERIAMain.SystemVars.GetSystemVar("GROUP_PR_BY_ORGANIZATION"))
                     {
                         string sql1 = "select ORGANIZATION_ID,ACCOUNT_ID,PR_DETAIL_ID,SUM(AMOUNT) AS AMOUNT,SUM(AMOUNT_EXTRA) AS AMOUNT_EXTRA,SUM(AMOUNT_ORIG) AS AMOUNT_ORIG from BALANCE_VIEW"
                                     + " WHERE DEBIT_CREDIT='" + DebitCredit.DEB + "' AND ACCOUNT_ID IN " + GetSubAccount(account_id) + " AND CURRENCY_ID='" + currencyid + "' AND " + fStrOrganizationId + " AND " + filter
@@ -92,7 +92,7 @@ namespace GARRERIA.AccBusiness.Ledger
                 else
                 {
                     // Nếu nhóm theo từng tổ chức
-                    if ((bool)mGARRERIAMain.SystemVars.GetSystemVars("GROUP_PR_BY_ORGANIZATION"))
+                    if ((bool)mGARRERIAMain.SystemVars.GetSystemVar("GROUP_PR_BY_ORGANIZATION"))
                     {
                         string sql1 = "select ORGANIZATION_ID,ACCOUNT_ID,PR_DETAIL_ID,SUM(AMOUNT) AS AMOUNT,SUM(AMOUNT_EXTRA) AS AMOUNT_EXTRA,SUM(AMOUNT_ORIG) AS AMOUNT_ORIG from BALANCE_VIEW"
                                     + " WHERE DEBIT_CREDIT='" + DebitCredit.DEB + "' AND ACCOUNT_ID IN " + GetSubAccount(account_id) + " AND " + fStrOrganizationId + " AND " + filter

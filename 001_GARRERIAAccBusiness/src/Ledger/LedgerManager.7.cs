@@ -30,7 +30,7 @@ namespace GARRERIA.AccBusiness.Ledger
             {
                 if (currencyid != String.Empty)
                 {
-                    if ((Boolean)mGARRERIAMain.SystemVars.GetSystemVars("GROUP_PR_BY_ORGANIZATION"))
+                    if ((Boolean)mGARRERIAMain.SystemVars.GetSystemVar("GROUP_PR_BY_ORGANIZATION"))
                     {
                         //lay đầu kỳ
                         string strSQL = "select ORGANIZATION_ID,ACCOUNT_ID,PR_DETAIL_ID,SUM(AMOUNT) AS AMOUNT,SUM(AMOUNT_EXTRA) AS AMOUNT_EXTRA,SUM(AMOUNT_ORIG) AS AMOUNT_ORIG from BALANCE_VIEW WHERE DEBIT_CREDIT='" + DebitCredit.DEB + "' AND ACCOUNT_ID IN " + GetSubAccount(account_id) + " AND CURRENCY_ID='" + strCurrencyId + "' AND " + strFilterOrg + " AND " + filter + " AND TRAN_DATE = " + Functions.ParseDate(mGARRERIAMain.DayStartOfFirstYear) + " GROUP BY ORGANIZATION_ID,ACCOUNT_ID,PR_DETAIL_ID";
@@ -57,7 +57,7 @@ namespace GARRERIA.AccBusiness.Ledger
                 }
                 else
                 {
-                    if ((Boolean)mGARRERIAMain.SystemVars.GetSystemVars("GROUP_PR_BY_ORGANIZATION"))
+                    if ((Boolean)mGARRERIAMain.SystemVars.GetSystemVar("GROUP_PR_BY_ORGANIZATION"))
                     {
                         string strSQL = "select ORGANIZATION_ID,ACCOUNT_ID,PR_DETAIL_ID,SUM(AMOUNT) AS AMOUNT,SUM(AMOUNT_EXTRA) AS AMOUNT_EXTRA,SUM(AMOUNT_ORIG) AS AMOUNT_ORIG from BALANCE_VIEW WHERE DEBIT_CREDIT='" + DebitCredit.DEB + "' AND ACCOUNT_ID IN " + GetSubAccount(account_id) + " AND " + strFilterOrg + " AND " + filter + " AND TRAN_DATE = " + Functions.ParseDate(mGARRERIAMain.DayStartOfFirstYear) + " GROUP BY ORGANIZATION_ID,ACCOUNT_ID,PR_DETAIL_ID";
                         mGARRERIAMain.DbMain.LoadDataSet(mGARRERIAMain.DbMain.GetSqlStringCommand(strSQL), ds, "tmp");

@@ -24,7 +24,7 @@ namespace GARRERIA.AccBusiness.Ledger
             {
                 if (currencyid != string.Empty)
                 {
-                    if ((bool)mGARRERIAMain.SystemVars.GetSystemVars("GROUP_PR_BY_ORGANIZATION"))
+                    if ((bool)mGARRERIAMain.SystemVars.GetSystemVar("GROUP_PR_BY_ORGANIZATION"))
                     {
                         string sqlcmd = "select ORGANIZATION_ID,ACCOUNT_ID,PR_DETAIL_ID,SUM(AMOUNT) AS AMOUNT from BALANCE_VIEW " +
                             "WHERE DEBIT_CREDIT='" + DebitCredit.DEB + "' AND ACCOUNT_ID IN " + GetSubAccount(account_id) +
@@ -79,7 +79,7 @@ namespace GARRERIA.AccBusiness.Ledger
                 }
                 else
                 {
-                    if ((bool)mGARRERIAMain.SystemVars.GetSystemVars("GROUP_PR_BY_ORGANIZATION"))
+                    if ((bool)mGARRERIAMain.SystemVars.GetSystemVar("GROUP_PR_BY_ORGANIZATION"))
                     {
                         string sqlcmd = "select ORGANIZATION_ID,ACCOUNT_ID,PR_DETAIL_ID,SUM(AMOUNT) AS AMOUNT from BALANCE_VIEW " +
                             "WHERE DEBIT_CREDIT='" + DebitCredit.DEB + "' AND ACCOUNT_ID IN " + GetSubAccount(account_id) +

@@ -36,10 +36,10 @@ namespace GARRERIA.AccBusiness.Ledger
              }
              else
              {
-                 this.mDmOrganization = mGARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
+                 this.mDmOrganization = mGARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
              }
 
-             this.mSys_Tran_Duplicate = mGARRERIAMain.TableManager.LoadTable("SYS_TRAN_DUPLICATE");
+             this.mSys_Tran_Duplicate = mGARRERIAMain.TableManager.LoadTableDefinition("SYS_TRAN_DUPLICATE");
              this.ledgerObjectList = new List<GARRERIA.AccBusiness.Ledger.LedgerObject>();
              if (datalog != null)
              {
@@ -49,7 +49,7 @@ namespace GARRERIA.AccBusiness.Ledger
              }
              else
              {
-                 this.mDataLog = mGARRERIAMain.TableManager.LoadTable("DATA_LOG", "1=0");
+                 this.mDataLog = mGARRERIAMain.TableManager.LoadTableWithFilter("DATA_LOG", "1=0");
              }
 
              // mDmAccount stays null when none is passed, and it is later handed to
@@ -73,9 +73,9 @@ namespace GARRERIA.AccBusiness.Ledger
              }
              else
              {
-                 this.mDmOrganization = mGARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
+                 this.mDmOrganization = mGARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
              }
-             this.mSys_Tran_Duplicate = mGARRERIAMain.TableManager.LoadTable("SYS_TRAN_DUPLICATE");
+             this.mSys_Tran_Duplicate = mGARRERIAMain.TableManager.LoadTableDefinition("SYS_TRAN_DUPLICATE");
              this.ledgerObjectList = new List<GARRERIA.AccBusiness.Ledger.LedgerObject>();
 
              if (datalog != null)
@@ -84,7 +84,7 @@ namespace GARRERIA.AccBusiness.Ledger
              }
              else
              {
-                 this.mDataLog = mGARRERIAMain.TableManager.LoadTable("DATA_LOG", "1=0");
+                 this.mDataLog = mGARRERIAMain.TableManager.LoadTableWithFilter("DATA_LOG", "1=0");
              }
              if (dmaccount != null)
              {
@@ -114,10 +114,10 @@ namespace GARRERIA.AccBusiness.Ledger
              }
              else
              {
-                 this.mDmOrganization = mGARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
+                 this.mDmOrganization = mGARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
              }
 
-             this.mSys_Tran_Duplicate = mGARRERIAMain.TableManager.LoadTable("SYS_TRAN_DUPLICATE");
+             this.mSys_Tran_Duplicate = mGARRERIAMain.TableManager.LoadTableDefinition("SYS_TRAN_DUPLICATE");
              this.ledgerObjectList = new List<GARRERIA.AccBusiness.Ledger.LedgerObject>();
 
              if (datalog != null)
@@ -126,7 +126,7 @@ namespace GARRERIA.AccBusiness.Ledger
              }
              else
              {
-                 this.mDataLog = mGARRERIAMain.TableManager.LoadTable("DATA_LOG", "1=0");
+                 this.mDataLog = mGARRERIAMain.TableManager.LoadTableWithFilter("DATA_LOG", "1=0");
              }
 
              if (dmaccount != null)
@@ -579,7 +579,7 @@ namespace GARRERIA.AccBusiness.Ledger
                                 // "111" otherwise. A child site stores an empty string. A
                                 // non-numeric setting makes Convert.ToInt32 throw.
                                 string isdownload = string.Empty;
-                                int iCounter = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVars("NUMBER_WORKSTATION"));
+                                int iCounter = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
                                 if (mGARRERIAMain.CommunicateManager.IsPulic("LEDGER"))
                                 {
                                     for (int j = 0; j < iCounter; j++)

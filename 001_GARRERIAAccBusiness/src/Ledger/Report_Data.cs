@@ -86,68 +86,68 @@ namespace GARRERIA.AccBusiness.Ledger
 			FieldCollection = new List<FieldInfo>();
 			// PR_KEY is the only field created with the true flag. All other fields are created
 			// with false.
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "PR_KEY", DbType.Guid, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ORGANIZATION_ID", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "REPORT_ID", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "MAIN_KEY", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ID_FIELD", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "LIST_ORDER", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "DESCRIPTION", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PR_KEY", DbType.Guid, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ORGANIZATION_ID", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "REPORT_ID", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MAIN_KEY", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ID_FIELD", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "LIST_ORDER", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DESCRIPTION", DbType.String, false));
 
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "DAY_START", DbType.Date, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "DAY_END", DbType.Date, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DAY_START", DbType.Date, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DAY_END", DbType.Date, false));
 
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "PR_DETAIL_ID", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "PR_DETAIL_CLASS_ID", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PR_DETAIL_ID", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PR_DETAIL_CLASS_ID", DbType.String, false));
 
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "EXPENSE_ID", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "EXPENSE_CLASS_ID", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EXPENSE_ID", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EXPENSE_CLASS_ID", DbType.String, false));
 
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "JOB_ID", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "JOB_CLASS_ID", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "JOB_ID", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "JOB_CLASS_ID", DbType.String, false));
 
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ACCOUNT_ID_CONTRA", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ACCOUNT_ID", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ITEM_ID", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ITEM_CLASS_ID", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ACCOUNT_ID_CONTRA", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ACCOUNT_ID", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ITEM_ID", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ITEM_CLASS_ID", DbType.String, false));
 
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ITEM_OP_ID", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ITEM_SOURCE_ID", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ITEM_OP_ID", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ITEM_SOURCE_ID", DbType.String, false));
 
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "WAREHOUSE_ID", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "WAREHOUSE_ID", DbType.String, false));
 
 			// C1 to C30 are the per-period amount columns for each report line, all stored as
 			// currency.
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "C1", DbType.Currency, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "C2", DbType.Currency, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "C3", DbType.Currency, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "C4", DbType.Currency, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "C5", DbType.Currency, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "C6", DbType.Currency, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "C7", DbType.Currency, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "C8", DbType.Currency, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "C9", DbType.Currency, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "C10", DbType.Currency, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "C11", DbType.Currency, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "C12", DbType.Currency, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "C13", DbType.Currency, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "C14", DbType.Currency, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "C15", DbType.Currency, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "C16", DbType.Currency, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "C17", DbType.Currency, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "C18", DbType.Currency, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "C19", DbType.Currency, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "C20", DbType.Currency, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "C21", DbType.Currency, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "C22", DbType.Currency, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "C23", DbType.Currency, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "C24", DbType.Currency, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "C25", DbType.Currency, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "C26", DbType.Currency, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "C27", DbType.Currency, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "C28", DbType.Currency, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "C29", DbType.Currency, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "C30", DbType.Currency, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "C1", DbType.Currency, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "C2", DbType.Currency, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "C3", DbType.Currency, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "C4", DbType.Currency, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "C5", DbType.Currency, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "C6", DbType.Currency, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "C7", DbType.Currency, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "C8", DbType.Currency, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "C9", DbType.Currency, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "C10", DbType.Currency, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "C11", DbType.Currency, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "C12", DbType.Currency, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "C13", DbType.Currency, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "C14", DbType.Currency, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "C15", DbType.Currency, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "C16", DbType.Currency, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "C17", DbType.Currency, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "C18", DbType.Currency, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "C19", DbType.Currency, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "C20", DbType.Currency, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "C21", DbType.Currency, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "C22", DbType.Currency, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "C23", DbType.Currency, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "C24", DbType.Currency, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "C25", DbType.Currency, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "C26", DbType.Currency, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "C27", DbType.Currency, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "C28", DbType.Currency, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "C29", DbType.Currency, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "C30", DbType.Currency, false));
 
 		}
 		#endregion
@@ -253,7 +253,7 @@ namespace GARRERIA.AccBusiness.Ledger
 					nr["LIST_ORDER"] = r["LIST_ORDER"];
 					// Descriptions come from the resource manager keyed by report and line ID, not
 					// from the formula row, so they follow the current language resources.
-					nr["DESCRIPTION"] = GARRERIAMain.ResourceManager.GetFinancialReportDescription(mReportID,  r["ID_FIELD"].ToString());
+					nr["DESCRIPTION"] = GARRERIAMain.ResourceManager.GetLocalizedText(mReportID,  r["ID_FIELD"].ToString());
 				}
 			}
 		}
@@ -268,14 +268,14 @@ namespace GARRERIA.AccBusiness.Ledger
 			{
 				// Only active organizations are loaded, so rows that point to an inactive
 				// organization fail the check in CheckBusinessRules.
-				GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1");
+				GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1");
 			}
 
 			if (DataSet.Tables.IndexOf("SYS_REPORT") < 0)
 			{
 				// Lists active financial reports under RPT_FINANCIALREPORT in report groups 11, 12
 				// and 13.
-				GARRERIAMain.TableManager.LoadTable(DataSet, "SYS_REPORT", "REPORT_ID",  "PARENT_ID='RPT_FINANCIALREPORT' AND ACTIVE=1 AND REPORT_GROUP_ID IN ('11','12','13')");
+				GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "SYS_REPORT", "REPORT_ID",  "PARENT_ID='RPT_FINANCIALREPORT' AND ACTIVE=1 AND REPORT_GROUP_ID IN ('11','12','13')");
 				// REPORT_NAME is not a database column. It is added afterwards and filled from
 				// resources for display.
 				DataColumn cl = new DataColumn("REPORT_NAME", System.Type.GetType("System.String"));
@@ -283,7 +283,7 @@ namespace GARRERIA.AccBusiness.Ledger
 				DataSet.Tables["SYS_REPORT"].Columns.Add(cl);
 				foreach (DataRow r in DataSet.Tables["SYS_REPORT"].Rows)
 				{
-					r["REPORT_NAME"] = GARRERIAMain.ResourceManager.GetReportName(r["report_id"].ToString());
+					r["REPORT_NAME"] = GARRERIAMain.ResourceManager.GetString(r["report_id"].ToString());
 				}
 				// Accepting changes keeps the filled-in names from showing as pending edits on
 				// this lookup table.

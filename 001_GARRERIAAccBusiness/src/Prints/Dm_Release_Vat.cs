@@ -61,65 +61,65 @@ namespace GARRERIA.AccBusiness.Prints
 
             // PR_KEY is the only key field. In LoadReleaseVAT it carries the PRINTS key, and in
             // the sale loaders it carries PR_KEY_CTU.
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, Definition.pr_key, DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Definition.pr_key, DbType.Guid, true));
             
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, Definition.tran_no, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, Definition.tran_id, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, Definition.tran_date, DbType.Date, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "VAT_TRAN_NO", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "VAT_TRAN_DATE", DbType.Date, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "VAT_TRAN_SERIE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TEMPLATE_SERIE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Definition.tran_no, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Definition.tran_id, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Definition.tran_date, DbType.Date, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VAT_TRAN_NO", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VAT_TRAN_DATE", DbType.Date, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VAT_TRAN_SERIE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TEMPLATE_SERIE", DbType.String, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, Definition.prints_id, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, Definition.pr_detail_id, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, Definition.pr_detail_name, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, Definition.address, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, Definition.tax_file_number, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Definition.prints_id, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Definition.pr_detail_id, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Definition.pr_detail_name, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Definition.address, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Definition.tax_file_number, DbType.String, false));
 
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, Definition.organization_id, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, Definition.amount, DbType.Currency, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, Definition.amount_orig, DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Definition.organization_id, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Definition.amount, DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Definition.amount_orig, DbType.Currency, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, Definition.vat_tax_rate, DbType.Currency, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, Definition.vat_tax_amount, DbType.Currency, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, Definition.vat_tax_amount_orig, DbType.Currency, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, Definition.total_amount, DbType.Currency, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, Definition.total_amount_orig, DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Definition.vat_tax_rate, DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Definition.vat_tax_amount, DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Definition.vat_tax_amount_orig, DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Definition.total_amount, DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Definition.total_amount_orig, DbType.Currency, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, Definition.currency_id, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, Definition.exchange_rate, DbType.Currency, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, Definition.exchange_rate_extra, DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Definition.currency_id, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Definition.exchange_rate, DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Definition.exchange_rate_extra, DbType.Currency, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, Definition.contact_person, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Definition.contact_person, DbType.String, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, Definition.item_id, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, Definition.description, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DESCRIPTION_ULS", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Definition.item_id, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Definition.description, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DESCRIPTION_ULS", DbType.String, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, Definition.unit_id, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Definition.unit_id, DbType.String, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, Definition.quantity, DbType.Currency, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, Definition.quantity_extra, DbType.Currency, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, Definition.quantity_wh, DbType.Currency, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, Definition.quantity_bill, DbType.Currency, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, Definition.quantity_expected, DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Definition.quantity, DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Definition.quantity_extra, DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Definition.quantity_wh, DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Definition.quantity_bill, DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Definition.quantity_expected, DbType.Currency, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, Definition.unit_price_orig, DbType.Currency, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, Definition.unit_price, DbType.Currency, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, Definition.unit_price_wh, DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Definition.unit_price_orig, DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Definition.unit_price, DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Definition.unit_price_wh, DbType.Currency, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, Definition.amount_orig, DbType.Currency, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, Definition.amount, DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Definition.amount_orig, DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Definition.amount, DbType.Currency, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, Definition.vat_tax_id, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, Definition.vat_tax_rate, DbType.Currency, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, Definition.vat_tax_amount_orig, DbType.Currency, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, Definition.vat_tax_amount, DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Definition.vat_tax_id, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Definition.vat_tax_rate, DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Definition.vat_tax_amount_orig, DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Definition.vat_tax_amount, DbType.Currency, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, Definition.total_amount_orig, DbType.Currency, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, Definition.total_amount, DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Definition.total_amount_orig, DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Definition.total_amount, DbType.Currency, false));
            }
 
         public override void LoadOtherDm()
@@ -130,18 +130,18 @@ namespace GARRERIA.AccBusiness.Prints
             {
                 // The filter "0=1" loads only the DM_PR_DETAIL schema with the two columns, and no
                 // data.
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME", "0=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME", "0=1");
             }
             if (DataSet.Tables.IndexOf("DM_ORGANIZATION") < 0)
             {
 
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ORGANIZATION");
+                GARRERIAMain.TableManager.LoadOrganizationTable(DataSet, "DM_ORGANIZATION");
             }
         }
         public override void RefreshDm()
         {
             // Only DM_ORGANIZATION is reloaded here. DM_PR_DETAIL keeps whatever it already holds.
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ORGANIZATION");
+            GARRERIAMain.TableManager.LoadOrganizationTable(DataSet, "DM_ORGANIZATION");
         }
         #endregion
 
@@ -186,7 +186,7 @@ namespace GARRERIA.AccBusiness.Prints
             // The release warehouse comes from the user's organization mapping. If no mapping row
             // exists, wh_group stays empty, and both queries then only match rows whose
             // WAREHOUSE_ID is ''.
-            DataRow r = GARRERIAMain.TableManager.LoadTable(DataSetList.Base.DM_ORGANIZATION_MAPPING).Rows.Find(GARRERIAMain.UserInfo.OrganizationID);
+            DataRow r = GARRERIAMain.TableManager.LoadTableDefinition(DataSetList.Base.DM_ORGANIZATION_MAPPING).Rows.Find(GARRERIAMain.UserInfo.OrganizationID);
             if (r != null)
             {
                 // Single quotes are doubled because the value is written straight into the SQL

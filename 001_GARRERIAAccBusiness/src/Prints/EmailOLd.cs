@@ -59,11 +59,11 @@ namespace GARRERIA.AccBusiness.Prints
         public EmailOLd(GARRERIAMain GARRERIAMain)
         {
             mGARRERIAMain = GARRERIAMain;
-            this.Host = this.GARRERIAMain.SystemVars.GetSystemVars("MAIL_HOST").ToString();
+            this.Host = this.GARRERIAMain.SystemVars.GetSystemVar("MAIL_HOST").ToString();
             // Throws if MAIL_PORT is missing or not a whole number, so construction fails before
             // any send.
-            this.Port = int.Parse(this.GARRERIAMain.SystemVars.GetSystemVars("MAIL_PORT").ToString());
-            this.UrlApi = this.GARRERIAMain.SystemVars.GetSystemVars("URL_API").ToString();
+            this.Port = int.Parse(this.GARRERIAMain.SystemVars.GetSystemVar("MAIL_PORT").ToString());
+            this.UrlApi = this.GARRERIAMain.SystemVars.GetSystemVar("URL_API").ToString();
 
         }
 
@@ -80,7 +80,7 @@ namespace GARRERIA.AccBusiness.Prints
             }
             catch (Exception)
             {
-                throw new GARRERIAException(GARRERIAMain.MsgManager.GetMessage("MSG_SERVICE_EMAIL_IS_INVALID"));
+                throw new GARRERIAException(GARRERIAMain.MsgManager.Localize("MSG_SERVICE_EMAIL_IS_INVALID"));
             }
         }
 
@@ -113,7 +113,7 @@ namespace GARRERIA.AccBusiness.Prints
             {
                 if (!CheckValidEmail(lstemail[i]))
                 {
-                    throw new GARRERIAException(this.GARRERIAMain.MsgManager.GetMessage("MSG_EMAIL_NGUOI_NHAN_KHONG_HOP_LE"));
+                    throw new GARRERIAException(this.GARRERIAMain.MsgManager.Localize("MSG_EMAIL_NGUOI_NHAN_KHONG_HOP_LE"));
                 }
             }
             // CC is optional and is only checked when it is not blank.
@@ -124,7 +124,7 @@ namespace GARRERIA.AccBusiness.Prints
                 {
                     if (!CheckValidEmail(lstemailCC[i]))
                     {
-                        throw new GARRERIAException(this.GARRERIAMain.MsgManager.GetMessage("MSG_EMAIL_CC_KHONG_HOP_LE"));
+                        throw new GARRERIAException(this.GARRERIAMain.MsgManager.Localize("MSG_EMAIL_CC_KHONG_HOP_LE"));
                     }
                 }
             }

@@ -26,35 +26,35 @@ namespace GARRERIA.AccBusiness.Prints
             LoadFields();
             // The transaction id is read once from the system variables. It tags the new rows and
             // picks which posted entries RemoveAll deletes.
-            mTranId = GARRERIAMain.SystemVars.GetSystemVars("TRAN_ID_PRINT_ADJUSTMENT").ToString(); ;
+            mTranId = GARRERIAMain.SystemVars.GetSystemVar("TRAN_ID_PRINT_ADJUSTMENT").ToString(); ;
         }
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_KEY", DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ORGANIZATION_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TRAN_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ADJUSTMENT_DATE", DbType.Date, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "WAREHOUSE_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DEPARTMENT_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "EMPLOYEE_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PRINTS_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PRINTS_NAME", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PRINTS_SERIE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "BATCH_NO", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "COMMENTS", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "BOOK_QUANTITY", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "BOOK_SERI_START", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "BOOK_SERI_END", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ACTUAL_QUANTITY", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ACTUAL_SERI", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DIFF_QUANTITY", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DIFF_SERI", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "UNIT_PRICE", DbType.Currency, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "BOOK_AMOUNT", DbType.Currency, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ACTUAL_AMOUNT", DbType.Currency, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DIFF_AMOUNT", DbType.Currency, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "BATCH_QUANTITY", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY", DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORGANIZATION_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRAN_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ADJUSTMENT_DATE", DbType.Date, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "WAREHOUSE_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DEPARTMENT_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PRINTS_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PRINTS_NAME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PRINTS_SERIE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BATCH_NO", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COMMENTS", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BOOK_QUANTITY", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BOOK_SERI_START", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BOOK_SERI_END", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ACTUAL_QUANTITY", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ACTUAL_SERI", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DIFF_QUANTITY", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DIFF_SERI", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UNIT_PRICE", DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BOOK_AMOUNT", DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ACTUAL_AMOUNT", DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DIFF_AMOUNT", DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BATCH_QUANTITY", DbType.Int32, false));
             // PRINTS_NAME comes from the DM_PRINTS join in LoadData and is not a column of the
             // adjustment table.
             ExcludedFieldList = "PRINTS_NAME";
@@ -89,20 +89,20 @@ namespace GARRERIA.AccBusiness.Prints
             // Lookup tables are loaded only once per DataSet.
             if (DataSet.Tables.IndexOf("DM_WAREHOUSE") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_WAREHOUSE", "WAREHOUSE_ID,WAREHOUSE_NAME,WAREHOUSE_CLASS_ID", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_WAREHOUSE", "WAREHOUSE_ID,WAREHOUSE_NAME,WAREHOUSE_CLASS_ID", "ACTIVE=1");
             }
             if (DataSet.Tables.IndexOf("DM_EMPLOYEE") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME", "0=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME", "0=1");
             }
             if (DataSet.Tables.IndexOf("DM_DEPARTMENT") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_DEPARTMENT", "DEPARTMENT_ID,DEPARTMENT_NAME", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_DEPARTMENT", "DEPARTMENT_ID,DEPARTMENT_NAME", "ACTIVE=1");
             }
 
             if (DataSet.Tables.IndexOf("DM_ORGANIZATION") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1");
             }
 
 
@@ -140,7 +140,7 @@ namespace GARRERIA.AccBusiness.Prints
             {
                 // The warehouse class decides the mode. Serial-tracked warehouses post one entry
                 // per serial in DIFF_SERI, and the others post one entry for the booked range.
-                isserial = Functions.InListAbsolute(warehouse["WAREHOUSE_CLASS_ID"].ToString(), GARRERIAMain.SystemVars.GetSystemVars("WAREHOUSE_CLASS_ID_IN_USE").ToString().Trim());
+                isserial = Functions.InListAbsolute(warehouse["WAREHOUSE_CLASS_ID"].ToString(), GARRERIAMain.SystemVars.GetSystemVar("WAREHOUSE_CLASS_ID_IN_USE").ToString().Trim());
             }
             PrintsManager manager = new PrintsManager(GARRERIAMain, DataSet.Tables["DM_ORGANIZATION"], DataSet.Tables["DM_WAREHOUSE"]);
             DbTransaction tr = null;
@@ -349,7 +349,7 @@ namespace GARRERIA.AccBusiness.Prints
                     rowfind["PRINTS_ID"] = row["PRINTS_ID"];
                     rowfind["PRINTS_SERIE"] = row["PRINTS_SERIE"];
                     rowfind["BATCH_NO"] = row["BATCH_NO"];
-                    rowfind["PRINTS_NAME"] = GARRERIAMain.TableManager.GetNameFieldValue(DataSet.Tables["DM_PRINTS"], "DM_PRINTS", row["PRINTS_ID"].ToString());
+                    rowfind["PRINTS_NAME"] = GARRERIAMain.TableManager.GetRowValue(DataSet.Tables["DM_PRINTS"], "DM_PRINTS", row["PRINTS_ID"].ToString());
 
                     // Actual starts equal to booked, so a new row shows no difference until
                     // DataChanged runs.
@@ -417,7 +417,7 @@ namespace GARRERIA.AccBusiness.Prints
                     rowfind["PRINTS_ID"] = row["PRINTS_ID"];
                     rowfind["PRINTS_SERIE"] = row["PRINTS_SERIE"];
                     rowfind["BATCH_NO"] = row["BATCH_NO"];
-                    rowfind["PRINTS_NAME"] = GARRERIAMain.TableManager.GetNameFieldValue(DataSet.Tables["DM_PRINTS"], "DM_PRINTS", row["PRINTS_ID"].ToString());
+                    rowfind["PRINTS_NAME"] = GARRERIAMain.TableManager.GetRowValue(DataSet.Tables["DM_PRINTS"], "DM_PRINTS", row["PRINTS_ID"].ToString());
 
                     rowfind["BOOK_QUANTITY"] = row["QUANTITY"];
                     rowfind["BOOK_SERI_START"] = row["SERI_START"];

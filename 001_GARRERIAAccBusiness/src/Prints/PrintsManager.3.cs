@@ -130,7 +130,7 @@ namespace GARRERIA.AccBusiness.Prints
                             else
                             {
                                 string tempstring = string.Empty;
-                                int intvalue = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVars("NUMBER_WORKSTATION"));
+                                int intvalue = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
                                 if (GARRERIAMain.CommunicateManager.IsPulic("PRINTS") || GARRERIAMain.CommunicateManager.IsDownload("PRINTS"))
                                 {
                                     for (int i = 0; i < intvalue; i++)
@@ -280,7 +280,7 @@ namespace GARRERIA.AccBusiness.Prints
                             else
                             {
                                 string tempstring = string.Empty;
-                                int intvalue = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVars("NUMBER_WORKSTATION"));
+                                int intvalue = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
                                 if (GARRERIAMain.CommunicateManager.IsPulic("PRINTS") || GARRERIAMain.CommunicateManager.IsDownload("PRINTS"))
                                 {
                                     for (int i = 0; i < intvalue; i++)
@@ -356,7 +356,7 @@ namespace GARRERIA.AccBusiness.Prints
                 // When the user's organization has a mapping row, a warehouse equal to any of its
                 // seven mapped warehouses sets isnphap. isnphap is never reset inside the loop, so
                 // once set it stays true for every later row.
-                DataRow rs = GARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION_MAPPING").Rows.Find(GARRERIAMain.UserInfo.OrganizationID);
+                DataRow rs = GARRERIAMain.TableManager.LoadTableDefinition("DM_ORGANIZATION_MAPPING").Rows.Find(GARRERIAMain.UserInfo.OrganizationID);
                 if (rs != null)
                 {
                     if (psobject.Warehouse_Id == rs["REGISTRY_WAREHOUSE_ID"].ToString())
@@ -465,14 +465,14 @@ namespace GARRERIA.AccBusiness.Prints
             // The organization table is loaded once and cached in mDmOrganization for later calls.
             if (mDmOrganization==null)
             {
-                mDmOrganization = GARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
+                mDmOrganization = GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
             }
             object[] isexitsserieno = null;
             object[] isexitsserieno_status = null;
             // With CHECK_INV_WAREHOUSE_BY_ORG on, stock is looked up under the independent parent
             // of the row's organization rather than the warehouse alone. The setting is cast
             // straight to bool, so it must hold a boolean.
-            if ((bool)GARRERIAMain.SystemVars.GetSystemVars("CHECK_INV_WAREHOUSE_BY_ORG"))
+            if ((bool)GARRERIAMain.SystemVars.GetSystemVar("CHECK_INV_WAREHOUSE_BY_ORG"))
             {  
                 isexitsserieno = IsExistSerieNoByBatch(GARRERIA.Base.Business.Dm_Organization.GetIndependantParentOrganization(mDmOrganization,printsobject.Organization_Id), 
                     printsobject.Warehouse_Id, printsobject.Employee_Id, printsobject.Prints_Id, printsobject.Prints_Serie, seri, printsobject.Tran_Date, printsobject.Pr_Key, printsobject.Pr_Key_Detail, tran);
@@ -568,7 +568,7 @@ namespace GARRERIA.AccBusiness.Prints
                         else
                         {
                             string tempstring = string.Empty;
-                            int intvalue = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVars("NUMBER_WORKSTATION"));
+                            int intvalue = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
                             if (GARRERIAMain.CommunicateManager.IsPulic("PRINTS") || GARRERIAMain.CommunicateManager.IsDownload("PRINTS"))
                             {
                                 for (int i = 0; i < intvalue; i++)

@@ -37,12 +37,12 @@ namespace GARRERIA.AccBusiness.Prints
             // The organization table is loaded once and then cached in the field for later calls.
             if (mDmOrganization == null)
             {
-                mDmOrganization = GARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
+                mDmOrganization = GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
             }
             string filter = "1=1";
             // The organization filter is spliced into the SQL text, not parameterized. When the
             // system variable is off, "1=1" keeps the WHERE clause valid.
-            if ((bool)GARRERIAMain.SystemVars.GetSystemVars("CHECK_INV_WAREHOUSE_BY_ORG"))
+            if ((bool)GARRERIAMain.SystemVars.GetSystemVar("CHECK_INV_WAREHOUSE_BY_ORG"))
             {
                 filter = Dm_Organization.GetOrganizationFilter(GARRERIAMain, mDmOrganization, Dm_Organization.GetIndependantParentOrganization(mDmOrganization, GARRERIAMain.UserInfo.OrganizationID));
             }
@@ -97,7 +97,7 @@ namespace GARRERIA.AccBusiness.Prints
         {
             //Dau renbevan bat dau cap phat so hoa don doi voi cac don vi cap duoi nhieu cap, nen can phai lay ra cap cao nhat (chi nhanh cac cap neu chi nhanh cap duoi neu
             object[] arrVatTranNo = new object[2];
-            DataTable dmOrganization = ftsmain.TableManager.LoadTable("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
+            DataTable dmOrganization = ftsmain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
             string strOrganization = string.Empty;
             // The number is reserved against the parent organization when cOrganizationID is a
             // sub-unit, so all sub-units of one parent draw from a single sequence.
@@ -137,7 +137,7 @@ namespace GARRERIA.AccBusiness.Prints
             {
                 // The warehouse mapping is looked up by the logged-in user's organization, not by
                 // cOrganizationID. When no mapping row exists, empty warehouse ids are sent.
-                DataRow rowSaleInvMapping = ftsmain.TableManager.LoadTable("DM_ORGANIZATION_MAPPING").Rows.Find(ftsmain.UserInfo.OrganizationID);
+                DataRow rowSaleInvMapping = ftsmain.TableManager.LoadTableDefinition("DM_ORGANIZATION_MAPPING").Rows.Find(ftsmain.UserInfo.OrganizationID);
                 string strWareHouseReceiveId = string.Empty;
                 string strWareHouseId = string.Empty;
                 string strWareHouseCancelId = string.Empty;
@@ -333,7 +333,7 @@ namespace GARRERIA.AccBusiness.Prints
         public static decimal checkquantitySerie(GARRERIAMain GARRERIAMain, string Print_Id, string Prints_Serie)
         {
             DataSet ds = new DataSet();
-            DataRow rowSaleInvMapping = GARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION_MAPPING").Rows.Find(GARRERIAMain.UserInfo.OrganizationID);
+            DataRow rowSaleInvMapping = GARRERIAMain.TableManager.LoadTableDefinition("DM_ORGANIZATION_MAPPING").Rows.Find(GARRERIAMain.UserInfo.OrganizationID);
             string strWareHouseReceiveId = string.Empty;
             string strWareHouseId = string.Empty;
             string strWareHouseCancelId = string.Empty;

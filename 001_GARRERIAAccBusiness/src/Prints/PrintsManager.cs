@@ -38,7 +38,7 @@ namespace GARRERIA.AccBusiness.Prints
             // it carries the schema and no rows.
             if (GARRERIAMain.IsMultiSite)
             {
-                mDataLog = GARRERIAMain.TableManager.LoadTable("DATA_LOG", "1=0");
+                mDataLog = GARRERIAMain.TableManager.LoadTableWithFilter("DATA_LOG", "1=0");
             }
         }
 
@@ -52,7 +52,7 @@ namespace GARRERIA.AccBusiness.Prints
             this.PrintsObjectList = new List<PrintsObject>();
             if (GARRERIAMain.IsMultiSite)
             {
-                mDataLog = GARRERIAMain.TableManager.LoadTable("DATA_LOG", "1=0");
+                mDataLog = GARRERIAMain.TableManager.LoadTableWithFilter("DATA_LOG", "1=0");
             }
             this.mDmOrganization = dmorganization;
             this.mDmWarehouse = dmwarehouse;
@@ -97,7 +97,7 @@ namespace GARRERIA.AccBusiness.Prints
           // the filter or the warehouse check.
           if (mDmOrganization == null)
           {
-              mDmOrganization = GARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
+              mDmOrganization = GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
           }
           // The organisation filter text is placed straight into every part of the query. It must
           // be a valid SQL condition for PRINTS_WAREHOUSE_BALANCE and PRINTS_VIEW alike.
@@ -109,7 +109,7 @@ namespace GARRERIA.AccBusiness.Prints
 
           if (mDmWarehouse == null)
           {
-              mDmWarehouse = GARRERIAMain.TableManager.LoadTable("DM_WAREHOUSE", "WAREHOUSE_ID,WAREHOUSE_NAME,WAREHOUSE_CLASS_ID", "ACTIVE=1");
+              mDmWarehouse = GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_WAREHOUSE", "WAREHOUSE_ID,WAREHOUSE_NAME,WAREHOUSE_CLASS_ID", "ACTIVE=1");
           }
 
           string sql;
@@ -279,7 +279,7 @@ namespace GARRERIA.AccBusiness.Prints
         {
         if (mDmOrganization == null)
         {
-            mDmOrganization = GARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
+            mDmOrganization = GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
         }
         string filter = Dm_Organization.GetOrganizationFilter(this.GARRERIAMain, mDmOrganization, organization_id);
 
@@ -289,7 +289,7 @@ namespace GARRERIA.AccBusiness.Prints
 
         if (mDmWarehouse == null)
         {
-            mDmWarehouse = GARRERIAMain.TableManager.LoadTable("DM_WAREHOUSE", "WAREHOUSE_ID,WAREHOUSE_NAME,WAREHOUSE_CLASS_ID", "ACTIVE=1");
+            mDmWarehouse = GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_WAREHOUSE", "WAREHOUSE_ID,WAREHOUSE_NAME,WAREHOUSE_CLASS_ID", "ACTIVE=1");
         }
 
         string sql;

@@ -78,7 +78,7 @@ namespace GARRERIA.AccBusiness.Prints
                 }
 			
 				mPrint_Issue.LoadDefaultValue(TranId);
-				GARRERIAMain.TableManager.LoadTable(DataSet,"SYS_TRAN_CALCULATION","FIELD_ID,FORMULA","TRAN_ID='"+TranId+"' and ACTIVE=1");
+				GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"SYS_TRAN_CALCULATION","FIELD_ID,FORMULA","TRAN_ID='"+TranId+"' and ACTIVE=1");
                 this.LoadConfigValue();
 			}
 		}
@@ -92,16 +92,16 @@ namespace GARRERIA.AccBusiness.Prints
             {
                 if ((bool)(GetConfigValue("USE_PRINTS_REG")))
                 {
-                    GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PRINTS", "*", "PRINTS_ID IN (SELECT PRINTS_ID FROM PRINTS_REG_DETAIL)");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PRINTS", "*", "PRINTS_ID IN (SELECT PRINTS_ID FROM PRINTS_REG_DETAIL)");
                 }
                 else
                 {
-                    GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PRINTS", "*", "1 = 1");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PRINTS", "*", "1 = 1");
                 }
             }
 
 			if (DataSet.Tables.IndexOf("DM_PRINTS_BATCH") < 0)
-				GARRERIAMain.TableManager.LoadTable(DataSet,"DM_PRINTS_BATCH","*", "ACTIVE = 1");
+				GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"DM_PRINTS_BATCH","*", "ACTIVE = 1");
 
 			if (DataSet.Tables.IndexOf("DM_WAREHOUSE") < 0)
 			{
@@ -109,50 +109,50 @@ namespace GARRERIA.AccBusiness.Prints
 				// then find nothing.
 				try
 				{
-					GARRERIAMain.TableManager.LoadTable(DataSet,"DM_WAREHOUSE","WAREHOUSE_ID,WAREHOUSE_NAME,WAREHOUSE_CLASS_ID,ORGANIZATION_ID,DEPARTMENT_ID", "ACTIVE = 1");
+					GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"DM_WAREHOUSE","WAREHOUSE_ID,WAREHOUSE_NAME,WAREHOUSE_CLASS_ID,ORGANIZATION_ID,DEPARTMENT_ID", "ACTIVE = 1");
 				}
 				catch (Exception)
 				{}
 			}
 
 			if (DataSet.Tables.IndexOf("DM_ITEM_OP") < 0)
-				GARRERIAMain.TableManager.LoadTable(DataSet,"DM_ITEM_OP","*", "OP_TYPE = 'X' and ACTIVE = 1");         
+				GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"DM_ITEM_OP","*", "OP_TYPE = 'X' and ACTIVE = 1");         
 
 			if (DataSet.Tables.IndexOf("DM_UNIT") < 0)
-				GARRERIAMain.TableManager.LoadTable(DataSet,"DM_UNIT","UNIT_ID,UNIT_NAME", "1=1");
+				GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"DM_UNIT","UNIT_ID,UNIT_NAME", "1=1");
 
 			if (DataSet.Tables.IndexOf("DM_EXPENSE") < 0)
-				GARRERIAMain.TableManager.LoadTable(DataSet,"DM_EXPENSE","EXPENSE_ID,EXPENSE_NAME", "ACTIVE = 1");
+				GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"DM_EXPENSE","EXPENSE_ID,EXPENSE_NAME", "ACTIVE = 1");
 
 			if (DataSet.Tables.IndexOf("DM_JOB") < 0)
-				GARRERIAMain.TableManager.LoadTable(DataSet,"DM_JOB","JOB_ID,JOB_NAME", "ACTIVE = 1");
+				GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"DM_JOB","JOB_ID,JOB_NAME", "ACTIVE = 1");
 
 			if (DataSet.Tables.IndexOf("DM_ACCOUNT") < 0)
 			{                
-                if ((bool)GARRERIAMain.SystemVars.GetSystemVars("SHOW_ACCOUNT_ID_NAME_ULS"))
+                if ((bool)GARRERIAMain.SystemVars.GetSystemVar("SHOW_ACCOUNT_ID_NAME_ULS"))
                 {
-                    GARRERIAMain.TableManager.LoadTable1(DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME + '-' +  ACCOUNT_ID_ULS + ':'  + ACCOUNT_NAME_ULS as ACCOUNT_NAME,IS_PARENT,ACCOUNT_TYPE_ID,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_BANK,IS_OOB,BALANCE_TYPE,CURRENCY_ID,IS_CHAPTER,IS_CAPITAL_SOURCE,IS_QUANTITY", "ACTIVE=1 AND IS_PARENT=0");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME + '-' +  ACCOUNT_ID_ULS + ':'  + ACCOUNT_NAME_ULS as ACCOUNT_NAME,IS_PARENT,ACCOUNT_TYPE_ID,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_BANK,IS_OOB,BALANCE_TYPE,CURRENCY_ID,IS_CHAPTER,IS_CAPITAL_SOURCE,IS_QUANTITY", "ACTIVE=1 AND IS_PARENT=0");
                 }
                 else
                 {
-                    GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,IS_PARENT,ACCOUNT_TYPE_ID,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_BANK,IS_OOB,BALANCE_TYPE,CURRENCY_ID,IS_CHAPTER,IS_CAPITAL_SOURCE,IS_QUANTITY", "ACTIVE=1 AND IS_PARENT=0");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,IS_PARENT,ACCOUNT_TYPE_ID,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_BANK,IS_OOB,BALANCE_TYPE,CURRENCY_ID,IS_CHAPTER,IS_CAPITAL_SOURCE,IS_QUANTITY", "ACTIVE=1 AND IS_PARENT=0");
                 }
 			}
 
 			if (DataSet.Tables.IndexOf("DM_POS_SHIFT_PR_KEY") < 0)
-				GARRERIAMain.TableManager.LoadTable(DataSet,"DM_POS_SHIFT_PR_KEY","*","1=1");
+				GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"DM_POS_SHIFT_PR_KEY","*","1=1");
 
 			if (DataSet.Tables.IndexOf("DM_ORGANIZATION") < 0)
-				GARRERIAMain.TableManager.LoadTable(DataSet,"DM_ORGANIZATION","ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE","1=1");
+				GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"DM_ORGANIZATION","ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE","1=1");
 
 			if (DataSet.Tables.IndexOf("SYS_TRAN_CALCULATION") < 0)
-				GARRERIAMain.TableManager.LoadTable(DataSet,"SYS_TRAN_CALCULATION","FIELD_ID,FORMULA","TRAN_ID='"+TranId+"' and ACTIVE=1");
+				GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"SYS_TRAN_CALCULATION","FIELD_ID,FORMULA","TRAN_ID='"+TranId+"' and ACTIVE=1");
 
             if (DataSet.Tables.IndexOf("SYS_TRAN") < 0)
-                GARRERIAMain.TableManager.LoadTable(DataSet, "SYS_TRAN", "TRAN_ID,TRAN_CLASS,TRAN_SUB_CLASS", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "SYS_TRAN", "TRAN_ID,TRAN_CLASS,TRAN_SUB_CLASS", "ACTIVE=1");
 
             if (this.DataSet.Tables.IndexOf("HR_EMPLOYEE_INFO") < 0)
-                this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "HR_EMPLOYEE_INFO");
+                this.GARRERIAMain.TableManager.LoadOrganizationTable(this.DataSet, "HR_EMPLOYEE_INFO");
 		}
 
 		public override void LoadDm(string tablename)
@@ -162,85 +162,85 @@ namespace GARRERIA.AccBusiness.Prints
             { 
                 case "DM_ITEM":
                     if (DataSet.Tables.IndexOf("DM_ITEM") < 0)
-				        GARRERIAMain.TableManager.LoadTable(DataSet,"DM_ITEM","ITEM_ID,ITEM_NAME", "ACTIVE = 1");
+				        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"DM_ITEM","ITEM_ID,ITEM_NAME", "ACTIVE = 1");
                     break;
                 case "DM_PRINTS":
                     if (DataSet.Tables.IndexOf("DM_PRINTS") < 0)
                     {
                         if ((bool)GetConfigValue("USE_PRINTS_REG"))
                         {
-                            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PRINTS", "*", "ACTIVE = 1 AND PRINTS_ID IN (SELECT PRINTS_ID FROM PRINTS_REG_DETAIL)");
+                            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PRINTS", "*", "ACTIVE = 1 AND PRINTS_ID IN (SELECT PRINTS_ID FROM PRINTS_REG_DETAIL)");
                         }
                         else
                         { 
-                            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PRINTS", "*", "ACTIVE = 1");
+                            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PRINTS", "*", "ACTIVE = 1");
                         }
                     }
                     break;
                 case "DM_PRINTS_BATCH":
                     if (DataSet.Tables.IndexOf("DM_PRINTS_BATCH") < 0)
-				        GARRERIAMain.TableManager.LoadTable(DataSet,"DM_PRINTS_BATCH","*", "ACTIVE = 1");
+				        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"DM_PRINTS_BATCH","*", "ACTIVE = 1");
                     break;
                 case "DM_WAREHOUSE":
                     if (DataSet.Tables.IndexOf("DM_WAREHOUSE") < 0)
-				        GARRERIAMain.TableManager.LoadTable(DataSet,"DM_WAREHOUSE","WAREHOUSE_ID,WAREHOUSE_NAME,WAREHOUSE_CLASS_ID,ORGANIZATION_ID,DEPARTMENT_ID", "ACTIVE = 1");
+				        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"DM_WAREHOUSE","WAREHOUSE_ID,WAREHOUSE_NAME,WAREHOUSE_CLASS_ID,ORGANIZATION_ID,DEPARTMENT_ID", "ACTIVE = 1");
                     break;
                 case "DM_PR_DETAIL":
                     if (DataSet.Tables.IndexOf("DM_PR_DETAIL") < 0)
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME,ADDRESS,CONTACT_PERSON,TAX_FILE_NUMBER", "0 = 1");
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME,ADDRESS,CONTACT_PERSON,TAX_FILE_NUMBER", "0 = 1");
                     break;
                 case "DM_ITEM_OP":
                     if (DataSet.Tables.IndexOf("DM_ITEM_OP") < 0)
-				        GARRERIAMain.TableManager.LoadTable(DataSet,"DM_ITEM_OP","*", "OP_TYPE = 'X' and ACTIVE = 1");
+				        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"DM_ITEM_OP","*", "OP_TYPE = 'X' and ACTIVE = 1");
                     break;
                 case "DM_UNIT":
                     if (DataSet.Tables.IndexOf("DM_UNIT") < 0)
-				        GARRERIAMain.TableManager.LoadTable(DataSet,"DM_UNIT","UNIT_ID,UNIT_NAME", "1=1");
+				        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"DM_UNIT","UNIT_ID,UNIT_NAME", "1=1");
                     break;
                 case "DM_EXPENSE":
                     if (DataSet.Tables.IndexOf("DM_EXPENSE") < 0)
-				        GARRERIAMain.TableManager.LoadTable(DataSet,"DM_EXPENSE","EXPENSE_ID,EXPENSE_NAME", "ACTIVE = 1");
+				        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"DM_EXPENSE","EXPENSE_ID,EXPENSE_NAME", "ACTIVE = 1");
                     break;
                 case "DM_JOB":
                     if (DataSet.Tables.IndexOf("DM_JOB") < 0)
-				        GARRERIAMain.TableManager.LoadTable(DataSet,"DM_JOB","JOB_ID,JOB_NAME", "ACTIVE = 1");
+				        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"DM_JOB","JOB_ID,JOB_NAME", "ACTIVE = 1");
                     break;
                 case "DM_ACCOUNT":
                     if (DataSet.Tables.IndexOf("DM_ACCOUNT") < 0)
                     {
-                        if ((bool)GARRERIAMain.SystemVars.GetSystemVars("SHOW_ACCOUNT_ID_NAME_ULS"))
+                        if ((bool)GARRERIAMain.SystemVars.GetSystemVar("SHOW_ACCOUNT_ID_NAME_ULS"))
                         {
-                            GARRERIAMain.TableManager.LoadTable1(DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME + '-' +  ACCOUNT_ID_ULS + ':'  + ACCOUNT_NAME_ULS as ACCOUNT_NAME,IS_PARENT,ACCOUNT_TYPE_ID,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_BANK,IS_OOB,BALANCE_TYPE,CURRENCY_ID,IS_CHAPTER,IS_CAPITAL_SOURCE,IS_QUANTITY", "ACTIVE=1 AND IS_PARENT=0");
+                            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME + '-' +  ACCOUNT_ID_ULS + ':'  + ACCOUNT_NAME_ULS as ACCOUNT_NAME,IS_PARENT,ACCOUNT_TYPE_ID,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_BANK,IS_OOB,BALANCE_TYPE,CURRENCY_ID,IS_CHAPTER,IS_CAPITAL_SOURCE,IS_QUANTITY", "ACTIVE=1 AND IS_PARENT=0");
                         }
                         else
                         {
-                            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,IS_PARENT,ACCOUNT_TYPE_ID,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_BANK,IS_OOB,BALANCE_TYPE,CURRENCY_ID,IS_CHAPTER,IS_CAPITAL_SOURCE,IS_QUANTITY", "ACTIVE=1 AND IS_PARENT=0");
+                            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,IS_PARENT,ACCOUNT_TYPE_ID,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_BANK,IS_OOB,BALANCE_TYPE,CURRENCY_ID,IS_CHAPTER,IS_CAPITAL_SOURCE,IS_QUANTITY", "ACTIVE=1 AND IS_PARENT=0");
                         }
                     }
                     break;
                 case "DM_POS_SHIFT_PR_KEY":
                     if (DataSet.Tables.IndexOf("DM_POS_SHIFT_PR_KEY") < 0)
-				        GARRERIAMain.TableManager.LoadTable(DataSet,"DM_POS_SHIFT_PR_KEY","*","1=1");
+				        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"DM_POS_SHIFT_PR_KEY","*","1=1");
                     break;
                 case "DM_ORGANIZATION":
                     if (DataSet.Tables.IndexOf("DM_ORGANIZATION") < 0)
-				        GARRERIAMain.TableManager.LoadTable(DataSet,"DM_ORGANIZATION","ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE","1=1");
+				        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"DM_ORGANIZATION","ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE","1=1");
                     break;
                 case "SYS_TRAN_CALCULATION":
                     if (DataSet.Tables.IndexOf("SYS_TRAN_CALCULATION") < 0)
-				        GARRERIAMain.TableManager.LoadTable(DataSet,"SYS_TRAN_CALCULATION","FIELD_ID,FORMULA","TRAN_ID='"+TranId+"' and ACTIVE=1");
+				        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"SYS_TRAN_CALCULATION","FIELD_ID,FORMULA","TRAN_ID='"+TranId+"' and ACTIVE=1");
                     break;
                 case "SYS_TRAN":
                     if (DataSet.Tables.IndexOf("SYS_TRAN") < 0)
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "SYS_TRAN", "TRAN_ID,TRAN_CLASS,TRAN_SUB_CLASS", "ACTIVE=1");
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "SYS_TRAN", "TRAN_ID,TRAN_CLASS,TRAN_SUB_CLASS", "ACTIVE=1");
                     break;
                 case "HR_EMPLOYEE_INFO":
                     if (this.DataSet.Tables.IndexOf("HR_EMPLOYEE_INFO") < 0)
-                        this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "HR_EMPLOYEE_INFO","EMPLOYEE_ID,EMPLOYEE_NAME","1=1");
+                        this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HR_EMPLOYEE_INFO","EMPLOYEE_ID,EMPLOYEE_NAME","1=1");
                     break;
                 case "DM_DEALER":
                     if (DataSet.Tables.IndexOf("DM_DEALER") < 0)
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "DM_DEALER", "ACTIVE=1");
+                        GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_DEALER", "ACTIVE=1");
                     break;
                 default:
                     break;
@@ -253,27 +253,27 @@ namespace GARRERIA.AccBusiness.Prints
 		/// </summary>
 		public override void RefreshDm()
 		{				
-            GARRERIAMain.TableManager.LoadTable(DataSet,"DM_PRINTS","*", "ACTIVE = 1");
-			GARRERIAMain.TableManager.LoadTable(DataSet,"DM_PRINTS_BATCH","*", "ACTIVE = 1");
-			GARRERIAMain.TableManager.LoadTable(DataSet,"DM_WAREHOUSE","WAREHOUSE_ID,WAREHOUSE_NAME,WAREHOUSE_CLASS_ID,ORGANIZATION_ID,DEPARTMENT_ID", "ACTIVE = 1");
-			GARRERIAMain.TableManager.LoadTable(DataSet,"DM_ITEM_OP","*", "OP_TYPE = 'X' and ACTIVE = 1");         
-			GARRERIAMain.TableManager.LoadTable(DataSet,"DM_EXPENSE","EXPENSE_ID,EXPENSE_NAME", "ACTIVE = 1");         
-			GARRERIAMain.TableManager.LoadTable(DataSet,"DM_JOB","JOB_ID,JOB_NAME", "ACTIVE = 1");           
-			GARRERIAMain.TableManager.LoadTable(DataSet,"DM_UNIT","UNIT_ID,UNIT_NAME", "ACTIVE = 1");
-			GARRERIAMain.TableManager.LoadTable(DataSet,"DM_POS_SHIFT_PR_KEY","*","1=1");
-            if ((bool)GARRERIAMain.SystemVars.GetSystemVars("SHOW_ACCOUNT_ID_NAME_ULS"))
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"DM_PRINTS","*", "ACTIVE = 1");
+			GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"DM_PRINTS_BATCH","*", "ACTIVE = 1");
+			GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"DM_WAREHOUSE","WAREHOUSE_ID,WAREHOUSE_NAME,WAREHOUSE_CLASS_ID,ORGANIZATION_ID,DEPARTMENT_ID", "ACTIVE = 1");
+			GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"DM_ITEM_OP","*", "OP_TYPE = 'X' and ACTIVE = 1");         
+			GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"DM_EXPENSE","EXPENSE_ID,EXPENSE_NAME", "ACTIVE = 1");         
+			GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"DM_JOB","JOB_ID,JOB_NAME", "ACTIVE = 1");           
+			GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"DM_UNIT","UNIT_ID,UNIT_NAME", "ACTIVE = 1");
+			GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"DM_POS_SHIFT_PR_KEY","*","1=1");
+            if ((bool)GARRERIAMain.SystemVars.GetSystemVar("SHOW_ACCOUNT_ID_NAME_ULS"))
             {
-                GARRERIAMain.TableManager.LoadTable1(DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME + '-' +  ACCOUNT_ID_ULS + ':'  + ACCOUNT_NAME_ULS as ACCOUNT_NAME,IS_PARENT,ACCOUNT_TYPE_ID,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_BANK,IS_OOB,BALANCE_TYPE,CURRENCY_ID,IS_CHAPTER,IS_CAPITAL_SOURCE,IS_QUANTITY", "ACTIVE=1 AND IS_PARENT=0");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME + '-' +  ACCOUNT_ID_ULS + ':'  + ACCOUNT_NAME_ULS as ACCOUNT_NAME,IS_PARENT,ACCOUNT_TYPE_ID,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_BANK,IS_OOB,BALANCE_TYPE,CURRENCY_ID,IS_CHAPTER,IS_CAPITAL_SOURCE,IS_QUANTITY", "ACTIVE=1 AND IS_PARENT=0");
             }
             else
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,IS_PARENT,ACCOUNT_TYPE_ID,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_BANK,IS_OOB,BALANCE_TYPE,CURRENCY_ID,IS_CHAPTER,IS_CAPITAL_SOURCE,IS_QUANTITY", "ACTIVE=1 AND IS_PARENT=0");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,IS_PARENT,ACCOUNT_TYPE_ID,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_BANK,IS_OOB,BALANCE_TYPE,CURRENCY_ID,IS_CHAPTER,IS_CAPITAL_SOURCE,IS_QUANTITY", "ACTIVE=1 AND IS_PARENT=0");
             }
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1");
-			GARRERIAMain.TableManager.LoadTable(DataSet,"SYS_TRAN_CALCULATION","FIELD_ID,FORMULA","TRAN_ID='"+TranId+"' and ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "SYS_TRAN", "TRAN_ID,TRAN_CLASS,TRAN_SUB_CLASS","ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "HR_EMPLOYEE_INFO","EMPLOYEE_ID,EMPLOYEE_NAME","1=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_DEALER", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1");
+			GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"SYS_TRAN_CALCULATION","FIELD_ID,FORMULA","TRAN_ID='"+TranId+"' and ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "SYS_TRAN", "TRAN_ID,TRAN_CLASS,TRAN_SUB_CLASS","ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_EMPLOYEE_INFO","EMPLOYEE_ID,EMPLOYEE_NAME","1=1");
+            GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_DEALER", "ACTIVE=1");
 		}
 
 
@@ -955,7 +955,7 @@ namespace GARRERIA.AccBusiness.Prints
             {
                 if (DataSet.Tables.IndexOf("DM_ORGANIZATION_MAPPING") < 0)
                 {
-                    GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ORGANIZATION_MAPPING", "ORGANIZATION_ID,PR_DETAIL_ID", "1=1");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ORGANIZATION_MAPPING", "ORGANIZATION_ID,PR_DETAIL_ID", "1=1");
                 }
                 
                 string organizationid = drWarehose["ORGANIZATION_ID"].ToString();
@@ -1227,7 +1227,7 @@ namespace GARRERIA.AccBusiness.Prints
                     string[] messages = new string[3]; //0: Đổi giá tiền 1: Đổi tên 2: Đổi phương tiện
                     if (Convert.ToBoolean(mPrint_Issue.DataTable.Rows[0]["IS_CHANGE_FEE"]))
                     {
-                        messages[0] = GARRERIAMain.MsgManager.GetMessage("MSG_CHANGE_FEE");
+                        messages[0] = GARRERIAMain.MsgManager.Localize("MSG_CHANGE_FEE");
                     }
                     else
                     {
@@ -1235,7 +1235,7 @@ namespace GARRERIA.AccBusiness.Prints
                     }
                     if (Convert.ToBoolean(mPrint_Issue.DataTable.Rows[0]["IS_CHANGE_NAME"]))
                     {
-                        messages[1] = GARRERIAMain.MsgManager.GetMessage("MSG_CHANGE_NAME");
+                        messages[1] = GARRERIAMain.MsgManager.Localize("MSG_CHANGE_NAME");
                     }
                     else
                     {
@@ -1243,7 +1243,7 @@ namespace GARRERIA.AccBusiness.Prints
                     }
                     if (Convert.ToBoolean(mPrint_Issue.DataTable.Rows[0]["IS_CHANGE_VEHICLE"]))
                     {
-                        messages[2] = GARRERIAMain.MsgManager.GetMessage("MSG_CHANGE_VEHICLE");
+                        messages[2] = GARRERIAMain.MsgManager.Localize("MSG_CHANGE_VEHICLE");
                     }
                     else
                     {
@@ -1402,7 +1402,7 @@ namespace GARRERIA.AccBusiness.Prints
         /// </summary>
         public bool IsUseWarehouse(string warehouse_id)
         {
-            string mWarehouseClassIdInUse = (GARRERIAMain.SystemVars.GetSystemVars("WAREHOUSE_CLASS_ID_IN_USE")).ToString().Trim();
+            string mWarehouseClassIdInUse = (GARRERIAMain.SystemVars.GetSystemVar("WAREHOUSE_CLASS_ID_IN_USE")).ToString().Trim();
             string mSql = @"select WAREHOUSE_CLASS_ID from DM_WAREHOUSE where WAREHOUSE_ID = " + GARRERIAMain.BuildParameterName("warehouse_id");
             DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(mSql);
             GARRERIAMain.DbMain.AddInParameter(cmd, "warehouse_id", DbType.String, warehouse_id);
@@ -1683,7 +1683,7 @@ namespace GARRERIA.AccBusiness.Prints
 
             DataTable dtb = GARRERIAMain.DbMain.LoadDataTable(GARRERIAMain.DbMain.GetSqlStringCommand(@"Select FR_KEY,RECEIPT_DATE,QUANTITY,UNIT_PRICE,AMOUNT from PRINTS_ISSUE_DETAIL where 1=0"), "PRINTS_COST");
 
-            int roundNumber = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+            int roundNumber = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
 
             int qty = Convert.ToInt32(row["QUANTITY"]);
             int leftQuantity = qty;

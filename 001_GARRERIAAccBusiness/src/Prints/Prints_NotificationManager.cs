@@ -79,7 +79,7 @@ namespace GARRERIA.AccBusiness.Prints
                 }
 
                 mPrints_Notification.LoadDefaultValue(TranId);
-                GARRERIAMain.TableManager.LoadTable(dataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='" + TranId + "' and ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(dataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='" + TranId + "' and ACTIVE=1");
 
                 LoadConfigValue();
             }
@@ -90,29 +90,29 @@ namespace GARRERIA.AccBusiness.Prints
             // Each table is loaded only if it is not already in the dataSet; RefreshDm below
             // reloads them regardless.
             if (dataSet.Tables.IndexOf("DM_PRINTS") < 0)
-                GARRERIAMain.TableManager.LoadTable(dataSet, "DM_PRINTS", "*", "ACTIVE = 1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(dataSet, "DM_PRINTS", "*", "ACTIVE = 1");
 
             if (dataSet.Tables.IndexOf("DM_ORGANIZATION") < 0)
-                GARRERIAMain.TableManager.LoadTable(dataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(dataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1");
 
             if (dataSet.Tables.IndexOf("SYS_TRAN_CALCULATION") < 0)
-                GARRERIAMain.TableManager.LoadTable(dataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='" + TranId + "' and ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(dataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='" + TranId + "' and ACTIVE=1");
 
             if (dataSet.Tables.IndexOf("SYS_TRAN") < 0)
-                GARRERIAMain.TableManager.LoadTable(dataSet, "SYS_TRAN", "TRAN_ID,TRAN_CLASS,TRAN_SUB_CLASS", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(dataSet, "SYS_TRAN", "TRAN_ID,TRAN_CLASS,TRAN_SUB_CLASS", "ACTIVE=1");
 
             if (dataSet.Tables.IndexOf("DM_PRINTS_BATCH") < 0)
-                GARRERIAMain.TableManager.LoadTable(dataSet, "DM_PRINTS_BATCH", "*", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(dataSet, "DM_PRINTS_BATCH", "*", "ACTIVE=1");
 
             if (dataSet.Tables.IndexOf("DM_WAREHOUSE") < 0)
-                GARRERIAMain.TableManager.LoadTable(dataSet, "DM_WAREHOUSE", "*", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(dataSet, "DM_WAREHOUSE", "*", "ACTIVE=1");
 
             if (dataSet.Tables.IndexOf("DM_PROVINCES") < 0)
-                GARRERIAMain.TableManager.LoadTable(dataSet, "DM_PROVINCES", "*", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(dataSet, "DM_PROVINCES", "*", "ACTIVE=1");
 
             // Only customers of class '10' are loaded into DM_PR_DETAIL.
             if (dataSet.Tables.IndexOf("DM_PR_DETAIL") < 0) 
-                GARRERIAMain.TableManager.LoadTable(dataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME,ADDRESS,CONTACT_PERSON,TAX_FILE_NUMBER", "PR_DETAIL_CLASS_ID = '10'");
+                GARRERIAMain.TableManager.LoadLocalizedTable(dataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME,ADDRESS,CONTACT_PERSON,TAX_FILE_NUMBER", "PR_DETAIL_CLASS_ID = '10'");
         }
         public override void LoadDm(string tablename)
         {
@@ -120,48 +120,48 @@ namespace GARRERIA.AccBusiness.Prints
             {
                 case "DM_PR_DETAIL":
                     if (dataSet.Tables.IndexOf("DM_PR_DETAIL") < 0)
-                        GARRERIAMain.TableManager.LoadTable(dataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME,ADDRESS,CONTACT_PERSON,TAX_FILE_NUMBER", "PR_DETAIL_CLASS_ID = '10'");
+                        GARRERIAMain.TableManager.LoadLocalizedTable(dataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME,ADDRESS,CONTACT_PERSON,TAX_FILE_NUMBER", "PR_DETAIL_CLASS_ID = '10'");
                     break;
                 case "DM_PRINTS":
                     if (dataSet.Tables.IndexOf("DM_PRINTS") < 0)
-                        GARRERIAMain.TableManager.LoadTable(dataSet, "DM_PRINTS", "*", "ACTIVE = 1");
+                        GARRERIAMain.TableManager.LoadLocalizedTable(dataSet, "DM_PRINTS", "*", "ACTIVE = 1");
                     break;
                 case "DM_ORGANIZATION":
                     if (dataSet.Tables.IndexOf("DM_ORGANIZATION") < 0)
-                        GARRERIAMain.TableManager.LoadTable(dataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1");
+                        GARRERIAMain.TableManager.LoadLocalizedTable(dataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1");
                     break;
                 case "SYS_TRAN_CALCULATION":
                     if (dataSet.Tables.IndexOf("SYS_TRAN_CALCULATION") < 0)
-                        GARRERIAMain.TableManager.LoadTable(dataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='" + TranId + "' and ACTIVE=1");
+                        GARRERIAMain.TableManager.LoadLocalizedTable(dataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='" + TranId + "' and ACTIVE=1");
                     break;
                 case "SYS_TRAN":
                     if (dataSet.Tables.IndexOf("SYS_TRAN") < 0)
-                        GARRERIAMain.TableManager.LoadTable(dataSet, "SYS_TRAN", "TRAN_ID,TRAN_CLASS,TRAN_SUB_CLASS", "ACTIVE=1");
+                        GARRERIAMain.TableManager.LoadLocalizedTable(dataSet, "SYS_TRAN", "TRAN_ID,TRAN_CLASS,TRAN_SUB_CLASS", "ACTIVE=1");
                     break;
                 case "DM_PRINTS_BATCH":
                     if (dataSet.Tables.IndexOf("DM_PRINTS_BATCH") < 0)
-                        GARRERIAMain.TableManager.LoadTable(dataSet, "DM_PRINTS_BATCH", "*", "ACTIVE=1");
+                        GARRERIAMain.TableManager.LoadLocalizedTable(dataSet, "DM_PRINTS_BATCH", "*", "ACTIVE=1");
                     break;
                 case "DM_WAREHOUSE":
                     if (dataSet.Tables.IndexOf("DM_WAREHOUSE") < 0)
-                        GARRERIAMain.TableManager.LoadTable(dataSet, "DM_WAREHOUSE", "*", "ACTIVE=1");
+                        GARRERIAMain.TableManager.LoadLocalizedTable(dataSet, "DM_WAREHOUSE", "*", "ACTIVE=1");
                     break;
                 case "DM_PROVINCES":
                     if (dataSet.Tables.IndexOf("DM_PROVINCES") < 0)
-                        GARRERIAMain.TableManager.LoadTable(dataSet, "DM_PROVINCES", "*", "ACTIVE=1");
+                        GARRERIAMain.TableManager.LoadLocalizedTable(dataSet, "DM_PROVINCES", "*", "ACTIVE=1");
                     break;
             }
 
         }
         public override void RefreshDm()
         {
-            GARRERIAMain.TableManager.LoadTable(dataSet, "DM_PRINTS", "*", "ACTIVE = 1");
-            GARRERIAMain.TableManager.LoadTable(dataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1");
-            GARRERIAMain.TableManager.LoadTable(dataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='" + TranId + "' and ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(dataSet, "SYS_TRAN", "TRAN_ID,TRAN_CLASS,TRAN_SUB_CLASS", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(dataSet, "DM_PRINTS_BATCH", "*", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(dataSet, "DM_WAREHOUSE", "*", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(dataSet, "DM_PROVINCES", "*", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(dataSet, "DM_PRINTS", "*", "ACTIVE = 1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(dataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(dataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='" + TranId + "' and ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(dataSet, "SYS_TRAN", "TRAN_ID,TRAN_CLASS,TRAN_SUB_CLASS", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(dataSet, "DM_PRINTS_BATCH", "*", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(dataSet, "DM_WAREHOUSE", "*", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(dataSet, "DM_PROVINCES", "*", "ACTIVE=1");
 
         }
 

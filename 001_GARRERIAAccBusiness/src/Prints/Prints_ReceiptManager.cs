@@ -88,7 +88,7 @@ namespace GARRERIA.AccBusiness.Prints
                 mPrint_Receipt.LoadDefaultValue(TranId);
 
                 // Update lai bang cong thuc
-                GARRERIAMain.TableManager.LoadTable(DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='" + TranId + "' and ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='" + TranId + "' and ACTIVE=1");
 
                 // update lai cac value theo ma tran id
                 LoadConfigValue();
@@ -104,87 +104,87 @@ namespace GARRERIA.AccBusiness.Prints
                 {
                     // When registration is on, only forms listed in PRINTS_REG_DETAIL can be
                     // chosen.
-                    GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PRINTS", "*", "ACTIVE = 1 AND PRINTS_ID IN (SELECT PRINTS_ID FROM PRINTS_REG_DETAIL)");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PRINTS", "*", "ACTIVE = 1 AND PRINTS_ID IN (SELECT PRINTS_ID FROM PRINTS_REG_DETAIL)");
                 }
                 else
                 {
-                    GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PRINTS", "*", "ACTIVE = 1");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PRINTS", "*", "ACTIVE = 1");
                 }
             }
 
             if (DataSet.Tables.IndexOf("DM_PRINTS_BATCH") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PRINTS_BATCH", "*", "ACTIVE = 1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PRINTS_BATCH", "*", "ACTIVE = 1");
             }
 
             if (DataSet.Tables.IndexOf("DM_UNIT") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_UNIT", "UNIT_ID,UNIT_NAME", "ACTIVE = 1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_UNIT", "UNIT_ID,UNIT_NAME", "ACTIVE = 1");
             }
 
             if (DataSet.Tables.IndexOf("DM_EXPENSE") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_EXPENSE", "EXPENSE_ID,EXPENSE_NAME", "ACTIVE = 1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_EXPENSE", "EXPENSE_ID,EXPENSE_NAME", "ACTIVE = 1");
             }
 
             if (DataSet.Tables.IndexOf("DM_JOB") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_JOB", "JOB_ID,JOB_NAME", "ACTIVE = 1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_JOB", "JOB_ID,JOB_NAME", "ACTIVE = 1");
             }           
 
             if (DataSet.Tables.IndexOf("DM_POS_SHIFT_PR_KEY") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_POS_SHIFT_PR_KEY", "*", "1=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_POS_SHIFT_PR_KEY", "*", "1=1");
             }
 
             if (DataSet.Tables.IndexOf("DM_WAREHOUSE") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_WAREHOUSE", "WAREHOUSE_ID,WAREHOUSE_NAME,ORGANIZATION_ID,DEPARTMENT_ID", "ACTIVE = 1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_WAREHOUSE", "WAREHOUSE_ID,WAREHOUSE_NAME,ORGANIZATION_ID,DEPARTMENT_ID", "ACTIVE = 1");
             }
 
             if (DataSet.Tables.IndexOf("DM_ORGANIZATION") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1");
             }
 
             if (DataSet.Tables.IndexOf("DM_ITEM_OP") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ITEM_OP", "ITEM_OP_ID,ITEM_OP_NAME", "OP_TYPE='N' and ACTIVE = 1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ITEM_OP", "ITEM_OP_ID,ITEM_OP_NAME", "OP_TYPE='N' and ACTIVE = 1");
             }
 
             if (DataSet.Tables.IndexOf("DM_ACCOUNT") < 0)
             {
-                if ((bool)GARRERIAMain.SystemVars.GetSystemVars("SHOW_ACCOUNT_ID_NAME_ULS"))
+                if ((bool)GARRERIAMain.SystemVars.GetSystemVar("SHOW_ACCOUNT_ID_NAME_ULS"))
                 {
-                    GARRERIAMain.TableManager.LoadTable1(DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME + '-' +  ACCOUNT_ID_ULS + ':'  + ACCOUNT_NAME_ULS as ACCOUNT_NAME,IS_PARENT,ACCOUNT_TYPE_ID,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_BANK,IS_OOB,BALANCE_TYPE,CURRENCY_ID,IS_CHAPTER,IS_CAPITAL_SOURCE,IS_QUANTITY", "ACTIVE=1 AND IS_PARENT=0");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME + '-' +  ACCOUNT_ID_ULS + ':'  + ACCOUNT_NAME_ULS as ACCOUNT_NAME,IS_PARENT,ACCOUNT_TYPE_ID,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_BANK,IS_OOB,BALANCE_TYPE,CURRENCY_ID,IS_CHAPTER,IS_CAPITAL_SOURCE,IS_QUANTITY", "ACTIVE=1 AND IS_PARENT=0");
                 }
                 else
                 {
-                    GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,IS_PARENT,ACCOUNT_TYPE_ID,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_BANK,IS_OOB,BALANCE_TYPE,CURRENCY_ID,IS_CHAPTER,IS_CAPITAL_SOURCE,IS_QUANTITY", "ACTIVE=1 AND IS_PARENT=0");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,IS_PARENT,ACCOUNT_TYPE_ID,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_BANK,IS_OOB,BALANCE_TYPE,CURRENCY_ID,IS_CHAPTER,IS_CAPITAL_SOURCE,IS_QUANTITY", "ACTIVE=1 AND IS_PARENT=0");
                 }
             }
             
             if (DataSet.Tables.IndexOf("SYS_TRAN_CALCULATION") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='" + TranId + "' and ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='" + TranId + "' and ACTIVE=1");
             }
             if (DataSet.Tables.IndexOf("SYS_TRAN") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "SYS_TRAN", "TRAN_ID,TRAN_CLASS,TRAN_SUB_CLASS", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "SYS_TRAN", "TRAN_ID,TRAN_CLASS,TRAN_SUB_CLASS", "ACTIVE=1");
             }
             if (DataSet.Tables.IndexOf("HR_EMPLOYEE_INFO") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "HR_EMPLOYEE_INFO", "EMPLOYEE_ID,EMPLOYEE_NAME", "1 = 1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_EMPLOYEE_INFO", "EMPLOYEE_ID,EMPLOYEE_NAME", "1 = 1");
 
             }
             if (DataSet.Tables.IndexOf("DM_VAT_COMPANY") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_VAT_COMPANY", "VAT_COMPANY_ID,VAT_COMPANY_NAME", "1=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_VAT_COMPANY", "VAT_COMPANY_ID,VAT_COMPANY_NAME", "1=1");
 
             }
             if (DataSet.Tables.IndexOf("DM_PROVINCES") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PROVINCES", "*", "1=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PROVINCES", "*", "1=1");
 
             }
         }
@@ -195,7 +195,7 @@ namespace GARRERIA.AccBusiness.Prints
                 case "DM_ITEM":
                     if (DataSet.Tables.IndexOf("DM_ITEM") < 0)
                     {
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME", "ACTIVE = 1");
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME", "ACTIVE = 1");
                     }
 
                     break;
@@ -205,11 +205,11 @@ namespace GARRERIA.AccBusiness.Prints
                     {
                         if ((bool)GetConfigValue("USE_PRINTS_REG"))
                         {
-                            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PRINTS", "*", "ACTIVE = 1 AND PRINTS_ID IN (SELECT PRINTS_ID FROM PRINTS_REG_DETAIL)");
+                            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PRINTS", "*", "ACTIVE = 1 AND PRINTS_ID IN (SELECT PRINTS_ID FROM PRINTS_REG_DETAIL)");
                         }
                         else
                         {
-                            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PRINTS", "*", "ACTIVE = 1");
+                            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PRINTS", "*", "ACTIVE = 1");
                         }
                     }
                     break;
@@ -217,7 +217,7 @@ namespace GARRERIA.AccBusiness.Prints
                 case "DM_PRINTS_BATCH":
                     if (DataSet.Tables.IndexOf("DM_PRINTS_BATCH") < 0)
                     {
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PRINTS_BATCH", "*", "ACTIVE = 1");
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PRINTS_BATCH", "*", "ACTIVE = 1");
                     }
 
                     break;
@@ -225,7 +225,7 @@ namespace GARRERIA.AccBusiness.Prints
                 case "DM_UNIT":
                     if (DataSet.Tables.IndexOf("DM_UNIT") < 0)
                     {
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "DM_UNIT", "UNIT_ID,UNIT_NAME", "ACTIVE = 1");
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_UNIT", "UNIT_ID,UNIT_NAME", "ACTIVE = 1");
                     }
 
                     break;
@@ -233,7 +233,7 @@ namespace GARRERIA.AccBusiness.Prints
                 case "DM_EXPENSE":
                     if (DataSet.Tables.IndexOf("DM_EXPENSE") < 0)
                     {
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "DM_EXPENSE", "EXPENSE_ID,EXPENSE_NAME", "ACTIVE = 1");
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_EXPENSE", "EXPENSE_ID,EXPENSE_NAME", "ACTIVE = 1");
                     }
 
                     break;
@@ -241,7 +241,7 @@ namespace GARRERIA.AccBusiness.Prints
                 case "DM_JOB":
                     if (DataSet.Tables.IndexOf("DM_JOB") < 0)
                     {
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "DM_JOB", "JOB_ID,JOB_NAME", "ACTIVE = 1");
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_JOB", "JOB_ID,JOB_NAME", "ACTIVE = 1");
                     }
 
                     break;              
@@ -249,7 +249,7 @@ namespace GARRERIA.AccBusiness.Prints
                 case "DM_POS_SHIFT_PR_KEY":
                     if (DataSet.Tables.IndexOf("DM_POS_SHIFT_PR_KEY") < 0)
                     {
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "DM_POS_SHIFT_PR_KEY", "*", "1=1");;
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_POS_SHIFT_PR_KEY", "*", "1=1");;
                     }
 
                     break;
@@ -257,7 +257,7 @@ namespace GARRERIA.AccBusiness.Prints
                 case "DM_WAREHOUSE":
                     if (DataSet.Tables.IndexOf("DM_WAREHOUSE") < 0)
                     {
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "DM_WAREHOUSE", "WAREHOUSE_ID,WAREHOUSE_NAME,ORGANIZATION_ID,DEPARTMENT_ID", "ACTIVE = 1");
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_WAREHOUSE", "WAREHOUSE_ID,WAREHOUSE_NAME,ORGANIZATION_ID,DEPARTMENT_ID", "ACTIVE = 1");
                     }
 
                     break;
@@ -265,7 +265,7 @@ namespace GARRERIA.AccBusiness.Prints
                 case "HR_EMPLOYEE_INFO":
                     if (DataSet.Tables.IndexOf("HR_EMPLOYEE_INFO") < 0)
                     {
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "HR_EMPLOYEE_INFO", "EMPLOYEE_ID,EMPLOYEE_NAME", "1=1");
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_EMPLOYEE_INFO", "EMPLOYEE_ID,EMPLOYEE_NAME", "1=1");
                     }
 
                     break;
@@ -273,7 +273,7 @@ namespace GARRERIA.AccBusiness.Prints
                 case "DM_ORGANIZATION":
                     if (DataSet.Tables.IndexOf("DM_ORGANIZATION") < 0)
                     {
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1");
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1");
                     }
 
                     break;
@@ -283,7 +283,7 @@ namespace GARRERIA.AccBusiness.Prints
                     {
                         // Loads only the structure (0=1). Rows are read on demand through
                         // GetRowByID.
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME,ADDRESS,CONTACT_PERSON,TAX_FILE_NUMBER", "0=1");
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME,ADDRESS,CONTACT_PERSON,TAX_FILE_NUMBER", "0=1");
                     }
 
                     break;
@@ -291,7 +291,7 @@ namespace GARRERIA.AccBusiness.Prints
                 case "DM_ITEM_OP":
                     if (DataSet.Tables.IndexOf("DM_ITEM_OP") < 0)
                     {
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ITEM_OP", "ITEM_OP_ID,ITEM_OP_NAME", "OP_TYPE='N' and ACTIVE = 1");
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ITEM_OP", "ITEM_OP_ID,ITEM_OP_NAME", "OP_TYPE='N' and ACTIVE = 1");
                     }
 
                     break;
@@ -299,13 +299,13 @@ namespace GARRERIA.AccBusiness.Prints
                 case "DM_ACCOUNT":
                     if (DataSet.Tables.IndexOf("DM_ACCOUNT") < 0)
                     {
-                        if ((bool)GARRERIAMain.SystemVars.GetSystemVars("SHOW_ACCOUNT_ID_NAME_ULS"))
+                        if ((bool)GARRERIAMain.SystemVars.GetSystemVar("SHOW_ACCOUNT_ID_NAME_ULS"))
                         {
-                            GARRERIAMain.TableManager.LoadTable1(DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME + '-' +  ACCOUNT_ID_ULS + ':'  + ACCOUNT_NAME_ULS as ACCOUNT_NAME,IS_PARENT,ACCOUNT_TYPE_ID,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_BANK,IS_OOB,BALANCE_TYPE,CURRENCY_ID,IS_CHAPTER,IS_CAPITAL_SOURCE,IS_QUANTITY", "ACTIVE=1 AND IS_PARENT=0");
+                            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME + '-' +  ACCOUNT_ID_ULS + ':'  + ACCOUNT_NAME_ULS as ACCOUNT_NAME,IS_PARENT,ACCOUNT_TYPE_ID,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_BANK,IS_OOB,BALANCE_TYPE,CURRENCY_ID,IS_CHAPTER,IS_CAPITAL_SOURCE,IS_QUANTITY", "ACTIVE=1 AND IS_PARENT=0");
                         }
                         else
                         {
-                            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,IS_PARENT,ACCOUNT_TYPE_ID,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_BANK,IS_OOB,BALANCE_TYPE,CURRENCY_ID,IS_CHAPTER,IS_CAPITAL_SOURCE,IS_QUANTITY", "ACTIVE=1 AND IS_PARENT=0");
+                            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,IS_PARENT,ACCOUNT_TYPE_ID,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_BANK,IS_OOB,BALANCE_TYPE,CURRENCY_ID,IS_CHAPTER,IS_CAPITAL_SOURCE,IS_QUANTITY", "ACTIVE=1 AND IS_PARENT=0");
                         }
                     }
                     break;
@@ -313,14 +313,14 @@ namespace GARRERIA.AccBusiness.Prints
                 case "SYS_TRAN_CALCULATION":
                     if (DataSet.Tables.IndexOf("SYS_TRAN_CALCULATION") < 0)
                     {
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='" + TranId + "' and ACTIVE=1");
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='" + TranId + "' and ACTIVE=1");
                     }
                     break;
 
                 case "SYS_TRAN":
                     if (DataSet.Tables.IndexOf("SYS_TRAN") < 0)
                     {
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "SYS_TRAN", "TRAN_ID,TRAN_CLASS,TRAN_SUB_CLASS", "ACTIVE=1");
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "SYS_TRAN", "TRAN_ID,TRAN_CLASS,TRAN_SUB_CLASS", "ACTIVE=1");
                     }
 
                     break;
@@ -328,7 +328,7 @@ namespace GARRERIA.AccBusiness.Prints
                 case "DM_DEALER":
                     if (DataSet.Tables.IndexOf("DM_DEALER") < 0)
                     {
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "DM_DEALER", "ACTIVE=1");
+                        GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_DEALER", "ACTIVE=1");
                     }
 
                     break;
@@ -336,7 +336,7 @@ namespace GARRERIA.AccBusiness.Prints
                 case "DM_VAT_COMPANY":
                     if (DataSet.Tables.IndexOf("DM_VAT_COMPANY") < 0)
                     {
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "DM_VAT_COMPANY", "ACTIVE=1");
+                        GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_VAT_COMPANY", "ACTIVE=1");
                     }
 
                     break;
@@ -344,7 +344,7 @@ namespace GARRERIA.AccBusiness.Prints
                 case "DM_PROVINCES":
                     if (DataSet.Tables.IndexOf("DM_PROVINCES") < 0)
                     {
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PROVINCES", "*","1=1");
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PROVINCES", "*","1=1");
                     }
 
                     break;
@@ -357,34 +357,34 @@ namespace GARRERIA.AccBusiness.Prints
             {
                 // Unlike LoadDm, which filters on PRINTS_REG_DETAIL, this filters on PRINTS_REG,
                 // so the list after a refresh can differ.
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PRINTS", "*", "ACTIVE = 1 AND PRINTS_ID IN (SELECT PRINTS_ID FROM PRINTS_REG)");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PRINTS", "*", "ACTIVE = 1 AND PRINTS_ID IN (SELECT PRINTS_ID FROM PRINTS_REG)");
             }
             else
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PRINTS", "*", "ACTIVE = 1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PRINTS", "*", "ACTIVE = 1");
             }
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PRINTS_BATCH", "*", "ACTIVE = 1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_UNIT", "UNIT_ID,UNIT_NAME", "ACTIVE = 1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_EXPENSE", "EXPENSE_ID,EXPENSE_NAME", "ACTIVE = 1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_JOB", "JOB_ID,JOB_NAME", "ACTIVE = 1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ITEM_OP", "ITEM_OP_ID,ITEM_OP_NAME", "OP_TYPE='N' and ACTIVE = 1");
-            if ((bool)GARRERIAMain.SystemVars.GetSystemVars("SHOW_ACCOUNT_ID_NAME_ULS"))
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PRINTS_BATCH", "*", "ACTIVE = 1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_UNIT", "UNIT_ID,UNIT_NAME", "ACTIVE = 1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_EXPENSE", "EXPENSE_ID,EXPENSE_NAME", "ACTIVE = 1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_JOB", "JOB_ID,JOB_NAME", "ACTIVE = 1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ITEM_OP", "ITEM_OP_ID,ITEM_OP_NAME", "OP_TYPE='N' and ACTIVE = 1");
+            if ((bool)GARRERIAMain.SystemVars.GetSystemVar("SHOW_ACCOUNT_ID_NAME_ULS"))
             {
-                GARRERIAMain.TableManager.LoadTable1(DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME + '-' +  ACCOUNT_ID_ULS + ':'  + ACCOUNT_NAME_ULS as ACCOUNT_NAME,IS_PARENT,ACCOUNT_TYPE_ID,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_BANK,IS_OOB,BALANCE_TYPE,CURRENCY_ID,IS_CHAPTER,IS_CAPITAL_SOURCE,IS_QUANTITY", "ACTIVE=1 AND IS_PARENT=0");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME + '-' +  ACCOUNT_ID_ULS + ':'  + ACCOUNT_NAME_ULS as ACCOUNT_NAME,IS_PARENT,ACCOUNT_TYPE_ID,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_BANK,IS_OOB,BALANCE_TYPE,CURRENCY_ID,IS_CHAPTER,IS_CAPITAL_SOURCE,IS_QUANTITY", "ACTIVE=1 AND IS_PARENT=0");
             }
             else
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,IS_PARENT,ACCOUNT_TYPE_ID,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_BANK,IS_OOB,BALANCE_TYPE,CURRENCY_ID,IS_CHAPTER,IS_CAPITAL_SOURCE,IS_QUANTITY", "ACTIVE=1 AND IS_PARENT=0");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,IS_PARENT,ACCOUNT_TYPE_ID,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_BANK,IS_OOB,BALANCE_TYPE,CURRENCY_ID,IS_CHAPTER,IS_CAPITAL_SOURCE,IS_QUANTITY", "ACTIVE=1 AND IS_PARENT=0");
             }            
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_POS_SHIFT_PR_KEY", "*", "1=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_WAREHOUSE", "WAREHOUSE_ID,WAREHOUSE_NAME,ORGANIZATION_ID,DEPARTMENT_ID", "ACTIVE = 1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "HR_EMPLOYEE_INFO", "EMPLOYEE_ID,EMPLOYEE_NAME", "1=1");            
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='" + TranId + "' and ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "SYS_TRAN", "TRAN_ID,TRAN_CLASS,TRAN_SUB_CLASS", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_DEALER", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PROVINCES", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_VAT_COMPANY", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_POS_SHIFT_PR_KEY", "*", "1=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_WAREHOUSE", "WAREHOUSE_ID,WAREHOUSE_NAME,ORGANIZATION_ID,DEPARTMENT_ID", "ACTIVE = 1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_EMPLOYEE_INFO", "EMPLOYEE_ID,EMPLOYEE_NAME", "1=1");            
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='" + TranId + "' and ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "SYS_TRAN", "TRAN_ID,TRAN_CLASS,TRAN_SUB_CLASS", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_DEALER", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_PROVINCES", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_VAT_COMPANY", "ACTIVE=1");
         }
 
         public void ColumnValueChanged(DataRow row, string fieldName)
@@ -486,7 +486,7 @@ namespace GARRERIA.AccBusiness.Prints
             {
                 printsManager = new PrintsManager(GARRERIAMain);
             }
-            DataTable dmOrInMapping = GARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION_MAPPING");
+            DataTable dmOrInMapping = GARRERIAMain.TableManager.LoadTableDefinition("DM_ORGANIZATION_MAPPING");
             int quantity;
             int batchquantity;
             string warehouseId = string.Empty;
@@ -1069,7 +1069,7 @@ namespace GARRERIA.AccBusiness.Prints
                     if (((bool)GetConfigValue("AUTO_TRAN_NO")) && TranNoField.Length > 0 && ObjectList[0].DataTable.Rows.Count > 0 && ObjectList[0].DataTable.Rows[0].RowState != DataRowState.Deleted)
                     {
                         oldTranNo = ObjectList[0].DataTable.Rows[0][TranNoField].ToString();
-                        if (oldTranNo == GARRERIAMain.SystemVars.GetSystemVars("DF_EMPTY_TRANS_NO").ToString())
+                        if (oldTranNo == GARRERIAMain.SystemVars.GetSystemVar("DF_EMPTY_TRANS_NO").ToString())
                         {
                             ObjectList[0].DataTable.Rows[0][TranNoField] = GetTranNoTemp(null);
                             CheckDuplicateTranNo();
@@ -1087,7 +1087,7 @@ namespace GARRERIA.AccBusiness.Prints
                             o.UpdateData(ds, tran);
                         }
                         UpdateOtherData(tran);
-                        if (oldTranNo == GARRERIAMain.SystemVars.GetSystemVars("DF_EMPTY_TRANS_NO").ToString())
+                        if (oldTranNo == GARRERIAMain.SystemVars.GetSystemVar("DF_EMPTY_TRANS_NO").ToString())
                         {
                             GetTranNo(tran);
                         }
@@ -1097,7 +1097,7 @@ namespace GARRERIA.AccBusiness.Prints
                     {
                         // Nothing needs saving, so the placeholder number is put back and the open
                         // transaction is rolled back.
-                        if (oldTranNo == GARRERIAMain.SystemVars.GetSystemVars("DF_EMPTY_TRANS_NO").ToString())
+                        if (oldTranNo == GARRERIAMain.SystemVars.GetSystemVar("DF_EMPTY_TRANS_NO").ToString())
                         {
 
                             ObjectList[0].DataTable.Rows[0][TranNoField] = oldTranNo;
@@ -1120,7 +1120,7 @@ namespace GARRERIA.AccBusiness.Prints
             {
                 // On failure the temporary number and the other numbering counters are put back. A
                 // failed rollback is ignored so the original error still reaches the caller.
-                if (oldTranNo == GARRERIAMain.SystemVars.GetSystemVars("DF_EMPTY_TRANS_NO").ToString())
+                if (oldTranNo == GARRERIAMain.SystemVars.GetSystemVar("DF_EMPTY_TRANS_NO").ToString())
                 {
 
                     ObjectList[0].DataTable.Rows[0][TranNoField] = oldTranNo;
@@ -1138,7 +1138,7 @@ namespace GARRERIA.AccBusiness.Prints
             }
             catch (Exception ex)
             {
-                if (oldTranNo == GARRERIAMain.SystemVars.GetSystemVars("DF_EMPTY_TRANS_NO").ToString())
+                if (oldTranNo == GARRERIAMain.SystemVars.GetSystemVar("DF_EMPTY_TRANS_NO").ToString())
                 {
 
                     ObjectList[0].DataTable.Rows[0][TranNoField] = oldTranNo;
@@ -1260,7 +1260,7 @@ namespace GARRERIA.AccBusiness.Prints
                             if (!Functions.InListAbsolute(dmWarehouseRow["ORGANIZATION_ID"].ToString().Trim() ?? "",
                                 Dm_Organization.GetChildOrganizationList(GetDm("DM_ORGANIZATION"), GetOrganizationID())))
                             {
-                                if ((bool)GARRERIAMain.SystemVars.GetSystemVars("CHECK_INV_WAREHOUSE_BY_ORG"))
+                                if ((bool)GARRERIAMain.SystemVars.GetSystemVar("CHECK_INV_WAREHOUSE_BY_ORG"))
                                 {
                                     if ((bool)GetConfigValue("WAREHOUSE_ID_ON_HEADER"))
                                     {
@@ -1660,7 +1660,7 @@ namespace GARRERIA.AccBusiness.Prints
                     prints["CONTACT_PERSON"] = row["CONTACT_PERSON"];
                     prints["TAX_FILE_NUMBER"] = row["TAX_FILE_NUMBER"];
                     // The place is stored as the province name, not its id.
-                    prints["PLACES"] = GARRERIAMain.TableManager.GetNameFieldValue(GetDm("DM_PROVINCES"),"DM_PROVINCES",row["Province_id"].ToString());
+                    prints["PLACES"] = GARRERIAMain.TableManager.GetRowValue(GetDm("DM_PROVINCES"),"DM_PROVINCES",row["Province_id"].ToString());
                     prints["PHONE"] = row["PHONE"];
                     prints["EMAIL"] = row["EMAIL"];
                     prints["ADDRESS"] = row["ADDRESS"];

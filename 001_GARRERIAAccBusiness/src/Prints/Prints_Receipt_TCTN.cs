@@ -41,15 +41,15 @@ namespace GARRERIA.AccBusiness.Prints
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_KEY", System.Data.DbType.Guid, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "FR_KEY", System.Data.DbType.Guid));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "LIST_ORDER", System.Data.DbType.Int16));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_DETAIL_ID", System.Data.DbType.String));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DESCRIPTION", System.Data.DbType.String));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TAX_FILE_NUMBER", System.Data.DbType.String));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DAY_START", System.Data.DbType.Date));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DAY_END", System.Data.DbType.Date));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "COMMENTS", System.Data.DbType.String));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY", System.Data.DbType.Guid, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FR_KEY", System.Data.DbType.Guid));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LIST_ORDER", System.Data.DbType.Int16));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_DETAIL_ID", System.Data.DbType.String));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DESCRIPTION", System.Data.DbType.String));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TAX_FILE_NUMBER", System.Data.DbType.String));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DAY_START", System.Data.DbType.Date));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DAY_END", System.Data.DbType.Date));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COMMENTS", System.Data.DbType.String));
         }
         #endregion
         #region LoadDataByFrkey
@@ -132,7 +132,7 @@ namespace GARRERIA.AccBusiness.Prints
             // when NoDanhmuc is false.
             if (NoDanhmuc == false && DataSet.Tables.IndexOf("DM_PR_DETAIL") == -1)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME, ADDRESS, CONTACT_PERSON, EMAIL, PR_DETAIL_CLASS_ID", "0=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME, ADDRESS, CONTACT_PERSON, EMAIL, PR_DETAIL_CLASS_ID", "0=1");
             }
         }
         #endregion LoadOtherDm

@@ -40,17 +40,17 @@ namespace GARRERIA.AccBusiness.Prints
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_KEY", System.Data.DbType.Guid, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TRAN_ID", System.Data.DbType.String));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TRAN_NO", System.Data.DbType.String));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TRAN_DATE", System.Data.DbType.Date));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ORGANIZATION_ID", System.Data.DbType.String));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "EMPLOYEE_ID", System.Data.DbType.String));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "CONTACT_PERSON", System.Data.DbType.String));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "COMMENTS", System.Data.DbType.String));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "FILE_PATH", System.Data.DbType.String));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "STATUS", System.Data.DbType.String));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_DETAIL_ID", System.Data.DbType.String));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY", System.Data.DbType.Guid, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRAN_ID", System.Data.DbType.String));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRAN_NO", System.Data.DbType.String));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRAN_DATE", System.Data.DbType.Date));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORGANIZATION_ID", System.Data.DbType.String));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_ID", System.Data.DbType.String));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CONTACT_PERSON", System.Data.DbType.String));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COMMENTS", System.Data.DbType.String));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FILE_PATH", System.Data.DbType.String));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STATUS", System.Data.DbType.String));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_DETAIL_ID", System.Data.DbType.String));
         }
         public override DataRow AddNew()
         {

@@ -32,9 +32,9 @@ namespace GARRERIA.AccBusiness.Prints
 
         public Prints_RegManager(GARRERIAMain ftsmain, string tran_id) : base(ftsmain, tran_id)
 		{
-            ftpURI = GARRERIAMain.SystemVars.GetSystemVars("FTP_URI").ToString();
-            ftpUserID = GARRERIAMain.SystemVars.GetSystemVars("FTP_USER_ID").ToString();
-            ftpPassword = GARRERIAMain.SystemVars.GetSystemVars("FTP_PASSWORD").ToString();
+            ftpURI = GARRERIAMain.SystemVars.GetSystemVar("FTP_URI").ToString();
+            ftpUserID = GARRERIAMain.SystemVars.GetSystemVar("FTP_USER_ID").ToString();
+            ftpPassword = GARRERIAMain.SystemVars.GetSystemVar("FTP_PASSWORD").ToString();
 
             IsOrganizationFilter = true;
             
@@ -75,7 +75,7 @@ namespace GARRERIA.AccBusiness.Prints
                 mPrint_Reg.LoadDefaultValue(TranId);
                 // The calculation table is reloaded because its formulas are filtered by TranId,
                 // which has just changed.
-                GARRERIAMain.TableManager.LoadTable(DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='" + TranId + "' and ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='" + TranId + "' and ACTIVE=1");
                 LoadConfigValue();
 			}
 		}
@@ -83,21 +83,21 @@ namespace GARRERIA.AccBusiness.Prints
 		public override void LoadDm()
 		{
 			if (DataSet.Tables.IndexOf("DM_PRINTS") < 0)
-				GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PRINTS", "*", "ACTIVE = 1");
+				GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PRINTS", "*", "ACTIVE = 1");
             if (DataSet.Tables.IndexOf("DM_UNIT") < 0)
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_UNIT", "*", "ACTIVE = 1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_UNIT", "*", "ACTIVE = 1");
 			if (DataSet.Tables.IndexOf("HR_EMPLOYEE_INFO") < 0)
-				GARRERIAMain.TableManager.LoadTable(DataSet, "HR_EMPLOYEE_INFO", "EMPLOYEE_ID, EMPLOYEE_NAME", "ACTIVE = 1");
+				GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_EMPLOYEE_INFO", "EMPLOYEE_ID, EMPLOYEE_NAME", "ACTIVE = 1");
             if (DataSet.Tables.IndexOf("DM_ORGANIZATION") < 0)
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1");
             if (DataSet.Tables.IndexOf("SYS_TRAN_CALCULATION") < 0)
-                GARRERIAMain.TableManager.LoadTable(DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='" + TranId + "' and ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='" + TranId + "' and ACTIVE=1");
             if (DataSet.Tables.IndexOf("SYS_TRAN") < 0)
-                GARRERIAMain.TableManager.LoadTable(DataSet, "SYS_TRAN", "TRAN_ID,TRAN_CLASS,TRAN_SUB_CLASS", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "SYS_TRAN", "TRAN_ID,TRAN_CLASS,TRAN_SUB_CLASS", "ACTIVE=1");
             // DM_PR_DETAIL is loaded with a condition that is never true, so only its schema comes
             // in and rows are added as needed.
             if (DataSet.Tables.IndexOf("DM_PR_DETAIL") < 0)
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME,ADDRESS,CONTACT_PERSON,TAX_FILE_NUMBER", "0 = 1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME,ADDRESS,CONTACT_PERSON,TAX_FILE_NUMBER", "0 = 1");
 		}
 
 		public override void LoadDm(string tablename)
@@ -106,37 +106,37 @@ namespace GARRERIA.AccBusiness.Prints
 			{
                 case "DM_PR_DETAIL":
                     if (DataSet.Tables.IndexOf("DM_PR_DETAIL") < 0)
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME,ADDRESS,CONTACT_PERSON,TAX_FILE_NUMBER", "0 = 1");
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME,ADDRESS,CONTACT_PERSON,TAX_FILE_NUMBER", "0 = 1");
                     break;
                 case "DM_PRINTS":
                     if (DataSet.Tables.IndexOf("DM_PRINTS") < 0)
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PRINTS", "*", "ACTIVE = 1");
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PRINTS", "*", "ACTIVE = 1");
                     break;
                 case "DM_UNIT":
                     if (DataSet.Tables.IndexOf("DM_UNIT") < 0)
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "DM_UNIT", "*", "ACTIVE = 1");
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_UNIT", "*", "ACTIVE = 1");
                     break;
                 case "DM_ORGANIZATION":
                     if (DataSet.Tables.IndexOf("DM_ORGANIZATION") < 0)
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1");
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1");
                     break;
                 case "SYS_TRAN_CALCULATION":
                     if (DataSet.Tables.IndexOf("SYS_TRAN_CALCULATION") < 0)
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='" + TranId + "' and ACTIVE=1");
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='" + TranId + "' and ACTIVE=1");
                     break;
                 case "SYS_TRAN":
                     if (DataSet.Tables.IndexOf("SYS_TRAN") < 0)
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "SYS_TRAN", "TRAN_ID,TRAN_CLASS,TRAN_SUB_CLASS", "ACTIVE=1");
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "SYS_TRAN", "TRAN_ID,TRAN_CLASS,TRAN_SUB_CLASS", "ACTIVE=1");
                     break;
 			}
 		}
 
         public override void RefreshDm()
         {
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PRINTS", "*", "ACTIVE = 1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='" + TranId + "' and ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "SYS_TRAN", "TRAN_ID,TRAN_CLASS,TRAN_SUB_CLASS", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PRINTS", "*", "ACTIVE = 1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='" + TranId + "' and ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "SYS_TRAN", "TRAN_ID,TRAN_CLASS,TRAN_SUB_CLASS", "ACTIVE=1");
         }
 
         public void ColumnValueChanged(DataRow row, string fieldName)

@@ -86,27 +86,27 @@ namespace GARRERIA.AccBusiness.Prints
         {
             FieldCollection = new List<FieldInfo>
 			{
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"PR_KEY",DbType.Guid,true),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"FR_KEY",DbType.Guid,false),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"TRAN_ID",DbType.String,false),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"COMPUTER",DbType.String,false),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"COMPUTER_IP",DbType.String,false),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"NOTIFICATIONS_ID",DbType.String,false),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"NOTIFICATIONS_TYPE",DbType.String,false),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"PR_DETAIL_ID",DbType.String,false),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"PR_DETAIL_NAME",DbType.String,false),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"USER_ID",DbType.String,false),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"COMMENTS",DbType.String,false),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"IS_SEND_EMAIL",DbType.Int16,false),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"IS_SEND_SMS",DbType.Int16,false),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"PHONE_SEND",DbType.String,false),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"SEND_TO",DbType.String,false),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"SEND_CC",DbType.String,false),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"SEND_BCC",DbType.String,false),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"DATE_SENT",DbType.Date,false),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"TIME_SENT",DbType.Date,false),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"ORGANIZATION_ID",DbType.String,false),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"ORGANIZATION_NAME",DbType.String,false)
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName,"PR_KEY",DbType.Guid,true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName,"FR_KEY",DbType.Guid,false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName,"TRAN_ID",DbType.String,false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName,"COMPUTER",DbType.String,false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName,"COMPUTER_IP",DbType.String,false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName,"NOTIFICATIONS_ID",DbType.String,false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName,"NOTIFICATIONS_TYPE",DbType.String,false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName,"PR_DETAIL_ID",DbType.String,false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName,"PR_DETAIL_NAME",DbType.String,false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName,"USER_ID",DbType.String,false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName,"COMMENTS",DbType.String,false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName,"IS_SEND_EMAIL",DbType.Int16,false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName,"IS_SEND_SMS",DbType.Int16,false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName,"PHONE_SEND",DbType.String,false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName,"SEND_TO",DbType.String,false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName,"SEND_CC",DbType.String,false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName,"SEND_BCC",DbType.String,false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName,"DATE_SENT",DbType.Date,false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName,"TIME_SENT",DbType.Date,false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName,"ORGANIZATION_ID",DbType.String,false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName,"ORGANIZATION_NAME",DbType.String,false)
 			};
 
             // These two names come from the joined lookup tables rather than columns of this
@@ -122,7 +122,7 @@ namespace GARRERIA.AccBusiness.Prints
 
         public override void LoadData()
         {
-            var roleOwnerOrg = GARRERIAMain.IdManager.Filter("DM_PR_DETAIL",GARRERIAMain.UserInfo.OrganizationID );
+            var roleOwnerOrg = GARRERIAMain.IdManager.GetStringValue("DM_PR_DETAIL",GARRERIAMain.UserInfo.OrganizationID );
             // The filter is built for DM_PR_DETAIL, so its column name is swapped for the log's
             // ORGANIZATION_ID. This keeps rows to organizations reachable from the user's
             // organization.
@@ -140,13 +140,13 @@ namespace GARRERIA.AccBusiness.Prints
             {
                 sql = IsOrganizationFilter
                     ? sql + " where " + Condittion + " AND " + GetOrganizationFilter()
-                    : sql + " where " + Condittion + " AND " + GARRERIAMain.IdManager.Filter(TableName, GARRERIAMain.UserInfo.OrganizationID);
+                    : sql + " where " + Condittion + " AND " + GARRERIAMain.IdManager.GetStringValue(TableName, GARRERIAMain.UserInfo.OrganizationID);
             }
             else
             {
                 sql = IsOrganizationFilter
                     ? sql + " where " + GetOrganizationFilter()
-                    : sql + " where " + GARRERIAMain.IdManager.Filter(TableName, GARRERIAMain.UserInfo.OrganizationID);
+                    : sql + " where " + GARRERIAMain.IdManager.GetStringValue(TableName, GARRERIAMain.UserInfo.OrganizationID);
             }
 
             // The date range and e-mail flag apply only when no Condittion is set. A caller's

@@ -50,40 +50,40 @@ namespace GARRERIA.AccBusiness.Prints
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "PR_KEY_IN", DbType.Guid, true));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "PBAN_IN", DbType.String, false));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "MNGUI_IN", DbType.String, false));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "MNNHAN_IN", DbType.String, false));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "MLTDIEP_IN", DbType.String, false));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "TLTDIEP_IN", DbType.String, false));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "MTDIEP_IN", DbType.String, false));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "MTDTCHIEU_IN", DbType.String, false));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "DATA_IN", DbType.String, false));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "CREATED_DATE_IN", DbType.Date, false));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "MODIFIED_DATE_IN", DbType.Date, false));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "PR_KEY_OUT", DbType.Guid, true));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "PBAN_OUT", DbType.String, false));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "MNGUI_OUT", DbType.String, false));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "MNNHAN_OUT", DbType.String, false));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "MLTDIEP_OUT", DbType.String, false));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "TLTDIEP_OUT", DbType.String, false));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "MTDIEP_OUT", DbType.String, false));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "MTDTCHIEU_OUT", DbType.String, false));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "DATA_OUT", DbType.String, false));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "CREATED_DATE_OUT", DbType.Date, false));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "MODIFIED_DATE_OUT", DbType.Date, false));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "MST", DbType.String, false));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ORGANIZATION_ID", DbType.String, false));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "TLTDIEP_IN", DbType.String, false));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "TLTDIEP_OUT", DbType.String, false));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "MLTDIEP999", DbType.String, false));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "MTDIEP999", DbType.String, false));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "MTDTCHIEU999", DbType.String, false));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "DATA999", DbType.String, false));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "PR_KEY_REFERENCE", DbType.String, false));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "PRINTS_ID", DbType.String, false));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "VAT_TRAN_NO", DbType.String, false));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "MLOI", DbType.String, false));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PR_KEY_IN", DbType.Guid, true));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PBAN_IN", DbType.String, false));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MNGUI_IN", DbType.String, false));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MNNHAN_IN", DbType.String, false));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MLTDIEP_IN", DbType.String, false));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TLTDIEP_IN", DbType.String, false));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MTDIEP_IN", DbType.String, false));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MTDTCHIEU_IN", DbType.String, false));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DATA_IN", DbType.String, false));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CREATED_DATE_IN", DbType.Date, false));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MODIFIED_DATE_IN", DbType.Date, false));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PR_KEY_OUT", DbType.Guid, true));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PBAN_OUT", DbType.String, false));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MNGUI_OUT", DbType.String, false));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MNNHAN_OUT", DbType.String, false));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MLTDIEP_OUT", DbType.String, false));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TLTDIEP_OUT", DbType.String, false));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MTDIEP_OUT", DbType.String, false));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MTDTCHIEU_OUT", DbType.String, false));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DATA_OUT", DbType.String, false));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CREATED_DATE_OUT", DbType.Date, false));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MODIFIED_DATE_OUT", DbType.Date, false));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MST", DbType.String, false));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ORGANIZATION_ID", DbType.String, false));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TLTDIEP_IN", DbType.String, false));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TLTDIEP_OUT", DbType.String, false));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MLTDIEP999", DbType.String, false));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MTDIEP999", DbType.String, false));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MTDTCHIEU999", DbType.String, false));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DATA999", DbType.String, false));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PR_KEY_REFERENCE", DbType.String, false));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PRINTS_ID", DbType.String, false));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "VAT_TRAN_NO", DbType.String, false));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MLOI", DbType.String, false));
 			// These two fields are created directly instead of through FieldManager, so they are
 			// set up apart from the table's own columns.
 			FieldCollection.Add(new FieldInfo("VIEW_RESPONSE", DbType.String, false, false));
@@ -113,14 +113,14 @@ namespace GARRERIA.AccBusiness.Prints
                     if (IsOrganizationFilter)
                         QUERYSTRING += " where " + Condittion + " AND " + GetOrganizationFilter();
                     else
-                        QUERYSTRING += " where " + Condittion + " AND " + this.GARRERIAMain.IdManager.Filter(TableNameOrig, this.GARRERIAMain.UserInfo.OrganizationID);
+                        QUERYSTRING += " where " + Condittion + " AND " + this.GARRERIAMain.IdManager.GetStringValue(TableNameOrig, this.GARRERIAMain.UserInfo.OrganizationID);
                 }
                 else
                 {
                     if (IsOrganizationFilter)
                         QUERYSTRING += " where " + GetOrganizationFilter();
                     else
-                        QUERYSTRING += " where " + this.GARRERIAMain.IdManager.Filter(TableNameOrig, this.GARRERIAMain.UserInfo.OrganizationID);
+                        QUERYSTRING += " where " + this.GARRERIAMain.IdManager.GetStringValue(TableNameOrig, this.GARRERIAMain.UserInfo.OrganizationID);
                 }
 
                 // The end bound is exclusive and set to the day after DayEnd, so every time on
@@ -144,14 +144,14 @@ namespace GARRERIA.AccBusiness.Prints
                     if (IsOrganizationFilter)
                         QUERYSTRING += " where " + Condittion + " AND " + GetOrganizationFilter();
                     else
-                        QUERYSTRING += " where " + Condittion + " AND " + this.GARRERIAMain.IdManager.Filter(TableNameOrig, this.GARRERIAMain.UserInfo.OrganizationID);
+                        QUERYSTRING += " where " + Condittion + " AND " + this.GARRERIAMain.IdManager.GetStringValue(TableNameOrig, this.GARRERIAMain.UserInfo.OrganizationID);
                 }
                 else
                 {
                     if (IsOrganizationFilter)
                         QUERYSTRING += " where " + GetOrganizationFilter();
                     else
-                        QUERYSTRING += " where " + this.GARRERIAMain.IdManager.Filter(TableNameOrig, this.GARRERIAMain.UserInfo.OrganizationID);
+                        QUERYSTRING += " where " + this.GARRERIAMain.IdManager.GetStringValue(TableNameOrig, this.GARRERIAMain.UserInfo.OrganizationID);
                 }
 
                 // Only rows whose reply XML contains the text "MLoi" are loaded, so when IsError
@@ -508,18 +508,18 @@ namespace GARRERIA.AccBusiness.Prints
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "PR_KEY", DbType.Guid, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "PBAN", DbType.String, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "MNGUI", DbType.String, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "MNNHAN", DbType.String, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "MLTDIEP", DbType.String, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "MTDIEP", DbType.String, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "MTDTCHIEU", DbType.String, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "MST", DbType.String, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "DATA_OUT", DbType.String, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "CREATED_DATE", DbType.Date, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "MODIFIED_DATE", DbType.Date, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "MLOI", DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PR_KEY", DbType.Guid, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PBAN", DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MNGUI", DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MNNHAN", DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MLTDIEP", DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MTDIEP", DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MTDTCHIEU", DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MST", DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DATA_OUT", DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CREATED_DATE", DbType.Date, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MODIFIED_DATE", DbType.Date, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MLOI", DbType.String, false));
         }
 
         public override void SetRole()

@@ -18,57 +18,57 @@ namespace GARRERIA.AccBusiness.Purchase
         /// </summary>
         public override void RefreshDm()
         {
-            this.GARRERIAMain.TableManager.LoadTable(DataSet,"DM_VEHICLE","VEHICLE_ID,VEHICLE_TYPE_ID","ACTIVE=1");
-            this.GARRERIAMain.TableManager.LoadTable(DataSet, "DM_VAT_PURCHASE", "VAT_PURCHASE_ID,VAT_PURCHASE_NAME", "1=1");
-            this.GARRERIAMain.TableManager.LoadTable(DataSet, "DM_EXPENSE", "EXPENSE_ID,EXPENSE_NAME", "ACTIVE=1 and IS_PARENT=0");
-            this.GARRERIAMain.TableManager.LoadTable(DataSet, "DM_MARKET","MARKET_ID,MARKET_NAME", "ACTIVE=1");
-    		this.GARRERIAMain.TableManager.LoadTable(DataSet,"DM_ITEM_OP","ITEM_OP_ID,ITEM_OP_NAME,VB_ITEM_OP_ID,OP_TYPE","ACTIVE=1 AND OP_TYPE='"+IssueReceive.RECEIVE+"' and IS_PARENT=0");
-            this.GARRERIAMain.TableManager.LoadTable(DataSet, "DM_WAREHOUSE", "WAREHOUSE_ID,WAREHOUSE_CLASS_ID,WAREHOUSE_NAME,ORGANIZATION_ID,ROOM_ID,COST_ACCOUNT_ID", "ACTIVE=1 AND IS_PARENT=0");
-            this.GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ITEM_SOURCE","ITEM_SOURCE_ID,ITEM_SOURCE_NAME", "ACTIVE=1");
-			this.GARRERIAMain.TableManager.LoadTable(DataSet,"DM_ITEM_STATUS","ITEM_STATUS_ID,ITEM_STATUS_NAME","ACTIVE=1");
-            this.GARRERIAMain.TableManager.LoadTable(DataSet, "HR_EMPLOYEE_INFO", "EMPLOYEE_ID,EMPLOYEE_NAME,WORK_PHONE AS PHONE,'' AS FAX, WORK_EMAIL AS EMAIL", "1=1");
-			this.GARRERIAMain.TableManager.LoadTable(DataSet,"DM_JOB","JOB_ID,JOB_NAME,EXPENSE_ACCOUNT_ID,REQUIRE_QUANTITY","ACTIVE=1 and IS_PARENT=0");
-            this.GARRERIAMain.TableManager.LoadTable(DataSet,"DM_CURRENCY","CURRENCY_ID,CURRENCY_NAME","ACTIVE=1");
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"DM_VEHICLE","VEHICLE_ID,VEHICLE_TYPE_ID","ACTIVE=1");
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_VAT_PURCHASE", "VAT_PURCHASE_ID,VAT_PURCHASE_NAME", "1=1");
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_EXPENSE", "EXPENSE_ID,EXPENSE_NAME", "ACTIVE=1 and IS_PARENT=0");
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_MARKET","MARKET_ID,MARKET_NAME", "ACTIVE=1");
+    		this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"DM_ITEM_OP","ITEM_OP_ID,ITEM_OP_NAME,VB_ITEM_OP_ID,OP_TYPE","ACTIVE=1 AND OP_TYPE='"+IssueReceive.RECEIVE+"' and IS_PARENT=0");
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_WAREHOUSE", "WAREHOUSE_ID,WAREHOUSE_CLASS_ID,WAREHOUSE_NAME,ORGANIZATION_ID,ROOM_ID,COST_ACCOUNT_ID", "ACTIVE=1 AND IS_PARENT=0");
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ITEM_SOURCE","ITEM_SOURCE_ID,ITEM_SOURCE_NAME", "ACTIVE=1");
+			this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"DM_ITEM_STATUS","ITEM_STATUS_ID,ITEM_STATUS_NAME","ACTIVE=1");
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_EMPLOYEE_INFO", "EMPLOYEE_ID,EMPLOYEE_NAME,WORK_PHONE AS PHONE,'' AS FAX, WORK_EMAIL AS EMAIL", "1=1");
+			this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"DM_JOB","JOB_ID,JOB_NAME,EXPENSE_ACCOUNT_ID,REQUIRE_QUANTITY","ACTIVE=1 and IS_PARENT=0");
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"DM_CURRENCY","CURRENCY_ID,CURRENCY_NAME","ACTIVE=1");
             // An empty ITEM_TYPE_ID_LIST loads every active leaf item. Otherwise only the item
             // types listed are loaded.
             if (this.GetConfigValue("ITEM_TYPE_ID_LIST").ToString() == string.Empty)
             {
-                this.GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME,VAT_TAX_ID,ITEM_CLASS_ID,ORIGIN,WARRANTY_PERIOD,UNIT_ID,UNIT_ID_EXTRA,EXPORT_TAX_RATE,LUXURY_TAX_RATE,ACCOUNT_ID_COST,ACCOUNT_ID_SALE_COST,ACCOUNT_ID_INCOME,ACCOUNT_ID_RETURN,COST_METHOD,IS_WAREHOUSE_BALANCE,IMPORT_TAX_RATE", "ACTIVE=1 AND IS_PARENT=0");
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME,VAT_TAX_ID,ITEM_CLASS_ID,ORIGIN,WARRANTY_PERIOD,UNIT_ID,UNIT_ID_EXTRA,EXPORT_TAX_RATE,LUXURY_TAX_RATE,ACCOUNT_ID_COST,ACCOUNT_ID_SALE_COST,ACCOUNT_ID_INCOME,ACCOUNT_ID_RETURN,COST_METHOD,IS_WAREHOUSE_BALANCE,IMPORT_TAX_RATE", "ACTIVE=1 AND IS_PARENT=0");
             }
             else
             {
-                this.GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME,VAT_TAX_ID,ITEM_CLASS_ID,ORIGIN,WARRANTY_PERIOD,UNIT_ID,UNIT_ID_EXTRA,EXPORT_TAX_RATE,LUXURY_TAX_RATE,ACCOUNT_ID_COST,ACCOUNT_ID_SALE_COST,ACCOUNT_ID_INCOME,ACCOUNT_ID_RETURN,COST_METHOD,IS_WAREHOUSE_BALANCE,IMPORT_TAX_RATE", "ACTIVE=1 AND IS_PARENT=0 AND ITEM_TYPE_ID IN " + Functions.PopulateString(this.GetConfigValue("ITEM_TYPE_ID_LIST").ToString()));
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME,VAT_TAX_ID,ITEM_CLASS_ID,ORIGIN,WARRANTY_PERIOD,UNIT_ID,UNIT_ID_EXTRA,EXPORT_TAX_RATE,LUXURY_TAX_RATE,ACCOUNT_ID_COST,ACCOUNT_ID_SALE_COST,ACCOUNT_ID_INCOME,ACCOUNT_ID_RETURN,COST_METHOD,IS_WAREHOUSE_BALANCE,IMPORT_TAX_RATE", "ACTIVE=1 AND IS_PARENT=0 AND ITEM_TYPE_ID IN " + Functions.PopulateString(this.GetConfigValue("ITEM_TYPE_ID_LIST").ToString()));
             }
-            this.GARRERIAMain.TableManager.LoadTable(DataSet, "DM_UNIT", "ACTIVE=1");
-            this.GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PRICE_LEVEL", "PRICE_LEVEL_ID,PRICE_LEVEL_NAME", "ACTIVE=1");
+            this.GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_UNIT", "ACTIVE=1");
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PRICE_LEVEL", "PRICE_LEVEL_ID,PRICE_LEVEL_NAME", "ACTIVE=1");
             // This choice only changes how ACCOUNT_NAME is built; the filter is the same in both
             // branches.
-            if ((bool)this.GARRERIAMain.SystemVars.GetSystemVars("SHOW_ACCOUNT_ID_NAME_ULS") == true)
+            if ((bool)this.GARRERIAMain.SystemVars.GetSystemVar("SHOW_ACCOUNT_ID_NAME_ULS") == true)
             {
-                this.GARRERIAMain.TableManager.LoadTable1(DataSet, "DM_ACCOUNT",
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ACCOUNT",
                     "ACCOUNT_ID,ACCOUNT_NAME + '-' +  ACCOUNT_ID_ULS + ':'  + ACCOUNT_NAME_ULS as ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_PAYMENT,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT," +
                     "IS_BANK,IS_OOB,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID,IS_CHAPTER,IS_CAPITAL_SOURCE", "ACTIVE=1 AND IS_PARENT=0 AND IS_OOB=0");
             }
             else
             {
-                this.GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ACCOUNT",
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ACCOUNT",
                     "ACCOUNT_ID,ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_PAYMENT,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT," +
                     "IS_BANK,IS_OOB,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID,IS_CHAPTER,IS_CAPITAL_SOURCE", "ACTIVE=1 AND IS_PARENT=0 AND IS_OOB=0");
             }
-    		this.GARRERIAMain.TableManager.LoadTable(DataSet,"DM_JOB_ITEM","1=1");
-			this.GARRERIAMain.TableManager.LoadTable(DataSet,"DM_VAT_TAX","VAT_TAX_ID,VAT_TAX_NAME,VAT_TAX_RATE","ACTIVE=1");
-            this.GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE,IS_POS","1=1");
-            this.GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PAYMENT_METHOD", "PAYMENT_METHOD_ID,PAYMENT_METHOD_NAME", "ACTIVE=1");
-            this.GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PAYMENT_TERM", "PAYMENT_TERM_ID,PAYMENT_TERM_NAME,DUE_DATE_TYPE,DUE_DAYS", "ACTIVE=1");
+    		this.GARRERIAMain.TableManager.LoadTableByFilter(DataSet,"DM_JOB_ITEM","1=1");
+			this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"DM_VAT_TAX","VAT_TAX_ID,VAT_TAX_NAME,VAT_TAX_RATE","ACTIVE=1");
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE,IS_POS","1=1");
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PAYMENT_METHOD", "PAYMENT_METHOD_ID,PAYMENT_METHOD_NAME", "ACTIVE=1");
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PAYMENT_TERM", "PAYMENT_TERM_ID,PAYMENT_TERM_NAME,DUE_DATE_TYPE,DUE_DAYS", "ACTIVE=1");
             // A purchase return lists sale contracts, and a purchase lists purchase contracts.
             // Either way the list is limited by the organization filter.
             if (IsReturn)
             {
-                this.GARRERIAMain.TableManager.LoadTable(DataSet, "CONTRACT", "CONTRACT_NO,CONTRACT_NAME,CONTRACT_TYPE,CONTRACT_DATE,ACCOUNT_ID,PR_DETAIL_ID,CURRENCY_ID,PAYMENT_TERM_ID", "Contract_Type='" + Contracts.ContractType.SALE + "' AND " + GetOrganizationFilter());   
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "CONTRACT", "CONTRACT_NO,CONTRACT_NAME,CONTRACT_TYPE,CONTRACT_DATE,ACCOUNT_ID,PR_DETAIL_ID,CURRENCY_ID,PAYMENT_TERM_ID", "Contract_Type='" + Contracts.ContractType.SALE + "' AND " + GetOrganizationFilter());   
             }
             else
             {
-                this.GARRERIAMain.TableManager.LoadTable(DataSet, "CONTRACT", "CONTRACT_NO,CONTRACT_NAME,CONTRACT_TYPE,CONTRACT_DATE,ACCOUNT_ID,PR_DETAIL_ID,CURRENCY_ID,PAYMENT_TERM_ID", "CONTRACT_TYPE='" + Contracts.ContractType.PURCHASE + "' AND " + GetOrganizationFilter());   
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "CONTRACT", "CONTRACT_NO,CONTRACT_NAME,CONTRACT_TYPE,CONTRACT_DATE,ACCOUNT_ID,PR_DETAIL_ID,CURRENCY_ID,PAYMENT_TERM_ID", "CONTRACT_TYPE='" + Contracts.ContractType.PURCHASE + "' AND " + GetOrganizationFilter());   
             }
             // The formulas are reloaded last so that they follow the current TranId.
             this.RefreshSysCalculation();
@@ -80,7 +80,7 @@ namespace GARRERIA.AccBusiness.Purchase
             // refresh them.
             if (DataSet.Tables.IndexOf("DM_SO") < 0)
             {
-                this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_SO", "STATUS in ('" + SOStatus.APPROVED + "','" + SOStatus.DELIVERED + "') and " + Dm_Organization.GetOrganizationFilter(this.GARRERIAMain, this.GetDm("DM_ORGANIZATION"), this.GARRERIAMain.UserInfo.ParentOrganizationID));
+                this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "DM_SO", "STATUS in ('" + SOStatus.APPROVED + "','" + SOStatus.DELIVERED + "') and " + Dm_Organization.GetOrganizationFilter(this.GARRERIAMain, this.GetDm("DM_ORGANIZATION"), this.GARRERIAMain.UserInfo.ParentOrganizationID));
             }
         }
 
@@ -217,7 +217,7 @@ namespace GARRERIA.AccBusiness.Purchase
                     listPO += ",'" + dr["PO_TRAN_NO"].ToString().Trim().Replace("'", "''") + "'";
                 }
                 listPO += ")";
-                this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_PO", "PO_ID,PO_TRAN_ID,PO_TRAN_NO,PO_TRAN_DATE,PR_DETAIL_ID,PR_DETAIL_NAME,CURRENCY_ID,STATUS,PAYMENT_METHOD_ID,PAYMENT_TERM_ID,WAREHOUSE_ID,EXCHANGE_RATE,EXCHANGE_RATE_EXTRA", "PO_TRAN_ID = 'PO' and PO_TRAN_DATE <= " + Functions.ParseDate(tranDate) + " and STATUS IN ('" + POStatus.APPROVED + "','" + POStatus.RECEIVED + @"') and PO_TRAN_NO not in " + listPO);
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_PO", "PO_ID,PO_TRAN_ID,PO_TRAN_NO,PO_TRAN_DATE,PR_DETAIL_ID,PR_DETAIL_NAME,CURRENCY_ID,STATUS,PAYMENT_METHOD_ID,PAYMENT_TERM_ID,WAREHOUSE_ID,EXCHANGE_RATE,EXCHANGE_RATE_EXTRA", "PO_TRAN_ID = 'PO' and PO_TRAN_DATE <= " + Functions.ParseDate(tranDate) + " and STATUS IN ('" + POStatus.APPROVED + "','" + POStatus.RECEIVED + @"') and PO_TRAN_NO not in " + listPO);
         }
 
         /// <summary>
@@ -225,7 +225,7 @@ namespace GARRERIA.AccBusiness.Purchase
         /// </summary>
         private void RefreshSysCalculation()
         {
-            this.GARRERIAMain.TableManager.LoadTable(DataSet,"SYS_TRAN_CALCULATION","FIELD_ID,FORMULA","TRAN_ID='"+TranId+"' and ACTIVE=1");
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"SYS_TRAN_CALCULATION","FIELD_ID,FORMULA","TRAN_ID='"+TranId+"' and ACTIVE=1");
             foreach(DataRow dr in DataSet.Tables["SYS_TRAN_CALCULATION"].Rows)
             {
                 // Stored formulas write AND as .AND. This is turned into a plain AND before use,
@@ -321,29 +321,29 @@ namespace GARRERIA.AccBusiness.Purchase
                 case "IMPORT_TAX_AMOUNT_ORIG":    
                 case "COG_AMOUNT_ORIG":    
                 case "TOTAL_AMOUNT_ORIG":
-                    row[fieldname] = Functions.Round((decimal)value, (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG"));
+                    row[fieldname] = Functions.Round((decimal)value, (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG"));
                     break;
 
                 case "FIXED_AMOUNT":
-                    row[fieldname] = Functions.Round((decimal)value, (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT"));
+                    row[fieldname] = Functions.Round((decimal)value, (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT"));
                     break;
 
                 case "COG_UNIT_PRICE":
                 case "UNIT_PRICE":
                 case "FIXED_UNIT_PRICE":
                 case "UNIT_PRICE_WH":
-                    row[fieldname] = Functions.Round((decimal)value, (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE"));
+                    row[fieldname] = Functions.Round((decimal)value, (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE"));
                     break;
                 case "UNIT_PRICE_ORIG":
                 case "COG_UNIT_PRICE_ORIG":
                 case "TAX_UNIT_PRICE_ORIG":
-                    row[fieldname] = Functions.Round((decimal)value, (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE_ORIG"));
+                    row[fieldname] = Functions.Round((decimal)value, (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE_ORIG"));
                     break;
 
                 case "QUANTITY":
                 case "QUANTITY_EXTRA":
                 case "QUANTITY_WH":
-                    row[fieldname] = Functions.Round((decimal)value, (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_QTY"));
+                    row[fieldname] = Functions.Round((decimal)value, (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_QTY"));
                     break;
                 default:
                     // Any other field is stored without rounding.
@@ -369,7 +369,7 @@ namespace GARRERIA.AccBusiness.Purchase
             // Get required information
             decimal exchangeRateExtra = (decimal)this.purchase.DataTable.Rows[0]["exchange_rate"];
             string currencyIdExtra = this.purchase.DataTable.Rows[0]["currency_id"].ToString();
-            int amount_decimal = (int)(this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT"));
+            int amount_decimal = (int)(this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT"));
             // set home_value
             this.SetHomeValue(row, fieldName);
             ArrayList list = new ArrayList();
@@ -424,7 +424,7 @@ namespace GARRERIA.AccBusiness.Purchase
             // Get required information
             decimal exchangeRateExtra = (decimal)this.purchase.DataTable.Rows[0]["exchange_rate"];
             string currencyIdExtra = this.purchase.DataTable.Rows[0]["currency_id"].ToString();
-            int amount_decimal = (int)(this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT"));
+            int amount_decimal = (int)(this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT"));
             ArrayList list = new ArrayList();
 
             // Duyet qua tat ca cac $TRAN_INFO_SYSTEM$ co lien quan

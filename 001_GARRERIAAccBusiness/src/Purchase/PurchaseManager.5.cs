@@ -445,7 +445,7 @@ namespace GARRERIA.AccBusiness.Purchase
                                 rObj.Quantity = (decimal)dr_no["Quantity_wh"];
                                 // With FORCE_UNIT_EXTRA_AS_UNIT set, the extra-unit quantity
                                 // mirrors the main invoiced Quantity.
-                                if ((bool)GARRERIAMain.SystemVars.GetSystemVars("FORCE_UNIT_EXTRA_AS_UNIT"))
+                                if ((bool)GARRERIAMain.SystemVars.GetSystemVar("FORCE_UNIT_EXTRA_AS_UNIT"))
                                     rObj.Quantity_Extra = (decimal)dr_no["Quantity"];
                                 else
                                     rObj.Quantity_Extra = (decimal)dr_no["Quantity_Extra"];
@@ -580,7 +580,7 @@ namespace GARRERIA.AccBusiness.Purchase
                                 // Worked example: Quantity_wh 10 and cog_amount 500 give -10 and
                                 // -500, and the unit price stays 50.
                                 rObj.Quantity = (decimal)dr_no["Quantity_wh"]*-1;
-                                if ((bool)GARRERIAMain.SystemVars.GetSystemVars("FORCE_UNIT_EXTRA_AS_UNIT"))
+                                if ((bool)GARRERIAMain.SystemVars.GetSystemVar("FORCE_UNIT_EXTRA_AS_UNIT"))
                                     rObj.Quantity_Extra = (decimal)dr_no["Quantity"]*-1;
                                 else
                                     rObj.Quantity_Extra = (decimal)dr_no["Quantity_Extra"]*-1;

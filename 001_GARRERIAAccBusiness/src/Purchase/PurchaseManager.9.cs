@@ -201,7 +201,7 @@ namespace GARRERIA.AccBusiness.Purchase
             {
                 DateTime tranDate = (DateTime)base.ObjectList[0].DataTable.Rows[0]["TRAN_DATE"];
                 string itemID = row["ITEM_ID"].ToString();
-                string levelID = GARRERIAMain.SystemVars.GetSystemVars("FIXED_PRICE_LEVEL_ID").ToString();
+                string levelID = GARRERIAMain.SystemVars.GetSystemVar("FIXED_PRICE_LEVEL_ID").ToString();
                 //Tinh lai don gia
                 if (salepricediscount == null)
                 {
@@ -226,7 +226,7 @@ namespace GARRERIA.AccBusiness.Purchase
             {
                 DateTime tranDate = (DateTime)base.ObjectList[0].DataTable.Rows[0]["TRAN_DATE"];
                 string itemID = row["ITEM_ID"].ToString();
-                string levelID = GARRERIAMain.SystemVars.GetSystemVars("FIXED_PRICE_LEVEL_ID").ToString();
+                string levelID = GARRERIAMain.SystemVars.GetSystemVar("FIXED_PRICE_LEVEL_ID").ToString();
                 //Tinh lai don gia
                 if (salepricediscount == null)
                 {
@@ -355,7 +355,7 @@ namespace GARRERIA.AccBusiness.Purchase
                 // Lines priced at the fixed level carry no VAT, overriding the item's rate set
                 // above. The empty-level check stops lines with no price level from matching when
                 // the system variable is empty.
-                if (row["PRICE_LEVEL_ID"].ToString() == GARRERIAMain.SystemVars.GetSystemVars("FIXED_PRICE_LEVEL_ID").ToString() && GARRERIAMain.SystemVars.GetSystemVar("FIXED_PRICE_LEVEL_ID").ToString() != string.Empty)
+                if (row["PRICE_LEVEL_ID"].ToString() == GARRERIAMain.SystemVars.GetSystemVar("FIXED_PRICE_LEVEL_ID").ToString() && GARRERIAMain.SystemVars.GetSystemVar("FIXED_PRICE_LEVEL_ID").ToString() != string.Empty)
                 {
                     row["VAT_TAX_ID"] = string.Empty;
                     row["VAT_TAX_RATE"] = 0;
@@ -363,7 +363,7 @@ namespace GARRERIA.AccBusiness.Purchase
               
                 // Runs after unit_id is set, because the price lookup is keyed by unit.
                 GetFixedPrice(row);
-                if ((bool)GARRERIAMain.SystemVars.GetSystemVars("USE_JOB_MAPPING"))
+                if ((bool)GARRERIAMain.SystemVars.GetSystemVar("USE_JOB_MAPPING"))
                 {
                     string jobID = GARRERIA.ShareBusiness.Acc.Dm_Job_Mapping.GetJob(
                         this.GARRERIAMain, GetOrganizationID(), row["ITEM_OP_ID"].ToString(), string.Empty,
@@ -420,7 +420,7 @@ namespace GARRERIA.AccBusiness.Purchase
                     drVB["ITEM_ID"] = vbID;
                     // A packaging line is priced at the fixed level, so ItemChanged clears its
                     // VAT.
-                    drVB["PRICE_LEVEL_ID"] = GARRERIAMain.SystemVars.GetSystemVars("FIXED_PRICE_LEVEL_ID");
+                    drVB["PRICE_LEVEL_ID"] = GARRERIAMain.SystemVars.GetSystemVar("FIXED_PRICE_LEVEL_ID");
                     // ItemChanged runs before the quantity is set. It sets the unit and
                     // fixed-level price that the quantity recalculation depends on.
                     ItemChanged(drVB);
@@ -439,7 +439,7 @@ namespace GARRERIA.AccBusiness.Purchase
         {
             if (DataSet.Tables.IndexOf("DM_ITEM_VB") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ITEM_VB", "ITEM_ID,UNIT_ID,VB_ID", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ITEM_VB", "ITEM_ID,UNIT_ID,VB_ID", "ACTIVE=1");
             }
             // A match returns the first VB_ID found; no match returns an empty string, which the
             // caller takes to mean no packaging line.

@@ -86,42 +86,42 @@ namespace GARRERIA.AccBusiness.Purchase
         {
             FieldCollection = new List<FieldInfo>();
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_KEY", DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "FR_KEY", DbType.Guid));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_KEY_PAYMENT", DbType.Guid));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TRAN_ID", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY", DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FR_KEY", DbType.Guid));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY_PAYMENT", DbType.Guid));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRAN_ID", DbType.String));
             
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "EXCHANGE_RATE", DbType.Currency));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PAYMENT_AMOUNT", DbType.Currency));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PAYMENT_AMOUNT_ORIG", DbType.Currency));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PAYMENT_AMOUNT_EXTRA", DbType.Currency));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PAYMENT_AMOUNT_EQUIVALENT", DbType.Currency));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ADJUSTED_AMOUNT", DbType.Currency));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ADJUSTED_AMOUNT_EXTRA", DbType.Currency));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EXCHANGE_RATE", DbType.Currency));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PAYMENT_AMOUNT", DbType.Currency));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PAYMENT_AMOUNT_ORIG", DbType.Currency));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PAYMENT_AMOUNT_EXTRA", DbType.Currency));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PAYMENT_AMOUNT_EQUIVALENT", DbType.Currency));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ADJUSTED_AMOUNT", DbType.Currency));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ADJUSTED_AMOUNT_EXTRA", DbType.Currency));
             
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PURCHASE_TRAN_ID", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PURCHASE_TRAN_NO", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PURCHASE_TRAN_DATE", DbType.Date));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PURCHASE_VAT_TRAN_NO", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PURCHASE_PAYMENT_DATE", DbType.Date));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PURCHASE_CURRENCY_ID", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PURCHASE_ITEM_ID", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PURCHASE_EXCHANGE_RATE", DbType.Currency));            
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PURCHASE_EXCHANGE_RATE_EXTRA", DbType.Currency));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PURCHASE_DESCRIPTION", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PURCHASE_JOB_ID", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PURCHASE_AMOUNT", DbType.Currency));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PURCHASE_AMOUNT_ORIG", DbType.Currency));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PURCHASE_AMOUNT_EXTRA", DbType.Currency));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PURCHASE_TRAN_ID", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PURCHASE_TRAN_NO", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PURCHASE_TRAN_DATE", DbType.Date));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PURCHASE_VAT_TRAN_NO", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PURCHASE_PAYMENT_DATE", DbType.Date));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PURCHASE_CURRENCY_ID", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PURCHASE_ITEM_ID", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PURCHASE_EXCHANGE_RATE", DbType.Currency));            
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PURCHASE_EXCHANGE_RATE_EXTRA", DbType.Currency));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PURCHASE_DESCRIPTION", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PURCHASE_JOB_ID", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PURCHASE_AMOUNT", DbType.Currency));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PURCHASE_AMOUNT_ORIG", DbType.Currency));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PURCHASE_AMOUNT_EXTRA", DbType.Currency));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "IS_BALANCE", DbType.Boolean));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IS_BALANCE", DbType.Boolean));
             // TT is declared as Boolean here, but the load methods add a runtime TT column of
             // Int16 with default 1. The runtime column is what the rows actually carry.
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TT", DbType.Boolean));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ACCOUNT_ID_CONTRA", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TT", DbType.Boolean));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ACCOUNT_ID_CONTRA", DbType.String));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "REMAIN_AMOUNT", DbType.Currency));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "REMAIN_AMOUNT_ORIG", DbType.Currency));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "REMAIN_AMOUNT", DbType.Currency));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "REMAIN_AMOUNT_ORIG", DbType.Currency));
             
 
             
@@ -267,7 +267,7 @@ namespace GARRERIA.AccBusiness.Purchase
                 // them from PURCHASE, POS_PURCHASE, VOUCHER and the balance view. The rows
                 // produced in each mode must match what GetUnpaidPurchase produced for the same
                 // setting.
-                if (GARRERIAMain.SystemVars.GetSystemVars("PR_PAYMENT_DETAIL"))
+                if (GARRERIAMain.SystemVars.GetSystemVar("PR_PAYMENT_DETAIL"))
                 {
                     // Only credit ('CRD') ledger lines dated within the current year are joined to
                     // this document's payment rows. One result row is returned per ledger line,
@@ -484,7 +484,7 @@ namespace GARRERIA.AccBusiness.Purchase
                                       string itemclass1id,
                                       string paymentcurrencyid, decimal paymentexchangerate, DateTime todate)
         {
-            if (GARRERIAMain.SystemVars.GetSystemVars("PR_PAYMENT_DETAIL"))
+            if (GARRERIAMain.SystemVars.GetSystemVar("PR_PAYMENT_DETAIL"))
             {
                 GetUnpaidPurchaseDetail(account_id, pr_detail_id, itemclass1id, paymentcurrencyid, paymentexchangerate, todate);
             }
@@ -504,7 +504,7 @@ namespace GARRERIA.AccBusiness.Purchase
             // This id marks the opening-balance ledger entries. The payment subqueries exclude
             // ledger rows with this TRAN_ID, so payments recorded through opening entries are not
             // subtracted again here, since the balance-view queries cover them.
-            var OPEN_VOUCHER_TRAN_ID = GARRERIAMain.SystemVars.GetSystemVars("TRAN_ID_CLTG").ToString();
+            var OPEN_VOUCHER_TRAN_ID = GARRERIAMain.SystemVars.GetSystemVar("TRAN_ID_CLTG").ToString();
 
             // The organization filter is a condition on a bare ORGANIZATION_ID column. Each query
             // rewrites that name to the qualified column of its own main table.
@@ -821,7 +821,7 @@ namespace GARRERIA.AccBusiness.Purchase
 
                 // When items are not tracked per supplier detail, the item id is blanked before
                 // grouping. Rows that differ only by item then merge into one line per document.
-                if (!GARRERIAMain.SystemVars.GetSystemVars("PR_DETAIL_BY_ITEM"))
+                if (!GARRERIAMain.SystemVars.GetSystemVar("PR_DETAIL_BY_ITEM"))
                 {
                     foreach (DataRow tempdr in tempds.Tables["tmpunpaidpurchase"].Rows)
                     {
@@ -1037,7 +1037,7 @@ namespace GARRERIA.AccBusiness.Purchase
                 #endregion
 
 
-                if (!GARRERIAMain.SystemVars.GetSystemVars("PR_DETAIL_BY_ITEM"))
+                if (!GARRERIAMain.SystemVars.GetSystemVar("PR_DETAIL_BY_ITEM"))
                 {
                     foreach (DataRow tempdr in tempds.Tables["tmpunpaidsale"].Rows)
                     {
@@ -1192,7 +1192,7 @@ namespace GARRERIA.AccBusiness.Purchase
         /// </summary>
         protected override string GetOrganizationFilter()
         {
-            if (GARRERIAMain.SystemVars.GetSystemVars("PAYMENT_FOR_SUB_ORGANIZATION"))
+            if (GARRERIAMain.SystemVars.GetSystemVar("PAYMENT_FOR_SUB_ORGANIZATION"))
             {
                 return base.GetOrganizationFilter();
             }
@@ -1202,7 +1202,7 @@ namespace GARRERIA.AccBusiness.Purchase
                 // organizations. Later calls reuse the cached table.
                 if (DataSet.Tables["DM_ORGANIZATION"] == null)
                 {
-                    GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,IS_SUB_PR", "ACTIVE=1");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,IS_SUB_PR", "ACTIVE=1");
                 }
 
                 // This builds an IN list of the user's organization and the sub-organizations

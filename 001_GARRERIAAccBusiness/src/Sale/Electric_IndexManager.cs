@@ -66,34 +66,34 @@ namespace GARRERIA.AccBusiness.Sale
             {
                 // The filter 0=1 matches no rows, so only the structure of DM_PR_DETAIL is loaded
                 // here.
-                GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME,PR_DETAIL_CLASS_ID,CONTACT_PERSON,ADDRESS,TAX_FILE_NUMBER,PHONE,FAX,EMAIL ", "0=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME,PR_DETAIL_CLASS_ID,CONTACT_PERSON,ADDRESS,TAX_FILE_NUMBER,PHONE,FAX,EMAIL ", "0=1");
             }
             //DM_UNIT
             if (base.DataSet.Tables.IndexOf("DM_UNIT") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_UNIT", "UNIT_ID,UNIT_NAME", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_UNIT", "UNIT_ID,UNIT_NAME", "ACTIVE=1");
             }
             //SYS_TRAN CALCULATION
             if (base.DataSet.Tables.IndexOf("SYS_TRAN_CALCULATION") < 0)
             {
                 // Only formulas of this transaction id are loaded, and the table is kept once
                 // present, so a DataSet shared with another transaction keeps that one's formulas.
-                GARRERIAMain.TableManager.LoadTable(base.DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='" + base.TranId + "' and ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='" + base.TranId + "' and ACTIVE=1");
             }
             //SYS_TRAN
             if (base.DataSet.Tables.IndexOf("SYS_TRAN") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(base.DataSet, "SYS_TRAN", "TRAN_ID,TRAN_CLASS,TRAN_SUB_CLASS", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "SYS_TRAN", "TRAN_ID,TRAN_CLASS,TRAN_SUB_CLASS", "ACTIVE=1");
             }
             //DM_CURRENCY 
             if (base.DataSet.Tables.IndexOf("DM_CURRENCY") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME", "ACTIVE=1");
             }
             //DM_VAT_TAX 
             if (base.DataSet.Tables.IndexOf("DM_VAT_TAX") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_VAT_TAX", "VAT_TAX_ID,VAT_TAX_NAME,VAT_TAX_RATE", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_VAT_TAX", "VAT_TAX_ID,VAT_TAX_NAME,VAT_TAX_RATE", "ACTIVE=1");
             }
         }
 
@@ -103,11 +103,11 @@ namespace GARRERIA.AccBusiness.Sale
         /// </summary>
         public override void RefreshDm()
         {
-            GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_UNIT", "UNIT_ID,UNIT_NAME", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(base.DataSet, "SYS_TRAN", "TRAN_ID,TRAN_CLASS,TRAN_SUB_CLASS", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(base.DataSet, "SYS_TRAN", "TRAN_ID,TRAN_CLASS,TRAN_SUB_CLASS", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_VAT_TAX", "VAT_TAX_ID,VAT_TAX_NAME,VAT_TAX_RATE", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_UNIT", "UNIT_ID,UNIT_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "SYS_TRAN", "TRAN_ID,TRAN_CLASS,TRAN_SUB_CLASS", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "SYS_TRAN", "TRAN_ID,TRAN_CLASS,TRAN_SUB_CLASS", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_VAT_TAX", "VAT_TAX_ID,VAT_TAX_NAME,VAT_TAX_RATE", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME", "ACTIVE=1");
         }
 
         /// <summary>
@@ -159,7 +159,7 @@ namespace GARRERIA.AccBusiness.Sale
             foreach (DataRow index_detail in electric_index_detail.DataTable.Rows)
             {
                 DataRow row = saleManagero.AddNewDetail(1);
-                saleManagero.sale_detail.SetValue(row, "ITEM_ID", GARRERIAMain.SystemVars.GetSystemVars("ELECTRIC_ITEM_ID").ToString());
+                saleManagero.sale_detail.SetValue(row, "ITEM_ID", GARRERIAMain.SystemVars.GetSystemVar("ELECTRIC_ITEM_ID").ToString());
                 // ItemChanged fills item defaults, so the values copied below must come after it
                 // or they would be overwritten.
                 saleManagero.ItemChanged(row);

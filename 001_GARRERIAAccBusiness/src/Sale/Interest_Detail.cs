@@ -43,22 +43,22 @@ namespace GARRERIA.AccBusiness.Sale
             FieldCollection = new List<FieldInfo>();
             // PR_KEY is the only field flagged as primary key; FR_KEY links each line back to its
             // header row.
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_KEY", DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "FR_KEY", DbType.Guid, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "LIST_ORDER", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TRAN_NO_ORIG", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "VAT_TRAN_NO_ORIG", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DESCRIPTION", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DESCRIPTION_ULS", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DEBT_DATE", DbType.Date, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DEBT_AMOUNT_ORIG", DbType.Currency, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "EXPIRY_DATE", DbType.Date, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "UNPAID_AMOUNT_ORIG", DbType.Currency, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "INTEREST_DATE", DbType.Date, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "NUM_DAYS", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "INTEREST_RATE", DbType.Currency, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "AMOUNT_ORIG", DbType.Currency, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "AMOUNT", DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY", DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FR_KEY", DbType.Guid, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LIST_ORDER", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRAN_NO_ORIG", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VAT_TRAN_NO_ORIG", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DESCRIPTION", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DESCRIPTION_ULS", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DEBT_DATE", DbType.Date, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DEBT_AMOUNT_ORIG", DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EXPIRY_DATE", DbType.Date, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UNPAID_AMOUNT_ORIG", DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "INTEREST_DATE", DbType.Date, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NUM_DAYS", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "INTEREST_RATE", DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AMOUNT_ORIG", DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AMOUNT", DbType.Currency, false));
         }
         public void SetAllRow(string fieldname, object fieldvalue)
         {

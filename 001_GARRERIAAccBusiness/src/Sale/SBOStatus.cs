@@ -21,9 +21,9 @@ namespace GARRERIA.AccBusiness.Sale
         {
             return new List<ItemCombobox>
             {
-                new ItemCombobox(PENDING_APPROVAL, ftsmain.MsgManager.GetMessage("SBO_STATUS_" + PENDING_APPROVAL)),
-                new ItemCombobox(OPEN, ftsmain.MsgManager.GetMessage("SBO_STATUS_" + OPEN)),
-                new ItemCombobox(RELEASED, ftsmain.MsgManager.GetMessage("SBO_STATUS_" + RELEASED))
+                new ItemCombobox(PENDING_APPROVAL, ftsmain.MsgManager.Localize("SBO_STATUS_" + PENDING_APPROVAL)),
+                new ItemCombobox(OPEN, ftsmain.MsgManager.Localize("SBO_STATUS_" + OPEN)),
+                new ItemCombobox(RELEASED, ftsmain.MsgManager.Localize("SBO_STATUS_" + RELEASED))
             };
         }
 

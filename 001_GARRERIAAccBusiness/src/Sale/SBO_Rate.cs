@@ -77,13 +77,13 @@ namespace GARRERIA.AccBusiness.Sale
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, Fields.Pr_Key, DbType.Guid, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, Fields.Fr_Key, DbType.Guid, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, Fields.Tran_No, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, Fields.Comments, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, Fields.Rate_Type, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, Fields.Interest_Rate, DbType.Currency, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, Fields.Valid_Date, DbType.Date, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fields.Pr_Key, DbType.Guid, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fields.Fr_Key, DbType.Guid, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fields.Tran_No, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fields.Comments, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fields.Rate_Type, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fields.Interest_Rate, DbType.Currency, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fields.Valid_Date, DbType.Date, false));
 
             // Tran_No and Comments come from the SBO header through the join, not from the rate
             // table.

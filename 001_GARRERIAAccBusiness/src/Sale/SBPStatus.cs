@@ -19,8 +19,8 @@ namespace GARRERIA.AccBusiness.Sale
         {
             return new List<ItemCombobox>
             {
-                new ItemCombobox(PENDING_APPROVAL, ftsmain.MsgManager.GetMessage("SBP_STATUS_" + PENDING_APPROVAL)),
-                new ItemCombobox(APPROVAL, ftsmain.MsgManager.GetMessage("SBP_STATUS_" + APPROVAL))
+                new ItemCombobox(PENDING_APPROVAL, ftsmain.MsgManager.Localize("SBP_STATUS_" + PENDING_APPROVAL)),
+                new ItemCombobox(APPROVAL, ftsmain.MsgManager.Localize("SBP_STATUS_" + APPROVAL))
             };
         }
         

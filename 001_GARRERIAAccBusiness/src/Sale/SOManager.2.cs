@@ -21,50 +21,50 @@ namespace GARRERIA.AccBusiness.Sale
         /// </summary>
         public override void RefreshDm()
         {
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_MARKET", "MARKET_ID,MARKET_NAME", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_WAREHOUSE", "WAREHOUSE_ID,WAREHOUSE_NAME,ORGANIZATION_ID,ROOM_ID,WAREHOUSE_CLASS_ID", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ITEM_SOURCE", "ITEM_SOURCE_ID,ITEM_SOURCE_NAME", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PRICE_LEVEL", "PRICE_LEVEL_ID,PRICE_LEVEL_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_MARKET", "MARKET_ID,MARKET_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_WAREHOUSE", "WAREHOUSE_ID,WAREHOUSE_NAME,ORGANIZATION_ID,ROOM_ID,WAREHOUSE_CLASS_ID", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ITEM_SOURCE", "ITEM_SOURCE_ID,ITEM_SOURCE_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PRICE_LEVEL", "PRICE_LEVEL_ID,PRICE_LEVEL_NAME", "ACTIVE=1");
             // FAX is returned as an empty column, so the employee list has the same columns as
             // other contact lists.
-            GARRERIAMain.TableManager.LoadTable(DataSet, "HR_EMPLOYEE_INFO", "EMPLOYEE_ID,EMPLOYEE_NAME,WORK_PHONE AS PHONE,'' AS FAX, WORK_EMAIL AS EMAIL", "1=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_JOB", "JOB_ID,JOB_NAME,EXPENSE_ACCOUNT_ID,REQUIRE_QUANTITY", "ACTIVE=1 AND IS_PARENT=0");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_EMPLOYEE_INFO", "EMPLOYEE_ID,EMPLOYEE_NAME,WORK_PHONE AS PHONE,'' AS FAX, WORK_EMAIL AS EMAIL", "1=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_JOB", "JOB_ID,JOB_NAME,EXPENSE_ACCOUNT_ID,REQUIRE_QUANTITY", "ACTIVE=1 AND IS_PARENT=0");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME", "ACTIVE=1");
             // An empty ITEM_TYPE_ID_LIST means no item-type filter, so every active leaf item is
             // loaded.
             if (GetConfigValue("ITEM_TYPE_ID_LIST").ToString() == string.Empty)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME,VAT_TAX_ID,ITEM_CLASS_ID,ITEM_CLASS1_ID,ORIGIN,WARRANTY_PERIOD,UNIT_ID,UNIT_ID_EXTRA,EXPORT_TAX_RATE,LUXURY_TAX_RATE,ACCOUNT_ID_COST,ACCOUNT_ID_SALE_COST,ACCOUNT_ID_INCOME,ACCOUNT_ID_RETURN,COST_METHOD,IS_WAREHOUSE_BALANCE", "ACTIVE=1 AND IS_PARENT=0");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME,VAT_TAX_ID,ITEM_CLASS_ID,ITEM_CLASS1_ID,ORIGIN,WARRANTY_PERIOD,UNIT_ID,UNIT_ID_EXTRA,EXPORT_TAX_RATE,LUXURY_TAX_RATE,ACCOUNT_ID_COST,ACCOUNT_ID_SALE_COST,ACCOUNT_ID_INCOME,ACCOUNT_ID_RETURN,COST_METHOD,IS_WAREHOUSE_BALANCE", "ACTIVE=1 AND IS_PARENT=0");
             }
             else
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME,VAT_TAX_ID,ITEM_CLASS_ID,ITEM_CLASS1_ID,ORIGIN,WARRANTY_PERIOD,UNIT_ID,UNIT_ID_EXTRA,EXPORT_TAX_RATE,LUXURY_TAX_RATE,ACCOUNT_ID_COST,ACCOUNT_ID_SALE_COST,ACCOUNT_ID_INCOME,ACCOUNT_ID_RETURN,COST_METHOD,IS_WAREHOUSE_BALANCE", "ACTIVE=1 AND IS_PARENT=0 AND ITEM_TYPE_ID IN " + Functions.PopulateString(GetConfigValue("ITEM_TYPE_ID_LIST").ToString()));
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME,VAT_TAX_ID,ITEM_CLASS_ID,ITEM_CLASS1_ID,ORIGIN,WARRANTY_PERIOD,UNIT_ID,UNIT_ID_EXTRA,EXPORT_TAX_RATE,LUXURY_TAX_RATE,ACCOUNT_ID_COST,ACCOUNT_ID_SALE_COST,ACCOUNT_ID_INCOME,ACCOUNT_ID_RETURN,COST_METHOD,IS_WAREHOUSE_BALANCE", "ACTIVE=1 AND IS_PARENT=0 AND ITEM_TYPE_ID IN " + Functions.PopulateString(GetConfigValue("ITEM_TYPE_ID_LIST").ToString()));
             }
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ITEM_OP", "ITEM_OP_ID,ITEM_OP_NAME,OP_TYPE,VB_ITEM_OP_ID", "ACTIVE=1 AND IS_PARENT=0");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_UNIT", "UNIT_ID,UNIT_NAME", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PAYMENT_TERM", "PAYMENT_TERM_ID,PAYMENT_TERM_NAME,DUE_DATE_TYPE,DUE_DAYS", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PAYMENT_METHOD", "PAYMENT_METHOD_ID,PAYMENT_METHOD_NAME", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_SHIPPING_METHOD", "SHIPPING_METHOD_ID,SHIPPING_METHOD_NAME", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_VEHICLE", "VEHICLE_ID,VOLUME_COMPARTMENT_1,VOLUME_COMPARTMENT_2,VOLUME_COMPARTMENT_3,VOLUME_COMPARTMENT_4,VOLUME_COMPARTMENT_5,VOLUME_COMPARTMENT_6,VOLUME_COMPARTMENT_7,VOLUME_COMPARTMENT_8,VEHICLE_TYPE_ID", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_VAT_TAX",  "VAT_TAX_ID,VAT_TAX_NAME,VAT_TAX_RATE", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ITEM_OP", "ITEM_OP_ID,ITEM_OP_NAME,OP_TYPE,VB_ITEM_OP_ID", "ACTIVE=1 AND IS_PARENT=0");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_UNIT", "UNIT_ID,UNIT_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PAYMENT_TERM", "PAYMENT_TERM_ID,PAYMENT_TERM_NAME,DUE_DATE_TYPE,DUE_DAYS", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PAYMENT_METHOD", "PAYMENT_METHOD_ID,PAYMENT_METHOD_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_SHIPPING_METHOD", "SHIPPING_METHOD_ID,SHIPPING_METHOD_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_VEHICLE", "VEHICLE_ID,VOLUME_COMPARTMENT_1,VOLUME_COMPARTMENT_2,VOLUME_COMPARTMENT_3,VOLUME_COMPARTMENT_4,VOLUME_COMPARTMENT_5,VOLUME_COMPARTMENT_6,VOLUME_COMPARTMENT_7,VOLUME_COMPARTMENT_8,VEHICLE_TYPE_ID", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_VAT_TAX",  "VAT_TAX_ID,VAT_TAX_NAME,VAT_TAX_RATE", "ACTIVE=1");
             // Only the formulas of this transaction's TranId are loaded, and they drive every
             // recalculation below.
-            GARRERIAMain.TableManager.LoadTable(DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='" + TranId + "' and ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE,IS_POS", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "SYS_TRAN", "TRAN_ID,TRAN_NAME,TRAN_CLASS,TRAN_SUB_CLASS", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "SEC_USER", "USER_ID,USER_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='" + TranId + "' and ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE,IS_POS", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "SYS_TRAN", "TRAN_ID,TRAN_NAME,TRAN_CLASS,TRAN_SUB_CLASS", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "SEC_USER", "USER_ID,USER_NAME", "ACTIVE=1");
             
             
             /* Tai khoan chi tiet hien thi theo SHOW_ACCOUNT_ID_NAME_ULS */
-            if ((bool)GARRERIAMain.SystemVars.GetSystemVars("SHOW_ACCOUNT_ID_NAME_ULS"))
+            if ((bool)GARRERIAMain.SystemVars.GetSystemVar("SHOW_ACCOUNT_ID_NAME_ULS"))
             {
                 // With SHOW_ACCOUNT_ID_NAME_ULS set, ACCOUNT_NAME is built as "name-ULS id:ULS
                 // name", and LoadTable1 is used so the expression column can be loaded.
-                GARRERIAMain.TableManager.LoadTable1(DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME + '-' +  ACCOUNT_ID_ULS + ':'  + ACCOUNT_NAME_ULS as ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_BANK,IS_OOB,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID,IS_CHAPTER,IS_CAPITAL_SOURCE", "ACTIVE=1 AND IS_PARENT=0");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME + '-' +  ACCOUNT_ID_ULS + ':'  + ACCOUNT_NAME_ULS as ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_BANK,IS_OOB,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID,IS_CHAPTER,IS_CAPITAL_SOURCE", "ACTIVE=1 AND IS_PARENT=0");
             }
             else
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_BANK,IS_OOB,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID,IS_CHAPTER,IS_CAPITAL_SOURCE", "ACTIVE=1 AND IS_PARENT=0");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_BANK,IS_OOB,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID,IS_CHAPTER,IS_CAPITAL_SOURCE", "ACTIVE=1 AND IS_PARENT=0");
             }
             RefreshSysCalculation();
         }
@@ -78,7 +78,7 @@ namespace GARRERIA.AccBusiness.Sale
             {
                 // Only quotations with OPEN status that pass the user's organization filter are
                 // listed.
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_SBO", "SBO_ID,SBO_TRAN_ID,SBO_TRAN_NO,SBO_TRAN_DATE,PR_DETAIL_ID,PR_DETAIL_NAME,CURRENCY_ID,STATUS,PAYMENT_METHOD_ID,PAYMENT_TERM_ID", "STATUS ='" + SBOStatus.OPEN+"' and " + Dm_Organization.GetOrganizationFilter(GARRERIAMain,GetDm("DM_ORGANIZATION"),GARRERIAMain.UserInfo.ParentOrganizationID));
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_SBO", "SBO_ID,SBO_TRAN_ID,SBO_TRAN_NO,SBO_TRAN_DATE,PR_DETAIL_ID,PR_DETAIL_NAME,CURRENCY_ID,STATUS,PAYMENT_METHOD_ID,PAYMENT_TERM_ID", "STATUS ='" + SBOStatus.OPEN+"' and " + Dm_Organization.GetOrganizationFilter(GARRERIAMain,GetDm("DM_ORGANIZATION"),GARRERIAMain.UserInfo.ParentOrganizationID));
             }
         }
         /// <summary>
@@ -213,17 +213,17 @@ namespace GARRERIA.AccBusiness.Sale
                 case "TOTAL_AMOUNT_ORIG":
                     // Original-currency amounts use DECIMAL_AMOUNT_ORIG digits and have no _EXTRA
                     // column update.
-                    row[fieldname] = Functions.Round((decimal)value, (int)(object)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG"));
+                    row[fieldname] = Functions.Round((decimal)value, (int)(object)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG"));
                     break;
                 case "UNIT_PRICE":
                 case "UNIT_PRICE_WH":
-                    row[fieldname] = Functions.Round((decimal)value, (int)(object)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE"));
+                    row[fieldname] = Functions.Round((decimal)value, (int)(object)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE"));
                     break;
                 case "UNIT_PRICE_ORIG":
                 case "QUANTITY":
                 case "QUANTITY_EXTRA":
                 case "QUANTITY_WH":
-                    row[fieldname] = Functions.Round((decimal)value, (int)(object)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_QTY"));
+                    row[fieldname] = Functions.Round((decimal)value, (int)(object)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_QTY"));
                     break;
                 default:
                     // Other fields are stored as given, without rounding.
@@ -237,9 +237,9 @@ namespace GARRERIA.AccBusiness.Sale
             if (so.DataTable.Rows.Count == 0) return;
             decimal exchange_rate = (decimal)so.DataTable.Rows[0]["EXCHANGE_RATE"];
             string currency_id = so.DataTable.Rows[0]["CURRENCY_ID"].ToString();
-            int decAmtOrig = (int)(object)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+            int decAmtOrig = (int)(object)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
 
-            if (currency_id != GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY").ToString())
+            if (currency_id != GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString())
             {
                 SetHomeValue(row, fieldName);
                 ArrayList arrChange = new System.Collections.ArrayList();
@@ -323,7 +323,7 @@ namespace GARRERIA.AccBusiness.Sale
                 return;
             decimal exchange_rate = (decimal)so.DataTable.Rows[0]["EXCHANGE_RATE"];
             string currency_id = so.DataTable.Rows[0]["CURRENCY_ID"].ToString();
-            int decAmtOrig = (int)(object)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+            int decAmtOrig = (int)(object)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
             // Compares against GARRERIAMain.MainCurrency, while the other overloads read the
             // MAIN_CURRENCY system variable.
             if (currency_id != GARRERIAMain.MainCurrency)
@@ -411,8 +411,8 @@ namespace GARRERIA.AccBusiness.Sale
             if (so.DataTable.Rows.Count == 0) return;
             decimal exchange_rate = (decimal)so.DataTable.Rows[0]["EXCHANGE_RATE"];
             string currency_id = so.DataTable.Rows[0]["CURRENCY_ID"].ToString();
-            int decAmtOrig = (int)(object)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            if (currency_id != GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY").ToString())
+            int decAmtOrig = (int)(object)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            if (currency_id != GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString())
             {
                 foreach (DataRow row in so_detail.DataTable.Rows)
                 {
@@ -462,9 +462,9 @@ namespace GARRERIA.AccBusiness.Sale
             if (so.DataTable.Rows.Count == 0) return;
             decimal exchange_rate = (decimal)so.DataTable.Rows[0]["EXCHANGE_RATE"];
             string currency_id = so.DataTable.Rows[0]["CURRENCY_ID"].ToString();
-            int decAmtOrig = (int)(object)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+            int decAmtOrig = (int)(object)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
 
-            if (currency_id == GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY").ToString() && row.RowState != System.Data.DataRowState.Deleted)
+            if (currency_id == GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString() && row.RowState != System.Data.DataRowState.Deleted)
             {
                 SetFieldValue(row, "UNIT_PRICE_ORIG", row["UNIT_PRICE"]);
                 SetFieldValue(row, "AMOUNT_ORIG", row["AMOUNT"]);

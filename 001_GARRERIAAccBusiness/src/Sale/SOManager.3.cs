@@ -297,7 +297,7 @@ namespace GARRERIA.AccBusiness.Sale
             {
                 if (quantityconversion == null) quantityconversion = new QuantityConversion(GARRERIAMain);
                 row["quantity_wh"] = quantityconversion.ConvertQuantity((decimal)row["quantity"], row["unit_id"].ToString(), row["unit_id_wh"].ToString());
-                if (!(bool)GARRERIAMain.SystemVars.GetSystemVars("FORCE_UNIT_EXTRA_AS_UNIT"))
+                if (!(bool)GARRERIAMain.SystemVars.GetSystemVar("FORCE_UNIT_EXTRA_AS_UNIT"))
                 {
                     row["quantity_extra"] = quantityconversion.ConvertQuantity((decimal)row["quantity"], row["unit_id"].ToString(), row["unit_id_extra"].ToString());
                 }
@@ -313,7 +313,7 @@ namespace GARRERIA.AccBusiness.Sale
                 // quantity yields a price of 0 instead of a division by zero.
                 if ((decimal)row["quantity_wh"] != 0)
                     row["unit_price_wh"] = Functions.Round(((decimal)row["unit_price"] *
-                                            (decimal)row["quantity"]) / (decimal)row["quantity_wh"], (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE"));
+                                            (decimal)row["quantity"]) / (decimal)row["quantity_wh"], (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE"));
                 else
                     row["unit_price_wh"] = 0;
 
@@ -331,7 +331,7 @@ namespace GARRERIA.AccBusiness.Sale
         {
 
             if ((decimal)row["quantity_wh"] != 0)
-                row["unit_price_wh"] = Functions.Round(((decimal)row["unit_price"] * (decimal)row["quantity"]) / (decimal)row["quantity_wh"], (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE"));
+                row["unit_price_wh"] = Functions.Round(((decimal)row["unit_price"] * (decimal)row["quantity"]) / (decimal)row["quantity_wh"], (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE"));
             else
                 row["unit_price_wh"] = 0;
 
@@ -489,7 +489,7 @@ namespace GARRERIA.AccBusiness.Sale
         {
             if (so.DataTable.Rows.Count == 0)
                 return;
-            if (so.DataTable.Rows[0]["CURRENCY_ID"].ToString() == GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY").ToString())
+            if (so.DataTable.Rows[0]["CURRENCY_ID"].ToString() == GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString())
             {
                 foreach (DataRow row in so_detail.DataTable.Rows)
                 {
@@ -514,7 +514,7 @@ namespace GARRERIA.AccBusiness.Sale
         {
             if (so.DataTable.Rows.Count == 0)
                 return;
-            if (so.DataTable.Rows[0]["CURRENCY_ID"].ToString() == GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY").ToString())
+            if (so.DataTable.Rows[0]["CURRENCY_ID"].ToString() == GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString())
             {
                 if (row.RowState != DataRowState.Deleted)
                 {
@@ -554,7 +554,7 @@ namespace GARRERIA.AccBusiness.Sale
 
             decimal exrate2 = (decimal)so.DataTable.Rows[0]["exchange_rate_extra"];
             string currencyid = so.DataTable.Rows[0]["CURRENCY_ID"].ToString();
-            if (GARRERIAMain.SecondCurrency != GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY").ToString())
+            if (GARRERIAMain.SecondCurrency != GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString())
             {
 
                 foreach (DataRow row in so_detail.DataTable.Rows)
@@ -625,7 +625,7 @@ namespace GARRERIA.AccBusiness.Sale
                         {
                             // With automatic numbering the copy gets the placeholder number so a
                             // new one is assigned rather than reusing the source's.
-                            newRow[TranNoField] = GARRERIAMain.SystemVars.GetSystemVars("DF_EMPTY_TRANS_NO");
+                            newRow[TranNoField] = GARRERIAMain.SystemVars.GetSystemVar("DF_EMPTY_TRANS_NO");
                         }
                         if ((bool)GetConfigValue("APPROVE_ON_CREATED"))
                         {
@@ -664,9 +664,9 @@ namespace GARRERIA.AccBusiness.Sale
             // With no type filter configured the list is loaded empty through the 0=1 condition;
             // the filtered branch also keeps 0=1, so it loads no rows either.
             if (GetConfigValue("PR_DETAIL_TYPE_ID_LIST").ToString() == string.Empty)
-                GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME,PRICE_LEVEL_ID,PR_DETAIL_CLASS_ID", "0=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME,PRICE_LEVEL_ID,PR_DETAIL_CLASS_ID", "0=1");
             else
-                GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME,PRICE_LEVEL_ID,PR_DETAIL_CLASS_ID", "0=1 AND PR_DETAIL_TYPE_ID IN " + Functions.PopulateString(GetConfigValue("PR_DETAIL_TYPE_ID_LIST").ToString()));
+                GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME,PRICE_LEVEL_ID,PR_DETAIL_CLASS_ID", "0=1 AND PR_DETAIL_TYPE_ID IN " + Functions.PopulateString(GetConfigValue("PR_DETAIL_TYPE_ID_LIST").ToString()));
         }
 
 
@@ -674,10 +674,10 @@ namespace GARRERIA.AccBusiness.Sale
         {
             // Only active leaf items are loaded, optionally narrowed to the configured item types.
             if (GetConfigValue("ITEM_TYPE_ID_LIST").ToString() == string.Empty)
-                GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME,VAT_TAX_ID,ITEM_CLASS_ID,ITEM_CLASS1_ID,ORIGIN,WARRANTY_PERIOD,UNIT_ID,UNIT_ID_EXTRA,EXPORT_TAX_RATE,LUXURY_TAX_RATE,ACCOUNT_ID_COST,ACCOUNT_ID_SALE_COST,ACCOUNT_ID_INCOME,ACCOUNT_ID_RETURN,COST_METHOD,IS_WAREHOUSE_BALANCE", "ACTIVE=1 AND IS_PARENT=0");
+                GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME,VAT_TAX_ID,ITEM_CLASS_ID,ITEM_CLASS1_ID,ORIGIN,WARRANTY_PERIOD,UNIT_ID,UNIT_ID_EXTRA,EXPORT_TAX_RATE,LUXURY_TAX_RATE,ACCOUNT_ID_COST,ACCOUNT_ID_SALE_COST,ACCOUNT_ID_INCOME,ACCOUNT_ID_RETURN,COST_METHOD,IS_WAREHOUSE_BALANCE", "ACTIVE=1 AND IS_PARENT=0");
             else
-                GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME,VAT_TAX_ID,ITEM_CLASS_ID,ITEM_CLASS1_ID,ORIGIN,WARRANTY_PERIOD,UNIT_ID,UNIT_ID_EXTRA,EXPORT_TAX_RATE,LUXURY_TAX_RATE,ACCOUNT_ID_COST,ACCOUNT_ID_SALE_COST,ACCOUNT_ID_INCOME,ACCOUNT_ID_RETURN,COST_METHOD,IS_WAREHOUSE_BALANCE", "ACTIVE=1 AND IS_PARENT=0 AND ITEM_TYPE_ID IN " + Functions.PopulateString(GetConfigValue("ITEM_TYPE_ID_LIST").ToString()));
-            GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ITEM_CLASS", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME,VAT_TAX_ID,ITEM_CLASS_ID,ITEM_CLASS1_ID,ORIGIN,WARRANTY_PERIOD,UNIT_ID,UNIT_ID_EXTRA,EXPORT_TAX_RATE,LUXURY_TAX_RATE,ACCOUNT_ID_COST,ACCOUNT_ID_SALE_COST,ACCOUNT_ID_INCOME,ACCOUNT_ID_RETURN,COST_METHOD,IS_WAREHOUSE_BALANCE", "ACTIVE=1 AND IS_PARENT=0 AND ITEM_TYPE_ID IN " + Functions.PopulateString(GetConfigValue("ITEM_TYPE_ID_LIST").ToString()));
+            GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "DM_ITEM_CLASS", "ACTIVE=1");
         }
     }
 }

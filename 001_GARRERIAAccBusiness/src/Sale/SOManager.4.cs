@@ -34,7 +34,7 @@ namespace GARRERIA.AccBusiness.Sale
                     // VAT is cleared only when the row's price level equals FIXED_PRICE_LEVEL_ID
                     // and that setting is not empty. The empty check stops rows with no price
                     // level from matching when the setting is blank.
-                    if (row["PRICE_LEVEL_ID"].ToString() == this.GARRERIAMain.SystemVars.GetSystemVars("FIXED_PRICE_LEVEL_ID").ToString() && this.GARRERIAMain.SystemVars.GetSystemVars("FIXED_PRICE_LEVEL_ID").ToString() != string.Empty)
+                    if (row["PRICE_LEVEL_ID"].ToString() == this.GARRERIAMain.SystemVars.GetSystemVar("FIXED_PRICE_LEVEL_ID").ToString() && this.GARRERIAMain.SystemVars.GetSystemVar("FIXED_PRICE_LEVEL_ID").ToString() != string.Empty)
                     {
                         row["VAT_TAX_ID"] = string.Empty;
                         row["VAT_TAX_RATE"] = 0;
@@ -235,14 +235,14 @@ namespace GARRERIA.AccBusiness.Sale
 
                 // This runs after the VAT lookup, so the fixed price level overrides the item's
                 // VAT.
-                if (row["PRICE_LEVEL_ID"].ToString() == this.GARRERIAMain.SystemVars.GetSystemVars("FIXED_PRICE_LEVEL_ID").ToString() && this.GARRERIAMain.SystemVars.GetSystemVars("FIXED_PRICE_LEVEL_ID").ToString() != string.Empty)
+                if (row["PRICE_LEVEL_ID"].ToString() == this.GARRERIAMain.SystemVars.GetSystemVar("FIXED_PRICE_LEVEL_ID").ToString() && this.GARRERIAMain.SystemVars.GetSystemVar("FIXED_PRICE_LEVEL_ID").ToString() != string.Empty)
                 {
                     row["VAT_TAX_ID"] = string.Empty;
                     row["VAT_TAX_RATE"] = 0;
                 }
 
                 // Dung cho viec lay cong viec.
-                if ((bool)this.GARRERIAMain.SystemVars.GetSystemVars("USE_JOB_MAPPING"))
+                if ((bool)this.GARRERIAMain.SystemVars.GetSystemVar("USE_JOB_MAPPING"))
                 {
                     string kq_job = Dm_Job_Mapping.GetJob(GARRERIAMain, this.GetOrganizationID(), row["ITEM_OP_ID"].ToString(), string.Empty, row["ITEM_ID"].ToString(), row["ITEM_STATUS_ID"].ToString());
                     // A mapped job is written only when one is found, so an existing JOB_ID is not

@@ -315,7 +315,7 @@ namespace GARRERIA.AccBusiness.Sale
 
                 // With CREDIT_LIMIT_BY_ITEM_CLASS1 set, the limit is checked per customer and item
                 // class 1. Otherwise it is checked per customer only.
-                if ((bool)GARRERIAMain.SystemVars.GetSystemVars("CREDIT_LIMIT_BY_ITEM_CLASS1"))
+                if ((bool)GARRERIAMain.SystemVars.GetSystemVar("CREDIT_LIMIT_BY_ITEM_CLASS1"))
                 {
                     foreach (DataRow dr in so_detail.DataTable.Rows)
                     {
@@ -327,8 +327,8 @@ namespace GARRERIA.AccBusiness.Sale
                             string prDetailId = dr["PR_DETAIL_ID"].ToString();
 
                             string itemId = dr["ITEM_ID"].ToString();
-                            string itemClassId = GARRERIAMain.TableManager.GetFieldValue(GetDm("DM_ITEM"), itemId, "ITEM_CLASS_ID").ToString();
-                            string itemClass1Id = GARRERIAMain.TableManager.GetFieldValue(GetDm("DM_ITEM"), itemId, "ITEM_CLASS1_ID").ToString();
+                            string itemClassId = GARRERIAMain.TableManager.GetRowValue(GetDm("DM_ITEM"), itemId, "ITEM_CLASS_ID").ToString();
+                            string itemClass1Id = GARRERIAMain.TableManager.GetRowValue(GetDm("DM_ITEM"), itemId, "ITEM_CLASS1_ID").ToString();
 
                             if (!prDetailIdList.Contains(prDetailId) || !itemClass1List.Contains(itemClass1Id))
                             {
@@ -340,7 +340,7 @@ namespace GARRERIA.AccBusiness.Sale
                                 // Items whose class is in VB_ITEM_CLASS are checked against the
                                 // customer's second account, PR_ACCOUNT_ID1. All others use
                                 // PR_ACCOUNT_ID. An empty account skips both checks.
-                                if (Functions.InListAbsolute(itemClassId, GARRERIAMain.SystemVars.GetSystemVars("VB_ITEM_CLASS").ToString()))
+                                if (Functions.InListAbsolute(itemClassId, GARRERIAMain.SystemVars.GetSystemVar("VB_ITEM_CLASS").ToString()))
                                 {
                                     if (convertAccountId != string.Empty)
                                     {
@@ -452,7 +452,7 @@ namespace GARRERIA.AccBusiness.Sale
                 if (so_detail.IsValidRow(dr))
                 {
                     string itemId = dr["ITEM_ID"].ToString();
-                    string itemclasscode = GARRERIAMain.TableManager.GetFieldValue(GetDm("DM_ITEM"), itemId, "ITEM_CLASS_ID").ToString();
+                    string itemclasscode = GARRERIAMain.TableManager.GetRowValue(GetDm("DM_ITEM"), itemId, "ITEM_CLASS_ID").ToString();
 
                     if (dr["PR_DETAIL_ID"].ToString() == prdetailid && itemclassid == itemclasscode)
                     {
@@ -603,13 +603,13 @@ namespace GARRERIA.AccBusiness.Sale
                     {
                         // When negative stock is allowed, a warning with the available quantity is
                         // added and the loop continues to the next line.
-                        if ((bool)GARRERIAMain.SystemVars.GetSystemVars("ALLOW_SO_NEGATIVE_INVENTORY_BALANCE"))
+                        if ((bool)GARRERIAMain.SystemVars.GetSystemVar("ALLOW_SO_NEGATIVE_INVENTORY_BALANCE"))
                         {
-                            GARRERIAMain.MessageList.Add(GARRERIAMain.MsgManager.GetMessage("MSG_NEGATIVE_INVENTORY_BALANCE") + ":" + itemid + " - " + GARRERIAMain.MsgManager.GetMessage("MSG_CURRENT_INVENTORY_BALANCE") + ": " + warehouseqty.ToString());
+                            GARRERIAMain.MessageList.Add(GARRERIAMain.MsgManager.Localize("MSG_NEGATIVE_INVENTORY_BALANCE") + ":" + itemid + " - " + GARRERIAMain.MsgManager.Localize("MSG_CURRENT_INVENTORY_BALANCE") + ": " + warehouseqty.ToString());
                         }
                         else
                         {
-                            throw new GARRERIAException(null, "NOT_ALLOW_NEGATIVE_INVENTORY_BALANCE", so_detail.TableName, "ITEM_ID", 0, ":" + itemid + " - " + GARRERIAMain.MsgManager.GetMessage("MSG_CURRENT_INVENTORY_BALANCE") + ": " + warehouseqty.ToString());                            
+                            throw new GARRERIAException(null, "NOT_ALLOW_NEGATIVE_INVENTORY_BALANCE", so_detail.TableName, "ITEM_ID", 0, ":" + itemid + " - " + GARRERIAMain.MsgManager.Localize("MSG_CURRENT_INVENTORY_BALANCE") + ": " + warehouseqty.ToString());                            
                         }
 
                         // StopIfNagativeInventory turns the warning into an exception with an

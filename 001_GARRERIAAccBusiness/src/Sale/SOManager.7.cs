@@ -297,7 +297,7 @@ namespace GARRERIA.AccBusiness.Sale
                     DataRow dr = InsertDetail(1, idx1 + 1);
                     dr["ITEM_OP_ID"] = vbItemOpId;
                     dr["ITEM_ID"] = vbId; 
-                    dr["PRICE_LEVEL_ID"] = GARRERIAMain.SystemVars.GetSystemVars("FIXED_PRICE_LEVEL_ID");
+                    dr["PRICE_LEVEL_ID"] = GARRERIAMain.SystemVars.GetSystemVar("FIXED_PRICE_LEVEL_ID");
                     // ItemChanged fills in the item defaults first. SetVB then reapplies the fixed
                     // price level and price, and only after that are quantity and PR_DETAIL_ID
                     // set, so the defaults cannot overwrite them.
@@ -318,9 +318,9 @@ namespace GARRERIA.AccBusiness.Sale
         public void SetVB(DataRow row)
         {
             DataRow itemRow = GetDm("DM_ITEM").Rows.Find(row["ITEM_ID"]);
-            if (itemRow != null && itemRow["ITEM_CLASS_ID"].ToString() == GARRERIAMain.SystemVars.GetSystemVars("VB_ITEM_CLASS").ToString())
+            if (itemRow != null && itemRow["ITEM_CLASS_ID"].ToString() == GARRERIAMain.SystemVars.GetSystemVar("VB_ITEM_CLASS").ToString())
             {
-                row["PRICE_LEVEL_ID"] = GARRERIAMain.SystemVars.GetSystemVars("FIXED_PRICE_LEVEL_ID");
+                row["PRICE_LEVEL_ID"] = GARRERIAMain.SystemVars.GetSystemVar("FIXED_PRICE_LEVEL_ID");
                 GetSalePrice(row);
             }
         }
@@ -333,7 +333,7 @@ namespace GARRERIA.AccBusiness.Sale
         {
             if(DataSet.Tables.IndexOf("DM_ITEM_VB")<0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ITEM_VB", "ITEM_ID,UNIT_ID,VB_ID","ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ITEM_VB", "ITEM_ID,UNIT_ID,VB_ID","ACTIVE=1");
             }
             // The ids are embedded in quotes in the filter text, so an id containing a quote
             // character breaks the filter expression.

@@ -337,11 +337,11 @@ namespace GARRERIA.AccBusiness.Sale {
 
         public static List<ItemCombobox> GetSOStatusList(GARRERIA.Base.Systems.GARRERIAMain ftsmain) {
             return new List<ItemCombobox> { 
-                new ItemCombobox(PENDING_APPROVAL, ftsmain.MsgManager.GetMessage("SO_STATUS_" + PENDING_APPROVAL)),
-                new ItemCombobox(APPROVED, ftsmain.MsgManager.GetMessage("SO_STATUS_" + APPROVED)),
-                new ItemCombobox(DELIVERED, ftsmain.MsgManager.GetMessage("SO_STATUS_" + DELIVERED)),
-                new ItemCombobox(COMPLETED, ftsmain.MsgManager.GetMessage("SO_STATUS_" + COMPLETED)),
-                new ItemCombobox(CANCEL, ftsmain.MsgManager.GetMessage("SO_STATUS_" + CANCEL))
+                new ItemCombobox(PENDING_APPROVAL, ftsmain.MsgManager.Localize("SO_STATUS_" + PENDING_APPROVAL)),
+                new ItemCombobox(APPROVED, ftsmain.MsgManager.Localize("SO_STATUS_" + APPROVED)),
+                new ItemCombobox(DELIVERED, ftsmain.MsgManager.Localize("SO_STATUS_" + DELIVERED)),
+                new ItemCombobox(COMPLETED, ftsmain.MsgManager.Localize("SO_STATUS_" + COMPLETED)),
+                new ItemCombobox(CANCEL, ftsmain.MsgManager.Localize("SO_STATUS_" + CANCEL))
             };
         }
     }

@@ -154,6 +154,78 @@ namespace GARRERIA.AccBusiness.Sale
                         }
 
                         mWarehouseManager.Add(ware.Copy());
+                        // With warehouse transfer on and a receiving warehouse set, each line gets
+                        // a second movement into that warehouse. Its direction is the opposite of
+                        // the first movement, and the line's warehouse is recorded as the issuing
+                        // side.
+                        if ((bool)GetConfigValue("IS_WAREHOUSE_TRANSFER") && row["Warehouse_ID_Receive"].ToString() != string.Empty)
+                        {
+                            ware = new WarehouseObject();
+                            ware.Pr_Key = (Guid)row["pr_key"];
+                            ware.Pr_Key_Detail = (Guid)rowDetail["pr_key"];
+
+                            ware.Organization_ID = (string)row["Organization_ID"];
+                            ware.Tran_ID = (string)row["Tran_ID"];
+                            ware.Tran_Date = (DateTime)row["Tran_Date"];
+                            ware.Tran_No = (string)row["Tran_No"];
+                            ware.Vat_Tran_No = (string)row["Vat_Tran_No"];
+                            ware.Comments = (string)row["Comments"];
+                            ware.Warehouse_ID = (string)row["Warehouse_ID_Receive"];
+                            ware.Warehouse_ID_Issue = (string)rowDetail["Warehouse_ID"];
+                            ware.Item_ID = (string)rowDetail["Item_ID"];
+                            ware.Unit_ID_Actual = (string)rowDetail["Unit_ID"];
+                            ware.Pr_Detail_ID = (string)row["PR_DETAIL_ID"];
+                            ware.Lot_No = (string)rowDetail["Lot_No"];
+                            ware.Receive_Date = (DateTime)rowDetail["RECEIVE_DATE"];
+                            ware.Manu_Date = (DateTime)rowDetail["Manu_Date"];
+                            ware.Expired_Term = (int)rowDetail["Expired_Term"];
+                            ware.Expired_Date = (DateTime)rowDetail["Expired_Date"];
+                            ware.Description = (string)rowDetail["Description"];
+                            ware.Quantity = (decimal)rowDetail["Quantity_wh"];
+                            ware.Job_Qty = (decimal)rowDetail["EMPLOYEE_COMMISSION_RATE"];
+
+                            if (!(bool)GARRERIAMain.SystemVars.GetSystemVar("FORCE_UNIT_EXTRA_AS_UNIT"))
+                                ware.Quantity_Extra = (decimal)rowDetail["Quantity_Extra"];
+                            else
+                                ware.Quantity_Extra = (decimal)rowDetail["Quantity"];
+
+                            if (GARRERIA.ShareBusiness.Acc.Dm_Item.GetCostMethod(GARRERIAMain,
+                                    GetDmNoLoad("DM_ITEM"), rowDetail["ITEM_ID"].ToString()) == CostMethod.HT)
+                            {
+                                ware.Unit_Price = (decimal)rowDetail["fixed_unit_price"];
+                                ware.Amount = (decimal)rowDetail["fixed_amount"];
+                            }
+                            else
+                            {
+                                // The receiving leg takes in the cost the issuing leg gives out.
+                                ware.Unit_Price = (decimal)rowDetail["COG_UNIT_PRICE"];
+                                ware.Amount = (decimal)rowDetail["COG_AMOUNT"];
+                                ware.Amount_Extra = (decimal)rowDetail["COG_AMOUNT_EXTRA"];
+                            }
+
+                            if (rowOP != null)
+                            {
+                                // The transfer leg flips the first leg's direction. An issue from
+                                // the line's warehouse becomes a receipt at the receiving
+                                // warehouse.
+                                if (rowOP["OP_TYPE"].ToString() == IssueReceive.ISSUE)
+                                    ware.Issue_Receive = IssueReceive.RECEIVE;
+                                else ware.Issue_Receive = IssueReceive.ISSUE;
+                            }
+                            else
+                            {
+                                ware.Issue_Receive = IssueReceive.RECEIVE;
+                            }
+
+                            // The transfer leg uses the operation id returned by
+                            // GetTransferItemOpID, not the line's own operation.
+                            ware.Item_Op_ID = GetTransferItemOpID((string)rowDetail["ITEM_OP_ID"]);
+                            ware.Item_Source_ID = (string)row["ITEM_SOURCE_ID"];
+                            ware.Item_Status_ID = (string)rowDetail["ITEM_STATUS_ID"];
+                            ware.Item_Grade_Id = (string)rowDetail["Item_Grade_Id"];
+
+                            mWarehouseManager.Add(ware.Copy());
+                        }
                     }
                 }
             }
@@ -162,6 +234,19 @@ namespace GARRERIA.AccBusiness.Sale
             // posted again replaces its stock entries instead of doubling them.
             mWarehouseManager.RemoveAll((string)row["Tran_ID"], row["pr_key"], tran);
             mWarehouseManager.Update(tran);
+        }
+
+        private string GetTransferItemOpID(string itemopid)
+        {
+            DataRow row = GetDm("DM_ITEM_OP").Rows.Find(itemopid);
+            if (row == null)
+            {
+                return string.Empty;
+            }
+            else
+            {
+                return row["TRANSFER_ITEM_OP_ID"].ToString();
+            }
         }
 
 		private void  CreateAutoPostingLedger(DbTransaction tran)

@@ -101,5 +101,44 @@ namespace GARRERIA.AccBusiness.Sale
             ftsmain.DbMain.AddInParameter(cmd, "PR_KEY", DbType.String, pr_key);
             return Convert.ToInt32(ftsmain.DbMain.ExecuteScalar(cmd)) > 0;
         }
+
+        /// <summary>
+        /// True when this invoice's e-invoice already exists, so its series is in use.
+        /// </summary>
+        public bool CheckIsExistUseSeri()
+        {
+            if (!sale.IsValidRow(0))
+                return false;
+            DataRow printsRow = GARRERIA.Base.Classes.ObjectBase.GetRowByID(GARRERIAMain, "DM_PRINTS", "PRINTS_ID", sale.GetValue("PRINTS_ID").ToString());
+            string xml_type = printsRow != null ? printsRow["XML_TYPE"].ToString() : string.Empty;
+            return CheckEInvoice(GARRERIAMain, sale.GetValue("PR_KEY").ToString(), xml_type);
+        }
+
+        /// <summary>
+        /// Adds the materials of the job's bill of materials (CA_BOM, the version valid at the sale
+        /// date) as lines, each quantity multiplied by quantity.
+        /// </summary>
+        public void GenerateBOM(string job_id, decimal quantity)
+        {
+            string sql = "SELECT ITEM_ID, QUANTITY FROM CA_BOM WHERE JOB_ID=" + GARRERIAMain.BuildParameterName("JOB_ID")
+                + " AND VALID_DATE=(SELECT MAX(VALID_DATE) FROM CA_BOM WHERE JOB_ID=" + GARRERIAMain.BuildParameterName("JOB_ID1")
+                + " AND VALID_DATE<=" + GARRERIAMain.BuildParameterName("TRAN_DATE") + ")";
+            DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+            GARRERIAMain.DbMain.AddInParameter(cmd, "JOB_ID", DbType.String, job_id);
+            GARRERIAMain.DbMain.AddInParameter(cmd, "JOB_ID1", DbType.String, job_id);
+            GARRERIAMain.DbMain.AddInParameter(cmd, "TRAN_DATE", DbType.Date, sale.GetValue("TRAN_DATE"));
+            DataTable bom = GARRERIAMain.DbMain.LoadDataTable(cmd, "CA_BOM");
+            foreach (DataRow b in bom.Rows)
+            {
+                DataRow row = AddNewDetail(1);
+                row["ITEM_ID"] = b["ITEM_ID"];
+                ItemChanged(row);
+                row["JOB_ID"] = job_id;
+                row["QUANTITY"] = Convert.ToDecimal(b["QUANTITY"]) * quantity;
+                SetQuantityWH(row);
+                ColumnValueChanged(row, "QUANTITY");
+                ColumnValueChanged(row);
+            }
+        }
     }
 }

@@ -108,6 +108,7 @@ namespace GARRERIA.AccBusiness.Sale
         {
             InsertConfigValue("IS_OPENNING_BALANCE", "BOOLEAN", false);
             InsertConfigValue("TRAN_NO_BY_ORGANIZATION", "BOOLEAN", true);
+            InsertConfigValue("IS_WAREHOUSE_TRANSFER", "BOOLEAN", false);
             InsertConfigValue("WAREHOUSE_ID_ON_HEADER", "BOOLEAN", true);
             InsertConfigValue("ITEM_OP_ID_ON_HEADER", "BOOLEAN", false);
             InsertConfigValue("AUTO_POSTING", "BOOLEAN", true);

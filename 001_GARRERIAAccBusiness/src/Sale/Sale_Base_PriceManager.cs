@@ -25,7 +25,7 @@ namespace GARRERIA.AccBusiness.Sale
             : base(ftsmain, tran_id)
         {
             // Co cho nhap/sua gia ap dung cho Organization or khong
-            bool connect_erp = (bool)this.GARRERIAMain.SystemVars.GetSystemVars("SALE_PRICE_BY_ORGANIZATION");
+            bool connect_erp = (bool)this.GARRERIAMain.SystemVars.GetSystemVar("SALE_PRICE_BY_ORGANIZATION");
             // With the SALE_PRICE_BY_ORGANIZATION system setting on, records are filtered by
             // organization and may be created for other organizations; with it off, both are
             // turned off.
@@ -95,28 +95,28 @@ namespace GARRERIA.AccBusiness.Sale
         {
             if (DataSet.Tables.IndexOf("DM_PR_DETAIL") < 0)
             {
-                this.GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME", "0=1");
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME", "0=1");
             }
 
             if (DataSet.Tables.IndexOf("DM_ITEM") < 0)
             {
-                this.GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME,UNIT_ID", "ACTIVE=1");
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME,UNIT_ID", "ACTIVE=1");
             }
             if (DataSet.Tables.IndexOf("DM_PRICE_LEVEL") < 0)
             {
-                this.GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PRICE_LEVEL", "PRICE_LEVEL_ID,PRICE_LEVEL_NAME", "ACTIVE=1");
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PRICE_LEVEL", "PRICE_LEVEL_ID,PRICE_LEVEL_NAME", "ACTIVE=1");
             }
             if (DataSet.Tables.IndexOf("DM_CURRENCY") < 0)
             {
-                this.GARRERIAMain.TableManager.LoadTable(DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME", "ACTIVE=1");
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME", "ACTIVE=1");
             }
             if (DataSet.Tables.IndexOf("DM_UNIT") < 0)
             {
-                this.GARRERIAMain.TableManager.LoadTable(DataSet, "DM_UNIT", "UNIT_ID,UNIT_NAME", "ACTIVE=1");
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_UNIT", "UNIT_ID,UNIT_NAME", "ACTIVE=1");
             }
             if (DataSet.Tables.IndexOf("DM_ORGANIZATION") < 0)
             {
-                this.GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1");
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1");
             }
         }
         /// <summary>
@@ -126,15 +126,15 @@ namespace GARRERIA.AccBusiness.Sale
         public override void RefreshDm()
         {
             
-            this.GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME,UNIT_ID", "ACTIVE=1");
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME,UNIT_ID", "ACTIVE=1");
 
-            this.GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PRICE_LEVEL", "PRICE_LEVEL_ID,PRICE_LEVEL_NAME", "ACTIVE=1");
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PRICE_LEVEL", "PRICE_LEVEL_ID,PRICE_LEVEL_NAME", "ACTIVE=1");
 
-            this.GARRERIAMain.TableManager.LoadTable(DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME", "ACTIVE=1");
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME", "ACTIVE=1");
 
-            this.GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1");
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1");
 
-            this.GARRERIAMain.TableManager.LoadTable(DataSet, "DM_UNIT", "UNIT_ID,UNIT_NAME", "ACTIVE=1");
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_UNIT", "UNIT_ID,UNIT_NAME", "ACTIVE=1");
 
         }
 
@@ -241,7 +241,7 @@ namespace GARRERIA.AccBusiness.Sale
                         DataRow newrow = AddNewDetail(1);
                         newrow["ITEM_ID"] = dr["ITEM_ID"];
                         newrow["UNIT_ID"] = dr["UNIT_ID"];
-                        newrow["ITEM_NAME"] = this.GARRERIAMain.TableManager.GetNameFieldValue(DataSet.Tables["DM_ITEM"], "DM_ITEM", "ITEM_NAME", dr["ITEM_ID"].ToString());
+                        newrow["ITEM_NAME"] = this.GARRERIAMain.TableManager.GetRowValueByColumn(DataSet.Tables["DM_ITEM"], "DM_ITEM", "ITEM_NAME", dr["ITEM_ID"].ToString());
                         newrow["PR_DETAIL_ID"] = dr["PR_DETAIL_ID"];
                         newrow["PR_DETAIL_NAME"] = this.GARRERIAMain.TableManager.GetNameFieldValue("DM_PR_DETAIL", "PR_DETAIL_NAME", "PR_DETAIL_ID", dr["PR_DETAIL_ID"].ToString());
                         newrow["CURRENCY_ID"] = dr["CURRENCY_ID"];

@@ -43,122 +43,122 @@ namespace GARRERIA.AccBusiness.Sale
         {
             this.FieldCollection = new List<FieldInfo>();
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "PR_KEY", DbType.Guid, true));               
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "FR_KEY", DbType.Guid,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "LIST_ORDER", DbType.Int32,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "BILL_NO", DbType.String,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "BILL_AMOUNT", DbType.Currency,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "BILL_VAT_TAX_AMOUNT", DbType.Currency,false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PR_KEY", DbType.Guid, true));               
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "FR_KEY", DbType.Guid,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "LIST_ORDER", DbType.Int32,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "BILL_NO", DbType.String,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "BILL_AMOUNT", DbType.Currency,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "BILL_VAT_TAX_AMOUNT", DbType.Currency,false));
 
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "LOT_NO", DbType.String,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "EXPIRED_DATE", DbType.Date,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "EXPIRED_TERM", DbType.Int32,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "MANU_DATE", DbType.Date,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "RECEIVE_DATE", DbType.Date,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "LOT_NO", DbType.String,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EXPIRED_DATE", DbType.Date,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EXPIRED_TERM", DbType.Int32,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MANU_DATE", DbType.Date,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "RECEIVE_DATE", DbType.Date,false));
 			
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "WAREHOUSE_ID", DbType.String,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ITEM_OP_ID", DbType.String,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ITEM_STATUS_ID", DbType.String,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "TO_ITEM_STATUS_ID", DbType.String,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ITEM_SOURCE_ID", DbType.String,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ITEM_ID", DbType.String,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "PRICE_LEVEL_ID", DbType.String,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "DESCRIPTION", DbType.String,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "DESCRIPTION_ULS", DbType.String,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "UNIT_ID", DbType.String,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "UNIT_ID_EXTRA", DbType.String,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "UNIT_ID_WH", DbType.String,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "WARRANTY_PERIOD", DbType.Int32,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "OPENNING_QUANTITY", DbType.Currency,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "CLOSING_QUANTITY", DbType.Currency,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "QUANTITY_EXPECTED", DbType.Currency,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "WAREHOUSE_ID", DbType.String,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ITEM_OP_ID", DbType.String,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ITEM_STATUS_ID", DbType.String,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TO_ITEM_STATUS_ID", DbType.String,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ITEM_SOURCE_ID", DbType.String,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ITEM_ID", DbType.String,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PRICE_LEVEL_ID", DbType.String,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DESCRIPTION", DbType.String,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DESCRIPTION_ULS", DbType.String,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "UNIT_ID", DbType.String,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "UNIT_ID_EXTRA", DbType.String,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "UNIT_ID_WH", DbType.String,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "WARRANTY_PERIOD", DbType.Int32,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "OPENNING_QUANTITY", DbType.Currency,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CLOSING_QUANTITY", DbType.Currency,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "QUANTITY_EXPECTED", DbType.Currency,false));
 
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "QUANTITY", DbType.Currency,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "QUANTITY_EXTRA", DbType.Currency,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "QUANTITY_WH", DbType.Currency,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "QUANTITY_BILL", DbType.Currency,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "UNIT_PRICE_ORIG", DbType.Decimal,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "UNIT_PRICE", DbType.Currency,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "UNIT_PRICE_WH", DbType.Currency,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "JOB_QTY", DbType.Currency,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "AMOUNT_ORIG", DbType.Currency,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "QUANTITY", DbType.Currency,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "QUANTITY_EXTRA", DbType.Currency,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "QUANTITY_WH", DbType.Currency,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "QUANTITY_BILL", DbType.Currency,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "UNIT_PRICE_ORIG", DbType.Decimal,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "UNIT_PRICE", DbType.Currency,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "UNIT_PRICE_WH", DbType.Currency,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "JOB_QTY", DbType.Currency,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "AMOUNT_ORIG", DbType.Currency,false));
 
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "AMOUNT", DbType.Currency,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "AMOUNT_EXTRA", DbType.Currency,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "VAT_INCOME_AMOUNT_ORIG", DbType.Currency,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "VAT_INCOME_AMOUNT", DbType.Currency,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "VAT_INCOME_AMOUNT_EXTRA", DbType.Currency,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "AMOUNT", DbType.Currency,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "AMOUNT_EXTRA", DbType.Currency,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "VAT_INCOME_AMOUNT_ORIG", DbType.Currency,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "VAT_INCOME_AMOUNT", DbType.Currency,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "VAT_INCOME_AMOUNT_EXTRA", DbType.Currency,false));
 
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "VAT_TAX_ID", DbType.String,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "VAT_TAX_RATE", DbType.Currency,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "VAT_TAX_AMOUNT_ORIG", DbType.Currency,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "VAT_TAX_AMOUNT", DbType.Currency,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "VAT_TAX_AMOUNT_EXTRA", DbType.Currency,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "VAT_TAX_ID", DbType.String,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "VAT_TAX_RATE", DbType.Currency,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "VAT_TAX_AMOUNT_ORIG", DbType.Currency,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "VAT_TAX_AMOUNT", DbType.Currency,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "VAT_TAX_AMOUNT_EXTRA", DbType.Currency,false));
 
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "DISCOUNT_RATE", DbType.Currency,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "DISCOUNT_AMOUNT_ORIG", DbType.Currency,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "DISCOUNT_AMOUNT", DbType.Currency,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "DISCOUNT_AMOUNT_EXTRA", DbType.Currency,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "LUX_TAX_RATE", DbType.Currency,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DISCOUNT_RATE", DbType.Currency,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DISCOUNT_AMOUNT_ORIG", DbType.Currency,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DISCOUNT_AMOUNT", DbType.Currency,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DISCOUNT_AMOUNT_EXTRA", DbType.Currency,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "LUX_TAX_RATE", DbType.Currency,false));
 
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "LUX_TAX_AMOUNT_ORIG", DbType.Currency,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "LUX_TAX_AMOUNT", DbType.Currency,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "LUX_TAX_AMOUNT_EXTRA", DbType.Currency,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "EXPORT_TAX_RATE", DbType.Currency,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "EXPORT_TAX_AMOUNT", DbType.Currency,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "LUX_TAX_AMOUNT_ORIG", DbType.Currency,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "LUX_TAX_AMOUNT", DbType.Currency,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "LUX_TAX_AMOUNT_EXTRA", DbType.Currency,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EXPORT_TAX_RATE", DbType.Currency,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EXPORT_TAX_AMOUNT", DbType.Currency,false));
 
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "EXPORT_TAX_AMOUNT_ORIG", DbType.Currency,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "EXPORT_TAX_AMOUNT_EXTRA", DbType.Currency,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "COG_UNIT_PRICE", DbType.Currency,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "COG_UNIT_PRICE_ORIG", DbType.Currency,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "COG_AMOUNT", DbType.Currency,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EXPORT_TAX_AMOUNT_ORIG", DbType.Currency,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EXPORT_TAX_AMOUNT_EXTRA", DbType.Currency,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "COG_UNIT_PRICE", DbType.Currency,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "COG_UNIT_PRICE_ORIG", DbType.Currency,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "COG_AMOUNT", DbType.Currency,false));
 
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "COG_AMOUNT_ORIG", DbType.Currency,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "COG_AMOUNT_EXTRA", DbType.Currency,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "SALE_COST", DbType.Currency,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "SALE_COST_ORIG", DbType.Currency,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "SALE_COST_EXTRA", DbType.Currency,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "COG_AMOUNT_ORIG", DbType.Currency,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "COG_AMOUNT_EXTRA", DbType.Currency,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SALE_COST", DbType.Currency,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SALE_COST_ORIG", DbType.Currency,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SALE_COST_EXTRA", DbType.Currency,false));
 
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "TOTAL_AMOUNT_ORIG", DbType.Currency,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "TOTAL_AMOUNT", DbType.Currency,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "TOTAL_AMOUNT_EXTRA", DbType.Currency,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "PR_DETAIL_ID_ITEM", DbType.String,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "EXPENSE_ID", DbType.String,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TOTAL_AMOUNT_ORIG", DbType.Currency,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TOTAL_AMOUNT", DbType.Currency,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TOTAL_AMOUNT_EXTRA", DbType.Currency,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PR_DETAIL_ID_ITEM", DbType.String,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EXPENSE_ID", DbType.String,false));
 
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "JOB_ID", DbType.String,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ACCOUNT_ID_COST", DbType.String,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ACCOUNT_ID", DbType.String,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ACCOUNT_ID_INCOME", DbType.String,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "EMPLOYEE_COMMISSION_RATE", DbType.Currency,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "JOB_ID", DbType.String,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ACCOUNT_ID_COST", DbType.String,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ACCOUNT_ID", DbType.String,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ACCOUNT_ID_INCOME", DbType.String,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EMPLOYEE_COMMISSION_RATE", DbType.Currency,false));
 
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "EMPLOYEE_COMMISSION_ORIG", DbType.Currency,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "EMPLOYEE_COMMISSION", DbType.Currency,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "EMPLOYEE_COMMISSION_EXTRA", DbType.Currency,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "EMPLOYEE_ID", DbType.String,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EMPLOYEE_COMMISSION_ORIG", DbType.Currency,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EMPLOYEE_COMMISSION", DbType.Currency,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EMPLOYEE_COMMISSION_EXTRA", DbType.Currency,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EMPLOYEE_ID", DbType.String,false));
 			
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "FIXED_UNIT_PRICE", DbType.Currency,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "FIXED_AMOUNT", DbType.Currency,false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ROOM_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "PR_KEY_HT_FOLIO", DbType.Guid, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "FIXED_UNIT_PRICE", DbType.Currency,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "FIXED_AMOUNT", DbType.Currency,false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ROOM_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PR_KEY_HT_FOLIO", DbType.Guid, false));
             
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "TEMPERATURE", DbType.Currency,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "DENSITY", DbType.Currency,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "VCF", DbType.Currency,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "WCF", DbType.Currency,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ITEM_HEIGHT", DbType.Currency,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ITEM_WIDTH", DbType.Currency,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ITEM_DEPTH", DbType.Currency,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ITEM_SIZE", DbType.Currency,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ITEM_LOCATION", DbType.String,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ITEM_SERI_NO", DbType.String,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ITEM_SERI_NO1", DbType.String,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ITEM_SERI_NO2", DbType.String,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ITEM_GRADE_ID", DbType.String,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ITEM_GRADE1_ID", DbType.String,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "CURRENT_BALANCE", DbType.Decimal,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TEMPERATURE", DbType.Currency,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DENSITY", DbType.Currency,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "VCF", DbType.Currency,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "WCF", DbType.Currency,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ITEM_HEIGHT", DbType.Currency,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ITEM_WIDTH", DbType.Currency,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ITEM_DEPTH", DbType.Currency,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ITEM_SIZE", DbType.Currency,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ITEM_LOCATION", DbType.String,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ITEM_SERI_NO", DbType.String,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ITEM_SERI_NO1", DbType.String,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ITEM_SERI_NO2", DbType.String,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ITEM_GRADE_ID", DbType.String,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ITEM_GRADE1_ID", DbType.String,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CURRENT_BALANCE", DbType.Decimal,false));
 			
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ACCOUNT_ID_VAT_DEBIT", DbType.String,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ACCOUNT_ID_VAT_CREDIT", DbType.String,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ACCOUNT_ID_VAT_DEBIT", DbType.String,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ACCOUNT_ID_VAT_CREDIT", DbType.String,false));
 			
             // These are the joined or computed columns that LoadData adds. They must stay in step
             // with the select lists in the four load methods.
@@ -294,7 +294,7 @@ namespace GARRERIA.AccBusiness.Sale
                     // This runs only when the WAREHOUSE_BALANCE setting and the
                     // FORCE_WH_UNIT_CONVERSION system variable are both true. Both values are cast
                     // straight to Boolean.
-                    if (((Boolean)mSaleManager.GetConfigValue("WAREHOUSE_BALANCE")) && ((Boolean)GARRERIAMain.SystemVars.GetSystemVars("FORCE_WH_UNIT_CONVERSION")))
+                    if (((Boolean)mSaleManager.GetConfigValue("WAREHOUSE_BALANCE")) && ((Boolean)GARRERIAMain.SystemVars.GetSystemVar("FORCE_WH_UNIT_CONVERSION")))
                     {
                         // QUANTITY and QUANTITY_WH must be both zero or both non-zero. For
                         // example, a quantity of 5 with a warehouse quantity of 0 is rejected, and

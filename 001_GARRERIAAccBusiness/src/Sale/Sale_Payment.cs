@@ -75,36 +75,36 @@ namespace GARRERIA.AccBusiness.Sale
 		{
 			this.FieldCollection =  new List<FieldInfo>();
 			
-			this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(this.TableName, "PR_KEY", DbType.Guid, true));
-			this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(this.TableName, "FR_KEY", DbType.Guid));
-			this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(this.TableName, "PR_KEY_PAYMENT", DbType.Guid));
-			this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(this.TableName, "TRAN_ID", DbType.String));
-			this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(this.TableName, "EXCHANGE_RATE", DbType.Currency));
-			this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(this.TableName, "PAYMENT_AMOUNT", DbType.Currency));
-			this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(this.TableName, "PAYMENT_AMOUNT_ORIG", DbType.Currency));
-			this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(this.TableName, "PAYMENT_AMOUNT_EXTRA", DbType.Currency));
-			this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(this.TableName, "PAYMENT_AMOUNT_EQUIVALENT", DbType.Currency));
-			this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(this.TableName, "ADJUSTED_AMOUNT", DbType.Currency));
-			this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(this.TableName, "ADJUSTED_AMOUNT_EXTRA", DbType.Currency));
-			this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(this.TableName, "SALE_TRAN_ID", DbType.String));
-			this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(this.TableName, "SALE_TRAN_NO", DbType.String));
-			this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(this.TableName, "SALE_TRAN_DATE", DbType.Date));
-			this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(this.TableName, "SALE_VAT_TRAN_NO", DbType.String));
-			this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(this.TableName, "SALE_PAYMENT_DATE", DbType.Date));
-            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(this.TableName, "SALE_CURRENCY_ID", DbType.String));
-			this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(this.TableName, "SALE_ITEM_ID", DbType.String));
-			this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(this.TableName, "SALE_EXCHANGE_RATE", DbType.Currency));
-			this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(this.TableName, "SALE_EXCHANGE_RATE_EXTRA", DbType.Currency));
-			this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(this.TableName, "SALE_DESCRIPTION", DbType.String));
-			this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(this.TableName, "SALE_JOB_ID", DbType.String));
-			this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(this.TableName, "SALE_AMOUNT", DbType.Currency));
-			this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(this.TableName, "SALE_AMOUNT_ORIG", DbType.Currency));
-			this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(this.TableName, "SALE_AMOUNT_EXTRA", DbType.Currency));
-			this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(this.TableName, "IS_BALANCE", DbType.Boolean));
-			this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(this.TableName, "TT", DbType.Boolean));
-			this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(this.TableName, "ACCOUNT_ID_CONTRA", DbType.String));
-			this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(this.TableName, "REMAIN_AMOUNT", DbType.Currency));
-			this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(this.TableName, "REMAIN_AMOUNT_ORIG", DbType.Currency));
+			this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "PR_KEY", DbType.Guid, true));
+			this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "FR_KEY", DbType.Guid));
+			this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "PR_KEY_PAYMENT", DbType.Guid));
+			this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "TRAN_ID", DbType.String));
+			this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "EXCHANGE_RATE", DbType.Currency));
+			this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "PAYMENT_AMOUNT", DbType.Currency));
+			this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "PAYMENT_AMOUNT_ORIG", DbType.Currency));
+			this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "PAYMENT_AMOUNT_EXTRA", DbType.Currency));
+			this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "PAYMENT_AMOUNT_EQUIVALENT", DbType.Currency));
+			this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "ADJUSTED_AMOUNT", DbType.Currency));
+			this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "ADJUSTED_AMOUNT_EXTRA", DbType.Currency));
+			this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "SALE_TRAN_ID", DbType.String));
+			this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "SALE_TRAN_NO", DbType.String));
+			this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "SALE_TRAN_DATE", DbType.Date));
+			this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "SALE_VAT_TRAN_NO", DbType.String));
+			this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "SALE_PAYMENT_DATE", DbType.Date));
+            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "SALE_CURRENCY_ID", DbType.String));
+			this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "SALE_ITEM_ID", DbType.String));
+			this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "SALE_EXCHANGE_RATE", DbType.Currency));
+			this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "SALE_EXCHANGE_RATE_EXTRA", DbType.Currency));
+			this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "SALE_DESCRIPTION", DbType.String));
+			this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "SALE_JOB_ID", DbType.String));
+			this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "SALE_AMOUNT", DbType.Currency));
+			this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "SALE_AMOUNT_ORIG", DbType.Currency));
+			this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "SALE_AMOUNT_EXTRA", DbType.Currency));
+			this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "IS_BALANCE", DbType.Boolean));
+			this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "TT", DbType.Boolean));
+			this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "ACCOUNT_ID_CONTRA", DbType.String));
+			this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "REMAIN_AMOUNT", DbType.Currency));
+			this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "REMAIN_AMOUNT_ORIG", DbType.Currency));
 			// These columns come from joins or are computed in memory, so they are listed for the
 			// base class to exclude from its field handling. A new display-only column must be
 			// added here too.
@@ -211,7 +211,7 @@ namespace GARRERIA.AccBusiness.Sale
                 // LEDGER_PAYMENT, and allocation per document, which sums LEDGER by sale, POS sale
                 // and voucher. The same flag picks the matching unpaid-document loader in
                 // GetUnpaidSale, so both sides must agree on it.
-                if ((bool)(GARRERIAMain.SystemVars.GetSystemVars("PR_PAYMENT_DETAIL")))
+                if ((bool)(GARRERIAMain.SystemVars.GetSystemVar("PR_PAYMENT_DETAIL")))
                 {
                     sql = "select " + TableNameOrig + ".*, LEDGER_PAYMENT.TRAN_ID AS SALE_TRAN_ID, LEDGER_PAYMENT.TRAN_NO AS SALE_TRAN_NO, LEDGER_PAYMENT.TRAN_DATE AS SALE_TRAN_DATE,LEDGER_PAYMENT.PAYMENT_DATE AS SALE_PAYMENT_DATE,LEDGER_PAYMENT.VAT_TRAN_NO AS SALE_VAT_TRAN_NO, LEDGER_PAYMENT.CURRENCY_ID AS SALE_CURRENCY_ID, LEDGER_PAYMENT.EXCHANGE_RATE AS SALE_EXCHANGE_RATE, LEDGER_PAYMENT.EXCHANGE_RATE_EXTRA AS SALE_EXCHANGE_RATE_EXTRA, LEDGER_PAYMENT.DESCRIPTION AS SALE_DESCRIPTION, LEDGER_PAYMENT.JOB_ID AS SALE_JOB_ID, LEDGER_PAYMENT.AMOUNT AS SALE_AMOUNT, LEDGER_PAYMENT.AMOUNT_ORIG AS SALE_AMOUNT_ORIG,LEDGER_PAYMENT.AMOUNT_EXTRA AS SALE_AMOUNT_EXTRA, LEDGER_PAYMENT.AMOUNT_EXTRA * 0 AS REMAIN_AMOUNT,LEDGER_PAYMENT.AMOUNT_EXTRA * 0 AS REMAIN_AMOUNT_ORIG "
                         + " from SALE_PAYMENT, LEDGER_PAYMENT WHERE "
@@ -354,7 +354,7 @@ namespace GARRERIA.AccBusiness.Sale
 		/// </summary>
 		public void GetUnpaidSale(string account_id, string pr_detail_id, string itemclass1id, string paymentcurrencyid, decimal paymentexchangerate, DateTime todate)
         {
-            if ((bool)GARRERIAMain.SystemVars.GetSystemVars("PR_PAYMENT_DETAIL"))
+            if ((bool)GARRERIAMain.SystemVars.GetSystemVar("PR_PAYMENT_DETAIL"))
             {
                 GetUnpaidSaleDetail(account_id, pr_detail_id, itemclass1id, paymentcurrencyid, paymentexchangerate, todate);
             }
@@ -376,7 +376,7 @@ namespace GARRERIA.AccBusiness.Sale
         {
             // TRAN_ID_CLTG names a transaction type whose ledger lines are excluded from the
             // LEDGER1 payment lookups below.
-            string tran_id_cltg = GARRERIAMain.SystemVars.GetSystemVars("TRAN_ID_CLTG").ToString();
+            string tran_id_cltg = GARRERIAMain.SystemVars.GetSystemVar("TRAN_ID_CLTG").ToString();
             string org_filter = GetOrganizationFilter();
             string item_filter = " 1=1";
 
@@ -542,7 +542,7 @@ namespace GARRERIA.AccBusiness.Sale
 				// When allocation is not kept per item, the item is blanked on every row. Grouping
 				// then merges all items of an invoice into one balance. If this step runs after
 				// GroupTable, the rows stay split by item.
-				if (!(bool)GARRERIAMain.SystemVars.GetSystemVars("PR_DETAIL_BY_ITEM"))
+				if (!(bool)GARRERIAMain.SystemVars.GetSystemVar("PR_DETAIL_BY_ITEM"))
 				{
 					foreach(DataRow dr in ds.Tables["tmpunpaidsale"].Rows)
 					{    dr["SALE_ITEM_ID"] = string.Empty;	}
@@ -713,7 +713,7 @@ namespace GARRERIA.AccBusiness.Sale
 
                 // When allocation is not kept per item, blanking the item lets grouping merge a
                 // line's rows across items. This must run before GroupTable.
-                if (!(bool)GARRERIAMain.SystemVars.GetSystemVars("PR_DETAIL_BY_ITEM"))
+                if (!(bool)GARRERIAMain.SystemVars.GetSystemVar("PR_DETAIL_BY_ITEM"))
 				{
 					foreach(DataRow dr in ds.Tables["tmpunpaidsale"].Rows)
 					{    dr["SALE_ITEM_ID"] = string.Empty;	}
@@ -850,7 +850,7 @@ namespace GARRERIA.AccBusiness.Sale
         /// </summary>
         protected override string GetOrganizationFilter()
         {
-            if ((bool)GARRERIAMain.SystemVars.GetSystemVars("PAYMENT_FOR_SUB_ORGANIZATION"))
+            if ((bool)GARRERIAMain.SystemVars.GetSystemVar("PAYMENT_FOR_SUB_ORGANIZATION"))
             {
                 return base.GetOrganizationFilter();
             }
@@ -858,7 +858,7 @@ namespace GARRERIA.AccBusiness.Sale
             {
                 if (DataSet.Tables["DM_ORGANIZATION"] == null)
                 {
-				    GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,IS_SUB_PR", "ACTIVE=1");
+				    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,IS_SUB_PR", "ACTIVE=1");
                 }
                 return "ORGANIZATION_ID in " + Functions.PopulateString(Dm_Organization.GetSubPRChildOrganizationList(DataSet.Tables["DM_ORGANIZATION"], GARRERIAMain.UserInfo.OrganizationID));
             }

@@ -38,34 +38,34 @@ namespace GARRERIA.AccBusiness.Voucher
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_KEY", System.Data.DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ORGANIZATION_ID", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TRAN_ID", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TRAN_NO", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TRAN_DATE", System.Data.DbType.Date, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "REFERENCE_NO", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "CONTRACT_NO", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "CONTRACT_DATE", System.Data.DbType.Date, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ACCOUNT_ID", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "EXPENSE_ID", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "JOB_ID", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_DETAIL_ID", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_DETAIL_ID_CONTRA", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "BANK_ID", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "BANK_ID_CONTRA", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "CURRENCY_ID", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "EXCHANGE_RATE", System.Data.DbType.Currency, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "EXCHANGE_RATE_EXTRA", System.Data.DbType.Currency, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "CONTACT_PERSON", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ADDRESS", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PAYMENT_METHOD_ID", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PAYMENT_TERM_ID", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PAYMENT_DATE", System.Data.DbType.Date, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ATTACHED_DOCUMENTS", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "COMMENTS", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "STATUS", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "POS_SHIFT_PR_KEY", System.Data.DbType.Guid, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "REFERENCE_PR_KEY", System.Data.DbType.Guid, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY", System.Data.DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORGANIZATION_ID", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRAN_ID", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRAN_NO", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRAN_DATE", System.Data.DbType.Date, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "REFERENCE_NO", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CONTRACT_NO", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CONTRACT_DATE", System.Data.DbType.Date, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ACCOUNT_ID", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EXPENSE_ID", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "JOB_ID", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_DETAIL_ID", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_DETAIL_ID_CONTRA", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BANK_ID", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BANK_ID_CONTRA", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CURRENCY_ID", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EXCHANGE_RATE", System.Data.DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EXCHANGE_RATE_EXTRA", System.Data.DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CONTACT_PERSON", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ADDRESS", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PAYMENT_METHOD_ID", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PAYMENT_TERM_ID", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PAYMENT_DATE", System.Data.DbType.Date, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ATTACHED_DOCUMENTS", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COMMENTS", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STATUS", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "POS_SHIFT_PR_KEY", System.Data.DbType.Guid, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "REFERENCE_PR_KEY", System.Data.DbType.Guid, false));
         }
 
         public override DataRow AddNew()

@@ -31,7 +31,7 @@ namespace GARRERIA.AccBusiness.Warehouse
             // row, ledger entry and removal made by this object.
             LoadFields();
             
-            mTranId = GARRERIAMain.SystemVars.GetSystemVars("TRAN_ID_ADJUSTMENT").ToString();
+            mTranId = GARRERIAMain.SystemVars.GetSystemVar("TRAN_ID_ADJUSTMENT").ToString();
 
         }
 
@@ -39,33 +39,33 @@ namespace GARRERIA.AccBusiness.Warehouse
         {
             FieldCollection = new System.Collections.Generic.List<FieldInfo>();
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_KEY", DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ORGANIZATION_ID", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TRAN_ID", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ADJUSTMENT_DATE", DbType.Date));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ACCOUNT_ID", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_DETAIL_ID", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "WAREHOUSE_ID", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ITEM_SOURCE_ID", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ITEM_GRADE_ID", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ITEM_ID", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ITEM_NAME", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "UNIT_ID", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "COMMENTS", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "UNIT_ID", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "BOOK_QUANTITY", DbType.Currency));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "BOOK_UNIT_PRICE", DbType.Currency));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "BOOK_AMOUNT", DbType.Currency));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "BOOK_AMOUNT_EXTRA", DbType.Currency));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ACTUAL_QUANTITY", DbType.Currency));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ACTUAL_UNIT_PRICE", DbType.Currency));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ACTUAL_AMOUNT", DbType.Currency));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ACTUAL_AMOUNT_EXTRA", DbType.Currency));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DIFF_QUANTITY", DbType.Currency));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DIFF_AMOUNT", DbType.Currency));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DIFF_AMOUNT_EXTRA", DbType.Currency));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ADJUST_ACCOUNT_ID", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ADJUSTMENT_STATUS", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY", DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORGANIZATION_ID", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRAN_ID", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ADJUSTMENT_DATE", DbType.Date));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ACCOUNT_ID", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_DETAIL_ID", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "WAREHOUSE_ID", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ITEM_SOURCE_ID", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ITEM_GRADE_ID", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ITEM_ID", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ITEM_NAME", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UNIT_ID", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COMMENTS", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UNIT_ID", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BOOK_QUANTITY", DbType.Currency));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BOOK_UNIT_PRICE", DbType.Currency));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BOOK_AMOUNT", DbType.Currency));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BOOK_AMOUNT_EXTRA", DbType.Currency));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ACTUAL_QUANTITY", DbType.Currency));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ACTUAL_UNIT_PRICE", DbType.Currency));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ACTUAL_AMOUNT", DbType.Currency));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ACTUAL_AMOUNT_EXTRA", DbType.Currency));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DIFF_QUANTITY", DbType.Currency));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DIFF_AMOUNT", DbType.Currency));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DIFF_AMOUNT_EXTRA", DbType.Currency));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ADJUST_ACCOUNT_ID", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ADJUSTMENT_STATUS", DbType.String));
             // ITEM_NAME comes from the DM_ITEM join and is listed in ExcludedFieldList.
             ExcludedFieldList = "ITEM_NAME";
 
@@ -126,19 +126,19 @@ namespace GARRERIA.AccBusiness.Warehouse
         {
             if (DataSet.Tables.IndexOf("DM_WAREHOUSE") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_WAREHOUSE", "WAREHOUSE_ID,WAREHOUSE_NAME", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_WAREHOUSE", "WAREHOUSE_ID,WAREHOUSE_NAME", "ACTIVE=1");
             }
             if (DataSet.Tables.IndexOf("DM_PR_DETAIL") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME", "0=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME", "0=1");
             }
             if (DataSet.Tables.IndexOf("DM_ACCOUNT") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_BANK,IS_OOB,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID,IS_CHAPTER,IS_CAPITAL_SOURCE", "ACTIVE=1 AND IS_PARENT=0 AND IS_OOB=0");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_BANK,IS_OOB,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID,IS_CHAPTER,IS_CAPITAL_SOURCE", "ACTIVE=1 AND IS_PARENT=0 AND IS_OOB=0");
             }
             if (DataSet.Tables.IndexOf("DM_ORGANIZATION") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1");
             }
 
            
@@ -286,7 +286,7 @@ namespace GARRERIA.AccBusiness.Warehouse
                                 ledgerObject.Organization_ID = (string)dr["Organization_ID"];
                                 ledgerObject.Tran_ID = mTranId;
                                 ledgerObject.Tran_Date = mDate;
-                                ledgerObject.Pr_Detail_ID = GARRERIAMain.SystemVars.GetSystemVars("GENERIC_CUSTOMER_ID").ToString();
+                                ledgerObject.Pr_Detail_ID = GARRERIAMain.SystemVars.GetSystemVar("GENERIC_CUSTOMER_ID").ToString();
                                 ledgerObject.Tran_No = "ADJUST";
                                 ledgerObject.Comments = dr["COMMENTS"].ToString();
                                 ledgerObject.Description = dr["ITEM_NAME"].ToString();
@@ -529,7 +529,7 @@ namespace GARRERIA.AccBusiness.Warehouse
 
             // The average-price table is only filled when ADJUSTMENT_AVR_PRICE is on. Otherwise it
             // stays an empty table, and the lookups further down are never reached.
-            if ((bool)this.GARRERIAMain.SystemVars.GetSystemVars("ADJUSTMENT_AVR_PRICE") )
+            if ((bool)this.GARRERIAMain.SystemVars.GetSystemVar("ADJUSTMENT_AVR_PRICE") )
             {
                 if (mIsAllWarehouse)
                 {
@@ -559,13 +559,13 @@ namespace GARRERIA.AccBusiness.Warehouse
             // again at the end. With average pricing, BOOK_UNIT_PRICE is left out of the key, so
             // every price layer of an item falls into one row. Without it, each unit price gets
             // its own row.
-            if ((bool)this.GARRERIAMain.SystemVars.GetSystemVars("ADJUSTMENT_AVR_PRICE"))
+            if ((bool)this.GARRERIAMain.SystemVars.GetSystemVar("ADJUSTMENT_AVR_PRICE"))
             {
 
 
                 // When WAREHOUSE_BALANCE_BY_UNIT_ID_ACTUAL is on, UNIT_ID is part of the key. The
                 // same item held in two units then stays on two rows.
-                if ((bool)this.GARRERIAMain.SystemVars.GetSystemVars("WAREHOUSE_BALANCE_BY_UNIT_ID_ACTUAL"))
+                if ((bool)this.GARRERIAMain.SystemVars.GetSystemVar("WAREHOUSE_BALANCE_BY_UNIT_ID_ACTUAL"))
                 {
                     this.DataTable.PrimaryKey = new DataColumn[]
                     { this.DataTable.Columns["ORGANIZATION_ID"],
@@ -592,7 +592,7 @@ namespace GARRERIA.AccBusiness.Warehouse
             else
             {
 
-                if ((bool)this.GARRERIAMain.SystemVars.GetSystemVars("WAREHOUSE_BALANCE_BY_UNIT_ID_ACTUAL"))
+                if ((bool)this.GARRERIAMain.SystemVars.GetSystemVar("WAREHOUSE_BALANCE_BY_UNIT_ID_ACTUAL"))
                 {
                     this.DataTable.PrimaryKey = new DataColumn[]
                     { this.DataTable.Columns["ORGANIZATION_ID"],
@@ -629,9 +629,9 @@ namespace GARRERIA.AccBusiness.Warehouse
                 {
 
 
-                    if ((bool)this.GARRERIAMain.SystemVars.GetSystemVars("ADJUSTMENT_AVR_PRICE"))
+                    if ((bool)this.GARRERIAMain.SystemVars.GetSystemVar("ADJUSTMENT_AVR_PRICE"))
                     {
-                        if ((bool)this.GARRERIAMain.SystemVars.GetSystemVars("WAREHOUSE_BALANCE_BY_UNIT_ID_ACTUAL"))
+                        if ((bool)this.GARRERIAMain.SystemVars.GetSystemVar("WAREHOUSE_BALANCE_BY_UNIT_ID_ACTUAL"))
                         {
                             newrow = this.DataTable.Rows.Find(new object[] { dr["ORGANIZATION_ID"], dr["WAREHOUSE_ID"], dr["ITEM_ID"], dr["UNIT_ID"], dr["ITEM_GRADE_ID"] });
                         }
@@ -643,7 +643,7 @@ namespace GARRERIA.AccBusiness.Warehouse
                     else
                     {
 
-                        if ((bool)this.GARRERIAMain.SystemVars.GetSystemVars("WAREHOUSE_BALANCE_BY_UNIT_ID_ACTUAL"))
+                        if ((bool)this.GARRERIAMain.SystemVars.GetSystemVar("WAREHOUSE_BALANCE_BY_UNIT_ID_ACTUAL"))
                         {
                             newrow = this.DataTable.Rows.Find(new object[] { dr["ORGANIZATION_ID"], dr["WAREHOUSE_ID"], dr["ITEM_ID"], dr["UNIT_PRICE"], dr["UNIT_ID"], dr["ITEM_GRADE_ID"] });
                         }
@@ -657,9 +657,9 @@ namespace GARRERIA.AccBusiness.Warehouse
                 else
                 {
 
-                    if ((bool)this.GARRERIAMain.SystemVars.GetSystemVars("ADJUSTMENT_AVR_PRICE"))
+                    if ((bool)this.GARRERIAMain.SystemVars.GetSystemVar("ADJUSTMENT_AVR_PRICE"))
                     {
-                        if ((bool)this.GARRERIAMain.SystemVars.GetSystemVars("WAREHOUSE_BALANCE_BY_UNIT_ID_ACTUAL"))
+                        if ((bool)this.GARRERIAMain.SystemVars.GetSystemVar("WAREHOUSE_BALANCE_BY_UNIT_ID_ACTUAL"))
                         {
                             newrow = DataTable.Rows.Find(new object[] { dr["ORGANIZATION_ID"], mWarehouseId, dr["ITEM_ID"],  dr["UNIT_ID"], dr["ITEM_GRADE_ID"] });
                         }
@@ -670,7 +670,7 @@ namespace GARRERIA.AccBusiness.Warehouse
                     }
                     else
                     {
-                        if ((bool)this.GARRERIAMain.SystemVars.GetSystemVars("WAREHOUSE_BALANCE_BY_UNIT_ID_ACTUAL"))
+                        if ((bool)this.GARRERIAMain.SystemVars.GetSystemVar("WAREHOUSE_BALANCE_BY_UNIT_ID_ACTUAL"))
                         {
                             newrow = DataTable.Rows.Find(new object[] { dr["ORGANIZATION_ID"], mWarehouseId, dr["ITEM_ID"], dr["UNIT_PRICE"], dr["UNIT_ID"], dr["ITEM_GRADE_ID"] });
                         }
@@ -699,7 +699,7 @@ namespace GARRERIA.AccBusiness.Warehouse
                     //Xem co tinh gia binh quan ko
 
 
-                    if ((bool)this.GARRERIAMain.SystemVars.GetSystemVars("ADJUSTMENT_AVR_PRICE"))
+                    if ((bool)this.GARRERIAMain.SystemVars.GetSystemVar("ADJUSTMENT_AVR_PRICE"))
                     {
                         // Single quotes in the item id are doubled so the DataView filter literal
                         // stays well formed. The average-price table has one row per ITEM_ID, so
@@ -720,7 +720,7 @@ namespace GARRERIA.AccBusiness.Warehouse
 
 
                     //Sua ngay 12/2/2015 zero actual quantity
-                    if ((bool)this.GARRERIAMain.SystemVars.GetSystemVars("ADJUSTMENT_ZERO_ACTUAL_QUANTITY"))
+                    if ((bool)this.GARRERIAMain.SystemVars.GetSystemVar("ADJUSTMENT_ZERO_ACTUAL_QUANTITY"))
                     {
                         newrow["ACTUAL_QUANTITY"] = (decimal)0;
                         newrow["ACTUAL_AMOUNT"] = (decimal)0;
@@ -785,7 +785,7 @@ namespace GARRERIA.AccBusiness.Warehouse
 
 
 
-                    if ((bool)this.GARRERIAMain.SystemVars.GetSystemVars("ADJUSTMENT_AVR_PRICE"))
+                    if ((bool)this.GARRERIAMain.SystemVars.GetSystemVar("ADJUSTMENT_AVR_PRICE"))
                     {
                         DataView dv = new DataView(tbl_avr_price, "ITEM_ID = '" + dr["ITEM_ID"].ToString().Replace("'", "''") + "'", "", DataViewRowState.CurrentRows);
                         if (dv.Count > 0)
@@ -802,7 +802,7 @@ namespace GARRERIA.AccBusiness.Warehouse
                     }
 
                     //Sua ngay 12/2/2015 zero actual quantity
-                    if ((bool)this.GARRERIAMain.SystemVars.GetSystemVars("ADJUSTMENT_ZERO_ACTUAL_QUANTITY"))
+                    if ((bool)this.GARRERIAMain.SystemVars.GetSystemVar("ADJUSTMENT_ZERO_ACTUAL_QUANTITY"))
                     {
                         newrow["ACTUAL_QUANTITY"] = (decimal)0;
                         newrow["ACTUAL_AMOUNT"] = (decimal)0;
@@ -842,7 +842,7 @@ namespace GARRERIA.AccBusiness.Warehouse
             saleManager.sale_detail.Restore();
 
             saleManager.sale.SetValue("WAREHOUSE_ID", mWarehouseId);
-            saleManager.sale.SetValue("PR_DETAIL_ID", GARRERIAMain.SystemVars.GetSystemVars("GENERIC_CUSTOMER_ID"));
+            saleManager.sale.SetValue("PR_DETAIL_ID", GARRERIAMain.SystemVars.GetSystemVar("GENERIC_CUSTOMER_ID"));
             saleManager.sale.SetValue("CURRENCY_ID", GARRERIAMain.MainCurrency);
             saleManager.sale.SetValue("EXCHANGE_RATE", 1);
 
@@ -900,7 +900,7 @@ namespace GARRERIA.AccBusiness.Warehouse
             saleManager.purchase_detail.Restore();
 
             saleManager.purchase.SetValue("WAREHOUSE_ID", mWarehouseId);
-            saleManager.purchase.SetValue("PR_DETAIL_ID", GARRERIAMain.SystemVars.GetSystemVars("GENERIC_CUSTOMER_ID"));
+            saleManager.purchase.SetValue("PR_DETAIL_ID", GARRERIAMain.SystemVars.GetSystemVar("GENERIC_CUSTOMER_ID"));
             saleManager.purchase.SetValue("CURRENCY_ID", GARRERIAMain.MainCurrency);
             saleManager.purchase.SetValue("EXCHANGE_RATE", 1);
 
@@ -951,7 +951,7 @@ namespace GARRERIA.AccBusiness.Warehouse
             saleManager.sale_detail.Restore();
 
             saleManager.sale.SetValue("WAREHOUSE_ID", mWarehouseId);
-            saleManager.sale.SetValue("PR_DETAIL_ID", GARRERIAMain.SystemVars.GetSystemVars("GENERIC_CUSTOMER_ID"));
+            saleManager.sale.SetValue("PR_DETAIL_ID", GARRERIAMain.SystemVars.GetSystemVar("GENERIC_CUSTOMER_ID"));
             saleManager.sale.SetValue("CURRENCY_ID", GARRERIAMain.MainCurrency);
             saleManager.sale.SetValue("EXCHANGE_RATE", 1);
 
@@ -1000,7 +1000,7 @@ namespace GARRERIA.AccBusiness.Warehouse
             saleManager.sale_detail.Restore();
 
             saleManager.sale.SetValue("WAREHOUSE_ID", mWarehouseId);
-            saleManager.sale.SetValue("PR_DETAIL_ID", GARRERIAMain.SystemVars.GetSystemVars("GENERIC_CUSTOMER_ID"));
+            saleManager.sale.SetValue("PR_DETAIL_ID", GARRERIAMain.SystemVars.GetSystemVar("GENERIC_CUSTOMER_ID"));
             saleManager.sale.SetValue("CURRENCY_ID", GARRERIAMain.MainCurrency);
             saleManager.sale.SetValue("EXCHANGE_RATE", 1);
 
@@ -1049,12 +1049,12 @@ namespace GARRERIA.AccBusiness.Warehouse
         public DataTable GetAVRPrice(DateTime todate)
         {
 
-            DataTable organization_tbl = this.GARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
+            DataTable organization_tbl = this.GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
             string organization_filter = Dm_Organization.GetOrganizationFilter(GARRERIAMain, organization_tbl);
 
 
-            string recev_TALLY_trans = this.GARRERIAMain.SystemVars.GetSystemVars("RECEIVE_TRAN_ID_NOT_CALCULATED").ToString();
-            string issue_TALLY_trans = this.GARRERIAMain.SystemVars.GetSystemVars("ISSUE_TRAN_ID_NOT_CALCULATED").ToString();
+            string recev_TALLY_trans = this.GARRERIAMain.SystemVars.GetSystemVar("RECEIVE_TRAN_ID_NOT_CALCULATED").ToString();
+            string issue_TALLY_trans = this.GARRERIAMain.SystemVars.GetSystemVar("ISSUE_TRAN_ID_NOT_CALCULATED").ToString();
             string filter = " 1 = 1 ";
 
 
@@ -1075,7 +1075,7 @@ namespace GARRERIA.AccBusiness.Warehouse
 
             // Under WAREHOUSE_BALANCE_BY_UNIT_ID_ACTUAL the quantities come from QUANTITY_EXTRA
             // with UNIT_ID_ACTUAL. Otherwise they come from QUANTITY with the item's own unit.
-            if ((bool)this.GARRERIAMain.SystemVars.GetSystemVars("WAREHOUSE_BALANCE_BY_UNIT_ID_ACTUAL"))
+            if ((bool)this.GARRERIAMain.SystemVars.GetSystemVar("WAREHOUSE_BALANCE_BY_UNIT_ID_ACTUAL"))
             {
                 sql = " select ORGANIZATION_ID,ITEM_SOURCE_ID,ITEM_GRADE_ID,WAREHOUSE_ID,DM_ITEM.ACCOUNT_ID_COST," +
                 " DM_ITEM.ITEM_NAME,UNIT_ID_ACTUAL as UNIT_ID,DM_ITEM.COST_METHOD,WAREHOUSE_BALANCE_VIEW.ITEM_ID,WAREHOUSE_BALANCE_VIEW.UNIT_PRICE," +
@@ -1339,12 +1339,12 @@ namespace GARRERIA.AccBusiness.Warehouse
         public DataTable GetAVRPrice( string warehouse_id, DateTime todate)
         {
 
-            DataTable organization_tbl = this.GARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
+            DataTable organization_tbl = this.GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
             string organization_filter = Dm_Organization.GetOrganizationFilter(GARRERIAMain, organization_tbl);
 
 
-            string recev_TALLY_trans = this.GARRERIAMain.SystemVars.GetSystemVars("RECEIVE_TRAN_ID_NOT_CALCULATED").ToString();
-            string issue_TALLY_trans = this.GARRERIAMain.SystemVars.GetSystemVars("ISSUE_TRAN_ID_NOT_CALCULATED").ToString();
+            string recev_TALLY_trans = this.GARRERIAMain.SystemVars.GetSystemVar("RECEIVE_TRAN_ID_NOT_CALCULATED").ToString();
+            string issue_TALLY_trans = this.GARRERIAMain.SystemVars.GetSystemVar("ISSUE_TRAN_ID_NOT_CALCULATED").ToString();
             string filter = " 1 = 1 ";
 
 
@@ -1363,7 +1363,7 @@ namespace GARRERIA.AccBusiness.Warehouse
             string sql = string.Empty;
 
 
-            if ((bool)this.GARRERIAMain.SystemVars.GetSystemVars("WAREHOUSE_BALANCE_BY_UNIT_ID_ACTUAL"))
+            if ((bool)this.GARRERIAMain.SystemVars.GetSystemVar("WAREHOUSE_BALANCE_BY_UNIT_ID_ACTUAL"))
             {
 
                 sql = " select ORGANIZATION_ID,ITEM_SOURCE_ID,ITEM_GRADE_ID,DM_ITEM.ACCOUNT_ID_COST," +

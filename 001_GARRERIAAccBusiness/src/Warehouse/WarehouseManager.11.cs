@@ -22,7 +22,7 @@ namespace GARRERIA.AccBusiness.Warehouse
             // and ClosingYearWareHouse can read it.
             if (mDmOrganization == null)
             {
-                mDmOrganization = mGARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
+                mDmOrganization = mGARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
             }
             string filterData = Dm_Organization.GetOrganizationFilter(mGARRERIAMain, mDmOrganization);
             DataSet ds = new DataSet();
@@ -30,7 +30,7 @@ namespace GARRERIA.AccBusiness.Warehouse
             // When this setting is on, quantities come from QUANTITY_EXTRA and the unit from
             // UNIT_ID_ACTUAL. Otherwise they come from QUANTITY and the item's own UNIT_ID. All
             // three queries in a branch must use the same pair, or the sums mix units.
-            if ((bool)mGARRERIAMain.SystemVars.GetSystemVars("WAREHOUSE_BALANCE_BY_UNIT_ID_ACTUAL"))
+            if ((bool)mGARRERIAMain.SystemVars.GetSystemVar("WAREHOUSE_BALANCE_BY_UNIT_ID_ACTUAL"))
             {
                 
                 // First set: opening balances stored at the first year's start date, with positive
@@ -86,7 +86,7 @@ namespace GARRERIA.AccBusiness.Warehouse
                 mGARRERIAMain.DbMain.LoadDataSet(cmd, ds, "BALANCE");
             }
             // Loaded without a filter so that inactive items can still supply a cost account.
-            DataTable m_dmItem= mGARRERIAMain.TableManager.LoadTable("DM_ITEM", "ITEM_ID,ACCOUNT_ID_COST", "1=1");
+            DataTable m_dmItem= mGARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ITEM", "ITEM_ID,ACCOUNT_ID_COST", "1=1");
             foreach (DataRow row in ds.Tables["BALANCE"].Rows)
             {
                 // For these cost methods the stored price is not part of the key. Setting it to 0

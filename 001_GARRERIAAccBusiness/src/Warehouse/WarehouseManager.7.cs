@@ -24,7 +24,7 @@ namespace GARRERIA.AccBusiness.Warehouse
             // The organization list is loaded once and kept in mDmOrganization for later calls.
             if (mDmOrganization == null)
             {
-                mDmOrganization = mGARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
+                mDmOrganization = mGARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
             }
 
             // The organization filter is spliced into every query in both branches, so opening,
@@ -36,7 +36,7 @@ namespace GARRERIA.AccBusiness.Warehouse
 
             // When the setting is on, quantities come from the actual unit (QUANTITY_EXTRA /
             // UNIT_ID_ACTUAL) instead of the item's stock unit.
-            if ((bool)mGARRERIAMain.SystemVars.GetSystemVars("WAREHOUSE_BALANCE_BY_UNIT_ID_ACTUAL"))
+            if ((bool)mGARRERIAMain.SystemVars.GetSystemVar("WAREHOUSE_BALANCE_BY_UNIT_ID_ACTUAL"))
             {
                 // UNIT_ID_ACTUAL is aliased to UNIT_ID and QUANTITY_EXTRA to QUANTITY. This keeps
                 // the output columns identical to the other branch, so GroupTable and the callers

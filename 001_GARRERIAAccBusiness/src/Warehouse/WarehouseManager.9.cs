@@ -39,7 +39,7 @@ namespace GARRERIA.AccBusiness.Warehouse
 
             if (mDmOrganization == null)
             {
-                this.mDmOrganization = this.mGARRERIAMain.TableManager.LoadTable(DataName.DM_ORGANIZATION, "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
+                this.mDmOrganization = this.mGARRERIAMain.TableManager.LoadLocalizedTableDefinition(DataName.DM_ORGANIZATION, "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
             }
             string filter;
 

@@ -192,44 +192,44 @@ namespace GARRERIA.AccUI.Sale
                 case "ACCOUNT_ID":
                 case "ACCOUNT_ID_COST":
                 case "ACCOUNT_ID_INCOME":
-                    Grid.SetTextFooter(GARRERIAMain.TableManager.GetNameFieldValue(salemanager.DataSet.Tables["DM_ACCOUNT"],"DM_ACCOUNT",strValue));
+                    Grid.SetTextFooter(GARRERIAMain.TableManager.GetRowValue(salemanager.DataSet.Tables["DM_ACCOUNT"],"DM_ACCOUNT",strValue));
                     break;
                 case "PR_DETAIL_ID_ITEM":
-                    Grid.SetTextFooter(GARRERIAMain.TableManager.GetNameFieldValue(salemanager.DataSet.Tables["DM_PR_DETAIL"],"DM_PR_DETAIL",strValue));
+                    Grid.SetTextFooter(GARRERIAMain.TableManager.GetRowValue(salemanager.DataSet.Tables["DM_PR_DETAIL"],"DM_PR_DETAIL",strValue));
                     break;
                 case "UNIT_ID":
                 case "UNIT_ID_WH":
                 case "UNIT_ID_EXTRA":
-                    Grid.SetTextFooter(GARRERIAMain.TableManager.GetNameFieldValue(salemanager.DataSet.Tables["DM_UNIT"],"DM_UNIT",strValue));
+                    Grid.SetTextFooter(GARRERIAMain.TableManager.GetRowValue(salemanager.DataSet.Tables["DM_UNIT"],"DM_UNIT",strValue));
                     break;
                 case "EXPENSE_ID":
-                    Grid.SetTextFooter(GARRERIAMain.TableManager.GetNameFieldValue(salemanager.DataSet.Tables["DM_EXPENSE"],"DM_EXPENSE",strValue));
+                    Grid.SetTextFooter(GARRERIAMain.TableManager.GetRowValue(salemanager.DataSet.Tables["DM_EXPENSE"],"DM_EXPENSE",strValue));
                     break;
                 case "ITEM_OP_ID":
-                    Grid.SetTextFooter(GARRERIAMain.TableManager.GetNameFieldValue(salemanager.DataSet.Tables["DM_ITEM_OP"],"DM_ITEM_OP",strValue));
+                    Grid.SetTextFooter(GARRERIAMain.TableManager.GetRowValue(salemanager.DataSet.Tables["DM_ITEM_OP"],"DM_ITEM_OP",strValue));
                     break;
                 case "ITEM_STATUS_ID":
-                    Grid.SetTextFooter(GARRERIAMain.TableManager.GetNameFieldValue(salemanager.DataSet.Tables["DM_ITEM_STATUS"],"DM_ITEM_STATUS",strValue));
+                    Grid.SetTextFooter(GARRERIAMain.TableManager.GetRowValue(salemanager.DataSet.Tables["DM_ITEM_STATUS"],"DM_ITEM_STATUS",strValue));
                     break;
                 // Both the source and the target item status are looked up in the same
                 // DM_ITEM_STATUS table.
                 case "TO_ITEM_STATUS_ID":
-                    Grid.SetTextFooter(GARRERIAMain.TableManager.GetNameFieldValue(salemanager.DataSet.Tables["DM_ITEM_STATUS"],"DM_ITEM_STATUS",strValue));
+                    Grid.SetTextFooter(GARRERIAMain.TableManager.GetRowValue(salemanager.DataSet.Tables["DM_ITEM_STATUS"],"DM_ITEM_STATUS",strValue));
                     break;
                 case "ITEM_SOURCE_ID":
-                    Grid.SetTextFooter(GARRERIAMain.TableManager.GetNameFieldValue(salemanager.DataSet.Tables["DM_ITEM_SOURCE"],"DM_ITEM_SOURCE",strValue));
+                    Grid.SetTextFooter(GARRERIAMain.TableManager.GetRowValue(salemanager.DataSet.Tables["DM_ITEM_SOURCE"],"DM_ITEM_SOURCE",strValue));
                     break;
                 case "PRICE_LEVEL_ID":
-                    Grid.SetTextFooter(GARRERIAMain.TableManager.GetNameFieldValue(salemanager.DataSet.Tables["DM_PRICE_LEVEL"],"DM_PRICE_LEVEL",strValue));
+                    Grid.SetTextFooter(GARRERIAMain.TableManager.GetRowValue(salemanager.DataSet.Tables["DM_PRICE_LEVEL"],"DM_PRICE_LEVEL",strValue));
                     break;
                 case "WAREHOUSE_ID":
-                    Grid.SetTextFooter(GARRERIAMain.TableManager.GetNameFieldValue(salemanager.DataSet.Tables["DM_WAREHOUSE"],"DM_WAREHOUSE",strValue));
+                    Grid.SetTextFooter(GARRERIAMain.TableManager.GetRowValue(salemanager.DataSet.Tables["DM_WAREHOUSE"],"DM_WAREHOUSE",strValue));
                     break;
                 case "JOB_ID":
-                    Grid.SetTextFooter(GARRERIAMain.TableManager.GetNameFieldValue(salemanager.DataSet.Tables["DM_JOB"],"DM_JOB",strValue));
+                    Grid.SetTextFooter(GARRERIAMain.TableManager.GetRowValue(salemanager.DataSet.Tables["DM_JOB"],"DM_JOB",strValue));
                     break;
                 case "EMPLOYEE_ID":
-                    Grid.SetTextFooter(GARRERIAMain.TableManager.GetNameFieldValue(salemanager.DataSet.Tables["HR_EMPLOYEE_INFO"],"HR_EMPLOYEE_INFO",strValue));
+                    Grid.SetTextFooter(GARRERIAMain.TableManager.GetRowValue(salemanager.DataSet.Tables["HR_EMPLOYEE_INFO"],"HR_EMPLOYEE_INFO",strValue));
                     break;
                 // Any other column clears the footer, so a name from the previous cell is not left
                 // showing.

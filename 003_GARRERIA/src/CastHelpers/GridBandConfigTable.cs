@@ -10,7 +10,6 @@ using System.Net.Http;
 using System.Net.Http.Headers;
 using GARRERIA.Base.Tools;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.SystemObject;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 
 using Microsoft.Practices.EnterpriseLibrary.Data.Sql;

@@ -7,9 +7,8 @@ using System.Linq;
 
 namespace GARRERIA.HRMBusiness.Common
 {
-    public class BI_Data : ObjectBase
+    public partial class BI_Data : ObjectBase
     {
-        public bool isCompare = false;
 
         public void Classification_Level_All_Month(DateTime dayStart, DateTime dayEnd, out DataTable dt_result)
         {

@@ -16,7 +16,7 @@ using GARRERIA.Base.Utilities.Security;
 
 namespace GARRERIA.HRMBusiness.Common
 {
-    public class Json_Data : ObjectBase
+    public partial class Json_Data : ObjectBase
     {
         public string Employee_Id;
         public string Job_Tran_Id;

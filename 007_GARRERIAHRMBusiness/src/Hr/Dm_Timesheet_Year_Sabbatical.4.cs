@@ -17,7 +17,7 @@ using GARRERIA.ShareBusiness;
 
 namespace GARRERIA.HRMBusiness.HR
 {
-    public class Dm_Timesheet_Year_Sabbatical : ObjectBase
+    public partial class Dm_Timesheet_Year_Sabbatical : ObjectBase
     {
         /// <summary>
         /// Copy of the rows as originally loaded, used as the baseline for deciding whether an edit

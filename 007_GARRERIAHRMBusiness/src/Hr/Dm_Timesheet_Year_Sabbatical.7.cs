@@ -10,7 +10,7 @@ using GARRERIA.Base.Utilities;
 using GARRERIA.ShareBusiness.Sys;
 namespace GARRERIA.HRMBusiness.HR
 {
-    public class Dm_Timesheet_Year_Sabbatical : ObjectBase
+    public partial class Dm_Timesheet_Year_Sabbatical : ObjectBase
     {
         public static DataTable Calc_Sabbatical(DateTime date_cal, GARRERIAMain garreriaMain, string condition)
         {

@@ -18,7 +18,7 @@ using GARRERIA.Base.Systems;
 
 namespace GARRERIA.HRMBusiness.HR
 {
-    public class Dm_Timesheet_Year_Sabbatical : Base.Classes.ObjectBase
+    public partial class Dm_Timesheet_Year_Sabbatical : Base.Classes.ObjectBase
     {
         /// <summary>
         /// Both values are captured once when the object is built and are not refreshed later.

@@ -3,7 +3,7 @@ using System.Data;
 
 namespace GARRERIA.HRMBusiness.HR
 {
-    public class Hr_Employee_Info_View : GARRERIA.Base.Classes.ObjectBase
+    public partial class Hr_Employee_Info_View : GARRERIA.Base.Classes.ObjectBase
     {
         /// <summary>
         /// Loads each lookup table only if the DataSet does not already hold one by that name, so

@@ -12,7 +12,7 @@ namespace GARRERIA.HRMBusiness.HR
 	/// covers personal, placement, pay, leave, address and audit columns. The excluded list names
 	/// columns the base object leaves out when records are saved.
 	/// </summary>
-	public class Hr_Employee_Info_View_Now : ObjectBase
+	public partial class Hr_Employee_Info_View_Now : ObjectBase
 	{
 		/// <summary>
 		/// Registration order follows the order of the Add calls. Any code that reads

@@ -13,9 +13,8 @@ namespace GARRERIA.HRMBusiness.HR
     /// Business object for one employee's current-information record. Saving it also writes
     /// identity data and the payroll detail sync for the same employee.
     /// </summary>
-    public class Hr_Employee_Info_View_Now : GARRERIA.Base.Classes.ObjectBase
+    public partial class Hr_Employee_Info_View_Now : GARRERIA.Base.Classes.ObjectBase
     {
-        public string EMPLOYEE_ID { get; set; }
         /// <summary>
         /// Rules are checked before the base save, so a rule failure stops the save before anything
         /// is written. The identity and payroll steps run only after the base save returns.

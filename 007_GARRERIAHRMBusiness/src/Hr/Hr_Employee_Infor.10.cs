@@ -9,7 +9,7 @@ using GARRERIA.Tools.Utils;
 
 namespace GARRERIA.HRMBusiness.HR
 {
-    public class Hr_Employee_Infor : ObjectBase
+    public partial class Hr_Employee_Infor : ObjectBase
     {
         #region --- Public Function ---
         public void Delete_Id(out string err)

@@ -7,13 +7,11 @@ using GARRERIA.Base.Security;
 
 namespace GARRERIA.HRMBusiness.HR
 {
-    public class Hr_Employee_Infor : GARRERIA.Base.Classes.ObjectBase
+    public partial class Hr_Employee_Infor : GARRERIA.Base.Classes.ObjectBase
     {
 
         #region DataMembers
 
-        public string Employee_Id { get; set; }
-        public bool loadAllNoGetOrganizationFilter = false;
         #endregion
 
         #region Methods

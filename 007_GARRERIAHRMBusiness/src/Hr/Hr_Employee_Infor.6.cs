@@ -5,7 +5,7 @@ using GARRERIA.ShareBusiness.HR;
 
 namespace GARRERIA.HRMBusiness.HR
 {
-    public class Hr_Employee_Infor : GARRERIA.Base.Classes.ObjectBase
+    public partial class Hr_Employee_Infor : GARRERIA.Base.Classes.ObjectBase
     {
         public override void LoadOtherDm()
         {

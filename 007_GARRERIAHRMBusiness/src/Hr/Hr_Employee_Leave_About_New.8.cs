@@ -10,11 +10,8 @@ using System.Linq;
 
 namespace GARRERIA.HRMBusiness.HR
 {
-    public class Hr_Employee_Leave_About_New : ObjectBase
+    public partial class Hr_Employee_Leave_About_New : ObjectBase
     {
-        public string Employee_Id;
-        public string Job_Tran_Id;
-        public bool is_Approved;
         public bool CheckMaternity(DateTime StartDate, DateTime EndDate, string Employee_Id)
         {
             var l = new string[]{"SELECT top 1 * FROM Hr_Employee_Leave_About"

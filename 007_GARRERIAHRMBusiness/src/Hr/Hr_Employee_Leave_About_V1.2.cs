@@ -10,7 +10,7 @@ namespace GARRERIA.HRMBusiness.HR
 		/// LoadFields rather than by properties, so each column exists only as a name-and-type pair
 		/// registered through the field manager under this object's TableName.
 		/// </summary>
-		public class Hr_Employee_Leave_About_V1 : Base.Classes.ObjectBase
+		public partial class Hr_Employee_Leave_About_V1 : Base.Classes.ObjectBase
 		{
 		/// <summary>
 		/// Rebuilds the field list from scratch on every call. Assigning a new list before adding

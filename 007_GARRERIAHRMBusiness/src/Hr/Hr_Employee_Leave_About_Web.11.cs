@@ -17,7 +17,7 @@ namespace GARRERIA.HRMBusiness.HR
     /// Checks imported employee rows against the staff-leave list. Without a column it throws one
     /// error listing every match; with a column it marks the matching rows and does not throw.
     /// </summary>
-    public class Hr_Employee_Leave_About_Web: ObjectBase
+    public partial class Hr_Employee_Leave_About_Web: ObjectBase
     {
         /// <summary>
         /// dt must contain EmployeeCode and OldCode columns. column names the import column that

@@ -9,21 +9,9 @@ using GARRERIA.Base.Utilities;
 
 namespace GARRERIA.HRMBusiness.HR
 {
-    public class Hr_Employee_Leave_About_Web : ObjectBase
+    public partial class Hr_Employee_Leave_About_Web : ObjectBase
     {
-        public bool IsLoadNow = false;
-        public GARRERIA.HRMBusiness.HR.Hr_Employee_Leave mHr_Employee_Leave;
-        public string mOrganizationFilter;
         private string mSearchFilter;
-        public string Datefilter;
-        public DateTime Start;
-        public DateTime End;
-        public string Status;
-        public string PrkeyList;
-        public bool IsManage = false;
-        public string Step_Employee_Id;
-        public bool is_Register = false;
-        public string employee_id_reg;
 
         private string DateValiable()
         {

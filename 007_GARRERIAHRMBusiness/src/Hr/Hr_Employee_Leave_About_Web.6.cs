@@ -7,7 +7,7 @@ using GARRERIA.HRMBusiness.JobOfferManagement;
 
 namespace GARRERIA.HRMBusiness.HR
 {
-    public class Hr_Employee_Leave_About_Web : GARRERIA.Base.Classes.ObjectBase
+    public partial class Hr_Employee_Leave_About_Web : GARRERIA.Base.Classes.ObjectBase
     {
         public string mOrganizationFilter = "";
 
@@ -16,8 +16,6 @@ namespace GARRERIA.HRMBusiness.HR
         private string personnel_docs_id = "";
 
         public string Job_Tran_Id = "";
-        public bool isAddNewTran = false;
-        public bool is_Register = false;
         public string employee_id_reg = "";
 
         public override void LoadOtherDm(string table_name)

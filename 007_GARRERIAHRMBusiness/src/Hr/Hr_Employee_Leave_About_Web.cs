@@ -27,7 +27,6 @@ namespace GARRERIA.HRMBusiness.HR
 
         public string URL;
 
-        public string mOrganizationFilter;
         private string msFilter;
         private string msEmployee_id;
 
@@ -58,7 +57,6 @@ namespace GARRERIA.HRMBusiness.HR
 
         public bool IsManage;
 
-        public string Job_Tran_Id;
 
         public string Position_Id_Search;
 
@@ -78,7 +76,6 @@ namespace GARRERIA.HRMBusiness.HR
 
         public bool isAddNewTran;
         public bool is_Register;
-        public string employee_id_reg;
         public bool diff_cancel;
         public bool diff_approved;
         public int IsShowByStep;

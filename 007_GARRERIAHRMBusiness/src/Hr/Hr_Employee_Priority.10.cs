@@ -7,9 +7,8 @@ using GARRERIA.HRMBusiness.TempHtml;
 
 namespace GARRERIA.HRMBusiness.HR
 {
-    public class Hr_Employee_Priority : ObjectBase
+    public partial class Hr_Employee_Priority : ObjectBase
     {
-        public string employee_id;
 
         public void SetManager(DataRow row,string job_tran_id = "", string employee_id = "", string status_id = "")
         {

@@ -9,7 +9,6 @@ namespace GARRERIA.HRMBusiness.HR
 
     public partial class Hr_Employee_Priority : ObjectBase
     {
-        public bool isShowNew = false;
         public DateTime Start = new DateTime();
         public DateTime End = new DateTime();
         public string Pr_Organization_Id = string.Empty;

@@ -8,9 +8,8 @@ using System.Data.Common;
 
 namespace GARRERIA.HRMBusiness.HR
 {
-    public class Hr_Employee_Priority : ObjectBase
+    public partial class Hr_Employee_Priority : ObjectBase
     {
-        public string employee_id;
 
         /// <summary>
         /// Returns true and sets msg when another non-cancelled leave of the same employee overlaps

@@ -6,7 +6,7 @@ using System.Data;
 
 namespace GARRERIA.HRMBusiness.HR
 {
-    public class Hr_Employee_Temp_Import : GARRERIA.Base.Classes.ObjectBase
+    public partial class Hr_Employee_Temp_Import : GARRERIA.Base.Classes.ObjectBase
     {
         /// <summary>
         /// Fills the province, district and commune code columns and the street column of the row

@@ -11,7 +11,7 @@ namespace GARRERIA.HRMBusiness.HR
 	/// Entity over the employee import staging table. It registers one field per imported column,
 	/// and leaves Emp_Id out through the excluded-field list set at the end of LoadFields.
 	/// </summary>
-	public class Hr_Employee_Temp_Import : Base.Classes.ObjectBase
+	public partial class Hr_Employee_Temp_Import : Base.Classes.ObjectBase
 	{
 		/// <summary>
 		/// Rebuilds the field list from scratch on every call, so calling it twice gives the same

@@ -3,7 +3,7 @@ using System.Data;
 using GARRERIA.ShareBusiness.HR;
 namespace GARRERIA.HRMBusiness.HR
 {
-    public class Hr_Employee_View_Quick : GARRERIA.Base.Classes.ObjectBase
+    public partial class Hr_Employee_View_Quick : GARRERIA.Base.Classes.ObjectBase
     {
         /// <summary>
         /// Adds each lookup table to the screen's dataset only when no table of that name is there

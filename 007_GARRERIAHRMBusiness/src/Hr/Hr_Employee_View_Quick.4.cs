@@ -16,7 +16,7 @@ namespace GARRERIA.HRMBusiness.HR
 	/// Quick-view component for employees. Lookup lists are loaded into the shared DataSet on
 	/// request, and employee IDs are returned as quoted, comma-separated lists.
 	/// </summary>
-	public class Hr_Employee_View_Quick : ObjectBase
+	public partial class Hr_Employee_View_Quick : ObjectBase
 	{
 		/// <summary>
 		/// The table name is matched case-insensitively through ToUpper, so a null name throws.

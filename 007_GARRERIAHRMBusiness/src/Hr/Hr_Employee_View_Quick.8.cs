@@ -6,7 +6,7 @@ using GARRERIA.Base.Classes;
 
 namespace GARRERIA.HRMBusiness.HR
 {
-    public class Hr_Employee_View_Quick : ObjectBase
+    public partial class Hr_Employee_View_Quick : ObjectBase
     {      
         /// <summary>
         /// Copies each default-status employee's earliest contract start date onto the employee

@@ -14,7 +14,7 @@ using System.Web.UI.WebControls;
 
 namespace GARRERIA.HRMBusiness.HR
 {
-    public class Hr_Notifications_Config : ObjectBase
+    public partial class Hr_Notifications_Config : ObjectBase
     {
         /// <summary>
         /// Writes one audit entry per row of DataTable, choosing the action from the row state: ADD

@@ -8,7 +8,7 @@ using GARRERIA.Base.Security;
 
 namespace GARRERIA.HRMBusiness.HR
 {
-    public class Import_CV_Employee : GARRERIA.Base.Classes.ObjectBase
+    public partial class Import_CV_Employee : GARRERIA.Base.Classes.ObjectBase
     {
         public override void LoadData()
         {

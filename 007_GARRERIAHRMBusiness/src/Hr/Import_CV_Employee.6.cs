@@ -6,7 +6,7 @@ using System.Data.SqlClient;
 
 namespace GARRERIA.HRMBusiness.HR
 {
-    public class Import_CV_Employee:ObjectBase
+    public partial class Import_CV_Employee:ObjectBase
     {
         /// <summary>
         /// Returns the highest Round_Id for the recruitment and position as text, or an empty

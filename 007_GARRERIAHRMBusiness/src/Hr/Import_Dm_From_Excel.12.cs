@@ -15,7 +15,7 @@ namespace GARRERIA.HRMBusiness.HR
 	/// Applies spreadsheet rows to existing employee contract rows and tags each sheet row with the
 	/// outcome; rows are only updated, never inserted here.
 	/// </summary>
-	public class Import_Dm_From_Excel
+	public partial class Import_Dm_From_Excel
 	{
         private int iint32;
         private short ishort;
@@ -23,8 +23,6 @@ namespace GARRERIA.HRMBusiness.HR
         private DateTime iDateTime;
         private string istr1;
         private string istr2;
-        public int num_modifi;
-        public int num_notfound;
 
         private GARRERIAMain _garreria;
 

@@ -30,23 +30,23 @@ namespace GARRERIA.HRMBusiness.MES
         {
             FieldCollection = new List<FieldInfo>();
 
-            FieldCollection.Add(m_GARRERIAMain.FieldManager.AddField(TableName, "Id", DbType.String, "0" != "1"));
-            FieldCollection.Add(m_GARRERIAMain.FieldManager.AddField(TableName, "Step_Id", DbType.String, "0" != "1"));
-            FieldCollection.Add(m_GARRERIAMain.FieldManager.AddField(TableName, "Code", DbType.String, "0" != "1"));
-            FieldCollection.Add(m_GARRERIAMain.FieldManager.AddField(TableName, "Sort_Code", DbType.Int32, "0" != "1"));
-            FieldCollection.Add(m_GARRERIAMain.FieldManager.AddField(TableName, "Part_Id", DbType.String, "0" != "1"));
-            FieldCollection.Add(m_GARRERIAMain.FieldManager.AddField(TableName, "Is_Main_Step", DbType.Int32, "0" != "1"));
-            FieldCollection.Add(m_GARRERIAMain.FieldManager.AddField(TableName, "Is_Automatic", DbType.Int32, "0" != "1"));
-            FieldCollection.Add(m_GARRERIAMain.FieldManager.AddField(TableName, "Is_Automatic_Id", DbType.String, "0" != "1"));
-            FieldCollection.Add(m_GARRERIAMain.FieldManager.AddField(TableName, "Category_Process_Id", DbType.String, "0" != "1"));
-            FieldCollection.Add(m_GARRERIAMain.FieldManager.AddField(TableName, "Customer_Id", DbType.String, "0" != "1"));
-            FieldCollection.Add(m_GARRERIAMain.FieldManager.AddField(TableName, "Item_Id", DbType.String, "0" != "1"));
-            FieldCollection.Add(m_GARRERIAMain.FieldManager.AddField(TableName, "Start_Date", DbType.Date, "0" != "1"));
-            FieldCollection.Add(m_GARRERIAMain.FieldManager.AddField(TableName, "End_Date", DbType.Date, "0" != "1"));
-            FieldCollection.Add(m_GARRERIAMain.FieldManager.AddField(TableName, "Note", DbType.String, "0" != "1"));
-            FieldCollection.Add(m_GARRERIAMain.FieldManager.AddField(TableName, "Id_User", DbType.String, "0" != "1"));
-            FieldCollection.Add(m_GARRERIAMain.FieldManager.AddField(TableName, "Date_Created", DbType.Date, "0" != "1"));
-            FieldCollection.Add(m_GARRERIAMain.FieldManager.AddField(TableName, "Date_Updated", DbType.Date, "0" != "1"));
+            FieldCollection.Add(m_GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Id", DbType.String, "0" != "1"));
+            FieldCollection.Add(m_GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Step_Id", DbType.String, "0" != "1"));
+            FieldCollection.Add(m_GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Code", DbType.String, "0" != "1"));
+            FieldCollection.Add(m_GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Sort_Code", DbType.Int32, "0" != "1"));
+            FieldCollection.Add(m_GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Part_Id", DbType.String, "0" != "1"));
+            FieldCollection.Add(m_GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Is_Main_Step", DbType.Int32, "0" != "1"));
+            FieldCollection.Add(m_GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Is_Automatic", DbType.Int32, "0" != "1"));
+            FieldCollection.Add(m_GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Is_Automatic_Id", DbType.String, "0" != "1"));
+            FieldCollection.Add(m_GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Category_Process_Id", DbType.String, "0" != "1"));
+            FieldCollection.Add(m_GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Customer_Id", DbType.String, "0" != "1"));
+            FieldCollection.Add(m_GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Item_Id", DbType.String, "0" != "1"));
+            FieldCollection.Add(m_GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Start_Date", DbType.Date, "0" != "1"));
+            FieldCollection.Add(m_GARRERIAMain.FieldManager.GetFieldInfo(TableName, "End_Date", DbType.Date, "0" != "1"));
+            FieldCollection.Add(m_GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Note", DbType.String, "0" != "1"));
+            FieldCollection.Add(m_GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Id_User", DbType.String, "0" != "1"));
+            FieldCollection.Add(m_GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Date_Created", DbType.Date, "0" != "1"));
+            FieldCollection.Add(m_GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Date_Updated", DbType.Date, "0" != "1"));
 
             // Item_Id is loaded for filtering but listed here so it is kept out of the saved
             // columns.
@@ -60,9 +60,9 @@ namespace GARRERIA.HRMBusiness.MES
                 // Lookup tables are added only once per DataSet, so repeated calls do not
                 // duplicate them.
                 if (DataSet.Tables.IndexOf("Mes_Category_Process") < 0) //Load mã nhóm
-                    m_GARRERIAMain.TableManager.AddTable(DataSet, "Mes_Category_Process", "Mes_Category_Process", "Code");
+                    m_GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Mes_Category_Process", "Mes_Category_Process", "Code");
                 if (DataSet.Tables.IndexOf("mde_Customer") < 0)
-                    m_GARRERIAMain.TableManager.AddTable(DataSet, "mde_Customer", "Mde_Customer", "Code");
+                    m_GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "mde_Customer", "Mde_Customer", "Code");
             }
         }
 
@@ -174,7 +174,7 @@ namespace GARRERIA.HRMBusiness.MES
                     if (is_Check)
                     {
                         // The message ends with the year and month of maxDay, e.g. "2024-03".
-                        throw new Exception(m_GARRERIAMain.ResourceManager.GetResource("resMsg", "Mes_Item_Step_CheckBusinessRules") + maxDay.ToString("yyyy-MM"));
+                        throw new Exception(m_GARRERIAMain.ResourceManager.GetLocalizedText("resMsg", "Mes_Item_Step_CheckBusinessRules") + maxDay.ToString("yyyy-MM"));
 
                     }
                     // Code receives Step_Id before Sort_Code reads Code, so Sort_Code ends up

@@ -89,30 +89,30 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
         public override void LoadFields()
         {
             base.FieldCollection = new List<FieldInfo>();
-            base.FieldCollection.Add(ftsmain.FieldManager.CreateField(base.TableName, Pr_Sa_Qty_Year_Fields.PR_SA_QTY_YEAR_ID, DbType.Guid, false));
-            base.FieldCollection.Add(ftsmain.FieldManager.CreateField(base.TableName, Pr_Sa_Qty_Year_Fields.TIMEKEEPINGTYPE, DbType.String, false));
-            base.FieldCollection.Add(ftsmain.FieldManager.CreateField(base.TableName, Pr_Sa_Qty_Year_Fields.ORGID, DbType.String, false));
-            base.FieldCollection.Add(ftsmain.FieldManager.CreateField(base.TableName, Pr_Sa_Qty_Year_Fields.EMPLOYEEID, DbType.String, true));
-            base.FieldCollection.Add(ftsmain.FieldManager.CreateField(base.TableName, Pr_Sa_Qty_Year_Fields.ITEMID, DbType.String, false));
-            base.FieldCollection.Add(ftsmain.FieldManager.CreateField(base.TableName, Pr_Sa_Qty_Year_Fields.DAY_START, DbType.DateTime, false));
-            base.FieldCollection.Add(ftsmain.FieldManager.CreateField(base.TableName, Pr_Sa_Qty_Year_Fields.DAY_END, DbType.DateTime, false));
-            base.FieldCollection.Add(ftsmain.FieldManager.CreateField(base.TableName, Pr_Sa_Qty_Year_Fields.QTY, DbType.Double, false));
-            base.FieldCollection.Add(ftsmain.FieldManager.CreateField(base.TableName, Pr_Sa_Qty_Year_Fields.YEAR, DbType.Int32, false));
-            base.FieldCollection.Add(ftsmain.FieldManager.CreateField(base.TableName, Pr_Sa_Qty_Year_Fields.LASTAPPROVED, DbType.Boolean, false));
-            base.FieldCollection.Add(ftsmain.FieldManager.CreateField(base.TableName, Pr_Sa_Qty_Year_Fields.FIRSTAPPROVED, DbType.Boolean, false));
-            base.FieldCollection.Add(ftsmain.FieldManager.CreateField(base.TableName, Pr_Sa_Qty_Year_Fields.STATUSAPP, DbType.String, false));
-            base.FieldCollection.Add(ftsmain.FieldManager.CreateField(base.TableName, Pr_Sa_Qty_Year_Fields.CREATEDTIME, DbType.DateTime, false));
-            base.FieldCollection.Add(ftsmain.FieldManager.CreateField(base.TableName, Pr_Sa_Qty_Year_Fields.MODIFIEDDATE, DbType.DateTime, false));
-            base.FieldCollection.Add(ftsmain.FieldManager.CreateField(base.TableName, Pr_Sa_Qty_Year_Fields.CREATEDBY, DbType.String, false));
-            base.FieldCollection.Add(ftsmain.FieldManager.CreateField(base.TableName, Pr_Sa_Qty_Year_Fields.MODIFIEDBY, DbType.String, false));
-            base.FieldCollection.Add(ftsmain.FieldManager.CreateField(base.TableName, Pr_Sa_Qty_Year_Fields.APPBY01, DbType.String, false));
-            base.FieldCollection.Add(ftsmain.FieldManager.CreateField(base.TableName, Pr_Sa_Qty_Year_Fields.APPEMPLOYEEID01, DbType.String, false));
-            base.FieldCollection.Add(ftsmain.FieldManager.CreateField(base.TableName, Pr_Sa_Qty_Year_Fields.APPBY02, DbType.String, false));
-            base.FieldCollection.Add(ftsmain.FieldManager.CreateField(base.TableName, Pr_Sa_Qty_Year_Fields.APPEMPLOYEEID02, DbType.String, false));
-            base.FieldCollection.Add(ftsmain.FieldManager.CreateField(base.TableName, Pr_Sa_Qty_Year_Fields.APPDATE01, DbType.DateTime, false));
-            base.FieldCollection.Add(ftsmain.FieldManager.CreateField(base.TableName, Pr_Sa_Qty_Year_Fields.APPDATE02, DbType.DateTime, false));
-            base.FieldCollection.Add(ftsmain.FieldManager.CreateField(base.TableName, Pr_Sa_Qty_Year_Fields.NOTE, DbType.String, true));
-            base.FieldCollection.Add(ftsmain.FieldManager.CreateField(base.TableName, Pr_Sa_Qty_Year_Fields.FULLNAME, DbType.String, true));
+            base.FieldCollection.Add(ftsmain.FieldManager.GetFieldInfo(base.TableName, Pr_Sa_Qty_Year_Fields.PR_SA_QTY_YEAR_ID, DbType.Guid, false));
+            base.FieldCollection.Add(ftsmain.FieldManager.GetFieldInfo(base.TableName, Pr_Sa_Qty_Year_Fields.TIMEKEEPINGTYPE, DbType.String, false));
+            base.FieldCollection.Add(ftsmain.FieldManager.GetFieldInfo(base.TableName, Pr_Sa_Qty_Year_Fields.ORGID, DbType.String, false));
+            base.FieldCollection.Add(ftsmain.FieldManager.GetFieldInfo(base.TableName, Pr_Sa_Qty_Year_Fields.EMPLOYEEID, DbType.String, true));
+            base.FieldCollection.Add(ftsmain.FieldManager.GetFieldInfo(base.TableName, Pr_Sa_Qty_Year_Fields.ITEMID, DbType.String, false));
+            base.FieldCollection.Add(ftsmain.FieldManager.GetFieldInfo(base.TableName, Pr_Sa_Qty_Year_Fields.DAY_START, DbType.DateTime, false));
+            base.FieldCollection.Add(ftsmain.FieldManager.GetFieldInfo(base.TableName, Pr_Sa_Qty_Year_Fields.DAY_END, DbType.DateTime, false));
+            base.FieldCollection.Add(ftsmain.FieldManager.GetFieldInfo(base.TableName, Pr_Sa_Qty_Year_Fields.QTY, DbType.Double, false));
+            base.FieldCollection.Add(ftsmain.FieldManager.GetFieldInfo(base.TableName, Pr_Sa_Qty_Year_Fields.YEAR, DbType.Int32, false));
+            base.FieldCollection.Add(ftsmain.FieldManager.GetFieldInfo(base.TableName, Pr_Sa_Qty_Year_Fields.LASTAPPROVED, DbType.Boolean, false));
+            base.FieldCollection.Add(ftsmain.FieldManager.GetFieldInfo(base.TableName, Pr_Sa_Qty_Year_Fields.FIRSTAPPROVED, DbType.Boolean, false));
+            base.FieldCollection.Add(ftsmain.FieldManager.GetFieldInfo(base.TableName, Pr_Sa_Qty_Year_Fields.STATUSAPP, DbType.String, false));
+            base.FieldCollection.Add(ftsmain.FieldManager.GetFieldInfo(base.TableName, Pr_Sa_Qty_Year_Fields.CREATEDTIME, DbType.DateTime, false));
+            base.FieldCollection.Add(ftsmain.FieldManager.GetFieldInfo(base.TableName, Pr_Sa_Qty_Year_Fields.MODIFIEDDATE, DbType.DateTime, false));
+            base.FieldCollection.Add(ftsmain.FieldManager.GetFieldInfo(base.TableName, Pr_Sa_Qty_Year_Fields.CREATEDBY, DbType.String, false));
+            base.FieldCollection.Add(ftsmain.FieldManager.GetFieldInfo(base.TableName, Pr_Sa_Qty_Year_Fields.MODIFIEDBY, DbType.String, false));
+            base.FieldCollection.Add(ftsmain.FieldManager.GetFieldInfo(base.TableName, Pr_Sa_Qty_Year_Fields.APPBY01, DbType.String, false));
+            base.FieldCollection.Add(ftsmain.FieldManager.GetFieldInfo(base.TableName, Pr_Sa_Qty_Year_Fields.APPEMPLOYEEID01, DbType.String, false));
+            base.FieldCollection.Add(ftsmain.FieldManager.GetFieldInfo(base.TableName, Pr_Sa_Qty_Year_Fields.APPBY02, DbType.String, false));
+            base.FieldCollection.Add(ftsmain.FieldManager.GetFieldInfo(base.TableName, Pr_Sa_Qty_Year_Fields.APPEMPLOYEEID02, DbType.String, false));
+            base.FieldCollection.Add(ftsmain.FieldManager.GetFieldInfo(base.TableName, Pr_Sa_Qty_Year_Fields.APPDATE01, DbType.DateTime, false));
+            base.FieldCollection.Add(ftsmain.FieldManager.GetFieldInfo(base.TableName, Pr_Sa_Qty_Year_Fields.APPDATE02, DbType.DateTime, false));
+            base.FieldCollection.Add(ftsmain.FieldManager.GetFieldInfo(base.TableName, Pr_Sa_Qty_Year_Fields.NOTE, DbType.String, true));
+            base.FieldCollection.Add(ftsmain.FieldManager.GetFieldInfo(base.TableName, Pr_Sa_Qty_Year_Fields.FULLNAME, DbType.String, true));
 
             // The exclusion list starts as the whole table and is then edited inside the loop
             // below.
@@ -121,7 +121,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             // SetPrimaryKey address them by name as QTY plus the number.
             for (int i = 1; i <= 31; i = i + 1)
             {
-                base.FieldCollection.Add(ftsmain.FieldManager.CreateField(base.TableName, Pr_Sa_Qty_Year_Fields.QTY + i.ToString(), DbType.Double, true));
+                base.FieldCollection.Add(ftsmain.FieldManager.GetFieldInfo(base.TableName, Pr_Sa_Qty_Year_Fields.QTY + i.ToString(), DbType.Double, true));
                 base.ExcludedFieldList = base.ExcludedFieldList.Replace(Pr_Table.TABLE_PR_SA_QTY_YEAR + "." + Pr_Sa_Qty_Year_Fields.QTY + i.ToString() + ",", "");
             }
         }

@@ -174,31 +174,31 @@ namespace GARRERIA.HRMBusiness.SI
 			// The list is rebuilt on every call. EMPLOYEE_ID and Ins_Period are the two fields
 			// flagged true, which is the same pair LoadData uses as the table's primary key.
 			m_FieldCollection = new List<FieldInfo>();
-			m_FieldCollection.Add(m_GARRERIAMain.FieldManager.CreateField(TableName, SystemColumns.HRMS.EMPLOYEE_ID					,DbType.String	,true));
-			m_FieldCollection.Add(m_GARRERIAMain.FieldManager.CreateField(TableName, SystemColumns.HRMS.Tran_Type					,DbType.String	));
-			m_FieldCollection.Add(m_GARRERIAMain.FieldManager.CreateField(TableName, SystemColumns.HRMS.Ins_Reason_Type				,DbType.String	));
-			m_FieldCollection.Add(m_GARRERIAMain.FieldManager.CreateField(TableName, SystemColumns.HRMS.Ins_Period					,DbType.String	,true));
-			m_FieldCollection.Add(m_GARRERIAMain.FieldManager.CreateField(TableName, SystemColumns.HRMS.Period_Month				,DbType.String	));
-			m_FieldCollection.Add(m_GARRERIAMain.FieldManager.CreateField(TableName, SystemColumns.HRMS.Period_Year				,DbType.String	));
-			m_FieldCollection.Add(m_GARRERIAMain.FieldManager.CreateField(TableName, SystemColumns.HRMS.Ins_Period_Date			,DbType.Date	));
-			m_FieldCollection.Add(m_GARRERIAMain.FieldManager.CreateField(TableName, SystemColumns.HRMS.Contribution_Salary		,DbType.Decimal	));
-			m_FieldCollection.Add(m_GARRERIAMain.FieldManager.CreateField(TableName, SystemColumns.HRMS.Coef_Gro_Sal_Emp			,DbType.Decimal	));
-			m_FieldCollection.Add(m_GARRERIAMain.FieldManager.CreateField(TableName, SystemColumns.HRMS.Coef_Gro_Sal_Cpn			,DbType.Decimal	));
-			m_FieldCollection.Add(m_GARRERIAMain.FieldManager.CreateField(TableName, SystemColumns.HRMS.Contribution_Amt_Co			,DbType.Decimal	));
-			m_FieldCollection.Add(m_GARRERIAMain.FieldManager.CreateField(TableName, SystemColumns.HRMS.Contribution_Amt_Emp		,DbType.Decimal	));
-			m_FieldCollection.Add(m_GARRERIAMain.FieldManager.CreateField(TableName, SystemColumns.HRMS.Contribution_Amt				,DbType.Decimal	));
-			m_FieldCollection.Add(m_GARRERIAMain.FieldManager.CreateField(TableName, SystemColumns.HRMS.Remarks						,DbType.String	));
-			m_FieldCollection.Add(m_GARRERIAMain.FieldManager.CreateField(TableName, SystemColumns.HRMS.Created_By					,DbType.String	));
-			m_FieldCollection.Add(m_GARRERIAMain.FieldManager.CreateField(TableName, SystemColumns.HRMS.Created_Date				,DbType.DateTime));
-			m_FieldCollection.Add(m_GARRERIAMain.FieldManager.CreateField(TableName, SystemColumns.HRMS.Modified_By					,DbType.String	));
-			m_FieldCollection.Add(m_GARRERIAMain.FieldManager.CreateField(TableName, SystemColumns.HRMS.Modified_Date				,DbType.DateTime));
-			m_FieldCollection.Add(m_GARRERIAMain.FieldManager.CreateField(TableName, SystemColumns.HRMS.Use_Space_Flag				,DbType.Int32));
-			m_FieldCollection.Add(m_GARRERIAMain.FieldManager.CreateField(TableName, SystemColumns.HRMS.Contribution_Salary_Old		,DbType.Decimal	));
-			m_FieldCollection.Add(m_GARRERIAMain.FieldManager.CreateField(TableName, SystemColumns.HRMS.Coef_Gro_Sal_Emp_Old		,DbType.Decimal));
-			m_FieldCollection.Add(m_GARRERIAMain.FieldManager.CreateField(TableName, SystemColumns.HRMS.Coef_Gro_Sal_Cpn_Old		,DbType.Decimal));
-			m_FieldCollection.Add(m_GARRERIAMain.FieldManager.CreateField(TableName, SystemColumns.HRMS.SalaryGroup					,DbType.String	));
-			m_FieldCollection.Add(m_GARRERIAMain.FieldManager.CreateField(TableName, SystemColumns.HRMS.BackupSalary					,DbType.Decimal	));
-			m_FieldCollection.Add(m_GARRERIAMain.FieldManager.CreateField(TableName, SystemColumns.HRMS.IsAdjust					,DbType.Int16	));
+			m_FieldCollection.Add(m_GARRERIAMain.FieldManager.GetFieldInfo(TableName, SystemColumns.HRMS.EMPLOYEE_ID					,DbType.String	,true));
+			m_FieldCollection.Add(m_GARRERIAMain.FieldManager.GetFieldInfo(TableName, SystemColumns.HRMS.Tran_Type					,DbType.String	));
+			m_FieldCollection.Add(m_GARRERIAMain.FieldManager.GetFieldInfo(TableName, SystemColumns.HRMS.Ins_Reason_Type				,DbType.String	));
+			m_FieldCollection.Add(m_GARRERIAMain.FieldManager.GetFieldInfo(TableName, SystemColumns.HRMS.Ins_Period					,DbType.String	,true));
+			m_FieldCollection.Add(m_GARRERIAMain.FieldManager.GetFieldInfo(TableName, SystemColumns.HRMS.Period_Month				,DbType.String	));
+			m_FieldCollection.Add(m_GARRERIAMain.FieldManager.GetFieldInfo(TableName, SystemColumns.HRMS.Period_Year				,DbType.String	));
+			m_FieldCollection.Add(m_GARRERIAMain.FieldManager.GetFieldInfo(TableName, SystemColumns.HRMS.Ins_Period_Date			,DbType.Date	));
+			m_FieldCollection.Add(m_GARRERIAMain.FieldManager.GetFieldInfo(TableName, SystemColumns.HRMS.Contribution_Salary		,DbType.Decimal	));
+			m_FieldCollection.Add(m_GARRERIAMain.FieldManager.GetFieldInfo(TableName, SystemColumns.HRMS.Coef_Gro_Sal_Emp			,DbType.Decimal	));
+			m_FieldCollection.Add(m_GARRERIAMain.FieldManager.GetFieldInfo(TableName, SystemColumns.HRMS.Coef_Gro_Sal_Cpn			,DbType.Decimal	));
+			m_FieldCollection.Add(m_GARRERIAMain.FieldManager.GetFieldInfo(TableName, SystemColumns.HRMS.Contribution_Amt_Co			,DbType.Decimal	));
+			m_FieldCollection.Add(m_GARRERIAMain.FieldManager.GetFieldInfo(TableName, SystemColumns.HRMS.Contribution_Amt_Emp		,DbType.Decimal	));
+			m_FieldCollection.Add(m_GARRERIAMain.FieldManager.GetFieldInfo(TableName, SystemColumns.HRMS.Contribution_Amt				,DbType.Decimal	));
+			m_FieldCollection.Add(m_GARRERIAMain.FieldManager.GetFieldInfo(TableName, SystemColumns.HRMS.Remarks						,DbType.String	));
+			m_FieldCollection.Add(m_GARRERIAMain.FieldManager.GetFieldInfo(TableName, SystemColumns.HRMS.Created_By					,DbType.String	));
+			m_FieldCollection.Add(m_GARRERIAMain.FieldManager.GetFieldInfo(TableName, SystemColumns.HRMS.Created_Date				,DbType.DateTime));
+			m_FieldCollection.Add(m_GARRERIAMain.FieldManager.GetFieldInfo(TableName, SystemColumns.HRMS.Modified_By					,DbType.String	));
+			m_FieldCollection.Add(m_GARRERIAMain.FieldManager.GetFieldInfo(TableName, SystemColumns.HRMS.Modified_Date				,DbType.DateTime));
+			m_FieldCollection.Add(m_GARRERIAMain.FieldManager.GetFieldInfo(TableName, SystemColumns.HRMS.Use_Space_Flag				,DbType.Int32));
+			m_FieldCollection.Add(m_GARRERIAMain.FieldManager.GetFieldInfo(TableName, SystemColumns.HRMS.Contribution_Salary_Old		,DbType.Decimal	));
+			m_FieldCollection.Add(m_GARRERIAMain.FieldManager.GetFieldInfo(TableName, SystemColumns.HRMS.Coef_Gro_Sal_Emp_Old		,DbType.Decimal));
+			m_FieldCollection.Add(m_GARRERIAMain.FieldManager.GetFieldInfo(TableName, SystemColumns.HRMS.Coef_Gro_Sal_Cpn_Old		,DbType.Decimal));
+			m_FieldCollection.Add(m_GARRERIAMain.FieldManager.GetFieldInfo(TableName, SystemColumns.HRMS.SalaryGroup					,DbType.String	));
+			m_FieldCollection.Add(m_GARRERIAMain.FieldManager.GetFieldInfo(TableName, SystemColumns.HRMS.BackupSalary					,DbType.Decimal	));
+			m_FieldCollection.Add(m_GARRERIAMain.FieldManager.GetFieldInfo(TableName, SystemColumns.HRMS.IsAdjust					,DbType.Int16	));
 		}
 		/// <summary>
 		/// Thiết lập Role cho đối tượng
@@ -224,24 +224,24 @@ namespace GARRERIA.HRMBusiness.SI
 			//Load DM_SI_ORGANIZATION
 			if(this.DataSet.Tables.IndexOf(SystemTables.HRMS.SI_ORGANIZATION) < 0) 
 			{	
-				this.m_GARRERIAMain.TableManager.DMSILoadDataTable(this.DataSet,SystemTables.HRMS.SI_ORGANIZATION,
+				this.m_GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet,SystemTables.HRMS.SI_ORGANIZATION,
 					SystemTables.SystemTableNames.BASE.ASSEMBLY_DATABASE_NAME) ;
 			}
 			//Load DM_SI_COEFFICIENT
 			if(this.DataSet.Tables.IndexOf(SystemTables.HRMS.DM_SI_COEFFICIENT) < 0) 
 			{	
-				this.m_GARRERIAMain.TableManager.DMSILoadDataTable(this.DataSet,SystemTables.HRMS.DM_SI_COEFFICIENT,
+				this.m_GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet,SystemTables.HRMS.DM_SI_COEFFICIENT,
 					SystemTables.SystemTableNames.BASE.ASSEMBLY_DATABASE_NAME) ;
 			}
 			if(this.DataSet.Tables.IndexOf(SystemTables.HRMS.DM_INSURANCE_IND) < 0) 
 			{	
-				this.m_GARRERIAMain.TableManager.DMSILoadDataTable(this.DataSet,SystemTables.HRMS.DM_INSURANCE_IND,
+				this.m_GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet,SystemTables.HRMS.DM_INSURANCE_IND,
 					SystemTables.SystemTableNames.HRMS.DM_INSURANCE,
 					SystemTables.SystemTableNames.BASE.ASSEMBLY_DATABASE_NAME) ;
 			}
 			if(this.DataSet.Tables.IndexOf(SystemTables.HRMS.DM_COE_GRP_SAL) < 0) 
 			{	
-				this.m_GARRERIAMain.TableManager.DMSILoadDataTable(this.DataSet,SystemTables.HRMS.DM_COE_GRP_SAL,
+				this.m_GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet,SystemTables.HRMS.DM_COE_GRP_SAL,
 					SystemTables.SystemTableNames.HRMS.DM_INSURANCE,
 					SystemTables.SystemTableNames.BASE.ASSEMBLY_DATABASE_NAME) ;
 			}
@@ -279,14 +279,14 @@ namespace GARRERIA.HRMBusiness.SI
 		public override void RefreshDm()
 		{
 			//reload dm_sie_orgainzation
-			DataTable tblCOR_MAS	= m_GARRERIAMain.TableManager.DMSILoadDataTable(this.DataSet,SystemTables.HRMS.SI_ORGANIZATION,
+			DataTable tblCOR_MAS	= m_GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet,SystemTables.HRMS.SI_ORGANIZATION,
 				SystemTables.SystemTableNames.BASE.ASSEMBLY_DATABASE_NAME) ;
-			DataTable tblCoefficient = this.m_GARRERIAMain.TableManager.DMSILoadDataTable(this.DataSet,SystemTables.HRMS.DM_SI_COEFFICIENT,
+			DataTable tblCoefficient = this.m_GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet,SystemTables.HRMS.DM_SI_COEFFICIENT,
 				SystemTables.SystemTableNames.BASE.ASSEMBLY_DATABASE_NAME) ;
-			DataTable tblINSURANCE	= this.m_GARRERIAMain.TableManager.DMSILoadDataTable(this.DataSet,SystemTables.HRMS.DM_INSURANCE_IND,
+			DataTable tblINSURANCE	= this.m_GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet,SystemTables.HRMS.DM_INSURANCE_IND,
 				SystemTables.SystemTableNames.HRMS.DM_INSURANCE,
 				SystemTables.SystemTableNames.BASE.ASSEMBLY_DATABASE_NAME) ;
-			DataTable tblCoeGrpSal	= this.m_GARRERIAMain.TableManager.DMSILoadDataTable(this.DataSet,SystemTables.HRMS.DM_COE_GRP_SAL,
+			DataTable tblCoeGrpSal	= this.m_GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet,SystemTables.HRMS.DM_COE_GRP_SAL,
 				SystemTables.SystemTableNames.HRMS.DM_INSURANCE,
 				SystemTables.SystemTableNames.BASE.ASSEMBLY_DATABASE_NAME) ;
 			// DM_INSURANCE is cleared before it is reloaded so that old policy rows do not remain

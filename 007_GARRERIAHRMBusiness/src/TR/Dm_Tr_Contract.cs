@@ -29,20 +29,20 @@ namespace GARRERIA.HRMBusiness.TR
         {
 
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(ftsmain.FieldManager.CreateField(TableName, "EmpID", DbType.String, false ));
-            FieldCollection.Add(ftsmain.FieldManager.CreateField(TableName, "ComID", DbType.String, false ));
-            FieldCollection.Add(ftsmain.FieldManager.CreateField(TableName, "ContractDateF", DbType.DateTime, false ));
-            FieldCollection.Add(ftsmain.FieldManager.CreateField(TableName, "ContractDateT", DbType.DateTime, false ));
-            FieldCollection.Add(ftsmain.FieldManager.CreateField(TableName, "EffectiveDate", DbType.DateTime, false ));
-            FieldCollection.Add(ftsmain.FieldManager.CreateField(TableName, "ContractNo", DbType.String, false ));
-            FieldCollection.Add(ftsmain.FieldManager.CreateField(TableName, "TypeSymbol", DbType.String, false ));
-            FieldCollection.Add(ftsmain.FieldManager.CreateField(TableName, "NotShow", DbType.Boolean, false ));
-            FieldCollection.Add(ftsmain.FieldManager.CreateField(TableName, "NotHandle", DbType.Boolean, false ));
-            FieldCollection.Add(ftsmain.FieldManager.CreateField(TableName, "Status", DbType.Double, false ));
-            FieldCollection.Add(ftsmain.FieldManager.CreateField(TableName, "WF_Instan", DbType.String, false ));
+            FieldCollection.Add(ftsmain.FieldManager.GetFieldInfo(TableName, "EmpID", DbType.String, false ));
+            FieldCollection.Add(ftsmain.FieldManager.GetFieldInfo(TableName, "ComID", DbType.String, false ));
+            FieldCollection.Add(ftsmain.FieldManager.GetFieldInfo(TableName, "ContractDateF", DbType.DateTime, false ));
+            FieldCollection.Add(ftsmain.FieldManager.GetFieldInfo(TableName, "ContractDateT", DbType.DateTime, false ));
+            FieldCollection.Add(ftsmain.FieldManager.GetFieldInfo(TableName, "EffectiveDate", DbType.DateTime, false ));
+            FieldCollection.Add(ftsmain.FieldManager.GetFieldInfo(TableName, "ContractNo", DbType.String, false ));
+            FieldCollection.Add(ftsmain.FieldManager.GetFieldInfo(TableName, "TypeSymbol", DbType.String, false ));
+            FieldCollection.Add(ftsmain.FieldManager.GetFieldInfo(TableName, "NotShow", DbType.Boolean, false ));
+            FieldCollection.Add(ftsmain.FieldManager.GetFieldInfo(TableName, "NotHandle", DbType.Boolean, false ));
+            FieldCollection.Add(ftsmain.FieldManager.GetFieldInfo(TableName, "Status", DbType.Double, false ));
+            FieldCollection.Add(ftsmain.FieldManager.GetFieldInfo(TableName, "WF_Instan", DbType.String, false ));
             // The last argument is true only for CreatedBy and CreatedDate, the two audit fields.
-            FieldCollection.Add(ftsmain.FieldManager.CreateField(TableName, "CreatedBy", DbType.String, true ));
-            FieldCollection.Add(ftsmain.FieldManager.CreateField(TableName, "CreatedDate", DbType.DateTime, true ));
+            FieldCollection.Add(ftsmain.FieldManager.GetFieldInfo(TableName, "CreatedBy", DbType.String, true ));
+            FieldCollection.Add(ftsmain.FieldManager.GetFieldInfo(TableName, "CreatedDate", DbType.DateTime, true ));
             // Status is listed as excluded even though it is declared above, so it stays in the
             // field list but is set apart from the other fields.
             ExcludedFieldList ="Status";
@@ -74,7 +74,7 @@ namespace GARRERIA.HRMBusiness.TR
         {
             // The guard keeps a second call from adding a duplicate "wfApp1" table, since
             // DataSet.Tables.Add rejects a repeated name.
-            if (DataSet.Tables.IndexOf("wfApp1") < 0) { ftsmain.TableManager.AddAppSetting(DataSet, "wfApp1", "WFApp_Sys_Get_App_One", "Value"); }
+            if (DataSet.Tables.IndexOf("wfApp1") < 0) { ftsmain.TableManager.LoadLocalizedTable(DataSet, "wfApp1", "WFApp_Sys_Get_App_One", "Value"); }
         }
     }
 }

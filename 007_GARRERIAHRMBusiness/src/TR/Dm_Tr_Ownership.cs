@@ -27,14 +27,14 @@ namespace GARRERIA.HRMBusiness.TR
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(ftsmain.FieldManager.CreateField(TableName, "EmpID", DbType.String, false ));
-            FieldCollection.Add(ftsmain.FieldManager.CreateField(TableName, "ComID", DbType.String, false ));
-            FieldCollection.Add(ftsmain.FieldManager.CreateField(TableName, "OwnId", DbType.Int32, false ));
-            FieldCollection.Add(ftsmain.FieldManager.CreateField(TableName, "RegisterDate", DbType.DateTime, false ));
-            FieldCollection.Add(ftsmain.FieldManager.CreateField(TableName, "OriginalDate", DbType.DateTime, false ));
+            FieldCollection.Add(ftsmain.FieldManager.GetFieldInfo(TableName, "EmpID", DbType.String, false ));
+            FieldCollection.Add(ftsmain.FieldManager.GetFieldInfo(TableName, "ComID", DbType.String, false ));
+            FieldCollection.Add(ftsmain.FieldManager.GetFieldInfo(TableName, "OwnId", DbType.Int32, false ));
+            FieldCollection.Add(ftsmain.FieldManager.GetFieldInfo(TableName, "RegisterDate", DbType.DateTime, false ));
+            FieldCollection.Add(ftsmain.FieldManager.GetFieldInfo(TableName, "OriginalDate", DbType.DateTime, false ));
             // True here marks only the audit fields, as in the contract object.
-            FieldCollection.Add(ftsmain.FieldManager.CreateField(TableName, "CreatedBy", DbType.String, true ));
-            FieldCollection.Add(ftsmain.FieldManager.CreateField(TableName, "CreatedDate", DbType.DateTime, true ));
+            FieldCollection.Add(ftsmain.FieldManager.GetFieldInfo(TableName, "CreatedBy", DbType.String, true ));
+            FieldCollection.Add(ftsmain.FieldManager.GetFieldInfo(TableName, "CreatedDate", DbType.DateTime, true ));
         }
 
         public override void LoadOtherDm()

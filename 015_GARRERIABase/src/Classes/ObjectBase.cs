@@ -774,7 +774,12 @@ namespace GARRERIA.Base.Classes
 
 		public object GetValue(int pos, string fieldname)
 		{
-			return DataTable.Rows[pos][fieldname];
+			return GetValue(DataTable.Rows[pos], fieldname);
+		}
+
+		public object GetValue(DataRow row, string fieldname)
+		{
+			return row[fieldname];
 		}
 
 		/// <summary>

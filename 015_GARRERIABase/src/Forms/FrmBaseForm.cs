@@ -46,12 +46,6 @@ namespace GARRERIA.Base.Forms
 			_table = table;
 		}
 
-		/// <summary>True when the form was opened as a modal dialog rather than an MDI child.</summary>
-		public bool IsDialog
-		{
-			get { return _dialog; }
-		}
-
 		/// <summary>Set by forms that close themselves once their work is done.</summary>
 		public bool OnClose
 		{

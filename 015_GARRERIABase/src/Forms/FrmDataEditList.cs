@@ -110,11 +110,6 @@ namespace GARRERIA.Base.Forms
 			set { _toolBar = value; }
 		}
 
-		public bool IsDialog
-		{
-			get { return _dialog; }
-		}
-
 		public bool ShowTextFooter
 		{
 			get { return _showTextFooter; }

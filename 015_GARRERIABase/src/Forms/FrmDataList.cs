@@ -245,11 +245,6 @@ namespace GARRERIA.Base.Forms
 			set { _retRowList = value; }
 		}
 
-		public bool IsDialog
-		{
-			get { return _dialog; }
-		}
-
 		public bool ShowTreeList
 		{
 			get { return _showTreeList; }

@@ -66,6 +66,16 @@ namespace GARRERIA.Base.Systems {
 
         }
 
+        internal FieldInfo this[string tableName, string columnName, System.Data.DbType dataType, bool nullable]
+        {
+            get { return GetFieldInfo(tableName, columnName, dataType, nullable); }
+        }
+
+        internal FieldInfo this[string tableName, string columnName, System.Data.DbType dataType]
+        {
+            get { return GetFieldInfo(tableName, columnName, dataType); }
+        }
+
         internal FieldInfo GetFieldInfo(string tableName, string columnName, System.Data.DbType dataType)
         {
             return GetFieldInfo(tableName, columnName, dataType, true);

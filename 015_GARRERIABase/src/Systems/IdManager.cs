@@ -55,6 +55,11 @@ namespace GARRERIA.Base.Systems
             }
         }
 
+        internal string this[string table, string group]
+        {
+            get { return GetStringValue(table, group); }
+        }
+
         /// <summary>
         /// 根据表名得到表标志字段
         /// </summary>

@@ -36,6 +36,11 @@ namespace GARRERIA.Base.Systems
 			}
 		}
 
+		internal String this[String messCode]
+		{
+		    get { return Localize(messCode); }
+		}
+
 		internal String Localize(String messCode)
 		{
             if (this.AppContext != null)

@@ -15,6 +15,11 @@ namespace GARRERIA.Base.Systems
 	/// </summary>
 	public partial class ResourceManager
 	{
+		internal String this[String code, String defaultString]
+		{
+		    get { return GetLocalizedText(code, defaultString); }
+		}
+
 		/// <summary>
 		/// translate value in database
 		/// </summary>

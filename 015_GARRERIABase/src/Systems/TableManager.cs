@@ -342,6 +342,11 @@ namespace GARRERIA.Base.Systems
 
         }
 
+        internal DataTable this[DataSet data, string tablename, string selectcmd, string wheresql]
+        {
+            get { return LoadLocalizedTable(data, tablename, selectcmd, wheresql); }
+        }
+
         /// <summary>
         /// 从数据表里查询
         /// </summary>

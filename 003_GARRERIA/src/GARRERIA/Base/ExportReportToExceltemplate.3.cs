@@ -2,7 +2,6 @@ using ClosedXML;
 using DevExpress.XtraCharts;
 using DevExpress.XtraSpreadsheet.Commands;
 using GARRERIA.Base.Systems;
-using GARRERIA.GARRERIAModels;
 using Newtonsoft.Json.Linq;
 
 using System;

@@ -1,4 +1,3 @@
-using GARRERIA.Base.Models.Common;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Systems;
 using System;

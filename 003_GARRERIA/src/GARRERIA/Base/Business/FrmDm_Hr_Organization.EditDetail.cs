@@ -6,12 +6,10 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraBars;
 using DevExpress.XtraLayout.Utils;
 using GARRERIA.Base.Forms;
-using GARRERIA.Base.Objects;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Layout;
 using GARRERIA.Base.Business;
-using GARRERIA.Base.Global;
 using GARRERIA.Tools;
 using CastHelpers;
 namespace GARRERIA.Base.Business

@@ -9,7 +9,6 @@ using DevExpress.XtraReports.UI;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Releations;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList.Columns;
 using GARRERIA.Base.Controls;

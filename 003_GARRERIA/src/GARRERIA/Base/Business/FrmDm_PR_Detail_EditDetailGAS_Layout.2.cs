@@ -9,7 +9,6 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Business;
-using GARRERIA.Base.Controls.SkinLib;
 
 namespace GARRERIA.Base.Business
 {

@@ -1,5 +1,4 @@
 using GARRERIA.Base.Business;
-using GARRERIA.Base.Details;
 using GARRERIA.Base.Systems;
 using GARRERIA.Tools;
 using System;

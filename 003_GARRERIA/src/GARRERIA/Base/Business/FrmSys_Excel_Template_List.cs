@@ -6,9 +6,7 @@ using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
-using GARRERIA.Base.Business.Impl.Systems;
 using GARRERIA.Base.Forms;
-using GARRERIA.Base.Services.MyException;
 using GARRERIA.Base.Utilities;
 using Newtonsoft.Json;
 

@@ -1,10 +1,8 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using GARRERIA.Base.Configs;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
-using GARRERIA.Base.Resource;
 using GARRERIA.Base.Systems;
 using DevExpress.Data.Helpers;
 using DevExpress.XtraPdfViewer;
@@ -12,9 +10,6 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors.Popup;
-using GARRERIA.Base.Lib;
-using GARRERIA.Base.Data;
-using GARRERIA.Base.Biz;
 using GARRERIA.Tools;
 
 

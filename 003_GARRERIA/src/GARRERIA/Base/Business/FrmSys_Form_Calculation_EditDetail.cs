@@ -8,7 +8,6 @@ using GARRERIA;
 using GARRERIA.Base;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Global;
 using GARRERIA.Base.Forms;
 #endregion
 

@@ -7,7 +7,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using CastHelpers;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.CommonDataSetTableAdapters;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Utilities;
 

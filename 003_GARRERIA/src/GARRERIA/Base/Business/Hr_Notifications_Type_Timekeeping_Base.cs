@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Text;
-using GARRERIA.Tools.Extensions;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 

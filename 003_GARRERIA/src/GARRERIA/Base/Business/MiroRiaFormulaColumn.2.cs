@@ -4,16 +4,9 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 
-using GARRERIA.Global.Utils;
-using GARRERIA.Global.Systems;
-using GARRERIA.Base.Data;
-using GARRERIA.Global.Data;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Events;
 using GARRERIA.Global;
-using GARRERIA.Global.Events;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Log;
 using System.Net.Http;
 using Newtonsoft.Json;
 

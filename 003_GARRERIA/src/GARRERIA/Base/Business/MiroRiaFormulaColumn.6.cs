@@ -1,5 +1,4 @@
 using DevExpress.XtraVerticalGrid.Rows;
-using GARRERIA.Base.Eventos;
 using GARRERIA.Base.Systems;
 using GARRERIA.Tools;
 using System;

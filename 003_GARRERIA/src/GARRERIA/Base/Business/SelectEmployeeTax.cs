@@ -5,7 +5,6 @@ using System.Data.Common;
 using System.Data.SqlClient;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Security;
-using GARRERIA.Base.Attributes;
 using GARRERIA.Base.Systems;
 
 namespace GARRERIA.Base.Business

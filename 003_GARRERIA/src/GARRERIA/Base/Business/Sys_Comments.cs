@@ -4,7 +4,6 @@ using System.Linq;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Columns;
 using System.Data;
-using GARRERIA.Global.Common;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using System.Data.Common;

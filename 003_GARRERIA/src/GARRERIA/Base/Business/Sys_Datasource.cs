@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Columns;
 using System.Data;
-using GARRERIA.Global.Common;
 using DevExpress.XtraEditors.Mask;
 using DevExpress.XtraEditors.Repository;
 using GARRERIA.Base.Systems;

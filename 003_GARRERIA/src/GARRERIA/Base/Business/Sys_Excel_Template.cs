@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Data.Common;
 using System.Collections.Generic;
-using GARRERIA.Base.Server.DM;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Security;
 

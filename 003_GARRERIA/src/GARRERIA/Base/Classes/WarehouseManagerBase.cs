@@ -12,7 +12,6 @@ using DevExpress.XtraEditors.Repository;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Forms;
 using GARRERIA.Tools;
-using GARRERIA.Global.Systems;
 
 namespace GARRERIA.Base.Classes
 {

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Events;
 using GARRERIA.Base.Layout;
 using GARRERIA.Base.Dar;
 using GARRERIA.Base.Dar.Object;

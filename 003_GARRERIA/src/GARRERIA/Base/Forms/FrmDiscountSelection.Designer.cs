@@ -2,7 +2,6 @@ using System;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Controls;
-using GARRERIA.Base.Systems.Constants;
 
 namespace GARRERIA.Base.Forms;
 

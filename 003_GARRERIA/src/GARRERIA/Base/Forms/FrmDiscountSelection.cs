@@ -7,7 +7,6 @@ using System.Windows.Forms;
 
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Grids;
 
 public partial class FrmDiscountSelection : FrmBaseFormGrid
 {

@@ -5,7 +5,6 @@ using System.Data.Common;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraGrid.Columns;
-using GARRERIA.Base.Control.GARRERIAGrid;
 using DevExpress.XtraEditors;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Systems;

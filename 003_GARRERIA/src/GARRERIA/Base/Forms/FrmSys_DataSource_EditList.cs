@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using GARRERIA.Base.Business;
 using GARRERIA.Base.Systems;
 using DevExpress.XtraEditors;
-using GARRERIA.Base.Utility;
 
 namespace GARRERIA.Base.Forms
 {

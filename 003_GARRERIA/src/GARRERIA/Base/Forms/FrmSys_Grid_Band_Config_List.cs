@@ -1,12 +1,7 @@
 using DevExpress.XtraGrid.Views.Base;
-using GARRERIA.Data.Dialog;
-using GARRERIA.Base.Services;
 using GARRERIA.Base.Classes;
-using GARRERIA.Global.Class;
-using GARRERIA.Global.Constants;
 using GARRERIA.Global.Resource;
 using GARRERIA.Tools;
-using GARRERIA.Tools.Extensions;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
@@ -15,7 +10,6 @@ using static GARRERIA.Data.DataElement;
 using GARRERIA.Global;
 using GARRERIA.Base.Systems;
 using DevExpress.XtraGrid.Columns;
-using GARRERIA.Base.Forms.Forms;
 using CastHelpers;
 
 namespace GARRERIA.Base.Forms

@@ -3,9 +3,6 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Tools;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
-using GARRERIA.Global.Class;
-using GARRERIA.Global.Constants;
-using GARRERIA.Data;
 
 namespace GARRERIA.Base.Forms
 {

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Layout;
 using GARRERIA.Base.Forms;
-using GARRERIA.Global.Utils;
 using GARRERIA.Base.Systems;
 
 namespace GARRERIA.Base.NewCompany {

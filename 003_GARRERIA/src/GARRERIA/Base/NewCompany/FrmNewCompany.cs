@@ -4,7 +4,6 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using System.ComponentModel;
 using GARRERIA.Base.Forms;
-using GARRERIA.Base.Extensions;
 using CastHelpers;
 
 namespace GARRERIA.Base.NewCompany

@@ -1,6 +1,5 @@
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Systems.Interfaces;
 using System.Collections.Generic;
 namespace GARRERIA.Base.Security
 {

@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using System.IO;
 using DevExpress.XtraReports.UI;
 using GARRERIA.Base.Business;
-using GARRERIA.Base.Common;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;

@@ -20,9 +20,7 @@ using GARRERIA.Base.Controls;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Global.Functions;
 using GARRERIA.Base.Systems;
-using GARRERIA.Tools.Functions;
 
 namespace GARRERIA.Base.Security
 {

@@ -5,8 +5,6 @@ using DevExpress.XtraBars;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Forms;
 using System.Data.SqlClient;
-using GARRERIA.Base.Documents;
-using GARRERIA.Base.Invoices;
 
 namespace GARRERIA.Base.Security
 {

@@ -2,7 +2,6 @@ using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
-using GARRERIA.Base.Libraries.Forms.Select;
 using GARRERIA.Base.Systems;
 using System;
 using System.Collections.Generic;

@@ -1,12 +1,10 @@
 using DevExpress.XtraEditors;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
-using GARRERIA.Base.Models;
 using GARRERIA.Base.Utilities;
 using System;
 using System.Windows.Forms;
 
-using GARRERIA.Base.Models.Security;
 
 namespace GARRERIA.Base.Security
 {

@@ -10,9 +10,7 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
-using GARRERIA.Base.Components;
 using GARRERIA.Base.Controls;
-using GARRERIA.Base.DA;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Utilities;
 

@@ -6,11 +6,7 @@ using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Controls;
-using GARRERIA.Base.Products;
 using GARRERIA.Base.Forms;
-using GARRERIA.Base.Data;
-using GARRERIA.Base.Global;
-using GARRERIA.Base.Global.Consts;
 
 
 namespace GARRERIA.Base.Security

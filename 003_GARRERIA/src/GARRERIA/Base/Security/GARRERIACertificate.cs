@@ -22,7 +22,6 @@ using Org.BouncyCastle.Utilities.Encoders;
 using iTextSharp.text;
 using System.Drawing.Imaging;
 using System.Reflection;
-using GARRERIA.Base.Collections;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Web;

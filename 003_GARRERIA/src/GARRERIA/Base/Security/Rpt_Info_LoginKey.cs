@@ -8,11 +8,7 @@ using GARRERIA.Global.Tools;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Forms;
-using GARRERIA.Base.Forms.Report;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Forms.Structures;
-using GARRERIA.Base.Forms.Structures.Outputs;
-using GARRERIA.Base.Modules.GeneralModule.Structures;
 using DevExpress.XtraReports.UI;
 
 namespace GARRERIA.Base.Security

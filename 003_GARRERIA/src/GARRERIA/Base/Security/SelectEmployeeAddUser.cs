@@ -1,7 +1,6 @@
 using GARRERIA.Tools;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Interfaces;
 using GARRERIA.Base.Classes;
 
 namespace GARRERIA.Base.Security

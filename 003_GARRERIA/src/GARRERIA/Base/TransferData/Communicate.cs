@@ -14,7 +14,6 @@ using System.Web.Services.Protocols;
 
 using Microsoft.Practices.EnterpriseLibrary.Data;
 
-using GARRERIA.Base.OOService;
 
 using GARRERIA.Base.Systems;
 

@@ -6,7 +6,6 @@ using System.Text;
 
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using GARRERIA.Global.Classes;
-using GARRERIA.Global.GARRERIAFunctions;
 using System.Data;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;

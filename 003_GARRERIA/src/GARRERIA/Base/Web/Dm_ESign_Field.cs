@@ -7,7 +7,6 @@ using System.Data.Common;
 using System.Security.Cryptography.X509Certificates;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Security;
-using GARRERIA.Base.Databases;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Controls;

@@ -1,4 +1,3 @@
-using GARRERIA.Base.Helper;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 

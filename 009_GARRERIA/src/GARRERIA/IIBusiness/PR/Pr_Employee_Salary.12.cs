@@ -8,7 +8,6 @@ using GARRERIA.Base.Classes;
 using GARRERIA.IIBusiness.PR;
 using GARRERIA.Base.Global;
 using DevExpress.XtraReports.UI;
-using ICSharpCode.SharpZipLib.Checksums;
 using System.Linq.Expressions;
 
 namespace GARRERIA.IIBusiness.PR

@@ -1,0 +1,114 @@
+using System;
+using System.Data;
+using System.Data.Common;
+using GARRERIA.Base.Classes;
+using GARRERIA.Base.Forms;
+using GARRERIA.Base.Systems;
+
+namespace GARRERIA.AccUI
+{
+    /// <summary>
+    /// The Find form of the accounting vouchers (FrmSale_Listing, FrmPurchase_Listing, FrmSO_Listing
+    /// ...): the headers of the manager's first object for its transaction id, one row a voucher.
+    /// Choosing a row returns its PR_KEY in RetValue (FrmBase2.LoadFormFind loads that record).
+    /// </summary>
+    public class AccTranListing : FrmBase2Listing
+    {
+        public AccTranListing()
+        {
+        }
+
+        public AccTranListing(GARRERIAMain ftsmain, ManagerBase mb, string tran_class, string tran_id, bool dialog)
+            : base(ftsmain, mb, tran_class, tran_id, dialog)
+        {
+            if (mb != null)
+            {
+                TableName = mb.ObjectList[0].TableName;
+            }
+            PrKeyTranField = "PR_KEY";
+            TranIdField = "TRAN_ID";
+            if (mb != null && !string.IsNullOrEmpty(tran_id))
+            {
+                Name = Name + "_" + tran_id;
+            }
+            LoadData();
+            LoadFields();
+            BindGrid();
+            ConfigGrid();
+            LoadLayout();
+        }
+
+        public override void LoadData()
+        {
+            DataSet = new DataSet();
+            SqlQuery = "SELECT * FROM " + TableName + " WHERE TRAN_ID = " + GARRERIAMain.BuildParameterName("TRAN_ID") + " ORDER BY TRAN_DATE, TRAN_NO";
+            DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(SqlQuery);
+            GARRERIAMain.DbMain.AddInParameter(cmd, "TRAN_ID", DbType.String, Tran_Id);
+            GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, TableName);
+            DataTable = DataSet.Tables[TableName];
+        }
+
+        public override void LoadFields()
+        {
+            if (ObjectManager != null)
+            {
+                FieldCollection = ObjectManager.ObjectList[0].FieldCollection;
+                return;
+            }
+            // Without a manager the columns of the loaded table are shown.
+            FieldCollection = new System.Collections.Generic.List<FieldInfo>();
+            foreach (DataColumn column in DataTable.Columns)
+            {
+                DbType type = column.DataType == typeof(DateTime) ? DbType.Date
+                    : (column.DataType == typeof(decimal) || column.DataType == typeof(double) || column.DataType == typeof(int)) ? DbType.Decimal
+                    : DbType.String;
+                FieldCollection.Add(new FieldInfo(column.ColumnName, type, column.ColumnName == "PR_KEY", true));
+            }
+        }
+
+        public override void BindGrid()
+        {
+            grid.CreateGrid(DataSet, DataTable, TableName);
+            foreach (FieldInfo field in FieldCollection)
+            {
+                if (!DataTable.Columns.Contains(field.FieldName))
+                {
+                    continue;
+                }
+                switch (field.FieldType)
+                {
+                    case DbType.Date:
+                    case DbType.DateTime:
+                        grid.SetDateColumn(field);
+                        break;
+                    case DbType.Currency:
+                    case DbType.Decimal:
+                    case DbType.Double:
+                    case DbType.Int16:
+                    case DbType.Int32:
+                    case DbType.Int64:
+                        grid.SetNumberColumn(field);
+                        break;
+                    default:
+                        grid.SetTextColumn(field, false);
+                        break;
+                }
+            }
+            grid.BindData();
+        }
+
+        public override void Filter()
+        {
+            LoadData();
+            grid.CreateGrid(DataSet, DataTable, TableName);
+            grid.BindData();
+        }
+
+        public override void LoadTransaction(string tranid, object key)
+        {
+            Ok = true;
+            RetValue = key;
+            Hide();
+        }
+    }
+}
