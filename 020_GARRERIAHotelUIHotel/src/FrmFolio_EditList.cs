@@ -128,7 +128,7 @@ namespace GARRERIA.HotelUI.Hotel
 
             foreach (GridColumn col in grid.ViewGrid.Columns)
             {
-                GARRERIAGridColumnInfo info = GARRERIAMain.GridManager.GetGridColumnInfo(Name, "GRID", col.FieldName);
+                GARRERIAGridColumnInfo info = GARRERIAMain.GridManager.LoadColumnInfo(Name, "GRID", col.FieldName);
                 col.VisibleIndex = info.VisibleIndex;
                 col.Width = info.Width;
                 // Only ROOM_CLASS_ID can ever be edited, whatever the saved layout says. For that

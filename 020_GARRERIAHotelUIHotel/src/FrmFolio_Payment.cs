@@ -658,7 +658,7 @@ namespace GARRERIA.HotelUI.Hotel
 
             foreach (GridColumn col in this.grid.ViewGrid.Columns)
             {
-                GARRERIAGridColumnInfo infoColumn = this.GARRERIAMain.GridManager.GetGridColumnInfo(
+                GARRERIAGridColumnInfo infoColumn = this.GARRERIAMain.GridManager.LoadColumnInfo(
                     this.Name,
                     "GRID",
                     col.FieldName);
@@ -736,7 +736,7 @@ namespace GARRERIA.HotelUI.Hotel
                         sumType = this.GARRERIAMain.GridManager.GetSumType(col.SummaryItem.SummaryType);
                     }
 
-                    GARRERIAGridColumnInfo infoColumn = this.GARRERIAMain.GridManager.GetGridColumnInfo(
+                    GARRERIAGridColumnInfo infoColumn = this.GARRERIAMain.GridManager.LoadColumnInfo(
                         this.Name,
                         "GRID",
                         col.FieldName);

@@ -187,7 +187,7 @@ namespace GARRERIA.HotelUI.Hotel
 
             foreach (GridColumn col in grid.ViewGrid.Columns)
             {
-                GARRERIAGridColumnInfo colinfo = GARRERIAMain.GridManager.GetGridColumnInfo(this.Name, "GRID", col.FieldName);
+                GARRERIAGridColumnInfo colinfo = GARRERIAMain.GridManager.LoadColumnInfo(this.Name, "GRID", col.FieldName);
                 col.VisibleIndex = colinfo.VisibleIndex;
                 col.Width = colinfo.Width;
 

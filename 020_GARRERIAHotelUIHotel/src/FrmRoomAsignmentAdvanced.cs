@@ -607,7 +607,7 @@ namespace GARRERIA.HotelUI.Hotel
 			}
 			foreach (DevExpress.XtraGrid.Columns.GridColumn column in this.gridFolio.ViewGrid.Columns)
 			{
-				GARRERIAGridColumnInfo ci = this.GARRERIAMain.GridManager.GetGridColumnInfo(this.Name, "GRIDFOLIO", column.FieldName);
+				GARRERIAGridColumnInfo ci = this.GARRERIAMain.GridManager.LoadColumnInfo(this.Name, "GRIDFOLIO", column.FieldName);
 				column.VisibleIndex = ci.VisibleIndex;
 				column.Width = ci.Width;
 				column.OptionsColumn.AllowEdit = ci.Enabled;
@@ -723,7 +723,7 @@ namespace GARRERIA.HotelUI.Hotel
 					{
 						sumtype = this.GARRERIAMain.GridManager.GetSumType(column.SummaryItem.SummaryType);
 					}
-					GARRERIAGridColumnInfo oldci = this.GARRERIAMain.GridManager.GetGridColumnInfo(this.Name, "GRIDFOLIO", column.FieldName);
+					GARRERIAGridColumnInfo oldci = this.GARRERIAMain.GridManager.LoadColumnInfo(this.Name, "GRIDFOLIO", column.FieldName);
 					if (oldci.VisibleIndex != column.VisibleIndex || oldci.Enabled != column.OptionsColumn.AllowEdit ||
 						oldci.Visible != column.Visible || oldci.Width != column.Width || oldci.Enabled != column.OptionsFilter.AllowFilter ||
 						oldci.Require != required || oldci.FixColumn != isfix ||

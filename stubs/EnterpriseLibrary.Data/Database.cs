@@ -47,6 +47,9 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data
 
 		public bool IsDev { get; set; }
 
+		/// <summary>Whether the texts come from a local message table of their own; here they are in the database.</summary>
+		public bool IsResourceLocal { get; set; }
+
 		public bool IsCompression { get; set; }
 
 		/// <summary>Address of the online server.</summary>

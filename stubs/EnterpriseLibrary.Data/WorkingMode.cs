@@ -54,7 +54,8 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data
 		Single,
 		Forward,
 		LocalDb,
-		Direct
+		Direct,
+		SERVICE
 	}
 
 	/// <summary>Other names the code uses for the local mode.</summary>

@@ -121,7 +121,7 @@ namespace GARRERIA.AccUI.Asset
             base.ConfigGridOther();
             foreach (GridColumn dc in grid.ViewGrid.Columns)
             {
-                GARRERIAMain.GridManager.GetGridColumnInfo(this.Name, "GRID", dc.FieldName);
+                GARRERIAMain.GridManager.LoadColumnInfo(this.Name, "GRID", dc.FieldName);
                 // Only these user-entered columns stay editable; book, difference and identity
                 // columns are read-only. The list is compared on the upper-cased field name.
                 if (Functions.InListAbsolute(dc.FieldName.ToUpper(), "ACTUAL_QUANTITY,ACTUAL_VALUE, ADJUSTMENT_STATUS_ID, NOTE1, NOTE2, FA_FREQUENCY_ID"))

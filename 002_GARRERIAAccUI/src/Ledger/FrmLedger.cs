@@ -37,21 +37,7 @@ namespace GARRERIA.AccUI.Ledger
             mTable = GARRERIAMain.DbMain.LoadDataTable(cmd, "LEDGER");
 
             grid.CreateGrid(mTable);
-            foreach (DataColumn column in mTable.Columns)
-            {
-                if (column.DataType == typeof(DateTime))
-                {
-                    grid.SetDateColumn(new FieldInfo(column.ColumnName, DbType.Date, false, true));
-                }
-                else if (column.DataType == typeof(decimal) || column.DataType == typeof(double))
-                {
-                    grid.SetNumberColumn(new FieldInfo(column.ColumnName, DbType.Decimal, false, true), (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT"));
-                }
-                else
-                {
-                    grid.SetTextColumn(new FieldInfo(column.ColumnName, DbType.String, false, true), false);
-                }
-            }
+            AccGrid.AddColumns(GARRERIAMain, grid, AccGrid.FieldsOf(mTable), mTable);
             grid.BindDataTable();
             grid.ViewGrid.OptionsBehavior.Editable = false;
             LoadLayout();

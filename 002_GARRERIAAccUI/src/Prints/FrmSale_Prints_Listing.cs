@@ -738,7 +738,7 @@ namespace GARRERIA.AccUI.Prints
                 this.grid.ViewGrid.OptionsBehavior.Editable = true;
                 foreach (GridColumn col in this.grid.ViewGrid.Columns)
                 {
-                    GARRERIAMain.GridManager.GetGridColumnInfo(Name, "GRID", col.FieldName);
+                    GARRERIAMain.GridManager.LoadColumnInfo(Name, "GRID", col.FieldName);
 
                     if (col.FieldName.ToUpper() != "TAG" && col.FieldName.ToUpper() != "TAG_MAIL" && col.FieldName.ToUpper() != "CONTACT_PERSON" && col.FieldName.ToUpper() != "EMAIL" && col.FieldName.ToUpper() != "INVOICE_VIEW")
                     {
@@ -757,7 +757,7 @@ namespace GARRERIA.AccUI.Prints
                 this.grid.ViewGrid.OptionsBehavior.Editable = true;
                 foreach (GridColumn col in this.grid.ViewGrid.Columns)
                 {
-                    GARRERIAMain.GridManager.GetGridColumnInfo(Name, "GRID", col.FieldName);
+                    GARRERIAMain.GridManager.LoadColumnInfo(Name, "GRID", col.FieldName);
 
                     if (col.FieldName.ToUpper() != "INVOICE_VIEW")
                     {
@@ -775,7 +775,7 @@ namespace GARRERIA.AccUI.Prints
                 this.grid.ViewGrid.OptionsBehavior.Editable = true;
                 foreach (GridColumn col in this.grid.ViewGrid.Columns)
                 {
-                    GARRERIAMain.GridManager.GetGridColumnInfo(Name, "GRID", col.FieldName);
+                    GARRERIAMain.GridManager.LoadColumnInfo(Name, "GRID", col.FieldName);
 
                     if (col.FieldName.ToUpper() != "INVOICE_VIEW")
                     {

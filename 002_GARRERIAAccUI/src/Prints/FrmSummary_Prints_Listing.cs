@@ -316,7 +316,7 @@ namespace GARRERIA.AccUI.Prints
             grid.ViewGrid.OptionsBehavior.Editable = true;
             foreach (DevExpress.XtraGrid.Columns.GridColumn col in grid.ViewGrid.Columns)
             {
-                GridColumnInfo info = GARRERIAMain.GridManager.GetGridColumnInfo(this.Name, "GRID", col.FieldName);
+                GridColumnInfo info = GARRERIAMain.GridManager.LoadColumnInfo(this.Name, "GRID", col.FieldName);
                 if (col.FieldName.ToUpper() != "INVOICE_VIEW" && col.FieldName.ToUpper() != "SUMMARY_VIEW" && col.FieldName.ToUpper() != "MA_GDICH") col.OptionsColumn.AllowEdit = false;
                 else col.OptionsColumn.AllowEdit = true;
             }

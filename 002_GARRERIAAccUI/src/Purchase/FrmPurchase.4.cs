@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using GARRERIA.Base.Classes;
 using GARRERIA.ShareUI;
 using GARRERIA.ShareBusiness;
+using Acc = GARRERIA.ShareBusiness.Acc;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Controls;
 using GARRERIA.AccBusiness;

@@ -2,6 +2,7 @@ using System.Data;
 using System.Data.Common;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
+using GARRERIA.AccBusiness.Sale;
 
 namespace GARRERIA.AccUI.Sale
 {

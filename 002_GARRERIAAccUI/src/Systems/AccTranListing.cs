@@ -56,52 +56,20 @@ namespace GARRERIA.AccUI
                 return;
             }
             // Without a manager the columns of the loaded table are shown.
-            FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-            foreach (DataColumn column in DataTable.Columns)
-            {
-                DbType type = column.DataType == typeof(DateTime) ? DbType.Date
-                    : (column.DataType == typeof(decimal) || column.DataType == typeof(double) || column.DataType == typeof(int)) ? DbType.Decimal
-                    : DbType.String;
-                FieldCollection.Add(new FieldInfo(column.ColumnName, type, column.ColumnName == "PR_KEY", true));
-            }
+            FieldCollection = AccGrid.FieldsOf(DataTable);
         }
 
         public override void BindGrid()
         {
             grid.CreateGrid(DataSet, DataTable, TableName);
-            foreach (FieldInfo field in FieldCollection)
-            {
-                if (!DataTable.Columns.Contains(field.FieldName))
-                {
-                    continue;
-                }
-                switch (field.FieldType)
-                {
-                    case DbType.Date:
-                    case DbType.DateTime:
-                        grid.SetDateColumn(field);
-                        break;
-                    case DbType.Currency:
-                    case DbType.Decimal:
-                    case DbType.Double:
-                    case DbType.Int16:
-                    case DbType.Int32:
-                    case DbType.Int64:
-                        grid.SetNumberColumn(field);
-                        break;
-                    default:
-                        grid.SetTextColumn(field, false);
-                        break;
-                }
-            }
+            AccGrid.AddColumns(GARRERIAMain, grid, FieldCollection, DataTable);
             grid.BindData();
         }
 
         public override void Filter()
         {
             LoadData();
-            grid.CreateGrid(DataSet, DataTable, TableName);
-            grid.BindData();
+            BindGrid();
         }
 
         public override void LoadTransaction(string tranid, object key)

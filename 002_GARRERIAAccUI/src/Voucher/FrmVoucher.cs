@@ -10,6 +10,7 @@ using GARRERIA.Base.Controls;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Utilities;
 using GARRERIA.AccBusiness.Voucher;
+using GARRERIA.ShareBusiness.Acc;
 
 namespace GARRERIA.AccUI.Voucher
 {

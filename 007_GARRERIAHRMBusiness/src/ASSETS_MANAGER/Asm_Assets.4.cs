@@ -9,17 +9,8 @@ using System.Data.Common;
 
 namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
 {
-    public class Asm_Assets : ObjectBase
+    public partial class Asm_Assets : ObjectBase
     {
-        public String Assets_No;
-        public string Assets_Group_Id;
-        public string Assets_Type_Id;
-        public string Data;
-        public String Inspection_period;
-        public bool Status_KD;
-        public DateTime StartDate;
-        public DateTime EndDate;
-        public string Pr_Organization_id;
         /// <summary>
         /// Builds the query from whichever filters are set, then loads the result into DataSet
         /// under TableName and points DataTable at it.

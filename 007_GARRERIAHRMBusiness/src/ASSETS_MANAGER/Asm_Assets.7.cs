@@ -10,7 +10,7 @@ using DevExpress.Xpo.DB;
 using GARRERIA.ShareBusiness.HR.PayrollCalculator;
 namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
 {
-    public class Asm_Assets : ObjectBase
+    public partial class Asm_Assets : ObjectBase
     {
         public static DataTable LoadAssetBlance(GARRERIAMain ftsmain, string asset_no, string employee_id, string pr_organization_id, DateTime effectiveDate)
             {

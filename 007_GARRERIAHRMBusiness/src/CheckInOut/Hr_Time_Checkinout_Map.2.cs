@@ -10,7 +10,7 @@ namespace GARRERIA.HRMBusiness.CheckInOut
     /// Column map for the check-in/out table. Each entry pairs a column name with the DbType the
     /// field manager uses for it.
     /// </summary>
-    public class Hr_Time_Checkinout_Map : ObjectBase
+    public partial class Hr_Time_Checkinout_Map : ObjectBase
     {
         #region [Methods]
         /// <summary>

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Text;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Logs;
 using GARRERIA.Base.Systems;
 
 namespace GARRERIA.HRMBusiness.Common

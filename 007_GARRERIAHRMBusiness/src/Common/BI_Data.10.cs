@@ -12,7 +12,6 @@ using GARRERIA.Global.Systems;
 using GARRERIA.Global.Utilities;
 using System.Data.SqlClient;
 using System.IO;
-using GARRERIA.BusinessRules.Utilities;
 
 namespace GARRERIA.HRMBusiness.Common
 {

@@ -7,7 +7,6 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Tools;
 using System.Web.UI.WebControls;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Interface;
 using GARRERIA.Base.Business;
 using System.Data;
 namespace GARRERIA.HRMBusiness.Common

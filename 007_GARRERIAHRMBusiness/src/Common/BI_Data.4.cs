@@ -8,7 +8,6 @@ using System.Data.SqlClient;
 using System.Collections.Generic;
 using System.Drawing.Imaging;
 using GARRERIA.Base.Objects;
-using GARRERIA.Global.Common;
 
 namespace GARRERIA.HRMBusiness.Common
 {

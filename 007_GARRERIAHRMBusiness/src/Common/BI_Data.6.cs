@@ -2,13 +2,8 @@ using System;
 using System.Data;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Utilities.Excels;
-using GARRERIA.Base.Gridviews;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Utilities.Excels.Columns;
-using GARRERIA.Base.Utilities.Excels.Rows;
 using System.Data.Common;
-using GARRERIA.HRMBusiness.HRM.Data;
 using DevExpress.XtraCharts;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 

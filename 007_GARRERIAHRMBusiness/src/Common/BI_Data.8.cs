@@ -1,12 +1,7 @@
 using System;
-using GARRERIA.Base.Classes.Data;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Global.Enums;
 using System.Data;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Interface;
-using GARRERIA.Base.Interface.Data.Manager;
-using GARRERIA.Base.BO;
 using GARRERIA.HRMBusiness.HR;
 namespace GARRERIA.HRMBusiness.Common
 {

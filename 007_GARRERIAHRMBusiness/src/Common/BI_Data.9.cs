@@ -8,7 +8,6 @@ using System.IO;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Constants;
-using GARRERIA.Base.Extensions;
 using GARRERIA.HRMBusiness.TimeKeeping;
 
 namespace GARRERIA.HRMBusiness.Common

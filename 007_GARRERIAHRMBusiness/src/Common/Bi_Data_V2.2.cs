@@ -1,26 +1,14 @@
 using System;
 using System.Linq;
-using GARRERIA.ShareBusiness.Forms;
 using System.Data;
-using GARRERIA.Base.Attributes;
 using GARRERIA.Tools;
-using Tools;
-using Tools.FormBase;
-using GARRERIA.ShareBusiness.Services;
-using GARRERIA.ShareBusiness.Common.Const;
-using GARRERIA.ShareBusiness.Config;
-using GARRERIA.ShareBusiness.Services.Localisation;
 using GARRERIA.ShareBusiness.Common;
 using GARRERIA.ShareBusiness.Common.Helpers;
-using GARRERIA.Shared.EventArgs;
 using garreria = GARRERIA.ShareBusiness.Common.Const.TableNames.GARRERIA;
 using hrm = GARRERIA.ShareBusiness.Common.Const.TableNames.HRM;
-using GARRERIA.ShareBusiness.Reports.Khac.Luong;
 using SF = GARRERIA.HRMBusiness.Common.HRMShareConst.StoredProdure;
 using static GARRERIA.ShareBusiness.Common.Helpers.OfficeHelper;
 using GARRERIA.Base.Systems;
-using GARRERIA.Shared.Config;
-using GARRERIA.Shared.Exceptions;
 
 namespace GARRERIA.HRMBusiness.Common
 {

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Data.Common;
 using System.Linq;
-using GARRERIA.Base.ExecuteAction;
 using GARRERIA.Base.Systems;
 using GARRERIA.Tools;
 

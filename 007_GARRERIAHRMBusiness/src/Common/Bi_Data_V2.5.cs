@@ -1,5 +1,4 @@
 using GARRERIA.Base.Common;
-using GARRERIA.Base.ValueList;
 using System;
 using System.Collections.Generic;
 using System.Data;

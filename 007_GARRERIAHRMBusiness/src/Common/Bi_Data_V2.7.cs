@@ -5,7 +5,6 @@ using System.Linq;
 using GARRERIA.Base;
 using GARRERIA.Base.Utils;
 using GARRERIA.Tools;
-using GARRERIA.Tools.ConvertData;
 
 namespace GARRERIA.HRMBusiness.Common
 {

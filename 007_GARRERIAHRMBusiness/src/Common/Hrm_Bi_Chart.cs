@@ -5,7 +5,6 @@ using System.Data.Common;
 
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Utilities.DataProviders;
 
 namespace GARRERIA.HRMBusiness.Common
 {

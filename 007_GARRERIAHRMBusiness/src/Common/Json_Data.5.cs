@@ -15,7 +15,6 @@ using GARRERIA.HRMBusiness.JobOfferManagement;
 using Newtonsoft;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using GARRERIA.Base.Reports;
 
 namespace GARRERIA.HRMBusiness.Common
 {

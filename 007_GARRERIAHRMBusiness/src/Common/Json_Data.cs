@@ -4,15 +4,12 @@ using System.Linq;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Configuration;
 using GARRERIA.Base.Utilities;
 using System.Data;
 using System.Data.Common;
 using GARRERIA.HRMBusiness.Common;
 using GARRERIA.HRMBusiness.JobOfferManagement;
-using GARRERIA.Tools.Data;
 using GARRERIA.Base.Utilities.Config;
-using GARRERIA.Base.Utilities.Security;
 
 namespace GARRERIA.HRMBusiness.Common
 {

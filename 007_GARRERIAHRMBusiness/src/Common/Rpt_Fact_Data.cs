@@ -4,7 +4,6 @@ using System.Text;
 using GARRERIA.Base.Systems;
 using System.Data;
 using System.Data.SqlClient;
-using GARRERIA.Base.Library;
 using System.Windows.Forms;
 namespace GARRERIA.HRMBusiness.Common
 {

@@ -9,7 +9,6 @@ using GARRERIA.Global.Constants;
 using GARRERIA.ShareBusiness.Common;
 using System.Windows.Forms;
 
-using GARRERIA.Base.Logs;
 
 namespace GARRERIA.HRMBusiness.Common
 {

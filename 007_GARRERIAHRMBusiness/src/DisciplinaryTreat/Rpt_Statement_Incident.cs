@@ -11,8 +11,8 @@ namespace GARRERIA.HRMBusiness.DisciplinaryTreat {
     using GARRERIA.Base.Forms;
     using GARRERIA.Base.Utilities;
     using GARRERIA.Tools.Utils;
-    using A;
-    using static A.c3d586b2f2a690f87fde30de9e7735f43;
+    using global::A;
+    using static global::A.c3d586b2f2a690f87fde30de9e7735f43;
 
     /// <summary>
     /// Printable incident statement form. Each constructor with arguments loads its rows, binds

@@ -11,11 +11,6 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 {
 	public partial class Hr_Emp_Kpi_New : GARRERIA.Base.Classes.ObjectBase
     {
-        public DateTime Day_Start;
-        public DateTime Day_End;
-        public bool isManager;
-        public string Pr_Key;
-        public string Job_Tran_Id;
         public override void SendMailSync(DataRow RowTransfer, DataRow Row, string TemplateId)
         {
             GARRERIA.HRMBusiness.TempHtml.TemplateHtm templateHtm = new GARRERIA.HRMBusiness.TempHtml.Rpt_Evaluation_Kpi_New(base.GARRERIAMain, Row["evaluation_id"]);

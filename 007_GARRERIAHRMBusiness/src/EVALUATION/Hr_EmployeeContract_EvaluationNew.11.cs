@@ -24,7 +24,6 @@ namespace GARRERIA.HRMBusiness.EVALUATION
         /// </summary>
         public DateTime Start_Date = Convert.ToDateTime("2000-01-01");
         public DateTime End_Date = Convert.ToDateTime("2999-12-31");
-        public string Step_Employee_Id;
         #region public functions area
         #region Đếm record
         public DataTable CountAllData()

@@ -21,7 +21,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
     /// Field map for one employee contract evaluation record. It lists every stored column and its
     /// DbType, followed by the per-criterion score columns.
     /// </summary>
-    public class Hr_EmployeeContract_EvaluationNew : ObjectBase
+    public partial class Hr_EmployeeContract_EvaluationNew : ObjectBase
     {
         /// <summary>
         /// Builds the full column list for this record type from scratch each time it is called.

@@ -21,13 +21,6 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 
         #region Filter details
 
-        public string Job_Tran_Id;
-        public DateTime Start_Date;
-        public DateTime End_Date;
-        public string Job_Tran_Status_Id;
-        public string Contract_EvaluationType;
-        public string Contract_Type_Id;
-        public string Employee_Id;
 
         #endregion Filter details
 

@@ -7,14 +7,8 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 {
     public partial class Hr_EmployeeContract_EvaluationNew:ObjectBase
     {
-        public string listPrKey;
-        public DateTime Start_Date;
-        public DateTime End_Date;
 
-        public string Job_Tran_Status_Id;
-        public string Employee_Id;
 
-        public bool isManager;
 
         public void LoadDataWithPrKeyContract(string list_pr_key)
         {

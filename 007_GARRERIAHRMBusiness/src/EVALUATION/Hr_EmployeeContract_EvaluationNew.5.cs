@@ -11,9 +11,6 @@ namespace GARRERIA.HRMBusiness.EVALUATION
     public partial class Hr_EmployeeContract_EvaluationNew : ObjectBase
     {
         #region field  
-        public string listPrKey;
-        public string Job_Tran_Id; 
-        public string Contract_EvaluationType;
         #endregion 
         #region function 
         public void CalculationEvaluation()

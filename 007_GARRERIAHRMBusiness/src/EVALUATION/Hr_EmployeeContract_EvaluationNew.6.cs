@@ -9,15 +9,6 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 {
 	public partial class Hr_EmployeeContract_EvaluationNew : ObjectBase
 	{
-		public string listPrKey;
-		public string Job_Tran_Id;
-		public DateTime Start_Date;
-		public DateTime End_Date;
-		public string Job_Tran_Status_Id;
-		public string Contract_EvaluationType;
-		public string Step_Employee_Id;
-		public string Employee_Id;
-		public bool isShowNew;
 
 		/// <summary>
 		/// Builds the filter fragments appended after the fixed WHERE clause. Each fragment starts

@@ -8,13 +8,6 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 {
     public partial class Hr_EmployeeContract_EvaluationNew : ObjectBase
     {
-        public string listPrKey;
-        public string Job_Tran_Id;
-        public DateTime Start_Date;
-        public DateTime End_Date;
-        public string Job_Tran_Status_Id;
-        public string Contract_EvaluationType;
-        public string Step_Employee_Id;
         /// <summary>
         /// Loads the contract row picked by listPrKey, plus employee rows, for the update step.
         /// When a step employee is set, the employee rows are matched by their own PrKey against

@@ -12,8 +12,6 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 	{
         public string listPrKey;
         public string Job_Tran_Id;
-		public DateTime Start_Date;
-		public DateTime End_Date;
 		public string Job_Tran_Status_Id;
 		public string Contract_EvaluationType;
 		public string Contract_Type_Id;

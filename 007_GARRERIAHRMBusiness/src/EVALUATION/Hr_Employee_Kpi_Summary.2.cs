@@ -5,7 +5,7 @@ using System.Data.SqlClient;
 
 namespace GARRERIA.HRMBusiness.EVALUATION
 {
-    public class Hr_Employee_Kpi_Summary : GARRERIA.Base.Classes.ObjectBase
+    public partial class Hr_Employee_Kpi_Summary : GARRERIA.Base.Classes.ObjectBase
     {
         /// <summary>
         /// Rebuilds the field list from scratch on every call, so repeated calls never accumulate

@@ -2,12 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Datatables;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Systems;
 using GARRERIA.Global.Security;
 using System.Data.Common;
-using GARRERIA.ShareBusiness.ShareCategory;
 namespace GARRERIA.HRMBusiness.HR
 {
     /// <summary>

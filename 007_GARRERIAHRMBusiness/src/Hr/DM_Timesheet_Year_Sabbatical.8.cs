@@ -1,16 +1,11 @@
 using System;
 using System.Data;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Tables;
-using GARRERIA.Base.CustomControl;
 using System.Windows.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base;
-using GARRERIA.Base.IO;
 using System.Data.Common;
 using GARRERIA.Base.Security;
-using GARRERIA.Base.CheckConstraint;
-using GARRERIA.Base.Classes.ObjectName;
 using GARRERIA.Base.Common;
 using GARRERIA.HRMBusiness.PR;
 

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Security;
-using GARRERIA.Base.Utils.Constants;
 using GARRERIA.Base.Classes;
 using System.Data.Common;
 using GARRERIA.HRMBusiness.Common;

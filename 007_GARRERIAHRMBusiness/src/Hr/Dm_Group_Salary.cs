@@ -3,7 +3,6 @@
 using System;
 using System.Data;
 using GARRERIA.Global.Constants;
-using GARRERIA.Tools.objects.control;
 #endregion
 
 namespace GARRERIA.HRMBusiness.HR

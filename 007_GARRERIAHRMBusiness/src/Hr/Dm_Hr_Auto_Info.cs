@@ -4,7 +4,6 @@ using System.Data;
 using System.Data.Common;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Security;
-using GARRERIA.Base.Systems.BindingSourceManager;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base;
 

@@ -5,7 +5,6 @@ using System.Data.Common;
 using GARRERIA.Base.Classes;
 using GARRERIA.Tools;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Const;
 using System.Windows.Forms;
 using GARRERIA.Base.Security;
 

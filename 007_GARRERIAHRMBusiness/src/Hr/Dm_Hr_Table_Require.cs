@@ -5,8 +5,6 @@ using System.Data.SqlClient;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Systems.Enums;
-using GARRERIA.Base.Systems.Events;
-using GARRERIA.ShareBusiness.Category;
 using GARRERIA.Base.Security;
 using System.Data.Common;
 namespace GARRERIA.HRMBusiness.HR

@@ -9,7 +9,6 @@ using GARRERIA.Base.Security;
 using GARRERIA.Global.Security;
 using GARRERIA.Global.Systems;
 using GARRERIA.HRMBusiness.Hrm_Job;
-using GARRERIA.Global.MessageFilter;
 namespace GARRERIA.HRMBusiness.HR
 {
     /// <summary>

@@ -1,17 +1,13 @@
 using System;
 using System.Data;
 using System.Data.SqlClient;
-using Microsoft.Practices.EnterpriseLibrary.Data.Configuration;
 using GARRERIA.Base;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Databases;
 using GARRERIA.Base.Messages;
 using GARRERIA.Base.Services;
 using GARRERIA.Base.Properties;
-using GARRERIA.Base.Reports;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Services.XtraForms;
 using GARRERIA.Base.Controls;
 using GARRERIA.ShareBusiness;
 

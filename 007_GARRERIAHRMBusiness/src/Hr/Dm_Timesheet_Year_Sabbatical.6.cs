@@ -3,7 +3,6 @@ using System;
 using System.Data;
 using System.Data.Common;
 
-using GARRERIA.Base.Exceptions;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Business;

@@ -4,10 +4,8 @@ using System.Data.Common;
 using System.Linq;
 using GARRERIA.Base.Business;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.EnumProperty;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.ShareBusiness.Sys;
 namespace GARRERIA.HRMBusiness.HR
 {
     public partial class Dm_Timesheet_Year_Sabbatical : ObjectBase

@@ -7,11 +7,6 @@ using DevExpress.Data.Filtering;
 using DevExpress.Xpo.DB;
 using GARRERIA.Base.Classes;
 using GARRERIA.HRMBusiness.HR;
-using GARRERIA.HRMBusiness.Grin;
-using GARRERIA.HRMBusiness.Grin.Objects;
-using GARRERIA.HRMBusiness.Rct.Objects;
-using GARRERIA.HRMBusiness.Rpm.Objects;
-using GARRERIA.HRMBusiness.HR.Objects;
 using GARRERIA.HRMBusiness.PR;
 
 using GARRERIA.Base.Systems;

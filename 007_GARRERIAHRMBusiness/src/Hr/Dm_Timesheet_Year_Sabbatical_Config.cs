@@ -8,7 +8,6 @@ using System.Data.Common;
 using Microsoft.Practices.EnterpriseLibrary.Global.Utilities;
 using GARRERIA.Tools;
 using GARRERIA.Base.Security;
-using GARRERIA.HRMBusiness.ShareClasses;
 namespace GARRERIA.HRMBusiness.HR
 {
     /// <summary>

@@ -8,8 +8,6 @@ using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Security;
-using GARRERIA.Base.Databases;
-using GARRERIA.Base.BaseBusiness;
 
 namespace GARRERIA.HRMBusiness.HR
 {

@@ -7,7 +7,6 @@ using System.Data.Common;
 
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Interface;
 using GARRERIASql = GARRERIA.Base.Systems.GARRERIACallSql;
 using GARRERIA.HRMBusiness.HR;
 using GARRERIA.HRMBusiness.JobOfferManagement;

@@ -3,10 +3,7 @@ using System.Data;
 using System.Data.Common;
 using GARRERIA.Tools;
 using GARRERIA.Base.Classes;
-using GARRERIA.Tools.DataStruct;
 using GARRERIA.Base.Systems;
-using GARRERIA.ShareBusiness.ServerGarreriaAppCfg;
-using GARRERIA.ShareGlobal;
 
 
 namespace GARRERIA.HRMBusiness.HR

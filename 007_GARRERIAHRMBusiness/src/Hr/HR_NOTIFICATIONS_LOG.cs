@@ -4,8 +4,6 @@ using System.Data.Common;
 
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.DbObject;
-using GARRERIA.Base.DbObject.DbHelpers;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Utilities;
 

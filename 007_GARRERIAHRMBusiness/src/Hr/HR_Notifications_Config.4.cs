@@ -13,7 +13,6 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Dates;
 using GARRERIA.Base.Systems;
 using GARRERIA.ShareBusiness.HR;
  

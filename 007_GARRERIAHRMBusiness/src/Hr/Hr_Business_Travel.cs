@@ -1,9 +1,7 @@
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Enums;
-using GARRERIA.Base.Helpers;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Users;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness.Common;
 using GARRERIA.HRMBusiness.JobOfferManagement;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.ExceptionManagement;
 using System.Windows.Forms;
 using GARRERIA.Base.Systems;
 using System.Data;

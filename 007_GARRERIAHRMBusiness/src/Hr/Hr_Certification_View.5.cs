@@ -5,7 +5,6 @@ using System.Data.Common;
 using System.Linq;
 using GARRERIA.Base.Global;
 using GARRERIA.Base.Utils;
-using GARRERIA.Base.Models;
 using GARRERIA.Base.Systems;
 namespace GARRERIA.HRMBusiness.HR
 {

@@ -1,7 +1,4 @@
 using GARRERIA.Base.Systems;
-using GARRERIA.Global.Info;
-using GARRERIA.Global.Systems.DB;
-using GARRERIA.HRMBusiness.Info.HRM;
 using GARRERIA.ShareBusiness;
 using HtmlAgilityPack;
 using Microsoft.Practices.EnterpriseLibrary.Data;
@@ -10,7 +7,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
 using System.Linq;
-using GARRERIA.HRMBusiness.Info.Global;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraPrinting.HtmlExport;
 using System.Data.SqlClient;
@@ -21,10 +17,8 @@ using System.Net.Http;
 using GARRERIA.Global.Business;
 using MimeKit;
 using GARRERIA.Base;
-using GARRERIA.Global.Systems.IO;
 using Microsoft.VisualBasic;
 using Newtonsoft.Json;
-using GARRERIA.Base.Systems.Chart;
 
 namespace GARRERIA.HRMBusiness.HR
 {

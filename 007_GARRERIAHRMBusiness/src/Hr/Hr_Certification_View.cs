@@ -5,7 +5,6 @@ using System.Data.Common;
 using System.Linq;
 using GARRERIA.Base;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Others;
 using System.Windows.Forms;
 
 namespace GARRERIA.HRMBusiness.HR

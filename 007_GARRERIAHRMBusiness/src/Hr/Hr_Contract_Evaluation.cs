@@ -7,7 +7,6 @@ namespace GARRERIA.HRMBusiness.HR
     using System.Data.Common;
     using GARRERIA.Tools;
     using GARRERIA.Base.Systems;
-    using GARRERIA.HRMBusiness.Sys;
     using GARRERIA.Base.Security;
 
     #endregion

@@ -8,7 +8,6 @@ using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Data;
 using GARRERIA.Base.Security;
 using GARRERIA.ShareBusiness.HR;
-using Encoded;
 using DbCommand = System.Data.Common.DbCommand;
 namespace GARRERIA.HRMBusiness.HR
 {

@@ -2,7 +2,6 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Global;
-using GARRERIA.Global.DB;
 
 using System;
 using System.Collections.Generic;

@@ -14,7 +14,6 @@ namespace GARRERIA.HRMBusiness.HR
     using System.Linq;
     using GARRERIA.HRMBusiness.TempHtml;
     using System.Collections.Generic;
-    using GARRERIA.ShareBusiness.DataBase;
 
     using Step = GARRERIA.HRMBusiness.JobOfferManagement.Job_Tran_Config_Employee_Step;
 

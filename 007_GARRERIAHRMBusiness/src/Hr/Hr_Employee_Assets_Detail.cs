@@ -7,7 +7,6 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Interfaces;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Classes;
-using GARRERIA.ShareBusiness.Organization;
 using GARRERIA.ShareBusiness.Share;
 
 

@@ -1,10 +1,7 @@
 using GARRERIA.Global.Classes;
-using GARRERIA.Base.Interface;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Tools.Data;
-using GARRERIA.Tools.Utilities;
 using System;
 using System.Collections;
 using System.Data;

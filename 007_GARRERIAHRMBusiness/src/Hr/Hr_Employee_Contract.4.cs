@@ -1,8 +1,6 @@
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Databases;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness.Common;
-using GARRERIA.Resource;
 using GARRERIA.Tools;
 using System;
 using System.Data;

@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.Common;
 using GARRERIA.Base;
 using GARRERIA.Base.Classes;
-using GARRERIA.ShareBusiness.Objects;
 using GARRERIA.Base.Systems;
 using System.Linq;
 using GARRERIA.Tools;

@@ -3,7 +3,6 @@ using System.Data;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.HRMBusiness.Admin;
-using GARRERIA.ShareBusiness.Sys;
 namespace GARRERIA.HRMBusiness.HR
 {
     public partial class Hr_Employee_Contract : ObjectBase

@@ -6,7 +6,6 @@ using GARRERIA.Base.Utilities;
 using System.Data;
 using System.Data.Common;
 using GARRERIA.ShareBusiness;
-using GARRERIA.ShareBusiness.ShareErp;
 using GARRERIA.Base.Security;
 
 namespace GARRERIA.HRMBusiness.HR

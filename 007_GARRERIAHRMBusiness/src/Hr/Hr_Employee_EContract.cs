@@ -10,8 +10,6 @@ using GARRERIA.Base.Security;
 using GARRERIA.HRMBusiness.TempHtml;
 using GARRERIA.HRMBusiness.JobOfferManagement;
 using GARRERIA.ShareBusiness.HR;
-using GARRERIA.HRMBusiness.PayrollSetup;
-using GARRERIA.HRMBusiness.NonBasic;
 
 namespace GARRERIA.HRMBusiness.HR
 {

@@ -4,10 +4,8 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Specification;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Security;
-using GARRERIA.Security;
 
 namespace GARRERIA.HRMBusiness.HR
 {

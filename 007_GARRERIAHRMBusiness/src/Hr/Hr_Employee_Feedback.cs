@@ -10,17 +10,11 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.ShareBusiness;
 using GARRERIA.ShareBusiness.HR;
-using GARRERIA.ShareBusiness.MasterData;
 using GARRERIA.HRMBusiness.TempHtml;
-using GARRERIA.Global.UI;
-using GARRERIA.Global.UI.DXControl;
-using GARRERIA.Global.UI.Navigation;
 using GARRERIA.HRMBusiness.JobOfferManagement;
-using GARRERIA.HRMBusiness.ElectComponents;
 using GARRERIA.Base.Resources;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
-using GARRERIA.Base.Systems.Collection;
 
 
 namespace GARRERIA.HRMBusiness.HR

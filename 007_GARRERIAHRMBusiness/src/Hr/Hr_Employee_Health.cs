@@ -1,18 +1,15 @@
 using GARRERIA.Base.Classes;
-using GARRERIA.Global.HR;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
 using GARRERIA.Base.Security;
-using GARRERIA.ShareBusiness.Sys;
 using GARRERIA.HRMBusiness.Common;
 using RestSharp;
 using Newtonsoft.Json.Linq;
 using HtmlAgilityPack;
 using Newtonsoft.Json;
 using static GARRERIA.HRMBusiness.Common.Business_Rules;
-using GARRERIA.HRMBusiness.SYS;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Tools;
 

@@ -3,14 +3,10 @@ using System.Collections.Generic;
 using System.Data.Common;
 using System.Data;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.SystemConfigurations;
-using GARRERIA.Global.Common;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Security;
 using GARRERIA.ShareBusiness.Common;
 using GARRERIA.HRMBusiness.Common;
-using GARRERIA.ShareBusiness.SMI;
-using GARRERIA.ShareBusiness.IOMain;
 
 namespace GARRERIA.HRMBusiness.HR
 {

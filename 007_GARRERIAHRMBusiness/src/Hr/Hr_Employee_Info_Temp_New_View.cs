@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Conditions;
 using System.Data;
 using System.Data.Common;
 

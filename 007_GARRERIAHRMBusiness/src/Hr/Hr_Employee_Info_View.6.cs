@@ -4,7 +4,6 @@ using System.Data.SqlClient;
 using System.Data.Common;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
-using GARRERIA.ShareBusiness.PFM;
 using GARRERIA.ShareBusiness.HR;
 
 namespace GARRERIA.HRMBusiness.HR

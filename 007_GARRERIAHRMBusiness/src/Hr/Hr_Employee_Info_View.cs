@@ -2,8 +2,6 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Interfaces;
 using System.Data;
-using GARRERIA.ShareBusiness.Contracts;
-using GARRERIA.ShareBusiness.Enums;
 using GARRERIA.Base.Utils;
 
 namespace GARRERIA.HRMBusiness.HR

@@ -6,7 +6,6 @@ using System.Data.Common;
 
 using GARRERIA.Base;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Exceptions;
 using GARRERIA.Base.Systems;
 #endregion
 namespace GARRERIA.HRMBusiness.HR

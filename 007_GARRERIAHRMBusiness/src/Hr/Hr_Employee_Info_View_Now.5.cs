@@ -3,7 +3,6 @@ using System.Linq;
 using System.Data;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Handlers;
 using System.Text.RegularExpressions;
 using System.Data.Common;
 

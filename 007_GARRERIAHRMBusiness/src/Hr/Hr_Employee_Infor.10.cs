@@ -4,7 +4,6 @@ using System.Data;
 using System.Data.Common;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
-using GARRERIA.Tools.Utils;
 #endregion
 
 namespace GARRERIA.HRMBusiness.HR

@@ -1,7 +1,6 @@
 using GARRERIA.Base;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.HRMBusiness.global;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using System;
 using System.Data;

@@ -1,4 +1,3 @@
-using GARRERIA.Base.Accesses;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;

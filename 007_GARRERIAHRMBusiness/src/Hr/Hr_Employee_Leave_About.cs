@@ -16,7 +16,6 @@ using GARRERIA.Global;
 
 using GARRERIA.Tools;
 using GARRERIA.ShareBusiness.HR;
-using GARRERIA.HRMBusiness.BusinessManager;
 using GARRERIA.HRMBusiness.JobOfferManagement;
 using GARRERIA.HRMBusiness.TempHtml;
 

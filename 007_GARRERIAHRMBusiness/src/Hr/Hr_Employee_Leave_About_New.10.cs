@@ -10,9 +10,7 @@ using Microsoft.Practices.EnterpriseLibrary.Data;
 using GARRERIA.Base.Enum;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness.TempHtml;
-using GARRERIA.HRMBusiness.Audit;
 using GARRERIA.HRMBusiness.Common;
-using GARRERIA.HRMBusiness.Project;
 
 namespace GARRERIA.HRMBusiness.HR
 {

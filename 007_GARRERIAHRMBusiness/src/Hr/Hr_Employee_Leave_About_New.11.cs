@@ -7,7 +7,6 @@ namespace GARRERIA.HRMBusiness.HR
     using GARRERIA.HRMBusiness.JobOfferManagement;
     using GARRERIA.HRMBusiness.TempHtml;
     using GARRERIA.ShareBusiness.HR;
-    using GARRERIA.ShareBusiness.Organization;
     using System;
     using System.Data;
     using System.Data.Common;

@@ -2,28 +2,16 @@ using System;
 using System.Data;
 using System.Linq;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.BaseCombobox;
 using GARRERIA.Base.Interfaces;
 using System.Data.Common;
 using GARRERIA.HRMBusiness.HR;
 using System.Net.Mail;
 using GARRERIA.Tools;
-using GARRERIA.ShareBusiness.GARRERIAAutoForm;
-using GARRERIA.Base.OAuth2.Gmail;
-using GARRERIA.Base.Eproject.Providers;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Services.Charts;
 using GARRERIA.HRMBusiness.TempHtml;
 using GARRERIA.Base.Systems;
-using GARRERIA.ShareBusiness.SysEmailPublish;
 using System.Data.SqlClient;
-using GARRERIA.Tools.Messages;
-using GARRERIA.Tools.HRCalc.AttendanceManagement.Hr_Employee_In_Day.Deal;
-using GARRERIA.Tools.HRCalc.AttendanceManagement;
-using GARRERIA.Base.Eproject.Models;
-using GARRERIA.Base.Eproject.Languages;
 using GARRERIA.HRMBusiness.JobOfferManagement;
-using GARRERIA.HRMBusiness.Onboard;
 
 namespace GARRERIA.HRMBusiness.HR
 {

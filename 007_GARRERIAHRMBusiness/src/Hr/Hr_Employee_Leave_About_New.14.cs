@@ -6,7 +6,6 @@ using System.Data.Common;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Interface;
 using GARRERIA.ShareBusiness;
 using GARRERIA.HRMBusiness.JobOfferManagement;
 

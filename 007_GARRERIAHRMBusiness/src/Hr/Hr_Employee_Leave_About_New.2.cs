@@ -1,24 +1,12 @@
-using GARRERIA.Base.Static;
 using GARRERIA.Base.Systems;
-using GARRERIA.HRMBusiness.HR.Interface;
-using GARRERIA.HRMBusiness.HR.Model;
 using GARRERIA.Global.Classes;
 using GARRERIA.Global.Static;
-using GARRERIA.HRMBusiness.Object.KSEngine;
-using GARRERIA.HRMBusiness.Object.KSEngine.SelectObjects;
-using GARRERIA.HRMBusiness.Share.BusinessObjects;
-using GARRERIA.Object.Tools;
 using System;
 using System.Collections.Generic;
 using System.Data;
-using GARRERIA.HRMBusiness.Object.KSEngine.Interface;
 using GARRERIA.Base.Classes;
 using System.Data.Common;
-using GARRERIA.Base.Classes.LinqHelper;
-using GARRERIA.Base.Systems.SearchObjects;
 using GARRERIA.Base.Interfaces;
-using GARRERIA.HRMBusiness.Object.GIFEngine.UpdateObjects;
-using GARRERIA.HRMBusiness.Share.GARRERIAOnlineHR;
 
 
 namespace GARRERIA.HRMBusiness.HR

@@ -1,11 +1,8 @@
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Web;
-using GARRERIA.ShareBusiness.BaseData;
-using GARRERIA.ShareBusiness.Customer;
 using GARRERIA.ShareBusiness.System;
 using GARRERIA.Tools;
-using GARRERIA.Tools.Find;
 using Newtonsoft.Json;
 using System;
 using System.Collections;

@@ -6,13 +6,11 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Web;
-using GARRERIA.Global.Common.TableLocked;
 using GARRERIA.Global.Tools;
 using GARRERIA.HRMBusiness.HR;
 using GARRERIA.HRMBusiness.JobOfferManagement;
 using GARRERIA.Tools;
 using Microsoft.Practices.EnterpriseLibrary.Data;
-using Microsoft.Practices.EnterpriseLibrary.Global.Data;
 using Microsoft.Practices.EnterpriseLibrary.Global.Utilities;
 namespace GARRERIA.HRMBusiness.HR
 {

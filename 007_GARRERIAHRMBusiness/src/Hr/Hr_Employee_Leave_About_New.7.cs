@@ -1,10 +1,7 @@
 using GARRERIA.Base;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Data;
-using GARRERIA.Base.GARRERIAException;
-using GARRERIA.Base.Interface;
 using GARRERIA.Base.Security;
-using GARRERIA.Base.Support;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Global;

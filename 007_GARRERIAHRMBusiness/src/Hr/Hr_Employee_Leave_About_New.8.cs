@@ -1,8 +1,6 @@
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Utilities;
-using GARRERIA.HRMBusiness.EmployeeProfile;
 using GARRERIA.HRMBusiness.JobOfferManagement;
-using GARRERIA.HRMBusiness.Timekeeping;
 using System;
 using System.Data;
 using System.Data.Common;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using GARRERIA.Base.Systems;
 using Microsoft.Practices.EnterpriseLibrary.Data;
-using GARRERIA.Work;
 using System.Data.Common;
 using Microsoft.Practices.EnterpriseLibrary.Global;
 using GARRERIA.Base.Classes;

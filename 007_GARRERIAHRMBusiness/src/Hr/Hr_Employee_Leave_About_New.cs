@@ -1,12 +1,6 @@
 using DevExpress.Utils.Svg;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Log;
-using GARRERIA.NotifyBusiness.Base;
-using GARRERIA.NotifyBusiness.Hr;
-using GARRERIA.ReportCenter;
-using GARRERIA.ShareBusiness.Base;
-using GARRERIA.ShareBusiness.Hr;
 using GARRERIA.Tools;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using System;

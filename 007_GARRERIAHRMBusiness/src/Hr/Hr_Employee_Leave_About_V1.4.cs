@@ -6,14 +6,10 @@ using System.Data.Common;
 using GARRERIA.Base.Systems;
 using Microsoft.Practices.EnterpriseLibrary.Global.Utilities;
 using GARRERIA.Base.Classes;
-using GARRERIA.SHAREBusiness.Systems;
 using System.Linq;
 using System.Data.SqlTypes;
-using GARRERIA.Shares;
 using GARRERIA.Global;
 using System.Net.Configuration;
-using GARRERIA.SHAREBusiness.Utilities;
-using GARRERIA.Base.Extensions;
 
 namespace GARRERIA.HRMBusiness.HR {
 	public partial class Hr_Employee_Leave_About_V1 : ObjectBase {

@@ -1,13 +1,8 @@
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Families;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Web;
 using GARRERIA.Global.Constants;
-using GARRERIA.Global.Enums;
 using GARRERIA.Global.Strings;
-using GARRERIA.Global.Variables;
-using GARRERIA.HRMBusiness.PayManagement;
-using GARRERIA.HRMGlobal.Temporaries;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using System;
 using System.Collections.Generic;
@@ -16,14 +11,8 @@ using System.Web;
 using System.Data;
 using System.Data.Common;
 using GARRERIA.Base.Utilities;
-using GARRERIA.HRMGlobal.Temporaries.ESS;
-using GARRERIA.Global.Messages;
 using GARRERIA.Global.Classes;
 using Newtonsoft.Json;
-using GARRERIA.Global.Constants.HRM;
-using GARRERIA.Global.Constants.FAM;
-using GARRERIA.Global.Constants.FAM.Sal;
-using GARRERIA.Base.Utilities.Type_Structs;
 using GARRERIA.HRMBusiness.OfficeManagement;
 using System.Runtime.InteropServices.ComTypes;
 

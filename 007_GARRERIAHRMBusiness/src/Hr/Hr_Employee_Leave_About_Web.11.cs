@@ -7,8 +7,6 @@ using GARRERIA.Base.Utilities;
 using System.Collections.Generic;
 using System.Linq;
 using GARRERIA.Base.Systems;
-using GARRERIA.ShareBusiness.Hr;
-using GARRERIA.ShareBusiness.SystemBusiness;
 using Newtonsoft.Json;
 
 namespace GARRERIA.HRMBusiness.HR

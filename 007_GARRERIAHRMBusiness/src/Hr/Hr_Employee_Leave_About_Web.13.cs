@@ -5,7 +5,6 @@ namespace GARRERIA.HRMBusiness.HR
     using GARRERIA.HRMBusiness.JobOfferManagement;
     using GARRERIA.Base.Utilities;
     using GARRERIA.Base.Web;
-    using GARRERIA.Global.Types;
     using Microsoft.Practices.EnterpriseLibrary.Global.Utilities;
     using System;
     using System.Collections.Generic;

@@ -3,12 +3,9 @@ using System.Collections.Generic;
 using System.Data;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Structures;
 using GARRERIA.Base.Enums;
 using GARRERIA.Tools;
-using GARRERIA.HRMBusiness.HR.Arrays;
 using Microsoft.Practices.EnterpriseLibrary.Data;
-using GARRERIA.Base.DataConnectors;
 
 namespace GARRERIA.HRMBusiness.HR
 {

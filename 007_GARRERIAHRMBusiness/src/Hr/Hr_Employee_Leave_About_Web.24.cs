@@ -1,14 +1,10 @@
 using System;
 using System.Data;
 using System.Linq;
-using GARRERIA.DBTools.Classes;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Global;
 using GARRERIA.Base.Tools;
-using GARRERIA.BaseBusiness.Base;
 using DevExpress.Xpo;
-using GARRERIA.HRMBusiness.HR.Shift;
-using GARRERIA.HRMBusiness.HR.Reports;
 using GARRERIA.HRMBusiness.JobOfferManagement;
 
 namespace GARRERIA.HRMBusiness.HR

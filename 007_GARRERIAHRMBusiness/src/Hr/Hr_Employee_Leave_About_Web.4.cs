@@ -4,10 +4,6 @@ using System.Data.Common;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Utilities;
-using GARRERIA.ShareBusiness.Email_Web;
-using GARRERIA.HRMBusiness.Organizations;
-using GARRERIA.ShareBusiness.Email_Web.ViewModel;
-using GARRERIA.HRMBusiness.Recruit_ManPower;
 
 namespace GARRERIA.HRMBusiness.HR
 {

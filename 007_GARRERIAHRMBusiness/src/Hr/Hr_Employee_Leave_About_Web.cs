@@ -1,11 +1,8 @@
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Common;
-using GARRERIA.Base.Logics;
 using GARRERIA.Base.Systems;
 using GARRERIA.HRMBusiness;
 using GARRERIA.HRMBusiness.HR;
-using GARRERIA.HRMBusiness.SYS;
-using GARRERIA.ShareBusiness.SYS;
 using Microsoft.CSharp.RuntimeBinder;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using System;

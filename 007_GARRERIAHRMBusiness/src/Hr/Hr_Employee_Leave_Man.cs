@@ -9,7 +9,6 @@ namespace GARRERIA.HRMBusiness.HR
     using System.Windows.Forms;
     using System.Collections.Generic;
     using GARRERIA.Base.Classes;
-    using GARRERIA.Share.MainClasses;
 
     public class Hr_Employee_Leave_Man : GARRERIA.Base.Classes.ObjectBase
     {

@@ -8,7 +8,6 @@ namespace GARRERIA.HRMBusiness.HR
     using System.Windows.Forms;
     using GARRERIA.Base.Classes;
     using GARRERIA.Base.Enums;
-    using GARRERIA.Share.MainClasses;
 
     public class Hr_Employee_Leave_ManManager : ManagerBase
     {

@@ -7,7 +7,6 @@ using System.Data.SqlClient;
 using System.Linq;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Systems;
-using GARRERIA.Tools.Global;
 using GARRERIA.ShareBusiness.HR;
 
 #endregion

@@ -5,7 +5,6 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Security;
 using GARRERIA.HRMBusiness.JobOfferManagement;
-using GARRERIA.FWTConvert;
 using System.Linq;
 
 namespace GARRERIA.HRMBusiness.Hr

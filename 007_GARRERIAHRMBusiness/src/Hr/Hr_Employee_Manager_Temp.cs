@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Data.Common;
 using GARRERIA.Base.Systems;
-using GARRERIA.ShareBusiness.SYSTEM;
 using GARRERIA.Base.Utilities;
 using System.Collections;
 using GARRERIA.Base.Security;

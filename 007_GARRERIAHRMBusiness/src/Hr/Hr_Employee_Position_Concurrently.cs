@@ -3,7 +3,6 @@ using GARRERIA.Base.Security;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness.Common;
-using GARRERIA.Tools.Converter;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
- using GARRERIA.Tools.Ls;
  using GARRERIA.Base.Business;
  using GARRERIA.Base.Systems;
  using GARRERIA.Base.Security;

@@ -2,13 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using GARRERIA.Base.Systems;
-using GARRERIA.Tools.Controls;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Classes;
-using GARRERIA.Global.Classes.Global;
-using GARRERIA.Global.Classes.Local;
 using GARRERIA.Tools.Classes;
-using GARRERIA.Base.Classes.Temporary;
 using GARRERIA.ShareBusiness.Share;
 
 namespace GARRERIA.HRMBusiness.HR

@@ -2,7 +2,6 @@
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Enums;
 using GARRERIA.Base.Systems;
-using GARRERIA.ShareBusiness.Base;
 using System;
 
 namespace GARRERIA.HRMBusiness.HR

@@ -3,7 +3,6 @@ using GARRERIA.Base.Security;
 using GARRERIA.Base.Systems;
 using GARRERIA.HRMBusiness.JobOfferManagement;
 using GARRERIA.ShareBusiness.HR;
-using GARRERIA.ShareBusiness.Widget;
 using GARRERIA.Tools;
 using System;
 using System.Collections.Generic;

@@ -8,7 +8,6 @@ namespace GARRERIA.HRMBusiness.HR
     using GARRERIA.Base.Systems;
     using GARRERIA.Base.Security;
     using GARRERIA.Base.Utilities;
-    using GARRERIA.Base.Reports;
     using GARRERIA.Base;
 
     /// <summary>

@@ -4,7 +4,6 @@ using System.Data.Common;
 using System.Data.OleDb;
 using System.Linq;
 using GARRERIA.Base.Systems;
-using GARRERIA.Share.Utilities;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Utilities;

@@ -1,15 +1,9 @@
 using DevExpress.Utils;
 using GARRERIA.Base.Classes;
-using GARRERIA.Global.Functions;
-using GARRERIA.Base.Extensions;
 using GARRERIA.Base.Globals;
-using GARRERIA.Base.Procedures;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Systems;
-using GARRERIA.HRMBusiness.BusinessObjects;
-using GARRERIA.HRMBusiness.HR.Info;
 using GARRERIA.HRMBusiness.TempHtml;
-using GARRERIA.ShareBusiness.BusinessObjects;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using System;
 using System.Collections.Generic;

@@ -4,7 +4,6 @@ using System.Data.Common;
 using System.Collections.Generic;
 using GARRERIA.Base.Functions;
 using GARRERIA.Base.Security;
-using GARRERIA.Base.Descriptors;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 

@@ -1,9 +1,7 @@
 using System;
 using System.Data;
 using GARRERIA.Base.Systems;
-using GARRERIA.ShareBusiness.Systems;
 using GARRERIA.Tools;
-using GARRERIA.Base.Components;
 namespace GARRERIA.HRMBusiness.HR
 {
 	/// <summary>

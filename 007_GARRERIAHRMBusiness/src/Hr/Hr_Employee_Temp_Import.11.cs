@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Views;
-using GARRERIA.Base.Entities;
-using GARRERIA.ShareBusiness.Entities;
 namespace GARRERIA.HRMBusiness.HR
 {
     /// <summary>

@@ -1,18 +1,9 @@
 using System;
 using System.Data;
 using GARRERIA.Base.Classes;
-using GARRERIA.ShareBusiness.Banks;
 using GARRERIA.Base;
 using System.Linq.Expressions;
-using GARRERIA.ShareBusiness.Import_Excel;
-using GARRERIA.Tools.Statics;
-using GARRERIA.HRMBusiness.File_Base_Excels;
 using GARRERIA.HRMBusiness.HR;
-using GARRERIA.HRMBusiness.Khach_Hang;
-using GARRERIA.HRMBusiness.Nganh_Hang;
-using GARRERIA.HRMBusiness.NNC;
-using GARRERIA.HRMBusiness.Phieu_Nhap.Post.Nha_Cung_Cap;
-using GARRERIA.HRMBusiness.Phieu_Xuat.Post;
 
 namespace GARRERIA.HRMBusiness.HR
 {

@@ -1,7 +1,4 @@
 using GARRERIA.Base.Business;
-using GARRERIA.Base.Business.Cm;
-using GARRERIA.Base.Business.In;
-using GARRERIA.Base.Business.PR;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;

@@ -7,7 +7,6 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Business;
 using GARRERIA.Base.Utilities;
-using GARRERIA.ShareBusiness.GN;
 using GARRERIA.HRMBusiness.PR;
 
 namespace GARRERIA.HRMBusiness.HR

@@ -1,6 +1,5 @@
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.HRMBusiness.Base;
 using System;
 
 namespace GARRERIA.HRMBusiness.HR {

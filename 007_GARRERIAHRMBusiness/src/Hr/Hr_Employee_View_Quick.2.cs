@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
-using GARRERIA.ShareBusiness.Sys;
-using GARRERIA.Base.Helpers;
-using GARRERIA.Base.Classes.Builders;
 
 namespace GARRERIA.HRMBusiness.HR
 {

@@ -1,11 +1,9 @@
 using System;
 using System.Data;
 using System.Data.Common;
-using GARRERIA.Base.DataBase;
 using GARRERIA.Base.Systems;
 using GARRERIA.Global.Classes;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Info;
 using GARRERIA.Tools;
 using GARRERIA.Global;
 

@@ -5,8 +5,6 @@ using System.Web.Security;
 
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Methods.Encode;
-using GARRERIA.Tools.FormatValues;
 
 using GARRERIA.ShareBusiness.CCCD;
 

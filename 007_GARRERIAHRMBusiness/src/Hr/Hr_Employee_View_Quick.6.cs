@@ -4,16 +4,10 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Filters;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Presentations;
 using GARRERIA.Base.Security;
 using GARRERIA.HRMBusiness.HR;
-using GARRERIA.Base.DatabaseGateway;
-using GARRERIA.Share.Business.Dm;
 using System.Data.Common;
-using GARRERIA.Base.Business.FilterEditors;
-using GARRERIA.Share.Business.Hr;
 
 namespace GARRERIA.HRMBusiness.HR
 {

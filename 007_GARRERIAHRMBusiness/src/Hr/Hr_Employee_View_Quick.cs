@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Database;
 using GARRERIA.Base.Systems;
 using GARRERIA.ShareBusiness.System;
 using GARRERIA.Tools;

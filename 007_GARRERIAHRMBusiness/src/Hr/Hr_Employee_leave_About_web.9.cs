@@ -4,7 +4,6 @@ using System.Data;
 using System.Data.Common;
 using System.Linq;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Layers;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Global.Utilities;
 

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using GARRERIA.Base.Classes; 
 using GARRERIA.Base.Systems; 
 using GARRERIA.Base.Utils; 
-using GARRERIA.Base.Primitives; 
 using GARRERIA.ShareBusiness;
 
 namespace GARRERIA.HRMBusiness.HR 

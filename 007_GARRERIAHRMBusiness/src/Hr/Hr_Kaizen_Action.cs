@@ -4,9 +4,6 @@ using System.Data.Common;
 using System.Collections.Generic;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Tools.Class.String.EModify;
-using GARRERIA.Tools.Class.Convert;
-using GARRERIA.Tools.Class.String.IModify;
 
 namespace GARRERIA.HRMBusiness.HR
 {

@@ -6,7 +6,6 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Business;
 using GARRERIA.Tools;
-using GARRERIA.Enums;
 using GARRERIA.HRMBusiness.JobOfferManagement;
 using System.Linq;
 

@@ -1,5 +1,4 @@
 using GARRERIA.Base.Classes;
-using GARRERIA.ShareBusiness.D_Log;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -5,17 +5,11 @@ using System.Data;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using System.Data.Common;
-using GARRERIA.ShareBusiness.Datamodule;
-using RalbeZa.GARRERIA.ProcedureSystem.SharedBase.Datamodule;
-using GARRERIA.Base.CommonModel;
 using HtmlAgilityPack;
 using System.Drawing.Imaging;
 using System.Net.Http;
 using DevExpress.Data.Filtering;
 using GARRERIAMail = System.Net.Mail;
-using GARRERIA.Base.Controls.Grid;
-using GARRERIA.ShareBusiness.Models.Share;
-using GARRERIA.Base.Controls.LookupQuickAdd;
 namespace GARRERIA.HRMBusiness.HR
 {
 	public partial class Hr_Labor_Plan : ObjectBase

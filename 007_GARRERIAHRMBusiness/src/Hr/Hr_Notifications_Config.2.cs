@@ -1,10 +1,8 @@
 using GARRERIA.Base.Business;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Global;
-using GARRERIA.Base.Reports.ReportListener;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.UnitOfWork;
 using GARRERIA.Tools;
 using System;
 using System.Collections.Generic;

@@ -6,7 +6,6 @@ using System.Data;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Security;
 using System.Data.Common;
-using GARRERIA.HRMBusiness.DM;
 
 namespace GARRERIA.HRMBusiness.HR
 {

@@ -1,14 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using GARRERIA.HR.Commons;
-using GARRERIA.ServiceLib.MessageParameter;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Security;
 using System.Data.Common;
-using GARRERIA.Base.DataSetManager;
-using GARRERIA.Base.TableManager;
 using GARRERIA.HRMBusiness.Common;
 
 namespace GARRERIA.HRMBusiness.HR

@@ -1,5 +1,4 @@
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Delegates;
 using GARRERIA.Base.Systems;
 using HtmlAgilityPack;
 using System;

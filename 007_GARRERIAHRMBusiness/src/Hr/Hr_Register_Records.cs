@@ -6,7 +6,6 @@ namespace GARRERIA.HRMBusiness.HR
 	using System.Data;
 	using System.Data.Common;
 	using GARRERIA.Base.Security;
-	using GARRERIA.Globals;
 
     public class Hr_Register_Records : GARRERIA.Base.Classes.ObjectBase
     {

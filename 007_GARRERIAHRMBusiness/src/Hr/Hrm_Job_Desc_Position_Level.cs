@@ -6,7 +6,6 @@ using GARRERIA.Tools;
 using GARRERIA.Base;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Utility;
 
 namespace GARRERIA.HRMBusiness.HR
 {

@@ -19,7 +19,6 @@ using GARRERIA.Tools;
 
 #region Business
 
-using GARRERIA.ShareBusiness.Business.AD;
 
 #endregion
 

@@ -23,7 +23,6 @@ using DevExpress.Xpo;
 
 #region using GARRERIA.HRM
 /*Các using chuyên biệt cho Business tại đây*/
-using GARRERIA.ShareBusiness.Core;
 using static GARRERIA.Base.Define.Constants;
 using DevExpress.Xpo.DB;
 

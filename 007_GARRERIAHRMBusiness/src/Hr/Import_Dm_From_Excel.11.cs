@@ -1,7 +1,4 @@
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.WinForms.Utils;
-using GARRERIA.Tools.Common;
-using GARRERIA.Tools.Db;
 using GARRERIA.HRMBusiness.Resources;
 using System;
 using System.Data.Common;

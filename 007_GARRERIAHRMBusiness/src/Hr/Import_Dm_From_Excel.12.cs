@@ -5,10 +5,7 @@ using System.Data.Common;
 using GARRERIA.Base;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Security;
-using GARRERIA.Base.Collections;
 using GARRERIA.Data;
-using GARRERIA.Service;
-using GARRERIA.HRMBusiness.Functions;
 namespace GARRERIA.HRMBusiness.HR
 {
 	/// <summary>

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Data;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Tools.Excel;
 using HtmlAgilityPack;
 using EPPlus = OfficeOpenXml;
 using GARRERIA.ShareBusiness.HR;

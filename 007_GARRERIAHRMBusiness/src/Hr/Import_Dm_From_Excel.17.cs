@@ -1,10 +1,7 @@
 using System;
 using System.Linq;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Database;
 using GARRERIA.Global.Classes.Consts;
-using GARRERIA.Global.Classes.Data;
-using GARRERIA.Base.Classes.Data;
 using GARRERIA.ShareBusiness.HR;
 using System.Data;
 namespace GARRERIA.HRMBusiness.HR

@@ -1,13 +1,8 @@
 using System;
 using System.Data;
 using GARRERIA.HRMBusiness.HR;
-using GARRERIA.HRMBusiness.HR.ThamSo;
 using System.Windows.Forms;
 using System.Linq;
-using GARRERIA.HRMBusiness.XemLuong;
-using GARRERIA.HRMBusiness.ChamCongClass;
-using GARRERIA.HRMBusiness.HR.ChamCong;
-using GARRERIA.HRMBusiness.HR.HardData;
 using GARRERIA.ShareBusiness;
 using GARRERIA.Base.Systems;
 using System.Runtime.ExceptionServices;

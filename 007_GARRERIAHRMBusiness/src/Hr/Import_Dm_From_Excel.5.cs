@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Data.Common;
 using GARRERIA.Base.Systems;
-using GARRERIA.Tools.Base.Systems;
 namespace GARRERIA.HRMBusiness.HR
 {
     public partial class Import_Dm_From_Excel

@@ -2,7 +2,6 @@ using GARRERIA.Base.Systems;
 using System;
 using System.Data;
 using System.Linq;
-using GARRERIA.Base.Errors;
 using System.Data.Common;
 using GARRERIA.Tools;
 using System.Windows.Forms;

@@ -8,8 +8,6 @@ using System.Data;
 using System.Data.Common;
 using GARRERIA.HRMBusiness.JobOfferManagement;
 
-using GARRERIA.Tools.Common;
-using GARRERIA.Tools.Common.Extensions;
 
 namespace GARRERIA.HRMBusiness.Hr
 {

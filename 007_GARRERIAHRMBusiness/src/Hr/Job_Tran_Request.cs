@@ -11,8 +11,6 @@ using Microsoft.Practices.EnterpriseLibrary.Data;
 
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Global.Functions;
-using GARRERIA.Base.Interface;
 
 using GARRERIA.HRMBusiness.JobOfferManagement;
 using System.Net.Mail;

@@ -5,10 +5,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Reports;
-using GARRERIA.Base.Exceptions;
-using GARRERIA.Global.Types;
-using GARRERIA.HRMBusiness.DataAccess;
 using GARRERIA.HRMBusiness.JobOfferManagement;
 
 namespace GARRERIA.HRMBusiness.HR

@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using GARRERIA.Tools.Database;
 using System.Data.Common;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Security;
-using GARRERIA.Global.Defines;
 using GARRERIA.Base.Systems;
 
 namespace GARRERIA.HRMBusiness.HR

@@ -4,9 +4,6 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Security;
 using GARRERIA.Global;
-using GARRERIA.Global.Defines;
-using GARRERIA.Tools.DateTimeHelper;
-using GARRERIA.Tools.Database;
 
 namespace GARRERIA.HRMBusiness.HR
 {

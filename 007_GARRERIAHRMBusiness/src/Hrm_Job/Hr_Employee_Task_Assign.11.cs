@@ -21,10 +21,8 @@ using GARRERIA.ShareBusiness.Zalo;
 
 namespace GARRERIA.HRMBusiness.Hrm_Job
 {
-    public class Hr_Employee_Task_Assign : ObjectBase
+    public partial class Hr_Employee_Task_Assign : ObjectBase
     {
-        public Guid KEY;
-        public List<string> FilePath;
 
         /// <summary>
         /// Sends a chat-app message built from TemplateId for each assignment row matched by

@@ -12,10 +12,9 @@ using GARRERIA.HRMBusiness.JobOfferManagement;
 
 namespace GARRERIA.HRMBusiness.Hrm_Job
 {
-    public class Hr_Employee_Task_Assign : ObjectBase
+    public partial class Hr_Employee_Task_Assign : ObjectBase
     {
         Hr_Employee_Task_Assign_Gantt hr_Employee_Task_Assign_Gantt;
-        public string type_plan;
         #region update
         public void UpdateGantt(DbTransaction tran)
         {

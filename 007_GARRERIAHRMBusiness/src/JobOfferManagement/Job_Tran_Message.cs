@@ -8,7 +8,7 @@ using Newtonsoft.Json;
 
 namespace GARRERIA.HRMBusiness.JobOfferManagement
 {
-    public class Job_Tran_Message
+    public partial class Job_Tran_Message
     {
         public Job_Tran_Message()
         {

@@ -15,7 +15,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
     /// Builds withdrawal and cancellation history entries for job transactions. Each new entry
     /// points back to its source through SOURCE_FR_KEY and JOB_TRAN_ID.
     /// </summary>
-    public class Job_Transaction : ObjectBase
+    public partial class Job_Transaction : ObjectBase
     {
         /// <summary>
         /// Adds a WITHDRAW entry to transfer's table, then marks matching entries in this

@@ -9,7 +9,7 @@ using System.Data;
 using System.Data.Common;
 
 namespace GARRERIA.HRMBusiness.JobOfferManagement {
-	public class Job_Transaction : ObjectBase {
+	public partial class Job_Transaction : ObjectBase {
 		#region LoadDataSetJobTranOverDate
 
 		/// <summary>

@@ -8,7 +8,7 @@ using System.Data.Common;
 
 namespace GARRERIA.HRMBusiness.JobOfferManagement
 {
-    public class Job_Transaction : ObjectBase
+    public partial class Job_Transaction : ObjectBase
     {
         public static DataSet GetManager(GARRERIAMain ftsmain, string job_tran_id, string employee_id)
         {

@@ -5,7 +5,7 @@ using System.Linq;
 
 namespace GARRERIA.HRMBusiness.JobOfferManagement
 {
-    public class Job_Transaction : GARRERIA.Base.Classes.ObjectBase
+    public partial class Job_Transaction : GARRERIA.Base.Classes.ObjectBase
     {
         /// <summary>
         /// Adds a draft-step row to transfer, copying the offer, person, unit, position and dates

@@ -19,7 +19,7 @@ using GARRERIA.ShareBusiness.SupplierWarranty;
 
 namespace GARRERIA.HRMBusiness.JobOfferManagement
 {
-    public class Job_Transaction : ObjectBase
+    public partial class Job_Transaction : ObjectBase
     {
         #region Khoi tao
         public Job_Transaction(GARRERIAMain ftsmain)

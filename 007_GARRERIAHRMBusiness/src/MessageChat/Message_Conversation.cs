@@ -6,7 +6,6 @@ using System.Data.Common;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Tools.Class;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 
 #endregion

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 using System.Data;
 using GARRERIA.Base.Systems;
-using GARRERIA.DbProvider;
 using System.Data.Common;
 using System.Data.SqlClient;
 using GARRERIA.Base.Classes;

@@ -10,11 +10,6 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
 {
     public partial class Ofm_Meeting_Room_Register : GARRERIA.Base.Classes.ObjectBase
     {
-        public DateTime Start, End;
-        public bool isFilterType;
-        public string TypeList;
-        public string list_child_Org_Id;
-        public string ROOM_ID;
         public void LoadDataForChanging()
         {
             string sqlStr = SqlStatement.HRMBusiness_OfficeManagement_Ofm_Meeting_Room_Register_Changing_of_Meeting_Room + Job_Tran_Status.CANCEL + "@TRAN_STATUS_CANCEL";

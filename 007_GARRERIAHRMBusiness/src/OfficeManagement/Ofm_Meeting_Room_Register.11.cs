@@ -20,16 +20,6 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
 
     public partial class Ofm_Meeting_Room_Register : ObjectBase
     {
-        public DateTime Start;
-        public DateTime End;
-        public bool isFilterType = false;
-        public string TypeList = null;
-        public string list_child_Org_Id = null;
-        public string ROOM_ID = null;
-        public bool diff_cancel = false;
-        public bool diff_approved = false;
-        public int IsShowByStep = 0;
-        public int IsNotShowByStep = 0;
 
         public DataTable CountAllData()
         {

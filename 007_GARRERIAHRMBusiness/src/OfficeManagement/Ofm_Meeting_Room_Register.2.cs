@@ -20,13 +20,6 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
 {
 	public partial class Ofm_Meeting_Room_Register : ObjectBase
     {
-		public DateTime Start;
-		public DateTime End;
-        public bool isFilterType;
-        public string TypeList;
-        public string BDH_Employee_Id;
-        public bool isPrOrgFilter;
-        public string list_child_Org_Id;
 
 		public override void LoadOtherDm()
 		{

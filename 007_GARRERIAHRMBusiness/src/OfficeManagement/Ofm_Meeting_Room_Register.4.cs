@@ -11,11 +11,8 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
     /// Booking rules for meeting rooms. Callers set Start, End and isUseApprove before calling the
     /// methods below.
     /// </summary>
-    public class Ofm_Meeting_Room_Register : GARRERIA.Base.Classes.ObjectBase
+    public partial class Ofm_Meeting_Room_Register : GARRERIA.Base.Classes.ObjectBase
     {
-        public DateTime Start;
-        public DateTime End;
-        public int isUseApprove;
         /// <summary>
         /// Returns true when no matching booking is found, or when the only match is the booking
         /// identified by pr_key (the one being edited). Two or more matches always give false, even

@@ -11,10 +11,6 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
 {
     public partial class Ofm_Meeting_Room_Register: ObjectBase
     {
-        public DateTime Start;
-        public DateTime End;
-        public string ROOM_ID;
-        public string statusRoom;
         public DataSet Get_Meeting_Room_Report()
         {
             DataSet ds = new DataSet();

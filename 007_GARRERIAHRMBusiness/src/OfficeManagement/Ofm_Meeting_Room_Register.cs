@@ -8,26 +8,12 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
 {
     public partial class Ofm_Meeting_Room_Register : ObjectBase
     {
-        public DateTime Start;
-        public DateTime End;
-        public bool isnew2022;
-        public bool isFilterType;
-		public string TypeList;
 		public string BDH_Employee_Id;
-		public string Creater_Id;
 		public bool isPrOrgFilter;
-		public int isUseApprove;
-        public string list_child_Org_Id;
-        public string ROOM_ID;
 
         public string statusRoom;
 
-        public bool diff_cancel;
-        public bool diff_approved;
-        public int IsShowByStep;
-        public int IsNotShowByStep;
 
-        public string status;
 
         public string Job_Tran_Id;
 

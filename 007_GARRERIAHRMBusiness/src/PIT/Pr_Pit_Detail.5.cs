@@ -12,12 +12,9 @@ using GARRERIA.ShareBusiness;
 
 namespace GARRERIA.HRMBusiness.PIT
 {
-    [Serializable]
-    public class Pr_Pit_Detail : ObjectBase
+    public partial class Pr_Pit_Detail : ObjectBase
     {
 
-        public string Salary_Type_For_Dependents;
-        public DateTime mDateCheckSalaryChange;
         /// <summary>
         /// Lấy giá trị lương cơ bản, thỏa thuận hoặc chú ý..
         /// </summary>

@@ -9,7 +9,7 @@ using System.Linq;
 
 namespace GARRERIA.HRMBusiness.PR
 {
-    public class Pr_Employee_Salary : ObjectBase
+    public partial class Pr_Employee_Salary : ObjectBase
     {
         private Boolean Int_Employee_Salary_List(string Employee_ID, DateTime DateTime_From, DateTime DateTime_To, string Filter)
         {

@@ -9,6 +9,7 @@ using Microsoft.Practices.EnterpriseLibrary.Global.Utilities;
 using GARRERIA.Base.Const;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Classes;
+using Functions = GARRERIA.Base.Utilities.Functions;
 namespace GARRERIA.HRMBusiness.PR
 {
     public partial class Pr_Employee_Salary_12_Month : ObjectBase

@@ -8,10 +8,8 @@ using System.Linq;
 
 namespace GARRERIA.HRMBusiness.PR
 {
-    public class Pr_Employee_Salary_NS : GARRERIA.Base.Classes.ObjectBase
+    public partial class Pr_Employee_Salary_NS : GARRERIA.Base.Classes.ObjectBase
     {
-        public string TypeData { get; set; }
-        public DateTime Day_Start { get; set; }
         private DateTime tungay;
         private DateTime denngay;
 

@@ -11,13 +11,8 @@ namespace GARRERIA.HRMBusiness.PR
     /// <summary>
     /// Salary rows for one pay period, held in the shared DataSet under TableName.
     /// </summary>
-    public class Pr_Employee_Salary_New : ObjectBase
+    public partial class Pr_Employee_Salary_New : ObjectBase
     {
-        /// <summary>
-        /// Day_Start and Day_End bound the pay period and decide the insurance window.
-        /// </summary>
-        public DateTime Day_End { get; set; }
-        public DateTime Day_Start { get; set; }
         /// <summary>
         /// Chấm lại bảo hiểm toàn bộ nhân viên
         /// </summary>

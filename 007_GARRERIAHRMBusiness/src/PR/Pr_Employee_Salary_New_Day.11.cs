@@ -15,11 +15,8 @@ namespace GARRERIA.HRMBusiness.PR
     /// <summary>
     /// Daily employee salary business object.
     /// </summary>
-    public class Pr_Employee_Salary_New_Day : ObjectBase
+    public partial class Pr_Employee_Salary_New_Day : ObjectBase
     {
-        public DateTime Day_End { get; set; }
-
-        public DateTime Day_Start { get; set; }
 
         /// <summary>
         /// Gets the use wewaygetdatasendsalary.

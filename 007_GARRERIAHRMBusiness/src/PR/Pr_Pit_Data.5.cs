@@ -16,11 +16,10 @@ using GARRERIA.ShareBusiness.HRMSYS;
 
 namespace GARRERIA.HRMBusiness.PR
 {
-	public class Pr_Pit_Data: ObjectBase
+	public partial class Pr_Pit_Data: ObjectBase
 	{
 	    
 
-        public bool Is_lock { get; set; }
         public override void RefreshDm()
         {
             if (GARRERIAMain.IsMultiOrganization)

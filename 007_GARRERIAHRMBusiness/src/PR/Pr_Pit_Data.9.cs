@@ -11,14 +11,8 @@ namespace GARRERIA.HRMBusiness.PR
     /// <summary>
     /// Holds the payroll income-tax rows in DataTable, with a lock flag that blocks formula edits.
     /// </summary>
-    public class Pr_Pit_Data : ObjectBase
+    public partial class Pr_Pit_Data : ObjectBase
     {
-        private bool _is_lock = false;
-        public bool Is_lock
-        {
-            get { return _is_lock; }
-            set { _is_lock = value; }
-        }
 
         /// <summary>
         /// Rebuilds the deduction totals on each tax row from month-by-month data starting at

@@ -8,7 +8,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
     /// company placement, working time, salary and insurance bases, tax figures, overtime totals
     /// and up to 32 payment-method slots.
     /// </summary>
-    public class Pr_Employee_Salary_Sp : ObjectBase
+    public partial class Pr_Employee_Salary_Sp : ObjectBase
     {
         /// <summary>
         /// Xác định các trường dữ liệu trên table

@@ -8,7 +8,7 @@ using System.Data.Common;
 
 namespace GARRERIA.HRMBusiness.PR_ITEM
 {
-    public class Pr_Item_Output : ObjectBase
+    public partial class Pr_Item_Output : ObjectBase
     {
         /// <summary>
         /// Sums Total from Pr_Progress for one item and organization over an inclusive day range;

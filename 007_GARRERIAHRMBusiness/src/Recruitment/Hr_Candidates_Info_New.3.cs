@@ -14,7 +14,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
     /// Loads one candidate record by its identifier into DataSet, then fills the shared lookup
     /// lists that the candidate screen binds to.
     /// </summary>
-    public class Hr_Candidates_Info_New : ObjectBase
+    public partial class Hr_Candidates_Info_New : ObjectBase
     {
         public override void LoadDataByID(object idvalue)
         {

@@ -9,11 +9,8 @@ using GARRERIA.Tools;
 
 namespace GARRERIA.HRMBusiness.Recruitment
 {
-    public class Hr_Candidates_Info_New :ObjectBase
+    public partial class Hr_Candidates_Info_New :ObjectBase
     {
-        public string CandidatesId;
-        public string Candidates_Status;
-        public string Rec_Job_Id;
 
         /// <summary>
         /// 获取协办中的ApprovalStatus

@@ -9,7 +9,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
 	/// Business object for one candidate's row in the Hr_Candidates_Info_New_Temp staging table,
 	/// plus the lookup tables the candidate form binds to.
 	/// </summary>
-	public class Hr_Candidates_Info_New_Temp: GARRERIA.Base.Classes.ObjectBase
+	public partial class Hr_Candidates_Info_New_Temp: GARRERIA.Base.Classes.ObjectBase
 	{
 		public override void LoadDataByID(Object idvalue)
 		{

@@ -1,8 +1,7 @@
 namespace GARRERIA.HRMBusiness.Recruitment
 {
-    public class Hr_Candidates_Info_New_Temp : GARRERIA.Base.Classes.ObjectBase
+    public partial class Hr_Candidates_Info_New_Temp : GARRERIA.Base.Classes.ObjectBase
     {
-        public string CandidatesId { get; set; }
 
         public override void RefreshDm()
         {

@@ -8,7 +8,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
     using GARRERIA.HRMBusiness.Recruitment;
     using System.Data;
 
-    public class Hr_Candidates_Position_View : ObjectBase
+    public partial class Hr_Candidates_Position_View : ObjectBase
     {
         public override void UpdateData()
         {

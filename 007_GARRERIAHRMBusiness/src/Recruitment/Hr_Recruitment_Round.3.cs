@@ -11,9 +11,6 @@ namespace GARRERIA.HRMBusiness.Recruitment
 {
     public partial class Hr_Recruitment_Round : ObjectBase
     {
-        public string Rec_Round_Id;
-        public DateTime DateStart;
-        public DateTime DateEnd;
 
         #region[Load Datalist]
         public override void LoadEmptyData()

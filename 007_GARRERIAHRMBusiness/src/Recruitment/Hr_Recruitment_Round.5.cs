@@ -15,7 +15,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
     /// Round data access and rules for candidates; the checks below run both when the rows are
     /// validated and when the change history is built.
     /// </summary>
-    public class Hr_Recruitment_Round : ObjectBase
+    public partial class Hr_Recruitment_Round : ObjectBase
     {
         public DataTable LoadRoundAll()
         {

@@ -5,20 +5,9 @@ using System.Data.Common;
 using System.Data;
 using System.Windows.Forms;
 using System.Drawing.Design;
-using GARRERIA.Base.Windows.Common;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.BaseGlobal;
-using GARRERIA.Base.SystemObjects;
-using GARRERIA.Base.ExceptionUtility;
-using GARRERIA.Global.Global;
-using GARRERIA.Global.SystemExceptions;
-using GARRERIA.Base.SystemObjects.GlobalExceptions;
 using GARRERIA.Base.Config;
-using GARRERIA.Base.Parameters;
-using GARRERIA.Base.Application;
-using GARRERIA.Base.Application.Interfaces;
 using GARRERIA.Base.Messages;
-using GARRERIA.Base.Message;
 using GARRERIA.Base.Classes;
 
 namespace GARRERIA.HRMBusiness.School

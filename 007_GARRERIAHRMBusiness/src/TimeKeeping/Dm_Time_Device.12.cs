@@ -17,7 +17,7 @@ using GARRERIA.ShareBusiness;
 
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
-    public class Dm_Time_Device : ObjectBase
+    public partial class Dm_Time_Device : ObjectBase
     {
         #region SYSTEMTIME
 

@@ -11,6 +11,7 @@ using Interop.zkemkeeper;
 using GARRERIA.HRMBusiness.TimeKeeping.Sdk;
 using GARRERIA.Base.Interfaces;
 using GARRERIA.Serialization.Methods;
+using Functions = GARRERIA.Base.Utilities.Functions;
 
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {

@@ -9,7 +9,7 @@ using System.Windows.Forms;
 
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
-    public class Dm_Time_Device : ObjectBase
+    public partial class Dm_Time_Device : ObjectBase
     {
         public zkemkeeper.CZKEMClass Device;
         private Sdk_Pl sdk;

@@ -16,7 +16,7 @@ using GARRERIA.Base.Web;
 
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
-	public class Hr_Plan_OverTime_New : GARRERIA.Base.Classes.ObjectBase
+	public partial class Hr_Plan_OverTime_New : GARRERIA.Base.Classes.ObjectBase
 	{
 		public void CheckBlockedTime(DataTable dt, string column = "")
 		{

@@ -12,7 +12,7 @@ using GARRERIA.HRMBusiness.TempHtml;
 
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
-	public class Hr_Plan_OverTime_New : ObjectBase
+	public partial class Hr_Plan_OverTime_New : ObjectBase
 	{
 
 		#region [Method]

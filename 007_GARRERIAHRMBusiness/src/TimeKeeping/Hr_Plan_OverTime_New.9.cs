@@ -7,23 +7,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     public partial class Hr_Plan_OverTime_New : GARRERIA.Base.Classes.ObjectBase
     {
-        public bool IsManage = false;
-        public DateTime mDay_Start;
-        public DateTime mDay_End;
-        public string Status;
-        public string ListPrKey;
-        public string Org_Id;
-        public string Group_Position_Id;
-        public string Position_Id_Search;
-        public string Organization_Id_Search;
-        public string Job_Tran_Id;
-        public string Step_Employee_Id;
         string AT_Type_Id = null;
 
-        public bool diff_cancel = false;
-        public bool diff_approved = false;
-        public int IsShowByStep = 0;
-        public int IsNotShowByStep = 0;
 
         private Dictionary<string, DataRow> _getATTypeCache()
         {

@@ -4,7 +4,7 @@ using System.Data.Common;
 
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
-    public class Hr_Shift_Plan : GARRERIA.Base.Classes.ObjectBase
+    public partial class Hr_Shift_Plan : GARRERIA.Base.Classes.ObjectBase
     {
         /// <summary>
         /// Returns one string of "/"-separated tokens, for example two plans give

@@ -8,17 +8,9 @@ using FTSL = GARRERIA.Base.Systems.GARRERIALocal;
 
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
-    public class Hr_Shift_Plan_V2 : GARRERIA.Base.Classes.ObjectBase
+    public partial class Hr_Shift_Plan_V2 : GARRERIA.Base.Classes.ObjectBase
     {
         #region properies
-        public DateTime Day_Start
-        {
-            get; set;
-        }
-        public DateTime Day_End
-        {
-            get; set;
-        }
         #endregion
         #region  method
 

@@ -11,7 +11,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
     /// Declares the column layout of the overtime-totals record; it holds no logic beyond
     /// registering each field with the table named by TableName.
     /// </summary>
-    public class Hr_Time_Work_Ot_Total_PLC : ObjectBase
+    public partial class Hr_Time_Work_Ot_Total_PLC : ObjectBase
     {
         /// <summary>
         /// Rebuilds the whole field list on every call, so calling it again replaces the earlier

@@ -6,12 +6,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
     using GARRERIA.Base.Security;
     using GARRERIA.Base.Systems;
 
-   public class Hr_Time_Work_Ot_Total_PLC : ObjectBase
+   public partial class Hr_Time_Work_Ot_Total_PLC : ObjectBase
    {
-       public System.DateTime Day_Start { get; set; }
-       public System.DateTime Day_End { get; set; }
-       public string TimeKeepingType { get; set; }
-       public string ListPrOrganization { get; set; }
 
        public override void LoadData()
        {

@@ -14,7 +14,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
     /// This is the stored shape of one attendance row. Each column is registered under
     /// this.TableName with a fixed DbType, so the types here have to agree with the table.
     /// </summary>
-    public  class Hr_Time_Work_V3_1 : ObjectBase
+    public  partial class Hr_Time_Work_V3_1 : ObjectBase
     {
         #region FUNCTIONS
         /// <summary>

@@ -13,7 +13,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
     /// Business object for administrative-hours time attendance, built on a single stored
     /// procedure.
     /// </summary>
-    public class Hr_Time_Work_V4 : ObjectBase
+    public partial class Hr_Time_Work_V4 : ObjectBase
     {
 
         #region Calculate

@@ -6,7 +6,7 @@ using GARRERIA.Base.Utilities;
 
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
-	public class Hr_Time_Work_V4 : ObjectBase
+	public partial class Hr_Time_Work_V4 : ObjectBase
 	{
 		private static decimal fnGetHourStd(DateTime traIn, DateTime traOut, DateTime amIn, DateTime amOut, DateTime pmIn, DateTime pmOut, int iStdDay)
         {

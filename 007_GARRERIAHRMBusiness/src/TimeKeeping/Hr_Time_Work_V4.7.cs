@@ -10,7 +10,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
    /// Loads the lookup tables and the main attendance table for the time-and-attendance screen into
    /// the shared DataSet.
    /// </summary>
-   public class Hr_Time_Work_V4 : ObjectBase
+   public partial class Hr_Time_Work_V4 : ObjectBase
    {
       public override void LoadOtherDm()
       {

@@ -7,6 +7,7 @@ using GARRERIA.HRMBusiness.HrDB;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Global.Utilities;
+using Functions = GARRERIA.Base.Utilities.Functions;
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
 	public partial class Hr_Time_Work_V4_Tmp : ObjectBase

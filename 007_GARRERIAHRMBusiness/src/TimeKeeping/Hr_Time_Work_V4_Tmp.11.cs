@@ -11,7 +11,7 @@ using GARRERIA.Global.Utils;
 
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
-	public class Hr_Time_Work_V4_Tmp : ObjectBase
+	public partial class Hr_Time_Work_V4_Tmp : ObjectBase
 	{
 		public static bool GetUsp_CalculateHrTimeWorkV4(GARRERIAMain garreriaMain, DataSet dataSet, 
 			DateTime startDate, string timeWorkTypeId,

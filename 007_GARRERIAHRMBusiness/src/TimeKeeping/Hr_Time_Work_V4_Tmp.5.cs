@@ -10,7 +10,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
     /// no logic of its own. LoadFields yields 246 fields, with Id at index 0 and OvertimeType3 at
     /// index 245.
     /// </summary>
-    public class Hr_Time_Work_V4_Tmp : ObjectBase
+    public partial class Hr_Time_Work_V4_Tmp : ObjectBase
     {
 
         /// <summary>

@@ -8,7 +8,7 @@ using GARRERIA.Base.Classes;
 
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
-    public class Hr_Time_Work_V4_Tmp : ObjectBase
+    public partial class Hr_Time_Work_V4_Tmp : ObjectBase
     {
         #region Public Methods
         public override void LoadOtherDm()

@@ -16,7 +16,7 @@ namespace GARRERIA.HRMBusiness.VM
     /// Column map for the registration view. Each entry names one view column exactly as the
     /// database spells it, so a rename on either side has to be made in both places.
     /// </summary>
-    public class Hr_Vm_Register : ObjectBase
+    public partial class Hr_Vm_Register : ObjectBase
     {
         /// <summary>
         /// Builds the field list from scratch on every call. Because FieldCollection is replaced

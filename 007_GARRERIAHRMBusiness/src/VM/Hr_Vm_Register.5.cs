@@ -9,7 +9,7 @@ using GARRERIA.HRMBusiness.JobOfferManagement;
 
 namespace GARRERIA.HRMBusiness.VM
 {
-    public class Hr_Vm_Register : ObjectBase
+    public partial class Hr_Vm_Register : ObjectBase
     {
         public override void LoadOtherDm()
         {

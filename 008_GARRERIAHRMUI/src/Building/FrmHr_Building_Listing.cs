@@ -641,7 +641,7 @@ namespace GARRERIA.HRMUI.Building
 
                 foreach (GridColumn clm in grid.ViewGrid.Columns)
                 {
-                    GARRERIAGridColumnInfo info = GARRERIAMain.GridManager.GetGridColumnInfo(this.Name, StringTable.Get(24628), clm.FieldName);
+                    GARRERIAGridColumnInfo info = GARRERIAMain.GridManager.LoadColumnInfo(this.Name, StringTable.Get(24628), clm.FieldName);
                     if (clm.FieldName.ToUpper() != StringTable.Get(11042))
                     {
                         clm.OptionsColumn.AllowEdit = IntConstants.Get(420304) != 0;

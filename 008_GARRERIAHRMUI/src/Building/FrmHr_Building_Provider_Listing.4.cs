@@ -49,7 +49,7 @@ namespace GARRERIA.HRMUI.Building
 				((ColumnViewOptionsBehavior)grid.ViewGrid.OptionsBehavior).Editable = GARRERIAMain.SystemVars.GetValue("EDITABLE_TABLE", 0) != 0;
 			    foreach (DevExpress.XtraGrid.Columns.GridColumn gCol in grid.ViewGrid.Columns)
 			    {
-					GARRERIAGridColumnInfo gridColumnInfo = ((GARRERIAMainBase)GARRERIAMain).GridManager.GetGridColumnInfo(((GARRERIA.Base.Forms.FrmBase)(this)).Name, "FrmHr_Building_Provider", gCol.FieldName);
+					GARRERIAGridColumnInfo gridColumnInfo = ((GARRERIAMainBase)GARRERIAMain).GridManager.LoadColumnInfo(((GARRERIA.Base.Forms.FrmBase)(this)).Name, "FrmHr_Building_Provider", gCol.FieldName);
 					if (gCol.FieldName.ToUpper() != "CHK_SELECT")
 					{
 						gCol.OptionsColumn.AllowEdit = GARRERIAMain.SystemVars.GetValue("EDITABLE_GRID_ACT", 0) != 0;

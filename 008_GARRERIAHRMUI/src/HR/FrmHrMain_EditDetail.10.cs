@@ -97,7 +97,7 @@ namespace GARRERIA.HRMUI.HR
                 // index.
                 foreach (GridColumn gc in PositionGrid.ViewGrid.Columns)
                 {
-                    GARRERIAGridColumnInfo f1 = GARRERIAMain.GridManager.GetGridColumnInfo(Name, PositionGrid.Name, gc.FieldName);
+                    GARRERIAGridColumnInfo f1 = GARRERIAMain.GridManager.LoadColumnInfo(Name, PositionGrid.Name, gc.FieldName);
                     gc.VisibleIndex = f1.VisibleIndex;
                     gc.Width = f1.Width;
                     gc.OptionsColumn.AllowEdit = f1.Enabled;

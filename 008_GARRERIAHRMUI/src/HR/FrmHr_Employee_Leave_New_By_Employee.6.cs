@@ -117,7 +117,7 @@ namespace GARRERIA.HRMUI.HR
             {
                 // GetGridColumnInfo is looked up by form name, grid name and field, and its result
                 // is dereferenced straight away, so every column needs a saved entry.
-                var itemColumn = GARRERIAMain.GridManager.GetGridColumnInfo(Name, grid.Name, col.FieldName);
+                var itemColumn = GARRERIAMain.GridManager.LoadColumnInfo(Name, grid.Name, col.FieldName);
 
                 col.VisibleIndex = itemColumn.VisibleIndex;
                 col.Width = itemColumn.Width;
@@ -158,7 +158,7 @@ namespace GARRERIA.HRMUI.HR
             //Detail grid
             foreach (GridColumn col in detailGrid.ViewGrid.Columns)
             {
-                var itemColumn = GARRERIAMain.GridManager.GetGridColumnInfo(Name, detailGrid.Name, col.FieldName);
+                var itemColumn = GARRERIAMain.GridManager.LoadColumnInfo(Name, detailGrid.Name, col.FieldName);
 
                 col.VisibleIndex = itemColumn.VisibleIndex;
                 col.Width = itemColumn.Width;
@@ -186,7 +186,7 @@ namespace GARRERIA.HRMUI.HR
 
             foreach (GridColumn col in summaryGrid.ViewGrid.Columns)
             {
-                var itemColumn = GARRERIAMain.GridManager.GetGridColumnInfo(Name, summaryGrid.Name, col.FieldName);
+                var itemColumn = GARRERIAMain.GridManager.LoadColumnInfo(Name, summaryGrid.Name, col.FieldName);
 
                 col.VisibleIndex = itemColumn.VisibleIndex;
                 col.Width = itemColumn.Width;

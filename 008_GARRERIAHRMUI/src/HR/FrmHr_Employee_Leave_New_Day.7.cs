@@ -50,7 +50,7 @@ namespace GARRERIA.HRMUI.HR
                     // The first list is keyed by its upper-cased control name, while the other
                     // three lists use their names as they stand. Keys for stored settings
                     // therefore depend on case and must stay matched to the lookup for each list.
-                    GARRERIAGridColumnInfo info = GARRERIAMain.GridManager.GetGridColumnInfo(Name, grid.Name.ToUpper(), col.FieldName);
+                    GARRERIAGridColumnInfo info = GARRERIAMain.GridManager.LoadColumnInfo(Name, grid.Name.ToUpper(), col.FieldName);
 
                     // Any change to an editing, visibility, filter, required, pinning or summary
                     // setting rewrites the whole stored record from the live column. Width and
@@ -120,7 +120,7 @@ namespace GARRERIA.HRMUI.HR
                     {
                         SumType = GARRERIAMain.GridManager.GetSumType(col.SummaryItem.SummaryType);
                     }
-                    GARRERIAGridColumnInfo info = GARRERIAMain.GridManager.GetGridColumnInfo(Name, columnGridTwo.Name, col.FieldName);
+                    GARRERIAGridColumnInfo info = GARRERIAMain.GridManager.LoadColumnInfo(Name, columnGridTwo.Name, col.FieldName);
 
                     if (info.Enabled != col.OptionsColumn.AllowEdit ||
                         info.Visible != col.Visible ||
@@ -181,7 +181,7 @@ namespace GARRERIA.HRMUI.HR
                     {
                         SumType = GARRERIAMain.GridManager.GetSumType(col.SummaryItem.SummaryType);
                     }
-                    GARRERIAGridColumnInfo info = GARRERIAMain.GridManager.GetGridColumnInfo(Name, auxiliaryGrid.Name, col.FieldName);
+                    GARRERIAGridColumnInfo info = GARRERIAMain.GridManager.LoadColumnInfo(Name, auxiliaryGrid.Name, col.FieldName);
 
                     if (info.Enabled != col.OptionsColumn.AllowEdit ||
                         info.Visible != col.Visible ||
@@ -242,7 +242,7 @@ namespace GARRERIA.HRMUI.HR
                     {
                         SumType = GARRERIAMain.GridManager.GetSumType(col.SummaryItem.SummaryType);
                     }
-                    GARRERIAGridColumnInfo info = GARRERIAMain.GridManager.GetGridColumnInfo(Name, columnGridFour.Name, col.FieldName);
+                    GARRERIAGridColumnInfo info = GARRERIAMain.GridManager.LoadColumnInfo(Name, columnGridFour.Name, col.FieldName);
 
                     if (info.Enabled != col.OptionsColumn.AllowEdit ||
                         info.Visible != col.Visible ||

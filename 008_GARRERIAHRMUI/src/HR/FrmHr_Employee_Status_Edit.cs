@@ -308,7 +308,7 @@ namespace GARRERIA.HRMUI.HR
 
             foreach (GridColumn gridcol in this.grid.ViewGrid.Columns)
             {
-                GARRERIAGridColumnInfo Info = this.GARRERIAMain.GridManager.GetGridColumnInfo(this.Name, HRMTableName.GARRERIAGenerate, gridcol.FieldName);
+                GARRERIAGridColumnInfo Info = this.GARRERIAMain.GridManager.LoadColumnInfo(this.Name, HRMTableName.GARRERIAGenerate, gridcol.FieldName);
 
                 gridcol.VisibleIndex = Info.VisibleIndex;
                 gridcol.Width = Info.Width;

@@ -289,7 +289,7 @@ namespace GARRERIA.HRMUI.HR
 			{
 				// The stored settings for this form and grid give each column its position, width,
 				// editability, filtering, pinning and sum.
-				GARRERIAGridColumnInfo _sysColumn = this.GARRERIAMain.GridManager.GetGridColumnInfo(this.Name, StringTable.Get(24628), _col.FieldName);
+				GARRERIAGridColumnInfo _sysColumn = this.GARRERIAMain.GridManager.LoadColumnInfo(this.Name, StringTable.Get(24628), _col.FieldName);
 				_col.VisibleIndex = _sysColumn.VisibleIndex;
 				_col.Width = _sysColumn.Width;
 				_col.OptionsColumn.AllowEdit = _sysColumn.Enabled;

@@ -242,7 +242,7 @@ namespace GARRERIA.HRMUI.HR
             }
             foreach (DevExpress.XtraGrid.Columns.GridColumn col in this.grid.ViewGrid.Columns)
             {
-                GARRERIAGridColumnInfo gcInfo = this.GARRERIAMain.GridManager.GetGridColumnInfo(this.Name, "HR_TEMP_NO_IMPORT", col.FieldName);
+                GARRERIAGridColumnInfo gcInfo = this.GARRERIAMain.GridManager.LoadColumnInfo(this.Name, "HR_TEMP_NO_IMPORT", col.FieldName);
                 col.VisibleIndex = gcInfo.VisibleIndex;
                 col.Width = gcInfo.Width;
                 // Editability comes from the stored settings here. LoadLayout also sets AllowEdit

@@ -298,7 +298,7 @@ namespace GARRERIA.HRMUI.PR
                 column.VisibleIndex = this.GARRERIAMain.GridManager.GetGridColumnVisibleIndex(this.Name, "dbo.HR_V_EMPLOYEE_SALARY_BASE", column.FieldName, column.AbsoluteIndex);
             foreach (GridColumn gridColumn in this.grid.ViewGrid.Columns)
             {
-                GARRERIAGridColumnInfo gridColumnInfo = this.GARRERIAMain.GridManager.GetGridColumnInfo(this.Name, "dbo.HR_V_EMPLOYEE_SALARY_BASE", gridColumn.FieldName);
+                GARRERIAGridColumnInfo gridColumnInfo = this.GARRERIAMain.GridManager.LoadColumnInfo(this.Name, "dbo.HR_V_EMPLOYEE_SALARY_BASE", gridColumn.FieldName);
                 gridColumn.VisibleIndex = gridColumnInfo.VisibleIndex;
                 gridColumn.Width = gridColumnInfo.Width;
                 gridColumn.OptionsColumn.AllowEdit = gridColumnInfo.Enabled;

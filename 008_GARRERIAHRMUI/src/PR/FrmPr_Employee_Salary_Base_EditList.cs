@@ -269,7 +269,7 @@ namespace GARRERIA.HRMUI.PR
             // required colouring.
             foreach (GridColumn col in grid.ViewGrid.Columns)
             {
-                GARRERIAGridColumnInfo info = GARRERIAMain.GridManager.GetGridColumnInfo(Name, TableCollection.PR_EMPLOYEE_SALARY_BASE, col.FieldName);
+                GARRERIAGridColumnInfo info = GARRERIAMain.GridManager.LoadColumnInfo(Name, TableCollection.PR_EMPLOYEE_SALARY_BASE, col.FieldName);
                 col.VisibleIndex = info.VisibleIndex;
                 col.Width = info.Width;
                 col.OptionsColumn.AllowEdit = info.Enabled;

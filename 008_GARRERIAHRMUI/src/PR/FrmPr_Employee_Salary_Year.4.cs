@@ -253,7 +253,7 @@ namespace GARRERIA.HRMUI.PR
                         _strSumType = GARRERIAMain.GridManager.SumType(_gridColumn.SummaryItem.SummaryType);
                     }
                     //get info grid column
-                    GARRERIAGridColumnInfo infoGridColumn = GARRERIAMain.GridManager.GetGridColumnInfo(Name, tableName, _gridColumn.FieldName);
+                    GARRERIAGridColumnInfo infoGridColumn = GARRERIAMain.GridManager.LoadColumnInfo(Name, tableName, _gridColumn.FieldName);
                     //Cap nhat thong tinGridColumn
                     if ((infoGridColumn.Enabled != _gridColumn.OptionsColumn.AllowEdit)
                         || (infoGridColumn.Visible != _gridColumn.Visible)

@@ -180,7 +180,7 @@ namespace GARRERIA.HRMUI.SI
 				// Each column's index, width, editability, filtering, pinning, summary and
 				// required flag come from the stored grid settings for this form and object. They
 				// override what BindGrid set up.
-				GARRERIA.Base.Systems.GARRERIAGridColumnInfo col1 = GARRERIAMain.GridManager.GetGridColumnInfo(Name, DataAction.ObjectName, col.FieldName);
+				GARRERIA.Base.Systems.GARRERIAGridColumnInfo col1 = GARRERIAMain.GridManager.LoadColumnInfo(Name, DataAction.ObjectName, col.FieldName);
 				col.VisibleIndex = col1.VisibleIndex;
 				col.Width = col1.Width;
 				col.OptionsColumn.AllowEdit = col1.Enabled;

@@ -170,28 +170,28 @@ namespace GARRERIA.HRMUI.TimeKeeping
             {
                 if (column.ColumnName.Equals("TIMEIN_REAL"))
                 {
-                    GARRERIAGridColumnInfo gridInfoItem = mGARRERIAMain.GridManager.GetGridColumnInfo("grdVwDataGridview", "vwDataGridview", column.ColumnName);
+                    GARRERIAGridColumnInfo gridInfoItem = mGARRERIAMain.GridManager.LoadColumnInfo("grdVwDataGridview", "vwDataGridview", column.ColumnName);
 
                     lstItemFieldName.Add(new ItemCombobox("TIMEIN_REAL", gridInfoItem.DisplayName));
                 }
 
                 if (column.ColumnName.Equals("TIMEOUT_REAL"))
                 {
-                    GARRERIAGridColumnInfo gridInfoItem = mGARRERIAMain.GridManager.GetGridColumnInfo("grdVwDataGridview", "vwDataGridview", column.ColumnName);
+                    GARRERIAGridColumnInfo gridInfoItem = mGARRERIAMain.GridManager.LoadColumnInfo("grdVwDataGridview", "vwDataGridview", column.ColumnName);
 
                     lstItemFieldName.Add(new ItemCombobox("TIMEOUT_REAL", gridInfoItem.DisplayName));
                 }
 
                 if (column.ColumnName.Equals("OTIN_REAL"))
                 {
-                    GARRERIAGridColumnInfo gridInfoItem = mGARRERIAMain.GridManager.GetGridColumnInfo("grdVwDataGridview", "vwDataGridview", column.ColumnName);
+                    GARRERIAGridColumnInfo gridInfoItem = mGARRERIAMain.GridManager.LoadColumnInfo("grdVwDataGridview", "vwDataGridview", column.ColumnName);
 
                     lstItemFieldName.Add(new ItemCombobox("TIMEIN_REAL", gridInfoItem.DisplayName));
                 }
 
                 if (column.ColumnName.Equals("OTOUT_REAL"))
                 {
-                    GARRERIAGridColumnInfo gridInfoItem = mGARRERIAMain.GridManager.GetGridColumnInfo("grdVwDataGridview", "vwDataGridview", column.ColumnName);
+                    GARRERIAGridColumnInfo gridInfoItem = mGARRERIAMain.GridManager.LoadColumnInfo("grdVwDataGridview", "vwDataGridview", column.ColumnName);
 
                     lstItemFieldName.Add(new ItemCombobox("OTOUT_REAL", gridInfoItem.DisplayName));
                 }

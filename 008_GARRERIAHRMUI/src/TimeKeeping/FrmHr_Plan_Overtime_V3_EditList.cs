@@ -724,7 +724,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         // equals the data column name get a display caption.
                         if (tblEmployee.Columns[col].ColumnName.Equals(gdcol.Name))
                         {
-                            GARRERIAGridColumnInfo gdinfo = GARRERIAMain.GridManager.GetGridColumnInfo(this.Name, GARRERIAConst.GARRERIA_STRING_FTSGRIDCOLUMNINFO + GARRERIAConst.GARRERIA_GIRD + GARRERIAConst.FOCUSED_VIEW, gdcol.FieldName);
+                            GARRERIAGridColumnInfo gdinfo = GARRERIAMain.GridManager.LoadColumnInfo(this.Name, GARRERIAConst.GARRERIA_STRING_FTSGRIDCOLUMNINFO + GARRERIAConst.GARRERIA_GIRD + GARRERIAConst.FOCUSED_VIEW, gdcol.FieldName);
                             currSheet.Cells[1, col + 1] = gdinfo.DisplayName;
                             break;
                         }

@@ -36,7 +36,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             // Second pass: configure columns
             foreach (GridColumn col in grid.ViewGrid.Columns)
             {
-                GARRERIAGridColumnInfo grdColInfo = GARRERIAMain.GridManager.GetGridColumnInfo(Name, "DataGrid", col.FieldName);
+                GARRERIAGridColumnInfo grdColInfo = GARRERIAMain.GridManager.LoadColumnInfo(Name, "DataGrid", col.FieldName);
                 col.VisibleIndex = grdColInfo.VisibleIndex;
                 col.Width = grdColInfo.Width;
                 col.OptionsColumn.AllowEdit = grdColInfo.Enabled;

@@ -218,7 +218,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             }
             foreach (GridColumn gridColumn in this.grid.ViewGrid.Columns)
             {
-                GARRERIAGridColumnInfo gridColumnInfo = base.GARRERIAMain.GridManager.GetGridColumnInfo(base.Name, Resources.StringTable.Get(24628), gridColumn.FieldName);
+                GARRERIAGridColumnInfo gridColumnInfo = base.GARRERIAMain.GridManager.LoadColumnInfo(base.Name, Resources.StringTable.Get(24628), gridColumn.FieldName);
                 gridColumn.VisibleIndex = gridColumnInfo.VisibleIndex;
                 gridColumn.Width = gridColumnInfo.Width;
                 // Editability from the stored layout is applied here; LoadLayout later forces the

@@ -163,7 +163,7 @@ public partial class FrmHr_Shift_Plan_V4_Tmp_Editlist : FrmDataEditList {
             column.VisibleIndex = base.GARRERIAMain.GridManager.AddGridColumnInfoToDB(Name, "Hr_Shift_Plan_V4_Tmp", column.FieldName, column.AbsoluteIndex);
         }
         foreach (GridColumn item in grid.ViewGrid.Columns) {
-            GARRERIAGridColumnInfo gridColumnInfo = base.GARRERIAMain.GridManager.GetGridColumnInfo(Name, "Hr_Shift_Plan_V4_Tmp", item.FieldName);
+            GARRERIAGridColumnInfo gridColumnInfo = base.GARRERIAMain.GridManager.LoadColumnInfo(Name, "Hr_Shift_Plan_V4_Tmp", item.FieldName);
             item.VisibleIndex = gridColumnInfo.VisibleIndex;
             item.Width = gridColumnInfo.Width;
             item.OptionsColumn.AllowEdit = gridColumnInfo.Enabled;

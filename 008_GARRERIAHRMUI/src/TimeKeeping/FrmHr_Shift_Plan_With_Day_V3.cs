@@ -152,7 +152,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 
             foreach (GridColumn col in grid.ViewGrid.Columns)
             {
-                GARRERIAGridColumnInfo gc = this.GARRERIAMain.GridManager.GetGridColumnInfo(Name, HddFields.TABLE_ID, col.FieldName);
+                GARRERIAGridColumnInfo gc = this.GARRERIAMain.GridManager.LoadColumnInfo(Name, HddFields.TABLE_ID, col.FieldName);
                 col.VisibleIndex = gc.VisibleIndex;
                 col.Width = gc.Width;
                 col.OptionsColumn.AllowEdit = gc.Enabled;

@@ -32,7 +32,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             // overrides the one set in the first pass.
             foreach (DevExpress.XtraGrid.Columns.GridColumn Column in ((GridView)grid.ViewGrid).Columns)
             {
-                GARRERIAGridColumnInfo gridcolumninfo = GARRERIAMain.GridManager.GetGridColumnInfo(Name, TimeKeeping.gcHr_Time_Work_V4, Column.FieldName);
+                GARRERIAGridColumnInfo gridcolumninfo = GARRERIAMain.GridManager.LoadColumnInfo(Name, TimeKeeping.gcHr_Time_Work_V4, Column.FieldName);
                 Column.VisibleIndex = gridcolumninfo.VisibleIndex;
                 Column.Width = gridcolumninfo.Width;
                 // Every column starts read-only. ApplyColumnEditPermissions later reopens only the

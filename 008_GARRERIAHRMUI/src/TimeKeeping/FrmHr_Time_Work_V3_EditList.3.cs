@@ -77,7 +77,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 
             foreach (GridColumn c in grid.ViewGrid.Columns)
             {
-                GARRERIAGridColumnInfo ci = GARRERIAMain.GridManager.GetGridColumnInfo(Name, "grid", c.FieldName);
+                GARRERIAGridColumnInfo ci = GARRERIAMain.GridManager.LoadColumnInfo(Name, "grid", c.FieldName);
                 // Saved layout info overrides the visible index set in the loop above.
                 c.VisibleIndex = ci.VisibleIndex;
                 c.Width = ci.Width;

@@ -140,7 +140,7 @@ namespace GARRERIA.HRMUI.Training
 			foreach (GridColumn col in grid.ViewGrid.Columns)
 			{
 
-                GARRERIAGridColumnInfo gridInfo = GARRERIAMain.GridManager.GetGridColumnInfo(Name, "DataTables", col.FieldName);
+                GARRERIAGridColumnInfo gridInfo = GARRERIAMain.GridManager.LoadColumnInfo(Name, "DataTables", col.FieldName);
 				col.VisibleIndex = gridInfo.VisibleIndex;
 				col.Width = gridInfo.Width;
 				col.OptionsColumn.AllowEdit = gridInfo.Enabled;

@@ -517,7 +517,7 @@ namespace GARRERIA.POSUI.Payment
 
             foreach (DevExpress.XtraGrid.Columns.GridColumn col in this.grid.ViewGrid.Columns)
             {
-                GARRERIAGridColumnInfo info = GARRERIAMain.GridManager.GetGridColumnInfo(this.Name, "GRID", col.FieldName);
+                GARRERIAGridColumnInfo info = GARRERIAMain.GridManager.LoadColumnInfo(this.Name, "GRID", col.FieldName);
 
                 col.VisibleIndex = info.VisibleIndex;
                 col.Width = info.Width;
@@ -582,7 +582,7 @@ namespace GARRERIA.POSUI.Payment
                         sumType = this.GARRERIAMain.GridManager.GetSumType(col.SummaryItem.SummaryType);
                     }
 
-                    GARRERIAGridColumnInfo info = this.GARRERIAMain.GridManager.GetGridColumnInfo(this.Name, "GRID", col.FieldName);
+                    GARRERIAGridColumnInfo info = this.GARRERIAMain.GridManager.LoadColumnInfo(this.Name, "GRID", col.FieldName);
 
                     if (info.VisibleIndex != col.VisibleIndex ||
                         info.Enabled != col.OptionsColumn.AllowEdit ||

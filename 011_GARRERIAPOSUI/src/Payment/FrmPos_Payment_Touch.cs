@@ -613,7 +613,7 @@ namespace GARRERIA.POSUI.Payment
             //Set Config
             foreach (GridColumn column in grid.ViewGrid.Columns)
             {
-                GARRERIAGridColumnInfo colinfo = GARRERIAMain.GridManager.GetGridColumnInfo(Name, "GRID", column.FieldName);
+                GARRERIAGridColumnInfo colinfo = GARRERIAMain.GridManager.LoadColumnInfo(Name, "GRID", column.FieldName);
 
                 column.VisibleIndex = colinfo.VisibleIndex;
                 column.Width = colinfo.Width;
@@ -672,7 +672,7 @@ namespace GARRERIA.POSUI.Payment
                         sumtype = GARRERIAMain.GridManager.GetSumType(column.SummaryItem.SummaryType);
                     }
 
-                    GARRERIAGridColumnInfo colinfo = GARRERIAMain.GridManager.GetGridColumnInfo(Name, "GRID", column.FieldName);
+                    GARRERIAGridColumnInfo colinfo = GARRERIAMain.GridManager.LoadColumnInfo(Name, "GRID", column.FieldName);
 
                     if (colinfo.VisibleIndex != column.VisibleIndex || colinfo.Enabled != column.OptionsColumn.AllowEdit
                         || colinfo.Visible != column.Visible || colinfo.Width != column.Width || colinfo.Filtered != column.OptionsFilter.AllowFilter

@@ -1189,7 +1189,7 @@ this.ShowLoading(); GARRERIAMain.ExceptionManager.ProcessException(ex);this.Clos
 
             foreach (GridColumn c in this.grid_pos_sale_detail.ViewGrid.Columns)
             {
-                GARRERIAGridColumnInfo gci = GARRERIAMain.GridManager.GetGridColumnInfo(Name, grid_pos_sale_detail.Name.ToUpper(), c.FieldName);
+                GARRERIAGridColumnInfo gci = GARRERIAMain.GridManager.LoadColumnInfo(Name, grid_pos_sale_detail.Name.ToUpper(), c.FieldName);
                 c.VisibleIndex = gci.VisibleIndex;
                 c.Width = gci.Width;
                 c.OptionsColumn.AllowEdit = gci.Enabled;
@@ -1250,7 +1250,7 @@ this.ShowLoading(); GARRERIAMain.ExceptionManager.ProcessException(ex);this.Clos
                     if (is_sum)
                         sum_type = GARRERIAMain.GridManager.GetSumType(c.SummaryItem.SummaryType);
 
-                    GARRERIAGridColumnInfo gci = GARRERIAMain.GridManager.GetGridColumnInfo(Name, grid_pos_sale_detail.Name.ToUpper(), c.FieldName);
+                    GARRERIAGridColumnInfo gci = GARRERIAMain.GridManager.LoadColumnInfo(Name, grid_pos_sale_detail.Name.ToUpper(), c.FieldName);
 
                     // A column's config is written only when some stored property differs from the
                     // live column. This avoids an update for every column on every save.

@@ -7,7 +7,8 @@ using GARRERIA.Base.Systems;
 namespace GARRERIA.ShareBusiness.Acc
 {
 	/// <summary>
-	/// The rows of DM_CHAPTER, as the dictionary screens of this part (FrmDm_Chapter_EditList, FrmDm_Chapter_EditDetail) show and edit them.
+	/// The rows of DM_CHAPTER, as the dictionary screens of this part show and edit them
+	/// (FrmDm_Chapter_EditList, FrmDm_Chapter_EditDetail).
 	/// </summary>
 	public class Dm_Chapter : ObjectBase
 	{

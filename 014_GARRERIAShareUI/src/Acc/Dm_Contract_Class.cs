@@ -7,7 +7,8 @@ using GARRERIA.Base.Systems;
 namespace GARRERIA.ShareBusiness.Acc
 {
 	/// <summary>
-	/// The rows of DM_CONTRACT_CLASS, as the dictionary screens of this part (FrmDm_Contract_Class_EditList, FrmDm_Contract_Class_EditDetail, FrmDm_Contract_Class_List) show and edit them.
+	/// The rows of DM_CONTRACT_CLASS, as the dictionary screens of this part show and edit them
+	/// (FrmDm_Contract_Class_EditList, FrmDm_Contract_Class_EditDetail, FrmDm_Contract_Class_List).
 	/// </summary>
 	public class Dm_Contract_Class : ObjectBase
 	{

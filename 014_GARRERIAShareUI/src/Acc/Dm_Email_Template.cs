@@ -7,7 +7,8 @@ using GARRERIA.Base.Systems;
 namespace GARRERIA.ShareBusiness.Acc
 {
 	/// <summary>
-	/// The rows of DM_EMAIL_TEMPLATE, as the dictionary screens of this part (FrmDm_Email_Template_EditList, FrmDm_Email_Template_List, FrmDm_Email_Template_EditDetail) show and edit them.
+	/// The rows of DM_EMAIL_TEMPLATE, as the dictionary screens of this part show and edit them
+	/// (FrmDm_Email_Template_EditList, FrmDm_Email_Template_List, FrmDm_Email_Template_EditDetail).
 	/// </summary>
 	public class Dm_Email_Template : ObjectBase
 	{

@@ -7,7 +7,8 @@ using GARRERIA.Base.Systems;
 namespace GARRERIA.ShareBusiness.Acc
 {
 	/// <summary>
-	/// The rows of DM_INDUSTRY, as the dictionary screens of this part (FrmDm_Industry_EditList, FrmDm_Industry_EditDetail, FrmDm_Industry_List) show and edit them.
+	/// The rows of DM_INDUSTRY, as the dictionary screens of this part show and edit them
+	/// (FrmDm_Industry_EditList, FrmDm_Industry_EditDetail, FrmDm_Industry_List).
 	/// </summary>
 	public class Dm_Industry : ObjectBase
 	{

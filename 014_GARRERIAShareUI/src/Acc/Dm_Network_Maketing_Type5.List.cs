@@ -56,7 +56,7 @@ namespace GARRERIA.ShareUI.Acc
 
             // In List mode the business object is built over the form's DataSet. In other modes it
             // gets its own.
-            if (Mode == ListMode.List)
+            if (Mode == ListMode.SELECT)
                 DataObject =
                   new GARRERIA.ShareBusiness.Acc.Dm_Network_Maketing_Type5(GARRERIAMain, DataSet);
             else

@@ -78,7 +78,7 @@ namespace GARRERIA.ShareUI.Acc
         {
             // In List mode the data object works on the DataSet the form already holds. In any
             // other mode it builds its own.
-            if (Mode == ListMode.List)
+            if (Mode == ListMode.SELECT)
                 DataObject = new Dm_Asset_Part(GARRERIAMain, DataSet);
             else
                 DataObject = new Dm_Asset_Part(GARRERIAMain);

@@ -3,7 +3,6 @@ using System.Data;
 using System.Windows.Forms;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Utils;
 using GARRERIA.Base.Forms;
 using GARRERIA.ShareBusiness.Acc;
 using GARRERIA.ShareUI.Common;
@@ -37,7 +36,7 @@ namespace GARRERIA.ShareUI.Acc
         {
             // In Selected mode the data object is built over this form's DataSet instead of a
             // fresh instance, so the picker and its host form work on the same data.
-            if (Mode == ListMode.Selected)
+            if (Mode == ListMode.SELECT)
                 DataObject = new Dm_Budget_Type(GARRERIAMain, DataSet);
             else DataObject = new Dm_Budget_Type(GARRERIAMain);
         }

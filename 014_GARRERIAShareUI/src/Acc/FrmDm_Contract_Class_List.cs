@@ -9,7 +9,6 @@ using DevExpress.XtraTreeList;
 using DevExpress.XtraGrid.Views.Grid;
 
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Common;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Forms;
 
@@ -60,7 +59,7 @@ namespace GARRERIA.ShareUI.Acc
         {
             // In sub-table mode the data object works on the supplied DataSet instead of loading
             // its own.
-            if (Mode == ListMode.SubTableMode)
+            if (Mode == ListMode.SELECT)
                 DataObject = new GARRERIA.ShareBusiness.Acc.Dm_Contract_Class(GARRERIAMain, DataSet);
             else
                 DataObject = new GARRERIA.ShareBusiness.Acc.Dm_Contract_Class(GARRERIAMain);

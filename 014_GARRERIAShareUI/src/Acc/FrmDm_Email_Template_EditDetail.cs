@@ -3,7 +3,6 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Tools;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Layout;

@@ -85,7 +85,7 @@ namespace GARRERIA.ShareUI.Acc
         {
             // In Dic mode the template object is given the form's DataSet; otherwise it is created
             // from GARRERIAMain alone.
-            if (Mode == ListMode.Dic)
+            if (Mode == ListMode.SELECT)
             {
                 DataObject = new Dm_Email_Template(GARRERIAMain, DataSet);
             }

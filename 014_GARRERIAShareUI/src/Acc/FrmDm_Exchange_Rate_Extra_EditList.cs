@@ -6,8 +6,6 @@ namespace GARRERIA.ShareUI.Acc
 	using GARRERIA.Base.Systems;
 	using GARRERIA.Base.Controls;
 	using GARRERIA.Base.Forms;
-	using GARRERIA.Base.Tools;
-	using GARRERIA.Base.Utils;
 	using GARRERIA.Base.Classes;
 
 	using GARRERIA.ShareBusiness.Acc;

@@ -1,13 +1,11 @@
 using System;
 using System.Windows.Forms;
 using System.Data;
-using GARRERIA.Base.Messages;
 using GARRERIA.ShareUI.Common;
 using GARRERIA.Base.Systems;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraReports.Parameters;
 using DevExpress.XtraEditors.DXErrorProvider;
-using GARRERIA.Base.Common;
 namespace GARRERIA.ShareUI.Acc
 {
 /// <summary>

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Data;
 using System.Drawing;
 
-using GARRERIA.Base.Common;
 using GARRERIA.Base.Systems;
 using DevExpress.Utils;
 using DevExpress.XtraEditors.Repository;

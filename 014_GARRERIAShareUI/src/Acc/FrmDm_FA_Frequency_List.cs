@@ -81,7 +81,7 @@ namespace GARRERIA.ShareUI.Acc
         {
             // In Selected mode the data object wraps the list's existing DataSet. Otherwise it is
             // built without one.
-            if (Mode == ListMode.Selected)
+            if (Mode == ListMode.SELECT)
             {
                 DataObject = new Dm_FA_Frequency(GARRERIAMain, DataSet);
             }

@@ -74,7 +74,7 @@ namespace GARRERIA.ShareUI.Acc
 
             // List mode binds the data object to the form's existing DataSet. Other modes build a
             // separate one.
-            if (Mode == ListMode.List)
+            if (Mode == ListMode.SELECT)
                 DataObject = new Dm_FA_Repair(GARRERIAMain, DataSet);
             else
                 DataObject = new Dm_FA_Repair(GARRERIAMain);

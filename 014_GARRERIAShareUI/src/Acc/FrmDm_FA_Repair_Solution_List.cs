@@ -75,7 +75,7 @@ namespace GARRERIA.ShareUI.Acc
 
             // When listing, the data object shares the form's DataSet. Otherwise it is created on
             // its own.
-            if (Mode == ListMode.List)
+            if (Mode == ListMode.SELECT)
                 DataObject = new Dm_FA_Repair_Solution(GARRERIAMain, DataSet);
             else
                 DataObject = new Dm_FA_Repair_Solution(GARRERIAMain);

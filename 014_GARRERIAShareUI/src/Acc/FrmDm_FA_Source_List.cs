@@ -75,7 +75,7 @@ namespace GARRERIA.ShareUI.Acc
 
             // In List mode the data object uses the form's DataSet. Otherwise it loads into its
             // own.
-            if (Mode == ListMode.List)
+            if (Mode == ListMode.SELECT)
                 DataObject = new Dm_FA_Source(GARRERIAMain, DataSet);
             else
                 DataObject = new Dm_FA_Source(GARRERIAMain);

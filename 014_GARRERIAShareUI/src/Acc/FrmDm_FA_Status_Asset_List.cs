@@ -58,7 +58,7 @@ namespace GARRERIA.ShareUI.Acc
 	{
 		// In lookup mode the business object wraps the DataSet handed to the second constructor,
 		// so the list works on the caller's data instead of its own.
-		if(Mode == GARRERIA.Base.Classes.ListMode.LookUpFrom)
+		if(Mode == GARRERIA.Base.Classes.ListMode.SELECT)
 		{
 			this.DataObject = new GARRERIA.ShareBusiness.Acc.Dm_FA_Status_Asset(GARRERIAMain,DataSet);
 		}

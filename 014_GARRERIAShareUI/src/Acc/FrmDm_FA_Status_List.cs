@@ -56,7 +56,7 @@ namespace GARRERIA.ShareUI.Acc
         {
             // In InputData mode the business object is built on the form's DataSet, so picks work
             // on that data. Other modes build it from GARRERIAMain alone.
-            if (Mode == ListMode.InputData)
+            if (Mode == ListMode.SELECT)
                 DataObject = new ShareBusiness.Acc.Dm_FA_Status(GARRERIAMain, DataSet);
             else
                 DataObject = new ShareBusiness.Acc.Dm_FA_Status(GARRERIAMain);

@@ -75,7 +75,7 @@ namespace GARRERIA.ShareUI.Acc
         {
 
             // List mode reuses the form's DataSet. Other modes give the data object its own.
-            if (Mode == ListMode.List)
+            if (Mode == ListMode.SELECT)
                 DataObject = new Dm_FA_Transfer(GARRERIAMain, DataSet);
             else
                 DataObject = new Dm_FA_Transfer(GARRERIAMain);

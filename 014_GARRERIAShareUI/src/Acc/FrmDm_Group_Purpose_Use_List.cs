@@ -51,7 +51,7 @@ namespace GARRERIA.ShareUI.Acc
         }
         public override void LoadData()
         {
-            if (Mode == ListMode.InputData)
+            if (Mode == ListMode.SELECT)
                 DataObject = new ShareBusiness.Acc.Dm_Group_Purpose_Use(GARRERIAMain, DataSet);
             else
                 DataObject = new ShareBusiness.Acc.Dm_Group_Purpose_Use(GARRERIAMain);

@@ -69,7 +69,7 @@ namespace GARRERIA.ShareUI.Acc
 		{
 			// In ShowData mode the business object works on the handed DataSet instead of loading
 			// its own.
-			if (this.Mode==GARRERIA.Base.Classes.ListMode.ShowData)
+			if (this.Mode==GARRERIA.Base.Classes.ListMode.SELECT)
 				DataObject = new GARRERIA.ShareBusiness.Acc.Dm_Industry(GARRERIAMain,this.DataSet);
 			else
 				DataObject = new GARRERIA.ShareBusiness.Acc.Dm_Industry(GARRERIAMain);

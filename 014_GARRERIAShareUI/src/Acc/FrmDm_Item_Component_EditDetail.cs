@@ -4,7 +4,6 @@ using System.Data;
 using System.Windows.Forms;
 using System.Linq;
 using GARRERIA.Base.Forms;
-using GARRERIA.Base.Tools;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Layout;
 using GARRERIA.Base.Controls;

@@ -89,7 +89,7 @@ namespace GARRERIA.ShareUI.Acc
        {
           // In SHOW mode the record object wraps the form's existing DataSet rather than being
           // created on its own.
-          if (Mode == ListMode.SHOW)
+          if (Mode == ListMode.SELECT)
           {
              DataObject = new Dm_Item_SBO(GARRERIAMain, DataSet);
           }

@@ -52,7 +52,7 @@ namespace GARRERIA.ShareUI.Acc
         public override void LoadData()
         {
             // In lookup mode the list works on the caller's DataSet instead of loading its own.
-            if (Mode == ListMode.LookUp)
+            if (Mode == ListMode.SELECT)
             {
                 DataObject = new Dm_Item_Warehouse_Limit(GARRERIAMain, DataSet);
             }

@@ -85,7 +85,7 @@ namespace GARRERIA.ShareUI.Acc
        //-------------------------------------------------------------------------------
        public override void LoadData()
        {
-          if (Mode == ListMode.SHOW)
+          if (Mode == ListMode.SELECT)
           {
              // SHOW mode builds the market object on the DataSet the form already holds.
              DataObject = new Dm_Market(GARRERIAMain, DataSet);

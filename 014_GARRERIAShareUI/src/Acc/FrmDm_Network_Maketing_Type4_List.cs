@@ -54,7 +54,7 @@ namespace GARRERIA.ShareUI.Acc
         {
             // In OnlyList mode the data object wraps the DataSet this list already holds instead
             // of creating its own.
-            if (base.Mode == ListMode.OnlyList)
+            if (base.Mode == ListMode.SELECT)
             {
                 base.DataObject = new Dm_Network_Maketing_Type4(base.GARRERIAMain, base.DataSet);
             }

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Data;
 using System.Data.SqlClient;
-using GARRERIA.Base.Common;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Forms;
@@ -83,7 +82,7 @@ namespace GARRERIA.ShareUI.Acc
         {
             // In FORSELECTED mode the data object is built on the form's DataSet. Otherwise it is
             // built from GARRERIAMain alone.
-            if (Mode == ListMode.FORSELECTED)
+            if (Mode == ListMode.SELECT)
             {
                 DataObject = new Dm_PO_Class(GARRERIAMain, this.DataSet);
             }

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Data;
 using System.Data.SqlClient;
-using GARRERIA.Base.Common;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Forms;
@@ -88,7 +87,7 @@ namespace GARRERIA.ShareUI.Acc
 		{
 			// In FORSELECTED mode the data object is built on the form's DataSet. Every other mode
 			// builds it from GARRERIAMain alone.
-			if (Mode == ListMode.FORSELECTED)
+			if (Mode == ListMode.SELECT)
 			{
 				DataObject = new Dm_Payment_Term(GARRERIAMain,this.DataSet);
 			}

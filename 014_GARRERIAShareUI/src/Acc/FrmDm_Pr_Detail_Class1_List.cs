@@ -38,7 +38,7 @@ namespace GARRERIA.ShareUI.Acc
 
         public override void LoadData()
         {
-            if (Mode == GARRERIA.Base.Classes.ListMode.DataSet)
+            if (Mode == GARRERIA.Base.Classes.ListMode.SELECT)
                 DataObject = new GARRERIA.ShareBusiness.Acc.Dm_Pr_Detail_Class1(GARRERIAMain, DataSet);
             else
                 DataObject = new GARRERIA.ShareBusiness.Acc.Dm_Pr_Detail_Class1(GARRERIAMain);

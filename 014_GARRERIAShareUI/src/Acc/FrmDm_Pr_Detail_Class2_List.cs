@@ -89,7 +89,7 @@ namespace GARRERIA.ShareUI.Acc
         {
             // In ListData mode the data object wraps the DataSet handed to the second constructor,
             // so edits land in the caller's set. Otherwise it builds its own.
-            if (Mode == ListMode.ListData)
+            if (Mode == ListMode.SELECT)
             {
                 DataObject = new Dm_Pr_Detail_Class2(GARRERIAMain, DataSet);
             }

@@ -1,5 +1,4 @@
 using System;
-using GARRERIA.Base.Enums;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.ShareBusiness.Acc;

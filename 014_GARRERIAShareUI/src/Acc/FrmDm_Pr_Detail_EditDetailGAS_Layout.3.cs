@@ -8,7 +8,6 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Constants;
 using GARRERIA.ShareBusiness.Acc;
 
 namespace GARRERIA.ShareUI.Acc

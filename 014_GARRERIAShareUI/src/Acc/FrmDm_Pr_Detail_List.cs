@@ -12,9 +12,9 @@ using DevExpress.XtraGrid.Columns;
 
 
 using GARRERIA.Base.Controls;
-using GARRERIA.Base.Messages;
 using GARRERIA.ShareBusiness.Acc;
 using GARRERIA.ShareUI.Common;
+using Dm_Pr_Detail = GARRERIA.Base.Business.Dm_Pr_Detail;
 
 namespace GARRERIA.ShareUI.Acc
 {
@@ -310,7 +310,7 @@ namespace GARRERIA.ShareUI.Acc
                 }
                 else
                 {
-                    frmDataEditDetail = new FrmDm_Pr_Detail_EditDetail(GARRERIAMain, this, isnew, true, id, conditionText);
+                    frmDataEditDetail = new GARRERIA.Base.Business.FrmDm_Pr_Detail_EditDetail(GARRERIAMain, this, isnew, true, id, conditionText);
                 }
                
                 return;
@@ -320,7 +320,7 @@ namespace GARRERIA.ShareUI.Acc
             {
                 return;
             }
-           frmDataEditDetail = new FrmDm_Pr_Detail_EditDetail(GARRERIAMain, this, isnew, true, id, conditionText);
+           frmDataEditDetail = new GARRERIA.Base.Business.FrmDm_Pr_Detail_EditDetail(GARRERIAMain, this, isnew, true, id, conditionText);
         }
 
         /// <summary>

@@ -2,7 +2,6 @@ using DevExpress.XtraGrid.Columns;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Utils;
 using GARRERIA.ShareBusiness.Acc;
 using System;
 using System.Data;

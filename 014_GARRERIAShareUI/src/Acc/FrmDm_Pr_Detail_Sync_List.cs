@@ -17,7 +17,6 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.ShareBusiness.Acc;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Common;
 
 namespace GARRERIA.ShareUI.Acc
 {

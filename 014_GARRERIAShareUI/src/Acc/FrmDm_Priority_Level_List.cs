@@ -52,7 +52,7 @@ namespace GARRERIA.ShareUI.Acc
         {
             // In DataSet mode the business object wraps the caller's dataset. Otherwise it is
             // built from GARRERIAMain alone.
-            if (Mode == GARRERIA.Base.Classes.ListMode.DataSet)
+            if (Mode == GARRERIA.Base.Classes.ListMode.SELECT)
                 DataObject = new GARRERIA.ShareBusiness.Acc.Dm_Priority_Level(GARRERIAMain, DataSet);
             else
                 DataObject = new GARRERIA.ShareBusiness.Acc.Dm_Priority_Level(GARRERIAMain);

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using GARRERIA.Base.Common;
 using GARRERIA.ShareBusiness;
 using GARRERIA.ShareBusiness.Acc;
 using GARRERIA.Base.Forms;

@@ -74,7 +74,7 @@ namespace GARRERIA.ShareUI.Acc
         {
             // In GetDataAlready mode the business object wraps the DataSet this form already
             // holds. Otherwise it is created from GARRERIAMain alone.
-            if (this.Mode == GARRERIA.Base.Classes.ListMode.GetDataAlready)
+            if (this.Mode == GARRERIA.Base.Classes.ListMode.SELECT)
                 this.DataObject = new GARRERIA.ShareBusiness.Acc.Dm_Shipping_Method(this.GARRERIAMain, this.DataSet);
             else
                 this.DataObject = new GARRERIA.ShareBusiness.Acc.Dm_Shipping_Method(this.GARRERIAMain);

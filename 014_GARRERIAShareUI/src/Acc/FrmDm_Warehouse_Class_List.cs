@@ -65,7 +65,7 @@ namespace GARRERIA.ShareUI.Acc
         {
             // In dictionary mode the business object wraps the DataSet supplied to the constructor
             // instead of loading from the server.
-            if (Mode == ListMode.Dic)
+            if (Mode == ListMode.SELECT)
             {
                 DataObject = new Dm_Warehouse_Class(GARRERIAMain, DataSet);
             }

@@ -89,7 +89,7 @@ namespace GARRERIA.ShareUI.Acc
         /// </summary>
         public override void LoadData()
         {
-            if (Mode == ListMode.Dic)
+            if (Mode == ListMode.SELECT)
             {
                 // In dictionary mode the records come from the DataSet passed to the constructor
                 // instead of from the server.

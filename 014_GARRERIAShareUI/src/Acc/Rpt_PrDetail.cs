@@ -7,9 +7,7 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Forms;
 using GARRERIA.ShareUI;
-using GARRERIA.Tools.Classes;
 using GARRERIA.ShareBusiness.Acc;
-using GARRERIA.Base.Tools;
 
 namespace GARRERIA.ShareUI.Acc
 {

@@ -10,7 +10,6 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using System.Data.SqlClient;
 using Microsoft.Practices.EnterpriseLibrary.Data;
-using Microsoft.SqlServer.Management.Smo;
 using System.Data.OleDb;
 using System.IO.Compression;
 using System.IO;

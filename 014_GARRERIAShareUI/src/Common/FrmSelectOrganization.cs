@@ -8,7 +8,6 @@ using GARRERIA.Base.Forms;
 using GARRERIA.Base.Business;
 
 using System.Data.Common;
-using GARRERIA.Base.Messages;
 
 namespace GARRERIA.ShareUI.Common
 {

@@ -7,7 +7,8 @@ using GARRERIA.Base.Systems;
 namespace GARRERIA.ShareBusiness.HR
 {
 	/// <summary>
-	/// The rows of DM_HR_WORK_PLACE, as the dictionary screens of this part (FrmDm_Hr_Work_Place.Designer, FrmDm_Hr_Work_Place_List.Designer, FrmDm_Hr_Work_Place_EditList.Designer) show and edit them.
+	/// The rows of DM_HR_WORK_PLACE, as the dictionary screens of this part show and edit them
+	/// (FrmDm_Hr_Work_Place.Designer, FrmDm_Hr_Work_Place_List.Designer, FrmDm_Hr_Work_Place_EditList.Designer).
 	/// </summary>
 	public class Dm_Hr_Work_Place : ObjectBase
 	{

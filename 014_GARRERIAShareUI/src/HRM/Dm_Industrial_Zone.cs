@@ -7,7 +7,8 @@ using GARRERIA.Base.Systems;
 namespace GARRERIA.ShareBusiness.HR
 {
 	/// <summary>
-	/// The rows of DM_INDUSTRIAL_ZONE, as the dictionary screens of this part (FrmDm_Industrial_Zone_EditDetail.Designer, FrmDm_Industrial_Zone_EditList.Designer, FrmDm_Industrial_Zone_List) show and edit them.
+	/// The rows of DM_INDUSTRIAL_ZONE, as the dictionary screens of this part show and edit them
+	/// (FrmDm_Industrial_Zone_EditDetail.Designer, FrmDm_Industrial_Zone_EditList.Designer, FrmDm_Industrial_Zone_List).
 	/// </summary>
 	public class Dm_Industrial_Zone : ObjectBase
 	{

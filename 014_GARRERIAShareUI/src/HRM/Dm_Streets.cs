@@ -7,7 +7,8 @@ using GARRERIA.Base.Systems;
 namespace GARRERIA.ShareBusiness.HR
 {
 	/// <summary>
-	/// The rows of DM_STREETS, as the dictionary screens of this part (FrmDm_Streets_EditList, FrmDm_Streets_List, FrmDm_Streets_EditDetail) show and edit them.
+	/// The rows of DM_STREETS, as the dictionary screens of this part show and edit them
+	/// (FrmDm_Streets_EditList, FrmDm_Streets_List, FrmDm_Streets_EditDetail).
 	/// </summary>
 	public class Dm_Streets : ObjectBase
 	{

@@ -7,7 +7,8 @@ using GARRERIA.Base.Systems;
 namespace GARRERIA.ShareBusiness.HR
 {
 	/// <summary>
-	/// The rows of DM_UNIFORM, as the dictionary screens of this part (FrmDm_Uniform_EditList, FrmDm_Uniform_List, FrmDm_Uniform_EditDetail) show and edit them.
+	/// The rows of DM_UNIFORM, as the dictionary screens of this part show and edit them
+	/// (FrmDm_Uniform_EditList, FrmDm_Uniform_List, FrmDm_Uniform_EditDetail).
 	/// </summary>
 	public class Dm_Uniform : ObjectBase
 	{

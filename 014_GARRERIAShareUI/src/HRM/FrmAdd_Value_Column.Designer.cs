@@ -2,7 +2,6 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.ShareBusiness.Business;
 using GARRERIA.ShareUI.HRM;
 using System.ComponentModel;
 using System.Drawing;

@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Utilities;
-using GARRERIA.ShareBusiness.Business;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Controls;
 using DevExpress.XtraGrid.Columns;

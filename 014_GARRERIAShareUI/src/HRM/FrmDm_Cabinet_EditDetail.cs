@@ -13,7 +13,6 @@ using DevExpress.XtraTreeList;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
-using GARRERIA.Tools.Classes;
 using DevExpress.XtraGrid.Views.Layout;
 using DevExpress.XtraGrid.Views.Card;
 using System.Drawing;

@@ -1,6 +1,5 @@
 using GARRERIA.Base.Business;
 using GARRERIA.Base.Controls;
-using GARRERIA.Base.Utils;
 using GARRERIA.ShareBusiness.HR;
 using GARRERIA.ShareUI.Common;
 using System;

@@ -44,7 +44,7 @@ namespace GARRERIA.ShareUI.HRM
         /// </summary>
         public override void LoadData()
         {
-            if (Mode == Common.EFrmListMode.Selected)
+            if (Mode == ListMode.SELECT)
             {
                 this.DataObject = new Dm_Employee_Level_Salary(this.GARRERIAMain, this.DataSet, this.TableName);
             }

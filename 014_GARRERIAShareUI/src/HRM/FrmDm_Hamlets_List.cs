@@ -13,7 +13,6 @@ using DevExpress.Utils;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using GARRERIA.Base.Messages;
 using GARRERIA.ShareUI.Common;
 
 namespace GARRERIA.ShareUI.HRM
@@ -67,7 +66,7 @@ namespace GARRERIA.ShareUI.HRM
         {
             // In select mode the caller's DataSet and table name are reused, so picked rows go
             // back into the caller's data. Otherwise the object loads its own data.
-            if (Mode == ListMode.SelectMode)
+            if (Mode == ListMode.SELECT)
             {
                 DataObject = new Dm_Hamlets(GARRERIAMain, DataSet, TableName);
             }

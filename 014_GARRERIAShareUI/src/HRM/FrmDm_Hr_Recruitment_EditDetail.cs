@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Constants;
 using GARRERIA.ShareBusiness.HR;
 
 namespace GARRERIA.ShareUI.HRM

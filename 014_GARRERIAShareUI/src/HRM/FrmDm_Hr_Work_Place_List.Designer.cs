@@ -34,7 +34,7 @@ namespace GARRERIA.ShareUI.HRM
 
         public override void LoadData()
         {
-            if (Mode == ListMode.Popup)
+            if (Mode == ListMode.SELECT)
             {
                 DataObject = new Dm_Hr_Work_Place(GARRERIAMain, DataSet, TableName);
             }

@@ -59,7 +59,7 @@ namespace GARRERIA.ShareUI.HRM
         {
             // In select mode the business object is built on the DataSet and table handed in by
             // the calling form; otherwise it is built from GARRERIAMain alone.
-            if (Mode == ListMode.Select)
+            if (Mode == ListMode.SELECT)
             {
                 DataObject = new GARRERIA.ShareBusiness.HR.Dm_Industrial_Zone(GARRERIAMain, DataSet, TableName);
             }

@@ -69,7 +69,7 @@ namespace GARRERIA.ShareUI.HRM
 
         public override void LoadData()
         {
-            if (Mode == ListMode.ShareMode)
+            if (Mode == ListMode.SELECT)
             {
                 // ShareMode works on the caller's DataSet and table name. Otherwise the data
                 // object loads its own.

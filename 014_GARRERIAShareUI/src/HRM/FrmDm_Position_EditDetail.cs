@@ -12,7 +12,6 @@ using GARRERIA.Base.Forms;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Controls;
 using GARRERIA.ShareBusiness.HR;
-using GARRERIALib;
 
 namespace GARRERIA.ShareUI.HRM
 {

@@ -5,7 +5,6 @@ using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Common;
 using Control = System.Windows.Forms.Control;
 
 namespace GARRERIA.ShareUI.HRM

@@ -7,7 +7,6 @@ using DevExpress.XtraBars;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Controls;
-using GARRERIA.Base.Tools;
 namespace GARRERIA.ShareUI.HRM
 {
     /// <summary>

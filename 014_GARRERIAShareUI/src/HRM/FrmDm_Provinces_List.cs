@@ -8,7 +8,6 @@ using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
 using GARRERIA.Tools;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Enums;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Columns;
 using System.Windows.Forms.VisualStyles;

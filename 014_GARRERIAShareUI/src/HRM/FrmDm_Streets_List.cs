@@ -67,7 +67,7 @@ namespace GARRERIA.ShareUI.HRM
 
         public override void LoadData()
         {
-            if (Mode == ListMode.ShareMode)
+            if (Mode == ListMode.SELECT)
             {
                 // ShareMode binds to the caller's DataSet and table instead of loading its own.
                 DataObject = new Dm_Streets(GARRERIAMain, DataSet, TableName);

@@ -57,7 +57,7 @@ namespace GARRERIA.ShareUI.HRM
         {
             // In selection mode the data object wraps the caller's DataSet and table instead of
             // loading its own.
-            if (this.Mode == Base.Classes.ListMode.SelecList)
+            if (this.Mode == Base.Classes.ListMode.SELECT)
             {
                 this.DataObject = new ShareBusiness.HR.Dm_Uniform(this.GARRERIAMain, this.DataSet, this.TableName);
             }

@@ -7,7 +7,6 @@ using System.Data;
 using System.Windows.Forms;
 using GARRERIA.ShareBusiness.HR;
 using GARRERIA.Tools;
-using GARRERIA.Base.Interfaces;
 using GARRERIA.Base.Systems;
 using DevExpress.XtraGrid.Views.Grid;
 using GARRERIA.Base.Forms;

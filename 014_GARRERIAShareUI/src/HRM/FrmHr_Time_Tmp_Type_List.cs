@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Forms;
 using GARRERIA.ShareBusiness.HR;
-using GARRERIA.Base.Common;
 using System.Reflection;
 
 namespace GARRERIA.ShareUI.HRM

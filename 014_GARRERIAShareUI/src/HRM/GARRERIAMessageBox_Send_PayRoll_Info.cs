@@ -1,9 +1,7 @@
 using System;
 using System.Windows.Forms;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Tools;
 using GARRERIA.ShareBusiness;
-using GARRERIA.ShareBusiness.HRM;
 namespace GARRERIA.ShareUI.HRM
 {
     public partial class GARRERIAMessageBox_Send_PayRoll_Info : GARRERIA.Base.Forms.GARRERIAForm

@@ -7,7 +7,8 @@ using GARRERIA.Base.Systems;
 namespace GARRERIA.ShareBusiness.Hotel
 {
 	/// <summary>
-	/// The rows of DM_AIRLINE, as the dictionary screens of this part (FrmDm_Airline_EditDetail, FrmDm_Airline_List, FrmDm_Airline_EditList) show and edit them.
+	/// The rows of DM_AIRLINE, as the dictionary screens of this part show and edit them
+	/// (FrmDm_Airline_EditDetail, FrmDm_Airline_List, FrmDm_Airline_EditList).
 	/// </summary>
 	public class Dm_Airline : ObjectBase
 	{

@@ -7,7 +7,8 @@ using GARRERIA.Base.Systems;
 namespace GARRERIA.ShareBusiness.Hotel
 {
 	/// <summary>
-	/// The rows of DM_AIRPORT, as the dictionary screens of this part (FrmDm_Airport_EditDetail, FrmDm_Airport_List, FrmDm_Airport_EditList) show and edit them.
+	/// The rows of DM_AIRPORT, as the dictionary screens of this part show and edit them
+	/// (FrmDm_Airport_EditDetail, FrmDm_Airport_List, FrmDm_Airport_EditList).
 	/// </summary>
 	public class Dm_Airport : ObjectBase
 	{

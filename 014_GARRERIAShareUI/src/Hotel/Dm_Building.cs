@@ -7,7 +7,8 @@ using GARRERIA.Base.Systems;
 namespace GARRERIA.ShareBusiness.Hotel
 {
 	/// <summary>
-	/// The rows of DM_BUILDING, as the dictionary screens of this part (FrmDm_Building_EditList, FrmDm_Building_EditDetail, FrmDm_Building_List) show and edit them.
+	/// The rows of DM_BUILDING, as the dictionary screens of this part show and edit them
+	/// (FrmDm_Building_EditList, FrmDm_Building_EditDetail, FrmDm_Building_List).
 	/// </summary>
 	public class Dm_Building : ObjectBase
 	{

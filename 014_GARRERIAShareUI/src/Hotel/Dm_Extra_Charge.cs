@@ -7,7 +7,8 @@ using GARRERIA.Base.Systems;
 namespace GARRERIA.ShareBusiness.Hotel
 {
 	/// <summary>
-	/// The rows of DM_EXTRA_CHARGE, as the dictionary screens of this part (FrmDm_Extra_Charge_EditDetail, FrmDm_Extra_Charge_List, FrmDm_Extra_Charge_EditList) show and edit them.
+	/// The rows of DM_EXTRA_CHARGE, as the dictionary screens of this part show and edit them
+	/// (FrmDm_Extra_Charge_EditDetail, FrmDm_Extra_Charge_List, FrmDm_Extra_Charge_EditList).
 	/// </summary>
 	public class Dm_Extra_Charge : ObjectBase
 	{

@@ -7,7 +7,8 @@ using GARRERIA.Base.Systems;
 namespace GARRERIA.ShareBusiness.Hotel
 {
 	/// <summary>
-	/// The rows of DM_FLOOR, as the dictionary screens of this part (FrmDm_Floor_EditList.Designer, FrmDm_Floor_List, FrmDm_Floor_EditDetail.Designer) show and edit them.
+	/// The rows of DM_FLOOR, as the dictionary screens of this part show and edit them
+	/// (FrmDm_Floor_EditList.Designer, FrmDm_Floor_List, FrmDm_Floor_EditDetail.Designer).
 	/// </summary>
 	public class Dm_Floor : ObjectBase
 	{

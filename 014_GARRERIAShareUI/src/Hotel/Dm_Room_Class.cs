@@ -7,7 +7,8 @@ using GARRERIA.Base.Systems;
 namespace GARRERIA.ShareBusiness.Hotel
 {
 	/// <summary>
-	/// The rows of DM_ROOM_CLASS, as the dictionary screens of this part (FrmDm_Room_Class_List.Designer, FrmDm_Room_Class_EditDetail.Designer, FrmDm_Room_Class_EditList.Designer) show and edit them.
+	/// The rows of DM_ROOM_CLASS, as the dictionary screens of this part show and edit them
+	/// (FrmDm_Room_Class_List.Designer, FrmDm_Room_Class_EditDetail.Designer, FrmDm_Room_Class_EditList.Designer).
 	/// </summary>
 	public class Dm_Room_Class : ObjectBase
 	{

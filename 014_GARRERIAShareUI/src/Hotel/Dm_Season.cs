@@ -7,7 +7,8 @@ using GARRERIA.Base.Systems;
 namespace GARRERIA.ShareBusiness.Hotel
 {
 	/// <summary>
-	/// The rows of DM_SEASON, as the dictionary screens of this part (FrmDm_Season_EditList, FrmDm_Season_List, FrmDm_Season_EditDetail) show and edit them.
+	/// The rows of DM_SEASON, as the dictionary screens of this part show and edit them
+	/// (FrmDm_Season_EditList, FrmDm_Season_List, FrmDm_Season_EditDetail).
 	/// </summary>
 	public class Dm_Season : ObjectBase
 	{

@@ -7,7 +7,8 @@ using GARRERIA.Base.Systems;
 namespace GARRERIA.ShareBusiness.Hotel
 {
 	/// <summary>
-	/// The rows of DM_SERVICE, as the dictionary screens of this part (FrmDm_Service_List, FrmDm_Service_EditDetail, FrmDm_Service_EditList) show and edit them.
+	/// The rows of DM_SERVICE, as the dictionary screens of this part show and edit them
+	/// (FrmDm_Service_List, FrmDm_Service_EditDetail, FrmDm_Service_EditList).
 	/// </summary>
 	public class Dm_Service : ObjectBase
 	{

@@ -7,7 +7,8 @@ using GARRERIA.Base.Systems;
 namespace GARRERIA.ShareBusiness.Hotel
 {
 	/// <summary>
-	/// The rows of DM_ZONE, as the dictionary screens of this part (FrmDm_Zone_EditList, FrmDm_Zone_List, FrmDm_Zone_EditDetail) show and edit them.
+	/// The rows of DM_ZONE, as the dictionary screens of this part show and edit them
+	/// (FrmDm_Zone_EditList, FrmDm_Zone_List, FrmDm_Zone_EditDetail).
 	/// </summary>
 	public class Dm_Zone : ObjectBase
 	{

@@ -63,7 +63,7 @@ namespace GARRERIA.ShareUI.Hotel
         {
             // In SelectForm mode the data object is built on the DataSet given to the base, not a
             // new one.
-            if (base.Mode == ListMode.SelectForm)
+            if (base.Mode == ListMode.SELECT)
             {
                 base.DataObject = new GARRERIA.ShareBusiness.Hotel.Dm_Airport(base.GARRERIAMain, base.DataSet);
             }

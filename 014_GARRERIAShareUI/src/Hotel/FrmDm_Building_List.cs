@@ -74,7 +74,7 @@ namespace GARRERIA.ShareUI.Hotel
 		{
             // In search mode the data object wraps the caller's DataSet. Otherwise it creates its
             // own.
-            if(Mode ==ListMode.Search) 
+            if(Mode ==ListMode.SELECT) 
 				DataObject = new GARRERIA.ShareBusiness.Hotel.Dm_Building(GARRERIAMain, DataSet);
 			else 
 				DataObject = new GARRERIA.ShareBusiness.Hotel.Dm_Building(GARRERIAMain);

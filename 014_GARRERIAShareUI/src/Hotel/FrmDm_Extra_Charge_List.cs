@@ -72,7 +72,7 @@ namespace GARRERIA.ShareUI.Hotel
         {
             // In lookup mode the object is built on the DataSet handed to this form rather than on
             // a fresh one.
-            if (Mode == ListMode.LookUp)
+            if (Mode == ListMode.SELECT)
                 DataObject = new Dm_Extra_Charge(GARRERIAMain, DataSet);
             else
                 DataObject = new Dm_Extra_Charge(GARRERIAMain);

@@ -70,7 +70,7 @@ namespace GARRERIA.ShareUI.Hotel
         {
             // In lookup mode the floor object is built on the DataSet given to this form instead
             // of its own.
-            if (Mode == ListMode.LookUp)
+            if (Mode == ListMode.SELECT)
                 DataObject = new Dm_Floor(GARRERIAMain, DataSet);
             else
                 DataObject = new Dm_Floor(GARRERIAMain);

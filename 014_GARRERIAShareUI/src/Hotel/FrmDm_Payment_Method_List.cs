@@ -102,7 +102,7 @@ namespace GARRERIA.ShareUI.Hotel
 		{
 			// In find mode the data object is built over this.DataSet. Otherwise it creates its
 			// own.
-			if (this.Mode == GARRERIA.Base.Classes.ListMode.FindMode)
+			if (this.Mode == GARRERIA.Base.Classes.ListMode.SELECT)
 				this.DataObject = new GARRERIA.ShareBusiness.Acc.Dm_Payment_Method(this.GARRERIAMain, this.DataSet);
 			else
 				this.DataObject = new GARRERIA.ShareBusiness.Acc.Dm_Payment_Method(this.GARRERIAMain);

@@ -52,7 +52,7 @@ namespace GARRERIA.ShareUI.Hotel
         {
             // In BandOne mode the business object works on the DataSet and table handed in by the
             // caller, instead of loading its own.
-            if (Mode == ListMode.BandOne)
+            if (Mode == ListMode.SELECT)
             {
                 DataObject = new Dm_Religion(GARRERIAMain, DataSet, TableName);
             }

@@ -72,7 +72,7 @@ namespace GARRERIA.ShareUI.Hotel
         /// </summary>
         public override void LoadData()
         {
-            if (Mode == ListMode.BandOne)
+            if (Mode == ListMode.SELECT)
             {
                 // In BandOne mode only the caller's DataSet is passed on. The religion list passes
                 // the table name as well.

@@ -41,7 +41,7 @@ namespace GARRERIA.ShareUI.Hotel
 
         public override void LoadData()
         {
-            if (Mode == GARRERIA.Base.Classes.ListMode.ListStructure)
+            if (Mode == GARRERIA.Base.Classes.ListMode.SELECT)
             {
                 DataObject = new GARRERIA.ShareBusiness.Hotel.Dm_Room_Class(GARRERIAMain, DataSet);
             }

@@ -194,7 +194,7 @@ namespace GARRERIA.ShareUI.Hotel
             // index set by the first pass.
             foreach (DevExpress.XtraGrid.Columns.GridColumn column in grid.ViewGrid.Columns)
             {
-                GARRERIAGridColumnInfo info = GARRERIAMain.GridManager.GetGridColumnInfo(Name, "GRID", column.FieldName);
+                GARRERIAGridColumnInfo info = GARRERIAMain.GridManager.LoadColumnInfo(Name, "GRID", column.FieldName);
                 column.VisibleIndex = info.VisibleIndex;
                 column.Width = info.Width;
                 column.OptionsColumn.AllowEdit = info.Enabled;
@@ -273,7 +273,7 @@ namespace GARRERIA.ShareUI.Hotel
                         sumtype = GARRERIAMain.GridManager.GetSumType(column.SummaryItem.SummaryType);
                     }
 
-                    GARRERIAGridColumnInfo info = GARRERIAMain.GridManager.GetGridColumnInfo(Name, "GRID", column.FieldName);
+                    GARRERIAGridColumnInfo info = GARRERIAMain.GridManager.LoadColumnInfo(Name, "GRID", column.FieldName);
 
                     if (info.VisibleIndex != column.VisibleIndex || info.Enabled != column.OptionsColumn.AllowEdit
                         || info.Visible != column.Visible

@@ -78,7 +78,7 @@ namespace GARRERIA.ShareUI.Hotel
 
         public override void LoadData()
         {
-            if (Mode == ListMode._listDataset)
+            if (Mode == ListMode.SELECT)
             {
                 DataObject = new Dm_Room(GARRERIAMain, DataSet);
             }

@@ -8,7 +8,6 @@ using GARRERIA.Base.Systems;
 using GARRERIA.ShareBusiness;
 using GARRERIA.ShareBusiness.Common;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Data;
 using GARRERIA.Tools;
 using GARRERIA.ShareUI.Common;
 using GARRERIA.ShareBusiness.Hotel;
@@ -61,7 +60,7 @@ namespace GARRERIA.ShareUI.Hotel
 		{
 			// In SINGLE mode the data object wraps the DataSet handed in. Otherwise it loads its
 			// own data.
-			if (Mode == ListMode.SINGLE)
+			if (Mode == ListMode.SELECT)
                 DataObject = new GARRERIA.ShareBusiness.Hotel.Dm_Season(GARRERIAMain, this.DataSet);
 			else
                 DataObject = new GARRERIA.ShareBusiness.Hotel.Dm_Season(GARRERIAMain);

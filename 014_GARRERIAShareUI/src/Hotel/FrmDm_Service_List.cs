@@ -56,7 +56,7 @@ namespace GARRERIA.ShareUI.Hotel
         public override void LoadData()
         {
             // SET BUSINESS :
-            if (this.Mode == ListMode.Choice)
+            if (this.Mode == ListMode.SELECT)
                 this.DataObject = new Dm_Service(GARRERIAMain, DataSet);
             else
                 this.DataObject = new Dm_Service(GARRERIAMain);

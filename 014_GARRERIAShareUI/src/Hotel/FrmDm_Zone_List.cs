@@ -61,7 +61,7 @@ namespace GARRERIA.ShareUI.Hotel
         {
             // In CHOOSE mode the zone object is built over the base form's DataSet. In other modes
             // it gets its own DataSet.
-            if (Mode == ListMode.CHOOSE)
+            if (Mode == ListMode.SELECT)
             {
                 DataObject = new Dm_Zone(GARRERIAMain, base.DataSet);
             }

@@ -52,7 +52,7 @@ namespace GARRERIA.ShareUI.POS
         {
             // In List mode the business object wraps the form's existing DataSet. In any other
             // mode it gets a DataSet of its own.
-            if (Mode == ListMode.List)
+            if (Mode == ListMode.SELECT)
                 DataObject = new GARRERIA.ShareBusiness.POS.Dm_Branch(GARRERIAMain, DataSet);
             else
                 DataObject = new GARRERIA.ShareBusiness.POS.Dm_Branch(GARRERIAMain);

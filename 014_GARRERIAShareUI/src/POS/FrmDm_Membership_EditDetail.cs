@@ -8,7 +8,6 @@ using GARRERIA.Base.Forms;
 using GARRERIA.ShareUI.Common;
 using GARRERIA.ShareBusiness.POS;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Functions;
 
 namespace GARRERIA.ShareUI.POS {
     public partial class FrmDm_Membership_EditDetail : FrmDataEditDetail {

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Functions;
 using GARRERIA.Base.Forms;
 
 using GARRERIA.ShareUI.Common;
@@ -74,7 +73,7 @@ namespace GARRERIA.ShareUI.POS {
         /// rows.
         /// </summary>
         public override void LoadData() {
-            if (this.Mode == ListMode.Choose)
+            if (this.Mode == ListMode.SELECT)
                 DataObject = new Dm_Membership(GARRERIAMain, DataSet, Condition);
             else
                 DataObject = new Dm_Membership(GARRERIAMain, Condition);

@@ -10,7 +10,6 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraTreeList.Nodes;
 using GARRERIA.Base.Controls;
-using GARRERIA.Base.Enums;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.ReportBase;

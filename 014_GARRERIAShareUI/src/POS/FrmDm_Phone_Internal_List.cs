@@ -9,7 +9,6 @@ using DevExpress.XtraReports.UI;
 using DevExpress.XtraTreeList.Nodes;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Controls;
-using GARRERIA.Base.Enums;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.ReportBase;

@@ -65,7 +65,7 @@ namespace GARRERIA.ShareUI.POS
         {
             // In Select mode the shift object is built over the form's DataSet; in other modes it
             // is built from the main object alone.
-            if (base.Mode == ListMode.Select)
+            if (base.Mode == ListMode.SELECT)
                 base.DataObject = new GARRERIA.ShareBusiness.POS.Dm_Shift(base.GARRERIAMain, base.DataSet);
             else
                 base.DataObject = new GARRERIA.ShareBusiness.POS.Dm_Shift(base.GARRERIAMain);

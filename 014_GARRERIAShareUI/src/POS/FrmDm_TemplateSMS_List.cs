@@ -50,7 +50,7 @@ namespace GARRERIA.ShareUI.POS
         {
             // In Select mode the data object works on the caller's DataSet, so picked rows land
             // there; in other modes it loads its own.
-            if (Mode == ListMode.Select) DataObject = new Dm_TemplateSMS(GARRERIAMain, DataSet);
+            if (Mode == ListMode.SELECT) DataObject = new Dm_TemplateSMS(GARRERIAMain, DataSet);
             else DataObject = new Dm_TemplateSMS(GARRERIAMain);
         }
 

@@ -13,7 +13,6 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList;
 using GARRERIA.ShareBusiness.Prints;
-using GARRERIA.Base.Functions;
 
 namespace GARRERIA.ShareUI.Prints
 {
@@ -52,7 +51,7 @@ namespace GARRERIA.ShareUI.Prints
         {
 			// When the list was opened over a DataSet passed in by the caller, the data object
 			// wraps that DataSet instead of loading its own.
-			if (Mode==GARRERIA.Base.Classes.ListMode.ExistsDataSet)
+			if (Mode==GARRERIA.Base.Classes.ListMode.SELECT)
                 DataObject = new Dm_Prints(GARRERIAMain,DataSet);
 			else
                 DataObject = new Dm_Prints(GARRERIAMain);

@@ -7,7 +7,6 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Forms;
 using GARRERIA.ShareUI.Common;
-using GARRERIA.Base.Functions;
 using GARRERIA.Base.Controls;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList;
@@ -68,7 +67,7 @@ namespace GARRERIA.ShareUI.Prints
         public override void LoadData()
         {
             // As in the forms list, a caller-supplied DataSet is wrapped rather than reloaded.
-            if (Mode == GARRERIA.Base.Classes.ListMode.ExistsDataSet)
+            if (Mode == GARRERIA.Base.Classes.ListMode.SELECT)
                 DataObject = new Dm_Prints_Serie(GARRERIAMain, DataSet);
             else
                 DataObject = new Dm_Prints_Serie(GARRERIAMain);

@@ -6,8 +6,6 @@ using System.Windows.Forms;
 
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Functions;
-using GARRERIA.Base.Common;
 
 using DevExpress.XtraEditors;
 
@@ -75,7 +73,7 @@ namespace GARRERIA.ShareUI.Prints
         {
             // In Select mode the data object wraps the DataSet given to the picking constructor;
             // the return keeps the line below from replacing it.
-            if (this.Mode == ListMode.Select)
+            if (this.Mode == ListMode.SELECT)
             {
                 DataObject = new Dm_Unit_Relationship(this.GARRERIAMain, this.DataSet);
                 return;

@@ -6,8 +6,6 @@ using System.Windows.Forms;
 
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Functions;
-using GARRERIA.Base.Common;
 
 using DevExpress.XtraEditors;
 
@@ -76,7 +74,7 @@ namespace GARRERIA.ShareUI.Prints
             // Select mode builds the data object over this.DataSet from the picking constructor
             // instead of loading its own; returning early stops the second assignment from
             // overwriting it.
-            if (this.Mode == ListMode.Select)
+            if (this.Mode == ListMode.SELECT)
             {
                 DataObject = new Dm_Vat_Company(this.GARRERIAMain, this.DataSet);
                 return;

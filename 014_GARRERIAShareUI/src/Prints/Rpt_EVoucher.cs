@@ -6,7 +6,6 @@ using DevExpress.XtraReports;
 
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Utils;
 using System.Data;
 using System.Xml.Xsl;
 using System.Collections.Generic;

@@ -68,7 +68,7 @@ namespace GARRERIA.Base.Forms
 			{
 				foreach (GridColumn col in grid.ViewGrid.Columns)
 				{
-					GARRERIAGridColumnInfo info = main.GridManager.GetGridColumnInfo(formName, grid.Name, col.FieldName);
+					GARRERIAGridColumnInfo info = main.GridManager.LoadColumnInfo(formName, grid.Name, col.FieldName);
 					// Nothing stored for the column: it stays as bound.
 					if (info == null || info.Width <= 0)
 					{
@@ -103,7 +103,7 @@ namespace GARRERIA.Base.Forms
 					IRequire require = col.ColumnEdit as IRequire;
 					int req = require != null && require.Require ? 1 : 0;
 					bool fix = col.Fixed == FixedStyle.Left;
-					main.GridManager.SetGridColumnInfo(formName, grid.Name, col.FieldName, col.OptionsColumn.AllowEdit, col.Visible, col.Width, col.VisibleIndex, req, true, fix, false, string.Empty, string.Empty);
+					main.GridManager.SaveColumnSettings(formName, grid.Name, col.FieldName, col.OptionsColumn.AllowEdit, col.Visible, col.Width, col.VisibleIndex, req, true, fix, false, string.Empty, string.Empty);
 				}
 			}
 			catch (Exception)

@@ -4,9 +4,6 @@ using System.Data;
 using System.Data.Common;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Common.Master;
-using GARRERIA.Base.Systems.Compati;
-using GARRERIA.Configuration;
 using System.Linq;
 
 namespace GARRERIA.HRMBusiness.Common.SAP

@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.Data.Common;
 using System.Data;
-using GARRERIA.Base.Libraries;
 using GARRERIA.ShareBusiness.Share;
 using System.IO;
 

@@ -7,8 +7,6 @@ using System.Data.Common;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Classes.Meta;
-using GARRERIA.Tools.Utilities;
 
 namespace GARRERIA.HRMBusiness.HR.Certification
 {

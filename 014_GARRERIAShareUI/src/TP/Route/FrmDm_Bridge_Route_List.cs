@@ -65,7 +65,7 @@ namespace GARRERIA.ShareUI.TP.Route
 		public override void LoadData()
 		{
 			// Reuses the supplied data set instead of querying by the condition.
-			if (base.Mode==ListMode.LOAD_DATA_SET)
+			if (base.Mode==ListMode.SELECT)
 			{
 				base.DataObject = new Dm_Bridge_Route(base.GARRERIAMain,base.DataSet);
 			}

@@ -105,7 +105,7 @@ namespace GARRERIA.ShareUI.TP.Route
             // In EditList mode the data object is built over the DataSet handed to this form, so
             // the grid works on that set. Otherwise the business object is created from the main
             // class alone.
-            if (base.Mode == ListMode.EditList)
+            if (base.Mode == ListMode.SELECT)
                 base.DataObject = new Dm_Route_Point_Class(base.GARRERIAMain, base.DataSet);
             else
                 base.DataObject = new Dm_Route_Point_Class(base.GARRERIAMain);

@@ -7,7 +7,8 @@ using GARRERIA.Base.Systems;
 namespace GARRERIA.ShareBusiness.TP.Vehicle
 {
 	/// <summary>
-	/// The rows of DM_VEHICLE, as the dictionary screens of this part (FrmDm_Vehicle_EditList, Dm_Vehicle.EditDetail, FrmDm_Vehicle_List) show and edit them.
+	/// The rows of DM_VEHICLE, as the dictionary screens of this part show and edit them
+	/// (FrmDm_Vehicle_EditList, Dm_Vehicle.EditDetail, FrmDm_Vehicle_List).
 	/// </summary>
 	public class Dm_Vehicle : ObjectBase
 	{

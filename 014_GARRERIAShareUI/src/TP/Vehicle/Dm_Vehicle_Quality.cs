@@ -7,7 +7,8 @@ using GARRERIA.Base.Systems;
 namespace GARRERIA.ShareBusiness.TP.Vehicle
 {
 	/// <summary>
-	/// The rows of DM_VEHICLE_QUALITY, as the dictionary screens of this part (FrmDm_Vehicle_Quality_EditList, FrmDm_Vehicle_Quality_EditDetail, FrmDm_Vehicle_Quality_List) show and edit them.
+	/// The rows of DM_VEHICLE_QUALITY, as the dictionary screens of this part show and edit them
+	/// (FrmDm_Vehicle_Quality_EditList, FrmDm_Vehicle_Quality_EditDetail, FrmDm_Vehicle_Quality_List).
 	/// </summary>
 	public class Dm_Vehicle_Quality : ObjectBase
 	{

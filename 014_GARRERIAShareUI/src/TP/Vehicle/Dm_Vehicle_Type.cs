@@ -7,7 +7,8 @@ using GARRERIA.Base.Systems;
 namespace GARRERIA.ShareBusiness.TP.Vehicle
 {
 	/// <summary>
-	/// The rows of DM_VEHICLE_TYPE, as the dictionary screens of this part (FrmDmVehicle_Type_EditList, FrmDM_VEHICLE_TYPE_List, FrmDM_VEHICLE_TYPE_EditDetail) show and edit them.
+	/// The rows of DM_VEHICLE_TYPE, as the dictionary screens of this part show and edit them
+	/// (FrmDmVehicle_Type_EditList, FrmDM_VEHICLE_TYPE_List, FrmDM_VEHICLE_TYPE_EditDetail).
 	/// </summary>
 	public class Dm_Vehicle_Type : ObjectBase
 	{

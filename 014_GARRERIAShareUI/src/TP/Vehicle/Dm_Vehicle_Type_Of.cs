@@ -7,7 +7,8 @@ using GARRERIA.Base.Systems;
 namespace GARRERIA.ShareBusiness.TP.Vehicle
 {
 	/// <summary>
-	/// The rows of DM_VEHICLE_TYPE_OF, as the dictionary screens of this part (FrmDM_VEHICLE_TYPE_OF_EditList, FrmDM_VEHICLE_TYPE_OF_EditDetail, FrmDM_VEHICLE_TYPE_OF_List) show and edit them.
+	/// The rows of DM_VEHICLE_TYPE_OF, as the dictionary screens of this part show and edit them
+	/// (FrmDM_VEHICLE_TYPE_OF_EditList, FrmDM_VEHICLE_TYPE_OF_EditDetail, FrmDM_VEHICLE_TYPE_OF_List).
 	/// </summary>
 	public class Dm_Vehicle_Type_Of : ObjectBase
 	{

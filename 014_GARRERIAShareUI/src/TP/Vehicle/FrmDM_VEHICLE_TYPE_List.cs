@@ -51,7 +51,7 @@ namespace GARRERIA.ShareUI.TP.Vehicle
         {
             // In Select mode the data object is built over the form's DataSet, not a new one of
             // its own.
-            if (Mode == ListMode.Select)
+            if (Mode == ListMode.SELECT)
             {
                 DataObject = new Dm_Vehicle_Type(GARRERIAMain, DataSet);
             }

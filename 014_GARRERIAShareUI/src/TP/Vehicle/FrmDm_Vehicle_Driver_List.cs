@@ -53,7 +53,7 @@ namespace GARRERIA.ShareUI.TP.Vehicle
         {
             // In select mode the business object is built on the DataSet passed in by the caller
             // rather than loading its own.
-            if (Mode == ListMode.Select)
+            if (Mode == ListMode.SELECT)
                 DataObject = new ShareBusiness.TP.Vehicle.Dm_Vehicle_Driver(GARRERIAMain, DataSet);
             else
                 DataObject = new ShareBusiness.TP.Vehicle.Dm_Vehicle_Driver(GARRERIAMain);

@@ -131,7 +131,7 @@ namespace GARRERIA.ShareUI.TP.Vehicle
         /// </summary>
         public override void LoadData()
         {
-			if(Mode == ListMode.MemTable) {
+			if(Mode == ListMode.SELECT) {
 				this.DataObject = new Dm_Vehicle_Extra(this.GARRERIAMain, DataSet);
 			}
 			else {

@@ -72,7 +72,7 @@ namespace GARRERIA.ShareUI.TP.Vehicle
         /// </summary>
         public override void LoadData()
         {
-			if(Mode == ListMode.MemTable) {
+			if(Mode == ListMode.SELECT) {
 				this.DataObject = new Dm_Vehicle(this.GARRERIAMain, DataSet);
 			}
 			else {

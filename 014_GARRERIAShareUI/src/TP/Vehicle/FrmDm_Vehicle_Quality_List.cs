@@ -68,7 +68,7 @@ namespace GARRERIA.ShareUI.TP.Vehicle
         /// </summary>
         public override void LoadData()
         {
-			if(Mode == ListMode.MemTable) {
+			if(Mode == ListMode.SELECT) {
 				this.DataObject = new Dm_Vehicle_Quality(this.GARRERIAMain, DataSet);
 			}
 			else {

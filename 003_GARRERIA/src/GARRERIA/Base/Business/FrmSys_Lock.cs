@@ -76,7 +76,7 @@ namespace GARRERIA.Base.Business
             // overrides the value set in the first loop.
             foreach (GridColumn col in grid.ViewGrid.Columns)
             {
-                GARRERIAGridColumnInfo columnInfo = GARRERIAMain.GridManager.GetGridColumnInfo(Name, "GRID", col.FieldName);
+                GARRERIAGridColumnInfo columnInfo = GARRERIAMain.GridManager.LoadColumnInfo(Name, "GRID", col.FieldName);
                 col.VisibleIndex = columnInfo.VisibleIndex;
                 col.Width = columnInfo.Width;
                 col.OptionsColumn.AllowEdit = columnInfo.Enabled;

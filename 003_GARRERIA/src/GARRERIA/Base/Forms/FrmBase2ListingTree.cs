@@ -515,7 +515,7 @@ namespace GARRERIA.Base.Forms
             // negative stored index hides the column.
             foreach (TreeListColumn col in this.treeList.Columns)
             {
-                GARRERIAGridColumnInfo gridinfo = this.GARRERIAMain.GridManager.GetGridColumnInfo(this.Name, "TREE", col.FieldName);
+                GARRERIAGridColumnInfo gridinfo = this.GARRERIAMain.GridManager.LoadColumnInfo(this.Name, "TREE", col.FieldName);
                 if (gridinfo.VisibleIndex < 0)
                 {
                     col.VisibleIndex = -1;
@@ -664,7 +664,7 @@ namespace GARRERIA.Base.Forms
                     Boolean issum = col.SummaryFooter == DevExpress.XtraTreeList.SummaryItemType.Sum ? true : false;
                     Boolean fix = col.Fixed == DevExpress.XtraTreeList.Columns.FixedStyle.Left ? true : false;
                    
-                    GARRERIAGridColumnInfo info = this.GARRERIAMain.GridManager.GetGridColumnInfo(this.Name, "TREE", col.FieldName);
+                    GARRERIAGridColumnInfo info = this.GARRERIAMain.GridManager.LoadColumnInfo(this.Name, "TREE", col.FieldName);
                     if (info.VisibleIndex != col.VisibleIndex ||
                         info.Enabled != col.OptionsColumn.AllowEdit ||
                         info.Visible != col.Visible ||
@@ -675,7 +675,7 @@ namespace GARRERIA.Base.Forms
                         info.IsSum != issum ||
                         info.SumType != sumtype)
                     {
-                        this.GARRERIAMain.GridManager.SetGridColumnInfo(this.Name, "TREE", col.FieldName, col.OptionsColumn.AllowEdit, col.Visible, col.Width, col.VisibleIndex, varreqInt, true, fix, issum, sumtype, repindex);
+                        this.GARRERIAMain.GridManager.SaveColumnSettings(this.Name, "TREE", col.FieldName, col.OptionsColumn.AllowEdit, col.Visible, col.Width, col.VisibleIndex, varreqInt, true, fix, issum, sumtype, repindex);
                     }
                 }
 

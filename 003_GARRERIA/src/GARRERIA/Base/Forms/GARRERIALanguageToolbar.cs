@@ -217,7 +217,7 @@ namespace GARRERIA.Base.Forms
 				btnCN.Enabled = false;
 				_SelectedLanguage = GARRERIA.Base.Systems.Language.CN;
 			}
-			((FrmLogin)this.FindForm()).SetLanguage(SelectedLanguage);
+			((GARRERIA.Base.Security.FrmLogin)this.FindForm()).SetLanguage(SelectedLanguage);
 
 		}
 

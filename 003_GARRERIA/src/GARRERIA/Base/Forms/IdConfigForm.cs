@@ -1440,7 +1440,7 @@ namespace GARRERIA.Base.Forms
 
             foreach (DevExpress.XtraGrid.Columns.GridColumn col in this.gdProvince.ViewGrid.Columns)
             {
-                GARRERIAGridColumnInfo grdColumn = GARRERIAMain.GridManager.GetGridColumnInfo(this.Name, "dgProvince", col.FieldName);
+                GARRERIAGridColumnInfo grdColumn = GARRERIAMain.GridManager.LoadColumnInfo(this.Name, "dgProvince", col.FieldName);
 
                 col.VisibleIndex = grdColumn.VisibleIndex;
                 col.Width = grdColumn.Width;
@@ -1473,7 +1473,7 @@ namespace GARRERIA.Base.Forms
 
             foreach (DevExpress.XtraGrid.Columns.GridColumn col in this.gdIdFormat.ViewGrid.Columns)
             {
-                GARRERIAGridColumnInfo grdColumn = GARRERIAMain.GridManager.GetGridColumnInfo(this.Name, "dgIdFormat", col.FieldName);
+                GARRERIAGridColumnInfo grdColumn = GARRERIAMain.GridManager.LoadColumnInfo(this.Name, "dgIdFormat", col.FieldName);
 
                 col.VisibleIndex = grdColumn.VisibleIndex;
                 col.Width = grdColumn.Width;
@@ -1503,7 +1503,7 @@ namespace GARRERIA.Base.Forms
 
             foreach (DevExpress.XtraGrid.Columns.GridColumn col in this.gdTabList.ViewGrid.Columns)
             {
-                GARRERIAGridColumnInfo grdColumn = GARRERIAMain.GridManager.GetGridColumnInfo(this.Name, "dgTabList", col.FieldName);
+                GARRERIAGridColumnInfo grdColumn = GARRERIAMain.GridManager.LoadColumnInfo(this.Name, "dgTabList", col.FieldName);
 
                 col.VisibleIndex = grdColumn.VisibleIndex;
                 col.Width = grdColumn.Width;
@@ -1533,7 +1533,7 @@ namespace GARRERIA.Base.Forms
 
             foreach (DevExpress.XtraGrid.Columns.GridColumn col in this.gdIdList.ViewGrid.Columns)
             {
-                GARRERIAGridColumnInfo grdColumn = GARRERIAMain.GridManager.GetGridColumnInfo(this.Name, "dgIdList", col.FieldName);
+                GARRERIAGridColumnInfo grdColumn = GARRERIAMain.GridManager.LoadColumnInfo(this.Name, "dgIdList", col.FieldName);
 
                 col.VisibleIndex = grdColumn.VisibleIndex;
                 col.Width = grdColumn.Width;
@@ -1601,7 +1601,7 @@ namespace GARRERIA.Base.Forms
                     string ColSumCaption = string.Empty;
 
                     bool fix = col.Fixed == DevExpress.XtraGrid.Columns.FixedStyle.Left;
-                    GARRERIA.Base.Systems.GARRERIAGridColumnInfo grdColumn = GARRERIAMain.GridManager.GetGridColumnInfo(this.Name, "dgProvince", col.FieldName);
+                    GARRERIA.Base.Systems.GARRERIAGridColumnInfo grdColumn = GARRERIAMain.GridManager.LoadColumnInfo(this.Name, "dgProvince", col.FieldName);
 
                     // In the region grid, width and position are not part of the main comparison.
                     // A change to only those is written by the else branch with the stored flags,
@@ -1614,7 +1614,7 @@ namespace GARRERIA.Base.Forms
                     || grdColumn.IsSum != (col.SummaryItem.SummaryType == DevExpress.Data.SummaryItemType.Sum)
                     || grdColumn.SumType != ColSumFunc)
                     {
-                        GARRERIAMain.GridManager.SetGridColumnInfo(this.Name, "dgProvince", col.FieldName, col.OptionsColumn.AllowEdit, col.Visible, col.Width
+                        GARRERIAMain.GridManager.SaveColumnSettings(this.Name, "dgProvince", col.FieldName, col.OptionsColumn.AllowEdit, col.Visible, col.Width
                         , col.VisibleIndex, ColIsSum, col.OptionsFilter.AllowFilter, fix, (col.SummaryItem.SummaryType == DevExpress.Data.SummaryItemType.Sum), ColSumFunc, ColSumCaption);
                     }
                     else
@@ -1624,7 +1624,7 @@ namespace GARRERIA.Base.Forms
                         {
                             // Here the stored SumType is passed in the caption position, while
                             // ColSumFunc is empty.
-                            GARRERIAMain.GridManager.SetGridColumnInfo(this.Name, "dgProvince", col.FieldName, grdColumn.Enabled, grdColumn.Visible, col.Width
+                            GARRERIAMain.GridManager.SaveColumnSettings(this.Name, "dgProvince", col.FieldName, grdColumn.Enabled, grdColumn.Visible, col.Width
                             , col.VisibleIndex, ColIsSum, grdColumn.Filtered, grdColumn.FixColumn, grdColumn.IsSum, ColSumFunc, grdColumn.SumType);
                         }
                     }
@@ -1645,7 +1645,7 @@ namespace GARRERIA.Base.Forms
                     string ColSumCaption = string.Empty;
 
                     bool fix = col.Fixed == DevExpress.XtraGrid.Columns.FixedStyle.Left;
-                    GARRERIA.Base.Systems.GARRERIAGridColumnInfo grdColumn = GARRERIAMain.GridManager.GetGridColumnInfo(this.Name, "dgIdFormat", col.FieldName);
+                    GARRERIA.Base.Systems.GARRERIAGridColumnInfo grdColumn = GARRERIAMain.GridManager.LoadColumnInfo(this.Name, "dgIdFormat", col.FieldName);
 
                     // The other three grids rewrite the whole column entry whenever any stored
                     // property differs, width and position included.
@@ -1659,7 +1659,7 @@ namespace GARRERIA.Base.Forms
                     || grdColumn.IsSum != (col.SummaryItem.SummaryType == DevExpress.Data.SummaryItemType.Sum)
                     || grdColumn.SumType != ColSumFunc)
                     {
-                        GARRERIAMain.GridManager.SetGridColumnInfo(this.Name, "dgIdFormat", col.FieldName, col.OptionsColumn.AllowEdit, col.Visible, col.Width
+                        GARRERIAMain.GridManager.SaveColumnSettings(this.Name, "dgIdFormat", col.FieldName, col.OptionsColumn.AllowEdit, col.Visible, col.Width
                         , col.VisibleIndex, ColIsSum, col.OptionsFilter.AllowFilter, fix, (col.SummaryItem.SummaryType == DevExpress.Data.SummaryItemType.Sum), ColSumFunc, ColSumCaption);
                     }
                 }
@@ -1679,7 +1679,7 @@ namespace GARRERIA.Base.Forms
                     string ColSumCaption = string.Empty;
 
                     bool fix = col.Fixed == DevExpress.XtraGrid.Columns.FixedStyle.Left;
-                    GARRERIA.Base.Systems.GARRERIAGridColumnInfo grdColumn = GARRERIAMain.GridManager.GetGridColumnInfo(this.Name, "dgIdList", col.FieldName);
+                    GARRERIA.Base.Systems.GARRERIAGridColumnInfo grdColumn = GARRERIAMain.GridManager.LoadColumnInfo(this.Name, "dgIdList", col.FieldName);
 
                     if (grdColumn.VisibleIndex != col.VisibleIndex
                     || grdColumn.Enabled != col.OptionsColumn.AllowEdit 
@@ -1691,7 +1691,7 @@ namespace GARRERIA.Base.Forms
                     || grdColumn.IsSum != (col.SummaryItem.SummaryType == DevExpress.Data.SummaryItemType.Sum)
                     || grdColumn.SumType != ColSumFunc)
                     {
-                        GARRERIAMain.GridManager.SetGridColumnInfo(this.Name, "dgIdList", col.FieldName, col.OptionsColumn.AllowEdit, col.Visible, col.Width
+                        GARRERIAMain.GridManager.SaveColumnSettings(this.Name, "dgIdList", col.FieldName, col.OptionsColumn.AllowEdit, col.Visible, col.Width
                         , col.VisibleIndex, ColIsSum, col.OptionsFilter.AllowFilter, fix, (col.SummaryItem.SummaryType == DevExpress.Data.SummaryItemType.Sum), ColSumFunc, ColSumCaption);
                     }
                 }
@@ -1711,7 +1711,7 @@ namespace GARRERIA.Base.Forms
                     string ColSumCaption = string.Empty;
 
                     bool fix = col.Fixed == DevExpress.XtraGrid.Columns.FixedStyle.Left;
-                    GARRERIA.Base.Systems.GARRERIAGridColumnInfo grdColumn = GARRERIAMain.GridManager.GetGridColumnInfo(this.Name, "dgTabList", col.FieldName);
+                    GARRERIA.Base.Systems.GARRERIAGridColumnInfo grdColumn = GARRERIAMain.GridManager.LoadColumnInfo(this.Name, "dgTabList", col.FieldName);
 
                     if (grdColumn.VisibleIndex != col.VisibleIndex
                     || grdColumn.Enabled != col.OptionsColumn.AllowEdit 
@@ -1723,7 +1723,7 @@ namespace GARRERIA.Base.Forms
                     || grdColumn.IsSum != (col.SummaryItem.SummaryType == DevExpress.Data.SummaryItemType.Sum)
                     || grdColumn.SumType != ColSumFunc)
                     {
-                        GARRERIAMain.GridManager.SetGridColumnInfo(this.Name, "dgTabList", col.FieldName, col.OptionsColumn.AllowEdit, col.Visible, col.Width
+                        GARRERIAMain.GridManager.SaveColumnSettings(this.Name, "dgTabList", col.FieldName, col.OptionsColumn.AllowEdit, col.Visible, col.Width
                         , col.VisibleIndex, ColIsSum, col.OptionsFilter.AllowFilter, fix, (col.SummaryItem.SummaryType == DevExpress.Data.SummaryItemType.Sum), ColSumFunc, ColSumCaption);
                     }
                 }

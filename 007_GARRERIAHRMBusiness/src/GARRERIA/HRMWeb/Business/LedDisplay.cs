@@ -11,7 +11,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Shared.Business;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using GARRERIA.Tools;
 

@@ -369,7 +369,7 @@ namespace GARRERIA.ShareUI.HRM
 
             foreach (DevExpress.XtraGrid.Columns.GridColumn col in grdSub.ViewGrid.Columns)
             {
-                GARRERIAGridColumnInfo gridColumnInfo = GARRERIAMain.GridManager.GetGridColumnInfo(this.Name, grdSub.Name, col.FieldName);
+                GARRERIAGridColumnInfo gridColumnInfo = GARRERIAMain.GridManager.LoadColumnInfo(this.Name, grdSub.Name, col.FieldName);
                 col.VisibleIndex = gridColumnInfo.VisibleIndex;
                 col.Width = gridColumnInfo.Width;
                 col.OptionsColumn.AllowEdit = gridColumnInfo.Enabled;
@@ -407,7 +407,7 @@ namespace GARRERIA.ShareUI.HRM
 
             foreach (DevExpress.XtraGrid.Columns.GridColumn col in grdDetail.ViewGrid.Columns)
             {
-                GARRERIAGridColumnInfo gridColumnInfo = GARRERIAMain.GridManager.GetGridColumnInfo(this.Name, grdDetail.Name, col.FieldName);
+                GARRERIAGridColumnInfo gridColumnInfo = GARRERIAMain.GridManager.LoadColumnInfo(this.Name, grdDetail.Name, col.FieldName);
                 col.VisibleIndex = gridColumnInfo.VisibleIndex;
                 col.Width = gridColumnInfo.Width;
                 col.OptionsColumn.AllowEdit = gridColumnInfo.Enabled;
@@ -459,7 +459,7 @@ namespace GARRERIA.ShareUI.HRM
                     bool fixColumn = col.Fixed == DevExpress.XtraGrid.Columns.FixedStyle.Left;
                     if (isSum) sumType = GARRERIAMain.GridManager.GetSummaryType(col.SummaryItem.SummaryType);
 
-                    GARRERIAGridColumnInfo gridColumnInfo = GARRERIAMain.GridManager.GetGridColumnInfo(this.Name, grdSub.Name, col.FieldName);
+                    GARRERIAGridColumnInfo gridColumnInfo = GARRERIAMain.GridManager.LoadColumnInfo(this.Name, grdSub.Name, col.FieldName);
                     if (gridColumnInfo.VisibleIndex != col.VisibleIndex || gridColumnInfo.Enabled != col.OptionsColumn.AllowEdit ||
                         gridColumnInfo.Visible != col.Visible || gridColumnInfo.Width != col.Width ||
                         gridColumnInfo.Filtered != col.OptionsFilter.AllowFilter || gridColumnInfo.Require != require ||
@@ -486,7 +486,7 @@ namespace GARRERIA.ShareUI.HRM
                     bool fixColumn = col.Fixed == DevExpress.XtraGrid.Columns.FixedStyle.Left;
                     if (isSum) sumType = GARRERIAMain.GridManager.GetSummaryType(col.SummaryItem.SummaryType);
 
-                    GARRERIAGridColumnInfo gridColumnInfo = GARRERIAMain.GridManager.GetGridColumnInfo(this.Name, grdDetail.Name, col.FieldName);
+                    GARRERIAGridColumnInfo gridColumnInfo = GARRERIAMain.GridManager.LoadColumnInfo(this.Name, grdDetail.Name, col.FieldName);
                     if (gridColumnInfo.VisibleIndex != col.VisibleIndex || gridColumnInfo.Enabled != col.OptionsColumn.AllowEdit ||
                         gridColumnInfo.Visible != col.Visible || gridColumnInfo.Width != col.Width ||
                         gridColumnInfo.Filtered != col.OptionsFilter.AllowFilter || gridColumnInfo.Require != require ||

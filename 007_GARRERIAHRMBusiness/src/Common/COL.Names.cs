@@ -1,0 +1,8 @@
+// Names that BI_Data.7.cs reads as COL.X.
+namespace GARRERIA.HRMBusiness.Common
+{
+    internal static class COL
+    {
+        public const string CHECKED = "CHECKED";
+    }
+}

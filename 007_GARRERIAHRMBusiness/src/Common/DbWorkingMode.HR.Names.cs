@@ -1,0 +1,9 @@
+// Names that Hr_Employee_Infor.5.cs reads as DbWorkingMode.X.
+namespace GARRERIA.HRMBusiness.HR
+{
+    internal static class DbWorkingMode
+    {
+        public const string ERP = "ERP";
+        public const string Offline = "Offline";
+    }
+}

@@ -1,0 +1,8 @@
+// Names that Json_Data.5.cs reads as FatMsgConstants.X.
+namespace GARRERIA.HRMBusiness.Common
+{
+    internal static class FatMsgConstants
+    {
+        public const string CAN_FIND_TABLE_NAME = "CAN_FIND_TABLE_NAME";
+    }
+}

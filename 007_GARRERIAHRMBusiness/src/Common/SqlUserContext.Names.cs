@@ -1,0 +1,8 @@
+// Names that BI_Data.7.cs reads as SqlUserContext.X.
+namespace GARRERIA.HRMBusiness.Common
+{
+    internal static class SqlUserContext
+    {
+        public const string COL_ORG_ID = "COL_ORG_ID";
+    }
+}

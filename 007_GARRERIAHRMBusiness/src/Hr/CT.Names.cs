@@ -1,0 +1,9 @@
+// Names that Hr_Employee_Contract.4.cs reads as CT.X.
+namespace GARRERIA.HRMBusiness.HR
+{
+    internal static class CT
+    {
+        public const string STR_EMPTY = "STR_EMPTY";
+        public const string ZERO = "ZERO";
+    }
+}

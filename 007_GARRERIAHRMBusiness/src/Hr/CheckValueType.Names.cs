@@ -1,0 +1,8 @@
+// Names that Dm_Timesheet_Year_Sabbatical_New.4.cs reads as CheckValueType.X.
+namespace GARRERIA.HRMBusiness.HR
+{
+    internal static class CheckValueType
+    {
+        public const string Always = "Always";
+    }
+}

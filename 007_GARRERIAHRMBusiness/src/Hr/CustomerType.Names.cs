@@ -1,0 +1,8 @@
+// Names that Hr_Employee_Infor.5.cs reads as CustomerType.X.
+namespace GARRERIA.HRMBusiness.HR
+{
+    internal static class CustomerType
+    {
+        public const string BribeRix = "BribeRix";
+    }
+}

@@ -1,0 +1,10 @@
+// Names that Hr_Employee_Contract_Temp_New.cs, Hr_Employee_Status.cs, Hr_Employee_Temp_Import.10.cs read as Customers.X.
+namespace GARRERIA.HRMBusiness.HR
+{
+    internal static class Customers
+    {
+        public const string CALTETIX = "CALTETIX";
+        public const string Jalmeto = "Jalmeto";
+        public const string OBMEVO = "OBMEVO";
+    }
+}

@@ -1,0 +1,8 @@
+// Names that Import_Dm_From_Excel.2.cs reads as DIMData.X.
+namespace GARRERIA.HRMBusiness.HR
+{
+    internal static class DIMData
+    {
+        public const string ERROR = "ERROR";
+    }
+}

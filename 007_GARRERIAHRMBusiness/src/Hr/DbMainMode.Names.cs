@@ -1,0 +1,8 @@
+// Names that Hr_Employee_Temp_Import.8.cs reads as DbMainMode.X.
+namespace GARRERIA.HRMBusiness.HR
+{
+    internal static class DbMainMode
+    {
+        public const string Offline = "Offline";
+    }
+}

@@ -1,0 +1,8 @@
+// Names that Hr_Employee_Leave_About_Web.15.cs reads as Description_FormCaption.X.
+namespace GARRERIA.HRMBusiness.HR
+{
+    internal static class Description_FormCaption
+    {
+        public const string Semicolon = "Semicolon";
+    }
+}

@@ -1,0 +1,8 @@
+// Names that Hr_Employee_Temp_Import.6.cs reads as Dm_HR_Job_Rank.X.
+namespace GARRERIA.HRMBusiness.HR
+{
+    internal static class Dm_HR_Job_Rank
+    {
+        public const string ID_DEFAULT = "ID_DEFAULT";
+    }
+}

@@ -1,0 +1,9 @@
+// Names that Hr_Employee_Leave_About_Web.15.cs reads as Enum_PeriodTran.X (an index list).
+namespace GARRERIA.HRMBusiness.HR
+{
+    internal enum Enum_PeriodTran
+    {
+        PeriodChecker,
+        PeriodApprove
+    }
+}

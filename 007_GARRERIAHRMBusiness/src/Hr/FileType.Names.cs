@@ -1,0 +1,8 @@
+// Names that Hr_Notifications_Config.3.cs reads as FileType.X.
+namespace GARRERIA.HRMBusiness.HR
+{
+    internal static class FileType
+    {
+        public const string Image2_PNG = "Image2_PNG";
+    }
+}

@@ -1,0 +1,8 @@
+// Names that Hr_Employee_Infor.5.cs reads as GARRERIACountry.X.
+namespace GARRERIA.HRMBusiness.HR
+{
+    internal static class GARRERIACountry
+    {
+        public const string Global = "Global";
+    }
+}

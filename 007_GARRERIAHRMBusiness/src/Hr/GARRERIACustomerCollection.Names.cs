@@ -1,0 +1,9 @@
+// Names that Hr_Employee_Leave_New_V2.cs reads as GARRERIACustomerCollection.X.
+namespace GARRERIA.HRMBusiness.HR
+{
+    internal static class GARRERIACustomerCollection
+    {
+        public const string BELDABEX = "BELDABEX";
+        public const string TELLAREN = "TELLAREN";
+    }
+}

@@ -1,0 +1,8 @@
+// Names that Hr_Employee_Temp_Import.7.cs reads as GARRERIACustomerType.X.
+namespace GARRERIA.HRMBusiness.HR
+{
+    internal static class GARRERIACustomerType
+    {
+        public const string TALVITEC = "TALVITEC";
+    }
+}

@@ -1,0 +1,8 @@
+// Names that Hr_Employee_Temp_Import.3.cs reads as GARRERIAFieldType.X.
+namespace GARRERIA.HRMBusiness.HR
+{
+    internal static class GARRERIAFieldType
+    {
+        public const string SysVar = "SysVar";
+    }
+}

@@ -1,0 +1,9 @@
+// Names that Import_Dm_From_Excel.4.cs reads as GARRERIAGlobalBase.X.
+namespace GARRERIA.HRMBusiness.HR
+{
+    internal static class GARRERIAGlobalBase
+    {
+        public const string MaNvColumName = "MaNvColumName";
+        public const string NgayApDungColumName = "NgayApDungColumName";
+    }
+}

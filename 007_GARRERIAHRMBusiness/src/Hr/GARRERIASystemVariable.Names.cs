@@ -1,0 +1,9 @@
+// Names that Hr_Employee_Infor.4.cs reads as GARRERIASystemVariable.X.
+namespace GARRERIA.HRMBusiness.HR
+{
+    internal static class GARRERIASystemVariable
+    {
+        public const string SoNamLaMViec = "SoNamLaMViec";
+        public const string TUDONGSUAHOTEN = "TUDONGSUAHOTEN";
+    }
+}

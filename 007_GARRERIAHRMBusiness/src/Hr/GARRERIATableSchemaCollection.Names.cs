@@ -1,0 +1,8 @@
+// Names that DM_Timesheet_Year_Sabbatical.8.cs reads as GARRERIATableSchemaCollection.X.
+namespace GARRERIA.HRMBusiness.HR
+{
+    internal static class GARRERIATableSchemaCollection
+    {
+        public const string PR_HR_ORGANIZATION = "PR_HR_ORGANIZATION";
+    }
+}

@@ -1,0 +1,13 @@
+// Names that Hr_Employee_Leave_About_New.2.cs reads as GlobalVars.X.
+namespace GARRERIA.HRMBusiness.HR
+{
+    internal static class GlobalVars
+    {
+
+        internal static class Date
+        {
+            public const string MapperSeperator = "MapperSeperator";
+            public const string UpdateSeperator = "UpdateSeperator";
+        }
+    }
+}

@@ -1,0 +1,8 @@
+// Names that HR_Notifications_Config.4.cs reads as HRMCatalogTable.X.
+namespace GARRERIA.HRMBusiness.HR
+{
+    internal static class HRMCatalogTable
+    {
+        public const string Hr_Configs = "Hr_Configs";
+    }
+}

@@ -1,0 +1,8 @@
+// Names that Import_Dm_From_Excel.2.cs reads as HRMData.X.
+namespace GARRERIA.HRMBusiness.HR
+{
+    internal static class HRMData
+    {
+        public const string FILE_2007 = "FILE_2007";
+    }
+}

@@ -1,0 +1,10 @@
+// Names that Hr_Notifications_Config.3.cs reads as HiddenText.X.
+namespace GARRERIA.HRMBusiness.HR
+{
+    internal static class HiddenText
+    {
+        public const string CSS_LOGO_HTML = "CSS_LOGO_HTML";
+        public const string FIELD_NAME_MP = "FIELD_NAME_MP";
+        public const string FIELD_NAME_SUPERVISION_RANGE = "FIELD_NAME_SUPERVISION_RANGE";
+    }
+}

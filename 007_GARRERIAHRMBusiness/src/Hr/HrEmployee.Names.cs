@@ -1,0 +1,8 @@
+// Names that Hr_Employee_Leave_About_Web.13.cs reads as HrEmployee.X.
+namespace GARRERIA.HRMBusiness.HR
+{
+    internal static class HrEmployee
+    {
+        public const string EMPLOYEE_CODE = "EMPLOYEE_CODE";
+    }
+}

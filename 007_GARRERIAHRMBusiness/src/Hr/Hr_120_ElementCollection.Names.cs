@@ -1,0 +1,10 @@
+// Names that Hr_Employee_View_Quick.6.cs reads as Hr_120_ElementCollection.X.
+namespace GARRERIA.HRMBusiness.HR
+{
+    internal static class Hr_120_ElementCollection
+    {
+        public const string FIELD_Hr_Category_ID = "FIELD_Hr_Category_ID";
+        public const string FIELD_Name = "FIELD_Name";
+        public const string TABLE_NAME = "TABLE_NAME";
+    }
+}

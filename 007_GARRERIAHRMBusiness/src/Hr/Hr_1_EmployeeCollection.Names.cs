@@ -1,0 +1,10 @@
+// Names that Hr_Employee_View_Quick.6.cs reads as Hr_1_EmployeeCollection.X.
+namespace GARRERIA.HRMBusiness.HR
+{
+    internal static class Hr_1_EmployeeCollection
+    {
+        public const string FIELD_Name = "FIELD_Name";
+        public const string PROGRESS_TERMINATION = "PROGRESS_TERMINATION";
+        public const string TABLE_NAME = "TABLE_NAME";
+    }
+}

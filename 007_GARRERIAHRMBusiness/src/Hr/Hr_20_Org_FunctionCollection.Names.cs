@@ -1,0 +1,9 @@
+// Names that Hr_Employee_View_Quick.6.cs reads as Hr_20_Org_FunctionCollection.X.
+namespace GARRERIA.HRMBusiness.HR
+{
+    internal static class Hr_20_Org_FunctionCollection
+    {
+        public const string ORG_FUNCTION_NAME = "ORG_FUNCTION_NAME";
+        public const string TABLE_NAME = "TABLE_NAME";
+    }
+}

@@ -1,0 +1,10 @@
+// Names that Hr_Employee_View_Quick.6.cs reads as Hr_21_PositionCollection.X.
+namespace GARRERIA.HRMBusiness.HR
+{
+    internal static class Hr_21_PositionCollection
+    {
+        public const string FIELD_ORG_FUNCTION_ID = "FIELD_ORG_FUNCTION_ID";
+        public const string POSITION_NAME = "POSITION_NAME";
+        public const string TABLE_NAME = "TABLE_NAME";
+    }
+}

@@ -1,0 +1,8 @@
+// Names that Hr_Employee_Education.cs reads as Hr_Education_School_Table.X.
+namespace GARRERIA.HRMBusiness.HR
+{
+    internal static class Hr_Education_School_Table
+    {
+        public const string g_education_school_name = "g_education_school_name";
+    }
+}

@@ -1,0 +1,10 @@
+// Names that Hr_Employee_Leave_About_Web.15.cs reads as Hr_EmployeeConstants.X.
+namespace GARRERIA.HRMBusiness.HR
+{
+    internal static class Hr_EmployeeConstants
+    {
+        public const string EmployeeId = "EmployeeId";
+        public const string RoleId = "RoleId";
+        public const string sqlLoadRoleIdAndEmail = "";
+    }
+}

@@ -1,0 +1,13 @@
+// Names that Hr_Employee_Leave_About_Web.15.cs reads as Hr_EmployeeLeaveConstants.X.
+namespace GARRERIA.HRMBusiness.HR
+{
+    internal static class Hr_EmployeeLeaveConstants
+    {
+        public const string ApprovedField = "ApprovedField";
+        public const string EmployeeIdName = "EmployeeIdName";
+        public const string FreeTypeField = "FreeTypeField";
+        public const string FromDateField = "FromDateField";
+        public const string PeriodStepField = "PeriodStepField";
+        public const string ToDateField = "ToDateField";
+    }
+}

@@ -1,0 +1,9 @@
+// Names that Rpt_Hr_Employee_Leave_About_Print.cs reads as Hr_Employee_Info_View_Table.X.
+namespace GARRERIA.HRMBusiness.HR
+{
+    internal static class Hr_Employee_Info_View_Table
+    {
+        public const string NAME = "NAME";
+        public const string TABLE_NAME = "TABLE_NAME";
+    }
+}

@@ -1,0 +1,11 @@
+// Names that Hr_Employee_Leave_About_Web.10.cs reads as Hr_Employee_Leave_About_Web_FieldName.X.
+namespace GARRERIA.HRMBusiness.HR
+{
+    internal static class Hr_Employee_Leave_About_Web_FieldName
+    {
+        public const string EmployeeCode = "EmployeeCode";
+        public const string EndDate = "EndDate";
+        public const string Leaves = "Leaves";
+        public const string StartDate = "StartDate";
+    }
+}

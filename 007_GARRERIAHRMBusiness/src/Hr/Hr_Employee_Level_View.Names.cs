@@ -1,0 +1,9 @@
+// Names that Hr_Employee_Manager_Temp.cs reads as Hr_Employee_Level_View.X.
+namespace GARRERIA.HRMBusiness.HR
+{
+    internal static class Hr_Employee_Level_View
+    {
+        public const string FC_ID = "FC_ID";
+        public const string FG_TABLE_NAME = "FG_TABLE_NAME";
+    }
+}

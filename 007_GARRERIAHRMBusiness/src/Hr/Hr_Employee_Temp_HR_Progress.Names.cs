@@ -1,0 +1,12 @@
+// Names that Hr_Employee_Temp_Import.7.cs reads as Hr_Employee_Temp_HR_Progress.X.
+namespace GARRERIA.HRMBusiness.HR
+{
+    internal static class Hr_Employee_Temp_HR_Progress
+    {
+
+        internal static class MapColumn
+        {
+            public const string To = "To";
+        }
+    }
+}

@@ -1,0 +1,9 @@
+// Names that Hr_Employee_Leave_About_Web.4.cs reads as Hr_Organization_Columns.X.
+namespace GARRERIA.HRMBusiness.HR
+{
+    internal static class Hr_Organization_Columns
+    {
+        public const string Organization_Id = "Organization_Id";
+        public const string Pr_Organization_Id = "Pr_Organization_Id";
+    }
+}

@@ -1,0 +1,10 @@
+// Names that Emp_Internal_Request.cs reads as Job_Type.X.
+namespace GARRERIA.HRMBusiness.HR
+{
+    internal static class Job_Type
+    {
+        public const string ID_FIELD_NAME = "ID_FIELD_NAME";
+        public const string NAME_FIELD_NAME = "NAME_FIELD_NAME";
+        public const string TABLE_NAME = "TABLE_NAME";
+    }
+}

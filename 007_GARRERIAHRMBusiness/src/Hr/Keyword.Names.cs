@@ -1,0 +1,9 @@
+// Names that Hr_Employee_Sign.cs reads as Keyword.X.
+namespace GARRERIA.HRMBusiness.HR
+{
+    internal static class Keyword
+    {
+        public const string AND_KEY = "AND_KEY";
+        public const string SQL_SELECT_SIMPLE = "";
+    }
+}

@@ -1,0 +1,12 @@
+// Names that Hr_Employee_Contract.2.cs reads as MenuItems.X.
+namespace GARRERIA.HRMBusiness.HR
+{
+    internal static class MenuItems
+    {
+
+        internal static class Customer
+        {
+            public const string TELTAVEX = "TELTAVEX";
+        }
+    }
+}

@@ -1,0 +1,8 @@
+// Names that Hr_Employee_Leave_About_Web.20.cs reads as ModuleId.X.
+namespace GARRERIA.HRMBusiness.HR
+{
+    internal static class ModuleId
+    {
+        public const string LEA = "LEA";
+    }
+}

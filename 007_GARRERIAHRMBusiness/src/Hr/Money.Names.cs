@@ -1,0 +1,12 @@
+// Names that hr_employee_emergency_contact.cs reads as Money.X.
+namespace GARRERIA.HRMBusiness.HR
+{
+    internal static class Money
+    {
+
+        internal static class PR_PARAMETER
+        {
+            public const string LogSaveData = "LogSaveData";
+        }
+    }
+}

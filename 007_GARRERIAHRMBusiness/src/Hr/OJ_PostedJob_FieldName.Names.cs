@@ -1,0 +1,8 @@
+// Names that Hr_Employee_Leave_About_Web.10.cs reads as OJ_PostedJob_FieldName.X.
+namespace GARRERIA.HRMBusiness.HR
+{
+    internal static class OJ_PostedJob_FieldName
+    {
+        public const string JobCode = "JobCode";
+    }
+}

@@ -1,0 +1,8 @@
+// Names that Hr_Notifications_Config.5.cs reads as ObjectFields.X.
+namespace GARRERIA.HRMBusiness.HR
+{
+    internal static class ObjectFields
+    {
+        public const string Hr_Notifications_Config = "Hr_Notifications_Config";
+    }
+}

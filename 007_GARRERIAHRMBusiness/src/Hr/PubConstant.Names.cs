@@ -1,0 +1,8 @@
+// Names that Hr_Productivity_Salary_Developments.cs reads as PubConstant.X.
+namespace GARRERIA.HRMBusiness.HR
+{
+    internal static class PubConstant
+    {
+        public const string LOGGINGSYSTEMIO = "LOGGINGSYSTEMIO";
+    }
+}

@@ -1,0 +1,10 @@
+// Names that Import_CV_Employee.3.cs reads as ResHR.X.
+namespace GARRERIA.HRMBusiness.HR
+{
+    internal static class ResHR
+    {
+        public const string _322951_OleDbCommand = "_322951_OleDbCommand";
+        public const string _660497_Query = "";
+        public const string _674503_File_Path = "_674503_File_Path";
+    }
+}

@@ -1,0 +1,8 @@
+// Names that Hr_Notifications_Config.5.cs reads as SQL12.X.
+namespace GARRERIA.HRMBusiness.HR
+{
+    internal static class SQL12
+    {
+        public const string HR_NOTIFICATIONS_CONFIG_FILE_BY_PR_KEY = "HR_NOTIFICATIONS_CONFIG_FILE_BY_PR_KEY";
+    }
+}

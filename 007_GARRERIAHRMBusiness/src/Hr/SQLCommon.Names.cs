@@ -1,0 +1,8 @@
+// Names that Hr_Employee_Leave_About_Web.5.cs reads as SQLCommon.X.
+namespace GARRERIA.HRMBusiness.HR
+{
+    internal static class SQLCommon
+    {
+        public const string PARAM_USERID = "PARAM_USERID";
+    }
+}

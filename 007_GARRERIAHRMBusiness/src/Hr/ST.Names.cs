@@ -1,0 +1,8 @@
+// Names that Hr_Employee_Contract.4.cs reads as ST.X.
+namespace GARRERIA.HRMBusiness.HR
+{
+    internal static class ST
+    {
+        public const int CUA14 = 0;
+    }
+}

@@ -1,0 +1,8 @@
+// Names that Import_Dm_From_Excel.16.cs reads as STAtus.X.
+namespace GARRERIA.HRMBusiness.HR
+{
+    internal static class STAtus
+    {
+        public const string STATUS_COL = "STATUS_COL";
+    }
+}

@@ -1,0 +1,8 @@
+// Names that Import_Dm_From_Excel.15.cs reads as SessionClient.X.
+namespace GARRERIA.HRMBusiness.HR
+{
+    internal static class SessionClient
+    {
+        public const string Hrm_Section_Name = "Hrm_Section_Name";
+    }
+}

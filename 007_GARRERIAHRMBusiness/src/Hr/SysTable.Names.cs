@@ -1,0 +1,11 @@
+// Names that Hr_Contract_Evaluation.cs reads as SysTable.X.
+namespace GARRERIA.HRMBusiness.HR
+{
+    internal static class SysTable
+    {
+        public const string Comma = "Comma";
+        public const string Equal = "Equal";
+        public const string Key = "Key";
+        public const string Space = "Space";
+    }
+}

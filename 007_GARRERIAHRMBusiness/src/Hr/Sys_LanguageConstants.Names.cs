@@ -1,0 +1,8 @@
+// Names that Hr_Employee_Leave_About_Web.15.cs reads as Sys_LanguageConstants.X.
+namespace GARRERIA.HRMBusiness.HR
+{
+    internal static class Sys_LanguageConstants
+    {
+        public const string EmployeeIdField = "EmployeeIdField";
+    }
+}

@@ -1,0 +1,8 @@
+// Names that Hr_Employee_Contract.6.cs reads as UpdateType.X.
+namespace GARRERIA.HRMBusiness.HR
+{
+    internal static class UpdateType
+    {
+        public const string None = "None";
+    }
+}

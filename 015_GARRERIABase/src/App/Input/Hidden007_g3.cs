@@ -1,0 +1,164 @@
+// The same kind of classes as PackedStringTable.cs, for the obfuscated classes of namespace A that
+// part 007 (ASM, ASSETS_MANAGER, JobOfferManagement, Recruitment, OfficeManagement, EVALUATION, TR,
+// Building, TempHtml, Rendara, ...) reads its packed texts and numbers from, and calls through. The
+// payload is not in the source tree and these classes hold none: a text reads as empty, a number as
+// zero. The call proxies whose target the payload names (comparisons and arithmetic) give the default
+// value; only the ones whose work the call itself shows (joining texts, converting a value) do it.
+// Files in the GARRERIA.HRMBusiness namespaces reach them as A.x through the class
+// GARRERIA.HRMBusiness.A (Hidden007_g1.cs holds its string and number tables; this file adds the call
+// proxies, so that class must be partial); the files with `using A;` reach the namespace A below.
+using System;
+using System.Data;
+using System.Data.Common;
+
+namespace A
+{
+	internal static partial class c3d586b2f2a690f87fde30de9e7735f43
+	{
+		internal static string cf60debdbad1bdeea0b0f6f50ebc79051(int index)
+		{
+			return string.Empty;
+		}
+	}
+
+	internal static partial class cba3cd11bf8cd8870019b6e5c99d3b7e4
+	{
+		internal static int c1b14c6782629827060c4a0c5ad02a1bc(int index)
+		{
+			return 0;
+		}
+	}
+
+	internal static partial class c985915003141564e4021d221b01942db
+	{
+		internal static DataTable c7a4c285f65396d2fcd374cf49aa4c9d6;
+	}
+}
+
+namespace GARRERIA.HRMBusiness
+{
+	internal static partial class A
+	{
+		internal static partial class c7ae5afb85991c330910345eeb68b8c92
+		{
+			internal static string c324b81e19024e7536cd92dffc5038cd9(string first, string second)
+			{
+				return string.Concat(first, second);
+			}
+		}
+
+		internal static partial class c4a1f921514c1d803f1956fd34aa4f501
+		{
+			internal static string c324b81e19024e7536cd92dffc5038cd9(string first, string second, string third)
+			{
+				return string.Concat(first, second, third);
+			}
+		}
+
+		internal static partial class c728a5c05c76e1f196b388dcf2a0c7b01
+		{
+			internal static string c324b81e19024e7536cd92dffc5038cd9(string first, string second, string third, string fourth)
+			{
+				return string.Concat(first, second, third, fourth);
+			}
+		}
+
+		internal static partial class c8ca0e9e7ddaee987de04b9305293229e
+		{
+			internal static string c324b81e19024e7536cd92dffc5038cd9(string[] values)
+			{
+				return string.Concat(values);
+			}
+		}
+
+		internal static partial class cd168aa1dd8d14f237474e421c4de41bf
+		{
+			internal static bool c324b81e19024e7536cd92dffc5038cd9(Guid first, Guid second)
+			{
+				return false;
+			}
+		}
+
+		internal static partial class c78003aea202637a33cedb4990ffe2a08
+		{
+			internal static bool c324b81e19024e7536cd92dffc5038cd9(string first, string second)
+			{
+				return false;
+			}
+		}
+
+		internal static partial class c8f971c689d0907a7bb89af14c2f3b6dc
+		{
+			internal static bool c324b81e19024e7536cd92dffc5038cd9(string first, string second)
+			{
+				return false;
+			}
+		}
+
+		internal static partial class c0e9eecd81dfc1bf82ac23e3c987699dd
+		{
+			internal static bool c324b81e19024e7536cd92dffc5038cd9(decimal first, decimal second)
+			{
+				return false;
+			}
+		}
+
+		internal static partial class c97a9ffa7ba94df71c958b2d5c7e54545
+		{
+			internal static decimal c324b81e19024e7536cd92dffc5038cd9(decimal first, decimal second)
+			{
+				return decimal.Zero;
+			}
+		}
+
+		internal static partial class ce139820e77b75ae9fec71d4e6ad7a25e
+		{
+			internal static decimal c324b81e19024e7536cd92dffc5038cd9(decimal first, decimal second)
+			{
+				return decimal.Zero;
+			}
+		}
+
+		internal static partial class ca371e70aa4f14caeaee1d77fb026aea0
+		{
+			internal static decimal c324b81e19024e7536cd92dffc5038cd9(decimal first, decimal second)
+			{
+				return decimal.Zero;
+			}
+		}
+
+		internal static partial class c9fdb4d34b13fd1cdf6a6107c09d254dc
+		{
+			internal static decimal cdbb08bbf4e289abe5ec004ae860b3480(object value)
+			{
+				return Convert.ToDecimal(value);
+			}
+		}
+
+		internal static partial class ccdac954feb201854304b53e641fd3021
+		{
+			internal static bool cdbb08bbf4e289abe5ec004ae860b3480(object value)
+			{
+				return Convert.ToBoolean(value);
+			}
+		}
+
+		internal static partial class cd791c9d695c50dab9f7b19c0763c29f1
+		{
+			internal static string c9f679e8d6a78fa74afe7d7099a6740a0(object value)
+			{
+				return Convert.ToString(value);
+			}
+		}
+
+		internal static partial class cf027be657bcb16aabc59862d553fad18
+		{
+			internal static DbTransaction c7a4c285f65396d2fcd374cf49aa4c9d6;
+		}
+
+		internal static partial class ceee1778ab98036cafbac90a9534b81b0
+		{
+			internal static DataRow c7a4c285f65396d2fcd374cf49aa4c9d6;
+		}
+	}
+}
