@@ -2,15 +2,11 @@ using System;
 using System.Linq;
 using System.Data;
 using System.Data.Common;
-using GARRERIA.Base.DataAccess;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Configuration;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Utilities;
 using GARRERIA.ReportBase;
 using GARRERIA.ShareBusiness.Acc;
-using GARRERIA.ShareBusiness.Share;
-using GARRERIA.ShareBusiness.Sys;
 using GARRERIA.AccBusiness;
 using GARRERIA.AccBusiness.Ledger;
 namespace GARRERIA.AccReport

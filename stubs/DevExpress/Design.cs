@@ -152,6 +152,26 @@ namespace DevExpress.Utils
     public class WizardPage : UserControl
     {
         public WizardPage() { }
+
+        // A page declares its own OnSetActive/OnKillActive/OnWizardBack/OnWizardNext/OnWizardFinish;
+        // called through a WizardPage reference, these hand over to the page's own method.
+        public bool OnSetActive() { return Call("OnSetActive", true); }
+        public bool OnKillActive() { return Call("OnKillActive", true); }
+        public string OnWizardBack() { return Call("OnWizardBack", string.Empty); }
+        public string OnWizardNext() { return Call("OnWizardNext", string.Empty); }
+        public bool OnWizardFinish() { return Call("OnWizardFinish", true); }
+
+        T Call<T>(string name, T fallback)
+        {
+            for (Type t = GetType(); t != null && t != typeof(WizardPage); t = t.BaseType)
+            {
+                var m = t.GetMethod(name, System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
+                if (m == null || !typeof(T).IsAssignableFrom(m.ReturnType)) continue;
+                try { return (T)m.Invoke(this, null); }
+                catch (System.Reflection.TargetInvocationException ex) when (ex.InnerException != null) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(ex.InnerException).Throw(); throw; }
+            }
+            return fallback;
+        }
     }
 }
 

@@ -243,6 +243,7 @@ namespace DevExpress.XtraGrid.Views.Grid
     /// <summary>The grid view: rows and columns with styles, summaries and custom drawing.</summary>
     public class GridView : ColumnView
     {
+        GridControl gridAttached;
         public GridView() { }
         public GridView(GridControl grid) : this() { grid.MainView = this; }
 
@@ -294,7 +295,10 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         internal override void Attach(GridControl grid)
         {
+            bool first = gridAttached != grid;
+            gridAttached = grid;
             base.Attach(grid);
+            if (!first) return;
             grid.Grid.MouseUp += (s, e) =>
             {
                 if (e.Button != MouseButtons.Right) return;

@@ -32,7 +32,7 @@ namespace DevExpress.Utils.Paint { internal static class NamespaceMarker { } }
 namespace DevExpress.Utils.Registrator { internal static class NamespaceMarker { } }
 namespace DevExpress.Utils.Serializing { internal static class NamespaceMarker { } }
 namespace DevExpress.Utils.Serializing.Helpers { internal static class NamespaceMarker { } }
-namespace DevExpress.Utils.Svg { internal static class NamespaceMarker { } }
+namespace DevExpress.Utils.Svg { public static class CommonSvgImages { } }
 namespace DevExpress.Utils.ViewInfo { internal static class NamespaceMarker { } }
 namespace DevExpress.Utils.Win { internal static class NamespaceMarker { } }
 namespace DevExpress.Xpo { internal static class NamespaceMarker { } }

@@ -83,7 +83,13 @@ namespace DevExpress.XtraEditors
             item.PropertiesChanged += OnRepositoryChanged;
             OnPropertiesChanged();
         }
-        void OnRepositoryChanged(object sender, EventArgs e) { OnPropertiesChanged(); }
+        void OnRepositoryChanged(object sender, EventArgs e) { if (!IsDisposed) OnPropertiesChanged(); }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && properties != null) properties.PropertiesChanged -= OnRepositoryChanged;
+            base.Dispose(disposing);
+        }
         protected virtual void OnPropertiesChanged() { }
 
         public RepositoryItem Properties { get { return properties; } }
@@ -1795,5 +1801,17 @@ namespace DevExpress.XtraEditors.DXErrorProvider
             }
             return ok;
         }
+    }
+}
+
+namespace DevExpress.XtraEditors
+{
+    /// <summary>Settings of a dialog shown by the stand-in's message boxes.</summary>
+    public class XtraDialogArgs
+    {
+        public string Caption { get; set; }
+        public string Text { get; set; }
+        public MessageBoxButtons Buttons { get; set; }
+        public MessageBoxIcon Icon { get; set; }
     }
 }

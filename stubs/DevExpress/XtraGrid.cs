@@ -85,6 +85,7 @@ namespace DevExpress.XtraGrid
             }
         }
         public BaseView FocusedView { get { return MainView; } set { MainView = value; } }
+        internal bool HasMainView { get { return mainView != null; } }
         public BaseView DefaultView { get { return MainView; } }
         public ViewCollection ViewCollection { get; } = new ViewCollection();
         public ViewCollection Views { get { return ViewCollection; } }
@@ -584,7 +585,16 @@ namespace DevExpress.XtraGrid.Views.Base
     /// <summary>Base of grid views.</summary>
     public class BaseView : Component, ISupportInitialize
     {
-        public GridControl GridControl { get; set; }
+        GridControl gridControl;
+        GridControl attachedTo;
+        /// <summary>The grid showing this view; setting it on a grid without a main view makes this the main view.</summary>
+        public GridControl GridControl
+        {
+            get { return gridControl; }
+            set { gridControl = value; if (value != null && !value.HasMainView) value.MainView = this; }
+        }
+        /// <summary>True once the view's handlers are on this grid (they are added once per grid).</summary>
+        internal bool AttachOnce(GridControl grid) { if (attachedTo == grid) return false; attachedTo = grid; return true; }
         public string Name { get; set; }
         public object Tag { get; set; }
         public BorderStyles BorderStyle { get; set; }
@@ -609,7 +619,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public event EventHandler DataSourceChanged;
         public event EventHandler Layout;
 
-        internal virtual void Attach(GridControl grid) { GridControl = grid; }
+        internal virtual void Attach(GridControl grid) { gridControl = grid; }
         internal virtual void Detach() { }
         internal virtual void Rebind() { }
         public void BeginInit() { IsLoading = true; }
@@ -725,7 +735,9 @@ namespace DevExpress.XtraGrid.Views.Base
 
         internal override void Attach(GridControl grid)
         {
+            bool first = AttachOnce(grid);
             base.Attach(grid);
+            if (!first) return;
             var g = grid.Grid;
             g.CurrentCellChanged += (s, e) => SyncFromGrid();
             g.CellFormatting += OnCellFormatting;

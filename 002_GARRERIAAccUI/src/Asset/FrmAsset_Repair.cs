@@ -12,6 +12,7 @@ using GARRERIA.Base.Classes;
 using GARRERIA.AccBusiness;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.Utils.ViewInfo;
 using GARRERIA.AccUI.Systems;

@@ -162,7 +162,7 @@ namespace GARRERIA.AccUI.Cost
                                     // The data is fetched for the DayStart to DayEnd range
                                     // currently loaded in the data object, which may differ from
                                     // the combo's shown item.
-                                    CA_Expense_DataTable elDataApp = lApp.GetData(hr_row, ((CA_Expense)DataObject).DayStart, ((CA_Expense)DataObject).DayEnd);
+                                    DataTable elDataApp = lApp.GetData(hr_row, ((CA_Expense)DataObject).DayStart, ((CA_Expense)DataObject).DayEnd);
                                     FrmCost_Application_Data frm = new FrmCost_Application_Data(GARRERIAMain, elDataApp);
                                     frm.ShowDialog();
                                 }

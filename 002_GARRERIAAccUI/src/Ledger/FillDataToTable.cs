@@ -13,7 +13,7 @@ namespace GARRERIA.AccUI.Ledger
     /// preformatted template, formatting numeric cells with the system decimal and thousand
     /// symbols.
     /// </summary>
-    public class FillDataToTable
+    public partial class FillDataToTable
     {
         private DataTable tbl;
         private Document documment;

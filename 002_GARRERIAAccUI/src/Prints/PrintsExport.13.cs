@@ -6,6 +6,7 @@ using GARRERIA.ShareBusiness.Prints.HD;
 using System.Xml.Serialization;
 using GARRERIA.ShareBusiness.Prints.PXK;
 using GARRERIA.ShareBusiness.Prints.TD;
+using TTChung = GARRERIA.ShareBusiness.Prints.TD.TTChung;
 using System.Xml;
 using GARRERIA.Base.Classes;
 using System.Data;

@@ -342,6 +342,7 @@ namespace GARRERIA.AccUI.Prints
                     string adjustnote = string.Empty;
                     string thisnote = string.Empty;
 
+                    GARRERIA.ShareBusiness.Prints.HD.TTin ADDrownum;
                     foreach (DataRow row in rptSales.Rows)
                     {
                     
@@ -533,7 +534,7 @@ namespace GARRERIA.AccUI.Prints
                             row["PAGE"] = soTrang2;
                             /*Bổ sung trường rownum*/
                             List<GARRERIA.ShareBusiness.Prints.HD.TTin> TrtKhac = new List<GARRERIA.ShareBusiness.Prints.HD.TTin>();
-                            GARRERIA.ShareBusiness.Prints.HD.TTin ADDrownum = new GARRERIA.ShareBusiness.Prints.HD.TTin();
+                            ADDrownum = new GARRERIA.ShareBusiness.Prints.HD.TTin();
                             ADDrownum.TTruong = "RowNumVB";
                             ADDrownum.KDLieu = "numeric";
                             ADDrownum.DLieu = Functions.ConvertToString(soTrang2, decimal_symbol, thousand_symbol);
@@ -951,7 +952,7 @@ namespace GARRERIA.AccUI.Prints
                     string nl = GARRERIAMain.MsgManager.Localize("MSG_DAY") + " " + vatdate.Day.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.Localize("MSG_MONTH") + " " + vatdate.Month.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.Localize("MSG_YEAR") + " " + vatdate.Year.ToString();
                     string nlbl = GARRERIAMain.MsgManager.Localize("MSG_DAY2") + " " + vatdate.Day.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.Localize("MSG_MONTH2") + " " + vatdate.Month.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.Localize("MSG_YEAR2") + " " + vatdate.Year.ToString();
                     List<GARRERIA.ShareBusiness.Prints.HD.TTin> AddInfo = new List<GARRERIA.ShareBusiness.Prints.HD.TTin>();
-                    GARRERIA.ShareBusiness.Prints.HD.TTin ADDrownum = new GARRERIA.ShareBusiness.Prints.HD.TTin();
+                    ADDrownum = new GARRERIA.ShareBusiness.Prints.HD.TTin();
                     ADDrownum.TTruong = "SumPage";
                     ADDrownum.KDLieu = "numeric";
                     // SumPage is the larger of the goods page count and the special-container page

@@ -283,7 +283,7 @@ namespace GARRERIA.AccUI.Prints
                 doc.Save(filename);
             }
         }
-        public static void CreateXML(POS.invoice invoiceobj, string filename, string path)
+        public static void CreateXML(ShareBusiness.POS.invoice invoiceobj, string filename, string path)
         {
             XmlDocument doc = new XmlDocument();
             XmlSerializer serializer = new XmlSerializer(invoiceobj.GetType());

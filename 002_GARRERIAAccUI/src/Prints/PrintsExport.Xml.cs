@@ -1,6 +1,11 @@
+using System;
+using System.Data;
+using System.IO;
 using System.Xml;
 using System.Xml.Linq;
+using GARRERIA.AccBusiness.Prints;
 using GARRERIA.Base.Systems;
+using Newtonsoft.Json;
 
 namespace GARRERIA.AccUI.Prints
 {
@@ -16,6 +21,21 @@ namespace GARRERIA.AccUI.Prints
         {
             CreateTDPH(GARRERIAMain, mst, matdtchieu, nntd, status).Save(path);
             return path;
+        }
+
+        /// <summary>
+        /// Sends the registration of the cash-register invoices (the receipt's TKhai, built and
+        /// signed by GetXmlTKhai) to the tax authority, as ExportTBSS sends a notification.
+        /// </summary>
+        public static void ExportTKhai(GARRERIAMain GARRERIAMain, Prints_ReceiptManager voucherManaer, string filename, string filename2, string name, string path, string pr_key, DataRow printrow)
+        {
+            string signedfile = GetXmlTKhai(GARRERIAMain, voucherManaer, filename, filename2, name, path, pr_key, printrow);
+            GARRERIA.ShareBusiness.POS.HD.inputTCT input = new GARRERIA.ShareBusiness.POS.HD.inputTCT();
+            input.base64XML = Convert.ToBase64String(File.ReadAllBytes(signedfile));
+            input.prKey = pr_key;
+            string user = JsonConvert.SerializeObject(input);
+            user = user.Replace(":{", ":[{").Replace("},", "}],");
+            CallApiTCTPOST(GARRERIAMain, user);
         }
 
         /// <summary>

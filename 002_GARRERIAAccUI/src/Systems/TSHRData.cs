@@ -10,6 +10,7 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 
 using GARRERIA.ShareBusiness.Acc;
+using PrDetailType = GARRERIA.Base.Business.PrDetailType;
 
 namespace GARRERIA.AccUI.Systems
 {

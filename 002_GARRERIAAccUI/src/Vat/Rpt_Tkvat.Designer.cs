@@ -2,7 +2,7 @@ using System;
 using GARRERIA.Base.Utilities;
 namespace GARRERIA.AccUI.Vat
 {
-    public sealed class Rpt_Tkvat : GARRERIA.Base.Forms.TransactionOutput
+    public sealed partial class Rpt_Tkvat : GARRERIA.Base.Forms.TransactionOutput
     {
         private System.ComponentModel.Container components = null;
         private System.Data.DataSet mDataSet;

@@ -4,8 +4,6 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Tools;
 using GARRERIA.ShareBusiness;
-using GARRERIA.Base.Create;
-using GARRERIA.Business.BS;
 
 namespace GARRERIA.HRMBusiness.ASM 
 {

@@ -6,9 +6,6 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Security;
 using GARRERIA.Tools;
 using GARRERIA.ShareBusiness;
-using GARRERIA.Base.Create;
-using GARRERIA.Business.BS;
-using GARRERIA.Base.WebService;
 
 namespace GARRERIA.HRMBusiness.ASM 
 {

@@ -10,7 +10,7 @@ using System.Data.Common;
 
 namespace GARRERIA.HRMBusiness.ASM
 {
-    public class As_Asset_Inventory : ObjectBase
+    public partial class As_Asset_Inventory : ObjectBase
     {
         public string PrkeyList;
         public DateTime mStartDate;

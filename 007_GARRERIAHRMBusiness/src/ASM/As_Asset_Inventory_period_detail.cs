@@ -2,9 +2,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
 
-using GARRERIA.Base.Common;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.DataManager;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Security;
 using ShareBusiness.Business;

@@ -6,7 +6,6 @@ using System.Data;
 using System.Data.Common;
 using GARRERIA.Base.Utilities;
 using System.Data.OleDb;
-using GARRERIA.Base.Xml;
 using System.Windows.Forms;
 using GARRERIA.Base.Forms;
 namespace GARRERIA.HRMBusiness.ASM

@@ -8,7 +8,6 @@ using GARRERIA.Base.Security;
 using System.Windows.Forms;
 using System.Net.Mail;
 using System.Security.Cryptography;
-using GARRERIA.Global.BaseClass;
 using System.Data.Common;
 using HtmlAgilityPack;
 using System.Web;

@@ -1,7 +1,6 @@
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Systems;
-using GARRERIA.ShareBusiness.ArGen;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -13,8 +13,6 @@ using GARRERIA.HRMBusiness.Hrm_Job;
 using GARRERIA.HRMBusiness.HR;
 using GARRERIA.HRMBusiness.JobOfferManagement;
 using GARRERIA.Global;
-using GARRERIA.Base.SysConfigs;
-using GARRERIA.ShareBusiness.ShareBusiness;
 using GARRERIA.HRMBusiness.TempHtml;
 
 namespace GARRERIA.HRMBusiness.ASM

@@ -5,8 +5,6 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Forms;
-using GARRERIA.Base.Database;
-using GARRERIA.HRMGlobal;
 
 namespace GARRERIA.HRMBusiness.ASM
 {

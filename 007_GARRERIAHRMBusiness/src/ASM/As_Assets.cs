@@ -7,14 +7,13 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Security;
-using GARRERIA.Base.DBAccess;
 using GARRERIA.HRMBusiness.HR;
 using GARRERIA.ShareBusiness.HR;
 
 
 namespace GARRERIA.HRMBusiness.ASM
 {
-    public class As_Assets: ObjectBase
+    public partial class As_Assets: ObjectBase
     {
         public string Assets_No = string.Empty;
         public string View_Position = string.Empty;

@@ -5,10 +5,7 @@ using System.Data;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Controls;
-using GARRERIA.Base.Global;
-using GARRERIA.ShareBusiness.WF;
 using GARRERIA.Base.Security;
-using GARRERIA.ShareBusiness.Global;
 
 namespace GARRERIA.HRMBusiness.ASM
 {

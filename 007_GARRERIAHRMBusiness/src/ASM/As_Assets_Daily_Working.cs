@@ -9,7 +9,6 @@ using Microsoft.Practices.EnterpriseLibrary.Data;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Classes;
 using System.Collections.Generic;
-using GARRERIA.HRMBusiness.Setting;
 using GARRERIA.HRMBusiness.CRM;
 namespace GARRERIA.HRMBusiness.ASM
 {

@@ -13,7 +13,7 @@ namespace GARRERIA.HRMBusiness.ASM
     /// <summary>
     /// Name: As_Assets_Maintenance_Log
     /// </summary>
-    public class As_Assets_Maintenance_Log : ObjectBase 
+    public partial class As_Assets_Maintenance_Log : ObjectBase 
     {
  
         /// <summary>

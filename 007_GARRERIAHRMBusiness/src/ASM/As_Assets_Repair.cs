@@ -7,8 +7,6 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness.Hrm_Job;
-using GARRERIA.Base.Messaging;
-using GARRERIA.Base.Extensions;
 using GARRERIA.HRMBusiness.JobOfferManagement;
 using GARRERIA.HRMBusiness.TempHtml;
 namespace GARRERIA.HRMBusiness.ASM

@@ -6,29 +6,8 @@ using System.Windows.Forms;
 using System.Data.OleDb;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base;
-using GARRERIA.Base.Common;
 using GARRERIA.Base.Security;
-using GARRERIA.Base.IDGenerator;
-using GARRERIA.Base.IDGenerator.GARRERIA;
-using GARRERIA.Base.ServicesMessage;
-using GARRERIA.Base.Workflow;
 using GARRERIA.Base.Classes;
-using GARRERIA.ShareBusiness.APS;
-using GARRERIA.ShareBusiness.ASM;
-using GARRERIA.ShareBusiness.COS;
-using GARRERIA.ShareBusiness.COMDM;
-using GARRERIA.ShareBusiness.DMS;
-using GARRERIA.ShareBusiness.EXM;
-using GARRERIA.ShareBusiness.FSC;
-using GARRERIA.ShareBusiness.LSM;
-using GARRERIA.ShareBusiness.MDG;
-using GARRERIA.ShareBusiness.PRD;
-using GARRERIA.ShareBusiness.PSM;
-using GARRERIA.ShareBusiness.QCM;
-using GARRERIA.ShareBusiness.SOM;
-using GARRERIA.ShareBusiness.STM;
-using GARRERIA.ShareBusiness.VPG;
-using GARRERIA.ShareBusiness.WFM;
 
 namespace GARRERIA.HRMBusiness.ASM
 {

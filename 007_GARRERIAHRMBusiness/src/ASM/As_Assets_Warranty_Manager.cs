@@ -6,8 +6,6 @@ using System.Data.Common;
 
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.TableDictionary;
-using GARRERIA.Base.Tools;
 using GARRERIA.ShareBusiness;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 

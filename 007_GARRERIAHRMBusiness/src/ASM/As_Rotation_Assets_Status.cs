@@ -5,15 +5,11 @@ using System.Data.Common;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.DataManager;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness;
-using GARRERIA.HRMBusiness.BorrowandReturn;
 using GARRERIA.HRMBusiness.JobOfferManagement;
 using GARRERIA.HRMBusiness.ASM;
 using GARRERIA.ShareBusiness;
-using GARRERIA.ShareBusiness.Models;
-using GARRERIA.ShareBusiness.APISync;
 using GARRERIA.HRMBusiness.TempHtml;
 using Newtonsoft.Json;
 using System.Linq;
@@ -23,7 +19,7 @@ namespace GARRERIA.HRMBusiness.ASM
 	/// <summary>
 	///     Class dùng để thừa kế ObjectBase, chứa những giá trị như là object add, update, delete. Thường dùng cho Module ngoại. Khi thừa kế phải khai báo trung tên class and tên file và đặt tên trùng nhau. VD: AttributeClass name=> classname.cs
 	/// </summary>
-    public class As_Rotation_Assets_Status : ObjectBase
+    public partial class As_Rotation_Assets_Status : ObjectBase
 	{
 		private string mTransId;
         public string employee_create = string.Empty;

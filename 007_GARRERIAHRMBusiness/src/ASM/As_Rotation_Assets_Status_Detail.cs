@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.MessageGARRERIA;
-using GARRERIA.HRMBusiness.Utils;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Security;
 
@@ -13,7 +11,7 @@ namespace GARRERIA.HRMBusiness.ASM
     /// <summary>
     /// Class As_Rotation_Assets_Status_Detail
     /// </summary>
-    public class As_Rotation_Assets_Status_Detail : ObjectBase
+    public partial class As_Rotation_Assets_Status_Detail : ObjectBase
     {
         public string FR_KEY = string.Empty;
 

@@ -12,7 +12,7 @@ using GARRERIA.HRMBusiness.JobOfferManagement;
 
 namespace GARRERIA.HRMBusiness.ASM
 {
-    public class As_Rotation_Assets_Status_Manager : ManagerBase
+    public partial class As_Rotation_Assets_Status_Manager : ManagerBase
     {
         /// <summary>
         /// The status ID for a new record is kept separate from the As_Status_* codes below.

@@ -1,13 +1,8 @@
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Database;
 using GARRERIA.Base.Forms;
-using GARRERIA.Base.Networking;
-using GARRERIA.Base.Operations;
-using GARRERIA.Base.Object;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Security;
-using GARRERIA.Base.Mains;
 using System.Data;
 using System.Data.Common;
 using System.Windows.Forms;

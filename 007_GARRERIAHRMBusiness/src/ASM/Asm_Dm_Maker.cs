@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.DAO;
 using System.Data;
 
 namespace GARRERIA.HRMBusiness.ASM

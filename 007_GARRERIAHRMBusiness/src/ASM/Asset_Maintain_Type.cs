@@ -7,7 +7,7 @@ namespace GARRERIA.HRMBusiness.ASM
     /// <summary>
     /// Maintenance period choices sharing the same codes as the depreciation methods.
     /// </summary>
-    public class Asset_Maintain_Type
+    public partial class Asset_Maintain_Type
     {
         /// <summary>
         /// Thuc hien bao tri theo thang

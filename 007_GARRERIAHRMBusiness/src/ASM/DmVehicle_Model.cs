@@ -1,5 +1,4 @@
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Constants;
 using GARRERIA.Base.Data;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Systems;

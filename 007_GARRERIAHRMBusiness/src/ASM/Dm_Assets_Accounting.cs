@@ -1,9 +1,6 @@
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Constants;
 using GARRERIA.Base.Data;
-using GARRERIA.Base.Helper;
 using GARRERIA.Base.Security;
-using GARRERIA.Base.SmartText.Actions;
 using GARRERIA.Base.Systems;
 using System;
 using System.Collections.Generic;

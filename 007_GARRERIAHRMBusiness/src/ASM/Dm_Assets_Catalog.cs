@@ -1,7 +1,5 @@
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Constants;
 using GARRERIA.Base.Data;
-using GARRERIA.Base.Helper;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Systems;
 using System;

@@ -5,7 +5,6 @@ using System.Data;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Security;
-using GARRERIA.Base.Helpers;
 
 namespace GARRERIA.HRMBusiness.ASM
 {

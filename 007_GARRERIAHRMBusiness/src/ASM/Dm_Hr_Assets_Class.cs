@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Others;
 using System.Data;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 

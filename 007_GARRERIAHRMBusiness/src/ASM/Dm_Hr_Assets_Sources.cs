@@ -2,16 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 
-using GARRERIA.Base.Consts;
 using GARRERIA.Base.Systems;
 using GARRERIA.ShareBusiness;
-using GARRERIA.Base.Objects;
-using GARRERIA.Base.Common;
 using GARRERIA.Tools;
-using GARRERIA.Tools.DataProcess;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Security;
-using GARRERIA.Base.BusinessQueueCollection;
 
 namespace GARRERIA.HRMBusiness.ASM
 {

@@ -9,7 +9,7 @@ namespace GARRERIA.HRMBusiness.ASM
     /// <summary>
     /// Maintenance record for assets, kept under a parent transaction.
     /// </summary>
-    public class Hr_Maintenance_Assets :   ObjectBase
+    public partial class Hr_Maintenance_Assets :   ObjectBase
     {
         private string mTrans_ID;
 

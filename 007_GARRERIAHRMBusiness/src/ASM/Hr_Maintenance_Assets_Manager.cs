@@ -5,7 +5,6 @@ using System.Linq;
 using System.Data;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Glod;
 using GARRERIA.Tools;
 
 namespace GARRERIA.HRMBusiness.ASM

@@ -3,7 +3,7 @@ using System.Text;
 
 namespace GARRERIA.HRMBusiness.ASM
 {
-    public class Hr_Maintenance_Status
+    public partial class Hr_Maintenance_Status
     {
         public Hr_Maintenance_Status()
         {

@@ -5,9 +5,7 @@ using System.Collections.Generic;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Security;
-using GARRERIA.Base.Support;
 
-using GARRERIA.ShareBusiness.Classes;
 
 
 namespace GARRERIA.HRMBusiness.ASM

@@ -5,9 +5,6 @@ using System.Data;
 using GARRERIA.Base.Classes;
 using GARRERIA.Global;
 using GARRERIA.Base.Systems;
-using GARRERIA.Global.DataAccess;
-using GARRERIA.Global.Tools;
-using GARRERIA.Base.Icons;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 
 namespace GARRERIA.HRMBusiness.ASM

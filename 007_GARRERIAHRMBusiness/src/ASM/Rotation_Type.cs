@@ -8,7 +8,7 @@ namespace GARRERIA.HRMBusiness.ASM
     /// Asset movement type codes; these strings are stored values, so changing one breaks matching
     /// against existing records.
     /// </summary>
-    public class Rotation_Type
+    public partial class Rotation_Type
     {
         public Rotation_Type() { }
         //Chuyển kho

@@ -1,4 +1,3 @@
-using GARRERIA.Base.Enums;
 using GARRERIA.Tools;
 using System;
 using System.Collections.Generic;

@@ -3,7 +3,6 @@ using GARRERIA.Base.Classes;
 using System.Data;
 using System.Data.Common;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Enums;
 
 namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
 {

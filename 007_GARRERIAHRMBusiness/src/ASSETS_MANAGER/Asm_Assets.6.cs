@@ -5,7 +5,6 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Data.Common;
-using GARRERIA.HRMBusiness.EMPLOYEE_MANAGER;
 
 namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
 {

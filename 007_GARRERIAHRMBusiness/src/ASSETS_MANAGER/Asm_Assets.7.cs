@@ -4,10 +4,8 @@ using GARRERIA.Base.Systems;
 using System.Data.Common;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Utilities;
-using GARRERIA.ShareBusiness.Shared;
 using DevExpress.Xpo;
 using DevExpress.Xpo.DB;
-using GARRERIA.ShareBusiness.HR.PayrollCalculator;
 namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
 {
     public partial class Asm_Assets : ObjectBase

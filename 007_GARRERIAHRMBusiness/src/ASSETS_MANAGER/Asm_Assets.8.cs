@@ -1,8 +1,6 @@
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.HRM.Objects;
-using GARRERIA.HRMBusiness.Models;
 using GARRERIA.Tools;
 using System;
 using System.Data;

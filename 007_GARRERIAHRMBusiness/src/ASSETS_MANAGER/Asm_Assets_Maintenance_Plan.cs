@@ -4,11 +4,8 @@ using System.Data;
 using System.Data.Common;
 using System.Linq;
 
-using GARRERIA.Base.Collections;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Common;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.DataSets;
 using GARRERIA.Tools;
 using GARRERIA.Base.Security;
 

@@ -3,7 +3,6 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER {
 	using System.Data;
 	using System.Data.Common;
 	using System.Collections.Generic;
-	using GARRERIA.Base.Windows;
 	using GARRERIA.Base.Classes;
 	using GARRERIA.Base.Systems;
 	public class Asm_Assets_Software : ObjectBase {

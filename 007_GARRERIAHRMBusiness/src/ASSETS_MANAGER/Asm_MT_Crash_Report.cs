@@ -6,11 +6,8 @@ using GARRERIA.Base.Classes;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Systems;
-using GARRERIA.HRMBusiness.Dm;
 using GARRERIA.ShareBusiness.Common;
 using GARRERIA.HRMBusiness.JobOfferManagement;
-using GARRERIA.HRMBusiness.TEN;
-using GARRERIA.HRMBusiness.FixedAssets;
 
 namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
 {

@@ -1,5 +1,4 @@
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.DataManager;
 using GARRERIA.Base.Systems;
 using GARRERIA.ShareBusiness;
 using System;

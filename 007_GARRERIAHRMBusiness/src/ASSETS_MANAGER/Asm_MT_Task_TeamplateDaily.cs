@@ -4,7 +4,6 @@ using System.Data.Common;
 using System.Collections.Generic;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Interfaces;
 namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
 {
 	public class Asm_MT_Task_TeamplateDaily : ObjectBase

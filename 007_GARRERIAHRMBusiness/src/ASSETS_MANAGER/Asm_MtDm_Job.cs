@@ -4,8 +4,6 @@ using System.Data;
 using System.Data.Common;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Interfaces;
-using GARRERIA.Base.NDucCommon;
 
 namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
 {

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Interfaces;
-using GARRERIA.Base.NDucCommon;
 
 namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Functions;
 using GARRERIA.Base.Classes;
 
 namespace GARRERIA.HRMBusiness.ASSETS_MANAGER

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Data;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
-using GARRERIA.Tools.Classes;
 namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
 {
     public class Asm_MtDm_Material : ObjectBase

@@ -1,11 +1,7 @@
 using DevExpress.XtraPrinting.Native;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Exceptions;
-using GARRERIA.Base.General;
-using GARRERIA.Base.Interfaces;
 using GARRERIA.Base.Systems;
 using GARRERIA.HRMBusiness.JobOfferManagement;
-using GARRERIA.ShareBusiness.CBO;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;

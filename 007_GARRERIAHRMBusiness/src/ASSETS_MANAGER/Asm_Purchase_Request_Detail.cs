@@ -3,7 +3,6 @@ using GARRERIA.Base.Systems;
 using System.Data;
 using System.Data.Common;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.SystemClasses;
 using System.Xml.Serialization;
 using GARRERIA.Base.Security;
 using System.Linq;

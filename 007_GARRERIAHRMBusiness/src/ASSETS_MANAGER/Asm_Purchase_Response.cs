@@ -4,8 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
-using GARRERIA.HRMBusiness.COMPANY;
-using GARRERIA.HRMBusiness.RCODE;
 
 namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
 {

@@ -1,7 +1,5 @@
 using GARRERIA.Base.Systems;
-using GARRERIA.Data;
 using GARRERIA.Global;
-using GARRERIA.Library.Tools;
 using System;
 using System.Collections;
 using System.Collections.Generic;

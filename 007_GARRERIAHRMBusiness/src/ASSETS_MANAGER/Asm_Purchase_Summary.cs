@@ -3,12 +3,8 @@ using System.Collections.Generic;
 using System.Data;
 using GARRERIA.Tools;
 using GARRERIA.Base;
-using GARRERIA.Base.DbObjects;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Managers;
-using GARRERIA.Global.Enums;
-using GARRERIA.Base.Interface;
 using System.Web;
 using System.Data.Common;
 namespace GARRERIA.HRMBusiness.ASSETS_MANAGER

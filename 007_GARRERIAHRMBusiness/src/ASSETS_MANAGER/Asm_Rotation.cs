@@ -16,7 +16,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
     /// by LoadDataByOrg, the lookup tables used by the screen, and the manager and notification
     /// set-up for each row.
     /// </summary>
-    public class Asm_Rotation : ObjectBase
+    public partial class Asm_Rotation : ObjectBase
     {
         /// <summary>
         /// Job transaction id written into every row created by AddNew. It is set by the DataSet

@@ -1,12 +1,9 @@
 using DevExpress.Xpo.DB;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.HelperObjects;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.HRM.Classes;
 using GARRERIA.HRMBusiness.ASM;
-using GARRERIA.HRMBusiness.ERM;
 using GARRERIA.HRMBusiness.HR;
 using GARRERIA.HRMBusiness.JobOfferManagement;
 using GARRERIA.ShareBusiness;

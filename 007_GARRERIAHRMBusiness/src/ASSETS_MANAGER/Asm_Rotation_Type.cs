@@ -1,7 +1,5 @@
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.HRMBusiness.SHARE;
-using GARRERIA.HRMBusiness.Tools;
 using System.Collections.Generic;
 
 namespace GARRERIA.HRMBusiness.ASSETS_MANAGER

@@ -8,7 +8,7 @@ using System.Data;
 namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
 {   /* Chọn loại điều chuyển cho hoạt động xử lý tài san
     */
-    public class Asm_Rotation_Type_List
+    public partial class Asm_Rotation_Type_List
     {
         /// <summary>
         /// Asset movement types. The codes are five-digit strings whose leading zeros count, so

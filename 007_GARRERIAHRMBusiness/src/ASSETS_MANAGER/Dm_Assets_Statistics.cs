@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using GARRERIA.Base.Systems;
-using GARRERIA.Tools.Tools;
 using GARRERIA.Base.Classes;
 using System.Data;
 using System.Data.Common;

@@ -4,7 +4,6 @@ using GARRERIA.Base.Systems;
 using System;
 using System.Data;
 using System.Data.Common;
-using GARRERIA.Tools.Ultil;
 
 namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
 {

@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.Common;
 using System.Linq;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Interfaces;
 namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
 {
     public partial class Hr_Tech_Inspect_Assets : ObjectBase

@@ -5,9 +5,6 @@ using System.Data;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Utilities;
-using GARRERIA.ShareBusiness.Polymorphism;
-using GARRERIA.HRMBusiness.FWK;
-using GARRERIA.Tools.Excel;
 using DevExpress.Utils;
 using DevExpress.XtraPrinting;
 

@@ -2,23 +2,16 @@ using System;
 using System.Linq;
 using System.Data;
 using GARRERIA.Base.Classes;
-using GARRERIA.DataAccess.Factories;
-using GARRERIA.DataAccess.Entities;
 using System.Data.Common;
 using System.Runtime.Caching;
 using GARRERIA.Base.Utilities;
 using DevExpress.Xpo;
-using GARRERIA.DataAccess.XPO;
 using GARRERIA.Base.Systems;
 using System.Data.Sql;
 using System.Web.Security;
 using System.Security.Cryptography;
-using GARRERIA.ShareBusiness.ReportFactory;
 using HtmlAgilityPack;
 using System.Windows.Forms;
-using GARRERIA.ShareBusiness.Send_Mail;
-using GARRERIA.Base.Extensions;
-using GARRERIA.HRMBusiness.TES_ATTENDANCE;
 
 namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
 {

@@ -1,9 +1,6 @@
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.HRMBusiness.JobOfferManagement;
-using GARRERIA.HRMBusiness.PublicBusiness;
-using GARRERIA.HRMBusiness.Reports;
-using GARRERIA.HRMBusiness.Settings;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using Newtonsoft.Json;
 using System;

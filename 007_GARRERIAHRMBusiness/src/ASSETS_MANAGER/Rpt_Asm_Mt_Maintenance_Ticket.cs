@@ -7,8 +7,6 @@ using DevExpress.XtraReports.UI;
 using DevExpress.XtraPrinting.Preview;
 using GARRERIA.Tools;
 using GARRERIA.Base.Forms;
-using GARRERIA.HRMBusiness.ASM.ASM_ASSETS_MAINTAIN;
-using GARRERIA.Tools.mHRM;
 
 namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
 {

@@ -9,12 +9,9 @@ using DevExpress.Utils;
 using DevExpress.Utils.Drawing;
 
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Databases;
-using GARRERIA.Base.Exceptions;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.BaseLabels;
 using System.ComponentModel;
 using System;
 

@@ -6,12 +6,8 @@ using System.Data.Common;
 using System.Drawing;
 using System.Windows.Forms;
 using GARRERIA.Base.Utilities;
-using GARRERIA.ShareBusiness.ComboItem;
 using GARRERIA.Base.Forms;
-using GARRERIA.Base.Forms.BaseCLS;
-using GARRERIA.Base.Forms.BaseInterface;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Utilities.Convert;
 
 namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
 {

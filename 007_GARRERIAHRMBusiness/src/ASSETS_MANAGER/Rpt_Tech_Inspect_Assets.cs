@@ -8,7 +8,6 @@ using GARRERIA.Base;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.Tools;
-using GARRERIA.Global.SystemBase;
 using DevExpress.DataAccess.Sql;
 
 namespace GARRERIA.HRMBusiness.ASSETS_MANAGER

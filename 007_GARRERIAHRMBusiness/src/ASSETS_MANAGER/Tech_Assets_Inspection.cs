@@ -3,14 +3,8 @@ using System.Data;
 using System.Data.Common;
 
 using GARRERIA.HRMBusiness;
-using GARRERIA.ShareBusiness.Controls;
 
-using GARRERIA.Base.Common;
-using GARRERIA.Base.Attributes;
-using GARRERIA.Base.Annotations;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.EntitiesHelper;
-using GARRERIA.Base.Entities;
 
 using GARRERIA.Global;
 using GARRERIA.Tools;

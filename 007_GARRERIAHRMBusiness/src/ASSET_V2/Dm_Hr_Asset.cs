@@ -6,16 +6,11 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using GARRERIA.Base.Systems;
 using System.Data.Common;
-using GARRERIA.Base.Interface;
 using GARRERIA.Base.Business;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.SystemVars;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Security;
-using GARRERIA.Base.Lang;
-using GARRERIA.Base.Constants;
-using GARRERIA.Base.Reports;
 namespace GARRERIA.HRMBusiness.ASSET_V2
 {
     public class Dm_Hr_Asset: ObjectBase

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Data.Common;
+using WorkingMode = Microsoft.Practices.EnterpriseLibrary.Data.WorkingMode;
 using GARRERIA.Base.Systems;
 using GARRERIA.Tools;
 using GARRERIA.Base.Classes;

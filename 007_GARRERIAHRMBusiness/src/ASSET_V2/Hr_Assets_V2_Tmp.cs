@@ -5,15 +5,10 @@ using System.Data.SqlClient;
 using System.Data.Common;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Tools.Database;
-using GARRERIA.Tools.Util;
 using System.Data.Sql;
-using GARRERIA.Global.CodeGeneration;
 using System.Linq;
 
 using System.Runtime.CompilerServices;
-using GARRERIA.HRMBusiness.Hr_Assets_V2;
-using GARRERIA.HRMBusiness.ASSETS_VT;
 
 
 namespace GARRERIA.HRMBusiness.ASSET_V2

@@ -6,7 +6,6 @@ using GARRERIA.Base.Systems;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using HR.Global;
 using GARRERIA.Base.Classes;
-using GARRERIA.ReportAndDocument;
 using HtmlAgilityPack;
 using GARRERIA.HRMBusiness;
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using GARRERIA.Base.Systems;
 using System.Data;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Attributes;
 
 namespace GARRERIA.HRMBusiness.ASSET_V2
 {

@@ -9,10 +9,8 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Common;
 
 using GARRERIA.HRMBusiness.Common;
-using GARRERIA.HRMBusiness.Setup;
 
 namespace GARRERIA.HRMBusiness.ASSET_V2
 {

@@ -4,11 +4,9 @@ using GARRERIA.Base.Systems;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using GARRERIA.Base.Interface;
 
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using System.Data.Common;
-using GARRERIA.Tools.Interface;
 using DevExpress.Xpo.DB;
 using GARRERIA.Base;
 using GARRERIA.Tools;

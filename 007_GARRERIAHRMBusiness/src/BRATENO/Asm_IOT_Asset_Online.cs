@@ -11,7 +11,6 @@ using System.Data.Common;
 
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Tools;
 namespace GARRERIA.HRMBusiness.BRATENO
 {
 	/// <summary>

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
-using GARRERIA.Global.Define;
 using System.Data;
-using GARRERIA.Base.Actions;
 
 namespace GARRERIA.HRMBusiness.BRATENO
 {

@@ -7,7 +7,6 @@ using System.Data.SqlClient;
 using GARRERIA.ShareBusiness;
 using GARRERIA.Base.Utilities;
 using Base = GARRERIA.Base;
-using GARRERIA.Base.Entity;
 
 namespace GARRERIA.HRMBusiness.Building
 {

@@ -2,8 +2,6 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using System.Collections.Generic;
 using System.Data;
-using GARRERIA.Base.Classes.Collections.Generic;
-using GARRERIA.Base.Classes.Interfaces;
 using System.Data.Common;
 
 

@@ -9,7 +9,6 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Business;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Services;
 using Microsoft.Practices.EnterpriseLibrary.Data;
  
 namespace GARRERIA.HRMBusiness.Building

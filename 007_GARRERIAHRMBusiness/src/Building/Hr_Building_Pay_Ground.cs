@@ -9,7 +9,6 @@ using GARRERIA.Tools;
 
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.ShareBusiness.BusinessPartner;
 
 #endregion
 

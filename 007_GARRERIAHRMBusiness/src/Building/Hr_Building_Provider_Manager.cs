@@ -8,13 +8,10 @@ namespace GARRERIA.HRMBusiness.Building
 	using GARRERIA.Base.Classes;
 	using GARRERIA.Base.Systems;
 	using GARRERIA.Base.Utilities;
-	using GARRERIA.HRMBusiness.Utils;
 	using GARRERIA.Base.Controls;
 	using GARRERIA.Tools;
 	using GARRERIA.Base;
-	using GARRERIA.Base.General;
 	using GARRERIA.Base.Security;
-	using GARRERIA.Base.Items;
 	using GARRERIA.Base.Business;
 	using Microsoft.Practices.EnterpriseLibrary.Data;
 
@@ -26,7 +23,7 @@ namespace GARRERIA.HRMBusiness.Building
 	/// ObjectList, and a detail object chosen by the transaction type. Code elsewhere relies on
 	/// ObjectList[0] being the master.
 	/// </summary>
-	public class Hr_Building_Provider_Manager : ManagerBase
+	public partial class Hr_Building_Provider_Manager : ManagerBase
 	{
 		#region Truong hop cho phep tao nghiep vu dieu chuyen
 		public bool AllowCreateInternalTransfer = false;

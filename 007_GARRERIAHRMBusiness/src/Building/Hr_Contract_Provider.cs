@@ -7,7 +7,7 @@ using GARRERIA.Base.Systems;
 #endregion
 namespace GARRERIA.HRMBusiness.Building
 {
-    public class Hr_Contract_Provider : ObjectBase
+    public partial class Hr_Contract_Provider : ObjectBase
     {
         private string _strTran_Id = string.Empty;
         public Guid pr_key;

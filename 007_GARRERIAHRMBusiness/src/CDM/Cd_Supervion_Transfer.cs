@@ -1,9 +1,7 @@
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.FieldTypes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness.JobOfferManagement;
-using GARRERIA.HRMBusiness.LeaveOffManagement;
 using GARRERIA.ShareBusiness;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using System;

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.Tools;
-using GARRERIA.Global.CMS;
 
 namespace GARRERIA.HRMBusiness.CDM
 {

@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using System.Data;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Systems.Message;
 using GARRERIA.ShareBusiness;
 using GARRERIA.Tools;
-using GARRERIA.Global.CMS;
 
 namespace GARRERIA.HRMBusiness.CDM
 { 

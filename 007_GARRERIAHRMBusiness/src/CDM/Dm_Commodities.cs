@@ -3,7 +3,6 @@ using System.Data;
 using System.Collections.Generic;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.LanguageHandlers;
 using GARRERIA.Base.Utilities;
 
 namespace GARRERIA.HRMBusiness.CDM

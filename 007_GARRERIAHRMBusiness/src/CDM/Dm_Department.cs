@@ -13,8 +13,6 @@ using DevExpress.XtraEditors.Repository;
 using GARRERIA;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Controls.Grids;
-using GARRERIA.Base.Controls.Forms;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Tools;
 

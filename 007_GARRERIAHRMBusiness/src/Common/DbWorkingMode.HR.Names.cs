@@ -4,6 +4,6 @@ namespace GARRERIA.HRMBusiness.HR
     internal static class DbWorkingMode
     {
         public const string ERP = "ERP";
-        public const string Offline = "Offline";
+        public const Microsoft.Practices.EnterpriseLibrary.Data.WorkingMode Offline = Microsoft.Practices.EnterpriseLibrary.Data.WorkingMode.Offline;
     }
 }

@@ -18,7 +18,7 @@ namespace GARRERIA.HRMBusiness.Common
         public const string HR_EMPLOYEE_POSITION = "HR_EMPLOYEE_POSITION";
         public const string HR_EMPLOYEE_POSITION_CONCURRENTLY = "HR_EMPLOYEE_POSITION_CONCURRENTLY";
         public const string HR_EMPLOYEE_STATUS = "HR_EMPLOYEE_STATUS";
-        public const string JSON_DATA = "JSON_DATA";
+        public const int JSON_DATA = 0;
         public const string PR_EMPLOYEE_SALARY_BASE = "PR_EMPLOYEE_SALARY_BASE";
     }
 }

@@ -3,13 +3,13 @@ namespace GARRERIA.HRMBusiness.Common
 {
     internal static class GARRERIA_DataType
     {
-        public const string Bool = "Bool";
-        public const string Booleans = "Booleans";
-        public const string DateTime = "DateTime";
-        public const string Double = "Double";
-        public const string Guid = "Guid";
-        public const string Int = "Int";
-        public const string Long = "Long";
-        public const string Short = "Short";
+        public const System.Data.DbType Bool = System.Data.DbType.Boolean;
+        public const System.Data.DbType Booleans = System.Data.DbType.Boolean;
+        public const System.Data.DbType DateTime = System.Data.DbType.DateTime;
+        public const System.Data.DbType Double = System.Data.DbType.Double;
+        public const System.Data.DbType Guid = System.Data.DbType.Guid;
+        public const System.Data.DbType Int = System.Data.DbType.Int32;
+        public const System.Data.DbType Long = System.Data.DbType.Int64;
+        public const System.Data.DbType Short = System.Data.DbType.Int16;
     }
 }

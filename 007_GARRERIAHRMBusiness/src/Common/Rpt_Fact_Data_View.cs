@@ -9,7 +9,7 @@ using System.Data;
 using System.Data.Common;
 namespace GARRERIA.HRMBusiness.Common
 {
-    public class Rpt_Fact_Data_View : ObjectBase
+    public partial class Rpt_Fact_Data_View : ObjectBase
     {
         public string TableNameTmp = "";
         public System.Data.DataTable DataTableTmp;

@@ -3,6 +3,6 @@ namespace GARRERIA.HRMBusiness.Common
 {
     internal static class SqlUserContext
     {
-        public const string COL_ORG_ID = "COL_ORG_ID";
+        public const string COL_ORG_ID = "ORG_ID";
     }
 }

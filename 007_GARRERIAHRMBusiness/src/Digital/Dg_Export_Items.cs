@@ -6,8 +6,6 @@ using System.Data;
 using System.Data.Common;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.HRMBusiness.DataFilter;
-using GARRERIA.Base.Language;
 
 
 namespace GARRERIA.HRMBusiness.Digital

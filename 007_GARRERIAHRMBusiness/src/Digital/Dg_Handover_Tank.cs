@@ -5,7 +5,6 @@ using System.Data.Common;
 using System.Data.SqlClient;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Global;
 
 namespace GARRERIA.HRMBusiness.Digital
 {

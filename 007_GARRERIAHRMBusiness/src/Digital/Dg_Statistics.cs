@@ -5,33 +5,23 @@ using System.Data;
 using System.Data.Common;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.MLManagament;
 using GARRERIA.Base.Systems;
 using DevExpress.XtraReports.UI;
 using DevExpress.Data;
 using DevExpress.XtraPrinting;
 using GARRERIA.Base.Utilities;
 using Microsoft.Practices;
-using GARRERIA.ControlShare.Logic;
-using GARRERIA.HRMBusiness.HRM__BUSSINESS;
-using GARRERIA.HRMBusiness.ServiceLogger;
 using System.Text.RegularExpressions;
-using GARRERIA.HRMBusiness.USER_MANAGEMENT;
 using GARRERIA.HRMBusiness.JobOfferManagement;
-using GARRERIA.HRMBusiness.Business.Helper;
 using static GARRERIA.HRMBusiness.Report_Queries;
 using static GARRERIA.HRMBusiness.HRM_Enum.HRM_Function;
 using static GARRERIA.HRMBusiness.HRM_Enum.HRM_Document_Number;
 using static GARRERIA.HRMBusiness.HRM__BUSSINESS.Document_Number;
 using static GARRERIA.HRMBusiness.HRM__BUSSINESS.Cls_Payroll_Constant_Name;
-using GARRERIA.HRMBusiness.Business.Helper.ShareApi;
 using RestSharp;
 using static GARRERIA.HRMBusiness.Report_Queries.ReportCACHE.CACHE_PROFILE;
 using static GARRERIA.Base.Utilities.Functions;
-using GARRERIA.HRMBusiness.TimeAttendanceManagement;
-using GARRERIA.HRMBusiness.ATTENDANCE;
 using Newtonsoft.Json;
-using GARRERIA.HRMBusiness.Business.Digital.DigitalModalSearch;
 
 namespace GARRERIA.HRMBusiness.Digital
 {

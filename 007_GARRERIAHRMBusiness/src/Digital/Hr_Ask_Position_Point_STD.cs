@@ -7,7 +7,6 @@ using System.Data.SqlClient;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Common;
 using GARRERIA.Tools;
 
 namespace GARRERIA.HRMBusiness.Digital

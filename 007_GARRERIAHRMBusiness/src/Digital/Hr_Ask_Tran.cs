@@ -10,8 +10,6 @@ using GARRERIA.Tools.Utilities;
 
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Exceptions;
-using GARRERIA.Global.Variable;
 using GARRERIA.HRMBusiness.ASK;
 using GARRERIA.HRMBusiness.JobOfferManagement;
 

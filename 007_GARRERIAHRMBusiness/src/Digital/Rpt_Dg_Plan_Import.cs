@@ -4,7 +4,6 @@ using System.Data;
 using GARRERIA.Base.Classes;
 using System.Data.Common;
 using GARRERIA.Base.Forms;
-using GARRERIA.Base.Utils;
 using GARRERIA.Base.Systems;
 using GARRERIA.HRMBusiness.JobOfferManagement;
 

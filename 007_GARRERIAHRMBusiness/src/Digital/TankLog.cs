@@ -1,11 +1,8 @@
 using System;
 using System.Collections.Generic;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Exceptions;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Utils.System;
-using GARRERIA.Base.Utils.Database;
 using System.Data.Common;
 namespace GARRERIA.HRMBusiness.Digital
 {

@@ -1,8 +1,5 @@
-using GARRERIA.Base.Common;
-using GARRERIA.Base.GARRERIAMethod;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Systems;
-using GARRERIA.Share.Systems;
 using System;
 using System.Collections.Generic;
 using System.Data;

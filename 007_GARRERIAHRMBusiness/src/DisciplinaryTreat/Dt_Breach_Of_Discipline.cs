@@ -8,10 +8,6 @@ using GARRERIA.Base;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.HRMBusiness.Library;
-using GARRERIA.HRMBusiness.ManageInf;
-using GARRERIA.HRMBusiness.HrmMessage;
-using GARRERIA.HRMBusiness.NewRecruitment;
 namespace GARRERIA.HRMBusiness.DisciplinaryTreat
 {
 	public class Dt_Breach_Of_Discipline : ObjectBase  

@@ -4,7 +4,6 @@ using System.Data;
 using System.Data.Common;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using GARRERIA.Tools;
-using GARRERIA.Base.Commons;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 

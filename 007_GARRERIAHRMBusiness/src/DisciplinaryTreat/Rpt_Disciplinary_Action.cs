@@ -10,7 +10,6 @@ using HtmlAgilityPack;
 
 using System.ComponentModel;
 using GARRERIA.Global;
-using GARRERIA.Base.Dlls;
 using DevExpress.XtraReports.UI;
 using GARRERIA.Tools;
 namespace GARRERIA.HRMBusiness.DisciplinaryTreat

@@ -10,7 +10,6 @@ namespace GARRERIA.HRMBusiness.DisciplinaryTreat {
     using GARRERIA.Base.Systems;
     using GARRERIA.Base.Forms;
     using GARRERIA.Base.Utilities;
-    using GARRERIA.Tools.Utils;
     using global::A;
     using static global::A.c3d586b2f2a690f87fde30de9e7735f43;
 

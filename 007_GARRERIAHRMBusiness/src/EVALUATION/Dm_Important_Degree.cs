@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Data;
 
-using GARRERIA.Tools.Utils;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Security;

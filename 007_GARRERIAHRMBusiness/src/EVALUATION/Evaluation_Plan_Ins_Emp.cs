@@ -4,7 +4,6 @@ using System.Data.Common;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using System;
-using GARRERIA.Tools.Databases.ADO.SQL;
 
 
 namespace GARRERIA.HRMBusiness.EVALUATION

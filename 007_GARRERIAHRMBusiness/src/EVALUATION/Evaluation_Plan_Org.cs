@@ -2,8 +2,6 @@ using DevExpress.Xpo;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Global.Enum;
-using GARRERIA.HRMBusiness.ContractManagement.Employee_Cess;
 using GARRERIA.HRMBusiness.JobOfferManagement;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using System;

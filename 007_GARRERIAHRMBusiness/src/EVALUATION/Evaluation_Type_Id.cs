@@ -10,7 +10,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
    /// for the localized label, so one binding setup can serve any of these lists. Row order is the
    /// order in which items are listed.
    /// </summary>
-   public class Evaluation_Type_Id
+   public partial class Evaluation_Type_Id
     {
         /// <summary>
         /// These period codes are const, so their values are compiled into any calling assembly.

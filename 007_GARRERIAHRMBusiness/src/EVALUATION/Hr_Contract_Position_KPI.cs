@@ -6,7 +6,6 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using System.Windows.Forms;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Classes.Code;
 using GARRERIA.Base.Security;
 namespace GARRERIA.HRMBusiness.EVALUATION
 {

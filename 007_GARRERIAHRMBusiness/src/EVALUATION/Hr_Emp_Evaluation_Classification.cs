@@ -5,8 +5,6 @@ using System.Linq;
 using System.Text;
 using System.Data.SqlClient;
 using Excel = OfficeOpenXml;
-using GARRERIA.Tools.Util;
-using GARRERIA.Tools.DataTableManage;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.ShareBusiness;

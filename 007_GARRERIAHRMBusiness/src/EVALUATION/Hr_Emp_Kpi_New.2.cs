@@ -1,9 +1,7 @@
 /* Description: Bussiness class for the treatment of Hr_Emp_Kpi_New */
 
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Custom;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Utility;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,14 +1,7 @@
 using System.Data;
-using GARRERIA.Base.BaseModels;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Constants;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Utils;
-using GARRERIA.ConstantValues.CandidateDms;
-using GARRERIA.HRMBusiness.Log;
 using GARRERIA.HRMBusiness.Recruitment;
-using GARRERIA.HRMBusiness.SystemAdmin;
-using GARRERIA.Tools.Utils;
 
 namespace GARRERIA.HRMBusiness.EVALUATION
 {

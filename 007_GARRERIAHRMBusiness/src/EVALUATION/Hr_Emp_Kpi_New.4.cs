@@ -1,5 +1,4 @@
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Tools;
 using System.Data;
 namespace GARRERIA.HRMBusiness.EVALUATION
 {

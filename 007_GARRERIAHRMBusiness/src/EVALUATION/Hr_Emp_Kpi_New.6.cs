@@ -4,7 +4,6 @@ using System.Data.Common;
 using System.Data.SqlClient;
 using GARRERIA.Global;
 using GARRERIA.Tools;
-using GARRERIA.Base.DA;
 using GARRERIA.HRMBusiness;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;

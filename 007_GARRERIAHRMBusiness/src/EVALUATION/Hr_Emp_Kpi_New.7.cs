@@ -1,6 +1,5 @@
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.HRMBusiness.PayrollSetting;
 using GARRERIA.HRMBusiness.TempHtml;
 using System;
 using System.Collections;

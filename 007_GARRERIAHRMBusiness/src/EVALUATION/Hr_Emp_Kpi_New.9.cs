@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Interface;
 using GARRERIA.Base.Systems;
 using GARRERIA.HRMBusiness.JobOfferManagement;
 using GARRERIA.Tools;

@@ -1,6 +1,5 @@
 using System;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.CustomVariable;
 using GARRERIA.Base.Classes;
 namespace GARRERIA.HRMBusiness.EVALUATION
 {

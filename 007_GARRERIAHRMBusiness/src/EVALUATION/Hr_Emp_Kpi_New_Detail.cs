@@ -5,15 +5,12 @@ using System.Collections.Generic;
 using System.Text;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Database;
 using GARRERIA.ShareBusiness;
 #endregion
 
 namespace GARRERIA.HRMBusiness.EVALUATION
 {
-    using GARRERIA.HRMBusiness.EXPLOITATION;
     using GARRERIA.HRMBusiness.JobOfferManagement;
-    using GARRERIA.Tools.Common;
     using System.Data.Common;
 
     /// <summary>

@@ -4,7 +4,6 @@ using GARRERIA.Base.Systems;
 using System;
 using System.Data;
 using Microsoft.Practices.EnterpriseLibrary.Data;
-using GARRERIA.Global.Common;
 
 namespace GARRERIA.HRMBusiness.EVALUATION
 {

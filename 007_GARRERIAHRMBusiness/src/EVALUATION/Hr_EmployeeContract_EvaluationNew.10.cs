@@ -4,7 +4,6 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Classes;
 using GARRERIA.HRMBusiness.HR;
-using GARRERIA.ShareBusiness.Share;
 using System.Data.SqlClient;
 using GARRERIA.Global;
 

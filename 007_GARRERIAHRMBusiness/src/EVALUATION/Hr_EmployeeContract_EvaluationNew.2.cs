@@ -1,19 +1,9 @@
 using System.Data;
-using GARRERIA.Global.Helpers;
 using System;
 using System.Collections.Generic;
-using GARRERIA.Tools.Controls;
 using DevExpress.Xpo;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Delegates;
-using GARRERIA.Base.Interfaces;
 using GARRERIA.Base.Classes;
-using GARRERIA.HRMBusiness.BaseClasses;
-using GARRERIA.Global.Enums.HRM;
-using GARRERIA.Global.Enums.Share;
-using GARRERIA.Global.Enums.Common;
-using GARRERIA.Global.CacheItems;
-using GARRERIA.Global.Objects;
 
 namespace GARRERIA.HRMBusiness.EVALUATION
 {

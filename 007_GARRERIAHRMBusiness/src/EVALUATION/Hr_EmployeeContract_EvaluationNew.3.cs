@@ -3,7 +3,6 @@
 using GARRERIA.Base.Classes;
 using GARRERIA.HRMBusiness.Hrm_Job;
 using GARRERIA.HRMBusiness.JobOfferManagement;
-using GARRERIA.HRMBusiness.JobOwnerDefine;
 using System;
 using System.Collections;
 using System.Data;

@@ -1,7 +1,6 @@
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness.JobOfferManagement;
-using GARRERIA.Tools.Class;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -5,13 +5,10 @@ using System.Data.SqlClient;
 using System.Linq;
 using GARRERIA.Base;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.DBControls;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Utils;
 using GARRERIA.Base.Web;
 using GARRERIA.HRMBusiness.JobOfferManagement;
 using GARRERIA.HRMBusiness.TempHtml;
-using GARRERIA.HRMBusiness.TokenInfo;
 using GARRERIA.ShareBusiness.HR;
 
 namespace GARRERIA.HRMBusiness.EVALUATION

@@ -3,7 +3,6 @@ using System;
 using System.Data.Common;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Session;
 using GARRERIA.HRMBusiness.EVALUATION;
 
 namespace GARRERIA.HRMBusiness.EVALUATION

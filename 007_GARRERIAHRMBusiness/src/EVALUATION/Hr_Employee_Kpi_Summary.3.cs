@@ -1,10 +1,8 @@
 using System;
-using GARRERIA.tools;
 using System.Data;
 using GARRERIA.Base.Classes;
 using System.Data.Common;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.GARRERIAReport;
 using GARRERIA.Base.Security;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using GARRERIA.Base.Systems;

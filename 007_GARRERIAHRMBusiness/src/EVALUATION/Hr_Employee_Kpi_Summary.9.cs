@@ -7,7 +7,6 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 	using GARRERIA.Base.Utilities;
 	using GARRERIA.Base.Systems;
 	using GARRERIA.Base.Classes;
-	using GARRERIA.ShareBusiness.SYSTEM;
 	using GARRERIA.Global;
 	using System.Net.Http;
 

@@ -2,8 +2,6 @@ using System;
 using System.Data;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.ShareBusiness.ENTERPRISE_RESOURCE_PLANNING;
-using GARRERIA.ShareBusiness.HR_PAYROLL;
 using GARRERIA.Tools;
 
 namespace GARRERIA.HRMBusiness.EVALUATION

@@ -1,6 +1,4 @@
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Common;
-using GARRERIA.Base.Exceptions;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Systems;
 using System;

@@ -5,7 +5,6 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness.HR;
-using GARRERIA.HRMBusiness.Salary;
 
 namespace GARRERIA.HRMBusiness.EVALUATION
 {

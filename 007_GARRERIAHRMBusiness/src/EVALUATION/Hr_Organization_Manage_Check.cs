@@ -8,11 +8,8 @@ using DevExpress.Xpo;
 using GARRERIA.Base.Classes;
 using GARRERIA.Tools;
 using GARRERIA.Base.Business;
-using GARRERIA.Provider.Text;
 using GARRERIA.Base.Security;
-using GARRERIA.Base.Enums;
 using System.Windows.Forms;
-using GARRERIA.ShareBusiness.Business;
 using GARRERIA.HRMBusiness.HR;
 using System.Linq;
 

@@ -4,18 +4,11 @@ using System.Data.Common;
 using System.Linq;
 using GARRERIA.Base.Systems;
 using System.Data;
-using GARRERIA.Base.Globals;
-using GARRERIA.HRMBusiness.SETUP;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Security;
-using GARRERIA.HRMBusiness.PROCEDURE;
-using GARRERIA.Base.Procedures;
-using GARRERIA.Base.Caching;
-using GARRERIA.Base.SysObjs;
 using System.Data.SqlClient;
 using Newtonsoft.Json;
-using GARRERIA.Tools.Procedures;
 
 namespace GARRERIA.HRMBusiness.EVALUATION
 {

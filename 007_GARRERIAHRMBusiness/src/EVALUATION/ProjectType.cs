@@ -9,7 +9,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
     /// Fixed codes for project kinds; the code is what gets stored, and GetName turns it into a
     /// localized label for display.
     /// </summary>
-    public class ProjectType
+    public partial class ProjectType
     {
         public const string Project = "Project";
         public const string Internal = "Internal";

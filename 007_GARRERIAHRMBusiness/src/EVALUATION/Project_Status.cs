@@ -9,7 +9,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
     /// Unlike ProjectType, these are static fields, not const, so they can be reassigned at run
     /// time; every comparison here reads their current value.
     /// </summary>
-    public class Project_Status
+    public partial class Project_Status
     {
         public static string Draft = "Draft";
         public static string Pending = "Pending";

@@ -2,11 +2,9 @@ using System;
 using System.Data;
 using System.Data.Common;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Payload;
 using GARRERIA.Tools;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Systems;
-using GARRERIA.ShareBusiness.His;
 using GARRERIA.Global;
 using System.Collections.Generic;
 

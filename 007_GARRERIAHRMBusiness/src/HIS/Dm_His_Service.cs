@@ -4,8 +4,6 @@ namespace GARRERIA.HRMBusiness.HIS
     using System.Data;
     using GARRERIA.Base.Systems;
     using GARRERIA.Base.Classes;
-    using GARRERIA.Base.Directories;
-    using GARRERIA.Base.Attributes;
     using System.Collections.Generic;
     using GARRERIA.Base.Security;
 using Microsoft.Practices.EnterpriseLibrary.Data;

@@ -1,8 +1,6 @@
 using System.Data;
 using System.Text;
-using GARRERIA.Base.Object;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Tools;
 
 
 
@@ -10,7 +8,6 @@ using System.Data.SqlClient;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using Microsoft.Practices.EnterpriseLibrary.Data.Sql;
 using Microsoft.Practices.EnterpriseLibrary.Data.Generic;
-using GARRERIA.BusinessFactory;
 
 namespace GARRERIA.HRMBusiness.HIS
 {

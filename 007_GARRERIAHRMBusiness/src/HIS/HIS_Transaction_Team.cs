@@ -1,16 +1,8 @@
 using System;
 using System.Collections.Generic;
-using GARRERIA.Base.Administration;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Global.Constants;
-using GARRERIA.Global.Constants.SEARCH;
-using GARRERIA.Base.Resource;
-using GARRERIA.Base.Systems.ReportService;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Wraps;
-using GARRERIA.Global.Constants.ObjectValues;
-using GARRERIA.Tools.Classes;
 using GARRERIA.Tools.Utilities;
 using System.Data;
 using System.Data.Common;

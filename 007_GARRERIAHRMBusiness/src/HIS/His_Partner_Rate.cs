@@ -1,6 +1,5 @@
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Systems.Classes;
 using GARRERIA.Global.Classes;
 using System;
 using System.Collections.Generic;

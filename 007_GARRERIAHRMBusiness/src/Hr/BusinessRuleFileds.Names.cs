@@ -4,11 +4,11 @@ namespace GARRERIA.HRMBusiness.HR
     internal static class BusinessRuleFileds
     {
         public const string EMPLOYEE_TRIAL = "EMPLOYEE_TRIAL";
-        public const string SEPTEMBER = "SEPTEMBER";
-        public const string _23 = "_23";
-        public const string _23_5 = "_23_5";
-        public const string _24 = "_24";
-        public const string _30_ = "_30_";
+        public const int SEPTEMBER = 0;
+        public const double _23 = 23;
+        public const double _23_5 = 5;
+        public const double _24 = 24;
+        public const int _30_ = 0;
         public const string _all = "_all";
     }
 }

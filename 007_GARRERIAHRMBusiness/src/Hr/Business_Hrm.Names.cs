@@ -6,46 +6,46 @@ namespace GARRERIA.HRMBusiness.HR
 
         internal static class DmFormReward
         {
-            public const string FieldContentAllowNull = "FieldContentAllowNull";
+            public const bool FieldContentAllowNull = false;
             public const string FieldContentKey = "FieldContentKey";
             public const string FieldFormATK = "";
-            public const string FieldFormATKAllowNull = "";
+            public const bool FieldFormATKAllowNull = false;
             public const string FieldFormLE = "FieldFormLE";
-            public const string FieldFormLEAllowNull = "FieldFormLEAllowNull";
+            public const bool FieldFormLEAllowNull = false;
             public const string FieldFormReward = "FieldFormReward";
-            public const string FieldFormRewardAllowNull = "FieldFormRewardAllowNull";
-            public const string FieldNameAllowNull = "FieldNameAllowNull";
+            public const bool FieldFormRewardAllowNull = false;
+            public const bool FieldNameAllowNull = false;
             public const string FieldNameKey = "FieldNameKey";
-            public const string FieldOrderbyAllowNull = "FieldOrderbyAllowNull";
+            public const bool FieldOrderbyAllowNull = false;
             public const string FieldOrderbyKey = "FieldOrderbyKey";
-            public const string FieldTypeAllowNull = "FieldTypeAllowNull";
+            public const bool FieldTypeAllowNull = false;
             public const string FieldTypeKey = "FieldTypeKey";
         }
 
         internal static class EmployeeStatus
         {
-            public const string FieldExChartOfAccountAllowNull = "FieldExChartOfAccountAllowNull";
+            public const bool FieldExChartOfAccountAllowNull = false;
             public const string FieldExChartOfAccountKey = "FieldExChartOfAccountKey";
-            public const string FieldIsAdvanceNoLimitAllowNull = "FieldIsAdvanceNoLimitAllowNull";
+            public const bool FieldIsAdvanceNoLimitAllowNull = false;
             public const string FieldIsAdvanceNoLimitKey = "FieldIsAdvanceNoLimitKey";
-            public const string FieldIsWorkingAllowNull = "FieldIsWorkingAllowNull";
+            public const bool FieldIsWorkingAllowNull = false;
             public const string FieldIsWorkingKey = "FieldIsWorkingKey";
-            public const string FieldLimitPayInsuranceAllowNull = "FieldLimitPayInsuranceAllowNull";
+            public const bool FieldLimitPayInsuranceAllowNull = false;
             public const string FieldLimitPayInsuranceKey = "FieldLimitPayInsuranceKey";
-            public const string FieldOrderBy4ShowAllowNull = "FieldOrderBy4ShowAllowNull";
+            public const bool FieldOrderBy4ShowAllowNull = false;
             public const string FieldOrderBy4ShowKey = "FieldOrderBy4ShowKey";
-            public const string FieldPointAllowNull = "FieldPointAllowNull";
+            public const bool FieldPointAllowNull = false;
             public const string FieldPointKey = "FieldPointKey";
             public const string FieldSLNPKey = "FieldSLNPKey";
-            public const string FieldStatusIdContentAllowNull = "FieldStatusIdContentAllowNull";
+            public const bool FieldStatusIdContentAllowNull = false;
             public const string FieldStatusIdContentKey = "FieldStatusIdContentKey";
             public const string FieldStatusIdKey = "FieldStatusIdKey";
-            public const string FieldStatusIdKeyAllowNull = "FieldStatusIdKeyAllowNull";
-            public const string FieldStatusIdNameAllowNull = "FieldStatusIdNameAllowNull";
+            public const bool FieldStatusIdKeyAllowNull = false;
+            public const bool FieldStatusIdNameAllowNull = false;
             public const string FieldStatusIdNameKey = "FieldStatusIdNameKey";
-            public const string FieldTimeKeepingAdvanceAllowNull = "FieldTimeKeepingAdvanceAllowNull";
+            public const bool FieldTimeKeepingAdvanceAllowNull = false;
             public const string FieldTimeKeepingAdvanceKey = "FieldTimeKeepingAdvanceKey";
-            public const string FieldVncChartOfAccountAllowNull = "FieldVncChartOfAccountAllowNull";
+            public const bool FieldVncChartOfAccountAllowNull = false;
             public const string FieldVncChartOfAccountKey = "FieldVncChartOfAccountKey";
         }
     }

@@ -4,6 +4,6 @@ namespace GARRERIA.HRMBusiness.HR
     internal static class CT
     {
         public const string STR_EMPTY = "STR_EMPTY";
-        public const string ZERO = "ZERO";
+        public const int ZERO = 0;
     }
 }

@@ -5,7 +5,7 @@ namespace GARRERIA.HRMBusiness.HR
     {
         public const string GARRERIA00003 = "GARRERIA00003";
         public const string INT_KEY_TABLE = "INT_KEY_TABLE";
-        public const string ONE_TO_INT = "ONE_TO_INT";
+        public const int ONE_TO_INT = 0;
         public const string SYS_DISPLAY = "SYS_DISPLAY";
         public const string SYS_VALUE = "SYS_VALUE";
     }

@@ -3,6 +3,6 @@ namespace GARRERIA.HRMBusiness.HR
 {
     internal static class CommonData
     {
-        public const string Language = "Language";
+        public const int Language = 0;
     }
 }

@@ -12,8 +12,8 @@ namespace GARRERIA.HRMBusiness.Common
         public const string Id = "Id";
         public const string MAIL_TAIL = "MAIL_TAIL";
         public const string Role = "Role";
-        public const string RowClient = "RowClient";
-        public const string RowServer = "RowServer";
+        public const int RowClient = 0;
+        public const int RowServer = 0;
         public const string SAP_WOR_TABLE = "SAP_WOR_TABLE";
         public const string SEND_MAIL_AUTOMAIL = "SEND_MAIL_AUTOMAIL";
         public const string StatusArray = "StatusArray";

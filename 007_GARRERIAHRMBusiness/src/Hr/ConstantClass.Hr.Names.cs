@@ -5,6 +5,6 @@ namespace GARRERIA.HRMBusiness.Hr
     {
         public const string CONST_EXPIRE_DATE_CREATE_EMPL = "CONST_EXPIRE_DATE_CREATE_EMPL";
         public const string CONST_EXPIRE_DATE_CREATE_EMPL_DESCRIPTION = "CONST_EXPIRE_DATE_CREATE_EMPL_DESCRIPTION";
-        public const string IS_READONLY = "IS_READONLY";
+        public const short IS_READONLY = 0;
     }
 }

@@ -3,18 +3,18 @@ namespace GARRERIA.HRMBusiness.HR
 {
     internal static class Customer
     {
-        public const string BRIVEREL = "BRIVEREL";
-        public const string MaternityLeave = "MaternityLeave";
-        public const string MaxHourA = "MaxHourA";
-        public const string MaxHourB = "MaxHourB";
-        public const string OrganizationByDate = "OrganizationByDate";
-        public const string Rentano = "Rentano";
-        public const string SYDAZO = "SYDAZO";
-        public const string SysaLor = "SysaLor";
+        public const int BRIVEREL = 0;
+        public const int MaternityLeave = 0;
+        public const int MaxHourA = 0;
+        public const int MaxHourB = 0;
+        public const int OrganizationByDate = 0;
+        public const int Rentano = 0;
+        public const int SYDAZO = 0;
+        public const int SysaLor = 0;
 
         internal static class Object_Type
         {
-            public const string OT_CYBETOR = "OT_CYBETOR";
+            public const int OT_CYBETOR = 0;
         }
     }
 }

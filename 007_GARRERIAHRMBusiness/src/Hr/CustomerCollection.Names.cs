@@ -3,8 +3,8 @@ namespace GARRERIA.HRMBusiness.HR
 {
     internal static class CustomerCollection
     {
-        public const string A_LORVODEX = "A_LORVODEX";
-        public const string NORRODOR = "NORRODOR";
-        public const string SOLVABEX = "SOLVABEX";
+        public const int A_LORVODEX = 0;
+        public const int NORRODOR = 0;
+        public const int SOLVABEX = 0;
     }
 }

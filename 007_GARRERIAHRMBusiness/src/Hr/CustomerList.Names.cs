@@ -3,7 +3,7 @@ namespace GARRERIA.HRMBusiness.HR
 {
     internal static class CustomerList
     {
-        public const string JALLALIA = "JALLALIA";
-        public const string OBSAVO = "OBSAVO";
+        public const int JALLALIA = 0;
+        public const int OBSAVO = 0;
     }
 }

@@ -3,6 +3,6 @@ namespace GARRERIA.HRMBusiness.HR
 {
     internal static class CustomerType
     {
-        public const string BribeRix = "BribeRix";
+        public const int BribeRix = 0;
     }
 }

@@ -3,6 +3,6 @@ namespace GARRERIA.HRMBusiness.HR
 {
     internal static class CustomerTypeEnum
     {
-        public const string IxnoVik = "IxnoVik";
+        public const int IxnoVik = 0;
     }
 }

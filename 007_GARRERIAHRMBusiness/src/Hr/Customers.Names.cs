@@ -3,8 +3,8 @@ namespace GARRERIA.HRMBusiness.HR
 {
     internal static class Customers
     {
-        public const string CALTETIX = "CALTETIX";
-        public const string Jalmeto = "Jalmeto";
-        public const string OBMEVO = "OBMEVO";
+        public const int CALTETIX = 0;
+        public const int Jalmeto = 0;
+        public const int OBMEVO = 0;
     }
 }

@@ -6,11 +6,11 @@ namespace GARRERIA.HRMBusiness.HR
 
         internal static class AppSetting
         {
-            public const string DEFAULT_FIRST_DAY_OF_MONTH = "DEFAULT_FIRST_DAY_OF_MONTH";
-            public const string DEFAULT_MINUS_ONE = "DEFAULT_MINUS_ONE";
-            public const string DEFAULT_NO = "DEFAULT_NO";
-            public const string DEFAULT_ONE = "DEFAULT_ONE";
-            public const string DEFAULT_TWELVE = "DEFAULT_TWELVE";
+            public const int DEFAULT_FIRST_DAY_OF_MONTH = 0;
+            public const double DEFAULT_MINUS_ONE = 1;
+            public const int DEFAULT_NO = 0;
+            public const int DEFAULT_ONE = 1;
+            public const int DEFAULT_TWELVE = 0;
         }
     }
 }

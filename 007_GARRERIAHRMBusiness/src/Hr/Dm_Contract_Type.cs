@@ -8,7 +8,7 @@ using GARRERIA.Base.Security;
 
 namespace GARRERIA.HRMBusiness.HR
 {
-    public class Dm_Contract_Type : GARRERIA.Base.Classes.ObjectBase
+    public partial class Dm_Contract_Type : GARRERIA.Base.Classes.ObjectBase
     {
         public Dm_Contract_Type(GARRERIAMain ftsmain)
             : base(ftsmain, "Dm_Contract_Type")

@@ -13,7 +13,7 @@ namespace GARRERIA.HRMBusiness.HR
     /// Business object for the employee status list. Saving requires exactly one live row with
     /// IS_WORKING equal to 0, and a status still used by any employee cannot be deleted.
     /// </summary>
-    public class Dm_Employee_Status : ObjectBase
+    public partial class Dm_Employee_Status : ObjectBase
     {
         public static string DLV = "B";
         public static string NVIEC = "C";

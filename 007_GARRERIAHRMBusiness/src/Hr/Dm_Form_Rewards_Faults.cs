@@ -11,7 +11,7 @@ namespace GARRERIA.HRMBusiness.HR
     /// Business object for the list of reward and discipline forms. It adds no rules beyond the
     /// base class.
     /// </summary>
-    public class Dm_Form_Rewards_Faults : ObjectBase
+    public partial class Dm_Form_Rewards_Faults : ObjectBase
     {
         #region Init table module for: CommonInfo
         /// <summary>

@@ -14,7 +14,7 @@ namespace GARRERIA.HRMBusiness.HR
     /// Yearly public-holiday table; each row carries its year plus start and end dates within that
     /// year.
     /// </summary>
-    public class Dm_Hr_Holiday_Info : ObjectBase
+    public partial class Dm_Hr_Holiday_Info : ObjectBase
     {
         #region ================================================ Constructor
 

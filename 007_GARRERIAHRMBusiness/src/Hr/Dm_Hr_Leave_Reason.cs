@@ -11,7 +11,7 @@ namespace GARRERIA.HRMBusiness.HR
     /// <summary>
     /// Dm_Hr_Leave_Reason
     /// </summary>
-    public class Dm_Hr_Leave_Reason : ObjectBase
+    public partial class Dm_Hr_Leave_Reason : ObjectBase
     {
         /// <summary>
         /// Loads the rows before registering the field list, so the table exists by the time the

@@ -3,7 +3,7 @@ namespace GARRERIA.HRMBusiness.HR
 {
     internal static class FieldInfoType
     {
-        public const string NUMERIC = "NUMERIC";
-        public const string STRING_UPPER = "STRING_UPPER";
+        public const System.Data.DbType NUMERIC = System.Data.DbType.Decimal;
+        public const System.Data.DbType STRING_UPPER = System.Data.DbType.String;
     }
 }

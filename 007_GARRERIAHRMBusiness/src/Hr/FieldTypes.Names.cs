@@ -3,9 +3,9 @@ namespace GARRERIA.HRMBusiness.HR
 {
     internal static class FieldTypes
     {
-        public const string DateTime = "DateTime";
-        public const string Guid = "Guid";
-        public const string Integer = "Integer";
-        public const string String = "String";
+        public const System.Data.DbType DateTime = System.Data.DbType.DateTime;
+        public const System.Data.DbType Guid = System.Data.DbType.Guid;
+        public const System.Data.DbType Integer = System.Data.DbType.Int32;
+        public const System.Data.DbType String = System.Data.DbType.String;
     }
 }

@@ -3,8 +3,8 @@ namespace GARRERIA.HRMBusiness.HR
 {
     internal static class Fixs_Table
     {
-        public const string g_Numerical_One = "g_Numerical_One";
-        public const string g_Numerical_Zero = "g_Numerical_Zero";
+        public const int g_Numerical_One = 1;
+        public const int g_Numerical_Zero = 0;
         public const string g_VR_Enter = "g_VR_Enter";
     }
 }

@@ -3,9 +3,9 @@ namespace GARRERIA.HRMBusiness.HR
 {
     internal static class GARRERIACustomer
     {
-        public const string CALDENIX_VIETNAM = "CALDENIX_VIETNAM";
-        public const string CongTyTNHHToaNhaThuongMaiAlroTor = "CongTyTNHHToaNhaThuongMaiAlroTor";
-        public const string ORGANIZATION_SEQUENCE = "ORGANIZATION_SEQUENCE";
-        public const string Tellarix = "Tellarix";
+        public const int CALDENIX_VIETNAM = 0;
+        public const int CongTyTNHHToaNhaThuongMaiAlroTor = 0;
+        public const int ORGANIZATION_SEQUENCE = 0;
+        public const int Tellarix = 0;
     }
 }

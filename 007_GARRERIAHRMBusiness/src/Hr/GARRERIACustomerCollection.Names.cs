@@ -3,7 +3,7 @@ namespace GARRERIA.HRMBusiness.HR
 {
     internal static class GARRERIACustomerCollection
     {
-        public const string BELDABEX = "BELDABEX";
-        public const string TELLAREN = "TELLAREN";
+        public const int BELDABEX = 0;
+        public const int TELLAREN = 0;
     }
 }

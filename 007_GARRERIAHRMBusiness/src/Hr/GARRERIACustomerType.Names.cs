@@ -3,6 +3,6 @@ namespace GARRERIA.HRMBusiness.HR
 {
     internal static class GARRERIACustomerType
     {
-        public const string TALVITEC = "TALVITEC";
+        public const int TALVITEC = 0;
     }
 }

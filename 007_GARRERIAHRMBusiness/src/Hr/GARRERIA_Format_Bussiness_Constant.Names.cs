@@ -9,27 +9,27 @@ namespace GARRERIA.HRMBusiness.HR
             public const string constAPI = "constAPI";
             public const string constDefault = "constDefault";
             public const string constDischarge = "constDischarge";
-            public const string constFormat_Identity = "";
+            public static readonly string[] constFormat_Identity = new string[0];
             public const string constMasseur = "constMasseur";
             public const string constMid = "constMid";
             public const string constNext = "constNext";
-            public const string constTax = "constTax";
-            public const string const_BeginRow = "const_BeginRow";
-            public const string const_Compare_Year = "const_Compare_Year";
-            public const string const_Format_Format1 = "";
-            public const string const_Format_Format2 = "";
-            public const string const_Format_Format3 = "";
-            public const string const_Format_Format4 = "";
-            public const string const_Format_Format5 = "";
-            public const string const_Format_Format6 = "";
-            public const string const_Format_Format7 = "";
-            public const string const_Format_Meaning = "";
-            public const string const_Length_0 = "const_Length_0";
+            public static readonly string[] constTax = new string[0];
+            public const int const_BeginRow = 0;
+            public const int const_Compare_Year = 0;
+            public const int const_Format_Format1 = 1;
+            public const int const_Format_Format2 = 2;
+            public const int const_Format_Format3 = 3;
+            public const int const_Format_Format4 = 4;
+            public const int const_Format_Format5 = 5;
+            public const int const_Format_Format6 = 6;
+            public const int const_Format_Format7 = 7;
+            public const int const_Format_Meaning = 0;
+            public const int const_Length_0 = 0;
             public const string const_Length_1 = "const_Length_1";
-            public const string const_Length_50 = "const_Length_50";
-            public const string const_Row_Plus = "const_Row_Plus";
+            public const int const_Length_50 = 50;
+            public const int const_Row_Plus = 0;
             public const string const_WrongFormat_Identity = "";
-            public const string const_leaps_year = "const_leaps_year";
+            public const int const_leaps_year = 0;
         }
     }
 }

@@ -4,7 +4,7 @@ namespace GARRERIA.HRMBusiness.HR
     internal static class HiddenText
     {
         public const string CSS_LOGO_HTML = "CSS_LOGO_HTML";
-        public const string FIELD_NAME_MP = "FIELD_NAME_MP";
-        public const string FIELD_NAME_SUPERVISION_RANGE = "FIELD_NAME_SUPERVISION_RANGE";
+        public const string FIELD_NAME_MP = "NAME_MP";
+        public const string FIELD_NAME_SUPERVISION_RANGE = "NAME_SUPERVISION_RANGE";
     }
 }

@@ -3,8 +3,8 @@ namespace GARRERIA.HRMBusiness.HR
 {
     internal static class Hr_120_ElementCollection
     {
-        public const string FIELD_Hr_Category_ID = "FIELD_Hr_Category_ID";
-        public const string FIELD_Name = "FIELD_Name";
+        public const string FIELD_Hr_Category_ID = "Hr_Category_ID";
+        public const string FIELD_Name = "Name";
         public const string TABLE_NAME = "TABLE_NAME";
     }
 }

@@ -3,7 +3,7 @@ namespace GARRERIA.HRMBusiness.HR
 {
     internal static class Hr_1_EmployeeCollection
     {
-        public const string FIELD_Name = "FIELD_Name";
+        public const string FIELD_Name = "Name";
         public const string PROGRESS_TERMINATION = "PROGRESS_TERMINATION";
         public const string TABLE_NAME = "TABLE_NAME";
     }

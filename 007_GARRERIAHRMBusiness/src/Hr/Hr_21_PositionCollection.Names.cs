@@ -3,7 +3,7 @@ namespace GARRERIA.HRMBusiness.HR
 {
     internal static class Hr_21_PositionCollection
     {
-        public const string FIELD_ORG_FUNCTION_ID = "FIELD_ORG_FUNCTION_ID";
+        public const string FIELD_ORG_FUNCTION_ID = "ORG_FUNCTION_ID";
         public const string POSITION_NAME = "POSITION_NAME";
         public const string TABLE_NAME = "TABLE_NAME";
     }

@@ -3,6 +3,6 @@ namespace GARRERIA.HRMBusiness.HR
 {
     internal static class Hr_Candidates_Hr_Works
     {
-        public const string FC_COMPANY_NAME = "FC_COMPANY_NAME";
+        public const string FC_COMPANY_NAME = "COMPANY_NAME";
     }
 }

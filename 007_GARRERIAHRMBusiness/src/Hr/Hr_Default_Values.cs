@@ -7,7 +7,7 @@ namespace GARRERIA.HRMBusiness.HR
     /// Holds the default identifiers that staff records fall back on. Some are fixed in code and
     /// the rest are read from the system settings of the given GARRERIAMain.
     /// </summary>
-    public class Hr_Default_Values
+    public partial class Hr_Default_Values
     {
         public Hr_Default_Values() { }
         /// <summary>

@@ -3,7 +3,7 @@ namespace GARRERIA.HRMBusiness.HR
 {
     internal static class Hr_Discipline_Name
     {
-        public const string COL_ID = "COL_ID";
-        public const string COL_NAME = "COL_NAME";
+        public const string COL_ID = "ID";
+        public const string COL_NAME = "NAME";
     }
 }

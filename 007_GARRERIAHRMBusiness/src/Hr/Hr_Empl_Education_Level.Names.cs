@@ -4,7 +4,7 @@ namespace GARRERIA.HRMBusiness.HR
     internal static class Hr_Empl_Education_Level
     {
         public const string BG_TABLE_NAME = "BG_TABLE_NAME";
-        public const string FC_ID = "FC_ID";
+        public const string FC_ID = "ID";
         public const string FG_TABLE_NAME = "FG_TABLE_NAME";
     }
 }

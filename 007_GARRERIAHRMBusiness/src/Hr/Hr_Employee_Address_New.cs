@@ -12,7 +12,7 @@ using System.Text.RegularExpressions;
 
 namespace GARRERIA.HRMBusiness.HR
 {
-    public class Hr_Employee_Address_New : ObjectBase
+    public partial class Hr_Employee_Address_New : ObjectBase
     {
         bool _isloadEmpty;
         string _EMPLOYEE_ID = string.Empty;

@@ -12,7 +12,7 @@ namespace GARRERIA.HRMBusiness.HR
     /// <summary>
     /// 雇员学历详细信息
     /// </summary> 
-    public class Hr_Employee_Education : GARRERIA.Base.Classes.ObjectBase
+    public partial class Hr_Employee_Education : GARRERIA.Base.Classes.ObjectBase
     {
         #region 构造函数
         //********WebSerivce調用使用***********/

@@ -20,7 +20,7 @@ namespace GARRERIA.HRMBusiness.HR
     /// Holds the HR_EMPLOYEE_IMAGE rows for employees: the portrait plus the front and back ID card
     /// photos, stored as binary columns and keyed by EMPLOYEE_ID.
     /// </summary>
-    public class Hr_Employee_Images : ObjectBase
+    public partial class Hr_Employee_Images : ObjectBase
     {
         #region Declare
 

@@ -14,7 +14,7 @@ namespace GARRERIA.HRMBusiness.HR
     using State = GARRERIA.Base.Objects.DataState;
 
     #endregion
-    public class Hr_Employee_Leave : ObjectBase
+    public partial class Hr_Employee_Leave : ObjectBase
     {
         #region attributes
 

@@ -25,7 +25,7 @@ namespace GARRERIA.HRMBusiness.HR
 	/// Discription	: Lớp quản lý đăng ký ngày phép của nhân viên
 	/// Table_Name	: HR_EMPLOYEE_LEAVE_ABOUT
 	/// </summary>
-	public class Hr_Employee_Leave_About: ObjectBase
+	public partial class Hr_Employee_Leave_About: ObjectBase
 	{
         public Hr_Employee_Leave mHr_Employee_Leave;
         public String mOrganizationFilter = BusinessRuleFileds.EMPLOYEE_TRIAL;

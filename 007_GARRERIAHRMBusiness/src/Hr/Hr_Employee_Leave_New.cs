@@ -8,7 +8,7 @@ using System.Data.Common;
 
 namespace GARRERIA.HRMBusiness.HR
 {
-    public class Hr_Employee_Leave_New : ObjectBase
+    public partial class Hr_Employee_Leave_New : ObjectBase
     {
         #region declare variable
 

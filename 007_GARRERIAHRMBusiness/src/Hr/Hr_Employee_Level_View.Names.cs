@@ -3,7 +3,7 @@ namespace GARRERIA.HRMBusiness.HR
 {
     internal static class Hr_Employee_Level_View
     {
-        public const string FC_ID = "FC_ID";
+        public const string FC_ID = "ID";
         public const string FG_TABLE_NAME = "FG_TABLE_NAME";
     }
 }

@@ -11,7 +11,7 @@ using GARRERIA.ShareBusiness.HR;
 
 namespace GARRERIA.HRMBusiness.HR
 {
-	public class Hr_Employee_Modify_Id : GARRERIA.Base.Classes.ObjectBase
+	public partial class Hr_Employee_Modify_Id : GARRERIA.Base.Classes.ObjectBase
 	{
 		/// <summary>
 		/// Loads with whatever dates are set. Because start_date and end_date are still defaults

@@ -16,7 +16,7 @@ namespace GARRERIA.HRMBusiness.HR
     /// <summary>
     /// Class xử lý nghiệp vụ nhân viên thưởng phạt
     /// </summary>
-    public class Hr_Employee_Other : ObjectBase
+    public partial class Hr_Employee_Other : ObjectBase
     {
         #region Field
         private string mEMPLOYEE_ID = string.Empty;

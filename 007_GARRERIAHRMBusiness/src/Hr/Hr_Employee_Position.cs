@@ -22,7 +22,7 @@ using Newtonsoft.Json;
 namespace GARRERIA.HRMBusiness.HR
 
 {
-    public class Hr_Employee_Position : ObjectBase
+    public partial class Hr_Employee_Position : ObjectBase
 
     {
         public bool isTransferWeb = false;

@@ -3,7 +3,7 @@ namespace GARRERIA.HRMBusiness.HR
 {
     internal static class Hr_Employee_Salary_Base
     {
-        public const string FC_APPLY_DATE_FR = "FC_APPLY_DATE_FR";
-        public const string FC_EMPLOYEE_ID = "FC_EMPLOYEE_ID";
+        public const string FC_APPLY_DATE_FR = "APPLY_DATE_FR";
+        public const string FC_EMPLOYEE_ID = "EMPLOYEE_ID";
     }
 }

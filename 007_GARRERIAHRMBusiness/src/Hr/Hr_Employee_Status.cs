@@ -12,7 +12,7 @@ using Newtonsoft.Json.Linq;
 
 namespace GARRERIA.HRMBusiness.HR
 {
-    public class Hr_Employee_Status : ObjectBase
+    public partial class Hr_Employee_Status : ObjectBase
     {
 
         #region Properties

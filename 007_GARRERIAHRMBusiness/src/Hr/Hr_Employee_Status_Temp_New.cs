@@ -12,7 +12,7 @@ namespace GARRERIA.HRMBusiness.HR
     /// Draft store for employee status changes, queried joined with COM_SETTING_DATA_ROLE on
     /// Fr_key. AddNew stamps rows with draft state, current users and rolling end dates.
     /// </summary>
-    public class Hr_Employee_Status_Temp_New : ObjectBase
+    public partial class Hr_Employee_Status_Temp_New : ObjectBase
     {
         #region Fields
         //Dieu kien de tim kiem nhung bang ghi

@@ -8,7 +8,7 @@ namespace GARRERIA.HRMBusiness.HR
 	/// Business object for the Hr_Employee_Temp staging table. Every constructor passes
 	/// "Hr_Employee_Temp" to the base and ends by building the field list.
 	/// </summary>
-	public class Hr_Employee_Temp : GARRERIA.Base.Classes.ObjectBase
+	public partial class Hr_Employee_Temp : GARRERIA.Base.Classes.ObjectBase
 	{
 		#region Constructors and Destructors
 		/// <summary>

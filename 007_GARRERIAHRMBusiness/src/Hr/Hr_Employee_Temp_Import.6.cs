@@ -39,19 +39,19 @@ namespace GARRERIA.HRMBusiness.HR
 
 
                 GARRERIA.HRMBusiness.HR.Hr_Employee_Status hr_employee_status = new Hr_Employee_Status(GARRERIAMain, false, true);
-                hr_employee_status.DataTable.PrimaryKey = new DataColumn[] { hr_employee_status.DataTable.Columns[GARRERIA.Base.Business.Hr_Employee_Infor.FLD_EMPLOYEE_ID], hr_employee_status.DataTable.Columns[GARRERIA.Base.Business.Hr_Employee_Status.FLD_AUTHORIZED_DATE] };
+                hr_employee_status.DataTable.PrimaryKey = new DataColumn[] { hr_employee_status.DataTable.Columns[GARRERIA.Base.Business.Hr_Employee_Infor.FLD_EMPLOYEE_ID], hr_employee_status.DataTable.Columns[GARRERIA.HRMBusiness.HR.Hr_Employee_Status.FLD_AUTHORIZED_DATE] };
                 // Business-rule checks are switched off for status, position and contract during
                 // this import.
                 hr_employee_status.check_businessRule = false;
 
 
                 GARRERIA.HRMBusiness.HR.Hr_Employee_Position hr_employee_position = new Hr_Employee_Position(GARRERIAMain, false, true);
-                hr_employee_position.DataTable.PrimaryKey = new DataColumn[] { hr_employee_position.DataTable.Columns[GARRERIA.Base.Business.Hr_Employee_Infor.FLD_EMPLOYEE_ID], hr_employee_position.DataTable.Columns[GARRERIA.Base.Business.Hr_Employee_Position.FLD_ID_DEPARTMENT], hr_employee_position.DataTable.Columns[GARRERIA.Base.Business.Hr_Employee_Position.FLD_ID_POSITION] };
+                hr_employee_position.DataTable.PrimaryKey = new DataColumn[] { hr_employee_position.DataTable.Columns[GARRERIA.Base.Business.Hr_Employee_Infor.FLD_EMPLOYEE_ID], hr_employee_position.DataTable.Columns[GARRERIA.HRMBusiness.HR.Hr_Employee_Position.FLD_ID_DEPARTMENT], hr_employee_position.DataTable.Columns[GARRERIA.HRMBusiness.HR.Hr_Employee_Position.FLD_ID_POSITION] };
                 hr_employee_position.check_businessRule = false;
 
 
                 GARRERIA.HRMBusiness.HR.Hr_Employee_Contract hr_employee_contract = new Hr_Employee_Contract(GARRERIAMain, false, true);
-                hr_employee_contract.DataTable.PrimaryKey = new DataColumn[] { hr_employee_contract.DataTable.Columns[GARRERIA.Base.Business.Hr_Employee_Infor.FLD_EMPLOYEE_ID], hr_employee_contract.DataTable.Columns[GARRERIA.Base.Business.Hr_Employee_Contract.FLD_SIGNED_DATE] };
+                hr_employee_contract.DataTable.PrimaryKey = new DataColumn[] { hr_employee_contract.DataTable.Columns[GARRERIA.Base.Business.Hr_Employee_Infor.FLD_EMPLOYEE_ID], hr_employee_contract.DataTable.Columns[GARRERIA.HRMBusiness.HR.Hr_Employee_Contract.FLD_SIGNED_DATE] };
                 hr_employee_contract.check_businessRule = false;
 
                 GARRERIA.HRMBusiness.HR.Hr_Employee_Address_New hr_employee_address = new Hr_Employee_Address_New(GARRERIAMain, false);
@@ -106,11 +106,11 @@ namespace GARRERIA.HRMBusiness.HR
                 // per row before each call.
                 Hashtable command_parameter = new Hashtable
                                 {
-                                    {GARRERIA.Base.Business.Hr_Employee_Position.FLD_ID_DEPARTMENT, id_department},
-                                    {GARRERIA.Base.Business.Hr_Employee_Position.FLD_ID_ORGANIZATION, id_organization},
-                                    {GARRERIA.Base.Business.Hr_Employee_Position.FLD_ID_POSITION, id_position},
+                                    {GARRERIA.HRMBusiness.HR.Hr_Employee_Position.FLD_ID_DEPARTMENT, id_department},
+                                    {GARRERIA.HRMBusiness.HR.Hr_Employee_Position.FLD_ID_ORGANIZATION, id_organization},
+                                    {GARRERIA.HRMBusiness.HR.Hr_Employee_Position.FLD_ID_POSITION, id_position},
                                     {GARRERIA.Base.Business.Hr_Employee_Infor.FLD_ENROLL_NUMBER, enroll_number_text},
-                                    {GARRERIA.Base.Business.Hr_Employee_Contract.FLD_ID_CONTRACT_TYPE, id_contract_type},
+                                    {GARRERIA.HRMBusiness.HR.Hr_Employee_Contract.FLD_ID_CONTRACT_TYPE, id_contract_type},
                                     {GARRERIA.Base.Business.Hr_Employee_Temp_New.FLD_UPDATE_TEMP_ID, update_temp_id},
                                     {GARRERIA.Base.Business.Hr_Employee_Temp_New.FLD_FULL_NAME, full_name}
                                 };
@@ -170,9 +170,9 @@ namespace GARRERIA.HRMBusiness.HR
 
 
                             employee_id = vdrList[GARRERIA.Base.Business.Hr_Employee_Infor.FLD_EMPLOYEE_ID].ToString().Trim();
-                            id_position = vdrList[GARRERIA.Base.Business.Hr_Employee_Position.FLD_ID_POSITION].ToString().Trim();
+                            id_position = vdrList[GARRERIA.HRMBusiness.HR.Hr_Employee_Position.FLD_ID_POSITION].ToString().Trim();
                             enroll_number_text = vdrList[GARRERIA.Base.Business.Hr_Employee_Infor.FLD_ENROLL_NUMBER].ToString().Trim();
-                            id_contract_type = vdrList[GARRERIA.Base.Business.Hr_Employee_Contract.FLD_ID_CONTRACT_TYPE].ToString().Trim();
+                            id_contract_type = vdrList[GARRERIA.HRMBusiness.HR.Hr_Employee_Contract.FLD_ID_CONTRACT_TYPE].ToString().Trim();
                             full_name = vdrList[GARRERIA.Base.Business.Hr_Employee_Temp_New.FLD_FULL_NAME].ToString().Trim();
                             update_temp_id = vdrList[GARRERIA.Base.Business.Hr_Employee_Temp_New.FLD_UPDATE_TEMP_ID].ToString().Trim();
 
@@ -203,13 +203,13 @@ namespace GARRERIA.HRMBusiness.HR
                                 // The hashtable was filled with the empty starting values when it
                                 // was built. These assignments replace them with this row's values
                                 // before the generator reads them.
-                                command_parameter[GARRERIA.Base.Business.Hr_Employee_Position.FLD_ID_DEPARTMENT] = id_department;
-                                command_parameter[GARRERIA.Base.Business.Hr_Employee_Position.FLD_ID_ORGANIZATION] = id_organization;
-                                command_parameter[GARRERIA.Base.Business.Hr_Employee_Position.FLD_ID_POSITION] = id_position;
+                                command_parameter[GARRERIA.HRMBusiness.HR.Hr_Employee_Position.FLD_ID_DEPARTMENT] = id_department;
+                                command_parameter[GARRERIA.HRMBusiness.HR.Hr_Employee_Position.FLD_ID_ORGANIZATION] = id_organization;
+                                command_parameter[GARRERIA.HRMBusiness.HR.Hr_Employee_Position.FLD_ID_POSITION] = id_position;
 
                                 command_parameter[GARRERIA.Base.Business.Hr_Employee_Infor.FLD_ENROLL_NUMBER] = enroll_number_text;
 
-                                command_parameter[GARRERIA.Base.Business.Hr_Employee_Contract.FLD_ID_CONTRACT_TYPE] = id_contract_type;
+                                command_parameter[GARRERIA.HRMBusiness.HR.Hr_Employee_Contract.FLD_ID_CONTRACT_TYPE] = id_contract_type;
 
                                 command_parameter[GARRERIA.Base.Business.Hr_Employee_Temp_New.FLD_UPDATE_TEMP_ID] = update_temp_id;
 
@@ -345,7 +345,7 @@ namespace GARRERIA.HRMBusiness.HR
                                 // The default contract type is set first. When the staged table
                                 // has that column and it is not blank, the default branch of the
                                 // loop below overwrites it.
-                                drMain[GARRERIA.Base.Business.Hr_Employee_Contract.FLD_ID_CONTRACT_TYPE] = Hr_Default_Values.GetEmployee_Contract_Default(base.GARRERIAMain);
+                                drMain[GARRERIA.HRMBusiness.HR.Hr_Employee_Contract.FLD_ID_CONTRACT_TYPE] = Hr_Default_Values.GetEmployee_Contract_Default(base.GARRERIAMain);
                                 // Only columns that exist in both the target table and the staged
                                 // table are copied. Target columns missing from the staged data
                                 // keep whatever AddNew or the defaults above gave them.
@@ -413,7 +413,7 @@ namespace GARRERIA.HRMBusiness.HR
                                                     }
                                                 }
                                                 break;
-                                            case GARRERIA.Base.Business.Hr_Employee_Position.FLD_ID_POSITION:
+                                            case GARRERIA.HRMBusiness.HR.Hr_Employee_Position.FLD_ID_POSITION:
                                                 if (vdrList[colname] != null)
                                                 {
                                                     if (vdrList[colname] != DBNull.Value)
@@ -441,8 +441,8 @@ namespace GARRERIA.HRMBusiness.HR
                                                             if (dJobTitle == null)
                                                                 break;
 
-                                                            drMain[GARRERIA.Base.Business.Hr_Employee_Position.FLD_ID_JOB_TITLE_LEVEL] = dJobTitle[GARRERIA.Base.Business.Dm_HR_Job_Title.FLD_ID_JOB_TITLE_LEVEL];
-                                                            drMain[GARRERIA.Base.Business.Hr_Employee_Position.FLD_ID_JOB_TITLE_TYPE] = dJobTitle[GARRERIA.Base.Business.Dm_HR_Job_Title.FLD_ID_JOB_TITLE_TYPE];
+                                                            drMain[GARRERIA.HRMBusiness.HR.Hr_Employee_Position.FLD_ID_JOB_TITLE_LEVEL] = dJobTitle[GARRERIA.Base.Business.Dm_HR_Job_Title.FLD_ID_JOB_TITLE_LEVEL];
+                                                            drMain[GARRERIA.HRMBusiness.HR.Hr_Employee_Position.FLD_ID_JOB_TITLE_TYPE] = dJobTitle[GARRERIA.Base.Business.Dm_HR_Job_Title.FLD_ID_JOB_TITLE_TYPE];
                                                         }
                                                         else
                                                         {
@@ -453,36 +453,36 @@ namespace GARRERIA.HRMBusiness.HR
                                                             // FLD_ID_POSITION already being set in drMain, which
                                                             // holds only if that column came earlier in the
                                                             // loop.
-                                                            drMain[GARRERIA.Base.Business.Hr_Employee_Position.FLD_ID_JOB_TITLE] = drMain[Hr_Employee_Position.FLD_ID_POSITION].ToString().JoinByValueAndSperator(".", Dm_HR_Job_Title.ID_DEFAULT);
-                                                            DataRow dJobTitle = base.DataSet.Tables[GARRERIA.Base.Business.Dm_HR_Job_Title.TABLE_NAME].Rows.Find(drMain[GARRERIA.Base.Business.Hr_Employee_Position.FLD_ID_JOB_TITLE].ToString());
+                                                            drMain[GARRERIA.HRMBusiness.HR.Hr_Employee_Position.FLD_ID_JOB_TITLE] = drMain[Hr_Employee_Position.FLD_ID_POSITION].ToString().JoinByValueAndSperator(".", Dm_HR_Job_Title.ID_DEFAULT);
+                                                            DataRow dJobTitle = base.DataSet.Tables[GARRERIA.Base.Business.Dm_HR_Job_Title.TABLE_NAME].Rows.Find(drMain[GARRERIA.HRMBusiness.HR.Hr_Employee_Position.FLD_ID_JOB_TITLE].ToString());
                                                             if (dJobTitle == null)
                                                                 break;
 
-                                                            drMain[GARRERIA.Base.Business.Hr_Employee_Position.FLD_ID_JOB_TITLE_LEVEL] = dJobTitle[GARRERIA.Base.Business.Dm_HR_Job_Title.FLD_ID_JOB_TITLE_LEVEL];
-                                                            drMain[GARRERIA.Base.Business.Hr_Employee_Position.FLD_ID_JOB_TITLE_TYPE] = dJobTitle[GARRERIA.Base.Business.Dm_HR_Job_Title.FLD_ID_JOB_TITLE_TYPE];
+                                                            drMain[GARRERIA.HRMBusiness.HR.Hr_Employee_Position.FLD_ID_JOB_TITLE_LEVEL] = dJobTitle[GARRERIA.Base.Business.Dm_HR_Job_Title.FLD_ID_JOB_TITLE_LEVEL];
+                                                            drMain[GARRERIA.HRMBusiness.HR.Hr_Employee_Position.FLD_ID_JOB_TITLE_TYPE] = dJobTitle[GARRERIA.Base.Business.Dm_HR_Job_Title.FLD_ID_JOB_TITLE_TYPE];
 
                                                         }
                                                     }
                                                     else
                                                     {
-                                                        drMain[GARRERIA.Base.Business.Hr_Employee_Position.FLD_ID_JOB_TITLE] = drMain[Hr_Employee_Position.FLD_ID_POSITION].ToString().JoinByValueAndSperator(".", Dm_HR_Job_Title.ID_DEFAULT);
-                                                        DataRow dJobTitle = base.DataSet.Tables[GARRERIA.Base.Business.Dm_HR_Job_Title.TABLE_NAME].Rows.Find(drMain[GARRERIA.Base.Business.Hr_Employee_Position.FLD_ID_JOB_TITLE].ToString());
+                                                        drMain[GARRERIA.HRMBusiness.HR.Hr_Employee_Position.FLD_ID_JOB_TITLE] = drMain[Hr_Employee_Position.FLD_ID_POSITION].ToString().JoinByValueAndSperator(".", Dm_HR_Job_Title.ID_DEFAULT);
+                                                        DataRow dJobTitle = base.DataSet.Tables[GARRERIA.Base.Business.Dm_HR_Job_Title.TABLE_NAME].Rows.Find(drMain[GARRERIA.HRMBusiness.HR.Hr_Employee_Position.FLD_ID_JOB_TITLE].ToString());
                                                         if (dJobTitle == null)
                                                             break;
 
-                                                        drMain[GARRERIA.Base.Business.Hr_Employee_Position.FLD_ID_JOB_TITLE_LEVEL] = dJobTitle[GARRERIA.Base.Business.Dm_HR_Job_Title.FLD_ID_JOB_TITLE_LEVEL];
-                                                        drMain[GARRERIA.Base.Business.Hr_Employee_Position.FLD_ID_JOB_TITLE_TYPE] = dJobTitle[GARRERIA.Base.Business.Dm_HR_Job_Title.FLD_ID_JOB_TITLE_TYPE];
+                                                        drMain[GARRERIA.HRMBusiness.HR.Hr_Employee_Position.FLD_ID_JOB_TITLE_LEVEL] = dJobTitle[GARRERIA.Base.Business.Dm_HR_Job_Title.FLD_ID_JOB_TITLE_LEVEL];
+                                                        drMain[GARRERIA.HRMBusiness.HR.Hr_Employee_Position.FLD_ID_JOB_TITLE_TYPE] = dJobTitle[GARRERIA.Base.Business.Dm_HR_Job_Title.FLD_ID_JOB_TITLE_TYPE];
                                                     }
                                                 }
                                                 else
                                                 {
-                                                    drMain[GARRERIA.Base.Business.Hr_Employee_Position.FLD_ID_JOB_TITLE] = drMain[Hr_Employee_Position.FLD_ID_POSITION].ToString().JoinByValueAndSperator(".", Dm_HR_Job_Title.ID_DEFAULT);
-                                                    DataRow dJobTitle = base.DataSet.Tables[GARRERIA.Base.Business.Dm_HR_Job_Title.TABLE_NAME].Rows.Find(drMain[GARRERIA.Base.Business.Hr_Employee_Position.FLD_ID_JOB_TITLE].ToString());
+                                                    drMain[GARRERIA.HRMBusiness.HR.Hr_Employee_Position.FLD_ID_JOB_TITLE] = drMain[Hr_Employee_Position.FLD_ID_POSITION].ToString().JoinByValueAndSperator(".", Dm_HR_Job_Title.ID_DEFAULT);
+                                                    DataRow dJobTitle = base.DataSet.Tables[GARRERIA.Base.Business.Dm_HR_Job_Title.TABLE_NAME].Rows.Find(drMain[GARRERIA.HRMBusiness.HR.Hr_Employee_Position.FLD_ID_JOB_TITLE].ToString());
                                                     if (dJobTitle == null)
                                                         break;
 
-                                                    drMain[GARRERIA.Base.Business.Hr_Employee_Position.FLD_ID_JOB_TITLE_LEVEL] = dJobTitle[GARRERIA.Base.Business.Dm_HR_Job_Title.FLD_ID_JOB_TITLE_LEVEL];
-                                                    drMain[GARRERIA.Base.Business.Hr_Employee_Position.FLD_ID_JOB_TITLE_TYPE] = dJobTitle[GARRERIA.Base.Business.Dm_HR_Job_Title.FLD_ID_JOB_TITLE_TYPE];
+                                                    drMain[GARRERIA.HRMBusiness.HR.Hr_Employee_Position.FLD_ID_JOB_TITLE_LEVEL] = dJobTitle[GARRERIA.Base.Business.Dm_HR_Job_Title.FLD_ID_JOB_TITLE_LEVEL];
+                                                    drMain[GARRERIA.HRMBusiness.HR.Hr_Employee_Position.FLD_ID_JOB_TITLE_TYPE] = dJobTitle[GARRERIA.Base.Business.Dm_HR_Job_Title.FLD_ID_JOB_TITLE_TYPE];
                                                 }
                                                 break;
                                             case GARRERIA.Base.Business.Dm_HR_Job_Rank.FLD_ID_JOB_RANK:
@@ -634,7 +634,7 @@ namespace GARRERIA.HRMBusiness.HR
                                                     }
                                                 }
                                                 break;
-                                            case GARRERIA.Base.Business.Hr_Employee_Position.FLD_AUTHORIZED_DATE:
+                                            case GARRERIA.HRMBusiness.HR.Hr_Employee_Position.FLD_AUTHORIZED_DATE:
                                                 if (vdrList[colname] != null)
                                                 {
                                                     if (vdrList[colname] != DBNull.Value)
@@ -650,7 +650,7 @@ namespace GARRERIA.HRMBusiness.HR
                                                     }
                                                 }
                                                 break;
-                                            case GARRERIA.Base.Business.Hr_Employee_Position.FLD_ID_DEPARTMENT:
+                                            case GARRERIA.HRMBusiness.HR.Hr_Employee_Position.FLD_ID_DEPARTMENT:
                                                 if (vdrList[colname] != null)
                                                 {
                                                     if (vdrList[colname] != DBNull.Value)
@@ -666,29 +666,29 @@ namespace GARRERIA.HRMBusiness.HR
                                                             if (drOrganization == null)
                                                                 break;
 
-                                                            drPosition[GARRERIA.Base.Business.Hr_Employee_Position.FLD_ID_ORGANIZATION] = drOrganization[GARRERIA.Base.Business.Dm_HR_Organization.FLD_ID_PARENT];
-                                                            drPosition[GARRERIA.Base.Business.Hr_Employee_Position.FLD_ID_DESCRIPTION] = drOrganization[GARRERIA.Base.Business.Dm_HR_Organization.FLD_ID_DESCRIPTION];
+                                                            drPosition[GARRERIA.HRMBusiness.HR.Hr_Employee_Position.FLD_ID_ORGANIZATION] = drOrganization[GARRERIA.Base.Business.Dm_HR_Organization.FLD_ID_PARENT];
+                                                            drPosition[GARRERIA.HRMBusiness.HR.Hr_Employee_Position.FLD_ID_DESCRIPTION] = drOrganization[GARRERIA.Base.Business.Dm_HR_Organization.FLD_ID_DESCRIPTION];
                                                             // An empty position takes the department's default
                                                             // position and job rank. An existing position gets
                                                             // the department's values appended with a comma, for
                                                             // example "P01" becoming "P01,P02". The result
                                                             // depends on whether the position column came
                                                             // earlier in the loop.
-                                                            if (drPosition[GARRERIA.Base.Business.Hr_Employee_Position.FLD_ID_POSITION].ToString().Length == 0)
+                                                            if (drPosition[GARRERIA.HRMBusiness.HR.Hr_Employee_Position.FLD_ID_POSITION].ToString().Length == 0)
                                                             {
-                                                                drPosition[GARRERIA.Base.Business.Hr_Employee_Position.FLD_ID_POSITION] = drOrganization[GARRERIA.Base.Business.Dm_HR_Organization.FLD_ID_POSITION];
-                                                                drPosition[GARRERIA.Base.Business.Hr_Employee_Position.FLD_ID_JOB_RANK] = drOrganization[GARRERIA.Base.Business.Dm_HR_Organization.FLD_ID_JOB_RANK];
+                                                                drPosition[GARRERIA.HRMBusiness.HR.Hr_Employee_Position.FLD_ID_POSITION] = drOrganization[GARRERIA.Base.Business.Dm_HR_Organization.FLD_ID_POSITION];
+                                                                drPosition[GARRERIA.HRMBusiness.HR.Hr_Employee_Position.FLD_ID_JOB_RANK] = drOrganization[GARRERIA.Base.Business.Dm_HR_Organization.FLD_ID_JOB_RANK];
                                                             }
                                                             else
                                                             {
-                                                                drPosition[GARRERIA.Base.Business.Hr_Employee_Position.FLD_ID_POSITION] = drPosition[GARRERIA.Base.Business.Hr_Employee_Position.FLD_ID_POSITION].ToString().JoinByValueAndSperator(",", drOrganization[GARRERIA.Base.Business.Dm_HR_Organization.FLD_ID_POSITION].ToString());
-                                                                drPosition[GARRERIA.Base.Business.Hr_Employee_Position.FLD_ID_JOB_RANK] = drPosition[GARRERIA.Base.Business.Hr_Employee_Position.FLD_ID_JOB_RANK].ToString().JoinByValueAndSperator(",", drOrganization[GARRERIA.Base.Business.Dm_HR_Organization.FLD_ID_JOB_RANK].ToString());
+                                                                drPosition[GARRERIA.HRMBusiness.HR.Hr_Employee_Position.FLD_ID_POSITION] = drPosition[GARRERIA.HRMBusiness.HR.Hr_Employee_Position.FLD_ID_POSITION].ToString().JoinByValueAndSperator(",", drOrganization[GARRERIA.Base.Business.Dm_HR_Organization.FLD_ID_POSITION].ToString());
+                                                                drPosition[GARRERIA.HRMBusiness.HR.Hr_Employee_Position.FLD_ID_JOB_RANK] = drPosition[GARRERIA.HRMBusiness.HR.Hr_Employee_Position.FLD_ID_JOB_RANK].ToString().JoinByValueAndSperator(",", drOrganization[GARRERIA.Base.Business.Dm_HR_Organization.FLD_ID_JOB_RANK].ToString());
                                                             }
                                                         }
                                                     }
                                                 }
                                                 break;
-                                            case GARRERIA.Base.Business.Hr_Employee_Position.FLD_ID_POSITION:
+                                            case GARRERIA.HRMBusiness.HR.Hr_Employee_Position.FLD_ID_POSITION:
                                                 if (vdrList[colname] != null)
                                                 {
                                                     if (vdrList[colname] != DBNull.Value)
@@ -703,13 +703,13 @@ namespace GARRERIA.HRMBusiness.HR
                                                             // A position found in the catalog resets its job
                                                             // rank to the catalog value, replacing anything the
                                                             // department case appended.
-                                                            drPosition[GARRERIA.Base.Business.Hr_Employee_Position.FLD_ID_POSITION] = drPos[GARRERIA.Base.Business.Dm_HR_Positions.FLD_ID_POSITION];
-                                                            drPosition[GARRERIA.Base.Business.Hr_Employee_Position.FLD_ID_JOB_RANK] = drPos[GARRERIA.Base.Business.Dm_HR_Positions.FLD_ID_JOB_RANK];
+                                                            drPosition[GARRERIA.HRMBusiness.HR.Hr_Employee_Position.FLD_ID_POSITION] = drPos[GARRERIA.Base.Business.Dm_HR_Positions.FLD_ID_POSITION];
+                                                            drPosition[GARRERIA.HRMBusiness.HR.Hr_Employee_Position.FLD_ID_JOB_RANK] = drPos[GARRERIA.Base.Business.Dm_HR_Positions.FLD_ID_JOB_RANK];
                                                         }
                                                     }
                                                 }
                                                 break;
-                                            case GARRERIA.Base.Business.Hr_Employee_Position.FLD_ID_JOB_TITLE:
+                                            case GARRERIA.HRMBusiness.HR.Hr_Employee_Position.FLD_ID_JOB_TITLE:
                                                 if (vdrList[colname] != null)
                                                 {
                                                     if (vdrList[colname] != DBNull.Value)
@@ -720,8 +720,8 @@ namespace GARRERIA.HRMBusiness.HR
                                                             DataRow drJobTitle = base.DataSet.Tables[GARRERIA.Base.Business.Dm_HR_Job_Title.TABLE_NAME].Rows.Find(drPosition[colname].ToString());
                                                             if (drJobTitle == null)
                                                                 break;
-                                                            drPosition[GARRERIA.Base.Business.Hr_Employee_Position.FLD_ID_JOB_TITLE_LEVEL] = drJobTitle[GARRERIA.Base.Business.Dm_HR_Job_Title.FLD_ID_JOB_TITLE_LEVEL];
-                                                            drPosition[GARRERIA.Base.Business.Hr_Employee_Position.FLD_ID_JOB_TITLE_TYPE] = drJobTitle[GARRERIA.Base.Business.Dm_HR_Job_Title.FLD_ID_JOB_TITLE_TYPE];
+                                                            drPosition[GARRERIA.HRMBusiness.HR.Hr_Employee_Position.FLD_ID_JOB_TITLE_LEVEL] = drJobTitle[GARRERIA.Base.Business.Dm_HR_Job_Title.FLD_ID_JOB_TITLE_LEVEL];
+                                                            drPosition[GARRERIA.HRMBusiness.HR.Hr_Employee_Position.FLD_ID_JOB_TITLE_TYPE] = drJobTitle[GARRERIA.Base.Business.Dm_HR_Job_Title.FLD_ID_JOB_TITLE_TYPE];
                                                         }
                                                     }
                                                 }
@@ -746,25 +746,25 @@ namespace GARRERIA.HRMBusiness.HR
                                                                 //----Phòng ban bên nhau cùng lúc
                                                                 if (base.DataSet.Tables[GARRERIA.Base.Business.Dm_HR_Organization.TABLE_NAME].Rows.Find(vdrList[colname].ToString()) != null)
                                                                 {
-                                                                    if (drPosition[GARRERIA.Base.Business.Hr_Employee_Position.FLD_ID_DEPARTMENT].ToString().Length == 0)
+                                                                    if (drPosition[GARRERIA.HRMBusiness.HR.Hr_Employee_Position.FLD_ID_DEPARTMENT].ToString().Length == 0)
                                                                     {
-                                                                        drPosition[GARRERIA.Base.Business.Hr_Employee_Position.FLD_ID_DEPARTMENT] = vdrList[colname];
+                                                                        drPosition[GARRERIA.HRMBusiness.HR.Hr_Employee_Position.FLD_ID_DEPARTMENT] = vdrList[colname];
                                                                     }
                                                                     else
                                                                     {
-                                                                        drPosition[GARRERIA.Base.Business.Hr_Employee_Position.FLD_ID_DEPARTMENT] = drPosition[GARRERIA.Base.Business.Hr_Employee_Position.FLD_ID_DEPARTMENT].ToString().JoinByValueAndSperator(",", vdrList[colname].ToString());
+                                                                        drPosition[GARRERIA.HRMBusiness.HR.Hr_Employee_Position.FLD_ID_DEPARTMENT] = drPosition[GARRERIA.HRMBusiness.HR.Hr_Employee_Position.FLD_ID_DEPARTMENT].ToString().JoinByValueAndSperator(",", vdrList[colname].ToString());
                                                                     }
                                                                 }
                                                                 //----Vị trí bên nhau cùng lúc
                                                                 else if (base.DataSet.Tables[GARRERIA.Base.Business.Dm_HR_Positions.TABLE_NAME].Rows.Find(vdrList[colname].ToString()) != null)
                                                                 {
-                                                                    if (drPosition[GARRERIA.Base.Business.Hr_Employee_Position.FLD_ID_POSITION].ToString().Length == 0)
+                                                                    if (drPosition[GARRERIA.HRMBusiness.HR.Hr_Employee_Position.FLD_ID_POSITION].ToString().Length == 0)
                                                                     {
-                                                                        drPosition[GARRERIA.Base.Business.Hr_Employee_Position.FLD_ID_POSITION] = vdrList[colname];
+                                                                        drPosition[GARRERIA.HRMBusiness.HR.Hr_Employee_Position.FLD_ID_POSITION] = vdrList[colname];
                                                                     }
                                                                     else
                                                                     {
-                                                                        drPosition[GARRERIA.Base.Business.Hr_Employee_Position.FLD_ID_POSITION] = drPosition[GARRERIA.Base.Business.Hr_Employee_Position.FLD_ID_POSITION].ToString().JoinByValueAndSperator(",", vdrList[colname].ToString());
+                                                                        drPosition[GARRERIA.HRMBusiness.HR.Hr_Employee_Position.FLD_ID_POSITION] = drPosition[GARRERIA.HRMBusiness.HR.Hr_Employee_Position.FLD_ID_POSITION].ToString().JoinByValueAndSperator(",", vdrList[colname].ToString());
                                                                     }
                                                                 }
                                                             }
@@ -804,7 +804,7 @@ namespace GARRERIA.HRMBusiness.HR
                                                     }
                                                 }
                                                 break;
-                                            case GARRERIA.Base.Business.Hr_Employee_Contract.FLD_SIGNED_DATE:
+                                            case GARRERIA.HRMBusiness.HR.Hr_Employee_Contract.FLD_SIGNED_DATE:
                                                 if (vdrList[colname] != null)
                                                 {
                                                     if (vdrList[colname] != DBNull.Value)

@@ -6,6 +6,7 @@ using System.Linq;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Global.Utilities;
+using Functions = GARRERIA.Base.Utilities.Functions;
 
 namespace GARRERIA.HRMBusiness.HR
 {

@@ -12,9 +12,9 @@ namespace GARRERIA.HRMBusiness.HR
         public const string BROKER_ID = "BROKER_ID";
         public const string CLASSIFICATION_ID = "CLASSIFICATION_ID";
         public const string CODE = "CODE";
-        public const string COL_CONTRACT_CHANGE_TYPE_ID = "COL_CONTRACT_CHANGE_TYPE_ID";
-        public const string COL_CONTRACT_FILE = "COL_CONTRACT_FILE";
-        public const string COL_COST_CENTER_ID = "COL_COST_CENTER_ID";
+        public const string COL_CONTRACT_CHANGE_TYPE_ID = "CONTRACT_CHANGE_TYPE_ID";
+        public const string COL_CONTRACT_FILE = "CONTRACT_FILE";
+        public const string COL_COST_CENTER_ID = "COST_CENTER_ID";
         public const string CONTRACT_COUNT_NORMALLY = "CONTRACT_COUNT_NORMALLY";
         public const string CONTRACT_ID = "CONTRACT_ID";
         public const string CONTRACT_SIGN_BY = "CONTRACT_SIGN_BY";
@@ -106,10 +106,10 @@ namespace GARRERIA.HRMBusiness.HR
 
         internal static class Hr_CONTRACT
         {
-            public const string COL_CONTRACT_VERSION = "COL_CONTRACT_VERSION";
-            public const string COL_EXTEND_COUNT = "COL_EXTEND_COUNT";
-            public const string COL_LENGTH_OF_SERVICE_CALC_DATE = "COL_LENGTH_OF_SERVICE_CALC_DATE";
-            public const string COL_WORK_PERMIT_ID = "COL_WORK_PERMIT_ID";
+            public const string COL_CONTRACT_VERSION = "CONTRACT_VERSION";
+            public const string COL_EXTEND_COUNT = "EXTEND_COUNT";
+            public const string COL_LENGTH_OF_SERVICE_CALC_DATE = "LENGTH_OF_SERVICE_CALC_DATE";
+            public const string COL_WORK_PERMIT_ID = "WORK_PERMIT_ID";
             public const string Col_CONTRACT_FROM_DATE = "Col_CONTRACT_FROM_DATE";
             public const string Col_CONTRACT_PERIOD_CATEGORY_ID = "Col_CONTRACT_PERIOD_CATEGORY_ID";
             public const string Col_CONTRACT_PERIOD_MONTH = "Col_CONTRACT_PERIOD_MONTH";

@@ -121,7 +121,7 @@ namespace GARRERIA.HRMBusiness.HR
     /// Statuses an imported row can end in; the key of each item is what rows are matched on, the
     /// caption is only shown.
     /// </summary>
-    public class Hr_List_Status_Import
+    public partial class Hr_List_Status_Import
     {
         public Hr_List_Status_Import()
         { }

@@ -3,7 +3,7 @@ namespace GARRERIA.HRMBusiness.HR
 {
     internal static class Hr_NotificationSatus
     {
-        public const string SentOk = "SentOk";
-        public const string Waring = "Waring";
+        public const short SentOk = 0;
+        public const short Waring = 0;
     }
 }

@@ -17,7 +17,7 @@ namespace GARRERIA.HRMBusiness.HR
     /// drop-downs. The string values are the codes themselves and also form the resource keys, so
     /// renaming a value changes both what is matched and which caption is looked up.
     /// </summary>
-    public class Hr_Notifications_Type
+    public partial class Hr_Notifications_Type
     {
         #region Định giá trị cho Notifications type
         /// <summary>

@@ -4,9 +4,9 @@ namespace GARRERIA.HRMBusiness.HR
     internal static class Hr_Org_Infor
     {
         public const string BG_TABLE_NAME = "BG_TABLE_NAME";
-        public const string FC_ID = "FC_ID";
-        public const string FC_ORG_ID = "FC_ORG_ID";
-        public const string FC_SEQ_NAME = "FC_SEQ_NAME";
+        public const string FC_ID = "ID";
+        public const string FC_ORG_ID = "ORG_ID";
+        public const string FC_SEQ_NAME = "SEQ_NAME";
         public const string FG_TABLE_NAME = "FG_TABLE_NAME";
     }
 }

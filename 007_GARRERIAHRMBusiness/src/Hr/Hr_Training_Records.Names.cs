@@ -4,7 +4,7 @@ namespace GARRERIA.HRMBusiness.HR
     internal static class Hr_Training_Records
     {
         public const string BG_TABLE_NAME = "BG_TABLE_NAME";
-        public const string FC_CHARACTER_ID = "FC_CHARACTER_ID";
-        public const string FC_EMPLOYEE_ID = "FC_EMPLOYEE_ID";
+        public const string FC_CHARACTER_ID = "CHARACTER_ID";
+        public const string FC_EMPLOYEE_ID = "EMPLOYEE_ID";
     }
 }

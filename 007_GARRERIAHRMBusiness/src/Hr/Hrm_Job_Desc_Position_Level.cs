@@ -13,7 +13,7 @@ namespace GARRERIA.HRMBusiness.HR
     /// Entity over the table linking job descriptions to positions, levels and workplaces. Rows are
     /// read through a join that adds display names and validity dates of each related record.
     /// </summary>
-    public class Hrm_Job_Desc_Position_Level : ObjectBase
+    public partial class Hrm_Job_Desc_Position_Level : ObjectBase
     {
         public DateTime StartDate;
         public DateTime EndDate;

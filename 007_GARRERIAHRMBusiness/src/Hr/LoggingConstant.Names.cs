@@ -3,6 +3,6 @@ namespace GARRERIA.HRMBusiness.HR
 {
     internal static class LoggingConstant
     {
-        public const string SAVE_ONCE = "SAVE_ONCE";
+        public const bool SAVE_ONCE = false;
     }
 }

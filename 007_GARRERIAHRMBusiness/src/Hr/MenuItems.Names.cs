@@ -6,7 +6,7 @@ namespace GARRERIA.HRMBusiness.HR
 
         internal static class Customer
         {
-            public const string TELTAVEX = "TELTAVEX";
+            public const int TELTAVEX = 0;
         }
     }
 }

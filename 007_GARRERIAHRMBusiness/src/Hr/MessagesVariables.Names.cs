@@ -5,7 +5,7 @@ namespace GARRERIA.HRMBusiness.HR
     {
         public const string ERR_ALERT_ENCOUNTER_ERROR_WHEN_CONVERT_CODE_VALUE = "ERR_ALERT_ENCOUNTER_ERROR_WHEN_CONVERT_CODE_VALUE";
         public const string ERR_VALUES = "ERR_VALUES";
-        public const string GARRERIA_exceptionList = "GARRERIA_exceptionList";
+        public const int GARRERIA_exceptionList = 0;
         public const string lang = "lang";
     }
 }

@@ -6,7 +6,7 @@ namespace GARRERIA.HRMBusiness.HR
 
         internal static class PR_PARAMETER
         {
-            public const string LogSaveData = "LogSaveData";
+            public const bool LogSaveData = false;
         }
     }
 }

@@ -3,6 +3,6 @@ namespace GARRERIA.HRMBusiness.HR
 {
     internal static class PubConstant
     {
-        public const string LOGGINGSYSTEMIO = "LOGGINGSYSTEMIO";
+        public const bool LOGGINGSYSTEMIO = false;
     }
 }

@@ -3,8 +3,8 @@ namespace GARRERIA.HRMBusiness.HR
 {
     internal static class SystemStrings
     {
-        public const string COLUMN_CODE = "COLUMN_CODE";
-        public const string COLUMN_NAME = "COLUMN_NAME";
+        public const string COLUMN_CODE = "CODE";
+        public const string COLUMN_NAME = "NAME";
         public const string RELATION_NAME = "RELATION_NAME";
     }
 }

@@ -25,7 +25,7 @@ namespace GARRERIA.HRMBusiness.HR
         public const string DataField_WORKPLACE_ID = "DataField_WORKPLACE_ID";
         public const string DataField_WORKPOSITION_ID = "DataField_WORKPOSITION_ID";
         public const string DataField_hr_candidates_position_id = "DataField_hr_candidates_position_id";
-        public const string DataTable_ORGANIZATION = "DataTable_ORGANIZATION";
+        public static System.Data.DataTable DataTable_ORGANIZATION;
         public const string DataTable_Partner_Type_Detail = "DataTable_Partner_Type_Detail";
         public const string DataTable_hr_candidates = "DataTable_hr_candidates";
         public const string DataTable_hr_contract_type = "DataTable_hr_contract_type";

@@ -19,8 +19,8 @@ namespace GARRERIA.HRMBusiness.HR
         public const int Global_Const_Zero = 0;
         public const int Global_User_Administrator = 0;
         public const int Int_Financial_Default_Date_Start = 0;
-        public const string Int_Financial_Default_Day_StartDate = "Int_Financial_Default_Day_StartDate";
-        public const string Int_Financial_Default_Hr_SLNT_Int = "Int_Financial_Default_Hr_SLNT_Int";
+        public const int Int_Financial_Default_Day_StartDate = 0;
+        public const short Int_Financial_Default_Hr_SLNT_Int = 0;
         public const int UserGroup_ID_HRM_Administrator = 0;
         public const int UserGroup_ID_HRM_Manager_Dept = 0;
     }

@@ -3,7 +3,7 @@ namespace GARRERIA.HRMBusiness.HR
 {
     internal static class WorkingModeEnums
     {
-        public const string OFFLINE = "OFFLINE";
-        public const string ONLINE = "ONLINE";
+        public const Microsoft.Practices.EnterpriseLibrary.Data.WorkingMode OFFLINE = Microsoft.Practices.EnterpriseLibrary.Data.WorkingMode.OFFLINE;
+        public const Microsoft.Practices.EnterpriseLibrary.Data.WorkingMode ONLINE = Microsoft.Practices.EnterpriseLibrary.Data.WorkingMode.Online;
     }
 }

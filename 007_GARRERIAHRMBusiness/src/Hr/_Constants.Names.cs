@@ -7,9 +7,9 @@ namespace GARRERIA.HRMBusiness.HR
         public const string CRUD_HR_EMPLOYEE_MATERNITY_PROFILE_LOAD_EMPTY_DATA = "CRUD_HR_EMPLOYEE_MATERNITY_PROFILE_LOAD_EMPTY_DATA";
         public const string CRUD_HR_ORGANIZATION = "CRUD_HR_ORGANIZATION";
         public const string NOCHECK = "NOCHECK";
-        public const string ONE = "ONE";
-        public const string ONE_STEP = "ONE_STEP";
+        public const int ONE = 1;
+        public const int ONE_STEP = 0;
         public const string WHEREEXTEND = "";
-        public const string ZEROS = "ZEROS";
+        public const int ZEROS = 0;
     }
 }

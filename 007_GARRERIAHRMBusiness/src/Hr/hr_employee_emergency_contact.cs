@@ -16,7 +16,7 @@ namespace GARRERIA.HRMBusiness.HR
     /// <summary>
     /// Mô tả lớp nghiệp vụ Hr_Employee_Emergency_Contact
     /// </summary>
-	public class Hr_Employee_Emergency_Contact : ObjectBase
+	public partial class Hr_Employee_Emergency_Contact : ObjectBase
 	{
         public bool IsUsingJsonData = false;
         public int Step_ID = 0;

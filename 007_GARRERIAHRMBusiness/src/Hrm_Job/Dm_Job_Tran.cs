@@ -3,7 +3,7 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
     /// <summary>
     /// Định nghĩa các loại JobTran
     /// </summary>
-    public static class Dm_Job_Tran
+    public static partial class Dm_Job_Tran
     {
         /// <summary>
         /// Check in out mapping cũ

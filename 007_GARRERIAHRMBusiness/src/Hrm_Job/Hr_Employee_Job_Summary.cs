@@ -8,16 +8,11 @@ using System.Data;
 using System.Data.Common;
 using System.Data.OleDb;
 
-using GARRERIA.Global.DB.AccessLayer;
-using GARRERIA.Global.DB.FMLayer;
-using GARRERIA.Global.DB.SMLayer;
 
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using System.Data.SqlClient;
 using GARRERIA.Base.Utilities;
-using GARRERIA.HRMBusiness.HRM;
 using GARRERIA.HRMBusiness.TR;
-using GARRERIA.HRMBusiness.Hrm_user;
 namespace GARRERIA.HRMBusiness.Hrm_Job
 {
     public class Hr_Employee_Job_Summary : ObjectBase

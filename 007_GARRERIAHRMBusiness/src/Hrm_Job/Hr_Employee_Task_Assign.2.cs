@@ -8,7 +8,6 @@ using System.Runtime.CompilerServices;
 using static GARRERIA.HRMBusiness.ObjectNames;
 using GARRERIA.ShareBusiness;
 using GARRERIA.ShareBusiness.HR;
-using GARRERIA.HRMBusiness.OMManagement;
 using GARRERIA.HRMBusiness.EVALUATION;
 
 namespace GARRERIA.HRMBusiness.Hrm_Job

@@ -3,12 +3,9 @@ using GARRERIA.Base.Utilities;
 using System;
 using System.Data;
 using DevExpress.Xpo;
-using GARRERIA.ShareBusiness.CommonManagement;
 using GARRERIA.HRMBusiness.JobOfferManagement;
-using GARRERIA.Global.EnterpriseLibraryUtilities;
 using System.Data.Common;
 using DevExpress.Xpo.Logger;
-using GARRERIA.HRMBusiness.Job_TimeSheet;
 
 namespace GARRERIA.HRMBusiness.Hrm_Job
 {

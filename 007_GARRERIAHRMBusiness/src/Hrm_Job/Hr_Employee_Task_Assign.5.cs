@@ -1,5 +1,3 @@
-using GARRERIA.Global.Function;
-using GARRERIA.Global.Defines;
 using System;
 using System.Collections.Generic;
 using System.Linq;

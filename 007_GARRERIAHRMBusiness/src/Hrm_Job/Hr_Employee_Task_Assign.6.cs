@@ -1,20 +1,10 @@
 using System;
 using System.Data;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.DataAccess;
-using GARRERIA.Base.Interface;
 using System.Windows.Forms;
 using GARRERIA.Tools;
-using GARRERIA.HRMBusiness.Personnel;
 using System.Data.Common;
-using GARRERIA.HRMBusiness.Salary;
-using GARRERIA.HRMBusiness.ReportBusiness;
-using GARRERIA.ShareBusiness.Share_Business.Share_Classes;
-using GARRERIA.ShareBusiness.Share_Business.Share_CMS;
 using GARRERIA.Base.Systems;
-using GARRERIA.Tools.NumberUtilities;
-using GARRERIA.Tools.WindowUtilities;
-using GARRERIA.Tools.StringUtilities;
 using GARRERIA.HRMBusiness.JobOfferManagement;
 
 namespace GARRERIA.HRMBusiness.Hrm_Job

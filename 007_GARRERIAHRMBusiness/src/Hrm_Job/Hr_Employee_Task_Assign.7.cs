@@ -6,7 +6,6 @@ using System.Data.Common;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Tools;
-using GARRERIA.Global.Systems;
 using GARRERIA.HRMBusiness.JobOfferManagement;
 
 

@@ -4,17 +4,13 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Data.Common;
 using GARRERIA.Tools;
-using GARRERIA.Tools.Log;
 using GARRERIA.Global;
-using GARRERIA.Global.Enums;
-using GARRERIA.Global.Function;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using Microsoft.Practices;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using System.Web.UI;
 using GARRERIA.HRMBusiness.TempHtml;
-using GARRERIA.HRMBusiness.Attendance;
 using GARRERIA.ShareBusiness.HR;
 using System.Web.Security;
 

@@ -1,26 +1,15 @@
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.DBHelper;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Structures;
 using GARRERIA.Base.Security;
 using System.Data.Common;
 using Microsoft.Practices.EnterpriseLibrary.Data;
-using GARRERIA.Tools.StringTools;
-using GARRERIA.Tools.ConvertTools;
-using GARRERIA.Tools.DataTools;
-using GARRERIA.Tools.DateTools;
 using System.Collections.Generic;
 using System;
-using GARRERIA.Tools.MessageBoxTools;
-using GARRERIA.Tools.FileTools;
 using System.Web;
 using System.Net.Mail;
 using GARRERIA.HRMBusiness.JobOfferManagement;
-using GARRERIA.HRMBusiness.NotifyManagement;
 using GARRERIA.HRMBusiness.Hrm_Job;
 using GARRERIA.HRMBusiness.OfficeManagement;
-using GARRERIA.HRMBusiness.Hrm_Cat;
-using GARRERIA.Tools.Notification;
 
 namespace GARRERIA.HRMBusiness.Hrm_Job
 {

@@ -7,20 +7,11 @@ using System.Xml.Serialization;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Managers;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Functions;
-using GARRERIA.Base.Interface;
-using GARRERIA.Base.Constants;
-using GARRERIA.Global.Constants;
-using GARRERIA.Global.Constants.WebConfig;
-using GARRERIA.Base.Net;
 
-using GARRERIA.HRMBusiness.Hrm;
 using GARRERIA.HRMBusiness.JobOfferManagement;
 using GARRERIA.HRMBusiness.EVALUATION;
 using GARRERIA.Global;
-using GARRERIA.Base.Utilities.Messages;
 using Microsoft.SqlServer.Server;
 namespace GARRERIA.HRMBusiness.Hrm_Job
 {

@@ -3,7 +3,6 @@ using System.Data;
 using System.Linq;
 using GARRERIA.Base.Classes;
 using GARRERIA.ShareBusiness;
-using GARRERIA.ShareBusiness.Classes;
 using GARRERIA.ShareBusiness.HR;
 
 namespace GARRERIA.HRMBusiness.Hrm_Job

@@ -1,5 +1,4 @@
 using GARRERIA.Base.Systems;
-using GARRERIA.Validation.Validations;
 using System;
 using System.Data;
 using System.Text;

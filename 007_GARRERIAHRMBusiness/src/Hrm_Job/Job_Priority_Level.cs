@@ -6,7 +6,7 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
     /// <summary>
     /// Priority codes. VERY_HIGHT is declared but gets no row from Load.
     /// </summary>
-    public static class Job_Priority_Level
+    public static partial class Job_Priority_Level
     {
         public static string VERY_HIGHT = "VERY_HIGHT";
         public static string HIGHT = "HIGHT";

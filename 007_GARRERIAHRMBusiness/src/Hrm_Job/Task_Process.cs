@@ -9,7 +9,7 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
     /// <summary>
     /// Class lưu trữ hàm sử dụng đặc biệt trong quy trình thực hiện công việc
     /// </summary>
-    public class Task_Process
+    public partial class Task_Process
     {
         #region Construct
         /// <summary>

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using GARRERIA.Base.Systems;
-using GARRERIA.DbProvider;
 using System.Data.Common;
 using GARRERIA.Base.Classes;
 using OtherDms = GARRERIA.HRMBusiness.DanhMuc;

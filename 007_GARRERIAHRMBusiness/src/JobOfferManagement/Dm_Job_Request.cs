@@ -2,7 +2,6 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
 {
     using System.Data;
     using GARRERIA.Tools;
-    using GARRERIA.Tools.Parameters;
     using GARRERIA.Base.Classes;
     using GARRERIA.Base.Systems;
     using GARRERIA.Global;

@@ -3,7 +3,6 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
     using System.Data;
     using System.Data.Common;
     using GARRERIA.Tools;
-    using GARRERIA.Tools.Parameters;
     using GARRERIA.Base.Systems;
     using GARRERIA.Base.Classes;
     using GARRERIA.Global;

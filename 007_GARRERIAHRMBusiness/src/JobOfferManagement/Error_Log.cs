@@ -11,7 +11,7 @@ using GARRERIA.HRMBusiness.TempHtml;
 
 namespace GARRERIA.HRMBusiness.JobOfferManagement
 {
-    public class Error_Log : ObjectBase
+    public partial class Error_Log : ObjectBase
     {
         public string error_tran = string.Empty;
         public string error_tran_group = string.Empty;

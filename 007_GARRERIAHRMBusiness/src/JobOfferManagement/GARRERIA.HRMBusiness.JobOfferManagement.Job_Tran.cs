@@ -4,10 +4,7 @@ using System.Collections.Generic;
 using GARRERIA.Base;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Fields;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Queries;
-using GARRERIA.Base.Tools;
 using CyroTia.Management;
 using System.Data.SqlClient;
 using GARRERIA.HRMBusiness.Hrm_Job;
@@ -20,7 +17,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
     /// Data object for the "Job_Tran" table; its fields reuse the column names of the common code
     /// table plus a group id.
     /// </summary>
-    public class Job_Tran : ObjectBase
+    public partial class Job_Tran : ObjectBase
     {
         public Job_Tran(GARRERIAMain ftsmain)
             : base(ftsmain, "Job_Tran")

@@ -5,11 +5,8 @@ using System.Data.Common;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using Microsoft.Practices.EnterpriseLibrary.Data;
-using GARRERIA.Base.Enums;
-using GARRERIA.Base.Functions;
 using System.Linq;
 using GARRERIA.Base;
-using GARRERIA.ShareBusiness.Enums;
 using GARRERIA.Tools;
 
 namespace GARRERIA.HRMBusiness.JobOfferManagement

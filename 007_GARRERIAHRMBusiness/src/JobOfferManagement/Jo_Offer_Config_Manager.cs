@@ -1,7 +1,6 @@
 #region Using
 using System;
 using System.Data;
-using GARRERIA.Global.MSLib;
 using GARRERIA.ShareBusiness.HR;
 using GARRERIA.ShareBusiness;
 using GARRERIA.Base.Classes;

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using GARRERIA.Base.DataAccess;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.ShareBusiness.HR;

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using GARRERIA.Base.Systems;
-using GARRERIA.ShareBusiness.PayrollManagement;
-using GARRERIA.Tools.Extend;
 
 namespace GARRERIA.HRMBusiness.JobOfferManagement
 {

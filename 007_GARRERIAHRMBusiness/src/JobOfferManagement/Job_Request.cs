@@ -4,17 +4,10 @@ using System.Data.SqlClient;
 using System.Windows.Forms;
 using System.Data;
 
-using GARRERIA.Global.Const;
 using GARRERIA.Tools;
-using GARRERIA.Tools.Excel;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Reports;
 using GARRERIA.Base.Classes;
 
-using GARRERIA.Base.DataAccess;
-using GARRERIA.Base.ExceptionManaging;
-using GARRERIA.Base.ControlProxy;
-using GARRERIA.Base.QueryManager;
 
 using System.Data.Common;
 

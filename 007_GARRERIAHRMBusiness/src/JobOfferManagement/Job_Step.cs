@@ -1,11 +1,5 @@
 using GARRERIA.Base.Classes;
-using GARRERIA.Global.BaseObjects.sAdmin;
-using GARRERIA.HRM.Shared.Business.sLog;
-using GARRERIA.HRMBusiness.TADataHubManagement;
-using GARRERIA.Share.Shared.Business.sAdmin;
 using GARRERIA.Tools;
-using GARRERIA.Tools.Classes;
-using GARRERIA.Tools.Entities;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using Microsoft.Practices.EnterpriseLibrary.Data.Sql;
 using System.Data;
@@ -17,7 +11,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
     /// Holds the data for one workflow step: organisation and employee filters as strings, and the
     /// checker, approver and employee lists as DataTables.
     /// </summary>
-    public class Job_Step
+    public partial class Job_Step
     {
         /// <summary>
         /// These filters are raw strings with no parsing or validation here. Readers must agree on

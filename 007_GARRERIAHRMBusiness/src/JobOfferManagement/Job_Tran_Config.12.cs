@@ -2,8 +2,6 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
 {
     #region ========== USING ==========
     using GARRERIA.Base.Classes;
-    using GARRERIA.Base.DataAccess;
-    using GARRERIA.Base.Interfaces;
     using GARRERIA.Base.Systems;
     using GARRERIA.Base.Utilities;
     using GARRERIA.HRMBusiness.HR;

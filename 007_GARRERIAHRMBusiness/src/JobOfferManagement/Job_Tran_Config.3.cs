@@ -2,13 +2,10 @@ using System;
 using System.Linq;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.DataMembers;
 using System.Data;
 using System.Data.Common;
 using System.Data.SqlClient;
-using GARRERIA.Engine;
 using GARRERIA.Base.Security;
-using GARRERIA.ShareBusiness.SystemConfigs;
 using GARRERIA.Tools;
 using GARRERIA.Global;
 

@@ -6,7 +6,6 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
     using GARRERIA.Base.Classes;
     using GARRERIA.Base.Systems;
     using GARRERIA.Base.Utilities;
-    using GARRERIA.HRMBusiness.DailyManagement;
     using GARRERIA.Global;
     using System.Data.Common;
 

@@ -7,10 +7,8 @@ using System.Data.Common;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using GARRERIA.ShareBusiness;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Database;
 using GARRERIA.Base.Systems;
 using GARRERIA.HRMBusiness;
-using GARRERIA.ShareBusiness.HRM_CORE;
 
 namespace GARRERIA.HRMBusiness.JobOfferManagement
 {

@@ -7,9 +7,8 @@ using GARRERIA.Base.Classes;
 using System.Data.Common;
 using System.Data;
 using GARRERIA.Base.Utilities;
-using GARRERIA.ShareBusiness.Systems;
-using GARRERIA.Base.Extensions;
 using GARRERIA.Global.Utilities;
+using Functions = GARRERIA.Base.Utilities.Functions;
 using System.Data.OleDb;
 using HtmlAgilityPack;
 

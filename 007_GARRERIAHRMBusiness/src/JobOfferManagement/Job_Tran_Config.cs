@@ -1,6 +1,5 @@
 using System;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Components;
 using GARRERIA.Base.Systems;
 namespace GARRERIA.HRMBusiness.JobOfferManagement
 {

@@ -1,10 +1,7 @@
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.DataAccess;
 using GARRERIA.Tools.Utilities;
-using GARRERIA.ShareBusiness.CubesModuleManagement;
-using GARRERIA.ShareBusiness.FileManagement;
 using System;
 using System.Data;
 using System.Data.Common;

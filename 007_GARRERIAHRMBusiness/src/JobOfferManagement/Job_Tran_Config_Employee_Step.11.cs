@@ -6,8 +6,6 @@ using System.Linq;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Classes;
-using GARRERIA.ShareBusiness.Folk;
-using GARRERIA.HRMShare;
 
 namespace GARRERIA.HRMBusiness.JobOfferManagement
 {

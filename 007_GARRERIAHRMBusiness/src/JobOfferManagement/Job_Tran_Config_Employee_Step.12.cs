@@ -2,11 +2,9 @@ using System;
 using System.Data;
 using System.Data.Common;
 using System.Linq;
-using GARRERIA.Base.AccessData;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness.JobOfferManagement.Job_Tran_New;
-using GARRERIA.Tools.Settings;
 
 namespace GARRERIA.HRMBusiness.JobOfferManagement
 {

@@ -1,11 +1,7 @@
 using System.Collections.Generic;
 using System.Data;
-using GARRERIA.Tools.Boolean;
-using GARRERIA.Tools.String;
-using GARRERIA.Base.Utility.Data;
 using System.Data.SqlClient;
 using System.Data.SqlTypes;
-using GARRERIA.Base.Utility.Data.SqlClient;
 
 
 

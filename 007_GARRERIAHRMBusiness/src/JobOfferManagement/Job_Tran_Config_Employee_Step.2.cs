@@ -5,15 +5,9 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
     using System.Linq;
     using GARRERIA.Base.Classes;
     using GARRERIA.Base.Systems;
-    using GARRERIA.Tools.AccessDB;
-    using GARRERIA.Tools.ToolBase;
     using System.Data;
     using System.Data.SqlClient;
     using System.Data.Common;
-    using GARRERIA.Base.Constants;
-    using GARRERIA.ShareBusiness.Attendance;
-    using GARRERIA.ShareBusiness.Base;
-    using GARRERIA.ShareBusiness.OrganisationManagement;
 
     public partial class Job_Tran_Config_Employee_Step : ObjectBase
     {

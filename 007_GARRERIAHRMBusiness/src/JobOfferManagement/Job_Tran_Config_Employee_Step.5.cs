@@ -7,7 +7,6 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
     using System.Data;
     using System.Data.Common;
     using System.Linq;
-    using GARRERIA.ShareBusiness.FCM;
 
     #endregion Using Area
     public partial class Job_Tran_Config_Employee_Step : GARRERIA.Base.Classes.ObjectBase

@@ -4,8 +4,6 @@ using System.Data;
 using System.Data.Common;
 using System.Linq;
 using GARRERIA.Base.Classes;
-using GARRERIA.ShareBusiness.Systems;
-using GARRERIA.HRMBusiness.ShareBusiness;
 
 namespace GARRERIA.HRMBusiness.JobOfferManagement
 {

@@ -1,6 +1,5 @@
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Models;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.Common;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Security;
-using GARRERIA.Base.Datatypes;
 using GARRERIA.Base.Classes;
 using System.Collections.Generic;
 using System.Linq;

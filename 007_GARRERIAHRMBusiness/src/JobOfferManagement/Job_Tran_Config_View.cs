@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Data.Common;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Data;
-using GARRERIA.Base.Functions;
 using GARRERIA.Base.Classes;
 using GARRERIA.HRMBusiness.HR;
 

@@ -3,8 +3,6 @@ using GARRERIA.HRMBusiness.DisciplinaryTreat;
 using GARRERIA.HRMBusiness.Digital;
 using GARRERIA.HRMBusiness.Digital.Dg_Print;
 using GARRERIA.HRMBusiness.HR;
-using GARRERIA.HRMBusiness.TimeCheck;
-using GARRERIA.ShareBusiness.Payroll;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
-using GARRERIA.Global.Systems;
 using GARRERIA.Tools;
 
 namespace GARRERIA.HRMBusiness.JobOfferManagement
@@ -12,7 +11,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
     /// Fixed list of group codes with localized names, plus the stored field list used when this
     /// record is saved or deleted.
     /// </summary>
-    public class Job_Tran_Group : ObjectBase
+    public partial class Job_Tran_Group : ObjectBase
     {
         public Job_Tran_Group(GARRERIAMain ftsmain) : base(ftsmain, "Job_Tran_Group")
         {

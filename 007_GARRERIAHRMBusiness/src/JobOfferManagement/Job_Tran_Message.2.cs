@@ -1,6 +1,5 @@
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.ShareBusiness.FCM;
 using GARRERIA.ShareBusiness.HR;
 using GARRERIA.ShareBusiness.OA_WeCom;
 using GARRERIA.ShareBusiness.Zalo;

@@ -5,10 +5,8 @@ using System.Text;
 using System.Net.Http;
 using System.Data;
 using GARRERIA.Base.Classes;
-using GARRERIA.Tools.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.ShareBusiness.FCM;
 using Newtonsoft.Json;
 using System.Configuration;
 

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Data;
 using System.Data.Common;
 using DevExpress.XtraReports.UI;
-using GARRERIA.Base.Global;
 
 namespace GARRERIA.HRMBusiness.JobOfferManagement
 {

@@ -1,20 +1,11 @@
 using DevExpress.XtraRichEdit.Design;
 using DevExpress.XtraPrinting.Native.Navigation;
-using GARRERIA.Base.Cryptography;
 using GARRERIA.Base.Systems;
 using OfficeOpenXml;
-using GARRERIA.HRMBusiness.Reports.Excels.EmployeeTurnover;
 using static GARRERIA.HRMBusiness.Reports.Excels.EmployeeTurnover.ContractSummaryReport;
-using GARRERIA.Base.WinForm.Tools;
 using DevExpress.Data;
-using GARRERIA.Base.WinForm.Sys;
 
-using GARRERIA.HRMBusiness.Reports.Excels;
 using DevExpress.XtraPivotGrid;
-using GARRERIA.HRMBusiness.AttendanceManagement;
-using GARRERIA.HRMBusiness.ImportResults;
-using GARRERIA.HRMBusiness.Reports.Excels.Contract;
-using GARRERIA.HRMBusiness.Reports.Viewers;
 using HtmlAgilityPack;
 using Microsoft.Reporting.WinForms;
 using Microsoft.VisualBasic;
@@ -34,7 +25,6 @@ using System.Web.UI.DataVisualization.Charting;
 using System.Windows.Forms;
 
 using zkemkeeper;
-using GARRERIA.HRMBusiness.AssetManagement;
 using DevExpress.Office.History;
 namespace GARRERIA.HRMBusiness.JobOfferManagement
 {

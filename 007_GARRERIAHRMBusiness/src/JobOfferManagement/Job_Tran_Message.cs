@@ -2,8 +2,6 @@ using System;
 using System.Linq;
 using System.Data;
 using GARRERIA.Base.Utilities;
-using GARRERIA.HRMBusiness.HRMCommon;
-using GARRERIA.BizCommon;
 using Newtonsoft.Json;
 
 namespace GARRERIA.HRMBusiness.JobOfferManagement

@@ -1,4 +1,3 @@
-using GARRERIA.ShareBusiness.Tasks;
 using System;
 using System.Data;
 using System.Data.SqlClient;

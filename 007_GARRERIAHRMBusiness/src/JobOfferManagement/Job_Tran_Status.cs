@@ -1,6 +1,5 @@
 using GARRERIA.Base.Classes;
 using GARRERIA.Global;
-using GARRERIA.Tools.DateTimeHelpers;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -11,7 +10,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
     /// Data object for status records. It also holds the workflow status codes and the builders for
     /// the localized status lists.
     /// </summary>
-    public class Job_Tran_Status: ObjectBase
+    public partial class Job_Tran_Status: ObjectBase
     {
         /// <summary>
         /// These codes are constants. The ones further down are static fields, read at run time.

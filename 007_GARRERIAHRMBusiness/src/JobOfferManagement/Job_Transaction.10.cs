@@ -1,8 +1,6 @@
-using GARRERIA.Base.Auxiliaries;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Global;
-using GARRERIA.ShareBusiness.Services;
 using GARRERIA.Tools;
 using HtmlAgilityPack;
 using Microsoft.Practices.EnterpriseLibrary.Data;

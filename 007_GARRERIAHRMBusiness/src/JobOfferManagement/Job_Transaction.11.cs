@@ -2,10 +2,7 @@ using System;
 using System.Linq;
 using GARRERIA.Base;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.ConnectData;
 using GARRERIA.Base.Systems;
-using GARRERIA.Data;
-using GARRERIA.Base.Interfaces;
 using System.Data;
 
 namespace GARRERIA.HRMBusiness.JobOfferManagement

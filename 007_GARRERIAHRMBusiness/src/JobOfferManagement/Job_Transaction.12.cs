@@ -1,13 +1,10 @@
 using System;
 using System.Linq;
 using DevExpress.Printing;
-using GARRERIA.Base.Enums;
 using GARRERIA.ShareBusiness.Common;
 using System.Data;
 using System.Windows.Forms;
 using GARRERIA.Base.Classes;
-using GARRERIA.HRMGlobal.RecruitmentManagement;
-using GARRERIA.ShareBusiness.Common.Const;
 
 namespace GARRERIA.HRMBusiness.JobOfferManagement
 {

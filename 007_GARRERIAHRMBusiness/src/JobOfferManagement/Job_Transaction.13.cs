@@ -3,12 +3,8 @@ using System.Web.Configuration;
 using MimeKit;
 using System.Net.Mime;
 using DevExpress.XtraReports.UI;
-using GARRERIA.HRMBusiness.ExportReport;
-using GARRERIA.HRMBusiness.Declaration_Passport;
-using GARRERIA.HRMBusiness.QRCode;
 using System.Data;
 using System.Security.Cryptography;
-using GARRERIA.HRMBusiness.Class_Tools;
 
 namespace GARRERIA.HRMBusiness.JobOfferManagement
 {

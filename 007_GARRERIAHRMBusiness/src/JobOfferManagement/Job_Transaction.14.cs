@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Linq;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Databases;
 using GARRERIA.Base.Systems;
 using GARRERIA.Global;
 

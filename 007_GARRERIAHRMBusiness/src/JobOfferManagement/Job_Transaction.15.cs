@@ -3,7 +3,6 @@ using System.Data;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Tools;
-using GARRERIA.Base.Databases;
 
 namespace GARRERIA.HRMBusiness.JobOfferManagement
 {

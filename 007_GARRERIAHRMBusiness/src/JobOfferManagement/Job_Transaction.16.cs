@@ -3,12 +3,10 @@ using GARRERIA.Tools;
 using GARRERIA.Base.Classes;
 using System.Data;
 using System.Linq;
-using GARRERIA.Base.Helpers;
 using Newtonsoft.Json;
 using GARRERIA.Global;
 using GARRERIA.Base.Systems;
 using System.Collections.Concurrent;
-using GARRERIA.Global.Globalization;
 using System.Threading.Tasks;
 
 

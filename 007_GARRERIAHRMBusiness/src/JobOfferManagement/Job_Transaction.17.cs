@@ -1,13 +1,10 @@
 using GARRERIA.Base.Classes;
-using GARRERIA.Global.AppConstant;
 using System;
 using System.Collections.Concurrent;
 using System.Data;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Data.SqlClient;
-using GARRERIA.HRMBusiness.Development.UTIL;
-using GARRERIA.HRMBusiness.Development;
 
 namespace GARRERIA.HRMBusiness.JobOfferManagement
 {

@@ -1,7 +1,5 @@
 using GARRERIA.Base;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Classes.Commons;
-using GARRERIA.Base.Entities;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using System;

@@ -8,16 +8,9 @@ using System.Data.Common;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using Newtonsoft.Json;
-using GARRERIA.Tools.XmlValidationRule;
-using GARRERIA.Tools.Extensions;
-using GARRERIA.Tools.Extensions.ConfigureDynamic;
-using GARRERIA.Base.System_File_Config;
-using GARRERIA.HRMBusiness.SalaryManagement;
-using GARRERIA.HRMBusiness.InsuranceManagement;
 using GARRERIA.ShareBusiness;
 using GARRERIA.ShareBusiness.HR;
 using DevExpress.Xpo.DB.Helpers;
-using GARRERIA.HRMBusiness.GeneralManagement;
 using System.Xml.Serialization;
 
 namespace GARRERIA.HRMBusiness.JobOfferManagement

@@ -9,10 +9,6 @@ using GARRERIA.Base.Utilities;
 using DevExpress.Xpo;
 using GARRERIA.ShareBusiness;
 using GARRERIA.ShareBusiness.HR;
-using GARRERIA.ShareBusiness.Finance;
-using GARRERIA.ShareBusiness.Sales;
-using GARRERIA.Base.Exceptions;
-using GARRERIA.AIS.Systems;
 using System.Windows.Forms;
 using DevExpress.XtraReports.UI;
 #endregion

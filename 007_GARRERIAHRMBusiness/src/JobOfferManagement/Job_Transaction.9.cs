@@ -5,7 +5,6 @@ using GARRERIA.Base;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Global;
-using GARRERIA.Tool;
 using System;
 using System.Data;
 using System.Data.SqlClient;

@@ -10,12 +10,8 @@ using System.Windows.Forms;
 using System.Windows;
 
 using System.Data.SqlClient;
-using GARRERIA.ShareBusiness.ArticleManagement;
-using GARRERIA.HRMBusiness.ProductionManagement;
-using GARRERIA.HRMBusiness.CatalogueManagement;
 
 using Microsoft.Practices.EnterpriseLibrary.Data;
-using GARRERIA.ShareBusiness.SupplierWarranty;
 
 namespace GARRERIA.HRMBusiness.JobOfferManagement
 {

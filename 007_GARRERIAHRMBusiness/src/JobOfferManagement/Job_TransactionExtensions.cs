@@ -1,11 +1,6 @@
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Enums;
-using GARRERIA.HRMBusiness.Extends;
 using GARRERIA.HRMBusiness.JobOfferManagement;
-using GARRERIA.HRMBusiness.Proc;
-using GARRERIA.ShareBusiness.Chatwork;
 using GARRERIA.Tools;
-using GARRERIA.Utility.Extends;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using System;
 using System.Data;

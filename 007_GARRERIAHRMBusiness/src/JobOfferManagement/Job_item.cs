@@ -1,11 +1,5 @@
 using GARRERIA.Base.Classes;
-using GARRERIA.Global.BaseObjects.sAdmin;
-using GARRERIA.HRM.Shared.Business.sLog;
-using GARRERIA.HRMBusiness.TADataHubManagement;
-using GARRERIA.Share.Shared.Business.sAdmin;
 using GARRERIA.Tools;
-using GARRERIA.Tools.Classes;
-using GARRERIA.Tools.Entities;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using Microsoft.Practices.EnterpriseLibrary.Data.Sql;
 using System.Runtime.Remoting.Lifetime;

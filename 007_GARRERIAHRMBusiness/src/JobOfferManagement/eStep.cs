@@ -3,7 +3,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
     /// <summary>
     /// Plain holder naming a step; the constructor checks nothing, so any field may be null.
     /// </summary>
-    public class eStep
+    public partial class eStep
     {
         public eStep(string id, string name, string mail)
         {

@@ -4,7 +4,6 @@ using GARRERIA.ShareBusiness;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using System.Data;
-using GARRERIA.Base.WinFormGlobal;
 
 namespace GARRERIA.HRMBusiness.MES
 {

@@ -2,12 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Data.Common;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Bussiness;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using System.Net.Mail;
 using System.Data;
-using GARRERIA.ShareBusiness.Global;
 
 namespace GARRERIA.HRMBusiness.MES
 {

@@ -2,13 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Data.Common;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Bussiness;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using System.Net.Mail;
 using System.Linq;
 using System.Data;
-using GARRERIA.ShareBusiness.Global;
 
 namespace GARRERIA.HRMBusiness.MES
 {

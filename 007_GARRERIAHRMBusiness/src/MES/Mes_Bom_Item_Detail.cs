@@ -5,9 +5,6 @@ using System.Data;
 using System.Data.Common;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.ShareBusiness.Systems;
-using GARRERIA.Base.Constants;
-using GARRERIA.Base.Extensions;
 namespace GARRERIA.HRMBusiness.MES
 {
     /// <summary>

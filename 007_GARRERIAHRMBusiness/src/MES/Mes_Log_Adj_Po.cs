@@ -3,10 +3,7 @@
 using System;
 using System.Data;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Enums;
 using GARRERIA.Base.Systems;
-using GARRERIA.Database.Systems;
-using GARRERIA.HRMBusiness.Systems;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 
 #endregion

@@ -1,7 +1,6 @@
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Web;
-using GARRERIA.Global.Systems;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -4,8 +4,6 @@ using System.Data;
 using System.Data.Common;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Common;
-using GARRERIA.Base.Enums;
 using GARRERIA.HRMBusiness.Common;
 namespace GARRERIA.HRMBusiness.MES
 {

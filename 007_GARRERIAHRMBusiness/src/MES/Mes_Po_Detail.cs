@@ -4,7 +4,6 @@ using System.Linq;
 using System.Data;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
-using GARRERIA.Log;
 using GARRERIA.Tools;
 using System.Data.Common;
 

@@ -7,9 +7,7 @@ using Microsoft.Practices.EnterpriseLibrary.Data;
 
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Constants;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Datas;
 using GARRERIA.Tools;
 using DevExpress.XtraReports.UI;
 

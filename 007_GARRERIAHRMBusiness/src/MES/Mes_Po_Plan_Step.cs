@@ -1,12 +1,10 @@
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Global.Language;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
-using GARRERIA.Base.Collections;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 namespace GARRERIA.HRMBusiness.MES
 {

@@ -5,10 +5,8 @@ using System.Data;
 using System.Data.Common;
 using DevExpress.Xpo;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Enums;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Utils;
 
 namespace GARRERIA.HRMBusiness.MES
 {

@@ -5,7 +5,6 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using System.Data;
 using GARRERIA.Base.Utilities;
-using GARRERIA.HRMBusiness.Classes;
 
 namespace GARRERIA.HRMBusiness.MES
 {

@@ -6,7 +6,6 @@ using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Systems;
 using System.Data;
 using System.Data.Common;
-using GARRERIA.Base.Objects;
 namespace GARRERIA.HRMBusiness.MES
 {
     /// <summary>

@@ -3,7 +3,6 @@ using System.Data;
 
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Global.Constants;
 using GARRERIA.Base.Security;
 
 namespace GARRERIA.HRMBusiness.OBDAVEL

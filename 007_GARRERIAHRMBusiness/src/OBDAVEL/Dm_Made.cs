@@ -1,7 +1,6 @@
 using System.Data;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Global.Constants;
 using System;
 using System.Resources;
 

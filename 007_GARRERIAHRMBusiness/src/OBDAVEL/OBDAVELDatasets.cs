@@ -5,14 +5,9 @@ namespace GARRERIA.HRMBusiness.OBDAVEL {
     using System.Web.UI;
     using System.Collections.Generic;
     using GARRERIA.Base.Classes;
-    using GARRERIA.Base.Interfaces;
     using System.Reflection;
     using GARRERIA.Base.Systems;
-    using GARRERIA.ShareBusiness.SqlProvider.Interfaces;
-    using GARRERIA.Tools.Connection;
-    using GARRERIA.Base.Auth;
     using System.Windows.Forms;
-    using GARRERIA.ShareBusiness.Buffable;
     
     
     /// <summary>

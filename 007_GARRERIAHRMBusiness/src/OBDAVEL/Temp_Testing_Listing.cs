@@ -2,7 +2,6 @@ using GARRERIA.Base.Systems;
 using System;
 using System.Collections.Generic;
 using System.Data;
-using GARRERIA.Shares.Extensions;
 namespace GARRERIA.HRMBusiness.OBDAVEL
 {
     public class Temp_Testing_Listing : Base.Classes.ObjectBase

@@ -1,7 +1,6 @@
 using GARRERIA.ShareBusiness;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.WinFormGlobal;
 using System;
 using System.Data;
 using System.Collections.Generic;

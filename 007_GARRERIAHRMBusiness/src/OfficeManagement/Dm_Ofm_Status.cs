@@ -10,7 +10,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
     /// Fixed code lists for office-management screens; each method builds a new DataTable on every
     /// call, so callers may change the result freely.
     /// </summary>
-    public static class Dm_Ofm_Status
+    public static partial class Dm_Ofm_Status
     {
         /// <summary>
         /// These fields are public and not readonly, so any assignment changes the ids and names

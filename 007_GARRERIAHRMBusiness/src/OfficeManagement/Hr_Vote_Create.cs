@@ -10,12 +10,8 @@ using System.Data.Common;
 using System.Drawing.Printing;
 using DevExpress.XtraPrinting;
 using GARRERIA.ShareBusiness.HR;
-using GARRERIA.Base.RealTimeNotify;
 using GARRERIA.HRMBusiness.TempHtml;
-using GARRERIA.HRMBusiness.Reporting;
-using GARRERIA.Base.HelpClasses;
 using GARRERIA.HRMBusiness.JobOfferManagement;
-using GARRERIA.Global.Defines.HR;
 
 namespace GARRERIA.HRMBusiness.OfficeManagement
 {

@@ -1,7 +1,6 @@
 #region DllImport
 
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.ModuleManager;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using System;

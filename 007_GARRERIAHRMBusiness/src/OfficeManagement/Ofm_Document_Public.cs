@@ -1,10 +1,8 @@
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Extensions;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness.JobOfferManagement;
-using GARRERIA.HRMBusiness.OfficeMngComExt;
 using System;
 using System.Collections.Generic;
 using System.Data;

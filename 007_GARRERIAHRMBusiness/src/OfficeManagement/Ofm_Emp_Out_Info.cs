@@ -4,15 +4,9 @@ using System.Data;
 using System.Data.Common;
 using System.Net.Mail;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Consts;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Functions;
-using GARRERIA.ShareBusiness.Consts;
-using GARRERIA.ShareBusiness.Dictionary;
-using GARRERIA.ShareBusiness.Functions;
 using GARRERIA.HRMBusiness.TempHtml;
 using GARRERIA.HRMBusiness.JobOfferManagement;
-using GARRERIA.HRMBusiness.SalaryManagement;
 
 #region Namepsace
 

@@ -5,7 +5,6 @@ using System.Data;
 using GARRERIA.ShareBusiness.HR;
 using System.Net;
 using System.Net.Mail;
-using GARRERIA.Base.Config;
 using System.Data.Common;
 
 namespace GARRERIA.HRMBusiness.OfficeManagement

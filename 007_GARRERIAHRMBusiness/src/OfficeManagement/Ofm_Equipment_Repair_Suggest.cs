@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using GARRERIA.Base.Systems;
 using System.Data;
 using System.Net;
-using GARRERIA.ShareBusiness.Master;
 using GARRERIA.Tools;
 using GARRERIA.ShareBusiness.HR;
 

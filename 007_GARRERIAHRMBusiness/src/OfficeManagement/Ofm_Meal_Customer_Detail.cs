@@ -4,10 +4,8 @@ using System.Data;
 using System.Data.Common;
 
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Interfaces;
 using GARRERIA.Base.Systems;
 using GARRERIA.Tools;
-using GARRERIA.Base.TreeView;
 using GARRERIA.ShareBusiness.Common;
 
 namespace GARRERIA.HRMBusiness.OfficeManagement

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data.Common;
 using System.Data;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Enums;
 using GARRERIA.Base.Classes;
 using System.Data.OleDb;
 using GARRERIA.HRMBusiness.Hrm_Job;

@@ -1,5 +1,3 @@
-using GARRERIA.Base.CustomEnterpriseDB;
-using GARRERIA.Base.SqlEnterpriseDB;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness.JobOfferManagement;

@@ -4,8 +4,6 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
     using GARRERIA.Base.Systems;
     using GARRERIA.Base.Utilities;
     using GARRERIA.HRMBusiness.JobOfferManagement;
-    using GARRERIA.Share.Data;
-    using GARRERIA.Share.Utilities;
     using HRMBusiness.OfficeManagement;
     using System;
     using System.Data;

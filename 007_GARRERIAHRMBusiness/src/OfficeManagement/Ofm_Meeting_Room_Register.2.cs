@@ -3,18 +3,9 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Data.Common;
 
-using GARRERIA.Base.DataLayer;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Enums;
-using GARRERIA.Base.Objects;
-using GARRERIA.Base.Tables;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.ErrorLogger;
-using GARRERIA.ShareBusiness.StorageBase;
-using GARRERIA.ShareBusiness.Managers;
-using GARRERIA.ShareBusiness.Utilities;
-using GARRERIA.HRMBusiness.SystemManager;
 
 namespace GARRERIA.HRMBusiness.OfficeManagement
 {

@@ -8,7 +8,6 @@ using GARRERIA.Tools;
 
 using GARRERIA.Base.Business;
 using GARRERIA.HRMBusiness.JobOfferManagement;
-using GARRERIA.HRMBusiness.Base;
 namespace GARRERIA.HRMBusiness.OfficeManagement
 {
     public partial class Ofm_Meeting_Room_Register : ObjectBase

@@ -2,36 +2,13 @@ using System;
 using System.Linq;
 using System.Data.Common;
 using System.Data;
-using GARRERIA.Base.Objects;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Definations;
-using GARRERIA.Base.Services;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Interfaces;
-using GARRERIA.Base.Helpers;
-using GARRERIA.Tools.Strings;
-using GARRERIA.Tools.FilterTools;
-using GARRERIA.Tools.Files;
-using GARRERIA.Tools.Arrays;
-using GARRERIA.Tools.Net;
-using GARRERIA.Tools.Convert;
 using GARRERIA.ShareBusiness.HR;
-using GARRERIA.HRMBusiness.PropertyManagement;
 using GARRERIA.HRMBusiness.JobOfferManagement;
-using GARRERIA.HRMBusiness.Class;
-using GARRERIA.HRMBusiness.PMS;
-using GARRERIA.HRMBusiness.Classes;
-using GARRERIA.HRMBusiness.Discipline;
-using GARRERIA.HRMBusiness.Awards;
-using GARRERIA.HRMBusiness.Allowance;
-using GARRERIA.HRMBusiness.Payroll;
-using GARRERIA.HRMBusiness.Evaluation;
 using DevExpress.Xpo;
 using MimeKit;
 using GARRERIA.Global;
-using GARRERIA.HRMBusiness.ProfileManagement;
-using GARRERIA.HRMBusiness.AttendanceManagement;
-using GARRERIA.HRMBusiness.MobileApi;
 namespace GARRERIA.HRMBusiness.OfficeManagement
 {
 	public partial class Ofm_Meeting_Room_Register:ObjectBase

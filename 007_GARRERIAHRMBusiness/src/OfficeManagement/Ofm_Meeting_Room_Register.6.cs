@@ -4,10 +4,8 @@ using System.Data.Common;
 using System.Linq;
 using GARRERIA.HRMBusiness.JobOfferManagement;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.BusinessModel;
 using GARRERIA.HRMBusiness.HR;
 using GARRERIA.Base.Classes;
-using GARRERIA.HRMBusiness.HRTools;
 
 namespace GARRERIA.HRMBusiness.OfficeManagement
 {

@@ -1,7 +1,5 @@
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.ShareBusiness.Global;
-using GARRERIA.Tools.DataAccess;
 using System;
 
 namespace GARRERIA.HRMBusiness.OfficeManagement

@@ -8,7 +8,7 @@ using GARRERIA.Base.Classes;
 
 namespace GARRERIA.HRMBusiness.OfficeManagement
 {
-    public class Ofm_Meeting_Schedule : ObjectBase
+    public partial class Ofm_Meeting_Schedule : ObjectBase
     {
         string strMeetingID = string.Empty;
 		string strType = string.Empty;

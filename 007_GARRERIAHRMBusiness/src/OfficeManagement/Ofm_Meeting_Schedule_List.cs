@@ -2,7 +2,6 @@ using System.Data.Common;
 using System.Collections.Generic;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
-using GARRERIA.Global.Constants;
 using System.Data;
 using System;
 

@@ -6,7 +6,6 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.Global;
 using GARRERIA.Tools;
-using GARRERIA.DbTools;
 using GARRERIA.ShareBusiness.HR;
 
 namespace GARRERIA.HRMBusiness.OfficeManagement

@@ -8,7 +8,6 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
     using System.Data;
     using System.Data.Common;
     using GARRERIA.HRMBusiness.TempHtml;
-    using GARRERIA.HRMBusiness.HRM.SystemManagement.HRMUserManagement;
 
     /// <summary>
     /// Quản trị phòng họp

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using GARRERIA.Base.Systems;
-using GARRERIA.ShareBusiness.Systems;
 using System.Data.Common;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Classes;

@@ -3,11 +3,9 @@ using System.Data;
 using System.Data.Common;
 using System.Collections;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Models;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Forms;
 using DevExpress.XtraReports.UI;
-using GARRERIA.Tools.Utils;
 using System.ComponentModel;
 
 namespace GARRERIA.HRMBusiness.OfficeManagement

@@ -11,7 +11,7 @@ namespace GARRERIA.HRMBusiness.Question
     /// Question-bank records from DM_QUESTION; QUESTION_CLASS_ID and IS_FULL shape the next
     /// LoadData call.
     /// </summary>
-    public class Dm_Question : ObjectBase
+    public partial class Dm_Question : ObjectBase
     {
         public string QUESTION_CLASS_ID;
         public bool IS_FULL;

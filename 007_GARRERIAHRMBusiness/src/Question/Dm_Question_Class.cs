@@ -1,8 +1,6 @@
 using DevExpress.XtraPrinting.DataNodes;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Utils;
-using GARRERIA.ShareBusiness.Module;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Data.Common;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Utils;
 using System.Data;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 

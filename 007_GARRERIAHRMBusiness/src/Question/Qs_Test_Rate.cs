@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data.Common;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Utils;
 using System.Data;
 
 namespace GARRERIA.HRMBusiness.Question

@@ -9,7 +9,6 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using System.Data.Sql;
 using GARRERIA.Base.Controls;
-using GARRERIA.Base.Controls.PopupList;
 
 namespace GARRERIA.HRMBusiness.Question
 {

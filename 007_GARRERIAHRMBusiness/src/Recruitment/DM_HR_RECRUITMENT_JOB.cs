@@ -3,18 +3,9 @@ using System;
 using System.Data;
 using System.Text;
 using GARRERIA.Base.Systems;
-using GARRERIA.Tools.MessageReceivers;
-using GARRERIA.Tools.Security;
-using GARRERIA.Tools.General;
-using GARRERIA.Tools.Language;
-using GARRERIA.Base.Configuration;
-using GARRERIA.Resources;
-using GARRERIA.Tools.DataAccess;
-using GARRERIA.Tools.Validators;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using System.Data.Common;
 using GARRERIA.ShareBusiness;
-using GARRERIA.Tools.SMB;
 #endregion
 namespace GARRERIA.HRMBusiness.Recruitment
 {

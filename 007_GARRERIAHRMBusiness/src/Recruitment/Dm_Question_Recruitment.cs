@@ -7,7 +7,6 @@ namespace GARRERIA.HRMBusiness.Recruitment
     using GARRERIA.Base.Classes;
     using GARRERIA.Base.Systems;
     using GARRERIA.Base.Utilities;
-    using GARRERIA.ShareBusiness.BusinessRules;
 
     /// <summary>
     /// Business object for the DM_QUESTION_RECRUITMENT catalogue. Every constructor ends by

@@ -8,7 +8,6 @@ namespace GARRERIA.HRMBusiness.Recruitment
     using GARRERIA.Base.Security;
     using GARRERIA.Base.Systems;
     using GARRERIA.Base.Utilities;
-    using GARRERIA.ShareBusiness.BusinessRules;
 
     /// <summary>
     /// Business object for DM_RECRUITMENT_GROUP. Each group must have a name, and each record

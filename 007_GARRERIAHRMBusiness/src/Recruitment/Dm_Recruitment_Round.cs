@@ -4,9 +4,7 @@ using System.Data;
 using System.Data.Common;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Security;
-using GARRERIA.Resources;
 using GARRERIA.Base.Classes;
-using GARRERIA.ShareBusiness.Integration;
 
 namespace GARRERIA.HRMBusiness.Recruitment
 {

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
 using GARRERIA.Base.Systems;
-using GARRERIA.Resources;
 using GARRERIA.Base.Classes;
-using GARRERIA.ShareBusiness.Integration;
 
 namespace GARRERIA.HRMBusiness.Recruitment
 {

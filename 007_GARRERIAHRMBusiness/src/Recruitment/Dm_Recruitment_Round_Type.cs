@@ -1,4 +1,3 @@
-using GARRERIA.Resources;
 using System.Collections.Generic;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;

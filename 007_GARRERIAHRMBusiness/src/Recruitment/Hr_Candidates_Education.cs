@@ -4,7 +4,6 @@ using System.Data;
 using System.Data.Common;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.HRMBusiness.BusDataMigration;
 using GARRERIA.Tools;
 using GARRERIA.Base.Security;
 using System.Windows.Forms;

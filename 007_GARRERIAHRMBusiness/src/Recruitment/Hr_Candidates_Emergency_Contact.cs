@@ -5,12 +5,9 @@ using System.Data.Common;
 
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.SearchBuilder;
 using GARRERIA.Base.Security;
 
 using HtmlAgilityPack;
-using GARRERIA.Base.Tools;
-using GARRERIA.Base.Global;
 using GARRERIA.ShareBusiness.HR;
 
 namespace GARRERIA.HRMBusiness.Recruitment

@@ -2,7 +2,6 @@ namespace GARRERIA.HRMBusiness.Recruitment
 {
     using GARRERIA.Base;
     using GARRERIA.Base.Classes;
-    using GARRERIA.Base.Member;
     using GARRERIA.Base.Security;
     using GARRERIA.Base.Systems;
     using GARRERIA.Tools;
@@ -11,7 +10,6 @@ namespace GARRERIA.HRMBusiness.Recruitment
     using System.Collections.Generic;
     using System.Data;
     using System.Data.Common;
-    using GARRERIA.Base.Global;
 	
 	/// <summary>
     /// Class core define Hr_Candidates_Experience

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
 using GARRERIA.Base.Classes;
-using GARRERIA.Tools.Params;
 using GARRERIA.Base.Systems;
-using GARRERIA.Global.Parameters;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness;
 

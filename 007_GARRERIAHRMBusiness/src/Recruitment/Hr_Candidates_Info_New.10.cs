@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.Common;
 using System.Windows.Forms;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Components;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness.HR;

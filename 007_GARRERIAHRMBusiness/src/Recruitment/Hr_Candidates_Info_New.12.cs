@@ -1,7 +1,7 @@
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.HRMBusiness.HR;
-using GARRERIA.HRMBusiness.Import;
+using WorkingMode = Microsoft.Practices.EnterpriseLibrary.Data.WorkingMode;
 using System;
 using System.Data;
 using System.Data.Common;

@@ -1,8 +1,5 @@
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Exceptions;
-using GARRERIA.Base.Lib.Extensions;
-using GARRERIA.MasterData;
 using System;
 using System.Data;
 

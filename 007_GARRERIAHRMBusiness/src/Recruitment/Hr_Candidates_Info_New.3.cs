@@ -3,10 +3,8 @@ using System.Data;
 using System.Data.Common;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
-using GARRERIA.ShareBusiness.Center;
 using GARRERIA.ShareBusiness.HR;
 using GARRERIA.ShareBusiness.Common;
-using GARRERIA.HRMBusiness.Employee;
 
 namespace GARRERIA.HRMBusiness.Recruitment
 {

@@ -1,17 +1,12 @@
 using System.Data;
 using Newtonsoft.Json;
 using GARRERIA.Base.Systems;
-using GARRERIA.ShareBusiness.Share;
 using GARRERIA.Tools;
-using GARRERIA.Tools.Business;
 using GARRERIA.Base.Classes;
 using System.Data.SqlClient;
 using RestSharp;
-using GARRERIA.HRMBusiness.NghiepVu.Model.SearchModel;
 using System.Net.Http;
 using DevExpress.XtraReports.UI;
-using GARRERIA.Tools.Files;
-using GARRERIA.HRMBusiness.NghiepVu.Model;
 using DevExpress.XtraReports.Parameters;
 using DevExpress.Xpo;
 using DevExpress.Utils;

@@ -4,7 +4,6 @@ using System.Data.Common;
 using System.Linq;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Systems.Configuration;
 using GARRERIA.Tools;
 
 namespace GARRERIA.HRMBusiness.Recruitment

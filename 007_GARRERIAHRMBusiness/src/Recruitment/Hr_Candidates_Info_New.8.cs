@@ -4,15 +4,12 @@ using System.Text;
 using GARRERIA.Base.Classes;
 using GARRERIA.Tools;
 using GARRERIA.Base.Systems;
-using GARRERIA.Shared;
-using GARRERIA.Base.SObj;
 using DevExpress.Xpo;
 using DevExpress.Xpo.Metadata;
 using DevExpress.Data.Filtering;
 using DevExpress.Xpo.DB;
 
 using GARRERIA.HRMBusiness.HR;
-using GARRERIA.Base.Enums;
 using GARRERIA.Base.Utilities;
 using System.Windows.Forms;
 using Microsoft.VisualBasic;

@@ -3,12 +3,9 @@ using System.Data;
 using System.Data.Common;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Global.Logs;
-using GARRERIA.Global.Support;
 using GARRERIA.Base.Utilities;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using GARRERIA.ShareBusiness;
-using GARRERIA.Global.Securities;
 namespace GARRERIA.HRMBusiness.Recruitment
 {
     public partial class Hr_Candidates_Info_New : ObjectBase

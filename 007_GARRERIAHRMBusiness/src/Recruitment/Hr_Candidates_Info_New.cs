@@ -3,7 +3,6 @@ using System.Data;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Security;
-using GARRERIA.Global.Enums;
 
 namespace GARRERIA.HRMBusiness.Recruitment
 {

@@ -1,19 +1,15 @@
-using GARRERIA.Base.Attributes;
 using GARRERIA.Base.Classes;
 using System;
 using System.Data;
 using System.Windows.Forms;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.DataProvider;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Controls;
 using Microsoft.VisualBasic;
-using GARRERIA.Base.Exceptions;
 using System.Net.Mail;
 using DevExpress.Utils;
 using HtmlAgilityPack;
 using GARRERIA.HRMBusiness.HR;
-using GARRERIA.SHAREBusiness;
 
 namespace GARRERIA.HRMBusiness.Recruitment
 {

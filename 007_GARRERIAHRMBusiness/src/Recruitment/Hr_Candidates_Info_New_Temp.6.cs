@@ -6,7 +6,6 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Classes;
 using GARRERIA.Tools;
-using GARRERIA.SystemBusiness.Dictionary;
 
 namespace GARRERIA.HRMBusiness.Recruitment
 {

@@ -1,10 +1,6 @@
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.DataAccess;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Views;
-using GARRERIA.Global.Controls;
-using GARRERIA.ShareBusiness.Interface;
 using GARRERIA.Tools;
 using System.Data;
 

@@ -3,7 +3,6 @@ using System.Data;
 using GARRERIA.Base.Systems;
 using GARRERIA.Global.Classes;
 using GARRERIA.HRMBusiness.Recruitment;
-using GARRERIA.ShareBusiness.DanhMuc;
 using System.Data.Common;
 
 namespace GARRERIA.HRMBusiness.Recruitment

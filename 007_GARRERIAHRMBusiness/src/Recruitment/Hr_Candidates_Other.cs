@@ -1,6 +1,5 @@
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Tools.Systems;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -9,7 +9,7 @@ using GARRERIA.Base.Utilities;
 
 namespace GARRERIA.HRMBusiness.Recruitment
 {
-    public class Hr_Candidates_Position_Detail : ObjectBase
+    public partial class Hr_Candidates_Position_Detail : ObjectBase
     {
         public string fr_key = string.Empty;
         public string employee_id = string.Empty;

@@ -1,6 +1,5 @@
 #region
 
-using GARRERIA.Base.Attributes;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;

@@ -3,13 +3,7 @@ using System.Data;
 using System.Data.OleDb;
 
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Database;
-using GARRERIA.Base.Database.Sql;
-using GARRERIA.Base.Database.Access;
-using GARRERIA.Base.Database.OleDbDAO;
-using GARRERIA.Base.Database.SqlServer;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Common;
 
 namespace GARRERIA.HRMBusiness.Recruitment
 {

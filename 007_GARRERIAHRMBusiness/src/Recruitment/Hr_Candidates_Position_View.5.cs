@@ -1,9 +1,5 @@
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Enums;
-using GARRERIA.Base.Models;
 using GARRERIA.Base.Systems;
-using GARRERIA.Global.Enums.HRM;
-using GARRERIA_LanguageResources;
 using System;
 using System.Data;
 using System.Text;

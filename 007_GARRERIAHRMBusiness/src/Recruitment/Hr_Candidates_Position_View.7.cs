@@ -4,7 +4,6 @@ namespace GARRERIA.HRMBusiness.Recruitment
     using GARRERIA.Base.Classes;
     using GARRERIA.Base.Systems;
     using GARRERIA.HRMBusiness;
-    using GARRERIA.HRMBusiness.Employees;
     using GARRERIA.HRMBusiness.Recruitment;
     using System.Data;
 

@@ -1,10 +1,8 @@
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using System;
-using GARRERIA.Base.Enums;
 using GARRERIA.Global;
 using System.Data.Common;
-using GARRERIA.ShareBusiness.Business.Generals;
 namespace GARRERIA.HRMBusiness.Recruitment
 {
     public partial class Hr_Candidates_Position_View : ObjectBase

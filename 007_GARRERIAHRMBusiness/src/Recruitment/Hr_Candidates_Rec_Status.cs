@@ -12,7 +12,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
     /// the MsgManager of the main object passed in, so a list is only as translated as the messages
     /// that main object loads.
     /// </summary>
-    public class Hr_Candidates_Rec_Status
+    public partial class Hr_Candidates_Rec_Status
     {
         public Hr_Candidates_Rec_Status()
         {

@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.SqlClient;
 using GARRERIA.Base.Classes;
 
-using GARRERIA.Base.Interfaces;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Security;
 using GARRERIA.Tools;

@@ -4,11 +4,7 @@ using Microsoft.Practices.EnterpriseLibrary.Data;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Utilities;
-using GARRERIA.ShareBusiness.NeedAnalysis;
-using GARRERIA.ShareBusiness.Humans;
-using GARRERIA.Base.LibTS;
 using GARRERIA.Base;
-using GARRERIA.ShareBusiness.Approval;
 
 namespace GARRERIA.HRMBusiness.Recruitment
 {

@@ -7,7 +7,6 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Security;
-using GARRERIA.ShareBusiness.Attendances;
 
 namespace GARRERIA.HRMBusiness.Recruitment
 {

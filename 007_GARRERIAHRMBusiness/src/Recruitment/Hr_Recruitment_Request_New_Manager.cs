@@ -6,7 +6,6 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Utilities;
-using GARRERIA.HRMBusiness.Main;
 
 namespace GARRERIA.HRMBusiness.Recruitment
 {

@@ -5,7 +5,6 @@ using System.Data.Common;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using GARRERIA.Base;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Utilitys;
 using GARRERIA.Base.Systems;
 
 namespace GARRERIA.HRMBusiness.Recruitment

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.MethodUtils;
 using System.Data.Common;
 using GARRERIA.Base.Systems;
 using System.Data;

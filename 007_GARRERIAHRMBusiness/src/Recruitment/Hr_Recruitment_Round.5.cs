@@ -6,7 +6,6 @@ using System.Text;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.ValueObjects;
 using GARRERIA.Global;
 
 namespace GARRERIA.HRMBusiness.Recruitment

@@ -5,7 +5,6 @@ using System.Data;
 using System.Data.Common;
 using System.Windows.Forms;
 using GARRERIA.Base.Classes;
-using GARRERIA.Tools.Functions;
 using GARRERIA.HRMBusiness.HR;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using System.Xml.XPath;

@@ -5,8 +5,6 @@ using System.Collections;
 using System.Linq;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.UserControls.GridControl;
-using GARRERIA.ObjectManager;
 using GARRERIA.Base.Utilities;
 using GARRERIA.ShareBusiness;
 

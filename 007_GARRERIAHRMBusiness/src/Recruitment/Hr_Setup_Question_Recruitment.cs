@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.ObjectManager;
 using GARRERIA.Base.Utilities;
 
 namespace GARRERIA.HRMBusiness.Recruitment

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Data.Common;
 using System.Web;
 using GARRERIA.Base.Systems;
-using GARRERIA.Global.Base.Classes;
-using GARRERIA.Global.Libraries;
 using System.Data;
 using GARRERIA.Base.Classes;
 

@@ -4,7 +4,6 @@ using System.Data.Common;
 using GARRERIA.Base.Data;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Data.References;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Security;

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
-using GARRERIA.Module.ShareObj;
-using GARRERIA.ShareBusiness.General;
 using System.Data.Common;
 
 namespace GARRERIA.HRMBusiness.Recruitment

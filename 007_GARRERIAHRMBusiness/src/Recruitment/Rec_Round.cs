@@ -4,7 +4,7 @@ using GARRERIA.Base.Systems;
 
 namespace GARRERIA.HRMBusiness.Recruitment
 {
-    public class Rec_Round
+    public partial class Rec_Round
     {
         public Rec_Round()
         {

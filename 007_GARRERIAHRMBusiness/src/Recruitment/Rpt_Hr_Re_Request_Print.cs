@@ -7,25 +7,18 @@ using System.Windows.Forms;
 
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Reports;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Common;
-using GARRERIA.DevTools.Forms.Common;
 
 using System.Data;
 using System.Data.Common;
 using System.Data.Odbc;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 
-using GARRERIA.DevTools.Forms;
-using GARRERIA.DevTools.Report;
 using DevExpress.XtraReports.UI;
 using GARRERIA.Tools;
 using DevExpress.XtraEditors;
-using GARRERIA.DevTools.Reports;
 using System.Linq;
 using HtmlAgilityPack;
-using GARRERIA.Base.Forms.Common;
 
 #endregion
 

@@ -1,7 +1,6 @@
 using System;
 using GARRERIA.Base.Systems;
 using System.Data;
-using GARRERIA.Base.Common;
 
 namespace GARRERIA.HRMBusiness.Recruitment
 {

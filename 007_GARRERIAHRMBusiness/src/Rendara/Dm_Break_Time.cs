@@ -4,7 +4,6 @@ using System.Data.Common;
 using System.Collections.Generic;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Enums;
 using GARRERIA.Base.Utilities;
 
 namespace GARRERIA.HRMBusiness.Rendara

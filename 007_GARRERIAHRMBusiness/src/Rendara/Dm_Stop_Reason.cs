@@ -5,7 +5,6 @@ using System.Data;
 using GARRERIA.Base.Classes;
 using System.Windows.Forms;
 using GARRERIA.HRMDataAccess;
-using GARRERIA.Base.Common;
 using GARRERIA.Tools;
 
 namespace GARRERIA.HRMBusiness.Rendara

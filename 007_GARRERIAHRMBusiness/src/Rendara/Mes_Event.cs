@@ -6,7 +6,6 @@ namespace GARRERIA.HRMBusiness.Rendara
 
 	using GARRERIA.Base.Systems;
 	using GARRERIA.Base.Classes;
-	using GARRERIA.Base.Managers;
 
 	/// <summary>
 	/// Class Mes_Event.

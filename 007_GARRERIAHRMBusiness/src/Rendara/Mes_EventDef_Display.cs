@@ -6,7 +6,6 @@ using System.Data.Common;
 using GARRERIA.Base.Classes;
 using System.Windows.Forms;
 using GARRERIA.HRMDataAccess;
-using GARRERIA.Base.Common;
 using GARRERIA.Tools;
 
 namespace GARRERIA.HRMBusiness.Rendara

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using GARRERIA.Base.Systems;
-using GARRERIA.Tools.Databases;
 using System.Data.Common;
 using System.Data;
 

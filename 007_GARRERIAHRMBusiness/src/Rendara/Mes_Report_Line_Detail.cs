@@ -1,8 +1,5 @@
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Global.Base.Utils;
-using GARRERIA.HRMBusiness.Commons;
-using GARRERIA.ShareBusiness.Commons;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,9 +1,7 @@
 using GARRERIA.Base.Classes;
-using GARRERIA.HRMBusiness.Systems;
 using System;
 using System.Collections.Generic;
 using System.Data;
-using GARRERIA.Base.CustomizedClasses;
 using System.Data.Common;
 using GARRERIA.Base.Systems;
 

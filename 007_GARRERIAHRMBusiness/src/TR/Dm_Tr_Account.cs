@@ -6,7 +6,6 @@ using System.Data.SqlClient;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.HRMBusiness.TR;
-using GARRERIA.HRMBusiness.IN;
 using System.Data.Common;
 
 namespace GARRERIA.HRMBusiness.TR

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Data;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
-using GARRERIA.ShareBusiness.ModuleControl;
 using System.Data.Common;
 
 namespace GARRERIA.HRMBusiness.TR

@@ -10,12 +10,8 @@ using GARRERIA.Base.Utilities;
 using GARRERIA.ShareBusiness.HR;
 using GARRERIA.ShareBusiness;
 using GARRERIA.HRMBusiness.JobOfferManagement;
-using GARRERIA.HRMBusiness.Payroll;
-using GARRERIA.HRMBusiness.HRCommon;
-using GARRERIA.HRMBusiness.ESS.File_IxleLia;
 using GARRERIA.Base;
 using GARRERIA.HRMBusiness.TempHtml;
-using GARRERIA.ShareBusiness.Payroll;
 
 namespace GARRERIA.HRMBusiness.TR
 {

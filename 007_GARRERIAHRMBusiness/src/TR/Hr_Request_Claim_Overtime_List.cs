@@ -3,8 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
-using GARRERIA.Base.Buildings;
-using GARRERIA.Tools.Business;
 using GARRERIA.Tools;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;

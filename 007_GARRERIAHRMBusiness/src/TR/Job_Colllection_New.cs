@@ -1,6 +1,5 @@
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Global;
 using GARRERIA.Global;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using System;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
-using GARRERIA.HRMBusiness.HRM;
 using GARRERIA.Base.Systems;
 
 namespace GARRERIA.HRMBusiness.TR

@@ -4,13 +4,11 @@ using System.Data;
 using System.Data.Common;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.ShareBusiness.General;
-using GARRERIA.ShareBusiness.TPL;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 
 namespace GARRERIA.HRMBusiness.TR
 {
-    public class Job_Statement : ObjectBase
+    public partial class Job_Statement : ObjectBase
     {
 		private string tranId = string.Empty;
 		private string loadType = string.Empty;

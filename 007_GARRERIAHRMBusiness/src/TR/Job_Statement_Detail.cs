@@ -8,7 +8,7 @@ using GARRERIA.Base.Systems;
 
 namespace GARRERIA.HRMBusiness.TR
 {
-    public class Job_Statement_Detail : ObjectBase
+    public partial class Job_Statement_Detail : ObjectBase
     {
         public Job_Statement_Detail(GARRERIAMain ftsmain, DataSet ds, string condittion)
             : base(ftsmain, ds, "tbJob_Statement_Detail")

@@ -9,12 +9,10 @@ using System.Data.SqlClient;
 
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.HRMBusiness.Admin;
-using GARRERIA.Base.Utils;
 
 namespace GARRERIA.HRMBusiness.TR
 {
-    public class Job_Statement_List : ObjectBase
+    public partial class Job_Statement_List : ObjectBase
     {
         private string gfilter = "";
         public string Service_line_id = "";

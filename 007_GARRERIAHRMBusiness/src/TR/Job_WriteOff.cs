@@ -2,10 +2,8 @@ using System;
 using System.Collections.Generic;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Mappings;
 using GARRERIA.Tools;
 using System.Data;
-using GARRERIA.Base.DataInterface;
 
 namespace GARRERIA.HRMBusiness.TR
 {

@@ -5,7 +5,6 @@ using System.Data.Common;
 
 using GARRERIA.Base.Systems ;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Exceptions;
 using GARRERIA.Base.Utilities;
 
 using GARRERIA.HRMBusiness.JobOfferManagement;

@@ -1,10 +1,9 @@
 using System.Data;
 using GARRERIA.Base.Systems;
-using GARRERIA.Global.Delegates;
 
 namespace GARRERIA.HRMBusiness.TR
 {
-  public static class Status_TS
+  public static partial class Status_TS
   {
     /// <summary>
     /// These fields are public and not readonly, so reassigning one changes every table, dictionary

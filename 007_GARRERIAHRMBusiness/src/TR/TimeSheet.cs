@@ -8,7 +8,6 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Xml.Serialization;
 using GARRERIA.Base.Utilities;
-using GARRERIA.ShareBusiness.Procedures;
 
 namespace GARRERIA.HRMBusiness.TR
 {

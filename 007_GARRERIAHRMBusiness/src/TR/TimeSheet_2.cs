@@ -5,8 +5,6 @@ using System.Data.Common;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Utilities;
-using GARRERIA.ShareBusiness.DM;
-using GARRERIA.Base.Managers;
 
 namespace GARRERIA.HRMBusiness.TR
 {

@@ -6,7 +6,6 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using System.Data;
 using System.Data.Common;
-using GARRERIA.Base.TableNames;
 using GARRERIA.Base.Utilities;
 
 

@@ -7,7 +7,6 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness.TempHtml;
-using GARRERIA.HRMBusiness.TempHtml.KPI;
 using GARRERIA.ShareBusiness.HR;
 using GARRERIA.HRMBusiness.JobOfferManagement;
 

@@ -4,7 +4,6 @@ using System.Data;
 using System.Data.Common;
 using System.Collections.Generic;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Datas;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Utilities;
 

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using GARRERIA.Base.Systems;
-using GARRERIA.ShareBusiness.Systems;
-using GARRERIA.Base.Objects;
 using GARRERIA.Base.Utilities;
 using SC = GARRERIA.ShareBusiness.Systems;
 using GARRERIA.HRMBusiness.TR;

@@ -6,11 +6,8 @@ using System.Data.Common;
 using System.Data.SqlClient;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.HRMBusiness.ShareReport;
 using GARRERIA.HRMBusiness.TimeKeeping;
-using GARRERIA.Login;
 using Microsoft.Practices.EnterpriseLibrary.Data;
-using GARRERIA.HRMBusiness.Entity;
 
 namespace GARRERIA.HRMBusiness.TempHtml
 {

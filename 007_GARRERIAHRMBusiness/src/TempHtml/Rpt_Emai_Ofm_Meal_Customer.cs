@@ -1,4 +1,3 @@
-using GARRERIA.Base.Resources;
 using System.Data;
 using System.Data.Common;
 using GARRERIA.Base.Systems;

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Systems.Types;
-using GARRERIA.Base.Systems.DB;
 using System.Data;
 using System.Data.Common;
 using System.Linq;

@@ -7,7 +7,6 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Tools;
 using System.Data;
-using GARRERIA.ShareBusiness.Business;
 namespace GARRERIA.HRMBusiness.TempHtml
 {
     public class Rpt_Email_Asset_Warranty : TemplateHtm

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Object;
 using GARRERIA.Base.Systems;
 using System.Security.Cryptography;
 using GARRERIA.Base;

@@ -7,7 +7,6 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Tools;
 using System.Data;
-using GARRERIA.ShareBusiness.Business;
 using System.Linq;
 using HtmlAgilityPack;
 using System.Data.SqlClient;

@@ -4,7 +4,6 @@ using System.Data.Common;
 using System.Data.SqlClient;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Global.Common;
 using System.Linq;
 using System.Collections.Generic;
 namespace GARRERIA.HRMBusiness.TempHtml

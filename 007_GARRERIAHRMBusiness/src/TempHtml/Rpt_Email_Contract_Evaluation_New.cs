@@ -7,7 +7,6 @@ using System.Linq;
 using System.Windows.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.HRMBusiness.DataSets;
 using HtmlAgilityPack;
 
 namespace GARRERIA.HRMBusiness.TempHtml

@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Data.Common;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.SysEnums;
 using System.Collections.Generic;
 
 namespace GARRERIA.HRMBusiness.TempHtml

@@ -4,7 +4,6 @@ using GARRERIA.Global;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using System.Data.Common;
-using GARRERIA.HRMBusiness.Property;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using System.Data;
 using System.Linq;

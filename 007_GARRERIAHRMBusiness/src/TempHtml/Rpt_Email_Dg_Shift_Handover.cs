@@ -8,8 +8,6 @@ using GARRERIA.Base.Systems;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.AdoNet;
-using GARRERIA.HRMBusiness.Data;
 namespace GARRERIA.HRMBusiness.TempHtml
 {
 	public class Rpt_Email_Dg_Shift_Handover :TemplateHtm

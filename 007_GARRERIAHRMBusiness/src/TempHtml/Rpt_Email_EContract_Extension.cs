@@ -1,10 +1,8 @@
 using GARRERIA.Base.Systems;
-using GARRERIA.HRMBusiness.HR.HRConst;
 using GARRERIA.Base.Utilities;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
-using GARRERIA.Base.Defines;
 using System.Linq;
 using GARRERIA.HRMBusiness.HR;
 using System;

@@ -1,7 +1,5 @@
 using System;
 using GARRERIA.Global;
-using GARRERIA.Shared;
-using GARRERIA.Base.Entity;
 using GARRERIA.Base.Systems;
 
 using GARRERIA.Base.Utilities;

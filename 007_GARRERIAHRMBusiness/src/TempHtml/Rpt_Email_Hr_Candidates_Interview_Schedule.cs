@@ -7,12 +7,9 @@ using System.Data;
 
 
 using GARRERIA.Global;
-using GARRERIA.Base.Interfaces;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Databases;
 using GARRERIA.Tools;
 using GARRERIA.Base;
-using GARRERIA.Interfaces;
 
 using System.Windows.Forms; 
 using DevExpress.Utils;
@@ -22,7 +19,6 @@ using DevExpress.DataAccess.Sql;
 using DevExpress.DataAccess.ConnectionParameters;
 using DevExpress.Xpo;
 
-using GARRERIA.ShareBusiness.TempHtml;
 
 
 

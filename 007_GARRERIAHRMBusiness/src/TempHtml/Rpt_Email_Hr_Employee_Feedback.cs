@@ -7,7 +7,6 @@ using System.Linq;
 using GARRERIA.Tools;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using GARRERIA.Base.Systems;
-using GARRERIA.ShareBusiness.Systems;
 using GARRERIA.HRMBusiness.HR;
 
 namespace GARRERIA.HRMBusiness.TempHtml

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using GARRERIA.Base.Api;
 using System.Text;
 using System.Data;
 using GARRERIA.Base.Utilities;

@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
 using GARRERIA.Base;
-using GARRERIA.Base.Infrastructure;
-using GARRERIA.Base.LinqTypeResolver;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Validations;
 using System.Data;
 using System.Data.Common;
 using GARRERIA.ShareBusiness;

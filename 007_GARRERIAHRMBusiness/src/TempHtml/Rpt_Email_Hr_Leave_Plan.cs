@@ -2,7 +2,6 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using System;
 using System.Data.Common;
-using GARRERIA.Base.Data.Databases;
 using System.Data;
 using System.Collections.Generic;
 

@@ -7,11 +7,8 @@ using System.Data;
 using System.Data.Common;
 using System.Data.OleDb;
 using System.Data.Sql;
-using GARRERIA.ShareBusiness.RPT;
-using GARRERIA.ShareBusiness.DatabaseExtend;
 using System.Windows.Forms;
 using GARRERIA.HRMBusiness.JobOfferManagement;
-using GARRERIA.HRMBusiness.OrgManagement;
 using GARRERIA.Tools;
 
 namespace GARRERIA.HRMBusiness.TempHtml

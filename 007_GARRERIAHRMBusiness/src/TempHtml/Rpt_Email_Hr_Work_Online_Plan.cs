@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using GARRERIA.Tools;
 using GARRERIA.Base.Systems;
-using GARRERIA.Resources.Constants;
 
 namespace GARRERIA.HRMBusiness.TempHtml
 {

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 
 namespace GARRERIA.HRMBusiness.TempHtml
 {
-    public class Rpt_Email_Rec_Determination : TemplateHtm
+    public partial class Rpt_Email_Rec_Determination : TemplateHtm
     {
         private string mPRKey = String.Empty;
 

@@ -5,7 +5,6 @@ using System.Data;
 using System.Linq;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Global.Systems;
 
 namespace GARRERIA.HRMBusiness.TempHtml
 {

@@ -1,5 +1,4 @@
 using GARRERIA.Base.Systems;
-using GARRERIA.Global.MessageError;
 using GARRERIA.HRMBusiness.HR;
 using GARRERIA.ShareBusiness;
 using GARRERIA.ShareBusiness.HR;

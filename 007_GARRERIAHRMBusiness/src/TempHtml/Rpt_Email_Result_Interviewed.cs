@@ -4,7 +4,6 @@ using System.Linq;
 using System.Data;
 using GARRERIA.Tools;
 using GARRERIA.Base.Systems;
-using GARRERIA.HrmsBusiness.TempHtml;
 using System.Data.Common;
 namespace GARRERIA.HRMBusiness.TempHtml
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using GARRERIA.HRMBusiness.LocalVars;
 using System.Data;
 using DevExpress.DataAccess.ConnectionParameters;
 using DevExpress.DataAccess.Sql;

@@ -4,7 +4,6 @@ namespace GARRERIA.HRMBusiness.TempHtml
     using System.Collections.Generic;
     using System.Data;
     using GARRERIA.Base.Systems;
-    using GARRERIA.Business;
 
     public class Rpt_Evaluation_Email : TemplateHtm
     {

@@ -1,5 +1,4 @@
 using GARRERIA.Base.Systems;
-using GARRERIA.Global.Enums;
 using System;
 using System.Collections.Generic;
 using System.Data;

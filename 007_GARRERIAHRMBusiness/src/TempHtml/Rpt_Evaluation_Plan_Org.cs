@@ -1,4 +1,3 @@
-using GARRERIA.Base.Reports;
 using GARRERIA.ShareBusiness;
 using System;
 using System.Collections.Generic;

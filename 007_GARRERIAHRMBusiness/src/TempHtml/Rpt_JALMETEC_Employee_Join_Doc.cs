@@ -4,8 +4,6 @@ using System.Linq;
 using GARRERIA.Base.Systems;
 using System.Data;
 using System.Data.Common;
-using GARRERIA.Base.Function;
-using GARRERIA.Base.ErrLog;
 
 namespace GARRERIA.HRMBusiness.TempHtml
 {

@@ -8,7 +8,6 @@ using GARRERIA.HRMBusiness.HR;
 using GARRERIA.HRMBusiness.JobOfferManagement;
 using GARRERIA.ShareBusiness.HR;
 using GARRERIA.ShareBusiness.Zalo;
-using GARRERIA.ShareBusiness.FCM;
 using GARRERIA.ShareBusiness.OA_WeCom;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraReports.UserDesigner;

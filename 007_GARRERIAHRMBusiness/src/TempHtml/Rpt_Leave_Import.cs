@@ -7,8 +7,6 @@ using System.Data.Common;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness.HR;
 using GARRERIA.ShareBusiness.Zalo;
-using GARRERIA.ShareBusiness.FCM;
-using GARRERIA.HRMBusiness.JobOfferManagement.GlobalDefinition;
 using GARRERIA.HRMBusiness.JobOfferManagement;
 using GARRERIA.ShareBusiness.HR;
 using GARRERIA.ShareBusiness.OA_WeCom;

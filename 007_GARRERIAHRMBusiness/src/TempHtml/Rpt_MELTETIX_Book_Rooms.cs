@@ -1,8 +1,6 @@
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Global.LanguagesExpansions.Components;
 
-using GARRERIA.ShareBusiness.SystemConfig;
 using GARRERIA.HRMBusiness.CUS.MELTETIX;
 
 using System;

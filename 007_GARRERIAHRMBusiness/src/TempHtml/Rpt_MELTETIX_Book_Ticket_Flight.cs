@@ -1,6 +1,5 @@
 using GARRERIA.Base.Systems;
 using GARRERIA.HRMBusiness.CUS.MELTETIX;
-using GARRERIA.ShareBusiness.Generals;
 using System;
 using System.Collections.Generic;
 using System.Data.Common;

@@ -7,8 +7,6 @@ using Microsoft.Practices.EnterpriseLibrary.Data;
 
 using GARRERIA.Base;
 using GARRERIA.Base.Controls;
-using GARRERIA.Base.Objects;
-using GARRERIA.Base.Objects.General;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Tools;

@@ -2,19 +2,13 @@ using System;
 using System.Collections.Generic;
 
 
-using GARRERIA.Tools.Common;
 using System.Windows.Forms;
 using System.Data;
 using GARRERIA.Global;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Interface;
 using System.Data.SqlClient;
 using System.Data.Common;
-using GARRERIA.Tools.StringTools;
 using HtmlAgilityPack;
-using GARRERIA.Tools.Objects;
-using GARRERIA.Tools.Conversion;
-using GARRERIA.ShareBusiness.Systems;
 using GARRERIA.HRMBusiness.CUS.MELTETIX;
 
 namespace GARRERIA.HRMBusiness.TempHtml

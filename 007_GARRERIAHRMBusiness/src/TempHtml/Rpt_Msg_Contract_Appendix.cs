@@ -5,17 +5,12 @@ using System.Linq;
 using System.Data;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Report;
 using GARRERIA.ShareBusiness.HR;
 using GARRERIA.ShareBusiness.Zalo;
-using GARRERIA.ShareBusiness.FCM;
 using RalsaTia;
 using GARRERIA.HRMBusiness.JobOfferManagement;
 using GARRERIA.HRMBusiness.HR;
-using GARRERIA.ShareBusiness.Messages;
-using GARRERIA.HRMBusiness.HR.DataInfo;
 using Newtonsoft.Json;
-using GARRERIA.Base.Common;
 using DevExpress.XtraPrinting.BarCode;
 using System.Web;
 

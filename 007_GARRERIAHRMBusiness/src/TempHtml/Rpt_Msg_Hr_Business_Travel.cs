@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using GARRERIA.Base.Systems;
-using GARRERIA.HRMBusiness.Helper;
 using System.Data.Common;
 using GARRERIA.HRMBusiness.HR;
 namespace GARRERIA.HRMBusiness.TempHtml

@@ -5,10 +5,7 @@ using System.Data.Common;
 using System.Data.SqlClient;
 
 using GARRERIA.Global;
-using GARRERIA.Base.Entities;
 using GARRERIA.Base.Systems;
-using GARRERIA.Entities;
-using GARRERIA.ShareBusiness.Business;
 using GARRERIA.HRMBusiness.JobOfferManagement;
 
 namespace GARRERIA.HRMBusiness.TempHtml

@@ -7,8 +7,6 @@ using System.Data;
 using DevExpress.XtraReports.UI;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using GARRERIA.Base.Systems;
-using GARRERIA.ShareBusiness.Systems;
-using GARRERIA.ShareBusiness.ERP;
 using System.Data.Common;
 
 namespace GARRERIA.HRMBusiness.TempHtml

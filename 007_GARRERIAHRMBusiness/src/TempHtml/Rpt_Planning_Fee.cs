@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.HRMBusiness.TempHtml;
 using GARRERIA.HRMBusiness.TR;
-using GARRERIA.HRMBusiness.HU;
 using GARRERIA.Tools;
 
 namespace GARRERIA.HRMBusiness.TempHtml

@@ -4,9 +4,7 @@ using GARRERIA.HRMBusiness.TempHtml;
 using System.Data.Common;
 using System.Data;
 using GARRERIA.Base.Systems;
-using GARRERIA.ShareBusiness.Systems.Resources;
 using Newtonsoft.Json;
-using GARRERIA.ShareBusiness.Systems.SysConfigs;
 
 
 namespace GARRERIA.HRMBusiness.TempHtml

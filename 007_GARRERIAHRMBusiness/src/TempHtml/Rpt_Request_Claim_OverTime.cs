@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.Common;
 using System.Collections.Generic;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Systems.Database;
 using GARRERIA.Tools;
 
 namespace GARRERIA.HRMBusiness.TempHtml

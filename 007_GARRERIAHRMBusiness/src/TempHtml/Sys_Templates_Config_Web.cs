@@ -3,14 +3,11 @@ namespace GARRERIA.HRMBusiness.TempHtml
     using System;
     using System.Collections.Generic;
     using System.Data;
-    using GARRERIA.Base.Database;
     using GARRERIA.Base.Classes;
     using GARRERIA.Tools;
     using GARRERIA.Base.Systems;
-    using GARRERIA.Base.Exceptions;
     using GARRERIA.Base.Security;
     using GARRERIA.Global;
-	using GARRERIA.Base.Converter;
 
     /// <summary>
     /// Holds the public website settings record and describes its columns for the shared object

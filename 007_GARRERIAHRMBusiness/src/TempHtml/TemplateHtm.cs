@@ -19,7 +19,7 @@ using System.Net;
 
 namespace GARRERIA.HRMBusiness.TempHtml
 {
-    public class TemplateHtm : ObjectBase
+    public partial class TemplateHtm : ObjectBase
     {
         [NonSerialized] private GARRERIAMain ftsmain;
         [NonSerialized()] public DataSet mDataSet;

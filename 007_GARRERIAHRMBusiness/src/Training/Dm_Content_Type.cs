@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using System.Data.SqlClient;
-using GARRERIA.Base.Helper;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Libraries;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using System.Data;
 using GARRERIA.Base.Classes;

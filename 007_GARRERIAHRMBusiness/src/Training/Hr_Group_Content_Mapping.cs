@@ -9,9 +9,6 @@ using System.Data.Common;
 using GARRERIA.HRMBusiness.Training;
 using GARRERIA.HRMBusiness.OfficeManagement;
 using GARRERIA.HRMBusiness.Recruitment;
-using GARRERIA.HRMBusiness.Finance;
-using GARRERIA.HRMBusiness.Procure;
-using GARRERIA.HRMBusiness.Message;
 namespace GARRERIA.HRMBusiness.Training
 {
     public class Hr_Group_Content_Mapping : ObjectBase

@@ -1,6 +1,5 @@
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Security;
-using GARRERIA.Global.Function;
 using GARRERIA.Tools;
 using System.Data.Common;
 using System.Data;

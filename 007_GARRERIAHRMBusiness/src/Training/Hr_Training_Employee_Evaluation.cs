@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using GARRERIA.Base.Security;
 using DevExpress.XtraReports.UI;
 using Microsoft.Practices.EnterpriseLibrary.Data;
-using GARRERIA.Global.Systems;
 using DevExpress.Printing;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.Parameters;

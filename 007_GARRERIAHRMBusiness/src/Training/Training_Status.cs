@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using GARRERIA.Base.Systems;
-using GARRERIA.HRMBusiness.Templete;
 using System.Data;
 using GARRERIA.Base.Classes;
 namespace GARRERIA.HRMBusiness.Training

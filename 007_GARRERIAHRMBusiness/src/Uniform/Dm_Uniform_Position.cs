@@ -3,10 +3,8 @@ using System.Data;
 using System.Collections.Generic;
 using GARRERIA.Tools;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Db;
 using GARRERIA.Base.Classes;
 using System.Data.Common;
-using GARRERIA.HRMBusiness.Personal;
 using GARRERIA.ShareBusiness;
 
 namespace GARRERIA.HRMBusiness.Uniform

@@ -2,7 +2,6 @@ namespace GARRERIA.HRMBusiness.Uniform
 {
     using GARRERIA.Base.Classes;
     using GARRERIA.Base.Systems;
-    using GARRERIA.Global.Tools;
     using System.Collections.Generic;
 
     /// <summary>

@@ -1,15 +1,10 @@
 using System;
 using System.Linq;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.UtilityBase;
 using GARRERIA.Base.Systems;
 using System.Data;
 using System.Data.Common;
 using GARRERIA.Base.Security;
-using GARRERIA.Base.Systems.Assembly;
-using GARRERIA.Global.Function;
-using GARRERIA.Base.Tools;
-using GARRERIA.HRMBusiness.Shared;
 
 namespace GARRERIA.HRMBusiness.Uniform
 {

@@ -4,8 +4,6 @@ using GARRERIA.Base.Classes;
 using System.Data;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Systems.Assembly;
-using GARRERIA.Base.UtilityBase;
 
 namespace GARRERIA.HRMBusiness.Uniform
 {

@@ -5,12 +5,10 @@ using GARRERIA.Base.Systems;
 using System.Data;
 using GARRERIA.Base.Utilities;
 using System.Data.Common;
-using GARRERIA.Base.Constants;
 using GARRERIA.HRMBusiness.TempHtml;
 using GARRERIA.Base.Classes;
 using MimeKit;
 using GARRERIA.ShareBusiness.HR;
-using GARRERIA.HRMBusiness.OrgPosMaster;
 using GARRERIA.HRMBusiness.JobOfferManagement;
 
 namespace GARRERIA.HRMBusiness.Uniform

@@ -7,11 +7,8 @@ using System.Data;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Classes;
-using GARRERIA.Tools.Common;
-using GARRERIA.Tools.Function;
 using GARRERIA.ShareBusiness;
 using GARRERIA.ShareBusiness.HR;
-using GARRERIA.HRMBusiness.Function;
 
 
 

@@ -6,12 +6,11 @@ using System.Data.Common;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.DataManagers;
 
 namespace GARRERIA.HRMBusiness.Uniform
 {
     // EMPLOYEE UNIFORM APPLICATION
-    public class Hr_Uniform_Info : ObjectBase
+    public partial class Hr_Uniform_Info : ObjectBase
     {
         #region Field Variables
         /// <summary>

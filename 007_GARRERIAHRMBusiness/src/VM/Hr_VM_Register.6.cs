@@ -9,16 +9,11 @@ using GARRERIA.Base.Security;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.HRMBusiness.Data.Properties;
-using GARRERIA.ShareBusiness.CommonData;
 using GARRERIA.HRMBusiness.HR;
-using GARRERIA.ShareBusiness.Systems;
 using System.Data.Common;
 using GARRERIA.ShareBusiness.HR;
 using GARRERIA.HRMBusiness.JobOfferManagement;
 using Newtonsoft.Json;
-using GARRERIA.HRMBusiness.Enum;
-using GARRERIA.HRMBusiness.DTOs;
 
 namespace GARRERIA.HRMBusiness.VM
 {

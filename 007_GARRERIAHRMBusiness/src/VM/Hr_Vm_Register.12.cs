@@ -5,9 +5,7 @@ using System.Data;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness.JobOfferManagement;
-using GARRERIA.Base.Objects;
 using GARRERIA.HRMBusiness.TempHtml;
-using GARRERIA.HRMBusiness.Ext;
 using GARRERIA.ShareBusiness.HR;
 namespace GARRERIA.HRMBusiness.VM
 {

@@ -5,9 +5,7 @@ using System.Data.Common;
 using System.Data.SqlClient;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Global;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Presentation;
 
 namespace GARRERIA.HRMBusiness.VM
 {

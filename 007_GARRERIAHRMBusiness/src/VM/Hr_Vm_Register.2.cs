@@ -2,12 +2,8 @@ using System.Collections.Generic;
 using System.Data;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
-using GARRERIA.ShareBusiness.VO;
-using GARRERIA.ShareBusiness.QLO;
 using GARRERIA.Tools;
 using System.Data.Common;
-using GARRERIA.ShareBusiness.Systems;
-using GARRERIA.ShareBusiness.Q;
 using System.Data.SqlClient;
 
 namespace GARRERIA.HRMBusiness.VM

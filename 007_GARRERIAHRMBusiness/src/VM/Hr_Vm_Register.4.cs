@@ -2,7 +2,6 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness.Hrm_Job;
-using GARRERIA.HRMBusiness.HrmCRM;
 using GARRERIA.HRMBusiness.JobOfferManagement;
 using System;
 using System.Data;

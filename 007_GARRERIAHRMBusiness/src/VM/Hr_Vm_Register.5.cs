@@ -1,9 +1,7 @@
 using System;
-using GARRERIA.Base.Globals;
 using System.Data;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.BusinessObjects;
 using GARRERIA.Base.Security;
 using GARRERIA.HRMBusiness.JobOfferManagement;
 

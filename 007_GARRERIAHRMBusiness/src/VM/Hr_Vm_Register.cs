@@ -1,10 +1,7 @@
 using System;
 using System.Data;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Exceptions;
 using GARRERIA.Base.Systems;
-using GARRERIA.Tools.Common;
-using GARRERIA.Tools.Helpers;
 using GARRERIA.ShareBusiness.HR;
 
 namespace GARRERIA.HRMBusiness.VM

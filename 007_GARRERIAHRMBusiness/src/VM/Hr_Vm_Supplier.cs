@@ -7,9 +7,7 @@ using System.Data.SqlClient;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Systems;
 
-using GARRERIA.Base.Global;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Presentation;
 
 
 namespace GARRERIA.HRMBusiness.VM

@@ -6,10 +6,7 @@ using System.Data.Common;
 using System.Windows.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Errors;
-using GARRERIA.Tools.Function;
 using GARRERIA.ShareBusiness.HR;
-using GARRERIA.Global.WindowHelp;
 
 namespace GARRERIA.HRMBusiness.VM
 {

@@ -89,7 +89,7 @@ namespace GARRERIA.ShareUI.Acc
         {
             // In Secondary mode the item object works on the DataSet handed in by the caller.
             // Otherwise it builds its own.
-            if (Mode == FormMode.Secondary)
+            if (Mode == GARRERIA.Base.Classes.ListMode.SELECT)
                 base.DataObject = new ShareBusiness.Acc.Dm_Item(GARRERIAMain, DataSet);
             else
                 base.DataObject = new ShareBusiness.Acc.Dm_Item(GARRERIAMain, false);

@@ -88,7 +88,7 @@ namespace GARRERIA.ShareUI.Acc
         {
             // In SHOWLIST mode the Dm_Job wraps the form's DataSet instead of building its own.
             // Both branches pass the detail id.
-            if (Mode == FormMode.SHOWLIST)
+            if (Mode == ListMode.SELECT)
             {
                 this.DataObject = new Dm_Job(this.GARRERIAMain, DataSet, this.prdetailid);
             }

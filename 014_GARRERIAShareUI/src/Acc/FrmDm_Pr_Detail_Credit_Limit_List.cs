@@ -62,7 +62,7 @@ namespace GARRERIA.ShareUI.Acc
         {
             // In SINGLE mode the data object wraps the DataSet already held by the form. Otherwise
             // it loads its own data.
-            if (this.Mode == Presentation.FormMode.SINGLE)
+            if (this.Mode == ListMode.SELECT)
                 this.DataObject = new GARRERIA.ShareBusiness.Acc.Dm_Pr_Detail_Credit_Limit(GARRERIAMain, this.DataSet);
             else
                 this.DataObject = new GARRERIA.ShareBusiness.Acc.Dm_Pr_Detail_Credit_Limit(GARRERIAMain);

@@ -64,7 +64,7 @@ namespace GARRERIA.ShareUI.Acc
         {
             // In Select mode the data object is built over the DataSet handed in by the caller
             // rather than a new one.
-            if(this.Mode == FrmViewMode.Select)
+            if(this.Mode == GARRERIA.Base.Classes.ListMode.SELECT)
             {
                 this.DataObject = new GARRERIA.ShareBusiness.Acc.Dm_Pr_Detail_Revenue_Limit(this.GARRERIAMain, this.DataSet);
             }

@@ -16,7 +16,6 @@ namespace GARRERIA.ShareUI.Common
     public partial class FrmOption : FrmBaseForm
     {
         private IContainer components;
-        private XtraTabControl tabControl;
         private XtraTabPage generalPage;
         private XtraTabPage advancedPage;
         private GARRERIATextCom TextEntry01;

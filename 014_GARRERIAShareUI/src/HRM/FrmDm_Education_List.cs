@@ -55,7 +55,7 @@ namespace GARRERIA.ShareUI.HRM
         {
             // In View mode the business object is built on this form's own DataSet and TableName.
             // In every other mode it is built from GARRERIAMain alone.
-            if (Mode == EnumEditMode.View)
+            if (Mode == GARRERIA.Base.Classes.ListMode.SELECT)
             {
                 DataObject = new Dm_Education(GARRERIAMain, this.DataSet, TableName);
             }

@@ -33,7 +33,7 @@ namespace GARRERIA.ShareUI.HRM
 		{
 			// In DataListFrame mode the object shares the frame's DataSet and TableName instead of
 			// creating its own.
-			if (Mode == FormDataMode.DataListFrame)
+			if (Mode == ListMode.SELECT)
 			{
 				DataObject = new GARRERIA.ShareBusiness.HR.Dm_Pr_Project_Type(GARRERIAMain, DataSet, TableName);
 			}

@@ -67,7 +67,7 @@ namespace GARRERIA.ShareUI.HRM
 		{
 			// In SingleSelect mode the data object works on the caller's DataSet and table, so
 			// picks land there. Otherwise it creates its own.
-			if(this.Mode == ModeSelect.SingleSelect)
+			if(this.Mode == ListMode.SELECT)
                 this.DataObject = new Dm_Provinces(this.GARRERIAMain, this.DataSet, this.TableName);
 			else
                 this.DataObject = new Dm_Provinces(this.GARRERIAMain);

@@ -62,7 +62,7 @@ namespace GARRERIA.ShareUI.HRM
         {
             // In Choice mode the data object is built on the caller's DataSet, so the grid works
             // on the caller's data. Otherwise it is built without one.
-            if (Mode == EditMode.Choice)
+            if (Mode == ListMode.SELECT)
                 DataObject = new Dm_Shift(GARRERIAMain, DataSet);
             else
                 DataObject = new Dm_Shift(GARRERIAMain);

@@ -64,7 +64,7 @@ namespace GARRERIA.ShareUI.HRM
         {
             // In Update mode the business object wraps the form's DataSet and TableName, so the
             // grid edits that data; other modes build a standalone object from GARRERIAMain.
-            if (Mode == EnumOpenMode.Update)
+            if (Mode == ListMode.SELECT)
             {
                 DataObject = new Dm_Specialized(GARRERIAMain, DataSet, TableName);
             }

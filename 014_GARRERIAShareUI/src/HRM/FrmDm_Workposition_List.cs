@@ -39,7 +39,7 @@ namespace GARRERIA.ShareUI.HRM {
         public override void LoadData() {
             // In DEFAULT mode the object works on the form's own DataSet and TableName; in any
             // other mode it gets a separate instance.
-            if (this.Mode == EditMode.DEFAULT) {
+            if (this.Mode == ListMode.SELECT) {
                 this.DataObject = new Dm_Workposition(GARRERIAMain, DataSet, TableName);
             }else {
                 this.DataObject = new Dm_Workposition(GARRERIAMain);

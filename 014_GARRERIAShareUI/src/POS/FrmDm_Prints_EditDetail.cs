@@ -6,6 +6,7 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Business;
 using GARRERIA.ShareBusiness.POS;
+using GARRERIA.ShareBusiness.Prints;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;

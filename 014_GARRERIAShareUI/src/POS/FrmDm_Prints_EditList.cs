@@ -5,6 +5,7 @@ using GARRERIA.Base.Controls;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Forms;
 using GARRERIA.ShareBusiness.POS;
+using GARRERIA.ShareBusiness.Prints;
 using DevExpress.XtraGrid.Columns;
 
 namespace GARRERIA.ShareUI.POS

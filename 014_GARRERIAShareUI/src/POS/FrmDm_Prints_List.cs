@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using GARRERIA.Base.Forms;
 using GARRERIA.ShareBusiness.POS;
+using GARRERIA.ShareBusiness.Prints;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 

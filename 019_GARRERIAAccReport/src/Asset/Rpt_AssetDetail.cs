@@ -4,7 +4,6 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Utilities;
 using GARRERIA.AccBusiness;
-using GARRERIA.AccBusiness.System;
 using GARRERIA.ReportBase;
 namespace GARRERIA.AccReport.Asset
 {

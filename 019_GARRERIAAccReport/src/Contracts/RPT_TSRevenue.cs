@@ -3,7 +3,6 @@ using System.Linq;
 using GARRERIA.Base.Systems;
 using System.Data;
 using System.Data.Common;
-using GARRERIA.Base.DB;
 using GARRERIA.Base.Utilities;
 using System.Configuration;
 using System.Data.SqlClient;

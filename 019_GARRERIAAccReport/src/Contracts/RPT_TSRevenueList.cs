@@ -5,7 +5,6 @@ using System.Data;
 using System.Configuration;
 using System.Data.SqlClient;
 using System.Data.Common;
-using GARRERIA.Base.DB;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Utilities;
 

@@ -3,7 +3,6 @@ using System.Data;
 
 using GARRERIA.Base.Systems;
 using GARRERIA.ReportBase;
-using GARRERIA.Base.Resources;
 using GARRERIA.Base.Utilities;
 using System.Data.Common;
 using GARRERIA.AccBusiness.Ledger;

@@ -10,7 +10,6 @@ using Microsoft.Practices.EnterpriseLibrary.Data;
 using GARRERIA.Base.Systems;
 using System.Runtime;
 using GARRERIA.AccBusiness;
-using GARRERIA.AccBusiness.Acc;
 
 namespace GARRERIA.AccReport.Ledger
 {

@@ -4,13 +4,10 @@ using System.Linq;
 using GARRERIA.ReportBase;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.DAL;
 using System.Data.SqlClient;
 using GARRERIA.Tools;
-using GARRERIA.ShareBusiness.Main;
 using GARRERIA.Base.Controls;
 using GARRERIA.ShareBusiness.Acc;
-using GARRERIA.ShareBusiness.Share;
 
 namespace GARRERIA.AccReport.Ledger
 {

@@ -6,17 +6,10 @@ using System.Windows.Forms;
 using GARRERIA.Base;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Controls;
-using GARRERIA.Base.DataAccess;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 
-using GARRERIA.Base.Controls.CustomControls;
-using GARRERIA.Base.Controls.CustomControls.ReportItem;
 using GARRERIA.ReportBase;
-using GARRERIA.ReportBase.Wizards;
-using GARRERIA.ReportBase.DataAccess;
-using GARRERIA.ReportBase.DataAccess.Entity;
-using GARRERIA.ReportBase.Utilities;
 
 
 namespace GARRERIA.AccReport.Ledger

@@ -4,7 +4,6 @@ using System.Data;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using GARRERIA.Base.Systems;
 using System.Globalization;
-using GARRERIA.Tools.Component;
 using GARRERIA.ReportBase;
 
 

@@ -2,12 +2,8 @@ using System;
 using System.Data;
 using System.Data.Common;
 using System.Windows.Forms;
-using GARRERIA.AccBusiness.Controller;
-using GARRERIA.Base.Server;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.ReportBase.BaseReport;
-using GARRERIA.ReportBase.DevExpress;
 
 namespace GARRERIA.AccReport.Ledger
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Data;
-using GARRERIA.Tools.Strings;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 

@@ -4,10 +4,8 @@ using GARRERIA.ReportBase;
 using GARRERIA.Base.Systems;
 using System.Data;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Objects;
 using GARRERIA.Base.Utilities;
 using Microsoft.Practices.EnterpriseLibrary.Data;
-using GARRERIA.Base.Extensions;
 
 namespace GARRERIA.AccReport.Prints
 {

@@ -5,7 +5,6 @@ using System.Data.Common;
 using GARRERIA.Base.Systems;
 using GARRERIA.ReportBase;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Constants;
 
 namespace GARRERIA.AccReport.Prints
 {

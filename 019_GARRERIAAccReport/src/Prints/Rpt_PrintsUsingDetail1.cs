@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using GARRERIA.Base.Systems;
 using GARRERIA.ReportBase;
-using GARRERIA.ReportBase.Analysis;
 using System.Data;
 using GARRERIA.Base.Business;
 using GARRERIA.Base.Utilities;

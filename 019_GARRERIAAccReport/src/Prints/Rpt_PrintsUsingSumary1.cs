@@ -6,12 +6,9 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Constains;
-using GARRERIA.Base.Interface;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Business;
 using GARRERIA.Tools;
-using GARRERIA.Tools.Utilities;
 using GARRERIA.ReportBase;
 using GARRERIA.ShareBusiness.Acc;
 

@@ -4,9 +4,7 @@ using System.Data;
 using System.Data.Common;
 using GARRERIA.Base;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Commons;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Business;
 using GARRERIA.Tools;
 using GARRERIA.ReportBase;
 

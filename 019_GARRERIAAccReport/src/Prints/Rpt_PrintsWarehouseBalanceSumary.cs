@@ -9,7 +9,6 @@ using System.Data.SqlClient;
 using GARRERIA.Base.Systems;
 using GARRERIA.ReportBase;
 using GARRERIA.Base.Utilities;
-using GARRERIA.AccBusiness.Global;
 using GARRERIA.AccBusiness.Prints;
 
 namespace GARRERIA.AccReport.Prints

@@ -5,8 +5,6 @@ using GARRERIA.Base.Classes;
 using GARRERIA.ReportBase;
 using System.Data;
 using System.Data.Common;
-using GARRERIA.Base.Reports;
-using GARRERIA.Tools.ExcelUtilsV2;
 using GARRERIA.ShareBusiness.Prints;
 
 namespace GARRERIA.AccReport.Prints

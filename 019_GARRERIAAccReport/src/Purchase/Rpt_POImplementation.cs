@@ -6,7 +6,6 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.ReportBase;
 using System;
-using GARRERIA.Base.Interfaces;
 
 namespace GARRERIA.AccReport.Purchase
 {

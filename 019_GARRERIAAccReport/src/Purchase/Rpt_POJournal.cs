@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Data.Common;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Interfaces;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.ReportBase;

@@ -4,7 +4,6 @@ using System;
 using System.Data;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Metadata;
 using GARRERIA.ReportBase;
 
 #endregion

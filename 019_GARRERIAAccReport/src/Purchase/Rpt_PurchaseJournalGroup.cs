@@ -10,13 +10,7 @@ using GARRERIA.Base;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.DB;
-using GARRERIA.Base.UI;
-using GARRERIA.Base.Reports;
-using GARRERIA.Base.UserManage;
 
-using GARRERIA.AccBusiness.GeneralLedger;
-using GARRERIA.AccBusiness.BusinessActions;
 
 
 

@@ -4,18 +4,13 @@ using System.Data.Common;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Services;
-using GARRERIA.Base.Databases;
-using GARRERIA.Base.Forms.SearchForm;
 
 using GARRERIA.ShareBusiness;
 using GARRERIA.AccBusiness;
-using GARRERIA.ShareBusiness.Forms.SearchForm;
 using GARRERIA.ShareBusiness.Acc;
 
 using GARRERIA.ReportBase;
 using GARRERIA.AccReport.Ledger;
-using GARRERIA.ShareBusiness.Tran;
 
 namespace GARRERIA.AccReport.Purchase
 {

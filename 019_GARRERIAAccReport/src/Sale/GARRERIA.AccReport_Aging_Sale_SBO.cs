@@ -3,22 +3,18 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Classes;
 
-using GARRERIA.Report.Base;
 using System.Data;
 using System.Windows.Forms;
 
 using Microsoft.Practices.EnterpriseLibrary.Data;
-using GARRERIA.Base.Objects.Utils;
 using GARRERIA.Base.Business;
 using GARRERIA.Base.Forms;
-using GARRERIA.Base.Resources;
 
 using GARRERIA.ShareBusiness;
 using Microsoft.Practices.EnterpriseLibrary.Data.Sql;
 using System.Linq;
 
 using GARRERIA.ShareBusiness.Acc;
-using GARRERIA.ShareBusiness.Tool;
 using GARRERIA.AccBusiness;
 namespace GARRERIA.AccReport.Sale
 {

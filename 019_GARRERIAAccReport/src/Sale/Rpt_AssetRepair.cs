@@ -2,10 +2,8 @@ using System;
 using System.Data;
 using System.Data.Common;
 using GARRERIA.Tools;
-using GARRERIA.Tools.Utilities;
 using GARRERIA.ReportBase;
 using GARRERIA.Base.Forms;
-using GARRERIA.Tools.Utilities;
 using GARRERIA.Base.Utilities;
 
 

@@ -5,9 +5,6 @@ using GARRERIA.Base.Utilities;
 using GARRERIA.ShareBusiness;
 using GARRERIA.ShareBusiness.Acc;
 using GARRERIA.Base.Business;
-using GARRERIA.AccBusiness.SolriVik;
-using GARRERIA.AccBusiness.Tools;
-using GARRERIA.AccBusiness.Accounting;
 
 namespace GARRERIA.AccReport.Sale
 {

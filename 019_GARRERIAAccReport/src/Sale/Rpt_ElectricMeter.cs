@@ -6,7 +6,6 @@ using Microsoft.Practices.EnterpriseLibrary.Data;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Systems;
 using GARRERIA.ReportBase;
-using GARRERIA.Base.Interface;
 using GARRERIA.AccReport;
 
 namespace GARRERIA.AccReport.Sale

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Data.Common;
-using GARRERIA.Base.General.Localization;
 using GARRERIA.Base.Systems;
 using GARRERIA.ReportBase;
 

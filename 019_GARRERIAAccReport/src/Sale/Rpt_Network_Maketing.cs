@@ -2,10 +2,7 @@ using System;
 using System.Data;
 using System.Data.Common;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Resources;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.DataManager;
-using GARRERIA.Base.Parameters;
 using GARRERIA.ReportBase;
 using GARRERIA.Tools;
 

@@ -1,9 +1,7 @@
 using GARRERIA.Base.Business;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Events;
 using GARRERIA.Base.Systems;
 using GARRERIA.Tools;
-using GARRERIA.AccBusiness.AccSys;
 using GARRERIA.AccBusiness;
 using GARRERIA.Base.Utilities;
 using GARRERIA.ReportBase;

@@ -3,7 +3,6 @@ using System.Data;
 using GARRERIA.AccBusiness.Ledger;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Forms.WinTool;
 using GARRERIA.Base.Forms;
 namespace GARRERIA.AccReport.Sale
 {

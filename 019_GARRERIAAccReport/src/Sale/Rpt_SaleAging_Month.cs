@@ -3,7 +3,6 @@ using System.Data;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.AccBusiness.Ledger ;
-using GARRERIA.ShareBusiness.StockObject; 
 
 namespace GARRERIA.AccReport.Sale	
 {

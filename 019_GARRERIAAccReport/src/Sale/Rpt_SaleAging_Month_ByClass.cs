@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Collections.Generic;
-using GARRERIA.Base.Entrys;
 
 namespace GARRERIA.AccReport.Sale
 {

@@ -3,15 +3,9 @@ using System.Data;
 using System.Windows.Forms;
 using GARRERIA.Base.Business;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Types;
-using GARRERIA.ShareBusiness.ApplicationAccess;
-using GARRERIA.ShareBusiness.Document;
 using GARRERIA.AccBusiness.Ledger;
-using GARRERIA.ReportBase.Manager;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Utilities;
-using GARRERIA.ReportBase.Classes;
-using GARRERIA.Tools.Enterprise.Library.Data;
 namespace GARRERIA.AccReport.Sale
 {
     [Serializable]

@@ -3,9 +3,6 @@ using System.Data;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Systems;
 using GARRERIA.ReportBase;
-using GARRERIA.Base.Systems.Constants;
-using GARRERIA.Base.Resources;
-using GARRERIA.Base.Databases;
 using System.Data.Common;
 using GARRERIA.Base.Classes;
 

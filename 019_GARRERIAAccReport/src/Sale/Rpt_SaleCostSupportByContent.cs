@@ -2,10 +2,7 @@ using System;
 using System.Data;
 using GARRERIA.ReportBase;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Base;
 using GARRERIA.Base.Utilities;
-using GARRERIA.AccBusiness.ReportData;
-using GARRERIA.AccBusiness.DTO;
 
 namespace GARRERIA.AccReport.Sale
 {

@@ -6,9 +6,6 @@ using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Classes;
 using GARRERIA.Tools;
 using Microsoft.Practices.EnterpriseLibrary.Data;
-using GARRERIA.Utilities;
-using GARRERIA.ShareBusiness.Master;
-using GARRERIA.AccBusiness.Master;
 
 namespace GARRERIA.AccReport.Sale
 {

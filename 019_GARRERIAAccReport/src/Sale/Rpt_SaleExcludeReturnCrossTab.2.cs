@@ -4,7 +4,6 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.ReportBase;
 using GARRERIA.Base;
-using GARRERIA.AccReport.Business;
 using GARRERIA.Base.Utilities;
 
 namespace GARRERIA.AccReport.Sale

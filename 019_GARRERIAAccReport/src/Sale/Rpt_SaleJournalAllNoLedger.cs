@@ -1,7 +1,6 @@
 using System.Data;
 using System.Data.Common;
 using GARRERIA.Tools;
-using GARRERIA.Tools.Utilities;
 using GARRERIA.ReportBase;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Utilities;

@@ -4,7 +4,6 @@ using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Systems;
 using System.Data.Common;
 using System.Data.SqlClient;
-using GARRERIA.Tools.SQLServer;
 using GARRERIA.ReportBase;
 
 namespace GARRERIA.AccReport.Sale 

@@ -7,8 +7,6 @@ using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Controls;
 
 using GARRERIA.ReportBase;
-using GARRERIA.ReportBase.Utilities;
-using GARRERIA.ReportBase.Controls;
 
 namespace GARRERIA.AccReport.Sale
 {

@@ -3,7 +3,6 @@ using System.Data;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Systems;
 using GARRERIA.ReportBase;
-using GARRERIA.Base.Tools;
 using System.Data.Common;
 
 namespace GARRERIA.AccReport.Sale

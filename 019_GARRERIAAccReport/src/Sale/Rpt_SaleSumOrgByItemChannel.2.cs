@@ -1,13 +1,9 @@
 using System.Data;
-using GARRERIA.AccBusiness.Baseinfo;
 using GARRERIA.Tools;
 using GARRERIA.Base;
 using System.Resources;
 using GARRERIA.ReportBase;
-using GARRERIA.ShareBusiness.DataManager;
 using GARRERIA.AccBusiness.Sale;
-using GARRERIA.AccBusiness.ReportEntity;
-using GARRERIA.AccBusiness.Report.SaleReport;
 
 namespace GARRERIA.AccReport.Sale
 {

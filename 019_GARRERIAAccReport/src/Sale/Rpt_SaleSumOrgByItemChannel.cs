@@ -1,7 +1,5 @@
 using System;
-using GARRERIA.Base.DataTools;
 using GARRERIA.ShareBusiness;
-using GARRERIA.ShareBusiness.Constants;
 using GARRERIA.ReportBase;
 
 namespace GARRERIA.AccReport.Sale

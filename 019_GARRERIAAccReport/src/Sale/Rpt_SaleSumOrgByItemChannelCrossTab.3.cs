@@ -9,11 +9,6 @@ namespace GARRERIA.AccReport.Sale
 {
     public partial class Rpt_SaleSumOrgByItemChannelCrossTab : GARRERIAReport
     {
-        private string crosstablename;
-        private DataTable crosstabledata;
-        private DataTable crosstable;
-        private string crossidfield;
-
         public override void Prepare()
         {
             base.Prepare();

@@ -4,7 +4,6 @@ using GARRERIA.Base;
 using GARRERIA.Tools;
 using System.Windows.Forms;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.SystemVariable;
 using GARRERIA.AccBusiness;
 using GARRERIA.ReportBase;
 using GARRERIA.ShareBusiness;

@@ -1,7 +1,6 @@
 using System;
 using System.Data.Common;
 using System.Data;
-using GARRERIA.Base.DataStruct;
 using GARRERIA.ReportBase;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;

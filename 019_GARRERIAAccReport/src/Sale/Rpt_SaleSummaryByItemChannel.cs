@@ -1,7 +1,6 @@
 using System;
 using GARRERIA.Base.Systems;
 using GARRERIA.ReportBase;
-using GARRERIA.Base.Configuration;
 using GARRERIA.Tools;
 
 namespace GARRERIA.AccReport.Sale

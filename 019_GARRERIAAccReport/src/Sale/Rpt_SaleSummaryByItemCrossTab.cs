@@ -5,10 +5,7 @@ using System.Data.Common;
 using GARRERIA.ReportBase;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.DAL;
 using GARRERIA.Base.Classes;
-using GARRERIA.AccBusiness.Kernel;
-using GARRERIA.ShareBusiness.Kernel;
 namespace GARRERIA.AccReport.Sale
 {
     [Serializable()]

@@ -6,7 +6,6 @@ using GARRERIA.ReportBase;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Utilities.DBUtilities;
 
 namespace GARRERIA.AccReport.Sale
 {

@@ -5,10 +5,7 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Enums;
 using GARRERIA.ReportBase;
-using GARRERIA.ReportBase.Classes;
-using GARRERIA.ReportBase.Report;
 using GARRERIA.ShareBusiness.Acc;
 using GARRERIA.AccBusiness.Ledger;
 

@@ -5,13 +5,10 @@ using System.Resources;
 using GARRERIA.AccReport;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.SystemVars;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Forms;
 using GARRERIA.ReportBase;
-using GARRERIA.ShareBusiness.Pos;
 using GARRERIA.ShareBusiness.Acc;
-using GARRERIA.ShareBusiness.Others;
 using GARRERIA.AccBusiness.Ledger;
 
 namespace GARRERIA.AccReport.Voucher

@@ -3,22 +3,12 @@
 using System;
 using System.Data;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Lookup;
-using GARRERIA.Base.Report;
 using GARRERIA.ReportBase;
-using GARRERIA.Base.DbObject;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.GUI.Input;
-using GARRERIA.Base.Constants;
-using GARRERIA.Base.Report.Datasource;
 using GARRERIA.Base.Forms;
 using GARRERIA.ShareBusiness.Acc;
-using GARRERIA.ShareBusiness.Share;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Utilities.Query;
-using GARRERIA.ShareBusiness.Code;
-using GARRERIA.Base.Report.Datasource.GARRERIATable;
 #endregion
 
 namespace GARRERIA.AccReport.Voucher

@@ -10,17 +10,7 @@ using GARRERIA.Tools;
 using GARRERIA.ReportBase;
 using GARRERIA.AccBusiness;
 using GARRERIA.AccBusiness.Ledger;
-using GARRERIA.AccBusiness.SaleQuotation;
-using GARRERIA.AccBusiness.PriceQuotation;
-using GARRERIA.AccBusiness.SalesOrder;
-using GARRERIA.AccBusiness.SalesDelivery;
-using GARRERIA.AccBusiness.Sales;
-using GARRERIA.AccBusiness.ProductionOrder;
-using GARRERIA.AccBusiness.GoodsIssue;
-using GARRERIA.AccBusiness.Reference;
-using GARRERIA.AccBusiness.OpeningBalance;
 using GARRERIA.AccBusiness.Prints;
-using GARRERIA.ShareBusiness.General;
 using GARRERIA.ShareBusiness.Acc;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 

@@ -1,13 +1,9 @@
 using System;
 using System.Data;
-using GARRERIA.Base.DataAccess;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Configuration;
 using GARRERIA.Base.Forms;
 using GARRERIA.ReportBase;
 using GARRERIA.ShareBusiness.Acc;
-using GARRERIA.ShareBusiness.Share;
-using GARRERIA.ShareBusiness.Sys;
 using GARRERIA.AccBusiness;
 using GARRERIA.AccBusiness.Voucher;
 using GARRERIA.Base.Utilities;

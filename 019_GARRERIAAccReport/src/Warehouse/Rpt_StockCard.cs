@@ -2,20 +2,12 @@ using System;
 
 using GARRERIA.ReportBase;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Interfaces;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Forms;
 
-using GARRERIA.UserValidate;
-using GARRERIA.ShareBusiness.Profiles;
-using GARRERIA.ShareBusiness.Business.ReportEngine;
-using GARRERIA.ShareBusiness.Business.ReportEngine.Reports;
-using GARRERIA.ShareBusiness.Business.ReportEngine.OutputTemplate;
-using GARRERIA.ShareBusiness.Business.BussinessManagers;
 using GARRERIA.AccBusiness.Warehouse;
 using System.Data.Common;
 using System.Data;
-using GARRERIA.Base.Collections;
 using GARRERIA.AccBusiness;
 
 namespace GARRERIA.AccReport.Warehouse

@@ -4,13 +4,11 @@ using System.Data.OleDb;
 
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Interface;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Properties;
 
 using GARRERIA.ReportBase;
-using GARRERIA.ReportBase.DataEngine;
 using GARRERIA.AccBusiness.Warehouse;
 
 /// <summary>

@@ -5,7 +5,6 @@ using Microsoft.Practices.EnterpriseLibrary.Data;
 
 using GARRERIA.ReportBase;
 using GARRERIA.Base;
-using GARRERIA.Base.Interfaces;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Systems;

@@ -3,14 +3,10 @@ namespace GARRERIA.AccReport.Warehouse
 	using System;
 	using System.Data;
 	using System.Data.Common;
-	using GARRERIA.Base.Tables;
 	using GARRERIA.Base.Utilities;
 	using GARRERIA.Base.Classes;
 	using GARRERIA.Base.Data;
 	using GARRERIA.Base.Systems;
-	using GARRERIA.Base.TableViews;
-	using GARRERIA.Base.Shares;
-	using GARRERIA.Base.Query;
 	using GARRERIA.ReportBase;
 	using GARRERIA.Tools;
 	using GARRERIA.ShareBusiness.Acc;

@@ -4,9 +4,7 @@ using GARRERIA.ReportBase;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Systems.ShareBusiness;
 using System.Data;
-using GARRERIA.Base.Systems.ReportBase;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using System.Data.Common;
 

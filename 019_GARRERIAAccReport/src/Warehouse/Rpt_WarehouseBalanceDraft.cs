@@ -4,7 +4,6 @@ using System.Data.SqlClient;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Exceptions;
 using GARRERIA.ReportBase;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using System.Data.Common;

@@ -5,7 +5,6 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.ReportBase;
 using GARRERIA.ShareBusiness.Acc;
-using GARRERIA.ShareBusiness.Manage;
 using System;
 using System.Data;
 using System.Data.Common;

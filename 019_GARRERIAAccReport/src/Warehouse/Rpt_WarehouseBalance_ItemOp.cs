@@ -2,13 +2,9 @@ using System;
 using GARRERIA.Base.Utilities;
 using System.Data;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Enums;
 using GARRERIA.ReportBase;
-using GARRERIA.Base.Connections;
-using GARRERIA.ShareBusiness.UIObjects;
 using System.Data.Common;
 using Microsoft.Practices.EnterpriseLibrary.Data;
-using GARRERIA.Tools.Statics;
 using GARRERIA.ShareBusiness.Acc;
 
 namespace GARRERIA.AccReport.Warehouse

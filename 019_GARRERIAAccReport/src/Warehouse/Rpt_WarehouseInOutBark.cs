@@ -4,7 +4,6 @@ using System.Data.Common;
 using GARRERIA.ReportBase;
 using GARRERIA.Tools;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Controllers;
 using GARRERIA.Base.Utilities;
 using Microsoft.Practices.EnterpriseLibrary.Global;
 

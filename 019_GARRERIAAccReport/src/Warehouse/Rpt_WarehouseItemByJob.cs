@@ -1,6 +1,5 @@
 using System;
 using GARRERIA.ReportBase;
-using GARRERIA.Business;
 using GARRERIA.Base.Systems;
 using System.Data.Common;
 using System.Data;

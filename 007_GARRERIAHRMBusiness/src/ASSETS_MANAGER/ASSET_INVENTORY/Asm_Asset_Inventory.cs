@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Constants;
 using GARRERIA.Base.Security;
 using GARRERIA.HRMBusiness.ASM;
 using GARRERIA.HRMBusiness.HR;

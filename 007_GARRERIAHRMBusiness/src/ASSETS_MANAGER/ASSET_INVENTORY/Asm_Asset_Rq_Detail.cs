@@ -6,7 +6,6 @@ using GARRERIA.Tools.Utilities;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using System.Data.Common;
-using GARRERIA.Global.Base;
 using GARRERIA.Tools;
 using GARRERIA.Base.Security;
 namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_INVENTORY

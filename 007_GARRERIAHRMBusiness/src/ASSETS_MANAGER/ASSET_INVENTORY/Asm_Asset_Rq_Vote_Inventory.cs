@@ -2,7 +2,6 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.HRMBusiness;
 using GARRERIA.ShareBusiness;
-using GARRERIA.Tools.Classes;
 using System;
 using System.Collections.Generic;
 using System.Data;

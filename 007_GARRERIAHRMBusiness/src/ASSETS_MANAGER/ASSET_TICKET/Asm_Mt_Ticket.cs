@@ -5,7 +5,6 @@ using System.Data.Common;
 using System.Linq;
 using GARRERIA.Base.Systems;
 using GARRERIA.Tools;
-using GARRERIA.Global.Define;
 using GARRERIA.HRMBusiness.HR;
 using GARRERIA.HRMBusiness.JobOfferManagement;
 using GARRERIA.HRMBusiness.TempHtml;

@@ -11,7 +11,6 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Tools;
 
 using GARRERIA.Global;
-using GARRERIA.Share.Business.IT_Asset.IT_Asset_Category;
 
 namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_TICKET
 {

@@ -7,7 +7,6 @@ using System.Data.Common;
 using System.Linq;
 using GARRERIA.HRMBusiness.JobOfferManagement;
 using GARRERIA.HRMBusiness.HR;
-using GARRERIA.HRMBusiness.Base_Model;
 using System.Text;
 
 namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_TICKET

@@ -1,7 +1,6 @@
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.ShareBusiness.SystemBussiness;
 using System;
 using System.Data;
 using System.Data.Common;

@@ -5,7 +5,7 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 namespace GARRERIA.HRMBusiness.CUS.JALMETEC
 {
-    public static class JALMETEC_Static
+    public static partial class JALMETEC_Static
     {
         /// <summary>
         /// Codes are strings compared as text, so "02" and "2" differ. Codes repeat across groups:

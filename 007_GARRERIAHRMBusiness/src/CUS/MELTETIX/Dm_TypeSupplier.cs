@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Functions;
 using GARRERIA.Base.Classes;
 using System.Data.SqlClient;
 using Microsoft.Practices.EnterpriseLibrary.Data;

@@ -3,12 +3,9 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Classes.Reports;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Utilities.Excel;
 using GARRERIA.Global;
-using GARRERIA.Global.DbMethods;
 
 namespace GARRERIA.HRMBusiness.CUS.MELTETIX
 {

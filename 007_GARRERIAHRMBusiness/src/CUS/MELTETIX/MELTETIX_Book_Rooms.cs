@@ -4,8 +4,6 @@ using System.Data;
 using System.Linq;
 
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Exceptions;
-using GARRERIA.Base.DataAccess;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Utilities;
 using HtmlAgilityPack;

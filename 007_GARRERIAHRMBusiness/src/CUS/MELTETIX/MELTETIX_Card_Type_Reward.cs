@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Reflection;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Utils;
 
 namespace GARRERIA.HRMBusiness.CUS.MELTETIX
 {

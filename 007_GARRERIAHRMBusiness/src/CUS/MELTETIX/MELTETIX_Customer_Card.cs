@@ -1,8 +1,6 @@
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.HRMBusiness.CUS.CCL.LayDuLieu;
-using GARRERIA.HRMBusiness.CUS.MELTETIX.LayDuLieu.Dashboard;
 using System;
 using System.Collections.Generic;
 using System.Data;

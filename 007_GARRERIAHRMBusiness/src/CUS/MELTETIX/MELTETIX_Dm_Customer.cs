@@ -8,8 +8,6 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 
 using GARRERIA.ShareBusiness.HR;
-using GARRERIA.HRMBusiness.CUS.LOS;
-using GARRERIA.Base.Interface;
 
 namespace GARRERIA.HRMBusiness.CUS.MELTETIX
 {

@@ -2,11 +2,8 @@ using System;
 using System.Collections.Generic;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Maintenance;
 using System.Data;
 using System.Data.Common;
-using GARRERIA.Database;
-using GARRERIA.Share.Systems;
 
 namespace GARRERIA.HRMBusiness.CUS.MELTETIX
 {

@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Maintenance;
-using GARRERIA.Database;
-using GARRERIA.Share.Systems;
 
 namespace GARRERIA.HRMBusiness.CUS.MELTETIX
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Functions;
 using GARRERIA.Base.Classes;
 using System.Data.SqlClient;
 using System.Data;

@@ -1,5 +1,4 @@
 using DevExpress.XtraReports.Localization.Data;
-using GARRERIA.Base.Enumerations;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using System.IO;

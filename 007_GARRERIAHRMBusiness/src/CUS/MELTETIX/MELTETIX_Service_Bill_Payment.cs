@@ -7,9 +7,6 @@ using Microsoft.Practices.EnterpriseLibrary.Data;
 
 using GARRERIA.Global;
 using GARRERIA.Tools;
-using GARRERIA.Tools.Configuration;
-using GARRERIA.Tools.Generics;
-using GARRERIA.Tools.Security;
 
 using GARRERIA.Base;
 using GARRERIA.Base.Classes;

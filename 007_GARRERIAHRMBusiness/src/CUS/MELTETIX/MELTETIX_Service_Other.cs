@@ -4,7 +4,6 @@ using System.Data;
 using System.Data.Common;
 using GARRERIA.Base;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Databases;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 

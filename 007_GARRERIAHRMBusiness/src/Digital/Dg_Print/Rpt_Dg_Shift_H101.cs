@@ -8,16 +8,13 @@ using System.Data;
 using System.Data.Common;
 using System.Linq;
 using HtmlAgilityPack;
-using GARRERIA.ShareBusiness.SystemConfigs;
 using System.Drawing.Printing;
 using System.Web;
 using GARRERIA.Base.Forms;
 using DevExpress.Utils;
 using DevExpress.XtraReports.UI;
 using System.ComponentModel;
-using GARRERIA.Options;
 using System.Collections.Generic;
-using GARRERIA.ShareBusiness.ExportData;
 using GARRERIA.HRMBusiness.JobOfferManagement;
 namespace GARRERIA.HRMBusiness.Digital.Dg_Print
 {

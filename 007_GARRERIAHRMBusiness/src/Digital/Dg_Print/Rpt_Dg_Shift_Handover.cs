@@ -10,21 +10,10 @@ using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
 using DevExpress.Xpo.DB;
 
-using GARRERIA.Base.Utils;
-using GARRERIA.Tools.Enterprise.Security;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Users;
-using GARRERIA.Base.Shares;
-using GARRERIA.Base.Shares.UsRp;
-
-using GARRERIA.Tools.Directory;
-using GARRERIA.Base.Parameters;
-using GARRERIA.Base.Transactions;
-using GARRERIA.Base.Processors;
-using GARRERIA.Base.Outputs;
 
 
-using GARRERIA.Base.Reports;
+
 using System.Xml.Xsl;
 
 using System.Web;

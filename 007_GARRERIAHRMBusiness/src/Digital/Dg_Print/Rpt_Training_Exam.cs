@@ -1,8 +1,6 @@
 using DevExpress.XtraPrinting;
 using GARRERIA.Base.Systems;
 using GARRERIA.HRMBusiness.Question;
-using GARRERIA.ShareBusiness.Records;
-using GARRERIA.Tools.Interfaces.FText.Parser.XML;
 using System;
 using System.Collections;
 using System.ComponentModel;

@@ -9,9 +9,7 @@ using System.ComponentModel;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.HRMBusiness.Question;
-using GARRERIA.Base.Enums;
 using DevExpress.XtraPrintingLinks;
-using GARRERIA.Base.Consts;
 using DevExpress.XtraReports.Parameters;
 using System.Collections;
 

@@ -1,5 +1,4 @@
 using GARRERIA.Base.Systems;
-using GARRERIA.ShareBusiness.RESOURCES;
 using System.Data;
 
 namespace GARRERIA.HRMBusiness.EVALUATION.MBO

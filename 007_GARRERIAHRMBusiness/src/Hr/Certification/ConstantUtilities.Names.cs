@@ -4,13 +4,13 @@ namespace GARRERIA.HRMBusiness.Hr.Certification
     internal static class ConstantUtilities
     {
         public const string DateFormat_default = "";
-        public const string Eight = "Eight";
-        public const string Five = "Five";
-        public const string Four = "Four";
-        public const string Nine = "Nine";
-        public const string One = "One";
-        public const string Seven = "Seven";
-        public const string Six = "Six";
+        public const int Eight = 8;
+        public const int Five = 5;
+        public const int Four = 4;
+        public const int Nine = 9;
+        public const int One = 1;
+        public const int Seven = 7;
+        public const int Six = 6;
         public const string Str_Green_Circle = "Str_Green_Circle";
         public const string Str_Resigned = "Str_Resigned";
         public const string Str_arg_logo = "Str_arg_logo";
@@ -28,10 +28,10 @@ namespace GARRERIA.HRMBusiness.Hr.Certification
         public const string StrpositionYear = "StrpositionYear";
         public const string Strprint_ref = "Strprint_ref";
         public const string Strreportcurrent_date = "Strreportcurrent_date";
-        public const string Ten = "Ten";
-        public const string Three = "Three";
-        public const string Two = "Two";
-        public const string Zero = "Zero";
+        public const int Ten = 10;
+        public const int Three = 3;
+        public const int Two = 2;
+        public const int Zero = 0;
         public const string pattern = "pattern";
     }
 }

@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
-using GARRERIA.Base.Common;
 using GARRERIA.Base.Classes;
 
 namespace GARRERIA.HRMBusiness.JobOfferManagement.ACCIDENT

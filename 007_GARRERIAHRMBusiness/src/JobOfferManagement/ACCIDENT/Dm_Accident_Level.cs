@@ -1,4 +1,3 @@
-using GARRERIA.Base.FormFactor;
 using GARRERIA.Base.Systems;
 using System;
 using System.Collections.Generic;

@@ -4,10 +4,8 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
-using GARRERIA.Base.Common;
 using GARRERIA.Base.Constant;
 using GARRERIA.Base.Systems;
-using GARRERIA.ShareBusiness.Tools;
 
 #endregion
 

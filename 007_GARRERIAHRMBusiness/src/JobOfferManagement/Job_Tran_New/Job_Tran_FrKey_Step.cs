@@ -5,7 +5,6 @@ using System.Collections.Generic;
 
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Functions;
 using GARRERIA.Base.Security;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 

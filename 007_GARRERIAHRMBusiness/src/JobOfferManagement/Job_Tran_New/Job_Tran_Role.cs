@@ -5,7 +5,6 @@ using System.Collections.Generic;
 
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Functions;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 
 namespace GARRERIA.HRMBusiness.JobOfferManagement.Job_Tran_New

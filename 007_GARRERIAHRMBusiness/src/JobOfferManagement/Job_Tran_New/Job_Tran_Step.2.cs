@@ -4,8 +4,6 @@ using System.Data;
 using System.Linq;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.HRMBusiness.SalaryManagement.ApprovalHandle;
-using GARRERIA.HRMBusiness.TimekeepingManagement;
 using Newtonsoft.Json;
 
 namespace GARRERIA.HRMBusiness.JobOfferManagement.Job_Tran_New

@@ -4,17 +4,12 @@ using System.Data;
 using System.Text.RegularExpressions;
 
 using GARRERIA.Tools.Utilities;
-using GARRERIA.Base.BO.Workflow;
-using GARRERIA.Base.BO.Access;
-using GARRERIA.ShareBusiness.Share.BusinessAccess;
-using GARRERIA.ShareBusiness.Objects.WorkflowObject;
 using System.Data.SqlClient;
 using System.Web;
 using Newtonsoft.Json;
 using System.Security.Cryptography;
 using htmlAgilityHtml = HtmlAgilityPack;
 using WriteStringCVToFile = GARRERIA.Business.ConfigBusinessV2_1;
-using GARRERIA.ShareBusiness.Share;
 
 namespace GARRERIA.HRMBusiness.JobOfferManagement.Job_Tran_New {
     public partial class Job_Tran_Step : ObjectBase {

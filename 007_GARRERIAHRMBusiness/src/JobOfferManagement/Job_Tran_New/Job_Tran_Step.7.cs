@@ -1,7 +1,4 @@
 using DevExpress.XtraScheduler;
-using GARRERIA.HRMBusiness.Master_Data.Branch;
-using GARRERIA.HRMBusiness.MCMaster;
-using GARRERIA.Tools.Helper;
 using static GARRERIA.HRMBusiness.JobOfferManagement.Job_Tran_New.Job_Tran_Statistics;
 
 namespace GARRERIA.HRMBusiness.JobOfferManagement.Job_Tran_New

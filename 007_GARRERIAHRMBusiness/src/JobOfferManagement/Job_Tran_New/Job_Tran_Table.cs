@@ -1,32 +1,18 @@
 using System.Linq;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Systems.Encryption;
 using System.Data;
 using System.Data.SqlClient;
-using GARRERIA.Base.Access;
-using GARRERIA.Base.Utils;
-using GARRERIA.Base.Support;
-using GARRERIA.Base.Systems.IO;
 using DevExpress.Utils;
 using DevExpress.Xpo;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
 using System.Net.Http;
-using GARRERIA.Base.GARRERIAExport.ExcelGARRERIA;
-using GARRERIA.Base.GARRERIAExport.HTMLFTS;
 using Newtonsoft.Json;
 using RestSharp;
 using HtmlAgilityPack;
 using System.Drawing.Imaging;
 
 // *** Import GARRERIA.Tools new
-using GARRERIA.Tools.HRM;
-using GARRERIA.Tools.System;
-using GARRERIA.Tools.Library;
-using GARRERIA.Tools.IO;
-using GARRERIA.Tools.Time;
-using GARRERIA.Tools.Extensions;
-using GARRERIA.Tools.Common;
 // *** End
 
 namespace GARRERIA.HRMBusiness.JobOfferManagement.Job_Tran_New

@@ -1,6 +1,5 @@
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Global.Common;
 using System;
 using System.Data;
 using System.Data.Common;

@@ -7,7 +7,6 @@ using System.Linq;
 using GARRERIA.HRMBusiness;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Common;
 
 
 namespace GARRERIA.HRMBusiness.OfficeManagement.DirectiveDocument

@@ -2,11 +2,9 @@ namespace GARRERIA.HRMBusiness.OfficeManagement.DirectiveDocument
 {
     using GARRERIA.Base.Classes;
     using GARRERIA.Base.Systems;
-    using GARRERIA.Base.Systems.Filters;
     using GARRERIA.Base.Utilities;
     using GARRERIA.HRMBusiness.EVALUATION;
     using GARRERIA.HRMBusiness.Hrm_Job;
-    using GARRERIA.ShareBusiness.CommonEnum;
     using GARRERIA.ShareBusiness.HR;
     using System;
     using System.Collections.Generic;

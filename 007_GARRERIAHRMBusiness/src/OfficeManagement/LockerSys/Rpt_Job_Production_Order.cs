@@ -4,10 +4,8 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Utilities;
 using System.Net.Mail;
-using GARRERIA.Base.TableObject;
 using GARRERIA.Base.Forms;
 using GARRERIA.HRMBusiness.HR;
-using GARRERIA.HRMBusiness.Utility;
 
 namespace GARRERIA.HRMBusiness.OfficeManagement.LockerSys
 {

@@ -6,8 +6,6 @@ using System.Data.Common;
 using GARRERIA.Base;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.DataAccess;
-using GARRERIA.Base.Functions;
 
 namespace GARRERIA.HRMBusiness.OfficeManagement.Meal
 {

@@ -4,7 +4,6 @@ using System.Data.Common;
 using System.Collections.Generic;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Messages;
 using GARRERIA.Tools;
 
 namespace GARRERIA.HRMBusiness.OfficeManagement.StationeryItem

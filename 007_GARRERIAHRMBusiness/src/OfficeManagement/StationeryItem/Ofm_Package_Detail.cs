@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using GARRERIA.Base.Systems;
 using System.Data;
 using System.Data.Common;
-using GARRERIA.Base.Mapper;
 using GARRERIA.Base.Classes;
 using System.Data.SqlClient;
 

@@ -1,6 +1,5 @@
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Reports;
 using System;
 using System.Data;
 using System.Data.SqlClient;

@@ -4,10 +4,8 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using System.Data;
 using System.Data.Common;
-using GARRERIA.Tools.GARRERIADataManager;
 using System.Linq;
 using GARRERIA.HRMBusiness.TempHtml;
-using GARRERIA.HRMBusiness.TempHtml.RecruitmentTemp;
 
 namespace GARRERIA.HRMBusiness.TempHtml.DisciplinaryTreatTemp
 {

@@ -5,7 +5,6 @@ using System.Data;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using System.Data.Common;
-using GARRERIA.Base.Functions;
 
 
 namespace GARRERIA.HRMBusiness.Training.Qs_Train

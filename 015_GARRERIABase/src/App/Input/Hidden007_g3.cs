@@ -162,3 +162,140 @@ namespace GARRERIA.HRMBusiness
 		}
 	}
 }
+
+namespace GARRERIA.HRMBusiness.Rendara
+{
+	internal static class StringResources
+	{
+		internal static string GetString(int index)
+		{
+			return string.Empty;
+		}
+	}
+}
+
+namespace GARRERIA.HRMBusiness.Building
+{
+	internal static class StringTable
+	{
+		internal static string Get(int index)
+		{
+			return string.Empty;
+		}
+	}
+
+	internal static class ConstantTable
+	{
+		internal static int Get(int index)
+		{
+			return 0;
+		}
+	}
+}
+
+namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
+{
+	internal static class GStrings
+	{
+		internal static class StringTable
+		{
+			internal static string Get(int index)
+			{
+				return string.Empty;
+			}
+		}
+
+		internal static class NumberTable
+		{
+			internal static int Get(int index)
+			{
+				return 0;
+			}
+		}
+	}
+}
+
+namespace GARRERIA.HRMBusiness.Training
+{
+	internal static class StringTable
+	{
+		internal static string Get(int index)
+		{
+			return string.Empty;
+		}
+	}
+
+	internal static class IntTable
+	{
+		internal static int Get(int index)
+		{
+			return 0;
+		}
+	}
+}
+
+namespace GARRERIA.HRMBusiness.MES
+{
+	internal static class StringTable
+	{
+		internal static string Get(int index)
+		{
+			return string.Empty;
+		}
+	}
+
+	internal static class IntTable
+	{
+		internal static int Get(int index)
+		{
+			return 0;
+		}
+	}
+}
+
+namespace GARRERIA.HRMBusiness.JobOfferManagement
+{
+	internal static class EncodedStrings
+	{
+		internal static string Get(int index)
+		{
+			return string.Empty;
+		}
+	}
+
+	internal static class EncodedNumbers
+	{
+		internal static int Get(int index)
+		{
+			return 0;
+		}
+	}
+}
+
+namespace GARRERIA.HRMBusiness.VM
+{
+	/// <summary>
+	/// Vehicle_Route reads its packed texts as number.S(), both where a text and where a flag is
+	/// expected: the value converts to an empty text or to false.
+	/// </summary>
+	internal static class PackedTextExtensions
+	{
+		internal static PackedText S(this int index)
+		{
+			return default(PackedText);
+		}
+	}
+
+	internal struct PackedText
+	{
+		public static implicit operator string(PackedText value)
+		{
+			return string.Empty;
+		}
+
+		public static implicit operator bool(PackedText value)
+		{
+			return false;
+		}
+	}
+}

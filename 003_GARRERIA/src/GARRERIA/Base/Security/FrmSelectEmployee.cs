@@ -11,6 +11,7 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
+using GARRERIA.Base.Utilities;
 using CastHelpers;
 
 namespace GARRERIA.Base.Security

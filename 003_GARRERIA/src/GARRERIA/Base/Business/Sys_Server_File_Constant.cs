@@ -1,0 +1,18 @@
+namespace GARRERIA.Base.Business
+{
+	/// <summary>
+	/// Table SYS_SERVER_FILE and its column names.
+	/// </summary>
+	public static partial class Sys_Server_File_Constant
+	{
+		public const string EXT_NAME = "EXT_NAME";
+		public const string FILENAME = "FILENAME";
+		public const string ID = "ID";
+		public const string IS_FOLDER = "IS_FOLDER";
+		public const string IS_KEY = "IS_KEY";
+		public const string NAME = "NAME";
+		public const string PARENT_FOLDER = "PARENT_FOLDER";
+		public const string TABLE_NAME = "SYS_SERVER_FILE";
+		public const string TYPE = "TYPE";
+	}
+}

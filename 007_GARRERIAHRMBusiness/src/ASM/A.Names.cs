@@ -1,0 +1,116 @@
+// Column names and flags that ASM, ASSETS_MANAGER ... files read as A.X.Y: they reach the class
+// GARRERIA.HRMBusiness.A (see 015_GARRERIABase/src/App/Input/Hidden007_g3.cs), so these nested classes
+// are another piece of it.
+namespace GARRERIA.HRMBusiness
+{
+	internal static partial class A
+	{
+		public const string A0S0F0Y1 = "A0S0F0Y1";
+		public const string A0W0L2l7 = "A0W0L2l7";
+		public static class As_C4
+		{
+			public const int ASSET_ID = 0;
+			public const int CREATEDBY = 0;
+			public const int CREATEDDATE = 0;
+			public const int CREATEDTIME = 0;
+			public const int DESCRIPTION = 0;
+			public const int EMPLOYEE_FROM_ID = 0;
+			public const int EMPLOYEE_FROM_NAME = 0;
+			public const int EMPLOYEE_ID = 0;
+			public const int EMPLOYEE_NAME = 0;
+			public const int FR_KEY = 0;
+			public const int LOCATION_ID = 0;
+			public const int LOCATION_REVIEW = 0;
+			public const int LOCATION_TO = 0;
+			public const int NONE = 0;
+			public const int PROCESS_LOCATION_ID = 0;
+			public const int PROCESS_MAIN_ID = 0;
+			public const int RECORDID = 0;
+			public const int RECORDSTATUS = 0;
+			public const int ROOM = 0;
+			public const int TYPE_IN_OUT = 0;
+			public const int UPDATEDBY = 0;
+			public const int UPDATEDDATE = 0;
+			public const int UPDATEDTIME = 0;
+		}
+		public static class As_I1
+		{
+			public static class As_0
+			{
+				public const string ViewEntryById = "ViewEntryById";
+			}
+			public static class As_1
+			{
+				public const int FR_KEY = 0;
+			}
+		}
+		public static class As_I2
+		{
+			public const int ASSET_ID = 0;
+			public const int CREATEDBY = 0;
+			public const int CREATEDDATE = 0;
+			public const int CREATEDTIME = 0;
+			public const int DESCRIPTION = 0;
+			public const int EMPLOYEE_FROM_ID = 0;
+			public const int EMPLOYEE_FROM_NAME = 0;
+			public const int EMPLOYEE_ID = 0;
+			public const int EMPLOYEE_NAME = 0;
+			public const int FR_KEY = 0;
+			public const int LOCATION_ID = 0;
+			public const int LOCATION_REVIEW = 0;
+			public const int LOCATION_TO = 0;
+			public const int PROCESS_LOCATION_ID = 0;
+			public const int PROCESS_MAIN_ID = 0;
+			public const int RECORDID = 0;
+			public const int RECORDSTATUS = 0;
+			public const int ROOM = 0;
+			public const int TYPE_IN_OUT = 0;
+			public const int UPDATEDBY = 0;
+			public const int UPDATEDDATE = 0;
+			public const int UPDATEDTIME = 0;
+		}
+		public static class As_V1
+		{
+			public static class As_0
+			{
+				public const int AD_NhanSu = 0;
+				public const int AD_NhanSu_ThongTin = 0;
+				public const int As_Nhanvien = 0;
+				public const string As_Rotation_Assets_Detail = "As_Rotation_Assets_Detail";
+				public const int sr_nhanvien = 0;
+			}
+		}
+		public static class As_X6
+		{
+			public const int RECORDID = 0;
+		}
+		public static class Const
+		{
+			public const string BOOKING_ID = "BOOKING_ID";
+			public const string TIME_END = "TIME_END";
+			public const string TIME_START = "TIME_START";
+			public const string TRANSTAT = "TRANSTAT";
+		}
+		public static class Pr2
+		{
+			public const string BOOKED_SELECT = "BOOKED_SELECT";
+			public const string BOOKING_SELECT = "BOOKING_SELECT";
+			public const string BOOKING_STATUS = "BOOKING_STATUS";
+			public const string BOOKING_TIME_1 = "BOOKING_TIME_1";
+			public const string BOOKING_TIME_2 = "BOOKING_TIME_2";
+			public const string BOOKING_TIME_3 = "BOOKING_TIME_3";
+			public const string BOOKING_TIME_4 = "BOOKING_TIME_4";
+			public const string BOOKING_TIME_5 = "BOOKING_TIME_5";
+			public const string BOOKING_TIME_6 = "BOOKING_TIME_6";
+			public const string BOOKING_TIME_END = "BOOKING_TIME_END";
+			public const string transtat = "transtat";
+			public const string transtat_end = "transtat_end";
+			public const string transtatus = "transtatus";
+		}
+		public static class ShareTable
+		{
+			public const string BOOKED_ROOM = "BOOKED_ROOM";
+			public const string BOOKING_ROOM = "BOOKING_ROOM";
+		}
+	}
+}

@@ -1,0 +1,8 @@
+// Names that As_Assets_Maintenance_Plan.cs read as As_Assets_Maintenance_Type.X.
+namespace GARRERIA.HRMBusiness.ASM
+{
+	internal static partial class As_Assets_Maintenance_Type
+	{
+		public const string TABLE_NAME = "TABLE_NAME";
+	}
+}

@@ -1,0 +1,10 @@
+// Names that As_Rotation_Assets_Status.cs read as As_Rotation_Assets_Request_Type_Const.X.
+namespace GARRERIA.HRMBusiness.ASM
+{
+	internal static partial class As_Rotation_Assets_Request_Type_Const
+	{
+		public const string ID = "ID";
+		public const string NAME = "NAME";
+		public const string TABLE_NAME = "TABLE_NAME";
+	}
+}

@@ -1,0 +1,8 @@
+// Names that Hr_Depreciation_Assets.cs read as DBConnection.X.
+namespace GARRERIA.HRMBusiness.ASM
+{
+	internal static partial class DBConnection
+	{
+		public const string dbCommand = "dbCommand";
+	}
+}

@@ -1,0 +1,15 @@
+// Names that Hr_Maintenance_Assets_Manager.cs read as Hr_Maintenance_Assets.X.Y.
+namespace GARRERIA.HRMBusiness.ASM
+{
+	public partial class Hr_Maintenance_Assets
+	{
+		public const string ASM = "ASM";
+		public const string CheckOption_CONFIG = "CheckOption_CONFIG";
+		public const string IsMasterIDAtLoaddata_CONFIG = "IsMasterIDAtLoaddata_CONFIG";
+		public const string IsMasterIDAtSaving_CONFIG = "IsMasterIDAtSaving_CONFIG";
+		public const string PRKEY_FIELDNAME = "PRKEY_FIELDNAME";
+		public const string TRAN_DATE_FIELDNAME = "TRAN_DATE_FIELDNAME";
+		public const string TRAN_ID_FIELDNAME = "TRAN_ID_FIELDNAME";
+		public const string TRAN_NO_FIELDNAME = "TRAN_NO_FIELDNAME";
+	}
+}

@@ -1,0 +1,9 @@
+// Names that As_Rotation_Assets_Status.cs read as Hrm_Department_Working_Const.X.
+namespace GARRERIA.HRMBusiness.ASM
+{
+	internal static partial class Hrm_Department_Working_Const
+	{
+		public const string TABLE_NAME = "TABLE_NAME";
+		public const string USE_CACHE = "USE_CACHE";
+	}
+}

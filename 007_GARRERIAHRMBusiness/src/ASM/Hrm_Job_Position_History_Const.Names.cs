@@ -1,0 +1,10 @@
+// Names that As_Rotation_Assets_Status.cs read as Hrm_Job_Position_History_Const.X.
+namespace GARRERIA.HRMBusiness.ASM
+{
+	internal static partial class Hrm_Job_Position_History_Const
+	{
+		public const string TABLE_NAME = "TABLE_NAME";
+		public const string TABLE_NAME_TEMP = "TABLE_NAME_TEMP";
+		public const string USE_CACHE = "USE_CACHE";
+	}
+}

@@ -1,0 +1,10 @@
+// Names that Asm_Mt_Ticket_Plan.cs read as Hr_Pr_Buildings_Floor_Room.X.
+namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_TICKET
+{
+	internal static partial class Hr_Pr_Buildings_Floor_Room
+	{
+		public const string DefaultMap = "DefaultMap";
+		public const string ExcludeMap = "ExcludeMap";
+		public const string TableName = "TableName";
+	}
+}

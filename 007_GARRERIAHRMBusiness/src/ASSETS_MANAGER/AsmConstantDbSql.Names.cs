@@ -1,0 +1,11 @@
+// Names that Asm_Purchase.cs read as AsmConstantDbSql.X.
+namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
+{
+	internal static partial class AsmConstantDbSql
+	{
+		public const string GET_SELECT_PURCHASEDETAIL_BY_SUPPLIERID = "GET_SELECT_PURCHASEDETAIL_BY_SUPPLIERID";
+		public const string GET_SELECT_PURCHASE_DETAILS = "GET_SELECT_PURCHASE_DETAILS";
+		public const string GET_SELECT_PURCHASE_DETAIL_BY_KEYLIST = "GET_SELECT_PURCHASE_DETAIL_BY_KEYLIST";
+		public const string GET_SELECT_PURCHASE_DETAIL_BY_PRKEY = "GET_SELECT_PURCHASE_DETAIL_BY_PRKEY";
+	}
+}

@@ -1,0 +1,8 @@
+// Names that Asm_Rotation_Manager.cs read as Pr_Hr_Organization_Pr_Hr_Position.X.
+namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
+{
+	internal static partial class Pr_Hr_Organization_Pr_Hr_Position
+	{
+		public const string TABLE_NAME = "TABLE_NAME";
+	}
+}

@@ -1,0 +1,8 @@
+// Names that Dg_Statistics.cs read as DbConfig.X.
+namespace GARRERIA.HRMBusiness.Digital
+{
+	internal static partial class DbConfig
+	{
+		public const string DbNullCmd = "DbNullCmd";
+	}
+}

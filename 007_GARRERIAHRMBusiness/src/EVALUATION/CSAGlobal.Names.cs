@@ -1,0 +1,8 @@
+// Names that Hr_Employee_Kpi_Summary.10.cs read as CSAGlobal.X.
+namespace GARRERIA.HRMBusiness.EVALUATION
+{
+	internal static partial class CSAGlobal
+	{
+		public const string v13821 = "";
+	}
+}

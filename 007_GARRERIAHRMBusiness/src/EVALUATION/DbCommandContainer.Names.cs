@@ -1,0 +1,8 @@
+// Names that Hr_Position_Kpi.cs read as DbCommandContainer.X.
+namespace GARRERIA.HRMBusiness.EVALUATION
+{
+	internal static partial class DbCommandContainer
+	{
+		public const string objCommand = "objCommand";
+	}
+}

@@ -1,0 +1,9 @@
+// Names that Hr_Employee_Kpi_Summary.5.cs read as DtName.X.
+namespace GARRERIA.HRMBusiness.EVALUATION
+{
+	internal static partial class DtName
+	{
+		public const string Table_00 = "Table_00";
+		public const string Table_01 = "Table_01";
+	}
+}

@@ -1,0 +1,20 @@
+// Names that Hr_Emp_Kpi_New.10.cs read as Hr_Emp_Kpi_New.X.Y.
+namespace GARRERIA.HRMBusiness.EVALUATION
+{
+	public partial class Hr_Emp_Kpi_New
+	{
+		public static class UDF
+		{
+			public const string ALL_EVALUATION_ID = "ALL_EVALUATION_ID";
+			public const string EMPLOYEE_ID = "EMPLOYEE_ID";
+			public const string IS_EVALUATION = "IS_EVALUATION";
+			public const string KPI_CODE_NAME = "KPI_CODE_NAME";
+			public const string KPI_EVALUATION_ID = "KPI_EVALUATION_ID";
+			public const string KPI_GROUP_NAME = "KPI_GROUP_NAME";
+			public const string KPI_ID = "KPI_ID";
+			public const string KPI_IS_GROUP = "KPI_IS_GROUP";
+			public const string PERIOD_ID = "PERIOD_ID";
+			public const string TRAN_STATUS = "TRAN_STATUS";
+		}
+	}
+}

@@ -1,0 +1,8 @@
+// Names that Hr_Employee_Check.cs read as Hr_Employee_Leave_DM.X.
+namespace GARRERIA.HRMBusiness.EVALUATION
+{
+	internal static partial class Hr_Employee_Leave_DM
+	{
+		public const string TABLE_NAME = "TABLE_NAME";
+	}
+}

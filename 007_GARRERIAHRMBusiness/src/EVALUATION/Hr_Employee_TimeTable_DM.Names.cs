@@ -1,0 +1,9 @@
+// Names that Hr_Employee_Check.cs read as Hr_Employee_TimeTable_DM.X.
+namespace GARRERIA.HRMBusiness.EVALUATION
+{
+	internal static partial class Hr_Employee_TimeTable_DM
+	{
+		public const string TABLE_NAME = "TABLE_NAME";
+		public const string TIMETABLE_ID_FLD = "TIMETABLE_ID_FLD";
+	}
+}

@@ -1,0 +1,8 @@
+// Names that Hr_EmployeeContract_EvaluationNew.9.cs read as SystemClasses.X.
+namespace GARRERIA.HRMBusiness.EVALUATION
+{
+	internal static partial class SystemClasses
+	{
+		public const string ALLOW_NEW_FORM = "ALLOW_NEW_FORM";
+	}
+}

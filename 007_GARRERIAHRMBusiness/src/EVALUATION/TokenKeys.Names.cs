@@ -1,0 +1,8 @@
+// Names that Hr_EmployeeContract_EvaluationNew.9.cs read as TokenKeys.X.
+namespace GARRERIA.HRMBusiness.EVALUATION
+{
+	internal static partial class TokenKeys
+	{
+		public const string Template_Approve = "Template_Approve";
+	}
+}

@@ -1,0 +1,8 @@
+// Names that Hr_Employee_Temp_Import.6.cs reads as GARRERIA.Base.Business.Dm_HR_Job_Rank.X.
+namespace GARRERIA.Base.Business
+{
+    internal static class Dm_HR_Job_Rank
+    {
+        public const string FLD_ID_JOB_RANK = "ID_JOB_RANK";
+    }
+}

@@ -1,0 +1,8 @@
+// Names that Hr_Employee_Leave_About_Web.22.cs reads as GARRERIA.HRMBusiness.HR.Dc_Hr_Leave_Type.X.
+namespace GARRERIA.HRMBusiness.HR
+{
+    internal static class Dc_Hr_Leave_Type
+    {
+        public const string LWP = "LWP";
+    }
+}

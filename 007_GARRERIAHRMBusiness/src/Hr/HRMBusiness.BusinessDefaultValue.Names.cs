@@ -1,0 +1,11 @@
+// Names that Dm_Timesheet_Year_Sabbatical.5.cs reads as GARRERIA.HRMBusiness.BusinessDefaultValue.X.
+namespace GARRERIA.HRMBusiness
+{
+    internal static class BusinessDefaultValue
+    {
+        internal static class Hr_Default_Values
+        {
+            public const string EMPLOYEE_STATUS = "EMPLOYEE_STATUS";
+        }
+    }
+}

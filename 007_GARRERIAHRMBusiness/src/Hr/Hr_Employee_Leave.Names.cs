@@ -1,0 +1,12 @@
+// Names that callers read as Hr_Employee_Leave.X.
+namespace GARRERIA.HRMBusiness.HR
+{
+    partial class Hr_Employee_Leave
+    {
+        public const string Create_Date = "Create_Date";
+        public const string End_Date = "End_Date";
+        public const string Job_Tran_Id = "Job_Tran_Id";
+        public const string Pr_Organization_Id = "Pr_Organization_Id";
+        public const string Start_Date = "Start_Date";
+    }
+}

@@ -1,0 +1,13 @@
+// Names that callers read as Hr_Employee_Leave_About_New.X.
+namespace GARRERIA.HRMBusiness.HR
+{
+    partial class Hr_Employee_Leave_About_New
+    {
+        public static class Current
+        {
+            public static System.Data.DataTable MainTable;
+        }
+        public const string GET_IN_ID = "GET_IN_ID";
+        public const string GET_TEMP_ID = "GET_TEMP_ID";
+    }
+}

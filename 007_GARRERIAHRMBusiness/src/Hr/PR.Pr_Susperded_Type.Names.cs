@@ -1,0 +1,8 @@
+// Names that Hr_Employee_Manager_Temp.cs reads as GARRERIA.HRMBusiness.PR.Pr_Susperded_Type.X.
+namespace GARRERIA.HRMBusiness.PR
+{
+    internal static class Pr_Susperded_Type
+    {
+        public const string FG_TABLE_NAME = "FG_TABLE_NAME";
+    }
+}

@@ -1,0 +1,11 @@
+// Names that Hr_Employee_Task_Assign.9.cs read as Properties.X.
+namespace GARRERIA.HRMBusiness.Hrm_Job
+{
+	internal static partial class Properties
+	{
+		public static class Resources
+		{
+			public const string Hr_Employee_Task_Assign = "Hr_Employee_Task_Assign";
+		}
+	}
+}

@@ -1,0 +1,9 @@
+// Names that Hr_Employee_Task_Assign.2.cs read as Task_Type.X.
+namespace GARRERIA.HRMBusiness.Hrm_Job
+{
+	internal static partial class Task_Type
+	{
+		public const string DISPLAY_MEMBER = "DISPLAY_MEMBER";
+		public const string VALUE_MEMBER = "VALUE_MEMBER";
+	}
+}

@@ -1,0 +1,8 @@
+// Names that Job_Transaction.4.cs read as AppModuleNotification_TransactionProperties.X.
+namespace GARRERIA.HRMBusiness.JobOfferManagement
+{
+	internal static partial class AppModuleNotification_TransactionProperties
+	{
+		public const string ADR_NO = "ADR_NO";
+	}
+}

@@ -1,0 +1,8 @@
+// Names that Job_Transaction.4.cs read as AppModuleProperties.X.
+namespace GARRERIA.HRMBusiness.JobOfferManagement
+{
+	internal static partial class AppModuleProperties
+	{
+		public const string TABLE_CODE = "TABLE_CODE";
+	}
+}

@@ -1,0 +1,9 @@
+// Names that Job_Tran_Config_Employee_Step.10.cs read as FTSVAR.X.
+namespace GARRERIA.HRMBusiness.JobOfferManagement
+{
+	internal static partial class FTSVAR
+	{
+		public const int PLUS = 0;
+		public const int ZERO = 0;
+	}
+}

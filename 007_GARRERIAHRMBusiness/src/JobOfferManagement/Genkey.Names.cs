@@ -1,0 +1,8 @@
+// Names that Job_Tran_Message.6.cs read as Genkey.X.
+namespace GARRERIA.HRMBusiness.JobOfferManagement
+{
+	internal static partial class Genkey
+	{
+		public const string Text = "Text";
+	}
+}

@@ -1,0 +1,10 @@
+// Names that Job_Transaction.16.cs read as GlobalBase.X.
+namespace GARRERIA.HRMBusiness.JobOfferManagement
+{
+	internal static partial class GlobalBase
+	{
+		public const string C_COMMA = "C_COMMA";
+		public const string C_ISVISIABLE = "C_ISVISIABLE";
+		public const string DR_NOT_FOUND = "DR_NOT_FOUND";
+	}
+}

@@ -1,0 +1,10 @@
+// Names that UView_JT_Config.cs read as InfoQuery.X.
+namespace GARRERIA.HRMBusiness.JobOfferManagement
+{
+	internal static partial class InfoQuery
+	{
+		public const string OrderByStep = "OrderByStep";
+		public const string Select = "";
+		public const string WhereJobtranId = "WhereJobtranId";
+	}
+}

@@ -1,0 +1,8 @@
+// Names that Job_Tran_Config.13.cs read as Job_ResignMaster.X.
+namespace GARRERIA.HRMBusiness.JobOfferManagement
+{
+	internal static partial class Job_ResignMaster
+	{
+		public const string TABLE_NAME = "TABLE_NAME";
+	}
+}

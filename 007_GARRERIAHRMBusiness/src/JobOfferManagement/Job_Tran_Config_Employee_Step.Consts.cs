@@ -1,0 +1,37 @@
+// Names that Asm_Mt_Maintenance_Ticket.cs, Asm_Purchase.cs, Dg_Plan_Source.cs ... read as Job_Tran_Config_Employee_Step.X.Y.
+namespace GARRERIA.HRMBusiness.JobOfferManagement
+{
+	public partial class Job_Tran_Config_Employee_Step
+	{
+		public const string EMPLOYEE_STEP = "EMPLOYEE_STEP";
+		public const string SchemaTableName = "SchemaTableName";
+		public const string TableNameList = "TableNameList";
+		public const string _Current_Step_Employee_Id = "_Current_Step_Employee_Id";
+		public const string _Next_Employee_Id = "_Next_Employee_Id";
+		public const string _Next_Step_Employee_Id = "_Next_Step_Employee_Id";
+		public const string col_object_id = "col_object_id";
+		public const string col_organization_type = "col_organization_type";
+		public static class ECustomer
+		{
+			public const string CALDAVIA = "CALDAVIA";
+		}
+		public static class TableType
+		{
+			public const string JOB_TRAN_CONFIG_EMPLOYEE_STEP_ALTERNATIVE = "JOB_TRAN_CONFIG_EMPLOYEE_STEP_ALTERNATIVE";
+		}
+		public static class _
+		{
+			public const string DATE_APPLY = "DATE_APPLY";
+		}
+		public static class eCourt
+		{
+			public const string AUTHORISE = "AUTHORISE";
+			public const string REQUEST = "REQUEST";
+			public const string VERIFY = "VERIFY";
+		}
+		public static class eIncEmp_type
+		{
+			public const string Manager = "Manager";
+		}
+	}
+}

@@ -1,0 +1,12 @@
+// Names that Job_Tran_Config_Employee_Step.2.cs read as Job_Tran_Config_Employee_Step_Info.X.
+namespace GARRERIA.HRMBusiness.JobOfferManagement
+{
+	internal static partial class Job_Tran_Config_Employee_Step_Info
+	{
+		public const string TableName = "TableName";
+		public const string frkey_step = "frkey_step";
+		public const string reject_by_step = "reject_by_step";
+		public const string status = "status";
+		public const string step_group = "step_group";
+	}
+}

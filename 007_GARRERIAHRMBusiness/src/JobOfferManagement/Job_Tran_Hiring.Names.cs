@@ -1,0 +1,9 @@
+// Names that Job_Tran_Config_Employee_Step.6.cs read as Job_Tran_Hiring.X.
+namespace GARRERIA.HRMBusiness.JobOfferManagement
+{
+	internal static partial class Job_Tran_Hiring
+	{
+		public const string HIRINGID_FLD = "HIRINGID_FLD";
+		public const string TABLE_NAME = "TABLE_NAME";
+	}
+}

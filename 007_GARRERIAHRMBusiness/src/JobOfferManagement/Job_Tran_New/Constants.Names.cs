@@ -1,0 +1,8 @@
+// Names that Job_Tran_Step.2.cs read as Constants.X.
+namespace GARRERIA.HRMBusiness.JobOfferManagement.Job_Tran_New
+{
+	internal static partial class Constants
+	{
+		public const string LoadAll = "LoadAll";
+	}
+}

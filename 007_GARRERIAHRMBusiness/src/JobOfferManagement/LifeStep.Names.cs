@@ -1,0 +1,9 @@
+// Names that Job_Transaction.15.cs read as LifeStep.X.
+namespace GARRERIA.HRMBusiness.JobOfferManagement
+{
+	internal static partial class LifeStep
+	{
+		public const string LIFE_RECRUIT_STEP = "LIFE_RECRUIT_STEP";
+		public const string LIFE_REQ_MGR_STEP = "LIFE_REQ_MGR_STEP";
+	}
+}

@@ -1,0 +1,9 @@
+// Names that Job_Tran_Config.12.cs read as ListReportName.X.
+namespace GARRERIA.HRMBusiness.JobOfferManagement
+{
+	internal static partial class ListReportName
+	{
+		public const string DEBUG_MODE = "DEBUG_MODE";
+		public const string DM_EMPLOYEE_INFO_LN_SENDMAIL = "DM_EMPLOYEE_INFO_LN_SENDMAIL";
+	}
+}

@@ -1,0 +1,8 @@
+// Names that Job_Tran_Config_Employee_Step.2.cs read as Organization_Constant.X.
+namespace GARRERIA.HRMBusiness.JobOfferManagement
+{
+	internal static partial class Organization_Constant
+	{
+		public const string DEFAULT_COMPANY_KEY = "DEFAULT_COMPANY_KEY";
+	}
+}

@@ -1,0 +1,8 @@
+// Names that Job_Tran_Config.12.cs read as Prefix.X.
+namespace GARRERIA.HRMBusiness.JobOfferManagement
+{
+	internal static partial class Prefix
+	{
+		public const string Hrm = "Hrm";
+	}
+}

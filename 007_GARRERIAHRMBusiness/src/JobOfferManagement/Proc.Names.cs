@@ -1,0 +1,8 @@
+// Names that Job_Tran_Config.12.cs read as Proc.X.
+namespace GARRERIA.HRMBusiness.JobOfferManagement
+{
+	internal static partial class Proc
+	{
+		public const string _Email_Direct_S10 = "_Email_Direct_S10";
+	}
+}

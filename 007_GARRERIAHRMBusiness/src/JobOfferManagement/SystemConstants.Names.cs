@@ -1,0 +1,8 @@
+// Names that Job_Tran_Config.12.cs read as SystemConstants.X.
+namespace GARRERIA.HRMBusiness.JobOfferManagement
+{
+	internal static partial class SystemConstants
+	{
+		public const string __EnableMail = "__EnableMail";
+	}
+}

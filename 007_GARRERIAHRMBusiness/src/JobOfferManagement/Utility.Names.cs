@@ -1,0 +1,8 @@
+// Names that Job_Transaction.15.cs read as Utility.X.
+namespace GARRERIA.HRMBusiness.JobOfferManagement
+{
+	internal static partial class Utility
+	{
+		public const string NullDataRow = "NullDataRow";
+	}
+}

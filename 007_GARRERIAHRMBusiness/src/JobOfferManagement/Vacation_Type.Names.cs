@@ -1,0 +1,8 @@
+// Names that Job_Transaction.16.cs read as Vacation_Type.X.
+namespace GARRERIA.HRMBusiness.JobOfferManagement
+{
+	internal static partial class Vacation_Type
+	{
+		public const string VACATION = "VACATION";
+	}
+}

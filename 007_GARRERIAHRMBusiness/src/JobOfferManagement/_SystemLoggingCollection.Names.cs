@@ -1,0 +1,8 @@
+// Names that Job_Tran_Config.12.cs read as _SystemLoggingCollection.X.
+namespace GARRERIA.HRMBusiness.JobOfferManagement
+{
+	internal static partial class _SystemLoggingCollection
+	{
+		public const string INFORMATION_log = "INFORMATION_log";
+	}
+}

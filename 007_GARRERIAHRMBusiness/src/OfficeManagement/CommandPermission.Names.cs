@@ -1,0 +1,10 @@
+// Names that Dm_Entrance.cs, Dm_Key_Directive.cs read as CommandPermission.X.
+namespace GARRERIA.HRMBusiness.OfficeManagement
+{
+	internal static partial class CommandPermission
+	{
+		public const string Select = "";
+		public const string SelectEmptyList = "SelectEmptyList";
+		public const string SelectList = "SelectList";
+	}
+}

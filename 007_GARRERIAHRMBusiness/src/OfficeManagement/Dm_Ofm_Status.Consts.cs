@@ -1,0 +1,9 @@
+// Names that Ofm_Meeting_Room_Register.3.cs read as Dm_Ofm_Status.X.Y.
+namespace GARRERIA.HRMBusiness.OfficeManagement
+{
+	public static partial class Dm_Ofm_Status
+	{
+		public const string Holiday = "Holiday";
+		public const string Status = "Status";
+	}
+}

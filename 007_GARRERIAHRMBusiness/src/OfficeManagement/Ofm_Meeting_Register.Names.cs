@@ -1,0 +1,43 @@
+// Names that Ofm_Meeting_Room_Register.5.cs read as Ofm_Meeting_Register.X.
+namespace GARRERIA.HRMBusiness.OfficeManagement
+{
+	internal static partial class Ofm_Meeting_Register
+	{
+		public static class EXT_MEETING_DATE
+		{
+			public const string FieldName = "FieldName";
+		}
+		public static class HLP_MEETING_DATE
+		{
+			public const string FieldName = "FieldName";
+		}
+		public static class MEETING_CONTENT
+		{
+			public const string FieldName = "FieldName";
+		}
+		public static class MEETING_DATE
+		{
+			public const string FieldName = "FieldName";
+		}
+		public static class MEETING_ID
+		{
+			public const string FieldName = "FieldName";
+		}
+		public static class MEETING_TITLE
+		{
+			public const string FieldName = "FieldName";
+		}
+		public static class NOTE
+		{
+			public const string FieldName = "FieldName";
+		}
+		public static class STATUS
+		{
+			public const string FieldName = "FieldName";
+		}
+		public static class U_STAMP
+		{
+			public const string FieldName = "FieldName";
+		}
+	}
+}

@@ -1,0 +1,8 @@
+// Names that Ofm_Meeting_Room_Register.3.cs read as Ofm_Meeting_Role.X.
+namespace GARRERIA.HRMBusiness.OfficeManagement
+{
+	internal static partial class Ofm_Meeting_Role
+	{
+		public const string cot_Employee_Id = "cot_Employee_Id";
+	}
+}

@@ -1,0 +1,15 @@
+// Names that Ofm_Meeting_Room_Register.5.cs read as Ofm_User.X.
+namespace GARRERIA.HRMBusiness.OfficeManagement
+{
+	internal static partial class Ofm_User
+	{
+		public static class EMAIL
+		{
+			public const string FieldName = "FieldName";
+		}
+		public static class USER_NAME
+		{
+			public const string FieldName = "FieldName";
+		}
+	}
+}

@@ -1,0 +1,8 @@
+// Names that Hr_Candidates_Info_New.9.cs read as GARRERIA.Base.EnumStructureWorkingMode.X.
+namespace GARRERIA.Base
+{
+	internal static partial class EnumStructureWorkingMode
+	{
+		public const string OfflineMode = "OfflineMode";
+	}
+}

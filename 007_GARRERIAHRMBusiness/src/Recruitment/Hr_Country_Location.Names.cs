@@ -1,0 +1,9 @@
+// Names that Hr_recruitment_request_new.cs read as Hr_Country_Location.X.
+namespace GARRERIA.HRMBusiness.Recruitment
+{
+	internal static partial class Hr_Country_Location
+	{
+		public const string REC_REQUEST_ORG = "REC_REQUEST_ORG";
+		public const string TABLE_NAME = "TABLE_NAME";
+	}
+}

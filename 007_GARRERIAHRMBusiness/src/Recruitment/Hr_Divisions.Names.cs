@@ -1,0 +1,11 @@
+// Names that Hr_recruitment_request_new.cs read as Hr_Divisions.X.
+namespace GARRERIA.HRMBusiness.Recruitment
+{
+	internal static partial class Hr_Divisions
+	{
+		public const string NAME = "NAME";
+		public const string PR_DIVISION_ID = "PR_DIVISION_ID";
+		public const string REC_REQUEST_ORG = "REC_REQUEST_ORG";
+		public const string TABLE_NAME = "TABLE_NAME";
+	}
+}

@@ -1,0 +1,9 @@
+// Names that Hr_Candidates_Info_New_Temp.6.cs read as Inv_Area_Codes_Object.X.
+namespace GARRERIA.HRMBusiness.Recruitment
+{
+	internal static partial class Inv_Area_Codes_Object
+	{
+		public const string ID = "ID";
+		public const string NAME_VN_NEW = "NAME_VN_NEW";
+	}
+}

@@ -1,0 +1,8 @@
+// Names that Hr_Candidates_Info_New_Temp.6.cs read as ModeWork.X.
+namespace GARRERIA.HRMBusiness.Recruitment
+{
+	internal static partial class ModeWork
+	{
+		public const string OFFLINE = "OFFLINE";
+	}
+}

@@ -1,0 +1,8 @@
+// Names that Hr_Candidates_Position_View.6.cs read as Rec_Round.X.Y.
+namespace GARRERIA.HRMBusiness.Recruitment
+{
+	public partial class Rec_Round
+	{
+		public const string ONBOARD_ROUND = "ONBOARD_ROUND";
+	}
+}

@@ -1,0 +1,8 @@
+// Names that Hr_Candidates_Info_New_Temp.6.cs read as Source.X.
+namespace GARRERIA.HRMBusiness.Recruitment
+{
+	internal static partial class Source
+	{
+		public const string Hr_Candidates_Info_New_Temp = "Hr_Candidates_Info_New_Temp";
+	}
+}

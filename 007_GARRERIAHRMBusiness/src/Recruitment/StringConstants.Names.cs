@@ -1,0 +1,10 @@
+// Names that Hr_Candidates_Certification.cs, Hr_Candidates_Info_New_Temp.5.cs read as StringConstants.X.
+namespace GARRERIA.HRMBusiness.Recruitment
+{
+	internal static partial class StringConstants
+	{
+		public const string CarriageReturn = "CarriageReturn";
+		public const string Q_MO_CAO_NHAT_O8 = "Q_MO_CAO_NHAT_O8";
+		public const string TL_T = "TL_T";
+	}
+}

@@ -1,0 +1,8 @@
+// Names that Hr_Candidates_Info_New.10.cs read as TName.X.
+namespace GARRERIA.HRMBusiness.Recruitment
+{
+	internal static partial class TName
+	{
+		public const string Aso_Quan_Huyen = "Aso_Quan_Huyen";
+	}
+}

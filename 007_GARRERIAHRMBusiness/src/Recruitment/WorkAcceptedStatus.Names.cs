@@ -1,0 +1,8 @@
+// Names that Hr_Candidates_Position_View.4.cs read as WorkAcceptedStatus.X.
+namespace GARRERIA.HRMBusiness.Recruitment
+{
+	internal static partial class WorkAcceptedStatus
+	{
+		public const string PARAM_NAME = "PARAM_NAME";
+	}
+}

@@ -1,0 +1,9 @@
+// Names that Rq_Advance_Payment_Manager.cs read as BdProjectView.X.
+namespace GARRERIA.HRMBusiness.TR
+{
+	internal static partial class BdProjectView
+	{
+		public const string SP_NAME = "SP_NAME";
+		public const string TABLE_NAME = "TABLE_NAME";
+	}
+}

@@ -1,0 +1,8 @@
+// Names that Pm_Personnel_Relationship.cs read as Hr_Personnel_Relationship.X.
+namespace GARRERIA.HRMBusiness.TR
+{
+	internal static partial class Hr_Personnel_Relationship
+	{
+		public const string TableName = "TableName";
+	}
+}

@@ -1,0 +1,12 @@
+// Names that Dm_Stage.cs read as GARRERIA.HRMBusiness.Training.Properties.X.
+namespace GARRERIA.HRMBusiness.Training
+{
+	internal static partial class Properties
+	{
+		public static class Resources
+		{
+			public const string DmStage_GetSqlLoadData = "";
+			public const string DmStage_LoadOtherDm_1 = "DmStage_LoadOtherDm_1";
+		}
+	}
+}

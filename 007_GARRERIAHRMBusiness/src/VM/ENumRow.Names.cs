@@ -1,0 +1,8 @@
+// Names that Hr_VM_Register.6.cs read as ENumRow.X.
+namespace GARRERIA.HRMBusiness.VM
+{
+	internal static partial class ENumRow
+	{
+		public const int ENumRow4 = 0;
+	}
+}

@@ -1,0 +1,8 @@
+// Names that Hr_VM_Register.6.cs read as Hr_Vm_Register.X.Y.
+namespace GARRERIA.HRMBusiness.VM
+{
+	public partial class Hr_Vm_Register
+	{
+		public const string TablenName = "TablenName";
+	}
+}

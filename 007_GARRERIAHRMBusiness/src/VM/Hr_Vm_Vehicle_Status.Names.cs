@@ -1,0 +1,8 @@
+// Names that Hr_Vm_Register.9.cs read as Hr_Vm_Vehicle_Status.X.
+namespace GARRERIA.HRMBusiness.VM
+{
+	internal static partial class Hr_Vm_Vehicle_Status
+	{
+		public const string WAIT = "WAIT";
+	}
+}

@@ -1,0 +1,81 @@
+using System;
+using GARRERIA.Base.Forms;
+using GARRERIA.Base.Systems;
+using GARRERIA.ShareBusiness.Acc;
+using GARRERIA.ShareUI.Common;
+
+namespace GARRERIA.ShareUI.Acc
+{
+	/// <summary>
+	/// The barcodes of one item, shown on their tab of the item form (FrmDm_Item_EditDetail), which
+	/// builds this list with the item's code once the item is saved. New and changed rows open in
+	/// FrmDm_Item_Barcode_EditDetail for the same item.
+	/// </summary>
+	public class FrmDm_Item_Barcode_List : FrmDataList
+	{
+		private System.ComponentModel.IContainer components = null;
+		private string itemId = string.Empty;
+
+		public FrmDm_Item_Barcode_List()
+		{
+			InitializeComponent();
+		}
+
+		public FrmDm_Item_Barcode_List(GARRERIAMain ftsmain, string itemid)
+			: base(ftsmain, "DM_ITEM_BARCODE")
+		{
+			InitializeComponent();
+			itemId = itemid;
+			((Dm_Item_Barcode)DataObject).ItemID = itemid;
+			DataObject.LoadData();
+			BindGrid();
+			ConfigGrid();
+			ConfigAction();
+			LoadLayout();
+		}
+
+		public override void LoadData()
+		{
+			DataObject = new Dm_Item_Barcode(GARRERIAMain);
+		}
+
+		public override void BindGrid()
+		{
+			grid.CreateGrid(DataObject.DataSet, DataObject.DataTable, DataObject.TableName);
+			grid.SetTextColumn(DataObject.GetFieldInfo("BARCODE"), false);
+			grid.SetNumberColumn(DataObject.GetFieldInfo("QUANTITY"));
+			grid.SetTextColumn(DataObject.GetFieldInfo("UOM"), false);
+			grid.SetTextColumn(DataObject.GetFieldInfo("BARCODE_TYPE"), false);
+			grid.SetTextColumn(DataObject.GetFieldInfo("LAST_UPDATED_USER"), false);
+			grid.SetDateColumn(DataObject.GetFieldInfo("LAST_UPDATED_TIME"));
+			grid.BindData();
+		}
+
+		public override void GetfrmDataEditDetail(bool isnew, object id)
+		{
+			frmDataEditDetail = new FrmDm_Item_Barcode_EditDetail(GARRERIAMain, this, isnew, true, id, Condition, itemId);
+		}
+
+		public override Type GetFrmDicEditList(string tablename)
+		{
+			return GetTypeDic.GetTypeEditList(tablename);
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && components != null)
+			{
+				components.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+
+		private void InitializeComponent()
+		{
+			this.components = new System.ComponentModel.Container();
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+			this.Text = "FrmDm_Item_Barcode_List";
+			this.Name = "FrmDm_Item_Barcode_List";
+		}
+	}
+}
