@@ -238,8 +238,6 @@ namespace DevExpress.XtraGrid.Views.Grid
     }
     public delegate void PopupMenuShowingEventHandler(object sender, PopupMenuShowingEventArgs e);
 
-    public class GridGroupSummaryItemCollectionHolder { }
-
     /// <summary>The grid view: rows and columns with styles, summaries and custom drawing.</summary>
     public class GridView : ColumnView
     {

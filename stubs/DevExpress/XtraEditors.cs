@@ -243,6 +243,7 @@ namespace DevExpress.XtraEditors
             box.Enter += (s, e) => { if (!Properties.ReadOnly) ShowText(true); };
             box.Leave += (s, e) => { CommitText(); ShowText(false); };
             SetStyle(ControlStyles.ResizeRedraw, true);
+            SetStyle(ControlStyles.Selectable, false);
             OnPropertiesChanged();
         }
 
@@ -267,6 +268,8 @@ namespace DevExpress.XtraEditors
         }
 
         public override bool Focused { get { return box.Focused || base.Focused; } }
+        /// <summary>Puts the focus into the text box.</summary>
+        public new bool Focus() { return box.Focus(); }
         public int SelectionStart { get { return box.SelectionStart; } set { box.SelectionStart = value; } }
         public int SelectionLength { get { return box.SelectionLength; } set { box.SelectionLength = value; } }
         public string SelectedText { get { return box.SelectedText; } set { box.SelectedText = value; } }
@@ -974,10 +977,10 @@ namespace DevExpress.XtraEditors
         }
         protected override void OnKeyDown(KeyEventArgs e)
         {
-            if (e.KeyCode == Keys.Enter && Properties.AcceptsReturn) { OnKeyDownNoMove(e); return; }
+            // Enter breaks the line in a memo instead of moving to the next control.
+            if (e.KeyCode == Keys.Enter && Properties.AcceptsReturn) { Properties.RaiseKeyDown(this, e); return; }
             base.OnKeyDown(e);
         }
-        void OnKeyDownNoMove(KeyEventArgs e) { Properties.RaiseKeyDown(this, e); }
     }
 
     public class MemoExEdit : MemoEdit { }
@@ -991,6 +994,7 @@ namespace DevExpress.XtraEditors
         public CheckEdit()
         {
             box = new CheckBox { Dock = DockStyle.Fill, AutoSize = false, BackColor = Color.Transparent };
+            SetStyle(ControlStyles.Selectable, false);
             Controls.Add(box);
             Forward(box);
             box.CheckStateChanged += (s, e) =>
@@ -1012,6 +1016,7 @@ namespace DevExpress.XtraEditors
         public CheckState CheckState { get { return Properties.StateOf(EditValue); } set { EditValue = Properties.ValueOf(value); } }
         public override string Text { get { return Properties == null ? base.Text : Properties.Caption; } set { if (Properties == null) base.Text = value; else Properties.Caption = value; } }
         public override bool Focused { get { return box.Focused || base.Focused; } }
+        public new bool Focus() { return box.Focus(); }
 
         protected override void OnGotFocus(EventArgs e) { base.OnGotFocus(e); if (!box.Focused && box.CanFocus) box.Focus(); }
 
@@ -1231,8 +1236,6 @@ namespace DevExpress.XtraEditors
             SetEditValue(string.Join(Properties.SeparatorChar + " ", vals), true);
             UpdateDisplay();
         }
-        protected override void OnPopupClosed(Control popup) { ClosePopupAccept(popup); }
-        void ClosePopupAccept(Control popup) { }
     }
 
     /// <summary>Editor whose drop-down is a PopupContainerControl from the form.</summary>

@@ -230,10 +230,17 @@ namespace DevExpress.XtraPrinting
         static string Text(List<DocumentRow> rows, char sep) { var sb = new StringBuilder(); foreach (var r in rows) sb.AppendLine(Line(r, sep)); return sb.ToString(); }
 
         public static void WriteHtml(List<DocumentRow> rows, string path, string title) { File.WriteAllText(path, Html(rows, title), Encoding.UTF8); }
-        public static void WriteHtml(List<DocumentRow> rows, Stream stream, string title) { var b = Encoding.UTF8.GetBytes(Html(rows, title)); stream.Write(b, 0, b.Length); }
-        static string Html(List<DocumentRow> rows, string title)
+        public static void WriteHtml(List<DocumentRow> rows, Stream stream, string title) { WriteHtml(rows, stream, title, Encoding.UTF8); }
+        public static void WriteHtml(List<DocumentRow> rows, Stream stream, string title, Encoding encoding)
         {
-            var sb = new StringBuilder("<html><head><meta charset=\"utf-8\"><title>").Append(System.Net.WebUtility.HtmlEncode(title ?? string.Empty)).Append("</title></head><body><table border=\"1\" cellspacing=\"0\">");
+            var pre = encoding.GetPreamble();
+            var b = encoding.GetBytes(Html(rows, title, encoding.WebName));
+            stream.Write(pre, 0, pre.Length);
+            stream.Write(b, 0, b.Length);
+        }
+        static string Html(List<DocumentRow> rows, string title, string charset = "utf-8")
+        {
+            var sb = new StringBuilder("<html><head><meta charset=\"" + charset + "\"><title>").Append(System.Net.WebUtility.HtmlEncode(title ?? string.Empty)).Append("</title></head><body><table border=\"1\" cellspacing=\"0\">");
             foreach (var r in rows)
             {
                 sb.Append("<tr>");
@@ -1108,8 +1115,8 @@ namespace DevExpress.XtraReports.UI
         public void ExportToHtml(Stream stream) { DocumentWriter.WriteHtml(Doc(), stream, DisplayName ?? Name); }
         public void ExportToHtml(string path, HtmlExportOptions options) { ExportToHtml(path); }
         public void ExportToHtml(Stream stream, HtmlExportOptions options) { ExportToHtml(stream); }
-        public void ExportToHtml(Stream stream, Encoding encoding, bool byEncoding = true) { var b = (encoding ?? Encoding.UTF8).GetBytes(Encoding.UTF8.GetString(ToHtmlBytes())); stream.Write(b, 0, b.Length); }
-        byte[] ToHtmlBytes() { using (var ms = new MemoryStream()) { DocumentWriter.WriteHtml(Doc(), ms, DisplayName ?? Name); return ms.ToArray(); } }
+        /// <summary>Writes the HTML in the given encoding (the optional flag only keeps ExportToHtml(stream, null) meaning the options overload).</summary>
+        public void ExportToHtml(Stream stream, Encoding encoding, bool byEncoding = true) { DocumentWriter.WriteHtml(Doc(), stream, DisplayName ?? Name, encoding ?? Encoding.UTF8); }
         public void ExportToMht(string path) { ExportToHtml(path); }
         public void ExportToMht(Stream stream) { ExportToHtml(stream); }
         public void ExportToMht(Stream stream, MhtExportOptions options) { ExportToHtml(stream); }

@@ -211,7 +211,6 @@ namespace DevExpress.XtraTreeList
         public object StateImageList { get; set; }
         public object SelectImageList { get; set; }
         public TreeListColumn FocusedColumn { get; set; }
-        public BaseEditHolder ActiveEditorHolder { get; } = new BaseEditHolder();
         public XtraEditors.BaseEdit ActiveEditor { get { return null; } }
         public int AllNodesCount { get { return GetNodeList().Count; } }
         public bool IsLoading { get { return initializing; } }
@@ -429,8 +428,6 @@ namespace DevExpress.XtraTreeList
 
         internal void RaiseNodesChanged() { if (!initializing) RebuildView(); }
     }
-
-    public class BaseEditHolder { }
 
     /// <summary>Runs an operation on every node.</summary>
     public class TreeListNodesIterator

@@ -31,13 +31,13 @@ namespace GARRERIA.AccUI
         }
 
         /// <summary>
-        /// Adds a control under the previous ones; a control of height 0 keeps its own height.
+        /// Adds a control under the previous ones; height 0 is one line (22 pixels).
         /// </summary>
         protected T AddRow<T>(T control, string name, int height) where T : Control
         {
             control.Name = name;
             control.Location = new System.Drawing.Point(8, mTop);
-            control.Size = new System.Drawing.Size(ClientSize.Width - 16, height > 0 ? height : control.Height);
+            control.Size = new System.Drawing.Size(ClientSize.Width - 16, height > 0 ? height : 22);
             control.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
             Controls.Add(control);
             mTop += control.Height + 4;

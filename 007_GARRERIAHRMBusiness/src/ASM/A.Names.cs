@@ -41,48 +41,48 @@ namespace GARRERIA.HRMBusiness
 			}
 			public static class As_1
 			{
-				public const int FR_KEY = 0;
+				public const string FR_KEY = "FR_KEY";
 			}
 		}
 		public static class As_I2
 		{
-			public const int ASSET_ID = 0;
-			public const int CREATEDBY = 0;
-			public const int CREATEDDATE = 0;
-			public const int CREATEDTIME = 0;
-			public const int DESCRIPTION = 0;
-			public const int EMPLOYEE_FROM_ID = 0;
-			public const int EMPLOYEE_FROM_NAME = 0;
-			public const int EMPLOYEE_ID = 0;
-			public const int EMPLOYEE_NAME = 0;
-			public const int FR_KEY = 0;
-			public const int LOCATION_ID = 0;
-			public const int LOCATION_REVIEW = 0;
-			public const int LOCATION_TO = 0;
-			public const int PROCESS_LOCATION_ID = 0;
-			public const int PROCESS_MAIN_ID = 0;
-			public const int RECORDID = 0;
-			public const int RECORDSTATUS = 0;
-			public const int ROOM = 0;
-			public const int TYPE_IN_OUT = 0;
-			public const int UPDATEDBY = 0;
-			public const int UPDATEDDATE = 0;
-			public const int UPDATEDTIME = 0;
+			public const string ASSET_ID = "ASSET_ID";
+			public const string CREATEDBY = "CREATEDBY";
+			public const string CREATEDDATE = "CREATEDDATE";
+			public const string CREATEDTIME = "CREATEDTIME";
+			public const string DESCRIPTION = "";
+			public const string EMPLOYEE_FROM_ID = "EMPLOYEE_FROM_ID";
+			public const string EMPLOYEE_FROM_NAME = "EMPLOYEE_FROM_NAME";
+			public const string EMPLOYEE_ID = "EMPLOYEE_ID";
+			public const string EMPLOYEE_NAME = "EMPLOYEE_NAME";
+			public const string FR_KEY = "FR_KEY";
+			public const string LOCATION_ID = "LOCATION_ID";
+			public const string LOCATION_REVIEW = "LOCATION_REVIEW";
+			public const string LOCATION_TO = "LOCATION_TO";
+			public const string PROCESS_LOCATION_ID = "PROCESS_LOCATION_ID";
+			public const string PROCESS_MAIN_ID = "PROCESS_MAIN_ID";
+			public const string RECORDID = "RECORDID";
+			public const string RECORDSTATUS = "RECORDSTATUS";
+			public const string ROOM = "ROOM";
+			public const string TYPE_IN_OUT = "TYPE_IN_OUT";
+			public const string UPDATEDBY = "UPDATEDBY";
+			public const string UPDATEDDATE = "UPDATEDDATE";
+			public const string UPDATEDTIME = "UPDATEDTIME";
 		}
 		public static class As_V1
 		{
 			public static class As_0
 			{
-				public const int AD_NhanSu = 0;
-				public const int AD_NhanSu_ThongTin = 0;
-				public const int As_Nhanvien = 0;
+				public const string AD_NhanSu = "AD_NhanSu";
+				public const string AD_NhanSu_ThongTin = "AD_NhanSu_ThongTin";
+				public const string As_Nhanvien = "As_Nhanvien";
 				public const string As_Rotation_Assets_Detail = "As_Rotation_Assets_Detail";
-				public const int sr_nhanvien = 0;
+				public const string sr_nhanvien = "sr_nhanvien";
 			}
 		}
 		public static class As_X6
 		{
-			public const int RECORDID = 0;
+			public const string RECORDID = "RECORDID";
 		}
 		public static class Const
 		{

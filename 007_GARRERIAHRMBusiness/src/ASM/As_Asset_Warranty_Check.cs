@@ -8,7 +8,7 @@ using GARRERIA.Base.Forms;
 
 namespace GARRERIA.HRMBusiness.ASM
 {
-    public class As_Asset_Warranty_Check : ObjectBase
+    public partial class As_Asset_Warranty_Check : ObjectBase
     {
         #region Constructor
 

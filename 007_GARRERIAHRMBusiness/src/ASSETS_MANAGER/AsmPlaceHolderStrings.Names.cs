@@ -3,11 +3,11 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
 {
 	internal static partial class AsmPlaceHolderStrings
 	{
-		public const string EMPLOYEEID = "EMPLOYEEID";
-		public const string LOGDATETIME = "LOGDATETIME";
-		public const string MACHINE_ID = "MACHINE_ID";
-		public const string TABLENAME = "TABLENAME";
-		public const string TIENO = "TIENO";
-		public const string USERNAME = "USERNAME";
+		public const int EMPLOYEEID = 0;
+		public const int LOGDATETIME = 0;
+		public const int MACHINE_ID = 0;
+		public const int TABLENAME = 0;
+		public const int TIENO = 0;
+		public const int USERNAME = 0;
 	}
 }

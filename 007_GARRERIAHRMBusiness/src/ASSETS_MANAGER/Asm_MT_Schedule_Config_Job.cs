@@ -12,7 +12,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
     /// Data access for ASM_MT_SCHEDULE_CONFIG_JOB rows, which assign an employee to a schedule job
     /// under a parent FR_KEY.
     /// </summary>
-    public class Asm_MT_Schedule_Config_Job : ObjectBase
+    public partial class Asm_MT_Schedule_Config_Job : ObjectBase
     {
         public Asm_MT_Schedule_Config_Job(GARRERIAMain ftsmain):base(ftsmain, "ASM_MT_SCHEDULE_CONFIG_JOB")
         {

@@ -16,7 +16,7 @@ using System.Linq;
 
 namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
 {
-    public class Asm_Rotation_Manager : ManagerBase
+    public partial class Asm_Rotation_Manager : ManagerBase
     {
         public static string STATUS_ID_ADDNEW = "0";
         public static string STATUS_ID_LIQUIDATE = "1";     //được liquidate or ko không còn quản lí thì set là đã thanh lý

@@ -21,7 +21,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
       /// <summary>
     /// Summary description for Rpt_Assets_Maintanance_Plan.
     /// </summary>
-    public class Rpt_Assets_Maintanance_Plan : GARRERIA.Base.Forms.TransactionOutput
+    public partial class Rpt_Assets_Maintanance_Plan : GARRERIA.Base.Forms.TransactionOutput
     {
          /// <summary>
          /// 0 means no year was supplied, and LoadData then falls back to beginMonth.Year.

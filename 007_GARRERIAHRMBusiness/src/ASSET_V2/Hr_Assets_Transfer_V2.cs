@@ -8,7 +8,7 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
 	/// <summary>
 	/// Summary description for Hr_Assets_Transfer_V2.
 	/// </summary>
-    public class Hr_Assets_Transfer_V2 : GARRERIA.Base.Classes.ObjectBase
+    public partial class Hr_Assets_Transfer_V2 : GARRERIA.Base.Classes.ObjectBase
     {
         private int AutoID;
         public string Manager_No = string.Empty;

@@ -16,7 +16,7 @@ namespace GARRERIA.HRMBusiness.BRATENO
 	/// <summary>
 	/// Summary description for Asm_IOT_Asset_Online.
 	/// </summary>
-	public class	Asm_IOT_Asset_Online: ObjectBase
+	public partial class	Asm_IOT_Asset_Online: ObjectBase
 	{
         public string InitDashboard = "";
         public string Assets_Id = "";

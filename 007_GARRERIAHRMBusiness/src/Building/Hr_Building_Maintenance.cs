@@ -12,7 +12,7 @@ namespace GARRERIA.HRMBusiness.Building
     /// Business object for building maintenance records. It declares the record's columns and loads
     /// rows by the parent key, as an empty template, by id, or by a given parent key.
     /// </summary>
-    public class Hr_Building_Maintenance : ObjectBase
+    public partial class Hr_Building_Maintenance : ObjectBase
     {
         /// <summary>
         /// The parent key that LoadData filters on. It is a value type, so before assignment it

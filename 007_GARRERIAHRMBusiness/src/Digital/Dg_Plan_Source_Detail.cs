@@ -5,7 +5,7 @@ using System.Data;
 
 namespace GARRERIA.HRMBusiness.Digital
 {
-    public class Dg_Plan_Source_Detail : ObjectBase
+    public partial class Dg_Plan_Source_Detail : ObjectBase
     {
         public string Pr_Org_Id = string.Empty;
         public string Start_Date = string.Empty;

@@ -25,7 +25,7 @@ using Newtonsoft.Json;
 
 namespace GARRERIA.HRMBusiness.Digital
 {
-    public class Dg_Statistics
+    public partial class Dg_Statistics
     {
         public Dg_Statistics() { }
         static string itemComon = string.Empty;

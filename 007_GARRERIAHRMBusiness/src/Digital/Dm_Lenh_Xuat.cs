@@ -8,7 +8,7 @@ using GARRERIA.Base.Systems;
 
 namespace GARRERIA.HRMBusiness.Digital
 {
-    public class Dm_Lenh_Xuat : ObjectBase
+    public partial class Dm_Lenh_Xuat : ObjectBase
     {
 		public DateTime EndDates;
 		/// <summary>

@@ -10,7 +10,7 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 namespace GARRERIA.HRMBusiness.DisciplinaryTreat
 {
-	public class Dt_Breach_Of_Discipline : ObjectBase  
+	public partial class Dt_Breach_Of_Discipline : ObjectBase  
 	{
 		public DateTime Start;
 		public DateTime End;

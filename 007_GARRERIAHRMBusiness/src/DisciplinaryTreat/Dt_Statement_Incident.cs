@@ -1,6 +1,6 @@
 namespace GARRERIA.HRMBusiness.DisciplinaryTreat
 {
-    public class Dt_Statement_Incident : GARRERIA.Base.Classes.ObjectBase
+    public partial class Dt_Statement_Incident : GARRERIA.Base.Classes.ObjectBase
     {
         public string employee_id = string.Empty;
         public Dt_Statement_Incident(GARRERIA.Base.Systems.GARRERIAMain ftsmain)

@@ -7,7 +7,7 @@ namespace GARRERIA.HRMBusiness.DisciplinaryTreat
     using GARRERIA.Base.Forms;
     using GARRERIA.Base.Systems;
 
-    public class Rpt_Meeting_Invitation : TransactionOutput
+    public partial class Rpt_Meeting_Invitation : TransactionOutput
     {
         private object _objID_Key;
         private DataSet _dsData;

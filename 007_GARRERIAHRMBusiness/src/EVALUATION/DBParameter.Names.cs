@@ -4,11 +4,11 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 	internal static partial class DBParameter
 	{
 		public const string db_ParamInput = "db_ParamInput";
-		public const string dp_SQLField = "";
-		public const string dp_SQLFunctionName = "";
+		public const int dp_SQLField = 0;
+		public const int dp_SQLFunctionName = 0;
 		public const string dp_SQLOrderBy = "";
-		public const string dp_SQLQuery = "";
-		public const string dp_SQLTableName = "";
-		public const string dp_SQLWhereClause = "";
+		public const int dp_SQLQuery = 0;
+		public const int dp_SQLTableName = 0;
+		public const int dp_SQLWhereClause = 0;
 	}
 }

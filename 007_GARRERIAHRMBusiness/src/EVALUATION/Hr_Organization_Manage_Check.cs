@@ -15,7 +15,7 @@ using System.Linq;
 
 namespace GARRERIA.HRMBusiness.EVALUATION
 {
-    public class Hr_Organization_Manage_Check: ObjectBase
+    public partial class Hr_Organization_Manage_Check: ObjectBase
     {
 
 		#region [ Fields & Data ]

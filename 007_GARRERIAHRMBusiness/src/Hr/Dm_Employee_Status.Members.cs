@@ -3,7 +3,7 @@ namespace GARRERIA.HRMBusiness.HR
 {
     partial class Dm_Employee_Status
     {
-        private string IDmEmployee_StatusKey;
+        private static string IDmEmployee_StatusKey;
         private static readonly string mEmployee_Dm_EmployeeTable = "Dm_Employee_Status";
     }
 }

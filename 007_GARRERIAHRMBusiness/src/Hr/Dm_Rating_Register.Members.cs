@@ -5,5 +5,7 @@ namespace GARRERIA.HRMBusiness.HR
     {
         private const string Fld_Rating_Register_Code = "Rating_Register_Code";
         private const string Fld_Rating_Register_Name = "Rating_Register_Name";
+        /// <summary>The table the class stands for, read as Dm_Rating_Register.TableName where no instance is at hand.</summary>
+        public new const string TableName = "Dm_Rating_Register";
     }
 }

@@ -8,5 +8,7 @@ namespace GARRERIA.HRMBusiness.HR
         private const string Fld_Type_Reward = "Type_Reward";
         private const string Fld_Reward_Id = "Reward_Id";
         private const string Fld_Date_Submitted = "Date_Submitted";
+        /// <summary>The table the class stands for, read as Dm_Reward.TableName where no instance is at hand.</summary>
+        public new const string TableName = "Dm_Reward";
     }
 }

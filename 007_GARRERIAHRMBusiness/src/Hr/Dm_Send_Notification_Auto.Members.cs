@@ -7,5 +7,7 @@ namespace GARRERIA.HRMBusiness.HR
         private const string Fld_Employee_Login_Name = "Employee_Login_Name";
         private const string Fld_Pr_Org_Id = "Pr_Org_Id";
         private const string Fld_Pr_Org_Name = "Pr_Org_Name";
+        /// <summary>The table the class stands for, read as Dm_Send_Notification_Auto.TableName where no instance is at hand.</summary>
+        public new const string TableName = "Dm_Send_Notification_Auto";
     }
 }

@@ -3,12 +3,12 @@ namespace GARRERIA.HRMBusiness.HR
 {
     partial class Dm_Timesheet_Year_Sabbatical_New
     {
-        private bool isSabbLemanHR;
-        private bool isSabbDateStart;
-        private int sabbStartDay;
-        private int yearsPerCycle;
-        private int quyNam50;
-        private int sabbLimit;
+        private static bool isSabbLemanHR;
+        private static bool isSabbDateStart;
+        private static int sabbStartDay;
+        private static int yearsPerCycle;
+        private static int quyNam50;
+        private static int sabbLimit;
 
         /// <summary>Whether the stored value differs from the computed one (compared as text).</summary>
         private static bool IsValueChanged(object stored, object computed)

@@ -8,5 +8,7 @@ namespace GARRERIA.HRMBusiness.HR
         public const string Job_Tran_Id = "Job_Tran_Id";
         public const string Pr_Organization_Id = "Pr_Organization_Id";
         public const string Start_Date = "Start_Date";
+        /// <summary>The table the class stands for, read as Hr_Employee_Leave.TableName where no instance is at hand.</summary>
+        public new const string TableName = "Hr_Employee_Leave";
     }
 }

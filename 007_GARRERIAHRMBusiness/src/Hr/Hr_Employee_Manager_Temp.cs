@@ -17,7 +17,7 @@ namespace GARRERIA.HRMBusiness.HR
     /// contract, status, image, other, education, salary and address objects, which share one
     /// DataSet and are saved together through ObjectList.
     /// </summary>
-    public class Hr_Employee_Manager_Temp : ManagerBase
+    public partial class Hr_Employee_Manager_Temp : ManagerBase
     {
         public Hr_Employee_Contract Hr_Contract;
         public Hr_Employee_Education Hr_Education;

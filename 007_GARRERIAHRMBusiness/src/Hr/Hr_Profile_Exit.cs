@@ -9,7 +9,7 @@ using GARRERIA.HRMBusiness.Common;
 
 namespace GARRERIA.HRMBusiness.HR
 {
-    public class Hr_Profile_Exit:ObjectBase
+    public partial class Hr_Profile_Exit:ObjectBase
     {
         #region Private Variables
         /// <summary>

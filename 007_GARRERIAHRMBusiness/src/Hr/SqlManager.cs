@@ -9,7 +9,7 @@ namespace GARRERIA.HRMBusiness.HR
         public const string Set = "Set";
         public const string Values = "Values";
 
-        public static string Select(string fields, string tableName, string joinType)
+        public static string Select(string fields, string tableName, string joinType = "")
         {
             return string.Concat("SELECT ", fields, " FROM ", tableName);
         }

@@ -8,6 +8,12 @@ namespace GARRERIA.HRMBusiness.HR
             return string.Concat(text, " ", part);
         }
 
+        /// <summary>text with part added when the condition holds.</summary>
+        public static string AddString(string text, string part, bool condition)
+        {
+            return condition ? AddString(text, part) : text;
+        }
+
         public static string GetString(string[] parts)
         {
             return string.Concat(parts);

@@ -4,5 +4,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
 	public partial class Error_Log
 	{
 		public const string CONST_SEND_NOTIFICATION = "CONST_SEND_NOTIFICATION";
+		public const string CommandText_GetEmptyData = "";
+		public const string CommandText_Gettransaction = "";
 	}
 }

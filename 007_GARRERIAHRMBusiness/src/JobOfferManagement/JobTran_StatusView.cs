@@ -9,7 +9,7 @@ using DevExpress.XtraReports.UI;
 
 namespace GARRERIA.HRMBusiness.JobOfferManagement
 {
-    public class JobTran_StatusView : ObjectBase
+    public partial class JobTran_StatusView : ObjectBase
     {
         public string JOB_TRAN_ID = string.Empty;        
         public string PR_KEY = string.Empty;

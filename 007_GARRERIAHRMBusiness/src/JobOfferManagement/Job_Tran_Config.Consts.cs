@@ -16,6 +16,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
 		public const string LANGUAGE_INDEX = "LANGUAGE_INDEX";
 		public const string ORDER_NO = "ORDER_NO";
 		public const string STATUS_CHILD = "STATUS_CHILD";
+		public const string StringHelper = "StringHelper";
 		public const string TABLE_HR_CONTRACT_EVALUATION = "TABLE_HR_CONTRACT_EVALUATION";
 		public const string TABLE_HR_EMPLOYEE_LEAVE_ABOUT = "TABLE_HR_EMPLOYEE_LEAVE_ABOUT";
 		public const string TABLE_HR_EMPLOYEE_LEAVE_ABOUT_WEB = "TABLE_HR_EMPLOYEE_LEAVE_ABOUT_WEB";
@@ -25,6 +26,9 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
 		public const string TABLE_HR_RECRUITMENT_REQUEST = "TABLE_HR_RECRUITMENT_REQUEST";
 		public const string TABLE_HR_TEMP_PLAN_OVERTIME_NEW = "TABLE_HR_TEMP_PLAN_OVERTIME_NEW";
 		public const string TABLE_HR_TIME_CHECKINOUT_MAP = "TABLE_HR_TIME_CHECKINOUT_MAP";
+		public const string TABLE_NAME_CHECKER = "TABLE_NAME_CHECKER";
+		public const string TABLE_NAME_FINISH = "TABLE_NAME_FINISH";
+		public const string TABLE_NAME_LEVEL_ADD = "TABLE_NAME_LEVEL_ADD";
 		public const string TEMPLATE_EMPLOYEE_SUBMIT = "TEMPLATE_EMPLOYEE_SUBMIT";
 		public const string TEMPLATE_ID = "TEMPLATE_ID";
 		public const string TEMPLATE_TYPE = "TEMPLATE_TYPE";

@@ -9,6 +9,11 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
 		public const string _Current_Step_Employee_Id = "_Current_Step_Employee_Id";
 		public const string _Next_Employee_Id = "_Next_Employee_Id";
 		public const string _Next_Step_Employee_Id = "_Next_Step_Employee_Id";
+		public const string c3986228b9fc9ef76b015b51ef9e4dcda = "";
+		public const string c785f68cc2135a7229cceff3d04c77aa0 = "";
+		public const string c85b3e3ae3a6a532a73f114a75d760457 = "";
+		public const string c9fe4290b4b6301c9da62729ceef9c9ac = "";
+		public const string ca2cd86e519d6d64c47d4c779fa8f682c = "";
 		public const string col_object_id = "col_object_id";
 		public const string col_organization_type = "col_organization_type";
 		public static class ECustomer

@@ -28,6 +28,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
 		public const string DISPATCH = "DISPATCH";
 		public const string DOC_LETTER = "DOC_LETTER";
 		public const string DOC_LETTER_2 = "DOC_LETTER_2";
+		public const string DOT = "DOT";
 		public const string EMERGENCY_TIMEKEEPING = "EMERGENCY_TIMEKEEPING";
 		public const string FORGOT_CARD = "FORGOT_CARD";
 		public const string HR_PLAN_OVERTIME = "HR_PLAN_OVERTIME";
@@ -47,6 +48,11 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
 		public const string TRAINNING_REGIS = "TRAINNING_REGIS";
 		public const string TRAINNING_REGIS_OTHERS = "TRAINNING_REGIS_OTHERS";
 		public const string TRAVEL_2 = "TRAVEL_2";
+		public const string _GroupCode = "_GroupCode";
+		public const string _GroupName = "_GroupName";
+		public const string _UpdateDate = "_UpdateDate";
+		public const string _UpdateUser = "_UpdateUser";
+		public const string _User_Lang = "_User_Lang";
 		public const string __tableName = "__tableName";
 		public const string column_id = "column_id";
 	}

@@ -11,5 +11,10 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
 		public const string JOB_TRAN_STATUS = "JOB_TRAN_STATUS";
 		public const string JOB_TRAN_TYPE = "JOB_TRAN_TYPE";
 		public const string KeyReferenceField = "KeyReferenceField";
+		public const string ReviewTextField = "ReviewTextField";
+		public const string StatusField = "StatusField";
+		public const string SubmitTextField = "SubmitTextField";
+		public const string _dataSet = "_dataSet";
+		public string _dataTable;
 	}
 }

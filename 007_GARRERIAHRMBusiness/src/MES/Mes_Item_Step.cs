@@ -7,7 +7,7 @@ using System.Linq;
 
 namespace GARRERIA.HRMBusiness.MES
 {
-    public class Mes_Item_Step : ObjectBase
+    public partial class Mes_Item_Step : ObjectBase
     {
         public DateTime DayStart = DateTime.MinValue;
         public DateTime DayEnd = DateTime.MinValue;

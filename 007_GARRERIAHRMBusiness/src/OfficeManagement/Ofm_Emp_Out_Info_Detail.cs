@@ -7,7 +7,7 @@ using GARRERIA.Base.Systems;
 
 namespace GARRERIA.HRMBusiness.OfficeManagement
 {
-    public class Ofm_Emp_Out_Info_Detail : ObjectBase
+    public partial class Ofm_Emp_Out_Info_Detail : ObjectBase
     {
         public string FR_KEY = string.Empty;
         public int IS_MANY = 0;

@@ -12,7 +12,7 @@ using GARRERIA.ShareBusiness.HR;
 
 namespace GARRERIA.HRMBusiness.Recruitment
 {
-	public class Hr_Candidates_Emergency_Contact: ObjectBase
+	public partial class Hr_Candidates_Emergency_Contact: ObjectBase
 	{
 		string _candidates_id = string.Empty;
 		

@@ -3,6 +3,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
 {
 	public partial class Hr_Candidates_Info
 	{
+		public string CmdText;
 		public static class Fields
 		{
 			public const string CANDIDATES_ID = "CANDIDATES_ID";

@@ -8,7 +8,7 @@ using System.Threading.Tasks;
 
 namespace GARRERIA.HRMBusiness.Recruitment
 {
-    public class Hr_Candidates_Other_New : ObjectBase
+    public partial class Hr_Candidates_Other_New : ObjectBase
     {
         public Hr_Candidates_Other_New(GARRERIAMain ftsmain, bool isempty) : base(ftsmain, "HR_CANDIDATES_OTHER")
         {

@@ -12,7 +12,7 @@ using System.Data;
 
 namespace GARRERIA.HRMBusiness.Recruitment {
 	// manager
-	public class Hr_Candidates_Position_Manager : ManagerBase {
+	public partial class Hr_Candidates_Position_Manager : ManagerBase {
 		public Hr_Candidates_Position hr_master;
 		public Hr_Candidates_Position_Detail hr_detail;
 

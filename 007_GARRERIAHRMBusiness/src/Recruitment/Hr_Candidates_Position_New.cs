@@ -10,7 +10,7 @@ using GARRERIA.ShareBusiness.HR;
 
 namespace GARRERIA.HRMBusiness.Recruitment
 {
-	public class Hr_Candidates_Position_New : ObjectBase
+	public partial class Hr_Candidates_Position_New : ObjectBase
 	{
 		private string mCandidates_ID = string.Empty;
 		private string mOrganiztion_ID = string.Empty;

@@ -9,7 +9,7 @@ using System.Data.Common;
 
 namespace GARRERIA.HRMBusiness.Recruitment
 {
-    public class Hr_Candidates_Position_Question : ObjectBase
+    public partial class Hr_Candidates_Position_Question : ObjectBase
     {
         public string fr_key = string.Empty;
         public string employee_id = string.Empty;

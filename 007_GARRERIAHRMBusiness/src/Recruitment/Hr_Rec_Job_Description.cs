@@ -14,7 +14,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
     /// Business object for job-description records; every new row it creates is stamped with the
     /// transaction identifier held in _is_indecent_word.
     /// </summary>
-    public class Hr_Rec_Job_Description:ObjectBase
+    public partial class Hr_Rec_Job_Description:ObjectBase
     {
        
         /// <summary>

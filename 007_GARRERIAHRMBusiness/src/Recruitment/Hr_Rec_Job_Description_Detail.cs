@@ -14,7 +14,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
     /// Business object for the detail rows of a job description; FR_KEY narrows what LoadData
     /// reads.
     /// </summary>
-    public class Hr_Rec_Job_Description_Detail:ObjectBase
+    public partial class Hr_Rec_Job_Description_Detail:ObjectBase
     {
         /// <summary>
         /// Empty by default, which makes LoadData read every detail row; set it before LoadData to

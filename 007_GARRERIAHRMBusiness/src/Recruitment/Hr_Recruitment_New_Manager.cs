@@ -13,7 +13,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
     /// Manager for a new recruitment request: one header row plus its detail lines in a shared
     /// DataSet, together with the lookup lists the form needs.
     /// </summary>
-    public class Hr_Recruitment_New_Manager : ManagerBase
+    public partial class Hr_Recruitment_New_Manager : ManagerBase
     {
         private Hr_Recruitment_New _Hr_Recruitment_New;
         private Hr_Recruitment_New_Detail _Hr_Recruitment_New_Detail;

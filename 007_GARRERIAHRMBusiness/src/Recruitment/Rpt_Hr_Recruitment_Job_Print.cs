@@ -13,7 +13,7 @@ using GARRERIA.Base.Forms;
 
 namespace GARRERIA.HRMBusiness.Recruitment
 {
-    public class Rpt_Hr_Recruitment_Job_Print : TransactionOutput
+    public partial class Rpt_Hr_Recruitment_Job_Print : TransactionOutput
     {
         private object pr_key;
         private DataSet myds;

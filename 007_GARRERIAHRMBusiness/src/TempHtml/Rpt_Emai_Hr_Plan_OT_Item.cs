@@ -11,7 +11,7 @@ using GARRERIA.Base.Utilities.Constants;
 
 namespace GARRERIA.HRMBusiness.TempHtml
 {
-    public class Rpt_Emai_Hr_Plan_OT_Item : TemplateHtm
+    public partial class Rpt_Emai_Hr_Plan_OT_Item : TemplateHtm
     {
         public object Pr_key = string.Empty;
         private string mTitle = string.Empty;

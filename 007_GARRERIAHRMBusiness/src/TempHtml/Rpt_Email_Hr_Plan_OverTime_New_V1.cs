@@ -18,7 +18,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
     /// and the employee lines from the detail table. Every name returned by GetVarList is resolved
     /// by GetParameter.
     /// </summary>
-    public class Rpt_Email_Hr_Plan_OverTime_New_V1 : TemplateHtm
+    public partial class Rpt_Email_Hr_Plan_OverTime_New_V1 : TemplateHtm
     {
         private const string DetailTableName = "My52TblPlan_HRDeclareDetail";
         private const string DetailKeyColumn = "fr_key";

@@ -11,7 +11,7 @@ using GARRERIA.Base.Utilities;
 
 namespace GARRERIA.HRMBusiness.TempHtml
 {
-    public class Rpt_Email_Plan_Overtime_V3 : TemplateHtm
+    public partial class Rpt_Email_Plan_Overtime_V3 : TemplateHtm
     {
         public Rpt_Email_Plan_Overtime_V3(GARRERIA.Base.Systems.GARRERIAMain garreriaMain, string Condittion)
             : base(garreriaMain, "rpt_overtime_v3") 

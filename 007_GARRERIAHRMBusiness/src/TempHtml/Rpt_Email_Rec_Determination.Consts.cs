@@ -3,8 +3,11 @@ namespace GARRERIA.HRMBusiness.TempHtml
 {
 	public partial class Rpt_Email_Rec_Determination
 	{
+		public const string COMPANY_CODE = "COMPANY_CODE";
 		public const string CONDITION = "CONDITION";
 		public const string CONDITION1 = "CONDITION1";
+		public const string DECLARATION_CONDITION = "DECLARATION_CONDITION";
+		public const string DEFAULT_RECORD_ROW = "DEFAULT_RECORD_ROW";
 		public const string GetScriptHTMLEmailDeclaration = "";
 		public const string GetScriptHTMLEmailDetail = "";
 		public const string PA_BACKGROUNDHEADER = "PA_BACKGROUNDHEADER";
@@ -24,6 +27,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
 		public const string SYS_DATE_AND_TIME = "SYS_DATE_AND_TIME";
 		public const string SYS_LOGIN_TIME = "SYS_LOGIN_TIME";
 		public const string SYS_USER_LOGON = "SYS_USER_LOGON";
+		public const string TAX_YEAR = "TAX_YEAR";
 		public const string TEMPLATE_DETERMINATION_FILE_DETAIL_TABLE = "TEMPLATE_DETERMINATION_FILE_DETAIL_TABLE";
 	}
 }

@@ -7,7 +7,7 @@ using System.Data;
 
 namespace GARRERIA.HRMBusiness.TempHtml
 {
-    public class Rpt_Email_Send_Driver : TemplateHtm
+    public partial class Rpt_Email_Send_Driver : TemplateHtm
     {
         private object key { get; }
         private DataTable data { get; }

@@ -10,7 +10,7 @@ using GARRERIA.Base.Systems;
 
 namespace GARRERIA.HRMBusiness.TempHtml
 {
-    public class Rpt_Hr_Submit_Profile_Mail : TemplateHtm
+    public partial class Rpt_Hr_Submit_Profile_Mail : TemplateHtm
 
     {
         public object Pr_key = String.Empty;

@@ -13,7 +13,7 @@ using Microsoft.Practices.EnterpriseLibrary.Data;
 
 namespace GARRERIA.HRMBusiness.TempHtml
 {
-    public class Rpt_MELTETIX_Book_Rooms : TemplateHtm
+    public partial class Rpt_MELTETIX_Book_Rooms : TemplateHtm
     {
         #region "Consructors"
         private string mCustomer_Id;

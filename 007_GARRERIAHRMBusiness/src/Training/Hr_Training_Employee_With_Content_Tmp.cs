@@ -8,7 +8,7 @@ using System.Data.Common;
 
 namespace GARRERIA.HRMBusiness.Training
 {
-    public class Hr_Training_Employee_With_Content_Tmp : ObjectBase
+    public partial class Hr_Training_Employee_With_Content_Tmp : ObjectBase
     {
         private bool isDetail = false;
         private DataTable pivotTable;

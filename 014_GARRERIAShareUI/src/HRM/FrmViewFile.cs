@@ -7,7 +7,7 @@ using DevExpress.XtraRichEdit;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
-using GARRERIA.ShareBusiness.HR.Lan_Manager;
+using static GARRERIA.ShareBusiness.HR.Lan_Manager;
 
 namespace GARRERIA.ShareUI.HRM
 {

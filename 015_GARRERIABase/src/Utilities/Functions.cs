@@ -36,7 +36,7 @@ namespace GARRERIA.Base.Utilities
         /// A date as a quoted SQL literal of its day ('yyyy-MM-dd 00:00:00', the form the
         /// database stores), for SQL text and DataTable filters.
         /// </summary>
-        public static string ParseDate(DateTime date)
+        public static string ParseDate(this DateTime date)
         {
             return "'" + date.Date.ToString(SQLDateFormat, CultureInfo.InvariantCulture) + "'";
         }
@@ -47,7 +47,7 @@ namespace GARRERIA.Base.Utilities
         }
 
         /// <summary>A date for DataTable/DataView filters (#MM/dd/yyyy#).</summary>
-        public static string ParseDateFilter(DateTime date)
+        public static string ParseDateFilter(this DateTime date)
         {
             return "#" + date.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "#";
         }
@@ -285,7 +285,7 @@ namespace GARRERIA.Base.Utilities
         }
 
         /// <summary>A comma list as a quoted SQL list: "A,B" gives ('A','B'); quotes are doubled.</summary>
-        public static string PopulateString(string list)
+        public static string PopulateString(this string list)
         {
             StringBuilder sb = new StringBuilder("(");
             bool first = true;
@@ -304,9 +304,18 @@ namespace GARRERIA.Base.Utilities
             return PopulateString(string.Join(",", items));
         }
 
-        /// <summary>Joins the parts into one string (the several-argument form).</summary>
+        /// <summary>
+        /// Joins the parts into one string (the several-argument form); a first part holding {0}
+        /// is a format for the others (003 Sec_Permission_New).
+        /// </summary>
         public static string PopulateString(string part1, string part2, params string[] parts)
         {
+            if (part1 != null && part1.Contains("{0}"))
+            {
+                List<object> args = new List<object> { part2 };
+                args.AddRange(parts);
+                return string.Format(part1, args.ToArray());
+            }
             return part1 + part2 + string.Concat(parts);
         }
 
@@ -709,7 +718,7 @@ namespace GARRERIA.Base.Utilities
         #region Rounding
 
         /// <summary>Rounds half away from zero to the given number of decimals.</summary>
-        public static decimal Round(decimal value, int decimals)
+        public static decimal Round(this decimal value, int decimals)
         {
             return Math.Round(value, decimals, MidpointRounding.AwayFromZero);
         }
@@ -881,7 +890,7 @@ namespace GARRERIA.Base.Utilities
         }
 
         /// <summary>Deletes the file when it is there.</summary>
-        public static void FileDelete(string path)
+        public static void FileDelete(this string path)
         {
             if (FileExists(path))
                 File.Delete(LocalPath(path));

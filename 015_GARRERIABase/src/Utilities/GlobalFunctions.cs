@@ -23,7 +23,7 @@ namespace GARRERIA.Global.Utilities
     /// </summary>
     public static class Functions
     {
-        public static string Zip(string text) { return BaseFunctions.Zip(text); }
+        public static string Zip(this string text) { return BaseFunctions.Zip(text); }
         public static string UnZip(string data) { return BaseFunctions.UnZip(data); }
         public static string UnZip(byte[] data) { return BaseFunctions.UnZip(data); }
         public static string UnZip(object data) { return BaseFunctions.UnZip(data); }

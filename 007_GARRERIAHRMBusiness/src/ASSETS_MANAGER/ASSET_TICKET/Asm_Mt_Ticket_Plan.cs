@@ -11,7 +11,7 @@ using System.Text;
 
 namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_TICKET
 {
-    public class Asm_Mt_Ticket_Plan : ObjectBase
+    public partial class Asm_Mt_Ticket_Plan : ObjectBase
     {
         public DateTime Start, End;
         public string Job_Tran_Status_Id;

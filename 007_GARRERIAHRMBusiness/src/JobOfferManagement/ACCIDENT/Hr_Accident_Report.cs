@@ -15,7 +15,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement.ACCIDENT
     /// An accident report register. Which rows load is decided by startDate, endDate, isManager and
     /// employeeId, so set them before calling LoadData.
     /// </summary>
-    public class Hr_Accident_Report : GARRERIA.Base.Classes.ObjectBase
+    public partial class Hr_Accident_Report : GARRERIA.Base.Classes.ObjectBase
     {
         #region Public Variables
         /// <summary>

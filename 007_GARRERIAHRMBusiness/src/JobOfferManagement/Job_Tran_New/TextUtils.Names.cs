@@ -3,9 +3,9 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement.Job_Tran_New
 {
 	internal static partial class TextUtils
 	{
-		public const string PRM_FIELD_NAME = "PRM_FIELD_NAME";
-		public const string PRM_SPLIT_CODE = "PRM_SPLIT_CODE";
-		public const string PRM_STRING_CODE = "PRM_STRING_CODE";
-		public const string PRM_TABLE_NAME = "PRM_TABLE_NAME";
+		public const int PRM_FIELD_NAME = 0;
+		public const int PRM_SPLIT_CODE = 0;
+		public const int PRM_STRING_CODE = 0;
+		public const int PRM_TABLE_NAME = 0;
 	}
 }

@@ -8,7 +8,7 @@ using GARRERIA.Base.Utilities;
 
 namespace GARRERIA.HRMBusiness.OfficeManagement.DirectiveDocument
 {
-    public class Ofm_History_Status : Base.Classes.ObjectBase
+    public partial class Ofm_History_Status : Base.Classes.ObjectBase
     {
         public string PR_ORGANIZATION, PR_KEY, IdList;
         public Ofm_History_Status(Base.Systems.GARRERIAMain ftsmain) : base(ftsmain, "Ofm_History_Status")

@@ -6,7 +6,6 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Columns;
 
 using FX = DevExpress.XtraBars;
-using GARRERIAColor = GARRERIA.Global.GARRERIAColor;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Forms;

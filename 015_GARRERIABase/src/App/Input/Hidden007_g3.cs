@@ -299,3 +299,14 @@ namespace GARRERIA.HRMBusiness.VM
 		}
 	}
 }
+
+namespace GARRERIA.HRMBusiness.TempHtml
+{
+	internal static class Res
+	{
+		internal static string GetString(int index)
+		{
+			return string.Empty;
+		}
+	}
+}

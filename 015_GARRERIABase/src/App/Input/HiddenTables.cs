@@ -143,3 +143,100 @@ namespace Lookups
 		}
 	}
 }
+
+namespace CastHelpers
+{
+	using System.Windows.Forms;
+
+	// Casts and holders the 003 code calls by name: each does the cast or holds the object its
+	// name states.
+	internal static class PermissionNewCast
+	{
+		internal static GARRERIA.Base.Security.Sec_Permission_New CastToPermissionNew(object value)
+		{
+			return (GARRERIA.Base.Security.Sec_Permission_New)value;
+		}
+	}
+
+	internal static class ItemComboboxCast2
+	{
+		internal static GARRERIA.Base.Classes.ItemCombobox TryCast(object value)
+		{
+			return value as GARRERIA.Base.Classes.ItemCombobox;
+		}
+	}
+
+	internal static class DateTimeCast
+	{
+		internal static System.DateTime ToDateTime(object value)
+		{
+			return System.Convert.ToDateTime(value);
+		}
+	}
+
+	internal static class ListViewItemCaster
+	{
+		internal static ListViewItem ToListViewItem(object value)
+		{
+			return (ListViewItem)value;
+		}
+	}
+
+	internal static class CastTargetCaster
+	{
+		internal static GridBandConfigTable ToCastTarget(object value)
+		{
+			return (GridBandConfigTable)value;
+		}
+	}
+
+	internal static class CtrlHotelInfoCast
+	{
+		internal static GARRERIA.Base.NewCompany.CtrlHotelInfo Cast(Control value)
+		{
+			return (GARRERIA.Base.NewCompany.CtrlHotelInfo)value;
+		}
+	}
+
+	internal static class HrmInfoCast
+	{
+		internal static GARRERIA.Base.NewCompany.CtrlHrmInfo CastToHrmInfo(Control value)
+		{
+			return (GARRERIA.Base.NewCompany.CtrlHrmInfo)value;
+		}
+	}
+
+	/// <summary>The program's MDI main window, the parent the forms open in.</summary>
+	internal static class FormHolder
+	{
+		internal static Form Cached
+		{
+			get
+			{
+				foreach (Form form in Application.OpenForms)
+					if (form.IsMdiContainer)
+						return form;
+				return null;
+			}
+		}
+	}
+
+	/// <summary>An empty context menu, put on editors that show none.</summary>
+	internal static class ContextMenuHolder
+	{
+		internal static readonly ContextMenu ContextMenu = new ContextMenu();
+	}
+
+	internal static class IntArrayFactory
+	{
+		internal static int[] CreateArray(int length)
+		{
+			return new int[length];
+		}
+	}
+
+	internal static class VSTypeFactory
+	{
+		internal const string cLoginList = "cLoginList";
+	}
+}

@@ -1,0 +1,8 @@
+// Members that Asm_Mt_Ticket_Plan reads and that no piece of the class declares.
+namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_TICKET
+{
+	public partial class Asm_Mt_Ticket_Plan
+	{
+		public const string Constant_IsCheckId = "Constant_IsCheckId";
+	}
+}

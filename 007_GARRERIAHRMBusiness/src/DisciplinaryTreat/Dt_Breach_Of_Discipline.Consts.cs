@@ -1,0 +1,8 @@
+// Members that Dt_Breach_Of_Discipline reads and that no piece of the class declares.
+namespace GARRERIA.HRMBusiness.DisciplinaryTreat
+{
+	public partial class Dt_Breach_Of_Discipline
+	{
+		public const string OFFSET_I = "OFFSET_I";
+	}
+}

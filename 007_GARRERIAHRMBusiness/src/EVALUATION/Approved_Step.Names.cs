@@ -1,0 +1,9 @@
+// Names that Hr_EmployeeContract_EvaluationNew.3.cs read as Approved_Step.X.
+namespace GARRERIA.HRMBusiness.EVALUATION
+{
+	internal static partial class Approved_Step
+	{
+		public const string TableName = "TableName";
+		public const string col_configemployeestepid = "col_configemployeestepid";
+	}
+}

@@ -1,0 +1,9 @@
+// Names that Hr_EmployeeContract_EvaluationNew.3.cs read as Dm_job_tran_hide_column.X.
+namespace GARRERIA.HRMBusiness.EVALUATION
+{
+	internal static partial class Dm_job_tran_hide_column
+	{
+		public const string GetTran_Code = "GetTran_Code";
+		public const string TableName = "TableName";
+	}
+}

@@ -1,0 +1,9 @@
+// Names that Hr_EmployeeContract_EvaluationNew.3.cs read as Job_Tran_Config_Step.X.
+namespace GARRERIA.HRMBusiness.EVALUATION
+{
+	internal static partial class Job_Tran_Config_Step
+	{
+		public const string STEP_ONE_ID = "STEP_ONE_ID";
+		public const string TableName = "TableName";
+	}
+}

@@ -1,0 +1,8 @@
+// Names that Import_Dm_From_Excel.12.cs reads as DB.X.
+namespace GARRERIA.HRMBusiness.HR
+{
+    internal static class DB
+    {
+        public const string GARRERIAMain = "GARRERIAMain";
+    }
+}

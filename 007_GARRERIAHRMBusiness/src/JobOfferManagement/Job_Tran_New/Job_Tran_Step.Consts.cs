@@ -1,0 +1,19 @@
+// Members that Job_Tran_Step reads and that no piece of the class declares.
+namespace GARRERIA.HRMBusiness.JobOfferManagement.Job_Tran_New
+{
+	public partial class Job_Tran_Step
+	{
+		public const string LIST_STEP = "LIST_STEP";
+		public const string OPERATOR_AND = "OPERATOR_AND";
+		public const string OPERATOR_OR = "OPERATOR_OR";
+		public const string PR_KEY = "PR_KEY";
+		public const string ParamCondition = "ParamCondition";
+		public const string TechOfferNotification = "TechOfferNotification";
+		public string c3986228b9fc9ef76b015b51ef9e4dcda;
+		public string c3a83977205bfa7bf1a26f9cf8a4f9a2a;
+		public string c785f68cc2135a7229cceff3d04c77aa0;
+		public string c85b3e3ae3a6a532a73f114a75d760457;
+		public string c9fe4290b4b6301c9da62729ceef9c9ac;
+		public string ca2cd86e519d6d64c47d4c779fa8f682c;
+	}
+}

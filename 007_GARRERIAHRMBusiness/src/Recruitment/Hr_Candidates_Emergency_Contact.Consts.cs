@@ -1,0 +1,8 @@
+// Members that Hr_Candidates_Emergency_Contact reads and that no piece of the class declares.
+namespace GARRERIA.HRMBusiness.Recruitment
+{
+	public partial class Hr_Candidates_Emergency_Contact
+	{
+		public const string _dbCmd = "_dbCmd";
+	}
+}

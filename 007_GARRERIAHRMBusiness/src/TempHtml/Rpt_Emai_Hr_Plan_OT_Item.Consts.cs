@@ -1,0 +1,8 @@
+// Members that Rpt_Emai_Hr_Plan_OT_Item reads and that no piece of the class declares.
+namespace GARRERIA.HRMBusiness.TempHtml
+{
+	public partial class Rpt_Emai_Hr_Plan_OT_Item
+	{
+		public const string emptyDbCommand = "emptyDbCommand";
+	}
+}
