@@ -469,11 +469,11 @@ namespace GARRERIA.ReportBase
 		{
 			if (ObjectManager.ObjectList[0].DataTable.Rows.Count == 0)
 			{
-				Mode=DataMode.New;
+				Mode=DataMode.NEW;
 			}
 			switch (Mode)
 			{	
-                case DataMode.Delete:
+                case DataMode.EDIT:
                     groupHeader.Enabled = false;
                     groupBottom.Enabled = false;
                     grid.ViewGrid.OptionsBehavior.Editable = false;
@@ -493,7 +493,7 @@ namespace GARRERIA.ReportBase
                         GridContextMenu.LinksPersistInfo[i].Item.Enabled = true;
                     }
                     break;
-                case DataMode.Initial:
+                case DataMode.NONE:
                     groupBottom.Enabled = false;
                     grid.ViewGrid.OptionsBehavior.Editable = false;
                     gridParent.ViewGrid.OptionsBehavior.Editable = false;
@@ -511,7 +511,7 @@ namespace GARRERIA.ReportBase
                         GridContextMenu.LinksPersistInfo[i].Item.Enabled = true;
                     }
                     break;
-                case DataMode.View:
+                case DataMode.READ:
                     groupHeader.Enabled = false;
                     groupBottom.Enabled = false;
                     grid.ViewGrid.OptionsBehavior.Editable = false;
@@ -530,7 +530,7 @@ namespace GARRERIA.ReportBase
                         GridContextMenu.LinksPersistInfo[i].Item.Enabled = false;
                     }
                     break;
-                case DataMode.Edit:
+                case DataMode.EDIT:
                     groupHeader.Enabled = false;
                     groupBottom.Enabled = false;
                     grid.ViewGrid.OptionsBehavior.Editable = false;
@@ -549,7 +549,7 @@ namespace GARRERIA.ReportBase
                         GridContextMenu.LinksPersistInfo[i].Item.Enabled = false;
                     }
                     break;
-                case DataMode.New:
+                case DataMode.NEW:
                     groupBottom.Enabled = false;
                     groupHeader.Enabled = true;
                     gridParent.ViewGrid.OptionsBehavior.Editable = true;
@@ -626,7 +626,7 @@ namespace GARRERIA.ReportBase
                 subManager.DeleteData(p);
                 // Delete mode is set before UpdateInfo, so the screen takes the Delete layout
                 // unless the table is now empty, which forces New.
-                Mode = DataMode.Delete;
+                Mode = DataMode.EDIT;
                 UpdateInfo();
             }
         }
@@ -653,7 +653,7 @@ namespace GARRERIA.ReportBase
             }
             // Mode must be set before UpdateInfo, which reads it to enable the header grid and the
             // toolbar.
-            Mode = DataMode.New;
+            Mode = DataMode.NEW;
             UpdateInfo();
             // Focus goes to FocusControl, which the constructor sets to the transaction-number
             // textbox.
@@ -681,7 +681,7 @@ namespace GARRERIA.ReportBase
                 bool res = gridParent.Focus();
                 gridParent.SelectRow();
             }
-            Mode = DataMode.New;
+            Mode = DataMode.NEW;
             UpdateInfo();
             bool res2 = FocusControl.Focus();
         }

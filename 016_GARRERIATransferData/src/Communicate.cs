@@ -329,7 +329,7 @@ namespace GARRERIA.TransferData
                                 SyncData(ds.Tables[clsInfo.TableName], clsInfo, obj, lstoj);
                             }
 
-                            if (!((bool)mSystemVars.GetSystemVars("IS_CHILD_SITE")) && mCommunicateManager.IsPulic(row.TableName))
+                            if (!((bool)mSystemVars.GetSystemVar("IS_CHILD_SITE")) && mCommunicateManager.IsPulic(row.TableName))
                             {
                                 if (
                                     (mCommunicateManager.IsDelete(row.TableName) && head.DataState == DataState.Delete)
@@ -340,7 +340,7 @@ namespace GARRERIA.TransferData
                                     mDatabase.LoadDataSet(mDatabase.GetSqlStringCommand("select * from DATA_LOG where 1=0"), ds, "DATA_LOG");
 
                                     int number = 100;
-                                    object objnumber = mSystemVars.GetSystemVars("NUMBER_WORKSTATION");
+                                    object objnumber = mSystemVars.GetSystemVar("NUMBER_WORKSTATION");
                                     if (objnumber != null && objnumber != DBNull.Value)
                                     {
                                         number = Convert.ToInt32(objnumber);
@@ -441,7 +441,7 @@ namespace GARRERIA.TransferData
                                 mDatabase.LoadDataSet(mDatabase.GetSqlStringCommand("select * from DATA_LOG where 1=0"), ds, "DATA_LOG");
 
                                 int number = 100;
-                                object objnumber = mSystemVars.GetSystemVars("NUMBER_WORKSTATION");
+                                object objnumber = mSystemVars.GetSystemVar("NUMBER_WORKSTATION");
                                 if (objnumber != null && objnumber != DBNull.Value)
                                 {
                                     number = Convert.ToInt32(objnumber);

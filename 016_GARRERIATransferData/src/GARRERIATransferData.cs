@@ -216,7 +216,7 @@ namespace GARRERIA.TransferData
 			if (mDataInfo.Rows.Count > 0)
 			{
 				mCommunicate.UpLoadData(mDataInfo, sTableName);
-				if ((bool)mCommunicate.SystemVars.GetSystemVars("IS_CHILD_SITE"))
+				if ((bool)mCommunicate.SystemVars.GetSystemVar("IS_CHILD_SITE"))
 				{
 					sSql = "delete DATA_LOG where PR_KEY in " + mDataInfo.Condition;
 				}

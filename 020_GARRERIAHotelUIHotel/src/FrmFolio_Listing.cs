@@ -511,7 +511,7 @@ namespace GARRERIA.HotelUI.Hotel
                     DataRow dr = grid.ViewGrid.GetDataRow(grid.ViewGrid.FocusedRowHandle);
                     // When the list is used as a find dialog, Billing returns the selected key to
                     // the caller instead of opening the billing form.
-                    if (Mode == GARRERIA.Base.Classes.FindMode.FIND_DIALOG)
+                    if (Mode == GARRERIA.Base.Classes.FindMode.FIND)
                     {
                         Ok = true;
                         RetValue = dr[PrKeyTranField];

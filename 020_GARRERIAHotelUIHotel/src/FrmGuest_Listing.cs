@@ -436,7 +436,7 @@ namespace GARRERIA.HotelUI.Hotel
     {
       if (grid.ViewGrid.FocusedRowHandle >= 0)
       {
-        if (Mode == FindMode.Choose)
+        if (Mode == FindMode.LIST)
         {
           // When used from FrmPaking in Choose mode, nothing is returned, matching the hidden
           // Choice and Close buttons. In other Choose uses, the key and row are returned and the

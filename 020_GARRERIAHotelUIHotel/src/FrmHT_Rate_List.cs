@@ -58,7 +58,7 @@ namespace GARRERIA.HotelUI.Hotel
         {
             // In SelectOne mode the rate object works on the DataSet the caller passed, not a new
             // one.
-            if (Mode == ListMode.SelectOne)
+            if (Mode == ListMode.SELECT)
             {
                 DataObject = new HT_Rate(GARRERIAMain, DataSet);
             }

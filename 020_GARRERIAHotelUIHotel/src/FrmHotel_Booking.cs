@@ -388,7 +388,7 @@ namespace GARRERIA.HotelUI.Hotel
                     }
                 }
                 
-                if (Mode != DataMode.AddNew)
+                if (Mode != DataMode.NEW)
                 {
                     // Once any guest of the group has checked in or out, the status label and all
                     // status buttons are hidden. This means status can no longer be changed from
@@ -510,7 +510,7 @@ namespace GARRERIA.HotelUI.Hotel
         /// </summary>
         private void CustomerChanged()
         {
-            if (this.Mode == DataMode.AddNew || this.Mode == DataMode.Update)
+            if (this.Mode == DataMode.NEW || this.Mode == DataMode.EDIT)
             {
                 DataRow drfind = this.ht_booking_manager.DataSet.Tables["DM_PR_DETAIL"].Rows.Find(this.txtPr_detail_ID.txtID.Text);
                 if (drfind != null)
@@ -684,7 +684,7 @@ namespace GARRERIA.HotelUI.Hotel
         {
             try
             {
-                if (this.Mode == DataMode.AddNew || this.Mode == DataMode.Update)
+                if (this.Mode == DataMode.NEW || this.Mode == DataMode.EDIT)
                 {
                     if (this.txtMarket_ID.ComboBox.EditValue != null)
                     {
@@ -703,7 +703,7 @@ namespace GARRERIA.HotelUI.Hotel
         {
             try
             {
-                if (this.Mode == DataMode.AddNew || this.Mode == DataMode.Update)
+                if (this.Mode == DataMode.NEW || this.Mode == DataMode.EDIT)
                 {
                     if (this.txtRate_Type_ID.ComboBox.EditValue != null)
                     {
@@ -725,7 +725,7 @@ namespace GARRERIA.HotelUI.Hotel
         {
             try
             {
-                if (this.Mode == DataMode.AddNew || this.Mode == DataMode.Update)
+                if (this.Mode == DataMode.NEW || this.Mode == DataMode.EDIT)
                 {
                     if (this.txtDiscount_Type.ComboBox.EditValue != null)
                     {
@@ -751,7 +751,7 @@ namespace GARRERIA.HotelUI.Hotel
         {
             try
             {
-                if (this.Mode == DataMode.AddNew || this.Mode == DataMode.Update)
+                if (this.Mode == DataMode.NEW || this.Mode == DataMode.EDIT)
                 {
                     if (this.txtCommision_Type.ComboBox.EditValue != null)
                     {
@@ -772,7 +772,7 @@ namespace GARRERIA.HotelUI.Hotel
         {
             try
             {
-                if (this.Mode == DataMode.AddNew || this.Mode == DataMode.Update)
+                if (this.Mode == DataMode.NEW || this.Mode == DataMode.EDIT)
                 {
                     CurrencyChanged();
                 }
@@ -1047,7 +1047,7 @@ namespace GARRERIA.HotelUI.Hotel
         {
             try
             {
-                if (this.Mode == DataMode.AddNew || this.Mode == DataMode.Update)
+                if (this.Mode == DataMode.NEW || this.Mode == DataMode.EDIT)
                 {
                     if (this.txtSeason_ID.ComboBox.EditValue != null)
                     {
@@ -1075,7 +1075,7 @@ namespace GARRERIA.HotelUI.Hotel
         {
             try
             {
-                if (this.Mode == DataMode.Update || this.Mode == DataMode.AddNew)
+                if (this.Mode == DataMode.EDIT || this.Mode == DataMode.NEW)
                 {
                     if (this.txtBooking_Type.ComboBox.EditValue != null)
                     {

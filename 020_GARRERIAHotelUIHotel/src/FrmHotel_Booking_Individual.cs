@@ -413,7 +413,7 @@ namespace GARRERIA.HotelUI.Hotel
 		{
 			try
 			{
-                if (Mode == DataMode.NewMode || Mode == DataMode.EditMode)
+                if (Mode == DataMode.NEW || Mode == DataMode.EDIT)
                 {
                     if (txtIdentity_No.Textbox.EditValue != null)
                     {
@@ -655,7 +655,7 @@ namespace GARRERIA.HotelUI.Hotel
                     // room match, because CheckIn works from the folio PR_KEY.
                     if ((DateTime)ht_booking_individual_manager.ht_Folio.DataTable.Rows[0]["ARRIVE_DATE"] == System.DateTime.Today)
                     {
-                        if (Mode != DataMode.NewMode && ht_booking_individual_manager.ht_Folio.DataTable.Rows[0]["ROOM_ID"].ToString().Trim() != string.Empty)
+                        if (Mode != DataMode.NEW && ht_booking_individual_manager.ht_Folio.DataTable.Rows[0]["ROOM_ID"].ToString().Trim() != string.Empty)
                         {
                             toolbar.CheckInEnable = true;
                         }
@@ -684,7 +684,7 @@ namespace GARRERIA.HotelUI.Hotel
                 }
 
 
-                if (Mode != DataMode.NewMode)
+                if (Mode != DataMode.NEW)
                 {
                     // An hourly folio, or one already checked in or out, hides the cancel and
                     // no-show buttons. HOURLY is unboxed as Int16, so this cast fails if the
@@ -849,7 +849,7 @@ namespace GARRERIA.HotelUI.Hotel
             // Attach and detach save and close at once, so they work only in view mode. The
             // guest-row and status buttons change the unsaved record, so they work only while
             // editing.
-            if (this.Mode == DataMode.ViewMode)
+            if (this.Mode == DataMode.READ)
             {
                 this.groupBottom.Enabled = true;
                 this.btnAttach_Group.Enabled = true;
@@ -1131,7 +1131,7 @@ namespace GARRERIA.HotelUI.Hotel
 		{
 			try
 			{
-                if (Mode == DataMode.EditMode || Mode == DataMode.NewMode)
+                if (Mode == DataMode.EDIT || Mode == DataMode.NEW)
                 {
                     CurrencyChanged();
                 }
@@ -1365,7 +1365,7 @@ namespace GARRERIA.HotelUI.Hotel
 		{
 			try
 			{
-                FrmGuest_Listing frmGuest_Listing = new FrmGuest_Listing(this.GARRERIAMain, (Ht_Folio_Manager)null, "BILLING", "BILLING", true, GARRERIA.Base.Classes.FindMode.Local, HotelEnum.GuestListingUsein.BookingIndividual);
+                FrmGuest_Listing frmGuest_Listing = new FrmGuest_Listing(this.GARRERIAMain, (Ht_Folio_Manager)null, "BILLING", "BILLING", true, GARRERIA.Base.Classes.FindMode.FIND, HotelEnum.GuestListingUsein.BookingIndividual);
 
 				frmGuest_Listing.ShowDialog();
 				if (frmGuest_Listing.Ok)
@@ -1615,7 +1615,7 @@ namespace GARRERIA.HotelUI.Hotel
 		{
 			try
 			{
-                if (Mode == DataMode.EditMode || Mode == DataMode.NewMode)
+                if (Mode == DataMode.EDIT || Mode == DataMode.NEW)
                 {
                 	if (this.txtSeason_ID.ComboBox.EditValue != null)
                 	{
@@ -1637,7 +1637,7 @@ namespace GARRERIA.HotelUI.Hotel
 		{
 			try
 			{
-                if (Mode == DataMode.EditMode || Mode == DataMode.NewMode)
+                if (Mode == DataMode.EDIT || Mode == DataMode.NEW)
                 {
                 	if (this.txtMarket_ID.ComboBox.EditValue != null)
                 	{
@@ -1657,7 +1657,7 @@ namespace GARRERIA.HotelUI.Hotel
 		{
 			try
 			{
-                if (Mode == DataMode.EditMode || Mode == DataMode.NewMode)
+                if (Mode == DataMode.EDIT || Mode == DataMode.NEW)
                 {
                 	if (this.txtcboRoom_Class_ID.ComboBox.EditValue != null)
                 	{
@@ -1683,7 +1683,7 @@ namespace GARRERIA.HotelUI.Hotel
 		{
 			try
 			{
-                if (Mode == DataMode.EditMode || Mode == DataMode.NewMode)
+                if (Mode == DataMode.EDIT || Mode == DataMode.NEW)
                 {
                 	if (this.txtCommision_Type.ComboBox.EditValue != null)
                 	{
@@ -1703,7 +1703,7 @@ namespace GARRERIA.HotelUI.Hotel
 		{
 			try
 			{
-                if (Mode == DataMode.EditMode || Mode == DataMode.NewMode)
+                if (Mode == DataMode.EDIT || Mode == DataMode.NEW)
                 {
                 	if (this.txtDiscount_Type.ComboBox.EditValue != null)
                 	{
@@ -1734,7 +1734,7 @@ namespace GARRERIA.HotelUI.Hotel
 		{
 			try
 			{
-                if (Mode == DataMode.EditMode || Mode == DataMode.NewMode)
+                if (Mode == DataMode.EDIT || Mode == DataMode.NEW)
                 {
                 	if (this.txtRate_Type_ID.ComboBox.EditValue != null)
                 	{

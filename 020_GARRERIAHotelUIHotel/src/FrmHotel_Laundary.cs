@@ -125,7 +125,7 @@ namespace GARRERIA.HotelUI.Hotel
             // record as the other constructors can.
             mHt_Laundary_Manager.LoadRecordWithPrkey(pr_key);
             mHt_Laundary_Manager.ReLoadGuest();
-            Mode = DataMode.View;
+            Mode = DataMode.READ;
 
             LayoutItems();
 
@@ -494,7 +494,7 @@ namespace GARRERIA.HotelUI.Hotel
             {
                 // Only Add and Edit look up a rate. A currency change in View mode still zeroes
                 // the rate.
-                if (Mode == DataMode.Add || Mode == DataMode.Edit)
+                if (Mode == DataMode.NEW || Mode == DataMode.EDIT)
                 {
                     if (this.cboCurrencyId.ComboBox.EditValue != null && this.cboCurrencyId.ComboBox.EditValue != DBNull.Value)
                     {
@@ -564,7 +564,7 @@ namespace GARRERIA.HotelUI.Hotel
             {
                 // Only a new record follows the stay link. In other modes the combo change is
                 // ignored, and the room stays as stored.
-                if (Mode == DataMode.Add && this.cboPr_Key_link.ComboBox.EditValue != null)
+                if (Mode == DataMode.NEW && this.cboPr_Key_link.ComboBox.EditValue != null)
                 {
                     this.mHt_Laundary_Manager.mHt_Laundary.DataTable.Rows[0]["PR_KEY_LINK"] = this.cboPr_Key_link.ComboBox.EditValue;
                     DataRow dr = this.mHt_Laundary_Manager.DataSet.Tables["DM_PR_KEY_LINK"].Rows.Find(this.cboPr_Key_link.ComboBox.EditValue);
@@ -590,7 +590,7 @@ namespace GARRERIA.HotelUI.Hotel
             // The room is never edited directly. In Add mode the link combo is shown in the same
             // place and sets the room.
             this.cboRoomId.Enabled = false;
-            if (Mode == DataMode.Add)
+            if (Mode == DataMode.NEW)
             {
                 this.cboPr_Key_link.BringToFront();
                 this.cboPr_Key_link.Enabled = true;

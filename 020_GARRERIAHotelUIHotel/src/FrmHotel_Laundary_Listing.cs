@@ -76,7 +76,7 @@ namespace GARRERIA.HotelUI.Hotel
         public override void LoadLayout(GARRERIAMain ftsmain)
         {
             base.LoadLayout(ftsmain);
-            if (this.Tran_Id == string.Empty || this.Mode == FindMode.None)
+            if (this.Tran_Id == string.Empty || this.Mode == FindMode.FIND)
             {
                 this.toolbar.NewVisible = DevExpress.XtraBars.BarItemVisibility.Never;
             }

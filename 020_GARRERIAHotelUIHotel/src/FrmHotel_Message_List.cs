@@ -102,7 +102,7 @@ namespace GARRERIA.HotelUI.Hotel
         {
             // Normal mode loads the data object with its second argument set to true; search mode
             // uses the single-argument form.
-            if (Mode == ListMode.Normal)
+            if (Mode == ListMode.LIST)
                 DataObject = new Ht_Message(GARRERIAMain, true);
             else
                 DataObject = new Ht_Message(GARRERIAMain);
@@ -282,7 +282,7 @@ namespace GARRERIA.HotelUI.Hotel
                     // The guest picker is created once and reused on later adds, so its state
                     // carries between dialogs.
                     if (mFrmguest_listing == null)
-                        mFrmguest_listing = new FrmGuest_Listing(GARRERIAMain, null, "BILLING", "BILLING", true, FindMode.Reset, GARRERIA.ShareBusiness.Hotel.HotelEnum.GuestListingUsein.ImcomeModule);
+                        mFrmguest_listing = new FrmGuest_Listing(GARRERIAMain, null, "BILLING", "BILLING", true, FindMode.FIND, GARRERIA.ShareBusiness.Hotel.HotelEnum.GuestListingUsein.ImcomeModule);
 
                     mFrmguest_listing.ShowDialog();
 
@@ -483,7 +483,7 @@ namespace GARRERIA.HotelUI.Hotel
                                                   ((ColumnView)grid.ViewGrid).FocusedRowHandle)[
                                                       DataObject.IdField]);
 
-                    if (Mode == ListMode.Search)
+                    if (Mode == ListMode.LIST)
                     {
                         if (frmDataEditDetail != null)
                         {

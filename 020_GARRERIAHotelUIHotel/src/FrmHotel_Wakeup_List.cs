@@ -108,7 +108,7 @@ namespace GARRERIA.HotelUI.Hotel
 
         public override void LoadData()
         {
-            if (Mode == ListMode.Idle)
+            if (Mode == ListMode.LIST)
             {
                 DataObject = new Ht_Wakeup(GARRERIAMain, true);
             }
@@ -192,7 +192,7 @@ namespace GARRERIA.HotelUI.Hotel
                     #region Lấy khách hàng đến nhận cuộc gọi
                     if (mFrmguest_listing == null)
                     {
-                        mFrmguest_listing = new FrmGuest_Listing(GARRERIAMain, null, "BILLING", "BILLING", true, FindMode.Zoom,
+                        mFrmguest_listing = new FrmGuest_Listing(GARRERIAMain, null, "BILLING", "BILLING", true, FindMode.LIST,
                                                                   HotelEnum.GuestListingUsein.Wakeup);
                     }
                     mFrmguest_listing.ShowDialog();
@@ -421,7 +421,7 @@ namespace GARRERIA.HotelUI.Hotel
                     // An editor opens only when a data row is focused; group rows and the new-item
                     // row have negative handles.
                     GetfrmDataEditDetail(false, grid.ViewGrid.GetDataRow(grid.ViewGrid.FocusedRowHandle)[DataObject.IdField]);
-                    if (Mode == ListMode.Edit)
+                    if (Mode == ListMode.LIST)
                     {
                         if (frmDataEditDetail != null)
                         {

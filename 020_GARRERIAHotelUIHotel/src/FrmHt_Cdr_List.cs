@@ -73,7 +73,7 @@ namespace GARRERIA.HotelUI.Hotel
         {
             // In List mode the data object works on the form's DataSet. Otherwise it creates its
             // own.
-            if (Mode == ListMode.List)
+            if (Mode == ListMode.LIST)
                 DataObject = new Ht_Cdr(GARRERIAMain, DataSet);
             else
                 DataObject = new Ht_Cdr(GARRERIAMain);

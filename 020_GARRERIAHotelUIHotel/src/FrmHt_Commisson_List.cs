@@ -62,7 +62,7 @@ namespace GARRERIA.HotelUI.Hotel
         {
             // In List mode the data object works on the form's DataSet. In combo mode it creates
             // its own.
-            if (Mode == ListMode.List)
+            if (Mode == ListMode.LIST)
                 DataObject = new HT_Commission(GARRERIAMain, DataSet);
             else
                 DataObject = new HT_Commission(GARRERIAMain);

@@ -85,7 +85,7 @@ namespace GARRERIA.HotelUI.Hotel
         {
             // In SubItem mode the discount object wraps the form's existing DataSet instead of
             // loading its own data.
-            if (Mode == ListMode.SubItem)
+            if (Mode == ListMode.LIST)
             {
                 DataObject = new HT_Discount(GARRERIAMain, DataSet);
             }

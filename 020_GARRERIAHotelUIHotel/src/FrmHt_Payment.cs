@@ -85,7 +85,7 @@ namespace GARRERIA.HotelUI.Hotel
             // A record loaded by key opens in Update mode, so the partner and total handlers do
             // not reload or respread its bills.
             ht_paymentmanager.LoadRecordWithPrkey(pr_key);
-            this.Mode = GARRERIA.Base.Classes.DataMode.UpdateMode;
+            this.Mode = GARRERIA.Base.Classes.DataMode.EDIT;
 
             this.LayoutItems();
             grid.ViewGrid.OptionsView.RowAutoHeight = true;
@@ -494,7 +494,7 @@ namespace GARRERIA.HotelUI.Hotel
                 // Contact details and the open bills are loaded only outside Add and Update mode.
                 // While a record is being entered or edited, changing the partner leaves the grid
                 // and the fields as they are.
-                if (this.Mode != GARRERIA.Base.Classes.DataMode.UpdateMode && this.Mode != GARRERIA.Base.Classes.DataMode.AddMode)
+                if (this.Mode != GARRERIA.Base.Classes.DataMode.EDIT && this.Mode != GARRERIA.Base.Classes.DataMode.NEW)
                 {
                     DataRow drow = ht_paymentmanager.DataSet.Tables["DM_PR_DETAIL"].Rows.Find(cboPr_Detail_Id.ComboBox.EditValue);
                     if (drow != null)
@@ -612,7 +612,7 @@ namespace GARRERIA.HotelUI.Hotel
         public override void UpdateInfo()
         {
             base.UpdateInfo();
-            if (this.Mode == GARRERIA.Base.Classes.DataMode.NoneMode)
+            if (this.Mode == GARRERIA.Base.Classes.DataMode.NONE)
             {
                 cboPr_Detail_Id.ComboBox.Enabled = false;
             }
@@ -701,7 +701,7 @@ namespace GARRERIA.HotelUI.Hotel
                 }
                 // Automatic spreading only happens outside Add and Update mode, the same test used
                 // when the partner changes.
-                if (this.Mode != GARRERIA.Base.Classes.DataMode.UpdateMode && this.Mode != GARRERIA.Base.Classes.DataMode.AddMode)
+                if (this.Mode != GARRERIA.Base.Classes.DataMode.EDIT && this.Mode != GARRERIA.Base.Classes.DataMode.NEW)
                     if (e.NewValue.ToString().Trim() != "")
                     {
                         if (decimal.Parse(e.NewValue.ToString(), System.Globalization.NumberStyles.Any) >= 0)

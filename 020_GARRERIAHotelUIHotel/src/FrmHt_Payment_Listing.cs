@@ -71,7 +71,7 @@ namespace GARRERIA.HotelUI.Hotel
 
             // The New button is hidden when no tran_id is set or the form is not in a find mode,
             // matching NewTransaction, which does nothing without a tran_id.
-            if (this.Tran_Id == string.Empty || this.Mode == FindMode.None)
+            if (this.Tran_Id == string.Empty || this.Mode == FindMode.FIND)
             {
                 toolbar.NewVisible = BarItemVisibility.Never;
             }

@@ -65,7 +65,7 @@ namespace GARRERIA.HotelUI.Hotel
         public override void LoadLayout(GARRERIAMain ftsmain)
         {
             base.LoadLayout(ftsmain);
-            if (Tran_Id == string.Empty || Mode == FindMode.None)
+            if (Tran_Id == string.Empty || Mode == FindMode.FIND)
             {
                 toolbar.NewVisible = DevExpress.XtraBars.BarItemVisibility.Never;
             }
@@ -294,7 +294,7 @@ namespace GARRERIA.HotelUI.Hotel
             FrmHt_Shift frmHt_shift = new FrmHt_Shift(GARRERIAMain, tranid, key);
             frmHt_shift.RefreshList += new RefreshListHandler(RefreshList);
             frmHt_shift.MdiParent = null;
-            if (!edited) frmHt_shift.Mode = DataMode.ViewOnly;
+            if (!edited) frmHt_shift.Mode = DataMode.READ;
             frmHt_shift.UpdateInfo();
             frmHt_shift.ShowDialog();
         }

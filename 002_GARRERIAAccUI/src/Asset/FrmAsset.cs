@@ -51,7 +51,7 @@ namespace GARRERIA.AccUI.Asset
             }
             OpenForm(tran_id);
             assetmanager.LoadRecordWithPrkey(pr_key);
-            Mode = DataMode.View;
+            Mode = DataMode.READ;
         }
 
         private void OpenForm(string tranid)

@@ -80,7 +80,7 @@ namespace GARRERIA.AccUI.Contracts
 		{
 			// In edit mode the records come from the caller's DataSet. Otherwise a new object is
 			// made without it.
-			if (Mode==ListMode.Edit)
+			if (Mode==ListMode.LIST)
 			{
 				DataObject=new Contract_Implementation(GARRERIAMain, DataSet);
 			}

@@ -73,7 +73,7 @@ namespace GARRERIA.AccUI.Contracts
         public override void LoadData()
         {
             // A picker shows the caller's DataSet; the normal list builds its own Contract.
-            if (Mode == ListMode.SelectMode)
+            if (Mode == ListMode.SELECT)
             {
                 DataObject = new Contract(GARRERIAMain, DataSet);
             }

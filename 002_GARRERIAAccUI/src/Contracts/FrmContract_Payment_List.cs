@@ -139,7 +139,7 @@ namespace GARRERIA.AccUI.Contracts
         {
             // In SelectList mode the business object wraps the caller's DataSet, so rows picked
             // here belong to that set. Otherwise the object creates its own.
-            if (Mode == ListMode.SelectList)
+            if (Mode == ListMode.SELECT)
             {
                 this.DataObject = new GARRERIA.AccBusiness.Contracts.Contract_Payment(GARRERIAMain, DataSet);
             }

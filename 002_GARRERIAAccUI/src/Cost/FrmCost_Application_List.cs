@@ -115,7 +115,7 @@ namespace GARRERIA.AccUI.Cost
 		{
 			// In PreView mode the business object wraps the DataSet passed to the preview
 			// constructor. In every other mode it is built without one.
-			if( this.Mode == ListMode.PreView ) 
+			if( this.Mode == ListMode.LIST ) 
 			{
 				DataObject = new GARRERIA.AccBusiness.Cost.Cost_Application(GARRERIAMain,DataSet);
 			}

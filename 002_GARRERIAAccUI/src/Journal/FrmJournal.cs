@@ -163,7 +163,7 @@ namespace GARRERIA.AccUI.Journal
             journalmanager.LoadRecordWithPrkey(pr_key);
             // The form opens straight into edit mode on the given key; the NEW_RECORD_ON_LOAD and
             // LAST_RECORD_ON_LOAD settings are not consulted in this path.
-            Mode = GARRERIA.Base.Classes.DataMode.EditMode;
+            Mode = GARRERIA.Base.Classes.DataMode.EDIT;
             LayoutItems();
             if (GARRERIAMain.IsMultiOrganization && txtOrganization_ID.Enabled)
             {
@@ -405,7 +405,7 @@ namespace GARRERIA.AccUI.Journal
             base.UpdateInfo();
             txtOrganization_ID.UpdateInfo();
 
-            if (Mode == GARRERIA.Base.Classes.DataMode.EditMode)
+            if (Mode == GARRERIA.Base.Classes.DataMode.EDIT)
             {
                 groupBottom.Enabled = true;
             }

@@ -99,7 +99,7 @@ namespace GARRERIA.AccUI.Prints
 
         public override void LoadData()
         {
-            if (Mode != ListMode.Report)
+            if (Mode != ListMode.LIST)
             {
                 DataObject = new Prints_Delete(GARRERIAMain);
             }

@@ -174,7 +174,7 @@ namespace GARRERIA.AccUI.Prints
             FocusControl = this.txtTran_No;
             // The record is loaded after controls are bound so the bound fields show its values.
             mPrints_NotificationManager.LoadRecordWithPrkey(pr_key);
-            Mode = DataMode.Edit;
+            Mode = DataMode.EDIT;
 
             LayoutItems();
             this.grid.ViewGrid.OptionsView.RowAutoHeight = true;

@@ -161,7 +161,7 @@ namespace GARRERIA.AccUI.Prints
             // The record is loaded only after the controls are bound, so the bound controls show
             // it right away. Mode is then set to view so the record opens read-only.
             this.mPrints_ReceiptManager.LoadRecordWithPrkey(pr_key);
-            this.Mode = DataMode.ViewMode;
+            this.Mode = DataMode.READ;
             this.LayoutItems();
 
             grid.ViewGrid.OptionsView.RowAutoHeight = true;
@@ -742,7 +742,7 @@ namespace GARRERIA.AccUI.Prints
               
                 if (this.mPrints_ReceiptManager.mPrint_Receipt.IsValidRow(0) == true)
                 {
-                    FrmPrints_Receipt_Cert frm = new FrmPrints_Receipt_Cert(this.GARRERIAMain, this.mPrints_ReceiptManager.mPrint_Receipt_Cert, this.Mode == DataMode.ViewMode ? false : true);
+                    FrmPrints_Receipt_Cert frm = new FrmPrints_Receipt_Cert(this.GARRERIAMain, this.mPrints_ReceiptManager.mPrint_Receipt_Cert, this.Mode == DataMode.READ ? false : true);
                     frm.ShowDialog();
                 }
             }
@@ -895,7 +895,7 @@ namespace GARRERIA.AccUI.Prints
             {
                 if (this.mPrints_ReceiptManager.mPrint_Receipt.IsValidRow(0) == true)
                 {
-                    FrmPrints_Receipt_TCGP frm = new FrmPrints_Receipt_TCGP(this.GARRERIAMain, this.mPrints_ReceiptManager.mPrint_Receipt_TCGP, this.mPrints_ReceiptManager.GetConfigValue("LIST_PR_DETAIL_CLASS_TCGP").ToString(), this.Mode == DataMode.ViewMode ? false : true);
+                    FrmPrints_Receipt_TCGP frm = new FrmPrints_Receipt_TCGP(this.GARRERIAMain, this.mPrints_ReceiptManager.mPrint_Receipt_TCGP, this.mPrints_ReceiptManager.GetConfigValue("LIST_PR_DETAIL_CLASS_TCGP").ToString(), this.Mode == DataMode.READ ? false : true);
                     frm.ShowDialog();
                 }
             }
@@ -914,7 +914,7 @@ namespace GARRERIA.AccUI.Prints
             {
                 if (this.mPrints_ReceiptManager.mPrint_Receipt.IsValidRow(0) == true)
                 {
-                    FrmPrints_Receipt_TCTN frm = new FrmPrints_Receipt_TCTN(this.GARRERIAMain, this.mPrints_ReceiptManager.mPrint_Receipt_TCTN, this.mPrints_ReceiptManager.GetConfigValue("LIST_PR_DETAIL_CLASS_TCTN").ToString(), this.Mode == DataMode.ViewMode ? false : true);
+                    FrmPrints_Receipt_TCTN frm = new FrmPrints_Receipt_TCTN(this.GARRERIAMain, this.mPrints_ReceiptManager.mPrint_Receipt_TCTN, this.mPrints_ReceiptManager.GetConfigValue("LIST_PR_DETAIL_CLASS_TCTN").ToString(), this.Mode == DataMode.READ ? false : true);
                     frm.ShowDialog();
                 }
             }
@@ -933,7 +933,7 @@ namespace GARRERIA.AccUI.Prints
             {
                 if (this.mPrints_ReceiptManager.mPrint_Receipt.IsValidRow(0) == true)
                 {
-                    FrmPrints_Receipt_NSD frm = new FrmPrints_Receipt_NSD(this.GARRERIAMain, this.mPrints_ReceiptManager.mPrint_Receipt_NSD, this.mPrints_ReceiptManager.GetConfigValue("LIST_PR_DETAIL_CLASS_TCGP").ToString(), this.Mode == DataMode.ViewMode ? false : true);
+                    FrmPrints_Receipt_NSD frm = new FrmPrints_Receipt_NSD(this.GARRERIAMain, this.mPrints_ReceiptManager.mPrint_Receipt_NSD, this.mPrints_ReceiptManager.GetConfigValue("LIST_PR_DETAIL_CLASS_TCGP").ToString(), this.Mode == DataMode.READ ? false : true);
                     frm.ShowDialog();
                 }
             }
@@ -951,7 +951,7 @@ namespace GARRERIA.AccUI.Prints
             {
                 if (this.mPrints_ReceiptManager.mPrint_Receipt.IsValidRow(0) == true)
                 {
-                    FrmPrints_Receipt_SEINV frm = new FrmPrints_Receipt_SEINV(this.GARRERIAMain, this.mPrints_ReceiptManager.mPrint_Receipt_SEINV, this.Mode == DataMode.ViewMode ? false : true);
+                    FrmPrints_Receipt_SEINV frm = new FrmPrints_Receipt_SEINV(this.GARRERIAMain, this.mPrints_ReceiptManager.mPrint_Receipt_SEINV, this.Mode == DataMode.READ ? false : true);
                     frm.ShowDialog();
                 }
             }

@@ -152,7 +152,7 @@ namespace GARRERIA.AccUI.Prints
             this.FocusControl = txtTran_No;
             //*
             mPrints_RegManager.LoadRecordWithPrkey(pr_key);
-            this.Mode = DataMode.ViewMode;
+            this.Mode = DataMode.READ;
             LayoutItems();
             grid.ViewGrid.OptionsView.RowAutoHeight = true;
         }
@@ -248,7 +248,7 @@ namespace GARRERIA.AccUI.Prints
 
             // Download, serial allocation and approval need a loaded record, so they are enabled
             // only in view or edit mode and disabled while a new record is being entered.
-            if (this.Mode != DataMode.ViewMode && this.Mode != DataMode.EditMode)
+            if (this.Mode != DataMode.READ && this.Mode != DataMode.EDIT)
             {
                 this.cmDownload.Enabled = false;
                 this.cmdAddSeri.Enabled = false;

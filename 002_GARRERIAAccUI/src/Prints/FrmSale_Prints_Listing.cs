@@ -248,7 +248,7 @@ namespace GARRERIA.AccUI.Prints
 
             // The New button is hidden when no transaction id is given or the find panel is off.
             // With an id the form opens maximized.
-            if (Tran_Id == string.Empty || Mode == FindMode.NoShowFindPanel)
+            if (Tran_Id == string.Empty || Mode == FindMode.FIND)
             {
                 toolbar.NewVisible = DevExpress.XtraBars.BarItemVisibility.Never;
             }

@@ -162,7 +162,7 @@ namespace GARRERIA.AccUI.Prints
         {
             base.LoadLayout(ftsmain);
 
-            if ((this.Tran_Id == string.Empty) || (Mode == Base.Classes.FindMode.Edit))
+            if ((this.Tran_Id == string.Empty) || (Mode == Base.Classes.FindMode.FIND))
             {
                 toolbar.NewVisible = DevExpress.XtraBars.BarItemVisibility.Never;
             }

@@ -124,7 +124,7 @@ namespace GARRERIA.AccUI.Prints
             base.LoadLayout(ftsmain);
             // The New button is offered only when a transaction ID is given and the form is not in
             // simple find mode.
-            if (this.Tran_Id == string.Empty || this.Mode == FindMode.Simple)
+            if (this.Tran_Id == string.Empty || this.Mode == FindMode.FIND)
             {
                 this.toolbar.NewVisible = DevExpress.XtraBars.BarItemVisibility.Never;
             }

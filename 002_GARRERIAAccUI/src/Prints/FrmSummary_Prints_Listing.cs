@@ -113,7 +113,7 @@ namespace GARRERIA.AccUI.Prints
 
             // The New button is shown only when a transaction id is given and the form is in a
             // find mode; the form is then also maximized.
-            if (Tran_Id == string.Empty || Mode == FindMode.None)
+            if (Tran_Id == string.Empty || Mode == FindMode.FIND)
             {
                 toolbar.NewVisible = BarItemVisibility.Never;
             }

@@ -245,7 +245,7 @@ namespace GARRERIA.AccUI.Purchase
             // loaded row.
             pomanager.LoadRecordWithPrkey(pr_key);
 
-            Mode = DataMode.Search;
+            Mode = DataMode.READ;
 
             if (GARRERIAMain.IsMultiOrganization && txtOrganization_ID.Enabled == true)
             {
@@ -923,7 +923,7 @@ namespace GARRERIA.AccUI.Purchase
 
             // Status buttons are usable only while browsing a saved record, not while adding or
             // editing.
-            if (Mode == DataMode.Search)
+            if (Mode == DataMode.READ)
             {
                 groupBottom0.Enabled = true;
             }

@@ -482,7 +482,7 @@ namespace GARRERIA.AccUI.Purchase
 				ShowHideNte(false);
 			}
 			// Invoices can be selected only while the form is not adding or editing a record.
-			if (Mode != DataMode.ADD && Mode != DataMode.EDIT)
+			if (Mode != DataMode.NEW && Mode != DataMode.EDIT)
 			{
 				cmdSelect_Invoice.Enabled = true;
 			}

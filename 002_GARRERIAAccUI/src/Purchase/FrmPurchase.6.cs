@@ -305,7 +305,7 @@ namespace GARRERIA.AccUI.Purchase
         {
             try
             {
-                if (Mode == DataMode.New || Mode == DataMode.Edit)
+                if (Mode == DataMode.NEW || Mode == DataMode.EDIT)
                 {
                     if (txtPayment_Term_Id.ComboBox.EditValue!=null)
                     {

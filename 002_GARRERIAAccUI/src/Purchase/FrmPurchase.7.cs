@@ -100,7 +100,7 @@ namespace GARRERIA.AccUI.Purchase
                 {
                     // On a new document, the blank lines are dropped first, so the imported lines
                     // are not mixed with empty ones.
-                    if (this.Mode == DataMode.Add) purchasemanager.RemoveEmptyRows();
+                    if (this.Mode == DataMode.NEW) purchasemanager.RemoveEmptyRows();
 
                     txtPr_Detail_Id.txtID.EditValue = tbl.Rows[0]["PR_DETAIL_ID"];
                     txtPr_Detail_Name.Textbox.EditValue = tbl.Rows[0]["PR_DETAIL_NAME"];                   

@@ -284,7 +284,7 @@ namespace GARRERIA.AccUI.Purchase
             // View mode opens the voucher read-only. This constructor never checks
             // NEW_RECORD_ON_LOAD or LAST_RECORD_ON_LOAD, so the requested record is not replaced
             // by a new or last record.
-            this.Mode = DataMode.View;
+            this.Mode = DataMode.READ;
 
             if (((GARRERIAMainBase)this.GARRERIAMain).IsMultiOrganization && txtOrganization_ID.Enabled)
             {

@@ -322,7 +322,7 @@ namespace GARRERIA.AccUI.Sale
                 ShowHideNte(false);
             }
 
-            if (Mode == DataMode.View)
+            if (Mode == DataMode.READ)
             {
                 groupBottom0.Enabled = true;
                 cmdSelectLot.Enabled = false;

@@ -297,7 +297,7 @@ namespace GARRERIA.AccUI.Sale
                     txtApprove_Date.DateTime.EditValue = System.DateTime.Today;
                     // The approval only marks the form as modified; the new status, approver and
                     // date are stored when the record is saved.
-                    Mode = DataMode.Modify;
+                    Mode = DataMode.EDIT;
                     UpdateInfo();
                     txtApprove_Date.DateTime.Focus();
                 }
@@ -322,7 +322,7 @@ namespace GARRERIA.AccUI.Sale
                 {
                     cboStatus.ComboBox.EditValue = SOStatus.CANCEL;
                     txtRelease_Date.DateTime.EditValue = System.DateTime.Today;
-                    Mode = DataMode.Modify;
+                    Mode = DataMode.EDIT;
                     UpdateInfo();
                     txtRelease_Date.DateTime.Focus();
                 }

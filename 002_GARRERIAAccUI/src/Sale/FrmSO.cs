@@ -163,7 +163,7 @@ namespace GARRERIA.AccUI.Sale
             this.ObjectManager.LoadRecordWithPrkey(pr_key);
             // View mode is set after the load so the given order opens read-only and the startup
             // rules for new or last record are not applied.
-            Mode = DataMode.View;
+            Mode = DataMode.READ;
 
             LayoutItems();
             if (GARRERIAMain.IsMultiOrganization && txtOrganization_ID.Enabled == true)

@@ -318,7 +318,7 @@ namespace GARRERIA.AccUI.Sale
             // v_mode is read before base.UpdateRecord, which can change Mode, so this block reacts
             // to a voucher that was new when the save started. It applies only to the gas trade
             // and a single header row.
-            if (v_mode == DataMode.New.ToString() && GARRERIAMain.IsGas && salemanager.sale.DataTable.Rows.Count == 1)
+            if (v_mode == DataMode.NEW.ToString() && GARRERIAMain.IsGas && salemanager.sale.DataTable.Rows.Count == 1)
             {
                 #region Tích hợp thông báo qua zalo,tin nhắn (Chỉ áp dụng ngành gas ZNS)
                 var tran = salemanager.DataSet.Tables["SYS_TRAN"].Rows.Find(TranId);
@@ -430,7 +430,7 @@ namespace GARRERIA.AccUI.Sale
         {
             try
             {
-                if (Mode != DataMode.View && salemanager.sale.IsValidRow(0))
+                if (Mode != DataMode.READ && salemanager.sale.IsValidRow(0))
                 {
                     if (salemanager.sale.GetValue("PR_KEY").ToString() != string.Empty)
                     {

@@ -583,7 +583,7 @@ namespace GARRERIA.AccUI.Sale
                             {
                                 // A failed save puts the form into error mode, so it is not
                                 // treated as a clean record.
-                                base.Mode = DataMode.Error;
+                                base.Mode = DataMode.NONE;
                                 base.GARRERIAMain.ExceptionManager.ProcessException(exception2);
                             }
                         }
@@ -633,7 +633,7 @@ namespace GARRERIA.AccUI.Sale
                             }
                             catch (Exception exception4)
                             {
-                                base.Mode = DataMode.Error;
+                                base.Mode = DataMode.NONE;
                                 base.GARRERIAMain.ExceptionManager.ProcessException(exception4);
                             }
                         }

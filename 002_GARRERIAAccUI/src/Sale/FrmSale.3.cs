@@ -341,7 +341,7 @@ namespace GARRERIA.AccUI.Sale
                 Frm.ShowDialog();
                 if (Frm.DialogResult == DialogResult.OK)
                 {
-                    Mode = DataMode.View;
+                    Mode = DataMode.READ;
                     salemanager.ConvertTransaction(Frm.NewTranID, Frm.IsNextMonth);
                     UpdateInfo();
                     FocusControl.Focus();

@@ -198,7 +198,7 @@ namespace GARRERIA.AccUI.Sale
                     case "ITEM_OP_ID":
                         if ((bool)salemanager.GetConfigValue("USE_EINVOICE"))
                         {
-                            if (this.Mode == DataMode.Add)
+                            if (this.Mode == DataMode.NEW)
                             {
                                 DataRow drv = Grid.ViewGrid.GetDataRow(nrow);
                                 // With e-invoicing, in Add mode, the picker is restricted to the

@@ -354,7 +354,7 @@ namespace GARRERIA.AccUI.Sale
                             // operation that is not one of these three kinds.
                             if ((bool)salemanager.GetConfigValue("USE_EINVOICE"))
                             {
-                                if (this.Mode == DataMode.New)
+                                if (this.Mode == DataMode.NEW)
                                 {
                                     // Each list is used only when its setting is non-empty, so an
                                     // unset setting never restricts the lookup.

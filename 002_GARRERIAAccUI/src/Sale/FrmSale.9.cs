@@ -113,7 +113,7 @@ namespace GARRERIA.AccUI.Sale
             // This runs after the status block, so for Add and Edit it overrides the earlier
             // status-based settings of cmdAddWait, btnCapsohd and cmdReleaseInvoice. Those actions
             // are available only while viewing.
-            if (this.Mode != DataMode.View && this.Mode != DataMode.Inquiry)
+            if (this.Mode != DataMode.READ && this.Mode != DataMode.READ)
             {
                 this.cmdSelectIssue.Enabled = true;
                 this.cmdAddWait.Enabled = false;
@@ -136,7 +136,7 @@ namespace GARRERIA.AccUI.Sale
                 DataTable dtOrgMapping = GARRERIAMain.TableManager.LoadTableDefinition("DM_ORGANIZATION_MAPPING");
                 DataRow rowOrg = null;
                 DateTime startVatDate = DateTime.MinValue;
-                if (this.Mode == DataMode.Add)
+                if (this.Mode == DataMode.NEW)
                 {
                     rowOrg = dtOrgMapping.Rows.Find(salemanager.sale.GetValue("ORGANIZATION_ID"));
                     if (rowOrg != null && rowOrg["START_VAT_DATE"] != DBNull.Value)
@@ -174,7 +174,7 @@ namespace GARRERIA.AccUI.Sale
                         return;
                     }
                 }
-                else if (this.Mode == DataMode.Edit)
+                else if (this.Mode == DataMode.EDIT)
                 {
                     rowOrg = dtOrgMapping.Rows.Find(salemanager.sale.GetValue("ORGANIZATION_ID"));
                     if (rowOrg != null && rowOrg["START_VAT_DATE"] != DBNull.Value)
@@ -469,7 +469,7 @@ namespace GARRERIA.AccUI.Sale
         {
             try
             {
-                if (this.Mode == DataMode.Add || this.Mode == DataMode.Edit)
+                if (this.Mode == DataMode.NEW || this.Mode == DataMode.EDIT)
                 {
                     if (txtPayment_Term_Id.ComboBox.EditValue != null)
                     {

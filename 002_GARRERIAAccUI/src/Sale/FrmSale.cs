@@ -337,7 +337,7 @@ namespace GARRERIA.AccUI.Sale
 
             // View mode is forced after the load so the opened voucher starts read-only until the
             // user chooses to edit.
-            base.Mode = DataMode.View;
+            base.Mode = DataMode.READ;
 
             this.LayoutItems();
 

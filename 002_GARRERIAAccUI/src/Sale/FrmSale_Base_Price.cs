@@ -155,7 +155,7 @@ namespace GARRERIA.AccUI.Sale
 			// The record is loaded only after binding and grid setup, so the bound controls show
 			// it at once; Mode is then forced to Edit for that record.
 			this.sale_base_pricemanager.LoadRecordWithPrkey(pr_key);
-			this.Mode = GARRERIA.Base.Classes.DataMode.Edit;
+			this.Mode = GARRERIA.Base.Classes.DataMode.EDIT;
 			this.LayoutItems();
 
 			if ((this.GARRERIAMain.IsMultiOrganization)&&(this.txtOrganization_ID.Enabled)) this.FocusControl = this.txtOrganization_ID;

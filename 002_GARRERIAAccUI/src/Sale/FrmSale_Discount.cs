@@ -140,7 +140,7 @@ namespace GARRERIA.AccUI.Sale
             // The record is loaded by key and the form is put in Show mode. The NEW_RECORD_ON_LOAD
             // and LAST_RECORD_ON_LOAD choices are not consulted on this path.
             this.sale_discountmanager.LoadRecordWithPrkey(pr_key);
-            this.Mode = GARRERIA.Base.Classes.DataMode.Show;
+            this.Mode = GARRERIA.Base.Classes.DataMode.READ;
             LayoutItems();
             this.FocusControl = this.txtDiscount_ID;
         }
@@ -488,7 +488,7 @@ namespace GARRERIA.AccUI.Sale
             {
                 // The type is applied only while adding or editing; in Show mode, changes coming
                 // from record loading are handled by UpdateInfo instead.
-                if (this.Mode == GARRERIA.Base.Classes.DataMode.New || this.Mode == GARRERIA.Base.Classes.DataMode.Edit)
+                if (this.Mode == GARRERIA.Base.Classes.DataMode.NEW || this.Mode == GARRERIA.Base.Classes.DataMode.EDIT)
                 {
                     if (cboItemDiscountType.ComboBox.EditValue != null)
                     {

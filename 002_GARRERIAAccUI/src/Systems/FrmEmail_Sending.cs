@@ -80,7 +80,7 @@ namespace GARRERIA.AccUI.Systems
 
         public override void LoadData()
         {
-            if (this.Mode == Base.Classes.ListMode.ViewBySelection)
+            if (this.Mode == Base.Classes.ListMode.SELECT)
             {
                 this.DataObject = new GARRERIA.ShareUI.Common.Email.Email_Sending(this.GARRERIAMain, DataSet);
             }

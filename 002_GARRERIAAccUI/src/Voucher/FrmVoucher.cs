@@ -79,7 +79,7 @@ namespace GARRERIA.AccUI.Voucher
             this.LoadLayout();
 
             this.vouchermanager.LoadRecordWithPrkey(pr_key);
-            this.Mode = DataMode.View;
+            this.Mode = DataMode.READ;
 
             this.FocusControl = txtTran_No;
             this.LayoutItems();
@@ -307,7 +307,7 @@ namespace GARRERIA.AccUI.Voucher
 
         private void txtCurrency_Id_Leave(object sender, EventArgs e)
         {
-            if (this.Mode == DataMode.View)
+            if (this.Mode == DataMode.READ)
             {
                 return;
             }
@@ -318,7 +318,7 @@ namespace GARRERIA.AccUI.Voucher
 
         private void txtExchange_Rate_Leave(object sender, EventArgs e)
         {
-            if (this.Mode == DataMode.View)
+            if (this.Mode == DataMode.READ)
             {
                 return;
             }

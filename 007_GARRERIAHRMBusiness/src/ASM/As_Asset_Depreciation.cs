@@ -13,7 +13,7 @@ namespace GARRERIA.HRMBusiness.ASM
     /// Holds monthly depreciation records for fixed assets. It also loads the active asset
     /// catalogue and finds one asset's depreciation for a month.
     /// </summary>
-    public class As_Asset_Depreciation : ObjectBase
+    public partial class As_Asset_Depreciation : ObjectBase
     {
         public DateTime mStartDate;
         public DateTime mEndDate;

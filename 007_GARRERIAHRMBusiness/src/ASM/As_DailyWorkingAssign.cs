@@ -11,7 +11,7 @@ using GARRERIA.HRMBusiness;
 
 namespace GARRERIA.HRMBusiness.ASM
 {
-    public class As_DailyWorkingAssign : ObjectBase
+    public partial class As_DailyWorkingAssign : ObjectBase
     {
     public string Assets_No = string.Empty;
     public string MuthWork = string.Empty;

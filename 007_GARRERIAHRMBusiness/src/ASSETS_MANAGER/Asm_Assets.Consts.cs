@@ -1,4 +1,5 @@
 // Names that Asm_Rotation_Manager.cs read as Asm_Assets.X.Y.
+using System;
 namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
 {
 	public partial class Asm_Assets
@@ -8,6 +9,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
 		public const string CONST_FIELD_USER_ID = "CONST_FIELD_USER_ID";
 		public const string CONST_FIELD_USER_NAME = "CONST_FIELD_USER_NAME";
 		public const string CONST_FIELD_USER_NAME_OLD = "CONST_FIELD_USER_NAME_OLD";
+		public string KeyField;
 		public const string KeyFields = "KeyFields";
 		public string c1a1ad1519e85918dcbf9d91c603c9f22;
 		public string c1ae9d18f891f361ab5b6fd6535827724;

@@ -13,7 +13,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
     /// Lớp bảng dữ liệu vị trí tài sản
     /// </summary>
     /// <remarks>Các bạn nhớ không xóa dòng chú thích này để không bị mất các dữ auto-code! ^_^</remarks>
-    public class Asm_Assets_Location : ObjectBase
+    public partial class Asm_Assets_Location : ObjectBase
     {
         public string InitDashboard;
         public string Assets_Id;

@@ -11,7 +11,7 @@ using GARRERIA.Base.Security;
 
 namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
 {
-    public class Asm_Assets_Maintenance_Plan : ObjectBase
+    public partial class Asm_Assets_Maintenance_Plan : ObjectBase
     {
         /// <summary>
         /// Both dates default to the moment of construction. A LoadData call that does not set them

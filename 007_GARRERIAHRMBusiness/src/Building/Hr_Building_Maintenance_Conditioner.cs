@@ -10,7 +10,7 @@ namespace GARRERIA.HRMBusiness.Building
     /// Record of air-conditioner maintenance for a building, bound to the
     /// Hr_Building_Maintenance_Conditioner table.
     /// </summary>
-    public class Hr_Building_Maintenance_Conditioner : ObjectBase
+    public partial class Hr_Building_Maintenance_Conditioner : ObjectBase
     {
         public Guid fr_key;
         public string building_id = string.Empty;

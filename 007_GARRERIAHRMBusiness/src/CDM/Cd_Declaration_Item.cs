@@ -8,7 +8,7 @@ using GARRERIA.Base.Systems;
 
 namespace GARRERIA.HRMBusiness.CDM
 {
-	public class Cd_Declaration_Item : ObjectBase
+	public partial class Cd_Declaration_Item : ObjectBase
 	{
 		public string Declaration_Id = string.Empty;
 		public string Fr_Key = string.Empty;

@@ -4,8 +4,8 @@ namespace GARRERIA.HRMBusiness.CDM
 	internal static partial class GARRERIAResource
 	{
 		public const string Department = "Department";
-		public const string GARRERIA_0 = "GARRERIA_0";
-		public const int GARRERIA_1 = 0;
+		public const string GARRERIA_0 = "0";
+		public const int GARRERIA_1 = 1;
 		public const string GARRERIA_450 = "GARRERIA_450";
 		public const string GARRERIA_Dm_Department = "GARRERIA_Dm_Department";
 		public const string GARRERIA_IncorrectValue = "GARRERIA_IncorrectValue";

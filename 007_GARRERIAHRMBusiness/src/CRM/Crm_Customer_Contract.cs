@@ -15,6 +15,7 @@ using GARRERIA.HRMBusiness.Hrm_Job;
 using GARRERIA.HRMBusiness.JobOfferManagement;
 using GARRERIA.Base.Web;
 using GARRERIA.Base.Security;
+using Dm_Employee_Status = GARRERIA.HRMBusiness.HR.Dm_Employee_Status;
 
 namespace GARRERIA.HRMBusiness.CRM
 {

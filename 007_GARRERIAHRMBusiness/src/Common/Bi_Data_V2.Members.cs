@@ -5,5 +5,9 @@ namespace GARRERIA.HRMBusiness.Common
     {
         private int StatusPerEmp;
         private int ProblemEmpPer;
+
+        // Other names the pieces give the program main the class was made with.
+        private GARRERIA.Base.Systems.GARRERIAMain CurrentSystem { get { return mGARRERIAMain; } }
+        private GARRERIA.Base.Systems.GARRERIAMain cb8973ed4db7270eff8905dee5ad823a7 { get { return mGARRERIAMain; } }
     }
 }

@@ -8,7 +8,7 @@ using System.Text.RegularExpressions;
 
 namespace GARRERIA.HRMBusiness.DisciplinaryTreat
 {
-    public class Dt_Rewards : ObjectBase
+    public partial class Dt_Rewards : ObjectBase
     {
         #region ====Param truyền vào===
         public DateTime Start;

@@ -6,6 +6,7 @@ namespace GARRERIA.HRMBusiness
 		public static class Description
 		{
 			public const string Description_Code = "";
+			public const string Description_Name = "";
 			public const string TableName = "";
 		}
 	}

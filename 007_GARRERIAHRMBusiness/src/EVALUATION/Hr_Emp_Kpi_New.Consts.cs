@@ -1,8 +1,10 @@
 // Names that Hr_Emp_Kpi_New.10.cs read as Hr_Emp_Kpi_New.X.Y.
+using System;
 namespace GARRERIA.HRMBusiness.EVALUATION
 {
 	public partial class Hr_Emp_Kpi_New
 	{
+		public string IsEvaluatorRow;
 		public static class UDF
 		{
 			public const string ALL_EVALUATION_ID = "ALL_EVALUATION_ID";

@@ -10,7 +10,7 @@ using GARRERIA.HRMBusiness.Hrm_Job;
 
 namespace GARRERIA.HRMBusiness.EVALUATION
 {
-    public class Hr_Employee_Kpi_Detail : ObjectBase
+    public partial class Hr_Employee_Kpi_Detail : ObjectBase
     {
         public string EmployeeID = string.Empty;
         public string FrKey = string.Empty;

@@ -6,6 +6,8 @@ using GARRERIA.Base.Security;
 using GARRERIA.Base.Systems;
 using GARRERIA.Global.Security;
 using System.Data.Common;
+using MIRORIAFunction = GARRERIA.Base.Security.MIRORIAFunction;
+using MIRORIAFunctionCollection = GARRERIA.Base.Security.MIRORIAFunctionCollection;
 namespace GARRERIA.HRMBusiness.HR
 {
     /// <summary>

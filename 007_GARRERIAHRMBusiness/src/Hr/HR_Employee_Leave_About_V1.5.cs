@@ -10,6 +10,7 @@ using Microsoft.CSharp.RuntimeBinder;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using Microsoft.Practices.EnterpriseLibrary.Global.Utilities;
 using GARRERIA.HRMBusiness.JobOfferManagement;
+using Hr_Employee_Leave_Status = GARRERIA.IIBusiness.HR.Hr_Employee_Leave_Status;
 
 namespace GARRERIA.HRMBusiness.HR
 {

@@ -3,6 +3,6 @@ namespace GARRERIA.HRMBusiness.HR
 {
     internal static class Hr_EMPLOYEE_INFO
     {
-        public const string EMPLOYEE_NAME = "EMPLOYEE_NAME";
+        public const int EMPLOYEE_NAME = 0;
     }
 }

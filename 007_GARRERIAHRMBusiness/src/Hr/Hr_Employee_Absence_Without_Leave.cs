@@ -12,6 +12,8 @@ using GARRERIA.Base.Security;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Enums;
 using GARRERIA.ShareBusiness;
+using MIRORIAFunction = GARRERIA.Base.Security.MIRORIAFunction;
+using MIRORIAFunctionCollection = GARRERIA.Base.Security.MIRORIAFunctionCollection;
 
 namespace GARRERIA.HRMBusiness.HR
 {

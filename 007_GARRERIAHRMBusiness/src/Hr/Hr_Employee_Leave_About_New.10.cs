@@ -11,6 +11,7 @@ using GARRERIA.Base.Enum;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness.TempHtml;
 using GARRERIA.HRMBusiness.Common;
+using Constants = GARRERIA.Base.Utilities.Constants;
 
 namespace GARRERIA.HRMBusiness.HR
 {

@@ -5,6 +5,7 @@ using System.Data.Common;
 using GARRERIA.Base.Classes;
 using GARRERIA.Tools;
 using GARRERIA.Base.Systems;
+using Hr_Employee_Leave_Status = GARRERIA.IIBusiness.HR.Hr_Employee_Leave_Status;
 
 namespace GARRERIA.HRMBusiness.HR
 {

@@ -11,6 +11,7 @@ using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness.PR;
 using GARRERIA.HRMBusiness.Recruitment;
 using GARRERIA.HRMBusiness.Common;
+using MIRORIAFunctionCollection = GARRERIA.Base.Security.MIRORIAFunctionCollection;
 
 #endregion
 

@@ -9,6 +9,7 @@ using GARRERIA.HRMBusiness.Recruitment;
 using System.Windows.Forms;
 using GARRERIA.Tools;
 using GARRERIA.Base.Classes;
+using MIRORIAFunctionCollection = GARRERIA.Base.Security.MIRORIAFunctionCollection;
 
 namespace GARRERIA.HRMBusiness.HR
 {

@@ -9,6 +9,8 @@ namespace GARRERIA.HRMBusiness.HR
   using GARRERIA.Base.Security;
   using GARRERIA.Base.Classes;
   using GARRERIA.Global.Security;
+using MIRORIAFunction = GARRERIA.Base.Security.MIRORIAFunction;
+using MIRORIAFunctionCollection = GARRERIA.Base.Security.MIRORIAFunctionCollection;
 
   /// <summary>
   /// This is the data object for employee maternity records. It loads a date range, limited to the

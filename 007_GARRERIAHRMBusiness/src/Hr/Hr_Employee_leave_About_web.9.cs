@@ -6,6 +6,7 @@ using System.Linq;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Global.Utilities;
+using Hr_Employee_Leave_Status = GARRERIA.IIBusiness.HR.Hr_Employee_Leave_Status;
 using Functions = GARRERIA.Base.Utilities.Functions;
 
 namespace GARRERIA.HRMBusiness.HR

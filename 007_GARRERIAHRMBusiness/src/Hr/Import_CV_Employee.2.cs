@@ -14,6 +14,7 @@ using GARRERIA.Base.Resources;
 using GARRERIA.Base.Systems;
 
 using GARRERIA.Tools;
+using FieldInfo = GARRERIA.Base.Systems.FieldInfo;
 
 #endregion
 

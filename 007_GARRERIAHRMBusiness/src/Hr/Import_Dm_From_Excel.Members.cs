@@ -20,5 +20,10 @@ namespace GARRERIA.HRMBusiness.HR
         private System.DateTime _date;
         private short _smallint;
         private System.DateTime tmp_datetime;
+
+        // Other names the pieces give the program main this import works on.
+        private GARRERIA.Base.Systems.GARRERIAMain cba4b49730de401a0c4073afab4cecdad { get { return garreriaMain; } }
+        private GARRERIA.Base.Systems.GARRERIAMain _GARRERIAMain { get { return garreriaMain; } }
+        private GARRERIA.Base.Systems.GARRERIAMain mpGarreriaMain { get { return garreriaMain; } }
     }
 }

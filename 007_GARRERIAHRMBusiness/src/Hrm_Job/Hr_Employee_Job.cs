@@ -11,7 +11,7 @@ using GARRERIA.HRMBusiness.JobOfferManagement;
 
 namespace GARRERIA.HRMBusiness.Hrm_Job
 {
-    public class Hr_Employee_Job : ObjectBase 
+    public partial class Hr_Employee_Job : ObjectBase 
     {
         #region "Property"
         public bool check;

@@ -13,7 +13,7 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
      /// This class is a business object over Job_Tran rows that are joined to their project and
      /// exposed under the table name Hr_Project_Job.
      /// </summary>
-     public class Hr_Project_Job : ObjectBase
+     public partial class Hr_Project_Job : ObjectBase
      {
           public string mOrganizationFilter;
           public bool isCheck = false;

@@ -14,7 +14,7 @@ using GARRERIA.Base.Utilities;
 
 namespace GARRERIA.HRMBusiness.JobOfferManagement
 {
-    public class Job_Tran_Email
+    public partial class Job_Tran_Email
     {
         private DataSet _ds;
         private GARRERIAMain _ftsmain;

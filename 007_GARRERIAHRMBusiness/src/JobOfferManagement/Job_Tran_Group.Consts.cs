@@ -28,7 +28,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
 		public const string DISPATCH = "DISPATCH";
 		public const string DOC_LETTER = "DOC_LETTER";
 		public const string DOC_LETTER_2 = "DOC_LETTER_2";
-		public const string DOT = "DOT";
+		public const string DOT = ".";
 		public const string EMERGENCY_TIMEKEEPING = "EMERGENCY_TIMEKEEPING";
 		public const string FORGOT_CARD = "FORGOT_CARD";
 		public const string HR_PLAN_OVERTIME = "HR_PLAN_OVERTIME";

@@ -12,7 +12,7 @@ namespace GARRERIA.HRMBusiness.MES
     /// setting Fr_Key, Material_Id or Warehouse_Id, because the constructors load before any of
     /// them can be set.
     /// </summary>
-    public class Mes_Material_Trans_Detail : ObjectBase
+    public partial class Mes_Material_Trans_Detail : ObjectBase
     {
         /// <summary>
         /// An empty string means no filter on this column. Ignored whenever Fr_Key is set.

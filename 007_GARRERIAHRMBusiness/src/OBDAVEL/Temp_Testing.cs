@@ -15,7 +15,7 @@ namespace GARRERIA.HRMBusiness.OBDAVEL
 	/// </Table>
 	///
 	/// </summary>
-	public class Temp_Testing : ObjectBase
+	public partial class Temp_Testing : ObjectBase
 	{
 		private string m_Tran_ID;
 		

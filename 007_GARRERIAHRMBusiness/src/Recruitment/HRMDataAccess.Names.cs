@@ -3,6 +3,11 @@ namespace GARRERIA
 {
 	internal static partial class HRMDataAccess
 	{
+		public static class FTSSQLTable
+		{
+			public const string Dm_Comp = "";
+			public const string Mes_EventDef = "";
+		}
 		public static class FieldNames
 		{
 			public static class Dm_Comp

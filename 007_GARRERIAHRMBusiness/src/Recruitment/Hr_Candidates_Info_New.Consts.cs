@@ -1,4 +1,5 @@
 // Members that Hr_Candidates_Info_New reads and that no piece of the class declares.
+using System;
 namespace GARRERIA.HRMBusiness.Recruitment
 {
 	public partial class Hr_Candidates_Info_New
@@ -9,6 +10,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
 		public bool c318d65e171e6f377f8f47c83e23b4a7d;
 		public string c96c44b3bf9682fbf17f9cfcf5b2b879e;
 		public const string cc15dcdd69fe85a691d1532b3646362dd = "";
+		public string cfcae5b111c63339e9816fe114f8a3947;
 		public string mCandidatesId;
 		public const string mKeyFormat = "mKeyFormat";
 		public const string mNotReCheck = "mNotReCheck";

@@ -78,5 +78,24 @@ namespace GARRERIA.HRMBusiness.Properties
 		internal const string YCSchedule = "YCSchedule";
 		internal const string _Code = "_Code";
 		internal const string _D = "_D";
-	}
+			internal const string EndTimeIsRequired = "EndTimeIsRequired";
+		internal const string HrmMesLinePmsRelatedName = "HrmMesLinePmsRelatedName";
+		internal const string HrmName = "HrmName";
+		internal const string Id__cIsRequired = "Id__cIsRequired";
+		internal const string LinePrId__cIsRequired = "LinePrId__cIsRequired";
+		internal const string Line_IdIsRequired = "Line_IdIsRequired";
+		internal const string ModelId__cIsRequired = "ModelId__cIsRequired";
+		internal const string OperationPhoto3IsRequired = "OperationPhoto3IsRequired";
+		internal const string OperationPhoto4IsRequired = "OperationPhoto4IsRequired";
+		internal const string OperationPointIsRequired = "OperationPointIsRequired";
+		internal const string Product_CodeIsRequired = "Product_CodeIsRequired";
+		internal const string QtyIsRequired = "QtyIsRequired";
+		internal const string ShiftCode__cIsRequired = "ShiftCode__cIsRequired";
+		internal const string ShiftDayIsRequired = "ShiftDayIsRequired";
+		internal const string StartTimeIsRequired = "StartTimeIsRequired";
+		internal const string T = "T";
+		internal const string Team_name = "Team_name";
+		internal const string TechReq__cIsRequired = "TechReq__cIsRequired";
+		internal const string WipFromIsRequired = "WipFromIsRequired";
+}
 }

@@ -6,7 +6,7 @@ using System.Data.Common;
 using GARRERIA.Base.Systems;
 
 namespace GARRERIA.HRMBusiness.Rendara{
-        public class Mes_Line_Time_Prodution : ObjectBase
+        public partial class Mes_Line_Time_Prodution : ObjectBase
 		{
 			public string line_id;
 			public DateTime StartDate;

@@ -14,7 +14,7 @@ using GARRERIA.HRMBusiness.JobOfferManagement;
 
 namespace GARRERIA.HRMBusiness.TR
 {
-    public class TimeSheet_JobTran : ObjectBase
+    public partial class TimeSheet_JobTran : ObjectBase
     {
         public bool isManager = false;
         private DataRow _Row;

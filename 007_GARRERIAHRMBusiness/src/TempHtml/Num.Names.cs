@@ -3,15 +3,15 @@ namespace GARRERIA.HRMBusiness.TempHtml
 {
 	internal static partial class Num
 	{
-		public const string _0 = "_0";
-		public const string _1 = "_1";
-		public const string _14 = "_14";
-		public const string _2 = "_2";
-		public const string _3 = "_3";
-		public const string _4 = "_4";
-		public const string _5 = "_5";
-		public const string _6 = "_6";
-		public const string _7 = "_7";
-		public const string _8 = "_8";
+		public const int _0 = 0;
+		public const int _1 = 1;
+		public const int _14 = 14;
+		public const int _2 = 2;
+		public const int _3 = 3;
+		public const int _4 = 4;
+		public const int _5 = 5;
+		public const int _6 = 6;
+		public const int _7 = 7;
+		public const int _8 = 8;
 	}
 }

@@ -11,7 +11,7 @@ using System.Runtime.ConstrainedExecution;
 
 namespace GARRERIA.HRMBusiness.TempHtml
 {
-    public class Rpt_Email_Employee_EContract : TemplateHtm
+    public partial class Rpt_Email_Employee_EContract : TemplateHtm
     {
         private string mPr_Key = string.Empty;
         private string mPrint_NumWordMoney = string.Empty;

@@ -18,7 +18,7 @@ namespace GARRERIA.HRMBusiness.Training
     /// <summary>
     /// Summary description for Hr_Training_Course.
     /// </summary>
-    public class Hr_Training_Course : ObjectBase
+    public partial class Hr_Training_Course : ObjectBase
     {
         string tran_id = "";
         public DateTime Start, End;

@@ -154,7 +154,7 @@ namespace GARRERIA.HRMUI.ASM
             }
             // Mode becomes Edit only after SetControls and BindGrid have read it. Their
             // editability flags therefore reflect the mode in force before this line.
-            Mode = DataMode.Edit;
+            Mode = DataMode.EDIT;
             LayoutItems();
             if (GARRERIAMain.IsMultiOrganization)
                 FocusControl = txt_note;
@@ -251,17 +251,17 @@ namespace GARRERIA.HRMUI.ASM
         {     
             grid.CreateGrid(pAs_Rotation_Assets_Status_Manager.DataSet, pAs_Rotation_Assets_Status_Manager.as_rotation_assets_status_detail.DataTable,
                 pAs_Rotation_Assets_Status_Manager.as_rotation_assets_status_detail.TableName);
-            grid.SetLookupTextColumn(pAs_Rotation_Assets_Status_Manager.as_rotation_assets_status_detail.GetFieldInfo("ID"), Mode != DataMode.View);
-            grid.SetNumberColumn(pAs_Rotation_Assets_Status_Manager.as_rotation_assets_status_detail.GetFieldInfo("DEGREE_ID"), Mode != DataMode.View);
+            grid.SetLookupTextColumn(pAs_Rotation_Assets_Status_Manager.as_rotation_assets_status_detail.GetFieldInfo("ID"), Mode != DataMode.READ);
+            grid.SetNumberColumn(pAs_Rotation_Assets_Status_Manager.as_rotation_assets_status_detail.GetFieldInfo("DEGREE_ID"), Mode != DataMode.READ);
             // EMPLOYEE_ID in the grid is a single-select combo over the HU_EMPLOYEE table, storing
             // "id" and showing "EMPLOYEE_ID". That table must already be in the DataSet.
             grid.SetComboMultiColumn(pAs_Rotation_Assets_Status_Manager.as_rotation_assets_status_detail.GetFieldInfo("EMPLOYEE_ID"),
-                                               pAs_Rotation_Assets_Status_Manager.DataSet.Tables["HU_EMPLOYEE"], "id", "EMPLOYEE_ID", GARRERIA.Base.Controls.ComboComType.NameOnly, Mode != DataMode.View);
-            grid.SetTextColumn(pAs_Rotation_Assets_Status_Manager.as_rotation_assets_status_detail.GetFieldInfo("REMARK"), false, Mode != DataMode.View);
-            grid.SetTextColumn(pAs_Rotation_Assets_Status_Manager.as_rotation_assets_status_detail.GetFieldInfo("REMARK_PD"), false, Mode != DataMode.View);
-            grid.SetTextColumn(pAs_Rotation_Assets_Status_Manager.as_rotation_assets_status_detail.GetFieldInfo("REMARK_HN"), false, Mode != DataMode.View);
-            grid.SetTextColumn(pAs_Rotation_Assets_Status_Manager.as_rotation_assets_status_detail.GetFieldInfo("REMARK_HCM"), false, Mode != DataMode.View);
-            grid.SetTextColumn(pAs_Rotation_Assets_Status_Manager.as_rotation_assets_status_detail.GetFieldInfo("REMARK_HEAD"), false, Mode != DataMode.View);
+                                               pAs_Rotation_Assets_Status_Manager.DataSet.Tables["HU_EMPLOYEE"], "id", "EMPLOYEE_ID", GARRERIA.Base.Controls.ComboComType.NameOnly, Mode != DataMode.READ);
+            grid.SetTextColumn(pAs_Rotation_Assets_Status_Manager.as_rotation_assets_status_detail.GetFieldInfo("REMARK"), false, Mode != DataMode.READ);
+            grid.SetTextColumn(pAs_Rotation_Assets_Status_Manager.as_rotation_assets_status_detail.GetFieldInfo("REMARK_PD"), false, Mode != DataMode.READ);
+            grid.SetTextColumn(pAs_Rotation_Assets_Status_Manager.as_rotation_assets_status_detail.GetFieldInfo("REMARK_HN"), false, Mode != DataMode.READ);
+            grid.SetTextColumn(pAs_Rotation_Assets_Status_Manager.as_rotation_assets_status_detail.GetFieldInfo("REMARK_HCM"), false, Mode != DataMode.READ);
+            grid.SetTextColumn(pAs_Rotation_Assets_Status_Manager.as_rotation_assets_status_detail.GetFieldInfo("REMARK_HEAD"), false, Mode != DataMode.READ);
             // The P_NUMBER columns are never editable, whatever the mode.
             grid.SetNumberColumn(pAs_Rotation_Assets_Status_Manager.as_rotation_assets_status_detail.GetFieldInfo("P_NUMBER1"), false);
             grid.SetNumberColumn(pAs_Rotation_Assets_Status_Manager.as_rotation_assets_status_detail.GetFieldInfo("P_NUMBER2"), false);
@@ -274,9 +274,9 @@ namespace GARRERIA.HRMUI.ASM
             grid.SetDateColumn(pAs_Rotation_Assets_Status_Manager.as_rotation_assets_status_detail.GetFieldInfo("P_DATE4"), "", "");
             // The DEGREE text columns pass the mode flag for both arguments, unlike the REMARK
             // columns, which pass false first.
-            grid.SetTextColumn(pAs_Rotation_Assets_Status_Manager.as_rotation_assets_status_detail.GetFieldInfo("DEGREE_PD"), Mode != DataMode.View, Mode != DataMode.View);
-            grid.SetTextColumn(pAs_Rotation_Assets_Status_Manager.as_rotation_assets_status_detail.GetFieldInfo("DEGREE_HN"), Mode != DataMode.View, Mode != DataMode.View);
-            grid.SetTextColumn(pAs_Rotation_Assets_Status_Manager.as_rotation_assets_status_detail.GetFieldInfo("DEGREE_HCM"), Mode != DataMode.View, Mode != DataMode.View);
+            grid.SetTextColumn(pAs_Rotation_Assets_Status_Manager.as_rotation_assets_status_detail.GetFieldInfo("DEGREE_PD"), Mode != DataMode.READ, Mode != DataMode.READ);
+            grid.SetTextColumn(pAs_Rotation_Assets_Status_Manager.as_rotation_assets_status_detail.GetFieldInfo("DEGREE_HN"), Mode != DataMode.READ, Mode != DataMode.READ);
+            grid.SetTextColumn(pAs_Rotation_Assets_Status_Manager.as_rotation_assets_status_detail.GetFieldInfo("DEGREE_HCM"), Mode != DataMode.READ, Mode != DataMode.READ);
             grid.SetDateColumn(pAs_Rotation_Assets_Status_Manager.as_rotation_assets_status_detail.GetFieldInfo("DEGREE_DATE"), "", "");
             grid.BindData();
             
@@ -288,17 +288,17 @@ namespace GARRERIA.HRMUI.ASM
         /// </summary>
         public override void SetControls()
         {
-            txt_employee_import_name.Set(GARRERIAMain, pAs_Rotation_Assets_Status_Manager.DataSet, "human_left", GARRERIA.Base.Controls.ListType.List, Mode != DataMode.View);
-            com_employee_import_parent.Set(GARRERIAMain, pAs_Rotation_Assets_Status_Manager.DataSet, "human_left", GARRERIA.Base.Controls.ListType.List, Mode != DataMode.View);
-            com_employee_import_department.Set(GARRERIAMain, pAs_Rotation_Assets_Status_Manager.DataSet, "hu_organization", GARRERIA.Base.Controls.ListType.List, Mode != DataMode.View);
-            com_employee_import_company.Set(GARRERIAMain, pAs_Rotation_Assets_Status_Manager.DataSet, "hu_organization", GARRERIA.Base.Controls.ListType.List, Mode != DataMode.View);
-            txt_employee_export_name.Set(GARRERIAMain, pAs_Rotation_Assets_Status_Manager.DataSet, "hu_organization", GARRERIA.Base.Controls.ListType.List, Mode != DataMode.View);
-            com_employee_export_parent.Set(GARRERIAMain, pAs_Rotation_Assets_Status_Manager.DataSet, "hu_organization", GARRERIA.Base.Controls.ListType.List, Mode != DataMode.View);
+            txt_employee_import_name.Set(GARRERIAMain, pAs_Rotation_Assets_Status_Manager.DataSet, "human_left", GARRERIA.Base.Controls.ListType.List, Mode != DataMode.READ);
+            com_employee_import_parent.Set(GARRERIAMain, pAs_Rotation_Assets_Status_Manager.DataSet, "human_left", GARRERIA.Base.Controls.ListType.List, Mode != DataMode.READ);
+            com_employee_import_department.Set(GARRERIAMain, pAs_Rotation_Assets_Status_Manager.DataSet, "hu_organization", GARRERIA.Base.Controls.ListType.List, Mode != DataMode.READ);
+            com_employee_import_company.Set(GARRERIAMain, pAs_Rotation_Assets_Status_Manager.DataSet, "hu_organization", GARRERIA.Base.Controls.ListType.List, Mode != DataMode.READ);
+            txt_employee_export_name.Set(GARRERIAMain, pAs_Rotation_Assets_Status_Manager.DataSet, "hu_organization", GARRERIA.Base.Controls.ListType.List, Mode != DataMode.READ);
+            com_employee_export_parent.Set(GARRERIAMain, pAs_Rotation_Assets_Status_Manager.DataSet, "hu_organization", GARRERIA.Base.Controls.ListType.List, Mode != DataMode.READ);
             cbo_tran_type_parent.Set(As_Rotation_Assets_Status_Manager.Get_Tran_Rotation_Assets(GARRERIAMain));
             cbo_export_request_type.Set(As_Rotation_Assets_Status_Manager.Get_Request_Type_Assets(GARRERIAMain));
             cbo_rotation_type.Set(Rotation_Type.Get_Rotation_Type_Assets(GARRERIAMain));
             cbo_status.Set(As_Rotation_Assets_Status_Manager.Get_Status_Assets(GARRERIAMain));
-            cbo_export_status.Set(GARRERIAMain, "ID", pAs_Rotation_Assets_Status_Manager.DataSet, "description", "NAME_VN", GARRERIA.Base.Controls.ComboComType.NameOnly, Mode != DataMode.View);
+            cbo_export_status.Set(GARRERIAMain, "ID", pAs_Rotation_Assets_Status_Manager.DataSet, "description", "NAME_VN", GARRERIA.Base.Controls.ComboComType.NameOnly, Mode != DataMode.READ);
             cbo_import_status.Set(Job_Tran_Status.LoadStatusASM(GARRERIAMain));
             
         }

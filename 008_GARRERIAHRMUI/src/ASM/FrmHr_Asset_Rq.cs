@@ -103,7 +103,7 @@ namespace GARRERIA.HRMUI.ASM
             SetControls();
             this.FocusControl = garreriaTextCom1;
             mHr_Asset_RqManage.LoadRecordWithPrkey(pr_key);
-            Mode = DataMode.DataModeEdit;
+            Mode = DataMode.EDIT;
             this.LayoutItems();
         }
         /// <summary>

@@ -130,7 +130,7 @@ namespace GARRERIA.HRMUI.ASM
 		{
 			base.LoadLayout(ftsmain);
 			//new button
-			if (Tran_Id == string.Empty || Mode == FindMode.Grid)
+			if (Tran_Id == string.Empty || Mode == FindMode.LIST)
 			{				
 				toolbar.NewVisible = (DevExpress.XtraBars.BarItemVisibility) IntConstants.Get(742880);
 			}

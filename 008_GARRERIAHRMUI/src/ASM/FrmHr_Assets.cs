@@ -273,7 +273,7 @@ namespace GARRERIA.HRMUI.ASM
             // The record must be loaded after the bindings exist, so that the controls show its
             // values at once.
             this.hr_assets_manager.LoadRecordWithPrkey(pr_key);
-            this.Mode = GARRERIA.Base.Classes.DataMode.ViewMode;
+            this.Mode = GARRERIA.Base.Classes.DataMode.READ;
             this.LayoutItems();
 
             this.FocusControl = txtmasv;

@@ -72,7 +72,7 @@ namespace GARRERIA.HRMUI.ASM
         public override void LoadLayout(GARRERIAMain ftsmain)
         {
             base.LoadLayout(ftsmain);
-            if (Tran_Id.Equals(string.Empty) || this.Mode == FindMode.Procedure)
+            if (Tran_Id.Equals(string.Empty) || this.Mode == FindMode.FIND)
             {
                 toolbar.NewVisible = DevExpress.XtraBars.BarItemVisibility.Never;
             }

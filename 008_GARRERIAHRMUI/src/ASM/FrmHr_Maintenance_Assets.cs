@@ -256,7 +256,7 @@ namespace GARRERIA.HRMUI.ASM
             // Loads the record after the bindings exist so the bound controls and grid show it at
             // once. The form then opens in View mode and the document number stays locked.
             mHr_Maintenance_Assets_Manager.LoadRecordWithPrkey(pr_key);
-            Mode = DataMode.View;
+            Mode = DataMode.READ;
 
             LayoutItems();
             base.FocusControl = txtCd;
@@ -283,7 +283,7 @@ namespace GARRERIA.HRMUI.ASM
             base.LoadLayout();
             SetControls();
             mHr_Maintenance_Assets_Manager.LoadRecordWithPrkey(pr_key);
-            Mode = DataMode.View;
+            Mode = DataMode.READ;
 
             LayoutItems();
             base.FocusControl = txtCd;

@@ -83,7 +83,7 @@ namespace GARRERIA.HRMUI.ASM
             base.LoadLayout(ftsmain);
             // New is shown in both branches. Edit is added only when a transaction id is set and
             // the form is not in New mode.
-            if (Tran_Id.Equals(string.Empty) || Mode == FindMode.New)
+            if (Tran_Id.Equals(string.Empty) || Mode == FindMode.FIND)
             {
                 toolbar.NewVisible = BarItemVisibility.Always;
             }

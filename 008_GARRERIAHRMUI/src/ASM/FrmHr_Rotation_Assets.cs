@@ -203,7 +203,7 @@ namespace GARRERIA.HRMUI.ASM
             // The record is loaded after all bindings exist, so the header controls and grid show
             // it at once. Mode is then forced to View.
             this.mHr_Rotation_Assets_Manager.LoadRecordWithPrkey(pr_key);
-            this.Mode = DataMode.View;
+            this.Mode = DataMode.READ;
 
             this.LayoutItems();
 
@@ -260,7 +260,7 @@ namespace GARRERIA.HRMUI.ASM
             this.SetControls();
 
             this.mHr_Rotation_Assets_Manager.LoadRecordWithPrkey(pr_key);
-            this.Mode = DataMode.View;
+            this.Mode = DataMode.READ;
 
             this.LayoutItems();
 

@@ -93,7 +93,7 @@ namespace GARRERIA.HRMUI.ASM
 			base.LoadLayout(ftsmain);
 			// Without a tran_id, or when the form is opened for picking a record, the New button
 			// is hidden.
-			if (string.IsNullOrEmpty(Tran_Id) || Mode == FindMode.Select)
+			if (string.IsNullOrEmpty(Tran_Id) || Mode == FindMode.LIST)
 			{
 				toolbar.NewVisible = BarItemVisibility.Never;
 			}

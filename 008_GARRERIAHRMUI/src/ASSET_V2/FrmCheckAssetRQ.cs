@@ -77,7 +77,7 @@ namespace GARRERIA.HRMUI.ASSET_V2
             base.LoadLayout(ftsmain);
             // The New button shows when there is no transaction id or no find mode. When both are
             // set, the button is hidden and the window opens maximized.
-            if ((base.Tran_Id == string.Empty) || (base.Mode == FindMode.None))
+            if ((base.Tran_Id == string.Empty) || (base.Mode == FindMode.FIND))
             {
                 this.toolbar.NewVisible = DevExpress.XtraBars.BarItemVisibility.Always;
             }

@@ -115,7 +115,7 @@ namespace GARRERIA.HRMUI.ASSET_V2
             // The record is loaded after LoadLayout, and the mode is set to FormLoad only once the
             // record is in place.
             this.mHr_Inv_Asset_Manager.LoadRecordWithPrkey(pr_key);
-            this.Mode = DataMode.FormLoad;
+            this.Mode = DataMode.NONE;
             this.LayoutItems();
             if (((GARRERIAMainBase)GARRERIAMain).IsMultiOrganization)
             {
@@ -149,7 +149,7 @@ namespace GARRERIA.HRMUI.ASSET_V2
             base.LoadLayout();
             // The form opens in FormDisallow mode, not FormLoad, for a record set passed in by the
             // caller.
-            this.Mode = DataMode.FormDisallow;
+            this.Mode = DataMode.NONE;
             this.LayoutItems();
             if (((GARRERIAMainBase)GARRERIAMain).IsMultiOrganization)
             {

@@ -259,7 +259,7 @@ namespace GARRERIA.HRMUI.ASSET_V2
             : base(ftsmain, "Dm_Org_Warehouse", condition)
         {
             InitializeComponent();
-            this.Mode = ListMode.List;
+            this.Mode = ListMode.LIST;
             this.MdiParent = global::Resources.MainFormHolder.MainForm;
             BindGrid();
             ConfigGrid();
@@ -424,7 +424,7 @@ namespace GARRERIA.HRMUI.ASSET_V2
 
             // Condition mode builds the data object from the caller's dataset and condition; every
             // other mode lists the asset types collected above.
-            if (base.Mode == ListMode.ListWithCondition)
+            if (base.Mode == ListMode.LIST)
             {
                 base.DataObject = new Dm_Hr_Asset(base.GARRERIAMain, base.DataSet, base.Condition);
             }
@@ -661,7 +661,7 @@ namespace GARRERIA.HRMUI.ASSET_V2
 
         protected override GARRERIA.Base.Forms.CustomizationForm CreateCustomizationForm(GARRERIA.Base.Systems.GARRERIAMain ftsmain)
         {
-            if (this.Mode == ListMode.ListWithCondition)
+            if (this.Mode == ListMode.LIST)
             {
                 return base.CreateCustomizationForm(ftsmain);
             }

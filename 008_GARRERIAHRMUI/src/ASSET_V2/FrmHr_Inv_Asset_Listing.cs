@@ -119,7 +119,7 @@ namespace GARRERIA.HRMUI.ASSET_V2
             base.LoadLayout(ftsmain);
             // The New button is hidden when there is no transaction id or the form is in Find
             // mode. Otherwise New is shown and the form opens maximized.
-            if (Tran_Id == string.Empty || (Mode == FindMode.Find))
+            if (Tran_Id == string.Empty || (Mode == FindMode.FIND))
             {
                 toolbar.NewVisible = DevExpress.XtraBars.BarItemVisibility.Never;
             }

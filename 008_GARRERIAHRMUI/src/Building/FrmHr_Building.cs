@@ -273,7 +273,7 @@ namespace GARRERIA.HRMUI.Building
             // The keyed record is loaded after the controls are bound and before LayoutItems runs.
             // Browse mode is set only after that load.
             buildingManager.LoadRecordWithPrkey(pr_key);
-            Mode = DataMode.Browse;
+            Mode = DataMode.READ;
             LayoutItems();
             this.FocusControl = txtTran_No;
             if (buildingManager.hr_building != null)

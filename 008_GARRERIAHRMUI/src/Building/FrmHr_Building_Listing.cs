@@ -177,7 +177,7 @@ namespace GARRERIA.HRMUI.Building
         {
             base.LoadLayout(ftsmain);
 
-            if (this.Tran_Id != Hr_Building_Tran_Type.CONTRACT || this.Mode == FindMode.FindQuery)
+            if (this.Tran_Id != Hr_Building_Tran_Type.CONTRACT || this.Mode == FindMode.FIND)
             {
                 toolbar.NewVisible = (BarItemVisibility)IntConstants.Get(419156);
                 toolbar.DeleteVisible = (BarItemVisibility)IntConstants.Get(419160);

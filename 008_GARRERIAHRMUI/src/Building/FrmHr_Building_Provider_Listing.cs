@@ -216,7 +216,7 @@ namespace GARRERIA.HRMUI.Building
             base.LoadLayout(ftsmain);
             // New and Delete are shown unless the form opens on the NEW_PRO transaction in a find
             // mode; in that case only New is hidden and the window starts minimized.
-            if (this.Tran_Id != Hr_Building_Provider_Tran_Type.NEW_PRO || Mode == FindMode.NoFind)
+            if (this.Tran_Id != Hr_Building_Provider_Tran_Type.NEW_PRO || Mode == FindMode.FIND)
             {
                 this.toolbar.NewVisible = BarItemVisibility.Always;
                 this.toolbar.DeleteVisible = BarItemVisibility.Always;

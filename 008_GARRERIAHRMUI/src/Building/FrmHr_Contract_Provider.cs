@@ -180,7 +180,7 @@ namespace GARRERIA.HRMUI.Building
 
             // The mode is set after the load, so the record is shown in Reference mode rather than
             // in whatever mode loading leaves behind.
-            this.Mode = DataMode.Reference;
+            this.Mode = DataMode.READ;
 
             this.LayoutItems();
             this.FocusControl = initialFocusText;

@@ -77,7 +77,7 @@ namespace GARRERIA.HRMUI.Building
         {
             base.LoadLayout(ftsmain);
 
-            if (Tran_Id.Equals(HRME_FORM_TRAN_ID.FRM_HRM_CONTRACT_PROVIDER_LISTING) || Mode == FindMode.Find)
+            if (Tran_Id.Equals(HRME_FORM_TRAN_ID.FRM_HRM_CONTRACT_PROVIDER_LISTING) || Mode == FindMode.FIND)
             {
                 toolbar.NewVisible = DevExpress.XtraBars.BarItemVisibility.Never;
             }

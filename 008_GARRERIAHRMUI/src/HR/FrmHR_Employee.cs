@@ -201,7 +201,7 @@ namespace GARRERIA.HRMUI.HR
             base.ConfigGrid();
             base.LoadLayout();
             SetControls();
-            Mode = DataMode.FirstClick;
+            Mode = DataMode.NONE;
             LayoutItems();
             grid.Visible = IntLookup.Get(527392) != 0;
             MdiParent = MdiParentHolder.MainForm;
@@ -304,7 +304,7 @@ namespace GARRERIA.HRMUI.HR
             if (CheckChanged() != GARRERIADialogResult.Cancel)
             {
                 employeeManager.AddNewData();
-                Mode = DataMode.AddMode;
+                Mode = DataMode.NEW;
                 UpdateInfo();
                 // This call is not null-checked, unlike the one in EndEdit. Both constructors set
                 // FocusControl before a new record can be created.

@@ -51,7 +51,7 @@ namespace GARRERIA.HRMUI.HR
                 RelTreeListIdField = "HR_DEPARTEMT_ID";
                 RelGridIdField = "HR_DEPARTEMT_ID";
                 ParentRelGridIdField = "PARENT_DEPARTEMT_ID";
-                Mode = ListMode.ModeChosing;
+                Mode = ListMode.LIST;
                 _intDay = num_day;
                 _TypeAlarm = type;
                 if (pHrAlarm != null)

@@ -236,7 +236,7 @@ namespace GARRERIA.HRMUI.HR
             hr_employee_assets_manager.LoadRecordWithPrkey(pr_key);
 
             // Mode View
-            Mode = DataMode.View;
+            Mode = DataMode.READ;
             LayoutItems();
 
             this.FocusControl = ucAdcNo;

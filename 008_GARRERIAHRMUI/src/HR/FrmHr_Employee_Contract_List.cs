@@ -71,7 +71,7 @@ namespace GARRERIA.HRMUI.HR
             this.MdiParent = Lookups.MdiParentHolder.MainForm;
             InitializeComponent();
             this.LoadData();
-            this.Mode = GARRERIA.Base.Classes.ListMode.ViewAction;
+            this.Mode = GARRERIA.Base.Classes.ListMode.LIST;
             this.BindGrid();
             this.ConfigGrid();
             this.ConfigAction();
@@ -148,7 +148,7 @@ namespace GARRERIA.HRMUI.HR
         #region Load Data
         public override void LoadData()
         {
-            if (this.Mode == ListMode.QueryById)
+            if (this.Mode == ListMode.LIST)
             {
                 this.DataObject = new Hr_Employee_Contract(this.GARRERIAMain, this.DataSet, Condition_Current, this.Condition);
             }

@@ -341,7 +341,7 @@ namespace GARRERIA.HRMUI.HR
             {
                 businessObject.AddNewData();
                 // Edit mode is set only after AddNewData succeeds, so UpdateInfo sees the new row.
-                this.Mode = DataMode.EditMode;
+                this.Mode = DataMode.EDIT;
                 UpdateInfo();
             }
         }

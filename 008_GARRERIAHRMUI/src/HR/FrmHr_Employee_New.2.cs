@@ -318,7 +318,7 @@ namespace GARRERIA.HRMUI.HR
             if (CheckChanged() != DialogResult.Cancel)
             {
                 employeeManager.AddNewData();
-                Mode = DataMode.AddMode;
+                Mode = DataMode.NEW;
                 UpdateInfo();
                 this.FocusControl.Focus();
             }

@@ -116,7 +116,7 @@ namespace GARRERIA.HRMUI.HR
 			SetControls();
 			// This constructor opens an existing record, so it enters Listing mode and skips
 			// NewRecord.
-			base.Mode = Base.Classes.DataMode.Listing;
+			base.Mode = Base.Classes.DataMode.READ;
 			LayoutItems();
 			grid.Visible = GARRERIAMainBase.IsVS ? false : true;
 			this.MdiParent = GlobalVariable.MainParent;
@@ -254,7 +254,7 @@ namespace GARRERIA.HRMUI.HR
 				if (CheckChanged() != Base.Classes.DataModifyStatus.Cancel)
 				{
 					employeeManager.AddNewData();
-					base.Mode = Base.Classes.DataMode.Addnew;
+					base.Mode = Base.Classes.DataMode.NEW;
 					UpdateInfo();
 					FocusControl.Focus();
 				}

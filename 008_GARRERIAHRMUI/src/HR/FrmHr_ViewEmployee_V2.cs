@@ -180,7 +180,7 @@ namespace GARRERIA.HRMUI.HR
                 this.RelTreeListIdField = "hr_department_id";
                 this.RelGridIdField = "hr_department_id";
                 this.ParentRelGridIdField = "hr_section_id";
-                this.Mode = ListMode.SelectMulti;
+                this.Mode = ListMode.SELECT;
                 this.LoadData();
                 this.ShowTreeList = true;
                 this.BindTreeList();
@@ -205,7 +205,7 @@ namespace GARRERIA.HRMUI.HR
                 String msg = String.Empty;
                 // The result and message are not used further in this constructor. The
                 // multi-select flag passed here follows Mode, which is set to SelectMulti above.
-                bool bError = Functions.CheckSysFormCalculation(GARRERIAMain, this.Name, null, employeeViewQuick.DataTable, false, this.Mode == ListMode.SelectMulti ? true : false, out msg);
+                bool bError = Functions.CheckSysFormCalculation(GARRERIAMain, this.Name, null, employeeViewQuick.DataTable, false, this.Mode == ListMode.SELECT ? true : false, out msg);
                 try
                 {
                     // Formats are applied only when the list has rows. An empty list keeps the

@@ -64,7 +64,7 @@ namespace GARRERIA.HRMUI.PIT
             // This reset has no lasting effect, because _listID is overwritten from the parameter
             // two lines below.
             _listID = string.Empty;
-            Mode = ListMode.PIT;
+            Mode = ListMode.LIST;
             TableName = tablename;
             _listID = listID;
             GARRERIAMain = ftsmain;

@@ -84,9 +84,9 @@ namespace GARRERIA.HRMUI.PR
         {
             // Detail mode is set only while the base layout loads, and Edit mode is restored
             // straight after, so the grid stays editable once the screen is shown.
-            Mode = ListMode.Detail;            
+            Mode = ListMode.LIST;            
             base.LoadLayout(ftsmain);                        
-            Mode = ListMode.Edit;
+            Mode = ListMode.LIST;
             //Hide toolbar items
 
          

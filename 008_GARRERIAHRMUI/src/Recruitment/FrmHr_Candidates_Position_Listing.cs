@@ -93,7 +93,7 @@ namespace GARRERIA.HRMUI.Recruitment
             base.LoadLayout(ftsmain);
             // With no tran_id or no find mode, the listing is browse-only and New is hidden.
             // Otherwise both New and Edit are forced visible, whatever the base layout chose.
-            if (Tran_Id == string.Empty || Mode == FindMode.None)
+            if (Tran_Id == string.Empty || Mode == FindMode.FIND)
             {
                 this.toolbar.NewVisible = DevExpress.XtraBars.BarItemVisibility.Never;
             }

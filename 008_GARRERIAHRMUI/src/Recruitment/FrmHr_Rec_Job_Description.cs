@@ -189,7 +189,7 @@ namespace GARRERIA.HRMUI.Recruitment
             m_Hr_Rec_Job_Description_Manager.LoadRecordWithPrkey(pr_key);
             // The mode is forced to view after loading, so the record opens read-only until
             // edited.
-            this.Mode = GARRERIA.Base.Classes.DataMode.ViewMode;
+            this.Mode = GARRERIA.Base.Classes.DataMode.READ;
             this.LayoutItems();
         }
         #endregion

@@ -84,7 +84,7 @@ namespace GARRERIA.HRMUI.Recruitment
 
             //Si la transacción tiene como Tran_Id vacío se deduce que es porque esta pantalla es de tipo catálogo y por lo tanto la tabla que la soporta es de menú,
             //además si se supone que el tipo de layout(Me.Mode) tiene como valor = 0 quiere decir que las pantalla fue llamada de un nodo FORM y no como un FORM mismo
-            if (Tran_Id.Trim() == string.Empty || Mode == FindMode.GridView || Mode == FindMode.DetailView)
+            if (Tran_Id.Trim() == string.Empty || Mode == FindMode.LIST || Mode == FindMode.FIND)
             {
                 //Indica que la pantalla es de tipo catálogo y por lo tanto se permite mostrar el botón nuevo y se ocultan los otros
                 toolbar.NewVisible = BarItemVisibility.Always;
@@ -99,7 +99,7 @@ namespace GARRERIA.HRMUI.Recruitment
             }
 
             // The filter panel is hidden only in DetailView mode.
-            groupControl.Visible = !(Mode == FindMode.DetailView);
+            groupControl.Visible = !(Mode == FindMode.FIND);
         }
 
 

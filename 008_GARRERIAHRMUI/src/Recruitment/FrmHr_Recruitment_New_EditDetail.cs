@@ -171,7 +171,7 @@ namespace GARRERIA.HRMUI.Recruitment
 
             // Mode is set after the record is loaded; LayoutItems then runs with the form already
             // in Modify.
-            Mode = DataMode.Modify;
+            Mode = DataMode.EDIT;
             LayoutItems();
 
             if (GARRERIAMain.IsMultiOrganization)
@@ -205,7 +205,7 @@ namespace GARRERIA.HRMUI.Recruitment
             ConfigGrid();
             SetControls();
             LoadLayout();
-            Mode = DataMode.Modify;
+            Mode = DataMode.EDIT;
             LayoutItems();
 
             if (GARRERIAMain.IsMultiOrganization)

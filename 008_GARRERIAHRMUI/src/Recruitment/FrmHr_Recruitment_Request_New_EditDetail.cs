@@ -173,7 +173,7 @@ namespace GARRERIA.HRMUI.Recruitment
 			// Overwrites the flag read at the start of this constructor, so only this later value
 			// applies after the record is loaded.
 			isFeatureEnabled = IntConstants.Get(370544) != 0;
-			Mode = DataMode.View;
+			Mode = DataMode.READ;
 
 			LayoutItems();
 
@@ -205,7 +205,7 @@ namespace GARRERIA.HRMUI.Recruitment
 			ConfigGrid();
 			SetControls();
 			LoadLayout();
-			Mode = DataMode.View;
+			Mode = DataMode.READ;
 			LayoutItems();
 
 			if (GARRERIAMain.IsMultiOrganization)

@@ -91,7 +91,7 @@ namespace GARRERIA.HRMUI.Recruitment
         }
 
         public FrmHr_Recruitment_Request_New_Listing(GARRERIAMain ftsmain, string tran_class, string tran_id, bool Dialog)
-            : base(ftsmain, null, tran_class, tran_id, Dialog, FindMode.PreLoad)
+            : base(ftsmain, null, tran_class, tran_id, Dialog, FindMode.FIND)
         {
             Tran_Id = tran_id;
             string a = Tran_Id;

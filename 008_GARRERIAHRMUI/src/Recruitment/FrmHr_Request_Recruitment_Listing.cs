@@ -83,7 +83,7 @@ namespace GARRERIA.HRMUI.Recruitment
 	    {
 			base.LoadLayout(ftsmain);
 
-            if (Tran_Id.In(Hr_Request_Recruitment_Manager.tranid)||Mode==FindMode.Window)
+            if (Tran_Id.In(Hr_Request_Recruitment_Manager.tranid)||Mode==FindMode.LIST)
 			{
                 toolbar.NewVisible = DevExpress.XtraBars.BarItemVisibility.Never;
 			}

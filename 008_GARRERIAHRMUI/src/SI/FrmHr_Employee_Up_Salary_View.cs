@@ -99,7 +99,7 @@ namespace GARRERIA.HRMUI.SI
 
             #endregion
 
-            Mode = ListMode.EditList;
+            Mode = ListMode.LIST;
             // Defaults the result date to today, which btn_Show reads.
             Day_StartTNT.DateTime.EditValue = DateTime.Today;
             ShowTreeList = true;

@@ -90,7 +90,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             // The record is loaded only after bindings and grid exist so its values appear in the
             // controls, and the form then opens in view mode.
             this.ObjectManager.LoadRecordWithPrkey(pr_key);
-            this.Mode = DataMode.View;
+            this.Mode = DataMode.READ;
             LayoutItems();
         }
 

@@ -108,7 +108,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 			base.LoadLayout(ftsmain);
 			// The New button shows only for an empty transaction id or New mode. Otherwise the
 			// form starts minimized.
-			if (Tran_Id == "" || Mode == FindMode.New)
+			if (Tran_Id == "" || Mode == FindMode.FIND)
 				toolbar.NewVisible = BarItemVisibility.Always;
 			else
 			{

@@ -77,7 +77,7 @@ namespace GARRERIA.HRMUI.Training
 
             // Listing mode and an empty transaction id share one toolbar setting. Any other case
             // also sets whether Edit is visible.
-            if (this.Tran_Id == string.Empty || this.Mode == FindMode.List)
+            if (this.Tran_Id == string.Empty || this.Mode == FindMode.LIST)
             {
                 this.toolbar.NewVisible = (DevExpress.XtraBars.BarItemVisibility)IntConstants.Get(22816);
             }

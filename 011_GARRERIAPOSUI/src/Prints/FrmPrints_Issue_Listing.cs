@@ -70,7 +70,7 @@ namespace GARRERIA.POSUI.Prints
             base.LoadLayout(ftsmain);
             // New is hidden when there is no transaction id or the form is in dictionary mode.
             // This matches NewTransaction, which does nothing without a Tran_Id.
-            if (Tran_Id == string.Empty || Mode == FindMode.ByDictionary )
+            if (Tran_Id == string.Empty || Mode == FindMode.LIST )
             {
                 toolbar.NewVisible = DevExpress.XtraBars.BarItemVisibility.Never;
             }

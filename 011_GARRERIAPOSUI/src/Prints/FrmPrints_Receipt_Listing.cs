@@ -77,7 +77,7 @@ namespace GARRERIA.POSUI.Prints
             base.LoadLayout(ftsmain);
             // New is hidden when there is no Tran_Id, matching NewTransaction, which does nothing
             // in that case.
-            if (Tran_Id == string.Empty || Mode == FindMode.ListingFind)
+            if (Tran_Id == string.Empty || Mode == FindMode.LIST)
             {
                 toolbar.NewVisible = BarItemVisibility.Never;
             }

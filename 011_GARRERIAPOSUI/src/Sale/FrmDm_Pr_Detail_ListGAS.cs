@@ -784,7 +784,7 @@ namespace GARRERIA.POSUI.Sale
         /// </summary>
         private void ReLoadData()
         {
-            if (Mode == ListMode.Dataset)
+            if (Mode == ListMode.LIST)
                 DataObject = new Dm_Pr_Detail(GARRERIAMain, DataSet, TableName, mPrDetailType);
             else
                 DataObject = new Dm_Pr_Detail(GARRERIAMain, mPrDetailType);

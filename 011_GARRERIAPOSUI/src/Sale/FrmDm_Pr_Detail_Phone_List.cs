@@ -62,7 +62,7 @@ namespace GARRERIA.POSUI.Sale
         {
             // For picking, the data object wraps the caller's DataSet, so the grid shows that
             // set's rows; otherwise it loads its own.
-            if (this.Mode == ListMode.ForChoosing)
+            if (this.Mode == ListMode.SELECT)
                 this.DataObject = new Dm_Pr_Detail_Phone(GARRERIAMain, this.DataSet);
             else
                 this.DataObject = new Dm_Pr_Detail_Phone(GARRERIAMain);

@@ -52,7 +52,7 @@ namespace GARRERIA.POSUI.Sale
         {
             // In choice mode the data object is built on the form's DataSet, so the chosen row
             // comes from that data. Other modes create their own.
-            if (this.Mode == ListMode.For_Choice)
+            if (this.Mode == ListMode.SELECT)
             {
                 DataObject = new Pos_Item_Price_For_Delivery(GARRERIAMain, DataSet);
             }

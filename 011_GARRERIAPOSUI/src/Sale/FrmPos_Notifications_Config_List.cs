@@ -65,7 +65,7 @@ namespace GARRERIA.POSUI.Sale
         {
             // In Select mode the business object is built on the DataSet handed to the selection
             // constructor; otherwise it loads its own data for plain browsing.
-            if (Mode == ListMode.Select)
+            if (Mode == ListMode.SELECT)
             {
                 DataObject = new GARRERIA.POSBusiness.Sale.Pos_Notifications_Config(GARRERIAMain, DataSet);
             }

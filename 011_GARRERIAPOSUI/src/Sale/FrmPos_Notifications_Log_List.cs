@@ -112,7 +112,7 @@ namespace GARRERIA.POSUI.Sale
 
         public override void LoadData()
         {
-            if (Mode == ListMode.StaticList)
+            if (Mode == ListMode.LIST)
             {
                 DataObject = new Pos_Notifications_Log(GARRERIAMain, this.DataSet);
                 mPos_Notifications_Log = (Pos_Notifications_Log)this.DataObject;

@@ -123,7 +123,7 @@ namespace GARRERIA.POSUI.Sale
                         if ((bool)mPos_SaleManager.GetConfigValue("USE_EINVOICE"))
                         {
                             // Outside Add mode the operation lookup is not filtered.
-                            if (Mode == DataMode.Add)
+                            if (Mode == DataMode.NEW)
                             {
                                 DataRow rLookup = Grid.ViewGrid.GetDataRow(nrow);
                                 // Each list test also requires the list to be non-empty, so an

@@ -190,7 +190,7 @@ namespace GARRERIA.POSUI.Sale
                         case "ITEM_OP_ID":
                             if ((bool)mPos_SaleManager.GetConfigValue("USE_EINVOICE"))
                             {
-                                if (Mode == DataMode.Add)
+                                if (Mode == DataMode.NEW)
                                 {
                                     // In Add mode with e-invoice on, the operation lookup is
                                     // limited by the line's previous operation. A promotion line

@@ -169,7 +169,7 @@ namespace GARRERIA.POSUI.Sale
                 System.Data.DataTable dm = GARRERIAMain.TableManager.LoadTableDefinition("DM_ORGANIZATION_MAPPING");
                 System.Data.DataRow drOrg = null;
                 DateTime startVatDate = DateTime.MinValue;
-                if (Mode == GARRERIA.Base.Classes.DataMode.Add)//Mode Add
+                if (Mode == GARRERIA.Base.Classes.DataMode.NEW)//Mode Add
                 {
                     drOrg = dm.Rows.Find(mPos_SaleManager.Pos_Sale.GetValue("ORGANIZATION_ID"));
                     if (drOrg != null && drOrg["START_VAT_DATE"] != DBNull.Value)
@@ -209,7 +209,7 @@ namespace GARRERIA.POSUI.Sale
                     cmdReleaseInvoice.Enabled = false;
                     cmdApprove.Enabled = false;
                 }
-                else if (Mode == GARRERIA.Base.Classes.DataMode.Edit)//Mode Edit
+                else if (Mode == GARRERIA.Base.Classes.DataMode.EDIT)//Mode Edit
                 {
                     drOrg = dm.Rows.Find(mPos_SaleManager.Pos_Sale.GetValue("ORGANIZATION_ID"));
                     if (drOrg != null && drOrg["START_VAT_DATE"] != DBNull.Value)
@@ -365,7 +365,7 @@ namespace GARRERIA.POSUI.Sale
         {
             try
             {
-                if ((Mode == GARRERIA.Base.Classes.DataMode.Add) || (Mode == GARRERIA.Base.Classes.DataMode.Edit))
+                if ((Mode == GARRERIA.Base.Classes.DataMode.NEW) || (Mode == GARRERIA.Base.Classes.DataMode.EDIT))
                 {
                     if (cboPayment_Term_Id.ComboBox.EditValue != null)
                     {

@@ -264,7 +264,7 @@ namespace GARRERIA.POSUI.Sale
             // not clear it.
             mOk = true;
             // Runs only for a newly added single sale at a gas site.
-            if (modeString == DataMode.ADD.ToString() && GARRERIAMain.IsGas && mPos_SaleManager.Pos_Sale.DataTable.Rows.Count == 1)
+            if (modeString == DataMode.NEW.ToString() && GARRERIAMain.IsGas && mPos_SaleManager.Pos_Sale.DataTable.Rows.Count == 1)
             {
                 var param = new ParametersSms(GARRERIAMain,
                        mPos_SaleManager.Pos_Sale.DataTable.Rows[0]["PR_KEY"].ToString(),

@@ -157,7 +157,7 @@ namespace GARRERIA.POSUI.Sale
         {
             try
             {
-                if (Mode != DataMode.Edit && mPos_SaleManager.Pos_Sale.IsValidRow(0)
+                if (Mode != DataMode.EDIT && mPos_SaleManager.Pos_Sale.IsValidRow(0)
                     && mPos_SaleManager.Pos_Sale.GetValue("PR_KEY").ToString() != string.Empty
                     && mPos_SaleManager.GetConfigValue("TRAN_ID_INVOICE").ToString() != string.Empty)
                 {
@@ -623,7 +623,7 @@ namespace GARRERIA.POSUI.Sale
                                 {
                                     // A failed save puts the form into error mode so the
                                     // half-updated row is not treated as clean.
-                                    Mode = DataMode.Error;
+                                    Mode = DataMode.NONE;
                                     GARRERIAMain.ExceptionManager.ProcessException(ex);
                                 }
                             }
@@ -674,7 +674,7 @@ namespace GARRERIA.POSUI.Sale
                                 }
                                 catch (Exception ex)
                                 {
-                                    Mode = DataMode.Error;
+                                    Mode = DataMode.NONE;
                                     GARRERIAMain.ExceptionManager.ProcessException(ex);
                                 }
                             }

@@ -169,7 +169,7 @@ namespace GARRERIA.POSUI.Sale
             // The record is loaded after the grid and layout are bound, so the bound controls show
             // it. Mode is then set to Update only after the record exists.
             this.mPos_SaleManager.LoadRecordWithPrkey(pr_key);
-            this.Mode = DataMode.Update;
+            this.Mode = DataMode.EDIT;
 
             // LayoutItems runs after Mode is set, which lets the layout follow the update mode.
             // The first constructor runs it before any record opens.
@@ -209,7 +209,7 @@ namespace GARRERIA.POSUI.Sale
 
             // A manager passed in from outside can only be viewed on this screen, and Mode is set
             // before LayoutItems.
-            this.Mode = DataMode.View;
+            this.Mode = DataMode.READ;
             this.LayoutItems();
 
             if (this.GARRERIAMain.IsMultiOrganization)

@@ -79,7 +79,7 @@ namespace GARRERIA.POSUI.Sale
         {
             // In Add mode the data object wraps the DataSet passed to the constructor; otherwise
             // it is built from Tran_Id and Pr_Detail_Id, both empty unless a constructor set them.
-            if (this.Mode == ListMode.Add)
+            if (this.Mode == ListMode.LIST)
                 DataObject = new Pos_Sale_View_Gas(GARRERIAMain, DataSet);
             else
                 DataObject = new Pos_Sale_View_Gas(GARRERIAMain, Tran_Id, Pr_Detail_Id); 

@@ -162,7 +162,7 @@ namespace GARRERIA.POSUI.Sale
 			// The record is loaded by key before the mode is set to View, so the bindings created
 			// above already point at the loaded row.
 			this.mPos_Sale_OrderManager.LoadRecordWithPrkey(pr_key);
-			base.Mode = DataMode.View;
+			base.Mode = DataMode.READ;
 			this.LayoutItems();
 
             if (((GARRERIAMainBase)base.GARRERIAMain).IsMultiOrganization)
@@ -212,7 +212,7 @@ namespace GARRERIA.POSUI.Sale
 			base.ConfigGrid();
             this.SetControls();
 			base.LoadLayout();
-			base.Mode = DataMode.Insert;
+			base.Mode = DataMode.NEW;
 			this.LayoutItems();
 			if (((GARRERIAMainBase)base.GARRERIAMain).IsMultiOrganization)
 			{

@@ -89,7 +89,7 @@ namespace GARRERIA.POSUI.Sale
             // In SQL mode a new data object is built from the passed DataSet on every call.
             // Otherwise the first call only creates the object, and later calls reload it using
             // the condition and the dates entered on screen.
-            if (this.Mode == ListMode.SQL)
+            if (this.Mode == ListMode.LIST)
             {
                 this.DataObject = new Pos_Sale_Service(this.GARRERIAMain, this.DataSet);
                 mPos_Sale_Service = (Pos_Sale_Service)this.DataObject;

@@ -117,7 +117,7 @@ namespace GARRERIA.POSUI.Sale
       // rather than the new or last record chosen by system variables.
       mPos_Send_Sms_CdManage.LoadRecordWithPrkey(pr_key);
 
-      Mode = DataMode.Natural;
+      Mode = DataMode.NONE;
 
       LayoutItems();
     }

@@ -107,7 +107,7 @@ namespace GARRERIA.POSUI.Sale
 
             // The mode is set before LayoutItems, so the layout is built for View mode and not for
             // whatever mode the base class starts in.
-            this.Mode = GARRERIA.Base.Classes.DataMode.View;
+            this.Mode = GARRERIA.Base.Classes.DataMode.READ;
             this.LayoutItems();
         }
 

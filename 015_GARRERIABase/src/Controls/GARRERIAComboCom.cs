@@ -167,6 +167,22 @@ namespace GARRERIA.Base.Controls
 			SetList(dataSet.Tables[tableName], idField, nameField, type, allowBlank);
 		}
 
+		public void Set(GARRERIAMain ftsmain, string tableName, DataSet dataSet, string idField, string nameField, ComboComType type)
+		{
+			Set(ftsmain, tableName, dataSet, idField, nameField, type, false);
+		}
+
+		/// <summary>
+		/// As above over the rows of dataSet.Tables[tableName] that pass condition (a row filter,
+		/// e.g. the districts of the chosen province).
+		/// </summary>
+		public void Set(GARRERIAMain ftsmain, string tableName, string condition, DataSet dataSet, string idField, string nameField, ComboComType type, bool allowBlank)
+		{
+			this.tableName = tableName;
+			this.tableMappingName = tableName;
+			SetList(new DataView(dataSet.Tables[tableName], condition, null, DataViewRowState.CurrentRows), idField, nameField, type, allowBlank);
+		}
+
 		public void Set(GARRERIAMain ftsmain, string tableName, DataSet dataSet, string idField, string nameField, ComboComType type, bool allowBlank, GARRERIAComboComMode mode)
 		{
 			Set(ftsmain, tableName, dataSet, idField, nameField, type, allowBlank);

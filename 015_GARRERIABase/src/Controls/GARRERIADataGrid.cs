@@ -360,6 +360,12 @@ namespace GARRERIA.Base.Controls
 			return column;
 		}
 
+		/// <summary>Rate column with the given number of decimals.</summary>
+		public GridColumn SetPercentColumn(FieldInfo fieldInfo, int decimals)
+		{
+			return SetNumberColumn(fieldInfo, decimals);
+		}
+
 		/// <summary>
 		/// Whole-number column (a row number ...); readOnly locks its cells.
 		/// </summary>
@@ -496,6 +502,17 @@ namespace GARRERIA.Base.Controls
 		{
 			string valueMember = items.Count > 0 && items[0] is GARRERIA.Base.Classes.ObjectInfo ? "ID" : "Id";
 			return SetComboMultiColumn(fieldInfo, items, "Name", valueMember, ComboComType.NameOnly, false);
+		}
+
+		public GridColumn SetComboMultiColumn(FieldInfo fieldInfo, IList items, bool allowBlank)
+		{
+			string valueMember = items.Count > 0 && items[0] is GARRERIA.Base.Classes.ObjectInfo ? "ID" : "Id";
+			return SetComboMultiColumn(fieldInfo, items, "Name", valueMember, ComboComType.NameOnly, allowBlank);
+		}
+
+		public GridColumn SetComboMultiColumn(FieldInfo fieldInfo, object dataSource, string displayMember, string valueMember, ComboComType type)
+		{
+			return SetComboMultiColumn(fieldInfo, dataSource, displayMember, valueMember, type, false);
 		}
 
 		/// <summary>

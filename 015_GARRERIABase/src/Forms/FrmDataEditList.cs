@@ -632,13 +632,13 @@ namespace GARRERIA.Base.Forms
 		{
 		}
 
-		public bool ProcessLookupColumn(GARRERIADataGrid gr, TextEdit textbox, string tablename, string condition, int nrow, GridColumn ncol,
+		public bool ProcessLookupColumn(GARRERIADataGrid gr, BaseEdit textbox, string tablename, string condition, int nrow, GridColumn ncol,
 			string[] srcFields = null, string[] dstFields = null)
 		{
 			return GridFormHelper.LookupColumn(this, gr, textbox, tablename, null, condition, nrow, ncol, srcFields, dstFields);
 		}
 
-		public bool ProcessLookupColumn(GARRERIADataGrid gr, TextEdit textbox, string tablename, string fields, string condition, int nrow, GridColumn ncol,
+		public bool ProcessLookupColumn(GARRERIADataGrid gr, BaseEdit textbox, string tablename, string fields, string condition, int nrow, GridColumn ncol,
 			string[] srcFields = null, string[] dstFields = null)
 		{
 			return GridFormHelper.LookupColumn(this, gr, textbox, tablename, fields, condition, nrow, ncol, srcFields, dstFields);

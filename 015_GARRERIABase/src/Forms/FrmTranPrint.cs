@@ -166,16 +166,27 @@ namespace GARRERIA.Base.Forms
 
 		private byte[] ReadTemplate(decimal pr_key)
 		{
-			DbCommand cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand("SELECT REPORT_FILE_DATA FROM SYS_TRAN_OUTPUT WHERE PR_KEY = " + this.GARRERIAMain.BuildParameterName("PR_KEY"));
-			this.GARRERIAMain.DbMain.AddInParameter(cmd, "PR_KEY", DbType.Decimal, pr_key);
-			object data = this.GARRERIAMain.DbMain.ExecuteScalar(cmd);
+			return ReadTemplate(this.GARRERIAMain, pr_key);
+		}
+
+		private static byte[] ReadTemplate(GARRERIAMain ftsmain, decimal pr_key)
+		{
+			DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand("SELECT REPORT_FILE_DATA FROM SYS_TRAN_OUTPUT WHERE PR_KEY = " + ftsmain.BuildParameterName("PR_KEY"));
+			ftsmain.DbMain.AddInParameter(cmd, "PR_KEY", DbType.Decimal, pr_key);
+			object data = ftsmain.DbMain.ExecuteScalar(cmd);
 			return data == null || data == DBNull.Value ? null : (byte[])data;
 		}
 
 		/// <summary>Writes the stored template to a new temporary .repx file; empty when none is stored.</summary>
 		public string GetFile(decimal pr_key)
 		{
-			byte[] data = ReadTemplate(pr_key);
+			return GetFile(this.GARRERIAMain, pr_key);
+		}
+
+		/// <summary>GetFile(pr_key) for callers outside the form (the template of a SYS_TRAN_OUTPUT row).</summary>
+		public static string GetFile(GARRERIAMain ftsmain, decimal pr_key)
+		{
+			byte[] data = ReadTemplate(ftsmain, pr_key);
 			if (data == null)
 			{
 				return string.Empty;

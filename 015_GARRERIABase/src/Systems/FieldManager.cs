@@ -76,6 +76,12 @@ namespace GARRERIA.Base.Systems {
             get { return GetFieldInfo(tableName, columnName, dataType); }
         }
 
+        /// <summary>A text column (the form the callers use for id and name columns).</summary>
+        internal FieldInfo GetFieldInfo(string tableName, string columnName)
+        {
+            return GetFieldInfo(tableName, columnName, System.Data.DbType.String, true);
+        }
+
         internal FieldInfo GetFieldInfo(string tableName, string columnName, System.Data.DbType dataType)
         {
             return GetFieldInfo(tableName, columnName, dataType, true);

@@ -14,6 +14,8 @@ namespace GARRERIA.Base.Systems
 	/// </summary>
 	public class SystemVars
 	{
+		public const string DECIMAL_EXCHANGE_RATE = "DECIMAL_EXCHANGE_RATE";
+		public const string FORCE_WH_UNIT_CONVERSION = "FORCE_WH_UNIT_CONVERSION";
 		private GARRERIAMainBase mainControl;
 		private Database db;
         private Hashtable hashtable;

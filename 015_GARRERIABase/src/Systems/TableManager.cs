@@ -182,6 +182,21 @@ namespace GARRERIA.Base.Systems
             return string.Empty;
         }
 
+        /// <summary>
+        /// Whether id is a key of the table: looked up in data when it is loaded with its key,
+        /// otherwise counted in the database under wheresql.
+        /// </summary>
+        internal bool IsValidID(DataTable data, string tablename, string wheresql, string id)
+        {
+            if (data != null && data.PrimaryKey.Length > 0)
+                return data.Rows.Find(id) != null;
+            Database db = AppContext.DbMain;
+            DbCommand cmd = db.GetSqlStringCommand("SELECT COUNT(*) FROM " + tablename + " WHERE " + GetKeyColumn(tablename) + " = " + db.BuildParameterName("ID")
+                + (string.IsNullOrEmpty(wheresql) ? string.Empty : " AND (" + wheresql + ")"));
+            db.AddInParameter(cmd, "ID", DbType.String, id);
+            return Convert.ToInt32(db.ExecuteScalar(cmd)) > 0;
+        }
+
         protected bool IdAuto(string tablename)
         {
             object[] obj = (object[])TableMessage[tablename.ToUpper()];

@@ -13,6 +13,9 @@ namespace GARRERIA.Base.Systems
     {
         #region Variables
 
+        /// <summary>The super administrator's user id; SecurityManager lets it pass every check.</summary>
+        public const string SADMIN = "SADMIN";
+
         public bool IsSubOrg = false;
         public string UserID = string.Empty;
         public string UserName = string.Empty;

@@ -1,8 +1,11 @@
 // Members that Asm_Mt_Ticket_Plan reads and that no piece of the class declares.
+using System;
 namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_TICKET
 {
 	public partial class Asm_Mt_Ticket_Plan
 	{
 		public const string Constant_IsCheckId = "Constant_IsCheckId";
+		public int Constant_IsKey;
+		public int Constant_IsRequire;
 	}
 }

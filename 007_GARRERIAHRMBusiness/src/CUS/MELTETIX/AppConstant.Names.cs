@@ -5,5 +5,6 @@ namespace GARRERIA.Base.Systems
 	{
 		public const string DXQRCODE_HEADER_ORDER_NO = "DXQRCODE_HEADER_ORDER_NO";
 		public const string DXQRCODE_HEADER_SERIES = "DXQRCODE_HEADER_SERIES";
+		public const string DXQRCODE_SPACE = "DXQRCODE_SPACE";
 	}
 }

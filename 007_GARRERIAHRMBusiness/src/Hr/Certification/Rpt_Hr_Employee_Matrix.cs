@@ -15,7 +15,7 @@ using System.Data.Common;
 
 namespace GARRERIA.HRMBusiness.Hr.Certification
 {
-    public class Rpt_Hr_Employee_Matrix : GARRERIA.Base.Forms.TransactionOutput
+    public partial class Rpt_Hr_Employee_Matrix : GARRERIA.Base.Forms.TransactionOutput
     {
         #region variables        
         private System.ComponentModel.IContainer components = null;

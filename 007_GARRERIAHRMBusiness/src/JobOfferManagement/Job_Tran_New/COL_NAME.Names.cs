@@ -17,6 +17,7 @@ namespace GARRERIA.ShareBusiness
 		public const string RECRUITER_USER_NAME = "RECRUITER_USER_NAME";
 		public const string RESCHEDULE = "RESCHEDULE";
 		public const string SCHEDULE_VALUE = "SCHEDULE_VALUE";
+		public const string STATUS = "STATUS";
 		public const string STATUS_SCHEDULE = "STATUS_SCHEDULE";
 		public const string UDF__STEP = "UDF__STEP";
 	}

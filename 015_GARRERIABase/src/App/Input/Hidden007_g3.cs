@@ -39,6 +39,38 @@ namespace GARRERIA.HRMBusiness
 {
 	internal static partial class A
 	{
+		// The MELTETIX classes read their packed texts as A.bz4(key) and join them through the
+		// proxies below; bz30 is a comparison whose operator the payload names.
+		internal static string bz4(string key)
+		{
+			return string.Empty;
+		}
+
+		internal static int bz24(int index)
+		{
+			return 0;
+		}
+
+		internal static string bz19(string first, string second)
+		{
+			return string.Concat(first, second);
+		}
+
+		internal static string bz22(string first, string second, string third)
+		{
+			return string.Concat(first, second, third);
+		}
+
+		internal static string bz36(params object[] values)
+		{
+			return string.Concat(values);
+		}
+
+		internal static bool bz30(string first, string second)
+		{
+			return false;
+		}
+
 		internal static partial class c7ae5afb85991c330910345eeb68b8c92
 		{
 			internal static string c324b81e19024e7536cd92dffc5038cd9(string first, string second)

@@ -1,7 +1,7 @@
 namespace GARRERIA.Base.Forms
 {
 	/// <summary>
-	/// Column names, resource keys and calculation-type ids of the discount selection, each the name it states.
+	/// Column names, key flags (DISCOUNTID is the key) and calculation-type ids of the discount selection, each the name it states.
 	/// </summary>
 	public static partial class DiscountClasses
 	{
@@ -17,18 +17,18 @@ namespace GARRERIA.Base.Forms
 		}
 		public static class Constants
 		{
-			public const string CALCULATIONTYPEISKEY = "CALCULATIONTYPEISKEY";
-			public const string CONDITIONDISPLAYISKEY = "CONDITIONDISPLAYISKEY";
-			public const string CONDITIONTYPEISKEY = "CONDITIONTYPEISKEY";
-			public const string DATEFROMISKEY = "DATEFROMISKEY";
-			public const string DATETOISKEY = "DATETOISKEY";
-			public const string DESCRIPTIONISKEY = "DESCRIPTIONISKEY";
-			public const string DISCOUNTIDISKEY = "DISCOUNTIDISKEY";
-			public const string DISCOUNTRULEISKEY = "DISCOUNTRULEISKEY";
-			public const string DISCOUNTVALUEISKEY = "DISCOUNTVALUEISKEY";
-			public const string DISPLAYMETHODISKEY = "DISPLAYMETHODISKEY";
-			public const string ROUNDINGDIGITSISKEY = "ROUNDINGDIGITSISKEY";
-			public const string ROUNDINGTYPEISKEY = "ROUNDINGTYPEISKEY";
+			public const bool CALCULATIONTYPEISKEY = false;
+			public const bool CONDITIONDISPLAYISKEY = false;
+			public const bool CONDITIONTYPEISKEY = false;
+			public const bool DATEFROMISKEY = false;
+			public const bool DATETOISKEY = false;
+			public const bool DESCRIPTIONISKEY = false;
+			public const bool DISCOUNTIDISKEY = true;
+			public const bool DISCOUNTRULEISKEY = false;
+			public const bool DISCOUNTVALUEISKEY = false;
+			public const bool DISPLAYMETHODISKEY = false;
+			public const bool ROUNDINGDIGITSISKEY = false;
+			public const bool ROUNDINGTYPEISKEY = false;
 		}
 		public static class Fields
 		{

@@ -88,7 +88,7 @@ namespace GARRERIA.Base.Forms
             // default value. The manager can still be set later through ObjectManager.
             if (mb == null)
             {
-                _mode = FindMode.Multiple;
+                _mode = FindMode.LIST;
             }
             this.TableName = table_name;
             _managerbase = mb;
@@ -466,7 +466,7 @@ namespace GARRERIA.Base.Forms
 
             // Picker mode hides the data-changing, export, help and close commands and removes the
             // control box. Rows are then returned through ChooseRow.
-            if (this._mode == FindMode.Multiple)
+            if (this._mode == FindMode.LIST)
             {
                 toolbar.NewVisible = BarItemVisibility.Never;
                 toolbar.EditVisible = BarItemVisibility.Never;
@@ -1020,7 +1020,7 @@ namespace GARRERIA.Base.Forms
         {
             if (this.grid.ViewGrid.FocusedRowHandle >= 0)
             {
-                if (this._mode == FindMode.Multiple)
+                if (this._mode == FindMode.LIST)
                 {
                     this._ok = true;
                     this._retvalue = e.rowvalue[this._prkeytranfield];
@@ -1308,7 +1308,7 @@ namespace GARRERIA.Base.Forms
                         // tell a choice from a close. In picker mode the form is hidden, not
                         // closed.
                         this._ok = true;
-                        if (this._mode == FindMode.Multiple)
+                        if (this._mode == FindMode.LIST)
                         {
                             this.Hide();
                         }
@@ -1323,7 +1323,7 @@ namespace GARRERIA.Base.Forms
                             return;
                         }
 
-                        if (this._mode == FindMode.Multiple)
+                        if (this._mode == FindMode.LIST)
                         {
                             this._ok = true;
                             this._retvalue = this.grid.ViewGrid.GetDataRow(this.grid.ViewGrid.FocusedRowHandle)[this._prkeytranfield];

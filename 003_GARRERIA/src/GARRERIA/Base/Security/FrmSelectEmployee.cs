@@ -50,7 +50,7 @@ namespace GARRERIA.Base.Security
             // selectIDs holds the names passed in by the caller. They are matched against USERNAME
             // or TABLENAME, and in multi-select mode they are separated by semicolons.
             selectIDs = string.Empty;
-            Mode = ListMode.SelectOK;
+            Mode = ListMode.SELECT;
             TableName = tablename;
             selectIDs = listID;
             GARRERIAMain = ftsmain;

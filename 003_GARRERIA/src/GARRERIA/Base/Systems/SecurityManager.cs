@@ -483,6 +483,20 @@ namespace GARRERIA.Base.Systems
 		}
 		
 		/// <summary>
+		/// The old-rule form (callers name no MIRORIAFunction): checks the function as having no
+		/// new-rule right (MIRORIA_NOT_PERMISSION). Rights are not kept per organization.
+		/// </summary>
+		public void CheckSecurity(GARRERIA.Base.Security.GARRERIAFunction garreriaFunction, string actionId, string organizationId = "")
+		{
+			CheckSecurity(garreriaFunction, GARRERIA.Base.Security.MIRORIAFunctionCollection.MIRORIA_NOT_PERMISSION, actionId);
+		}
+
+		public bool CheckSecurityInvisible(GARRERIA.Base.Security.GARRERIAFunction garreriaFunction, string actionId, string organizationId = "")
+		{
+			return CheckSecurityInvisible(garreriaFunction, GARRERIA.Base.Security.MIRORIAFunctionCollection.MIRORIA_NOT_PERMISSION, actionId);
+		}
+
+		/// <summary>
 		/// Returns true or false instead of throwing, for example to decide whether a control is
 		/// shown. Some results differ from CheckSecurity. With no entry in Online8 it returns
 		/// false. A null GARRERIAFunction gives true. MIRORIA_NOT_PERMISSION gives false.

@@ -621,7 +621,7 @@ namespace GARRERIA.HotelUI.Systems
 
                     case "GUEST_SEARCH":
                         // Guest search starts in find-by-code mode.
-                        FrmGuest_Listing frmGueguestListing = new FrmGuest_Listing(mGARRERIAMain, null, "BILLING", "BILLING", false, FindMode.ByCode, HotelEnum.GuestListingUsein.Guest);
+                        FrmGuest_Listing frmGueguestListing = new FrmGuest_Listing(mGARRERIAMain, null, "BILLING", "BILLING", false, FindMode.FIND, HotelEnum.GuestListingUsein.Guest);
                         frmGueguestListing.Show();
                         break;
                     case "HT_CHARGES_CHECK_IN_BEFORE":

@@ -1,0 +1,9 @@
+// Members that As_Asset_Depreciation reads and that no piece of the class declares.
+using System;
+namespace GARRERIA.HRMBusiness.ASM
+{
+	public partial class As_Asset_Depreciation
+	{
+		public Guid RowID;
+	}
+}

@@ -1,0 +1,29 @@
+using System;
+
+namespace GARRERIA.HRMBusiness.CDM
+{
+	/// <summary>
+	/// Value helpers the CDM classes read as GARRERIAUtils.X.
+	/// </summary>
+	internal static class GARRERIAUtils
+	{
+		/// <summary>
+		/// "1" or "true" (any case) is true; anything else is false.
+		/// </summary>
+		internal static bool CBool(string value)
+		{
+			bool flag;
+			return value == "1" || (bool.TryParse(value, out flag) && flag);
+		}
+
+		internal static bool CBool(int value)
+		{
+			return value != 0;
+		}
+
+		internal static bool StringCompare(string first, string second)
+		{
+			return string.Equals(first, second);
+		}
+	}
+}

@@ -1,0 +1,34 @@
+using System;
+
+namespace GARRERIA.HRMBusiness
+{
+	/// <summary>
+	/// Conversions of row and setting values that the business classes read as ObjectAndString.X:
+	/// an empty value (null or DBNull) gives the empty text, zero or false.
+	/// </summary>
+	internal static partial class ObjectAndString
+	{
+		internal static string ObjectToString(object value)
+		{
+			return value == null || value == DBNull.Value ? string.Empty : value.ToString();
+		}
+
+		internal static decimal ObjectToDecimal(object value)
+		{
+			decimal result;
+			return decimal.TryParse(ObjectToString(value), out result) ? result : decimal.Zero;
+		}
+
+		internal static bool ObjectToBool(object value)
+		{
+			string text = ObjectToString(value).Trim();
+			bool flag;
+			if (bool.TryParse(text, out flag))
+			{
+				return flag;
+			}
+			decimal number;
+			return decimal.TryParse(text, out number) && number != decimal.Zero;
+		}
+	}
+}

@@ -1,0 +1,59 @@
+namespace GARRERIA.HRMBusiness
+{
+	/// <summary>
+	/// Text checks and joins the business classes call on strings (s.IsEquals(x), s.TryIntParse(0),
+	/// s.v_ConCat(a, b), ...).
+	/// </summary>
+	internal static class HrmStringExtensions
+	{
+		internal static int TryIntParse(this string value, int defaultValue)
+		{
+			int result;
+			return int.TryParse(value, out result) ? result : defaultValue;
+		}
+
+		internal static bool ObjectEquals(this string value, object other)
+		{
+			return string.Equals(value, other == null ? null : other.ToString());
+		}
+
+		internal static bool IsEquals(this string value, string other)
+		{
+			return string.Equals(value, other);
+		}
+
+		internal static bool StringIsEqual(this string value, string other)
+		{
+			return string.Equals(value, other);
+		}
+
+		internal static bool v_Equals(this string value, string other)
+		{
+			return string.Equals(value, other);
+		}
+
+		internal static bool notEquals(this string value, string other)
+		{
+			return !string.Equals(value, other);
+		}
+
+		internal static bool NotNullOrEmpty(this string value)
+		{
+			return !string.IsNullOrEmpty(value);
+		}
+
+		internal static string v_ConCat(this string value, params string[] others)
+		{
+			return value + string.Concat(others);
+		}
+
+		/// <summary>
+		/// Replaces the first occurrence of oldValue only.
+		/// </summary>
+		internal static string ReplaceFirst(this string value, string oldValue, string newValue)
+		{
+			int index = string.IsNullOrEmpty(oldValue) ? -1 : value.IndexOf(oldValue, System.StringComparison.Ordinal);
+			return index < 0 ? value : value.Substring(0, index) + newValue + value.Substring(index + oldValue.Length);
+		}
+	}
+}
