@@ -148,7 +148,7 @@ namespace GARRERIA.HotelBusiness.Hotel
             //Load FOLIO_IN_HOUSE
             if (this.DataSet.Tables.IndexOf("FOLIO_IN_HOUSE") < 0)
             {
-                this.GARRERIAMain.DbMain.LoadDataSet(this.GARRERIAMain.DbMain.GetSqlStringCommand("select PR_KEY,ROOM_ID,ROOM_CLASS_ID,DEPART_DATE,PR_KEY_BOOKING_DETAIL from HT_FOLIO where " + GetOrganizationFilter() + " AND STATUS = '" + HotelEnum.FolioStatus.Checked_In.ToString() + "'"), this.DataSet, "FOLIO_IN_HOUSE");
+                this.GARRERIAMain.DbMain.LoadDataSet(this.GARRERIAMain.DbMain.GetSqlStringCommand("select PR_KEY,ROOM_ID,ROOM_CLASS_ID,DEPART_DATE,PR_KEY_BOOKING_DETAIL from HT_FOLIO where " + GetOrganizationFilter() + " AND STATUS = '" + HotelEnum.FolioStatus.CHECKIN.ToString() + "'"), this.DataSet, "FOLIO_IN_HOUSE");
                 this.DataSet.Tables["FOLIO_IN_HOUSE"].PrimaryKey = new DataColumn[] { this.DataSet.Tables["FOLIO_IN_HOUSE"].Columns["PR_KEY"] };
             }
             
@@ -218,7 +218,7 @@ namespace GARRERIA.HotelBusiness.Hotel
             if (this.DataSet.Tables.IndexOf("FOLIO_IN_HOUSE") >= 0)
                 this.DataSet.Tables["FOLIO_IN_HOUSE"].Clear();
 
-            this.GARRERIAMain.DbMain.LoadDataSet(this.GARRERIAMain.DbMain.GetSqlStringCommand("select PR_KEY,ROOM_ID,ROOM_CLASS_ID,DEPART_DATE,PR_KEY_BOOKING_DETAIL from HT_FOLIO where " + this.GetOrganizationFilter() + " AND STATUS = '" + HotelEnum.FolioStatus.Checked_In.ToString() + "'"), this.DataSet, "FOLIO_IN_HOUSE");
+            this.GARRERIAMain.DbMain.LoadDataSet(this.GARRERIAMain.DbMain.GetSqlStringCommand("select PR_KEY,ROOM_ID,ROOM_CLASS_ID,DEPART_DATE,PR_KEY_BOOKING_DETAIL from HT_FOLIO where " + this.GetOrganizationFilter() + " AND STATUS = '" + HotelEnum.FolioStatus.CHECKIN.ToString() + "'"), this.DataSet, "FOLIO_IN_HOUSE");
             this.DataSet.Tables["FOLIO_IN_HOUSE"].PrimaryKey = new DataColumn[] { this.DataSet.Tables["FOLIO_IN_HOUSE"].Columns["PR_KEY"] };
 
             this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "SYS_TRAN", "TRAN_ID,TRAN_CLASS,TRAN_SUB_CLASS", "ACTIVE=1");
@@ -262,7 +262,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                 this.DataSet.Tables["FOLIO_IN_HOUSE"].Clear();
 
             // This query leaves out PR_KEY_BOOKING_DETAIL, which LoadDm and RefreshDm include.
-            this.GARRERIAMain.DbMain.LoadDataSet(this.GARRERIAMain.DbMain.GetSqlStringCommand("select PR_KEY,ROOM_ID,ROOM_CLASS_ID,DEPART_DATE from HT_FOLIO where " + this.GetOrganizationFilter() + " AND STATUS = '" + HotelEnum.FolioStatus.Checked_In.ToString() + "'"), this.DataSet, "FOLIO_IN_HOUSE");
+            this.GARRERIAMain.DbMain.LoadDataSet(this.GARRERIAMain.DbMain.GetSqlStringCommand("select PR_KEY,ROOM_ID,ROOM_CLASS_ID,DEPART_DATE from HT_FOLIO where " + this.GetOrganizationFilter() + " AND STATUS = '" + HotelEnum.FolioStatus.CHECKIN.ToString() + "'"), this.DataSet, "FOLIO_IN_HOUSE");
             this.DataSet.Tables["FOLIO_IN_HOUSE"].PrimaryKey = new DataColumn[] { this.DataSet.Tables["FOLIO_IN_HOUSE"].Columns["PR_KEY"] };
         }
         public void ColumnValueChanged()

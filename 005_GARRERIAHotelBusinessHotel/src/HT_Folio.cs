@@ -172,7 +172,7 @@ namespace GARRERIA.HotelBusiness.Hotel
             // Only the GROUP and BOOKING screens validate against the lookups. FOLIO, FOLIONODOC,
             // PLAN and BOTH rows get only the base rules. Only Added or Modified rows are checked,
             // and the first bad field throws and stops the loop.
-            if (mUseIn == GARRERIA.ShareBusiness.Hotel.HotelEnum.FolioUseIn.GROUP || mUseIn == GARRERIA.ShareBusiness.Hotel.HotelEnum.FolioUseIn.BOOKING)
+            if (mUseIn == GARRERIA.ShareBusiness.Hotel.HotelEnum.FolioUseIn.Normal || mUseIn == GARRERIA.ShareBusiness.Hotel.HotelEnum.FolioUseIn.Booking)
             {
                 foreach (DataRow r in DataTable.Rows)
                 {
@@ -403,11 +403,11 @@ namespace GARRERIA.HotelBusiness.Hotel
         /// </summary>
         public override void Clear()
         {
-            if (mUseIn == GARRERIA.ShareBusiness.Hotel.HotelEnum.FolioUseIn.BOOKING || mUseIn == GARRERIA.ShareBusiness.Hotel.HotelEnum.FolioUseIn.BOTH)
+            if (mUseIn == GARRERIA.ShareBusiness.Hotel.HotelEnum.FolioUseIn.Booking || mUseIn == GARRERIA.ShareBusiness.Hotel.HotelEnum.FolioUseIn.Normal)
             {
                 base.Clear();
             }
-            else if (mUseIn == GARRERIA.ShareBusiness.Hotel.HotelEnum.FolioUseIn.FOLIO || mUseIn == GARRERIA.ShareBusiness.Hotel.HotelEnum.FolioUseIn.FOLIONODOC)
+            else if (mUseIn == GARRERIA.ShareBusiness.Hotel.HotelEnum.FolioUseIn.Folio || mUseIn == GARRERIA.ShareBusiness.Hotel.HotelEnum.FolioUseIn.Folio)
             {
                 base.Clear();
                 // This table is cleared without an IndexOf check, so in FOLIO and FOLIONODOC it
@@ -431,7 +431,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                 }
                 mListFolio.Clear();
             }
-            else if (mUseIn == GARRERIA.ShareBusiness.Hotel.HotelEnum.FolioUseIn.PLAN)
+            else if (mUseIn == GARRERIA.ShareBusiness.Hotel.HotelEnum.FolioUseIn.Plan)
             {
                 if (DataSet.Tables.IndexOf("PLAN_BY_ROOM") >= 0)
                 {
@@ -446,7 +446,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                     DataSet.Tables["FILTER_HT_BOOKING"].Clear();
                 }
             }
-            else if (mUseIn == GARRERIA.ShareBusiness.Hotel.HotelEnum.FolioUseIn.GROUP)
+            else if (mUseIn == GARRERIA.ShareBusiness.Hotel.HotelEnum.FolioUseIn.Normal)
             {
                 base.Clear();
                 if (DataSet.Tables.IndexOf("HT_FOLIO_GUEST") >= 0)
@@ -466,12 +466,12 @@ namespace GARRERIA.HotelBusiness.Hotel
         /// </summary>
         public override void DeleteAll()
         {
-            if (mUseIn == GARRERIA.ShareBusiness.Hotel.HotelEnum.FolioUseIn.BOOKING || mUseIn == GARRERIA.ShareBusiness.Hotel.HotelEnum.FolioUseIn.BOTH
-                || mUseIn == GARRERIA.ShareBusiness.Hotel.HotelEnum.FolioUseIn.PLAN)
+            if (mUseIn == GARRERIA.ShareBusiness.Hotel.HotelEnum.FolioUseIn.Booking || mUseIn == GARRERIA.ShareBusiness.Hotel.HotelEnum.FolioUseIn.Normal
+                || mUseIn == GARRERIA.ShareBusiness.Hotel.HotelEnum.FolioUseIn.Plan)
             {
                 base.DeleteAll();
             }
-            else if (mUseIn == GARRERIA.ShareBusiness.Hotel.HotelEnum.FolioUseIn.FOLIO || mUseIn == GARRERIA.ShareBusiness.Hotel.HotelEnum.FolioUseIn.FOLIONODOC)
+            else if (mUseIn == GARRERIA.ShareBusiness.Hotel.HotelEnum.FolioUseIn.Folio || mUseIn == GARRERIA.ShareBusiness.Hotel.HotelEnum.FolioUseIn.Folio)
             {
                 base.DeleteAll();
                 // These tables are read without an IndexOf check, so each must be present in the
@@ -480,7 +480,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                 base.DeleteAllBase(DataSet.Tables["HT_FOLIO_GUEST"]);
                 base.DeleteAllBase(DataSet.Tables["DM_GUEST"]);
             }
-            else if (mUseIn == GARRERIA.ShareBusiness.Hotel.HotelEnum.FolioUseIn.GROUP)
+            else if (mUseIn == GARRERIA.ShareBusiness.Hotel.HotelEnum.FolioUseIn.Normal)
             {
                 base.DeleteAll();
                 base.DeleteAllBase(DataSet.Tables["HT_FOLIO_GUEST"]);

@@ -245,13 +245,13 @@ namespace GARRERIA.HotelBusiness.Hotel
             {
                 // Only folios with OPEN status in the user's organizations are offered as links,
                 // so a voucher cannot be posted to a closed folio.
-                base.GARRERIAMain.TableManager.LoadTableByCommand(base.DataSet, "DM_PR_KEY_LINK", "PR_KEY,ROOM_NAME,PR_DETAIL_ID", "1=1", "SELECT HT_FOLIO.PR_KEY,HT_FOLIO.ROOM_ID,HT_FOLIO.PR_DETAIL_ID,DM_ROOM.ROOM_NAME FROM HT_FOLIO INNER JOIN DM_ROOM ON HT_FOLIO.ROOM_ID = DM_ROOM.ROOM_ID WHERE " + this.GetOrganizationFilter().Replace("ORGANIZATION_ID", "HT_FOLIO.ORGANIZATION_ID") + " AND HT_FOLIO.STATUS = '" + HotelEnum.FolioStatus.OPEN.ToString() + "'");
+                base.GARRERIAMain.TableManager.LoadTableByCommand(base.DataSet, "DM_PR_KEY_LINK", "PR_KEY,ROOM_NAME,PR_DETAIL_ID", "1=1", "SELECT HT_FOLIO.PR_KEY,HT_FOLIO.ROOM_ID,HT_FOLIO.PR_DETAIL_ID,DM_ROOM.ROOM_NAME FROM HT_FOLIO INNER JOIN DM_ROOM ON HT_FOLIO.ROOM_ID = DM_ROOM.ROOM_ID WHERE " + this.GetOrganizationFilter().Replace("ORGANIZATION_ID", "HT_FOLIO.ORGANIZATION_ID") + " AND HT_FOLIO.STATUS = '" + HotelEnum.FolioStatus.BOOKING.ToString() + "'");
             }
             if (base.DataSet.Tables.IndexOf("DM_GUEST") < 0)
             {
                 // The "1=0" filter goes with an explicit query; the table is refilled by
                 // ReLoadGuest once a folio is chosen.
-                base.GARRERIAMain.TableManager.LoadTableByCommand(base.DataSet, "DM_GUEST", "GUEST_ID,ROOM_ID,LAST_NAME,FIRST_NAME", "1=0", "SELECT HT_FOLIO_GUEST.GUEST_ID,HT_FOLIO.ROOM_ID,HT_FOLIO.FIRST_NAME,HT_FOLIO.LAST_NAME FROM HT_FOLIO_GUEST INNER JOIN HT_FOLIO ON HT_FOLIO.PR_KEY = HT_FOLIO_GUEST.FR_KEY WHERE " + this.GetOrganizationFilter().Replace("ORGANIZATION_ID", "HT_FOLIO.ORGANIZATION_ID") + " AND HT_FOLIO.STATUS = '" + HotelEnum.FolioStatus.OPEN.ToString() + "' ");
+                base.GARRERIAMain.TableManager.LoadTableByCommand(base.DataSet, "DM_GUEST", "GUEST_ID,ROOM_ID,LAST_NAME,FIRST_NAME", "1=0", "SELECT HT_FOLIO_GUEST.GUEST_ID,HT_FOLIO.ROOM_ID,HT_FOLIO.FIRST_NAME,HT_FOLIO.LAST_NAME FROM HT_FOLIO_GUEST INNER JOIN HT_FOLIO ON HT_FOLIO.PR_KEY = HT_FOLIO_GUEST.FR_KEY WHERE " + this.GetOrganizationFilter().Replace("ORGANIZATION_ID", "HT_FOLIO.ORGANIZATION_ID") + " AND HT_FOLIO.STATUS = '" + HotelEnum.FolioStatus.BOOKING.ToString() + "' ");
             }
             if (base.DataSet.Tables.IndexOf("DM_ROOM") < 0)
             {
@@ -304,8 +304,8 @@ namespace GARRERIA.HotelBusiness.Hotel
             // This second DM_VAT_TAX load requests fewer columns than the first in this method.
             base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_VAT_TAX", "VAT_TAX_ID,VAT_TAX_NAME", "ACTIVE=1");
             base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME,UNIT_ID", "ACTIVE=1");
-            base.GARRERIAMain.TableManager.LoadTableByCommand(base.DataSet, "DM_PR_KEY_LINK", "PR_KEY,ROOM_NAME,PR_DETAIL_ID", "1=1", "SELECT HT_FOLIO.PR_KEY,HT_FOLIO.ROOM_ID,HT_FOLIO.PR_DETAIL_ID,DM_ROOM.ROOM_NAME FROM HT_FOLIO INNER JOIN DM_ROOM ON HT_FOLIO.ROOM_ID = DM_ROOM.ROOM_ID WHERE " + this.GetOrganizationFilter().Replace("ORGANIZATION_ID", "HT_FOLIO.ORGANIZATION_ID") + " AND HT_FOLIO.STATUS = '" + HotelEnum.FolioStatus.OPEN.ToString() + "'");
-            base.GARRERIAMain.TableManager.LoadTableByCommand(base.DataSet, "DM_GUEST", "GUEST_ID,ROOM_ID,LAST_NAME,FIRST_NAME", "1=0", "SELECT HT_FOLIO_GUEST.GUEST_ID,HT_FOLIO.ROOM_ID,HT_FOLIO.FIRST_NAME,HT_FOLIO.LAST_NAME FROM HT_FOLIO_GUEST INNER JOIN HT_FOLIO ON HT_FOLIO.PR_KEY = HT_FOLIO_GUEST.FR_KEY WHERE " + this.GetOrganizationFilter().Replace("ORGANIZATION_ID", "HT_FOLIO.ORGANIZATION_ID") + " AND HT_FOLIO.STATUS = '" + HotelEnum.FolioStatus.OPEN.ToString() + "' ");
+            base.GARRERIAMain.TableManager.LoadTableByCommand(base.DataSet, "DM_PR_KEY_LINK", "PR_KEY,ROOM_NAME,PR_DETAIL_ID", "1=1", "SELECT HT_FOLIO.PR_KEY,HT_FOLIO.ROOM_ID,HT_FOLIO.PR_DETAIL_ID,DM_ROOM.ROOM_NAME FROM HT_FOLIO INNER JOIN DM_ROOM ON HT_FOLIO.ROOM_ID = DM_ROOM.ROOM_ID WHERE " + this.GetOrganizationFilter().Replace("ORGANIZATION_ID", "HT_FOLIO.ORGANIZATION_ID") + " AND HT_FOLIO.STATUS = '" + HotelEnum.FolioStatus.BOOKING.ToString() + "'");
+            base.GARRERIAMain.TableManager.LoadTableByCommand(base.DataSet, "DM_GUEST", "GUEST_ID,ROOM_ID,LAST_NAME,FIRST_NAME", "1=0", "SELECT HT_FOLIO_GUEST.GUEST_ID,HT_FOLIO.ROOM_ID,HT_FOLIO.FIRST_NAME,HT_FOLIO.LAST_NAME FROM HT_FOLIO_GUEST INNER JOIN HT_FOLIO ON HT_FOLIO.PR_KEY = HT_FOLIO_GUEST.FR_KEY WHERE " + this.GetOrganizationFilter().Replace("ORGANIZATION_ID", "HT_FOLIO.ORGANIZATION_ID") + " AND HT_FOLIO.STATUS = '" + HotelEnum.FolioStatus.BOOKING.ToString() + "' ");
             base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_ROOM", "ROOM_ID,ROOM_NAME", "ACTIVE=1");
             base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_UNIT", "UNIT_ID,UNIT_NAME", "ACTIVE=1");
             base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,REC_PR_DETAIL_ID,PR_DETAIL_NAME,PR_DETAIL_CLASS_ID,CONTACT_PERSON,ADDRESS,TAX_FILE_NUMBER,PHONE,FAX,EMAIL,PR_ACCOUNT_ID,PRICE_LEVEL_ID ", "ACTIVE=1");

@@ -844,13 +844,13 @@ namespace GARRERIA.HotelBusiness.Hotel
                 {
                     // The header row is deleted, so its key can only be read through the Original
                     // version.
-                    this.htFolio = new Ht_Folio(this.GARRERIAMain, this.DataSet, ht_booking.DataTable.Rows[0]["PR_KEY", DataRowVersion.Original], FolioUseIn.Hotel);
+                    this.htFolio = new Ht_Folio(this.GARRERIAMain, this.DataSet, ht_booking.DataTable.Rows[0]["PR_KEY", DataRowVersion.Original], FolioUseIn.Normal);
                     this.htFolio.LoadData();
                     this.htFolio.DeleteAll();
                 }
                 else if (ht_booking.DataTable.Rows[0].RowState == DataRowState.Added)
                 {
-                    this.htFolio = new Ht_Folio(this.GARRERIAMain, this.DataSet, ht_booking.GetValue(0, "PR_KEY"), FolioUseIn.Hotel);
+                    this.htFolio = new Ht_Folio(this.GARRERIAMain, this.DataSet, ht_booking.GetValue(0, "PR_KEY"), FolioUseIn.Normal);
                     // Any folios already stored under this key are removed before the new set is
                     // created, so a new booking never ends up with duplicate folios.
                     this.htFolio.LoadData();
@@ -949,7 +949,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                                         rowFolioGuest["GUEST_ARRIVE_MINUTE"] = 0;
                                         rowFolioGuest["GUEST_DEPART_HOUR"] = 0;
                                         rowFolioGuest["GUEST_DEPART_MINUTE"] = 0;
-                                        rowFolioGuest["GUEST_STATUS"] = FolioStatus.Init.ToString();
+                                        rowFolioGuest["GUEST_STATUS"] = FolioStatus.BOOKING.ToString();
                                         rowFolioGuest["ORGANIZATION_ID"] = GARRERIAMain.UserInfo.OrganizationID;
                                         htFolio.DataSet.Tables["HT_FOLIO_GUEST"].Rows.Add(rowFolioGuest);
                                         DataRow rowGuest = htFolio.DataSet.Tables["DM_GUEST"].NewRow();
@@ -991,7 +991,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                 }
                 else
                 {
-                    this.htFolio = new Ht_Folio(this.GARRERIAMain, this.DataSet, ht_booking.GetValue(0, "PR_KEY"), FolioUseIn.Hotel);
+                    this.htFolio = new Ht_Folio(this.GARRERIAMain, this.DataSet, ht_booking.GetValue(0, "PR_KEY"), FolioUseIn.Normal);
                     this.htFolio.LoadData();
                     foreach (DataRow rowBookingDetail in ht_booking_detail.DataTable.Rows)
                     {
@@ -1165,7 +1165,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                                             rowFolioGuest["GUEST_ARRIVE_MINUTE"] = 0;
                                             rowFolioGuest["GUEST_DEPART_HOUR"] = 0;
                                             rowFolioGuest["GUEST_DEPART_MINUTE"] = 0;
-                                            rowFolioGuest["GUEST_STATUS"] = FolioStatus.Init.ToString();
+                                            rowFolioGuest["GUEST_STATUS"] = FolioStatus.BOOKING.ToString();
                                             rowFolioGuest["ORGANIZATION_ID"] = GARRERIAMain.UserInfo.OrganizationID;
                                             htFolio.DataSet.Tables["HT_FOLIO_GUEST"].Rows.Add(rowFolioGuest);
                                             DataRow rowGuest = htFolio.DataSet.Tables["DM_GUEST"].NewRow();
@@ -1264,40 +1264,40 @@ namespace GARRERIA.HotelBusiness.Hotel
                                         // status. Other folios, and their guests, follow the
                                         // booking status: NoShow and Cancel carry over, and any
                                         // other status resets them to Init.
-                                        if ((string)rowFolio["STATUS"] != FolioStatus.Checkin.ToString() && (string)rowFolio["STATUS"] != FolioStatus.Checkout.ToString())
+                                        if ((string)rowFolio["STATUS"] != FolioStatus.CHECKIN.ToString() && (string)rowFolio["STATUS"] != FolioStatus.CHECKOUT.ToString())
                                         {
                                             if ((string)ht_booking.DataTable.Rows[0]["STATUS"] == BookingStatus.NoShow.ToString())
                                             {
-                                                rowFolio["STATUS"] = FolioStatus.NoShow.ToString();
+                                                rowFolio["STATUS"] = FolioStatus.NOSHOW.ToString();
                                                 foreach (DataRow rowGuest in htFolio.DataSet.Tables["HT_FOLIO_GUEST"].Rows)
                                                 {
                                                     if (rowGuest.RowState != DataRowState.Deleted && rowGuest["FR_KEY"].Equals(rowFolio["PR_KEY"]))
                                                     {
-                                                        rowGuest["GUEST_STATUS"] = FolioStatus.NoShow.ToString();
+                                                        rowGuest["GUEST_STATUS"] = FolioStatus.NOSHOW.ToString();
                                                     }
                                                 }
 
                                             }
                                             else if ((string)ht_booking.DataTable.Rows[0]["STATUS"] == BookingStatus.Cancel.ToString())
                                             {
-                                                rowFolio["STATUS"] = FolioStatus.Cancel.ToString();
+                                                rowFolio["STATUS"] = FolioStatus.CANCEL.ToString();
                                                 foreach (DataRow rowGuest in htFolio.DataSet.Tables["HT_FOLIO_GUEST"].Rows)
                                                 {
                                                     if (rowGuest.RowState != DataRowState.Deleted && rowGuest["FR_KEY"].Equals(rowFolio["PR_KEY"]))
                                                     {
-                                                        rowGuest["GUEST_STATUS"] = FolioStatus.Cancel.ToString();
+                                                        rowGuest["GUEST_STATUS"] = FolioStatus.CANCEL.ToString();
                                                     }
                                                 }
 
                                             }
                                             else
                                             {
-                                                rowFolio["STATUS"] = FolioStatus.Init.ToString();
+                                                rowFolio["STATUS"] = FolioStatus.BOOKING.ToString();
                                                 foreach (DataRow row in htFolio.DataSet.Tables["HT_FOLIO_GUEST"].Rows)
                                                 {
                                                     if (row.RowState != DataRowState.Deleted && row["FR_KEY"].Equals(rowFolio["PR_KEY"]))
                                                     {
-                                                        row["GUEST_STATUS"] = FolioStatus.Init.ToString();
+                                                        row["GUEST_STATUS"] = FolioStatus.BOOKING.ToString();
                                                     }
                                                 }
                                             }

@@ -77,7 +77,7 @@ namespace GARRERIA.HotelBusiness.Hotel
             // Lists folios in CheckIn or CheckOut status with room names, as link targets. The
             // display columns are PR_KEY and ROOM_NAME.
             if (DataSet.Tables.IndexOf("DM_PR_KEY_LINK") < 0)
-                GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "DM_PR_KEY_LINK", "PR_KEY,ROOM_NAME", "1=1", "SELECT HT_FOLIO.PR_KEY,HT_FOLIO.ROOM_ID,DM_ROOM.ROOM_NAME FROM HT_FOLIO INNER JOIN DM_ROOM ON HT_FOLIO.ROOM_ID = DM_ROOM.ROOM_ID WHERE HT_FOLIO.STATUS = '" + HotelEnum.FolioStatus.CheckIn.ToString() + "' OR HT_FOLIO.STATUS = '" + HotelEnum.FolioStatus.CheckOut + "'");
+                GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "DM_PR_KEY_LINK", "PR_KEY,ROOM_NAME", "1=1", "SELECT HT_FOLIO.PR_KEY,HT_FOLIO.ROOM_ID,DM_ROOM.ROOM_NAME FROM HT_FOLIO INNER JOIN DM_ROOM ON HT_FOLIO.ROOM_ID = DM_ROOM.ROOM_ID WHERE HT_FOLIO.STATUS = '" + HotelEnum.FolioStatus.CHECKIN.ToString() + "' OR HT_FOLIO.STATUS = '" + HotelEnum.FolioStatus.CHECKOUT + "'");
         }
 
         public override void RefreshDm()
@@ -87,7 +87,7 @@ namespace GARRERIA.HotelBusiness.Hotel
             GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ROOM", "ROOM_ID,ROOM_NAME", "1=1");
             // This reload lists ROOM_ID and ROOM_NAME without PR_KEY, so the columns differ from
             // the ones LoadOtherDm loads into the same table.
-            GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "DM_PR_KEY_LINK", "ROOM_ID,ROOM_NAME", "1=1", "SELECT HT_FOLIO.ROOM_ID,DM_ROOM.ROOM_NAME FROM HT_FOLIO INNER JOIN DM_ROOM ON HT_FOLIO.ROOM_ID = DM_ROOM.ROOM_ID WHERE HT_FOLIO.STATUS = '" + HotelEnum.FolioStatus.CheckIn.ToString() + "' OR HT_FOLIO.STATUS = '" + HotelEnum.FolioStatus.CheckOut + "'");
+            GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "DM_PR_KEY_LINK", "ROOM_ID,ROOM_NAME", "1=1", "SELECT HT_FOLIO.ROOM_ID,DM_ROOM.ROOM_NAME FROM HT_FOLIO INNER JOIN DM_ROOM ON HT_FOLIO.ROOM_ID = DM_ROOM.ROOM_ID WHERE HT_FOLIO.STATUS = '" + HotelEnum.FolioStatus.CHECKIN.ToString() + "' OR HT_FOLIO.STATUS = '" + HotelEnum.FolioStatus.CHECKOUT + "'");
         }
 
         public override void SetRole()

@@ -46,7 +46,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                 // Reservation match, so a second run leaves rows that were already checked in, and
                 // their stamps, alone.
                 string sql = "UPDATE HT_FOLIO" +
-                             " SET STATUS = '" + FolioStatus.Departure.ToString() + "'" +
+                             " SET STATUS = '" + FolioStatus.CHECKOUT.ToString() + "'" +
                              ", ARRIVE_DATE = " + ftsmain.BuildParameterName("ARRIVE_DATE") +
                              ", ARRIVE_HOUR = " + ftsmain.BuildParameterName("ARRIVE_HOUR") +
                              ", ARRIVE_MINUTE = " + ftsmain.BuildParameterName("ARRIVE_MINUTE") +
@@ -58,7 +58,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                              " INNER JOIN HT_BOOKING_DETAIL ON HT_FOLIO.PR_KEY_BOOKING_DETAIL = HT_BOOKING_DETAIL.PR_KEY " +
                              " INNER JOIN HT_BOOKING ON HT_BOOKING_DETAIL.FR_KEY = HT_BOOKING.PR_KEY" +
                              " WHERE HT_BOOKING.PR_KEY = " + ftsmain.BuildParameterName("PR_KEY") +
-                             " AND HT_FOLIO.STATUS = '" + FolioStatus.Reservation.ToString() + "'";
+                             " AND HT_FOLIO.STATUS = '" + FolioStatus.BOOKING.ToString() + "'";
 
                 DbCommand dbCommand_Folio = ftsmain.DbMain.GetSqlStringCommand(sql);
                 ftsmain.DbMain.AddInParameter(dbCommand_Folio,"ARRIVE_DATE", DbType.Date, today);
@@ -76,7 +76,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                 // guest still in Reservation moves to Departure even if the folio row was skipped
                 // above.
                 sql = "UPDATE HT_FOLIO_GUEST" +
-                      " SET GUEST_STATUS = '" + FolioStatus.Departure.ToString() + "'" +
+                      " SET GUEST_STATUS = '" + FolioStatus.CHECKOUT.ToString() + "'" +
                       ", GUEST_ARRIVE_DATE = " + ftsmain.BuildParameterName("GUEST_ARRIVE_DATE") +
                       ", GUEST_ARRIVE_HOUR = " + ftsmain.BuildParameterName("GUEST_ARRIVE_HOUR") +
                       ", GUEST_ARRIVE_MINUTE = " + ftsmain.BuildParameterName("GUEST_ARRIVE_MINUTE") +
@@ -85,7 +85,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                       " INNER JOIN HT_BOOKING ON HT_BOOKING_DETAIL.FR_KEY = HT_BOOKING.PR_KEY" +
                       " INNER JOIN HT_FOLIO_GUEST ON HT_FOLIO.PR_KEY = HT_FOLIO_GUEST.FR_KEY" +
                       " WHERE HT_BOOKING.PR_KEY = " + ftsmain.BuildParameterName("PR_KEY") +
-                      " AND HT_FOLIO_GUEST.GUEST_STATUS = '" + FolioStatus.Reservation.ToString() + "'";
+                      " AND HT_FOLIO_GUEST.GUEST_STATUS = '" + FolioStatus.BOOKING.ToString() + "'";
                 DbCommand dbCommand_FolioGuest = ftsmain.DbMain.GetSqlStringCommand(sql);
                 ftsmain.DbMain.AddInParameter(dbCommand_FolioGuest, "GUEST_ARRIVE_DATE", DbType.Date, today);
                 ftsmain.DbMain.AddInParameter(dbCommand_FolioGuest, "GUEST_ARRIVE_HOUR", DbType.Int32, hour);
@@ -188,7 +188,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                 // are left as they are, so a partly checked-in group can be checked out without
                 // touching its unarrived rooms.
                 string sql = "UPDATE HT_FOLIO" +
-                             " SET STATUS = '" + FolioStatus.CheckOut.ToString() + "'" +
+                             " SET STATUS = '" + FolioStatus.CHECKOUT.ToString() + "'" +
                              ", DEPART_DATE = " + ftsmain.BuildParameterName("DEPART_DATE") +
                              ", DEPART_HOUR = " + ftsmain.BuildParameterName("DEPART_HOUR") +
                              ", DEPART_MINUTE = " + ftsmain.BuildParameterName("DEPART_MINUTE") +
@@ -197,7 +197,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                              " INNER JOIN HT_BOOKING_DETAIL ON HT_FOLIO.PR_KEY_BOOKING_DETAIL = HT_BOOKING_DETAIL.PR_KEY " +
                              " INNER JOIN HT_BOOKING ON HT_BOOKING_DETAIL.FR_KEY = HT_BOOKING.PR_KEY" +
                              " WHERE HT_BOOKING.PR_KEY = " + ftsmain.BuildParameterName("PR_KEY") +
-                             " AND HT_FOLIO.STATUS = '" + FolioStatus.Departure.ToString() + "'";
+                             " AND HT_FOLIO.STATUS = '" + FolioStatus.CHECKOUT.ToString() + "'";
                 DbCommand dbCommand_Folio = ftsmain.DbMain.GetSqlStringCommand(sql);
                 ftsmain.DbMain.AddInParameter(dbCommand_Folio, "DEPART_DATE", DbType.Date, today);
                 ftsmain.DbMain.AddInParameter(dbCommand_Folio, "DEPART_HOUR", DbType.Int32, hour);
@@ -211,7 +211,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                 // As with check-in, guest rows are matched on their own status, independent of the
                 // folio update above.
                 sql = "UPDATE HT_FOLIO_GUEST" +
-                      " SET GUEST_STATUS = '" + FolioStatus.CheckOut.ToString() + "'" +
+                      " SET GUEST_STATUS = '" + FolioStatus.CHECKOUT.ToString() + "'" +
                       ", GUEST_DEPART_DATE = " + ftsmain.BuildParameterName("GUEST_DEPART_DATE") +
                       ", GUEST_DEPART_HOUR = " + ftsmain.BuildParameterName("GUEST_DEPART_HOUR") +
                       ", GUEST_DEPART_MINUTE = " + ftsmain.BuildParameterName("GUEST_DEPART_MINUTE") +
@@ -220,7 +220,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                       " INNER JOIN HT_BOOKING ON HT_BOOKING_DETAIL.FR_KEY = HT_BOOKING.PR_KEY" +
                       " INNER JOIN HT_FOLIO_GUEST ON HT_FOLIO.PR_KEY = HT_FOLIO_GUEST.FR_KEY" +
                       " WHERE HT_BOOKING.PR_KEY = " + ftsmain.BuildParameterName("PR_KEY") +
-                      " AND HT_FOLIO_GUEST.GUEST_STATUS = '" + FolioStatus.Departure.ToString() + "'";
+                      " AND HT_FOLIO_GUEST.GUEST_STATUS = '" + FolioStatus.CHECKOUT.ToString() + "'";
                 DbCommand dbCommand_FolioGuest = ftsmain.DbMain.GetSqlStringCommand(sql);
                 ftsmain.DbMain.AddInParameter(dbCommand_FolioGuest, "GUEST_DEPART_DATE", DbType.Date, today);
                 ftsmain.DbMain.AddInParameter(dbCommand_FolioGuest, "GUEST_DEPART_HOUR", DbType.Int32, hour);
@@ -322,7 +322,7 @@ namespace GARRERIA.HotelBusiness.Hotel
         /// </summary>
         public static bool CheckInGroupEnable(GARRERIAMain ftsmain, object pr_key_booking)
         {
-            string sql = "SELECT HT_FOLIO.PR_KEY FROM HT_FOLIO INNER JOIN HT_BOOKING_DETAIL ON HT_FOLIO.PR_KEY_BOOKING_DETAIL = HT_BOOKING_DETAIL.PR_KEY INNER JOIN HT_BOOKING ON HT_BOOKING_DETAIL.FR_KEY = HT_BOOKING.PR_KEY WHERE HT_FOLIO.STATUS = '" + FolioStatus.Reservation.ToString() + "' AND HT_BOOKING.PR_KEY = " + ftsmain.BuildParameterName("PR_KEY");
+            string sql = "SELECT HT_FOLIO.PR_KEY FROM HT_FOLIO INNER JOIN HT_BOOKING_DETAIL ON HT_FOLIO.PR_KEY_BOOKING_DETAIL = HT_BOOKING_DETAIL.PR_KEY INNER JOIN HT_BOOKING ON HT_BOOKING_DETAIL.FR_KEY = HT_BOOKING.PR_KEY WHERE HT_FOLIO.STATUS = '" + FolioStatus.BOOKING.ToString() + "' AND HT_BOOKING.PR_KEY = " + ftsmain.BuildParameterName("PR_KEY");
             DbCommand dbCommand = ftsmain.DbMain.GetSqlStringCommand(sql);
             ftsmain.DbMain.AddInParameter(dbCommand, "PR_KEY", DbType.Guid, pr_key_booking);
             object obj = ftsmain.DbMain.ExecuteScalar(dbCommand);
@@ -338,7 +338,7 @@ namespace GARRERIA.HotelBusiness.Hotel
         /// </summary>
         public static bool CheckOutGroupEnable(GARRERIAMain ftsmain, object pr_key_booking)
         {
-            string sql = "SELECT HT_FOLIO.PR_KEY FROM HT_FOLIO INNER JOIN HT_BOOKING_DETAIL ON HT_FOLIO.PR_KEY_BOOKING_DETAIL = HT_BOOKING_DETAIL.PR_KEY INNER JOIN HT_BOOKING ON HT_BOOKING_DETAIL.FR_KEY = HT_BOOKING.PR_KEY WHERE HT_FOLIO.STATUS = '" + FolioStatus.Departure.ToString() + "' AND HT_BOOKING.PR_KEY = " + ftsmain.BuildParameterName("PR_KEY");
+            string sql = "SELECT HT_FOLIO.PR_KEY FROM HT_FOLIO INNER JOIN HT_BOOKING_DETAIL ON HT_FOLIO.PR_KEY_BOOKING_DETAIL = HT_BOOKING_DETAIL.PR_KEY INNER JOIN HT_BOOKING ON HT_BOOKING_DETAIL.FR_KEY = HT_BOOKING.PR_KEY WHERE HT_FOLIO.STATUS = '" + FolioStatus.CHECKOUT.ToString() + "' AND HT_BOOKING.PR_KEY = " + ftsmain.BuildParameterName("PR_KEY");
             DbCommand dbCommand = ftsmain.DbMain.GetSqlStringCommand(sql);
             ftsmain.DbMain.AddInParameter(dbCommand, "PR_KEY", DbType.Guid, pr_key_booking);
             object obj = ftsmain.DbMain.ExecuteScalar(dbCommand);
@@ -354,7 +354,7 @@ namespace GARRERIA.HotelBusiness.Hotel
         /// </summary>
         public static bool CheckInGroupAtLeast(GARRERIAMain ftsmain, object pr_key_booking)
         {
-            string sql = "SELECT HT_FOLIO.PR_KEY FROM HT_FOLIO INNER JOIN HT_BOOKING_DETAIL ON HT_FOLIO.PR_KEY_BOOKING_DETAIL = HT_BOOKING_DETAIL.PR_KEY INNER JOIN HT_BOOKING ON HT_BOOKING_DETAIL.FR_KEY = HT_BOOKING.PR_KEY WHERE HT_FOLIO.STATUS = '" + FolioStatus.Departure.ToString() + "' AND HT_BOOKING.PR_KEY = " + ftsmain.BuildParameterName("PR_KEY");
+            string sql = "SELECT HT_FOLIO.PR_KEY FROM HT_FOLIO INNER JOIN HT_BOOKING_DETAIL ON HT_FOLIO.PR_KEY_BOOKING_DETAIL = HT_BOOKING_DETAIL.PR_KEY INNER JOIN HT_BOOKING ON HT_BOOKING_DETAIL.FR_KEY = HT_BOOKING.PR_KEY WHERE HT_FOLIO.STATUS = '" + FolioStatus.CHECKOUT.ToString() + "' AND HT_BOOKING.PR_KEY = " + ftsmain.BuildParameterName("PR_KEY");
             DbCommand dbCommand = ftsmain.DbMain.GetSqlStringCommand(sql);
             ftsmain.DbMain.AddInParameter(dbCommand, "PR_KEY", DbType.Guid, pr_key_booking);
             object obj = ftsmain.DbMain.ExecuteScalar(dbCommand);
@@ -369,7 +369,7 @@ namespace GARRERIA.HotelBusiness.Hotel
         /// </summary>
         public static bool CheckOutGroupAtLeast(GARRERIAMain ftsmain, object pr_key_booking)
         {
-            string sql = "SELECT HT_FOLIO.PR_KEY FROM HT_FOLIO INNER JOIN HT_BOOKING_DETAIL ON HT_FOLIO.PR_KEY_BOOKING_DETAIL = HT_BOOKING_DETAIL.PR_KEY INNER JOIN HT_BOOKING ON HT_BOOKING_DETAIL.FR_KEY = HT_BOOKING.PR_KEY WHERE HT_FOLIO.STATUS = '" + FolioStatus.CheckOut.ToString() + "' AND HT_BOOKING.PR_KEY = " + ftsmain.BuildParameterName("PR_KEY");
+            string sql = "SELECT HT_FOLIO.PR_KEY FROM HT_FOLIO INNER JOIN HT_BOOKING_DETAIL ON HT_FOLIO.PR_KEY_BOOKING_DETAIL = HT_BOOKING_DETAIL.PR_KEY INNER JOIN HT_BOOKING ON HT_BOOKING_DETAIL.FR_KEY = HT_BOOKING.PR_KEY WHERE HT_FOLIO.STATUS = '" + FolioStatus.CHECKOUT.ToString() + "' AND HT_BOOKING.PR_KEY = " + ftsmain.BuildParameterName("PR_KEY");
             DbCommand dbCommand = ftsmain.DbMain.GetSqlStringCommand(sql);
             ftsmain.DbMain.AddInParameter(dbCommand, "PR_KEY", DbType.Guid, pr_key_booking);
             object obj = ftsmain.DbMain.ExecuteScalar(dbCommand);
@@ -389,7 +389,7 @@ namespace GARRERIA.HotelBusiness.Hotel
             // and the result is false even with the LEFT OUTER JOIN.
             string sql = "SELECT HT_FOLIO.PR_KEY FROM HT_FOLIO LEFT OUTER JOIN HT_FOLIO_GUEST ON HT_FOLIO.PR_KEY = HT_FOLIO_GUEST.FR_KEY" +
                             " WHERE HT_FOLIO.PR_KEY = " + ftsmain.BuildParameterName("PR_KEY") +
-                            " AND HT_FOLIO_GUEST.GUEST_STATUS = '" + FolioStatus.Reservation.ToString() + "'";
+                            " AND HT_FOLIO_GUEST.GUEST_STATUS = '" + FolioStatus.BOOKING.ToString() + "'";
             DbCommand dbCommand = ftsmain.DbMain.GetSqlStringCommand(sql);
             ftsmain.DbMain.AddInParameter(dbCommand, "PR_KEY", DbType.Guid, pr_key_folio);
             object obj = ftsmain.DbMain.ExecuteScalar(dbCommand);

@@ -19,14 +19,14 @@ namespace GARRERIA.HotelBusiness.Hotel
         {
             // With no use set, the base loader runs. Each other mode clears the object and fills
             // its own set of tables.
-            if (mUseIn == FolioUseIn.None)
+            if (mUseIn == FolioUseIn.Normal)
             {
                 base.LoadData();
             }
-            else if (mUseIn == FolioUseIn.Arrive)
+            else if (mUseIn == FolioUseIn.Booking)
             {
                 this.Clear();
-                string sqlCommand = "SELECT * FROM " + TableNameOrig + " WHERE " + GetOrganizationFilter() + " AND ARRIVE_DATE =" + GARRERIAMain.BuildParameterName("ARRIVE_DATE") + " AND STATUS = '" + FolioStatus.Reservation + "'";
+                string sqlCommand = "SELECT * FROM " + TableNameOrig + " WHERE " + GetOrganizationFilter() + " AND ARRIVE_DATE =" + GARRERIAMain.BuildParameterName("ARRIVE_DATE") + " AND STATUS = '" + FolioStatus.BOOKING + "'";
 
                 DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
                 GARRERIAMain.DbMain.AddInParameter(dbCommand, "ARRIVE_DATE", DbType.Date, mArrive_Date);
@@ -51,14 +51,14 @@ namespace GARRERIA.HotelBusiness.Hotel
 
                 //Lay nhung ban ghi chi tiet
 
-                sqlCommand = "SELECT DM_PR_DETAIL.PR_DETAIL_ID, DM_PR_DETAIL.PR_DETAIL_NAME,DM_PR_DETAIL.IS_NONE_VAT FROM HT_FOLIO INNER JOIN DM_PR_DETAIL ON HT_FOLIO.PR_DETAIL_ID = DM_PR_DETAIL.PR_DETAIL_ID WHERE " + GetOrganizationFilter().Replace("ORGANIZATION_ID", "HT_FOLIO.ORGANIZATION_ID") + " AND HT_FOLIO.ARRIVE_DATE =" + GARRERIAMain.BuildParameterName("ARRIVE_DATE") + " AND HT_FOLIO.STATUS = '" + FolioStatus.Reservation + "' GROUP BY DM_PR_DETAIL.PR_DETAIL_ID, DM_PR_DETAIL.PR_DETAIL_NAME,DM_PR_DETAIL.IS_NONE_VAT";
+                sqlCommand = "SELECT DM_PR_DETAIL.PR_DETAIL_ID, DM_PR_DETAIL.PR_DETAIL_NAME,DM_PR_DETAIL.IS_NONE_VAT FROM HT_FOLIO INNER JOIN DM_PR_DETAIL ON HT_FOLIO.PR_DETAIL_ID = DM_PR_DETAIL.PR_DETAIL_ID WHERE " + GetOrganizationFilter().Replace("ORGANIZATION_ID", "HT_FOLIO.ORGANIZATION_ID") + " AND HT_FOLIO.ARRIVE_DATE =" + GARRERIAMain.BuildParameterName("ARRIVE_DATE") + " AND HT_FOLIO.STATUS = '" + FolioStatus.BOOKING + "' GROUP BY DM_PR_DETAIL.PR_DETAIL_ID, DM_PR_DETAIL.PR_DETAIL_NAME,DM_PR_DETAIL.IS_NONE_VAT";
                 dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
                 GARRERIAMain.DbMain.AddInParameter(dbCommand, "ARRIVE_DATE", DbType.Date, mArrive_Date);
                 GARRERIAMain.DbMain.LoadDataSet(dbCommand, DataSet, "DM_PR_DETAIL");
                 DataSet.Tables["DM_PR_DETAIL"].PrimaryKey = new DataColumn[] { DataSet.Tables["DM_PR_DETAIL"].Columns["PR_DETAIL_ID"] };
 
 
-                sqlCommand = "SELECT HT_FOLIO_GUEST.PR_KEY,HT_FOLIO_GUEST.FR_KEY,HT_FOLIO_GUEST.GUEST_ID,HT_FOLIO.PR_KEY_BOOKING_DETAIL,'00000000-0000-0000-0000-000000000000' AS PR_KEY_BOOKING FROM HT_FOLIO INNER JOIN HT_FOLIO_GUEST ON HT_FOLIO.PR_KEY = HT_FOLIO_GUEST.FR_KEY WHERE " + GetOrganizationFilter().Replace("ORGANIZATION_ID", "HT_FOLIO.ORGANIZATION_ID") + " AND HT_FOLIO.ARRIVE_DATE =" + GARRERIAMain.BuildParameterName("ARRIVE_DATE") + " AND HT_FOLIO.STATUS = '" + FolioStatus.Reservation + "'";
+                sqlCommand = "SELECT HT_FOLIO_GUEST.PR_KEY,HT_FOLIO_GUEST.FR_KEY,HT_FOLIO_GUEST.GUEST_ID,HT_FOLIO.PR_KEY_BOOKING_DETAIL,'00000000-0000-0000-0000-000000000000' AS PR_KEY_BOOKING FROM HT_FOLIO INNER JOIN HT_FOLIO_GUEST ON HT_FOLIO.PR_KEY = HT_FOLIO_GUEST.FR_KEY WHERE " + GetOrganizationFilter().Replace("ORGANIZATION_ID", "HT_FOLIO.ORGANIZATION_ID") + " AND HT_FOLIO.ARRIVE_DATE =" + GARRERIAMain.BuildParameterName("ARRIVE_DATE") + " AND HT_FOLIO.STATUS = '" + FolioStatus.BOOKING + "'";
                 dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
                 GARRERIAMain.DbMain.AddInParameter(dbCommand, "ARRIVE_DATE", DbType.Date, mArrive_Date);
                 GARRERIAMain.DbMain.LoadDataSet(dbCommand, DataSet, "HT_FOLIO_GUEST");
@@ -106,7 +106,7 @@ namespace GARRERIA.HotelBusiness.Hotel
 
 
                 //Danh sach khach
-                sqlCommand = "SELECT DM_GUEST.GUEST_ID, DM_GUEST.GUEST_FIRST_NAME, DM_GUEST.GUEST_LAST_NAME, DM_GUEST.IS_PRIMARY FROM DM_GUEST INNER JOIN HT_FOLIO_GUEST ON DM_GUEST.GUEST_ID = HT_FOLIO_GUEST.GUEST_ID INNER JOIN HT_FOLIO ON HT_FOLIO_GUEST.FR_KEY = HT_FOLIO.PR_KEY WHERE " + GetOrganizationFilter().Replace("ORGANIZATION_ID", "HT_FOLIO.ORGANIZATION_ID") + " AND HT_FOLIO.ARRIVE_DATE =" + GARRERIAMain.BuildParameterName("ARRIVE_DATE") + " AND HT_FOLIO.STATUS = '" + FolioStatus.Reservation + "' GROUP BY DM_GUEST.GUEST_ID, DM_GUEST.GUEST_FIRST_NAME, DM_GUEST.GUEST_LAST_NAME, DM_GUEST.IS_PRIMARY";
+                sqlCommand = "SELECT DM_GUEST.GUEST_ID, DM_GUEST.GUEST_FIRST_NAME, DM_GUEST.GUEST_LAST_NAME, DM_GUEST.IS_PRIMARY FROM DM_GUEST INNER JOIN HT_FOLIO_GUEST ON DM_GUEST.GUEST_ID = HT_FOLIO_GUEST.GUEST_ID INNER JOIN HT_FOLIO ON HT_FOLIO_GUEST.FR_KEY = HT_FOLIO.PR_KEY WHERE " + GetOrganizationFilter().Replace("ORGANIZATION_ID", "HT_FOLIO.ORGANIZATION_ID") + " AND HT_FOLIO.ARRIVE_DATE =" + GARRERIAMain.BuildParameterName("ARRIVE_DATE") + " AND HT_FOLIO.STATUS = '" + FolioStatus.BOOKING + "' GROUP BY DM_GUEST.GUEST_ID, DM_GUEST.GUEST_FIRST_NAME, DM_GUEST.GUEST_LAST_NAME, DM_GUEST.IS_PRIMARY";
                 dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
                 GARRERIAMain.DbMain.AddInParameter(dbCommand, "ARRIVE_DATE", DbType.Date, mArrive_Date);
                 GARRERIAMain.DbMain.LoadDataSet(dbCommand, DataSet, "DM_GUEST");
@@ -133,13 +133,13 @@ namespace GARRERIA.HotelBusiness.Hotel
 
 
             }
-            else if (mUseIn == FolioUseIn.InHouse)
+            else if (mUseIn == FolioUseIn.Normal)
             {
 
                 this.Clear();
 
                 // This reads every checked-in folio of the organization, with no date limit.
-                string sqlCommand = "SELECT * FROM " + TableNameOrig + " WHERE " + GetOrganizationFilter() + " AND STATUS = '" + FolioStatus.Checkin + "'";
+                string sqlCommand = "SELECT * FROM " + TableNameOrig + " WHERE " + GetOrganizationFilter() + " AND STATUS = '" + FolioStatus.CHECKIN + "'";
 
                 DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
 
@@ -163,13 +163,13 @@ namespace GARRERIA.HotelBusiness.Hotel
 
                 //Lay nhung ban ghi chi tiet
 
-                sqlCommand = "SELECT DM_PR_DETAIL.PR_DETAIL_ID, DM_PR_DETAIL.PR_DETAIL_NAME,DM_PR_DETAIL.IS_NONE_VAT FROM HT_FOLIO INNER JOIN DM_PR_DETAIL ON HT_FOLIO.PR_DETAIL_ID = DM_PR_DETAIL.PR_DETAIL_ID WHERE " + GetOrganizationFilter().Replace("ORGANIZATION_ID", "HT_FOLIO.ORGANIZATION_ID") + " AND HT_FOLIO.STATUS = '" + FolioStatus.Checkin + "' GROUP BY DM_PR_DETAIL.PR_DETAIL_ID, DM_PR_DETAIL.PR_DETAIL_NAME,DM_PR_DETAIL.IS_NONE_VAT";
+                sqlCommand = "SELECT DM_PR_DETAIL.PR_DETAIL_ID, DM_PR_DETAIL.PR_DETAIL_NAME,DM_PR_DETAIL.IS_NONE_VAT FROM HT_FOLIO INNER JOIN DM_PR_DETAIL ON HT_FOLIO.PR_DETAIL_ID = DM_PR_DETAIL.PR_DETAIL_ID WHERE " + GetOrganizationFilter().Replace("ORGANIZATION_ID", "HT_FOLIO.ORGANIZATION_ID") + " AND HT_FOLIO.STATUS = '" + FolioStatus.CHECKIN + "' GROUP BY DM_PR_DETAIL.PR_DETAIL_ID, DM_PR_DETAIL.PR_DETAIL_NAME,DM_PR_DETAIL.IS_NONE_VAT";
                 dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
 
                 GARRERIAMain.DbMain.LoadDataSet(dbCommand, DataSet, "DM_PR_DETAIL");
                 DataSet.Tables["DM_PR_DETAIL"].PrimaryKey = new DataColumn[] { DataSet.Tables["DM_PR_DETAIL"].Columns["PR_DETAIL_ID"] };
 
-                sqlCommand = "SELECT HT_FOLIO_GUEST.PR_KEY,HT_FOLIO_GUEST.FR_KEY,HT_FOLIO_GUEST.GUEST_ID,HT_FOLIO.PR_KEY_BOOKING_DETAIL,'00000000-0000-0000-0000-000000000000' AS PR_KEY_BOOKING FROM HT_FOLIO INNER JOIN HT_FOLIO_GUEST ON HT_FOLIO.PR_KEY = HT_FOLIO_GUEST.FR_KEY WHERE " + GetOrganizationFilter().Replace("ORGANIZATION_ID", "HT_FOLIO.ORGANIZATION_ID") + " AND HT_FOLIO.STATUS = '" + FolioStatus.Checkin + "'";
+                sqlCommand = "SELECT HT_FOLIO_GUEST.PR_KEY,HT_FOLIO_GUEST.FR_KEY,HT_FOLIO_GUEST.GUEST_ID,HT_FOLIO.PR_KEY_BOOKING_DETAIL,'00000000-0000-0000-0000-000000000000' AS PR_KEY_BOOKING FROM HT_FOLIO INNER JOIN HT_FOLIO_GUEST ON HT_FOLIO.PR_KEY = HT_FOLIO_GUEST.FR_KEY WHERE " + GetOrganizationFilter().Replace("ORGANIZATION_ID", "HT_FOLIO.ORGANIZATION_ID") + " AND HT_FOLIO.STATUS = '" + FolioStatus.CHECKIN + "'";
                 dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
 
                 GARRERIAMain.DbMain.LoadDataSet(dbCommand, DataSet, "HT_FOLIO_GUEST");
@@ -177,7 +177,7 @@ namespace GARRERIA.HotelBusiness.Hotel
 
 
                 //Fit
-                sqlCommand = "SELECT HT_BOOKING_DETAIL.PR_KEY, HT_BOOKING_DETAIL.FR_KEY FROM HT_BOOKING LEFT OUTER JOIN HT_BOOKING_DETAIL ON HT_BOOKING.PR_KEY = HT_BOOKING_DETAIL.FR_KEY WHERE " + GetOrganizationFilter().Replace("ORGANIZATION_ID", "HT_BOOKING.ORGANIZATION_ID") + " AND HT_BOOKING_DETAIL.PR_KEY IN (SELECT PR_KEY_BOOKING_DETAIL FROM " + TableNameOrig + " WHERE " + GetOrganizationFilter() + " AND STATUS = '" + FolioStatus.Checkin + "')";
+                sqlCommand = "SELECT HT_BOOKING_DETAIL.PR_KEY, HT_BOOKING_DETAIL.FR_KEY FROM HT_BOOKING LEFT OUTER JOIN HT_BOOKING_DETAIL ON HT_BOOKING.PR_KEY = HT_BOOKING_DETAIL.FR_KEY WHERE " + GetOrganizationFilter().Replace("ORGANIZATION_ID", "HT_BOOKING.ORGANIZATION_ID") + " AND HT_BOOKING_DETAIL.PR_KEY IN (SELECT PR_KEY_BOOKING_DETAIL FROM " + TableNameOrig + " WHERE " + GetOrganizationFilter() + " AND STATUS = '" + FolioStatus.CHECKIN + "')";
                 dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
 
                 GARRERIAMain.DbMain.LoadDataSet(dbCommand, DataSet, "FILTER_HT_BOOKING_DETAIL");
@@ -205,7 +205,7 @@ namespace GARRERIA.HotelBusiness.Hotel
 
                 // The booking list is limited to bookings with a checked-in folio, matching the
                 // guest rows above.
-                sqlCommand = "SELECT DISTINCT HT_BOOKING_DETAIL.FR_KEY AS BOOKING_ID, HT_BOOKING.FIRST_NAME + ',' + HT_BOOKING.LAST_NAME AS BOOKING_NAME FROM HT_BOOKING LEFT OUTER JOIN HT_BOOKING_DETAIL ON HT_BOOKING.PR_KEY = HT_BOOKING_DETAIL.FR_KEY WHERE " + GetOrganizationFilter().Replace("ORGANIZATION_ID", "HT_BOOKING.ORGANIZATION_ID") + " AND HT_BOOKING_DETAIL.PR_KEY IN (SELECT PR_KEY_BOOKING_DETAIL FROM " + TableNameOrig + " WHERE " + GetOrganizationFilter() + " AND STATUS = '" + FolioStatus.Checkin + "')";
+                sqlCommand = "SELECT DISTINCT HT_BOOKING_DETAIL.FR_KEY AS BOOKING_ID, HT_BOOKING.FIRST_NAME + ',' + HT_BOOKING.LAST_NAME AS BOOKING_NAME FROM HT_BOOKING LEFT OUTER JOIN HT_BOOKING_DETAIL ON HT_BOOKING.PR_KEY = HT_BOOKING_DETAIL.FR_KEY WHERE " + GetOrganizationFilter().Replace("ORGANIZATION_ID", "HT_BOOKING.ORGANIZATION_ID") + " AND HT_BOOKING_DETAIL.PR_KEY IN (SELECT PR_KEY_BOOKING_DETAIL FROM " + TableNameOrig + " WHERE " + GetOrganizationFilter() + " AND STATUS = '" + FolioStatus.CHECKIN + "')";
                 dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
 
                 GARRERIAMain.DbMain.LoadDataSet(dbCommand, DataSet, "FILTER_HT_BOOKING");
@@ -217,7 +217,7 @@ namespace GARRERIA.HotelBusiness.Hotel
 
 
                 //Danh sach khach
-                sqlCommand = "SELECT DM_GUEST.GUEST_ID, DM_GUEST.GUEST_FIRST_NAME, DM_GUEST.GUEST_LAST_NAME, DM_GUEST.IS_PRIMARY FROM DM_GUEST INNER JOIN HT_FOLIO_GUEST ON DM_GUEST.GUEST_ID = HT_FOLIO_GUEST.GUEST_ID INNER JOIN HT_FOLIO ON HT_FOLIO_GUEST.FR_KEY = HT_FOLIO.PR_KEY WHERE " + GetOrganizationFilter().Replace("ORGANIZATION_ID", "HT_FOLIO.ORGANIZATION_ID") + " AND HT_FOLIO.STATUS = '" + FolioStatus.Checkin + "' GROUP BY DM_GUEST.GUEST_ID, DM_GUEST.GUEST_FIRST_NAME, DM_GUEST.GUEST_LAST_NAME, DM_GUEST.IS_PRIMARY";
+                sqlCommand = "SELECT DM_GUEST.GUEST_ID, DM_GUEST.GUEST_FIRST_NAME, DM_GUEST.GUEST_LAST_NAME, DM_GUEST.IS_PRIMARY FROM DM_GUEST INNER JOIN HT_FOLIO_GUEST ON DM_GUEST.GUEST_ID = HT_FOLIO_GUEST.GUEST_ID INNER JOIN HT_FOLIO ON HT_FOLIO_GUEST.FR_KEY = HT_FOLIO.PR_KEY WHERE " + GetOrganizationFilter().Replace("ORGANIZATION_ID", "HT_FOLIO.ORGANIZATION_ID") + " AND HT_FOLIO.STATUS = '" + FolioStatus.CHECKIN + "' GROUP BY DM_GUEST.GUEST_ID, DM_GUEST.GUEST_FIRST_NAME, DM_GUEST.GUEST_LAST_NAME, DM_GUEST.IS_PRIMARY";
                 dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
                 GARRERIAMain.DbMain.LoadDataSet(dbCommand, DataSet, "DM_GUEST");
                 DataSet.Tables["DM_GUEST"].PrimaryKey = new DataColumn[] { DataSet.Tables["DM_GUEST"].Columns["GUEST_ID"] };
@@ -230,7 +230,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                 // that belong to a group booking. Only the primary guest's name is kept.
                 string sqlCommand = "SELECT HT_FOLIO.*,'00000000-0000-0000-0000-000000000000' AS PR_KEY_BOOKING, DM_GUEST.GUEST_FIRST_NAME, DM_GUEST.GUEST_LAST_NAME FROM DM_GUEST RIGHT OUTER JOIN " +
                 "HT_FOLIO_GUEST ON DM_GUEST.GUEST_ID = HT_FOLIO_GUEST.GUEST_ID RIGHT OUTER JOIN " +
-                "HT_FOLIO ON HT_FOLIO_GUEST.FR_KEY = HT_FOLIO.PR_KEY WHERE DM_GUEST.IS_PRIMARY = 1 AND " + GetOrganizationFilter().Replace("ORGANIZATION_ID", "HT_FOLIO.ORGANIZATION_ID") + " AND HT_FOLIO.ARRIVE_DATE =" + GARRERIAMain.BuildParameterName("ARRIVE_DATE") + " AND HT_FOLIO.STATUS = '" + FolioStatus.Reservation + "'";
+                "HT_FOLIO ON HT_FOLIO_GUEST.FR_KEY = HT_FOLIO.PR_KEY WHERE DM_GUEST.IS_PRIMARY = 1 AND " + GetOrganizationFilter().Replace("ORGANIZATION_ID", "HT_FOLIO.ORGANIZATION_ID") + " AND HT_FOLIO.ARRIVE_DATE =" + GARRERIAMain.BuildParameterName("ARRIVE_DATE") + " AND HT_FOLIO.STATUS = '" + FolioStatus.BOOKING + "'";
 
                 DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
 
@@ -353,7 +353,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                 sqlCommand = "SELECT ROOM_ID, ARRIVE_DATE, DEPART_DATE, STATUS FROM HT_FOLIO WHERE "
                 + GetOrganizationFilter() + " AND (ROOM_ID <>'') AND ( NOT (ARRIVE_DATE > " + GARRERIAMain.BuildParameterName("ARRIVE_DATE")
                 + " OR DEPART_DATE < " + GARRERIAMain.BuildParameterName("DEPART_DATE") + " ))"
-                + " AND (STATUS = '" + FolioStatus.Checkin + "' OR STATUS = '" + FolioStatus.Reservation + "')";
+                + " AND (STATUS = '" + FolioStatus.CHECKIN + "' OR STATUS = '" + FolioStatus.BOOKING + "')";
 
                 dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
                 // The parameters are crossed on purpose. ARRIVE_DATE takes the last plan day and
@@ -389,9 +389,9 @@ namespace GARRERIA.HotelBusiness.Hotel
                                     // cell left at 0 means the room is free that day.
                                     if (((decimal)drFnd[sCol]) / 10 == 0)
                                         drFnd[sCol] = 10 + (decimal)drFnd[sCol];
-                                    if (reader.GetString(3) == FolioStatus.Checkin.ToString())
+                                    if (reader.GetString(3) == FolioStatus.CHECKIN.ToString())
                                         drFnd[sCol] = (decimal)drFnd[sCol] + 1;
-                                    else if (reader.GetString(3) == FolioStatus.Reservation.ToString())
+                                    else if (reader.GetString(3) == FolioStatus.BOOKING.ToString())
                                         drFnd[sCol] = (decimal)drFnd[sCol] + 2;
 
                                     // Out of order is checked per room and per day, so one day can
@@ -408,7 +408,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                 }
                 #endregion
             }
-            else if (mUseIn == FolioUseIn.Checkin)
+            else if (mUseIn == FolioUseIn.Booking)
             {
                 this.Clear();
                 DbCommand dbCommand;
@@ -462,13 +462,13 @@ namespace GARRERIA.HotelBusiness.Hotel
                     DataSet.Tables["DM_GUEST"].PrimaryKey = new DataColumn[] { DataSet.Tables["DM_GUEST"].Columns["GUEST_ID"] };
                 }
             }
-            else if (mUseIn == FolioUseIn.LayPhong)
+            else if (mUseIn == FolioUseIn.Asign)
             {
                 //mRoom_Class_Id
                 string sqlCommand = "select * from " + TableNameOrig + " where " + GetOrganizationFilter()
                 + " AND ROOM_CLASS_ID = " + GARRERIAMain.BuildParameterName("ROOM_CLASS_ID") + " and ARRIVE_DATE <= " + GARRERIAMain.BuildParameterName("ARRIVE_DATE")
                 + " and DEPART_DATE >= " + GARRERIAMain.BuildParameterName("DEPART_DATE")
-                + " and STATUS = '" + FolioStatus.Reservation + "'";
+                + " and STATUS = '" + FolioStatus.BOOKING + "'";
 
 
                 // Ordering by IdField gives a stable row order. It is skipped when no id field is

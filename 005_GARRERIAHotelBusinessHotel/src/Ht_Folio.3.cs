@@ -31,16 +31,16 @@ namespace GARRERIA.HotelBusiness.Hotel
             // A folio created for checkout gets only its status; currency, rate, season and the
             // other defaults are filled only for checkin, and any other use gets the base row
             // untouched.
-            if (mUseIn==HotelEnum.FolioUseIn.CHECKOUT)
+            if (mUseIn==HotelEnum.FolioUseIn.Normal)
             {
-                row["STATUS"] = HotelEnum.FolioStatus.NEW.ToString();
+                row["STATUS"] = HotelEnum.FolioStatus.BOOKING.ToString();
                 row.EndEdit();
             }
-            else if(mUseIn==HotelEnum.FolioUseIn.CHECKIN)
+            else if(mUseIn==HotelEnum.FolioUseIn.Booking)
             {
                 row["TRAN_ID"] = mTranId;
                 row["CURRENCY_ID"] = GARRERIAMain.MainCurrency;
-                row["STATUS"] = HotelEnum.FolioStatus.NEW.ToString();
+                row["STATUS"] = HotelEnum.FolioStatus.BOOKING.ToString();
                 // TRAN_DATE must already hold a DateTime here, which base.AddNew presumably fills
                 // in, or the cast throws; the rate is looked up for the main currency set just
                 // above.
@@ -202,7 +202,7 @@ namespace GARRERIA.HotelBusiness.Hotel
             #region mUseIn=RECHECKIN
             // Guest and folio-guest changes are logged only in these uses, and they are read from
             // ds, so ds must be non-null here or the loop throws.
-            if(mUseIn==HotelEnum.FolioUseIn.RECHECKIN || mUseIn==HotelEnum.FolioUseIn.CHECKOUT || mUseIn==HotelEnum.FolioUseIn.BOOKING)
+            if(mUseIn==HotelEnum.FolioUseIn.Booking || mUseIn==HotelEnum.FolioUseIn.Normal || mUseIn==HotelEnum.FolioUseIn.Booking)
             {
                 if(GARRERIAMain.IsMultiSite && GARRERIAMain.CommunicateManager.IsExit("DM_GUEST"))
                 {
@@ -362,7 +362,7 @@ namespace GARRERIA.HotelBusiness.Hotel
 
             // Billing and payment rows go into the log only at checkout, which matches the tables
             // that HasChanged and Restore cover for that use.
-            if(mUseIn == HotelEnum.FolioUseIn.CHECKOUT)
+            if(mUseIn == HotelEnum.FolioUseIn.Normal)
             {
                 ClassInfo ci;
                 if(GARRERIAMain.IsMultiSite && GARRERIAMain.CommunicateManager.IsExit("HT_FOLIO_BILLING"))
@@ -528,7 +528,7 @@ namespace GARRERIA.HotelBusiness.Hotel
         /// </summary>
         public override bool HasChanged()
         {
-            if(mUseIn==HotelEnum.FolioUseIn.RECHECKIN || mUseIn==HotelEnum.FolioUseIn.BOOKING)
+            if(mUseIn==HotelEnum.FolioUseIn.Booking || mUseIn==HotelEnum.FolioUseIn.Booking)
             {
                 // With no folio row loaded there is nothing to save, even if the related tables
                 // have changes.
@@ -549,7 +549,7 @@ namespace GARRERIA.HotelBusiness.Hotel
             }
             // Checkout also has to look at billing and payment, so these tables must exist in the
             // DataSet for this use or the indexer returns null.
-            if(mUseIn==HotelEnum.FolioUseIn.CHECKOUT) //HasChanged sẽ lay toan bo ket qua se bi sai
+            if(mUseIn==HotelEnum.FolioUseIn.Normal) //HasChanged sẽ lay toan bo ket qua se bi sai
             {
                 if(DataSet.Tables[TableName].Rows.Count==0)
                 {
@@ -581,13 +581,13 @@ namespace GARRERIA.HotelBusiness.Hotel
         /// </summary>
         public override void Restore()
         {
-            if(mUseIn==HotelEnum.FolioUseIn.RECHECKIN || mUseIn==HotelEnum.FolioUseIn.BOOKING)
+            if(mUseIn==HotelEnum.FolioUseIn.Booking || mUseIn==HotelEnum.FolioUseIn.Booking)
             {
                 DataSet.Tables[TableName].RejectChanges();
                 DataSet.Tables["HT_FOLIO_GUEST"].RejectChanges();
                 DataSet.Tables["DM_GUEST"].RejectChanges();
             }
-            else if(mUseIn==HotelEnum.FolioUseIn.CHECKOUT)
+            else if(mUseIn==HotelEnum.FolioUseIn.Normal)
             {
                 DataSet.Tables[TableName].RejectChanges();
                 DataSet.Tables["HT_FOLIO_GUEST"].RejectChanges();

@@ -22,7 +22,7 @@ namespace GARRERIA.HotelBusiness.Hotel
 
             // Only RIN, O_O_O and CIN save the folio together with its guest tables here. RSV, ROT
             // and WAI fall through to the base save below, and any other value saves nothing.
-            if (mUseIn == HotelEnum.FolioUseIn.RIN || mUseIn == HotelEnum.FolioUseIn.O_O_O || mUseIn == HotelEnum.FolioUseIn.CIN)
+            if (mUseIn == HotelEnum.FolioUseIn.Booking || mUseIn == HotelEnum.FolioUseIn.Normal || mUseIn == HotelEnum.FolioUseIn.Booking)
             {
                 // This stays null in online mode. The table updates then receive a null
                 // transaction and rely on the online transaction that DbMain began.
@@ -106,7 +106,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                             transaction);
                         // Billing and payment rows are written only on check-in. In the other
                         // modes those tables are neither saved nor accepted.
-                        if (mUseIn == HotelEnum.FolioUseIn.CIN)
+                        if (mUseIn == HotelEnum.FolioUseIn.Booking)
                         {
                             //Update Folio Billing
                             this.GARRERIAMain.DbMain.UpdateTable(DataSet.Tables["HT_FOLIO_BILLING"],
@@ -145,7 +145,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                         // deletes again.
                         this.DataSet.Tables["HT_FOLIO_GUEST"].AcceptChanges();
                         this.DataSet.Tables["DM_GUEST"].AcceptChanges();
-                        if (mUseIn == HotelEnum.FolioUseIn.CIN)
+                        if (mUseIn == HotelEnum.FolioUseIn.Booking)
                         {
                             this.DataSet.Tables["HT_FOLIO_BILLING"].AcceptChanges();
                             this.DataSet.Tables["HT_FOLIO_PAYMENT"].AcceptChanges();
@@ -177,7 +177,7 @@ namespace GARRERIA.HotelBusiness.Hotel
             }
             else
             {
-                if (mUseIn == HotelEnum.FolioUseIn.RSV)
+                if (mUseIn == HotelEnum.FolioUseIn.Booking)
                 {
                     // For reservations the guest name fields and PR_KEY_BOOKING are left out of
                     // the folio commands. The assignment persists on the object, so later saves in
@@ -189,7 +189,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                 {
                     // ROT and WAI save only through the base path, without the guest, billing or
                     // payment tables.
-                    if (mUseIn == HotelEnum.FolioUseIn.ROT || mUseIn == HotelEnum.FolioUseIn.WAI)
+                    if (mUseIn == HotelEnum.FolioUseIn.Normal || mUseIn == HotelEnum.FolioUseIn.Normal)
                     {
                         base.UpdateData();
                     }
@@ -205,7 +205,7 @@ namespace GARRERIA.HotelBusiness.Hotel
         /// </summary>
         public override void UpdateData(DataSet ds, DbTransaction transaction)
         {
-            if (mUseIn == HotelEnum.FolioUseIn.CIN || mUseIn == HotelEnum.FolioUseIn.RIN || mUseIn == HotelEnum.FolioUseIn.O_O_O)
+            if (mUseIn == HotelEnum.FolioUseIn.Booking || mUseIn == HotelEnum.FolioUseIn.Booking || mUseIn == HotelEnum.FolioUseIn.Normal)
             {
                 if ((bool)GARRERIAMain.SystemVars.GetSystemVar("DETAILED_PERMISSION"))
                 {
@@ -256,7 +256,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                     this.GARRERIAMain.DbMain.CreateDeleteCommand("DM_GUEST", DataSet.Tables["DM_GUEST"], "GUEST_ID"),
                     transaction);
                 // As in the overload above, billing and payment are saved only on check-in.
-                if (mUseIn == HotelEnum.FolioUseIn.CIN)
+                if (mUseIn == HotelEnum.FolioUseIn.Booking)
                 {
                     //Update Folio Billing
                     this.GARRERIAMain.DbMain.UpdateTable(DataSet.Tables["HT_FOLIO_BILLING"],
@@ -279,7 +279,7 @@ namespace GARRERIA.HotelBusiness.Hotel
             else
             {
                 // Reservation, ROT and WAI go through the base save. Other modes write nothing.
-                if (mUseIn == HotelEnum.FolioUseIn.ROT || mUseIn == HotelEnum.FolioUseIn.WAI || mUseIn == HotelEnum.FolioUseIn.RSV)
+                if (mUseIn == HotelEnum.FolioUseIn.Normal || mUseIn == HotelEnum.FolioUseIn.Normal || mUseIn == HotelEnum.FolioUseIn.Booking)
                 {
                     base.UpdateData(ds, transaction);
                 }
@@ -306,7 +306,7 @@ namespace GARRERIA.HotelBusiness.Hotel
         static public object GetPrKeyFromRoomId(string room_id, GARRERIAMain ftsmain)
         {
             string sql = "SELECT PR_KEY FROM HT_FOLIO WHERE ROOM_ID =" + ftsmain.BuildParameterName("ROOM_ID")
-                + " and STATUS = '" + HotelEnum.FolioStatus.CHECK_IN.ToString() + "'";
+                + " and STATUS = '" + HotelEnum.FolioStatus.CHECKIN.ToString() + "'";
             DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(sql);
             ftsmain.DbMain.AddInParameter(cmd, "ROOM_ID", DbType.String, room_id);
 
@@ -325,7 +325,7 @@ namespace GARRERIA.HotelBusiness.Hotel
         {
             RoomInfo roomInfo = new RoomInfo();
             String sql = "SELECT PR_KEY,DEPART_DATE,HOURLY,ARRIVE_DATE,ARRIVE_HOUR,ARRIVE_MINUTE FROM HT_FOLIO WHERE ROOM_ID =" + ftsmain.BuildParameterName("ROOM_ID")
-                + " and STATUS = '" + HotelEnum.FolioStatus.CHECK_IN.ToString() + "'";
+                + " and STATUS = '" + HotelEnum.FolioStatus.CHECKIN.ToString() + "'";
             DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(sql);
 
             ftsmain.DbMain.AddInParameter(cmd, "ROOM_ID", DbType.String, room_id);
@@ -354,7 +354,7 @@ namespace GARRERIA.HotelBusiness.Hotel
 
             }
             string sql1 = "SELECT PR_KEY FROM HT_FOLIO WHERE ROOM_ID =" + ftsmain.BuildParameterName("ROOM_ID")
-                + " and STATUS = '" + HotelEnum.FolioStatus.BOOKED.ToString() + "'" + " and ARRIVE_DATE = " + ftsmain.BuildParameterName("ARRIVE_DATE"); ;
+                + " and STATUS = '" + HotelEnum.FolioStatus.BOOKING.ToString() + "'" + " and ARRIVE_DATE = " + ftsmain.BuildParameterName("ARRIVE_DATE"); ;
 
             DbCommand cmd1 = ftsmain.DbMain.GetSqlStringCommand(sql1);
 
@@ -400,7 +400,7 @@ namespace GARRERIA.HotelBusiness.Hotel
         {
             RoomInfo roomInfo = new RoomInfo();
             String sql = "SELECT PR_KEY,DEPART_DATE,HOURLY,ARRIVE_DATE,ARRIVE_HOUR,ARRIVE_MINUTE FROM HT_FOLIO WHERE ROOM_ID =" + ftsmain.BuildParameterName("ROOM_ID")
-                + " and STATUS = '" + HotelEnum.FolioStatus.CHECK_IN.ToString() + "'";
+                + " and STATUS = '" + HotelEnum.FolioStatus.CHECKIN.ToString() + "'";
             DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(sql);
             ftsmain.DbMain.AddInParameter(cmd, "ROOM_ID", DbType.String, room_id);
             using (IDataReader dr = ftsmain.DbMain.ExecuteReader(cmd))
@@ -423,7 +423,7 @@ namespace GARRERIA.HotelBusiness.Hotel
 
             }
             string sql1 = "SELECT PR_KEY FROM HT_FOLIO WHERE ROOM_ID =" + ftsmain.BuildParameterName("ROOM_ID")
-                + " and STATUS = '" + HotelEnum.FolioStatus.BOOKED.ToString() + "'" + " and ARRIVE_DATE = " + ftsmain.BuildParameterName("ARRIVE_DATE"); ;
+                + " and STATUS = '" + HotelEnum.FolioStatus.BOOKING.ToString() + "'" + " and ARRIVE_DATE = " + ftsmain.BuildParameterName("ARRIVE_DATE"); ;
 
             DbCommand cmd1 = ftsmain.DbMain.GetSqlStringCommand(sql1);
 
@@ -487,7 +487,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                 sql = "SELECT ROOM_CLASS_ID,COUNT(*) AS COUNT FROM HT_FOLIO"
                      + " WHERE " + Dm_Organization.GetOrganizationFilter(ftsmain, organizationTable) + " AND ARRIVE_DATE <= " + ftsmain.BuildParameterName("ARRIVE_DATE")
                      + " AND DEPART_DATE >= " + ftsmain.BuildParameterName("DEPART_DATE")
-                     + " AND (STATUS = '" + HotelEnum.FolioStatus.CHECK_IN.ToString() + "' OR STATUS = '" + HotelEnum.FolioStatus.BOOKED.ToString() + "') GROUP BY ROOM_CLASS_ID";
+                     + " AND (STATUS = '" + HotelEnum.FolioStatus.CHECKIN.ToString() + "' OR STATUS = '" + HotelEnum.FolioStatus.BOOKING.ToString() + "') GROUP BY ROOM_CLASS_ID";
                 cmd = ftsmain.DbMain.GetSqlStringCommand(sql);
                 ftsmain.DbMain.AddInParameter(cmd, "ARRIVE_DATE", DbType.Date, arr);
                 ftsmain.DbMain.AddInParameter(cmd, "DEPART_DATE", DbType.Date, arr);

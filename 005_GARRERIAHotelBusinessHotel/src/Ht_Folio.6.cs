@@ -27,7 +27,7 @@ namespace GARRERIA.HotelBusiness.Hotel
 
             // Skip the charge if the folio is already checked in, so repeating a check-in never
             // bills the early charge twice.
-            sql = "select PR_KEY from HT_FOLIO where PR_KEY = " + ftsmain.BuildParameterName("PR_KEY") + " and STATUS = '" + HotelEnum.FolioStatus.In.ToString() + "'";
+            sql = "select PR_KEY from HT_FOLIO where PR_KEY = " + ftsmain.BuildParameterName("PR_KEY") + " and STATUS = '" + HotelEnum.FolioStatus.CHECKIN.ToString() + "'";
             cmd = ftsmain.DbMain.GetSqlStringCommand(sql);
             ftsmain.DbMain.AddInParameter(cmd, "PR_KEY", DbType.Guid, pr_key_folio);
             result = ftsmain.DbMain.ExecuteScalar(cmd);
@@ -170,13 +170,13 @@ namespace GARRERIA.HotelBusiness.Hotel
                 int moveminute = DateTime.Now.Minute;
                 // The STATUS = Reserve condition makes this a no-op on a folio that is already in
                 // or closed, so a repeated call does not overwrite the first arrival time.
-                sql = "update HT_FOLIO set STATUS = '" + HotelEnum.FolioStatus.In.ToString() + "', " + 
+                sql = "update HT_FOLIO set STATUS = '" + HotelEnum.FolioStatus.CHECKIN.ToString() + "', " + 
                     "ARRIVE_DATE = " + ftsmain.BuildParameterName("ARRIVE_DATE") + ", ARRIVE_HOUR = " + ftsmain.BuildParameterName("ARRIVE_HOUR") + 
                     ", ARRIVE_MINUTE = " + ftsmain.BuildParameterName("ARRIVE_MINUTE") +
                     ", MOVE_DATE = " + ftsmain.BuildParameterName("MOVE_DATE") + ", MOVE_HOUR = " + ftsmain.BuildParameterName("MOVE_HOUR") +
                     ", MOVE_MINUTE = " + ftsmain.BuildParameterName("MOVE_MINUTE") +
                     ", HT_SHIFT_PR_KEY_CHECK_IN = " + ftsmain.BuildParameterName("HT_SHIFT_PR_KEY_CHECK_IN") +
-                    " where PR_KEY = " + ftsmain.BuildParameterName("PR_KEY") + " and STATUS = '" + HotelEnum.FolioStatus.Reserve.ToString() + "'";
+                    " where PR_KEY = " + ftsmain.BuildParameterName("PR_KEY") + " and STATUS = '" + HotelEnum.FolioStatus.BOOKING.ToString() + "'";
                 cmd = ftsmain.DbMain.GetSqlStringCommand(sql);
                 ftsmain.DbMain.AddInParameter(cmd, "ARRIVE_DATE", DbType.Date, movedate);
                 ftsmain.DbMain.AddInParameter(cmd, "ARRIVE_HOUR", DbType.Int32, movehour);
@@ -188,10 +188,10 @@ namespace GARRERIA.HotelBusiness.Hotel
                 ftsmain.DbMain.AddInParameter(cmd, "HT_SHIFT_PR_KEY_CHECK_IN", DbType.Guid, ftsmain.UserInfo.POSShiftKey);
                 // Only guests still in Reserve are marked as arrived; guests who are already in
                 // keep their own arrival time.
-                sql = "update HT_FOLIO_GUEST set GUEST_STATUS = '" + HotelEnum.FolioStatus.In.ToString() + "', " + 
+                sql = "update HT_FOLIO_GUEST set GUEST_STATUS = '" + HotelEnum.FolioStatus.CHECKIN.ToString() + "', " + 
                     "GUEST_ARRIVE_DATE = " + ftsmain.BuildParameterName("GUEST_ARRIVE_DATE") + ", GUEST_ARRIVE_HOUR = " + ftsmain.BuildParameterName("GUEST_ARRIVE_HOUR") +
                     ", GUEST_ARRIVE_MINUTE = " + ftsmain.BuildParameterName("GUEST_ARRIVE_MINUTE") +
-                    " where FR_KEY = " + ftsmain.BuildParameterName("FR_KEY") + " and GUEST_STATUS = '" + HotelEnum.FolioStatus.Reserve.ToString() + "'";
+                    " where FR_KEY = " + ftsmain.BuildParameterName("FR_KEY") + " and GUEST_STATUS = '" + HotelEnum.FolioStatus.BOOKING.ToString() + "'";
                 DbCommand cmdGuest = ftsmain.DbMain.GetSqlStringCommand(sql);
                 ftsmain.DbMain.AddInParameter(cmdGuest, "GUEST_ARRIVE_DATE", DbType.Date, movedate);
                 ftsmain.DbMain.AddInParameter(cmdGuest, "GUEST_ARRIVE_HOUR", DbType.Int32, movehour);
@@ -284,13 +284,13 @@ namespace GARRERIA.HotelBusiness.Hotel
                 int moveminute = DateTime.Now.Minute;
                 // As in the all-guests overload, the Reserve condition keeps the first arrival
                 // time when the folio is already in.
-                sql = "update HT_FOLIO set STATUS = '" + HotelEnum.FolioStatus.In.ToString() + "', " +
+                sql = "update HT_FOLIO set STATUS = '" + HotelEnum.FolioStatus.CHECKIN.ToString() + "', " +
                     "ARRIVE_DATE = " + ftsmain.BuildParameterName("ARRIVE_DATE") + ", ARRIVE_HOUR = " + ftsmain.BuildParameterName("ARRIVE_HOUR") +
                     ", ARRIVE_MINUTE = " + ftsmain.BuildParameterName("ARRIVE_MINUTE") +
                     ", MOVE_DATE = " + ftsmain.BuildParameterName("MOVE_DATE") + ", MOVE_HOUR = " + ftsmain.BuildParameterName("MOVE_HOUR") +
                     ", MOVE_MINUTE = " + ftsmain.BuildParameterName("MOVE_MINUTE") +
                     ", HT_SHIFT_PR_KEY_CHECK_IN = " + ftsmain.BuildParameterName("HT_SHIFT_PR_KEY_CHECK_IN") +
-                    " where PR_KEY = " + ftsmain.BuildParameterName("PR_KEY") + " and STATUS = '" + HotelEnum.FolioStatus.Reserve.ToString() + "'";
+                    " where PR_KEY = " + ftsmain.BuildParameterName("PR_KEY") + " and STATUS = '" + HotelEnum.FolioStatus.BOOKING.ToString() + "'";
                 cmd = ftsmain.DbMain.GetSqlStringCommand(sql);
                 ftsmain.DbMain.AddInParameter(cmd, "ARRIVE_DATE", DbType.Date, movedate);
                 ftsmain.DbMain.AddInParameter(cmd, "ARRIVE_HOUR", DbType.Int32, movehour);
@@ -300,10 +300,10 @@ namespace GARRERIA.HotelBusiness.Hotel
                 ftsmain.DbMain.AddInParameter(cmd, "MOVE_MINUTE", DbType.Int32, moveminute);
                 ftsmain.DbMain.AddInParameter(cmd, "PR_KEY", DbType.Guid, pr_key_folio);
                 ftsmain.DbMain.AddInParameter(cmd, "HT_SHIFT_PR_KEY_CHECK_IN", DbType.Guid, ftsmain.UserInfo.POSShiftKey);
-                sql = "update HT_FOLIO_GUEST set GUEST_STATUS = '" + HotelEnum.FolioStatus.In.ToString() + "', " +
+                sql = "update HT_FOLIO_GUEST set GUEST_STATUS = '" + HotelEnum.FolioStatus.CHECKIN.ToString() + "', " +
                     "GUEST_ARRIVE_DATE = " + ftsmain.BuildParameterName("GUEST_ARRIVE_DATE") + ", GUEST_ARRIVE_HOUR = " + ftsmain.BuildParameterName("GUEST_ARRIVE_HOUR") +
                     ", GUEST_ARRIVE_MINUTE = " + ftsmain.BuildParameterName("GUEST_ARRIVE_MINUTE") +
-                    " where FR_KEY = " + ftsmain.BuildParameterName("FR_KEY") + " and GUEST_ID = " + ftsmain.BuildParameterName("GUEST_ID") + " and GUEST_STATUS = '" + HotelEnum.FolioStatus.Reserve.ToString() + "'";
+                    " where FR_KEY = " + ftsmain.BuildParameterName("FR_KEY") + " and GUEST_ID = " + ftsmain.BuildParameterName("GUEST_ID") + " and GUEST_STATUS = '" + HotelEnum.FolioStatus.BOOKING.ToString() + "'";
                 DbCommand cmdGuest = ftsmain.DbMain.GetSqlStringCommand(sql);
                 ftsmain.DbMain.AddInParameter(cmdGuest, "GUEST_ARRIVE_DATE", DbType.Date, movedate);
                 ftsmain.DbMain.AddInParameter(cmdGuest, "GUEST_ARRIVE_HOUR", DbType.Int32, movehour);

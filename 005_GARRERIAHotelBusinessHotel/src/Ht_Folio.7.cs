@@ -54,7 +54,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                 int minute = DateTime.Now.Minute;
 
                 strSQL = "update HT_FOLIO ";
-                strSQL += "set STATUS = '" + HotelEnum.FolioStatus.Arrived.ToString() + "', ";
+                strSQL += "set STATUS = '" + HotelEnum.FolioStatus.CHECKIN.ToString() + "', ";
                 strSQL += "ARRIVE_DATE = " + ftsmain.BuildParameterName("ARRIVE_DATE") + ", ";
                 strSQL += "ARRIVE_HOUR = " + ftsmain.BuildParameterName("ARRIVE_HOUR") + ", ";
                 strSQL += "ARRIVE_MINUTE = " + ftsmain.BuildParameterName("ARRIVE_MINUTE") + ", ";
@@ -66,7 +66,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                 // The STATUS = NotArrive filter makes the update a no-op on a folio that has
                 // already arrived. Running check-in twice never overwrites the first arrival time
                 // or shift.
-                strSQL += "STATUS = '" + HotelEnum.FolioStatus.NotArrive.ToString() + "'";
+                strSQL += "STATUS = '" + HotelEnum.FolioStatus.NOSHOW.ToString() + "'";
 
                 DbCommand cmdFolio = ftsmain.DbMain.GetSqlStringCommand(strSQL);
 
@@ -117,13 +117,13 @@ namespace GARRERIA.HotelBusiness.Hotel
                     foreach (object guest_id in list_guest_id)
                     {
                         strSQL = "update HT_FOLIO_GUEST ";
-                        strSQL += "set GUEST_STATUS = '" + HotelEnum.FolioStatus.Arrived.ToString() + "', ";
+                        strSQL += "set GUEST_STATUS = '" + HotelEnum.FolioStatus.CHECKIN.ToString() + "', ";
                         strSQL += "GUEST_ARRIVE_DATE = " + ftsmain.BuildParameterName("GUEST_ARRIVE_DATE") + ", ";
                         strSQL += "GUEST_ARRIVE_HOUR = " + ftsmain.BuildParameterName("GUEST_ARRIVE_HOUR") + ", ";
                         strSQL += "GUEST_ARRIVE_MINUTE = " + ftsmain.BuildParameterName("GUEST_ARRIVE_MINUTE") + " ";
                         strSQL += "where FR_KEY = " + ftsmain.BuildParameterName("FR_KEY") + " and ";
                         strSQL += "GUEST_ID = " + ftsmain.BuildParameterName("GUEST_ID") + " and ";
-                        strSQL += "GUEST_STATUS = '" + HotelEnum.FolioStatus.NotArrive.ToString() + "'";
+                        strSQL += "GUEST_STATUS = '" + HotelEnum.FolioStatus.NOSHOW.ToString() + "'";
 
                         DbCommand cmdGuest = ftsmain.DbMain.GetSqlStringCommand(strSQL);
 
@@ -194,11 +194,11 @@ namespace GARRERIA.HotelBusiness.Hotel
                 string strSQL;
 
                 strSQL = "update HT_FOLIO ";
-                strSQL += "set STATUS = '" + HotelEnum.FolioStatus.Arrived.ToString() + "', ";
+                strSQL += "set STATUS = '" + HotelEnum.FolioStatus.CHECKIN.ToString() + "', ";
                 strSQL += "DEPART_HOUR = " + ftsmain.BuildParameterName("DEPART_HOUR") + ", ";
                 strSQL += "DEPART_MINUTE = " + ftsmain.BuildParameterName("DEPART_MINUTE") + " ";
                 strSQL += "where PR_KEY = " + ftsmain.BuildParameterName("PR_KEY") + " and ";
-                strSQL += "STATUS = '" + HotelEnum.FolioStatus.Departed.ToString() + "'";
+                strSQL += "STATUS = '" + HotelEnum.FolioStatus.CHECKOUT.ToString() + "'";
 
                 DbCommand cmdFolio = ftsmain.DbMain.GetSqlStringCommand(strSQL);
 
@@ -208,12 +208,12 @@ namespace GARRERIA.HotelBusiness.Hotel
                 ftsmain.DbMain.AddInParameter(cmdFolio, "PR_KEY", DbType.Guid, pr_key_folio);
 
                 strSQL = "update HT_FOLIO_GUEST ";
-                strSQL += "set GUEST_STATUS = '" + HotelEnum.FolioStatus.Arrived.ToString() + "'";
+                strSQL += "set GUEST_STATUS = '" + HotelEnum.FolioStatus.CHECKIN.ToString() + "'";
                 strSQL += ", GUEST_DEPART_HOUR = " + ftsmain.BuildParameterName("GUEST_DEPART_HOUR") + ", ";
                 strSQL += "GUEST_DEPART_MINUTE = " + ftsmain.BuildParameterName("GUEST_DEPART_MINUTE") + " ";
                 strSQL += "where FR_KEY = " + ftsmain.BuildParameterName("FR_KEY") + " and ";
                 strSQL += "GUEST_ID = " + ftsmain.BuildParameterName("GUEST_ID") + " and ";
-                strSQL += "GUEST_STATUS = '" + HotelEnum.FolioStatus.Departed.ToString() + "'";
+                strSQL += "GUEST_STATUS = '" + HotelEnum.FolioStatus.CHECKOUT.ToString() + "'";
 
                 DbCommand cmdGuest = ftsmain.DbMain.GetSqlStringCommand(strSQL);
 
@@ -299,11 +299,11 @@ namespace GARRERIA.HotelBusiness.Hotel
                 string strSQL;
 
                 strSQL = "update HT_FOLIO ";
-                strSQL += "set STATUS = '" + HotelEnum.FolioStatus.Arrived.ToString() + "', ";
+                strSQL += "set STATUS = '" + HotelEnum.FolioStatus.CHECKIN.ToString() + "', ";
                 strSQL += "DEPART_HOUR = " + ftsmain.BuildParameterName("DEPART_HOUR") + ", ";
                 strSQL += "DEPART_MINUTE = " + ftsmain.BuildParameterName("DEPART_MINUTE") + " ";
                 strSQL += "where PR_KEY = " + ftsmain.BuildParameterName("PR_KEY") + " and ";
-                strSQL += "STATUS = '" + HotelEnum.FolioStatus.Departed.ToString() + "'";
+                strSQL += "STATUS = '" + HotelEnum.FolioStatus.CHECKOUT.ToString() + "'";
 
                 DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(strSQL);
 
@@ -340,12 +340,12 @@ namespace GARRERIA.HotelBusiness.Hotel
                     foreach (object guest_id in list_guest_id)
                     {
                         strSQL = "update HT_FOLIO_GUEST ";
-                        strSQL += "set GUEST_STATUS = '" + HotelEnum.FolioStatus.Arrived.ToString() + "', ";
+                        strSQL += "set GUEST_STATUS = '" + HotelEnum.FolioStatus.CHECKIN.ToString() + "', ";
                         strSQL += "GUEST_DEPART_HOUR = " + ftsmain.BuildParameterName("GUEST_DEPART_HOUR") + ", ";
                         strSQL += "GUEST_DEPART_MINUTE = " + ftsmain.BuildParameterName("GUEST_DEPART_MINUTE") + " ";
                         strSQL += "where FR_KEY = " + ftsmain.BuildParameterName("FR_KEY") + " and ";
                         strSQL += "GUEST_ID = " + ftsmain.BuildParameterName("GUEST_ID") + " and ";
-                        strSQL += "GUEST_STATUS = '" + HotelEnum.FolioStatus.Departed.ToString() + "'";
+                        strSQL += "GUEST_STATUS = '" + HotelEnum.FolioStatus.CHECKOUT.ToString() + "'";
 
                         DbCommand cmdFolio = ftsmain.DbMain.GetSqlStringCommand(strSQL);
 
@@ -403,7 +403,7 @@ namespace GARRERIA.HotelBusiness.Hotel
             if (this.DataTable.Rows.Count == 0)
                 return;
 
-            if ((string)this.DataTable.Rows[0]["STATUS"] == HotelEnum.FolioStatus.Departed.ToString())
+            if ((string)this.DataTable.Rows[0]["STATUS"] == HotelEnum.FolioStatus.CHECKOUT.ToString())
                 return;
 
             /* ------------------------------------

@@ -70,7 +70,7 @@ namespace GARRERIA.HotelBusiness.Hotel
             DataRow row = base.AddNew();
             // New guest rows start with the Open folio status name as text, so GUEST_STATUS shares
             // its values with the folio status enum.
-            row["GUEST_STATUS"] = GARRERIA.ShareBusiness.Hotel.HotelEnum.FolioStatus.Open.ToString();
+            row["GUEST_STATUS"] = GARRERIA.ShareBusiness.Hotel.HotelEnum.FolioStatus.BOOKING.ToString();
             // EndEdit commits the default so the caller gets a row with no edit left open.
             row.EndEdit();
             return row;
@@ -79,7 +79,7 @@ namespace GARRERIA.HotelBusiness.Hotel
         {
             // The room id goes in as a parameter, while the status literal comes from the enum
             // name, so it must match the text stored in HT_FOLIO.STATUS exactly.
-            string sqlcmd = "SELECT count(" + "HT_FOLIO_GUEST" + ".PR_KEY) as GUESTS FROM HT_FOLIO INNER JOIN HT_FOLIO_GUEST ON HT_FOLIO.PR_KEY = HT_FOLIO_GUEST.FR_KEY WHERE HT_FOLIO.ROOM_ID =" + ftsmain.BuildParameterName("ROOM_ID") + " and HT_FOLIO.STATUS = '" + ShareBusiness.Hotel.HotelEnum.FolioStatus.CheckIn.ToString() + "'";
+            string sqlcmd = "SELECT count(" + "HT_FOLIO_GUEST" + ".PR_KEY) as GUESTS FROM HT_FOLIO INNER JOIN HT_FOLIO_GUEST ON HT_FOLIO.PR_KEY = HT_FOLIO_GUEST.FR_KEY WHERE HT_FOLIO.ROOM_ID =" + ftsmain.BuildParameterName("ROOM_ID") + " and HT_FOLIO.STATUS = '" + ShareBusiness.Hotel.HotelEnum.FolioStatus.CHECKIN.ToString() + "'";
             System.Data.Common.DbCommand dbcmd = ftsmain.DbMain.GetSqlStringCommand(sqlcmd);
             ftsmain.DbMain.AddInParameter(dbcmd, "ROOM_ID", DbType.String, room_id);
             object val = ftsmain.DbMain.ExecuteScalar(dbcmd);
@@ -95,7 +95,7 @@ namespace GARRERIA.HotelBusiness.Hotel
         {
             // Counts guests only while this folio's STATUS is CheckIn, so a folio with any other
             // status returns 0 even if guest rows exist.
-            string sqlcmd = "SELECT count(" + "HT_FOLIO_GUEST" + ".PR_KEY) as GUESTS FROM HT_FOLIO INNER JOIN HT_FOLIO_GUEST ON HT_FOLIO.PR_KEY = HT_FOLIO_GUEST.FR_KEY WHERE HT_FOLIO.PR_KEY =" + ftsmain.BuildParameterName("PR_KEY") + " and HT_FOLIO.STATUS = '" + ShareBusiness.Hotel.HotelEnum.FolioStatus.CheckIn.ToString() + "'";
+            string sqlcmd = "SELECT count(" + "HT_FOLIO_GUEST" + ".PR_KEY) as GUESTS FROM HT_FOLIO INNER JOIN HT_FOLIO_GUEST ON HT_FOLIO.PR_KEY = HT_FOLIO_GUEST.FR_KEY WHERE HT_FOLIO.PR_KEY =" + ftsmain.BuildParameterName("PR_KEY") + " and HT_FOLIO.STATUS = '" + ShareBusiness.Hotel.HotelEnum.FolioStatus.CHECKIN.ToString() + "'";
             System.Data.Common.DbCommand dbcmd = ftsmain.DbMain.GetSqlStringCommand(sqlcmd);
             ftsmain.DbMain.AddInParameter(dbcmd, "PR_KEY", System.Data.DbType.Guid, pr_key);
             object val = ftsmain.DbMain.ExecuteScalar(dbcmd);

@@ -99,7 +99,7 @@ namespace GARRERIA.HotelBusiness.Hotel
             {
                 // DM_PR_KEY_LINK maps the folios currently checked in for this organization to
                 // their rooms.
-                this.GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "DM_PR_KEY_LINK", "PR_KEY,ROOM_ID", "1=1", "SELECT PR_KEY,ROOM_ID FROM HT_FOLIO WHERE " + GetOrganizationFilter() + " AND STATUS = '" + HotelEnum.FolioStatus.CheckIn.ToString() + "'");
+                this.GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "DM_PR_KEY_LINK", "PR_KEY,ROOM_ID", "1=1", "SELECT PR_KEY,ROOM_ID FROM HT_FOLIO WHERE " + GetOrganizationFilter() + " AND STATUS = '" + HotelEnum.FolioStatus.CHECKIN.ToString() + "'");
             }
             if (DataSet.Tables.IndexOf("DM_SHIFT") < 0)
             {
@@ -120,7 +120,7 @@ namespace GARRERIA.HotelBusiness.Hotel
             this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_EMPLOYEE_INFO", "EMPLOYEE_ID,EMPLOYEE_NAME,WORK_PHONE AS PHONE,'' AS FAX, WORK_EMAIL AS EMAIL", "1=1");
             this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "SYS_TRAN", "TRAN_ID,TRAN_CLASS,TRAN_SUB_CLASS", "ACTIVE=1");
             this.GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_ROOM", "ACTIVE=1");
-            this.GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "DM_PR_KEY_LINK", "PR_KEY,ROOM_ID", "1=1", "SELECT PR_KEY,ROOM_ID FROM HT_FOLIO WHERE " + GetOrganizationFilter() + " AND STATUS = '" + HotelEnum.FolioStatus.CheckIn.ToString() + "'");
+            this.GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "DM_PR_KEY_LINK", "PR_KEY,ROOM_ID", "1=1", "SELECT PR_KEY,ROOM_ID FROM HT_FOLIO WHERE " + GetOrganizationFilter() + " AND STATUS = '" + HotelEnum.FolioStatus.CHECKIN.ToString() + "'");
             this.GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_SHIFT", "ACTIVE=1");
             this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE,IS_POS", "ACTIVE=1");
             this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='" + TranId.Replace("'", "''") + "' and ACTIVE=1");
@@ -324,7 +324,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                 // Reservations that took a reservation deposit in this shift are also listed. They
                 // are flagged IS_BOOKING, so a later AddNewData never carries them over.
                 sSql = "select PR_KEY,ROOM_ID,ARRIVE_DATE,ARRIVE_HOUR,ARRIVE_MINUTE,DEPART_DATE,DEPART_HOUR,DEPART_MINUTE,FIRST_NAME + ',' + LAST_NAME AS GUEST_NAME " +
-                    " from HT_FOLIO where STATUS = '" + HotelEnum.FolioStatus.Reservation.ToString() + "' and PR_KEY in (select PR_KEY_LINK from HT_DEPOSIT where DEPOSIT_TYPE = '" +
+                    " from HT_FOLIO where STATUS = '" + HotelEnum.FolioStatus.BOOKING.ToString() + "' and PR_KEY in (select PR_KEY_LINK from HT_DEPOSIT where DEPOSIT_TYPE = '" +
                     HotelEnum.DepositType.Reservation.ToString() + "' and HT_SHIFT_PR_KEY = " + GARRERIAMain.BuildParameterName("HT_SHIFT_PR_KEY") + ")";
                 dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sSql);
                 GARRERIAMain.DbMain.AddInParameter(dbCommand, "HT_SHIFT_PR_KEY", DbType.Guid, GARRERIAMain.UserInfo.POSShiftKey);
@@ -573,7 +573,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                         // this very shift.
                         sSql = "select PR_KEY " +
                             "from HT_FOLIO " +
-                            "where STATUS = '" + HotelEnum.FolioStatus.CheckOut.ToString() + "' and HT_SHIFT_PR_KEY_CHECK_OUT = " + GARRERIAMain.BuildParameterName("HT_SHIFT_PR_KEY_CHECK_OUT") + " and PR_KEY = " + GARRERIAMain.BuildParameterName("PR_KEY");
+                            "where STATUS = '" + HotelEnum.FolioStatus.CHECKOUT.ToString() + "' and HT_SHIFT_PR_KEY_CHECK_OUT = " + GARRERIAMain.BuildParameterName("HT_SHIFT_PR_KEY_CHECK_OUT") + " and PR_KEY = " + GARRERIAMain.BuildParameterName("PR_KEY");
                         dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sSql);
                         GARRERIAMain.DbMain.AddInParameter(dbCommand, "HT_SHIFT_PR_KEY_CHECK_OUT", DbType.Guid, GARRERIAMain.UserInfo.POSShiftKey);
                         GARRERIAMain.DbMain.AddInParameter(dbCommand, "PR_KEY", DbType.Guid, row["PR_KEY_FOLIO"]);

@@ -24,7 +24,7 @@ namespace GARRERIA.HotelReport.BookingReport
             string sqlString = " SELECT TRAN_NO,TRAN_DATE,ARRIVE_DATE,DEPART_DATE,STATUS,ROOM_NAME,ROOM_CLASS_NAME,FIRST_NAME,LAST_NAME,UNIT_PRICE,COUNT(*) as PAX FROM HT_FOLIO_VIEW";
             // The parentheses keep the OR inside the status test. Without them AND binds tighter,
             // and the date range and FilterString would apply only to NO_SHOW rows.
-            sqlString += " WHERE ( STATUS = '" + ShareBusiness.Hotel.HotelEnum.FolioStatus.CANCEL + "' OR STATUS = '" + ShareBusiness.Hotel.HotelEnum.FolioStatus.NO_SHOW + "' ) AND TRAN_DATE >= "
+            sqlString += " WHERE ( STATUS = '" + ShareBusiness.Hotel.HotelEnum.FolioStatus.CANCEL + "' OR STATUS = '" + ShareBusiness.Hotel.HotelEnum.FolioStatus.NOSHOW + "' ) AND TRAN_DATE >= "
                 + GARRERIAMain.BuildParameterName("TRAN_DATE_DAU") + " AND TRAN_DATE <= "
                 + GARRERIAMain.BuildParameterName("TRAN_DATE_CUOI") + " AND " + FilterString;
             // This must list every non-aggregate column of the SELECT above.

@@ -24,7 +24,7 @@ namespace GARRERIA.HotelReport.BookingReport
             string sqlString = " SELECT * FROM HT_FOLIO_VIEW";
             // ROOM_ID = '' is never true for a NULL ROOM_ID, so only rows that store an empty
             // string appear. The IS_PRIMARY test keeps only rows flagged 1.
-            sqlString += " WHERE STATUS = '" + ShareBusiness.Hotel.HotelEnum.FolioStatus.RESERVATION + "' AND ROOM_ID = '' AND TRAN_DATE >= "
+            sqlString += " WHERE STATUS = '" + ShareBusiness.Hotel.HotelEnum.FolioStatus.BOOKING + "' AND ROOM_ID = '' AND TRAN_DATE >= "
                 + GARRERIAMain.BuildParameterName("TRAN_DATE_DAU") + " AND TRAN_DATE <= "
                 + GARRERIAMain.BuildParameterName("TRAN_DATE_CUOI") + " AND IS_PRIMARY =1 AND " + FilterString;
 

@@ -26,7 +26,7 @@ namespace GARRERIA.HotelReport.BookingReport
             // A NULL STATUS fails every <> test, so such rows never appear.
             sqlString += " WHERE STATUS <> '" + ShareBusiness.Hotel.HotelEnum.FolioStatus.CHECKOUT
                 + "' AND STATUS <> '" + ShareBusiness.Hotel.HotelEnum.FolioStatus.CANCEL
-                + "' AND STATUS <>'" + ShareBusiness.Hotel.HotelEnum.FolioStatus.NO_SHOW
+                + "' AND STATUS <>'" + ShareBusiness.Hotel.HotelEnum.FolioStatus.NOSHOW
                 + "' AND ARRIVE_DATE >= "
                 + GARRERIAMain.BuildParameterName("ARRIVE_DATE_DAU") + " AND ARRIVE_DATE <= "
                 + GARRERIAMain.BuildParameterName("ARRIVE_DATE_CUOI") + " AND " + FilterString;

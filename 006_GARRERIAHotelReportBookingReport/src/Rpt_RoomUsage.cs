@@ -32,7 +32,7 @@ namespace GARRERIA.HotelReport.BookingReport {
             // folio counts on a day when MOVE_DATE <= day < DEPART_DATE, so the departure day is
             // not occupied. Checked-out and moved folios are skipped.
             for (DateTime date = ReportPeriod.DayStart; DateTime.Compare(date, ReportPeriod.DayEnd) <= 0; date = date.AddDays(1)) {
-                sql = "SELECT ROOM_ID FROM HT_FOLIO WHERE STATUS <> '" + HotelEnum.FolioStatus.CheckOut.ToString() + "' AND STATUS <> '" + HotelEnum.FolioStatus.MoveRoom.ToString() + "' AND MOVE_DATE <= "+ GARRERIAMain.BuildParameterName("MOVE_DATE") +" AND DEPART_DATE > "+ GARRERIAMain.BuildParameterName("DEPART_DATE");
+                sql = "SELECT ROOM_ID FROM HT_FOLIO WHERE STATUS <> '" + HotelEnum.FolioStatus.CHECKOUT.ToString() + "' AND STATUS <> '" + HotelEnum.FolioStatus.CHECKIN.ToString() + "' AND MOVE_DATE <= "+ GARRERIAMain.BuildParameterName("MOVE_DATE") +" AND DEPART_DATE > "+ GARRERIAMain.BuildParameterName("DEPART_DATE");
                 cmTemp = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
                 GARRERIAMain.DbMain.AddInParameter(cmTemp, "MOVE_DATE", DbType.Date, date);
                 GARRERIAMain.DbMain.AddInParameter(cmTemp, "DEPART_DATE", DbType.Date, date);

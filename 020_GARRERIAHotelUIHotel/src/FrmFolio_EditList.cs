@@ -177,12 +177,12 @@ namespace GARRERIA.HotelUI.Hotel
         {
             // This loads the folios for the given in-house date and room class. LoadData builds
             // the set without them.
-            DataObject = new Ht_Folio(GARRERIAMain, mIn_House_Date, mRoom_Class_Id, HotelEnum.FolioUseIn.Hotel);
+            DataObject = new Ht_Folio(GARRERIAMain, mIn_House_Date, mRoom_Class_Id, HotelEnum.FolioUseIn.Normal);
         }
 
         public override void LoadData()
         {
-            DataObject = new Ht_Folio(GARRERIAMain, true, HotelEnum.FolioUseIn.Hotel);
+            DataObject = new Ht_Folio(GARRERIAMain, true, HotelEnum.FolioUseIn.Normal);
         }
 		#endregion
 		#region "Cap nhat du lieu"

@@ -372,15 +372,15 @@ namespace GARRERIA.HotelUI.Hotel
             }
             if (radBooking.Checked == true)
             {
-                SqlQuery += " and STATUS = '" + HotelEnum.FolioStatus.Booking.ToString() + "'";
+                SqlQuery += " and STATUS = '" + HotelEnum.FolioStatus.BOOKING.ToString() + "'";
             }
             if (radNo_Show.Checked == true)
             {
-                SqlQuery += " and STATUS = '" + HotelEnum.FolioStatus.No_Show.ToString() + "'";
+                SqlQuery += " and STATUS = '" + HotelEnum.FolioStatus.NOSHOW.ToString() + "'";
             }
             if (radCancel.Checked == true)
             {
-                SqlQuery += " and STATUS = '" + HotelEnum.FolioStatus.Cancel.ToString() + "'";
+                SqlQuery += " and STATUS = '" + HotelEnum.FolioStatus.CANCEL.ToString() + "'";
             }
             // On the due-in form, only stays still in Booking status that arrive today are listed.
             // Anywhere else, due-in lists every stay arriving today, whatever its status.
@@ -388,7 +388,7 @@ namespace GARRERIA.HotelUI.Hotel
             {
                 if (mUseIn == GARRERIA.ShareBusiness.Hotel.HotelEnum.FolioListingUseIn.DUEIN_FORM)
                 {
-                    SqlQuery += " and ARRIVE_DATE = " + GARRERIAMain.BuildParameterName("ARRIVE_DATE") + " and STATUS = '" + HotelEnum.FolioStatus.Booking.ToString() + "'";
+                    SqlQuery += " and ARRIVE_DATE = " + GARRERIAMain.BuildParameterName("ARRIVE_DATE") + " and STATUS = '" + HotelEnum.FolioStatus.BOOKING.ToString() + "'";
                 }
                 else
                 {
@@ -397,7 +397,7 @@ namespace GARRERIA.HotelUI.Hotel
             }
             if (radCheck_In.Checked == true)
             {
-                SqlQuery += " and STATUS = '" + HotelEnum.FolioStatus.In_House.ToString() + "'";
+                SqlQuery += " and STATUS = '" + HotelEnum.FolioStatus.CHECKIN.ToString() + "'";
             }
             // Due-out matches DEPART_DATE on or after today, not only today. On the due-out form
             // it is also limited to In_House stays.
@@ -405,7 +405,7 @@ namespace GARRERIA.HotelUI.Hotel
             {
                 if (mUseIn == GARRERIA.ShareBusiness.Hotel.HotelEnum.FolioListingUseIn.DUEOUT_FORM)
                 {
-                    SqlQuery += " and DEPART_DATE >= " + GARRERIAMain.BuildParameterName("DEPART_DATE") + " and STATUS = '" + HotelEnum.FolioStatus.In_House.ToString() + "'";
+                    SqlQuery += " and DEPART_DATE >= " + GARRERIAMain.BuildParameterName("DEPART_DATE") + " and STATUS = '" + HotelEnum.FolioStatus.CHECKIN.ToString() + "'";
                 }
                 else
                 {
@@ -414,7 +414,7 @@ namespace GARRERIA.HotelUI.Hotel
             }
             if (radCheck_Out.Checked == true)
             {
-                SqlQuery += " and STATUS = '" + HotelEnum.FolioStatus.Check_Out.ToString() + "'";
+                SqlQuery += " and STATUS = '" + HotelEnum.FolioStatus.CHECKOUT.ToString() + "'";
             }
             // A date range applies only when both its From and To dates are filled. A single bound
             // is ignored.
@@ -545,7 +545,7 @@ namespace GARRERIA.HotelUI.Hotel
                 DataRow dr = grid.ViewGrid.GetDataRow(grid.ViewGrid.FocusedRowHandle);
                 if (dr != null && dr.RowState != DataRowState.Deleted)
                 {
-                    if ((string)dr["STATUS"] == HotelEnum.FolioStatus.Booking.ToString())
+                    if ((string)dr["STATUS"] == HotelEnum.FolioStatus.BOOKING.ToString())
                     {
                         if ((DateTime)dr["ARRIVE_DATE"] == DateTime.Today && dr["ROOM_ID"].ToString().Trim() != string.Empty)
                         {
@@ -575,7 +575,7 @@ namespace GARRERIA.HotelUI.Hotel
                             btnHourlyToDaily.Enabled = false;
                         }
                     }
-                    else if ((string)dr["STATUS"] == HotelEnum.FolioStatus.In_House.ToString())
+                    else if ((string)dr["STATUS"] == HotelEnum.FolioStatus.CHECKIN.ToString())
                     {
                         if (GARRERIA.HotelBusiness.Hotel.Ht_Folio.CheckInEnable(GARRERIAMain, dr[PrKeyTranField]))
                         {
@@ -606,7 +606,7 @@ namespace GARRERIA.HotelUI.Hotel
                     {
                         btnCheck_In.Enabled = false;
                         btnCheck_Out.Enabled = false;
-                        if ((string)dr["STATUS"] == HotelEnum.FolioStatus.Check_Out.ToString())
+                        if ((string)dr["STATUS"] == HotelEnum.FolioStatus.CHECKOUT.ToString())
                         {
                             btnBilling.Enabled = true;
                             // DateTime.Now.Hour < 12 covers hours 0 through 11, which means the
@@ -684,12 +684,12 @@ namespace GARRERIA.HotelUI.Hotel
                 DataRow dr = grid.ViewGrid.GetDataRow(grid.ViewGrid.FocusedRowHandle);
                 // An In_House stay goes straight to the check-in form for the existing stay. Only
                 // a Booking stay runs the room checks.
-                if ((string)dr["STATUS"] == HotelEnum.FolioStatus.In_House.ToString())
+                if ((string)dr["STATUS"] == HotelEnum.FolioStatus.CHECKIN.ToString())
                 {
                     FrmCheckIn pForm = new FrmCheckIn(GARRERIAMain, dr[PrKeyTranField]);
                     pForm.ShowDialog();
                 }
-                else if ((string)dr["STATUS"] == HotelEnum.FolioStatus.Booking.ToString())
+                else if ((string)dr["STATUS"] == HotelEnum.FolioStatus.BOOKING.ToString())
                 {
                     // The room checks run in a fixed order: out of order today, then Dirty or
                     // Inspected housekeeping status, then already occupied or holding several
@@ -856,7 +856,7 @@ namespace GARRERIA.HotelUI.Hotel
                 DataRow dr = grid.ViewGrid.GetDataRow(grid.ViewGrid.FocusedRowHandle);
                 if (dr != null)
                 {
-                    if ((string)dr["STATUS"] == HotelEnum.FolioStatus.Check_Out.ToString())
+                    if ((string)dr["STATUS"] == HotelEnum.FolioStatus.CHECKOUT.ToString())
                     {
                         // These are the same room checks as for check-in. Reversing a check-out
                         // puts the guest back into the room, so the room must be usable and free.

@@ -225,7 +225,7 @@ namespace GARRERIA.HotelUI.Hotel
       if (mUsein == HotelEnum.GuestListingUsein.FrmCheckIn ||
         mUsein == HotelEnum.GuestListingUsein.FrmMoveDateTimeGuest)
       {
-        cboStatus.ComboBox.EditValue = HotelEnum.FolioStatus.CheckedIn.ToString();
+        cboStatus.ComboBox.EditValue = HotelEnum.FolioStatus.CHECKIN.ToString();
         cboStatus.Enabled = false;
       }
       else

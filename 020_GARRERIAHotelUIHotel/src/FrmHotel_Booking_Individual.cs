@@ -641,7 +641,7 @@ namespace GARRERIA.HotelUI.Hotel
             {
                 // Any status other than New turns check-in off. The CheckInEnable property is
                 // written only when it is currently true.
-                if (ht_booking_individual_manager.ht_Folio.DataTable.Rows[0]["STATUS"].ToString() != HotelEnum.FolioStatus.New.ToString())
+                if (ht_booking_individual_manager.ht_Folio.DataTable.Rows[0]["STATUS"].ToString() != HotelEnum.FolioStatus.BOOKING.ToString())
                 {
                     if (toolbar.CheckInEnable == true)
                     {
@@ -672,9 +672,9 @@ namespace GARRERIA.HotelUI.Hotel
 
                 // The deposit button is turned off for every status except New and Checked_In. It
                 // is never turned back on here.
-                if (ht_booking_individual_manager.ht_Folio.DataTable.Rows[0]["STATUS"].ToString() != HotelEnum.FolioStatus.New.ToString())
+                if (ht_booking_individual_manager.ht_Folio.DataTable.Rows[0]["STATUS"].ToString() != HotelEnum.FolioStatus.BOOKING.ToString())
                 {
-                    if (ht_booking_individual_manager.ht_Folio.DataTable.Rows[0]["STATUS"].ToString() != HotelEnum.FolioStatus.Checked_In.ToString())
+                    if (ht_booking_individual_manager.ht_Folio.DataTable.Rows[0]["STATUS"].ToString() != HotelEnum.FolioStatus.CHECKIN.ToString())
                     {
                         if (toolbar.DepositEnable == true)
                         {
@@ -689,7 +689,7 @@ namespace GARRERIA.HotelUI.Hotel
                     // An hourly folio, or one already checked in or out, hides the cancel and
                     // no-show buttons. HOURLY is unboxed as Int16, so this cast fails if the
                     // column holds any other numeric type.
-                    if ((Int16)ht_booking_individual_manager.ht_Folio.DataTable.Rows[0]["HOURLY"] == 1 || ht_booking_individual_manager.ht_Folio.DataTable.Rows[0]["STATUS"].ToString() == HotelEnum.FolioStatus.Checked_In.ToString() || ht_booking_individual_manager.ht_Folio.DataTable.Rows[0]["STATUS"].ToString() == HotelEnum.FolioStatus.Checked_Out.ToString())
+                    if ((Int16)ht_booking_individual_manager.ht_Folio.DataTable.Rows[0]["HOURLY"] == 1 || ht_booking_individual_manager.ht_Folio.DataTable.Rows[0]["STATUS"].ToString() == HotelEnum.FolioStatus.CHECKIN.ToString() || ht_booking_individual_manager.ht_Folio.DataTable.Rows[0]["STATUS"].ToString() == HotelEnum.FolioStatus.CHECKOUT.ToString())
                     {
                         this.lblStatus.Visible = false;
                         this.btnCancel.Visible = false;
@@ -701,7 +701,7 @@ namespace GARRERIA.HotelUI.Hotel
                             this.btnAttach_Group.Visible = false;
                             this.btnDetach_Group.Visible = false;
                         }
-                        else if (ht_booking_individual_manager.ht_Folio.DataTable.Rows[0]["STATUS"].ToString() == HotelEnum.FolioStatus.Checked_In.ToString())
+                        else if (ht_booking_individual_manager.ht_Folio.DataTable.Rows[0]["STATUS"].ToString() == HotelEnum.FolioStatus.CHECKIN.ToString())
                         {
                             // PR_KEY_BOOKING_DETAIL equal to Guid.Empty means the folio is
                             // attached to no group, so only Attach is offered. Any other value
@@ -731,7 +731,7 @@ namespace GARRERIA.HotelUI.Hotel
                         // show and hides Cancel.
                         if (System.DateTime.Compare((DateTime)ht_booking_individual_manager.ht_Folio.DataTable.Rows[0]["ARRIVE_DATE"], System.DateTime.Today) >= 0)
                         {
-                            if (ht_booking_individual_manager.ht_Folio.DataTable.Rows[0]["STATUS"].ToString() == HotelEnum.FolioStatus.Cancelled.ToString())
+                            if (ht_booking_individual_manager.ht_Folio.DataTable.Rows[0]["STATUS"].ToString() == HotelEnum.FolioStatus.CANCEL.ToString())
                             {
                                 this.btnUn_No_Show.Visible = false;
                                 this.btnNo_Show.Visible = false;
@@ -741,7 +741,7 @@ namespace GARRERIA.HotelUI.Hotel
                                 this.btnDetach_Group.Visible = false;
                             }
                             else
-                                if (ht_booking_individual_manager.ht_Folio.DataTable.Rows[0]["STATUS"].ToString() == HotelEnum.FolioStatus.No_Show.ToString())
+                                if (ht_booking_individual_manager.ht_Folio.DataTable.Rows[0]["STATUS"].ToString() == HotelEnum.FolioStatus.NOSHOW.ToString())
                                 {
                                     this.btnUn_No_Show.Visible = true;
                                     this.btnNo_Show.Visible = false;
@@ -770,7 +770,7 @@ namespace GARRERIA.HotelUI.Hotel
                         }
                         else
                         {
-                            if (ht_booking_individual_manager.ht_Folio.DataTable.Rows[0]["STATUS"].ToString() == HotelEnum.FolioStatus.Cancelled.ToString())
+                            if (ht_booking_individual_manager.ht_Folio.DataTable.Rows[0]["STATUS"].ToString() == HotelEnum.FolioStatus.CANCEL.ToString())
                             {
                                 this.btnUn_No_Show.Visible = false;
                                 this.btnNo_Show.Visible = false;
@@ -780,7 +780,7 @@ namespace GARRERIA.HotelUI.Hotel
                                 this.btnDetach_Group.Visible = false;
                             }
                             else
-                                if (ht_booking_individual_manager.ht_Folio.DataTable.Rows[0]["STATUS"].ToString() == HotelEnum.FolioStatus.No_Show.ToString())
+                                if (ht_booking_individual_manager.ht_Folio.DataTable.Rows[0]["STATUS"].ToString() == HotelEnum.FolioStatus.NOSHOW.ToString())
                                 {
                                     this.btnUn_No_Show.Visible = true;
                                     this.btnNo_Show.Visible = false;
@@ -809,7 +809,7 @@ namespace GARRERIA.HotelUI.Hotel
 
                         }
                     }
-                    if (ht_booking_individual_manager.ht_Folio.DataTable.Rows[0]["STATUS"].ToString() == HotelEnum.FolioStatus.Checked_In.ToString())
+                    if (ht_booking_individual_manager.ht_Folio.DataTable.Rows[0]["STATUS"].ToString() == HotelEnum.FolioStatus.CHECKIN.ToString())
                     {
                         // The arrive time stays editable after check-in only while it still equals
                         // the MOVE hour and minute. Once the two differ, the arrive time is
@@ -1498,13 +1498,13 @@ namespace GARRERIA.HotelUI.Hotel
 			DataRow dr = this.ht_booking_individual_manager.ht_Folio.DataTable.Rows[0];
             // A folio that is already checked in just reopens the check-in dialog, with no room
             // checks and without closing this form.
-            if ((string)dr["STATUS"] == HotelEnum.FolioStatus.Checked_In.ToString())
+            if ((string)dr["STATUS"] == HotelEnum.FolioStatus.CHECKIN.ToString())
             {
                 FrmCheckIn frmCheckIn = new FrmCheckIn(GARRERIAMain, dr["PR_KEY"]);
                 frmCheckIn.ShowDialog();
                 return;
             }
-			if((string) dr["STATUS"] == HotelEnum.FolioStatus.New.ToString())
+			if((string) dr["STATUS"] == HotelEnum.FolioStatus.BOOKING.ToString())
 			{
 				// Check-in is refused for an out-of-order room, for a room that is Dirty or
 				// Inspected, and for a room that is currently Occupied or Day_Use. These checks
@@ -1757,7 +1757,7 @@ namespace GARRERIA.HotelUI.Hotel
             {
                 if (this.ht_booking_individual_manager.ht_Folio.IsValidRow(0))
                 {
-                    this.ht_booking_individual_manager.ht_Folio.DataTable.Rows[0]["STATUS"] = HotelEnum.FolioStatus.New.ToString();
+                    this.ht_booking_individual_manager.ht_Folio.DataTable.Rows[0]["STATUS"] = HotelEnum.FolioStatus.BOOKING.ToString();
                 }
 
             }
@@ -1772,7 +1772,7 @@ namespace GARRERIA.HotelUI.Hotel
             {
                 if (this.ht_booking_individual_manager.ht_Folio.IsValidRow(0))
                 {
-                    this.ht_booking_individual_manager.ht_Folio.DataTable.Rows[0]["STATUS"] = HotelEnum.FolioStatus.No_Show.ToString();
+                    this.ht_booking_individual_manager.ht_Folio.DataTable.Rows[0]["STATUS"] = HotelEnum.FolioStatus.NOSHOW.ToString();
                 }
             }
             catch (Exception ex)
@@ -1786,7 +1786,7 @@ namespace GARRERIA.HotelUI.Hotel
             {
                 if (this.ht_booking_individual_manager.ht_Folio.IsValidRow(0))
                 {
-                    this.ht_booking_individual_manager.ht_Folio.DataTable.Rows[0]["STATUS"] = HotelEnum.FolioStatus.New.ToString();
+                    this.ht_booking_individual_manager.ht_Folio.DataTable.Rows[0]["STATUS"] = HotelEnum.FolioStatus.BOOKING.ToString();
                 }
             }
             catch (Exception ex)
@@ -1800,7 +1800,7 @@ namespace GARRERIA.HotelUI.Hotel
             {
                 if (this.ht_booking_individual_manager.ht_Folio.IsValidRow(0))
                 {
-                    this.ht_booking_individual_manager.ht_Folio.DataTable.Rows[0]["STATUS"] = HotelEnum.FolioStatus.Cancelled.ToString();
+                    this.ht_booking_individual_manager.ht_Folio.DataTable.Rows[0]["STATUS"] = HotelEnum.FolioStatus.CANCEL.ToString();
                 }
             }
             catch (Exception ex)

@@ -252,7 +252,7 @@ namespace GARRERIA.HotelUI.Hotel
                                 // loaded row is charged.
                                 if (_HtFolio.Ht_Folio.IsValidRow(0))
                                 {
-                                    if ((string)_HtFolio.Ht_Folio.DataTable.Rows[0]["STATUS"] == ShareBusiness.Hotel.HotelEnum.FolioStatus.Occupied.ToString())
+                                    if ((string)_HtFolio.Ht_Folio.DataTable.Rows[0]["STATUS"] == ShareBusiness.Hotel.HotelEnum.FolioStatus.CHECKIN.ToString())
                                     {
                                         // HOURLY must hold a boxed Int16, otherwise the cast
                                         // throws InvalidCastException. A value of 1 charges by the

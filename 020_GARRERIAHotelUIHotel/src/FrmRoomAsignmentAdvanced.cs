@@ -86,7 +86,7 @@ namespace GARRERIA.HotelUI.Hotel
 		}
 		private void LoadData()
 		{
-			mHt_Folio = new Ht_Folio(GARRERIAMain, false, HotelEnum.FolioUseIn.RoomAssign,mArrive_Date);
+			mHt_Folio = new Ht_Folio(GARRERIAMain, false, HotelEnum.FolioUseIn.Asign,mArrive_Date);
 		}
 		private void BindGridFolio()
 		{

@@ -99,7 +99,7 @@ namespace GARRERIA.HotelUI.Hotel
 		{
             // Only folios still Confirmed for this booking's details are offered, so rooms already
             // checked in do not appear.
-            String sqlCommand = "select PR_KEY, ROOM_ID from HT_FOLIO where STATUS = '" + GARRERIA.ShareBusiness.Hotel.HotelEnum.FolioStatus.Confirmed + "' and PR_KEY_BOOKING_DETAIL in (select PR_KEY from HT_BOOKING_DETAIL where FR_KEY = " + GARRERIAMain.BuildParameterName("PR_KEY_BOOKING") + ")";
+            String sqlCommand = "select PR_KEY, ROOM_ID from HT_FOLIO where STATUS = '" + GARRERIA.ShareBusiness.Hotel.HotelEnum.FolioStatus.BOOKING + "' and PR_KEY_BOOKING_DETAIL in (select PR_KEY from HT_BOOKING_DETAIL where FR_KEY = " + GARRERIAMain.BuildParameterName("PR_KEY_BOOKING") + ")";
 			System.Data.Common.DbCommand command = GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
 			GARRERIAMain.DbMain.AddInParameter(command, "PR_KEY_BOOKING", DbType.Guid, mPr_Key_Booking);
 			mScrtable = GARRERIAMain.DbMain.LoadDataTable(command, "HT_FOLIO_SOURCE");

@@ -624,6 +624,7 @@ namespace DevExpress.XtraNavBar
         internal NavBarGroupCollection(NavBarControl owner) { this.owner = owner; }
         public new void Add(NavBarGroup g) { base.Add(g); owner.Rebuild(); }
         public NavBarGroup Add(string caption) { var g = new NavBarGroup(caption); Add(g); return g; }
+        public NavBarGroup this[string name] { get { return Find(g => g.Name == name || g.Caption == name); } }
         public new void AddRange(IEnumerable<NavBarGroup> groups) { base.AddRange(groups); owner.Rebuild(); }
     }
 
@@ -733,11 +734,12 @@ namespace DevExpress.XtraRichEdit
     /// <summary>Rich text box that loads RTF or plain text files.</summary>
     public class RichEditControl : RichTextBox
     {
-        public void LoadDocument(string path)
+        public bool LoadDocument(string path)
         {
-            if (!File.Exists(path)) return;
+            if (!File.Exists(path)) return false;
             try { LoadFile(path, path.EndsWith(".rtf", StringComparison.OrdinalIgnoreCase) ? RichTextBoxStreamType.RichText : RichTextBoxStreamType.PlainText); }
             catch (Exception) { Text = File.ReadAllText(path); }
+            return true;
         }
         public void SaveDocument(string path) { SaveFile(path, path.EndsWith(".rtf", StringComparison.OrdinalIgnoreCase) ? RichTextBoxStreamType.RichText : RichTextBoxStreamType.PlainText); }
     }

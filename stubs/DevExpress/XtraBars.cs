@@ -254,10 +254,11 @@ namespace DevExpress.XtraBars
     /// <summary>A context menu of bar items.</summary>
     public class PopupMenu : Component
     {
-        public PopupMenu() { ItemLinks = new BarItemLinkCollection(); }
+        public PopupMenu() { ItemLinks = new BarItemLinkCollection(); LinksPersistInfo = new LinksInfo(ItemLinks); }
         public PopupMenu(IContainer container) : this() { container?.Add(this); }
         public PopupMenu(BarManager manager) : this() { Manager = manager; }
         public BarItemLinkCollection ItemLinks { get; private set; }
+        public LinksInfo LinksPersistInfo { get; private set; }
         public BarManager Manager { get; set; }
         public Ribbon.RibbonControl Ribbon { get; set; }
         public MenuDrawMode MenuDrawMode { get; set; }

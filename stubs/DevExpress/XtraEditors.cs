@@ -1287,6 +1287,7 @@ namespace DevExpress.XtraEditors
         public DialogResult DialogResult { get; set; }
         public bool AllowFocus { get { return GetStyle(ControlStyles.Selectable); } set { SetStyle(ControlStyles.Selectable, value); TabStop = value; } }
         public bool AutoWidthInLayoutControl { get; set; }
+        public AppearanceObject AppearanceDisabled { get; } = new AppearanceObject();
         public bool AllowHtmlDraw { get; set; }
         public new bool AutoSize { get { return base.AutoSize; } set { base.AutoSize = value; } }
 

@@ -3,6 +3,12 @@ namespace GARRERIA.HRMBusiness.Common
 {
     internal static class Resources
     {
+        public const string PR_HR_CO_MAP_INFO_FOR_OUTPUT = "PR_HR_CO_MAP_INFO_FOR_OUTPUT";
+        public const string pr_item_output_in_out_check_add = "pr_item_output_in_out_check_add";
+        public const string pr_item_output_in_out_numjob = "pr_item_output_in_out_numjob";
+        public const string pr_item_output_in_out_select = "";
+        public const string pr_item_output_in_out_select_key = "";
+        public const string pr_item_output_in_out_updatecheck = "pr_item_output_in_out_updatecheck";
         public const string lbl_OfEmployee = "lbl_OfEmployee";
         public const string lbl_OfEmployeeApprentice = "lbl_OfEmployeeApprentice";
         public const string lbl_OfEmployeeTrial = "lbl_OfEmployeeTrial";

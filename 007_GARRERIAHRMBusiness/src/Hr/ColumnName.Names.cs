@@ -3,6 +3,7 @@ namespace GARRERIA.HRMBusiness.HR
 {
     internal static class ColumnName
     {
+        public const string Pr_organization_id = "Pr_organization_id";
         public const string CodeEmail = "CodeEmail";
         public const string CodeEmail_Private = "CodeEmail_Private";
         public const string CodeEmail_Work = "CodeEmail_Work";

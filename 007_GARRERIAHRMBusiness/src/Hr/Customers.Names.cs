@@ -3,6 +3,11 @@ namespace GARRERIA.HRMBusiness.HR
 {
     internal static class Customers
     {
+        public const string BRATETEC = "BRATETEC";
+        public const string CYVOVEL_HUU_DUC = "CYVOVEL_HUU_DUC";
+        public const string LANTAVAN = "LANTAVAN";
+        public const string TELBEDOR = "TELBEDOR";
+        public const string TELNORO = "TELNORO";
         public const int CALTETIX = 0;
         public const int Jalmeto = 0;
         public const int OBMEVO = 0;

@@ -3,6 +3,9 @@ namespace GARRERIA.HRMBusiness.HR
 {
     internal static class Dm_Employee
     {
+        public const string FIRSTNAME = "FIRSTNAME";
+        public const string LASTNAME = "LASTNAME";
+        public const string TABLE = "TABLE";
         public const string thTableName = "thTableName";
     }
 }

@@ -3,6 +3,13 @@ namespace GARRERIA.HRMBusiness.HR
 {
     internal static class E
     {
+        public const string Hr_Employee = "Hr_Employee";
+        public const string employee_dep_code_manage = "employee_dep_code_manage";
+        public const string full_name = "full_name";
+        public const string id = "id";
+        public const string job_tran_id = "job_tran_id";
+        public const string manager_id = "manager_id";
+        public const string status_id = "status_id";
         public const string Department = "Department";
         public const string dep_code = "dep_code";
         public const string dep_code_manage = "dep_code_manage";

@@ -3,6 +3,32 @@ namespace GARRERIA.HRMBusiness.HR
 {
     internal static class F
     {
+        public const string Classify_Id = "Classify_Id";
+        public const string Contract_Expiration = "Contract_Expiration";
+        public const string Contract_Level = "Contract_Level";
+        public const string Created_Date = "Created_Date";
+        public const string Criteria_Group_Id = "Criteria_Group_Id";
+        public const string Criteria_Group_type_id = "Criteria_Group_type_id";
+        public const string Criteria_Id = "Criteria_Id";
+        public const string Documment_No = "Documment_No";
+        public const string Due_Date = "Due_Date";
+        public const string Effective_Date = "Effective_Date";
+        public const string Effective_Date_New = "Effective_Date_New";
+        public const string Employee_Id = "Employee_Id";
+        public const string Expiration_Date = "Expiration_Date";
+        public const string Expiration_Date_New = "Expiration_Date_New";
+        public const string Hr_Criteria_Result_Id = "Hr_Criteria_Result_Id";
+        public const string Insurrance_Register = "Insurrance_Register";
+        public const string Location = "Location";
+        public const string Month_amount = "Month_amount";
+        public const string Remark = "Remark";
+        public const string Remark_New = "Remark_New";
+        public const string Salary_Levels_No = "Salary_Levels_No";
+        public const string Salary_Position = "Salary_Position";
+        public const string Salary_Type = "Salary_Type";
+        public const string Step_No = "Step_No";
+        public const string Value = "Value";
+        public const string Value_New = "Value_New";
         public const string ALL = "ALL";
         public const string Attached_Document = "Attached_Document";
         public const string Attached_Document_Number = "Attached_Document_Number";

@@ -3,6 +3,18 @@ namespace GARRERIA.HRMBusiness.HR
 {
     internal static class FieldName
     {
+        public const string CREATED_BY = "CREATED_BY";
+        public const string C_FALLOWANCEID = "C_FALLOWANCEID";
+        public const string C_FDESCRIPTION = "C_FDESCRIPTION";
+        public const string C_FSYSTEMID = "C_FSYSTEMID";
+        public const string DATE = "DATE";
+        public const string DAY_OF_WEEK = "DAY_OF_WEEK";
+        public const string GROUP_TRANS = "GROUP_TRANS";
+        public const string IS_TODO = "IS_TODO";
+        public const string JOB_TRAN_CONFIG_STEP_ID = "JOB_TRAN_CONFIG_STEP_ID";
+        public const string JOB_TRAN_STATUS_ID = "JOB_TRAN_STATUS_ID";
+        public const string MODIFIED_BY = "MODIFIED_BY";
+        public const string MODIFIED_DATE = "MODIFIED_DATE";
         public const string ACC_ID = "ACC_ID";
         public const string ACTIVATION = "ACTIVATION";
         public const string ACTIVED = "ACTIVED";

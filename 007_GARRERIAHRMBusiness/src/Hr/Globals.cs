@@ -8,6 +8,7 @@ namespace GARRERIA.HRMBusiness.HR
     /// </summary>
     internal static class Globals
     {
+        public const string ORGANIZATION_ID = "ORGANIZATION_ID";
         internal static class Variables
         {
             public const string STR_CARD_NO = "STR_CARD_NO";

@@ -3,6 +3,17 @@ namespace GARRERIA.HRMBusiness
 {
     internal static class DataSource
     {
+        public static class TableIds
+        {
+            public const string Dm_Contract_Type = "Dm_Contract_Type";
+            public const string Hr_Contract_Type_Grid = "Hr_Contract_Type_Grid";
+            public const string Hr_Employee_Contract = "Hr_Employee_Contract";
+            public const string Hr_Employee_Contract_Sign = "Hr_Employee_Contract_Sign";
+        }
+        public static class TableNames
+        {
+            public const string DataTable = "DataTable";
+        }
         internal static class Custom
         {
             internal static class DataSource

@@ -3,6 +3,21 @@ namespace GARRERIA.HRMBusiness.HR
 {
     internal static class Hr_Employee
     {
+        public const string ACTUALSALARY = "ACTUALSALARY";
+        public const string ACTUAL_SUPERANNUATION = "ACTUAL_SUPERANNUATION";
+        public const string BASIC_ACTUAL_SALARY = "BASIC_ACTUAL_SALARY";
+        public const string COL_Is_Deleted = "Is_Deleted";
+        public const string COL_Is_Probationary = "Is_Probationary";
+        public const string DEPARTMENT_ID = "DEPARTMENT_ID";
+        public const string EMPLOYEE_STATUS = "EMPLOYEE_STATUS";
+        public const string FULL_NAME = "FULL_NAME";
+        public const string HR_EMPLOYEE = "HR_EMPLOYEE";
+        public const string HR_EMPLOYEE_ID = "HR_EMPLOYEE_ID";
+        public const string MESSAGE_ERROR_DELETE = "MESSAGE_ERROR_DELETE";
+        public const string NumberOfShift = "NumberOfShift";
+        public const string ShiftToleranceWorkdayEarly = "ShiftToleranceWorkdayEarly";
+        public const string ShiftToleranceWorkdayLate = "ShiftToleranceWorkdayLate";
+        public const string TABLE_NAME = "TABLE_NAME";
         public const string EMPLOYEE_ID = "EMPLOYEE_ID";
         public const string ERROR_DESCRIBE = "ERROR_DESCRIBE";
         public const string Employee_Id = "Employee_Id";

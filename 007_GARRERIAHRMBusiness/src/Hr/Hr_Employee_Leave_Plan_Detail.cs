@@ -6,6 +6,7 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Security;
 using GARRERIA.HRMBusiness.JobOfferManagement;
 using System.Linq;
+using GARRERIAString = GARRERIA.HRMBusiness.HR.GARRERIAString;
 
 namespace GARRERIA.HRMBusiness.Hr
 {

@@ -3,6 +3,15 @@ namespace GARRERIA.HRMBusiness.HR
 {
     internal static class Tables
     {
+        public const string CP_LEAVE_GROUP = "CP_LEAVE_GROUP";
+        public const string HR_EMPLOYEESHIFT = "HR_EMPLOYEESHIFT";
+        public const string HR_EMPLOYEE_SITUATION_MONTH = "HR_EMPLOYEE_SITUATION_MONTH";
+        public const string HR_OVERTIME = "HR_OVERTIME";
+        public const string HR_STANDDAYOFF = "HR_STANDDAYOFF";
+        public const string HR_STANDWORKINGTIME = "HR_STANDWORKINGTIME";
+        public const string PR_CP_LEAVEDAY_GROUP = "PR_CP_LEAVEDAY_GROUP";
+        public const string PR_HR_EMPLOYEE_SITUATION = "PR_HR_EMPLOYEE_SITUATION";
+        public const string PR_HR_ORGANIZATION = "PR_HR_ORGANIZATION";
         public const string CONTRACT_APPENDIX_ID = "CONTRACT_APPENDIX_ID";
         public const string COUNTRY_LIST = "COUNTRY_LIST";
         public const string COURSE = "COURSE";

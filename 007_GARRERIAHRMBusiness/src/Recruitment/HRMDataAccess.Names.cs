@@ -27,6 +27,17 @@ namespace GARRERIA
 		{
 			public const string ADVERTISING_RESOURCES = "ADVERTISING_RESOURCES";
 			public const string ATTRIBUTES = "ATTRIBUTES";
+			public const string A_b = "A_b";
+			public const string A_d = "A_d";
+			public const string A_e = "A_e";
+			public const string A_f = "A_f";
+			public const string A_i = "A_i";
+			public const string A_j = "A_j";
+			public const string A_l = "A_l";
+			public const string A_m = "A_m";
+			public const string A_n = "A_n";
+			public const string A_t = "A_t";
+			public const string A_v = "A_v";
 			public const string CENSUS = "CENSUS";
 			public const string CITIES = "CITIES";
 			public const string COMPANY = "COMPANY";

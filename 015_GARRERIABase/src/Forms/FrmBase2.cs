@@ -31,6 +31,8 @@ namespace GARRERIA.Base.Forms
 		protected GARRERIAShadowPanel palExtTop;
 		protected GARRERIAShadowPanel groupHeader;
 		protected GARRERIAShadowPanel palMain;
+		/// <summary>The fill panel of palMain that holds groupGrid (derived designers size and colour it).</summary>
+		protected GARRERIAShadowPanel palFill;
 		protected GARRERIAShadowPanel groupGrid;
 		protected GARRERIAShadowPanel palRight;
 		protected GARRERIAShadowPanel groupBottom;
@@ -889,6 +891,7 @@ namespace GARRERIA.Base.Forms
 			this.palExtTop = new GARRERIAShadowPanel();
 			this.groupHeader = new GARRERIAShadowPanel();
 			this.palMain = new GARRERIAShadowPanel();
+			this.palFill = new GARRERIAShadowPanel();
 			this.groupGrid = new GARRERIAShadowPanel();
 			this.palRight = new GARRERIAShadowPanel();
 			this.groupBottom = new GARRERIAShadowPanel();
@@ -944,7 +947,10 @@ namespace GARRERIA.Base.Forms
 			this.split.Dock = DockStyle.Right;
 			this.split.Width = 0;
 			this.split.Name = "split";
-			this.palMain.Controls.Add(this.groupGrid);
+			this.palFill.Controls.Add(this.groupGrid);
+			this.palFill.Dock = DockStyle.Fill;
+			this.palFill.Name = "palFill";
+			this.palMain.Controls.Add(this.palFill);
 			this.palMain.Controls.Add(this.split);
 			this.palMain.Controls.Add(this.palRight);
 			this.palMain.Dock = DockStyle.Fill;

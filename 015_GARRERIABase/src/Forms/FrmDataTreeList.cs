@@ -29,6 +29,9 @@ namespace GARRERIA.Base.Forms
 			ShowTree();
 		}
 
+		/// <summary>Top panel for the commands a tree list adds over the tree (empty by default).</summary>
+		protected GARRERIAShadowPanel palHeader = new GARRERIAShadowPanel();
+
 		public GARRERIATreeList Tree
 		{
 			get { return this.treeList; }
@@ -41,6 +44,11 @@ namespace GARRERIA.Base.Forms
 			this.treeList.Dock = DockStyle.Fill;
 			this.treeList.Visible = true;
 			this.treeList.BringToFront();
+			this.palHeader.Dock = DockStyle.Top;
+			this.palHeader.Height = 0;
+			this.palHeader.Name = "palHeader";
+			this.Controls.Add(this.palHeader);
+			this.palMain.BringToFront();
 		}
 
 		/// <summary>Read-only tree; double-click opens the node's record (or chooses it in a picker).</summary>

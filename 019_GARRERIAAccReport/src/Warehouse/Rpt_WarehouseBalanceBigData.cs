@@ -5,7 +5,6 @@ namespace GARRERIA.AccReport.Warehouse
 	using System.Data.Common;
 	using GARRERIA.Base.Utilities;
 	using GARRERIA.Base.Classes;
-	using GARRERIA.Base.Data;
 	using GARRERIA.Base.Systems;
 	using GARRERIA.ReportBase;
 	using GARRERIA.Tools;

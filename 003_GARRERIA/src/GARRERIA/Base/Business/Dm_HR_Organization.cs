@@ -10,7 +10,7 @@ using System.Net.Http;
 
 namespace GARRERIA.Base.Business
 {
-    public class Dm_HR_Organization : GARRERIA.Base.Classes.ObjectBase
+    public partial class Dm_HR_Organization : GARRERIA.Base.Classes.ObjectBase
     {
         string Root_OrganizationID = string.Empty;
         string mEdit_Organization = string.Empty;

@@ -14,7 +14,7 @@ namespace GARRERIA.Base.Security
     /// Audit log object: reads the log by date range, by condition or by record, purges a period,
     /// and writes entries. Every read and write goes to DBLog when it is set, otherwise to DbMain.
     /// </summary>
-    public sealed class Logging : GARRERIA.Base.Classes.ObjectBase
+    public sealed partial class Logging : GARRERIA.Base.Classes.ObjectBase
     {
         #region khai bao
         DateTime d_Start_Date = DateTime.Today;

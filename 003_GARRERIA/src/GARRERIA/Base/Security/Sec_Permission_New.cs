@@ -143,7 +143,7 @@ namespace GARRERIA.Base.Security
             // refreshes from counting as edits.
             if (DataTable.Rows.Count > 0)
             {
-                List<MIRORIAFunction> functionList = GARRERIA.Base.VisualClasses.MIRORIAFunctionCollection.GetFunctionList(this.GARRERIAMain);
+                List<MIRORIAFunction> functionList = MIRORIAFunctionCollection.GetFunctionList(this.GARRERIAMain);
                 MIRORIAFunction function = null;
                 foreach (DataRow row in DataTable.Rows)
                 {
@@ -208,7 +208,7 @@ namespace GARRERIA.Base.Security
 
             if (DataTable.Rows.Count > 0)
             {
-                List<MIRORIAFunction> functionList = GARRERIA.Base.VisualClasses.MIRORIAFunctionCollection.GetFunctionList(this.GARRERIAMain);
+                List<MIRORIAFunction> functionList = MIRORIAFunctionCollection.GetFunctionList(this.GARRERIAMain);
                 MIRORIAFunction function = null;
                 foreach (DataRow row in DataTable.Rows)
                 {
@@ -253,7 +253,7 @@ namespace GARRERIA.Base.Security
                 // still counts as present and is not added a second time.
                 LoadData(false, userGroupId, "", "");
 
-                List<MIRORIAFunction> functionList = GARRERIA.Base.VisualClasses.MIRORIAFunctionCollection.GetFunctionList(this.GARRERIAMain);
+                List<MIRORIAFunction> functionList = MIRORIAFunctionCollection.GetFunctionList(this.GARRERIAMain);
 
                 string sql = "SELECT USER_GROUP_ID FROM " + TableName_Dic.SEC_USER_GROUP;
                 DataTable table = GARRERIAMain.DbMain.LoadDataTable(GARRERIAMain.DbMain.GetSqlStringCommand(sql), TableName_Dic.SEC_USER_GROUP);

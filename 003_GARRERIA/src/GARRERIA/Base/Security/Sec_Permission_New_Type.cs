@@ -11,6 +11,8 @@ namespace GARRERIA.Base.Security
         /// </summary>
         public static string WIN = "WIN";
         public static string WEB = "WEB";
+        public static string SYS = "SYS";
+        public static string TMP = "TMP";
 
         public static List<Classes.ItemCombobox> GetSecPermissionNewTypeList(Systems.GARRERIAMain ftsmain)
         {
