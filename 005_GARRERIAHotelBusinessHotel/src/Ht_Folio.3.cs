@@ -18,7 +18,6 @@ namespace GARRERIA.HotelBusiness.Hotel
 {
     public class Ht_Folio : ObjectBase
     {
-        private HotelEnum.FolioUseIn mUseIn;
         private string mTranId;
 
         /// <summary>

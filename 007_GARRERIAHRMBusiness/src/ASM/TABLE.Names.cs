@@ -33,6 +33,10 @@ namespace GARRERIA.HRMBusiness.ASM
 			public const string Asset_Component = "Asset_Component";
 			public const string Quantity = "Quantity";
 		}
+		public static class Balance_AssetsFieldList
+		{
+			public const string Quantity_End = "Quantity_End";
+		}
 		public static class DM_Accounting_TypeFieldList
 		{
 			public const string Id = "Id";

@@ -3,6 +3,6 @@ namespace GARRERIA.HRMBusiness.DisciplinaryTreat
 {
 	public partial class Dt_Breach_Of_Discipline
 	{
-		public const string OFFSET_I = "OFFSET_I";
+		public const int OFFSET_I = 0;
 	}
 }

@@ -6,7 +6,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 		public const string db_ParamInput = "db_ParamInput";
 		public const int dp_SQLField = 0;
 		public const int dp_SQLFunctionName = 0;
-		public const string dp_SQLOrderBy = "";
+		public const int dp_SQLOrderBy = 0;
 		public const int dp_SQLQuery = 0;
 		public const int dp_SQLTableName = 0;
 		public const int dp_SQLWhereClause = 0;

@@ -5,19 +5,19 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 	{
 		public const string STR_DATA_TABLE = "STR_DATA_TABLE";
 		public const string TABLE_REPORT = "TABLE_REPORT";
-		public const string TP_FIND = "TP_FIND";
-		public const string TP_LIST_ORG = "TP_LIST_ORG";
-		public const string TP_LIST_USER_LEVEL = "TP_LIST_USER_LEVEL";
-		public const string TP_LIST_USER_LEVEL1 = "TP_LIST_USER_LEVEL1";
-		public const string TP_LIST_USER_LEVEL2 = "TP_LIST_USER_LEVEL2";
-		public const string TP_PRIVILIGE = "TP_PRIVILIGE";
-		public const string TP_STATUS = "TP_STATUS";
-		public const string TP_STATUS1 = "TP_STATUS1";
-		public const string TP_STATUS2 = "TP_STATUS2";
-		public const string TP_TABLE = "TP_TABLE";
-		public const string TP_USERID = "TP_USERID";
-		public const string TP_USERID1 = "TP_USERID1";
-		public const string TP_USERID2 = "TP_USERID2";
+		public const int TP_FIND = 0;
+		public const int TP_LIST_ORG = 0;
+		public const int TP_LIST_USER_LEVEL = 0;
+		public const int TP_LIST_USER_LEVEL1 = 0;
+		public const int TP_LIST_USER_LEVEL2 = 0;
+		public const int TP_PRIVILIGE = 0;
+		public const int TP_STATUS = 0;
+		public const int TP_STATUS1 = 0;
+		public const int TP_STATUS2 = 0;
+		public const int TP_TABLE = 0;
+		public const int TP_USERID = 0;
+		public const int TP_USERID1 = 0;
+		public const int TP_USERID2 = 0;
 		public const string ZERO = "ZERO";
 	}
 }

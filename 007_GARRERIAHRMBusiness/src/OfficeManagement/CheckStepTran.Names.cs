@@ -3,7 +3,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
 {
 	internal static partial class CheckStepTran
 	{
-		public const string NO = "NO";
-		public const string YES = "YES";
+		public const int NO = 0;
+		public const int YES = 0;
 	}
 }

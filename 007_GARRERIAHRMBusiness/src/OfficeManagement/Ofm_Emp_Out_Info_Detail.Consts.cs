@@ -3,7 +3,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
 {
 	public partial class Ofm_Emp_Out_Info_Detail
 	{
-		public const string RowIndexOnExcel = "RowIndexOnExcel";
+		public const int RowIndexOnExcel = 0;
 		public const string SelectSql = "";
 	}
 }

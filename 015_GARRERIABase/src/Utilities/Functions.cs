@@ -884,7 +884,7 @@ namespace GARRERIA.Base.Utilities
             return path.Replace('\\', Path.DirectorySeparatorChar);
         }
 
-        public static bool FileExists(string path)
+        public static bool FileExists(this string path)
         {
             return !string.IsNullOrEmpty(path) && File.Exists(LocalPath(path));
         }

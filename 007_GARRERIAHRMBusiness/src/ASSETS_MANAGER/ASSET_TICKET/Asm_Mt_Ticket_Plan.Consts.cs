@@ -4,7 +4,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_TICKET
 {
 	public partial class Asm_Mt_Ticket_Plan
 	{
-		public const string Constant_IsCheckId = "Constant_IsCheckId";
+		public const int Constant_IsCheckId = 0;
 		public int Constant_IsKey;
 		public int Constant_IsRequire;
 	}

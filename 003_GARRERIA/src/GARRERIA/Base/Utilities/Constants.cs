@@ -94,6 +94,17 @@ namespace GARRERIA.Base.Utilities
 			public const string COPIED_TO_CLIPBOARD_ENG = "COPIED_TO_CLIPBOARD_ENG";
 		}
 
+		/// <summary>The columns of SYS_APP_CONFIG, each the name it states.</summary>
+		public static class Sys_APP_CONFIG
+		{
+			public const string APP_ID = "APP_ID";
+			public const string APP_CONFIG = "APP_CONFIG";
+			public const string CHANNEL_CONFIG = "CHANNEL_CONFIG";
+			public const string DESCRIPTION = "DESCRIPTION";
+			public const string LAST_MODIFIED_BY = "LAST_MODIFIED_BY";
+			public const string LAST_MODIFIED_ON = "LAST_MODIFIED_ON";
+		}
+
 		public static class Forms
 		{
 			public static class Fields

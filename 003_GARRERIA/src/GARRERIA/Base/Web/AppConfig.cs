@@ -7,7 +7,6 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Utilities;
 using Microsoft.Practices.EnterpriseLibrary.Data;
-using Constants = GARRERIA.Base.Shared.Constants;
 using System.Security;
 using System.Xml;
 

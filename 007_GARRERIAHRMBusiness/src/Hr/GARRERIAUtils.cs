@@ -1,0 +1,15 @@
+namespace GARRERIA.HRMBusiness.HR
+{
+    internal static class GARRERIAUtils
+    {
+        /// <summary>sql with the condition and the access filter added to its WHERE part.</summary>
+        public static string SetCondition(string sql, string condition, string filter)
+        {
+            return string.Concat(sql, " AND ", condition, string.IsNullOrEmpty(filter) ? string.Empty : " AND " + filter);
+        }
+
+        public static bool Contrast(object a, object b) { return object.Equals(a, b); }
+
+        public static string ReplaceString(string text, string oldValue, string newValue) { return text.Replace(oldValue, newValue); }
+    }
+}
