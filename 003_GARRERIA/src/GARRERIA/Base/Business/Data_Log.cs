@@ -13,7 +13,7 @@ using GARRERIA.Global.Utilities;
 
 namespace GARRERIA.Base.Business
 {
-	public class Data_Log : GARRERIA.Base.Classes.ObjectBase
+	public partial class Data_Log : GARRERIA.Base.Classes.ObjectBase
 	{
 		private int intLogID = 4503;
 

@@ -354,9 +354,9 @@ namespace GARRERIA.Base.Security
             }
             // SYS and SHARE are always offered, whatever the project list holds. SYS_REPORT is
             // added only when the BEN_INSPECT_ENABLE system variable is set.
-            itemcollection.Add(new ItemCombobox(GARRERIA.Base.Systems.ModuleList.SYS, GARRERIAMain.MsgManager.Localize(string.Format("MN{0}", GARRERIA.Base.Systems.ModuleList.SYS))));
-            itemcollection.Add(new ItemCombobox(GARRERIA.Base.Systems.ModuleList.SHARE, GARRERIAMain.MsgManager.Localize(string.Format("MN{0}", GARRERIA.Base.Systems.ModuleList.SHARE))));
-            if (GARRERIAFunctions.GetSystemVarValue(GARRERIAMain.SystemVars, "BEN_INSPECT_ENABLE")) itemcollection.Add(new ItemCombobox(GARRERIA.Base.Systems.ModuleList.SYS_REPORT, GARRERIAMain.MsgManager.Localize(string.Format("MN{0}", GARRERIA.Base.Systems.ModuleList.SYS_REPORT))));
+            itemcollection.Add(new ItemCombobox(ModuleList.SYS, GARRERIAMain.MsgManager.Localize(string.Format("MN{0}", ModuleList.SYS))));
+            itemcollection.Add(new ItemCombobox(ModuleList.SHARE, GARRERIAMain.MsgManager.Localize(string.Format("MN{0}", ModuleList.SHARE))));
+            if (GARRERIAFunctions.GetSystemVarValue(GARRERIAMain.SystemVars, "BEN_INSPECT_ENABLE")) itemcollection.Add(new ItemCombobox(ModuleList.SYS_REPORT, GARRERIAMain.MsgManager.Localize(string.Format("MN{0}", ModuleList.SYS_REPORT))));
             return itemcollection;
         }
     }
