@@ -14,7 +14,7 @@ namespace GARRERIA.HotelBusiness.Hotel
     /// Folio and room-stay record on the HT_FOLIO table. The FolioUseIn mode picks which rules run
     /// and what Clear and DeleteAll remove.
     /// </summary>
-    public class Ht_Folio : ObjectBase
+    public partial class Ht_Folio : ObjectBase
     {
         private GARRERIA.ShareBusiness.Hotel.HotelEnum.FolioUseIn mUseIn;
         private object mPr_Key_Booking;

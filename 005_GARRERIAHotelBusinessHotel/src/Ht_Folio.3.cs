@@ -16,9 +16,8 @@ using GARRERIA.Tools;
 
 namespace GARRERIA.HotelBusiness.Hotel
 {
-    public class Ht_Folio : ObjectBase
+    public partial class Ht_Folio : ObjectBase
     {
-        private string mTranId;
 
         /// <summary>
         /// Creates the folio row and fills defaults according to the use this object was set up for
@@ -45,12 +44,12 @@ namespace GARRERIA.HotelBusiness.Hotel
                 // above.
                 row["exchange_rate"] = Dm_Exchange_Rate.GetExchangeRate(GARRERIAMain, row["CURRENCY_ID"].ToString(), (DateTime)row["TRAN_DATE"]);
                 //set Hourly
-                if(mTranId==HotelEnum.BookingIndividualType.Hourly.ToString())
+                if(mTranId==HotelEnum.BookingIndividualType.BOOKING_HOURLY.ToString())
                 {
                     row["HOURLY"] =1;
                 }
-                row["DISCOUNT_TYPE"] = HotelEnum.DiscountType.PERCENT;
-                row["COMMISSION_TYPE"] = HotelEnum.CommissionType.PERCENT;
+                row["DISCOUNT_TYPE"] = HotelEnum.DiscountType.Per_Of_All_Nights;
+                row["COMMISSION_TYPE"] = HotelEnum.CommissionType.Per_Of_All_Nights;
 
                 foreach(DataRow dr in DataSet.Tables["DM_SEASON"].Rows)
                 {
@@ -101,7 +100,7 @@ namespace GARRERIA.HotelBusiness.Hotel
             }
             // Logging happens only on a multi-site setup and only for tables registered with the
             // communicate manager.
-            if(GARRERIAMain.IsMultiSite&&GARRERIAMain.CommunicateManager.IsExit(TableName))
+            if(GARRERIAMain.IsMultiSite&&GARRERIAMain.CommunicateManager.IsBoundField(TableName))
             {
                 DataTable dt;
                 if (ds == null)
@@ -122,7 +121,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                     switch(ro.RowState)
                     {
                         case DataRowState.Added:
-                            if(GARRERIAMain.CommunicateManager.IsNew(TableName))
+                            if(GARRERIAMain.CommunicateManager.IsVisibleField(TableName))
                             {
                                 isTrue = true;
                                 ((IHead)mObjectEdit).DataState = DataState.NEW;
@@ -131,7 +130,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                             }
                             break;
                         case DataRowState.Modified:
-                            if(GARRERIAMain.CommunicateManager.IsEdit(TableName))
+                            if(GARRERIAMain.CommunicateManager.AllowsDbNull(TableName))
                             {
                                 isTrue = true;
                                 ((IHead)mObjectEdit).DataState = DataState.EDIT;
@@ -140,7 +139,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                             }
                             break;
                         case DataRowState.Deleted:
-                            if(GARRERIAMain.CommunicateManager.IsDelete(TableName))
+                            if(GARRERIAMain.CommunicateManager.IsRequiredField(TableName))
                             {
                                 isTrue = true;
                                 ((IHead)mObjectEdit).DataState = DataState.DELETED;
@@ -176,7 +175,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                             // empty string.
                             int workstation = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
 
-                            if(GARRERIAMain.CommunicateManager.IsPulic(TableName))
+                            if(GARRERIAMain.CommunicateManager.IsNameField(TableName))
                             {
                                 for(int i = 0; i < workstation; i++)
                                 {
@@ -203,7 +202,7 @@ namespace GARRERIA.HotelBusiness.Hotel
             // ds, so ds must be non-null here or the loop throws.
             if(mUseIn==HotelEnum.FolioUseIn.Booking || mUseIn==HotelEnum.FolioUseIn.Normal || mUseIn==HotelEnum.FolioUseIn.Booking)
             {
-                if(GARRERIAMain.IsMultiSite && GARRERIAMain.CommunicateManager.IsExit("DM_GUEST"))
+                if(GARRERIAMain.IsMultiSite && GARRERIAMain.CommunicateManager.IsBoundField("DM_GUEST"))
                 {
                     // The table must be in ds whenever DM_GUEST is registered for sync, otherwise
                     // the indexer returns null and the loop fails.
@@ -215,7 +214,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                         switch(ro.RowState)
                         {
                             case DataRowState.Added:
-                                if(GARRERIAMain.CommunicateManager.IsNew("DM_GUEST"))
+                                if(GARRERIAMain.CommunicateManager.IsVisibleField("DM_GUEST"))
                                 {
                                     isTrue = true;
                                     ((IHead)mObjectEdit).DataState = DataState.NEW;
@@ -224,7 +223,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                                 }
                                 break;
                             case DataRowState.Modified:
-                                if(GARRERIAMain.CommunicateManager.IsEdit("DM_GUEST"))
+                                if(GARRERIAMain.CommunicateManager.AllowsDbNull("DM_GUEST"))
                                 {
                                     isTrue = true;
                                     ((IHead)mObjectEdit).DataState = DataState.EDIT;
@@ -233,7 +232,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                                 }
                                 break;
                             case DataRowState.Deleted:
-                                if(GARRERIAMain.CommunicateManager.IsDelete("DM_GUEST"))
+                                if(GARRERIAMain.CommunicateManager.IsRequiredField("DM_GUEST"))
                                 {
                                     isTrue = true;
                                     ((IHead)mObjectEdit).DataState = DataState.DELETED;
@@ -259,7 +258,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                                 string workstation_group_id = string.Empty;
                                 int workstation = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
 
-                                if(GARRERIAMain.CommunicateManager.IsPulic("DM_GUEST"))
+                                if(GARRERIAMain.CommunicateManager.IsNameField("DM_GUEST"))
                                 {
                                     for(int i = 0; i < workstation; i++)
                                     {
@@ -281,7 +280,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                     }
                 }
 
-                if(GARRERIAMain.IsMultiSite && GARRERIAMain.CommunicateManager.IsExit("HT_FOLIO_GUEST"))
+                if(GARRERIAMain.IsMultiSite && GARRERIAMain.CommunicateManager.IsBoundField("HT_FOLIO_GUEST"))
                 {
                     // HT_FOLIO_GUEST follows the same per-row logging as DM_GUEST above.
                     foreach(DataRow ro in ds.Tables["HT_FOLIO_GUEST"].Rows)
@@ -292,7 +291,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                         switch(ro.RowState)
                         {
                             case DataRowState.Added:
-                                if(GARRERIAMain.CommunicateManager.IsNew("HT_FOLIO_GUEST"))
+                                if(GARRERIAMain.CommunicateManager.IsVisibleField("HT_FOLIO_GUEST"))
                                 {
                                     isTrue = true;
                                     ((IHead)mObjectEdit).DataState = DataState.NEW;
@@ -301,7 +300,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                                 }
                                 break;
                             case DataRowState.Modified:
-                                if(GARRERIAMain.CommunicateManager.IsEdit("HT_FOLIO_GUEST"))
+                                if(GARRERIAMain.CommunicateManager.AllowsDbNull("HT_FOLIO_GUEST"))
                                 {
                                     isTrue = true;
                                     ((IHead)mObjectEdit).DataState = DataState.EDIT;
@@ -310,7 +309,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                                 }
                                 break;
                             case DataRowState.Deleted:
-                                if(GARRERIAMain.CommunicateManager.IsDelete("HT_FOLIO_GUEST"))
+                                if(GARRERIAMain.CommunicateManager.IsRequiredField("HT_FOLIO_GUEST"))
                                 {
                                     isTrue = true;
                                     ((IHead)mObjectEdit).DataState = DataState.DELETED;
@@ -336,7 +335,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                                 string workstation_group_id = string.Empty;
                                 int workstation = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
 
-                                if(GARRERIAMain.CommunicateManager.IsPulic("HT_FOLIO_GUEST"))
+                                if(GARRERIAMain.CommunicateManager.IsNameField("HT_FOLIO_GUEST"))
                                 {
                                     for(int i = 0; i < workstation; i++)
                                     {
@@ -364,7 +363,7 @@ namespace GARRERIA.HotelBusiness.Hotel
             if(mUseIn == HotelEnum.FolioUseIn.Normal)
             {
                 ClassInfo ci;
-                if(GARRERIAMain.IsMultiSite && GARRERIAMain.CommunicateManager.IsExit("HT_FOLIO_BILLING"))
+                if(GARRERIAMain.IsMultiSite && GARRERIAMain.CommunicateManager.IsBoundField("HT_FOLIO_BILLING"))
                 {
                     // ds must contain HT_FOLIO_BILLING when it is registered for sync.
                     foreach(DataRow ro in ds.Tables["HT_FOLIO_BILLING"].Rows)
@@ -375,7 +374,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                         switch(ro.RowState)
                         {
                             case DataRowState.Added:
-                                if(GARRERIAMain.CommunicateManager.IsNew("HT_FOLIO_BILLING"))
+                                if(GARRERIAMain.CommunicateManager.IsVisibleField("HT_FOLIO_BILLING"))
                                 {
                                     isTrue = true;
                                     ((IHead)mObjectEdit).DataState = DataState.NEW;
@@ -384,7 +383,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                                 }
                                 break;
                             case DataRowState.Modified:
-                                if(GARRERIAMain.CommunicateManager.IsEdit("HT_FOLIO_BILLING"))
+                                if(GARRERIAMain.CommunicateManager.AllowsDbNull("HT_FOLIO_BILLING"))
                                 {
                                     isTrue = true;
                                     ((IHead)mObjectEdit).DataState = DataState.EDIT;
@@ -393,7 +392,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                                 }
                                 break;
                             case DataRowState.Deleted:
-                                if(GARRERIAMain.CommunicateManager.IsDelete("HT_FOLIO_BILLING"))
+                                if(GARRERIAMain.CommunicateManager.IsRequiredField("HT_FOLIO_BILLING"))
                                 {
                                     isTrue = true;
                                     ((IHead)mObjectEdit).DataState = DataState.DELETED;
@@ -419,7 +418,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                                 string workstation_group_id = string.Empty;
                                 int workstation = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
 
-                                if(GARRERIAMain.CommunicateManager.IsPulic("HT_FOLIO_BILLING"))
+                                if(GARRERIAMain.CommunicateManager.IsNameField("HT_FOLIO_BILLING"))
                                 {
                                     for(int i = 0; i < workstation; i++)
                                     {
@@ -441,7 +440,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                     }
                 }
 
-                if(GARRERIAMain.IsMultiSite && GARRERIAMain.CommunicateManager.IsExit("HT_FOLIO_PAYMENT"))
+                if(GARRERIAMain.IsMultiSite && GARRERIAMain.CommunicateManager.IsBoundField("HT_FOLIO_PAYMENT"))
                 {
                     // ds must contain HT_FOLIO_PAYMENT when it is registered for sync.
                     foreach(DataRow ro in ds.Tables["HT_FOLIO_PAYMENT"].Rows)
@@ -452,7 +451,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                         switch(ro.RowState)
                         {
                             case DataRowState.Added:
-                                if(GARRERIAMain.CommunicateManager.IsNew("HT_FOLIO_PAYMENT"))
+                                if(GARRERIAMain.CommunicateManager.IsVisibleField("HT_FOLIO_PAYMENT"))
                                 {
                                     isTrue = true;
                                     ((IHead)mObjectEdit).DataState = DataState.NEW;
@@ -461,7 +460,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                                 }
                                 break;
                             case DataRowState.Modified:
-                                if(GARRERIAMain.CommunicateManager.IsEdit("HT_FOLIO_PAYMENT"))
+                                if(GARRERIAMain.CommunicateManager.AllowsDbNull("HT_FOLIO_PAYMENT"))
                                 {
                                     isTrue = true;
                                     ((IHead)mObjectEdit).DataState = DataState.EDIT;
@@ -470,7 +469,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                                 }
                                 break;
                             case DataRowState.Deleted:
-                                if(GARRERIAMain.CommunicateManager.IsDelete("HT_FOLIO_PAYMENT"))
+                                if(GARRERIAMain.CommunicateManager.IsRequiredField("HT_FOLIO_PAYMENT"))
                                 {
                                     isTrue = true;
                                     ((IHead)mObjectEdit).DataState = DataState.DELETED;
@@ -496,7 +495,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                                 string workstation_group_id = string.Empty;
                                 int workstation = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
 
-                                if(GARRERIAMain.CommunicateManager.IsPulic("HT_FOLIO_PAYMENT"))
+                                if(GARRERIAMain.CommunicateManager.IsNameField("HT_FOLIO_PAYMENT"))
                                 {
                                     for(int i = 0; i < workstation; i++)
                                     {

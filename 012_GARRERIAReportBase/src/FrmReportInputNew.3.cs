@@ -74,13 +74,13 @@ namespace GARRERIA.ReportBase
             grid.CreateGrid(resultTable);
             // The Norm_Like system setting decides whether searching on the ID column uses a like
             // match.
-            grid.LikeSearchForIDColumn = GARRERIA.Tools.Functions.StringToBoolean(GARRERIAMain.SystemVars["Norm_Like"]);
+            grid.LikeSearchForIDColumn = GARRERIA.Base.Utilities.Functions.StringToBoolean(GARRERIAMain.SystemVars["Norm_Like"]);
             grid.SetIDTextColumn(FindField("Filter_Value"));
             grid.SetTextColumn(FindField("Filter_Value_Text"), (1 == 1), (1 == 1));
             grid.BindDataTable();
 
             gridPrimary.CreateGrid(fieldTable);
-            gridPrimary.LikeSearchForIDColumn = GARRERIA.Tools.Functions.StringToBoolean(GARRERIAMain.SystemVars["Norm_Like"]);
+            gridPrimary.LikeSearchForIDColumn = GARRERIA.Base.Utilities.Functions.StringToBoolean(GARRERIAMain.SystemVars["Norm_Like"]);
             gridPrimary.SetTextColumn(FindField("Sort_No"), (1 == 1), (1 == 1));
             gridPrimary.SetTextColumn(FindField("Filter_Value"), (1 == 1), (1 == 1));
             // Filter_Value is set up as a text column first and then marked as the ID-text column.

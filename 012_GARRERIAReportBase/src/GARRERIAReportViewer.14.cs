@@ -5,7 +5,7 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraReports.UI;
 using GARRERIA.Tools;
-using GARRERIA.Base.Define;
+using GARRERIA.Base.Utilities;
 using DevExpress.XtraPrintingLinks;
 using DevExpress.XtraBars;
 using GARRERIA.Base.Systems;

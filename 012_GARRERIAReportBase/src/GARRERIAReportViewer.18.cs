@@ -13,7 +13,6 @@ using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Grid;
 using GARRERIA.Tools;
-using static GARRERIA.Tools.ExcelManager;
 using Support;
 
 namespace GARRERIA.ReportBase

@@ -1,7 +1,6 @@
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.Parameters;
 using DevExpress.XtraReports.UI;
-using GARRERIA.Base.Services;
 using GARRERIA.Base.Systems;
 using GARRERIA.Tools;
 using System;

@@ -32,6 +32,10 @@ namespace GARRERIA.ReportBase
             this.LoadFields();
         }
 
+        public Sys_Report_Total_Config(GARRERIAMain ftsmain) : this(ftsmain, string.Empty)
+        {
+        }
+
         /// <summary>
         /// With isempty true, no rows are loaded and ReportID stays empty, so rows added later get
         /// an empty Report_ID until it is set.

@@ -2,10 +2,14 @@
 // service calls. The server is an outside host: this client sends nothing anywhere. It answers each
 // call as a server with nothing to hand out would (no rows, cache version 0) and writes the call to
 // the console, as the server's log would show it, with the address the service's setting gives.
+// The rows travel as a DataInfo (GARRERIA.Global.Classes, shared by the program and its server; here
+// built in the main assembly), serialized with BinaryFormatter.
 using System;
 using System.Data;
 using System.IO;
 using System.IO.Compression;
+using System.Runtime.Serialization.Formatters.Binary;
+using GARRERIA.Global.Classes;
 
 namespace GARRERIA.TransferData.OOService
 {
@@ -39,17 +43,27 @@ namespace GARRERIA.TransferData.OOService
 		/// <summary>Takes a workstation's DATA_LOG rows (a serialized DataInfo).</summary>
 		public void UpLoadData(byte[] data, int workstationId, string companyInfo)
 		{
-			Log("UpLoadData " + data.Length + " bytes from workstation " + workstationId);
+			DataInfo info;
+			using (MemoryStream ms = new MemoryStream(data))
+				info = (DataInfo)new BinaryFormatter().Deserialize(ms);
+			string tables = string.Empty;
+			foreach (DataLog row in info.Rows)
+				tables += " " + row.TableName;
+			Log("UpLoadData from workstation " + workstationId + ": " + info.Rows.Count + " row(s)" + tables);
 		}
 
 		/// <summary>
 		/// The rows other workstations logged for this one, as a serialized DataInfo; this stand-in
-		/// has none and returns no bytes.
+		/// has none: a DataInfo with no rows.
 		/// </summary>
 		public byte[] DownLoadData(int workstationId, int numberRecordTransport, string companyInfo)
 		{
 			Log("DownLoadData for workstation " + workstationId + ": no rows");
-			return new byte[0];
+			using (MemoryStream ms = new MemoryStream())
+			{
+				new BinaryFormatter().Serialize(ms, new DataInfo());
+				return ms.ToArray();
+			}
 		}
 
 		/// <summary>Marks rows as downloaded on the server (a statement for its DATA_LOG).</summary>

@@ -98,7 +98,7 @@ namespace GARRERIA.AccBusiness.Cost
             // removed as orphans.
             this.DeleteOrphanRows(dt);
             this.DataTable.PrimaryKey = null;
-            dt.ClearTable();
+            Functions.ClearTable(dt);
 
             // Quantities are zeroed before the fill, so a pair with no product receipt in the
             // period ends at 0 and keeps no value from an earlier run.
@@ -198,7 +198,7 @@ namespace GARRERIA.AccBusiness.Cost
                     }
                 }
             }
-            dt.ClearTable();
+            Functions.ClearTable(dt);
         }
 
         public override void LoadData()

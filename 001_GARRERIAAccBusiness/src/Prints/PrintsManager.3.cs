@@ -102,14 +102,14 @@ namespace GARRERIA.AccBusiness.Prints
 
                 // In multi-site mode each new row is also logged to DATA_LOG as zipped XML for
                 // sync. Logs are written only when the table is flagged as new for sync.
-                if (GARRERIAMain.IsMultiSite && GARRERIAMain.CommunicateManager.IsExit("PRINTS"))
+                if (GARRERIAMain.IsMultiSite && GARRERIAMain.CommunicateManager.IsBoundField("PRINTS"))
                 {
                     mDataLog.Clear();
                     foreach (DataRow dr in table.Rows)
                     {
                         ClassInfo tb = (ClassInfo)Registrator.Hash["PRINTS"];
                         object ob = Activator.CreateInstance(tb.Type);
-                        if (GARRERIAMain.CommunicateManager.IsNew("PRINTS"))
+                        if (GARRERIAMain.CommunicateManager.IsVisibleField("PRINTS"))
                         {
                             ((IHead)ob).DataState = DataState.NEW;
                             ((IHead)ob).IdValue = dr[tb.IdField];
@@ -131,7 +131,7 @@ namespace GARRERIA.AccBusiness.Prints
                             {
                                 string tempstring = string.Empty;
                                 int intvalue = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
-                                if (GARRERIAMain.CommunicateManager.IsPulic("PRINTS") || GARRERIAMain.CommunicateManager.IsDownload("PRINTS"))
+                                if (GARRERIAMain.CommunicateManager.IsNameField("PRINTS") || GARRERIAMain.CommunicateManager.IsPrimaryKeyField("PRINTS"))
                                 {
                                     for (int i = 0; i < intvalue; i++)
                                     {
@@ -255,14 +255,14 @@ namespace GARRERIA.AccBusiness.Prints
                     }
                 }
 
-                if (GARRERIAMain.IsMultiSite && GARRERIAMain.CommunicateManager.IsExit("PRINTS"))
+                if (GARRERIAMain.IsMultiSite && GARRERIAMain.CommunicateManager.IsBoundField("PRINTS"))
                 {
                     mDataLog.Clear();
                     foreach (DataRow dr in table.Rows)
                     {
                         ClassInfo tb = (ClassInfo)Registrator.Hash["PRINTS"];
                         object ob = Activator.CreateInstance(tb.Type);
-                        if (GARRERIAMain.CommunicateManager.IsNew("PRINTS"))
+                        if (GARRERIAMain.CommunicateManager.IsVisibleField("PRINTS"))
                         {
                             ((IHead)ob).DataState = DataState.NEW;
                             ((IHead)ob).IdValue = dr[tb.IdField];
@@ -281,7 +281,7 @@ namespace GARRERIA.AccBusiness.Prints
                             {
                                 string tempstring = string.Empty;
                                 int intvalue = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
-                                if (GARRERIAMain.CommunicateManager.IsPulic("PRINTS") || GARRERIAMain.CommunicateManager.IsDownload("PRINTS"))
+                                if (GARRERIAMain.CommunicateManager.IsNameField("PRINTS") || GARRERIAMain.CommunicateManager.IsPrimaryKeyField("PRINTS"))
                                 {
                                     for (int i = 0; i < intvalue; i++)
                                     {
@@ -532,7 +532,7 @@ namespace GARRERIA.AccBusiness.Prints
         {
             string strsql;
             DbCommand cmdDel;
-            if (GARRERIAMain.IsMultiSite && GARRERIAMain.CommunicateManager.IsExit("PRINTS"))
+            if (GARRERIAMain.IsMultiSite && GARRERIAMain.CommunicateManager.IsBoundField("PRINTS"))
             {
                 // TOP 1: at most one PRINTS_KEY is logged even though every matching row is
                 // deleted.
@@ -547,7 +547,7 @@ namespace GARRERIA.AccBusiness.Prints
                     ClassInfo tb = (ClassInfo)Registrator.Hash["PRINTS"];
                     object ob = Activator.CreateInstance(tb.Type);
                     bool isdelete = false;
-                    if (GARRERIAMain.CommunicateManager.IsDelete("PRINTS"))
+                    if (GARRERIAMain.CommunicateManager.IsRequiredField("PRINTS"))
                     {
                         isdelete = true;
                         ((IHead)ob).DataState = DataState.DELETE;
@@ -569,7 +569,7 @@ namespace GARRERIA.AccBusiness.Prints
                         {
                             string tempstring = string.Empty;
                             int intvalue = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
-                            if (GARRERIAMain.CommunicateManager.IsPulic("PRINTS") || GARRERIAMain.CommunicateManager.IsDownload("PRINTS"))
+                            if (GARRERIAMain.CommunicateManager.IsNameField("PRINTS") || GARRERIAMain.CommunicateManager.IsPrimaryKeyField("PRINTS"))
                             {
                                 for (int i = 0; i < intvalue; i++)
                                 {

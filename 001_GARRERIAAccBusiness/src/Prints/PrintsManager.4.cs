@@ -12,7 +12,7 @@ namespace GARRERIA.AccBusiness.Prints
     {
         public void RemoveAll(string tran_id, object pr_key, DbTransaction tran)
         {
-            if (GARRERIAMain.IsMultiSite && GARRERIAMain.CommunicateManager.IsExit("PRINTS"))
+            if (GARRERIAMain.IsMultiSite && GARRERIAMain.CommunicateManager.IsBoundField("PRINTS"))
             {
                 // The key is read before the delete, because after the delete there is nothing
                 // left to read. With TOP 1, at most one key is collected for the log.
@@ -43,7 +43,7 @@ namespace GARRERIA.AccBusiness.Prints
                     Boolean lc_haslog = false;
                     // A log entry is written only when the sync setup marks deletes of PRINTS for
                     // transfer. Otherwise the row is deleted locally without an entry.
-                    if (GARRERIAMain.CommunicateManager.IsDelete("PRINTS"))
+                    if (GARRERIAMain.CommunicateManager.IsRequiredField("PRINTS"))
                     {
                         lc_haslog = true;
                         (lc_objvalue as GARRERIA.Global.Interface.IHead).DataState = GARRERIA.Global.Classes.DataState.Destroyed;
@@ -76,7 +76,7 @@ namespace GARRERIA.AccBusiness.Prints
                             // When PRINTS is public or set to download, every workstation gets
                             // '0', so each one still has to fetch the entry. Otherwise every
                             // workstation gets '1', so none of them fetches it.
-                            if (GARRERIAMain.CommunicateManager.IsPulic("PRINTS") || GARRERIAMain.CommunicateManager.IsDownload("PRINTS"))
+                            if (GARRERIAMain.CommunicateManager.IsNameField("PRINTS") || GARRERIAMain.CommunicateManager.IsPrimaryKeyField("PRINTS"))
                             {
                                 for (int i = 0; i < numberWorkStation; i++)
                                 {
@@ -127,7 +127,7 @@ namespace GARRERIA.AccBusiness.Prints
         /// </summary>
         public void RemoveAll(string tran_id, System.DateTime trandate, string warehouseid, DbTransaction tran)
         {
-            if (GARRERIAMain.IsMultiSite && GARRERIAMain.CommunicateManager.IsExit("PRINTS"))
+            if (GARRERIAMain.IsMultiSite && GARRERIAMain.CommunicateManager.IsBoundField("PRINTS"))
             {
                 // An empty warehouseid turns off the warehouse filter and matches every warehouse.
                 // Any other value matches that warehouse only. The same parameter name appears
@@ -154,7 +154,7 @@ namespace GARRERIA.AccBusiness.Prints
                 {
                     object lc_objvalue = Activator.CreateInstance(((GARRERIA.Global.Classes.ClassInfo)GARRERIA.Global.Classes.Registrator.Hash["PRINTS"]).Type);
                     Boolean lc_haslog = false;
-                    if (GARRERIAMain.CommunicateManager.IsDelete("PRINTS"))
+                    if (GARRERIAMain.CommunicateManager.IsRequiredField("PRINTS"))
                     {
                         lc_haslog = true;
                         (lc_objvalue as GARRERIA.Global.Interface.IHead).DataState = GARRERIA.Global.Classes.DataState.Destroyed;
@@ -176,7 +176,7 @@ namespace GARRERIA.AccBusiness.Prints
                         {
                             string localDownLoadInfo = string.Empty;
                             int numberWorkStation = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
-                            if (GARRERIAMain.CommunicateManager.IsPulic("PRINTS") || GARRERIAMain.CommunicateManager.IsDownload("PRINTS"))
+                            if (GARRERIAMain.CommunicateManager.IsNameField("PRINTS") || GARRERIAMain.CommunicateManager.IsPrimaryKeyField("PRINTS"))
                             {
                                 for (int i = 0; i < numberWorkStation; i++)
                                 {
@@ -222,7 +222,7 @@ namespace GARRERIA.AccBusiness.Prints
         /// </summary>
         public void RemoveAll(string tran_id, object pr_key, object warehouse_id, DbTransaction tran)
         {
-            if (GARRERIAMain.IsMultiSite && GARRERIAMain.CommunicateManager.IsExit("PRINTS"))
+            if (GARRERIAMain.IsMultiSite && GARRERIAMain.CommunicateManager.IsBoundField("PRINTS"))
             {
                 // Without TOP 1, every matching key is logged, one DATA_LOG row per deleted PRINTS
                 // row.
@@ -247,7 +247,7 @@ namespace GARRERIA.AccBusiness.Prints
                 {
                     object lc_objvalue = Activator.CreateInstance(((GARRERIA.Global.Classes.ClassInfo)GARRERIA.Global.Classes.Registrator.Hash["PRINTS"]).Type);
                     Boolean lc_haslog = false;
-                    if (GARRERIAMain.CommunicateManager.IsDelete("PRINTS"))
+                    if (GARRERIAMain.CommunicateManager.IsRequiredField("PRINTS"))
                     {
                         lc_haslog = true;
                         (lc_objvalue as GARRERIA.Global.Interface.IHead).DataState = GARRERIA.Global.Classes.DataState.Destroyed;
@@ -269,7 +269,7 @@ namespace GARRERIA.AccBusiness.Prints
                         {
                             string localDownLoadInfo = string.Empty;
                             int numberWorkStation = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
-                            if (GARRERIAMain.CommunicateManager.IsPulic("PRINTS") || GARRERIAMain.CommunicateManager.IsDownload("PRINTS"))
+                            if (GARRERIAMain.CommunicateManager.IsNameField("PRINTS") || GARRERIAMain.CommunicateManager.IsPrimaryKeyField("PRINTS"))
                             {
                                 for (int i = 0; i < numberWorkStation; i++)
                                 {
@@ -312,7 +312,7 @@ namespace GARRERIA.AccBusiness.Prints
         /// </summary>
         public void RemoveAll(string tran_id, object pr_key, string vat_tran_no, DbTransaction tran)
         {
-            if (GARRERIAMain.IsMultiSite && GARRERIAMain.CommunicateManager.IsExit("PRINTS"))
+            if (GARRERIAMain.IsMultiSite && GARRERIAMain.CommunicateManager.IsBoundField("PRINTS"))
             {
                 // Every matching key is collected, so each removed row gets its own log entry.
                 string lc_sql = @"select PR_KEY_PRINTS from PRINTS where tran_id=" + GARRERIAMain.BuildParameterName("tran_id") + "  and batch_no = " + GARRERIAMain.BuildParameterName("vat_tran_no") + " and pr_key=" + GARRERIAMain.BuildParameterName("pr_key");
@@ -336,7 +336,7 @@ namespace GARRERIA.AccBusiness.Prints
                 {
                     object lc_objvalue = Activator.CreateInstance(((GARRERIA.Global.Classes.ClassInfo)GARRERIA.Global.Classes.Registrator.Hash["PRINTS"]).Type);
                     Boolean lc_haslog = false;
-                    if (GARRERIAMain.CommunicateManager.IsDelete("PRINTS"))
+                    if (GARRERIAMain.CommunicateManager.IsRequiredField("PRINTS"))
                     {
                         lc_haslog = true;
                         (lc_objvalue as GARRERIA.Global.Interface.IHead).DataState = GARRERIA.Global.Classes.DataState.Destroyed;
@@ -358,7 +358,7 @@ namespace GARRERIA.AccBusiness.Prints
                         {
                             string localDownLoadInfo = string.Empty;
                             int numberWorkStation = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
-                            if (GARRERIAMain.CommunicateManager.IsPulic("PRINTS") || GARRERIAMain.CommunicateManager.IsDownload("PRINTS"))
+                            if (GARRERIAMain.CommunicateManager.IsNameField("PRINTS") || GARRERIAMain.CommunicateManager.IsPrimaryKeyField("PRINTS"))
                             {
                                 for (int i = 0; i < numberWorkStation; i++)
                                 {
@@ -399,7 +399,7 @@ namespace GARRERIA.AccBusiness.Prints
         /// </summary>
         public void RemoveAllWithPaymentDetail(string tran_id, object pr_key, DbTransaction tran)
         {
-            if (GARRERIAMain.IsMultiSite && GARRERIAMain.CommunicateManager.IsExit("PRINTS"))
+            if (GARRERIAMain.IsMultiSite && GARRERIAMain.CommunicateManager.IsBoundField("PRINTS"))
             {
                 // A row qualifies only if a payment-detail VAT transaction of type VAT_BR points
                 // back to it through PR_KEY_ORIG and TRAN_ID_ORIG and its VAT_TRAN_NO, read as an
@@ -426,7 +426,7 @@ namespace GARRERIA.AccBusiness.Prints
                 {
                     object lc_objvalue = Activator.CreateInstance(((GARRERIA.Global.Classes.ClassInfo)GARRERIA.Global.Classes.Registrator.Hash["PRINTS"]).Type);
                     Boolean lc_haslog = false;
-                    if (GARRERIAMain.CommunicateManager.IsDelete("PRINTS"))
+                    if (GARRERIAMain.CommunicateManager.IsRequiredField("PRINTS"))
                     {
                         lc_haslog = true;
                         (lc_objvalue as GARRERIA.Global.Interface.IHead).DataState = GARRERIA.Global.Classes.DataState.Destroyed;
@@ -448,7 +448,7 @@ namespace GARRERIA.AccBusiness.Prints
                         {
                             string localDownLoadInfo = string.Empty;
                             int numberWorkStation = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
-                            if (GARRERIAMain.CommunicateManager.IsPulic("PRINTS") || GARRERIAMain.CommunicateManager.IsDownload("PRINTS"))
+                            if (GARRERIAMain.CommunicateManager.IsNameField("PRINTS") || GARRERIAMain.CommunicateManager.IsPrimaryKeyField("PRINTS"))
                             {
                                 for (int i = 0; i < numberWorkStation; i++)
                                 {

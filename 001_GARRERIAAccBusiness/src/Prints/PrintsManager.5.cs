@@ -21,7 +21,7 @@ namespace GARRERIA.AccBusiness.Prints
 			// The deletion log is built before the delete because the key is read from the PRINTS
 			// row, which is gone afterwards. It runs only on multi-site setups where PRINTS is
 			// registered for sync.
-			if (GARRERIAMain.IsMultiSite && GARRERIAMain.CommunicateManager.IsExit("PRINTS"))
+			if (GARRERIAMain.IsMultiSite && GARRERIAMain.CommunicateManager.IsBoundField("PRINTS"))
 			{
 				string sqlsel2 = "SELECT PR_KEY_PRINTS from PRINTS where "
 								+ " tran_id=" + GARRERIAMain.BuildParameterName("tran_id")
@@ -40,7 +40,7 @@ namespace GARRERIA.AccBusiness.Prints
 					bool isLog = false;
 					// A log row is added only when deletes of PRINTS are set to sync. Otherwise
 					// the record is deleted without any log.
-					if (GARRERIAMain.CommunicateManager.IsDelete("PRINTS"))
+					if (GARRERIAMain.CommunicateManager.IsRequiredField("PRINTS"))
 					{
 						isLog = true;
 						((IHead)obj).DataState = DataState.Delete;
@@ -70,8 +70,8 @@ namespace GARRERIA.AccBusiness.Prints
 							// and "111" otherwise. With 0 workstations it is an empty string.
 							var largetDownload = string.Empty;
 							int numOfWorkstation = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
-							if (GARRERIAMain.CommunicateManager.IsPulic("PRINTS") ||
-									GARRERIAMain.CommunicateManager.IsDownload("PRINTS"))
+							if (GARRERIAMain.CommunicateManager.IsNameField("PRINTS") ||
+									GARRERIAMain.CommunicateManager.IsPrimaryKeyField("PRINTS"))
 							{
 								for (int i = 0; i < numOfWorkstation; i++)
 								{

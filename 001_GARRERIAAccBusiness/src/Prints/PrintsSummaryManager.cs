@@ -135,7 +135,7 @@ namespace GARRERIA.AccBusiness.Prints
                 // A change log row is written only at a multi-site installation and only when
                 // prints_summary is registered with the communicate manager. mDataLog is loaded
                 // only by the constructors when IsMultiSite is true.
-                if (this.GARRERIAMain.IsMultiSite && this.GARRERIAMain.CommunicateManager.IsExit("prints_summary"))
+                if (this.GARRERIAMain.IsMultiSite && this.GARRERIAMain.CommunicateManager.IsBoundField("prints_summary"))
                 {
                     this.mDataLog.Clear();
                     foreach (DataRow row in tbprints.Rows)
@@ -145,7 +145,7 @@ namespace GARRERIA.AccBusiness.Prints
                         // Rows are logged only when the table is set to sync new records, yet this
                         // check runs once per row. With the setting off, no log rows are added and
                         // the DATA_LOG update below still runs on an empty table.
-                        if (this.GARRERIAMain.CommunicateManager.IsNew("prints_summary"))
+                        if (this.GARRERIAMain.CommunicateManager.IsVisibleField("prints_summary"))
                         {
                             ((GARRERIA.Global.Interface.IHead)oIns).DataState = DataState.New;
                             ((GARRERIA.Global.Interface.IHead)oIns).IdValue = row[((ClassInfo)ainfo).IdField];
@@ -173,7 +173,7 @@ namespace GARRERIA.AccBusiness.Prints
                                 int workstationnumber = Convert.ToInt32(this.GARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
                                 // Tables that are public or set for download are marked '0' at
                                 // every workstation, and any other table is marked '1'.
-                                if (GARRERIAMain.CommunicateManager.IsPulic("prints_summary") || GARRERIAMain.CommunicateManager.IsDownload("prints_summary"))
+                                if (GARRERIAMain.CommunicateManager.IsNameField("prints_summary") || GARRERIAMain.CommunicateManager.IsPrimaryKeyField("prints_summary"))
                                 {
                                     for (int i = 0; i < workstationnumber; i++)
                                     {
@@ -279,14 +279,14 @@ namespace GARRERIA.AccBusiness.Prints
                     tbprints.Rows.Add(row);
                 }
              
-                if (this.GARRERIAMain.IsMultiSite && this.GARRERIAMain.CommunicateManager.IsExit("prints_summary"))
+                if (this.GARRERIAMain.IsMultiSite && this.GARRERIAMain.CommunicateManager.IsBoundField("prints_summary"))
                 {
                     this.mDataLog.Clear();
                     foreach (DataRow row in tbprints.Rows)
                     {
                         ClassInfo ainfo = (ClassInfo)Registrator.Hash["prints_summary"];
                         object oIns = Activator.CreateInstance(ainfo.Type);
-                        if (this.GARRERIAMain.CommunicateManager.IsNew("prints_summary"))
+                        if (this.GARRERIAMain.CommunicateManager.IsVisibleField("prints_summary"))
                         {
                             ((GARRERIA.Global.Interface.IHead)oIns).DataState = DataState.New;
                             ((GARRERIA.Global.Interface.IHead)oIns).IdValue = row[((ClassInfo)ainfo).IdField];
@@ -305,7 +305,7 @@ namespace GARRERIA.AccBusiness.Prints
                             {
                                 string sDownload = string.Empty;
                                 int workstationnumber = Convert.ToInt32(this.GARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
-                                if (this.GARRERIAMain.CommunicateManager.IsPulic("prints_summary") || this.GARRERIAMain.CommunicateManager.IsDownload("prints_summary"))
+                                if (this.GARRERIAMain.CommunicateManager.IsNameField("prints_summary") || this.GARRERIAMain.CommunicateManager.IsPrimaryKeyField("prints_summary"))
                                 {
                                     for (int i = 0; i < workstationnumber; i++)
                                     {
@@ -352,7 +352,7 @@ namespace GARRERIA.AccBusiness.Prints
         /// <param name="pr_key">The pr_key.</param>
         public void RemoveAll(string tran_id, object pr_key)
         {
-            if (this.GARRERIAMain.IsMultiSite && this.GARRERIAMain.CommunicateManager.IsExit("PRINTS_SUMMARY"))
+            if (this.GARRERIAMain.IsMultiSite && this.GARRERIAMain.CommunicateManager.IsBoundField("PRINTS_SUMMARY"))
             {
                 // The query looks up the row by both tran_id and pr_key, so at most one log entry
                 // is made. If no row matches, nothing is logged and the delete below still runs.
@@ -370,7 +370,7 @@ namespace GARRERIA.AccBusiness.Prints
                     IHead o = (IHead)Activator.CreateInstance(((ClassInfo)Registrator.Hash["PRINTS_SUMMARY"]).Type);
                     bool bSaveData = false;
                     // A delete entry is logged only when the table is set to sync deletes.
-                    if (GARRERIAMain.CommunicateManager.IsDelete("PRINTS_SUMMARY"))
+                    if (GARRERIAMain.CommunicateManager.IsRequiredField("PRINTS_SUMMARY"))
                     {
                         bSaveData = true;
                         o.DataState = DataState.Delete;
@@ -394,7 +394,7 @@ namespace GARRERIA.AccBusiness.Prints
                         {
                             string sDownload = string.Empty;
                             int workstationnumber = Convert.ToInt32(this.GARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
-                            if (GARRERIAMain.CommunicateManager.IsPulic("PRINTS_SUMMARY") || GARRERIAMain.CommunicateManager.IsDownload("PRINTS_SUMMARY"))
+                            if (GARRERIAMain.CommunicateManager.IsNameField("PRINTS_SUMMARY") || GARRERIAMain.CommunicateManager.IsPrimaryKeyField("PRINTS_SUMMARY"))
                             {
                                 for (int i = 0; i < workstationnumber; i++)
                                 {
@@ -442,7 +442,7 @@ namespace GARRERIA.AccBusiness.Prints
         /// <param name="tran">The tran.</param>
         public void RemoveAll(string tran_id, object pr_key, DbTransaction tran)
         {
-            if (this.GARRERIAMain.IsMultiSite && this.GARRERIAMain.CommunicateManager.IsExit("PRINTS_SUMMARY"))
+            if (this.GARRERIAMain.IsMultiSite && this.GARRERIAMain.CommunicateManager.IsBoundField("PRINTS_SUMMARY"))
             {
                 string s = "select TOP 1 PR_KEY from PRINTS_SUMMARY where tran_id=" + GARRERIAMain.BuildParameterName("tran_id") + " and pr_key=" + GARRERIAMain.BuildParameterName("pr_key");
                 DbCommand ss = GARRERIAMain.DbMain.GetSqlStringCommand(s);
@@ -464,7 +464,7 @@ namespace GARRERIA.AccBusiness.Prints
                 {
                     IHead o = (IHead)Activator.CreateInstance(((ClassInfo)Registrator.Hash["PRINTS_SUMMARY"]).Type);
                     bool bSaveData = false;
-                    if (GARRERIAMain.CommunicateManager.IsDelete("PRINTS_SUMMARY"))
+                    if (GARRERIAMain.CommunicateManager.IsRequiredField("PRINTS_SUMMARY"))
                     {
                         bSaveData = true;
                         o.DataState = DataState.Delete;
@@ -486,7 +486,7 @@ namespace GARRERIA.AccBusiness.Prints
                         {
                             string sDownload = string.Empty;
                             int workstationnumber = Convert.ToInt32(this.GARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
-                            if (GARRERIAMain.CommunicateManager.IsPulic("PRINTS_SUMMARY") || GARRERIAMain.CommunicateManager.IsDownload("PRINTS_SUMMARY"))
+                            if (GARRERIAMain.CommunicateManager.IsNameField("PRINTS_SUMMARY") || GARRERIAMain.CommunicateManager.IsPrimaryKeyField("PRINTS_SUMMARY"))
                             {
                                 for (int i = 0; i < workstationnumber; i++)
                                 {
@@ -540,7 +540,7 @@ namespace GARRERIA.AccBusiness.Prints
         /// <param name="pr_key">The pr_key.</param>
         public void DeleteInData(string tran_id, object pr_key)
         {
-            if (this.GARRERIAMain.IsMultiSite && this.GARRERIAMain.CommunicateManager.IsExit("PRINTS_SUMMARY"))
+            if (this.GARRERIAMain.IsMultiSite && this.GARRERIAMain.CommunicateManager.IsBoundField("PRINTS_SUMMARY"))
             {
                 // Unlike RemoveAll, this query has no TOP 1, so it logs every matching row.
                 string s = "SELECT PR_KEY from PRINTS_SUMMARY where tran_id=" + GARRERIAMain.BuildParameterName("tran_id") + " and pr_key=" + GARRERIAMain.BuildParameterName("pr_key");
@@ -554,7 +554,7 @@ namespace GARRERIA.AccBusiness.Prints
                 {
                     IHead o = (IHead)Activator.CreateInstance(((ClassInfo)Registrator.Hash["PRINTS_SUMMARY"]).Type);
                     bool bSaveData = false;
-                    if (GARRERIAMain.CommunicateManager.IsDelete("PRINTS_SUMMARY"))
+                    if (GARRERIAMain.CommunicateManager.IsRequiredField("PRINTS_SUMMARY"))
                     {
                         bSaveData = true;
                         o.DataState = DataState.Delete;
@@ -576,7 +576,7 @@ namespace GARRERIA.AccBusiness.Prints
                         {
                             string sDownload = string.Empty;
                             int workstationnumber = Convert.ToInt32(this.GARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
-                            if (GARRERIAMain.CommunicateManager.IsPulic("PRINTS_SUMMARY") || GARRERIAMain.CommunicateManager.IsDownload("PRINTS_SUMMARY"))
+                            if (GARRERIAMain.CommunicateManager.IsNameField("PRINTS_SUMMARY") || GARRERIAMain.CommunicateManager.IsPrimaryKeyField("PRINTS_SUMMARY"))
                             {
                                 for (int i = 0; i < workstationnumber; i++)
                                 {

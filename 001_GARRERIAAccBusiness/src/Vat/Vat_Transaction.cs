@@ -507,7 +507,7 @@ namespace GARRERIA.AccBusiness.Vat
             {
                 if (GARRERIAMain.IsMultiSite)
                 {
-                    if (GARRERIAMain.CommunicateManager.IsExit("VAT_TRANSACTION"))
+                    if (GARRERIAMain.CommunicateManager.IsBoundField("VAT_TRANSACTION"))
                     {
                         //Truong hop xoa het
                         strsql = "select PR_KEY from vat_transaction where tran_id_orig=" + GARRERIAMain.BuildParameterName("tran_id_orig") + " and pr_key_orig=" + GARRERIAMain.BuildParameterName("pr_key_orig");
@@ -531,7 +531,7 @@ namespace GARRERIA.AccBusiness.Vat
                         {
                             object valueobject = Activator.CreateInstance(((ClassInfo)Registrator.Hash["VAT_TRANSACTION"]).Type);
                             bool isupdate = false;
-                            if (GARRERIAMain.CommunicateManager.IsDelete("VAT_TRANSACTION"))
+                            if (GARRERIAMain.CommunicateManager.IsRequiredField("VAT_TRANSACTION"))
                             {
                                 isupdate = true;
                                 ((IHead)valueobject).DataState = DataState.Delete;
@@ -556,7 +556,7 @@ namespace GARRERIA.AccBusiness.Vat
                                     // table is public, '1' otherwise. Example: 3 workstations on a
                                     // public table give "000". Child sites leave the value empty.
                                     int workstationcount = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
-                                    if (GARRERIAMain.CommunicateManager.IsPulic("VAT_TRANSACTION"))
+                                    if (GARRERIAMain.CommunicateManager.IsNameField("VAT_TRANSACTION"))
                                     {
                                         for (int i = 0; i < workstationcount; i++)
                                         {
@@ -601,7 +601,7 @@ namespace GARRERIA.AccBusiness.Vat
             {
                 if (GARRERIAMain.IsMultiSite)
                 {
-                    if (GARRERIAMain.CommunicateManager.IsExit("VAT_TRANSACTION"))
+                    if (GARRERIAMain.CommunicateManager.IsBoundField("VAT_TRANSACTION"))
                     {
                         //Truong hop xoa het
                         strsql = "select PR_KEY from vat_transaction where COMMENTS = " + GARRERIAMain.BuildParameterName("comments") + " AND tran_id_orig=" + GARRERIAMain.BuildParameterName("tran_id_orig") + " and pr_key_orig=" + GARRERIAMain.BuildParameterName("pr_key_orig");
@@ -625,7 +625,7 @@ namespace GARRERIA.AccBusiness.Vat
                         {
                             object valueobject = Activator.CreateInstance(((ClassInfo)Registrator.Hash["VAT_TRANSACTION"]).Type);
                             bool isupdate = false;
-                            if (GARRERIAMain.CommunicateManager.IsDelete("VAT_TRANSACTION"))
+                            if (GARRERIAMain.CommunicateManager.IsRequiredField("VAT_TRANSACTION"))
                             {
                                 isupdate = true;
                                 ((IHead)valueobject).DataState = DataState.Delete;
@@ -647,7 +647,7 @@ namespace GARRERIA.AccBusiness.Vat
                                 {
                                     string downloadstatus = string.Empty;
                                     int workstationcount = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
-                                    if (GARRERIAMain.CommunicateManager.IsPulic("VAT_TRANSACTION"))
+                                    if (GARRERIAMain.CommunicateManager.IsNameField("VAT_TRANSACTION"))
                                     {
                                         for (int i = 0; i < workstationcount; i++)
                                         {
@@ -693,7 +693,7 @@ namespace GARRERIA.AccBusiness.Vat
             {
                 if (GARRERIAMain.IsMultiSite)
                 {
-                    if (GARRERIAMain.CommunicateManager.IsExit("VAT_TRANSACTION"))
+                    if (GARRERIAMain.CommunicateManager.IsBoundField("VAT_TRANSACTION"))
                     {
                         //Truong hop xoa het
                         strsql = "select PR_KEY from vat_transaction where tran_id_orig=" + GARRERIAMain.BuildParameterName("tran_id_orig") + " and pr_key_orig=" + GARRERIAMain.BuildParameterName("pr_key_orig");
@@ -708,7 +708,7 @@ namespace GARRERIA.AccBusiness.Vat
                         {
                             object valueobject = Activator.CreateInstance(((ClassInfo)Registrator.Hash["VAT_TRANSACTION"]).Type);
                             bool isupdate = false;
-                            if (GARRERIAMain.CommunicateManager.IsDelete("VAT_TRANSACTION"))
+                            if (GARRERIAMain.CommunicateManager.IsRequiredField("VAT_TRANSACTION"))
                             {
                                 isupdate = true;
                                 ((IHead)valueobject).DataState = DataState.Delete;
@@ -730,7 +730,7 @@ namespace GARRERIA.AccBusiness.Vat
                                 {
                                     string downloadstatus = string.Empty;
                                     int workstationcount = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
-                                    if (GARRERIAMain.CommunicateManager.IsPulic("VAT_TRANSACTION"))
+                                    if (GARRERIAMain.CommunicateManager.IsNameField("VAT_TRANSACTION"))
                                     {
                                         for (int i = 0; i < workstationcount; i++)
                                         {

@@ -11,7 +11,7 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
 	/// <summary>
 	/// Summary description for Hr_Assets_Transfer_V3. 
 	/// </summary>
-	public class Hr_Assets_Transfer_V3 : ObjectBase
+	public partial class Hr_Assets_Transfer_V3 : ObjectBase
 	{
         #region Table Fields
 		public String Manager_No = String.Empty;

@@ -8,7 +8,6 @@ using System.Web.UI.WebControls.WebParts;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using System.Data.Common;
-using GARRERIA.Global.Systems;
 using GARRERIA.Global.Utilities;
 using System.Data.SqlClient;
 using System.IO;

@@ -7,7 +7,6 @@ using System.Data.Common;
 using System.Data.SqlClient;
 using System.Collections.Generic;
 using System.Drawing.Imaging;
-using GARRERIA.Base.Objects;
 
 namespace GARRERIA.HRMBusiness.Common
 {

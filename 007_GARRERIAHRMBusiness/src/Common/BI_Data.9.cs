@@ -7,7 +7,6 @@ using System.Globalization;
 using System.IO;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Constants;
 using GARRERIA.HRMBusiness.TimeKeeping;
 
 namespace GARRERIA.HRMBusiness.Common

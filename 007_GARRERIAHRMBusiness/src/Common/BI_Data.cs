@@ -5,7 +5,6 @@ using System.Data;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.Tools;
-using GARRERIA.ShareBusiness.Share;
 using GARRERIA.ShareBusiness.HR;
 using GARRERIA.HRMBusiness.HR;
 

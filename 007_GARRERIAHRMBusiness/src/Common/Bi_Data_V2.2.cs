@@ -3,7 +3,6 @@ using System.Linq;
 using System.Data;
 using GARRERIA.Tools;
 using GARRERIA.ShareBusiness.Common;
-using GARRERIA.ShareBusiness.Common.Helpers;
 using garreria = GARRERIA.ShareBusiness.Common.Const.TableNames.GARRERIA;
 using hrm = GARRERIA.ShareBusiness.Common.Const.TableNames.HRM;
 using SF = GARRERIA.HRMBusiness.Common.HRMShareConst.StoredProdure;

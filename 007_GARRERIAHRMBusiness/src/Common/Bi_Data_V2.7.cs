@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
 using GARRERIA.Base;
-using GARRERIA.Base.Utils;
 using GARRERIA.Tools;
 
 namespace GARRERIA.HRMBusiness.Common

@@ -7,7 +7,6 @@ using System.Data.Common;
 using System.Data.SqlClient;
 using GARRERIA.Base.Utilities;
 using Microsoft.Practices.EnterpriseLibrary.Data;
-using GARRERIA.Base.Resources;
 using System.Web;
 using GARRERIA.HRMBusiness.HR;
 using GARRERIA.HRMBusiness.PR;

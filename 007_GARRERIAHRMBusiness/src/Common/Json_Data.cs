@@ -9,7 +9,6 @@ using System.Data;
 using System.Data.Common;
 using GARRERIA.HRMBusiness.Common;
 using GARRERIA.HRMBusiness.JobOfferManagement;
-using GARRERIA.Base.Utilities.Config;
 
 namespace GARRERIA.HRMBusiness.Common
 {

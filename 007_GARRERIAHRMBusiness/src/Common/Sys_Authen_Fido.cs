@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Common;
 using GARRERIA.ShareBusiness.Common;
 using GARRERIA.HRMBusiness.Common;
 

@@ -4,7 +4,6 @@ using System.Data;
 using System.Data.Common;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Interfaces;
 using System.Collections.Generic;
 namespace GARRERIA.HRMBusiness.Common
 {

@@ -6,6 +6,7 @@ using GARRERIA.HRMBusiness.JobOfferManagement;
 using System;
 using System.Collections;
 using System.Data;
+using Functions = GARRERIA.Base.Utilities.Functions;
 
 #endregion using
 

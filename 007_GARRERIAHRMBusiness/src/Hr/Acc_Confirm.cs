@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Data;
 using GARRERIA.Base.Systems;
-using GARRERIAGlobal;
 
 namespace GARRERIA.HRMBusiness.HR
 {

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Text;
 using GARRERIA.Base.Systems;
-using GARRERIA.HRMBusiness.Resources;
 using GARRERIA.Base.Classes;
 
 

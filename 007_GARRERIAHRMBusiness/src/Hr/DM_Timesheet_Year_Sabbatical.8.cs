@@ -6,7 +6,6 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base;
 using System.Data.Common;
 using GARRERIA.Base.Security;
-using GARRERIA.Base.Common;
 using GARRERIA.HRMBusiness.PR;
 
 namespace GARRERIA.HRMBusiness.HR

@@ -2,7 +2,6 @@
 
 using System;
 using System.Data;
-using GARRERIA.Global.Constants;
 #endregion
 
 namespace GARRERIA.HRMBusiness.HR

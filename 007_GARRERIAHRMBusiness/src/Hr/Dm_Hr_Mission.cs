@@ -7,7 +7,6 @@ using System.Data.Common;
 using System.Data.Sql;
 using System.Data.SqlClient;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Systems.Enums;
 using GARRERIA.Base.Security;
 namespace GARRERIA.HRMBusiness.HR
 {

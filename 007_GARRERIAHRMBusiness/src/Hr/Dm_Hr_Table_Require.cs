@@ -4,7 +4,6 @@ using System.Data;
 using System.Data.SqlClient;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Systems.Enums;
 using GARRERIA.Base.Security;
 using System.Data.Common;
 namespace GARRERIA.HRMBusiness.HR

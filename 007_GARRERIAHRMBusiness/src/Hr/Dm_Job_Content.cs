@@ -7,7 +7,6 @@ using System.Data.Common;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Security;
 using GARRERIA.Global.Security;
-using GARRERIA.Global.Systems;
 using GARRERIA.HRMBusiness.Hrm_Job;
 namespace GARRERIA.HRMBusiness.HR
 {

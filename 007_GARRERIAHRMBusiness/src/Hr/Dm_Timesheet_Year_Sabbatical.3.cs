@@ -1,11 +1,9 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using GARRERIA.Base.Utilities.Constants;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Tools.Classes;
 namespace GARRERIA.HRMBusiness.HR
 {
     public partial class Dm_Timesheet_Year_Sabbatical : ObjectBase

@@ -4,8 +4,6 @@ using System.Data.SqlClient;
 using GARRERIA.Base;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Messages;
-using GARRERIA.Base.Services;
 using GARRERIA.Base.Properties;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Controls;

@@ -3,6 +3,6 @@ namespace GARRERIA.HRMBusiness.HR
 {
     partial class Dm_Timesheet_Year_Sabbatical_New
     {
-        private int cce8c9c7b89c09aa49bfcf74543eda46d;
+        private static int cce8c9c7b89c09aa49bfcf74543eda46d;
     }
 }

@@ -2,7 +2,6 @@ using System;
 using GARRERIA.Tools;
 using GARRERIA.Base.Systems;
 
-using GARRERIA.ShareBusiness.Share;
 
 namespace GARRERIA.HRMBusiness.HR
 {

@@ -5,7 +5,6 @@ using System.Data.Common;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Systems;
-using GARRERIAGlobal;
 
 namespace GARRERIA.HRMBusiness.HR
 {

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
 using System.Linq;
-using GARRERIA.Base.Global;
-using GARRERIA.Base.Utils;
 using GARRERIA.Base.Systems;
 namespace GARRERIA.HRMBusiness.HR
 {

@@ -1,4 +1,3 @@
-using GARRERIA.Base.Globals;
 using GARRERIA.Base.Systems;
 using System;
 using System.Data;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Enum;
 using GARRERIA.Base.Systems;
 
 namespace GARRERIA.HRMBusiness.HR

@@ -10,7 +10,6 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Controls;
-using GARRERIA.Base.Enums;
 using GARRERIA.ShareBusiness;
 using MIRORIAFunction = GARRERIA.Base.Security.MIRORIAFunction;
 using MIRORIAFunctionCollection = GARRERIA.Base.Security.MIRORIAFunctionCollection;

@@ -4,10 +4,8 @@ using System.Data;
 
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Interfaces;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Classes;
-using GARRERIA.ShareBusiness.Share;
 
 
 namespace GARRERIA.HRMBusiness.HR

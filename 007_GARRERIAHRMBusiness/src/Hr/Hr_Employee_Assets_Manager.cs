@@ -8,7 +8,6 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Security;
 
-using GARRERIA.ShareBusiness.Share;
 
 
 namespace GARRERIA.HRMBusiness.HR

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
-using GARRERIA.HRMBusiness.Admin;
 namespace GARRERIA.HRMBusiness.HR
 {
     public partial class Hr_Employee_Contract : ObjectBase

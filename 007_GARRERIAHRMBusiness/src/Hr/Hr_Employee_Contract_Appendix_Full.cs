@@ -4,7 +4,6 @@ using System.Linq;
 using System.Data.Common;
 using System.Data;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Utils;
 using GARRERIA.Base.Systems;
 
 namespace GARRERIA.HRMBusiness.HR

@@ -12,7 +12,6 @@ using GARRERIA.ShareBusiness;
 using GARRERIA.ShareBusiness.HR;
 using GARRERIA.HRMBusiness.TempHtml;
 using GARRERIA.HRMBusiness.JobOfferManagement;
-using GARRERIA.Base.Resources;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
 

@@ -11,7 +11,6 @@ using HtmlAgilityPack;
 using Newtonsoft.Json;
 using static GARRERIA.HRMBusiness.Common.Business_Rules;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Tools;
 
 namespace GARRERIA.HRMBusiness.HR
 {

@@ -9,7 +9,6 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Global;
-using Helpers;
 using static GARRERIA.Base.Utilities.Functions;
 
 #endregion

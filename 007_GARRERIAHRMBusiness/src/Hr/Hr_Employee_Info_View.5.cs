@@ -3,7 +3,6 @@ using System.Data;
 using System.Linq;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Interfaces;
 using GARRERIA.Base.Systems;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 

@@ -1,8 +1,6 @@
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Interfaces;
 using System.Data;
-using GARRERIA.Base.Utils;
 
 namespace GARRERIA.HRMBusiness.HR
 {

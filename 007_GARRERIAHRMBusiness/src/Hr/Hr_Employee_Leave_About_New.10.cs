@@ -7,7 +7,6 @@ using GARRERIA.Base.Systems;
 using GARRERIA.ShareBusiness.HR;
 using GARRERIA.HRMBusiness.JobOfferManagement;
 using Microsoft.Practices.EnterpriseLibrary.Data;
-using GARRERIA.Base.Enum;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness.TempHtml;
 using GARRERIA.HRMBusiness.Common;

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Linq;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Interfaces;
 using System.Data.Common;
 using GARRERIA.HRMBusiness.HR;
 using System.Net.Mail;

@@ -1,12 +1,10 @@
 using GARRERIA.Base.Systems;
 using GARRERIA.Global.Classes;
-using GARRERIA.Global.Static;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using GARRERIA.Base.Classes;
 using System.Data.Common;
-using GARRERIA.Base.Interfaces;
 
 
 namespace GARRERIA.HRMBusiness.HR

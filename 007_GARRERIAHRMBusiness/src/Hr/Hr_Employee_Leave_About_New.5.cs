@@ -1,7 +1,6 @@
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Web;
-using GARRERIA.ShareBusiness.System;
 using GARRERIA.Tools;
 using Newtonsoft.Json;
 using System;

@@ -1,8 +1,6 @@
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Web;
-using GARRERIA.Global.Constants;
-using GARRERIA.Global.Strings;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,4 @@
 using GARRERIA.Base.Classes;
-using GARRERIA.ShareBusiness.Share;
 using GARRERIA.Base.Web;
 using System;
 using System.Data;

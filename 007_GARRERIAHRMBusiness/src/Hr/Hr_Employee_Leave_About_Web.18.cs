@@ -4,7 +4,6 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using System.Data;
 using GARRERIA.Base.Utilities;
-using GARRERIA.ShareBusiness.Business;
 
 namespace GARRERIA.HRMBusiness.HR
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Enums;
 using GARRERIA.Tools;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 

@@ -2,8 +2,6 @@ using System;
 using System.Data;
 using System.Linq;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Global;
-using GARRERIA.Base.Tools;
 using DevExpress.Xpo;
 using GARRERIA.HRMBusiness.JobOfferManagement;
 

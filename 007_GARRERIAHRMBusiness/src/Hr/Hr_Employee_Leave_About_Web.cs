@@ -1,5 +1,4 @@
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Common;
 using GARRERIA.Base.Systems;
 using GARRERIA.HRMBusiness;
 using GARRERIA.HRMBusiness.HR;

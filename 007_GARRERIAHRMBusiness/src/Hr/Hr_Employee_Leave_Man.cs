@@ -5,7 +5,6 @@ namespace GARRERIA.HRMBusiness.HR
     using System.Data;
     using GARRERIA.Tools;
     using GARRERIA.Global;
-    using GARRERIA.Base.Enums;
     using System.Windows.Forms;
     using System.Collections.Generic;
     using GARRERIA.Base.Classes;

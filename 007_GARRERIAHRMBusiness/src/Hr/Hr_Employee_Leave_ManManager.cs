@@ -7,7 +7,6 @@ namespace GARRERIA.HRMBusiness.HR
     using GARRERIA.Global;
     using System.Windows.Forms;
     using GARRERIA.Base.Classes;
-    using GARRERIA.Base.Enums;
 
     public class Hr_Employee_Leave_ManManager : ManagerBase
     {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
-using GARRERIA.Global.Tools;
 using System.Data.Common;
 
 namespace GARRERIA.HRMBusiness.HR

@@ -5,7 +5,6 @@ using System.Data.Common;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Security;
-using GARRERIA.ShareBusiness.General;
 
 
 namespace GARRERIA.HRMBusiness.HR

@@ -4,7 +4,6 @@ using GARRERIA.Global;
 using System.Data.Common;
 using System.Data;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Common;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Classes;

@@ -5,7 +5,6 @@ using System.Data;
 using System.Data.Common;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Globals;
 using GARRERIA.Base.Security;
 using GARRERIA.ShareBusiness;
 using GARRERIA.HRMBusiness.JobOfferManagement;

@@ -4,8 +4,6 @@ using System.Data;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Classes;
-using GARRERIA.Tools.Classes;
-using GARRERIA.ShareBusiness.Share;
 
 namespace GARRERIA.HRMBusiness.HR
 {

@@ -1,6 +1,5 @@
 #pragma warning disable CS0108, CS1591
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Enums;
 using GARRERIA.Base.Systems;
 using System;
 

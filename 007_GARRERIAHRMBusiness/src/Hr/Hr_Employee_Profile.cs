@@ -10,7 +10,7 @@ namespace GARRERIA.HRMBusiness.HR
     using Newtonsoft.Json;
     using Microsoft.Win32;
     using GARRERIA.Base.Utilities;
-    public class Hr_Employee_Profile : ObjectBase
+    public partial class Hr_Employee_Profile : ObjectBase
     {
         string __EMPLOYEE_ID = string.Empty;
         string __CANDIDATES_ID = string.Empty;

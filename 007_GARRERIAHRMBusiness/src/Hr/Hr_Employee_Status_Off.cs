@@ -1,6 +1,5 @@
 using DevExpress.Utils;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Globals;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Systems;
 using GARRERIA.HRMBusiness.TempHtml;

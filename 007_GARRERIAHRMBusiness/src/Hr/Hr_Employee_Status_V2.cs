@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Data.Common;
 using System.Collections.Generic;
-using GARRERIA.Base.Functions;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;

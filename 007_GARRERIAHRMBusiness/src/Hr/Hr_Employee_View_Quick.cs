@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.SqlClient;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.ShareBusiness.System;
 using GARRERIA.Tools;
 
 namespace GARRERIA.HRMBusiness.HR

@@ -5,7 +5,6 @@ using System.Data.Common;
 using System.Windows.Forms; 
 using GARRERIA.Base.Classes; 
 using GARRERIA.Base.Systems; 
-using GARRERIA.Base.Utils; 
 using GARRERIA.ShareBusiness;
 
 namespace GARRERIA.HRMBusiness.HR 

@@ -4,7 +4,6 @@ using GARRERIA.Base.Security;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Global;
-using GARRERIA.ShareBusiness.FTPManager;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using System;
 using System.Data;

@@ -4,7 +4,6 @@ using System.Data;
 using System.Data.Common;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Business;
 using GARRERIA.Tools;
 using GARRERIA.HRMBusiness.JobOfferManagement;
 using System.Linq;

@@ -1,6 +1,5 @@
 using GARRERIA.Base.Business;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Global;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Systems;
 using GARRERIA.Tools;

@@ -2,9 +2,7 @@ using System;
 using System.Data;
 using System.Data.Common;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Define;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Utils;
 using GARRERIA.ShareBusiness;
 
 namespace GARRERIA.HRMBusiness.HR

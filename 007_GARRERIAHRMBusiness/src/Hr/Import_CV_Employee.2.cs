@@ -10,7 +10,6 @@ using System.Collections.Generic;
 #region GARRERIA
 
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Resources;
 using GARRERIA.Base.Systems;
 
 using GARRERIA.Tools;

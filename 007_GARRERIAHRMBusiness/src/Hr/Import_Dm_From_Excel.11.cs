@@ -1,5 +1,4 @@
 using GARRERIA.Base.Systems;
-using GARRERIA.HRMBusiness.Resources;
 using System;
 using System.Data.Common;
 using System.Linq;

@@ -5,7 +5,6 @@ using System.Data.Common;
 using GARRERIA.Base;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Security;
-using GARRERIA.Data;
 namespace GARRERIA.HRMBusiness.HR
 {
 	/// <summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using GARRERIA.Base;
-using GARRERIA.Base.Common;
 using GARRERIA.Base.Systems;
 
 namespace GARRERIA.HRMBusiness.HR

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using GARRERIA.Base.Classes;
-using GARRERIA.Global.Classes.Consts;
 using GARRERIA.ShareBusiness.HR;
 using System.Data;
 namespace GARRERIA.HRMBusiness.HR

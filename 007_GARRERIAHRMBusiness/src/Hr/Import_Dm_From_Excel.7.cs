@@ -1,7 +1,6 @@
 namespace GARRERIA.HRMBusiness.HR
 {
     using GARRERIA.Base.Systems;
-    using GARRERIA.Data;
     using GARRERIA.Global;
     using System;
     using System.Data;

@@ -7,7 +7,6 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using DevExpress.XtraReports.UI;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Defines;
 
 namespace GARRERIA.HRMBusiness.HR
 {

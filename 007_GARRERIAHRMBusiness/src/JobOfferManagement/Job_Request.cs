@@ -10,6 +10,7 @@ using GARRERIA.Base.Classes;
 
 
 using System.Data.Common;
+using Functions = GARRERIA.Base.Utilities.Functions;
 
 namespace GARRERIA.HRMBusiness.JobOfferManagement{
 /// <summary>

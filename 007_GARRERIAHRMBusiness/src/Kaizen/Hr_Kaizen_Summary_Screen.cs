@@ -4,7 +4,6 @@ using System.Data;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using System.Data.Common;
-using GARRERIA.Tools.StringTools;
 using GARRERIA.Tools;
 
 namespace GARRERIA.HRMBusiness.Kaizen

@@ -6,6 +6,7 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using System.Data;
 using System.Data.Common;
+using Functions = GARRERIA.Base.Utilities.Functions;
 
 namespace GARRERIA.HRMBusiness.MES
 {

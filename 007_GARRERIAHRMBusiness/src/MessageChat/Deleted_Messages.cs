@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Objects;
 using GARRERIA.Base.Systems;
 using System.Data;
 using System.Data.Common;

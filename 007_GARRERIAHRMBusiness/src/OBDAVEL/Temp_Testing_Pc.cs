@@ -5,6 +5,7 @@ using System;
 using System.Data;
 using System.Collections.Generic;
 using System.Windows.Forms;
+using Functions = GARRERIA.Base.Utilities.Functions;
 
 namespace GARRERIA.HRMBusiness.OBDAVEL
 {

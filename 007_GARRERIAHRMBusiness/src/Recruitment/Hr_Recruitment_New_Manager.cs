@@ -6,6 +6,7 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Security;
 using System.Data;
 using GARRERIA.Tools;
+using Functions = GARRERIA.Base.Utilities.Functions;
 
 namespace GARRERIA.HRMBusiness.Recruitment
 {

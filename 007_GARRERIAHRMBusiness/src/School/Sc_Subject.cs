@@ -6,8 +6,6 @@ using System.Data;
 using System.Windows.Forms;
 using System.Drawing.Design;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Config;
-using GARRERIA.Base.Messages;
 using GARRERIA.Base.Classes;
 
 namespace GARRERIA.HRMBusiness.School

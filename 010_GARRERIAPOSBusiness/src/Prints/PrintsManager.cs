@@ -231,7 +231,7 @@ namespace GARRERIA.POSBusiness.Prints
                 #region Log Begin
                 // Sync log entries are written only on a multi-site setup where PRINTS takes part
                 // in communication. They use the same transaction as the insert.
-                if (GARRERIAMain.IsMultiSite && GARRERIAMain.CommunicateManager.IsExit("PRINTS"))
+                if (GARRERIAMain.IsMultiSite && GARRERIAMain.CommunicateManager.IsBoundField("PRINTS"))
                 {
                     mDataLog.Clear();
                     foreach (DataRow r in data.Rows)
@@ -241,7 +241,7 @@ namespace GARRERIA.POSBusiness.Prints
                         bool islog = false;
                         // Only inserts are logged here, and only when PRINTS is set to log new
                         // records.
-                        if (GARRERIAMain.CommunicateManager.IsNew("PRINTS"))
+                        if (GARRERIAMain.CommunicateManager.IsVisibleField("PRINTS"))
                         {
                             islog = true;
                             ((GARRERIA.Global.Interface.IHead)y).DataState = GARRERIA.Global.Classes.DataState.Insert;
@@ -265,7 +265,7 @@ namespace GARRERIA.POSBusiness.Prints
                                 // NUMBER_WORKSTATION 3 gives "000" when IsPulic is true and "111"
                                 // otherwise. A child site stores an empty string.
                                 int numofsite = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
-                                if (GARRERIAMain.CommunicateManager.IsPulic("PRINTS"))
+                                if (GARRERIAMain.CommunicateManager.IsNameField("PRINTS"))
                                 {
                                     //Set giá trị cho IS_DOWNLOAD
                                     for (int i = 0; i < numofsite; i++) data_download += "0";
@@ -341,7 +341,7 @@ namespace GARRERIA.POSBusiness.Prints
             // The same organization filter is applied to the select and the delete, so the logged
             // keys are exactly the rows removed.
             string filter = Dm_Organization.GetOrganizationFilter(GARRERIAMain, mDmOrganization);
-            if (GARRERIAMain.IsMultiSite && GARRERIAMain.CommunicateManager.IsExit("PRINTS"))
+            if (GARRERIAMain.IsMultiSite && GARRERIAMain.CommunicateManager.IsBoundField("PRINTS"))
             {
                 // Keys are read before the delete because the rows are gone afterwards.
                 string sql = @"select PR_KEY_PRINTS from PRINTS where tran_id=" + GARRERIAMain.BuildParameterName("tran_id") + " and pr_key=" + GARRERIAMain.BuildParameterName("pr_key") + " and " + filter;
@@ -361,7 +361,7 @@ namespace GARRERIA.POSBusiness.Prints
                     bool islog = false;
                     // Only deletes are logged, and only when PRINTS is set to log deletions. Each
                     // entry carries just the row's PR_KEY_PRINTS.
-                    if (GARRERIAMain.CommunicateManager.IsDelete("PRINTS"))
+                    if (GARRERIAMain.CommunicateManager.IsRequiredField("PRINTS"))
                     {
                         islog = true;
                         ((GARRERIA.Global.Interface.IHead)y).DataState = GARRERIA.Global.Classes.DataState.Delete;
@@ -381,7 +381,7 @@ namespace GARRERIA.POSBusiness.Prints
                         {
                             string data_download = string.Empty;
                             int numofsite = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
-                            if (GARRERIAMain.CommunicateManager.IsPulic("PRINTS"))
+                            if (GARRERIAMain.CommunicateManager.IsNameField("PRINTS"))
                             {
                                 //Set giá trị cho IS_DOWNLOAD
                                 for (int i = 0; i < numofsite; i++) data_download += "0";
@@ -415,7 +415,7 @@ namespace GARRERIA.POSBusiness.Prints
 		public void RemoveAll(string tran_id, DateTime tran_date , DbTransaction tran)
 		{
             string filter = Dm_Organization.GetOrganizationFilter(GARRERIAMain, mDmOrganization);
-            if (GARRERIAMain.IsMultiSite && GARRERIAMain.CommunicateManager.IsExit("PRINTS"))
+            if (GARRERIAMain.IsMultiSite && GARRERIAMain.CommunicateManager.IsBoundField("PRINTS"))
             {
                 string sql = @"select PR_KEY_PRINTS from PRINTS where tran_id=" + GARRERIAMain.BuildParameterName("tran_id") + " and tran_date=" + GARRERIAMain.BuildParameterName("tran_date") + " and " + filter;
                 DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
@@ -433,7 +433,7 @@ namespace GARRERIA.POSBusiness.Prints
                     ClassInfo info = (ClassInfo)Registrator.Hash["PRINTS"];
                     object y = Activator.CreateInstance(info.Type);
                     bool islog = false;
-                    if (GARRERIAMain.CommunicateManager.IsDelete("PRINTS"))
+                    if (GARRERIAMain.CommunicateManager.IsRequiredField("PRINTS"))
                     {
                         islog = true;
                         ((GARRERIA.Global.Interface.IHead)y).DataState = GARRERIA.Global.Classes.DataState.Delete;
@@ -453,7 +453,7 @@ namespace GARRERIA.POSBusiness.Prints
                         {
                             string data_download = string.Empty;
                             int numofsite = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
-                            if (GARRERIAMain.CommunicateManager.IsPulic("PRINTS"))
+                            if (GARRERIAMain.CommunicateManager.IsNameField("PRINTS"))
                             {
                                 //Set giá trị cho IS_DOWNLOAD
                                 for (int i = 0; i < numofsite; i++) data_download += "0";
@@ -493,7 +493,7 @@ namespace GARRERIA.POSBusiness.Prints
         }
         public void DeleteInData(string tran_id, object pr_key_prints)
         {
-            if (GARRERIAMain.IsMultiSite && GARRERIAMain.CommunicateManager.IsExit("PRINTS"))
+            if (GARRERIAMain.IsMultiSite && GARRERIAMain.CommunicateManager.IsBoundField("PRINTS"))
             {
                 // This lookup runs outside the transaction opened below.
                 string sql = @"SELECT PR_KEY_PRINTS from PRINTS where tran_id=" + GARRERIAMain.BuildParameterName("tran_id") + " and pr_key_prints=" + GARRERIAMain.BuildParameterName("pr_key_prints");
@@ -507,7 +507,7 @@ namespace GARRERIA.POSBusiness.Prints
                     ClassInfo info = (ClassInfo)Registrator.Hash["PRINTS"];
                     object y = Activator.CreateInstance(info.Type);
                     bool islog = false;
-                    if (GARRERIAMain.CommunicateManager.IsDelete("PRINTS"))
+                    if (GARRERIAMain.CommunicateManager.IsRequiredField("PRINTS"))
                     {
                         islog = true;
                         ((GARRERIA.Global.Interface.IHead)y).DataState = GARRERIA.Global.Classes.DataState.Delete;
@@ -527,7 +527,7 @@ namespace GARRERIA.POSBusiness.Prints
                         {
                             string data_download = string.Empty;
                             int numofsite = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
-                            if (GARRERIAMain.CommunicateManager.IsPulic("PRINTS"))
+                            if (GARRERIAMain.CommunicateManager.IsNameField("PRINTS"))
                             {
                                 //Set giá trị cho IS_DOWNLOAD
                                 for (int i = 0; i < numofsite; i++) data_download += "0";

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data;
 using System.Data.Common;
-using System.Reflection;
 
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;

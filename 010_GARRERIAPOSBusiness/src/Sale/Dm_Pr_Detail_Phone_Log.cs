@@ -7,7 +7,6 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using GARRERIA.Base.Controls;
-using GARRERIA.Base.Global;
 
 namespace GARRERIA.POSBusiness.Sale
 {

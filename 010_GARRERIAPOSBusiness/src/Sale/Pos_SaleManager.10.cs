@@ -5,8 +5,6 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.ShareBusiness.Sale;
 using Microsoft.Practices.EnterpriseLibrary.Data;
-using GARRERIA.Base.Systems.Sql;
-using GARRERIA.Base.Systems.Sql.Sql_Server;
 
 namespace GARRERIA.POSBusiness.Sale
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Data.Common;
-using GARRERIA.AccBusiness.Acc;
 using GARRERIA.AccBusiness.Prints;
 using GARRERIA.AccBusiness.Sale;
 using GARRERIA.AccBusiness.Warehouse;

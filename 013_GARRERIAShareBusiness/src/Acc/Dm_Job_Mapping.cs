@@ -81,7 +81,7 @@ namespace GARRERIA.ShareBusiness.Acc
         #endregion
 
         #region Custom Code
-        public static string GetJob(GARRERIAMain ftsmain, string organizationid, string itemopid, string itemclassid, string itemid, string itemstatusid, string prdetailclassid, string prdetailid)
+        public static string GetJob(GARRERIAMain ftsmain, string organizationid, string itemopid, string itemclassid, string itemid, string itemstatusid, string prdetailclassid = "", string prdetailid = "")
         {
             Database db = ftsmain.DbMain;
             var dbopenmaint = ftsmain.DbMain;

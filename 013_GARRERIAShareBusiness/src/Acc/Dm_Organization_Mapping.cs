@@ -164,5 +164,35 @@ namespace GARRERIA.ShareBusiness.Acc
             }
             else return String.Empty;
         }
+
+        /// <summary>
+        /// The warehouses below come from the mapping row of the logged-in user's organization;
+        /// empty string when the organization has no mapping row.
+        /// </summary>
+        public static String GetUseWarehouseID(GARRERIAMain ftsmain)
+        {
+            return GetMappedWarehouseID(ftsmain, "USE_WAREHOUSE_ID");
+        }
+
+        public static String GetHuyWarehouseID(GARRERIAMain ftsmain)
+        {
+            return GetMappedWarehouseID(ftsmain, "HUY_WAREHOUSE_ID");
+        }
+
+        public static String GetCancelWarehouseID(GARRERIAMain ftsmain)
+        {
+            return GetMappedWarehouseID(ftsmain, "CANCEL_WAREHOUSE_ID");
+        }
+
+        public static String GetDeleteWarehouseID(GARRERIAMain ftsmain)
+        {
+            return GetMappedWarehouseID(ftsmain, "DELETE_WAREHOUSE_ID");
+        }
+
+        private static String GetMappedWarehouseID(GARRERIAMain ftsmain, string column)
+        {
+            DataRow row = ftsmain.TableManager.LoadTableDefinition(ObjectName.DM_ORGANIZATION_MAPPING).Rows.Find(ftsmain.UserInfo.OrganizationID);
+            return row != null ? row[column].ToString() : String.Empty;
+        }
     }
 }

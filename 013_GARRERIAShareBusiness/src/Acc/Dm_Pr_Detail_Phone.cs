@@ -5,7 +5,6 @@ using System.Data;
 using GARRERIA.Base.Business;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Constants;
 using GARRERIA.Base.Utilities;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 

@@ -4,7 +4,6 @@ using GARRERIA.Base.Security;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Globals;
 namespace GARRERIA.ShareBusiness.Acc
 {
   [Serializable]

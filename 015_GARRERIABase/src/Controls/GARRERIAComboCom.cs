@@ -24,7 +24,7 @@ namespace GARRERIA.Base.Controls
 		{
 			None, Normal, NormalMode, Standard, Single, Both, Edit, EditMode, EditList, ADD_MODE, Update, ReadOnly,
 			DataDisplay, Database, Adapter, Char, DropDownList, DxEdit, Handle, KeyDisplayValue, MODE_COMBOXTOGRID,
-			MultiAppend, MultiChoose, ReadAndFillData, SQLCase, ShowIDAndName, Tab, Title, TreeView, hrm
+			MultiAppend, MultiChoose, ReadAndFillData, SQLCase, SQLCase4, ShowIDAndName, Tab, Title, TreeView, hrm
 		}
 
 		public enum GARRERIAComboComType
@@ -181,6 +181,17 @@ namespace GARRERIA.Base.Controls
 			this.tableName = tableName;
 			this.tableMappingName = tableName;
 			SetList(new DataView(dataSet.Tables[tableName], condition, null, DataViewRowState.CurrentRows), idField, nameField, type, allowBlank);
+		}
+
+		/// <summary>
+		/// As above; nameField2 (the name in its other form, e.g. the unaccented one) is shown as
+		/// one more column of the drop-down.
+		/// </summary>
+		public void Set(GARRERIAMain ftsmain, string tableName, DataSet dataSet, string idField, string nameField, string nameField2, ComboComType type, bool allowBlank)
+		{
+			Set(ftsmain, tableName, dataSet, idField, nameField, type, allowBlank);
+			if (dataSet.Tables[tableName].Columns.Contains(nameField2))
+				comboBox.Properties.Columns.Add(new LookUpColumnInfo(nameField2, 0));
 		}
 
 		public void Set(GARRERIAMain ftsmain, string tableName, DataSet dataSet, string idField, string nameField, ComboComType type, bool allowBlank, GARRERIAComboComMode mode)

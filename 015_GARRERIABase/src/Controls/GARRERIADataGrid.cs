@@ -666,6 +666,14 @@ namespace GARRERIA.Base.Controls
 				type = SummaryItemType.Sum;
 			else if (string.Compare(sumType, "COUNT", true) == 0)
 				type = SummaryItemType.Count;
+			SetSummary(column, type);
+		}
+
+		/// <summary>Footer summary of the given kind (a Custom one is computed by the form).</summary>
+		public void SetSummary(GridColumn column, SummaryItemType type)
+		{
+			if (column == null)
+				return;
 			column.SummaryItem.SummaryType = type;
 			column.SummaryItem.FieldName = column.FieldName;
 			column.SummaryItem.DisplayFormat = type == SummaryItemType.Count ? "{0:n0}" : column.DisplayFormat.FormatString.Length > 0 ? "{0:" + column.DisplayFormat.FormatString + "}" : "{0:n0}";

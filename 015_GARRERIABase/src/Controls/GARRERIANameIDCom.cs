@@ -133,6 +133,11 @@ namespace GARRERIA.Base.Controls
 			Set(ftsmain, dataSet, tableName, listType, string.Empty, condition, flag);
 		}
 
+		public void Set(GARRERIAMain ftsmain, DataSet dataSet, string tableName, string fieldList)
+		{
+			Set(ftsmain, dataSet, tableName, ListType.GRID, fieldList, string.Empty, false);
+		}
+
 		public void Set(GARRERIAMain ftsmain, DataSet dataSet, string tableName, string condition, bool flag, bool flag2)
 		{
 			Set(ftsmain, dataSet, tableName, ListType.GRID, string.Empty, condition, flag);

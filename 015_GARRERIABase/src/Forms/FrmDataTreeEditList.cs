@@ -111,7 +111,7 @@ namespace GARRERIA.Base.Forms
 		}
 
 		/// <summary>Resolves the code typed in a tree cell against tablename (see FrmDataEditList.ProcessLookupColumn).</summary>
-		public bool ProcessLookupColumn(GARRERIATreeList tree, TextEdit textbox, string tablename, string condition, TreeListColumn ncol,
+		public bool ProcessLookupColumn(GARRERIATreeList tree, BaseEdit textbox, string tablename, string condition, TreeListColumn ncol,
 			string[] srcFields, string[] dstFields)
 		{
 			string value = textbox.EditValue == null ? string.Empty : textbox.EditValue.ToString().Trim();

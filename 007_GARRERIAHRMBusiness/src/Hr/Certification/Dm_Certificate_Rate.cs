@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.Data.Common;
 using System.Data;
-using GARRERIA.ShareBusiness.Share;
 using System.IO;
 
 namespace GARRERIA.HRMBusiness.HR.Certification

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data.Common;
 using System.Data;
-using GARRERIA.ShareBusiness.Share;
 
 namespace GARRERIA.HRMBusiness.HR.Certification
 {

@@ -1,4 +1,3 @@
-using GARRERIA.Base.Functions;
 
 namespace GARRERIA.ShareBusiness.Prints.TD
 {

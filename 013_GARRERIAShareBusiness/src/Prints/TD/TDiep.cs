@@ -1,4 +1,3 @@
-using GARRERIA.Base.Functions;
 using GARRERIA.ShareBusiness.Prints.TD;
 
 namespace GARRERIA.ShareBusiness.Prints.TD

@@ -1,0 +1,8 @@
+// Names that Hr_Time_Checkinout_Map.12.cs read as GARRERIAFunctionManage.X.
+namespace GARRERIA.HRMBusiness.CheckInOut
+{
+    internal static partial class GARRERIAFunctionManage
+    {
+        public const string ATTR = "ATTR";
+    }
+}

@@ -1,0 +1,8 @@
+// Names that Hr_Time_Checkinout_Map.12.cs read as Job_Tran_Employee.X.
+namespace GARRERIA.HRMBusiness.CheckInOut
+{
+    internal static partial class Job_Tran_Employee
+    {
+        public const string EMPLOYEE_ID = "EMPLOYEE_ID";
+    }
+}

@@ -1,0 +1,8 @@
+// Names that Hr_Time_Checkinout_Map.3.cs read as Sys_Changestatus.X.
+namespace GARRERIA.HRMBusiness.CheckInOut
+{
+    internal static partial class Sys_Changestatus
+    {
+        public const string TableName = "TableName";
+    }
+}

@@ -1,0 +1,8 @@
+// Names that Hr_Time_Checkinout_Map.7.cs read as WeekTemp.X.
+namespace GARRERIA.HRMBusiness.CheckInOut
+{
+    internal static partial class WeekTemp
+    {
+        public const string cf_mon_based = "cf_mon_based";
+    }
+}

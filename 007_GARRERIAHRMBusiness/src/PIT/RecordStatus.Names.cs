@@ -1,0 +1,8 @@
+// Names that Pr_Pit_Detail.2.cs read as RecordStatus.X.
+namespace GARRERIA.HRMBusiness.PIT
+{
+    internal static partial class RecordStatus
+    {
+        public const int Deleted = 0;
+    }
+}

@@ -1,0 +1,8 @@
+// Names that Pr_Pit_Detail.4.cs read as Tbl_FT_Reduction.X.
+namespace GARRERIA.HRMBusiness.PIT
+{
+    internal static partial class Tbl_FT_Reduction
+    {
+        public const string Note = "Note";
+    }
+}

@@ -1,0 +1,8 @@
+// Names that Pr_Pit_Data.2.cs read as ARR_LIST_COLUMN.X.
+namespace GARRERIA.HRMBusiness.PR
+{
+    internal static partial class ARR_LIST_COLUMN
+    {
+        public const string Length = "Length";
+    }
+}

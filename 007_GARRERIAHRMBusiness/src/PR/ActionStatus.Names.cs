@@ -1,0 +1,8 @@
+// Names that Pr_Employee_Salary_V1.4.cs read as ActionStatus.X.
+namespace GARRERIA.HRMBusiness.PR
+{
+    internal static partial class ActionStatus
+    {
+        public const string Update = "";
+    }
+}

@@ -1,0 +1,8 @@
+// Names that Pr_Employee_Salary_Eva_NS.cs read as AppConst.X.
+namespace GARRERIA.HRMBusiness.PR
+{
+    internal static partial class AppConst
+    {
+        public const string cINT_MAX_VALUE = "cINT_MAX_VALUE";
+    }
+}

@@ -1,0 +1,8 @@
+// Names that Pr_Employee_Salary_V1.7.cs read as ApplicationType.X.
+namespace GARRERIA.HRMBusiness.PR
+{
+    internal static partial class ApplicationType
+    {
+        public const string ItemEditValue = "ItemEditValue";
+    }
+}

@@ -1,0 +1,9 @@
+// Names that Pr_Employee_Salary_V1.11.cs read as At_shift_Group_FieldName.X.
+namespace GARRERIA.HRMBusiness.PR
+{
+    internal static partial class At_shift_Group_FieldName
+    {
+        public const string REALTIME = "REALTIME";
+        public const string SPECIALLEAVE_CODE = "SPECIALLEAVE_CODE";
+    }
+}

@@ -1,0 +1,9 @@
+// Names that Pr_Employee_Salary_New.10.cs read as ConstTable.X.
+namespace GARRERIA.HRMBusiness.PR
+{
+    internal static partial class ConstTable
+    {
+        public const string CLONE_HISTORY_LOG = "CLONE_HISTORY_LOG";
+        public const string HISTORY_LOG = "HISTORY_LOG";
+    }
+}

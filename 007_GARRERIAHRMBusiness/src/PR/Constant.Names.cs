@@ -1,0 +1,17 @@
+// Names that Pr_Salary_Column_Config.cs, Pr_Employee_Salary_Eva_N.6.cs, Pr_Employee_Salary_Eva_NS.10.cs read as Constant.X.
+namespace GARRERIA.HRMBusiness.PR
+{
+    internal static partial class Constant
+    {
+        public const string DateTimeType = "DateTimeType";
+        public const string DefaultGuidAsString = "DefaultGuidAsString";
+        public const string FIRST_ROW_INDEX = "FIRST_ROW_INDEX";
+        public const string GuidType = "GuidType";
+        public const string IntegerType = "IntegerType";
+        public const string IntegerZero = "IntegerZero";
+        public const string LASTROW_INDEX = "LASTROW_INDEX";
+        public const string ONE_ROW = "ONE_ROW";
+        public const string SMDString = "SMDString";
+        public const string StringType = "StringType";
+    }
+}

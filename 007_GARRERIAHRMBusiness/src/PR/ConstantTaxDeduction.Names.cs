@@ -1,0 +1,9 @@
+// Names that Pr_Pit_Data.5.cs read as ConstantTaxDeduction.X.
+namespace GARRERIA.HRMBusiness.PR
+{
+    internal static partial class ConstantTaxDeduction
+    {
+        public const string ID = "ID";
+        public const string REFERENCE_DATE = "REFERENCE_DATE";
+    }
+}

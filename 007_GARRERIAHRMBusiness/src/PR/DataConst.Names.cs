@@ -1,0 +1,8 @@
+// Names that Pr_Employee_Salary_NS.12.cs read as DataConst.X.
+namespace GARRERIA.HRMBusiness.PR
+{
+    internal static partial class DataConst
+    {
+        public const string NUMBER_ONES = "NUMBER_ONES";
+    }
+}

@@ -1,0 +1,8 @@
+// Names that Pr_Employee_Salary_NS.4.cs read as DataTable4Tax_Solution.X.
+namespace GARRERIA.HRMBusiness.PR
+{
+    internal static partial class DataTable4Tax_Solution
+    {
+        public const string HISTORY_PATH = "HISTORY_PATH";
+    }
+}

@@ -1,0 +1,8 @@
+// Names that Pr_Employee_Salary_Year.7.cs read as Dm_Shift.X.
+namespace GARRERIA.HRMBusiness.PR
+{
+    internal static partial class Dm_Shift
+    {
+        public const string Fld_Shift_ID = "Fld_Shift_ID";
+    }
+}

@@ -1,0 +1,8 @@
+// Names that Pr_Employee_Salary.12.cs read as EnumSql.X.
+namespace GARRERIA.HRMBusiness.PR
+{
+    internal static partial class EnumSql
+    {
+        public const string NON_COLUMN_0 = "NON_COLUMN_0";
+    }
+}

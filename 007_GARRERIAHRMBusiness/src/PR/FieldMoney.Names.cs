@@ -1,0 +1,8 @@
+// Names that Pr_Employee_Salary_V1.7.cs read as FieldMoney.X.
+namespace GARRERIA.HRMBusiness.PR
+{
+    internal static partial class FieldMoney
+    {
+        public const string FIELD_NAME = "FIELD_NAME";
+    }
+}

@@ -1,0 +1,10 @@
+// Names that Pr_Employee_Salary_Eva_N.6.cs read as FieldName.X.
+namespace GARRERIA.HRMBusiness.PR
+{
+    internal static partial class FieldName
+    {
+        public const string Day_End = "Day_End";
+        public const string Day_Start = "Day_Start";
+        public const string WorkPlace = "WorkPlace";
+    }
+}

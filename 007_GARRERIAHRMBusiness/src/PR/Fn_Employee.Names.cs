@@ -1,0 +1,9 @@
+// Names that Pr_Employee_Salary_Year.7.cs read as Fn_Employee.X.
+namespace GARRERIA.HRMBusiness.PR
+{
+    internal static partial class Fn_Employee
+    {
+        public const string Employee_ID = "Employee_ID";
+        public const string Fld_Employee_ID = "Fld_Employee_ID";
+    }
+}

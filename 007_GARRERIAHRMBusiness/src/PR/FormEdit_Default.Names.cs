@@ -1,0 +1,8 @@
+// Names that Pr_Employee_Salary_New_Day.9.cs read as FormEdit_Default.X.
+namespace GARRERIA.HRMBusiness.PR
+{
+    internal static partial class FormEdit_Default
+    {
+        public const string VCol_Text = "VCol_Text";
+    }
+}

@@ -1,0 +1,8 @@
+// Names that Pr_Employee_Salary_New_Day.4.cs read as GARRERIADataType.X.
+namespace GARRERIA.HRMBusiness.PR
+{
+    internal static partial class GARRERIADataType
+    {
+        public const string String = "String";
+    }
+}

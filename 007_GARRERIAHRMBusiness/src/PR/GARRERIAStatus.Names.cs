@@ -1,0 +1,8 @@
+// Names that Pr_Employee_Salary_V1.3.cs read as GARRERIAStatus.X.
+namespace GARRERIA.HRMBusiness.PR
+{
+    internal static partial class GARRERIAStatus
+    {
+        public const string Normal = "Normal";
+    }
+}

@@ -1,0 +1,8 @@
+// Names that Pr_Employee_Salary_New.3.cs read as GARRERIAZero.X.
+namespace GARRERIA.HRMBusiness.PR
+{
+    internal static partial class GARRERIAZero
+    {
+        public const string Count = "Count";
+    }
+}

@@ -1,0 +1,8 @@
+// Names that Pr_Employee_Salary_Eva_NS.10.cs read as GlobalCommandName.X.
+namespace GARRERIA.HRMBusiness.PR
+{
+    internal static partial class GlobalCommandName
+    {
+        public const string ID_COLUMN = "ID_COLUMN";
+    }
+}

@@ -1,0 +1,24 @@
+// Names that Pr_Employee_Salary_NS.15.cs read as HRMLinkApp.X.
+namespace GARRERIA.HRMBusiness.PR
+{
+    internal static partial class HRMLinkApp
+    {
+        public static class Lib
+        {
+            public static class Utility
+            {
+                public static class Util_EnumDataHelper
+                {
+                    public static class TypeID
+                    {
+                        public const string Integer = "Integer";
+                        public const string Long = "Long";
+                        public const string Short = "Short";
+                        public const string String = "String";
+                        public const string String_Guid = "String_Guid";
+                    }
+                }
+            }
+        }
+    }
+}

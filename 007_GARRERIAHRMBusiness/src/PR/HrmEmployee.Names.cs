@@ -1,0 +1,8 @@
+// Names that Pr_Employee_Salary_New.12.cs read as HrmEmployee.X.
+namespace GARRERIA.HRMBusiness.PR
+{
+    internal static partial class HrmEmployee
+    {
+        public const string Hr_Employee_Code = "Hr_Employee_Code";
+    }
+}

@@ -1,0 +1,8 @@
+// Names that Pr_Employee_Salary_NS.13.cs read as IDC.X.
+namespace GARRERIA.HRMBusiness.PR
+{
+    internal static partial class IDC
+    {
+        public const string UPDATE_STATUS_INT = "";
+    }
+}

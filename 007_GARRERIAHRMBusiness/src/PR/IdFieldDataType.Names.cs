@@ -1,0 +1,8 @@
+// Names that Pr_Employee_Salary.5.cs read as IdFieldDataType.X.
+namespace GARRERIA.HRMBusiness.PR
+{
+    internal static partial class IdFieldDataType
+    {
+        public const string CHAR = "CHAR";
+    }
+}

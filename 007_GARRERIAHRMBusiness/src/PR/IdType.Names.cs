@@ -1,0 +1,8 @@
+// Names that Pr_Employee_salary_New.4.cs read as IdType.X.
+namespace GARRERIA.HRMBusiness.PR
+{
+    internal static partial class IdType
+    {
+        public const string Code = "Code";
+    }
+}

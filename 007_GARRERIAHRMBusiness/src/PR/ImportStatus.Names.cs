@@ -1,0 +1,9 @@
+// Names that Pr_Employee_salary_New.4.cs read as ImportStatus.X.
+namespace GARRERIA.HRMBusiness.PR
+{
+    internal static partial class ImportStatus
+    {
+        public const string Imported = "Imported";
+        public const string NotImport = "NotImport";
+    }
+}

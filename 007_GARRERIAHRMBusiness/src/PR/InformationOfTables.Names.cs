@@ -1,0 +1,11 @@
+// Names that Pr_Employee_Salary_New.7.cs read as InformationOfTables.X.
+namespace GARRERIA.HRMBusiness.PR
+{
+    internal static partial class InformationOfTables
+    {
+        public static class Pr_Employee_Salary_New
+        {
+            public const string __TableName = "__TableName";
+        }
+    }
+}

@@ -1,0 +1,8 @@
+// Names that Pr_Employee_Salary_New_Day.11.cs read as PRAppKeys.X.
+namespace GARRERIA.HRMBusiness.PR
+{
+    internal static partial class PRAppKeys
+    {
+        public const string SYS_WEBSERVICE_API_ACCESURL = "SYS_WEBSERVICE_API_ACCESURL";
+    }
+}

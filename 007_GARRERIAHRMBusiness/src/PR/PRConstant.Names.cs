@@ -1,0 +1,18 @@
+// Names that Pr_Employee_Salary_Base_NS.cs read as PRConstant.X.
+namespace GARRERIA.HRMBusiness.PR
+{
+    internal static partial class PRConstant
+    {
+        public const string ActiveEmployeeCondition = "ActiveEmployeeCondition";
+        public const string LoadEmployeeName = "LoadEmployeeName";
+        public const string LoadOrganization = "LoadOrganization";
+        public const string LoadSalaryReason = "LoadSalaryReason";
+        public const string LoadSalaryReasonEn = "LoadSalaryReasonEn";
+        public const string OrganizationFilterSuffix = "OrganizationFilterSuffix";
+        public const string PrSalaryReason = "PrSalaryReason";
+        public const string SalaryReasonDetailRow = "SalaryReasonDetailRow";
+        public const string SalaryReasonEmptyRow = "SalaryReasonEmptyRow";
+        public const string SalaryReasonHead = "SalaryReasonHead";
+        public const string SalaryReasonTypeFilter = "SalaryReasonTypeFilter";
+    }
+}

@@ -1,0 +1,8 @@
+// Names that Pr_Pit_Data.5.cs read as PRIMARY_KEY_TYPE.X.
+namespace GARRERIA.HRMBusiness.PR
+{
+    internal static partial class PRIMARY_KEY_TYPE
+    {
+        public const string STRING = "STRING";
+    }
+}

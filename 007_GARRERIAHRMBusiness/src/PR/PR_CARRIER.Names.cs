@@ -1,0 +1,9 @@
+// Names that Pr_Employee_Salary_Base.cs read as PR_CARRIER.X.
+namespace GARRERIA.HRMBusiness.PR
+{
+    internal static partial class PR_CARRIER
+    {
+        public const string _ID = "_ID";
+        public const string _NAME = "_NAME";
+    }
+}

@@ -1,0 +1,8 @@
+// Names that Pr_Pit_Data.5.cs read as Payroll.X.
+namespace GARRERIA.HRMBusiness.PR
+{
+    internal static partial class Payroll
+    {
+        public const string CREATED_TIME = "CREATED_TIME";
+    }
+}

@@ -1,0 +1,14 @@
+// Names that Pr_Employee_Salary_NS.15.cs read as PrSalaryNSInfo.X.
+namespace GARRERIA.HRMBusiness.PR
+{
+    internal static partial class PrSalaryNSInfo
+    {
+        public static class Fields
+        {
+            public const string IndexID = "IndexID";
+            public const string LastUpdate = "";
+            public const string PrSalaryNSId = "PrSalaryNSId";
+            public const string Role = "Role";
+        }
+    }
+}

@@ -1,0 +1,9 @@
+// Names that Pr_Employee_Salary_Eva.3.cs read as Pr_Employee_Salary_Config_Key.X.
+namespace GARRERIA.HRMBusiness.PR
+{
+    internal static partial class Pr_Employee_Salary_Config_Key
+    {
+        public const string CAL_POSITION_TYPE = "CAL_POSITION_TYPE";
+        public const string COL_NAME = "COL_NAME";
+    }
+}

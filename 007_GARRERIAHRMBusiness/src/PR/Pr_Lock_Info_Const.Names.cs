@@ -1,0 +1,9 @@
+// Names that Pr_Employee_Salary_NS.3.cs read as Pr_Lock_Info_Const.X.
+namespace GARRERIA.HRMBusiness.PR
+{
+    internal static partial class Pr_Lock_Info_Const
+    {
+        public const string BUSINESS_NAME = "BUSINESS_NAME";
+        public const string DAY_UP = "DAY_UP";
+    }
+}

@@ -1,0 +1,16 @@
+// Names that Pr_Employee_Salary.14.cs, Pr_Employee_Salary_12_Month.10.cs, Pr_Sa_Lock.cs ... read as Pr_Sa_Lock_Type.X.
+namespace GARRERIA.HRMBusiness.PR
+{
+    internal static partial class Pr_Sa_Lock_Type
+    {
+        public const string PR_EXPENSE_TOTAL = "PR_EXPENSE_TOTAL";
+        public const string PR_PIT_DATA = "PR_PIT_DATA";
+        public static class PR_SALARY
+        {
+            public const string Any = "Any";
+        }
+        public const string PR_SALARY_EVA = "PR_SALARY_EVA";
+        public const string PR_SALARY_EVA_N = "PR_SALARY_EVA_N";
+        public const string PR_SALARY_YEAR = "PR_SALARY_YEAR";
+    }
+}

@@ -1,0 +1,8 @@
+// Names that Pr_Employee_Salary_Year.9.cs read as Pr_Salary.X.
+namespace GARRERIA.HRMBusiness.PR
+{
+    internal static partial class Pr_Salary
+    {
+        public const string TABLE_NAME = "TABLE_NAME";
+    }
+}

@@ -1,0 +1,8 @@
+// Names that Pr_Employee_Salary_12_Month.9.cs read as Pr_Salary_Date_Type.X.
+namespace GARRERIA.HRMBusiness.PR
+{
+    internal static partial class Pr_Salary_Date_Type
+    {
+        public const string TABLE_TMP = "TABLE_TMP";
+    }
+}

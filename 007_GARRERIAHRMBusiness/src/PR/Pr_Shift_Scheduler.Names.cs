@@ -1,0 +1,8 @@
+// Names that Pr_Employee_Salary_Year.7.cs read as Pr_Shift_Scheduler.X.
+namespace GARRERIA.HRMBusiness.PR
+{
+    internal static partial class Pr_Shift_Scheduler
+    {
+        public const string Fld_Date = "Fld_Date";
+    }
+}

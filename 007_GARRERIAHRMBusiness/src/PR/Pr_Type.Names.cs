@@ -1,0 +1,8 @@
+// Names that Pr_Employee_Salary.7.cs read as Pr_Type.X.
+namespace GARRERIA.HRMBusiness.PR
+{
+    internal static partial class Pr_Type
+    {
+        public const string TypeID = "TypeID";
+    }
+}

@@ -1,0 +1,8 @@
+// Names that Pr_Employee_Salary.5.cs read as STATE_STATUS.X.
+namespace GARRERIA.HRMBusiness.PR
+{
+    internal static partial class STATE_STATUS
+    {
+        public const string INSERT = "";
+    }
+}

@@ -1,0 +1,8 @@
+// Names that Pr_Pit_Data.6.cs read as STRING_RESULT_SYSTEM.X.
+namespace GARRERIA.HRMBusiness.PR
+{
+    internal static partial class STRING_RESULT_SYSTEM
+    {
+        public const string DAY_INSERT_END_GREATER_THAN_DAY_END = "";
+    }
+}

@@ -1,0 +1,12 @@
+// Names that Pr_Employee_Salary_Log.cs read as StaticConstant.X.
+namespace GARRERIA.HRMBusiness.PR
+{
+    internal static partial class StaticConstant
+    {
+        public const string CMD_NULL = "";
+        public const string EMPLOYEE = "EMPLOYEE";
+        public const string EMPLOYEE_ID = "EMPLOYEE_ID";
+        public const string FULL_EMPLOYEE_FILTER = "FULL_EMPLOYEE_FILTER";
+        public const string PR_EMPLOYEE_SALARY_LOG = "PR_EMPLOYEE_SALARY_LOG";
+    }
+}

@@ -1,0 +1,9 @@
+// Names that Pr_Employee_Salary.10.cs read as Table_PKColumn.X.
+namespace GARRERIA.HRMBusiness.PR
+{
+    internal static partial class Table_PKColumn
+    {
+        public const string REC_COUNT = "REC_COUNT";
+        public const string REC_START = "REC_START";
+    }
+}

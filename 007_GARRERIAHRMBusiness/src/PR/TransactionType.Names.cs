@@ -1,0 +1,8 @@
+// Names that Pr_Employee_Salary_New.13.cs read as TransactionType.X.
+namespace GARRERIA.HRMBusiness.PR
+{
+    internal static partial class TransactionType
+    {
+        public const string Appointment = "Appointment";
+    }
+}

@@ -1,0 +1,8 @@
+// Names that Pr_Employee_Salary.12.cs read as ValueConstant.X.
+namespace GARRERIA.HRMBusiness.PR
+{
+    internal static partial class ValueConstant
+    {
+        public const string NUMERIC_ZERO = "NUMERIC_ZERO";
+    }
+}

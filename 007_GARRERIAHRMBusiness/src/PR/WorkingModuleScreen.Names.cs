@@ -1,0 +1,8 @@
+// Names that Pr_Employee_Salary_Eva_NS.3.cs read as WorkingModuleScreen.X.
+namespace GARRERIA.HRMBusiness.PR
+{
+    internal static partial class WorkingModuleScreen
+    {
+        public const string NORMAL = "NORMAL";
+    }
+}

@@ -1,0 +1,10 @@
+// Names that Pr_Item_Plan_Organization.cs read as Dm_Unit.X.
+namespace GARRERIA.HRMBusiness.PR_ITEM
+{
+    internal static partial class Dm_Unit
+    {
+        public const string ID_FIELD = "ID_FIELD";
+        public const string NAME_FIELD = "NAME_FIELD";
+        public const string TableName = "TableName";
+    }
+}

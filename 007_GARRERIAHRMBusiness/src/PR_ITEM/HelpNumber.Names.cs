@@ -1,0 +1,8 @@
+// Names that Pr_Qty_Item_Plan.cs read as HelpNumber.X.
+namespace GARRERIA.HRMBusiness.PR_ITEM
+{
+    internal static partial class HelpNumber
+    {
+        public const string ZERO = "ZERO";
+    }
+}

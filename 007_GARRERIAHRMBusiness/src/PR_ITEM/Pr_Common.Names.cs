@@ -1,0 +1,16 @@
+// Names that Pr_Sa_Qty_Plan.cs read as Pr_Common.X.
+namespace GARRERIA.HRMBusiness.PR_ITEM
+{
+    internal static partial class Pr_Common
+    {
+        public const string DAY_END = "DAY_END";
+        public const string DAY_START = "DAY_START";
+        public const string ID = "ID";
+        public const string ROW_VALIDATION_START = "ROW_VALIDATION_START";
+        public const string ROW_VALIDATION_STEP = "ROW_VALIDATION_STEP";
+        public const string TableDm_Organition = "TableDm_Organition";
+        public const string TableGb_Item = "TableGb_Item";
+        public const string TableHr_Shift = "TableHr_Shift";
+        public const string TablePr_Hr_Organization = "TablePr_Hr_Organization";
+    }
+}

@@ -1,0 +1,10 @@
+// Names that Pr_Item_Date_In.cs read as Procedures.X.
+namespace GARRERIA.HRMBusiness.PR_ITEM
+{
+    internal static partial class Procedures
+    {
+        public const string RptGetInfoTemplate = "RptGetInfoTemplate";
+        public const string RptGetInfoToCombo = "RptGetInfoToCombo";
+        public const string RptGetPrItemToCombo = "RptGetPrItemToCombo";
+    }
+}

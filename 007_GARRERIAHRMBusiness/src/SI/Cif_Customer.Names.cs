@@ -1,0 +1,8 @@
+// Names that Si_Ins_Employee_V1.cs read as Cif_Customer.X.
+namespace GARRERIA.HRMBusiness.SI
+{
+    internal static partial class Cif_Customer
+    {
+        public const string M15_GARRENIA_ALL = "M15_GARRENIA_ALL";
+    }
+}

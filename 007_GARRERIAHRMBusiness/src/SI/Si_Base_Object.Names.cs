@@ -1,0 +1,8 @@
+// Names that Si_Ins_Employee.cs read as Si_Base_Object.X.
+namespace GARRERIA.HRMBusiness.SI
+{
+    internal static partial class Si_Base_Object
+    {
+        public const string CUSTOMER_TELRIVAN = "CUSTOMER_TELRIVAN";
+    }
+}

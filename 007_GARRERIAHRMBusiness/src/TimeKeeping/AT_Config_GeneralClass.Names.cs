@@ -1,0 +1,8 @@
+// Names that Hr_Plan_OverTime_New.9.cs read as AT_Config_GeneralClass.X.
+namespace GARRERIA.HRMBusiness.TimeKeeping
+{
+    internal static partial class AT_Config_GeneralClass
+    {
+        public const string TableName = "TableName";
+    }
+}

@@ -1,0 +1,8 @@
+// Names that Hr_Plan_OverTime_New.9.cs read as AT_Type_Data.X.
+namespace GARRERIA.HRMBusiness.TimeKeeping
+{
+    internal static partial class AT_Type_Data
+    {
+        public const string SQL_GetData_ByKey = "";
+    }
+}

@@ -1,0 +1,8 @@
+// Names that Hr_Time_Work_V4.14.cs read as CommonInt.X.
+namespace GARRERIA.HRMBusiness.TimeKeeping
+{
+    internal static partial class CommonInt
+    {
+        public const string OneValue = "OneValue";
+    }
+}

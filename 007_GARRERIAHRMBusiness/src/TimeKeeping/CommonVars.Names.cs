@@ -1,0 +1,8 @@
+// Names that Hr_Time_Work_V4.14.cs read as CommonVars.X.
+namespace GARRERIA.HRMBusiness.TimeKeeping
+{
+    internal static partial class CommonVars
+    {
+        public const string P_SHOW_PLAN_WEEKLY = "P_SHOW_PLAN_WEEKLY";
+    }
+}

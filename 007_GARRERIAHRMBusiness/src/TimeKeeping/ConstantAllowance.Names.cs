@@ -1,0 +1,11 @@
+// Names that Hr_Plan_OverTime_New.19.cs read as ConstantAllowance.X.
+namespace GARRERIA.HRMBusiness.TimeKeeping
+{
+    internal static partial class ConstantAllowance
+    {
+        public const string Dates = "Dates";
+        public const string ValidIO_OverTime = "ValidIO_OverTime";
+        public const string ValidIO_OverTime_ErrorArg = "ValidIO_OverTime_ErrorArg";
+        public const string ValidIO_OverTime_GetCamera = "ValidIO_OverTime_GetCamera";
+    }
+}

@@ -1,0 +1,8 @@
+// Names that Hr_Time_Work_Tmp.10.cs read as ConstantStr.X.
+namespace GARRERIA.HRMBusiness.TimeKeeping
+{
+    internal static partial class ConstantStr
+    {
+        public const string NumberOfMinLate = "NumberOfMinLate";
+    }
+}

@@ -1,0 +1,9 @@
+// Names that Hr_Time_Work_V4.15.cs read as CustomerCode.X.
+namespace GARRERIA.HRMBusiness.TimeKeeping
+{
+    internal static partial class CustomerCode
+    {
+        public const string CEN = "CEN";
+        public const string MIC = "MIC";
+    }
+}

@@ -1,0 +1,8 @@
+// Names that Hr_Time_Work_V4.4.cs read as CustomerEnum.X.
+namespace GARRERIA.HRMBusiness.TimeKeeping
+{
+    internal static partial class CustomerEnum
+    {
+        public const string TCTY = "TCTY";
+    }
+}

@@ -1,0 +1,8 @@
+// Names that Hr_Time_Work_Tmp.11.cs read as DataMemoryName.X.
+namespace GARRERIA.HRMBusiness.TimeKeeping
+{
+    internal static partial class DataMemoryName
+    {
+        public const string HrTimeWorkTmp = "HrTimeWorkTmp";
+    }
+}

@@ -1,0 +1,8 @@
+// Names that Hr_Time_Work_Tmp.12.cs read as DateTimeNow.X.
+namespace GARRERIA.HRMBusiness.TimeKeeping
+{
+    internal static partial class DateTimeNow
+    {
+        public const string Date = "Date";
+    }
+}

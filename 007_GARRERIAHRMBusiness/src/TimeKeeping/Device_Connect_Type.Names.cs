@@ -1,0 +1,8 @@
+// Names that Dm_Time_Device.5.cs read as Device_Connect_Type.X.
+namespace GARRERIA.HRMBusiness.TimeKeeping
+{
+    internal static partial class Device_Connect_Type
+    {
+        public const string LAN = "LAN";
+    }
+}

@@ -1,0 +1,8 @@
+// Names that Dm_Time_Device.7.cs read as Dialog_Result.X.
+namespace GARRERIA.HRMBusiness.TimeKeeping
+{
+    internal static partial class Dialog_Result
+    {
+        public const string Yes = "Yes";
+    }
+}

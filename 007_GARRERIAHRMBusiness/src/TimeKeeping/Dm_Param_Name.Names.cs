@@ -1,0 +1,8 @@
+// Names that Dm_Time_Device.8.cs read as Dm_Param_Name.X.
+namespace GARRERIA.HRMBusiness.TimeKeeping
+{
+    internal static partial class Dm_Param_Name
+    {
+        public const string THOI_GIAN_QUET = "THOI_GIAN_QUET";
+    }
+}

@@ -1,0 +1,8 @@
+// Names that Dm_Time_Device.7.cs read as Dm_Time_Work_Type_List.X.
+namespace GARRERIA.HRMBusiness.TimeKeeping
+{
+    internal static partial class Dm_Time_Work_Type_List
+    {
+        public const int Unknown = 0;
+    }
+}

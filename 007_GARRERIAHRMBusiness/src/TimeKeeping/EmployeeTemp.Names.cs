@@ -1,0 +1,8 @@
+// Names that Dm_Time_Device.2.cs read as EmployeeTemp.X.
+namespace GARRERIA.HRMBusiness.TimeKeeping
+{
+    internal static partial class EmployeeTemp
+    {
+        public const string EMPLOYEE_TIMEATTENDANCE_CODE = "EMPLOYEE_TIMEATTENDANCE_CODE";
+    }
+}

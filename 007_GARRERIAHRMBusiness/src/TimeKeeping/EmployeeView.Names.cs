@@ -1,0 +1,8 @@
+// Names that Hr_Time_Work_V3_1.9.cs read as EmployeeView.X.
+namespace GARRERIA.HRMBusiness.TimeKeeping
+{
+    internal static partial class EmployeeView
+    {
+        public const string Col_Work_Type_Code = "Col_Work_Type_Code";
+    }
+}

@@ -1,0 +1,8 @@
+// Names that Hr_Time_Work_V4_Tmp.2.cs read as EnumCustomer.X.
+namespace GARRERIA.HRMBusiness.TimeKeeping
+{
+    internal static partial class EnumCustomer
+    {
+        public const string NORRONIA = "NORRONIA";
+    }
+}

@@ -1,0 +1,11 @@
+// Names that Dm_Time_Device.9.cs read as Enums.X.
+namespace GARRERIA.HRMBusiness.TimeKeeping
+{
+    internal static partial class Enums
+    {
+        public static class Status
+        {
+            public const int Active = 0;
+        }
+    }
+}

@@ -1,0 +1,8 @@
+// Names that Dm_Time_Device.2.cs read as GARRERIACodeTableName.X.
+namespace GARRERIA.HRMBusiness.TimeKeeping
+{
+    internal static partial class GARRERIACodeTableName
+    {
+        public const string HR_EMPLOYEE_TEMP = "HR_EMPLOYEE_TEMP";
+    }
+}

@@ -1,0 +1,8 @@
+// Names that Hr_Plan_OverTime_New.12.cs read as GARRERIAParameters.X.
+namespace GARRERIA.HRMBusiness.TimeKeeping
+{
+    internal static partial class GARRERIAParameters
+    {
+        public const string OverTime = "OverTime";
+    }
+}

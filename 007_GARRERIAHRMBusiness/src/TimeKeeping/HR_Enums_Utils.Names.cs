@@ -1,0 +1,9 @@
+// Names that Hr_Time_Work_Tmp.17.cs read as HR_Enums_Utils.X.
+namespace GARRERIA.HRMBusiness.TimeKeeping
+{
+    internal static partial class HR_Enums_Utils
+    {
+        public const string HR_EMPLOYEE_LEAVE = "HR_EMPLOYEE_LEAVE";
+        public const string HR_EMPLOYEE_LEAVE_TIME = "HR_EMPLOYEE_LEAVE_TIME";
+    }
+}

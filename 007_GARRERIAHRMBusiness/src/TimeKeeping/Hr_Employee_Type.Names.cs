@@ -1,0 +1,12 @@
+// Names that Hr_Time_Work_V3.3.cs read as Hr_Employee_Type.X.
+namespace GARRERIA.HRMBusiness.TimeKeeping
+{
+    internal static partial class Hr_Employee_Type
+    {
+        public const string idx = "idx";
+        public const string mc_EmployeeTypeId = "mc_EmployeeTypeId";
+        public const string mc_Key_ID = "mc_Key_ID";
+        public const string mc_Key_OrgFuncID = "mc_Key_OrgFuncID";
+        public const string mc_TableName = "mc_TableName";
+    }
+}

@@ -1,0 +1,9 @@
+// Names that Hr_Time_Work_V3.3.cs read as Hr_Istype_WorkDay.X.
+namespace GARRERIA.HRMBusiness.TimeKeeping
+{
+    internal static partial class Hr_Istype_WorkDay
+    {
+        public const string idx = "idx";
+        public const string mc_TableName = "mc_TableName";
+    }
+}

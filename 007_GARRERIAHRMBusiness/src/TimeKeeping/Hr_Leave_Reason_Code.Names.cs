@@ -1,0 +1,9 @@
+// Names that Hr_Time_Work_V4.10.cs read as Hr_Leave_Reason_Code.X.
+namespace GARRERIA.HRMBusiness.TimeKeeping
+{
+    internal static partial class Hr_Leave_Reason_Code
+    {
+        public const string ChinhSua = "ChinhSua";
+        public const string OffWithPayTwo = "OffWithPayTwo";
+    }
+}

@@ -1,0 +1,8 @@
+// Names that Hr_Plan_OverTime_New.8.cs read as Hr_Org_Position.X.
+namespace GARRERIA.HRMBusiness.TimeKeeping
+{
+    internal static partial class Hr_Org_Position
+    {
+        public const string Position_Id = "Position_Id";
+    }
+}

@@ -1,0 +1,9 @@
+// Names that Hr_Time_Work_V4_Tmp.6.cs read as Hr_Time_Sign_Type_Fields.X.
+namespace GARRERIA.HRMBusiness.TimeKeeping
+{
+    internal static partial class Hr_Time_Sign_Type_Fields
+    {
+        public const string Name = "Name";
+        public const string Sign_Type_Id = "Sign_Type_Id";
+    }
+}

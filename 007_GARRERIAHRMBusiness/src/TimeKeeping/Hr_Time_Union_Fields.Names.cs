@@ -1,0 +1,8 @@
+// Names that Hr_Time_Work_V4_Tmp.6.cs read as Hr_Time_Union_Fields.X.
+namespace GARRERIA.HRMBusiness.TimeKeeping
+{
+    internal static partial class Hr_Time_Union_Fields
+    {
+        public const string Union_Id = "Union_Id";
+    }
+}

@@ -1,0 +1,8 @@
+// Names that Hr_Time_Work_V3_1.11.cs read as Hr_Timekeeping_Symbol.X.
+namespace GARRERIA.HRMBusiness.TimeKeeping
+{
+    internal static partial class Hr_Timekeeping_Symbol
+    {
+        public const string Approved_Text = "Approved_Text";
+    }
+}

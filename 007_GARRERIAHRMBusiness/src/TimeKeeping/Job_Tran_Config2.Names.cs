@@ -1,0 +1,8 @@
+// Names that Hr_Plan_OverTime_New.19.cs read as Job_Tran_Config2.X.
+namespace GARRERIA.HRMBusiness.TimeKeeping
+{
+    internal static partial class Job_Tran_Config2
+    {
+        public const string SQLGetAllExcute = "";
+    }
+}

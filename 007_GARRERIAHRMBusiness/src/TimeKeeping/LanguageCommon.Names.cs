@@ -1,0 +1,8 @@
+// Names that Hr_Time_Work_Tmp.18.cs read as LanguageCommon.X.
+namespace GARRERIA.HRMBusiness.TimeKeeping
+{
+    internal static partial class LanguageCommon
+    {
+        public const string CAP_NHAT_DU_LIEU_NGAY_0_KO_THANH_CONG = "CAP_NHAT_DU_LIEU_NGAY_0_KO_THANH_CONG";
+    }
+}

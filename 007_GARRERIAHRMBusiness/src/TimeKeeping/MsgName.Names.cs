@@ -1,0 +1,8 @@
+// Names that Hr_Time_Work_Tmp.12.cs read as MsgName.X.
+namespace GARRERIA.HRMBusiness.TimeKeeping
+{
+    internal static partial class MsgName
+    {
+        public const string CANT_FIND_SHIFT = "CANT_FIND_SHIFT";
+    }
+}

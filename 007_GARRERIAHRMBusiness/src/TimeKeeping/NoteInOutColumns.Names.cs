@@ -1,0 +1,8 @@
+// Names that Dm_Time_CheckInOut.cs read as NoteInOutColumns.X.
+namespace GARRERIA.HRMBusiness.TimeKeeping
+{
+    internal static partial class NoteInOutColumns
+    {
+        public const string NOTE = "NOTE";
+    }
+}

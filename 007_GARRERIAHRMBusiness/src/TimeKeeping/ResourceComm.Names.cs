@@ -1,0 +1,8 @@
+// Names that Dm_Time_CheckInOut.cs read as ResourceComm.X.
+namespace GARRERIA.HRMBusiness.TimeKeeping
+{
+    internal static partial class ResourceComm
+    {
+        public const string MessageReceive = "MessageReceive";
+    }
+}

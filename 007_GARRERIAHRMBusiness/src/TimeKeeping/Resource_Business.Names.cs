@@ -1,0 +1,8 @@
+// Names that Hr_Time_Work_V4_Tmp.8.cs read as Resource_Business.X.
+namespace GARRERIA.HRMBusiness.TimeKeeping
+{
+    internal static partial class Resource_Business
+    {
+        public const string CommiteFail = "CommiteFail";
+    }
+}

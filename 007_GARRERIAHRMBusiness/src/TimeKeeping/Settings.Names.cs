@@ -1,0 +1,11 @@
+// Names that Hr_Time_Work_V4.3.cs read as Settings.X.
+namespace GARRERIA.HRMBusiness.TimeKeeping
+{
+    internal static partial class Settings
+    {
+        public static class RoundNumber
+        {
+            public const string var = "var";
+        }
+    }
+}

@@ -1,0 +1,11 @@
+// Names that Hr_Plan_OverTime_New.10.cs read as TablePr_Employee_Type.X.
+namespace GARRERIA.HRMBusiness.TimeKeeping
+{
+    internal static partial class TablePr_Employee_Type
+    {
+        public const string ID = "ID";
+        public const string INFO = "INFO";
+        public const string NAME_COL = "NAME_COL";
+        public const string NORMAL_ID = "NORMAL_ID";
+    }
+}

@@ -1,0 +1,9 @@
+// Names that Hr_Time_Work_V4_Tmp.10.cs read as TimeKeeping_Param.X.
+namespace GARRERIA.HRMBusiness.TimeKeeping
+{
+    internal static partial class TimeKeeping_Param
+    {
+        public const string HOUR_WORK_FORMAT_NUMBER = "HOUR_WORK_FORMAT_NUMBER";
+        public const string ROUND_LOGTIME = "ROUND_LOGTIME";
+    }
+}

@@ -1,0 +1,8 @@
+// Names that Hr_Time_Work_V3.13.cs read as TimekeepingImportTable.X.
+namespace GARRERIA.HRMBusiness.TimeKeeping
+{
+    internal static partial class TimekeepingImportTable
+    {
+        public const string Contract_ID = "Contract_ID";
+    }
+}

@@ -1,0 +1,8 @@
+// Names that Hr_Shift_Plan_V2.4.cs read as TypeWork.X.
+namespace GARRERIA.HRMBusiness.TimeKeeping
+{
+    internal static partial class TypeWork
+    {
+        public const string Organizational_Default = "Organizational_Default";
+    }
+}

@@ -1,0 +1,8 @@
+// Names that Dm_Time_CheckInOut.cs read as UserColumns.X.
+namespace GARRERIA.HRMBusiness.TimeKeeping
+{
+    internal static partial class UserColumns
+    {
+        public const string ENROLL_NUMBER = "ENROLL_NUMBER";
+    }
+}

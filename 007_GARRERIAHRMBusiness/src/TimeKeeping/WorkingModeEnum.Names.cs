@@ -1,0 +1,8 @@
+// Names that Dm_Aiview_Facedata.cs read as WorkingModeEnum.X.
+namespace GARRERIA.HRMBusiness.TimeKeeping
+{
+    internal static partial class WorkingModeEnum
+    {
+        public const string PC = "PC";
+    }
+}
