@@ -67,3 +67,27 @@ CREATE TABLE HRM_EMPLOYEE (
 CREATE TABLE HRM_CYCLEPAY (
     CUTOFFDATE DATETIME
 );
+
+-- What the TransferData service reads and writes.
+CREATE TABLE SYS_SYSTEMVAR (
+    VAR_NAME TEXT PRIMARY KEY,
+    VAR_VALUE TEXT
+);
+
+CREATE TABLE DATA_LOG (
+    PR_KEY INTEGER PRIMARY KEY,
+    TABLE_NAME TEXT,
+    LOG_TIME TEXT,
+    OBJECT_VALUE TEXT,
+    IS_UPLOAD INTEGER,
+    USER_ID TEXT,
+    IS_DOWNLOAD TEXT
+);
+
+CREATE TABLE dm_communicate_config (
+    table_name TEXT,
+    is_new INTEGER,
+    is_edit INTEGER,
+    is_delete INTEGER,
+    is_public INTEGER
+);

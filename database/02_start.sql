@@ -28,3 +28,11 @@ INSERT INTO SYS_TRAN (TRAN_ID, TRAN_NAME, TRAN_CLASS, MODULE_ID, IS_LISTING) VAL
     ('CASHOUT', 'Cash payment', 'KT', 'CASH', 0),
     ('BANKIN', 'Bank receipt', 'KT', 'CASH', 0),
     ('BANKOUT', 'Bank payment', 'KT', 'CASH', 0);
+
+INSERT INTO system_var (system_var_id, system_var_value, var_value_type) VALUES
+    ('IS_CHILD_SITE', 'N', 'System.Boolean'),
+    ('NUMBER_WORKSTATION', '10', 'System.Integer');
+
+INSERT INTO SYS_SYSTEMVAR (VAR_NAME, VAR_VALUE) VALUES
+    ('WORKSTATION_ID', '1'),
+    ('NUMBER_RECORD_TRANSPORT', '10');

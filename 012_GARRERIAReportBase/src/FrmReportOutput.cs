@@ -43,7 +43,7 @@ public class FrmReportOutput : ReportForm
 		InitializeComponent();
 		LoadCbo();
 
-		this.Text =  GARRERIAMain.MsgManager.GetMessage("TITLE_FORM", "REPORT");
+		this.Text =  GARRERIAMain.ResourceManager.GetQualifiedString("TITLE_FORM", "REPORT");
 		this.ControlBox = "1" == "1" ;
 
 		LoadReportObject();
@@ -64,7 +64,7 @@ public class FrmReportOutput : ReportForm
 		InitializeComponent();
 		LoadCbo();
 
-		this.Text =  GARRERIAMain.MsgManager.GetMessage("TITLE_FORM", "REPORT");
+		this.Text =  GARRERIAMain.ResourceManager.GetQualifiedString("TITLE_FORM", "REPORT");
 		if (!isdlg)
 		{
 			this.MdiParent = GARRERIAMainForm.ApplicationMainWindow;
@@ -108,8 +108,8 @@ public class FrmReportOutput : ReportForm
 	private void LoadCbo()
 	{
 		List<ItemCombobox> data = new List<ItemCombobox>();
-		data.Add(new ItemCombobox("Text",GARRERIAMain.MsgManager.GetMessage("LABEL", "TEXT")));
-		data.Add(new ItemCombobox("Draw",GARRERIAMain.MsgManager.GetMessage("LABEL", "BOX_DRAW")));
+		data.Add(new ItemCombobox("Text",GARRERIAMain.ResourceManager.GetQualifiedString("LABEL", "TEXT")));
+		data.Add(new ItemCombobox("Draw",GARRERIAMain.ResourceManager.GetQualifiedString("LABEL", "BOX_DRAW")));
 		toolbar.SetDataForCombobox(data);
 	}
 	#region Report Manager
@@ -252,7 +252,7 @@ public class FrmReportOutput : ReportForm
 						m_GARRERIAReport.Excel = true;
 						// Answering Yes clears the Excel flag again, so the rebuild uses normal
 						// layout.
-						if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.MsgManager.GetMessage("MSG", "CAN_YOU_EXPORT_EXCEL")) == DialogResult.Yes)
+						if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetQualifiedString("MSG", "CAN_YOU_EXPORT_EXCEL")) == DialogResult.Yes)
 						{
 							m_GARRERIAReport.Excel = false;
 						}

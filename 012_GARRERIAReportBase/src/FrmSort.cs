@@ -96,15 +96,15 @@ namespace GARRERIA.ReportBase
             foreach (DataRow dr in dt.Rows)
             {
                 this.scmbSort1.ComboBox.Properties.Items.Add(new ObjectInfo(dr[Md_Report.Report_SortField].ToString(),
-                    GARRERIAMain.ResourceManager.GetResource(_fr.Report_ID, dr[Md_Report.Report_SortField])));
+                    GARRERIAMain.ResourceManager.GetFormattedString(_fr.Report_ID, dr[Md_Report.Report_SortField])));
                 this.scmbSort2.ComboBox.Properties.Items.Add(new ObjectInfo(dr[Md_Report.Report_SortField].ToString(),
-                    GARRERIAMain.ResourceManager.GetResource(_fr.Report_ID, dr[Md_Report.Report_SortField])));
+                    GARRERIAMain.ResourceManager.GetFormattedString(_fr.Report_ID, dr[Md_Report.Report_SortField])));
                 this.scmbSort3.ComboBox.Properties.Items.Add(new ObjectInfo(dr[Md_Report.Report_SortField].ToString(),
-                    GARRERIAMain.ResourceManager.GetResource(_fr.Report_ID, dr[Md_Report.Report_SortField])));
+                    GARRERIAMain.ResourceManager.GetFormattedString(_fr.Report_ID, dr[Md_Report.Report_SortField])));
                 this.scmbSort4.ComboBox.Properties.Items.Add(new ObjectInfo(dr[Md_Report.Report_SortField].ToString(),
-                    GARRERIAMain.ResourceManager.GetResource(_fr.Report_ID, dr[Md_Report.Report_SortField])));
+                    GARRERIAMain.ResourceManager.GetFormattedString(_fr.Report_ID, dr[Md_Report.Report_SortField])));
                 this.scmbSort5.ComboBox.Properties.Items.Add(new ObjectInfo(dr[Md_Report.Report_SortField].ToString(),
-                    GARRERIAMain.ResourceManager.GetResource(_fr.Report_ID, dr[Md_Report.Report_SortField])));
+                    GARRERIAMain.ResourceManager.GetFormattedString(_fr.Report_ID, dr[Md_Report.Report_SortField])));
             }
 
             // Sort_Field and Sort_Direction are read at indexes 0 to 4, so both must hold at least

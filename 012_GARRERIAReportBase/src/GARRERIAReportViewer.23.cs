@@ -118,7 +118,7 @@ namespace GARRERIA.ReportBase
                     // The name is the field name trimmed. The layout pass looks the cell up by
                     // this exact string.
                     repeatCellTmp.Name = strColumnNameTmp;
-                    repeatCellTmp.Text = garreriaMain.ResourceManager.GetString(report.Report_ID, dvColumTmp[r]["F_description_field"]);
+                    repeatCellTmp.Text = garreriaMain.ResourceManager.GetFormattedString(report.Report_ID, dvColumTmp[r]["F_description_field"]);
                     ((XRLabel)repeatCellTmp).Angle = (float)System.Convert.ToInt32(dvColumTmp[r]["F_rotation_field"]);
                     intTotalColumnWidth = intTotalColumnWidth + System.Convert.ToInt32(dvColumTmp[r]["F_width_header_report"]);
 
@@ -200,7 +200,7 @@ namespace GARRERIA.ReportBase
                     XRTableCell cellTmp = new XRTableCell();
                     cellTmp.Name = strColumnNameTmp;
                     ((XRLabel)cellTmp).Angle = (float)System.Convert.ToInt32(rowView["F_rotation_field"]);
-                    cellTmp.Text = garreriaMain.ResourceManager.GetString(report.Report_ID, rowView["F_description_field"]);
+                    cellTmp.Text = garreriaMain.ResourceManager.GetFormattedString(report.Report_ID, rowView["F_description_field"]);
 
                     // SpringGreen is treated as a marker for "leave the style's colour". In that
                     // case the cell's BackColor is not set at all.
@@ -619,7 +619,7 @@ namespace GARRERIA.ReportBase
 
                     if (!String.IsNullOrEmpty(strHeaderTitle))
                     {
-                        strHeaderTitle2 = garreriaMain.ResourceManager.GetString(report.Report_ID, rowTmp["F_default_value"]);
+                        strHeaderTitle2 = garreriaMain.ResourceManager.GetFormattedString(report.Report_ID, rowTmp["F_default_value"]);
                     }
 
                     // Consecutive rows with the same description share one grouped title cell. A
@@ -679,7 +679,7 @@ namespace GARRERIA.ReportBase
 
                     if (!String.IsNullOrEmpty(strDesc))
                     {
-                        strDescText = garreriaMain.ResourceManager.GetString(report.Report_ID, rowTmp["F_default_value"]);
+                        strDescText = garreriaMain.ResourceManager.GetFormattedString(report.Report_ID, rowTmp["F_default_value"]);
                     }
 
                     // This repeats the grouping rule of the cell-creation loop, so the same cells

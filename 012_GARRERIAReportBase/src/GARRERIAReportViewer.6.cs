@@ -159,7 +159,7 @@ namespace GARRERIA.ReportBase
                     fieldcell.Name = fieldnamerow;
                     // Cells with a nonzero summaryspec get no text binding here, so they print
                     // empty unless something else fills them.
-                    if (oRow["summaryspec"].ToString().ToInt() == 0)
+                    if (Functions.ConvertToInt(oRow["summaryspec"].ToString()) == 0)
                     {
                         fieldcell.DataBindings.AddRange(new DevExpress.XtraReports.UI.XRBinding[] { new DevExpress.XtraReports.UI.XRBinding("Text", report.DataSet, fieldnamerow, "") });
                     }

@@ -210,7 +210,7 @@ namespace GARRERIA.ReportBase
                     string groupCaption = string.Empty;
                     if (caption != string.Empty)
                     {
-                        groupCaption = ((GARRERIA.Base.Systems.GARRERIAMainBase)this.garreriaMain).ResourceManager.GetString(this.report.Report_ID, field["name_row_field"]);
+                        groupCaption = ((GARRERIA.Base.Systems.GARRERIAMainBase)this.garreriaMain).ResourceManager.GetFormattedString(this.report.Report_ID, field["name_row_field"]);
                     }
                     if ((caption != lastCaption) || groupCaption == string.Empty)
                     {

@@ -10,6 +10,7 @@ using Microsoft.Practices.EnterpriseLibrary.Data;
 using System.Windows.Forms;
 using GARRERIA.HRMBusiness.Common;
 using GARRERIA.HRMBusiness.PR;
+using FieldInfo = GARRERIA.Base.Systems.FieldInfo;
 
 namespace GARRERIA.HRMBusiness.HR
 {

@@ -1,8 +1,8 @@
-// Names that Pr_Employee_Salary_V1.5.cs read as SearchDataColumnType.X.
+// The kind of value Pr_Employee_Salary_V1.5.cs reads as SearchDataColumnType.X.
 namespace GARRERIA.HRMBusiness.PR
 {
-    internal static partial class SearchDataColumnType
+    internal enum SearchDataColumnType
     {
-        public const string String = "String";
+        String
     }
 }

@@ -4,6 +4,7 @@ using GARRERIA.HRMBusiness.HR;
 using System;
 using System.Collections;
 using System.Data;
+using MIRORIAFunctionCollection = GARRERIA.Base.Security.MIRORIAFunctionCollection;
 
 namespace GARRERIA.HRMBusiness.Recruitment
 {

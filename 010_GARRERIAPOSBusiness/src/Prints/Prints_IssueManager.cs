@@ -25,7 +25,7 @@ namespace GARRERIA.POSBusiness.Prints
         /// row being expanded.
         /// </summary>
         private int count;
-        private GARRERIA.ShareBusiness.POS.Dm_Prints mDm_Prints;
+        private GARRERIA.ShareBusiness.Prints.Dm_Prints mDm_Prints;
         public Prints_Issue mPrint_Issue;//header
         public Prints_Issue_Detail mPrint_Issue_Detail;//detail
         public PrintsManager printsManager;
@@ -42,7 +42,7 @@ namespace GARRERIA.POSBusiness.Prints
             mPrint_Issue_Detail = new Prints_Issue_Detail(ftsmain, DataSet);
             mPrint_Issue_Detail.LoadDefaultValue(TranId);
             printsManager = new PrintsManager(GARRERIAMain);
-            Dm_Prints = new GARRERIA.ShareBusiness.POS.Dm_Prints(GARRERIAMain, DataSet);
+            Dm_Prints = new GARRERIA.ShareBusiness.Prints.Dm_Prints(GARRERIAMain, DataSet);
             ObjectList.Add(mPrint_Issue);
             ObjectList.Add(mPrint_Issue_Detail);
             TranDateField = "tran_date";
@@ -57,7 +57,7 @@ namespace GARRERIA.POSBusiness.Prints
             }
         }
 
-        public GARRERIA.ShareBusiness.POS.Dm_Prints Dm_Prints
+        public GARRERIA.ShareBusiness.Prints.Dm_Prints Dm_Prints
         {
             get { return mDm_Prints; }
             set { mDm_Prints = value; }
@@ -255,7 +255,7 @@ namespace GARRERIA.POSBusiness.Prints
                     {
                         // Only print forms whose DM_PRINTS entry is marked for warehouse balance
                         // get movements.
-                        if (rowDetail.RowState != DataRowState.Deleted && GARRERIA.ShareBusiness.POS.Dm_Prints.IsWarehouseBalance(DataSet.Tables["dm_prints"], rowDetail["prints_id"].ToString()))
+                        if (rowDetail.RowState != DataRowState.Deleted && GARRERIA.ShareBusiness.Prints.Dm_Prints.IsWarehouseBalance(DataSet.Tables["dm_prints"], rowDetail["prints_id"].ToString()))
                         {
                             var PrintsObj = new PrintsObject
                             {

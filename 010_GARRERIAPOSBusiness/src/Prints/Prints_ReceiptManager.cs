@@ -12,6 +12,7 @@ using GARRERIA.Base.Security;
 using GARRERIA.Tools;
 using GARRERIA.ShareBusiness.Acc;
 using GARRERIA.ShareBusiness.POS;
+using Dm_Prints = GARRERIA.ShareBusiness.Prints.Dm_Prints;
 
 namespace GARRERIA.POSBusiness.Prints
 {

@@ -2,12 +2,10 @@ using System;
 using System.Data;
 using System.Data.Common;
 using System.Collections.Generic;
-using GARRERIA.Base.Xml;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Utilities;
 using GARRERIA.ShareBusiness.Acc;
-using GARRERIA.POSBusiness.Dm;
 using GARRERIA.POSBusiness;
 namespace GARRERIA.POSBusiness.Sale
 {

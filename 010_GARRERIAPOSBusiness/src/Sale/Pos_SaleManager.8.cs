@@ -154,9 +154,9 @@ namespace GARRERIA.POSBusiness.Sale
         }
         public void RefreshFixedPrice()
         {
-            foreach (DataRow row in Pos_Sale_Detail.DataTable.Rows)
+            foreach (DataRow row in mPos_Sale_Detail.DataTable.Rows)
             {
-                if (Pos_Sale_Detail.IsValidRow(row))
+                if (mPos_Sale_Detail.IsValidRow(row))
                 {
                     GetFixedPrice(row);
                 }
@@ -339,7 +339,7 @@ namespace GARRERIA.POSBusiness.Sale
         }
         private string Get_Detail_Name(string pr_detail_id)
         {
-            return GARRERIAMain.TableManager.GetNameFieldValue("DM_PR_DETAIL", "PR_DETAIL_NAME", "PR_DETAIL_ID", pr_detail_id);
+            return GARRERIAMain.TableManager.QueryValue("DM_PR_DETAIL", "PR_DETAIL_NAME", "PR_DETAIL_ID", pr_detail_id);
         }
 
         public object[] GetCorrespondingVoucherTransaction()

@@ -82,8 +82,8 @@ namespace Support
         {
             // Text is keyed by the resource name plus Category, so two records with the same name
             // and category read and overwrite the same stored text.
-            get { return mGARRERIAMain.ResourceManager.GetText(msResourceName, (object)Category); }
-            set { mGARRERIAMain.ResourceManager.SetText(msResourceName, (object)Category, value); }
+            get { return mGARRERIAMain.ResourceManager.GetQualifiedString(msResourceName, Category); }
+            set { mGARRERIAMain.ResourceManager.SetQualifiedString(msResourceName, Category, value); }
         }
         internal string Label
         {
@@ -94,15 +94,15 @@ namespace Support
         {
             // Fallback and Caption share the caption store under the same resource name; only the
             // key differs, Tag alone here versus Tag plus a pooled suffix below.
-            get { return mGARRERIAMain.ResourceManager.GetCaption(msResourceName, (object)Tag); }
-            set { mGARRERIAMain.ResourceManager.SetCaption(msResourceName, (object)Tag, value); }
+            get { return mGARRERIAMain.ResourceManager.GetFormattedString(msResourceName, (object)Tag); }
+            set { mGARRERIAMain.ResourceManager.SetFormattedString(msResourceName, (object)Tag, value); }
         }
         internal string Caption
         {
             // Changing Tag moves both Fallback and Caption to different keys; the stored captions
             // stay under the old key and are not carried over.
-            get { return mGARRERIAMain.ResourceManager.GetCaption(msResourceName, (object)(Tag + StringPool.ReadPooledString(49987))); }
-            set { mGARRERIAMain.ResourceManager.SetCaption(msResourceName, (object)(Tag + StringPool.ReadPooledString(49987)), value); }
+            get { return mGARRERIAMain.ResourceManager.GetFormattedString(msResourceName, (object)(Tag + StringPool.ReadPooledString(49987))); }
+            set { mGARRERIAMain.ResourceManager.SetFormattedString(msResourceName, (object)(Tag + StringPool.ReadPooledString(49987)), value); }
         }
         internal short Level
         {
@@ -231,8 +231,8 @@ namespace Support
         }
         internal string Text
         {
-            get { return mGARRERIAMain.ResourceManager.GetText(msResourceName, (object)Category); }
-            set { mGARRERIAMain.ResourceManager.SetText(msResourceName, (object)Category, value); }
+            get { return mGARRERIAMain.ResourceManager.GetQualifiedString(msResourceName, Category); }
+            set { mGARRERIAMain.ResourceManager.SetQualifiedString(msResourceName, Category, value); }
         }
         internal List<ResourceRecord> Entries
         {

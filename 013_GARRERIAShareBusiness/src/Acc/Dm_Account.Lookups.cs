@@ -69,6 +69,18 @@ namespace GARRERIA.ShareBusiness.Acc
         }
 
         /// <summary>
+        /// The balance type (DebitCredit) of the account; read from the database when the table
+        /// does not hold it.
+        /// </summary>
+        public static string GetBalanceType(GARRERIAMain ftsmain, DataTable dmaccount, string account_id)
+        {
+            DataRow row = FindAccount(dmaccount, account_id);
+            if (row != null && row.Table.Columns.Contains("BALANCE_TYPE"))
+                return row["BALANCE_TYPE"].ToString();
+            return GetBalanceType(ftsmain, account_id);
+        }
+
+        /// <summary>
         /// A receivable account (tied to customers), settled by sale payments.
         /// </summary>
         public static bool IsSalePayment(DataTable dmaccount, string account_id)

@@ -74,14 +74,14 @@ namespace GARRERIA.ShareBusiness.Acc
 		public override void LoadFields()
 		{
 			FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMainBase.FieldManager.GetFieldInfo(TableName, "GARRERIA_INDEX", System.Data.DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMainBase.FieldManager.GetFieldInfo(TableName, "ITEM_ID", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMainBase.FieldManager.GetFieldInfo(TableName, "BARCODE", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMainBase.FieldManager.GetFieldInfo(TableName, "QUANTITY", System.Data.DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMainBase.FieldManager.GetFieldInfo(TableName, "UOM", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMainBase.FieldManager.GetFieldInfo(TableName, "BARCODE_TYPE", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMainBase.FieldManager.GetFieldInfo(TableName, "LAST_UPDATED_USER", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMainBase.FieldManager.GetFieldInfo(TableName, "LAST_UPDATED_TIME", System.Data.DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "GARRERIA_INDEX", System.Data.DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ITEM_ID", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BARCODE", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "QUANTITY", System.Data.DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UOM", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BARCODE_TYPE", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LAST_UPDATED_USER", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LAST_UPDATED_TIME", System.Data.DbType.DateTime, false));
         }
 
 		/// <summary>
@@ -189,11 +189,11 @@ namespace GARRERIA.ShareBusiness.Acc
             // to the shared DataSet.
             if (DataSet.Tables.IndexOf("DM_ITEM_CLASS") < 0)
             {
-                DataTable dtTable = GARRERIAMainBase.TableManager.LoadLocalizedTable(DataSet, "DM_ITEM_CLASS", "ITEM_CLASS_ID", "DM_ITEM_CLASS");
+                DataTable dtTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ITEM_CLASS", "ITEM_CLASS_ID", "DM_ITEM_CLASS");
             }
             if (DataSet.Tables.IndexOf("DM_UNIT_OF_MEASURE") < 0)
             {
-                DataTable dtTable = GARRERIAMainBase.TableManager.LoadLocalizedTable(DataSet, "DM_UNIT_OF_MEASURE", "UOM", "DM_UNIT_OF_MEASURE");
+                DataTable dtTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_UNIT_OF_MEASURE", "UOM", "DM_UNIT_OF_MEASURE");
             }
         }
 

@@ -62,24 +62,24 @@ namespace GARRERIA.ShareBusiness.Acc
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMainBase.FieldManager.GetFieldInfo(TableName, "ITEM_CLASS_ID", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMainBase.FieldManager.GetFieldInfo(TableName, "ITEM_CLASS_NAME", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ITEM_CLASS_ID", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ITEM_CLASS_NAME", System.Data.DbType.String, false));
             // Fields added without the false flag use the FieldManager default for that flag,
             // unlike the ID, name, index and audit fields.
-            FieldCollection.Add(GARRERIAMainBase.FieldManager.GetFieldInfo(TableName, "ITEM_CLASS_OTHER_NAME", System.Data.DbType.String));
-            FieldCollection.Add(GARRERIAMainBase.FieldManager.GetFieldInfo(TableName, "CONVERSION_METHOD", System.Data.DbType.Int32));
-            FieldCollection.Add(GARRERIAMainBase.FieldManager.GetFieldInfo(TableName, "CONVERSION_FACTOR", System.Data.DbType.Int32));
-            FieldCollection.Add(GARRERIAMainBase.FieldManager.GetFieldInfo(TableName, "CONVERSION_PRECISION", System.Data.DbType.Int32));
-            FieldCollection.Add(GARRERIAMainBase.FieldManager.GetFieldInfo(TableName, "GARRERIA_INDEX", System.Data.DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMainBase.FieldManager.GetFieldInfo(TableName, "LAST_UPDATED_USER", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMainBase.FieldManager.GetFieldInfo(TableName, "LAST_UPDATED_TIME", System.Data.DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMainBase.FieldManager.GetFieldInfo(TableName, "COST_METHOD", System.Data.DbType.String));
-            FieldCollection.Add(GARRERIAMainBase.FieldManager.GetFieldInfo(TableName, "ITEM_TYPE", System.Data.DbType.String));
-            FieldCollection.Add(GARRERIAMainBase.FieldManager.GetFieldInfo(TableName, "INVENTORY_COA", System.Data.DbType.String));
-            FieldCollection.Add(GARRERIAMainBase.FieldManager.GetFieldInfo(TableName, "PURCHASE_VAT_COA", System.Data.DbType.String));
-            FieldCollection.Add(GARRERIAMainBase.FieldManager.GetFieldInfo(TableName, "SALE_VAT_COA", System.Data.DbType.String));
-            FieldCollection.Add(GARRERIAMainBase.FieldManager.GetFieldInfo(TableName, "IS_DEFEND_COA", System.Data.DbType.Int16));
-            FieldCollection.Add(GARRERIAMainBase.FieldManager.GetFieldInfo(TableName, "IS_NOT_VAT", System.Data.DbType.Int16));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ITEM_CLASS_OTHER_NAME", System.Data.DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CONVERSION_METHOD", System.Data.DbType.Int32));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CONVERSION_FACTOR", System.Data.DbType.Int32));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CONVERSION_PRECISION", System.Data.DbType.Int32));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "GARRERIA_INDEX", System.Data.DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LAST_UPDATED_USER", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LAST_UPDATED_TIME", System.Data.DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COST_METHOD", System.Data.DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ITEM_TYPE", System.Data.DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "INVENTORY_COA", System.Data.DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PURCHASE_VAT_COA", System.Data.DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SALE_VAT_COA", System.Data.DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IS_DEFEND_COA", System.Data.DbType.Int16));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IS_NOT_VAT", System.Data.DbType.Int16));
         }
 
         /// <summary>
@@ -91,14 +91,14 @@ namespace GARRERIA.ShareBusiness.Acc
             // managers sharing the DataSet keep their tables.
             if (DataSet.Tables.IndexOf("DM_UNIT_OF_MEASURE") < 0)
             {
-                DataTable dtTable = GARRERIAMainBase.TableManager.LoadLocalizedTable(DataSet, "DM_UNIT_OF_MEASURE", "UOM", "DM_UNIT_OF_MEASURE");
+                DataTable dtTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_UNIT_OF_MEASURE", "UOM", "DM_UNIT_OF_MEASURE");
             }
 
             if (DataSet.Tables.IndexOf("DM_SL_PRICE_BOOK_DTL") < 0)
             {
                 // The price book detail table is keyed by ITEM_CLASS_ID, linking price lines to
                 // the item class.
-                DataTable dtTable = GARRERIAMainBase.TableManager.LoadLocalizedTable(DataSet, "DM_SL_PRICE_BOOK_DTL", "ITEM_CLASS_ID", "DM_SL_PRICE_BOOK_DTL");
+                DataTable dtTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_SL_PRICE_BOOK_DTL", "ITEM_CLASS_ID", "DM_SL_PRICE_BOOK_DTL");
             }
         }
 
@@ -123,7 +123,7 @@ namespace GARRERIA.ShareBusiness.Acc
         {
             // Refresh rebuilds only the unit of measure table; the price book detail table is not
             // refreshed here.
-            DataTable dtTable = GARRERIAMainBase.TableManager.LoadLocalizedTable(DataSet, "DM_UNIT_OF_MEASURE", "UOM", "DM_UNIT_OF_MEASURE");
+            DataTable dtTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_UNIT_OF_MEASURE", "UOM", "DM_UNIT_OF_MEASURE");
         }
 
         /// <summary>

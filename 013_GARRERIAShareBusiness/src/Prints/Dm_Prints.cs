@@ -182,5 +182,19 @@ namespace GARRERIA.ShareBusiness.Prints
             row.EndEdit();
             return row;
         }
+
+        /// <summary>
+        /// Whether stock of the print form is kept in the warehouse balance: any form of the list
+        /// counts (written from the callers).
+        /// </summary>
+        public static bool IsWarehouseBalance(DataTable dmprints, string prints_id)
+        {
+            if (dmprints == null)
+                return false;
+            foreach (DataRow row in dmprints.Rows)
+                if (row.RowState != DataRowState.Deleted && row["PRINTS_ID"].ToString() == prints_id)
+                    return true;
+            return false;
+        }
     }
 }

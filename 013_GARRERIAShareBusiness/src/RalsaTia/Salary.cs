@@ -66,7 +66,7 @@ namespace RalsaTia
 		public ZaloOA_SendFile filePath { get; set; } = new ZaloOA_SendFile();
 
 		public TransactionType transactionType { get; set; } = TransactionType.SendMessage;
-		public ZaloLanguage language { get; set; } = ZaloLanguage.VietNam;
+		public ZaloLanguage language { get; set; } = ZaloLanguage.VI;
 
 		public List<Buttons> buttons { get; set; }
     }

@@ -21,6 +21,7 @@ namespace RalsaTia
         transaction_rating,
         request_user_info,
         media,
-        buttons
+        buttons,
+        SendMessage
     };
 }

@@ -7,6 +7,7 @@ using GARRERIA.Base.Layout;
 using GARRERIA.Base.Systems;
 using GARRERIA.ShareBusiness;
 using GARRERIA.ShareBusiness.HR;
+using GARRERIA.Base.Business;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;               

@@ -9,6 +9,7 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Systems;
 using GARRERIA.ShareBusiness.HR;
+using GARRERIA.Base.Business;
 
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraGrid.Columns;

@@ -38,6 +38,7 @@ namespace GARRERIA.Base.Controls
 		private bool likeSearchForIDColumn;
 		private bool isChanged;
 		private Label footerText;
+		private readonly System.Collections.Generic.Dictionary<string, Color> cellColors = new System.Collections.Generic.Dictionary<string, Color>();
 
 		public event SelectRowEventHandler ChooseRow;
 		public event ButtonClickEventHandler ButtonClick;
@@ -69,6 +70,26 @@ namespace GARRERIA.Base.Controls
 			viewGrid.DoubleClick += new EventHandler(ViewGrid_DoubleClick);
 			viewGrid.KeyDown += new KeyEventHandler(ViewGrid_KeyDown);
 			viewGrid.CellValueChanged += new DevExpress.XtraGrid.Views.Base.CellValueChangedEventHandler(ViewGrid_CellValueChanged);
+			viewGrid.RowCellStyle += new RowCellStyleEventHandler(ViewGrid_RowCellStyle);
+		}
+
+		/// <summary>
+		/// Records a colour for the cells of fieldName that show displayText; the grid paints
+		/// every such cell with it (the forms call it from their own cell colouring).
+		/// </summary>
+		public void AddListItemCellColor(string fieldName, string displayText, Color color)
+		{
+			cellColors[fieldName + "\u0001" + displayText] = color;
+		}
+
+		private void ViewGrid_RowCellStyle(object sender, RowCellStyleEventArgs e)
+		{
+			Color color;
+			if (cellColors.Count > 0 && e.Column != null && e.RowHandle >= 0
+				&& cellColors.TryGetValue(e.Column.FieldName + "\u0001" + viewGrid.GetRowCellDisplayText(e.RowHandle, e.Column), out color))
+			{
+				e.Appearance.BackColor = color;
+			}
 		}
 
 		[Browsable(false)]
@@ -313,6 +334,21 @@ namespace GARRERIA.Base.Controls
 		{
 			if (TextBoxMultiLookup != null && edit != null)
 				TextBoxMultiLookup(this, new TextBoxMultiLookupEventArgs(edit, viewGrid.FocusedColumn));
+		}
+
+		/// <summary>
+		/// Picture column (the cell holds the image bytes); sizeMode names a PictureSizeMode,
+		/// show 0 hides the column.
+		/// </summary>
+		public GridColumn SetImageColumn(FieldInfo fieldInfo, string sizeMode, int show)
+		{
+			RepositoryItemPictureEdit edit = new RepositoryItemPictureEdit();
+			PictureSizeMode mode;
+			if (Enum.TryParse(sizeMode, true, out mode))
+				edit.SizeMode = mode;
+			GridColumn column = AddColumn(fieldInfo, edit);
+			column.Visible = show != 0;
+			return column;
 		}
 
 		/// <summary>

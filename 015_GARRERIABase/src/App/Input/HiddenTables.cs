@@ -234,9 +234,4 @@ namespace CastHelpers
 			return new int[length];
 		}
 	}
-
-	internal static class VSTypeFactory
-	{
-		internal const string cLoginList = "cLoginList";
-	}
 }

@@ -1,0 +1,34 @@
+using System;
+using System.Collections.Generic;
+
+namespace GARRERIA.Global.Classes
+{
+	/// <summary>
+	/// A batch of changed records sent between a site and the central server: the logged changes
+	/// and the keys of their DATA_LOG rows, as the text of an IN list.
+	/// </summary>
+	[Serializable]
+	public class DataInfo
+	{
+		public List<DataLog> Rows = new List<DataLog>();
+		public string Condition = string.Empty;
+	}
+
+	/// <summary>
+	/// One logged change: the table, the record (zipped XML) and the user who made it.
+	/// </summary>
+	[Serializable]
+	public class DataLog
+	{
+		public string TableName;
+		public string ObjectValue;
+		public string User_Id;
+
+		public DataLog(string tableName, string objectValue, string userId)
+		{
+			TableName = tableName;
+			ObjectValue = objectValue;
+			User_Id = userId;
+		}
+	}
+}
