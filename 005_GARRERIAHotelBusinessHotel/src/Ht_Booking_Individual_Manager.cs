@@ -356,7 +356,7 @@ namespace GARRERIA.HotelBusiness.Hotel
             foreach (DataRow dr in listDataSource[2].Rows)
             {
                 DataRow drNew = dm_Guest.AddNew(dr);
-                string guest_id = GARRERIAMain.TableManager.GetIdAuto("DM_GUEST");
+                string guest_id = GARRERIAMain.TableManager.GenerateNewId("DM_GUEST");
                 drNew["GUEST_ID"] = guest_id;
                 drNew.EndEdit();
             }

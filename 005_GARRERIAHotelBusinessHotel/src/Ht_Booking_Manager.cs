@@ -938,7 +938,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                                         // Each guest gets a new DM_GUEST record, filled with the
                                         // booking name and placeholder defaults. The first guest
                                         // of each folio is marked primary.
-                                        string guest_id = GARRERIAMain.TableManager.GetIdAuto("DM_GUEST");
+                                        string guest_id = GARRERIAMain.TableManager.GenerateNewId("DM_GUEST");
                                         DataRow rowFolioGuest = htFolio.DataSet.Tables["HT_FOLIO_GUEST"].NewRow();
                                         rowFolioGuest["PR_KEY"] = Guid.NewGuid();
                                         rowFolioGuest["FR_KEY"] = rowFolio["PR_KEY"];
@@ -1154,7 +1154,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                                         rowFolio["PAX"] = quantityGuest;
                                         for (int j = 0; j < quantityGuest; j++)
                                         {
-                                            string guest_id = GARRERIAMain.TableManager.GetIdAuto("DM_GUEST");
+                                            string guest_id = GARRERIAMain.TableManager.GenerateNewId("DM_GUEST");
                                             DataRow rowFolioGuest = htFolio.DataSet.Tables["HT_FOLIO_GUEST"].NewRow();
                                             rowFolioGuest["PR_KEY"] = Guid.NewGuid();
                                             rowFolioGuest["FR_KEY"] = rowFolio["PR_KEY"];

@@ -339,11 +339,11 @@ namespace GARRERIA.ReportBase
 			// index. The second pass then applies the full stored settings.
 			foreach(GridColumn col in gridParent.ViewGrid.Columns)
 			{
-				col.VisibleIndex = GARRERIAMain.GridManager.GetVisibleIndex(Name,"Catalogue",col.FieldName,col.AbsoluteIndex);
+				col.VisibleIndex = GARRERIAMain.GridManager.ResolveIntWithDefault(Name,"Catalogue",col.FieldName,col.AbsoluteIndex);
 			}
 			foreach(GridColumn col in gridParent.ViewGrid.Columns)
 			{
-				GARRERIAGridColumnInfo column = GARRERIAMain.GridManager.GetGridColumn(Name, "Catalogue", col.FieldName);
+				GARRERIAGridColumnInfo column = GARRERIAMain.GridManager.LoadColumnInfo(Name, "Catalogue", col.FieldName);
 				col.VisibleIndex=column.VisibleIndex;
 				col.Width = column.Width;
 				col.OptionsColumn.AllowEdit= column.Enabled;
@@ -383,9 +383,9 @@ namespace GARRERIA.ReportBase
 					bool fix = col.Fixed==DevExpress.XtraGrid.Columns.FixedStyle.Left;
 					if (issum)
 					{
-						sumtype = GARRERIAMain.GridManager.GetSumType(col.SummaryItem.SummaryType);
+						sumtype = GARRERIAMain.GridManager.SummaryItemText(col.SummaryItem.SummaryType);
 					}	
-					GARRERIAGridColumnInfo column = GARRERIAMain.GridManager.GetGridColumn(Name,"Catalogue",col.FieldName);
+					GARRERIAGridColumnInfo column = GARRERIAMain.GridManager.LoadColumnInfo(Name,"Catalogue",col.FieldName);
 					// A column is written only when one of its settings differs from the stored
 					// one, so unchanged columns cause no write. alignsum is always passed empty.
 					if (column.VisibleIndex!=col.VisibleIndex||
@@ -398,7 +398,7 @@ namespace GARRERIA.ReportBase
 						column.IsSum!=issum||
 						column.SumType!=sumtype)
 					{
-						GARRERIAMain.GridManager.SetGridColumn(Name,"Catalogue",col.FieldName,col.OptionsColumn.AllowEdit,col.Visible,col.Width,
+						GARRERIAMain.GridManager.SaveColumnSettings(Name,"Catalogue",col.FieldName,col.OptionsColumn.AllowEdit,col.Visible,col.Width,
 							col.VisibleIndex,requiretype,col.OptionsFilter.AllowFilter,fix,issum,sumtype,alignsum);
 					}
 				}

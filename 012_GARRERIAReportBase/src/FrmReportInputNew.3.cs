@@ -170,11 +170,11 @@ namespace GARRERIA.ReportBase
             {
                 // The [_] escapes the underscore, so only IDs ending in a literal "_Nte" are
                 // excluded rather than any character followed by "Nte".
-                xmlLkpId = GARRERIA.Tools.Functions.Format("Select *, Filter_ID as Filter_ID_Text, Filter_Data_Type as Filter_Data_Type_Text from [{0}] where Report_ID = '{1}' and Filter_ID not like '%[_]Nte' and Filter_Data_Type<>'Label' order by Sys_Display_Order", this.reportId.ToString(), "Filter_ID");
+                xmlLkpId = GARRERIA.Base.Utilities.Functions.Format("Select *, Filter_ID as Filter_ID_Text, Filter_Data_Type as Filter_Data_Type_Text from [{0}] where Report_ID = '{1}' and Filter_ID not like '%[_]Nte' and Filter_Data_Type<>'Label' order by Sys_Display_Order", this.reportId.ToString(), "Filter_ID");
             }
             else
             {
-                xmlLkpId = GARRERIA.Tools.Functions.Format("Select *, Filter_ID as Filter_ID_Text, Filter_Data_Type as Filter_Data_Type_Text from [{0}] where Report_ID = '{1}' and Filter_ID not like '%[_]Nte' and Filter_Data_Type<>'_用户新建' order by Sys_Display_Order", this.currentReport.Report_ID.ToString(), "Filter_ID");
+                xmlLkpId = GARRERIA.Base.Utilities.Functions.Format("Select *, Filter_ID as Filter_ID_Text, Filter_Data_Type as Filter_Data_Type_Text from [{0}] where Report_ID = '{1}' and Filter_ID not like '%[_]Nte' and Filter_Data_Type<>'_用户新建' order by Sys_Display_Order", this.currentReport.Report_ID.ToString(), "Filter_ID");
             }//End If
             // The FilterId translation table is loaded once and reused for every date row in the
             // loop.

@@ -5,8 +5,6 @@ using GARRERIARes = GARRERIA.Base.Resources.Languages.GARRERIA.Resource;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Forms;
-using GARRERIA.Base.Common;
-using GARRERIA.Base.Resources;
 using DevExpress.Entity.Model;
 using System.Data.Common;
 
@@ -105,11 +103,11 @@ namespace GARRERIA.ReportBase
                 // The IdManager text is appended straight after the FROM or WHERE part and before
                 // ORDER BY. ORGANIZATION_ID is ordered without a table prefix, while other tables
                 // are ordered by the qualified value column.
-                strSQL += GARRERIAMain.IdManager.GetDbIDFieldByValueIDField(pMaThamSo, GARRERIAMain.UserInfo.OrganizationID) + " Order By ORGANIZATION_ID";
+                strSQL += GARRERIAMain.IdManager.GetStringValue(pMaThamSo, GARRERIAMain.UserInfo.OrganizationID) + " Order By ORGANIZATION_ID";
             }
             else
             {
-                strSQL += GARRERIAMain.IdManager.GetDbIDFieldByValueIDField(pMaThamSo, GARRERIAMain.UserInfo.OrganizationID) + " Order By " + pMaThamSo + "." + strColumnName;
+                strSQL += GARRERIAMain.IdManager.GetStringValue(pMaThamSo, GARRERIAMain.UserInfo.OrganizationID) + " Order By " + pMaThamSo + "." + strColumnName;
             }
 
             DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(strSQL);

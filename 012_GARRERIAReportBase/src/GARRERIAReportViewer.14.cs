@@ -143,7 +143,7 @@ namespace GARRERIA.ReportBase
                         {
                             XRTableCell cellx1 = new XRTableCell();
                             int index2 = this.SummaryRow.Cells.Add(cellx1);
-                            cellx1.Name = GlobalConstant.PREFIX + colname1;
+                            cellx1.Name = GARRERIA.Base.GlobalConstant.PREFIX + colname1;
                             // A money column flagged for detail is bound to the data and summed.
                             // The continue skips the BeforePrint formatting below, because
                             // FormatNumericText formats the summed result instead.
@@ -276,7 +276,7 @@ namespace GARRERIA.ReportBase
         /// </summary>
         private void ApplyPrintStyle()
         {
-            if (report.Print_Style != GlobalConstant.REPORT_PRINT_CONTINUOUSKIT)
+            if (report.Print_Style != GARRERIA.Base.GlobalConstant.REPORT_PRINT_CONTINUOUSKIT)
             {
                 detailBand.Visible = false;
             }

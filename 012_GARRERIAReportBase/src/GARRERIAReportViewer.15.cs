@@ -4,7 +4,6 @@ using System.Data;
 using System.Windows.Forms;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
-using GARRERIA.Common;
 using GARRERIA.Tools;
 using DevExpress.XtraPrintingLinks;
 using DevExpress.XtraReports.Parameters;

@@ -79,7 +79,7 @@ namespace GARRERIA.ReportBase
             // 
             this.tableOne.LocationF = new System.Drawing.PointF(EmbeddedData.ReadInt(24904), EmbeddedData.ReadInt(24908));
             this.tableOne.Name = StringPool.ReadPooledString(44621);
-            if (BalanceSummary.Show_Lke_Extra)
+            if (this.report.Show_Lke_Extra)
             {
                 DevExpress.XtraReports.UI.XRTableRow[] tableOneRows = XRTableRowArrayFactory.CreateArray(EmbeddedData.ReadInt(24912));
                 tableOneRows[EmbeddedData.ReadInt(24916)] = this.detailRow;

@@ -17,4 +17,17 @@ public class Sys_Report_Config : Base.Classes.ObjectBase
         // before LoadFields so the load sees this report's id.
         LoadFields();
     }
+
+    /// <summary>
+    /// Rows are loaded only when isempty is true; with false only the object is created, so the
+    /// caller can set report_id before it loads.
+    /// </summary>
+    public Sys_Report_Config(GARRERIAMain ftsmain, bool isempty) : base(ftsmain, "Sys_Report_Config")
+    {
+        if (isempty)
+        {
+            LoadData();
+        }
+        LoadFields();
+    }
 }

@@ -2,6 +2,7 @@ namespace GARRERIA.ReportBase
 {
     using GARRERIA.Base.Classes;
     using GARRERIA.Base.Forms;
+    using ObjectList = GARRERIA.Base.Classes.ObjectBase;
     using GARRERIA.Base.Systems;
     using System.ComponentModel;
     using System.Drawing;
@@ -32,7 +33,7 @@ namespace GARRERIA.ReportBase
 
             this.ConfigGrid();
             this.LoadLayout();
-            ((Sys_Report_Config)this.DataObject).Report_Id = report_id;
+            ((Sys_Report_Config)this.DataObject).report_id = report_id;
             // Report_Id is assigned just above so that LoadData fetches only this report's
             // entries. That cast requires DataObject to be a Sys_Report_Config, as the LoadData
             // override in this class creates.

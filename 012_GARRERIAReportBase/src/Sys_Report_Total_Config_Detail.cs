@@ -126,7 +126,7 @@ namespace GARRERIA.ReportBase
                             + ((GARRERIAMainBase)base.GARRERIAMain).DbMain.BuildParameterName("Report_ID")
                             + this.Condittion
                             + " AND " + this.GetOrganizationFilter()
-                            + " AND " + ((GARRERIAMainBase)base.GARRERIAMain).IdManager.GetActiveOrgIdVarName(this.TableName, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.OrganizationID)
+                            + " AND " + ((GARRERIAMainBase)base.GARRERIAMain).IdManager.GetStringValue(this.TableName, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.OrganizationID)
                             + " AND " + ((GARRERIAMainBase)base.GARRERIAMain).OrgManager.GetOrganizationParentIDs(this.TableName, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.OrganizationID, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.UserID);
                     }
                     else
@@ -134,7 +134,7 @@ namespace GARRERIA.ReportBase
                         sSQL = sSQL + " WHERE "
                             + this.Condittion
                             + " AND " + this.GetOrganizationFilter()
-                            + " AND " + ((GARRERIAMainBase)base.GARRERIAMain).IdManager.GetActiveOrgIdVarName(this.TableName, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.OrganizationID)
+                            + " AND " + ((GARRERIAMainBase)base.GARRERIAMain).IdManager.GetStringValue(this.TableName, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.OrganizationID)
                             + " AND " + ((GARRERIAMainBase)base.GARRERIAMain).OrgManager.GetOrganizationParentIDs(this.TableName, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.OrganizationID, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.UserID);
                     }
 
@@ -149,14 +149,14 @@ namespace GARRERIA.ReportBase
                         sSQL = sSQL + " WHERE Report_ID = "
                             + ((GARRERIAMainBase)base.GARRERIAMain).DbMain.BuildParameterName("Report_ID")
                             + " AND " + this.GetOrganizationFilter()
-                            + " = " + ((GARRERIAMainBase)base.GARRERIAMain).IdManager.GetActiveOrgIdVarName(this.TableName, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.OrganizationID)
+                            + " = " + ((GARRERIAMainBase)base.GARRERIAMain).IdManager.GetStringValue(this.TableName, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.OrganizationID)
                             + " AND " + ((GARRERIAMainBase)base.GARRERIAMain).OrgManager.GetOrganizationParentIDs(this.TableName, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.OrganizationID, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.UserID);
                     }
                     else
                     {
                         sSQL = sSQL + " WHERE "
                             + this.GetOrganizationFilter()
-                            + " = " + ((GARRERIAMainBase)base.GARRERIAMain).IdManager.GetActiveOrgIdVarName(this.TableName, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.OrganizationID)
+                            + " = " + ((GARRERIAMainBase)base.GARRERIAMain).IdManager.GetStringValue(this.TableName, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.OrganizationID)
                             + " AND " + ((GARRERIAMainBase)base.GARRERIAMain).OrgManager.GetOrganizationParentIDs(this.TableName, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.OrganizationID, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.UserID);
                     }
 
@@ -224,7 +224,7 @@ namespace GARRERIA.ReportBase
                             + ((GARRERIAMainBase)base.GARRERIAMain).DbMain.BuildParameterName("Report_ID")
                             + this.Condittion
                             + " AND " + this.GetOrganizationFilter()
-                            + " AND " + ((GARRERIAMainBase)base.GARRERIAMain).IdManager.GetActiveOrgIdVarName(this.TableName, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.OrganizationID)
+                            + " AND " + ((GARRERIAMainBase)base.GARRERIAMain).IdManager.GetStringValue(this.TableName, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.OrganizationID)
                             + " AND " + ((GARRERIAMainBase)base.GARRERIAMain).OrgManager.GetOrganizationParentIDs(this.TableName, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.OrganizationID, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.UserID);
                     }
                     else
@@ -232,7 +232,7 @@ namespace GARRERIA.ReportBase
                         sSQL = sSQL + " WHERE "
                             + this.Condittion
                             + " AND " + this.GetOrganizationFilter()
-                            + " AND " + ((GARRERIAMainBase)base.GARRERIAMain).IdManager.GetActiveOrgIdVarName(this.TableName, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.OrganizationID)
+                            + " AND " + ((GARRERIAMainBase)base.GARRERIAMain).IdManager.GetStringValue(this.TableName, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.OrganizationID)
                             + " AND " + ((GARRERIAMainBase)base.GARRERIAMain).OrgManager.GetOrganizationParentIDs(this.TableName, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.OrganizationID, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.UserID);
                     }
 
@@ -249,14 +249,14 @@ namespace GARRERIA.ReportBase
                             + " AND Report_ID = "
                             + ((GARRERIAMainBase)base.GARRERIAMain).DbMain.BuildParameterName("Report_ID")
                             + " AND " + this.GetOrganizationFilter()
-                            + " = " + ((GARRERIAMainBase)base.GARRERIAMain).IdManager.GetActiveOrgIdVarName(this.TableName, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.OrganizationID)
+                            + " = " + ((GARRERIAMainBase)base.GARRERIAMain).IdManager.GetStringValue(this.TableName, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.OrganizationID)
                             + " AND " + ((GARRERIAMainBase)base.GARRERIAMain).OrgManager.GetOrganizationParentIDs(this.TableName, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.OrganizationID, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.UserID);
                     }
                     else
                     {
                         sSQL = sSQL + " WHERE "
                             + this.GetOrganizationFilter()
-                            + " = " + ((GARRERIAMainBase)base.GARRERIAMain).IdManager.GetActiveOrgIdVarName(this.TableName, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.OrganizationID)
+                            + " = " + ((GARRERIAMainBase)base.GARRERIAMain).IdManager.GetStringValue(this.TableName, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.OrganizationID)
                             + " AND " + ((GARRERIAMainBase)base.GARRERIAMain).OrgManager.GetOrganizationParentIDs(this.TableName, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.OrganizationID, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.UserID);
                     }
 

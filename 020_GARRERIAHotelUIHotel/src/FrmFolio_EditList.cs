@@ -123,7 +123,7 @@ namespace GARRERIA.HotelUI.Hotel
             {
                 // This first pass places every column before the second pass reads the full column
                 // info, which sets VisibleIndex again.
-                c.VisibleIndex = GARRERIAMain.GridManager.GetVisibleIndex(Name, "GRID", c.FieldName, c.AbsoluteIndex);
+                c.VisibleIndex = GARRERIAMain.GridManager.ResolveIntWithDefault(Name, "GRID", c.FieldName, c.AbsoluteIndex);
             }
 
             foreach (GridColumn col in grid.ViewGrid.Columns)

@@ -649,7 +649,7 @@ namespace GARRERIA.HotelUI.Hotel
 
             foreach (GridColumn col in this.grid.ViewGrid.Columns)
             {
-                col.VisibleIndex = this.GARRERIAMain.GridManager.GetVisibleIndex(
+                col.VisibleIndex = this.GARRERIAMain.GridManager.ResolveIntWithDefault(
                     this.Name,
                     "GRID",
                     col.FieldName,
@@ -733,7 +733,7 @@ namespace GARRERIA.HotelUI.Hotel
 
                     if (sum)
                     {
-                        sumType = this.GARRERIAMain.GridManager.GetSumType(col.SummaryItem.SummaryType);
+                        sumType = this.GARRERIAMain.GridManager.SummaryItemText(col.SummaryItem.SummaryType);
                     }
 
                     GARRERIAGridColumnInfo infoColumn = this.GARRERIAMain.GridManager.LoadColumnInfo(
@@ -751,7 +751,7 @@ namespace GARRERIA.HotelUI.Hotel
                         || infoColumn.IsSum != sum
                         || infoColumn.SumType != sumType)
                     {
-                        this.GARRERIAMain.GridManager.UpdateConfig(
+                        this.GARRERIAMain.GridManager.SaveColumnSettings(
                             this.Name,
                             "GRID",
                             col.FieldName,

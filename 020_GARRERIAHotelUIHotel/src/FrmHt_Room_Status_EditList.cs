@@ -182,7 +182,7 @@ namespace GARRERIA.HotelUI.Hotel
             // The second loop overwrites VisibleIndex again from the column info.
             foreach (GridColumn col in grid.ViewGrid.Columns)
             {
-                col.VisibleIndex = GARRERIAMain.GridManager.GetVisibleIndex(this.Name, "GRID", col.FieldName, col.AbsoluteIndex);
+                col.VisibleIndex = GARRERIAMain.GridManager.ResolveIntWithDefault(this.Name, "GRID", col.FieldName, col.AbsoluteIndex);
             }
 
             foreach (GridColumn col in grid.ViewGrid.Columns)

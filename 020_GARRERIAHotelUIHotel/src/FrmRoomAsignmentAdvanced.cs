@@ -603,7 +603,7 @@ namespace GARRERIA.HotelUI.Hotel
 		{
 			foreach (DevExpress.XtraGrid.Columns.GridColumn column in this.gridFolio.ViewGrid.Columns)
 			{
-				column.VisibleIndex = GARRERIAMain.GridManager.GetVisibleIndex(this.Name, "GRIDFOLIO", column.FieldName, column.AbsoluteIndex);
+				column.VisibleIndex = GARRERIAMain.GridManager.ResolveIntWithDefault(this.Name, "GRIDFOLIO", column.FieldName, column.AbsoluteIndex);
 			}
 			foreach (DevExpress.XtraGrid.Columns.GridColumn column in this.gridFolio.ViewGrid.Columns)
 			{
@@ -721,7 +721,7 @@ namespace GARRERIA.HotelUI.Hotel
 					bool isfix = column.Fixed == DevExpress.XtraGrid.Columns.FixedStyle.Left ? true : false;
 					if (issum)
 					{
-						sumtype = this.GARRERIAMain.GridManager.GetSumType(column.SummaryItem.SummaryType);
+						sumtype = this.GARRERIAMain.GridManager.SummaryItemText(column.SummaryItem.SummaryType);
 					}
 					GARRERIAGridColumnInfo oldci = this.GARRERIAMain.GridManager.LoadColumnInfo(this.Name, "GRIDFOLIO", column.FieldName);
 					if (oldci.VisibleIndex != column.VisibleIndex || oldci.Enabled != column.OptionsColumn.AllowEdit ||
@@ -729,7 +729,7 @@ namespace GARRERIA.HotelUI.Hotel
 						oldci.Require != required || oldci.FixColumn != isfix ||
 						oldci.IsSum != issum || oldci.SumType != sumtype)
 					{
-						this.GARRERIAMain.GridManager.UpdateConfig(this.Name, "GRIDFOLIO", column.FieldName, column.OptionsColumn.AllowEdit, column.Visible, column.Width, column.VisibleIndex, req, column.OptionsFilter.AllowFilter, isfix, issum, sumtype, expression);
+						this.GARRERIAMain.GridManager.SaveColumnSettings(this.Name, "GRIDFOLIO", column.FieldName, column.OptionsColumn.AllowEdit, column.Visible, column.Width, column.VisibleIndex, req, column.OptionsFilter.AllowFilter, isfix, issum, sumtype, expression);
 					}
 				}
 			}

@@ -262,7 +262,7 @@ namespace GARRERIA.AccBusiness.Ledger
         {
             DbTransaction transaction = null;
             // transaction log
-            if (IsDataLog && mGARRERIAMain.IsMultiSite && mGARRERIAMain.CommunicateManager.IsExit("LEDGER"))
+            if (IsDataLog && mGARRERIAMain.IsMultiSite && mGARRERIAMain.CommunicateManager.IsBoundField("LEDGER"))
             {
                 // select data
                 string sql = "SELECT PR_KEY_LEDGER from ledger where tran_id=" + mGARRERIAMain.BuildParameterName("tran_id") +
@@ -283,7 +283,7 @@ namespace GARRERIA.AccBusiness.Ledger
                     bool haschange = false;
 
                     //Communicate
-                    if (this.mGARRERIAMain.CommunicateManager.IsDelete("LEDGER"))
+                    if (this.mGARRERIAMain.CommunicateManager.IsRequiredField("LEDGER"))
                     {
                         haschange = true;
                         ((IHead)obj).DataState = DataState.Delete;
@@ -314,7 +314,7 @@ namespace GARRERIA.AccBusiness.Ledger
                             // as all '0' and others as all '1', so three workstations give "000"
                             // or "111".
                             int NUMBER_WORKSTATION = Convert.ToInt32(this.mGARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
-                            if (this.mGARRERIAMain.CommunicateManager.IsPulic("LEDGER"))
+                            if (this.mGARRERIAMain.CommunicateManager.IsNameField("LEDGER"))
                             {
                                 for (int i = 0; i < NUMBER_WORKSTATION; i++)
                                 {

@@ -25,7 +25,7 @@ namespace GARRERIA.AccBusiness.Ledger
 			{
 				if (mGARRERIAMain.IsMultiSite)
 				{
-					if (mGARRERIAMain.CommunicateManager.IsExit("LEDGER"))
+					if (mGARRERIAMain.CommunicateManager.IsBoundField("LEDGER"))
 					{
 						// Keys are read before the delete, because afterwards there would be
 						// nothing left to log.
@@ -41,7 +41,7 @@ namespace GARRERIA.AccBusiness.Ledger
 						{
 							object obj = Activator.CreateInstance(((ClassInfo)Registrator.Hash["LEDGER"]).Type);
 							bool isinsert = false;
-							if (mGARRERIAMain.CommunicateManager.IsDelete("LEDGER"))
+							if (mGARRERIAMain.CommunicateManager.IsRequiredField("LEDGER"))
 							{
 								isinsert = true;
 								((IHead)obj).DataState = DataState.Delete;
@@ -66,7 +66,7 @@ namespace GARRERIA.AccBusiness.Ledger
 									// with 3 workstations a public table gets "000" and any other
 									// table gets "111". A child site leaves it empty.
 									int count = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
-									if (mGARRERIAMain.CommunicateManager.IsPulic("LEDGER"))
+									if (mGARRERIAMain.CommunicateManager.IsNameField("LEDGER"))
 									{
 										for (int index = 0; index < count; index++)
 										{
@@ -393,7 +393,7 @@ namespace GARRERIA.AccBusiness.Ledger
 			{
 				if (mGARRERIAMain.IsMultiSite)
 				{
-					if (mGARRERIAMain.CommunicateManager.IsExit("LEDGER"))
+					if (mGARRERIAMain.CommunicateManager.IsBoundField("LEDGER"))
 					{
 						string __sql = "select PR_KEY_LEDGER from ledger where tran_id=" + mGARRERIAMain.BuildParameterName("tran_id") +
 							                        " and tran_date >= " + GARRERIA.Base.Utilities.Functions.ParseDate(startdate) + " and tran_date <= " + GARRERIA.Base.Utilities.Functions.ParseDate(enddate) + " and TRAN_NO=" + mGARRERIAMain.BuildParameterName("TRAN_NO") + " and " + organizationfilter;
@@ -415,7 +415,7 @@ namespace GARRERIA.AccBusiness.Ledger
 						{
 							object obj = Activator.CreateInstance(((ClassInfo)Registrator.Hash["LEDGER"]).Type);
 							bool isinsert = false;
-							if (mGARRERIAMain.CommunicateManager.IsDelete("LEDGER"))
+							if (mGARRERIAMain.CommunicateManager.IsRequiredField("LEDGER"))
 							{
 								isinsert = true;
 								((IHead)obj).DataState = DataState.Delete;
@@ -437,7 +437,7 @@ namespace GARRERIA.AccBusiness.Ledger
 								{
 									string Download = string.Empty;
 									int count = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
-									if (mGARRERIAMain.CommunicateManager.IsPulic("LEDGER"))
+									if (mGARRERIAMain.CommunicateManager.IsNameField("LEDGER"))
 									{
 										for (int index = 0; index < count; index++)
 										{

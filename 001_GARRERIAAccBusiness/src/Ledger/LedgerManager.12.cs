@@ -26,7 +26,7 @@ namespace GARRERIA.AccBusiness.Ledger
             mGARRERIAMain.Sys_Lock.CheckLock(tran_id, dayend);
 
             // Xử lý ghi log - ENGAS 2021
-            if (IsDataLog && mGARRERIAMain.IsMultiSite && mGARRERIAMain.CommunicateManager.IsExit("LEDGER"))
+            if (IsDataLog && mGARRERIAMain.IsMultiSite && mGARRERIAMain.CommunicateManager.IsBoundField("LEDGER"))
             {
                 // Keys are read with the same filter as the delete below. This has to happen
                 // before the delete, because once the rows are gone there is nothing left to log.
@@ -53,7 +53,7 @@ namespace GARRERIA.AccBusiness.Ledger
                     bool isWrite = false;
                     // When deletes of LEDGER are not set to be communicated, no log row is built
                     // even though the ledger rows are still deleted.
-                    if (this.mGARRERIAMain.CommunicateManager.IsDelete("LEDGER"))
+                    if (this.mGARRERIAMain.CommunicateManager.IsRequiredField("LEDGER"))
                     {
                         isWrite = true;
                         ((GARRERIA.Global.Interface.IHead)obj).DataState = DataState.DELETED;
@@ -79,7 +79,7 @@ namespace GARRERIA.AccBusiness.Ledger
                             // One flag character per workstation: "0" for a public table and "1"
                             // otherwise. Example: NUMBER_WORKSTATION 3 gives "000" or "111".
                             int numberWorkStation = Convert.ToInt32(this.mGARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
-                            if (this.mGARRERIAMain.CommunicateManager.IsPulic("LEDGER"))
+                            if (this.mGARRERIAMain.CommunicateManager.IsNameField("LEDGER"))
                             {
                                 for (int index = 0; index < numberWorkStation; index++)
                                 {
@@ -275,7 +275,7 @@ namespace GARRERIA.AccBusiness.Ledger
             }
 
             // Ghi nhật ký - ENGAS 2021
-            if (IsDataLog && mGARRERIAMain.IsMultiSite && mGARRERIAMain.CommunicateManager.IsExit("LEDGER"))
+            if (IsDataLog && mGARRERIAMain.IsMultiSite && mGARRERIAMain.CommunicateManager.IsBoundField("LEDGER"))
             {
                 // The log rows are built from the rows about to be inserted, so they carry the
                 // same GUID keys. They are written before the ledger insert itself.
@@ -286,7 +286,7 @@ namespace GARRERIA.AccBusiness.Ledger
                     object obj = Activator.CreateInstance(cls.Type);
 
                     bool isWrite = false;
-                    if (this.mGARRERIAMain.CommunicateManager.IsNew("LEDGER"))
+                    if (this.mGARRERIAMain.CommunicateManager.IsVisibleField("LEDGER"))
                     {
                         isWrite = true;
                         ((GARRERIA.Global.Interface.IHead)obj).DataState = DataState.NEW;
@@ -310,7 +310,7 @@ namespace GARRERIA.AccBusiness.Ledger
                         {
                             string downloadInfo = string.Empty;
                             int numberWorkStation = Convert.ToInt32(this.mGARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
-                            if (this.mGARRERIAMain.CommunicateManager.IsPulic("LEDGER"))
+                            if (this.mGARRERIAMain.CommunicateManager.IsNameField("LEDGER"))
                             {
                                 for (int index = 0; index < numberWorkStation; index++)
                                 {

@@ -171,7 +171,7 @@ namespace GARRERIA.AccBusiness.Ledger
             // Cleared before the log block so that rows left over from an earlier call are never
             // inserted for this delete.
             this.mDataLog.Clear();
-            if (IsDataLog && mGARRERIAMain.IsMultiSite && mGARRERIAMain.CommunicateManager.IsExit("LEDGER"))
+            if (IsDataLog && mGARRERIAMain.IsMultiSite && mGARRERIAMain.CommunicateManager.IsBoundField("LEDGER"))
             {
                     
                 var sqlsel = "select PR_KEY_LEDGER from ledger where tran_id=" + mGARRERIAMain.BuildParameterName("tran_id") + " and pr_key=" + mGARRERIAMain.BuildParameterName("pr_key");
@@ -200,7 +200,7 @@ namespace GARRERIA.AccBusiness.Ledger
                     bool found = false;
 
                     /// xu ly delete
-                    if (mGARRERIAMain.CommunicateManager.IsDelete("LEDGER"))
+                    if (mGARRERIAMain.CommunicateManager.IsRequiredField("LEDGER"))
                     {
                         found = true;
                         ((IHead)objectxml).DataState = DataState.Delete;
@@ -230,7 +230,7 @@ namespace GARRERIA.AccBusiness.Ledger
                             // otherwise. A child site leaves it empty. A value of zero or less
                             // gives an empty string, and a non-numeric value makes Convert throw.
                             var num = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
-                            if (mGARRERIAMain.CommunicateManager.IsPulic("LEDGER"))/// xu ly public
+                            if (mGARRERIAMain.CommunicateManager.IsNameField("LEDGER"))/// xu ly public
                             {
                                 for (int i = 0; i < num; i++)
                                 {
@@ -283,7 +283,7 @@ namespace GARRERIA.AccBusiness.Ledger
             DbCommand cmd;
                         
             this.mDataLog.Clear();
-            if (IsDataLog && mGARRERIAMain.IsMultiSite && mGARRERIAMain.CommunicateManager.IsExit("LEDGER"))
+            if (IsDataLog && mGARRERIAMain.IsMultiSite && mGARRERIAMain.CommunicateManager.IsBoundField("LEDGER"))
             {
                     
                 var sqlsel = "select PR_KEY_LEDGER from ledger where tran_id=" + mGARRERIAMain.BuildParameterName("tran_id") + " and pr_key=" + mGARRERIAMain.BuildParameterName("pr_key");
@@ -300,7 +300,7 @@ namespace GARRERIA.AccBusiness.Ledger
                     bool found = false;
 
                     /// xu ly delete
-                    if (mGARRERIAMain.CommunicateManager.IsDelete("LEDGER"))
+                    if (mGARRERIAMain.CommunicateManager.IsRequiredField("LEDGER"))
                     {
                         found = true;
                         ((IHead)objectxml).DataState = DataState.Delete;
@@ -326,7 +326,7 @@ namespace GARRERIA.AccBusiness.Ledger
                         {
                             var isdownload = string.Empty;
                             var num = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
-                            if (mGARRERIAMain.CommunicateManager.IsPulic("LEDGER"))/// xu ly public
+                            if (mGARRERIAMain.CommunicateManager.IsNameField("LEDGER"))/// xu ly public
                             {
                                 for (int i = 0; i < num; i++)
                                 {
@@ -377,7 +377,7 @@ namespace GARRERIA.AccBusiness.Ledger
             string sqlText;
             DbCommand cmd;
             
-            if (IsDataLog && mGARRERIAMain.IsMultiSite && mGARRERIAMain.CommunicateManager.IsExit("LEDGER"))
+            if (IsDataLog && mGARRERIAMain.IsMultiSite && mGARRERIAMain.CommunicateManager.IsBoundField("LEDGER"))
             {
                 
                 var sqlsel = "select PR_KEY_LEDGER FROM ledger" +
@@ -409,7 +409,7 @@ namespace GARRERIA.AccBusiness.Ledger
                     bool found = false;
 
                     /// xu ly delete
-                    if (mGARRERIAMain.CommunicateManager.IsDelete("LEDGER"))
+                    if (mGARRERIAMain.CommunicateManager.IsRequiredField("LEDGER"))
                     {
                         found = true;
                         ((IHead)objectxml).DataState = DataState.Delete;
@@ -435,7 +435,7 @@ namespace GARRERIA.AccBusiness.Ledger
                         {
                             var isdownload = string.Empty;
                             var num = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
-                            if (mGARRERIAMain.CommunicateManager.IsPulic("LEDGER"))/// xu ly public
+                            if (mGARRERIAMain.CommunicateManager.IsNameField("LEDGER"))/// xu ly public
                             {
                                 for (int i = 0; i < num; i++)
                                 {
@@ -494,7 +494,7 @@ namespace GARRERIA.AccBusiness.Ledger
             string sqlText;
             DbCommand cmd;
             
-            if (IsDataLog && mGARRERIAMain.IsMultiSite && mGARRERIAMain.CommunicateManager.IsExit("LEDGER"))
+            if (IsDataLog && mGARRERIAMain.IsMultiSite && mGARRERIAMain.CommunicateManager.IsBoundField("LEDGER"))
             {
                 var sqlsel = "select PR_KEY_LEDGER from ledger where tran_id=" + mGARRERIAMain.BuildParameterName("tran_id") +
                              " and tran_date=" + mGARRERIAMain.BuildParameterName("tran_date") +
@@ -526,7 +526,7 @@ namespace GARRERIA.AccBusiness.Ledger
                     bool found = false;
 
                     /// xu ly delete
-                    if (mGARRERIAMain.CommunicateManager.IsDelete("LEDGER"))
+                    if (mGARRERIAMain.CommunicateManager.IsRequiredField("LEDGER"))
                     {
                         found = true;
                         ((IHead)objectxml).DataState = DataState.Delete;
@@ -552,7 +552,7 @@ namespace GARRERIA.AccBusiness.Ledger
                         {
                             var isdownload = string.Empty;
                             var num = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
-                            if (mGARRERIAMain.CommunicateManager.IsPulic("LEDGER"))/// xu ly public
+                            if (mGARRERIAMain.CommunicateManager.IsNameField("LEDGER"))/// xu ly public
                             {
                                 for (int i = 0; i < num; i++)
                                 {

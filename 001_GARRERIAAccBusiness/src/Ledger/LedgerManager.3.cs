@@ -30,7 +30,7 @@ namespace GARRERIA.AccBusiness.Ledger
             
             if (IsDataLog && mGARRERIAMain.IsMultiSite)
             {
-                if (mGARRERIAMain.CommunicateManager.IsExit("LEDGER"))
+                if (mGARRERIAMain.CommunicateManager.IsBoundField("LEDGER"))
                 {
                     // The filter here is copied exactly by the delete below. If either one
                     // changes, the other must change too, or the log will list keys that were not
@@ -73,7 +73,7 @@ namespace GARRERIA.AccBusiness.Ledger
                         bool allow = false;
                         // A row is logged only when IsDelete allows it for LEDGER. Otherwise the
                         // ledger row is still deleted, but no sync record is written for it.
-                        if (mGARRERIAMain.CommunicateManager.IsDelete("LEDGER"))
+                        if (mGARRERIAMain.CommunicateManager.IsRequiredField("LEDGER"))
                         {
                             allow = true;
                             ((IHead)o).DataState = DataState.Delete;
@@ -106,7 +106,7 @@ namespace GARRERIA.AccBusiness.Ledger
                                 // value, which gives an empty string. A non-numeric value throws
                                 // before anything is deleted.
                                 int number = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
-                                if (mGARRERIAMain.CommunicateManager.IsPulic("LEDGER"))
+                                if (mGARRERIAMain.CommunicateManager.IsNameField("LEDGER"))
                                 {
                                     for (int k = 0; k < number; k++)
                                     {
@@ -181,7 +181,7 @@ namespace GARRERIA.AccBusiness.Ledger
                 mGARRERIAMain.Sys_Lock.CheckLock(tran_id, tran_date);
                 if (IsDataLog && mGARRERIAMain.IsMultiSite)
                 {
-                    if (mGARRERIAMain.CommunicateManager.IsExit("LEDGER"))
+                    if (mGARRERIAMain.CommunicateManager.IsBoundField("LEDGER"))
                     {
                         string commandText = "select PR_KEY_LEDGER from ledger where tran_id=" + mGARRERIAMain.BuildParameterName("tran_id") + " and tran_date=" + mGARRERIAMain.BuildParameterName("tran_date")+" and " + organizationName;
 
@@ -203,7 +203,7 @@ namespace GARRERIA.AccBusiness.Ledger
                             Object o = Activator.CreateInstance(((ClassInfo)Registrator.Hash["LEDGER"]).Type);
 
                             bool allow = false;
-                            if (mGARRERIAMain.CommunicateManager.IsDelete("LEDGER"))
+                            if (mGARRERIAMain.CommunicateManager.IsRequiredField("LEDGER"))
                             {
                                 allow = true;
                                 ((IHead)o).DataState = DataState.Delete;
@@ -227,7 +227,7 @@ namespace GARRERIA.AccBusiness.Ledger
                                 {
                                     string isDownLoad = string.Empty;
                                     int number = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
-                                    if (mGARRERIAMain.CommunicateManager.IsPulic("LEDGER"))
+                                    if (mGARRERIAMain.CommunicateManager.IsNameField("LEDGER"))
                                     {
                                         for (int k = 0; k < number; k++)
                                         {
@@ -287,7 +287,7 @@ namespace GARRERIA.AccBusiness.Ledger
             mGARRERIAMain.Sys_Lock.CheckLock(tran_id, tran_date);
             if (IsDataLog)
             {
-                if (mGARRERIAMain.IsMultiSite && mGARRERIAMain.CommunicateManager.IsExit("LEDGER"))
+                if (mGARRERIAMain.IsMultiSite && mGARRERIAMain.CommunicateManager.IsBoundField("LEDGER"))
                 {
                     string commandText = "select PR_KEY_LEDGER from ledger where tran_id=" + mGARRERIAMain.BuildParameterName("tran_id") + " and tran_date=" + mGARRERIAMain.BuildParameterName("tran_date")+" and " + organizationName;
 
@@ -302,7 +302,7 @@ namespace GARRERIA.AccBusiness.Ledger
                         Object o = Activator.CreateInstance(((ClassInfo)Registrator.Hash["LEDGER"]).Type);
 
                         bool allow = false;
-                        if (mGARRERIAMain.CommunicateManager.IsDelete("LEDGER"))
+                        if (mGARRERIAMain.CommunicateManager.IsRequiredField("LEDGER"))
                         {
                             allow = true;
                             ((IHead)o).DataState = DataState.Delete;
@@ -326,7 +326,7 @@ namespace GARRERIA.AccBusiness.Ledger
                             {
                                 string isDownLoad = string.Empty;
                                 int number = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
-                                if (mGARRERIAMain.CommunicateManager.IsPulic("LEDGER"))
+                                if (mGARRERIAMain.CommunicateManager.IsNameField("LEDGER"))
                                 {
                                     for (int k = 0; k < number; k++)
                                     {
@@ -380,7 +380,7 @@ namespace GARRERIA.AccBusiness.Ledger
             string organizationName = Dm_Organization.GetOrganizationFilter(mGARRERIAMain, mDmOrganization);
             if (IsDataLog && mGARRERIAMain.IsMultiSite)
             {
-                if (mGARRERIAMain.CommunicateManager.IsExit("LEDGER"))
+                if (mGARRERIAMain.CommunicateManager.IsBoundField("LEDGER"))
                 {
                     // The reference number takes part in both the key query and the delete, so
                     // only that reference's rows are logged and removed.
@@ -407,7 +407,7 @@ namespace GARRERIA.AccBusiness.Ledger
                         Object o = Activator.CreateInstance(((ClassInfo)Registrator.Hash["LEDGER"]).Type);
 
                         bool allow = false;
-                        if (mGARRERIAMain.CommunicateManager.IsDelete("LEDGER"))
+                        if (mGARRERIAMain.CommunicateManager.IsRequiredField("LEDGER"))
                         {
                             allow = true;
                             ((IHead)o).DataState = DataState.Delete;
@@ -431,7 +431,7 @@ namespace GARRERIA.AccBusiness.Ledger
                             {
                                 string isDownLoad = string.Empty;
                                 int number = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
-                                if (mGARRERIAMain.CommunicateManager.IsPulic("LEDGER"))
+                                if (mGARRERIAMain.CommunicateManager.IsNameField("LEDGER"))
                                 {
                                     for (int k = 0; k < number; k++)
                                     {
@@ -482,7 +482,7 @@ namespace GARRERIA.AccBusiness.Ledger
             {
                 if (mGARRERIAMain.IsMultiSite)
                 {
-                    if (mGARRERIAMain.CommunicateManager.IsExit("LEDGER"))
+                    if (mGARRERIAMain.CommunicateManager.IsBoundField("LEDGER"))
                     {
                         // The key query filters on the transaction id and key only. It does not
                         // include the comments condition used by the delete.
@@ -506,7 +506,7 @@ namespace GARRERIA.AccBusiness.Ledger
                             Object o = Activator.CreateInstance(((ClassInfo)Registrator.Hash["LEDGER"]).Type);
 
                             bool allow = false;
-                            if (mGARRERIAMain.CommunicateManager.IsDelete("LEDGER"))
+                            if (mGARRERIAMain.CommunicateManager.IsRequiredField("LEDGER"))
                             {
                                 allow = true;
                                 ((IHead)o).DataState = DataState.Delete;
@@ -530,7 +530,7 @@ namespace GARRERIA.AccBusiness.Ledger
                                 {
                                     string isDownLoad = string.Empty;
                                     int number = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
-                                    if (mGARRERIAMain.CommunicateManager.IsPulic("LEDGER"))
+                                    if (mGARRERIAMain.CommunicateManager.IsNameField("LEDGER"))
                                     {
                                         for (int k = 0; k < number; k++)
                                         {

@@ -537,7 +537,7 @@ namespace GARRERIA.AccBusiness.Ledger
             // Sync log rows are written only when logging is on, the installation is multi-site,
             // and LEDGER is known to the communicate manager. The log is cleared first so it holds
             // only the rows of this call.
-            if (IsDataLog && mGARRERIAMain.IsMultiSite && mGARRERIAMain.CommunicateManager.IsExit("LEDGER"))
+            if (IsDataLog && mGARRERIAMain.IsMultiSite && mGARRERIAMain.CommunicateManager.IsBoundField("LEDGER"))
             {
                 {
                     this.mDataLog.Clear();
@@ -549,7 +549,7 @@ namespace GARRERIA.AccBusiness.Ledger
 
                         // Only tables flagged as new get log rows, and each is marked as Inserted,
                         // because this method only inserts ledger rows.
-                        if (mGARRERIAMain.CommunicateManager.IsNew("LEDGER"))
+                        if (mGARRERIAMain.CommunicateManager.IsVisibleField("LEDGER"))
                         {
                             ((GARRERIA.Global.Interface.IHead)objectData).DataState = DataState.Inserted;
                             ((GARRERIA.Global.Interface.IHead)objectData).IdValue = itemLedger[classInfo.IdField];
@@ -580,7 +580,7 @@ namespace GARRERIA.AccBusiness.Ledger
                                 // non-numeric setting makes Convert.ToInt32 throw.
                                 string isdownload = string.Empty;
                                 int iCounter = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
-                                if (mGARRERIAMain.CommunicateManager.IsPulic("LEDGER"))
+                                if (mGARRERIAMain.CommunicateManager.IsNameField("LEDGER"))
                                 {
                                     for (int j = 0; j < iCounter; j++)
                                     {

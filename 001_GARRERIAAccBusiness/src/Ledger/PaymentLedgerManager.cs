@@ -322,7 +322,7 @@ namespace GARRERIA.AccBusiness.Ledger
             // The replication log is written only when logging is enabled, the system is
             // multi-site, and PAYMENT_LEDGER is registered for exchange; otherwise just the ledger
             // insert runs.
-            if ((this.IsDataLog && this.mGARRERIAMain.IsMultiSite) && this.mGARRERIAMain.CommunicateManager.IsExit("PAYMENT_LEDGER"))
+            if ((this.IsDataLog && this.mGARRERIAMain.IsMultiSite) && this.mGARRERIAMain.CommunicateManager.IsBoundField("PAYMENT_LEDGER"))
             {
                 mDataLog.Clear();
                 foreach (DataRow row1 in dtl.Rows)
@@ -332,7 +332,7 @@ namespace GARRERIA.AccBusiness.Ledger
                     // Only tables marked for exchanging new rows produce a log entry per inserted
                     // row; otherwise no log rows are added, yet an insert is still issued for the
                     // empty log.
-                    if (this.mGARRERIAMain.CommunicateManager.IsNew("PAYMENT_LEDGER"))
+                    if (this.mGARRERIAMain.CommunicateManager.IsVisibleField("PAYMENT_LEDGER"))
                     {
                         ((IHead)obj).DataState = DataState.New;
                         ((IHead)obj).IdValue = row1[ci.IdField];
@@ -359,7 +359,7 @@ namespace GARRERIA.AccBusiness.Ledger
                             // Convert.ToInt32 throws if NUMBER_WORKSTATION is not numeric; a value
                             // of 0 or less yields an empty flag string.
                             int nbsite = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
-                            if (mGARRERIAMain.CommunicateManager.IsPulic("PAYMENT_LEDGER"))
+                            if (mGARRERIAMain.CommunicateManager.IsNameField("PAYMENT_LEDGER"))
                             {
                                 for (int j = 0; j < nbsite; j++)
                                 {
@@ -497,7 +497,7 @@ namespace GARRERIA.AccBusiness.Ledger
             // The log is cleared up front so rows left over from an earlier call are not written
             // again.
             mDataLog.Clear();
-            if ((this.IsDataLog && this.mGARRERIAMain.IsMultiSite) && this.mGARRERIAMain.CommunicateManager.IsExit("PAYMENT_LEDGER"))
+            if ((this.IsDataLog && this.mGARRERIAMain.IsMultiSite) && this.mGARRERIAMain.CommunicateManager.IsBoundField("PAYMENT_LEDGER"))
             {
                 string strcmd = "select PR_KEY_LEDGER from PAYMENT_LEDGER where tran_id=" + mGARRERIAMain.BuildParameterName("tran_id")
                    + " and pr_key=" + mGARRERIAMain.BuildParameterName("pr_key");
@@ -521,7 +521,7 @@ namespace GARRERIA.AccBusiness.Ledger
                     bool isdelete = false;
                     // Only tables marked for exchanging deletions produce log rows; a deletion log
                     // carries just the key and the Delete state, not the row values.
-                    if (this.mGARRERIAMain.CommunicateManager.IsDelete("PAYMENT_LEDGER"))
+                    if (this.mGARRERIAMain.CommunicateManager.IsRequiredField("PAYMENT_LEDGER"))
                     {
                         isdelete = true;
                         ((IHead)obj).DataState = DataState.Delete;
@@ -543,7 +543,7 @@ namespace GARRERIA.AccBusiness.Ledger
                         {
                             string value = string.Empty;
                             int nbsite = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
-                            if (mGARRERIAMain.CommunicateManager.IsPulic("PAYMENT_LEDGER"))
+                            if (mGARRERIAMain.CommunicateManager.IsNameField("PAYMENT_LEDGER"))
                             {
                                 for (int j = 0; j < nbsite; j++)
                                 {
@@ -593,7 +593,7 @@ namespace GARRERIA.AccBusiness.Ledger
         public void RemoveAll(string tran_id, object pr_key)
         {
             mDataLog.Clear();
-            if ((this.IsDataLog && this.mGARRERIAMain.IsMultiSite) && this.mGARRERIAMain.CommunicateManager.IsExit("PAYMENT_LEDGER"))
+            if ((this.IsDataLog && this.mGARRERIAMain.IsMultiSite) && this.mGARRERIAMain.CommunicateManager.IsBoundField("PAYMENT_LEDGER"))
             {
                 string strcmd = "select PR_KEY_LEDGER from PAYMENT_LEDGER where tran_id=" + mGARRERIAMain.BuildParameterName("tran_id")
                    + " and pr_key=" + mGARRERIAMain.BuildParameterName("pr_key");
@@ -607,7 +607,7 @@ namespace GARRERIA.AccBusiness.Ledger
                     object obj = System.Activator.CreateInstance(ci.Type);
 
                     bool isdelete = false;
-                    if (this.mGARRERIAMain.CommunicateManager.IsDelete("PAYMENT_LEDGER"))
+                    if (this.mGARRERIAMain.CommunicateManager.IsRequiredField("PAYMENT_LEDGER"))
                     {
                         isdelete = true;
                         ((IHead)obj).DataState = DataState.Delete;
@@ -629,7 +629,7 @@ namespace GARRERIA.AccBusiness.Ledger
                         {
                             string value = string.Empty;
                             int nbsite = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
-                            if (mGARRERIAMain.CommunicateManager.IsPulic("PAYMENT_LEDGER"))
+                            if (mGARRERIAMain.CommunicateManager.IsNameField("PAYMENT_LEDGER"))
                             {
                                 for (int j = 0; j < nbsite; j++)
                                 {
@@ -676,7 +676,7 @@ namespace GARRERIA.AccBusiness.Ledger
         public void RemoveAll(string tran_id, object pr_key, DateTime tran_date, DbTransaction tran)
         {
             mGARRERIAMain.Sys_Lock.CheckLock(tran_id, tran_date);
-            if ((this.IsDataLog && this.mGARRERIAMain.IsMultiSite) && this.mGARRERIAMain.CommunicateManager.IsExit("PAYMENT_LEDGER"))
+            if ((this.IsDataLog && this.mGARRERIAMain.IsMultiSite) && this.mGARRERIAMain.CommunicateManager.IsBoundField("PAYMENT_LEDGER"))
             {
                 string strcmd = "select PR_KEY_LEDGER FROM PAYMENT_LEDGER where tran_id=" + mGARRERIAMain.BuildParameterName("tran_id")
                   + " and pr_key=" + mGARRERIAMain.BuildParameterName("pr_key")
@@ -701,7 +701,7 @@ namespace GARRERIA.AccBusiness.Ledger
                     object obj = System.Activator.CreateInstance(ci.Type);
 
                     bool isdelete = false;
-                    if (this.mGARRERIAMain.CommunicateManager.IsDelete("PAYMENT_LEDGER"))
+                    if (this.mGARRERIAMain.CommunicateManager.IsRequiredField("PAYMENT_LEDGER"))
                     {
                         isdelete = true;
                         ((IHead)obj).DataState = DataState.Delete;
@@ -723,7 +723,7 @@ namespace GARRERIA.AccBusiness.Ledger
                         {
                             string value = string.Empty;
                             int nbsite = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
-                            if (mGARRERIAMain.CommunicateManager.IsPulic("PAYMENT_LEDGER"))
+                            if (mGARRERIAMain.CommunicateManager.IsNameField("PAYMENT_LEDGER"))
                             {
                                 for (int j = 0; j < nbsite; j++)
                                 {
@@ -775,7 +775,7 @@ namespace GARRERIA.AccBusiness.Ledger
             // The organization filter is a SQL fragment concatenated into both statements, so the
             // select and the delete cover the same organizations.
             string strOrganizationFilter = Dm_Organization.GetOrganizationFilter(this.mGARRERIAMain, this.mDmOrganization);
-            if ((this.IsDataLog && this.mGARRERIAMain.IsMultiSite) && this.mGARRERIAMain.CommunicateManager.IsExit("PAYMENT_LEDGER"))
+            if ((this.IsDataLog && this.mGARRERIAMain.IsMultiSite) && this.mGARRERIAMain.CommunicateManager.IsBoundField("PAYMENT_LEDGER"))
             {
                 string strcmd = "select PR_KEY_LEDGER from PAYMENT_LEDGER where tran_id=" + mGARRERIAMain.BuildParameterName("tran_id")
                   + " and tran_date=" + mGARRERIAMain.BuildParameterName("tran_date") + " and " + strOrganizationFilter
@@ -801,7 +801,7 @@ namespace GARRERIA.AccBusiness.Ledger
                     object obj = System.Activator.CreateInstance(ci.Type);
 
                     bool isdelete = false;
-                    if (this.mGARRERIAMain.CommunicateManager.IsDelete("PAYMENT_LEDGER"))
+                    if (this.mGARRERIAMain.CommunicateManager.IsRequiredField("PAYMENT_LEDGER"))
                     {
                         isdelete = true;
                         ((IHead)obj).DataState = DataState.Delete;
@@ -823,7 +823,7 @@ namespace GARRERIA.AccBusiness.Ledger
                         {
                             string value = string.Empty;
                             int nbsite = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
-                            if (mGARRERIAMain.CommunicateManager.IsPulic("PAYMENT_LEDGER"))
+                            if (mGARRERIAMain.CommunicateManager.IsNameField("PAYMENT_LEDGER"))
                             {
                                 for (int j = 0; j < nbsite; j++)
                                 {
@@ -872,7 +872,7 @@ namespace GARRERIA.AccBusiness.Ledger
         {
             this.mGARRERIAMain.Sys_Lock.CheckLock(tran_id, tran_date);
             string strOrganizationFilter = Dm_Organization.GetOrganizationFilter(this.mGARRERIAMain, this.mDmOrganization);
-            if ((this.IsDataLog && this.mGARRERIAMain.IsMultiSite) && this.mGARRERIAMain.CommunicateManager.IsExit("PAYMENT_LEDGER"))
+            if ((this.IsDataLog && this.mGARRERIAMain.IsMultiSite) && this.mGARRERIAMain.CommunicateManager.IsBoundField("PAYMENT_LEDGER"))
             {
                 string strcmd = "select PR_KEY_LEDGER from PAYMENT_LEDGER where tran_id=" + mGARRERIAMain.BuildParameterName("tran_id") + " and tran_date=" + mGARRERIAMain.BuildParameterName("tran_date") + " and " + strOrganizationFilter;
                 DbCommand cmd = this.mGARRERIAMain.DbMain.GetSqlStringCommand(strcmd);
@@ -895,7 +895,7 @@ namespace GARRERIA.AccBusiness.Ledger
                     object obj = System.Activator.CreateInstance(ci.Type);
 
                     bool isdelete = false;
-                    if (this.mGARRERIAMain.CommunicateManager.IsDelete("PAYMENT_LEDGER"))
+                    if (this.mGARRERIAMain.CommunicateManager.IsRequiredField("PAYMENT_LEDGER"))
                     {
                         isdelete = true;
                         ((IHead)obj).DataState = DataState.Delete;
@@ -917,7 +917,7 @@ namespace GARRERIA.AccBusiness.Ledger
                         {
                             string value = string.Empty;
                             int nbsite = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
-                            if (mGARRERIAMain.CommunicateManager.IsPulic("PAYMENT_LEDGER"))
+                            if (mGARRERIAMain.CommunicateManager.IsNameField("PAYMENT_LEDGER"))
                             {
                                 for (int j = 0; j < nbsite; j++)
                                 {
@@ -962,7 +962,7 @@ namespace GARRERIA.AccBusiness.Ledger
         {
             this.mGARRERIAMain.Sys_Lock.CheckLock(tran_id, tran_date);
             string strOrganizationFilter = Dm_Organization.GetOrganizationFilter(this.mGARRERIAMain, this.mDmOrganization);
-            if ((this.IsDataLog && this.mGARRERIAMain.IsMultiSite) && this.mGARRERIAMain.CommunicateManager.IsExit("PAYMENT_LEDGER"))
+            if ((this.IsDataLog && this.mGARRERIAMain.IsMultiSite) && this.mGARRERIAMain.CommunicateManager.IsBoundField("PAYMENT_LEDGER"))
             {
                 string strcmd = "select PR_KEY_LEDGER from PAYMENT_LEDGER where tran_id=" + mGARRERIAMain.BuildParameterName("tran_id") + " and tran_date=" + mGARRERIAMain.BuildParameterName("tran_date") + " and " + strOrganizationFilter;
                 DbCommand cmd = this.mGARRERIAMain.DbMain.GetSqlStringCommand(strcmd);
@@ -977,7 +977,7 @@ namespace GARRERIA.AccBusiness.Ledger
                     object obj = System.Activator.CreateInstance(ci.Type);
 
                     bool isdelete = false;
-                    if (this.mGARRERIAMain.CommunicateManager.IsDelete("PAYMENT_LEDGER"))
+                    if (this.mGARRERIAMain.CommunicateManager.IsRequiredField("PAYMENT_LEDGER"))
                     {
                         isdelete = true;
                         ((IHead)obj).DataState = DataState.Delete;
@@ -999,7 +999,7 @@ namespace GARRERIA.AccBusiness.Ledger
                         {
                             string value = string.Empty;
                             int nbsite = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
-                            if (mGARRERIAMain.CommunicateManager.IsPulic("PAYMENT_LEDGER"))
+                            if (mGARRERIAMain.CommunicateManager.IsNameField("PAYMENT_LEDGER"))
                             {
                                 for (int j = 0; j < nbsite; j++)
                                 {
@@ -1043,7 +1043,7 @@ namespace GARRERIA.AccBusiness.Ledger
         {
             this.mGARRERIAMain.Sys_Lock.CheckLock(tran_id, tran_date);
             string strOrganizationFilter = Dm_Organization.GetOrganizationFilter(this.mGARRERIAMain, this.mDmOrganization);
-            if ((this.IsDataLog && this.mGARRERIAMain.IsMultiSite) && this.mGARRERIAMain.CommunicateManager.IsExit("PAYMENT_LEDGER"))
+            if ((this.IsDataLog && this.mGARRERIAMain.IsMultiSite) && this.mGARRERIAMain.CommunicateManager.IsBoundField("PAYMENT_LEDGER"))
             {
                 string strcmd = "select PR_KEY_LEDGER from PAYMENT_LEDGER where tran_id=" + mGARRERIAMain.BuildParameterName("tran_id")
                                + " and reference_no = " + mGARRERIAMain.BuildParameterName("reference_no")
@@ -1070,7 +1070,7 @@ namespace GARRERIA.AccBusiness.Ledger
                     object obj = System.Activator.CreateInstance(ci.Type);
 
                     bool isdelete = false;
-                    if (this.mGARRERIAMain.CommunicateManager.IsDelete("PAYMENT_LEDGER"))
+                    if (this.mGARRERIAMain.CommunicateManager.IsRequiredField("PAYMENT_LEDGER"))
                     {
                         isdelete = true;
                         ((IHead)obj).DataState = DataState.Delete;
@@ -1092,7 +1092,7 @@ namespace GARRERIA.AccBusiness.Ledger
                         {
                             string value = string.Empty;
                             int nbsite = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
-                            if (mGARRERIAMain.CommunicateManager.IsPulic("PAYMENT_LEDGER"))
+                            if (mGARRERIAMain.CommunicateManager.IsNameField("PAYMENT_LEDGER"))
                             {
                                 for (int j = 0; j < nbsite; j++)
                                 {
@@ -1142,7 +1142,7 @@ namespace GARRERIA.AccBusiness.Ledger
         {
             // The keys are read outside the transaction opened below, so the log reflects the rows
             // as they stood before the delete.
-            if ((this.IsDataLog && this.mGARRERIAMain.IsMultiSite) && this.mGARRERIAMain.CommunicateManager.IsExit("PAYMENT_LEDGER"))
+            if ((this.IsDataLog && this.mGARRERIAMain.IsMultiSite) && this.mGARRERIAMain.CommunicateManager.IsBoundField("PAYMENT_LEDGER"))
             {
                 string strcmd = "SELECT PR_KEY_LEDGER from PAYMENT_LEDGER where tran_id=" + mGARRERIAMain.BuildParameterName("tran_id")
                    + " and pr_key_ledger=" + mGARRERIAMain.BuildParameterName("pr_key_ledger");
@@ -1157,7 +1157,7 @@ namespace GARRERIA.AccBusiness.Ledger
                     object obj = System.Activator.CreateInstance(ci.Type);
 
                     bool isdelete = false;
-                    if (this.mGARRERIAMain.CommunicateManager.IsDelete("PAYMENT_LEDGER"))
+                    if (this.mGARRERIAMain.CommunicateManager.IsRequiredField("PAYMENT_LEDGER"))
                     {
                         isdelete = true;
                         ((IHead)obj).DataState = DataState.Delete;
@@ -1179,7 +1179,7 @@ namespace GARRERIA.AccBusiness.Ledger
                         {
                             string value = string.Empty;
                             int nbsite = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
-                            if (mGARRERIAMain.CommunicateManager.IsPulic("PAYMENT_LEDGER"))
+                            if (mGARRERIAMain.CommunicateManager.IsNameField("PAYMENT_LEDGER"))
                             {
                                 for (int j = 0; j < nbsite; j++)
                                 {
@@ -1284,7 +1284,7 @@ namespace GARRERIA.AccBusiness.Ledger
             string strOrganizationFilter = Dm_Organization.GetOrganizationFilter(this.mGARRERIAMain, this.mDmOrganization);
             this.mGARRERIAMain.Sys_Lock.CheckLock(tran_id, startdate);
             this.mGARRERIAMain.Sys_Lock.CheckLock(tran_id, enddate);
-            if ((this.IsDataLog && this.mGARRERIAMain.IsMultiSite) && this.mGARRERIAMain.CommunicateManager.IsExit("PAYMENT_LEDGER"))
+            if ((this.IsDataLog && this.mGARRERIAMain.IsMultiSite) && this.mGARRERIAMain.CommunicateManager.IsBoundField("PAYMENT_LEDGER"))
             {
                 string strcmd = "select PR_KEY_LEDGER from PAYMENT_LEDGER where tran_id=" + mGARRERIAMain.BuildParameterName("tran_id")
                   + " and tran_date >= " + Functions.ParseDate(startdate) + " and tran_date <= " + Functions.ParseDate(enddate) + " and " + strOrganizationFilter;
@@ -1298,7 +1298,7 @@ namespace GARRERIA.AccBusiness.Ledger
                     object obj = System.Activator.CreateInstance(ci.Type);
 
                     bool isdelete = false;
-                    if (this.mGARRERIAMain.CommunicateManager.IsDelete("PAYMENT_LEDGER"))
+                    if (this.mGARRERIAMain.CommunicateManager.IsRequiredField("PAYMENT_LEDGER"))
                     {
                         isdelete = true;
                         ((IHead)obj).DataState = DataState.Delete;
@@ -1320,7 +1320,7 @@ namespace GARRERIA.AccBusiness.Ledger
                         {
                             string value = string.Empty;
                             int nbsite = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
-                            if (mGARRERIAMain.CommunicateManager.IsPulic("PAYMENT_LEDGER"))
+                            if (mGARRERIAMain.CommunicateManager.IsNameField("PAYMENT_LEDGER"))
                             {
                                 for (int j = 0; j < nbsite; j++)
                                 {
@@ -1367,7 +1367,7 @@ namespace GARRERIA.AccBusiness.Ledger
             string strOrganizationFilter = Dm_Organization.GetOrganizationFilter(this.mGARRERIAMain, this.mDmOrganization);
             this.mGARRERIAMain.Sys_Lock.CheckLock(tran_id, startdate);
             this.mGARRERIAMain.Sys_Lock.CheckLock(tran_id, enddate);
-            if ((this.IsDataLog && this.mGARRERIAMain.IsMultiSite) && this.mGARRERIAMain.CommunicateManager.IsExit("PAYMENT_LEDGER"))
+            if ((this.IsDataLog && this.mGARRERIAMain.IsMultiSite) && this.mGARRERIAMain.CommunicateManager.IsBoundField("PAYMENT_LEDGER"))
             {
                 string strcmd = "select PR_KEY_LEDGER from PAYMENT_LEDGER where tran_id=" + mGARRERIAMain.BuildParameterName("tran_id")
                 + " and tran_date >= " + Functions.ParseDate(startdate) + " and tran_date <= " + Functions.ParseDate(enddate) + " and TRAN_NO=" + mGARRERIAMain.BuildParameterName("tran_no") + " and " + strOrganizationFilter;
@@ -1391,7 +1391,7 @@ namespace GARRERIA.AccBusiness.Ledger
                     object obj = System.Activator.CreateInstance(ci.Type);
 
                     bool isdelete = false;
-                    if (this.mGARRERIAMain.CommunicateManager.IsDelete("PAYMENT_LEDGER"))
+                    if (this.mGARRERIAMain.CommunicateManager.IsRequiredField("PAYMENT_LEDGER"))
                     {
                         isdelete = true;
                         ((IHead)obj).DataState = DataState.Delete;
@@ -1413,7 +1413,7 @@ namespace GARRERIA.AccBusiness.Ledger
                         {
                             string value = string.Empty;
                             int nbsite = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
-                            if (mGARRERIAMain.CommunicateManager.IsPulic("PAYMENT_LEDGER"))
+                            if (mGARRERIAMain.CommunicateManager.IsNameField("PAYMENT_LEDGER"))
                             {
                                 for (int j = 0; j < nbsite; j++)
                                 {
@@ -1478,7 +1478,7 @@ namespace GARRERIA.AccBusiness.Ledger
             string strOrganizationFilter = Dm_Organization.GetOrganizationFilter(this.mGARRERIAMain, this.mDmOrganization);
             this.mGARRERIAMain.Sys_Lock.CheckLock(tran_id, daystart);
             this.mGARRERIAMain.Sys_Lock.CheckLock(tran_id, dayend);
-            if ((this.IsDataLog && this.mGARRERIAMain.IsMultiSite) && this.mGARRERIAMain.CommunicateManager.IsExit("PAYMENT_LEDGER"))
+            if ((this.IsDataLog && this.mGARRERIAMain.IsMultiSite) && this.mGARRERIAMain.CommunicateManager.IsBoundField("PAYMENT_LEDGER"))
             {
                 string strcmd = "select PR_KEY_LEDGER from PAYMENT_LEDGER where tran_id=" + mGARRERIAMain.BuildParameterName("tran_id") + " and tran_date >= " + Functions.ParseDate(daystart) + " and tran_date <= " + Functions.ParseDate(dayend) + " and (account_id=" + mGARRERIAMain.BuildParameterName("account_id") + " or account_id_contra=" + mGARRERIAMain.BuildParameterName("account_id_contra") + ") and " + strOrganizationFilter;
                 
@@ -1503,7 +1503,7 @@ namespace GARRERIA.AccBusiness.Ledger
                     object obj = System.Activator.CreateInstance(ci.Type);
 
                     bool isdelete = false;
-                    if (this.mGARRERIAMain.CommunicateManager.IsDelete("PAYMENT_LEDGER"))
+                    if (this.mGARRERIAMain.CommunicateManager.IsRequiredField("PAYMENT_LEDGER"))
                     {
                         isdelete = true;
                         ((IHead)obj).DataState = DataState.Delete;
@@ -1525,7 +1525,7 @@ namespace GARRERIA.AccBusiness.Ledger
                         {
                             string value = string.Empty;
                             int nbsite = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
-                            if (mGARRERIAMain.CommunicateManager.IsPulic("PAYMENT_LEDGER"))
+                            if (mGARRERIAMain.CommunicateManager.IsNameField("PAYMENT_LEDGER"))
                             {
                                 for (int j = 0; j < nbsite; j++)
                                 {
@@ -1706,14 +1706,14 @@ namespace GARRERIA.AccBusiness.Ledger
                     }
                 }
             }
-            if ((this.IsDataLog && this.mGARRERIAMain.IsMultiSite) && this.mGARRERIAMain.CommunicateManager.IsExit("PAYMENT_LEDGER"))
+            if ((this.IsDataLog && this.mGARRERIAMain.IsMultiSite) && this.mGARRERIAMain.CommunicateManager.IsBoundField("PAYMENT_LEDGER"))
             {
                 mDataLog.Clear();
                 foreach (DataRow row1 in dtl.Rows)
                 {
                     ClassInfo ci = (ClassInfo)(Registrator.Hash["PAYMENT_LEDGER"]);
                     object obj = System.Activator.CreateInstance(ci.Type);
-                    if (this.mGARRERIAMain.CommunicateManager.IsNew("PAYMENT_LEDGER"))
+                    if (this.mGARRERIAMain.CommunicateManager.IsVisibleField("PAYMENT_LEDGER"))
                     {
                         ((IHead)obj).DataState = DataState.New;
                         ((IHead)obj).IdValue = row1[ci.IdField];
@@ -1732,7 +1732,7 @@ namespace GARRERIA.AccBusiness.Ledger
                         {
                             string value = string.Empty;
                             int nbsite = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
-                            if (mGARRERIAMain.CommunicateManager.IsPulic("PAYMENT_LEDGER"))
+                            if (mGARRERIAMain.CommunicateManager.IsNameField("PAYMENT_LEDGER"))
                             {
                                 for (int j = 0; j < nbsite; j++)
                                 {

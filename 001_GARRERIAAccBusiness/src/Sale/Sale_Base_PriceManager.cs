@@ -243,7 +243,7 @@ namespace GARRERIA.AccBusiness.Sale
                         newrow["UNIT_ID"] = dr["UNIT_ID"];
                         newrow["ITEM_NAME"] = this.GARRERIAMain.TableManager.GetRowValueByColumn(DataSet.Tables["DM_ITEM"], "DM_ITEM", "ITEM_NAME", dr["ITEM_ID"].ToString());
                         newrow["PR_DETAIL_ID"] = dr["PR_DETAIL_ID"];
-                        newrow["PR_DETAIL_NAME"] = this.GARRERIAMain.TableManager.GetNameFieldValue("DM_PR_DETAIL", "PR_DETAIL_NAME", "PR_DETAIL_ID", dr["PR_DETAIL_ID"].ToString());
+                        newrow["PR_DETAIL_NAME"] = this.GARRERIAMain.TableManager.QueryValue("DM_PR_DETAIL", "PR_DETAIL_NAME", "PR_DETAIL_ID", dr["PR_DETAIL_ID"].ToString());
                         newrow["CURRENCY_ID"] = dr["CURRENCY_ID"];
                         newrow["UNIT_PRICE_ORIG_" + dr["PRICE_LEVEL_ID"].ToString()] = dr["UNIT_PRICE_ORIG"];
                         newrow.EndEdit();

@@ -24,7 +24,7 @@ namespace GARRERIA.AccBusiness.Warehouse
             {
                 if (mGARRERIAMain.IsMultiSite)
                 {
-                    if (this.mGARRERIAMain.CommunicateManager.IsExit("WAREHOUSE"))
+                    if (this.mGARRERIAMain.CommunicateManager.IsBoundField("WAREHOUSE"))
                     {
                         // Keys are read before the delete because once the rows are gone there is
                         // nothing left to log.
@@ -47,7 +47,7 @@ namespace GARRERIA.AccBusiness.Warehouse
                             // IsDelete is checked per row although it does not depend on the row;
                             // when it is false no log rows are added and the delete still goes
                             // ahead unlogged.
-                            if (this.mGARRERIAMain.CommunicateManager.IsDelete("WAREHOUSE"))
+                            if (this.mGARRERIAMain.CommunicateManager.IsRequiredField("WAREHOUSE"))
                             {
                                 result = true;
                                 ((IHead)obj).DataState = DataState.Deleted;
@@ -77,7 +77,7 @@ namespace GARRERIA.AccBusiness.Warehouse
                                     // zero or less gives an empty string.
                                     string _children = string.Empty;
                                     int _numberWs = Convert.ToInt32(this.mGARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
-                                    if (mGARRERIAMain.CommunicateManager.IsPulic("WAREHOUSE"))
+                                    if (mGARRERIAMain.CommunicateManager.IsNameField("WAREHOUSE"))
                                     {
                                         for (int i = 0; i < _numberWs; i++)
                                         {

@@ -191,7 +191,7 @@ namespace GARRERIA.AccBusiness.Warehouse
         {
             DbTransaction tran = null;
 
-            if (this.IsDataLog && this.mGARRERIAMain.IsMultiSite && this.mGARRERIAMain.CommunicateManager.IsExit(DataName.WAREHOUSE))
+            if (this.IsDataLog && this.mGARRERIAMain.IsMultiSite && this.mGARRERIAMain.CommunicateManager.IsBoundField(DataName.WAREHOUSE))
             {
                 String sql = "SELECT PR_KEY_WAREHOUSE from WAREHOUSE where tran_id=" + mGARRERIAMain.BuildParameterName("tran_id") + " and pr_key_warehouse=" + mGARRERIAMain.BuildParameterName("pr_key_warehouse");
                 DbCommand selectCommand = this.mGARRERIAMain.DbMain.GetSqlStringCommand(sql);
@@ -205,7 +205,7 @@ namespace GARRERIA.AccBusiness.Warehouse
                     IHead head = (IHead)Activator.CreateInstance(((Global.Classes.ClassInfo)Global.Classes.Registrator.Hash[DataName.WAREHOUSE]).Type);
 
                     bool isadd = false;
-                    if (this.mGARRERIAMain.CommunicateManager.IsDelete(DataName.WAREHOUSE))
+                    if (this.mGARRERIAMain.CommunicateManager.IsRequiredField(DataName.WAREHOUSE))
                     {
                         isadd = true;
                         head.DataState = Global.Classes.DataState.Delete;
@@ -231,7 +231,7 @@ namespace GARRERIA.AccBusiness.Warehouse
                             // One flag character per workstation: all '0' when the table is
                             // public, otherwise all '1'. Example: NUMBER_WORKSTATION = 3 gives
                             // "000" or "111".
-                            if (this.mGARRERIAMain.CommunicateManager.IsPulic(DataName.WAREHOUSE))
+                            if (this.mGARRERIAMain.CommunicateManager.IsNameField(DataName.WAREHOUSE))
                             {
                                 for (int i = 0; i < numberDownloadServer; i++)
                                 {

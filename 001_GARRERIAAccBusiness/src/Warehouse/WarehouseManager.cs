@@ -149,7 +149,7 @@ namespace GARRERIA.AccBusiness.Warehouse
             // back the transaction discards both together.
             if (IsDataLog && mGARRERIAMain.IsMultiSite)
             {
-                if (mGARRERIAMain.CommunicateManager.IsExit("WAREHOUSE"))
+                if (mGARRERIAMain.CommunicateManager.IsBoundField("WAREHOUSE"))
                 {
                     // The buffer is emptied first so entries left from an earlier call are not
                     // inserted again.
@@ -160,7 +160,7 @@ namespace GARRERIA.AccBusiness.Warehouse
                         var headbase = (IHead) Activator.CreateInstance(classinfo.Type);
                         // Entries are only added when WAREHOUSE is configured to sync new records.
                         // If it is not, mDataLog stays empty and the insert below writes nothing.
-                        if (mGARRERIAMain.CommunicateManager.IsNew("WAREHOUSE"))
+                        if (mGARRERIAMain.CommunicateManager.IsVisibleField("WAREHOUSE"))
                         {
                             headbase.DataState = DataState.New;
                             // IdValue is read through the registered id field of the WAREHOUSE
@@ -186,7 +186,7 @@ namespace GARRERIA.AccBusiness.Warehouse
                                 // "111" when it is not. A value of 0 gives an empty string, and a
                                 // non-numeric value makes Convert.ToInt32 throw.
                                 var num = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
-                                if (mGARRERIAMain.CommunicateManager.IsPulic("WAREHOUSE"))
+                                if (mGARRERIAMain.CommunicateManager.IsNameField("WAREHOUSE"))
                                 {
                                     for (int i = 0; i < num; i++)
                                         download += "0";
@@ -257,7 +257,7 @@ namespace GARRERIA.AccBusiness.Warehouse
             DbCommand cmd;
             if (IsDataLog && mGARRERIAMain.IsMultiSite)
             {
-                if (mGARRERIAMain.CommunicateManager.IsExit("WAREHOUSE"))
+                if (mGARRERIAMain.CommunicateManager.IsBoundField("WAREHOUSE"))
                 {
                     // The keys are read before the delete, because once the rows are gone nothing
                     // would remain to log.
@@ -280,7 +280,7 @@ namespace GARRERIA.AccBusiness.Warehouse
                         var classinfo = (ClassInfo) Registrator.Hash["WAREHOUSE"];
                         var headbase = (IHead) Activator.CreateInstance(classinfo.Type);
                         bool blnadd = false;
-                        if (mGARRERIAMain.CommunicateManager.IsDelete("WAREHOUSE"))
+                        if (mGARRERIAMain.CommunicateManager.IsRequiredField("WAREHOUSE"))
                         {
                             blnadd = true;
                             headbase.DataState = DataState.Delete;
@@ -302,7 +302,7 @@ namespace GARRERIA.AccBusiness.Warehouse
                             {
                                 string download = string.Empty;
                                 var num = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
-                                if (mGARRERIAMain.CommunicateManager.IsPulic("WAREHOUSE"))
+                                if (mGARRERIAMain.CommunicateManager.IsNameField("WAREHOUSE"))
                                 {
                                     for (int i = 0; i < num; i++)
                                         download += "0";
@@ -353,7 +353,7 @@ namespace GARRERIA.AccBusiness.Warehouse
 
             if (IsDataLog && mGARRERIAMain.IsMultiSite)
             {
-                if (mGARRERIAMain.CommunicateManager.IsExit("WAREHOUSE"))
+                if (mGARRERIAMain.CommunicateManager.IsBoundField("WAREHOUSE"))
                 {
                     var sqlselect = "select PR_KEY_WAREHOUSE from warehouse where tran_id=" + mGARRERIAMain.BuildParameterName("tran_id") + " and tran_date=" +
                         mGARRERIAMain.BuildParameterName("tran_date") + " and " + sql;
@@ -372,7 +372,7 @@ namespace GARRERIA.AccBusiness.Warehouse
                         var classinfo = (ClassInfo)Registrator.Hash["WAREHOUSE"];
                         var headbase = (IHead)Activator.CreateInstance(classinfo.Type);
                         bool blnadd = false;
-                        if (mGARRERIAMain.CommunicateManager.IsDelete("WAREHOUSE"))
+                        if (mGARRERIAMain.CommunicateManager.IsRequiredField("WAREHOUSE"))
                         {
                             blnadd = true;
                             headbase.DataState = DataState.Delete;
@@ -392,7 +392,7 @@ namespace GARRERIA.AccBusiness.Warehouse
                             {
                                 string download = string.Empty;
                                 var num = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
-                                if (mGARRERIAMain.CommunicateManager.IsPulic("WAREHOUSE"))
+                                if (mGARRERIAMain.CommunicateManager.IsNameField("WAREHOUSE"))
                                 {
                                     for (int i = 0; i < num; i++)
                                         download += "0";
@@ -434,7 +434,7 @@ namespace GARRERIA.AccBusiness.Warehouse
 
             if (IsDataLog && mGARRERIAMain.IsMultiSite)
             {
-                if (mGARRERIAMain.CommunicateManager.IsExit("WAREHOUSE"))
+                if (mGARRERIAMain.CommunicateManager.IsBoundField("WAREHOUSE"))
                 {
                     // The select and the delete must keep the same conditions. Otherwise the keys
                     // logged would differ from the rows deleted.
@@ -456,7 +456,7 @@ namespace GARRERIA.AccBusiness.Warehouse
                         var classinfo = (ClassInfo)Registrator.Hash["WAREHOUSE"];
                         var headbase = (IHead)Activator.CreateInstance(classinfo.Type);
                         bool blnadd = false;
-                        if (mGARRERIAMain.CommunicateManager.IsDelete("WAREHOUSE"))
+                        if (mGARRERIAMain.CommunicateManager.IsRequiredField("WAREHOUSE"))
                         {
                             blnadd = true;
                             headbase.DataState = DataState.Delete;
@@ -476,7 +476,7 @@ namespace GARRERIA.AccBusiness.Warehouse
                             {
                                 string download = string.Empty;
                                 var num = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
-                                if (mGARRERIAMain.CommunicateManager.IsPulic("WAREHOUSE"))
+                                if (mGARRERIAMain.CommunicateManager.IsNameField("WAREHOUSE"))
                                 {
                                     for (int i = 0; i < num; i++)
                                         download += "0";
@@ -519,7 +519,7 @@ namespace GARRERIA.AccBusiness.Warehouse
             DbCommand cmd;
             if (IsDataLog && mGARRERIAMain.IsMultiSite)
             {
-                if (mGARRERIAMain.CommunicateManager.IsExit("WAREHOUSE"))
+                if (mGARRERIAMain.CommunicateManager.IsBoundField("WAREHOUSE"))
                 {
                     sql = "select PR_KEY_WAREHOUSE from warehouse where tran_id=" + mGARRERIAMain.BuildParameterName("tran_id") + " and pr_key=" + mGARRERIAMain.BuildParameterName("pr_key");
                     var cmdselect = mGARRERIAMain.DbMain.GetSqlStringCommand(sql);
@@ -536,7 +536,7 @@ namespace GARRERIA.AccBusiness.Warehouse
                         var classinfo = (ClassInfo)Registrator.Hash["WAREHOUSE"];
                         var headbase = (IHead)Activator.CreateInstance(classinfo.Type);
                         bool blnadd = false;
-                        if (mGARRERIAMain.CommunicateManager.IsDelete("WAREHOUSE"))
+                        if (mGARRERIAMain.CommunicateManager.IsRequiredField("WAREHOUSE"))
                         {
                             blnadd = true;
                             headbase.DataState = DataState.Delete;
@@ -556,7 +556,7 @@ namespace GARRERIA.AccBusiness.Warehouse
                             {
                                 string download = string.Empty;
                                 var num = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
-                                if (mGARRERIAMain.CommunicateManager.IsPulic("WAREHOUSE"))
+                                if (mGARRERIAMain.CommunicateManager.IsNameField("WAREHOUSE"))
                                 {
                                     for (int i = 0; i < num; i++)
                                         download += "0";

@@ -87,7 +87,7 @@ namespace GARRERIA.AccUI.Asset
                 case "ORGANIZATION_ID": return GARRERIAMain.SystemVars.GetSystemVar("ORGANIZATION_ID").ToString().Trim();
                 // Only row 0 is read, so an empty table throws here and in the cases below.
                 case "PR_DETAIL_ID": return base.DataSet.Tables[tablename].Rows[0]["PR_DETAIL_ID"].ToString();
-                case "PR_DETAIL_NAME": return GARRERIAMain.TableManager.GetNameFieldValue("DM_PR_DETAIL", "PR_DETAIL_NAME", "PR_DETAIL_ID", base.DataSet.Tables[tblAdjustment.TableName].Rows[0]["PR_DETAIL_ID"].ToString());
+                case "PR_DETAIL_NAME": return GARRERIAMain.TableManager.QueryValue("DM_PR_DETAIL", "PR_DETAIL_NAME", "PR_DETAIL_ID", base.DataSet.Tables[tblAdjustment.TableName].Rows[0]["PR_DETAIL_ID"].ToString());
                 case "ADJUST_DATE": return Functions.ConvertDateToString((DateTime)base.DataSet.Tables[tblAdjustment.TableName].Rows[0]["ADJUSTMENT_DATE"]);
                 case "STRING_ADJUST_DATE":
                     // The cast throws if ADJUSTMENT_DATE is DBNull.

@@ -188,7 +188,7 @@ namespace GARRERIA.AccUI.Prints
                 case "PR_DETAIL_NAME":
                     // This overload takes a table name plus the name and key column names, not a
                     // DataTable from the manager's DataSet.
-                    return GARRERIAMain.TableManager.GetNameFieldValue("DM_PR_DETAIL",
+                    return GARRERIAMain.TableManager.QueryValue("DM_PR_DETAIL",
                                                                   "PR_DETAIL_NAME",
                                                                   "PR_DETAIL_ID",
                                                                   manager.ObjectList[0].DataTable.Rows[0]["PR_DETAIL_ID"].ToString());

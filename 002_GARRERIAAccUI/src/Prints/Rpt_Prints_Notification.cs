@@ -115,7 +115,7 @@ namespace GARRERIA.AccUI.Prints
                 case "PR_DETAIL_ID":
                     return manager.ObjectList[0].DataTable.Rows[0]["PR_DETAIL_ID"].ToString();
                 case "PR_DETAIL_NAME":
-                    return GARRERIAMain.TableManager.GetNameFieldValue("DM_PR_DETAIL",
+                    return GARRERIAMain.TableManager.QueryValue("DM_PR_DETAIL",
                                                                   "PR_DETAIL_NAME",
                                                                   "PR_DETAIL_ID",
                                                                   manager.ObjectList[0].DataTable.Rows[0]["PR_DETAIL_ID"].ToString());

@@ -167,7 +167,7 @@ namespace GARRERIA.AccUI.Prints
                 case "PR_DETAIL_NAME":
                     // This lookup uses the overload that takes the table, field and key by name,
                     // unlike the other name lookups, which pass a loaded DataTable.
-                    return GARRERIAMain.TableManager.GetNameFieldValue("DM_PR_DETAIL", "PR_DETAIL_NAME", "PR_DETAIL_ID", manager.ObjectList[0].DataTable.Rows[0]["PR_DETAIL_ID"].ToString());
+                    return GARRERIAMain.TableManager.QueryValue("DM_PR_DETAIL", "PR_DETAIL_NAME", "PR_DETAIL_ID", manager.ObjectList[0].DataTable.Rows[0]["PR_DETAIL_ID"].ToString());
                 case "EXPENSE_ID":
                     return manager.ObjectList[0].DataTable.Rows[0]["EXPENSE_ID"].ToString();
                 case "EXPENSE_NAME":

@@ -129,7 +129,7 @@ namespace GARRERIA.AccUI.Sale
                 if (row.RowState != DataRowState.Deleted)
                 {
                     row["JOB_NAME"] = base.GARRERIAMain.TableManager.GetRowValue(base.ManagerBase.GetDm("DM_JOB"), "DM_JOB", row["JOB_ID"].ToString());
-                    row["PR_DETAIL_NAME"] = base.GARRERIAMain.TableManager.GetNameFieldValue("DM_PR_DETAIL", "PR_DETAIL_NAME", "PR_DETAIL_ID", row["PR_DETAIL_ID"].ToString());
+                    row["PR_DETAIL_NAME"] = base.GARRERIAMain.TableManager.QueryValue("DM_PR_DETAIL", "PR_DETAIL_NAME", "PR_DETAIL_ID", row["PR_DETAIL_ID"].ToString());
                     // ORIGIN stays at its empty default when the item id is not found in DM_ITEM.
                     DataRow row2 = base.ManagerBase.GetDm("DM_ITEM").Rows.Find(row["ITEM_ID"]);
                     if (row2 != null)

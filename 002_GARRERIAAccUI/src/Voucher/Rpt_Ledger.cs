@@ -37,7 +37,7 @@ namespace GARRERIA.AccUI.Voucher
             this.tblLerger = table;
             // The header fields are read from the first ledger row, so an empty table throws here,
             // before the report is built.
-            prdetailname = GARRERIAMain.TableManager.GetNameFieldValue("DM_PR_DETAIL", "PR_DETAIL_NAME", "PR_DETAIL_ID", this.tblLerger.Rows[0]["PR_DETAIL_ID"].ToString());
+            prdetailname = GARRERIAMain.TableManager.QueryValue("DM_PR_DETAIL", "PR_DETAIL_NAME", "PR_DETAIL_ID", this.tblLerger.Rows[0]["PR_DETAIL_ID"].ToString());
             this.SetDataSource();
             this.SetParameter();
         }
@@ -49,7 +49,7 @@ namespace GARRERIA.AccUI.Voucher
             // This call is required by the Win Form Designer.
             InitializeComponent();
             this.tblLerger = table;
-            prdetailname = GARRERIAMain.TableManager.GetNameFieldValue("DM_PR_DETAIL", "PR_DETAIL_NAME", "PR_DETAIL_ID", this.tblLerger.Rows[0]["PR_DETAIL_ID"].ToString());
+            prdetailname = GARRERIAMain.TableManager.QueryValue("DM_PR_DETAIL", "PR_DETAIL_NAME", "PR_DETAIL_ID", this.tblLerger.Rows[0]["PR_DETAIL_ID"].ToString());
             mGroupPrinting = groupprinting;
             addCmt = Add_Cmt;
             this.SetDataSource();

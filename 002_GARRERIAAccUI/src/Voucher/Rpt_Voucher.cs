@@ -36,7 +36,7 @@ namespace GARRERIA.AccUI.Voucher
 		{
             this.mGroupPrinting = groupprintting;
 			InitializeComponent();
-			this.prdetailname = this.GARRERIAMain.TableManager.GetNameFieldValue("DM_PR_DETAIL", "PR_DETAIL_NAME", "PR_DETAIL_ID", this.ManagerBase.ObjectList[0].DataTable.Rows[0]["PR_DETAIL_ID"].ToString());
+			this.prdetailname = this.GARRERIAMain.TableManager.QueryValue("DM_PR_DETAIL", "PR_DETAIL_NAME", "PR_DETAIL_ID", this.ManagerBase.ObjectList[0].DataTable.Rows[0]["PR_DETAIL_ID"].ToString());
 			this.SetDataSource();
 			this.SetParameter();
 		}

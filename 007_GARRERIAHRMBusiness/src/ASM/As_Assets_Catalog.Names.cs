@@ -3,7 +3,7 @@ namespace GARRERIA.HRMBusiness.ASM
 {
 	internal static partial class As_Assets_Catalog
 	{
-		public const string TABLE_NAME = "TABLE_NAME";
+		public const string TABLE_NAME = "As_Assets_Catalog";
 		public static class Field
 		{
 			public const string ASSETS_CATALOG_ID = "ASSETS_CATALOG_ID";

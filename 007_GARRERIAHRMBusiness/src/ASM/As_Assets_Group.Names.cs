@@ -5,6 +5,6 @@ namespace GARRERIA.HRMBusiness.ASM
 	{
 		public const string CODE = "CODE";
 		public const string NAME = "NAME";
-		public const string TABLE_NAME = "TABLE_NAME";
+		public const string TABLE_NAME = "As_Assets_Group";
 	}
 }

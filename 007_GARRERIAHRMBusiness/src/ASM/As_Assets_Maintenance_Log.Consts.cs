@@ -3,6 +3,6 @@ namespace GARRERIA.HRMBusiness.ASM
 {
 	public partial class As_Assets_Maintenance_Log
 	{
-		public const string TABLE_NAME = "TABLE_NAME";
+		public const string TABLE_NAME = "As_Assets_Maintenance_Log";
 	}
 }

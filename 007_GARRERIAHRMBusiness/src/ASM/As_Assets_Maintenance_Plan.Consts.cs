@@ -3,7 +3,7 @@ namespace GARRERIA.HRMBusiness.ASM
 {
 	public partial class As_Assets_Maintenance_Plan
 	{
-		public const string TABLE_NAME = "TABLE_NAME";
+		public const string TABLE_NAME = "As_Assets_Maintenance_Plan";
 		public static class Field
 		{
 			public const string ASSETS_MAINTAIN_PLAN_DATE = "ASSETS_MAINTAIN_PLAN_DATE";

@@ -3,6 +3,6 @@ namespace GARRERIA.HRMBusiness.ASM
 {
 	internal static partial class As_Assets_Register
 	{
-		public const string TABLE_NAME = "TABLE_NAME";
+		public const string TABLE_NAME = "As_Assets_Register";
 	}
 }

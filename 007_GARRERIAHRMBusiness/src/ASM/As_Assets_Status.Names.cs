@@ -4,7 +4,7 @@ namespace GARRERIA.HRMBusiness.ASM
 	internal static partial class As_Assets_Status
 	{
 		public const string ASSET_NO = "ASSET_NO";
-		public const string TABLE_NAME = "TABLE_NAME";
+		public const string TABLE_NAME = "As_Assets_Status";
 		public static class Field
 		{
 			public const string STATUS = "STATUS";

@@ -3,7 +3,7 @@ namespace GARRERIA.HRMBusiness.ASM
 {
 	internal static partial class As_Assets_Type_Const
 	{
-		public const string TABLE_NAME = "TABLE_NAME";
+		public const string TABLE_NAME = "As_Assets_Type_Const";
 		public const string TABLE_NAME_TEMP = "TABLE_NAME_TEMP";
 		public const string USE_CACHE = "USE_CACHE";
 	}

@@ -3,7 +3,7 @@ namespace GARRERIA.HRMBusiness.ASM
 {
 	internal static partial class As_Maintain_Log_Status
 	{
-		public const string TABLE_NAME = "TABLE_NAME";
+		public const string TABLE_NAME = "As_Maintain_Log_Status";
 		public static class Field
 		{
 			public const string STATUS = "STATUS";

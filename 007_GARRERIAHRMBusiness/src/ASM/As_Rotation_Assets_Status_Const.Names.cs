@@ -33,7 +33,7 @@ namespace GARRERIA.HRMBusiness.ASM
 		public const string ROTATION_STATUS = "ROTATION_STATUS";
 		public const string ROTATION_TYPE_ID = "ROTATION_TYPE_ID";
 		public const string ROW_NAME = "ROW_NAME";
-		public const string TABLE_NAME = "TABLE_NAME";
+		public const string TABLE_NAME = "As_Rotation_Assets_Status_Const";
 		public const string TRAN_DATE = "TRAN_DATE";
 		public const string TRAN_ID = "TRAN_ID";
 		public const string UNIT_ID = "UNIT_ID";

@@ -4,7 +4,7 @@ namespace GARRERIA.HRMBusiness.ASM
 	public partial class Asset_Maintain_Type
 	{
 		public const string BY_MONTH_NUMBER = "BY_MONTH_NUMBER";
-		public const string TABLE_NAME = "TABLE_NAME";
+		public const string TABLE_NAME = "Asset_Maintain_Type";
 		public static class Field
 		{
 			public const string RECURRING = "RECURRING";

@@ -5,6 +5,6 @@ namespace GARRERIA.HRMBusiness.ASM
 	{
 		public const string CORE_DEPT_ID = "CORE_DEPT_ID";
 		public const string DEPT_NAME = "DEPT_NAME";
-		public const string TABLE_NAME = "TABLE_NAME";
+		public const string TABLE_NAME = "Hr_Department";
 	}
 }

@@ -3,6 +3,6 @@ namespace GARRERIA.HRMBusiness.ASM
 {
 	internal static partial class Hr_Employee
 	{
-		public const string TABLE_NAME = "TABLE_NAME";
+		public const string TABLE_NAME = "Hr_Employee";
 	}
 }

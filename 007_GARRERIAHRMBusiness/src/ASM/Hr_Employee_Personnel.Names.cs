@@ -6,6 +6,6 @@ namespace GARRERIA.HRMBusiness.ASM
 		public const string EMPLOYEE_CODE = "EMPLOYEE_CODE";
 		public const string EMPLOYEE_ID = "EMPLOYEE_ID";
 		public const string EMPLOYEE_NAME = "EMPLOYEE_NAME";
-		public const string TABLE_NAME = "TABLE_NAME";
+		public const string TABLE_NAME = "Hr_Employee_Personnel";
 	}
 }

@@ -3,7 +3,7 @@ namespace GARRERIA.HRMBusiness.ASM
 {
 	public partial class Hr_Maintenance_Status
 	{
-		public const string TABLE_NAME = "TABLE_NAME";
+		public const string TABLE_NAME = "Hr_Maintenance_Status";
 		public static class Field
 		{
 			public const string STATUS = "STATUS";

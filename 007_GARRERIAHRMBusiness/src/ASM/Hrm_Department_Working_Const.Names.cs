@@ -3,7 +3,7 @@ namespace GARRERIA.HRMBusiness.ASM
 {
 	internal static partial class Hrm_Department_Working_Const
 	{
-		public const string TABLE_NAME = "TABLE_NAME";
+		public const string TABLE_NAME = "Hrm_Department_Working_Const";
 		public const string USE_CACHE = "USE_CACHE";
 	}
 }

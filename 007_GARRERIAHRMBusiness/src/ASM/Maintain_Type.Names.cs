@@ -6,7 +6,7 @@ namespace GARRERIA.HRMBusiness.ASM
 		public const string BY_DAY = "BY_DAY";
 		public const string BY_MONTH = "BY_MONTH";
 		public const string BY_YEAR = "BY_YEAR";
-		public const string TABLE_NAME = "TABLE_NAME";
+		public const string TABLE_NAME = "Maintain_Type";
 		public static class Field
 		{
 			public const string RECURRING = "RECURRING";

@@ -3,6 +3,6 @@ namespace GARRERIA.HRMBusiness.ASM
 {
 	internal static partial class Pr_Data_Temp
 	{
-		public const string TABLE_NAME = "TABLE_NAME";
+		public const string TABLE_NAME = "Pr_Data_Temp";
 	}
 }

@@ -4,7 +4,7 @@ namespace GARRERIA.HRMBusiness.ASM
 	public partial class Rotation_Type
 	{
 		public const string Rotation_Type_Reclaim = "Rotation_Type_Reclaim";
-		public const string TABLE_NAME = "TABLE_NAME";
+		public const string TABLE_NAME = "Rotation_Type";
 		public static class Columns
 		{
 			public const string ID = "ID";

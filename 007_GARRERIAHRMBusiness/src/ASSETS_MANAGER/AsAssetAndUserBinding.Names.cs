@@ -3,6 +3,6 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
 {
 	internal static partial class AsAssetAndUserBinding
 	{
-		public const string TableName = "TableName";
+		public const string TableName = "AsAssetAndUserBinding";
 	}
 }

@@ -113,7 +113,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
         {
             // The "7=6" condition is never true, so the query returns the column layout with zero
             // rows. This gives an empty template to fill in.
-            string SQLQuery = GARRERIAMain.TableManager.GetSQLForEmptyData(NameCommon.SqlCommand, this.GetSQLQueryFromTable(), "7=6");
+            string SQLQuery = GARRERIAMain.TableManager.LoadLocalizedTableDefinition(NameCommon.SqlCommand, this.GetSQLQueryFromTable(), "7=6");
             DbCommand dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(SQLQuery);
             // Old rows are cleared first, so LoadDataSet does not merge the new result into stale
             // rows.

@@ -6,7 +6,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
     using System.Data;
     using System.Data.Common;
 
-    public class Asm_Rotation_Detail : ObjectBase
+    public partial class Asm_Rotation_Detail : ObjectBase
     {
         public string FR_KEY = string.Empty;
 

@@ -82,11 +82,11 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
         {
             if (dataSet.Tables.IndexOf(AsAsset.TableName) < 0)
             {
-                garreRiaMain.TableManager.LoadTableScheme(dataSet, AsAsset.TableName);
+                garreRiaMain.TableManager.LoadOrganizationTable(dataSet, AsAsset.TableName);
             }
             if (dataSet.Tables.IndexOf(AsAssetAndUserBinding.TableName) < 0)
             {
-                garreRiaMain.TableManager.LoadTableScheme(dataSet, AsAssetAndUserBinding.TableName);
+                garreRiaMain.TableManager.LoadOrganizationTable(dataSet, AsAssetAndUserBinding.TableName);
             }
             if (dataSet.Tables.IndexOf(Pr_Hr_Organization.TABLE_NAME) < 0)
             {
@@ -95,24 +95,24 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
 
             if (dataSet.Tables.IndexOf(Pr_Hr_Position_Level.TABLE_NAME) < 0)
             {
-                garreRiaMain.TableManager.LoadTableScheme(dataSet, Pr_Hr_Position_Level.TABLE_NAME);
+                garreRiaMain.TableManager.LoadOrganizationTable(dataSet, Pr_Hr_Position_Level.TABLE_NAME);
             }
             if (dataSet.Tables.IndexOf(Pr_Hr_Position.TABLE_NAME) < 0)
             {
-                garreRiaMain.TableManager.LoadTableScheme(dataSet, Pr_Hr_Position.TABLE_NAME);
+                garreRiaMain.TableManager.LoadOrganizationTable(dataSet, Pr_Hr_Position.TABLE_NAME);
             }
         }
 
         public override void RefreshDm()
         {
-            DataTable dt = garreRiaMain.TableManager.LoadTableScheme(dataSet, AsAsset.TableName);
-            DataTable dt1 = garreRiaMain.TableManager.LoadTableScheme(dataSet, AsAssetAndUserBinding.TableName);
-            DataTable dt2 = garreRiaMain.TableManager.LoadTableScheme(dataSet, "Fw_Check_Response");
-            DataTable dt3 = garreRiaMain.TableManager.LoadTableScheme(dataSet, "Fw_Check_Response_Detail");
-            DataTable dt4 = garreRiaMain.TableManager.LoadTableScheme(dataSet, Pr_Hr_Organization.TABLE_NAME);
-            DataTable dt5 = garreRiaMain.TableManager.LoadTableScheme(dataSet, Pr_Hr_Organization_Level.TABLE_NAME);
-            DataTable dt6 = garreRiaMain.TableManager.LoadTableScheme(dataSet, Pr_Hr_Organization_Pr_Hr_Position.TABLE_NAME);
-            DataTable dt7 = garreRiaMain.TableManager.LoadTableScheme(dataSet, Pr_Hr_Position.TABLE_NAME);
+            DataTable dt = garreRiaMain.TableManager.LoadOrganizationTable(dataSet, AsAsset.TableName);
+            DataTable dt1 = garreRiaMain.TableManager.LoadOrganizationTable(dataSet, AsAssetAndUserBinding.TableName);
+            DataTable dt2 = garreRiaMain.TableManager.LoadOrganizationTable(dataSet, "Fw_Check_Response");
+            DataTable dt3 = garreRiaMain.TableManager.LoadOrganizationTable(dataSet, "Fw_Check_Response_Detail");
+            DataTable dt4 = garreRiaMain.TableManager.LoadOrganizationTable(dataSet, Pr_Hr_Organization.TABLE_NAME);
+            DataTable dt5 = garreRiaMain.TableManager.LoadOrganizationTable(dataSet, Pr_Hr_Organization_Level.TABLE_NAME);
+            DataTable dt6 = garreRiaMain.TableManager.LoadOrganizationTable(dataSet, Pr_Hr_Organization_Pr_Hr_Position.TABLE_NAME);
+            DataTable dt7 = garreRiaMain.TableManager.LoadOrganizationTable(dataSet, Pr_Hr_Position.TABLE_NAME);
         }
         /// <summary>
         /// Reloads defaults and config for the new transaction id, and only once the header object

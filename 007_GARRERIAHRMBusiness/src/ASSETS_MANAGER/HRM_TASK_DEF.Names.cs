@@ -4,6 +4,6 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
 	internal static partial class HRM_TASK_DEF
 	{
 		public const string CHECK_INTERVAL_ID = "CHECK_INTERVAL_ID";
-		public const string TABLE_NAME = "TABLE_NAME";
+		public const string TABLE_NAME = "HRM_TASK_DEF";
 	}
 }

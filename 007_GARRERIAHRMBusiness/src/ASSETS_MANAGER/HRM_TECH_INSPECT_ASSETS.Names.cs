@@ -17,7 +17,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
 		public const string JOB_STATUS = "JOB_STATUS";
 		public const string JOB_TRAN_ID = "JOB_TRAN_ID";
 		public const string NOTE = "NOTE";
-		public const string TABLE_NAME = "TABLE_NAME";
+		public const string TABLE_NAME = "HRM_TECH_INSPECT_ASSETS";
 		public const string TASK_ID = "TASK_ID";
 		public const string TEMP_ID = "TEMP_ID";
 		public const string TO_DATE = "TO_DATE";

@@ -3,6 +3,6 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
 {
 	internal static partial class Pr_Hr_Position
 	{
-		public const string TABLE_NAME = "TABLE_NAME";
+		public const string TABLE_NAME = "Pr_Hr_Position";
 	}
 }

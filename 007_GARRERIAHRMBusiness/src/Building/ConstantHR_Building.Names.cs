@@ -8,7 +8,7 @@ namespace GARRERIA.HRMBusiness.Building
 		public const string ErrorMessageDMNotFound = "ErrorMessageDMNotFound";
 		public const string ErrorMessageNoDataInput = "ErrorMessageNoDataInput";
 		public const string Fields = "Fields";
-		public const string TableName = "TableName";
+		public const string TableName = "ConstantHR_Building";
 		public static class EnumHR_Building
 		{
 			public const int Address = 0;

@@ -6,6 +6,6 @@ namespace GARRERIA.HRMBusiness.Building
 		public const string CodeField = "CodeField";
 		public const string IdField = "IdField";
 		public const string NameField = "NameField";
-		public const string TableName = "TableName";
+		public const string TableName = "Fgl_Set_Prefix";
 	}
 }

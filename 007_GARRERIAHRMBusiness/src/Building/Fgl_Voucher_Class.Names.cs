@@ -6,6 +6,6 @@ namespace GARRERIA.HRMBusiness.Building
 		public const string CodeField = "CodeField";
 		public const string DescriptionField = "";
 		public const string PrKeyField = "PrKeyField";
-		public const string TableName = "TableName";
+		public const string TableName = "Fgl_Voucher_Class";
 	}
 }

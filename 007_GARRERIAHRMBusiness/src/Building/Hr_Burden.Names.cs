@@ -7,6 +7,6 @@ namespace GARRERIA.HRMBusiness.Building
 		public const string IsFixedRateField = "IsFixedRateField";
 		public const string KeyField = "KeyField";
 		public const string QuotaKeyField = "QuotaKeyField";
-		public const string TableName = "TableName";
+		public const string TableName = "Hr_Burden";
 	}
 }

@@ -5,6 +5,6 @@ namespace GARRERIA.HRMBusiness.Building
 	{
 		public const string CodeField = "CodeField";
 		public const string PrKeyField = "PrKeyField";
-		public const string TableName = "TableName";
+		public const string TableName = "Hr_Shift";
 	}
 }

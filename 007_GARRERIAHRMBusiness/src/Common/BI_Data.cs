@@ -77,27 +77,27 @@ namespace GARRERIA.HRMBusiness.Common
 
             // Each caption takes the localized resource by key and falls back to the built-in
             // default, so a missing translation still yields text instead of an empty label.
-            mstrTimekeepingContract = GARRERIAMain.ResourceManager.GetString("lbl_TimekeepingContract", Resources.lbl_TimekeepingContract);
-            mstrTotalSalaryEmployee = GARRERIAMain.ResourceManager.GetString("lbl_TotalSalaryEmployee", Resources.lbl_TotalSalaryEmployee);
+            mstrTimekeepingContract = GARRERIAMain.ResourceManager.GetLocalizedText("lbl_TimekeepingContract", Resources.lbl_TimekeepingContract);
+            mstrTotalSalaryEmployee = GARRERIAMain.ResourceManager.GetLocalizedText("lbl_TotalSalaryEmployee", Resources.lbl_TotalSalaryEmployee);
 
-            mstrTotalSalaryTotal = GARRERIAMain.ResourceManager.GetString("lbl_TotalSalaryTotal", Resources.lbl_TotalSalaryTotal);
+            mstrTotalSalaryTotal = GARRERIAMain.ResourceManager.GetLocalizedText("lbl_TotalSalaryTotal", Resources.lbl_TotalSalaryTotal);
 
             // Several keys differ from the field names, so renaming a field must not change the
             // key string or the translation lookup will miss.
-            mstrTotalSalaryTrialEmployee = GARRERIAMain.ResourceManager.GetString("lbl_TotalSalaryPTan", Resources.lbl_TotalSalaryPTan);
-            mstrTotalSalaryApprentice = GARRERIAMain.ResourceManager.GetString("lbl_TotalSalaryHViec", Resources.lbl_TotalSalaryHViec);
-            mstrTotalSalaryTemporaryEmployee = GARRERIAMain.ResourceManager.GetString("lbl_TotalSalaryNVThuViec", Resources.lbl_TotalSalaryNVThuViec);
-            mstrTotalSalaryTemporaryEmployee3People = GARRERIAMain.ResourceManager.GetString("lbl_TotalSalaryTemporaryEmployee3People", Resources.lbl_TotalSalaryTemporaryEmployee3People);
-            mstrTotalSalaryShortTermEmployee = GARRERIAMain.ResourceManager.GetString("lbl_TotalSalaryLDNganHan", Resources.lbl_TotalSalaryLDNganHan);
-            mstrTotalSalaryEmployeeLongTerm = GARRERIAMain.ResourceManager.GetString("lbl_TotalSalaryLDDaiHan", Resources.lbl_TotalSalaryLDDaiHan);
-            mstrTotalSalaryUntilEmployee = GARRERIAMain.ResourceManager.GetString("lbl_TotalSalaryLDXacDinh", Resources.lbl_TotalSalaryLDXacDinh);
-            mstrTotalSalaryCNKTCKHD12 = GARRERIAMain.ResourceManager.GetString("lbl_TotalSalaryCNKTCKHD12", Resources.lbl_TotalSalaryCNKTCKHD12);
-            mstrTotalSalaryKhoan = GARRERIAMain.ResourceManager.GetString("lbl_TotalSalaryKhoan", Resources.lbl_TotalSalaryKhoan);
-            mstrTotalSalarySPKhoan = GARRERIAMain.ResourceManager.GetString("lbl_TotalSalarySPKhoan", Resources.lbl_TotalSalarySPKhoan);
+            mstrTotalSalaryTrialEmployee = GARRERIAMain.ResourceManager.GetLocalizedText("lbl_TotalSalaryPTan", Resources.lbl_TotalSalaryPTan);
+            mstrTotalSalaryApprentice = GARRERIAMain.ResourceManager.GetLocalizedText("lbl_TotalSalaryHViec", Resources.lbl_TotalSalaryHViec);
+            mstrTotalSalaryTemporaryEmployee = GARRERIAMain.ResourceManager.GetLocalizedText("lbl_TotalSalaryNVThuViec", Resources.lbl_TotalSalaryNVThuViec);
+            mstrTotalSalaryTemporaryEmployee3People = GARRERIAMain.ResourceManager.GetLocalizedText("lbl_TotalSalaryTemporaryEmployee3People", Resources.lbl_TotalSalaryTemporaryEmployee3People);
+            mstrTotalSalaryShortTermEmployee = GARRERIAMain.ResourceManager.GetLocalizedText("lbl_TotalSalaryLDNganHan", Resources.lbl_TotalSalaryLDNganHan);
+            mstrTotalSalaryEmployeeLongTerm = GARRERIAMain.ResourceManager.GetLocalizedText("lbl_TotalSalaryLDDaiHan", Resources.lbl_TotalSalaryLDDaiHan);
+            mstrTotalSalaryUntilEmployee = GARRERIAMain.ResourceManager.GetLocalizedText("lbl_TotalSalaryLDXacDinh", Resources.lbl_TotalSalaryLDXacDinh);
+            mstrTotalSalaryCNKTCKHD12 = GARRERIAMain.ResourceManager.GetLocalizedText("lbl_TotalSalaryCNKTCKHD12", Resources.lbl_TotalSalaryCNKTCKHD12);
+            mstrTotalSalaryKhoan = GARRERIAMain.ResourceManager.GetLocalizedText("lbl_TotalSalaryKhoan", Resources.lbl_TotalSalaryKhoan);
+            mstrTotalSalarySPKhoan = GARRERIAMain.ResourceManager.GetLocalizedText("lbl_TotalSalarySPKhoan", Resources.lbl_TotalSalarySPKhoan);
 
-            mstrOfEmployee = GARRERIAMain.ResourceManager.GetString("lbl_OfEmployee", Resources.lbl_OfEmployee);
-            mstrOfEmployeeTrial = GARRERIAMain.ResourceManager.GetString("lbl_OfEmployeeTrial", Resources.lbl_OfEmployeeTrial);
-            mstrOfEmployeeApprentice = GARRERIAMain.ResourceManager.GetString("lbl_OfEmployeeApprentice", Resources.lbl_OfEmployeeApprentice);
+            mstrOfEmployee = GARRERIAMain.ResourceManager.GetLocalizedText("lbl_OfEmployee", Resources.lbl_OfEmployee);
+            mstrOfEmployeeTrial = GARRERIAMain.ResourceManager.GetLocalizedText("lbl_OfEmployeeTrial", Resources.lbl_OfEmployeeTrial);
+            mstrOfEmployeeApprentice = GARRERIAMain.ResourceManager.GetLocalizedText("lbl_OfEmployeeApprentice", Resources.lbl_OfEmployeeApprentice);
 
         }
         #endregion

@@ -13,7 +13,7 @@ namespace GARRERIA.HRMBusiness.Digital
 		public const string ORDINAL_POSITION = "ORDINAL_POSITION";
 		public const string RELATION_ID = "RELATION_ID";
 		public const string TABLE_ID = "TABLE_ID";
-		public const string TABLE_NAME = "TABLE_NAME";
+		public const string TABLE_NAME = "CColumnName";
 		public const string VALVE = "VALVE";
 	}
 }

@@ -3,7 +3,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 {
 	internal static partial class Approved_Step
 	{
-		public const string TableName = "TableName";
+		public const string TableName = "Approved_Step";
 		public const string col_configemployeestepid = "col_configemployeestepid";
 	}
 }

@@ -4,6 +4,6 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 	internal static partial class Customer_Customer
 	{
 		public const string ID_FIELD = "ID_FIELD";
-		public const string TABLE_NAME = "TABLE_NAME";
+		public const string TABLE_NAME = "Customer_Customer";
 	}
 }

@@ -8,6 +8,6 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 		public const string LEADER_ID = "LEADER_ID";
 		public const string PROJECT_ID = "PROJECT_ID";
 		public const string PROJECT_NAME = "PROJECT_NAME";
-		public const string TABLE_NAME = "TABLE_NAME";
+		public const string TABLE_NAME = "Dm_Project";
 	}
 }

@@ -10,6 +10,6 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 		public const string DISPLAY_TABLE_NAME = "DISPLAY_TABLE_NAME";
 		public const string NAME_PK_DM_Type_Employee_Id = "NAME_PK_DM_Type_Employee_Id";
 		public const string NAME_PK_DM_Type_Employee_Name = "NAME_PK_DM_Type_Employee_Name";
-		public const string TABLE_NAME = "TABLE_NAME";
+		public const string TABLE_NAME = "Dm_Type_Employee";
 	}
 }

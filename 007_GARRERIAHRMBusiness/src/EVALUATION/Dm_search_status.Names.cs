@@ -3,7 +3,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 {
 	internal static partial class Dm_search_status
 	{
-		public const string TableName = "TableName";
+		public const string TableName = "Dm_search_status";
 		public const string col_search_status_id = "col_search_status_id";
 		public const string col_search_status_name = "col_search_status_name";
 	}

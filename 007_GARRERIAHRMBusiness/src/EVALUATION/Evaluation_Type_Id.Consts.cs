@@ -4,6 +4,6 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 	public partial class Evaluation_Type_Id
 	{
 		public const string IN_EVALUATION_KPI_STEP = "IN_EVALUATION_KPI_STEP";
-		public const string TableName = "TableName";
+		public const string TableName = "Evaluation_Type_Id";
 	}
 }

@@ -40,9 +40,9 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                 + Hr_Candidates_Rec_Status.Can_Approved + Resources.SqlStatusThen + this.GARRERIAMain.MsgManager.Localize(Hr_Candidates_Rec_Status.Can_Approved) + Resources.SqlRecStatusWhen
                 + Hr_Candidates_Rec_Status.Is_Employee + Resources.SqlStatusThen + this.GARRERIAMain.MsgManager.Localize(Hr_Candidates_Rec_Status.Is_Employee) + Resources.SqlRecStatusWhen
                 + Hr_Candidates_Rec_Status.Is_Official + Resources.SqlStatusThen + this.GARRERIAMain.MsgManager.Localize(Hr_Candidates_Rec_Status.Is_Official) + Resources.SqlEvaluationTypeCase
-                + Evaluation_Type_Id.RECURRENT + Resources.SqlEvaluationTypeThen + this.GARRERIAMain.ResourceManager.GetString(Resources.EvaluationTypeKey + Evaluation_Type_Id.RECURRENT, Resources.Recurrent) + Resources.SqlEvaluationTypeWhenTopic
-                + Evaluation_Type_Id.TOPIC + Resources.SqlEvaluationTypeThen + this.GARRERIAMain.ResourceManager.GetString(Resources.EvaluationTypeKey + Evaluation_Type_Id.TOPIC, Resources.Topic) + Resources.SqlEvaluationTypeWhenSudden
-                + Evaluation_Type_Id.SUDDEN + Resources.SqlEvaluationTypeThen + this.GARRERIAMain.ResourceManager.GetString(Resources.EvaluationTypeKey + Evaluation_Type_Id.SUDDEN, Resources.Sudden) + Resources.MANAGER
+                + Evaluation_Type_Id.RECURRENT + Resources.SqlEvaluationTypeThen + this.GARRERIAMain.ResourceManager.GetLocalizedText(Resources.EvaluationTypeKey + Evaluation_Type_Id.RECURRENT, Resources.Recurrent) + Resources.SqlEvaluationTypeWhenTopic
+                + Evaluation_Type_Id.TOPIC + Resources.SqlEvaluationTypeThen + this.GARRERIAMain.ResourceManager.GetLocalizedText(Resources.EvaluationTypeKey + Evaluation_Type_Id.TOPIC, Resources.Topic) + Resources.SqlEvaluationTypeWhenSudden
+                + Evaluation_Type_Id.SUDDEN + Resources.SqlEvaluationTypeThen + this.GARRERIAMain.ResourceManager.GetLocalizedText(Resources.EvaluationTypeKey + Evaluation_Type_Id.SUDDEN, Resources.Sudden) + Resources.MANAGER
                 + IsManagerAll() + "is_view";
 
             if (isView_Copy)

@@ -3,6 +3,6 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 {
 	internal static partial class Hr_Employee_Check_DM
 	{
-		public const string TABLE_NAME = "TABLE_NAME";
+		public const string TABLE_NAME = "Hr_Employee_Check_DM";
 	}
 }

@@ -3,7 +3,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 {
 	internal static partial class Hr_Employee_TimeTable_DM
 	{
-		public const string TABLE_NAME = "TABLE_NAME";
+		public const string TABLE_NAME = "Hr_Employee_TimeTable_DM";
 		public const string TIMETABLE_ID_FLD = "TIMETABLE_ID_FLD";
 	}
 }

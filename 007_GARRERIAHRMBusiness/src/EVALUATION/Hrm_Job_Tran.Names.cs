@@ -3,6 +3,6 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 {
 	internal static partial class Hrm_Job_Tran
 	{
-		public const string TableName = "TableName";
+		public const string TableName = "Hrm_Job_Tran";
 	}
 }

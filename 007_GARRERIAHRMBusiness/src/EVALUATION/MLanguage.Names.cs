@@ -3,6 +3,6 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 {
 	internal static partial class MLanguage
 	{
-		public const string TableName = "TableName";
+		public const string TableName = "MLanguage";
 	}
 }

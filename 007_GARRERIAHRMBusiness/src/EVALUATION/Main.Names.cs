@@ -28,7 +28,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 			public const string PR_KEY_COPY = "PR_KEY_COPY";
 			public const string STATUS_ID = "STATUS_ID";
 			public const string STATUS_NAME = "STATUS_NAME";
-			public const string TABLE_NAME = "TABLE_NAME";
+			public const string TABLE_NAME = "ColumnName";
 			public const string TYPE_ID = "TYPE_ID";
 			public const string TYPE_NAME = "TYPE_NAME";
 			public const string WORK_TIME_ID = "WORK_TIME_ID";

@@ -13,7 +13,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 		public const string PRODUCT = "PRODUCT";
 		public const string PROJECT = "PROJECT";
 		public const string SUBTASK = "SUBTASK";
-		public const string TABLE_NAME = "TABLE_NAME";
+		public const string TABLE_NAME = "ProjectType";
 		public const string TASK = "TASK";
 		public const string V3 = "V3";
 	}

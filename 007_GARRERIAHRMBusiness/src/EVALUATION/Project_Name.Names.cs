@@ -5,6 +5,6 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 	{
 		public const string ID_FIELD = "ID_FIELD";
 		public const string NAME_FIELD = "NAME_FIELD";
-		public const string TABLE_NAME = "TABLE_NAME";
+		public const string TABLE_NAME = "Project_Name";
 	}
 }

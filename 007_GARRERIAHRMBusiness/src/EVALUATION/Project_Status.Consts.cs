@@ -3,6 +3,6 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 {
 	public partial class Project_Status
 	{
-		public const string TABLE_NAME = "TABLE_NAME";
+		public const string TABLE_NAME = "Project_Status";
 	}
 }

@@ -23,7 +23,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 				public const string Pr_Org_Detail_ID = "Pr_Org_Detail_ID";
 				public const string Running_Num = "Running_Num";
 				public const string Supporter_ID = "Supporter_ID";
-				public const string TableName = "TableName";
+				public const string TableName = "Hr_Employee_Kpi_Detail";
 				public const string Target_Num = "Target_Num";
 				public const string Unit_Code = "Unit_Code";
 				public const string Used_Status = "Used_Status";
@@ -33,12 +33,12 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 			{
 				public const string RANK_TYPE = "RANK_TYPE";
 				public const string TITLE = "TITLE";
-				public const string TableName = "TableName";
+				public const string TableName = "Hr_Kpi_Rank";
 				public const string WINNER_NUM = "WINNER_NUM";
 			}
 			public static class Hr_Kpi_Rank_B
 			{
-				public const string TableName = "TableName";
+				public const string TableName = "Hr_Kpi_Rank_B";
 			}
 		}
 	}

@@ -3,6 +3,6 @@ namespace GARRERIA.HRMBusiness.HIS
 {
 	internal static partial class His_HOSPITAL
 	{
-		public const string TABLE_NAME = "TABLE_NAME";
+		public const string TABLE_NAME = "His_HOSPITAL";
 	}
 }

@@ -3,6 +3,6 @@ namespace GARRERIA.HRMBusiness.HIS
 {
 	internal static partial class His_Partner_Group
 	{
-		public const string TABLE_NAME = "TABLE_NAME";
+		public const string TABLE_NAME = "His_Partner_Group";
 	}
 }

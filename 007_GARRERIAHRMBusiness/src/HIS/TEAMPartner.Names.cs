@@ -3,6 +3,6 @@ namespace GARRERIA.HRMBusiness.HIS
 {
 	internal static partial class TEAMPartner
 	{
-		public const string TABLE_NAME = "TABLE_NAME";
+		public const string TABLE_NAME = "TEAMPartner";
 	}
 }

@@ -96,7 +96,7 @@ namespace GARRERIA.HRMBusiness.HR
             contract_name = string.Empty;
 
 
-            string sql = String.Format(DataSource.Custom.DataSource.Hr_Contract_Employee_Current_Type_Id(ftsmain), ftsmain.TableManager.GetTableNames(DataSource.TableIds.Hr_Employee_Contract));
+            string sql = String.Format(DataSource.Custom.DataSource.Hr_Contract_Employee_Current_Type_Id(ftsmain), ftsmain.TableManager.LoadTableDefinition(DataSource.TableIds.Hr_Employee_Contract));
             System.Data.Common.DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(sql);
             ftsmain.DbMain.AddInParameter(cmd, Hr_Employee_Contract.Fields.EMPLOYEE_ID, DbType.String, employee_id);
 
@@ -119,7 +119,7 @@ namespace GARRERIA.HRMBusiness.HR
             contract_name = string.Empty;
 
 
-            string sql = String.Format(DataSource.Custom.DataSource.Hr_Contract_Trial(ftsmain), ftsmain.TableManager.GetTableNames(DataSource.TableIds.Hr_Employee_Contract));
+            string sql = String.Format(DataSource.Custom.DataSource.Hr_Contract_Trial(ftsmain), ftsmain.TableManager.LoadTableDefinition(DataSource.TableIds.Hr_Employee_Contract));
             System.Data.Common.DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(sql);
             ftsmain.DbMain.AddInParameter(cmd, Hr_Employee_Contract.Fields.EMPLOYEE_ID, DbType.String, employee_id);
 
@@ -137,7 +137,7 @@ namespace GARRERIA.HRMBusiness.HR
         public static object GetContractId(GARRERIAMain ftsmain, object employee_id, DateTime day_start, DateTime day_end)
         {
             string sql = String.Format(DataSource.Custom.DataSource.Hr_Employee_Contract_Current_ID(ftsmain),
-                ftsmain.TableManager.GetTableNames(DataSource.TableIds.Hr_Employee_Contract));
+                ftsmain.TableManager.LoadTableDefinition(DataSource.TableIds.Hr_Employee_Contract));
             System.Data.Common.DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(sql);
             ftsmain.DbMain.AddInParameter(cmd, Hr_Employee_Contract.Fields.EMPLOYEE_ID, DbType.String, employee_id);
             ftsmain.DbMain.AddInParameter(cmd, Hr_Employee_Contract.Fields.CONTRACT_DAY_START, DbType.DateTime, day_start);
@@ -163,7 +163,7 @@ namespace GARRERIA.HRMBusiness.HR
             contract_name = string.Empty;
 
 
-            string sql = String.Format(DataSource.Custom.DataSource.Hr_Contract_Employee_Current_Type_Id(ftsmain), ftsmain.TableManager.GetTableNames(DataSource.TableIds.Hr_Employee_Contract));
+            string sql = String.Format(DataSource.Custom.DataSource.Hr_Contract_Employee_Current_Type_Id(ftsmain), ftsmain.TableManager.LoadTableDefinition(DataSource.TableIds.Hr_Employee_Contract));
             System.Data.Common.DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(sql);
             ftsmain.DbMain.AddInParameter(cmd, Hr_Employee_Contract.Fields.EMPLOYEE_ID, DbType.String, employee_id);
 
@@ -178,7 +178,7 @@ namespace GARRERIA.HRMBusiness.HR
         public bool GetContract_Is_Official(GARRERIAMain ftsmain, string contract_type_id)
         {
 
-            string sql = String.Format(DataSource.Custom.DataSource.Hr_Contract_Type_IS_OFFICIAL(ftsmain), ftsmain.TableManager.GetTableNames(DataSource.TableIds.Dm_Contract_Type));
+            string sql = String.Format(DataSource.Custom.DataSource.Hr_Contract_Type_IS_OFFICIAL(ftsmain), ftsmain.TableManager.LoadTableDefinition(DataSource.TableIds.Dm_Contract_Type));
 
             System.Data.Common.DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(sql);
             ftsmain.DbMain.AddInParameter(cmd, Dm_Contract_Type.Fields.CONTRACT_TYPE_ID, DbType.String, contract_type_id);
@@ -204,7 +204,7 @@ namespace GARRERIA.HRMBusiness.HR
                 , DataTable.AsEnumerable().Select(c1 => c1.Field<Guid>(Hr_Employee_Contract.Fields.CONTRACT_ID).ToString()).Where(c1 => !String.IsNullOrEmpty(c1)).Distinct().ToArray());
 
             string SQL_Data = GARRERIA.HRMBusiness.DataSource.Custom.DataSource.Hr_Contract_Econtract_By_Id(GARRERIAMain).Replace("{0}",
-                GARRERIAMain.TableManager.GetTableNames(DataSource.TableIds.Hr_Employee_Contract));
+                GARRERIAMain.TableManager.LoadTableDefinition(DataSource.TableIds.Hr_Employee_Contract));
 
             System.Data.Common.DbCommand cmdl = GARRERIAMain.DbMain.GetSqlStringCommand(SQL_Data);
             GARRERIAMain.DbMain.AddInParameter(cmdl, "@CONTRACT_ID", DbType.String, list);
@@ -219,12 +219,12 @@ namespace GARRERIA.HRMBusiness.HR
             if (Convert.ToBoolean(GARRERIAMain.SystemVars["Is_Company_Esign_Approve_Enatles"]))
             {
                 sql = GARRERIA.HRMBusiness.DataSource.Custom.DataSource.Employee_Contract_Econtract_By_Id(GARRERIAMain).Replace("{0}",
-              GARRERIAMain.TableManager.GetTableNames(DataSource.TableIds.Hr_Employee_Contract_Sign)).Replace("@Is_Company_Esign_Approve_Enatles", Job_Tran_Status.APPROVED);
+              GARRERIAMain.TableManager.LoadTableDefinition(DataSource.TableIds.Hr_Employee_Contract_Sign)).Replace("@Is_Company_Esign_Approve_Enatles", Job_Tran_Status.APPROVED);
             }
             else
             {
                 sql = GARRERIA.HRMBusiness.DataSource.Custom.DataSource.Employee_Contract_Econtract_By_Id(GARRERIAMain).Replace("{0}",
-                GARRERIAMain.TableManager.GetTableNames(DataSource.TableIds.Hr_Employee_Contract_Sign));
+                GARRERIAMain.TableManager.LoadTableDefinition(DataSource.TableIds.Hr_Employee_Contract_Sign));
             }
 
             System.Data.Common.DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);

@@ -195,7 +195,7 @@ namespace GARRERIA.HRMBusiness.HR
                 // All changes are written in one call after the loop, so a failure earlier in the
                 // loop saves nothing.
                 Hr_Employee_Position.UpdateData();
-                this.cba4b49730de401a0c4073afab4cecdad.SystemVars.SET_GENERATE_INFORMATION(LibDms.HR_TABLE_TEMP_HISTORY.MA_TABLE, LibDms.HR_TABLE_TEMP_HISTORY.CBO_TABLES.ID_POSITION);
+                this.cba4b49730de401a0c4073afab4cecdad.SystemVars.SetSystemVarString(LibDms.HR_TABLE_TEMP_HISTORY.MA_TABLE, LibDms.HR_TABLE_TEMP_HISTORY.CBO_TABLES.ID_POSITION);
             // This method always returns false. Results are reported through the per-row message
             // and the modified and not-found counters.
             return false;

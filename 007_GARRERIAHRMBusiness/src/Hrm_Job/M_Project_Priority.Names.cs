@@ -3,6 +3,6 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
 {
 	internal static partial class M_Project_Priority
 	{
-		public const string TABLE_NAME = "TABLE_NAME";
+		public const string TABLE_NAME = "M_Project_Priority";
 	}
 }

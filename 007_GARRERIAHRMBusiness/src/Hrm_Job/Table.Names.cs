@@ -3,6 +3,6 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
 {
 	internal static partial class Table
 	{
-		public const string TABLE_NAME = "TABLE_NAME";
+		public const string TABLE_NAME = "Table";
 	}
 }

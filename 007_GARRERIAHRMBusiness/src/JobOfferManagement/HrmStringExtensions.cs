@@ -55,5 +55,37 @@ namespace GARRERIA.HRMBusiness
 			int index = string.IsNullOrEmpty(oldValue) ? -1 : value.IndexOf(oldValue, System.StringComparison.Ordinal);
 			return index < 0 ? value : value.Substring(0, index) + newValue + value.Substring(index + oldValue.Length);
 		}
+	
+		internal static bool Equal(this string value, string other)
+		{
+			return string.Equals(value, other);
+		}
+
+		/// <summary>
+		/// A row or setting value as a number; an empty value (null, DBNull, not a number) is zero.
+		/// </summary>
+		internal static decimal ToDecimal(this object value)
+		{
+			decimal result;
+			return value != null && value != System.DBNull.Value && decimal.TryParse(value.ToString(), out result) ? result : decimal.Zero;
+		}
+
+		/// <summary>
+		/// A row or setting value as a flag: true, "true" or a non-zero number.
+		/// </summary>
+		internal static bool ToBoolean(this object value)
+		{
+			if (value == null || value == System.DBNull.Value)
+			{
+				return false;
+			}
+			bool flag;
+			if (bool.TryParse(value.ToString(), out flag))
+			{
+				return flag;
+			}
+			decimal number;
+			return decimal.TryParse(value.ToString(), out number) && number != decimal.Zero;
+		}
 	}
 }

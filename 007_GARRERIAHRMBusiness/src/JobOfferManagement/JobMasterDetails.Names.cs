@@ -3,6 +3,6 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
 {
 	internal static partial class JobMasterDetails
 	{
-		public const string TABLE_NAME = "TABLE_NAME";
+		public const string TABLE_NAME = "JobMasterDetails";
 	}
 }

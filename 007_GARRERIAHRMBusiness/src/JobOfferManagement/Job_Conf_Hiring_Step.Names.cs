@@ -13,7 +13,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
 		public const string PARTICIPANT_FLD = "PARTICIPANT_FLD";
 		public const string STARTDATE_FLD = "STARTDATE_FLD";
 		public const string STEP = "STEP";
-		public const string TABLE_NAME = "TABLE_NAME";
+		public const string TABLE_NAME = "Job_Conf_Hiring_Step";
 		public const string TOPIC_FLD = "TOPIC_FLD";
 	}
 }

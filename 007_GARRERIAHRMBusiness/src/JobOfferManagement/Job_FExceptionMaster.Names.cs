@@ -3,6 +3,6 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
 {
 	internal static partial class Job_FExceptionMaster
 	{
-		public const string TABLE_NAME = "TABLE_NAME";
+		public const string TABLE_NAME = "Job_FExceptionMaster";
 	}
 }

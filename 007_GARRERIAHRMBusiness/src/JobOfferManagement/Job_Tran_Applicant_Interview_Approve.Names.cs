@@ -3,6 +3,6 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
 {
 	internal static partial class Job_Tran_Applicant_Interview_Approve
 	{
-		public const string TABLE_NAME = "TABLE_NAME";
+		public const string TABLE_NAME = "Job_Tran_Applicant_Interview_Approve";
 	}
 }

@@ -3,6 +3,6 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
 {
 	internal static partial class Job_Tran_Applicant_Referrer
 	{
-		public const string TABLE_NAME = "TABLE_NAME";
+		public const string TABLE_NAME = "Job_Tran_Applicant_Referrer";
 	}
 }

@@ -3,7 +3,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
 {
 	internal static partial class Job_Tran_Config_Employee_Step_Info
 	{
-		public const string TableName = "TableName";
+		public const string TableName = "Job_Tran_Config_Employee_Step_Info";
 		public const string frkey_step = "frkey_step";
 		public const string reject_by_step = "reject_by_step";
 		public const string status = "status";

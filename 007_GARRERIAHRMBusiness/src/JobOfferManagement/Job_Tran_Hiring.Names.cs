@@ -4,6 +4,6 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
 	internal static partial class Job_Tran_Hiring
 	{
 		public const string HIRINGID_FLD = "HIRINGID_FLD";
-		public const string TABLE_NAME = "TABLE_NAME";
+		public const string TABLE_NAME = "Job_Tran_Hiring";
 	}
 }

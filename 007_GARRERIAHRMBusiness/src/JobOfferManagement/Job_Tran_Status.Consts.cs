@@ -16,7 +16,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
 		public const string PROCESSING = "PROCESSING";
 		public const string STATUS_NAME = "STATUS_NAME";
 		public const string Status = "Status";
-		public const string TABLE_NAME = "TABLE_NAME";
+		public const string TABLE_NAME = "Job_Tran_Status";
 		public const string VERIFIED = "VERIFIED";
 		public const string WAITING = "WAITING";
 		public const string _Job_Tran_Status = "_Job_Tran_Status";

@@ -11,7 +11,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
 		{
 			public const string BRANCH_ID = "BRANCH_ID";
 			public const string BRANCH_NAME = "BRANCH_NAME";
-			public const string TABLE_NAME = "TABLE_NAME";
+			public const string TABLE_NAME = "Dm_Branch";
 		}
 		public static class Dm_Gender
 		{
@@ -25,7 +25,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
 			public const string FIRST_NAME_ENGLISH = "FIRST_NAME_ENGLISH";
 			public const string LAST_NAME = "LAST_NAME";
 			public const string LAST_NAME_ENGLISH = "LAST_NAME_ENGLISH";
-			public const string TABLE_NAME = "TABLE_NAME";
+			public const string TABLE_NAME = "Hrm_Employee";
 		}
 		public static class Hrm_Employee_Position
 		{
@@ -37,11 +37,11 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
 		public static class Hrm_Position
 		{
 			public const string POS_ID = "POS_ID";
-			public const string TABLE_NAME = "TABLE_NAME";
+			public const string TABLE_NAME = "Hrm_Position";
 		}
 		public static class Ht_Work_Schedule
 		{
-			public const string TABLE_NAME = "TABLE_NAME";
+			public const string TABLE_NAME = "Ht_Work_Schedule";
 			public const string WORKSCHEDULE_ID = "WORKSCHEDULE_ID";
 			public const string WORKSCHEDULE_NAME = "WORKSCHEDULE_NAME";
 		}
@@ -55,7 +55,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
 			public const string EMAIL_CC = "EMAIL_CC";
 			public const string GENDER = "GENDER";
 			public const string OFFER_NAME = "OFFER_NAME";
-			public const string TABLE_NAME = "TABLE_NAME";
+			public const string TABLE_NAME = "Jo_Offer_Config";
 			public const string TRAN_DATE = "TRAN_DATE";
 			public const string TRAN_DATE_FROM = "TRAN_DATE_FROM";
 			public const string TRAN_DATE_TO = "TRAN_DATE_TO";
@@ -69,7 +69,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
 			public const string EMAIL_PERSONAL = "EMAIL_PERSONAL";
 			public const string FULLNAME = "FULLNAME";
 			public const string GENDER_NAME = "GENDER_NAME";
-			public const string TABLE_NAME = "TABLE_NAME";
+			public const string TABLE_NAME = "Jo_Offer_Config_Detail";
 		}
 		public static class Org_Department
 		{
@@ -79,7 +79,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
 		{
 			public const string ORG_ID = "ORG_ID";
 			public const string ORG_NAME = "ORG_NAME";
-			public const string TABLE_NAME = "TABLE_NAME";
+			public const string TABLE_NAME = "Org_Organization";
 		}
 		public static class SCN
 		{

@@ -1,7 +1,7 @@
 // Names that UView_JT_Config.cs read as StepBy.X.
 namespace GARRERIA.HRMBusiness.JobOfferManagement
 {
-	internal static partial class StepBy
+	internal partial class StepBy
 	{
 		public const string Employee = "Employee";
 		public const string Organization = "Organization";

@@ -19,6 +19,6 @@ namespace GARRERIA.HRMBusiness.MES
 		public const string SQL_SELECT_DETAIL_5 = "";
 		public const string SQL_SELECT_DETAIL_6 = "";
 		public const string SUP_KEY = "SUP_KEY";
-		public const string TABLE_NAME = "TABLE_NAME";
+		public const string TABLE_NAME = "MESPoExpense";
 	}
 }

@@ -3,6 +3,6 @@ namespace GARRERIA.HRMBusiness.MES
 {
 	internal static partial class STOStores
 	{
-		public const string TABLE_NAME = "TABLE_NAME";
+		public const string TABLE_NAME = "STOStores";
 	}
 }

@@ -7,6 +7,6 @@ namespace GARRERIA.HRMBusiness.OBDAVEL
 		public const string DESCRIPTION = "";
 		public const string ID = "ID";
 		public const string NAME = "NAME";
-		public const string TABLE_NAME = "TABLE_NAME";
+		public const string TABLE_NAME = "Constants";
 	}
 }

@@ -5,6 +5,6 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
 	{
 		public const string ID_ = "ID_";
 		public const string Name = "Name";
-		public const string TableName = "TableName";
+		public const string TableName = "Sys_Meeting_Forms";
 	}
 }

@@ -4,6 +4,6 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
 	internal static partial class Sys_Project_Types
 	{
 		public const string IDFieldName = "IDFieldName";
-		public const string TableName = "TableName";
+		public const string TableName = "Sys_Project_Types";
 	}
 }

@@ -3,7 +3,6 @@ namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class Fn_Employee
     {
-        public const string Employee_ID = "Employee_ID";
         public const string Fld_Employee_ID = "Fld_Employee_ID";
     }
 }

@@ -3,8 +3,6 @@ namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class PRConstant
     {
-        public const string ActiveEmployeeCondition = "ActiveEmployeeCondition";
-        public const string LoadEmployeeName = "LoadEmployeeName";
         public const string LoadOrganization = "LoadOrganization";
         public const string LoadSalaryReason = "LoadSalaryReason";
         public const string LoadSalaryReasonEn = "LoadSalaryReasonEn";

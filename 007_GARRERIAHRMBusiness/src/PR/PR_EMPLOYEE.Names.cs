@@ -1,9 +1,8 @@
-// Names that Pr_Employee_Salary_Base_Edit.cs, Pr_Timekeeping_Type.cs read as PR_EMPLOYEE.X.
+// Names that Pr_Timekeeping_Type.cs read as PR_EMPLOYEE.X.
 namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class PR_EMPLOYEE
     {
-        public const string EMPLOYEE_ID = "EMPLOYEE_ID";
         public const string SELECT_EMPLOYEE_MAX = "";
     }
 }

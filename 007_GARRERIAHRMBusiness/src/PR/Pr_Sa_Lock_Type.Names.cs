@@ -5,10 +5,7 @@ namespace GARRERIA.HRMBusiness.PR
     {
         public const string PR_EXPENSE_TOTAL = "PR_EXPENSE_TOTAL";
         public const string PR_PIT_DATA = "PR_PIT_DATA";
-        public static class PR_SALARY
-        {
-            public const string Any = "Any";
-        }
+        public const string PR_SALARY = "PR_SALARY";
         public const string PR_SALARY_EVA = "PR_SALARY_EVA";
         public const string PR_SALARY_EVA_N = "PR_SALARY_EVA_N";
         public const string PR_SALARY_YEAR = "PR_SALARY_YEAR";

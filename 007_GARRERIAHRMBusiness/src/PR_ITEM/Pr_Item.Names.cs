@@ -1,9 +1,8 @@
-// Names that Pr_Item_Output.2.cs, Pr_Item_SalaryView.cs, Pr_Item_Plan_Organization_Web.cs read as Pr_Item.X.
+// Names that Pr_Item_Output.2.cs read as Pr_Item.X.
 namespace GARRERIA.HRMBusiness.PR_ITEM
 {
     internal static partial class Pr_Item
     {
-        public const string EmployeeCheckWorking = "EmployeeCheckWorking";
         public static class FieldNames
         {
             public const string AMOUNT = "AMOUNT";
@@ -18,11 +17,5 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             public const string TIME_KEEPING_TYPE = "TIME_KEEPING_TYPE";
             public const string YEAR = "YEAR";
         }
-        public const string PrK_Pr_Item = "PrK_Pr_Item";
-        public const string Pr_Item = "Pr_Item";
-        public const string Pr_ItemID = "Pr_ItemID";
-        public const string Pr_ItemName = "Pr_ItemName";
-        public const string Returns = "Returns";
-        public const string Time_Total = "Time_Total";
     }
 }

@@ -5,6 +5,6 @@ namespace GARRERIA.HRMBusiness.Recruitment
 	{
 		public const string ASSET_CODE_DESC = "ASSET_CODE_DESC";
 		public const string ASSET_CODE_ID = "ASSET_CODE_ID";
-		public const string TABLE_NAME = "TABLE_NAME";
+		public const string TABLE_NAME = "Asset_code";
 	}
 }

@@ -11,7 +11,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
 		public const string RECRUITMENT_PLANS_ID = "RECRUITMENT_PLANS_ID";
 		public const string RECRUITMENT_POSITION_ID = "RECRUITMENT_POSITION_ID";
 		public const string STATUS = "STATUS";
-		public const string TABLE_NAME = "TABLE_NAME";
+		public const string TABLE_NAME = "ColumnName";
 		public const string TYPE = "TYPE";
 	}
 }

@@ -3,6 +3,6 @@ namespace GARRERIA.HRMBusiness.Recruitment
 {
 	internal static partial class DataAccess
 	{
-		public const string TABLENAME = "TABLENAME";
+		public const string TABLENAME = "DataAccess";
 	}
 }

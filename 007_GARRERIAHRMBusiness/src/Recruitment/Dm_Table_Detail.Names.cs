@@ -10,7 +10,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
 		public const string LOOKUPFIELD_ID = "LOOKUPFIELD_ID";
 		public const string LOOKUPTABLE = "LOOKUPTABLE";
 		public const string RELEASED = "RELEASED";
-		public const string TABLE_NAME = "TABLE_NAME";
+		public const string TABLE_NAME = "Dm_Table_Detail";
 		public static class Released
 		{
 			public const string Yes_Lookup = "Yes_Lookup";

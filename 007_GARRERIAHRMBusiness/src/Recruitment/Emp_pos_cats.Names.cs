@@ -4,6 +4,6 @@ namespace GARRERIA.HRMBusiness.Recruitment
 	internal static partial class Emp_pos_cats
 	{
 		public const string EMP_POS_CAT = "EMP_POS_CAT";
-		public const string TABLE_NAME = "TABLE_NAME";
+		public const string TABLE_NAME = "Emp_pos_cats";
 	}
 }

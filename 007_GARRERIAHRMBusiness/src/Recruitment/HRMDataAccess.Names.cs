@@ -21,7 +21,7 @@ namespace GARRERIA
 		}
 		public static class TableHr_Advertising_Resources
 		{
-			public const string TableName = "TableName";
+			public const string TableName = "TableHr_Advertising_Resources";
 		}
 		public static class TableHr_Candidates_Filters
 		{
@@ -94,53 +94,53 @@ namespace GARRERIA
 			public const string STATUS = "STATUS";
 			public const string TOEFL = "TOEFL";
 			public const string TOEIC = "TOEIC";
-			public const string TableName = "TableName";
+			public const string TableName = "TableHr_Candidates_Filters";
 			public const string WORK_CONTACTS = "WORK_CONTACTS";
 			public const string WORK_EXPERIENCE = "WORK_EXPERIENCE";
 		}
 		public static class TableHr_Census
 		{
-			public const string TableName = "TableName";
+			public const string TableName = "TableHr_Census";
 		}
 		public static class TableHr_Cities
 		{
-			public const string TableName = "TableName";
+			public const string TableName = "TableHr_Cities";
 		}
 		public static class TableHr_Countries
 		{
-			public const string TableName = "TableName";
+			public const string TableName = "TableHr_Countries";
 		}
 		public static class TableHr_Degrees
 		{
-			public const string TableName = "TableName";
+			public const string TableName = "TableHr_Degrees";
 		}
 		public static class TableHr_Gender
 		{
-			public const string TableName = "TableName";
+			public const string TableName = "TableHr_Gender";
 		}
 		public static class TableHr_N_Candidates
 		{
-			public const string TableName = "TableName";
+			public const string TableName = "TableHr_N_Candidates";
 		}
 		public static class TableHr_Number_Of_Working_Years
 		{
-			public const string TableName = "TableName";
+			public const string TableName = "TableHr_Number_Of_Working_Years";
 		}
 		public static class TableHr_Qualification_Recordtype
 		{
-			public const string TableName = "TableName";
+			public const string TableName = "TableHr_Qualification_Recordtype";
 		}
 		public static class TableHr_Reception_Type
 		{
-			public const string TableName = "TableName";
+			public const string TableName = "TableHr_Reception_Type";
 		}
 		public static class TableHr_Staff_Lookups
 		{
-			public const string TableName = "TableName";
+			public const string TableName = "TableHr_Staff_Lookups";
 		}
 		public static class TableHr_Status
 		{
-			public const string TableName = "TableName";
+			public const string TableName = "TableHr_Status";
 		}
 		public static class TableNameList
 		{

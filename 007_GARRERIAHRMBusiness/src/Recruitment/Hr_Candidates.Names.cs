@@ -4,6 +4,6 @@ namespace GARRERIA.HRMBusiness.Recruitment
 	internal static partial class Hr_Candidates
 	{
 		public const string ID = "ID";
-		public const string TABLE_NAME = "TABLE_NAME";
+		public const string TABLE_NAME = "Hr_Candidates";
 	}
 }

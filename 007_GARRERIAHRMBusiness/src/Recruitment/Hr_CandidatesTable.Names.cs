@@ -3,6 +3,6 @@ namespace GARRERIA.HRMBusiness.Recruitment
 {
 	internal static partial class Hr_CandidatesTable
 	{
-		public const string TABLENAME = "TABLENAME";
+		public const string TABLENAME = "Hr_CandidatesTable";
 	}
 }

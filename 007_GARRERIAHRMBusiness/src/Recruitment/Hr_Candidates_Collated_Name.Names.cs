@@ -24,6 +24,6 @@ namespace GARRERIA.HRMBusiness.Recruitment
 		public const string Field_Work_Begin = "Field_Work_Begin";
 		public const string Field_Work_End = "Field_Work_End";
 		public const string Table_Collated_Type = "Table_Collated_Type";
-		public const string Table_Name = "Table_Name";
+		public const string Table_Name = "Hr_Candidates_Collated_Name";
 	}
 }

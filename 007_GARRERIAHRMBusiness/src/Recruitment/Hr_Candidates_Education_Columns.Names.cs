@@ -5,6 +5,6 @@ namespace GARRERIA.HRMBusiness.Recruitment
 	{
 		public const string Candidates_Education_id = "Candidates_Education_id";
 		public const string Candidates_id = "Candidates_id";
-		public const string TABLE_NAME = "TABLE_NAME";
+		public const string TABLE_NAME = "Hr_Candidates_Education_Columns";
 	}
 }

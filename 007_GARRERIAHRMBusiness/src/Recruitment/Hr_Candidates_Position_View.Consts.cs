@@ -3,7 +3,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
 {
 	public partial class Hr_Candidates_Position_View
 	{
-		public const string TABLE_NAME = "TABLE_NAME";
+		public const string TABLE_NAME = "Hr_Candidates_Position_View";
 		public const string ViewName = "ViewName";
 		public const string authorized_type_id = "authorized_type_id";
 		public const string strAbbreviations = "strAbbreviations";

@@ -5,6 +5,6 @@ namespace GARRERIA.HRMBusiness.Recruitment
 	{
 		public const string CANDIDATE_ID = "CANDIDATE_ID";
 		public const string NEED_GROUP_ID = "NEED_GROUP_ID";
-		public const string TABLE_NAME = "TABLE_NAME";
+		public const string TABLE_NAME = "Hr_Recruitment_Need_Group_Candidates";
 	}
 }

@@ -14,7 +14,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
     /// Recruitment-request business object over tbl_Hr_Recruitment_New, stamping who changed each
     /// row, when, and from which machine.
     /// </summary>
-    public class Hr_Recruitment_New : ObjectBase
+    public partial class Hr_Recruitment_New : ObjectBase
     {
 
         #region Constructors

@@ -3,6 +3,6 @@ namespace GARRERIA.HRMBusiness.Recruitment
 {
 	internal static partial class Hr_Recruitment_Req_Briefs_Det
 	{
-		public const string TABLE_NAME = "TABLE_NAME";
+		public const string TABLE_NAME = "Hr_Recruitment_Req_Briefs_Det";
 	}
 }

@@ -5,6 +5,6 @@ namespace GARRERIA.HRMBusiness.Recruitment
 	{
 		public const string REP_UNIT_DESC = "REP_UNIT_DESC";
 		public const string REP_UNIT_ID = "REP_UNIT_ID";
-		public const string TABLE_NAME = "TABLE_NAME";
+		public const string TABLE_NAME = "Hr_Report_Unit";
 	}
 }

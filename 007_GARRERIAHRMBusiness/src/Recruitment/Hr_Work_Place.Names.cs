@@ -3,7 +3,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
 {
 	internal static partial class Hr_Work_Place
 	{
-		public const string TABLE_NAME = "TABLE_NAME";
+		public const string TABLE_NAME = "Hr_Work_Place";
 		public const string WORK_PLACE_DESC = "WORK_PLACE_DESC";
 		public const string WORK_PLACE_ID = "WORK_PLACE_ID";
 	}

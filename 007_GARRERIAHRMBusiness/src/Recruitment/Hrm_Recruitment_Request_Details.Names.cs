@@ -3,7 +3,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
 {
 	internal static partial class Hrm_Recruitment_Request_Details
 	{
-		public const string TableName = "TableName";
+		public const string TableName = "Hrm_Recruitment_Request_Details";
 		public const string _selectSql = "";
 	}
 }

@@ -5,6 +5,6 @@ namespace GARRERIA.HRMBusiness.Rendara
 	{
 		public const string IdField = "IdField";
 		public const string NameField = "NameField";
-		public const string TableName = "TableName";
+		public const string TableName = "Dm_Shift";
 	}
 }

@@ -6,6 +6,6 @@ namespace GARRERIA.HRMBusiness.Rendara
 		public const string CodeField = "CodeField";
 		public const string NoField = "NoField";
 		public const string PrKeyField = "PrKeyField";
-		public const string TableName = "TableName";
+		public const string TableName = "Dm_Working_Time";
 	}
 }

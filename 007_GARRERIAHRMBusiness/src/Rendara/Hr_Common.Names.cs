@@ -5,6 +5,6 @@ namespace GARRERIA.HRMBusiness.Rendara
 	{
 		public const string NameField = "NameField";
 		public const string PrKeyField = "PrKeyField";
-		public const string TableName = "TableName";
+		public const string TableName = "Hr_Common";
 	}
 }

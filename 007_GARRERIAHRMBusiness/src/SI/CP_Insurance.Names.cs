@@ -3,9 +3,7 @@ namespace GARRERIA.HRMBusiness.SI
 {
     internal static partial class CP_Insurance
     {
-        public const string EmployeeId = "EmployeeId";
         public const string INSURANCE_ID = "INSURANCE_ID";
         public const string INSURANCE_ID_CODE = "INSURANCE_ID_CODE";
-        public const string IsInActive = "IsInActive";
     }
 }

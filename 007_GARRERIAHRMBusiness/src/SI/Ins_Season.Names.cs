@@ -9,9 +9,5 @@ namespace GARRERIA.HRMBusiness.SI
         public const string INS_PERIOD_ID = "INS_PERIOD_ID";
         public const string INS_SEASON = "INS_SEASON";
         public const string INS_SEASON_TYPE = "INS_SEASON_TYPE";
-        public const string Ins_Period_Id = "Ins_Period_Id";
-        public const string Ins_Season_Type = "Ins_Season_Type";
-        public const string Insurance_Season_Id = "Insurance_Season_Id";
-        public const string Salary = "Salary";
     }
 }

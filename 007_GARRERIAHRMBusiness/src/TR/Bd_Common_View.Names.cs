@@ -4,6 +4,6 @@ namespace GARRERIA.HRMBusiness.TR
 	internal static partial class Bd_Common_View
 	{
 		public const string SP_NAME = "SP_NAME";
-		public const string TABLE_NAME = "TABLE_NAME";
+		public const string TABLE_NAME = "Bd_Common_View";
 	}
 }

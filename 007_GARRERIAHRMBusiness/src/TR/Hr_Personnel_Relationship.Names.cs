@@ -3,6 +3,6 @@ namespace GARRERIA.HRMBusiness.TR
 {
 	internal static partial class Hr_Personnel_Relationship
 	{
-		public const string TableName = "TableName";
+		public const string TableName = "Hr_Personnel_Relationship";
 	}
 }

@@ -4,6 +4,6 @@ namespace GARRERIA.HRMBusiness.TR
 	internal static partial class Hr_Relationship_Status
 	{
 		public const string RelationshipStatus = "RelationshipStatus";
-		public const string TableName = "TableName";
+		public const string TableName = "Hr_Relationship_Status";
 	}
 }

@@ -4,6 +4,6 @@ namespace GARRERIA.HRMBusiness.TR
 	internal static partial class SysUserDetailView
 	{
 		public const string SP_NAME = "SP_NAME";
-		public const string TABLE_NAME = "TABLE_NAME";
+		public const string TABLE_NAME = "SysUserDetailView";
 	}
 }

@@ -4,6 +4,6 @@ namespace GARRERIA.HRMBusiness.TempHtml
 	internal static partial class ConstantsHtm
 	{
 		public const string Rpt_MELTETIX_Service_Other = "Rpt_MELTETIX_Service_Other";
-		public const string TABLE_NAME = "TABLE_NAME";
+		public const string TABLE_NAME = "ConstantsHtm";
 	}
 }

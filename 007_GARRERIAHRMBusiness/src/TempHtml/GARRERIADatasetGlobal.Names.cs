@@ -11,6 +11,6 @@ namespace GARRERIA.HRMBusiness.TempHtml
 		public const string GRID_TRANS_METHOD = "GRID_TRANS_METHOD";
 		public const string STRTITLE = "STRTITLE";
 		public const string SYS_FORM_TYPE_FIELD = "SYS_FORM_TYPE_FIELD";
-		public const string TABLE_NAME = "TABLE_NAME";
+		public const string TABLE_NAME = "GARRERIADatasetGlobal";
 	}
 }

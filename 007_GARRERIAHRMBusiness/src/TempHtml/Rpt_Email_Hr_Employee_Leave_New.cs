@@ -128,7 +128,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                         if (dateVariable != null)
                         {
                             string UserAppoveMore = userName + SqlQueryRefer.k000022_Rpt_Email_Hr_Employee_Leave_New_Project_NOTE + dateVariable[HRM.k000469_PROJECT_NOTE].ToString();
-                            string[] str = { Command.c000501_ProjectNote, UserAppoveMore, Command.c000520_Approve, GARRERIAMain.ResourceManager.GetString(Resources.k091482, HRM.k000273_Approve), Command.c000505_ProjectNoteEnd };
+                            string[] str = { Command.c000501_ProjectNote, UserAppoveMore, Command.c000520_Approve, GARRERIAMain.ResourceManager.GetLocalizedText(Resources.k091482, HRM.k000273_Approve), Command.c000505_ProjectNoteEnd };
                             return string.Concat(str);
                         }
                         return "";
@@ -138,7 +138,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                         if (dateVariable != null)
                         {
                             string UserAppoveMore = userName + SqlQueryRefer.k000022_Rpt_Email_Hr_Employee_Leave_New_Project_NOTE + dateVariable[HRM.k000469_PROJECT_NOTE].ToString();
-                            string[] str = { Command.c000501_ProjectNote, UserAppoveMore, Command.c000520_Approve, GARRERIAMain.ResourceManager.GetString(Resources.k091520, HRM.k000008_Approved2), Command.c000505_ProjectNoteEnd };
+                            string[] str = { Command.c000501_ProjectNote, UserAppoveMore, Command.c000520_Approve, GARRERIAMain.ResourceManager.GetLocalizedText(Resources.k091520, HRM.k000008_Approved2), Command.c000505_ProjectNoteEnd };
                             return string.Concat(str);
                         }
                         return "";
@@ -156,7 +156,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                             {
                                 UserNoteNOPIC = userName + SqlQueryRefer.k000018_Rpt_Email_Hr_Employee_Leave_New_Project_NOTE_NOPIC_APP + dateVariable[HRM.k000469_PROJECT_NOTE].ToString();
                             }
-                            string[] str = { Command.c000501_ProjectNote, UserNoteNOPIC, Command.c000520_Approve, GARRERIAMain.ResourceManager.GetString(Resources.k091646, HRM.k000274_Approved_Note), Command.c000505_ProjectNoteEnd };
+                            string[] str = { Command.c000501_ProjectNote, UserNoteNOPIC, Command.c000520_Approve, GARRERIAMain.ResourceManager.GetLocalizedText(Resources.k091646, HRM.k000274_Approved_Note), Command.c000505_ProjectNoteEnd };
                             return string.Concat(str);
                         }
                         return "";
@@ -174,7 +174,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                             {
                                 UserNoteNOPIC = userName + SqlQueryRefer.k000018_Rpt_Email_Hr_Employee_Leave_New_Project_NOTE_NOPIC_APP + dateVariable[HRM.k000469_PROJECT_NOTE].ToString();
                             }
-                            string[] str = { Command.c000501_ProjectNote, UserNoteNOPIC, Command.c000520_Approve, GARRERIAMain.ResourceManager.GetString(Resources.k091728, HRM.k000273_Approve), Command.c000505_ProjectNoteEnd };
+                            string[] str = { Command.c000501_ProjectNote, UserNoteNOPIC, Command.c000520_Approve, GARRERIAMain.ResourceManager.GetLocalizedText(Resources.k091728, HRM.k000273_Approve), Command.c000505_ProjectNoteEnd };
                             return string.Concat(str);
                         }
                         return "";
@@ -235,7 +235,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                             {
                                 UserCheckActualDate = userName + SqlQueryRefer.k000018_Rpt_Email_Hr_Employee_Leave_New_Project_NOTE_NOPIC_APP + dateVariable[HRM.k000469_PROJECT_NOTE].ToString();
                             }
-                            string[] str = { Command.c000501_ProjectNote, UserCheckActualDate, Command.c000520_Approve, GARRERIAMain.ResourceManager.GetString(Resources.k091810, HRM.k000275_Approved_Check), Command.c000505_ProjectNoteEnd };
+                            string[] str = { Command.c000501_ProjectNote, UserCheckActualDate, Command.c000520_Approve, GARRERIAMain.ResourceManager.GetLocalizedText(Resources.k091810, HRM.k000275_Approved_Check), Command.c000505_ProjectNoteEnd };
                             return string.Concat(str);
                         }
                         return "";
@@ -253,7 +253,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                             {
                                 UserCheckActualDate = userName + SqlQueryRefer.k000018_Rpt_Email_Hr_Employee_Leave_New_Project_NOTE_NOPIC_APP + dateVariable[HRM.k000469_PROJECT_NOTE].ToString();
                             }
-                            string[] str = { Command.c000501_ProjectNote, UserCheckActualDate, Command.c000520_Approve, GARRERIAMain.ResourceManager.GetString(Resources.k091943, HRM.k000276_Approved_Date), Command.c000505_ProjectNoteEnd };
+                            string[] str = { Command.c000501_ProjectNote, UserCheckActualDate, Command.c000520_Approve, GARRERIAMain.ResourceManager.GetLocalizedText(Resources.k091943, HRM.k000276_Approved_Date), Command.c000505_ProjectNoteEnd };
                             return string.Concat(str);
                         }
                         return "";
@@ -263,7 +263,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                         if (dateVariable != null)
                         {
                             string UserCreatedNote = userName + SqlQueryRefer.k000030_Rpt_Email_Hr_Employee_Leave_New_Project_R_CheckDate_ActualDate + dateVariable[HRM.k000469_PROJECT_NOTE].ToString();
-                            string[] str = { Command.c000501_ProjectNote, UserCreatedNote, Command.c000520_Approve, GARRERIAMain.ResourceManager.GetString(Resources.k092075, HRM.k000277_Created_Note), Command.c000505_ProjectNoteEnd };
+                            string[] str = { Command.c000501_ProjectNote, UserCreatedNote, Command.c000520_Approve, GARRERIAMain.ResourceManager.GetLocalizedText(Resources.k092075, HRM.k000277_Created_Note), Command.c000505_ProjectNoteEnd };
                             return string.Concat(str);
                         }
                         return "";
@@ -273,7 +273,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                         if (dateVariable != null)
                         {
                             string UserReasonNote = userName + SqlQueryRefer.k000031_Rpt_Email_Hr_Employee_Leave_New_Project_R_CheckDatePo_Approve_Date + dateVariable[HRM.k000469_PROJECT_NOTE].ToString();
-                            string[] str = { Command.c000501_ProjectNote, UserReasonNote, Command.c000520_Approve, GARRERIAMain.ResourceManager.GetString(Resources.k092158, Command.c000466_ReasonName), Command.c000505_ProjectNoteEnd };
+                            string[] str = { Command.c000501_ProjectNote, UserReasonNote, Command.c000520_Approve, GARRERIAMain.ResourceManager.GetLocalizedText(Resources.k092158, Command.c000466_ReasonName), Command.c000505_ProjectNoteEnd };
                             return string.Concat(str);
                         }
                         return "";
@@ -283,7 +283,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                         if (dateVariable != null)
                         {
                             string UserSubjectNote = userName + SqlQueryRefer.k000031_Rpt_Email_Hr_Employee_Leave_New_Project_R_CheckDatePo_Approve_Date + dateVariable[HRM.k000469_PROJECT_NOTE].ToString();
-                            string[] str = { Command.c000501_ProjectNote, UserSubjectNote, Command.c000520_Approve, GARRERIAMain.ResourceManager.GetString(Resources.k092237, Command.c000521_subject), Command.c000505_ProjectNoteEnd };
+                            string[] str = { Command.c000501_ProjectNote, UserSubjectNote, Command.c000520_Approve, GARRERIAMain.ResourceManager.GetLocalizedText(Resources.k092237, Command.c000521_subject), Command.c000505_ProjectNoteEnd };
                             return string.Concat(str);
                         }
                         return "";

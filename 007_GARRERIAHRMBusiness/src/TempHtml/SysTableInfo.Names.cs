@@ -12,7 +12,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
 			public const string Homepage = "Homepage";
 			public const string ID = "ID";
 			public const string Introduce = "Introduce";
-			public const string TableName = "TableName";
+			public const string TableName = "Sys_Templates_Config_Web";
 			public const string Tel = "Tel";
 			public const string Template = "Template";
 			public const string Title = "Title";

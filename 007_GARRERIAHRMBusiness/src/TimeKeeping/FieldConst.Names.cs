@@ -4,7 +4,6 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
     internal static partial class FieldConst
     {
         public const string Code = "Code";
-        public const string Columns = "Columns";
         public const string CreatedBy = "CreatedBy";
         public const string CreatedDate = "CreatedDate";
         public const string Date = "Date";

@@ -1,10 +1,8 @@
-// Names that Hr_Time_Work_V4_Tmp.7.cs, Hr_Plan_OT_Item_JT.cs read as HR_Employee.X.
+// Names that Hr_Time_Work_V4_Tmp.7.cs read as HR_Employee.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class HR_Employee
     {
-        public const string HR_DTM_NVLY = "HR_DTM_NVLY";
-        public const string HR_EMPLOYEE_ID = "HR_EMPLOYEE_ID";
         public static class fields
         {
             public const string cost_code = "cost_code";

@@ -13,11 +13,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         public const string EMPLOYEE_ID = "EMPLOYEE_ID";
         public const string FIELD_TIME_WORK = "FIELD_TIME_WORK";
         public const string FULL_NAME = "FULL_NAME";
-        public const string Form_Date = "Form_Date";
         public const string GROUP_CONTROLLER = "GROUP_CONTROLLER";
         public const string GROUP_CONTROLLER_ID = "GROUP_CONTROLLER_ID";
-        public const string Im_Key = "Im_Key";
-        public const string Im_Key_Out = "Im_Key_Out";
         public static class Instance
         {
             public const string AT_WT_AT = "AT_WT_AT";

@@ -3,9 +3,6 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class Settings
     {
-        public static class RoundNumber
-        {
-            public const string var = "var";
-        }
+        public const string RoundNumber = "RoundNumber";
     }
 }

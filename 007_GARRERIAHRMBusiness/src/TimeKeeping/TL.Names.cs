@@ -1,18 +1,13 @@
-// Names that Hr_Time_Work_Tmp.13.cs, Hr_Time_Work_V3.6.cs read as TL.X.
+// Names that Hr_Time_Work_Tmp.13.cs read as TL.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class TL
     {
-        public const string EmployeeID = "EmployeeID";
         public const string LOT1_FROM = "LOT1_FROM";
         public const string LOT1_TO = "LOT1_TO";
         public const string LOT2_FROM = "LOT2_FROM";
         public const string LOT2_TO = "LOT2_TO";
-        public const string OrganizationID = "OrganizationID";
-        public const string PrOrganizationID = "PrOrganizationID";
-        public const string ShiftID = "ShiftID";
         public const string TIME_FROM = "TIME_FROM";
         public const string TIME_TO = "TIME_TO";
-        public const string TL_Name = "TL_Name";
     }
 }

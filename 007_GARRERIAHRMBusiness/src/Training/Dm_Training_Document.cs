@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
+using Field = GARRERIA.Base.Systems.FieldInfo;
 
 
 

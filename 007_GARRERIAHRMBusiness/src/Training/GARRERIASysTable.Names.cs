@@ -9,7 +9,7 @@ namespace GARRERIA.HRMBusiness.Training
 		}
 		public static class HrPosition
 		{
-			public const string TableName = "TableName";
+			public const string TableName = "HrPosition";
 		}
 		public static class HrTrainingEmployeeEval
 		{
@@ -23,7 +23,7 @@ namespace GARRERIA.HRMBusiness.Training
 			public const string OrganizationID = "OrganizationID";
 			public const string OrganizationIDParent = "OrganizationIDParent";
 			public const string PositionID = "PositionID";
-			public const string TableName = "TableName";
+			public const string TableName = "HrTrainingEmployeeEval";
 			public const string ToDate = "ToDate";
 			public const string TrainResultAvg = "TrainResultAvg";
 			public const string TrainingDate = "TrainingDate";
@@ -38,15 +38,15 @@ namespace GARRERIA.HRMBusiness.Training
 		{
 			public const string Evaluation_ID = "Evaluation_ID";
 			public const string TableAlias = "TableAlias";
-			public const string TableName = "TableName";
+			public const string TableName = "HrTrainingEvaluationContent";
 		}
 		public static class HrTrainingSubject
 		{
-			public const string TableName = "TableName";
+			public const string TableName = "HrTrainingSubject";
 		}
 		public static class SHrOrganization
 		{
-			public const string TableName = "TableName";
+			public const string TableName = "SHrOrganization";
 		}
 		public static class SysNumberDefaultRows
 		{

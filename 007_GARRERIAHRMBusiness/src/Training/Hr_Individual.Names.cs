@@ -3,6 +3,6 @@ namespace GARRERIA.HRMBusiness.Training
 {
 	internal static partial class Hr_Individual
 	{
-		public const string TABLE_NAME = "TABLE_NAME";
+		public const string TABLE_NAME = "Hr_Individual";
 	}
 }

@@ -5,6 +5,6 @@ namespace GARRERIA.HRMBusiness.Uniform
 	{
 		public const string Org_Code = "Org_Code";
 		public const string Org_ID = "Org_ID";
-		public const string TableName = "TableName";
+		public const string TableName = "Hr_Org_Structure";
 	}
 }

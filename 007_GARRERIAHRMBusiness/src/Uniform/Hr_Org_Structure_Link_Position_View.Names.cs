@@ -3,6 +3,6 @@ namespace GARRERIA.HRMBusiness.Uniform
 {
 	internal static partial class Hr_Org_Structure_Link_Position_View
 	{
-		public const string TableName = "TableName";
+		public const string TableName = "Hr_Org_Structure_Link_Position_View";
 	}
 }

@@ -5,6 +5,6 @@ namespace GARRERIA.HRMBusiness.Uniform
 	{
 		public const string Position_Code = "Position_Code";
 		public const string Position_ID = "Position_ID";
-		public const string TableName = "TableName";
+		public const string TableName = "Hr_Position_list";
 	}
 }

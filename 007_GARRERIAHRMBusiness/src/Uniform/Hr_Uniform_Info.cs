@@ -124,33 +124,33 @@ namespace GARRERIA.HRMBusiness.Uniform
         public override void LoadFields()
         {
             FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, Resources.Hr_Uniform_Info_Qtty_Real, DbType.Int32, false)); // So luong quan ao
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, Resources.Hr_Employee_info_Employee_Name, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, Resources.Hr_Uniform_Info_PR_Key, DbType.Int32, false));  //
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, Resources.Hr_Employee_info_Employee_id, DbType.String, false)); //Employee_id
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, Resources.Hr_Uniform_Info_Uniform_id, DbType.String, false));  //Uniform_id
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, Resources.Hr_Uniform_Info_Uniform_Name, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, Resources.Hr_Employee_info_Position_ID, DbType.String, false));  // Employee_Position
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, Resources.Hr_Employee_info_Effective_Date, DbType.DateTime, false));  //Effective_Date
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Resources.Hr_Uniform_Info_Qtty_Real, DbType.Int32, false)); // So luong quan ao
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Resources.Hr_Employee_info_Employee_Name, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Resources.Hr_Uniform_Info_PR_Key, DbType.Int32, false));  //
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Resources.Hr_Employee_info_Employee_id, DbType.String, false)); //Employee_id
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Resources.Hr_Uniform_Info_Uniform_id, DbType.String, false));  //Uniform_id
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Resources.Hr_Uniform_Info_Uniform_Name, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Resources.Hr_Employee_info_Position_ID, DbType.String, false));  // Employee_Position
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Resources.Hr_Employee_info_Effective_Date, DbType.DateTime, false));  //Effective_Date
             FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, Resources.Hr_Uniform_Info_Date_Supply, DbType.DateTime, false)); // ngày được phát     
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, Resources.Hr_Uniform_Info_Uniform_Status, DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, Resources.Hr_Uniform_Info_TotalQty, DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Resources.Hr_Uniform_Info_Uniform_Status, DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Resources.Hr_Uniform_Info_TotalQty, DbType.Int32, false));
             FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, Resources.Hr_Uniform_Info_Quantity_Real, DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, Resources.Hr_Uniform_Unit_Price, DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, Resources.Hr_Uniform_Info_Quantity_Init, DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, Resources.Hr_Uniform_Info_Date_Supply1, DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, Resources.Hr_Uniform_Info_Time_Depreciation, DbType.Int32, false)); // Time_Depreciation
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, Resources.Hr_Employee_info_Org_ID, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, Resources.Hr_Uniform_Info_Unit_Price, DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, Resources.Hr_Uniform_Info_Money_Deposit, DbType.Decimal, false)); // Số tiền cần bồi thường
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, Resources.Hr_Employee_info_Quitjob_Date, DbType.DateTime, false)); // Ngày nghỉ việc
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, Resources.Hr_Uniform_Info_Effective_Date, DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, Resources.Hr_Uniform_Info_Date_Companyy, DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, Resources.Hr_Uniform_Info_Position_ID, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, Resources.Hr_Employee_info_Department_ID, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, Resources.Hr_Uniform_Info_IsActive, DbType.Byte, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, Resources.Hr_Employee_info_Status, DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, Resources.Hr_Employee_info_Description, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Resources.Hr_Uniform_Unit_Price, DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Resources.Hr_Uniform_Info_Quantity_Init, DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Resources.Hr_Uniform_Info_Date_Supply1, DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Resources.Hr_Uniform_Info_Time_Depreciation, DbType.Int32, false)); // Time_Depreciation
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Resources.Hr_Employee_info_Org_ID, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Resources.Hr_Uniform_Info_Unit_Price, DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Resources.Hr_Uniform_Info_Money_Deposit, DbType.Decimal, false)); // Số tiền cần bồi thường
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Resources.Hr_Employee_info_Quitjob_Date, DbType.DateTime, false)); // Ngày nghỉ việc
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Resources.Hr_Uniform_Info_Effective_Date, DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Resources.Hr_Uniform_Info_Date_Companyy, DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Resources.Hr_Uniform_Info_Position_ID, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Resources.Hr_Employee_info_Department_ID, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Resources.Hr_Uniform_Info_IsActive, DbType.Byte, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Resources.Hr_Employee_info_Status, DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Resources.Hr_Employee_info_Description, DbType.String, false));
 
             // Note and Effective_Date of the uniform table are listed as excluded fields. The
             // string keeps its trailing comma.
@@ -291,20 +291,20 @@ namespace GARRERIA.HRMBusiness.Uniform
             if (DataSet.Tables.IndexOf(Resources.Common_Org_TABLE) < 0)
             {
                 // The organisation and unit lookups are loaded only once per DataSet.
-                GARRERIAMain.TableManager.CheckTable(DataSet, Resources.Common_Org_TABLE, Resources.Common_OrgID, Resources.Common_OrgName);
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Resources.Common_Org_TABLE, Resources.Common_OrgID, Resources.Common_OrgName);
             }
             // load unit common
             if (DataSet.Tables.IndexOf(Resources.Common_Unit_TABLE) < 0)
             {
-                GARRERIAMain.TableManager.CheckTable(DataSet, Resources.Common_Unit_TABLE, Resources.Common_OrgID, Resources.Common_Unit_Name);
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Resources.Common_Unit_TABLE, Resources.Common_OrgID, Resources.Common_Unit_Name);
             }
         }
         // Refresh dm
         public override void RefreshDm()
         {
-            DataTable nhom = GARRERIAMain.TableManager.CheckTable(DataSet, Resources.Hr_Uniform_TABLE, Resources.Hr_Uniform_ID, Resources.Hr_Uniform_Name);
-            DataTable org = GARRERIAMain.TableManager.CheckTable(DataSet, Resources.Common_Org_TABLE, Resources.Common_OrgID, Resources.Common_OrgName);
-            DataTable unit = GARRERIAMain.TableManager.CheckTable(DataSet, Resources.Common_Unit_TABLE, Resources.Common_OrgID, Resources.Common_Unit_Name);
+            DataTable nhom = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Resources.Hr_Uniform_TABLE, Resources.Hr_Uniform_ID, Resources.Hr_Uniform_Name);
+            DataTable org = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Resources.Common_Org_TABLE, Resources.Common_OrgID, Resources.Common_OrgName);
+            DataTable unit = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Resources.Common_Unit_TABLE, Resources.Common_OrgID, Resources.Common_Unit_Name);
         }
         /// <summary>
         /// Thêm 1 row mới có thông số default

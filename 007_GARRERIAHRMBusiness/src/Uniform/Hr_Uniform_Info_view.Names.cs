@@ -3,6 +3,6 @@ namespace GARRERIA.HRMBusiness.Uniform
 {
 	internal static partial class Hr_Uniform_Info_view
 	{
-		public const string TableName = "TableName";
+		public const string TableName = "Hr_Uniform_Info_view";
 	}
 }

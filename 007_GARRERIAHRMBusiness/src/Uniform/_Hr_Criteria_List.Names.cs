@@ -3,7 +3,7 @@ namespace GARRERIA.HRMBusiness.Uniform
 {
 	internal static partial class _Hr_Criteria_List
 	{
-		public const string TableName = "TableName";
+		public const string TableName = "_Hr_Criteria_List";
 		public static class FieldName
 		{
 			public const string Hr_Criteria_List_Desc = "Hr_Criteria_List_Desc";

@@ -3,6 +3,6 @@ namespace GARRERIA.HRMBusiness.Uniform
 {
 	internal static partial class _Hr_Criteria_Required
 	{
-		public const string TableName = "TableName";
+		public const string TableName = "_Hr_Criteria_Required";
 	}
 }

@@ -3,7 +3,7 @@ namespace GARRERIA.HRMBusiness.Uniform
 {
 	internal static partial class _Hr_Criteria_Result
 	{
-		public const string TableName = "TableName";
+		public const string TableName = "_Hr_Criteria_Result";
 		public static class FieldName
 		{
 			public const string Criteria_Uni_Guid = "Criteria_Uni_Guid";

@@ -3,7 +3,7 @@ namespace GARRERIA.HRMBusiness.Uniform
 {
 	internal static partial class _Hr_Criteria_Result_Temp
 	{
-		public const string TableName = "TableName";
+		public const string TableName = "_Hr_Criteria_Result_Temp";
 		public static class ExcludedFieldName
 		{
 			public const string Hr_Criteria_List_Id = "Hr_Criteria_List_Id";

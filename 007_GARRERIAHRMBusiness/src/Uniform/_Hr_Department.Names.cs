@@ -3,7 +3,7 @@ namespace GARRERIA.HRMBusiness.Uniform
 {
 	internal static partial class _Hr_Department
 	{
-		public const string TableName = "TableName";
+		public const string TableName = "_Hr_Department";
 		public static class FieldName
 		{
 			public const string Department_Uni_Guid = "Department_Uni_Guid";

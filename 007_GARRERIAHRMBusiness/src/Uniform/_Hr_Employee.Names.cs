@@ -3,7 +3,7 @@ namespace GARRERIA.HRMBusiness.Uniform
 {
 	internal static partial class _Hr_Employee
 	{
-		public const string TableName = "TableName";
+		public const string TableName = "_Hr_Employee";
 		public static class FieldName
 		{
 			public const string Employee_Intact_Name = "Employee_Intact_Name";

@@ -3,6 +3,6 @@ namespace GARRERIA.HRMBusiness.Uniform
 {
 	internal static partial class _Hr_Expire_Calculate
 	{
-		public const string TableName = "TableName";
+		public const string TableName = "_Hr_Expire_Calculate";
 	}
 }

@@ -3,7 +3,7 @@ namespace GARRERIA.HRMBusiness.Uniform
 {
 	internal static partial class _Hr_Org_Structure
 	{
-		public const string TableName = "TableName";
+		public const string TableName = "_Hr_Org_Structure";
 		public static class FieldName
 		{
 			public const string Org_Structure_Id = "Org_Structure_Id";

@@ -3,7 +3,7 @@ namespace GARRERIA.HRMBusiness.Uniform
 {
 	internal static partial class _Hr_Position
 	{
-		public const string TableName = "TableName";
+		public const string TableName = "_Hr_Position";
 		public static class FieldName
 		{
 			public const string Position_Uni_Guid = "Position_Uni_Guid";

@@ -167,7 +167,7 @@ namespace GARRERIA.HRMUI.ASSET_V2
                 grid.ViewGrid.OptionsBehavior.Editable = true;
                 foreach(GridColumn gridColumn in grid.ViewGrid.Columns)
                 {
-                    GARRERIAGridColumnInfo gridColumnInfo = GARRERIAMain.GridManager.GetGARRERIAGridColumnInfo(Name, HrConstants.TABLE_HR_INV_ASSET_ALLOCATION, gridColumn.FieldName);
+                    GARRERIAGridColumnInfo gridColumnInfo = GARRERIAMain.GridManager.LoadColumnInfo(Name, HrConstants.TABLE_HR_INV_ASSET_ALLOCATION, gridColumn.FieldName);
                     if (gridColumn.FieldName.ToUpper().Equals("LINKCHECK"))
                     {
                         gridColumn.OptionsColumn.AllowEdit = true;

@@ -76,7 +76,7 @@ namespace GARRERIA.HRMUI.HR
             // field, with the column's absolute index passed in.
             foreach (GridColumn column in ContractGrid.ViewGrid.Columns)
             {
-                column.VisibleIndex = ((GARRERIAMainBase)GARRERIAMain).GridManager.GetVisibleIndex(this.Name, ContractGrid.Name.ToUpper(), column.FieldName, column.AbsoluteIndex);
+                column.VisibleIndex = ((GARRERIAMainBase)GARRERIAMain).GridManager.ResolveIntWithDefault(this.Name, ContractGrid.Name.ToUpper(), column.FieldName, column.AbsoluteIndex);
             }
 
 

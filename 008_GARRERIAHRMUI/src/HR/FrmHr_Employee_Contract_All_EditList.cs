@@ -338,7 +338,7 @@ namespace GARRERIA.HRMUI.HR
             {
                 // First pass: every column takes its stored per-user position, so the Visible
                 // flags read in the next loop reflect the saved layout.
-                _Column.VisibleIndex = this.GARRERIAMain.GridManager.GetVisibleIndex(Name, "Hr_Employee", _Column.FieldName, _Column.AbsoluteIndex);
+                _Column.VisibleIndex = this.GARRERIAMain.GridManager.ResolveIntWithDefault(Name, "Hr_Employee", _Column.FieldName, _Column.AbsoluteIndex);
             }
             //
             VisibleIndex = Convert.ToInt16("1"); //1

@@ -284,7 +284,7 @@ namespace GARRERIA.HRMUI.HR
                 {
                     if (Microsoft.Practices.EnterpriseLibrary.Global.Utilities.Functions.InList(col.FieldName, colHidden))
                     {
-                        GARRERIAGridColumnInfo info = ((GARRERIAMainBase)this.GARRERIAMain).GridManager.GetGARRERIAGridColumnInfo(this.Name, "CARD_VIEW", col.FieldName);
+                        GARRERIAGridColumnInfo info = ((GARRERIAMainBase)this.GARRERIAMain).GridManager.LoadColumnInfo(this.Name, "CARD_VIEW", col.FieldName);
                         // Position and caption come from the grid manager's CARD_VIEW entry for
                         // this form, and the tooltip joins the two, e.g. "EMPLOYEE_NAME - "
                         // followed by the display name.

@@ -135,7 +135,7 @@ namespace GARRERIA.HRMUI.HR
 
                 foreach (DevExpress.XtraGrid.Columns.GridColumn garreriaColumn in emergencyGrid.ViewGrid.Columns)
                 {
-                    GARRERIAGridColumnInfo garreriaColumnInfo = GARRERIAMain.GridManager.GetGARRERIAGridColumnInfo(Name, emergencyGrid.Name, garreriaColumn.FieldName);
+                    GARRERIAGridColumnInfo garreriaColumnInfo = GARRERIAMain.GridManager.LoadColumnInfo(Name, emergencyGrid.Name, garreriaColumn.FieldName);
 
                     garreriaColumn.VisibleIndex = garreriaColumnInfo.VisibleIndex;
                     garreriaColumn.Width = garreriaColumnInfo.Width;

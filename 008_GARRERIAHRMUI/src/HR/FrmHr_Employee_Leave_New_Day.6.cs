@@ -168,19 +168,19 @@ namespace GARRERIA.HRMUI.HR
             // left in place.
             foreach (DevExpress.XtraGrid.Columns.GridColumn col in grid.ViewGrid.Columns)
             {
-                col.VisibleIndex = GARRERIAMain.GridManager.GetVisibleIndex(Name, grid.Name, col.FieldName, col.AbsoluteIndex);
+                col.VisibleIndex = GARRERIAMain.GridManager.ResolveIntWithDefault(Name, grid.Name, col.FieldName, col.AbsoluteIndex);
             }
             foreach (DevExpress.XtraGrid.Columns.GridColumn col in columnGridTwo.ViewGrid.Columns)
             {
-                col.VisibleIndex = GARRERIAMain.GridManager.GetVisibleIndex(Name, columnGridTwo.Name, col.FieldName, col.AbsoluteIndex);
+                col.VisibleIndex = GARRERIAMain.GridManager.ResolveIntWithDefault(Name, columnGridTwo.Name, col.FieldName, col.AbsoluteIndex);
             }
             foreach (DevExpress.XtraGrid.Columns.GridColumn col in auxiliaryGrid.ViewGrid.Columns)
             {
-                col.VisibleIndex = GARRERIAMain.GridManager.GetVisibleIndex(Name, auxiliaryGrid.Name, col.FieldName, col.AbsoluteIndex);
+                col.VisibleIndex = GARRERIAMain.GridManager.ResolveIntWithDefault(Name, auxiliaryGrid.Name, col.FieldName, col.AbsoluteIndex);
             }
             foreach (DevExpress.XtraGrid.Columns.GridColumn col in columnGridFour.ViewGrid.Columns)
             {
-                col.VisibleIndex = GARRERIAMain.GridManager.GetVisibleIndex(Name, columnGridFour.Name, col.FieldName, col.AbsoluteIndex);
+                col.VisibleIndex = GARRERIAMain.GridManager.ResolveIntWithDefault(Name, columnGridFour.Name, col.FieldName, col.AbsoluteIndex);
             }
             foreach (DevExpress.XtraGrid.Columns.GridColumn col in grid.ViewGrid.Columns)
             {

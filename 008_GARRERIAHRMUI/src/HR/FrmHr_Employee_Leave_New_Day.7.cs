@@ -45,7 +45,7 @@ namespace GARRERIA.HRMUI.HR
                     // treats that as the stored value for summary-free columns.
                     if (IsSum)
                     {
-                        SumType = GARRERIAMain.GridManager.GetSumType(col.SummaryItem.SummaryType);
+                        SumType = GARRERIAMain.GridManager.SummaryItemText(col.SummaryItem.SummaryType);
                     }
                     // The first list is keyed by its upper-cased control name, while the other
                     // three lists use their names as they stand. Keys for stored settings
@@ -118,7 +118,7 @@ namespace GARRERIA.HRMUI.HR
                     bool Fixed = col.Fixed == DevExpress.XtraGrid.Columns.FixedStyle.Left;
                     if (IsSum)
                     {
-                        SumType = GARRERIAMain.GridManager.GetSumType(col.SummaryItem.SummaryType);
+                        SumType = GARRERIAMain.GridManager.SummaryItemText(col.SummaryItem.SummaryType);
                     }
                     GARRERIAGridColumnInfo info = GARRERIAMain.GridManager.LoadColumnInfo(Name, columnGridTwo.Name, col.FieldName);
 
@@ -179,7 +179,7 @@ namespace GARRERIA.HRMUI.HR
                     bool Fixed = col.Fixed == DevExpress.XtraGrid.Columns.FixedStyle.Left;
                     if (IsSum)
                     {
-                        SumType = GARRERIAMain.GridManager.GetSumType(col.SummaryItem.SummaryType);
+                        SumType = GARRERIAMain.GridManager.SummaryItemText(col.SummaryItem.SummaryType);
                     }
                     GARRERIAGridColumnInfo info = GARRERIAMain.GridManager.LoadColumnInfo(Name, auxiliaryGrid.Name, col.FieldName);
 
@@ -240,7 +240,7 @@ namespace GARRERIA.HRMUI.HR
                     bool Fixed = col.Fixed == DevExpress.XtraGrid.Columns.FixedStyle.Left;
                     if (IsSum)
                     {
-                        SumType = GARRERIAMain.GridManager.GetSumType(col.SummaryItem.SummaryType);
+                        SumType = GARRERIAMain.GridManager.SummaryItemText(col.SummaryItem.SummaryType);
                     }
                     GARRERIAGridColumnInfo info = GARRERIAMain.GridManager.LoadColumnInfo(Name, columnGridFour.Name, col.FieldName);
 

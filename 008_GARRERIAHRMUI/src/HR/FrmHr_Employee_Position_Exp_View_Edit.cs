@@ -190,7 +190,7 @@ namespace GARRERIA.HRMUI.HR
             // stored column info.
             foreach (GridColumn col in grid.ViewGrid.Columns)
             {
-                col.VisibleIndex = ((GARRERIAMainBase)GARRERIAMain).GridManager.GetColumnVisibleIndex(this.Name, GARRERIAStringUtils.GetResourceString("TABLE_HR_EMPLOYEE_POSITION"), col.FieldName, col.AbsoluteIndex);
+                col.VisibleIndex = ((GARRERIAMainBase)GARRERIAMain).GridManager.ResolveIntWithDefault(this.Name, GARRERIAStringUtils.GetResourceString("TABLE_HR_EMPLOYEE_POSITION"), col.FieldName, col.AbsoluteIndex);
             }
             foreach (DevExpress.XtraGrid.Columns.GridColumn col in grid.ViewGrid.Columns)
             {

@@ -283,7 +283,7 @@ namespace GARRERIA.HRMUI.HR
 			this.grid.ViewGrid.ColumnPanelRowHeight = 28;
 			foreach (GridColumn _col in this.grid.ViewGrid.Columns)
 			{
-				_col.VisibleIndex = this.GARRERIAMain.GridManager.GetColumnVisibleIndex(this.Name, StringTable.Get(24628), _col.FieldName, _col.AbsoluteIndex);
+				_col.VisibleIndex = this.GARRERIAMain.GridManager.ResolveIntWithDefault(this.Name, StringTable.Get(24628), _col.FieldName, _col.AbsoluteIndex);
 			}
 			foreach (GridColumn _col in this.grid.ViewGrid.Columns)
 			{

@@ -238,7 +238,7 @@ namespace GARRERIA.HRMUI.HR
             this.grid.ViewGrid.ColumnPanelRowHeight = 40;
             foreach (DevExpress.XtraGrid.Columns.GridColumn col in this.grid.ViewGrid.Columns)
             {
-                col.VisibleIndex = this.GARRERIAMain.GridManager.GetVisibleIndex(this.Name, "HR_TEMP_NO_IMPORT", col.FieldName, col.AbsoluteIndex);
+                col.VisibleIndex = this.GARRERIAMain.GridManager.ResolveIntWithDefault(this.Name, "HR_TEMP_NO_IMPORT", col.FieldName, col.AbsoluteIndex);
             }
             foreach (DevExpress.XtraGrid.Columns.GridColumn col in this.grid.ViewGrid.Columns)
             {

@@ -763,7 +763,7 @@ namespace GARRERIA.HRMUI.HR
             // First pass: each column gets its saved position from the grid manager for this form.
             foreach (GridColumn column in this.grid.ViewGrid.Columns)
             {
-                column.VisibleIndex = ((GARRERIAMainBase) base.GARRERIAMain).GridManager.GetVisibleIndex(base.Name, StringTable.Get(24628), column.FieldName, column.AbsoluteIndex);
+                column.VisibleIndex = ((GARRERIAMainBase) base.GARRERIAMain).GridManager.ResolveIntWithDefault(base.Name, StringTable.Get(24628), column.FieldName, column.AbsoluteIndex);
             }
             int defaultIndex = IntConstants.Get(675236);
             bool flag = IntConstants.Get(675240) != 0;

@@ -117,7 +117,7 @@ namespace GARRERIA.HRMUI.HR
                             // form and table. A column named CODE with display name Code gets the
                             // tooltip "CODE - Code".
                             GARRERIAGridColumnInfo objColumnInfo =
-                                GARRERIAMain.GridManager.GetGARRERIAGridColumnInfo(Name, GridTable.Name, col.FieldName);
+                                GARRERIAMain.GridManager.LoadColumnInfo(Name, GridTable.Name, col.FieldName);
                             col.Caption = objColumnInfo.DisplayName;
                             col.ToolTip = string.Format("{0} - {1}", col.FieldName, objColumnInfo.DisplayName);
                         }
@@ -145,7 +145,7 @@ namespace GARRERIA.HRMUI.HR
                         foreach (GridColumn col in grid.CardView.Columns)
                         {
                             GARRERIAGridColumnInfo objColumnInfo =
-                                GARRERIAMain.GridManager.GetGARRERIAGridColumnInfo(Name, GridTable.Name, col.FieldName);
+                                GARRERIAMain.GridManager.LoadColumnInfo(Name, GridTable.Name, col.FieldName);
                             col.Caption = objColumnInfo.DisplayName;
                             col.ToolTip = string.Format("{0} - {1}", col.FieldName, objColumnInfo.DisplayName);
                         }

@@ -459,7 +459,7 @@ namespace GARRERIA.HRMUI.PR
             // from the full column info, along with width, filter and fixed state.
             foreach (GridColumn column in this.grid.ViewGrid.Columns)
             {
-                column.VisibleIndex = this.GARRERIAMain.GridManager.GetColumnVisibleIndex(this.Name, Base_TableName.SYS_INFOR_COLUMN, column.FieldName, column.AbsoluteIndex);
+                column.VisibleIndex = this.GARRERIAMain.GridManager.ResolveIntWithDefault(this.Name, Base_TableName.SYS_INFOR_COLUMN, column.FieldName, column.AbsoluteIndex);
             }
 
             foreach (GridColumn column in this.grid.ViewGrid.Columns)

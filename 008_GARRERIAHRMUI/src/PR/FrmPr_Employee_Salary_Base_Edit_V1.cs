@@ -427,13 +427,13 @@ namespace GARRERIA.HRMUI.PR
             this.grid.ViewGrid.OptionsView.ShowAutoFilterRow = true;
             foreach (GridColumn clum in this.grid.ViewGrid.Columns)
             {
-                clum.VisibleIndex = ((GARRERIAMainBase)GARRERIAMain).GridManager.GetVisibleIndex(this.Name, "FrmPr_Employee_Salary_Base_Edit_V1", clum.FieldName, clum.AbsoluteIndex);
+                clum.VisibleIndex = ((GARRERIAMainBase)GARRERIAMain).GridManager.ResolveIntWithDefault(this.Name, "FrmPr_Employee_Salary_Base_Edit_V1", clum.FieldName, clum.AbsoluteIndex);
             }
             // This second pass overwrites the VisibleIndex set above with the stored column info
             // and makes every column editable before the rules below narrow that down.
             foreach (GridColumn clum in this.grid.ViewGrid.Columns)
             {
-                GARRERIAGridColumnInfo info = ((GARRERIAMainBase)GARRERIAMain).GridManager.GetGARRERIAGridColumnInfo(this.Name, "FrmPr_Employee_Salary_Base_Edit_V1", clum.FieldName);
+                GARRERIAGridColumnInfo info = ((GARRERIAMainBase)GARRERIAMain).GridManager.LoadColumnInfo(this.Name, "FrmPr_Employee_Salary_Base_Edit_V1", clum.FieldName);
                 clum.VisibleIndex = info.VisibleIndex;
                 clum.Width = info.Width;
                 clum.OptionsColumn.AllowEdit = true;

@@ -543,7 +543,7 @@ namespace GARRERIA.HRMUI.PR
             // overwrites it from the stored column info, so the later assignment wins.
             foreach (GridColumn col in grid.ViewGrid.Columns)
             {
-                col.VisibleIndex = GARRERIAMain.GridManager.GetVisibleIndex(Name, PR_ColumnConstant.Pr_employee_salary_base_ns_edit, col.FieldName, col.AbsoluteIndex);
+                col.VisibleIndex = GARRERIAMain.GridManager.ResolveIntWithDefault(Name, PR_ColumnConstant.Pr_employee_salary_base_ns_edit, col.FieldName, col.AbsoluteIndex);
             }
 
             foreach (GridColumn col in grid.ViewGrid.Columns)

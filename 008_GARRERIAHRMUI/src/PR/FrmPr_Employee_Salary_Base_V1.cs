@@ -349,7 +349,7 @@ namespace GARRERIA.HRMUI.PR
             // applies the full saved layout, which sets VisibleIndex again.
             foreach (GridColumn col in grid.ViewGrid.Columns)
             {
-                col.VisibleIndex = GARRERIAMain.GridManager.GetVisibleIndex(Name, key_grid_active, col.FieldName, col.AbsoluteIndex);
+                col.VisibleIndex = GARRERIAMain.GridManager.ResolveIntWithDefault(Name, key_grid_active, col.FieldName, col.AbsoluteIndex);
             }
             foreach (GridColumn col in grid.ViewGrid.Columns)
             {

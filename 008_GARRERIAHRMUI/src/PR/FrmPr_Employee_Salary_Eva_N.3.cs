@@ -213,7 +213,7 @@ namespace GARRERIA.HRMUI.PR
                         sumaryType = GARRERIAMain.GridManager.ConvertSummaryItemType(grdColumn.SummaryItem.SummaryType);
                     }
                     GARRERIAGridColumnInfo gridColumnInfo =
-                        GARRERIAMain.GridManager.GetGridColumn(Name, StringTable.Get(24628), grdColumn.FieldName);
+                        GARRERIAMain.GridManager.LoadColumnInfo(Name, StringTable.Get(24628), grdColumn.FieldName);
 
                     // A change to any rights or summary setting saves the column's full current
                     // state.

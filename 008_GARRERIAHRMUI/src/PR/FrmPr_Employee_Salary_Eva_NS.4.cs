@@ -177,7 +177,7 @@ namespace GARRERIA.HRMUI.PR
                     bool fixColumn = column.Fixed == FixedStyle.Left ? true : false;
                     if (isSum)
                     {
-                        text = GARRERIAMain.GridManager.GetSumType(column.SummaryItem.SummaryType);
+                        text = GARRERIAMain.GridManager.SummaryItemText(column.SummaryItem.SummaryType);
                     }
                     GARRERIAGridColumnInfo info = GARRERIAMain.GridManager.GetColumn(Name, "PR_FRM_EMPLOYEE_SALARY", column.FieldName);
                     // If any stored flag differs from the grid, every setting is saved from the

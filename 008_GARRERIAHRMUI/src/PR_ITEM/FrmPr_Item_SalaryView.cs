@@ -141,12 +141,12 @@ namespace GARRERIA.HRMUI.PR_ITEM
         {
             foreach (GridColumn column in grid.ViewGrid.Columns)
             {
-                column.VisibleIndex = GARRERIAMain.GridManager.GetVisibleIndex(this.Name, this.CaptionPosition, column.FieldName, column.AbsoluteIndex);
+                column.VisibleIndex = GARRERIAMain.GridManager.ResolveIntWithDefault(this.Name, this.CaptionPosition, column.FieldName, column.AbsoluteIndex);
             }
 
             foreach (GridColumn column in grid.ViewGrid.Columns)
             {
-                GARRERIAGridColumnInfo garreRiaGridColumnInfo = GARRERIAMain.GridManager.GetGARRERIAGridColumnInfo(this.Name, this.CaptionPosition, column.FieldName);
+                GARRERIAGridColumnInfo garreRiaGridColumnInfo = GARRERIAMain.GridManager.LoadColumnInfo(this.Name, this.CaptionPosition, column.FieldName);
                 column.VisibleIndex = garreRiaGridColumnInfo.VisibleIndex;
                 column.Width = garreRiaGridColumnInfo.Width;
                 column.OptionsColumn.AllowEdit = this.CanEditColumn;

@@ -37,22 +37,22 @@ namespace GARRERIA.HRMUI.Systems
             // order rather than the designer order.
             foreach (GridColumn garreriaColumn in centerDataGrid.ViewGrid.Columns)
             {
-                garreriaColumn.VisibleIndex = mainSystem.GridManager.GetVisibleIndex(this.Name, centerDataGrid.Name, garreriaColumn.FieldName, garreriaColumn.AbsoluteIndex);
+                garreriaColumn.VisibleIndex = mainSystem.GridManager.ResolveIntWithDefault(this.Name, centerDataGrid.Name, garreriaColumn.FieldName, garreriaColumn.AbsoluteIndex);
             }
             foreach (GridColumn garreriaColumn in gridSecondary.ViewGrid.Columns)
             {
-                garreriaColumn.VisibleIndex = mainSystem.GridManager.GetVisibleIndex(this.Name, gridSecondary.Name, garreriaColumn.FieldName, garreriaColumn.AbsoluteIndex);
+                garreriaColumn.VisibleIndex = mainSystem.GridManager.ResolveIntWithDefault(this.Name, gridSecondary.Name, garreriaColumn.FieldName, garreriaColumn.AbsoluteIndex);
             }
             foreach (GridColumn garreriaColumn in gridTertiary.ViewGrid.Columns)
             {
-                garreriaColumn.VisibleIndex = mainSystem.GridManager.GetVisibleIndex(this.Name, gridTertiary.Name, garreriaColumn.FieldName, garreriaColumn.AbsoluteIndex);
+                garreriaColumn.VisibleIndex = mainSystem.GridManager.ResolveIntWithDefault(this.Name, gridTertiary.Name, garreriaColumn.FieldName, garreriaColumn.AbsoluteIndex);
             }
             foreach (GridColumn garreriaColumn in centerDataGrid.ViewGrid.Columns)
             {
                 // GetGridLayout is keyed by form, grid and field name. The value from this call
                 // overrides the VisibleIndex set by the first pass, so this is the position that
                 // stands.
-                var garreriaColumnInfo = mainSystem.GridManager.GetGridLayout(this.Name, centerDataGrid.Name, garreriaColumn.FieldName);
+                var garreriaColumnInfo = mainSystem.GridManager.LoadColumnInfo(this.Name, centerDataGrid.Name, garreriaColumn.FieldName);
                 garreriaColumn.VisibleIndex = garreriaColumnInfo.VisibleIndex;
                 garreriaColumn.Width = garreriaColumnInfo.Width;
                 garreriaColumn.OptionsColumn.AllowEdit = garreriaColumnInfo.Enabled;
@@ -97,7 +97,7 @@ namespace GARRERIA.HRMUI.Systems
             }
             foreach (GridColumn garreriaColumn in gridSecondary.ViewGrid.Columns)
             {
-                var garreriaColumnInfo = mainSystem.GridManager.GetGridLayout(this.Name, gridSecondary.Name, garreriaColumn.FieldName);
+                var garreriaColumnInfo = mainSystem.GridManager.LoadColumnInfo(this.Name, gridSecondary.Name, garreriaColumn.FieldName);
                 garreriaColumn.VisibleIndex = garreriaColumnInfo.VisibleIndex;
                 garreriaColumn.Width = garreriaColumnInfo.Width;
                 garreriaColumn.OptionsColumn.AllowEdit = garreriaColumnInfo.Enabled;
@@ -122,7 +122,7 @@ namespace GARRERIA.HRMUI.Systems
             }
             foreach (GridColumn garreriaColumn in bottomDataGrid.ViewGrid.Columns)
             {
-                var garreriaColumnInfo = mainSystem.GridManager.GetGridLayout(this.Name, bottomDataGrid.Name, garreriaColumn.FieldName);
+                var garreriaColumnInfo = mainSystem.GridManager.LoadColumnInfo(this.Name, bottomDataGrid.Name, garreriaColumn.FieldName);
                 garreriaColumn.VisibleIndex = garreriaColumnInfo.VisibleIndex;
                 garreriaColumn.Width = garreriaColumnInfo.Width;
                 garreriaColumn.OptionsColumn.AllowEdit = garreriaColumnInfo.Enabled;
@@ -156,7 +156,7 @@ namespace GARRERIA.HRMUI.Systems
 
             foreach (GridColumn garreriaColumn in gridTertiary.ViewGrid.Columns)
             {
-                var garreriaColumnInfo = mainSystem.GridManager.GetGridLayout(this.Name, gridTertiary.Name, garreriaColumn.FieldName);
+                var garreriaColumnInfo = mainSystem.GridManager.LoadColumnInfo(this.Name, gridTertiary.Name, garreriaColumn.FieldName);
                 garreriaColumn.VisibleIndex = garreriaColumnInfo.VisibleIndex;
                 garreriaColumn.Width = garreriaColumnInfo.Width;
                 garreriaColumn.OptionsColumn.AllowEdit = garreriaColumnInfo.Enabled;
@@ -233,7 +233,7 @@ namespace GARRERIA.HRMUI.Systems
                     // only a difference causes a write. This keeps the number of saves down to the
                     // columns actually changed. Caption is not among the compared fields, so a
                     // caption change on its own is never saved.
-                    GARRERIAGridColumnInfo garreriaColumnInfo = mainSystem.GridManager.GetGridLayout(this.Name, centerDataGrid.Name, grMain_Column.FieldName);
+                    GARRERIAGridColumnInfo garreriaColumnInfo = mainSystem.GridManager.LoadColumnInfo(this.Name, centerDataGrid.Name, grMain_Column.FieldName);
                     if (garreriaColumnInfo.VisibleIndex != grMain_Column.VisibleIndex ||
                         garreriaColumnInfo.Enabled != grMain_Column.OptionsColumn.AllowEdit ||
                         garreriaColumnInfo.Visible != grMain_Column.Visible ||
@@ -275,7 +275,7 @@ namespace GARRERIA.HRMUI.Systems
                         sumType = mainSystem.GridManager.ConvertSumTypeToString(grMain_Column.SummaryItem.SummaryType);
                     }
                    
-                    GARRERIAGridColumnInfo garreriaColumnInfo = mainSystem.GridManager.GetGridLayout(this.Name, gridSecondary.Name, grMain_Column.FieldName);
+                    GARRERIAGridColumnInfo garreriaColumnInfo = mainSystem.GridManager.LoadColumnInfo(this.Name, gridSecondary.Name, grMain_Column.FieldName);
                     if (garreriaColumnInfo.VisibleIndex != grMain_Column.VisibleIndex ||
                         garreriaColumnInfo.Enabled != grMain_Column.OptionsColumn.AllowEdit ||
                         garreriaColumnInfo.Visible != grMain_Column.Visible ||
@@ -316,7 +316,7 @@ namespace GARRERIA.HRMUI.Systems
                         sumType = mainSystem.GridManager.ConvertSumTypeToString(grMain_Column.SummaryItem.SummaryType);
                     }
 
-                    GARRERIAGridColumnInfo garreriaColumnInfo = mainSystem.GridManager.GetGridLayout(this.Name, gridTertiary.Name, grMain_Column.FieldName);
+                    GARRERIAGridColumnInfo garreriaColumnInfo = mainSystem.GridManager.LoadColumnInfo(this.Name, gridTertiary.Name, grMain_Column.FieldName);
                     if (garreriaColumnInfo.VisibleIndex != grMain_Column.VisibleIndex ||
                         garreriaColumnInfo.Enabled != grMain_Column.OptionsColumn.AllowEdit ||
                         garreriaColumnInfo.Visible != grMain_Column.Visible ||
@@ -357,7 +357,7 @@ namespace GARRERIA.HRMUI.Systems
                         sumType = mainSystem.GridManager.ConvertSumTypeToString(grMain_Column.SummaryItem.SummaryType);
                     }
 
-                    GARRERIAGridColumnInfo garreriaColumnInfo = mainSystem.GridManager.GetGridLayout(this.Name, bottomDataGrid.Name, grMain_Column.FieldName);
+                    GARRERIAGridColumnInfo garreriaColumnInfo = mainSystem.GridManager.LoadColumnInfo(this.Name, bottomDataGrid.Name, grMain_Column.FieldName);
                     if (garreriaColumnInfo.VisibleIndex != grMain_Column.VisibleIndex ||
                         garreriaColumnInfo.Enabled != grMain_Column.OptionsColumn.AllowEdit ||
                         garreriaColumnInfo.Visible != grMain_Column.Visible ||

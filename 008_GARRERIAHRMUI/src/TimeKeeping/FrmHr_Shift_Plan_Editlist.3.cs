@@ -33,7 +33,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             // options.
             foreach (GridColumn col in grid.ViewGrid.Columns)
             {
-                col.VisibleIndex = GARRERIAMain.GridManager.GetColumnVisibleIndex(Name, GARRERIAEnvironment.MOD_TIME_KEEPING, col.FieldName, col.AbsoluteIndex);
+                col.VisibleIndex = GARRERIAMain.GridManager.ResolveIntWithDefault(Name, GARRERIAEnvironment.MOD_TIME_KEEPING, col.FieldName, col.AbsoluteIndex);
 
             }
             foreach (GridColumn col in grid.ViewGrid.Columns)

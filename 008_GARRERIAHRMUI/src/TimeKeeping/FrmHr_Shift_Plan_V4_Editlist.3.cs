@@ -214,7 +214,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             // them again together with width, editability and filtering.
             foreach (GridColumn current in this.grid.ViewGrid.Columns)
             {
-                current.VisibleIndex = base.GARRERIAMain.GridManager.GetVisibleIndex(base.Name, Resources.StringTable.Get(24628), current.FieldName, current.AbsoluteIndex);
+                current.VisibleIndex = base.GARRERIAMain.GridManager.ResolveIntWithDefault(base.Name, Resources.StringTable.Get(24628), current.FieldName, current.AbsoluteIndex);
             }
             foreach (GridColumn gridColumn in this.grid.ViewGrid.Columns)
             {

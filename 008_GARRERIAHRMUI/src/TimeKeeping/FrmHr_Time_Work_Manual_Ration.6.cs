@@ -123,7 +123,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         strSumType = GARRERIAMain.GridManager.GetStringSummaryType(column.SummaryItem.SummaryType);
                     }
 
-                    GARRERIAGridColumnInfo objGridInfo = GARRERIAMain.GridManager.GetGridColumn(this.Name, ViewLayoutConst.GRID, column.FieldName);
+                    GARRERIAGridColumnInfo objGridInfo = GARRERIAMain.GridManager.LoadColumnInfo(this.Name, ViewLayoutConst.GRID, column.FieldName);
 
                     // Only columns whose layout differs from the stored grid info are written
                     // back, so an unchanged layout causes no updates.
@@ -183,7 +183,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         strSummaryFooter = GARRERIAMain.GridManager.GetStringSummaryType(column.SummaryFooter);
                     }
 
-                    GARRERIAGridColumnInfo objGridInfo = GARRERIAMain.GridManager.GetGridColumn(this.Name, ViewLayoutConst.TREE_LIST, column.FieldName);
+                    GARRERIAGridColumnInfo objGridInfo = GARRERIAMain.GridManager.LoadColumnInfo(this.Name, ViewLayoutConst.TREE_LIST, column.FieldName);
 
                     // Unlike the grid check, a stored tree column with Enabled false is always
                     // rewritten, even when nothing else differs.

@@ -72,7 +72,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             base.LayoutGrid();
             foreach (GridColumn c in grid.ViewGrid.Columns)
             {
-                c.VisibleIndex = GARRERIAMain.GridManager.GetVisibleIndex(Name, "grid", c.FieldName, c.AbsoluteIndex);
+                c.VisibleIndex = GARRERIAMain.GridManager.ResolveIntWithDefault(Name, "grid", c.FieldName, c.AbsoluteIndex);
             }
 
             foreach (GridColumn c in grid.ViewGrid.Columns)

@@ -24,12 +24,12 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 // Sets an initial order from the stored index, with the column's AbsoluteIndex as
                 // the default. The property pass below assigns VisibleIndex again from the full
                 // stored column info.
-                col.VisibleIndex = this.GARRERIAMain.GridManager.GetVisibleIndex(this.Name, this.grid.Name.ToUpper(), col.FieldName, col.AbsoluteIndex);
+                col.VisibleIndex = this.GARRERIAMain.GridManager.ResolveIntWithDefault(this.Name, this.grid.Name.ToUpper(), col.FieldName, col.AbsoluteIndex);
             }
             //Layout Grid Detail
             foreach (GridColumn col in this.dataGrid.ViewGrid.Columns)
             {
-                col.VisibleIndex = this.GARRERIAMain.GridManager.GetVisibleIndex(this.Name, this.dataGrid.Name, col.FieldName, col.AbsoluteIndex);
+                col.VisibleIndex = this.GARRERIAMain.GridManager.ResolveIntWithDefault(this.Name, this.dataGrid.Name, col.FieldName, col.AbsoluteIndex);
             }
             //Layout Property Grid
             GARRERIAGridColumnInfo info;

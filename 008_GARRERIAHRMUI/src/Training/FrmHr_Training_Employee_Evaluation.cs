@@ -359,7 +359,7 @@ namespace GARRERIA.HRMUI.Training
             // Set column
             foreach (GridColumn column in grid.ViewGrid.Columns)
             {
-                GARRERIAGridColumnInfo info = GARRERIAMain.GridManager.GetGARRERIAGridColumnInfo(Name, global::Resources.StringTable.Get(24628), column.FieldName);
+                GARRERIAGridColumnInfo info = GARRERIAMain.GridManager.LoadColumnInfo(Name, global::Resources.StringTable.Get(24628), column.FieldName);
                 column.VisibleIndex = info.VisibleIndex;
                 column.Width = info.Width;
                 column.OptionsColumn.AllowEdit = info.Enabled;

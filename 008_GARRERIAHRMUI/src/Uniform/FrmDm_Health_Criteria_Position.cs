@@ -257,7 +257,7 @@ namespace GARRERIA.HRMUI.Uniform
 
             foreach (GridColumn column in this.grid.ViewGrid.Columns)
             {
-                column.VisibleIndex = GARRERIAMain.GridManager.GetVisibleIndex(this.Name, "Dm_Health_Criteria_Group_Position", column.FieldName, column.AbsoluteIndex);
+                column.VisibleIndex = GARRERIAMain.GridManager.ResolveIntWithDefault(this.Name, "Dm_Health_Criteria_Group_Position", column.FieldName, column.AbsoluteIndex);
             }
 
             foreach (GridColumn column in this.grid.ViewGrid.Columns)

@@ -493,7 +493,7 @@ namespace GARRERIA.POSBusiness.Sale
                     drPrints.Convert_Date = DateTime.Now.Date;
                     // The verification code is read back from the stored invoice using the form,
                     // serie and number. Both movements carry the same code.
-                    string VERIFICATION_CODE = GetverificationCode(Prints_Id, (string)dr["VAT_TRAN_SERIE"], (string)dr["VAT_TRAN_NO"]);
+                    string VERIFICATION_CODE = mPrintManager.GetverificationCode(Prints_Id, (string)dr["VAT_TRAN_SERIE"], (string)dr["VAT_TRAN_NO"]);
                     drPrints.VERIFICATION_CODE = VERIFICATION_CODE;
                     drPrints.Vat_Tran_Date = Convert.ToDateTime(dr["VAT_TRAN_DATE"]);
 
@@ -714,7 +714,7 @@ namespace GARRERIA.POSBusiness.Sale
 
                         drPrints.Converter_Name = string.Empty;
                         drPrints.Convert_Date = DateTime.Now.Date;
-                        string VERIFICATION_CODE = GetverificationCode(Prints_Id, (string)dr["VAT_TRAN_SERIE"], (string)dr["VAT_TRAN_NO"]);
+                        string VERIFICATION_CODE = mPrintManager.GetverificationCode(Prints_Id, (string)dr["VAT_TRAN_SERIE"], (string)dr["VAT_TRAN_NO"]);
                         drPrints.VERIFICATION_CODE = VERIFICATION_CODE;
                         drPrints.Vat_Tran_Date = Convert.ToDateTime(dr["VAT_TRAN_DATE"]);
 

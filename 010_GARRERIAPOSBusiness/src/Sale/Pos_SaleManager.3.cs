@@ -4,14 +4,10 @@ using GARRERIA.Tools;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Classes.SAC;
-using GARRERIA.Tools.Methods;
-using GARRERIA.Tools.PublicClass;
 
 using GARRERIA.ShareBusiness.Acc;
 using GARRERIA.AccBusiness.Ledger;
 using GARRERIA.AccBusiness.Vat;
-using GARRERIA.AccBusiness.BL;
 using System.Data.Common;
 using System.Data.SqlClient;
 using System.Data.SqlTypes;

@@ -3,37 +3,20 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 
 using System.Data;
-using GARRERIA.Tools.DbMain;
 using GARRERIA.Base.Utilities;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using System.Data.Common;
-using GARRERIA.Base.PropertyCollections;
-using GARRERIA.Base.Classes.Query;
-using GARRERIA.POSBusiness.Customer;
-using GARRERIA.POSBusiness.Inventory;
 using GARRERIA.ShareBusiness.Acc;
 
-using GARRERIA.AccBusiness.Budget;
 
 using System.IO.Compression;
 
 using GARRERIA.AccBusiness.Vat;
 using GARRERIA.AccBusiness.Warehouse;
 using System.Data.SqlClient;
-using GARRERIA.Base.Classes.DataAccess;
-using GARRERIA.ShareBusiness.Acc.Vat;
-using GARRERIA.AccBusiness.Acc;
-using GARRERIA.AccBusiness.Query;
 using GARRERIA.ShareBusiness;
-using GARRERIA.POSBusiness.Table;
 using GARRERIA.ShareBusiness.Prints;
 
-using GARRERIA.AccBusiness.Management;
-using GARRERIA.POSBusiness.FullPos;
-using GARRERIA.AccBusiness.Kitchen;
-using GARRERIA.ShareBusiness.Sys;
-using GARRERIA.POSBusiness.App;
-using GARRERIA.Base.Classes.Managers;
 using Newtonsoft.Json;
 using System.Net.Http;
 

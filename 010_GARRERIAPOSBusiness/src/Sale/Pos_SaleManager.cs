@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using GARRERIA.Base.Systems;
 using System.Data;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Enums;
-using GARRERIA.Base.Exceptions;
 using GARRERIA.Base.Utilities;
 using System.Data.Common;
 using GARRERIA.Base.Business;

@@ -2,13 +2,8 @@ using System;
 using System.Data;
 using System.Collections.Generic;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Functions;
-using GARRERIA.Base.Interfaces;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Utilities;
-using GARRERIA.ShareBusiness.ShareAccounting;
-using GARRERIA.Base.Interfaces.Accounting;
-using GARRERIA.POSBusiness.Common;
 using System.Data.Common;
 
 namespace GARRERIA.POSBusiness.Sale

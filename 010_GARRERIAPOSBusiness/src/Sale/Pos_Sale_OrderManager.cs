@@ -2953,7 +2953,7 @@ namespace GARRERIA.POSBusiness.Sale
 
         private string Get_Detail_Name(string pr_detail_id)
         {
-            return GARRERIAMain.TableManager.GetNameFieldValue("DM_PR_DETAIL", "PR_DETAIL_NAME", "PR_DETAIL_ID", pr_detail_id);
+            return GARRERIAMain.TableManager.QueryValue("DM_PR_DETAIL", "PR_DETAIL_NAME", "PR_DETAIL_ID", pr_detail_id);
         }
         /// <summary>
         /// ktra dinh khoan sell order

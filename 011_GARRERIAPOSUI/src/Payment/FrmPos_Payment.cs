@@ -512,7 +512,7 @@ namespace GARRERIA.POSUI.Payment
             //Set Visible Index
             foreach (DevExpress.XtraGrid.Columns.GridColumn col in this.grid.ViewGrid.Columns)
             {
-                col.VisibleIndex = this.GARRERIAMain.GridManager.GetVisibleIndex(this.Name, "GRID", col.FieldName, col.AbsoluteIndex);
+                col.VisibleIndex = this.GARRERIAMain.GridManager.ResolveIntWithDefault(this.Name, "GRID", col.FieldName, col.AbsoluteIndex);
             }
 
             foreach (DevExpress.XtraGrid.Columns.GridColumn col in this.grid.ViewGrid.Columns)
@@ -579,7 +579,7 @@ namespace GARRERIA.POSUI.Payment
 
                     if (isSum)
                     {
-                        sumType = this.GARRERIAMain.GridManager.GetSumType(col.SummaryItem.SummaryType);
+                        sumType = this.GARRERIAMain.GridManager.SummaryItemText(col.SummaryItem.SummaryType);
                     }
 
                     GARRERIAGridColumnInfo info = this.GARRERIAMain.GridManager.LoadColumnInfo(this.Name, "GRID", col.FieldName);
@@ -594,7 +594,7 @@ namespace GARRERIA.POSUI.Payment
                         info.IsSum != isSum ||
                         info.SumType != sumType)
                     {
-                        this.GARRERIAMain.GridManager.UpdateConfig(this.Name, "GRID", col.FieldName, col.OptionsColumn.AllowEdit, col.Visible, col.Width, col.VisibleIndex, requireValue, col.OptionsFilter.AllowFilter, isFix, isSum, sumType, sumFormat);
+                        this.GARRERIAMain.GridManager.SaveColumnSettings(this.Name, "GRID", col.FieldName, col.OptionsColumn.AllowEdit, col.Visible, col.Width, col.VisibleIndex, requireValue, col.OptionsFilter.AllowFilter, isFix, isSum, sumType, sumFormat);
                     }
                 }
             }

@@ -607,7 +607,7 @@ namespace GARRERIA.POSUI.Payment
             //Find VisibleIndex
             foreach (GridColumn column in grid.ViewGrid.Columns)
             {
-                column.VisibleIndex = GARRERIAMain.GridManager.GetVisibleIndex(Name, "GRID", column.FieldName, column.AbsoluteIndex);
+                column.VisibleIndex = GARRERIAMain.GridManager.ResolveIntWithDefault(Name, "GRID", column.FieldName, column.AbsoluteIndex);
             }
 
             //Set Config
@@ -669,7 +669,7 @@ namespace GARRERIA.POSUI.Payment
 
                     if (issum)
                     {
-                        sumtype = GARRERIAMain.GridManager.GetSumType(column.SummaryItem.SummaryType);
+                        sumtype = GARRERIAMain.GridManager.SummaryItemText(column.SummaryItem.SummaryType);
                     }
 
                     GARRERIAGridColumnInfo colinfo = GARRERIAMain.GridManager.LoadColumnInfo(Name, "GRID", column.FieldName);
@@ -678,7 +678,7 @@ namespace GARRERIA.POSUI.Payment
                         || colinfo.Visible != column.Visible || colinfo.Width != column.Width || colinfo.Filtered != column.OptionsFilter.AllowFilter
                         || colinfo.Require != require || colinfo.FixColumn != fixcol || colinfo.IsSum != issum || colinfo.SumType != sumtype)
                     {
-                        GARRERIAMain.GridManager.UpdateConfig(Name, "GRID", column.FieldName,
+                        GARRERIAMain.GridManager.SaveColumnSettings(Name, "GRID", column.FieldName,
                             column.OptionsColumn.AllowEdit,
                             column.Visible, column.Width, column.VisibleIndex, num_require,
                             column.OptionsFilter.AllowFilter, fixcol, issum,

@@ -1184,7 +1184,7 @@ this.ShowLoading(); GARRERIAMain.ExceptionManager.ProcessException(ex);this.Clos
             // second applies the rest of the saved settings, including the position again.
             foreach (GridColumn c in this.grid_pos_sale_detail.ViewGrid.Columns)
             {
-                c.VisibleIndex = GARRERIAMain.GridManager.GetVisibleIndex(Name, grid_pos_sale_detail.Name.ToUpper(), c.FieldName, c.AbsoluteIndex);
+                c.VisibleIndex = GARRERIAMain.GridManager.ResolveIntWithDefault(Name, grid_pos_sale_detail.Name.ToUpper(), c.FieldName, c.AbsoluteIndex);
             }
 
             foreach (GridColumn c in this.grid_pos_sale_detail.ViewGrid.Columns)
@@ -1248,7 +1248,7 @@ this.ShowLoading(); GARRERIAMain.ExceptionManager.ProcessException(ex);this.Clos
                     bool is_fix = c.Fixed == DevExpress.XtraGrid.Columns.FixedStyle.Left ? true : false;
 
                     if (is_sum)
-                        sum_type = GARRERIAMain.GridManager.GetSumType(c.SummaryItem.SummaryType);
+                        sum_type = GARRERIAMain.GridManager.SummaryItemText(c.SummaryItem.SummaryType);
 
                     GARRERIAGridColumnInfo gci = GARRERIAMain.GridManager.LoadColumnInfo(Name, grid_pos_sale_detail.Name.ToUpper(), c.FieldName);
 
@@ -1264,7 +1264,7 @@ this.ShowLoading(); GARRERIAMain.ExceptionManager.ProcessException(ex);this.Clos
                         gci.IsSum != is_sum ||
                         gci.SumType != sum_type
                     )
-                        GARRERIAMain.GridManager.UpdateConfig(Name, grid_pos_sale_detail.Name.ToUpper(), c.FieldName, c.OptionsColumn.AllowEdit, c.Visible, c.Width, c.VisibleIndex, int_require, c.OptionsFilter.AllowFilter, is_fix, is_sum, sum_type, group_by_type);
+                        GARRERIAMain.GridManager.SaveColumnSettings(Name, grid_pos_sale_detail.Name.ToUpper(), c.FieldName, c.OptionsColumn.AllowEdit, c.Visible, c.Width, c.VisibleIndex, int_require, c.OptionsFilter.AllowFilter, is_fix, is_sum, sum_type, group_by_type);
                 }
         }
 

@@ -257,7 +257,7 @@ namespace GARRERIA.POSUI.Sale
 
         private string GetPr_Detail_Name(string pr_detail_id)
         {
-            return this.GARRERIAMain.TableManager.GetNameFieldValue("DM_PR_DETAIL", "PR_DETAIL_NAME", "PR_DETAIL_ID", pr_detail_id);
+            return this.GARRERIAMain.TableManager.QueryValue("DM_PR_DETAIL", "PR_DETAIL_NAME", "PR_DETAIL_ID", pr_detail_id);
         }
 
         /// <summary>

@@ -38,5 +38,13 @@ namespace GARRERIA.ShareBusiness.Acc
                 return row["COST_METHOD"].ToString().Trim();
             return String.Empty;
         }
+
+        /// <summary>
+        /// Puts the item row in the item class chosen.
+        /// </summary>
+        public void ItemClassChanged(DataRow row, string itemclassid)
+        {
+            row["ITEM_CLASSID"] = itemclassid;
+        }
     }
 }

@@ -6,7 +6,6 @@ using System;
 using System.Data;
 using System.Data.Common;
 using System.Data.SqlTypes;
-using static GARRERIA.Global.Static.FunctionCollection;
 
 namespace GARRERIA.ShareBusiness.Acc
 {
@@ -389,7 +388,7 @@ namespace GARRERIA.ShareBusiness.Acc
                 }
                 else
                 {
-                    qry = String.Format(Static_String.Acc_Query144, qry, Static_String.Share_Query36, Condittion.Replace("DM_ITEM.", "ALIAS.") + Static_String.Share_Query194, "ALIAS", "GetUnitId((select UNIT_ID_1 from DM_ITEM where ITEM_ID = INITEMID))", "GetOrganizationID((select ORGANIZATION_ID from DM_ITEM where ITEM_ID = INITEMID))", GARRERIAMain.IdManager.GetId(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID).Replace("DM_ITEM.", "ALIAS."));
+                    qry = String.Format(Static_String.Acc_Query144, qry, Static_String.Share_Query36, Condittion.Replace("DM_ITEM.", "ALIAS.") + Static_String.Share_Query194, "ALIAS", "GetUnitId((select UNIT_ID_1 from DM_ITEM where ITEM_ID = INITEMID))", "GetOrganizationID((select ORGANIZATION_ID from DM_ITEM where ITEM_ID = INITEMID))", GARRERIAMain.IdManager.GetStringValue(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID).Replace("DM_ITEM.", "ALIAS."));
                 }
             }
             else
@@ -400,7 +399,7 @@ namespace GARRERIA.ShareBusiness.Acc
                 }
                 else
                 {
-                    qry = String.Format(qry, Static_String.Share_Query36, GARRERIAMain.IdManager.GetId(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID).Replace("DM_ITEM.", "ALIAS."));
+                    qry = String.Format(qry, Static_String.Share_Query36, GARRERIAMain.IdManager.GetStringValue(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID).Replace("DM_ITEM.", "ALIAS."));
                 }
             }
             if (String.IsNullOrWhiteSpace(Item_Class1) == false)

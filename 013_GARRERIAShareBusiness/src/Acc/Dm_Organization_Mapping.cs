@@ -105,6 +105,14 @@ namespace GARRERIA.ShareBusiness.Acc
         }
 
         /// <summary>
+        /// Overload that uses the logged-in user's organization instead of a passed id.
+        /// </summary>
+        public static String GetPrDetailID(GARRERIAMain ftsmain)
+        {
+            return GetPrDetailID(ftsmain, ftsmain.UserInfo.OrganizationID);
+        }
+
+        /// <summary>
         /// Same lookup as GetPrDetailID, but returns WAREHOUSE_ID; empty string when absent or
         /// NULL.
         /// </summary>

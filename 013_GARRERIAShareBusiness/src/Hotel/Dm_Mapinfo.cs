@@ -229,7 +229,7 @@ namespace GARRERIA.ShareBusiness.Hotel
                 // same change twice.
                 DataLog.RejectChanges();
             }
-            if (this.GARRERIAMain.IsMultiSite && this.GARRERIAMain.CommunicateManager.IsExit(this.TableName))
+            if (this.GARRERIAMain.IsMultiSite && this.GARRERIAMain.CommunicateManager.IsBoundField(this.TableName))
             {
                 DataTable dt;
                 // With no DataSet passed, map rows come from this object's own table.
@@ -250,7 +250,7 @@ namespace GARRERIA.ShareBusiness.Hotel
                     {
                         case DataRowState.Added:
 
-                            if (this.GARRERIAMain.CommunicateManager.IsNew(this.TableName))
+                            if (this.GARRERIAMain.CommunicateManager.IsVisibleField(this.TableName))
                             {
                                 record = true;
 
@@ -263,7 +263,7 @@ namespace GARRERIA.ShareBusiness.Hotel
                             break;
 
                         case DataRowState.Modified:
-                            if (this.GARRERIAMain.CommunicateManager.IsEdit(this.TableName))
+                            if (this.GARRERIAMain.CommunicateManager.AllowsDbNull(this.TableName))
                             {
                                 record = true;
                                 ((IHead)data).DataState = GARRERIA.Global.Classes.DataState.Edit;
@@ -273,7 +273,7 @@ namespace GARRERIA.ShareBusiness.Hotel
                             }
                             break;
                         case DataRowState.Deleted :
-                            if (this.GARRERIAMain.CommunicateManager.IsDelete(this.TableName))
+                            if (this.GARRERIAMain.CommunicateManager.IsRequiredField(this.TableName))
                             {
                                 record = true;
                                 ((IHead)data).DataState = GARRERIA.Global.Classes.DataState.Delete;
@@ -306,7 +306,7 @@ namespace GARRERIA.ShareBusiness.Hotel
                             // With NUMBER_WORKSTATION 3, a public table gets "000" and a private
                             // one "111"; 0 or less gives an empty string.
                             int w = Convert.ToInt32(this.GARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
-                            if (this.GARRERIAMain.CommunicateManager.IsPulic(this.TableName))//bang pulic
+                            if (this.GARRERIAMain.CommunicateManager.IsNameField(this.TableName))//bang pulic
                             {
                                 for (int i = 0; i < w; i++)
                                 {
@@ -331,7 +331,7 @@ namespace GARRERIA.ShareBusiness.Hotel
             }
             // Room rows are always read from ds, so this part needs a non-null DataSet holding
             // DM_ROOM.
-            if (this.GARRERIAMain.IsMultiSite && this.GARRERIAMain.CommunicateManager.IsExit("DM_ROOM"))
+            if (this.GARRERIAMain.IsMultiSite && this.GARRERIAMain.CommunicateManager.IsBoundField("DM_ROOM"))
             {
                 
                 foreach (DataRow row in ds.Tables["DM_ROOM"].Rows)
@@ -343,7 +343,7 @@ namespace GARRERIA.ShareBusiness.Hotel
                     {
                         case DataRowState.Added:
 
-                            if (this.GARRERIAMain.CommunicateManager.IsNew("DM_ROOM"))
+                            if (this.GARRERIAMain.CommunicateManager.IsVisibleField("DM_ROOM"))
                             {
                                 record = true;
 
@@ -356,7 +356,7 @@ namespace GARRERIA.ShareBusiness.Hotel
                             break;
 
                         case DataRowState.Modified:
-                            if (this.GARRERIAMain.CommunicateManager.IsEdit("DM_ROOM"))
+                            if (this.GARRERIAMain.CommunicateManager.AllowsDbNull("DM_ROOM"))
                             {
                                 record = true;
                                 ((IHead)data).DataState = GARRERIA.Global.Classes.DataState.Edit;
@@ -366,7 +366,7 @@ namespace GARRERIA.ShareBusiness.Hotel
                             }
                             break;
                         case DataRowState.Deleted:
-                            if (this.GARRERIAMain.CommunicateManager.IsDelete("DM_ROOM"))
+                            if (this.GARRERIAMain.CommunicateManager.IsRequiredField("DM_ROOM"))
                             {
                                 record = true;
                                 ((IHead)data).DataState = GARRERIA.Global.Classes.DataState.Delete;
@@ -393,7 +393,7 @@ namespace GARRERIA.ShareBusiness.Hotel
                         {
                             string pattern = string.Empty;
                             int w = Convert.ToInt32(this.GARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
-                            if (this.GARRERIAMain.CommunicateManager.IsPulic("DM_ROOM"))//bang pulic
+                            if (this.GARRERIAMain.CommunicateManager.IsNameField("DM_ROOM"))//bang pulic
                             {
                                 for (int i = 0; i < w; i++)
                                 {

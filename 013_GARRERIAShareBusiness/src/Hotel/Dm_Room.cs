@@ -520,7 +520,7 @@ namespace GARRERIA.ShareBusiness.Hotel
                 // are not written twice.
                 DataLog.RejectChanges();
             }
-            if (GARRERIAMain.IsMultiSite && GARRERIAMain.CommunicateManager.IsExit(this.TableName))
+            if (GARRERIAMain.IsMultiSite && GARRERIAMain.CommunicateManager.IsBoundField(this.TableName))
             {
                 DataTable dt;
 
@@ -543,7 +543,7 @@ namespace GARRERIA.ShareBusiness.Hotel
                     {
                         case DataRowState.Added:
                             {
-                                if (GARRERIAMain.CommunicateManager.IsNew(TableName))
+                                if (GARRERIAMain.CommunicateManager.IsVisibleField(TableName))
                                 {
                                     isComplete = true;
                                     ((GARRERIA.Global.Interface.IHead)o).DataState = DataState.dsAdd;
@@ -555,7 +555,7 @@ namespace GARRERIA.ShareBusiness.Hotel
 
                         case DataRowState.Modified:
                             {
-                                if (GARRERIAMain.CommunicateManager.IsEdit(TableName))
+                                if (GARRERIAMain.CommunicateManager.AllowsDbNull(TableName))
                                 {
                                     isComplete = true;
                                     ((GARRERIA.Global.Interface.IHead)o).DataState = DataState.dsEdit;
@@ -567,7 +567,7 @@ namespace GARRERIA.ShareBusiness.Hotel
 
                         case DataRowState.Deleted:
                             {
-                                if (GARRERIAMain.CommunicateManager.IsDelete(TableName))
+                                if (GARRERIAMain.CommunicateManager.IsRequiredField(TableName))
                                 {
                                     isComplete = true;
                                     ((GARRERIA.Global.Interface.IHead)o).DataState = DataState.dsDelete;
@@ -598,7 +598,7 @@ namespace GARRERIA.ShareBusiness.Hotel
                         {
                             String tmp = String.Empty;
                             Int32 number = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
-                            if (GARRERIAMain.CommunicateManager.IsPulic(TableName))
+                            if (GARRERIAMain.CommunicateManager.IsNameField(TableName))
                             {
                                 for (int i = 0; i < number; i++)
                                 {
@@ -620,7 +620,7 @@ namespace GARRERIA.ShareBusiness.Hotel
                 }
             }
 
-            if (GARRERIAMain.IsMultiSite && GARRERIAMain.CommunicateManager.IsExit("DM_ROOM_AMENITIES"))
+            if (GARRERIAMain.IsMultiSite && GARRERIAMain.CommunicateManager.IsBoundField("DM_ROOM_AMENITIES"))
             {
                 // Amenity entries are logged from the dataset that was passed in, so the caller
                 // must supply one here.
@@ -633,7 +633,7 @@ namespace GARRERIA.ShareBusiness.Hotel
                     {
                         case DataRowState.Added:
                             {
-                                if (GARRERIAMain.CommunicateManager.IsNew("DM_ROOM_AMENITIES"))
+                                if (GARRERIAMain.CommunicateManager.IsVisibleField("DM_ROOM_AMENITIES"))
                                 {
                                     isComplete = true;
                                     ((GARRERIA.Global.Interface.IHead)o).DataState = DataState.dsAdd;
@@ -645,7 +645,7 @@ namespace GARRERIA.ShareBusiness.Hotel
 
                         case DataRowState.Modified:
                             {
-                                if (GARRERIAMain.CommunicateManager.IsEdit("DM_ROOM_AMENITIES"))
+                                if (GARRERIAMain.CommunicateManager.AllowsDbNull("DM_ROOM_AMENITIES"))
                                 {
                                     isComplete = true;
                                     ((GARRERIA.Global.Interface.IHead)o).DataState = DataState.dsEdit;
@@ -657,7 +657,7 @@ namespace GARRERIA.ShareBusiness.Hotel
 
                         case DataRowState.Deleted:
                             {
-                                if (GARRERIAMain.CommunicateManager.IsDelete("DM_ROOM_AMENITIES"))
+                                if (GARRERIAMain.CommunicateManager.IsRequiredField("DM_ROOM_AMENITIES"))
                                 {
                                     isComplete = true;
                                     ((GARRERIA.Global.Interface.IHead)o).DataState = DataState.dsDelete;
@@ -685,7 +685,7 @@ namespace GARRERIA.ShareBusiness.Hotel
                         {
                             String tmp = String.Empty;
                             Int32 number = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
-                            if (GARRERIAMain.CommunicateManager.IsPulic("DM_ROOM_AMENITIES"))
+                            if (GARRERIAMain.CommunicateManager.IsNameField("DM_ROOM_AMENITIES"))
                             {
                                 for (int i = 0; i < number; i++)
                                 {

@@ -187,7 +187,7 @@ namespace GARRERIA.ShareBusiness.POS
             }
             // Multi-site child site: the row is queued through the data log for syncing rather
             // than written to the table here. Any other multi-site case writes nothing.
-            if (ftsmain.IsMultiSite && ftsmain.IsChildSite && ftsmain.CommunicateManager.IsExit("MEMBERSHIP_LOG") && ftsmain.CommunicateManager.IsNew("MEMBERSHIP_LOG"))
+            if (ftsmain.IsMultiSite && ftsmain.IsChildSite && ftsmain.CommunicateManager.IsBoundField("MEMBERSHIP_LOG") && ftsmain.CommunicateManager.IsVisibleField("MEMBERSHIP_LOG"))
             {
                 Global.Business.ShareBusiness.POS.Membership_Log membershiplog = new Global.Business.ShareBusiness.POS.Membership_Log();
                 membershiplog.DataState = Global.Classes.DataState.New;
@@ -259,7 +259,7 @@ namespace GARRERIA.ShareBusiness.POS
                 ftsmain.DbMain.ExecuteNonQuery(myCommand,tran);
                 return;
             }
-            if (ftsmain.IsMultiSite && ftsmain.IsChildSite && ftsmain.CommunicateManager.IsExit("MEMBERSHIP_LOG") && ftsmain.CommunicateManager.IsNew("MEMBERSHIP_LOG"))
+            if (ftsmain.IsMultiSite && ftsmain.IsChildSite && ftsmain.CommunicateManager.IsBoundField("MEMBERSHIP_LOG") && ftsmain.CommunicateManager.IsVisibleField("MEMBERSHIP_LOG"))
             {
                 Global.Business.ShareBusiness.POS.Membership_Log membershiplog = new Global.Business.ShareBusiness.POS.Membership_Log();
                 membershiplog.DataState = Global.Classes.DataState.New;

@@ -187,7 +187,7 @@ namespace GARRERIA.ShareUI.Hotel
 
             foreach (DevExpress.XtraGrid.Columns.GridColumn column in grid.ViewGrid.Columns)
             {
-                column.VisibleIndex = GARRERIAMain.GridManager.GetVisibleIndex(Name, "GRID", column.FieldName, column.AbsoluteIndex);
+                column.VisibleIndex = GARRERIAMain.GridManager.ResolveIntWithDefault(Name, "GRID", column.FieldName, column.AbsoluteIndex);
             }
 
             // This second pass applies every stored per-user setting and overwrites the visible
@@ -270,7 +270,7 @@ namespace GARRERIA.ShareUI.Hotel
                     {
                         // Without a summary, sumtype stays empty and is compared as empty against
                         // the stored SumType.
-                        sumtype = GARRERIAMain.GridManager.GetSumType(column.SummaryItem.SummaryType);
+                        sumtype = GARRERIAMain.GridManager.SummaryItemText(column.SummaryItem.SummaryType);
                     }
 
                     GARRERIAGridColumnInfo info = GARRERIAMain.GridManager.LoadColumnInfo(Name, "GRID", column.FieldName);
@@ -283,7 +283,7 @@ namespace GARRERIA.ShareUI.Hotel
                         || info.IsSum != issum
                         || info.SumType != sumtype)
                     {
-                        GARRERIAMain.GridManager.UpdateConfig(Name, "GRID", column.FieldName, column.OptionsColumn.AllowEdit, column.Visible,
+                        GARRERIAMain.GridManager.SaveColumnSettings(Name, "GRID", column.FieldName, column.OptionsColumn.AllowEdit, column.Visible,
                             column.Width, column.VisibleIndex, requirevalue, column.OptionsFilter.AllowFilter,
                             fixcolumn,
                             issum,

@@ -56,9 +56,9 @@ namespace GARRERIA.AccReport.Sale
             + "GROUP BY APPROVE_DATE,RELEASE_DATE,PR_DETAIL_ID,ITEM_CLASS1_ID,SBO_DETAIL.PAYMENT_TERM_ID")
             , "SBO");
 
-            DataTable PaymentTerm_DT = this.GARRERIAMain.TableManager.LoadTable("DM_PAYMENT_TERM");
-            DataTable Organization_DT = this.GARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION", "ORGANIZATION_ID,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1");
-            DataTable Item_DT = this.GARRERIAMain.TableManager.LoadTable("DM_ITEM", "ITEM_ID,ITEM_CLASS1_ID", "1=1");
+            DataTable PaymentTerm_DT = this.GARRERIAMain.TableManager.LoadTableDefinition("DM_PAYMENT_TERM");
+            DataTable Organization_DT = this.GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1");
+            DataTable Item_DT = this.GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ITEM", "ITEM_ID,ITEM_CLASS1_ID", "1=1");
             
             //Khoang thoi gian xac dinh nam dau
             this.ReportPeriod = new ReportPeriod(string.Empty,this.GARRERIAMain.DayStartOfFirstYear,this.GARRERIAMain.DayStartOfCurrentYear.AddDays(-1) ,this.GARRERIAMain.DayStartOfCurrentYear.AddDays(-1), this.GARRERIAMain.DayStartOfCurrentYear);
@@ -68,7 +68,7 @@ namespace GARRERIA.AccReport.Sale
             // The system variable picks the per-payment detail query or the summary query. Both
             // must fill "TMP" with the SALE_, ADJUSTED_ and PAYMENT_ columns that the expressions
             // below read.
-            if (Convert.ToBoolean(this.GARRERIAMain.SystemVars.GetSystemVars("PR_PAYMENT_DETAIL")))                   
+            if (Convert.ToBoolean(this.GARRERIAMain.SystemVars.GetSystemVar("PR_PAYMENT_DETAIL")))                   
             {
                 this.QueryDataDetail(Query_Name, string.Empty, string.Empty);
             }
@@ -346,7 +346,7 @@ namespace GARRERIA.AccReport.Sale
 
                 //Tinh so lieu nam dau
                 Query_Name = "TMP";
-                if (Convert.ToBoolean(this.GARRERIAMain.SystemVars.GetSystemVars("PR_PAYMENT_DETAIL")))
+                if (Convert.ToBoolean(this.GARRERIAMain.SystemVars.GetSystemVar("PR_PAYMENT_DETAIL")))
                 {
                     this.QueryDataDetail(Query_Name, string.Empty, string.Empty);
                 }
@@ -696,42 +696,42 @@ namespace GARRERIA.AccReport.Sale
             Row = this.sys_reportfield.DataTable.Rows.Find("OVERDUE_AMOUNT");
             if (Row != null)
             {
-                Row["DECIMAL_DIGIT"] = this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+                Row["DECIMAL_DIGIT"] = this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
             }
             Row = this.sys_reportfield.DataTable.Rows.Find("C1");
             if (Row != null)
             {
-                Row["DECIMAL_DIGIT"] = this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+                Row["DECIMAL_DIGIT"] = this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
             }
             Row = this.sys_reportfield.DataTable.Rows.Find("C2");
             if (Row != null)
             {
-                Row["DECIMAL_DIGIT"] = this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+                Row["DECIMAL_DIGIT"] = this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
             }
             Row = this.sys_reportfield.DataTable.Rows.Find("C3");
             if (Row != null)
             {
-                Row["DECIMAL_DIGIT"] = this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+                Row["DECIMAL_DIGIT"] = this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
             }
             Row = this.sys_reportfield.DataTable.Rows.Find("C4");
             if (Row != null)
             {
-                Row["DECIMAL_DIGIT"] = this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+                Row["DECIMAL_DIGIT"] = this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
             }
             Row = this.sys_reportfield.DataTable.Rows.Find("C5");
             if (Row != null)
             {
-                Row["DECIMAL_DIGIT"] = this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+                Row["DECIMAL_DIGIT"] = this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
             }
             Row = this.sys_reportfield.DataTable.Rows.Find("REMAIN_AMOUNT_ORIG");
             if (Row != null)
             {
-                Row["DECIMAL_DIGIT"] = this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+                Row["DECIMAL_DIGIT"] = this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
             }
             Row = this.sys_reportfield.DataTable.Rows.Find("REMAIN_AMOUNT");
             if (Row != null)
             {
-                Row["DECIMAL_DIGIT"] = this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+                Row["DECIMAL_DIGIT"] = this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
             }
         }
     }

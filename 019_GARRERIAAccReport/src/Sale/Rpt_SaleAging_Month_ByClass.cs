@@ -18,9 +18,9 @@ namespace GARRERIA.AccReport.Sale
         }
 		public override void CalculateReport()
 		{
-            System.Data.DataTable Dm_Organization = this.GARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION");
-            System.Data.DataTable Dm_Pr_Detail = this.GARRERIAMain.TableManager.LoadTable("DM_PR_DETAIL");
-            System.Data.DataTable Dm_Pr_Detail_Class = this.GARRERIAMain.TableManager.LoadTable("DM_PR_DETAIL_CLASS");
+            System.Data.DataTable Dm_Organization = this.GARRERIAMain.TableManager.LoadTableDefinition("DM_ORGANIZATION");
+            System.Data.DataTable Dm_Pr_Detail = this.GARRERIAMain.TableManager.LoadTableDefinition("DM_PR_DETAIL");
+            System.Data.DataTable Dm_Pr_Detail_Class = this.GARRERIAMain.TableManager.LoadTableDefinition("DM_PR_DETAIL_CLASS");
 
             List<string> lstCompany = new List<string>(); 
             foreach (DataRow companyRow in Dm_Organization.Rows)
@@ -269,7 +269,7 @@ namespace GARRERIA.AccReport.Sale
                 // lookup. A day count of "0" leaves DUE_DAYS empty.
                 object[] leadata = GARRERIA.AccBusiness.Ledger.LedgerManager.GetCreditDueDays(this.GARRERIAMain, row["PR_DETAIL_ID"].ToString().Trim(),(DateTime)row["SALE_TRAN_DATE"]);
 
-                row["DUE_DAYS"] = leadata[1].ToString().Trim() == "0" ? string.Empty : leadata[1].ToString().Trim() + " " + this.GARRERIAMain.MsgManager.GetMessage(leadata[0].ToString().Trim() != string.Empty ? "DATE_TYPE_" + leadata[0].ToString() : leadata[0].ToString().Trim());
+                row["DUE_DAYS"] = leadata[1].ToString().Trim() == "0" ? string.Empty : leadata[1].ToString().Trim() + " " + this.GARRERIAMain.MsgManager.Localize(leadata[0].ToString().Trim() != string.Empty ? "DATE_TYPE_" + leadata[0].ToString() : leadata[0].ToString().Trim());
 
                 // This call returns nothing here. Its results are read from the SBO_FIXED and
                 // SBO_ITEM tables in the shared DataSet, so it must run before the two reads
@@ -737,42 +737,42 @@ namespace GARRERIA.AccReport.Sale
             dr =  this.sys_reportfield.DataTable.Rows.Find("OVERDUE_AMOUNT");
             if (dr != null)
             {
-                dr["DECIMAL_DIGIT"] = this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+                dr["DECIMAL_DIGIT"] = this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
             }
             dr = this.sys_reportfield.DataTable.Rows.Find("C1");
             if (dr != null)
             {
-                dr["DECIMAL_DIGIT"] = this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+                dr["DECIMAL_DIGIT"] = this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
             }
             dr = this.sys_reportfield.DataTable.Rows.Find("C2");
             if (dr != null)
             {
-                dr["DECIMAL_DIGIT"] = this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+                dr["DECIMAL_DIGIT"] = this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
             }
             dr = this.sys_reportfield.DataTable.Rows.Find("C3");
             if (dr != null)
             {
-                dr["DECIMAL_DIGIT"] = this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+                dr["DECIMAL_DIGIT"] = this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
             }
             dr = this.sys_reportfield.DataTable.Rows.Find("C4");
             if (dr != null)
             {
-                dr["DECIMAL_DIGIT"] = this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+                dr["DECIMAL_DIGIT"] = this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
             }
             dr = this.sys_reportfield.DataTable.Rows.Find("C5");
             if (dr != null)
             {
-                dr["DECIMAL_DIGIT"] = this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+                dr["DECIMAL_DIGIT"] = this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
             }
             dr = this.sys_reportfield.DataTable.Rows.Find("REMAIN_AMOUNT_ORIG");
             if (dr != null)
             {
-                dr["DECIMAL_DIGIT"] = this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+                dr["DECIMAL_DIGIT"] = this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
             }
             dr = this.sys_reportfield.DataTable.Rows.Find("REMAIN_AMOUNT");
             if (dr != null)
             {
-                dr["DECIMAL_DIGIT"] = this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+                dr["DECIMAL_DIGIT"] = this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
             }
         }
 

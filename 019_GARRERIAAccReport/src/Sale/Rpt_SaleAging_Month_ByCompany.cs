@@ -48,9 +48,9 @@ namespace GARRERIA.AccReport.Sale
             // PR_DETAIL_BY_ITEM is a shared system variable. It is forced to 1 while the data is
             // built and put back to the saved value at the end of this method. If an exception
             // escapes in between, the forced value stays in place.
-            short iPercentDetail = Convert.ToInt16(this.GARRERIAMain.SystemVars.GetSystemVars("PR_DETAIL_BY_ITEM"));
+            short iPercentDetail = Convert.ToInt16(this.GARRERIAMain.SystemVars.GetSystemVar("PR_DETAIL_BY_ITEM"));
             if (iPercentDetail == 0)
-                this.GARRERIAMain.SystemVars.SetSystemVar("PR_DETAIL_BY_ITEM", 1);
+                this.GARRERIAMain.SystemVars.SetSystemVarInt("PR_DETAIL_BY_ITEM", 1);
 
 
             // In COMPANY mode each active organisation of company type is processed separately
@@ -58,7 +58,7 @@ namespace GARRERIA.AccReport.Sale
             // unfiltered pass and load the customer and customer-class lookups used below.
             if (group == "COMPANY")
             {
-                dtTable = this.GARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION", "ACTIVE = 1");
+                dtTable = this.GARRERIAMain.TableManager.LoadTableWithFilter("DM_ORGANIZATION", "ACTIVE = 1");
                 group_fields = "PARENT_ORGANIZATION_ID";
                 foreach (DataRow drow_temporary in dtTable.Rows)
                 {
@@ -71,8 +71,8 @@ namespace GARRERIA.AccReport.Sale
             }
             else
             {
-                dtTable2 = this.GARRERIAMain.TableManager.LoadTable("DM_PR_DETAIL", "ACTIVE = 1");
-                dtTable3 = this.GARRERIAMain.TableManager.LoadTable("DM_PR_DETAIL_CLASS", "ACTIVE = 1");
+                dtTable2 = this.GARRERIAMain.TableManager.LoadTableWithFilter("DM_PR_DETAIL", "ACTIVE = 1");
+                dtTable3 = this.GARRERIAMain.TableManager.LoadTableWithFilter("DM_PR_DETAIL_CLASS", "ACTIVE = 1");
                 group_fields = "PR_DETAIL_ID";
                 ProcessData("TMP", string.Empty, string.Empty);
             }
@@ -360,7 +360,7 @@ namespace GARRERIA.AccReport.Sale
                 // Zero due days give an empty text. Otherwise the text is the count plus a
                 // localized unit looked up as DATE_TYPE_<unit>.
                 drowview["DUE_DAYS"] = (aDueDay[1].ToString().Trim() == "0" ? string.Empty :
-                                aDueDay[1].ToString().Trim() + " " + this.GARRERIAMain.MsgManager.GetMessage(aDueDay[0].ToString().Trim() != string.Empty ? "DATE_TYPE_" + aDueDay[0].ToString() : aDueDay[0].ToString().Trim()));
+                                aDueDay[1].ToString().Trim() + " " + this.GARRERIAMain.MsgManager.Localize(aDueDay[0].ToString().Trim() != string.Empty ? "DATE_TYPE_" + aDueDay[0].ToString() : aDueDay[0].ToString().Trim()));
 
                 // The return value is not used. The limits are read from the SBO_FIXED and
                 // SBO_ITEM tables, which this call is expected to fill.
@@ -760,49 +760,49 @@ namespace GARRERIA.AccReport.Sale
             DataRow row = sys_reportfield.DataTable.Rows.Find("OVERDUE_AMOUNT");
             if (row != null)
             {
-                row["DECIMAL_DIGIT"] = this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+                row["DECIMAL_DIGIT"] = this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
             }
 
             row = sys_reportfield.DataTable.Rows.Find("C1");
             if (row != null)
             {
-                row["DECIMAL_DIGIT"] = this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+                row["DECIMAL_DIGIT"] = this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
             }
 
             row = sys_reportfield.DataTable.Rows.Find("C2");
             if (row != null)
             {
-                row["DECIMAL_DIGIT"] = this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+                row["DECIMAL_DIGIT"] = this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
             }
 
             row = sys_reportfield.DataTable.Rows.Find("C3");
             if (row != null)
             {
-                row["DECIMAL_DIGIT"] = this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+                row["DECIMAL_DIGIT"] = this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
             }
 
             row = sys_reportfield.DataTable.Rows.Find("C4");
             if (row != null)
             {
-                row["DECIMAL_DIGIT"] = this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+                row["DECIMAL_DIGIT"] = this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
             }
 
             row = sys_reportfield.DataTable.Rows.Find("C5");
             if (row != null)
             {
-                row["DECIMAL_DIGIT"] = this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+                row["DECIMAL_DIGIT"] = this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
             }
 
             row = sys_reportfield.DataTable.Rows.Find("REMAIN_AMOUNT_ORIG");
             if (row != null)
             {
-                row["DECIMAL_DIGIT"] = this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+                row["DECIMAL_DIGIT"] = this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
             }
 
             row = sys_reportfield.DataTable.Rows.Find("REMAIN_AMOUNT");
             if (row != null)
             {
-                row["DECIMAL_DIGIT"] = this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+                row["DECIMAL_DIGIT"] = this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
             }
         }
         #endregion

@@ -87,7 +87,7 @@ namespace GARRERIA.AccReport.Sale
                         // An empty group id leaves the column ungrouped, because in this branch
                         // the channel name becomes the column's own caption.
                         rowcol["FIELD_GROUP_ID"] = "";
-                        GARRERIAMain.ResourceManager.SetFieldDisplayName(this.Report_ID, rowcol["FIELD_ID"], GARRERIAMain.TableManager.GetNameFieldValue(crosstable, crosstablename, crosstabledata.Rows[i][crossidfield].ToString()));
+                        GARRERIAMain.ResourceManager.SetFieldDisplayName(this.Report_ID, rowcol["FIELD_ID"], GARRERIAMain.TableManager.GetRowValue(crosstable, crosstablename, crosstabledata.Rows[i][crossidfield].ToString()));
                         // Columns sit 6 order slots apart after the template field, e.g. template
                         // order 10 gives 22, 28, 34 for the first three channels.
                         rowcol["FIELD_ORDER"] = (int)row["FIELD_ORDER"] + (i + 1) * 6 + 6;
@@ -100,7 +100,7 @@ namespace GARRERIA.AccReport.Sale
                         rowcol["IS_SUM"] = row["IS_SUM"];
                         // Group ids start at 2, one group per channel in crosstabledata order.
                         rowcol["FIELD_GROUP_ID"] = Convert.ToString(i + 2);
-                        GARRERIAMain.ResourceManager.SetFieldGroupDisplayName(this.Report_ID, rowcol["FIELD_GROUP_ID"], GARRERIAMain.TableManager.GetNameFieldValue(crosstable, crosstablename, crosstabledata.Rows[i][crossidfield].ToString()));
+                        GARRERIAMain.ResourceManager.SetFieldGroupDisplayName(this.Report_ID, rowcol["FIELD_GROUP_ID"], GARRERIAMain.TableManager.GetRowValue(crosstable, crosstablename, crosstabledata.Rows[i][crossidfield].ToString()));
                         GARRERIAMain.ResourceManager.SetFieldDisplayName(this.Report_ID, rowcol["FIELD_ID"], GARRERIAMain.ResourceManager.GetFieldDisplayName(this.Report_ID, row["FIELD_ID"]));
                         rowcol["FIELD_ORDER"] = (int)row["FIELD_ORDER"] + (i + 1) * 6 + 6;
                     }

@@ -144,7 +144,7 @@ namespace GARRERIA.AccReport.Voucher
                     if (this.GetSelectedValue("PR_DETAIL_ID") != string.Empty)
                     {
                         row["PR_DETAIL_ID"] = GetSelectedValue("PR_DETAIL_ID");
-                        row["PR_DETAIL_NAME"] = GARRERIAMain.TableManager.GetNameFieldValue("DM_PR_DETAIL", "PR_DETAIL_NAME", "PR_DETAIL_ID", GetSelectedValue("PR_DETAIL_ID"));
+                        row["PR_DETAIL_NAME"] = GARRERIAMain.TableManager.QueryValue("DM_PR_DETAIL", "PR_DETAIL_NAME", "PR_DETAIL_ID", GetSelectedValue("PR_DETAIL_ID"));
                     }
                     else
                     {

@@ -590,9 +590,9 @@ namespace GARRERIA.AccReport.Warehouse
             
             // Tiêu đề
             r.SubtitleString[0] = GARRERIAMain.TableManager.GetShortDisplayName("DM_WAREHOUSE") + ": " + warehouse + " - " 
-                + GARRERIAMain.TableManager.GetNameFieldValue("DM_WAREHOUSE", "WAREHOUSE_NAME", "WAREHOUSE_ID", warehouse);
+                + GARRERIAMain.TableManager.QueryValue("DM_WAREHOUSE", "WAREHOUSE_NAME", "WAREHOUSE_ID", warehouse);
             r.SubtitleString[1] = GARRERIAMain.TableManager.GetShortDisplayName("DM_ITEM") + ": " + itemCode + " - " 
-                + GARRERIAMain.TableManager.GetNameFieldValue("DM_ITEM", "ITEM_NAME", "ITEM_ID", itemCode);
+                + GARRERIAMain.TableManager.QueryValue("DM_ITEM", "ITEM_NAME", "ITEM_ID", itemCode);
 
             ReportManager manager = new ReportManager(r, GARRERIAMain);
             manager.RunWithoutPrompt();

@@ -3,6 +3,6 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_INVENTORY
 {
 	internal static partial class AssetPeriodInventory
 	{
-		public const string TABLE_NAME = "TABLE_NAME";
+		public const string TABLE_NAME = "AssetPeriodInventory";
 	}
 }

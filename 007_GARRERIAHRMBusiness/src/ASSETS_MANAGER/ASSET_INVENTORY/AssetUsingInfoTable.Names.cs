@@ -5,6 +5,6 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_INVENTORY
 	{
 		public const string ASSET_ID = "ASSET_ID";
 		public const string ASSET_NAME = "ASSET_NAME";
-		public const string TABLE_NAME = "TABLE_NAME";
+		public const string TABLE_NAME = "AssetUsingInfoTable";
 	}
 }

@@ -5,6 +5,6 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_INVENTORY
 	{
 		public const string ID = "ID";
 		public const string NAME = "NAME";
-		public const string TABLE_NAME = "TABLE_NAME";
+		public const string TABLE_NAME = "DmTypeInventoryTable";
 	}
 }

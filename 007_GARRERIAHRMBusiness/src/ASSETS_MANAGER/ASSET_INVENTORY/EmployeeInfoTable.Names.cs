@@ -5,6 +5,6 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_INVENTORY
 	{
 		public const string EMPLOYEE_ID = "EMPLOYEE_ID";
 		public const string EMPLOYEE_NAME = "EMPLOYEE_NAME";
-		public const string TABLE_NAME = "TABLE_NAME";
+		public const string TABLE_NAME = "EmployeeInfoTable";
 	}
 }

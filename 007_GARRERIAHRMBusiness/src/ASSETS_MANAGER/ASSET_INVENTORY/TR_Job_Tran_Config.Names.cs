@@ -5,7 +5,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_INVENTORY
 	{
 		public static class ObjTableName
 		{
-			public const string TableName = "TableName";
+			public const string TableName = "ObjTableName";
 		}
 	}
 }

@@ -5,6 +5,6 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_TICKET
 	{
 		public const string DefaultMap = "DefaultMap";
 		public const string ExcludeMap = "ExcludeMap";
-		public const string TableName = "TableName";
+		public const string TableName = "Asm_Dm_Status_Ticket";
 	}
 }

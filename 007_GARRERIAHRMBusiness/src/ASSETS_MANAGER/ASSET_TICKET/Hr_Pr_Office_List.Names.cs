@@ -4,6 +4,6 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_TICKET
 	internal static partial class Hr_Pr_Office_List
 	{
 		public const string DefaultMap = "DefaultMap";
-		public const string TableName = "TableName";
+		public const string TableName = "Hr_Pr_Office_List";
 	}
 }

@@ -3,6 +3,6 @@ namespace GARRERIA.HRMBusiness.CUS.MELTETIX
 {
 	internal static partial class D_HR_FAMILY
 	{
-		public const string TABLENAME = "TABLENAME";
+		public const string TABLENAME = "D_HR_FAMILY";
 	}
 }

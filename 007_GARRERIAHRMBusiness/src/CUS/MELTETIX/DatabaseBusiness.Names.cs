@@ -5,7 +5,7 @@ namespace GARRERIA.HRMBusiness
 	{
 		public static class MELTETIX_Supplier_Rooms
 		{
-			public const string TableName = "TableName";
+			public const string TableName = "MELTETIX_Supplier_Rooms";
 		}
 		public static class MELTETIX_Supplier_Rooms_Price
 		{
@@ -20,11 +20,11 @@ namespace GARRERIA.HRMBusiness
 			public const string Price = "Price";
 			public const string Status_Id = "Status_Id";
 			public const string Supplier_Code = "Supplier_Code";
-			public const string TableName = "TableName";
+			public const string TableName = "MELTETIX_Supplier_Rooms_Price";
 		}
 		public static class MELTETIX_Supplier_Rooms_Status
 		{
-			public const string TableName = "TableName";
+			public const string TableName = "MELTETIX_Supplier_Rooms_Status";
 		}
 		public static class SupcoSuppliesProcedureTable
 		{

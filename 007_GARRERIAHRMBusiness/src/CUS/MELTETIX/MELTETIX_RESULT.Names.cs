@@ -3,6 +3,6 @@ namespace GARRERIA.HRMBusiness.CUS.MELTETIX
 {
 	internal static partial class MELTETIX_RESULT
 	{
-		public const string TableName = "TableName";
+		public const string TableName = "MELTETIX_RESULT";
 	}
 }

@@ -37,7 +37,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION.MBO
 		public const string Step_Bottom_Name = "Step_Bottom_Name";
 		public const string Step_Top = "Step_Top";
 		public const string Step_Top_Name = "Step_Top_Name";
-		public const string TableName = "TableName";
+		public const string TableName = "TableNameConstant";
 		public const string Task_Id = "Task_Id";
 		public const string Type_Data = "Type_Data";
 		public const string Type_Form = "Type_Form";

@@ -286,15 +286,15 @@ namespace GARRERIA.HRMBusiness.Hr.Certification
                 // repeated for day, month and year. For example, on 5 March 2024 the result reads
                 // label, separator, 5, then the month label and 3, then the year label and 2024.
                 string[] strarr = new string[11];
-                strarr[ConstantUtilities.Zero] = myMain.MsgManager.GetMessage(ConstantUtilities.StrpositionDate);
+                strarr[ConstantUtilities.Zero] = myMain.MsgManager.Localize(ConstantUtilities.StrpositionDate);
                 strarr[ConstantUtilities.One] = ConstantUtilities.pattern;
                 strarr[ConstantUtilities.Two] = DateTime.Today.Day.ToString();
                 strarr[ConstantUtilities.Three] = ConstantUtilities.pattern;
-                strarr[ConstantUtilities.Four] = myMain.MsgManager.GetMessage(ConstantUtilities.StrpositionMonth);
+                strarr[ConstantUtilities.Four] = myMain.MsgManager.Localize(ConstantUtilities.StrpositionMonth);
                 strarr[ConstantUtilities.Five] = ConstantUtilities.pattern;
                 strarr[ConstantUtilities.Six] = DateTime.Today.Month.ToString();
                 strarr[ConstantUtilities.Seven] = ConstantUtilities.pattern;
-                strarr[ConstantUtilities.Eight] = myMain.MsgManager.GetMessage(ConstantUtilities.StrpositionYear);
+                strarr[ConstantUtilities.Eight] = myMain.MsgManager.Localize(ConstantUtilities.StrpositionYear);
                 strarr[ConstantUtilities.Nine] = ConstantUtilities.pattern;
                 strarr[ConstantUtilities.Ten] = DateTime.Today.Year.ToString();
                 return String.Concat(strarr);

@@ -1,12 +1,14 @@
-// The same kind of classes as PackedStringTable.cs, for the obfuscated classes of namespace A that
-// part 007 (ASM, ASSETS_MANAGER, JobOfferManagement, Recruitment, OfficeManagement, EVALUATION, TR,
-// Building, TempHtml, Rendara, ...) reads its packed texts and numbers from, and calls through. The
-// payload is not in the source tree and these classes hold none: a text reads as empty, a number as
-// zero. The call proxies whose target the payload names (comparisons and arithmetic) give the default
-// value; only the ones whose work the call itself shows (joining texts, converting a value) do it.
-// Files in the GARRERIA.HRMBusiness namespaces reach them as A.x through the class
+// The same kind of classes as PackedStringTable.cs, for the packed-text classes that part 007's
+// folders ASM, ASSETS_MANAGER, JobOfferManagement, Recruitment, OfficeManagement, EVALUATION, TR,
+// Building, TempHtml, Rendara, Training, MES, VM, DisciplinaryTreat, CUS read their texts and numbers
+// from (the obfuscated classes of A, StringTable/IntTable/ConstantTable/StringResources/Res ... of
+// those namespaces), and call through. The payload is not in the source tree and these classes hold
+// none: a text reads as empty, a number as zero. The call proxies whose target the payload names
+// (comparisons and arithmetic) give the default value; only the ones whose work the call itself shows
+// (joining texts, converting a value) do it.
+// Files in the GARRERIA.HRMBusiness namespaces reach A.x through the partial class
 // GARRERIA.HRMBusiness.A (Hidden007_g1.cs holds its string and number tables; this file adds the call
-// proxies, so that class must be partial); the files with `using A;` reach the namespace A below.
+// proxies); the files with `using global::A;` reach the namespace A below.
 using System;
 using System.Data;
 using System.Data.Common;

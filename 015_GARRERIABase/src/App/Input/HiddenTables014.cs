@@ -5,8 +5,6 @@
 // paths that need them find nothing.
 using System;
 using System.Windows.Forms;
-using GARRERIA.Base.Controls;
-using GARRERIA.ShareBusiness.Acc;
 
 namespace TypeHandles
 {
@@ -91,22 +89,6 @@ namespace TypeHandles
 		internal static decimal IntToDecimal(int value)
 		{
 			return value;
-		}
-	}
-
-	internal static class ItemCaster
-	{
-		internal static Dm_Item UnboxItem(object value)
-		{
-			return (Dm_Item)value;
-		}
-	}
-
-	internal static class NameIdComboCast
-	{
-		internal static GARRERIANameIDCom CastToNameIdCombo(object value)
-		{
-			return (GARRERIANameIDCom)value;
 		}
 	}
 

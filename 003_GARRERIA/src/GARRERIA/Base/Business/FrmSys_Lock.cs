@@ -71,7 +71,7 @@ namespace GARRERIA.Base.Business
         protected override void LayoutGrid() {
             grid.ViewGrid.OptionsView.ShowAutoFilterRow = true;
             foreach (GridColumn col in grid.ViewGrid.Columns)
-                col.VisibleIndex = GARRERIAMain.GridManager.GetVisibleIndex(Name, "GRID", col.FieldName, col.AbsoluteIndex);
+                col.VisibleIndex = GARRERIAMain.GridManager.ResolveIntWithDefault(Name, "GRID", col.FieldName, col.AbsoluteIndex);
             // The second pass applies the stored layout for this form's "GRID". Its VisibleIndex
             // overrides the value set in the first loop.
             foreach (GridColumn col in grid.ViewGrid.Columns)

@@ -509,7 +509,7 @@ namespace GARRERIA.Base.Forms
             // with the saved lookup.
             foreach (TreeListColumn col in treeList.Columns)
             {
-                col.VisibleIndex = this.GARRERIAMain.GridManager.GetColumnPosition(this.Name, "TREE", col.FieldName, col.AbsoluteIndex);
+                col.VisibleIndex = this.GARRERIAMain.GridManager.ResolveIntWithDefault(this.Name, "TREE", col.FieldName, col.AbsoluteIndex);
             }
             // Second pass: the stored column info replaces the position from the first pass. A
             // negative stored index hides the column.

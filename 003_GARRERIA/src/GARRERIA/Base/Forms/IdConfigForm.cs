@@ -663,7 +663,7 @@ namespace GARRERIA.Base.Forms
 
             if (GARRERIAMain.IsMultiSite)
             {
-                if (GARRERIAMain.CommunicateManager.AllowSend("ConfigProvince"))
+                if (GARRERIAMain.CommunicateManager.IsBoundField("ConfigProvince"))
                 {
                     System.Data.DataTable dtable = dsData.Tables["ConfigProvince"];
                     // Only rows with a pending state are queued. This must run before
@@ -680,7 +680,7 @@ namespace GARRERIA.Base.Forms
                         switch (drow.RowState)
                         {
                             case System.Data.DataRowState.Added:
-                                if (GARRERIAMain.CommunicateManager.CanSendInsert("ConfigProvince"))
+                                if (GARRERIAMain.CommunicateManager.IsVisibleField("ConfigProvince"))
                                 {
                                     sendIt = true;
                                     ((IHead)item).DataState = GARRERIA.Global.Classes.DataState.Inserted;
@@ -690,7 +690,7 @@ namespace GARRERIA.Base.Forms
                                 break;
 
                             case System.Data.DataRowState.Modified:
-                                if (GARRERIAMain.CommunicateManager.CanSendUpdate("ConfigProvince"))
+                                if (GARRERIAMain.CommunicateManager.AllowsDbNull("ConfigProvince"))
                                 {
                                     sendIt = true;
                                     ((IHead)item).DataState = GARRERIA.Global.Classes.DataState.Updated;
@@ -700,7 +700,7 @@ namespace GARRERIA.Base.Forms
                                 break;
 
                             case System.Data.DataRowState.Deleted:
-                                if (GARRERIAMain.CommunicateManager.CanSendDelete("ConfigProvince"))
+                                if (GARRERIAMain.CommunicateManager.IsRequiredField("ConfigProvince"))
                                 {
                                     sendIt = true;
                                     ((IHead)item).DataState = GARRERIA.Global.Classes.DataState.Deleted;
@@ -745,7 +745,7 @@ namespace GARRERIA.Base.Forms
 
                                 // ExcludeParent picks the block "001" and starts the count at 1.
                                 // Otherwise the block is "002" and the count starts at 2.
-                                if (GARRERIAMain.CommunicateManager.ExcludeParent("ConfigProvince"))
+                                if (GARRERIAMain.CommunicateManager.IsNameField("ConfigProvince"))
                                 {
                                     for (int Index = 1; Index < CodeServer; Index += 3)
                                     {
@@ -770,7 +770,7 @@ namespace GARRERIA.Base.Forms
                 }
                 if (GARRERIAMain.IsMultiSite)
                 {
-                    if (GARRERIAMain.CommunicateManager.AllowSend("ConfigIdFormat"))
+                    if (GARRERIAMain.CommunicateManager.IsBoundField("ConfigIdFormat"))
                     {
                         System.Data.DataTable dtable = dsData.Tables["ConfigIdFormat"];
                         foreach (System.Data.DataRow drow in dtable.Rows)
@@ -784,7 +784,7 @@ namespace GARRERIA.Base.Forms
                             switch (drow.RowState)
                             {
                                 case System.Data.DataRowState.Added:
-                                    if (GARRERIAMain.CommunicateManager.CanSendInsert("ConfigIdFormat"))
+                                    if (GARRERIAMain.CommunicateManager.IsVisibleField("ConfigIdFormat"))
                                     {
                                         sendIt = true;
                                         ((IHead)item).DataState = GARRERIA.Global.Classes.DataState.Inserted;
@@ -794,7 +794,7 @@ namespace GARRERIA.Base.Forms
                                     break;
 
                                 case System.Data.DataRowState.Modified:
-                                    if (GARRERIAMain.CommunicateManager.CanSendUpdate("ConfigIdFormat"))
+                                    if (GARRERIAMain.CommunicateManager.AllowsDbNull("ConfigIdFormat"))
                                     {
                                         sendIt = true;
                                         ((IHead)item).DataState = GARRERIA.Global.Classes.DataState.Updated;
@@ -804,7 +804,7 @@ namespace GARRERIA.Base.Forms
                                     break;
 
                                 case System.Data.DataRowState.Deleted:
-                                    if (GARRERIAMain.CommunicateManager.CanSendDelete("ConfigIdFormat"))
+                                    if (GARRERIAMain.CommunicateManager.IsRequiredField("ConfigIdFormat"))
                                     {
                                         sendIt = true;
                                         ((IHead)item).DataState = GARRERIA.Global.Classes.DataState.Deleted;
@@ -835,7 +835,7 @@ namespace GARRERIA.Base.Forms
                                     string SendCode = string.Empty;
                                     int CodeServer = System.Convert.ToInt32(GARRERIAMain.SystemVars["TransferSite"]);
 
-                                    if (GARRERIAMain.CommunicateManager.ExcludeParent("ConfigIdFormat"))
+                                    if (GARRERIAMain.CommunicateManager.IsNameField("ConfigIdFormat"))
                                     {
                                         for (int Index = 1; Index < CodeServer; Index += 3)
                                         {
@@ -862,7 +862,7 @@ namespace GARRERIA.Base.Forms
 
                 if (GARRERIAMain.IsMultiSite)
                 {
-                    if (GARRERIAMain.CommunicateManager.AllowSend("ConfigParmList"))
+                    if (GARRERIAMain.CommunicateManager.IsBoundField("ConfigParmList"))
                     {
                         System.Data.DataTable dtable = dsData.Tables["ConfigParmList"];
                         foreach (System.Data.DataRow drow in dtable.Rows)
@@ -876,7 +876,7 @@ namespace GARRERIA.Base.Forms
                             switch (drow.RowState)
                             {
                                 case System.Data.DataRowState.Added:
-                                    if (GARRERIAMain.CommunicateManager.CanSendInsert("ConfigParmList"))
+                                    if (GARRERIAMain.CommunicateManager.IsVisibleField("ConfigParmList"))
                                     {
                                         sendIt = true;
                                         ((IHead)item).DataState = GARRERIA.Global.Classes.DataState.Inserted;
@@ -886,7 +886,7 @@ namespace GARRERIA.Base.Forms
                                     break;
 
                                 case System.Data.DataRowState.Modified:
-                                    if (GARRERIAMain.CommunicateManager.CanSendUpdate("ConfigParmList"))
+                                    if (GARRERIAMain.CommunicateManager.AllowsDbNull("ConfigParmList"))
                                     {
                                         sendIt = true;
                                         ((IHead)item).DataState = GARRERIA.Global.Classes.DataState.Updated;
@@ -896,7 +896,7 @@ namespace GARRERIA.Base.Forms
                                     break;
 
                                 case System.Data.DataRowState.Deleted:
-                                    if (GARRERIAMain.CommunicateManager.CanSendDelete("ConfigParmList"))
+                                    if (GARRERIAMain.CommunicateManager.IsRequiredField("ConfigParmList"))
                                     {
                                         sendIt = true;
                                         ((IHead)item).DataState = GARRERIA.Global.Classes.DataState.Deleted;
@@ -927,7 +927,7 @@ namespace GARRERIA.Base.Forms
                                     string SendCode = string.Empty;
                                     int CodeServer = System.Convert.ToInt32(GARRERIAMain.SystemVars["TransferSite"]);
 
-                                    if (GARRERIAMain.CommunicateManager.ExcludeParent("ConfigParmList"))
+                                    if (GARRERIAMain.CommunicateManager.IsNameField("ConfigParmList"))
                                     {
                                         for (int Index = 1; Index < CodeServer; Index += 3)
                                         {
@@ -954,7 +954,7 @@ namespace GARRERIA.Base.Forms
 
                 if (GARRERIAMain.IsMultiSite)
                 {
-                    if (GARRERIAMain.CommunicateManager.AllowSend("ConfigParmTab"))
+                    if (GARRERIAMain.CommunicateManager.IsBoundField("ConfigParmTab"))
                     {
                         System.Data.DataTable dtable = dsData.Tables["ConfigParmTab"];
                         foreach (System.Data.DataRow drow in dtable.Rows)
@@ -968,7 +968,7 @@ namespace GARRERIA.Base.Forms
                             switch (drow.RowState)
                             {
                                 case System.Data.DataRowState.Added:
-                                    if (GARRERIAMain.CommunicateManager.CanSendInsert("ConfigParmTab"))
+                                    if (GARRERIAMain.CommunicateManager.IsVisibleField("ConfigParmTab"))
                                     {
                                         sendIt = true;
                                         ((IHead)item).DataState = GARRERIA.Global.Classes.DataState.Inserted;
@@ -978,7 +978,7 @@ namespace GARRERIA.Base.Forms
                                     break;
 
                                 case System.Data.DataRowState.Modified:
-                                    if (GARRERIAMain.CommunicateManager.CanSendUpdate("ConfigParmTab"))
+                                    if (GARRERIAMain.CommunicateManager.AllowsDbNull("ConfigParmTab"))
                                     {
                                         sendIt = true;
                                         ((IHead)item).DataState = GARRERIA.Global.Classes.DataState.Updated;
@@ -988,7 +988,7 @@ namespace GARRERIA.Base.Forms
                                     break;
 
                                 case System.Data.DataRowState.Deleted:
-                                    if (GARRERIAMain.CommunicateManager.CanSendDelete("ConfigParmTab"))
+                                    if (GARRERIAMain.CommunicateManager.IsRequiredField("ConfigParmTab"))
                                     {
                                         sendIt = true;
                                         ((IHead)item).DataState = GARRERIA.Global.Classes.DataState.Deleted;
@@ -1019,7 +1019,7 @@ namespace GARRERIA.Base.Forms
                                     string SendCode = string.Empty;
                                     int CodeServer = System.Convert.ToInt32(GARRERIAMain.SystemVars["TransferSite"]);
 
-                                    if (GARRERIAMain.CommunicateManager.ExcludeParent("ConfigParmTab"))
+                                    if (GARRERIAMain.CommunicateManager.IsNameField("ConfigParmTab"))
                                     {
                                         for (int Index = 1; Index < CodeServer; Index += 3)
                                         {
@@ -1435,7 +1435,7 @@ namespace GARRERIA.Base.Forms
             {
                 // The grid keys start with "dg" rather than the control names. They must stay
                 // identical to the keys in SaveGridLayout.
-                col.VisibleIndex = GARRERIAMain.GridManager.GetGridLayout(this.Name, "dgProvince", col.FieldName, col.AbsoluteIndex);
+                col.VisibleIndex = GARRERIAMain.GridManager.ResolveIntWithDefault(this.Name, "dgProvince", col.FieldName, col.AbsoluteIndex);
             }
 
             foreach (DevExpress.XtraGrid.Columns.GridColumn col in this.gdProvince.ViewGrid.Columns)
@@ -1468,7 +1468,7 @@ namespace GARRERIA.Base.Forms
 
             foreach (GridColumn col in this.gdIdFormat.ViewGrid.Columns)
             {
-                col.VisibleIndex = GARRERIAMain.GridManager.GetGridLayout(this.Name, "dgIdFormat", col.FieldName, col.AbsoluteIndex);
+                col.VisibleIndex = GARRERIAMain.GridManager.ResolveIntWithDefault(this.Name, "dgIdFormat", col.FieldName, col.AbsoluteIndex);
             }
 
             foreach (DevExpress.XtraGrid.Columns.GridColumn col in this.gdIdFormat.ViewGrid.Columns)
@@ -1498,7 +1498,7 @@ namespace GARRERIA.Base.Forms
 
             foreach (GridColumn col in this.gdTabList.ViewGrid.Columns)
             {
-                col.VisibleIndex = GARRERIAMain.GridManager.GetGridLayout(this.Name, "dgTabList", col.FieldName, col.AbsoluteIndex);
+                col.VisibleIndex = GARRERIAMain.GridManager.ResolveIntWithDefault(this.Name, "dgTabList", col.FieldName, col.AbsoluteIndex);
             }
 
             foreach (DevExpress.XtraGrid.Columns.GridColumn col in this.gdTabList.ViewGrid.Columns)
@@ -1528,7 +1528,7 @@ namespace GARRERIA.Base.Forms
 
             foreach (GridColumn col in this.gdIdList.ViewGrid.Columns)
             {
-                col.VisibleIndex = GARRERIAMain.GridManager.GetGridLayout(this.Name, "dgIdList", col.FieldName, col.AbsoluteIndex);
+                col.VisibleIndex = GARRERIAMain.GridManager.ResolveIntWithDefault(this.Name, "dgIdList", col.FieldName, col.AbsoluteIndex);
             }
 
             foreach (DevExpress.XtraGrid.Columns.GridColumn col in this.gdIdList.ViewGrid.Columns)

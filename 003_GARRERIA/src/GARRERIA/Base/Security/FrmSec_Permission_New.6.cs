@@ -24,17 +24,17 @@ namespace GARRERIA.Base.Security
             // form name, the upper-cased grid name and the field name, and the column's
             // AbsoluteIndex is passed along with it.
             foreach (GridColumn column in FunctionGrid.ViewGrid.Columns)
-                column.VisibleIndex = GARRERIAMain.GridManager.GetColumnVisibleIndex(this.Name, FunctionGrid.Name.ToUpper(), column.FieldName, column.AbsoluteIndex);
+                column.VisibleIndex = GARRERIAMain.GridManager.ResolveIntWithDefault(this.Name, FunctionGrid.Name.ToUpper(), column.FieldName, column.AbsoluteIndex);
             foreach (GridColumn column in userGroupGrid.ViewGrid.Columns)
-                column.VisibleIndex = GARRERIAMain.GridManager.GetColumnVisibleIndex(this.Name, userGroupGrid.Name.ToUpper(), column.FieldName, column.AbsoluteIndex);
+                column.VisibleIndex = GARRERIAMain.GridManager.ResolveIntWithDefault(this.Name, userGroupGrid.Name.ToUpper(), column.FieldName, column.AbsoluteIndex);
             foreach (GridColumn column in DetailGrid.ViewGrid.Columns)
-                column.VisibleIndex = GARRERIAMain.GridManager.GetColumnVisibleIndex(this.Name, DetailGrid.Name.ToUpper(), column.FieldName, column.AbsoluteIndex);
+                column.VisibleIndex = GARRERIAMain.GridManager.ResolveIntWithDefault(this.Name, DetailGrid.Name.ToUpper(), column.FieldName, column.AbsoluteIndex);
 
             // This second pass applies the full saved settings per column. Its VisibleIndex
             // replaces the one set by the first pass.
             foreach (GridColumn column in FunctionGrid.ViewGrid.Columns)
             {
-                GARRERIAGridColumnInfo GARRERIAGridColumnInf = GARRERIAMain.GridManager.GetGARRERIAGridColumnInfo(this.Name, FunctionGrid.Name.ToUpper(), column.FieldName);
+                GARRERIAGridColumnInfo GARRERIAGridColumnInf = GARRERIAMain.GridManager.LoadColumnInfo(this.Name, FunctionGrid.Name.ToUpper(), column.FieldName);
                 column.VisibleIndex = GARRERIAGridColumnInf.VisibleIndex;
                 column.Width = GARRERIAGridColumnInf.Width;
                 column.OptionsColumn.AllowEdit = GARRERIAGridColumnInf.Enabled;
@@ -68,7 +68,7 @@ namespace GARRERIA.Base.Security
 
             foreach (GridColumn column in userGroupGrid.ViewGrid.Columns)
             {
-                GARRERIAGridColumnInfo GARRERIAGridColumnInf = GARRERIAMain.GridManager.GetGARRERIAGridColumnInfo(this.Name, userGroupGrid.Name.ToUpper(), column.FieldName);
+                GARRERIAGridColumnInfo GARRERIAGridColumnInf = GARRERIAMain.GridManager.LoadColumnInfo(this.Name, userGroupGrid.Name.ToUpper(), column.FieldName);
                 column.VisibleIndex = GARRERIAGridColumnInf.VisibleIndex;
                 column.Width = GARRERIAGridColumnInf.Width;
                 column.OptionsColumn.AllowEdit = GARRERIAGridColumnInf.Enabled;
@@ -96,7 +96,7 @@ namespace GARRERIA.Base.Security
 
             foreach (GridColumn column in DetailGrid.ViewGrid.Columns)
             {
-                GARRERIAGridColumnInfo GARRERIAGridColumnInf = GARRERIAMain.GridManager.GetGARRERIAGridColumnInfo(this.Name, DetailGrid.Name.ToUpper(), column.FieldName);
+                GARRERIAGridColumnInfo GARRERIAGridColumnInf = GARRERIAMain.GridManager.LoadColumnInfo(this.Name, DetailGrid.Name.ToUpper(), column.FieldName);
                 column.VisibleIndex = GARRERIAGridColumnInf.VisibleIndex;
                 column.Width = GARRERIAGridColumnInf.Width;
                 column.OptionsColumn.AllowEdit = GARRERIAGridColumnInf.Enabled;
@@ -133,11 +133,11 @@ namespace GARRERIA.Base.Security
             // Tree columns are stored under the fixed layout name "TreeLayout" rather than a
             // control name.
             foreach (DevExpress.XtraTreeList.Columns.TreeListColumn column in permissionTree.Columns)
-                column.VisibleIndex = GARRERIAMain.GridManager.GetColumnVisibleIndex(this.Name, "TreeLayout", column.FieldName, column.AbsoluteIndex);
+                column.VisibleIndex = GARRERIAMain.GridManager.ResolveIntWithDefault(this.Name, "TreeLayout", column.FieldName, column.AbsoluteIndex);
 
             foreach (DevExpress.XtraTreeList.Columns.TreeListColumn column in permissionTree.Columns)
             {
-                GARRERIAGridColumnInfo GARRERIAGridColumnInf = GARRERIAMain.GridManager.GetGARRERIAGridColumnInfo(this.Name, "TreeLayout", column.FieldName);
+                GARRERIAGridColumnInfo GARRERIAGridColumnInf = GARRERIAMain.GridManager.LoadColumnInfo(this.Name, "TreeLayout", column.FieldName);
                 // A negative saved index would hide the column in the tree list, so such columns
                 // are forced to position 3 and every tree column stays visible.
                 if (GARRERIAGridColumnInf.VisibleIndex < 0)

@@ -46,24 +46,24 @@ namespace GARRERIA.Base.Security
                     bool tisfixed = g.Fixed == DevExpress.Utils.FixedStyle.Left;
                     if (tIsSum == true)
                     {
-                        tSumType = GARRERIAMain.GridManager.GetSumType(g.SummaryItem.SummaryType);
+                        tSumType = GARRERIAMain.GridManager.SummaryItemText(g.SummaryItem.SummaryType);
                     }
                     // The grid key is the upper-cased control name. The lookup and both saves must
                     // use the same key, or a saved row would not be found on the next comparison.
-                    GARRERIAGridColumnInfo tCI = GARRERIAMain.GridManager.GetUserGridColumnInfo(Name, FunctionGrid.Name.ToUpper(), g.FieldName);
+                    GARRERIAGridColumnInfo tCI = GARRERIAMain.GridManager.LoadColumnInfo(Name, FunctionGrid.Name.ToUpper(), g.FieldName);
                     // If any flag differs from the stored record, the whole record is rewritten
                     // from what is on screen. This covers edit, visibility, filter, required,
                     // pinning and sum.
                     if (tCI.Enabled != g.OptionsColumn.AllowEdit || tCI.Visible != g.Visible || tCI.Filtered != g.OptionsFilter.AllowFilter || tCI.Require != tRequire || tCI.FixColumn != tisfixed || tCI.IsSum != tIsSum || tCI.SumType != tSumType)
                     {
-                        GARRERIAMain.GridManager.SaveUserGridColumn(Name, FunctionGrid.Name.ToUpper(), g.FieldName, g.OptionsColumn.AllowEdit, g.Visible, g.Width, g.VisibleIndex, tRequireShow, g.OptionsFilter.AllowFilter, tisfixed, tIsSum, tSumType, tSumSource);                       
+                        GARRERIAMain.GridManager.SaveColumnSettings(Name, FunctionGrid.Name.ToUpper(), g.FieldName, g.OptionsColumn.AllowEdit, g.Visible, g.Width, g.VisibleIndex, tRequireShow, g.OptionsFilter.AllowFilter, tisfixed, tIsSum, tSumType, tSumSource);                       
                     }
                     else
                     {
                         //Neu truong hop cac truong khác X,Y
                         if (tCI.VisibleIndex != g.VisibleIndex || tCI.Width != g.Width)
                         {
-                            GARRERIAMain.GridManager.SaveUserGridColumn(Name, FunctionGrid.Name.ToUpper(), g.FieldName, tCI.Enabled, tCI.Visible, g.Width, g.VisibleIndex, tRequireShow, tCI.Filtered, tCI.FixColumn, tCI.IsSum, tSumType, tCI.SumType);
+                            GARRERIAMain.GridManager.SaveColumnSettings(Name, FunctionGrid.Name.ToUpper(), g.FieldName, tCI.Enabled, tCI.Visible, g.Width, g.VisibleIndex, tRequireShow, tCI.Filtered, tCI.FixColumn, tCI.IsSum, tSumType, tCI.SumType);
                         }
                     }
 
@@ -87,21 +87,21 @@ namespace GARRERIA.Base.Security
                     bool tisfixed = g.Fixed == DevExpress.Utils.FixedStyle.Left;
                     if (tIsSum == true)
                     {
-                        tSumType = GARRERIAMain.GridManager.GetSumType(g.SummaryItem.SummaryType);                      
+                        tSumType = GARRERIAMain.GridManager.SummaryItemText(g.SummaryItem.SummaryType);                      
                     }
 
                     // The key must match the one passed to SaveUserGridColumn below.
-                    GARRERIAGridColumnInfo tCI = GARRERIAMain.GridManager.GetUserGridColumnInfo(Name, userGroupGrid.Name.ToUpper(), g.FieldName);
+                    GARRERIAGridColumnInfo tCI = GARRERIAMain.GridManager.LoadColumnInfo(Name, userGroupGrid.Name.ToUpper(), g.FieldName);
                     if (tCI.Enabled != g.OptionsColumn.AllowEdit || tCI.Visible != g.Visible || tCI.Filtered != g.OptionsFilter.AllowFilter || tCI.Require != tRequire || tCI.FixColumn != tisfixed || tCI.IsSum != tIsSum || tCI.SumType != tSumType)
                     {
-                        GARRERIAMain.GridManager.SaveUserGridColumn(Name, userGroupGrid.Name.ToUpper(), g.FieldName, g.OptionsColumn.AllowEdit, g.Visible, g.Width, g.VisibleIndex, tRequireShow, g.OptionsFilter.AllowFilter, tisfixed, tIsSum, tSumType, tSumSource);
+                        GARRERIAMain.GridManager.SaveColumnSettings(Name, userGroupGrid.Name.ToUpper(), g.FieldName, g.OptionsColumn.AllowEdit, g.Visible, g.Width, g.VisibleIndex, tRequireShow, g.OptionsFilter.AllowFilter, tisfixed, tIsSum, tSumType, tSumSource);
                      }
                     else
                     {
                         //Neu truong hop cac truong khac X,Y
                         if (tCI.VisibleIndex != g.VisibleIndex || tCI.Width != g.Width)
                         {
-                            GARRERIAMain.GridManager.SaveUserGridColumn(Name, userGroupGrid.Name.ToUpper(), g.FieldName, tCI.Enabled, tCI.Visible, g.Width, g.VisibleIndex, tRequireShow, tCI.Filtered, tCI.FixColumn, tCI.IsSum, tSumType, tCI.SumType);
+                            GARRERIAMain.GridManager.SaveColumnSettings(Name, userGroupGrid.Name.ToUpper(), g.FieldName, tCI.Enabled, tCI.Visible, g.Width, g.VisibleIndex, tRequireShow, tCI.Filtered, tCI.FixColumn, tCI.IsSum, tSumType, tCI.SumType);
                         }
                     }
 
@@ -125,21 +125,21 @@ namespace GARRERIA.Base.Security
                     bool tisfixed = (g.Fixed == DevExpress.Utils.FixedStyle.Left);
                     if (tIsSum == true)
                     {
-                        tSumType = GARRERIAMain.GridManager.GetSumType(g.SummaryItem.SummaryType);
+                        tSumType = GARRERIAMain.GridManager.SummaryItemText(g.SummaryItem.SummaryType);
                     }
 
                     // The key must match the one passed to SaveUserGridColumn below.
-                    GARRERIAGridColumnInfo tCI = GARRERIAMain.GridManager.GetUserGridColumnInfo(Name, DetailGrid.Name.ToUpper(), g.FieldName);
+                    GARRERIAGridColumnInfo tCI = GARRERIAMain.GridManager.LoadColumnInfo(Name, DetailGrid.Name.ToUpper(), g.FieldName);
                     if (tCI.Enabled != g.OptionsColumn.AllowEdit || tCI.Visible != g.Visible || tCI.Filtered != g.OptionsFilter.AllowFilter || tCI.Require != tRequire || tCI.FixColumn != tisfixed || tCI.IsSum != tIsSum || tCI.SumType != tSumType)
                     {
-                        GARRERIAMain.GridManager.SaveUserGridColumn(Name, DetailGrid.Name.ToUpper(), g.FieldName, g.OptionsColumn.AllowEdit, g.Visible, g.Width, g.VisibleIndex, tRequireShow, g.OptionsFilter.AllowFilter, tisfixed, tIsSum, tSumType, tSumSource);
+                        GARRERIAMain.GridManager.SaveColumnSettings(Name, DetailGrid.Name.ToUpper(), g.FieldName, g.OptionsColumn.AllowEdit, g.Visible, g.Width, g.VisibleIndex, tRequireShow, g.OptionsFilter.AllowFilter, tisfixed, tIsSum, tSumType, tSumSource);
                     }
                     else
                     {
                         //Neu truong hop cac truong khac X,Y
                         if (tCI.VisibleIndex != g.VisibleIndex || tCI.Width != g.Width)
                         {
-                            GARRERIAMain.GridManager.SaveUserGridColumn(Name, DetailGrid.Name.ToUpper(), g.FieldName, tCI.Enabled, tCI.Visible, g.Width, g.VisibleIndex, tRequireShow, tCI.Filtered, tCI.FixColumn, tCI.IsSum, tSumType, tCI.SumType);
+                            GARRERIAMain.GridManager.SaveColumnSettings(Name, DetailGrid.Name.ToUpper(), g.FieldName, tCI.Enabled, tCI.Visible, g.Width, g.VisibleIndex, tRequireShow, tCI.Filtered, tCI.FixColumn, tCI.IsSum, tSumType, tCI.SumType);
                         }
                     }
 
@@ -166,16 +166,16 @@ namespace GARRERIA.Base.Security
                     bool tisfixed = g.Fixed == DevExpress.Utils.FixedStyle.Left;
                     if (tIsSum == true)
                     {
-                        tSumType = GARRERIAMain.GridManager.GetSumType(g.SummaryFooter);
+                        tSumType = GARRERIAMain.GridManager.SummaryItemText(g.SummaryFooter);
                       
                     }
 
                     // The tree list is keyed by VSTypeFactory.cLoginList rather than by its
                     // control name. Anything that reads this layout back must use the same key.
-                    GARRERIAGridColumnInfo tCI = GARRERIAMain.GridManager.GetUserGridColumnInfo(Name, VSTypeFactory.cLoginList, g.FieldName);
+                    GARRERIAGridColumnInfo tCI = GARRERIAMain.GridManager.LoadColumnInfo(Name, VSTypeFactory.cLoginList, g.FieldName);
                     if (tCI.VisibleIndex != g.VisibleIndex || tCI.Enabled != g.OptionsColumn.AllowEdit || tCI.Visible != g.Visible || tCI.Width != g.Width || !tCI.Enabled || tCI.Require != tRequire || tCI.FixColumn != tisfixed || tCI.IsSum != tIsSum || tCI.SumType != tSumType)
                     {
-                        GARRERIAMain.GridManager.SaveUserGridColumn(Name, VSTypeFactory.cLoginList, g.FieldName, g.OptionsColumn.AllowEdit, g.Visible, g.Width, g.VisibleIndex, tRequireShow, g.OptionsFilter.AllowFilter, tisfixed, tIsSum, tSumType, tSumSource);
+                        GARRERIAMain.GridManager.SaveColumnSettings(Name, VSTypeFactory.cLoginList, g.FieldName, g.OptionsColumn.AllowEdit, g.Visible, g.Width, g.VisibleIndex, tRequireShow, g.OptionsFilter.AllowFilter, tisfixed, tIsSum, tSumType, tSumSource);
                     }
 
                 }

@@ -130,7 +130,7 @@ namespace GARRERIA.Base.Security
             // The query is built by concatenating the table name and the organisation id returned
             // for that table, so only rows of the user's organisation are loaded.
             strSQL = StringTable.ReadInternedString(102481) + TableName + StringTable.ReadInternedString(102576) +
-                     GARRERIAMain.IdManager.GetOrgIdByTableName(TableName, GARRERIAMain.UserInfo.OrganizationID);
+                     GARRERIAMain.IdManager.GetStringValue(TableName, GARRERIAMain.UserInfo.OrganizationID);
             oleCommand = GARRERIAMain.DbMain.GetSqlStringCommand(strSQL);
 
             // The existing rows are cleared before the reload. LoadDataSet fills the same named

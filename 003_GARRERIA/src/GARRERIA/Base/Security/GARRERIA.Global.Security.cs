@@ -8,7 +8,7 @@ namespace GARRERIA.Global.Security
     /// by its converting constructor.
     /// </summary>
     [Serializable]
-    public class MIRORIAFunction
+    public partial class MIRORIAFunction
     {
         public string Name;
         public string FunctionGroupId;
@@ -22,7 +22,7 @@ namespace GARRERIA.Global.Security
     /// The shared library's functions. Its entries are not in the source tree: GetFunctionList
     /// adds none to the list it is given and returns that list.
     /// </summary>
-    public static class MIRORIAFunctionCollection
+    public static partial class MIRORIAFunctionCollection
     {
         public static List<MIRORIAFunction> GetFunctionList(List<MIRORIAFunction> functions)
         {

@@ -4,9 +4,9 @@ namespace GARRERIA.Base.Security
     /// Names the permission report gives its tables, columns, relation and parameters, each the
     /// name it states; DataType.String is the type name of a text column.
     /// </summary>
-    public static class D
+    public static partial class D
     {
-        public static class Tables
+        public static partial class Tables
         {
             public const string SecPermission = "SecPermission";
             public const string SecCoDepartment = "SecCoDepartment";
@@ -14,50 +14,50 @@ namespace GARRERIA.Base.Security
             public const string SecUser = "SecUser";
         }
 
-        public static class CojbName
+        public static partial class CojbName
         {
             public const string CurCount = "CurCount";
             public const string Count = "Count";
             public const string SameRowSkipNumber = "SameRowSkipNumber";
         }
 
-        public static class Columns
+        public static partial class Columns
         {
             public const string CurrencyId = "CurrencyId";
             public const string Count = "Count";
 
-            public static class DataType
+            public static partial class DataType
             {
                 public const string String = "System.String";
             }
         }
 
-        public static class FieldsGroup
+        public static partial class FieldsGroup
         {
             public const string Relation = "Relation";
         }
 
-        public static class CommonParameter
+        public static partial class CommonParameter
         {
             public const string Language = "Language";
         }
     }
 
     /// <summary>Column names of the permission report, each the name it states.</summary>
-    public static class SecPermissionInfo
+    public static partial class SecPermissionInfo
     {
         public const string UserId = "UserId";
     }
 
     /// <summary>The date formats of the permission report: not in the source tree (empty).</summary>
-    public static class FormatStyle
+    public static partial class FormatStyle
     {
         public static readonly string DateFormat = string.Empty;
         public static readonly string DateTimeFormat = string.Empty;
     }
 
     /// <summary>SQL of the permission report: not in the source tree (empty).</summary>
-    public static class SqlStore
+    public static partial class SqlStore
     {
         public static readonly string Get_Report_Sec_Per = string.Empty;
         public static readonly string Get_Report_Sec_Per_New = string.Empty;

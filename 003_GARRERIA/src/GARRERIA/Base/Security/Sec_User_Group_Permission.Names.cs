@@ -5,21 +5,21 @@ namespace GARRERIA.Base.Security
     /// The id and name columns of their lookups (NAME_PROPERTY, NAMES_PROPERTY) are not in the
     /// source tree (empty).
     /// </summary>
-    public static class Sec_User_Group_Permission_Table
+    public static partial class Sec_User_Group_Permission_Table
     {
         public const string TABLE_NAME = "SEC_USER_GROUP_PERMISSION";
         public static readonly string NAME_PROPERTY = string.Empty;
         public static readonly string NAMES_PROPERTY = string.Empty;
     }
 
-    public static class Sec_Function_Table
+    public static partial class Sec_Function_Table
     {
         public const string TABLE_NAME = "SEC_FUNCTION";
         public static readonly string NAME_PROPERTY = string.Empty;
         public static readonly string NAMES_PROPERTY = string.Empty;
     }
 
-    public static class Sec_User_Group_Permission_Table_Column
+    public static partial class Sec_User_Group_Permission_Table_Column
     {
         public const string Approved_Id = "Approved_Id";
         public const string Created_Id = "Created_Id";

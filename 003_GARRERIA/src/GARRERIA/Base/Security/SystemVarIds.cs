@@ -4,7 +4,7 @@ namespace GARRERIA.Base.Security
     /// Ids of the system variables of the monthly attendance service, each its own name. The
     /// service's method path is not in the source tree (empty).
     /// </summary>
-    public static class SystemVars
+    public static partial class SystemVars
     {
         public const string APIMONTHATTENDURL = "APIMONTHATTENDURL";
         public const string APIMONTHATTENDPUTMETHOD = "APIMONTHATTENDPUTMETHOD";

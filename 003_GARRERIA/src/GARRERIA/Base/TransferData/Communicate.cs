@@ -388,7 +388,7 @@ namespace GARRERIA.Base.TransferData
 
                                 if (!mFtsmain.IsChildSite)
                                 {
-                                    if (mFtsmain.CommunicateManager.IsUp(row.TableName))
+                                    if (mFtsmain.CommunicateManager.IsNameField(row.TableName))
                                     {
                                         if ((mFtsmain.CommunicateManager.IsUpTEMP(row.TableName) && ih.DataState == DataState.Insert) ||
                                             (mFtsmain.CommunicateManager.IsUpSYSOPR(row.TableName) && ih.DataState == DataState.Update) ||
@@ -511,7 +511,7 @@ namespace GARRERIA.Base.TransferData
                                     mFtsmain.DbMain.AddInParameter(command, p.ParameterName, p.DbType, p.Value);
                                 }
 
-                                if (mFtsmain.CommunicateManager.IsUp(row.TableName))
+                                if (mFtsmain.CommunicateManager.IsNameField(row.TableName))
                                 {
                                     mFtsmain.DbMain.LoadDataSet(mFtsmain.DbMain.GetSqlStringCommand("SELECT * FROM " + Global.Collections.SystemTables.BackLog_Archive), dt, Global.Collections.SystemTables.BackLog_Archive);
 

@@ -359,11 +359,11 @@ namespace GARRERIA.ShareUI.HRM
 
             foreach (DevExpress.XtraGrid.Columns.GridColumn col in grdSub.ViewGrid.Columns)
             {
-                col.VisibleIndex = GARRERIAMain.GridManager.GetVisibleIndex(this.Name, grdSub.Name, col.FieldName, col.AbsoluteIndex);
+                col.VisibleIndex = GARRERIAMain.GridManager.ResolveIntWithDefault(this.Name, grdSub.Name, col.FieldName, col.AbsoluteIndex);
             }
             foreach (DevExpress.XtraGrid.Columns.GridColumn col in grdDetail.ViewGrid.Columns)
             {
-                col.VisibleIndex = GARRERIAMain.GridManager.GetVisibleIndex(this.Name, grdDetail.Name, col.FieldName, col.AbsoluteIndex);
+                col.VisibleIndex = GARRERIAMain.GridManager.ResolveIntWithDefault(this.Name, grdDetail.Name, col.FieldName, col.AbsoluteIndex);
             }
 
 

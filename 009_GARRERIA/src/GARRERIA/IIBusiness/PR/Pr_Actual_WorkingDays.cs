@@ -298,7 +298,7 @@ namespace GARRERIA.IIBusiness.PR
             {
                 if (this.IdFieldType == System.Data.DbType.String)
                 {
-                    string v_AutoID = this.GARRERIAMain.TableManager.GenerateNewID(this.TableName);
+                    string v_AutoID = this.GARRERIAMain.TableManager.GenerateNewId(this.TableName);
                     if (!v_AutoID.Equals(string.Empty))
                     {
                         v_Row[this.IdField] = v_AutoID;

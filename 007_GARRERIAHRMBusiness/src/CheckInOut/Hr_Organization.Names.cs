@@ -1,0 +1,8 @@
+// Names that Hr_Time_Checkinout_Map.3.cs read as Hr_Organization.X.
+namespace GARRERIA.HRMBusiness.CheckInOut
+{
+    internal static partial class Hr_Organization
+    {
+        public const string TableName = "TableName";
+    }
+}
