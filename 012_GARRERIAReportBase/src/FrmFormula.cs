@@ -70,7 +70,7 @@ namespace GARRERIA.ReportBase
             SetControls();
             LayoutItems();
 		    // MdiParent is assigned only after the grids are built and laid out.
-		    MdiParent = FormMdiMain;
+		    MdiParent = GARRERIAMain.MainForm;
             // This runs last, so the focus-change handler is attached only once the grids hold
             // data.
             ConfigParentGrid();
@@ -312,7 +312,7 @@ namespace GARRERIA.ReportBase
 				switch(ncol.FieldName.ToUpper())
 				{
 					case "CODE":
-						if (ProcessLookupColumn(gr, textbox,"SP_REPORT_FORMULA_DETAIL_GET","ID",nrow,ncol,null,FormMdiMain))
+						if (ProcessLookupColumn(gr, textbox,"SP_REPORT_FORMULA_DETAIL_GET","ID",nrow,ncol,null,GARRERIAMain.MainForm))
 						{
 						}
 						break;

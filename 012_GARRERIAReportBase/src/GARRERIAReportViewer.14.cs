@@ -62,7 +62,7 @@ namespace GARRERIA.ReportBase
                     titleCellDate_M.Name = GARRERIA.Base.GlobalConstant.COL_NAME;
                     // Title text, then the record marker and the detail row count with group
                     // separators, e.g. 12345 becomes "12,345" under a culture that uses commas.
-                    titleCellDate_M.Text = garreriaMain.ResourceManager.GetLocalizedText(GlobalConstant.TITLE_KEY + report.Report_ID.ToString(), "").ToString() + GARRERIA.Base.GlobalConstant.RECORD_ID + report.CountRowDetail.ToString("N0");
+                    titleCellDate_M.Text = garreriaMain.ResourceManager.GetLocalizedText(GARRERIA.Base.GlobalConstant.TITLE_KEY + report.Report_ID.ToString(), "").ToString() + GARRERIA.Base.GlobalConstant.RECORD_ID + report.CountRowDetail.ToString("N0");
                     ApplyLabelLayout(titleCellDate_M, GARRERIA.Base.GlobalConstant.ALIGN_CENTER);
 
                     int tableLeft = 0;
@@ -217,7 +217,7 @@ namespace GARRERIA.ReportBase
                         }
                         if (cellshow)
                         {
-                            string name1 = GlobalConstant.PREFIX + objMember[GARRERIA.Base.GlobalConstant.COL_COLNAME].ToString().Trim();
+                            string name1 = GARRERIA.Base.GlobalConstant.PREFIX + objMember[GARRERIA.Base.GlobalConstant.COL_COLNAME].ToString().Trim();
                             XRTableCell en1 = (XRTableCell)this.SummaryRow.Cells[name1];
                             XRTableCell cellsl1 = (XRTableCell)this.headerRow.Cells[colname1];
 

@@ -12,5 +12,29 @@ namespace GARRERIA.ReportBase
         {
             pageHeaderBand.PrintOnPage += new PrintOnPageEventHandler(OnPagePrintPlaceholder);
         }
+
+        // Names GARRERIAReportViewer.15.cs reads: columns of the report fields (the value is the
+        // column the name states) and the header controls and cells it looks up by name.
+        private static class Constants
+        {
+            internal const string REPORT_SYSTEM_COLUMN_PART = "PART";
+            internal const string REPORT_SYSTEM_COLUMN_ORDER = "ORDER";
+            internal const string REPORT_SYSTEM_COLUMN_NAME = "NAME";
+            internal const string REPORT_SYSTEM_HEADER_CAPTION = "HEADER_CAPTION";
+            internal const string REPORT_SYSTEM_SUMMARY_BORDERSIDE = "SUMMARY_BORDERSIDE";
+            internal const string FIELD_TYPE = "FIELD_TYPE";
+        }
+
+        private static class _Setting
+        {
+            internal const string CELL_NAME_PREFIX = GARRERIA.Base.GlobalConstant.PREFIX;
+            internal const string LABEL_SUB_TITLE_HEADER = "LABEL_SUB_TITLE_HEADER";
+            internal const string LABEL_SUB_TITLE_FOOTER = "LABEL_SUB_TITLE_FOOTER";
+            internal const string LABEL_SUB_TITLE_MAIN = "LABEL_SUB_TITLE_MAIN";
+            internal const string LABEL_REPORT_PERIOD_CAPTION = "LABEL_REPORT_PERIOD_CAPTION";
+            internal const string LABEL_REPORT_PERIOD = "LABEL_REPORT_PERIOD";
+            // The length of GARRERIAReport.Sub_Title.
+            internal const int MAX_SUB_TITLE = 5;
+        }
     }
 }

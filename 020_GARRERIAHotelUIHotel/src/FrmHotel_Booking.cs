@@ -329,7 +329,7 @@ namespace GARRERIA.HotelUI.Hotel
             this.txtSeason_ID.Set(GARRERIAMain, "DM_SEASON", ht_booking_manager.DataSet, "SEASON_ID", "SEASON_NAME", ComboComType.NameOnly, true);
             this.txtDiscount_Type.Set(HotelEnum.DiscountTypeToBind.GetDiscountTypeList(GARRERIAMain));
             this.txtCommision_Type.Set(HotelEnum.CommissionTypeToBind.GetCommissionTypeList(GARRERIAMain));
-            this.txtPr_detail_ID.Set(GARRERIAMain, ht_booking_manager.DataSet, "DM_PR_DETAIL", ListType.AllowAddAndEdit, false);
+            this.txtPr_detail_ID.Set(GARRERIAMain, ht_booking_manager.DataSet, "DM_PR_DETAIL", ListType.GRID, false);
             this.txtBooking_Type.Set(HotelEnum.Ht_Booking_TypeToBind.GetBookingTypeList(GARRERIAMain));
 
             this.txtDiscount.SetDecimalPlace(2);

@@ -574,7 +574,7 @@ namespace GARRERIA.HotelUI.Hotel
 			
 			txtCommision_Type.Set(HotelEnum.CommissionTypeToBind.GetCommissionTypeList(GARRERIAMain));
 
-			txtPr_detail_ID.Set(GARRERIAMain, ht_booking_individual_manager.DataSet, "DM_PR_DETAIL", ListType.Cus, false);
+			txtPr_detail_ID.Set(GARRERIAMain, ht_booking_individual_manager.DataSet, "DM_PR_DETAIL", ListType.GRID, false);
 			
 			txtBooking_Type.Set(HotelEnum.Ht_Booking_TypeToBind.GetBookingTypeList(GARRERIAMain));
 

@@ -252,7 +252,7 @@ namespace GARRERIA.AccUI.Journal
 
         public override void SetControls()
         {
-            txtOrganization_ID.Set(GARRERIAMain, ObjectManager.DataSet, "DM_ORGANIZATION", ListType.DropDownOnly, true);
+            txtOrganization_ID.Set(GARRERIAMain, ObjectManager.DataSet, "DM_ORGANIZATION", ListType.GRID, true);
             txtTran_No.SetCase(true);
             txtComments.SetTextLength(journalmanager.journal.GetFieldInfo("COMMENTS"));
             txtTran_No.SetTextLength(journalmanager.journal.GetFieldInfo("TRAN_NO"));

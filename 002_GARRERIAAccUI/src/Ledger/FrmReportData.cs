@@ -149,7 +149,7 @@ namespace GARRERIA.AccUI.Ledger
             // here, while the form is being built.
             this.cboDataPeriod.ComboBox.SelectedIndex = 0;
 
-            this.txtOrganizationID.Set(this.GARRERIAMain, this.DataObject.DataSet, "DM_ORGANIZATION", ListType.Array, false);
+            this.txtOrganizationID.Set(this.GARRERIAMain, this.DataObject.DataSet, "DM_ORGANIZATION", ListType.GRID, false);
             this.txtReportID.Set(this.GARRERIAMain, this.DataObject.DataSet, "SYS_REPORT", false);
         }
 

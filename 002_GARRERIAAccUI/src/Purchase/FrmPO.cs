@@ -454,7 +454,7 @@ namespace GARRERIA.AccUI.Purchase
         {
             // Each lookup control is tied to its catalogue table. The trailing flag is passed
             // through to the control.
-            txtOrganization_ID.Set(GARRERIAMain, ObjectManager.DataSet, "DM_ORGANIZATION", ListType.TreeList,true);
+            txtOrganization_ID.Set(GARRERIAMain, ObjectManager.DataSet, "DM_ORGANIZATION", ListType.TREE,true);
 
             txtPr_Detail_Id.Set(GARRERIAMain, ObjectManager.DataSet, "DM_PR_DETAIL", ObjectManager.PrDetailFieldList,string.Empty, true);
 

@@ -149,7 +149,7 @@ namespace GARRERIA.AccUI.Purchase
 		public override void SetControls()
 		{
 			// tạo liên kết đến các danh mục
-			this.txtOrganization_ID.Set(GARRERIAMain, ObjectManager.DataSet, "DM_ORGANIZATION", ListType.NameOfID, true);
+			this.txtOrganization_ID.Set(GARRERIAMain, ObjectManager.DataSet, "DM_ORGANIZATION", ListType.GRID, true);
 			this.txtPr_Detail_Id.Set(GARRERIAMain, ObjectManager.DataSet, "DM_PR_DETAIL", ObjectManager.PrDetailFieldList,
 										string.Empty, true);
             this.txtTax_Office_Id.Set(GARRERIAMain, ObjectManager.DataSet, "DM_TAX_OFFICE", true);

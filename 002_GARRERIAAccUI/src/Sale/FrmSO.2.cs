@@ -22,8 +22,8 @@ namespace GARRERIA.AccUI.Sale
         {
             // The order organization uses the normal list and the delivering organization the
             // special list, though both read DM_ORGANIZATION.
-            txtOrganization_ID.Set(GARRERIAMain, ObjectManager.DataSet, "DM_ORGANIZATION", ListType.Normal);
-            txtDeliver_Organization_Id.Set(GARRERIAMain, ObjectManager.DataSet, "DM_ORGANIZATION", ListType.Special);
+            txtOrganization_ID.Set(GARRERIAMain, ObjectManager.DataSet, "DM_ORGANIZATION", ListType.GRID);
+            txtDeliver_Organization_Id.Set(GARRERIAMain, ObjectManager.DataSet, "DM_ORGANIZATION", ListType.GRID);
             txtPr_Detail_Id.Set(GARRERIAMain, ObjectManager.DataSet, "DM_PR_DETAIL", ObjectManager.PrDetailFieldList, string.Empty, true);
             txtCurrency_Id.Set(GARRERIAMain, ObjectManager.DataSet, "DM_CURRENCY", false);
             txtMarket_Id.Set(GARRERIAMain, ObjectManager.DataSet, "DM_MARKET");

@@ -89,7 +89,7 @@ namespace GARRERIA.AccUI.Sale
         /// </summary>
         public override void SetControls()
         {
-            txtOrganization_ID.Set(GARRERIAMain,ObjectManager.DataSet,"DM_ORGANIZATION",ListType.Search,true);
+            txtOrganization_ID.Set(GARRERIAMain,ObjectManager.DataSet,"DM_ORGANIZATION",ListType.GRID,true);
 
             txtJob_Id.Set(GARRERIAMain,ObjectManager.DataSet,"DM_JOB",true);
             txtPr_Detail_Id.Set(GARRERIAMain,ObjectManager.DataSet,"DM_PR_DETAIL",ObjectManager.PrDetailFieldList,string.Empty,true);

@@ -482,7 +482,7 @@ namespace GARRERIA.AccUI.Sale
 		{
 			// Organization uses a check list, so more than one organization can be picked; price
 			// level uses a plain lookup.
-			this.txtOrganization_ID.Set(this.GARRERIAMain, this.ObjectManager.DataSet, "DM_ORGANIZATION", ListType.CheckList, true);
+			this.txtOrganization_ID.Set(this.GARRERIAMain, this.ObjectManager.DataSet, "DM_ORGANIZATION", ListType.GRID, true);
 			this.txtPrice_Level_ID.Set(this.GARRERIAMain, this.ObjectManager.DataSet, "DM_PRICE_LEVEL", true);
 
 			this.txtTran_No.SetCase(true);

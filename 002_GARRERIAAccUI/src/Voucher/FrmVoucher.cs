@@ -153,7 +153,7 @@ namespace GARRERIA.AccUI.Voucher
 
         public override void SetControls()
         {
-            this.txtOrganization_ID.Set(GARRERIAMain, ObjectManager.DataSet, "DM_ORGANIZATION", ListType.NameOfID, true);
+            this.txtOrganization_ID.Set(GARRERIAMain, ObjectManager.DataSet, "DM_ORGANIZATION", ListType.GRID, true);
             this.txtPr_Detail_Id.Set(GARRERIAMain, ObjectManager.DataSet, "DM_PR_DETAIL", ObjectManager.PrDetailFieldList, string.Empty, true);
             this.txtAccount_Id.Set(GARRERIAMain, ObjectManager.DataSet, "DM_ACCOUNT", true);
             this.txtCurrency_Id.Set(GARRERIAMain, ObjectManager.DataSet, "dm_currency", false);

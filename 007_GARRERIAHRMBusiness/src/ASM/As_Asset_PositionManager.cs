@@ -10,7 +10,7 @@ using System.Windows.Forms;
 using GARRERIA.Base.Forms;
 namespace GARRERIA.HRMBusiness.ASM
 {
-    public class As_Asset_PositionManager : ObjectBase
+    public partial class As_Asset_PositionManager : ObjectBase
     {
         #region Define
         public string InitOrganization;

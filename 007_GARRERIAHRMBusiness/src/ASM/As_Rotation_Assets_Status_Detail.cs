@@ -5,6 +5,7 @@ using System.Data.Common;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Security;
+using DbMain = Microsoft.Practices.EnterpriseLibrary.Data.Database;
 
 namespace GARRERIA.HRMBusiness.ASM
 {

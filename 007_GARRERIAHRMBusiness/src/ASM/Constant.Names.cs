@@ -9,6 +9,6 @@ namespace GARRERIA.HRMBusiness.ASM
 		public const int Number_1 = 0;
 		public const string SQLSERVER = "";
 		public const string SQL_AndOperation = "";
-		public const string TABLE = "TABLE";
+		public const string TABLE = "Constant";
 	}
 }

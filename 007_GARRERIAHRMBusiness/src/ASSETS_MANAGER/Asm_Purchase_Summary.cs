@@ -9,7 +9,7 @@ using System.Web;
 using System.Data.Common;
 namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
 {
-    public class Asm_Purchase_Summary: ObjectBase
+    public partial class Asm_Purchase_Summary: ObjectBase
     {
         public string Pr_Key = "";
         public string Status = "";

@@ -24,7 +24,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
 		public static class Asm_Assets_Component4_Get
 		{
 			public const string _Fields = "_Fields";
-			public const string _Table_Name = "_Table_Name";
+			public const string _Table_Name = "Asm_Assets_Component4_Get";
 		}
 		public static class asm_assets_component
 		{

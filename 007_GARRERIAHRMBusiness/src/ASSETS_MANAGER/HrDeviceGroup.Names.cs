@@ -5,7 +5,7 @@ namespace GARRERIA.HRMBusiness
 	{
 		public static class HrDeviceGroupExcute
 		{
-			public const string SchemaTableName = "SchemaTableName";
+			public const string SchemaTableName = "HrDeviceGroupExcute";
 		}
 	}
 }

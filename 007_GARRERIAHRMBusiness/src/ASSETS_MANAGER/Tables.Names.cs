@@ -19,7 +19,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
 			public const string Fields = "Fields";
 			public const int IsCheckId = 0;
 			public const string Name = "Name";
-			public const string Table = "Table";
+			public const string Table = "Asm_Assets_Component";
 		}
 		public static class EXECUTE
 		{

@@ -3,6 +3,6 @@ namespace GARRERIA.HRMBusiness.CheckInOut
 {
     internal static partial class WeekTemp
     {
-        public const string cf_mon_based = "cf_mon_based";
+        public const int cf_mon_based = 0;
     }
 }

@@ -7,7 +7,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
 		{
 			public static class dm_account_group
 			{
-				public const string __tableName = "__tableName";
+				public const string __tableName = "dm_account_group";
 				public const string column_co_cd = "column_co_cd";
 			}
 		}

@@ -4,7 +4,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
 	public partial class Job_Tran_Config_Employee_Step
 	{
 		public const string EMPLOYEE_STEP = "EMPLOYEE_STEP";
-		public const string SchemaTableName = "SchemaTableName";
+		public const string SchemaTableName = "Job_Tran_Config_Employee_Step";
 		public const string TableNameList = "TableNameList";
 		public const string _Current_Step_Employee_Id = "_Current_Step_Employee_Id";
 		public const string _Next_Employee_Id = "_Next_Employee_Id";

@@ -53,7 +53,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
 		public const string _UpdateDate = "_UpdateDate";
 		public const string _UpdateUser = "_UpdateUser";
 		public const string _User_Lang = "_User_Lang";
-		public const string __tableName = "__tableName";
+		public const string __tableName = "Job_Tran_Group";
 		public const string column_id = "column_id";
 	}
 }

@@ -21,6 +21,6 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
 		public const string WAITING = "WAITING";
 		public const string _Job_Tran_Status = "_Job_Tran_Status";
 		public const string _Job_Tran_Status_Name = "_Job_Tran_Status_Name";
-		public const string __TABLE = "__TABLE";
+		public const string __TABLE = "Job_Tran_Status";
 	}
 }

@@ -3,7 +3,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
 {
 	internal static partial class common
 	{
-		public const string __tableName = "__tableName";
+		public const string __tableName = "common";
 		public const string column_CodeID = "column_CodeID";
 		public const string column_CodeName = "column_CodeName";
 		public const string column_codedata = "column_codedata";

@@ -6,8 +6,6 @@ using GARRERIA.Base.Systems;
 using System.Data.Common;
 using System.Data.SqlClient;
 using GARRERIA.Base.Classes;
-using OtherDms = GARRERIA.HRMBusiness.DanhMuc;
-using ReportRpts = GARRERIA.HRMBusiness.BaoCaoThongKe;
 using MimeKit;
 
 namespace GARRERIA.HRMBusiness.MessageChat

@@ -9,6 +9,6 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
 		public const string cot_ID = "cot_ID";
 		public const string cot_Note = "cot_Note";
 		public const string cot_Year = "cot_Year";
-		public const string tableName = "tableName";
+		public const string tableName = "Dm_Holiday";
 	}
 }

@@ -35,7 +35,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
 		public const string cot_Start_Time = "cot_Start_Time";
 		public const string cot_Status = "cot_Status";
 		public const string cot_Type = "cot_Type";
-		public const string tableName = "tableName";
+		public const string tableName = "Ofm_Meeting_Room_Register";
 		public static class MEETING_ID
 		{
 			public const string FieldName = "FieldName";

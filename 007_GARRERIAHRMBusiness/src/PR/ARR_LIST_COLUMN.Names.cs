@@ -3,6 +3,6 @@ namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class ARR_LIST_COLUMN
     {
-        public const string Length = "Length";
+        public const int Length = 0;
     }
 }

@@ -3,6 +3,6 @@ namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class AppConst
     {
-        public const string cINT_MAX_VALUE = "cINT_MAX_VALUE";
+        public const int cINT_MAX_VALUE = 0;
     }
 }

@@ -7,8 +7,8 @@ namespace GARRERIA.HRMBusiness.PR
         public const string COLUMN_SELECT = "";
         public const string COLUMN_STORE_ID = "COLUMN_STORE_ID";
         public const string COLUMN_TEMPLATE_DETAIL_IDARR = "COLUMN_TEMPLATE_DETAIL_IDARR";
-        public const string INT_ONE_POS = "INT_ONE_POS";
-        public const string INT_TWO = "INT_TWO";
-        public const string INT_ZER0 = "INT_ZER0";
+        public const int INT_ONE_POS = 0;
+        public const int INT_TWO = 0;
+        public const int INT_ZER0 = 0;
     }
 }

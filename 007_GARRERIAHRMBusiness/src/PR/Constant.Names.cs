@@ -5,12 +5,12 @@ namespace GARRERIA.HRMBusiness.PR
     {
         public const string DateTimeType = "DateTimeType";
         public const string DefaultGuidAsString = "DefaultGuidAsString";
-        public const string FIRST_ROW_INDEX = "FIRST_ROW_INDEX";
+        public const int FIRST_ROW_INDEX = 0;
         public const string GuidType = "GuidType";
         public const string IntegerType = "IntegerType";
         public const string IntegerZero = "IntegerZero";
-        public const string LASTROW_INDEX = "LASTROW_INDEX";
-        public const string ONE_ROW = "ONE_ROW";
+        public const int LASTROW_INDEX = 0;
+        public const int ONE_ROW = 0;
         public const string SMDString = "SMDString";
         public const string StringType = "StringType";
     }

@@ -3,6 +3,6 @@ namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class DataConst
     {
-        public const string NUMBER_ONES = "NUMBER_ONES";
+        public const int NUMBER_ONES = 0;
     }
 }

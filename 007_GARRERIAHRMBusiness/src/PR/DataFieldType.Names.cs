@@ -3,9 +3,9 @@ namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class DataFieldType
     {
-        public const string IsDateTime = "IsDateTime";
-        public const string IsGuid = "IsGuid";
-        public const string IsInteger = "IsInteger";
-        public const string IsString = "IsString";
+        public const System.Data.DbType IsDateTime = System.Data.DbType.AnsiString;
+        public const System.Data.DbType IsGuid = System.Data.DbType.AnsiString;
+        public const System.Data.DbType IsInteger = System.Data.DbType.AnsiString;
+        public const System.Data.DbType IsString = System.Data.DbType.AnsiString;
     }
 }

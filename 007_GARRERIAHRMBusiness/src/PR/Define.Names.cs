@@ -9,8 +9,8 @@ namespace GARRERIA.HRMBusiness.PR
         }
         public static class FIELD_TYPE
         {
-            public const string AUTOINCREMENT = "AUTOINCREMENT";
-            public const string NUMBER = "NUMBER";
+            public const System.Data.DbType AUTOINCREMENT = System.Data.DbType.AnsiString;
+            public const System.Data.DbType NUMBER = System.Data.DbType.AnsiString;
         }
         public static class SQL_HR_TBL_BANGCHAMCONG
         {

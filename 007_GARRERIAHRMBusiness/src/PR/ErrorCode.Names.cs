@@ -5,7 +5,7 @@ namespace GARRERIA.HRMBusiness.PR
     {
         public const string AdvanceLoneEqualZero = "AdvanceLoneEqualZero";
         public const string AmountAdvanceEqualZero = "AmountAdvanceEqualZero";
-        public const string IS_NULL = "IS_NULL";
+        public const int IS_NULL = 0;
         public const string OneTimeLimitAdvanceEqualZero = "OneTimeLimitAdvanceEqualZero";
     }
 }

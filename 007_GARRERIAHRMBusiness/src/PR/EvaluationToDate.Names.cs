@@ -3,6 +3,6 @@ namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class EvaluationToDate
     {
-        public const string Day = "Day";
+        public const int Day = 0;
     }
 }

@@ -3,15 +3,15 @@ namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class FieldType
     {
-        public const string BigIntID = "BigIntID";
-        public const string Date = "Date";
-        public const string DateTime = "DateTime";
-        public const string GUID = "GUID";
-        public const string Guid = "Guid";
-        public const string IntID = "IntID";
-        public const string IntStringID = "IntStringID";
-        public const string String = "String";
-        public const string StringID = "StringID";
-        public const string UInt = "UInt";
+        public const System.Data.DbType BigIntID = System.Data.DbType.AnsiString;
+        public const System.Data.DbType Date = System.Data.DbType.AnsiString;
+        public const System.Data.DbType DateTime = System.Data.DbType.AnsiString;
+        public const System.Data.DbType GUID = System.Data.DbType.AnsiString;
+        public const System.Data.DbType Guid = System.Data.DbType.AnsiString;
+        public const System.Data.DbType IntID = System.Data.DbType.AnsiString;
+        public const System.Data.DbType IntStringID = System.Data.DbType.AnsiString;
+        public const System.Data.DbType String = System.Data.DbType.AnsiString;
+        public const System.Data.DbType StringID = System.Data.DbType.AnsiString;
+        public const System.Data.DbType UInt = System.Data.DbType.AnsiString;
     }
 }

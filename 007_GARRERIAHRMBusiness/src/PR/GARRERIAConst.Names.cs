@@ -3,6 +3,6 @@ namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class GARRERIAConst
     {
-        public const string TabIndex_Default = "TabIndex_Default";
+        public const int TabIndex_Default = 0;
     }
 }

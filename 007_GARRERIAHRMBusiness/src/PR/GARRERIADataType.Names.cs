@@ -3,6 +3,6 @@ namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class GARRERIADataType
     {
-        public const string String = "String";
+        public const System.Data.DbType String = System.Data.DbType.AnsiString;
     }
 }

@@ -3,8 +3,8 @@ namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class GARRERIANumber
     {
-        public const string NumOne_Int16 = "NumOne_Int16";
-        public const string NumZero = "NumZero";
-        public const string NumZero_Int16 = "NumZero_Int16";
+        public const short NumOne_Int16 = 0;
+        public const decimal NumZero = 0m;
+        public const short NumZero_Int16 = 0;
     }
 }

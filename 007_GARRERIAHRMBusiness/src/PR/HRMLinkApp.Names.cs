@@ -11,11 +11,11 @@ namespace GARRERIA.HRMBusiness.PR
                 {
                     public static class TypeID
                     {
-                        public const string Integer = "Integer";
+                        public const System.Data.DbType Integer = System.Data.DbType.AnsiString;
                         public const string Long = "Long";
                         public const string Short = "Short";
-                        public const string String = "String";
-                        public const string String_Guid = "String_Guid";
+                        public const System.Data.DbType String = System.Data.DbType.AnsiString;
+                        public const System.Data.DbType String_Guid = System.Data.DbType.AnsiString;
                     }
                 }
             }

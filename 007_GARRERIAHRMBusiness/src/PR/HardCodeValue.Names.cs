@@ -3,10 +3,10 @@ namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class HardCodeValue
     {
-        public const string C_EVALUATE_IF_FALSE = "C_EVALUATE_IF_FALSE";
+        public const int C_EVALUATE_IF_FALSE = 0;
         public const string C_EVALUATE_IF_FIRST = "C_EVALUATE_IF_FIRST";
-        public const string C_EVALUATE_IF_SECOND = "C_EVALUATE_IF_SECOND";
-        public const string C_EVALUATE_IF_THIRD = "C_EVALUATE_IF_THIRD";
-        public const string C_EVALUATE_IF_TOTAL = "C_EVALUATE_IF_TOTAL";
+        public const int C_EVALUATE_IF_SECOND = 0;
+        public const int C_EVALUATE_IF_THIRD = 0;
+        public const int C_EVALUATE_IF_TOTAL = 0;
     }
 }

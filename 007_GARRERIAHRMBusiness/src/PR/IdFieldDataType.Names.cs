@@ -3,6 +3,6 @@ namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class IdFieldDataType
     {
-        public const string CHAR = "CHAR";
+        public const System.Data.DbType CHAR = System.Data.DbType.AnsiString;
     }
 }

@@ -3,9 +3,9 @@ namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class IdFieldValueType
     {
-        public const string INTEGER = "INTEGER";
-        public const string INTEGER_FORIEGN = "INTEGER_FORIEGN";
-        public const string INTEGER_SELF_REF = "INTEGER_SELF_REF";
-        public const string STRING = "STRING";
+        public const System.Data.DbType INTEGER = System.Data.DbType.AnsiString;
+        public const System.Data.DbType INTEGER_FORIEGN = System.Data.DbType.AnsiString;
+        public const System.Data.DbType INTEGER_SELF_REF = System.Data.DbType.AnsiString;
+        public const System.Data.DbType STRING = System.Data.DbType.AnsiString;
     }
 }

@@ -3,6 +3,6 @@ namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class IdType
     {
-        public const string Code = "Code";
+        public const System.Data.DbType Code = System.Data.DbType.AnsiString;
     }
 }

@@ -3,7 +3,7 @@ namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class NumericConstant
     {
-        public const string C_STRING_IS_EQUAL = "C_STRING_IS_EQUAL";
-        public const string ZERO = "ZERO";
+        public const int C_STRING_IS_EQUAL = 0;
+        public const int ZERO = 0;
     }
 }

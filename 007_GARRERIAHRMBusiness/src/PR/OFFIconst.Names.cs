@@ -3,7 +3,7 @@ namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class OFFIconst
     {
-        public const string NUMBER_0 = "NUMBER_0";
-        public const string NUMBER_1 = "NUMBER_1";
+        public const int NUMBER_0 = 0;
+        public const int NUMBER_1 = 0;
     }
 }

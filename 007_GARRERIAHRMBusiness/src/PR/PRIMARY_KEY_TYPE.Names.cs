@@ -3,6 +3,6 @@ namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class PRIMARY_KEY_TYPE
     {
-        public const string STRING = "STRING";
+        public const System.Data.DbType STRING = System.Data.DbType.AnsiString;
     }
 }

@@ -3,6 +3,6 @@ namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class PrEmployeeSalaryEvaRule
     {
-        public const string ROUND_5_UP = "ROUND_5_UP";
+        public const int ROUND_5_UP = 0;
     }
 }

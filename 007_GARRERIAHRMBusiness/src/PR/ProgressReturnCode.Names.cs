@@ -3,6 +3,6 @@ namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class ProgressReturnCode
     {
-        public const string Success = "Success";
+        public const int Success = 0;
     }
 }

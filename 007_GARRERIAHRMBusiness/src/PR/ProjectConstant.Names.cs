@@ -17,7 +17,7 @@ namespace GARRERIA.HRMBusiness.PR
         public const string COLUMN_SAL_ID_CODE = "COLUMN_SAL_ID_CODE";
         public const string COLUMN_SAL_ID_ID = "COLUMN_SAL_ID_ID";
         public const string COLUMN_SAL_ID_NAME = "COLUMN_SAL_ID_NAME";
-        public const string NUM_KEY_COLUMN_SAL_ID = "NUM_KEY_COLUMN_SAL_ID";
+        public const int NUM_KEY_COLUMN_SAL_ID = 0;
         public const string PR_TYPE_DATA = "PR_TYPE_DATA";
         public const string STRING_NAME = "STRING_NAME";
     }

@@ -3,8 +3,8 @@ namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class SBase
     {
-        public const string Databases_NotConection = "Databases_NotConection";
-        public const string Databases_NotError = "Databases_NotError";
-        public const string UnhandledException = "UnhandledException";
+        public const int Databases_NotConection = 0;
+        public const int Databases_NotError = 0;
+        public const int UnhandledException = 0;
     }
 }

@@ -3,9 +3,9 @@ namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class SmartTypeCode
     {
-        public const string Guid = "Guid";
-        public const string Int32 = "Int32";
-        public const string Int64 = "Int64";
-        public const string UInt32 = "UInt32";
+        public const System.Data.DbType Guid = System.Data.DbType.AnsiString;
+        public const System.Data.DbType Int32 = System.Data.DbType.AnsiString;
+        public const System.Data.DbType Int64 = System.Data.DbType.AnsiString;
+        public const System.Data.DbType UInt32 = System.Data.DbType.AnsiString;
     }
 }

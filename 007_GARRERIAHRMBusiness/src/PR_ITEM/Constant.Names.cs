@@ -56,7 +56,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
         public const string Hr_Employee = "Hr_Employee";
         public const string HtmlContent = "HtmlContent";
         public const string IsDynamicPermission = "IsDynamicPermission";
-        public const string Is_zero = "Is_zero";
+        public const int Is_zero = 0;
         public const string ItemAttribute01 = "ItemAttribute01";
         public const string ItemAttribute02 = "ItemAttribute02";
         public const string ItemAttribute03 = "ItemAttribute03";
@@ -83,7 +83,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
         public const string ParentIsDynamicPermission = "ParentIsDynamicPermission";
         public const string PersonalNotes = "PersonalNotes";
         public const string Pr_Hr_Organization = "Pr_Hr_Organization";
-        public const string Rows_zero = "Rows_zero";
+        public const int Rows_zero = 0;
         public const string TimeKeepingType = "TimeKeepingType";
         public const string dm_hr = "dm_hr";
         public const string pr_org_id = "pr_org_id";

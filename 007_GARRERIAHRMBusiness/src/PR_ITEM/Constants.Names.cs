@@ -29,6 +29,6 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             public const string PRSTEPITEMPRICE = "PRSTEPITEMPRICE";
             public const string PR_STEP_WORK_GL = "PR_STEP_WORK_GL";
         }
-        public const string ZERO_INTEGER = "ZERO_INTEGER";
+        public const int ZERO_INTEGER = 0;
     }
 }

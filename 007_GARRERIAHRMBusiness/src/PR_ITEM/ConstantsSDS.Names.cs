@@ -5,7 +5,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
     {
         public static class Customers
         {
-            public const string Mivitra = "Mivitra";
+            public const int Mivitra = 0;
         }
     }
 }

@@ -3,6 +3,6 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
 {
     internal static partial class CustomerName
     {
-        public const string SANXUAT = "SANXUAT";
+        public const int SANXUAT = 0;
     }
 }

@@ -3,6 +3,6 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
 {
     internal static partial class HelpNumber
     {
-        public const string ZERO = "ZERO";
+        public const int ZERO = 0;
     }
 }

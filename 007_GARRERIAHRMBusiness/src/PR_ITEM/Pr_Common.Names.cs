@@ -6,8 +6,8 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
         public const string DAY_END = "DAY_END";
         public const string DAY_START = "DAY_START";
         public const string ID = "ID";
-        public const string ROW_VALIDATION_START = "ROW_VALIDATION_START";
-        public const string ROW_VALIDATION_STEP = "ROW_VALIDATION_STEP";
+        public const int ROW_VALIDATION_START = 0;
+        public const int ROW_VALIDATION_STEP = 0;
         public const string TableDm_Organition = "TableDm_Organition";
         public const string TableGb_Item = "TableGb_Item";
         public const string TableHr_Shift = "TableHr_Shift";

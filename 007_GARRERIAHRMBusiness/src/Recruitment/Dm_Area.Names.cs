@@ -3,6 +3,6 @@ namespace GARRERIA.HRMBusiness.Recruitment
 {
 	internal static partial class Dm_Area
 	{
-		public const string __TABLE = "__TABLE";
+		public const string __TABLE = "Dm_Area";
 	}
 }

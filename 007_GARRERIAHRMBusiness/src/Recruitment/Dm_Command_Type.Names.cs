@@ -3,7 +3,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
 {
 	internal static partial class Dm_Command_Type
 	{
-		public const string __TABLE = "__TABLE";
+		public const string __TABLE = "Dm_Command_Type";
 		public static class Fields
 		{
 			public const string FState = "FState";

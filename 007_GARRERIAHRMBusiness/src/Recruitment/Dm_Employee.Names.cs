@@ -3,7 +3,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
 {
 	internal static partial class Dm_Employee
 	{
-		public const string __TABLE = "__TABLE";
+		public const string __TABLE = "Dm_Employee";
 		public static class Fields
 		{
 			public const string Display_Name = "Display_Name";

@@ -3,7 +3,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
 {
 	internal static partial class Dm_Organization
 	{
-		public const string __TABLE = "__TABLE";
+		public const string __TABLE = "Dm_Organization";
 		public static class Fields
 		{
 			public const string FState = "FState";

@@ -3,6 +3,6 @@ namespace GARRERIA.HRMBusiness.Recruitment
 {
 	internal static partial class Hr_Organization
 	{
-		public const string __TABLE = "__TABLE";
+		public const string __TABLE = "Hr_Organization";
 	}
 }

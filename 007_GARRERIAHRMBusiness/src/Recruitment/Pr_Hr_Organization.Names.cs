@@ -3,6 +3,6 @@ namespace GARRERIA.HRMBusiness.Recruitment
 {
 	internal static partial class Pr_Hr_Organization
 	{
-		public const string __TABLE = "__TABLE";
+		public const string __TABLE = "Pr_Hr_Organization";
 	}
 }

@@ -3,6 +3,6 @@ namespace GARRERIA.HRMBusiness.SI
 {
     internal static partial class Cif_Customer
     {
-        public const string M15_GARRENIA_ALL = "M15_GARRENIA_ALL";
+        public const int M15_GARRENIA_ALL = 0;
     }
 }

@@ -3,6 +3,6 @@ namespace GARRERIA.HRMBusiness.SI
 {
     internal static partial class Si_Base_Object
     {
-        public const string CUSTOMER_TELRIVAN = "CUSTOMER_TELRIVAN";
+        public const int CUSTOMER_TELRIVAN = 0;
     }
 }

@@ -4,6 +4,6 @@ namespace GARRERIA.HRMBusiness.TR
 	internal static partial class Client
 	{
 		public const string Client_Name = "Client_Name";
-		public const string __TableName = "__TableName";
+		public const string __TableName = "Client";
 	}
 }

@@ -3,6 +3,6 @@ namespace GARRERIA.HRMBusiness.TempHtml
 {
 	public partial class Rpt_Email_Send_Driver
 	{
-		public const string table_name = "table_name";
+		public const string table_name = "Rpt_Email_Send_Driver";
 	}
 }

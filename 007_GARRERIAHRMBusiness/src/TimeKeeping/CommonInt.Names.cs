@@ -3,6 +3,6 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class CommonInt
     {
-        public const string OneValue = "OneValue";
+        public const short OneValue = 0;
     }
 }

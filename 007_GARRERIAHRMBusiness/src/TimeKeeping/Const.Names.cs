@@ -3,11 +3,11 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class Const
     {
-        public const string ColumnNameBegin = "ColumnNameBegin";
-        public const string ConstAdd = "ConstAdd";
-        public const string ConstDefault = "ConstDefault";
-        public const string ConstFormat = "ConstFormat";
-        public const string ConstZero = "ConstZero";
+        public const int ColumnNameBegin = 0;
+        public const int ConstAdd = 0;
+        public const int ConstDefault = 0;
+        public const int ConstFormat = 0;
+        public const int ConstZero = 0;
         public static class FieldName
         {
             public const string COMMA_DAY = "COMMA_DAY";
@@ -29,7 +29,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             public const string USERUPD = "USERUPD";
             public const string _DEFAULT = "_DEFAULT";
         }
-        public const string MaxDayOfMonth = "MaxDayOfMonth";
+        public const int MaxDayOfMonth = 0;
         public static class MessageId
         {
             public const string COULT_NOT_FIND_DEFINE = "COULT_NOT_FIND_DEFINE";

@@ -9,48 +9,48 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             public const string KEY_SYSTEM_NEW = "KEY_SYSTEM_NEW";
         }
         public const string DAY_FORMAT = "DAY_FORMAT";
-        public const string DECIMAL_ONE = "DECIMAL_ONE";
-        public const string DECIMAL_ZERO = "DECIMAL_ZERO";
+        public const decimal DECIMAL_ONE = 0m;
+        public const decimal DECIMAL_ZERO = 0m;
         public const string DESC = "DESC";
         public const string DOUBLE_DASH = "DOUBLE_DASH";
         public static class DefaultValues
         {
             public const string AllOrganizationId = "AllOrganizationId";
-            public const string FirstRowInTable = "FirstRowInTable";
-            public const string OneValue = "OneValue";
-            public const string ZeroValue = "ZeroValue";
+            public const int FirstRowInTable = 0;
+            public const int OneValue = 0;
+            public const int ZeroValue = 0;
         }
-        public const string ES_TIMEWORK_FLAG_FIND = "ES_TIMEWORK_FLAG_FIND";
+        public const int ES_TIMEWORK_FLAG_FIND = 0;
         public const string ES_TIMEWORK_FLAG_FIND_TABLENAME = "ES_TIMEWORK_FLAG_FIND_TABLENAME";
         public const string ES_TIMEWORK_TABLENAME = "ES_TIMEWORK_TABLENAME";
         public const string ES_TIMEWORK_TABLE_ABSENT = "ES_TIMEWORK_TABLE_ABSENT";
         public const string ES_TIMEWORK_TABLE_ABSENT_FLAG_FIND = "ES_TIMEWORK_TABLE_ABSENT_FLAG_FIND";
-        public const string ES_TIMEWORK_TABLE_ABSENT_FLAG_FIND_STRING = "ES_TIMEWORK_TABLE_ABSENT_FLAG_FIND_STRING";
-        public const string ES_TIMEWORK_TABLE_ABSENT_STRING = "ES_TIMEWORK_TABLE_ABSENT_STRING";
+        public const int ES_TIMEWORK_TABLE_ABSENT_FLAG_FIND_STRING = 0;
+        public const int ES_TIMEWORK_TABLE_ABSENT_STRING = 0;
         public const string ES_TIMEWORK_TABLE_EXCEP = "ES_TIMEWORK_TABLE_EXCEP";
         public const string ES_TIMEWORK_TABLE_EXCEP_FLAG_FIND = "ES_TIMEWORK_TABLE_EXCEP_FLAG_FIND";
         public const string ES_TIMEWORK_TABLE_EXCEP_FLAG_FIND_NV = "ES_TIMEWORK_TABLE_EXCEP_FLAG_FIND_NV";
-        public const string ES_TIMEWORK_TABLE_EXCEP_FLAG_FIND_NV_STRING = "ES_TIMEWORK_TABLE_EXCEP_FLAG_FIND_NV_STRING";
-        public const string ES_TIMEWORK_TABLE_EXCEP_FLAG_FIND_STRING = "ES_TIMEWORK_TABLE_EXCEP_FLAG_FIND_STRING";
-        public const string ES_TIMEWORK_TABLE_EXCEP_STRING = "ES_TIMEWORK_TABLE_EXCEP_STRING";
-        public const string ES_TIMEWORK_TABLE_FILTER_STRING = "ES_TIMEWORK_TABLE_FILTER_STRING";
+        public const int ES_TIMEWORK_TABLE_EXCEP_FLAG_FIND_NV_STRING = 0;
+        public const int ES_TIMEWORK_TABLE_EXCEP_FLAG_FIND_STRING = 0;
+        public const int ES_TIMEWORK_TABLE_EXCEP_STRING = 0;
+        public const int ES_TIMEWORK_TABLE_FILTER_STRING = 0;
         public const string ES_TIMEWORK_TABLE_HOLIDAY = "ES_TIMEWORK_TABLE_HOLIDAY";
         public const string ES_TIMEWORK_TABLE_HOLIDAY_FLAG_FIND = "ES_TIMEWORK_TABLE_HOLIDAY_FLAG_FIND";
-        public const string ES_TIMEWORK_TABLE_HOLIDAY_FLAG_FIND_STRING = "ES_TIMEWORK_TABLE_HOLIDAY_FLAG_FIND_STRING";
-        public const string ES_TIMEWORK_TABLE_HOLIDAY_STRING = "ES_TIMEWORK_TABLE_HOLIDAY_STRING";
+        public const int ES_TIMEWORK_TABLE_HOLIDAY_FLAG_FIND_STRING = 0;
+        public const int ES_TIMEWORK_TABLE_HOLIDAY_STRING = 0;
         public const string ES_TIMEWORK_TABLE_INSURANCE = "ES_TIMEWORK_TABLE_INSURANCE";
         public const string ES_TIMEWORK_TABLE_INSURANCE_FLAG_FIND = "ES_TIMEWORK_TABLE_INSURANCE_FLAG_FIND";
-        public const string ES_TIMEWORK_TABLE_INSURANCE_FLAG_FIND_STRING = "ES_TIMEWORK_TABLE_INSURANCE_FLAG_FIND_STRING";
-        public const string ES_TIMEWORK_TABLE_INSURANCE_STRING = "ES_TIMEWORK_TABLE_INSURANCE_STRING";
+        public const int ES_TIMEWORK_TABLE_INSURANCE_FLAG_FIND_STRING = 0;
+        public const int ES_TIMEWORK_TABLE_INSURANCE_STRING = 0;
         public const string ES_TIMEWORK_TABLE_LATE = "ES_TIMEWORK_TABLE_LATE";
         public const string ES_TIMEWORK_TABLE_LATE_FLAG_FIND = "ES_TIMEWORK_TABLE_LATE_FLAG_FIND";
-        public const string ES_TIMEWORK_TABLE_LATE_FLAG_FIND_STRING = "ES_TIMEWORK_TABLE_LATE_FLAG_FIND_STRING";
-        public const string ES_TIMEWORK_TABLE_LATE_STRING = "ES_TIMEWORK_TABLE_LATE_STRING";
+        public const int ES_TIMEWORK_TABLE_LATE_FLAG_FIND_STRING = 0;
+        public const int ES_TIMEWORK_TABLE_LATE_STRING = 0;
         public const string ES_TIMEWORK_TABLE_OVER = "ES_TIMEWORK_TABLE_OVER";
         public const string ES_TIMEWORK_TABLE_OVER_FLAG_FIND = "ES_TIMEWORK_TABLE_OVER_FLAG_FIND";
-        public const string ES_TIMEWORK_TABLE_OVER_FLAG_FIND_STRING = "ES_TIMEWORK_TABLE_OVER_FLAG_FIND_STRING";
-        public const string ES_TIMEWORK_TABLE_OVER_STRING = "ES_TIMEWORK_TABLE_OVER_STRING";
-        public const string ES_TIMEWORK_TABLE_STRING = "ES_TIMEWORK_TABLE_STRING";
+        public const int ES_TIMEWORK_TABLE_OVER_FLAG_FIND_STRING = 0;
+        public const int ES_TIMEWORK_TABLE_OVER_STRING = 0;
+        public const int ES_TIMEWORK_TABLE_STRING = 0;
         public static class ErrorMessage
         {
             public const string EmployeeFieldIsEmptyWhenIsPrivateIsFalse = "EmployeeFieldIsEmptyWhenIsPrivateIsFalse";
@@ -90,11 +90,11 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             public const string ORGANIZATION_STRUCTURE_ID = "ORGANIZATION_STRUCTURE_ID";
             public const string POSITION_ID = "POSITION_ID";
         }
-        public const string INTEGER_ONE = "INTEGER_ONE";
-        public const string INTEGER_SIX = "INTEGER_SIX";
-        public const string INTEGER_TWO = "INTEGER_TWO";
-        public const string INTEGER_ZERO = "INTEGER_ZERO";
-        public const string INT_60_VALUE = "INT_60_VALUE";
+        public const double INTEGER_ONE = 0d;
+        public const int INTEGER_SIX = 0;
+        public const int INTEGER_TWO = 0;
+        public const int INTEGER_ZERO = 0;
+        public const decimal INT_60_VALUE = 0m;
         public const bool IsKey = false;
         public static class JobTrans
         {
@@ -119,7 +119,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         }
         public static class NUMBER_DEFAULT
         {
-            public const string NUMBER_ZERO = "NUMBER_ZERO";
+            public const int NUMBER_ZERO = 0;
         }
         public static class Operator
         {

@@ -3,8 +3,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class CultureInfoName
     {
-        public const string Year_Atlantic = "Year_Atlantic";
-        public const string Year_BELVEVIK = "Year_BELVEVIK";
-        public const string Year_Laos = "Year_Laos";
+        public const int Year_Atlantic = 0;
+        public const int Year_BELVEVIK = 0;
+        public const int Year_Laos = 0;
     }
 }

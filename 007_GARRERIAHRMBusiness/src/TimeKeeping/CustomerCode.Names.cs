@@ -3,7 +3,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class CustomerCode
     {
-        public const string CEN = "CEN";
-        public const string MIC = "MIC";
+        public const int CEN = 0;
+        public const int MIC = 0;
     }
 }

@@ -3,6 +3,6 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class CustomerEnum
     {
-        public const string TCTY = "TCTY";
+        public const int TCTY = 0;
     }
 }

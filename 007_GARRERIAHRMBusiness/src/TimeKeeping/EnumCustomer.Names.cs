@@ -3,6 +3,6 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class EnumCustomer
     {
-        public const string NORRONIA = "NORRONIA";
+        public const int NORRONIA = 0;
     }
 }

@@ -3,7 +3,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class Hr_Con_Contract
     {
-        public const string idx = "idx";
+        public const int idx = 0;
         public const string mc_Code = "mc_Code";
         public const string mc_ContractName = "mc_ContractName";
         public const string mc_ID = "mc_ID";

@@ -8,7 +8,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         public const string PR_ORGANIZATION_ID = "PR_ORGANIZATION_ID";
         public const string TABLE_NAME = "TABLE_NAME";
         public const string WORK_PLACE = "WORK_PLACE";
-        public const string idx = "idx";
+        public const int idx = 0;
         public const string mc_DepartmentId = "mc_DepartmentId";
         public const string mc_Key_ID = "mc_Key_ID";
         public const string mc_Key_OrgFuncID = "mc_Key_OrgFuncID";

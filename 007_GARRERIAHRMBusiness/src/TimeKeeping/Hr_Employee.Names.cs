@@ -12,7 +12,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         public const string ShiftToleranceWorkdayEarly = "ShiftToleranceWorkdayEarly";
         public const string ShiftToleranceWorkdayLate = "ShiftToleranceWorkdayLate";
         public const string TABLE_NAME = "TABLE_NAME";
-        public const string idx = "idx";
+        public const int idx = 0;
         public const string mc_EmployeeId = "mc_EmployeeId";
         public const string mc_ID = "mc_ID";
         public const string mc_TableName = "mc_TableName";

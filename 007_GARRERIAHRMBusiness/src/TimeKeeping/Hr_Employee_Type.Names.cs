@@ -3,7 +3,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class Hr_Employee_Type
     {
-        public const string idx = "idx";
+        public const int idx = 0;
         public const string mc_EmployeeTypeId = "mc_EmployeeTypeId";
         public const string mc_Key_ID = "mc_Key_ID";
         public const string mc_Key_OrgFuncID = "mc_Key_OrgFuncID";

@@ -3,7 +3,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class Hr_Istype_WorkDay
     {
-        public const string idx = "idx";
+        public const int idx = 0;
         public const string mc_TableName = "mc_TableName";
     }
 }

@@ -3,9 +3,9 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class Hr_ShiftChangeEmployeeBooks
     {
-        public const string MIX_CHANGE_TIME_FROM = "MIX_CHANGE_TIME_FROM";
-        public const string MIX_CHANGE_TIME_FROM_OT = "MIX_CHANGE_TIME_FROM_OT";
-        public const string MIX_CHANGE_TIME_TO = "MIX_CHANGE_TIME_TO";
-        public const string MIX_CHANGE_TIME_TO_OT = "MIX_CHANGE_TIME_TO_OT";
+        public const int MIX_CHANGE_TIME_FROM = 0;
+        public const int MIX_CHANGE_TIME_FROM_OT = 0;
+        public const int MIX_CHANGE_TIME_TO = 0;
+        public const int MIX_CHANGE_TIME_TO_OT = 0;
     }
 }

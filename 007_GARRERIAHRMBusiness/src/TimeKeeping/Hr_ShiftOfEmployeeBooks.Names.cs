@@ -3,19 +3,19 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class Hr_ShiftOfEmployeeBooks
     {
-        public const string BHTIMEOUT_OUT = "BHTIMEOUT_OUT";
-        public const string DAY_NEXT_TIMEIN = "DAY_NEXT_TIMEIN";
-        public const string DAY_NEXT_TIMEOUT_IN = "DAY_NEXT_TIMEOUT_IN";
-        public const string DAY_NEXT_TIMEOUT_OUT = "DAY_NEXT_TIMEOUT_OUT";
-        public const string EDAYAC = "EDAYAC";
-        public const string INDAY_TIMEIN = "INDAY_TIMEIN";
-        public const string INDAY_TIMEOUT = "INDAY_TIMEOUT";
-        public const string MIDLE_TIMEIN = "MIDLE_TIMEIN";
-        public const string MIDLE_TIMEOUT = "MIDLE_TIMEOUT";
-        public const string SDAYAC = "SDAYAC";
-        public const string TIMEIN_INDAY = "TIMEIN_INDAY";
-        public const string TIMEIN_MIDLE = "TIMEIN_MIDLE";
-        public const string TIMEOUT_INDAY = "TIMEOUT_INDAY";
-        public const string TIMEOUT_MIDLE = "TIMEOUT_MIDLE";
+        public const int BHTIMEOUT_OUT = 0;
+        public const int DAY_NEXT_TIMEIN = 0;
+        public const int DAY_NEXT_TIMEOUT_IN = 0;
+        public const int DAY_NEXT_TIMEOUT_OUT = 0;
+        public const int EDAYAC = 0;
+        public const int INDAY_TIMEIN = 0;
+        public const int INDAY_TIMEOUT = 0;
+        public const int MIDLE_TIMEIN = 0;
+        public const int MIDLE_TIMEOUT = 0;
+        public const int SDAYAC = 0;
+        public const int TIMEIN_INDAY = 0;
+        public const int TIMEIN_MIDLE = 0;
+        public const int TIMEOUT_INDAY = 0;
+        public const int TIMEOUT_MIDLE = 0;
     }
 }

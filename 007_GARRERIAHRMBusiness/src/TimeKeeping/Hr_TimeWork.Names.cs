@@ -3,10 +3,10 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class Hr_TimeWork
     {
-        public const string IdxLI = "IdxLI";
-        public const string IdxLO = "IdxLO";
-        public const string IdxSI = "IdxSI";
-        public const string IdxSO = "IdxSO";
+        public const int IdxLI = 0;
+        public const int IdxLO = 0;
+        public const int IdxSI = 0;
+        public const int IdxSO = 0;
         public static class Instance
         {
             public const string p_IS_EndTime_Work = "p_IS_EndTime_Work";

@@ -3,7 +3,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class Hr_Time_Shift
     {
-        public const string idx = "idx";
+        public const int idx = 0;
         public const string mc_Id = "mc_Id";
         public const string mc_ShiftName = "mc_ShiftName";
         public const string mc_TableName = "mc_TableName";

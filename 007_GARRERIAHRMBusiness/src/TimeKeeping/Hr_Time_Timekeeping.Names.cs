@@ -3,7 +3,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class Hr_Time_Timekeeping
     {
-        public const string idx = "idx";
+        public const int idx = 0;
         public const string mc_EmployeeId = "mc_EmployeeId";
         public const string mc_Id = "mc_Id";
         public const string mc_TableName = "mc_TableName";

@@ -3,15 +3,15 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class IntConstants
     {
-        public const string EIGHT = "EIGHT";
-        public const string FIVE = "FIVE";
-        public const string FOUR = "FOUR";
-        public const string NINE = "NINE";
-        public const string ONE = "ONE";
-        public const string SEVEN = "SEVEN";
-        public const string SIX = "SIX";
-        public const string THREE = "THREE";
-        public const string TWO = "TWO";
-        public const string ZERO = "ZERO";
+        public const int EIGHT = 0;
+        public const int FIVE = 0;
+        public const int FOUR = 0;
+        public const int NINE = 0;
+        public const int ONE = 0;
+        public const int SEVEN = 0;
+        public const int SIX = 0;
+        public const int THREE = 0;
+        public const int TWO = 0;
+        public const int ZERO = 0;
     }
 }

@@ -3,6 +3,6 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class Settings
     {
-        public const string RoundNumber = "RoundNumber";
+        public const int RoundNumber = 0;
     }
 }

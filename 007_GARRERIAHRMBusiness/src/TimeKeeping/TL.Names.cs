@@ -3,11 +3,11 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class TL
     {
-        public const string LOT1_FROM = "LOT1_FROM";
-        public const string LOT1_TO = "LOT1_TO";
-        public const string LOT2_FROM = "LOT2_FROM";
-        public const string LOT2_TO = "LOT2_TO";
-        public const string TIME_FROM = "TIME_FROM";
-        public const string TIME_TO = "TIME_TO";
+        public const int LOT1_FROM = 0;
+        public const int LOT1_TO = 0;
+        public const int LOT2_FROM = 0;
+        public const int LOT2_TO = 0;
+        public const int TIME_FROM = 0;
+        public const int TIME_TO = 0;
     }
 }

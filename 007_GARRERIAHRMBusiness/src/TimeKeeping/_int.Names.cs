@@ -3,6 +3,6 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class _int
     {
-        public const string MinValue = "MinValue";
+        public const int MinValue = 0;
     }
 }

@@ -3,6 +3,6 @@ namespace GARRERIA.HRMBusiness.Training
 {
 	internal static partial class Constant
 	{
-		public const string TABLE = "TABLE";
+		public const string TABLE = "Constant";
 	}
 }

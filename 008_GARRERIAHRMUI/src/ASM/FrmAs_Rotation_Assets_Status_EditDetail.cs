@@ -288,12 +288,12 @@ namespace GARRERIA.HRMUI.ASM
         /// </summary>
         public override void SetControls()
         {
-            txt_employee_import_name.Set(GARRERIAMain, pAs_Rotation_Assets_Status_Manager.DataSet, "human_left", GARRERIA.Base.Controls.ListType.List, Mode != DataMode.READ);
-            com_employee_import_parent.Set(GARRERIAMain, pAs_Rotation_Assets_Status_Manager.DataSet, "human_left", GARRERIA.Base.Controls.ListType.List, Mode != DataMode.READ);
-            com_employee_import_department.Set(GARRERIAMain, pAs_Rotation_Assets_Status_Manager.DataSet, "hu_organization", GARRERIA.Base.Controls.ListType.List, Mode != DataMode.READ);
-            com_employee_import_company.Set(GARRERIAMain, pAs_Rotation_Assets_Status_Manager.DataSet, "hu_organization", GARRERIA.Base.Controls.ListType.List, Mode != DataMode.READ);
-            txt_employee_export_name.Set(GARRERIAMain, pAs_Rotation_Assets_Status_Manager.DataSet, "hu_organization", GARRERIA.Base.Controls.ListType.List, Mode != DataMode.READ);
-            com_employee_export_parent.Set(GARRERIAMain, pAs_Rotation_Assets_Status_Manager.DataSet, "hu_organization", GARRERIA.Base.Controls.ListType.List, Mode != DataMode.READ);
+            txt_employee_import_name.Set(GARRERIAMain, pAs_Rotation_Assets_Status_Manager.DataSet, "human_left", GARRERIA.Base.Controls.ListType.GRID, Mode != DataMode.READ);
+            com_employee_import_parent.Set(GARRERIAMain, pAs_Rotation_Assets_Status_Manager.DataSet, "human_left", GARRERIA.Base.Controls.ListType.GRID, Mode != DataMode.READ);
+            com_employee_import_department.Set(GARRERIAMain, pAs_Rotation_Assets_Status_Manager.DataSet, "hu_organization", GARRERIA.Base.Controls.ListType.GRID, Mode != DataMode.READ);
+            com_employee_import_company.Set(GARRERIAMain, pAs_Rotation_Assets_Status_Manager.DataSet, "hu_organization", GARRERIA.Base.Controls.ListType.GRID, Mode != DataMode.READ);
+            txt_employee_export_name.Set(GARRERIAMain, pAs_Rotation_Assets_Status_Manager.DataSet, "hu_organization", GARRERIA.Base.Controls.ListType.GRID, Mode != DataMode.READ);
+            com_employee_export_parent.Set(GARRERIAMain, pAs_Rotation_Assets_Status_Manager.DataSet, "hu_organization", GARRERIA.Base.Controls.ListType.GRID, Mode != DataMode.READ);
             cbo_tran_type_parent.Set(As_Rotation_Assets_Status_Manager.Get_Tran_Rotation_Assets(GARRERIAMain));
             cbo_export_request_type.Set(As_Rotation_Assets_Status_Manager.Get_Request_Type_Assets(GARRERIAMain));
             cbo_rotation_type.Set(Rotation_Type.Get_Rotation_Type_Assets(GARRERIAMain));

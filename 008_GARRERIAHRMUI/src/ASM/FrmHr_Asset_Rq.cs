@@ -331,21 +331,21 @@ namespace GARRERIA.HRMUI.ASM
                                 Hr_Asset_RqInfo.Field.shift_id.ToString(), ComboComType.NameOnly, false);
 
             garreriaNameIDCom13.Set(GARRERIAMain, mHr_Asset_RqManage.DataSet, "dept_name", 
-                HrMenuDirInfo.Table_DepartmentInfo, ListType.LookupList, false);
+                HrMenuDirInfo.Table_DepartmentInfo, ListType.GRID, false);
 
             garreriaNameIDCom4.Set(GARRERIAMain, mHr_Asset_RqManage.DataSet, "emp_name",
-                EmpInfo.TableName, ListType.LookupList, false);
+                EmpInfo.TableName, ListType.GRID, false);
 
             garreriaNameIDCom11.Set(GARRERIAMain, mHr_Asset_RqManage.DataSet, 
                 EmpInfo.Field.attendee_name.ToString(), 
-                EmpInfo.TableName, ListType.LookupList, false);
+                EmpInfo.TableName, ListType.GRID, false);
 
 
             garreriaNameIDCom6.Set(GARRERIAMain, mHr_Asset_RqManage.DataSet, OrgUnitInfo.Field.org_unit_name.ToString(),
-                OrgUnitInfo.TableName, ListType.LookupList, false);
+                OrgUnitInfo.TableName, ListType.GRID, false);
 
             garreriaNameIDCom7.Set(GARRERIAMain, mHr_Asset_RqManage.DataSet, ProcessInfo.Field.process_name.ToString(),
-                ProcessInfo.TableName, ListType.LookupList, false);
+                ProcessInfo.TableName, ListType.GRID, false);
         }
         #endregion
         #region Dispose resources

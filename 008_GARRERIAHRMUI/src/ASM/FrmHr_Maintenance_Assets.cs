@@ -412,12 +412,12 @@ namespace GARRERIA.HRMUI.ASM
             txtStaffTranId.SetTextLength(mHr_Maintenance_Assets_Manager.mHr_Maintenance_Assets.GetFieldInfo("staff_tran_id"));
             // The staff and recorder lookups both list all employees; the last argument switches
             // editing off for "R" transactions.
-            txtStaffTranId.Set(base.GARRERIAMain, mHr_Maintenance_Assets_Manager.mHr_Maintenance_Assets.DataSet, "employee", ListType.AllEmployee, (base.TranId.Substring(0, 1) != "R"));
+            txtStaffTranId.Set(base.GARRERIAMain, mHr_Maintenance_Assets_Manager.mHr_Maintenance_Assets.DataSet, "employee", ListType.GRID, (base.TranId.Substring(0, 1) != "R"));
             txtMfId.SetTextLength(mHr_Maintenance_Assets_Manager.mHr_Maintenance_Assets.GetFieldInfo("mf_id"));
-            txtMfId.Set(base.GARRERIAMain, mHr_Maintenance_Assets_Manager.mHr_Maintenance_Assets.DataSet, "employee", ListType.AllEmployee, (base.TranId.Substring(0, 1) != "R"));
+            txtMfId.Set(base.GARRERIAMain, mHr_Maintenance_Assets_Manager.mHr_Maintenance_Assets.DataSet, "employee", ListType.GRID, (base.TranId.Substring(0, 1) != "R"));
             txtComId.SetTextLength(mHr_Maintenance_Assets_Manager.mHr_Maintenance_Assets.GetFieldInfo("com_id"));
             cboMaStatus.Set(base.GARRERIAMain, GARRERIADictionary.NAME, mHr_Maintenance_Assets_Manager.mHr_Maintenance_Assets.DataSet, "ma_status", "name", ComboComType.NameOnly, (base.TranId.Substring(0, 1) != "R"));
-            txtCustomer.Set(base.GARRERIAMain, mHr_Maintenance_Assets_Manager.mHr_Maintenance_Assets.DataSet, "customer", ListType.AllCustomer, (base.TranId.Substring(0, 1) != "R"));
+            txtCustomer.Set(base.GARRERIAMain, mHr_Maintenance_Assets_Manager.mHr_Maintenance_Assets.DataSet, "customer", ListType.GRID, (base.TranId.Substring(0, 1) != "R"));
             // The overall status combo is filled from the status list rather than bound to a
             // DataSet table.
             cboOverStatus.Set(Hr_Maintenance_Status.GetMaintenanceStatus(base.GARRERIAMain));

@@ -420,18 +420,18 @@ namespace GARRERIA.HRMUI.ASM
         public override void SetControls()
         {
             this.txt_dept_from.SetTextLength(mHr_Rotation_Assets_Manager.mHr_Rotation_Assets.GetFieldInfo(HRAConst.DEPT_ID_FROM));
-            this.txt_dept_from.Set(GARRERIAMain, mHr_Rotation_Assets_Manager.mHr_Rotation_Assets.DataSet, HRAConst.TITLE, ListType.JoinCode, !ENABLE_MANAGER);
+            this.txt_dept_from.Set(GARRERIAMain, mHr_Rotation_Assets_Manager.mHr_Rotation_Assets.DataSet, HRAConst.TITLE, ListType.GRID, !ENABLE_MANAGER);
 
             this.memo_Description.SetTextLength(mHr_Rotation_Assets_Manager.mHr_Rotation_Assets.GetFieldInfo(HRMConst.DESCRIPTION));
 
             this.cbo_In_Transaction.Set(GARRERIAMain, "Hr_Rotation_Asset_Type", mHr_Rotation_Assets_Manager.mHr_Rotation_Assets.DataSet, HRMConst.SYS_KEY, Hr_On_Boarding.TRANS_DESC, ComboComType.NameOnly, !ENABLE_MANAGER);
-            this.ccbo_EmpId.Set(GARRERIAMain, mHr_Rotation_Assets_Manager.mHr_Rotation_Assets.DataSet, HRMConst.EMP_ID, ListType.Normal, !ENABLE_MANAGER);
+            this.ccbo_EmpId.Set(GARRERIAMain, mHr_Rotation_Assets_Manager.mHr_Rotation_Assets.DataSet, HRMConst.EMP_ID, ListType.GRID, !ENABLE_MANAGER);
             this.lookup_dept_from.SetTextLength(mHr_Rotation_Assets_Manager.mHr_Rotation_Assets.GetFieldInfo(HRAConst.DEPT_ID_TO));
-            this.lookup_dept_from.Set(GARRERIAMain, mHr_Rotation_Assets_Manager.mHr_Rotation_Assets.DataSet, HRAConst.TITLE, ListType.Normal, !ENABLE_MANAGER);
+            this.lookup_dept_from.Set(GARRERIAMain, mHr_Rotation_Assets_Manager.mHr_Rotation_Assets.DataSet, HRAConst.TITLE, ListType.GRID, !ENABLE_MANAGER);
             this.lookup_title_from.SetTextLength(mHr_Rotation_Assets_Manager.mHr_Rotation_Assets.GetFieldInfo(HRAConst.TITLE_ID_TO));
-            this.lookup_title_from.Set(GARRERIAMain, mHr_Rotation_Assets_Manager.mHr_Rotation_Assets.DataSet, HRAConst.TITLE, ListType.Normal, !ENABLE_MANAGER);
+            this.lookup_title_from.Set(GARRERIAMain, mHr_Rotation_Assets_Manager.mHr_Rotation_Assets.DataSet, HRAConst.TITLE, ListType.GRID, !ENABLE_MANAGER);
             this.cboStatus.Set(GARRERIA.HRMBusiness.ASM.Hr_Rotation_Asset_Status.GetRotationAssetStatus(GARRERIAMain));
-            this.ccbo_EmpName.Set(GARRERIAMain, mHr_Rotation_Assets_Manager.mHr_Rotation_Assets.DataSet, HRMConst.EMP_ID, ListType.Normal, !ENABLE_MANAGER);
+            this.ccbo_EmpName.Set(GARRERIAMain, mHr_Rotation_Assets_Manager.mHr_Rotation_Assets.DataSet, HRMConst.EMP_ID, ListType.GRID, !ENABLE_MANAGER);
             this.memo_Decision.SetTextLength(mHr_Rotation_Assets_Manager.mHr_Rotation_Assets.GetFieldInfo(HRMConst.decision_explan));
         }
 

@@ -39,7 +39,7 @@ namespace GARRERIA.HRMUI.Building
             : GARRERIATransactionBase.GetIntValue("CURRENCYRATE"); ;
             numericElectricCost.Enabled = GARRERIATransactionBase.GARRERIATransactionCase != GARRERIATransactionCase.View;
             // The last argument allows the lookup to change only while updating.
-            buildingLookup.Set(GARRERIAMain, buildingManager.DataSet, Hr_Building.GetCustomerList(GARRERIAMain), ListType.List,
+            buildingLookup.Set(GARRERIAMain, buildingManager.DataSet, Hr_Building.GetCustomerList(GARRERIAMain), ListType.GRID,
                 GARRERIATransactionBase.GARRERIATransactionCase == GARRERIATransactionCase.Update);
             comboDepartment.Set(GARRERIAMain, Hr_Building.hr_building.EDCUSTOMER1.Name, buildingManager.DataSet,
                Hr_Building.hr_building.cusername.Name, Hr_Building.hr_building.EDCUSTOMER.Name,

@@ -127,7 +127,7 @@ namespace GARRERIA.HRMUI.Building
             // The last argument is true only for NEW_PRO, while the building group combo below
             // passes its negation, so the two controls behave oppositely for the same TranId.
             ProviderLookup.Set(this.GARRERIAMain, providerManager.DataSet,
-                                GARRERIA.HRMBusiness.Building.Hr_Building_Provider_Field.NUMBUILD, ListType.BuildingProvider, GARRERIA.HRMBusiness.Building.Hr_Building_Provider_Tran_Type.NEW_PRO.SetEquals(TranId ));
+                                GARRERIA.HRMBusiness.Building.Hr_Building_Provider_Field.NUMBUILD, ListType.GRID, GARRERIA.HRMBusiness.Building.Hr_Building_Provider_Tran_Type.NEW_PRO.SetEquals(TranId ));
             comboSelector2.Set(this.GARRERIAMain, TableBase.HR_BUILDING_GROUP, providerManager.DataSet
                 , null, G_HR_BUILDING_GROUP_ID, ComboComType.NameOnly, !GARRERIA.HRMBusiness.Building.Hr_Building_Provider_Tran_Type.NEW_PRO.SetEquals(TranId));
               

@@ -46,7 +46,7 @@ namespace GARRERIA.HRMUI.Building
                              SystemProperty.LanguageDefault + "_name",
                              ComboComType.NameOnly, GARRERIASecurity.SecurityRule(GARRERIAConst.RuleFrmHr_Contract_Provider_taxnumber) != 0);
           //Build TextBoxTmp
-         bankAccountPicker.Set(GARRERIAMain, hr_contract_provider_manager.hr_contract_provider.DataSet, GARRERIAConst.TableHr_Site, ConstColumn.NameLanguageDefault, ListType.TextBox, GARRERIASecurity.SecurityRule(GARRERIAConst.RuleFrmHr_Contract_Provider_contract_provider_taxnumber) != 0);
+         bankAccountPicker.Set(GARRERIAMain, hr_contract_provider_manager.hr_contract_provider.DataSet, GARRERIAConst.TableHr_Site, ConstColumn.NameLanguageDefault, ListType.GRID, GARRERIASecurity.SecurityRule(GARRERIAConst.RuleFrmHr_Contract_Provider_contract_provider_taxnumber) != 0);
        
 
 	    // The base setup runs after the local controls are built.

@@ -195,7 +195,7 @@ namespace GARRERIA.HRMUI.EVALUATION
 			this.cmbEmployee.SetCase(false);
 			this.cmbEmployee.SetTextLength(this.DataObject.GetFieldInfo("ID"));
 			this.cmbEmployee.Set(base.GARRERIAMain, this.DataObject.DataSet,
-				"employee_infor_list", ListType.UseSearchForm, this.Condition, true);
+				"employee_infor_list", ListType.GRID, this.Condition, true);
 			#endregion
 
 			#region Set focused control

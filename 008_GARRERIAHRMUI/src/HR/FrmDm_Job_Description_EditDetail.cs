@@ -69,7 +69,7 @@ namespace GARRERIA.HRMUI.HR
         {
             txtJob_Group_ID.Set(GARRERIAMain, Variable.HRMTableName.Dm_Job_Group, DataObject.DataSet, Variable.HRMViewName.VHRM_Dm_Job_Group, "Job_Group_ID", ComboComType.NameOnly, (mFlagNew));
 
-            txtDm_Job_Description_ID.Set(GARRERIAMain, DataObject.DataSet, Variable.HRMViewName.VHRM_Dm_Job_Description, ListType.ListNormal, mFlagNew);
+            txtDm_Job_Description_ID.Set(GARRERIAMain, DataObject.DataSet, Variable.HRMViewName.VHRM_Dm_Job_Description, ListType.GRID, mFlagNew);
 
 
         }

@@ -120,7 +120,7 @@ namespace GARRERIA.HRMUI.HR
                 }
             }
 
-            C_Pr_Organization.Set(GARRERIAMain, this.DataObject.DataSet, ConfigWords.HR_GRID_ORGANIZATION, ListType.List, true);
+            C_Pr_Organization.Set(GARRERIAMain, this.DataObject.DataSet, ConfigWords.HR_GRID_ORGANIZATION, ListType.GRID, true);
         }
         #region grid
 

@@ -32,7 +32,7 @@ namespace GARRERIA.HRMUI.HR
             // control names do not match the fields they bind, so go by the field argument when
             // tracing a value.
             comboHeaderStatus.Set(GARRERIAMain, "EmployeeType", employeeManager.DataSet, "ListEmployeeType", "List_ID", ComboComType.NameOnly, true, GARRERIAComboCom.GARRERIAComboComMode.KeyDisplayValue);
-            headerInfoPanel.Set(GARRERIAMain, employeeManager.DataSet, "Hr_Employee_ProfessionalLevel", ListType.List, true);
+            headerInfoPanel.Set(GARRERIAMain, employeeManager.DataSet, "Hr_Employee_ProfessionalLevel", ListType.GRID, true);
             branchCombo.Set(GARRERIAMain, "ContractType", employeeManager.DataSet, "ListEmployeeContractType", "List_ID", ComboComType.NameOnly, true, GARRERIAComboCom.GARRERIAComboComMode.KeyDisplayValue);
             comboJobLevel.Set(GARRERIAMain, "MaritalStatus", employeeManager.DataSet, "ListMaritalStatus", "List_ID", ComboComType.NameOnly, true, GARRERIAComboCom.GARRERIAComboComMode.KeyDisplayValue);
             comboReligion.Set(GARRERIAMain, "Employee_Handicap", employeeManager.DataSet, "YesNoList", "Yes_No", ComboComType.NameOnly, true, GARRERIAComboCom.GARRERIAComboComMode.KeyDisplayValue);
@@ -45,12 +45,12 @@ namespace GARRERIA.HRMUI.HR
             // Filled from a fixed list rather than from a table in employeeManager.DataSet.
             comboDepartment.Set(Hr_Employee_Sex.GetEmployeeSexList(GARRERIAMain));
             comboMaritalStatus.Set(GARRERIAMain, "PayGroup", employeeManager.DataSet, "Hr_Employee_PayGroup", "List_ID", ComboComType.NameOnly, true, GARRERIAComboCom.GARRERIAComboComMode.KeyDisplayValue);
-            gradeCombo.Set(GARRERIAMain, employeeManager.DataSet, "Hr_Employee_Job", ListType.List, true);
-            costCenterCombo.Set(GARRERIAMain, employeeManager.DataSet, "Hr_Employee_WorkingTeam", ListType.List, true);
-            ethnicLookup.Set(GARRERIAMain, employeeManager.DataSet, "Hr_Employee_DepartmentName", ListType.List, true);
-            bankLookup.Set(GARRERIAMain, employeeManager.DataSet, "Hr_Employee_Job", ListType.List, true);
-            departmentCombo.Set(GARRERIAMain, employeeManager.DataSet, "Hr_Employee_WorkingTeam", ListType.List, true);
-            lookupSupervisor.Set(GARRERIAMain, employeeManager.DataSet, "Hr_Employee_DepartmentName", ListType.List, true);
+            gradeCombo.Set(GARRERIAMain, employeeManager.DataSet, "Hr_Employee_Job", ListType.GRID, true);
+            costCenterCombo.Set(GARRERIAMain, employeeManager.DataSet, "Hr_Employee_WorkingTeam", ListType.GRID, true);
+            ethnicLookup.Set(GARRERIAMain, employeeManager.DataSet, "Hr_Employee_DepartmentName", ListType.GRID, true);
+            bankLookup.Set(GARRERIAMain, employeeManager.DataSet, "Hr_Employee_Job", ListType.GRID, true);
+            departmentCombo.Set(GARRERIAMain, employeeManager.DataSet, "Hr_Employee_WorkingTeam", ListType.GRID, true);
+            lookupSupervisor.Set(GARRERIAMain, employeeManager.DataSet, "Hr_Employee_DepartmentName", ListType.GRID, true);
             certificateCombo.Set(GARRERIAMain, "Employee_BlockReason", employeeManager.DataSet, "Employee_BlockReason_List", "List_ID", ComboComType.NameOnly, true, GARRERIAComboCom.GARRERIAComboComMode.KeyDisplayValue);
             bloodTypeCombo.Set(GARRERIAMain, "BloodType", employeeManager.DataSet, "BloodType_List", "List_ID", ComboComType.NameOnly, true, GARRERIAComboCom.GARRERIAComboComMode.KeyDisplayValue);
             // All five number fields use the salary decimal places, so changing

@@ -350,14 +350,14 @@ namespace GARRERIA.HRMUI.HR
 
         public override void SetControls()
         {
-            ucHr_Employee.Set(GARRERIAMain, hr_employee_assets_manager.DataSet, "Hr_Employee", ListType.Normal, false);
+            ucHr_Employee.Set(GARRERIAMain, hr_employee_assets_manager.DataSet, "Hr_Employee", ListType.GRID, false);
             ucHr_Employee.SetTextLength(hr_employee_assets_manager.hr_employee_assets.GetFieldInfo("pr_employee_id"));
 
-            ucPrDepartment.Set(GARRERIAMain, hr_employee_assets_manager.DataSet, "Pr_Department_Asset", ListType.Normal, mCondition, false);
+            ucPrDepartment.Set(GARRERIAMain, hr_employee_assets_manager.DataSet, "Pr_Department_Asset", ListType.GRID, mCondition, false);
 
             ucDescription.SetTextLength(hr_employee_assets_manager.hr_employee_assets.GetFieldInfo("description"));
 
-            ucHr_Department_Asset.Set(GARRERIAMain, hr_employee_assets_manager.DataSet, "Hr_Department_Asset", ListType.Normal, false);
+            ucHr_Department_Asset.Set(GARRERIAMain, hr_employee_assets_manager.DataSet, "Hr_Department_Asset", ListType.GRID, false);
             ucHr_Department_Asset.SetTextLength(hr_employee_assets_manager.hr_employee_assets.GetFieldInfo("hr_department_asset_id"));
 
             ucWOFRef.SetTextLength(hr_employee_assets_manager.hr_employee_assets.GetFieldInfo("wof_ref"));

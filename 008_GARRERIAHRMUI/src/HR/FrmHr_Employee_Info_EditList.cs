@@ -166,7 +166,7 @@ namespace GARRERIA.HRMUI.HR
             // NullReferenceException.
             comboSecond.Set(GARRERIAMain, "Hr_Blockwork_Info_Id", employeeInfoView.DataSet, "Hr_Blockwork_Info_Id", "[HR_BLOCKWORK_INFO]", ComboComType.NameOnly, true, GARRERIAComboCom.GARRERIAComboComMode.EditMode);
             comboCom.Set(GARRERIAMain, "Hr_Manager_Type_Select_Id", employeeInfoView.DataSet, "Hr_Manager_Type_Select_Id", "[HR_MANAGER_TYPE_SELECT]", ComboComType.NameOnly, true, GARRERIAComboCom.GARRERIAComboComMode.EditMode);
-            identityCombo.Set(GARRERIAMain, employeeInfoView.DataSet, "Hr_Employee_Info_Id", ListType.Text, true);
+            identityCombo.Set(GARRERIAMain, employeeInfoView.DataSet, "Hr_Employee_Info_Id", ListType.GRID, true);
 
             dateCom.DateTime.EditValue = DateTime.Today;
 

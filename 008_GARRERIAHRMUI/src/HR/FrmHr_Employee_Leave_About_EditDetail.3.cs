@@ -20,14 +20,14 @@ namespace GARRERIA.HRMUI.HR
         /// </summary>
         public override void SetControls()
         {
-            employeeLookup.Set(GARRERIAMain, DataObject.DataSet, Hr_Employees.CONST_TABLE, ListType.HR_Employee, string.Concat(Lookups.StringLookup.Get(762154), filterValue, Lookups.StringLookup.Get(32813)), Lookups.IntLookup.Get(591420) != 0);
+            employeeLookup.Set(GARRERIAMain, DataObject.DataSet, Hr_Employees.CONST_TABLE, ListType.GRID, string.Concat(Lookups.StringLookup.Get(762154), filterValue, Lookups.StringLookup.Get(32813)), Lookups.IntLookup.Get(591420) != 0);
             comboCom.Set(Hr_Employee_Leave_Status.GetEmployeeLeaveStatus(GARRERIAMain));
             // The default status comes from the system variables rather than from the record.
             comboCom.ComboBox.EditValue = GARRERIAMain.SystemVars[Hr_Employee_Leave_Status.FIELD_ID];
             comboCom2.Set(GARRERIAMain, Hr_Employee_Leave_About.CONST_TABLE, DataObject.DataSet, Hr_Employee_Leave_About.TabledHr_Employee_Leave_About.Status, Lookups.StringLookup.Get(1137), (ComboComType)Lookups.IntLookup.Get(591424), false, GARRERIAComboCom.GARRERIAComboComMode.DxEdit, 0, (int) ItemContanst.RestLeave_Status.APPROVE, (int) ItemContanst.RestLeave_Status.DENY);
             daysNumeric.SetDecimalPlace(3);
             leaveReasonText.SetTextLength(DataObject.GetFieldInfo(Hr_Employee_Leave_About.TabledHr_Employee_Leave_About.Reasons));
-            approverLookup2.Set(GARRERIAMain, DataObject.DataSet, Hr_Employees.CONST_TABLE, ListType.HR_EmployProcess_GetByTypeID, Hr_Employee_Leave_About.TabledHr_Employee_Leave_About.PositionID, Lookups.IntLookup.Get(591456) != 0);
+            approverLookup2.Set(GARRERIAMain, DataObject.DataSet, Hr_Employees.CONST_TABLE, ListType.GRID, Hr_Employee_Leave_About.TabledHr_Employee_Leave_About.PositionID, Lookups.IntLookup.Get(591456) != 0);
             FocusControl = employeeLookup;
             approvalDate.DateTime.Properties.Mask.EditMask = "dd/MM/yyyy";
             approvalDate.DateTime.Properties.Mask.UseMaskAsDisplayFormat = true;

@@ -106,10 +106,10 @@ namespace GARRERIA.HRMUI.HR
             cLeaveQuantity.SetDecimalPlace(0);
 
             cEmployeeID.Set(GARRERIAMain, DataObject.DataSet,
-                FrmHr_Employee.TableName, ListType.SequenceAlphabet, UserProperty.Inquiry);
+                FrmHr_Employee.TableName, ListType.GRID, UserProperty.Inquiry);
             cWaitingForApproval.Set(GARRERIAMain, DataObject.DataSet, FrmHr_Employee.TableName,
-                ListType.SequenceAlphabet, UserProperty.Inquiry);
-            cManagerCode.Set(GARRERIAMain, DataObject.DataSet, FrmHr_Department.TableName, ListType.SequenceAlphabet, UserProperty.Inquiry);
+                ListType.GRID, UserProperty.Inquiry);
+            cManagerCode.Set(GARRERIAMain, DataObject.DataSet, FrmHr_Department.TableName, ListType.GRID, UserProperty.Inquiry);
             cLeaveID.Set(GARRERIAMain, FrmHr_EmployLeaveType_Setting.TableName,
                 DataObject.DataSet, Hr_EmployLeaveType_Setting.FieldLeaveID,
                 Hr_EmployLeaveType_Setting.FieldLeaveName 

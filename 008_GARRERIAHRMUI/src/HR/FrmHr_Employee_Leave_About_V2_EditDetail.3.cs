@@ -25,7 +25,7 @@ namespace GARRERIA.HRMUI.HR
         #region Public Methods
         public override void SetControls()
         {
-            employeeLookup2.Set(GARRERIAMain, DataObject.DataSet, "HR_Employee", GARRERIA.Base.Controls.ListType.VisibleCheck, DataObject.GetFieldInfoColumnNameCaption("HR_Employee"), (int)MyEnums.VisibleTypes.ShowYes | (int)MyEnums.VisibleTypes.VisibleYes);
+            employeeLookup2.Set(GARRERIAMain, DataObject.DataSet, "HR_Employee", GARRERIA.Base.Controls.ListType.GRID, DataObject.GetFieldInfoColumnNameCaption("HR_Employee"), (int)MyEnums.VisibleTypes.ShowYes | (int)MyEnums.VisibleTypes.VisibleYes);
             comboInputF.Set(Hr_Employee_Leave_Status.GetEmployeeLeaveStatus(GARRERIAMain));
             // The default leave status comes from the system settings and replaces the combo's
             // initial value.
@@ -33,7 +33,7 @@ namespace GARRERIA.HRMUI.HR
             comboInputD.Set(GARRERIAMain, "JOIN_HR_Time_Work", DataObject.DataSet, "JOIN_HR_Time_Work", "HR_Time_Work", ComboComType.NameID, false, GARRERIAComboCom.GARRERIAComboComMode.NormalMode, 1, 1, 0);
             dayCountNumeric.SetDecimalPlace(2);
             codeText.SetTextLength(DataObject.GetFieldInfo("Description"));
-            employeeLookup.Set(GARRERIAMain, DataObject.DataSet, "HR_Employee", GARRERIA.Base.Controls.ListType.Plan_LeaveTypes, "Leave_Type_Caption", false);
+            employeeLookup.Set(GARRERIAMain, DataObject.DataSet, "HR_Employee", GARRERIA.Base.Controls.ListType.GRID, "Leave_Type_Caption", false);
             base.FocusControl = employeeLookup2;
             // This date shows the time to the minute, and the mask also sets how it is displayed.
             dateInputG.DateTime.Properties.Mask.EditMask = "dd/MM/yyyy HH:mm";

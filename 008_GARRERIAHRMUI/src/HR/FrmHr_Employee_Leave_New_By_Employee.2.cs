@@ -72,7 +72,7 @@ namespace GARRERIA.HRMUI.HR {
 			catch (Exception exc){GARRERIAMain.ExceptionManager.BackgroundProcessException(exc);}
 		}
 		public override void SetControls(){
-			employeeCombo.Set(GARRERIAMain,employeeLeave.DataSet,"Hr_Employee_Name",GARRERIA.Base.Controls.ListType.Employee,mCondition,false);
+			employeeCombo.Set(GARRERIAMain,employeeLeave.DataSet,"Hr_Employee_Name",GARRERIA.Base.Controls.ListType.GRID,mCondition,false);
 			// Shows the employee from employeeId and employeeName directly, after the combo is set
 			// up with its list.
 			employeeCombo.txtID.EditValue=employeeId;employeeCombo.txtName.Text=employeeName;

@@ -26,15 +26,15 @@ namespace GARRERIA.HRMUI.HR
         {
             StatusCombo.Set(GARRERIAMain, Lookups.StringTable.Get(3486), pHr_Position.DataSet, Lookups.StringTable.Get(3463), Lookups.StringTable.Get(3509), GARRERIA.Base.Controls.ComboComType.NameOnly, false);
             TypeCombo.Set(GARRERIAMain, Lookups.StringTable.Get(3571), pHr_Position.DataSet, Lookups.StringTable.Get(3536), Lookups.StringTable.Get(3606), GARRERIA.Base.Controls.ComboComType.NameOnly, false);
-            OrganizationSelect.Set(GARRERIAMain, pHr_Position.DataSet, Lookups.StringTable.Get(3119), GARRERIA.Base.Controls.ListType.Hr_Organization, false);
-            PostSelect.Set(GARRERIAMain, pHr_Position.DataSet, Lookups.StringTable.Get(3486), GARRERIA.Base.Controls.ListType.Hr_Position, false);
+            OrganizationSelect.Set(GARRERIAMain, pHr_Position.DataSet, Lookups.StringTable.Get(3119), GARRERIA.Base.Controls.ListType.GRID, false);
+            PostSelect.Set(GARRERIAMain, pHr_Position.DataSet, Lookups.StringTable.Get(3486), GARRERIA.Base.Controls.ListType.GRID, false);
             LevelCombo.Set(GARRERIAMain, Lookups.StringTable.Get(80952), pHr_Position.DataSet, Lookups.StringTable.Get(196803), Lookups.StringTable.Get(199022), GARRERIA.Base.Controls.ComboComType.NameOnly, false);
             RankCombo.Set(GARRERIAMain, Lookups.StringTable.Get(25941), pHr_Position.DataSet, Lookups.StringTable.Get(25922), Lookups.StringTable.Get(25966), GARRERIA.Base.Controls.ComboComType.NameOnly, false);
-            DepartmentSelect.Set(GARRERIAMain, pHr_Position.DataSet, Lookups.StringTable.Get(8084), GARRERIA.Base.Controls.ListType.Hr_Department, false);
+            DepartmentSelect.Set(GARRERIAMain, pHr_Position.DataSet, Lookups.StringTable.Get(8084), GARRERIA.Base.Controls.ListType.GRID, false);
             TableMruEdit.Set(GARRERIAMain, DataObject.DataSet.Tables[Lookups.StringTable.Get(1485602)], Lookups.StringTable.Get(196936));
-            PositionSelect.Set(GARRERIAMain, pHr_Position.DataSet, Lookups.StringTable.Get(136460), GARRERIA.Base.Controls.ListType.Hr_Position, false);
-            ManagerSelect.Set(GARRERIAMain, pHr_Position.DataSet, Lookups.StringTable.Get(136572), GARRERIA.Base.Controls.ListType.Hr_Employee, false);
-            JobSelect.Set(GARRERIAMain, pHr_Position.DataSet, Lookups.StringTable.Get(136485), GARRERIA.Base.Controls.ListType.Hr_Jobtitle, false);
+            PositionSelect.Set(GARRERIAMain, pHr_Position.DataSet, Lookups.StringTable.Get(136460), GARRERIA.Base.Controls.ListType.GRID, false);
+            ManagerSelect.Set(GARRERIAMain, pHr_Position.DataSet, Lookups.StringTable.Get(136572), GARRERIA.Base.Controls.ListType.GRID, false);
+            JobSelect.Set(GARRERIAMain, pHr_Position.DataSet, Lookups.StringTable.Get(136485), GARRERIA.Base.Controls.ListType.GRID, false);
 
             // These boxes are shown only and never edited, so they keep the values passed in.
             CodeTextBox.Textbox.EditValue = SelectedPositionCode;

@@ -371,7 +371,7 @@ namespace GARRERIA.HRMUI.HR
                                 String FieldValue = string.Empty;
                                 String FieldCode = string.Empty;
                                 // Defaults to code order. Each case below may change it.
-                                ListType OrderBy = ListType.ORDER_BY_CODE;
+                                ListType OrderBy = ListType.GRID;
                                 String Columnname = ncol.ToUpper();
                                 // Only these three columns have a source list. For any other combo
                                 // column List stays empty and nothing happens.
@@ -386,13 +386,13 @@ namespace GARRERIA.HRMUI.HR
                                             List = "HR_POSITION";
                                             FieldValue = "HR_POSITION_ID";
                                             FieldCode = "HR_POSITION_NAME";
-                                            OrderBy = ListType.ORDER_BY_NAME;
+                                            OrderBy = ListType.GRID;
                                         }
                                         else
                                         {
                                             List = "HR_POSITION";
                                             FieldValue = "HR_POSITION_ID";
-                                            OrderBy = ListType.ORDER_BY_NAME;
+                                            OrderBy = ListType.GRID;
                                         }
                                         break;
                                     case "HR_POST_ID":

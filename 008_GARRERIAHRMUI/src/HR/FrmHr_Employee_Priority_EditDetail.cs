@@ -135,11 +135,11 @@ namespace GARRERIA.HRMUI.HR
         {
 
             this.cNameIDCom1.Set(GARRERIAMain, DataObject.DataSet
-                , "HR_EMPLOYEE", Base.Controls.ListType.ListWithResource
+                , "HR_EMPLOYEE", Base.Controls.ListType.GRID
                 , mHr_Employee_Priority.mOrganizationFilter
                 , this.GARRERIAMain.GARRERIAPermission.GetAccessTypeEdit("VIEW_HR_EMPLOYEE") != "0");
             this.cNameIDCom2.Set(GARRERIAMain, DataObject.DataSet
-            , "PR_ORGANIZATION", Base.Controls.ListType.ListWithResource
+            , "PR_ORGANIZATION", Base.Controls.ListType.GRID
             , mHr_Employee_Priority.mOrganizationFilter
             , this.GARRERIAMain.GARRERIAPermission.GetAccessTypeEdit("VIEW_PR_ORGANIZATION") != "0");
             this.cComboCom1.Set(GARRERIA.HRMBusiness.HR.Hr_Employee_Leave_Status.GetEmployeeLeaveStatus(GARRERIAMain));

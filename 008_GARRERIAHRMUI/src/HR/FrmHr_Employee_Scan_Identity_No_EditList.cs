@@ -154,7 +154,7 @@ namespace GARRERIA.HRMUI.HR
         {
             cboPosition.Set(GARRERIAMain, fld_hr_contract_type.TableName, Hr_Info.DataSet, fld_hr_contract_type_name.Name, fld_hr_contract_type_name.NameID, GARRERIA.Base.Controls.ComboComType.NameOnly, false, GARRERIA.Base.Controls.GARRERIAComboCom.GARRERIAComboComMode.Normal);
             cboOrganization.Set(GARRERIAMain, fld_hr_work_pos.TableName, Hr_Info.DataSet, fld_hr_work_pos_name.Name, fld_hr_work_pos_name.NameID, GARRERIA.Base.Controls.ComboComType.NameOnly, false, GARRERIA.Base.Controls.GARRERIAComboCom.GARRERIAComboComMode.Normal);
-            txtID.Set(GARRERIAMain, Hr_Info.DataSet, fld_hr_emp.TableName, GARRERIA.Base.Controls.ListType.All, false);
+            txtID.Set(GARRERIAMain, Hr_Info.DataSet, fld_hr_emp.TableName, GARRERIA.Base.Controls.ListType.GRID, false);
             dteWorkDate.DateTime.EditValue = DateTime.Today;
 
             ToolBar.CopyVisible = BarItemVisibility.Never;

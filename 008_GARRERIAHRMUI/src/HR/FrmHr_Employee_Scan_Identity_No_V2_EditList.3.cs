@@ -28,7 +28,7 @@ namespace GARRERIA.HRMUI.HR
             // above.
             comboFilter.Set(this.GARRERIAMain, "Org_Level_ID#1", tempImport.DataSet, "Org_Level_ID",
                                 "Org_Level_ID", GARRERIA.Base.Controls.ComboComType.NameOnly, Convert.ToBoolean(0), GARRERIA.Base.Controls.GARRERIAComboCom.GARRERIAComboComMode.Database);
-            employeeIdField.Set(this.GARRERIAMain, tempImport.DataSet, "Empl_ID", GARRERIA.Base.Controls.ListType.HR_EMPLOYEE, Convert.ToBoolean(0));
+            employeeIdField.Set(this.GARRERIAMain, tempImport.DataSet, "Empl_ID", GARRERIA.Base.Controls.ListType.GRID, Convert.ToBoolean(0));
             // The effective date starts at today, with the time part at midnight.
             dateCom.DateTime.EditValue = DateTime.Today;
 

@@ -783,7 +783,7 @@ namespace GARRERIA.HRMUI.PR
                                     string tableName = string.Empty;
                                     string fieldName = string.Empty;
                                     string find_Name = string.Empty;
-                                    ListType list = ListType.QuanPhuong;
+                                    ListType list = ListType.GRID;
                                     string colNameUpper = column_name.ToUpper();
 
 
@@ -794,13 +794,13 @@ namespace GARRERIA.HRMUI.PR
                                             tableName = (Base_TableName.SYS_COMPANY);
                                             fieldName = Base_Career_Path.COLUMN_COMPANY_CODE;
                                             find_Name = Sys_Company.COLUMN_COMPANY_NAME;
-                                            list = ListType.LISTME;
+                                            list = ListType.GRID;
                                         }
                                         else
                                         {
                                             tableName = (Base_TableName.SYS_COMPANY);
                                             fieldName = Base_Career_Path.COLUMN_COMPANY_CODE;
-                                            list = ListType.LISTME;
+                                            list = ListType.GRID;
                                         }
                                     }
                                     else if (colNameUpper.Equals(Hr_Employee.COLUMN_JOB_CODE))
@@ -808,7 +808,7 @@ namespace GARRERIA.HRMUI.PR
                                         tableName = (Base_TableName.HR_JOB);
                                         find_Name = Hr_Job.COLUMN_JOB_CODE;
                                         fieldName = Base_Career_Path.COLUMN_COMPANY_CODE;
-                                        list = ListType.LISTME;
+                                        list = ListType.GRID;
                                     }
                                     else if (colNameUpper.Equals(Hr_Employee.COLUMN_GROUP_CODE))
                                     {

@@ -752,7 +752,7 @@ namespace GARRERIA.HRMUI.PR
                             string tablename = string.Empty;
                             string where = string.Empty;
                             string namecol = string.Empty;
-                            ListType listtype = ListType.List;
+                            ListType listtype = ListType.GRID;
                             string upper = colname.ToUpper();
                             if (upper == "CODE")
                             {
@@ -761,13 +761,13 @@ namespace GARRERIA.HRMUI.PR
                                     tablename = GARRERIAConst.DmDepartment;
                                     where = "ACTIVE = 1";
                                     namecol = "NAME";
-                                    listtype = ListType.TreeList;
+                                    listtype = ListType.TREE;
                                 }
                                 else
                                 {
                                     tablename = GARRERIAConst.DmDepartment;
                                     where = "ACTIVE = 1";
-                                    listtype = ListType.TreeList;
+                                    listtype = ListType.TREE;
                                 }
                             }
                             else if (upper == "PAR_SUB_GRADE_CODE")
@@ -775,7 +775,7 @@ namespace GARRERIA.HRMUI.PR
                                 tablename = "DmPr_Sub_Grade";
                                 namecol = "NAME_PRINT";
                                 where = "ACTIVE = 1";
-                                listtype = ListType.List;
+                                listtype = ListType.GRID;
                             }
                             else if (upper == "STATUS_CODE")
                             {

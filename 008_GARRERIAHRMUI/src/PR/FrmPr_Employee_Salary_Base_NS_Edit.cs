@@ -909,7 +909,7 @@ namespace GARRERIA.HRMUI.PR
                                 string value_member = string.Empty;
                                 string display_member = string.Empty;
                                 string code = string.Empty;
-                                ListType listtype = ListType.Combo_VALID;
+                                ListType listtype = ListType.GRID;
                                 string fromcolum = field.ToUpper();
                                 if (fromcolum.Equals(PR_ColumnConstant.Hr_Branch_Id))
                                 {
@@ -921,13 +921,13 @@ namespace GARRERIA.HRMUI.PR
                                         value_member = Hr_Table_Name.Hr_branch;
                                         display_member = PR_ColumnConstant.Hr_Branch_Codename;
                                         code = PR_ColumnConstant.Hr_branch_name;
-                                        listtype = ListType.Combo_TREE;
+                                        listtype = ListType.TREE;
                                     }
                                     else
                                     {
                                         value_member = Hr_Table_Name.Hr_branch;
                                         display_member = PR_ColumnConstant.Hr_Branch_Codename;
-                                        listtype = ListType.Combo_ALL;
+                                        listtype = ListType.GRID;
                                     }
                                 }
                                 else if (fromcolum.Equals(Hr_Object_Constant.Hr_rank_id))
@@ -935,7 +935,7 @@ namespace GARRERIA.HRMUI.PR
                                     value_member = Hr_Table_Name.Hr_dm_rank;
                                     code = Hr_Object_Constant.Hr_rank_name;
                                     display_member = PR_ColumnConstant.Hr_Branch_Codename;
-                                    listtype = ListType.Combo_ALL;
+                                    listtype = ListType.GRID;
                                 }
                                 else if (fromcolum.Equals(Pr_Object_Constant.Pr_department))
                                 {

@@ -91,7 +91,7 @@ namespace GARRERIA.HRMUI.PR
         
         public override void SetControls()
         {
-            Lookup_Sec_User_Dept_Code.Set(GARRERIAMain, DataObject.DataSet, "Sec_User_ID", ListType.Horizal, mCondition, FlagNew == false);
+            Lookup_Sec_User_Dept_Code.Set(GARRERIAMain, DataObject.DataSet, "Sec_User_ID", ListType.GRID, mCondition, FlagNew == false);
             Lookup_Sec_User_Dept_Code.SetCase(true);
             Lookup_Sec_User_Dept_Code.SetTextLength(DataObject.GetFieldInfo("Sec_User_ID"));
             base.FocusControl = Lookup_Sec_User_Dept_Code;

@@ -490,7 +490,7 @@ namespace GARRERIA.HRMUI.PR
             
             // The employee code input is limited to the length of the EMPLOYEE_ID field.
             this.garreriaNameIDCom_ID.SetTextLength(_pr_Employee_Salary_List.GetFieldInfo("EMPLOYEE_ID"));
-			this.garreriaNameIDCom_ID.Set(GARRERIAMain, _pr_Employee_Salary_List.DataSet, "V_DM_Employee", ListType.All, true);
+			this.garreriaNameIDCom_ID.Set(GARRERIAMain, _pr_Employee_Salary_List.DataSet, "V_DM_Employee", ListType.GRID, true);
 			// The preset employee is used only when one was given. Otherwise the lookup starts
 			// empty.
 			if (this._employee_Id.Length > 0) this.garreriaNameIDCom_ID.txtID.EditValue = this._employee_Id;

@@ -486,7 +486,7 @@ namespace GARRERIA.HRMUI.PR
             calcPersonMoney.Calculator.Font = new Font(GARRERIAFormatConstant.Font, GARRERIAFormatConstant.mFontSizeGridView);
             txtEmployeeID.SetTextLength(mData.GetFieldInfo(GARRERIAFieldCollection.EMPLOYEE_ID));
             // The last argument is true only when EmployeeMode is 0.
-            txtEmployeeID.Set(base.GARRERIAMain, mData.DataSet, GARRERIATableCollection.EMPLOYEE, ListType.EMPLOYEE_LIST, AppSetting.EmployeeMode == 0);
+            txtEmployeeID.Set(base.GARRERIAMain, mData.DataSet, GARRERIATableCollection.EMPLOYEE, ListType.GRID, AppSetting.EmployeeMode == 0);
 
             // mEmployee_Id starts empty, so an ID is preset only when one was assigned before this
             // runs. UpdateInfo runs in either case to refresh the displayed name.

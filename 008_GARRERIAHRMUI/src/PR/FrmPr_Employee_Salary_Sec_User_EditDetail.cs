@@ -101,7 +101,7 @@ namespace GARRERIA.HRMUI.PR
 
         public override void SetControls()
         {
-            txtCode.Set(GARRERIAMain, DataObject.DataSet, "Pr_Employee_Salary_Sec_User", ListType.SearchList,
+            txtCode.Set(GARRERIAMain, DataObject.DataSet, "Pr_Employee_Salary_Sec_User", ListType.GRID,
                 mCondition, false);
             txtCode.SetCase(true);
             txtCode.SetTextLength(DataObject.GetFieldInfo("Code"));

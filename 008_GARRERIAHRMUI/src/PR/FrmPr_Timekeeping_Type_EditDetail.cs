@@ -162,7 +162,7 @@ namespace GARRERIA.HRMUI.PR
             cboPitEntityType.Set(this.GARRERIAMain, "pit_entity_type_detail", DataObject.DataSet, "code", "name", ComboComType.NameOnly, true, GARRERIAComboCom.GARRERIAComboComMode.Update, false, true);
             // The lookup writes into the IdDia column. nameIdDia_Lookup commits that value after
             // each change.
-            nameIdDia.Set(this.GARRERIAMain, DataObject.DataSet, Pr_Timekeeping_Type.IdDia, ListType.LookupPit, TableConstant.PrPipTimekeepingTypeResult, true);
+            nameIdDia.Set(this.GARRERIAMain, DataObject.DataSet, Pr_Timekeeping_Type.IdDia, ListType.GRID, TableConstant.PrPipTimekeepingTypeResult, true);
             cboIdCheckTime.Set(Pr_Check_TimeWork_Type.GetType(this.GARRERIAMain), "", GARRERIAComboCom.GARRERIAComboComMode.Update, GARRERIAComboCom.GARRERIAComboComType.TreeViewCheckBox, false);
             cboIdPeriodPit.Set(PR_PIT_PERIOD.GetTypePitPeriod(this.GARRERIAMain), "", GARRERIAComboCom.GARRERIAComboComMode.Update, GARRERIAComboCom.GARRERIAComboComType.ComboBoxDB, false);
             

@@ -134,8 +134,8 @@ namespace GARRERIA.HRMUI.PR_ITEM
 		#region Setting Controls
 		public override void SetControls()
 		{
-			txtPr_Org.Set(this.GARRERIAMain, this.DataObject.DataSet,"Pr_Org", ListType.NotNotNormalRightJoin,true);
-			txtPr_Time_Type.Set(this.GARRERIAMain, this.DataObject.DataSet,"Pr_Org", ListType.NotNotNormalRightJoin,true);
+			txtPr_Org.Set(this.GARRERIAMain, this.DataObject.DataSet,"Pr_Org", ListType.GRID,true);
+			txtPr_Time_Type.Set(this.GARRERIAMain, this.DataObject.DataSet,"Pr_Org", ListType.GRID,true);
 		}
 
 		public override void LoadLayout(GARRERIAMain ftsmain)

@@ -359,7 +359,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
             txtEmployee.SetTextLength(DataObject.GetFieldInfo(PRConstants.EMPLOYEE_ID));
             // The employee picker reads its names from TABLE_EMPLOYEE_ID in the manager's DataSet,
             // so that table must already be loaded.
-            txtEmployee.Set(GARRERIAMain, objManager.DataSet, PRConstants.TABLE_EMPLOYEE_ID, ListType.NameList, false);
+            txtEmployee.Set(GARRERIAMain, objManager.DataSet, PRConstants.TABLE_EMPLOYEE_ID, ListType.GRID, false);
         }
 
         private void ViewGrid_CellValueChanged(object sender, DevExpress.XtraGrid.Views.Base.CellValueChangedEventArgs e)

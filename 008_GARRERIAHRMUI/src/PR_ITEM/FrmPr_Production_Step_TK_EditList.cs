@@ -166,7 +166,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
         {
             // The department lookup is a multi-check list. Its ID text is passed on unchanged as
             // Pr_Org_Id.
-            txtOrg.Set(GARRERIAMain, DataObject.DataSet, Pr_Org.TABLE_NAME, ListType.MultiCheck, true);
+            txtOrg.Set(GARRERIAMain, DataObject.DataSet, Pr_Org.TABLE_NAME, ListType.GRID, true);
             cboProduction_Step.Set(GARRERIAMain, "Pr_Step", DataObject.DataSet, Pr_Step.PR_STEP_ID_FIELD, Pr_Production_Step_TK.Pr_STEP_ID_FIELD, ComboComType.NameOnly, false);
             // Dates are entered day first.
             dtDayStart.DateTime.Properties.EditMask = "dd/MM/yyyy";

@@ -140,7 +140,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
             this.FocusControl = this.GARRERIACode;
             // The last argument is true only when editing an existing record.
             this.GARRERIACode.Set(this.GARRERIAMain, this.DataObject.DataSet, "Pr_Project_Organization", "code", !this.FlagNew);
-            this.GARRERIAProject.Set(this.GARRERIAMain, this.DataObject.DataSet, "project_id", ListType.OneToMany, "DM_CA_PROJECT", FlagNew);
+            this.GARRERIAProject.Set(this.GARRERIAMain, this.DataObject.DataSet, "project_id", ListType.GRID, "DM_CA_PROJECT", FlagNew);
         }
         #endregion << Layout Item >>
 

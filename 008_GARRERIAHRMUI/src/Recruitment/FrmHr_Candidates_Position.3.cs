@@ -30,8 +30,8 @@ namespace GARRERIA.HRMUI.Recruitment
 
             // Both lookups read from the master's DataSet, which must already hold
             // Department_LookupTable and Employee_LookupTable.
-            PositionLookup.Set(GARRERIAMain, hr_can_position_manager.hr_master.DataSet, "Department_LookupTable", ListType.ShowFull, true);
-            DepartmentLookup.Set(GARRERIAMain, hr_can_position_manager.hr_master.DataSet, "Employee_LookupTable", ListType.ShowFull, true);
+            PositionLookup.Set(GARRERIAMain, hr_can_position_manager.hr_master.DataSet, "Department_LookupTable", ListType.GRID, true);
+            DepartmentLookup.Set(GARRERIAMain, hr_can_position_manager.hr_master.DataSet, "Employee_LookupTable", ListType.GRID, true);
             SecondComboBox.Set(GARRERIAMain, "Gender", hr_can_position_manager.hr_master.DataSet, "Gender_LookupTable", "Gender_ID", ComboComType.NameOnly, true);
 
             // The maximum input length comes from the Document_ID field info, so the box accepts

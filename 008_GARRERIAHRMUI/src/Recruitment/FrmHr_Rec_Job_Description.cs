@@ -274,9 +274,9 @@ this.txtSalaryAllowance.Memo.DataBindings.Add("EditValue", m_Hr_Rec_Job_Descript
         public override void SetControls()
         {
 			this.txtUser.SetCase(false);
-			this.txtUser.Set(this.GARRERIAMain, m_Hr_Rec_Job_Description_Manager.mHr_Rec_Job_Description.DataSet, HRMConstants.Hr_Rec_Job_Description_Table.DEPARTMENT_ID, GARRERIA.Base.Controls.ListType.Algemeen, Convert.ToBoolean(Convert.ToInt16(HRMConstants.Lookup_Hr_Job_Title_Table.DEPARTMENT_ID_A)));
-            this.txtRank_Id.Set(this.GARRERIAMain, m_Hr_Rec_Job_Description_Manager.mHr_Rec_Job_Description.DataSet, HRMConstants.Hr_Rec_Job_Description_Table.DEPARTMENT_ID, GARRERIA.Base.Controls.ListType.Algemeen, Convert.ToBoolean(Convert.ToInt16(HRMConstants.Lookup_Hr_Job_Title_Table.DEPARTMENT_ID_A)));
-			this.txtDepartment.Set(this.GARRERIAMain, m_Hr_Rec_Job_Description_Manager.mHr_Rec_Job_Description.DataSet, HRMConstants.Hr_Rec_Job_Description_Table.USER_ID, GARRERIA.Base.Controls.ListType.Algemeen, Convert.ToBoolean(Convert.ToInt16(HRMConstants.Lookup_Hr_Job_Title_Table.USER_ID_A)));
+			this.txtUser.Set(this.GARRERIAMain, m_Hr_Rec_Job_Description_Manager.mHr_Rec_Job_Description.DataSet, HRMConstants.Hr_Rec_Job_Description_Table.DEPARTMENT_ID, GARRERIA.Base.Controls.ListType.GRID, Convert.ToBoolean(Convert.ToInt16(HRMConstants.Lookup_Hr_Job_Title_Table.DEPARTMENT_ID_A)));
+            this.txtRank_Id.Set(this.GARRERIAMain, m_Hr_Rec_Job_Description_Manager.mHr_Rec_Job_Description.DataSet, HRMConstants.Hr_Rec_Job_Description_Table.DEPARTMENT_ID, GARRERIA.Base.Controls.ListType.GRID, Convert.ToBoolean(Convert.ToInt16(HRMConstants.Lookup_Hr_Job_Title_Table.DEPARTMENT_ID_A)));
+			this.txtDepartment.Set(this.GARRERIAMain, m_Hr_Rec_Job_Description_Manager.mHr_Rec_Job_Description.DataSet, HRMConstants.Hr_Rec_Job_Description_Table.USER_ID, GARRERIA.Base.Controls.ListType.GRID, Convert.ToBoolean(Convert.ToInt16(HRMConstants.Lookup_Hr_Job_Title_Table.USER_ID_A)));
 
         }
 

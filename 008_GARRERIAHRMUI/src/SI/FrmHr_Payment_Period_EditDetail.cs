@@ -85,7 +85,7 @@ namespace GARRERIA.HRMUI.SI
             FocusControl = this.ctxPay_Period_Name;
 
 
-            nameidCMT_Department.Set(GARRERIAMain, this.DataObject.DataSet, "CMT_Department", GARRERIA.Base.Controls.ListType.Details, true);
+            nameidCMT_Department.Set(GARRERIAMain, this.DataObject.DataSet, "CMT_Department", GARRERIA.Base.Controls.ListType.GRID, true);
             // Pay run values are filled from the "ca_pay_day" list.
             this.cboPayDay.Set(this.GARRERIAMain, "ca_pay_day", this.DataObject.DataSet, "Pay_Day", "Pay_Day", GARRERIA.Base.Controls.ComboComType.NameOnly, true);
         }

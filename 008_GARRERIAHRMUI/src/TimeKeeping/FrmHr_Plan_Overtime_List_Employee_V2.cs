@@ -585,7 +585,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 // The period combo is locked, so the period stays the one chosen from the dates
                 // passed to the constructor.
                 this.palSingleCom_ReportPeriod.ComboBox.Enabled = false;
-                this.palNameIDEmployee.Set(this.GARRERIAMain, this.mData.DataSet, CIDbConstants.TABLE_HR_EMPLOYEE_LIST, ListType.List, mOrganiztionFilter, true);
+                this.palNameIDEmployee.Set(this.GARRERIAMain, this.mData.DataSet, CIDbConstants.TABLE_HR_EMPLOYEE_LIST, ListType.GRID, mOrganiztionFilter, true);
             }
             catch (GARRERIAException ex)
             {

@@ -246,7 +246,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 this.reportPeriodCom.ComboBox.Enabled = false;
                 // The employee picker reads from the same dataset as the business object, so a
                 // lookup sees the data that is already loaded.
-                this.employeeCom.Set(this.GARRERIAMain, pcur_hr_Plan_Stoppage.DataSet, "Employee", ListType.TableVersion, filterString, true);
+                this.employeeCom.Set(this.GARRERIAMain, pcur_hr_Plan_Stoppage.DataSet, "Employee", ListType.GRID, filterString, true);
 			}
 			catch(GARRERIAException GARRERIAExc)
 			{

@@ -498,7 +498,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
         private void InitEmployeeInfo()
         {
             this.txtEmployee_ID.SetTextLength(this.DataObject.GetFieldInfo(DataInfo.EMPLOYEE_ID));
-            this.txtEmployee_ID.Set(GARRERIAMain, this.DataObject.DataSet, HRMTableInfo.EMPLOYEE_LIST, ListType.View, true);
+            this.txtEmployee_ID.Set(GARRERIAMain, this.DataObject.DataSet, HRMTableInfo.EMPLOYEE_LIST, ListType.GRID, true);
 
             // An empty id leaves the lookup blank, so the user starts with all employees.
             if (mEmployee_ID.Length > 0)

@@ -240,7 +240,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 {
                     timeWorkBusiness.LoadOtherDm("Hr_Time_Work_V4");
                     employeeCombo.SetTextLength(DataObject.GetFieldInfo("Pr_EmployeeId"));
-                    employeeCombo.Set(GARRERIAMain, timeWorkBusiness.DataSet, "Hr_Time_Work_V4", ListType.GridView, true);
+                    employeeCombo.Set(GARRERIAMain, timeWorkBusiness.DataSet, "Hr_Time_Work_V4", ListType.GRID, true);
                 }
                 ((GARRERIANameIDCom)sender).ProcessLookup();
                 // The current edit is committed only when the lookup really changed the value, so

@@ -287,7 +287,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 {
                     timeWorkBusiness.LoadOtherDm(HRMConstant.TABLE_DM_PR_ORGANIZATION);
                     lookupCombo.SetTextLength(DataObject.GetFieldInfo("Length_ID"));
-                    lookupCombo.Set(GARRERIAMain, timeWorkBusiness.DataSet, HRMConstant.TABLE_DM_PR_ORGANIZATION, ListType.Level, true);
+                    lookupCombo.Set(GARRERIAMain, timeWorkBusiness.DataSet, HRMConstant.TABLE_DM_PR_ORGANIZATION, ListType.GRID, true);
                 }
 
                 GARRERIAControlBase o = (GARRERIAControlBase)sender;

@@ -380,7 +380,7 @@ namespace GARRERIA.HRMUI.Training
                         string popText = string.Empty;
                         string FindField = string.Empty;
                         string FindField_1 = string.Empty;
-                        ListType type = ListType.Normal;
+                        ListType type = ListType.GRID;
                         if (!popText.Equals(string.Empty))
                         {
                             if (i.Length > 0)

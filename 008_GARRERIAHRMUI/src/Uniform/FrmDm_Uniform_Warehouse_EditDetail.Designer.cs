@@ -108,7 +108,7 @@ namespace GARRERIA.HRMUI.Uniform
         /// </summary>
         public override void SetControls()
         {
-            garreRiaNameIDCom_Depid.Set(GARRERIAMain, DataObject.DataSet, "Department_List", "DepartmentId", GARRERIA.Base.Controls.ListType.DMDepartment, "Name", false);
+            garreRiaNameIDCom_Depid.Set(GARRERIAMain, DataObject.DataSet, "Department_List", "DepartmentId", GARRERIA.Base.Controls.ListType.GRID, "Name", false);
             garreRiaComboCom_IsCode.Set(GARRERIAMain, "Danh mục đơn vi", DataObject.DataSet, "System_DataDictionary", "Code", "Name", GARRERIA.Base.Controls.ComboComType.NameOnly, false);
             garreRiaComboCom4.Set(GARRERIAMain, "Loại hình quân phục", DataObject.DataSet, "System_DataDictionary", "Code", "Name", GARRERIA.Base.Controls.ComboComType.NameOnly, false);
             garreRiaComboCom3.Set(GARRERIAMain, "Hình thức cấp quân phục", DataObject.DataSet, "System_DataDictionary", "Code", "Name", GARRERIA.Base.Controls.ComboComType.NameOnly, false);

@@ -57,7 +57,7 @@ namespace GARRERIA.HRMUI.Uniform
                 table.PrimaryKey = column;
             }
             
-            txtDisplayList.Set(_ftsmain, dsList, "T", ListType.Normal, condition);
+            txtDisplayList.Set(_ftsmain, dsList, "T", ListType.GRID, condition);
 		}
 		private void btnOK_Click(object sender, EventArgs e)
 		{

@@ -58,7 +58,7 @@ namespace GARRERIA.HRMUI.Uniform
 
             // Binding must follow the filter choice above, since the filter is passed into the
             // lookup.
-            cboListOrg_Position.Set(ftsmain, dataset, StringTable.Get(23615), ListType.ThreeCol, mOrganizationFilter, IntConstants.Get(13572) != 0);
+            cboListOrg_Position.Set(ftsmain, dataset, StringTable.Get(23615), ListType.GRID, mOrganizationFilter, IntConstants.Get(13572) != 0);
         }
 
         #endregion

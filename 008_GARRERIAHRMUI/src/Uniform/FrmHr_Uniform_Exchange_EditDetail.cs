@@ -140,9 +140,9 @@ namespace GARRERIA.HRMUI.Uniform
         {
             ctlHr_Uniform_send_valueID.SetCase(true);
             // Reads Hr_Uniform_Exchange_Object, so the object must exist before SetControls runs.
-            ctlHr_employeeID.Set(this.GARRERIAMain, this.DataObject.DataSet, GARRERIA.HRMBusiness.Employee.Hr_Employee.TableName, ListType.GARRERIASearchIDOnly, Hr_Uniform_Exchange_Object.Pr_organization_id, true);
-            ctlHr_Uniform_send_valueID.Set(this.GARRERIAMain, this.DataObject.DataSet, GARRERIA.HRMBusiness.Employee.Hr_Uniform_Value.TableName, ListType.GARRERIASearchIDOnly, Hr_Uniform_Exchange_Object.Pr_organization_id, true);
-            ctlHr_Uniform_receive_valueID.Set(this.GARRERIAMain, this.DataObject.DataSet, GARRERIA.HRMBusiness.Employee.Hr_Uniform_Value.TableName, ListType.GARRERIASearchIDOnly, Hr_Uniform_Exchange_Object.Pr_organization_id, true);
+            ctlHr_employeeID.Set(this.GARRERIAMain, this.DataObject.DataSet, GARRERIA.HRMBusiness.Employee.Hr_Employee.TableName, ListType.GRID, Hr_Uniform_Exchange_Object.Pr_organization_id, true);
+            ctlHr_Uniform_send_valueID.Set(this.GARRERIAMain, this.DataObject.DataSet, GARRERIA.HRMBusiness.Employee.Hr_Uniform_Value.TableName, ListType.GRID, Hr_Uniform_Exchange_Object.Pr_organization_id, true);
+            ctlHr_Uniform_receive_valueID.Set(this.GARRERIAMain, this.DataObject.DataSet, GARRERIA.HRMBusiness.Employee.Hr_Uniform_Value.TableName, ListType.GRID, Hr_Uniform_Exchange_Object.Pr_organization_id, true);
             cboPr_uniform_exchange_typeID.Set(this.GARRERIAMain, "Pr_uniform_exchange_typeID", this.DataObject.DataSet, "Pr_uniform_exchange_typeName", "Pr_uniform_exchange_typeID", ComboComType.NameOnly, false);
             cboHr_uniform_send_typeID.Set(this.GARRERIAMain, "Hr_uniform_send_typeID", this.DataObject.DataSet, "Hr_uniform_send_typeName", "Hr_uniform_send_typeID", ComboComType.NameOnly, false);
             cboHr_uniform_receive_typeID.Set(this.GARRERIAMain, "Hr_uniform_receive_typeID", this.DataObject.DataSet, "Hr_uniform_receive_typeName", "Hr_uniform_receive_typeID", ComboComType.NameOnly, false);

@@ -144,12 +144,12 @@ namespace GARRERIA.HRMUI.VM
 
 		public override void SetControls()
 		{
-			txtRegisterEmployeeID.Set(this.GARRERIAMain, DataObject.DataSet, Hr_Vm_Register.TABLE_NAME, ListType.List, Hr_Vm_Register.EMPLOYEE_ID, true);
-			txtCustomerId.Set(this.GARRERIAMain, DataObject.DataSet, Hr_Vm_Register.TABLE_NAME, ListType.Prod_BOM_InOut_TempList, Hr_Vm_Register.EMPLOYEE_ID, true);
-			txtFeedbackDriverId.Set(this.GARRERIAMain, DataObject.DataSet, Hr_Vm_Register.TABLE_NAME, ListType.List, Hr_Vm_Register.EMPLOYEE_ID, true);
-			txtFeedbackEmployeeID.Set(this.GARRERIAMain, DataObject.DataSet, Hr_Vm_Register.TABLE_NAME, ListType.List, Hr_Vm_Register.EMPLOYEE_ID, true);
-			cboRegister_Department.Set(this.GARRERIAMain, DataObject.DataSet, Hr_Vm_Register.TABLE_NAME, ListType.Hr_Vm_Sume_Reception, Hr_Vm_Register.EMPLOYEE_ID, true);
-			txtChargeDriverId.Set(this.GARRERIAMain, DataObject.DataSet, StringTable.Get(8124), ListType.Prod_BOM_InOut_TempList, Hr_Vm_Register.EMPLOYEE_ID, true);
+			txtRegisterEmployeeID.Set(this.GARRERIAMain, DataObject.DataSet, Hr_Vm_Register.TABLE_NAME, ListType.GRID, Hr_Vm_Register.EMPLOYEE_ID, true);
+			txtCustomerId.Set(this.GARRERIAMain, DataObject.DataSet, Hr_Vm_Register.TABLE_NAME, ListType.GRID, Hr_Vm_Register.EMPLOYEE_ID, true);
+			txtFeedbackDriverId.Set(this.GARRERIAMain, DataObject.DataSet, Hr_Vm_Register.TABLE_NAME, ListType.GRID, Hr_Vm_Register.EMPLOYEE_ID, true);
+			txtFeedbackEmployeeID.Set(this.GARRERIAMain, DataObject.DataSet, Hr_Vm_Register.TABLE_NAME, ListType.GRID, Hr_Vm_Register.EMPLOYEE_ID, true);
+			cboRegister_Department.Set(this.GARRERIAMain, DataObject.DataSet, Hr_Vm_Register.TABLE_NAME, ListType.GRID, Hr_Vm_Register.EMPLOYEE_ID, true);
+			txtChargeDriverId.Set(this.GARRERIAMain, DataObject.DataSet, StringTable.Get(8124), ListType.GRID, Hr_Vm_Register.EMPLOYEE_ID, true);
 			FocusControl = txtRegisterEmployeeID;
 			dtRegister.DateTime.Properties.Mask.EditMask = GARRERIAMain.InputDateFormat;
 			dtRegister.DateTime.Properties.Mask.UseMaskAsDisplayFormat = true;

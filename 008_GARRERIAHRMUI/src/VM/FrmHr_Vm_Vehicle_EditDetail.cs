@@ -121,7 +121,7 @@ namespace GARRERIA.HRMUI.VM
             this.txtID.SetCase(ConfigLanguage.IsUpperTextId);
             // The employee picker reads its choices from the DViewLookup06 table and is the first
             // control to get focus.
-            this.txtID.Set(GARRERIAMain, this.DataObject.DataSet, HR_ListTables.Name.DViewLookup06, ListType.SelectRowTable, HR_ListTableColumns.Value.DisplayColumnID03, ConfigLanguage.DisplayTextName);
+            this.txtID.Set(GARRERIAMain, this.DataObject.DataSet, HR_ListTables.Name.DViewLookup06, ListType.GRID, HR_ListTableColumns.Value.DisplayColumnID03, ConfigLanguage.DisplayTextName);
             this.FocusControl = this.txtID;
 
             this.cbo_VehicleAllowance.Set(GARRERIAMain, this.DataObject.DataSet, HR_ListTableVarChar.Name.VehicleAllowance,

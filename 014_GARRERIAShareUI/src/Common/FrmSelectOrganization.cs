@@ -114,7 +114,7 @@ namespace GARRERIA.ShareUI.Common
             // Only active organizations passing GetOrganizationFilter for that organization are
             // offered. They are held in a local DataSet.
             GARRERIAMain.TableManager.LoadTableByFilter(tmpDs, "DM_ORGANIZATION", "ACTIVE=1 AND " + Dm_Organization.GetOrganizationFilter(GARRERIAMain, null, organizationId));
-            txtOrganizationID.Set(GARRERIAMain, tmpDs, "DM_ORGANIZATION", ListType.FORM_VIEW, false); 
+            txtOrganizationID.Set(GARRERIAMain, tmpDs, "DM_ORGANIZATION", ListType.GRID, false); 
         }
 
         #region Support Functions Form

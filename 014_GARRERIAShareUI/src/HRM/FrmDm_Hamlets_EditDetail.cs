@@ -82,7 +82,7 @@ namespace GARRERIA.ShareUI.HRM
 
             this.txtHamlet_Name.SetTextLength(DataObject.GetFieldInfo("HAMLET_NAME"));
             // The commune picker draws its choices from the DM_COMMUNES category list.
-            this.txtCommune_Id.Set(GARRERIAMain, DataObject.DataSet, "DM_COMMUNES", ListType.Category, false);
+            this.txtCommune_Id.Set(GARRERIAMain, DataObject.DataSet, "DM_COMMUNES", ListType.GRID, false);
             this.FocusControl = txtHamlet_Id;
         }
         /// <summary>

@@ -90,7 +90,7 @@ namespace GARRERIA.ShareUI.HRM
 
         public override void SetControls()
         {
-            txtTcom_request_reason_id.Set(this.GARRERIAMain, this.DataObject.DataSet, "tcom_request_reason_id", ListType.None, mCondition);
+            txtTcom_request_reason_id.Set(this.GARRERIAMain, this.DataObject.DataSet, "tcom_request_reason_id", ListType.GRID, mCondition);
             
             txtTcom_dgl_code_input.SetCase(Convert.ToInt32("1") == 1);
             txtTcom_dgl_code_input.SetTextLength(DataObject.GetFieldInfo("tcom_dgl_code_input"));

@@ -59,7 +59,7 @@ namespace GARRERIA.ShareUI.HRM
             txtIndustrial_Zone_Id.SetCase(true);
             txtIndustrial_Zone_Id.SetTextLength(DataObject.GetFieldInfo("INDUSTRIAL_ZONE_ID"));
             txtIndustrial_Zone_Name.SetTextLength(DataObject.GetFieldInfo("INDUSTRIAL_ZONE_NAME"));
-            txtProvince_Id.Set(GARRERIAMain, DataObject.DataSet, "DM_PROVINCES", ListType.TextBoxAdd, false);
+            txtProvince_Id.Set(GARRERIAMain, DataObject.DataSet, "DM_PROVINCES", ListType.GRID, false);
             FocusControl = txtIndustrial_Zone_Id;
         } 
         

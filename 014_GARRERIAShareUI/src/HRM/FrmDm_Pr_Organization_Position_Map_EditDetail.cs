@@ -86,9 +86,9 @@ namespace GARRERIA.ShareUI.HRM
             // Only the position ID has its casing and maximum length taken from the field
             // definition. The job position ID has neither.
             position.SetTextLength(DataObject.GetFieldInfo(Dm_Pr_Organization_Position_Map.POSITION_ID));
-            position.Set(GARRERIAMain, DataObject.DataSet, Dm_Hr_Position.POSITION_NAME, ListType.TextNamecom, false);
+            position.Set(GARRERIAMain, DataObject.DataSet, Dm_Hr_Position.POSITION_NAME, ListType.GRID, false);
 
-            hr_job_position.Set(GARRERIAMain, DataObject.DataSet, Dm_Hr_Job_Position.JOB_POSITION_NAME, ListType.TextNamecom, false);
+            hr_job_position.Set(GARRERIAMain, DataObject.DataSet, Dm_Hr_Job_Position.JOB_POSITION_NAME, ListType.GRID, false);
             combopositionlevel.Set(GARRERIAMain, Dm_Pr_Organization_Position_Map.POSITION_LEVEL, DataObject.DataSet, Dm_Hr_Position_Level.POSITION_LEVEL_NAM, Dm_Hr_Position_Level.POSITION_LEVEL_ID, true, GARRERIA.Base.Controls.GARRERIAComboCom.GARRERIAComboComMode.TreeView);
 
             this.FocusControl = position;

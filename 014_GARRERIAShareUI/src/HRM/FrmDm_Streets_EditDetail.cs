@@ -71,7 +71,7 @@ namespace GARRERIA.ShareUI.HRM
              txtStreet_Id.SetTextLength(DataObject.GetFieldInfo("STREET_ID"));
              txtStreet_Name.SetTextLength(DataObject.GetFieldInfo("STREET_NAME"));
              // District choices come from DM_DISTRICTS and are loaded only when needed.
-             txtDistrict_Id.Set(GARRERIAMain, DataObject.DataSet, "DM_DISTRICTS", GARRERIA.Base.Controls.ListType.LoadWhenNeed);
+             txtDistrict_Id.Set(GARRERIAMain, DataObject.DataSet, "DM_DISTRICTS", GARRERIA.Base.Controls.ListType.GRID);
              FocusControl = txtStreet_Id;
          }
          public override void LoadLayout(GARRERIA.Base.Systems.GARRERIAMain ftsmain)

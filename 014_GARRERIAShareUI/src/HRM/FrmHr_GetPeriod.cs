@@ -129,7 +129,7 @@ namespace GARRERIA.ShareUI.HRM
             // CreateTable adds "Pr_Organization" to MyF_CoSo. Both the lookup binding and the
             // child lookup in btnSelect_Click use it by that table name.
             DataTable table = base.GARRERIAMain.TableManager.LoadLocalizedTable(this.MyF_CoSo, "Pr_Organization", "Pr_Organization_Id", string.Empty);
-            this.txtID_Pr_Organization_id.Set(base.GARRERIAMain, this.MyF_CoSo, "Pr_Organization", ListType.ManyCol, "Pr_Organization_Id", false);
+            this.txtID_Pr_Organization_id.Set(base.GARRERIAMain, this.MyF_CoSo, "Pr_Organization", ListType.GRID, "Pr_Organization_Id", false);
             // Lookup runs cbxUnit_Lookup, which commits the edit to the Pr_Organization binding
             // when the value changed.
             this.txtID_Pr_Organization_id.Lookup += new LookupEventHandler(this.cbxUnit_Lookup);

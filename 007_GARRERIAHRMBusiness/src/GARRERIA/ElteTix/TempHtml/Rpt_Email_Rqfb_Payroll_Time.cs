@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Threading.Tasks;
+using GARRERIA.HRMBusiness.TempHtml;
 
 namespace GARRERIA.ElteTix.TempHtml
 {

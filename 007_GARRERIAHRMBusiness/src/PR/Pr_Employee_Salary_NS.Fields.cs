@@ -1,0 +1,15 @@
+// Fields of Pr_Employee_Salary_NS that its pieces use and none of them declares.
+using System;
+
+namespace GARRERIA.HRMBusiness.PR
+{
+    public partial class Pr_Employee_Salary_NS
+    {
+        private string c70d6f5559b639748edaab1992ccf65d2;
+        private bool c7cce5f38e3c7a5dcedaf7de1c7c4083d;
+        private string c7cf66d81fa2ed8227f4f28985b6bbcf7;
+        private DateTime c8243badc6a5905726e2f04ab7b07a33a;
+        private DateTime cb8d368a79b7aad7e47559a9683fcd4d0;
+        private string ccaa1c04763a3458d879ca64e30419e2c;
+    }
+}

@@ -1,0 +1,13 @@
+// Fields of Pr_Employee_Salary_New_Day that its pieces use and none of them declares.
+using System;
+
+namespace GARRERIA.HRMBusiness.PR
+{
+    public partial class Pr_Employee_Salary_New_Day
+    {
+        private System.Collections.Hashtable c318e2605cf4450f6575fc6c4c9f4918e;
+        private string c5d62ca8eda2187be72673369db5185d5;
+        private string c7cf66d81fa2ed8227f4f28985b6bbcf7;
+        private System.Collections.SortedList ca7d025f98da4c9e7d51ccb0575b990a8;
+    }
+}

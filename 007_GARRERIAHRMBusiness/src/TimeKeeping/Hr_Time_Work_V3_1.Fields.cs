@@ -1,0 +1,20 @@
+// Fields of Hr_Time_Work_V3_1 that its pieces use and none of them declares.
+using System;
+
+namespace GARRERIA.HRMBusiness.TimeKeeping
+{
+    public partial class Hr_Time_Work_V3_1
+    {
+        private string c19ff2c2e977f777094c05d0b473b8762;
+        private string c26e9c07287465ba458c65d69339f3e18;
+        private string c2bcbd113b373bd5167ef4075e8e35ffb;
+        private int c34e108af1aede09d36a69f663cce251a;
+        private string c56d1cec44e9f763b752919d6f2dca4a1;
+        private string c5901c55f0cc0fef844fa23a2345f5cc7;
+        private bool c7f663c307046cf9177f680148cb4a160;
+        private string c8dc464d7c860e173f3eaf6adff044e8f;
+        private string cb00d5f3c4e3316b2824a60db590e8f32;
+        private string cef3ff3b0792ba84764f139e85a2ec8c4;
+        private int cf8704336d15a45f7de7a603718d2001b;
+    }
+}

@@ -1,0 +1,8 @@
+// Names that Hr_Time_Work_Tmp.16.cs read as enumYesNo.X.
+namespace GARRERIA.HRMBusiness.TimeKeeping
+{
+    internal static partial class enumYesNo
+    {
+        public const int Yes = 0;
+    }
+}

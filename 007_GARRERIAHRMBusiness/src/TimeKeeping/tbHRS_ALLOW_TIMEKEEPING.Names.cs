@@ -1,0 +1,8 @@
+// Names that Hr_Time_Work_V4.18.cs read as tbHRS_ALLOW_TIMEKEEPING.X.
+namespace GARRERIA.HRMBusiness.TimeKeeping
+{
+    internal static partial class tbHRS_ALLOW_TIMEKEEPING
+    {
+        public const string TABLE_NAME = "TABLE_NAME";
+    }
+}

@@ -1,0 +1,8 @@
+// Names that Hr_Time_Work_V4.18.cs read as tbHRS_SHIFT.X.
+namespace GARRERIA.HRMBusiness.TimeKeeping
+{
+    internal static partial class tbHRS_SHIFT
+    {
+        public const string WORK_TIME_VALUE = "WORK_TIME_VALUE";
+    }
+}
