@@ -91,3 +91,13 @@ CREATE TABLE dm_communicate_config (
     is_delete INTEGER,
     is_public INTEGER
 );
+
+-- The transfer flags of each module's tables, as CommunicateManager reads them.
+CREATE TABLE T_JvTest (
+    sModCode TEXT PRIMARY KEY,
+    bEdit BIT,
+    bDelete BIT,
+    bPrint BIT,
+    bCaption BIT,
+    bNavigatorVisible BIT
+);

@@ -312,7 +312,7 @@ namespace GARRERIA.ReportBase
 				switch(ncol.FieldName.ToUpper())
 				{
 					case "CODE":
-						if (ProcessLookupColumn(gr, textbox,"SP_REPORT_FORMULA_DETAIL_GET","ID",nrow,ncol,null,GARRERIAMain.MainForm))
+						if (ProcessLookupColumn(gr, textbox,"SP_REPORT_FORMULA_DETAIL_GET","ID",nrow,ncol,null,FormMdiMain))
 						{
 						}
 						break;

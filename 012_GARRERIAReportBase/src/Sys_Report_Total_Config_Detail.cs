@@ -106,6 +106,14 @@ namespace GARRERIA.ReportBase
             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FN_Row_End",DbType.String,false));
         }
 
+        /// <summary>
+        /// The SELECT text over the table, with the where condition when one is given.
+        /// </summary>
+        private string BuildSqlView(string columns, string table, string where = "")
+        {
+            return "SELECT " + columns + " FROM " + table + (where.Length > 0 ? " WHERE " + where : string.Empty);
+        }
+
         public override void LoadData()
         {
             try

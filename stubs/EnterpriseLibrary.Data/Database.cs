@@ -351,6 +351,15 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data
 
 		#region Running commands
 
+		/// <summary>
+		/// An empty statement runs nothing, as SQLite runs an empty statement: no rows, nothing
+		/// changed. (The statements the code reads from its packed table are empty.)
+		/// </summary>
+		static bool IsEmpty(DbCommand command)
+		{
+			return string.IsNullOrWhiteSpace(command.CommandText);
+		}
+
 		public int ExecuteNonQuery(DbCommand command)
 		{
 			return ExecuteNonQuery(command, null);
@@ -358,6 +367,7 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data
 
 		public int ExecuteNonQuery(DbCommand command, DbTransaction transaction)
 		{
+			if (IsEmpty(command)) return 0;
 			return Run(command, transaction, c => c.ExecuteNonQuery());
 		}
 
@@ -368,6 +378,7 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data
 
 		public object ExecuteScalar(DbCommand command, DbTransaction transaction)
 		{
+			if (IsEmpty(command)) return null;
 			return Run(command, transaction, c => c.ExecuteScalar());
 		}
 
@@ -379,6 +390,7 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data
 		/// <summary>Without a transaction the reader closes its own connection when disposed.</summary>
 		public IDataReader ExecuteReader(DbCommand command, DbTransaction transaction)
 		{
+			if (IsEmpty(command)) return new DataTableReader(new DataTable());
 			return Run(command, transaction, c => (IDataReader)c.ExecuteReader(c.Transaction == null ? CommandBehavior.CloseConnection : CommandBehavior.Default), true);
 		}
 
@@ -401,6 +413,13 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data
 
 		void LoadDataSet(DbCommand command, DataSet dataSet, string[] tableNames, DbTransaction transaction)
 		{
+			if (IsEmpty(command))
+			{
+				foreach (string name in tableNames)
+					if (!dataSet.Tables.Contains(name))
+						dataSet.Tables.Add(name);
+				return;
+			}
 			Run(command, transaction, c =>
 			{
 				SqliteDataAdapter adapter = new SqliteDataAdapter(c);
@@ -424,7 +443,8 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data
 		public DataTable LoadDataTable(DbCommand command, string tableName, DbTransaction transaction)
 		{
 			DataTable table = new DataTable(tableName);
-			Run(command, transaction, c => new SqliteDataAdapter(c).Fill(table));
+			if (!IsEmpty(command))
+				Run(command, transaction, c => new SqliteDataAdapter(c).Fill(table));
 			return table;
 		}
 

@@ -11,7 +11,6 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Controls;
 using System.Windows.Forms;
  
-using GARRERIA.HRM.Library;
 using GARRERIA.HRMBusiness.HR;
 
 

@@ -3,7 +3,6 @@ using System.Data;
 
 using GARRERIA.Base.Systems;
 
-using GARRERIA.HRM.Library;
 
 using GARRERIA.Base.Classes;
 

@@ -5,11 +5,9 @@ using System.Data.Common;
 
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Events;
 using GARRERIA.Base.Utilities;
 using GARRERIA.ShareBusiness.HR;
 using GARRERIA.HRMBusiness.JobOfferManagement;
-using GARRERIA.HRMBusiness.TemplateDictionary;
 using GARRERIA.HRMBusiness.TempHtml;
 
 namespace GARRERIA.HRMBusiness.CheckInOut

@@ -1,4 +1,3 @@
-using HttpUtil;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;

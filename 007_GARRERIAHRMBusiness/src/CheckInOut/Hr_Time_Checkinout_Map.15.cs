@@ -5,23 +5,15 @@ using System.Data.SqlClient;
 using System.Net.Http;
 using System.Runtime.CompilerServices;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.DataAccessLayer.Factory;
-using GARRERIA.Base.Enumerates;
-using GARRERIA.Base.Globals;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Web;
 using GARRERIA.Global.Business;
-using GARRERIA.Global.Extensions;
 using GARRERIA.HRMBusiness.CheckInOut;
-using GARRERIA.HRMBusiness.HRMReports.Payroll;
 using GARRERIA.HRMBusiness.JobOfferManagement;
-using GARRERIA.HRMBusiness.Payroll;
-using GARRERIA.ShareBusiness.Notices;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using RestSharp;
-using RestSharp.Serialization.Xml;
 
 namespace GARRERIA.HRMBusiness.CheckInOut
 {

@@ -3,7 +3,6 @@ using System;
 using System.Data;
  
 using Microsoft.Practices.EnterpriseLibrary.Data;
-using GARRERIA.Base.Events;
 using System.Data.Common;
 using GARRERIA.Base.Utilities;
 using System.Windows.Forms;

@@ -4,7 +4,6 @@ using System.Data;
 using System.Linq;
 
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Enums;
 using GARRERIA.Base.Systems;
 
 namespace GARRERIA.HRMBusiness.CheckInOut

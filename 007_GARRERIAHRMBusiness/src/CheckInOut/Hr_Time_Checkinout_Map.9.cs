@@ -7,22 +7,11 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Data;
 using GARRERIA.Base.Web;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.CommonVars;
 using GARRERIA.HRMBusiness.CheckInOut;
-using GARRERIA.HRMBusiness.Employees;
-using GARRERIA.HRMBusiness.DevelopmentPlan;
-using GARRERIA.HRMBusiness.Attendance;
-using GARRERIA.HRMBusiness.Config;
-using GARRERIA.HRMBusiness.Setup;
 using GARRERIA.HRMBusiness.HR;
-using GARRERIA.Tools.Orders;
 using Newtonsoft.Json;
 using GARRERIA.HRMBusiness.JobOfferManagement;
-using GARRERIA.Base.CallServices;
-using GARRERIA.HRMBusiness.Target;
 using DevExpress.Xpo.Metadata.Helpers;
-using GARRERIA.Tools.LINQ;
-using GARRERIA.Tools.Interface;
 
 namespace GARRERIA.HRMBusiness.CheckInOut
 {

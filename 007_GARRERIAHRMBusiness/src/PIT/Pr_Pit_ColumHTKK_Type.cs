@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Text;
-using GARRERIA.ShareBusiness.Classes;
 using System.Data;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;

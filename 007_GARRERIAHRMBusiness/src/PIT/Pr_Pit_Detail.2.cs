@@ -1,7 +1,6 @@
 using GARRERIA.Base;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Utils;
 using System;
 using System.Collections.Generic;
 using System.Data;

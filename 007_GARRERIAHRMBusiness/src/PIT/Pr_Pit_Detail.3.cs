@@ -5,7 +5,6 @@ using System.Data.SqlClient;
 using System.Linq;
 
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.DataClasses;
 using GARRERIA.Base.Classes;
 using GARRERIA.Tools;
 using GARRERIA.HRMBusiness.PR;

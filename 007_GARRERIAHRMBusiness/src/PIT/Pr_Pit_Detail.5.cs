@@ -6,7 +6,6 @@ using DevExpress.XtraReports;
 using System.Data.Common;
 using DevExpress.Xpo;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.LibraryHelper;
 using GARRERIA.ShareBusiness;
 
 

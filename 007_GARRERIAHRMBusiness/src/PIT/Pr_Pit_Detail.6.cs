@@ -7,8 +7,6 @@ using System.Data.Common;
 using GARRERIA.Tools;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Constants;
-using GARRERIA.Base.Types;
 
 namespace GARRERIA.HRMBusiness.PIT
 {    

@@ -2,8 +2,6 @@ using System;
 using System.Data.Common;
 using System.Data;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Constants;
-using GARRERIA.Base.Attributes;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Classes;
 

@@ -1,9 +1,7 @@
 using System;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.HRMBusiness.HU;
 using GARRERIA.HRMBusiness.PR;
-using GARRERIA.ShareBusiness.SH;
 
 namespace GARRERIA.HRMBusiness.PIT
 {

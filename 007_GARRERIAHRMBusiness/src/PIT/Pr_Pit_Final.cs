@@ -5,7 +5,6 @@ using Microsoft.Practices.EnterpriseLibrary.Data;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using System.Data.Common;
-using GARRERIA.HRM.Business;
 
 namespace GARRERIA.HRMBusiness.PIT
 {

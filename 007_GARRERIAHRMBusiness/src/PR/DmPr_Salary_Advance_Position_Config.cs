@@ -1,6 +1,5 @@
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.HRMShare;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using GARRERIA.Base.Systems;
 using GARRERIA.ShareBusiness;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Messages;
 #region Namespace{
 namespace GARRERIA.HRMBusiness.PR
 {

@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
-using GARRERIA.ShareBusiness.PR;
 using GARRERIA.ShareBusiness.HR;
 
 namespace GARRERIA.HRMBusiness.PR

@@ -7,7 +7,6 @@ using System.Data.Common;
 
 using System.Collections.Generic;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Interfaces;
 using GARRERIA.Base.Systems;
 
 namespace GARRERIA.HRMBusiness.PR

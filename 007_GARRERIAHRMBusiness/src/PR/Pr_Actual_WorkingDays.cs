@@ -6,7 +6,6 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Security;
-using GARRERIA.Global.Common;
 using GARRERIA.HRMBusiness.HR;
 
 namespace GARRERIA.HRMBusiness.PR 

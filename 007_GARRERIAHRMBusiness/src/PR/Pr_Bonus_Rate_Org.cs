@@ -1,6 +1,5 @@
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Systems;
-using GARRERIA.Global.Systems.Log;
 using System;
 using System.Collections.Generic;
 using System.Data;

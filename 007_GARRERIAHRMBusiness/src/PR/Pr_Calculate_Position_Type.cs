@@ -4,7 +4,7 @@ using GARRERIA.Base.Systems;
 
 namespace GARRERIA.HRMBusiness.PR
 {
-	public class Pr_Calculate_Position_Type
+	public partial class Pr_Calculate_Position_Type
 	{
 		public Pr_Calculate_Position_Type() { }
 		public static string SUM = "SUM";

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.ControlInfo;
 using GARRERIA.Tools;
 
 namespace GARRERIA.HRMBusiness.PR

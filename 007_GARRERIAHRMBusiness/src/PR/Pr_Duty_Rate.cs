@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.DataManager;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Systems;
 

@@ -7,7 +7,6 @@ using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using LibVTI = GARRERIA.Base.Systems;
-using GARRERIA.Global.General;
 
 namespace GARRERIA.HRMBusiness.PR
 {

@@ -3,11 +3,8 @@ using System.Data;
 using GARRERIA.Base;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Tools;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Utilities.SQL;
 using GARRERIA.ShareBusiness.HR;
-using GARRERIA.ShareBusiness.Shares;
 
 namespace GARRERIA.HRMBusiness.PR
 {

@@ -3,11 +3,7 @@ namespace GARRERIA.HRMBusiness.PR
     using System;
     using System.Data;
     using System.Data.SqlClient;
-    using GARRERIA.Global.Global.SqlService;
-    using GARRERIA.Base.Types;
     using GARRERIA.Base.Classes;
-    using GARRERIA.Global.Global;
-    using GARRERIA.Global.Global.Base;
 
     public partial class Pr_Employee_Salary : ObjectBase
     {

@@ -3,14 +3,8 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Windows.Forms;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Interface;
 using GARRERIA.Global.Classes;
-using GARRERIA.HRMBusiness.SH;
 using GARRERIA.ShareBusiness;
-using GARRERIA.Tools.Function;
-using GARRERIA.Tools.Excel;
-using GARRERIA.Tools.Process;
-using GARRERIA.Tools.Security;
 
 namespace GARRERIA.HRMBusiness.PR
 {

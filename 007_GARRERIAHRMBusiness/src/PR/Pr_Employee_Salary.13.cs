@@ -2,8 +2,6 @@ using System;
 using System.Data;
 using System.Data.Common;
 using System.Data.SqlClient;
-using GARRERIA.ShareBusiness.Core;
-using GARRERIA.Base.Common;
 using GARRERIA.Base.Classes;
 
 namespace GARRERIA.HRMBusiness.PR

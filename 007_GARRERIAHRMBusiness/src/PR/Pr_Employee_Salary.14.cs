@@ -6,7 +6,6 @@ using System.Collections;
 using System.Windows.Forms;
 using GARRERIA.Base.Classes;
 using GARRERIA.Global;
-using GARRERIA.Base.Services;
 using System.Web;
 using GARRERIA.Base.Systems;
 using System.Net.Mail;

@@ -1,7 +1,5 @@
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.HRMBusiness.HR.Management.ChangeInform;
-using GARRERIA.HRMBusiness.HR.Management.Employee;
 using GARRERIA.Base.Utilities;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using System;

@@ -4,12 +4,8 @@ using System.Data;
 using System.Data.Common;
 using System.Windows.Forms;
 using DevExpress.XtraReports.UI;
-using GARRERIA.Tools.ToolsUtils;
 using GARRERIA;
-using GARRERIA.Base.Doc;
-using GARRERIA.Base.Enum;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.FileCommon;
 using GARRERIA.Base.Classes;
 namespace GARRERIA.HRMBusiness.PR
 {

@@ -5,8 +5,6 @@ using System.Data.Common;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Global.Saves;
-using GARRERIA.Global.Tools;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 
 namespace GARRERIA.HRMBusiness.PR

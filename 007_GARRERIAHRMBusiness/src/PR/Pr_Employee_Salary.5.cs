@@ -9,9 +9,6 @@ using Microsoft.Practices.EnterpriseLibrary.Global;
 using Microsoft.Practices.EnterpriseLibrary.Global.Utilities;
 using DevExpress.Utils.Extensions;
 using System.Web;
-using GARRERIA.HRMBusiness.Reports;
-using GARRERIA.HRMBusiness.Classes.DM;
-using GARRERIA.HRMBusiness.Classes.System;
 using DevExpress.XtraPrinting.NativeBricks;
 
 namespace GARRERIA.HRMBusiness.PR

@@ -1,10 +1,7 @@
 namespace GARRERIA.HRMBusiness.PR
 {
     using GARRERIA.Base.Systems;
-    using GARRERIA.Global.Application;
-    using GARRERIA.Global.Function;
     using GARRERIA.HRMBusiness.HR;
-    using GARRERIA.Tools.Classes;
     using System;
     using System.Data;
     using System.Data.Common;

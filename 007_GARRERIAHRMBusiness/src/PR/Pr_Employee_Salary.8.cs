@@ -3,7 +3,6 @@ using System.Data;
 using System.Windows.Forms;
 using GARRERIA.Tools;
 using System.Collections.Generic;
-using GARRERIA.ShareBusiness.SE;
 using GARRERIA.Base.Classes;
 
 namespace GARRERIA.HRMBusiness.PR

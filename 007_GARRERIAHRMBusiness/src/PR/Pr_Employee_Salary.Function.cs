@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.Common;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Controls;
-using GARRERIA.Base.DataAccess;
 using GARRERIA.HRMBusiness.PR;
 using GARRERIA.HRMBusiness.SI;
 

@@ -7,8 +7,6 @@ using GARRERIA.Base.Classes;
 using System.Data;
 using GARRERIA.Tools;
 
-using GARRERIA.Base.Systems.Exceptions;
-using GARRERIA.Base.Systems.Messages;
 using GARRERIA.Base.Security;
 
 

@@ -1,8 +1,6 @@
 using System;
 using GARRERIA.Base.Classes;
 
-using GARRERIA.Base.Manager;
-using GARRERIA.Base.Utils.Data;
 namespace GARRERIA.HRMBusiness.PR
 {
 	public partial class Pr_Employee_Salary_12_Month : ObjectBase

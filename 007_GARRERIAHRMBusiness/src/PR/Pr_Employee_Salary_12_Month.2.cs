@@ -1,9 +1,7 @@
 using System.Data;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Tools.Classes;
 using GARRERIA.Global.Classes;
-using GARRERIA.Share.Classes;
 
 namespace GARRERIA.HRMBusiness.PR
 {

@@ -1,10 +1,8 @@
 using System;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Enums;
 using GARRERIA.Base.Classes;
 using System.Data;
 using System.Data.Common;
-using GARRERIA.Base.Interfaces;
 using GARRERIA.Base;
 using GARRERIA.HRMBusiness.HR;
 

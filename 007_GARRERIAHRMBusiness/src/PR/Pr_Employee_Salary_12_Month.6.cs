@@ -1,4 +1,3 @@
-using GARRERIA.HRMBusiness.HRM;
 using System;
 using System.Data;
 

@@ -6,7 +6,6 @@ using System.Globalization;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using Microsoft.Practices.EnterpriseLibrary.Data.Sql;
 using Microsoft.Practices.EnterpriseLibrary.Global.Utilities;
-using GARRERIA.Base.Const;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Classes;
 using Functions = GARRERIA.Base.Utilities.Functions;

@@ -1,7 +1,6 @@
 using DevExpress.XtraEditors;
 using DevExpress.XtraReports.UI;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.SQL_Library;
 using System.Data;
 using System;
 

@@ -1,13 +1,9 @@
 using System;
 using GARRERIA.Base;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Global;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Systems.Sql;
-using GARRERIA.ShareBusiness.Global;
 using System.Data;
 using System.Collections;
-using GARRERIA.ShareBusiness.Classes;
 
 namespace GARRERIA.HRMBusiness.PR
 {

@@ -11,7 +11,7 @@ using GARRERIA.Base.Utilities;
 
 namespace GARRERIA.HRMBusiness.PR
 {
-    public class Pr_Employee_Salary_Base : ObjectBase
+    public partial class Pr_Employee_Salary_Base : ObjectBase
     {
         /// <summary>
         /// Pass isempty = true to skip loading data. Fields are set up either way.

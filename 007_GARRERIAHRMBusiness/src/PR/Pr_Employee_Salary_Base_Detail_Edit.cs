@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness.HR;
-using GARRERIA.Base.Collections;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Security;

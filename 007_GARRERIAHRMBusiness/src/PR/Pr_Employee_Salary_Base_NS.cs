@@ -5,9 +5,6 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using System.Data;
 using System.Data.Common;
-using GARRERIA.Base.Interface;
-using GARRERIA.Share.Business;
-using GARRERIA.Base.Misc;
 using GARRERIA.Base.Utilities;
 
 namespace GARRERIA.HRMBusiness.PR

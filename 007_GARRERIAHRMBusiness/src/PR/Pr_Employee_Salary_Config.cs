@@ -15,7 +15,7 @@ using System.Linq;
 using System.Globalization;
 namespace GARRERIA.HRMBusiness.PR
 {
-    public class Pr_Employee_Salary_Config : ObjectBase
+    public partial class Pr_Employee_Salary_Config : ObjectBase
     {
 
         private string _formname = string.Empty;

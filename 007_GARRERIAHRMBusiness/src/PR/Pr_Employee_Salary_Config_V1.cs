@@ -6,7 +6,6 @@ using System.Data.SqlClient;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 
 using GARRERIA.Base;
-using GARRERIA.Base.Datatypes;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Systems;

@@ -1,7 +1,5 @@
 using GARRERIA.Base.Classes;
-using GARRERIA.HRMBusiness.Payroll;
 using GARRERIA.HRMBusiness.HR;
-using GARRERIA.ShareBusiness.Systems;
 using System;
 using System.Collections;
 using System.Data;

@@ -1,5 +1,4 @@
 using GARRERIA.Base.Classes;
-using GARRERIA.HRMCenter.CenterManager;
 using GARRERIA.Tools;
 using System;
 using System.Collections;

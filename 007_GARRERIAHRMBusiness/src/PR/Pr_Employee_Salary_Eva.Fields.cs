@@ -13,5 +13,8 @@ namespace GARRERIA.HRMBusiness.PR
         private DateTime c8243badc6a5905726e2f04ab7b07a33a;
         private System.Collections.SortedList ca7d025f98da4c9e7d51ccb0575b990a8;
         private DateTime cb8d368a79b7aad7e47559a9683fcd4d0;
+        private int? ca6b1f65d2e2b95bd045a7a51f20e7074;
+        private DateTime To_Date;
+        private DateTime From_Date;
     }
 }

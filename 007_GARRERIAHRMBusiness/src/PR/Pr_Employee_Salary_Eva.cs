@@ -4,7 +4,6 @@ using System.Collections;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using DevExpress.XtraReports.UI;
-using GARRERIA.Tools.SysService;
 using System.Linq.Expressions;
 using OfficeOpenXml;
 

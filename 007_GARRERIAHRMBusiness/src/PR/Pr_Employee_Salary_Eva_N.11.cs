@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using GARRERIA.Base.DataBase;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Controls;
 using System.Data;

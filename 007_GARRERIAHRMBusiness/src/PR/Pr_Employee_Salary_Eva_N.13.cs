@@ -2,8 +2,6 @@ using System;
 using System.Data;
 using GARRERIA.Tools;
 
-using GARRERIA.Base.Enterprise;
-using GARRERIA.Base.Engine;
 
 namespace GARRERIA.HRMBusiness.PR
 {

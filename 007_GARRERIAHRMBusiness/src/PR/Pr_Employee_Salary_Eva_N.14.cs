@@ -1,9 +1,5 @@
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Utilities;
-using GARRERIA.HRMBusiness.AttendanceDEA;
-using GARRERIA.HRMBusiness.Base;
-using GARRERIA.HRMBusiness.Personnel;
-using GARRERIA.HRMBusiness.ZK;
 using GARRERIA.Tools;
 using System;
 using System.Collections;

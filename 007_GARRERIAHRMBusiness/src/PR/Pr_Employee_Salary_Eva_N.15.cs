@@ -1,5 +1,4 @@
 using GARRERIA.Base.Systems;
-using GARRERIA.ShareBusiness.SE;
 using GARRERIA.Tools;
 using System;
 using System.Collections.Generic;

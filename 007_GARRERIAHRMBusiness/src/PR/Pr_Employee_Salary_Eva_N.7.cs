@@ -1,5 +1,4 @@
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Interfaces;
 using GARRERIA.Base.Systems;
 using GARRERIA.Global;
 using GARRERIA.HRMBusiness.HR;

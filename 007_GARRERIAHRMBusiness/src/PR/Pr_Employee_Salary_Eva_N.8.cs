@@ -4,7 +4,6 @@ using System.Data;
 using System.Data.Common;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Databases;
 using GARRERIA.Base.Systems;
 using GARRERIA.ShareBusiness.HR;
 

@@ -4,14 +4,8 @@ using System.Data;
 using System.Data.OleDb;
 using System.Data.Common;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Payroll;
 using GARRERIA.Base.Classes;
-using GARRERIA.ShareBusiness.BusinessClass;
-using GARRERIA.HRMBusiness.TI;
-using GARRERIA.HRMBusiness.CO;
 using GARRERIA.HRMBusiness.SI;
-using GARRERIA.HRMBusiness.HU;
-using GARRERIA.ShareBusiness.Systems.SE;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 namespace GARRERIA.HRMBusiness.PR
 {

@@ -5,19 +5,12 @@ using System.Data;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Exceptions;
-using GARRERIA.Global.Constants;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Security;
-using GARRERIA.Base.SqlConnect;
-using GARRERIA.Base.Objects;
 using GARRERIA.Tools;
-using DateModul;
 using GARRERIA.ShareBusiness;
 using HtmlAgilityPack;
-using GARRERIA.ShareBusiness.Words;
 using GARRERIA.Base;
-using GARRERIADictionary;
 using System.Dynamic;
 
 namespace GARRERIA.HRMBusiness.PR

@@ -5,9 +5,6 @@ using System.Data.Common;
 using System.Linq;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Global.Constant;
-using GARRERIA.Global.DataAccess;
-using GARRERIA.HRMBusiness.Glob;
 using GARRERIA.HRMBusiness.HR;
 
 namespace GARRERIA.HRMBusiness.PR

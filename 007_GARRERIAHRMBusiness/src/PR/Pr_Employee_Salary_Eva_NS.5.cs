@@ -1,14 +1,11 @@
 using System;
 using System.Data;
-using GARRERIA.Base.Procedures;
 using GARRERIA.Base.Classes;
 using System.Windows.Forms;
 using GARRERIA.Base.Systems;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using System.Data.Common;
 using GARRERIA.HRMBusiness.HR;
-using GARRERIA.HRMBusiness.AD;
-using GARRERIA.Tools.ExtMethods;
 namespace GARRERIA.HRMBusiness.PR
 {
     public partial class Pr_Employee_Salary_Eva_NS : ObjectBase

@@ -4,7 +4,6 @@ namespace GARRERIA.HRMBusiness.PR
     using GARRERIA.Base.Systems;
     using GARRERIA.ShareBusiness.HR;
     using GARRERIA.Tools;
-    using GARRERIA.Tools.Methods;
     using System;
     using System.Collections;
     using System.Collections.Generic;

@@ -1,11 +1,8 @@
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
-using GARRERIA.HRMBusiness.ADM;
 using GARRERIA.HRMBusiness.Common;
 using GARRERIA.HRMBusiness.HR;
-using GARRERIA.Global.HelpForm;
-using GARRERIA.ShareBusiness.ADM;
 using GARRERIA.ShareBusiness.Common;
 using GARRERIA.ShareBusiness.HR;
 using GARRERIA.Tools;

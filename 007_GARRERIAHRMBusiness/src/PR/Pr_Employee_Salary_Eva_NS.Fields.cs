@@ -14,5 +14,10 @@ namespace GARRERIA.HRMBusiness.PR
         private int? ca6b1f65d2e2b95bd045a7a51f20e7074;
         private System.Collections.SortedList ca7d025f98da4c9e7d51ccb0575b990a8;
         private DateTime cb8d368a79b7aad7e47559a9683fcd4d0;
+        private DateTime EvaluationToDate;
+        private DateTime FromDate;
+        private bool IsCreateFromPayroll;
+        private string NAT;
+        private string VAR_col_name;
     }
 }

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Tools.Common;
 using System.Data;
 
 

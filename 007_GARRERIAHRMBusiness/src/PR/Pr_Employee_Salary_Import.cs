@@ -1,5 +1,4 @@
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Controllers;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Systems;
 using System;

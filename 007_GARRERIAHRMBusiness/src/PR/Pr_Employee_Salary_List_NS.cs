@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.Common;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.ShareConstant;
 namespace GARRERIA.HRMBusiness.PR
 {
 	/// <summary>

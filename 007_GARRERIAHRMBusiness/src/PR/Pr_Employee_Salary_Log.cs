@@ -5,9 +5,9 @@ using System.Data.SqlClient;
 using System.Data.Common;
 using System.Windows.Forms;
 using System.Reflection;
-using GARRERIA.Business.Common;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
+using FieldInfo = GARRERIA.Base.Systems.FieldInfo;
 
 
 namespace GARRERIA.HRMBusiness.PR

@@ -1,5 +1,4 @@
 using GARRERIA.HRMBusiness.SI;
-using GARRERIA.HRMBusiness.HU;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -6,10 +6,7 @@ using Microsoft.Practices.EnterpriseLibrary.Data;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Tools;
-using GARRERIA.Tools.DataTableTools;
 using GARRERIA.ShareBusiness.HR;
-using GARRERIA.ShareBusiness.System.SystemVariable;
-using GARRERIA.ShareBusiness.HR.Till;
 
 namespace GARRERIA.HRMBusiness.PR
 {

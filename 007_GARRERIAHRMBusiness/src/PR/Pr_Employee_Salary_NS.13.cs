@@ -1,7 +1,6 @@
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Global.Classes;
-using GARRERIA.Global.Systems;
 using System;
 using System.Data;
 using System.Linq;

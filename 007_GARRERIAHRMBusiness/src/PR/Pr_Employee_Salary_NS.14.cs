@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using GARRERIA.Base.Define;
 using GARRERIA.Base.Classes;
 using GARRERIA.Tools;
 using HtmlAgilityPack;

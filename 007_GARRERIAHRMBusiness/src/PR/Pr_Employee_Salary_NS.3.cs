@@ -1,11 +1,7 @@
 using System;
 using System.Data;
 using System.Data.Common;
-using GARRERIA.Base.Common;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.DataBase;
-using GARRERIA.Tools.Helper;
-using GARRERIA.HRMBusiness.Help;
 using GARRERIA.HRMBusiness.HR;
 
 namespace GARRERIA.HRMBusiness.PR

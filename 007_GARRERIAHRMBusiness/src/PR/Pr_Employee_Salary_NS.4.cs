@@ -1,4 +1,3 @@
-using GARRERIA.Base.Interfaces;
 using System;
 using System.Collections.Generic;
 using System.Data;

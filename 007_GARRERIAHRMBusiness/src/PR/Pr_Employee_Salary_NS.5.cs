@@ -3,11 +3,6 @@ using System.Data;
 using System.Data.SqlClient;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Tools.Functions;
-using GARRERIA.Tools.Validators;
-using GARRERIA.Tools.CustomControls;
-using GARRERIA.HRM.Global;
-using GARRERIA.HRM.Business;
 
 
 namespace GARRERIA.HRMBusiness.PR

@@ -2,10 +2,8 @@ using Microsoft.Practices.EnterpriseLibrary.Data;
 using System;
 using System.Data;
 using System.Data.Common;
-using GARRERIA.Base.Interface;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Utils;
 using GARRERIA.HRMBusiness.HR;
 namespace GARRERIA.HRMBusiness.PR
 {

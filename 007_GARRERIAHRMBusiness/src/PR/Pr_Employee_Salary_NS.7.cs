@@ -4,9 +4,7 @@ using System.Data;
 using System.Data.Common;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Objects;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Tools;
 using DevExpress.Xpo;
 using GARRERIA.HRMBusiness.HR;
 

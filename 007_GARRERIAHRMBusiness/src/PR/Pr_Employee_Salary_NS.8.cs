@@ -1,6 +1,5 @@
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Database;
 using System;
 using System.Data;
 using System.Data.Common;

@@ -11,5 +11,8 @@ namespace GARRERIA.HRMBusiness.PR
         private DateTime c8243badc6a5905726e2f04ab7b07a33a;
         private DateTime cb8d368a79b7aad7e47559a9683fcd4d0;
         private string ccaa1c04763a3458d879ca64e30419e2c;
+        private System.Collections.Hashtable c318e2605cf4450f6575fc6c4c9f4918e;
+        private string c5d62ca8eda2187be72673369db5185d5;
+        private System.Collections.SortedList ca7d025f98da4c9e7d51ccb0575b990a8;
     }
 }

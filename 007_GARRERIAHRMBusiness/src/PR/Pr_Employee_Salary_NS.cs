@@ -5,19 +5,15 @@ using System.Data.SqlClient;
 using System.Windows.Forms;
 
 using GARRERIA.Base.Classes;
-using GARRERIA.Tools.Common;
 using GARRERIA.ShareBusiness;
 using GARRERIA.Base.Controls;
 using GARRERIA.Tools;
 using System.Data.OleDb;
-using GARRERIA.Global.BAL.BO.SystemConfig;
 using GARRERIA.Base;
 using GARRERIA.Base.Systems;
-using GARRERIA.Global.BAL.BO;
 using Microsoft.SqlServer.Server;
 
 using System.Collections.Generic;
-using GARRERIA.Global.BAL.BO.Employees;
 
 namespace GARRERIA.HRMBusiness.PR
 {

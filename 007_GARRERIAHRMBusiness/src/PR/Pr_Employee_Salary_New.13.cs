@@ -7,10 +7,8 @@ namespace GARRERIA.HRMBusiness.PR
 	using GARRERIA.Base.Systems;
 	using GARRERIA.Base.Classes;
 	using GARRERIA.Base.Utilities;
-	using GARRERIA.Base.Exceptions;
 	using GARRERIA.Base.Constant;
 	using GARRERIA.Base.Security;
-	using GARRERIA.Base.Components;
 	using DevExpress.XtraReports.UI;
 
     using GARRERIA.HRMBusiness.HR;

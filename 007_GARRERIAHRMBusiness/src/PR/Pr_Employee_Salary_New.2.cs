@@ -5,7 +5,6 @@ using System.Data.Common;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using System.Linq;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Core;
 using GARRERIA.Base.Systems;
 using System.Data;
 using GARRERIA.Base.Business;

@@ -4,7 +4,6 @@ using System.Data;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using GARRERIA.Base.Classes;
 using System.Data.Common;
-using GARRERIA.Init;
 
 namespace GARRERIA.HRMBusiness.PR {
     public partial class Pr_Employee_Salary_New: ObjectBase {

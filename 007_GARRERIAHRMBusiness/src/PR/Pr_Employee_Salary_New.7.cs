@@ -1,5 +1,4 @@
 using GARRERIA.ShareBusiness.Hrm;
-using GARRERIA.ShareBusiness.General;
 using System;
 using System.Linq;
 using System.Data;
@@ -8,7 +7,6 @@ using Microsoft.Practices.EnterpriseLibrary.Data;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.HRM.Base;
 using GARRERIA.HRMBusiness.HR;
 using GARRERIA.ShareBusiness.HR;
 

@@ -3,7 +3,6 @@ using System.Data.Common;
 using System.Data;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
-using GARRERIA.Globals.Forms;
 
 namespace GARRERIA.HRMBusiness.PR
 {

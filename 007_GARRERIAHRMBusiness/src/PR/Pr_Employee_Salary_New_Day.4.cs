@@ -4,15 +4,10 @@ using System.Data.SqlClient;
 using System.Collections.Generic;
 using System.Globalization;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Systems.Data;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using Microsoft.Practices.EnterpriseLibrary.Data;
-using Microsoft.Practices.EnterpriseLibrary.Global.Systems;
 using GARRERIA.HRMBusiness.PR;
-using GARRERIA.HRMBusiness.HU;
-using GARRERIA.HRMBusiness.DM;
-using GARRERIA.Base.Systems.DataAccess;
 using Microsoft.Practices.EnterpriseLibrary.Global.Utilities;
 
 namespace GARRERIA.HRMBusiness.PR

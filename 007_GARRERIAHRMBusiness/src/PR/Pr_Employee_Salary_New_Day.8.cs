@@ -5,12 +5,9 @@ using System.Collections;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.DB;
-using GARRERIA.Base.PrintTool;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Business;
-using GARRERIA.Base.Excel;
 
 using GARRERIA.ShareBusiness;
 

@@ -7,7 +7,6 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Constant;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Systems;
-using GARRERIA.HRMBusiness.IN;
 using GARRERIA.Tools;
 
 namespace GARRERIA.HRMBusiness.PR

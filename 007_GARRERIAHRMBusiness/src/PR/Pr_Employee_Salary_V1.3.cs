@@ -7,7 +7,6 @@ using System.Data.Common;
 using GARRERIA.Global;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.ShareBusiness.GARRERIA;
 using GARRERIA.HRMBusiness.HR;
 using System.Data.SqlClient;
 

@@ -1,6 +1,4 @@
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Messages;
-using GARRERIA.Base.Objects.Enum;
 using System;
 using System.Data;
 using System.Data.Common;

@@ -1,14 +1,8 @@
 using System;
 using System.Data;
-using GARRERIA.Base.Enums;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Systems;
-using GARRERIA.Data.TableNames;
-using GARRERIA.Data.Fields;
-using GARRERIA.Data.FieldHrms;
-using GARRERIA.Data.FieldTables;
-using GARRERIA.Base.Converters;
 using GARRERIA.ShareBusiness.HR;
 using System.Windows.Forms;
 

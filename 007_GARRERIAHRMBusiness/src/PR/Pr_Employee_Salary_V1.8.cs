@@ -1,5 +1,4 @@
 using GARRERIA.Base.Systems;
-using GARRERIA.ShareData.CalnoTia.GlobalBusinessEntities;
 using System;
 using System.Data;
 using System.Data.Common;

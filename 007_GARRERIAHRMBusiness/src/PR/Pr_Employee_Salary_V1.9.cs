@@ -3,23 +3,8 @@ using System;
 using DevExpress.XtraExport;
 using System.Data;
 using GARRERIA.Base.Classes;
-using GARRERIA.ShareBusiness.Classes;
-using GARRERIA.Tools.Enum;
-using GARRERIA.Tools.Enum.ComboBox;
-using GARRERIA.Tools.Enum.DataRow;
-using GARRERIA.Tools.Enum.EditData;
-using GARRERIA.Tools.Enum.Grids;
-using GARRERIA.Tools.Enum.GridView;
-using GARRERIA.Tools.Enum.MessageBox;
-using GARRERIA.Tools.Enum.SQLServer;
-using GARRERIA.Tools.Tools.Functions;
-using GARRERIA.Tools.Enum.Messages;
-using GARRERIA.Base.BaseFuncsBase;
-using GARRERIA.HRMBusiness.DM;
 using System.Linq.Expressions;
-using GARRERIA.HRMBusiness.HU;
 using System.Linq;
-using GARRERIA.HRMBusiness.HU.Struct;
 using static GARRERIA.HRMBusiness.PR.PrConst;
 #endregion USING
 namespace GARRERIA.HRMBusiness.PR

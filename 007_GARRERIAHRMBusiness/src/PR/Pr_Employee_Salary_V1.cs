@@ -1,9 +1,5 @@
-using GARRERIA.Base.BaseUI;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.HRMBusiness.HrAttendance.Registers;
-using GARRERIA.HRMBusiness.HrAttendance.Timekeeping;
-using GARRERIA.HRMBusiness.HrEmployee.Employees;
 using GARRERIA.HRMBusiness.PR;
 using GARRERIA.ShareBusiness;
 using Microsoft.Practices.EnterpriseLibrary.Data;

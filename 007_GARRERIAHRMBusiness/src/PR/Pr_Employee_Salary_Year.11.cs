@@ -5,12 +5,8 @@ using System.Data;
 using System.Collections;
 using GARRERIA.Base.Classes;
 using System.Collections.Generic;
-using GARRERIA.Tools.DataSetClass;
-using GARRERIA.Tools.Class;
 using System.Windows.Forms;
 using GARRERIA.Base.Utilities;
-using GARRERIA.ShareBusiness.SYS;
-using GARRERIA.ShareBusiness.SHR;
 using GARRERIA.HRMBusiness.PR;
 
 #endregion

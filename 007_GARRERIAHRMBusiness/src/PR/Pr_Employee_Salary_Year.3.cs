@@ -1,10 +1,8 @@
-using GARRERIA.Base.Functions;
 using System;
 using System.Collections;
 using System.Data;
 using System.Data.Common;
 using GARRERIA.Base.Systems;
-using GARRERIA.ShareBusiness.Organizational;
 using Microsoft.VisualBasic;
 
 namespace GARRERIA.HRMBusiness.PR

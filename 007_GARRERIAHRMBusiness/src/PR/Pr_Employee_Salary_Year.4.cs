@@ -4,7 +4,6 @@ using System.Data.Common;
 using System.Data.SqlClient;
 using System.Windows.Forms;
 
-using GARRERIA.Tools.Convertor;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using Microsoft.Practices.EnterpriseLibrary.Data;

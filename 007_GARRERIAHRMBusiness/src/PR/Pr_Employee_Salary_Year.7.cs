@@ -1,17 +1,13 @@
 using System;
 using System.Data;
 using System.Linq;
-using GARRERIA.Base.Interfaces;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Types;
 using GARRERIA.Tools;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 
 using System.Data.Common;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Interfaces.DataManage;
 using GARRERIA.HRMBusiness.HR;
-using GARRERIA.HRMBusiness.SYS;
 
 namespace GARRERIA.HRMBusiness.PR
 {

@@ -5,17 +5,10 @@ using System.Data.SqlClient;
 using System.Collections.Generic;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Connection;
-using GARRERIA.Base.Components;
-using GARRERIA.Base.Delegates;
-using GARRERIA.Base.Events;
 using GARRERIA.Base.Data;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Interfaces;
 using Microsoft.Practices.EnterpriseLibrary.Global;
-using GARRERIA.Tools.Utility;
 using System.Globalization;
-using GARRERIA.ShareBusiness.Language;
 using GARRERIA.Base.Properties;
 
 namespace GARRERIA.HRMBusiness.PR

@@ -13,5 +13,16 @@ namespace GARRERIA.HRMBusiness.PR
         private int? ca6b1f65d2e2b95bd045a7a51f20e7074;
         private System.Collections.SortedList ca7d025f98da4c9e7d51ccb0575b990a8;
         private DateTime cb8d368a79b7aad7e47559a9683fcd4d0;
+        private const string PhongBan = "PhongBan";
+        private const string xmBangLuong = "xmBangLuong";
+        private const string xmBu = "xmBu";
+        private const string xmBu_Hoc = "xmBu_Hoc";
+        private const string xmBu_Training = "xmBu_Training";
+        private const string xmGioBu = "xmGioBu";
+        private const string xmLe_Tet = "xmLe_Tet";
+        private const string xmOT_in_Office = "xmOT_in_Office";
+        private const string xmPhep = "xmPhep";
+        private const string xmTL_Hoc = "xmTL_Hoc";
+        private const string xmThucLinh = "xmThucLinh";
     }
 }

@@ -1,4 +1,3 @@
-using GARRERIA.Base.DataAccess;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -4,7 +4,6 @@ using System.Data;
 using System.Collections.Generic;
 using System.Data.Common;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Contributes;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Security;
 #endregion

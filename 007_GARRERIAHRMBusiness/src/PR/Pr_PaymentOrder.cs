@@ -1,4 +1,3 @@
-using GARRERIA.HRMBusiness.DM;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -7,7 +6,6 @@ using System.Windows.Forms;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Security;
-using GARRERIA.Base.Managers;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Utilities;
 using Microsoft.Practices.EnterpriseLibrary.Data;

@@ -1,16 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using GARRERIA.Base.Tools;
-using GARRERIA.Base.DM;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.CallControls;
 using GARRERIA.HRMBusiness.Hrm_Job;
-using GARRERIA.HRMBusiness.BaseInfo;
 using GARRERIA.HRMBusiness.JobOfferManagement;
 using GARRERIA.HRMBusiness.HR;
-using GARRERIA.Global.Controls;
 using System.Data.Common;
 
 namespace GARRERIA.HRMBusiness.PR

@@ -11,7 +11,6 @@ using System.Data;
 using System.Data.Common;
 using GARRERIA.Global;
 using System.Net.Mail;
-using GARRERIA.HRMBusiness.Configurations;
 namespace GARRERIA.HRMBusiness.PR
 {
     public class Pr_Payroll_Step_Config_Employee : ObjectBase

@@ -1,5 +1,4 @@
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Interface;
 using GARRERIA.Base.Systems;
 using System;
 using System.Data;

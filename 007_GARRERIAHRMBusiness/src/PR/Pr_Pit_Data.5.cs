@@ -11,8 +11,6 @@ using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 
-using GARRERIA.HRMBusiness.Staff;
-using GARRERIA.ShareBusiness.HRMSYS;
 
 namespace GARRERIA.HRMBusiness.PR
 {

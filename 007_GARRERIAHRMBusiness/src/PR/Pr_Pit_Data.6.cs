@@ -9,12 +9,9 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Global;
-using GARRERIA.Base.MessageBox;
 
-using Microsoft.Practices.EnterpriseLibrary.Global.Systems;
 using Microsoft.Practices.EnterpriseLibrary.Global.Classes;
 using Microsoft.Practices.EnterpriseLibrary.Global.Utilities;
-using Microsoft.Practices.EnterpriseLibrary.Global.Properties;
 
 namespace GARRERIA.HRMBusiness.PR
 {

@@ -7,12 +7,8 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base;
 using GARRERIA.Tools;
-using GARRERIA.Database;
-using GARRERIA.Database.SQL;
-using GARRERIA.Database.ConstantDB;
 
 using System.Windows.Forms;
-using GARRERIA.Business;
 
 namespace GARRERIA.HRMBusiness.PR
 {

@@ -3,16 +3,11 @@ using System.Linq;
 using System.Data;
 using System.Data.Common;
 using System.Data.OleDb;
-using GARRERIA.Base.DataObjects;
-using GARRERIA.Base.Exceptions;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.LogManagers;
-using GARRERIA.Base.ErrorHandlers;
 using GARRERIA.Base.Systems;
 using GARRERIA.Tools;
 
 using GARRERIA.HRMBusiness.HR;
-using GARRERIA.HRMBusiness.IT;
 using GARRERIA.HRMBusiness.PIT;
 
 namespace GARRERIA.HRMBusiness.PR

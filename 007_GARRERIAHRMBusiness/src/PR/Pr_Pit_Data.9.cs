@@ -2,7 +2,6 @@ using System;
 using System.Data;
 
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Interface;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 

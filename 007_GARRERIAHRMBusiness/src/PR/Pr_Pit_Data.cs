@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Providers;
 using GARRERIA.Base.Systems;
 using System.Windows.Forms;
 

@@ -10,7 +10,7 @@ namespace GARRERIA.HRMBusiness.PR
     /// <summary>
     /// Thu nhập thuế cá nhân
     /// </summary>
-    public class Pr_Pit_Rate : ObjectBase
+    public partial class Pr_Pit_Rate : ObjectBase
     {
 		private string mDataType = string.Empty;
 

@@ -9,9 +9,7 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Business;
-using GARRERIA.Base.DataAccess;
 using GARRERIA.Base.Security;
-using GARRERIA.Base.Interfaces;
 
 namespace GARRERIA.HRMBusiness.PR
 {

@@ -6,7 +6,6 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Business;
 using GARRERIA.Base.Security;
-using GARRERIA.ShareBusiness.PR;
 
 namespace GARRERIA.HRMBusiness.PR
 { 

@@ -2,11 +2,9 @@ using System;
 using System.Collections.Generic;
 using GARRERIA.Base.Systems;
 using System.Data;
-using GARRERIA.Global.Define;
 using System.Data.Common;
 using GARRERIA.Global;
 using GARRERIA.Base.Classes;
-using GARRERIA.ShareBusiness.Data;
 
 namespace GARRERIA.HRMBusiness.PR
 {

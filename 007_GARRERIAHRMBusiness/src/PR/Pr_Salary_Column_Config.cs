@@ -2,10 +2,8 @@ using System;
 using System.Collections.Generic;
 using GARRERIA.Base.Systems;
 using System.Data;
-using GARRERIA.Global.Define;
 using System.Data.Common;
 using GARRERIA.Global;
-using GARRERIA.HRMBusiness.MSGMG;
 
 namespace GARRERIA.HRMBusiness.PR
 {

@@ -4,14 +4,7 @@ using System.Linq;
 using System.Data;
 using System.Data.Common;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Tools.Impl;
-using GARRERIA.Base.ValidateRule;
-using GARRERIA.Base.Ftslogging.Impl;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Shared.Component;
-using GARRERIA.Base.Report;
-using GARRERIA.HRMBusiness.Sys;
-using GARRERIA.HRMBusiness.HU;
 using DevExpress.Xpo;
 
 namespace GARRERIA.HRMBusiness.PR

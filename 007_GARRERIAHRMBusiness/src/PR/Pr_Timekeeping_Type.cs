@@ -2,14 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Dao;
 using System.Xml.XPath;
 using System.Data.Common;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Business;
-using GARRERIA.Base.Reports;
-using GARRERIA.Base.BaseForms;
 using GARRERIA.Base.Utilities;
 using System.Data.SqlClient;
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using GARRERIA.Base.Systems;
 using GARRERIA.ShareBusiness;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Messages;
 #region Namespace{
 namespace GARRERIA.HRMBusiness.PR
 {
@@ -47,7 +46,7 @@ namespace GARRERIA.HRMBusiness.PR
 
     #region ErrorAdvanceNum
 
-    public class ErrorAdvanceNum
+    public partial class ErrorAdvanceNum
     {
         public ErrorAdvanceNum()
         {

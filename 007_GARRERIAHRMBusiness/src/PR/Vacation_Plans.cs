@@ -2,7 +2,6 @@ using DevExpress.Utils;
 using GARRERIA.Base;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Tools;
 using GARRERIA.Base.Utilities;
 using GARRERIA.ShareBusiness.HR;
 

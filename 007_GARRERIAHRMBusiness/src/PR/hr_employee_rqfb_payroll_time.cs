@@ -10,7 +10,6 @@ using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Business;
 using GARRERIA.ShareBusiness.HR;
 using GARRERIA.HRMBusiness.TempHtml;
-using GARRERIA.Base.Settings;
 using HtmlAgilityPack;
 using GARRERIA.HRMBusiness.JobOfferManagement;
 

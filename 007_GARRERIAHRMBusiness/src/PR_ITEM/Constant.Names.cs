@@ -77,7 +77,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
         public const string Modified_Full_Name = "Modified_Full_Name";
         public const string Modified_date = "Modified_date";
         public const string None = "None";
-        public const string One = "One";
+        public const int One = 0;
         public const string OrgB_CV_Code = "OrgB_CV_Code";
         public const string OrgB_CV_ID = "OrgB_CV_ID";
         public const string ParentIsDynamicPermission = "ParentIsDynamicPermission";

@@ -6,10 +6,8 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
 	
 	using System.Data;
 	using System.Data.Common;
-	using GARRERIA.Base.ExceptionManager;
 	using GARRERIA.Base.Systems;
 	using GARRERIA.Base.Classes;
-	using GARRERIA.HRMBusiness.SHR_ADMIN;
 	#endregion
 	/// <summary>		
 	/// Dm_Pr_Project_Job

@@ -2,12 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
-using GARRERIA.Security.ObjectStructure;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Classes;
-using GARRERIA.Shares.Classes;
-using GARRERIA.Shares.Utilities;
 using GARRERIA.Base.Utilities;
 
 namespace GARRERIA.HRMBusiness.PR_ITEM

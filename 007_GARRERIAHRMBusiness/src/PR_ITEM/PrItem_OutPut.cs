@@ -6,9 +6,6 @@ using System.Data.Common;
 using GARRERIA.Base;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Enums;
-using GARRERIA.Base.Interfaces;
-using GARRERIA.Common;
 
 namespace GARRERIA.HRMBusiness.PR_ITEM
 {

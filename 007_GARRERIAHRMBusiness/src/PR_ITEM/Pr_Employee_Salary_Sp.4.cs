@@ -1,7 +1,5 @@
 using DevExpress.Xpo;
 using GARRERIA.Base.Classes;
-using GARRERIA.ShareBusiness.DataRequest;
-using GARRERIA.Tools.Common;
 using Microsoft.VisualBasic.CompilerServices;
 using System;
 using System.Data;

@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Interface;
 using GARRERIA.Tools;
 
 

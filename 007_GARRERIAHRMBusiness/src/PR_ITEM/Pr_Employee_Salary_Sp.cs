@@ -2,8 +2,6 @@ using System;
 using System.Data;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Share;
-using GARRERIA.Share.Classes;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 
 namespace GARRERIA.HRMBusiness.PR_ITEM

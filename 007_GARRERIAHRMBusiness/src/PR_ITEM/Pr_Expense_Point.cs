@@ -8,7 +8,7 @@ using GARRERIA.ShareBusiness;
 
 namespace GARRERIA.HRMBusiness.PR_ITEM
 {
-    public class Pr_Expense_Point : ObjectBase
+    public partial class Pr_Expense_Point : ObjectBase
     {
         public Pr_Expense_Point(GARRERIAMain ftsmain)
             : base(ftsmain, "Pr_Expense_Point")

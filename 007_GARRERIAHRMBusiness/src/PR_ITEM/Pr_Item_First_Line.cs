@@ -2,7 +2,6 @@ using System;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using System.Data;
-using GARRERIA.Shared.Functions;
 namespace GARRERIA.HRMBusiness.PR_ITEM
 {
     public class Pr_Item_First_Line : ObjectBase

@@ -1,12 +1,10 @@
 #region using ...
 using System;
 using GARRERIA.Base.Systems;
-using GARRERIA.Global.DataAccess;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using System.Data;
 using System.Data.Common;
 using GARRERIA.Base.Classes;
-using GARRERIA.ShareObject;
 #endregion using ...
 
 

@@ -2,12 +2,10 @@ using GARRERIA.ShareBusiness;
 using GARRERIA.Base;
 using System;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Interface;
 using GARRERIA.Base.Classes;
 using System.Data;
 using System.Data.Common;
 using GARRERIA.Base.Utilities;
-using GARRERIA.HRMBusiness.Extensions;
 using System.Collections.Generic;
 using System.Linq;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Interfaces;
 using GARRERIA.Base.Classes;
 using System.Data;
 using System.Data.SqlClient;

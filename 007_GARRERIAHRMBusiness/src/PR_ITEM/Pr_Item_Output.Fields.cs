@@ -9,5 +9,6 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
         private DateTime c8243badc6a5905726e2f04ab7b07a33a;
         private string c93b2c672c166b3884887e02c6d1600be;
         private DateTime cb8d368a79b7aad7e47559a9683fcd4d0;
+        private string mPrItemID;
     }
 }

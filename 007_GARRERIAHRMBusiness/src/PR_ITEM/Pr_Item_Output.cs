@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using GARRERIA.Base.Systems;
-using GARRERIA.HRMBusiness.BaseBusiness;
-using GARRERIA.HRMBusiness.Global;
 
 namespace GARRERIA.HRMBusiness.PR_ITEM
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.DataAccess;
 using GARRERIA.Base.Systems;
 using System.Data.Common;
 using GARRERIA.Base.Security;

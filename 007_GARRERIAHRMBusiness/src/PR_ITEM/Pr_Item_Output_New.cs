@@ -6,15 +6,8 @@ using System.Globalization;
 
 using GARRERIA.HRMBusiness.PR;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.DataHelper;
 using GARRERIA.Base.Security;
-using GARRERIA.Base.Manager;
-using GARRERIA.Base.Object;
-using GARRERIA.Base.Services;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Interface;
-using GARRERIA.Base.Object.XtraReport;
-using GARRERIA.Tools.Resources;
 
 namespace GARRERIA.HRMBusiness.PR_ITEM
 {

@@ -3,7 +3,6 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.ShareBusiness.Shared;
 using HtmlAgilityPack;
 using System;
 using System.Collections.Generic;

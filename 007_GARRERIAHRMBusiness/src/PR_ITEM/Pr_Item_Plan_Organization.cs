@@ -7,7 +7,6 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Security;
 using System.Collections.Generic;
 using Microsoft.Practices.EnterpriseLibrary.Data;
-using GARRERIA.Binding.HRM.PR_ITEM;
 using Microsoft.Practices.EnterpriseLibrary.Global.Utilities;
 using System.Data;
 using System.Data.Common;

@@ -10,10 +10,8 @@ using System.Windows.Forms;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
-using GARRERIA.ShareBusiness.FM;
 using GARRERIA.ShareBusiness;
 using GARRERIA.ShareBusiness.HR;
-using GARRERIA.ShareBusiness.Helper;
 
 using Microsoft.Practices.EnterpriseLibrary.Data;
 

@@ -1,9 +1,6 @@
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Exceptions;
 using GARRERIA.Base.Systems;
 using GARRERIA.Global;
-using GARRERIA.Global.Tools;
-using GARRERIA.ShareBusiness.PR_AM_ATTENDANCE;
 using System;
 using System.Collections.Generic;
 using System.Data;

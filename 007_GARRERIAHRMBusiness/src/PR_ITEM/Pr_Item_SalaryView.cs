@@ -4,9 +4,7 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Security;
 using System.Data;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Utility;
 using System.Data.Common;
-using GARRERIA.Base.Plugins.Datasets;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using GARRERIA.HRMBusiness.PR_ITEM;
 

@@ -5,10 +5,7 @@ using System.Collections.Generic;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Security;
-using GARRERIA.ShareBusiness.Systems;
 using GARRERIA.Global;
-using GARRERIA.HRMBusiness.SYS;
-using GARRERIA.Base.serviceCommon;
 using GARRERIA.HRMBusiness.HR;
 
 namespace GARRERIA.HRMBusiness.PR_ITEM

@@ -9,7 +9,6 @@ using GARRERIA.Base.Security;
 using S = GARRERIA.Base.Classes.StringBase;
 using GARRERIA.ShareBusiness;
 using System.Data.Common;
-using GARRERIA.HRMBusiness.HRM_ITEM;
 namespace GARRERIA.HRMBusiness.PR_ITEM
 {
     public class Pr_Org_Bonus : ObjectBase

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Classes.Misc;
 
 using System.Data;
 using System.Data.Common;
@@ -16,10 +15,7 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraGrid.Views.Grid;
 
 using GARRERIA.ShareBusiness;
-using GARRERIA.ShareBusiness.Interfaces;
-using GARRERIA.ShareBusiness.UI.Pivot;
 using GARRERIA.ShareBusiness.HR;
-using GARRERIA.ShareBusiness.General;
 
 namespace GARRERIA.HRMBusiness.PR_ITEM
 {

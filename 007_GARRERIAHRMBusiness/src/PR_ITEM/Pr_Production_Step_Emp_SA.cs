@@ -1,4 +1,3 @@
-using GARRERIA.Base.Biz;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using System;

@@ -3,7 +3,6 @@ using System.Data;
 using System.Collections.Generic;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.DataAccess;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using System.Data.Common;
 using GARRERIA.Base.Security;

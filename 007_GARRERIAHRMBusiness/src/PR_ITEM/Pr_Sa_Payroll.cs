@@ -9,7 +9,6 @@ using GARRERIA.Base.Security;
 using GARRERIA.Base.Systems;
 using GARRERIA.HRMBusiness.JobOfferManagement;
 using GARRERIA.Tools;
-using GARRERIA.Tools.Lang;
 
 #endregion
 

@@ -8,7 +8,6 @@ using GARRERIA.Base.Systems;
 using GARRERIA.HRMBusiness.PR;
 using GARRERIA.HRMBusiness.JobOfferManagement;
 using GARRERIA.Base.Security;
-using GARRERIA.HRMBusiness.SA;
 
 namespace GARRERIA.HRMBusiness.PR_ITEM
 {

@@ -6,11 +6,8 @@ using System.Data;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Controls;
-using GARRERIA.Base.Editors;
 using GARRERIA.Base.Security;
 using GARRERIA.Global.Security;
-using GARRERIA.Base.Managers;
-using GARRERIA.Base.Messages;
 
 
 namespace GARRERIA.HRMBusiness.PR_ITEM

@@ -8,7 +8,6 @@ using GARRERIA.Base.Classes;
 using GARRERIA.ShareBusiness;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Security;
-using GARRERIA.Base.Classes.Interfaces;
 using GARRERIA.Tools;
 using GARRERIA.Global;
 using Microsoft.Practices.EnterpriseLibrary.Global.Utilities;

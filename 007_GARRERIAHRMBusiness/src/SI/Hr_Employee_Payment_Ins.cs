@@ -5,7 +5,6 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using System.Data.Common;
-using GARRERIA.Base.Resources;
 using GARRERIA.Base.Utilities;
 
 namespace GARRERIA.HRMBusiness.SI

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 
 using System.Data.Common;
-using GARRERIA.Shared;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Security;

@@ -4,7 +4,6 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Classes;
-using H2TKT.Common.Class;
 using System.Data.Common;
 using GARRERIA.HRMBusiness.HR;
 using System.Collections.Generic;

@@ -8,7 +8,6 @@ using DevExpress.Xpo.DB;
 using GARRERIA.Base.Classes;
 using System.Data.Common;
 using DevExpress.Xpo.DB.Helpers;
-using GARRERIA.Base.Collections;
 using GARRERIA.Global;
 
 namespace GARRERIA.HRMBusiness.SI

@@ -6,11 +6,8 @@ using System.Data.Common;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Common;
-using GARRERIA.Base.Collections;
 using GARRERIA.Base.Security;
 
-using GARRERIA.HRMBusiness.CP;
 using GARRERIA.HRMBusiness.HR;
 using GARRERIA.ShareBusiness.HR;
 

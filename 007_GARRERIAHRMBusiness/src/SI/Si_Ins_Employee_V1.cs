@@ -4,7 +4,6 @@ using System.Data.Common;
 using System.Collections.Generic;
 
 using GARRERIA.Base.Classes;
-using GARRERIA.Shares.SalesAdmin;
 using GARRERIA.ShareBusiness;
 using GARRERIA.HRMBusiness.HR;
 using GARRERIA.Base.Security;

@@ -1,7 +1,6 @@
 namespace GARRERIA.HRMBusiness.SI
 {
     using GARRERIA.Base.Classes;
-    using GARRERIA.Base.Enums;
     using GARRERIA.Base.Security;
     using GARRERIA.Base.Systems;
     using System;

@@ -5,7 +5,6 @@
   using System.Data;
   using System.Data.Common;
   using GARRERIA.Base.Systems;
-  using GARRERIA.Base.Risk;
   using GARRERIA.Tools;
   using GARRERIA.Base.Security;
 using GARRERIA.Base.Classes;

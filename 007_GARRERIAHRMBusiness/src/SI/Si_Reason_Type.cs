@@ -8,7 +8,7 @@ using System.Windows.Forms;
 
 namespace GARRERIA.HRMBusiness.SI
 {
-    public class Si_Reason_Type
+    public partial class Si_Reason_Type
     {
         public Si_Reason_Type()
         {

@@ -1,8 +1,4 @@
-using GARRERIA.Base.Categories;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Common;
-using GARRERIA.Base.Logs;
-using GARRERIA.Base.Resources;
 using GARRERIA.Base.Systems;
 using GARRERIA.Tools;
 using System;

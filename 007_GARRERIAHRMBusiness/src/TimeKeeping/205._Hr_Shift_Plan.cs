@@ -6,9 +6,6 @@ using System.Data.Common;
 using System.Web;
 using System.Net.Mail;
 using HtmlAgilityPack;
-using GARRERIA.ShareBusiness.Config;
-using GARRERIA.ShareBusiness.Sys_Org;
-using GARRERIA.ShareBusiness.Entities.SYS_Org.Hrms;
 using GARRERIA.Tools;
 using GARRERIA.Base.Systems;
 

@@ -4,12 +4,9 @@ using System.Data;
 using System.Data.Common;
 using System.Runtime.InteropServices;
 using Microsoft.VisualBasic.CompilerServices;
-using zkemkeeper;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Error;
-using GARRERIA.Base.Class;
 using Strings = Microsoft.VisualBasic.Strings;
 
 

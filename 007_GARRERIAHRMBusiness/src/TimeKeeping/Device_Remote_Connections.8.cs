@@ -1,7 +1,6 @@
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using System;
-using Utilities;
 
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {

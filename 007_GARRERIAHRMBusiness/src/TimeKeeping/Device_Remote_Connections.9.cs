@@ -5,15 +5,7 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Windows.Forms;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Common;
-using GARRERIA.Base.Data.Configurations;
-using GARRERIA.Base.DataAccess;
-using GARRERIA.Base.DataControls.Interfaces;
-using GARRERIA.Base.DataControls.Models;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Tools.Enums;
-using GARRERIA.Base.Tools.Log;
-using GARRERIA.Base.Utils;
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     public partial class Device_Remote_Connections : ObjectBase

@@ -9,11 +9,7 @@ using System.Data;
 using System.Data.Common;
 
 using GARRERIA.Base.Security;
-using GARRERIA.Base.DAO;
-using GARRERIA.Base.Exceptions;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Database;
-using GARRERIA.Base.DTO;
 using GARRERIA.Base.Classes;
 using System.Net;
 using GARRERIA.Base.Utilities;

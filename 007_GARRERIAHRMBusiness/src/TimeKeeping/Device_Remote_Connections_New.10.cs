@@ -3,11 +3,7 @@ using System.Data;
 using System.Data.Common;
 using GARRERIA.Base;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.GARRERIAHelpers;
-using GARRERIA.Base.GARRERIAExtension;
 using GARRERIA.Global;
-using GARRERIA.Global.GARRERIAException;
-using GARRERIA.ShareBusiness.Settings;
 
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {

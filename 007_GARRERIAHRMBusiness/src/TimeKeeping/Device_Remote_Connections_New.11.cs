@@ -4,7 +4,6 @@ using System.Data.Common;
 using System.Linq;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.HRM.TimeKeeping.Obj;
 
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {

@@ -7,15 +7,9 @@ using System.Data.SqlClient;
 using System.Data;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Dac.TimeKeeping;
-using GARRERIA.Dac.Infrastructure;
-using GARRERIA.Dac.Category;
-using GARRERIA.Base.Attributes;
-using GARRERIA.Dac.API_ToolsManager;
 using System.CodeDom.Compiler;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using GARRERIA.Dac.ToolsManager;
 using System.Net.NetworkInformation;
 
 namespace GARRERIA.HRMBusiness.TimeKeeping

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Web;
 using GARRERIA.Global;
-using GARRERIA.ShareBusiness.WebService;
 using GARRERIA.Base.Utilities;
 using System.Data;
 using System.Data.SqlClient;

@@ -14,7 +14,6 @@ using System.Data.Common;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Net.NetworkInformation;
-using zkemkeeper;
 
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {

@@ -4,7 +4,6 @@ using System.Data.Common;
 using System.Collections.Generic;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Attributes;
 using GARRERIA.HRMBusiness.HR;
 
 namespace GARRERIA.HRMBusiness.TimeKeeping

@@ -19,7 +19,7 @@ using System.Data.Common;
 
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
-    public class Dm_Time_CheckInOut : ObjectBase
+    public partial class Dm_Time_CheckInOut : ObjectBase
     {
         private DateTime d_start_date__;
         private bool l_edit_list__ = false;

@@ -1,6 +1,5 @@
 using GARRERIA.Base;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.ConnectionProvider;
 using GARRERIA.Base.Utilities;
 using System;
 using System.Data.Common;

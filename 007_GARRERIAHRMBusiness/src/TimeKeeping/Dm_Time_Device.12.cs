@@ -3,11 +3,8 @@ using System.Linq;
 using System.Data;
 using System.Data.Common;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Datas;
 using GARRERIA.Base.Classes;
-using GARRERIA.Tools.Helpers;
 using GARRERIA.Global;
-using GARRERIA.Base.Intefaces;
 using System.Windows.Forms;
 
 using Microsoft.Win32;

@@ -1,7 +1,5 @@
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
-	using GARRERIA.ShareBusiness.Classes;
-	using GARRERIA.Tools.Logging;
 	using System;
 	using System.Data;
 

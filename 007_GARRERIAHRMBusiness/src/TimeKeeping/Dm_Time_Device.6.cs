@@ -2,13 +2,11 @@ using DevExpress.XtraPrinting;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Global.HRM;
 using System;
 using System.Data;
 using System.Data.Common;
 using System.Linq;
 
-using GARRERIA.Base.Databases;
 
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {

@@ -3,7 +3,6 @@ using System;
 using System.Data;
 using GARRERIA.Base.Utilities;
 using Interop.zkemkeeper;
-using GARRERIA.Base.MsgBox;
 using System.Security.Cryptography;
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {

@@ -1,5 +1,4 @@
 using GARRERIA.Base.Classes;
-using GARRERIA.Settings.Properties;
 using GARRERIA.Tools;
 using System;
 using System.Data;

@@ -9,8 +9,6 @@ using GARRERIA.Base.Utilities;
 using GARRERIA.Global.Utilities;
 using Interop.zkemkeeper;
 using GARRERIA.HRMBusiness.TimeKeeping.Sdk;
-using GARRERIA.Base.Interfaces;
-using GARRERIA.Serialization.Methods;
 using Functions = GARRERIA.Base.Utilities.Functions;
 
 namespace GARRERIA.HRMBusiness.TimeKeeping

@@ -1,6 +1,5 @@
 using System.Data;
 using System.Collections.Generic;
-using GARRERIA.ShareBusiness.Global;
 using GARRERIA.Base.Systems;
 
 namespace GARRERIA.HRMBusiness.TimeKeeping

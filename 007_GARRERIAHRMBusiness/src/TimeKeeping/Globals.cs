@@ -3,7 +3,7 @@ using System;
 
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
-    internal static class Globals
+    internal static partial class Globals
     {
         /// <summary>Appends value to list with the separator between, or returns value when list is empty.</summary>
         public static string GetString(string list, string separator, string value)

@@ -2,12 +2,9 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Log;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.ShareBusiness.HR;
-using GARRERIA.ShareBusiness.HR.Security;
-using GARRERIA.ShareBusiness.LDAP;
 using GARRERIA.Tools;
 
 namespace GARRERIA.HRMBusiness.TimeKeeping

@@ -1,5 +1,4 @@
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Resources;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using System;

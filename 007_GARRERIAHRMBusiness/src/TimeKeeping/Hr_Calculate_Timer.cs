@@ -4,11 +4,8 @@ using System.Data.Common;
 using System.Data.SqlClient;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Security;
-using GARRERIA.Base.Exceptions;
 using GARRERIA.Base.Systems;
 using GARRERIA.Tools;
-using GARRERIA.Base.Tools;
-using GARRERIA.HRMBusiness.Utils;
 
 
 namespace GARRERIA.HRMBusiness.TimeKeeping

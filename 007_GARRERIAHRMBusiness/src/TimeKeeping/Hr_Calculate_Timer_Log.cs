@@ -1,11 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using GARRERIA.Base.DataAccess;
-using GARRERIA.Base.DataAccess.Database;
 using GARRERIA.Base.Systems;
 using System.Data.SqlClient;
-using GARRERIA.Base.Interfaces;
 using System.Data.Common;
 using GARRERIA.Base.Classes;
 using System.Data;
@@ -13,7 +10,6 @@ using GARRERIA.Base.Security;
 using System.Windows.Forms;
 using GARRERIA.Base.Utilities;
 using Microsoft.Practices.EnterpriseLibrary.Data;
-using GARRERIA.Share.Transaction;
 using System.Net.Mail;
 
 namespace GARRERIA.HRMBusiness.TimeKeeping

@@ -7,7 +7,7 @@ using GARRERIA.Base.Classes;
 
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
-    public class Hr_Device_All_Log : ObjectBase
+    public partial class Hr_Device_All_Log : ObjectBase
     {
         private DateTime start_date;
         private bool edit_list = false;

@@ -9,7 +9,6 @@ using GARRERIA.Base.Systems;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Exceptions.Systems.Database;
 
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {

@@ -4,8 +4,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
 using GARRERIA.Base.Utilities;
-using GARRERIA.ShareBusiness.Repositories;
-using GARRERIA.ShareBusiness.Toolbar;
 
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {

@@ -10,7 +10,6 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base;
 using GARRERIA.HRMBusiness;
 using GARRERIA.ShareBusiness;
-using GARRERIA.HRMBusiness.Classes;
 using GARRERIA.HRMBusiness.HR;
 
 using GARRERIA.Base.Security;

@@ -6,11 +6,7 @@ using Microsoft.Practices.EnterpriseLibrary.Data;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Security;
-using GARRERIA.Base.Constants;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Systems.Menu;
-using GARRERIA.Tools.Controls;
-using GARRERIA.Share.Business;
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
 

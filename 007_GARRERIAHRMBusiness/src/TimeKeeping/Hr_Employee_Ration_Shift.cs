@@ -2,8 +2,6 @@ using System;
 using System.Data;
 using System.Data.Common;
 using GARRERIA.Base.Classes;
-using GARRERIA.ShareBusiness.Classes;
-using GARRERIA.HRMBusiness.System;
 using GARRERIA.Tools;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;

@@ -8,10 +8,7 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Global;
-using GARRERIA.ShareBusiness.Other;
-using GARRERIA.Global.Util;
 using GARRERIA.HRMBusiness.HR;
-using GARRERIA.HRMBusiness.TimeKeeping.Util;
 
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {

@@ -17,7 +17,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 	/// <summary>
     /// Class Hr_Employee_Tardiness_Leave_Early
     /// </summary>
-    public class Hr_Employee_Tardiness_Leave_Early : ObjectBase
+    public partial class Hr_Employee_Tardiness_Leave_Early : ObjectBase
     {
         public string Employee_Id, PrKeys, UserType, Pr_Organization_Id, Job_Tran_Status_Id, Job_Tran_Id;
         public DateTime Start_Date, End_Date;

@@ -4,11 +4,9 @@ using System.Linq;
 using GARRERIA.Base.Classes;
 using System.Data;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Systems.Parser;
 using GARRERIA.Global;
 using GARRERIA.Base.Security;
 using GARRERIA.Tools;
-using GARRERIA.Base.Systems.Xml;
 
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {

@@ -1,6 +1,5 @@
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Systems;
-using GARRERIA.ShareBusiness.Settings;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -2,7 +2,6 @@ namespace GARRERIA.HRMBusiness.TimeKeeping {
     using GARRERIA.Base.Classes;
     using GARRERIA.Base.Security;
     using GARRERIA.Base.Systems;
-    using GARRERIA.Base.Tools;
     using GARRERIA.HRMBusiness.JobOfferManagement;
     using System;
     using System.Data;

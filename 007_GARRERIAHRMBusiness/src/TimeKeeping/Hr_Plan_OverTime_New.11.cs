@@ -6,9 +6,6 @@ using Microsoft.Practices.EnterpriseLibrary.Data;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using Microsoft.Practices.EnterpriseLibrary.Global.Utilities;
-using Microsoft.Practices.EnterpriseLibrary.Global.Business;
-using Microsoft.Practices.EnterpriseLibrary.Global.Business.UnitOfWork;
-using Microsoft.Practices.EnterpriseLibrary.Global.UnitOfWork;
 
 
 namespace GARRERIA.HRMBusiness.TimeKeeping

@@ -5,19 +5,13 @@ using System.Linq;
 using System.Data;
 using GARRERIA.Base.Controls;
 
-using GARRERIA.Utility;
 using DevExpress.Pdf.Native;
 using GARRERIA.Base.Systems;
 using System.Data.SqlClient;
 using GARRERIA.Base.Utilities;
-using GARRERIA.HRMBusiness.OtherTimeKeeping;
-using GARRERIA.HRMBusiness.Reports;
 using GARRERIA.HRMBusiness.JobOfferManagement;
 using GARRERIA.HRMBusiness.TempHtml;
 using GARRERIA.ShareBusiness.HR;
-using GARRERIA.Base.UserPrincipal;
-using GARRERIA.Base.UserPrincipal.AD_Integration;
-using GARRERIA.HRMBusiness.SystemManagement;
 using System.Data.Common;
 
 namespace GARRERIA.HRMBusiness.TimeKeeping

@@ -3,11 +3,8 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Exceptions;
-using GARRERIA.Base.Constants;
 using GARRERIA.ShareBusiness;
 using GARRERIA.Base.Systems;
-using GARRERIA.HRMBusiness.Constants;
 
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {

@@ -8,7 +8,6 @@ using GARRERIA.Base.Utilities;
 using System.Data.Common;
 using GARRERIA.HRMBusiness.EmployeeManagement;
 using System.Linq;
-using GARRERIA.HRMBusiness.EmailManagement;
 using Newtonsoft.Json;
 using GARRERIA.ShareBusiness;
 

@@ -4,17 +4,10 @@ using System.Data;
 using System.Dynamic;
 using System.Threading.Tasks;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Configs;
 using System.Data.SqlClient;
-using GARRERIA.Base.Enums;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Utilities.AppConstant;
 using GARRERIA.Global;
 using GARRERIA.HRMBusiness.TimeKeeping;
-using GARRERIA.ShareBusiness.Containers;
-using GARRERIA.HRMBusiness.HRM_DataSet;
-using GARRERIA.HRMBusiness.Maintenance;
-using GARRERIA.Tools.Attributes;
 
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Global;
-using GARRERIA.ShareBusiness.ImportExcels;
 using System.Threading.Tasks;
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {

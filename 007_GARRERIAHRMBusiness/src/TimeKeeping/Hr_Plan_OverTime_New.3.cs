@@ -1,6 +1,4 @@
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Common;
-using GARRERIA.HRMBusiness.EnumCollection;
 using GARRERIA.ShareBusiness.HR;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;

@@ -6,18 +6,13 @@ using System.Data.SqlClient;
 
 using Microsoft.Practices.EnterpriseLibrary.Data;
 
-using GARRERIA.Base.Attribute;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.UDT;
 
 using GARRERIA.ShareBusiness.Common;
-using GARRERIA.ShareBusiness.Tables;
 
 using GARRERIA.HRMBusiness.TimeKeeping;
-using GARRERIA.HRMBusiness.HRManagement;
-using GARRERIA.HRMBusiness.SystemManagement;
 
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {

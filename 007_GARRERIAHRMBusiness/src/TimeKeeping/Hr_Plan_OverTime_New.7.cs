@@ -6,7 +6,6 @@ using Microsoft.Practices.EnterpriseLibrary.Data;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Constants;
 using Microsoft.VisualBasic;
 using GARRERIA.HRMBusiness.JobOfferManagement;
 

@@ -10,5 +10,6 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         private bool cda49b1e31bf11a58bccfcce7effc15f9;
         private string cf0aea9af25a156ac9043e198853417d4;
         private int cf425a2031c122630c88132e60defffca;
+        private System.Collections.Hashtable DicHourOtMax;
     }
 }

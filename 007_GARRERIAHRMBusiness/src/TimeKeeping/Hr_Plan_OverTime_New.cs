@@ -1,7 +1,6 @@
 using DevExpress.DataAccess.ConnectionParameters;
 using DevExpress.XtraReports.UI;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Collections;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.ShareBusiness.HR;

@@ -1,6 +1,5 @@
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.ClassCollections;
 using System.Data;
 using System.Collections.Generic;
 

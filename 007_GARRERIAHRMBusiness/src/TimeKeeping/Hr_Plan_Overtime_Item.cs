@@ -8,7 +8,6 @@ using GARRERIA.Base;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Security;
-using GARRERIA.Base.CustomForm;
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
 	public class Hr_Plan_Overtime_Item : ObjectBase

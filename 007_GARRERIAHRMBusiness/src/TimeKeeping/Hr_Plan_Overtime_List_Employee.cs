@@ -12,7 +12,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
     /// Holds the overtime-eligible employees for the planning screen in DataTable. It also holds
     /// the lookup tables beside it in DataSet, and it computes shift totals for individual rows.
     /// </summary>
-    public class Hr_Plan_Overtime_List_Employee : ObjectBase
+    public partial class Hr_Plan_Overtime_List_Employee : ObjectBase
     {
         #region Fields
         private DateTime day_create;

@@ -8,16 +8,12 @@ using System.Data.SqlClient;
 
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Interface;
-using GARRERIA.Base.ExpressionDef;
 using GARRERIA.Base.Controls;
 
 using GARRERIA.Base.Systems;
 
-using GARRERIA.Base.ExpressionDef.Complex;
-using GARRERIA.Base.ExpressionDef.Simple;
-using GARRERIA.Base.ExpressionDef.OperatorComperer;
 using System.Data.OleDb;
+using FieldInfo = GARRERIA.Base.Systems.FieldInfo;
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     /// <summary>

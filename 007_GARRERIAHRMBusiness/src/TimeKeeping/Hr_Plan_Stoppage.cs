@@ -9,7 +9,6 @@ using GARRERIA.Base.Utilities;
 using GARRERIA.ShareBusiness;
 
 
-using GARRERIA.Business;
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     public class Hr_Plan_Stoppage : ObjectBase

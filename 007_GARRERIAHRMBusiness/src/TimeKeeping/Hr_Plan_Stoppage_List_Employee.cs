@@ -5,10 +5,7 @@ using System.Data.Common;
 using System.Web;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
-using GARRERIA.HRMBusiness.Global;
-using GARRERIA.Base.Utilities.Logic;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Constants;
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     public class Hr_Plan_Stoppage_List_Employee: ObjectBase

@@ -10,7 +10,7 @@ using System.Linq;
 
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
-    public class Hr_Request_Err_Timekeeping : GARRERIA.Base.Classes.ObjectBase
+    public partial class Hr_Request_Err_Timekeeping : GARRERIA.Base.Classes.ObjectBase
     {
         public bool IsManage;
         public bool isAddNewTran;

@@ -3,7 +3,6 @@
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Security;
-using GARRERIA.Base.Components;
 using GARRERIA.Base.Utilities;
 using System;
 using System.Collections;

@@ -11,5 +11,9 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         private string cc90128dac88f8dc34074cc89f920ab87;
         private string cdb98deaeadb389acb6ab40e420e67d66;
         private DateTime cec625c29f5718c4d74899a282e7abf6e;
+        private bool c7cce5f38e3c7a5dcedaf7de1c7c4083d;
+        private DateTime TKDate_Current;
+        private DateTime TKDate_From;
+        private System.Data.DataTable Table_hr_time_work_v2;
     }
 }

@@ -5,9 +5,7 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Global;
 using GARRERIA.Tools;
 using System.Data.Common;
-using GARRERIA.Base.Classes.Controls;
 using GARRERIA.ShareBusiness;
-using GARRERIA.HRMBusiness.Com;
 
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {

@@ -1,5 +1,4 @@
 using DevExpress.XtraReports.Native;
-using GARRERIA.Base.Utils;
 using GARRERIA.ShareBusiness;
 using System;
 using System.Linq;

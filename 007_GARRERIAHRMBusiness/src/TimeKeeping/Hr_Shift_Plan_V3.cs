@@ -7,7 +7,6 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using System.Data.Common;
 
-using GARRERIA.Base.Database;
 using GARRERIA.Base.Security;
 using GARRERIA.HRMBusiness.HR;
 using GARRERIA.HRMBusiness.PR;

@@ -17,7 +17,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
     /// <summary>
     /// Kế hoạch làm việc
     /// </summary>
-    public class Hr_Shift_Plan_V4 : ObjectBase
+    public partial class Hr_Shift_Plan_V4 : ObjectBase
     {
         public bool show_reason = false;
         Hashtable ht_holiday;

@@ -8,7 +8,6 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness.HR;
-using GARRERIA.HRMBusiness.Constant;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using DbParameter = System.Data.Common.DbParameter;
 using GARRERIA.HRMBusiness.PR;

@@ -6,8 +6,6 @@ using System.Collections.Generic;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Security;
 using GARRERIA.Global.Security;
-using GARRERIA.Global.UtilityMain;
-using GARRERIA.Shared.Business;
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     public class Hr_Switch_Shift_Plan_Detail : ObjectBase

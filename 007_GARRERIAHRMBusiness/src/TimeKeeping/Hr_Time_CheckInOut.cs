@@ -4,7 +4,6 @@ using System.Linq;
 using System.Data;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Reports;
 using GARRERIA.Base.Security;
 using System.Data.Common;
 using Microsoft.Practices.EnterpriseLibrary.Data;

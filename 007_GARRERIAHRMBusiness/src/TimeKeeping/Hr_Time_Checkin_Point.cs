@@ -5,8 +5,6 @@ using System.Collections.Generic;
 
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Utils;
-using GARRERIA.Tools.Utils;
 using GARRERIA.HRMBusiness.HR;
 
 namespace GARRERIA.HRMBusiness.TimeKeeping

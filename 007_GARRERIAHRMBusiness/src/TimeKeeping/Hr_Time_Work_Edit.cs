@@ -5,7 +5,6 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Security;
 using GARRERIA.HRMBusiness.PR;
-using GARRERIA.ShareBusiness.System;
 using GARRERIA.Base.Utilities;
 
 namespace GARRERIA.HRMBusiness.TimeKeeping

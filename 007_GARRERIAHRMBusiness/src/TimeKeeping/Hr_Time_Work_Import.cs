@@ -7,7 +7,6 @@ using System.Data.Common;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness.HR;
 using Microsoft.Practices.EnterpriseLibrary.Global.Utilities;
-using GARRERIA.ShareBusiness.Utilities.Databases;
 
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {

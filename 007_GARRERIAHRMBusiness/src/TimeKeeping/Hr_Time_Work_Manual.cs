@@ -3,8 +3,6 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
     using GARRERIA.Base.Classes;
     using GARRERIA.Base.Systems;
     using GARRERIA.Base.Utilities;
-    using GARRERIA.HRMBusiness.Globals;
-    using GARRERIA.ShareBusiness.Globals;
     using Microsoft.Practices.EnterpriseLibrary.Global.Utilities;
     using System;
     using System.Collections.Generic;

@@ -4,7 +4,6 @@ using System.Data.SqlClient;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Resources;
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     public partial class Hr_Time_Work_Ot_Total_PLC : ObjectBase

@@ -6,7 +6,6 @@ using Microsoft.Practices.EnterpriseLibrary.Global.Utilities;
 using GARRERIA.Base;
 using GARRERIA.Base.Classes;
 using GARRERIA.ShareBusiness;
-using GARRERIA.ShareBusiness.Classes;
 using GARRERIA.ShareBusiness.HR;
 using Functions = GARRERIA.Base.Utilities.Functions;
 

@@ -1,7 +1,5 @@
 using System;
 using System.Data;
-using GARRERIA.Tools.Common;
-using com.garreria.util;
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     public partial class Hr_Time_Work_Tmp : Base.Classes.ObjectBase

@@ -7,11 +7,7 @@ using GARRERIA.Global;
 using System.Data.Common;
 using GARRERIA.HRMBusiness.HR;
 using GARRERIA.ShareBusiness;
-using GARRERIA.HRMBusiness.SYSTEM;
 using GARRERIA.Base.Utilities;
-using GARRERIA.HRMBusiness.TRANSACTION;
-using GARRERIA.HRMBusiness.WORLDCAM;
-using GARRERIA.HRMBusiness.ALL_ORGANIZATIONS;
 
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using GARRERIA.Base.MappingTable;
 using GARRERIA.Base.Classes;
 
 namespace GARRERIA.HRMBusiness.TimeKeeping

@@ -3,10 +3,6 @@ using Microsoft.Practices.EnterpriseLibrary.Global.Utilities;
 using System.Data;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using GARRERIA.Base.Classes;
-using GARRERIA.DAO;
-using Microsoft.Practices.EnterpriseLibrary.Global.Database;
-using Microsoft.Practices.EnterpriseLibrary.Global.DAO.User_Data;
-using Microsoft.Practices.EnterpriseLibrary.Global.DAO.Access_Data;
 using GARRERIA.ShareBusiness.HR;
 
 namespace GARRERIA.HRMBusiness.TimeKeeping

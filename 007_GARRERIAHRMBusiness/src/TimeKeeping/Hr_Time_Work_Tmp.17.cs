@@ -7,9 +7,6 @@ using GARRERIA.Tools;
 using GARRERIA.Base.Systems;
 using GARRERIA.HRMBusiness.Hr;
 using GARRERIA.HRMBusiness.HR;
-using GARRERIA.HRMBusiness.HR_TimeKeeping;
-using GARRERIA.ShareBusiness.Tools;
-using GARRERIA.HRMBusiness.Timekeeping;
 using GARRERIA.HRMBusiness.PR;
 
 namespace GARRERIA.HRMBusiness.TimeKeeping

@@ -4,7 +4,6 @@ using GARRERIA.Base.Security;
 using GARRERIA.Base.Classes;
 
 using System.Data;
-using GARRERIA.ShareBusiness.Business;
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
 	public partial class Hr_Time_Work_Tmp : ObjectBase

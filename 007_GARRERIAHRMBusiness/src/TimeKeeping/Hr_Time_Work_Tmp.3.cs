@@ -1,7 +1,6 @@
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.VersionControl;
 using System;
 using System.Data;
 using System.Text;

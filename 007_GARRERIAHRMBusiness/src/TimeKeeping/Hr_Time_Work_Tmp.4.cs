@@ -4,15 +4,12 @@ using System.Data.Common;
 using System.Text;
 
 using Microsoft.Practices.EnterpriseLibrary.Data;
-using Microsoft.Practices.EnterpriseLibrary.Global.BaseClass;
 using Microsoft.Practices.EnterpriseLibrary.Global.Utilities;
 
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Business;
-using GARRERIA.Base.Common;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.IModule;
 
 using GARRERIA.ShareBusiness.HR;
 using GARRERIA.HRMBusiness.HR;

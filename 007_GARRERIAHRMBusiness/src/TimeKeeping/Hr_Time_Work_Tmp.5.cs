@@ -4,9 +4,6 @@ using System.Data;
 using System.Data.Common;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Global.Variables;
-using GARRERIA.Base.Configs;
-using GARRERIA.Base.DatabaseHelper;
 
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {

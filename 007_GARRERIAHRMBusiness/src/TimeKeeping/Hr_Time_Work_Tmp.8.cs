@@ -7,7 +7,6 @@ using GARRERIA.Base.Utilities;
 using System.Data.Common;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.HRMBusiness.HumanResources;
 
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {

@@ -3,7 +3,6 @@ using System.Data;
 using GARRERIA.Base.Classes;
 using GARRERIA.Tools;
 using Microsoft.Practices.EnterpriseLibrary.Data;
-using GARRERIA.Global.Base;
 
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {

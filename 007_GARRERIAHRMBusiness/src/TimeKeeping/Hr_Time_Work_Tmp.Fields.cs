@@ -19,5 +19,16 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         private DateTime cb8d368a79b7aad7e47559a9683fcd4d0;
         private DateTime ce5dc7a1573e964f931561d3f0c4ad16a;
         private int cf8704336d15a45f7de7a603718d2001b;
+        private string c4ca1059e76dc65ceee271ee18fe982bb;
+        private DateTime currentDate;
+        private System.Data.DataTable dt_TimeWork_Filter;
+        private System.Data.DataTable table_DATA_LOG_TIME;
+        private bool isHoliday;
+        private bool isLoadShiftPlan;
+        private bool isRegularInMinute;
+        private bool isShiftInSameDay;
+        private string textFilter;
+        private DateTime DateWork;
+        private bool DoNothing;
     }
 }

@@ -5,7 +5,6 @@ using System.Data;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Classes;
-using GARRERIA.ShareBusiness.Business;
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
 	

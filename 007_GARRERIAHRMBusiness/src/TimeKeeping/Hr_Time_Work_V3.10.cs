@@ -1,6 +1,3 @@
-using GARRERIA.Base.Interfaces;
-using GARRERIA.HRMBusiness.Base;
-using GARRERIA.Share.Base.Classes;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using System;
 using System.Data;

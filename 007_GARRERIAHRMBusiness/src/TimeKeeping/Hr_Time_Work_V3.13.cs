@@ -4,35 +4,15 @@ using System.Timers;
 
 
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Interfaces;
-using GARRERIA.Base.Define;
-using GARRERIA.CDSDatabaseManager;
-using GARRERIA.Base.Parameters;
-using GARRERIA.Base.Reports;
 using GARRERIA.Tools;
 
-using GARRERIA.ShareBusiness.Contants;
-using GARRERIA.ShareBusiness.Parameters;
 
 using GARRERIA.HRMBusiness.Common;
-using GARRERIA.HRMBusiness.Calculates;
-using GARRERIA.HRMBusiness.Administration;
-using GARRERIA.HRMBusiness.Employees;
-using GARRERIA.HRMBusiness.Objects;
-using GARRERIA.HRMBusiness.Reports;
-using GARRERIA.HRMBusiness.Datalog;
-using GARRERIA.HRMBusiness.Payrolls;
-using GARRERIA.HRMBusiness.PayrollsReports;
 using GARRERIA.HRMBusiness.TimeKeeping;
-using GARRERIA.HRMBusiness.SocialInsurences;
-using GARRERIA.HRMBusiness.UserManagement;
-using GARRERIA.HRMBusiness.Categories;
-using GARRERIA.HRMBusiness.ShareBussiness;
 using System.Net.Http;
 using System.Security.Cryptography;
 using System.Resources;
 using System.Windows.Forms;
-using GARRERIA.Global.Common;
 
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {

@@ -1,7 +1,6 @@
 using GARRERIA.Base;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Security;
-using GARRERIA.Global.Libraries;
 using GARRERIA.Tools;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using System.Data;

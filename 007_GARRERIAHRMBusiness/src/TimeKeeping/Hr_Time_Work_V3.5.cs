@@ -4,12 +4,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping {
     using System.Data.Common;
     using GARRERIA.Base.Classes;
     using GARRERIA.Base.Systems;
-    using GARRERIA.Base.Tables;
     using GARRERIA.Global;
-    using GARRERIA.HRMBusiness.DefineDatas;
-    using GARRERIA.HRMBusiness.TimeKeeping.Report;
-    using GARRERIA.HRMBusiness.TimeKeeping.Sys;
-    using GARRERIA.ShareBusiness.DefineDatas;
     
     public partial class Hr_Time_Work_V3 : ObjectBase {
 

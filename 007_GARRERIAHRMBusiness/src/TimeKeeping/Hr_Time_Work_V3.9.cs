@@ -3,7 +3,6 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
     using GARRERIA.Base;
     using GARRERIA.Base.Classes;
     using GARRERIA.ShareBusiness.HR;
-    using GARRERIA.ShareBusiness.System;
     using Microsoft.Practices.EnterpriseLibrary.Global;
     using System;
     using System.Data;

@@ -20,5 +20,30 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         private bool cd16997980e3ede52ca7e85bd307c0cc1;
         private DateTime ce5dc7a1573e964f931561d3f0c4ad16a;
         private int cf8704336d15a45f7de7a603718d2001b;
+        private const string Employee_List = "Employee_List";
+        private const string Leave_List = "Leave_List";
+        private const string Shift_List = "Shift_List";
+        private System.Data.DataTable c054437dbcf941561c09ac3317d27d58d;
+        private string c19ff2c2e977f777094c05d0b473b8762;
+        private string c26e9c07287465ba458c65d69339f3e18;
+        private string c2bcbd113b373bd5167ef4075e8e35ffb;
+        private int c34e108af1aede09d36a69f663cce251a;
+        private string c56d1cec44e9f763b752919d6f2dca4a1;
+        private string c8dc464d7c860e173f3eaf6adff044e8f;
+        private string cb00d5f3c4e3316b2824a60db590e8f32;
+        private DateTime dt_server;
+        private DateTime dt_value;
+        private DateTime m_dteCurTime;
+        private System.Data.DataTable _tmptable;
+        private System.Data.DataTable dtEployeeStatus;
+        private bool m_blnIsHoliday;
+        private bool m_blnLoadShiftPlan;
+        private bool m_blnShowNextDay;
+        private bool show_Nothing_Clock;
+        private string organizationFilter;
+        private DateTime CurrentDate;
+        private DateTime Day;
+        private bool Main_AWS;
+        private string MStrOrgFilter;
     }
 }

@@ -1,10 +1,7 @@
 using System;
 using System.Data;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.DataAccess;
 using GARRERIA.Base.Systems;
-using GARRERIA.Share.DataAccess;
-using GARRERIA.Tools.MessageTranslation;
 using A=GARRERIA.Global.A;
 using B = GARRERIA.Global.B;
 using GARRERIA.Tools;

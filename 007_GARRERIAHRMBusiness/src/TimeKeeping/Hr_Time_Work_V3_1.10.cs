@@ -1,7 +1,5 @@
 using System;
 using System.Data;
-using GARRERIA.Global.Functions;
-using GARRERIA.Global.Collections;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 

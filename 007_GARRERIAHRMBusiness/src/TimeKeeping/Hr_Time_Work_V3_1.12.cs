@@ -3,18 +3,13 @@ using GARRERIA.Base.Classes;
 using GARRERIA.HRMBusiness.HR;
 using System;
 using GARRERIA.ShareBusiness.HR;
-using GARRERIA.Tools.Convert;
 using HtmlAgilityPack;
 using Newtonsoft.Json;
 using Interop.zkemkeeper;
 using System.Data.Common;
 using System.Net.Http;
 using GARRERIA.Base.Systems;
-using GARRERIA.Tools.Strings;
-using GARRERIA.HRMBusiness.CMS;
 using GARRERIA.Global;
-using GARRERIA.Base.DBMain;
-using GARRERIA.Tools.Date;
 
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {

@@ -2,12 +2,10 @@ using System;
 using System.Data;
 using System.Data.Common;
 using System.Text;
-using GARRERIA.Tools.Functions;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using System.Windows.Forms;
 using GARRERIA.ShareBusiness.HR;
-using GARRERIA.Tools.Extensions;
 using GARRERIA.HRMBusiness.PR;
 using GARRERIA.HRMBusiness.HR;
 

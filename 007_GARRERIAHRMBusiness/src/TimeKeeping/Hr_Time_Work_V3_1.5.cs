@@ -2,11 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Constructors;
 using  GARRERIA.Base.Systems;
-using GARRERIA.Base.Objects;
-using GARRERIA.Base.Components;
-using GARRERIA.Base.Libraries;
 
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {

@@ -8,10 +8,7 @@ using System.Data.SqlClient;
 using System.Net;
 using System.Net.Mail;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Collections;
-using GARRERIA.Base.PublicClasses;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Xpo;
 using GARRERIA.Base.Utilities;
 using System.Security.Cryptography;
 

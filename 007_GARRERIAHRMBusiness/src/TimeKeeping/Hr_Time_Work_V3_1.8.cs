@@ -3,17 +3,10 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Collections;
-using GARRERIA.Tools.Import;
 using GARRERIA.Tools;
 using System.Windows.Forms;
-using GARRERIA.ShareBusiness.Commons;
-using GARRERIA.BusinessRule.DB;
 using GARRERIA.Base.Utilities;
-using GARRERIA.ShareBusiness.Utilities;
 using System.Data.SqlClient;
-using GARRERIA.ShareBusiness.DataInteraction;
-using GARRERIA.ShareBusiness.Resources;
-using GARRERIA.ShareBusiness.Classes;
 
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {

@@ -3,14 +3,12 @@ using System.Data;
 using System.Data.Common;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using GARRERIA.Base.Classes;
-using GARRERIA.Tools.TypedValues;
 using GARRERIA.ShareBusiness;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness.HR;
 using System.Linq;
 using GARRERIA.ShareBusiness.HR;
-using GARRERIA.ShareBusiness.Sys;
 using System.Collections.Generic;
 
 namespace GARRERIA.HRMBusiness.TimeKeeping

@@ -1,11 +1,8 @@
-using GARRERIA.HRMBusiness.Admin;
-using GARRERIA.HRMBusiness.General;
 using GARRERIA.HRMBusiness.Time;
 using Login = GARRERIA.HRMBusiness.Share.Login;
 using System;
 using System.Data.SqlClient;
 using System.Windows.Forms;
-using GARRERIA.HRMBusiness.Sys.Hr_Employee;
 
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {

@@ -4,26 +4,14 @@ using System.Data;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using Microsoft.Practices.EnterpriseLibrary.Data;
-using GARRERIA.HRMBusiness.ExtFunction;
 using GARRERIA.HRMBusiness.HR;
 using GARRERIA.ShareBusiness.HR;
 using Microsoft.Practices.EnterpriseLibrary.Global.Utilities;
 using GARRERIA.Base.Utilities;
-using GARRERIA.HRMBusiness.Sys;
-using GARRERIA.Base.Interfaces;
-using GARRERIA.HRMBusiness.Holiday;
 using DevExpress.Xpo;
-using GARRERIA.Base.Idf;
-using GARRERIA.Base.Classses;
-using GARRERIA.HRMBusiness.DevObject;
-using HRM.Business.Sys;
 using DevExpress.Xpo.DB;
 using GARRERIA.ShareBusiness;
-using GARRERIA.HRMDev.HR.Business;
-using GARRERIA.HRMBusiness.TimeKeeping.SyncAttended;
 using static GARRERIA.HRMBusiness.PayRoll.Pay_tblPayInPutInfoStr;
-using GARRERIA.HRMBusiness.rpt.HR;
-using GARRERIA.HRMBusiness.Utilities;
 using MimeKit.Tnef;
 
 namespace GARRERIA.HRMBusiness.TimeKeeping

@@ -2,7 +2,6 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.HRMBusiness.HR;
 using GARRERIA.ShareBusiness.HR;
-using GARRERIA.ShareBusiness.HR.Util;
 using System;
 using System.Data;
 

@@ -6,19 +6,12 @@ using System.Net.Http;
 using HtmlAgilityPack;
 using GARRERIA.Tools;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Updates;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using System.Data.SqlClient;
 using System.Data.Common;
 using GARRERIA.Global;
-using GARRERIA.HRMBusiness.WebAPI;
-using GARRERIA.HRMBusiness.Responsitories.GARRERIA.HRMBusiness.Responsitories;
-using GARRERIA.HRMBusiness.DataIO.Responsitory;
-using GARRERIA.HRMBusiness.Time_Keeping;
 using Newtonsoft.Json;
-using System.Data.Entity;
-using GARRERIA.Base.Systems.Interface;
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     public partial class Hr_Time_Work_V4 : ObjectBase

@@ -4,12 +4,8 @@ using System.Data;
 using System.Data.Common;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using GARRERIA.Tools;
-using GARRERIA.Base.Constants;
-using GARRERIA.Base.Clients;
-using GARRERIA.Base.CommandParameters;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.EventLogic;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Global;
 

@@ -1,11 +1,8 @@
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.DataBase;
-using GARRERIA.DataProcessing;
 using GARRERIA.Global;
 using GARRERIA.ShareBusiness.HR;
-using GARRERIA.ShareBusiness.Report;
 using GARRERIA.Tools;
 using HtmlAgilityPack;
 using Newtonsoft.Json;

@@ -3,7 +3,6 @@ using System;
 using System.Data;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Systems.Constants;
 #endregion using references
 
 namespace GARRERIA.HRMBusiness.TimeKeeping

@@ -4,7 +4,6 @@ using GARRERIA.Base.Business;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.HRMBusiness.CBO.CBOTimeKeeping;
 using GARRERIA.HRMBusiness.PR;
 using System;
 using System.Collections;

@@ -7,16 +7,11 @@ using System.Data.OleDb;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Attribute;
 using GARRERIA.Base.Business;
 using GARRERIA.Base.Classes;
 using GARRERIA.ShareBusiness.HR;
 using GARRERIA.HRMBusiness.HR;
 using GARRERIA.HRMBusiness.PR;
-using GARRERIA.ShareBusiness.ST;
-using GARRERIA.HRMBusiness.ST;
-using GARRERIA.Tools.TimeWorking;
-using GARRERIA.ShareBusiness.TimeKeeping;
 using System.Threading;
 using static GARRERIA.Base.Systems.GARRERIAGlobalFunction;
 

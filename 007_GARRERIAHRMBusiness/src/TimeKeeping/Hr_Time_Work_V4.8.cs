@@ -4,7 +4,6 @@ using System.Data;
 using System.Data.SqlClient;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Resources;
 using GARRERIA.Base.Systems;
 using System.Windows.Forms;
 using System.Data.Common;
@@ -16,7 +15,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Security.Policy;
 using System.Configuration;
-using GARRERIA.HRMBusiness.HrLibs;
 
 namespace GARRERIA.HRMBusiness.TimeKeeping
     {

@@ -1,7 +1,6 @@
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness.HR;
-using GARRERIA.HRMBusiness.HR.AutoMail;
 using GARRERIA.ShareBusiness.HR;
 using System;
 using System.Data;

@@ -5,7 +5,6 @@ using System.Collections;
 using System.Collections.Generic;
 
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.PathConfig;
 using GARRERIA.Base.Systems;
 
 using Microsoft.Practices.EnterpriseLibrary.Data;

@@ -3,7 +3,6 @@ using System.Data;
 using System.Collections;
 using DevExpress.Xpo;
 using GARRERIA.Base.Systems;
-using GARRERIA.HRMBusiness.HrDB;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Global.Utilities;

@@ -4,16 +4,10 @@ using System.Linq;
 using System.Data;
 using GARRERIA.Base.Business;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.HelperClasses;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.HRMBusiness.HR.Others;
-using GARRERIA.HRMBusiness.TimeKeeping.XmlMetadata;
-using GARRERIA.Tools.MasterDb.DataAccess;
 using GARRERIA.HRMBusiness.HR;
-using GARRERIA.HRMBusiness.Tool;
 using GARRERIA.ShareBusiness.HR;
-using GARRERIA.ShareBusiness.Interface;
 
 #endregion
 

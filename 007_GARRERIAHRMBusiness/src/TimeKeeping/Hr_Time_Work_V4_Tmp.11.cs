@@ -4,10 +4,8 @@ using System.Data;
 using GARRERIA.Tools;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Global.Systems;
 using GARRERIA.ShareBusiness;
 using GARRERIA.ShareBusiness.HR;
-using GARRERIA.Global.Utils;
 
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {

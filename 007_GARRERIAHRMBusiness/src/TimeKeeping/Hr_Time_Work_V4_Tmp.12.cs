@@ -4,15 +4,9 @@ using System.Data.Common;
 
 using GARRERIA.Base.Systems;
 using GARRERIA.Tools;
-using GARRERIA.Base.Constants;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.APIs;
 
-using GARRERIA.ShareBusiness.BC.Sp;
 using GARRERIA.ShareBusiness.HR;
-using GARRERIA.Global.BC.Sp;
-using GARRERIA.Global.BC.Hr;
-using GARRERIA.HRMBusiness.Companies;
 using GARRERIA.HRMBusiness.TimeKeeping;
 
 using Microsoft.Practices.EnterpriseLibrary.Data;

@@ -4,20 +4,10 @@ using System.Linq;
 using System.Data.Sql;
 using System.Data.SqlClient;
 using GARRERIA.Base.Systems;
-using GARRERIA.Global.DALCommon;
-using GARRERIA.Global.DALHelper;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Interfaces;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Data;
-using GARRERIA.Base.Types;
-using GARRERIA.ShareBusiness.ServiceAccess;
-using GARRERIA.ShareBusiness.Main.Sys_Log_Utils;
-using GARRERIA.ShareBusiness.ThuTuc;
-using GARRERIA.Global.DALTransactionSqls;
 using DevExpress.XtraPrinting;
-using GARRERIA.ShareBusiness.Main.Sys_Session_Utils;
-using GARRERIA.HRMBusiness.Main.Hr_Time_Config_Utils;
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     public partial class Hr_Time_Work_V4_Tmp : ObjectBase

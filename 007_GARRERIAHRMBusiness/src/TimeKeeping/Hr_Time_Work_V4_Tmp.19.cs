@@ -2,8 +2,6 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     using GARRERIA.Base.Classes;
     using GARRERIA.Base.Systems;
-    using GARRERIA.Global.Function;
-    using GARRERIA.ShareBusiness.Classes;
     using GARRERIA.Tools;
     using HtmlAgilityPack;
     using Newtonsoft.Json;
@@ -17,7 +15,6 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
     using System.Timers;
     using System.Web.UI.WebControls;
     using System.Windows.Forms;
-    using zkemkeeper;
 
     public partial class Hr_Time_Work_V4_Tmp : ObjectBase
     {

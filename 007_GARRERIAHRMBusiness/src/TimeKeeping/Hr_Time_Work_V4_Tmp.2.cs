@@ -1,9 +1,6 @@
 using System;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.CustomAttribute.Hiperlink;
-using GARRERIA.Base.Interfaces;
 using GARRERIA.Base.Systems;
-using GARRERIA.Share.Classes;
 using System.Data;
 using System.Data.SqlClient;
 using System.Security.Policy;

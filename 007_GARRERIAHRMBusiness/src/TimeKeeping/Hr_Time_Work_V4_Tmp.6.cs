@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Data.Common;
 
-using GARRERIA.Tools.Ulti;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 

@@ -8,13 +8,9 @@ using System.Data.Common;
 using System.Data.OleDb;
 using System.Net;
 using System.Net.Mail;
-using GARRERIA.Base.Exceptions;
-using GARRERIA.Base.Interfaces;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Helpers;
-using GARRERIA.Base.RibbonBar;
 using GARRERIA.HRMBusiness.HR;
 using GARRERIA.ShareBusiness.HR;
 

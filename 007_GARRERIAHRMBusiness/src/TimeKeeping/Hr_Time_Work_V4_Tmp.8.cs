@@ -6,15 +6,10 @@ using System.Data.Common;
 using System.Data.SqlClient;
 using System.Reflection;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Resources;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.ConnectDb;
-using GARRERIA.Global.Enum;
 using GARRERIA.HRMBusiness.PR;
-using GARRERIA.HRMBusiness.SA;
-using GARRERIA.HRMBusiness.Scripts;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 
 #endregion

@@ -4,8 +4,6 @@ using System.Data;
 using System.Data.Common;
 using GARRERIA.Base;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.MyException;
-using GARRERIA.Base.Transaction;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.HRMBusiness.JobOfferManagement;

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Exceptions;
 using GARRERIA.HRMBusiness.JobOfferManagement;
 
 

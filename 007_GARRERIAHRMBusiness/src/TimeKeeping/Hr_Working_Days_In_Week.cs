@@ -6,7 +6,6 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using System.Data.Common;
 using GARRERIA.Base.Security;
-using GARRERIA.Base.Exceptions;
 using GARRERIA.Base.Utilities;
 
 namespace GARRERIA.HRMBusiness.TimeKeeping

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Objects;
 using System.Data.Common;
 using GARRERIA.Base.Security;
 

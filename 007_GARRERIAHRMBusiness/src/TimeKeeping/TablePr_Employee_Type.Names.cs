@@ -6,6 +6,6 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         public const string ID = "ID";
         public const string INFO = "INFO";
         public const string NAME_COL = "NAME_COL";
-        public const string NORMAL_ID = "NORMAL_ID";
+        public const int NORMAL_ID = 0;
     }
 }

@@ -21,7 +21,6 @@ using MimeKit;
 using GARRERIA.Global;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Enums;
 using GARRERIA.Base;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness;

@@ -4,6 +4,6 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
     internal static partial class TimeKeeping_Param
     {
         public const string HOUR_WORK_FORMAT_NUMBER = "HOUR_WORK_FORMAT_NUMBER";
-        public const string ROUND_LOGTIME = "ROUND_LOGTIME";
+        public const int ROUND_LOGTIME = 0;
     }
 }

@@ -1,6 +1,3 @@
-using GARRERIA.Base.Modules;
-using GARRERIA.Base.Owners;
-using GARRERIA.Base.Structures;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using Microsoft.Practices.EnterpriseLibrary.Data;

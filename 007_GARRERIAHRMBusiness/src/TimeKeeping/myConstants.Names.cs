@@ -3,7 +3,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class myConstants
     {
-        public const string Boolean_False = "Boolean_False";
+        public const bool Boolean_False = false;
         public const string Boolean_True = "Boolean_True";
         public const string Empty_System_Data_Object = "Empty_System_Data_Object";
         public const string Field_Country = "Field_Country";
@@ -18,25 +18,25 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         public const string Field_SearchVersionNumber = "Field_SearchVersionNumber";
         public const string Field_Serialnumber = "Field_Serialnumber";
         public const string Field_Usage = "Field_Usage";
-        public const string Index_0 = "Index_0";
-        public const string Index_1 = "Index_1";
-        public const string Index_10 = "Index_10";
-        public const string Index_11 = "Index_11";
-        public const string Index_12 = "Index_12";
-        public const string Index_13 = "Index_13";
-        public const string Index_14 = "Index_14";
-        public const string Index_2 = "Index_2";
-        public const string Index_3 = "Index_3";
-        public const string Index_4 = "Index_4";
-        public const string Index_5 = "Index_5";
-        public const string Index_6 = "Index_6";
-        public const string Index_7 = "Index_7";
-        public const string Index_8 = "Index_8";
-        public const string Index_9 = "Index_9";
+        public const int Index_0 = 0;
+        public const int Index_1 = 0;
+        public const int Index_10 = 0;
+        public const int Index_11 = 0;
+        public const int Index_12 = 0;
+        public const int Index_13 = 0;
+        public const int Index_14 = 0;
+        public const int Index_2 = 0;
+        public const int Index_3 = 0;
+        public const int Index_4 = 0;
+        public const int Index_5 = 0;
+        public const int Index_6 = 0;
+        public const int Index_7 = 0;
+        public const int Index_8 = 0;
+        public const int Index_9 = 0;
         public const string Method_CheckExtMachines = "Method_CheckExtMachines";
         public const string Method_InsertOrUpdateRemote = "";
         public const string Method_pro_Remote_MachineNumber_Generate = "Method_pro_Remote_MachineNumber_Generate";
-        public const string One_Number = "One_Number";
+        public const int One_Number = 0;
         public const string Param_MchNumberGenerate_SerialNumber = "Param_MchNumberGenerate_SerialNumber";
         public const string Param_SerialNumber = "Param_SerialNumber";
         public const string Pro_Remote_MchNumberGenerate_Already_Exists = "Pro_Remote_MchNumberGenerate_Already_Exists";

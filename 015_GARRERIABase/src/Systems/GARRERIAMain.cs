@@ -67,6 +67,8 @@ namespace GARRERIA.Base.Systems
 			DEMO = true;
 
 			InitializeDatabase();
+			// The system tables the managers cache are in the same local database.
+			SysCacheVista = DbMain;
 			Initialize();
 			GARRERIAGetServer();
 

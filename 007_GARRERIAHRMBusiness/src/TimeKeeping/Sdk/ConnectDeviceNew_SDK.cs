@@ -7,7 +7,6 @@ using System.Data;
 using System.Data.Common;
 using System.Data.SqlClient;
 using System.Text;
-using zkemkeeper;
 
 namespace GARRERIA.HRMBusiness.TimeKeeping.Sdk
 {

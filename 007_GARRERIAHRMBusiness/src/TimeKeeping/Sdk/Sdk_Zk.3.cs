@@ -3,20 +3,9 @@ using System;
 using System.Data;
 using GARRERIA.Base.Systems;
 using System.Net.NetworkInformation;
-using GARRERIA.HRM.Data;
-using GARRERIA.HRM.Data.TimeKeeping;
-using GARRERIA.Shared.BusinessObject.Impl;
-using GARRERIA.Shared.IBusinessObject;
-using GARRERIA.HRM.QueryBuilder;
-using GARRERIA.Shared.ValueObject.Impl;
-using GARRERIA.HRMBusiness.TimeKeeping.VOClass;
-using GARRERIA.HRMBusiness.Sys.QueryBuilder;
 using GARRERIA.Tools;
 using GARRERIA.Base;
 using GARRERIA.HRMBusiness.TimeKeeping;
-using GARRERIA.Shared.ValueObject.DevExpress;
-using GARRERIA.HRMBusiness.VOClass;
-using GARRERIA.HRM.ValueObject.Impl;
 
 namespace GARRERIA.HRMBusiness.TimeKeeping.Sdk
 {

@@ -185,6 +185,14 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
 	}
 }
 
+namespace GARRERIA.HRMBusiness.SI
+{
+	internal static class W
+	{
+		internal static string Y(string key) { return string.Empty; }
+	}
+}
+
 namespace GARRERIA.HRMBusiness.CheckInOut
 {
 	internal static class StringTable

@@ -1,0 +1,8 @@
+// Names that Hr_Time_Checkinout_Map.7.cs read as ObjectSystem.X.
+namespace GARRERIA.HRMBusiness.CheckInOut
+{
+    internal static partial class ObjectSystem
+    {
+        public const string DateFormatString = "DateFormatString";
+    }
+}

@@ -1,0 +1,9 @@
+// Names that Pr_Employee_Salary_Base_NS_Edit.cs read as Globals.X.
+namespace GARRERIA.HRMBusiness.PR
+{
+    internal static partial class Globals
+    {
+        public const string Array_Global_Separators = "Array_Global_Separators";
+        public const string GARRERIA_DS_SEPARATOR = "GARRERIA_DS_SEPARATOR";
+    }
+}

@@ -1,0 +1,7 @@
+// Names that Hr_Time_Work_V3.14.cs read as AppData.X.
+namespace GARRERIA.HRMBusiness.TimeKeeping
+{
+    internal static partial class AppData
+    {
+    }
+}
