@@ -31,7 +31,12 @@ INSERT INTO SYS_TRAN (TRAN_ID, TRAN_NAME, TRAN_CLASS, MODULE_ID, IS_LISTING) VAL
 
 INSERT INTO system_var (system_var_id, system_var_value, var_value_type) VALUES
     ('IS_CHILD_SITE', 'N', 'System.Boolean'),
-    ('NUMBER_WORKSTATION', '10', 'System.Integer');
+    ('NUMBER_WORKSTATION', '10', 'System.Integer'),
+    -- No separate log database.
+    ('DBLOG', '', '.'),
+    ('DBLOGSERVER', '', '.'),
+    ('DBLOGUSER', '', '.'),
+    ('DBLOGPASSWORD', '', '.');
 
 INSERT INTO SYS_SYSTEMVAR (VAR_NAME, VAR_VALUE) VALUES
     ('WORKSTATION_ID', '1'),

@@ -1,14 +1,20 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using DevExpress.XtraBars.Ribbon;
+using GARRERIA.AccUI.Systems;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using Mono.Data.Sqlite;
 using Xunit;
+
+// One program at a time: the forms of two tests must not run side by side.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace GARRERIA.Tests
 {
@@ -48,47 +54,84 @@ namespace GARRERIA.Tests
 			throw new MissingFieldException(owner.GetType().Name, name);
 		}
 
-		[Fact]
-		public void SeededUserLogsInAndWrongPasswordIsRefused()
+		/// <summary>
+		/// Runs start on a fresh database; at each login form shown, the user ADMIN gives the next of
+		/// the passwords, and every other form the program opens is handed to other. Messages
+		/// shown are collected.
+		/// </summary>
+		internal static void Start(List<string> messages, Action start, Action<Form> other, params string[] passwords)
 		{
 			NewDatabase();
-			List<string> messages = new List<string>();
 			Action<string> shown = text => messages.Add(text);
 			GARRERIAMessageBox.Shown += shown;
 			int step = 0;
 			Timer timer = new Timer { Interval = 200 };
 			timer.Tick += delegate
 			{
-				FrmLogin login = null;
-				foreach (Form form in Application.OpenForms)
-					if (form is FrmLogin)
-						login = (FrmLogin)form;
-				if (login == null)
-					return;
-				DevExpress.XtraEditors.ComboBoxEdit company = Field<GARRERIASingleComboCom>(login, "txtCompany_Name").ComboBox;
-				company.SelectedItem = company.Properties.Items[0];
-				Field<GARRERIATextCom>(login, "txtUser_Id").Textbox.EditValue = "ADMIN";
-				Field<GARRERIATextCom>(login, "txtPassword").Textbox.EditValue = step == 0 ? "wrong" : "admin";
-				step++;
-				Field<GARRERIAButton>(login, "btnOk").PerformClick();
+				foreach (Form form in new List<Form>(Application.OpenForms.Cast<Form>()))
+				{
+					FrmLogin login = form as FrmLogin;
+					if (login == null)
+					{
+						if (form.Visible)
+							other(form);
+						continue;
+					}
+					if (step == passwords.Length)
+						return;
+					DevExpress.XtraEditors.ComboBoxEdit company = Field<GARRERIASingleComboCom>(login, "txtCompany_Name").ComboBox;
+					company.SelectedItem = company.Properties.Items[0];
+					Field<GARRERIATextCom>(login, "txtUser_Id").Textbox.EditValue = "ADMIN";
+					Field<GARRERIATextCom>(login, "txtPassword").Textbox.EditValue = passwords[step];
+					step++;
+					Field<GARRERIAButton>(login, "btnOk").PerformClick();
+				}
 			};
 			try
 			{
-				GARRERIAMain main = new GARRERIAMain();
 				timer.Start();
-				main.Run();
-				timer.Stop();
-
-				Assert.Contains("Password is incorrect.", messages);
-				Assert.Equal(2, step);
-				Assert.Equal("ADMIN", main.UserInfo.UserID);
-
+				start();
+				Assert.Equal(passwords.Length, step);
 			}
 			finally
 			{
 				timer.Dispose();
 				GARRERIAMessageBox.Shown -= shown;
 			}
+		}
+
+		[Fact]
+		public void SeededUserLogsInAndWrongPasswordIsRefused()
+		{
+			List<string> messages = new List<string>();
+			GARRERIAMain main = new GARRERIAMain();
+			Start(messages, main.Run, form => { }, "wrong", "admin");
+			Assert.Contains("Password is incorrect.", messages);
+			Assert.Equal("ADMIN", main.UserInfo.UserID);
+		}
+
+		/// <summary>
+		/// The program's entry point opens the accounting main window after login; the company
+		/// type SALE of the database hides the costing page and keeps the warehouse page.
+		/// </summary>
+		[Fact]
+		public void ProgramOpensTheAccountingMainWindow()
+		{
+			List<string> messages = new List<string>();
+			RibbonControl ribbon = null;
+			Start(messages, () => Startup.Main(), form =>
+			{
+				if (form is MainFormAcc)
+				{
+					ribbon = Field<RibbonControl>(form, "ribbonControl");
+					form.Close();
+				}
+			}, "admin");
+			Assert.Empty(messages);
+			Assert.NotNull(ribbon);
+			Assert.Equal(9, ribbon.Pages.Count);
+			Assert.False(ribbon.Pages.Cast<RibbonPage>().Single(page => page.Name == "tabItemGiathanh").Visible);
+			Assert.True(ribbon.Pages.Cast<RibbonPage>().Single(page => page.Name == "tabItemKho").Visible);
 		}
 	}
 }

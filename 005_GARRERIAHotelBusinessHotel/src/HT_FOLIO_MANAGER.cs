@@ -11,13 +11,8 @@ using System.Collections;
 using System.Collections.Generic;
 
 using GARRERIA.Global;
-using GARRERIA.Tools.StringHelper;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.BusinessAccess.Db;
-using GARRERIA.Base.BusinessEntity;
-using GARRERIA.AccBusiness.Common;
-using GARRERIA.Base.Template;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Business;
 using GARRERIA.Base.Security;

@@ -3,13 +3,11 @@ using System.Data;
 using System.Data.Common;
 
 using GARRERIA.Base.Business;
-using GARRERIA.Base.Model;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Classes;
 using GARRERIA.ShareBusiness.Hotel;
-using GARRERIA.Base.Checks;
 using GARRERIA.Global;
 
 namespace GARRERIA.HotelBusiness.Hotel
@@ -18,7 +16,7 @@ namespace GARRERIA.HotelBusiness.Hotel
     /// Message data object over HT_MESSAGE; rows are restricted to the current organization through
     /// IsOrganizationFilter, which every constructor sets before any load.
     /// </summary>
-    public class Ht_Message : ObjectBase
+    public partial class Ht_Message : ObjectBase
     {
         /// <summary>
         /// Folio key used only by ReLoadGuest to limit the DM_GUEST lookup to the guests attached

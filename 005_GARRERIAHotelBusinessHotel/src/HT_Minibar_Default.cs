@@ -3,13 +3,11 @@ using System.Data;
 using System.Data.Common;
 
 using GARRERIA.Base.Business;
-using GARRERIA.Base.Model;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Classes;
 using GARRERIA.ShareBusiness.Hotel;
-using GARRERIA.Base.Checks;
 
 namespace GARRERIA.HotelBusiness.Hotel
 {

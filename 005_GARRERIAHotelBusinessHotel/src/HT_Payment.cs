@@ -3,12 +3,10 @@ using System.Data;
 using System.Data.Common;
 
 using GARRERIA.Base.Business;
-using GARRERIA.Base.Model;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Security;
-using GARRERIA.Base.Checks;
 
 namespace GARRERIA.HotelBusiness.Hotel
 {

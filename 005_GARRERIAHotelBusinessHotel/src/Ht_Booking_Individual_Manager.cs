@@ -10,10 +10,10 @@ using GARRERIA.Tools;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Utilities;
-using GARRERIA.ShareBusiness.Hotel.HotelEnum;
+using static GARRERIA.ShareBusiness.Hotel.HotelEnum;
 using GARRERIA.Global.Utilities;
+using Functions = GARRERIA.Base.Utilities.Functions;
 using GARRERIA.ShareBusiness;
-using GARRERIA.ShareBusiness.Accounting;
 
 
 namespace GARRERIA.HotelBusiness.Hotel

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Data;
 using System.Data.Common;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Databases;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Systems;
@@ -20,7 +19,7 @@ using FolioUseIn = GARRERIA.ShareBusiness.Hotel.HotelEnum.FolioUseIn;
 using Gender = GARRERIA.ShareBusiness.Hotel.HotelEnum.Gender;
 namespace GARRERIA.HotelBusiness.Hotel
 {
-    public class Ht_Booking_Manager : ManagerBase
+    public partial class Ht_Booking_Manager : ManagerBase
     {
         public Ht_Booking ht_booking;
         public Ht_Booking_Detail ht_booking_detail;

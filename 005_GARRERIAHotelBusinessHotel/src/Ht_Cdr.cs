@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Security;
-using GARRERIA.Base.Errors;
 
 namespace GARRERIA.HotelBusiness.Hotel
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Errors;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Systems;
 

@@ -3,11 +3,9 @@ using System.Collections.Generic;
 using System.Data;
 
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Errors;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Systems;
 using GARRERIA.ShareBusiness.Hotel;
-using GARRERIA.ShareBusiness.MaSysAdm;
 using GARRERIA.ShareBusiness.Acc;
 
 namespace GARRERIA.HotelBusiness.Hotel

@@ -10,7 +10,7 @@ using GARRERIA.Base.Dar.Object;
 using GARRERIA.Tools;
 using GARRERIA.ShareBusiness.Hotel;
 using FolioStatus = GARRERIA.ShareBusiness.Hotel.HotelEnum.FolioStatus;
-using GARRERIA.Global; using DBAD = GARRERIA.Base.Database; using TLS = GARRERIA.Tools; 
+using GARRERIA.Global; using TLS = GARRERIA.Tools; 
 
 namespace GARRERIA.HotelBusiness.Hotel
 {

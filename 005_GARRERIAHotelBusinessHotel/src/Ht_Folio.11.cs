@@ -5,9 +5,7 @@ using System.Data;
 using System.Data.Common;
 
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Enums;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Utils;
 using GARRERIA.ShareBusiness.Hotel;
 
 #endregion

@@ -6,9 +6,8 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Business;
-using GARRERIA.ShareBusiness.Hotel.HotelEnum;
+using static GARRERIA.ShareBusiness.Hotel.HotelEnum;
 using Microsoft.Practices.EnterpriseLibrary.Data;
-using GARRERIA.Base.Data;
 using GARRERIA.ShareBusiness.Hotel;
 using GARRERIA.HotelBusiness;
 

@@ -5,7 +5,6 @@ using System.Data;
 using System.Data.Common;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Interfaces;
 using GARRERIA.Base.Utilities;
 using GARRERIA.ShareBusiness.Hotel;
 using FolioUseIn = GARRERIA.ShareBusiness.Hotel.HotelEnum.FolioUseIn;

@@ -8,7 +8,7 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 
-using GARRERIA.ShareBusiness.Hotel.HotelEnum;
+using static GARRERIA.ShareBusiness.Hotel.HotelEnum;
 
 namespace GARRERIA.HotelBusiness.Hotel
 {

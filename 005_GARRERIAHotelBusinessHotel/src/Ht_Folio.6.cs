@@ -51,8 +51,8 @@ namespace GARRERIA.HotelBusiness.Hotel
             // nothing to bill, so the user is not asked.
             if (czPercent == 0 && czAmount == 0)
                 return null;
-            string serviceID = ftsmain.SystemVars.GetSystemVar("SERVICE_ID_CHARGE_CHECK_IN_BEFORE");
-            string vatTaxID = ftsmain.SystemVars.GetSystemVar("SERVICE_ID_CHARGE_CHECK_IN_BEFORE_VAT_TAX_ID");
+            string serviceID = (string)ftsmain.SystemVars.GetSystemVar("SERVICE_ID_CHARGE_CHECK_IN_BEFORE");
+            string vatTaxID = (string)ftsmain.SystemVars.GetSystemVar("SERVICE_ID_CHARGE_CHECK_IN_BEFORE_VAT_TAX_ID");
             // If this service is already on the folio's billing, the early charge is not added
             // again.
             if (Ht_Folio_Billing.CheckExistsService(ftsmain, pr_key_folio, serviceID)) 

@@ -12,6 +12,8 @@ using GARRERIA.Tools;
 using GARRERIA.Global;
 using GARRERIA.Base.Dar;
 using GARRERIA.ShareBusiness.Hotel;
+using GARRERIA.Base.Dar.Object;
+using FolioStatus = GARRERIA.ShareBusiness.Hotel.HotelEnum.FolioStatus;
 using GARRERIA.AccBusiness;
 
 namespace GARRERIA.HotelBusiness.Hotel

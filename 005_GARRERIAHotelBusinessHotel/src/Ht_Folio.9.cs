@@ -5,11 +5,10 @@ using Microsoft.Practices.EnterpriseLibrary.Data;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.ShareBusiness.Hotel;
+using FolioStatus = GARRERIA.ShareBusiness.Hotel.HotelEnum.FolioStatus;
 using GARRERIA.Global;
 using GARRERIA.Base.Business;
-using GARRERIA.AccBusiness.Account;
 using GARRERIA.Base.Dar.Object;
-using GARRERIA.ShareBusiness.Dar;
 
 namespace GARRERIA.HotelBusiness.Hotel
 {

@@ -10,15 +10,13 @@ using System.Configuration;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using Microsoft.Practices.EnterpriseLibrary.Data.Sql;
 
-using GARRERIA.ShareBusiness.Hotel.HotelEnum;
+using static GARRERIA.ShareBusiness.Hotel.HotelEnum;
 using GARRERIA.AccBusiness.Sale;
-using GARRERIA.AccBusiness.Hotel;
 
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Security;
-using GARRERIA.Base.Acc;
 
 using GARRERIA.ShareBusiness.Acc;
 

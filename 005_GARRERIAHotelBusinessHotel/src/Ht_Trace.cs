@@ -5,7 +5,6 @@ using GARRERIA.Base.Systems;
 using System.Data.SqlClient;
 using GARRERIA.Base.Security;
 using System.Data.Common;
-using GARRERIA.ShareBusiness.InvSetUp;
 using GARRERIA.ShareBusiness.Hotel;
 
 namespace GARRERIA.HotelBusiness.Hotel

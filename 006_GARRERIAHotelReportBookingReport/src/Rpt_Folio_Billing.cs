@@ -5,10 +5,6 @@ using System.Data.Common;
 using GARRERIA.Base.Systems;
 using GARRERIA.ReportBase;
 using Microsoft.Practices.EnterpriseLibrary.Data;
-using GARRERIA.HotelBusiness.Robot;
-using GARRERIA.ShareBusiness.Robot;
-using GARRERIA.Tools.Convert;
-using GARRERIA.ShareBusiness.Projects;
 
 namespace GARRERIA.HotelReport.BookingReport
 {

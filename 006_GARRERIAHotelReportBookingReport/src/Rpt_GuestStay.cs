@@ -4,12 +4,10 @@ namespace GARRERIA.HotelReport.BookingReport
     using System;
     using System.Data;
     using System.Windows.Forms;
-    using GARRERIA.Base.DataAccess;
     using GARRERIA.Base.Systems;
     using GARRERIA.Base.Utilities;
-    using GARRERIA.Shares.MasterData;
     using GARRERIA.Base.Business;
-    using GARRERIA.ShareBusiness.Hotel.HotelEnum;
+    using static GARRERIA.ShareBusiness.Hotel.HotelEnum;
     using GARRERIA.HotelBusiness.Hotel;
     #endregion
 

@@ -1,15 +1,10 @@
 using System;
-using GARRERIA.Database;
-using GARRERIA.DevTools;
-using GARRERIA.Base.Managers;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Business;
 using System.Data;
 using System.Data.Common;
 using GARRERIA.ShareBusiness;
 using GARRERIA.ReportBase;
-using GARRERIA.ShareBusiness.Management;
-using GARRERIA.ShareBusiness.Ax;
 
 namespace GARRERIA.HotelReport.BookingReport
 {

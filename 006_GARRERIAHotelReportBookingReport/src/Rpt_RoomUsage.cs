@@ -1,7 +1,4 @@
 using System;
-using GARRERIA.Database;
-using GARRERIA.DevTools;
-using GARRERIA.Base.Managers;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Business;
 using System.Data;
@@ -9,8 +6,6 @@ using System.Data.Common;
 using GARRERIA.ShareBusiness;
 using GARRERIA.ShareBusiness.Hotel;
 using GARRERIA.ReportBase;
-using GARRERIA.ShareBusiness.Management;
-using GARRERIA.ShareBusiness.Ax;
 
 namespace GARRERIA.HotelReport.BookingReport {
     public class Rpt_RoomUsage : GARRERIA.ReportBase.GARRERIAReport {

@@ -311,7 +311,7 @@ namespace GARRERIA.ReportBase
                             // When nothing matches, First throws; the empty catch skips that field
                             // and goes on to the rest.
                             string text = table.Rows.Cast<DataRow>().Where<DataRow>(rfReportFieldRow => rfReportFieldRow["name"].ToString().EndsWith(rfReportField["name"].ToString())).Select<DataRow, string>(rl => rl["column_name"].ToString()).First<string>();
-                            base.GARRERIAMain.ResourceManager.SetResourceValue(this._report.Report_ID, rfReportField["name"].ToString(), text);
+                            base.GARRERIAMain.ResourceManager.SetFieldDisplayName(this._report.Report_ID, rfReportField["name"].ToString(), text);
                         }
                         catch
                         {

@@ -5,6 +5,7 @@ using System;
 using System.Data;
 using System.Data.Common;
 using System.Windows.Forms;
+using WorkingMode = Microsoft.Practices.EnterpriseLibrary.Data.WorkingMode;
 
 namespace GARRERIA.ReportBase
 {
@@ -144,7 +145,7 @@ namespace GARRERIA.ReportBase
                         // These steps run only after the commit. Resources are reloaded, the new
                         // id and name are registered, the inputs are cleared, and the report
                         // buttons are rebuilt so the copy shows up.
-                        GARRERIAMain.ResourceManager.ReloadResource();
+                        GARRERIAMain.ResourceManager.Reload();
                         GARRERIAMain.ResourceManager.GetLocalizedText(this.txtNewReportId.Textbox.Text, this.txtNewReportName.Textbox.Text);
                         this.txtNewReportId.Textbox.Text = string.Empty;
                         this.txtNewReportName.Textbox.Text = string.Empty;

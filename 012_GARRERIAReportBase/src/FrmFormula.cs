@@ -16,7 +16,7 @@ using GARRERIA.Base.Utilities;
 
 namespace GARRERIA.ReportBase
 {
-	public class FrmFormula : FrmBase2
+	public partial class FrmFormula : FrmBase2
 	{
         #region #1. Variable
 		#region #1.2 Anouncement form
@@ -530,7 +530,7 @@ namespace GARRERIA.ReportBase
                         GridContextMenu.LinksPersistInfo[i].Item.Enabled = false;
                     }
                     break;
-                case DataMode.EDIT:
+                // case DataMode.EDIT: repeats the label above (a switch takes it once), so this layout is not reached
                     groupHeader.Enabled = false;
                     groupBottom.Enabled = false;
                     grid.ViewGrid.OptionsBehavior.Editable = false;

@@ -88,11 +88,11 @@ public class FrmGroup : FrmBaseForm
         // same field at every level.
         foreach (DataRow row in dataTable.Rows)
         {
-            int num = cmbGroup1.ComboBox.Properties.Items.Add(new ObjectInfo(row["Table_Column_ID"].ToString(), ((GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetResourceString(report.Report_ID, row["Table_Column_ID"])));
-            int value = cmbGroup2.ComboBox.Properties.Items.Add(new ObjectInfo(row["Table_Column_ID"].ToString(), ((GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetResourceString(report.Report_ID, row["Table_Column_ID"])));
-            int value2 = cmbGroup3.ComboBox.Properties.Items.Add(new ObjectInfo(row["Table_Column_ID"].ToString(), ((GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetResourceString(report.Report_ID, row["Table_Column_ID"])));
-            int value3 = cmbGroup4.ComboBox.Properties.Items.Add(new ObjectInfo(row["Table_Column_ID"].ToString(), ((GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetResourceString(report.Report_ID, row["Table_Column_ID"])));
-            int value4 = cmbGroup5.ComboBox.Properties.Items.Add(new ObjectInfo(row["Table_Column_ID"].ToString(), ((GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetResourceString(report.Report_ID, row["Table_Column_ID"])));
+            int num = cmbGroup1.ComboBox.Properties.Items.Add(new ObjectInfo(row["Table_Column_ID"].ToString(), ((GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetFieldDisplayName(report.Report_ID, row["Table_Column_ID"])));
+            int value = cmbGroup2.ComboBox.Properties.Items.Add(new ObjectInfo(row["Table_Column_ID"].ToString(), ((GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetFieldDisplayName(report.Report_ID, row["Table_Column_ID"])));
+            int value2 = cmbGroup3.ComboBox.Properties.Items.Add(new ObjectInfo(row["Table_Column_ID"].ToString(), ((GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetFieldDisplayName(report.Report_ID, row["Table_Column_ID"])));
+            int value3 = cmbGroup4.ComboBox.Properties.Items.Add(new ObjectInfo(row["Table_Column_ID"].ToString(), ((GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetFieldDisplayName(report.Report_ID, row["Table_Column_ID"])));
+            int value4 = cmbGroup5.ComboBox.Properties.Items.Add(new ObjectInfo(row["Table_Column_ID"].ToString(), ((GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetFieldDisplayName(report.Report_ID, row["Table_Column_ID"])));
         }
         // An empty Group_Field entry means the level is off. A non-empty ID that matches no item
         // leaves the box checked with nothing selected, and SaveValue will then store an empty

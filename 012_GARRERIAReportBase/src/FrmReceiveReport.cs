@@ -112,7 +112,7 @@ namespace GARRERIA.ReportBase
 
                 CopyData();
                 GARRERIAMainForm.ApplicationMainWindow.LoadReportButton();
-                ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.ReloadAllResource();
+                ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.Reload();
                 GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize("MSG_RESULT"));
                 this.Close();
             }

@@ -1,7 +1,7 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using GARRERIARes = GARRERIA.Base.Resources.Languages.GARRERIA.Resource;
+using WorkingMode = Microsoft.Practices.EnterpriseLibrary.Data.WorkingMode;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Forms;
@@ -17,9 +17,9 @@ namespace GARRERIA.ReportBase
         /// </summary>
         private void FillReportTable(string pMaThamSo)
         {
-            string strColumnName = GARRERIAMain.TableManager.GetValueField(pMaThamSo);
-            string strDisplayFieldName = GARRERIAMain.TableManager.GetDisplayField(pMaThamSo);
-            string strDataFieldName = GARRERIAMain.TableManager.GetDisplayField(pMaThamSo);
+            string strColumnName = GARRERIAMain.TableManager.GetKeyColumn(pMaThamSo);
+            string strDisplayFieldName = GARRERIAMain.TableManager.GetSequenceName(pMaThamSo);
+            string strDataFieldName = GARRERIAMain.TableManager.GetSequenceName(pMaThamSo);
 
             if ((bool)GARRERIAMain.SystemVars.GetSystemVar(SystemConstant.ERP_LANGUAGE))
             {

@@ -367,7 +367,7 @@ namespace GARRERIA.ReportBase
                     column.VisibleIndex = li_order++;
                     column.Width = GARRERIAConvert.ToInt32(g2["Width"]);
                     column.OptionsFilter.AllowFilter = true;
-                    column.Caption = GARRERIAMain.ResourceManager.GetLocalizedText(osys_report.Report_ID, GARRERIAMain.TableManager.LoadTableDefinition(osys_report.Group_Table[ii2]));
+                    column.Caption = GARRERIAMain.ResourceManager.GetLocalizedText(osys_report.Report_ID, GARRERIAMain.TableManager.GetMessage(osys_report.Group_Table[ii2]));
                     group.Add(column.FieldName);                    
                 }
             }

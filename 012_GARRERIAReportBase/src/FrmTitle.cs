@@ -64,11 +64,11 @@ namespace GARRERIA.ReportBase
             // more than one box.
             for (int i = 0; i < GARRERIAReport.Filter_List.Length; i++)
             {
-                int j = comboBoxEdit1.Properties.Items.Add(GARRERIAMain.TableManager.GetFilterText(GARRERIAReport.Filter_List[i]));
-                int k = comboBoxEdit2.Properties.Items.Add(GARRERIAMain.TableManager.GetFilterText(GARRERIAReport.Filter_List[i]));
-                int l = comboBoxEdit3.Properties.Items.Add(GARRERIAMain.TableManager.GetFilterText(GARRERIAReport.Filter_List[i]));
-                int m = comboBoxEdit4.Properties.Items.Add(GARRERIAMain.TableManager.GetFilterText(GARRERIAReport.Filter_List[i]));
-                int n = comboBoxEdit5.Properties.Items.Add(GARRERIAMain.TableManager.GetFilterText(GARRERIAReport.Filter_List[i]));
+                int j = comboBoxEdit1.Properties.Items.Add(GARRERIAMain.TableManager.GetMessage(GARRERIAReport.Filter_List[i]));
+                int k = comboBoxEdit2.Properties.Items.Add(GARRERIAMain.TableManager.GetMessage(GARRERIAReport.Filter_List[i]));
+                int l = comboBoxEdit3.Properties.Items.Add(GARRERIAMain.TableManager.GetMessage(GARRERIAReport.Filter_List[i]));
+                int m = comboBoxEdit4.Properties.Items.Add(GARRERIAMain.TableManager.GetMessage(GARRERIAReport.Filter_List[i]));
+                int n = comboBoxEdit5.Properties.Items.Add(GARRERIAMain.TableManager.GetMessage(GARRERIAReport.Filter_List[i]));
             }
 
             for (int i = 0; i < GARRERIAReport.Filter_List.Length; i++)

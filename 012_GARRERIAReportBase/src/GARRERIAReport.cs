@@ -17,7 +17,7 @@ namespace GARRERIA.ReportBase
     /// output form shows the rows with the layout and fonts held here.
     /// </summary>
     [Serializable]
-    public class GARRERIAReport
+    public partial class GARRERIAReport
     {
         [NonSerialized]
         private GARRERIAMain mGARRERIAMain;

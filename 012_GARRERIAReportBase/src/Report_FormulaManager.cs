@@ -33,6 +33,39 @@ namespace GARRERIA.ReportBase
         {
             get { return mSys_Report_Formula_Detail; }
         }
+
+        /// <summary>
+        /// Adds a factor line to the detail object detailid, linked to the formula whose key is
+        /// fr_key.
+        /// </summary>
+        public DataRow AddNewDetail(int detailid, decimal fr_key)
+        {
+            DataRow row = AddNewDetail(detailid);
+            if (row.Table.Columns.IndexOf("FR_KEY") >= 0)
+                row["FR_KEY"] = fr_key;
+            row.EndEdit();
+            return row;
+        }
+
+        /// <summary>
+        /// Deletes the formula line at pos (its position in the formula list).
+        /// </summary>
+        public void DeleteData(int pos)
+        {
+            mSys_Report_Formula.DeleteAtPosition(pos);
+        }
+
+        /// <summary>
+        /// Adds a copy of the formula line source, last in the list.
+        /// </summary>
+        public DataRow CopyRecord(DataRow source)
+        {
+            if (source == null)
+                return null;
+            DataRow row = mSys_Report_Formula.AddNew(source);
+            row.EndEdit();
+            return row;
+        }
     }
 
     /// <summary>

@@ -6,7 +6,7 @@ using System.Data;
 
 namespace GARRERIA.ReportBase;
 
-public class Sys_Report_Config : Base.Classes.ObjectBase
+public partial class Sys_Report_Config : Base.Classes.ObjectBase
 {
     public string report_id;
 

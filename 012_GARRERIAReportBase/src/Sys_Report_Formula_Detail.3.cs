@@ -52,7 +52,7 @@ namespace GARRERIA.ReportBase
                else 
                {
                    String str1 = str.Substring(EmbeddedData.ReadInt(11072), s);
-                   string strrelationship = ParseAlias(tableName, ((GARRERIAMainBase)GARRERIAMain).TableManager.GetRelationship(tableName), str1);
+                   string strrelationship = ParseAlias(tableName, ((GARRERIAMainBase)GARRERIAMain).TableManager.GetSequenceName(tableName), str1);
                    if (str1 == strrelationship) 
                    {
                        newSql.Append(StringPool.ReadPooledString(13468)).Append(alias).Append(StringPool.ReadPooledString(13468)).Append(newAlias).Append(StringPool.ReadPooledString(27167)).Append(str1 + StringPool.ReadPooledString(2965));
@@ -76,12 +76,12 @@ namespace GARRERIA.ReportBase
       {
          string frmlAlias = string.Empty;
 
-         int tableFieldCount = ((GARRERIAMainBase)GARRERIAMain).TableManager.FieldCount(tableName);
+         int tableFieldCount = ((GARRERIAMainBase)GARRERIAMain).TableManager.GetIdWidth(tableName);
          if (tableFieldCount <= EmbeddedData.ReadInt(11092))
          {
             return sql;
          }
-         if (((GARRERIAMainBase)GARRERIAMain).TableManager.GetLength(tableName) != sql.Trim().Length)
+         if (((GARRERIAMainBase)GARRERIAMain).TableManager.GetIdLength(tableName) != sql.Trim().Length)
          {
 				return sql;
          }
@@ -92,7 +92,7 @@ namespace GARRERIA.ReportBase
          {
             for (int i = EmbeddedData.ReadInt(11100); i < tableFieldCount; i += EmbeddedData.ReadInt(11124))
             {
-               int length = ((GARRERIAMainBase)GARRERIAMain).IdManager.GetIDLength(tableName, i + EmbeddedData.ReadInt(11104));
+               int length = ((GARRERIAMainBase)GARRERIAMain).IdManager.GetSegmentLength(tableName, i + EmbeddedData.ReadInt(11104));
                string s1 = sql.Substring(cnt, length);
                string st = string.Empty;
                for (int k = EmbeddedData.ReadInt(11108); k < length; k += EmbeddedData.ReadInt(11112))

@@ -103,12 +103,12 @@ namespace GARRERIA.ReportBase
                     // The stored Condittion is put in front of the fixed filters. Both branches
                     // limit rows to the user's organization filter, this ReportID (bound through
                     // @Report_ID) and the working organization ids from IdManager and OrgManager.
-                    string[] args = new string[] { sqlLoadAll, "Where", base.Condittion, "and", " Org_Key in( ", this.GetOrganizationFilter(), ") and Report_ID = @Report_ID  and Org_Id_Wrk = ", base.GARRERIAMain.IdManager.GetStringValue(base.TableName, base.GARRERIAMain.UserInfo.OrganizationID), " and Org_Id_Wrk in( ", base.GARRERIAMain.OrgManager.GetOrgIDUsingTableName(base.TableName, base.GARRERIAMain.UserInfo.OrganizationID, base.GARRERIAMain.UserInfo.UserID), ")" };
+                    string[] args = new string[] { sqlLoadAll, "Where", base.Condittion, "and", " Org_Key in( ", this.GetOrganizationFilter(), ") and Report_ID = @Report_ID  and Org_Id_Wrk = ", base.GARRERIAMain.IdManager.GetStringValue(base.TableName, base.GARRERIAMain.UserInfo.OrganizationID), " and Org_Id_Wrk in( ", base.GARRERIAMain.OrgManager.GetCodeValue(base.TableName, base.GARRERIAMain.UserInfo.OrganizationID, base.GARRERIAMain.UserInfo.UserID), ")" };
                     sqlLoadAll = string.Concat(args);
                 }
                 else
                 {
-                    string[] strArray2 = new string[] { sqlLoadAll, "Where", " Org_Key in( ", this.GetOrganizationFilter(), ") and Report_ID = @Report_ID  and Org_Id_Wrk = ", base.GARRERIAMain.IdManager.GetStringValue(base.TableName, base.GARRERIAMain.UserInfo.OrganizationID), " and Org_Id_Wrk in( ", base.GARRERIAMain.OrgManager.GetOrgIDUsingTableName(base.TableName, base.GARRERIAMain.UserInfo.OrganizationID, base.GARRERIAMain.UserInfo.UserID), ")" };
+                    string[] strArray2 = new string[] { sqlLoadAll, "Where", " Org_Key in( ", this.GetOrganizationFilter(), ") and Report_ID = @Report_ID  and Org_Id_Wrk = ", base.GARRERIAMain.IdManager.GetStringValue(base.TableName, base.GARRERIAMain.UserInfo.OrganizationID), " and Org_Id_Wrk in( ", base.GARRERIAMain.OrgManager.GetCodeValue(base.TableName, base.GARRERIAMain.UserInfo.OrganizationID, base.GARRERIAMain.UserInfo.UserID), ")" };
                     sqlLoadAll = string.Concat(strArray2);
                 }
                 // Old rows are cleared first, because LoadDataSet fills the same named table in

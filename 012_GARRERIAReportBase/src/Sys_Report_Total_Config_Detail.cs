@@ -135,7 +135,7 @@ namespace GARRERIA.ReportBase
                             + this.Condittion
                             + " AND " + this.GetOrganizationFilter()
                             + " AND " + ((GARRERIAMainBase)base.GARRERIAMain).IdManager.GetStringValue(this.TableName, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.OrganizationID)
-                            + " AND " + ((GARRERIAMainBase)base.GARRERIAMain).OrgManager.GetOrganizationParentIDs(this.TableName, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.OrganizationID, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.UserID);
+                            + " AND " + ((GARRERIAMainBase)base.GARRERIAMain).OrgManager.GetCodeValue(this.TableName, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.OrganizationID, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.UserID);
                     }
                     else
                     {
@@ -143,7 +143,7 @@ namespace GARRERIA.ReportBase
                             + this.Condittion
                             + " AND " + this.GetOrganizationFilter()
                             + " AND " + ((GARRERIAMainBase)base.GARRERIAMain).IdManager.GetStringValue(this.TableName, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.OrganizationID)
-                            + " AND " + ((GARRERIAMainBase)base.GARRERIAMain).OrgManager.GetOrganizationParentIDs(this.TableName, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.OrganizationID, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.UserID);
+                            + " AND " + ((GARRERIAMainBase)base.GARRERIAMain).OrgManager.GetCodeValue(this.TableName, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.OrganizationID, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.UserID);
                     }
 
                     #endregion
@@ -158,14 +158,14 @@ namespace GARRERIA.ReportBase
                             + ((GARRERIAMainBase)base.GARRERIAMain).DbMain.BuildParameterName("Report_ID")
                             + " AND " + this.GetOrganizationFilter()
                             + " = " + ((GARRERIAMainBase)base.GARRERIAMain).IdManager.GetStringValue(this.TableName, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.OrganizationID)
-                            + " AND " + ((GARRERIAMainBase)base.GARRERIAMain).OrgManager.GetOrganizationParentIDs(this.TableName, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.OrganizationID, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.UserID);
+                            + " AND " + ((GARRERIAMainBase)base.GARRERIAMain).OrgManager.GetCodeValue(this.TableName, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.OrganizationID, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.UserID);
                     }
                     else
                     {
                         sSQL = sSQL + " WHERE "
                             + this.GetOrganizationFilter()
                             + " = " + ((GARRERIAMainBase)base.GARRERIAMain).IdManager.GetStringValue(this.TableName, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.OrganizationID)
-                            + " AND " + ((GARRERIAMainBase)base.GARRERIAMain).OrgManager.GetOrganizationParentIDs(this.TableName, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.OrganizationID, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.UserID);
+                            + " AND " + ((GARRERIAMainBase)base.GARRERIAMain).OrgManager.GetCodeValue(this.TableName, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.OrganizationID, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.UserID);
                     }
 
                     #endregion
@@ -233,7 +233,7 @@ namespace GARRERIA.ReportBase
                             + this.Condittion
                             + " AND " + this.GetOrganizationFilter()
                             + " AND " + ((GARRERIAMainBase)base.GARRERIAMain).IdManager.GetStringValue(this.TableName, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.OrganizationID)
-                            + " AND " + ((GARRERIAMainBase)base.GARRERIAMain).OrgManager.GetOrganizationParentIDs(this.TableName, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.OrganizationID, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.UserID);
+                            + " AND " + ((GARRERIAMainBase)base.GARRERIAMain).OrgManager.GetCodeValue(this.TableName, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.OrganizationID, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.UserID);
                     }
                     else
                     {
@@ -241,7 +241,7 @@ namespace GARRERIA.ReportBase
                             + this.Condittion
                             + " AND " + this.GetOrganizationFilter()
                             + " AND " + ((GARRERIAMainBase)base.GARRERIAMain).IdManager.GetStringValue(this.TableName, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.OrganizationID)
-                            + " AND " + ((GARRERIAMainBase)base.GARRERIAMain).OrgManager.GetOrganizationParentIDs(this.TableName, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.OrganizationID, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.UserID);
+                            + " AND " + ((GARRERIAMainBase)base.GARRERIAMain).OrgManager.GetCodeValue(this.TableName, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.OrganizationID, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.UserID);
                     }
 
                     #endregion
@@ -258,14 +258,14 @@ namespace GARRERIA.ReportBase
                             + ((GARRERIAMainBase)base.GARRERIAMain).DbMain.BuildParameterName("Report_ID")
                             + " AND " + this.GetOrganizationFilter()
                             + " = " + ((GARRERIAMainBase)base.GARRERIAMain).IdManager.GetStringValue(this.TableName, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.OrganizationID)
-                            + " AND " + ((GARRERIAMainBase)base.GARRERIAMain).OrgManager.GetOrganizationParentIDs(this.TableName, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.OrganizationID, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.UserID);
+                            + " AND " + ((GARRERIAMainBase)base.GARRERIAMain).OrgManager.GetCodeValue(this.TableName, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.OrganizationID, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.UserID);
                     }
                     else
                     {
                         sSQL = sSQL + " WHERE "
                             + this.GetOrganizationFilter()
                             + " = " + ((GARRERIAMainBase)base.GARRERIAMain).IdManager.GetStringValue(this.TableName, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.OrganizationID)
-                            + " AND " + ((GARRERIAMainBase)base.GARRERIAMain).OrgManager.GetOrganizationParentIDs(this.TableName, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.OrganizationID, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.UserID);
+                            + " AND " + ((GARRERIAMainBase)base.GARRERIAMain).OrgManager.GetCodeValue(this.TableName, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.OrganizationID, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.UserID);
                     }
 
                     #endregion

@@ -16,7 +16,6 @@ using GARRERIA.Base.Business;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Dar.Object;
-using GARRERIA.Base.Dar.Table;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Systems;

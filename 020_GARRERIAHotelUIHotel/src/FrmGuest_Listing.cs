@@ -11,7 +11,6 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 
-using GARRERIA.ShareBusiness.Share;
 
 using GARRERIA.ShareBusiness.Hotel;
 using GARRERIA.HotelBusiness.Hotel;

@@ -4,13 +4,10 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraReports.Native;
-using GARRERIA.Base.Block;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
-using GARRERIA.Base.Helps;
 using GARRERIA.Base.Systems;
-using GARRERIA.HotelBusiness.Account;
 using GARRERIA.HotelBusiness.Hotel;
 
 using GARRERIA.Base.Layout;

@@ -2,13 +2,11 @@ using System;
 using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
-using GARRERIA.Base.Block;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.HotelBusiness.Hotel;
-using GARRERIA.Base.Helps;
 
 namespace GARRERIA.HotelUI.Hotel
 {

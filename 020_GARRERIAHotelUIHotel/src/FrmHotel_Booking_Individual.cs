@@ -11,8 +11,6 @@ using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Layout;
 using GARRERIA.Base.Security;
-using GARRERIA.Base.Statements;
-using GARRERIA.Base.DataAccess;
 using GARRERIA.Base.Dar.Object;
 
 using GARRERIA.ShareBusiness.Hotel;

@@ -13,7 +13,6 @@ using GARRERIA.Base.Security;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Business;
-using GARRERIA.Base.Interface;
 using GARRERIA.ShareUI.Common;
 using GARRERIA.ShareBusiness.Hotel;
 using GARRERIA.HotelBusiness.Hotel;

@@ -8,7 +8,7 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
-using GARRERIA.ShareBusiness.Hotel.HotelEnum;
+using static GARRERIA.ShareBusiness.Hotel.HotelEnum;
 
 namespace GARRERIA.HotelUI.Hotel
 {

@@ -9,7 +9,6 @@ using DevExpress.XtraGrid.Views.Layout;
 using DevExpress.XtraEditors;
 
 using GARRERIA.Base.Classes;
-using GARRERIA.Tools.LayoutUtils;  
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;

@@ -11,8 +11,6 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Controls;
 using GARRERIA.ShareUI.Common;
 using GARRERIA.ShareBusiness.Common;
-using GARRERIA.ShareUI.Hot.Dic.DM_GUEST;
-using GARRERIA.ShareUI.Hot.Dic.DM_ROOM;
 
 #endregion
 

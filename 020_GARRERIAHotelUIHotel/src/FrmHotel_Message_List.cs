@@ -2,14 +2,10 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using GARRERIA.Base.Business;
-using GARRERIA.Base.Business.Interfaces;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Utilities;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.Data;
-using GARRERIA.Base.Bindings;
-using GARRERIA.Base.Commands;
-using GARRERIA.Base.Constants;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
@@ -21,9 +17,6 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraBars;
 using GARRERIA.ShareBusiness.Hotel;
 using GARRERIA.HotelBusiness.Hotel;
-using GARRERIA.ShareBusiness.Interfaces;
-using GARRERIA.HotelBusiness.Common;
-using GARRERIA.HotelBusiness.Cashiering;
 
 namespace GARRERIA.HotelUI.Hotel
 {

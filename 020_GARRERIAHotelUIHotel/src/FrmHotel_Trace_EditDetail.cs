@@ -5,7 +5,8 @@ using GARRERIA.Base.Controls;
 using GARRERIA.Base.Systems;
 using System.Drawing;
 using GARRERIA.HotelBusiness.Hotel;
-using GARRERIA.ShareBusiness.Hotel.HotelEnum;
+using static GARRERIA.ShareBusiness.Hotel.HotelEnum;
+using HotelEnum = GARRERIA.ShareBusiness.Hotel.HotelEnum;
 
 namespace GARRERIA.HotelUI.Hotel
 {

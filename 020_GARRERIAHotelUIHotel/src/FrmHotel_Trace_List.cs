@@ -6,7 +6,8 @@ using GARRERIA.Base.Business;
 using GARRERIA.Base.Systems;
 using GARRERIA.HotelBusiness.Hotel;
 using System.Windows.Forms;
-using GARRERIA.ShareBusiness.Hotel.HotelEnum;
+using static GARRERIA.ShareBusiness.Hotel.HotelEnum;
+using HotelEnum = GARRERIA.ShareBusiness.Hotel.HotelEnum;
 using GARRERIA.Base.Controls;
 
 

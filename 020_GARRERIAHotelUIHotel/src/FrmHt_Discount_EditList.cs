@@ -23,19 +23,9 @@ using DevExpress.XtraNavBar;
 using DevExpress.XtraBars;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using GARRERIA.ShareBusiness.Common;
-using GARRERIA.AccBusiness.Account;
-using GARRERIA.AccUI.Account;
-using GARRERIA.AccReport.Account;
-using GARRERIA.AccReport.Finance;
 using GARRERIA.HotelBusiness.Hotel;
-using GARRERIA.HotelBusiness.ExWork;
 using GARRERIA.Tools;
-using GARRERIA.HotelReport.Hotel.Booking;
-using GARRERIA.HotelReport.Hotel;
-using GARRERIA.HotelReport.Hotel.Folio;
 using GARRERIA.ShareBusiness;
-using GARRERIA.HotelUI.Accounting;
-using GARRERIA.ShareUI.Reporting;
 
 namespace GARRERIA.HotelUI.Hotel
 {

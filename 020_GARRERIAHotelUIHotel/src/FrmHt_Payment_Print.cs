@@ -6,7 +6,6 @@ using GARRERIA.Base.Business;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Systems;
-using GARRERIA.HotelBusiness.Common;
 using GARRERIA.HotelBusiness.Hotel;
 using GARRERIA.ShareBusiness.Common;
 using GARRERIA.HotelReport;

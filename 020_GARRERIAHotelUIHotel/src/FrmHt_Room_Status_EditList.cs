@@ -14,13 +14,12 @@ using DevExpress.XtraGrid.Columns;
 
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Data;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Dar.Object;
 
 using GARRERIA.HotelBusiness.Hotel;
-using GARRERIA.ShareBusiness.Hotel.HotelEnum;
+using static GARRERIA.ShareBusiness.Hotel.HotelEnum;
 
 namespace GARRERIA.HotelUI.Hotel
 {

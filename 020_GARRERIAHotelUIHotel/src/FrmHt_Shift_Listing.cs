@@ -10,7 +10,6 @@ using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Security;
-using GARRERIA.Base.Data;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Controls;
 

@@ -14,7 +14,6 @@ using GARRERIA.Base.Forms;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.HotelBusiness.ReportSource;
 using GARRERIA.ShareUI;
 using GARRERIA.HotelBusiness.Hotel;
 

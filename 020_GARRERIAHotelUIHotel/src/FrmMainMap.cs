@@ -12,7 +12,6 @@ using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.List;
 using GARRERIA.Base.Security;
 using GARRERIA.ShareBusiness.Hotel;
 using GARRERIA.HotelUI.Controls;

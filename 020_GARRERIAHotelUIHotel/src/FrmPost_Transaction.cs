@@ -3,17 +3,12 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using GARRERIA.Base.Controls;
-using GARRERIA.Base.DataAccess;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Layout;
 using GARRERIA.Base.Systems;
 using GARRERIA.ShareBusiness.Acc;
-using GARRERIA.ShareBusiness.KeToan;
 using GARRERIA.ShareBusiness;
-using GARRERIA.ShareBusiness.SHOP;
 using GARRERIA.ShareUI.Common;
-using GARRERIA.ShareUI.KeToan;
-using GARRERIA.ReportBase.Report;
 using DevExpress.XtraReports.UI;
 using GARRERIA.ShareBusiness.Hotel;
 

@@ -8,7 +8,6 @@ using GARRERIA.Base.Controls;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Forms;
 using GARRERIA.HotelBusiness.Hotel;
-using GARRERIA.HotelUI.Controls;
 using GARRERIA.Base.Dar.Object;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Base;
@@ -16,7 +15,6 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.Utils.Drawing;
 using GARRERIA.Base.Utilities;
 using DevExpress.XtraGrid.Views.Grid;
-using GARRERIA.Base.Report;
 using GARRERIA.Base.Classes;
 using GARRERIA.ShareBusiness.Hotel;
 

@@ -17,16 +17,14 @@ namespace GARRERIA.HotelUI.Hotel
     using DevExpress.XtraGrid.Views.Layout;
     using DevExpress.Utils;
     using GARRERIA.Base.Controls;
-	using GARRERIA.Base.Classes.Data;
     using GARRERIA.Base.Security;
     using GARRERIA.Base.Systems;
     using GARRERIA.Base.Utilities;
     using GARRERIA.Base.Forms;
     using GARRERIA.Base.Classes;
-    using GARRERIA.Tools.Utilities;
+    using static GARRERIA.Tools.Utilities;
     using GARRERIA.HotelReport;
     using GARRERIA.HotelBusiness.Hotel;
-    using GARRERIA.HotelBusiness.Shared;
     
     /// <summary>	
     /// Summary description for FrmRoom_Class_Plan.

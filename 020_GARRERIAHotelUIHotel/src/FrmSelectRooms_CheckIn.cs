@@ -8,7 +8,6 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Forms;
 using GARRERIA.HotelBusiness.Hotel;
 using GARRERIA.Base.Controls;
-using GARRERIA.Base.Objects;
 
 namespace GARRERIA.HotelUI.Hotel
 {

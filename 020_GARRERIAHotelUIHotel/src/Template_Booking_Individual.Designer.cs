@@ -8,9 +8,7 @@
     using GARRERIA.Base.Utilities;
     using GARRERIA.HotelBusiness.Hotel;
     using GARRERIA.HotelReport;
-    using GARRERIA.HotelReport.Hotel;
     using GARRERIA.ReportBase;
-    using GARRERIA.ReportBase.Models;
     using GARRERIA.Base.Forms;
 
     #endregion

@@ -9,7 +9,6 @@ using DevExpress.XtraReports.UI;
 
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Tools.DatabaseAccess;
 using GARRERIA.Base.Utilities;
 
 namespace GARRERIA.HotelUI.Hotel

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Systems;
-using GARRERIA.Tools.DatabaseAccess;
 using GARRERIA.HotelBusiness.Hotel;
 using System.Data;
 using GARRERIA.ShareBusiness.Hotel;

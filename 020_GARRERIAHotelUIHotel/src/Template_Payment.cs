@@ -5,10 +5,7 @@ using System.Windows.Forms;
 
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Common;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Log;
-using GARRERIA.Base.Settings;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Controls;
 
@@ -19,7 +16,6 @@ using DevExpress.XtraGrid.Views.BandedGrid;
 
 using GARRERIA.ShareUI.Common;
 
-using GARRERIA.ShareBusiness.Manager;
 
 using GARRERIA.HotelBusiness.Hotel;
 

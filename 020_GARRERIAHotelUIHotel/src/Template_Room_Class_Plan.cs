@@ -7,12 +7,9 @@ using System.Data.OleDb;
 using System.Drawing.Printing;
 using System.Windows.Forms;
 
-using GARRERIA.Base.Common;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Log;
-using GARRERIA.Base.Settings;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Controls;
 

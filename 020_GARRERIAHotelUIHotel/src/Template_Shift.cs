@@ -207,8 +207,8 @@ namespace GARRERIA.HotelUI.Hotel
 						Functions.ConvertToString2(
 							Functions.Round(
 							(double)ht_manager.Ht_Shift_Room.SumColumn("PAYMENT_TRANSFER") +
-								Ht_PaymentManager.GetAmountTotal(GARRERIAMain, ht_manager.Ht_Shift.DataTable.Rows[0]["PR_KEY"],1) +
-								Ht_Deposit.GetDepositAmount(GARRERIAMain, ht_manager.Ht_Shift.DataTable.Rows[0]["PR_KEY"], GARRERIAMain.SystemVars.GetSystemVar("PAYMENT_METHOD_TRANSFER").ToString()),
+								(double)Ht_PaymentManager.GetAmountTotal(GARRERIAMain, ht_manager.Ht_Shift.DataTable.Rows[0]["PR_KEY"],1) +
+								(double)Ht_Deposit.GetDepositAmount(GARRERIAMain, ht_manager.Ht_Shift.DataTable.Rows[0]["PR_KEY"], GARRERIAMain.SystemVars.GetSystemVar("PAYMENT_METHOD_TRANSFER").ToString()),
 							decimalAmount),
 							GARRERIAMain.GARRERIACultureInfo);
 				case "AMOUNT_TOTAL_PREVIOUS_SHIFT":
@@ -228,8 +228,8 @@ namespace GARRERIA.HotelUI.Hotel
 						Functions.ConvertToString2(
 							Functions.Round(
 							(double)ht_manager.Ht_Shift_Room.SumColumn("PAYMENT_MONEY") +
-								Ht_PaymentManager.GetAmountTotal(GARRERIAMain, ht_manager.Ht_Shift.DataTable.Rows[0]["PR_KEY"],0) +
-								Ht_Deposit.GetDepositAmount(GARRERIAMain, ht_manager.Ht_Shift.DataTable.Rows[0]["PR_KEY"], GARRERIAMain.SystemVars.GetSystemVar("PAYMENT_METHOD_CASH").ToString()) -
+								(double)Ht_PaymentManager.GetAmountTotal(GARRERIAMain, ht_manager.Ht_Shift.DataTable.Rows[0]["PR_KEY"],0) +
+								(double)Ht_Deposit.GetDepositAmount(GARRERIAMain, ht_manager.Ht_Shift.DataTable.Rows[0]["PR_KEY"], GARRERIAMain.SystemVars.GetSystemVar("PAYMENT_METHOD_CASH").ToString()) -
 								(double)ht_manager.Ht_Shift_Room.SumColumn("LOSS") -
 								(double)ht_manager.Ht_Shift_Room.SumColumn("DEPOSIT_RETURN"),
 							decimalAmount),

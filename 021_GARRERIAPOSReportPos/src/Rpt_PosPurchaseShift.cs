@@ -5,7 +5,6 @@ using System.Data.Common;
 using GARRERIA.ReportBase;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Library;
 
 
 namespace GARRERIA.POSReport.Pos

@@ -1,13 +1,11 @@
 using System;
 using System.Data;
-using GARRERIA.Base.Interface;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Company;
 using GARRERIA.Base.Utilities;
 using GARRERIA.ReportBase;
 using GARRERIA.ShareBusiness.Acc;
-using GARRERIA.ShareBusiness._IMPL_;
+using ObjectBase = System.Data.DataTable;
 namespace GARRERIA.POSReport.Pos
 {
 	[Serializable()]

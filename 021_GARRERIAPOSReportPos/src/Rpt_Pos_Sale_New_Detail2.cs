@@ -8,11 +8,7 @@ using GARRERIA.Tools;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Controls;
-using GARRERIA.Business.Users;
-using GARRERIA.Shared;
 using GARRERIA.ReportBase;
-using GARRERIA.POSBusiness.Pos;
-using GARRERIA.ReportBase.LogTime;
 
 namespace GARRERIA.POSReport.Pos
 {

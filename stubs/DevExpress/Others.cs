@@ -35,7 +35,9 @@ namespace DevExpress.XtraCharts
     public class BarSeriesLabel : SeriesLabelBase { public BarSeriesLabelPosition Position { get; set; } }
     public class PieSeriesLabel : SeriesLabelBase { public PieSeriesLabelPosition Position { get; set; } public ResolveOverlappingMode ResolveOverlappingMode { get; set; } }
     public class PointOptions { public string Pattern { get; set; } }
-    public class Palette : List<Color> { public Palette(string name) { Name = name; } public string Name { get; private set; } }
+    /// <summary>One colour of a palette.</summary>
+    public class PaletteEntry { public PaletteEntry(Color color) { Color = color; } public Color Color { get; set; } }
+    public class Palette : List<PaletteEntry> { public Palette(string name) { Name = name; } public string Name { get; private set; } }
 
     /// <summary>A data series: arguments and values from a data source.</summary>
     public class Series

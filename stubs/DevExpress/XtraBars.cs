@@ -252,8 +252,10 @@ namespace DevExpress.XtraBars
     }
 
     /// <summary>A context menu of bar items.</summary>
-    public class PopupMenu : Component
+    public class PopupMenu : Component, ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         public PopupMenu() { ItemLinks = new BarItemLinkCollection(); LinksPersistInfo = new LinksInfo(ItemLinks); }
         public PopupMenu(IContainer container) : this() { container?.Add(this); }
         public PopupMenu(BarManager manager) : this() { Manager = manager; }

@@ -16,6 +16,18 @@ using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraEditors
 {
+    /// <summary>How the expression editor of an unbound column is shown.</summary>
+    public enum ExpressionEditorMode { Default, Standard, AutoComplete }
+
+    /// <summary>How closely the editors follow the settings of older versions.</summary>
+    public enum SettingsCompatibilityMode { Latest, v18_2, v19_1 }
+
+    /// <summary>Settings shared by all the editors of the program.</summary>
+    public static class WindowsFormsSettings
+    {
+        public static SettingsCompatibilityMode DefaultSettingsCompatibilityMode { get; set; }
+    }
+
     public enum ImageLocation { Default = 0, TopLeft, TopCenter, TopRight, MiddleLeft, MiddleCenter, MiddleRight, BottomLeft, BottomCenter, BottomRight }
     public enum LabelAutoSizeMode { Default = 0, None = 1, Horizontal = 2, Vertical = 3 }
     public enum LineLocation { Default = 0, Top, Bottom, Left, Right, Center }

@@ -39,6 +39,7 @@ namespace DevExpress.XtraGrid
         public bool Visible { get; set; }
         public object Buttons { get; } = new object();
         public string TextStringFormat { get; set; }
+        public string Name { get; set; }
     }
 
     /// <summary>Grid: shows its MainView's rows (from DataSource/DataMember) in a DataGridView.</summary>

@@ -575,6 +575,11 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data
 			return Update(table, insertCommand, null, null, null, UpdateBehavior.Standard);
 		}
 
+		public int UpdateTable(DataTable table, DbCommand insertCommand, DbCommand updateCommand)
+		{
+			return Update(table, insertCommand, updateCommand, null, null, UpdateBehavior.Standard);
+		}
+
 		public int UpdateTable(DataTable table, DbCommand insertCommand, DbCommand updateCommand, DbCommand deleteCommand)
 		{
 			return Update(table, insertCommand, updateCommand, deleteCommand, null, UpdateBehavior.Standard);

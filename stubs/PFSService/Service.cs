@@ -34,4 +34,18 @@ namespace GARRERIA.Base.PFSService
 		public byte[] CreateTimeSheet(byte[] main, byte[] dayStart, byte[] dayEnd) { return Call(); }
 		public byte[] CalculateTimeSheet(byte[] main, byte[] salaryType, byte[] organizations, byte[] dayStart, byte[] dayEnd) { return Call(); }
 	}
+
+	/// <summary>The answer of an asynchronous GetReports call (the program only keeps such handlers).</summary>
+	public class GetReportsCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs
+	{
+		public GetReportsCompletedEventArgs(byte[] result, Exception error, bool cancelled, object userState)
+			: base(error, cancelled, userState)
+		{
+			Result = result;
+		}
+
+		public byte[] Result { get; private set; }
+	}
+
+	public delegate void GetReportsCompletedEventHandler(object sender, GetReportsCompletedEventArgs e);
 }

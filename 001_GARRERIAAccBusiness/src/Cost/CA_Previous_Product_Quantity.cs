@@ -92,11 +92,11 @@ namespace GARRERIA.AccBusiness.Cost
             this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PR_KEY", DbType.Guid, true));
             this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DAY_START", DbType.Date));
             this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DAY_END", DbType.Date));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ORGANIZATION_ID"));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "JOB_ID"));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "PREVIOUS_JOB_ID"));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "JOB_NAME"));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "PREVIOUS_JOB_NAME"));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ORGANIZATION_ID"));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "JOB_ID"));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PREVIOUS_JOB_ID"));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "JOB_NAME"));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PREVIOUS_JOB_NAME"));
             this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "QUANTITY", DbType.Currency));
             // These come only from the joins and are excluded from what is saved.
             this.ExcludedFieldList = "JOB_NAME,PREVIOUS_JOB_NAME";

@@ -196,7 +196,7 @@ namespace GARRERIA.AccBusiness.Ledger
                     // A fresh instance of the type registered for LEDGER carries only the delete
                     // state and the line's key. ToXml().Zip() stores it compressed in
                     // OBJECT_VALUE.
-                    object objectxml = Activator.CreateInstance(Registrator.Hash["LEDGER"].Type);
+                    object objectxml = Activator.CreateInstance(((ClassInfo)Registrator.Hash["LEDGER"]).Type);
                     bool found = false;
 
                     /// xu ly delete
@@ -296,7 +296,7 @@ namespace GARRERIA.AccBusiness.Ledger
 
                 foreach (DataRow dr in dtsel.Rows)
                 {
-                    object objectxml = Activator.CreateInstance(Registrator.Hash["LEDGER"].Type);
+                    object objectxml = Activator.CreateInstance(((ClassInfo)Registrator.Hash["LEDGER"]).Type);
                     bool found = false;
 
                     /// xu ly delete
@@ -405,7 +405,7 @@ namespace GARRERIA.AccBusiness.Ledger
                 this.mDataLog.Clear();
                 foreach (DataRow dr in dtsel.Rows)
                 {
-                    object objectxml = Activator.CreateInstance(Registrator.Hash["LEDGER"].Type);
+                    object objectxml = Activator.CreateInstance(((ClassInfo)Registrator.Hash["LEDGER"]).Type);
                     bool found = false;
 
                     /// xu ly delete
@@ -522,7 +522,7 @@ namespace GARRERIA.AccBusiness.Ledger
                 this.mDataLog.Clear();
                 foreach (DataRow dr in dtsel.Rows)
                 {
-                    object objectxml = Activator.CreateInstance(Registrator.Hash["LEDGER"].Type);
+                    object objectxml = Activator.CreateInstance(((ClassInfo)Registrator.Hash["LEDGER"]).Type);
                     bool found = false;
 
                     /// xu ly delete

@@ -196,7 +196,7 @@ namespace GARRERIA.AccBusiness.Ledger
             }
 
             // Cong don so lieu theo nhom
-            dsTmp.GroupTable("TMP", "TMP", "ORGANIZATION_ID,ACCOUNT_ID,PR_DETAIL_ID", "AMOUNT");
+            Functions.GroupTable(dsTmp, "TMP", "TMP", "ORGANIZATION_ID,ACCOUNT_ID,PR_DETAIL_ID", "AMOUNT");
 
             // Xac dinh phat sinh Debit Credit cua tai khoan
             decimal dec_DEB = 0, dec_CRD = 0;
@@ -205,7 +205,7 @@ namespace GARRERIA.AccBusiness.Ledger
                 if ((decimal)dr["AMOUNT"] > 0) dec_DEB += (decimal)dr["AMOUNT"];
                 else dec_CRD += (decimal)dr["AMOUNT"] * (-1);
             }
-            dsTmp.ClearDataSet();
+            Functions.ClearDataSet(dsTmp);
 
             decimal[] decBalanceArray = new decimal[] { dec_DEB, dec_CRD };
             return decBalanceArray;

@@ -267,7 +267,7 @@ namespace GARRERIA.AccBusiness.Purchase
                 // them from PURCHASE, POS_PURCHASE, VOUCHER and the balance view. The rows
                 // produced in each mode must match what GetUnpaidPurchase produced for the same
                 // setting.
-                if (GARRERIAMain.SystemVars.GetSystemVar("PR_PAYMENT_DETAIL"))
+                if ((bool)GARRERIAMain.SystemVars.GetSystemVar("PR_PAYMENT_DETAIL"))
                 {
                     // Only credit ('CRD') ledger lines dated within the current year are joined to
                     // this document's payment rows. One result row is returned per ledger line,
@@ -484,7 +484,7 @@ namespace GARRERIA.AccBusiness.Purchase
                                       string itemclass1id,
                                       string paymentcurrencyid, decimal paymentexchangerate, DateTime todate)
         {
-            if (GARRERIAMain.SystemVars.GetSystemVar("PR_PAYMENT_DETAIL"))
+            if ((bool)GARRERIAMain.SystemVars.GetSystemVar("PR_PAYMENT_DETAIL"))
             {
                 GetUnpaidPurchaseDetail(account_id, pr_detail_id, itemclass1id, paymentcurrencyid, paymentexchangerate, todate);
             }
@@ -821,7 +821,7 @@ namespace GARRERIA.AccBusiness.Purchase
 
                 // When items are not tracked per supplier detail, the item id is blanked before
                 // grouping. Rows that differ only by item then merge into one line per document.
-                if (!GARRERIAMain.SystemVars.GetSystemVar("PR_DETAIL_BY_ITEM"))
+                if (!(bool)GARRERIAMain.SystemVars.GetSystemVar("PR_DETAIL_BY_ITEM"))
                 {
                     foreach (DataRow tempdr in tempds.Tables["tmpunpaidpurchase"].Rows)
                     {
@@ -1037,7 +1037,7 @@ namespace GARRERIA.AccBusiness.Purchase
                 #endregion
 
 
-                if (!GARRERIAMain.SystemVars.GetSystemVar("PR_DETAIL_BY_ITEM"))
+                if (!(bool)GARRERIAMain.SystemVars.GetSystemVar("PR_DETAIL_BY_ITEM"))
                 {
                     foreach (DataRow tempdr in tempds.Tables["tmpunpaidsale"].Rows)
                     {
@@ -1192,7 +1192,7 @@ namespace GARRERIA.AccBusiness.Purchase
         /// </summary>
         protected override string GetOrganizationFilter()
         {
-            if (GARRERIAMain.SystemVars.GetSystemVar("PAYMENT_FOR_SUB_ORGANIZATION"))
+            if ((bool)GARRERIAMain.SystemVars.GetSystemVar("PAYMENT_FOR_SUB_ORGANIZATION"))
             {
                 return base.GetOrganizationFilter();
             }

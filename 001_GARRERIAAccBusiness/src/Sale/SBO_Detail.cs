@@ -6,6 +6,7 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Security;
 using System.Data.Common;
 using GARRERIA.AccBusiness.Contracts;
+using SystemVars = GARRERIA.Base.Systems.SystemVars;
 namespace GARRERIA.AccBusiness.Sale
 {
     /// <summary>

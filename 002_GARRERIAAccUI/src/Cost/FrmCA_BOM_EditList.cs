@@ -250,8 +250,8 @@ namespace GARRERIA.AccUI.Cost
 				if(txtJob_Id.ComboBox.SelectedItem !=null)
 				{
 					GARRERIA.Base.Forms.FrmGetDate frm = new GARRERIA.Base.Forms.FrmGetDate(GARRERIAMain, 
-						GARRERIAMain.FormManager.GetObjectProperty(this.Name,"TXTNEWDATE","TEXT","STRING","Ngày hiệu lực").ToString(),
-						GARRERIAMain.FormManager.GetObjectProperty(this.Name,"TXTNEWDATE","TEXT","STRING","Ngày hiệu lực").ToString());
+						GARRERIAMain.FormManager.GetSettingOrDefault(this.Name,"TXTNEWDATE","TEXT","STRING","Ngày hiệu lực").ToString(),
+						GARRERIAMain.FormManager.GetSettingOrDefault(this.Name,"TXTNEWDATE","TEXT","STRING","Ngày hiệu lực").ToString());
 					frm.ShowDialog();
 					if(	frm.DialogResult == System.Windows.Forms.DialogResult.Yes)
 					{

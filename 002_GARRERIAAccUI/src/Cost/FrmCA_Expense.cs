@@ -72,7 +72,7 @@ namespace GARRERIA.AccUI.Cost
             // This assumes the period list has at least one item; an empty list makes this line
             // throw.
             cboPeriod.ComboBox.SelectedIndex = 0;
-            SetMessage(string.Empty);
+            ShowToolBarMSG(string.Empty);
 
             this.groupBox.SendToBack();
             this.grid.ShowFilterRow();

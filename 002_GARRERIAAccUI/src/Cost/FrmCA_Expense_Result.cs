@@ -83,7 +83,7 @@ namespace GARRERIA.AccUI.Cost
             this.mCA_Expense_Result.LoadDataByFrkey(fr_key);
             this.ConfigGrid();
             this.LoadLayout();
-            this.SetMessage(string.Empty);
+            this.ShowToolBarMSG(string.Empty);
 
             this.groupBox.SendToBack();
             this.grid.ShowFilterRow();
@@ -106,7 +106,7 @@ namespace GARRERIA.AccUI.Cost
             this.mCA_Expense_Result.LoadData(dataperiod);
             this.ConfigGrid();
             this.LoadLayout();
-            this.SetMessage(string.Empty);
+            this.ShowToolBarMSG(string.Empty);
 
             this.groupBox.SendToBack();
             this.grid.ShowFilterRow();

@@ -358,7 +358,7 @@ namespace GARRERIA.AccUI.Prints
             }
             foreach (DevExpress.XtraGrid.Columns.GridColumn col in this.grid.ViewGrid.Columns)
             {
-                FieldInfo info = GARRERIAMain.GridManager.LoadColumnInfo(this.Name, "GRID", col.FieldName);
+                GARRERIAGridColumnInfo info = GARRERIAMain.GridManager.LoadColumnInfo(this.Name, "GRID", col.FieldName);
                 // Only the selection check box (TAG), the view button and MA_GDICH remain
                 // editable; every other column is read-only.
                 if (col.FieldName.ToUpper() != "INVOICE_VIEW" && col.FieldName.ToUpper() != "TAG" && col.FieldName.ToUpper() != "MA_GDICH")

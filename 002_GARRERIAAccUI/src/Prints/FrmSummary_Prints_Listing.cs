@@ -19,6 +19,7 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Layout;
 using GARRERIA.Base.Utilities;
+using GridColumnInfo = GARRERIA.Base.Systems.GARRERIAGridColumnInfo;
 
 
 namespace GARRERIA.AccUI.Prints

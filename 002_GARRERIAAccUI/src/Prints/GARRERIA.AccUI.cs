@@ -342,7 +342,7 @@ namespace GARRERIA.AccUI.Prints
             {
                 iTextSharp.text.pdf.PdfReader pdfReader = new iTextSharp.text.pdf.PdfReader(file);
                 iTextSharp.text.pdf.AcroFields acroFields = pdfReader.AcroFields;
-                ArrayList tmpNames = acroFields.GetSignatureNames();
+                IList<string> tmpNames = acroFields.GetSignatureNames();
                 // An unsigned PDF counts as not signed rather than as an error.
                 if (tmpNames.Count == 0)
                 {
@@ -357,7 +357,7 @@ namespace GARRERIA.AccUI.Prints
                         throw new InvalidOperationException(string.Format("The signature: {0} does not covers the whole document.", tmpName));
                     }
                     // Each signature is verified in turn, and the first failure stops the loop.
-                    iTextSharp.text.pdf.PdfPKCS7 pkcs7 = acroFields.VerifySignature(tmpName);
+                    iTextSharp.text.pdf.PdfPkcs7 pkcs7 = acroFields.VerifySignature(tmpName);
                     if (!pkcs7.Verify())
                     {
                         return false;

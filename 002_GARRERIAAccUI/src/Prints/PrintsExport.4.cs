@@ -320,7 +320,7 @@ namespace GARRERIA.AccUI.Prints
                 return string.Empty;
         }
 
-        public static void SendMailAPI(GARRERIAMain ftsmain, string filename, string _Email, int get_from, string pr_detail_id, string pr_detail, string pr_detail_eng, DateTime vat_tran_date, string vat_tran_no, string printsid, string taxfilenumber, string verification_code, string total_amount, string prints_pr_detail)
+        public static void SendMailAPI(GARRERIAMain ftsmain, string filename, string _Email, int get_from, string fromTo, string partner_name, string partner_name_en, DateTime vat_tran_date, string vat_tran_no, string codeTemplate, string taxFileNumber, string verificationCode, string total_amount, string pr_detail_name2)
         {
             try
             {
@@ -391,34 +391,34 @@ namespace GARRERIA.AccUI.Prints
                         // other branch uses lower case. Replace is case-sensitive, so a template's
                         // placeholders only fill in under the matching branch.
                         temp_content = msg[1].ToString()
-                                              .Replace("[Pr_Detail_Name]", pr_detail)
-                                              .Replace("[Pr_Detail_id]", pr_detail_id)
-                                              .Replace("[tax_file_number]", taxfilenumber)
+                                              .Replace("[Pr_Detail_Name]", partner_name)
+                                              .Replace("[Pr_Detail_id]", fromTo)
+                                              .Replace("[tax_file_number]", taxFileNumber)
                                               .Replace("[vat_tran_date]", vat_tran_date.ToString("dd-MM-yyyy"))
-                                              .Replace("[template_print]", printsid)
+                                              .Replace("[template_print]", codeTemplate)
                                               .Replace("[vat_tran_no]", vat_tran_no)
-                                              .Replace("[verification_code]", verification_code)
-                                              .Replace("[pr_detail_name_eng]", pr_detail_eng)
+                                              .Replace("[verification_code]", verificationCode)
+                                              .Replace("[pr_detail_name_eng]", partner_name_en)
                                               .Replace("[support_phone_number]", ftsmain.SystemVars.GetSystemVar("PHONE_NUMBER").ToString())
                                               .Replace("[support_email]", ftsmain.SystemVars.GetSystemVar("EMAIL").ToString())
                                               .Replace("[total_amount]", total_amount)
-                           .Replace("[prints_pr_detail]", prints_pr_detail);
+                           .Replace("[prints_pr_detail]", pr_detail_name2);
                     }
                     myEmailAPI.Body = temp_content;
                     // The API also receives the raw fields, apart from the id, next to the
                     // finished body.
                     myEmailAPI.get_from = get_from;
-                    myEmailAPI.pr_detail = pr_detail;
-                    myEmailAPI.taxfilenumber = taxfilenumber;
+                    myEmailAPI.pr_detail = partner_name;
+                    myEmailAPI.taxfilenumber = taxFileNumber;
                     myEmailAPI.vat_tran_date = vat_tran_date.ToString("dd-MM-yyyy");
-                    myEmailAPI.printsid = printsid;
+                    myEmailAPI.printsid = codeTemplate;
                     myEmailAPI.vat_tran_no = vat_tran_no;
-                    myEmailAPI.verification_code = verification_code;
-                    myEmailAPI.pr_detail_eng = pr_detail_eng;
+                    myEmailAPI.verification_code = verificationCode;
+                    myEmailAPI.pr_detail_eng = partner_name_en;
                     myEmailAPI.support_phone_number = ftsmain.SystemVars.GetSystemVar("PHONE_NUMBER").ToString();
                     myEmailAPI.support_email = ftsmain.SystemVars.GetSystemVar("EMAIL").ToString();
                     myEmailAPI.total_amount = total_amount;
-                    myEmailAPI.prints_pr_detail = prints_pr_detail;
+                    myEmailAPI.prints_pr_detail = pr_detail_name2;
 
                     // The attachment is uploaded first. The API is sent the returned path, not the
                     // local file name.
@@ -490,18 +490,18 @@ namespace GARRERIA.AccUI.Prints
                     if (msg[1] != null)
                     {
                         temp_content = msg[1].ToString()
-                                              .Replace("[pr_detail_name]", pr_detail)
-                                              .Replace("[pr_detail_id]", pr_detail_id)
-                                              .Replace("[tax_file_number]", taxfilenumber)
+                                              .Replace("[pr_detail_name]", partner_name)
+                                              .Replace("[pr_detail_id]", fromTo)
+                                              .Replace("[tax_file_number]", taxFileNumber)
                                               .Replace("[vat_tran_date]", vat_tran_date.ToString("dd-MM-yyyy"))
-                                              .Replace("[template_print]", printsid)
+                                              .Replace("[template_print]", codeTemplate)
                                               .Replace("[vat_tran_no]", vat_tran_no)
-                                              .Replace("[verification_code]", verification_code)
-                                              .Replace("[pr_detail_name_eng]", pr_detail_eng)
+                                              .Replace("[verification_code]", verificationCode)
+                                              .Replace("[pr_detail_name_eng]", partner_name_en)
                                               .Replace("[support_phone_number]", ftsmain.SystemVars.GetSystemVar("PHONE_NUMBER").ToString())
                                               .Replace("[support_email]", ftsmain.SystemVars.GetSystemVar("EMAIL").ToString())
                                               .Replace("[total_amount]", total_amount)
-                           .Replace("[prints_pr_detail]", prints_pr_detail);
+                           .Replace("[prints_pr_detail]", pr_detail_name2);
                     }
                     email.Body = temp_content;
 

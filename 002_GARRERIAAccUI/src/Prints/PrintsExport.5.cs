@@ -534,7 +534,7 @@ namespace GARRERIA.AccUI.Prints
                     //Font kiểu : không nhúng
                     BaseFont _baseFont = BaseFont.CreateFont(@"C:\\Windows\\Fonts\\times.ttf", BaseFont.IDENTITY_H, BaseFont.NOT_EMBEDDED);
                     //Thiết lập kiểu màu nổi bật khi ghi chuỗi lên trên PDF
-                    _content.SetColorFill(BaseColor.BLUE);
+                    _content.SetColorFill(BaseColor.Blue);
                     //Thiết lập Font / Kích thước chữ mặc định sử dụng
                     _content.SetFontAndSize(_baseFont, 11);
                     //Viết chuỗi tại vị trí nào đó (BEGIN_TEXT ... END_TEXT)

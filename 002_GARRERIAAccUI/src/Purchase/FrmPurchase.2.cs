@@ -254,7 +254,7 @@ namespace GARRERIA.AccUI.Purchase
 			base.LoadLayout(ftsmain);
             
 			// hien thi Account_id_Credit_Vat_Tax
-			if ((bool)this.GARRERIAMain.FormManager.GetObjectProperty(this.Name.ToUpper(),
+			if ((bool)this.GARRERIAMain.FormManager.GetSetting(this.Name.ToUpper(),
 				"TXTACCOUNT_ID_CREDIT_VAT_TAX", "VISIBLE", "BOOLEAN"))
 			{
 				this.txtAccount_Id_Debit_Vat_Tax.Width = txtAccount_Id_Credit_Vat_Tax.Width;

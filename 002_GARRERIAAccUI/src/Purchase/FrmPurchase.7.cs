@@ -554,7 +554,7 @@ namespace GARRERIA.AccUI.Purchase
                     }
                     else
                     {
-                        FrmGetTranID frmGetTran = new FrmGetTranID(GARRERIAMain, "KT", DebitCredit.CRD);
+                        FrmGetTranID frmGetTran = new FrmGetTranID(GARRERIAMain, "KT", DebitCredit.CRD, string.Empty);
 
                         // The transaction-type dialog is skipped when its result is already Yes.
                         // Otherwise it is shown, and the voucher is only created if the user

@@ -18,6 +18,7 @@ using GARRERIA.AccBusiness.Purchase;
 using GARRERIA.ShareBusiness.Acc;
 
 using GARRERIA.AccUI.Purchase;
+using GARRERIA.TransportUI.TP;
 
 namespace GARRERIA.AccUI.Sale
 {

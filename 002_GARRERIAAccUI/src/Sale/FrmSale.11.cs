@@ -13,6 +13,7 @@ namespace GARRERIA.AccUI.Sale
     using GARRERIA.ShareBusiness.Acc;
     using GARRERIA.ShareBusiness.Prints;
     using GARRERIA.TransportBusiness.TP;
+    using GARRERIA.TransportUI.TP;
     using System;
     using System.Data;
     using System.Windows.Forms;
@@ -155,7 +156,7 @@ namespace GARRERIA.AccUI.Sale
                         frm.Close();
                         return;
                     }
-                    FrmGetTranID frmTRAN = new FrmGetTranID(base.GARRERIAMain, "KT", DebitCredit.DEB);
+                    FrmGetTranID frmTRAN = new FrmGetTranID(base.GARRERIAMain, "KT", DebitCredit.DEB, string.Empty);
                     // The DialogResult check lets FrmGetTranID answer Yes on its own without
                     // showing its dialog. ShowDialog is called only when it has not.
                     if ((frmTRAN.DialogResult == DialogResult.Yes) || (frmTRAN.ShowDialog() == DialogResult.Yes))

@@ -15,7 +15,6 @@ using Microsoft.Practices.EnterpriseLibrary.Data;
 using Microsoft.Practices.EnterpriseLibrary.Data.Sql;
 using GARRERIA.Base.Security;
 
-using GARRERIA.Base.Config;
 using System.Linq;
 using System.Data.SqlClient;
 using DevExpress.Utils; using System.Drawing;

@@ -5,8 +5,6 @@ namespace GARRERIA.HRMBusiness
 {
 	internal static partial class A
 	{
-		public const string A0S0F0Y1 = "A0S0F0Y1";
-		public const string A0W0L2l7 = "A0W0L2l7";
 		public static class As_C4
 		{
 			public const int ASSET_ID = 0;

@@ -3,6 +3,6 @@ namespace GARRERIA.HRMBusiness.ASM
 {
 	internal static partial class DBConnection
 	{
-		public const string dbCommand = "dbCommand";
+		public static System.Data.Common.DbCommand dbCommand;
 	}
 }

@@ -10,6 +10,7 @@ using GARRERIA.Base.Security;
 
 using System.Runtime.Remoting;
 using System.Reflection;
+using FieldInfo = GARRERIA.Base.Systems.FieldInfo;
 
 namespace GARRERIA.HRMBusiness.ASM
 {

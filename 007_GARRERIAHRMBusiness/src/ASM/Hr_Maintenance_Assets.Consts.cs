@@ -1,4 +1,5 @@
-// Names that Hr_Maintenance_Assets_Manager.cs read as Hr_Maintenance_Assets.X.Y.
+// Names that Hr_Maintenance_Assets_Manager.cs read as Hr_Maintenance_Assets.X.Y, and the list of read-only
+// field names that LoadFields reads (empty: no field is read-only unless a caller adds it).
 namespace GARRERIA.HRMBusiness.ASM
 {
 	public partial class Hr_Maintenance_Assets
@@ -11,5 +12,6 @@ namespace GARRERIA.HRMBusiness.ASM
 		public const string TRAN_DATE_FIELDNAME = "TRAN_DATE_FIELDNAME";
 		public const string TRAN_ID_FIELDNAME = "TRAN_ID_FIELDNAME";
 		public const string TRAN_NO_FIELDNAME = "TRAN_NO_FIELDNAME";
+		public readonly System.Collections.Generic.List<string> ReadOnlyFieldCollection = new System.Collections.Generic.List<string>();
 	}
 }

@@ -4,6 +4,6 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
 {
 	public partial class Asm_Assets_Location
 	{
-		public string LangId;
+		public int LangId;
 	}
 }

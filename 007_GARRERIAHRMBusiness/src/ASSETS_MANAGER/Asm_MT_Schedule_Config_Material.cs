@@ -11,7 +11,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
     /// Data access for ASM_MT_SCHEDULE_CONFIG_MATERIAL rows, which link materials to a schedule job
     /// through MT_SCHEDULE_CONFIG_JOB_KEY.
     /// </summary>
-    public class Asm_MT_Schedule_Config_Material : ObjectBase
+    public partial class Asm_MT_Schedule_Config_Material : ObjectBase
     {
         public Asm_MT_Schedule_Config_Material(GARRERIAMain ftsmain):base(ftsmain, "ASM_MT_SCHEDULE_CONFIG_MATERIAL")
         {

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Data;
 using GARRERIA.Base.Classes;
 using System.Data.Common;
-using System.Runtime.Caching;
 using GARRERIA.Base.Utilities;
 using DevExpress.Xpo;
 using GARRERIA.Base.Systems;

@@ -3,9 +3,9 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
 {
 	internal static partial class NameTable
 	{
-		public const int Asm_MtDm_Assets = 0;
+		public const string Asm_MtDm_Assets = "Asm_MtDm_Assets";
 		public const string Asm_MtDm_Job = "Asm_MtDm_Job";
-		public const int Asm_MtDm_Job_Group = 0;
-		public const int Asm_MtDm_Job_Type = 0;
+		public const string Asm_MtDm_Job_Group = "Asm_MtDm_Job_Group";
+		public const string Asm_MtDm_Job_Type = "Asm_MtDm_Job_Type";
 	}
 }

@@ -4,7 +4,6 @@ using System.Data;
 using System.Data.SqlClient;
 using GARRERIA.Base.Systems;
 using Microsoft.Practices.EnterpriseLibrary.Data;
-using HR.Global;
 using GARRERIA.Base.Classes;
 using HtmlAgilityPack;
 using GARRERIA.HRMBusiness;

@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Utilities;
-using GARRERIA.ShareBusiness.Hrm;
 
 namespace GARRERIA.HRMBusiness.Building
 {

@@ -21,5 +21,6 @@ namespace GARRERIA.HRMBusiness.CDM
 		public const string SOCOption_DM = "SOCOption_DM";
 		public const string SupervisorStatus_DM = "SupervisorStatus_DM";
 		public const string TypeStatus_DM = "TypeStatus_DM";
+		public const string TABLE_NAME = "Cd_Shipping_Declaration";
 	}
 }

@@ -10,6 +10,7 @@ using DevExpress.XtraEditors.ViewInfo;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGrid.Columns;
 using System.Reflection;
+using FieldInfo = GARRERIA.Base.Systems.FieldInfo;
 
 namespace GARRERIA.HRMBusiness.CDM
 {

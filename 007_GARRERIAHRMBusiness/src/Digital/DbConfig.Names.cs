@@ -3,6 +3,6 @@ namespace GARRERIA.HRMBusiness.Digital
 {
 	internal static partial class DbConfig
 	{
-		public const string DbNullCmd = "DbNullCmd";
+		public static System.Data.Common.DbCommand DbNullCmd;
 	}
 }

@@ -6,7 +6,6 @@ using System.Data.SqlClient;
 using System.Data.OleDb;
 using System.Data.Common;
 using System.Windows.Forms;
-using GARRERIA.Tools.Utilities;
 
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;

@@ -3,6 +3,6 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 {
 	internal static partial class DbCommandContainer
 	{
-		public const string objCommand = "objCommand";
+		public static System.Data.Common.DbCommand objCommand;
 	}
 }

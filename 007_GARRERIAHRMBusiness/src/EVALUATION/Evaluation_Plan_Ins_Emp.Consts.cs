@@ -23,5 +23,6 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 		public const string REMARK = "REMARK";
 		public const string STATUS = "STATUS";
 		public const string VIEW_ORG_CHART_NAME = "VIEW_ORG_CHART_NAME";
+		public const string TABLE_NAME = "Evaluation_Plan_Ins_Emp";
 	}
 }

@@ -1,10 +1,15 @@
 // Names that Hr_Emp_Kpi_New.10.cs read as Hr_Emp_Kpi_New.X.Y.
 using System;
+using System.Data;
 namespace GARRERIA.HRMBusiness.EVALUATION
 {
 	public partial class Hr_Emp_Kpi_New
 	{
-		public string IsEvaluatorRow;
+		/// <summary>The row belongs to the signed-in evaluator (its KPI_EVALUATION_ID is the user's employee id).</summary>
+		bool IsEvaluatorRow(DataRow row)
+		{
+			return row[UDF.KPI_EVALUATION_ID].ToString() == this.GARRERIAMain.UserInfo.EmployeeId.ToString();
+		}
 		public static class UDF
 		{
 			public const string ALL_EVALUATION_ID = "ALL_EVALUATION_ID";

@@ -3,6 +3,6 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 {
 	public partial class Hr_Organization_Manage_Check
 	{
-		public const string DbCommand_Empty = "DbCommand_Empty";
+		System.Data.Common.DbCommand DbCommand_Empty;
 	}
 }

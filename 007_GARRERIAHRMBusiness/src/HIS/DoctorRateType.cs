@@ -7,7 +7,6 @@ using GARRERIA.Base.Systems;
 using System.Data.SqlClient;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using Microsoft.Practices.EnterpriseLibrary.Data.Sql;
-using Microsoft.Practices.EnterpriseLibrary.Data.Generic;
 
 namespace GARRERIA.HRMBusiness.HIS
 {

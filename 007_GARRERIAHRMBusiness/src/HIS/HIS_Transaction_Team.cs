@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Tools.Utilities;
 using System.Data;
 using System.Data.Common;
 using GARRERIA.ShareBusiness;

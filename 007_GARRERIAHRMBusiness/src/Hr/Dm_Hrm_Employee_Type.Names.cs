@@ -3,6 +3,6 @@ namespace GARRERIA.HRMBusiness.HR
 {
     internal static class Dm_Hrm_Employee_Type
     {
-        public const string thTableName = "thTableName";
+        public const string thTableName = "Dm_Hrm_Employee_Type";
     }
 }

@@ -3,7 +3,9 @@ namespace GARRERIA.HRMBusiness.HR
 {
     partial class Dm_Rating_Register
     {
-        private const string Fld_Rating_Register_Code_Len = "Rating_Register_Code_Len";
-        private const string Fld_Rating_Register_Name_Len = "Rating_Register_Name_Len";
+        private const int Fld_Rating_Register_Code_Len = 0;
+        private const int Fld_Rating_Register_Name_Len = 0;
+        private const string Fld_Note = "Note";
+        private const int Fld_Note_Len = 0;
     }
 }

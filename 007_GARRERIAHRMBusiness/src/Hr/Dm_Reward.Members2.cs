@@ -3,10 +3,12 @@ namespace GARRERIA.HRMBusiness.HR
 {
     partial class Dm_Reward
     {
-        private const string Fld_Decision_Reward_Id_Len = "Decision_Reward_Id_Len";
-        private const string Fld_Decision_Reward_Employee_Id_Len = "Decision_Reward_Employee_Id_Len";
-        private const string Fld_Type_Reward_Len = "Type_Reward_Len";
-        private const string Fld_Reward_Id_Len = "Reward_Id_Len";
-        private const string Fld_Date_Submitted_Len = "Date_Submitted_Len";
+        private const int Fld_Decision_Reward_Id_Len = 0;
+        private const int Fld_Decision_Reward_Employee_Id_Len = 0;
+        private const int Fld_Type_Reward_Len = 0;
+        private const int Fld_Reward_Id_Len = 0;
+        private const int Fld_Date_Submitted_Len = 0;
+        private const string Fld_Note = "Note";
+        private const int Fld_Note_Len = 0;
     }
 }

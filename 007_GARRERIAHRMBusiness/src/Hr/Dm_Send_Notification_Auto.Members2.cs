@@ -3,9 +3,11 @@ namespace GARRERIA.HRMBusiness.HR
 {
     partial class Dm_Send_Notification_Auto
     {
-        private const string Fld_Employee_Login_Id_Len = "Employee_Login_Id_Len";
-        private const string Fld_Employee_Login_Name_Len = "Employee_Login_Name_Len";
-        private const string Fld_Pr_Org_Id_Len = "Pr_Org_Id_Len";
-        private const string Fld_Pr_Org_Name_Len = "Pr_Org_Name_Len";
+        private const int Fld_Employee_Login_Id_Len = 0;
+        private const int Fld_Employee_Login_Name_Len = 0;
+        private const int Fld_Pr_Org_Id_Len = 0;
+        private const int Fld_Pr_Org_Name_Len = 0;
+        private const string Fld_Note = "Note";
+        private const int Fld_Note_Len = 0;
     }
 }

@@ -18,6 +18,7 @@ using GARRERIA.Tools;
 using GARRERIA.ShareBusiness.HR;
 using GARRERIA.HRMBusiness.JobOfferManagement;
 using GARRERIA.HRMBusiness.TempHtml;
+using Hr_Employee_Leave_Status = GARRERIA.IIBusiness.HR.Hr_Employee_Leave_Status;
 
 namespace GARRERIA.HRMBusiness.HR
 {

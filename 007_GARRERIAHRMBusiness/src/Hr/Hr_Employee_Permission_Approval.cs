@@ -19,7 +19,7 @@ namespace GARRERIA.HRMBusiness.HR
     /// Hr_Employee_Permission approve and create procedures, and mails the rendered leave report to
     /// the employees the create procedure returns.
     /// </summary>
-    public class Hr_Employee_Permission_Approval : ObjectBase
+    public partial class Hr_Employee_Permission_Approval : ObjectBase
     {
 
         public DateTime Day_Start;

@@ -17,7 +17,7 @@ using Microsoft.Practices.EnterpriseLibrary.Data;
 
 namespace GARRERIA.HRMBusiness.HR
 {
-	public class Hr_Employee_Politics : ObjectBase
+	public partial class Hr_Employee_Politics : ObjectBase
 	{
 
 		string employeeId = string.Empty;

@@ -3,6 +3,6 @@ namespace GARRERIA.HRMBusiness.HR
 {
     internal static class Hr_School_Table
     {
-        public const string g_School_Code_Length = "g_School_Code_Length";
+        public const int g_School_Code_Length = int.MaxValue; // the code length the lookup table allows: none is known, so none is refused
     }
 }

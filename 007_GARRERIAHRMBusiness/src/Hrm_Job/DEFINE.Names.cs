@@ -98,7 +98,7 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
 		public const string HR_EMPLOYEE_JOB_RESULT_SP_SO_DELIVERY_ACCESSORIES = "HR_EMPLOYEE_JOB_RESULT_SP_SO_DELIVERY_ACCESSORIES";
 		public const string HR_EMPLOYEE_JOB_RESULT_TRAN_SO = "HR_EMPLOYEE_JOB_RESULT_TRAN_SO";
 		public const string HR_WORKING_SCHEDULE_V_LOAD_DATA_BY_COMPANY = "HR_WORKING_SCHEDULE_V_LOAD_DATA_BY_COMPANY";
-		public const string NUMBER_ONE = "NUMBER_ONE";
+		public const int NUMBER_ONE = 1;
 		public const string PRIMARY_ID = "PRIMARY_ID";
 		public const string PRIMARY_TABLE = "PRIMARY_TABLE";
 		public const string Q_LOAD_ALL_TS = "Q_LOAD_ALL_TS";

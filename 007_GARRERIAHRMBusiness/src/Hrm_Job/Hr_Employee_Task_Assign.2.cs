@@ -5,7 +5,6 @@ using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Systems;
 using System.Data;
 using System.Runtime.CompilerServices;
-using static GARRERIA.HRMBusiness.ObjectNames;
 using GARRERIA.ShareBusiness;
 using GARRERIA.ShareBusiness.HR;
 using GARRERIA.HRMBusiness.EVALUATION;

@@ -9,7 +9,6 @@ using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness.JobOfferManagement;
 using GARRERIA.HRMBusiness.TempHtml;
 using GARRERIA.ShareBusiness.HR;
-using static GARRERIA.ShareBusiness.HR.Common;
 
 namespace GARRERIA.HRMBusiness.Hrm_Job
 {

@@ -1,7 +1,6 @@
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using HRMBusiness.Classes;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;

@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
 using System.Net.Http;
-using static GARRERIA.HRMBusiness.ModelBusiness.Ixvilia_Econtract.IxviliaModel;
 
 namespace GARRERIA.HRMBusiness.Ixvilia_Econtract
 {

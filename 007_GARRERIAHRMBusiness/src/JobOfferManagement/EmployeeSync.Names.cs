@@ -3,9 +3,9 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
 {
 	internal static partial class EmployeeSync
 	{
-		public const string BAR = "BAR";
-		public const string COMMA = ",";
-		public const string ENTER = "ENTER";
-		public const string SEMICOLON = ";";
+		public const char BAR = '|';
+		public const char COMMA = ',';
+		public const char ENTER = '\n';
+		public const char SEMICOLON = ';';
 	}
 }

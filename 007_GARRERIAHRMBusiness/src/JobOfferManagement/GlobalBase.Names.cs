@@ -5,6 +5,6 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
 	{
 		public const string C_COMMA = "C_COMMA";
 		public const string C_ISVISIABLE = "C_ISVISIABLE";
-		public const string DR_NOT_FOUND = "DR_NOT_FOUND";
+		public static readonly System.Data.DataRow DR_NOT_FOUND = null;
 	}
 }

@@ -6,9 +6,6 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Tools;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using Microsoft.Practices.EnterpriseLibrary.Data.Sql;
-using Microsoft.Practices.EnterpriseLibrary.Logging;
-using Microsoft.Practices.EnterpriseLibrary.Logging.Configuration;
-using Microsoft.Practices.ObjectBuilder2;
 using System.Runtime.CompilerServices;
 using System.Runtime.Remoting.Lifetime;
 

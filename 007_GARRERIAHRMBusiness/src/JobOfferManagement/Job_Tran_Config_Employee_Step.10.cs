@@ -1,7 +1,6 @@
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Tools.Utilities;
 using System;
 using System.Data;
 using System.Data.Common;

@@ -2,12 +2,10 @@ using DevExpress.XtraRichEdit.Design;
 using DevExpress.XtraPrinting.Native.Navigation;
 using GARRERIA.Base.Systems;
 using OfficeOpenXml;
-using static GARRERIA.HRMBusiness.Reports.Excels.EmployeeTurnover.ContractSummaryReport;
 using DevExpress.Data;
 
 using DevExpress.XtraPivotGrid;
 using HtmlAgilityPack;
-using Microsoft.Reporting.WinForms;
 using Microsoft.VisualBasic;
 using MimeKit;
 using Newtonsoft.Json;
@@ -21,10 +19,8 @@ using System.Linq;
 using System.Net.Http;
 using System.Reflection;
 using System.Text;
-using System.Web.UI.DataVisualization.Charting;
 using System.Windows.Forms;
 
-using zkemkeeper;
 using DevExpress.Office.History;
 namespace GARRERIA.HRMBusiness.JobOfferManagement
 {

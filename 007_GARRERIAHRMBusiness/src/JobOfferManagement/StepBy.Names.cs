@@ -1,10 +1,10 @@
 // Names that UView_JT_Config.cs read as StepBy.X.
 namespace GARRERIA.HRMBusiness.JobOfferManagement
 {
-	internal partial class StepBy
+	public enum StepBy
 	{
-		public const string Employee = "Employee";
-		public const string Organization = "Organization";
-		public const string Position = "Position";
+		Employee,
+		Organization,
+		Position
 	}
 }

@@ -3,6 +3,6 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
 {
 	internal static partial class Utility
 	{
-		public const string NullDataRow = "NullDataRow";
+		public static readonly System.Data.DataRow NullDataRow = null;
 	}
 }

@@ -12,7 +12,7 @@ namespace GARRERIA.HRMBusiness.MES
     /// Data object over MES.tbl_PO_DELIVERY_PLAN; set Day_Start before LoadData to choose which
     /// day's plans are loaded.
     /// </summary>
-    public class Po_Delivery_Plan : ObjectBase
+    public partial class Po_Delivery_Plan : ObjectBase
     {
         public string Plan_No = string.Empty;
         public DateTime Day_Start;

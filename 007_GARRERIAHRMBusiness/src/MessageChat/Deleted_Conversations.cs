@@ -10,7 +10,7 @@ namespace GARRERIA.HRMBusiness.MessageChat
     /// <summary>
     /// Audit of chat conversations deleted by employees, with the employee's full name joined in.
     /// </summary>
-    public class Deleted_Conversations : ObjectBase
+    public partial class Deleted_Conversations : ObjectBase
     {
         string _filterText = string.Empty;
 

@@ -12,7 +12,7 @@ namespace GARRERIA.HRMBusiness.MessageChat
     /// Audit of messages deleted by employees, with the employee's name and the message text and
     /// conversation joined in.
     /// </summary>
-    public class Deleted_Messages : ObjectBase
+    public partial class Deleted_Messages : ObjectBase
     {
         string _filterText = string.Empty;
         string _filterMessageId = string.Empty;

@@ -1,6 +1,5 @@
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.HRMBusiness.EmployeeManagement;
 using GARRERIA.HRMBusiness.JobOfferManagement;
 using System;
 using System.Data;

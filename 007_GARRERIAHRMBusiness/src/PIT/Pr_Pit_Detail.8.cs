@@ -1,5 +1,4 @@
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Constant;
 using GARRERIA.Base.Utilities;
 
 namespace GARRERIA.HRMBusiness.PIT

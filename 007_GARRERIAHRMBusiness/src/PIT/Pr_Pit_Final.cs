@@ -8,7 +8,7 @@ using System.Data.Common;
 
 namespace GARRERIA.HRMBusiness.PIT
 {
-    public class Pr_Pit_Final : ObjectBase
+    public partial class Pr_Pit_Final : ObjectBase
     {
         private short _yearData;
         private DateTime _dayStart = DateTime.Today;

@@ -7,7 +7,6 @@ namespace GARRERIA.HRMBusiness.PR
 	using GARRERIA.Base.Systems;
 	using GARRERIA.Base.Classes;
 	using GARRERIA.Base.Utilities;
-	using GARRERIA.Base.Constant;
 	using GARRERIA.Base.Security;
 	using DevExpress.XtraReports.UI;
 

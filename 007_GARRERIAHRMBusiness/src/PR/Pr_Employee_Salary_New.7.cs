@@ -1,4 +1,3 @@
-using GARRERIA.ShareBusiness.Hrm;
 using System;
 using System.Linq;
 using System.Data;

@@ -4,7 +4,6 @@ using System.Data;
 using System.Windows.Forms;
 using GARRERIA.Base.Business;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Constant;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Systems;
 using GARRERIA.Tools;

@@ -3,6 +3,10 @@ namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class Pr_Sa_Lock_Type
     {
+        public const string HR_INS_SA = "HR_INS_SA";
+        public const string HR_SG_INYEAR_PLAN = "HR_SG_INYEAR_PLAN";
+        public const string HR_SHIFT_PLAN = "HR_SHIFT_PLAN";
+        public const string HR_TIME_WORK = "HR_TIME_WORK";
         public const string PR_EXPENSE_TOTAL = "PR_EXPENSE_TOTAL";
         public const string PR_PIT_DATA = "PR_PIT_DATA";
         public const string PR_SALARY = "PR_SALARY";

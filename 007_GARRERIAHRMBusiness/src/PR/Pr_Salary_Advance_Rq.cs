@@ -15,7 +15,7 @@ namespace GARRERIA.HRMBusiness.PR
     /// <summary>
     /// Quy trình đề nghị tạm ứng lương
     /// </summary>
-    public class Pr_Salary_Advance_Rq : GARRERIA.Base.Classes.ObjectBase
+    public partial class Pr_Salary_Advance_Rq : GARRERIA.Base.Classes.ObjectBase
     {
         #region properties
         public string employee_id;

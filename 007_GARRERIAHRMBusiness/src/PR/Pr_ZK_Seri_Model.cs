@@ -3,7 +3,6 @@
 using System;
 using System.Data;
 using GARRERIA.Base.Business;
-using GARRERIA.Tools.Utilities;
 using DevExpress.XtraPrinting;
 
 #endregion

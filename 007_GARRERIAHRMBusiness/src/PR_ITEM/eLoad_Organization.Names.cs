@@ -1,8 +1,9 @@
-// Names that Pr_Item_Selected_Employee.cs read as eLoad_Organization.X.
+// The value that Pr_Item_Selected_Employee.cs passes, cast to short, as the is_fund flag of
+// Pr_Item_Organization_List.List_Pr_OrganizationID.
 namespace GARRERIA.HRMBusiness.PR_ITEM
 {
-    internal static partial class eLoad_Organization
+    internal enum eLoad_Organization
     {
-        public const string BEGIN_DAY = "BEGIN_DAY";
+        BEGIN_DAY
     }
 }

@@ -3,6 +3,6 @@ namespace GARRERIA.Base
 {
 	internal static partial class EnumStructureWorkingMode
 	{
-		public const string OfflineMode = "OfflineMode";
+		public const Microsoft.Practices.EnterpriseLibrary.Data.WorkingMode OfflineMode = Microsoft.Practices.EnterpriseLibrary.Data.WorkingMode.OfflineMode;
 	}
 }

@@ -3,6 +3,6 @@ namespace GARRERIA.HRMBusiness.Recruitment
 {
 	public partial class Hr_Candidates_Emergency_Contact
 	{
-		public const string _dbCmd = "_dbCmd";
+		System.Data.Common.DbCommand _dbCmd;
 	}
 }

@@ -10,10 +10,10 @@ namespace GARRERIA.HRMBusiness.Recruitment
 		public bool c318d65e171e6f377f8f47c83e23b4a7d;
 		public string c96c44b3bf9682fbf17f9cfcf5b2b879e;
 		public const string cc15dcdd69fe85a691d1532b3646362dd = "";
-		public string cfcae5b111c63339e9816fe114f8a3947;
+		public decimal cfcae5b111c63339e9816fe114f8a3947;
 		public string mCandidatesId;
 		public const string mKeyFormat = "mKeyFormat";
 		public const string mNotReCheck = "mNotReCheck";
-		public string mPrKey;
+		public decimal mPrKey;
 	}
 }

@@ -3,6 +3,6 @@ namespace GARRERIA.HRMBusiness.Recruitment
 {
 	internal static partial class MaPS
 	{
-		public const int DmpViewMyPosition = 0;
+		public const string DmpViewMyPosition = "DmpViewMyPosition";
 	}
 }

@@ -3,6 +3,6 @@ namespace GARRERIA.HRMBusiness.Recruitment
 {
 	internal static partial class MaTm
 	{
-		public const int TablePr_Hr_Organization = 0;
+		public const string TablePr_Hr_Organization = "Pr_Hr_Organization";
 	}
 }

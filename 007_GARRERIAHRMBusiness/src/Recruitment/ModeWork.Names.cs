@@ -3,6 +3,6 @@ namespace GARRERIA.HRMBusiness.Recruitment
 {
 	internal static partial class ModeWork
 	{
-		public const string OFFLINE = "OFFLINE";
+		public const Microsoft.Practices.EnterpriseLibrary.Data.WorkingMode OFFLINE = Microsoft.Practices.EnterpriseLibrary.Data.WorkingMode.OFFLINE;
 	}
 }

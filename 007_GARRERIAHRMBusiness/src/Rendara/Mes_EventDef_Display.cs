@@ -5,7 +5,6 @@ using System.Data;
 using System.Data.Common;
 using GARRERIA.Base.Classes;
 using System.Windows.Forms;
-using GARRERIA.HRMDataAccess;
 using GARRERIA.Tools;
 
 namespace GARRERIA.HRMBusiness.Rendara

@@ -4,7 +4,6 @@ using GARRERIA.Base.Systems;
 using System.Data;
 using GARRERIA.Base.Classes;
 using System.Windows.Forms;
-using GARRERIA.HRMDataAccess;
 using GARRERIA.Tools;
 
 namespace GARRERIA.HRMBusiness.Rendara

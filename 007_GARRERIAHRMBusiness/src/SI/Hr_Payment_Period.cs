@@ -5,7 +5,6 @@ using GARRERIA.Base.Systems;
 using System.Data;
 using System.Data.Common;
 using GARRERIA.Base.Security;
-using GARRERIA.Base.Constant;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 
 namespace GARRERIA.HRMBusiness.SI

@@ -12,7 +12,7 @@ using GARRERIA.Base.Classes;
 
 namespace GARRERIA.HRMBusiness.SI
 {  
-    public class Si_Option : ObjectBase
+    public partial class Si_Option : ObjectBase
     {
 		#region constructor
 	    public Si_Option(GARRERIAMain ftsmain) : base(ftsmain, GARRERIA.Base.TableCollection.SI_OPTION)

@@ -8,7 +8,7 @@ using System.Data.SqlClient;
 
 namespace GARRERIA.HRMBusiness.SI
 {
-    public class Si_Tran_Type
+    public partial class Si_Tran_Type
     {
         public Si_Tran_Type() { }
 

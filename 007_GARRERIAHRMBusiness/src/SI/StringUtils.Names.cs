@@ -1,8 +1,15 @@
-// Names that Hr_Insurance_History.cs read as StringUtils.X.
+// What Hr_Insurance_History.cs reads as StringUtils.Instance: the text comparer it calls
+// Equals(a, b) on.
 namespace GARRERIA.HRMBusiness.SI
 {
-    internal static partial class StringUtils
+    internal sealed partial class StringUtils
     {
-        public const string Instance = "Instance";
+        public static readonly StringUtils Instance = new StringUtils();
+
+        /// <summary>Ordinal comparison of the two texts.</summary>
+        public bool Equals(string first, string second)
+        {
+            return string.Equals(first, second);
+        }
     }
 }

@@ -12,7 +12,7 @@ namespace GARRERIA.HRMBusiness.TR {
 	///  Class Hr_Request_Claim_Overtime_List 
 	/// 
 	/// </summary>
-	public class Hr_Request_Claim_Overtime_List:ObjectBase {
+	public partial class Hr_Request_Claim_Overtime_List:ObjectBase {
 		#region Private and public members
 		string _Type = string.Empty;
 

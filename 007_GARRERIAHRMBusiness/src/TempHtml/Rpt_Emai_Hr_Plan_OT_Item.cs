@@ -5,7 +5,6 @@ using System.Data.Common;
 using Microsoft.VisualBasic;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Utilities.Constants;
 
 
 

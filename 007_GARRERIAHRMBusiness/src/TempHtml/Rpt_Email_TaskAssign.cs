@@ -27,7 +27,6 @@ using System.Diagnostics;
 using MimeKit;
 using System.Drawing.Imaging;
 using RalsaTia;
-using RalsaTia.Requests;
 
 namespace GARRERIA.HRMBusiness.TempHtml
 {

@@ -3,7 +3,6 @@ using GARRERIA.Tools;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
-using static GARRERIA.Base.Systems.Isystem;
 
 namespace GARRERIA.HRMBusiness.TempHtml
 {

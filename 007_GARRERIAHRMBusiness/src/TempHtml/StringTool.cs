@@ -14,5 +14,10 @@ namespace GARRERIA.HRMBusiness.TempHtml
 		{
 			return string.Equals(first, second);
 		}
+
+		internal static string String_Join(params string[] values)
+		{
+			return string.Concat(values);
+		}
 	}
 }

@@ -17,6 +17,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         public const string COL_MACHINE_CODE = "COL_MACHINE_CODE";
         public const string COL_TIME_CHECK_INOUT_ID = "COL_TIME_CHECK_INOUT_ID";
         public const string COL_WORK_CODE = "COL_WORK_CODE";
-        public const string dt_CheckInOut = "dt_CheckInOut";
+        /// <summary>The shared empty table the device readers return on failure.</summary>
+        public static readonly System.Data.DataTable dt_CheckInOut = new System.Data.DataTable();
     }
 }

@@ -1,7 +1,6 @@
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using Interop.zkemkeeper;
 using System;
 using System.Data;
 

@@ -9,7 +9,6 @@ using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Systems;
 using System.Net.Http;
 using System.Data.Common;
-using Interop.zkemkeeper;
 using DevExpress.XtraReports.UI;
 using GARRERIA.Base.Controls;
 

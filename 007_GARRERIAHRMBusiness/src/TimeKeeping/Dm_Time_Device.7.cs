@@ -2,7 +2,6 @@ using GARRERIA.Base.Classes;
 using System;
 using System.Data;
 using GARRERIA.Base.Utilities;
-using Interop.zkemkeeper;
 using System.Security.Cryptography;
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {

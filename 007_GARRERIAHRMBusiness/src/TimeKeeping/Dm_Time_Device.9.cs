@@ -7,7 +7,6 @@ using GARRERIA.Base.Data;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Global.Utilities;
-using Interop.zkemkeeper;
 using GARRERIA.HRMBusiness.TimeKeeping.Sdk;
 using Functions = GARRERIA.Base.Utilities.Functions;
 

@@ -5,10 +5,10 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class Globals
     {
-        /// <summary>Appends value to list with the separator between, or returns value when list is empty.</summary>
-        public static string GetString(string list, string separator, string value)
+        /// <summary>The parts joined in order (Hr_Shift_Plan_V3 builds its SQL and lists with two to four parts).</summary>
+        public static string GetString(params string[] parts)
         {
-            return string.IsNullOrEmpty(list) ? value : list + separator + value;
+            return string.Concat(parts);
         }
 
         /// <summary>True when value is null or equals the given empty value.</summary>

@@ -8,6 +8,7 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Security;
 using System.Data.Common;
 using GARRERIA.HRMBusiness.HR;
+using Hr_Employee_Leave_Status = GARRERIA.IIBusiness.HR.Hr_Employee_Leave_Status;
 
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {

@@ -9,6 +9,7 @@ using GARRERIA.Base.Security;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Global;
 using GARRERIA.HRMBusiness.HR;
+using Hr_Employee_Leave_Status = GARRERIA.IIBusiness.HR.Hr_Employee_Leave_Status;
 
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {

@@ -6,7 +6,6 @@ using GARRERIA.HRMBusiness.JobOfferManagement;
 using GARRERIA.Base.Web;
 using GARRERIA.Base.Utilities;
 using System.Data.Common;
-using GARRERIA.HRMBusiness.EmployeeManagement;
 using System.Linq;
 using Newtonsoft.Json;
 using GARRERIA.ShareBusiness;

@@ -412,7 +412,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     // An employee row takes precedence over any organization row; the first
                     // matching employee row returns, so duplicate rows for one employee resolve to
                     // whichever comes first in the table.
-                    if (u[_FT.FIELD.Employee_id].ToString().eq(employee_id))
+                    if (u[_FT.FIELD.Employee_id].ToString().Equals(employee_id))
                     {
                         time_over = Convert.ToDecimal(u[_FT.FIELD.Overtime_ + day]);
                         return true;

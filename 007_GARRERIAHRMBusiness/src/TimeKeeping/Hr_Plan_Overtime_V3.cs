@@ -6,6 +6,7 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Utilities;
+using Hr_Employee_Leave_Status = GARRERIA.IIBusiness.HR.Hr_Employee_Leave_Status;
 
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
@@ -185,12 +186,12 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             DataRow row = base.AddNew();
             if (!GARRERIAMain.IsWeb)
             {
-                row["Status"] = HR.Hr_Employee_Leave_Status.OK;
+                row["Status"] = Hr_Employee_Leave_Status.OK;
                 row.EndEdit();
             }
             else
             {
-                row["Status"] = HR.Hr_Employee_Leave_Status.Wait;
+                row["Status"] = Hr_Employee_Leave_Status.Wait;
                 row.EndEdit();
             }
             return row;
@@ -217,8 +218,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     if (row.RowState == DataRowState.Deleted)
                     {
                         row.RejectChanges();
-                        if (row["Status"].ToString() == HR.Hr_Employee_Leave_Status.OK
-                            || row["Status"].ToString() == HR.Hr_Employee_Leave_Status.NotOK)
+                        if (row["Status"].ToString() == Hr_Employee_Leave_Status.OK
+                            || row["Status"].ToString() == Hr_Employee_Leave_Status.NotOK)
                         {
                             this.SendMailBack(row);
                         }
@@ -551,7 +552,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                                                 new_row["Hr_Organization_Name"] = org_row["Hr_Organization_Name"];
                                                                 new_row["Organization_ID"] = org_row["Organization_ID"];
                                                                 new_row["Pr_Work_Type_ID"] = org_row["Pr_Work_Type_ID"];
-                                                                new_row["Status"] = HR.Hr_Employee_Leave_Status.OK;
+                                                                new_row["Status"] = Hr_Employee_Leave_Status.OK;
                                                                 new_row["Calculating_Time_Out"] = date_in;
                                                                 new_row["Calculating_Time_In"] = date_in;
                                                                 new_row["Overtime"] = time_holiday;

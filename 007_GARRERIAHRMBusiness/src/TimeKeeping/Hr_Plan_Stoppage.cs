@@ -223,10 +223,10 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
         public override void LoadDataByID(object idvalue)
         {
-            string strSQL = HRMSqlStringBuilders.SqlStringHr_Plan_Stoppage + this.GARRERIAMain.BuildParameterName(this.IDFieldName);
+            string strSQL = HRMSqlStringBuilders.SqlStringHr_Plan_Stoppage + this.GARRERIAMain.BuildParameterName(this.IdField);
 
             DbCommand cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(strSQL);
-            this.GARRERIAMain.DbMain.AddInParameter(cmd, this.IDFieldName, DbType.Int32, idvalue);
+            this.GARRERIAMain.DbMain.AddInParameter(cmd, this.IdField, DbType.Int32, idvalue);
             this.GARRERIAMain.DbMain.LoadDataSet(cmd, this.DataSet, this.TableName);
             this.DataTable = this.DataSet.Tables[this.TableName];
 

@@ -14,6 +14,10 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         private bool c7cce5f38e3c7a5dcedaf7de1c7c4083d;
         private DateTime TKDate_Current;
         private DateTime TKDate_From;
+        private DateTime TKDate_To;
+        private DateTime Day_Work;
+        private bool _IsReadOnly;
+        private string Period;
         private System.Data.DataTable Table_hr_time_work_v2;
     }
 }

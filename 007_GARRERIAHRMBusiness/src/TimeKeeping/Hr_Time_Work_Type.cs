@@ -12,7 +12,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 	/// <summary>
 	/// Work type catalogue. Each row must have a code and a name.
 	/// </summary>
-	public class Hr_Time_Work_Type : ObjectBase
+	public partial class Hr_Time_Work_Type : ObjectBase
     {
         #region Constructors and Initializers
         //----------------------------------------------------------------------------

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using Hr_Employee_Leave_Status = GARRERIA.IIBusiness.HR.Hr_Employee_Leave_Status;
 
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
@@ -31,7 +32,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             // The month is sent as a DbType.DateTime parameter, so it is never formatted into the
             // SQL text.
             GARRERIAMain.DbMain.AddInParameter(cmd, "month_apply", DbType.DateTime, cb8d368a79b7aad7e47559a9683fcd4d0);
-            GARRERIAMain.DbMain.AddInParameter(cmd, "Status", DbType.String, GARRERIA.HRMBusiness.HR.Hr_Employee_Leave_Status.OK);
+            GARRERIAMain.DbMain.AddInParameter(cmd, "Status", DbType.String, Hr_Employee_Leave_Status.OK);
             GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, "Hr_Plan_OverTime");
 
             DataRow row = null;

@@ -6,7 +6,6 @@ using Microsoft.Practices.EnterpriseLibrary.Global.Utilities;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using GARRERIA.Tools;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Constant;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Systems;

@@ -5,7 +5,6 @@ using System;
 using GARRERIA.ShareBusiness.HR;
 using HtmlAgilityPack;
 using Newtonsoft.Json;
-using Interop.zkemkeeper;
 using System.Data.Common;
 using System.Net.Http;
 using GARRERIA.Base.Systems;

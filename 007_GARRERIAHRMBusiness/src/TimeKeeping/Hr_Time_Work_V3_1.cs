@@ -1,4 +1,3 @@
-using GARRERIA.HRMBusiness.Time;
 using Login = GARRERIA.HRMBusiness.Share.Login;
 using System;
 using System.Data.SqlClient;

@@ -3,6 +3,12 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class Lib
     {
+        /// <summary>True when the value is empty or equals the given empty value.</summary>
+        public static bool IsEmptyData(string value, string emptyValue)
+        {
+            return string.IsNullOrEmpty(value) || value == emptyValue;
+        }
+
         public static class Constant
         {
             public const string WorkTypeID_Work = "WorkTypeID_Work";

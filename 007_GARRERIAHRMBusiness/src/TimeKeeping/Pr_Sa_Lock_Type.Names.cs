@@ -5,7 +5,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
     {
         public const string HR_SG_EMPLOYEE_PLAN = "HR_SG_EMPLOYEE_PLAN";
         public const string HR_SHIFT_PLAN = "HR_SHIFT_PLAN";
-        public const bool HR_TIME_WORK = false;
+        public const string HR_TIME_WORK = "HR_TIME_WORK";
         public const string HR_TIME_WORK_TMP = "HR_TIME_WORK_TMP";
     }
 }

@@ -7,5 +7,10 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         public const string HR_EMPLOYEE_OTHER_TEMP_EMPTY_DATA = "HR_EMPLOYEE_OTHER_TEMP_EMPTY_DATA";
         public const string HR_EMPLOYEE_OTHER_TEMP_SELECT_WITH_PK = "";
         public const int Length = 0;
+
+        public static string Format(string format, params object[] args)
+        {
+            return string.Format(format, args);
+        }
     }
 }

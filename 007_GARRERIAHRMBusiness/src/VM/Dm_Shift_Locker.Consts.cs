@@ -27,24 +27,24 @@ namespace GARRERIA.HRMBusiness.VM
 		public const string SHIFTWORKSHOPIDWHERE_SHIFTWORKSHOPID = "SHIFTWORKSHOPIDWHERE_SHIFTWORKSHOPID";
 		public static class TableStruct
 		{
-			public const string CreatedDT_IsPK = "CreatedDT_IsPK";
-			public const string EmployeeId_IsPK = "EmployeeId_IsPK";
-			public const string Flag_IsPK = "Flag_IsPK";
-			public const string Fr_key_IsPK = "Fr_key_IsPK";
-			public const string LockerId_IsPK = "LockerId_IsPK";
-			public const string LockerStatus_IsPK = "LockerStatus_IsPK";
-			public const string Note_IsPK = "Note_IsPK";
-			public const string ShiftFloopId_IsPK = "ShiftFloopId_IsPK";
-			public const string ShiftWorkShopId_IsPK = "ShiftWorkShopId_IsPK";
-			public const string Slevel1_IsPK = "Slevel1_IsPK";
-			public const string Slevel2_IsPK = "Slevel2_IsPK";
-			public const string Slevel3_IsPK = "Slevel3_IsPK";
-			public const string Slevel4_IsPK = "Slevel4_IsPK";
-			public const string Slevel5_IsPK = "Slevel5_IsPK";
-			public const string Slevel6_IsPK = "Slevel6_IsPK";
-			public const string Slevel7_IsPK = "Slevel7_IsPK";
-			public const string Updateby_IsPK = "Updateby_IsPK";
-			public const string Updatedt_IsPK = "Updatedt_IsPK";
+			public const int CreatedDT_IsPK = 0;
+			public const int EmployeeId_IsPK = 0;
+			public const int Flag_IsPK = 0;
+			public const int Fr_key_IsPK = 0;
+			public const int LockerId_IsPK = 0;
+			public const int LockerStatus_IsPK = 0;
+			public const int Note_IsPK = 0;
+			public const int ShiftFloopId_IsPK = 0;
+			public const int ShiftWorkShopId_IsPK = 0;
+			public const int Slevel1_IsPK = 0;
+			public const int Slevel2_IsPK = 0;
+			public const int Slevel3_IsPK = 0;
+			public const int Slevel4_IsPK = 0;
+			public const int Slevel5_IsPK = 0;
+			public const int Slevel6_IsPK = 0;
+			public const int Slevel7_IsPK = 0;
+			public const int Updateby_IsPK = 0;
+			public const int Updatedt_IsPK = 0;
 			public static class TableInfo
 			{
 				public const string TableDescription = "";

@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using System.Data.Common;
 using System.Collections.Generic;
-using GARRERIA.ShareBusiness.POS.PosEnum;
+using static GARRERIA.ShareBusiness.POS.PosEnum;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Security;

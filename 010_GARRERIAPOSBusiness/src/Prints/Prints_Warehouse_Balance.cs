@@ -3,11 +3,11 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
 using System.Reflection;
+using FieldInfo = GARRERIA.Base.Systems.FieldInfo;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Utilities;
-using GARRERIA.AccBusiness.AccountingForm;
 namespace GARRERIA.POSBusiness.Prints
 {
     /// <summary>

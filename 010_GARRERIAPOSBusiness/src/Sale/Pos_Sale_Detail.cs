@@ -12,7 +12,7 @@ namespace GARRERIA.POSBusiness.Sale
     /// as in the accounting sale detail.
     /// </summary>
     [Serializable]
-    public class Pos_Sale_Detail : ObjectBase
+    public partial class Pos_Sale_Detail : ObjectBase
     {
         private Pos_SaleManager mPos_SaleManager;
 

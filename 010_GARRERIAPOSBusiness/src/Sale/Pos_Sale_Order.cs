@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Functions;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Utilities;
 

@@ -8,14 +8,13 @@ using System.Collections.Generic;
 
 using GARRERIA.Tools;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Control;
 using GARRERIA.Base.Systems;
 using GARRERIA.ShareBusiness.Acc;
 
 namespace GARRERIA.POSBusiness.Sale
 {
     [Serializable]
-    public class Pos_Sale_Order_Detail : ObjectBase
+    public partial class Pos_Sale_Order_Detail : ObjectBase
     {
         private Pos_Sale_OrderManager mPos_Sale_OrderManager;
         

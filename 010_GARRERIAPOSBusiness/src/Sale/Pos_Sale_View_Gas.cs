@@ -6,7 +6,6 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Utilities;
-using GARRERIA.ShareBusiness.Item;
 
 namespace GARRERIA.POSBusiness.Sale
 {

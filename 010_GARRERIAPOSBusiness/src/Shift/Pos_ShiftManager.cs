@@ -6,6 +6,7 @@ using GARRERIA.Base.Systems;
 using System.Collections;
 using GARRERIA.ShareBusiness.POS;
 using GARRERIA.ShareBusiness.Prints;
+using ExportType = GARRERIA.ShareBusiness.Prints.ExportType;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Global;

@@ -20,11 +20,9 @@ using GARRERIA.Base.Controls;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Business;
 
-using GARRERIA.POSBusiness.Classes;
 
-using GARRERIA.ShareUI.Forms;
 
-using Excel = Microsoft.Office.Interop.Excel; 
+using FrmPrints_Receipt = GARRERIA.AccUI.Prints.FrmPrints_Receipt;
 
 #endregion
 namespace GARRERIA.POSUI.Prints

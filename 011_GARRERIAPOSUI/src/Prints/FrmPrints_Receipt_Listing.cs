@@ -8,10 +8,10 @@ using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.POSBusiness.CustomerMember;
 using GARRERIA.ShareUI.Common;
 using DevExpress.XtraReports.UI;
 using GARRERIA.POSBusiness.Prints;
+using FrmPrints_Receipt = GARRERIA.AccUI.Prints.FrmPrints_Receipt;
 
 namespace GARRERIA.POSUI.Prints
 {

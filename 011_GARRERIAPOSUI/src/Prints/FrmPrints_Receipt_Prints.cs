@@ -6,7 +6,6 @@ using GARRERIA.Base.Forms;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Enums;
 using GARRERIA.POSBusiness.Prints;
 
 namespace GARRERIA.POSUI.Prints

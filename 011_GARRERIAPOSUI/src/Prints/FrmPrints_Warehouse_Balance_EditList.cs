@@ -16,7 +16,6 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Enums;
 using GARRERIA.POSBusiness.Prints;
 using GARRERIA.ShareUI.Common;
 

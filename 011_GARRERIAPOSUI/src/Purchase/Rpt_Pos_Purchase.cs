@@ -19,9 +19,6 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Utilities;
-using GARRERIA.ShareBusiness.Inv;
-using GARRERIA.ShareBusiness.Fws;
-using GARRERIA.AccBusiness.Inv;
 using GARRERIA.POSBusiness.Purchase;
 using GARRERIA.ShareBusiness.Acc;
 
@@ -30,8 +27,6 @@ using DevExpress.XtraPrinting;
 using DevExpress.XtraGrid.Views.Base;
 
 using GARRERIA.ShareUI;
-using GARRERIA.ShareUI.Report;
-using GARRERIA.ShareUI.Cus;
 
 using GARRERIA.AccBusiness.Purchase;
 

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Data;
 using GARRERIA.Base.Controls;
-using GARRERIA.Base.ObjectManager;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.POSBusiness.Sale;

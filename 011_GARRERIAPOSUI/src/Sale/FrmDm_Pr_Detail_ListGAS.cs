@@ -18,6 +18,7 @@ using DevExpress.XtraGrid.Columns;
 using GARRERIA.POSBusiness.Sale;
 using GARRERIA.Base.Utilities;
 using Microsoft.Practices.EnterpriseLibrary.Data;
+using FrmSelectOrganization = GARRERIA.Base.Business.FrmSelectOrganization;
 
 namespace GARRERIA.POSUI.Sale
 {
@@ -1117,7 +1118,7 @@ namespace GARRERIA.POSUI.Sale
             }
             catch (Exception ex)
             {
-this.ShowLoading(); GARRERIAMain.ExceptionManager.ProcessException(ex);this.CloseLoading();
+GARRERIAMain.WaitDialogShow(); GARRERIAMain.ExceptionManager.ProcessException(ex);GARRERIAMain.WaitDialogHide();
             }
         }
 

@@ -9,7 +9,6 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Business;
 using GARRERIA.Base.Forms;
-using GARRERIA.Base.Reports;
 
 namespace GARRERIA.POSUI.Sale
 {

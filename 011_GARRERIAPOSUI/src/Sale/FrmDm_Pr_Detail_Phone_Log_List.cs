@@ -22,7 +22,6 @@ using System.Net.Sockets;
 using GARRERIA.ShareBusiness.POS;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Security;
-using GARRERIA.POSUI.Common;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using System.Threading;
 using System.Text.RegularExpressions;
@@ -32,9 +31,7 @@ using DevExpress.XtraGrid;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Reports;
 using System.Net.NetworkInformation;
-using GARRERIA.POSBusiness.Common;
 using Newtonsoft.Json;
 
 namespace GARRERIA.POSUI.Sale

@@ -11,7 +11,6 @@ using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
-using GARRERIA.Tools.Common;
 
 
 using GARRERIA.ShareUI.Common;

@@ -8,13 +8,7 @@ using GARRERIA.Base.Controls;
 using GARRERIA.Base;
 using GARRERIA.POSUI.Systems;
 using GARRERIA.POSBusiness.Sale;
-using GARRERIA.AccBusiness.Datas;
-using GARRERIA.AccUI.Datas;
-using GARRERIA.POSUI.Datas;
 using GARRERIA.Tools;
-using GARRERIA.POSReport.Sale;
-using GARRERIA.Base.Reports;
-using GARRERIA.POSReport.Search;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraGrid.Views.Grid;
 

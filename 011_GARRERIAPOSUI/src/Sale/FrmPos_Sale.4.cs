@@ -4,52 +4,27 @@ using System.Windows.Forms;
 
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
-using GARRERIA.AccBusiness.Inventory;
-using GARRERIA.AccBusiness.PurchaseSales;
-using GARRERIA.AccBusiness.CashBank;
 using GARRERIA.Base.Controls;
-using GARRERIA.Tools.Parameters;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base;
 using GARRERIA.POSReport;
 
 using DevExpress.XtraGrid.Views.Grid;
-using GARRERIA.Tools.Paths;
 using GARRERIA.POSBusiness.Sale;
 using GARRERIA.Base.Forms;
-using GARRERIA.POSReport.Inventory;
 using DevExpress.Data;
 using DevExpress.Utils;
-using GARRERIA.ShareBusiness.Print;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGrid.Columns;
-using GARRERIA.Base.Common;
-using GARRERIA.Tools.Values;
 using GARRERIA.POSBusiness;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraEditors;
-using GARRERIA.Base.Popups;
 using DevExpress.XtraPrinting;
-using GARRERIA.AccBusiness.Management;
-using static GARRERIA.POSBusiness.Sale.Pos_ShopManager;
-using GARRERIA.ShareBusiness.SmartCA;
 using System.Xml.Serialization;
-using GARRERIA.POSBusiness.UserPermission;
-using GARRERIA.POSBusiness.Sale.Entity;
-using GARRERIA.POSBusiness.Sale.Entity.POSShop;
-using GARRERIA.POSBusiness.Sale.Entity.ShopMenu;
 using System.Net.Http;
 using Newtonsoft.Json;
-using GARRERIA.ShareBusiness.Reports;
 using System.Net.Http.Headers;
 using Newtonsoft;
-using GARRERIA.ShareBusiness.E_Invoice;
-using GARRERIA.ShareBusiness.E_Invoice.Entity;
-using GARRERIA.ShareBusiness.E_Invoice.Class;
-using GARRERIA.Base.Tabs;
-using KHOAPP;
-using GARRERIA.AccBusiness.Inventory.Sale;
-using GARRERIA.AccBusiness.Accounting;
 namespace GARRERIA.POSUI.Sale
 {
     public partial class FrmPos_Sale : FrmBase2

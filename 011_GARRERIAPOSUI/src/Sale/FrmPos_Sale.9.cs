@@ -17,9 +17,6 @@ using System.Drawing;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using GARRERIA.Base.Business;
-using GARRERIA.ReportBase.FrmReportViewer;
-using GARRERIA.AccUI.Sale_Return;
-using AxWMPLib;
 using GARRERIA.ShareBusiness.Acc;
 using System.Diagnostics;
 using System.Data.Common;
@@ -27,11 +24,8 @@ using GARRERIA.AccBusiness.Prints;
 using GARRERIA.AccUI.Prints;
 using GARRERIA.ShareBusiness.Prints;
 using Newtonsoft.Json;
-using GARRERIA.AccBusiness.Common;
 using GARRERIA.AccBusiness.Voucher;
 using GARRERIA.AccUI.Voucher;
-using GARRERIA.AccBusiness.Sale_Return;
-using GARRERIA.ShareBusiness.MasterData;
 using GARRERIA.ShareBusiness.Common;
 
 #endregion
@@ -202,7 +196,7 @@ namespace GARRERIA.POSUI.Sale
                         }
                         else
                         {
-                            FrmGetTranID frmTranId = new FrmGetTranID(GARRERIAMain, "KT", DebitCredit.DEB);
+                            FrmGetTranID frmTranId = new FrmGetTranID(GARRERIAMain, "KT", DebitCredit.DEB, string.Empty);
                             // FrmGetTranID may settle the choice without showing itself, for
                             // example when there is only one choice. Its DialogResult is checked
                             // first, and the dialog is shown only when no choice has been made

@@ -3,12 +3,9 @@ using System.Data;
 using System.Windows.Forms;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Controls;
-using GARRERIA.Base.Dialogs;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.POSBusiness.Sale;
-using GARRERIA.POSBusiness.POS;
-using GARRERIA.ShareBusiness.Other_Voucher;
 using GARRERIA.AccUI.Ledger;
 
 namespace GARRERIA.POSUI.Sale

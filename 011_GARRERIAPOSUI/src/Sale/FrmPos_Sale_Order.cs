@@ -12,8 +12,6 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
 using DevExpress.XtraEditors.Controls;
-using GARRERIA.POSUI.Print;
-using GARRERIA.POSUI.Tran;
 using GARRERIA.Base.Business;
 
 namespace GARRERIA.POSUI.Sale

@@ -10,16 +10,12 @@ using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Export;
 
 using GARRERIA.POSBusiness.Sale;
 
-using GARRERIA.ShareBusiness.Sales;
 using GARRERIA.ShareBusiness.Common;
-using GARRERIA.ShareBusiness.Documents.Managements;
 
 using GARRERIA.ShareUI.Common;
-using GARRERIA.ShareUI.Systems;
 
 namespace GARRERIA.POSUI.Sale
 {

@@ -7,10 +7,7 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Interfaces;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Reports;
-using GARRERIA.Base.SearchClasses;
 
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Alerter;
@@ -24,7 +21,6 @@ using DevExpress.XtraGrid.Views.Grid;
 using GARRERIA.POSBusiness.Sale;
 using GARRERIA.POSBusiness;
 using GARRERIA.POSUI.Systems;
-using GARRERIA.AccBusiness.Controls;
 using DevExpress.XtraEditors;
 
 namespace GARRERIA.POSUI.Sale

@@ -9,12 +9,8 @@ using System.Diagnostics;
 
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Controls;
-using GARRERIA.POSBusiness.Common;
-using GARRERIA.Utilities;
 
-using GARRERIA.POSBusiness.Util;
 using GARRERIA.POSBusiness.Sale;
-using GARRERIA.POSBusiness.Service;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Forms;
 

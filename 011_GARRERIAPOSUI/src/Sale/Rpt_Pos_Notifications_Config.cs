@@ -6,11 +6,9 @@ using System.Data.OleDb;
 using System.Collections;
 using System.ComponentModel;
 
-using GARRERIA.ShareBusiness.Transactions;
 using GARRERIA.POSBusiness.Shift;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Definitions;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Forms;
 using DevExpress.XtraGrid;

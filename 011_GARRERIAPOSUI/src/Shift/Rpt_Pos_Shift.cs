@@ -6,7 +6,6 @@ using GARRERIA.POSBusiness.Shift;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.ShareBusiness.DataManager;
 
 namespace GARRERIA.POSUI.Shift
 {

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using GARRERIA.Base.Utilities;
 using DevExpress.XtraReports.UI;
-using GARRERIA.POSBusiness.Pr;
 using GARRERIA.POSBusiness.So;
 
 namespace GARRERIA.POSUI.So

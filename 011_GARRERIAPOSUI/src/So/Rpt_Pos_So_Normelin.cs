@@ -5,7 +5,6 @@ using DevExpress.XtraReports.Parameters;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.POSBusiness.Pr;
 using GARRERIA.POSBusiness.So;
 
 namespace GARRERIA.POSUI.So

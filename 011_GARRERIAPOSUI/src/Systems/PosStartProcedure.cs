@@ -2,13 +2,7 @@ using System;
 using GARRERIA.Base.Systems;
 using GARRERIA.POSUI.Sale;
 using GARRERIA.POSUI.Purchase;
-using GARRERIA.AccUI.DataEntry;
-using GARRERIA.POSUI.Report;
-using GARRERIA.AccUI.Report;
-using GARRERIA.AccBusiness.DataEntry;
-using GARRERIA.Base.Interface;
 using GARRERIA.POSUI.So;
-using GARRERIA.POSUI.Deliver;
 using GARRERIA.POSBusiness.Shift;
 using GARRERIA.Base.Utilities;
 using GARRERIA.ShareUI.POS;
@@ -21,9 +15,7 @@ using GARRERIA.AccUI.Voucher;
 using GARRERIA.AccBusiness.Voucher;
 using GARRERIA.POSBusiness.Purchase;
 using GARRERIA.POSBusiness.So;
-using GARRERIA.POSBusiness.Inventory;
 using GARRERIA.AccUI.Warehouse;
-using GARRERIA.AccUI.ItemReport;
 using GARRERIA.AccUI.Sale;
 using GARRERIA.AccUI.Prints;
 using GARRERIA.Base.Business;
@@ -34,6 +26,7 @@ using GARRERIA.ShareUI.HRM;
 using GARRERIA.Tools;
 using GARRERIA.ReportBase;
 using GARRERIA.POSReport.Pos;
+using FrmDm_Shift_List = GARRERIA.ShareUI.POS.FrmDm_Shift_List;
 namespace GARRERIA.POSUI.Systems
 {
     public class PosStartProcedure : StartProcedures
@@ -45,7 +38,7 @@ namespace GARRERIA.POSUI.Systems
             mGARRERIAMain = ftsmain;
             // The current shift key is read once, when the object is built. A shift opened or
             // closed afterwards is not picked up by this instance.
-            mGARRERIAMain.UserInfo.POSShiftKey = GARRERIA.POSBusiness.Shift.Pos_ShiftManager.GetCurrentPrKeyShift(ftsmain);
+            mGARRERIAMain.UserInfo.POSShiftKey = (Guid)GARRERIA.POSBusiness.Shift.Pos_ShiftManager.GetCurrentPrKeyShift(ftsmain);
         }
 
         public override bool LoadReport(string reportid)
@@ -366,7 +359,7 @@ namespace GARRERIA.POSUI.Systems
                         // A missing variable throws, and the catch below handles it.
                         string strFilter = mGARRERIAMain.SystemVars.GetSystemVar("POS_LIST_PR_DETAIL_CLASS_ID").ToString();
                         strFilter = Functions.PopulateString(strFilter.Replace(":", ","));
-                        new GARRERIA.Base.Business.FrmDm_Pr_Detail_List(mGARRERIAMain, string.Empty, strFilter).Show();
+                        new GARRERIA.ShareUI.Acc.FrmDm_Pr_Detail_List(mGARRERIAMain, string.Empty, strFilter).Show();
                         break;
                     case ("DM_PROVINCES"):
                         new FrmDm_Provinces_List(mGARRERIAMain).Show();

@@ -22,6 +22,9 @@ namespace GARRERIA.ShareBusiness.Acc
         public const string TYPE = "TYPE";
         public const string VALUE = "VALUE";
         public const string WAREHOUSE_ID = "WAREHOUSE_ID";
+        public const string C_FALLOWANCEID = "C_FALLOWANCEID";
+        public const string C_FDESCRIPTION = "C_FDESCRIPTION";
+        public const string C_FSYSTEMID = "C_FSYSTEMID";
     }
 
     /// <summary>
@@ -50,5 +53,52 @@ namespace GARRERIA.ShareBusiness.Acc
         public const string DM_BANK = "DM_BANK";
         public const string DM_COMPANY = "DM_COMPANY";
         public const string DM_OBJECT = "DM_OBJECT";
+    }
+
+    /// <summary>
+    /// Key columns of the lists that Dm_Bank, Dm_Asset_No and Dm_Account_Department load.
+    /// </summary>
+    internal static class TablekeyInfo
+    {
+        public const string DM_ACCOUNT_DEPARTMENT_KEY = "DEPID";
+        public const string DM_ACCOUNT_KEY = "ACCOUNT_ID";
+        public const string DM_COMPANY_KEY = "COMPANY_CODE";
+        public const string DM_OBJECT_KEY = "OBJECT_ID";
+    }
+
+    /// <summary>
+    /// The filter those lists are loaded with: every row.
+    /// </summary>
+    internal static class SystemFields
+    {
+        public const string COMMON_TABLE_DM_FIELD = "1=1";
+    }
+
+    /// <summary>
+    /// Names of the lists Dm_Bank builds in its DataSet.
+    /// </summary>
+    internal static class GeneralTable
+    {
+        public const string ListBankPaymentType = "ListBankPaymentType";
+        public const string ListTransactionType = "ListTransactionType";
+    }
+
+    /// <summary>
+    /// Error ids the Acc lists throw (the message id is the name); SaveChange_Br is the first row
+    /// position they report.
+    /// </summary>
+    internal static class GARRERIAErrors
+    {
+        public const int SaveChange_Br = 0;
+        public const string BarcodeDuplicated = "BarcodeDuplicated";
+        public const string ValueNotNull = "ValueNotNull";
+    }
+
+    /// <summary>
+    /// The first row position Dm_Job reports.
+    /// </summary>
+    internal static class GARRERIAGlobal
+    {
+        public const int SpecialRow = 0;
     }
 }

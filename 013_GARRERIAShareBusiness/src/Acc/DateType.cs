@@ -10,7 +10,7 @@ namespace GARRERIA.ShareBusiness.Acc
     /// DAY and MONTH share their codes with values in other lists, so a code read back is only
     /// distinguishable within this list.
     /// </summary>
-    public static class DateType
+    public static partial class DateType
     {
         public static string DAY = "D";
         public static string MONTH = "M";

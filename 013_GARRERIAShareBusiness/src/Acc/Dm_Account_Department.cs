@@ -1,7 +1,6 @@
 using System;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
-using GARRERIA.Data;
 using System.Data;
 using System.Data.Common;
 using GARRERIA.ShareBusiness.HR;

@@ -2,10 +2,8 @@ using System;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Security;
-using GARRERIA.Data;
 using System.Data;
 using System.Data.Common;
-using GARRERIA.Base.Objects;
 using System.Collections.Generic;
 using GARRERIA.ShareBusiness.HR;
 

@@ -5,7 +5,6 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Business;
-using GARRERIA.Base.Messages;
 
 namespace GARRERIA.ShareBusiness.Acc
 {

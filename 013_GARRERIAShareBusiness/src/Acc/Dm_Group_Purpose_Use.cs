@@ -1,5 +1,4 @@
 using System;
-using GARRERIA.Base.Data;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;

@@ -66,17 +66,17 @@ ExcludedFieldList="is_natural_combo";
         {
             if (DataSet.Tables.IndexOf("Dm_Item")<0)
 			{
-				DataTable dOITEM = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Item", "Dm_Item", GARRERIAMain.TableManager.GetKey("Dm_Item"));
+				DataTable dOITEM = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Item", "Dm_Item", GARRERIAMain.TableManager.GetKeyColumn("Dm_Item"));
 			}
 			if (DataSet.Tables.IndexOf("Dm_Item_Group")<0)
 			{
-				DataTable dOITEM_GROUP = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Item_Group", "Dm_Item", GARRERIAMain.TableManager.GetKey("Dm_Item"));
+				DataTable dOITEM_GROUP = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Item_Group", "Dm_Item", GARRERIAMain.TableManager.GetKeyColumn("Dm_Item"));
 			}
         }
         public override void RefreshDm()
         {
-            DataTable dOITEM = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Item", "Dm_Item", GARRERIAMain.TableManager.GetKey("Dm_Item"));
-			DataTable dOITEM_GROUP = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Item_Group", "Dm_Item", GARRERIAMain.TableManager.GetKey("Dm_Item"));
+            DataTable dOITEM = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Item", "Dm_Item", GARRERIAMain.TableManager.GetKeyColumn("Dm_Item"));
+			DataTable dOITEM_GROUP = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Item_Group", "Dm_Item", GARRERIAMain.TableManager.GetKeyColumn("Dm_Item"));
         }
     }
 }

@@ -10,7 +10,7 @@ using GARRERIA.Base;
 namespace GARRERIA.ShareBusiness.Acc
 {
     
-    public class Dm_Item_Commission : GARRERIA.Base.Classes.ObjectBase
+    public partial class Dm_Item_Commission : GARRERIA.Base.Classes.ObjectBase
     {
         public Dm_Item_Commission(GARRERIAMain ftsmain) :
         base (ftsmain, "Dm_Item_Commission")
@@ -72,13 +72,13 @@ ExcludedFieldList="branch_id";
         {
             if (DataSet.Tables.IndexOf("Dm_Branch") < 0)
 			{
-				DataTable dOBRANCH = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Branch", "Dm_Branch", GARRERIAMain.TableManager.GetKey("Dm_Branch_Commission_Detail"));
+				DataTable dOBRANCH = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Branch", "Dm_Branch", GARRERIAMain.TableManager.GetKeyColumn("Dm_Branch_Commission_Detail"));
 			}
 
         }
         public override void RefreshDm()
         {
-            DataTable dOBRANCH = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Branch", "Dm_Branch", GARRERIAMain.TableManager.GetKey("Dm_Branch_Commission_Detail"));
+            DataTable dOBRANCH = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Branch", "Dm_Branch", GARRERIAMain.TableManager.GetKeyColumn("Dm_Branch_Commission_Detail"));
         }
         #region "Function"
 

@@ -13,7 +13,7 @@ namespace GARRERIA.ShareBusiness.Acc
     /// Keeps the components of one item, each with unit, price, status and sort order; ItemID
     /// selects which item is loaded and is stamped on new rows.
     /// </summary>
-    public class Dm_Item_Component : GARRERIA.Base.Classes.ObjectBase
+    public partial class Dm_Item_Component : GARRERIA.Base.Classes.ObjectBase
     {
         #region MEMBERS & CONSTUCTORS
         private string mItemID = string.Empty;

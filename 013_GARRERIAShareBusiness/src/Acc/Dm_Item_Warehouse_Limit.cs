@@ -8,7 +8,7 @@ namespace GARRERIA.ShareBusiness.Acc
     /// <summary>
     /// Stock limits of items per warehouse
     /// </summary>
-    public class Dm_Item_Warehouse_Limit : GARRERIA.Base.Classes.ObjectBase
+    public partial class Dm_Item_Warehouse_Limit : GARRERIA.Base.Classes.ObjectBase
     {
         /// <summary>
         /// Constructor of Dm_Item_Warehouse_Limit class

@@ -15,7 +15,7 @@ namespace GARRERIA.ShareBusiness.Acc
     /// Catalog of credit limits. Its lookup table pairs a category column with FdTypeCode rather
     /// than FdType.
     /// </summary>
-    public class Dm_Pr_Detail_Credit_Limit : ObjectBase
+    public partial class Dm_Pr_Detail_Credit_Limit : ObjectBase
     {
         public Dm_Pr_Detail_Credit_Limit(GARRERIAMain ftsmain)
             : base(ftsmain, "Dm_Pr_Detail_Credit_Limit")

@@ -9,7 +9,7 @@ namespace GARRERIA.ShareBusiness.Acc
     /// <summary>
     /// Business object for price levels; new rows default DM_TYPE to issue.
     /// </summary>
-    public class Dm_Price_Level : ObjectBase
+    public partial class Dm_Price_Level : ObjectBase
     {
         public Dm_Price_Level(GARRERIAMain ftsmain)
             : base(ftsmain, ObjectName.DM_PRICE_LEVEL)

@@ -8,7 +8,7 @@ namespace GARRERIA.ShareBusiness.Acc
     /// <summary>
     /// Region master data. Dm_Register loads this same table as its region lookup.
     /// </summary>
-    public class Dm_Region : GARRERIA.Base.Classes.ObjectBase
+    public partial class Dm_Region : GARRERIA.Base.Classes.ObjectBase
     {
         #region Constructor
 

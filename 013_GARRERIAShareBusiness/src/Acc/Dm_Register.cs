@@ -9,7 +9,7 @@ namespace GARRERIA.ShareBusiness.Acc
     /// Registration master data. Its field list includes one field whose key is outside the A21d43c
     /// pattern, and it loads regions as a lookup table.
     /// </summary>
-    public class Dm_Register : GARRERIA.Base.Classes.ObjectBase
+    public partial class Dm_Register : GARRERIA.Base.Classes.ObjectBase
     {
         #region Constructor
 

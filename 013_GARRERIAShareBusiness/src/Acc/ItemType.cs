@@ -6,7 +6,7 @@ namespace GARRERIA.ShareBusiness.Acc
    /// <summary>
    /// Item type codes; the strings are the stored values, so renaming one orphans existing rows.
    /// </summary>
-   public static  class ItemType
+   public static partial class ItemType
     {
         public static string GOODS = "GOODS";
         public static string PRODUCT = "PRODUCT";

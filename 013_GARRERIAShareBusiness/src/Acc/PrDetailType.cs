@@ -8,7 +8,7 @@ namespace GARRERIA.ShareBusiness.Acc
     /// Partner detail type codes; Organization_Mapping filters Detail_Type on EMPLOYEE, so that
     /// string must match the stored data.
     /// </summary>
-    public static class PrDetailType
+    public static partial class PrDetailType
     {
         public static string VENDOR = "VENDOR";
         public static string CUSTOMER = "CUSTOMER";

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Globals;
 
 namespace GARRERIA.ShareBusiness.Acc
 {

@@ -4,10 +4,9 @@ using System.Data;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Globals;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Services;
 using GARRERIA.Global.Utilities;
+using Functions = GARRERIA.Base.Utilities.Functions;
 namespace GARRERIA.ShareBusiness.Acc
 {
     /// <summary>

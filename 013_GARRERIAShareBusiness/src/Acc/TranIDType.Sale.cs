@@ -14,5 +14,6 @@ namespace GARRERIA.ShareBusiness.Acc
         public static string Xdc = "Xdc";
         public static string InternalTransfer = "Internal_Transfer";
         public static string ARINVOICE = "ARInvoice";
+        public static string POS_SEND_SMS_CD = "POS_SEND_SMS_CD";
     }
 }

@@ -1,7 +1,6 @@
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Globals;
 
 namespace GARRERIA.ShareBusiness.Acc
 {

@@ -4,9 +4,7 @@ using System.Data;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Globals;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Services;
 using GARRERIA.Global.Utilities;
 namespace GARRERIA.ShareBusiness.Acc
 {

@@ -1,5 +1,4 @@
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Interfaces;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Systems;
 using GARRERIA.Global;
@@ -8,7 +7,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
-using static GARRERIA.Base.Comm.SCrmComm;
 
 namespace GARRERIA.ShareBusiness.CCCD
 {

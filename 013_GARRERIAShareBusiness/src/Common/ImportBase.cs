@@ -9,7 +9,7 @@ using GARRERIA.Tools;
 
 namespace GARRERIA.ShareBusiness.Common
 {
-    public class ImportBase
+    public partial class ImportBase
     {
         #region Contructor
         public ImportBase()

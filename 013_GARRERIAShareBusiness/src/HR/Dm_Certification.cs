@@ -9,7 +9,7 @@ using GARRERIA.Base.Security;
 
 namespace GARRERIA.ShareBusiness.HR
 {
-    public class Dm_Certification : ObjectBase
+    public partial class Dm_Certification : ObjectBase
     {
         #region Contructor       
         public Dm_Certification(GARRERIAMain ftsmain)

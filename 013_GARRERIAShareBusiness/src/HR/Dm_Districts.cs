@@ -13,7 +13,7 @@ namespace GARRERIA.ShareBusiness.HR
     /// <summary>
     /// Manager DM_DISTRICTS Class
     /// </summary>
-    public class Dm_Districts : ObjectBase
+    public partial class Dm_Districts : ObjectBase
     {
         /// <param name="ftsmain">FrameWork Main</param>
         public Dm_Districts(GARRERIAMain ftsmain)

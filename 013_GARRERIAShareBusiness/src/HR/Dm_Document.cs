@@ -13,7 +13,7 @@ namespace GARRERIA.ShareBusiness.HR
     /// <summary>
     /// Manager DM_DOCUMENT Class
     /// </summary>
-    public class Dm_Document : ObjectBase
+    public partial class Dm_Document : ObjectBase
     {
         /// <param name="ftsmain">FrameWork Main</param>
         public Dm_Document(GARRERIAMain ftsmain)

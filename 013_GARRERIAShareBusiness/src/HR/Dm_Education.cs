@@ -13,7 +13,7 @@ namespace GARRERIA.ShareBusiness.HR
     /// <summary>
     /// Manager DM_EDUCATION Class
     /// </summary>
-    public class Dm_Education : ObjectBase
+    public partial class Dm_Education : ObjectBase
     {
         /// <param name="ftsmain">FrameWork Main</param>
         public Dm_Education(GARRERIAMain ftsmain)

@@ -2,7 +2,6 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Utils;
 using GARRERIA.Global;
 using System;
 using System.Collections.Generic;
@@ -10,7 +9,7 @@ using System.Data;
 
 namespace GARRERIA.ShareBusiness.HR
 {
-    public class Dm_Employee_Level : ObjectBase
+    public partial class Dm_Employee_Level : ObjectBase
     {
         /// <summary>
         /// Loads the table data before the field list, so the record starts with its rows in place.

@@ -17,7 +17,7 @@ namespace GARRERIA.ShareBusiness.HR
     /// Domain
     /// </summary>
     [Serializable]
-    public class Dm_Employee_Permission_Approval : ObjectBase
+    public partial class Dm_Employee_Permission_Approval : ObjectBase
     {
         /// <summary>
         /// A public field kept as a string, while the TYPE_PERMISSION column is declared as Int32

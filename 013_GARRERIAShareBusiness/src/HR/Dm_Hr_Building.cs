@@ -5,7 +5,6 @@ using System.Data.Common;
 
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Tools;
 using GARRERIA.Base.Security;
 
 namespace GARRERIA.ShareBusiness.HR

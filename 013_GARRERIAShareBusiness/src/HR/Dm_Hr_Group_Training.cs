@@ -12,7 +12,7 @@ namespace GARRERIA.ShareBusiness.HR
     /// Reference table of training groups; rows are keyed by the string Id and carry a display
     /// Name, an Is_Deleted flag and the creating user.
     /// </summary>
-    public class Dm_Hr_Group_Training : ObjectBase
+    public partial class Dm_Hr_Group_Training : ObjectBase
     {
         public Dm_Hr_Group_Training(GARRERIAMain ftsmain) : base(ftsmain, DM_HR_GROUP_TRAINING)
         {

@@ -12,7 +12,7 @@ namespace GARRERIA.ShareBusiness.HR
     /// Pay rates for holidays by shift: each row links a Holiday_Date and a shift code to an hourly
     /// rate, under a Guid id.
     /// </summary>
-    public class Dm_Hr_Holiday_Info : ObjectBase
+    public partial class Dm_Hr_Holiday_Info : ObjectBase
     {
         public Dm_Hr_Holiday_Info(GARRERIAMain ftsmain)
             : base(ftsmain, Dm_Hr_Holiday_Info.DM_HR_HOLIDAY_INFO)

@@ -12,7 +12,7 @@ namespace GARRERIA.ShareBusiness.HR
     /// Reference table of implementation forms, keyed by the string Implement_Form_Id, with a Name,
     /// an Is_Deleted flag and the creating user.
     /// </summary>
-    public class Dm_Hr_Implement_Form : ObjectBase
+    public partial class Dm_Hr_Implement_Form : ObjectBase
     {
         public Dm_Hr_Implement_Form(GARRERIAMain ftsmain) : base(ftsmain, DM_HR_IMPLEMENT_FORM)
         {

@@ -7,7 +7,7 @@ using GARRERIA.Base.Systems;
 
 namespace GARRERIA.ShareBusiness.HR
 {
-    public class Dm_Hr_Leave_Reason : ObjectBase
+    public partial class Dm_Hr_Leave_Reason : ObjectBase
     {
         public Dm_Hr_Leave_Reason(GARRERIAMain ftsmain)
             : base(ftsmain, "DM_HR_LEAVE_REASON")

@@ -6,7 +6,6 @@ using System.Data.Common;
 using System.Data;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Constants;
 
 namespace GARRERIA.ShareBusiness.HR
 {

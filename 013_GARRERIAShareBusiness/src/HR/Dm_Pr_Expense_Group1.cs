@@ -6,14 +6,13 @@ using System.Data.Common;
 using System.Data;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Constants;
 
 namespace GARRERIA.ShareBusiness.HR
 {
     /// <summary>
     /// Business object for first-level expense groups, with no related tables to load.
     /// </summary>
-    public class Dm_Pr_Expense_Group1 : ObjectBase
+    public partial class Dm_Pr_Expense_Group1 : ObjectBase
     {
         #region New Execute
         public Dm_Pr_Expense_Group1(GARRERIAMain ftsmain) : base(ftsmain, HR_PR_EXPENSE_GROUP1_TABLE)

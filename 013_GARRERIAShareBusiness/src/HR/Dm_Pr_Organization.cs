@@ -91,7 +91,7 @@ namespace GARRERIA.ShareBusiness.HR
             foreach (DataRow row in this.DataTable.Rows)
             {
                 var organization_id = row["organization_id"];
-                row["id_node_parents"] = GetIdNodeParents(this.DataTable, organization_id);
+                row["id_node_parents"] = GARRERIA.Base.Business.Dm_Organization.GetIdNodeParents(this.DataTable, organization_id.ToString());
                 row["id_node_children"] = GetChildOrganization(this.DataTable, organization_id.ToString());
                 // Ends the edit on each row after its two computed columns are set.
                 row.EndEdit();

@@ -13,7 +13,7 @@ namespace GARRERIA.ShareBusiness.HR
 	/// Business object for the table mapping organisational units to positions; it also loads the
 	/// organisation, position and position hierarchy lookup lists used by that mapping.
 	/// </summary>
-	public class Dm_Pr_Organization_Position_Map : ObjectBase
+	public partial class Dm_Pr_Organization_Position_Map : ObjectBase
 	{
         #region Constructors
         public Dm_Pr_Organization_Position_Map(GARRERIAMain ftsmain):base(ftsmain,HR_TABLE.DM_PR_ORGANIZATION_POSITION_MAP)

@@ -12,7 +12,7 @@ namespace GARRERIA.ShareBusiness.HR
     /// Business object for the DM_SALARY_TYPE catalogue. The static lookups below each query the
     /// database directly by SALARY_TYPE_ID.
     /// </summary>
-    public class Dm_Salary_Type : ObjectBase
+    public partial class Dm_Salary_Type : ObjectBase
     {       
         public Dm_Salary_Type(GARRERIAMain ftsmain)
         : base(ftsmain, "DM_SALARY_TYPE")

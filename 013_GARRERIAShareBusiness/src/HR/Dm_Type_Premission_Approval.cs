@@ -9,7 +9,7 @@ namespace GARRERIA.ShareBusiness.HR
     /// Approval type codes and pending/approved status codes, each offered both as a combo list and
     /// as a web DataTable.
     /// </summary>
-    public class Dm_Type_Premission_Approval
+    public partial class Dm_Type_Premission_Approval
     {
         public Dm_Type_Premission_Approval()
         {

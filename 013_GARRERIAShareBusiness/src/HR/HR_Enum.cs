@@ -94,7 +94,7 @@ namespace GARRERIA.ShareBusiness.HR
         }
     }
 
-    public class Hr_Vm_Register_Status
+    public partial class Hr_Vm_Register_Status
     {
         public Hr_Vm_Register_Status() { }
 

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Enums;
 using GARRERIA.Base.Systems;
 
 namespace GARRERIA.ShareBusiness.HR
@@ -62,7 +61,7 @@ namespace GARRERIA.ShareBusiness.HR
     /// Holds the reason-type codes and the measurement units, with lists that pair each code and
     /// its translated label.
     /// </summary>
-    public class Hr_Reason_Type
+    public partial class Hr_Reason_Type
     {
         public Hr_Reason_Type()
         {

@@ -74,4 +74,31 @@ namespace GARRERIA.ShareBusiness.HR
     {
         public const string HR_MAP_COLUMN_API_PARTNER = "HR_MAP_COLUMN_API_PARTNER";
     }
+
+    /// <summary>
+    /// The tables PR_SALARY_INSURANCE_KPL, PR_SALARY_SETUP and PR_SALARY_YEAR.
+    /// </summary>
+    internal static class Pr_Salary_Insurance_KPLTableName_Fields
+    {
+        public const string TABLE_NAME = "PR_SALARY_INSURANCE_KPL";
+    }
+
+    internal static class Pr_Salary_SetupTableName_Fields
+    {
+        public const string TABLE_NAME = "PR_SALARY_SETUP";
+    }
+
+    internal static class Pr_Salary_YearTableName_Fields
+    {
+        public const string TABLE_NAME = "PR_SALARY_YEAR";
+    }
+
+    /// <summary>
+    /// The table PR_HR_ORGANIZATION and the column Pr_Salary_To_Acc loads it by.
+    /// </summary>
+    internal static class Pr_Hr_OrganizationTableName_Fields
+    {
+        public const string ID = "ID";
+        public const string TABLE_NAME = "PR_HR_ORGANIZATION";
+    }
 }

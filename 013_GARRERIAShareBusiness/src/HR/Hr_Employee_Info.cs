@@ -10,7 +10,7 @@ using GARRERIA.Base.Systems;
 
 namespace GARRERIA.ShareBusiness.HR
 {
-    public class Hr_Employee_Info:ObjectBase
+    public partial class Hr_Employee_Info:ObjectBase
     {
         private string _employee_id = string.Empty;
         private string _identity_no = string.Empty;

@@ -6,7 +6,7 @@ using System.Data;
 
 namespace GARRERIA.ShareBusiness.HR
 {
-    public class Hr_Employee_Sex
+    public partial class Hr_Employee_Sex
     {
         public Hr_Employee_Sex() { }
         #region Constant Values

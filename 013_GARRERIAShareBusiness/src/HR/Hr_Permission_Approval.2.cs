@@ -66,7 +66,7 @@ namespace GARRERIA.ShareBusiness.HR
     }
 
 
-    public class Hr_Level_Permission_Type
+    public partial class Hr_Level_Permission_Type
     {
         public Hr_Level_Permission_Type()
         {

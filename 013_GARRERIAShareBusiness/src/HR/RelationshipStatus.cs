@@ -8,7 +8,7 @@ namespace GARRERIA.ShareBusiness.HR
     /// Status keys double as display text, so renaming a value changes both what is stored and what
     /// users see.
     /// </summary>
-    public static class RelationshipStatus
+    public static partial class RelationshipStatus
     {
         public static string Active = "Active" ;
         public static string InActive = "InActive";

@@ -7,7 +7,7 @@ namespace GARRERIA.ShareBusiness.HR
     /// <summary>
     /// Keys are stored values; GetName gives the local display text shown in pick lists.
     /// </summary>
-    public static class RoleType
+    public static partial class RoleType
     {
         public static string Chairman = "Chairman";
         public static string Vice_Chairman = "Vice_Chairman";

@@ -9,7 +9,7 @@ namespace GARRERIA.ShareBusiness.Hotel
     /// Holds the enums used across the hotel screens and, next to several of them, a nested class
     /// that turns the enum into dropdown items.
     /// </summary>
-    public class HotelEnum
+    public partial class HotelEnum
     {
         /// <summary>
         /// Loại booking cá nhân
@@ -19,6 +19,7 @@ namespace GARRERIA.ShareBusiness.Hotel
             BOOKING_IND,
             BOOKING_HOURLY,
             BOOKING_EDIT
+            , BOOKING, Call_And_Guest, DAY_BOOKING, FOLIO, HOURLY, HOUR_BOOKING, INDIVIDUAL_DAILY, Reserve_Room, UseIn
         };
 
         /// <summary>
@@ -46,6 +47,7 @@ namespace GARRERIA.ShareBusiness.Hotel
             /// Edit folio
             /// </summary>
             EditFolio
+            , AddNew, AddNew_CheckIn, AddNew_Hourly, BookingGroup, BookingIndividual, FOLIO_LIST, FromFolioListing, FromNewReservation, Room_Plan
         };
 
         /// <summary>
@@ -64,6 +66,7 @@ namespace GARRERIA.ShareBusiness.Hotel
             Booking,
 
             FolioAttach
+            , BookingRoom, JustView, TAKE_BOOKING
         };
 
         //Các loại gender
@@ -72,6 +75,7 @@ namespace GARRERIA.ShareBusiness.Hotel
             NA,
             NU,
             KXD
+            , Male
         };
 
         //Các loại Identity_Type
@@ -181,6 +185,7 @@ namespace GARRERIA.ShareBusiness.Hotel
             /// Đặt phòng chờ xác nhận
             /// </summary>
             WaitForConfirm
+            , ALLOTMENT, BOOK, Basic, Offline, Online
         };
 
         public class Ht_Booking_TypeToBind
@@ -215,6 +220,7 @@ namespace GARRERIA.ShareBusiness.Hotel
             //Kiểu asign folio (swap phòng )
             Swap
 
+            , NORMAL
         };
 
         public enum RoomAsignmentUseIn
@@ -229,6 +235,7 @@ namespace GARRERIA.ShareBusiness.Hotel
             /// </summary>
             Swap
 
+            , GuestSwap, RoomAppointment
         };
 
         /// <summary>
@@ -241,6 +248,7 @@ namespace GARRERIA.ShareBusiness.Hotel
             CHECKOUT,
             NOSHOW,
             CANCEL
+            , A, CheckIn, CheeckOut, CurrentCheckIn, DaRaKhoi, DangOLai, Guarantee, Huy, L, Lodge, NO_SHOW, NoShow, O
         }
 
 
@@ -316,6 +324,7 @@ namespace GARRERIA.ShareBusiness.Hotel
             /// deposit cho group
             /// </summary>
             GROUP
+            , BOOK, BOOKING, Foio, Group, In, Individual, Reservation
         }
 
         public class DepositTypeToBind
@@ -345,6 +354,7 @@ namespace GARRERIA.ShareBusiness.Hotel
             FindBookingInd,
             //Tìm kiếm booking hourly
             FindBookingHourly
+            , CHECK_IN_FORM, CheckInOrOut, CommonFolio, DUEIN_FORM, DUEOUT_FORM, Default, FAST_ALLOTMENT, FAST_CHECK_IN, Reservation
         };
 
         public enum FolioManagerUseIn
@@ -352,12 +362,14 @@ namespace GARRERIA.ShareBusiness.Hotel
             Folio,
             Billing,
             Normal
+            , Inhouse
         };
         
         public enum FolioPaymentUseIn
         {
             Folio,
             Group,
+            FolioPaymentForRegularRes
         };
 
         public enum FolioBillingUseIn
@@ -376,12 +388,14 @@ namespace GARRERIA.ShareBusiness.Hotel
             /// Dùng để di chuyển dịch vụ sang billing khác
             /// </summary>
             MoveRoom
+            , BILLING_FOLIO
         };
 
         public enum HtFolioPriceFrom
         {
             Folio,
             Group
+            , ByPrkey, ByPrkeyBookingDetail, FromBookingDetail, FromFolio, HtFolio
         };
 
 
@@ -389,6 +403,7 @@ namespace GARRERIA.ShareBusiness.Hotel
         {
             Normal,
             NightAudit
+            , Bill, Billing, INSERT_ONLY, InformationRoom, Night_Audit, Nightaudit
         };
         //Trang thai khách
 
@@ -398,6 +413,7 @@ namespace GARRERIA.ShareBusiness.Hotel
             Folio,
             CheckIn,
             CheckOut
+            , BookingIndividual
         };
 
         public enum GuestListingUsein
@@ -406,6 +422,7 @@ namespace GARRERIA.ShareBusiness.Hotel
             Message,
             Wakeup,
             Booking
+            , BookingIndividual, FrmCheckIn, FrmMoveDateTimeGuest, FrmPaking, Guest, ImcomeModule
         };
 
         public enum WakeupStatus
@@ -413,6 +430,7 @@ namespace GARRERIA.ShareBusiness.Hotel
             PENDING,   //Đang chờ
             NOANSWER,  //Không trả lời
             COMPLETED  //Hoàn thành
+            , Completed, New, NoAnswer, Pending
         };
 
         public class WakeupStatusToBind
@@ -440,6 +458,7 @@ namespace GARRERIA.ShareBusiness.Hotel
         {
             PENDING,   
             DELIVERED
+            , New
         };
 
         public class LaundaryStatusToBind
@@ -467,6 +486,7 @@ namespace GARRERIA.ShareBusiness.Hotel
         {
             PENDING,   
             RECEIVED  
+            , New, Open, Pending, Received
         };
 
         public class MessageStatusToBind
@@ -492,6 +512,7 @@ namespace GARRERIA.ShareBusiness.Hotel
         {
             RESOLVED,   
             UNRESOLVED
+            , New, Resolved, UnResolved
         };
 
         public class TraceStatusToBind
@@ -524,6 +545,7 @@ namespace GARRERIA.ShareBusiness.Hotel
             DRAFT,
             NOSHOW,
             CANCEL
+            , ALLOTMENT, BOOK, Cancel, Huy, Init, NO_SHOW, NoShow, Normal, Processing
         };
 
         public enum RevervationStatus
@@ -536,6 +558,7 @@ namespace GARRERIA.ShareBusiness.Hotel
             NotReserved, //XXXX
             DueIn, //RRRR 
             DueOut, //AAAA
+            DayUse, DayUseReserved, Expected, OccupiedRoom
         };
 
         public class RevervationStatusToBind
@@ -575,6 +598,7 @@ namespace GARRERIA.ShareBusiness.Hotel
             Fixed_Amount_Per_Night,
             Fixed_Amount_Per_Stay,
             Fixed_Amount_First_Nights
+            , AMOUNT, Contract, Detail, Formula, No, ROOM_CHARGE, ROOM_REV
         }
 
         public class DiscountTypeToBind
@@ -615,6 +639,7 @@ namespace GARRERIA.ShareBusiness.Hotel
             Fixed_Amount_Per_Night,
             Fixed_Amount_Per_Stay,
             Fixed_Amount_First_Nights
+            , AMOUNT, Contract, Detail, Formula, No, ROOM_CHARGE, ROOM_REV
         }
 
         public class CommissionTypeToBind

@@ -82,7 +82,7 @@ namespace GARRERIA.ShareBusiness.OA_WeCom
             }
             // Only unlocked users with no leave date match, so staff who have left or are locked
             // get an empty id and are never messaged.
-            var strsql = "SELECT USER_ID FROM TB_SYS_USER_INFO WHERE PHONE_NO=" + garreRiaMain.DbMain.wrapParameterName("param_PHONE_NO") + " AND IS_LOCK='0' and LEAVE_DATE is null";
+            var strsql = "SELECT USER_ID FROM TB_SYS_USER_INFO WHERE PHONE_NO=" + garreRiaMain.DbMain.BuildParameterName("param_PHONE_NO") + " AND IS_LOCK='0' and LEAVE_DATE is null";
             DbCommand cmd = garreRiaMain.DbMain.GetSqlStringCommand(strsql);
             garreRiaMain.DbMain.AddInParameter(cmd, "param_PHONE_NO", DbType.String, result);
             object ee = garreRiaMain.DbMain.ExecuteScalar(cmd);
@@ -357,12 +357,12 @@ namespace GARRERIA.ShareBusiness.OA_WeCom
                 string strSql = "";
                 strSql += "INSERT INTO TB_SYS_ERROR_INFO (ERROR_INFO_ID, ERROR_ID, ERROR_DATE, ERROR_TRAN, ERROR_MESSAGE, MODIFY_USER) ";
                 strSql += "VALUES (";
-                strSql += GARRERIAMain.DbMain.wrapParameterName("param_ERROR_INFO_ID") + ",";
-                strSql += GARRERIAMain.DbMain.wrapParameterName("param_ERROR_ID") + ",";
-                strSql += GARRERIAMain.DbMain.wrapParameterName("param_ERROR_DATE") + ",";
-                strSql += GARRERIAMain.DbMain.wrapParameterName("param_ERROR_TRAN") + ",";
-                strSql += GARRERIAMain.DbMain.wrapParameterName("param_ERROR_MESSAGE") + ",";
-                strSql += GARRERIAMain.DbMain.wrapParameterName("param_MODIFY_USER");
+                strSql += GARRERIAMain.DbMain.BuildParameterName("param_ERROR_INFO_ID") + ",";
+                strSql += GARRERIAMain.DbMain.BuildParameterName("param_ERROR_ID") + ",";
+                strSql += GARRERIAMain.DbMain.BuildParameterName("param_ERROR_DATE") + ",";
+                strSql += GARRERIAMain.DbMain.BuildParameterName("param_ERROR_TRAN") + ",";
+                strSql += GARRERIAMain.DbMain.BuildParameterName("param_ERROR_MESSAGE") + ",";
+                strSql += GARRERIAMain.DbMain.BuildParameterName("param_MODIFY_USER");
                 strSql += ")";
 
                 DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(strSql);

@@ -1,5 +1,4 @@
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Functions;
 using GARRERIA.Base.Systems;
 
 using Microsoft.Practices.EnterpriseLibrary.Data;

@@ -7,7 +7,7 @@ namespace GARRERIA.ShareBusiness.Prints
     /// <summary>
     /// Print template numbers "1" to "6", stored as strings.
     /// </summary>
-    public static class TemplatePrints
+    public static partial class TemplatePrints
     {
         public static string MAU1 = "1";
         public static string MAU2 = "2";

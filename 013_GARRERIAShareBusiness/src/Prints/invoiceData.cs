@@ -34,7 +34,7 @@ namespace GARRERIA.ShareBusiness.Prints
         public string comments { get; set; }
         public string currencyCode { get; set; }
         public string delivery { get; set; }
-        public int discountAmount { get; set; }
+        public decimal discountAmount { get; set; }
         public string invoiceAppRecordId { get; set; }
         public string invoiceIssuedDate { get; set; }
         public string invoiceName { get; set; }

@@ -10,7 +10,7 @@ namespace GARRERIA.ShareBusiness.Prints
         public string itemCode { get; set; }
         public string itemName { get; set; }
         public decimal itemTotalAmountWithoutVat { get; set; }
-        public int promotion { get; set; }
+        public decimal promotion { get; set; }
         public decimal quantityWh { get; set; }
         public string unitCode { get; set; }
         public string unitCodeWh { get; set; }

@@ -22,6 +22,12 @@ namespace RalsaTia
         request_user_info,
         media,
         buttons,
-        SendMessage
+        SendMessage,
+        EMPLOYEE_MANAGE,
+        Group3,
+        HR_PR,
+        List,
+        PR_MessagePayrollToEmployee,
+        Text
     };
 }

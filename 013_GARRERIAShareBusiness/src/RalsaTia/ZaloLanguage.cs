@@ -7,5 +7,6 @@ namespace RalsaTia
         /// </summary>
         VI,
         EN,
+        vi,
     }
 }

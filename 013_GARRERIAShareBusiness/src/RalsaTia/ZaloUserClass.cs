@@ -52,7 +52,7 @@ namespace RalsaTia
         public string tracking_id { get; set; }
         public Buttons button { get; set; }
     }
-    public class ZaloParam
+    public partial class ZaloParam
     {
         public string employee_name { get; set; }
         public string employee_id { get; set; }

@@ -209,7 +209,7 @@ namespace GARRERIA.ShareBusiness.Security
     }
 
     // tao bang xac nhan tu 3rd
-    public class Sec_User_Verify : ObjectBase
+    public partial class Sec_User_Verify : ObjectBase
     {
         /// <summary>
         /// Khoi tao

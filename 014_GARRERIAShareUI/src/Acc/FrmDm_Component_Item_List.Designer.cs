@@ -55,7 +55,7 @@ namespace GARRERIA.ShareUI.Acc
 
         public override void LoadData()
         {
-            if (Mode == GARRERIA.Base.Classes.SystemConst.DataObjectMode.Data)
+            if (Mode == GARRERIA.Base.Classes.ListMode.SELECT)
             {
                 DataObject = new GARRERIA.ShareBusiness.Acc.Dm_Component_Item(this.GARRERIAMain, DataSet);
             }

@@ -164,7 +164,7 @@ namespace GARRERIA.ShareUI.Acc
             this.txtBody.CharacterCasing = System.Windows.Forms.CharacterCasing.Normal;
             this.txtBody.HelpText = "";
             this.txtBody.LabelLength = 1060;
-            this.txtBody.LabelPosition = GARRERIA.Base.Controls.Position.Up;
+            this.txtBody.LabelPosition = GARRERIA.Base.Controls.Position.Top;
             this.txtBody.LabelText = "Body - Mã html:";
             this.txtBody.Location = new System.Drawing.Point(759, 0);
             this.txtBody.Name = "txtBody";
@@ -190,7 +190,7 @@ namespace GARRERIA.ShareUI.Acc
             this.txtSMS_Body.CharacterCasing = System.Windows.Forms.CharacterCasing.Normal;
             this.txtSMS_Body.HelpText = "";
             this.txtSMS_Body.LabelLength = 1060;
-            this.txtSMS_Body.LabelPosition = GARRERIA.Base.Controls.Position.Up;
+            this.txtSMS_Body.LabelPosition = GARRERIA.Base.Controls.Position.Top;
             this.txtSMS_Body.LabelText = "SMS Body:";
             this.txtSMS_Body.Location = new System.Drawing.Point(759, 0);
             this.txtSMS_Body.Name = "txtSMS_Body";

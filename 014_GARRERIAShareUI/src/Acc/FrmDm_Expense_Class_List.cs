@@ -80,7 +80,7 @@ public class FrmDm_Expense_Class_List : Base.Forms.FrmDataList
         {
             // In UPDATE mode the business object is built over the form's DataSet. In any other
             // mode it is built without one.
-            if (Mode == EditMode.UPDATE)
+            if (Mode == GARRERIA.Base.Classes.ListMode.SELECT)
             {
                 dataObject = new ShareBusiness.Acc.Dm_Expense_Class(GARRERIAMain, DataSet);
             }

@@ -206,7 +206,7 @@ namespace GARRERIA.ShareUI.Acc
             type.Set(GARRERIAMain,"Acc", DataObject.DataSet, "dm_expense_class", "code", GARRERIA.Base.Controls.ComboComType.IDOnly,true);
             name.SetCase(false);
             // Input is capped at the field length reported by DataObject.
-            name.SetTextLength(DataObject.GetFieldInfo("name").Length);
+            name.SetTextLength(DataObject.GetFieldInfo("name").MaxLength);
 
             // Only new records get name.Set. Existing names are locked in UpdateInfo.
             if (FlagNew)
@@ -214,7 +214,7 @@ namespace GARRERIA.ShareUI.Acc
                 name.Set(GARRERIAMain, DataObject.DataTable,DataObject.TableName);
             }
   
-			code.SetTextLength(DataObject.GetFieldInfo("code").Length);
+			code.SetTextLength(DataObject.GetFieldInfo("code").MaxLength);
 			FocusControl = name;
         }
         #endregion SetControl

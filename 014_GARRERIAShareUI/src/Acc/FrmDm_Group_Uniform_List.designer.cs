@@ -34,7 +34,7 @@ namespace GARRERIA.ShareUI.Acc
 
         public override void LoadData()
         {
-            if (Mode == 2)
+            if (Mode == Base.Classes.ListMode.SELECT)
                 DataObject = new ShareBusiness.HR.Dm_Group_Uniform(GARRERIAMain, DataSet);
             else
                 DataObject = new ShareBusiness.HR.Dm_Group_Uniform(GARRERIAMain);

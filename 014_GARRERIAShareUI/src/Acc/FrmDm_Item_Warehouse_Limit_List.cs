@@ -23,7 +23,7 @@ namespace GARRERIA.ShareUI.Acc
         }
 
         public FrmDm_Item_Warehouse_Limit_List(GARRERIAMain ftsmain)
-            : base(ftsmain, TableName.Dm_Item_Warehouse_Limit)
+            : base(ftsmain, "Dm_Item_Warehouse_Limit")
         {
             InitializeComponent();
             BindGrid();
@@ -34,7 +34,7 @@ namespace GARRERIA.ShareUI.Acc
 
         public FrmDm_Item_Warehouse_Limit_List(GARRERIAMain ftsmain, DataSet ds, string tablename,
             string condition, string val, bool allowempty)
-            : base(ftsmain, ds, TableName.Dm_Item_Warehouse_Limit, condition, val, allowempty)
+            : base(ftsmain, ds, "Dm_Item_Warehouse_Limit", condition, val, allowempty)
         {
             // An empty condition is stored as string.Empty, and any other value is kept as given,
             // so a null condition stays null.

@@ -67,7 +67,7 @@ namespace GARRERIA.ShareUI.Acc
         {
             // In lookup mode the data object is built over the caller's DataSet; otherwise it is
             // created without one.
-            if (this.Mode == WorkingMode.ModeDataLookup)
+            if (this.Mode == GARRERIA.Base.Classes.ListMode.SELECT)
                 this.DataObject = new Dm_Pr_Detail_Allowance(this.GARRERIAMain, this.DataSet);
             else
                 this.DataObject = new Dm_Pr_Detail_Allowance(this.GARRERIAMain);

@@ -1,7 +1,6 @@
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Resources;
 using GARRERIA.Base.Systems;
 using DevExpress.XtraEditors;
 using GARRERIA.Base.Classes;

@@ -1,6 +1,5 @@
 using DevExpress.XtraEditors;
 using GARRERIA.Base.Systems;
-using Resources;
 using System;
 using System.Data;
 using GARRERIA.Base.Forms;

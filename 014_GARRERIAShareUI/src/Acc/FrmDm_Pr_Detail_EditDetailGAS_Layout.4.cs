@@ -7,7 +7,6 @@ using GARRERIA.ShareUI.Acc;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Controls;
 using System.Resources;
-using ConTab = GARRERIA.Base.Resource;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;

@@ -17,6 +17,7 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.ShareBusiness.Acc;
 using GARRERIA.Base.Utilities;
+using Dm_Pr_Detail = GARRERIA.Base.Business.Dm_Pr_Detail;
 
 namespace GARRERIA.ShareUI.Acc
 {
@@ -218,7 +219,7 @@ namespace GARRERIA.ShareUI.Acc
             // In EDITLIST mode the data object wraps the DataSet passed to the second constructor.
             // In every other mode it loads on its own.
             if (
-                this.Mode == FormActionType.EDITLIST)
+                this.Mode == ListMode.SELECT)
             {
                 this.DataObject = new Dm_Pr_Detail_Sync(this.GARRERIAMain, DataSet);
             }

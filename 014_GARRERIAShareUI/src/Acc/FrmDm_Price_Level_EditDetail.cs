@@ -153,12 +153,12 @@ namespace GARRERIA.ShareUI.Acc
 			this.txtPriceLevel.SetCase(true);
 			// Typed codes are capped at the column length from the field info, so they fit the
 			// stored field.
-			this.txtPriceLevel.SetTextLength(base.DataObject.GetFieldInfo(Dm_Price_Level.Supply.Price_Level).lengthofdata);
+			this.txtPriceLevel.SetTextLength(base.DataObject.GetFieldInfo(Dm_Price_Level.Supply.Price_Level).MaxLength);
 			if (base.FlagNew)
 			{
 				this.txtPriceLevel.Set(base.GARRERIAMain, base.DataObject.DataTable, base.DataObject.TableName);
 			}
-			this.txtPriceLevelName.SetTextLength(base.DataObject.GetFieldInfo(Dm_Price_Level.Supply.Price_Level_Name).lengthofdata);
+			this.txtPriceLevelName.SetTextLength(base.DataObject.GetFieldInfo(Dm_Price_Level.Supply.Price_Level_Name).MaxLength);
 			this.cboIssueReceive.Set(IssueReceive.GetIssueReceiveList(base.GARRERIAMain));
 			base.FocusControl = this.txtPriceLevel;
 		}

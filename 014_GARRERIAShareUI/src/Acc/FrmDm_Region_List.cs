@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Common;
 using GARRERIA.ShareBusiness.Acc;
 using GARRERIA.Base.Forms;
 using GARRERIA.ShareBusiness;
@@ -86,7 +85,7 @@ namespace GARRERIA.ShareUI.Acc
         {
             // In select mode the data object wraps the caller's DataSet, so rows come from there;
             // otherwise it builds its own data.
-            if (this.Mode == GARRERIA.Base.Common.GARRERIAVar.DataList_Select)
+            if (this.Mode == GARRERIA.Base.Classes.ListMode.SELECT)
                 this.DataObject = new GARRERIA.ShareBusiness.Acc.Dm_Region(this.GARRERIAMain, this.DataSet);
             else
                 this.DataObject = new GARRERIA.ShareBusiness.Acc.Dm_Region(this.GARRERIAMain);
@@ -98,7 +97,7 @@ namespace GARRERIA.ShareUI.Acc
 			grid.CreateGrid(this.DataObject.DataSet, this.DataObject.DataTable, this.DataObject.TableName);
 
 			grid.SetTextColumn(this.DataObject.GetFieldInfo(Dm_Region.TableNameID),true,true); // true readonly
-			grid.SetTextColumn(this.DataObject.GetFieldInfo(Dm_Region.TableName), true, true); // true readonly
+			grid.SetTextColumn(this.DataObject.GetFieldInfo("TableName"), true, true); // true readonly
 			// Unlike the text columns, the inactive flag is set up without the read-only
 			// arguments.
 			grid.SetCheckColumn(this.DataObject.GetFieldInfo(Dm_Region.Inactive));

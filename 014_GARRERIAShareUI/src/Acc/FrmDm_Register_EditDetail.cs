@@ -175,7 +175,7 @@ namespace GARRERIA.ShareUI.Acc
             // The type combo is set up with the display column RegistTypeNM alongside the stored
             // RegistType value.
             this.cbxRegistType.Set(this.GARRERIAMain, this.DataObject.GetFieldInfo(Dm_Register.RegistType),
-                                        this.DataObject.DataSet, Dm_Register.TableName,Dm_Register.RegistTypeNM, TbControlWidth.cbxControlWidthWhs, true);
+                                        this.DataObject.DataSet, this.DataObject.TableName,Dm_Register.RegistTypeNM, TbControlWidth.cbxControlWidthWhs, true);
             this.cbxRegisterNo.SetCase(true);
             this.cbxRegisterNo.SetTextLength(this.DataObject.GetFieldInfo(Dm_Register.RegisterNo));
             // This extra setup for the number field runs only for new records, because an existing

@@ -16,7 +16,7 @@ namespace GARRERIA.ShareUI.Common{
         /// always have a target, then references move, then the old record is deleted.
         /// </summary>
         public void ChangeID(string tablename, string oldid, string newid){
-            string PKey = _GARRERIAMain.TableManager.GetPrimaryKey(tablename);
+            string PKey = _GARRERIAMain.TableManager.GetKeyColumn(tablename);
             //Lay cac ban ghi ON-ONE
             this.ChangeONEToONE(tablename, PKey, oldid, newid);
 

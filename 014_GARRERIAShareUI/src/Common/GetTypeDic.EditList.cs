@@ -42,7 +42,7 @@ namespace GARRERIA.ShareUI.Common
                 case "dm_payment_method": return typeof(GARRERIA.ShareUI.Hotel.FrmDm_Payment_Method_EditList);
                 case "dm_phone_internal": return typeof(GARRERIA.ShareUI.POS.FrmDm_Phone_Internal_EditList);
                 case "dm_pr_detail_class1": return typeof(GARRERIA.ShareUI.Acc.FrmDm_Pr_Detail_Class1_EditList);
-                case "dm_pr_hr_organization": return typeof(GARRERIA.Base.Business.FrmDm_Hr_Organization_EditList);
+                case "dm_pr_hr_organization": return typeof(GARRERIA.ShareUI.HRM.FrmDm_Hr_Organization_EditList);
                 case "dm_pr_project_type": return typeof(GARRERIA.ShareUI.HRM.FrmDm_Pr_Project_Type_EditList);
                 case "dm_prints": return typeof(GARRERIA.ShareUI.POS.FrmDm_Prints_EditList);
                 case "dm_priority_level": return typeof(GARRERIA.ShareUI.Acc.FrmDm_Priority_Level_EditList);

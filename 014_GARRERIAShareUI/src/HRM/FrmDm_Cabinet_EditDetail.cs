@@ -85,7 +85,7 @@ namespace GARRERIA.ShareUI.HRM
         {
             
             //-> Kiem tra thong tin thay doi
-            if (this.CheckChanged() != DialogResult.Cancel)
+            if (this.CheckChanged() != GARRERIA.Base.Forms.ChangedStatus.Cancel)
             {
                 DataRow r = this.DataObject.AddNew();
                 BindingManagerBase manager = this.BindingContext[this.DataObject.DataSet, this.DataObject.TableName];

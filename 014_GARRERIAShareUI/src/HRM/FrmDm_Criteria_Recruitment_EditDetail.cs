@@ -286,6 +286,7 @@ namespace GARRERIA.ShareUI.HRM
         }
 
         private IContainer components;
+        private string tablename = string.Empty;
         private GARRERIATextCom txtCriteria_Name;
         private GARRERIATextCom txtDm_Department_Code;
         private GARRERIATextCom txtCreated_By;

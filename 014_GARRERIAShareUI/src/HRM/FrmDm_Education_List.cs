@@ -41,7 +41,7 @@ namespace GARRERIA.ShareUI.HRM
         /// set when BindGrid runs. The grid is bound before ConfigGrid and LoadLayout act on it.
         /// </summary>
         public FrmDm_Education_List(GARRERIAMain ftsmain)
-            : base(ftsmain, Lang.Get("ftsmis.FrmDm_Education"))
+            : base(ftsmain, "DM_EDUCATION")
         {
             InitializeComponent();
             BindGrid();

@@ -33,7 +33,7 @@ namespace GARRERIA.ShareUI.HRM
         {
             // In search mode the object shares the caller's DataSet and table name; otherwise it
             // gets its own.
-            if (Mode == GARRERIAConstant.TypeMode.Search)
+            if (Mode == ListMode.SELECT)
                 DataObject = new Dm_Extremely_Heavy_Work(GARRERIAMain, DataSet, TableName);
             else
                 DataObject = new Dm_Extremely_Heavy_Work(GARRERIAMain);

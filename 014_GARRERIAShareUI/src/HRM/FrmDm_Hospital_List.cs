@@ -64,7 +64,7 @@ namespace GARRERIA.ShareUI.HRM
         {
             // In ModeNoWhere the object works on the DataSet and table passed in by the caller.
             // Otherwise it builds its own.
-            if (Mode == LoadDataMode.ModeNoWhere)
+            if (Mode == GARRERIA.Base.Classes.ListMode.SELECT)
             {
                 DataObject = new Dm_Hospital(GARRERIAMain, this.DataSet, this.TableName);
             }

@@ -11,6 +11,8 @@ namespace GARRERIA.ShareUI.HRM
     public class FrmDm_Hr_Content_Training_EditDetail : GARRERIA.Base.Forms.FrmDataEditDetail
     {
         private System.ComponentModel.IContainer components = null;
+        private bool TableCreatedExist;
+        private bool AllowToCreateType;
         private GARRERIA.Base.Controls.GARRERIATextCom ctrlCode;
         private GARRERIA.Base.Controls.GARRERIATextCom ctrlName;
         private GARRERIA.Base.Controls.GARRERIACheckCom ctrlIsRequired;

@@ -8,6 +8,7 @@ using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.ShareBusiness.HR;
+using GARRERIA.Base.Business;
 
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraGrid.Columns;

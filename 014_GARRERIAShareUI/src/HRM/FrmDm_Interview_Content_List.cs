@@ -58,7 +58,7 @@ namespace GARRERIA.ShareUI.HRM
         {
             // In LOAD mode the data object wraps the DataSet handed in, so edits land in the
             // caller's data; otherwise it builds its own.
-            if(Mode == GARRERIAMain.MODE.LOAD) base.DataObject = new Dm_Interview_Content(GARRERIAMain, DataSet);
+            if(Mode == GARRERIA.Base.Classes.ListMode.SELECT) base.DataObject = new Dm_Interview_Content(GARRERIAMain, DataSet);
         else base.DataObject = new Dm_Interview_Content(GARRERIAMain);
     }
 

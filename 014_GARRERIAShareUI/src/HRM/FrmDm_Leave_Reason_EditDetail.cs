@@ -10,7 +10,6 @@ using GARRERIA.Base.Controls;
 using GARRERIA.ShareBusiness;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors;
-using GARRERIA.Base.Config;
 using GARRERIA.ShareBusiness.HR;
 using GARRERIA.ShareUI.Common;
 

@@ -16,6 +16,7 @@ namespace GARRERIA.ShareUI.HRM
     public class FrmDm_Marital_Status_EditDetail : FrmDataEditDetail
     {
         private System.ComponentModel.IContainer components = null;
+        private bool IsTest;
         private GARRERIA.Base.Controls.GARRERIATextCom HDCODE_VNCOLUMN;
         private GARRERIA.Base.Controls.GARRERIATextCom NAME_VNCOLUMN;
         private GARRERIA.Base.Controls.GARRERIATextCom DESCRIPTIONCOLUMN;

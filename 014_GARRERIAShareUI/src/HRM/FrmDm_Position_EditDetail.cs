@@ -144,7 +144,7 @@ namespace GARRERIA.ShareUI.HRM
 
         public override void NewRecord()
         {
-            if (CheckChanged() != CheckChangedState.Equal)
+            if (CheckChanged() != ChangedStatus.NoChanged)
             {
                 DataRow dr = this.DataObject.AddNew();
                 dr["JobDescription"] = this._FOrganizationID;

@@ -29,7 +29,7 @@ namespace GARRERIA.ShareUI.HRM
         }
 
         public FrmDm_Position_Tree_List(GARRERIAMain ftsmain)
-        : base(ftsmain, Lang.TitleList("Dm_Position"))
+        : base(ftsmain, "Dm_Position")
         {
             InitializeComponent();
             // BindGrid reads DataObject, so LoadData must already have assigned it by this point;
@@ -63,7 +63,7 @@ namespace GARRERIA.ShareUI.HRM
         {
             // Dictionary mode reuses the DataSet passed in by the caller, so the lookup shares its
             // tables; other modes build the data object from scratch.
-            if (Mode == EditMode.Dictionary)
+            if (Mode == GARRERIA.Base.Classes.ListMode.SELECT)
                 DataObject = new ShareBusiness.HR.Dm_Position(GARRERIAMain, DataSet);
             else
                 DataObject = new ShareBusiness.HR.Dm_Position(GARRERIAMain);

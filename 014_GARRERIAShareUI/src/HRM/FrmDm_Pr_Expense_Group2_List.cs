@@ -43,7 +43,7 @@ namespace GARRERIA.ShareUI.HRM
         {
             // In design mode the business object wraps the DataSet and table name handed to the
             // form; otherwise it is built from the main object alone.
-            if (this.Mode == Enums.UIMode.DESIGN)
+            if (this.Mode == GARRERIA.Base.Classes.ListMode.SELECT)
                 this.DataObject = new GARRERIA.ShareBusiness.HR.Dm_Pr_Expense_Group2(this.GARRERIAMain, this.DataSet, this.TableName);
             else
                 this.DataObject = new GARRERIA.ShareBusiness.HR.Dm_Pr_Expense_Group2(this.GARRERIAMain);

@@ -43,7 +43,7 @@ namespace GARRERIA.ShareUI.HRM
         {
             // Design mode builds the business object over the supplied DataSet and table; every
             // other mode builds it from the main object alone.
-            if (this.Mode == Enums.UIMode.DESIGN)
+            if (this.Mode == GARRERIA.Base.Classes.ListMode.SELECT)
                 this.DataObject = new GARRERIA.ShareBusiness.HR.Dm_Pr_Expense(this.GARRERIAMain, this.DataSet, this.TableName);
             else
                 this.DataObject = new GARRERIA.ShareBusiness.HR.Dm_Pr_Expense(this.GARRERIAMain);

@@ -105,7 +105,7 @@ namespace GARRERIA.ShareUI.HRM
         {
             // The permission check runs before the user is asked to confirm.
             CheckSecurityBussiess(DataAction.DeleteAction);
-            if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.MsgManager.Localize(GARRERIAMessages.MSG_CONFIRM_DELETE)) == (int)System.Windows.Forms.DialogResult.Yes)
+            if ((int)GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.MsgManager.Localize(GARRERIAMessages.MSG_CONFIRM_DELETE)) == (int)System.Windows.Forms.DialogResult.Yes)
             {
                 RestoreRecord();
                 // Only row 0 is deleted, since this window holds a single record.

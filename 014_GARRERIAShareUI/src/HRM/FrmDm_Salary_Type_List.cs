@@ -37,7 +37,7 @@ namespace GARRERIA.ShareUI.HRM
 			// Mode 1 builds the business object over the DataSet handed in by the caller, so its
 			// tables and rows are shared with the caller. Any other mode gives the object its own
 			// data.
-			if (Mode == 1)
+			if (Mode == GARRERIA.Base.Classes.ListMode.SELECT)
 			{
 				DataObject = new GARRERIA.ShareBusiness.HR.Dm_Salary_Type(GARRERIAMain, DataSet);
 			}

@@ -19,6 +19,7 @@ namespace GARRERIA.ShareUI.HRM
     public class FrmDm_Shift_List : FrmDataList
     {
         private System.ComponentModel.IContainer components = null;
+        private bool c_SetCode, c_SetName, c_SetNote, c_Use;
         string sCondition = string.Empty;
 
         #region "Common"

@@ -18,6 +18,7 @@ using GARRERIA.Base.Controls;
 namespace GARRERIA.ShareUI.HRM {
     public class FrmDm_Workposition_List : FrmDataList {
         private IContainer components = null;
+        private bool isUpdateByRow;
 
 	    /// <summary>
 	    /// This constructor skips grid binding and layout loading.

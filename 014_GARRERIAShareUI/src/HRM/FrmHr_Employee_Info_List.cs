@@ -68,7 +68,7 @@ namespace GARRERIA.ShareUI.HRM
 			// In Open mode the rows come from the supplied DataSet filtered by Condition. In any
 			// other mode a "top 0" query runs instead, so the data object gets a column layout but
 			// never any rows, and the grid opens empty.
-			if (Mode == FormActionType.Open)
+			if (Mode == GARRERIA.Base.Classes.ListMode.SELECT)
 				DataObject = new Hr_Employee_Info(GARRERIAMain, DataSet, Condition);
 			else
 				DataObject = new Hr_Employee_Info(GARRERIAMain, "top 0 * from (SELECT  1 AS IDNV, 1 AS IDPH, 1 AS IDCV, 1 AS IDNGACH, '' AS MANV, '' AS FIRSTNAME, '' AS LASTNAME, '' AS HONV, '' AS SOCHUNGMINH, '' AS SOCMND, GETDATE() AS NGAYCAP, '' AS NOICAP, '' AS DIENTHOAI, '' AS EMAIL, '' AS GIOITINH, getdate() AS NGAYSINH, '' AS MASTCN, 0 AS THUE, '' AS MASOSOBHXH, 0 AS BHXH, 0 AS BHYT, 0 AS BHTN, 0 AS CONDAUTHAI, 0 AS NGHINGOI, '' AS MSBARCODE, '' AS HINHCHIM, '' AS TPNHANVIEN, '' AS NGAYCHUCVU, 0 AS THAMNIEN, 0 AS THUENGOAI, 0 AS THUEGD, '' AS NGAYNHANGACH, '' AS BACLUONG, '' AS DIACHITHUONGTRU, '' AS TAMTRU, '' AS DIACHITAMTRU, '' AS NGAYDIALAM, '' AS NGAYNGHIVIEC, getdate() AS NGAYTHONGBAO, 0 AS DMSP, '' AS LYDONGHI, getdate() AS LASTUPDATE, getdate() AS LASTBACKUP, '' AS APPROVER, '' AS CHECKER, convert(bit,0) AS ACTIVE) a");

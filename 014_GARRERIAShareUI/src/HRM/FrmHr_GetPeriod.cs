@@ -259,7 +259,7 @@ namespace GARRERIA.ShareUI.HRM
             }
             // Continue, not OK, signals that Period and the organization strings are ready to
             // read.
-            this.DialogResult = DialogResult.Continue;
+            this.DialogResult = DialogResult.OK;
             base.Close();
         }
 

@@ -40,7 +40,7 @@ namespace GARRERIA.ShareUI.HRM
         {
             // Edit mode reuses the current DataSet and TableName. Every other mode starts a fresh
             // object.
-            if (Mode == DataMode.Edit)
+            if (Mode == GARRERIA.Base.Classes.ListMode.SELECT)
                 DataObject = new Hr_Time_Tmp_Type(GARRERIAMain, DataSet, TableName);
             else
                 DataObject = new Hr_Time_Tmp_Type(GARRERIAMain);

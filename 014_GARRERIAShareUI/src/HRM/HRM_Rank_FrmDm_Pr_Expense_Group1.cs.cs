@@ -48,7 +48,7 @@ namespace GARRERIA.ShareUI.HRM
         {
             // In lookup mode (EM_GetData) the data object wraps the caller's DataSet and table.
             // Otherwise it is built from the main object alone.
-            if (Mode == (int)EM_DataMode.EM_GetData  )
+            if (Mode == GARRERIA.Base.Classes.ListMode.SELECT)
             {
                 this.DataObject = new Dm_Pr_Expense_Group1(this.GARRERIAMain, this.DataSet, this.TableName);
             }
@@ -63,18 +63,18 @@ namespace GARRERIA.ShareUI.HRM
             this.grid.CreateGrid(DataObject.DataSet, DataObject.DataTable, DataObject.TableName);
             // The last argument is false only in lookup mode, and the same holds for the other
             // text columns.
-            this.grid.SetTextColumn(DataObject.GetFieldInfo("PRCash"), false, Mode != (int)EM_DataMode.EM_GetData);
-            this.grid.SetTextColumn(DataObject.GetFieldInfo("PRExpense"), false, Mode != (int)EM_DataMode.EM_GetData);
+            this.grid.SetTextColumn(DataObject.GetFieldInfo("PRCash"), false, Mode != GARRERIA.Base.Classes.ListMode.SELECT);
+            this.grid.SetTextColumn(DataObject.GetFieldInfo("PRExpense"), false, Mode != GARRERIA.Base.Classes.ListMode.SELECT);
             this.grid.SetCheckColumn(DataObject.GetFieldInfo("PrChkform"));
             this.grid.SetCheckColumn(DataObject.GetFieldInfo("PrChklock"));
-            this.grid.SetTextColumn(DataObject.GetFieldInfo("Memo"), false, Mode != (int)EM_DataMode.EM_GetData);
+            this.grid.SetTextColumn(DataObject.GetFieldInfo("Memo"), false, Mode != GARRERIA.Base.Classes.ListMode.SELECT);
             this.grid.SetCheckColumn(DataObject.GetFieldInfo("Stop"));
             this.grid.BindData();
         }
         public  override void GetfrmDataEditDetail(bool isnew, object id)
         {
             // The editor receives the list's Condition, plus a flag that is false in lookup mode.
-            this.frmDataEditDetail = new FrmDm_Pr_Expense_Group1_EditDetail(this.GARRERIAMain, this, isnew,Mode != (int)EM_DataMode.EM_GetData, id, this.Condition);
+            this.frmDataEditDetail = new FrmDm_Pr_Expense_Group1_EditDetail(this.GARRERIAMain, this, isnew,Mode != GARRERIA.Base.Classes.ListMode.SELECT, id, this.Condition);
         }
         
         public  override Type GetFrmDicEditList(string tablename)

@@ -447,6 +447,15 @@ namespace GARRERIA.Base.Classes
 		}
 
 		/// <summary>
+		/// Adds a copy (new key, next LIST_ORDER) of the detail row shown at pos of the detail's
+		/// default view, the list the grid binds to.
+		/// </summary>
+		public virtual DataRow CopyDetail(int detailid, int pos)
+		{
+			return AddNewDetail(detailid, mObjectList[detailid].DataTable.DefaultView[pos].Row);
+		}
+
+		/// <summary>
 		/// Inserts a detail row at pos; the LIST_ORDER of the rows from pos on is renumbered.
 		/// </summary>
 		public virtual DataRow InsertDetail(int detailid, int pos)

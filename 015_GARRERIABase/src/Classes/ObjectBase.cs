@@ -17,7 +17,7 @@ namespace GARRERIA.Base.Classes
 	/// database (the same unless a constructor gives both).
 	/// </summary>
 	[Serializable]
-	public class ObjectBase : ObjectBaseBase
+	public partial class ObjectBase : ObjectBaseBase
 	{
 		#region Fields
 		protected GARRERIAMain mGARRERIAMain;

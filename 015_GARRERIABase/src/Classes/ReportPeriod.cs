@@ -179,6 +179,12 @@ namespace GARRERIA.Base.Systems
 			return list;
 		}
 
+		/// <summary>Quarter (1 to 4) of the calendar year that date falls in.</summary>
+		public static int GetQuarter(DateTime date)
+		{
+			return (date.Month - 1) / 3 + 1;
+		}
+
 		public static ArrayList LoadReportPeriodByMonth_PR(GARRERIAMain ftsmain)
 		{
 			return LoadReportPeriodByMonth_PR(ftsmain, false);

@@ -143,6 +143,11 @@ namespace GARRERIA.Base.Controls
 			Set(ftsmain, tableName, dataSet, idField, nameField, ComboComType.NameOnly, false);
 		}
 
+		public void Set(GARRERIAMain ftsmain, string tableName, string condition, DataSet dataSet, string idField, string nameField)
+		{
+			Set(ftsmain, tableName, condition, dataSet, idField, nameField, ComboComType.NameOnly, false);
+		}
+
 		public void Set(GARRERIAMain ftsmain, DataTable table, string idField, string nameField, ComboComType type)
 		{
 			Set(ftsmain, table, idField, nameField, type, false);
@@ -155,6 +160,11 @@ namespace GARRERIA.Base.Controls
 		{
 			this.tableName = table.TableName;
 			SetList(table, idField, nameField, type, allowBlank);
+		}
+
+		public void Set(GARRERIAMain ftsmain, DataTable table, string idField, string nameField, ComboComType type, bool allowBlank, GARRERIAComboComMode mode)
+		{
+			Set(ftsmain, table, idField, nameField, type, allowBlank);
 		}
 
 		/// <summary>
@@ -253,12 +263,11 @@ namespace GARRERIA.Base.Controls
 		}
 
 		/// <summary>
-		/// The selected row of a table list, or null.
+		/// The selected row of the list as the list holds it (a DataRowView for a table list), or null.
 		/// </summary>
-		public DataRow GetCurrentRow()
+		public object GetCurrentRow()
 		{
-			DataRowView view = comboBox.GetSelectedDataRow() as DataRowView;
-			return view != null ? view.Row : null;
+			return comboBox.GetSelectedDataRow();
 		}
 	}
 }

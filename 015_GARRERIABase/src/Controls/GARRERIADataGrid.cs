@@ -726,6 +726,17 @@ namespace GARRERIA.Base.Controls
 			return viewGrid.GetRowCellValue(rowHandle, fieldName);
 		}
 
+		/// <summary>The cell of the row in the column shown at visibleIndex.</summary>
+		public object GetValue(int rowHandle, int visibleIndex)
+		{
+			foreach (GridColumn column in viewGrid.Columns)
+			{
+				if (column.Visible && column.VisibleIndex == visibleIndex)
+					return viewGrid.GetRowCellValue(rowHandle, column);
+			}
+			return null;
+		}
+
 		public object GetValue(int rowHandle, GridColumn column)
 		{
 			return viewGrid.GetRowCellValue(rowHandle, column);
@@ -800,19 +811,23 @@ namespace GARRERIA.Base.Controls
 		}
 
 		/// <summary>
-		/// Writes the rows to an Excel file the user picks; open shows the file afterwards.
+		/// Writes the rows to an Excel file the user picks, in the format exportType names ("XLS"
+		/// or "XLSX"). The cells are written as they are shown (cellAsDisplayText is what the
+		/// grid does for either value).
 		/// </summary>
-		public void ExportToXLSX(bool open, string fileName)
+		public void ExportToXLSX(bool cellAsDisplayText, string exportType)
 		{
+			bool xls = string.Equals(exportType, "XLS", StringComparison.OrdinalIgnoreCase);
 			using (SaveFileDialog dlg = new SaveFileDialog())
 			{
-				dlg.Filter = "Excel (*.xlsx)|*.xlsx";
-				dlg.FileName = fileName;
+				dlg.Filter = xls ? "Excel 97-2003 (*.xls)|*.xls" : "Excel (*.xlsx)|*.xlsx";
+				dlg.FileName = this.Name;
 				if (dlg.ShowDialog() != DialogResult.OK)
 					return;
-				this.ExportToXlsx(dlg.FileName);
-				if (open)
-					System.Diagnostics.Process.Start(dlg.FileName);
+				if (xls)
+					this.ExportToXls(dlg.FileName);
+				else
+					this.ExportToXlsx(dlg.FileName);
 			}
 		}
 

@@ -93,7 +93,7 @@ namespace GARRERIA.Base.Controls
 		/// </summary>
 		public void ExportToXLS()
 		{
-			ExportToXLSX(false, ViewAdv.Name);
+			ExportToXLSX(true, "XLS");
 		}
 	}
 }

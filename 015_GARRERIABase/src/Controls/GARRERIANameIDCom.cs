@@ -123,6 +123,16 @@ namespace GARRERIA.Base.Controls
 			Set(ftsmain, dataSet, tableName, ListType.GRID, string.Empty, string.Empty, flag);
 		}
 
+		public void Set(GARRERIAMain ftsmain, DataSet dataSet, string tableName, ListType listType)
+		{
+			Set(ftsmain, dataSet, tableName, listType, string.Empty, string.Empty, false);
+		}
+
+		public void Set(GARRERIAMain ftsmain, DataSet dataSet, string tableName, ListType listType, string condition)
+		{
+			Set(ftsmain, dataSet, tableName, listType, string.Empty, condition, false);
+		}
+
 		public void Set(GARRERIAMain ftsmain, DataSet dataSet, string tableName, ListType listType, bool flag)
 		{
 			Set(ftsmain, dataSet, tableName, listType, string.Empty, string.Empty, flag);

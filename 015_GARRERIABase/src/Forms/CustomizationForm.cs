@@ -40,7 +40,7 @@ namespace GARRERIA.Base.Forms
 			if (treeList != null) _treeLists.Add(treeList);
 		}
 
-		public CustomizationForm(ContainerControl form, List<GARRERIADataGrid> grids, GARRERIAMain ftsmain)
+		private CustomizationForm(ContainerControl form, List<GARRERIADataGrid> grids, GARRERIAMain ftsmain)
 			: this(form, ftsmain)
 		{
 			if (grids != null) _grids.AddRange(grids);

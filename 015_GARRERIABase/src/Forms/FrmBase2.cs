@@ -696,6 +696,17 @@ namespace GARRERIA.Base.Forms
 			return GridFormHelper.LookupColumn(this, gr, textbox, tablename, fields, condition, nrow, ncol, srcFields, dstFields);
 		}
 
+		/// <summary>As the lookup above; with allowEmpty false an empty value is refused instead of clearing the cell.</summary>
+		public bool ProcessLookupColumn(GARRERIADataGrid gr, BaseEdit textbox, string tablename, string condition, int nrow, GridColumn ncol,
+			string[] srcFields, string[] dstFields, bool allowEmpty)
+		{
+			if (!allowEmpty && (textbox.EditValue == null || textbox.EditValue.ToString().Trim().Length == 0))
+			{
+				return false;
+			}
+			return GridFormHelper.LookupColumn(this, gr, textbox, tablename, null, condition, nrow, ncol, srcFields, dstFields);
+		}
+
 		public bool ProcessGridColumn(GARRERIADataGrid gr, BaseEdit textbox, string tablename, string condition, int nrow, GridColumn ncol,
 			string[] srcFields = null, string[] dstFields = null)
 		{

@@ -39,6 +39,7 @@ namespace GARRERIA.Base.Forms
 		private bool _isLowerCaseCode;
 		private bool _isCheck;
 		private bool _isKeyValue;
+		private DataTable _dmFormInfo;
 
 		#endregion
 
@@ -118,6 +119,32 @@ namespace GARRERIA.Base.Forms
 		{
 			get { return mFlagNew; }
 			set { mFlagNew = value; }
+		}
+
+		/// <summary>Shows or hides the toolbar's save commands.</summary>
+		public bool IsShowSave
+		{
+			get { return toolbar.SaveVisible == BarItemVisibility.Always; }
+			set
+			{
+				BarItemVisibility visibility = value ? BarItemVisibility.Always : BarItemVisibility.Never;
+				toolbar.SaveVisible = visibility;
+				toolbar.SaveNewVisible = visibility;
+				toolbar.SaveCloseVisible = visibility;
+			}
+		}
+
+		/// <summary>Rows of DM_FORM_INFO stored for this form, keyed by TYPE1, TYPE2 and COL.</summary>
+		public DataTable DmFormInfo
+		{
+			get
+			{
+				if (_dmFormInfo == null)
+				{
+					_dmFormInfo = GridFormHelper.LoadFormInfo(this.GARRERIAMain, this.Name);
+				}
+				return _dmFormInfo;
+			}
 		}
 
 		/// <summary>Key of the record edited (when FlagNew is false).</summary>

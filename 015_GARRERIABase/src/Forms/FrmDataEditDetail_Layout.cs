@@ -10,6 +10,8 @@ namespace GARRERIA.Base.Forms
 	public class FrmDataEditDetail_Layout : FrmDataEditDetail
 	{
 		protected DevExpress.XtraLayout.LayoutControl layoutControl_Detail;
+		/// <summary>The root group of layoutControl_Detail, which the derived forms fill.</summary>
+		protected DevExpress.XtraLayout.LayoutControlGroup layoutControlGroup_Detail;
 
 		public FrmDataEditDetail_Layout()
 		{
@@ -37,6 +39,7 @@ namespace GARRERIA.Base.Forms
 		private void InitializeComponent()
 		{
 			this.layoutControl_Detail = new DevExpress.XtraLayout.LayoutControl();
+			this.layoutControlGroup_Detail = this.layoutControl_Detail.Root;
 			((ISupportInitialize)(this.layoutControl_Detail)).BeginInit();
 			this.palMain.SuspendLayout();
 			this.layoutControl_Detail.Dock = DockStyle.Fill;

@@ -53,6 +53,7 @@ namespace GARRERIA.Base.Layout
         private int horzFarMargin = 5;
         private bool autoHeight;
         private bool laying;
+        private readonly Dictionary<Control, FlowLayoutConstraints> constraints = new Dictionary<Control, FlowLayoutConstraints>();
 
         public FlowLayout()
         {
@@ -79,6 +80,22 @@ namespace GARRERIA.Base.Layout
         /// <summary>When set, the container's height follows the height of its rows.</summary>
         public bool AutoHeight { get { return autoHeight; } set { autoHeight = value; LayoutContainer(); } }
 
+        /// <summary>How the control is placed in the flow (null for the default).</summary>
+        public void SetConstraints(Control control, FlowLayoutConstraints constraint)
+        {
+            if (constraint == null)
+                this.constraints.Remove(control);
+            else
+                this.constraints[control] = constraint;
+            LayoutContainer();
+        }
+
+        public FlowLayoutConstraints GetConstraints(Control control)
+        {
+            FlowLayoutConstraints constraint;
+            return this.constraints.TryGetValue(control, out constraint) ? constraint : null;
+        }
+
         public override void LayoutContainer()
         {
             Control container = this.ContainerControl;
@@ -103,7 +120,9 @@ namespace GARRERIA.Base.Layout
                         continue;
                     }
                     int needed = row.Count == 0 ? c.Width : rowWidth + this.hGap + c.Width;
-                    if (row.Count > 0 && this.horzNearMargin + needed > right)
+                    FlowLayoutConstraints constraint = GetConstraints(c);
+                    bool newLine = constraint != null && constraint.Active && constraint.NewLine;
+                    if (row.Count > 0 && (newLine || this.horzNearMargin + needed > right))
                     {
                         y = this.PlaceRow(row, rowWidth, y, right) + this.vGap;
                         row.Clear();

@@ -169,6 +169,18 @@ namespace GARRERIA.Base.Systems
             return true;
         }
 
+        /// <summary>Whether the table is one the web application exchanges (it has a row in the transfer table).</summary>
+        internal bool Check_AppWeb(String tableName)
+        {
+            return hCaches.Contains(tableName.Trim().ToUpper());
+        }
+
+        /// <summary>Whether the table is one the transfer service exchanges (it has a row in the transfer table).</summary>
+        internal bool Check_AppSVC(String tableName)
+        {
+            return hCaches.Contains(tableName.Trim().ToUpper());
+        }
+
         internal bool IsVisibleField(String sModName)
         {
             object[] objValue = (object[])hCaches[sModName.ToUpper()];

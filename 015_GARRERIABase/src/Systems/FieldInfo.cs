@@ -20,6 +20,8 @@ namespace GARRERIA.Base.Systems
         public bool AllowDbNull;
         public int MaxLength;
         public bool IsRequired;
+        /// <summary>Display format of the column's values; null for the default format.</summary>
+        public string FormatString;
 
         /// <summary>
         /// DisplayName and IsName are never set by either constructor and stay null and false until

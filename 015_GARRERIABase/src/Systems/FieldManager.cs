@@ -8,7 +8,7 @@ namespace GARRERIA.Base.Systems {
 	/// the column name. Each entry holds a length and three flags that GetFieldInfo turns into a
 	/// FieldInfo.
 	/// </summary>
-	public class FieldManager {
+	public partial class FieldManager {
 		#region Fields
 
 		private System.Collections.Hashtable _fieldDefinitions;

@@ -9,7 +9,7 @@ namespace GARRERIA.Base.Systems
 	/// and this class reads each back under the same key name.
 	/// </summary>
 	[System.Serializable]
-	public class GARRERIAException : Exception
+	public partial class GARRERIAException : Exception
 	{
 		//Data members - already includes Source, Message etc.
 

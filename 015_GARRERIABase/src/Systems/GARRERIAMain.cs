@@ -45,7 +45,16 @@ namespace GARRERIA.Base.Systems
 		public GARRERIAMain()
 		{
 			_exceptionManager = new ExceptionManager(this);
+			GARRERIA.Base.Controls.GARRERIABaseControl.GARRERIAMain = this;
 		}
+
+		/// <summary>The settings of the logged-in user.</summary>
+		internal UserProfile UserProfile
+		{
+			get { return _userProfile ?? (_userProfile = new UserProfile(this)); }
+		}
+
+		UserProfile _userProfile;
 
 		#region Start
 
@@ -237,7 +246,7 @@ namespace GARRERIA.Base.Systems
 			set { _exceptionManager = value; }
 		}
 
-		internal SecurityManager SecurityManager
+		internal override SecurityManager SecurityManager
 		{
 			get { return _securityManager; }
 			set { _securityManager = value; }

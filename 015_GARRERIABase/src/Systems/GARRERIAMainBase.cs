@@ -305,6 +305,22 @@ namespace GARRERIA.Base.Systems
 			set { mLanguage = value; }
 		}
 
+		/// <summary>Tables and columns of the cabinet and certification catalogues.</summary>
+		public const string cabinet_table_name = "cabinet";
+		public const string cabinet_id = "cabinet_id";
+		public const string certification_table_name = "certification";
+		public const string certification_type_table_name = "certification_type";
+		public const string certification_notification_table_name = "certification_notification";
+		public const string certification_id = "certification_id";
+		public const string certification_name = "certification_name";
+
+		/// <summary>The permission checks; GARRERIAMain, which runs the log-in, holds them.</summary>
+		internal virtual SecurityManager SecurityManager
+		{
+			get { return null; }
+			set { }
+		}
+
 		internal ResourceManager ResourceManager
 		{
 			get { return _resourceManager; }

@@ -886,6 +886,11 @@ namespace GARRERIA.Base.Systems
 			}
 		}
 
+		internal void SaveColumnSettings(string gridName, string settingName, string linkMsg, bool flagA, bool flagB, int valueA, int valueB, int valueC, bool flagC, bool flagD, bool flagE, string textA)
+		{
+			SaveColumnSettings(gridName, settingName, linkMsg, flagA, flagB, valueA, valueB, valueC, flagC, flagD, flagE, textA, string.Empty);
+		}
+
 		internal void SaveColumnSettings(string gridName, string settingName, string linkMsg, bool flagA, bool flagB, int valueA, int valueB, int valueC, bool flagC, bool flagD, bool flagE, string textA, string textB)
 		{
 			if ((int)AppContext.DbMain.WorkingMode == IntConstants.GetIndex(6220) || AppContext.DbMain.IsDev)

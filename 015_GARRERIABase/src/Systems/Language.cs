@@ -18,6 +18,21 @@ namespace GARRERIA.Base.Systems
         public static String LAOS = "lo-LA";
         public static String CN = "zh-CN";
 
+        /// <summary>
+        /// A text of the program's packed table by its number (the payload is not in the tree:
+        /// it reads as empty, as PackedStringTable does).
+        /// </summary>
+        public static string GetAlias(int index)
+        {
+            return App.Input.PackedStringTable.GetText(index);
+        }
+
+        /// <summary>The id under which a resource is stored (the texts are read by ResourceManager).</summary>
+        public static string MsgGetResource(string resourceId)
+        {
+            return resourceId;
+        }
+
         public Language()
 		{
 		}

@@ -56,6 +56,11 @@ namespace GARRERIA.Base.Systems
 			}
 		}
 
+		internal string this[string tableOrdCode, string orgId, string cascadeStr]
+		{
+			get { return GetCodeValue(tableOrdCode, orgId, cascadeStr); }
+		}
+
 		internal string GetCodeValue( string tableOrdCode, string orgId, string cascadeStr )
 		{
 			Hashtable ht = ht_OrgInfo;

@@ -241,6 +241,15 @@ namespace GARRERIA.Base.Systems
         internal object this[string sysVarID]
         {
             get { return GetSystemVar(sysVarID); }
+            set { SetSystemVarString(sysVarID, Convert.ToString(value)); }
+        }
+
+        /// <summary>A numeric system variable (of mainControl's variables); 0 when it is empty or not a number.</summary>
+        internal decimal GetFixDecimal(string sysVarID, GARRERIAMainBase mainControl)
+        {
+            object value = mainControl.SystemVars.GetSystemVar(sysVarID);
+            decimal result;
+            return value != null && decimal.TryParse(value.ToString(), System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out result) ? result : 0M;
         }
 
         /// <summary>

@@ -31,6 +31,7 @@ namespace GARRERIA.Base.Systems
 	internal static class GARRERIAWorkingMode
 	{
 		internal const WorkingMode SystemInstallMode = (WorkingMode)(-2);
+		internal const WorkingMode OFFLINE = WorkingMode.Offline;
 	}
 
 	internal static class AppMode

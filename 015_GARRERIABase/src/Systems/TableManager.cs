@@ -7,7 +7,7 @@ using Microsoft.Practices.EnterpriseLibrary.Data;
 
 namespace GARRERIA.Base.Systems
 {
-    public class TableManager
+    public partial class TableManager
     {
         private GARRERIAMainBase AppContext;
         private Database database;

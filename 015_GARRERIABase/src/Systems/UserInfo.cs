@@ -17,6 +17,10 @@ namespace GARRERIA.Base.Systems
         public const string SADMIN = "SADMIN";
 
         public bool IsSubOrg = false;
+        /// <summary>Set when the session runs in test mode (off for every user of the program).</summary>
+        public bool TestMode = false;
+        /// <summary>Not 0 for a user who manages the system's settings.</summary>
+        public int IsSupperManager = 0;
         public string UserID = string.Empty;
         public string UserName = string.Empty;
         public string UserGroupID = string.Empty;

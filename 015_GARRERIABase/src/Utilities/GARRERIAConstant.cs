@@ -5,7 +5,7 @@ namespace GARRERIA.Base.Utilities
 	/// <summary>
 	/// Summary description for GARRERIAConstant.
 	/// </summary>
-	public class GARRERIAConstant
+	public partial class GARRERIAConstant
 	{
         #region *--  General  --*
         /// <summary>

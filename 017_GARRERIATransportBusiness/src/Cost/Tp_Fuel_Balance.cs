@@ -78,7 +78,7 @@ namespace GARRERIA.TransportBusiness.Cost
             // DM_ORGANIZATION table loaded just above, so that table must be loaded first.
             if (DataSet.Tables.IndexOf("DM_VEHICLE") < 0)
             {
-                if (GARRERIAMain.SystemVars.GetSystemVar("VEHICLE_BY_ORGANIZATION"))
+                if ((bool)GARRERIAMain.SystemVars.GetSystemVar("VEHICLE_BY_ORGANIZATION"))
                 {
                     GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_VEHICLE", "VEHICLE_ID,VEHICLE_TYPE_ID,IS_HIRE_OUTSIDE", "ACTIVE=1 AND " + Dm_Organization.GetOrganizationFilter(GARRERIAMain, DataSet.Tables["DM_ORGANIZATION"]));
                 }
@@ -104,7 +104,7 @@ namespace GARRERIA.TransportBusiness.Cost
             GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1");
             GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_EMPLOYEE_INFO", "EMPLOYEE_ID,EMPLOYEE_NAME", "1=1");
 
-            if (GARRERIAMain.SystemVars.GetSystemVar("VEHICLE_BY_ORGANIZATION"))
+            if ((bool)GARRERIAMain.SystemVars.GetSystemVar("VEHICLE_BY_ORGANIZATION"))
             {
                 GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_VEHICLE", "VEHICLE_ID,VEHICLE_TYPE_ID,IS_HIRE_OUTSIDE", "ACTIVE=1 AND " + Dm_Organization.GetOrganizationFilter(GARRERIAMain, DataSet.Tables["DM_ORGANIZATION"]));
             }

@@ -75,7 +75,7 @@ namespace GARRERIA.TransportBusiness.Fuel
             {
                 // When the VEHICLE_BY_ORGANIZATION setting is on, the vehicle list is cut down to
                 // the organizations that the filter allows.
-                if (GARRERIAMain.SystemVars.GetSystemVar("VEHICLE_BY_ORGANIZATION"))
+                if ((bool)GARRERIAMain.SystemVars.GetSystemVar("VEHICLE_BY_ORGANIZATION"))
                 {
                     GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_VEHICLE", "VEHICLE_ID,VEHICLE_TEAM_ID,VEHICLE_TYPE_ID,IS_HIRE_OUTSIDE", "ACTIVE=1 AND " + Dm_Organization.GetOrganizationFilter(GARRERIAMain, DataSet.Tables["DM_ORGANIZATION"]));
                 }
@@ -104,7 +104,7 @@ namespace GARRERIA.TransportBusiness.Fuel
                     WHERE   dbo.DM_VEHICLE.VEHICLE_ID = dbo.DM_VEHICLE_OIL_RATE.VEHICLE_ID";
             // This filter reads DataSet.Tables["DM_ORGANIZATION"] before the LoadOtherDm call
             // further down, so that table must already be in the DataSet at this point.
-            if (GARRERIAMain.SystemVars.GetSystemVar("VEHICLE_BY_ORGANIZATION"))
+            if ((bool)GARRERIAMain.SystemVars.GetSystemVar("VEHICLE_BY_ORGANIZATION"))
                 strSelect += " AND " + Dm_Organization.GetOrganizationFilter(GARRERIAMain, DataSet.Tables["DM_ORGANIZATION"]);
             // The old rows are cleared so that LoadDataSet replaces them instead of adding new
             // rows on top.
@@ -140,7 +140,7 @@ namespace GARRERIA.TransportBusiness.Fuel
         /// </summary>
         public override void RefreshDm()
         {
-            if (GARRERIAMain.SystemVars.GetSystemVar("VEHICLE_BY_ORGANIZATION"))
+            if ((bool)GARRERIAMain.SystemVars.GetSystemVar("VEHICLE_BY_ORGANIZATION"))
             {
                 GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_VEHICLE", "VEHICLE_ID,VEHICLE_TEAM_ID,VEHICLE_TYPE_ID,IS_HIRE_OUTSIDE", "ACTIVE=1 AND " + Dm_Organization.GetOrganizationFilter(GARRERIAMain, DataSet.Tables["DM_ORGANIZATION"]));
             }

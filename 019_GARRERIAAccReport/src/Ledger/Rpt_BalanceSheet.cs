@@ -485,7 +485,7 @@ namespace GARRERIA.AccReport.Ledger
 
             rpt.FilterString = "ACCOUNT_ID in " + Functions.GetSubAccount(GARRERIAMain, AccountID);
 
-            rpt.SubtitleString[0] = GARRERIAMain.TableManager.GetShortDisplayName("DM_ACCOUNT") + ": " + AccountID + " - "
+            rpt.SubtitleString[0] = GARRERIAMain.TableManager.GetMessage("DM_ACCOUNT") + ": " + AccountID + " - "
                 + GARRERIAMain.TableManager.GetRowValue(dtbAccount, "DM_ACCOUNT", AccountID);
             ReportManager mng = new ReportManager(rpt, GARRERIAMain);
             mng.RunWithoutPrompt();

@@ -535,7 +535,7 @@ namespace GARRERIA.AccReport.Ledger
                         {
                             // The description is looked up from the first grouping field only,
                             // even when several fields are grouped.
-                            newrow["DESCRIPTION"] = GARRERIAMain.TableManager.QueryValue(grouptable, GARRERIAMain.TableManager.GetNameField(grouptable), grouplist, newrow[grouplistarray[0]].ToString());
+                            newrow["DESCRIPTION"] = GARRERIAMain.TableManager.QueryValue(grouptable, GARRERIAMain.TableManager.GetSequenceName(grouptable), grouplist, newrow[grouplistarray[0]].ToString());
                         }
                         else
                         {

@@ -482,7 +482,7 @@ namespace GARRERIA.AccReport.Ledger
                                                         DataViewRowState.CurrentRows);
                 if (viewData.Count > 0)
                 {
-                    DataRow dataRow2 = this.DataSet.Tables[Rpt_ProfitLoss.Template_Table_Tmp].NewRow();
+                    DataRow dataRow2 = this.DataSet.Tables[Template_Table_Tmp].NewRow();
                     dataRow2["account_id"] = row4["account_id"];
                     dataRow2["FONT_BOLD"] = 0;
                     dataRow2["DESCRIPTION"] = "        " + row4["ACCOUNT_ID"] + " - " + row4["ACCOUNT_NAME"];
@@ -495,28 +495,28 @@ namespace GARRERIA.AccReport.Ledger
                         dataRow2["AMOUNT"] = (decimal)dataRow2["AMOUNT"] + (decimal)dataRowView["AMOUNT"];
                         dataRow2["LAST_AMOUNT"] = (decimal)dataRow2["LAST_AMOUNT"] + (decimal)dataRowView["LAST_AMOUNT"];
                         dataRow2["BUDGET"] = (decimal)dataRow2["BUDGET"] + (decimal)dataRowView["BUDGET"];
-                        DataView dataView = new DataView(this.DataSet.Tables[Rpt_ProfitLoss.Template_Table_Tmp], "ACCOUNT_ID='" + dataRowView["ACCOUNT_ID"] + "'", "", DataViewRowState.CurrentRows);
+                        DataView dataView = new DataView(this.DataSet.Tables[Template_Table_Tmp], "ACCOUNT_ID='" + dataRowView["ACCOUNT_ID"] + "'", "", DataViewRowState.CurrentRows);
                         foreach (DataRowView dataRowView2 in dataView)
                         {
                             dataRowView2.Row["DESCRIPTION"] = "    " + dataRowView2.Row["DESCRIPTION"];
                         }
                     }
-                    this.DataSet.Tables[Rpt_ProfitLoss.Template_Table_Tmp].Rows.Add(dataRow2);
+                    this.DataSet.Tables[Template_Table_Tmp].Rows.Add(dataRow2);
                 }
             }
             colBudget = new DataColumn("AMOUNT_DIFF", Type.GetType("System.Decimal"));
             colBudget.DefaultValue = 0;
-            this.DataSet.Tables[Rpt_ProfitLoss.Template_Table_Tmp].Columns.Add(colBudget);
+            this.DataSet.Tables[Template_Table_Tmp].Columns.Add(colBudget);
             colBudget = new DataColumn("PERCENT_DIFF", Type.GetType("System.Decimal"));
             colBudget.DefaultValue = 0;
-            this.DataSet.Tables[Rpt_ProfitLoss.Template_Table_Tmp].Columns.Add(colBudget);
+            this.DataSet.Tables[Template_Table_Tmp].Columns.Add(colBudget);
             colBudget = new DataColumn("BUDGET_DIFF", Type.GetType("System.Decimal"));
             colBudget.DefaultValue = 0;
-            this.DataSet.Tables[Rpt_ProfitLoss.Template_Table_Tmp].Columns.Add(colBudget);
+            this.DataSet.Tables[Template_Table_Tmp].Columns.Add(colBudget);
             colBudget = new DataColumn("BUDGET_PERCENT_DIFF", Type.GetType("System.Decimal"));
             colBudget.DefaultValue = 0;
-            this.DataSet.Tables[Rpt_ProfitLoss.Template_Table_Tmp].Columns.Add(colBudget);
-            foreach (DataRow row5 in this.DataSet.Tables[Rpt_ProfitLoss.Template_Table_Tmp].Rows)
+            this.DataSet.Tables[Template_Table_Tmp].Columns.Add(colBudget);
+            foreach (DataRow row5 in this.DataSet.Tables[Template_Table_Tmp].Rows)
             {
                 row5["AMOUNT_DIFF"] = (decimal)row5["AMOUNT"] - (decimal)row5["LAST_AMOUNT"];
                 if ((decimal)row5["LAST_AMOUNT"] != 0)
@@ -529,7 +529,7 @@ namespace GARRERIA.AccReport.Ledger
                     row5["BUDGET_PERCENT_DIFF"] = Functions.Round((decimal)row5["BUDGET_DIFF"] / (decimal)row5["BUDGET"] * 100, 2);
                 }
             }
-            this.DataSet.Tables[Rpt_ProfitLoss.Template_Table_Tmp].AcceptChanges();
+            this.DataSet.Tables[Template_Table_Tmp].AcceptChanges();
         }
 
         public override void DrillDown(DataRow row)
@@ -545,7 +545,7 @@ namespace GARRERIA.AccReport.Ledger
             garreriaReport.ReportPeriod = this.ReportPeriod;
             garreriaReport.SetSelectedValue("DM_ACCOUNT", "ACCOUNT_ID", accountID, row["DESCRIPTION"].ToString());
             garreriaReport.FilterString = "ACCOUNT_ID in " + Functions.GetSubAccount(GARRERIAMain, accountID);
-            garreriaReport.SubtitleString[0] = GARRERIAMain.TableManager.GetShortDisplayName("DM_ACCOUNT") + ": " + accountID + " - " + GARRERIAMain.TableManager.GetRowValue(dtAccount, "DM_ACCOUNT", accountID);
+            garreriaReport.SubtitleString[0] = GARRERIAMain.TableManager.GetMessage("DM_ACCOUNT") + ": " + accountID + " - " + GARRERIAMain.TableManager.GetRowValue(dtAccount, "DM_ACCOUNT", accountID);
             ReportManager reportManager = new ReportManager(garreriaReport, this.GARRERIAMain);
             reportManager.RunWithoutPrompt();
         }

@@ -733,7 +733,7 @@ namespace GARRERIA.AccReport.Ledger
             // The journal is filtered to the account and all its sub-accounts, together with this
             // report's own filter, so a parent row drills down to its whole subtree.
             report.FilterString = "ACCOUNT_ID in " + GARRERIA.Base.Utilities.Functions.GetSubAccount(base.GARRERIAMain, _AccountID) + " AND " + this.FilterString;
-            report.SubtitleString[0] = base.GARRERIAMain.TableManager.GetShortDisplayName("DM_ACCOUNT") + ": " + _AccountID + " - " + base.GARRERIAMain.TableManager.GetRowValue(dm_account, "DM_ACCOUNT", _AccountID);
+            report.SubtitleString[0] = base.GARRERIAMain.TableManager.GetMessage("DM_ACCOUNT") + ": " + _AccountID + " - " + base.GARRERIAMain.TableManager.GetRowValue(dm_account, "DM_ACCOUNT", _AccountID);
             new ReportManager(report, base.GARRERIAMain).RunWithoutPrompt();
 		}
 

@@ -447,8 +447,8 @@ namespace GARRERIA.AccReport.Sale
                         report2.FilterString = "ACCOUNT_ID in " + Functions.GetSubAccount(base.GARRERIAMain, selectedValue) + " AND " + base.FilterString + " AND PR_DETAIL_ID=N'" + str2.Replace("'", "''") + "'";
                         // The subtitles show the code and name of the account and of the detail,
                         // so the opened report states what it was narrowed to.
-                        report2.SubtitleString[0] = base.GARRERIAMain.TableManager.GetShortDisplayName("DM_ACCOUNT") + ": " + selectedValue + " - " + base.GARRERIAMain.TableManager.GetRowValue(table, "DM_ACCOUNT", selectedValue);
-                        report2.SubtitleString[1] = base.GARRERIAMain.TableManager.GetShortDisplayName("DM_PR_DETAIL") + ": " + str2 + " - " + base.GARRERIAMain.TableManager.GetRowValue(table2, "DM_PR_DETAIL", str2);
+                        report2.SubtitleString[0] = base.GARRERIAMain.TableManager.GetMessage("DM_ACCOUNT") + ": " + selectedValue + " - " + base.GARRERIAMain.TableManager.GetRowValue(table, "DM_ACCOUNT", selectedValue);
+                        report2.SubtitleString[1] = base.GARRERIAMain.TableManager.GetMessage("DM_PR_DETAIL") + ": " + str2 + " - " + base.GARRERIAMain.TableManager.GetRowValue(table2, "DM_PR_DETAIL", str2);
                         new ReportManager(report2, base.GARRERIAMain).RunWithoutPrompt();
                     }
                 }

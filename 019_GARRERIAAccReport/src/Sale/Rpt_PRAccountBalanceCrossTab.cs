@@ -1045,8 +1045,8 @@ namespace GARRERIA.AccReport.Sale
             // The drill-down report keeps this report's filter and adds the account subtree and
             // the single partner detail as a Unicode literal.
             reportViewer.FilterString = "ACCOUNT_ID in " + Functions.GetSubAccount(GARRERIAMain, account_id) + " AND " + FilterString + " AND PR_DETAIL_ID=N'" + EscapeSqlValue(account_id1) + "'";
-            reportViewer.SubtitleString[0] = GARRERIAMain.TableManager.GetShortDisplayName("DM_ACCOUNT") + ": " + account_id + " - " + GARRERIAMain.TableManager.GetRowValue(dtmaster, "DM_ACCOUNT", account_id);
-            reportViewer.SubtitleString[1] = GARRERIAMain.TableManager.GetShortDisplayName("DM_PR_DETAIL") + ": " + account_id1 + " - " + GARRERIAMain.TableManager.GetRowValue(dtmaster2, "DM_PR_DETAIL", account_id1);
+            reportViewer.SubtitleString[0] = GARRERIAMain.TableManager.GetMessage("DM_ACCOUNT") + ": " + account_id + " - " + GARRERIAMain.TableManager.GetRowValue(dtmaster, "DM_ACCOUNT", account_id);
+            reportViewer.SubtitleString[1] = GARRERIAMain.TableManager.GetMessage("DM_PR_DETAIL") + ": " + account_id1 + " - " + GARRERIAMain.TableManager.GetRowValue(dtmaster2, "DM_PR_DETAIL", account_id1);
             ReportManager reportManager = new ReportManager(reportViewer, GARRERIAMain);
             reportManager.RunWithoutPrompt();
 

@@ -556,9 +556,9 @@ namespace GARRERIA.AccReport.Sale
 			report.SetSelectedValue("DM_ACCOUNT", "ACCOUNT_ID", account_id, account_id);
 			report.FilterString = "ACCOUNT_ID in "+Functions.GetSubAccount(GARRERIAMain,account_id)+" AND "+FilterString+
 				" AND PR_DETAIL_ID=N'"+pr_detail_id.Replace("'","''")+"'";
-			report.SubtitleString[0]=GARRERIAMain.TableManager.GetShortDisplayName("DM_ACCOUNT")+": "+account_id+" - "+
+			report.SubtitleString[0]=GARRERIAMain.TableManager.GetMessage("DM_ACCOUNT")+": "+account_id+" - "+
 				GARRERIAMain.TableManager.GetRowValue(DM_ACCOUNT,"DM_ACCOUNT",account_id);
-			report.SubtitleString[1]=GARRERIAMain.TableManager.GetShortDisplayName("DM_PR_DETAIL")+": "+pr_detail_id+" - "+
+			report.SubtitleString[1]=GARRERIAMain.TableManager.GetMessage("DM_PR_DETAIL")+": "+pr_detail_id+" - "+
 				GARRERIAMain.TableManager.GetRowValue(DM_PR_DETAIL,"DM_PR_DETAIL",pr_detail_id);
 			
 			ReportManager rptmng = new ReportManager(report, GARRERIAMain);

@@ -364,7 +364,7 @@ namespace GARRERIA.AccReport.Sale
 
                 // The return value is not used. The limits are read from the SBO_FIXED and
                 // SBO_ITEM tables, which this call is expected to fill.
-                object[] aCredit = GARRERIA.AccBusiness.Ledger.LedgerManager.GetCreditLimit(this.GARRERIAMain, drowview["ORGANIZATION_ID"].ToString(),
+                decimal aCredit = GARRERIA.AccBusiness.Ledger.LedgerManager.GetCreditLimit(this.GARRERIAMain, drowview["ORGANIZATION_ID"].ToString(),
                                 drowview["ACCOUNT_ID"].ToString(), drowview["PR_DETAIL_ID"].ToString(), (DateTime)(drowview["SALE_TRAN_DATE"]));
                 if (DataSet.Tables["SBO_FIXED"] != null)
                     if (DataSet.Tables["SBO_FIXED"].Rows.Count > 0)
@@ -704,7 +704,7 @@ namespace GARRERIA.AccReport.Sale
 
 
             }
-            this.GARRERIAMain.SystemVars.SetSystemVar("PR_DETAIL_BY_ITEM", iPercentDetail);
+            this.GARRERIAMain.SystemVars.SetSystemVarInt("PR_DETAIL_BY_ITEM", iPercentDetail);
 
         }
 

@@ -259,7 +259,7 @@ namespace GARRERIA.AccReport.Voucher
             if (PrintULSAccount)
             {
                 // Lấy bảng của tài khoản
-                DataTable tblAccount = GARRERIAMain.TableManager.LoadTable(Dm_Account.TABLE_NAME, Dm_Account.ACCOUNT_ID + "," + Dm_Account.ACCOUNT_ID_ULS, "1=1");
+                DataTable tblAccount = GARRERIAMain.TableManager.LoadLocalizedTableDefinition(Dm_Account.TABLE_NAME, Dm_Account.ACCOUNT_ID + "," + Dm_Account.ACCOUNT_ID_ULS, "1=1");
 
                 // Lặp trong bảng in để lấy tài khoản tổng hợp
                 foreach (DataRow dr in DataSet.Tables[Template_Table_Tmp].Rows)

@@ -10,7 +10,6 @@ using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Systems;
 
 using GARRERIA.ShareBusiness.Acc;
-using Description=GARRERIA.Base.Translations;
 using GARRERIA.AccReport;
 
 namespace GARRERIA.AccReport.Warehouse
@@ -589,9 +588,9 @@ namespace GARRERIA.AccReport.Warehouse
             r.FilterString = "WAREHOUSE_ID = '" + warehouse.Replace("'", "''") + "' AND " + FilterString + " AND ITEM_ID=N'" + itemCode.Replace("'", "''") + "'";
             
             // Tiêu đề
-            r.SubtitleString[0] = GARRERIAMain.TableManager.GetShortDisplayName("DM_WAREHOUSE") + ": " + warehouse + " - " 
+            r.SubtitleString[0] = GARRERIAMain.TableManager.GetMessage("DM_WAREHOUSE") + ": " + warehouse + " - " 
                 + GARRERIAMain.TableManager.QueryValue("DM_WAREHOUSE", "WAREHOUSE_NAME", "WAREHOUSE_ID", warehouse);
-            r.SubtitleString[1] = GARRERIAMain.TableManager.GetShortDisplayName("DM_ITEM") + ": " + itemCode + " - " 
+            r.SubtitleString[1] = GARRERIAMain.TableManager.GetMessage("DM_ITEM") + ": " + itemCode + " - " 
                 + GARRERIAMain.TableManager.QueryValue("DM_ITEM", "ITEM_NAME", "ITEM_ID", itemCode);
 
             ReportManager manager = new ReportManager(r, GARRERIAMain);

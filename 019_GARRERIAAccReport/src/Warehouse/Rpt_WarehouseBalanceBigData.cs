@@ -409,8 +409,8 @@ namespace GARRERIA.AccReport.Warehouse
 					" AND ITEM_ID=N'" + 
 					itemID.Replace("'", "''") + 
 					"'";
-				subReport.SubtitleString[0] = GARRERIAMain.TableManager.GetShortDisplayName("DM_WAREHOUSE")  + ": " + warehouseID + " - " + GARRERIAMain.TableManager.QueryValue("DM_WAREHOUSE","WAREHOUSE_NAME","WAREHOUSE_ID",warehouseID);
-				subReport.SubtitleString[1] = GARRERIAMain.TableManager.GetShortDisplayName("DM_ITEM")  + ": " + itemID + " - " + GARRERIAMain.TableManager.QueryValue("DM_ITEM","ITEM_NAME","ITEM_ID",itemID);
+				subReport.SubtitleString[0] = GARRERIAMain.TableManager.GetMessage("DM_WAREHOUSE")  + ": " + warehouseID + " - " + GARRERIAMain.TableManager.QueryValue("DM_WAREHOUSE","WAREHOUSE_NAME","WAREHOUSE_ID",warehouseID);
+				subReport.SubtitleString[1] = GARRERIAMain.TableManager.GetMessage("DM_ITEM")  + ": " + itemID + " - " + GARRERIAMain.TableManager.QueryValue("DM_ITEM","ITEM_NAME","ITEM_ID",itemID);
 
 				// Sau do chay
 				ReportManager crptManager = new ReportManager(subReport,GARRERIAMain);

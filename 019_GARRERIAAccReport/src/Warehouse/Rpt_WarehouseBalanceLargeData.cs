@@ -378,9 +378,9 @@ namespace GARRERIA.AccReport.Warehouse
             // Single quotes are doubled before the IDs go into the filter text. The item ID is
             // written as an N'' literal, and the current report's filter is carried over as well.
             rpt.FilterString = "WAREHOUSE_ID = '" + warehouse_id.Replace("'", "''") + "' AND " + this.FilterString + " AND ITEM_ID=N'" + item_id.Replace("'", "''") + "'";
-            rpt.SubtitleString[0] = GARRERIAMain.TableManager.GetShortDisplayName("DM_WAREHOUSE") + ": " + warehouse_id + " - " +
+            rpt.SubtitleString[0] = GARRERIAMain.TableManager.GetMessage("DM_WAREHOUSE") + ": " + warehouse_id + " - " +
                 GARRERIAMain.TableManager.QueryValue("DM_WAREHOUSE", "WAREHOUSE_NAME", "WAREHOUSE_ID", warehouse_id);
-            rpt.SubtitleString[1] = GARRERIAMain.TableManager.GetShortDisplayName("DM_ITEM") + ": " + item_id + " - " +
+            rpt.SubtitleString[1] = GARRERIAMain.TableManager.GetMessage("DM_ITEM") + ": " + item_id + " - " +
                 GARRERIAMain.TableManager.QueryValue("DM_ITEM", "ITEM_NAME", "ITEM_ID", item_id);
 
             // The stock card runs at once with the values set here, without asking the user for

@@ -471,9 +471,9 @@ namespace GARRERIA.AccReport.Warehouse
             // id is written as an N'' literal.
             retport.FilterString = "WAREHOUSE_ID = '" + whs_id.Replace("'", "''") + "' AND " + this.FilterString + " AND ITEM_ID=N'" + item_id.Replace("'", "''") + "'";
             // Subtitles show the code followed by the name looked up from its list table.
-            retport.SubtitleString[0] = this.GARRERIAMain.TableManager.GetShortDisplayName("DM_WAREHOUSE") + ": " + whs_id + " - "
+            retport.SubtitleString[0] = this.GARRERIAMain.TableManager.GetMessage("DM_WAREHOUSE") + ": " + whs_id + " - "
                 + this.GARRERIAMain.TableManager.QueryValue("DM_WAREHOUSE", "WAREHOUSE_NAME", "WAREHOUSE_ID", whs_id);
-            retport.SubtitleString[1] = this.GARRERIAMain.TableManager.GetShortDisplayName("DM_ITEM") + ": " + item_id + " - "
+            retport.SubtitleString[1] = this.GARRERIAMain.TableManager.GetMessage("DM_ITEM") + ": " + item_id + " - "
                 + this.GARRERIAMain.TableManager.QueryValue("DM_ITEM", "ITEM_NAME", "ITEM_ID", item_id);
             // RunWithoutPrompt runs the stock card with the values set here, without showing a
             // selection prompt.

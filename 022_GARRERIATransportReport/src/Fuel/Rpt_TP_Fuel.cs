@@ -3,15 +3,12 @@ using System.Data;
 using GARRERIA.Base.Systems;
 using GARRERIA.ReportBase;
 using GARRERIA.Base;
-using GARRERIA.Base.Constants;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.TableMapping;
 
 using System.Data.Common;
 using System.Data.SqlClient;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using GARRERIA.TransportBusiness.Systems;
-using GARRERIA.TransportBusiness.Bank;
 
 namespace GARRERIA.TransportReport.Fuel
 {

@@ -7,7 +7,7 @@ namespace GARRERIA.Base
     /// Plain holder for one template column's settings. Strings default to null and Index defaults
     /// to 0 until set.
     /// </summary>
-    public class ExcelTemplateConfig
+    public partial class ExcelTemplateConfig
     {
 
         private string _Column_Name;

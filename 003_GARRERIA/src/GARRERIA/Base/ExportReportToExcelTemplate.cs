@@ -1,4 +1,3 @@
-using ClosedXML.Excel;
 using System;
 using System.Data;
 using System.IO;

@@ -1,4 +1,3 @@
-using ClosedXML;
 using DevExpress.XtraCharts;
 using DevExpress.XtraSpreadsheet.Commands;
 using GARRERIA.Base.Systems;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using GARRERIA.Tools.Utilities;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using System.Data.Common;

@@ -9,5 +9,11 @@ namespace GARRERIA.HRMBusiness.CUS.JALMETEC
 		{
 			return string.Concat(values);
 		}
+
+		/// <summary>The value is empty or equal to the given empty value.</summary>
+		internal static bool IsEmpty(string value, string emptyValue)
+		{
+			return string.IsNullOrEmpty(value) || string.Equals(value, emptyValue);
+		}
 	}
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Reflection;
+using FieldInfo = GARRERIA.Base.Systems.FieldInfo;
 using GARRERIA.Base.Systems;
 
 namespace GARRERIA.HRMBusiness.CUS.MELTETIX

@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
-using GARRERIA.Base.Constant;
 using GARRERIA.Base.Systems;
 
 #endregion

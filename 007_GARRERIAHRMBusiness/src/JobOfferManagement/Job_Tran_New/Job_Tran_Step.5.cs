@@ -3,7 +3,6 @@ using GARRERIA.Base.Classes;
 using System.Data;
 using System.Text.RegularExpressions;
 
-using GARRERIA.Tools.Utilities;
 using System.Data.SqlClient;
 using System.Web;
 using Newtonsoft.Json;

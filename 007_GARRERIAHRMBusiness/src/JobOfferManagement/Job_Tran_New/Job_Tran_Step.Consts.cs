@@ -21,13 +21,13 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement.Job_Tran_New
 		public const string REFUSE = "REFUSE";
 		public const string STATUS_ID = "STATUS_ID";
 		public const string TIKPROCESS_ID = "TIKPROCESS_ID";
-		public const string TechOfferNotification = "TechOfferNotification";
+		static System.Data.DataRow TechOfferNotification;
 		public const string USER_APPROVED = "USER_APPROVED";
-		public string c3986228b9fc9ef76b015b51ef9e4dcda;
-		public string c3a83977205bfa7bf1a26f9cf8a4f9a2a;
-		public string c785f68cc2135a7229cceff3d04c77aa0;
-		public string c85b3e3ae3a6a532a73f114a75d760457;
-		public string c9fe4290b4b6301c9da62729ceef9c9ac;
-		public string ca2cd86e519d6d64c47d4c779fa8f682c;
+		public static string c3986228b9fc9ef76b015b51ef9e4dcda;
+		public static string c3a83977205bfa7bf1a26f9cf8a4f9a2a;
+		public static string c785f68cc2135a7229cceff3d04c77aa0;
+		public static string c85b3e3ae3a6a532a73f114a75d760457;
+		public static string c9fe4290b4b6301c9da62729ceef9c9ac;
+		public static string ca2cd86e519d6d64c47d4c779fa8f682c;
 	}
 }

@@ -13,7 +13,6 @@ using System.IO;
 using System.Web.Hosting;
 using GARRERIA.HRMBusiness.JobOfferManagement;
 using GARRERIA.Global;
-using static GARRERIA.ShareBusiness.Businesss.ImportHospitWorkSchedule;
 using System.Net.Mail;
 
 namespace GARRERIA.HRMBusiness.OfficeManagement.DirectiveDocument

@@ -21,7 +21,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement.StationeryItem
 		public const string END_DATE_FILTER = "END_DATE_FILTER";
 		public const string EQUAL_STR = "EQUAL_STR";
 		public const string FORMAT_DATE = "FORMAT_DATE";
-		public const int HRM_JOB_OPENING = 0;
+		public const string HRM_JOB_OPENING = "HRM_JOB_OPENING";
 		public const int I0 = 0;
 		public const int I1 = 0;
 		public const string I1753 = "";
@@ -43,13 +43,13 @@ namespace GARRERIA.HRMBusiness.OfficeManagement.StationeryItem
 		public const string OFM_PLAN_OF_STATIONERY_PRKEY = "OFM_PLAN_OF_STATIONERY_PRKEY";
 		public const string OFM_PLAN_OF_STATIONERY_TRAN_ID = "OFM_PLAN_OF_STATIONERY_TRAN_ID";
 		public const string OFM_PLAN_OF_STATIONERY_V = "OFM_PLAN_OF_STATIONERY_V";
-		public const int OFM_STATIONERY_ITEM = 0;
+		public const string OFM_STATIONERY_ITEM = "OFM_STATIONERY_ITEM";
 		public const string ORGANIZATION_FILTER = "ORGANIZATION_FILTER";
 		public const string ORGANIZATION_ID = "ORGANIZATION_ID";
 		public const string PARAMETER_COMMAND = "PARAMETER_COMMAND";
 		public const string PREFIX_PRKEY = "PREFIX_PRKEY";
-		public const int PR_HR_ACTIVE_MARCO = 0;
-		public const int PR_HR_ORGANIZATION = 0;
+		public const string PR_HR_ACTIVE_MARCO = "PR_HR_ACTIVE_MARCO";
+		public const string PR_HR_ORGANIZATION = "PR_HR_ORGANIZATION";
 		public const string PR_KEY = "PR_KEY";
 		public const string ROW_GUID = "ROW_GUID";
 		public const string SPACE = " ";
@@ -62,6 +62,6 @@ namespace GARRERIA.HRMBusiness.OfficeManagement.StationeryItem
 		public const string TRAN_ID = "TRAN_ID";
 		public const string TRUE_VALUE = "TRUE_VALUE";
 		public const string UNKNOWN = "UNKNOWN";
-		public const int VIEW_DLG_EMPLOYEE = 0;
+		public const string VIEW_DLG_EMPLOYEE = "VIEW_DLG_EMPLOYEE";
 	}
 }

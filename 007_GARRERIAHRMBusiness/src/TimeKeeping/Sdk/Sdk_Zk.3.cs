@@ -1,4 +1,3 @@
-using Interop.zkemkeeper;
 using System;
 using System.Data;
 using GARRERIA.Base.Systems;

@@ -2,7 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 using GARRERIA.Base.Systems;
 using System.Data;
-using Interop.zkemkeeper;
 namespace GARRERIA.HRMBusiness.TimeKeeping.Sdk
 {
     public partial class Sdk_Zk

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Data;
-using Interop.zkemkeeper;
 using GARRERIA.Base.Systems;
 using GARRERIA.Global;
 using Microsoft.Practices.EnterpriseLibrary.Data;

@@ -1,6 +1,5 @@
 using GARRERIA.Base.Systems;
 using GARRERIA.Tools;
-using Interop.zkemkeeper;
 using System;
 using System.Data;
 using System.Linq;

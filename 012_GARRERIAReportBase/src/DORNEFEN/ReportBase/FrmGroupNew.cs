@@ -59,7 +59,7 @@ namespace DORNEFEN.ReportBase
                 // Field_Name2 is overwritten with the localized caption for this report and field
                 // key. The combos display this column, while Field_Masterkey stays as the stored
                 // value.
-                r["Field_Name2"] = ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).ResourceManager.GetResourceLanguage(_report.Report_ID, r["Field_Masterkey"]);
+                r["Field_Name2"] = ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).ResourceManager.GetFieldDisplayName(_report.Report_ID, r["Field_Masterkey"]);
             }
             // All five field combos bind to the same "dtTmp" table, so every level offers the same
             // list of fields.

@@ -6,7 +6,7 @@ namespace GARRERIA.ShareBusiness.Prints.HD
     /// One goods or service line on an invoice. Amounts are decimal; TSuat is text so non-numeric
     /// rate codes can be carried.
     /// </summary>
-    public class HHDVu
+    public partial class HHDVu
     {
         #region Khai báo biến
         private int mSTT;

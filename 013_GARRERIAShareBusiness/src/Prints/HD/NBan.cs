@@ -6,7 +6,7 @@ namespace GARRERIA.ShareBusiness.Prints.HD
     /// Seller block of a printed invoice. String fields start as empty strings, so readers never
     /// see null for them, but the TTKhac list starts null until assigned.
     /// </summary>
-    public class NBan
+    public partial class NBan
     {
         private string mTen = string.Empty;
         private string mMST = string.Empty;

@@ -6,7 +6,7 @@ namespace GARRERIA.ShareBusiness.Prints.HD
     /// Buyer block of a printed invoice, parallel to NBan. Strings default to empty, and TTKhac
     /// defaults to null.
     /// </summary>
-    public class NMua
+    public partial class NMua
     {
         private string mTen = string.Empty;
         private string mMST = string.Empty;

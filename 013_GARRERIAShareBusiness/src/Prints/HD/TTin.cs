@@ -4,7 +4,7 @@ namespace GARRERIA.ShareBusiness.Prints.HD
     /// Generic name/type/value triple used for extra-information lists. KDLieu is stored as text
     /// only, and nothing here checks DLieu against it.
     /// </summary>
-    public class TTin
+    public partial class TTin
     {
         private string mTTruong = string.Empty;
         private string mKDLieu = string.Empty;

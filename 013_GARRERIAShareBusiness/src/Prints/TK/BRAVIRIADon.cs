@@ -3,7 +3,7 @@ namespace GARRERIA.ShareBusiness.Prints.TK
     /// <summary>
     /// Invoice form choice: with code (CMa) or without code (KCMa), each held as a text flag.
     /// </summary>
-    public class BRAVIRIADon
+    public partial class BRAVIRIADon
     {
         #region Khai báo biến
         private string mCMa = string.Empty;

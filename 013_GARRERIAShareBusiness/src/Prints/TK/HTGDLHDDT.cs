@@ -4,7 +4,7 @@ namespace GARRERIA.ShareBusiness.Prints.TK
     /// Invoice data transfer method flags; each field matches a TransferForm code by name and
     /// starts empty.
     /// </summary>
-    public class HTGDLHDDT
+    public partial class HTGDLHDDT
     {
         #region Khai báo biến
         private string mNNTDBKKhan = string.Empty;

@@ -3,7 +3,7 @@ namespace GARRERIA.ShareBusiness.Prints.TK
     /// <summary>
     /// Invoice kinds in use, one text flag per kind, all empty by default.
     /// </summary>
-    public class LHDSDung
+    public partial class LHDSDung
     {
         #region Khai báo biến
         private string mHDGTGT = string.Empty;

@@ -6,7 +6,7 @@ namespace GARRERIA.ShareBusiness.Prints.TK
     /// Declaration content. The nested objects and the certificate list are null until set, so
     /// serialize or read them only after filling them.
     /// </summary>
-    public class NDTKhai
+    public partial class NDTKhai
     {
         #region Khai báo biến
         private BRAVIRIADon mBRAVIRIADon;

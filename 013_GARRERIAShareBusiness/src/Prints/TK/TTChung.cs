@@ -4,7 +4,7 @@ namespace GARRERIA.ShareBusiness.Prints.TK
     /// Common header of the declaration. Every field starts as an empty string, never null, so an
     /// unset value still serializes as an empty element rather than being left out.
     /// </summary>
-    public class TTChung
+    public partial class TTChung
     {
         #region Khai báo biến
         private string mPBan = string.Empty;

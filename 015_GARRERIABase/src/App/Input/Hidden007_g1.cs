@@ -93,6 +93,26 @@ namespace GARRERIA.HRMBusiness
 		{
 			internal static void c839b8047b53d169f481139df1b7bc515<T>(ref T value) { }
 		}
+
+		// The group keys of the BI classes (Common/Bi_Data_V2.6.cs): a pair of values under the names the
+		// callers read.
+		internal sealed class cba9db5dcf97b50223fdbcc4ea479e6b5<T1, T2>
+		{
+			internal T1 EmployeeId { get; set; }
+			internal T2 DateWork { get; set; }
+		}
+
+		internal sealed class c5d440c1c9cdb7f01fdb44d6c37ba00f1<T1, T2>
+		{
+			internal T1 Employee_Id { get; set; }
+			internal T2 FullDate { get; set; }
+		}
+
+		internal sealed class c75bc8cca57841aa993ce8089c32b51db<T1, T2>
+		{
+			internal T1 PrOrgId { get; set; }
+			internal T2 DateWork { get; set; }
+		}
 	}
 }
 

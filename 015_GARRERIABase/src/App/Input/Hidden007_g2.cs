@@ -102,6 +102,18 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 	{
 		internal static string SQL_TIMEKEEPING(int index) { return string.Empty; }
 	}
+
+	// The view, SQL and procedure names of Hr_Time_CheckInOut.
+	internal static class SR
+	{
+		internal static string LoadViewRoot_Hr_Time_CheckInOut() { return string.Empty; }
+		internal static string Hr_Time_CheckInOut_LoadData() { return string.Empty; }
+		internal static string Hr_Time_CheckInOut_LoadDataNew() { return string.Empty; }
+		internal static string Hr_Time_CheckInOut_GetData_In_CheckInOut() { return string.Empty; }
+		internal static string Hr_Time_CheckInOut_LoadEmptyData() { return string.Empty; }
+		internal static string SP_Hr_Time_CheckInOut_Update() { return string.Empty; }
+		internal static string Error() { return string.Empty; }
+	}
 }
 
 namespace GARRERIA.HRMBusiness.PR
@@ -155,6 +167,16 @@ namespace GARRERIA.HRMBusiness.PR
 		internal static int L(int index) { return 0; }
 	}
 
+	internal static class vmgtbmgtb
+	{
+		internal static readonly Texts mgtbmgtb = new Texts();
+
+		internal sealed class Texts
+		{
+			internal string this[int index] { get { return string.Empty; } }
+		}
+	}
+
 	internal static class TextTable
 	{
 		internal static string Get(int index) { return string.Empty; }
@@ -198,6 +220,13 @@ namespace GARRERIA.HRMBusiness.CheckInOut
 	internal static class StringTable
 	{
 		internal static string Get(int index) { return string.Empty; }
+	}
+
+	// The packed message tags that Hr_Time_Checkinout_Map reads by number (1234.GetMessageTag()).
+	internal static class MessageTagTable
+	{
+		internal static string GetMessageTag(this int index) { return string.Empty; }
+		internal static string GetMessageTag(this int index, string value) { return string.Empty; }
 	}
 }
 

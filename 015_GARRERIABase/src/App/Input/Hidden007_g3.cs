@@ -41,6 +41,21 @@ namespace GARRERIA.HRMBusiness
 {
 	internal static partial class A
 	{
+		// The packed text and number tables that Rendara's Mes_Tmp_Event_Raw_Data.cs and
+		// Mes_Tmp_Update_Config.cs index as A.A0S0F0Y1[A.A0W0L2l7[n]].
+		internal static readonly HiddenTexts A0S0F0Y1 = new HiddenTexts();
+		internal static readonly HiddenNumbers A0W0L2l7 = new HiddenNumbers();
+
+		internal sealed class HiddenTexts
+		{
+			internal string this[int index] { get { return string.Empty; } }
+		}
+
+		internal sealed class HiddenNumbers
+		{
+			internal int this[int index] { get { return 0; } }
+		}
+
 		// The MELTETIX classes read their packed texts as A.bz4(key) and join them through the
 		// proxies below; bz30 is a comparison whose operator the payload names.
 		internal static string bz4(string key)
@@ -246,6 +261,23 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
 				return 0;
 			}
 		}
+
+		// Call proxies whose work the call shows: joining two or three texts.
+		internal static class Concat2
+		{
+			internal static string Call(string first, string second)
+			{
+				return string.Concat(first, second);
+			}
+		}
+
+		internal static class Concat3
+		{
+			internal static string Call(string first, string second, string third)
+			{
+				return string.Concat(first, second, third);
+			}
+		}
 	}
 }
 
@@ -339,6 +371,25 @@ namespace GARRERIA.HRMBusiness.TempHtml
 	internal static class Res
 	{
 		internal static string GetString(int index)
+		{
+			return string.Empty;
+		}
+	}
+}
+
+namespace GARRERIA.HRMBusiness.HIS
+{
+	// The packed code list that DoctorRateType.cs reads as Common.Instance().GetString(n).
+	internal sealed class Common
+	{
+		static readonly Common instance = new Common();
+
+		internal static Common Instance()
+		{
+			return instance;
+		}
+
+		internal string GetString(int index)
 		{
 			return string.Empty;
 		}

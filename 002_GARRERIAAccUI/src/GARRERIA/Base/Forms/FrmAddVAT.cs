@@ -75,7 +75,7 @@ namespace GARRERIA.Base.Forms
                         {
                             // The throw skips Close below, so the dialog stays open after the
                             // message is shown.
-                            throw new GARRERIAException(mGARRERIAMain.MsgManager.GetMessage("MSG_NOT_ADD_TAX"));
+                            throw new GARRERIAException(GARRERIAMain.MsgManager.Localize("MSG_NOT_ADD_TAX"));
                         }
                     }
                 }
@@ -92,12 +92,12 @@ namespace GARRERIA.Base.Forms
             if (this.mFrmSale != null)
             {
                 DataSet ds = new DataSet();
-                mGARRERIAMain.TableManager.LoadTable(ds, "DM_ORGANIZATION", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadTableByFilter(ds, "DM_ORGANIZATION", "ACTIVE=1");
                 // Single quotes are doubled so the ID stays inside the quoted LIKE pattern.
-                string organizationID = Convert.ToString(mGARRERIAMain.UserInfo.OrganizationID).Replace("'", "''");
+                string organizationID = Convert.ToString(GARRERIAMain.UserInfo.OrganizationID).Replace("'", "''");
                 // LIKE '%id%' matches any ORGANIZATION_ID containing the user's ID, e.g. "1"
                 // matches "1", "12" and "21".
-                mGARRERIAMain.TableManager.LoadTable(ds, "DM_PRINTS", "ACTIVE=1 AND ORGANIZATION_ID LIKE '%" + organizationID + "%'");
+                GARRERIAMain.TableManager.LoadTableByFilter(ds, "DM_PRINTS", "ACTIVE=1 AND ORGANIZATION_ID LIKE '%" + organizationID + "%'");
                 
 
                 this.cboPrints_Id.Set(this.GARRERIAMain, "DM_PRINTS", ds, "PRINTS_ID", "PRINTS_NAME", GARRERIA.Base.Controls.ComboComType.NameOnly, false);

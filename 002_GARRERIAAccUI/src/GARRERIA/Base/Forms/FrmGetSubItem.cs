@@ -67,7 +67,7 @@ namespace GARRERIA.Base.Forms
         {
             DataSet ds = new DataSet();
             // Only rows with ACTIVE=1 are loaded, so inactive items cannot be picked.
-            mGARRERIAMain.TableManager.LoadTable(ds, "DM_ITEM", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadTableByFilter(ds, "DM_ITEM", "ACTIVE=1");
             this.txtItemID.Set(this.GARRERIAMain, ds, "DM_ITEM", false);
             // All three numbers start at 0, so an untouched box returns 0 on OK.
             decimal zero=0;

@@ -25,6 +25,7 @@ using GARRERIA.AccBusiness.Prints;
 using GARRERIA.ShareBusiness.Prints;
 using GARRERIA.POSBusiness.Sale;
 using DevExpress.XtraReports;
+using IFTSDbConnection = Microsoft.Practices.EnterpriseLibrary.Data.Database;
 
 namespace GARRERIA.Base.Forms
 {

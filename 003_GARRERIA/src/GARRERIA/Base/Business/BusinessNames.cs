@@ -29,3 +29,23 @@ namespace GARRERIA.Base.Business
 		public const string TABLE_NAME = "DM_COMMUNICATE_CONFIG";
 	}
 }
+
+namespace GARRERIA.Base.Business
+{
+	/// <summary>
+	/// The section lookup of the e-mail configuration: the same DataSet table as the table header
+	/// (the form keys the header table on its NAME column).
+	/// </summary>
+	internal static class GARRERIAHr_Section
+	{
+		public const string _TableName = GARRERIAMaster_Table_Header._TableName;
+	}
+
+	/// <summary>
+	/// The separator that wraps each segment of a header path ("_A_B_").
+	/// </summary>
+	internal static class SystemVariable
+	{
+		public const string Lowline = "_";
+	}
+}

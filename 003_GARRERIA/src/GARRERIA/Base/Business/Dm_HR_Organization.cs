@@ -88,11 +88,11 @@ namespace GARRERIA.Base.Business
                     mSqlString = mSqlString + Security.SqlCollection.HR_GET_INFO_WITH_CONDITION + Condittion
                         + Security.SqlCollection.HR_GET_INFO_WITH_CONDITION_2 + this.GetOrganizationFilter()
                         + Security.SqlCollection.HR_GET_INFO_WITH_CONDITION_2 + GARRERIAMain.IdManager.GetStringValue(TableName, GARRERIAMain.UserInfo.OrganizationID)
-                        + Security.SqlCollection.HR_GET_INFO_WITH_CONDITION_2 + GARRERIAMain.OrgManager.GetSqlOrgFilterString(TableName, GARRERIAMain.UserInfo.OrganizationID, GARRERIAMain.UserInfo.UserID);
+                        + Security.SqlCollection.HR_GET_INFO_WITH_CONDITION_2 + GARRERIAMain.OrgManager.GetCodeValue(TableName, GARRERIAMain.UserInfo.OrganizationID, GARRERIAMain.UserInfo.UserID);
                 else
                     mSqlString = mSqlString + Security.SqlCollection.HR_GET_INFO_WITH_CONDITION + this.GetOrganizationFilter()
                         + Security.SqlCollection.HR_GET_INFO_WITH_CONDITION_3 + GARRERIAMain.IdManager.GetStringValue(TableName, GARRERIAMain.UserInfo.OrganizationID)
-                        + Security.SqlCollection.HR_GET_INFO_WITH_CONDITION_2 + GARRERIAMain.OrgManager.GetSqlOrgFilterString(TableName, GARRERIAMain.UserInfo.OrganizationID, GARRERIAMain.UserInfo.UserID);
+                        + Security.SqlCollection.HR_GET_INFO_WITH_CONDITION_2 + GARRERIAMain.OrgManager.GetCodeValue(TableName, GARRERIAMain.UserInfo.OrganizationID, GARRERIAMain.UserInfo.UserID);
                 mSqlString = mSqlString + Security.SqlCollection.FILTERING_SORTING_CLAUSE;
 
                 if (DataTable != null)

@@ -15,7 +15,7 @@ using GARRERIA.Base.Security;
 using Microsoft.Win32;
 namespace GARRERIA.Base.Business
 {
-	public class Dm_Pr_Detail: ObjectBase
+	public partial class Dm_Pr_Detail: ObjectBase
 	{
         private bool is_Update_Employee = false;
         public bool Is_Update_Employee

@@ -5,7 +5,6 @@ namespace GARRERIA.Base.Business
 	using System.Data.Common;
 	using System.Collections.Generic;
 	using Microsoft.Practices.EnterpriseLibrary.Data;
-	using VistaDB.DDA;
 	
 	using GARRERIA.Base.Classes;
 	using GARRERIA.Base.Systems;

@@ -12,6 +12,9 @@ using GARRERIA.Base.Layout;
 using GARRERIA.Base.Business;
 using GARRERIA.Tools;
 using CastHelpers;
+using CategoryLookup = GARRERIA.Base.Controls.GARRERIANameIDCom;
+using FrmDm_Hr_OrganizationLibs_List = GARRERIA.Base.Business.FrmDm_Hr_Organization_List;
+using FrmDm_Hrm_OrganizationLibs_ListNew = GARRERIA.Base.Business.FrmDm_Hr_Organization_List;
 namespace GARRERIA.Base.Business
 {
 	/// <summary>
@@ -93,7 +96,7 @@ namespace GARRERIA.Base.Business
 		public override void NewRecord()
 		{
 			// Nothing is added when CheckChanged reports False. Any other state goes ahead.
-			if(this.CheckChanged() != GARRERIA.Base.Controls.triState.False)
+			if(this.CheckChanged() != GARRERIA.Base.Forms.ChangedStatus.Cancel)
 			{
 				DataRow dr = DataObject.AddNew();
 				dr["Parent_Node"] = _parentNode;

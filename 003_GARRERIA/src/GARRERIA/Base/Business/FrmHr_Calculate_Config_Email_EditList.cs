@@ -11,7 +11,6 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Tools;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 
 using GARRERIA.Base.Forms;

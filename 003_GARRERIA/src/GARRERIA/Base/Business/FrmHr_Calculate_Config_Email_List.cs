@@ -59,7 +59,7 @@ namespace GARRERIA.Base.Business
 			// check, so in other modes it must already be set.
 			if (Mode == GARRERIA.Base.Systems.TypeOfTable.LIST)
 			{
-				DataObject = new Hr_Calculate_Config_Email(GARRERIAMain, DataSet, Condition, allowempty);
+				DataObject = new Hr_Calculate_Config_Email(GARRERIAMain, DataSet, Condition, AllowEmpty);
 			}
 		}
 

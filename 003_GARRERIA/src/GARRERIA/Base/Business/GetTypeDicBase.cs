@@ -2,6 +2,7 @@ using System;
 
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Forms;
+using FrmDm_Pr_Detail_List = GARRERIA.ShareUI.Acc.FrmDm_Pr_Detail_List;
 
 namespace GARRERIA.Base.Business
 {

@@ -285,7 +285,7 @@ namespace GARRERIA.Base.Business
 				// Each lookup table is loaded only if the DataSet does not already hold it. This
 				// lets the method run more than once without adding duplicate tables, and it keeps
 				// tables that came in with a supplied DataSet.
-				if (DataSet.Tables.IndexOf(TableName.DM_ORGANIZATION) < 0)
+				if (DataSet.Tables.IndexOf(TableName_Dic.DM_ORGANIZATION) < 0)
 				{
 					// A cached shared table is added as a copy, because a DataTable can belong to
 					// only one DataSet. It is loaded from the database only when no cached table
@@ -293,9 +293,9 @@ namespace GARRERIA.Base.Business
 					if (GARRERIAMain.TableDm_Organization != null)
 						this.DataSet.Tables.Add(GARRERIAMain.TableDm_Organization.Copy());
 					else
-						GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, TableName.DM_ORGANIZATION, "OrganizationID, OrganizationName", "LOGIC_DELETE = 0");
+						GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, TableName_Dic.DM_ORGANIZATION, "OrganizationID, OrganizationName", "LOGIC_DELETE = 0");
 				}
-				if (DataSet.Tables.IndexOf(TableName.PR_HR_ORGANIZATION) < 0)
+				if (DataSet.Tables.IndexOf(TableName_Dic.PR_HR_ORGANIZATION) < 0)
 				{
 					if (GARRERIAMain.TablePr_Hr_Organization != null)
 						this.DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy());
@@ -308,68 +308,68 @@ namespace GARRERIA.Base.Business
 						query += " OR OrganizationID IN (SELECT D.OrganizationID FROM PR_HR_Organization POS, DM_Organization D WHERE POS." + this.GetPrOrganizationFilter();
 						query += " AND ISNULL(POS.Logic_Delete,0)=0 AND POS.OrganizationID = D.OrganizationID AND ISNULL(D.Logic_Delete,0)=0)";
 
-						GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, TableName.PR_HR_ORGANIZATION, "OrganizationID, PR_HR_OrganizationName", "ISNULL(Logic_Delete,0)=0", query);
+						GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, TableName_Dic.PR_HR_ORGANIZATION, "OrganizationID, PR_HR_OrganizationName", "ISNULL(Logic_Delete,0)=0", query);
 					}
 				}
-				if (DataSet.Tables.IndexOf(TableName.PR_POSITION) < 0)
+				if (DataSet.Tables.IndexOf(TableName_Dic.PR_POSITION) < 0)
 				{
-					GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, TableName.PR_POSITION, "PositionID, PositionName, TitleID", "ISNULL(Logic_Delete,0)=0");
+					GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, TableName_Dic.PR_POSITION, "PositionID, PositionName, TitleID", "ISNULL(Logic_Delete,0)=0");
 				}
-				if (DataSet.Tables.IndexOf(TableName.PR_HR_CONTRACTTYPE) < 0)
+				if (DataSet.Tables.IndexOf(TableName_Dic.PR_HR_CONTRACTTYPE) < 0)
 				{
 					// Contract types flagged NotUse = 1 are left out of the lookup, along with
 					// logically deleted ones.
 					string filter = "ContractTypeID NOT IN(SELECT ContractTypeID FROM PR_HR_ContractType WHERE ISNULL(NotUse,0)=1)";
-					GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, TableName.PR_HR_CONTRACTTYPE, "ContractTypeID,ContractTypeName, ContractTypeKindID", "ISNULL(Logic_Delete,0)=0", filter);
+					GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, TableName_Dic.PR_HR_CONTRACTTYPE, "ContractTypeID,ContractTypeName, ContractTypeKindID", "ISNULL(Logic_Delete,0)=0", filter);
 				}
-				if (DataSet.Tables.IndexOf(TableName.PR_HR_CONTRACTTYPEKIND) < 0)
+				if (DataSet.Tables.IndexOf(TableName_Dic.PR_HR_CONTRACTTYPEKIND) < 0)
 				{
-					GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, TableName.PR_HR_CONTRACTTYPEKIND, "ContractTypeKindID,ContractTypeKindName", "ISNULL(Logic_Delete,0)=0");
+					GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, TableName_Dic.PR_HR_CONTRACTTYPEKIND, "ContractTypeKindID,ContractTypeKindName", "ISNULL(Logic_Delete,0)=0");
 				}
-				if (DataSet.Tables.IndexOf(TableName.PR_HR_STATUTIMEKEEPING) < 0)
+				if (DataSet.Tables.IndexOf(TableName_Dic.PR_HR_STATUTIMEKEEPING) < 0)
 				{
-					GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, TableName.PR_HR_STATUTIMEKEEPING, "StatuTimekeepingID,StatuTimekeepingName,StatuTimekeepingValue", "ISNULL(Logic_Delete,0)=0");
+					GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, TableName_Dic.PR_HR_STATUTIMEKEEPING, "StatuTimekeepingID,StatuTimekeepingName,StatuTimekeepingValue", "ISNULL(Logic_Delete,0)=0");
 				}
-				if (DataSet.Tables.IndexOf(TableName.PR_HR_WORKNORM) < 0)
+				if (DataSet.Tables.IndexOf(TableName_Dic.PR_HR_WORKNORM) < 0)
 				{
-					GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, TableName.PR_HR_WORKNORM, "WorkNormID,WorkNormName", "ISNULL(Logic_Delete,0)=0");
+					GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, TableName_Dic.PR_HR_WORKNORM, "WorkNormID,WorkNormName", "ISNULL(Logic_Delete,0)=0");
 				}
-				if (DataSet.Tables.IndexOf(TableName.PR_HR_WORKDAY) < 0)
+				if (DataSet.Tables.IndexOf(TableName_Dic.PR_HR_WORKDAY) < 0)
 				{
-					GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, TableName.PR_HR_WORKDAY, "WorkDayId,WorkDayName", "ISNULL(Logic_Delete,0)=0");
+					GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, TableName_Dic.PR_HR_WORKDAY, "WorkDayId,WorkDayName", "ISNULL(Logic_Delete,0)=0");
 				}
-				if (DataSet.Tables.IndexOf(TableName.DM_LOCATION) < 0)
+				if (DataSet.Tables.IndexOf(TableName_Dic.DM_LOCATION) < 0)
 				{
-					GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, TableName.DM_LOCATION, "LocationID,LocationName", "ISNULL(Logic_Delete,0)=0");
+					GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, TableName_Dic.DM_LOCATION, "LocationID,LocationName", "ISNULL(Logic_Delete,0)=0");
 				}
-				if (DataSet.Tables.IndexOf(TableName.DM_PROVINCE) < 0)
+				if (DataSet.Tables.IndexOf(TableName_Dic.DM_PROVINCE) < 0)
 				{
-					GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, TableName.DM_PROVINCE, "ProvinceID,ProvinceName", "ISNULL(Logic_Delete,0)=0");
+					GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, TableName_Dic.DM_PROVINCE, "ProvinceID,ProvinceName", "ISNULL(Logic_Delete,0)=0");
 				}
-				if (DataSet.Tables.IndexOf(TableName.PR_REWARDDISCIPLINESYSTEM) < 0)
+				if (DataSet.Tables.IndexOf(TableName_Dic.PR_REWARDDISCIPLINESYSTEM) < 0)
 				{
 					// Only reward/discipline systems with type code 'TD' are loaded.
-					GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, TableName.PR_REWARDDISCIPLINESYSTEM, "RewardDisciplineSystemID,RewardDisciplineSystemName", "ISNULL(Logic_Delete,0)=0", "RewardDisciplineSystemTypeCode='TD'");
+					GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, TableName_Dic.PR_REWARDDISCIPLINESYSTEM, "RewardDisciplineSystemID,RewardDisciplineSystemName", "ISNULL(Logic_Delete,0)=0", "RewardDisciplineSystemTypeCode='TD'");
 				}
-				if (DataSet.Tables.IndexOf(TableName.PR_REWARDDISCIPLINELEVEL) < 0)
+				if (DataSet.Tables.IndexOf(TableName_Dic.PR_REWARDDISCIPLINELEVEL) < 0)
 				{
-					GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, TableName.PR_REWARDDISCIPLINELEVEL, "RewardDisciplineLevelID,RewardDisciplineLevelName", "ISNULL(Logic_Delete,0)=0");
+					GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, TableName_Dic.PR_REWARDDISCIPLINELEVEL, "RewardDisciplineLevelID,RewardDisciplineLevelName", "ISNULL(Logic_Delete,0)=0");
 				}
-				if (DataSet.Tables.IndexOf(TableName.PR_DISTRICT) < 0)
+				if (DataSet.Tables.IndexOf(TableName_Dic.PR_DISTRICT) < 0)
 				{
-					GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, TableName.PR_DISTRICT, "DistrictID,DistrictName", "ISNULL(Logic_Delete,0)=0");
+					GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, TableName_Dic.PR_DISTRICT, "DistrictID,DistrictName", "ISNULL(Logic_Delete,0)=0");
 				}
-				if (DataSet.Tables.IndexOf(TableName.PR_WARD) < 0)
+				if (DataSet.Tables.IndexOf(TableName_Dic.PR_WARD) < 0)
 				{
-					GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, TableName.PR_WARD, "WardID,WardName", "ISNULL(Logic_Delete,0)=0");
+					GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, TableName_Dic.PR_WARD, "WardID,WardName", "ISNULL(Logic_Delete,0)=0");
 				}
-				if (DataSet.Tables.IndexOf(TableName.PR_HR_TAXOFFICE) < 0)
+				if (DataSet.Tables.IndexOf(TableName_Dic.PR_HR_TAXOFFICE) < 0)
 				{
-					GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, TableName.PR_HR_TAXOFFICE, "TaxOfficeCode,TaxOfficeName", "ISNULL(Logic_Delete,0)=0");
+					GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, TableName_Dic.PR_HR_TAXOFFICE, "TaxOfficeCode,TaxOfficeName", "ISNULL(Logic_Delete,0)=0");
 				}
-				if (DataSet.Tables.IndexOf(TableName.PR_TAXLOCATION) < 0)
+				if (DataSet.Tables.IndexOf(TableName_Dic.PR_TAXLOCATION) < 0)
 				{
-					GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, TableName.PR_TAXLOCATION, "TaxLocationCode,TaxLocationName", "ISNULL(Logic_Delete,0)=0");
+					GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, TableName_Dic.PR_TAXLOCATION, "TaxLocationCode,TaxLocationName", "ISNULL(Logic_Delete,0)=0");
 				}
 			}
 		}

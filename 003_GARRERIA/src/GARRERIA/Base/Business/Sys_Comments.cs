@@ -22,7 +22,7 @@ namespace GARRERIA.Base.Business
     /// Comment rows tied to one form, field and record key. NameForm, FieldName and KeyTable select
     /// which comments LoadData reads and are stamped onto each new row by AddNew.
     /// </summary>
-    public class Sys_Comments : ObjectBase
+    public partial class Sys_Comments : ObjectBase
     {
         #region[Constructor]
 

@@ -9,7 +9,7 @@ namespace GARRERIA.Base.Business
     /// <summary>
     /// Class Sys_Group_Manager
     /// </summary>
-    public class Sys_Group_Manager : GARRERIA.Base.Classes.ObjectBase
+    public partial class Sys_Group_Manager : GARRERIA.Base.Classes.ObjectBase
     {
         /// <summary>
         /// Constructor

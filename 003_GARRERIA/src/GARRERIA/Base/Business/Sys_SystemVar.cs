@@ -46,7 +46,7 @@ namespace GARRERIA.Base.Business
             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DESCRIPTION", System.Data.DbType.String, Convert.ToBoolean(REQUIRED)));
 
             // Field widths are recalculated after the field list is rebuilt.
-            GARRERIAMain.FieldManager.CalculateWidthOfFields();
+            GARRERIAMain.FieldManager.ClearCache();
 
         }
 
@@ -57,7 +57,7 @@ namespace GARRERIA.Base.Business
         public override void UpdateData()
         {
             base.UpdateData();
-            GARRERIAMain.SystemVars.LoadSystemVariable();
+            GARRERIAMain.SystemVars.ReloadCache();
         }
     }
 }

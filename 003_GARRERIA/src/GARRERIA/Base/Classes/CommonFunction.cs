@@ -7,10 +7,7 @@ using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using System.Drawing.Drawing2D;
-using ClosedXML.Excel;
 
-using GARRERIA.Global.Systems;
-using Caption = GARRERIA.Global.Systems.Caption;
 using System.Management;
 using System.Security.Cryptography;
 using System.Web;

@@ -9,6 +9,7 @@ namespace GARRERIA.Base.Controls
     {
         Left,
         Top,
+        TOP = Top,
         Right,
         Bottom,
     }

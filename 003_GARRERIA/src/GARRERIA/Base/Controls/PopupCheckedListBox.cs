@@ -48,8 +48,8 @@ namespace GARRERIA.Base.Controls
 
             // Caption and ID column names come from the table manager, so garreriaMain must be
             // non-null before this call.
-            nameField = garreriaMain.TableManager.LoadTableDefinition(tableName);
-            idField = garreriaMain.TableManager.LoadTableDefinition(tableName);
+            nameField = garreriaMain.TableManager.GetSequenceName(tableName);
+            idField = garreriaMain.TableManager.GetKeyColumn(tableName);
             // InitializeComponent runs after the fields are set because InitComponent binds the
             // list using nameField and idField.
             InitializeComponent();

@@ -154,7 +154,7 @@ namespace GARRERIA.Base.Forms
                     // The label resource is updated inside the loop, so it is written before the
                     // database commit. It stays updated even if the later inserts fail and are
                     // rolled back.
-                    GARRERIAMain.ResourceManager.UpdateResourceGroup("TRAN_NAME." + ((string)garreriaTextCtrlNewTranId.Textbox.EditValue).Trim().ToUpper(),
+                    GARRERIAMain.ResourceManager.UpdateResource("TRAN_NAME." + ((string)garreriaTextCtrlNewTranId.Textbox.EditValue).Trim().ToUpper(),
                         ((string)garreriaTextCtrlNewTranName.Textbox.EditValue).Trim());
                 }
                 // dtVouchMap also holds the existing rows, so Rows[0] may be an older transaction
@@ -453,7 +453,7 @@ namespace GARRERIA.Base.Forms
                 // "X1" give "LABEL.SI.X1.SI.X1.CAPTION". The original, untrimmed name text is
                 // written here, whereas VOUCH_MAP stores the trimmed name.
                 string strTranIdNew = tranId.OutputForm.Trim().ToUpper() + "." + ((string)garreriaTextCtrlNewTranId.Textbox.EditValue).Trim().ToUpper();
-                GARRERIAMain.ResourceManager.UpdateResourceGroup(
+                GARRERIAMain.ResourceManager.UpdateResource(
                     string.Concat(new string[] {
                         "LABEL.", strTranIdNew, ".", strTranIdNew, ".CAPTION" }),
                         ((string)garreriaTextCtrlNewTranName.Textbox.EditValue).ToString());
@@ -606,7 +606,7 @@ namespace GARRERIA.Base.Forms
                     GARRERIAMain.ResourceManager.UpdateAttachmentTranId(strTranIdOld, strTranIdNew, tranKey);
                 }
 
-                GARRERIAMain.ResourceManager.UpdateResourceGroup(
+                GARRERIAMain.ResourceManager.UpdateResource(
                     string.Concat(new string[] {
                         "LABEL.", strTranIdNew, ".", strTranIdNew, ".CAPTION" }),
                         ((string)garreriaTextCtrlNewTranName.Textbox.EditValue).ToString());

@@ -467,8 +467,8 @@ namespace GARRERIA.Base.Forms
             {
                 // The code and name column names come from the table manager, so the query and the
                 // row loop below read the same columns.
-                Name = GARRERIAMain.TableManager.LoadTableDefinition(this.tablename);
-                Code = GARRERIAMain.TableManager.LoadTableDefinition(this.tablename);
+                Name = GARRERIAMain.TableManager.GetSequenceName(this.tablename);
+                Code = GARRERIAMain.TableManager.GetKeyColumn(this.tablename);
                 System.Data.Common.DbCommand dbCommand;
                 // An empty condition leaves out the Where clause entirely. Otherwise the condition
                 // text is placed into the SQL exactly as given, so it must be a valid SQL

@@ -1,6 +1,5 @@
 using DevExpress.XtraGrid.Views.Base;
 using GARRERIA.Base.Classes;
-using GARRERIA.Global.Resource;
 using GARRERIA.Tools;
 using System.Collections.Generic;
 using System.ComponentModel;

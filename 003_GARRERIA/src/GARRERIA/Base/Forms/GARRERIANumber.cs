@@ -5,7 +5,7 @@ using DevExpress.XtraEditors.Repository;
 
 namespace GARRERIA.Base.Forms
 {
-    public sealed class GARRERIANumber : RepositoryItemTextEdit
+    public sealed partial class GARRERIANumber : RepositoryItemTextEdit
     {
         public GARRERIANumber(int decimalplaces)
         {

@@ -22,6 +22,8 @@ using GARRERIA.Base.Controls;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Global.Classes;
+using GARRERIA.Global.Interface;
+using EWorkingMode = Microsoft.Practices.EnterpriseLibrary.Data.WorkingMode;
 
 namespace GARRERIA.Base.Forms
 {
@@ -43,7 +45,7 @@ namespace GARRERIA.Base.Forms
         private GARRERIADataGrid gdIdList;
         private GARRERIAButton btOK;
         private GARRERIAButton btCancel;
-        private GARRERIATextBox txtFilter;
+        private GARRERIA.Base.Controls.GARRERIATextBox txtFilter;
         private string PreCodeProv = string.Empty;
 
 

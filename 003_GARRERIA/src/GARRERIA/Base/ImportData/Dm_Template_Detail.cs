@@ -7,7 +7,7 @@ namespace GARRERIA.Base.ImportData {
     using System.Collections.Generic;
     using System.Data;
 
-    public class Dm_Template_Detail : ObjectBase {
+    public partial class Dm_Template_Detail : ObjectBase {
 
         public Dm_Template_Detail(GARRERIAMain ftsmain, DataSet ds)
             : base(ftsmain, ds, "Dm_Templates_Detail", true) {

@@ -15,6 +15,7 @@ using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Classes;
 using System.Web;
+using FrmSecUserGroupEditDetail = GARRERIA.Base.Security.FrmDm_User_Group_New_EditDetail;
 
 namespace GARRERIA.Base.Security
 {

@@ -69,7 +69,7 @@ namespace GARRERIA.Base.Security
         /// </summary>
         public override void LoadData()
         {
-            this.DataObject = new Sec_Group_User_Group(GARRERIAMain, _FlagNew);
+            this.DataObject = new Sec_Group_User_Group(GARRERIAMain, mFlagNew);
             // _obj is a typed alias of DataObject and must be reassigned whenever DataObject is
             // replaced.
             _obj = (Sec_Group_User_Group)DataObject;

@@ -9,11 +9,12 @@ using System.Data;
 using System.Windows.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Tools.Utilities;
+using static GARRERIA.Tools.Utilities;
 using System.Collections;
 using System;
 using DevExpress.XtraGrid.Columns;
 using CastHelpers;
+using Sec_FunctionInfo = GARRERIA.Base.Classes.ItemCombobox;
 
 namespace GARRERIA.Base.Security
 {

@@ -38,7 +38,7 @@ namespace GARRERIA.Base.Security
                 if (!Functions.IsAdmin(GARRERIAMain))
                 {
                     // Non-administrators may not add under the administrator group.
-                    if (Functions.InListAbsolute(UserCode, GARRERIAConstant.ADMINGROUP))
+                    if (Functions.InListAbsolute(UserCode, GARRERIAConstant.AdminGroups))
                     { GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIAConstant.BaseMessageName, GARRERIAConstant.PermissionPersonalGroup)); return; }
                 }
 
@@ -173,7 +173,7 @@ namespace GARRERIA.Base.Security
                 // Unlike the rest of the method, this check runs for administrators too. The
                 // administrator, system and personal groups, and the current user's own group, can
                 // never be deleted here.
-                if (Functions.InListAbsolute(UserCode, GARRERIAConstant.ADMINGROUP) || string.Equals(UserCode, Sec_Permission_New.SYSTEM) || string.Equals(UserCode, Sec_Permission_New.PERSONAL) || string.Equals(GARRERIAMain.UserInfo.UserGroupID, UserCode))
+                if (Functions.InListAbsolute(UserCode, GARRERIAConstant.AdminGroups) || string.Equals(UserCode, Sec_Permission_New.SYSTEM) || string.Equals(UserCode, Sec_Permission_New.PERSONAL) || string.Equals(GARRERIAMain.UserInfo.UserGroupID, UserCode))
                 { GARRERIAMessageBox.ShowErrorMessage(string.Concat(GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIAConstant.BaseMessageName, GARRERIAConstant.PermissionCantDelete), UserCode, GARRERIAConstant.PermissionCantDelete01)); return; }
 
                 // 1.

@@ -181,7 +181,7 @@ namespace GARRERIA.Base.Security
                     if (!(contextMenuStrip1.Items[i] is ToolStripSeparator))
                     {
                         menuItem = (ToolStripMenuItem)contextMenuStrip1.Items[i];
-                        GARRERIAMain.GridManager.SaveLayout(this.Name, Constants.Forms.Sec_Function_New.TABLE_NAME, menuItem.Name.ToUpper(), menuItem.Checked, menuItem.Available, menuItem.Width, i, 0, false, false, false, "");
+                        GARRERIAMain.GridManager.SaveColumnSettings(this.Name, Constants.Forms.Sec_Function_New.TABLE_NAME, menuItem.Name.ToUpper(), menuItem.Checked, menuItem.Available, menuItem.Width, i, 0, false, false, false, "");
                     }
                 }
             }

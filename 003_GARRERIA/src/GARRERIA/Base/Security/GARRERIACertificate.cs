@@ -31,7 +31,7 @@ using iTextSharp.text.pdf.security;
 
 namespace GARRERIA.Base.Security
 {
-    public class GARRERIACertificate
+    public partial class GARRERIACertificate
     {
         public static string OID = string.Empty;
         public static string HashAlgorithmValue = string.Empty;

@@ -570,7 +570,7 @@ namespace GARRERIA.Base.Security
     /// Holds the activity-log action codes. Each code is also the suffix of its caption's resource
     /// key.
     /// </summary>
-    public static class ActionType
+    public static partial class ActionType
     {
         /// <summary>
         /// These fields are public static and not readonly, so the code read at call time is

@@ -14,6 +14,7 @@ namespace GARRERIA.Base.Security
         public static String TYPE_CRUD = "CRUD";
         public static String TYPE_EXECU = "Execu";
         public static String TYPE_VIEWEXECU = "ViewExecu";
+        public static String TYPE_Admin = "Admin";
 
         /// <summary>
         /// Returns type security function list

@@ -6,7 +6,7 @@ namespace GARRERIA.Base.Security
     /// <summary>
     /// Central list of module codes and helpers that turn them into display items.
     /// </summary>
-    public static class ModuleList
+    public static partial class ModuleList
     {
         /// <summary>
         /// Each module code's value is the same as its field name. These codes are stored as item

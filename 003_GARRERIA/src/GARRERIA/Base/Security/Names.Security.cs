@@ -46,10 +46,22 @@ namespace GARRERIA.Base.Security
 	}
 
 	/// <summary>
-	/// Kinds of sent e-mail, each its own name.
+	/// Kinds of sent e-mail; stored as a number in SEND_BY_AUTO (AUTO = the flag set).
 	/// </summary>
-	public static partial class SentEmailType
+	public enum SentEmailType
 	{
-		public const string AUTO = "AUTO";
+		AUTO = 1
+	}
+}
+
+namespace GARRERIA.Base.Security
+{
+	/// <summary>
+	/// Print versions of the user-account report (its numberblank argument); the source does not
+	/// state the number of the standard version (0).
+	/// </summary>
+	internal static class FormPrintVersion
+	{
+		public const int STANDARD = 0;
 	}
 }

@@ -4,7 +4,6 @@ using System.Collections;
 using System.Data;
 using System.Data.Common;
 
-using GARRERIA.Global.Tools;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Forms;

@@ -590,11 +590,11 @@ namespace GARRERIA.Base.Security
                     // Single quotes in the user id are doubled so it stays a literal inside the
                     // SQL text.
                     string sqlCriteria = Utilities.Functions.PopulateString("USER_GROUP_ID = B.USER_GROUP_ID AND A.USER_ID = '{0}'", (GARRERIAMain.UserInfo.UserID ?? string.Empty).Replace("'", "''"));
-                    this.GARRERIAMain.TableManager.LoadTable(DataSet, TableName_Dic.SEC_USER_GROUP, "USER_GROUP_ID,USER_GROUP_NAME", new FieldManager.SetColumnPrimaryKey(this.GARRERIAMain.FieldManager.SetColumnPrimaryKey), sqlCriteria);
+                    this.GARRERIAMain.TableManager.LoadTable(DataSet, TableName_Dic.SEC_USER_GROUP, "USER_GROUP_ID,USER_GROUP_NAME", this.GARRERIAMain.FieldManager.SetColumnPrimaryKey, sqlCriteria);
                 }
                 else
                 {
-                    this.GARRERIAMain.TableManager.LoadTable(DataSet, TableName_Dic.SEC_USER_GROUP, "USER_GROUP_ID,USER_GROUP_NAME", new FieldManager.SetColumnPrimaryKey(this.GARRERIAMain.FieldManager.SetColumnPrimaryKey));
+                    this.GARRERIAMain.TableManager.LoadTable(DataSet, TableName_Dic.SEC_USER_GROUP, "USER_GROUP_ID,USER_GROUP_NAME", this.GARRERIAMain.FieldManager.SetColumnPrimaryKey);
                 }
             }
             if (DataSet.Tables.IndexOf("DM_ORGANIZATION") < 0)
@@ -605,7 +605,7 @@ namespace GARRERIA.Base.Security
                 }
                 else
                 {
-                    this.GARRERIAMain.TableManager.LoadTable(DataSet, TableName_Dic.DM_ORGANIZATION, "ORG_CODE,NAME,PARENT_ID", new FieldManager.SetColumnPrimaryKey(this.GARRERIAMain.FieldManager.SetColumnPrimaryKey));
+                    this.GARRERIAMain.TableManager.LoadTable(DataSet, TableName_Dic.DM_ORGANIZATION, "ORG_CODE,NAME,PARENT_ID", this.GARRERIAMain.FieldManager.SetColumnPrimaryKey);
                 }
             }
             if (DataSet.Tables.IndexOf("SEC_USER") < 0)
@@ -614,7 +614,7 @@ namespace GARRERIA.Base.Security
             }
             if (DataSet.Tables.IndexOf(TableName_Dic.DM_ORGANIZATION_PROPERTY) < 0)
             {
-                this.GARRERIAMain.TableManager.LoadTable(DataSet, TableName_Dic.DM_ORGANIZATION_PROPERTY, "ID,PROPERTY_CODE,NAME,TYPE", new FieldManager.SetColumnPrimaryKey(this.GARRERIAMain.FieldManager.SetColumnPrimaryKey));
+                this.GARRERIAMain.TableManager.LoadTable(DataSet, TableName_Dic.DM_ORGANIZATION_PROPERTY, "ID,PROPERTY_CODE,NAME,TYPE", this.GARRERIAMain.FieldManager.SetColumnPrimaryKey);
             }
         }
 
@@ -647,7 +647,7 @@ namespace GARRERIA.Base.Security
             }
             sql = Utilities.Functions.PopulateString("{0} {1}", sql, "");
 
-            this.GARRERIAMain.TableManager.LoadTable(DataSet, TableName_Dic.HR_ORGANIZATION, "ORG_CODE,NAME,PARENT_ID", new FieldManager.SetColumnPrimaryKey(this.GARRERIAMain.FieldManager.SetColumnPrimaryKey), sql);
+            this.GARRERIAMain.TableManager.LoadTable(DataSet, TableName_Dic.HR_ORGANIZATION, "ORG_CODE,NAME,PARENT_ID", this.GARRERIAMain.FieldManager.SetColumnPrimaryKey, sql);
         }
 
         public void ReLoadSecUser()
@@ -673,7 +673,7 @@ WHERE USER_GROUP_ID = B.USER_GROUP_ID AND A.USER_ID = '{2}'{3}
                 sql = TableName_Dic.SEC_USER_FIELDLIST + "FROM " + TableName_Dic.SEC_USER; 
             }
 
-            this.GARRERIAMain.TableManager.LoadTable(DataSet, TableName_Dic.SEC_USER, "USER_ID", new FieldManager.SetColumnPrimaryKey(this.GARRERIAMain.FieldManager.SetColumnPrimaryKey), sql);
+            this.GARRERIAMain.TableManager.LoadTable(DataSet, TableName_Dic.SEC_USER, "USER_ID", this.GARRERIAMain.FieldManager.SetColumnPrimaryKey, sql);
         }
 
 
@@ -686,11 +686,11 @@ WHERE USER_GROUP_ID = B.USER_GROUP_ID AND A.USER_ID = '{2}'{3}
             if (!Utilities.Functions.IsAdmin(GARRERIAMain))
             {
                 string sqlCriteria = Utilities.Functions.PopulateString("USER_GROUP_ID = B.USER_GROUP_ID AND A.USER_ID = '{0}'", (GARRERIAMain.UserInfo.UserID ?? string.Empty).Replace("'", "''"));
-                this.GARRERIAMain.TableManager.LoadTable(DataSet, TableName_Dic.SEC_USER_GROUP, "USER_GROUP_ID,USER_GROUP_NAME", new FieldManager.SetColumnPrimaryKey(this.GARRERIAMain.FieldManager.SetColumnPrimaryKey), sqlCriteria);
+                this.GARRERIAMain.TableManager.LoadTable(DataSet, TableName_Dic.SEC_USER_GROUP, "USER_GROUP_ID,USER_GROUP_NAME", this.GARRERIAMain.FieldManager.SetColumnPrimaryKey, sqlCriteria);
             }
             else
             {
-                this.GARRERIAMain.TableManager.LoadTable(DataSet, TableName_Dic.SEC_USER_GROUP, "USER_GROUP_ID,USER_GROUP_NAME", new FieldManager.SetColumnPrimaryKey(this.GARRERIAMain.FieldManager.SetColumnPrimaryKey));
+                this.GARRERIAMain.TableManager.LoadTable(DataSet, TableName_Dic.SEC_USER_GROUP, "USER_GROUP_ID,USER_GROUP_NAME", this.GARRERIAMain.FieldManager.SetColumnPrimaryKey);
             }
         }
 

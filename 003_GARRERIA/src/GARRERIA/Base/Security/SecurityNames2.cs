@@ -26,3 +26,30 @@ namespace GARRERIA.Base.Security
 		public const string USER_NAME = "USER_NAME";
 	}
 }
+
+namespace GARRERIA.Base.Security
+{
+	/// <summary>
+	/// Column names of the user table and of the selected-employee rows, each the name it states.
+	/// </summary>
+	public static partial class CNFG_USER
+	{
+		public const string USER_NAME = "USER_NAME";
+	}
+
+	public static partial class CPLA_PRSN
+	{
+		public const string USER_ = "USER_";
+	}
+}
+
+namespace GARRERIA.Base.Security
+{
+	/// <summary>
+	/// The data-group tables, each the name it states.
+	/// </summary>
+	internal static class Sec_DataGroup
+	{
+		public const string TABLE_NAME_TRANS = "Sec_DataGroup_Trans";
+	}
+}

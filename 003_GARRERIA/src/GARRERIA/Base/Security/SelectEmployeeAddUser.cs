@@ -5,7 +5,7 @@ using GARRERIA.Base.Classes;
 
 namespace GARRERIA.Base.Security
 {
-    public class SelectEmployeeAddUser : ObjectBase
+    public partial class SelectEmployeeAddUser : ObjectBase
     {
         /// <summary>
         /// Selector codes: each SelectType value picks one branch of LoadData. Any other value,

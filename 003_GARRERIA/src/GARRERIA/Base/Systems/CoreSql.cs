@@ -22,5 +22,11 @@ namespace GARRERIA.Base.Systems
 		{
 			return string.Format(statement, args);
 		}
+
+		/// <summary>Sets value to the smallest date.</summary>
+		internal static void GetMin(ref System.DateTime value)
+		{
+			value = System.DateTime.MinValue;
+		}
 	}
 }

@@ -13,7 +13,7 @@ using GARRERIA.Base.Controls;
 using System.Collections.Generic;
 #endregion
 
-    public class Dm_ESign_Field : ObjectBase
+    public partial class Dm_ESign_Field : ObjectBase
     {
         #region Private Variablies
         private string _PDF_Contract = string.Empty;

@@ -204,7 +204,7 @@ namespace GARRERIA.IIBusiness.Dm
                 if (IsOrganizationFilter)
                     cmd += @" WHERE " + Condittion + @" and " + GetOrganizationFilter();
                 else
-                    cmd += @" WHERE " + Condittion + @" and " + GARRERIAMain.IdManager.GetStringValue(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID) + @" and " + GARRERIAMain.OrgManager.GetOrgSQLIn(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID, GARRERIAMain.UserInfo.UserID);
+                    cmd += @" WHERE " + Condittion + @" and " + GARRERIAMain.IdManager.GetStringValue(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID) + @" and " + GARRERIAMain.OrgManager.GetCodeValue(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID, GARRERIAMain.UserInfo.UserID);
             }
             else
             {
@@ -213,7 +213,7 @@ namespace GARRERIA.IIBusiness.Dm
                 if (IsOrganizationFilter)
                     cmd += @" WHERE " + GetOrganizationFilter();
                 else
-                    cmd += @" WHERE " + GARRERIAMain.IdManager.GetStringValue(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID) + @" and " + GARRERIAMain.OrgManager.GetOrgSQLIn(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID, GARRERIAMain.UserInfo.UserID);
+                    cmd += @" WHERE " + GARRERIAMain.IdManager.GetStringValue(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID) + @" and " + GARRERIAMain.OrgManager.GetCodeValue(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID, GARRERIAMain.UserInfo.UserID);
             }
             // IdField is inserted into the SQL text as it stands, and the clause refers to the
             // alias M. The statement built above must expose that alias for the query to run.

@@ -11,13 +11,12 @@ namespace GARRERIA.IIBusiness.HR
     using GARRERIA.Base.Business;
     using GARRERIA.Base.Utilities;
     using GARRERIA.Base.Security;
-    using GARRERIA.Base.Interfaces;
     using System.Data.SqlClient;
 	
     /// <summary>
     /// Class Hr_Employee_Infor Table HR_EMPLOYEE_INFO
     /// </summary>
-	public class Hr_Employee_Infor : ObjectBase
+	public partial class Hr_Employee_Infor : ObjectBase
 	{
         public bool loadAllNoGetOrganizationFilter = false;
 		private string employee_id = string.Empty;
@@ -1524,7 +1523,7 @@ namespace GARRERIA.IIBusiness.HR
                 }
                 vForm.UpdateData();
             }
-            mGarreriaMain.SystemVars.Update("UPDATE_DATE_EMPLOYEE", vYesterday.ToString(Const.DATETIME_FORMAT));
+            mGarreriaMain.SystemVars.SetSystemVarString("UPDATE_DATE_EMPLOYEE", vYesterday.ToString(Const.DATETIME_FORMAT));
         }
 
         public static void Update_Start_Date_Status_Employee(GARRERIAMain garreriaMain, string employee_id)

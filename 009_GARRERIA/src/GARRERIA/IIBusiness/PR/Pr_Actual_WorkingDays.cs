@@ -10,7 +10,7 @@ using System.Data.Common;
 
 namespace GARRERIA.IIBusiness.PR
 {
-    public class Pr_Actual_WorkingDays : ObjectBase
+    public partial class Pr_Actual_WorkingDays : ObjectBase
     {
         private decimal m_DayWorkingStd = 0;
         private DateTime m_DayStart = DateTime.Today;

@@ -6,7 +6,6 @@ using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Classes;
 using GARRERIA.IIBusiness.PR;
-using GARRERIA.Base.Global;
 using DevExpress.XtraReports.UI;
 using System.Linq.Expressions;
 

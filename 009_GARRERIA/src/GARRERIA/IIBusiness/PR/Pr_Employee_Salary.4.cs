@@ -430,7 +430,7 @@ namespace GARRERIA.IIBusiness.PR
             {
                 if (IdFieldType == DbType.String)
                 {
-                    string strNewCode = GARRERIAMain.TableManager.GetNewCode(TableName);
+                    string strNewCode = GARRERIAMain.TableManager.GenerateNewId(TableName);
                     if (strNewCode != string.Empty)
                     {
                         dr[IdField] = strNewCode;

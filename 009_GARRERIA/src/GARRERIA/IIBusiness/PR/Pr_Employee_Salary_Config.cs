@@ -9,6 +9,7 @@ using GARRERIA.Base.Utilities;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using Microsoft.Practices.EnterpriseLibrary.Global.Utilities;
 using System.Globalization;
+using Functions = GARRERIA.Base.Utilities.Functions;
 
 namespace GARRERIA.IIBusiness.PR
 {

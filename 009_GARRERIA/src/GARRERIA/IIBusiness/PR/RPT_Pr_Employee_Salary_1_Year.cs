@@ -7,7 +7,6 @@ using System.Data.SqlClient;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Forms;
-using GARRERIA.Base.Common;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using GARRERIA.Base.Business;
 using GARRERIA.ShareBusiness;

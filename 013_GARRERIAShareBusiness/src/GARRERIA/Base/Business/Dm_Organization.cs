@@ -19,6 +19,7 @@ namespace GARRERIA.Base.Business
         public const string PARENT_ORGANIZATION_ID = "PARENT_ORGANIZATION_ID";
         public const string ORGANIZATION_TYPE = "ORGANIZATION_TYPE";
         public const string IS_SUB_PR = "IS_SUB_PR";
+        public const string ORG_NAME = "ORG_NAME";
 
         /// <summary>Whether the list screens let the user edit the organizations in the grid.</summary>
         public static bool IcondeEdit = true;

@@ -17,7 +17,7 @@ using GARRERIA.ShareUI.POS;
 using GARRERIA.ShareUI.HRM;
 using GARRERIA.AccUI.Warehouse;
 using GARRERIA.Base.Classes;
-using GARRERIA.AccUI.Auditing;
+using FrmDm_Shift_List = GARRERIA.ShareUI.POS.FrmDm_Shift_List;
 
 namespace GARRERIA.HotelUI.Systems
 {
@@ -652,7 +652,7 @@ namespace GARRERIA.HotelUI.Systems
                         frmCDRList.Show();
                         break;
                     case "HT_INV_BALANCE":
-                        FrmWarehouse_Balance whbalance = new FrmWarehouse_Balance(mGARRERIAMain);
+                        FrmWarehouse_Balance whbalance = new FrmWarehouse_Balance(mGARRERIAMain, false);
                         whbalance.Show();
                         break;
                     case "HT_INV_LISTING":

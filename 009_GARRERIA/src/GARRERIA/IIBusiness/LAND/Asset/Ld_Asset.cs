@@ -142,7 +142,7 @@ namespace GARRERIA.IIBusiness.LAND.Asset
                 }
                 else
                 {
-                    sql = string.Format(Select.ADVANCE_X_WHERE_0_AND_1_X, sql, this.Condittion, this.GARRERIAMain.IdManager.New(this.TableNameOrig, GARRERIAMain.UserInfo.OrganizationID) + Sql.AND + this.GARRERIAMain.OrgManager.New(this.TableNameOrig, GARRERIAMain.UserInfo.OrganizationID, GARRERIAMain.UserInfo.UserID));
+                    sql = string.Format(Select.ADVANCE_X_WHERE_0_AND_1_X, sql, this.Condittion, this.GARRERIAMain.IdManager.GetStringValue(this.TableNameOrig, GARRERIAMain.UserInfo.OrganizationID) + Sql.AND + this.GARRERIAMain.OrgManager.GetCodeValue(this.TableNameOrig, GARRERIAMain.UserInfo.OrganizationID, GARRERIAMain.UserInfo.UserID));
                 }
             }
             else if (this.IsOrganizationFilter)
@@ -153,7 +153,7 @@ namespace GARRERIA.IIBusiness.LAND.Asset
             {
                 // Without a condition or the organisation filter, rows are still restricted by
                 // both the id-based and user-based organisation clauses.
-                sql = string.Format(Select.ADVANCE_X_WHERE_0_AND_1_X, sql, this.GARRERIAMain.IdManager.New(this.TableNameOrig, GARRERIAMain.UserInfo.OrganizationID), this.GARRERIAMain.OrgManager.New(this.TableNameOrig, GARRERIAMain.UserInfo.OrganizationID, GARRERIAMain.UserInfo.UserID));
+                sql = string.Format(Select.ADVANCE_X_WHERE_0_AND_1_X, sql, this.GARRERIAMain.IdManager.GetStringValue(this.TableNameOrig, GARRERIAMain.UserInfo.OrganizationID), this.GARRERIAMain.OrgManager.GetCodeValue(this.TableNameOrig, GARRERIAMain.UserInfo.OrganizationID, GARRERIAMain.UserInfo.UserID));
             }
 
 
@@ -291,7 +291,7 @@ namespace GARRERIA.IIBusiness.LAND.Asset
 
             if (!isIdDone && this.IdFieldType == DbType.String)
             {
-                string id = GARRERIAMain.TableManager.New(this.TableName);
+                string id = GARRERIAMain.TableManager.GenerateNewId(this.TableName);
                 if (id != string.Empty)
                 {
                     dr[this.IdField] = id;

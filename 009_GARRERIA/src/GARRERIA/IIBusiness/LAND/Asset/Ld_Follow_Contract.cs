@@ -63,7 +63,7 @@ FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTabl
 		}
 		else
 		{
-		sql=sql + StringTable.Get(7982) + this.Condittion + StringTable.Get(7997) + GARRERIAMain.IdManager.CheckOrganizationMode(this.TableNameOrig,GARRERIAMain.UserInfo.OrganizationID) + StringTable.Get(7997) + GARRERIAMain.OrgManager.CheckOrganizationMode(this.TableNameOrig,GARRERIAMain.UserInfo.OrganizationID,GARRERIAMain.UserInfo.UserID );
+		sql=sql + StringTable.Get(7982) + this.Condittion + StringTable.Get(7997) + GARRERIAMain.IdManager.GetStringValue(this.TableNameOrig,GARRERIAMain.UserInfo.OrganizationID) + StringTable.Get(7997) + GARRERIAMain.OrgManager.GetCodeValue(this.TableNameOrig,GARRERIAMain.UserInfo.OrganizationID,GARRERIAMain.UserInfo.UserID );
 		}
 		}
 		else if ( this.IsOrganizationFilter )
@@ -72,7 +72,7 @@ FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTabl
         }
 		else
 		{
-		sql=sql + StringTable.Get(7982) + GARRERIAMain.IdManager.CheckOrganizationMode(this.TableNameOrig,GARRERIAMain.UserInfo.OrganizationID) + StringTable.Get(7997) + GARRERIAMain.OrgManager.CheckOrganizationMode(this.TableNameOrig,GARRERIAMain.UserInfo.OrganizationID,GARRERIAMain.UserInfo.UserID );
+		sql=sql + StringTable.Get(7982) + GARRERIAMain.IdManager.GetStringValue(this.TableNameOrig,GARRERIAMain.UserInfo.OrganizationID) + StringTable.Get(7997) + GARRERIAMain.OrgManager.GetCodeValue(this.TableNameOrig,GARRERIAMain.UserInfo.OrganizationID,GARRERIAMain.UserInfo.UserID );
 		}
 
 		// IdField is appended last after string 117549, so it follows any condition and

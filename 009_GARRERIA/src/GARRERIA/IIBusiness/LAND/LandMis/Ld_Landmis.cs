@@ -116,7 +116,7 @@ namespace GARRERIA.IIBusiness.LAND.LandMis
 				}
 				else
 				{
-					strSql=String.Concat(strSql," WHERE ",Condittion," AND ",GARRERIAMain.IdManager .GetStringValue(TableNameOrig ,GARRERIAMain.UserInfo.OrganizationID)," AND ",GARRERIAMain.OrgManager .GetOrganizationAndUser ( TableNameOrig,GARRERIAMain.UserInfo.OrganizationID ,GARRERIAMain.UserInfo.UserID ));
+					strSql=String.Concat(strSql," WHERE ",Condittion," AND ",GARRERIAMain.IdManager .GetStringValue(TableNameOrig ,GARRERIAMain.UserInfo.OrganizationID)," AND ",GARRERIAMain.OrgManager .GetCodeValue ( TableNameOrig,GARRERIAMain.UserInfo.OrganizationID ,GARRERIAMain.UserInfo.UserID ));
 				}
 			}
 			else if(IsOrganizationFilter)
@@ -125,7 +125,7 @@ namespace GARRERIA.IIBusiness.LAND.LandMis
 			}
 			else
 			{
-				strSql=string.Concat(strSql," WHERE ",GARRERIAMain.IdManager .GetStringValue(TableNameOrig ,GARRERIAMain.UserInfo.OrganizationID)," AND ",GARRERIAMain.OrgManager .GetOrganizationAndUser ( TableNameOrig,GARRERIAMain.UserInfo.OrganizationID ,GARRERIAMain.UserInfo.UserID ));
+				strSql=string.Concat(strSql," WHERE ",GARRERIAMain.IdManager .GetStringValue(TableNameOrig ,GARRERIAMain.UserInfo.OrganizationID)," AND ",GARRERIAMain.OrgManager .GetCodeValue ( TableNameOrig,GARRERIAMain.UserInfo.OrganizationID ,GARRERIAMain.UserInfo.UserID ));
 			}
 			
 			//IDFIELD

@@ -1,0 +1,11 @@
+// Names that Ht_Folio.9.cs reads.
+namespace GARRERIA.HotelBusiness.Hotel
+{
+    /// <summary>
+    /// Kinds of data-log entries; COMMAND logs a command to replay on the other sites.
+    /// </summary>
+    public enum EntryType
+    {
+        COMMAND
+    }
+}

@@ -1,0 +1,9 @@
+// Members that Asm_MT_Schedule_Config_Material reads and that no piece of the class declares.
+namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
+{
+	public partial class Asm_MT_Schedule_Config_Material
+	{
+		// The callers fill {0} with the table, {1} with the key column, and give the key as P0.
+		const string SqlCommandByFrKey = "SELECT * FROM {0} WHERE {1} = @P0";
+	}
+}

@@ -1,0 +1,8 @@
+// Import_Dm_From_Excel.11.cs tests its cells with CommonFunc.IsNumeric.
+namespace GARRERIA.HRMBusiness.HR
+{
+    internal static class CommonFunc
+    {
+        public static bool IsNumeric(string text) { decimal n; return decimal.TryParse(text, out n); }
+    }
+}

@@ -1,0 +1,14 @@
+// The HR classes convert settings and values with ConvertUtility.X; null and DBNull read as empty and false.
+namespace GARRERIA.HRMBusiness.HR
+{
+    internal static class ConvertUtility
+    {
+        public static string ToString(object value) { return value == null || value == System.DBNull.Value ? string.Empty : value.ToString(); }
+
+        public static bool ToBoolean(object value)
+        {
+            string text = ToString(value);
+            return text == "1" || string.Equals(text, "true", System.StringComparison.OrdinalIgnoreCase);
+        }
+    }
+}

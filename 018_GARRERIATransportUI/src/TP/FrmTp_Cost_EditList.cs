@@ -1,0 +1,39 @@
+using System;
+using System.Data;
+using GARRERIA.Base.Classes;
+using GARRERIA.Base.Forms;
+using GARRERIA.Base.Systems;
+
+namespace GARRERIA.TransportUI.TP
+{
+    /// <summary>
+    /// Grid editing of the rows of Tp_Cost (the start procedure's TP_COST). No file of the first commit holds this
+    /// form; it is written from its caller, as the edit lists beside it.
+    /// </summary>
+    public class FrmTp_Cost_EditList : FrmDataEditList
+    {
+        public FrmTp_Cost_EditList(GARRERIAMain ftsmain)
+            : base(ftsmain)
+        {
+            this.Name = "FrmTp_Cost_EditList";
+            ConfigGrid();
+            LoadLayout();
+        }
+
+        public override void LoadData()
+        {
+            DataObject = new GARRERIA.ShareBusiness.Cost.Tp_Cost(GARRERIAMain);
+        }
+
+        /// <summary>
+        /// One editable column for each field of the table.
+        /// </summary>
+        public override void BindGrid()
+        {
+            grid.CreateGrid(DataObject.DataSet, DataObject.DataTable, DataObject.TableName);
+            foreach (DataColumn column in DataObject.DataTable.Columns)
+                grid.SetTextColumn(DataObject.GetFieldInfo(column.ColumnName), column.ColumnName == DataObject.IdField);
+            grid.BindData();
+        }
+    }
+}

@@ -1,0 +1,43 @@
+using System;
+using System.Data;
+using GARRERIA.Base.Classes;
+using GARRERIA.Base.Forms;
+using GARRERIA.Base.Systems;
+
+namespace GARRERIA.HotelUI.Hotel
+{
+    /// <summary>
+    /// List of DM_AMENITIES (DM_AMENITIES in the start procedure). No file of the first commit holds this
+    /// form; it is written from its caller, as the list forms beside it.
+    /// </summary>
+    public class FrmDm_Amenities_List : FrmDataList
+    {
+        public FrmDm_Amenities_List(GARRERIAMain ftsmain)
+            : base(ftsmain, "DM_AMENITIES")
+        {
+            this.Name = "FrmDm_Amenities_List";
+            BindGrid();
+            base.ConfigGrid();
+            base.ConfigAction();
+            base.LoadLayout();
+        }
+
+        public override void LoadData()
+        {
+            ObjectBase data = new ObjectBase(base.GARRERIAMain, "DM_AMENITIES");
+            data.LoadData();
+            base.DataObject = data;
+        }
+
+        /// <summary>
+        /// One column for each field of the table; the id column is shown in upper case.
+        /// </summary>
+        public override void BindGrid()
+        {
+            grid.CreateGrid(base.DataObject.DataSet, base.DataObject.DataTable, base.DataObject.TableName);
+            foreach (DataColumn column in base.DataObject.DataTable.Columns)
+                grid.SetTextColumn(base.DataObject.GetFieldInfo(column.ColumnName), column.ColumnName == base.DataObject.IdField);
+            grid.BindData();
+        }
+    }
+}

@@ -1,0 +1,46 @@
+using System;
+using System.Data;
+using GARRERIA.Base.Classes;
+using GARRERIA.Base.Forms;
+using GARRERIA.Base.Systems;
+
+namespace GARRERIA.ShareUI.Acc
+{
+    /// <summary>
+    /// List of DM_PR_DETAIL_CLASS (DM_PR_DETAIL_CLASS in the start procedure). No file of the first commit holds this
+    /// form; it is written from its caller, as the list forms beside it.
+    /// </summary>
+    public class FrmDm_Pr_Detail_Class_List : FrmDataList
+    {
+        public FrmDm_Pr_Detail_Class_List(GARRERIAMain ftsmain)
+            : base(ftsmain, "DM_PR_DETAIL_CLASS")
+        {
+            this.Name = "FrmDm_Pr_Detail_Class_List";
+            BindGrid();
+            base.ConfigGrid();
+            base.ConfigAction();
+            base.LoadLayout();
+        }
+
+        public override void LoadData()
+        {
+            base.DataObject = new GARRERIA.ShareBusiness.Acc.Dm_Pr_Detail_Class(base.GARRERIAMain);
+        }
+
+        /// <summary>
+        /// One column for each field of the table; the id column is shown in upper case.
+        /// </summary>
+        public override void BindGrid()
+        {
+            grid.CreateGrid(base.DataObject.DataSet, base.DataObject.DataTable, base.DataObject.TableName);
+            foreach (DataColumn column in base.DataObject.DataTable.Columns)
+                grid.SetTextColumn(base.DataObject.GetFieldInfo(column.ColumnName), column.ColumnName == base.DataObject.IdField);
+            grid.BindData();
+        }
+
+        public override void GetfrmDataEditDetail(Boolean isnew, object id)
+        {
+            frmDataEditDetail = new GARRERIA.ShareUI.Acc.FrmDm_Pr_Detail_Class_EditDetail(base.GARRERIAMain, this, isnew, true, id, base.Condition);
+        }
+    }
+}
