@@ -9,7 +9,7 @@ import collections, json, os, re, subprocess
 
 root = os.getcwd()
 subprocess.run(['dotnet', 'build', 'tools/checker', '-c', 'Release', '-v:q', '-nologo'], check=True, stdout=subprocess.DEVNULL)
-for stub in ('DevExpress/DevExpress.csproj', 'EnterpriseLibrary.Data/EnterpriseLibrary.Data.csproj', 'PFSService/PFSService.csproj'):
+for stub in re.findall(r'<ProjectReference Include="stubs/([^"]+)"', open('GARRERIA.csproj').read()):
     subprocess.run(['dotnet', 'build', 'stubs/' + stub, '-v:q', '-nologo'], check=True, stdout=subprocess.DEVNULL)
 s = open('GARRERIA.csproj').read()
 i = s.index('<!-- kept-out:begin -->') + len('<!-- kept-out:begin -->\n'); j = s.index('    <!-- kept-out:end -->')

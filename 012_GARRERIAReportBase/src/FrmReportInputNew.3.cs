@@ -205,7 +205,7 @@ namespace GARRERIA.ReportBase
                     dr[3] = row["Filter_ID"];
                     // Only Date and Date_EndTm filters get the translation-and-code text in column
                     // 4. All other filters keep the raw Filter_ID there.
-                    dr[4] = GARRERIAMain.TableManager.Get_TableTranslationAndCodeText(translationTable, "FilterId", row["Filter_ID"].ToString());
+                    dr[4] = GARRERIAMain.TableManager.GetNameFieldValue(translationTable, "FilterId", row["Filter_ID"].ToString());
                     DataRow addedRow = rows.Add(dr);
                 }
                 else

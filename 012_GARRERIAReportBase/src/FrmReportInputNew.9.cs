@@ -31,7 +31,7 @@ namespace GARRERIA.ReportBase
                     string OldTitle = currentReport.Sub_Title[J];
 
                     //抬頭解釋
-                    string title = ((GARRERIAMainBase)GARRERIAMain).TableManager.GetFieldValueFromMappingsa01label(OldTitle);
+                    string title = ((GARRERIAMainBase)GARRERIAMain).TableManager.GetTranslatedGARRERIA(OldTitle);
                     string mQueryTempString = "";
                     //建立SQL 
                     string[] mQuery = new string[]

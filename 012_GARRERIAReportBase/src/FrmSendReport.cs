@@ -231,7 +231,7 @@ namespace GARRERIA.ReportBase
             DataTable dttable = new DataTable();
 
             DbCommand cmd = ((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(StringPool.ReadPooledString(2496) + strTableName + StringPool.ReadPooledString(2553)
-                                                                                                   + ((GARRERIAMainBase)base.GARRERIAMain).GetGARRERIAMainValue(StringPool.ReadPooledString(168)));
+                                                                                                   + ((GARRERIAMainBase)base.GARRERIAMain).BuildParameterName(StringPool.ReadPooledString(168)));
 
 
             ((GARRERIAMainBase)base.GARRERIAMain).DbMain.AddInParameter(cmd, StringPool.ReadPooledString(168), (DbType)EmbeddedData.ReadInt(22168), strReportFile);
@@ -310,7 +310,7 @@ namespace GARRERIA.ReportBase
             arrparameter[EmbeddedData.ReadInt(22196)] = StringPool.ReadPooledString(2496);
             arrparameter[EmbeddedData.ReadInt(22200)] = strTableName;
             arrparameter[EmbeddedData.ReadInt(22204)] = StringPool.ReadPooledString(42851);
-            arrparameter[EmbeddedData.ReadInt(22208)] = ((GARRERIAMainBase)base.GARRERIAMain).GetGARRERIAMainValue(StringPool.ReadPooledString(168));
+            arrparameter[EmbeddedData.ReadInt(22208)] = ((GARRERIAMainBase)base.GARRERIAMain).BuildParameterName(StringPool.ReadPooledString(168));
             arrparameter[EmbeddedData.ReadInt(22212)] = StringPool.ReadPooledString(4156);
 
             DbCommand cmd = database.GetSqlStringCommand(string.Concat(arrparameter));

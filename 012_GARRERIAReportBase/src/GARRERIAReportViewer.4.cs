@@ -94,7 +94,7 @@ namespace GARRERIA.ReportBase
                                 {
                                     // A failure here is wrapped and rethrown, reaching the outer
                                     // handler, which shows it as an error message.
-                                    throw new Exception(GARRERIA.Base.Utilities.Resource.GetString("cal3") + ex1.Message);
+                                    throw new Exception(this.garreriaMain.ResourceManager.GetString("cal3") + ex1.Message);
                                 }
                                 finally
                                 {

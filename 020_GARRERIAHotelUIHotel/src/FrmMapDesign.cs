@@ -91,7 +91,7 @@ namespace GARRERIA.HotelUI.Hotel
             mDesignObject.SetRoomClassId(roomClassIds);
             // Room id mask is taken from the DM_ROOM table so new rooms get ids in the expected
             // format.
-            mDesignObject.SetMaskRoomId(mGarreriaMain.IdManager.GetMask(mDm_Mapinfo.DataSet.Tables["DM_ROOM"], "DM_ROOM"));
+            mDesignObject.SetMaskRoomId(mGarreriaMain.IdManager.BuildCode(mDm_Mapinfo.DataSet.Tables["DM_ROOM"], "DM_ROOM"));
         }
         private void LoadFloor()
         {

@@ -405,3 +405,9 @@ namespace DevExpress.UserSkins
     public static class BonusSkins { public static bool Registered { get; private set; } public static void Register() { Registered = true; } }
     public static class OfficeSkins { public static bool Registered { get; private set; } public static void Register() { Registered = true; } }
 }
+
+namespace DevExpress.Utils.Zip
+{
+    /// <summary>Only makes the namespace exist: 003 PaletteUtils names it in a using and uses none of it.</summary>
+    internal static class NamespaceMarker { }
+}

@@ -269,6 +269,15 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data
 		}
 
 		/// <summary>
+		/// The text that reads table's columns and no row: verb, then what goes before the table
+		/// (selectFrom, e.g. "Distinct * From"), then the table and a Where that matches nothing.
+		/// </summary>
+		public string GetSqlLoadEmptyData(string verb, string table, string selectFrom)
+		{
+			return verb + " " + selectFrom + " " + table + " Where 1 = 0";
+		}
+
+		/// <summary>
 		/// SQLite has no stored procedures: the command holds the procedure name as its text, so
 		/// running it fails with SQLite's own error.
 		/// </summary>

@@ -43,6 +43,8 @@ namespace Microsoft.Office.Interop.Word
 		public Tables Tables { get; private set; }
 		public Paragraphs Paragraphs { get; private set; }
 		public FormFields FormFields { get; private set; }
+		/// <summary>Whether the grammar of the document counts as checked; kept only.</summary>
+		public bool GrammarChecked { get; set; }
 
 		public Range Range(ref object start, ref object end)
 		{

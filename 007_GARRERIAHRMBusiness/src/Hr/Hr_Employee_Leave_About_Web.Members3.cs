@@ -1,5 +1,5 @@
 // More members the pieces of Hr_Employee_Leave_About_Web use and no piece of the first commit declares:
-// the working tables, lists and texts the leave checks fill and read.
+// the working tables, lists and texts the leave checks fill and read, and the database as DbMain.
 using System.Collections.Generic;
 using System.Data;
 
@@ -22,5 +22,9 @@ namespace GARRERIA.HRMBusiness.HR
         private string messageLeaveAbout = string.Empty;
         private DataRow[] mrsFabric;
         private string tb_Tran_SpecialLeave = "tb_Tran_SpecialLeave";
+        private string Group_MonthlyLeave = string.Empty;
+
+        // The database of the program main, under the name the pieces give it.
+        private Microsoft.Practices.EnterpriseLibrary.Data.Database DbMain { get { return GARRERIAMain.DbMain; } }
     }
 }

@@ -15,6 +15,10 @@ namespace GARRERIA.HRMBusiness.HR
             }
             public const string EMPLOYEE_CODE = "EMPLOYEE_CODE";
             public const string FULL_NAME = "FULL_NAME";
+            public const string OLDCODE = "OLDCODE";
+            public const string DEPARTMENT_NAME = "DEPARTMENT_NAME";
+            public const string JOIN_DATE = "JOIN_DATE";
+            public const string THROW_DATE = "THROW_DATE";
             public static class Apv_Status
             {
                 public const string ColumnName = "Apv_Status";

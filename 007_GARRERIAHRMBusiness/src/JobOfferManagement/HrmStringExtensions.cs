@@ -2,7 +2,7 @@ namespace GARRERIA.HRMBusiness
 {
 	/// <summary>
 	/// Text checks and joins the business classes call on strings (s.IsEquals(x), s.TryIntParse(0),
-	/// s.v_ConCat(a, b), ...).
+	/// s.v_ConCat(a, b), ...) and on row values (o.ToDecimal(), o.ToInt(), o.ToDateTime(), o.CStr() ...).
 	/// </summary>
 	internal static class HrmStringExtensions
 	{
@@ -86,6 +86,31 @@ namespace GARRERIA.HRMBusiness
 			}
 			decimal number;
 			return decimal.TryParse(value.ToString(), out number) && number != decimal.Zero;
+		}
+
+		/// <summary>
+		/// A row or setting value as a whole number; an empty value (null, DBNull, not a number) is zero.
+		/// </summary>
+		internal static int ToInt(this object value)
+		{
+			int result;
+			return value != null && value != System.DBNull.Value && int.TryParse(value.ToString(), out result) ? result : 0;
+		}
+
+		/// <summary>
+		/// A row value as a date; an empty value (null, DBNull) is DateTime.MinValue.
+		/// </summary>
+		internal static System.DateTime ToDateTime(this object value)
+		{
+			return value == null || value == System.DBNull.Value ? System.DateTime.MinValue : System.Convert.ToDateTime(value);
+		}
+
+		/// <summary>
+		/// A row value as text; an empty value (null, DBNull) is the empty text.
+		/// </summary>
+		internal static string CStr(this object value)
+		{
+			return value == null || value == System.DBNull.Value ? string.Empty : value.ToString();
 		}
 	}
 }

@@ -3,7 +3,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
 {
 	public partial class Hr_Candidates_Info
 	{
-		public string CmdText;
+		public System.Data.Common.DbCommand CmdText;
 		public static class Fields
 		{
 			public const string BIRTH_DAY = "BIRTH_DAY";

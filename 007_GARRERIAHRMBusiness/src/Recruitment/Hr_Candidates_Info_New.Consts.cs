@@ -9,7 +9,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
 		public const string Not_Get_Job_Search = "Not_Get_Job_Search";
 		public bool c318d65e171e6f377f8f47c83e23b4a7d;
 		public string c96c44b3bf9682fbf17f9cfcf5b2b879e;
-		public const string cc15dcdd69fe85a691d1532b3646362dd = "";
+		public readonly string cc15dcdd69fe85a691d1532b3646362dd = "";
 		public decimal cfcae5b111c63339e9816fe114f8a3947;
 		public string mCandidatesId;
 		public const string mKeyFormat = "mKeyFormat";

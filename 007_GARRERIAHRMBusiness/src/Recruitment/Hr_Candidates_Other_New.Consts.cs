@@ -3,7 +3,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
 {
 	public partial class Hr_Candidates_Other_New
 	{
-		public const string DB_NULL = "DB_NULL";
+		public static readonly System.Data.Common.DbCommand DB_NULL = null;
 		public const string NEW = "NEW";
 	}
 }

@@ -3,6 +3,6 @@ namespace GARRERIA.HRMBusiness.TempHtml
 {
 	public partial class Rpt_Emai_Hr_Plan_OT_Item
 	{
-		public const string emptyDbCommand = "emptyDbCommand";
+		System.Data.Common.DbCommand emptyDbCommand;
 	}
 }

@@ -45,7 +45,7 @@ namespace GARRERIA.ShareUI.Acc
             // This constructor reads the footer switch from Dm_Jobedit_grid_showtextfooter. The
             // filtered constructor reads Dm_Jobeditlist_grid_showtextfooter. Any nonzero value
             // shows the footer.
-            this.ShowTextFooter = GARRERIAMain.SystemVars[SystemConstant.Dm_Jobedit_grid_showtextfooter] != 0;
+            this.ShowTextFooter = (int)GARRERIAMain.SystemVars[SystemConstant.Dm_Jobedit_grid_showtextfooter] != 0;
             this.ConfigGrid();
             this.LoadLayout();
         
@@ -63,7 +63,7 @@ namespace GARRERIA.ShareUI.Acc
             this.InitializeComponent();
             this.Name = this.Name.ToUpper() + this.prdetailid;
             this.SetParameters();
-            this.ShowTextFooter = GARRERIAMain.SystemVars[SystemConstant.Dm_Jobeditlist_grid_showtextfooter] != 0;
+            this.ShowTextFooter = (int)GARRERIAMain.SystemVars[SystemConstant.Dm_Jobeditlist_grid_showtextfooter] != 0;
             this.ConfigGrid();
             this.LoadLayout();
 
@@ -119,22 +119,22 @@ namespace GARRERIA.ShareUI.Acc
         public override void BindGrid()
         {
             this.grid.CreateGrid(this.DataObject.DataSet, this.DataObject.DataTable, this.DataObject.TableName);
-            this.grid.SetTextColumn(this.DataObject.GetFieldInfo(Job_Fields.JOB_CODE), this.GARRERIAMain.SystemVars[SystemConstant.Dm_Jobeditgrid_job_code_editable] != 0, this.GARRERIAMain.SystemVars[SystemConstant.Dm_Jobeditgrid_job_code_sumary] != 0);
-            this.grid.SetTextColumn(this.DataObject.GetFieldInfo(Job_Fields.JOB_NAME), this.GARRERIAMain.SystemVars[SystemConstant.Dm_Jobeditgrid_job_name_editable] != 0, this.GARRERIAMain.SystemVars[SystemConstant.Dm_Jobeditgrid_job_name_sumary] != 0);
-            this.grid.SetTextColumn(this.DataObject.GetFieldInfo(Job_Fields.JOB_GROUP), this.GARRERIAMain.SystemVars[SystemConstant.Dm_Jobeditgrid_job_group_editable] != 0, this.GARRERIAMain.SystemVars[SystemConstant.Dm_Jobeditgrid_job_group_sumary] != 0);
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(Job_Fields.JOB_DM_JOBTYPE_ID), base.DataObject.DataSet.Tables[Dm_Jobtype.TABLE_NAME], Dm_Jobtype.DM_JOBTYPE_NAME, Job_Fields.JOB_DM_JOBTYPE_ID, ComboComType.NameOnly, this.GARRERIAMain.SystemVars[SystemConstant.Dm_Joblist_iscombo_job_dm_jobtype_id] != 0);
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(Job_Fields.JOB_CURRENCY_ID), base.DataObject.DataSet.Tables[Currency.TABLE_NAME], Currency.CURRENCYNAME, Job_Fields.JOB_CURRENCY_ID, ComboComType.NameOnly, this.GARRERIAMain.SystemVars[SystemConstant.Dm_Joblist_iscombo_job_currency_id] != 0);
-            this.grid.SetTextColumn(this.DataObject.GetFieldInfo(Jobtable_Summary_Fields.Job_Estimate_Outcome_Income), this.GARRERIAMain.SystemVars[SystemConstant.Jobtable_Summary_edit_job_estimate_outcome_income_editable] != 0, this.GARRERIAMain.SystemVars[SystemConstant.Jobtable_Summary_edit_job_estimate_outcome_income_summary] != 0);
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(Job_Fields.JOB_CUSTOMER_ID), base.DataObject.DataSet.Tables[Currency.TABLE_NAME], Currency.CURRENCYNAME, Job_Fields.JOB_CURRENCY_ID, ComboComType.NameOnly, this.GARRERIAMain.SystemVars[SystemConstant.Dm_Joblist_iscombo_job_customer_id] != 0);
+            this.grid.SetTextColumn(this.DataObject.GetFieldInfo(Job_Fields.JOB_CODE), (int)this.GARRERIAMain.SystemVars[SystemConstant.Dm_Jobeditgrid_job_code_editable] != 0, (int)this.GARRERIAMain.SystemVars[SystemConstant.Dm_Jobeditgrid_job_code_sumary] != 0);
+            this.grid.SetTextColumn(this.DataObject.GetFieldInfo(Job_Fields.JOB_NAME), (int)this.GARRERIAMain.SystemVars[SystemConstant.Dm_Jobeditgrid_job_name_editable] != 0, (int)this.GARRERIAMain.SystemVars[SystemConstant.Dm_Jobeditgrid_job_name_sumary] != 0);
+            this.grid.SetTextColumn(this.DataObject.GetFieldInfo(Job_Fields.JOB_GROUP), (int)this.GARRERIAMain.SystemVars[SystemConstant.Dm_Jobeditgrid_job_group_editable] != 0, (int)this.GARRERIAMain.SystemVars[SystemConstant.Dm_Jobeditgrid_job_group_sumary] != 0);
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(Job_Fields.JOB_DM_JOBTYPE_ID), base.DataObject.DataSet.Tables[Dm_Jobtype.TABLE_NAME], Dm_Jobtype.DM_JOBTYPE_NAME, Job_Fields.JOB_DM_JOBTYPE_ID, ComboComType.NameOnly, (int)this.GARRERIAMain.SystemVars[SystemConstant.Dm_Joblist_iscombo_job_dm_jobtype_id] != 0);
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(Job_Fields.JOB_CURRENCY_ID), base.DataObject.DataSet.Tables[Currency.TABLE_NAME], Currency.CURRENCYNAME, Job_Fields.JOB_CURRENCY_ID, ComboComType.NameOnly, (int)this.GARRERIAMain.SystemVars[SystemConstant.Dm_Joblist_iscombo_job_currency_id] != 0);
+            this.grid.SetTextColumn(this.DataObject.GetFieldInfo(Jobtable_Summary_Fields.Job_Estimate_Outcome_Income), (int)this.GARRERIAMain.SystemVars[SystemConstant.Jobtable_Summary_edit_job_estimate_outcome_income_editable] != 0, (int)this.GARRERIAMain.SystemVars[SystemConstant.Jobtable_Summary_edit_job_estimate_outcome_income_summary] != 0);
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(Job_Fields.JOB_CUSTOMER_ID), base.DataObject.DataSet.Tables[Currency.TABLE_NAME], Currency.CURRENCYNAME, Job_Fields.JOB_CURRENCY_ID, ComboComType.NameOnly, (int)this.GARRERIAMain.SystemVars[SystemConstant.Dm_Joblist_iscombo_job_customer_id] != 0);
             // Decimal places for the exchange rate and total amount are system variables cast to
             // int.
             this.grid.SetNumberColumn(this.DataObject.GetFieldInfo(Job_Fields.JOB_EXCHANGE_RATE), (int)this.GARRERIAMain.SystemVars[SystemConstant.Dm_Jobeditgrid_job_exchangerate_decimaldigits]);
             this.grid.SetNumberColumn(this.DataObject.GetFieldInfo(Job_Fields.TOTAL_AMOUNT), (int)this.GARRERIAMain.SystemVars[SystemConstant.Dm_Jobeditgrid_total_amount_decimaldigits]);
             this.grid.SetCheckColumn(this.DataObject.GetFieldInfo(Job_Fields.ACTIVE));
-            this.grid.SetTextColumn(this.DataObject.GetFieldInfo(Job_Fields.DESCRIPTION), this.GARRERIAMain.SystemVars[SystemConstant.Dm_Jobeditgrid_description_editable] != 0, this.GARRERIAMain.SystemVars[SystemConstant.Dm_Jobeditgrid_description_sumary] != 0);
+            this.grid.SetTextColumn(this.DataObject.GetFieldInfo(Job_Fields.DESCRIPTION), (int)this.GARRERIAMain.SystemVars[SystemConstant.Dm_Jobeditgrid_description_editable] != 0, (int)this.GARRERIAMain.SystemVars[SystemConstant.Dm_Jobeditgrid_description_sumary] != 0);
             this.grid.SetCheckColumn(this.DataObject.GetFieldInfo(Job_Fields.IS_PAUSE));
             this.grid.SetCheckColumn(this.DataObject.GetFieldInfo(Job_Fields.IS_HIDE));
-            this.grid.SetTextColumn(this.DataObject.GetFieldInfo(Job_Fields.Job_CODE_NAME), this.GARRERIAMain.SystemVars[SystemConstant.Dm_Jobeditgrid_codename_editable] != 0, this.GARRERIAMain.SystemVars[SystemConstant.Dm_Jobeditgrid_codename_sumary] != 0);
+            this.grid.SetTextColumn(this.DataObject.GetFieldInfo(Job_Fields.Job_CODE_NAME), (int)this.GARRERIAMain.SystemVars[SystemConstant.Dm_Jobeditgrid_codename_editable] != 0, (int)this.GARRERIAMain.SystemVars[SystemConstant.Dm_Jobeditgrid_codename_sumary] != 0);
             this.grid.SetCheckColumn(this.DataObject.GetFieldInfo(Jobtable_Summary_Fields.IsDefault));
             this.grid.BindData();
         }
@@ -142,7 +142,7 @@ namespace GARRERIA.ShareUI.Acc
         {
             // A nonzero selecttop variable passes true. The detail id is passed empty here,
             // because SetParameters assigns Pr_Detail_Id afterwards.
-            this.DataObject = new Dm_Job(GARRERIAMain, GARRERIAMain.SystemVars[SystemConstant.Dm_Jobeditlist_selecttop] != 0, string.Empty);
+            this.DataObject = new Dm_Job(GARRERIAMain, (int)GARRERIAMain.SystemVars[SystemConstant.Dm_Jobeditlist_selecttop] != 0, string.Empty);
         }
         private void SetParameters()
         {

@@ -82,7 +82,7 @@ namespace GARRERIA.ShareUI.Acc
         #region Hien thuc cac ham
         public override void LoadData()
         {
-            this.DataObject = new Dm_Job(GARRERIAMain, GARRERIAMain.SystemVars[SystemConstant.Dm_Joblist_selecttop] != 0, string.Empty);
+            this.DataObject = new Dm_Job(GARRERIAMain, (int)GARRERIAMain.SystemVars[SystemConstant.Dm_Joblist_selecttop] != 0, string.Empty);
         }
         private void SetParameters()
         {
@@ -105,23 +105,23 @@ namespace GARRERIA.ShareUI.Acc
         {
             this.grid.CreateGrid(this.DataObject.DataSet, this.DataObject.DataTable, this.DataObject.TableName);
             this.grid.SetIDTextColumn(this.DataObject.GetFieldInfo(Job_Fields.JOB_CODE));
-            this.grid.SetTextColumn(this.DataObject.GetFieldInfo(Job_Fields.JOB_NAME), this.GARRERIAMain.SystemVars[SystemConstant.Dm_Joblist_job_name_editable] != 0, this.GARRERIAMain.SystemVars[SystemConstant.Dm_Joblist_job_name_sumary] != 0);
-            this.grid.SetTextColumn(this.DataObject.GetFieldInfo(Job_Fields.JOB_GROUP), this.GARRERIAMain.SystemVars[SystemConstant.Dm_Joblist_job_group_editable] != 0, this.GARRERIAMain.SystemVars[SystemConstant.Dm_Joblist_job_group_sumary] != 0);
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(Job_Fields.JOB_DM_JOBTYPE_ID), base.DataObject.DataSet.Tables[Dm_Jobtype.TABLE_NAME], Dm_Jobtype.DM_JOBTYPE_NAME, Job_Fields.JOB_DM_JOBTYPE_ID, ComboComType.NameOnly, this.GARRERIAMain.SystemVars[SystemConstant.Dm_Joblist_iscombo_job_dm_jobtype_id] != 0);
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(Job_Fields.JOB_CURRENCY_ID), base.DataObject.DataSet.Tables[Currency.TABLE_NAME], Currency.CURRENCYNAME, Job_Fields.JOB_CURRENCY_ID, ComboComType.NameOnly, this.GARRERIAMain.SystemVars[SystemConstant.Dm_Joblist_iscombo_job_currency_id] != 0);
-            this.grid.SetTextColumn(this.DataObject.GetFieldInfo(Jobtable_Summary_Fields.Job_Estimate_Outcome_Income), this.GARRERIAMain.SystemVars[SystemConstant.Jobtable_Summary_edit_job_estimate_outcome_income_editable] != 0, this.GARRERIAMain.SystemVars[SystemConstant.Jobtable_Summary_edit_job_estimate_outcome_income_summary] != 0);
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(Job_Fields.JOB_CUSTOMER_ID), base.DataObject.DataSet.Tables[Currency.TABLE_NAME], Currency.CURRENCYNAME, Job_Fields.JOB_CURRENCY_ID, ComboComType.NameOnly, this.GARRERIAMain.SystemVars[SystemConstant.Dm_Joblist_iscombo_job_customer_id] != 0);
+            this.grid.SetTextColumn(this.DataObject.GetFieldInfo(Job_Fields.JOB_NAME), (int)this.GARRERIAMain.SystemVars[SystemConstant.Dm_Joblist_job_name_editable] != 0, (int)this.GARRERIAMain.SystemVars[SystemConstant.Dm_Joblist_job_name_sumary] != 0);
+            this.grid.SetTextColumn(this.DataObject.GetFieldInfo(Job_Fields.JOB_GROUP), (int)this.GARRERIAMain.SystemVars[SystemConstant.Dm_Joblist_job_group_editable] != 0, (int)this.GARRERIAMain.SystemVars[SystemConstant.Dm_Joblist_job_group_sumary] != 0);
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(Job_Fields.JOB_DM_JOBTYPE_ID), base.DataObject.DataSet.Tables[Dm_Jobtype.TABLE_NAME], Dm_Jobtype.DM_JOBTYPE_NAME, Job_Fields.JOB_DM_JOBTYPE_ID, ComboComType.NameOnly, (int)this.GARRERIAMain.SystemVars[SystemConstant.Dm_Joblist_iscombo_job_dm_jobtype_id] != 0);
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(Job_Fields.JOB_CURRENCY_ID), base.DataObject.DataSet.Tables[Currency.TABLE_NAME], Currency.CURRENCYNAME, Job_Fields.JOB_CURRENCY_ID, ComboComType.NameOnly, (int)this.GARRERIAMain.SystemVars[SystemConstant.Dm_Joblist_iscombo_job_currency_id] != 0);
+            this.grid.SetTextColumn(this.DataObject.GetFieldInfo(Jobtable_Summary_Fields.Job_Estimate_Outcome_Income), (int)this.GARRERIAMain.SystemVars[SystemConstant.Jobtable_Summary_edit_job_estimate_outcome_income_editable] != 0, (int)this.GARRERIAMain.SystemVars[SystemConstant.Jobtable_Summary_edit_job_estimate_outcome_income_summary] != 0);
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(Job_Fields.JOB_CUSTOMER_ID), base.DataObject.DataSet.Tables[Currency.TABLE_NAME], Currency.CURRENCYNAME, Job_Fields.JOB_CURRENCY_ID, ComboComType.NameOnly, (int)this.GARRERIAMain.SystemVars[SystemConstant.Dm_Joblist_iscombo_job_customer_id] != 0);
             // Decimal places come from the Dm_Joblist variables, not the Dm_Jobeditgrid ones.
             this.grid.SetNumberColumn(this.DataObject.GetFieldInfo(Job_Fields.JOB_EXCHANGE_RATE), (int)this.GARRERIAMain.SystemVars[SystemConstant.Dm_Joblist_job_exchangerate_decimaldigits]);
             this.grid.SetNumberColumn(this.DataObject.GetFieldInfo(Job_Fields.TOTAL_AMOUNT), (int)this.GARRERIAMain.SystemVars[SystemConstant.Dm_Joblist_total_amount_decimaldigits]);
             this.grid.SetCheckColumn(this.DataObject.GetFieldInfo(Job_Fields.ACTIVE));
-            this.grid.SetTextColumn(this.DataObject.GetFieldInfo(Job_Fields.DESCRIPTION), this.GARRERIAMain.SystemVars[SystemConstant.Dm_Joblist_description_editable] != 0, this.GARRERIAMain.SystemVars[SystemConstant.Dm_Joblist_description_sumary] != 0);
+            this.grid.SetTextColumn(this.DataObject.GetFieldInfo(Job_Fields.DESCRIPTION), (int)this.GARRERIAMain.SystemVars[SystemConstant.Dm_Joblist_description_editable] != 0, (int)this.GARRERIAMain.SystemVars[SystemConstant.Dm_Joblist_description_sumary] != 0);
             this.grid.SetCheckColumn(this.DataObject.GetFieldInfo(Job_Fields.IS_PAUSE));
             this.grid.SetCheckColumn(this.DataObject.GetFieldInfo(Job_Fields.IS_HIDE));
-            this.grid.SetTextColumn(this.DataObject.GetFieldInfo(Job_Fields.Job_CODE_NAME), this.GARRERIAMain.SystemVars[SystemConstant.Dm_Joblist_codename_editable] != 0, this.GARRERIAMain.SystemVars[SystemConstant.Dm_Joblist_codename_sumary] != 0);
+            this.grid.SetTextColumn(this.DataObject.GetFieldInfo(Job_Fields.Job_CODE_NAME), (int)this.GARRERIAMain.SystemVars[SystemConstant.Dm_Joblist_codename_editable] != 0, (int)this.GARRERIAMain.SystemVars[SystemConstant.Dm_Joblist_codename_sumary] != 0);
             this.grid.SetCheckColumn(this.DataObject.GetFieldInfo(Jobtable_Summary_Fields.IsDefault));
-            this.grid.SetTextColumn(this.DataObject.GetFieldInfo(Job_Fields.COST_PRICE), this.GARRERIAMain.SystemVars[SystemConstant.Dm_Joblist_cost_price_editable] != 0, this.GARRERIAMain.SystemVars[SystemConstant.Dm_Joblist_cost_price_summary] != 0);
-            this.grid.SetTextColumn(this.DataObject.GetFieldInfo(Job_Fields.EVALUATION), this.GARRERIAMain.SystemVars[SystemConstant.Dm_Joblist_evaluation_editable] != 0, this.GARRERIAMain.SystemVars[SystemConstant.Dm_Joblist_evaluation_summary] != 0);
+            this.grid.SetTextColumn(this.DataObject.GetFieldInfo(Job_Fields.COST_PRICE), (int)this.GARRERIAMain.SystemVars[SystemConstant.Dm_Joblist_cost_price_editable] != 0, (int)this.GARRERIAMain.SystemVars[SystemConstant.Dm_Joblist_cost_price_summary] != 0);
+            this.grid.SetTextColumn(this.DataObject.GetFieldInfo(Job_Fields.EVALUATION), (int)this.GARRERIAMain.SystemVars[SystemConstant.Dm_Joblist_evaluation_editable] != 0, (int)this.GARRERIAMain.SystemVars[SystemConstant.Dm_Joblist_evaluation_summary] != 0);
             this.grid.BindData();
         }
 
@@ -129,7 +129,7 @@ namespace GARRERIA.ShareUI.Acc
         {
             // The editor gets this form as owner. Multirow editing is on when
             // Dm_Joblist_enablemultirow is nonzero. The id and detail id are passed unchanged.
-            this.frmDataEditDetail = new FrmDm_Job_EditDetail(this.GARRERIAMain, this, isnew, this.GARRERIAMain.SystemVars[SystemConstant.Dm_Joblist_enablemultirow] != 0, id, this.prdetailid);
+            this.frmDataEditDetail = new FrmDm_Job_EditDetail(this.GARRERIAMain, this, isnew, (int)this.GARRERIAMain.SystemVars[SystemConstant.Dm_Joblist_enablemultirow] != 0, id, this.prdetailid);
         }
 
         /// <summary>

@@ -55,6 +55,17 @@ namespace GARRERIA.ShareUI.Acc
         }
 
 
+        /// <summary>
+        /// As above, showing only the partners whose class is in filter, a quoted list such as
+        /// ('A','B') (the POS menu DM_PR_DETAIL_FILTER builds it from POS_LIST_PR_DETAIL_CLASS_ID).
+        /// </summary>
+        public FrmDm_Pr_Detail_List(GARRERIAMain ftsmain, string prdetailtype, string filter)
+            : this(ftsmain, prdetailtype)
+        {
+            if (!string.IsNullOrEmpty(filter) && filter != "()")
+                grid.ViewGrid.ActiveFilterString = "[PR_DETAIL_CLASS_ID] IN " + filter;
+        }
+
         public FrmDm_Pr_Detail_List(GARRERIAMain ftsmain, DataSet ds, string tablename, string condition, string val, bool allowempty)
             : base(ftsmain, ds, tablename, condition, val, allowempty)
         {

@@ -33,7 +33,7 @@ namespace GARRERIA.ShareUI.Acc
 		{
 			this.InitializeComponent();
 		}
-		public Rpt_PrDetail(GARRERIAMain ftsmain, string filename) : base(ftsmain, null, null, "Rpt_PrDetail", filename, false)
+		public Rpt_PrDetail(GARRERIAMain ftsmain, string filename) : base(ftsmain, null, null, "Rpt_PrDetail", filename, 0)
 		{
 			this.InitializeComponent();
 		}

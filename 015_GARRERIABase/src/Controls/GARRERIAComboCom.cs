@@ -204,6 +204,22 @@ namespace GARRERIA.Base.Controls
 				comboBox.Properties.Columns.Add(new LookUpColumnInfo(nameField2, 0));
 		}
 
+		public void Set(GARRERIAMain ftsmain, string tableName, DataSet dataSet, string idField, string nameField, bool allowBlank, GARRERIAComboComMode mode)
+		{
+			Set(ftsmain, tableName, dataSet, idField, nameField, ComboComType.NameOnly, allowBlank);
+		}
+
+		/// <summary>
+		/// Fills the list from dataSet.Tables[tableName]: the field's own column is the value,
+		/// nameField is shown; popupWidth sizes the drop-down when it is not 0.
+		/// </summary>
+		public void Set(GARRERIAMain ftsmain, FieldInfo fieldInfo, DataSet dataSet, string tableName, string nameField, int popupWidth, bool allowBlank)
+		{
+			Set(ftsmain, tableName, dataSet, fieldInfo.FieldName, nameField, ComboComType.NameOnly, allowBlank);
+			if (popupWidth > 0)
+				comboBox.Properties.PopupWidth = popupWidth;
+		}
+
 		public void Set(GARRERIAMain ftsmain, string tableName, DataSet dataSet, string idField, string nameField, ComboComType type, bool allowBlank, GARRERIAComboComMode mode)
 		{
 			Set(ftsmain, tableName, dataSet, idField, nameField, type, allowBlank);

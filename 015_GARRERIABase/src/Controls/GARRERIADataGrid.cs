@@ -282,6 +282,17 @@ namespace GARRERIA.Base.Controls
 			return SetLookupTextColumn(fieldInfo, upper);
 		}
 
+		/// <summary>
+		/// Text column whose cells wrap long text onto more lines when wordwrap is set.
+		/// </summary>
+		public GridColumn SetTextColumn(FieldInfo fieldInfo, bool upper = false, bool lookup = false, bool wordwrap = false)
+		{
+			GridColumn column = SetTextColumn(fieldInfo, upper, lookup);
+			if (wordwrap)
+				column.AppearanceCell.TextOptions.WordWrap = WordWrap.Wrap;
+			return column;
+		}
+
 		public GridColumn SetTextColumnAdvanceSearch(FieldInfo fieldInfo, bool upper, bool lookup)
 		{
 			GridColumn column = SetTextColumn(fieldInfo, upper, lookup);
@@ -514,6 +525,17 @@ namespace GARRERIA.Base.Controls
 		}
 
 		/// <summary>
+		/// Check box column; readOnly locks its cells, allowGrayed lets a cell show a third (empty) state.
+		/// </summary>
+		public GridColumn SetCheckColumn(FieldInfo fieldInfo, bool readOnly, bool allowGrayed)
+		{
+			GridColumn column = SetCheckColumn(fieldInfo);
+			((RepositoryItemCheckEdit)column.ColumnEdit).AllowGrayed = allowGrayed;
+			column.OptionsColumn.AllowEdit = !readOnly;
+			return column;
+		}
+
+		/// <summary>
 		/// Check box column used to mark rows (a "choose" column).
 		/// </summary>
 		public GridColumn SetCheckHeaderColumn(FieldInfo fieldInfo)
@@ -588,6 +610,14 @@ namespace GARRERIA.Base.Controls
 			}
 			edit.EditValueChanged += new EventHandler(Combo_EditValueChanged);
 			return AddColumn(fieldInfo, edit);
+		}
+
+		/// <summary>
+		/// As above; hidecode shows only the name in the drop-down, never the code.
+		/// </summary>
+		public GridColumn SetComboMultiColumn(FieldInfo fieldInfo, object dataSource, string displayMember, string valueMember, ComboComType type, bool allowBlank = false, bool hidecode = false)
+		{
+			return SetComboMultiColumn(fieldInfo, dataSource, displayMember, valueMember, hidecode ? ComboComType.NameOnly : type, allowBlank);
 		}
 
 		/// <summary>

@@ -86,6 +86,17 @@ namespace GARRERIA.Base.Controls
 		}
 
 		/// <summary>
+		/// Text column whose cells wrap long text onto more lines when wordwrap is set.
+		/// </summary>
+		public TreeListColumn SetTextColumn(FieldInfo fieldInfo, bool upper = false, bool lookup = false, bool wordwrap = false)
+		{
+			TreeListColumn column = SetTextColumn(fieldInfo, upper, lookup);
+			if (wordwrap)
+				column.AppearanceCell.TextOptions.WordWrap = WordWrap.Wrap;
+			return column;
+		}
+
+		/// <summary>
 		/// Text column whose cell has a lookup button; the button and F4 raise TextBoxLookup.
 		/// </summary>
 		public TreeListColumn SetLookupTextColumn(FieldInfo fieldInfo, bool upper)
@@ -116,6 +127,16 @@ namespace GARRERIA.Base.Controls
 		public TreeListColumn SetNumberColumn(FieldInfo fieldInfo)
 		{
 			return SetNumberColumn(fieldInfo, 0);
+		}
+
+		/// <summary>
+		/// Whole-number column; readOnly locks its cells.
+		/// </summary>
+		public TreeListColumn SetNumberColumn(FieldInfo fieldInfo, bool readOnly)
+		{
+			TreeListColumn column = SetNumberColumn(fieldInfo, 0);
+			column.OptionsColumn.AllowEdit = !readOnly;
+			return column;
 		}
 
 		/// <summary>

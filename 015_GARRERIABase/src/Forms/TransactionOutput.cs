@@ -52,6 +52,13 @@ namespace GARRERIA.Base.Forms
 			mExtraParameters = expara;
 		}
 
+		/// <summary>The extra named values given to the constructor (expara).</summary>
+		public Hashtable ExPara
+		{
+			get { return mExtraParameters; }
+			set { mExtraParameters = value; }
+		}
+
 		public GARRERIAMain GARRERIAMain
 		{
 			get { return _garreriaMain; }
@@ -197,6 +204,16 @@ namespace GARRERIA.Base.Forms
 				return Convert.ToDecimal(value).ToString("#,##0.##########", CultureInfo.InvariantCulture);
 			}
 			return value.ToString();
+		}
+
+		/// <summary>Text of a number grouped, with the given number of decimals.</summary>
+		protected string ConvertToString(object value, int decimals)
+		{
+			if (value == null || value == DBNull.Value)
+			{
+				return string.Empty;
+			}
+			return Convert.ToDecimal(value).ToString("N" + decimals, CultureInfo.InvariantCulture);
 		}
 
 		protected string ConvertToString(object value, string format)

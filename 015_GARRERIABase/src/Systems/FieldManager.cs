@@ -87,6 +87,12 @@ namespace GARRERIA.Base.Systems {
             return GetFieldInfo(tableName, columnName, dataType, true);
         }
 
+        /// <summary>As GetFieldInfo(tableName, columnName, dataType, nullable) with nullable as 0 or 1.</summary>
+        internal FieldInfo GetFieldInfo(string tableName, string columnName, System.Data.DbType dataType, int nullable)
+        {
+            return GetFieldInfo(tableName, columnName, dataType, nullable != 0);
+        }
+
         /// <summary>
         /// Only the table name is upper-cased. The column name goes into the key as given, so a
         /// lookup matches only if its case equals the trimmed name read from the cache table.

@@ -34,6 +34,7 @@ namespace GARRERIA.Base.Systems
 		int mUsertype;
 		string mCompany = string.Empty;
 		string mStrWaitingTitle = string.Empty;
+		string mLinkUsbTansonic = string.Empty;
 
 		internal Configuration BaseConfiguartion { get { return appConfiguration; } }
 
@@ -49,6 +50,9 @@ namespace GARRERIA.Base.Systems
 		{
 			return GetAppSetting(key);
 		}
+
+		/// <summary>Path of the program of the USB call box (TANSONIC) that the phone log starts.</summary>
+		internal string LinkUsbTansonic { get { return mLinkUsbTansonic; } set { mLinkUsbTansonic = value; } }
 
 		internal bool ShowTextFooter { get { return mShowTextFooter; } set { mShowTextFooter = value; } }
 		internal bool ShowTreeList { get { return mShowTreeList; } set { mShowTreeList = value; } }

@@ -23,6 +23,7 @@ namespace GARRERIA.Base.Systems
 		Database _dbMain;
 		[NonSerialized]
 		SystemVars _systemVars;
+		QueryManager _queryManager;
 		UserInfo mUserInfo;
 		[NonSerialized]
 		FieldManager _fieldManager;
@@ -163,6 +164,11 @@ namespace GARRERIA.Base.Systems
 		{
 			get { return _idManager; }
 			set { _idManager = value; }
+		}
+
+		internal QueryManager QueryManager
+		{
+			get { return _queryManager ?? (_queryManager = new QueryManager()); }
 		}
 
 		internal OrgManager OrgManager
@@ -313,6 +319,9 @@ namespace GARRERIA.Base.Systems
 		public const string certification_notification_table_name = "certification_notification";
 		public const string certification_id = "certification_id";
 		public const string certification_name = "certification_name";
+
+		/// <summary>Id of the message shown when a report's data source fails to load.</summary>
+		public const string ERR_SYSTEM_STARTUP_LOAD_VALUEDATASOURCE_MODULE = "ERR_SYSTEM_STARTUP_LOAD_VALUEDATASOURCE_MODULE";
 
 		/// <summary>The permission checks; GARRERIAMain, which runs the log-in, holds them.</summary>
 		internal virtual SecurityManager SecurityManager

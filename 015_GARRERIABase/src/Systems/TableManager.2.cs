@@ -29,6 +29,17 @@ namespace GARRERIA.Base.Systems
             return value == null || value == DBNull.Value ? string.Empty : value.ToString().Trim();
         }
 
+        /// <summary>
+        /// The table of a field reference written table.field (brackets dropped): "[Dm_Item].[ITEM_ID]"
+        /// gives "Dm_Item"; a name without a dot is the table itself; empty for an empty text.
+        /// </summary>
+        internal string ParseTableName(string name)
+        {
+            string text = (name ?? string.Empty).Replace("[", string.Empty).Replace("]", string.Empty).Trim();
+            int dot = text.IndexOf('.');
+            return dot >= 0 ? text.Substring(0, dot).Trim() : text;
+        }
+
         /// <summary>The text of code in the current language; code itself when it has none.</summary>
         internal string GetTranslatedGARRERIA(string code)
         {

@@ -299,7 +299,7 @@ namespace GARRERIA.Base.Utilities
         private const string VnPlain = "aaaaaaaaaaaaaaaaaeeeeeeeeeeeiiiiiooooooooooooooooouuuuuuuuuuuyyyyydAAAAAAAAAAAAAAAAAEEEEEEEEEEEIIIIIOOOOOOOOOOOOOOOOOUUUUUUUUUUUYYYYYD";
 
         /// <summary>Vietnamese text without its accents ("Nguyễn Văn A" gives "Nguyen Van A").</summary>
-        public static string ConvertStringVNtoEN(string text)
+        public static string ConvertStringVNtoEN(this string text)
         {
             if (string.IsNullOrEmpty(text))
                 return string.Empty;

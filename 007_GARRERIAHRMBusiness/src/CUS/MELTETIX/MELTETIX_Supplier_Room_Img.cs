@@ -5,7 +5,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
-using A = GARRERIA.Tools.EZ9;
 #endregion
 
 namespace GARRERIA.HRMBusiness.CUS.MELTETIX

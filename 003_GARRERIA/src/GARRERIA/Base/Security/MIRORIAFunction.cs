@@ -5,7 +5,7 @@ using System;
 namespace GARRERIA.Base.Security
 {
     [Serializable]
-    public class MIRORIAFunction
+    public partial class MIRORIAFunction
     {
         public string Name;
         public string FunctionGroupId;

@@ -14,6 +14,7 @@ using System.Web.Services.Protocols;
 
 using Microsoft.Practices.EnterpriseLibrary.Data;
 
+using GARRERIA.Base.OOService;
 
 using GARRERIA.Base.Systems;
 

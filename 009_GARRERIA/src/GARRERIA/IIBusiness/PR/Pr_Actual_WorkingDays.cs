@@ -245,7 +245,7 @@ namespace GARRERIA.IIBusiness.PR
                             }
                             else
                             {
-                                v_Row[v_FieldInfo.FieldName] = this.GARRERIAMain.GenerateNew.Generate(this.TableName, this.GARRERIAMain);
+                                v_Row[v_FieldInfo.FieldName] = this.GARRERIAMain.TableManager.GenerateNewId(this.TableName);
                             }
 
                             v_IdHasValue = true;

@@ -191,7 +191,7 @@ namespace GARRERIA.IIBusiness.LAND.Asset
                         }
                         else
                         {
-                            dr[f.FieldName] = GARRERIAMain.IdManager.New(this.TableName, GARRERIAMain);
+                            dr[f.FieldName] = GARRERIAMain.TableManager.GenerateNewId(this.TableName);
                         }
                         isIdDone = true;
 
