@@ -473,7 +473,7 @@ namespace GARRERIA.ReportBase
 			}
 			switch (Mode)
 			{	
-                case DataMode.EDIT:
+                case DataMode.DELETE:
                     groupHeader.Enabled = false;
                     groupBottom.Enabled = false;
                     grid.ViewGrid.OptionsBehavior.Editable = false;
@@ -530,7 +530,7 @@ namespace GARRERIA.ReportBase
                         GridContextMenu.LinksPersistInfo[i].Item.Enabled = false;
                     }
                     break;
-                // case DataMode.EDIT: repeats the label above (a switch takes it once), so this layout is not reached
+                case DataMode.EDIT:
                     groupHeader.Enabled = false;
                     groupBottom.Enabled = false;
                     grid.ViewGrid.OptionsBehavior.Editable = false;
@@ -626,7 +626,7 @@ namespace GARRERIA.ReportBase
                 subManager.DeleteData(p);
                 // Delete mode is set before UpdateInfo, so the screen takes the Delete layout
                 // unless the table is now empty, which forces New.
-                Mode = DataMode.EDIT;
+                Mode = DataMode.DELETE;
                 UpdateInfo();
             }
         }

@@ -13,5 +13,6 @@ namespace GARRERIA.Base.Classes
         NONE,
         AUTO,
         FACHANGED,
+        DELETE,
     }
 }
