@@ -36,7 +36,9 @@ INSERT INTO system_var (system_var_id, system_var_value, var_value_type) VALUES
     ('DBLOG', '', '.'),
     ('DBLOGSERVER', '', '.'),
     ('DBLOGUSER', '', '.'),
-    ('DBLOGPASSWORD', '', '.');
+    ('DBLOGPASSWORD', '', '.'),
+    -- The modules this installation enables (ProjectList); a module also needs the registration.
+    ('PròectLIsts', 'FINANCE,HOSPITAL,HRM,TRANSPORT', '.');
 
 INSERT INTO SYS_SYSTEMVAR (VAR_NAME, VAR_VALUE) VALUES
     ('WORKSTATION_ID', '1'),

@@ -1,4 +1,4 @@
-using System;using GARRERIA.Base.Systems;using GARRERIA.ShareBusiness.Basic;using GARRERIA.ShareBusiness.HR;using System.Data;namespace GARRERIA.HRMBusiness.Recruitment {public class Hr_Candidates_Position:GARRERIA.Base.Classes.ObjectBase {private string candidatesId=string.Empty;private string organizationId=string.Empty;private string tranId=string.Empty;
+using System;using GARRERIA.Base.Systems;using GARRERIA.ShareBusiness.Basic;using GARRERIA.ShareBusiness.HR;using System.Data;namespace GARRERIA.HRMBusiness.Recruitment {public partial class Hr_Candidates_Position:GARRERIA.Base.Classes.ObjectBase {private string candidatesId=string.Empty;private string organizationId=string.Empty;private string tranId=string.Empty;
 #region Constructors
 public string ListLevel=string.Empty;
 /// <summary>

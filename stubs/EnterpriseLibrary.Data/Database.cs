@@ -268,6 +268,12 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data
 			return new SqliteCommand(query);
 		}
 
+		/// <summary>The text that runs a stored procedure with the given parameters ("EXEC name @a, @b").</summary>
+		public string GetSqlCommand(string procedureName, params string[] parameterNames)
+		{
+			return "EXEC " + procedureName + " " + string.Join(", ", parameterNames);
+		}
+
 		/// <summary>
 		/// The text that reads table's columns and no row: verb, then what goes before the table
 		/// (selectFrom, e.g. "Distinct * From"), then the table and a Where that matches nothing.

@@ -18,7 +18,7 @@ namespace GARRERIA.HRMBusiness.ASM
 		/// This constructor shares the manager's DataSet and passes true to the base, while the
 		/// other constructors work without a manager.
 		/// </summary>
-		public Hr_Asset_Rq_Detail(GARRERIAMain ftsmain, DataSet ds, Hr_Asset_RqManage Manager) : base(ftsmain, ds, Manager, "HR_ASSET_RQ_DETAIL", true) 
+		public Hr_Asset_Rq_Detail(GARRERIAMain ftsmain, DataSet ds, Hr_Asset_RqManage Manager) : base(ftsmain, ds, "HR_ASSET_RQ_DETAIL", true) 
 		{  
 			LoadFields();
 		}

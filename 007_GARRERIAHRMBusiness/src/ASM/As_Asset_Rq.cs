@@ -67,36 +67,36 @@ namespace GARRERIA.HRMBusiness.ASM
         public override void LoadFields()
         {
             fieldCollection = new List<FieldInfo>();
-            fieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "KEY_CODE", System.Data.DbType.Decimal, 4));
-            fieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "SO_PHIEU_RQ", System.Data.DbType.String, 20));
-            fieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "NGAY_PHIEU_RQ", System.Data.DbType.DateTime, 7));
-            fieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "NGAY_TN", System.Data.DbType.DateTime, 7));
-            fieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "NGAY_DK_SD", System.Data.DbType.DateTime, 7));
-            fieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "NV_YEU_CAU", System.Data.DbType.String, 1500));
-            fieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "LY_DO_RQ", System.Data.DbType.String, 1500));
-            fieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "OFFICEID", System.Data.DbType.String, 8));
-            fieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "TILE_SD", System.Data.DbType.String, 1000));
-            fieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "LOAIDEXUAT", System.Data.DbType.Decimal, 4));
-            fieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "NGUOITAO", System.Data.DbType.String, 20));
-            fieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "NGUOIPD", System.Data.DbType.String, 20));
-            fieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "KETQUA", System.Data.DbType.String, 2000));
-            fieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "PD_STATUS", System.Data.DbType.Decimal, 4));
-            fieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "STATUS_NAME", System.Data.DbType.String, 20));
-            fieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "INV_RQ_TYPE", System.Data.DbType.Decimal, 4));
+            fieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "KEY_CODE", System.Data.DbType.Decimal));
+            fieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SO_PHIEU_RQ", System.Data.DbType.String));
+            fieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NGAY_PHIEU_RQ", System.Data.DbType.DateTime));
+            fieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NGAY_TN", System.Data.DbType.DateTime));
+            fieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NGAY_DK_SD", System.Data.DbType.DateTime));
+            fieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NV_YEU_CAU", System.Data.DbType.String));
+            fieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LY_DO_RQ", System.Data.DbType.String));
+            fieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OFFICEID", System.Data.DbType.String));
+            fieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TILE_SD", System.Data.DbType.String));
+            fieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LOAIDEXUAT", System.Data.DbType.Decimal));
+            fieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NGUOITAO", System.Data.DbType.String));
+            fieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NGUOIPD", System.Data.DbType.String));
+            fieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "KETQUA", System.Data.DbType.String));
+            fieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PD_STATUS", System.Data.DbType.Decimal));
+            fieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STATUS_NAME", System.Data.DbType.String));
+            fieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "INV_RQ_TYPE", System.Data.DbType.Decimal));
 
-            fieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "INV_TYPE_CATE", System.Data.DbType.Decimal, 4));
-            fieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "PR_KEY_INV_DETAIL", System.Data.DbType.Decimal, 4));
-            fieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "INV_RQ_NEW", System.Data.DbType.Decimal, 4));
+            fieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "INV_TYPE_CATE", System.Data.DbType.Decimal));
+            fieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY_INV_DETAIL", System.Data.DbType.Decimal));
+            fieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "INV_RQ_NEW", System.Data.DbType.Decimal));
 
-            fieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "PRICE", System.Data.DbType.Double, 8));
-            fieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "YEAR", System.Data.DbType.Decimal, 4));
-            fieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "PERIOD", System.Data.DbType.Decimal, 4));
-            fieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "PRANK", System.Data.DbType.Decimal, 4));
-            fieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "WH_OUT_TYPE", System.Data.DbType.Decimal, 4));
-            fieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "IS_COPYED", System.Data.DbType.Decimal, 4));
-            fieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "RQ_COPY_TYPE", System.Data.DbType.Decimal, 4));
-            fieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "COPY_INVOICE", System.Data.DbType.Decimal, 4));
-            fieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "COPYED", System.Data.DbType.Decimal, 4));
+            fieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PRICE", System.Data.DbType.Double));
+            fieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "YEAR", System.Data.DbType.Decimal));
+            fieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PERIOD", System.Data.DbType.Decimal));
+            fieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PRANK", System.Data.DbType.Decimal));
+            fieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "WH_OUT_TYPE", System.Data.DbType.Decimal));
+            fieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IS_COPYED", System.Data.DbType.Decimal));
+            fieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "RQ_COPY_TYPE", System.Data.DbType.Decimal));
+            fieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COPY_INVOICE", System.Data.DbType.Decimal));
+            fieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COPYED", System.Data.DbType.Decimal));
             // These names are left out of the field handling. They are not in fieldCollection and
             // are not selected by LoadData.
             ExcludedFieldList = "INV_TYPE_NAME;UNITNAME;KHONHAP;KHONHAP_NAME";

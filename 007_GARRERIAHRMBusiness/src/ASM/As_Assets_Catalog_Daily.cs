@@ -67,7 +67,7 @@ namespace GARRERIA.HRMBusiness.ASM
                     {
                         // Without the organization flag, rows are limited by the id filter and the
                         // org filter for the current user's organization and user id.
-                        fieldList = string.Format(@"{0} {1} {2} {3} {4} {5} {6}", fieldList, @"where", this.Condittion, @"and", GARRERIAMain.IdManager.GetIdFilter(this.TableNameOrig, this.GARRERIAMain.UserInfo.OrganizationID), @"and", this.GARRERIAMain.OrgManager.GetOrgFilter(this.TableNameOrig, this.GARRERIAMain.UserInfo.OrganizationID, this.GARRERIAMain.UserInfo.UserID));
+                        fieldList = string.Format(@"{0} {1} {2} {3} {4} {5} {6}", fieldList, @"where", this.Condittion, @"and", GARRERIAMain.IdManager.GetStringValue(this.TableNameOrig, this.GARRERIAMain.UserInfo.OrganizationID), @"and", this.GARRERIAMain.OrgManager.GetCodeValue(this.TableNameOrig, this.GARRERIAMain.UserInfo.OrganizationID, this.GARRERIAMain.UserInfo.UserID));
                     }
                 }
             }
@@ -77,7 +77,7 @@ namespace GARRERIA.HRMBusiness.ASM
             }
             else
             {
-                fieldList = string.Format(@"{0} {1} {2} {3} {4}", fieldList, @"where", GARRERIAMain.IdManager.GetIdFilter(this.TableNameOrig, this.GARRERIAMain.UserInfo.OrganizationID), @"and", this.GARRERIAMain.OrgManager.GetOrgFilter(this.TableNameOrig, this.GARRERIAMain.UserInfo.OrganizationID, this.GARRERIAMain.UserInfo.UserID));
+                fieldList = string.Format(@"{0} {1} {2} {3} {4}", fieldList, @"where", GARRERIAMain.IdManager.GetStringValue(this.TableNameOrig, this.GARRERIAMain.UserInfo.OrganizationID), @"and", this.GARRERIAMain.OrgManager.GetCodeValue(this.TableNameOrig, this.GARRERIAMain.UserInfo.OrganizationID, this.GARRERIAMain.UserInfo.UserID));
             }
             // This appends "and", which assumes a where clause already exists. With an empty
             // condition there is none, and the statement is malformed.

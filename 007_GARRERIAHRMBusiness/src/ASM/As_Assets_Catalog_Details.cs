@@ -116,7 +116,7 @@ namespace GARRERIA.HRMBusiness.ASM
                         // Without the organization filter, the caller's condition is combined with
                         // both the ID config clause and the organization config clause for the
                         // current user.
-                        sqlStr = sqlStr + " WHERE " + this.Condittion + " AND " + this.GARRERIAMain.IdManager.GetIdForConfig(this.TableNameOrig, this.GARRERIAMain.UserInfo.OrganizationID) + " AND " + this.GARRERIAMain.OrgManager.GetIdForConfig(this.TableNameOrig, this.GARRERIAMain.UserInfo.OrganizationID, this.GARRERIAMain.UserInfo.UserID);
+                        sqlStr = sqlStr + " WHERE " + this.Condittion + " AND " + this.GARRERIAMain.IdManager.GetStringValue(this.TableNameOrig, this.GARRERIAMain.UserInfo.OrganizationID) + " AND " + this.GARRERIAMain.OrgManager.GetCodeValue(this.TableNameOrig, this.GARRERIAMain.UserInfo.OrganizationID, this.GARRERIAMain.UserInfo.UserID);
                     }
                 }
             }
@@ -128,7 +128,7 @@ namespace GARRERIA.HRMBusiness.ASM
                 }
                 else
                 {
-                    sqlStr = sqlStr + " WHERE " + this.GARRERIAMain.IdManager.GetIdForConfig(this.TableNameOrig, this.GARRERIAMain.UserInfo.OrganizationID) + " AND " + this.GARRERIAMain.OrgManager.GetIdForConfig(this.TableNameOrig, this.GARRERIAMain.UserInfo.OrganizationID, this.GARRERIAMain.UserInfo.UserID);
+                    sqlStr = sqlStr + " WHERE " + this.GARRERIAMain.IdManager.GetStringValue(this.TableNameOrig, this.GARRERIAMain.UserInfo.OrganizationID) + " AND " + this.GARRERIAMain.OrgManager.GetCodeValue(this.TableNameOrig, this.GARRERIAMain.UserInfo.OrganizationID, this.GARRERIAMain.UserInfo.UserID);
                 }
             }
             

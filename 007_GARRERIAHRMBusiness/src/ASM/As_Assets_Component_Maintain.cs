@@ -7,7 +7,7 @@ using System.Data;
 
 namespace GARRERIA.HRMBusiness.ASM
 {
-    public class As_Assets_Component_Maintain : ObjectBase
+    public partial class As_Assets_Component_Maintain : ObjectBase
     {
         public string Assets_No = string.Empty;
         /// <summary>
@@ -33,19 +33,19 @@ namespace GARRERIA.HRMBusiness.ASM
         {
             FieldCollection = new List<FieldInfo>
             {
-                GARRERIAMain.FieldManager.AddField(TableName, "Maintain_Type_Code", DbType.String,255),
-                GARRERIAMain.FieldManager.AddField(TableName, "Assets_No", DbType.String,255),
-                GARRERIAMain.FieldManager.AddField(TableName, "Assets_Code", DbType.String,255),
-                GARRERIAMain.FieldManager.AddField(TableName, "Maintain_Code", DbType.String,255),
-                GARRERIAMain.FieldManager.AddField(TableName, "Maintain_Name", DbType.String,255),
-                GARRERIAMain.FieldManager.AddField(TableName, "Group_Code", DbType.String,255),
-                GARRERIAMain.FieldManager.AddField(TableName, "Group_Code_Old", DbType.String,255),
-                GARRERIAMain.FieldManager.AddField(TableName, "Description", DbType.String,255),
-                GARRERIAMain.FieldManager.AddField(TableName, "Develop_Applications", DbType.String,255),
-                GARRERIAMain.FieldManager.AddField(TableName, "Develop_Instructions", DbType.String,255),
-                GARRERIAMain.FieldManager.AddField(TableName, "Maintain_Note", DbType.String,255),
-                GARRERIAMain.FieldManager.AddField(TableName, "DataTableId", DbType.String,255),
-                GARRERIAMain.FieldManager.AddField(TableName, "Maintain_Type_ID", DbType.String,255),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Maintain_Type_Code", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Assets_No", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Assets_Code", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Maintain_Code", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Maintain_Name", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Group_Code", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Group_Code_Old", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Description", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Develop_Applications", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Develop_Instructions", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Maintain_Note", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DataTableId", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Maintain_Type_ID", DbType.String),
             };
 
             // An empty exclusion list means every field listed above is selected.

@@ -41,17 +41,17 @@ namespace GARRERIA.HRMBusiness.ASM
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.AddFieldInfo(TableName, ASM.BussinessConstant.AS_ASSETS_NO_FIELD, DbType.String, Convert.ToInt32("40")));
-            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.AddFieldInfo(TableName, ASM.BussinessConstant.DEP_AMOUNT_FIELD, DbType.Decimal, Convert.ToInt32("19")));
-            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.AddFieldInfo(TableName, ASM.BussinessConstant.YEAR_FIELD, DbType.Decimal, Convert.ToInt32("11")));
-            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.AddFieldInfo(TableName, ASM.BussinessConstant.MONTH_FIELD, DbType.Decimal, Convert.ToInt32("0")));
-            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.AddFieldInfo(TableName, ASM.BussinessConstant.DAY_STAR_FIELD, DbType.DateTime, Convert.ToInt32("7")));
-            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.AddFieldInfo(TableName, ASM.BussinessConstant.DAY_END_FIELD, DbType.DateTime, Convert.ToInt32("7")));
-            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.AddFieldInfo(TableName, ASM.BussinessConstant.DEP_TYPE_FIELD, DbType.Decimal, Convert.ToInt32("0")));
-            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.AddFieldInfo(TableName, ASM.BussinessConstant.UNIT_SHOW_ID_FIELD, DbType.String, Convert.ToInt32("255")));
-            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.AddFieldInfo(TableName, ASM.BussinessConstant.STATUS_FIELD, DbType.Decimal, Convert.ToInt32("0")));
-            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.AddFieldInfo(TableName, ASM.BussinessConstant.USED_FIELD, DbType.String, Convert.ToInt32("255")));
-            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.AddFieldInfo(TableName, ASM.BussinessConstant.DEPAREASURE_DAY_FIELD, DbType.DateTime, Convert.ToInt32("7")));
+            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, ASM.BussinessConstant.AS_ASSETS_NO_FIELD, DbType.String));
+            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, ASM.BussinessConstant.DEP_AMOUNT_FIELD, DbType.Decimal));
+            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, ASM.BussinessConstant.YEAR_FIELD, DbType.Decimal));
+            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, ASM.BussinessConstant.MONTH_FIELD, DbType.Decimal));
+            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, ASM.BussinessConstant.DAY_STAR_FIELD, DbType.DateTime));
+            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, ASM.BussinessConstant.DAY_END_FIELD, DbType.DateTime));
+            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, ASM.BussinessConstant.DEP_TYPE_FIELD, DbType.Decimal));
+            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, ASM.BussinessConstant.UNIT_SHOW_ID_FIELD, DbType.String));
+            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, ASM.BussinessConstant.STATUS_FIELD, DbType.Decimal));
+            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, ASM.BussinessConstant.USED_FIELD, DbType.String));
+            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, ASM.BussinessConstant.DEPAREASURE_DAY_FIELD, DbType.DateTime));
         }
 
         #endregion

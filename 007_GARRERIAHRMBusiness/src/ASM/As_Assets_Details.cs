@@ -111,7 +111,7 @@ namespace GARRERIA.HRMBusiness.ASM
                 {
                     // Without the object's own organisation filter, rows are limited both to the
                     // user's organisation ID list and to the organisations this user may see.
-                    strCondition = UnitilityManager.StringManager.Builder(new string[] { strCondition, "", Condittion, " AND ", GARRERIAMain.IdManager.CreateInList(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID), " AND ", GARRERIAMain.OrgManager.CreateOrgList(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID, GARRERIAMain.UserInfo.UserID) });
+                    strCondition = UnitilityManager.StringManager.Builder(new string[] { strCondition, "", Condittion, " AND ", GARRERIAMain.IdManager.GetStringValue(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID), " AND ", GARRERIAMain.OrgManager.GetCodeValue(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID, GARRERIAMain.UserInfo.UserID) });
                 }
             }
             else
@@ -122,7 +122,7 @@ namespace GARRERIA.HRMBusiness.ASM
                 }
                 else
                 {
-                    strCondition = UnitilityManager.StringManager.Builder(new string[] { strCondition, "", GARRERIAMain.IdManager.CreateInList(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID), " AND ", GARRERIAMain.OrgManager.CreateOrgList(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID, GARRERIAMain.UserInfo.UserID) });
+                    strCondition = UnitilityManager.StringManager.Builder(new string[] { strCondition, "", GARRERIAMain.IdManager.GetStringValue(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID), " AND ", GARRERIAMain.OrgManager.GetCodeValue(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID, GARRERIAMain.UserInfo.UserID) });
                 }
             }
 

@@ -79,25 +79,25 @@ namespace GARRERIA.HRMBusiness.ASM
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-        	FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "keyrow", DbType.Int64, Enums.IsPrimaryKey.Yes, Enums.IsNullable.No));
-        	FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "assets_no", DbType.String, Enums.IsPrimaryKey.No, Enums.IsNullable.Yes));
-        	FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "assets_name", DbType.String, Enums.IsPrimaryKey.No, Enums.IsNullable.Yes));
-        	FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "maintenance_date", DbType.DateTime, Enums.IsPrimaryKey.No, Enums.IsNullable.Yes));
-        	FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "employee_code", DbType.String, Enums.IsPrimaryKey.No, Enums.IsNullable.Yes));
-        	FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "employee_name", DbType.String, Enums.IsPrimaryKey.No, Enums.IsNullable.Yes));
-        	FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "contents", DbType.String, Enums.IsPrimaryKey.No, Enums.IsNullable.Yes));
-        	FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "comments", DbType.String, Enums.IsPrimaryKey.No, Enums.IsNullable.Yes));
-        	FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "status", DbType.String, Enums.IsPrimaryKey.No, Enums.IsNullable.Yes));
-        	FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "type_code", DbType.String, Enums.IsPrimaryKey.No, Enums.IsNullable.Yes));
-        	FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "category_code", DbType.String, Enums.IsPrimaryKey.No, Enums.IsNullable.Yes));
-        	FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "model_code", DbType.String, Enums.IsPrimaryKey.No, Enums.IsNullable.Yes));
-        	FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "work_site_code", DbType.String, Enums.IsPrimaryKey.No, Enums.IsNullable.Yes));
-        	FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "supplier_code", DbType.String, Enums.IsPrimaryKey.No, Enums.IsNullable.Yes));
-        	FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "provider_code", DbType.String, Enums.IsPrimaryKey.No, Enums.IsNullable.Yes));
-        	FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "technician_name", DbType.String, Enums.IsPrimaryKey.No, Enums.IsNullable.Yes));
-        	FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "provider_name", DbType.String, Enums.IsPrimaryKey.No, Enums.IsNullable.Yes));
-        	FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "day_type", DbType.String, Enums.IsPrimaryKey.No, Enums.IsNullable.Yes));
-        	FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "day_count", DbType.Int16, Enums.IsPrimaryKey.No, Enums.IsNullable.Yes));
+        	FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "keyrow", DbType.Int64));
+        	FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "assets_no", DbType.String));
+        	FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "assets_name", DbType.String));
+        	FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "maintenance_date", DbType.DateTime));
+        	FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "employee_code", DbType.String));
+        	FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "employee_name", DbType.String));
+        	FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "contents", DbType.String));
+        	FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "comments", DbType.String));
+        	FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "status", DbType.String));
+        	FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "type_code", DbType.String));
+        	FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "category_code", DbType.String));
+        	FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "model_code", DbType.String));
+        	FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "work_site_code", DbType.String));
+        	FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "supplier_code", DbType.String));
+        	FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "provider_code", DbType.String));
+        	FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "technician_name", DbType.String));
+        	FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "provider_name", DbType.String));
+        	FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "day_type", DbType.String));
+        	FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "day_count", DbType.Int16));
 			// Loại trừ các fields có defaul_value
          	ExcludedFieldList = "keyrow";
         }

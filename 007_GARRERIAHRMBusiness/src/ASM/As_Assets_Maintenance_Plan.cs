@@ -114,10 +114,10 @@ namespace GARRERIA.HRMBusiness.ASM
                 // planned. The two joins to asset_catalog_maintain bring in is_month and by_year
                 // for the asset's registered catalog and for the catalog row's own catalog.
                 string selectCatalog = "SELECT a.*, t1.is_month, t2.by_year FROM assets_catalog a LEFT JOIN assets_register t ON t.assets_no = a.assets_no LEFT JOIN asset_catalog_maintain t1 ON t1.assets_catalog_id = t.assets_asset_catalog_id LEFT JOIN asset_catalog_maintain t2 ON t2.assets_catalog_id = a.assets_asset_catalog_id WHERE a.pre_maintenance_date <= ";
-                string sqlCommand = Functions.BuildString(new object[] { selectCatalog, base.GARRERIAMain.DbMain.BuildParameterName("year_end") });
+                string sqlCommand = Functions.BuildString(new string[] { selectCatalog, base.GARRERIAMain.DbMain.BuildParameterName("year_end") });
                 if (asset_no.Length > 0)
                 {
-                    sqlCommand = Functions.BuildString(new object[] { selectCatalog, base.GARRERIAMain.DbMain.BuildParameterName("year_end"), " AND a.assets_no = ", base.GARRERIAMain.DbMain.BuildParameterName("assets_no") });
+                    sqlCommand = Functions.BuildString(new string[] { selectCatalog, base.GARRERIAMain.DbMain.BuildParameterName("year_end"), " AND a.assets_no = ", base.GARRERIAMain.DbMain.BuildParameterName("assets_no") });
                     dbCommandWrapper = base.GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
                     base.GARRERIAMain.DbMain.AddInParameter(dbCommandWrapper, "year_end", DbType.DateTime, dayEnd);
                     base.GARRERIAMain.DbMain.AddInParameter(dbCommandWrapper, "assets_no", DbType.AnsiString, asset_no);
@@ -134,17 +134,17 @@ namespace GARRERIA.HRMBusiness.ASM
                 if (this.DataTable != null)
                 {
                     if (asset_no.Length > 0)
-                        base.DeleteAllWithFilter(Functions.BuildString(new object[] { "status <> 'Ho' and assets_no = '", asset_no.Replace("'", "''"), "'" }));
+                        base.DeleteAllWithFilter(Functions.BuildString(new string[] { "status <> 'Ho' and assets_no = '", asset_no.Replace("'", "''"), "'" }));
                     else
                         base.DeleteAll();
                 }
                 // Maintenance types in force on 1 Jan of Year that are not monthly. When one
                 // exists for an asset, its frequency and recurring override the defaults on the
                 // generated rows.
-                sqlCommand = Functions.BuildString(new object[] { "SELECT * FROM assets_maintenance_type WHERE (is_month IS NULL OR is_month = 'false' OR is_month = 0) AND from_date <= ", base.GARRERIAMain.DbMain.BuildParameterName("year_start"), " AND end_date >= ", base.GARRERIAMain.DbMain.BuildParameterName("year_start") });
+                sqlCommand = Functions.BuildString(new string[] { "SELECT * FROM assets_maintenance_type WHERE (is_month IS NULL OR is_month = 'false' OR is_month = 0) AND from_date <= ", base.GARRERIAMain.DbMain.BuildParameterName("year_start"), " AND end_date >= ", base.GARRERIAMain.DbMain.BuildParameterName("year_start") });
                 if (asset_no.Length > 0)
                 {
-                    sqlCommand = Functions.BuildString(new object[] { "SELECT * FROM assets_maintenance_type t WHERE (t.is_month IS NULL OR t.is_month = 'false' OR t.is_month = 0) AND t.from_date <= ", base.GARRERIAMain.DbMain.BuildParameterName("year_start"), " AND t.end_date >= ", base.GARRERIAMain.DbMain.BuildParameterName("year_start"), " AND t.assets_no = ", base.GARRERIAMain.DbMain.BuildParameterName("assets_no") });
+                    sqlCommand = Functions.BuildString(new string[] { "SELECT * FROM assets_maintenance_type t WHERE (t.is_month IS NULL OR t.is_month = 'false' OR t.is_month = 0) AND t.from_date <= ", base.GARRERIAMain.DbMain.BuildParameterName("year_start"), " AND t.end_date >= ", base.GARRERIAMain.DbMain.BuildParameterName("year_start"), " AND t.assets_no = ", base.GARRERIAMain.DbMain.BuildParameterName("assets_no") });
                     dbCommandWrapper = base.GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
                     base.GARRERIAMain.DbMain.AddInParameter(dbCommandWrapper, "year_start", DbType.DateTime, dayStart);
                     base.GARRERIAMain.DbMain.AddInParameter(dbCommandWrapper, "assets_no", DbType.AnsiString, asset_no);
@@ -161,10 +161,10 @@ namespace GARRERIA.HRMBusiness.ASM
                 // The rows come back newest first, and table3 is keyed on assets_no.
                 // Rows.Find(assets_no) therefore yields one log row per asset, and its from_date
                 // is the anchor for the catch-up loop.
-                sqlCommand = Functions.BuildString(new object[] { "SELECT * FROM assets_maintenance_log a WHERE a.from_date >= ", base.GARRERIAMain.DbMain.BuildParameterName("year_start"), " AND a.from_date <= ", base.GARRERIAMain.DbMain.BuildParameterName("year_end"), " ORDER BY a.from_date DESC" });
+                sqlCommand = Functions.BuildString(new string[] { "SELECT * FROM assets_maintenance_log a WHERE a.from_date >= ", base.GARRERIAMain.DbMain.BuildParameterName("year_start"), " AND a.from_date <= ", base.GARRERIAMain.DbMain.BuildParameterName("year_end"), " ORDER BY a.from_date DESC" });
                 if (asset_no.Length > 0)
                 {
-                    sqlCommand = Functions.BuildString(new object[] { "SELECT * FROM assets_maintenance_log a WHERE a.from_date >= ", base.GARRERIAMain.DbMain.BuildParameterName("year_start"), " AND a.from_date <= ", base.GARRERIAMain.DbMain.BuildParameterName("year_end"), " AND a.assets_no = ", base.GARRERIAMain.DbMain.BuildParameterName("assets_no"), " ORDER BY a.from_date DESC" });
+                    sqlCommand = Functions.BuildString(new string[] { "SELECT * FROM assets_maintenance_log a WHERE a.from_date >= ", base.GARRERIAMain.DbMain.BuildParameterName("year_start"), " AND a.from_date <= ", base.GARRERIAMain.DbMain.BuildParameterName("year_end"), " AND a.assets_no = ", base.GARRERIAMain.DbMain.BuildParameterName("assets_no"), " ORDER BY a.from_date DESC" });
                     dbCommandWrapper = base.GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
                     // The log window is the previous calendar year, not Year itself. Only an asset
                     // maintained last year gets its start date re-anchored by the catch-up loop
@@ -616,7 +616,7 @@ namespace GARRERIA.HRMBusiness.ASM
             }
             else
             {
-                sqlCommand = Functions.BuildString(new object[] { "SELECT * FROM assets_maintence_plan WHERE (is_month = 'false' or is_month = '0') AND (pre_maintenance_date >= ",
+                sqlCommand = Functions.BuildString(new string[] { "SELECT * FROM assets_maintence_plan WHERE (is_month = 'false' or is_month = '0') AND (pre_maintenance_date >= ",
                     base.GARRERIAMain.DbMain.BuildParameterName("StartDate"), " AND pre_maintenance_date <= ",
                     base.GARRERIAMain.DbMain.BuildParameterName("EndDate"), ")" });
             }
@@ -624,9 +624,9 @@ namespace GARRERIA.HRMBusiness.ASM
             // on the plan table.
             if (this.Condittion.Length > 0)
             {
-                sqlCommand = Functions.BuildString(new object[] { sqlCommand, " AND ", this.Condittion });
+                sqlCommand = Functions.BuildString(new string[] { sqlCommand, " AND ", this.Condittion });
             }
-            sqlCommand = Functions.BuildString(new object[] { sqlCommand, " order by pre_maintenance_date asc" });
+            sqlCommand = Functions.BuildString(new string[] { sqlCommand, " order by pre_maintenance_date asc" });
             if (this.DataTable != null)
             {
                 // The table is cleared rather than replaced, so bindings to the existing DataTable
@@ -660,7 +660,7 @@ namespace GARRERIA.HRMBusiness.ASM
 
         public void LoadDataCus(string assets_no, string assets_catalog_id)
         {
-            string sqlCommand = Functions.BuildString(new object[] { "SELECT * FROM assets_maintence_plan WHERE assets_no = ",
+            string sqlCommand = Functions.BuildString(new string[] { "SELECT * FROM assets_maintence_plan WHERE assets_no = ",
                 base.GARRERIAMain.DbMain.BuildParameterName("assets_no"), " and assets_catalog_id = ",
                 base.GARRERIAMain.DbMain.BuildParameterName("assets_catalog_id"), " order by start_date"
             });
@@ -677,7 +677,7 @@ namespace GARRERIA.HRMBusiness.ASM
 
         public void LoadDataYearCus(string assets_no, string assets_catalog_id)
         {
-            string sqlCommand = Functions.BuildString(new object[] { "SELECT * FROM assets_maintence_plan WHERE assets_no = ",
+            string sqlCommand = Functions.BuildString(new string[] { "SELECT * FROM assets_maintence_plan WHERE assets_no = ",
                 base.GARRERIAMain.DbMain.BuildParameterName("assets_no"), " and assets_catalog_id = ",
                 base.GARRERIAMain.DbMain.BuildParameterName("assets_catalog_id"), " ORDER BY [year], start_date"
             });
@@ -710,10 +710,10 @@ namespace GARRERIA.HRMBusiness.ASM
 
         public void LoadDataByYear(DateTime start_date, DateTime endDate)
         {
-            string sqlCommand = Functions.BuildString(new object[] { "SELECT a1.* FROM assets_maintence_plan a1 LEFT JOIN assets_register a on a1.assets_no = a.assets_no WHERE (a1.from_date >= ",
+            string sqlCommand = Functions.BuildString(new string[] { "SELECT a1.* FROM assets_maintence_plan a1 LEFT JOIN assets_register a on a1.assets_no = a.assets_no WHERE (a1.from_date >= ",
                 base.GARRERIAMain.DbMain.BuildParameterName("StartDate"), " AND a1.end_date <= ",
                 base.GARRERIAMain.DbMain.BuildParameterName("EndDate"), ")" });
-            sqlCommand = Functions.BuildString(new object[] { sqlCommand, " order by assets_no, from_date" });
+            sqlCommand = Functions.BuildString(new string[] { sqlCommand, " order by assets_no, from_date" });
             if (this.DataTable != null)
             {
                 this.DataTable.Clear();
@@ -731,7 +731,7 @@ namespace GARRERIA.HRMBusiness.ASM
         /// </summary>
         public void LoadDataLogByPr_key(string pr_key_month)
         {
-            string sqlCommand = Functions.BuildString(new object[] { "SELECT * FROM assets_maintenance_log WHERE pr_key_month = ", base.GARRERIAMain.DbMain.BuildParameterName("pr_key_month") });
+            string sqlCommand = Functions.BuildString(new string[] { "SELECT * FROM assets_maintenance_log WHERE pr_key_month = ", base.GARRERIAMain.DbMain.BuildParameterName("pr_key_month") });
             if (this.DataTable != null)
             {
                 this.DataTable.Clear();
@@ -747,7 +747,7 @@ namespace GARRERIA.HRMBusiness.ASM
         /// </summary>
         public override void LoadDataByID(object idvalue)
         {
-            string sqlCommand = Functions.BuildString(new object[] { "SELECT * FROM assets_register WHERE ",
+            string sqlCommand = Functions.BuildString(new string[] { "SELECT * FROM assets_register WHERE ",
                 this.IdField, " = ", base.GARRERIAMain.DbMain.BuildParameterName(this.IdField) });
             if (this.DataTable != null)
             {
@@ -786,7 +786,7 @@ namespace GARRERIA.HRMBusiness.ASM
         {
             DateTime dayStart = Functions.DayStartOfMonth(1, Year);
             DateTime dayEnd = Functions.DayEndOfMonth(12, Year);
-            string sqlCommand = Functions.BuildString(new object[] { "select * from assets_maintence_plan where [by] = '",
+            string sqlCommand = Functions.BuildString(new string[] { "select * from assets_maintence_plan where [by] = '",
                 Asset_Maintain_Type.BY_YEAR, "' and from_date >= @start_date and from_date <= @endDate"
             });
             if (this.DataTable != null)
@@ -859,7 +859,7 @@ namespace GARRERIA.HRMBusiness.ASM
                     "') OR (a.to_date BETWEEN '",
                     this.StartDate.ToString("yyyy-MM-dd"), "' AND '", this.EndDate.ToString("yyyy-MM-dd"),
                     "') ORDER BY code_id" };
-                string str = GARRERIA.Base.Utilities.Strings.BuildString(strArray);
+                string str = GARRERIA.Base.Utilities.Functions.BuildString(strArray);
                 DataTable table11 = base.GARRERIAMain.TableManager.LoadTableByCommand(base.DataSet, As_Assets_Catalog_Status.TABLE_NAME, As_Rotation_Assets_Status_Manager.Field.STATUS, As_Assets_Status.Field.STATUS_NAME, str);
             }
             if (base.DataSet.Tables.IndexOf(Maintain_Type.TABLE_NAME) < 0)
@@ -910,7 +910,7 @@ namespace GARRERIA.HRMBusiness.ASM
                 "') OR (a.to_date BETWEEN '",
                 this.StartDate.ToString("yyyy-MM-dd"), "' AND '", this.EndDate.ToString("yyyy-MM-dd"),
                 "') ORDER BY code_id" };
-            string sqlCommand = GARRERIA.Base.Utilities.Strings.BuildString(texts);
+            string sqlCommand = GARRERIA.Base.Utilities.Functions.BuildString(texts);
             DataTable table = base.GARRERIAMain.TableManager.LoadTableByCommand(base.DataSet, As_Assets_Catalog_Status.TABLE_NAME, "status", As_Assets_Status.Field.STATUS_NAME, sqlCommand);
         }
 

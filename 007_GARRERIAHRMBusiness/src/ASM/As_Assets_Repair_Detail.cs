@@ -39,25 +39,25 @@ namespace GARRERIA.HRMBusiness.ASM
         {
             FieldCollection = new List<FieldInfo>();
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNew(TableName, "fr_key", DbType.String, 50, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNew(TableName, "description", DbType.String, 4000, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNew(TableName, "note", DbType.String, 4000, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNew(TableName, "contact_name", DbType.String, 255, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNew(TableName, "contact_tel", DbType.String, 255, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNew(TableName, "contact_fax", DbType.String, 255, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNew(TableName, "contact_address", DbType.String, 255, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNew(TableName, "company", DbType.String, 255, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNew(TableName, "re_date", DbType.DateTime, 0, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNew(TableName, "exp_date", DbType.DateTime, 0, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNew(TableName, "act_date", DbType.DateTime, 0, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNew(TableName, "repair_status", DbType.String, 50, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNew(TableName, "created_by", DbType.String, 255, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNew(TableName, "created_date", DbType.DateTime, 0, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNew(TableName, "repair_code", DbType.String, 255, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNew(TableName, "repair_class", DbType.String, 50, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNew(TableName, "staff_code", DbType.String, 255, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNew(TableName, "department_code", DbType.String, 255, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNew(TableName, "line_number", DbType.Decimal, 0, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "fr_key", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "description", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "note", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "contact_name", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "contact_tel", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "contact_fax", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "contact_address", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "company", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "re_date", DbType.DateTime));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "exp_date", DbType.DateTime));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "act_date", DbType.DateTime));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "repair_status", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "created_by", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "created_date", DbType.DateTime));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "repair_code", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "repair_class", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "staff_code", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "department_code", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "line_number", DbType.Decimal));
 
 
             // These fields stay in FieldCollection but are listed as excluded; the list is a

@@ -76,36 +76,36 @@ namespace GARRERIA.HRMBusiness.ASM
             this.FieldCollection = new List<FieldInfo>();
             // The length 2147483647 is int.MaxValue, so no length limit is applied to these text
             // columns.
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.FieldInfoDB(TableName, "Assets_No", DbType.String, 2147483647,AllowNull:true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.FieldInfoDB(TableName, "Software_No", DbType.String, 2147483647,AllowNull:true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.FieldInfoDB(TableName, "Software_Code", DbType.String, 2147483647,AllowNull:true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.FieldInfoDB(TableName, "Software_Title", DbType.String, 2147483647,AllowNull:true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.FieldInfoDB(TableName, "Software_Name", DbType.String, 2147483647,AllowNull:true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.FieldInfoDB(TableName, "Software_Type", DbType.String, 2147483647,AllowNull:true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.FieldInfoDB(TableName, "Software_Version", DbType.String, 2147483647,AllowNull:true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.FieldInfoDB(TableName, "Supplier_Partner_No", DbType.String, 2147483647,AllowNull:true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.FieldInfoDB(TableName, "Purchase_No", DbType.String, 2147483647,AllowNull:true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.FieldInfoDB(TableName, "Delivery_Date", DbType.String, 2147483647,AllowNull:true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.FieldInfoDB(TableName, "Valid_Date_Period", DbType.String, 2147483647,AllowNull:true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.FieldInfoDB(TableName, "License_No", DbType.String, 2147483647,AllowNull:true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.FieldInfoDB(TableName, "License_Key", DbType.String, 2147483647,AllowNull:true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.FieldInfoDB(TableName, "Hotline", DbType.String, 2147483647,AllowNull:true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.FieldInfoDB(TableName, "Email", DbType.String, 2147483647,AllowNull:true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.FieldInfoDB(TableName, "Notes", DbType.String, 2147483647,AllowNull:true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.FieldInfoDB(TableName, "Note1", DbType.String, 2147483647,AllowNull:true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.FieldInfoDB(TableName, "Note2", DbType.String, 2147483647,AllowNull:true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.FieldInfoDB(TableName, "Note3", DbType.String, 2147483647,AllowNull:true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.FieldInfoDB(TableName, "Note4", DbType.String, 2147483647,AllowNull:true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.FieldInfoDB(TableName, "Note5", DbType.String, 2147483647,AllowNull:true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.FieldInfoDB(TableName, "Note6", DbType.String, 2147483647,AllowNull:true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.FieldInfoDB(TableName, "Note7", DbType.String, 2147483647,AllowNull:true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.FieldInfoDB(TableName, "Note8", DbType.String, 2147483647,AllowNull:true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.FieldInfoDB(TableName, "Note9", DbType.String, 2147483647,AllowNull:true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.FieldInfoDB(TableName, "Note10", DbType.String, 2147483647,AllowNull:true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Assets_No", DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Software_No", DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Software_Code", DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Software_Title", DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Software_Name", DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Software_Type", DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Software_Version", DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Supplier_Partner_No", DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Purchase_No", DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Delivery_Date", DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Valid_Date_Period", DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "License_No", DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "License_Key", DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Hotline", DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Email", DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Notes", DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Note1", DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Note2", DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Note3", DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Note4", DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Note5", DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Note6", DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Note7", DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Note8", DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Note9", DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Note10", DbType.String));
             // Only these two audit columns are typed. Every other field, including the dates, is
             // held as a string.
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.FieldInfoDB(TableName, "InsertedDatetime", DbType.DateTime, 2147483647,AllowNull:true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.FieldInfoDB(TableName, "InsertedUserID", DbType.Int32, 2147483647,AllowNull:true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "InsertedDatetime", DbType.DateTime));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "InsertedUserID", DbType.Int32));
             // An empty exclusion list means every registered field takes part.
             this.ExcludedFieldList = "";
         }

@@ -156,7 +156,7 @@ public class As_Assets_Temp : GARRERIA.Base.Classes.ObjectBase
                 // organization condition and the organization and user access condition. Both use
                 // the current user's organization, and the second also uses the user ID, so the
                 // rows returned depend on who is logged in.
-                condition =string.Concat(condition , " AND ", Condittion,  " AND ", GARRERIAMain.IdManager.GetConditionByOrgFilter(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID)," AND ", GARRERIAMain.OrgManager.GetConditionWithOrg(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID, GARRERIAMain.UserInfo.UserID));
+                condition =string.Concat(condition , " AND ", Condittion,  " AND ", GARRERIAMain.IdManager.GetStringValue(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID)," AND ", GARRERIAMain.OrgManager.GetCodeValue(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID, GARRERIAMain.UserInfo.UserID));
                 }
 			}
 			else
@@ -168,7 +168,7 @@ public class As_Assets_Temp : GARRERIA.Base.Classes.ObjectBase
                 }
                 else
                 {
-                condition =string.Concat(condition , " AND ", GARRERIAMain.IdManager.GetConditionByOrgFilter(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID), " AND ", GARRERIAMain.OrgManager.GetConditionWithOrg(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID, GARRERIAMain.UserInfo.UserID));
+                condition =string.Concat(condition , " AND ", GARRERIAMain.IdManager.GetStringValue(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID), " AND ", GARRERIAMain.OrgManager.GetCodeValue(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID, GARRERIAMain.UserInfo.UserID));
                 }
 			// When IdField is set, it narrows the load to the matching record on top of the access
 			// conditions.

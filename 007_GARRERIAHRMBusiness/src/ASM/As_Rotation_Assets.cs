@@ -80,7 +80,7 @@ namespace GARRERIA.HRMBusiness.ASM
                 }
                 else
                 {
-                    strCommandText = strCommandText + " WHERE " + this.Condittion + " AND " + GARRERIAMain.IdManager.GetStringValue(this.TableNameOrig, GARRERIAMain.UserInfo.OrganizationID) + " AND " + GARRERIAMain.OrgManager.GetId(this.TableNameOrig, GARRERIAMain.UserInfo.OrganizationID, GARRERIAMain.UserInfo.UserID);
+                    strCommandText = strCommandText + " WHERE " + this.Condittion + " AND " + GARRERIAMain.IdManager.GetStringValue(this.TableNameOrig, GARRERIAMain.UserInfo.OrganizationID) + " AND " + GARRERIAMain.OrgManager.GetCodeValue(this.TableNameOrig, GARRERIAMain.UserInfo.OrganizationID, GARRERIAMain.UserInfo.UserID);
                 }
             }
             else
@@ -91,7 +91,7 @@ namespace GARRERIA.HRMBusiness.ASM
                 }
                 else
                 {
-                    strCommandText = strCommandText + " WHERE " + GARRERIAMain.IdManager.GetStringValue(this.TableNameOrig, GARRERIAMain.UserInfo.OrganizationID) + " AND " + GARRERIAMain.OrgManager.GetId(this.TableNameOrig, GARRERIAMain.UserInfo.OrganizationID, GARRERIAMain.UserInfo.UserID);
+                    strCommandText = strCommandText + " WHERE " + GARRERIAMain.IdManager.GetStringValue(this.TableNameOrig, GARRERIAMain.UserInfo.OrganizationID) + " AND " + GARRERIAMain.OrgManager.GetCodeValue(this.TableNameOrig, GARRERIAMain.UserInfo.OrganizationID, GARRERIAMain.UserInfo.UserID);
                 }
             }
             // Every branch above has already added a WHERE clause, so the id filter can always be

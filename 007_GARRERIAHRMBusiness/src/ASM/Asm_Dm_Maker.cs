@@ -62,62 +62,17 @@ namespace GARRERIA.HRMBusiness.ASM
             // ID and Name pass Number_Yes parsed as an integer compared to zero, while the audit
             // fields pass Number_No; the two flag arguments therefore differ between these groups.
             // int.Parse throws if the constant is not numeric.
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(
-                    TableName,
-                    "ID",
-                    DbType.String,
-                    int.Parse(BusinessConstant.Data_YesNo_Number.Number_Yes) == 0,
-                    int.Parse(BusinessConstant.Data_YesNo_Number.Number_Yes) == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(
-                    TableName,
-                    "Name",
-                    DbType.String,
-                    int.Parse(BusinessConstant.Data_YesNo_Number.Number_Yes) == 0,
-                    int.Parse(BusinessConstant.Data_YesNo_Number.Number_Yes) == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(
-                    TableName,
-                    "Creer_User",
-                    DbType.String,
-                    int.Parse(BusinessConstant.Data_YesNo_Number.Number_No) == 0,
-                    int.Parse(BusinessConstant.Data_YesNo_Number.Number_No) == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(
-                    TableName,
-                    "Creer_Date",
-                    DbType.String,
-                    int.Parse(BusinessConstant.Data_YesNo_Number.Number_No) == 0,
-                    int.Parse(BusinessConstant.Data_YesNo_Number.Number_No) == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(
-                    TableName,
-                    "Update_User",
-                    DbType.String,
-                    int.Parse(BusinessConstant.Data_YesNo_Number.Number_No) == 0,
-                    int.Parse(BusinessConstant.Data_YesNo_Number.Number_No) == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(
-                    TableName,
-                    "Update_Date",
-                    DbType.String,
-                    int.Parse(BusinessConstant.Data_YesNo_Number.Number_No) == 0,
-                    int.Parse(BusinessConstant.Data_YesNo_Number.Number_No) == 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ID", DbType.String, int.Parse(BusinessConstant.Data_YesNo_Number.Number_Yes) == 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Name", DbType.String, int.Parse(BusinessConstant.Data_YesNo_Number.Number_Yes) == 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Creer_User", DbType.String, int.Parse(BusinessConstant.Data_YesNo_Number.Number_No) == 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Creer_Date", DbType.String, int.Parse(BusinessConstant.Data_YesNo_Number.Number_No) == 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Update_User", DbType.String, int.Parse(BusinessConstant.Data_YesNo_Number.Number_No) == 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Update_Date", DbType.String, int.Parse(BusinessConstant.Data_YesNo_Number.Number_No) == 0));
             // Record_Status is the only Int32 field and OrderIndex the only Decimal one; all other
             // columns, including the date columns, are declared as strings.
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(
-                    TableName,
-                    "Record_Status",
-                    DbType.Int32,
-                    int.Parse(BusinessConstant.Data_YesNo_Number.Number_No) == 0,
-                    int.Parse(BusinessConstant.Data_YesNo_Number.Number_No) == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(
-                    TableName,
-                    "Note",
-                    DbType.String,
-                    int.Parse(BusinessConstant.Data_YesNo_Number.Number_No) == 0,
-                    int.Parse(BusinessConstant.Data_YesNo_Number.Number_No) == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(
-                    TableName,
-                    "OrderIndex",
-                    DbType.Decimal,
-                    int.Parse(BusinessConstant.Data_YesNo_Number.Number_No) == 0,
-                    int.Parse(BusinessConstant.Data_YesNo_Number.Number_No) == 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Record_Status", DbType.Int32, int.Parse(BusinessConstant.Data_YesNo_Number.Number_No) == 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Note", DbType.String, int.Parse(BusinessConstant.Data_YesNo_Number.Number_No) == 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OrderIndex", DbType.Decimal, int.Parse(BusinessConstant.Data_YesNo_Number.Number_No) == 0));
         }
     }
 }

@@ -3,6 +3,6 @@ namespace GARRERIA.HRMBusiness.ASM
 {
 	internal static partial class CONTROL_TEXT_DEFAULT
 	{
-		public const string Decimal_Maxlength = "Decimal_Maxlength";
+		public const int Decimal_Maxlength = 0;
 	}
 }

@@ -83,8 +83,8 @@ namespace GARRERIA.HRMBusiness.ASM
                     // Without IsOrganizationFilter, rows are limited by the organization ID field
                     // and the record-owner field for the current user.
                     sqlText = string.Format("{0} WHERE {1} {2} {3} {4} {5} ", sqlText, Condittion, Constant.SQL_AndOperation,
-                    GARRERIAMain.IdManager.GetOrganizationIDFieldName(this.TableNameOrig, GARRERIAMain.UserInfo.OrganizationID),
-                    Constant.SQL_AndOperation, GARRERIAMain.OrgManager.GetFkRecordFieldName(this.TableNameOrig, GARRERIAMain.UserInfo.OrganizationID, GARRERIAMain.UserInfo.UserID));
+                    GARRERIAMain.IdManager.GetStringValue(this.TableNameOrig, GARRERIAMain.UserInfo.OrganizationID),
+                    Constant.SQL_AndOperation, GARRERIAMain.OrgManager.GetCodeValue(this.TableNameOrig, GARRERIAMain.UserInfo.OrganizationID, GARRERIAMain.UserInfo.UserID));
                 }
 
             }
@@ -98,8 +98,8 @@ namespace GARRERIA.HRMBusiness.ASM
                 {
 
                     sqlText = string.Format("{0} WHERE {1} {2} {3} ", sqlText,
-                    GARRERIAMain.IdManager.GetOrganizationIDFieldName(this.TableNameOrig, GARRERIAMain.UserInfo.OrganizationID),
-                    Constant.SQL_AndOperation, GARRERIAMain.OrgManager.GetFkRecordFieldName(this.TableNameOrig, GARRERIAMain.UserInfo.OrganizationID, GARRERIAMain.UserInfo.UserID));
+                    GARRERIAMain.IdManager.GetStringValue(this.TableNameOrig, GARRERIAMain.UserInfo.OrganizationID),
+                    Constant.SQL_AndOperation, GARRERIAMain.OrgManager.GetCodeValue(this.TableNameOrig, GARRERIAMain.UserInfo.OrganizationID, GARRERIAMain.UserInfo.UserID));
                 }
             }
 

@@ -46,12 +46,12 @@ namespace GARRERIA.HRMBusiness.ASM
                 if (IsOrganizationFilter)
                     _sql = _sql + "ASS_CATALOG_STEP_ID = y.ASS_ASSET_CATALOG_ID" + Condittion + "ORGANIZATION_ID = y.ORGANIZATION_ID" + GetOrganizationFilter();
                 else
-                    _sql = _sql + "ASS_CATALOG_STEP_ID = y.ASS_ASSET_CATALOG_ID" + Condittion + "ORGANIZATION_ID = y.ORGANIZATION_ID" + GARRERIAMain.IdManager.GetTreeId(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID) + "ORGANIZATION_ID = y.ORGANIZATION_ID" + GARRERIAMain.OrgManager.GetTreeId(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID, GARRERIAMain.UserInfo.UserID);
+                    _sql = _sql + "ASS_CATALOG_STEP_ID = y.ASS_ASSET_CATALOG_ID" + Condittion + "ORGANIZATION_ID = y.ORGANIZATION_ID" + GARRERIAMain.IdManager.GetStringValue(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID) + "ORGANIZATION_ID = y.ORGANIZATION_ID" + GARRERIAMain.OrgManager.GetCodeValue(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID, GARRERIAMain.UserInfo.UserID);
             }
             else if (IsOrganizationFilter)
                 _sql = _sql + "ASS_CATALOG_STEP_ID = y.ASS_ASSET_CATALOG_ID" + GetOrganizationFilter();
             else
-                _sql = _sql + "ASS_CATALOG_STEP_ID = y.ASS_ASSET_CATALOG_ID" + GARRERIAMain.IdManager.GetTreeId(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID) + "ORGANIZATION_ID = y.ORGANIZATION_ID" + GARRERIAMain.OrgManager.GetTreeId(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID, GARRERIAMain.UserInfo.UserID);
+                _sql = _sql + "ASS_CATALOG_STEP_ID = y.ASS_ASSET_CATALOG_ID" + GARRERIAMain.IdManager.GetStringValue(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID) + "ORGANIZATION_ID = y.ORGANIZATION_ID" + GARRERIAMain.OrgManager.GetCodeValue(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID, GARRERIAMain.UserInfo.UserID);
 
             // A record id narrows the result further and is appended after the organisation scope.
             if (IdField.Length > 0)

@@ -70,12 +70,12 @@ namespace GARRERIA.HRMBusiness.ASM
                 if (IsOrganizationFilter)
                     _query = _query + " WHERE " + Condittion + " AND " + GetOrganizationFilter();
                 else
-                    _query = _query + " WHERE " + Condittion + " AND " + GARRERIAMain.IdManager.checkCondComp(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID) + " AND " + GARRERIAMain.OrgManager.addOrgCreatedBy(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID, GARRERIAMain.UserInfo.UserID);
+                    _query = _query + " WHERE " + Condittion + " AND " + GARRERIAMain.IdManager.GetStringValue(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID) + " AND " + GARRERIAMain.OrgManager.GetCodeValue(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID, GARRERIAMain.UserInfo.UserID);
             }
             else if (IsOrganizationFilter)
                 _query = _query + " WHERE " + GetOrganizationFilter();
             else
-                _query = _query + " WHERE " + GARRERIAMain.IdManager.checkCondComp(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID) + " AND " + GARRERIAMain.OrgManager.addOrgCreatedBy(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID, GARRERIAMain.UserInfo.UserID);
+                _query = _query + " WHERE " + GARRERIAMain.IdManager.GetStringValue(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID) + " AND " + GARRERIAMain.OrgManager.GetCodeValue(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID, GARRERIAMain.UserInfo.UserID);
             // IdField is concatenated into the SQL as it stands, so it must already be a valid SQL
             // value.
             if (IdField.Length > 0)

@@ -205,7 +205,7 @@ namespace GARRERIA.HRMBusiness.ASM
                                 if (Test_Enddate)
                                 {
                                     DataRow r = AddNew();
-                                    SetDecimal(ref sum_value_dep);
+                                    GARRERIA.Base.Utilities.Functions.Init(ref sum_value_dep);
                                     end_date_asset = StringSupport.GetDateTime(CurrentRow_Exists["End_date"]);
                                     SQLstring = "Select Hr_Employee_ID from Hr_Depreciation_Months Where Hr_Employee_ID=@Hr_Employee_ID";
                                     dbCommand = garreRiaMainField.DbMain.GetSqlStringCommand(SQLstring);
@@ -314,7 +314,7 @@ namespace GARRERIA.HRMBusiness.ASM
                                             value_original = StringSupport.GetDecimal(CurrentRow_Exists["Original_Amount"]);
                                             int x = (end_date_asset.Year - end_date.Year) * 12 + (end_date_asset.Month - end_date.Month);
                                             mouth_dep = StringSupport.GetInt(CurrentRow_Exists["Mouth_Dep"]);
-                                            SetDecimal(ref sum_value_dep);
+                                            GARRERIA.Base.Utilities.Functions.Init(ref sum_value_dep);
                                             foreach (DataRow CurrentRowquery in base.DataSet.Tables["Table_Assets"].Rows)
                                             {
 

@@ -9,6 +9,9 @@ namespace GARRERIA.HRMBusiness.ASM
 		public const string IsMasterIDAtLoaddata_CONFIG = "IsMasterIDAtLoaddata_CONFIG";
 		public const string IsMasterIDAtSaving_CONFIG = "IsMasterIDAtSaving_CONFIG";
 		public const string PRKEY_FIELDNAME = "PRKEY_FIELDNAME";
+		/// <summary>The table (its constructors read it as TableName.HR_MAINTENANCE_ASSETS, the manager as
+		/// Hr_Maintenance_Assets.TableName: names the inherited TableName property takes).</summary>
+		public const string TABLE_NAME = "HR_MAINTENANCE_ASSETS";
 		public const string TRAN_DATE_FIELDNAME = "TRAN_DATE_FIELDNAME";
 		public const string TRAN_ID_FIELDNAME = "TRAN_ID_FIELDNAME";
 		public const string TRAN_NO_FIELDNAME = "TRAN_NO_FIELDNAME";

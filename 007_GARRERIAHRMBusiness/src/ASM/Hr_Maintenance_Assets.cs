@@ -17,7 +17,7 @@ namespace GARRERIA.HRMBusiness.ASM
         /// HR_MAINTENANCE_ASSETS
         /// </summary>
         public Hr_Maintenance_Assets(GARRERIA.Base.Systems.GARRERIAMain ftsmain)
-            : base(ftsmain, TableName.HR_MAINTENANCE_ASSETS)
+            : base(ftsmain, TABLE_NAME)
         {
             LoadData();
             LoadFields();
@@ -31,7 +31,7 @@ namespace GARRERIA.HRMBusiness.ASM
         /// false -> Load cả kết cấu dữ liệu và dữ liệu
         /// </param>
         public Hr_Maintenance_Assets(GARRERIA.Base.Systems.GARRERIAMain ftsmain, bool isempty, string tran_id)
-            : base(ftsmain, TableName.HR_MAINTENANCE_ASSETS)
+            : base(ftsmain, TABLE_NAME)
         {
             // The transaction id is stored whether or not data is loaded, so AddNew on an empty
             // object still links to the parent.
@@ -49,7 +49,7 @@ namespace GARRERIA.HRMBusiness.ASM
         /// </summary>
         /// <param name="ds">Dataset đã chứa HR_MAINTENANCE_ASSETS</param>
         public Hr_Maintenance_Assets(GARRERIA.Base.Systems.GARRERIAMain ftsmain, DataSet ds, string tran_id)
-            : base(ftsmain, ds, TableName.HR_MAINTENANCE_ASSETS, true)
+            : base(ftsmain, ds, TABLE_NAME, true)
         {
 
             // The rows come from the supplied DataSet, so only the field list is built here.
@@ -90,17 +90,17 @@ namespace GARRERIA.HRMBusiness.ASM
             // reloaded.
             if (DataSet.Tables.IndexOf(DmTableName.DmKyBaoDuong) < 0)
             {
-                dtKyBaoDuong = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, DmTableName.DmKyBaoDuong, DmTableName.DmKyBaoDuong, Language.CurrentLanguage);
+                dtKyBaoDuong = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, DmTableName.DmKyBaoDuong, DmTableName.DmKyBaoDuong, GARRERIAMain.Language);
             }
             DataTable dtTuyenBaoDuong;
             if (DataSet.Tables.IndexOf(DmTableName.DmTuyenBaoDuong) < 0)
             {
-                dtTuyenBaoDuong = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, DmTableName.DmTuyenBaoDuong, DmTableName.DmTuyenBaoDuong, Language.CurrentLanguage);
+                dtTuyenBaoDuong = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, DmTableName.DmTuyenBaoDuong, DmTableName.DmTuyenBaoDuong, GARRERIAMain.Language);
             }
             DataTable dtChuYBaoTri;
             if (DataSet.Tables.IndexOf(DmTableName.DmChuYBaoTri) < 0)
             {
-                dtChuYBaoTri = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, DmTableName.DmChuYBaoTri, DmTableName.DmChuYBaoTri, Language.CurrentLanguage);
+                dtChuYBaoTri = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, DmTableName.DmChuYBaoTri, DmTableName.DmChuYBaoTri, GARRERIAMain.Language);
             }
         }
 
@@ -110,9 +110,9 @@ namespace GARRERIA.HRMBusiness.ASM
         /// </summary>
         public override void RefreshDm()
         {
-            DataTable dtKyBaoDuong = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, DmTableName.DmKyBaoDuong, DmTableName.DmKyBaoDuong, Language.CurrentLanguage);
-            DataTable dtTuyenBaoDuong = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, DmTableName.DmTuyenBaoDuong, DmTableName.DmTuyenBaoDuong, Language.CurrentLanguage);
-            DataTable dtChuYBaoTri = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, DmTableName.DmChuYBaoTri, DmTableName.DmChuYBaoTri, Language.CurrentLanguage);
+            DataTable dtKyBaoDuong = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, DmTableName.DmKyBaoDuong, DmTableName.DmKyBaoDuong, GARRERIAMain.Language);
+            DataTable dtTuyenBaoDuong = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, DmTableName.DmTuyenBaoDuong, DmTableName.DmTuyenBaoDuong, GARRERIAMain.Language);
+            DataTable dtChuYBaoTri = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, DmTableName.DmChuYBaoTri, DmTableName.DmChuYBaoTri, GARRERIAMain.Language);
         }
 
 

@@ -61,9 +61,9 @@ namespace GARRERIA.HRMBusiness.ASM
 			{
 				DataTable dtmViDm = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Hr_Maintenance_Assets_Detail.TABLE_NAME, Hr_Maintenance_Assets_Detail.PRKEY_FIELDNAME, GARRERIAMain.GOD.I_SysAssemblyInfos_CurrentPeriodFilter);
 			}
-			if (DataSet.Tables.IndexOf(Hr_Maintenance_Assets.TableName) < (int) Constants.Hr_Maintenance_Assets.TableIndexInDataSet + 1)
+			if (DataSet.Tables.IndexOf(Hr_Maintenance_Assets.TABLE_NAME) < (int) Constants.Hr_Maintenance_Assets.TableIndexInDataSet + 1)
 			{
-				DataTable dtmViDm = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Hr_Maintenance_Assets.TableName, Hr_Maintenance_Assets.PRKEY_FIELDNAME, GARRERIAMain.GOD.I_SysAssemblyInfos_CurrentPeriodFilter);
+				DataTable dtmViDm = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Hr_Maintenance_Assets.TABLE_NAME, Hr_Maintenance_Assets.PRKEY_FIELDNAME, GARRERIAMain.GOD.I_SysAssemblyInfos_CurrentPeriodFilter);
 			}
 			if (DataSet.Tables.IndexOf(Constants.Hr_Maintenance_Assets.TABLE_Pr_Hr_Organization) < (int) Constants.Hr_Maintenance_Assets.TableIndexInDataSet + 2)
 			{
@@ -80,7 +80,7 @@ namespace GARRERIA.HRMBusiness.ASM
 			// already present.
 			DataTable dtmViDm = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Constants.Hr_Maintenance_Assets.TABLE_Pr_Hr_Organization, Hr_Maintenance_Assets_Detail.PRKEY_FIELDNAME, GARRERIAMain.GOD.I_SysAssemblyInfos_CurrentPeriodFilter);
 			dtmViDm = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Hr_Maintenance_Assets_Detail.TABLE_NAME, Hr_Maintenance_Assets_Detail.PRKEY_FIELDNAME, GARRERIAMain.GOD.I_SysAssemblyInfos_CurrentPeriodFilter);
-			dtmViDm = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Hr_Maintenance_Assets.TableName, Hr_Maintenance_Assets.PRKEY_FIELDNAME, GARRERIAMain.GOD.I_SysAssemblyInfos_CurrentPeriodFilter);
+			dtmViDm = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Hr_Maintenance_Assets.TABLE_NAME, Hr_Maintenance_Assets.PRKEY_FIELDNAME, GARRERIAMain.GOD.I_SysAssemblyInfos_CurrentPeriodFilter);
 		}
 
 		//-----------------------------------------------------------------------------

@@ -10,7 +10,7 @@ using GARRERIA.Base.Security;
 
 namespace GARRERIA.HRMBusiness.ASM
 {
-	public class Hr_Rotation_Assets : ObjectBase
+	public partial class Hr_Rotation_Assets : ObjectBase
 	{
 		#region Fields
 		private string m_TranID;

@@ -20,6 +20,12 @@ namespace GARRERIA.HRMBusiness.ASM
 			return value != null && value != DBNull.Value && int.TryParse(value.ToString(), out result) ? result : 0;
 		}
 
+		/// <summary>SELECT fields (all when empty) FROM table WHERE condition ORDER BY the order field.</summary>
+		internal static string BuildSQLOrderBYString(string tableName, string orderField, string fields, string condition)
+		{
+			return string.Concat("SELECT ", string.IsNullOrEmpty(fields) ? "*" : fields, " FROM ", tableName, " WHERE ", condition, " ORDER BY ", orderField);
+		}
+
 		internal static DateTime GetDateTime(object value)
 		{
 			if (value is DateTime)

@@ -11,6 +11,7 @@ namespace GARRERIA.HRMBusiness
 		public static class Balance_AssetsFieldList
 		{
 			public const string Assets_No = "Assets_No";
+			public const string Quantity_End = "Quantity_End";
 		}
 		public static class DM_Pr_OrganizationFieldList
 		{

@@ -54,20 +54,20 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
 		public override void LoadFields() 
 		{
 			FieldCollection = new List<FieldInfo>();
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "TASK_ID", DbType.String, -1));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "ASSETS_NO", DbType.String, -1));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "TASK_NO", DbType.String, -1));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "TASK_NAME", DbType.String, -1));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "CHECK_INTERVAL_ID", DbType.String, -1));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "ASSET_TYPE_ID", DbType.String, -1));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "ASSETS_GROUP", DbType.String, -1));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "XREMARK_01", DbType.String, -1));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "XREMARK_02", DbType.String, -1));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "XREMARK_03", DbType.String, -1));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "XREMARK_04", DbType.String, -1));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "XREMARK_05", DbType.Decimal, -1));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "XFLAG_01", DbType.Boolean, -1));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "DWH_DELETED", DbType.String, -1));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TASK_ID", DbType.String));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ASSETS_NO", DbType.String));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TASK_NO", DbType.String));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TASK_NAME", DbType.String));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CHECK_INTERVAL_ID", DbType.String));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ASSET_TYPE_ID", DbType.String));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ASSETS_GROUP", DbType.String));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "XREMARK_01", DbType.String));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "XREMARK_02", DbType.String));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "XREMARK_03", DbType.String));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "XREMARK_04", DbType.String));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "XREMARK_05", DbType.Decimal));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "XFLAG_01", DbType.Boolean));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DWH_DELETED", DbType.String));
 			// This list is used as the SELECT column list by the load methods, so it must name
 			// only real columns of the table, separated by commas.
 			ExcludedFieldList = "TASK_ID, ASSETS_NO, TASK_NO, TASK_NAME, CHECK_INTERVAL_ID, ASSET_TYPE_ID, ASSETS_GROUP, XREMARK_01, XREMARK_02, XREMARK_03, XREMARK_04, XREMARK_05, XFLAG_01, DWH_DELETED";

@@ -62,18 +62,18 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
         {
             FieldCollection = new List<FieldInfo>();
             // rowid is an Int64 key field. It is named in ExcludedFieldList below.
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "rowid", true, DbType.Int64, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "task_id", true, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "assets_type", false, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "status", false, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "cycle", false, DbType.Int16, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "time", false, DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "description", false, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "operation", false, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "create_user", false, DbType.Int16, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "create_datetime", false, DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "update_user", false, DbType.Int16, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "update_datetime", false, DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "rowid", DbType.Int64, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "task_id", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "assets_type", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "status", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "cycle", DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "time", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "description", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "operation", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "create_user", DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "create_datetime", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "update_user", DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "update_datetime", DbType.DateTime, false));
 
 
             ExcludedFieldList = "rowid";
@@ -164,7 +164,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                 // When nothing matches, one blank row is added so the form still has a row to fill
                 // in.
                 if (DataTable.Rows.Count == 0)
-                    AddNewRow();
+                    AddNew();
             }
             else
             {

@@ -99,7 +99,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             }
             // "and 1 <> 1" makes the query return no rows, so only the column structure is loaded.
             string
-                CONCAT = this.GARRERIAMain.SqlKeyWord.FormatTSql("{0} and 1 <> 1", new object[]
+                CONCAT = string.Format("{0} and 1 <> 1", new object[]
                 {
                     str
                 });
@@ -109,7 +109,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
         {
             if (!string.IsNullOrEmpty(this.Employee_Id))
             {
-                return this.GARRERIAMain.SqlKeyWord.FormatTSql("--Employee_Id: [{0}]", new object[]
+                return string.Format("--Employee_Id: [{0}]", new object[]
                 {
                     this.Employee_Id
                 });
@@ -162,11 +162,11 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
         /// </summary>
         public override void LoadEmptyData()
         {
-            string SqlCom = this.GARRERIAMain.SqlKeyWord.FormatTSql(this.GetFilter(""), new object[]
+            string SqlCom = string.Format(this.GetFilter(""), new object[]
             {
                 "--Load DM"
             });
-            string query = this.GARRERIAMain.SqlKeyWord.Concat(new string[]
+            string query = string.Concat(new string[]
             {
                 "-- CBO-CAREER: Asm_Mt_Ticket.LoadEmpty",
                 this.GetAssignment_Searching_Base_Str(),
@@ -186,7 +186,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
         }
         public override void LoadDataByID(object idvalue)
         {
-            string Select = this.GARRERIAMain.SqlKeyWord.Concat(new string[]
+            string Select = string.Concat(new string[]
             {
                 this.Get_Select_Base_Str(""),
                 " and ",
@@ -194,7 +194,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                 "=",
                 this.GARRERIAMain.BuildParameterName(this.IdField)
             });
-            string Output = this.GARRERIAMain.SqlKeyWord.Concat(new string[]
+            string Output = string.Concat(new string[]
             {
                 "-- CBO-CAREER: Asm_Mt_Ticket.GetDataById",
                 this.GetAssignment_Searching_Base_Str(),
@@ -217,7 +217,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
         /// </summary>
         public DataTable LoadDataByID(string Fr_key)
         {
-            string Select = this.GARRERIAMain.SqlKeyWord.Concat(new string[]
+            string Select = string.Concat(new string[]
             {
                 this.Get_Select_Base_Str(""),
                 " and ",
@@ -225,7 +225,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                 "=",
                 this.GARRERIAMain.BuildParameterName(AssetsManager.FR_KEY)
             });
-            string Output = this.GARRERIAMain.SqlKeyWord.Concat(new string[]
+            string Output = string.Concat(new string[]
             {
                 "-- CBO-CAREER: Asm_Mt_Ticket.GetDataById",
                 this.GetAssignment_Searching_Base_Str(),
@@ -244,7 +244,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
         public void LoadDataStep()
         {
             DbCommand cmd = null;
-            string concat = this.GARRERIAMain.SqlKeyWord.Concat(new string[]
+            string concat = string.Concat(new string[]
             {
                 this.Get_Select_Base_Str("").ToUpper().Replace("SELECT ", "SELECT DISTINCT "),
                 " ",
@@ -262,7 +262,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             {
                 if (IsManage)
                 {
-                    concat = this.GARRERIAMain.SqlKeyWord.Concat(new string[]
+                    concat = string.Concat(new string[]
                     {
                         concat,
                         " and a.STATUS <> '",
@@ -274,7 +274,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                 }
                 if (!string.IsNullOrEmpty(Status))
                 {
-                    concat = this.GARRERIAMain.SqlKeyWord.Concat(new string[]
+                    concat = string.Concat(new string[]
                     {
                         concat,
                         " and a.[STATUS]=",
@@ -294,21 +294,21 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                         CONCAT = this.GARRERIAMain.BuildParameterName("Y");
                     array[num] = CONCAT;
                     array[5] = "'";
-                    concat = this.GARRERIAMain.SqlKeyWord.Concat(array);
+                    concat = string.Concat(array);
                 }
                 // Start and End keep their default of DateTime.MinValue until set. Because of the
                 // 1930 threshold, an unset range adds no date filter. Inside the range, a ticket
                 // qualifies either by its finish time or by its whole planned span.
                 if (Start >= new DateTime(1930, 1, 1) && End > new DateTime(1930, 1, 1))
                 {
-                    concat = this.GARRERIAMain.SqlKeyWord.Concat(new string[]
+                    concat = string.Concat(new string[]
                     {
                         concat,
                         " and ((a.FINISH_TIME >= @START_DATE_TIME AND a.FINISH_TIME <= @END_DATE_TIME) OR (a.START_DATE_TIME >= @START_DATE_TIME AND a.ESTIMATED_FINISH_TIME <= @END_DATE_TIME))"
                     });
                 }
             }
-            concat = this.GARRERIAMain.SqlKeyWord.Concat(new string[]
+            concat = string.Concat(new string[]
             {
                 concat,
                         "--END FILTER BY STEP...."
@@ -407,7 +407,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
         }
         public override void LoadData()
         {
-            string concat = this.GARRERIAMain.SqlKeyWord.Concat(new string[]
+            string concat = string.Concat(new string[]
             {
                 this.Get_Select_Base_Str("")                ,
                 this.GetListPrkey_Filter()
@@ -417,7 +417,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             if(Start >= new DateTime(1930,1,1) && End > new DateTime(1930, 1, 1))
             {
                 if (End >= new DateTime(1930, 1, 1)){
-                    concat = this.GARRERIAMain.SqlKeyWord.Concat(new string[]
+                    concat = string.Concat(new string[]
                     {
                         concat,
                         "--Load Global List Record..",
@@ -438,7 +438,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             // Viewers never see withdrawn or draft tickets.
             if (IsViewer)
             {
-                concat = this.GARRERIAMain.SqlKeyWord.Concat(new string[]
+                concat = string.Concat(new string[]
                 {
                 concat,
                 " and a.STATUS <> '",
@@ -448,13 +448,13 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                 "'"
                 });
             }
-            concat = this.GARRERIAMain.SqlKeyWord.Concat(new string[]
+            concat = string.Concat(new string[]
             {
                 concat,
                 "--END Global List Record.."
             });
 
-            string Output = this.GARRERIAMain.SqlKeyWord.Concat(new string[]
+            string Output = string.Concat(new string[]
             {
                 "-- CBO-CAREER: Asm_Mt_Ticket.LoadData",
                 this.GetAssignment_Searching_Base_Str(),
@@ -547,7 +547,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
         public void LoadDataByProcessing()
         {
             DbCommand cmd = null;
-            string concat = this.GARRERIAMain.SqlKeyWord.Concat(new string[]
+            string concat = string.Concat(new string[]
             {
                 this.Get_Select_Base_Str(""),
                 this.GetListPrkey_Filter()
@@ -556,7 +556,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             {
                 if (End >= new DateTime(1930, 1, 1))
                 {
-                    concat = this.GARRERIAMain.SqlKeyWord.Concat(new string[]
+                    concat = string.Concat(new string[]
                     {
                         concat,
                         "--Load Global List Record..",
@@ -574,7 +574,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                     });
                 }
             }
-            concat = this.GARRERIAMain.SqlKeyWord.Concat(new string[]
+            concat = string.Concat(new string[]
             {
                 concat,
                 "--END Global List Record.."

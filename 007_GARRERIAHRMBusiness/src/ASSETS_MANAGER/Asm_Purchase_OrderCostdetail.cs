@@ -42,17 +42,17 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             // than adding duplicates.
             this.FieldCollection = new System.Collections.Generic.List<GARRERIA.Base.Systems.FieldInfo>();
             // fr_key is the only field whose third argument is true.
-            FieldCollection.Add(GARRERIAMain.FieldManager.ConvertField(TableName, "fr_key", System.Data.DbType.String, true, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.ConvertField(TableName, "ap_nhomchiphi_key", System.Data.DbType.String, false, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.ConvertField(TableName, "assets_purchase_order_key", System.Data.DbType.String, false, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.ConvertField(TableName, "ap_time", System.Data.DbType.DateTime, false, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.ConvertField(TableName, "ap_price", System.Data.DbType.Double, false, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.ConvertField(TableName, "sys_usercreate_key", System.Data.DbType.String, false, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.ConvertField(TableName, "sys_timecreate", System.Data.DbType.DateTime, false, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.ConvertField(TableName, "sys_usermodify_key", System.Data.DbType.String, false, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.ConvertField(TableName, "sys_timemodify", System.Data.DbType.DateTime, false, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.ConvertField(TableName, "ap_description", System.Data.DbType.String, false, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.ConvertField(TableName, "ap_no", System.Data.DbType.Int32, false, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "fr_key", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ap_nhomchiphi_key", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "assets_purchase_order_key", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ap_time", System.Data.DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ap_price", System.Data.DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "sys_usercreate_key", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "sys_timecreate", System.Data.DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "sys_usermodify_key", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "sys_timemodify", System.Data.DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ap_description", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ap_no", System.Data.DbType.Int32, false));
         }
         public override void LoadDataByFrkey(object fr_key)
         {

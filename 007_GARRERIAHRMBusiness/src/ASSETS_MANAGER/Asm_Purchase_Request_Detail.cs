@@ -14,7 +14,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
     /// Line items of an asset purchase request, tied to a request by FR_KEY and to their own key by
     /// PR_KEY. Lookup tables go into the same DataSet so item codes can be shown with their names.
     /// </summary>
-    public class Asm_Purchase_Request_Detail : ObjectBase
+    public partial class Asm_Purchase_Request_Detail : ObjectBase
     {
         public string FR_KEY = string.Empty;
         public string Pr_Key = string.Empty;
@@ -164,40 +164,40 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                 // Each lookup table is loaded only when this index check finds it missing, so
                 // repeated calls do not reload tables already present. The last two arguments are
                 // the key and display fields of that lookup.
-                if (DataSet.Tables.IndexOf(GARRERIA.HRMBusiness.Database.Tables.ASM_PURCHASE_REQUEST) < 1)
+                if (DataSet.Tables.IndexOf(Database.Tables.ASM_PURCHASE_REQUEST) < 1)
                 {
                     //Load Table ASM_PURCHASE_REQUEST
-                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIA.HRMBusiness.Database.Tables.ASM_PURCHASE_REQUEST, GARRERIA.HRMBusiness.Database.Fields.FR_KEY, GARRERIA.HRMBusiness.Database.Fields.FR_CODE);
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Database.Tables.ASM_PURCHASE_REQUEST, Database.Fields.FR_KEY, Database.Fields.FR_CODE);
                 }
-                if (DataSet.Tables.IndexOf(GARRERIA.HRMBusiness.Database.Tables.ASM_CATALOGUE_TYPE) < 1)
+                if (DataSet.Tables.IndexOf(Database.Tables.ASM_CATALOGUE_TYPE) < 1)
                 {
                     //Load Table ASM_CATALOGUE_TYPE
-                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIA.HRMBusiness.Database.Tables.ASM_CATALOGUE_TYPE, GARRERIA.HRMBusiness.Database.Fields.CTYPE_ID, GARRERIA.HRMBusiness.Database.Fields.CTYPE_NAME);
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Database.Tables.ASM_CATALOGUE_TYPE, Database.Fields.CTYPE_ID, Database.Fields.CTYPE_NAME);
                 }
-                if (DataSet.Tables.IndexOf(GARRERIA.HRMBusiness.Database.Tables.ASM_ASSETS_MANAGER) < 1)
+                if (DataSet.Tables.IndexOf(Database.Tables.ASM_ASSETS_MANAGER) < 1)
                 {
                     //Load Table ASM_ASSETS_MANAGER
-                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIA.HRMBusiness.Database.Tables.ASM_ASSETS_MANAGER, GARRERIA.HRMBusiness.Database.Fields.AM_ID, GARRERIA.HRMBusiness.Database.Fields.AM_NAME);
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Database.Tables.ASM_ASSETS_MANAGER, Database.Fields.AM_ID, Database.Fields.AM_NAME);
                 }
-                if (DataSet.Tables.IndexOf(GARRERIA.ShareBusiness.Database.Tables.HRM_ORGS) < 1)
+                if (DataSet.Tables.IndexOf(Database.Tables.HRM_ORGS) < 1)
                 {
                     //Load Table HRM_ORGS
-                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIA.ShareBusiness.Database.Tables.HRM_ORGS, GARRERIA.ShareBusiness.Database.Fields.ORG_ID, GARRERIA.ShareBusiness.Database.Fields.ORG_NAME);
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Database.Tables.HRM_ORGS, Database.Fields.ORG_ID, Database.Fields.ORG_NAME);
                 }
-                if (DataSet.Tables.IndexOf(GARRERIA.ShareBusiness.Database.Tables.HRM_WORK_GROUPS) < 1)
+                if (DataSet.Tables.IndexOf(Database.Tables.HRM_WORK_GROUPS) < 1)
                 {
                     //Load Table HRM_WORK_GROUPS
-                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIA.ShareBusiness.Database.Tables.HRM_WORK_GROUPS, GARRERIA.ShareBusiness.Database.Fields.WG_ID, GARRERIA.ShareBusiness.Database.Fields.WG_NAME);
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Database.Tables.HRM_WORK_GROUPS, Database.Fields.WG_ID, Database.Fields.WG_NAME);
                 }
-                if (DataSet.Tables.IndexOf(GARRERIA.ShareBusiness.Database.Tables.BIZ_CITY) < 1)
+                if (DataSet.Tables.IndexOf(Database.Tables.BIZ_CITY) < 1)
                 {
                     //Load Table BIZ_CITY
-                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIA.ShareBusiness.Database.Tables.BIZ_CITY, GARRERIA.ShareBusiness.Database.Fields.CITY_ID, GARRERIA.ShareBusiness.Database.Fields.CITY_NAME);
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Database.Tables.BIZ_CITY, Database.Fields.CITY_ID, Database.Fields.CITY_NAME);
                 }
-                if (DataSet.Tables.IndexOf(GARRERIA.ShareBusiness.Database.Tables.BIZ_SUPPLIER) < 1)
+                if (DataSet.Tables.IndexOf(Database.Tables.BIZ_SUPPLIER) < 1)
                 {
                     //Load Table BIZ_SUPPLIER
-                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIA.ShareBusiness.Database.Tables.BIZ_SUPPLIER, GARRERIA.ShareBusiness.Database.Fields.CS_ID, GARRERIA.ShareBusiness.Database.Fields.CS_NAME);
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Database.Tables.BIZ_SUPPLIER, Database.Fields.CS_ID, Database.Fields.CS_NAME);
                 }
                 
             }
@@ -228,7 +228,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             string sql = Database.Tables.ASM_PURCHASE_REQUEST_DISTINCT;
             DbCommand cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             
-            this.GARRERIAMain.DbMain.AddInParameter(cmd, GARRERIA.HRMBusiness.Database.Fields.PR_KEY, System.Data.DbType.Int32, this.Pr_Key);
+            this.GARRERIAMain.DbMain.AddInParameter(cmd, Database.Fields.PR_KEY, System.Data.DbType.Int32, this.Pr_Key);
             // Old rows are dropped before the reload for the same reason as in LoadDataByHV_CODE.
             if (this.DataTable != null)
             {

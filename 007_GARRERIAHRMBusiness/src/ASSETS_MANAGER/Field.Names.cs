@@ -3,6 +3,6 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
 {
 	internal static partial class Field
 	{
-		public const string ALL_FIELDS = "ALL_FIELDS";
+		public const string ALL_FIELDS = "*";
 	}
 }

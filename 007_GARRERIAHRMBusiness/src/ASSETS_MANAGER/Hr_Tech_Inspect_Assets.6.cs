@@ -85,7 +85,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                     newRow["Reason"] = "";
                     newRow["UserId"] = (employeeRow != null ? employeeRow["MA_CBNV"].ToString() : "0");
                     // This branch passes the whole details table, not only the department's rows.
-                    FillDailyInspection(newRow, daysInMonth, details, DayStart, assetRow["AssetReception"].ToString());
+                    FillInspectionDays(newRow, daysInMonth, details, DayStart, assetRow["AssetReception"].ToString(), 0);
                     result.Rows.Add(newRow);
                 }
             }

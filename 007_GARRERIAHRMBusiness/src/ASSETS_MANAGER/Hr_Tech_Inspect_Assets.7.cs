@@ -217,13 +217,13 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                             newRow["Room"] = "Assett Code";
                             newRow["SORT"] = (k / 3) + 1;
 
-                            makeRows(newRow, dayofMonth, _bienban, DayStart, row["RoomID"].ToString(), 1);
+                            makeRows(newRow, dayofMonth, _bienban, DayStart, row["RoomID"].ToString());
                         }
                         else
                         {
                             newRow["SORT"] = k / 3;
                             newRow["Room"] = "";
-                            makeRows(newRow, dayofMonth, cpyBienBan, DayStart, row["RoomID"].ToString(), 2);
+                            makeRows(newRow, dayofMonth, cpyBienBan, DayStart, row["RoomID"].ToString());
                         }
                         Datatable.Rows.Add(newRow);
                     }
@@ -239,7 +239,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                     newRow["RoomID"] = row["RoomID"];
                     newRow["NAME"] = row["NAME"].ToString() + " (" + row["assetid"].ToString() + ")";
                     newRow["Room"] = "";
-                    makeSingleRow(newRow, dayofMonth, _bienban, DayStart, row["RoomID"].ToString());
+                    makeRows(newRow, dayofMonth, _bienban, DayStart, row["RoomID"].ToString());
                     Datatable.Rows.Add(newRow);
                 }
             }

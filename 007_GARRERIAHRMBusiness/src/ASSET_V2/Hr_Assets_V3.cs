@@ -511,7 +511,7 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
                                                 dataRow5["row_counter"] = rowCounter;
                                                 rowCounter += 1;
                                             }
-                                            if (base.IdFieldType == IdFieldType.String)
+                                            if (base.IdFieldType == DbType.String)
                                             {
                                                 // With string ids the code is stored upper-cased and
                                                 // trimmed, matching the form used for the lookups

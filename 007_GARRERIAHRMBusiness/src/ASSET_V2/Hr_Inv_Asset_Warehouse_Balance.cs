@@ -20,7 +20,7 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
         
         #region CONSTRUCTOR
         public Hr_Inv_Asset_Warehouse_Balance(GARRERIAMain ftsmain)
-            : base(ftsmain, TableName.ASSET_WAREHOUSE_BALANCE_TABLE)
+            : base(ftsmain, TableNames.ASSET_WAREHOUSE_BALANCE_TABLE)
         {
             LoadFields();
         }
@@ -71,7 +71,7 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
             // loaded, so balances dated at any other base date stay hidden even for the chosen
             // warehouse.
             string sSql = string.Format("SELECT * FROM {0} WHERE {1} = {2} AND {3} = {4}"
-                    , TableName.ASSET_WAREHOUSE_BALANCE_TABLE, Fields.UPDATE_BASE_DATE, Functions.ParseDate(GARRERIAMain.DayStartOfFirstYear), Fields.WAREHOUSE_ID, GARRERIAMain.BuildParameterName(Fields.WAREHOUSE_ID));
+                    , TableNames.ASSET_WAREHOUSE_BALANCE_TABLE, Fields.UPDATE_BASE_DATE, Functions.ParseDate(GARRERIAMain.DayStartOfFirstYear), Fields.WAREHOUSE_ID, GARRERIAMain.BuildParameterName(Fields.WAREHOUSE_ID));
 
             // The organization filter is added only in multi-organization mode and only when the
             // user has an organization id; an empty id loads every organization's rows for the
@@ -96,7 +96,7 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
         {
             // The condition 1 = 0 returns no rows but keeps the table's column schema, so new rows
             // can be added without reading existing data.
-            string sSql = string.Format("SELECT* FROM {0} WHERE 1 = 0 ", TableName.ASSET_WAREHOUSE_BALANCE_TABLE);
+            string sSql = string.Format("SELECT* FROM {0} WHERE 1 = 0 ", TableNames.ASSET_WAREHOUSE_BALANCE_TABLE);
             DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sSql);
             LoadDataByCommand(cmd);
         }
@@ -105,32 +105,32 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
         {
             // Each lookup table is built only when the DataSet does not hold it yet, so repeated
             // calls leave tables that are already loaded alone.
-            if (DataSet.Tables.IndexOf(TableName.HR_STATUS_TABLE) < 0)
+            if (DataSet.Tables.IndexOf(TableNames.HR_STATUS_TABLE) < 0)
             {
                 // The returned table is not used here; the call is kept for the table it leaves in
                 // the DataSet.
-                DataTable dtTempStatus = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableName.HR_STATUS_TABLE, Fields.STATUS_ID, Fields.DESCRIPTION);
+                DataTable dtTempStatus = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableNames.HR_STATUS_TABLE, Fields.STATUS_ID, Fields.DESCRIPTION);
             }
-            if (DataSet.Tables.IndexOf(TableName.HR_ORGANIZATION_TABLE) < 0)
+            if (DataSet.Tables.IndexOf(TableNames.HR_ORGANIZATION_TABLE) < 0)
             {
-                DataTable dtOrganization = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableName.HR_ORGANIZATION_TABLE, Fields.ID, Fields.NAME);
+                DataTable dtOrganization = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableNames.HR_ORGANIZATION_TABLE, Fields.ID, Fields.NAME);
             }
-            if (DataSet.Tables.IndexOf(TableName.ASSET_WAREHOUSE_TABLE) < 0)
+            if (DataSet.Tables.IndexOf(TableNames.ASSET_WAREHOUSE_TABLE) < 0)
             {
-                DataTable dtWarehouse = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableName.ASSET_WAREHOUSE_TABLE, Fields.ID, Fields.DESCRIPTION);
+                DataTable dtWarehouse = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableNames.ASSET_WAREHOUSE_TABLE, Fields.ID, Fields.DESCRIPTION);
             }
-            if (DataSet.Tables.IndexOf(TableName.ASSET_UNITS_OF_COUNT_GROUP_TABLE) < 0)
+            if (DataSet.Tables.IndexOf(TableNames.ASSET_UNITS_OF_COUNT_GROUP_TABLE) < 0)
             {
-                DataTable dtTempUnitsOfCount = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableName.ASSET_UNITS_OF_COUNT_GROUP_TABLE, Fields.ID, Fields.DESCRIPTION);
+                DataTable dtTempUnitsOfCount = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableNames.ASSET_UNITS_OF_COUNT_GROUP_TABLE, Fields.ID, Fields.DESCRIPTION);
             }
-            if (DataSet.Tables.IndexOf(TableName.BASE_UNITS_RULE_TABLE) < 0)
+            if (DataSet.Tables.IndexOf(TableNames.BASE_UNITS_RULE_TABLE) < 0)
             {
-                DataTable dtTempUnits = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableName.BASE_UNITS_RULE_TABLE, Fields.ID, Fields.DESCRIPTION);
+                DataTable dtTempUnits = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableNames.BASE_UNITS_RULE_TABLE, Fields.ID, Fields.DESCRIPTION);
             }
-            if (DataSet.Tables.IndexOf(TableName.ASSET_DM_FILTER_TABLE) < 0)
+            if (DataSet.Tables.IndexOf(TableNames.ASSET_DM_FILTER_TABLE) < 0)
             {
                 // This lookup is keyed on ITEM_ID, not ID as in the other lookups.
-                DataTable dtTempWarehouse = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableName.ASSET_DM_FILTER_TABLE, Fields.ITEM_ID, Fields.DESCRIPTION);
+                DataTable dtTempWarehouse = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableNames.ASSET_DM_FILTER_TABLE, Fields.ITEM_ID, Fields.DESCRIPTION);
             }
         }
         #endregion
@@ -198,7 +198,7 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
             // The lock check runs before the base rules, so a locked period stops the save
             // whatever the other rules decide. It uses the WAREHOUSE_BALANCE table name with the
             // first-year start date, not the table this class loads.
-            GARRERIAMain.Sys_Lock.CheckLock(TableName.WAREHOUSE_BALANCE_TABLE, GARRERIAMain.DayStartOfFirstYear);
+            GARRERIAMain.Sys_Lock.CheckLock(TableNames.WAREHOUSE_BALANCE_TABLE, GARRERIAMain.DayStartOfFirstYear);
             base.CheckBusinessRules();
         }
     }

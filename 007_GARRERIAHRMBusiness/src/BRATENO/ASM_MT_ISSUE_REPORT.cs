@@ -2,7 +2,7 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using System.Collections.Generic;
 using System.Data;
-using Enterprise =GARRERIA.Base.Systems.FileInfo.Message;
+using Enterprise = GARRERIA.HRMBusiness.BRATENO.FileInfoMessage;
 
 
 namespace GARRERIA.HRMBusiness.BRATENO
@@ -26,7 +26,7 @@ namespace GARRERIA.HRMBusiness.BRATENO
         {
             // Must be set before LoadFields, because every field descriptor is built with this
             // flag.
-            IsCheckId = GARRERIAMainBase.AppSetting("IsCheckId") == "1";
+            IsCheckId = ftsmain.GetConfigValue("IsCheckId") == "1";
             // Here the field list is built before the rows are loaded. The other constructors load
             // first.
             LoadFields();
@@ -40,7 +40,7 @@ namespace GARRERIA.HRMBusiness.BRATENO
         public Asm_Mt_Issue_Report(GARRERIAMain ftsmain, bool isEmpty)
             : base(ftsmain, Enterprise.ASM_MT_ISSUE_REPORT)
         {
-            IsCheckId = GARRERIAMainBase.AppSetting("IsCheckId") == "1";
+            IsCheckId = ftsmain.GetConfigValue("IsCheckId") == "1";
             // When isEmpty is true, no rows are read and only the field list is prepared.
             if (!isEmpty)
             {
@@ -57,7 +57,7 @@ namespace GARRERIA.HRMBusiness.BRATENO
         public Asm_Mt_Issue_Report(GARRERIAMain ftsmain, bool isEmpty, bool NoDanhmuc)
             : base(ftsmain, Enterprise.ASM_MT_ISSUE_REPORT, NoDanhmuc)
         {
-            IsCheckId = GARRERIAMainBase.AppSetting("IsCheckId") == "1";
+            IsCheckId = ftsmain.GetConfigValue("IsCheckId") == "1";
             if (!isEmpty)
             {
                 LoadData();

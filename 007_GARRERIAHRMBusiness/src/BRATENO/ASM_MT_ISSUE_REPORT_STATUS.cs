@@ -2,7 +2,7 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using System.Collections.Generic;
 using System.Data;
-using Enterprise = GARRERIA.Base.Systems.FileInfo.Message;
+using Enterprise = GARRERIA.HRMBusiness.BRATENO.FileInfoMessage;
 
 
 namespace GARRERIA.HRMBusiness.BRATENO
@@ -20,7 +20,7 @@ namespace GARRERIA.HRMBusiness.BRATENO
             : base(ftsmain, Enterprise.VNHR_BC_REPORT_TYPE_LEVEL1)
         {
             // Set before LoadFields, which passes this flag to each field descriptor.
-            IsCheckId = GARRERIAMainBase.AppSetting("IsCheckId") == "1";
+            IsCheckId = ftsmain.GetConfigValue("IsCheckId") == "1";
             // The default constructor builds fields first and then loads all status rows.
             LoadFields();
             LoadData();
@@ -33,7 +33,7 @@ namespace GARRERIA.HRMBusiness.BRATENO
         public Asm_Mt_Issue_Report_Status(GARRERIAMain ftsmain, bool isEmpty)
             : base(ftsmain, Enterprise.VNHR_BC_REPORT_TYPE_LEVEL1)
         {
-            IsCheckId = GARRERIAMainBase.AppSetting("IsCheckId") == "1";
+            IsCheckId = ftsmain.GetConfigValue("IsCheckId") == "1";
             // When isEmpty is true, only the field list is prepared and no query runs.
             if (!isEmpty)
             {
@@ -50,7 +50,7 @@ namespace GARRERIA.HRMBusiness.BRATENO
         public Asm_Mt_Issue_Report_Status(GARRERIAMain ftsmain, bool isEmpty, bool NoDanhmuc)
             : base(ftsmain, Enterprise.VNHR_BC_REPORT_TYPE_LEVEL1, NoDanhmuc)
         {
-            IsCheckId = GARRERIAMainBase.AppSetting("IsCheckId") == "1";
+            IsCheckId = ftsmain.GetConfigValue("IsCheckId") == "1";
             if (!isEmpty)
             {
                 LoadData();

@@ -134,7 +134,7 @@ namespace GARRERIA.HRMBusiness.BRATENO
         public override void LoadEmptyData()
         {
             string strSQL = GARRERIAMain.SQLUtility.AddEqual1(BaseSQLQuery_Get_Crm_Dm_Customer(), "isnull(Crm_Dm_Customer.Finish,0)");
-            DbCommand dbCommand = GARRERIAMain.DbMain.Database.GetSqlStringCommand(strSQL);
+            DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(strSQL);
 
             // The table is cleared so rows from an earlier load do not remain alongside the new
             // result.
@@ -156,7 +156,7 @@ namespace GARRERIA.HRMBusiness.BRATENO
         public override void LoadData()
         {
             string strCommand = GARRERIAMain.SQLUtility.AddEqual1(BaseSQLQuery_Get_Crm_Dm_Customer(), "isnull(Crm_Dm_Customer.Deleted,0)");
-            DbCommand dbCommand = GARRERIAMain.DbMain.Database.GetSqlStringCommand(strCommand);
+            DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(strCommand);
 
             // Checks the DataSet directly, since DataTable may not be set yet when a constructor
             // calls this.
@@ -176,7 +176,7 @@ namespace GARRERIA.HRMBusiness.BRATENO
         public void GetDatabyCustomerID()
         {
             string strCommand = GARRERIAMain.SQLUtility.AddEqual1(GARRERIAMain.SQLUtility.AddEqual1(BaseSQLQuery_Get_Crm_Dm_Customer(), "Crm_Dm_Customer.Deleted"), "Crm_Dm_Customer.Finish");
-            DbCommand dbCommand = GARRERIAMain.DbMain.Database.GetSqlStringCommand(strCommand);
+            DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(strCommand);
 
             if (DataSet.Tables[TableName] != null)
             {

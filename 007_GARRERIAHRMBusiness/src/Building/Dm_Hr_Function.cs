@@ -71,13 +71,13 @@ namespace GARRERIA.HRMBusiness.Building
         {
             // A fresh list replaces any earlier one, so repeated calls do not duplicate fields.
             this.FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Id", DbType.String, true, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Name", DbType.String, true, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "ParentId", DbType.String, true, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Note", DbType.String, true, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Id", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Name", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ParentId", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Note", DbType.String, true));
             // The sort column here is named "Order", unlike the "SortOrder" used by the other
             // catalogues.
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Order", DbType.Int32, true, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Order", DbType.Int32, true));
         }
 
         #endregion

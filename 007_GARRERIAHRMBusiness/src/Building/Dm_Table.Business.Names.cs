@@ -6,5 +6,6 @@ namespace GARRERIA.Base.Business
 		public const string ORGANIZATION = "ORGANIZATION";
 		public const string ORGANIZATION_TYPE = "ORGANIZATION_TYPE";
 		public const string ORGANIZATION_TYPE_ID = "ORGANIZATION_TYPE_ID";
+		public const string ORGANIZATION_TYPE_NAME = "ORGANIZATION_TYPE_NAME";
 	}
 }

@@ -47,69 +47,69 @@ namespace GARRERIA.HRMBusiness.Building
 			// Each field pairs a column name, taken by enum index from ConstantHR_Building.Fields,
 			// with its DbType. The enum and the Fields array must stay in the same order, or a
 			// name will be read for the wrong column.
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.BuildingID],DbType.Int32,false ));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.BuildingCode],DbType.String,false ));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.BuildingName],DbType.String,false ));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.CompanyID],DbType.String,false ));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.BuildingTypeID],DbType.String,false ));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.AreaID],DbType.String,false ));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.WardID],DbType.String,false ));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.Address],DbType.String,false ));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.Telephone],DbType.String,false ));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.Email],DbType.String,false ));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.WebSite],DbType.String,false ));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.BuildingID], DbType.Int32, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.BuildingCode], DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.BuildingName], DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.CompanyID], DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.BuildingTypeID], DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.AreaID], DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.WardID], DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.Address], DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.Telephone], DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.Email], DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.WebSite], DbType.String, false));
 			// AddNew fills CurrencyID, and CheckBusinessRules looks it up in the currency list.
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.CurrencyID],DbType.String,false ));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.Notes],DbType.String,false ));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.StatusID],DbType.String,false ));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.CreatedUserID],DbType.String,false ));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.CurrencyID], DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.Notes], DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.StatusID], DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.CreatedUserID], DbType.String, false));
 			// The created and updated dates are the DateTime columns. The ID, Ord and
 			// OrganizationID columns are Int32, and the rest are strings.
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.CreatedDate],DbType.DateTime,false ));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.LastUpdatedUserID],DbType.String,false ));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.LastUpdatedDate],DbType.DateTime,false ));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.Ord],DbType.Int32,false ));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.Description],DbType.String,false ));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.BalanceAccountID],DbType.String,false ));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.BalanceAccountName],DbType.String,false ));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.CashAccountID],DbType.String,false ));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.CashAccountName],DbType.String,false ));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.BankAccountID],DbType.String,false ));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.BankAccountName],DbType.String,false ));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.BankBranchAddress],DbType.String,false ));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.Street],DbType.String,false ));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.Middle],DbType.String,false ));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.TaxNoPersonal],DbType.String,false ));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.CreatedDate], DbType.DateTime, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.LastUpdatedUserID], DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.LastUpdatedDate], DbType.DateTime, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.Ord], DbType.Int32, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.Description], DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.BalanceAccountID], DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.BalanceAccountName], DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.CashAccountID], DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.CashAccountName], DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.BankAccountID], DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.BankAccountName], DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.BankBranchAddress], DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.Street], DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.Middle], DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.TaxNoPersonal], DbType.String, false));
 			// OrganizationID is declared Int32, and AddNew fills it from the user's
 			// OrganizationID.
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.OrganizationID],DbType.Int32,false ));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.CareerInfor],DbType.String,false ));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.CaptialInfor],DbType.String,false ));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.BankInfor1],DbType.String,false ));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.BankInfor2],DbType.String,false ));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.BankInfor3],DbType.String,false ));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.Signature],DbType.String,false ));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.BankAccountName2],DbType.String,false ));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.BankAccountName3],DbType.String,false ));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.BankID2],DbType.String,false ));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.TaxNo],DbType.String,false ));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.BankBranchAddressEng],DbType.String,false ));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.BankBranchAddress2],DbType.String,false ));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.BankID3],DbType.String,false ));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.NameResent],DbType.String,false ));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.PositionResent],DbType.String,false ));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.CurrencyPersonal],DbType.String,false ));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.Birthday],DbType.DateTime,false ));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.No],DbType.String,false ));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.TaxAuthorityName],DbType.String,false ));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.NationID],DbType.String,false ));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.NationName],DbType.String,false ));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.InsuranceNo],DbType.String,false ));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.ProvinceID],DbType.String,false ));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.IndustryID],DbType.String,false ));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.JobTitleResent],DbType.String,false ));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.BankPositionResent],DbType.String,false ));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.OrganizationLevelID],DbType.String,false ));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.OrganizationID], DbType.Int32, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.CareerInfor], DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.CaptialInfor], DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.BankInfor1], DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.BankInfor2], DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.BankInfor3], DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.Signature], DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.BankAccountName2], DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.BankAccountName3], DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.BankID2], DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.TaxNo], DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.BankBranchAddressEng], DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.BankBranchAddress2], DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.BankID3], DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.NameResent], DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.PositionResent], DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.CurrencyPersonal], DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.Birthday], DbType.DateTime, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.No], DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.TaxAuthorityName], DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.NationID], DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.NationName], DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.InsuranceNo], DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.ProvinceID], DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.IndustryID], DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.JobTitleResent], DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.BankPositionResent], DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ConstantHR_Building.Fields[(int)ConstantHR_Building.EnumHR_Building.OrganizationLevelID], DbType.String, false));
 
         }
         public override DataRow AddNew()

@@ -7,7 +7,7 @@ using GARRERIA.Base.Systems;
 
 namespace GARRERIA.HRMBusiness.Building
 {
-    public class Hr_Building_Provider_Detail : GARRERIA.Base.Classes.ObjectBase
+    public partial class Hr_Building_Provider_Detail : GARRERIA.Base.Classes.ObjectBase
     {
         #region Declare
         

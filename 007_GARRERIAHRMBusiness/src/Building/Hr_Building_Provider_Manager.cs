@@ -354,13 +354,13 @@ namespace GARRERIA.HRMBusiness.Building
                         str[0] = "SELECT " + FieldName.PROVIDER_RECORD_NUM + " FROM ";
                         str[1] = hr_provider.TableName;
                         str[2] = " WHERE " + FieldName.BRANCH_ID + " = ";
-                        str[3] = GARRERIAMain.Flavor.ParameterNameChar(FieldName.BRANCH_ID);
+                        str[3] = GARRERIAMain.BuildParameterName(FieldName.BRANCH_ID);
                         str[4] = " AND " + FieldName.CLASSIFY_ID + " = ";
-                        str[5] = GARRERIAMain.Flavor.ParameterNameChar(FieldName.CLASSIFY_ID);
+                        str[5] = GARRERIAMain.BuildParameterName(FieldName.CLASSIFY_ID);
                         str[6] = " AND " + FieldName.PROVIDER_RECORD_NUM + " = ";
-                        str[7] = GARRERIAMain.Flavor.ParameterNameChar(FieldName.PROVIDER_RECORD_NUM);
+                        str[7] = GARRERIAMain.BuildParameterName(FieldName.PROVIDER_RECORD_NUM);
                         str[8] = " AND " + FieldName.PROVIDER_KEY + " <> ";
-                        str[9] = GARRERIAMain.Flavor.ParameterNameChar(FieldName.PROVIDER_KEY);
+                        str[9] = GARRERIAMain.BuildParameterName(FieldName.PROVIDER_KEY);
                         str[10] = " AND " + FieldName.EXPIRATION_DATE + " >= ";
                         // The year bounds are put into the text as date literals, while branch,
                         // classify id, number and key go in as parameters.
@@ -411,13 +411,13 @@ namespace GARRERIA.HRMBusiness.Building
                         str[0] = "SELECT " + FieldName.PROVIDER_RECORD_NUM + " FROM ";
                         str[1] = hr_provider.TableName;
                         str[2] = " WHERE " + FieldName.BRANCH_ID + " = ";
-                        str[3] = GARRERIAMain.Flavor.ParameterNameChar(FieldName.BRANCH_ID);
+                        str[3] = GARRERIAMain.BuildParameterName(FieldName.BRANCH_ID);
                         str[4] = " AND " + FieldName.CLASSIFY_ID + " = ";
-                        str[5] = GARRERIAMain.Flavor.ParameterNameChar(FieldName.CLASSIFY_ID);
+                        str[5] = GARRERIAMain.BuildParameterName(FieldName.CLASSIFY_ID);
                         str[6] = " AND " + FieldName.PROVIDER_RECORD_NUM + " = ";
-                        str[7] = GARRERIAMain.Flavor.ParameterNameChar(FieldName.PROVIDER_RECORD_NUM);
+                        str[7] = GARRERIAMain.BuildParameterName(FieldName.PROVIDER_RECORD_NUM);
                         str[8] = " AND " + FieldName.PROVIDER_KEY + " <> ";
-                        str[9] = GARRERIAMain.Flavor.ParameterNameChar(FieldName.PROVIDER_KEY);
+                        str[9] = GARRERIAMain.BuildParameterName(FieldName.PROVIDER_KEY);
                         str[10] = " AND " + FieldName.EXPIRATION_DATE + " >= ";
                         str[11] = Functions.ParseDate(GARRERIAMain.DayStartOfCurrentYear);
                         str[12] = " AND " + FieldName.EXPIRATION_DATE + " <= ";
@@ -514,7 +514,7 @@ namespace GARRERIA.HRMBusiness.Building
 		public object GetCorrespondingTransaction(string tranid)
 		{
 			object prkey = hr_provider.GetValue(FieldName.PR_KEY);
-			string cmdText = "SELECT " + FieldName.PR_KEY + " FROM hr_providers WHERE " + FieldName.CLASSIFY_ID + " = " + GARRERIAMain.Flavor.ParameterNameChar(FieldName.CLASSIFY_ID) + " AND " + FieldName.PROVIDER_KEY + " = " + GARRERIAMain.Flavor.ParameterNameChar(FieldName.PR_KEY);
+			string cmdText = "SELECT " + FieldName.PR_KEY + " FROM hr_providers WHERE " + FieldName.CLASSIFY_ID + " = " + GARRERIAMain.BuildParameterName(FieldName.CLASSIFY_ID) + " AND " + FieldName.PROVIDER_KEY + " = " + GARRERIAMain.BuildParameterName(FieldName.PR_KEY);
 			DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(cmdText);
 
 			GARRERIAMain.DbMain.AddInParameter(cmd, FieldName.CLASSIFY_ID, DbType.AnsiString, (object)tranid ?? string.Empty);
@@ -543,7 +543,7 @@ namespace GARRERIA.HRMBusiness.Building
 			{
 				if (Fr_key != null)
 				{
-					string cmdText = "SELECT DISTINCT " + FieldName.PROVIDER_KEY + ", " + FieldName.CLASS_NAME + ", " + FieldName.POULATION_DATE + " FROM " + TableName.Pr_Poulations + " WHERE " + FieldName.PROVIDER_KEY + " = " + GARRERIAMain.Flavor.ParameterNameChar("0");
+					string cmdText = "SELECT DISTINCT " + FieldName.PROVIDER_KEY + ", " + FieldName.CLASS_NAME + ", " + FieldName.POULATION_DATE + " FROM " + TableName.Pr_Poulations + " WHERE " + FieldName.PROVIDER_KEY + " = " + GARRERIAMain.BuildParameterName("0");
 					DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(cmdText);
 					GARRERIAMain.DbMain.AddInParameter(cmd, "0", DbType.AnsiString, Fr_key.ToString());
 					GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, "Pr_Poulations_Filter");
@@ -902,7 +902,7 @@ namespace GARRERIA.HRMBusiness.Building
 		// Lay building_dep_id theo provider_key
 		public string GetBuildingID(GARRERIAMain garreriaMain, object pr_key, ref string building_name)
 		{
-			string cmdText = "SELECT DISTINCT Building_Dep_Id, Building_Name FROM Ko_Poulations WHERE " + FieldName.PR_KEY + " = " + garreriaMain.Flavor.ParameterNameChar(FieldName.PR_KEY);
+			string cmdText = "SELECT DISTINCT Building_Dep_Id, Building_Name FROM Ko_Poulations WHERE " + FieldName.PR_KEY + " = " + garreriaMain.BuildParameterName(FieldName.PR_KEY);
 
 			DbCommand cmd = garreriaMain.DbMain.GetSqlStringCommand(cmdText);
 			garreriaMain.DbMain.AddInParameter(cmd, FieldName.PR_KEY, DbType.AnsiString, pr_key);

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 
 namespace GARRERIA.HRMBusiness.CDM
 {
-	public class Cd_Declaration_Item_Plan : ObjectBase
+	public partial class Cd_Declaration_Item_Plan : ObjectBase
 	{
 		public string Declaration_Id = String.Empty;
 		public bool isView;
@@ -51,7 +51,7 @@ namespace GARRERIA.HRMBusiness.CDM
 			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Fr_Code", DbType.String, true));
 			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Num_Order", DbType.Int32, false));
 			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Num_Order_Rq", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.getDateFieldData(TableName, "Modifed_Date"));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Modifed_Date"));
 			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Modifed_By", DbType.Int32, false));
 			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Quater", DbType.Int32, false));
 			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Remake", DbType.String, true));

@@ -14,5 +14,35 @@ namespace GARRERIA.HRMBusiness.CDM
 		public const string C_NameTable_D_HR_Employee = "C_NameTable_D_HR_Employee";
 		public const string C_SQL_Select64Star = "";
 		public const string C_StrID = "C_StrID";
+
+		/// <summary>"SELECT * FROM table", with the condition as its WHERE clause when there is one.</summary>
+		internal static string GetTemplateSelectStar(string tableName, string condition)
+		{
+			string sql = "SELECT * FROM " + tableName;
+			return string.IsNullOrEmpty(condition) ? sql : sql + " WHERE " + condition;
+		}
+
+		/// <summary>The group is one of the groups the setting lists (separated by commas or semicolons).</summary>
+		internal static bool IsCheckUserGroup(string groups, string userGroupId)
+		{
+			foreach (string g in (groups ?? string.Empty).Split(',', ';'))
+			{
+				if (string.Equals(g.Trim(), userGroupId))
+					return true;
+			}
+			return false;
+		}
+
+		/// <summary>The value holds text (containing the given text when one is given).</summary>
+		internal static bool IsContainText(string value, string text)
+		{
+			return !string.IsNullOrEmpty(value) && (text == null || value.Contains(text));
+		}
+	}
+
+	// Names that Cd_Rq_Declaration.cs reads as TableInfo.X.
+	internal static partial class TableInfo
+	{
+		public const string C_FieldNeId = "C_FieldNeId";
 	}
 }

@@ -113,7 +113,7 @@ namespace GARRERIA.HRMBusiness.CDM
             bool checkkhoang = true;
             if (this.IdField.Length > 0)
             {
-                if (this.IdFieldType == IdFieldType.Float)
+                if (this.IdFieldType == DbType.Double)
                 {
                     checkkhoang = false;
                 }

@@ -64,19 +64,19 @@ namespace GARRERIA.HRMBusiness.CDM
             // A fresh list replaces any earlier one, so calling this twice never duplicates
             // fields.
             this.FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Id", DbType.String, true, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "ParentId", DbType.String, true, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Name", DbType.String, true, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "AttributeID", DbType.String, true, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "AttValue", DbType.String, true, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "ImageIndex", DbType.Int32, true, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "SelectedImageIndex", DbType.Int32, true, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Code", DbType.String, true, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "FilePath", DbType.String, true, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "CompanyId", DbType.String, true, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "DepartmentId", DbType.String, true, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Note", DbType.String, true, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "SortOrder", DbType.Int32, true, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Id", DbType.String, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ParentId", DbType.String, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Name", DbType.String, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "AttributeID", DbType.String, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "AttValue", DbType.String, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ImageIndex", DbType.Int32, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SelectedImageIndex", DbType.Int32, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Code", DbType.String, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "FilePath", DbType.String, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CompanyId", DbType.String, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DepartmentId", DbType.String, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Note", DbType.String, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SortOrder", DbType.Int32, true));
 		}
 
 		#endregion

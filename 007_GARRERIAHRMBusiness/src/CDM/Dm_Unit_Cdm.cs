@@ -60,10 +60,10 @@ namespace GARRERIA.HRMBusiness.CDM
             // Unit records store only code, name, note and sort order; a new list replaces any
             // earlier one.
             this.FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Code", DbType.String, true, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Name", DbType.String, true, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Note", DbType.String, true, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "SortOrder", DbType.Int32, true, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Code", DbType.String, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Name", DbType.String, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Note", DbType.String, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SortOrder", DbType.Int32, true));
 		}
 
 		#endregion

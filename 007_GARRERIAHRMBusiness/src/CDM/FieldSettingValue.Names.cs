@@ -1,9 +1,10 @@
-// Names that Dm_Location_Clearancet.cs read as FieldSettingValue.X.
+// Names that Dm_Location_Clearancet.cs compares with IdFieldType and FieldInfo.FieldType (DbType values):
+// the character key type and the number field type.
 namespace GARRERIA.HRMBusiness.CDM
 {
 	internal static partial class FieldSettingValue
 	{
-		public const string CharType = "CharType";
-		public const string NumberType = "NumberType";
+		public const System.Data.DbType CharType = System.Data.DbType.String;
+		public const System.Data.DbType NumberType = System.Data.DbType.Decimal;
 	}
 }

@@ -21,6 +21,14 @@ namespace GARRERIA.HRMBusiness.CDM
 			return value != 0;
 		}
 
+		/// <summary>
+		/// The decimal equals the other value read as a decimal ("0" reads as 0).
+		/// </summary>
+		internal static bool Equal(decimal value, object other)
+		{
+			return value == Convert.ToDecimal(other, System.Globalization.CultureInfo.InvariantCulture);
+		}
+
 		internal static bool StringCompare(string first, string second)
 		{
 			return string.Equals(first, second);

@@ -9,6 +9,7 @@ namespace GARRERIA.HRMBusiness.CDM
 			public const string CoQuanHaiQuan = "CoQuanHaiQuan";
 			public const string Custom_Declaration_Type = "Custom_Declaration_Type";
 			public const string DoanhNghiep = "DoanhNghiep";
+			public static string DonViTinh(string dbType) { return "DonViTinh"; }
 			public const string Supervion_Status = "Supervion_Status";
 			public const string VanBan = "VanBan";
 		}

@@ -86,7 +86,7 @@ namespace GARRERIA.HRMBusiness.CRM
                 GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Email", DbType.String),
                 GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Authorize_Personnel_Position", DbType.String),
                 GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Company_Authority_Personnel", DbType.Decimal),
-                GARRERIAMain.FieldManager.AddField(TableName, "Cost_Coordination", DbType.Decimal,false, true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Cost_Coordination", DbType.Decimal, false),
                 GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Create_BY", DbType.Decimal),
                 GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Create_Date", DbType.Date),
                 GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Update_BY", DbType.Decimal),

@@ -74,11 +74,11 @@ namespace GARRERIA.HRMBusiness.CheckInOut
             }
             if (!string.IsNullOrEmpty(Status))
             {
-                condition = condition + StringTable.Get(7052279) + ((GARRERIAMainBase)GARRERIAMain).GetParameterMarker(StringTable.Get(79309)) + StringTable.Get(5021);
+                condition = condition + StringTable.Get(7052279) + ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(StringTable.Get(79309)) + StringTable.Get(5021);
             }
             if (!string.IsNullOrEmpty(Pr_Org_Id))
             {
-                condition = condition + StringTable.Get(7052378) + ((GARRERIAMainBase)GARRERIAMain).GetParameterMarker(StringTable.Get(36334)) + StringTable.Get(71643);
+                condition = condition + StringTable.Get(7052378) + ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(StringTable.Get(36334)) + StringTable.Get(71643);
             }
             if (!string.IsNullOrEmpty(PrkeyList))
             {
@@ -115,11 +115,11 @@ namespace GARRERIA.HRMBusiness.CheckInOut
                 }
                 if (!string.IsNullOrEmpty(Status))
                 {
-                    condition = condition + StringTable.Get(7052279) + ((GARRERIAMainBase)GARRERIAMain).GetParameterMarker(StringTable.Get(79309)) + StringTable.Get(5021);
+                    condition = condition + StringTable.Get(7052279) + ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(StringTable.Get(79309)) + StringTable.Get(5021);
                 }
                 if (!string.IsNullOrEmpty(Pr_Org_Id))
                 {
-                    condition = condition + StringTable.Get(7052378) + ((GARRERIAMainBase)GARRERIAMain).GetParameterMarker(StringTable.Get(36334)) + StringTable.Get(71643);
+                    condition = condition + StringTable.Get(7052378) + ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(StringTable.Get(36334)) + StringTable.Get(71643);
                 }
                 if (!string.IsNullOrEmpty(PrkeyList))
                 {

@@ -114,7 +114,7 @@ namespace GARRERIA.HRMBusiness.Common
                     // inserted; any other value updates only the image of that row.
                     if (pr_key == 0)
                     {
-                        pr_key = SqlQueryManager.GetDbKey("PR_KEY", (GARRERIAMainBase)GARRERIAMain);
+                        pr_key = GARRERIA.Base.Utilities.Functions.GetPr_key("PR_KEY", (GARRERIAMainBase)GARRERIAMain);
 
                         string[] arr = new string[19];
                         arr[0] = "INSERT INTO HRMR90 (PR_KEY, TRANID, CHART_TITLE, R_FILE, R_FILE_METHOD, ACTIVE, MEMO, ENTEREDBY, ENTEREDDATE) VALUES (";

@@ -7,8 +7,6 @@ using Microsoft.Practices.EnterpriseLibrary.Data;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.ShareBusiness.HR;
-using static GARRERIA.ShareBusiness.Common.Global;
-using static GARRERIA.ShareBusiness.Payroll.Global;
 
 namespace GARRERIA.HRMBusiness.Common
 {

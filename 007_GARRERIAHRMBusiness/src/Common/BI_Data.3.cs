@@ -66,7 +66,7 @@ namespace GARRERIA.HRMBusiness.Common
         {
             string[] holders = new string[ids.Count];
             for (int i = 0; i < ids.Count; i++)
-                holders[i] = this.GARRERIAMain.AddQuote("PR_ORGANIZATION_ID" + i.ToString());
+                holders[i] = this.GARRERIAMain.BuildParameterName("PR_ORGANIZATION_ID" + i.ToString());
             return "(" + string.Join(", ", holders) + ")";
         }
 
@@ -97,13 +97,13 @@ namespace GARRERIA.HRMBusiness.Common
 
             string[] slt_employee_info = new string[8];
             slt_employee_info[0] = "SELECT PR_ORGANIZATION_ID, ID, GENDER, 1 AS TOTALDAYLABOUR, DATEDIFF(YEAR, STARTING_DATE, ";
-            slt_employee_info[1] = this.GARRERIAMain.AddQuote("STARTING_DATE");
+            slt_employee_info[1] = this.GARRERIAMain.BuildParameterName("STARTING_DATE");
             slt_employee_info[2] = ") AS SENIORITY FROM HR_EMPLOYEE WHERE STARTING_DATE <= ";
-            slt_employee_info[3] = this.GARRERIAMain.AddQuote("STARTING_DATE");
+            slt_employee_info[3] = this.GARRERIAMain.BuildParameterName("STARTING_DATE");
             slt_employee_info[4] = " AND (END_DATE IS NULL OR END_DATE > ";
-            slt_employee_info[5] = this.GARRERIAMain.AddQuote("STARTING_DATE");
+            slt_employee_info[5] = this.GARRERIAMain.BuildParameterName("STARTING_DATE");
             slt_employee_info[6] = ") AND STATUS = ";
-            slt_employee_info[7] = this.GARRERIAMain.AddQuote("STATUS");
+            slt_employee_info[7] = this.GARRERIAMain.BuildParameterName("STATUS");
             string v_query = string.Concat(slt_employee_info);
             v_query = v_query + " AND PR_ORGANIZATION_ID IS NOT NULL";
 
@@ -190,13 +190,13 @@ namespace GARRERIA.HRMBusiness.Common
             }
             string[] slt_employee_info_pro = new string[8];
             slt_employee_info_pro[0] = "SELECT PR_ORGANIZATION_ID, ID, NAME, 1 AS TOTALDAYLABOUR, DATEDIFF(YEAR, STARTING_DATE, ";
-            slt_employee_info_pro[1] = this.GARRERIAMain.AddQuote("STARTING_DATE");
+            slt_employee_info_pro[1] = this.GARRERIAMain.BuildParameterName("STARTING_DATE");
             slt_employee_info_pro[2] = ") AS SENIORITY FROM HR_EMPLOYEE WHERE STARTING_DATE <= ";
-            slt_employee_info_pro[3] = this.GARRERIAMain.AddQuote("STARTING_DATE");
+            slt_employee_info_pro[3] = this.GARRERIAMain.BuildParameterName("STARTING_DATE");
             slt_employee_info_pro[4] = " AND (END_DATE IS NULL OR END_DATE > ";
-            slt_employee_info_pro[5] = this.GARRERIAMain.AddQuote("STARTING_DATE");
+            slt_employee_info_pro[5] = this.GARRERIAMain.BuildParameterName("STARTING_DATE");
             slt_employee_info_pro[6] = ") AND STATUS = ";
-            slt_employee_info_pro[7] = this.GARRERIAMain.AddQuote("STATUS");
+            slt_employee_info_pro[7] = this.GARRERIAMain.BuildParameterName("STATUS");
             v_query = string.Concat(slt_employee_info_pro);
             prorg_ids = null;
             if (!string.IsNullOrEmpty(prorg))

@@ -27,7 +27,7 @@ namespace GARRERIA.HRMBusiness.Common
                 {
                     // If the system variable is absent or fails to convert, section stays empty
                     // and the group queries get no department filter.
-                    section = GARRERIAMain.SystemVars[GARRERIAMain.SystemVar.Department_Code].ToString();
+                    section = GARRERIAMain.SystemVars["Department_Code"].ToString();
                 }
                 catch { section = ""; }
             }

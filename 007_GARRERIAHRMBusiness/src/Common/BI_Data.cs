@@ -36,7 +36,7 @@ namespace GARRERIA.HRMBusiness.Common
         /// Starts with the built-in default so the caption has a value even before the constructor
         /// replaces it with the localized text.
         /// </summary>
-        private string mstrTimekeepingContract = global::GARRERIA.HRMBusiness.Resources.lbl_TimekeepingContract;
+        private string mstrTimekeepingContract = global::GARRERIA.HRMBusiness.Common.Resources.lbl_TimekeepingContract;
         /// <summary>
         /// The other captions stay empty until the constructor fills them; code run before that
         /// point would see empty strings.

@@ -1,4 +1,3 @@
-using GARRERIA.Base.Common;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -128,7 +128,7 @@ namespace GARRERIA.HRMBusiness.Common
 
             foreach (DataRow dr in DataTable.Rows)
             {
-                if (dr[ObjectField.TABLE_NAME].ToString().Trim() == TableName.hr_e_employee_image)
+                if (dr[ObjectField.TABLE_NAME].ToString().Trim() == "hr_e_employee_image")
                 {
                     // Only rows that are both image rows and carry this FR_KEY are overwritten,
                     // and each gets a fresh transaction time.

@@ -22,11 +22,11 @@ namespace GARRERIA.HRMBusiness.Common
             strParameter[5] = Resources.Param_Employee_Sql100;
             strParameter[6] = ((GARRERIAMainBase)GARRERIAMain).UserInfo.EmployeeId;
             strParameter[7] = Resources.Param_Employee_Sql101;
-            strParameter[8] = ((GARRERIAMainBase)GARRERIAMain).ReplaceCommonFunctionalities(Resources.Param_Employee_Id);
+            strParameter[8] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(Resources.Param_Employee_Id);
             strParameter[9] = Resources.Param_Employee_Sql102;
-            strParameter[10] = ((GARRERIAMainBase)GARRERIAMain).ReplaceCommonFunctionalities(Resources.Param_Employee_Id);
+            strParameter[10] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(Resources.Param_Employee_Id);
             strParameter[11] = Resources.Param_Employee_Sql103;
-            strParameter[12] = ((GARRERIAMainBase)GARRERIAMain).ReplaceCommonFunctionalities(Resources.Param_Employee_Id);
+            strParameter[12] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(Resources.Param_Employee_Id);
             strParameter[13] = Resources.Param_Employee_Sql104;
             strParameter[14] = this.Job_Tran_Id == null ? null : this.Job_Tran_Id.Replace("'", "''");
             strParameter[15] = Resources.Param_Employee_Sql105;

@@ -93,7 +93,7 @@ namespace GARRERIA.HRMBusiness.Common
         }
         public override void LoadData()
         {
-            string[] cols = this.FieldCollection.Select(t => t.Code).ToArray();
+            string[] cols = this.FieldCollection.Select(t => t.FieldName).ToArray();
             // The last four select columns are overwritten by position, so this relies on the
             // order in LoadFields. Index Length-1 (isWeb) becomes Code, Length-2
             // (process_status_id) becomes Code1, Length-3 (approved_by_id) becomes Code3 and

@@ -57,23 +57,23 @@ namespace GARRERIA.HRMBusiness.Digital
 
             //Thêm cấu trúc bảng
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "PR_TITLE", DbType.String, "N'[UN]'"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "PR_PERIOD", DbType.String, "N'[UN]'"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "PR_PLAN_COMPLETION_DATE", DbType.DateTime, "NULL"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "PR_COMPLETION_DATE", DbType.DateTime, "NULL"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "PR_TYPE_REPORT", DbType.String, "N'[UN]'"));//Loại báo cáo
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "PR_REPORTERS", DbType.String, "N'[UN]'"));//người báo cáo
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "PR_APPROVERS", DbType.String, "N'[UN]'"));//Người duyệt báo cáo
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "PR_APPROVAL_DATE", DbType.DateTime, "NULL"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "PR_STATUS_REPORT", DbType.String, "N'[UN]'"));//trạng thái báo cáo
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "PR_CONTENT", DbType.String, "N'[UN]'"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "PR_REASON", DbType.String, "N'[UN]'"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_TITLE", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_PERIOD", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_PLAN_COMPLETION_DATE", DbType.DateTime));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_COMPLETION_DATE", DbType.DateTime));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_TYPE_REPORT", DbType.String));//Loại báo cáo
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_REPORTERS", DbType.String));//người báo cáo
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_APPROVERS", DbType.String));//Người duyệt báo cáo
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_APPROVAL_DATE", DbType.DateTime));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_STATUS_REPORT", DbType.String));//trạng thái báo cáo
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_CONTENT", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_REASON", DbType.String));
             // Default NULL. The comment describes the nesting as company, then unit (dept), then
             // work (project).
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "PR_ORGANIZATION", DbType.String, "NULL"));//cty->donvi(dept)->công việc(project)
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "PR_KEY", DbType.String, ""));//cty->dept->tasks
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "PR_KEY_PARENT", DbType.String, ""));//cha dưới cha
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "PR_REPORT_CONFIGURATORS", DbType.String, ""));//người nhận thông tin báo cáo
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_ORGANIZATION", DbType.String));//cty->donvi(dept)->công việc(project)
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY", DbType.String));//cty->dept->tasks
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY_PARENT", DbType.String));//cha dưới cha
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_REPORT_CONFIGURATORS", DbType.String));//người nhận thông tin báo cáo
 
             // These columns come from the view as display names and are not fields of
             // DG_PERIODIC_REPORTS.

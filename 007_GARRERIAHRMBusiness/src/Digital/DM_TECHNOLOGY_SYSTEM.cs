@@ -14,7 +14,7 @@ namespace GARRERIA.HRMBusiness.Digital
 		/// Fields are declared before the records are loaded here, while the other constructor
 		/// loads first and declares fields afterwards.
 		/// </summary>
-		public Dm_Technology_System(GARRERIAMain ftsmain) : base(ftsmain, TableName.Dm_TechnologySystem.ToString())
+		public Dm_Technology_System(GARRERIAMain ftsmain) : base(ftsmain, "Dm_TechnologySystem")
 		{
 			this.LoadFields();
 			LoadData();
@@ -24,7 +24,7 @@ namespace GARRERIA.HRMBusiness.Digital
 		/// Records load only when isEmpty is false; NoDanhmuc goes to the base and later makes
 		/// LoadOtherDm skip the lookup tables.
 		/// </summary>
-		public Dm_Technology_System(GARRERIAMain ftsmain, bool isEmpty, bool NoDanhmuc) : base(ftsmain, TableName.Dm_TechnologySystem.ToString(), NoDanhmuc)
+		public Dm_Technology_System(GARRERIAMain ftsmain, bool isEmpty, bool NoDanhmuc) : base(ftsmain, "Dm_TechnologySystem", NoDanhmuc)
 		{
 			if (isEmpty == false)
 			{
@@ -56,15 +56,15 @@ namespace GARRERIA.HRMBusiness.Digital
 
 			// The IndexOf check against -1 keeps a table already in the DataSet from being cloned
 			// again; the returned table is not used, only its presence in the DataSet matters.
-			if (this.DataSet.Tables.IndexOf(TableName.Dm_Warehouse.ToString()) < 0)
+			if (this.DataSet.Tables.IndexOf("Dm_Warehouse") < 0)
 			{
 				// Warehouse is cloned with sys_Structure passed as the second table name.
-				DataTable Warehouse = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, TableName.Dm_Warehouse.ToString(), TableName.sys_Structure.ToString(), "");
+				DataTable Warehouse = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Dm_Warehouse", "sys_Structure", "");
 			}
 
-			if (this.DataSet.Tables.IndexOf(TableName.sys_Vocabulary.ToString()) < 0)
+			if (this.DataSet.Tables.IndexOf("sys_Vocabulary") < 0)
 			{
-				DataTable sys_Vocabulary = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, TableName.sys_Vocabulary.ToString(), TableName.sys_VocabularyName.ToString(), "");
+				DataTable sys_Vocabulary = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "sys_Vocabulary", "sys_VocabularyName", "");
 			}
 		}
 	}

@@ -9,7 +9,7 @@ namespace GARRERIA.HRMBusiness.Digital
 	/// </summary>
 	public class Dm_Valve : GARRERIA.Base.Classes.ObjectBase
 	{
-		public Dm_Valve(GARRERIAMain ftsmain) : base(ftsmain, TableName.Dm_Valve.ToString())
+		public Dm_Valve(GARRERIAMain ftsmain) : base(ftsmain, "Dm_Valve")
 		{
 			this.LoadFields();
 			LoadData();
@@ -19,7 +19,7 @@ namespace GARRERIA.HRMBusiness.Digital
 		/// Records load only when isEmpty is true, the reverse of the Dm_Technology_System
 		/// constructor with the same parameter name.
 		/// </summary>
-		public Dm_Valve(GARRERIAMain ftsmain, bool isEmpty) : base(ftsmain, TableName.Dm_Valve.ToString())
+		public Dm_Valve(GARRERIAMain ftsmain, bool isEmpty) : base(ftsmain, "Dm_Valve")
 		{
 			if (isEmpty)
 			{

@@ -9,7 +9,7 @@ namespace GARRERIA.HRMBusiness.Digital
 	/// </summary>
 	public class Dm_Vehicle : GARRERIA.Base.Classes.ObjectBase
 	{
-		public Dm_Vehicle(GARRERIAMain ftsmain) : base(ftsmain, TableName.Dm_Vehicle.ToString())
+		public Dm_Vehicle(GARRERIAMain ftsmain) : base(ftsmain, "Dm_Vehicle")
 		{
 			this.LoadFields();
 			LoadData();
@@ -19,7 +19,7 @@ namespace GARRERIA.HRMBusiness.Digital
 		/// As in Dm_Valve, a true isEmpty is what triggers LoadData, and fields are declared after
 		/// the load.
 		/// </summary>
-		public Dm_Vehicle(GARRERIAMain ftsmain, bool isEmpty) : base(ftsmain, TableName.Dm_Vehicle.ToString())
+		public Dm_Vehicle(GARRERIAMain ftsmain, bool isEmpty) : base(ftsmain, "Dm_Vehicle")
 		{
 			if (isEmpty)
 			{

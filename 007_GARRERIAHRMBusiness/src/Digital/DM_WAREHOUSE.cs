@@ -14,7 +14,7 @@ namespace GARRERIA.HRMBusiness.Digital
 		/// Records load before the fields are declared, unlike the single-argument constructors of
 		/// the other catalogues.
 		/// </summary>
-		public Dm_Warehouse(GARRERIAMain ftsmain) : base(ftsmain, TableName.Dm_Warehouse.ToString())
+		public Dm_Warehouse(GARRERIAMain ftsmain) : base(ftsmain, "Dm_Warehouse")
 		{
 			this.LoadData();
 			this.LoadFields();
@@ -24,7 +24,7 @@ namespace GARRERIA.HRMBusiness.Digital
 		/// Records load only when isEmpty is true; NoDanhmuc goes to the base and later makes
 		/// LoadOtherDm return without adding lookup tables.
 		/// </summary>
-		public Dm_Warehouse(GARRERIAMain ftsmain, bool isEmpty, bool NoDanhmuc) : base(ftsmain, TableName.Dm_Warehouse.ToString(), NoDanhmuc)
+		public Dm_Warehouse(GARRERIAMain ftsmain, bool isEmpty, bool NoDanhmuc) : base(ftsmain, "Dm_Warehouse", NoDanhmuc)
 		{
 			if (isEmpty)
 			{
@@ -72,16 +72,16 @@ namespace GARRERIA.HRMBusiness.Digital
 			// Each lookup table is cloned only when the DataSet lacks a table of that name, so
 			// calling this more than once adds nothing new. The returned table is not kept; it
 			// matters only as a table in the DataSet.
-			if (this.DataSet.Tables.IndexOf(TableName.Dm_Country.ToString()) < 0)
+			if (this.DataSet.Tables.IndexOf("Dm_Country") < 0)
 			{
-				DataTable Dm_Country = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, TableName.Dm_Country.ToString(), TableName.sys_Structure.ToString(), "");
+				DataTable Dm_Country = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Dm_Country", "sys_Structure", "");
 			}
 
-			if (this.DataSet.Tables.IndexOf(TableName.sys_Vocabulary.ToString()) < 0)
+			if (this.DataSet.Tables.IndexOf("sys_Vocabulary") < 0)
 			{
 				// sys_Vocabulary is cloned with sys_VocabularyName passed as the second table
 				// name, the same call Dm_Technology_System makes.
-				DataTable sys_Vocabulary = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, TableName.sys_Vocabulary.ToString(), TableName.sys_VocabularyName.ToString(), "");
+				DataTable sys_Vocabulary = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "sys_Vocabulary", "sys_VocabularyName", "");
 			}
 		}
 	}

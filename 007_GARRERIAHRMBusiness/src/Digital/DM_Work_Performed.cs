@@ -29,13 +29,13 @@ namespace GARRERIA.HRMBusiness.Digital
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "AUTONO", DbType.String, 20));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "C1", DbType.String, 20));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "C2", DbType.String, 20));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "CDESC", DbType.String, 250));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "C3", DbType.String, 20));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "C4", DbType.String, 100));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "FLAG", DbType.String, 4000));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AUTONO", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "C1", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "C2", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CDESC", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "C3", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "C4", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FLAG", DbType.String));
         }
 
 

@@ -13,7 +13,7 @@ namespace GARRERIA.HRMBusiness.Digital
     /// <summary>
     /// The Dg_Export_Items class. 
     /// </summary>
-    public class Dg_Export_Items : GARRERIA.Base.Classes.ObjectBase
+    public partial class Dg_Export_Items : GARRERIA.Base.Classes.ObjectBase
     {
         //Defind Properties
         public DateTime Start;

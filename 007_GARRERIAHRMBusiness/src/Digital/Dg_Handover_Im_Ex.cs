@@ -33,26 +33,26 @@ namespace GARRERIA.HRMBusiness.Digital
             // *_yn status fields, so comparisons and change notes treat all of them as text.
             FieldCollection = new List<FieldInfo>();
             //IM
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetVarChar(TableName, "def_im_yn", 255, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetVarChar(TableName, "fr_key", 255, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetVarChar(TableName, "user_im_yn", 255, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetVarChar(TableName, "pos_im_yn", 255, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetVarChar(TableName, "user_im_nm", 255, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetVarChar(TableName, "pos_im_nm", 255, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetVarChar(TableName, "def_auth_im", 255, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetVarChar(TableName, "id_auth_im", 255, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetVarChar(TableName, "nm_auth_im", 255, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetVarChar(TableName, "nm_pos_im", 255, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "def_im_yn", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "fr_key", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "user_im_yn", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "pos_im_yn", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "user_im_nm", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "pos_im_nm", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "def_auth_im", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "id_auth_im", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "nm_auth_im", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "nm_pos_im", DbType.String, false));
             //EX
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetVarChar(TableName, "def_ex_yn", 255, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetVarChar(TableName, "user_ex_yn", 255, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetVarChar(TableName, "pos_ex_yn", 255, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetVarChar(TableName, "user_ex_nm", 255, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetVarChar(TableName, "pos_ex_nm", 255, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetVarChar(TableName, "def_auth_ex", 255, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetVarChar(TableName, "id_auth_ex", 255, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetVarChar(TableName, "nm_auth_ex", 255, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetVarChar(TableName, "nm_pos_ex", 255, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "def_ex_yn", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "user_ex_yn", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "pos_ex_yn", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "user_ex_nm", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "pos_ex_nm", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "def_auth_ex", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "id_auth_ex", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "nm_auth_ex", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "nm_pos_ex", DbType.String, false));
         }
         #endregion
         #region LoadData

@@ -11,7 +11,7 @@ using System.Linq;
 
 namespace GARRERIA.HRMBusiness.Digital
 {
-    public class Dg_Plan_Ex_Im : ObjectBase
+    public partial class Dg_Plan_Ex_Im : ObjectBase
     {
         
         public DateTime Start;

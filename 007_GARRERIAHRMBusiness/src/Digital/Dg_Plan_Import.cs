@@ -15,7 +15,7 @@ namespace GARRERIA.HRMBusiness.Digital
     /// Business object over HR_DG_PLAN_IMPORT. Reads go through the view HR_VIW_DG_PLAN_IMPORT,
     /// while the key numbering and saves use the table itself.
     /// </summary>
-    public class Dg_Plan_Import : ObjectBase
+    public partial class Dg_Plan_Import : ObjectBase
     {
         /// <summary>
         /// Start and End act as a date filter only when both differ from DateTime's default value.

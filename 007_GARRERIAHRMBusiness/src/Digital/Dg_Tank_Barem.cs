@@ -65,12 +65,12 @@ namespace GARRERIA.HRMBusiness.Digital
         public override void LoadData()
         {
             string strGetData = string.Format(@"Select * From {0} where 1=1{1} ORDER BY tank_barem, tank_convert desc", TableName, @"--");
-            if (!GARRERIAMain.FTool.CheckNunbOrNullValue(TANK_ID, string.Empty))
+            if (!GARRERIA.Base.Utilities.Functions.IsNullObj(TANK_ID, string.Empty))
             {
-                strGetData = GARRERIAMain.FTool.ConcatString(strGetData, @" and tank_id = @TANK_ID");
+                strGetData = GARRERIA.Base.Utilities.Functions.ConcatString(strGetData, @" and tank_id = @TANK_ID");
             }
             else
-                strGetData = GARRERIAMain.FTool.ConcatString(strGetData, @"");
+                strGetData = GARRERIA.Base.Utilities.Functions.ConcatString(strGetData, @"");
             System.Data.Common.DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(strGetData);
             // The current rows are cleared first, so reloading into the same DataSet replaces the
             // rows instead of adding to them.

@@ -122,7 +122,7 @@ namespace GARRERIA.HRMBusiness.Digital
         public override void LoadDataByFrkey(object fr_key)
         {
             if (DataTable != null) DataTable.Clear();
-            var sql = GARRERIAMain.MsgManager.FormatMsg("Select * from {0} Where fr_key = @fr_key", TableName);
+            var sql = GARRERIA.Base.Utilities.Functions.StringFormat("Select * from {0} Where fr_key = @fr_key", TableName);
             var dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             GARRERIAMain.DbMain.AddInParameter(dbCommand, "fr_key", DbType.Int32, fr_key.ToString());
             GARRERIAMain.DbMain.LoadDataSet(dbCommand, DataSet, TableName);

@@ -56,15 +56,15 @@ namespace GARRERIA.HRMBusiness.Digital
         {
             this.FieldCollection = new List<Base.Systems.FieldInfo>();
 
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "ASK_ID", typeof(String), System.Data.DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "EMPLOYEE_ID", typeof(String), System.Data.DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "ASK_NAME", typeof(String), System.Data.DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "ASK_CLASS_TYPE", typeof(String), System.Data.DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "ASK_TYPE", typeof(String), System.Data.DbType.String, true));       
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "CONTENT_ASK", typeof(String), System.Data.DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "NOTE", typeof(String), System.Data.DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "USER_ID", typeof(String), System.Data.DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "CREATE_DATE", typeof(DateTime), System.Data.DbType.DateTime, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ASK_ID", System.Data.DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EMPLOYEE_ID", System.Data.DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ASK_NAME", System.Data.DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ASK_CLASS_TYPE", System.Data.DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ASK_TYPE", System.Data.DbType.String, true));       
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CONTENT_ASK", System.Data.DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "NOTE", System.Data.DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "USER_ID", System.Data.DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CREATE_DATE", System.Data.DbType.DateTime, true));
         }
 
         public override void LoadOtherDm()

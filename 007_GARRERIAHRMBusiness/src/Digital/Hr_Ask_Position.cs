@@ -269,7 +269,7 @@ namespace GARRERIA.HRMBusiness.Digital
                     cmd = GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
 
                     //3
-                    GARRERIAMain.DbMain.AddInParameter(cmd, "DEPARTMENT_ID", DbType.Int32, GARRERIAMain.ToInt32(Position_id));
+                    GARRERIAMain.DbMain.AddInParameter(cmd, "DEPARTMENT_ID", DbType.Int32, GARRERIA.Base.Utilities.Functions.ToInt32(Position_id));
                     //4
                     if (DataTable != null)
                         DataTable.Clear();
@@ -299,7 +299,7 @@ namespace GARRERIA.HRMBusiness.Digital
                     cmd = GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
 
                     //3
-                    GARRERIAMain.DbMain.AddInParameter(cmd, "POSITION_ID", DbType.Int32, GARRERIAMain.ToInt32(Position_id));
+                    GARRERIAMain.DbMain.AddInParameter(cmd, "POSITION_ID", DbType.Int32, GARRERIA.Base.Utilities.Functions.ToInt32(Position_id));
 
                     //4
                     if (DataTable != null)

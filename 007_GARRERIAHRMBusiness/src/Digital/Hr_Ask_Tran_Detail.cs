@@ -43,8 +43,8 @@ namespace GARRERIA.HRMBusiness.Digital
             FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Create_At", System.Data.DbType.DateTime, true));
             FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Modify_By", System.Data.DbType.Int32, true));
             FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Modify_At", System.Data.DbType.DateTime, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldCollection(this.TableName, "Srcid"));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldCollection(this.TableName, "Srcorgid"));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Srcid"));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Srcorgid"));
             // Employee_Id is registered above yet listed here as excluded.
             ExcludedFieldList = "Employee_Id";
         }

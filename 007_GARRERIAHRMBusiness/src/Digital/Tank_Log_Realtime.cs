@@ -40,21 +40,21 @@ namespace GARRERIA.HRMBusiness.Digital
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, (Int32)CommonFieldName.ID, DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, (Int32)CommonFieldName.ID, DbType.String, true));
             // Constants.FTSP_ZERO != Constants.FTSP_ZERO is always false, so ID is the only field
             // here registered with true as the last argument.
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, (Int32)CommonFieldName.TANK_ID, DbType.Int32, Constants.FTSP_ZERO != Constants.FTSP_ZERO));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, (Int32)CommonFieldName.QUA_TRINH, DbType.Int32, Constants.FTSP_ZERO != Constants.FTSP_ZERO));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, (Int32)CommonFieldName.PASS, DbType.String, Constants.FTSP_ZERO != Constants.FTSP_ZERO));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, (Int32)CommonFieldName.MESSAGE, DbType.String, Constants.FTSP_ZERO != Constants.FTSP_ZERO));   
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, (Int32)CommonFieldName.ENDPOINT, DbType.String, Constants.FTSP_ZERO != Constants.FTSP_ZERO));    
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, (Int32)CommonFieldName.RETRY_TIMES, DbType.Int32, Constants.FTSP_ZERO != Constants.FTSP_ZERO));    
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, (Int32)CommonFieldName.TIME, DbType.DateTime, Constants.FTSP_ZERO != Constants.FTSP_ZERO));    
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, (Int32)CommonFieldName.CREATE_DATE, DbType.DateTime, Constants.FTSP_ZERO != Constants.FTSP_ZERO));    
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, (Int32)CommonFieldName.UPDATE_DATE, DbType.DateTime, Constants.FTSP_ZERO != Constants.FTSP_ZERO));    
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, (Int32)CommonFieldName.CREATE_BY, DbType.Int32, Constants.FTSP_ZERO != Constants.FTSP_ZERO));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, (Int32)CommonFieldName.UPDATE_BY, DbType.Int32, Constants.FTSP_ZERO != Constants.FTSP_ZERO));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, (Int32)CommonFieldName.STATUS, DbType.Int32, Constants.FTSP_ZERO != Constants.FTSP_ZERO));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, (Int32)CommonFieldName.TANK_ID, DbType.Int32, Constants.FTSP_ZERO != Constants.FTSP_ZERO));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, (Int32)CommonFieldName.QUA_TRINH, DbType.Int32, Constants.FTSP_ZERO != Constants.FTSP_ZERO));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, (Int32)CommonFieldName.PASS, DbType.String, Constants.FTSP_ZERO != Constants.FTSP_ZERO));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, (Int32)CommonFieldName.MESSAGE, DbType.String, Constants.FTSP_ZERO != Constants.FTSP_ZERO));   
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, (Int32)CommonFieldName.ENDPOINT, DbType.String, Constants.FTSP_ZERO != Constants.FTSP_ZERO));    
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, (Int32)CommonFieldName.RETRY_TIMES, DbType.Int32, Constants.FTSP_ZERO != Constants.FTSP_ZERO));    
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, (Int32)CommonFieldName.TIME, DbType.DateTime, Constants.FTSP_ZERO != Constants.FTSP_ZERO));    
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, (Int32)CommonFieldName.CREATE_DATE, DbType.DateTime, Constants.FTSP_ZERO != Constants.FTSP_ZERO));    
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, (Int32)CommonFieldName.UPDATE_DATE, DbType.DateTime, Constants.FTSP_ZERO != Constants.FTSP_ZERO));    
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, (Int32)CommonFieldName.CREATE_BY, DbType.Int32, Constants.FTSP_ZERO != Constants.FTSP_ZERO));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, (Int32)CommonFieldName.UPDATE_BY, DbType.Int32, Constants.FTSP_ZERO != Constants.FTSP_ZERO));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, (Int32)CommonFieldName.STATUS, DbType.Int32, Constants.FTSP_ZERO != Constants.FTSP_ZERO));
         }
 
         public override DataRow AddNew()

@@ -38,12 +38,12 @@ namespace GARRERIA.HRMBusiness.DisciplinaryTreat
         {
             FieldCollection = new List<FieldInfo>();
 
-            FieldCollection.Add(GARRERIAMainBase.FieldManager.GetFieldInfo(TableName, "khen_thuong_ky_luat_id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMainBase.FieldManager.GetFieldInfo(TableName, "ma", DbType.String));
-            FieldCollection.Add(GARRERIAMainBase.FieldManager.GetFieldInfo(TableName, "ten", DbType.String));
-            FieldCollection.Add(GARRERIAMainBase.FieldManager.GetFieldInfo(TableName, "loai_khen_thuong_ky_luat_id", DbType.String));
-            FieldCollection.Add(GARRERIAMainBase.FieldManager.GetFieldInfo(TableName, "sequence", DbType.String));
-            FieldCollection.Add(GARRERIAMainBase.FieldManager.GetFieldInfo(TableName, "ghi_chu", DbType.Int32));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "khen_thuong_ky_luat_id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ma", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ten", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "loai_khen_thuong_ky_luat_id", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "sequence", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ghi_chu", DbType.Int32));
         }
         public override void LoadOtherDm()
         {

@@ -46,34 +46,20 @@ namespace GARRERIA.HRMBusiness.DisciplinaryTreat
             FieldCollection = new List<FieldInfo>();
             //Load từ table
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY",
-                                                                     System.Data.DbType.String, false, 0, true));              //Khóa chính
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Disciplinary_Rewards_Id",
-                                                                     System.Data.DbType.String, false, 0, true));             //Mã khen thưởng
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Doc_date",
-                                                                     System.Data.DbType.DateTime, false, 0, true));             //Ngày chứng từ
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Job_Tran_Id",
-                                                                     System.Data.DbType.String, false, 0, true));             //Mã job, mã tờ trình
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Created_Date",
-                                                                     System.Data.DbType.DateTime, false, 0, true));             //Ngày giờ tạo
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Last_Modified_Date",
-                                                                     System.Data.DbType.DateTime, false, 0, true));            //Ngày giờ sửa đổi lần cuối
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Datetime_Enter",
-                                                                     System.Data.DbType.DateTime, false, 0, true));            //Ngày giờ nhập
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Employee_Id",
-                                                                     System.Data.DbType.String, false, 0, true));            //Nhân viên nhập
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Created_By",
-                                                                     System.Data.DbType.String, false, 0, true));              //Người tạo
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Modified_By",
-                                                                     System.Data.DbType.String, false, 0, true));              //Người sửa
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Doc_Time",
-                                                                     System.Data.DbType.DateTime, false, 0, true));              //Giờ chứng từ
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Status_Code",
-                                                                     System.Data.DbType.String, false, 0, true));              //Mã trạng thái
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Reason_Remarks",
-                                                                     System.Data.DbType.String, false, 0, true));             //Lý do
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Job_Tran_Type_Code",
-                                                                     System.Data.DbType.String, false, 0, true));             //Loại tờ trình
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY", System.Data.DbType.String, false));              //Khóa chính
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Disciplinary_Rewards_Id", System.Data.DbType.String, false));             //Mã khen thưởng
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Doc_date", System.Data.DbType.DateTime, false));             //Ngày chứng từ
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Job_Tran_Id", System.Data.DbType.String, false));             //Mã job, mã tờ trình
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Created_Date", System.Data.DbType.DateTime, false));             //Ngày giờ tạo
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Last_Modified_Date", System.Data.DbType.DateTime, false));            //Ngày giờ sửa đổi lần cuối
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Datetime_Enter", System.Data.DbType.DateTime, false));            //Ngày giờ nhập
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Employee_Id", System.Data.DbType.String, false));            //Nhân viên nhập
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Created_By", System.Data.DbType.String, false));              //Người tạo
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Modified_By", System.Data.DbType.String, false));              //Người sửa
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Doc_Time", System.Data.DbType.DateTime, false));              //Giờ chứng từ
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Status_Code", System.Data.DbType.String, false));              //Mã trạng thái
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Reason_Remarks", System.Data.DbType.String, false));             //Lý do
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Job_Tran_Type_Code", System.Data.DbType.String, false));             //Loại tờ trình
 
             //Loại trừ các trường không cần thiết trong sinh câu update SQL
             ExcludedFieldList = "POS Dt_Rewards_City Dt_Rewards_Kyluat Dt_Rewards_KyluatHinhthuc Dt_Rewards_KhenThuong KhenThuongHinhthuc KyLuatLevel KyLuatPhuongPhap";

@@ -42,22 +42,22 @@ namespace GARRERIA.HRMBusiness.DisciplinaryTreat
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "VIOLATOR_ID", DbType.Int32, false, (int)MandatoryStatus.Optional));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "VIOLATION_ID", DbType.Int32, false, (int)MandatoryStatus.Optional));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VIOLATOR_ID", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VIOLATION_ID", DbType.Int32, false));
             // EMPLOYEE_ID is the only Required field, so a violator row cannot be saved without an
             // employee.
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "EMPLOYEE_ID", DbType.Int32, false, (int)MandatoryStatus.Required));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "VIOLATION_CAUSES_ID", DbType.Int32, false, (int)MandatoryStatus.Optional));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "VIOLATION_CAUSES_NAME", DbType.String, false, (int)MandatoryStatus.Optional));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "VIOLATION_DATE", DbType.DateTime, false, (int)MandatoryStatus.Optional));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "VIOLATION_LOCATION", DbType.String, false, (int)MandatoryStatus.Optional));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "WITNESS_NAME", DbType.String, false, (int)MandatoryStatus.Optional));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "LOSSES", DbType.String, false, (int)MandatoryStatus.Optional));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "MONEY_AMOUNT", DbType.Currency, false, (int)MandatoryStatus.Optional));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "PUNISHMENT_LEVEL", DbType.Int32, false, (int)MandatoryStatus.Optional));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "PUNISHMENT_LEVEL_NAME", DbType.String, false, (int)MandatoryStatus.Optional));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "PUNISHMENT_STATUS_NAME", DbType.String, false, (int)MandatoryStatus.Optional));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "DELETED", DbType.Int32, false, (int)MandatoryStatus.Optional));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_ID", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VIOLATION_CAUSES_ID", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VIOLATION_CAUSES_NAME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VIOLATION_DATE", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VIOLATION_LOCATION", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "WITNESS_NAME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LOSSES", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MONEY_AMOUNT", DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PUNISHMENT_LEVEL", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PUNISHMENT_LEVEL_NAME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PUNISHMENT_STATUS_NAME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DELETED", DbType.Int32, false));
             // The surrounding commas let a lookup test for ",NAME," without matching part of a
             // longer field name; VIOLATOR_ID is listed here and is not in the shared field
             // handling.

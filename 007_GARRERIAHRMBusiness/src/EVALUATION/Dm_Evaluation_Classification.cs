@@ -24,13 +24,13 @@ namespace GARRERIA.HRMBusiness.EVALUATION
         public override void LoadFields()
         {
             FieldCollection = new System.Collections.Generic.List<Base.Systems.FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "ORDERINDEX", System.Data.DbType.Int32, 0, 0, 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "CLASSIFICATION_ID", System.Data.DbType.Int32, 0, 0, 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "CLASSIFICATION_NAME", System.Data.DbType.String, 200, 1, 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "LOW_LIMIT", System.Data.DbType.Decimal, 0, 1, 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "HIGH_LIMIT", System.Data.DbType.Decimal, 0, 1, 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "NOTE", System.Data.DbType.String, 500, 1, 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "CREATED_DATE", System.Data.DbType.DateTime, 0, 1, 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORDERINDEX", System.Data.DbType.Int32));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CLASSIFICATION_ID", System.Data.DbType.Int32));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CLASSIFICATION_NAME", System.Data.DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LOW_LIMIT", System.Data.DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "HIGH_LIMIT", System.Data.DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NOTE", System.Data.DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CREATED_DATE", System.Data.DbType.DateTime));
             // ORDERINDEX is kept in this list so the base class can treat it apart from the
             // ordinary fields.
             ExcludedFieldList = "(ORDERINDEX)";
@@ -50,7 +50,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                 if (IsOrganizationFilter)
                     sql = sql + " WHERE " + Condittion + " AND " + this.GetOrganizationFilter();
                 else
-                    sql = sql + " WHERE " + Condittion + " AND " + GARRERIAMain.IdManager.GetSQLIds(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID) + " AND " + GARRERIAMain.OrgManager.GetSQLOrganiation(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID, GARRERIAMain.UserInfo.UserID);
+                    sql = sql + " WHERE " + Condittion + " AND " + GARRERIAMain.IdManager.GetStringValue(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID) + " AND " + GARRERIAMain.OrgManager.GetCodeValue(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID, GARRERIAMain.UserInfo.UserID);
             }
             else
             {
@@ -59,7 +59,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                     sql = sql + " WHERE " + this.GetOrganizationFilter();
                 }
                 else
-                    sql = sql + " WHERE " + GARRERIAMain.IdManager.GetSQLIds(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID) + " AND " + GARRERIAMain.OrgManager.GetSQLOrganiation(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID, GARRERIAMain.UserInfo.UserID);
+                    sql = sql + " WHERE " + GARRERIAMain.IdManager.GetStringValue(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID) + " AND " + GARRERIAMain.OrgManager.GetCodeValue(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID, GARRERIAMain.UserInfo.UserID);
             }
             // With no IdField the rows come back in whatever order the database returns.
             if (IdField.Length > 0)

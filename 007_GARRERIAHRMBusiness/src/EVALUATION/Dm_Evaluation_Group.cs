@@ -44,14 +44,14 @@ namespace GARRERIA.HRMBusiness.EVALUATION
         public override void LoadFields()
         {
             FieldCollection = new System.Collections.Generic.List<Base.Systems.FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "GROUP_ID", System.Data.DbType.String, 36, 0, 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "GROUP_TYPE_ID", System.Data.DbType.String, 36, 1, 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "GROUP_NAME", System.Data.DbType.String, 50, 1, 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "DESCRIPTION", System.Data.DbType.String, 200, 1, 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "CREATOR", System.Data.DbType.String, 50, 1, 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "CREATED_DATE", System.Data.DbType.DateTime, 0, 1, 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "LAST_EDITOR", System.Data.DbType.String, 50, 1, 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "LAST_EDITED_DATE", System.Data.DbType.DateTime, 0, 1, 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "GROUP_ID", System.Data.DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "GROUP_TYPE_ID", System.Data.DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "GROUP_NAME", System.Data.DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DESCRIPTION", System.Data.DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CREATOR", System.Data.DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CREATED_DATE", System.Data.DbType.DateTime));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LAST_EDITOR", System.Data.DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LAST_EDITED_DATE", System.Data.DbType.DateTime));
         }
         public override void LoadOtherDm()
         {

@@ -10,7 +10,7 @@ using GARRERIA.Base.Utilities;
 
 namespace GARRERIA.HRMBusiness.EVALUATION
 {
-    public class Dm_Evaluation_Kpi : ObjectBase
+    public partial class Dm_Evaluation_Kpi : ObjectBase
     {
         public Dm_Evaluation_Kpi(GARRERIAMain ftsmain)
             : base(ftsmain, GARRERIATables.DM_EVALUATION_KPI)
@@ -58,29 +58,29 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 
         public override void LoadFields()
         {
-            this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, FieldInfo.ALIAS_, GlobalEnums.GARRERIADbType.VARCHAR, 150, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, FieldInfo.CODE, GlobalEnums.GARRERIADbType.VARCHAR, 50, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, FieldInfo.MA_QUAN_TRI, GlobalEnums.GARRERIADbType.VARCHAR, 20, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, FieldInfo.TEN_QUAN_TRI, GlobalEnums.GARRERIADbType.VARCHAR, 200, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, FieldInfo.YEAR_ID, GlobalEnums.GARRERIADbType.INT, 4, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, FieldInfo.REGION_ID, GlobalEnums.GARRERIADbType.INT, 4, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, FieldInfo.BRANCH_ID, GlobalEnums.GARRERIADbType.INT, 4, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, FieldInfo.PK_KPI_MASTER, GlobalEnums.GARRERIADbType.INT, 4, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, FieldInfo.GHI_CHU, GlobalEnums.GARRERIADbType.VARCHAR, 400, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, FieldInfo.KPI_LEVEL_ID, GlobalEnums.GARRERIADbType.INT, 4, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, FieldInfo.PARENT_ID, GlobalEnums.GARRERIADbType.INT, 4, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, FieldInfo.STT, GlobalEnums.GARRERIADbType.INT, 0, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, FieldInfo.UNIT_ID, GlobalEnums.GARRERIADbType.INT, 4, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, FieldInfo.WEIGHT, GlobalEnums.GARRERIADbType.INT, 4, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, FieldInfo.IS_DEFAULT, GlobalEnums.GARRERIADbType.TINYINT, 1, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, FieldInfo.UNIT_NAME, GlobalEnums.GARRERIADbType.VARCHAR, 100, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, FieldInfo.MUC_TIEU, GlobalEnums.GARRERIADbType.DECIMAL, 0, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, FieldInfo.NAM, GlobalEnums.GARRERIADbType.VARCHAR, 4, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, FieldInfo.THANG, GlobalEnums.GARRERIADbType.VARCHAR, 2, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, FieldInfo.NGAY, GlobalEnums.GARRERIADbType.VARCHAR, 2, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, FieldInfo.ID_FLOW, GlobalEnums.GARRERIADbType.INT, 4, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, FieldInfo.CALC_FORMULA, GlobalEnums.GARRERIADbType.VARCHAR, 150, false));
+            this.FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldInfo.ALIAS_, DbType.AnsiString, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldInfo.CODE, DbType.AnsiString, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldInfo.MA_QUAN_TRI, DbType.AnsiString, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldInfo.TEN_QUAN_TRI, DbType.AnsiString, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldInfo.YEAR_ID, DbType.Int32, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldInfo.REGION_ID, DbType.Int32, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldInfo.BRANCH_ID, DbType.Int32, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldInfo.PK_KPI_MASTER, DbType.Int32, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldInfo.GHI_CHU, DbType.AnsiString, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldInfo.KPI_LEVEL_ID, DbType.Int32, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldInfo.PARENT_ID, DbType.Int32, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldInfo.STT, DbType.Int32, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldInfo.UNIT_ID, DbType.Int32, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldInfo.WEIGHT, DbType.Int32, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldInfo.IS_DEFAULT, DbType.Byte, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldInfo.UNIT_NAME, DbType.AnsiString, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldInfo.MUC_TIEU, DbType.Decimal, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldInfo.NAM, DbType.AnsiString, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldInfo.THANG, DbType.AnsiString, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldInfo.NGAY, DbType.AnsiString, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldInfo.ID_FLOW, DbType.Int32, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldInfo.CALC_FORMULA, DbType.AnsiString, false));
             // These aliased columns form the select list of LoadEmptyData. MA_CHI_TIEU and
             // TEN_CHI_TIEU must keep the same names that LoadDataByID produces, so bound columns
             // exist in both cases.
@@ -123,7 +123,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                 }
                 else
                 {
-                    sqlString = string.Concat(new string[] { sqlString, " WHERE ", this.Condittion, " AND ", GARRERIAMain.IdManager.GetOwnerFilter(this.TableNameOrig, GARRERIAMain.UserInfo.OrganizationID) });
+                    sqlString = string.Concat(new string[] { sqlString, " WHERE ", this.Condittion, " AND ", GARRERIAMain.IdManager.GetStringValue(this.TableNameOrig, GARRERIAMain.UserInfo.OrganizationID) });
                 }
             }
             else if (this.IsOrganizationFilter)
@@ -132,7 +132,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             }
             else
             {
-                sqlString = sqlString + " WHERE " + GARRERIAMain.IdManager.GetOwnerFilter(this.TableNameOrig, GARRERIAMain.UserInfo.OrganizationID);
+                sqlString = sqlString + " WHERE " + GARRERIAMain.IdManager.GetStringValue(this.TableNameOrig, GARRERIAMain.UserInfo.OrganizationID);
             }
 
             if (this.IdField.Length > 0) sqlString += " ORDER BY " + this.IdField;

@@ -3,6 +3,8 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 {
 	public partial class Dm_Evaluation_Org_Rate
 	{
+		/// <summary>The table of the class; read where ObjectBase's TableName property cannot be (the base constructor call).</summary>
+		public new const string TableName = "Dm_Evaluation_Org_Rate";
 		public const string Den_Ngay = "Den_Ngay";
 		public const string Evaluation_Type_Id = "Evaluation_Type_Id";
 		public const string Ghi_Chu = "Ghi_Chu";

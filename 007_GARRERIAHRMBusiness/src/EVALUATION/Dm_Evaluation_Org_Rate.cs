@@ -76,7 +76,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                     // one also uses the user ID, so rows are limited to what this user may see.
                     arrStr[4] = ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).IdManager.GetStringValue(TableNameOrig, ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).UserInfo.OrganizationID);
                     arrStr[5] = " AND ";
-                    arrStr[6] = ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).OrgManager.GetOrganizationFilter(TableNameOrig, ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).UserInfo.OrganizationID, ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).UserInfo.UserID);
+                    arrStr[6] = ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).OrgManager.GetCodeValue(TableNameOrig, ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).UserInfo.OrganizationID, ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).UserInfo.UserID);
                     commandSql = String.Concat(arrStr);
                 }
             }
@@ -91,7 +91,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                 arrStr[1] = " WHERE ";
                 arrStr[2] = ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).IdManager.GetStringValue(TableNameOrig, ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).UserInfo.OrganizationID);
                 arrStr[3] = " AND ";
-                arrStr[4] = ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).OrgManager.GetOrganizationFilter(TableNameOrig, ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).UserInfo.OrganizationID, ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).UserInfo.UserID);
+                arrStr[4] = ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).OrgManager.GetCodeValue(TableNameOrig, ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).UserInfo.OrganizationID, ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).UserInfo.UserID);
                 commandSql = String.Concat(arrStr);
             }
 

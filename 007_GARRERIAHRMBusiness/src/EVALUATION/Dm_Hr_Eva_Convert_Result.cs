@@ -49,16 +49,16 @@ namespace GARRERIA.HRMBusiness.EVALUATION
         {
             FieldCollection = new List<FieldInfo>();
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "result_id", DbType.AnsiString, ALLOW_NULL: false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "result_name", DbType.AnsiString, ALLOW_NULL: false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "point", DbType.Decimal, ALLOW_NULL: false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "date_end", DbType.DateTime, ALLOW_NULL: false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "stt", DbType.Int32, ALLOW_NULL: false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "wages_table_id", DbType.AnsiString, ALLOW_NULL: false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "wages_row_level", DbType.AnsiString, ALLOW_NULL: false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "sys_date", DbType.DateTime, ALLOW_NULL: false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "sys_user", DbType.AnsiString, ALLOW_NULL: false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "comment", DbType.AnsiString, ALLOW_NULL: true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "result_id", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "result_name", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "point", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "date_end", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "stt", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "wages_table_id", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "wages_row_level", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "sys_date", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "sys_user", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "comment", DbType.AnsiString, true));
 
         }
 

@@ -46,12 +46,12 @@ namespace GARRERIA.HRMBusiness.EVALUATION
         {
             FieldCollection = new List<FieldInfo>();
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "degree_id", DbType.AnsiString, ALLOW_NULL: false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "degree_name", DbType.AnsiString, ALLOW_NULL: false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "degree_id", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "degree_name", DbType.AnsiString, false));
             // comment is required here, unlike in the convert catalog where it may be null.
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "comment", DbType.AnsiString, ALLOW_NULL: false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "sys_date", DbType.DateTime, ALLOW_NULL: false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "sys_user", DbType.AnsiString, ALLOW_NULL: false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "comment", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "sys_date", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "sys_user", DbType.AnsiString, false));
         }
 
         public override void SetRole()
@@ -69,7 +69,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             // string takes the shortcut.
             if (education_id.Length > 0)
             {
-                string cmdString = GARRERIAMain.PROSEDURE_HEADER + "hr_lp_Dm_Education_Get_Name" + GARRERIAMain.PROSEDURE_ARG + garreriaMain.BuildParameterName("EducationId");
+                string cmdString = garreriaMain.PROSEDURE_HEADER + "hr_lp_Dm_Education_Get_Name" + garreriaMain.PROSEDURE_ARG + garreriaMain.BuildParameterName("EducationId");
                 System.Data.Common.DbCommand cmd = garreriaMain.DbMain.GetSqlStringCommand(cmdString);
                 garreriaMain.DbMain.AddInParameter(cmd, "EducationId", DbType.String, education_id);
                 DataTable dt = garreriaMain.DbMain.LoadDataTable(cmd, STR_TABLENAME);

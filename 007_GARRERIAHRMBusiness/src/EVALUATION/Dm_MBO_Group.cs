@@ -38,16 +38,16 @@ namespace GARRERIA.HRMBusiness.EVALUATION
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(base.TableName, "Pr_Mbo_Group", DbType.String, true, false));//Pr_Mbo_Group
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(base.TableName, "Mbo_Group", DbType.String, true, false));//Mbo_Group
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(base.TableName, "Pr_mbo", DbType.String, true, false));//Pr_mbo
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(base.TableName, "TYPE", DbType.String, false, false));//Type
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(base.TableName, "Note", DbType.String, false, false));//Note
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(base.TableName, "Modified_Date", DbType.DateTime, false, false));//Modified_Date
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(base.TableName, "Modified_User", DbType.String, false, false));//Modified_User
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(base.TableName, "Create_Date", DbType.DateTime, false, false));//Create_Date
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(base.TableName, "Create_User", DbType.String, false, false));//Create_User
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(base.TableName, "Time_Stamp", DbType.Binary, false, false));//Time_Stamp
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Pr_Mbo_Group", DbType.String, true));//Pr_Mbo_Group
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Mbo_Group", DbType.String, true));//Mbo_Group
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Pr_mbo", DbType.String, true));//Pr_mbo
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "TYPE", DbType.String, false));//Type
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Note", DbType.String, false));//Note
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Modified_Date", DbType.DateTime, false));//Modified_Date
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Modified_User", DbType.String, false));//Modified_User
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Create_Date", DbType.DateTime, false));//Create_Date
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Create_User", DbType.String, false));//Create_User
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Time_Stamp", DbType.Binary, false));//Time_Stamp
         }
 
         #endregion

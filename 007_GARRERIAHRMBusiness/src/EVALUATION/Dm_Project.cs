@@ -8,6 +8,7 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Global;
 using GARRERIA.Base.Security;
+using SystemVars = GARRERIA.Base.Security.SystemVars;
 using GARRERIA.HRMBusiness.HR;
 using GARRERIA.HRMBusiness.TempHtml;
 using GARRERIA.ShareBusiness.HR;

@@ -5,7 +5,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 	{
 		public const string FK_EVAL_SELF_ASSESSMENT_ID = "FK_EVAL_SELF_ASSESSMENT_ID";
 		public const int HIDDENCOLUMN = 0;
-		public const string NONE_FILTER_COMMAND = "NONE_FILTER_COMMAND";
+		public const string NONE_FILTER_COMMAND = "";
 		public const string PKDM_Department_Id = "PKDM_Department_Id";
 		public const string PKDM_Evaluation_Plan_Ins_Emp_Id = "PKDM_Evaluation_Plan_Ins_Emp_Id";
 		public const string PKDM_Evaluation_Plan_Ins_Id = "PKDM_Evaluation_Plan_Ins_Id";

@@ -76,32 +76,32 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
 
             // The row key of this table, read as a string.
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Evluation_Emp_ID", "EvluationEmpID", null, DbType.String, false, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Evluation_Emp_ID", DbType.String, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Point_Before_Eveluation", "PointBeforeEveluation", null, DbType.Double, false, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Point_Before_Eveluation", DbType.Double, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Point_Evaluation", "PointEvaluation", null, DbType.Double, false, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Point_Evaluation", DbType.Double, false));
             // The manual-input flags sit next to the values they mark, so input code can tell a
             // typed score from a computed one.
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "is_PointEvaluation_manual_input", "IsPointEvaluationManualInput", null, DbType.Boolean, false, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Point_Evaluation_Hiden", "PointEvaluationHiden", null, DbType.Double, false, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "is_PointEvaluation_manual_input", DbType.Boolean, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Point_Evaluation_Hiden", DbType.Double, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Point_Method_Input", "PointMethodInput", null, DbType.Double, false, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "is_PointMethodInput_manual_input", "IsPointMethodInputManualInput", null, DbType.Boolean, false, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Point_Method_Input", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "is_PointMethodInput_manual_input", DbType.Boolean, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "is_Point_Approve", "IsPointApprove", null, DbType.Boolean, false, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Point_Approve", "PointApprove", null, DbType.Double, false, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "is_Point_Approve", DbType.Boolean, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Point_Approve", DbType.Double, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Point_Before_Approve", "PointBeforeApprove", null, DbType.Double, false, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Point_Before_Reject", "PointBeforeReject", null, DbType.Double, false, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Point_Before_Approve", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Point_Before_Reject", DbType.Double, false));
 
             // The donation fields are all read as values that may be left empty.
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Dependent_Year_For_Donation", "DependentYearForDonation", null, DbType.Int32, false, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Dependent_Year_For_Donation", DbType.Int32, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Point_Donation_Limit", "PointDonationLimit", null, DbType.Double, false, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Point_Donation_Limit", DbType.Double, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Point_Donation", "PointDonation", null, DbType.Double, false, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "is_Point_Donation_input", "IsPointDonationInput", null, DbType.Boolean, false, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Point_Donation", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "is_Point_Donation_input", DbType.Boolean, false));
 
             // The exclusion list starts with the placeholder "-1" so that every later append can
             // begin with a comma and still form a valid comma-separated list.
@@ -111,60 +111,60 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 
             #region Contract_Evaluation
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Evaluation_Id", "EvaluationId", null, DbType.Int32, false, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Evaluation_Id", DbType.Int32, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Group_Evaluation_Id", "GroupEvaluationId", null, DbType.Int32, false, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Group_Evaluation_Id", DbType.Int32, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Evaluation_Type", "EvaluationType", null, DbType.Int32, false, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Evaluation_Type", DbType.Int32, false));
 
             // The contract evaluation id may be empty. Evaluation_Id carries the same contract
             // evaluation id in LoadEmptyData.
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Contract_Evaluation_Id", "ContractEvaluationId", null, DbType.Int32, false, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Contract_Evaluation_Id", DbType.Int32, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Source_Id", "SourceId", null, DbType.Int32, false, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Source_Id", DbType.Int32, false));
 
             // Source_Id is added to the list of excluded fields. It is appended again in the
             // position region, so the list holds it twice.
             ExcludedFieldList = ExcludedFieldList + ",Source_Id";
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Contract_Evaluation_Label", "ContractEvaluationLabel", null, DbType.String, false, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Description", "Description", null, DbType.String, false, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Contract_Evaluation_Label", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Description", DbType.String, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Score_Highest", "ScoreHighest", null, DbType.Double, false, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Score_Lowest", "ScoreLowest", null, DbType.Double, false, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Score_Highest", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Score_Lowest", DbType.Double, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "type_method_input", "TypeMethodInput", null, DbType.Int32, false, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "type_method_input", DbType.Int32, false));
 
             #endregion Contract_Evaluation
 
             #region HR_Evaluation_List_BookMark
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Eva_Form_Id", "EvaFormId", null, DbType.Int32, false, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Eva_Form_Id", DbType.Int32, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Eva_Form_Name", "EvaFormName", null, DbType.String, false, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Eva_Form_Name", DbType.String, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Parent_Eva_Form_Id", "ParentEvaFormId", null, DbType.Int32, false, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Parent_Eva_Form_Id", DbType.Int32, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Group_Eva_Form_Id", "GroupEvaFormId", null, DbType.Int32, false, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Group_Eva_Form_Id", DbType.Int32, false));
 
             // Group_Eva_Form_Id is excluded from the field list, but it is still selected by the
             // query.
             ExcludedFieldList = ExcludedFieldList + ",Group_Eva_Form_Id";
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Ratio", "Ratio", null, DbType.Double, false, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Ratio", DbType.Double, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Eva_Form_Type", "EvaFormType", null, DbType.Int32, false, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Eva_Form_Type", DbType.Int32, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Display_Order", "DisplayOrder", null, DbType.Int32, false, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Display_Order", DbType.Int32, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Kpi_Id", "KpiId", null, DbType.Int32, false, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Kpi_Id", DbType.Int32, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Kpi_Name", "KpiName", null, DbType.String, false, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Edit_Row", "EditRow", null, DbType.Boolean, false, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Is_Group", "IsGroup", null, DbType.Boolean, false, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Is_Select", "IsSelect", null, DbType.Boolean, false, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Kpi_Name", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Edit_Row", DbType.Boolean, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Is_Group", DbType.Boolean, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Is_Select", DbType.Boolean, false));
             // Eva_Id receives a count of position–criterion links in LoadEmptyData. It is 0 when
             // the criterion has no link for the position and a positive number otherwise.
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Eva_Id", "EvaId", null, DbType.Int32, false, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Eva_Id", DbType.Int32, false));
 
             #endregion HR_Evaluation_List_BookMark
 
@@ -177,59 +177,59 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             ExcludedFieldList = ExcludedFieldList + ",Source_Id";
 
             // This id is declared as Double, unlike the other ids, which are Int32.
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Employee_Evaluation_Total_Id", "EmployeeEvaluationTotalId", null, DbType.Double, false, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Employee_Evaluation_Total_Id", DbType.Double, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Veriyfy_Note", "VeriyfyNote", null, DbType.Int32, false, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Veriyfy_Note", DbType.Int32, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "is_Point_Verified", "IsPointVerified", null, DbType.Boolean, false, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "is_Point_Verified", DbType.Boolean, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Veriyfy_Point_By", "VeriyfyPointBy", null, DbType.String, false, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Point_Verified", "PointVerified", null, DbType.Double, false, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Veriyfy_Point_By", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Point_Verified", DbType.Double, false));
 
             // Point_Approve and is_Point_Approve were already added in the Main region, so
             // FieldCollection holds two entries for each of them.
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Point_Approve", "PointApprove", null, DbType.Double, false, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "is_Point_Approve", "IsPointApprove", null, DbType.Boolean, false, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Approve_By", "ApproveBy", null, DbType.String, false, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Point_Approve", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "is_Point_Approve", DbType.Boolean, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Approve_By", DbType.String, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Approve_Date", "ApproveDate", null, DbType.DateTime, false, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Point_Approve_Hiden", "PointApproveHiden", null, DbType.Double, false, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Point_Before_Eveluation_Hiden", "PointBeforeEvelutationHiden", null, DbType.Double, false, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Approve_Date", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Point_Approve_Hiden", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Point_Before_Eveluation_Hiden", DbType.Double, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Point_Vote", "PointVote", null, DbType.Double, false, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Hiden_Id", "HidenId", null, DbType.Int32, false, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Evaluation_Id_Vote", "EvaluationIdVote", null, DbType.Int32, false, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "is_P_Evaluation_Vote_Calculate", "IsPEvaluationVoteCalculate", null, DbType.Boolean, false, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Point_Vote", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Hiden_Id", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Evaluation_Id_Vote", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "is_P_Evaluation_Vote_Calculate", DbType.Boolean, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "is_Point_Change", "IsPointChange", null, DbType.Boolean, false, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "is_Employee_Approve", "IsEmployeeApprove", null, DbType.Boolean, false, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Employee_Eveluation_Id", "EmployeeEveluationId", null, DbType.String, false, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Locked_At", "LockedAt", null, DbType.DateTime, false, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Locked_By", "LockedBy", null, DbType.String, false, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "is_Point_Change", DbType.Boolean, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "is_Employee_Approve", DbType.Boolean, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Employee_Eveluation_Id", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Locked_At", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Locked_By", DbType.String, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Point_Nghiem_Cap", "PointNghiemCap", null, DbType.Double, false, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Point_Thuong_Xuyen", "PointThuongXuyen", null, DbType.Double, false, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Point_Dinh_Ky", "PointDinhKy", null, DbType.Double, false, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Point_Nghiem_Cap", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Point_Thuong_Xuyen", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Point_Dinh_Ky", DbType.Double, false));
 
             #endregion Hr_Employee_Evaluation_Position
 
             #region Hr_Request_Order
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Is_Salary_Affected", "IsSalaryAffected", null, DbType.Boolean, false, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Is_Salary_Affected", DbType.Boolean, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Apply_Date_From", "ApplyDateFrom", null, DbType.DateTime, false, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Apply_Date_To", "ApplyDateTo", null, DbType.DateTime, false, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Apply_Date_From", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Apply_Date_To", DbType.DateTime, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Request_Order_Status_Id", "RequestOrderStatusId", null, DbType.Int32, false, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Request_Order_Status_Id", DbType.Int32, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Request_Order_Order_No", "RequestOrderOrderNo", null, DbType.String, false, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Request_Order_Employee_Information_Id", "RequestOrderEmployeeInformationId", null, DbType.Int32, false, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Request_Order_Order_No", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Request_Order_Employee_Information_Id", DbType.Int32, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Request_Order_Date", "RequestOrderDate", null, DbType.DateTime, false, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Request_Order_Department_Id", "RequestOrderDepartmentId", null, DbType.Int32, false, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Request_Order_Date", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Request_Order_Department_Id", DbType.Int32, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Request_Order_Notes", "RequestOrderNotes", null, DbType.String, false, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Request_Order_Employee_Information_Id_Support", "RequestOrderEmployeeInformationIdSupport", null, DbType.Int32, false, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Request_Order_Notes", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Request_Order_Employee_Information_Id_Support", DbType.Int32, false));
 
             #endregion Hr_Request_Order
 
@@ -237,76 +237,76 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             // A single entry names three sharing and exchange id columns at once, with "*" as its
             // property name. The whole comma-separated name is handed to AddNewField as one
             // string.
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Employee_Evaluation_Total_Id_Point_Sharing, Employee_Evaluation_Total_Id_Point_Base_Sharing, Employee_Evaluation_Total_Id_Total_Point_Exchange", "*", null, DbType.Int32, false, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Employee_Evaluation_Total_Id_Point_Sharing, Employee_Evaluation_Total_Id_Point_Base_Sharing, Employee_Evaluation_Total_Id_Total_Point_Exchange", DbType.Int32, false));
 
             // The same three columns are excluded, so the multi-column entry above is not treated
             // as an ordinary editable field.
             ExcludedFieldList = ExcludedFieldList + string.Format(",Employee_Evaluation_Total_Id_Point_Sharing, Employee_Evaluation_Total_Id_Point_Base_Sharing, Employee_Evaluation_Total_Id_Total_Point_Exchange");
             #endregion
             #region Hr_Employee_Evaluation_Total
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Group_Final_Evaluation_Id", "GroupFinalEvaluationId", null, DbType.Int32, false, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Group_Final_Evaluation_Name", "GroupFinalEvaluationName", null, DbType.String, false, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Group_Final_Evaluation_Id", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Group_Final_Evaluation_Name", DbType.String, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Total_Point", "TotalPoint", null, DbType.Double, false, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Total_Point_Final", "TotalPointFinal", null, DbType.Double, false, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Total_Point_XL", "TotalPointXL", null, DbType.Double, false, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Total_Point", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Total_Point_Final", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Total_Point_XL", DbType.Double, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Total_Point_Ban_Dau", "TotalPointBanDau", null, DbType.Double, false, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Total_Point_Ban_Sau", "TotalPointBanSau", null, DbType.Double, false, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Total_Point_Ban_Dau", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Total_Point_Ban_Sau", DbType.Double, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Total_Point_Auto_Evaluation", "TotalPointAutoEvaluation", null, DbType.Double, false, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Total_Point_Add", "TotalPointAdd", null, DbType.Double, false, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Total_Point_Minus", "TotalPointMinus", null, DbType.Double, false, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Total_Point_Auto_Evaluation", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Total_Point_Add", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Total_Point_Minus", DbType.Double, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Change_Note", "ChangeNote", null, DbType.String, false, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "is_Check_Change", "IsCheckChange", null, DbType.Boolean, false, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Change_Note", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "is_Check_Change", DbType.Boolean, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Check_Date", "CheckDate", null, DbType.DateTime, false, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Check_Point_By", "CheckPointBy", null, DbType.String, false, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Check_Date", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Check_Point_By", DbType.String, false));
 
             // Total_Point_Base is typed as String here, while LoadEmptyData selects it as 0.0.
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Total_Point_Base", "TotalPointBase", null, DbType.String, false, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "is_Reject", "IsReject", null, DbType.Boolean, false, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Total_Point_Base", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "is_Reject", DbType.Boolean, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Approve_By_Name", "ApproveByName", null, DbType.String, false, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Evaluation_Date", "EvaluationDate", null, DbType.DateTime, false, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Check_Date_Approval", "CheckDateApproval", null, DbType.DateTime, false, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Approve_By_Name", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Evaluation_Date", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Check_Date_Approval", DbType.DateTime, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Check_Point_Approval_By", "CheckPointApprovalBy", null, DbType.String, false, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Check_Point_Approval_Name", "CheckPointApprovalName", null, DbType.String, false, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Check_Point_Accept_By", "CheckPointAcceptBy", null, DbType.String, false, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Check_Point_Approval_By", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Check_Point_Approval_Name", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Check_Point_Accept_By", DbType.String, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Check_Point_Accept_Name", "CheckPointAcceptName", null, DbType.String, false, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Check_Abroad", "CheckAbroad", null, DbType.Boolean, false, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Check_Cc", "CheckCc", null, DbType.Boolean, false, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Check_Point_Accept_Name", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Check_Abroad", DbType.Boolean, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Check_Cc", DbType.Boolean, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Division_Check_At", "DivisionCheckAt", null, DbType.String, false, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Type_Of_Salary_Up", "TypeOfSalaryUp", null, DbType.Int32, false, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "So_Sanh_Dong_Nghiep_Vu", "SoSanhDongNghiepVu", null, DbType.Boolean, false, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Division_Check_At", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Type_Of_Salary_Up", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "So_Sanh_Dong_Nghiep_Vu", DbType.Boolean, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Is_Pass_Auto_Evaluation", "IsPassAutoEvaluation", null, DbType.Boolean, false, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Evaluation_Month", "EvaluationMonth", null, DbType.String, false, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Evaluation_Year", "EvaluationYear", null, DbType.String, false, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Is_Pass_Auto_Evaluation", DbType.Boolean, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Evaluation_Month", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Evaluation_Year", DbType.String, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Total_Point_Auto_Salary", "TotalPointAutoSalary", null, DbType.Double, false, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Total_Point_Manual_Salary", "TotalPointManualSalary", null, DbType.Double, false, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Change_Promotion_Note", "ChangePromotionNote", null, DbType.String, false, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Total_Point_Auto_Salary", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Total_Point_Manual_Salary", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Change_Promotion_Note", DbType.String, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Evaluation_Leader_Employee_Id", "EvaluationLeaderEmployeeId", null, DbType.String, false, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Evaluation_Leader_Employee_Name", "EvaluationLeaderEmployeeName", null, DbType.String, false, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Evaluation_Leader_Employee_Note", "EvaluationLeaderEmployeeNote", null, DbType.String, false, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Evaluation_Leader_Employee_Id", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Evaluation_Leader_Employee_Name", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Evaluation_Leader_Employee_Note", DbType.String, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Evaluation_Total_Note", "EvaluationTotalNote", null, DbType.String, false, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Point_For_Main_Line", "PointForMainLine", null, DbType.Double, false, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Point_For_Second_Line", "PointForSecondLine", null, DbType.Double, false, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Evaluation_Total_Note", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Point_For_Main_Line", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Point_For_Second_Line", DbType.Double, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Point_Company_Evaluation", "PointCompanyEvaluation", null, DbType.Double, false, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Point_Group_Evaluation", "PointGroupEvaluation", null, DbType.Double, false, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Point_Company_Coefficient", "PointCompanyCoefficient", null, DbType.Double, false, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Point_Company_Evaluation", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Point_Group_Evaluation", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Point_Company_Coefficient", DbType.Double, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Point_Group_Coefficient", "PointGroupCoefficient", null, DbType.Double, false, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Point_Individual_Coefficient", "PointIndividualCoefficient", null, DbType.Double, false, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Is_For_Hr_Transaction", "IsForHrTransaction", null, DbType.Boolean, false, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Point_Group_Coefficient", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Point_Individual_Coefficient", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Is_For_Hr_Transaction", DbType.Boolean, false));
 
             // Both group-final-evaluation columns are excluded, even though they are declared just
             // above.
@@ -317,11 +317,11 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 
             // These three ids come straight from HR_CONTRACT_EVALUATION in LoadEmptyData. They are
             // the only region whose values are not literal placeholders there.
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Hiding_Id_Source_Id", "HidingIdSourceId", null, DbType.Int32, false, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Hiding_Id_Source_Id", DbType.Int32, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Hiding_Position_Id_Source_Id", "HidingPositionIdSourceId", null, DbType.Int32, false, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Hiding_Position_Id_Source_Id", DbType.Int32, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Hiding_Enabled_Wsr_Id_Source_Id", "HidingEnabledWsrIdSourceId", null, DbType.Int32, false, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Hiding_Enabled_Wsr_Id_Source_Id", DbType.Int32, false));
             #endregion
         }
         /// <summary>
@@ -366,7 +366,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                     DataColumn CodeCot = myDM.Columns.Add("Id", typeof(System.String));
                     DataColumn NameCot = myDM.Columns.Add("Name", typeof(System.String));
 
-                    foreach (ItemCombobox Item in Evaluation_Group.GetContract_EvaluationType(GARRERIAMain))
+                    foreach (ItemCombobox Item in Hr_Contract_EvaluationType.GetContract_EvaluationType(GARRERIAMain))
                     {
                         DataRow DtRow = myDM.NewRow();
                         DtRow["Id"] = Item.Id;

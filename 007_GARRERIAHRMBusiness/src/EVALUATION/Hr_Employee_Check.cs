@@ -15,7 +15,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
     /// <br>Class: Hr_Employee_Check</br>
     /// <br>Desc: Hr_Employee biến động</br>
     /// </summary>
-    public class Hr_Employee_Check : ObjectBase
+    public partial class Hr_Employee_Check : ObjectBase
     {
         public decimal Num_Eva = 0;
         public decimal Num_DLV = 0;

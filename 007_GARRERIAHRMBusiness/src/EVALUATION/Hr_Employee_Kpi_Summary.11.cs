@@ -6,7 +6,6 @@ using System;
 using System.Data;
 using System.Data.Common;
 using System.Linq;
-using A = GARRERIA.Tools.DFA20677;
 namespace GARRERIA.HRMBusiness.EVALUATION
 {
     public partial class Hr_Employee_Kpi_Summary: GARRERIA.Base.Classes.ObjectBase

@@ -67,9 +67,9 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.Tools.Crypto.Encrypt("Active"), System.Data.DbType.Int64, true));
             // These are the audit stamps. The login name is capped at 200 characters and the time
             // is kept as text of up to 20 characters, separate from the date column.
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, GARRERIA.Tools.Crypto.Encrypt("LoginName"), System.Data.DbType.String, 200, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.Tools.Crypto.Encrypt("LoginName"), System.Data.DbType.String));
             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.Tools.Crypto.Encrypt("StampDate"), System.Data.DbType.Date, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, GARRERIA.Tools.Crypto.Encrypt("StampTime"), System.Data.DbType.String, 20, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.Tools.Crypto.Encrypt("StampTime"), System.Data.DbType.String));
             // The exclusion list is one comma-separated string passed through the same
             // Crypto.Encrypt call as the field names, so any name added here must match its
             // declared name exactly, and the whole list is encrypted as a single value.

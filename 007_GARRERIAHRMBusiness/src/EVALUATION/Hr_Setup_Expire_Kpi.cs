@@ -50,17 +50,17 @@ namespace GARRERIA.HRMBusiness.EVALUATION
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(base.TableName, "Emp_Id", DbType.Guid, true, false));//Emp_Id
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(base.TableName, "Pr_key_pos_kpi", DbType.Guid, true, false));//Pr_key_pos_kpi
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(base.TableName, "Begin_Kpi", DbType.DateTime, true, false));//Begin_Kpi
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(base.TableName, "Expire_Kpi", DbType.DateTime, true, false));//Expire_Kpi
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(base.TableName, "Reason", DbType.String, false, false));//Reason
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(base.TableName, "Modified_Date", DbType.DateTime, false, false));//Modified_Date
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(base.TableName, "Modified_User", DbType.String, false, false));//Modified_User
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(base.TableName, "Note", DbType.String, false, false));//Note
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(base.TableName, "Create_Date", DbType.DateTime, false, false));//Create_Date
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(base.TableName, "Create_User", DbType.String, false, false));//Create_User
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(base.TableName, "Time_Stamp", DbType.Binary, false, false));//Time_Stamp
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Emp_Id", DbType.Guid, true));//Emp_Id
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Pr_key_pos_kpi", DbType.Guid, true));//Pr_key_pos_kpi
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Begin_Kpi", DbType.DateTime, true));//Begin_Kpi
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Expire_Kpi", DbType.DateTime, true));//Expire_Kpi
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Reason", DbType.String, false));//Reason
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Modified_Date", DbType.DateTime, false));//Modified_Date
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Modified_User", DbType.String, false));//Modified_User
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Note", DbType.String, false));//Note
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Create_Date", DbType.DateTime, false));//Create_Date
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Create_User", DbType.String, false));//Create_User
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Time_Stamp", DbType.Binary, false));//Time_Stamp
             ExcludedFieldList = "Time_Stamp";
         }
 

@@ -20,23 +20,23 @@ namespace GARRERIA.HRMBusiness.HIS
                 DataRow _tocdophong = _Table.NewRow();
                 DataRow _tocall = _Table.Rows.Add(new object[] {
                     ALL,
-                    garreriaMain.ResourceManager.SetName("HRM_CONFIG" + ALL, "Tất cả"),
+                    garreriaMain.ResourceManager.GetLocalizedText("HRM_CONFIG" + ALL, "Tất cả"),
                      });
                 DataRow _tocngach = _Table.Rows.Add(new object[] {
                     DONE,
-                    garreriaMain.ResourceManager.SetName("HRM_CONFIG" + DONE, "Thực hiện"),
+                    garreriaMain.ResourceManager.GetLocalizedText("HRM_CONFIG" + DONE, "Thực hiện"),
                      });
                 DataRow _tocxacnhan = _Table.Rows.Add(new object[] {
                     REFE,
-                    garreriaMain.ResourceManager.SetName("HRM_CONFIG" + REFE, "chỉ định"),
+                    garreriaMain.ResourceManager.GetLocalizedText("HRM_CONFIG" + REFE, "chỉ định"),
                      });
                 DataRow _toradg = _Table.Rows.Add(new object[] {
                     ASSIGN,
-                    garreriaMain.ResourceManager.SetName("HRM_CONFIG" + ASSIGN, "Chỉ định"),
+                    garreriaMain.ResourceManager.GetLocalizedText("HRM_CONFIG" + ASSIGN, "Chỉ định"),
                      });
                 DataRow _toracr = _Table.Rows.Add(new object[] {
                     FEE_SER,
-                    garreriaMain.ResourceManager.SetName("HRM_CONFIG" + FEE_SER, "Sử dụng Dịch vụ"),
+                    garreriaMain.ResourceManager.GetLocalizedText("HRM_CONFIG" + FEE_SER, "Sử dụng Dịch vụ"),
                      });
 
 

@@ -28,13 +28,13 @@ namespace GARRERIA.HRMBusiness.HIS
         public override void LoadFields()
         {
             FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "DATE_RANGE", DbType.DateTime, 29));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "TYPECODE", DbType.String, 19));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "TYPENAME", DbType.String, 99));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "EMPLOYEECODE", DbType.String, 19));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DATE_RANGE", DbType.DateTime));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TYPECODE", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TYPENAME", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEECODE", DbType.String));
             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FULLNAME", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "WORKTYPENAME", DbType.String, 99));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "TOTAL", DbType.String, 99));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "WORKTYPENAME", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TOTAL", DbType.String));
         }
         public override void LoadEmptyData()
         {

@@ -229,7 +229,7 @@ namespace GARRERIA.HRMBusiness.HR
             {
                 // When a config object is first created, the day and form name assignments below
                 // are skipped.
-                mForm_Config = new Pr_Employee_Salary_Eva_Config(GARRERIAMain, true);
+                mForm_Config = new GARRERIA.IIBusiness.PR.Pr_Employee_Salary_Eva_Config(GARRERIAMain, true);
             }
             else
             {

@@ -52,23 +52,23 @@ namespace GARRERIA.HRMBusiness.HR
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.LoadViewField(TableName, "Contract_Type_ID", SqlDbType.NVarChar, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.LoadViewField(TableName, "Contract_Type_Name", SqlDbType.NVarChar, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.LoadViewField(TableName, "Contract_Type_Name_En", SqlDbType.NVarChar, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.LoadViewField(TableName, "Contract_Type_Name_Other", SqlDbType.NVarChar, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.LoadViewField(TableName, "Contract_Type_Remarks", SqlDbType.NVarChar, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.LoadViewField(TableName, "Contract_Type_Max", SqlDbType.NVarChar, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.LoadViewField(TableName, "Contract_Type_Unitname", SqlDbType.NVarChar, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.LoadViewField(TableName, "Contract_Unit_Type", SqlDbType.NVarChar, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.LoadViewField(TableName, "No_Order", SqlDbType.Int, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.LoadViewField(TableName, "Is_Official", SqlDbType.Int, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.LoadViewField(TableName, "Id_Trywork", SqlDbType.NVarChar, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.LoadViewField(TableName, "Is_Insurance", SqlDbType.NVarChar, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.LoadViewField(TableName, "Is_hand_pay_sub", SqlDbType.Int, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.LoadViewField(TableName, "Is_not_pay_OT", SqlDbType.Int, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.LoadViewField(TableName, "Insurance_Salary_Factor", SqlDbType.Float, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.LoadViewField(TableName, "Is_Worker", SqlDbType.Int, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.LoadViewField(TableName, "Mobiphone_Atm", SqlDbType.Int, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Contract_Type_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Contract_Type_Name", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Contract_Type_Name_En", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Contract_Type_Name_Other", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Contract_Type_Remarks", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Contract_Type_Max", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Contract_Type_Unitname", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Contract_Unit_Type", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "No_Order", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Is_Official", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Id_Trywork", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Is_Insurance", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Is_hand_pay_sub", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Is_not_pay_OT", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Insurance_Salary_Factor", DbType.Double, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Is_Worker", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Mobiphone_Atm", DbType.Int32, true));
 
         }
         #endregion

@@ -53,12 +53,12 @@ namespace GARRERIA.HRMBusiness.HR
             // A new list replaces any earlier one, so calling this twice does not duplicate the
             // fields.
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "ID", DbType.Int32, "0"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "DOCUMENT_TYPE", DbType.String, "0"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "DOCUMENT_NAME", DbType.String, "0"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "DESCRIPTION", DbType.String, "0"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "AUTHOR", DbType.String, "0"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "TYPE__NO_ACTION", DbType.Int16, "0"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ID", DbType.Int32));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DOCUMENT_TYPE", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DOCUMENT_NAME", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DESCRIPTION", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AUTHOR", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TYPE__NO_ACTION", DbType.Int16));
         }
 
         public override void SetRole()

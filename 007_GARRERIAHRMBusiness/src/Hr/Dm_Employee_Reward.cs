@@ -32,14 +32,14 @@ namespace GARRERIA.HRMBusiness.HR
         {
             FieldCollection = new List<FieldInfo>();
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "Id", System.Data.DbType.Int32, "-1"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "Employee_Id", System.Data.DbType.String, "-1"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "Type_Reward", System.Data.DbType.String, "-1"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "Day_Start", System.Data.DbType.DateTime, "-1"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "Day_End", System.Data.DbType.DateTime, "-1"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "Description", System.Data.DbType.String, "-1"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "Created_By", System.Data.DbType.String, "-1"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "Created_Date", System.Data.DbType.DateTime, "-1"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Id", System.Data.DbType.Int32));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Employee_Id", System.Data.DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Type_Reward", System.Data.DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Day_Start", System.Data.DbType.DateTime));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Day_End", System.Data.DbType.DateTime));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Description", System.Data.DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Created_By", System.Data.DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Created_Date", System.Data.DbType.DateTime));
         }
 
         public override void LoadOtherDm()

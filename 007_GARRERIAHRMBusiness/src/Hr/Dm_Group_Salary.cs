@@ -6,7 +6,7 @@ using System.Data;
 
 namespace GARRERIA.HRMBusiness.HR
 {
-    public class Dm_Group_Salary : Base.Classes.ObjectBase
+    public partial class Dm_Group_Salary : Base.Classes.ObjectBase
     {
         #region Property
         string employeeId = string.Empty;
@@ -124,11 +124,11 @@ namespace GARRERIA.HRMBusiness.HR
             // matching the active scheme is set.
             if (GARRERIAMain.IsCheckSecurityNew)
             {
-                this.mMIRORIAFunction = Security.MIRORIAFunctionCollection.CRUD_DM_GROUP_SALARY;
+                this.mMIRORIAFunction = Base.Security.MIRORIAFunctionCollection.CRUD_DM_GROUP_SALARY;
             }
             else
             {
-                this.GARRERIAFunction = Security.GARRERIAFunctionCollection.DM_HR_GROUP_SALARY;
+                this.GARRERIAFunction = Base.Security.GARRERIAFunctionCollection.DM_HR_GROUP_SALARY;
             }
         }
 

@@ -73,7 +73,7 @@ namespace GARRERIA.HRMBusiness.HR
         public override void LoadData()
         {
             string strcmd = String.Empty;
-            var cmd = this.GARRERIAMain.DbMain.CreateDbCommand();
+            var cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(strcmd);
             strcmd = @"select group_mail_id,group_mail_name,group_mail from   dm_hr_group_mail ";
 
             cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(strcmd);

@@ -97,13 +97,13 @@ namespace GARRERIA.HRMBusiness.HR
             FieldCollection = new List<FieldInfo>();
 
             // ID Columns
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FIELD.ID, DbType.String, IsPrimaryKey: true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FIELD.ID, DbType.String, true));
             // Links each decision to its employee; DECISION_NO below is flagged unique across the
             // table.
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FIELD.EMPLOYEE_ID, DbType.String, IsForeignKey: true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FIELD.EMPLOYEE_ID, DbType.String, true));
 
             // Code Colmns
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FIELD.DECISION_NO, DbType.String, IsUnique: true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FIELD.DECISION_NO, DbType.String, true));
 
             // String Columns
             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FIELD.DECISION_TYPE, DbType.Byte));

@@ -59,7 +59,7 @@ namespace GARRERIA.HRMBusiness.HR
             FieldCollection = new List<FieldInfo>();
 
             // ID Columns
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FIELD.ID, DbType.String, IsPrimaryKey: true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FIELD.ID, DbType.String, true));
 
             // String Columns
             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FIELD.YEAR, DbType.Byte));

@@ -541,7 +541,7 @@ namespace GARRERIA.HRMBusiness.HR
             // DefaultCompanyKey returns for this table. The id is bound as parameter ftsp1.
             string sql = Tool.InsertText("SELECT " + "\t" +
                 " COUNT([hr_leave_reason_id]) FROM " + "\t" +
-                " [Dm_Hr_Leave_Reason] WHERE [hr_leave_reason_id] =@ftsp1", "[" + ftsmain.DefaultCompanyKey("Dm_Hr_Leave_Reason") + "]");
+                " [Dm_Hr_Leave_Reason] WHERE [hr_leave_reason_id] =@ftsp1", "[" + ftsmain.GetTableName("Dm_Hr_Leave_Reason") + "]");
             DbCommand command = ftsmain.DbMain.GetSqlStringCommand(sql);
             ftsmain.DbMain.AddInParameter(command, "ftsp1", DbType.String, leave_reason_id);
             object result = ftsmain.DbMain.ExecuteScalar(command);
@@ -559,7 +559,7 @@ namespace GARRERIA.HRMBusiness.HR
         {
             string sql = Tool.InsertText("SELECT " + "\t" +
                 " COUNT([hr_leave_reason_id]) FROM " + "\t" +
-                " [Dm_Hr_Leave_Reason] WHERE [hr_leave_reason_id] =@ftsp1 and " + "hr_reason_type =@ftsp2", "[" + ftsmain.DefaultCompanyKey("Dm_Hr_Leave_Reason") + "]");
+                " [Dm_Hr_Leave_Reason] WHERE [hr_leave_reason_id] =@ftsp1 and " + "hr_reason_type =@ftsp2", "[" + ftsmain.GetTableName("Dm_Hr_Leave_Reason") + "]");
             DbCommand command = ftsmain.DbMain.GetSqlStringCommand(sql);
             ftsmain.DbMain.AddInParameter(command, "ftsp1", DbType.String, leave_reason_id);
             ftsmain.DbMain.AddInParameter(command, "ftsp2", DbType.String, GARRERIA.ShareBusiness.HR.Hr_Reason_Type.Is_Work);
@@ -584,7 +584,7 @@ namespace GARRERIA.HRMBusiness.HR
             // matching row with a null break_time also gives false.
             string sql = Tool.InsertText("SELECT   break_time " + "\t" +
                 " FROM " + "\t" +
-                " [Dm_Hr_Leave_Reason] WHERE [hr_leave_reason_id] =@ftsp1 and " + "is_priority = '1'", "[" + ftsmain.DefaultCompanyKey("Dm_Hr_Leave_Reason") + "]");
+                " [Dm_Hr_Leave_Reason] WHERE [hr_leave_reason_id] =@ftsp1 and " + "is_priority = '1'", "[" + ftsmain.GetTableName("Dm_Hr_Leave_Reason") + "]");
             DbCommand command = ftsmain.DbMain.GetSqlStringCommand(sql);
             ftsmain.DbMain.AddInParameter(command, "ftsp1", DbType.String, leave_reason_id);
             object result = ftsmain.DbMain.ExecuteScalar(command);
@@ -604,7 +604,7 @@ namespace GARRERIA.HRMBusiness.HR
             string sql = Tool.InsertText("SELECT " + "\t" +
                 " COUNT([hr_leave_reason_id]) FROM " + "\t" +
                 " [Dm_Hr_Leave_Reason] WHERE [hr_leave_reason_id] =@ftsp1 and " + "\t" +
-                "is_priority = '1'", "[" + ftsmain.DefaultCompanyKey("Dm_Hr_Leave_Reason") + "]");
+                "is_priority = '1'", "[" + ftsmain.GetTableName("Dm_Hr_Leave_Reason") + "]");
             DbCommand command = ftsmain.DbMain.GetSqlStringCommand(sql);
             ftsmain.DbMain.AddInParameter(command, "ftsp1", DbType.String, leave_reason_id);
             object result = ftsmain.DbMain.ExecuteScalar(command);
@@ -624,7 +624,7 @@ namespace GARRERIA.HRMBusiness.HR
                 " COUNT([hr_leave_reason_id]) FROM " + "\t" +
                 " [Dm_Hr_Leave_Reason] WHERE [hr_leave_reason_id] =@ftsp1 and " + "\t" +
                 "is_priority = '1'" + "\t" +
-                "and is_override_shift = '1'", "[" + ftsmain.DefaultCompanyKey("Dm_Hr_Leave_Reason") + "]");
+                "and is_override_shift = '1'", "[" + ftsmain.GetTableName("Dm_Hr_Leave_Reason") + "]");
             DbCommand command = ftsmain.DbMain.GetSqlStringCommand(sql);
             ftsmain.DbMain.AddInParameter(command, "ftsp1", DbType.String, leave_reason_id);
             object result = ftsmain.DbMain.ExecuteScalar(command);
@@ -689,7 +689,7 @@ namespace GARRERIA.HRMBusiness.HR
             string sql = Tool.InsertText("SELECT " + "\t" +
                 " COUNT([hr_leave_reason_id]) FROM " + "\t" +
                 " [Dm_Hr_Leave_Reason] WHERE [hr_leave_reason_id] =@ftsp1 and " + "\t" +
-                "not_overtime = '1'", "[" + ftsmain.DefaultCompanyKey("Dm_Hr_Leave_Reason") + "]");
+                "not_overtime = '1'", "[" + ftsmain.GetTableName("Dm_Hr_Leave_Reason") + "]");
             DbCommand command = ftsmain.DbMain.GetSqlStringCommand(sql);
             ftsmain.DbMain.AddInParameter(command, "ftsp1", DbType.String, leave_reason_id);
             object result = ftsmain.DbMain.ExecuteScalar(command);
@@ -708,7 +708,7 @@ namespace GARRERIA.HRMBusiness.HR
             string sql = Tool.InsertText("SELECT " + "\t" +
                 " COUNT([hr_leave_reason_id]) FROM " + "\t" +
                 " [Dm_Hr_Leave_Reason] WHERE [hr_leave_reason_id] =@ftsp1 and " + "\t" +
-                "hr_reason_type = @ftsp2", "[" + ftsmain.DefaultCompanyKey("Dm_Hr_Leave_Reason") + "]");
+                "hr_reason_type = @ftsp2", "[" + ftsmain.GetTableName("Dm_Hr_Leave_Reason") + "]");
             DbCommand command = ftsmain.DbMain.GetSqlStringCommand(sql);
             ftsmain.DbMain.AddInParameter(command, "ftsp1", DbType.String, leave_reason_id);
             ftsmain.DbMain.AddInParameter(command, "ftsp2", DbType.String, GARRERIA.ShareBusiness.HR.Hr_Reason_Type.Is_Unknow);

@@ -19,7 +19,7 @@ namespace GARRERIA.HRMBusiness.HR
         /// </summary>
         /// <param name="ftsmain">GARRERIAMain</param>
         public Dm_Inout_Map(GARRERIAMain ftsmain)
-            : base(ftsmain, TableName.DM_INOUT_MAP_TABLE)
+            : base(ftsmain, HR.TableName.DM_INOUT_MAP_TABLE)
         {
             // Records are loaded before the field list is declared; the field list does not depend
             // on the loaded rows.
@@ -27,7 +27,7 @@ namespace GARRERIA.HRMBusiness.HR
             LoadFields();
         }
         public Dm_Inout_Map(GARRERIAMain ftsmain, bool isempty)
-            : base(ftsmain, TableName.DM_INOUT_MAP_TABLE)
+            : base(ftsmain, HR.TableName.DM_INOUT_MAP_TABLE)
         {
             // With isempty true no rows are read, so the object starts with only its field
             // definitions.
@@ -42,7 +42,7 @@ namespace GARRERIA.HRMBusiness.HR
         /// <param name="ftsmain">GARRERIAMain</param>
         /// <param name="ds">The Dataset</param>
         public Dm_Inout_Map(GARRERIAMain ftsmain, DataSet ds)
-            : base(ftsmain, ds, TableName.DM_INOUT_MAP_TABLE)
+            : base(ftsmain, ds, HR.TableName.DM_INOUT_MAP_TABLE)
         {
             // The caller's DataSet already holds the data, so only the field definitions are built
             // here.
@@ -55,7 +55,7 @@ namespace GARRERIA.HRMBusiness.HR
         /// <param name="ds">The Dataset</param>
         /// <param name="tablename">The tablename</param>
         public Dm_Inout_Map(GARRERIAMain ftsmain, DataSet ds, string tablename)
-            : base(ftsmain, ds, tablename, TableName.DM_INOUT_MAP_TABLE)
+            : base(ftsmain, ds, tablename, HR.TableName.DM_INOUT_MAP_TABLE)
         {
             LoadFields();
         }
@@ -67,15 +67,15 @@ namespace GARRERIA.HRMBusiness.HR
             // A new list replaces any earlier one, so calling LoadFields again does not add
             // duplicate entries.
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, F.TRANS_CODE, DbType.String, Convert.ToInt32(ColumnSizeName.TRANS_CODE_COL_SIZE)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, F.IX_SEQ, DbType.Int32, Convert.ToInt32(ColumnSizeName.IX_SEQ_COL_SIZE)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, F.IN_OUT_TYPE, DbType.String, Convert.ToInt32(ColumnSizeName.IN_OUT_TYPE_COL_SIZE)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.TRANS_CODE, DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.IX_SEQ, DbType.Int32));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.IN_OUT_TYPE, DbType.String));
             // CLIENT_ATTLOG_COL holds the name of a column in the client attendance log, which is
             // what maps time-clock data to an in/out type.
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, F.CLIENT_ATTLOG_COL, DbType.String, Convert.ToInt32(ColumnSizeName.CLIENT_ATTLOG_COL_SIZE)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, F.DESCRIPTION, DbType.String, Convert.ToInt32(ColumnSizeName.CATEGORY_NAME_VN_COL_SIZE)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, F.RECORD_STATUS, DbType.String, Convert.ToInt32(ColumnSizeName.RECORD_STATUS_COL_SIZE)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, F.NOTE, DbType.String, Convert.ToInt32(ColumnSizeName.USER_CODE_COL_SIZE)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.CLIENT_ATTLOG_COL, DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.DESCRIPTION, DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.RECORD_STATUS, DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.NOTE, DbType.String));
         }
         /// <summary>
         /// Xác định rules security của Dm_Inout

@@ -20,14 +20,14 @@ namespace GARRERIA.HRMBusiness.HR
         /// </summary>
         /// <param name="ftsmain">GARRERIAMain</param>
         public Dm_Job_Content(GARRERIAMain ftsmain)
-            : base(ftsmain, TableName.DM_JOB_CONTENT_TABLE)
+            : base(ftsmain, HR.TableName.DM_JOB_CONTENT_TABLE)
         {
             // Rows are loaded through the base implementation before the field list is declared.
             LoadData();
             LoadFields();
         }
         public Dm_Job_Content(GARRERIAMain ftsmain, bool isempty)
-            : base(ftsmain, TableName.DM_JOB_CONTENT_TABLE)
+            : base(ftsmain, HR.TableName.DM_JOB_CONTENT_TABLE)
         {
             // With isempty true no rows are read; only the field definitions are built.
             if (!isempty)
@@ -43,18 +43,18 @@ namespace GARRERIA.HRMBusiness.HR
             // A new list replaces any earlier one, so repeated calls do not stack duplicate
             // fields.
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, F.DESCRIPTION, DbType.String, Convert.ToInt32(ColumnSizeName.DESCRIPTION_COL_SIZE)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, F.PROCESSES_DESCRIPTION, DbType.String, Convert.ToInt32(ColumnSizeName.CATEGORY_NAME_EN_COL_SIZE)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, F.WORK_DETAIL_DESCRIPTION, DbType.String, Convert.ToInt32(ColumnSizeName.DESCRIPTION_COL_SIZE)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, F.RELATIONSHIP, DbType.String, Convert.ToInt32(ColumnSizeName.DESCRIPTION_COL_SIZE)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, F.CONSTITUTES, DbType.String, Convert.ToInt32(ColumnSizeName.DESCRIPTION_COL_SIZE)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, F.EMPLOYEE_CONTROL, DbType.String, Convert.ToInt32(ColumnSizeName.DESCRIPTION_COL_SIZE)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.DESCRIPTION, DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.PROCESSES_DESCRIPTION, DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.WORK_DETAIL_DESCRIPTION, DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.RELATIONSHIP, DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.CONSTITUTES, DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.EMPLOYEE_CONTROL, DbType.String));
             // HID_RECORD_COL is declared as Int32 but takes its size from the record-status column
             // size.
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, F.HID_RECORD_COL, DbType.Int32, Convert.ToInt32(ColumnSizeName.RECORD_STATUS_COL_SIZE)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, F.RECORD_STATUS, DbType.String, Convert.ToInt32(ColumnSizeName.RECORD_STATUS_COL_SIZE)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, F.USER_CODE, DbType.String, Convert.ToInt32(ColumnSizeName.USER_CODE_COL_SIZE)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, F.LAST_UPD_DATE, DbType.DateTime, Convert.ToInt32(ColumnSizeName.LAST_UPD_DATE_COL_SIZE)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.HID_RECORD_COL, DbType.Int32));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.RECORD_STATUS, DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.USER_CODE, DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.LAST_UPD_DATE, DbType.DateTime));
         }
         /// <summary>
         /// Load thong tin empty cua Dm_Job_Content
@@ -73,29 +73,29 @@ namespace GARRERIA.HRMBusiness.HR
         {
             // Each lookup table is added only when the DataSet does not already contain it, so
             // repeated calls or a shared DataSet never get a second copy under the same name.
-            if (DataSet.Tables.IndexOf(TableName.HR_ORGANIZATION_TABLE) < 0)
+            if (DataSet.Tables.IndexOf(HR.TableName.HR_ORGANIZATION_TABLE) < 0)
             {
 
                 // Only the empty structure of the organization table is loaded, with all columns;
                 // no rows are read.
-                DataTable Hr_Organization = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableName.HR_ORGANIZATION_TABLE, TableName.HR_MODULE, F.ALL);
+                DataTable Hr_Organization = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, HR.TableName.HR_ORGANIZATION_TABLE, HR.TableName.HR_MODULE, F.ALL);
             }
 
-            if (DataSet.Tables.IndexOf(TableName.HR_CUST_FILTER_TABLE) < 0)
+            if (DataSet.Tables.IndexOf(HR.TableName.HR_CUST_FILTER_TABLE) < 0)
             {
-                DataTable Hrm_Cust_Filter = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableName.HR_CUST_FILTER_TABLE, TableName.HR_MODULE, F.ALL);
+                DataTable Hrm_Cust_Filter = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, HR.TableName.HR_CUST_FILTER_TABLE, HR.TableName.HR_MODULE, F.ALL);
             }
 
-            if (DataSet.Tables.IndexOf(TableName.HR_JOB_GROUP_TABLE) < 0)
+            if (DataSet.Tables.IndexOf(HR.TableName.HR_JOB_GROUP_TABLE) < 0)
             {
-                DataTable Hr_Job_Group = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableName.HR_JOB_GROUP_TABLE, TableName.HR_MODULE, F.ALL);
+                DataTable Hr_Job_Group = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, HR.TableName.HR_JOB_GROUP_TABLE, HR.TableName.HR_MODULE, F.ALL);
             }
 
-            if (DataSet.Tables.IndexOf(TableName.DM_JOB_PRIORITY_LEVEL) < 0)
+            if (DataSet.Tables.IndexOf(HR.TableName.DM_JOB_PRIORITY_LEVEL) < 0)
             {
                 // The priority-level table is built by Job_Priority_Level.Load and added directly,
                 // unlike the other lookups, which come from the table manager.
-                DataSet.Tables.Add(Job_Priority_Level.Load(GARRERIAMain, TableName.DM_JOB_PRIORITY_LEVEL));
+                DataSet.Tables.Add(Job_Priority_Level.Load(GARRERIAMain, HR.TableName.DM_JOB_PRIORITY_LEVEL));
             }
         }
         /// <summary>

@@ -20,13 +20,13 @@ namespace GARRERIA.HRMBusiness.HR
         /// </summary>
         /// <param name="ftsmain">GARRERIAMain</param>
         public Dm_Job_Description(GARRERIAMain ftsmain)
-            : base(ftsmain, TableName.DM_JOB_DESCRIPTION)
+            : base(ftsmain, HR.TableName.DM_JOB_DESCRIPTION)
         {
             LoadData();
             LoadFields();
         }
         public Dm_Job_Description(GARRERIAMain ftsmain, bool isempty)
-            : base(ftsmain, TableName.DM_JOB_DESCRIPTION)
+            : base(ftsmain, HR.TableName.DM_JOB_DESCRIPTION)
         {
             if (!isempty)
                 LoadData();
@@ -41,16 +41,16 @@ namespace GARRERIA.HRMBusiness.HR
             // A new list replaces any earlier one, so repeated calls do not stack duplicate
             // fields.
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, F.JOB_CODE, DbType.String, Convert.ToInt32(ColumnSizeName.COUNT_COL_SIZE)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, F.DESCRIPTION, DbType.String, Convert.ToInt32(ColumnSizeName.COUNTRY_CODE_COl_SIZE)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, F.MAIN_RESPONSIBILITIES, DbType.String, Convert.ToInt32(ColumnSizeName.CURRENCY_CODE_COL_SIZE)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, F.RESPONSIBILITIES, DbType.String, Convert.ToInt32(ColumnSizeName.DESCRIPTION_COL_5_SIZE)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, F.CLAUSE, DbType.String, Convert.ToInt32(ColumnSizeName.DESCRIPTION_COL_5_SIZE)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, F.USER_CODE, DbType.String, Convert.ToInt32(ColumnSizeName.USER_CODE_COL_SIZE)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, F.REMARKS, DbType.String, Convert.ToInt32(ColumnSizeName.COUNT_COL_SIZE)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, F.LAST_UPD_DATE, DbType.DateTime, Convert.ToInt32(ColumnSizeName.LAST_UPD_DATE_COL_SIZE)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, F.HID_RECORD_COL, DbType.Int32, Convert.ToInt32(ColumnSizeName.RECORD_STATUS_COL_SIZE)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, F.RECORD_STATUS, DbType.String, Convert.ToInt32(ColumnSizeName.RECORD_STATUS_COL_SIZE)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.JOB_CODE, DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.DESCRIPTION, DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.MAIN_RESPONSIBILITIES, DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.RESPONSIBILITIES, DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.CLAUSE, DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.USER_CODE, DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.REMARKS, DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.LAST_UPD_DATE, DbType.DateTime));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.HID_RECORD_COL, DbType.Int32));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.RECORD_STATUS, DbType.String));
             // The list is wrapped in commas on both sides so a lookup of ",NAME," matches whole
             // field names only, not part of a longer name.
             ExcludedFieldList = "," + F.CLAUSE + ",";
@@ -120,7 +120,7 @@ namespace GARRERIA.HRMBusiness.HR
         /// </summary>
         public override void LoadOtherDm()
         {
-            if (DataSet.Tables.IndexOf(TableName.HR_ORGANIZATION_TABLE) < 0)
+            if (DataSet.Tables.IndexOf(HR.TableName.HR_ORGANIZATION_TABLE) < 0)
             {
                 // A copy of the shared organization table is added, so changes in this DataSet do
                 // not reach GARRERIAMain's own table, and a DataTable cannot belong to two
@@ -128,10 +128,10 @@ namespace GARRERIA.HRMBusiness.HR
                 DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy());
             }
 
-            if (DataSet.Tables.IndexOf(TableName.HR_JOB_LEVEL_TABLE) < 0)
+            if (DataSet.Tables.IndexOf(HR.TableName.HR_JOB_LEVEL_TABLE) < 0)
             {
                 // Only the empty structure of the job-level table is loaded; no rows are read.
-                DataTable pr = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableName.HR_JOB_LEVEL_TABLE, TableName.HR_MODULE, F.ALL);
+                DataTable pr = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, HR.TableName.HR_JOB_LEVEL_TABLE, HR.TableName.HR_MODULE, F.ALL);
             }
         }
 

@@ -379,7 +379,7 @@ namespace GARRERIA.HRMBusiness.HR {
 										// A null result stops the whole run with false. Columns
 										// after this one are left unfilled, while columns already
 										// written keep their new values.
-										DataTable m_table = GARRERIA.HRMBusiness.PR.Pr_Employee_Salary_Eva_Config.Execute_SQl_Column(GARRERIAMain, szSQL, ref error);
+										DataTable m_table = GARRERIA.IIBusiness.PR.Pr_Employee_Salary_Eva_Config.Execute_SQl_Column(GARRERIAMain, szSQL, ref error);
 										if (m_table == null) {
 											error = rowGARRERIA["CONTROL_COLUMN_NAME"].ToString() + GARRERIA.Base.Utilities.Global.ArraySign(69) + error;
 											return false;

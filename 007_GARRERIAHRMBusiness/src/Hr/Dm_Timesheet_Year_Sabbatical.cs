@@ -41,7 +41,7 @@ namespace GARRERIA.HRMBusiness.HR
         private bool IsEq_Legal_Rep;
         private bool lclEq_CP;
         private bool IsEq_Legal_Rep_Mana;
-        public Pr_Employee_Salary_Eva_Config mForm_Config;
+        public GARRERIA.IIBusiness.PR.Pr_Employee_Salary_Eva_Config mForm_Config;
 
         public bool Calc_by_column_config;
 
@@ -51,23 +51,23 @@ namespace GARRERIA.HRMBusiness.HR
         /// </summary>
         public string error = string.Empty;
 
-        public Dm_Timesheet_Year_Sabbatical(Base.Systems.GARRERIAMain ftsmain) : base(ftsmain,Lookups.Dm_Timesheet_Year_care) { LoadData(); LoadFields(); }      
+        public Dm_Timesheet_Year_Sabbatical(Base.Systems.GARRERIAMain ftsmain) : base(ftsmain,TABLE_NAME) { LoadData(); LoadFields(); }      
         /// <summary>
         /// The range is assigned before LoadData so it is already set when loading runs. The other
         /// constructors leave both dates at DateTime.MinValue until the properties are set.
         /// </summary>
-        public Dm_Timesheet_Year_Sabbatical(Base.Systems.GARRERIAMain ftsmain, System.DateTime day_start, System.DateTime day_end) : base(ftsmain, Lookups.Dm_Timesheet_Year_care) { Day_S = day_start; Day_E = day_end; LoadData(); LoadFields(); }
+        public Dm_Timesheet_Year_Sabbatical(Base.Systems.GARRERIAMain ftsmain, System.DateTime day_start, System.DateTime day_end) : base(ftsmain, TABLE_NAME) { Day_S = day_start; Day_E = day_end; LoadData(); LoadFields(); }
         /// <summary>
         /// With isempty true no data is loaded, but LoadFields still runs, so the field set exists
         /// over an empty object.
         /// </summary>
-        public Dm_Timesheet_Year_Sabbatical(Base.Systems.GARRERIAMain ftsmain, bool isempty) : base(ftsmain, Lookups.Dm_Timesheet_Year_care) { if (!isempty) LoadData(); LoadFields(); }
-        public Dm_Timesheet_Year_Sabbatical(Base.Systems.GARRERIAMain ftsmain, bool isempty, bool nodanhmuc) : base(ftsmain, Lookups.Dm_Timesheet_Year_care, nodanhmuc) { if (!isempty) LoadData(); LoadFields(); }
+        public Dm_Timesheet_Year_Sabbatical(Base.Systems.GARRERIAMain ftsmain, bool isempty) : base(ftsmain, TABLE_NAME) { if (!isempty) LoadData(); LoadFields(); }
+        public Dm_Timesheet_Year_Sabbatical(Base.Systems.GARRERIAMain ftsmain, bool isempty, bool nodanhmuc) : base(ftsmain, TABLE_NAME, nodanhmuc) { if (!isempty) LoadData(); LoadFields(); }
         /// <summary>
         /// Neither DataSet constructor calls LoadData; the object works over the supplied data set.
         /// </summary>
-        public Dm_Timesheet_Year_Sabbatical(Base.Systems.GARRERIAMain ftsmain, System.Data.DataSet ds) : base(ftsmain, ds, Lookups.Dm_Timesheet_Year_care) { LoadFields(); }
-        public Dm_Timesheet_Year_Sabbatical(Base.Systems.GARRERIAMain ftsmain, System.Data.DataSet ds, string tablename) : base(ftsmain, ds, tablename, Lookups.Dm_Timesheet_Year_care) { LoadFields(); }
+        public Dm_Timesheet_Year_Sabbatical(Base.Systems.GARRERIAMain ftsmain, System.Data.DataSet ds) : base(ftsmain, ds, TABLE_NAME) { LoadFields(); }
+        public Dm_Timesheet_Year_Sabbatical(Base.Systems.GARRERIAMain ftsmain, System.Data.DataSet ds, string tablename) : base(ftsmain, ds, tablename, TABLE_NAME) { LoadFields(); }
 
        
         public System.DateTime Day_Start

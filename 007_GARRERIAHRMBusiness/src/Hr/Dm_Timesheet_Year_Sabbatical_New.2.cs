@@ -138,12 +138,12 @@ namespace GARRERIA.HRMBusiness.HR
             // three characters throws here. Any "|" has already become "-" by this point.
             if (cec374b7c7291e42a15234d0eed5fd718.Length > 0) cec374b7c7291e42a15234d0eed5fd718 = cec374b7c7291e42a15234d0eed5fd718.Substring(2, cec374b7c7291e42a15234d0eed5fd718.Length - 3).Trim();
 
-            c073bca155da70c5f595dfdf11f874f36 = Utilities.CheckNull_Int(garreriaMain.SystemVars["CSO_Wage_Ceiling_Value"]);
-            c2404dd0dc1a1a9f0edb310f0bd2b72b0 = Utilities.CheckNull_Int(garreriaMain.SystemVars["NoDay_Year"]);
-            c5be5e596010371ae78a57926ede5147a = Utilities.CheckNull_Int(garreriaMain.SystemVars["NoDay_Month"]);
-            cce8c9c7b89c09aa49bfcf74543eda46d = Utilities.CheckNull_Int(garreriaMain.SystemVars["NoDayMonday"]);
-            cbd75a147d3fc0792d384c8496f48c4f2 = Utilities.CheckNull_Int(garreriaMain.SystemVars["NoDay_Sunday"]);
-            ce1bddb877affd8b7a98cd303ed274b80 = Utilities.CheckNull_Int(garreriaMain.SystemVars["Week_Fist_Day"]);
+            c073bca155da70c5f595dfdf11f874f36 = GARRERIA.Base.Utilities.Functions.ConvertToInt(garreriaMain.SystemVars["CSO_Wage_Ceiling_Value"]);
+            c2404dd0dc1a1a9f0edb310f0bd2b72b0 = GARRERIA.Base.Utilities.Functions.ConvertToInt(garreriaMain.SystemVars["NoDay_Year"]);
+            c5be5e596010371ae78a57926ede5147a = GARRERIA.Base.Utilities.Functions.ConvertToInt(garreriaMain.SystemVars["NoDay_Month"]);
+            cce8c9c7b89c09aa49bfcf74543eda46d = GARRERIA.Base.Utilities.Functions.ConvertToInt(garreriaMain.SystemVars["NoDayMonday"]);
+            cbd75a147d3fc0792d384c8496f48c4f2 = GARRERIA.Base.Utilities.Functions.ConvertToInt(garreriaMain.SystemVars["NoDay_Sunday"]);
+            ce1bddb877affd8b7a98cd303ed274b80 = GARRERIA.Base.Utilities.Functions.ConvertToInt(garreriaMain.SystemVars["Week_Fist_Day"]);
             cb69c00ba7f08f59b4391c98c7b4264a5 = Convert.ToBoolean(garreriaMain.SystemVars["IsAutoCalcOtForBusTripIfDayOff"]);
             c456b3c0ba4a74a7ced3725f707485bf6 = Convert.ToBoolean(garreriaMain.SystemVars["IsCalcOtNotMinus"]);
             cceda1f061a566bd7089795dc85dc56e9 = Convert.ToBoolean(garreriaMain.SystemVars["IsMiNormalToSabb_2021"]);

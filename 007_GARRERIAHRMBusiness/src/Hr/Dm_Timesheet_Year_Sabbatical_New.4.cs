@@ -65,7 +65,7 @@ namespace GARRERIA.HRMBusiness.HR
 
 			if (isCalcLeave == true)
 			{
-                bool IsCalculateVacationAllowance = Convert.ToBoolean(garreriaMain.SystemVars.GetVariable(3317077));
+                bool IsCalculateVacationAllowance = Convert.ToBoolean(garreriaMain.SystemVars.GetSystemVar(StringTable.Get(3317077)));
 
                 // When vacation allowance is switched off, leave calculation is skipped but still
                 // reported as success.

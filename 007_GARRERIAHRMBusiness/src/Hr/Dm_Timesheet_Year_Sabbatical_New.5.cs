@@ -19,7 +19,7 @@ namespace GARRERIA.HRMBusiness.HR
             {
                 this.EndEdit();
                 CheckBusinessRules();
-                LogData("Update Data");
+                LogData();
 
                 // With CALC_ONLY on, security is checked only when a function is set and the table
                 // has rows, and then only for the actions flagged; otherwise update and edit

@@ -1022,9 +1022,9 @@ namespace GARRERIA.HRMBusiness.HR
             var strsql = string.Empty;
             string[] ss = new string[5];
             ss[0] = GARRERIA.Base.Data.AYRA.StoredProcedureNames.P_HRM_INS_USP_LOADTIMESHEETSABHISTORY;
-            ss[1] = GARRERIAMain.AddInParameter(GARRERIA.Base.Data.AYRA.FieldNames.STARTDATE);
+            ss[1] = GARRERIAMain.BuildParameterName(GARRERIA.Base.Data.AYRA.FieldNames.STARTDATE);
             ss[2] = GARRERIA.Base.Data.AYRA.StoredProcedureNames.USP_LOADTIMESHEETSABHISTORY;
-            ss[3] = GARRERIAMain.AddInParameter(GARRERIA.Base.Data.AYRA.FieldNames.ENDDATE);
+            ss[3] = GARRERIAMain.BuildParameterName(GARRERIA.Base.Data.AYRA.FieldNames.ENDDATE);
             ss[4] = GARRERIA.Base.Data.AYRA.StoredProcedureNames.USP_LOADTIMESHEETSABHISTORY;
 
             strsql = string.Concat(ss);
@@ -1101,7 +1101,7 @@ namespace GARRERIA.HRMBusiness.HR
             {
                 EndEdit();
                 CheckBusinessRules();
-                LogData(GARRERIA.Base.Classes.DataAction.UpdateAction);
+                LogData();
 
                 // When this system setting is on, add, delete and edit are each checked
                 // separately, and only if a function is set and rows exist. Otherwise a single

@@ -71,7 +71,7 @@ namespace GARRERIA.HRMBusiness.HR
 		    FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DATEUPDATED", DbType.DateTime));
 		    FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "USERUPDATED", DbType.String, GARRERIAMain.SettingManager.KeyStringLength));
 		    FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "STATUS", DbType.Int32));
-		    FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "NOTE", DbType.String, 255));
+		    FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "NOTE", DbType.String));
 		    FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MONTH_OUT", DbType.DateTime));
 		    ExcludedFieldList	= "EMP ID,DATECREATED,USERCREATED,DATEUPDATED,USERUPDATED,STATUS,NOTE";
 		}

@@ -36,14 +36,14 @@ namespace GARRERIA.HRMBusiness.HR
         public override void LoadFields()
         {
             FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Emp_Contact_Tmp_Id", DbType.String, 50));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Employee_Id", DbType.String, 50));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "First_Name", DbType.String, 150));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Last_Name", DbType.String, 150));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Address", DbType.String, 200));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Telephone_Number", DbType.String, 50));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Cell_Number", DbType.String, 50));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Remarks", DbType.String, 500));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Emp_Contact_Tmp_Id", DbType.String));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Employee_Id", DbType.String));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "First_Name", DbType.String));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Last_Name", DbType.String));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Address", DbType.String));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Telephone_Number", DbType.String));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Cell_Number", DbType.String));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Remarks", DbType.String));
 
             // Remarks stays in FieldCollection but is also named in ExcludedFieldList.
             this.ExcludedFieldList = "Remarks";

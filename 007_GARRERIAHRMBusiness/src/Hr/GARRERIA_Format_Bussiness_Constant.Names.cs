@@ -25,7 +25,7 @@ namespace GARRERIA.HRMBusiness.HR
             public const int const_Format_Format7 = 7;
             public const int const_Format_Meaning = 0;
             public const int const_Length_0 = 0;
-            public const string const_Length_1 = "const_Length_1";
+            public const int const_Length_1 = 1;
             public const int const_Length_50 = 50;
             public const int const_Row_Plus = 0;
             public const string const_WrongFormat_Identity = "";

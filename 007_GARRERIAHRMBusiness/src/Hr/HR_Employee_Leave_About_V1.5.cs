@@ -218,7 +218,7 @@ namespace GARRERIA.HRMBusiness.HR
 			{
 				// Connection encryption is switched on for this call only, and the finally block
 				// always switches it back off.
-				garreriaMain.SetConnectionEncryption(isEncryption: true);
+				garreriaMain.SetConnectionEncryption(true);
 				string sqlCommand = "Usp_UpdateLeaveOneEmployee";
 				DbCommand dbCommand = garreriaMain.DbMain.GetSqlStringCommand(sqlCommand);
 				dbCommand.CommandType = CommandType.StoredProcedure;
@@ -248,7 +248,7 @@ namespace GARRERIA.HRMBusiness.HR
 			}
 			finally
 			{
-				garreriaMain.SetConnectionEncryption(isEncryption: false);
+				garreriaMain.SetConnectionEncryption(false);
 			}
 		}
 

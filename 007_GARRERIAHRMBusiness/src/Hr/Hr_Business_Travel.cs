@@ -78,47 +78,47 @@ namespace GARRERIA.HRMBusiness.HR
         {
 
             FieldCollection = new List<FieldInfo>() {
-                GARRERIAMain.FieldManager.NewFieldInfo(TableName,"employee_id",DbType.String,32,false),
-                GARRERIAMain.FieldManager.NewFieldInfo(TableName,"Employee_Id_Reg",DbType.String,32,false),
-                GARRERIAMain.FieldManager.NewFieldInfo(TableName,"Job_Tran_Id",DbType.String,32,false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "employee_id", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Employee_Id_Reg", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Job_Tran_Id", DbType.String),
                 GARRERIAMain.FieldManager.GetFieldInfo(TableName,"Day_Start",DbType.DateTime),
                 GARRERIAMain.FieldManager.GetFieldInfo(TableName,"Day_End",DbType.DateTime),
-                GARRERIAMain.FieldManager.NewFieldInfo(TableName,"Main_Reason",DbType.String,1500),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Main_Reason", DbType.String),
                 GARRERIAMain.FieldManager.GetFieldInfo(TableName,"Travel_Reason",DbType.Binary),
-                GARRERIAMain.FieldManager.NewFieldInfo(TableName,"Hr_Loc_Work_Id",DbType.String,32),
-                GARRERIAMain.FieldManager.NewFieldInfo(TableName,"Hr_LOT_Status_Day_Start",DbType.String,32),
-                GARRERIAMain.FieldManager.NewFieldInfo(TableName,"Hr_LOT_Status_Day_End",DbType.String,32),
-                GARRERIAMain.FieldManager.NewFieldInfo(TableName,"Transportion_Note",DbType.String,500),
-                GARRERIAMain.FieldManager.NewFieldInfo(TableName,"Hw_Transportion_Type_Id",DbType.String,32),
-                GARRERIAMain.FieldManager.NewFieldInfo(TableName,"Pr_Org_Id",DbType.String,32),
-                GARRERIAMain.FieldManager.NewFieldInfo(TableName,"Contact_Note",DbType.String,500),
-                GARRERIAMain.FieldManager.NewFieldInfo(TableName,"Commander_Remark",DbType.String,-1),
-                GARRERIAMain.FieldManager.NewFieldInfo(TableName,"Hr_Commander_Id",DbType.Int32,32),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Hr_Loc_Work_Id", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Hr_LOT_Status_Day_Start", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Hr_LOT_Status_Day_End", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Transportion_Note", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Hw_Transportion_Type_Id", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Pr_Org_Id", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Contact_Note", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Commander_Remark", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Hr_Commander_Id", DbType.Int32),
                 GARRERIAMain.FieldManager.GetFieldInfo(TableName,"Commander_Submitted",DbType.DateTime),
-                GARRERIAMain.FieldManager.NewFieldInfo(TableName,"Commander_Feedback",DbType.String,-1),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Commander_Feedback", DbType.String),
                 GARRERIAMain.FieldManager.GetFieldInfo(TableName,"Commander_Approved",DbType.DateTime),
-                GARRERIAMain.FieldManager.NewFieldInfo(TableName,"Nsd_Employee_Id",DbType.String,32,false),
-                GARRERIAMain.FieldManager.NewFieldInfo(TableName,"Nsd_Progress_Id",DbType.Int32,32),
-                GARRERIAMain.FieldManager.NewFieldInfo(TableName,"Nsd_Remark",DbType.String,-1),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Nsd_Employee_Id", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Nsd_Progress_Id", DbType.Int32),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Nsd_Remark", DbType.String),
                 GARRERIAMain.FieldManager.GetFieldInfo(TableName,"Nsd_Submitted",DbType.DateTime),
-                GARRERIAMain.FieldManager.NewFieldInfo(TableName,"Nsd_Progress_Approved",DbType.String,-1),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Nsd_Progress_Approved", DbType.String),
                 GARRERIAMain.FieldManager.GetFieldInfo(TableName,"Received_Result",DbType.DateTime),
-                GARRERIAMain.FieldManager.NewFieldInfo(TableName,"Accountant_Accept",DbType.Int32,32),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Accountant_Accept", DbType.Int32),
                 GARRERIAMain.FieldManager.GetFieldInfo(TableName,"Hr_Travel_Template_Id",DbType.Int64),
-                GARRERIAMain.FieldManager.NewFieldInfo(TableName,"Hr_Business_Travel_Id",DbType.Int64,32,false),
-                GARRERIAMain.FieldManager.NewFieldInfo(TableName,"Accountant_Confirm_Rm",DbType.String,-1),
-                GARRERIAMain.FieldManager.NewFieldInfo(TableName,"Job_Contact_Id",DbType.Int32,32),
-                GARRERIAMain.FieldManager.NewFieldInfo(TableName,"Hr_LOT_Status_Day_Start_To",DbType.String,32),
-                GARRERIAMain.FieldManager.NewFieldInfo(TableName,"Hr_LOT_Status_Day_End_To",DbType.String,32),
-                GARRERIAMain.FieldManager.NewFieldInfo(TableName,"Job_Tran_Status",DbType.Int32,32),
-                GARRERIAMain.FieldManager.NewFieldInfo(TableName,"Transfer_Our_Org_Id",DbType.String,32),
-                GARRERIAMain.FieldManager.NewFieldInfo(TableName,"Request_Hr_Position_Employee_Id",DbType.String,32),
-                GARRERIAMain.FieldManager.NewFieldInfo(TableName,"Hr_Position_Employee_Id",DbType.String,32),
-                GARRERIAMain.FieldManager.NewFieldInfo(TableName,"Transfer_Hr_Position_Employee_Id",DbType.String,32),
-                GARRERIAMain.FieldManager.NewFieldInfo(TableName,"Transfer_Hr_Position_Id",DbType.String,32),
-                GARRERIAMain.FieldManager.NewFieldInfo(TableName,"Transfer_Positon_Id",DbType.String,32),
-                GARRERIAMain.FieldManager.NewFieldInfo(TableName,"Transfer_Job_Position_Id",DbType.String,32),
-                GARRERIAMain.FieldManager.NewFieldInfo(TableName,"Position_Employee_Id",DbType.String,32),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Hr_Business_Travel_Id", DbType.Int64),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Accountant_Confirm_Rm", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Job_Contact_Id", DbType.Int32),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Hr_LOT_Status_Day_Start_To", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Hr_LOT_Status_Day_End_To", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Job_Tran_Status", DbType.Int32),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Transfer_Our_Org_Id", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Request_Hr_Position_Employee_Id", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Hr_Position_Employee_Id", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Transfer_Hr_Position_Employee_Id", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Transfer_Hr_Position_Id", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Transfer_Positon_Id", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Transfer_Job_Position_Id", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Position_Employee_Id", DbType.String),
 
             };
             // Key_Code_Transfer is excluded here because it is a client-side selection column
@@ -208,7 +208,7 @@ namespace GARRERIA.HRMBusiness.HR
                 + " left join Hr_LOT_Status as TO_LOT ON a.Hr_LOT_Status_Day_End = TO_LOT.Hr_LOT_Status";
             // The nine parts are joined in order. Any Accountant_Accept value other than pending
             // or accept yields a NULL Accountant_Accept_Name.
-            return Microsoft.Practices.EnterpriseLibrary.Global.Utilities.QueryString.Concac(arrSQl);
+            return QueryString.Concac(arrSQl);
         }
         /// <summary>
         /// Prefixes the given SQL with " Where ". When called with no argument, it uses the base
@@ -631,14 +631,14 @@ namespace GARRERIA.HRMBusiness.HR
                             // list. The next statement keeps only the entries that also appear in
                             // the reason id itself.
                             Hr_Leave_Reason_Id = Dm_Hr_Leave_Reason.GetList_Working_Day(base.DataSet.Tables["Hr_Leave_Reason"]
-                    , Functions.PopulateString(Row["Hr_Leave_Reason_Id"]));
+                    , Functions.NVL(Row["Hr_Leave_Reason_Id"]));
 
                             // Both sides are wrapped in commas so that whole entries are matched
                             // and not substrings. For example, with a reason id of "a,b" the
                             // wrapped text is ",a,b,", which contains ",a," but not ",ab,".
                             Hr_Leave_Reason_Id = String.Join(QueryString.Comma,
                                 Hr_Leave_Reason_Id.Split(',').Select(day => day.Trim())
-                                                 .Where(day => (QueryString.Comma + Functions.PopulateString(Row["Hr_Leave_Reason_Id"]) + QueryString.Comma).Contains(
+                                                 .Where(day => (QueryString.Comma + Functions.NVL(Row["Hr_Leave_Reason_Id"]) + QueryString.Comma).Contains(
                                                                    QueryString.Comma + day + QueryString.Comma)));
 
                             RanDom = 0;
@@ -703,12 +703,12 @@ namespace GARRERIA.HRMBusiness.HR
                                     }
                                     else
                                     {
-                                        if (row_LOT_Employee["Hr_Leave_Reason_Id"].ToString().Trim() != Functions.PopulateString(Row["Hr_Leave_Reason_Id"]))
+                                        if (row_LOT_Employee["Hr_Leave_Reason_Id"].ToString().Trim() != Functions.NVL(Row["Hr_Leave_Reason_Id"]))
                                         {
                                             row_LOT_Employee["Hr_Leave_Reason_Id"] = Row["Hr_Leave_Reason_Id"];
                                             row_LOT_Employee.EndEdit();
                                         }
-                                        if (row_LOT_Employee["Hr_Employee_Leave_Id"].ToString().Trim() != Functions.PopulateString(Row["Hr_Employee_Leave_Id"]))
+                                        if (row_LOT_Employee["Hr_Employee_Leave_Id"].ToString().Trim() != Functions.NVL(Row["Hr_Employee_Leave_Id"]))
                                         {
                                             row_LOT_Employee["Hr_Employee_Leave_Id"] = Row["Hr_Employee_Leave_Id"];
                                             row_LOT_Employee.EndEdit();
@@ -761,12 +761,12 @@ namespace GARRERIA.HRMBusiness.HR
                                     }
                                     else
                                     {
-                                        if (row_LOT_Employee["Hr_Leave_Reason_Id"].ToString().Trim() != Functions.PopulateString(Row["Hr_Leave_Reason_Id"]))
+                                        if (row_LOT_Employee["Hr_Leave_Reason_Id"].ToString().Trim() != Functions.NVL(Row["Hr_Leave_Reason_Id"]))
                                         {
                                             row_LOT_Employee["Hr_Leave_Reason_Id"] = Row["Hr_Leave_Reason_Id"];
                                             row_LOT_Employee.EndEdit();
                                         }
-                                        if (row_LOT_Employee["Hr_Employee_Leave_Id"].ToString().Trim() != Functions.PopulateString(Row["Hr_Employee_Leave_Id"]))
+                                        if (row_LOT_Employee["Hr_Employee_Leave_Id"].ToString().Trim() != Functions.NVL(Row["Hr_Employee_Leave_Id"]))
                                         {
                                             row_LOT_Employee["Hr_Employee_Leave_Id"] = Row["Hr_Employee_Leave_Id"];
                                             row_LOT_Employee.EndEdit();
@@ -831,9 +831,9 @@ namespace GARRERIA.HRMBusiness.HR
                                     DataTable tableHw_Transportion_Type = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, tablename, "Dm", "Hw_Transportion_Type|Transportion_Type_Id|Transportion_Type_Id in ( " + Functions.PopulateString(transportion_type) + " ) ");
                                 }
 
-                                string A = Dm_Hr_Leave_Reason.GetList_Working_Day(this.DataSet.Tables[tablename], Functions.PopulateString(row4["Hr_Leave_Reason_Id"]));
+                                string A = Dm_Hr_Leave_Reason.GetList_Working_Day(this.DataSet.Tables[tablename], Functions.NVL(row4["Hr_Leave_Reason_Id"]));
 
-                                A = string.Join(QueryString.Comma, A.Split(',').Select(day => day.Trim()).Where(day => (QueryString.Comma + Functions.PopulateString(row4["Hr_Leave_Reason_Id"]) + QueryString.Comma).Contains(QueryString.Comma + day + QueryString.Comma)));
+                                A = string.Join(QueryString.Comma, A.Split(',').Select(day => day.Trim()).Where(day => (QueryString.Comma + Functions.NVL(row4["Hr_Leave_Reason_Id"]) + QueryString.Comma).Contains(QueryString.Comma + day + QueryString.Comma)));
 
                                 if (leave == null)
                                 {
@@ -876,7 +876,7 @@ namespace GARRERIA.HRMBusiness.HR
                                     if (i != 0 || (Convert.ToInt16(row4["Hr_Leave_Reason_Day_Start_Id"]) == 0))
                                     {
                                         mRow = leave.DataTable.Rows.Find(new object[] {
-                    Functions.PopulateString(row4["Employee_Id"]),
+                    Functions.NVL(row4["Employee_Id"]),
                     _inp,
                     Hr_LOT_Status.LOT1
                 });
@@ -922,7 +922,7 @@ namespace GARRERIA.HRMBusiness.HR
                                     DayOfWeek day = _inp.DayOfWeek;
                                     bool flag = Microsoft.Practices.EnterpriseLibrary.Global.Utilities.Functions.InList(day.ToString(), row4["Hr_Leave_Reason_Id"].ToString());
                                     mRow = leave.DataTable.Rows.Find(new object[] {
-                Functions.PopulateString(row4["Employee_Id"]),
+                Functions.NVL(row4["Employee_Id"]),
                 _inp,
                 Hr_LOT_Status.LOT2
             });

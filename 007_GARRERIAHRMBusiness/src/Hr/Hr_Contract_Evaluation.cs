@@ -146,7 +146,7 @@ namespace GARRERIA.HRMBusiness.HR
                 else
                 {
                     sqlStr = String.Concat(sqlStr, SqlLog.WHERE, this.Condittion, SqlLog.AND
-                        , GARRERIAMain.IdManager.GetIdField(this.TableNameOrig, GARRERIAMain.UserInfo.OrganizationID));
+                        , GARRERIAMain.IdManager.GetStringValue(this.TableNameOrig, GARRERIAMain.UserInfo.OrganizationID));
                 }
             }
             else if (this.IsOrganizationFilter)
@@ -155,7 +155,7 @@ namespace GARRERIA.HRMBusiness.HR
             }
             else
             {
-                sqlStr= String.Concat(sqlStr, SqlLog.WHERE, GARRERIAMain.IdManager.GetIdField(this.TableNameOrig, GARRERIAMain.UserInfo.OrganizationID));
+                sqlStr= String.Concat(sqlStr, SqlLog.WHERE, GARRERIAMain.IdManager.GetStringValue(this.TableNameOrig, GARRERIAMain.UserInfo.OrganizationID));
             }
 
             if (this.IdField.Length != 0)

@@ -53,16 +53,16 @@ namespace GARRERIA.HRMBusiness.HR
         /// </summary>
         public override void LoadFields() {
             this.FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Employee_ID", DbType.String, "False", false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Address_Type", DbType.Int32, "False", false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Permanent_Address_1", DbType.String, "False", false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "District_ID", DbType.String, "False", false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Province_ID", DbType.String, "False", false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Ward_ID", DbType.String, "False", false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Living_Address_1", DbType.String, "False", false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Living_District_ID", DbType.String, "False", false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Living_Province_ID", DbType.String, "False", false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Living_Ward_ID", DbType.String, "False", false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Employee_ID", DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Address_Type", DbType.Int32));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Permanent_Address_1", DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "District_ID", DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Province_ID", DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Ward_ID", DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Living_Address_1", DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Living_District_ID", DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Living_Province_ID", DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Living_Ward_ID", DbType.String));
         }
 
         public override void LoadData()

@@ -9,7 +9,6 @@ namespace GARRERIA.HRMBusiness.HR
     using System;
     using System.Data;
     using System.Data.Common;
-    using JRpt = GARRERIA.HRMBusiness.ReportTool.ReportManager;
     using S = GARRERIA.Base.Security;
     using System.Linq;
     using GARRERIA.HRMBusiness.TempHtml;

@@ -133,7 +133,7 @@ namespace GARRERIA.HRMBusiness.HR
            
             // The placeholder text comes from GetFieldCall so the parameter marker fits the
             // database in use; the value is bound on the next lines.
-            string sqlCommand = System.String.Format("select * from hr_employee_assets_detail where fr_key=${0}", base.GARRERIAMain.GetFieldCall("fr_key"));
+            string sqlCommand = System.String.Format("select * from hr_employee_assets_detail where fr_key=${0}", base.GARRERIAMain.BuildParameterName("fr_key"));
             System.Data.Common.DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
             GARRERIAMain.DbMain.AddInParameter(dbCommand, "fr_key", System.Data.DbType.Decimal, fr_key);
             // The table is not cleared first, so callers must clear it (as LoadRecordWithPrkey

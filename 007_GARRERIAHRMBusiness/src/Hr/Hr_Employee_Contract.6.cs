@@ -123,7 +123,7 @@ namespace GARRERIA.HRMBusiness.HR
                 Int16 duration = Convert.ToInt16(row["Duration"]);
                 // The cached system setting is the unit used when the row's work status has no
                 // name.
-                string contract_type = GARRERIAMain.SystemVars.Cached["CONTRACT_TYPE"].ToString();
+                string contract_type = GARRERIAMain.SystemVars["CONTRACT_TYPE"].ToString();
                 DateTime startdate = Convert.ToDateTime(row["Effective_Date"]);
                 // The work status table is loaded into the data set on first use so the unit can
                 // be read without another query.

@@ -20,7 +20,7 @@ namespace GARRERIA.HRMBusiness.HR
             if (DataSet.Tables.IndexOf(DataSource.TableIds.Hr_Contract_Type_Grid) < 0)
             {
                 DataTable dr;
-                dr = ((GARRERIAMainBase)GARRERIAMain).TableManager.TableLoadByParam(DataSet, DataSource.TableIds.Hr_Contract_Type_Grid, true, DataSource.TableIds.Hr_Contract_Type_Grid);
+                dr = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadOrganizationTable(DataSet, DataSource.TableIds.Hr_Contract_Type_Grid);
             }
 
             if (DataSet.Tables[DataSource.TableIds.Hr_Contract_Type_Grid] != null)
@@ -204,7 +204,7 @@ namespace GARRERIA.HRMBusiness.HR
                 , DataTable.AsEnumerable().Select(c1 => c1.Field<Guid>(Hr_Employee_Contract.Fields.CONTRACT_ID).ToString()).Where(c1 => !String.IsNullOrEmpty(c1)).Distinct().ToArray());
 
             string SQL_Data = GARRERIA.HRMBusiness.DataSource.Custom.DataSource.Hr_Contract_Econtract_By_Id(GARRERIAMain).Replace("{0}",
-                GARRERIAMain.TableManager.LoadTableDefinition(DataSource.TableIds.Hr_Employee_Contract));
+                GARRERIAMain.GetTableName(DataSource.TableIds.Hr_Employee_Contract));
 
             System.Data.Common.DbCommand cmdl = GARRERIAMain.DbMain.GetSqlStringCommand(SQL_Data);
             GARRERIAMain.DbMain.AddInParameter(cmdl, "@CONTRACT_ID", DbType.String, list);
@@ -219,12 +219,12 @@ namespace GARRERIA.HRMBusiness.HR
             if (Convert.ToBoolean(GARRERIAMain.SystemVars["Is_Company_Esign_Approve_Enatles"]))
             {
                 sql = GARRERIA.HRMBusiness.DataSource.Custom.DataSource.Employee_Contract_Econtract_By_Id(GARRERIAMain).Replace("{0}",
-              GARRERIAMain.TableManager.LoadTableDefinition(DataSource.TableIds.Hr_Employee_Contract_Sign)).Replace("@Is_Company_Esign_Approve_Enatles", Job_Tran_Status.APPROVED);
+              GARRERIAMain.GetTableName(DataSource.TableIds.Hr_Employee_Contract_Sign)).Replace("@Is_Company_Esign_Approve_Enatles", Job_Tran_Status.APPROVED);
             }
             else
             {
                 sql = GARRERIA.HRMBusiness.DataSource.Custom.DataSource.Employee_Contract_Econtract_By_Id(GARRERIAMain).Replace("{0}",
-                GARRERIAMain.TableManager.LoadTableDefinition(DataSource.TableIds.Hr_Employee_Contract_Sign));
+                GARRERIAMain.GetTableName(DataSource.TableIds.Hr_Employee_Contract_Sign));
             }
 
             System.Data.Common.DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);

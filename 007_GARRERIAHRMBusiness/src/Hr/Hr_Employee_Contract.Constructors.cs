@@ -17,6 +17,24 @@ namespace GARRERIA.HRMBusiness.HR
             LoadFields();
         }
 
+        /// <summary>As (ftsmain, isempty); nodanhmuc leaves out the lookup tables (Hr_Employee_Temp_Import.5/6/7.cs).</summary>
+        public Hr_Employee_Contract(GARRERIAMain ftsmain, bool isempty, bool nodanhmuc)
+            : base(ftsmain, "HR_EMPLOYEE_CONTRACT", nodanhmuc)
+        {
+            if (!isempty)
+            {
+                LoadData();
+            }
+            LoadFields();
+        }
+
+        /// <summary>The contracts in the data set of a manager (the return-to-work transaction); only the field list is built.</summary>
+        public Hr_Employee_Contract(GARRERIAMain ftsmain, DataSet ds)
+            : base(ftsmain, ds, "HR_EMPLOYEE_CONTRACT")
+        {
+            LoadFields();
+        }
+
         /// <summary>The rows of one employee, in the data set of the employee screen.</summary>
         public Hr_Employee_Contract(GARRERIAMain ftsmain, DataSet ds, bool nodanhmuc, string employee_id)
             : base(ftsmain, ds, nodanhmuc, "HR_EMPLOYEE_CONTRACT")

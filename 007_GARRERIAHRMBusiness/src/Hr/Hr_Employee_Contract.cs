@@ -282,7 +282,7 @@ namespace GARRERIA.HRMBusiness.HR
             base.CheckBusinessRules();
             // isCheckAddNew is inherited. check_businessRule is a public flag the caller sets
             // before saving, and both are passed through unchanged.
-            this.AutoContractNo(GARRERIAMain, this.DataTable, this.DataSet, this.PR_OGRANIZATION_ID, this.OGRANIZATION_ID, isCheckAddNew, this.check_businessRule);
+            AutoContractNo(GARRERIAMain, this.DataTable, this.DataSet, this.PR_OGRANIZATION_ID, this.OGRANIZATION_ID, isCheckAddNew, this.check_businessRule);
             CheckBusinessRuleEcontract();
         }
 

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
 using System.Text;
-using GARRERIAMsg = GARRERIA.Base.Utilities.MessageManager;
 using GARRERIAFunc = GARRERIA.Base.Utilities.Functions;
 using GARRERIA.Base.Security;
 using Microsoft.Practices.EnterpriseLibrary.Data;
@@ -357,7 +356,7 @@ namespace GARRERIA.HRMBusiness.HR
             {
                 foreach (DataRow rowContractPeriod in this.DataSet.Tables[Hr_Tables.TABLE_HR_CONTRACT_SIGN_STATUS].Rows)
                 {
-                    if (GARRERIAFunc.CompareID(rowContractPeriod[Hr_Fields.CODE].ToString(),
+                    if (GARRERIAFunc.EqualString(rowContractPeriod[Hr_Fields.CODE].ToString(),
                         row[Hr_Fields.Hr_CONTRACT.Col_CONTRACT_PERIOD_CATEGORY_ID].ToString()))
                     {
                         row[Hr_Fields.Hr_CONTRACT.Col_CONTRACT_PERIOD_MONTH_NAME] = rowContractPeriod[Hr_Fields.NUMBER_OF_MONTH];

@@ -279,9 +279,9 @@ namespace GARRERIA.HRMBusiness.HR
             // no other contract of this type gets 2. Only a null or DBNull result gives 1.
             string strSql = @"SELECT COUNT(*)+1
 								FROM HR_EMPLOYEE_CONTRACT
-								WHERE UPPER(EMPLOYEE_ID) = " + this.GARRERIAMain.SQLSupport.ConvertToMSSQLVAR("EMPLOYEE_ID") + @"
-                                    AND UPPER(CONTRACT_ID) = " + this.GARRERIAMain.SQLSupport.ConvertToMSSQLVAR("CONTRACT_ID") + @"
-                                    AND PR_KEY <> " + this.GARRERIAMain.SQLSupport.ConvertToMSSQLVAR("PR_KEY");
+								WHERE UPPER(EMPLOYEE_ID) = " + this.GARRERIAMain.BuildParameterName("EMPLOYEE_ID") + @"
+                                    AND UPPER(CONTRACT_ID) = " + this.GARRERIAMain.BuildParameterName("CONTRACT_ID") + @"
+                                    AND PR_KEY <> " + this.GARRERIAMain.BuildParameterName("PR_KEY");
 
             DbCommand cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
 
@@ -412,7 +412,7 @@ namespace GARRERIA.HRMBusiness.HR
             else if (this.employee_id.ToLower() == "new")
             {
                 strSql = "SELECT * FROM " + this.TableName
-                            + " WHERE EMPLOYEE_ID = " + this.GARRERIAMain.SQLSupport.ConvertToMSSQLVAR("EMPLOYEE_ID");
+                            + " WHERE EMPLOYEE_ID = " + this.GARRERIAMain.BuildParameterName("EMPLOYEE_ID");
 
                 if (this.GARRERIAMain.UserInfo.ListPrOrganizationID.Length > 0)
                 {
@@ -949,7 +949,7 @@ namespace GARRERIA.HRMBusiness.HR
         {
             start_date = DateTime.Today;
 
-            string strSql = "SELECT * FROM HR_EMPLOYEE_CONTRACT WHERE EMPLOYEE_ID = " + ftsmain.SQLSupport.ConvertToMSSQLVAR("EMPLOYEE_ID")
+            string strSql = "SELECT * FROM HR_EMPLOYEE_CONTRACT WHERE EMPLOYEE_ID = " + ftsmain.BuildParameterName("EMPLOYEE_ID")
                 + " ORDER BY contract_date DESC";
 
             DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(strSql);
@@ -972,7 +972,7 @@ namespace GARRERIA.HRMBusiness.HR
         {
             start_date = DateTime.Today;
 
-            string strSql = "SELECT * FROM HR_EMPLOYEE_CONTRACT WHERE EMPLOYEE_ID = " + ftsmain.SQLSupport.ConvertToMSSQLVAR("EMPLOYEE_ID")
+            string strSql = "SELECT * FROM HR_EMPLOYEE_CONTRACT WHERE EMPLOYEE_ID = " + ftsmain.BuildParameterName("EMPLOYEE_ID")
                 + " ORDER BY contract_date DESC";
 
             DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(strSql);
@@ -1003,11 +1003,11 @@ namespace GARRERIA.HRMBusiness.HR
             string[] strBuffer = new string[] {
                 "SELECT contract_date, contract_id, duty_rate FROM hr_employee_contract WHERE EMPLOYEE_ID = ",
 
-                ftsmain.SQLSupport.ConvertToMSSQLVAR("EMPLOYEE_ID"),
+                ftsmain.BuildParameterName("EMPLOYEE_ID"),
 
                 " AND CONTRACT_DATE <= ",
 
-                ftsmain.SQLSupport.ConvertToMSSQLVAR("CONTRACT_DATE"),
+                ftsmain.BuildParameterName("CONTRACT_DATE"),
 
                 " ORDER BY CONTRACT_DATE DESC",
                 };
@@ -1026,7 +1026,7 @@ namespace GARRERIA.HRMBusiness.HR
             {
                 string key_contract_date = dt.Rows[0]["contract_id"].ToString();
 
-                strSql = "SELECT * FROM hr_contract_type WHERE contract_type_id = " + ftsmain.SQLSupport.ConvertToMSSQLVAR("CONTRACT_ID");
+                strSql = "SELECT * FROM hr_contract_type WHERE contract_type_id = " + ftsmain.BuildParameterName("CONTRACT_ID");
 
                 cmd = ftsmain.DbMain.GetSqlStringCommand(strSql);
 
@@ -1063,11 +1063,11 @@ namespace GARRERIA.HRMBusiness.HR
             string[] strBuffer = new string[] {
                 "SELECT duty_rate FROM hr_employee_contract WHERE EMPLOYEE_ID = ",
 
-                ftsmain.SQLSupport.ConvertToMSSQLVAR("EMPLOYEE_ID"),
+                ftsmain.BuildParameterName("EMPLOYEE_ID"),
 
                 " AND CONTRACT_DATE <= ",
 
-                ftsmain.SQLSupport.ConvertToMSSQLVAR("CONTRACT_DATE"),
+                ftsmain.BuildParameterName("CONTRACT_DATE"),
 
                 " ORDER BY CONTRACT_DATE DESC",
             };
@@ -1165,7 +1165,7 @@ namespace GARRERIA.HRMBusiness.HR
 
             string strSql = "SELECT hr_contract_type.* FROM hr_contract_type"
                 + " INNER JOIN hr_employee_contract ON hr_contract_type.contract_type_id = hr_employee_contract.contract_id"
-                + " WHERE hr_employee_contract.employee_id = " + ftsmain.SQLSupport.ConvertToMSSQLVAR("EMPLOYEE_ID")
+                + " WHERE hr_employee_contract.employee_id = " + ftsmain.BuildParameterName("EMPLOYEE_ID")
                 + " ORDER BY CONTRACT_DATE DESC";
 
             DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(strSql);
@@ -1188,7 +1188,7 @@ namespace GARRERIA.HRMBusiness.HR
         public bool GetContract_Is_Official(GARRERIAMain ftsmain, string contract_type_id)
         {
             string strSql = "SELECT hr_contract_type.IS_OFFICIAL FROM hr_contract_type WHERE hr_contract_type.contract_type_id = "
-                + ftsmain.SQLSupport.ConvertToMSSQLVAR("CONTRACT_ID");
+                + ftsmain.BuildParameterName("CONTRACT_ID");
 
             DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(strSql);
 

@@ -54,48 +54,48 @@ namespace GARRERIA.HRMBusiness.HR
         public override void LoadFields()
         {
             this.FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldDetailInfo(this.TableName, "ord", DbType.Int32, false, "Tu-Dong"));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldDetailInfo(this.TableName, "is_evaluate_quarter_1", DbType.Boolean, false, "Là đánh giá Quý 1"));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldDetailInfo(this.TableName, "is_evaluate_quarter_2", DbType.Boolean, false, "Là đánh giá Quý 2"));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldDetailInfo(this.TableName, "is_evaluate_quarter_3", DbType.Boolean, false, "Là đánh giá Quý 3"));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldDetailInfo(this.TableName, "is_evaluate_quarter_4", DbType.Boolean, false, "Là đánh giá QUý 4"));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldDetailInfo(this.TableName, "item_1", DbType.Int32, false, "Hoàn thành các nhiệm vụ (ngày - tháng)"));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldDetailInfo(this.TableName, "item_1_note", DbType.String, true, "Hoàn thành các nhiệm vụ (Diễn giải)"));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldDetailInfo(this.TableName, "item_2", DbType.Int32, false, "Hiệu quả của nhiệm vụ (mức - %)"));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldDetailInfo(this.TableName, "item_2_note", DbType.String, true, "Hiệu quả của nhiệm vụ (Diễn giải)"));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldDetailInfo(this.TableName, "item_3", DbType.Int32, false, "Khả năng sáng tạo của nhiệm vụ (mức - %)"));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldDetailInfo(this.TableName, "item_3_note", DbType.String, true, "Khả năng sáng tạo của nhiệm vụ (Diễn giải)"));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldDetailInfo(this.TableName, "item_4", DbType.Int32, false, "Mức đồng thuận trong thực hiện nhiệm vụ (mức - %)"));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldDetailInfo(this.TableName, "item_4_note", DbType.String, true, "Mức đồng thuận trong thực hiện nhiệm vụ (Diễn giải)"));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldDetailInfo(this.TableName, "item_5", DbType.Int32, false, "Kỹ năng xử lý nhiệm vụ (mức - %)"));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldDetailInfo(this.TableName, "item_5_note", DbType.String, true, "Kỹ năng xử lý nhiệm vụ (Diễn giải)"));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldDetailInfo(this.TableName, "item_6", DbType.Int32, false, "Phối hợp hỗ trợ (mức - %)"));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldDetailInfo(this.TableName, "item_6_note", DbType.String, true, "Phối hợp hỗ trợ (Diễn giải)"));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldDetailInfo(this.TableName, "item_7", DbType.Int32, false, "Tác phong-khả năng ứng xử (mức - %)"));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldDetailInfo(this.TableName, "item_7_note", DbType.String, true, "Tác phong-khả năng ứng xử (Diễn giải)"));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldDetailInfo(this.TableName, "item_8", DbType.Int32, false, "Khả năng tuân thủ nội quy (mức - %)"));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldDetailInfo(this.TableName, "item_8_note", DbType.String, true, "Khả năng tuân thủ nội quy (Diễn giải)"));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldDetailInfo(this.TableName, "item_9", DbType.Int32, false, "Mức độ chuyên cần (mức - %)"));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldDetailInfo(this.TableName, "item_9_note", DbType.String, true, "Mức độ chuyên cần (Diễn giải)"));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldDetailInfo(this.TableName, "item_10", DbType.Int32, false, "Mức độ tham gia hoạt động CLB (mức - %)"));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldDetailInfo(this.TableName, "item_10_note", DbType.String, true, "Mức độ tham gia hoạt động CLB (Diễn giải)"));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldDetailInfo(this.TableName, "employee_suggestion_note", DbType.String, true, "Các ý kiến, đề xuất đối với nội dung, cách thức đánh giá"));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldDetailInfo(this.TableName, "point_a", DbType.Double, false, "Điểm A"));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldDetailInfo(this.TableName, "point_b", DbType.Double, false, "Điểm B"));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldDetailInfo(this.TableName, "point_final", DbType.Double, false, "Điểm Tổng"));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldDetailInfo(this.TableName, "major_name", DbType.String, true, "Ngành học"));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldDetailInfo(this.TableName, "specialize_name", DbType.String, true, "Chuyên môn"));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldDetailInfo(this.TableName, "school_name", DbType.String, true, "Tên trường"));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldDetailInfo(this.TableName, "evaluate_quarter_type", DbType.String, true, "Quý đánh giá"));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldDetailInfo(this.TableName, "gender_name", DbType.String, true, "Giới tính"));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ord", DbType.Int32, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "is_evaluate_quarter_1", DbType.Boolean, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "is_evaluate_quarter_2", DbType.Boolean, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "is_evaluate_quarter_3", DbType.Boolean, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "is_evaluate_quarter_4", DbType.Boolean, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "item_1", DbType.Int32, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "item_1_note", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "item_2", DbType.Int32, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "item_2_note", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "item_3", DbType.Int32, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "item_3_note", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "item_4", DbType.Int32, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "item_4_note", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "item_5", DbType.Int32, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "item_5_note", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "item_6", DbType.Int32, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "item_6_note", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "item_7", DbType.Int32, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "item_7_note", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "item_8", DbType.Int32, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "item_8_note", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "item_9", DbType.Int32, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "item_9_note", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "item_10", DbType.Int32, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "item_10_note", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "employee_suggestion_note", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "point_a", DbType.Double, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "point_b", DbType.Double, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "point_final", DbType.Double, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "major_name", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "specialize_name", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "school_name", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "evaluate_quarter_type", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "gender_name", DbType.String, true));
             // The year is held separately from the quarter flags, so a quarter is fully identified
             // only by year and flag together.
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldDetailInfo(this.TableName, "year", DbType.Int32, false, "Năm"));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldDetailInfo(this.TableName, "pr_organization_name", DbType.String, true, "Tên đơn vị"));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldDetailInfo(this.TableName, "pr_employee_name", DbType.String, true, "Tên nhân viên"));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "year", DbType.Int32, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "pr_organization_name", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "pr_employee_name", DbType.String, true));
             // pr_key is the key that ImportData upper-cases and that LoadData uses to pick one
             // evaluation.
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldDetailInfo(this.TableName, "pr_key", DbType.String, true, "Khóa: MM/YY + PR_ID"));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "pr_key", DbType.String, true));
         }
 
 

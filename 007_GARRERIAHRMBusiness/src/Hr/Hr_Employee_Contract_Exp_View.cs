@@ -12,7 +12,7 @@ namespace GARRERIA.HRMBusiness.HR
     /// 20/09/2013
     /// co the load du lieu theo khoang thoi gian
     /// </summary>
-    public class Hr_Employee_Contract_Exp_View : ObjectBase
+    public partial class Hr_Employee_Contract_Exp_View : ObjectBase
     {
         #region FIELD ---------------------------------------------
 
@@ -868,7 +868,7 @@ namespace GARRERIA.HRMBusiness.HR
                     , Hr_Job_Recruitment_Request.NONE
 
                     , JobOfferManagement.Job_Tran_Status.NONE
-                    , JobOfferManagement.Job_Tran_Status.GetName(GARRERIAMain, JobOfferManagement.Job_Tran_Status.NONE)
+                    , JobOfferManagement.Job_Tran_Status.GetName(GARRERIAMain, "Job_Tran_Status", JobOfferManagement.Job_Tran_Status.NONE)
                     , Hr_Default_Values.NONE
                     , Hr_Default_Values.GetName(GARRERIAMain, Hr_Default_Values.NONE)
 
@@ -876,7 +876,7 @@ namespace GARRERIA.HRMBusiness.HR
                     , Cons.INVOICE_DISPLAY.GetName(Cons.INVOICE_DISPLAY_ALL)
 
                     , JobOfferManagement.Job_Tran_Status.NONE
-                    , JobOfferManagement.Job_Tran_Status.GetName(GARRERIAMain, JobOfferManagement.Job_Tran_Status.NONE)
+                    , JobOfferManagement.Job_Tran_Status.GetName(GARRERIAMain, "Job_Tran_Status", JobOfferManagement.Job_Tran_Status.NONE)
                     
                     );
 

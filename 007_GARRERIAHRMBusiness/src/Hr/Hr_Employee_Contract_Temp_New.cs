@@ -15,7 +15,7 @@ namespace GARRERIA.HRMBusiness.HR
     /// into new drafts, works out end dates from the contract type and generates contract numbers
     /// from the type's pattern.
     /// </summary>
-    public class Hr_Employee_Contract_Temp_New : ObjectBase
+    public partial class Hr_Employee_Contract_Temp_New : ObjectBase
     {
         public Guid fr_key;
         public Guid fr_key_info;
@@ -83,7 +83,7 @@ namespace GARRERIA.HRMBusiness.HR
 
         public override void LoadDataByFrkey(object fr_key_info)
         {
-            string sqlCommand = TSqlBuilder.Instance.Select(Hr_Employee_Contract_Temp_New_Name.V_HR_EMPLOYEE_CONTRACT_TEMP_NEW).Where(GARRERIAMain.DbMain.FormatFieldName(Hr_Employee_Contract_Temp_New_Name.FR_KEY_INFO)).Equal(GARRERIAMain.DbMain.GetParameterName(Hr_Employee_Contract_Temp_New_Name.FR_KEY_INFO)).END.ToQuery();
+            string sqlCommand = TSqlBuilder.Instance.Select(Hr_Employee_Contract_Temp_New_Name.V_HR_EMPLOYEE_CONTRACT_TEMP_NEW).Where(GARRERIAMain.GetFieldName(Hr_Employee_Contract_Temp_New_Name.FR_KEY_INFO)).Equal(GARRERIAMain.DbMain.BuildParameterName(Hr_Employee_Contract_Temp_New_Name.FR_KEY_INFO)).END.ToQuery();
             DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
             GARRERIAMain.DbMain.AddInParameter(dbCommand, Hr_Employee_Contract_Temp_New_Name.FR_KEY_INFO, DbType.String, fr_key_info);
             if (DataSet.Tables[TableName] != null) DataSet.Tables[TableName].Clear();
@@ -96,11 +96,11 @@ namespace GARRERIA.HRMBusiness.HR
             string sqlCommand = TSqlBuilder.Instance.Select().From("V_HR_EMPLOYEE_CONTRACT_TEMP_NEW").END.ToQuery();
             if (fr_key.Equals(emptyGuid))
             {
-                sqlCommand = TSqlBuilder.Instance.Select().From("V_HR_EMPLOYEE_CONTRACT_TEMP_NEW").Where(GARRERIAMain.DbMain.FormatFieldName(Hr_Employee_Contract_Temp_New_Name.FR_KEY)).Equal(GARRERIAMain.DbMain.GetParameterName(Hr_Employee_Contract_Temp_New_Name.FR_KEY)).END.ToQuery();
+                sqlCommand = TSqlBuilder.Instance.Select().From("V_HR_EMPLOYEE_CONTRACT_TEMP_NEW").Where(GARRERIAMain.GetFieldName(Hr_Employee_Contract_Temp_New_Name.FR_KEY)).Equal(GARRERIAMain.DbMain.BuildParameterName(Hr_Employee_Contract_Temp_New_Name.FR_KEY)).END.ToQuery();
             }
             else if (fr_key_info.Equals(emptyGuid))
             {
-                sqlCommand = TSqlBuilder.Instance.Select().From("V_HR_EMPLOYEE_CONTRACT_TEMP_NEW").Where(GARRERIAMain.DbMain.FormatFieldName(Hr_Employee_Contract_Temp_New_Name.FR_KEY_INFO)).Equal(GARRERIAMain.DbMain.GetParameterName(Hr_Employee_Contract_Temp_New_Name.FR_KEY_INFO)).END.ToQuery();
+                sqlCommand = TSqlBuilder.Instance.Select().From("V_HR_EMPLOYEE_CONTRACT_TEMP_NEW").Where(GARRERIAMain.GetFieldName(Hr_Employee_Contract_Temp_New_Name.FR_KEY_INFO)).Equal(GARRERIAMain.DbMain.BuildParameterName(Hr_Employee_Contract_Temp_New_Name.FR_KEY_INFO)).END.ToQuery();
             }
             else
             {

@@ -54,35 +54,35 @@ namespace GARRERIA.HRMBusiness.HR
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "PR_EMPLOYEE_EID", DbType.String, 50));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "PR_KEY_EID", DbType.String, 50));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "EMPLOYEE_ID", DbType.String, 50));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_EMPLOYEE_EID", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY_EID", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_ID", DbType.String));
             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRAN_DATE", DbType.DateTime));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "PR_ORGANIZATION_ID", DbType.String, 20));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_ORGANIZATION_ID", DbType.String));
             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ESTATUS_DATA", DbType.Binary));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "MANAGER_ID", DbType.String, 50));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "MANAGER_SIGN_TYPE", DbType.String, 50));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "EMPLOYEE_SIGN_TYPE", DbType.String, 50));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "HSM_STATUS", DbType.String, 50));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "EMPLOYEE_STATUS", DbType.String, 50));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "MANAGER_STATUS", DbType.String, 50));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "MANAGER_STATUS_NAME", DbType.String, 50));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "EMPLOYEE_STATUS_NAME", DbType.String, 50));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "TEXT", DbType.String, 500));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "TYPE_DATA", DbType.String, 50));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "EMPLOYEE_ONLINE_ESTATUS", DbType.String, 50));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MANAGER_ID", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MANAGER_SIGN_TYPE", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_SIGN_TYPE", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "HSM_STATUS", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_STATUS", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MANAGER_STATUS", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MANAGER_STATUS_NAME", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_STATUS_NAME", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TEXT", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TYPE_DATA", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_ONLINE_ESTATUS", DbType.String));
             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_LAST_LOGON_DATE", DbType.DateTime));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "EMPLOYEE_LAST_BROWSER_VS", DbType.String, 50));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "EMPLOYEE_LAST_IP", DbType.String, 50));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "OP_ADD", DbType.String, 50));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_LAST_BROWSER_VS", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_LAST_IP", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OP_ADD", DbType.String));
             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OP_ADD_TIME", DbType.DateTime));
             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DELETED", DbType.Int16));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "PR_KEY_TRAN_NO_TEM", DbType.String, 50));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "ESTATUS_NO", DbType.String, 50));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY_TRAN_NO_TEM", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ESTATUS_NO", DbType.String));
             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_SIGN_DATE", DbType.DateTime));
             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MANAGER_SIGN_DATE", DbType.DateTime));
             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "HSM_DATE", DbType.DateTime));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "CREATE_EMPLOYEE_ID", DbType.String, 50));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CREATE_EMPLOYEE_ID", DbType.String));
             // PR_EMPLOYEE_EID is listed but excluded.
             ExcludedFieldList = "PR_EMPLOYEE_EID";
         }

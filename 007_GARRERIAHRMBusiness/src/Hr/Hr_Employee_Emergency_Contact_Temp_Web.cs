@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
 
+using static GARRERIA.HRMBusiness.EVALUATION.SqlStringExtensions;
 namespace GARRERIA.HRMBusiness.HR
 {
     /// <summary>

@@ -9,12 +9,11 @@ using RestSharp;
 using Newtonsoft.Json.Linq;
 using HtmlAgilityPack;
 using Newtonsoft.Json;
-using static GARRERIA.HRMBusiness.Common.Business_Rules;
 using GARRERIA.Base.Systems;
 
 namespace GARRERIA.HRMBusiness.HR
 {
-    public class Hr_Employee_Health : ObjectBase
+    public partial class Hr_Employee_Health : ObjectBase
     {
         #region Fields
 

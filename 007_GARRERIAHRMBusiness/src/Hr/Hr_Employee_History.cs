@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Constants;
 using GARRERIA.Base.Security;
 using GARRERIA.HRMBusiness.Common;
 namespace GARRERIA.HRMBusiness.HR
@@ -53,30 +52,30 @@ namespace GARRERIA.HRMBusiness.HR
 			// field is declared with the same flags, and the names must match the table columns
 			// used elsewhere in this class.
 			FieldCollection = new List<FieldInfo>();				
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName,FieldConstants.NAME ,DbType.String, false, 0, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName,FieldConstants.CREATEDBY ,DbType.String, false, 0, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName,FieldConstants.CREATEDDATE ,DbType.DateTime, false, 0, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName,FieldConstants.MODIFIEDBY ,DbType.String, false, 0, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName,FieldConstants.MODIFIEDDATE ,DbType.DateTime, false, 0, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName,FieldConstants.NOTE ,DbType.String, false, 0, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName,FieldConstants.EMPLOYEE_ID ,DbType.String, false, 0, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName,FieldConstants.SALARY ,DbType.Decimal, false, 0, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName,FieldConstants.LEVELORDER ,DbType.Int32, false, 0, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName,FieldConstants.FROMDATE ,DbType.DateTime, false, 0, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName,FieldConstants.TODATE ,DbType.DateTime, false, 0, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName,FieldConstants.DOCUMENT_ID ,DbType.String, false, 0, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName,FieldConstants.OFFICIALDATE ,DbType.DateTime, false, 0, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName,FieldConstants.PAYROLL_ID ,DbType.String, false, 0, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName,FieldConstants.POSITION_ID ,DbType.String, false, 0, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName,FieldConstants.QUITDATE ,DbType.DateTime, false, 0, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName,FieldConstants.QUITSTATUS ,DbType.Int32, false, 0, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName,FieldConstants.SALARYFACTOR ,DbType.Decimal, false, 0, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName,FieldConstants.REASONDELETE ,DbType.String, false, 0, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName,FieldConstants.ISCALCULATELOSTCASH ,DbType.Int32, false, 0, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName,FieldConstants.DOCUMENT_DESC ,DbType.String, false, 0, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName,FieldConstants.AMOUNTSIGNINGJOB ,DbType.Decimal, false, 0, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName,FieldConstants.AMOUNTHOUSING ,DbType.Decimal, false, 0, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName,FieldConstants.NOTECONTRACT ,DbType.String, false, 0, true));			
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldConstants.NAME, DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldConstants.CREATEDBY, DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldConstants.CREATEDDATE, DbType.DateTime, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldConstants.MODIFIEDBY, DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldConstants.MODIFIEDDATE, DbType.DateTime, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldConstants.NOTE, DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldConstants.EMPLOYEE_ID, DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldConstants.SALARY, DbType.Decimal, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldConstants.LEVELORDER, DbType.Int32, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldConstants.FROMDATE, DbType.DateTime, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldConstants.TODATE, DbType.DateTime, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldConstants.DOCUMENT_ID, DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldConstants.OFFICIALDATE, DbType.DateTime, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldConstants.PAYROLL_ID, DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldConstants.POSITION_ID, DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldConstants.QUITDATE, DbType.DateTime, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldConstants.QUITSTATUS, DbType.Int32, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldConstants.SALARYFACTOR, DbType.Decimal, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldConstants.REASONDELETE, DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldConstants.ISCALCULATELOSTCASH, DbType.Int32, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldConstants.DOCUMENT_DESC, DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldConstants.AMOUNTSIGNINGJOB, DbType.Decimal, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldConstants.AMOUNTHOUSING, DbType.Decimal, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldConstants.NOTECONTRACT, DbType.String, false));			
 		}
 		
 		public override void SetRole()

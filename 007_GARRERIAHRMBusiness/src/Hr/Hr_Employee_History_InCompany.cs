@@ -56,16 +56,16 @@ namespace GARRERIA.HRMBusiness.HR
             this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CONTRACT_STATUS", DbType.Guid));
             // The probation date fields are created without a DbType, unlike the typed date
             // fields.
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldNew(this.TableName, "PROBATION_FROM_DATE"));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldNew(this.TableName, "PROBATION_TO_DATE"));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PROBATION_FROM_DATE"));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PROBATION_TO_DATE"));
             this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PERIOD_OF_PROBATION", DbType.Decimal));
             this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TO_DATE", DbType.DateTime));
             this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PERIOD_OF_WORK_COUNTRY", DbType.Decimal));
             this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PERIOD_OF_WORK_COMPANY", DbType.Decimal));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldNew(this.TableName, "FROM_DATE_VN"));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldNew(this.TableName, "PROBATION_FROM_DATE_VN"));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldNew(this.TableName, "PROBATION_TO_DATE_VN"));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldNew(this.TableName, "TO_DATE_VN"));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "FROM_DATE_VN"));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PROBATION_FROM_DATE_VN"));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PROBATION_TO_DATE_VN"));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TO_DATE_VN"));
         }
 
         /// <summary>

@@ -223,7 +223,7 @@ namespace GARRERIA.HRMBusiness.HR
             if (Fr_Key_Json == string.Empty)
             {
                 Fr_Key_Json = Guid.NewGuid().ToString();
-                Json.AddToTable(this, "", "", (Guid?)Guid.Parse(Fr_Key_Json), false);
+                Json.AddToTable(this, "", "", Guid.Parse(Fr_Key_Json), false);
 
             }
             else

@@ -182,7 +182,7 @@ namespace GARRERIA.HRMBusiness.HR
                 // Ids no longer than MIN_CHAR_TEXT characters load only the empty table schema.
                 if (this.employee_ID.Length > GARRERIAMain.MIN_CHAR_TEXT)
                 {
-                    if (Validation.IsNumeric(employee_ID))
+                    if (CommonFunc.IsNumeric(employee_ID))
                     {
                         strsql = "SELECT * FROM HR_EMPLOYEE_IMAGE EMP INNER JOIN HR_EMPLOYEE_TP WORK ON EMP.EMPLOYEE_ID = WORK.EMPLOYEE_ID WHERE EMP.EMPLOYEE_ID=@Employee_ID";
                         if (Condittion != string.Empty)
@@ -477,7 +477,7 @@ namespace GARRERIA.HRMBusiness.HR
             {
                 // An empty table gets a new row only for the AUTOMATE_REGISTER id, compared
                 // without regard to case. Any other id on an empty table returns false.
-                if (employee_ID.ToUpper().Equals(GARRERIAFunctionCollection.AUTOMATE_REGISTER.ToUpper()))
+                if (employee_ID.ToUpper().Equals(GARRERIAFunctionCollection.AUTOMATE_REGISTER.Name.ToUpper()))
                 {
                     // The field is set before AddNew() because AddNew() copies employee_ID into
                     // the new row.
@@ -625,7 +625,7 @@ namespace GARRERIA.HRMBusiness.HR
             {
                 // As with the ID card photos, an empty table accepts only the AUTOMATE_REGISTER id
                 // and creates its row.
-                if (employee_id.ToUpper().Equals(GARRERIAFunctionCollection.AUTOMATE_REGISTER.ToUpper()))
+                if (employee_id.ToUpper().Equals(GARRERIAFunctionCollection.AUTOMATE_REGISTER.Name.ToUpper()))
                 {
                     this.employee_ID = employee_id;
                     DataRow dr = this.AddNew();

@@ -19,7 +19,7 @@ namespace GARRERIA.HRMBusiness.HR
     /// This class provides CRUD capability.
     /// * CRUD capability : - Create, Read, Update and Delete.
     /// </summary>
-    public class Hr_Employee_Info_Temp_New : ObjectBase
+    public partial class Hr_Employee_Info_Temp_New : ObjectBase
     {
         #region ProtectedAttribute
 
@@ -681,7 +681,7 @@ namespace GARRERIA.HRMBusiness.HR
             object kq = GARRERIAMain.DbMain.ExecuteScalar(cmd);
             if (kq != null && kq != DBNull.Value)
             {
-                string temp = ConvertStringVNtoEN(kq.ToString());
+                string temp = Functions.ConvertStringVNtoEN(kq.ToString());
                 temp = temp + StringTable.Get(5732873);
                 return kq.ToString() + StringTable.Get(298275) + temp;
             }
@@ -722,7 +722,7 @@ namespace GARRERIA.HRMBusiness.HR
             object kq = GARRERIAMain.DbMain.ExecuteScalar(cmd);
             if (kq != null && kq != DBNull.Value)
             {
-                string temp = ConvertStringVNtoEN(kq.ToString());
+                string temp = Functions.ConvertStringVNtoEN(kq.ToString());
                 if (temp.ToUpper().StartsWith(StringTable.Get(5732892)))
                 {
                     temp = temp.Remove(0, IntConstants.Get(466524));
@@ -754,7 +754,7 @@ namespace GARRERIA.HRMBusiness.HR
             object kq = GARRERIAMain.DbMain.ExecuteScalar(cmd);
             if (kq != null && kq != DBNull.Value)
             {
-                string temp = ConvertStringVNtoEN(kq.ToString());
+                string temp = Functions.ConvertStringVNtoEN(kq.ToString());
                 if (temp.ToUpper().StartsWith(StringTable.Get(5732929)))
                 {
                     temp = temp.Remove(0, IntConstants.Get(466544));
@@ -1225,7 +1225,7 @@ namespace GARRERIA.HRMBusiness.HR
             string query = StringTable.Get(5714304) + GARRERIAMain.BuildParameterName(StringTable.Get(1225202));
             DbCommand cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(query);
             // The name is bound after ConvertStringVNtoEN, so it is matched in its converted form.
-            this.GARRERIAMain.DbMain.AddInParameter(cmd, StringTable.Get(1225202), (DbType)IntConstants.Get(466744), ConvertStringVNtoEN(pPROVINCE_NAME));
+            this.GARRERIAMain.DbMain.AddInParameter(cmd, StringTable.Get(1225202), (DbType)IntConstants.Get(466744), Functions.ConvertStringVNtoEN(pPROVINCE_NAME));
             object kq = this.GARRERIAMain.DbMain.ExecuteScalar(cmd);
             if (kq != null && kq != DBNull.Value)
             {

@@ -54,7 +54,7 @@ namespace GARRERIA.HRMBusiness.HR
                     FROM    Hr_Employee_Info
                     LEFT JOIN Hr_Contract_Info ON Hr_Contract_Info.EmployeeCode = Hr_Employee_Info.EmployeeCode
                     WHERE   " + sCondition
-                    + " AND " + ((GARRERIAMainBase)this.GARRERIAMain).IdManager.GetOrganizationCondition(this.TableName, ((GARRERIAMainBase)this.GARRERIAMain).UserInfo.OrganizationID).Replace("*a.", string.Empty)
+                    + " AND " + ((GARRERIAMainBase)this.GARRERIAMain).IdManager.GetStringValue(this.TableName, ((GARRERIAMainBase)this.GARRERIAMain).UserInfo.OrganizationID).Replace("*a.", string.Empty)
                     + " AND " + this.GetOrganizationFilter().Replace("*a.", string.Empty)
                     + " AND " + this.GetPrOrganizationFilter().Replace("*b.", string.Empty) + @"
                     ORDER BY UpdateTime DESC";

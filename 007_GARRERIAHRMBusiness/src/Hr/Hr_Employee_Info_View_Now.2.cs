@@ -254,7 +254,7 @@ namespace GARRERIA.HRMBusiness.HR
 			// The list is built from the array, so the array can go out of scope here. Each call
 			// replaces the previous excluded list rather than adding to it, so repeated loads
 			// leave the same five names.
-			this.ExcludedFieldList = new List<string>(excludedFields);
+			this.ExcludedFieldList = string.Join(",", excludedFields);
 		}
 	}
 }

@@ -200,13 +200,13 @@ namespace GARRERIA.HRMBusiness.HR
                     }
 
 
-                    if (base.DataSet.Tables[TableName.T_SYS_UserInfo] != null)
+                    if (base.DataSet.Tables[HR.TableName.T_SYS_UserInfo] != null)
                     {
                         // Rows.Find needs a one-column primary key. With no key or a composite
                         // key, UserUpper is not synced.
-                        if (base.DataSet.Tables[TableName.T_SYS_UserInfo].PrimaryKey.Length == GARRERIA_Format_Bussiness_Constant.Check_Business_Constant.const_Length_1)
+                        if (base.DataSet.Tables[HR.TableName.T_SYS_UserInfo].PrimaryKey.Length == GARRERIA_Format_Bussiness_Constant.Check_Business_Constant.const_Length_1)
                         {
-                            DataRow drRecord = base.DataSet.Tables[TableName.T_SYS_UserInfo].Rows.Find(dr[ColumnName.UserName].ToString());
+                            DataRow drRecord = base.DataSet.Tables[HR.TableName.T_SYS_UserInfo].Rows.Find(dr[ColumnName.UserName].ToString());
 
                             if (drRecord != null)
                             {

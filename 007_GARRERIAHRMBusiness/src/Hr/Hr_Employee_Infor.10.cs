@@ -78,7 +78,7 @@ namespace GARRERIA.HRMBusiness.HR
                     script = @"SET NOCOUNT ON
 DECLARE @RowCountMain INT" + Environment.NewLine;
                     script = script + str + Environment.NewLine + @"SELECT @RowCountMain";
-                    object o = GARRERIAMain.DbMain.ExecuteScalar(CommandType.Text, script);
+                    object o = GARRERIAMain.DbMain.ExecuteScalar(GARRERIAMain.DbMain.GetSqlStringCommand(script));
                 }
                 catch (GARRERIAException ex)
                 {

@@ -117,7 +117,7 @@ namespace GARRERIA.HRMBusiness.HR
                                 // unused null entries as empty.
                                 string[] lst = new string[14];
                                 lst[0] = this.GARRERIAMain.ResourceManager.GetLocalizedText("DUPLYCATEFOUND","vi-VN");
-                                lst[1] = this.ObjectDescription;
+                                lst[1] = this.GARRERIAMain.TableManager.GetTableMessage(this.TableName);
                                 lst[2] = dr["EmployeeID"].ToString();
                                 lst[3] = ":";
                                 lst[4] = drExist["EmployeeID"].ToString();
@@ -269,7 +269,7 @@ namespace GARRERIA.HRMBusiness.HR
                     {
 
                         // The home address string is used as the key for the commune-name lookup.
-                        lst1 = GARRERIA.Base.Utilities.Functions.ParseStringbySymbol(Get_Communes_Name(dr["AddressHome"].ToString().Trim()), "; ");
+                        lst1 = GARRERIA.Base.Utilities.Functions.ParseStringbySymbol(GARRERIA.IIBusiness.HR.Hr_Employee_Infor.Get_Communes_Name(GARRERIAMain, dr["AddressHome"].ToString().Trim()), "; ");
 
                         if (lst1.Count() > 1)
                         {
@@ -280,7 +280,7 @@ namespace GARRERIA.HRMBusiness.HR
                     if (!string.IsNullOrEmpty(dr["DistrictName"].ToString().Trim()))
                     {
 
-                        lst1 = GARRERIA.Base.Utilities.Functions.ParseStringbySymbol(Get_District_Name(dr["DistrictName"].ToString().Trim()), "; ");
+                        lst1 = GARRERIA.Base.Utilities.Functions.ParseStringbySymbol(GARRERIA.IIBusiness.HR.Hr_Employee_Infor.Get_District_Name(GARRERIAMain, dr["DistrictName"].ToString().Trim()), "; ");
                         if (lst1.Count() > 1)
                         {
                             value_vi = value_vi + lst1[0] + ", ";
@@ -292,7 +292,7 @@ namespace GARRERIA.HRMBusiness.HR
                     {
 
 
-                        lst1 = GARRERIA.Base.Utilities.Functions.ParseStringbySymbol(Get_Provinces_Name(dr["Provincename"].ToString().Trim()), "; ");
+                        lst1 = GARRERIA.Base.Utilities.Functions.ParseStringbySymbol(GARRERIA.IIBusiness.HR.Hr_Employee_Infor.Get_Provinces_Name(GARRERIAMain, dr["Provincename"].ToString().Trim()), "; ");
                         if (lst1.Count() > 1)
                         {
                             value_vi = value_vi + lst1[0];
@@ -325,7 +325,7 @@ namespace GARRERIA.HRMBusiness.HR
                     if (!string.IsNullOrEmpty(dr["AdressTemp"].ToString().Trim()))
                     {
 
-                        lst1 = GARRERIA.Base.Utilities.Functions.ParseStringbySymbol(Get_Communes_Name(dr["AdressTemp"].ToString().Trim()), "; ");
+                        lst1 = GARRERIA.Base.Utilities.Functions.ParseStringbySymbol(GARRERIA.IIBusiness.HR.Hr_Employee_Infor.Get_Communes_Name(GARRERIAMain, dr["AdressTemp"].ToString().Trim()), "; ");
 
                         if (lst1.Count() > 1)
                         {
@@ -336,7 +336,7 @@ namespace GARRERIA.HRMBusiness.HR
                     if (!string.IsNullOrEmpty(dr["DistrictTemp"].ToString().Trim()))
                     {
 
-                        lst1 = GARRERIA.Base.Utilities.Functions.ParseStringbySymbol(Get_District_Name(dr["DistrictTemp"].ToString().Trim()), "; ");
+                        lst1 = GARRERIA.Base.Utilities.Functions.ParseStringbySymbol(GARRERIA.IIBusiness.HR.Hr_Employee_Infor.Get_District_Name(GARRERIAMain, dr["DistrictTemp"].ToString().Trim()), "; ");
                         if (lst1.Count() > 1)
                         {
                             value_vi = value_vi + lst1[0] + ", ";
@@ -349,7 +349,7 @@ namespace GARRERIA.HRMBusiness.HR
                     if (!string.IsNullOrEmpty(dr["ProvenceTemp"].ToString()))
                     {
                         lst1 = GARRERIA.Base.Utilities.Functions.ParseStringbySymbol(
-                        Get_Provinces_Name(dr["ProvenceTemp"].ToString()), "; ");
+                        GARRERIA.IIBusiness.HR.Hr_Employee_Infor.Get_Provinces_Name(GARRERIAMain, dr["ProvenceTemp"].ToString()), "; ");
                         if (lst1.Count() > 1)
                         {
                             value_vi = value_vi + lst1[0];

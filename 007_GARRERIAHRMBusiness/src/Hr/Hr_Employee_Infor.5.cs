@@ -44,7 +44,7 @@ namespace GARRERIA.HRMBusiness.HR
                     {
                         EndEdit();
                         LogData();
-                        if (GARRERIAMain.SystemVars("Is_VerNam").ToBool() == true)
+                        if (GARRERIAMain.SystemVars["Is_VerNam"].ToBool() == true)
                         {
                             // In this mode the right checked depends on the state of the first row
                             // only: add for a new row, delete for a deleted one, otherwise edit.
@@ -71,7 +71,7 @@ namespace GARRERIA.HRMBusiness.HR
                                     // When Is_FROMIS is set, the offline transaction uses
                                     // ReadUncommitted. Otherwise it uses the connection's default
                                     // isolation level.
-                                    if (GARRERIAMain.SystemVars("Is_FROMIS").ToBool() == true)
+                                    if (GARRERIAMain.SystemVars["Is_FROMIS"].ToBool() == true)
                                         tran = cnn.BeginTransaction(IsolationLevel.ReadUncommitted);
                                     else
                                         tran = cnn.BeginTransaction();

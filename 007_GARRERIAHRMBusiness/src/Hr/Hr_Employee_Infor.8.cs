@@ -265,7 +265,7 @@ namespace GARRERIA.HRMBusiness.HR
                 garreriaMain.DbMain.ExecuteNonQuery(cmd);
                 // Runs only after the procedure returns without throwing. It stores the server's
                 // short date, formatted as a string, in a system variable.
-                garreriaMain.SystemVars.ceb6582005b7bd00a83cc629d65179e04(l("99465f699c053004047022f5291cefe3", 5712437), Functions.GetShortDateTimeServer(garreriaMain).ToString(l("99465f699c053004047022f5291cefe3", 312602)));
+                garreriaMain.SystemVars.SetSystemVarString(l("99465f699c053004047022f5291cefe3", 5712437), Functions.GetShortDateTimeServer(garreriaMain).ToString(l("99465f699c053004047022f5291cefe3", 312602)));
             }
             catch (Exception ex)
             {

@@ -27,5 +27,33 @@ namespace GARRERIA.HRMBusiness.HR
             LoadData();
             LoadFields();
         }
+
+        /// <summary>As (ftsmain, isempty), the table read with nodanhmuc as the base class takes it.</summary>
+        public Hr_Employee_Infor(GARRERIAMain ftsmain, bool isempty, bool nodanhmuc)
+            : base(ftsmain, "Hr_Employee_Infor", nodanhmuc)
+        {
+            _Organization_ID = GARRERIAMain.SystemVars.GetSystemVar("Default_Organization_ID").ToString();
+            if (!isempty)
+            {
+                LoadData();
+            }
+            LoadFields();
+        }
+
+        /// <summary>The rows of one employee, in the given data set.</summary>
+        public Hr_Employee_Infor(GARRERIAMain ftsmain, string employee_id, DataSet ds)
+            : this(ftsmain, ds, false, employee_id)
+        {
+        }
+
+        /// <summary>The rows of one employee, in a data set of its own.</summary>
+        public Hr_Employee_Infor(GARRERIAMain ftsmain, string employee_id, bool nodanhmuc)
+            : base(ftsmain, "Hr_Employee_Infor", nodanhmuc)
+        {
+            _Organization_ID = GARRERIAMain.SystemVars.GetSystemVar("Default_Organization_ID").ToString();
+            this.Employee_Id = employee_id;
+            LoadData();
+            LoadFields();
+        }
     }
 }

@@ -11,7 +11,6 @@ namespace GARRERIA.HRMBusiness.HR
     using GARRERIA.Base.Utilities;
     using GARRERIA.ShareBusiness.HR;
     using Microsoft.Practices.EnterpriseLibrary.Data;
-    using State = GARRERIA.Base.Objects.DataState;
 
     #endregion
     public partial class Hr_Employee_Leave : ObjectBase

@@ -57,23 +57,23 @@ namespace GARRERIA.HRMBusiness.HR
             strDemand[6] = "  and document_status <> 'D' ";
 
 
-            strSQL = Functions.String.Join(strDemand);
+            strSQL = string.Concat(strDemand);
             if (this.GARRERIAMain.UserInfo.OrganizationID != "N6H668Y96YK3")
             {
                 // Each replace inserts its filter right after WHERE, so the filter added later
                 // ends up first. The organisation filter is skipped only for this one organisation
                 // id.
-                strSQL = Functions.String.Replace(strSQL, " WHERE ", " WHERE (" + this.GetOrganizationFilter() + ") AND ");
+                strSQL = strSQL.Replace(" WHERE ", " WHERE (" + this.GetOrganizationFilter() + ") AND ");
             }
             if (this.GARRERIAMain.UserInfo.ListPrOrganizationID != "")
             {
                 // The filter is written against pr_org, so its prefix is renamed to the view's
                 // organization_id column. Rows with a null buss_organization_id still pass.
-                strSQL = Functions.String.Replace(strSQL, " WHERE ", " WHERE (" + this.GetPrOrganizationFilter().Replace("(pr_org", "(organization_id") + " or buss_organization_id is null) AND ");
+                strSQL = strSQL.Replace(" WHERE ", " WHERE (" + this.GetPrOrganizationFilter().Replace("(pr_org", "(organization_id") + " or buss_organization_id is null) AND ");
             }
             // This drops the [PRESTRING] placeholder that the inserted filters may carry, so it
             // must run after both filters are added.
-            strSQL = Functions.String.Replace(strSQL, "[PRESTRING]", "");
+            strSQL = strSQL.Replace("[PRESTRING]", "");
             DbCommand cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(strSQL);
             this.GARRERIAMain.DbMain.AddInParameter(cmd, "Day_Start", DbType.DateTime, this.Day_Start);
             this.GARRERIAMain.DbMain.AddInParameter(cmd, "Day_End", DbType.DateTime, this.Day_End);
@@ -92,7 +92,7 @@ namespace GARRERIA.HRMBusiness.HR
 
         public override void LoadDataByID(object idvalue)
         {
-            string strSQL = Functions.String.Join("SELECT * FROM ", this.TableName + " WHERE ((" + this.IdField, "=@", this.IdField, ")");
+            string strSQL = string.Concat("SELECT * FROM ", this.TableName + " WHERE ((" + this.IdField, "=@", this.IdField, ")");
             if (this.DataTable != null) { this.DataTable.Clear(); }
             DbCommand cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(strSQL);
             this.GARRERIAMain.DbMain.AddInParameter(cmd, this.IdField, this.IdFieldType, idvalue);
@@ -122,7 +122,7 @@ namespace GARRERIA.HRMBusiness.HR
                 // repeated loads reuse what is there.
                 if (this.DataSet.Tables.IndexOf("hr_employee_leave_status_active_v") < 0)
                 {
-                    DataTable tb = GARRERIAMain.TableManager.GetTable(this.DataSet, "hr_employee_leave_status_active_v", "ma_dm", "ten_dm, idfieldname, tablename,document_type_status_display", this.GetOrganizationFilter() + " AND  " + this.GetPrOrganizationFilter().Replace("(pr_org", "(organization_id"), "ten_dm");
+                    DataTable tb = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "hr_employee_leave_status_active_v", "ma_dm, ten_dm, idfieldname, tablename,document_type_status_display", this.GetOrganizationFilter() + " AND  " + this.GetPrOrganizationFilter().Replace("(pr_org", "(organization_id"));
                 }
                 if (this.DataSet.Tables.IndexOf("hr_doc_type_hr_v") < 0)
                 {
@@ -153,7 +153,7 @@ namespace GARRERIA.HRMBusiness.HR
                 {
                     // This filter needs both the organisation and the pr-organisation condition to
                     // hold.
-                    String strFillter = Functions.String.Join("(", this.GetOrganizationFilter(), ") AND (", this.GetPrOrganizationFilter(), ")");
+                    String strFillter = string.Concat("(", this.GetOrganizationFilter(), ") AND (", this.GetPrOrganizationFilter(), ")");
                     DataTable tbPrOrg = GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, "hr_pr_org", "ma_dm", "ten_dm", strFillter);
 
                 }
@@ -232,7 +232,7 @@ namespace GARRERIA.HRMBusiness.HR
                 {
                     try
                     {
-                        CheckBusinessRules(row, line, systemDate);
+                        OnRowValidating(row, line, systemDate);
                         // Only added or modified rows get their id reassigned, and this runs after
                         // the row has passed its checks. Cancelled rows take their id back from
                         // id_temp. All others get a new Guid on every check, even if they already

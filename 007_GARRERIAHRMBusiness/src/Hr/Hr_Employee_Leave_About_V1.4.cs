@@ -10,6 +10,7 @@ using System.Linq;
 using System.Data.SqlTypes;
 using GARRERIA.Global;
 using System.Net.Configuration;
+using FieldInfo = GARRERIA.HRMBusiness.HR.LeaveAboutV1Names.FieldInfo;
 
 namespace GARRERIA.HRMBusiness.HR {
 	public partial class Hr_Employee_Leave_About_V1 : ObjectBase {
@@ -128,7 +129,7 @@ namespace GARRERIA.HRMBusiness.HR {
 				DateTime ldtFrom = Convert.ToDateTime(dr[FieldInfo.Fieldname.BEGIN_DATE]);
 
 				if (IsApprovalWeb) {
-					if (GARRERIAMain.Customer == GARRERIA.SHAREInfo.Customer.GARRERIA) {
+					if (GARRERIAMain.Customer.ToString() == GARRERIA.SHAREInfo.Customer.GARRERIA) {
 						// Cancelled requests are never checked for overlap, so cancelling always
 						// succeeds.
 						if (Convert.ToString(dr[FieldInfo.Fieldname.TRAN_STATUS]) != GARRERIA.HRMBusiness.JobOfferManagement.Job_Tran_Status.CANCEL) {
@@ -329,7 +330,7 @@ namespace GARRERIA.HRMBusiness.HR {
 							}
 						}
 						else {
-							DataTable sabbaticalDataTable = GARRERIA.HRMBusiness.Dm_Timesheet_Year_Sabbatical.Calc_Sabbatical(Convert.ToDateTime(dr[FieldInfo.Fieldname.END_MONTH]), GARRERIAMain, ConfigVar.GARRERIAConfigArgs(ConfigVar.ConstConfigArgs.BONSABBATICALHR, dr[FieldInfo.Fieldname.EMPLOYEE_ID].ToString(), ConfigVar.ConstConfigScope.USER));
+							DataTable sabbaticalDataTable = Dm_Timesheet_Year_Sabbatical.Calc_Sabbatical(Convert.ToDateTime(dr[FieldInfo.Fieldname.END_MONTH]), GARRERIAMain, ConfigVar.GARRERIAConfigArgs(ConfigVar.ConstConfigArgs.BONSABBATICALHR, dr[FieldInfo.Fieldname.EMPLOYEE_ID].ToString(), ConfigVar.ConstConfigScope.USER));
 							if (sabbaticalDataTable != null) {
 								if (sabbaticalDataTable.Rows.Count > 0) {
 									ln_balance_new = Convert.ToDecimal(sabbaticalDataTable.Rows[0][Dm_Timesheet_Year_Sabbatical_Info.Fieldname.DAYLEAVELASTYEAR]);

@@ -214,7 +214,7 @@ namespace GARRERIA.HRMBusiness.HR
 									}
 								}
 							}
-							if (this.IdFieldType == System.Data.OleDb.OleDbType.VarChar)
+							if (this.IdFieldType == System.Data.DbType.AnsiString)
 							{
 								// Text ids are stored upper-cased and trimmed; for example, " ab1"
 								// becomes "AB1".

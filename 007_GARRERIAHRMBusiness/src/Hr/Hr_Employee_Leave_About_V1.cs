@@ -5,8 +5,6 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Tools;
 using System;
 using System.Data;
-using static GARRERIA_Server.Business.AttendanceBusiness.HrReport;
-using static GARRERIA_Server.Business.AttendanceBusiness.HrSLCongPhep;
 
 namespace GARRERIA.HRMBusiness.HR
 {

@@ -109,11 +109,11 @@ namespace GARRERIA.HRMBusiness.HR
                 // The table name comes from GetTable("HR_Organization"), but that table is not
                 // joined above.
                 if (!String.IsNullOrEmpty(Pr_Org_Id))
-                    sSql = GARRERIA.Base.Utilities.Functions.Query_Add_And(sSql) + " " + base.GARRERIAMain.GetTable("HR_Organization") + ".Pr_Organization_Id = @Pr_Org_Id ";
+                    sSql = GARRERIA.Base.Utilities.Functions.Query_Add_And(sSql) + " " + base.GARRERIAMain.GetTableName("HR_Organization") + ".Pr_Organization_Id = @Pr_Org_Id ";
 
 
                 if (!String.IsNullOrEmpty(Organization_Id_Search))
-                    sSql = GARRERIA.Base.Utilities.Functions.Query_Add_And(sSql) + " " + base.GARRERIAMain.GetTable("HR_Organization") + ".Organization_Id = @Organization_Id_Search ";
+                    sSql = GARRERIA.Base.Utilities.Functions.Query_Add_And(sSql) + " " + base.GARRERIAMain.GetTableName("HR_Organization") + ".Organization_Id = @Organization_Id_Search ";
 
 
                 if (!String.IsNullOrEmpty(Position_Id_Search))

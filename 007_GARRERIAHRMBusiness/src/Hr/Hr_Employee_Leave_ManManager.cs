@@ -57,7 +57,7 @@ namespace GARRERIA.HRMBusiness.HR
             this.InsertConfigValue("Hr_Employee_Leave_Man_IsAddField", "Y", (System.Convert.ToInt32("1")) != (System.Convert.ToInt32("0")));
             this.InsertConfigValue("Hr_Employee_Leave_Man_IsFormEntry", "Y", (System.Convert.ToInt32("1")) != (System.Convert.ToInt32("0")));
             // The default organization comes from the signed-in user.
-            this.InsertConfigValue(ConfigKeys.DefaultOrganizationId, this.GARRERIAMain.UserInfo.OrganizationId, (System.Convert.ToInt32("1")) != (System.Convert.ToInt32("0")));
+            this.InsertConfigValue(ConfigKeys.DefaultOrganizationId, this.GARRERIAMain.UserInfo.OrganizationID, (System.Convert.ToInt32("1")) != (System.Convert.ToInt32("0")));
         }
     }
 

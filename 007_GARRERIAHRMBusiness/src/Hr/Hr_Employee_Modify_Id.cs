@@ -96,8 +96,8 @@ namespace GARRERIA.HRMBusiness.HR
 		public override void LoadData() {
             // Loads only when both dates have been set. A property left at its default has the
             // minimum year and is treated as unset, in which case DataTable stays as it was.
-            if (start_date.Year != GARRERIA.Base.Utilities.Functions.MIN_DATETIME_VALUE) {
-                if (end_date.Year != GARRERIA.Base.Utilities.Functions.MIN_DATETIME_VALUE) {
+            if (start_date.Year != GARRERIA.Base.Utilities.Functions.MIN_DATETIME_VALUE.Year) {
+                if (end_date.Year != GARRERIA.Base.Utilities.Functions.MIN_DATETIME_VALUE.Year) {
                     string[] sql = new string[7];
                     sql[0] = "select * from ";
                     sql[1] = TableName;

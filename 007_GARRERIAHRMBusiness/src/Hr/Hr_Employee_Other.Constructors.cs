@@ -25,5 +25,16 @@ namespace GARRERIA.HRMBusiness.HR
             LoadData();
             LoadFields();
         }
+
+        /// <summary>As (ftsmain, isempty), the table read with nodanhmuc as the base class takes it.</summary>
+        public Hr_Employee_Other(GARRERIAMain ftsmain, bool isempty, bool nodanhmuc)
+            : base(ftsmain, "hr_employee_other", nodanhmuc)
+        {
+            if (!isempty)
+            {
+                LoadData();
+            }
+            LoadFields();
+        }
     }
 }

@@ -507,7 +507,7 @@ namespace GARRERIA.HRMBusiness.HR
             // on. The record itself is deleted afterwards by the base call.
             if (this._mUseInsurSetting)
             {
-                Dm_Pr_Detail dmPrDetail = new Dm_Pr_Detail(this.GARRERIAMain, true, string.Empty);
+                GARRERIA.Base.Business.Dm_Pr_Detail dmPrDetail = new GARRERIA.Base.Business.Dm_Pr_Detail(this.GARRERIAMain, true, string.Empty);
                 // AllowCreateEmployee is set before the payroll detail deletion runs.
                 dmPrDetail.AllowCreateEmployee = true;
 

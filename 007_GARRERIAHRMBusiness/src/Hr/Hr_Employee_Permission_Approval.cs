@@ -120,7 +120,7 @@ namespace GARRERIA.HRMBusiness.HR
         public override void LoadOtherDm(string tablename)
         {
             // Only the department table name triggers loading; other names are ignored.
-            if (GARRERIAMain.GARRERIAUtil.CompareString(tablename, HrConstantDm.Hr_Departement))
+            if (OtherLib.CompareString(tablename, HrConstantDm.Hr_Departement))
             {
                 if (mDataSet.Tables.IndexOf(HrConstantDm.Hr_Departement) < 0)
                 {
@@ -209,7 +209,7 @@ namespace GARRERIA.HRMBusiness.HR
                 sqlError = cmd.Parameters["ERROR_MSG"].Value.ToString();
                 // Mail is sent only when the procedure left ERROR_MSG empty and returned at least
                 // one row; any error text stays in sqlError for the caller.
-                if (GARRERIAMain.GARRERIAUtil.CompareString(sqlError, string.Empty))
+                if (OtherLib.CompareString(sqlError, string.Empty))
                 {
                     if (dtb.Rows.Count > 0)
                     {
@@ -219,7 +219,7 @@ namespace GARRERIA.HRMBusiness.HR
                         string check_query = string.Empty;
                         // PK_Premission requests are checked against HR_E_PERMISSION; every other
                         // permission type is checked against HR_E_PERMISSION_DAY.
-                        if (GARRERIAMain.GARRERIAUtil.CompareString(Type_Permission, Dm_Type_Premission_Approval.PK_Premission))
+                        if (OtherLib.CompareString(Type_Permission, Dm_Type_Premission_Approval.PK_Premission))
                         {
                             check_query = "select * from HR_E_PERMISSION where V_ID =:V_ID and status = :Status";
                         }

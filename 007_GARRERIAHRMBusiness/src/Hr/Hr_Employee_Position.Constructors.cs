@@ -25,5 +25,47 @@ namespace GARRERIA.HRMBusiness.HR
             LoadData();
             LoadFields();
         }
+
+        /// <summary>As (ftsmain, isempty), the table read with nodanhmuc as the base class takes it.</summary>
+        public Hr_Employee_Position(GARRERIAMain ftsmain, bool isempty, bool nodanhmuc)
+            : base(ftsmain, "Hr_Employee_Position", nodanhmuc)
+        {
+            if (!isempty)
+            {
+                LoadData();
+            }
+            LoadFields();
+        }
+
+        /// <summary>The rows of one employee (isempty: none loaded).</summary>
+        public Hr_Employee_Position(GARRERIAMain ftsmain, bool isempty, string employee_id)
+            : base(ftsmain, "Hr_Employee_Position")
+        {
+            this.EMPLOYEE_ID = employee_id;
+            if (!isempty)
+            {
+                LoadData();
+            }
+            LoadFields();
+        }
+
+        /// <summary>The rows that match condition (the base class's condition; "1=2" gives none).</summary>
+        public Hr_Employee_Position(GARRERIAMain ftsmain, string condition)
+            : base(ftsmain, "Hr_Employee_Position", condition)
+        {
+            LoadData();
+            LoadFields();
+        }
+
+        /// <summary>The object on the table tablename (isempty: no rows loaded; nodanhmuc as the base class takes it).</summary>
+        public Hr_Employee_Position(GARRERIAMain ftsmain, string tablename, bool isempty, bool nodanhmuc)
+            : base(ftsmain, tablename, nodanhmuc)
+        {
+            if (!isempty)
+            {
+                LoadData();
+            }
+            LoadFields();
+        }
     }
 }

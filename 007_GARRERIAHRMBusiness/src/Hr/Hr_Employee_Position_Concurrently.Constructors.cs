@@ -16,5 +16,14 @@ namespace GARRERIA.HRMBusiness.HR
             }
             LoadFields();
         }
+
+        /// <summary>The rows of one employee, in the data set of the employee screen.</summary>
+        public Hr_Employee_Position_Concurrently(GARRERIAMain ftsmain, DataSet ds, bool nodanhmuc, string employee_id)
+            : base(ftsmain, ds, nodanhmuc, "Hr_Employee_Position_Concurrently")
+        {
+            this.EMPLOYEE_ID = employee_id;
+            LoadData();
+            LoadFields();
+        }
     }
 }

@@ -8,7 +8,7 @@ using Microsoft.Practices.EnterpriseLibrary.Data;
 
 namespace GARRERIA.HRMBusiness.HR
 {
-    public class Hr_Employee_Position_Edit : GARRERIA.Base.Classes.ObjectBase
+    public partial class Hr_Employee_Position_Edit : GARRERIA.Base.Classes.ObjectBase
     {
 
         private string _Employee_ID, _Organiztion_ID;

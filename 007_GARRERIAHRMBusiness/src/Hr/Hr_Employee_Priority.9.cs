@@ -34,7 +34,7 @@ namespace GARRERIA.HRMBusiness.HR
                 // parameter names; only employee_id, acp_info, start_date and end_date get values
                 // bound below.
                 string[] param = new string[17];
-                param[0] = GARRERIA.Global.ObjectNames.SP_GET;
+                param[0] = ObjectNames.SP_GET;
                 param[1] = "employee_id";
                 param[2] = GARRERIAMain.BuildParameterName("employee_id");
                 param[3] = "old_acp_info";
@@ -57,7 +57,7 @@ namespace GARRERIA.HRMBusiness.HR
                 GARRERIAMain.DbMain.AddInParameter(dbCommand, "acp_info", DbType.String, old_acp_info);
                 GARRERIAMain.DbMain.AddInParameter(dbCommand, "start_date", DbType.DateTime, start_date);
                 GARRERIAMain.DbMain.AddInParameter(dbCommand, "end_date", DbType.DateTime, end_date);
-                DataTable tmpTable = GARRERIAMain.DbMain.LoadDataTable(dbCommand, GARRERIA.Global.ObjectNames.PROGRAM_NOT_NECESSARY_SP_GET_FORMAT);
+                DataTable tmpTable = GARRERIAMain.DbMain.LoadDataTable(dbCommand, ObjectNames.PROGRAM_NOT_NECESSARY_SP_GET_FORMAT);
                 if (tmpTable != null)
                 {
                     if (tmpTable.Rows.Count > 0)
@@ -90,7 +90,7 @@ namespace GARRERIA.HRMBusiness.HR
                 // The array has 16 slots but only 0 to 14 are filled; the unset last slot adds
                 // nothing when concatenated.
                 string[] param = new string[16];
-                param[0] = GARRERIA.Global.ObjectNames.SP_CHECK;
+                param[0] = ObjectNames.SP_CHECK;
                 param[1] = GARRERIAMain.BuildParameterName("employee_id");
                 param[2] = "old_acp_info";
                 param[3] = GARRERIAMain.BuildParameterName("start_date");

@@ -57,11 +57,11 @@ namespace GARRERIA.HRMBusiness.HR
         {
             FieldCollection = new List<Base.Systems.FieldInfo>();
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "EMPLOYEE_ID", DbType.String, true, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "SIGN_BY", DbType.String, false, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "SIGN_DATE", DbType.DateTime, false, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "CREATED_BY", DbType.String, false, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "CREATED_DATE", DbType.DateTime, false, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SIGN_BY", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SIGN_DATE", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CREATED_BY", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CREATED_DATE", DbType.DateTime, false));
             ExcludedFieldList = "#EMPLOYEE_ID#SIGN_BY#SIGN_DATE#CREATED_BY#CREATED_DATE#";
 
         }
@@ -119,7 +119,7 @@ namespace GARRERIA.HRMBusiness.HR
                 }
                 else
                 {
-                    condittion = condittion + Keyword.AND_KEY + base.Condittion + Keyword.AND_KEY + GARRERIAMain.IdManager.GetWhereCondition(base.TableNameOrig, GARRERIAMain.UserInfo.OrganizationID);
+                    condittion = condittion + Keyword.AND_KEY + base.Condittion + Keyword.AND_KEY + GARRERIAMain.IdManager.GetStringValue(base.TableNameOrig, GARRERIAMain.UserInfo.OrganizationID);
                 }
 
             }
@@ -131,7 +131,7 @@ namespace GARRERIA.HRMBusiness.HR
                 }
                 else
                 {
-                    condittion = condittion + Keyword.AND_KEY + GARRERIAMain.IdManager.GetWhereCondition(base.TableNameOrig, GARRERIAMain.UserInfo.OrganizationID);
+                    condittion = condittion + Keyword.AND_KEY + GARRERIAMain.IdManager.GetStringValue(base.TableNameOrig, GARRERIAMain.UserInfo.OrganizationID);
                 }
             }
 
@@ -257,7 +257,7 @@ namespace GARRERIA.HRMBusiness.HR
             {
                 // Sending is switched off unless the HRM_SENDMAIL_APPROVE global setting has a
                 // value; the method then returns without logging.
-                if (string.IsNullOrEmpty(GARRERIAMain.SystemVars.GetSystemVar("HRM_SENDMAIL_APPROVE")))
+                if (string.IsNullOrEmpty(Convert.ToString(GARRERIAMain.SystemVars.GetSystemVar("HRM_SENDMAIL_APPROVE"))))
                 {
                     return;
                 }

@@ -42,42 +42,42 @@ namespace GARRERIA.HRMBusiness.HR
         {
             this.FieldCollection = new List<FieldInfo>();
             // Add field for FieldCollection
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, Str.Hr_Employee_Skill_Assessment_Month_ID, DbType.String, 50));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, Str.Hr_Employee_Skill_Assessment_Month_Code, DbType.String, 50));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, Str.Pr_Organization_Code, DbType.String, 50));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, Str.Pr_Organization_ID, DbType.String, 50));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, Str.Pr_Organization_Name, DbType.String, 50));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, Str.Pr_Organization_Name_En, DbType.String, 50));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, Str.Hr_Employee_ID, DbType.String, 50));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, Str.Hr_Employee_Code, DbType.String, 50));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, Str.Hr_Employee_Name, DbType.String, 50));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, Str.Hr_Employee_Name_En, DbType.String, 50));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Str.Hr_Employee_Skill_Assessment_Month_ID, DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Str.Hr_Employee_Skill_Assessment_Month_Code, DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Str.Pr_Organization_Code, DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Str.Pr_Organization_ID, DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Str.Pr_Organization_Name, DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Str.Pr_Organization_Name_En, DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Str.Hr_Employee_ID, DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Str.Hr_Employee_Code, DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Str.Hr_Employee_Name, DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Str.Hr_Employee_Name_En, DbType.String));
             // The date column is declared with size 8 although LoadData writes yyyyMMdd text into
             // it, which is also eight characters.
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, Str.Hr_Employee_Skill_Assessment_Month_Assessment_Date, DbType.Date, 8));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, Str.Hr_Employee_Skill_Assessment_Month_Assessment_Month, DbType.Int32, 4));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, Str.Hr_Employee_Skill_Assessment_Month_Assessment_Year, DbType.Int32, 4));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, Str.Hr_Employee_Skill_Assessment_Month_Remarks, DbType.String, 255));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, Str.Hr_Employee_Skill_Assessment_Month_Status, DbType.String, 50));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, Str.Hr_Employee_Skill_Assessment_Month_Approved, DbType.Boolean, 1));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, Str.Hr_Employee_Skill_Assessment_Month_Approved_Date, DbType.DateTime2, 8));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, Str.Hr_Employee_Skill_Assessment_Month_Approver_ID, DbType.String, 50));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, Str.Hr_Employee_Skill_Assessment_Month_Approver_Name, DbType.String, 50));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, Str.Hr_Employee_Skill_Assessment_Month_Fraction_Of_Work, DbType.Double, 8));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, Str.Hr_Employee_Skill_Assessment_Month_Efficient_Work, DbType.Double, 8));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, Str.Hr_Employee_Skill_Assessment_Month_Coordination, DbType.Double, 8));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, Str.Hr_Employee_Skill_Assessment_Month_Team_Work_Participation_Effort, DbType.Double, 8));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, Str.Hr_Employee_Skill_Assessment_Month_Assessment_Point, DbType.Double, 8));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, Str.Hr_Employee_Skill_Assessment_Month_Assessment_Request, DbType.Double, 8));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, Str.Hr_Employee_Skill_Assessment_Month_Assessment_Request_Remarks, DbType.String, 255));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, Str.Hr_Employee_Skill_Assessment_Month_Strengths, DbType.String, 255));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, Str.Hr_Employee_Skill_Assessment_Month_Weakness, DbType.String, 255));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, Str.Hr_Employee_Skill_Assessment_Month_Suggested_Improvements, DbType.String, 255));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, Str.Created_By, DbType.String, 50));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, Str.Created_Date, DbType.DateTime2, 8));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, Str.Modified_By, DbType.String, 50));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, Str.Modified_Date, DbType.DateTime2, 8));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, Str.Hr_Employee_Skill_Assessment_Month_Note, DbType.String, 500));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Str.Hr_Employee_Skill_Assessment_Month_Assessment_Date, DbType.Date));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Str.Hr_Employee_Skill_Assessment_Month_Assessment_Month, DbType.Int32));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Str.Hr_Employee_Skill_Assessment_Month_Assessment_Year, DbType.Int32));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Str.Hr_Employee_Skill_Assessment_Month_Remarks, DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Str.Hr_Employee_Skill_Assessment_Month_Status, DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Str.Hr_Employee_Skill_Assessment_Month_Approved, DbType.Boolean));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Str.Hr_Employee_Skill_Assessment_Month_Approved_Date, DbType.DateTime2));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Str.Hr_Employee_Skill_Assessment_Month_Approver_ID, DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Str.Hr_Employee_Skill_Assessment_Month_Approver_Name, DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Str.Hr_Employee_Skill_Assessment_Month_Fraction_Of_Work, DbType.Double));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Str.Hr_Employee_Skill_Assessment_Month_Efficient_Work, DbType.Double));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Str.Hr_Employee_Skill_Assessment_Month_Coordination, DbType.Double));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Str.Hr_Employee_Skill_Assessment_Month_Team_Work_Participation_Effort, DbType.Double));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Str.Hr_Employee_Skill_Assessment_Month_Assessment_Point, DbType.Double));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Str.Hr_Employee_Skill_Assessment_Month_Assessment_Request, DbType.Double));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Str.Hr_Employee_Skill_Assessment_Month_Assessment_Request_Remarks, DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Str.Hr_Employee_Skill_Assessment_Month_Strengths, DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Str.Hr_Employee_Skill_Assessment_Month_Weakness, DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Str.Hr_Employee_Skill_Assessment_Month_Suggested_Improvements, DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Str.Created_By, DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Str.Created_Date, DbType.DateTime2));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Str.Modified_By, DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Str.Modified_Date, DbType.DateTime2));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Str.Hr_Employee_Skill_Assessment_Month_Note, DbType.String));
 
             // Audit columns are listed here, joined with semicolons, so they are left out of the
             // field set handled for import.

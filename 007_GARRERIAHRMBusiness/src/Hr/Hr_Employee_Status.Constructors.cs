@@ -25,5 +25,24 @@ namespace GARRERIA.HRMBusiness.HR
             LoadData();
             LoadFields();
         }
+
+        /// <summary>As (ftsmain, isempty), the table read with nodanhmuc as the base class takes it.</summary>
+        public Hr_Employee_Status(GARRERIAMain ftsmain, bool isempty, bool nodanhmuc)
+            : base(ftsmain, "hr_employee_status.View_Employee_Status", nodanhmuc)
+        {
+            if (!isempty)
+            {
+                LoadData();
+            }
+            LoadFields();
+        }
+
+        /// <summary>The object read from the table tablename (nodanhmuc as the base class takes it).</summary>
+        public Hr_Employee_Status(GARRERIAMain ftsmain, string tablename, bool nodanhmuc)
+            : base(ftsmain, tablename, nodanhmuc)
+        {
+            LoadData();
+            LoadFields();
+        }
     }
 }

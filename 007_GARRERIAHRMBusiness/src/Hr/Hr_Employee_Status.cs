@@ -75,14 +75,14 @@ namespace GARRERIA.HRMBusiness.HR
             //---Mã nhân viên
             this.FieldCollection = new System.Collections.Generic.List<FieldInfo>
             {
-                this.GARRERIAMain.FieldManager.GetKeyField(this.TableName, "is_detail", DbType.Int32, is_detail ? 1 : 0),
-                this.GARRERIAMain.FieldManager.GetKeyField(this.TableName, "employee_id", DbType.String, pEmployee_ID),
-                this.GARRERIAMain.FieldManager.GetKeyField(this.TableName, "ngay_thang", DbType.DateTime, DateNew_Detail)
+                this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "is_detail", DbType.Int32),
+                this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "employee_id", DbType.String),
+                this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ngay_thang", DbType.DateTime)
 
-                , this.GARRERIAMain.FieldManager.GetKeyField(this.TableName, "date_effect", DbType.DateTime, this.DateNextRecord)
-                , this.GARRERIAMain.FieldManager.GetKeyField(this.TableName, "status", DbType.String, 1)
-                , this.GARRERIAMain.FieldManager.GetKeyField(this.TableName, "employee_status_id", DbType.String, Status_Is_Working)
-                , this.GARRERIAMain.FieldManager.GetKeyField(this.TableName, "timesheet_lock_day", DbType.DateTime, dtserver.Date)
+                , this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "date_effect", DbType.DateTime)
+                , this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "status", DbType.String)
+                , this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "employee_status_id", DbType.String)
+                , this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "timesheet_lock_day", DbType.DateTime)
             };
             this.ExcludedFieldList = " hr_organization_id, organization_id, description, user_create, datetime_create, user_modified, datetime_modified ";
         }
@@ -255,7 +255,7 @@ namespace GARRERIA.HRMBusiness.HR
                 int IndexAddRecord = this.DataTable.DefaultView.Count + Variant.VAR_TRUE;
 
                 if (this.DataSet.Tables.IndexOf("Hr_Employee_Status") < Variant.VAR_ZERO)
-                    this.LoadOtherDm(GARRERIA.HRMBusiness.Common.TableName.HR_ORGANIZATION_TABLE);
+                    this.LoadOtherDm(GARRERIA.HRMBusiness.HR.TableName.HR_ORGANIZATION_TABLE);
                 bool useNumberOnly = false;
                 try
                 {
@@ -418,11 +418,11 @@ namespace GARRERIA.HRMBusiness.HR
                 {
                     this.DataSet.Tables.Add(this.GARRERIAMain.TablePr_Hr_Organization.Copy());
                 }
-                if (this.DataSet.Tables.IndexOf(GARRERIA.HRMBusiness.Common.TableName.PR_ORGANIZATION_TABLE) < Variant.VAR_ZERO)
+                if (this.DataSet.Tables.IndexOf(GARRERIA.HRMBusiness.HR.TableName.PR_ORGANIZATION_TABLE) < Variant.VAR_ZERO)
                 {
                     string filter = " (COALESCE(is_stopped, 0) = 0 OR status = 'A') ";
-                    DataTable dt = this.GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, GARRERIA.HRMBusiness.Common.TableName.PR_ORGANIZATION_TABLE, Variant.sValues, "hr_organization_id", filter);
-                    DataTable prTable = this.DataSet.Tables[GARRERIA.HRMBusiness.Common.TableName.PR_ORGANIZATION_TABLE];
+                    DataTable dt = this.GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, GARRERIA.HRMBusiness.HR.TableName.PR_ORGANIZATION_TABLE, Variant.sValues, "hr_organization_id", filter);
+                    DataTable prTable = this.DataSet.Tables[GARRERIA.HRMBusiness.HR.TableName.PR_ORGANIZATION_TABLE];
                     prTable.PrimaryKey = new DataColumn[] { prTable.Columns["employee_id"] };
                 }
             }
@@ -434,7 +434,7 @@ namespace GARRERIA.HRMBusiness.HR
             {
                 DataTable dt = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Hr_Employee_Status", Variant.sValues, "is_leave_reason = " + Convert.ToInt16(is_leave_reason));
             }
-            else if (tablename == GARRERIA.HRMBusiness.Common.TableName.HR_ORGANIZATION_TABLE)
+            else if (tablename == GARRERIA.HRMBusiness.HR.TableName.HR_ORGANIZATION_TABLE)
             {
                 DataTable dt = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Hr_Employee_Status", Variant.sValues, "Reason_not_in_action");
             }

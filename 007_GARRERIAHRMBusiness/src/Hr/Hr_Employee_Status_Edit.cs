@@ -139,7 +139,7 @@ namespace GARRERIA.HRMBusiness.HR
                 sql += GARRERIAGlobal.Hr_Employee_Status_EditStatusFilter
                      + this.GARRERIAMain.BuildParameterName(GARRERIAGlobal.EmployeeStatus)
                      + GARRERIAGlobal.AndOperator
-                     + this.GARRERIAMain.IdManager.GetIdFilter(this.TableName, this.GARRERIAMain.UserInfo.OrganizationID)
+                     + this.GARRERIAMain.IdManager.GetStringValue(this.TableName, this.GARRERIAMain.UserInfo.OrganizationID)
                            .Replace(GARRERIAGlobal.OrganizationIDName, GARRERIAGlobal.Hr_EmployeeTableName + "." + GARRERIAGlobal.OrganizationIDName)
                            .Replace(GARRERIAGlobal.EmployeeStatus, GARRERIAGlobal.Hr_EmployeeEmployeeStatusName);
             }

@@ -123,11 +123,11 @@ namespace GARRERIA.HRMBusiness.HR
             string strCmd = "select * from " + this.TableName + "  left join " + COM_SETTING_DATA_ROLE + " on " + TableName + "." + COLUMN_FR_KEY + "=" + COM_SETTING_DATA_ROLE + "." + COLUMN_FR_KEY + " ";
             if (fr_key != guid)
             {
-                strCmd += " where " + " Fr_key  =" + GARRERIAMain.MakeInParam(COLUMN_FR_KEY);
+                strCmd += " where " + " Fr_key  =" + GARRERIAMain.BuildParameterName(COLUMN_FR_KEY);
             }
             else if (fr_key_info != guid)
             {
-                strCmd += " where " + " Fr_key_info  =" + GARRERIAMain.MakeInParam(COLUMN_FR_KEY_INFO);
+                strCmd += " where " + " Fr_key_info  =" + GARRERIAMain.BuildParameterName(COLUMN_FR_KEY_INFO);
             }
             else
             {
@@ -179,7 +179,7 @@ namespace GARRERIA.HRMBusiness.HR
         /// </summary>
         public override void LoadDataByFrkey(object fr_key_info)
         {
-            string strCmd = "select * from " + this.TableName + "  left join " + COM_SETTING_DATA_ROLE + " on " + TableName + "." + COLUMN_FR_KEY + "=" + COM_SETTING_DATA_ROLE + "." + COLUMN_FR_KEY + " " + " where " + " Fr_key_info  =" + GARRERIAMain.MakeInParam(COLUMN_FR_KEY_INFO);
+            string strCmd = "select * from " + this.TableName + "  left join " + COM_SETTING_DATA_ROLE + " on " + TableName + "." + COLUMN_FR_KEY + "=" + COM_SETTING_DATA_ROLE + "." + COLUMN_FR_KEY + " " + " where " + " Fr_key_info  =" + GARRERIAMain.BuildParameterName(COLUMN_FR_KEY_INFO);
             DbCommand sqlstringCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(strCmd);
             this.GARRERIAMain.DbMain.AddInParameter(sqlstringCommand, COLUMN_FR_KEY_INFO, DbType.Guid, fr_key_info);
             if (this.DataSet.Tables[this.TableName] != null)

@@ -7,6 +7,7 @@ using GARRERIA.Tools;
 using System;
 using System.Data;
 using System.Data.Common;
+using enWorkingMode = Microsoft.Practices.EnterpriseLibrary.Data.WorkingMode;
 
 namespace GARRERIA.HRMBusiness.HR
 {

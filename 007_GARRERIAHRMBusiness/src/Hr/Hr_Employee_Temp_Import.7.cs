@@ -145,7 +145,7 @@ namespace GARRERIA.HRMBusiness.HR
                                 using (DbConnection _connection = GARRERIAMain.DbMain.CreateConnection())
                                 {
                                     _dbTrans = null;
-                                    if (GARRERIAMain.DbMain.WorkingMode == WorkingMode.LAN)
+                                    if (GARRERIAMain.DbMain.WorkingMode == Microsoft.Practices.EnterpriseLibrary.Data.WorkingMode.LAN)
                                     {
                                         _connection.Open();
                                         _dbTrans = _connection.BeginTransaction();

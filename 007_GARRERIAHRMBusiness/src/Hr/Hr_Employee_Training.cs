@@ -10,7 +10,7 @@ using GARRERIA.Base.Security;
 
 namespace GARRERIA.HRMBusiness.HR
 {
-    public class Hr_Employee_Training : ObjectBase
+    public partial class Hr_Employee_Training : ObjectBase
     {
         #region Contructor
         private string _employee_id = string.Empty;
@@ -63,44 +63,44 @@ namespace GARRERIA.HRMBusiness.HR
         public override void LoadFields()
 		{
 			this.FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField("hr_employee_training","course_id", DbType.Int64, 8, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField("hr_employee_training","source_type", DbType.String, 20, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField("hr_employee_training","source_code", DbType.String, 50, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField("hr_employee_training","source_name", DbType.String, 255, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField("hr_employee_training","employee_id", DbType.Int64, 8, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField("hr_employee_training","course_from", DbType.DateTime, 8, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField("hr_employee_training","course_to", DbType.DateTime, 8, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField("hr_employee_training","course_name", DbType.String, 255, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField("hr_employee_training","company_name", DbType.String, 255, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField("hr_employee_training","place", DbType.String, 255, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField("hr_employee_training","country_id", DbType.String, 11, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField("hr_employee_training","credits", DbType.Double, 8, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField("hr_employee_training","lessions", DbType.Int32, 4, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField("hr_employee_training","certificated", DbType.String, 3, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField("hr_employee_training","type_certificated_id", DbType.Int64, 8, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField("hr_employee_training","process_group_training_id", DbType.Int64, 8, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField("hr_employee_training","status_course_id", DbType.Int64, 8, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField("hr_employee_training","note", DbType.String, 1000, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField("hr_employee_training","type_training", DbType.String, 255, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField("hr_employee_training","career_group_id", DbType.Int64, 8, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField("hr_employee_training","career_id", DbType.Int64, 8, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField("hr_employee_training","position_id", DbType.Int64, 8, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField("hr_employee_training","level_id", DbType.Int64, 8, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField("hr_employee_training","training_objectives_id", DbType.Int64, 8, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField("hr_employee_training","line_course_id", DbType.Int64, 8, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField("hr_employee_training","training_form_id", DbType.Int64, 8, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField("hr_employee_training","decision_number", DbType.String, 100, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField("hr_employee_training","decision_date", DbType.DateTime, 8, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField("hr_employee_training","is_competition", DbType.Int16, 2, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField("hr_employee_training","majors_id", DbType.String, 11, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField("hr_employee_training","level_training_id", DbType.Int64, 8, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField("hr_employee_training","training_request_id", DbType.Int64, 8, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo("hr_employee_training", "course_id", DbType.Int64));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo("hr_employee_training", "source_type", DbType.String));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo("hr_employee_training", "source_code", DbType.String));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo("hr_employee_training", "source_name", DbType.String));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo("hr_employee_training", "employee_id", DbType.Int64));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo("hr_employee_training", "course_from", DbType.DateTime));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo("hr_employee_training", "course_to", DbType.DateTime));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo("hr_employee_training", "course_name", DbType.String));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo("hr_employee_training", "company_name", DbType.String));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo("hr_employee_training", "place", DbType.String));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo("hr_employee_training", "country_id", DbType.String));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo("hr_employee_training", "credits", DbType.Double));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo("hr_employee_training", "lessions", DbType.Int32));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo("hr_employee_training", "certificated", DbType.String));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo("hr_employee_training", "type_certificated_id", DbType.Int64));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo("hr_employee_training", "process_group_training_id", DbType.Int64));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo("hr_employee_training", "status_course_id", DbType.Int64));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo("hr_employee_training", "note", DbType.String));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo("hr_employee_training", "type_training", DbType.String));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo("hr_employee_training", "career_group_id", DbType.Int64));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo("hr_employee_training", "career_id", DbType.Int64));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo("hr_employee_training", "position_id", DbType.Int64));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo("hr_employee_training", "level_id", DbType.Int64));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo("hr_employee_training", "training_objectives_id", DbType.Int64));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo("hr_employee_training", "line_course_id", DbType.Int64));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo("hr_employee_training", "training_form_id", DbType.Int64));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo("hr_employee_training", "decision_number", DbType.String));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo("hr_employee_training", "decision_date", DbType.DateTime));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo("hr_employee_training", "is_competition", DbType.Int16));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo("hr_employee_training", "majors_id", DbType.String));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo("hr_employee_training", "level_training_id", DbType.Int64));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo("hr_employee_training", "training_request_id", DbType.Int64));
 			// This amount is declared as Int16, so values outside -32768 to 32767 do not fit the
 			// declared type.
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField("hr_employee_training","expense_amount", DbType.Int16, 2, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField("hr_employee_training","detail_course_name", DbType.String, 250, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField("hr_employee_training","group_language_id", DbType.String, 2, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField("hr_employee_training","organization_cost", DbType.String, 100, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo("hr_employee_training", "expense_amount", DbType.Int16));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo("hr_employee_training", "detail_course_name", DbType.String));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo("hr_employee_training", "group_language_id", DbType.String));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo("hr_employee_training", "organization_cost", DbType.String));
 			// No columns are excluded, so all fields listed above take part in the object's field
 			// handling.
 			this.ExcludedFieldList = "";

@@ -14,7 +14,7 @@ using GARRERIA.ShareBusiness.HR;
 
 namespace GARRERIA.HRMBusiness.HR
 {
-    public class Hr_Employee_Travel_Bussiness : ObjectBase
+    public partial class Hr_Employee_Travel_Bussiness : ObjectBase
     {
         string defaultJobTranId = Layout.ORG_LEVEL + ".OL0";
         public bool Is_Calendar = false;

@@ -13,7 +13,7 @@ namespace GARRERIA.HRMBusiness.HR
 	/// Holds one employee's uniform entries. It validates them, logs every change and works out end
 	/// dates from each contract type's uniform period.
 	/// </summary>
-	public class Hr_Employee_Uniform: ObjectBase
+	public partial class Hr_Employee_Uniform: ObjectBase
 	{
         private string _employee_id;
         public DateTime dtserver;

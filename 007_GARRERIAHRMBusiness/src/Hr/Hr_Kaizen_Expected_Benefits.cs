@@ -89,12 +89,12 @@ namespace GARRERIA.HRMBusiness.HR
                 // an existing table alone.
                 if (DataSet.Tables.IndexOf("User_Info") < 0)
                 {
-                    DataTable dtUserInfo = GARRERIAMain.TableManager.LoadOrganizationTable(ref this.DataSet, "User_Info");
+                    DataTable dtUserInfo = GARRERIAMain.TableManager.LoadOrganizationTable(this.DataSet, "User_Info");
                 }
 
                 if (DataSet.Tables.IndexOf("User_Group") < 0)
                 {
-                    DataTable dtUserGroup = GARRERIAMain.TableManager.LoadOrganizationTable(ref this.DataSet, "User_Group");
+                    DataTable dtUserGroup = GARRERIAMain.TableManager.LoadOrganizationTable(this.DataSet, "User_Group");
                 }
                 #endregion
             }

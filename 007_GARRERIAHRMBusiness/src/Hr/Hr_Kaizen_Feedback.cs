@@ -94,7 +94,7 @@ namespace GARRERIA.HRMBusiness.HR
 
                 if (DataSet.Tables.IndexOf("User_Info") < 0)
                 {
-                    DataTable dtUserInfo = GARRERIAMain.TableManager.LoadOrganizationTable(ref this.DataSet, "User_Info");
+                    DataTable dtUserInfo = GARRERIAMain.TableManager.LoadOrganizationTable(this.DataSet, "User_Info");
                 }
                 #endregion
             }

@@ -43,15 +43,15 @@ namespace GARRERIA.HRMBusiness.HR
         public override void LoadFields()
         {
             FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Pr_Organization_Id", DbType.String, 50));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Pr_Organization_Type", DbType.Int32, 0));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "EffectiveDate", DbType.DateTime, 8));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Organization_Id", DbType.String, 50));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Supervisor_Id", DbType.String, 50));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Organization_Manager_Id", DbType.String, 50));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Department", DbType.String, 10));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Replaced_To", DbType.String, 50));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Description", DbType.String, 300));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Pr_Organization_Id", DbType.String));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Pr_Organization_Type", DbType.Int32));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EffectiveDate", DbType.DateTime));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Organization_Id", DbType.String));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Supervisor_Id", DbType.String));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Organization_Manager_Id", DbType.String));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Department", DbType.String));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Replaced_To", DbType.String));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Description", DbType.String));
         }
         public override void SetRole()
         {

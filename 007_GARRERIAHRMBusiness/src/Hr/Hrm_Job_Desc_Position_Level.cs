@@ -61,24 +61,24 @@ namespace GARRERIA.HRMBusiness.HR
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddEntityField(this.TableName, FIELD_UNID, DbType.Int64, (int)AllowNullFieldIndex.N));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddEntityField(this.TableName, FIELD_JOB_DESCRIPTION_UNID, DbType.Int64, (int)AllowNullFieldIndex.Y));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddEntityField(this.TableName, FIELD_JOB_POSITION_UNID, DbType.Int64, (int)AllowNullFieldIndex.Y));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddEntityField(this.TableName, FIELD_JOB_LEVEL_UNID, DbType.Int64, (int)AllowNullFieldIndex.Y));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddEntityField(this.TableName, FIELD_JOB_LEVEL_VALUE, DbType.Int32, (int)AllowNullFieldIndex.Y));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddEntityField(this.TableName, FIELD_JOB_POSITION_ID, DbType.String, (int)AllowNullFieldIndex.Y));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddEntityField(this.TableName, FIELD_JOB_TITLE_ID, DbType.String, (int)AllowNullFieldIndex.Y));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddEntityField(this.TableName, FIELD_OPERATION_UNID, DbType.Int64, (int)AllowNullFieldIndex.Y));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddEntityField(this.TableName, FIELD_WORK_PLACE_UNID, DbType.Int64, (int)AllowNullFieldIndex.Y));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddEntityField(this.TableName, FIELD_AREA_UNID, DbType.Int64, (int)AllowNullFieldIndex.Y));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddEntityField(this.TableName, FIELD_SHIFT_GROUP_UNID, DbType.Int64, (int)AllowNullFieldIndex.Y));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddEntityField(this.TableName, FIELD_TOTAL_HC, DbType.Decimal, (int)AllowNullFieldIndex.Y));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddEntityField(this.TableName, FIELD_EMP_CANDIDATE_ID, DbType.String, (int)AllowNullFieldIndex.Y));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddEntityField(this.TableName, FIELD_NOTES, DbType.String, (int)AllowNullFieldIndex.Y));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddEntityField(this.TableName, FIELD_RECORD_STATUS, DbType.Int32, (int)AllowNullFieldIndex.Y));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddEntityField(this.TableName, FIELD_LASTED_DATE, DbType.DateTime, (int)AllowNullFieldIndex.Y));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddEntityField(this.TableName, FIELD_USER_PREPARED, DbType.String, (int)AllowNullFieldIndex.Y));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddEntityField(this.TableName, FIELD_ATTACHED_FILES, DbType.String, (int)AllowNullFieldIndex.Y));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FIELD_UNID, DbType.Int64));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FIELD_JOB_DESCRIPTION_UNID, DbType.Int64));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FIELD_JOB_POSITION_UNID, DbType.Int64));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FIELD_JOB_LEVEL_UNID, DbType.Int64));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FIELD_JOB_LEVEL_VALUE, DbType.Int32));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FIELD_JOB_POSITION_ID, DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FIELD_JOB_TITLE_ID, DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FIELD_OPERATION_UNID, DbType.Int64));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FIELD_WORK_PLACE_UNID, DbType.Int64));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FIELD_AREA_UNID, DbType.Int64));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FIELD_SHIFT_GROUP_UNID, DbType.Int64));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FIELD_TOTAL_HC, DbType.Decimal));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FIELD_EMP_CANDIDATE_ID, DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FIELD_NOTES, DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FIELD_RECORD_STATUS, DbType.Int32));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FIELD_LASTED_DATE, DbType.DateTime));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FIELD_USER_PREPARED, DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FIELD_ATTACHED_FILES, DbType.String));
             // UNID is left out of the generated field list. New rows get their key elsewhere;
             // InsertAllJobDescriptionPositions uses a new GUID.
             this.ExcludedFieldList = FIELD_UNID;

@@ -149,7 +149,7 @@ namespace GARRERIA.HRMBusiness.HR
                                                                                                                 // Dates are parsed with '/' as the separator. When
                                                                                                                 // parsing fails the column is left as is and the row
                                                                                                                 // is not rejected.
-                                                                                                                if (GARRERIA.HRMBusiness.Import_Excel_Base.Convert_Datetime_Form_Text(_DataRow[_DataColumn.ColumnName].ToString(), '/', out _DatetimeTemp))
+                                                                                                                if (GARRERIA.HRMBusiness.HR.Import_Excel_Base.Convert_Datetime_Form_Text(_DataRow[_DataColumn.ColumnName].ToString(), '/', out _DatetimeTemp))
                                                                                                                 {
                                                                                                                     _DataRowNew[_DataColumn.ColumnName] = _DatetimeTemp;
                                                                                                                 }
@@ -159,21 +159,21 @@ namespace GARRERIA.HRMBusiness.HR
                                                                                                                 // If the decimal text does not convert, the column
                                                                                                                 // is left unset and the row is still counted as
                                                                                                                 // added.
-                                                                                                                if (GARRERIA.HRMBusiness.Import_Excel_Base.Convert_Decimal_From_Text(_DataRow[_DataColumn.ColumnName].ToString(), out _decimalTemp))
+                                                                                                                if (GARRERIA.HRMBusiness.HR.Import_Excel_Base.Convert_Decimal_From_Text(_DataRow[_DataColumn.ColumnName].ToString(), out _decimalTemp))
                                                                                                                 {
                                                                                                                     _DataRowNew[_DataColumn.ColumnName] = _decimalTemp;
                                                                                                                 }
                                                                                                             }
                                                                                                             else if (_DataColumn.DataType == typeof(int))
                                                                                                             {
-                                                                                                                if (GARRERIA.HRMBusiness.Import_Excel_Base.Convert_Int_From_Text(_DataRow[_DataColumn.ColumnName].ToString(), out _IntTemp))
+                                                                                                                if (GARRERIA.HRMBusiness.HR.Import_Excel_Base.Convert_Int_From_Text(_DataRow[_DataColumn.ColumnName].ToString(), out _IntTemp))
                                                                                                                 {
                                                                                                                     _DataRowNew[_DataColumn.ColumnName] = _IntTemp;
                                                                                                                 }
                                                                                                             }
                                                                                                             else if (_DataColumn.DataType == typeof(short))
                                                                                                             {
-                                                                                                                if (GARRERIA.HRMBusiness.Import_Excel_Base.Convert_Int16_From_Text(_DataRow[_DataColumn.ColumnName].ToString(), out _shortTemp))
+                                                                                                                if (GARRERIA.HRMBusiness.HR.Import_Excel_Base.Convert_Int16_From_Text(_DataRow[_DataColumn.ColumnName].ToString(), out _shortTemp))
                                                                                                                 {
                                                                                                                     _DataRowNew[_DataColumn.ColumnName] = _shortTemp;
                                                                                                                 }
@@ -251,7 +251,7 @@ namespace GARRERIA.HRMBusiness.HR
                                                                                                                         }
                                                                                                                         else if (_DataColumn.DataType == typeof(DateTime))
                                                                                                                         {
-                                                                                                                            if (GARRERIA.HRMBusiness.Import_Excel_Base.Convert_Datetime_Form_Text(_DataRow[_DataColumn.ColumnName].ToString(), '/', out _DatetimeTemp))
+                                                                                                                            if (GARRERIA.HRMBusiness.HR.Import_Excel_Base.Convert_Datetime_Form_Text(_DataRow[_DataColumn.ColumnName].ToString(), '/', out _DatetimeTemp))
                                                                                                                             {
                                                                                                                                 // A date is replaced only when the stored date is
                                                                                                                                 // not null. A stored record with an empty date
@@ -270,7 +270,7 @@ namespace GARRERIA.HRMBusiness.HR
                                                                                                                         }
                                                                                                                         else if (_DataColumn.DataType == typeof(Decimal))
                                                                                                                         {
-                                                                                                                            if (GARRERIA.HRMBusiness.Import_Excel_Base.Convert_Decimal_From_Text(_DataRow[_DataColumn.ColumnName].ToString(), out _decimalTemp))
+                                                                                                                            if (GARRERIA.HRMBusiness.HR.Import_Excel_Base.Convert_Decimal_From_Text(_DataRow[_DataColumn.ColumnName].ToString(), out _decimalTemp))
                                                                                                                             {
                                                                                                                                 // Decimals are compared by numeric value, so "1.50"
                                                                                                                                 // against a stored 1.5 is not treated as a change.
@@ -282,7 +282,7 @@ namespace GARRERIA.HRMBusiness.HR
                                                                                                                         }
                                                                                                                         else if (_DataColumn.DataType == typeof(int))
                                                                                                                         {
-                                                                                                                            if (GARRERIA.HRMBusiness.Import_Excel_Base.Convert_Int_From_Text(_DataRow[_DataColumn.ColumnName].ToString(), out _IntTemp))
+                                                                                                                            if (GARRERIA.HRMBusiness.HR.Import_Excel_Base.Convert_Int_From_Text(_DataRow[_DataColumn.ColumnName].ToString(), out _IntTemp))
                                                                                                                             {
                                                                                                                                 if (Convert.ToInt32(_DataRowFind2[_DataColumn.ColumnName]) != _IntTemp)
                                                                                                                                 {
@@ -292,7 +292,7 @@ namespace GARRERIA.HRMBusiness.HR
                                                                                                                         }
                                                                                                                         else if (_DataColumn.DataType == typeof(short))
                                                                                                                         {
-                                                                                                                            if (GARRERIA.HRMBusiness.Import_Excel_Base.Convert_Int16_From_Text(_DataRow[_DataColumn.ColumnName].ToString(), out _shortTemp))
+                                                                                                                            if (GARRERIA.HRMBusiness.HR.Import_Excel_Base.Convert_Int16_From_Text(_DataRow[_DataColumn.ColumnName].ToString(), out _shortTemp))
                                                                                                                             {
                                                                                                                                 if (Convert.ToInt16(_DataRowFind2[_DataColumn.ColumnName]) != _shortTemp)
                                                                                                                                 {
@@ -471,7 +471,7 @@ namespace GARRERIA.HRMBusiness.HR
                                                                                             {
                                                                                                 // Text that does not convert to decimal leaves the
                                                                                                 // stored value in place and does not stop the row.
-                                                                                                if (GARRERIA.HRMBusiness.Import_Excel_Base.Convert_Decimal_From_Text(_DataRow[_DataColumn.ColumnName].ToString(), out _decimalTemp))
+                                                                                                if (GARRERIA.HRMBusiness.HR.Import_Excel_Base.Convert_Decimal_From_Text(_DataRow[_DataColumn.ColumnName].ToString(), out _decimalTemp))
                                                                                                 {
                                                                                                     if (Convert.ToDecimal(_DataRowFind[_DataColumn.ColumnName]) != _decimalTemp)
                                                                                                     {

@@ -196,7 +196,7 @@ namespace GARRERIA.HRMBusiness.HR
             ztb.UpdateData();
             // The key text, including its trailing space, must match exactly what readers of this
             // system value look up.
-            cba4b49730de401a0c4073afab4cecdad.SystemVars.UpdateValue("BOOT Is New Metadata ", false.ToString());
+            cba4b49730de401a0c4073afab4cecdad.SystemVars.SetSystemVarString("BOOT Is New Metadata ", false.ToString());
             return true;
         }
         #endregion

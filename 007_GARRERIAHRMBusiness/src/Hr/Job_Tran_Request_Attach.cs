@@ -83,7 +83,7 @@ namespace GARRERIA.HRMBusiness.HR
 
         private string GetSelectCommandText()
         {
-            var commandsSelect = GARRERIAMain.StringArrayPool.Get(13);
+            var commandsSelect = new string[13];
             // The issue date is shown as day/month/year without zero padding, so 5 March 2021
             // becomes "5/3/2021". A null date or a year-1900 date gives null, so 1900 counts as no
             // date. A STATUS_SIGN of 0 gives empty text, and any other value gives the
@@ -135,7 +135,7 @@ namespace GARRERIA.HRMBusiness.HR
         public override void LoadEmptyData()
         {
             var commandSelect = GetSelectCommandText();
-            var commandText = GARRERIAMain.StringArrayPool.Get(3);
+            var commandText = new string[3];
             commandText[0] = "SELECT ";
             commandText[1] = GetSelectFieldsText(commandSelect);
             // WHERE 1=2 returns no rows but still gives the DataTable its full column schema,
@@ -157,7 +157,7 @@ namespace GARRERIA.HRMBusiness.HR
 
         public override void LoadDataByID(object idvalue)
         {
-            var commandsText = GARRERIAMain.StringArrayPool.Get(10);
+            var commandsText = new string[10];
             commandsText[0] = "SELECT ";
             commandsText[1] = GetSelectFieldsText();
             commandsText[2] = " FROM " + TableName + " T WHERE T." + IdField + "=@" + IdField + " ORDER BY T." + IdField;
@@ -200,7 +200,7 @@ namespace GARRERIA.HRMBusiness.HR
                 commandSelect = ",FILE_SIGN";
             }
 
-            var commandsText = GARRERIAMain.StringArrayPool.Get(10);
+            var commandsText = new string[10];
             commandsText[0] = "SELECT ";
             commandsText[1] = GetSelectFieldsText();
             commandsText[2] = commandSelect + " FROM " + TableName + " T";
@@ -217,7 +217,7 @@ namespace GARRERIA.HRMBusiness.HR
 
         public override void LoadData()
         {
-            var commandText = GARRERIAMain.StringArrayPool.Get(3);
+            var commandText = new string[3];
             commandText[0] = "SELECT ";
             commandText[1] = GetSelectFieldsText();
             commandText[2] = " FROM " + TableName + " T ORDER BY T." + IdField;

@@ -129,13 +129,13 @@ namespace GARRERIA.HRMBusiness.HR
                 // that end of the range open, and both bounds are inclusive. The same named
                 // parameter is used three times but added only once below.
                 string[] stringBuilder = {"SELECT * FROM HR_Employee WHERE (from_date IS NULL OR from_date <= ",
-                                         this.GARRERIAMain.DbMain.PrefixParameter + HR_Employee.day_start,
+                                         this.GARRERIAMain.DbMain.BuildParameterName(HR_Employee.day_start),
                                          ") AND (to_date IS NULL OR to_date >= ",
-                                         this.GARRERIAMain.DbMain.PrefixParameter + HR_Employee.day_start,
+                                         this.GARRERIAMain.DbMain.BuildParameterName(HR_Employee.day_start),
                                          ") AND birthday <= ",
-                                         this.GARRERIAMain.DbMain.PrefixParameter + HR_Employee.day_start,
+                                         this.GARRERIAMain.DbMain.BuildParameterName(HR_Employee.day_start),
                                          " AND employee_status = ",
-                                         this.GARRERIAMain.DbMain.PrefixParameter + HR_Employee.employee_status,
+                                         this.GARRERIAMain.DbMain.BuildParameterName(HR_Employee.employee_status),
                 };
                 sqlCommand = string.Concat(stringBuilder);
                 cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);

@@ -5,7 +5,7 @@ namespace GARRERIA.HRMBusiness.HR
     {
         public const string ERR_ALERT_ENCOUNTER_ERROR_WHEN_CONVERT_CODE_VALUE = "ERR_ALERT_ENCOUNTER_ERROR_WHEN_CONVERT_CODE_VALUE";
         public const string ERR_VALUES = "ERR_VALUES";
-        public const int GARRERIA_exceptionList = 0;
+        public static readonly System.Collections.Hashtable GARRERIA_exceptionList = new System.Collections.Hashtable();
         public const string lang = "lang";
     }
 }

@@ -356,7 +356,7 @@ namespace GARRERIA.HRMBusiness.HR
                 // A failure is logged and ends the method only when a message comes back. A
                 // failure without a message is ignored. The contacts are already saved at this
                 // point either way.
-                if (!Pr_Pit_Reduction.UpdatePrPitReduction(GARRERIAMain, dtPrTable, out strErrorMessage))
+                if (!Pr_Pit_Reduction.UpdatePrPitReduction(GARRERIAMain, dtPrTable, ref strErrorMessage))
                 {
                     if (!string.IsNullOrEmpty(strErrorMessage))
                     {

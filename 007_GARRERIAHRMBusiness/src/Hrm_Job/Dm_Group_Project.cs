@@ -59,7 +59,7 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
             if (IsExecute_PrOrg == "true")
             {
                 // A company code of "-1" keeps the filter off even when the option is on.
-                IsPrOrganizationFilter = ((GARRERIAMainBase)this.GARRERIAMain).TransInfo.CurrCompanyCode != "-1";
+                IsPrOrganizationFilter = ((GARRERIAMainBase)this.GARRERIAMain).UserInfo.OrganizationID != "-1";
             }
         }
 
@@ -157,7 +157,7 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
             strSql[6] = "] = @";
             // The parameter name in the SQL text comes from GetIdFieldByIdUpper, while the
             // parameter is added under IdField; both must resolve to the same name.
-            strSql[7] = ((GARRERIAMainBase)this.GARRERIAMain).GetIdFieldByIdUpper(base.IdField);
+            strSql[7] = ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName(base.IdField);
             strSql[8] = " ORDER BY GroupProjectName;";
             string _strSql = string.Concat(strSql);
             if (base.DataTable != null)

@@ -103,7 +103,7 @@ FROM Hrm_Job_Class AS T1";
         public override void LoadDataByID(object idvalue)
         {
             // The id is passed as a parameter and not concatenated into the SQL text.
-            string _sqlString = "SELECT T1.* FROM " + string.Format("{0}", "Hrm_Job_Class") + " T1 " + "WHERE" + " T1" + "." + IdField + "=" + (GARRERIAMain as GARRERIAMainBase).DbMain.Load_ParameterName(IdField);
+            string _sqlString = "SELECT T1.* FROM " + string.Format("{0}", "Hrm_Job_Class") + " T1 " + "WHERE" + " T1" + "." + IdField + "=" + (GARRERIAMain as GARRERIAMainBase).DbMain.BuildParameterName(IdField);
             if (DataTable != null)
                 DataTable.Clear();
 

@@ -34,14 +34,14 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
             //Init information for fields
             FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>
                         {
-                            GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "id", "long", "id", DbType.Int64, false),
-                            GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "company_id", "long", "company_id", DbType.Int64, false),
+                            GARRERIAMain.FieldManager.GetFieldInfo(TableName, "id", DbType.Int64, false),
+                            GARRERIAMain.FieldManager.GetFieldInfo(TableName, "company_id", DbType.Int64, false),
 
 
-                             GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "nguoi_tao", "long", "nguoi_tao", DbType.Int64, true)
+                             GARRERIAMain.FieldManager.GetFieldInfo(TableName, "nguoi_tao", DbType.Int64, true)
                         .SetFieldProperty(GARRERIALib.FieldProperty.UserModify),
 
-                          GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "nguoi_sua", "long", "nguoi_sua", DbType.Int64, true)
+                          GARRERIAMain.FieldManager.GetFieldInfo(TableName, "nguoi_sua", DbType.Int64, true)
                         .SetFieldProperty(GARRERIALib.FieldProperty.UserCreate)
 
                         };

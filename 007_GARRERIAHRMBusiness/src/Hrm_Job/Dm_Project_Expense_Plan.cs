@@ -28,21 +28,21 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
         {
             FieldCollection = new List<FieldInfo>();
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "id", "long", "id", DbType.Int64, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "du_an_id", "long", "du_an_id", DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "id", DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "du_an_id", DbType.Int64, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ke_hoach_chi_phi_id", "long", "ke_hoach_chi_phi_id", DbType.Int64, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "muc", "integer", "muc", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "so_renbevan", "decimal", "so_renbevan", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "observer_ids", "string", "observer_ids", DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "nguoi_tao", "long", "nguoi_tao", DbType.Int64, true)
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ke_hoach_chi_phi_id", DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "muc", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "so_renbevan", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "observer_ids", DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "nguoi_tao", DbType.Int64, true)
                .SetFieldProperty(GARRERIALib.FieldProperty.UserModify));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "nguoi_sua", "long", "nguoi_sua", DbType.Int64, true)
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "nguoi_sua", DbType.Int64, true)
                .SetFieldProperty(GARRERIALib.FieldProperty.UserCreate));
 
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "company_id", "long", "company_id", DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "company_id", DbType.Int64, false));
             ExcludedFieldList = "company_id";
         }
 

@@ -48,34 +48,34 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "task_tmp_id", Global.StringDbType, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "task_name", Global.StringDbType, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "task_code", Global.StringDbType, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "group_project_id", Global.StringDbType, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "department_id", Global.StringDbType, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "description", Global.StringDbType, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "type_id", Global.StringDbType, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "status_id", Global.StringDbType, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "status", Global.StringDbType, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "type", Global.StringDbType, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "start_date", Global.StringDbType, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "expect_finish_date", Global.StringDbType, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "main_task", Global.StringDbType, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "owner", Global.StringDbType, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "completion", Global.StringDbType, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "finish_date", Global.StringDbType, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "number_person_managed", Global.StringDbType, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "effort", Global.StringDbType, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "cost_budget", Global.StringDbType, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "actual_cost", Global.StringDbType, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "create_by", Global.StringDbType, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "level", Global.StringDbType, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "description_file", Global.StringDbType, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "idparent", Global.StringDbType, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "employee_receive", Global.StringDbType, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "frequency", Global.StringDbType, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "min_done", Global.StringDbType, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "task_type", Global.StringDbType, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "task_tmp_id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "task_name", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "task_code", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "group_project_id", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "department_id", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "description", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "type_id", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "status_id", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "status", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "type", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "start_date", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "expect_finish_date", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "main_task", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "owner", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "completion", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "finish_date", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "number_person_managed", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "effort", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "cost_budget", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "actual_cost", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "create_by", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "level", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "description_file", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "idparent", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "employee_receive", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "frequency", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "min_done", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "task_type", DbType.String, false));
             // These names are excluded from generic handling even though effort, owner,
             // finish_date and task_type are declared above; approve has no matching field here.
             ExcludedFieldList = "effort,owner,finish_date,task_type,approve";
@@ -130,7 +130,7 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
             // The parameter is always added, even when the query has no placeholder because
             // group_project_id is empty; in that case the query selects templates with a NULL
             // group instead.
-            GARRERIAMain.DbMain.AddInParameter(dbcmd, "group_project_id", Global.StringDbType, group_project_id);
+            GARRERIAMain.DbMain.AddInParameter(dbcmd, "group_project_id", DbType.String, group_project_id);
             GARRERIAMain.DbMain.LoadDataSet(dbcmd, DataSet, TableName);
             LoadOtherDm();
         }

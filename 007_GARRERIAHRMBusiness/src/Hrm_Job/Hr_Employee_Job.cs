@@ -272,7 +272,7 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
         public override void LoadEmptyData()
         {
             string query = Functions.GetSqlString(
-                        "SELECT * FROM {0} WHERE {1} = {2}", this.TableNameOrig, this.GARRERIAMain.IdField, "-1");
+                        "SELECT * FROM {0} WHERE {1} = {2}", this.TableNameOrig, this.IdField, "-1");
             this.GARRERIAMain.DbMain.LoadDataSet(this.GARRERIAMain.DbMain.GetSqlStringCommand(query),
                 this.DataSet, this.TableName);
             this.DataTable = this.DataSet.Tables[this.TableName];

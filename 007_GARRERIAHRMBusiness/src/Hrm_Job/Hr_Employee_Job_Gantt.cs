@@ -77,7 +77,7 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
 				GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ORG_KEY", DbType.String, 0 != 0),
 				GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "RECORD_STATUS", DbType.String, 0 != 0)
 			};
-			base.ExcludedFieldList = new string[] { "HR_EVALUATION_SUMMARY_L1_KEY", "HR_ORG_UNIT_L1_KEY", "HR_TITLE_L1_KEY", "HR_EMPLOYEE_L1_KEY", "IS_BUDGET_OVER", "LATE_START_DATE", "LATE_END_DATE", "EARLY_START_DATE", "EARLY_END_DATE", "LEVEL", "SITE_KEY", "ORG_UNIT_TYPE", "ORG_UNIT_KEY", "ORG_KEY", "RECORD_STATUS" };
+			base.ExcludedFieldList = string.Join(",", new string[] { "HR_EVALUATION_SUMMARY_L1_KEY", "HR_ORG_UNIT_L1_KEY", "HR_TITLE_L1_KEY", "HR_EMPLOYEE_L1_KEY", "IS_BUDGET_OVER", "LATE_START_DATE", "LATE_END_DATE", "EARLY_START_DATE", "EARLY_END_DATE", "LEVEL", "SITE_KEY", "ORG_UNIT_TYPE", "ORG_UNIT_KEY", "ORG_KEY", "RECORD_STATUS" });
 		}
 
 		public override void LoadOtherDm()
@@ -173,7 +173,7 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
 				" WHERE ",
 				base.IdField,
 				"=",
-				base.GARRERIAMain.GetParametersChar(base.IdField)
+				base.GARRERIAMain.BuildParameterName(base.IdField)
 			});
 			if (base.DataTable != null)
 			{

@@ -74,13 +74,13 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
 
                     to = string.Join(";", mail_list);
                     Cc = string.IsNullOrEmpty(Cc) ? dtrow["Email"].ToString() : Cc;
-                    Cc = Tools.Convert.AddStringValue(Cc, ";", MailEmployee);
-                    Cc = Tools.Convert.AddStringValue(";", Cc, ";");
+                    Cc = GARRERIA.Base.Utilities.Functions.BuildString(Cc, ";", MailEmployee);
+                    Cc = GARRERIA.Base.Utilities.Functions.BuildString(";", Cc, ";");
                     foreach (var mail in mail_list)
                     {
                         // Any address already in To is dropped from Cc. Replacing it with ";"
                         // keeps the neighbouring entries separated.
-                        Cc = Cc.Replace(Tools.Convert.AddStringValue(";", mail, ";"), ";");
+                        Cc = Cc.Replace(GARRERIA.Base.Utilities.Functions.BuildString(";", mail, ";"), ";");
                     }
                     // Removes the empty entries left by the wrapping and replacements, and
                     // collapses duplicate addresses.
@@ -111,7 +111,7 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
                     {
                         // A row with no recipient is recorded and the loop continues, so the other
                         // rows are still sent.
-                        EmailError = Tools.Convert.AddStringValue(EmailError, Cc1, " does't email to send! ");
+                        EmailError = GARRERIA.Base.Utilities.Functions.BuildString(EmailError, Cc1, " does't email to send! ");
                         GARRERIA.HRMBusiness.JobOfferManagement.Error_Log.Logging(GARRERIAMain, "This", "#line 98", string.Concat(new[] { "to", to, "Cc", Cc, "subj", Subj, "Email not Exit" }));
                     }
                 }

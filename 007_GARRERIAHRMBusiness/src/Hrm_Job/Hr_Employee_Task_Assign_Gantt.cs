@@ -384,7 +384,7 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
             };
             allScript = string.Concat(arrFilter);
             // The sort is added after all filters because it has to come last in the statement.
-            allScript = SqlBuilder.AddSortField(allScript, "CreatedDate DESC");
+            allScript = GARRERIA.Base.Utilities.Functions.AddOrderByClause(allScript, "CreatedDate DESC");
             DbCommand iCmd = GARRERIAMain.DbMain.GetSqlStringCommand(allScript);
             GARRERIAMain.DbMain.AddInParameter(iCmd, "ProjectID", DbType.String, projectId);
 
@@ -412,7 +412,7 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
             // is only part of an entry is not. An empty list matches no row.
             string cmdTextFull = string.Concat(" SELECT * FROM (", GetSQLscript(), ") A WHERE CHARINDEX(',' + CAST(A.RecordGuid AS NVARCHAR(50)) + ',', ',' + @listIdKey + ',') > 0");
 
-            cmdTextFull = SqlBuilder.AddSortField(cmdTextFull, "CreatedDate DESC");
+            cmdTextFull = GARRERIA.Base.Utilities.Functions.AddOrderByClause(cmdTextFull, "CreatedDate DESC");
 
             DbCommand cmdFull = GARRERIAMain.DbMain.GetSqlStringCommand(cmdTextFull);
 
@@ -440,7 +440,7 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
             // Rows are selected by ParentID matching the given value, not by ProjectID. Deleted
             // rows and the employee filter are not applied here.
             string SqlText = string.Concat(" SELECT * FROM (", GetSQLscript(), ") A WHERE A.ParentID = @ParentID");
-            SqlText = SqlBuilder.AddSortField(SqlText, "CreatedDate DESC");
+            SqlText = GARRERIA.Base.Utilities.Functions.AddOrderByClause(SqlText, "CreatedDate DESC");
             DbCommand cmdLoadReviewer = GARRERIAMain.DbMain.GetSqlStringCommand(SqlText);
             GARRERIAMain.DbMain.AddInParameter(cmdLoadReviewer, "ParentID", DbType.String, value);
             if (DataTable != null)

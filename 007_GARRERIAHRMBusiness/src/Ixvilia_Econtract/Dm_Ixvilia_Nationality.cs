@@ -34,12 +34,12 @@ namespace GARRERIA.HRMBusiness.Ixvilia_Econtract
 			// A fresh list is created on each call, so the field set is replaced rather than
 			// extended.
 			this.FieldCollection = new List<FieldInfo>();
-			FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "NationalityCode", DbType.String, true, 255));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "NationalityName", DbType.String, false, 255));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Note", DbType.String, false, 255));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Orders", DbType.Int32, false, 4));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "CreateUser", DbType.String, false, 255));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "CreateDate", DbType.DateTime, false, 8));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NationalityCode", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NationalityName", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Note", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Orders", DbType.Int32, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CreateUser", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CreateDate", DbType.DateTime, false));
 		}
 
 		public override void LoadEmptyData()

@@ -32,12 +32,12 @@ namespace GARRERIA.HRMBusiness.Ixvilia_Econtract
 		public override void LoadFields()
 		{
 			this.FieldCollection = new List<FieldInfo>();
-			FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "ProvinceCode", DbType.String, true, 255));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "ProvinceName", DbType.String, false, 255));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Note", DbType.String, false, 255));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Orders", DbType.Int32, false, 4));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "CreateUser", DbType.String, false, 255));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "CreateDate", DbType.DateTime, false, 8));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ProvinceCode", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ProvinceName", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Note", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Orders", DbType.Int32, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CreateUser", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CreateDate", DbType.DateTime, false));
 		}
 
 		public override void LoadEmptyData()

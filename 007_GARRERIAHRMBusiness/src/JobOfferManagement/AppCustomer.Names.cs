@@ -1,8 +1,9 @@
-// Names that Job_Tran_Config_View.cs read as AppCustomer.X.
+// The customer numbers that Job_Tran_Config_View.cs compares GARRERIAMain.Customer with, cast as
+// (AppCustomer): an enum. The number itself is not in the tree (0, as the other customer ids of 007).
 namespace GARRERIA.HRMBusiness.JobOfferManagement
 {
-	internal static partial class AppCustomer
+	internal enum AppCustomer
 	{
-		public const string NORVOVAN = "NORVOVAN";
+		NORVOVAN
 	}
 }

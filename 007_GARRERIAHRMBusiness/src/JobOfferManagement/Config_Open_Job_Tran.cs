@@ -4,8 +4,6 @@ using System.Data;
 using GARRERIA.Base.Systems;
 using System.Data.Common;
 using GARRERIA.Base.Classes;
-using OtherDms = GARRERIA.HRMBusiness.DanhMuc;
-using ReportRpts = GARRERIA.HRMBusiness.BaoCaoThongKe;
 
 namespace GARRERIA.HRMBusiness.JobOfferManagement
 {
@@ -30,12 +28,12 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
 
             base.FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
 
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateNewFieldInfo(TableName, "employee_id", DbType.String, 50));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateNewFieldInfo(TableName, "email", DbType.String, 50));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateNewFieldInfo(TableName, "hide_name", DbType.String, 50));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateNewFieldInfo(TableName, "hide_address", DbType.String, 50));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateNewFieldInfo(TableName, "modified_by", DbType.String, 50));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateNewFieldInfo(TableName, "company_id", DbType.String, 50));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "employee_id", DbType.String));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "email", DbType.String));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "hide_name", DbType.String));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "hide_address", DbType.String));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "modified_by", DbType.String));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "company_id", DbType.String));
 
         }
 

@@ -28,6 +28,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
 		public const string FIELD_STATUSKEY = "FIELD_STATUSKEY";
 		public const string FIELD_STEP_EMPLOYEE_ID = "FIELD_STEP_EMPLOYEE_ID";
 		public const string FIELD_STEP_NO = "FIELD_STEP_NO";
+		public const string SYS_ASSESSOR_JOB_TRANS = "SYS_ASSESSOR_JOB_TRANS";
 		public const string FIELD_STEP_STATE = "FIELD_STEP_STATE";
 		public const string FIELD_USER_ID = "FIELD_USER_ID";
 		public const string FILTER_AND_CANDIDATE_ID = "FILTER_AND_CANDIDATE_ID";
@@ -65,7 +66,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
 		public static class Dm_Employee
 		{
 			public const string ColEmployee_Id = "ColEmployee_Id";
-			public const string Position = "Position";
+			public const int Position = 0;
 		}
 		public static class JobTransactionApproval
 		{

@@ -42,12 +42,12 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
         {
             this.FieldCollection = new List<FieldInfo>();
             #region [DINH DANH]
-            this.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateField(base.TableName, "GANTT_DEPENDENCIES_ID", DbType.String, 50));
-            this.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateField(base.TableName, "JOB_TRANSACTION_ID", DbType.String, 50));
-            this.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateField(base.TableName, "TABLE_NAME", DbType.String, 50));
+            this.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "GANTT_DEPENDENCIES_ID", DbType.String));
+            this.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "JOB_TRANSACTION_ID", DbType.String));
+            this.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "TABLE_NAME", DbType.String));
             this.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "PR_KEY", DbType.Int64, true));
-            this.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateField(base.TableName, "PARENT_ID", DbType.String, 50));
-            this.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateField(base.TableName, "CHILD_ID", DbType.String, 50));
+            this.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "PARENT_ID", DbType.String));
+            this.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "CHILD_ID", DbType.String));
             this.ExcludedFieldList = ""; 
             #endregion
         }

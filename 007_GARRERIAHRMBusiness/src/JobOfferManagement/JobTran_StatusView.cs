@@ -57,16 +57,16 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
         {
             this.FieldCollection = new List<FieldInfo>();
             #region [DINH DANH]
-            this.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateField(base.TableName, "EMPLOYEE_ID", DbType.String, 50));
-            this.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateField(base.TableName, "EMPLOYEE_NAME", DbType.String, 50));
-            this.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateField(base.TableName, "LOCATION_ID", DbType.String, 50));
-            this.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateField(base.TableName, "WORK_STATUS", DbType.String, 50));
-            this.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateField(base.TableName, "WORK_STATUS_NAME", DbType.String, 50));
-            this.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateField(base.TableName, "GENDER", DbType.String, 50));
-            this.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateField(base.TableName, "ORG_LEVEL_ID", DbType.String, 50));
-            this.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateField(base.TableName, "CF_ORG_LEVEL_ID", DbType.String, 50));
-            this.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateField(base.TableName, "ORG_LEVEL_NAME", DbType.String, 50));
-            this.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateField(base.TableName, "TITLE_NAME", DbType.String, 50));
+            this.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "EMPLOYEE_ID", DbType.String));
+            this.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "EMPLOYEE_NAME", DbType.String));
+            this.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "LOCATION_ID", DbType.String));
+            this.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "WORK_STATUS", DbType.String));
+            this.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "WORK_STATUS_NAME", DbType.String));
+            this.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "GENDER", DbType.String));
+            this.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ORG_LEVEL_ID", DbType.String));
+            this.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "CF_ORG_LEVEL_ID", DbType.String));
+            this.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ORG_LEVEL_NAME", DbType.String));
+            this.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "TITLE_NAME", DbType.String));
             #endregion
         }
         /// <summary>

@@ -83,12 +83,12 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
                 if (IsOrganizationFilter)
                     selectSql = selectSql + " WHERE 1=1 AND " + this.Condittion + " AND " + this.GetOrganizationFilter();
                 else
-                    selectSql = selectSql + " WHERE 1=1 AND " + this.Condittion + " AND " + GARRERIAMain.IdManager.GetIdConditionByOrganizationId(this.TableNameOrig, GARRERIAMain.UserInfo.OrganizationID);
+                    selectSql = selectSql + " WHERE 1=1 AND " + this.Condittion + " AND " + GARRERIAMain.IdManager.GetStringValue(this.TableNameOrig, GARRERIAMain.UserInfo.OrganizationID);
             }
             else if (IsOrganizationFilter)
                 selectSql = selectSql + " WHERE 1=1 AND " + this.GetOrganizationFilter();
             else
-                selectSql = selectSql + " WHERE 1=1 AND " + GARRERIAMain.IdManager.GetIdConditionByOrganizationId(this.TableNameOrig, GARRERIAMain.UserInfo.OrganizationID);
+                selectSql = selectSql + " WHERE 1=1 AND " + GARRERIAMain.IdManager.GetStringValue(this.TableNameOrig, GARRERIAMain.UserInfo.OrganizationID);
             // The sort always uses the Id column, even when IdField names another column.
             if (this.IdField.Length != 0)
                 selectSql = selectSql + " ORDER BY Id ASC";

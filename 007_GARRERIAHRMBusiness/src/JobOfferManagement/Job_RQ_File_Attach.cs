@@ -45,7 +45,7 @@ LoadFields();
 public override void LoadFields()
 {  
 this.FieldCollection = new List<FieldInfo>();
-this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,GARRERIA.Global.Const.FieldName.SEQ_NO,System.Data.DbType.Decimal,true));
+this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIA.Global.Const.FieldName.SEQ_NO, System.Data.DbType.Decimal, true));
 this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"FILE_ID",System.Data.DbType.Decimal,true));
 this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"MODIFIED_DATE",System.Data.DbType.DateTime,true));
 this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"REQUEST_ID",System.Data.DbType.String,true));

@@ -53,8 +53,8 @@ public override void LoadFields()
 this.FieldCollection = new List<FieldInfo>();
 // SEQ_NO is listed here but is also set as ExcludedFieldList below, so it stays known without
 // being treated like the other fields.
-this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,GARRERIA.Global.Const.FieldName.SEQ_NO,System.Data.DbType.Decimal,true));
-this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,GARRERIA.Global.Const.FieldName.RECORD_DATE,System.Data.DbType.DateTime,true));
+this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIA.Global.Const.FieldName.SEQ_NO, System.Data.DbType.Decimal, true));
+this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIA.Global.Const.FieldName.RECORD_DATE, System.Data.DbType.DateTime, true));
 this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"MODIFIED_DATE",System.Data.DbType.DateTime,true));
 this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"EMPLOYEE_ID_REQ",System.Data.DbType.String,true));
 this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"EMPLOYEE_ID",System.Data.DbType.String,true));

@@ -12,6 +12,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
     using System.Data;
     using System.Data.Common;
     using System.Linq;
+    using Dm_Employee_Status = GARRERIA.HRMBusiness.HR.Dm_Employee_Status;
     #endregion
     public partial class Job_Tran_Config : GARRERIA.Base.Classes.ObjectBase
     {

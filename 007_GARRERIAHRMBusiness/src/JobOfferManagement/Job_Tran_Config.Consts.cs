@@ -16,7 +16,6 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
 		public const string LANGUAGE_INDEX = "LANGUAGE_INDEX";
 		public const string ORDER_NO = "ORDER_NO";
 		public const string STATUS_CHILD = "STATUS_CHILD";
-		public const string StringHelper = "StringHelper";
 		public const string TABLE_HR_CONTRACT_EVALUATION = "TABLE_HR_CONTRACT_EVALUATION";
 		public const string TABLE_HR_EMPLOYEE_LEAVE_ABOUT = "TABLE_HR_EMPLOYEE_LEAVE_ABOUT";
 		public const string TABLE_HR_EMPLOYEE_LEAVE_ABOUT_WEB = "TABLE_HR_EMPLOYEE_LEAVE_ABOUT_WEB";

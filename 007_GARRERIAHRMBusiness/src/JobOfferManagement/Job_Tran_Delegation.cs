@@ -302,7 +302,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
             var isAssess = false;
             try
             {
-                isAssess = Convert.ToBoolean(GARRERIAMain.SystemVars[GARRERIA.HRMBusiness.Constants.SYS_ASSESSOR_JOB_TRANS]);
+                isAssess = Convert.ToBoolean(GARRERIAMain.SystemVars[Constants.SYS_ASSESSOR_JOB_TRANS]);
             }
             catch (Exception ex)
             { }
@@ -329,7 +329,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
 
             try
             {
-                isAssess = Convert.ToBoolean(GARRERIAMain.SystemVars[GARRERIA.HRMBusiness.Constants.SYS_ASSESSOR_JOB_TRANS]);
+                isAssess = Convert.ToBoolean(GARRERIAMain.SystemVars[Constants.SYS_ASSESSOR_JOB_TRANS]);
 
             }
             catch (Exception ex)

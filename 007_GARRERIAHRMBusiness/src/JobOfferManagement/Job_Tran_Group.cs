@@ -54,7 +54,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
         public static string RECRUITMENT = "RECRUITMENT";
         public static string HR_TRAINING = "HR_TRAINING";
         public static string REQUEST = "REQUEST";
-        public static string SALARY = "SALARY";
+        public const string SALARY = "SALARY";
         public static string VEHICLE = "VEHICLE";
         public static string HR_INFO_TEMP = "HR_INFO_TEMP";
         public static string HR_TRAVEL_BUSSINESS = "HR_TRAVEL_BUSSINESS";
@@ -63,12 +63,12 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
         public static string DOCUMENTS = "DOCUMENTS";
         public static string TIMESHEET = "TIMESHEET";
         public static string DEPARTMENT = "DEPARTMENT";
-        public static string QS_TEST = "QS_TEST";
+        public const string QS_TEST = "QS_TEST";
         public static string OFM = "OFM";
         public static string MES = "MES";
         public static string PRIORITY = "PRIORITY";
         public static string DG = "DG";
-        public static string WORKFLOW = "WORKFLOW";
+        public const string WORKFLOW = "WORKFLOW";
         public static string FACTORY = "FACTORY";
         public static string INTERNAL_REQUEST = "INTERNAL_REQUEST";
         public static string MESSAGE_TEMPLATE = "MESSAGE_TEMPLATE";

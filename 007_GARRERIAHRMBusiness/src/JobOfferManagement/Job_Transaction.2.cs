@@ -181,7 +181,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement {
 						CommonFn.HSLFMCDAKTREZKJJDIKZLMKJPQCS_YUJZQ,
 						Condittion,
 						CommonFn.YLSBPOVULTWJRPUTTEYEUAGBCYXK_UUGSE,
-						GARRERIAMain.IdManager.GetOrganization(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID)
+						GARRERIAMain.IdManager.GetStringValue(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID)
 					});
 				}
 			}
@@ -190,7 +190,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement {
 					query += CommonFn.HSLFMCDAKTREZKJJDIKZLMKJPQCS_YUJZQ + GetOrganizationFilter();
 				}
 				else {
-					query += CommonFn.HSLFMCDAKTREZKJJDIKZLMKJPQCS_YUJZQ + GARRERIAMain.IdManager.GetOrganization(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID);
+					query += CommonFn.HSLFMCDAKTREZKJJDIKZLMKJPQCS_YUJZQ + GARRERIAMain.IdManager.GetStringValue(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID);
 				}
 			}
 			// The trailing clause is added only when an id field is set.

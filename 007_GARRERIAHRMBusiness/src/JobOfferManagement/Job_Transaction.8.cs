@@ -78,7 +78,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
                 {
                     if (row.Table.Columns.Contains("CANDIDATE_ID"))
                     {
-                        if (Global.Tools.StringEqual(row["EMPLOYEE_ID"].ToString(), row["CANDIDATE_ID"].ToString()))
+                        if (GARRERIA.Base.Utilities.Functions.SameString(row["EMPLOYEE_ID"].ToString(), row["CANDIDATE_ID"].ToString()))
                         {
                             rowTrans["Assigner"] = row["CANDIDATE_ID"];
                         }
@@ -144,9 +144,9 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
             // here are moved to the check status.
             foreach (DataRow item in this.DataTable.Rows)
             {
-                if (Global.Tools.StringEqual(fr_key, item["FR_KEY"].ToString()))
+                if (GARRERIA.Base.Utilities.Functions.SameString(fr_key, item["FR_KEY"].ToString()))
                 {
-                    if (Global.Tools.StringEqual(job_tran_id, item["JOB_TRAN_ID"].ToString()))
+                    if (GARRERIA.Base.Utilities.Functions.SameString(job_tran_id, item["JOB_TRAN_ID"].ToString()))
                     {
                         item["JOB_TRAN_STATUS"] = Job_Tran_Status.CHECK;
                     }
@@ -221,7 +221,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
                 {
                     if (row.Table.Columns.Contains("CANDIDATE_ID"))
                     {
-                        if (Global.Tools.StringEqual(row["EMPLOYEE_ID"].ToString(), row["CANDIDATE_ID"].ToString()))
+                        if (GARRERIA.Base.Utilities.Functions.SameString(row["EMPLOYEE_ID"].ToString(), row["CANDIDATE_ID"].ToString()))
                         {
                             rowTrans["Assigner"] = row["CANDIDATE_ID"];
                         }
@@ -301,9 +301,9 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
             {
                 // The filter already matched these keys, so this check repeats it with a
                 // case-insensitive comparison.
-                if (Global.Tools.StringEqual(item["FR_KEY"].ToString().ToLower(), fr_key.ToLower()))
+                if (GARRERIA.Base.Utilities.Functions.SameString(item["FR_KEY"].ToString().ToLower(), fr_key.ToLower()))
                 {
-                    if (Global.Tools.StringEqual(item["JOB_TRAN_ID"].ToString(), row["JOB_TRAN_ID"].ToString()))
+                    if (GARRERIA.Base.Utilities.Functions.SameString(item["JOB_TRAN_ID"].ToString(), row["JOB_TRAN_ID"].ToString()))
                     {
                         if (flag)
                         {

@@ -12,9 +12,10 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
 		public const string JOB_TRAN_TYPE = "JOB_TRAN_TYPE";
 		public const string KeyReferenceField = "KeyReferenceField";
 		public const string ReviewTextField = "ReviewTextField";
-		public const string StatusField = "StatusField";
+		public readonly string StatusField = "StatusField";
 		public const string SubmitTextField = "SubmitTextField";
-		public const string _dataSet = "_dataSet";
-		public string _dataTable;
+		// The object's own DataSet and DataTable, as Job_Transaction.6.cs loads into them.
+		private System.Data.DataSet _dataSet { get { return DataSet; } }
+		private System.Data.DataTable _dataTable { get { return DataTable; } set { DataTable = value; } }
 	}
 }

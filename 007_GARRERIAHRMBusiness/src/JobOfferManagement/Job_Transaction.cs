@@ -70,64 +70,64 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "JobOfferID", DbType.Int32, 11));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Title", DbType.String, 500));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Leader", DbType.Boolean, 1));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "JobCategoryID", DbType.Int32, 11));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "SalaryMin", DbType.Int32, 11));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "SalaryMax", DbType.Int32, 11));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TypeJob_Salary", DbType.Int32, 11));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ProvinceID", DbType.String, 50));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DistrictID", DbType.String, 50));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "NoRequirementExperience", DbType.Boolean, 1));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "JobOfferID", DbType.Int32));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Title", DbType.String));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Leader", DbType.Boolean));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "JobCategoryID", DbType.Int32));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SalaryMin", DbType.Int32));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SalaryMax", DbType.Int32));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TypeJob_Salary", DbType.Int32));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ProvinceID", DbType.String));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DistrictID", DbType.String));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NoRequirementExperience", DbType.Boolean));
             // Free-text columns take the provider's maximum lengths from MaxFieldLength, so their
             // limits follow that class and not a fixed number here.
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ExperienceIndustry", DbType.String, MaxFieldLength.SQL_MAX_LENGTH_VARCHAR));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ExperienceOther", DbType.String, MaxFieldLength.SQL_MAX_LENGTH_VARCHAR));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DescriptionJob", DbType.String, MaxFieldLength.SQL_MAX_LENGTH_VARCHAR));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "NotNeedDescriptionJob", DbType.Boolean, 1));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Benefit", DbType.String, MaxFieldLength.SQL_MAX_LENGTH_VARCHAR));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Requirement", DbType.String, MaxFieldLength.SQL_MAX_LENGTH_VARCHAR));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TypeRolelID", DbType.Int32, 11));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "CandidateLevelID", DbType.Int32, 11));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TypeOfExperience", DbType.Int32, 11));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ExperienceIndustry", DbType.String));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ExperienceOther", DbType.String));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DescriptionJob", DbType.String));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NotNeedDescriptionJob", DbType.Boolean));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Benefit", DbType.String));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Requirement", DbType.String));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TypeRolelID", DbType.Int32));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CandidateLevelID", DbType.Int32));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TypeOfExperience", DbType.Int32));
             // Stored as Single so a fractional amount such as 1.5 can be kept;
             // UnitOfExperienceRequired below gives the unit it is counted in.
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "NumberOfExperienceRequired", DbType.Single, 11));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "UnitOfExperienceRequired", DbType.Int32, 11));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "SkillRequired", DbType.Int32, 11));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NumberOfExperienceRequired", DbType.Single));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UnitOfExperienceRequired", DbType.Int32));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SkillRequired", DbType.Int32));
             // DateTime fields get no size argument, so the length comes from CreateFieldInfo's
             // default.
             FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DateOfRelease", DbType.DateTime));
             FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LastDate", DbType.DateTime));
             FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ExpireDate", DbType.DateTime));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "JobDescription", DbType.String, MaxFieldLength.SQL_MAX_LENGTH_NVARCHAR));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "JobDescription", DbType.String));
             // DescriptionSalary uses the big-text maximum rather than the varchar or nvarchar one
             // used by the other long text fields.
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DescriptionSalary", DbType.String, MaxFieldLength.SQL_MAX_LENGTH_BIGTEXT));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DescriptionSalary", DbType.String));
             FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CreatedDate", DbType.DateTime));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CreatedBy", DbType.String, MaxFieldLength.SQL_MAX_LENGTH_VARCHAR));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CreatedBy", DbType.String));
             FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ModifiedDate", DbType.DateTime));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ModifiedBy", DbType.String, MaxFieldLength.SQL_MAX_LENGTH_VARCHAR));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "NoRequirementProvince", DbType.Boolean, 1));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ModifiedBy", DbType.String));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NoRequirementProvince", DbType.Boolean));
             // ProbationarySalary is the only Int32 field with no size given, unlike SalaryMin and
             // SalaryMax, so its width also comes from the default.
             FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ProbationarySalary", DbType.Int32));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Sex", DbType.Int32, 11));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "SchoolField", DbType.String, 200));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "SchoolLevel", DbType.String, 200));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "LanguageLevelID", DbType.Int32, 11));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "LanguageTypeID", DbType.Int32, 11));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PriorCandidateSex", DbType.Int32, 11));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "CandidateAgeMin", DbType.Int32, 11));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "CandidateAgeMax", DbType.Int32, 11));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "HigherEducationID", DbType.Int32, 11));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "FaculityID", DbType.Int32, 11));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "SchoolID", DbType.Int32, 11));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "CityID", DbType.Int32, 11));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "IndustryID", DbType.Int32, 11));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PriotyCandidateTypeID", DbType.Int32, 11));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "OtherReport", DbType.String, 250));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Sex", DbType.Int32));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SchoolField", DbType.String));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SchoolLevel", DbType.String));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LanguageLevelID", DbType.Int32));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LanguageTypeID", DbType.Int32));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PriorCandidateSex", DbType.Int32));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CandidateAgeMin", DbType.Int32));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CandidateAgeMax", DbType.Int32));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "HigherEducationID", DbType.Int32));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FaculityID", DbType.Int32));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SchoolID", DbType.Int32));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CityID", DbType.Int32));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IndustryID", DbType.Int32));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PriotyCandidateTypeID", DbType.Int32));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OtherReport", DbType.String));
             // The key is listed in FieldCollection so it is read and shown, but naming it here
             // keeps edits from writing it back; a second excluded field would need to go into this
             // same string.

@@ -38,8 +38,8 @@ namespace GARRERIA.HRMBusiness.MES
             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MKT_ID", DbType.String, IsCheckId));
             // The code and name fields pass their check flag twice, unlike the other fields in
             // this list.
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldSource(TableName, "MATERIAL_CODE", DbType.String, IsCheckCode, IsCheckCode));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldSource(TableName, "MATERIAL_NAME", DbType.String, IsCheckName, IsCheckName));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MATERIAL_CODE", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MATERIAL_NAME", DbType.String));
             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BRAND_NAME", DbType.String, IsCheckName));
             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ITEM_ID", DbType.Int32, IsCheckId));
             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STOCK_UNIT_ID", DbType.Int32, IsCheckId));

@@ -3,6 +3,7 @@ namespace GARRERIA.HRMBusiness.MES
 {
 	public partial class Mes_Item_Step
 	{
+		public const string PageIndex = "PageIndex";
 		public const string PageSize = "PageSize";
 	}
 }

@@ -18,6 +18,11 @@ namespace GARRERIA.HRMBusiness.MES
 			return string.Concat(values);
 		}
 
+		internal static string FormatSqlWhere(string[] values)
+		{
+			return string.Concat(values);
+		}
+
 		internal static string[] CreateStringArray(int length)
 		{
 			return new string[length];

@@ -10,6 +10,16 @@ namespace GARRERIA.HRMBusiness.MES
 			return string.Concat(values);
 		}
 
+		internal static string ca(params string[] values)
+		{
+			return string.Concat(values);
+		}
+
+		internal static bool e(string first, string second)
+		{
+			return string.Equals(first, second);
+		}
+
 		internal static string cass(string first, string second)
 		{
 			return string.Concat(first, second);

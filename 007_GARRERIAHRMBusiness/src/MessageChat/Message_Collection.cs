@@ -25,22 +25,22 @@ namespace GARRERIA.HRMBusiness.MessageChat
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "message_collection_id", DbType.String, true, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "message_collection_name", DbType.String, true, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "employee_id", DbType.String, true, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "employee_name", DbType.String, true, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "image_link_collection_id", DbType.String, true, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "massage_collection_status", DbType.String, true, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "fr_key_conversation", DbType.String, true, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "create_date", DbType.DateTime, true, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "modify_date", DbType.DateTime, true, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "modify_employee_id", DbType.String, true, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "modify_employee_name", DbType.String, true, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "UserId", DbType.String, true, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "UserName", DbType.String, true, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "reply_collection_id", DbType.String, true, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "href_type", DbType.Int32, true, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "href_id", DbType.String, true, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "message_collection_id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "message_collection_name", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "employee_id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "employee_name", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "image_link_collection_id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "massage_collection_status", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "fr_key_conversation", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "create_date", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "modify_date", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "modify_employee_id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "modify_employee_name", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UserId", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UserName", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "reply_collection_id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "href_type", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "href_id", DbType.String, true));
 
             ExcludedFieldList = "message_collection_name";
 

@@ -41,16 +41,16 @@ namespace GARRERIA.HRMBusiness.MessageChat
 
             base.FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
 
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateNewFieldInfo(TableName, "employee_id", DbType.String, 50));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateNewFieldInfo(TableName, "fr_key_conversation", DbType.String, 50));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateNewFieldInfo(TableName, "participants_status", DbType.String, 50));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "employee_id", DbType.String));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "fr_key_conversation", DbType.String));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "participants_status", DbType.String));
             base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "added_when", DbType.DateTime));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateNewFieldInfo(TableName, "notification_status", DbType.String, 50));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateNewFieldInfo(TableName, "is_read", DbType.String, 50));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "notification_status", DbType.String));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "is_read", DbType.String));
             base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "modified_when", DbType.DateTime));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateNewFieldInfo(TableName, "modified_by", DbType.String, 50));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateNewFieldInfo(TableName, "company_id", DbType.String, 50));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateNewFieldInfo(TableName, "table_id", DbType.String, 50));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "modified_by", DbType.String));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "company_id", DbType.String));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "table_id", DbType.String));
 
             // table_id is listed as a field but kept out of the generated column list.
             base.ExcludedFieldList = "table_id";

@@ -129,7 +129,7 @@ namespace GARRERIA.HRMBusiness.OBDAVEL {
                     fields[1] = " \r\nWHERE ";
                     fields[2] = this.Condittion;
                     fields[3] = " AND ";
-                    fields[4] = this.GARRERIAMain.IdManager.GetOrganizationTableId(this.TableNameOrig, this.GARRERIAMain.UserInfo.OrganizationID);
+                    fields[4] = this.GARRERIAMain.IdManager.GetStringValue(this.TableNameOrig, this.GARRERIAMain.UserInfo.OrganizationID);
                     strsql = string.Concat(fields);
                 }
             }
@@ -137,7 +137,7 @@ namespace GARRERIA.HRMBusiness.OBDAVEL {
                 strsql = FTSSQLTools.StringAppendTail(strsql, " \r\nWHERE ", this.GetOrganizationFilter());
             }
             else {
-                strsql = FTSSQLTools.StringAppendTail(strsql, " \r\nWHERE ", this.GARRERIAMain.IdManager.GetOrganizationTableId(this.TableNameOrig, this.GARRERIAMain.UserInfo.OrganizationID));
+                strsql = FTSSQLTools.StringAppendTail(strsql, " \r\nWHERE ", this.GARRERIAMain.IdManager.GetStringValue(this.TableNameOrig, this.GARRERIAMain.UserInfo.OrganizationID));
             }
             // A non-empty IdField narrows the query further on row_id, appended after the
             // organization filter.
@@ -162,13 +162,13 @@ namespace GARRERIA.HRMBusiness.OBDAVEL {
             if ((this.DataSet.Tables.IndexOf("temp_testing_detail") < 1)) {
                 // The detail and chemicals lookups are filtered to the user's organization. The
                 // organization and user_profile lookups take every row with row_id above zero.
-                DataTable t = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "temp_testing_detail", "ShareBusinessTempTestingDetailList", GARRERIA.Base.SqlBuilder.GetEmptyWhere("temp_testing_detail", this.GARRERIAMain.IdManager.GetOrganizationTableId("temp_testing_detail", this.GARRERIAMain.UserInfo.OrganizationID)));
+                DataTable t = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "temp_testing_detail", "ShareBusinessTempTestingDetailList", GARRERIA.Base.SqlBuilder.GetEmptyWhere("temp_testing_detail", this.GARRERIAMain.IdManager.GetStringValue("temp_testing_detail", this.GARRERIAMain.UserInfo.OrganizationID)));
             }
             if ((this.DataSet.Tables.IndexOf("organization") < 1)) {
                 DataTable t = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "organization", "GARRERIABaseOrganizationList", "SELECT * FROM organization WHERE row_id > 0");
             }
             if ((this.DataSet.Tables.IndexOf("chemicals") < 1)) {
-                DataTable t = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "chemicals", "ShareBusinessChemicalsList", GARRERIA.Base.SqlBuilder.GetEmptyWhere("chemicals", this.GARRERIAMain.IdManager.GetOrganizationTableId("chemicals", this.GARRERIAMain.UserInfo.OrganizationID)));
+                DataTable t = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "chemicals", "ShareBusinessChemicalsList", GARRERIA.Base.SqlBuilder.GetEmptyWhere("chemicals", this.GARRERIAMain.IdManager.GetStringValue("chemicals", this.GARRERIAMain.UserInfo.OrganizationID)));
             }
             if ((this.DataSet.Tables.IndexOf("user_profile") < 1)) {
                 DataTable t = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "user_profile", "GARRERIABaseUserProfileList", "SELECT * FROM user_profile WHERE row_id > 0");

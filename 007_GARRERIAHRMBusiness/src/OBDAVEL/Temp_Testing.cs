@@ -134,7 +134,7 @@ namespace GARRERIA.HRMBusiness.OBDAVEL
 				}
 				else
 				{
-					sql = sql + " WHERE Deleted = 0 AND " + Condittion + " AND " + mGARRERIAMain.IdManager.GetNewId(TableNameOrig, mGARRERIAMain.UserInfo.OrganizationID);
+					sql = sql + " WHERE Deleted = 0 AND " + Condittion + " AND " + mGARRERIAMain.IdManager.GetStringValue(TableNameOrig, mGARRERIAMain.UserInfo.OrganizationID);
 				}
 			}
 			else
@@ -145,7 +145,7 @@ namespace GARRERIA.HRMBusiness.OBDAVEL
 				}
 				else
 				{
-					sql = sql + " WHERE Deleted = 0 AND " + mGARRERIAMain.IdManager.GetNewId(TableNameOrig, mGARRERIAMain.UserInfo.OrganizationID);
+					sql = sql + " WHERE Deleted = 0 AND " + mGARRERIAMain.IdManager.GetStringValue(TableNameOrig, mGARRERIAMain.UserInfo.OrganizationID);
 				}
 			}
 			
@@ -233,7 +233,7 @@ namespace GARRERIA.HRMBusiness.OBDAVEL
 				// Single quotes are doubled so an Emp_ID or Line_ID containing a quote still gives
 				// a valid string literal. Only active, undeleted staff rows of the user's
 				// organization match.
-				string query_expression = "Emp_ID = '" + Convert.ToString(DataSet.Tables["Temp_Testing"].Rows[0]["Emp_ID"]).Replace("'", "''") + "' And Line_ID = '" + Convert.ToString(DataSet.Tables["Temp_Testing"].Rows[0]["Line_ID"]).Replace("'", "''") + "' " + "And IsActive = 1  And Deleted = 0  And Organization_ID = " + mGARRERIAMain.IdManager.GetNewId("HRM_Staff", mGARRERIAMain.UserInfo.OrganizationID);
+				string query_expression = "Emp_ID = '" + Convert.ToString(DataSet.Tables["Temp_Testing"].Rows[0]["Emp_ID"]).Replace("'", "''") + "' And Line_ID = '" + Convert.ToString(DataSet.Tables["Temp_Testing"].Rows[0]["Line_ID"]).Replace("'", "''") + "' " + "And IsActive = 1  And Deleted = 0  And Organization_ID = " + mGARRERIAMain.IdManager.GetStringValue("HRM_Staff", mGARRERIAMain.UserInfo.OrganizationID);
 				System.Data.DataTable dt_Staff = tblstaff.LoadLocalizedTableDefinition(tbl_name, "Emp_ID, Calendar_ID", query_expression);
 				//Phát danh sách công việc cho nhân viên
 				if(dt_Staff.Rows.Count > 0)
@@ -310,12 +310,12 @@ namespace GARRERIA.HRMBusiness.OBDAVEL
             {
                 // HRM_Temp, Dm_Machine and Dm_Dept are limited to the current user's organization
                 // through IdManager.
-                System.Data.DataTable _HRM_Temp = mGARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HRM_Temp", "Organization_ID", mGARRERIAMain.IdManager.GetNewId("HRM_Temp", mGARRERIAMain.UserInfo.OrganizationID));
+                System.Data.DataTable _HRM_Temp = mGARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HRM_Temp", "Organization_ID", mGARRERIAMain.IdManager.GetStringValue("HRM_Temp", mGARRERIAMain.UserInfo.OrganizationID));
                 DataSet.Tables["HRM_Temp"].TableName = "HRM_Temp";
             }
             if (DataSet.Tables.IndexOf("Dm_Line") < 0)
             {
-                System.Data.DataTable _Dm_Line = mGARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Line", "Is_QC",  mGARRERIAMain.IdManager.GetNewId("Dm_Line", mGARRERIAMain.UserInfo.OrganizationID) );
+                System.Data.DataTable _Dm_Line = mGARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Line", "Is_QC",  mGARRERIAMain.IdManager.GetStringValue("Dm_Line", mGARRERIAMain.UserInfo.OrganizationID) );
             }
             if (DataSet.Tables.IndexOf("Dm_Character") < 0)
             {
@@ -324,11 +324,11 @@ namespace GARRERIA.HRMBusiness.OBDAVEL
             }
             if (DataSet.Tables.IndexOf("Dm_Dept") < 0)
             {
-                System.Data.DataTable _Dm_Dept = mGARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Dept", "Organization_ID", "SELECT * FROM Dm_Dept WHERE Dm_Dept.IsActive = 1  AND Dm_Dept.Deleted = 0  AND Dm_Dept.Organization_ID = " + mGARRERIAMain.IdManager.GetNewId("Dm_Dept", mGARRERIAMain.UserInfo.OrganizationID));
+                System.Data.DataTable _Dm_Dept = mGARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Dept", "Organization_ID", "SELECT * FROM Dm_Dept WHERE Dm_Dept.IsActive = 1  AND Dm_Dept.Deleted = 0  AND Dm_Dept.Organization_ID = " + mGARRERIAMain.IdManager.GetStringValue("Dm_Dept", mGARRERIAMain.UserInfo.OrganizationID));
             }
             if (DataSet.Tables.IndexOf("Dm_Machine") < 0)
             {
-                System.Data.DataTable _Dm_Machine = mGARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Machine", "Organization_ID", mGARRERIAMain.IdManager.GetNewId("Dm_Machine", mGARRERIAMain.UserInfo.OrganizationID));
+                System.Data.DataTable _Dm_Machine = mGARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Machine", "Organization_ID", mGARRERIAMain.IdManager.GetStringValue("Dm_Machine", mGARRERIAMain.UserInfo.OrganizationID));
             }
             if (DataSet.Tables.IndexOf("Dm_Line") < 0)
             {

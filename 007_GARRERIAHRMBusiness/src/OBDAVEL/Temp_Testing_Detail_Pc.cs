@@ -79,7 +79,7 @@ namespace GARRERIA.HRMBusiness.OBDAVEL
                 }
                 else
                 {
-                    sql = sql + " and " + this.Condittion + " " + this.GARRERIAMain.IdManager.GetWhereClauseOrganization(this.TableNameOrig, this.GARRERIAMain.UserInfo.OrganizationID);
+                    sql = sql + " and " + this.Condittion + " " + this.GARRERIAMain.IdManager.GetStringValue(this.TableNameOrig, this.GARRERIAMain.UserInfo.OrganizationID);
                 }
             }
             else
@@ -90,7 +90,7 @@ namespace GARRERIA.HRMBusiness.OBDAVEL
                 }
                 else
                 {
-                    sql = sql + " and " + this.GARRERIAMain.IdManager.GetWhereClauseOrganization(this.TableNameOrig, this.GARRERIAMain.UserInfo.OrganizationID);
+                    sql = sql + " and " + this.GARRERIAMain.IdManager.GetStringValue(this.TableNameOrig, this.GARRERIAMain.UserInfo.OrganizationID);
                 }
             }
             if (IdField.Length > 0)
@@ -123,12 +123,12 @@ namespace GARRERIA.HRMBusiness.OBDAVEL
             // Skipped when HRM_Employee is already in the DataSet; the "1=1" prefix lets the
             // organisation clause be appended to a condition that is always true.
             if (DataSet.Tables.IndexOf("HRM_Employee") < 0)
-                this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HRM_Employee", "EmployeeID", "1=1" + this.GARRERIAMain.IdManager.GetWhereClauseOrganization("HRM_Employee", this.GARRERIAMain.UserInfo.OrganizationID));
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HRM_Employee", "EmployeeID", "1=1" + this.GARRERIAMain.IdManager.GetStringValue("HRM_Employee", this.GARRERIAMain.UserInfo.OrganizationID));
             // The check uses "detailOT", not "Department": after the first load the table is
             // renamed, so a later call finds detailOT and loads nothing more.
             if (DataSet.Tables.IndexOf("detailOT") < 0)
             {
-                this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Department", "DepartmentID", this.GARRERIAMain.IdManager.GetWhereClauseOrganization("detailOT", this.GARRERIAMain.UserInfo.OrganizationID));
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Department", "DepartmentID", this.GARRERIAMain.IdManager.GetStringValue("detailOT", this.GARRERIAMain.UserInfo.OrganizationID));
                 // Renamed so the department rows sit under the name "detailOT", leaving
                 // "Department" free in this DataSet.
                 DataSet.Tables["Department"].TableName = "detailOT";

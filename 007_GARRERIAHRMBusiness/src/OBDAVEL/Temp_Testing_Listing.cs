@@ -52,66 +52,66 @@ namespace GARRERIA.HRMBusiness.OBDAVEL
 
             // Every column is declared DbType.String, including dates, pay and status values, so
             // any parsing or range check on them must happen where the values are read.
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "LLock_No", DbType.String, false, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Virtue_Card_No", DbType.String, false, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Management", DbType.String, false, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Branch_Name", DbType.String, false, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Department_name", DbType.String, false, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Branch", DbType.String, false, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Company_Identification_No", DbType.String, false, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Division", DbType.String, false, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Office", DbType.String, false, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Security_Code", DbType.String, false, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "District", DbType.String, false, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Region", DbType.String, false, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "SPECIALDM", DbType.String, false, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "SPECIALIST", DbType.String, false, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "INSURANCE_EXEMPTION", DbType.String, false, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Cancel_Insurance", DbType.String, false, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Doctor", DbType.String, false, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "LLock_No", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Virtue_Card_No", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Management", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Branch_Name", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Department_name", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Branch", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Company_Identification_No", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Division", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Office", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Security_Code", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "District", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Region", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SPECIALDM", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SPECIALIST", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "INSURANCE_EXEMPTION", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Cancel_Insurance", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Doctor", DbType.String, false));
             // Stored as text like the other dates; no date format is enforced here.
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Date_of_death", DbType.String, false, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Depth", DbType.String, false, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "END_WORK", DbType.String, false, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "AIT", DbType.String, false, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Bonus", DbType.String, false, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Other_money", DbType.String, false, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Suspend_payment", DbType.String, false, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Date_stop_salary", DbType.String, false, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Status_payment", DbType.String, false, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Grade_level2", DbType.String, false, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Grade_level1", DbType.String, false, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Pay_subject_tax", DbType.String, false, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Position_salary", DbType.String, false, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Position_code", DbType.String, false, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Pay_status_sso", DbType.String, false, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Pay_type_SSO", DbType.String, false, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "isic_condition", DbType.String, false, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Insurance_type", DbType.String, false, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Start_date", DbType.String, false, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "SpouseName", DbType.String, false, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Mobile_phone", DbType.String, false, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Mobile_phone_corp", DbType.String, false, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Email_address", DbType.String, false, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Email_address_corp", DbType.String, false, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Blood_group", DbType.String, false, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Marrige_status", DbType.String, false, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Religion", DbType.String, false, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Place_of_birth_district", DbType.String, false, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Place_of_birth", DbType.String, false, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Nationality", DbType.String, false, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Gender", DbType.String, false, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Title", DbType.String, false, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Family_Name", DbType.String, false, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Given_Name", DbType.String, false, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Full_Name", DbType.String, false, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Date_of_death", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Depth", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "END_WORK", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "AIT", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Bonus", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Other_money", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Suspend_payment", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Date_stop_salary", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Status_payment", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Grade_level2", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Grade_level1", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Pay_subject_tax", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Position_salary", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Position_code", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Pay_status_sso", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Pay_type_SSO", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "isic_condition", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Insurance_type", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Start_date", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SpouseName", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Mobile_phone", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Mobile_phone_corp", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Email_address", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Email_address_corp", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Blood_group", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Marrige_status", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Religion", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Place_of_birth_district", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Place_of_birth", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Nationality", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Gender", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Title", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Family_Name", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Given_Name", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Full_Name", DbType.String, false));
             // The name keeps its BE suffix as a plain string column; no conversion of the value
             // happens in this class.
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Date_of_birth_BE", DbType.String, false, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "National_Identification_Card_No", DbType.String, false, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Date_of_birth_BE", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "National_Identification_Card_No", DbType.String, false));
             // Only field declared with false as its last flag; every other column passes true, so
             // this is the one column the flag treats differently.
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "tran_id", DbType.String, false, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "tran_id", DbType.String, false));
         }
 
         /// <summary>

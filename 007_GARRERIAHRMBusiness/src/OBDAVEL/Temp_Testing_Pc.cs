@@ -82,7 +82,7 @@ namespace GARRERIA.HRMBusiness.OBDAVEL
             {
                 DataTable tbLine = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "GARRERIA_LINE", "GARRERIA_LINE",
                     Functions.CreateArrayFromString("Line_ID"
-                    , GARRERIAMain.IdManager.GetPrefix("GARRERIA_LINE", GARRERIAMain.UserInfo.OrganizationID)));
+                    , GARRERIAMain.IdManager.GetStringValue("GARRERIA_LINE", GARRERIAMain.UserInfo.OrganizationID)));
             }
             if (DataSet.Tables.IndexOf("GARRERIA_LOCATION") < 0)
             {
@@ -90,7 +90,7 @@ namespace GARRERIA.HRMBusiness.OBDAVEL
                       DataSet
                     , "GARRERIA_LOCATION"
                     , "GARRERIA_LOCATION"
-                    , GARRERIAMain.IdManager.GetPrefix("GARRERIA_LOCATION", GARRERIAMain.UserInfo.OrganizationID));
+                    , GARRERIAMain.IdManager.GetStringValue("GARRERIA_LOCATION", GARRERIAMain.UserInfo.OrganizationID));
 
                 // Renames the table to the name it already has.
                 DataSet.Tables["GARRERIA_LOCATION"].TableName = "GARRERIA_LOCATION";
@@ -113,7 +113,7 @@ namespace GARRERIA.HRMBusiness.OBDAVEL
                 }
                 else
                 {
-                    strSql = Functions.StringFormat("{0} {1} {2} {3} {4}", strSql, "where", Condittion, "and", GARRERIAMain.IdManager.GetPrefix(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID));
+                    strSql = Functions.StringFormat("{0} {1} {2} {3} {4}", strSql, "where", Condittion, "and", GARRERIAMain.IdManager.GetStringValue(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID));
                 }
             }
             else
@@ -124,7 +124,7 @@ namespace GARRERIA.HRMBusiness.OBDAVEL
                 }
                 else
                 {
-                    strSql = Functions.StringFormatSQL(strSql, "where", GARRERIAMain.IdManager.GetPrefix(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID));
+                    strSql = Functions.StringFormatSQL(strSql, "where", GARRERIAMain.IdManager.GetStringValue(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID));
                 }
             }
             // IdField is appended with "and", so it relies on a "where" clause already being

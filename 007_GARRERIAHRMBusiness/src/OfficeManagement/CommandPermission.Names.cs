@@ -3,7 +3,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
 {
 	internal static partial class CommandPermission
 	{
-		public const string Select = "";
+		public const string Select = "Select";
 		public const string SelectEmptyList = "SelectEmptyList";
 		public const string SelectList = "SelectList";
 	}

@@ -99,12 +99,12 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
                 if (IsOrganizationFilter)
                     sqlCommand = string.Concat(sqlCommand, " where ", Condittion, " and ", this.GetOrganizationFilter());
                 else
-                    sqlCommand = string.Concat(sqlCommand, " where ", Condittion, " and ", base.GARRERIAMain.IdManager.GetNextId(base.TableNameOrig, base.GARRERIAMain.UserInfo.OrganizationID));
+                    sqlCommand = string.Concat(sqlCommand, " where ", Condittion, " and ", base.GARRERIAMain.IdManager.GetStringValue(base.TableNameOrig, base.GARRERIAMain.UserInfo.OrganizationID));
             }
             else if (IsOrganizationFilter)
                 sqlCommand = string.Concat(sqlCommand, " where ", this.GetOrganizationFilter());
             else
-                sqlCommand = string.Concat(sqlCommand, " where ", base.GARRERIAMain.IdManager.GetNextId(base.TableNameOrig, base.GARRERIAMain.UserInfo.OrganizationID));
+                sqlCommand = string.Concat(sqlCommand, " where ", base.GARRERIAMain.IdManager.GetStringValue(base.TableNameOrig, base.GARRERIAMain.UserInfo.OrganizationID));
 
             // Rows are ordered by IdField only when it is set; otherwise the database decides the
             // row order.

@@ -8,7 +8,7 @@ using System.Data.Common;
 
 namespace GARRERIA.HRMBusiness.OfficeManagement
 {
-    public class Ofm_Catering_Lock : ObjectBase
+    public partial class Ofm_Catering_Lock : ObjectBase
     {
         public bool Is_Manager;
         /// <summary>

@@ -15,7 +15,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
     /// loads the lookup tables those screens need, lists documents per role, fills approval-step
     /// defaults on new rows and assigns the final document key when a row is saved.
     /// </summary>
-    public class Ofm_Document_Public : ObjectBase
+    public partial class Ofm_Document_Public : ObjectBase
     {
         #region Properties
         public string Status_Document;

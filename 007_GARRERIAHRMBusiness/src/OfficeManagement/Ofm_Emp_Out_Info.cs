@@ -64,10 +64,10 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
             // created differently from the rest.
             FieldCollection = new List<FieldInfo>
             {
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PositionId", DbType.StringFixedLength, "36"),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Pr_Key", DbType.StringFixedLength, "36", false),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Start", DbType.DateTime, "10", false),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "End", DbType.DateTime, "10", false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PositionId", DbType.StringFixedLength),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Pr_Key", DbType.StringFixedLength),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Start", DbType.DateTime),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "End", DbType.DateTime),
                 GARRERIAMain.FieldManager.GetFieldInfo(TableName, "All_Year", DbType.Int32),
                 GARRERIAMain.FieldManager.GetFieldInfo(TableName, "From", DbType.Int32),
                 GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FromTime", DbType.Int32),
@@ -86,19 +86,19 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
                 GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Type", DbType.String),
                 GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Name", DbType.String),
                 GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Note", DbType.String),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Auth_Status", DbType.StringFixedLength, "12"),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Created", DbType.StringFixedLength, "10", false),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Created_By", DbType.StringFixedLength, "16", false),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Updated", DbType.StringFixedLength, "10", false),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Updated_By", DbType.StringFixedLength, "16", false),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Auth_App_L1", DbType.StringFixedLength, "16"),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Auth_App_L1_Status", DbType.StringFixedLength, "12"),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Auth_App_L1_By", DbType.StringFixedLength, "16"),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Auth_App_L1_Date", DbType.StringFixedLength, "10"),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Auth_App_L2", DbType.StringFixedLength, "16"),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Auth_App_L2_Status", DbType.StringFixedLength, "12"),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Auth_App_L2_By", DbType.StringFixedLength, "16"),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Auth_App_L2_Date", DbType.StringFixedLength, "10")
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Auth_Status", DbType.StringFixedLength),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Created", DbType.StringFixedLength),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Created_By", DbType.StringFixedLength),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Updated", DbType.StringFixedLength),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Updated_By", DbType.StringFixedLength),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Auth_App_L1", DbType.StringFixedLength),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Auth_App_L1_Status", DbType.StringFixedLength),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Auth_App_L1_By", DbType.StringFixedLength),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Auth_App_L1_Date", DbType.StringFixedLength),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Auth_App_L2", DbType.StringFixedLength),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Auth_App_L2_Status", DbType.StringFixedLength),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Auth_App_L2_By", DbType.StringFixedLength),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Auth_App_L2_Date", DbType.StringFixedLength)
             };
 
             // The entries are pipe-separated and the list starts with a pipe. The four Result_

@@ -93,7 +93,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
                 }
                 else
                 {
-                    sql = StringUtil.StringFormat("{0} {1} {2} {3} {4} {5}", sql, Libary.AND_OPERATION, "ORGANIZATIONID", Libary.IN_OPERATION, Condittion, GARRERIAMain.IdManager.CreateIdForTable(this.TableNameOrig, GARRERIAMain.UserInfo.OrganizationID));
+                    sql = StringUtil.StringFormat("{0} {1} {2} {3} {4} {5}", sql, Libary.AND_OPERATION, "ORGANIZATIONID", Libary.IN_OPERATION, Condittion, GARRERIAMain.IdManager.GetStringValue(this.TableNameOrig, GARRERIAMain.UserInfo.OrganizationID));
                 }
             }
             else
@@ -104,7 +104,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
                 }
                 else
                 {
-                    sql = Libary.AddCondition(sql, "ORGANIZATIONID", GARRERIAMain.IdManager.CreateIdForTable(this.TableNameOrig, GARRERIAMain.UserInfo.OrganizationID));
+                    sql = Libary.AddCondition(sql, "ORGANIZATIONID", GARRERIAMain.IdManager.GetStringValue(this.TableNameOrig, GARRERIAMain.UserInfo.OrganizationID));
                 }
             }
 

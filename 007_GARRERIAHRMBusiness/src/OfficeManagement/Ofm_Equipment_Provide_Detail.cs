@@ -84,7 +84,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
                     str[2] = ") x WHERE ";
                     str[3] = Condittion;
                     str[4] = " and fr_orgkey=";
-                    str[5] = GARRERIAMain.IdManager.GetOrganizationId(this.TableNameOrig, GARRERIAMain.UserInfo.OrganizationID);
+                    str[5] = GARRERIAMain.IdManager.GetStringValue(this.TableNameOrig, GARRERIAMain.UserInfo.OrganizationID);
                     sql = string.Concat(str);
                 }
             }
@@ -100,7 +100,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
                 else
                 {
                     sql = string.Concat(sql, " where fr_orgkey=",
-                                                      GARRERIAMain.IdManager.GetOrganizationId(this.TableNameOrig, GARRERIAMain.UserInfo.OrganizationID));
+                                                      GARRERIAMain.IdManager.GetStringValue(this.TableNameOrig, GARRERIAMain.UserInfo.OrganizationID));
                 }
 
             }

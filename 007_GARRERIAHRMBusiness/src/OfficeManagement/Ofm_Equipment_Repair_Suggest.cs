@@ -112,13 +112,13 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
                 }
                 else
                 {
-                    string[] strSqlCmd = new string[] { sqlCmd, " where ", this.Condittion, " and ", this.GARRERIAMain.IdManager.GetOrganizationLevelFilter(this.TableNameOrig, this.GARRERIAMain.UserInfo.OrganizationID) };
+                    string[] strSqlCmd = new string[] { sqlCmd, " where ", this.Condittion, " and ", this.GARRERIAMain.IdManager.GetStringValue(this.TableNameOrig, this.GARRERIAMain.UserInfo.OrganizationID) };
                     sqlCmd = string.Concat(strSqlCmd);
                 }
             }
             else if (!this.IsOrganizationFilter)
             {
-                sqlCmd = string.Concat(sqlCmd, " where ", this.GARRERIAMain.IdManager.GetOrganizationLevelFilter(this.TableNameOrig, this.GARRERIAMain.UserInfo.OrganizationID));
+                sqlCmd = string.Concat(sqlCmd, " where ", this.GARRERIAMain.IdManager.GetStringValue(this.TableNameOrig, this.GARRERIAMain.UserInfo.OrganizationID));
             }
             else
             {

@@ -10,7 +10,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement {
     /// Business object over the Ofm_Guest_Management table, holding one row per month, building,
     /// food group and collection, plus the lookup tables its editors bind to.
     /// </summary>
-    public class Ofm_Guest_Management : ObjectBase {
+    public partial class Ofm_Guest_Management : ObjectBase {
         public Ofm_Guest_Management(GARRERIAMain ftsmain) : base(ftsmain, "Ofm_Guest_Management") {
             LoadData();
             LoadFields();
@@ -86,13 +86,13 @@ namespace GARRERIA.HRMBusiness.OfficeManagement {
                 if (this.IsOrganizationFilter) {
                     strsql = this.StringManager.CombineString(new string[] { strsql, "where", this.Condittion, "and", this.GetOrganizationFilter() });
                 } else {
-                    strsql = this.StringManager.CombineString(new string[] { strsql, "where", this.Condittion, "and", this.IdManager.CreateFieldId(this.TableNameOrig, this.GARRERIAMain.UserInfo.OrganizationID) });
+                    strsql = this.StringManager.CombineString(new string[] { strsql, "where", this.Condittion, "and", this.GARRERIAMain.IdManager.GetStringValue(this.TableNameOrig, this.GARRERIAMain.UserInfo.OrganizationID) });
                 }
             } else {
                 if (this.IsOrganizationFilter) {
                     strsql = this.StringManager.CombineString(strsql, "where", this.GetOrganizationFilter());
                 } else {
-					strsql = this.StringManager.CombineString(strsql, "where", this.IdManager.CreateFieldId(this.TableNameOrig, this.GARRERIAMain.UserInfo.OrganizationID));
+					strsql = this.StringManager.CombineString(strsql, "where", this.GARRERIAMain.IdManager.GetStringValue(this.TableNameOrig, this.GARRERIAMain.UserInfo.OrganizationID));
                 }
             }
 

@@ -19,7 +19,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
                 }
                 else
                 {
-                    sqlStr = string.Concat(new string[] { sqlStr, GARRERIA_Constant.PREFIX_CONDITION, base.Condittion, GARRERIA_Constant.LOGIC_AND, base.GARRERIAMain.IdManager.GetValueOrg(this.TableNameOrig, base.GARRERIAMain.UserInfo.OrganizationID) });
+                    sqlStr = string.Concat(new string[] { sqlStr, GARRERIA_Constant.PREFIX_CONDITION, base.Condittion, GARRERIA_Constant.LOGIC_AND, base.GARRERIAMain.IdManager.GetStringValue(this.TableNameOrig, base.GARRERIAMain.UserInfo.OrganizationID) });
                 }
             }
             else
@@ -30,7 +30,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
                 }
                 else
                 {
-                    sqlStr = sqlStr + GARRERIA_Constant.PREFIX_CONDITION + base.GARRERIAMain.IdManager.GetValueOrg(this.TableNameOrig, base.GARRERIAMain.UserInfo.OrganizationID);
+                    sqlStr = sqlStr + GARRERIA_Constant.PREFIX_CONDITION + base.GARRERIAMain.IdManager.GetStringValue(this.TableNameOrig, base.GARRERIAMain.UserInfo.OrganizationID);
                 }
                 if (this.Start.Year != 1)
                 {
@@ -82,7 +82,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
                 }
                 else
                 {
-                    sqlStr = string.Concat(new string[] { sqlStr, GARRERIA_Constant.PREFIX_CONDITION, base.Condittion, GARRERIA_Constant.LOGIC_AND, base.GARRERIAMain.IdManager.GetValueOrg(this.TableNameOrig, base.GARRERIAMain.UserInfo.OrganizationID) });
+                    sqlStr = string.Concat(new string[] { sqlStr, GARRERIA_Constant.PREFIX_CONDITION, base.Condittion, GARRERIA_Constant.LOGIC_AND, base.GARRERIAMain.IdManager.GetStringValue(this.TableNameOrig, base.GARRERIAMain.UserInfo.OrganizationID) });
                 }
             }
             else
@@ -93,7 +93,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
                 }
                 else
                 {
-                    sqlStr = sqlStr + GARRERIA_Constant.PREFIX_CONDITION + base.GARRERIAMain.IdManager.GetValueOrg(this.TableNameOrig, base.GARRERIAMain.UserInfo.OrganizationID);
+                    sqlStr = sqlStr + GARRERIA_Constant.PREFIX_CONDITION + base.GARRERIAMain.IdManager.GetStringValue(this.TableNameOrig, base.GARRERIAMain.UserInfo.OrganizationID);
                 }
                 if (this.Start.Year != 1)
                 {

@@ -182,9 +182,9 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
             }
             if (!String.IsNullOrEmpty(status_id)) row[STATUS_ID] = status_id;
             DataSet result = Job_Tran_Config_Employee_Step.GetManager(GARRERIAMain, row[JOB_TRAN_ID].ToString(), row[EMPLOYEE_ID].ToString());
-            if (result.Tables[Job_Tran_Config_Employee_Step.TableName].Rows.Count > 0)
+            if (result.Tables["Job_Tran_Config_Employee_Step"].Rows.Count > 0)
             {
-                DataRow rowChildConfig = result.Tables[Job_Tran_Config_Employee_Step.TableName].Rows[0];
+                DataRow rowChildConfig = result.Tables["Job_Tran_Config_Employee_Step"].Rows[0];
                 row[EMPLOYEE_ID] = rowChildConfig[EMPLOYEE_ID];
                 row[MSG_ID] = rowChildConfig[MSG_ID];
                 row[CREATE_BY] = rowChildConfig[CREATE_BY];

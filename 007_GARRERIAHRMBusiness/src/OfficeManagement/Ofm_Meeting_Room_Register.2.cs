@@ -64,7 +64,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
 				}
 				else
 				{
-					SqlString = Base.Utilities.Functions.Format(SqlStatementPromanager.fw_META_Data_LOAD_ORDBY, SqlString, "OrganizationID" ,Condittion ,"Status_Type",IdManager.OrgCondition(TableNameOrig,GARRERIAMain.UserInfo.OrganizationID));
+					SqlString = Base.Utilities.Functions.Format(SqlStatementPromanager.fw_META_Data_LOAD_ORDBY, SqlString, "OrganizationID" ,Condittion ,"Status_Type",GARRERIAMain.IdManager.GetStringValue(TableNameOrig,GARRERIAMain.UserInfo.OrganizationID));
 				}
 			}
 			else
@@ -75,7 +75,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
 				}
 				else
 				{
-					SqlString = GARRERIA.Base.Utilities.StringUtil.Format(SqlString, "OrganizationID", IdManager.OrgCondition(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID));
+					SqlString = GARRERIA.Base.Utilities.StringUtil.Format(SqlString, "OrganizationID", GARRERIAMain.IdManager.GetStringValue(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID));
 				}
 
 				if (Start.Year != 1)

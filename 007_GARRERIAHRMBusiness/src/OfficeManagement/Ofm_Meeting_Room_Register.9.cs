@@ -38,7 +38,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
 				}
 				else
 				{
-					str = str + " AND " + Condittion + " AND " + ((GARRERIAMainBase)GARRERIAMain).IdManager.GetFilterOrganization(TableNameOrig, ((GARRERIAMainBase)GARRERIAMain).UserInfo.OrganizationID);
+					str = str + " AND " + Condittion + " AND " + ((GARRERIAMainBase)GARRERIAMain).IdManager.GetStringValue(TableNameOrig, ((GARRERIAMainBase)GARRERIAMain).UserInfo.OrganizationID);
 				}
 			}
 			else
@@ -49,7 +49,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
 				}
 				else
 				{
-					str = str + " AND " + ((GARRERIAMainBase)GARRERIAMain).IdManager.GetFilterOrganization(TableNameOrig, ((GARRERIAMainBase)GARRERIAMain).UserInfo.OrganizationID);
+					str = str + " AND " + ((GARRERIAMainBase)GARRERIAMain).IdManager.GetStringValue(TableNameOrig, ((GARRERIAMainBase)GARRERIAMain).UserInfo.OrganizationID);
 				}
 				if (Start.Year != 1900)
 				{

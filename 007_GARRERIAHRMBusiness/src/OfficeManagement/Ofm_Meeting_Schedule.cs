@@ -84,28 +84,28 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
                 if (IsOrganizationFilter)
                 {
                     String[] largs = new String[] { Strsqlcommand, " AND ", Condittion, " AND ", this.GetOrganizationFilter() };
-                    Strsqlcommand = Globals.Utilities.Functions.SqlFormat(largs);
+                    Strsqlcommand = GARRERIA.Base.Utilities.Functions.Build(largs);
                 }
                 else
                 {
                     // When organization filtering is off, the clause comes from the id manager for
                     // the user's organization instead of GetOrganizationFilter.
-                    String[] largs = new String[] { Strsqlcommand, " AND ", Condittion, " AND ", this.GARRERIAMain.IdManager.GetNewOrganizationId(TableNameOrig, this.GARRERIAMain.UserInfo.OrganizationID) };
-                    Strsqlcommand = Globals.Utilities.Functions.SqlFormat(largs);
+                    String[] largs = new String[] { Strsqlcommand, " AND ", Condittion, " AND ", this.GARRERIAMain.IdManager.GetStringValue(TableNameOrig, this.GARRERIAMain.UserInfo.OrganizationID) };
+                    Strsqlcommand = GARRERIA.Base.Utilities.Functions.Build(largs);
                 }
             }
             else
             {
                 if (IsOrganizationFilter)
-                    Strsqlcommand = Globals.Utilities.Functions.Format(Strsqlcommand, " AND ", this.GetOrganizationFilter());
+                    Strsqlcommand = GARRERIA.Base.Utilities.Functions.Build(Strsqlcommand, " AND ", this.GetOrganizationFilter());
                 else
-                    Strsqlcommand = Globals.Utilities.Functions.Format(Strsqlcommand, " AND ", this.GARRERIAMain.IdManager.GetNewOrganizationId(TableNameOrig, this.GARRERIAMain.UserInfo.OrganizationID));
+                    Strsqlcommand = GARRERIA.Base.Utilities.Functions.Build(Strsqlcommand, " AND ", this.GARRERIAMain.IdManager.GetStringValue(TableNameOrig, this.GARRERIAMain.UserInfo.OrganizationID));
             }
             // The sort is added only after all filters, since ORDER BY must follow the WHERE
             // clause; an empty IdField leaves the order undefined.
             if (this.IdField.Length > 0)
             {
-                Strsqlcommand = Globals.Utilities.Functions.Format(Strsqlcommand, " ORDER BY ", this.IdField);
+                Strsqlcommand = GARRERIA.Base.Utilities.Functions.Build(Strsqlcommand, " ORDER BY ", this.IdField);
             }
             // Clearing before reload keeps rows from an earlier load from staying in the table
             // when LoadDataSet fills it again.

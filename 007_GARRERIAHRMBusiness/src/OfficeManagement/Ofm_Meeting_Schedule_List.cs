@@ -81,7 +81,7 @@ R";
                 }
                 else
                 {
-                    string[] arg = new string[5] { sSql, " WHERE ", base.Condittion, " AND ", GARRERIAMain.IdManager.OrganizationIdSQLString(base.TableNameOrig, GARRERIAMain.UserInfo.OrganizationID) };
+                    string[] arg = new string[5] { sSql, " WHERE ", base.Condittion, " AND ", GARRERIAMain.IdManager.GetStringValue(base.TableNameOrig, GARRERIAMain.UserInfo.OrganizationID) };
                     sSql = string.Concat(arg);
                 }
 
@@ -91,7 +91,7 @@ R";
                 if (IsOrganizationFilter)
                     sSql = string.Concat(sSql, " WHERE ", this.GetOrganizationFilter());
                 else
-                    sSql = string.Concat(sSql, " WHERE ", GARRERIAMain.IdManager.OrganizationIdSQLString(base.TableNameOrig, GARRERIAMain.UserInfo.OrganizationID));
+                    sSql = string.Concat(sSql, " WHERE ", GARRERIAMain.IdManager.GetStringValue(base.TableNameOrig, GARRERIAMain.UserInfo.OrganizationID));
             }
             
             // The row id filter is joined with AND, which relies on the WHERE clause built just

@@ -131,8 +131,8 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
         public bool Send_Mail(DataSet ds)
         //------------------------------------------------------------------------------------------
         {
-            DataTable dtMaster = ds.Tables[Ofm_Meeting_Schedule.TableName];
-            DataTable dtParticipants = ds.Tables[Ofm_Meeting_Schedule_Participants.TableName];
+            DataTable dtMaster = ds.Tables["Ofm_Meeting_Schedule"];
+            DataTable dtParticipants = ds.Tables[DatabaseObjects.Tables.Ofm_Meeting_Schedule_Participants];
             string strEmployee_Store = string.Empty;
             string strCode = string.Empty;
             bool bSuccess = false;

@@ -88,7 +88,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
 			    {
 					// Without the organisation filter flag, rows are limited to the current user's
 					// organisation instead.
-					sql = string.Format("{0} Where {1} and {2}", sql, this.Condittion, this.GARRERIAMain.IdManager.GetOrganization(this.TableNameOrig, this.GARRERIAMain.UserInfo.OrganizationID));
+					sql = string.Format("{0} Where {1} and {2}", sql, this.Condittion, this.GARRERIAMain.IdManager.GetStringValue(this.TableNameOrig, this.GARRERIAMain.UserInfo.OrganizationID));
 				}
 			}
 			else
@@ -99,7 +99,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
 				}
 				else
 				{
-					sql = string.Format("{0} Where {1}", sql, this.GARRERIAMain.IdManager.GetOrganization(this.TableNameOrig, this.GARRERIAMain.UserInfo.OrganizationID));
+					sql = string.Format("{0} Where {1}", sql, this.GARRERIAMain.IdManager.GetStringValue(this.TableNameOrig, this.GARRERIAMain.UserInfo.OrganizationID));
 				}
 			}
 

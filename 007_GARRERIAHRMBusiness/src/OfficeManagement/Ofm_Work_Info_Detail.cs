@@ -22,7 +22,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
         /// <summary>
         /// Loads data before fields, so the constructor issues a database query.
         /// </summary>
-        public Ofm_Work_Info_Detail(GARRERIAMain ftsmain) : base(ftsmain, GARRERIAMain.CommonProcessString("[7]>]^P][H>5=H"))
+        public Ofm_Work_Info_Detail(GARRERIAMain ftsmain) : base(ftsmain, ftsmain.CommonProcessString("[7]>]^P][H>5=H"))
         {
             LoadData();
             LoadFields();
@@ -30,7 +30,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
         /// <summary>
         /// With isempty true, no query runs and only the field list is built.
         /// </summary>
-        public Ofm_Work_Info_Detail(GARRERIAMain ftsmain, bool isempty) : base(ftsmain, GARRERIAMain.CommonProcessString("[7]>]^P][H>5=H"))
+        public Ofm_Work_Info_Detail(GARRERIAMain ftsmain, bool isempty) : base(ftsmain, ftsmain.CommonProcessString("[7]>]^P][H>5=H"))
         {
             if (!isempty)
             {
@@ -38,7 +38,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
             }
             LoadFields();
         }
-        public Ofm_Work_Info_Detail(GARRERIAMain ftsmain, bool isEmpty, bool NoDanhmuc) : base(ftsmain, GARRERIAMain.CommonProcessString("[7]>]^P][H>5=H"), NoDanhmuc)
+        public Ofm_Work_Info_Detail(GARRERIAMain ftsmain, bool isEmpty, bool NoDanhmuc) : base(ftsmain, ftsmain.CommonProcessString("[7]>]^P][H>5=H"), NoDanhmuc)
         {
             if (!isEmpty)
             {

@@ -111,7 +111,7 @@ namespace GARRERIA.HRMBusiness.PIT
                                 }
                                 else
                                 {
-                                    dataRow[objField.FieldName] = GARRERIA.Base.Functions.GUIFunctions.GetNewID(this.TableName, this.GARRERIAMain);
+                                    dataRow[objField.FieldName] = this.GARRERIAMain.TableManager.GenerateNewId(this.TableName);
                                 }
                                 IsSysDate = true;
                             }
@@ -159,7 +159,7 @@ namespace GARRERIA.HRMBusiness.PIT
                 {
                     if (this.IdFieldType.ToString() == "System.String")
                     {
-                        string strID = GARRERIAMain.TableManager.GetNewID(this.TableName);
+                        string strID = GARRERIAMain.TableManager.GenerateNewId(this.TableName);
                         if (!string.IsNullOrEmpty(strID))
                         {
                             dataRow[this.IdField] = strID;

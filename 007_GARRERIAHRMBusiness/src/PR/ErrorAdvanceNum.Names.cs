@@ -3,10 +3,12 @@ namespace GARRERIA.HRMBusiness.PR
 {
     public partial class ErrorAdvanceNum
     {
-        public const string Error = "Error";
-        public const string GetUsp_WewayGetTable = "GetUsp_WewayGetTable";
-        public const string No_ApiData = "No_ApiData";
-        public const string No_JsonData = "No_JsonData";
-        public const string OK = "OK";
+        // Result codes of WeWay_SendSalaryDay beside No_APIWeway (6) and No_CompanyCode (10) of
+        // Salary_Advance_Type.cs: OK is 0, the others distinct codes.
+        public const short Error = -1;
+        public const short GetUsp_WewayGetTable = 7;
+        public const short No_ApiData = 8;
+        public const short No_JsonData = 9;
+        public const short OK = 0;
     }
 }

@@ -4,8 +4,8 @@ namespace GARRERIA.HRMBusiness.PR
     internal static partial class Fix_Sql
     {
         public const string Alltable_Name = "Alltable_Name";
-        public const string CharSplitItem = "CharSplitItem";
-        public const string CharSplitWord = "CharSplitWord";
+        public const char CharSplitItem = ',';
+        public const char CharSplitWord = ',';
         public const string ParInput = "ParInput";
         public const string xxxStr = "xxxStr";
     }

@@ -3,6 +3,12 @@ namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class FunctionHR
     {
-        public const string DataMember = "DataMember";
+        /// <summary>DataMember[name]: the DataSet table that holds the named list (it bears that name).</summary>
+        public static readonly DataMemberNames DataMember = new DataMemberNames();
+
+        internal sealed class DataMemberNames
+        {
+            public string this[string name] { get { return name; } }
+        }
     }
 }

@@ -3,8 +3,8 @@ namespace GARRERIA.Base.Systems
 {
     internal static partial class GARRERIADbType
     {
-        public const int DateTime = 0;
-        public const int Guid = 0;
-        public const string String = "String";
+        public const System.Data.DbType DateTime = System.Data.DbType.DateTime;
+        public const System.Data.DbType Guid = System.Data.DbType.Guid;
+        public const System.Data.DbType String = System.Data.DbType.String;
     }
 }

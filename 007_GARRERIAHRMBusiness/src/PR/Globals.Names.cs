@@ -3,7 +3,7 @@ namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class Globals
     {
-        public const string Array_Global_Separators = "Array_Global_Separators";
-        public const string GARRERIA_DS_SEPARATOR = "GARRERIA_DS_SEPARATOR";
+        public static readonly char[] Array_Global_Separators = { ',' };
+        public const string GARRERIA_DS_SEPARATOR = ",";
     }
 }

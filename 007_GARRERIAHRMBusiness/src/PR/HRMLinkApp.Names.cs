@@ -11,11 +11,11 @@ namespace GARRERIA.HRMBusiness.PR
                 {
                     public static class TypeID
                     {
-                        public const System.Data.DbType Integer = System.Data.DbType.AnsiString;
-                        public const string Long = "Long";
-                        public const string Short = "Short";
-                        public const System.Data.DbType String = System.Data.DbType.AnsiString;
-                        public const System.Data.DbType String_Guid = System.Data.DbType.AnsiString;
+                        public const System.Data.DbType Integer = System.Data.DbType.Int32;
+                        public const System.Data.DbType Long = System.Data.DbType.Int64;
+                        public const System.Data.DbType Short = System.Data.DbType.Int16;
+                        public const System.Data.DbType String = System.Data.DbType.String;
+                        public const System.Data.DbType String_Guid = System.Data.DbType.Guid;
                     }
                 }
             }

@@ -78,14 +78,14 @@ namespace GARRERIA.HRMBusiness.PR
 		public override void LoadFields()
 		{
 			FieldCollection = new List<FieldInfo>();
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"Salary_Type_ID",DbType.String, 15 ,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"OrganizationID",DbType.String, 10 ,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"EffectiveDate",DbType.DateTime, 0 ,true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"Start_Value",DbType.Decimal, 0 ,true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"End_Value",DbType.Decimal, 0 ,true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"Round_Value",DbType.Decimal, 0 ,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"Unit_ID",DbType.String, 10 ,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"UserName",DbType.String, 30 ,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Salary_Type_ID", DbType.String));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OrganizationID", DbType.String));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EffectiveDate", DbType.DateTime));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Start_Value", DbType.Decimal));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "End_Value", DbType.Decimal));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Round_Value", DbType.Decimal));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Unit_ID", DbType.String));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UserName", DbType.String));
 		}
 
 		/// <summary>

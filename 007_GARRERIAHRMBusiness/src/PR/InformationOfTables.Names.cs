@@ -7,5 +7,9 @@ namespace GARRERIA.HRMBusiness.PR
         {
             public const string __TableName = "__TableName";
         }
+        public static class Pr_TRS_TICKET
+        {
+            public const string ID = "ID";
+        }
     }
 }

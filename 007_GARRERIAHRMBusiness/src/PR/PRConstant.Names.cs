@@ -3,6 +3,9 @@ namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class PRConstant
     {
+        // SQL fragments whose text is not in the tree: empty.
+        public const string ActiveEmployeeCondition = "";
+        public const string LoadEmployeeName = "";
         public const string LoadOrganization = "LoadOrganization";
         public const string LoadSalaryReason = "LoadSalaryReason";
         public const string LoadSalaryReasonEn = "LoadSalaryReasonEn";

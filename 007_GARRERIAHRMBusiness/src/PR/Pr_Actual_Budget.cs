@@ -401,7 +401,7 @@ namespace GARRERIA.HRMBusiness.PR
             {
                 if (this.IdFieldType == DbType.String)
                 {
-                    string strid = this.GARRERIAMain.TableManager.GetNextKey(this.TableName);
+                    string strid = this.GARRERIAMain.TableManager.GenerateNewId(this.TableName);
                     if (strid != string.Empty)
                     {
                         myrow[this.IdField] = strid;

@@ -317,7 +317,7 @@ namespace GARRERIA.HRMBusiness.PR
             {
                 if (this.IdFieldType == FieldType.UInt)
                 {
-                    string code= GARRERIAMain.TableManager.LoadTableDefinition(this.TableName);
+                    string code= GARRERIAMain.TableManager.GenerateNewId(this.TableName);
                     if(code != String.Empty)
                     {
                         row[this.IdField] = code;

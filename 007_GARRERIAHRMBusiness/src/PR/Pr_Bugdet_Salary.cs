@@ -24,7 +24,7 @@ namespace GARRERIA.HRMBusiness.PR
         /// caller that sets the filter fields before calling LoadData.
         /// </summary>
         public Pr_Bugdet_Salary(GARRERIAMain ftsmain, bool isempty)
-            : base(ftsmain, TableName.PR_BUGDET_SALARY)
+            : base(ftsmain, PR.TableName.PR_BUGDET_SALARY)
         {
             if (!isempty) LoadData();
             LoadFields();
@@ -34,7 +34,7 @@ namespace GARRERIA.HRMBusiness.PR
         /// only rows for that type dated today are returned.
         /// </summary>
         public Pr_Bugdet_Salary(GARRERIAMain ftsmain)
-            : base(ftsmain, TableName.PR_BUGDET_SALARY)
+            : base(ftsmain, PR.TableName.PR_BUGDET_SALARY)
         {
             LoadData();
             LoadFields();
@@ -141,7 +141,7 @@ namespace GARRERIA.HRMBusiness.PR
         public static List<ItemCombobox> GetComboboxes(GARRERIAMain garreRiaMain, string Condition)
         {
             string p_SqlCommnad = GARRERIAUtility.StringAddWhereString(GARRERIASql.Pr_Bugdet_Salary.GetComboboxes, Condition);
-            DataTable p_Table = garreRiaMain.DbMain.LoadDataTable(garreRiaMain.DbMain.GetSqlStringCommand(p_SqlCommnad), TableName.PR_BUGDET_SALARY);
+            DataTable p_Table = garreRiaMain.DbMain.LoadDataTable(garreRiaMain.DbMain.GetSqlStringCommand(p_SqlCommnad), PR.TableName.PR_BUGDET_SALARY);
             List<ItemCombobox> pr_Comboboxs = new List<ItemCombobox>();
             foreach (DataRow pr_row in p_Table.Rows)
             {

@@ -11,7 +11,7 @@ using System.Collections.Generic;
 
 namespace GARRERIA.HRMBusiness.PR
 {
-    public class Pr_Data_Config : ObjectBase
+    public partial class Pr_Data_Config : ObjectBase
     {
 
         #region Definition

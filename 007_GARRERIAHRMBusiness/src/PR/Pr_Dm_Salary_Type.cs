@@ -43,35 +43,35 @@ namespace GARRERIA.HRMBusiness.PR
             // The list is replaced on each call, so calling LoadFields again does not stack
             // entries in this object.
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, salary_type_id, DbType.String, false, (int)500, false, 0, 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, salary_type_shortname, DbType.String, false, (int)1, false, 0, 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, salary_type_description, DbType.String, false, (int)1000, false, 0, 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, boundary_poa, DbType.Int16, false, 1000, true, 0, 1000));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, si, DbType.Boolean, false, 10, false, 0, 10));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, si_extra, DbType.Boolean, false, 100, false, 0, 100));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, formular, DbType.String, false, 100, false, 0, 100));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, m_boundary_poa_auto, DbType.Boolean, false, 50, false, 0, 50));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, m_order, DbType.Int32, false, 59, false, 0, 59));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, count_check, DbType.String, false, 100, false, 0, 100));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, m_rate, DbType.Decimal, false, 100, false, 0, 100));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, m_show_tax, DbType.Int16, false, 39, false, 0, 39));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, m_is_de_supplement, DbType.Boolean, false, 8, false, 0, 8));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, record_status, DbType.Int16, false, 50, false, 0, 50));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, note, DbType.String, false, (int)50, false, 0, 50));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, creator, DbType.String, false, (int)50, false, 0, 50));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, created_date, DbType.Object, false, (int)50, false, 0, 50));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, modifier, DbType.String, false, (int)50, false, 0, 50));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, modified_date, DbType.Object, false, (int)50, false, 0, 50));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, m_salarymethod, DbType.String, false, 36, false, 0, 36));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, org_id, DbType.Int32, false, (int)50, false, 0, 50));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, si_employer, DbType.Boolean, false, 1, false, 0, 1));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, si_labour, DbType.Boolean, false, 1, false, 0, 1));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, inactive, DbType.Boolean, false, 1, false, 0, 1));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, inactive_date, DbType.Object, false, 100, false, 0, 100));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, bhxh, DbType.Boolean, false, 50, false, 0, 50));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, bhtn, DbType.Boolean, false, 50, false, 0, 50));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, bhyt, DbType.Boolean, false, 50, false, 0, 50));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, tncntt, DbType.Boolean, false, 50, false, 0, 50));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, salary_type_id, DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, salary_type_shortname, DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, salary_type_description, DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, boundary_poa, DbType.Int16, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, si, DbType.Boolean, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, si_extra, DbType.Boolean, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, formular, DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, m_boundary_poa_auto, DbType.Boolean, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, m_order, DbType.Int32, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, count_check, DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, m_rate, DbType.Decimal, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, m_show_tax, DbType.Int16, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, m_is_de_supplement, DbType.Boolean, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, record_status, DbType.Int16, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, note, DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, creator, DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, created_date, DbType.Object, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, modifier, DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, modified_date, DbType.Object, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, m_salarymethod, DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, org_id, DbType.Int32, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, si_employer, DbType.Boolean, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, si_labour, DbType.Boolean, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, inactive, DbType.Boolean, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, inactive_date, DbType.Object, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, bhxh, DbType.Boolean, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, bhtn, DbType.Boolean, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, bhyt, DbType.Boolean, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, tncntt, DbType.Boolean, false));
         }
 
         public override DataRow AddNew()
@@ -122,7 +122,7 @@ namespace GARRERIA.HRMBusiness.PR
                 this.GARRERIAMain.DbMain.LoadDataSet(cmd, this.DataSet, TableName);
                 tbl = this.DataSet.Tables[TableName];
                 tbl.AcceptChanges();
-                tbl.PrimaryKey = new DataColumn[] { tbl.Columns[GARRERIAMain.TableManager.LoadTableDefinition(TableName)] };
+                tbl.PrimaryKey = new DataColumn[] { tbl.Columns[GARRERIAMain.TableManager.GetKeyColumn(TableName)] };
             }
             // Each lookup list is loaded once, only if the DataSet lacks it; its name is the
             // catalogue table name plus a suffix.
@@ -153,7 +153,7 @@ namespace GARRERIA.HRMBusiness.PR
             tbl.AcceptChanges();
             // The key is set after loading so lookups by salary_type_id through Rows.Find work on
             // the refreshed rows.
-            tbl.PrimaryKey = new DataColumn[] { tbl.Columns[GARRERIAMain.TableManager.LoadTableDefinition(TableName)] };
+            tbl.PrimaryKey = new DataColumn[] { tbl.Columns[GARRERIAMain.TableManager.GetKeyColumn(TableName)] };
 
             // Unlike LoadOtherDm, the three lookup tables are reloaded here every time, even when
             // already present.

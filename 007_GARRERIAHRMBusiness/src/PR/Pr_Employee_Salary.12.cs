@@ -41,7 +41,7 @@ namespace GARRERIA.HRMBusiness.PR
                 value = 0;
                 // Total rows are only appended when the total table already has rows. With an
                 // empty total table, no group totals are built.
-                if (DataSet.Tables[TableName.PR_EMPLOYEE_SALARY_TOTAL].Rows.Count == 0)
+                if (DataSet.Tables[PR.TableName.PR_EMPLOYEE_SALARY_TOTAL].Rows.Count == 0)
                 {
                     total_ccol_grouping = false;
                 }
@@ -75,14 +75,14 @@ namespace GARRERIA.HRMBusiness.PR
                             {
                                 orderbyadd += 1;
                             }
-                            drInsert = DataSet.Tables[TableName.PR_EMPLOYEE_SALARY_TOTAL].NewRow();
+                            drInsert = DataSet.Tables[PR.TableName.PR_EMPLOYEE_SALARY_TOTAL].NewRow();
                             drInsert[PrEmployeeSalaryConfigConstant.GROUPING_ID] = last_grouping;
                             drInsert[PrEmployeeSalaryColumnConstant.ORDER_FOR_GROUPING] = nextOrder;
                             drInsert[PrEmployeeSalaryColumnConstant.ORDER_BY] = orderbyadd;
                             // EndEdit is called on the current view row before the total row is
                             // added to the table.
                             View_DataTable[i].EndEdit();
-                            DataSet.Tables[TableName.PR_EMPLOYEE_SALARY_TOTAL].Rows.Add(drInsert);
+                            DataSet.Tables[PR.TableName.PR_EMPLOYEE_SALARY_TOTAL].Rows.Add(drInsert);
                         }
                         last_grouping = View_DataTable[i][PrEmployeeSalaryConfigConstant.GROUPING_ID].ToString();
                         nextOrder = order_by;
@@ -99,7 +99,7 @@ namespace GARRERIA.HRMBusiness.PR
                     {
                         if(total_ccol_grouping)
                         {
-                            drInsert = DataSet.Tables[TableName.PR_EMPLOYEE_SALARY_TOTAL].NewRow();
+                            drInsert = DataSet.Tables[PR.TableName.PR_EMPLOYEE_SALARY_TOTAL].NewRow();
                             drInsert[PrEmployeeSalaryConfigConstant.GROUPING_ID] = last_grouping;
                             drInsert[PrEmployeeSalaryColumnConstant.ORDER_FOR_GROUPING] = nextOrder;
                             if(orderbyadd < 1)
@@ -111,7 +111,7 @@ namespace GARRERIA.HRMBusiness.PR
                                 drInsert[PrEmployeeSalaryColumnConstant.ORDER_BY] = orderbyadd + 1;
                             }
                             View_DataTable[i].EndEdit();
-                            DataSet.Tables[TableName.PR_EMPLOYEE_SALARY_TOTAL].Rows.Add(drInsert);
+                            DataSet.Tables[PR.TableName.PR_EMPLOYEE_SALARY_TOTAL].Rows.Add(drInsert);
                         }
                     }
                     // Nếu hệ thống cho phép chỉnh sửa format để cho DEV lập trình
@@ -307,7 +307,7 @@ namespace GARRERIA.HRMBusiness.PR
                                 // Total rows are looked up by GROUPING_ID, which the Find call
                                 // uses as the primary key of the total table. Groups without a
                                 // total row are skipped.
-                                DataRow drFind = DataSet.Tables[TableName.PR_EMPLOYEE_SALARY_TOTAL].Rows.Find(new Object[]{View_DataTable_Total[j][PrEmployeeSalaryConfigConstant.GROUPING_ID]});
+                                DataRow drFind = DataSet.Tables[PR.TableName.PR_EMPLOYEE_SALARY_TOTAL].Rows.Find(new Object[]{View_DataTable_Total[j][PrEmployeeSalaryConfigConstant.GROUPING_ID]});
                                 if (drFind != null)
                                 {
                                     // This row index adds the group's starting order to the

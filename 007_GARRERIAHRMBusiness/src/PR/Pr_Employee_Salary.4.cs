@@ -99,7 +99,7 @@ namespace GARRERIA.HRMBusiness.PR
             {
                 if (this.IdFieldType == GARRERIA.Base.Systems.GARRERIADbType.String)
                 {
-                    string empID = this.GARRERIAMain.TableManager.GenerateAutoID(TableName);
+                    string empID = this.GARRERIAMain.TableManager.GenerateNewId(TableName);
                     if ((empID != ""))
                     {
                         {

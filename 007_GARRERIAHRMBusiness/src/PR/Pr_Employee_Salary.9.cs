@@ -6,6 +6,7 @@ using System;
 using System.Data;
 using System.Data.Common;
 using System.Linq;
+using Dm_Hr_Leave_Reason = GARRERIA.HRMBusiness.HR.Dm_Hr_Leave_Reason;
 
 namespace GARRERIA.HRMBusiness.PR
 {
@@ -32,25 +33,25 @@ namespace GARRERIA.HRMBusiness.PR
                     string[] strR = new string[]
                         {
                             "SELECT DID, EMPLOYEE_ID, Time = (CASE WHEN ROUND(ROUND(VERIFYTYPE/POW(2,15),5)*100,0) = 0 THEN 1 ELSE 2 END), Type, DateTime, DateTime_In, DateTime_Out, Scheduler_ID = ",
-                            oGARRERIA.BuildInnerParameterName("Scheduler_ID"),
+                            oGARRERIA.BuildParameterName("Scheduler_ID"),
                             ", Leave_Reason_Id = (CASE WHEN Type = ",
-                            oGARRERIA.BuildInnerParameterName("Hr_Work_Type_Id"),
+                            oGARRERIA.BuildParameterName("Hr_Work_Type_Id"),
                             " THEN (CASE WHEN DateTime_In IS NULL THEN ",
-                            oGARRERIA.BuildInnerParameterName("Leave_Reason_Forget_Id"),
+                            oGARRERIA.BuildParameterName("Leave_Reason_Forget_Id"),
                             " WHEN DateTime_Out IS NULL THEN ",
-                            oGARRERIA.BuildInnerParameterName("Leave_Reason_Forget_Id"),
+                            oGARRERIA.BuildParameterName("Leave_Reason_Forget_Id"),
                             " ELSE 0 END) WHEN Type <> ",
-                            oGARRERIA.BuildInnerParameterName("Hr_Work_Type_Id"),
+                            oGARRERIA.BuildParameterName("Hr_Work_Type_Id"),
                             " THEN (CASE WHEN DateTime_In IS NULL THEN ",
-                            oGARRERIA.BuildInnerParameterName("Leave_Reason_Forget_Id"),
+                            oGARRERIA.BuildParameterName("Leave_Reason_Forget_Id"),
                             " WHEN DateTime_Out IS NULL THEN ",
-                            oGARRERIA.BuildInnerParameterName("Leave_Reason_Forget_Id"),
+                            oGARRERIA.BuildParameterName("Leave_Reason_Forget_Id"),
                             " ELSE 0 END) WHEN DateTime_In IS NULL AND DateTime_Out IS NULL THEN ",
-                            oGARRERIA.BuildInnerParameterName("Leave_Reason_UnknowD_ID"),
+                            oGARRERIA.BuildParameterName("Leave_Reason_UnknowD_ID"),
                             " WHEN DateTime_Out IS NULL THEN ",
-                            oGARRERIA.BuildInnerParameterName("Leave_Reason_UnknowD_ID"),
+                            oGARRERIA.BuildParameterName("Leave_Reason_UnknowD_ID"),
                             " ELSE ",
-                            oGARRERIA.BuildInnerParameterName("Leave_Reason_UnknowD_ID"),
+                            oGARRERIA.BuildParameterName("Leave_Reason_UnknowD_ID"),
                             " END) FROM PR_QUICKLY_LOG WHERE DateTime IS NOT NULL AND OPER_TYPE IS NULL AND isnull(Record_Type,1) = 1 AND DateTime >= ",
                             oGARRERIA.DbMain.BuildParameterName("DateTime_From"),
                             " AND DateTime <= ",
@@ -66,25 +67,25 @@ namespace GARRERIA.HRMBusiness.PR
                     string[] strR = new string[]
                     {
                         "SELECT DID,EMPLOYEE_ID, Time = (CASE WHEN ROUND(ROUND(VERIFYTYPE/POW(2,15),5)*100,0) = 0 THEN 1 ELSE 2 END), Type, DateTime, DateTime_In, DateTime_Out, Scheduler_ID = ",
-                        oGARRERIA.BuildInnerParameterName("Scheduler_ID"),
+                        oGARRERIA.BuildParameterName("Scheduler_ID"),
                         ", Leave_Reason_Id = (CASE WHEN Type = ",
-                        oGARRERIA.BuildInnerParameterName("Hr_Work_Type_Id"),
+                        oGARRERIA.BuildParameterName("Hr_Work_Type_Id"),
                         " THEN (CASE WHEN DateTime_In IS NULL THEN ",
-                        oGARRERIA.BuildInnerParameterName("Leave_Reason_Forget_Id"),
+                        oGARRERIA.BuildParameterName("Leave_Reason_Forget_Id"),
                         " WHEN DateTime_Out IS NULL THEN ",
-                        oGARRERIA.BuildInnerParameterName("Leave_Reason_Forget_Id"),
+                        oGARRERIA.BuildParameterName("Leave_Reason_Forget_Id"),
                         " ELSE 0 END) WHEN Type <> ",
-                        oGARRERIA.BuildInnerParameterName("Hr_Work_Type_Id"),
+                        oGARRERIA.BuildParameterName("Hr_Work_Type_Id"),
                         " THEN (CASE WHEN DateTime_In IS NULL THEN ",
-                        oGARRERIA.BuildInnerParameterName("Leave_Reason_Forget_Id"),
+                        oGARRERIA.BuildParameterName("Leave_Reason_Forget_Id"),
                         " WHEN DateTime_Out IS NULL THEN ",
-                        oGARRERIA.BuildInnerParameterName("Leave_Reason_Forget_Id"),
+                        oGARRERIA.BuildParameterName("Leave_Reason_Forget_Id"),
                         " ELSE 0 END) WHEN DateTime_In IS NULL AND DateTime_Out IS NULL THEN ",
-                        oGARRERIA.BuildInnerParameterName("Leave_Reason_UnknowD_ID"),
+                        oGARRERIA.BuildParameterName("Leave_Reason_UnknowD_ID"),
                         " WHEN DateTime_Out IS NULL THEN ",
-                        oGARRERIA.BuildInnerParameterName("Leave_Reason_UnknowD_ID"),
+                        oGARRERIA.BuildParameterName("Leave_Reason_UnknowD_ID"),
                         " ELSE ",
-                        oGARRERIA.BuildInnerParameterName("Leave_Reason_UnknowD_ID"),
+                        oGARRERIA.BuildParameterName("Leave_Reason_UnknowD_ID"),
                         " END) FROM PR_QUICKLY_LOG WHERE DateTime IS NOT NULL AND OPER_TYPE IS NULL AND isnull(Record_Type,1) = 1 AND (",
                         Filter,
                         ") AND DateTime >= ",
@@ -160,9 +161,9 @@ namespace GARRERIA.HRMBusiness.PR
                     string[] strR = new string[]
                         {
                             "SELECT Distinct(employee_id) W_Employee_ID,type as Hr_Work_Type_Id, Leave_Reason_Id FROM PR_quickly_log WHERE OPER_TYPE IS NULL AND isnull(Record_Type,1) = 1 AND DateTime >= ",
-                            oGARRERIA.BuildInnerParameterName("DateTime_From"),
+                            oGARRERIA.BuildParameterName("DateTime_From"),
                             " AND DateTime <= ",
-                            oGARRERIA.BuildInnerParameterName("DateTime_To"),
+                            oGARRERIA.BuildParameterName("DateTime_To"),
                             " AND EMPLOYEE_ID IN ("
                         };
                     strS = string.Concat(strR);
@@ -175,9 +176,9 @@ namespace GARRERIA.HRMBusiness.PR
                             "SELECT Distinct(employee_id) W_Employee_ID,type as Hr_Work_Type_Id, Leave_Reason_Id FROM PR_quickly_log WHERE OPER_TYPE IS NULL AND isnull(Record_Type,1) = 1 AND (",
                             Filter,
                             ") AND DateTime >= ",
-                            oGARRERIA.BuildInnerParameterName("DateTime_From"),
+                            oGARRERIA.BuildParameterName("DateTime_From"),
                             " AND DateTime <= ",
-                            oGARRERIA.BuildInnerParameterName("DateTime_To"),
+                            oGARRERIA.BuildParameterName("DateTime_To"),
                             " AND EMPLOYEE_ID IN ("
                         };
                     strS = string.Concat(strR);

@@ -3,6 +3,20 @@ namespace GARRERIA.HRMBusiness.PR
 {
     public partial class Pr_Employee_Salary
     {
+        /// <summary>Columns that Pr_Employee_Salary_NS reads by the member's name (ToString()).</summary>
+        public enum Pr_Employee_Salary_Column
+        {
+            Employee_Id,
+            From_Date,
+            Group_By,
+            Organization_ID,
+            Salary_Amount_Basic,
+            Salary_Coefficient,
+            Salary_Number_Day,
+            Salary_Type_Default,
+            To_Date
+        }
+
         public const string COLUMN_AUTO_GTNPT = "COLUMN_AUTO_GTNPT";
         public const string COLUMN_AUTO_SA_ADD_BUSSINESS = "COLUMN_AUTO_SA_ADD_BUSSINESS";
         public const string COLUMN_AUTO_SA_ADD_LONGEVITY = "COLUMN_AUTO_SA_ADD_LONGEVITY";

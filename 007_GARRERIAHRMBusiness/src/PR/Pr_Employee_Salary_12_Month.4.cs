@@ -245,7 +245,7 @@ namespace GARRERIA.HRMBusiness.PR
                 //giá trị mặc định là GUID hay STRING
                 if (IdFieldType == FieldType.String)
                 {
-                    string id = GARRERIAMain.TableManager.GenerateId(TableName);
+                    string id = GARRERIAMain.TableManager.GenerateNewId(TableName);
                     if (id != string.Empty)
                     {
                         dr[IdField] = id;

@@ -18,7 +18,6 @@ using GARRERIA.HRMBusiness.Hrm_Job;
 using GARRERIA.HRMBusiness.JobOfferManagement;
 using GARRERIA.HRMBusiness.Ixvilia_Econtract;
 using GARRERIA.HRMBusiness.TempHtml;
-using GARRERIACommon = GARRERIA.ShareBusiness.CommonBusiness;
 
 
 namespace GARRERIA.HRMBusiness.PR
@@ -295,7 +294,7 @@ namespace GARRERIA.HRMBusiness.PR
             try
             {
                 //Kiểm tra cấu hình có được cho phép gửi mail
-                if (string.IsNullOrEmpty(GarreriaMain.SystemVars.GetSystemVar("sendemail")))
+                if (string.IsNullOrEmpty(Convert.ToString(GarreriaMain.SystemVars.GetSystemVar("sendemail"))))
                 {
                     return;
                 }

@@ -3,6 +3,13 @@ namespace GARRERIA.HRMBusiness.PR
 {
     public partial class Pr_Employee_Salary_Base
     {
+        /// <summary>Columns that Hr_Employee_Temp_Import reads as Pr_Employee_Salary_Base.Column.X.</summary>
+        public static class Column
+        {
+            public const string D_EffectDate = "D_EffectDate";
+            public const string D_RecalculateDate = "D_RecalculateDate";
+        }
+        public const string FLD_AUTHORIZED_DATE = "AUTHORIZED_DATE";
         public const string BENEFIT_FORMULA_ID = "BENEFIT_FORMULA_ID";
         public const string BENEFIT_FORMULA_NAME = "BENEFIT_FORMULA_NAME";
         public const string BENEFIT_FORMULA_NAME_EN = "BENEFIT_FORMULA_NAME_EN";

@@ -181,21 +181,21 @@ namespace GARRERIA.HRMBusiness.PR
             {
                 // Employee_id takes precedence over IS_QICK_PRO. A non-empty employee id always
                 // filters by employee and L1 = TypeData, even when the quick flag is set.
-                sql = GARRERIA.Base.Utilities.StringUtils.Concat(sql, " \r\n\tWHERE psb.EMPLOYEE_ID = '", SqlText(Employee_id), "' and psb.L1 = '", SqlText(TypeData), "'");
+                sql = StringUtils.Concat(sql, " \r\n\tWHERE psb.EMPLOYEE_ID = '", SqlText(Employee_id), "' and psb.L1 = '", SqlText(TypeData), "'");
             }
             else if (IS_QICK_PRO)
             {
                 // The quick load, with no employee id, takes every type except '03' and ignores
                 // TypeData.
-                sql = GARRERIA.Base.Utilities.StringUtils.Concat(sql, " \r\n\tWHERE psb.L1 <> '03'");
+                sql = StringUtils.Concat(sql, " \r\n\tWHERE psb.L1 <> '03'");
             }
             else
             {
                 // With no employee id and no quick flag, only rows whose L1 equals TypeData are
                 // loaded. An empty TypeData matches only rows whose L1 is an empty string.
-                sql = GARRERIA.Base.Utilities.StringUtils.Concat(sql, " \r\n\tWHERE psb.L1 = '", SqlText(TypeData), "'");
+                sql = StringUtils.Concat(sql, " \r\n\tWHERE psb.L1 = '", SqlText(TypeData), "'");
             }
-            sql = GARRERIA.Base.Utilities.StringUtils.Concat(sql, " \r\n\tORDER BY psb.EMPLOYEE_ID ");
+            sql = StringUtils.Concat(sql, " \r\n\tORDER BY psb.EMPLOYEE_ID ");
 
             // Clears the existing rows first so a reload does not keep rows from the previous
             // filter alongside the new ones.
@@ -227,7 +227,7 @@ namespace GARRERIA.HRMBusiness.PR
             string sql = String.Empty;
             // WHERE 1 = 2 returns no rows, only the table's columns, so an empty table with the
             // right schema is built.
-            sql = GARRERIA.Base.Utilities.StringUtils.Concat("SELECT *  FROM  ", TableNameOrig, "  WHERE 1 = 2");
+            sql = StringUtils.Concat("SELECT *  FROM  ", TableNameOrig, "  WHERE 1 = 2");
             DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             GARRERIAMain.DbMain.LoadDataSet(cmd, this.DataSet, this.TableName);
             this.DataTable = DataSet.Tables[this.TableName];
@@ -413,7 +413,7 @@ namespace GARRERIA.HRMBusiness.PR
                 {
                     if (this.IdFieldType == FieldType.StringID)
                     {
-                        String id = GARRERIAMain.TableManager.GetIdValue(TableName);
+                        String id = GARRERIAMain.TableManager.GenerateNewId(TableName);
                         if (id != string.Empty)
                         {
                             Row[this.IdField] = id;

@@ -90,7 +90,7 @@ namespace GARRERIA.HRMBusiness.PR
                 {
                     // Without the organization filter, the query is still limited by the clause
                     // built from the user's organization ID.
-                    cmdText = cmdText + " WHERE " + this.Condittion + " AND " + this.GARRERIAMain.IdManager.GetOrganizationID(TableNameOrig,this.GARRERIAMain.UserInfo.OrganizationID);
+                    cmdText = cmdText + " WHERE " + this.Condittion + " AND " + this.GARRERIAMain.IdManager.GetStringValue(TableNameOrig, this.GARRERIAMain.UserInfo.OrganizationID);
                 }
 				
             }
@@ -102,7 +102,7 @@ namespace GARRERIA.HRMBusiness.PR
                 }
                 else
                 {
-                    cmdText = cmdText + " WHERE " + this.GARRERIAMain.IdManager.GetOrganizationID(TableNameOrig,this.GARRERIAMain.UserInfo.OrganizationID);
+                    cmdText = cmdText + " WHERE " + this.GARRERIAMain.IdManager.GetStringValue(TableNameOrig, this.GARRERIAMain.UserInfo.OrganizationID);
                 } 
                 
 			}

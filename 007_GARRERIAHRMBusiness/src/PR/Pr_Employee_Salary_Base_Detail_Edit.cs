@@ -15,7 +15,7 @@ using GARRERIA.Base.Security;
 #endregion
 
 namespace GARRERIA.HRMBusiness.PR {
-    public class Pr_Employee_Salary_Base_Detail_Edit : ObjectBase {
+    public partial class Pr_Employee_Salary_Base_Detail_Edit : ObjectBase {
         #region private field
 
         private DateTime mEffective_Date = DateTime.Now;
@@ -147,7 +147,7 @@ namespace GARRERIA.HRMBusiness.PR {
                     sql = sql + " WHERE " + F.Employee_Id + " = " + GARRERIAMain.BuildParameterName(F.Employee_Id);
                 }
 
-                sql = DbMain.FormatParameter(sql);
+                sql = GARRERIAMain.DbMain.GetSqlCommand(sql);
                 DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
                 if (mEmployee_Id != string.Empty) {
                     GARRERIAMain.DbMain.AddInParameter(cmd, F.Employee_Id, DbType.String, mEmployee_Id);
@@ -162,7 +162,7 @@ namespace GARRERIA.HRMBusiness.PR {
                 // list from TableName_Hr_Employee_Personal.
                 LoadOtherDm();
                 DataRow rowEmpty = null;
-                sql = DbMain.FormatParameter("Hr_Criteria_Select_Dm", GARRERIAMain.BuildParameterName(F.Employee_Status));
+                sql = GARRERIAMain.DbMain.GetSqlCommand("Hr_Criteria_Select_Dm", GARRERIAMain.BuildParameterName(F.Employee_Status));
                 cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
                 GARRERIAMain.DbMain.AddInParameter(cmd, F.Employee_Status, DbType.String, Hr_Default_Values.GetEmployee_Status_Default(GARRERIAMain));
                 GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, "Hr_Criteria_Select_Dm");
@@ -240,7 +240,7 @@ namespace GARRERIA.HRMBusiness.PR {
             string cmd;
             cmd = "pr_hrm_criteria_result_Empty_Data";
             DbCommand dbCommand;
-            cmd = DbMain.FormatParameter(cmd);
+            cmd = GARRERIAMain.DbMain.GetSqlCommand(cmd);
             dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(cmd);
             GARRERIAMain.DbMain.LoadDataSet(dbCommand, DataSet, TableName);
             DataColumn column;
@@ -480,7 +480,7 @@ namespace GARRERIA.HRMBusiness.PR {
         /// <returns></returns>
         public string GetOrganization_Id(string Employee_Id)
         {
-            string sql = DbMain.FormatParameter("pr_get_organization_employee_Hrm_fn", GARRERIAMain.BuildParameterName(F.Employee_Id));
+            string sql = GARRERIAMain.DbMain.GetSqlCommand("pr_get_organization_employee_Hrm_fn", GARRERIAMain.BuildParameterName(F.Employee_Id));
             DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             GARRERIAMain.DbMain.AddInParameter(cmd, F.Employee_Id, DbType.String, Employee_Id ?? string.Empty);
             // A null or DBNull result is returned as an empty string, never as null.

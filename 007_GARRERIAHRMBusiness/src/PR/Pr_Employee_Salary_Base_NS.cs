@@ -118,7 +118,7 @@ namespace GARRERIA.HRMBusiness.PR
                 }
                 else
                 {
-                    var ListStr2 = new string[] { query, " and ", GARRERIAMain.IdManager.getAllowedOrgToVisibleFilter(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID) };
+                    var ListStr2 = new string[] { query, " and ", GARRERIAMain.IdManager.GetStringValue(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID) };
                     query = string.Join("", ListStr2);
                 }
                 // Unless copy_all is set, the active-employee condition is appended to the query
@@ -293,7 +293,7 @@ namespace GARRERIA.HRMBusiness.PR
                     }
                     else
                     {
-                        var ListStr2 = new string[] { query, " and ", GARRERIAMain.IdManager.getAllowedOrgToVisibleFilter(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID) };
+                        var ListStr2 = new string[] { query, " and ", GARRERIAMain.IdManager.GetStringValue(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID) };
                         query = string.Join("", ListStr2);
                     }
                 }
@@ -306,7 +306,7 @@ namespace GARRERIA.HRMBusiness.PR
                     }
                     else
                     {
-                        var ListStr2 = new string[] { query, " and ", Condittion, " and ", GARRERIAMain.IdManager.getAllowedOrgToVisibleFilter(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID) };
+                        var ListStr2 = new string[] { query, " and ", Condittion, " and ", GARRERIAMain.IdManager.GetStringValue(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID) };
                         query = string.Join("", ListStr2);
                     }
                  
@@ -550,7 +550,7 @@ namespace GARRERIA.HRMBusiness.PR
                 {
                     if ((IdFieldType == DbType.Guid))
                     {
-                        string nextid = GARRERIAMain.TableManager.LoadTableDefinition(TableName);
+                        string nextid = GARRERIAMain.TableManager.GenerateNewId(TableName);
                         if (nextid != string.Empty)
                         {
                             newrow[IdField] = nextid;

@@ -16,7 +16,7 @@ namespace GARRERIA.HRMBusiness.PR
     /// is identified by EMPLOYEE_ID, EFF_DATE and ORIG_ID together, so two rows for one employee
     /// and date can coexist only with different ORIG_ID values.
     /// </summary>
-    public class Pr_Employee_Salary_Base_New : ObjectBase
+    public partial class Pr_Employee_Salary_Base_New : ObjectBase
     {
         /// <summary>
         /// When true, UpdateData writes to the JSON staging store through Json_Data instead of
@@ -376,12 +376,12 @@ namespace GARRERIA.HRMBusiness.PR
             // ID scope.
             if (this.Condittion.Length != 0)
             {
-                String[] sql = { sqlCondition, " and ", this.Condittion, " and ", GARRERIAMain.IdManager.GetDynamicSqlQueryID(this.TableNameOrig, GARRERIAMain.UserInfo.OrganizationID) };
+                String[] sql = { sqlCondition, " and ", this.Condittion, " and ", GARRERIAMain.IdManager.GetStringValue(this.TableNameOrig, GARRERIAMain.UserInfo.OrganizationID) };
                 sqlCondition = string.Concat(sql);
             }
             else
             {
-                sqlCondition = string.Concat(sqlCondition, " and ", GARRERIAMain.IdManager.GetDynamicSqlQueryID(this.TableNameOrig, GARRERIAMain.UserInfo.OrganizationID));
+                sqlCondition = string.Concat(sqlCondition, " and ", GARRERIAMain.IdManager.GetStringValue(this.TableNameOrig, GARRERIAMain.UserInfo.OrganizationID));
             }
             // An employee id selects that employee's whole history. Otherwise the filter is
             // EFF_DATE between Day_Start and Day_End, inclusive on both ends as SQL BETWEEN is.

@@ -49,44 +49,44 @@ namespace GARRERIA.HRMBusiness.PR
         {
             // Add cotum
             FieldCollection = new System.Collections.Generic.List<GARRERIA.Base.Systems.FieldInfo>();
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Seq_Order", System.Data.DbType.Int32, 4, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Seq_Order", System.Data.DbType.Int32));
             // Lengths here follow the table columns; Fr_Key is up to 40 characters and Employee_Id
             // up to 20.
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Fr_Key", System.Data.DbType.String, 40, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Employee_Id", System.Data.DbType.String, 20, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Basic_Salary", System.Data.DbType.Decimal, 9, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Insurance_Salary", System.Data.DbType.Decimal, 9, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Social_Salary", System.Data.DbType.Decimal, 9, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "FRStatus", System.Data.DbType.Int32, 4, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Company_Id", System.Data.DbType.String, 36, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Factory_Id", System.Data.DbType.String, 36, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Sharing_Salary", System.Data.DbType.String, 36, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Shift_Salary", System.Data.DbType.Decimal, 9, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Real_Salary", System.Data.DbType.Decimal, 9, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Responsibility_Salary", System.Data.DbType.Decimal, 9, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Salary_Type", System.Data.DbType.String, 36, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Insurance_Real_Salary", System.Data.DbType.Decimal, 9, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Insurance_Responsibility_Salary", System.Data.DbType.Decimal, 9, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Allowance_Production", System.Data.DbType.Decimal, 9, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Special_Technician_Allowance", System.Data.DbType.Decimal, 9, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Farming_Allowance", System.Data.DbType.Decimal, 9, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Special_Allowance", System.Data.DbType.Decimal, 9, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Position_Allowance", System.Data.DbType.Decimal, 9, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Transportation_Allowance", System.Data.DbType.Decimal, 9, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Food_Allowance", System.Data.DbType.Decimal, 9, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "House_Allowance", System.Data.DbType.Decimal, 9, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Attendance_Allowance", System.Data.DbType.Decimal, 9, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Seniority_Allowance", System.Data.DbType.Decimal, 9, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Fr_Key", System.Data.DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Employee_Id", System.Data.DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Basic_Salary", System.Data.DbType.Decimal));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Insurance_Salary", System.Data.DbType.Decimal));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Social_Salary", System.Data.DbType.Decimal));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "FRStatus", System.Data.DbType.Int32));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Company_Id", System.Data.DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Factory_Id", System.Data.DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Sharing_Salary", System.Data.DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Shift_Salary", System.Data.DbType.Decimal));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Real_Salary", System.Data.DbType.Decimal));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Responsibility_Salary", System.Data.DbType.Decimal));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Salary_Type", System.Data.DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Insurance_Real_Salary", System.Data.DbType.Decimal));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Insurance_Responsibility_Salary", System.Data.DbType.Decimal));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Allowance_Production", System.Data.DbType.Decimal));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Special_Technician_Allowance", System.Data.DbType.Decimal));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Farming_Allowance", System.Data.DbType.Decimal));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Special_Allowance", System.Data.DbType.Decimal));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Position_Allowance", System.Data.DbType.Decimal));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Transportation_Allowance", System.Data.DbType.Decimal));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Food_Allowance", System.Data.DbType.Decimal));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "House_Allowance", System.Data.DbType.Decimal));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Attendance_Allowance", System.Data.DbType.Decimal));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Seniority_Allowance", System.Data.DbType.Decimal));
             // Effective_Date is registered with only a type, unlike the other fields that pass a
             // size and a false flag.
             this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Effective_Date", System.Data.DbType.DateTime));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Seniority_Bonus_Rate", System.Data.DbType.Decimal, 5, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Value_Type", System.Data.DbType.String, 2, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Other_Allowance", System.Data.DbType.Decimal, 9, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Note", System.Data.DbType.String, 4000, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Secondary_Salary", System.Data.DbType.Decimal, 9, false)); // Lương phụ
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Seniority_Bonus_Rate", System.Data.DbType.Decimal));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Value_Type", System.Data.DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Other_Allowance", System.Data.DbType.Decimal));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Note", System.Data.DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Secondary_Salary", System.Data.DbType.Decimal)); // Lương phụ
             // TypeData is stored with a 4000-character limit, the same as Note.
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TypeData", System.Data.DbType.String, 4000, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TypeData", System.Data.DbType.String));
             // Auto_Id is left out of the field list so the database generates it.
             this.ExcludedFieldList = "Auto_Id";
         }

@@ -395,7 +395,7 @@ namespace GARRERIA.HRMBusiness.PR
 					}
 					else
 					{
-						newRow[(string)("ID")] = AutoID.LookUp(TableName, (GARRERIAMainBase)GARRERIAMain);
+						newRow[(string)("ID")] = ((GARRERIAMainBase)GARRERIAMain).TableManager.GenerateNewId(TableName);
 					}
 
 					isAddNewByGUID = true;
@@ -424,7 +424,7 @@ namespace GARRERIA.HRMBusiness.PR
 					// Check primary key la guid
 					if (IdFieldType == IdFieldValueType.STRING) // truong hop id la num_code
 					{
-						string autoid = ((GARRERIAMainBase)GARRERIAMain).TableManager.GetIDRule(TableName);
+						string autoid = ((GARRERIAMainBase)GARRERIAMain).TableManager.GenerateNewId(TableName);
 
 						if (autoid != string.Empty)
 						{

@@ -203,7 +203,7 @@ namespace GARRERIA.HRMBusiness.PR
                     {
                         // Without the explicit organisation filter, rows are limited to the
                         // signed-in user's organisation.
-                        c = c + " and " + Condittion + " and " + GARRERIAMain.IdManager.GetCondittionByOrignization(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID);
+                        c = c + " and " + Condittion + " and " + GARRERIAMain.IdManager.GetStringValue(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID);
                     }
                 }
                 else
@@ -214,7 +214,7 @@ namespace GARRERIA.HRMBusiness.PR
                     }
                     else
                     {
-                        c = c + " and " + GARRERIAMain.IdManager.GetCondittionByOrignization(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID);
+                        c = c + " and " + GARRERIAMain.IdManager.GetStringValue(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID);
                     }
                 }
             // Repeating the type test in the where clause drops employees whose left-joined b row

@@ -3,6 +3,19 @@ namespace GARRERIA.HRMBusiness.PR
 {
     public partial class Pr_Employee_Salary_Config
     {
+        /// <summary>Columns of the config rows that Pr_Employee_Salary_Year reads by the member's name (ToString()).</summary>
+        public enum COL
+        {
+            COLUMN_CalPosType,
+            FIELDS
+        }
+
+        /// <summary>The config with its rows loaded (Pr_Employee_Salary_12_Month creates it this way).</summary>
+        public Pr_Employee_Salary_Config(GARRERIA.Base.Systems.GARRERIAMain ftsmain)
+            : this(ftsmain, false)
+        {
+        }
+
         public const string COLUMN_COUNT = "COLUMN_COUNT";
         public const string COLUMN_INDEX = "COLUMN_INDEX";
         public const string COLUMN_TMP_SUFFIX = "COLUMN_TMP_SUFFIX";

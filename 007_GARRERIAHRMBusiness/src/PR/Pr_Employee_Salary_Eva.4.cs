@@ -149,7 +149,7 @@ namespace GARRERIA.HRMBusiness.PR
                             }
                             else
                             {
-                                row[info.FieldName] = GARRERIAFunctions.GetNewCode(this.TableName, this.GARRERIAMain);
+                                row[info.FieldName] = this.GARRERIAMain.TableManager.GenerateNewId(this.TableName);
                             }
                             flag = false;
                             break;
@@ -229,7 +229,7 @@ namespace GARRERIA.HRMBusiness.PR
                 {
                     case FieldTypeEnum.Guid:
                         {
-                            string str2 = this.GARRERIAMain.TableManager.GetNewUniqueID(this.TableName);
+                            string str2 = this.GARRERIAMain.TableManager.GenerateNewId(this.TableName);
                             if (!Utils.GARRERIAString.Equals(str2, string.Empty))
                             {
                                 row[this.IdField] = str2;

@@ -16,5 +16,6 @@ namespace GARRERIA.HRMBusiness.PR
         private int? ca6b1f65d2e2b95bd045a7a51f20e7074;
         private DateTime To_Date;
         private DateTime From_Date;
+        private bool Is_Running;
     }
 }

@@ -127,7 +127,7 @@ namespace GARRERIA.HRMBusiness.PR
             {
                 if (this.IdFieldType == System.Type.GetType(Constant.IntegerType))
                 {
-                    var order = this.GARRERIAMain.TableManager.GetLastOrder(this.TableName);
+                    var order = this.GARRERIAMain.TableManager.GenerateNewId(this.TableName);
                     if (order != String.Empty)
                     {
                         drCurrent[this.IdField] = order;

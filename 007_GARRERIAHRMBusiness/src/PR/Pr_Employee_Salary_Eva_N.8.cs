@@ -52,9 +52,9 @@ namespace GARRERIA.HRMBusiness.PR
 
                 string[] arr1 = new string[5];
                 arr1[0] = CONST_STORE_HR_TIMESHEET_LIST;
-                arr1[1] = ((GARRERIAMainBase)this.GARRERIAMain).AddNameSpacePrefixParam(CONST_PARAM_MONTH_INT);
+                arr1[1] = ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName(CONST_PARAM_MONTH_INT);
                 arr1[2] = CONST_SQL_PARAM_SEPARATOR;
-                arr1[3] = ((GARRERIAMainBase)this.GARRERIAMain).AddNameSpacePrefixParam(CONST_PARAM_YEAR_INT);
+                arr1[3] = ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName(CONST_PARAM_YEAR_INT);
                 arr1[4] = CONST_STORE_HR_TIMESHEET_LIST_END;
                 // Only the statement text is concatenated here. Month and year are still sent as
                 // parameters, both typed as strings.
@@ -68,9 +68,9 @@ namespace GARRERIA.HRMBusiness.PR
                 // Lay du lieu bang cong chi tiet
                 string[] arr2 = new string[5];
                 arr2[0] = CONST_STORE_HR_TIMESHEET_LIST_DETAIL;
-                arr2[1] = ((GARRERIAMainBase)this.GARRERIAMain).AddNameSpacePrefixParam(CONST_PARAM_MONTH_INT);
+                arr2[1] = ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName(CONST_PARAM_MONTH_INT);
                 arr2[2] = CONST_SQL_PARAM_SEPARATOR;
-                arr2[3] = ((GARRERIAMainBase)this.GARRERIAMain).AddNameSpacePrefixParam(CONST_PARAM_YEAR_INT);
+                arr2[3] = ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName(CONST_PARAM_YEAR_INT);
                 arr2[4] = CONST_STORE_HR_TIMESHEET_LIST_DETAIL_END;
                 sql_string = string.Concat(arr2);
 

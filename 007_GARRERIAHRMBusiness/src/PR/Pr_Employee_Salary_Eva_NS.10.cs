@@ -180,7 +180,7 @@ namespace GARRERIA.HRMBusiness.PR
                 {
                     if (this.IdFieldType == SmartTypeCode.Guid)
                     {
-                        string SaveID = this.GARRERIAMain.TableManager.GetSaveIdFieldValue(this.TableName);
+                        string SaveID = this.GARRERIAMain.TableManager.GenerateNewId(this.TableName);
 
                         if (SaveID != string.Empty) newRow[this.IdField] = SaveID;
                     }

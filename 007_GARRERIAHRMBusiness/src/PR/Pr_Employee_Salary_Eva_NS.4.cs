@@ -200,7 +200,7 @@ namespace GARRERIA.HRMBusiness.PR
                 {
                     // An empty result means no automatic key is available and the Id is left
                     // unset.
-                    String _recordID = GARRERIAMain.TableManager.CheckAutoKeyValues(TableName);
+                    String _recordID = GARRERIAMain.TableManager.GenerateNewId(TableName);
                     if (_recordID != string.Empty)
                         _row[IdField] = _recordID;
                 }

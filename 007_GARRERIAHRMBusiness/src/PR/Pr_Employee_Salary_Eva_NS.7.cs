@@ -10,6 +10,7 @@ using System;
 using System.Data;
 using System.Data.Common;
 using System.Windows.Forms;
+using Dm_Hr_Leave_Reason = GARRERIA.HRMBusiness.HR.Dm_Hr_Leave_Reason;
 namespace GARRERIA.HRMBusiness.PR
 {
     /// <summary>

@@ -11,7 +11,7 @@ using GARRERIA.Tools;
 
 namespace GARRERIA.HRMBusiness.PR
 {
-    public class Pr_Employee_Salary_Eva_Sec_User : GARRERIA.Base.Classes.ObjectBase
+    public partial class Pr_Employee_Salary_Eva_Sec_User : GARRERIA.Base.Classes.ObjectBase
     {
         public string mOrganizationFilter = string.Empty;
 

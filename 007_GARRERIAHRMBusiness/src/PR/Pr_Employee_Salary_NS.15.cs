@@ -28,7 +28,7 @@ namespace GARRERIA.HRMBusiness.PR
                 catch { }
                 // The result is also kept in a field, so later code can read the last lock state
                 // without querying again.
-                c7cce5f38e3c7a5dcedaf7de1c7c4083d = GARRERIA.HRMBusiness.MainBusiness.Pr_Sa_Lock.Check_LockData(GARRERIAMain,
+                c7cce5f38e3c7a5dcedaf7de1c7c4083d = Pr_Sa_Lock.Check_LockData(GARRERIAMain,
                     start_date, Pr_Sa_Lock_Type.PR_SALARY + c70d6f5559b639748edaab1992ccf65d2);
                 return c7cce5f38e3c7a5dcedaf7de1c7c4083d;
             }
@@ -45,7 +45,7 @@ namespace GARRERIA.HRMBusiness.PR
         {
             try
             {
-                return GARRERIA.HRMBusiness.MainBusiness.Pr_Sa_Lock.Check_LockData(GARRERIAMain,
+                return Pr_Sa_Lock.Check_LockData(GARRERIAMain,
                     start_date, Pr_Sa_Lock_Type.PR_SALARY + c70d6f5559b639748edaab1992ccf65d2);
             }
             catch
@@ -150,7 +150,7 @@ namespace GARRERIA.HRMBusiness.PR
                 {
                     if (IdFieldType == HRMLinkApp.Lib.Utility.Util_EnumDataHelper.TypeID.String_Guid)
                     {
-                        string strID = ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).TableManager.GetUniqueidentifier(TableName);
+                        string strID = ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).TableManager.GenerateNewId(TableName);
                         // When no id comes back, the value set above is kept.
                         if (strID != System.String.Empty)
                         {

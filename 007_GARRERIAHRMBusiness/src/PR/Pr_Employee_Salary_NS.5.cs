@@ -92,7 +92,7 @@ namespace GARRERIA.HRMBusiness.PR
             {
                 if (this.IdFieldType == DbType.String)
                 {
-                    string NewID = this.GARRERIAMain.TableManager.GetNewID(this.TableName);
+                    string NewID = this.GARRERIAMain.TableManager.GenerateNewId(this.TableName);
                     // An empty string from GetNewID leaves the ID column unset rather than writing
                     // an empty key; non-string ID types are never filled here.
                     if (NewID != string.Empty)

@@ -44,7 +44,7 @@ namespace GARRERIA.HRMBusiness.PR
                         // not the method argument of the same name; the query always receives
                         // this.hr_time_type_group.
                         sqlcom = string.Concat("select * from [dbo].[dt_time_type] where [dt_time_type].[hr_time_type_tmp] = ",
-                                               ((GARRERIAMainBase)this.GARRERIAMain).IO2ID("hr_time_type_tmp"),
+                                               ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("hr_time_type_tmp"),
                                                " order by [dt_time_type].[hr_time_type]");
 
                         DbCommand cmd = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(sqlcom);
@@ -79,9 +79,9 @@ namespace GARRERIA.HRMBusiness.PR
                     // supplies the placeholder for each name, so a parameter name must match the
                     // name passed to IO2ID.
                     string[] v_sqlkey = new string[] { "select * from [dbo].[V_hr_select_pay_WS_Calc] where [hr_pr_pay_sheet_id] = ",
-                                                       ((GARRERIAMainBase)this.GARRERIAMain).IO2ID("hr_pr_pay_sheet_id"),
+                                                       ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("hr_pr_pay_sheet_id"),
                                                        " and [string_day] = ",
-                                                       ((GARRERIAMainBase)this.GARRERIAMain).IO2ID("string_day"),
+                                                       ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("string_day"),
                                                        " order by [hr_emp_id]" };
                     sqlcom = string.Concat(v_sqlkey);
                     command = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(sqlcom);
@@ -92,9 +92,9 @@ namespace GARRERIA.HRMBusiness.PR
                     // Each employee may have several rows here, one per time type, so this view is
                     // keyed on the pair below.
                     string[] v_sqlkey_2 = new string[] { "select * from [dbo].[V_hr_select_pay_WS_HD_Calc] where [hr_pr_pay_sheet_id] = ",
-                                                         ((GARRERIAMainBase)this.GARRERIAMain).IO2ID("hr_pr_pay_sheet_id"),
+                                                         ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("hr_pr_pay_sheet_id"),
                                                          " and [string_day] = ",
-                                                         ((GARRERIAMainBase)this.GARRERIAMain).IO2ID("string_day"),
+                                                         ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("string_day"),
                                                          " order by [hr_emp_id], [hr_time_type]" };
                     sqlcom = string.Concat(v_sqlkey_2);
                     command = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(sqlcom);

@@ -409,7 +409,7 @@ namespace GARRERIA.HRMBusiness.PR
                 int index_start = 0;
                 int index_end = 0;
 
-                DataRowCollection dataRows = base.DataSet.Tables[TableName.PR_EMPLOYEE_SALARY].Rows;
+                DataRowCollection dataRows = base.DataSet.Tables[PR.TableName.PR_EMPLOYEE_SALARY].Rows;
 
                 Object[] keyValues = new Object[1];
                 keyValues[0] = employee_id;

@@ -34,9 +34,9 @@ namespace GARRERIA.HRMBusiness.PR
             cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             // The shared DataSet table is emptied before reloading, so rows from an earlier call
             // do not pile up under the same table name.
-            if (DataSet.Tables.IndexOf(TableName.K_TIMEKEEPING) >= 0) { DataSet.Tables[TableName.K_TIMEKEEPING].Clear(); }
-            GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, TableName.K_TIMEKEEPING);
-            table = DataSet.Tables[TableName.K_TIMEKEEPING];
+            if (DataSet.Tables.IndexOf(PR.TableName.K_TIMEKEEPING) >= 0) { DataSet.Tables[PR.TableName.K_TIMEKEEPING].Clear(); }
+            GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, PR.TableName.K_TIMEKEEPING);
+            table = DataSet.Tables[PR.TableName.K_TIMEKEEPING];
             // Keying on the employee code means adding a second row for the same code throws. Each
             // employee is visited once in the loop below, so at most one row is added per code.
             table.PrimaryKey = new DataColumn[] { table.Columns[Prmn_Employee.Prmn_Employee_Code] };
@@ -71,14 +71,14 @@ namespace GARRERIA.HRMBusiness.PR
                 GARRERIAMain.DbMain.AddInParameter(cmd, HrmEmployee.Hr_Employee_Code, DbType.String, employeeCode);
                 // This table is reused for every employee, so it is cleared each time. Otherwise
                 // days from the previous employee would be counted again.
-                if (DataSet.Tables.IndexOf(TableName.TIMEKEEPING_EMPLOYEE) >= 0) { DataSet.Tables[TableName.TIMEKEEPING_EMPLOYEE].Clear(); }
-                GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, TableName.TIMEKEEPING_EMPLOYEE);
+                if (DataSet.Tables.IndexOf(PR.TableName.TIMEKEEPING_EMPLOYEE) >= 0) { DataSet.Tables[PR.TableName.TIMEKEEPING_EMPLOYEE].Clear(); }
+                GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, PR.TableName.TIMEKEEPING_EMPLOYEE);
 
                 // The totals are reset for each employee because they are declared outside the
                 // loop.
                 PaidOffDay = 0;
                 AmountIntroduced = 0;
-                foreach (DataRow rowTkp in DataSet.Tables[TableName.TIMEKEEPING_EMPLOYEE].Rows)
+                foreach (DataRow rowTkp in DataSet.Tables[PR.TableName.TIMEKEEPING_EMPLOYEE].Rows)
                 {
                     // This status check runs once per timekeeping row against Day_End, not against
                     // the row's calendar date.
@@ -90,7 +90,7 @@ namespace GARRERIA.HRMBusiness.PR
                         // 10, the difference is 7, so the day counts. A date of 15 Jan gives 17
                         // and does not count. Dates on or after Day_Start give zero or a negative
                         // value, so they always count.
-                        var numberDay = Functions.DateDiff(DateInterval.Day, dayDLV, Day_Start);
+                        var numberDay = Functions.DateDiff("DAY", dayDLV, Day_Start);
                         if (Functions.ToDecimal(numberDay) < dayChange)
                         {
                             PaidOffDay += 1;

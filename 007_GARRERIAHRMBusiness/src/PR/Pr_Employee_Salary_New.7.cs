@@ -95,7 +95,7 @@ namespace GARRERIA.HRMBusiness.PR
             if (DataSet.Tables.IndexOf(_Pr_TRS_TICKETTableName) < 0)
             {
                 string viewPr_TRS_TIKET = "Pr_TRS_TICKET";
-                DataTable tblPr_TRS_TICKET = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, _Pr_TRS_TICKETTableName, viewPr_TRS_TIKET, GARRERIA.Base.Systems.InformationOfTables.Pr_TRS_TICKET.ID);
+                DataTable tblPr_TRS_TICKET = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, _Pr_TRS_TICKETTableName, viewPr_TRS_TIKET, InformationOfTables.Pr_TRS_TICKET.ID);
             }
 
             #endregion

@@ -1101,7 +1101,7 @@ namespace GARRERIA.HRMBusiness.PR
                                 }
                                 else if (foundRow["Sys_Field_Name"].ToString().Equals(Pr_Salary_Additon.COLUMN_AUTO_SA_TAXABLE_INCOME) == true)
                                 {
-                                    foundRow["SA_DES_FOMULAR"] = Pr_Salary_Additon.Get_Expression_Auto_Sa_Taxable_Income(DataSet.Tables[TableName].Rows);
+                                    foundRow["SA_DES_FOMULAR"] = Get_Expression_Auto_Sa_Taxable_Income();
                                     order += 6;
                                 }
                                 

@@ -24,20 +24,20 @@ namespace GARRERIA.HRMBusiness.PR
             System.Data.Common.DbCommand dbCommand = default(System.Data.Common.DbCommand);
             string Cmp_First_Code = string.Empty;
 
-            strSQL = GARRERIAMain.GARRERIAResource.GetString(3042779);
+            strSQL = GARRERIAMain.GetResource(3042779);
             dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(strSQL);
             // The table is cleared first because LoadDataSet merges into an existing table, so
             // rows from an earlier call would otherwise remain.
-            if (DataSet.Tables.IndexOf(GARRERIAMain.GARRERIAResource.GetString(3042917)) >= 0) //"Hr_Employee"
-                DataSet.Tables[GARRERIAMain.GARRERIAResource.GetString(3042917)].Clear();//"Hr_Employee"
-            GARRERIAMain.DbMain.LoadDataSet(dbCommand, DataSet, GARRERIAMain.GARRERIAResource.GetString(3042917));//"Hr_Employee"
-            dt = DataSet.Tables[GARRERIAMain.GARRERIAResource.GetString(3042917)];//"Hr_Employee"
+            if (DataSet.Tables.IndexOf(GARRERIAMain.GetResource(3042917)) >= 0) //"Hr_Employee"
+                DataSet.Tables[GARRERIAMain.GetResource(3042917)].Clear();//"Hr_Employee"
+            GARRERIAMain.DbMain.LoadDataSet(dbCommand, DataSet, GARRERIAMain.GetResource(3042917));//"Hr_Employee"
+            dt = DataSet.Tables[GARRERIAMain.GetResource(3042917)];//"Hr_Employee"
             // Employee_Code is the key, so adding a row whose code is already in the table throws
             // a ConstraintException at dt.Rows.Add.
-            dt.PrimaryKey = new DataColumn[1] { dt.Columns[GARRERIAMain.GARRERIAResource.GetString(36984)] };//"Employee_Code"
+            dt.PrimaryKey = new DataColumn[1] { dt.Columns[GARRERIAMain.GetResource(36984)] };//"Employee_Code"
             // This is the minimum number of days between a referee's sign date and the period
             // start. A non-numeric system value makes Convert.ToDecimal throw here.
-            decimal countdayDiff = Convert.ToDecimal(GARRERIAMain.SystemVars.GetSystemVar(GARRERIAMain.GARRERIAResource.GetString(3042970)));//"COUNT_DAY_DIFFERENT_INTRODUCED"
+            decimal countdayDiff = Convert.ToDecimal(GARRERIAMain.SystemVars.GetSystemVar(GARRERIAMain.GetResource(3042970)));//"COUNT_DAY_DIFFERENT_INTRODUCED"
             DataRow nRow = default(DataRow);
             decimal amount_days = 0;
             decimal AmountSalaryIntroduced = 0;
@@ -47,44 +47,44 @@ namespace GARRERIA.HRMBusiness.PR
             {
                 if (dr.RowState != DataRowState.Deleted)
                 {
-                    if (Convert.ToBoolean(dr[GARRERIAMain.GARRERIAResource.GetString(2484619)]))//"Select"
+                    if (Convert.ToBoolean(dr[GARRERIAMain.GetResource(2484619)]))//"Select"
                     {
-                        Cmp_First_Code = dr[GARRERIAMain.GARRERIAResource.GetString(36984)].ToString();//"Employee_Code"
-                        if (Cmp_First_Code == GARRERIAMain.GARRERIAResource.GetString(3043029))
+                        Cmp_First_Code = dr[GARRERIAMain.GetResource(36984)].ToString();//"Employee_Code"
+                        if (Cmp_First_Code == GARRERIAMain.GetResource(3043029))
                         {
-                            Cmp_First_Code = dr[GARRERIAMain.GARRERIAResource.GetString(36984)].ToString();//"Employee_Code"
+                            Cmp_First_Code = dr[GARRERIAMain.GetResource(36984)].ToString();//"Employee_Code"
                         }
-                        strSQL = string.Concat(GARRERIAMain.GARRERIAResource.GetString(3043042), GARRERIAMain.BuildParameterName(GARRERIAMain.GARRERIAResource.GetString(3043422)), GARRERIAMain.GARRERIAResource.GetString(3043467));
+                        strSQL = string.Concat(GARRERIAMain.GetResource(3043042), GARRERIAMain.BuildParameterName(GARRERIAMain.GetResource(3043422)), GARRERIAMain.GetResource(3043467));
 
                         dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(strSQL);
-                        GARRERIAMain.DbMain.AddInParameter(dbCommand, GARRERIAMain.GARRERIAResource.GetString(3043422), DbType.AnsiString, Cmp_First_Code);
+                        GARRERIAMain.DbMain.AddInParameter(dbCommand, GARRERIAMain.GetResource(3043422), DbType.AnsiString, Cmp_First_Code);
                         // The referee table is cleared for each referrer so its referees do not
                         // pile up across iterations.
-                        if (DataSet.Tables.IndexOf(GARRERIAMain.GARRERIAResource.GetString(3043594)) >= 0) //"buDsIntroduce"
-                            DataSet.Tables[GARRERIAMain.GARRERIAResource.GetString(3043594)].Clear();//"buDsIntroduce"
-                        GARRERIAMain.DbMain.LoadDataSet(dbCommand, DataSet, GARRERIAMain.GARRERIAResource.GetString(3043594));//"buDsIntroduce"
+                        if (DataSet.Tables.IndexOf(GARRERIAMain.GetResource(3043594)) >= 0) //"buDsIntroduce"
+                            DataSet.Tables[GARRERIAMain.GetResource(3043594)].Clear();//"buDsIntroduce"
+                        GARRERIAMain.DbMain.LoadDataSet(dbCommand, DataSet, GARRERIAMain.GetResource(3043594));//"buDsIntroduce"
                         // The totals are reset per referrer, and their values decide whether a row
                         // is written below.
                         amount_days = 0;
                         AmountSalaryIntroduced = 0;
-                        foreach (DataRow drInt in DataSet.Tables[GARRERIAMain.GARRERIAResource.GetString(3043594)].Rows)//"buDsIntroduce"
+                        foreach (DataRow drInt in DataSet.Tables[GARRERIAMain.GetResource(3043594)].Rows)//"buDsIntroduce"
                         {
-                            if (Hr_Employee_Status.IS_Employee_Status_DLV(GARRERIAMain, drInt[GARRERIAMain.GARRERIAResource.GetString(36984)].ToString(), Day_End))//"Employee_Code"
+                            if (Hr_Employee_Status.IS_Employee_Status_DLV(GARRERIAMain, drInt[GARRERIAMain.GetResource(36984)].ToString(), Day_End))//"Employee_Code"
                             {
                                 //Kiểm tra nếu nhân viên giới thiệu vẫn làm việc
-                                DateTime Sign_Date = Convert.ToDateTime(drInt[GARRERIAMain.GARRERIAResource.GetString(36188)], GARRERIAMain.GARRERIACultureInfo);//"Sign_Date"
+                                DateTime Sign_Date = Convert.ToDateTime(drInt[GARRERIAMain.GetResource(36188)], GARRERIAMain.GARRERIACultureInfo);//"Sign_Date"
                                 // The difference is counted in days from Sign_Date to Day_Start.
                                 // For example, signing on Jan 1 with Day_Start on Jan 31 gives 30,
                                 // which qualifies when the threshold is 30 or less. A sign date
                                 // after Day_Start gives a negative value and never qualifies with
                                 // a threshold of zero or more.
-                                if (Functions.DateDiff(GARRERIAMain.GARRERIAResource.GetString(3043643), Sign_Date, Day_Start) >= countdayDiff)//"DAY"
+                                if (Functions.DateDiff(GARRERIAMain.GetResource(3043643), Sign_Date, Day_Start) >= countdayDiff)//"DAY"
                                 {
                                     amount_days += 1;
                                     // The head count still rises in amount mode, because it
                                     // decides whether the row is written at all.
                                     if (UseAmountSalaryIntroduced)
-                                        AmountSalaryIntroduced += GetUnitAmountIntroduced(drInt[GARRERIAMain.GARRERIAResource.GetString(36984)].ToString());//"Employee_Code"
+                                        AmountSalaryIntroduced += GetUnitAmountIntroduced(drInt[GARRERIAMain.GetResource(36984)].ToString());//"Employee_Code"
                                 }
                             }
                         }
@@ -93,13 +93,13 @@ namespace GARRERIA.HRMBusiness.PR
                         if (amount_days > 0)
                         {
                             nRow = dt.NewRow();
-                            nRow[GARRERIAMain.GARRERIAResource.GetString(36984)] = Cmp_First_Code;//"Employee_Code"
+                            nRow[GARRERIAMain.GetResource(36984)] = Cmp_First_Code;//"Employee_Code"
                             // The same column holds either a money sum or a count, depending on
                             // the flag.
                             if (UseAmountSalaryIntroduced)
-                                nRow[GARRERIAMain.GARRERIAResource.GetString(3043654)] = AmountSalaryIntroduced;//"Salary_Introduced_Person"
+                                nRow[GARRERIAMain.GetResource(3043654)] = AmountSalaryIntroduced;//"Salary_Introduced_Person"
                             else
-                                nRow[GARRERIAMain.GARRERIAResource.GetString(3043654)] = amount_days;//"Salary_Introduced_Person"
+                                nRow[GARRERIAMain.GetResource(3043654)] = amount_days;//"Salary_Introduced_Person"
                             dt.Rows.Add(nRow);
                         }
                     }
@@ -125,13 +125,13 @@ namespace GARRERIA.HRMBusiness.PR
                     DataRow drExits = tempColumn.Rows.Find(columnname);
                     if (drExits != null)
                     {
-                        string columnDataType = drExits[GARRERIAMain.GARRERIAResource.GetString(949903)].ToString().ToUpper();//DATATYPE
-                        if (columnDataType == GARRERIAMain.GARRERIAResource.GetString(2443471) //"NVARCHAR"
-                            || columnDataType == GARRERIAMain.GARRERIAResource.GetString(2921666))//"NCHAR"
+                        string columnDataType = drExits[GARRERIAMain.GetResource(949903)].ToString().ToUpper();//DATATYPE
+                        if (columnDataType == GARRERIAMain.GetResource(2443471) //"NVARCHAR"
+                            || columnDataType == GARRERIAMain.GetResource(2921666))//"NCHAR"
                         {
                             #region String
                             if (drSalaryStructureItemCheck[dr.ColumnName] == DBNull.Value || drSalaryStructureItemCheck[dr.ColumnName].ToString().Trim().Equals(string.Empty))
-                                drSalaryStructureItemCheck[dr.ColumnName] = GARRERIAMain.GARRERIAResource.GetString(289300);
+                                drSalaryStructureItemCheck[dr.ColumnName] = GARRERIAMain.GetResource(289300);
                             else
                             {
                                 try
@@ -145,12 +145,12 @@ namespace GARRERIA.HRMBusiness.PR
                             }
                             #endregion
                         }
-                        else if (columnDataType == GARRERIAMain.GARRERIAResource.GetString(2443511) //"INT"
-                            || columnDataType == GARRERIAMain.GARRERIAResource.GetString(179429))//"DECIMAL"
+                        else if (columnDataType == GARRERIAMain.GetResource(2443511) //"INT"
+                            || columnDataType == GARRERIAMain.GetResource(179429))//"DECIMAL"
                         {
                             #region Int
                             if (drSalaryStructureItemCheck[dr.ColumnName] == DBNull.Value || drSalaryStructureItemCheck[dr.ColumnName].ToString().Trim().Equals(string.Empty))
-                                drSalaryStructureItemCheck[dr.ColumnName] = GARRERIAMain.GARRERIAResource.GetString(289308);
+                                drSalaryStructureItemCheck[dr.ColumnName] = GARRERIAMain.GetResource(289308);
                             else
                             {
                                 try
@@ -164,11 +164,11 @@ namespace GARRERIA.HRMBusiness.PR
                             }
                             #endregion
                         }
-                        else if (columnDataType == GARRERIAMain.GARRERIAResource.GetString(1356344))//"MONEY"
+                        else if (columnDataType == GARRERIAMain.GetResource(1356344))//"MONEY"
                         {
                             #region money
                             if (drSalaryStructureItemCheck[dr.ColumnName] == DBNull.Value || drSalaryStructureItemCheck[dr.ColumnName].ToString().Trim().Equals(string.Empty))
-                                drSalaryStructureItemCheck[dr.ColumnName] = GARRERIAMain.GARRERIAResource.GetString(289316);
+                                drSalaryStructureItemCheck[dr.ColumnName] = GARRERIAMain.GetResource(289316);
                             else
                             {
                                 try
@@ -184,7 +184,7 @@ namespace GARRERIA.HRMBusiness.PR
                             }
                             #endregion
                         }
-                        else if (columnDataType == GARRERIAMain.GARRERIAResource.GetString(2921681))//"DATETIME"
+                        else if (columnDataType == GARRERIAMain.GetResource(2921681))//"DATETIME"
                         {
                             #region datetime
                             if (drSalaryStructureItemCheck[dr.ColumnName] == DBNull.Value || drSalaryStructureItemCheck[dr.ColumnName].ToString().Trim().Equals(string.Empty))

@@ -427,7 +427,7 @@ namespace GARRERIA.HRMBusiness.PR
                 base.DataTable.Clear();
             }
             string xmlParamete = string.Empty;
-            bool result = this.GetUsp_LoadDataPrEmployeeSalaryNewDay(
+            bool result = Pr_Employee_Salary_New_Day.GetUsp_LoadDataPrEmployeeSalaryNewDay(
                 this.GARRERIAMain,
                 base.DataSet,
                 Day_Start,
@@ -451,7 +451,7 @@ namespace GARRERIA.HRMBusiness.PR
                 base.DataTable.Clear();
             }
             string xmlParamete = string.Empty;
-            bool result = this.GetUsp_LoadDataPrEmployeeSalaryNewDay(
+            bool result = Pr_Employee_Salary_New_Day.GetUsp_LoadDataPrEmployeeSalaryNewDay(
                 this.GARRERIAMain,
                 base.DataSet,
                 Day_Start,

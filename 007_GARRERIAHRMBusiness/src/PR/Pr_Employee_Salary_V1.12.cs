@@ -5,6 +5,7 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Global;
 using GARRERIA.HRMBusiness.HR;
 using GARRERIA.ShareBusiness.HR;
+using Dm_Hr_Leave_Reason = GARRERIA.HRMBusiness.HR.Dm_Hr_Leave_Reason;
 
 namespace GARRERIA.HRMBusiness.PR
 {

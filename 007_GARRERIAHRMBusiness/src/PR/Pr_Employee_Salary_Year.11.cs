@@ -403,7 +403,7 @@ namespace GARRERIA.HRMBusiness.PR
                     if (!(hashList_All_Column_Tmp.ContainsKey(ca7d025f98da4c9e7d51ccb0575b990a8.GetKey(0))))
                     {
                         c5d62ca8eda2187be72673369db5185d5 = ca7d025f98da4c9e7d51ccb0575b990a8.GetKey(0).ToString();
-                        c797d84e4510d1d25e43404d539a44194(ca7d025f98da4c9e7d51ccb0575b990a8.GetByIndex(0).ToString());
+                        _LoadHashSalaryJoin(ca7d025f98da4c9e7d51ccb0575b990a8.GetByIndex(0).ToString());
                         // A column is moved out of the pending list only if its key is still
                         // absent from hashList_All_Column_Tmp after the call above.
                         if (!hashList_All_Column_Tmp.ContainsKey(c5d62ca8eda2187be72673369db5185d5))

@@ -269,7 +269,7 @@ namespace GARRERIA.HRMBusiness.PR
                         }
                         else
                         {
-                            row[field.FieldName] = BusinessFuncs.AutoGenID(TableName, GARRERIAMain);
+                            row[field.FieldName] = GARRERIAMain.TableManager.GenerateNewId(TableName);
                         }
                         isIdFieldFound = true;
                     }
@@ -337,7 +337,7 @@ namespace GARRERIA.HRMBusiness.PR
             if (!isIdFieldFound)
                 if (IdFieldType == DataFieldType.IsInteger)
                 {
-                    string sAutoNo = GARRERIAMain.TableManager.GetAutoValue(TableName);
+                    string sAutoNo = GARRERIAMain.TableManager.GenerateNewId(TableName);
                     if (sAutoNo != string.Empty)
                     {
                         row[IdField] = sAutoNo;

@@ -14,6 +14,7 @@ using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Systems;
 using GARRERIA.Global;
 using GARRERIA.Base.Security;
+using Pr_Employee_Salary_Eva_Config = GARRERIA.IIBusiness.PR.Pr_Employee_Salary_Eva_Config;
 
 namespace GARRERIA.HRMBusiness.PR
 {
@@ -257,13 +258,13 @@ namespace GARRERIA.HRMBusiness.PR
                 if (IsOrganizationFilter)
                     sCondittion = sCondittion + " WHERE " + Condittion + " AND " + GetOrganizationFilter();
                 else
-                    sCondittion = sCondittion + " WHERE " + Condittion + " AND " + GARRERIAMain.IdManager.GetIdConditionResult(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID);
+                    sCondittion = sCondittion + " WHERE " + Condittion + " AND " + GARRERIAMain.IdManager.GetStringValue(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID);
             }
             else
                 if (IsOrganizationFilter)
                     sCondittion = sCondittion + " WHERE " + GetOrganizationFilter();
                 else
-                    sCondittion = sCondittion + " WHERE " + GARRERIAMain.IdManager.GetIdConditionResult(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID);
+                    sCondittion = sCondittion + " WHERE " + GARRERIAMain.IdManager.GetStringValue(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID);
             // Only rows lying wholly inside the period are loaded. For a period of 1 to 31, a row
             // spanning 25 to 5 of the next month is left out.
             sCondittion = sCondittion + " AND DAY_START >= " + GARRERIAMain.BuildParameterName("DAY_START") + " AND DAY_END <= " + GARRERIAMain.BuildParameterName("DAY_END");

@@ -110,7 +110,7 @@ namespace GARRERIA.HRMBusiness.PR
 					
 				// Bảng danh mục bước xử lý dữ liệu
 				if (DataSet.Tables.IndexOf(GARRERIA.HRMBusiness.TableName. Hrm_Job_Tran_TABLE) < 0)
-					GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,GARRERIA.HRMBusiness.TableName. Hrm_Job_Tran_TABLE,Hrm_Job_Tran.TableName,GARRERIA.HRMBusiness.Hrm_Job_Tran.JOB_TRAN_ID);
+					GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,GARRERIA.HRMBusiness.TableName. Hrm_Job_Tran_TABLE,Hrm_Job_Tran.TableName,Hrm_Job_Tran.JOB_TRAN_ID);
 				
 				// Bảng TimeKeeping_Type
 				if (DataSet.Tables.IndexOf(GARRERIA.HRMBusiness.TableName.Hrm_TimeKeeping_Type_TABLE) < 0)

@@ -22,19 +22,19 @@ namespace GARRERIA.HRMBusiness.PR
         {
             if (GARRERIAMain.IsMultiOrganization)
             {
-                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableName.HR_PERSONAL_ALL, TableName.HR_ORGANIZATION, GetOrganizationFilter());
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, PR.TableName.HR_PERSONAL_ALL, PR.TableName.HR_ORGANIZATION, GetOrganizationFilter());
             }
             else
             {
-                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableName.HR_PERSONAL_ALL, TableName.HR_ORGANIZATION, Payroll.CREATED_TIME);
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, PR.TableName.HR_PERSONAL_ALL, PR.TableName.HR_ORGANIZATION, Payroll.CREATED_TIME);
             }
 
-            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableName.PR_CONSTANT_TAX_DEDUCTION, TableName.PR_TAX_RANGE, null);
-            DataTable tb = DataSet.Tables[TableName.PR_CONSTANT_TAX_DEDUCTION];
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, PR.TableName.PR_CONSTANT_TAX_DEDUCTION, PR.TableName.PR_TAX_RANGE, null);
+            DataTable tb = DataSet.Tables[PR.TableName.PR_CONSTANT_TAX_DEDUCTION];
             // A composite key of ID and reference date lets Rows.Find look up a deduction constant
             // by both values.
             tb.PrimaryKey = new DataColumn[] { tb.Columns[ConstantTaxDeduction.ID], tb.Columns[ConstantTaxDeduction.REFERENCE_DATE] };
-            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableName.PR_CONSTANT, TableName.PR_TAX_RANGE, null);
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, PR.TableName.PR_CONSTANT, PR.TableName.PR_TAX_RANGE, null);
         }
 
         public decimal CountColumnDataTable(DataTable dataTable, string field, string condition)
@@ -153,7 +153,7 @@ namespace GARRERIA.HRMBusiness.PR
                         {
                             dr[info.FieldName] = System.Guid.NewGuid();
                         }
-                        else dr[info.FieldName] = IdGenerator.GetNewID(TableName, GARRERIAMain);
+                        else dr[info.FieldName] = GARRERIAMain.TableManager.GenerateNewId(TableName);
                         existPrimaryKey = true;
                     }
                     else if (info.FieldName == "org_code")
@@ -225,7 +225,7 @@ namespace GARRERIA.HRMBusiness.PR
             {
                 if (IdFieldType == PRIMARY_KEY_TYPE.STRING)
                 {
-                    string code = this.GARRERIAMain.TableManager.GetAutoNewValue(this.TableName);
+                    string code = this.GARRERIAMain.TableManager.GenerateNewId(this.TableName);
                     if (code != string.Empty)
                     {
                         dr[IdField] = code;

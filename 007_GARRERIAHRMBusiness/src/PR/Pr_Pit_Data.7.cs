@@ -309,9 +309,9 @@ namespace GARRERIA.HRMBusiness.PR
                                     {
                                         // The key and the computed contract period are never
                                         // copied from the grid onto an existing row.
-                                        if (GARRERIA.Business.ProcessString.SameString(dcWork.ColumnName, "employee_id"))
+                                        if (ProcessString.SameString(dcWork.ColumnName, "employee_id"))
                                             continue;
-                                        if (GARRERIA.Business.ProcessString.SameString(dcWork.ColumnName, "contractperiod"))
+                                        if (ProcessString.SameString(dcWork.ColumnName, "contractperiod"))
                                             continue;
 
                                         if (drWork[dcWork.ColumnName] != null

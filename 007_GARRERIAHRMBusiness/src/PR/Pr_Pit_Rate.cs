@@ -106,13 +106,13 @@ namespace GARRERIA.HRMBusiness.PR
         {
             this.FieldCollection = new System.Collections.Generic.List<FieldInfo>();
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Add(this.TableName, PR.Pr_Pit_Rate.Pit_Rate_ID, DbType.Decimal, (int)EnumPrimaryKey.Active));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Add(this.TableName, PR.Pr_Pit_Rate.Pit_Rate_Name, DbType.String, (int)EnumPrimaryKey.Deactive));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Add(this.TableName, PR.Pr_Pit_Rate.Payment_From, DbType.Decimal, (int)EnumPrimaryKey.Deactive));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Add(this.TableName, PR.Pr_Pit_Rate.Payment_To, DbType.Decimal, (int)EnumPrimaryKey.Deactive));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Add(this.TableName, PR.Pr_Pit_Rate.Rate_Value, DbType.Single, (int)EnumPrimaryKey.Deactive));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Add(this.TableName, PR.Pr_Pit_Rate.Rate_Order, DbType.Int32, (int)EnumPrimaryKey.Deactive));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Add(this.TableName, PR.Pr_Pit_Rate.Pit_Type_ID, DbType.String, (int)EnumPrimaryKey.Deactive));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, PR.Pr_Pit_Rate.Pit_Rate_ID, DbType.Decimal));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, PR.Pr_Pit_Rate.Pit_Rate_Name, DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, PR.Pr_Pit_Rate.Payment_From, DbType.Decimal));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, PR.Pr_Pit_Rate.Payment_To, DbType.Decimal));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, PR.Pr_Pit_Rate.Rate_Value, DbType.Single));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, PR.Pr_Pit_Rate.Rate_Order, DbType.Int32));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, PR.Pr_Pit_Rate.Pit_Type_ID, DbType.String));
         }
 
         /// <summary>

@@ -95,7 +95,7 @@ namespace GARRERIA.HRMBusiness.PR
             gtnpt = 0;
             // TOP 1 with a descending sort picks the most recent rate not later than the date,
             // e.g. rows from January and July with a date in May give the January row.
-            string strSql = GARRERIASqlFormBuilder.GetSqlCommandSelectTop(ftsmain.MakeTenantTableName("Pr_Reduce_Tax"), "*", "", "Effective_Date <= @date ORDER BY Effective_Date DESC", 1);
+            string strSql = GARRERIASqlFormBuilder.GetSqlCommandSelectTop(ftsmain.GetTableName("Pr_Reduce_Tax"), "*", "", "Effective_Date <= @date ORDER BY Effective_Date DESC", 1);
             DbCommand dbCommand = ftsmain.DbMain.GetSqlStringCommand(strSql);
             // The parameter is added under the name "Pr_Reduce_Tax" while the query uses @date.
             ftsmain.DbMain.AddInParameter(dbCommand, "Pr_Reduce_Tax", DbType.DateTime, effecitve_date);

@@ -214,7 +214,7 @@ namespace GARRERIA.HRMBusiness.PR
             if (timekeeping_type.Length > 0)
             {
                 command_text = Format.GetFullSQLForInsertOrUpdate("select * from Pr_TimeKeeping_Detail "
-                    , ((GARRERIAMainBase)GARRERIAMain).GetOrganizationFilter());
+                    , GetOrganizationFilter());
 
                 if (timekeeping_type.Length > 0)
                 {

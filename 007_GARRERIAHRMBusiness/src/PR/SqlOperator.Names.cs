@@ -3,6 +3,6 @@ namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class SqlOperator
     {
-        public const string Equal = "Equal";
+        public const string Equal = "=";
     }
 }

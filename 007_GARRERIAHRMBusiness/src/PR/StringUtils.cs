@@ -9,6 +9,10 @@ namespace GARRERIA.HRMBusiness.PR
 
         public static string Replace(string value, string oldValue, string newValue) { return value.Replace(oldValue, newValue); }
 
+        /// <summary>A key made of a text and a part (e.g. a resource key from its prefix and a
+        /// constant).</summary>
+        public static string CReplace(string value, string part) { return string.Concat(value, part); }
+
         public static string Format1(string format, object arg) { return string.Format(format, arg); }
 
         /// <summary>True when value is null or equals the given empty value.</summary>

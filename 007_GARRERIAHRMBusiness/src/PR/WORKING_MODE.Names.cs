@@ -3,6 +3,6 @@ namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class WORKING_MODE
     {
-        public const string ON_DB = "ON_DB";
+        public const Microsoft.Practices.EnterpriseLibrary.Data.WorkingMode ON_DB = Microsoft.Practices.EnterpriseLibrary.Data.WorkingMode.Database;
     }
 }

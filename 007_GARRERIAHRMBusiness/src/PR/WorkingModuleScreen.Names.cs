@@ -3,6 +3,6 @@ namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class WorkingModuleScreen
     {
-        public const string NORMAL = "NORMAL";
+        public const Microsoft.Practices.EnterpriseLibrary.Data.WorkingMode NORMAL = Microsoft.Practices.EnterpriseLibrary.Data.WorkingMode.Normal;
     }
 }

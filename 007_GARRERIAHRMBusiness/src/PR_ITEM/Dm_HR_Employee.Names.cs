@@ -9,6 +9,6 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
         public const string POSITION_ID = "POSITION_ID";
         public const string PR_ORGANIZATION = "PR_ORGANIZATION";
         public const string STATUS = "STATUS";
-        public const string TABLE_NAME = "TABLE_NAME";
+        public const string TABLE_NAME = "Dm_HR_Employee";
     }
 }

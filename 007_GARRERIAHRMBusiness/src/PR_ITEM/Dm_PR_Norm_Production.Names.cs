@@ -4,6 +4,6 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
     internal static partial class Dm_PR_Norm_Production
     {
         public const string POSITION_ID = "POSITION_ID";
-        public const string TABLE_NAME = "TABLE_NAME";
+        public const string TABLE_NAME = "Dm_PR_Norm_Production";
     }
 }

@@ -3,6 +3,6 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
 {
     internal static partial class Dm_PR_Organization
     {
-        public const string TABLE_NAME = "TABLE_NAME";
+        public const string TABLE_NAME = "Dm_PR_Organization";
     }
 }

@@ -18,7 +18,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
         public const string QUANTITY_INPUT = "QUANTITY_INPUT";
         public const string QUANTITY_NOW = "QUANTITY_NOW";
         public const string QUANTITY_TMP = "QUANTITY_TMP";
-        public const string TABLE_NAME = "TABLE_NAME";
+        public const string TABLE_NAME = "Dm_PR_Production";
         public const string TOTAL_AMOUNT = "TOTAL_AMOUNT";
         public const string TOTAL_AMOUNT_TMP = "TOTAL_AMOUNT_TMP";
         public const string TOTAL_PRODUCTION = "TOTAL_PRODUCTION";

@@ -120,11 +120,11 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                     string sqlTemplate_Mapping = string.Empty;                    
                     // This command is built from an empty string and replaced below before it is
                     // ever run.
-                    DbCommand cmdTemplate_Mapping = GARRERIAMain.DbMain.DbManager.GetSqlStringCommand(sqlTemplate_Mapping);
+                    DbCommand cmdTemplate_Mapping = GARRERIAMain.DbMain.GetSqlStringCommand(sqlTemplate_Mapping);
 
                     sqlTemplate_Mapping = "SELECT * FROM {0} WHERE TYPE_DATA = @TYPE_DATA ";
                     sqlTemplate_Mapping = String.Format(sqlTemplate_Mapping, GARRERIAMain.TableManager.GetPackageName(TableName));
-                    cmdTemplate_Mapping = GARRERIAMain.DbMain.DbManager.GetSqlStringCommand(sqlTemplate_Mapping);
+                    cmdTemplate_Mapping = GARRERIAMain.DbMain.GetSqlStringCommand(sqlTemplate_Mapping);
 
                     // Clearing first keeps rows from an earlier load from mixing with the reloaded
                     // ones.
@@ -132,8 +132,8 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                     {
                         DataTable.Clear();
                     }
-                    GARRERIAMain.DbMain.DbManager.AddInParameter(cmdTemplate_Mapping, "TYPE_DATA", DbType.String, this.type_data);
-                    GARRERIAMain.DbMain.DbManager.LoadDataSet(cmdTemplate_Mapping, DataSet, TableName);
+                    GARRERIAMain.DbMain.AddInParameter(cmdTemplate_Mapping, "TYPE_DATA", DbType.String, this.type_data);
+                    GARRERIAMain.DbMain.LoadDataSet(cmdTemplate_Mapping, DataSet, TableName);
                     DataTable = DataSet.Tables[TableName];
 
                     #region SELECT_DATATABLE
@@ -148,8 +148,8 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                         {
                             DataSet.Tables["SELECT_DATATABLE"].Clear();
                         }
-                        cmdTemplate_Mapping = GARRERIAMain.DbMain.DbManager.GetSqlStringCommand(sqlTemplate_Mapping);
-                        GARRERIAMain.DbMain.DbManager.LoadDataSet(cmdTemplate_Mapping, DataSet, "SELECT_DATATABLE");
+                        cmdTemplate_Mapping = GARRERIAMain.DbMain.GetSqlStringCommand(sqlTemplate_Mapping);
+                        GARRERIAMain.DbMain.LoadDataSet(cmdTemplate_Mapping, DataSet, "SELECT_DATATABLE");
                         DataRow dsRow = null;
                         foreach (DataColumn dc in _TblDataColumn.Columns)
                         {
@@ -192,8 +192,8 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                         {
                             DataSet.Tables["DESTINITION_DATATABLE"].Clear();
                         }
-                        cmdTemplate_Mapping = GARRERIAMain.DbMain.DbManager.GetSqlStringCommand(sqlTemplate_Mapping);
-                        GARRERIAMain.DbMain.DbManager.LoadDataSet(cmdTemplate_Mapping, DataSet, "DESTINITION_DATATABLE");
+                        cmdTemplate_Mapping = GARRERIAMain.DbMain.GetSqlStringCommand(sqlTemplate_Mapping);
+                        GARRERIAMain.DbMain.LoadDataSet(cmdTemplate_Mapping, DataSet, "DESTINITION_DATATABLE");
                         foreach (DataColumn dc in mDtExcelColumn.Columns)
                         {
                             DataRow dr = DataSet.Tables["DESTINITION_DATATABLE"].NewRow();

@@ -85,32 +85,32 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo_TextField(this.TableName, "PR_ITEM_ID", DbType.String, 17));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo_TextField(this.TableName, "ITEM_NAME", DbType.String, 254));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo_TextField(this.TableName, "DESCRIPTION", DbType.String, 1024));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo_TextField(this.TableName, "IS_PUBLIC", DbType.String, 1));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo_TextField(this.TableName, "DATA_TYPE", DbType.String, 17));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo_TextField(this.TableName, "ALLOW_NULL", DbType.String, 1));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo_TextField(this.TableName, "DEFAULT_VALUE", DbType.String, 254));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo_TextField(this.TableName, "LST_VALUE", DbType.String, 4000));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo_TextField(this.TableName, "ITEM_VALUE", DbType.String, 4000));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo_TextField(this.TableName, "IS_REQUIRED", DbType.String, 1));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo_TextField(this.TableName, "EQUAL_NO_RULE", DbType.String, 254));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo_TextField(this.TableName, "REGEX_RULE_VALUE", DbType.String, 254));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo_TextField(this.TableName, "LIMIT_REGEX", DbType.String, 254));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo_TextField(this.TableName, "ITEM_CONTROL_ID", DbType.String, 17));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo_TextField(this.TableName, "IS_ALLOW_EDIT", DbType.String, 1));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo_TextField(this.TableName, "IS_LATEST", DbType.String, 1));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo_TextField(this.TableName, "ISMAX", DbType.String, 1));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo_TextField(this.TableName, "ISMIN", DbType.String, 1));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo_TextField(this.TableName, "MAX_LENGTH", DbType.String, 254));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo_TextField(this.TableName, "MIN_LENGTH", DbType.String, 254));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo_TextField(this.TableName, "IS_NUM_LETTER", DbType.String, 1));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo_TextField(this.TableName, "IS_HOT_ITEM", DbType.String, 1));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo_TextField(this.TableName, "ROW_ID", DbType.String, 254));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo_TextField(this.TableName, "IS_INHERIT", DbType.String, 1));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo_TextField(this.TableName, "CARD_PARAMETER_ID", DbType.String, 17));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo_TextField(this.TableName, "CARD_LOCATION", DbType.String, 149));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PR_ITEM_ID", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ITEM_NAME", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DESCRIPTION", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "IS_PUBLIC", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DATA_TYPE", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ALLOW_NULL", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DEFAULT_VALUE", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "LST_VALUE", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ITEM_VALUE", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "IS_REQUIRED", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EQUAL_NO_RULE", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "REGEX_RULE_VALUE", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "LIMIT_REGEX", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ITEM_CONTROL_ID", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "IS_ALLOW_EDIT", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "IS_LATEST", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ISMAX", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ISMIN", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MAX_LENGTH", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MIN_LENGTH", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "IS_NUM_LETTER", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "IS_HOT_ITEM", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ROW_ID", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "IS_INHERIT", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CARD_PARAMETER_ID", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CARD_LOCATION", DbType.String));
 
             // These two fields are still declared in the collection but listed as excluded, so the
             // base class handles them separately from the other fields.

@@ -10,6 +10,8 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Security;
 using GARRERIA.Global.Security;
+using MIRORIAFunction = GARRERIA.Base.Security.MIRORIAFunction;
+using MIRORIAFunctionCollection = GARRERIA.Base.Security.MIRORIAFunctionCollection;
 
 
 

@@ -41,18 +41,18 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "Pr_Expense_PointID", DbType.String, 18, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "VoucherID", DbType.String, 18, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "Pr_Expense_TypeID", DbType.String, 18, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "Pr_Expense_TypeName", DbType.String, 0, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "Pr_BonusTypePointID", DbType.String, 18, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Pr_Expense_PointID", DbType.String));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "VoucherID", DbType.String));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Pr_Expense_TypeID", DbType.String));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Pr_Expense_TypeName", DbType.String));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Pr_BonusTypePointID", DbType.String));
 
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "AssignItemID", DbType.String, 18, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "PR_EmployeeDepartmentID", DbType.String, 18, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "WorkRosterID", DbType.String, 18, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "Note", DbType.String, 250, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "OrganizationID", DbType.String, 18, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "OrganizationName", DbType.String, 50, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "AssignItemID", DbType.String));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PR_EmployeeDepartmentID", DbType.String));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "WorkRosterID", DbType.String));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Note", DbType.String));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "OrganizationID", DbType.String));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "OrganizationName", DbType.String));
             // Pr_Expense_TypeName is filled only by the join in LoadData, so it is listed here as
             // excluded.
             ExcludedFieldList = "Pr_Expense_TypeName";

@@ -143,8 +143,8 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                     cmdtxt = cmdtxt + " WHERE " + this.Condittion + " AND " + this.GetOrganizationFilter();
                 }
                 else
-                    cmdtxt = cmdtxt + " WHERE " + this.Condittion + " AND " + this.GARRERIAMain.IdManager.GetNullableIdFilterClause(this.TableNameOrig, this.GARRERIAMain.UserInfo.OrganizationID) + " AND " +
-                                  this.GARRERIAMain.OrgManager.GetOrgFilterCommand(this.TableNameOrig, this.GARRERIAMain.UserInfo.OrganizationID, this.GARRERIAMain.UserInfo.UserID);
+                    cmdtxt = cmdtxt + " WHERE " + this.Condittion + " AND " + this.GARRERIAMain.IdManager.GetStringValue(this.TableNameOrig, this.GARRERIAMain.UserInfo.OrganizationID) + " AND " +
+                                  this.GARRERIAMain.OrgManager.GetCodeValue(this.TableNameOrig, this.GARRERIAMain.UserInfo.OrganizationID, this.GARRERIAMain.UserInfo.UserID);
             }
             else
             {
@@ -153,8 +153,8 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                     cmdtxt = cmdtxt + " WHERE " + this.GetOrganizationFilter();
                 }
                 else
-                    cmdtxt = cmdtxt + " WHERE " + this.GARRERIAMain.IdManager.GetNullableIdFilterClause(this.TableNameOrig, this.GARRERIAMain.UserInfo.OrganizationID) + " AND " +
-                                  this.GARRERIAMain.OrgManager.GetOrgFilterCommand(this.TableNameOrig, this.GARRERIAMain.UserInfo.OrganizationID, this.GARRERIAMain.UserInfo.UserID);
+                    cmdtxt = cmdtxt + " WHERE " + this.GARRERIAMain.IdManager.GetStringValue(this.TableNameOrig, this.GARRERIAMain.UserInfo.OrganizationID) + " AND " +
+                                  this.GARRERIAMain.OrgManager.GetCodeValue(this.TableNameOrig, this.GARRERIAMain.UserInfo.OrganizationID, this.GARRERIAMain.UserInfo.UserID);
             }
 
 

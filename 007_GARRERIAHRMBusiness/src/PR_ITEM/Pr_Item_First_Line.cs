@@ -62,19 +62,19 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
         public override void LoadFields()
         {
             this.FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "HR_ID", DbType.Decimal, "13"));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "DAY_START", DbType.DateTime, "7", false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "DAY_END", DbType.DateTime, "7", false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "DATED", DbType.DateTime, "7", false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "ITEM_ID", DbType.AnsiString, "10", false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "UNIT", DbType.AnsiString, "50", true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "ORGANIZATION_ID", DbType.AnsiString, "5", true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "UNIT_PRICE", DbType.Decimal, "13"));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "HESO", DbType.Decimal, "13"));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "AMOUNT", DbType.Decimal, "13"));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "USER_NAME", DbType.AnsiString, "20", true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "DATE_UPDATE", DbType.DateTime, "7", true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "UPD", DbType.AnsiString, "1", true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "HR_ID", DbType.Decimal));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DAY_START", DbType.DateTime));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DAY_END", DbType.DateTime));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DATED", DbType.DateTime));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ITEM_ID", DbType.AnsiString));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "UNIT", DbType.AnsiString));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ORGANIZATION_ID", DbType.AnsiString));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "UNIT_PRICE", DbType.Decimal));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "HESO", DbType.Decimal));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "AMOUNT", DbType.Decimal));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "USER_NAME", DbType.AnsiString));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DATE_UPDATE", DbType.DateTime));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "UPD", DbType.AnsiString));
         }
 
         public override void SetRole()
@@ -145,9 +145,9 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                     parms[0] = "ALL_FIELD";
                     parms[1] = this.TableName;
                     parms[2] = "FIRST_LINE_ITEM_ID_ORG";
-                    parms[3] = this.GARRERIAMain.dbSupport.GetBindVariable("ITEM_ID");
+                    parms[3] = this.GARRERIAMain.BuildParameterName("ITEM_ID");
                     parms[4] = "ORGANIZATION_IDA";
-                    parms[5] = this.GARRERIAMain.dbSupport.GetBindVariable("ORGANIZATION_ID");
+                    parms[5] = this.GARRERIAMain.BuildParameterName("ORGANIZATION_ID");
                     sql = QueryOperation.Format(parms);
                     dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
                     // Parameters are bound by name, so the order here does not have to match their
@@ -243,9 +243,9 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             parms[0] = "ALL_FIELD";
             parms[1] = this.TableName;
             parms[2] = "PR_ITEM_FL_ITEM_ORG_SH_SE";
-            parms[3] = this.GARRERIAMain.dbSupport.GetBindVariable("DAY_START");
+            parms[3] = this.GARRERIAMain.BuildParameterName("DAY_START");
             parms[4] = "DAY_ENDB";
-            parms[5] = this.GARRERIAMain.dbSupport.GetBindVariable("DAY_END");
+            parms[5] = this.GARRERIAMain.BuildParameterName("DAY_END");
             string sql = QueryOperation.Format(parms);
             System.Data.Common.DbCommand dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "DAY_START", DbType.DateTime, day_start);
@@ -337,11 +337,11 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             decimal result = 0;
             string[] parms = SQLFormatString.GetArray(7);
             parms[0] = "ALL_FIELD";
-            parms[1] = this.GARRERIAMain.dbSupport.GetBindVariable("ITEM_ID");
+            parms[1] = this.GARRERIAMain.BuildParameterName("ITEM_ID");
             parms[2] = "PR_ITEM_FIRST_LINE_GET_BY_ITEM";
-            parms[3] = this.GARRERIAMain.dbSupport.GetBindVariable("DAY_START");
+            parms[3] = this.GARRERIAMain.BuildParameterName("DAY_START");
             parms[4] = "DAY_ENDA";
-            parms[5] = this.GARRERIAMain.dbSupport.GetBindVariable("DAY_END");
+            parms[5] = this.GARRERIAMain.BuildParameterName("DAY_END");
             parms[6] = "DAY_STARTB";
             string sql = QueryOperation.Format(parms);
             System.Data.Common.DbCommand dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
@@ -364,11 +364,11 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             decimal result = 0;
             string[] parms = SQLFormatString.GetArray(7);
             parms[0] = "ALL_FIELD";
-            parms[1] = this.GARRERIAMain.dbSupport.GetBindVariable("ITEM_ID");
+            parms[1] = this.GARRERIAMain.BuildParameterName("ITEM_ID");
             parms[2] = "FIRST_STEP_ITEM_ID_DAY";
-            parms[3] = this.GARRERIAMain.dbSupport.GetBindVariable("DAY_START");
+            parms[3] = this.GARRERIAMain.BuildParameterName("DAY_START");
             parms[4] = "DAY_ENDA";
-            parms[5] = this.GARRERIAMain.dbSupport.GetBindVariable("DAY_END");
+            parms[5] = this.GARRERIAMain.BuildParameterName("DAY_END");
             parms[6] = "DAY_STARTB";
             string sql = QueryOperation.Format(parms);
             System.Data.Common.DbCommand dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
@@ -392,13 +392,13 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             decimal result = 0;
             string[] parms = SQLFormatString.GetArray(11);
             parms[0] = "SUM";
-            parms[1] = ftsmain.dbSupport.GetBindVariable("ITEM_ID");
+            parms[1] = ftsmain.BuildParameterName("ITEM_ID");
             parms[2] = "FIRST_LINE_SUM_ITEM_ID_ORG";
-            parms[3] = ftsmain.dbSupport.GetBindVariable("ORGANIZATION_ID");
+            parms[3] = ftsmain.BuildParameterName("ORGANIZATION_ID");
             parms[4] = "DAY_START";
-            parms[5] = ftsmain.dbSupport.GetBindVariable("DAY_START");
+            parms[5] = ftsmain.BuildParameterName("DAY_START");
             parms[6] = "DAY_ENDA";
-            parms[7] = ftsmain.dbSupport.GetBindVariable("DAY_END");
+            parms[7] = ftsmain.BuildParameterName("DAY_END");
             parms[8] = "DAY_STARTB";
             string sql = QueryOperation.Format(parms);
             System.Data.Common.DbCommand dbCommand = ftsmain.DbMain.GetSqlStringCommand(sql);
@@ -421,13 +421,13 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             decimal result = 0;
             string[] parms = SQLFormatString.GetArray(11);
             parms[0] = "SUM";
-            parms[1] = ftsmain.dbSupport.GetBindVariable("ITEM_ID");
+            parms[1] = ftsmain.BuildParameterName("ITEM_ID");
             parms[2] = "PROGRESS_SUM_ITEM_ID_ORG";
-            parms[3] = ftsmain.dbSupport.GetBindVariable("ORGANIZATION_ID");
+            parms[3] = ftsmain.BuildParameterName("ORGANIZATION_ID");
             parms[4] = "DAY_START";
-            parms[5] = ftsmain.dbSupport.GetBindVariable("DAY_START");
+            parms[5] = ftsmain.BuildParameterName("DAY_START");
             parms[6] = "DAY_ENDA";
-            parms[7] = ftsmain.dbSupport.GetBindVariable("DAY_END");
+            parms[7] = ftsmain.BuildParameterName("DAY_END");
             parms[8] = "DAY_STARTB";
             string sql = QueryOperation.Format(parms);
             System.Data.Common.DbCommand dbCommand = ftsmain.DbMain.GetSqlStringCommand(sql);

@@ -18,7 +18,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
         /// </summary>
         DateTime day_start = DateTime.Today;
 
-        public Pr_Item_Organization_List(GARRERIA.Base.Systems.GARRERIAMain ftsmain, DateTime day_start) : base(ftsmain, TableName.PR_ITEM_ORGANIZATION_LIST)
+        public Pr_Item_Organization_List(GARRERIA.Base.Systems.GARRERIAMain ftsmain, DateTime day_start) : base(ftsmain, PR_ITEM.TableName.PR_ITEM_ORGANIZATION_LIST)
         {
             // Must be set before LoadData, since loading runs inside the constructor and may read
             // this date.
@@ -53,15 +53,15 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
         {
             // Loads the organization lookup only once per data set. RefreshDm reloads it
             // unconditionally.
-            if (this.DataSet.Tables.IndexOf(TableName.SETUP_ORGANIZATION) < 0)
+            if (this.DataSet.Tables.IndexOf(PR_ITEM.TableName.SETUP_ORGANIZATION) < 0)
             {
-                DataTable dt = this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, TableName.SETUP_ORGANIZATION, Field.IS_ENABLED);
+                DataTable dt = this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, PR_ITEM.TableName.SETUP_ORGANIZATION, Field.IS_ENABLED);
             }
         }
 
         public override void RefreshDm()
         {
-            DataTable dt = this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, TableName.SETUP_ORGANIZATION, Field.IS_ENABLED);
+            DataTable dt = this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, PR_ITEM.TableName.SETUP_ORGANIZATION, Field.IS_ENABLED);
         }
 
         /// <summary>
@@ -72,7 +72,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             // Keeps links whose effective date is on or before the given date and whose parent
             // organization is enabled. Expire_Date is not checked here. Ordering by
             // ORGANIZATION_ID decides which row counts as first.
-            string sqlCommand = "select t." + Field.ORGANIZATION_ID + " from " + TableName.PR_ITEM_ORGANIZATION_LIST + " t inner join " + TableName.SETUP_ORGANIZATION + " sub"
+            string sqlCommand = "select t." + Field.ORGANIZATION_ID + " from " + PR_ITEM.TableName.PR_ITEM_ORGANIZATION_LIST + " t inner join " + PR_ITEM.TableName.SETUP_ORGANIZATION + " sub"
                 + " on t." + Field.ORGANIZATION_ID + "=sub." + Field.ID
                 + " where t.[" + Field.Effective_Date + "]<=" + ftsmain.BuildParameterName(Field.Effective_Date)
                 + " and t.[IS_FUND]=" + ftsmain.BuildParameterName("IS_FUND")

@@ -90,7 +90,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                         switch (field.FieldName)
                         {
                             case "Created_Date":
-                                row[field.FieldName] = DataSetManager.GetServerDateTime("Pr_Item_Output", GARRERIAMain);
+                                row[field.FieldName] = GARRERIA.Base.Utilities.Functions.GetDateTimeServer(GARRERIAMain);
                                 break;
 
                             case "Created_By":
@@ -114,11 +114,11 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                                 // nullable fields stay DBNull.
                                 if (!field.AllowDbNull)
                                 {
-                                    if (field.FieldType == TypeCode.String)
+                                    if (field.FieldType == DbType.String)
                                     {
                                         row[field.FieldName] = string.Empty;
                                     }
-                                    else if (field.FieldType == TypeCode.DateTime)
+                                    else if (field.FieldType == DbType.DateTime)
                                     {
                                         row[field.FieldName] = GARRERIAMain.WorkingDay;
                                     }
@@ -163,7 +163,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                     {
                         if (field.FieldName == "Created_Date")
                         {
-                            nRow[field.FieldName] = DataSetManager.GetServerDateTime("Pr_Item_Output", GARRERIAMain);
+                            nRow[field.FieldName] = GARRERIA.Base.Utilities.Functions.GetDateTimeServer(GARRERIAMain);
                             // Continue skips the Order check, which cannot match this field
                             // anyway.
                             continue;
@@ -187,7 +187,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                         switch (col.ColumnName)
                         {
                             case "Created_Date":
-                                nRow[col.ColumnName] = DataSetManager.GetServerDateTime("Pr_Item_Output", GARRERIAMain);
+                                nRow[col.ColumnName] = GARRERIA.Base.Utilities.Functions.GetDateTimeServer(GARRERIAMain);
                                 break;
 
                             case "Order":
@@ -218,7 +218,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
 
                 if (DataSet.Tables["Pr_Item_Output"].Columns.IndexOf("Created_Date") >= 0)  // check this column
                 {
-                    nRow["Created_Date"] = DataSetManager.GetServerDateTime("Pr_Item_Output", GARRERIAMain);
+                    nRow["Created_Date"] = GARRERIA.Base.Utilities.Functions.GetDateTimeServer(GARRERIAMain);
                 }
 
                 if (DataSet.Tables["Pr_Item_Output"].Columns.IndexOf("Order") >= 0)  // check this column
@@ -245,7 +245,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
 
                 if (DataSet.Tables["Pr_Item_Output"].Columns.IndexOf("Created_Date") >= 0)  // check this column
                 {
-                    nRow["Created_Date"] = DataSetManager.GetServerDateTime("Pr_Item_Output", GARRERIAMain);
+                    nRow["Created_Date"] = GARRERIA.Base.Utilities.Functions.GetDateTimeServer(GARRERIAMain);
                 }
 
                 if (DataSet.Tables["Pr_Item_Output"].Columns.IndexOf("Order") >= 0)  // check this column

@@ -62,7 +62,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                     dbCmd = GARRERIAMain.DbMain.GetSqlStringCommand(sqlStr);
 
                     GARRERIAMain.DbMain.AddInParameter(dbCmd, ColumnName.EMPLOYEE_CODE, DbType.String, id);
-                    GARRERIAMain.DbMain.AddInParameter(dbCmd, TableName.PR_SALARYPERIOD, DbType.String, salary_type);
+                    GARRERIAMain.DbMain.AddInParameter(dbCmd, PR_ITEM.TableName.PR_SALARYPERIOD, DbType.String, salary_type);
                     GARRERIAMain.DbMain.AddInParameter(dbCmd, ProcedureName.PARAM_FROM_DATE, DbType.DateTime, dFromDate);
                     GARRERIAMain.DbMain.AddInParameter(dbCmd, ProcedureName.PARAM_TO_DATE, DbType.DateTime, dToDate);
 

@@ -61,38 +61,38 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             // The trailing numbers give each field's position in the collection; code that reads
             // fields by index depends on this order.
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "PR_ITEM_OUTPUT_IN_OUT_ID", DbType.Int32, 4, false)); //0
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "TIMEKEEPING_TYPE", DbType.String, 40, false));  //1
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "EMPLOYEE_ID", DbType.String, 15, false));  //2
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "PR_ORGANIZATION_ID", DbType.String, 4, false));  //3
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "ITEM_ID", DbType.Int32, 4, false));  //4
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "PRODUCTION_STEP_ID", DbType.Int32, 4, false));  //5
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "MACHINES_ID", DbType.Int32, 4, false));  //6
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "DATE_WORK", DbType.DateTime, 8, false));  //7
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "CHECK_IN", DbType.Boolean, 2, false));  //8
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_ITEM_OUTPUT_IN_OUT_ID", DbType.Int32)); //0
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TIMEKEEPING_TYPE", DbType.String));  //1
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_ID", DbType.String));  //2
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_ORGANIZATION_ID", DbType.String));  //3
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ITEM_ID", DbType.Int32));  //4
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PRODUCTION_STEP_ID", DbType.Int32));  //5
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MACHINES_ID", DbType.Int32));  //6
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DATE_WORK", DbType.DateTime));  //7
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CHECK_IN", DbType.Boolean));  //8
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "TOTAL_TIME", DbType.String, 50, true));  //9
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "MOTOR", DbType.Decimal, 17, true));  //10
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "SPEEDS", DbType.Decimal, 17, true));  //11
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "CONVERSION_RATES", DbType.Decimal, 17, true));  //12
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "TOTAL_CONVERSION_UNIT", DbType.Decimal, 17, true));  //13
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "QUANTITY_MATCH_BEFORE", DbType.Decimal, 17, true));  //14 
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "QUANTITY_MATCH_AFTER", DbType.Decimal, 17, true));  //15
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "QUANTITY_TRANSFER", DbType.Decimal, 17, true));  //16
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TOTAL_TIME", DbType.String));  //9
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MOTOR", DbType.Decimal));  //10
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SPEEDS", DbType.Decimal));  //11
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CONVERSION_RATES", DbType.Decimal));  //12
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TOTAL_CONVERSION_UNIT", DbType.Decimal));  //13
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "QUANTITY_MATCH_BEFORE", DbType.Decimal));  //14 
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "QUANTITY_MATCH_AFTER", DbType.Decimal));  //15
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "QUANTITY_TRANSFER", DbType.Decimal));  //16
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "NOTE", DbType.String, 1000, true)); //17
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NOTE", DbType.String)); //17
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "COMPLETE", DbType.String, 1000, true)); //18
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "INCOMPLETE", DbType.String, 1000, true)); //19
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "RETURN_DETAIL", DbType.String, 1000, true)); //20
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "UNIT_REPAIR_DETAIL", DbType.String, 1000, true)); //21
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "PERIOD", DbType.String, 20, true)); //22
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COMPLETE", DbType.String)); //18
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "INCOMPLETE", DbType.String)); //19
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "RETURN_DETAIL", DbType.String)); //20
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UNIT_REPAIR_DETAIL", DbType.String)); //21
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PERIOD", DbType.String)); //22
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "USER_ID", DbType.Int32, 4, false)); //23
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "PIECES", DbType.Int32, 4, true)); //24
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "SEW_SO_LUONG", DbType.Decimal, 17, true)); //25
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "LINE_INDEX", DbType.Decimal, 17, true)); //26
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "LINE_INDEX_OFFSET", DbType.Decimal, 17, true)); //27
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "USER_ID", DbType.Int32)); //23
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PIECES", DbType.Int32)); //24
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SEW_SO_LUONG", DbType.Decimal)); //25
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LINE_INDEX", DbType.Decimal)); //26
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LINE_INDEX_OFFSET", DbType.Decimal)); //27
 
 
             // The identity key is excluded so that it is not written on insert or update.

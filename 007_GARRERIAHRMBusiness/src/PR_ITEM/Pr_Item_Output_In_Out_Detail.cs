@@ -11,7 +11,7 @@ using System.Data.SqlClient;
 
 namespace GARRERIA.HRMBusiness.PR_ITEM
 {
-    public class Pr_Item_Output_In_Out_Detail : ObjectBase
+    public partial class Pr_Item_Output_In_Out_Detail : ObjectBase
     {
         public DateTime Day_Start = DateTime.Now;
         public DateTime Day_End = DateTime.Now;
@@ -61,45 +61,45 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
         public override void LoadFields()
         {
             FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Id", System.Data.DbType.String, true, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Pr_Organization_Id", System.Data.DbType.String, true, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Pr_Item_Id", System.Data.DbType.String, true, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Pr_Item_Process_Step_Id", System.Data.DbType.String, true, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Employee_Id", System.Data.DbType.String, true, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Wm_Warehouse_Id", System.Data.DbType.String, true, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Quantity", System.Data.DbType.Int32, true, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Day_Start", System.Data.DbType.DateTime, true, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Day_End", System.Data.DbType.DateTime, true, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Pr_Item_Machines_Id", System.Data.DbType.String, true, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Status", System.Data.DbType.Int32, true, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Status_User", System.Data.DbType.String, true, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Status_Date", System.Data.DbType.DateTime, true, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Sys_Time_Record_Id", System.Data.DbType.String, true, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Sys_Time_Record_Date", System.Data.DbType.DateTime, true, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Sys_Time_Record_Year", System.Data.DbType.Int32, true, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Sys_Time_Record_Month", System.Data.DbType.Int32, true, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Sys_Time_Record_Day", System.Data.DbType.Int32, true, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Sys_Time_Record_Time", System.Data.DbType.DateTime, true, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Sys_Record_Status", System.Data.DbType.Int32, true, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Sys_Record_User", System.Data.DbType.String, true, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Sys_Record_Date", System.Data.DbType.DateTime, true, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Sys_Delete_Status", System.Data.DbType.Int32, true, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Sys_Delete_User", System.Data.DbType.String, true, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Sys_Delete_Date", System.Data.DbType.DateTime, true, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Sys_Configuration_Status", System.Data.DbType.String, true, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Sys_Configuration_User", System.Data.DbType.String, true, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Sys_Configuration_Date", System.Data.DbType.DateTime, true, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Partner_Id", System.Data.DbType.String, true, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Description", System.Data.DbType.String, true, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Detail", System.Data.DbType.String, true, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Sys_Approve_Id", System.Data.DbType.String, true, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Sys_Approve_Status", System.Data.DbType.Int32, true, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Pr_Item_Output_In_Out_Type_Id", System.Data.DbType.String, true, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Item", System.Data.DbType.String, true, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Item_Name", System.Data.DbType.String, true, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Quantity_Input", System.Data.DbType.Int32, true, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Quantity_Output", System.Data.DbType.Int32, true, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Quantity_Sell", System.Data.DbType.Int32, true, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Id", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Pr_Organization_Id", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Pr_Item_Id", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Pr_Item_Process_Step_Id", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Employee_Id", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Wm_Warehouse_Id", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Quantity", System.Data.DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Day_Start", System.Data.DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Day_End", System.Data.DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Pr_Item_Machines_Id", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Status", System.Data.DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Status_User", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Status_Date", System.Data.DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Sys_Time_Record_Id", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Sys_Time_Record_Date", System.Data.DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Sys_Time_Record_Year", System.Data.DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Sys_Time_Record_Month", System.Data.DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Sys_Time_Record_Day", System.Data.DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Sys_Time_Record_Time", System.Data.DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Sys_Record_Status", System.Data.DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Sys_Record_User", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Sys_Record_Date", System.Data.DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Sys_Delete_Status", System.Data.DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Sys_Delete_User", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Sys_Delete_Date", System.Data.DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Sys_Configuration_Status", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Sys_Configuration_User", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Sys_Configuration_Date", System.Data.DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Partner_Id", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Description", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Detail", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Sys_Approve_Id", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Sys_Approve_Status", System.Data.DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Pr_Item_Output_In_Out_Type_Id", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Item", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Item_Name", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Quantity_Input", System.Data.DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Quantity_Output", System.Data.DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Quantity_Sell", System.Data.DbType.Int32, true));
             // These columns are listed in FieldCollection but are named here as excluded. Each
             // name is wrapped in commas, including the first and last.
             ExcludedFieldList = ",Day_Start,Day_End,Pr_Item_Output_In_Out_Type_Id,Pr_Item_Id,Quantity,";
@@ -172,7 +172,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
         {
             string query = @"
                         SELECT   Pr_Organization_Id, Pr_Item_Id, Pr_Item_Process_Step_Id, Employee_Id, Wm_Warehouse_Id, Quantity, Day_Start, Day_End, Pr_Item_Machines_Id, Status, Status_User, Status_Date, Sys_Time_Record_Id, Sys_Time_Record_Date, Sys_Time_Record_Year, Sys_Time_Record_Month, Sys_Time_Record_Day, Sys_Time_Record_Time, Sys_Record_Status, Sys_Record_User, Sys_Record_Date, Sys_Delete_Status, Sys_Delete_User, Sys_Delete_Date, Sys_Configuration_Status, Sys_Configuration_User, Sys_Configuration_Date, Partner_Id, Description, Detail, Sys_Approve_Id, Sys_Approve_Status, Pr_Item_Output_In_Out_Type_Id, "
-                        + IDField + " FROM  Pr_Item_Output_In_Out_Master "
+                        + IdField + " FROM  Pr_Item_Output_In_Out_Master "
                         + "WHERE " + TableName + ".Id = @Id ";
             DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(query);
             GARRERIAMain.DbMain.LoadDataSet(dbCommand, this.DataSet, this.TableName);
@@ -189,7 +189,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
         {
             string query = @"
                         SELECT   Pr_Organization_Id, Pr_Item_Id, Pr_Item_Process_Step_Id, Employee_Id, Wm_Warehouse_Id, Quantity, Day_Start, Day_End, Pr_Item_Machines_Id, Status, Status_User, Status_Date, Sys_Time_Record_Id, Sys_Time_Record_Date, Sys_Time_Record_Year, Sys_Time_Record_Month, Sys_Time_Record_Day, Sys_Time_Record_Time, Sys_Record_Status, Sys_Record_User, Sys_Record_Date, Sys_Delete_Status, Sys_Delete_User, Sys_Delete_Date, Sys_Configuration_Status, Sys_Configuration_User, Sys_Configuration_Date, Partner_Id, Description, Detail, Sys_Approve_Id, Sys_Approve_Status, Pr_Item_Output_In_Out_Type_Id, "
-                         + IDField + " FROM  Pr_Item_Output_In_Out_Master "
+                         + IdField + " FROM  Pr_Item_Output_In_Out_Master "
                          + " WHERE Id = @Id";
 
             DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(query);

@@ -30,7 +30,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
         /// Constructor
         /// </summary>
         /// <param name="ftsmain"></param>
-        public Pr_Item_Output_New(GARRERIAMain ftsmain) : base(ftsmain, TableName.PR_ITEM_OUTPUT_NEW)
+        public Pr_Item_Output_New(GARRERIAMain ftsmain) : base(ftsmain, PR_ITEM.TableName.PR_ITEM_OUTPUT_NEW)
         {
         }
         #endregion
@@ -438,8 +438,8 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                 garreriaMain.DbMain.AddInParameter(dbCommand, Columns.USERNAME_UPDATE, DbType.String, garreriaMain.UserInfo.UserID);
                 garreriaMain.DbMain.AddInParameter(dbCommand, Columns.LOAD_EMPTY, DbType.Boolean, isLoadEmpty);
                 DataSet ds = new DataSet();
-                garreriaMain.DbMain.LoadDataSet(dbCommand, ds, TableName.PR_ITEM_OUTPUT_NEW);
-                if (ds.Tables[TableName.PR_ITEM_OUTPUT_NEW] == null)
+                garreriaMain.DbMain.LoadDataSet(dbCommand, ds, PR_ITEM.TableName.PR_ITEM_OUTPUT_NEW);
+                if (ds.Tables[PR_ITEM.TableName.PR_ITEM_OUTPUT_NEW] == null)
                 {
                     return false;
                 }

@@ -16,7 +16,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
     /// Work sheet for daily piece-rate output of one production unit, date, shift and product. Rows
     /// are edited in DataTable and sent in one batch to a validating procedure.
     /// </summary>
-    public class Pr_Item_Output_New_V1 : ObjectBase
+    public partial class Pr_Item_Output_New_V1 : ObjectBase
     {
         private bool mIsLock;
         /// <summary>
@@ -411,7 +411,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
         {
             try
             {
-                string QuerySQL = GARRERIAFunctionCollection.SP_PR_ITEM_OUTPUT_NEW_V1;
+                string QuerySQL = GARRERIAFunctionCollection.SP_PR_ITEM_OUTPUT_NEW_V1.Name;
                 DbCommand dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(QuerySQL);
                 dbCommand.CommandTimeout =  this.GARRERIAMain.SQLCommandTimeout;
                 dbCommand.CommandType = CommandType.StoredProcedure;
@@ -449,7 +449,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
         {
             try
             {
-                string QuerySQL = GARRERIAFunctionCollection.SP_PR_ITEM_OUTPUT_NEW_V1; 
+                string QuerySQL = GARRERIAFunctionCollection.SP_PR_ITEM_OUTPUT_NEW_V1.Name; 
                 DbCommand dbCommand = garreriaMain.DbMain.GetSqlStringCommand(QuerySQL);
                 dbCommand.CommandTimeout = garreriaMain.SQLCommandTimeout;
                 dbCommand.CommandType = CommandType.StoredProcedure;

@@ -565,7 +565,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                             {
                                 // Only fields that exist as grid columns can be written; the plan
                                 // id field must be one of them or this assignment throws.
-                                row[field.FieldName] = GARRERIATable.GetAutoIDDataTable(ORGANIZATION_CE, this.GARRERIAMain);
+                                row[field.FieldName] = GARRERIA.Base.Utilities.Functions.GetAutoCode(ORGANIZATION_CE, this.GARRERIAMain);
                             }
                             else if (field.FieldName == AppReference.CHANGEDBY_FIELD)
                             {

@@ -121,8 +121,8 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                 this.DataTable.Clear();
             }
             sql = ObjectQuery.SelectAllFromTableAnd3Field(S.QN["Organization"], this.TableName,
-                                        S.Name["Day_Start"], GARRERIAMain.DbMain.GetParameter(S.Name["Day_Start"]),
-                                        S.Name["Day_End"], GARRERIAMain.DbMain.GetParameter(S.Name["Day_End"]), "and", string.Empty);
+                                        S.Name["Day_Start"], GARRERIAMain.DbMain.BuildParameterName(S.Name["Day_Start"]),
+                                        S.Name["Day_End"], GARRERIAMain.DbMain.BuildParameterName(S.Name["Day_End"]), "and", string.Empty);
             cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             this.GARRERIAMain.DbMain.AddInParameter(cmd, S.Name["Day_Start"], DbType.DateTime, day_start);
             this.GARRERIAMain.DbMain.AddInParameter(cmd, S.Name["Day_End"], DbType.DateTime, day_end);
@@ -320,8 +320,8 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             string sql = string.Empty;
             DbCommand cmd = null;
             sql = ObjectQuery.SelectAllFromTableAnd3Field(S.QN["Organization"], this.TableName,
-                                        S.Name["Day_Start"], GARRERIAMain.DbMain.GetParameter(S.Name["Day_Start"]),
-                                        S.Name["Day_End"], GARRERIAMain.DbMain.GetParameter(S.Name["Day_End"]), "and", string.Empty);
+                                        S.Name["Day_Start"], GARRERIAMain.DbMain.BuildParameterName(S.Name["Day_Start"]),
+                                        S.Name["Day_End"], GARRERIAMain.DbMain.BuildParameterName(S.Name["Day_End"]), "and", string.Empty);
             cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             this.GARRERIAMain.DbMain.AddInParameter(cmd, S.Name["Day_Start"], DbType.DateTime, day_start);
             this.GARRERIAMain.DbMain.AddInParameter(cmd, S.Name["Day_End"], DbType.DateTime, day_end);

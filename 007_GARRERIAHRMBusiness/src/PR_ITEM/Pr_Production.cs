@@ -48,7 +48,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
         /// </summary>
         public Pr_Production(GARRERIAMain ftsmain,DateTime day_start,
             DateTime day_end, string pr_organization_id,string check_TMP, bool byitem) : 
-            base(ftsmain, GARRERIA.ShareBusiness.General.Dm_PR_Production.TABLE_NAME)
+            base(ftsmain, Dm_PR_Production.TABLE_NAME)
         {
             check = check_TMP;
             ByItem = byitem;
@@ -95,26 +95,17 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
 
             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                 Dm_PR_Production.ID, DbType.Guid, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
-                GARRERIA.ShareBusiness.General.Dm_PR_Production.PR_ORGANIZATION_ID, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
-                GARRERIA.ShareBusiness.General.Dm_HR_Employee.PR_ORGANIZATION, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
-                GARRERIA.ShareBusiness.General.Dm_PR_Production.PR_ORGANIZATION_ROOT, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
-               GARRERIA.ShareBusiness.General.Dm_PR_Production.DAY_START, DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
-               GARRERIA.ShareBusiness.General.Dm_PR_Production.DAY_END, DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Dm_PR_Production.PR_ORGANIZATION_ID, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Dm_HR_Employee.PR_ORGANIZATION, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Dm_PR_Production.PR_ORGANIZATION_ROOT, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Dm_PR_Production.DAY_START, DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Dm_PR_Production.DAY_END, DbType.DateTime, false));
             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                 Dm_PR_Production.DATE, DbType.Date, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
-                GARRERIA.ShareBusiness.General.Dm_PR_Production.ITEM_ID, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
-                GARRERIA.ShareBusiness.General.Dm_HR_Employee.ID, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
-                GARRERIA.ShareBusiness.General.Dm_HR_Employee.FULL_NAME, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
-                GARRERIA.ShareBusiness.General.Dm_HR_Employee.POSITION_ID, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Dm_PR_Production.ITEM_ID, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Dm_HR_Employee.ID, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Dm_HR_Employee.FULL_NAME, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Dm_HR_Employee.POSITION_ID, DbType.String, false));
             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                 Dm_PR_Production.NOTE, DbType.String, false));
             // i steps by 3 from 1 to 48, giving 16 suffixes formatted to two digits: "01", "04",
@@ -123,34 +114,28 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             for (int i = 1; i <= (16 * 3); i = i + 3)
             {
                 string str = i.ToString("00");
-                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
-                    GARRERIA.ShareBusiness.General.Dm_PR_Production.QUANTITY + str, DbType.Decimal, false));
-                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
-                    GARRERIA.ShareBusiness.General.Dm_PR_Production.UNIT_TIME + str, DbType.Decimal, false));
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Dm_PR_Production.QUANTITY + str, DbType.Decimal, false));
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Dm_PR_Production.UNIT_TIME + str, DbType.Decimal, false));
             }
             // One Q_<item> decimal field is added per norm row. Duplicate item IDs across norms
             // produce duplicate field names.
             if(ByItem)
             {
                 string str = string.Empty;
-                foreach (DataRow row in DataSet.Tables[GARRERIA.ShareBusiness.General.Dm_PR_Norm_Production.TABLE_NAME].Rows)
+                foreach (DataRow row in DataSet.Tables[Dm_PR_Norm_Production.TABLE_NAME].Rows)
                 {
                     if (row.RowState != DataRowState.Deleted)
                     {
-                        str = "Q_" + row[GARRERIA.ShareBusiness.General.Dm_PR_Production.ITEM_ID].ToString();
+                        str = "Q_" + row[Dm_PR_Production.ITEM_ID].ToString();
                         FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                             str, DbType.Decimal, false));
                     }
                 }
             }
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
-                GARRERIA.ShareBusiness.General.Dm_PR_Production.QUANTITY_NOW, DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
-                GARRERIA.ShareBusiness.General.Dm_PR_Production.TOTAL_PRODUCTION, DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
-               GARRERIA.ShareBusiness.General.Dm_PR_Production.TOTAL_AMOUNT, DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
-                GARRERIA.ShareBusiness.General.Dm_PR_Production.CREATOR_ID, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Dm_PR_Production.QUANTITY_NOW, DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Dm_PR_Production.TOTAL_PRODUCTION, DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Dm_PR_Production.TOTAL_AMOUNT, DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Dm_PR_Production.CREATOR_ID, DbType.String, false));
 
             // FULL_NAME is shown on the sheet but excluded from what the base class writes.
             this.ExcludedFieldList = Dm_HR_Employee.FULL_NAME;
@@ -162,38 +147,38 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
 
         public override void LoadOtherDm()
         {
-            if (DataSet.Tables.IndexOf(GARRERIA.ShareBusiness.General.Dm_PR_Organization.TABLE_NAME) < 0)
+            if (DataSet.Tables.IndexOf(Dm_PR_Organization.TABLE_NAME) < 0)
             {
                 DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(
-                    DataSet, GARRERIA.ShareBusiness.General.Dm_PR_Organization.TABLE_NAME,
-                    GARRERIA.ShareBusiness.General.Dm_PR_Norm_Output.POSITION_ID, GARRERIA.ShareBusiness.General.Dm_HR_Employee.FIRST_NAME);
+                    DataSet, Dm_PR_Organization.TABLE_NAME,
+                    Dm_PR_Norm_Output.POSITION_ID, Dm_HR_Employee.FIRST_NAME);
             }
 
-            if (DataSet.Tables.IndexOf(GARRERIA.ShareBusiness.General.Dm_HR_Position.TABLE_NAME) < 0)
+            if (DataSet.Tables.IndexOf(Dm_HR_Position.TABLE_NAME) < 0)
             {
                 DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(
-                    DataSet, GARRERIA.ShareBusiness.General.Dm_HR_Position.TABLE_NAME,
-                    GARRERIA.ShareBusiness.General.Dm_PR_Norm_Output.POSITION_ID, GARRERIA.ShareBusiness.General.Dm_PR_Norm_Output.SORT_ORDER);
+                    DataSet, Dm_HR_Position.TABLE_NAME,
+                    Dm_PR_Norm_Output.POSITION_ID, Dm_PR_Norm_Output.SORT_ORDER);
             }
-            if (DataSet.Tables.IndexOf(GARRERIA.ShareBusiness.General.Dm_PR_Norm_Output.TABLE_NAME) < 0)
+            if (DataSet.Tables.IndexOf(Dm_PR_Norm_Output.TABLE_NAME) < 0)
             {
                 DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(
-                    DataSet, GARRERIA.ShareBusiness.General.Dm_PR_Norm_Output.TABLE_NAME,
-                    GARRERIA.ShareBusiness.General.Dm_PR_Norm_Output.POSITION_ID, GARRERIA.ShareBusiness.General.Dm_PR_Norm_Output.SORT_ORDER);
+                    DataSet, Dm_PR_Norm_Output.TABLE_NAME,
+                    Dm_PR_Norm_Output.POSITION_ID, Dm_PR_Norm_Output.SORT_ORDER);
             }
-            if (DataSet.Tables.IndexOf(GARRERIA.ShareBusiness.General.Dm_PR_Product.TABLE_NAME) < 0)
+            if (DataSet.Tables.IndexOf(Dm_PR_Product.TABLE_NAME) < 0)
             {
-                string SortOrder = GARRERIA.ShareBusiness.General.Dm_PR_Product.GROUP_ID + "," + GARRERIA.ShareBusiness.General.Dm_PR_Product.SORT_ORDER;
+                string SortOrder = Dm_PR_Product.GROUP_ID + "," + Dm_PR_Product.SORT_ORDER;
                 DataTable dtmp = GARRERIAMain.TableManager.LoadTableByCommand(
-                    DataSet, GARRERIA.ShareBusiness.General.Dm_PR_Product.TABLE_NAME,
-                    GARRERIA.ShareBusiness.General.Dm_PR_Norm_Output.POSITION_ID, GARRERIA.ShareBusiness.General.Dm_PR_Product.GROUP_FILTER, SortOrder);
+                    DataSet, Dm_PR_Product.TABLE_NAME,
+                    Dm_PR_Norm_Output.POSITION_ID, Dm_PR_Product.GROUP_FILTER, SortOrder);
 
-                DataTable dt = DataSet.Tables[GARRERIA.ShareBusiness.General.Dm_PR_Product.TABLE_NAME];
+                DataTable dt = DataSet.Tables[Dm_PR_Product.TABLE_NAME];
                 // The product table gets a composite key of group and item so rows can be found by
                 // both.
                 dt.PrimaryKey = new DataColumn[] {
-                    DataSet.Tables[GARRERIA.ShareBusiness.General.Dm_PR_Product.TABLE_NAME].Columns[GARRERIA.ShareBusiness.General.Dm_PR_Product.ITEM_GROUP],
-                    DataSet.Tables[GARRERIA.ShareBusiness.General.Dm_PR_Product.TABLE_NAME].Columns[GARRERIA.ShareBusiness.General.Dm_PR_Product.ITEM_ID]
+                    DataSet.Tables[Dm_PR_Product.TABLE_NAME].Columns[Dm_PR_Product.ITEM_GROUP],
+                    DataSet.Tables[Dm_PR_Product.TABLE_NAME].Columns[Dm_PR_Product.ITEM_ID]
                 };
             }
         }
@@ -284,11 +269,11 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                 if (DataSet.Tables.IndexOf(Dm_PR_Production.EMPLOYEE_TABLE) < 1)
                 {
                     DataTable _dt = new DataTable(Dm_PR_Production.EMPLOYEE_TABLE);
-                    DataColumn dc_ID = _dt.Columns.Add(GARRERIA.ShareBusiness.General.Dm_HR_Employee.ID, Type.GetType("System.String"));
-                    DataColumn dc_NAME = _dt.Columns.Add(GARRERIA.ShareBusiness.General.Dm_HR_Employee.FULL_NAME, Type.GetType("System.String"));
+                    DataColumn dc_ID = _dt.Columns.Add(Dm_HR_Employee.ID, Type.GetType("System.String"));
+                    DataColumn dc_NAME = _dt.Columns.Add(Dm_HR_Employee.FULL_NAME, Type.GetType("System.String"));
                     DataColumn dc_ORGANIZATION_ID = _dt.Columns.Add(Dm_PR_Production.PR_ORGANIZATION_ID, Type.GetType("System.String"));
-                    DataColumn dc_POSITION = _dt.Columns.Add(GARRERIA.ShareBusiness.General.Dm_HR_Employee.POSITION_ID, Type.GetType("System.String"));
-                    DataColumn dc_ORGANIZATION = _dt.Columns.Add(GARRERIA.ShareBusiness.General.Dm_HR_Employee.PR_ORGANIZATION, Type.GetType("System.String"));
+                    DataColumn dc_POSITION = _dt.Columns.Add(Dm_HR_Employee.POSITION_ID, Type.GetType("System.String"));
+                    DataColumn dc_ORGANIZATION = _dt.Columns.Add(Dm_HR_Employee.PR_ORGANIZATION, Type.GetType("System.String"));
                     DataColumn dc_DAY = _dt.Columns.Add(Dm_PR_Production.DAY_START, Type.GetType("System.DateTime"));
                     DataColumn dc_DAY_END = _dt.Columns.Add(Dm_PR_Production.DAY_END, Type.GetType("System.DateTime"));
 
@@ -304,16 +289,16 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                             // AMOUNT<item> is a computed column. All three are strings defaulting
                             // to UNCHECK or _NVL, so later numeric use has to convert them.
                             dc = new DataColumn("Q_" + r_Norm_Pro[Dm_PR_Production.ITEM_ID].ToString().Trim(), Type.GetType("System.String"));
-                            dc.DefaultValue = GARRERIA.ShareBusiness.Global.ComFunc.UNCHECK;
+                            dc.DefaultValue = ComFunc.UNCHECK;
                             _dt.Columns.Add(dc);
 
-                            dc = new DataColumn(GARRERIA.ShareBusiness.General.Dm_HR_Employee.STATUS + r_Norm_Pro[Dm_PR_Production.ITEM_ID].ToString().Trim(), Type.GetType("System.String"));
-                            dc.DefaultValue = GARRERIA.ShareBusiness.Global.ComFunc.UNCHECK;
+                            dc = new DataColumn(Dm_HR_Employee.STATUS + r_Norm_Pro[Dm_PR_Production.ITEM_ID].ToString().Trim(), Type.GetType("System.String"));
+                            dc.DefaultValue = ComFunc.UNCHECK;
                             _dt.Columns.Add(dc);
 
-                            _expression = "Q_" + r_Norm_Pro[Dm_PR_Production.ITEM_ID].ToString().Trim() + GARRERIA.ShareBusiness.General.Dm_HR_Employee.STATUS_EXPRESSION + r_Norm_Pro[Dm_PR_Production.ITEM_ID].ToString().Trim();
-                            dc = new DataColumn(GARRERIA.ShareBusiness.General.Dm_HR_Employee.AMOUNT + r_Norm_Pro[Dm_PR_Production.ITEM_ID].ToString().Trim(), Type.GetType("System.String"));
-                            dc.DefaultValue = GARRERIA.ShareBusiness.Global.ComFunc._NVL;
+                            _expression = "Q_" + r_Norm_Pro[Dm_PR_Production.ITEM_ID].ToString().Trim() + Dm_HR_Employee.STATUS_EXPRESSION + r_Norm_Pro[Dm_PR_Production.ITEM_ID].ToString().Trim();
+                            dc = new DataColumn(Dm_HR_Employee.AMOUNT + r_Norm_Pro[Dm_PR_Production.ITEM_ID].ToString().Trim(), Type.GetType("System.String"));
+                            dc.DefaultValue = ComFunc._NVL;
                             // The AMOUNT column is an ADO.NET expression column. It is computed
                             // from Q_ and STATUS of the same item through STATUS_EXPRESSION, and
                             // it cannot be assigned directly.
@@ -323,13 +308,13 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                             // The first item seeds the TOTAL_AMOUNT expression with its AMOUNT
                             // column name. Later items are appended to this text.
                             if (String.Equals(_sql, string.Empty) == true)
-                                _sql = GARRERIA.ShareBusiness.General.Dm_HR_Employee.AMOUNT + r_Norm_Pro[Dm_PR_Production.ITEM_ID].ToString().Trim();
+                                _sql = Dm_HR_Employee.AMOUNT + r_Norm_Pro[Dm_PR_Production.ITEM_ID].ToString().Trim();
                             else
                                 _sql = _sql + "+'," + "'+" + r_Norm_Pro[Dm_PR_Production.ITEM_ID].ToString().Trim();
                         }
 
                         dc = new DataColumn(Dm_PR_Production.TOTAL_AMOUNT, Type.GetType("System.String"));
-                        dc.DefaultValue = GARRERIA.ShareBusiness.Global.ComFunc._NVL;
+                        dc.DefaultValue = ComFunc._NVL;
                         dc.Expression = _sql;
                         _dt.Columns.Add(dc);
 

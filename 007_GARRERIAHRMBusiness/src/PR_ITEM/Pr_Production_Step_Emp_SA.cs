@@ -51,22 +51,22 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, "Pr_Production_Step_Emp_SAid", DbType.String, false, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, "Pr_Production_Stepid", DbType.String, false, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, "Emp_Id", DbType.String, false, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, "Emp_Code", DbType.String, false, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, "Emp_Name", DbType.String, false, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, "De_Id", DbType.String, false, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, "De_Code", DbType.String, false, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, "De_Name", DbType.String, false, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, "Pos_Pd_Id", DbType.String, false, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, "Pos_Pd_Code", DbType.String, false, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, "Pos_Pd_Name", DbType.String, false, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, "Stt", DbType.Int32, false, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, "CheckStatus", DbType.Int32, false, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, "Create_User", DbType.String, false, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, "Create_Date", DbType.DateTime, false, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, "Create_Network", DbType.String, false, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Pr_Production_Step_Emp_SAid", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Pr_Production_Stepid", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Emp_Id", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Emp_Code", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Emp_Name", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "De_Id", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "De_Code", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "De_Name", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Pos_Pd_Id", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Pos_Pd_Code", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Pos_Pd_Name", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Stt", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CheckStatus", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Create_User", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Create_Date", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Create_Network", DbType.String, false));
             // Emp_Code stays in FieldCollection but is listed as excluded.
             ExcludedFieldList =  "Emp_Code";
 

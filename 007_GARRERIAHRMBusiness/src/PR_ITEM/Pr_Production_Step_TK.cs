@@ -58,34 +58,34 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
 			FieldCollection = new List<FieldInfo>();
 			
 			//Production_Step_TK_id : Production_Step_TK_id
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "Production_Step_TK_id", System.Data.DbType.String, "", false, true));
+			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Production_Step_TK_id", System.Data.DbType.String));
 
 			// Actual_Time : Actual_Time
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "Actual_Time", System.Data.DbType.Double, "", false, false));
+			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Actual_Time", System.Data.DbType.Double));
 
 			// Actual_Quantity : Actual_Quantity
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "Actual_Quantity", System.Data.DbType.Double, "", false, false));
+			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Actual_Quantity", System.Data.DbType.Double));
 
 			// Due_Time : Due_Time
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "Due_Time", System.Data.DbType.Double, "", false, false));
+			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Due_Time", System.Data.DbType.Double));
 			// Due_Date : Due_Date
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "Due_Date", System.Data.DbType.DateTime, "", false, false));
+			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Due_Date", System.Data.DbType.DateTime));
 			// Quantity : Quantity
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "Quantity", System.Data.DbType.Double, "", false, false));
+			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Quantity", System.Data.DbType.Double));
 			// Production_Step_Type : Production_Step_Type
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "Production_Step_Type", System.Data.DbType.String, "", false, false));
+			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Production_Step_Type", System.Data.DbType.String));
 			// Expected_Time : Expected_Time
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "Expected_Time", System.Data.DbType.Double, "", false, false));
+			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Expected_Time", System.Data.DbType.Double));
 			// Expected_Quantity : Expected_Quantity
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "Expected_Quantity", System.Data.DbType.Double, "", false, false));
+			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Expected_Quantity", System.Data.DbType.Double));
 			// Modified_By : Modified_By
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "Modified_By", System.Data.DbType.String, "", false, false));
+			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Modified_By", System.Data.DbType.String));
 			// Modified_Date : Modified_Date
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "Modified_Date", System.Data.DbType.DateTime, "", false, false));
+			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Modified_Date", System.Data.DbType.DateTime));
 			// Note : Note
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "Note", System.Data.DbType.String, "", false, false));
+			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Note", System.Data.DbType.String));
 			// MachineName : MachineName
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "MachineName", System.Data.DbType.String, "", false, false));
+			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "MachineName", System.Data.DbType.String));
 			//-------------
 			ExcludedFieldList = "";
 		}

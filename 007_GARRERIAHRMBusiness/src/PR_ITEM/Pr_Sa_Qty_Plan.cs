@@ -168,8 +168,8 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Pr_Sa_Const.CREATED_DATE, DbType.DateTime));
             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Pr_Sa_Const.MODIFIED_BY, DbType.String));
             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Pr_Sa_Const.MODIFIED_DATE, DbType.DateTime));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Pr_Sa_Const.DATA_SOURCE, DbType.String, false, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Pr_Sa_Const.DATA_IS_APPROVE, DbType.String, false, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Pr_Sa_Const.DATA_SOURCE, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Pr_Sa_Const.DATA_IS_APPROVE, DbType.String, false));
             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Pr_Sa_Const.PORTAL_GUID_KEY, DbType.String));
             this.ExcludedFieldList = Pr_Sa_Const.COLUMN_ND1;
         }
@@ -203,7 +203,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             arrText[3] = TableName;
             arrText[4] = "WHERE\n" + Pr_Sa_Const.TABLE_PR_SA_QTY_PLAN + "." + Pr_Sa_Const.DAY_START + ">=@" + Pr_Sa_Const.DAY_START + " \n"
                 + " AND " + Pr_Sa_Const.TABLE_PR_SA_QTY_PLAN + "." + Pr_Sa_Const.DAY_END + "<=@" + Pr_Sa_Const.DAY_END + " \n";
-            return BaseFunction.BuildString(arrText);
+            return GARRERIA.Base.Utilities.Functions.BuildString(arrText);
         }
 
         public override void LoadData()
@@ -225,7 +225,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             // otherwise rows of every timekeeping type in the period are returned.
             if (!string.IsNullOrEmpty(TimeKeepingType))
             {
-                cmdText = BaseFunction.BuildString(cmdText, SQLCommon.ValueByTimekeepingType);
+                cmdText = GARRERIA.Base.Utilities.Functions.BuildString(cmdText, SQLCommon.ValueByTimekeepingType);
             }
 
             // With a PrOrgId the rows are limited to that organisation. Without one, the shared
@@ -234,11 +234,11 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             {
                 // The appended fragment ends in AND, so whatever text is built after it has to
                 // supply the following condition.
-                cmdText = BaseFunction.BuildString(cmdText, " " + Pr_Sa_Const.TABLE_PR_SA_QTY_PLAN + "." + Pr_Sa_Const.PRORGID + " IN (@" + Pr_Sa_Const.PRORGID + ") AND");
+                cmdText = GARRERIA.Base.Utilities.Functions.BuildString(cmdText, " " + Pr_Sa_Const.TABLE_PR_SA_QTY_PLAN + "." + Pr_Sa_Const.PRORGID + " IN (@" + Pr_Sa_Const.PRORGID + ") AND");
             }
             else
             {
-                cmdText = BaseFunction.BuildString(cmdText, SQLCommon.ValueByPrOrgid);
+                cmdText = GARRERIA.Base.Utilities.Functions.BuildString(cmdText, SQLCommon.ValueByPrOrgid);
             }
 
             DbCommand objCommand = GARRERIAMain.DbMain.GetSqlStringCommand(cmdText);
@@ -267,9 +267,9 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             string cmdText = string.Format(Pr_Common_Functions.LoadCommandByYear, TableName, Pr_Sa_Const.TABLE_PR_SA_QTY_PLAN);
             if (!string.IsNullOrEmpty(TimeKeepingType))
             {
-                cmdText = BaseFunction.BuildString(cmdText, SQLCommon.ValueByTimekeepingType);
+                cmdText = GARRERIA.Base.Utilities.Functions.BuildString(cmdText, SQLCommon.ValueByTimekeepingType);
             }
-            cmdText = BaseFunction.BuildString(cmdText, SQLPR_Common.ORDERBY_AZ);
+            cmdText = GARRERIA.Base.Utilities.Functions.BuildString(cmdText, SQLPR_Common.ORDERBY_AZ);
 
             DbCommand objCommand = GARRERIAMain.DbMain.GetSqlStringCommand(cmdText);
             GARRERIAMain.DbMain.AddInParameter(objCommand, Pr_Sa_Const.DAY_START, DbType.DateTime, Day_Start);
@@ -448,16 +448,16 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
 
                 if (!string.IsNullOrEmpty(TimeKeepingType))
                 {
-                    cmdText = BaseFunction.BuildString(cmdText, SQLCommon.ValueByTimekeepingType);
+                    cmdText = GARRERIA.Base.Utilities.Functions.BuildString(cmdText, SQLCommon.ValueByTimekeepingType);
                 }
 
                 if (PrOrgId != string.Empty)
                 {
-                    cmdText = BaseFunction.BuildString(cmdText, " " + Pr_Sa_Const.TABLE_PR_SA_QTY_PLAN + "." + Pr_Sa_Const.PRORGID + " IN (@" + Pr_Sa_Const.PRORGID + ") AND");
+                    cmdText = GARRERIA.Base.Utilities.Functions.BuildString(cmdText, " " + Pr_Sa_Const.TABLE_PR_SA_QTY_PLAN + "." + Pr_Sa_Const.PRORGID + " IN (@" + Pr_Sa_Const.PRORGID + ") AND");
                 }
                 else
                 {
-                    cmdText = BaseFunction.BuildString(cmdText, SQLCommon.ValueByPrOrgid);
+                    cmdText = GARRERIA.Base.Utilities.Functions.BuildString(cmdText, SQLCommon.ValueByPrOrgid);
                 }
 
                 DbCommand objCommand = GARRERIAMain.DbMain.GetSqlStringCommand(cmdText);
@@ -539,11 +539,11 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                 // as " @PR_KEY_0, @PR_KEY_1 ".
                 if (i + 1 == list_PrKey.Count)
                 {
-                    strWhere = BaseFunction.BuildString(strWhere, " @", PrKeyParameterName(i), " ");
+                    strWhere = GARRERIA.Base.Utilities.Functions.BuildString(strWhere, " @", PrKeyParameterName(i), " ");
                 }
                 else
                 {
-                    strWhere = BaseFunction.BuildString(strWhere, " @", PrKeyParameterName(i), ",");
+                    strWhere = GARRERIA.Base.Utilities.Functions.BuildString(strWhere, " @", PrKeyParameterName(i), ",");
                 }
 
             }
@@ -556,7 +556,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             arrText[4] = Job_Tran_Status.APPROVED;
             arrText[5] = " ";
 
-            string cmdText1 = BaseFunction.BuildString(arrText);
+            string cmdText1 = GARRERIA.Base.Utilities.Functions.BuildString(arrText);
 
             DbCommand objCommand = GARRERIAMain.DbMain.GetSqlStringCommand(cmdText1);
             for (int i = 0; i < list_PrKey.Count; i++)

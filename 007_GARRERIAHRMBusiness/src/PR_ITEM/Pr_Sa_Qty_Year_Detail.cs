@@ -8,6 +8,8 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Security;
 using GARRERIA.Global.Security;
+using MIRORIAFunction = GARRERIA.Base.Security.MIRORIAFunction;
+using MIRORIAFunctionCollection = GARRERIA.Base.Security.MIRORIAFunctionCollection;
 
 
 namespace GARRERIA.HRMBusiness.PR_ITEM

@@ -6,6 +6,8 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
 using GARRERIA.Global.Security;
+using MIRORIAFunction = GARRERIA.Base.Security.MIRORIAFunction;
+using MIRORIAFunctionCollection = GARRERIA.Base.Security.MIRORIAFunctionCollection;
 using System.Linq;
 
 namespace GARRERIA.HRMBusiness.PR_ITEM

@@ -5,7 +5,7 @@ namespace GARRERIA.Base.Classes
 	{
 		public static class CustomerType
 		{
-			public const string CustomerUser = "CustomerUser";
+			public const int CustomerUser = 0;
 		}
 	}
 }

@@ -5,7 +5,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
 	{
 		public const string ALLOW_DUPLICATE_TRANNO = "ALLOW_DUPLICATE_TRANNO";
 		public const string AUTO_GENERATING_TRANNO = "AUTO_GENERATING_TRANNO";
-		public const string CONS_StringHalfMax = "CONS_StringHalfMax";
+		public const int CONS_StringHalfMax = 0;
 		public const string CONS_Zero = "CONS_Zero";
 		public const string FIELD_CUS_ID = "FIELD_CUS_ID";
 		public const string FIELD_Candidates_ID = "FIELD_Candidates_ID";

@@ -10,6 +10,8 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Global;
 using GARRERIA.Global.Classes;
 using GARRERIA.Global.Security;
+using MIRORIAFunction = GARRERIA.Base.Security.MIRORIAFunction;
+using MIRORIAFunctionCollection = GARRERIA.Base.Security.MIRORIAFunctionCollection;
 
 namespace GARRERIA.HRMBusiness.Recruitment
 {

@@ -13,7 +13,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
 		public decimal cfcae5b111c63339e9816fe114f8a3947;
 		public string mCandidatesId;
 		public const string mKeyFormat = "mKeyFormat";
-		public const string mNotReCheck = "mNotReCheck";
+		public bool mNotReCheck;
 		public decimal mPrKey;
 	}
 }

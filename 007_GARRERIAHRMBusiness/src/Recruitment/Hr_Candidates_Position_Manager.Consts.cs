@@ -3,7 +3,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
 {
 	public partial class Hr_Candidates_Position_Manager
 	{
-		public const string OBJ_MASTER = "OBJ_MASTER";
+		public const int OBJ_MASTER = 0;
 		public const string manager_name = "manager_name";
 	}
 }

@@ -147,7 +147,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
             // exclusion only marks a column that is already registered. The list is reassigned
             // from ListManager.AddToList, so each exclusion builds on the one before it and none
             // replaces an earlier entry.
-            base.ExcludedFieldList = ListManager.AddToList(base.ExcludedFieldList, strSelectedRecruitment39);
+            base.ExcludedFieldList = GARRERIA.Base.Utilities.Functions.Merge(base.ExcludedFieldList, strSelectedRecruitment39);
 
             base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, strETS_Transaction_Status, DbType.Int32, true));
             base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, strETS_Transaction_Info, DbType.String, true));
@@ -162,7 +162,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
             // strOriginMobile is registered on the line above and then excluded here, so it is
             // read with the row but not written back. strOriginPhone, registered just before it,
             // is not excluded and stays saveable.
-            base.ExcludedFieldList = ListManager.AddToList(base.ExcludedFieldList, strOriginMobile);
+            base.ExcludedFieldList = GARRERIA.Base.Utilities.Functions.Merge(base.ExcludedFieldList, strOriginMobile);
             base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, strMaritaStatusNameEN, DbType.String, true));
             base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, strCanID, DbType.Int32, true));
             base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, strCanRec, DbType.Int32, true));
@@ -304,14 +304,14 @@ namespace GARRERIA.HRMBusiness.Recruitment
             // strEmailStatus is excluded right after it is registered, so it is a column that is
             // read but not saved. Its exclusion has to come after this class's own column list is
             // built, like the others.
-            base.ExcludedFieldList = ListManager.AddToList(base.ExcludedFieldList, strEmailStatus);
+            base.ExcludedFieldList = GARRERIA.Base.Utilities.Functions.Merge(base.ExcludedFieldList, strEmailStatus);
 
             base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, strHr_Candidates_Request_ID, DbType.Int32, true));
             base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, strHr_Candidates_Request_Name, DbType.String, true));
 
             // Only the request name is excluded here; strHr_Candidates_Request_ID above it stays
             // saveable. The name column is read with the row but not written.
-            base.ExcludedFieldList = ListManager.AddToList(base.ExcludedFieldList, strHr_Candidates_Request_Name);
+            base.ExcludedFieldList = GARRERIA.Base.Utilities.Functions.Merge(base.ExcludedFieldList, strHr_Candidates_Request_Name);
 
             // These are the last columns registered, and nothing is excluded after them, so both
             // are saveable.

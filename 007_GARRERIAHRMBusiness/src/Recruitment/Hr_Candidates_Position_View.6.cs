@@ -55,13 +55,13 @@ namespace GARRERIA.HRMBusiness.Recruitment
                                         HRM_Position_List.Position_Title, PositionStatus_ID,
                                         					CASE CandidatesLastest_Status
                                         					WHEN '" + Hr_Candidates_Position_Status.New + @"' THEN N'" + GARRERIAMain.ResourceManager.GetLocalizedText("GTUD_E_MOI", "DYM_MOI") + @"'
-                                        					WHEN '" + Hr_Candidates_Position_Status.Accepted + @"' THEN N'" + Global.Translate("GTUD_E_DADUYET", "DA_DUYET") + @"'
-                                        					WHEN '" + Hr_Candidates_Position_Status.Not_Accepted + @"' THEN N'" + Global.Translate("GTUD_E_KHONGDUYET", "KHONG_DUYET") + @"'
-                                        					WHEN '" + Hr_Candidates_Position_Status.Waiting + @"' THEN N'" + Global.Translate("GTUD_E_CHOXULY", "CHO_XU_LY") + @"'
-                                        					WHEN '" + Hr_Candidates_Position_Status.New + @"' THEN N'" + Global.Translate("RecApply_ApplyNew", "APPLY_NEW") + @"'
-                                        					WHEN '" + Hr_Candidates_Position_Status.Accepted + @"' THEN N'" + Global.Translate("RecApply_ApplyForShortlist", "APPLY_FOR_SHORTLIST") + @"'
-                                        					WHEN '" + Hr_Candidates_Position_Status.Not_Accepted + @"' THEN N'" + Global.Translate("Vacancies_NotMeet", "NOT_MEET") + @"'
-                                        					WHEN '" + Hr_Candidates_Position_Status.Waiting + @"' THEN N'" + Global.Translate("Vacancies_Wait_Approve", "WAIT_APPROVE") + @"'
+                                        					WHEN '" + Hr_Candidates_Position_Status.Accepted + @"' THEN N'" + GARRERIAMain.ResourceManager.GetLocalizedText("GTUD_E_DADUYET", "DA_DUYET") + @"'
+                                        					WHEN '" + Hr_Candidates_Position_Status.Not_Accepted + @"' THEN N'" + GARRERIAMain.ResourceManager.GetLocalizedText("GTUD_E_KHONGDUYET", "KHONG_DUYET") + @"'
+                                        					WHEN '" + Hr_Candidates_Position_Status.Waiting + @"' THEN N'" + GARRERIAMain.ResourceManager.GetLocalizedText("GTUD_E_CHOXULY", "CHO_XU_LY") + @"'
+                                        					WHEN '" + Hr_Candidates_Position_Status.New + @"' THEN N'" + GARRERIAMain.ResourceManager.GetLocalizedText("RecApply_ApplyNew", "APPLY_NEW") + @"'
+                                        					WHEN '" + Hr_Candidates_Position_Status.Accepted + @"' THEN N'" + GARRERIAMain.ResourceManager.GetLocalizedText("RecApply_ApplyForShortlist", "APPLY_FOR_SHORTLIST") + @"'
+                                        					WHEN '" + Hr_Candidates_Position_Status.Not_Accepted + @"' THEN N'" + GARRERIAMain.ResourceManager.GetLocalizedText("Vacancies_NotMeet", "NOT_MEET") + @"'
+                                        					WHEN '" + Hr_Candidates_Position_Status.Waiting + @"' THEN N'" + GARRERIAMain.ResourceManager.GetLocalizedText("Vacancies_Wait_Approve", "WAIT_APPROVE") + @"'
                                         					WHEN '" + Hr_Candidates_Rec_Status.PASS_REVIEW + @"' THEN " + GARRERIAMain.MsgManager.Localize(Hr_Candidates_Rec_Status.PASS_REVIEW) + @"
                                         					WHEN '" + Hr_Candidates_Rec_Status.PASS_INTERVIEW + @"' THEN " + GARRERIAMain.MsgManager.Localize(Hr_Candidates_Rec_Status.PASS_INTERVIEW) + @"
                                         					WHEN '" + Hr_Candidates_Rec_Status.PASS_TEST + @"' THEN " + GARRERIAMain.MsgManager.Localize(Hr_Candidates_Rec_Status.PASS_TEST) + @"
@@ -71,10 +71,10 @@ namespace GARRERIA.HRMBusiness.Recruitment
                                         					WHEN '" + Hr_Candidates_Rec_Status.NOT_GET_JOB + @"' THEN " + GARRERIAMain.MsgManager.Localize(Hr_Candidates_Rec_Status.NOT_GET_JOB) + @"
                                         					ELSE '' END AS CandidatesLastest_Status,
                                         				    CurrentRound_ID AS LatestRound,
-                                        					CASE WHEN CurrentRound_ID=" + Rec_Round.INTERVIEW_ROUND + @" THEN N'" + Global.Translate("GTUD_E_PHONGVAN", "PHONG_VAN") + @"'
-                                        					WHEN CurrentRound_ID=" + Rec_Round.TEST_ROUND + @" THEN N'" + Global.Translate("GTUD_E_KIEMTRA", "KIEM_TRA") + @"'
-                                        							WHEN CurrentRound_ID=" + Rec_Round.REVIEW_ROUND + @" THEN N'" + Global.Translate("SYSTEM_TEST_TYPE_2010", "ĐÁNH GIÁ ỨNG VIÊN") + @"'
-                                        							WHEN CurrentRound_ID=" + Rec_Round.ONBOARD_ROUND + @" THEN N'" + Global.Translate("Onboard_Round_Title_2036", "DIEU CHINH ON BOARDING") + @"'
+                                        					CASE WHEN CurrentRound_ID=" + Rec_Round.INTERVIEW_ROUND + @" THEN N'" + GARRERIAMain.ResourceManager.GetLocalizedText("GTUD_E_PHONGVAN", "PHONG_VAN") + @"'
+                                        					WHEN CurrentRound_ID=" + Rec_Round.TEST_ROUND + @" THEN N'" + GARRERIAMain.ResourceManager.GetLocalizedText("GTUD_E_KIEMTRA", "KIEM_TRA") + @"'
+                                        							WHEN CurrentRound_ID=" + Rec_Round.REVIEW_ROUND + @" THEN N'" + GARRERIAMain.ResourceManager.GetLocalizedText("SYSTEM_TEST_TYPE_2010", "ĐÁNH GIÁ ỨNG VIÊN") + @"'
+                                        							WHEN CurrentRound_ID=" + Rec_Round.ONBOARD_ROUND + @" THEN N'" + GARRERIAMain.ResourceManager.GetLocalizedText("Onboard_Round_Title_2036", "DIEU CHINH ON BOARDING") + @"'
                                         							ELSE N'' END AS LatestRoundDescription,
                                         					RecRoundStatus_ID,
                                         					" + (_useDisplayStep ? strSqlStep : String.Empty) + @"

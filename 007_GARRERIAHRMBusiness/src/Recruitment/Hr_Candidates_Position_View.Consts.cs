@@ -196,6 +196,10 @@ namespace GARRERIA.HRMBusiness.Recruitment
 		public const string strReligion = "strReligion";
 		public const string strSecondName_EN = "strSecondName_EN";
 		public const string strSelectedRecruitment39 = "strSelectedRecruitment39";
+		public const string strStatus = "strStatus";
+		public const string strNote = "strNote";
+		public const string strGender = "strGender";
+		public const string strOrgName = "strOrgName";
 		public const string strSource_Address = "strSource_Address";
 		public const string strSrcAddressFlag_Label = "strSrcAddressFlag_Label";
 		public const string strStepStatusID = "strStepStatusID";

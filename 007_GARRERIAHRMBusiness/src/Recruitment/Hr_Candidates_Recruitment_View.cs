@@ -131,7 +131,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
                 }
                 else
                 {
-                    query = query + " WHERE " + base.Condittion + " AND " + GARRERIAMain.IdManager.GetIDOrganizationByCondition(base.TableNameOrig, base.GARRERIAMain.UserInfo.OrganizationID);
+                    query = query + " WHERE " + base.Condittion + " AND " + GARRERIAMain.IdManager.GetStringValue(base.TableNameOrig, base.GARRERIAMain.UserInfo.OrganizationID);
                 }
             }
             else
@@ -142,7 +142,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
                 }
                 else
                 {
-                    query = query + " WHERE " + GARRERIAMain.IdManager.GetIDOrganizationByCondition(base.TableNameOrig, base.GARRERIAMain.UserInfo.OrganizationID);
+                    query = query + " WHERE " + GARRERIAMain.IdManager.GetStringValue(base.TableNameOrig, base.GARRERIAMain.UserInfo.OrganizationID);
                 }
             }
             DbCommand command = GARRERIAMain.DbMain.GetSqlStringCommand(query);

@@ -23,7 +23,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
             : base(ftsmain, tran_id)
         {
             // Any non-zero config value turns on the organisation restriction.
-            IsOrganizationFilter = Str.Int(GetConfigValue(Hr_Config.IS_ONLY_MANAGE_ORGANIZATION)) != 0;
+            IsOrganizationFilter = GARRERIA.Base.Utilities.Functions.ConvertToInt(GetConfigValue(Hr_Config.IS_ONLY_MANAGE_ORGANIZATION)) != 0;
             //dm
             LoadDm();
 
@@ -275,7 +275,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
             rowmaster[Hr_Recruitment.Fields.Local_Modifier] = local_network;
 
             // load maximum tran no
-            if (Str.Bool(GetConfigValue(Hr_Config.IS_AUTO_TRAN_NO)))
+            if (GARRERIA.Base.Utilities.Functions.ConvertToBool(GetConfigValue(Hr_Config.IS_AUTO_TRAN_NO)))
             {
                 // The number is filled only when automatic numbering is on and a number field was
                 // configured. Otherwise the user enters it.
@@ -426,7 +426,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
                 {
                     // The check runs only when the duplicate-number setting is off. When it is on,
                     // duplicates are accepted without a query.
-                    if (Str.NotBool(GetConfigValue(Hr_Config.IS_DUPLICATE_TRAN_NO)))
+                    if (!GARRERIA.Base.Utilities.Functions.ConvertToBool(GetConfigValue(Hr_Config.IS_DUPLICATE_TRAN_NO)))
                     {
                         DataRow dataRow = _Hr_Recruitment_New.DataTable.Rows[0];
 
@@ -484,7 +484,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
             {
                 if (_Hr_Recruitment_New.DataTable.Rows[0].RowState != DataRowState.Deleted)
                 {
-                    if (Str.NotBool(GetConfigValue(Hr_Config.IS_DUPLICATE_TRAN_NO)))
+                    if (!GARRERIA.Base.Utilities.Functions.ConvertToBool(GetConfigValue(Hr_Config.IS_DUPLICATE_TRAN_NO)))
                     {
                         DataRow dataRow = _Hr_Recruitment_New.DataTable.Rows[0];
 

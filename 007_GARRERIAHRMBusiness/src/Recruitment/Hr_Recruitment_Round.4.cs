@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using Global = GARRERIA.Base.Classes.Global;
 
 namespace GARRERIA.HRMBusiness.Recruitment
 {

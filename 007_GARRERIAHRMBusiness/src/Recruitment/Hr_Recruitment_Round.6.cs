@@ -91,7 +91,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
 
                             // An empty id stops the whole loop, so the remaining candidates in the
                             // list are not processed.
-                            if (Tools.Strings.IsNullorEmpty(employee_id, string.Empty)) { myTrans.Rollback(); break; }
+                            if (string.IsNullOrEmpty(employee_id)) { myTrans.Rollback(); break; }
                             // The commit comes before the link update below, which runs on its own
                             // outside this transaction. If that update fails, the staff record
                             // already exists.

@@ -136,7 +136,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
 					condition[1] = sz37274;
 					condition[2] = Condittion;
 					condition[3] = sz37289;
-					condition[4] = GARRERIAMain.IdManager.Next(TableName, GARRERIAMain.UserInfo.OrganizationID);
+					condition[4] = GARRERIAMain.IdManager.GetStringValue(TableName, GARRERIAMain.UserInfo.OrganizationID);
 					tmpCondition = string.Concat(condition);
 				}
 			}
@@ -150,7 +150,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
 				}
 				else
 				{
-					tmpCondition = tmpCondition + sz37274 + GARRERIAMain.IdManager.Next(TableName, GARRERIAMain.UserInfo.OrganizationID);
+					tmpCondition = tmpCondition + sz37274 + GARRERIAMain.IdManager.GetStringValue(TableName, GARRERIAMain.UserInfo.OrganizationID);
 				}
 
 			}

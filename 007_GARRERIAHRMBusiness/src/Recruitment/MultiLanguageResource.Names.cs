@@ -5,18 +5,18 @@ namespace GARRERIA.HRMBusiness.Recruitment
 	{
 		public const bool Bool_Round_CheckRoundOrder_FalseResult = false;
 		public const bool Bool_Round_CheckRoundOrder_Result = false;
-		public const string Bool_Round_UpdateChanges_CheckRoundOrder = "Bool_Round_UpdateChanges_CheckRoundOrder";
+		public const bool Bool_Round_UpdateChanges_CheckRoundOrder = false;
 		public const int Int_Round_CheckBusinessRules_Increment = 0;
-		public const string Int_Round_CheckBusinessRules_RoleID = "Int_Round_CheckBusinessRules_RoleID";
+		public const int Int_Round_CheckBusinessRules_RoleID = 0;
 		public const int Int_Round_CheckBusinessRules_RowIndex = 0;
 		public const int Int_Round_CheckRoundOrder_CurrentOrder = 0;
-		public const string Int_Round_LastRound_Order = "Int_Round_LastRound_Order";
-		public const string Int_Round_LastRound_RowIndex = "Int_Round_LastRound_RowIndex";
-		public const string Int_Round_RestoreRound_OutputParamSize = "Int_Round_RestoreRound_OutputParamSize";
+		public const int Int_Round_LastRound_Order = 0;
+		public const int Int_Round_LastRound_RowIndex = 0;
+		public const int Int_Round_RestoreRound_OutputParamSize = 0;
 		public const int Int_Round_UpdateChanges_Increment = 0;
 		public const int Int_Round_UpdateChanges_LastRow = 0;
-		public const string Int_Round_UpdateChanges_RoleID = "Int_Round_UpdateChanges_RoleID";
-		public const string Int_Round_UpdateChanges_RstTrue = "Int_Round_UpdateChanges_RstTrue";
+		public const int Int_Round_UpdateChanges_RoleID = 0;
+		public const int Int_Round_UpdateChanges_RstTrue = 0;
 		public const string Str_Round_CheckBusinessRules_ChangeID = "Str_Round_CheckBusinessRules_ChangeID";
 		public const string Str_Round_CheckBusinessRules_ChangeTime = "Str_Round_CheckBusinessRules_ChangeTime";
 		public const string Str_Round_CheckBusinessRules_ChangeWorkstation = "Str_Round_CheckBusinessRules_ChangeWorkstation";

@@ -1,8 +1,11 @@
-// Names that Hr_Candidates_Info_New.11.cs read as WorkingModeDTO.X.
+// Names that Hr_Candidates_Info_New.11.cs compares Database.WorkingMode with as WorkingModeDTO.X:
+// SQL, the straight database connection, is the stand-in's local (Offline) mode.
+using Microsoft.Practices.EnterpriseLibrary.Data;
+
 namespace GARRERIA.HRMBusiness.Recruitment
 {
 	internal static partial class WorkingModeDTO
 	{
-		public const string SQL = "";
+		public const WorkingMode SQL = WorkingMode.Offline;
 	}
 }

@@ -3,6 +3,8 @@ namespace GARRERIA.HRMBusiness.Rendara
 {
 	public partial class Dm_Break_Time
 	{
+		// The constructors pass TableName to the base constructor, before the inherited property is set.
+		public new const string TableName = "Dm_Break_Time";
 		public const string BreakTimeField = "BreakTimeField";
 		public const string Created_ByField = "Created_ByField";
 		public const string Created_DateField = "Created_DateField";

@@ -37,12 +37,12 @@ public class Mes_Log_Last_Update : Base.Classes.ObjectBase
 	public override void LoadFields()
 	{
 		FieldCollection = new List<FieldInfo>();
-		FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "log_id", DbType.AnsiString, isprimarykey: false));
-		FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "creator_id", DbType.AnsiString, isforeignkey: false));
-		FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "key_table", DbType.AnsiString, isforeignkey: false));
-		FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "key_id", DbType.AnsiString, isforeignkey: false));
-		FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "work_plan_id", DbType.AnsiString, isforeignkey: false));
-		FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "create_date", DbType.DateTime, isforeignkey: false));
+		FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "log_id", DbType.AnsiString, false));
+		FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "creator_id", DbType.AnsiString, false));
+		FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "key_table", DbType.AnsiString, false));
+		FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "key_id", DbType.AnsiString, false));
+		FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "work_plan_id", DbType.AnsiString, false));
+		FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "create_date", DbType.DateTime, false));
 	}
 
 	public void LoadDataByWorkId()

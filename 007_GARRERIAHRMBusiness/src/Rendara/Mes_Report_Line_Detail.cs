@@ -148,9 +148,9 @@ namespace GARRERIA.HRMBusiness.Rendara
                 var obj = new string[6];
                 obj[0] = sql;
                 obj[1] = " where Date >= ";
-                obj[2] = ((GARRERIAMainBase)GARRERIAMain).StringValue(SqlParameterId.FROM_DATE);
+                obj[2] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(SqlParameterId.FROM_DATE);
                 obj[3] = " and Date <= ";
-                obj[4] = ((GARRERIAMainBase)GARRERIAMain).StringValue(SqlParameterId.TO_DATE);
+                obj[4] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(SqlParameterId.TO_DATE);
                 obj[5] = " ";
                 sql = string.Concat(obj);
             }
@@ -200,9 +200,9 @@ namespace GARRERIA.HRMBusiness.Rendara
                 var obj = new string[6];
                 obj[0] = sql;
                 obj[1] = " where Date >= ";
-                obj[2] = ((GARRERIAMainBase)GARRERIAMain).StringValue(SqlParameterId.FROM_DATE);
+                obj[2] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(SqlParameterId.FROM_DATE);
                 obj[3] = " and Date <= ";
-                obj[4] = ((GARRERIAMainBase)GARRERIAMain).StringValue(SqlParameterId.TO_DATE);
+                obj[4] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(SqlParameterId.TO_DATE);
                 obj[5] = " ";
                 sql = string.Concat(obj);
             }
@@ -274,9 +274,9 @@ namespace GARRERIA.HRMBusiness.Rendara
                 var obj = new string[6];
                 obj[0] = sql;
                 obj[1] = " where m.date >= ";
-                obj[2] = ((GARRERIAMainBase)GARRERIAMain).StringValue(SqlParameterId.FROM_DATE);
+                obj[2] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(SqlParameterId.FROM_DATE);
                 obj[3] = " and m.date <= ";
-                obj[4] = ((GARRERIAMainBase)GARRERIAMain).StringValue(SqlParameterId.TO_DATE);
+                obj[4] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(SqlParameterId.TO_DATE);
                 obj[5] = " ";
                 sql = string.Concat(obj);
             }

@@ -94,7 +94,7 @@ namespace GARRERIA.HRMBusiness.Rendara
             SQLList[A.A0W0L2l7[693]] = A.A0S0F0Y1[A.A0W0L2l7[12]];
             // The key reference comes from ConvertIdFieldToText, and its value is supplied by the
             // parameter added below rather than by the text.
-            SQLList[A.A0W0L2l7[697]] = GARRERIAMain.ConvertIdFieldToText(IdField, true);
+            SQLList[A.A0W0L2l7[697]] = GARRERIAMain.BuildParameterName(IdField);
             SQLList[A.A0W0L2l7[701]] = A.A0S0F0Y1[A.A0W0L2l7[5002]];
 
             string SQLCommand = BaseGARRERIADataAccess.SQLConcat(SQLList);

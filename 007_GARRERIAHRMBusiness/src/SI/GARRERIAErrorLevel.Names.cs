@@ -1,8 +1,8 @@
-// Names that Hr_Payment_Period.cs read as GARRERIAErrorLevel.X.
+// Names that Hr_Payment_Period.cs read as GARRERIAErrorLevel.X: passed where GARRERIAException takes the row position (int).
 namespace GARRERIA.HRMBusiness.SI
 {
     internal static partial class GARRERIAErrorLevel
     {
-        public const string Error = "Error";
+        public const int Error = 0;
     }
 }

@@ -19,14 +19,14 @@ namespace GARRERIA.HRMBusiness.SI
         /// This constructor loads data at once. Pass isempty = true to the overload to skip the
         /// load, or pass a DataSet to reuse one already filled.
         /// </summary>
-        public Hr_Employee_Payment_Ins(GARRERIAMain ftsmain) : base(ftsmain, TableName.HrEmployeePaymentIns)
+        public Hr_Employee_Payment_Ins(GARRERIAMain ftsmain) : base(ftsmain, SI.TableName.HrEmployeePaymentIns)
         {
             LoadData();
             LoadFields();
         }
 
         public Hr_Employee_Payment_Ins(GARRERIAMain ftsmain, bool isempty)
-            : base(ftsmain, TableName.HrEmployeePaymentIns)
+            : base(ftsmain, SI.TableName.HrEmployeePaymentIns)
         {
             if (!isempty)
             {
@@ -36,7 +36,7 @@ namespace GARRERIA.HRMBusiness.SI
             LoadFields();
         }
         public Hr_Employee_Payment_Ins(GARRERIAMain ftsmain, DataSet ds)
-            : base(ftsmain, ds, TableName.HrEmployeePaymentIns)
+            : base(ftsmain, ds, SI.TableName.HrEmployeePaymentIns)
         {
             LoadFields();
         }
@@ -99,51 +99,51 @@ namespace GARRERIA.HRMBusiness.SI
 		{
             string sql;
 
-            if (DataSet.Tables.IndexOf(TableName.HrEmployee) < 0)
+            if (DataSet.Tables.IndexOf(SI.TableName.HrEmployee) < 0)
 			{
 				GARRERIAMain.TableManager.LoadLocalizedTable(
-					DataSet, TableName.HrEmployee,"employee_id","");
+					DataSet, SI.TableName.HrEmployee,"employee_id","");
 			}
-            if (DataSet.Tables.IndexOf(TableName.HrEmployeeWorkHistory) < 0)
+            if (DataSet.Tables.IndexOf(SI.TableName.HrEmployeeWorkHistory) < 0)
             {
                 GARRERIAMain.TableManager.LoadLocalizedTable(
-                    DataSet, TableName.HrEmployeeWorkHistory, "employee_id", "");
+                    DataSet, SI.TableName.HrEmployeeWorkHistory, "employee_id", "");
             }
 
-            if (DataSet.Tables.IndexOf(TableName.HrProfessionalType) < 0)
+            if (DataSet.Tables.IndexOf(SI.TableName.HrProfessionalType) < 0)
 			{
 				GARRERIAMain.TableManager.LoadLocalizedTable(
-                    DataSet, TableName.HrProfessionalType, "employee_id", "");
+                    DataSet, SI.TableName.HrProfessionalType, "employee_id", "");
             }
-            if (DataSet.Tables.IndexOf(TableName.WorkType) < 0)
+            if (DataSet.Tables.IndexOf(SI.TableName.WorkType) < 0)
             {
 				GARRERIAMain.TableManager.LoadTableByFilter(
-                    DataSet, TableName.WorkType, "");
+                    DataSet, SI.TableName.WorkType, "");
             }
 
-            if (DataSet.Tables.IndexOf(TableName.HrEmployeeContract) < 0)
+            if (DataSet.Tables.IndexOf(SI.TableName.HrEmployeeContract) < 0)
             {
                 // Contracts are limited to employees that pass the same organisation filter as the
                 // employee table.
                 string contract_filter = "employee_id in (select employee_id from hr_employee where 1=1 " + GetOrganizationFilter() + ")";
 				GARRERIAMain.TableManager.LoadTableByCommand(
-                    DataSet, TableName.HrEmployeeContract, "employee_id", GetOrganizationFilter(), contract_filter);
+                    DataSet, SI.TableName.HrEmployeeContract, "employee_id", GetOrganizationFilter(), contract_filter);
 				// Keying on employee_id means the table can hold only one contract row per
 				// employee. DataTable rejects the key if duplicates were loaded.
-				DataSet.Tables[TableName.HrEmployeeContract].PrimaryKey = new[] { DataSet.Tables[TableName.HrEmployeeContract].Columns["employee_id"] };
+				DataSet.Tables[SI.TableName.HrEmployeeContract].PrimaryKey = new[] { DataSet.Tables[SI.TableName.HrEmployeeContract].Columns["employee_id"] };
             }
 
-            if (DataSet.Tables.IndexOf(TableName.HrEmployPaymentHistory) < 0)
+            if (DataSet.Tables.IndexOf(SI.TableName.HrEmployPaymentHistory) < 0)
             {
                 // "1=0" loads only the column layout. Rows are filled per employee in
                 // Employee_Id_Change.
                 GARRERIAMain.TableManager.LoadLocalizedTable(
-                    DataSet, TableName.HrEmployPaymentHistory, "employee_id", "1=0");
-                DataSet.Tables[TableName.HrEmployPaymentHistory].PrimaryKey = new[] { DataSet.Tables[TableName.HrEmployPaymentHistory].Columns["pr_key"] };
+                    DataSet, SI.TableName.HrEmployPaymentHistory, "employee_id", "1=0");
+                DataSet.Tables[SI.TableName.HrEmployPaymentHistory].PrimaryKey = new[] { DataSet.Tables[SI.TableName.HrEmployPaymentHistory].Columns["pr_key"] };
             }
 
             string organizaton_filter = string.Empty;
-            if (DataSet.Tables.IndexOf(TableName.HrVowCodeHistory) < 0)
+            if (DataSet.Tables.IndexOf(SI.TableName.HrVowCodeHistory) < 0)
             {
                 if (GARRERIAMain.IsMultiOrganization && GARRERIAMain.UserInfo.OrganizationID != "HAT")
                 {
@@ -155,51 +155,51 @@ namespace GARRERIA.HRMBusiness.SI
                     DbCommand dbCommand1 = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
                     // The table is emptied once here. Each LoadDataSet call below then adds its
                     // rows to the same table, so it ends up holding the combined results.
-                    if (DataSet.Tables[TableName.HrVowCodeHistory] != null)
+                    if (DataSet.Tables[SI.TableName.HrVowCodeHistory] != null)
                     {
-                        DataSet.Tables[TableName.HrVowCodeHistory].Clear();
+                        DataSet.Tables[SI.TableName.HrVowCodeHistory].Clear();
                     }
-                    GARRERIAMain.DbMain.LoadDataSet(dbCommand1, DataSet, TableName.HrVowCodeHistory);
+                    GARRERIAMain.DbMain.LoadDataSet(dbCommand1, DataSet, SI.TableName.HrVowCodeHistory);
 
                     string vow_Code = "";
                     // When no row is found, the code stays empty and the >= comparison matches any
                     // non-null code.
-                    if (DataSet.Tables[TableName.HrVowCodeHistory].Rows.Count > 0)
+                    if (DataSet.Tables[SI.TableName.HrVowCodeHistory].Rows.Count > 0)
                     {
-                        vow_Code = DataSet.Tables[TableName.HrVowCodeHistory].Rows[0]["vow_code"].ToString();
+                        vow_Code = DataSet.Tables[SI.TableName.HrVowCodeHistory].Rows[0]["vow_code"].ToString();
 
                     }
 
                     sql = "select a.* from (select a.* from hr_vow_code_history a where a.Vow_Code >= " + GARRERIAMain.BuildParameterName("vow_code") + ") a where 1=1 " + organizaton_filter;
                     DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
                     GARRERIAMain.DbMain.AddInParameter(dbCommand, "vow_code", DbType.String, vow_Code);
-                    GARRERIAMain.DbMain.LoadDataSet(dbCommand, DataSet, TableName.HrVowCodeHistory);
+                    GARRERIAMain.DbMain.LoadDataSet(dbCommand, DataSet, SI.TableName.HrVowCodeHistory);
 
                     sql = "select a.* from hr_vow_code_history a where a.To_Organization_ID = 'HAT1801' " + organizaton_filter + " order by a.Organization_ID, a.Employee_Code";
                     dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
-                    GARRERIAMain.DbMain.LoadDataSet(dbCommand, DataSet, TableName.HrVowCodeHistory);
+                    GARRERIAMain.DbMain.LoadDataSet(dbCommand, DataSet, SI.TableName.HrVowCodeHistory);
                 }
                 else
                 {
                     sql = SQLConstant.P_SI_EMPLOYEE_PAYMENT_INS + "SELECT Vow_Code FROM hr_employee_vow_code where Organization_ID = 'HAT1801' order by Vow_ValidDate limit 1";
                     DbCommand dbCommand1 = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
-                    if (DataSet.Tables[TableName.HrVowCodeHistory] != null)
+                    if (DataSet.Tables[SI.TableName.HrVowCodeHistory] != null)
                     {
-                        DataSet.Tables[TableName.HrVowCodeHistory].Clear();
+                        DataSet.Tables[SI.TableName.HrVowCodeHistory].Clear();
                     }
-                    GARRERIAMain.DbMain.LoadDataSet(dbCommand1, DataSet, TableName.HrVowCodeHistory);
+                    GARRERIAMain.DbMain.LoadDataSet(dbCommand1, DataSet, SI.TableName.HrVowCodeHistory);
 
                     string vow_Code = "";
-                    if (DataSet.Tables[TableName.HrVowCodeHistory].Rows.Count > 0)
+                    if (DataSet.Tables[SI.TableName.HrVowCodeHistory].Rows.Count > 0)
                     {
-                        vow_Code = DataSet.Tables[TableName.HrVowCodeHistory].Rows[0]["vow_code"].ToString();
+                        vow_Code = DataSet.Tables[SI.TableName.HrVowCodeHistory].Rows[0]["vow_code"].ToString();
 
                     }
 
                     sql = "select a.* from hr_vow_code_history a where a.Vow_Code >= " + GARRERIAMain.BuildParameterName("vow_code") + " order by a.Organization_ID, a.Employee_Code";
                     DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
                     GARRERIAMain.DbMain.AddInParameter(dbCommand, "vow_code", DbType.String, vow_Code);
-                    GARRERIAMain.DbMain.LoadDataSet(dbCommand, DataSet, TableName.HrVowCodeHistory);
+                    GARRERIAMain.DbMain.LoadDataSet(dbCommand, DataSet, SI.TableName.HrVowCodeHistory);
 
                     sql = @"select * from(
                                 (select 'NH9' as vow_validdate, 'NB02NB05NV02NV05TP01Vow' as vow_code)
@@ -207,17 +207,17 @@ namespace GARRERIA.HRMBusiness.SI
                                 (select 'PK1801' as vow_validdate, 'PHXK7451PHXK7452PHXK7453' as vow_code)
                                 ) a order by vow_validdate limit 1";
                     dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
-                    GARRERIAMain.DbMain.LoadDataSet(dbCommand, DataSet, TableName.HrVowCodeHistory);
+                    GARRERIAMain.DbMain.LoadDataSet(dbCommand, DataSet, SI.TableName.HrVowCodeHistory);
 
 					sql = @"select a.* from ( select a.* from hr_vow_code_history a) a
 								where 1=1
 								order by a.Organization_ID, a.Employee_Code";
 					dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
-                    GARRERIAMain.DbMain.LoadDataSet(dbCommand, DataSet, TableName.HrVowCodeHistory);
+                    GARRERIAMain.DbMain.LoadDataSet(dbCommand, DataSet, SI.TableName.HrVowCodeHistory);
                 }
             }
 
-            if (DataSet.Tables.IndexOf(TableName.SiInsOrganization) < 0)
+            if (DataSet.Tables.IndexOf(SI.TableName.SiInsOrganization) < 0)
             {
                 sql = "select a.* from si_ins_organization a where 1=1";
                 // The organisation filter is applied only in multi-organisation mode and outside
@@ -228,37 +228,37 @@ namespace GARRERIA.HRMBusiness.SI
                 }
                 sql = sql + " order by a.ins_organization_id";
                 DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
-                GARRERIAMain.DbMain.LoadDataSet(dbCommand, DataSet, TableName.SiInsOrganization);
+                GARRERIAMain.DbMain.LoadDataSet(dbCommand, DataSet, SI.TableName.SiInsOrganization);
             }
 
-            if (DataSet.Tables.IndexOf(TableName.HrPaymentReasonType) < 0)
+            if (DataSet.Tables.IndexOf(SI.TableName.HrPaymentReasonType) < 0)
             {
                 // Only reason types already effective as of today are loaded.
                 sql = "select a.* from hr_payment_reason_type a where a.effective_date <= " + GARRERIAMain.BuildParameterName("tran_date") + " order by a.payment_reason_type_id";
                 DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
                 GARRERIAMain.DbMain.AddInParameter(dbCommand, "tran_date", DbType.DateTime, DateTime.Today);
-                GARRERIAMain.DbMain.LoadDataSet(dbCommand, DataSet, TableName.HrPaymentReasonType);
+                GARRERIAMain.DbMain.LoadDataSet(dbCommand, DataSet, SI.TableName.HrPaymentReasonType);
                 // The key enables Rows.Find by reason id in Calc_Ins_Amount_Recived and
                 // Payment_Reason_Type_Id_ComboChange.
-                DataSet.Tables[TableName.HrPaymentReasonType].PrimaryKey = new[] { DataSet.Tables[TableName.HrPaymentReasonType].Columns["payment_reason_type_id"] };
+                DataSet.Tables[SI.TableName.HrPaymentReasonType].PrimaryKey = new[] { DataSet.Tables[SI.TableName.HrPaymentReasonType].Columns["payment_reason_type_id"] };
             }
 
-            if (DataSet.Tables.IndexOf(TableName.HrEmployeeKind) < 0)
+            if (DataSet.Tables.IndexOf(SI.TableName.HrEmployeeKind) < 0)
             {
                 GARRERIAMain.TableManager.LoadLocalizedTable(
-                    DataSet, TableName.HrEmployeeKind, "employee_id", "1=1");
+                    DataSet, SI.TableName.HrEmployeeKind, "employee_id", "1=1");
             }
 
-            if (DataSet.Tables.IndexOf(TableName.HrHolDays) < 0)
+            if (DataSet.Tables.IndexOf(SI.TableName.HrHolDays) < 0)
             {
                 GARRERIAMain.TableManager.LoadLocalizedTable(
-                    DataSet, TableName.HrHolDays, "employee_id", "");
+                    DataSet, SI.TableName.HrHolDays, "employee_id", "");
             }
 
-            if (DataSet.Tables.IndexOf(TableName.HrRelationship) < 0)
+            if (DataSet.Tables.IndexOf(SI.TableName.HrRelationship) < 0)
             {
                 GARRERIAMain.TableManager.LoadLocalizedTable(
-                    DataSet, TableName.HrRelationship, "relation_code", "");
+                    DataSet, SI.TableName.HrRelationship, "relation_code", "");
             }
         }
 
@@ -382,7 +382,7 @@ namespace GARRERIA.HRMBusiness.SI
             // back to Rows[0] rather than to the row passed in.
             if (DataTable.Rows.Count == 1)
             {
-                reason = DataSet.Tables[TableName.HrPaymentReasonType].Rows.Find(row["payment_reason_type_id"]);
+                reason = DataSet.Tables[SI.TableName.HrPaymentReasonType].Rows.Find(row["payment_reason_type_id"]);
                 if (reason != null)
                 {
                     if (Convert.ToString(row["employee_id"]) != string.Empty)
@@ -620,7 +620,7 @@ namespace GARRERIA.HRMBusiness.SI
             {
                 if (DataTable.Rows[0].RowState != DataRowState.Detached)
                 {
-                    DataRow r = DataSet.Tables[TableName.HrPaymentReasonType].Rows.Find(payment_reason_type_id);
+                    DataRow r = DataSet.Tables[SI.TableName.HrPaymentReasonType].Rows.Find(payment_reason_type_id);
                     if (r != null)
                     {
                         DataTable.Rows[0]["embt_name_ref"] = r["embt_name"];
@@ -637,11 +637,11 @@ namespace GARRERIA.HRMBusiness.SI
         {
             if (employee_id != string.Empty)
             {
-                if (DataSet.Tables.IndexOf(TableName.HrEmployPaymentHistory) > 0)
+                if (DataSet.Tables.IndexOf(SI.TableName.HrEmployPaymentHistory) > 0)
                 {
-                    DataSet.Tables[TableName.HrEmployPaymentHistory].Clear();
+                    DataSet.Tables[SI.TableName.HrEmployPaymentHistory].Clear();
                     // Single quotes are doubled so the id stays one SQL string literal.
-                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableName.HrEmployPaymentHistory, "employee_id", "employee_id = '" + employee_id.Replace("'", "''") + "'");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, SI.TableName.HrEmployPaymentHistory, "employee_id", "employee_id = '" + employee_id.Replace("'", "''") + "'");
                 }
             }
         }
@@ -738,11 +738,11 @@ namespace GARRERIA.HRMBusiness.SI
 		}
         public bool IsHoliday(DateTime date_holiday)
         {
-            if (DataSet.Tables.IndexOf(TableName.HrHolDays) >= 0)
+            if (DataSet.Tables.IndexOf(SI.TableName.HrHolDays) >= 0)
             {
-                if (DataSet.Tables[TableName.HrHolDays] != null)
+                if (DataSet.Tables[SI.TableName.HrHolDays] != null)
                 {
-                    foreach (DataRow r in DataSet.Tables[TableName.HrHolDays].Rows)
+                    foreach (DataRow r in DataSet.Tables[SI.TableName.HrHolDays].Rows)
                     {
                         // Both ends of a holiday range are inclusive, and the first matching row
                         // decides.
@@ -761,11 +761,11 @@ namespace GARRERIA.HRMBusiness.SI
 
         public string GetRelation_Name(string relation_id)
         {
-            if (DataSet.Tables.IndexOf(TableName.HrRelationship) >= 0)
+            if (DataSet.Tables.IndexOf(SI.TableName.HrRelationship) >= 0)
             {
-                if (DataSet.Tables[TableName.HrRelationship] != null)
+                if (DataSet.Tables[SI.TableName.HrRelationship] != null)
                 {
-                    foreach (DataRow r in DataSet.Tables[TableName.HrRelationship].Rows)
+                    foreach (DataRow r in DataSet.Tables[SI.TableName.HrRelationship].Rows)
                     {
                         // Rows are matched on relation_id, while the table is loaded keyed on
                         // relation_code.

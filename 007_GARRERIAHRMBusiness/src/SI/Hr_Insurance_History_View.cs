@@ -63,52 +63,52 @@ namespace GARRERIA.HRMBusiness.SI
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateOracleFieldStringLength(TableName, _.EMPLOYEE_ID, DbType.String, 32));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateOracleFieldStringLength(TableName, _.INSURANCE_ID, DbType.String, 32));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateOracleFieldStringLength(TableName, _.TRAN_TYPE, DbType.String, 8));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateOracleFieldStringLength(TableName, _.INSURANCE_NUMBER, DbType.String, 50));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateOracleFieldStringLength(TableName, _.INSURANCE_BOOK, DbType.String, 50));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateOracleFieldStringLength(TableName, _.DATE_FIELD, DbType.Date, 20));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateOracleFieldStringLength(TableName, _.DATE_FROM, DbType.Date, 20));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateOracleFieldStringLength(TableName, _.DATE_TO, DbType.Date, 20));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateOracleFieldStringLength(TableName, _.NUM_MONTH_MUL, DbType.Decimal, 3));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateOracleFieldStringLength(TableName, _.NUM_MONTH, DbType.Decimal, 3));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateOracleFieldStringLength(TableName, _.NUM_MONTH_PAID, DbType.Decimal, 3));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateOracleFieldStringLength(TableName, _.INT_YEAR, DbType.Decimal, 15));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateOracleFieldStringLength(TableName, _.INT_MOM, DbType.Decimal, 15));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateOracleFieldStringLength(TableName, _.INT_DAY, DbType.Decimal, 15));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateOracleFieldStringLength(TableName, _.REASON_CODE, DbType.String, 8));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateOracleFieldStringLength(TableName, _.REASON_TYPE, DbType.String, 8));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateOracleFieldStringLength(TableName, _.SALARY, DbType.Decimal, 15));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateOracleFieldStringLength(TableName, _.SALARY_RANK, DbType.Decimal, 14));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateOracleFieldStringLength(TableName, _.PERCENT_RANK, DbType.Decimal, 4));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateOracleFieldStringLength(TableName, _.PERCENT_EMPLOYEE, DbType.Decimal, 4));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateOracleFieldStringLength(TableName, _.AMOUNT_EMPLOYEE, DbType.Decimal, 15));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateOracleFieldStringLength(TableName, _.PERCENT_COM, DbType.Decimal, 4));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateOracleFieldStringLength(TableName, _.AMOUNT_COM, DbType.Decimal, 13));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateOracleFieldStringLength(TableName, _.PERCENT_UNEMPLOYMENT_EMPLOYEE, DbType.Decimal, 4));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateOracleFieldStringLength(TableName, _.AMOUNT_UNEMPLOYMENT_EMPLOYEE, DbType.Decimal, 15));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateOracleFieldStringLength(TableName, _.PERCENT_UNEMPLOYMENT_COM, DbType.Decimal, 4));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateOracleFieldStringLength(TableName, _.AMOUNT_UNEMPLOYMENT_COM, DbType.Decimal, 14));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateOracleFieldStringLength(TableName, _.PERCENT_ACCIDENT_COM, DbType.Decimal, 4));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateOracleFieldStringLength(TableName, _.AMOUNT_ACCIDENT_COM, DbType.Decimal, 13));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateOracleFieldStringLength(TableName, _.VALUE01, DbType.Decimal, 13));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateOracleFieldStringLength(TableName, _.FROM_DATE01, DbType.Date, 15));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateOracleFieldStringLength(TableName, _.TO_DATE01, DbType.Date, 15));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateOracleFieldStringLength(TableName, _.VALUE02, DbType.Decimal, 14));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateOracleFieldStringLength(TableName, _.FROM_DATE02, DbType.Date, 15));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateOracleFieldStringLength(TableName, _.TO_DATE02, DbType.Date, 15));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateOracleFieldStringLength(TableName, _.VALUE03, DbType.Decimal, 15));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateOracleFieldStringLength(TableName, _.FROM_DATE03, DbType.Date, 15));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateOracleFieldStringLength(TableName, _.TO_DATE03, DbType.Date, 15));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateOracleFieldStringLength(TableName, _.VALUE04, DbType.Decimal, 15));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateOracleFieldStringLength(TableName, _.FROM_DATE04, DbType.Date, 15));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateOracleFieldStringLength(TableName, _.TO_DATE04, DbType.Date, 15));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateOracleFieldStringLength(TableName, _.VALUE05, DbType.Decimal, 15));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateOracleFieldStringLength(TableName, _.FROM_DATE05, DbType.Date, 15));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateOracleFieldStringLength(TableName, _.TO_DATE05, DbType.Date, 15));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateOracleFieldStringLength(TableName, _.ACTIVE, DbType.Boolean, 4));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateOracleFieldStringLength(TableName, _.MT_INSURANCE_ID, DbType.String, 40));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, _.EMPLOYEE_ID, DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, _.INSURANCE_ID, DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, _.TRAN_TYPE, DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, _.INSURANCE_NUMBER, DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, _.INSURANCE_BOOK, DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, _.DATE_FIELD, DbType.Date));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, _.DATE_FROM, DbType.Date));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, _.DATE_TO, DbType.Date));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, _.NUM_MONTH_MUL, DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, _.NUM_MONTH, DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, _.NUM_MONTH_PAID, DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, _.INT_YEAR, DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, _.INT_MOM, DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, _.INT_DAY, DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, _.REASON_CODE, DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, _.REASON_TYPE, DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, _.SALARY, DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, _.SALARY_RANK, DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, _.PERCENT_RANK, DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, _.PERCENT_EMPLOYEE, DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, _.AMOUNT_EMPLOYEE, DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, _.PERCENT_COM, DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, _.AMOUNT_COM, DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, _.PERCENT_UNEMPLOYMENT_EMPLOYEE, DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, _.AMOUNT_UNEMPLOYMENT_EMPLOYEE, DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, _.PERCENT_UNEMPLOYMENT_COM, DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, _.AMOUNT_UNEMPLOYMENT_COM, DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, _.PERCENT_ACCIDENT_COM, DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, _.AMOUNT_ACCIDENT_COM, DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, _.VALUE01, DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, _.FROM_DATE01, DbType.Date));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, _.TO_DATE01, DbType.Date));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, _.VALUE02, DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, _.FROM_DATE02, DbType.Date));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, _.TO_DATE02, DbType.Date));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, _.VALUE03, DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, _.FROM_DATE03, DbType.Date));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, _.TO_DATE03, DbType.Date));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, _.VALUE04, DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, _.FROM_DATE04, DbType.Date));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, _.TO_DATE04, DbType.Date));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, _.VALUE05, DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, _.FROM_DATE05, DbType.Date));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, _.TO_DATE05, DbType.Date));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, _.ACTIVE, DbType.Boolean));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, _.MT_INSURANCE_ID, DbType.String));
 
         }
 
@@ -266,7 +266,7 @@ namespace GARRERIA.HRMBusiness.SI
                 ftsmain.DbMain.AddInParameter(m_Comm, _.DATE_FROM, DbType.Date, date_start);
                 ftsmain.DbMain.AddInParameter(m_Comm, _.DATE_TO, DbType.Date, date_end);
 
-                m_TableResult = ftsmain.DbMain.LoadDataTable(m_Comm, TableName.TABLE);
+                m_TableResult = ftsmain.DbMain.LoadDataTable(m_Comm, SI.TableName.TABLE);
                 if (m_TableResult != null)
                 {
                     if (m_TableResult.Rows.Count == 1)
@@ -316,7 +316,7 @@ namespace GARRERIA.HRMBusiness.SI
                 ftsmain.DbMain.AddInParameter(m_Comm, _.DATE_FROM, DbType.Date, date_start);
                 ftsmain.DbMain.AddInParameter(m_Comm, _.DATE_TO, DbType.Date, date_end);
 
-                m_TableResult = ftsmain.DbMain.LoadDataTable(m_Comm, TableName.TABLE);
+                m_TableResult = ftsmain.DbMain.LoadDataTable(m_Comm, SI.TableName.TABLE);
                 if (m_TableResult != null)
                 {
                     if (m_TableResult.Rows.Count == 1)
@@ -371,7 +371,7 @@ namespace GARRERIA.HRMBusiness.SI
                 ftsmain.DbMain.AddInParameter(m_Comm, _.DATE_TO, DbType.Date, date_end);
 
 
-                m_TableResult = ftsmain.DbMain.LoadDataTable(m_Comm, TableName.TABLE);
+                m_TableResult = ftsmain.DbMain.LoadDataTable(m_Comm, SI.TableName.TABLE);
 
             }
             catch (Exception ex)
@@ -396,8 +396,8 @@ namespace GARRERIA.HRMBusiness.SI
 
                 // The caller's table is cleared first so rows from an earlier employee are not
                 // chained into this one's periods.
-                if (ds.Tables.IndexOf(TableName.TABLE) >= 0)
-                    ds.Tables[TableName.TABLE].Clear();
+                if (ds.Tables.IndexOf(SI.TableName.TABLE) >= 0)
+                    ds.Tables[SI.TableName.TABLE].Clear();
 
 
                 string m_SqlCommand = string.Format(HRMSql.SELECT_CONTRACT_INSURANCE_MOM, ftsmain.BuildParameterName(_.EMPLOYEE_ID), ConditionSql.WHERE_ONE_EQUAL_ONE);
@@ -406,7 +406,7 @@ namespace GARRERIA.HRMBusiness.SI
 
                 // Both loads fill the same table in ds, so the caller sees the merged rows through
                 // the ref DataSet as well.
-                ftsmain.DbMain.LoadDataSet(m_Comm, ds, TableName.TABLE);
+                ftsmain.DbMain.LoadDataSet(m_Comm, ds, SI.TableName.TABLE);
 
 
 
@@ -414,12 +414,12 @@ namespace GARRERIA.HRMBusiness.SI
                  m_Comm = ftsmain.DbMain.GetSqlStringCommand(m_SqlCommand);
                 ftsmain.DbMain.AddInParameter(m_Comm, _.EMPLOYEE_ID, DbType.String, mEmployee_id);
 
-                ftsmain.DbMain.LoadDataSet(m_Comm, ds, TableName.TABLE);
+                ftsmain.DbMain.LoadDataSet(m_Comm, ds, SI.TableName.TABLE);
 
 
 
 
-                m_Table = ds.Tables[TableName.TABLE];
+                m_Table = ds.Tables[SI.TableName.TABLE];
                 for (int i = 0; i < m_Table.Rows.Count; i++)
                 {
                     if (!String.Equals(m_Table.Rows[i][_.TRAN_TYPE].ToString(), string.Empty))
@@ -507,18 +507,18 @@ namespace GARRERIA.HRMBusiness.SI
 
                 // Both queries load into the same table, so contract rows and insurance rows are
                 // appended in load order, and the period chaining below relies on that order.
-                ftsmain.DbMain.LoadDataSet(m_Comm, m_Set, TableName.TABLE);
+                ftsmain.DbMain.LoadDataSet(m_Comm, m_Set, SI.TableName.TABLE);
 
 
                 m_SqlCommand = string.Format(HRMSql.SELECT_INSURANCE_CHECK_MOM, ftsmain.BuildParameterName(_.EMPLOYEE_ID), ConditionSql.WHERE_ONE_EQUAL_ONE);
                 m_Comm = ftsmain.DbMain.GetSqlStringCommand(m_SqlCommand);
                 ftsmain.DbMain.AddInParameter(m_Comm, _.EMPLOYEE_ID, DbType.String, mEmployee_id);
 
-                ftsmain.DbMain.LoadDataSet(m_Comm, m_Set, TableName.TABLE);
+                ftsmain.DbMain.LoadDataSet(m_Comm, m_Set, SI.TableName.TABLE);
 
 
 
-                m_Table = m_Set.Tables[TableName.TABLE];
+                m_Table = m_Set.Tables[SI.TableName.TABLE];
 
 
                 for (int i = 0; i < m_Table.Rows.Count; i++)

@@ -5,5 +5,11 @@ namespace GARRERIA.HRMBusiness.SI
     {
         public const string ORGANIZATION_ID = "ORGANIZATION_ID";
         public const string ORGANIZATION_NAME = "ORGANIZATION_NAME";
+
+        /// <summary>The organization master table (Hr_Insurance_View.cs).</summary>
+        internal static string GetMasterName(GARRERIA.Base.Systems.GARRERIAMain ftsmain)
+        {
+            return "Organization";
+        }
     }
 }

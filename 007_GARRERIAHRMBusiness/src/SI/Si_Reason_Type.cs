@@ -51,24 +51,24 @@ namespace GARRERIA.HRMBusiness.SI
             // Each label is looked up under the class name with the code as key. The English text
             // is the fallback when no translation is found, so the code itself is never shown as
             // the label.
-            return new List<ItemCombobox> { new ItemCombobox(TM, ftsmain.ResourceManager.GetString(nameof(Si_Reason_Type), TM, "Transfer")),
-                                            new ItemCombobox(TD, ftsmain.ResourceManager.GetString(nameof(Si_Reason_Type), TD, "Temporary Work")),
-                                            new ItemCombobox(ON, ftsmain.ResourceManager.GetString(nameof(Si_Reason_Type), ON, "Maternity Leave")),
-                                            new ItemCombobox(AD, ftsmain.ResourceManager.GetString(nameof(Si_Reason_Type), AD, "Probation")),
-                                            new ItemCombobox(TT, ftsmain.ResourceManager.GetString(nameof(Si_Reason_Type), TT, "Transfer Travel Door")),
-                                            new ItemCombobox(TN, ftsmain.ResourceManager.GetString(nameof(Si_Reason_Type), TN, "Transfers to Local"))
+            return new List<ItemCombobox> { new ItemCombobox(TM, ftsmain.ResourceManager.GetFinancialReportDescription(nameof(Si_Reason_Type), TM, "Transfer")),
+                                            new ItemCombobox(TD, ftsmain.ResourceManager.GetFinancialReportDescription(nameof(Si_Reason_Type), TD, "Temporary Work")),
+                                            new ItemCombobox(ON, ftsmain.ResourceManager.GetFinancialReportDescription(nameof(Si_Reason_Type), ON, "Maternity Leave")),
+                                            new ItemCombobox(AD, ftsmain.ResourceManager.GetFinancialReportDescription(nameof(Si_Reason_Type), AD, "Probation")),
+                                            new ItemCombobox(TT, ftsmain.ResourceManager.GetFinancialReportDescription(nameof(Si_Reason_Type), TT, "Transfer Travel Door")),
+                                            new ItemCombobox(TN, ftsmain.ResourceManager.GetFinancialReportDescription(nameof(Si_Reason_Type), TN, "Transfers to Local"))
             };
         }
         public static List<ItemCombobox> GetReasonTypeList_Reduction(GARRERIAMain ftsmain)
         {
-            return new List<ItemCombobox> { new ItemCombobox(GH, ftsmain.ResourceManager.GetString(nameof(Si_Reason_Type), GH, "Out Work")),
-                                            new ItemCombobox(GD, ftsmain.ResourceManager.GetString(nameof(Si_Reason_Type), GD, "End Of TD")),
-                                            new ItemCombobox(OF, ftsmain.ResourceManager.GetString(nameof(Si_Reason_Type), OF, "Baby Sitting is one of the parents")),
-                                            new ItemCombobox(TS, ftsmain.ResourceManager.GetString(nameof(Si_Reason_Type), TS, "Plan Suspended")),
-                                            new ItemCombobox(KL, ftsmain.ResourceManager.GetString(nameof(Si_Reason_Type), KL, "No Salary")),
-                                            new ItemCombobox(SB, ftsmain.ResourceManager.GetString(nameof(Si_Reason_Type), SB, "Probation")),
-                                            new ItemCombobox(TU, ftsmain.ResourceManager.GetString(nameof(Si_Reason_Type), TU, "Handful Payments")),
-                                            new ItemCombobox(GN, ftsmain.ResourceManager.GetString(nameof(Si_Reason_Type), GN, "Foreigner's working Permit"))
+            return new List<ItemCombobox> { new ItemCombobox(GH, ftsmain.ResourceManager.GetFinancialReportDescription(nameof(Si_Reason_Type), GH, "Out Work")),
+                                            new ItemCombobox(GD, ftsmain.ResourceManager.GetFinancialReportDescription(nameof(Si_Reason_Type), GD, "End Of TD")),
+                                            new ItemCombobox(OF, ftsmain.ResourceManager.GetFinancialReportDescription(nameof(Si_Reason_Type), OF, "Baby Sitting is one of the parents")),
+                                            new ItemCombobox(TS, ftsmain.ResourceManager.GetFinancialReportDescription(nameof(Si_Reason_Type), TS, "Plan Suspended")),
+                                            new ItemCombobox(KL, ftsmain.ResourceManager.GetFinancialReportDescription(nameof(Si_Reason_Type), KL, "No Salary")),
+                                            new ItemCombobox(SB, ftsmain.ResourceManager.GetFinancialReportDescription(nameof(Si_Reason_Type), SB, "Probation")),
+                                            new ItemCombobox(TU, ftsmain.ResourceManager.GetFinancialReportDescription(nameof(Si_Reason_Type), TU, "Handful Payments")),
+                                            new ItemCombobox(GN, ftsmain.ResourceManager.GetFinancialReportDescription(nameof(Si_Reason_Type), GN, "Foreigner's working Permit"))
             };
         }
 
@@ -78,8 +78,8 @@ namespace GARRERIA.HRMBusiness.SI
         /// </summary>
         public static List<ItemCombobox> GetReasonTypeList_Adjustment(GARRERIAMain ftsmain)
         {
-            return new List<ItemCombobox> { new ItemCombobox(DC, ftsmain.ResourceManager.GetString(nameof(Si_Reason_Type), DC, "Decrease Blbh")),
-                                            new ItemCombobox(CD, ftsmain.ResourceManager.GetString(nameof(Si_Reason_Type), CD, "Increase Blbh"))
+            return new List<ItemCombobox> { new ItemCombobox(DC, ftsmain.ResourceManager.GetFinancialReportDescription(nameof(Si_Reason_Type), DC, "Decrease Blbh")),
+                                            new ItemCombobox(CD, ftsmain.ResourceManager.GetFinancialReportDescription(nameof(Si_Reason_Type), CD, "Increase Blbh"))
 
             };
         }
@@ -89,24 +89,24 @@ namespace GARRERIA.HRMBusiness.SI
         /// </summary>
         public static List<ItemCombobox> GetReasonTypeList_All_Reason(GARRERIAMain ftsmain)
         {
-            return new List<ItemCombobox> { new ItemCombobox(TM, ftsmain.ResourceManager.GetString(nameof(Si_Reason_Type), TM, "Transfer")),
-                                            new ItemCombobox(TD, ftsmain.ResourceManager.GetString(nameof(Si_Reason_Type), TD, "Temporary Work")),
-                                            new ItemCombobox(ON, ftsmain.ResourceManager.GetString(nameof(Si_Reason_Type), ON, "Maternity Leave")),
-                                            new ItemCombobox(AD, ftsmain.ResourceManager.GetString(nameof(Si_Reason_Type), AD, "Probation")),
-                                            new ItemCombobox(TT, ftsmain.ResourceManager.GetString(nameof(Si_Reason_Type), TT, "Transfer Travel Door")),
-                                            new ItemCombobox(TN, ftsmain.ResourceManager.GetString(nameof(Si_Reason_Type), TN, "Transfers to Local")),
-                                            new ItemCombobox(DC, ftsmain.ResourceManager.GetString(nameof(Si_Reason_Type), DC, "Decrease Blbh")),
-                                            new ItemCombobox(CD, ftsmain.ResourceManager.GetString(nameof(Si_Reason_Type), CD, "Increase Blbh")),
-                                            new ItemCombobox(GH, ftsmain.ResourceManager.GetString(nameof(Si_Reason_Type), GH, "Out Work")),
-                                            new ItemCombobox(GD, ftsmain.ResourceManager.GetString(nameof(Si_Reason_Type), GD, "End Of TD")),
-                                            new ItemCombobox(OF, ftsmain.ResourceManager.GetString(nameof(Si_Reason_Type), OF, "Baby Sitting is one of the parents")),
-                                            new ItemCombobox(TS, ftsmain.ResourceManager.GetString(nameof(Si_Reason_Type), TS, "Plan Suspended")),
-                                            new ItemCombobox(KL, ftsmain.ResourceManager.GetString(nameof(Si_Reason_Type), KL, "No Salary")),
-                                            new ItemCombobox(SB, ftsmain.ResourceManager.GetString(nameof(Si_Reason_Type), SB, "Probation")),
-                                            new ItemCombobox(TU, ftsmain.ResourceManager.GetString(nameof(Si_Reason_Type), TU, "Handful Payments")),
-                                            new ItemCombobox(GN, ftsmain.ResourceManager.GetString(nameof(Si_Reason_Type), GN, "Foreigner's working Permit")),
-                                            new ItemCombobox(RETIRED, ftsmain.ResourceManager.GetString(nameof(Si_Reason_Type), RETIRED, "Foreigner Retired")),
-                                            new ItemCombobox(DEAD, ftsmain.ResourceManager.GetString(nameof(Si_Reason_Type), DEAD, "Dead"))
+            return new List<ItemCombobox> { new ItemCombobox(TM, ftsmain.ResourceManager.GetFinancialReportDescription(nameof(Si_Reason_Type), TM, "Transfer")),
+                                            new ItemCombobox(TD, ftsmain.ResourceManager.GetFinancialReportDescription(nameof(Si_Reason_Type), TD, "Temporary Work")),
+                                            new ItemCombobox(ON, ftsmain.ResourceManager.GetFinancialReportDescription(nameof(Si_Reason_Type), ON, "Maternity Leave")),
+                                            new ItemCombobox(AD, ftsmain.ResourceManager.GetFinancialReportDescription(nameof(Si_Reason_Type), AD, "Probation")),
+                                            new ItemCombobox(TT, ftsmain.ResourceManager.GetFinancialReportDescription(nameof(Si_Reason_Type), TT, "Transfer Travel Door")),
+                                            new ItemCombobox(TN, ftsmain.ResourceManager.GetFinancialReportDescription(nameof(Si_Reason_Type), TN, "Transfers to Local")),
+                                            new ItemCombobox(DC, ftsmain.ResourceManager.GetFinancialReportDescription(nameof(Si_Reason_Type), DC, "Decrease Blbh")),
+                                            new ItemCombobox(CD, ftsmain.ResourceManager.GetFinancialReportDescription(nameof(Si_Reason_Type), CD, "Increase Blbh")),
+                                            new ItemCombobox(GH, ftsmain.ResourceManager.GetFinancialReportDescription(nameof(Si_Reason_Type), GH, "Out Work")),
+                                            new ItemCombobox(GD, ftsmain.ResourceManager.GetFinancialReportDescription(nameof(Si_Reason_Type), GD, "End Of TD")),
+                                            new ItemCombobox(OF, ftsmain.ResourceManager.GetFinancialReportDescription(nameof(Si_Reason_Type), OF, "Baby Sitting is one of the parents")),
+                                            new ItemCombobox(TS, ftsmain.ResourceManager.GetFinancialReportDescription(nameof(Si_Reason_Type), TS, "Plan Suspended")),
+                                            new ItemCombobox(KL, ftsmain.ResourceManager.GetFinancialReportDescription(nameof(Si_Reason_Type), KL, "No Salary")),
+                                            new ItemCombobox(SB, ftsmain.ResourceManager.GetFinancialReportDescription(nameof(Si_Reason_Type), SB, "Probation")),
+                                            new ItemCombobox(TU, ftsmain.ResourceManager.GetFinancialReportDescription(nameof(Si_Reason_Type), TU, "Handful Payments")),
+                                            new ItemCombobox(GN, ftsmain.ResourceManager.GetFinancialReportDescription(nameof(Si_Reason_Type), GN, "Foreigner's working Permit")),
+                                            new ItemCombobox(RETIRED, ftsmain.ResourceManager.GetFinancialReportDescription(nameof(Si_Reason_Type), RETIRED, "Foreigner Retired")),
+                                            new ItemCombobox(DEAD, ftsmain.ResourceManager.GetFinancialReportDescription(nameof(Si_Reason_Type), DEAD, "Dead"))
             };
         }
     
@@ -133,51 +133,51 @@ namespace GARRERIA.HRMBusiness.SI
             {
                 // The trailing row numbers record each code's position. Callers may select rows by
                 // index, so inserting or reordering a row shifts every code after it.
-                dt.Rows.Add(new object[] { TM, garreriaMain.ResourceManager.GetString(dt.TableName, TM, "Transfer") });  // ROW 0
-                dt.Rows.Add(new object[] { TD, garreriaMain.ResourceManager.GetString(dt.TableName, TD, "Temporary Work") }); // 1
-                dt.Rows.Add(new object[] { ON, garreriaMain.ResourceManager.GetString(dt.TableName, ON, "Maternity Leave") });  // 2
-                dt.Rows.Add(new object[] { AD, garreriaMain.ResourceManager.GetString(dt.TableName, AD, "Probation") });   //3
-                dt.Rows.Add(new object[] { TT, garreriaMain.ResourceManager.GetString(dt.TableName, TT, "Transfer Travel Door") });  // 4
-                dt.Rows.Add(new object[] { TN, garreriaMain.ResourceManager.GetString(dt.TableName, TN, "Transfers to Local") });  //5
-                dt.Rows.Add(new object[] { DC, garreriaMain.ResourceManager.GetString(dt.TableName, DC, "Decrease Blbh") });   // 6
-                dt.Rows.Add(new object[] { CD, garreriaMain.ResourceManager.GetString(dt.TableName, CD, "Increase Blbh") });  // 7
-                dt.Rows.Add(new object[] { GH, garreriaMain.ResourceManager.GetString(dt.TableName, GH, "Out Work") });  // 8
-                dt.Rows.Add(new object[] { GD, garreriaMain.ResourceManager.GetString(dt.TableName, GD, "End Of TD") }); // 9
-                dt.Rows.Add(new object[] { OF, garreriaMain.ResourceManager.GetString(dt.TableName, OF, "Baby Sitting is one of the parents") }); // 10
-                dt.Rows.Add(new object[] { TS, garreriaMain.ResourceManager.GetString(dt.TableName, TS, "Plan Suspended") }); // 11
-                dt.Rows.Add(new object[] { KL, garreriaMain.ResourceManager.GetString(dt.TableName, KL, "No Salary") }); // 12
-                dt.Rows.Add(new object[] { SB, garreriaMain.ResourceManager.GetString(dt.TableName, SB, "Probation") }); // 13
-                dt.Rows.Add(new object[] { TU, garreriaMain.ResourceManager.GetString(dt.TableName, TU, "Handful Payments") }); // 14
-                dt.Rows.Add(new object[] { GN, garreriaMain.ResourceManager.GetString(dt.TableName, GN, "Foreigner's working Permit") }); // 15
-                dt.Rows.Add(new object[] { RETIRED, garreriaMain.ResourceManager.GetString(dt.TableName, RETIRED, "Foreigner Retired") }); // 16
-                dt.Rows.Add(new object[] { DEAD, garreriaMain.ResourceManager.GetString(dt.TableName, DEAD, "Dead") }); // 17
+                dt.Rows.Add(new object[] { TM, garreriaMain.ResourceManager.GetFinancialReportDescription(dt.TableName, TM, "Transfer") });  // ROW 0
+                dt.Rows.Add(new object[] { TD, garreriaMain.ResourceManager.GetFinancialReportDescription(dt.TableName, TD, "Temporary Work") }); // 1
+                dt.Rows.Add(new object[] { ON, garreriaMain.ResourceManager.GetFinancialReportDescription(dt.TableName, ON, "Maternity Leave") });  // 2
+                dt.Rows.Add(new object[] { AD, garreriaMain.ResourceManager.GetFinancialReportDescription(dt.TableName, AD, "Probation") });   //3
+                dt.Rows.Add(new object[] { TT, garreriaMain.ResourceManager.GetFinancialReportDescription(dt.TableName, TT, "Transfer Travel Door") });  // 4
+                dt.Rows.Add(new object[] { TN, garreriaMain.ResourceManager.GetFinancialReportDescription(dt.TableName, TN, "Transfers to Local") });  //5
+                dt.Rows.Add(new object[] { DC, garreriaMain.ResourceManager.GetFinancialReportDescription(dt.TableName, DC, "Decrease Blbh") });   // 6
+                dt.Rows.Add(new object[] { CD, garreriaMain.ResourceManager.GetFinancialReportDescription(dt.TableName, CD, "Increase Blbh") });  // 7
+                dt.Rows.Add(new object[] { GH, garreriaMain.ResourceManager.GetFinancialReportDescription(dt.TableName, GH, "Out Work") });  // 8
+                dt.Rows.Add(new object[] { GD, garreriaMain.ResourceManager.GetFinancialReportDescription(dt.TableName, GD, "End Of TD") }); // 9
+                dt.Rows.Add(new object[] { OF, garreriaMain.ResourceManager.GetFinancialReportDescription(dt.TableName, OF, "Baby Sitting is one of the parents") }); // 10
+                dt.Rows.Add(new object[] { TS, garreriaMain.ResourceManager.GetFinancialReportDescription(dt.TableName, TS, "Plan Suspended") }); // 11
+                dt.Rows.Add(new object[] { KL, garreriaMain.ResourceManager.GetFinancialReportDescription(dt.TableName, KL, "No Salary") }); // 12
+                dt.Rows.Add(new object[] { SB, garreriaMain.ResourceManager.GetFinancialReportDescription(dt.TableName, SB, "Probation") }); // 13
+                dt.Rows.Add(new object[] { TU, garreriaMain.ResourceManager.GetFinancialReportDescription(dt.TableName, TU, "Handful Payments") }); // 14
+                dt.Rows.Add(new object[] { GN, garreriaMain.ResourceManager.GetFinancialReportDescription(dt.TableName, GN, "Foreigner's working Permit") }); // 15
+                dt.Rows.Add(new object[] { RETIRED, garreriaMain.ResourceManager.GetFinancialReportDescription(dt.TableName, RETIRED, "Foreigner Retired") }); // 16
+                dt.Rows.Add(new object[] { DEAD, garreriaMain.ResourceManager.GetFinancialReportDescription(dt.TableName, DEAD, "Dead") }); // 17
             }
            else if(type1.Equals("TO"))
             {
-                dt.Rows.Add(new object[] { TM, garreriaMain.ResourceManager.GetString(dt.TableName, TM, "Transfer") });
-                dt.Rows.Add(new object[] { TD, garreriaMain.ResourceManager.GetString(dt.TableName, TD, "Temporary Work") });
-                dt.Rows.Add(new object[] { TT, garreriaMain.ResourceManager.GetString(dt.TableName, TT, "Transfer Travel Door") });
-                dt.Rows.Add(new object[] { TN, garreriaMain.ResourceManager.GetString(dt.TableName, TN, "Transfers to Local") });
-                dt.Rows.Add(new object[] { SB, garreriaMain.ResourceManager.GetString(dt.TableName, SB, "Probation") });
-                dt.Rows.Add(new object[] { ON, garreriaMain.ResourceManager.GetString(dt.TableName, ON, "Maternity Leave") });
+                dt.Rows.Add(new object[] { TM, garreriaMain.ResourceManager.GetFinancialReportDescription(dt.TableName, TM, "Transfer") });
+                dt.Rows.Add(new object[] { TD, garreriaMain.ResourceManager.GetFinancialReportDescription(dt.TableName, TD, "Temporary Work") });
+                dt.Rows.Add(new object[] { TT, garreriaMain.ResourceManager.GetFinancialReportDescription(dt.TableName, TT, "Transfer Travel Door") });
+                dt.Rows.Add(new object[] { TN, garreriaMain.ResourceManager.GetFinancialReportDescription(dt.TableName, TN, "Transfers to Local") });
+                dt.Rows.Add(new object[] { SB, garreriaMain.ResourceManager.GetFinancialReportDescription(dt.TableName, SB, "Probation") });
+                dt.Rows.Add(new object[] { ON, garreriaMain.ResourceManager.GetFinancialReportDescription(dt.TableName, ON, "Maternity Leave") });
             }
             else if (type1.Equals("FROM_SYS"))
             {
-                dt.Rows.Add(new object[] { GH, garreriaMain.ResourceManager.GetString(dt.TableName, GH, "Out Work") });  // ROW 0
-                dt.Rows.Add(new object[] { GD, garreriaMain.ResourceManager.GetString(dt.TableName, GD, "End Of TD") }); // 1
-                dt.Rows.Add(new object[] { OF, garreriaMain.ResourceManager.GetString(dt.TableName, OF, "Baby Sitting is one of the parents") }); // 2
-                dt.Rows.Add(new object[] { TS, garreriaMain.ResourceManager.GetString(dt.TableName, TS, "Plan Suspended") }); // 3
-                dt.Rows.Add(new object[] { KL, garreriaMain.ResourceManager.GetString(dt.TableName, KL, "No Salary") }); // 4
-                dt.Rows.Add(new object[] { SB, garreriaMain.ResourceManager.GetString(dt.TableName, SB, "Probation") }); // 5
-                dt.Rows.Add(new object[] { TU, garreriaMain.ResourceManager.GetString(dt.TableName, TU, "Handful Payments") }); // 6
-                dt.Rows.Add(new object[] { GN, garreriaMain.ResourceManager.GetString(dt.TableName, GN, "Foreigner's working Permit") }); // 7
-                dt.Rows.Add(new object[] { RETIRED, garreriaMain.ResourceManager.GetString(dt.TableName, RETIRED, "Foreigner Retired") }); // 8
-                dt.Rows.Add(new object[] { DEAD, garreriaMain.ResourceManager.GetString(dt.TableName, DEAD, "Dead") }); // 9
+                dt.Rows.Add(new object[] { GH, garreriaMain.ResourceManager.GetFinancialReportDescription(dt.TableName, GH, "Out Work") });  // ROW 0
+                dt.Rows.Add(new object[] { GD, garreriaMain.ResourceManager.GetFinancialReportDescription(dt.TableName, GD, "End Of TD") }); // 1
+                dt.Rows.Add(new object[] { OF, garreriaMain.ResourceManager.GetFinancialReportDescription(dt.TableName, OF, "Baby Sitting is one of the parents") }); // 2
+                dt.Rows.Add(new object[] { TS, garreriaMain.ResourceManager.GetFinancialReportDescription(dt.TableName, TS, "Plan Suspended") }); // 3
+                dt.Rows.Add(new object[] { KL, garreriaMain.ResourceManager.GetFinancialReportDescription(dt.TableName, KL, "No Salary") }); // 4
+                dt.Rows.Add(new object[] { SB, garreriaMain.ResourceManager.GetFinancialReportDescription(dt.TableName, SB, "Probation") }); // 5
+                dt.Rows.Add(new object[] { TU, garreriaMain.ResourceManager.GetFinancialReportDescription(dt.TableName, TU, "Handful Payments") }); // 6
+                dt.Rows.Add(new object[] { GN, garreriaMain.ResourceManager.GetFinancialReportDescription(dt.TableName, GN, "Foreigner's working Permit") }); // 7
+                dt.Rows.Add(new object[] { RETIRED, garreriaMain.ResourceManager.GetFinancialReportDescription(dt.TableName, RETIRED, "Foreigner Retired") }); // 8
+                dt.Rows.Add(new object[] { DEAD, garreriaMain.ResourceManager.GetFinancialReportDescription(dt.TableName, DEAD, "Dead") }); // 9
             }
             else if (type1.Equals("TO_SYS") || type1.Equals("ADJUSTMENT"))
             {
-                dt.Rows.Add(new object[] { DC, garreriaMain.ResourceManager.GetString(dt.TableName, DC, "Decrease Blbh") });
-                dt.Rows.Add(new object[] { CD, garreriaMain.ResourceManager.GetString(dt.TableName, CD, "Increase Blbh") });
+                dt.Rows.Add(new object[] { DC, garreriaMain.ResourceManager.GetFinancialReportDescription(dt.TableName, DC, "Decrease Blbh") });
+                dt.Rows.Add(new object[] { CD, garreriaMain.ResourceManager.GetFinancialReportDescription(dt.TableName, CD, "Increase Blbh") });
             }
             return dt;
         }

@@ -92,7 +92,7 @@ namespace GARRERIA.HRMBusiness.TR
 				}
 				else
 				{
-					sql = sql + " WHERE " + base.Condittion + " AND " + base.GARRERIAMain.IdManager.GetValue(this.TableNameOrig, base.GARRERIAMain.UserInfo.OrganizationID) + " AND " + base.GARRERIAMain.OrgManager.GetValue(this.TableNameOrig, base.GARRERIAMain.UserInfo.OrganizationID, base.GARRERIAMain.UserInfo.UserID);
+					sql = sql + " WHERE " + base.Condittion + " AND " + base.GARRERIAMain.IdManager.GetStringValue(this.TableNameOrig, base.GARRERIAMain.UserInfo.OrganizationID) + " AND " + base.GARRERIAMain.OrgManager.GetCodeValue(this.TableNameOrig, base.GARRERIAMain.UserInfo.OrganizationID, base.GARRERIAMain.UserInfo.UserID);
 				}
 			}
 			else if (this.IsOrganizationFilter)
@@ -101,7 +101,7 @@ namespace GARRERIA.HRMBusiness.TR
 			}
 			else
 			{
-				sql = sql + " WHERE " + base.GARRERIAMain.IdManager.GetValue(this.TableNameOrig, base.GARRERIAMain.UserInfo.OrganizationID) + " AND " + base.GARRERIAMain.OrgManager.GetValue(this.TableNameOrig, base.GARRERIAMain.UserInfo.OrganizationID, base.GARRERIAMain.UserInfo.UserID);
+				sql = sql + " WHERE " + base.GARRERIAMain.IdManager.GetStringValue(this.TableNameOrig, base.GARRERIAMain.UserInfo.OrganizationID) + " AND " + base.GARRERIAMain.OrgManager.GetCodeValue(this.TableNameOrig, base.GARRERIAMain.UserInfo.OrganizationID, base.GARRERIAMain.UserInfo.UserID);
 			}
 			// Rows are sorted by IdField only when one is set; otherwise database order is kept.
 			if (base.IdField.Length != 0)

@@ -334,7 +334,7 @@ namespace GARRERIA.HRMBusiness.TR
                     {
                         if (this.GARRERIAMain.Customer == CustomerType.CYSAREN)
                         {
-                            row[cn.Project_Cd] = string.Format("{0}_{1}", row[cn.Project_Cd], Functions.GetPr_key(string.Concat(FieldNames.Project_Cd, row[cn.Project_Cd].ToString()), this.GARRERIAMain, this.GARRERIAMain.DbMain));
+                            row[cn.Project_Cd] = string.Format("{0}_{1}", row[cn.Project_Cd], Functions.GetPr_key(string.Concat(FieldNames.Project_Cd, row[cn.Project_Cd].ToString()), this.GARRERIAMain));
                         }
                     }
 					
@@ -346,7 +346,7 @@ namespace GARRERIA.HRMBusiness.TR
                     {
                         if (row[cn.Pr_Status].ToString() == ProjectStatus.IS_OPP)
                         {
-                            row[cn.Opp_ID] = string.Format("OPP{0}", Functions.GetPr_key(FieldNames.Opp_ID, this.GARRERIAMain, this.GARRERIAMain.DbMain));
+                            row[cn.Opp_ID] = string.Format("OPP{0}", Functions.GetPr_key(FieldNames.Opp_ID, this.GARRERIAMain));
                             row[cn.Project_Cd] = row[cn.Opp_ID];
                         }
                     }
@@ -360,7 +360,7 @@ namespace GARRERIA.HRMBusiness.TR
 					// and key 57, the code is "3157".
 					if (row[cn.Project_Cd].ToString() == ProjectStatus.IS_PROJECT)
 					{
-						string strTmpProjectCd = Functions.GetPr_key(FieldNames.Project_Cd, this.GARRERIAMain, this.GARRERIAMain.DbMain).ToString() ;
+						string strTmpProjectCd = Functions.GetPr_key(FieldNames.Project_Cd, this.GARRERIAMain).ToString() ;
 						// The year comes from the SystemDate system variable, not the machine
 						// clock. That string must parse as a date, or the save throws.
 						System.DateTime dtCurraentDate = System.Convert.ToDateTime(this.GARRERIAMain.SystemVars["SystemDate"].ToString());
@@ -738,7 +738,7 @@ from dm_static_list where deleted = 0 and TableName = 'DM_TR_PROJECT' and Column
                     {
                         if (this.GARRERIAMain.Customer == CustomerType.CYSAREN)
                         {
-                            row[cn.Project_Cd] = string.Format("{0}_{1}", row[cn.Project_Cd], Functions.GetPr_key(string.Concat(FieldNames.Project_Cd, row[cn.Project_Cd].ToString()), this.GARRERIAMain, this.GARRERIAMain.DbMain));
+                            row[cn.Project_Cd] = string.Format("{0}_{1}", row[cn.Project_Cd], Functions.GetPr_key(string.Concat(FieldNames.Project_Cd, row[cn.Project_Cd].ToString()), this.GARRERIAMain));
                         }
                     }
 
@@ -746,7 +746,7 @@ from dm_static_list where deleted = 0 and TableName = 'DM_TR_PROJECT' and Column
                     {
                         if (row[cn.Pr_Status].ToString() == ProjectStatus.IS_OPP)
                         {
-                            row[cn.Opp_ID] = string.Format("OPP{0}", Functions.GetPr_key(FieldNames.Opp_ID, this.GARRERIAMain, this.GARRERIAMain.DbMain));
+                            row[cn.Opp_ID] = string.Format("OPP{0}", Functions.GetPr_key(FieldNames.Opp_ID, this.GARRERIAMain));
                             row[cn.Project_Cd] = row[cn.Opp_ID];
                         }
                     }

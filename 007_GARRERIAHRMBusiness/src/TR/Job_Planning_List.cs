@@ -79,17 +79,17 @@ namespace GARRERIA.HRMBusiness.TR
             // SYSADM and JOBSECRETARY get no extra filter.
             if (GARRERIAMain.UserType.Equals(UserType.PARTNER))
             {
-                strSQL = Tools.String.AddConditionStr(strSQL, "exists (SELECT BD_JOB_DISTRIBUTE.JOB_ID FROM BD_JOB_DISTRIBUTE where BD_JOB_DISTRIBUTE.JOB_ID = project_info.project_id and BD_JOB_DISTRIBUTE.ORGANIZATION_ID= " + GARRERIAMain.UserInfo.OrganizationID + " and BD_JOB_DISTRIBUTE.DELETED_FLAG = 0)");
+                strSQL = GARRERIA.Base.Utilities.Functions.AddWhereClause(strSQL, "exists (SELECT BD_JOB_DISTRIBUTE.JOB_ID FROM BD_JOB_DISTRIBUTE where BD_JOB_DISTRIBUTE.JOB_ID = project_info.project_id and BD_JOB_DISTRIBUTE.ORGANIZATION_ID= " + GARRERIAMain.UserInfo.OrganizationID + " and BD_JOB_DISTRIBUTE.DELETED_FLAG = 0)");
             }
             else if (GARRERIAMain.UserType.Equals(UserType.MANAGER))
             {
                 // Managers see projects distributed to their own employee's organization, looked
                 // up through employee_info rather than the session's organization id.
-                strSQL = Tools.String.AddConditionStr(strSQL, "exists (SELECT BD_JOB_DISTRIBUTE.JOB_ID FROM BD_JOB_DISTRIBUTE where BD_JOB_DISTRIBUTE.JOB_ID = project_info.project_id and BD_JOB_DISTRIBUTE.ORGANIZATION_ID= (select organization_id from employee_info where employee_id =" + GARRERIAMain.UserInfo.EmployeeId + ") and BD_JOB_DISTRIBUTE.DELETED_FLAG = 0)");
+                strSQL = GARRERIA.Base.Utilities.Functions.AddWhereClause(strSQL, "exists (SELECT BD_JOB_DISTRIBUTE.JOB_ID FROM BD_JOB_DISTRIBUTE where BD_JOB_DISTRIBUTE.JOB_ID = project_info.project_id and BD_JOB_DISTRIBUTE.ORGANIZATION_ID= (select organization_id from employee_info where employee_id =" + GARRERIAMain.UserInfo.EmployeeId + ") and BD_JOB_DISTRIBUTE.DELETED_FLAG = 0)");
             }
             else if (GARRERIAMain.UserType.Equals(UserType.PROJECTMANAGER))
             {
-                strSQL = Tools.String.AddConditionStr(strSQL, @"
+                strSQL = GARRERIA.Base.Utilities.Functions.AddWhereClause(strSQL, @"
  exists (SELECT project_employee_distribuat.job_id from project_employee_distribuat where project_employee_distribuat.job_id = project_info.project_id and project_employee_distribuat.employee_id = " + GARRERIAMain.UserInfo.EmployeeId + ")");
             }
             else if (!GARRERIAMain.UserType.Equals(UserType.SYSADM) && !GARRERIAMain.UserType.Equals(UserType.JOBSECRETARY))
@@ -97,7 +97,7 @@ namespace GARRERIA.HRMBusiness.TR
 
                 // Any role not matched above is shut out of projects that have a live member
                 // assignment for organization 86.
-                strSQL = Tools.String.AddConditionStr(strSQL, "not exists (select PROJECT_EMPLOYEE_DISTRIBUAT.JOB_ID from PROJECT_EMPLOYEE_DISTRIBUAT where PROJECT_EMPLOYEE_DISTRIBUAT.JOB_ID = project_info.project_id and PROJECT_EMPLOYEE_DISTRIBUAT.ORGANIZATION_ID = 86 and PROJECT_EMPLOYEE_DISTRIBUAT.DELETED_FLAG = 0)");
+                strSQL = GARRERIA.Base.Utilities.Functions.AddWhereClause(strSQL, "not exists (select PROJECT_EMPLOYEE_DISTRIBUAT.JOB_ID from PROJECT_EMPLOYEE_DISTRIBUAT where PROJECT_EMPLOYEE_DISTRIBUAT.JOB_ID = project_info.project_id and PROJECT_EMPLOYEE_DISTRIBUAT.ORGANIZATION_ID = 86 and PROJECT_EMPLOYEE_DISTRIBUAT.DELETED_FLAG = 0)");
             }
             DbCommand dbc = GARRERIAMain.DbMain.GetSqlStringCommand(strSQL);
             GARRERIAMain.DbMain.LoadDataSet(dbc, base.DataSet, base.TableName);
@@ -136,7 +136,7 @@ namespace GARRERIA.HRMBusiness.TR
             object v = GARRERIAMain.DbMain.ExecuteScalar(dbc);
             if (v != System.DBNull.Value)
             {
-                dResult = Tools.Conversion.ToDecimal(v);
+                dResult = GARRERIA.Base.Utilities.Functions.ToDecimal(v);
             }
 
             sSql = @"select OTH_INDICATOR.INDICATOR_SQL from OTH_INDICATOR where INDICATOR_ID in (select INDICATOR_ID from OTH_DEACCOUNT2_INDICATOR where DEACCOUNT_ID = (select DEACCOUNT_ID from BD_BUSINESS where BUSINESS_ID=(select BUSINESS_ID from PROJECT_INFO where PROJECT_ID=@PROJECT_ID) and DELETED_FLAG=0) and DELETED_FLAG=0) and DELETED_FLAG=0 order by OTH_INDICATOR.INDICATOR_CODE";
@@ -145,7 +145,7 @@ namespace GARRERIA.HRMBusiness.TR
             v = GARRERIAMain.DbMain.ExecuteScalar(dbc);
             if (v != System.DBNull.Value)
             {
-                dResult = dResult + Tools.Conversion.ToDecimal(v);
+                dResult = dResult + GARRERIA.Base.Utilities.Functions.ToDecimal(v);
             }
 
             return dResult;

@@ -64,9 +64,9 @@ namespace GARRERIA.HRMBusiness.TR
             string strSQL = "select * from " + base.TableName + "";
 
             if (base.Condittion != string.Empty)
-                strSQL = Tools.String.AddConditionStr(strSQL, base.Condittion);
+                strSQL = GARRERIA.Base.Utilities.Functions.AddWhereClause(strSQL, base.Condittion);
 
-            strSQL = Tools.String.AddConditionStr(strSQL, "DELETED_FLAG = 0");
+            strSQL = GARRERIA.Base.Utilities.Functions.AddWhereClause(strSQL, "DELETED_FLAG = 0");
 
             GARRERIAMain.DbMain.LoadDataSet(GARRERIAMain.DbMain.GetSqlStringCommand(strSQL), base.DataSet, base.TableName);
 

@@ -22,7 +22,7 @@ namespace GARRERIA.HRMBusiness.TR
 			//DO_NOT_LOCALIZE_BEGIN
 			mType = type;
 			//DO_NOT_LOCALIZE_END
-			IsOrganizationFilter = GARRERIAMain.SystemVars.GARRERIA_ORG_FILTER > 0;
+			IsOrganizationFilter = GARRERIA.Base.Utilities.Functions.ConvertToInt(GARRERIAMain.SystemVars["GARRERIA_ORG_FILTER"]) > 0;
 
 			mJob_Statement = new Job_Statement(this.GARRERIAMain, this.DataSet, (string)tranid, mType, "Job_Statement");
 			mJob_Statement.LoadDefaultValue(this.TranId);

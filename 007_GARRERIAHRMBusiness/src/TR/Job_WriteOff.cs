@@ -91,7 +91,7 @@ namespace GARRERIA.HRMBusiness.TR
                 }
                 else
                 {
-                    strsql = strsql + " WHERE " + Condittion + " AND " + GARRERIAMain.IdManager.GetOrganizationIdValue(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID);
+                    strsql = strsql + " WHERE " + Condittion + " AND " + GARRERIAMain.IdManager.GetStringValue(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID);
                 }
 
             }
@@ -103,7 +103,7 @@ namespace GARRERIA.HRMBusiness.TR
                 }
                 else
                 {
-                    strsql = strsql + " WHERE " + GARRERIAMain.IdManager.GetOrganizationIdValue(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID);
+                    strsql = strsql + " WHERE " + GARRERIAMain.IdManager.GetStringValue(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID);
                 }
             }
             if (IdField.Length > 0)

@@ -18,8 +18,8 @@ namespace GARRERIA.HRMBusiness.TR
             // transfer, and the list has no empty entry.
             return new List<ItemCombobox>
             {
-                new ItemCombobox(Method_Type_Cash,ftsmain.MsgManager.GetMsgText(GARRERIA.Base.Classes.TypeMsg.Label,Method_Type_Cash)),
-                new ItemCombobox(Method_Type_Transfer,ftsmain.MsgManager.GetMsgText(GARRERIA.Base.Classes.TypeMsg.Label,Method_Type_Transfer))
+                new ItemCombobox(Method_Type_Cash,ftsmain.MsgManager.Localize(Method_Type_Cash)),
+                new ItemCombobox(Method_Type_Transfer,ftsmain.MsgManager.Localize(Method_Type_Transfer))
 
             };
         }

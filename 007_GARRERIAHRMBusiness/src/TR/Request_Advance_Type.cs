@@ -18,8 +18,8 @@ namespace GARRERIA.HRMBusiness.TR
             // language; order is advance, then payment.
             return new List<ItemCombobox>
             {
-                new ItemCombobox(Request_Advance,ftsmain.MsgManager.GetMsgText(GARRERIA.Base.Classes.TypeMsg.Label,Request_Advance)),
-                new ItemCombobox(Request_Payment,ftsmain.MsgManager.GetMsgText(GARRERIA.Base.Classes.TypeMsg.Label,Request_Payment))
+                new ItemCombobox(Request_Advance,ftsmain.MsgManager.Localize(Request_Advance)),
+                new ItemCombobox(Request_Payment,ftsmain.MsgManager.Localize(Request_Payment))
             };
         }
     }

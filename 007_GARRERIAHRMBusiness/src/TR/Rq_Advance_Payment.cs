@@ -58,38 +58,38 @@ namespace GARRERIA.HRMBusiness.TR
         {
 
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, "PR_KEY", DbType.Int32, "0", GARRERIAMain.FieldManager.GetRequiredField("0")));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, "SIGN_EMPLOYEE_ID", DbType.String, string.Empty, GARRERIAMain.FieldManager.GetRequiredField("SELECTOR.EMPLOYEE")));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, "SIGN_ORGANIZATION_ID", DbType.String, string.Empty, GARRERIAMain.FieldManager.GetRequiredField("SELECTOR.ORGANIZATION")));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, "SIGN_PERMANENT_POSITION_ID", DbType.String, string.Empty, GARRERIAMain.FieldManager.GetRequiredField("SELECTOR.POSITION")));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY", DbType.Int32));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SIGN_EMPLOYEE_ID", DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SIGN_ORGANIZATION_ID", DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SIGN_PERMANENT_POSITION_ID", DbType.String));
 
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, "EMPLOYEE_ID", DbType.String, string.Empty, GARRERIAMain.FieldManager.GetRequiredField("SELECTOR.EMPLOYEE")));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, "EMPLOYEE_CODE", DbType.String, string.Empty, GARRERIAMain.FieldManager.GetRequiredField("TEXTBOX.NORMAL")));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, "EMPLOYEE_NAME", DbType.String, string.Empty, GARRERIAMain.FieldManager.GetRequiredField("TEXTBOX.NORMAL")));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, "ORGANIZATION_ID", DbType.String, string.Empty, GARRERIAMain.FieldManager.GetRequiredField("SELECTOR.ORGANIZATION")));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, "ORGANIZATION_CODE", DbType.String, string.Empty, GARRERIAMain.FieldManager.GetRequiredField("TEXTBOX.NORMAL")));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, "ORGANIZATION_NAME", DbType.String, string.Empty, GARRERIAMain.FieldManager.GetRequiredField("TEXTBOX.NORMAL")));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, "GROUP_ORGANIZATION_ID", DbType.String, string.Empty, GARRERIAMain.FieldManager.GetRequiredField("TEXTBOX.NORMAL")));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, "GROUP_ORGANIZATION_CODE", DbType.String, string.Empty, GARRERIAMain.FieldManager.GetRequiredField("TEXTBOX.NORMAL")));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, "GROUP_ORGANIZATION_NAME", DbType.String, string.Empty, GARRERIAMain.FieldManager.GetRequiredField("TEXTBOX.NORMAL")));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, "PERMANENT_POSITION_ID", DbType.String, string.Empty, GARRERIAMain.FieldManager.GetRequiredField("SELECTOR.POSITION")));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, "PERMANENT_POSITION_CODE", DbType.String, string.Empty, GARRERIAMain.FieldManager.GetRequiredField("TEXTBOX.NORMAL")));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, "PERMANENT_POSITION_TITLE", DbType.String, string.Empty, GARRERIAMain.FieldManager.GetRequiredField("TEXTBOX.NORMAL")));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_ID", DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_CODE", DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_NAME", DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORGANIZATION_ID", DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORGANIZATION_CODE", DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORGANIZATION_NAME", DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "GROUP_ORGANIZATION_ID", DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "GROUP_ORGANIZATION_CODE", DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "GROUP_ORGANIZATION_NAME", DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PERMANENT_POSITION_ID", DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PERMANENT_POSITION_CODE", DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PERMANENT_POSITION_TITLE", DbType.String));
 
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, "JOB_TRAN_ID", DbType.String, string.Empty, GARRERIAMain.FieldManager.GetRequiredField("TEXTBOX.NORMAL")));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "JOB_TRAN_ID", DbType.String));
 
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, "JOB_TRAN_STATUS_ID", DbType.String, string.Empty, GARRERIAMain.FieldManager.GetRequiredField("TEXTBOX.NORMAL")));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "JOB_TRAN_STATUS_ID", DbType.String));
 
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, "CONFIRM_CASH", DbType.Decimal, "0", GARRERIAMain.FieldManager.GetRequiredField("0")));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, "PAYMENT_METHOD_TYPE_ID", DbType.String, string.Empty, GARRERIAMain.FieldManager.GetRequiredField("SELECTOR.CODE")));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, "REQUEST_ADVANCE_TYPE_ID", DbType.String, string.Empty, GARRERIAMain.FieldManager.GetRequiredField("SELECTOR.CODE")));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CONFIRM_CASH", DbType.Decimal));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PAYMENT_METHOD_TYPE_ID", DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "REQUEST_ADVANCE_TYPE_ID", DbType.String));
 
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, "CREATED_USER", DbType.String, string.Empty, GARRERIAMain.FieldManager.GetRequiredField("TEXTBOX.NORMAL")));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, "CREATED_DATE", DbType.Date, string.Empty, GARRERIAMain.FieldManager.GetRequiredField("TEXTBOX.NORMAL")));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, "MODIFIED_USER", DbType.String, string.Empty, GARRERIAMain.FieldManager.GetRequiredField("TEXTBOX.NORMAL")));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, "MODIFIED_DATE", DbType.Date, string.Empty, GARRERIAMain.FieldManager.GetRequiredField("TEXTBOX.NORMAL")));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, "REASON", DbType.String, "0", GARRERIAMain.FieldManager.GetRequiredField("0")));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, "PPSED", DbType.Boolean, "false", GARRERIAMain.FieldManager.GetRequiredField("BOOLEAN")));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CREATED_USER", DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CREATED_DATE", DbType.Date));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MODIFIED_USER", DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MODIFIED_DATE", DbType.Date));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "REASON", DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PPSED", DbType.Boolean));
 
             // These two columns are in FieldCollection but listed here so the base class treats
             // them apart from the regular saved fields.

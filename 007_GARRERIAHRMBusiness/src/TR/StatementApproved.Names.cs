@@ -3,6 +3,6 @@ namespace GARRERIA.HRMBusiness.TR
 {
 	internal static partial class StatementApproved
 	{
-		public const string NO = "NO";
+		public const short NO = 0;
 	}
 }

@@ -16,7 +16,7 @@ namespace GARRERIA.HRMBusiness.TR
     /// saved through UpdateData, and saving an approved row also runs the database approval
     /// routine.
     /// </summary>
-    public class TimeSheet_Approve : ObjectBase
+    public partial class TimeSheet_Approve : ObjectBase
     {
         private DateTime startDate;
         private DateTime endDate;
@@ -70,7 +70,7 @@ namespace GARRERIA.HRMBusiness.TR
             get
             {
                 if (currentRow != null)
-                    return Functions.ParseDate(currentRow["Start_Date"]);
+                    return Functions.ParseDateTime(currentRow["Start_Date"]);
                 else
                     return DateTime.Today;
             }
@@ -86,7 +86,7 @@ namespace GARRERIA.HRMBusiness.TR
             get
             {
                 if (currentRow != null)
-                    return Functions.ParseDate(currentRow["End_Date"]);
+                    return Functions.ParseDateTime(currentRow["End_Date"]);
                 else
                     return DateTime.Today;
             }
@@ -165,7 +165,7 @@ namespace GARRERIA.HRMBusiness.TR
             get
             {
                 if (currentRow != null)
-                    return Functions.ParseDate (currentRow["Approve_Date"]);
+                    return Functions.ParseDateTime(currentRow["Approve_Date"]);
                 else
                     return DateTime.Today;
             }

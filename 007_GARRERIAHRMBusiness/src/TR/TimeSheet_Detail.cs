@@ -66,38 +66,38 @@ namespace GARRERIA.HRMBusiness.TR
         public override void LoadFields()
         {
             this.FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.RegisterField(this.TableName, "FR_Key", DbType.Guid, 1));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.RegisterField(this.TableName, "Fr_Employee_Key", DbType.Guid, 1));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.RegisterField(this.TableName, "Employee_id", DbType.String, 1));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.RegisterField(this.TableName, "Employee_Name", DbType.String, 1));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.RegisterField(this.TableName, "Task_Id", DbType.String, 1));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.RegisterField(this.TableName, "Task_Name", DbType.String, 1));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.RegisterField(this.TableName, "Day_Type", DbType.String, 1));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "FR_Key", DbType.Guid));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Fr_Employee_Key", DbType.Guid));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Employee_id", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Employee_Name", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Task_Id", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Task_Name", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Day_Type", DbType.String));
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.RegisterField(this.TableName, "Total_Work", DbType.Double, 2)); //giờ làm
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Total_Work", DbType.Double)); //giờ làm
 
             #region CUT_AND_ADD_COLUMN               
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.RegisterField(this.TableName, "Work_Date", DbType.DateTime, 1)); //ngay lam
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.RegisterField(this.TableName, "Time_Input", DbType.String, 1));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.RegisterField(this.TableName, "Time", DbType.String, 1));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.RegisterField(this.TableName, "Remark", DbType.String, 1));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.RegisterField(this.TableName, "Work_Day", DbType.Int16, 1));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Work_Date", DbType.DateTime)); //ngay lam
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Time_Input", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Time", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Remark", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Work_Day", DbType.Int16));
 
 
 
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.RegisterField(this.TableName, "Customer_ID", DbType.Int16, 1));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.RegisterField(this.TableName, "Method", DbType.String, 1));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.RegisterField(this.TableName, "Status_Ok", DbType.Int16, 1));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.RegisterField(this.TableName, "Status_Cancel", DbType.Int16, 1));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.RegisterField(this.TableName, "AttachmentFile", DbType.Int16, 1));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.RegisterField(this.TableName, "Create_User_Id", DbType.Int16, 1));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.RegisterField(this.TableName, "Employee_Id_Leave", DbType.Int16, 1));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.RegisterField(this.TableName, "Create_Date", DbType.Date, 1));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.RegisterField(this.TableName, "PL_Key", DbType.Int16, 1));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.RegisterField(this.TableName, "C_Key", DbType.Int16, 1));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.RegisterField(this.TableName, "Div_Key", DbType.Int16, 1));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.RegisterField(this.TableName, "Object_Type_Key", DbType.Int16, 1));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Customer_ID", DbType.Int16));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Method", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Status_Ok", DbType.Int16));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Status_Cancel", DbType.Int16));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "AttachmentFile", DbType.Int16));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Create_User_Id", DbType.Int16));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Employee_Id_Leave", DbType.Int16));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Create_Date", DbType.Date));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PL_Key", DbType.Int16));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "C_Key", DbType.Int16));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Div_Key", DbType.Int16));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Object_Type_Key", DbType.Int16));
 
             #endregion
             // ExcludedFieldList is a '#'-delimited list that starts and ends with '#'. Each
@@ -123,14 +123,14 @@ namespace GARRERIA.HRMBusiness.TR
 
                     // Each day gets three columns: the hours (TKTS_20<day>), a "tt" column and a
                     // "log" column. All of them go into ExcludedFieldList.
-                    this.FieldCollection.Add(this.GARRERIAMain.FieldManager.RegisterField(this.TableName, "TKTS_20" + lk.Day.ToString() + "", DbType.Double, 1));
+                    this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TKTS_20" + lk.Day.ToString() + "", DbType.Double));
                     this.ExcludedFieldList = this.ExcludedFieldList + "TKTS_20" + lk.Day.ToString() + "#";
 
-                    this.FieldCollection.Add(this.GARRERIAMain.FieldManager.RegisterField(this.TableName, "TKTS_20" + lk.Day.ToString() + "" + "tt", DbType.Double, 1));
+                    this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TKTS_20" + lk.Day.ToString() + "" + "tt", DbType.Double));
                     this.ExcludedFieldList = this.ExcludedFieldList + "TKTS_20" + lk.Day.ToString() + "" + "tt#";
 
 
-                    this.FieldCollection.Add(this.GARRERIAMain.FieldManager.RegisterField(this.TableName, "TKTS_20" + lk.Day.ToString() + "log", DbType.Double, 1));
+                    this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TKTS_20" + lk.Day.ToString() + "log", DbType.Double));
                     this.ExcludedFieldList = this.ExcludedFieldList + "TKTS_20" + lk.Day.ToString() + "log#";
 
                 }

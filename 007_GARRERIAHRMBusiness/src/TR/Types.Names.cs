@@ -1,8 +1,8 @@
-// Names that Status_TS.cs read as Types.X.
+// Names that Status_TS.cs read as Types.X: the column types of its DataTables.
 namespace GARRERIA.HRMBusiness.TR
 {
 	internal static partial class Types
 	{
-		public const string String = "String";
+		public static readonly System.Type String = typeof(string);
 	}
 }

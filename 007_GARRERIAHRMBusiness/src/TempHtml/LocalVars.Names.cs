@@ -1,7 +1,9 @@
-// Names that Rpt_Email_Uniform_Register.cs read as LocalVars.X.
-namespace GARRERIA.HRMBusiness.TempHtml
+// Names that Rpt_Email_Uniform_Register.cs reads as LocalVars.LocalVars.X: its report file and its table.
+namespace GARRERIA.HRMBusiness.TempHtml.LocalVars
 {
-	internal static partial class LocalVars
+	internal static class LocalVars
 	{
+		public const string Rpt_More_Info = "Rpt_More_Info";
+		public const string lclTable = "lclTable";
 	}
 }

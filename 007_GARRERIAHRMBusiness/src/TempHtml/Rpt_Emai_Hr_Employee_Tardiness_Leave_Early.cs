@@ -131,7 +131,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
 
         public override string GetParameter(string paraname)
         {
-            string paravalue = this.GARRERIAMain.SystemVars.Session_IDLE_TIME.ToString();
+            string paravalue = this.GARRERIAMain.SystemVars["Session_IDLE_TIME"].ToString();
             DataRow row = null;
             if (mDataSet.Tables[this.mTableName].Rows.Count > 0)
             {
@@ -139,14 +139,14 @@ namespace GARRERIA.HRMBusiness.TempHtml
             }
             switch (paraname)
             {
-                case "user": return this.GARRERIAMain.SystemVars.User_Name.ToString().Trim();
+                case "user": return this.GARRERIAMain.SystemVars["User_Name"].ToString().Trim();
                
-                case "company_address": return this.GARRERIAMain.SystemVars.Company_Address.ToString().Trim();
-                case "company_name": return this.GARRERIAMain.SystemVars.Company_Name.ToString().Trim();
-                case "company_phone": return this.GARRERIAMain.SystemVars.Company_Phone1.ToString().Trim();
-                case "company_tax": return this.GARRERIAMain.SystemVars.Tax_ID.ToString().Trim();
-                case "company_website": return this.GARRERIAMain.SystemVars.Company_Website.ToString().Trim();
-                case "operator": return this.GARRERIAMain.SystemVars.User_ID.ToString().Trim();
+                case "company_address": return this.GARRERIAMain.SystemVars["Company_Address"].ToString().Trim();
+                case "company_name": return this.GARRERIAMain.SystemVars["Company_Name"].ToString().Trim();
+                case "company_phone": return this.GARRERIAMain.SystemVars["Company_Phone1"].ToString().Trim();
+                case "company_tax": return this.GARRERIAMain.SystemVars["Tax_ID"].ToString().Trim();
+                case "company_website": return this.GARRERIAMain.SystemVars["Company_Website"].ToString().Trim();
+                case "operator": return this.GARRERIAMain.SystemVars["User_ID"].ToString().Trim();
                 case "logo":
                     if (row != null)
                     {

@@ -51,7 +51,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                 if (Convert.ToString(_Pr_Key) != "")
                 {
                     strSQL = string.Concat(strSQL, " where Std.Pr_Key = @Pr_Key");
-                    strSQL = string.Concat(strSQL, " and Std.FK_Company_Key  = ", ((GARRERIAMainBase)GARRERIAMain).GetValueSys("FK_Company_Key"));
+                    strSQL = string.Concat(strSQL, " and Std.FK_Company_Key  = ", ((GARRERIAMainBase)GARRERIAMain).SystemVars["FK_Company_Key"]);
                 }
                 else if (!string.IsNullOrEmpty(Condittion))
                 {

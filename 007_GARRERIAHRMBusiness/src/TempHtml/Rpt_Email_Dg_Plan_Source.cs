@@ -12,7 +12,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
         private string mDgPLan = string.Empty;
         private string mLisChecker = string.Empty;
 
-        public Rpt_Email_Dg_Plan_Source(GARRERIA.Base.Systems.GARRERIAMain garreriaMain, string List_Prkey, string ListChecker) : base(garreriaMain, "RPT_EMAIL_DG_PLAN_SOURCE")
+        public Rpt_Email_Dg_Plan_Source(GARRERIA.Base.Systems.GARRERIAMain garreriaMain, string List_Prkey, string ListChecker = "") : base(garreriaMain, "RPT_EMAIL_DG_PLAN_SOURCE")
         {
             Report_File_Name = "Rpt_Email_Dg_Plan_Source.html";
             mDgPLan = List_Prkey;

@@ -64,7 +64,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                 cmd += Condittion;
             else if (Pr_key != null)
             {
-                cmd += SqlQueryRefer.k000014_Param_Prkey + GARRERIAMain.Base(prKeyParam);
+                cmd += SqlQueryRefer.k000014_Param_Prkey + GARRERIAMain.BuildParameterName(prKeyParam);
                 byPrKey = true;
             }
             DbCommand dc = GARRERIAMain.DbMain.GetSqlStringCommand(cmd);
@@ -86,8 +86,8 @@ namespace GARRERIA.HRMBusiness.TempHtml
         }
         private DataTable CheckAutoPass(string Date, string Uname)
         {
-            string sql = SqlQueryRefer.k000019_Rpt_Email_Hr_Employee_Check_Multi + GARRERIAMain.Base(HRM.k000001_DATE_FROM) +
-                        SqlQueryRefer.k000020_Rpt_Email_Hr_Employee_Check_Multi_Where_Date + GARRERIAMain.Base(HRM.k000009_CREATED_BY);
+            string sql = SqlQueryRefer.k000019_Rpt_Email_Hr_Employee_Check_Multi + GARRERIAMain.BuildParameterName(HRM.k000001_DATE_FROM) +
+                        SqlQueryRefer.k000020_Rpt_Email_Hr_Employee_Check_Multi_Where_Date + GARRERIAMain.BuildParameterName(HRM.k000009_CREATED_BY);
             DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             GARRERIAMain.DbMain.AddInParameter(cmd, HRM.k000001_DATE_FROM, DbType.Date, Date);
             GARRERIAMain.DbMain.AddInParameter(cmd, HRM.k000009_CREATED_BY, DbType.String, Uname);

@@ -51,14 +51,14 @@ SELECT
     * ,
 	CASE 
 		WHEN StatusPermission ="
-, HR.Dm_Type_Premission_Approval.Pending
+, ShareBusiness.HR.Dm_Type_Premission_Approval.Pending
 , @"	THEN N'"
-, GARRERIAMain.MsgManager.Localize(HR.Dm_Type_Premission_Approval.Pending)
+, GARRERIAMain.MsgManager.Localize(ShareBusiness.HR.Dm_Type_Premission_Approval.Pending)
 , @"'
 		WHEN StatusPermission ="
-, HR.Dm_Type_Premission_Approval.Approve
+, ShareBusiness.HR.Dm_Type_Premission_Approval.Approve
 , @"	THEN N'"
-, GARRERIAMain.MsgManager.Localize(HR.Dm_Type_Premission_Approval.Approve)
+, GARRERIAMain.MsgManager.Localize(ShareBusiness.HR.Dm_Type_Premission_Approval.Approve)
 , @"'
 	END	As StatusText
 FROM   Hr_Permission_Approval 

@@ -7,7 +7,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
 		public const string CONDITION = "CONDITION";
 		public const string CONDITION1 = "CONDITION1";
 		public const string DECLARATION_CONDITION = "DECLARATION_CONDITION";
-		public const string DEFAULT_RECORD_ROW = "DEFAULT_RECORD_ROW";
+		public const int DEFAULT_RECORD_ROW = 0;
 		public const string GetScriptHTMLEmailDeclaration = "";
 		public const string GetScriptHTMLEmailDetail = "";
 		public const string PA_BACKGROUNDHEADER = "PA_BACKGROUNDHEADER";
@@ -29,5 +29,11 @@ namespace GARRERIA.HRMBusiness.TempHtml
 		public const string SYS_USER_LOGON = "SYS_USER_LOGON";
 		public const string TAX_YEAR = "TAX_YEAR";
 		public const string TEMPLATE_DETERMINATION_FILE_DETAIL_TABLE = "TEMPLATE_DETERMINATION_FILE_DETAIL_TABLE";
+	}
+
+	// The table Rpt_Email_Rec_Determination.cs loads as TempHtml.BSInforDecFile.TABLE_NAME.
+	internal static class BSInforDecFile
+	{
+		public const string TABLE_NAME = "BSInforDecFile";
 	}
 }

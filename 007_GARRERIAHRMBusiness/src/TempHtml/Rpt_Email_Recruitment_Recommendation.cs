@@ -57,11 +57,11 @@ namespace GARRERIA.HRMBusiness.TempHtml
                                 ";
             if (!string.IsNullOrEmpty(_List_Prkey))
             {
-                SQLQuery = Globals.TrueFormat(SQLQuery, " AND PER_RESEMPLOYEE.PER_RESEMPLOYEE_PRKEY = :PRKEY ", GARRERIA.Base.Utilities.Functions.PopulateString(_List_Prkey));
+                SQLQuery = Functions.TrueFormat(SQLQuery, " AND PER_RESEMPLOYEE.PER_RESEMPLOYEE_PRKEY = :PRKEY ", GARRERIA.Base.Utilities.Functions.PopulateString(_List_Prkey));
             }
             if (!string.IsNullOrEmpty(this.Condittion))
             {
-                SQLQuery = Globals.TrueFormat(SQLQuery, " AND :condition1", this.Condittion);
+                SQLQuery = Functions.TrueFormat(SQLQuery, " AND :condition1", this.Condittion);
             }
 
             dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(SQLQuery);
@@ -79,7 +79,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
             String result = string.Empty;
             if (!string.IsNullOrEmpty(_ListChecker))
             {
-                var SQLQuery_RCP = Globals.TrueFormat(
+                var SQLQuery_RCP = Functions.TrueFormat(
                 @"
                         SELECT 
                                 EMPLOYEE_CODE,

@@ -27,6 +27,7 @@ using System.Diagnostics;
 using MimeKit;
 using System.Drawing.Imaging;
 using RalsaTia;
+using TransactionType = RalsaTia.TransactionType;
 
 namespace GARRERIA.HRMBusiness.TempHtml
 {

@@ -36,10 +36,10 @@ namespace GARRERIA.HRMBusiness.TempHtml
             System.Data.Common.DbCommand dbCommand = null;
             // The second placeholder is filled with a literal "{0}" so that a later FormatSql call
             // can insert the key filter into it.
-            sSql = Format.FormatSql("Select * From {0} Where (Is_Delete is null or Is_Delete = 0) {1}", TableName, "{0}");
+            sSql = GARRERIA.Base.Utilities.Functions.StringFormat("Select * From {0} Where (Is_Delete is null or Is_Delete = 0) {1}", TableName, "{0}");
             if(string.IsNullOrEmpty(m_PrKey) == false)
             {
-                sSql = Format.FormatSql(sSql, " And Pr_Key = @PrKey");
+                sSql = GARRERIA.Base.Utilities.Functions.StringFormat(sSql, " And Pr_Key = @PrKey");
             }
             dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sSql);
             // The key is bound as a parameter rather than written into the SQL text. Guid.Parse
@@ -75,7 +75,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                 case "Table":
                     // Tbn comes from the user's location setting and acts as the format template
                     // here.
-                    return Format.FormatSql(Tbn, "Report.Rpt_More_Info 13-Apr-2022", dr != null ? dr["PrKey"].ToString() : string.Empty);
+                    return GARRERIA.Base.Utilities.Functions.StringFormat(Tbn, "Report.Rpt_More_Info 13-Apr-2022", dr != null ? dr["PrKey"].ToString() : string.Empty);
 
                 default: break;
             }

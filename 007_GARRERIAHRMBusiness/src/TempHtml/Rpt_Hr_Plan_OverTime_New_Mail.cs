@@ -53,7 +53,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                         WHERE 1=1 ";
 
             if (Pr_key.ToString() != string.Empty)
-                sql += @" AND HR_PLAN_OVERTIME.PR_KEY = " + GARRERIAMain.DbMain.CreateParameter("PR_KEY");
+                sql += @" AND HR_PLAN_OVERTIME.PR_KEY = " + GARRERIAMain.DbMain.BuildParameterName("PR_KEY");
 
             if (!string.IsNullOrEmpty(List_Prkey))
                 sql += " AND HR_PLAN_OVERTIME.PR_KEY IN " + Functions.PopulateString(List_Prkey);
@@ -69,7 +69,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
             if (mDataSet.Tables[mTableName].Rows.Count > 0)
             {
                 DataRow dr = mDataSet.Tables[mTableName].Rows[0];
-                string Ed = "select ED_ADDR, ED_PHONE from HR_EMPLOYEE where EMPL_CODE = " + GARRERIAMain.DbMain.CreateParameter("EMPL_CODE") + " and ED_CODE = " + GARRERIAMain.DbMain.CreateParameter("ED_CODE");
+                string Ed = "select ED_ADDR, ED_PHONE from HR_EMPLOYEE where EMPL_CODE = " + GARRERIAMain.DbMain.BuildParameterName("EMPL_CODE") + " and ED_CODE = " + GARRERIAMain.DbMain.BuildParameterName("ED_CODE");
                 dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(Ed);
                 GARRERIAMain.DbMain.AddInParameter(dbCommand, "EMPL_CODE", GARRERIA.Base.Utilities.GARRERIAConst.Text, dr["EMPL_CODE"]);
                 GARRERIAMain.DbMain.AddInParameter(dbCommand, "ED_CODE", GARRERIA.Base.Utilities.GARRERIAConst.Text, dr["ED_CODE"]);

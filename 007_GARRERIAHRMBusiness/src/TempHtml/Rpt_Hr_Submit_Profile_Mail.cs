@@ -56,7 +56,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
 
         public override string GetParameter(string paraname)
         {
-            string lg = GARRERIAMain.SystemVars.MENU_LANGUAGE.ToString();
+            string lg = GARRERIAMain.SystemVars["MENU_LANGUAGE"].ToString();
             DataRow dr = null;
 
             if (mDataSet.Tables[mTableName].Rows.Count > 0)
@@ -68,31 +68,31 @@ namespace GARRERIA.HRMBusiness.TempHtml
             {
                 case "TABLE_NAME":
                     {
-                        return GARRERIAMain.SystemVars.TABLE_NAME.ToString().Trim();
+                        return GARRERIAMain.SystemVars["TABLE_NAME"].ToString().Trim();
                     }
                 case "IPTERM":
                     {
-                        return GARRERIAMain.SystemVars.IPAddress.ToString().Trim();
+                        return GARRERIAMain.SystemVars["IPAddress"].ToString().Trim();
                     }
                 case "COMPUTERNAME":
                     {
-                        return GARRERIAMain.SystemVars.COMPUTERNAME.ToString().Trim();
+                        return GARRERIAMain.SystemVars["COMPUTERNAME"].ToString().Trim();
                     }
                 case "MACADDRESS":
                     {
-                        return GARRERIAMain.SystemVars.MACAddress.ToString().Trim();
+                        return GARRERIAMain.SystemVars["MACAddress"].ToString().Trim();
                     }
                 case "UPDATE_BY":
                     {
-                        return GARRERIAMain.SystemVars.USER_ID.ToString().Trim();
+                        return GARRERIAMain.SystemVars["USER_ID"].ToString().Trim();
                     }
                 case "COMPANY_CODE":
                     {
-                        return GARRERIAMain.SystemVars.COMPANY_CODE.ToString().Trim();
+                        return GARRERIAMain.SystemVars["COMPANY_CODE"].ToString().Trim();
                     }
                 case "MENU_NAME":
                     {
-                        return GARRERIAMain.SystemVars.MENU_NAME.ToString().Trim();
+                        return GARRERIAMain.SystemVars["MENU_NAME"].ToString().Trim();
                     }
                 case "HRM_EMPLOYEE_ID":
                     {

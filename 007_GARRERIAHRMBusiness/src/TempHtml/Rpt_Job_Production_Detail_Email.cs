@@ -1,4 +1,4 @@
-using GARRERIA.ShareBusiness.HTML_MVC; using System; using System.Diagnostics; using System.Windows.Forms; using System.Net.Http; using System.Collections.Generic; using System.Data.Common; using System.Data.SqlClient; using System.Linq; using System.IO; using System.Text; using System.Threading.Tasks; using GARRERIA.Base.Dbase; using GARRERIA.Base.Systems; using GARRERIA.Base.Utility; using System.Data; using GARRERIA.Tools;
+using System; using System.Diagnostics; using System.Windows.Forms; using System.Net.Http; using System.Collections.Generic; using System.Data.Common; using System.Data.SqlClient; using System.Linq; using System.IO; using System.Text; using System.Threading.Tasks; using GARRERIA.Base.Systems; using System.Data; using GARRERIA.Tools;
 
 namespace GARRERIA.HRMBusiness.TempHtml
 {

@@ -16,6 +16,7 @@ using System.Data.SqlClient;
 using System.Data.Common;
 using GARRERIA.Tools;
 using RalsaTia;
+using TransactionType = RalsaTia.TransactionType;
 
 
 namespace GARRERIA.HRMBusiness.TempHtml

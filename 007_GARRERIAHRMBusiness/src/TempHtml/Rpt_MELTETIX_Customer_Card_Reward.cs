@@ -15,7 +15,7 @@ using GARRERIA.HRMBusiness.CUS.MELTETIX;
 
 namespace GARRERIA.HRMBusiness.TempHtml
 {
-    public class Rpt_MELTETIX_Customer_Card_Reward : TemplateHtm
+    public partial class Rpt_MELTETIX_Customer_Card_Reward : TemplateHtm
     {
         string _CUSTOMER_ID = string.Empty;
         string _PR_KEY = string.Empty;

@@ -13,6 +13,7 @@ using GARRERIA.HRMBusiness.HR;
 using Newtonsoft.Json;
 using DevExpress.XtraPrinting.BarCode;
 using System.Web;
+using TransactionType = RalsaTia.TransactionType;
 
 namespace GARRERIA.HRMBusiness.TempHtml
 {

@@ -3,6 +3,6 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class ConnectMode
     {
-        public const string SQLServer = "";
+        public const Microsoft.Practices.EnterpriseLibrary.Data.WorkingMode SQLServer = Microsoft.Practices.EnterpriseLibrary.Data.WorkingMode.SqlServer;
     }
 }

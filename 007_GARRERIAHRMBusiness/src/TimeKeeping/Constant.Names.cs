@@ -115,7 +115,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         }
         public static class NULL_OBJECT
         {
-            public const string NULL_DATA_TABLE = "NULL_DATA_TABLE";
+            public static readonly System.Data.DataTable NULL_DATA_TABLE = null; // no table
         }
         public static class NUMBER_DEFAULT
         {

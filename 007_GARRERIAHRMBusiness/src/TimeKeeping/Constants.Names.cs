@@ -6,7 +6,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         public const string AttendanceData = "AttendanceData";
         public const string AttendanceDataValue = "AttendanceDataValue";
         public const string CLOSE_BRACKET = "CLOSE_BRACKET";
-        public const string COMMA = "COMMA";
+        public const char COMMA = ',';
         public const string Clear = "Clear";
         public const string ClearProperties = "ClearProperties";
         public const string ClearValue = "ClearValue";
@@ -47,6 +47,6 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         public const string ZERO = "ZERO";
         public const string _organization_root = "_organization_root";
         public const string excnew = "excnew";
-        public const string vbTextCompare = "vbTextCompare";
+        public const Microsoft.VisualBasic.CompareMethod vbTextCompare = Microsoft.VisualBasic.CompareMethod.Text;
     }
 }

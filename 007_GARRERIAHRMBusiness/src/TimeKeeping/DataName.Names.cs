@@ -27,5 +27,19 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         public const string TABLE_HR_WORK_ONLINE_STEP = "TABLE_HR_WORK_ONLINE_STEP";
         public const string VIEW_COL_IS_RETURN_NULL = "VIEW_COL_IS_RETURN_NULL";
         public const string VIEW_HR_WORKONLINE = "VIEW_HR_WORKONLINE";
+        public const string COL_FR_CREATED_BY = "COL_FR_CREATED_BY";
+        public const string COL_FR_CREATED_DATETIME = "COL_FR_CREATED_DATETIME";
+        public const string COL_FR_MODIFIED_BY = "COL_FR_MODIFIED_BY";
+        public const string COL_FR_MODIFIED_DATETIME = "COL_FR_MODIFIED_DATETIME";
+        public const string COL_FR_NOTE = "COL_FR_NOTE";
+        public const string COL_FR_OBJ = "COL_FR_OBJ";
+        public const string COL_FR_REF = "COL_FR_REF";
+        public const string COL_FR_REF_TYPE = "COL_FR_REF_TYPE";
+        public const string TABLE_HR_PERMISSION_TA = "TABLE_HR_PERMISSION_TA";
+        public const string COL_FR_REF_2 = "COL_FR_REF_2";
+        public const string COL_FR_REF_2_TYPE = "COL_FR_REF_2_TYPE";
+        public const string COL_FR_REF_3 = "COL_FR_REF_3";
+        public const string COL_FR_REF_3_TYPE = "COL_FR_REF_3_TYPE";
+        public const string COL_OBJECT_1 = "COL_OBJECT_1";
     }
 }

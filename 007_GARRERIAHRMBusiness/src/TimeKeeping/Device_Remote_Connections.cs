@@ -13,6 +13,7 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using System.Net;
 using GARRERIA.Base.Utilities;
+using SystemVars = GARRERIA.Base.Security.SystemVars;
 
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {

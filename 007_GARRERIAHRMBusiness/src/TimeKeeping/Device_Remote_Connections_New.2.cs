@@ -10,7 +10,6 @@ using System.Data.Common;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
-using static GARRERIA.HRMBusiness.TimeKeeping.My.Resources.Resources;
 
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {

@@ -77,10 +77,10 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             // method reads.
             return new List<ItemCombobox>
             {
-                new ItemCombobox(USB, ftsmain.MsgManager.Get(typeof(Dm_Connect_Type_List).Name,USB)),
-                new ItemCombobox(TCP, ftsmain.MsgManager.Get(typeof(Dm_Connect_Type_List).Name,TCP)),
-                new ItemCombobox(R232, ftsmain.MsgManager.Get(typeof(Dm_Connect_Type_List).Name,R232)),
-                new ItemCombobox(AUTO, ftsmain.MsgManager.Get(typeof(Dm_Connect_Type_List).Name,AUTO))
+                new ItemCombobox(USB, ftsmain.ResourceManager.GetQualifiedString(typeof(Dm_Connect_Type_List).Name,USB)),
+                new ItemCombobox(TCP, ftsmain.ResourceManager.GetQualifiedString(typeof(Dm_Connect_Type_List).Name,TCP)),
+                new ItemCombobox(R232, ftsmain.ResourceManager.GetQualifiedString(typeof(Dm_Connect_Type_List).Name,R232)),
+                new ItemCombobox(AUTO, ftsmain.ResourceManager.GetQualifiedString(typeof(Dm_Connect_Type_List).Name,AUTO))
             };
         }
     }
@@ -94,8 +94,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         {
             return new List<ItemCombobox>
             {
-                new ItemCombobox(Sensor, ftsmain.MsgManager.Get(typeof(Dm_Connect_Type_List).Name,Sensor)),
-                new ItemCombobox(Device, ftsmain.MsgManager.Get(typeof(Dm_Connect_Type_List).Name,Device))
+                new ItemCombobox(Sensor, ftsmain.ResourceManager.GetQualifiedString(typeof(Dm_Connect_Type_List).Name,Sensor)),
+                new ItemCombobox(Device, ftsmain.ResourceManager.GetQualifiedString(typeof(Dm_Connect_Type_List).Name,Device))
             };
         }
     }
@@ -111,8 +111,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             // so INPUT_NEW and SYNC_AUTO keys must not clash with keys in that section.
             return new List<ItemCombobox>
             {
-                new ItemCombobox(INPUT_NEW, ftsmain.MsgManager.Get(typeof(Dm_Connect_Type_List).Name, INPUT_NEW)),
-                new ItemCombobox(SYNC_AUTO, ftsmain.MsgManager.Get(typeof(Dm_Connect_Type_List).Name,SYNC_AUTO))
+                new ItemCombobox(INPUT_NEW, ftsmain.ResourceManager.GetQualifiedString(typeof(Dm_Connect_Type_List).Name, INPUT_NEW)),
+                new ItemCombobox(SYNC_AUTO, ftsmain.ResourceManager.GetQualifiedString(typeof(Dm_Connect_Type_List).Name,SYNC_AUTO))
             };
         }
     }

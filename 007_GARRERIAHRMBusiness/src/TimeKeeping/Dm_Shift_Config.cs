@@ -11,7 +11,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
     /// Business object for per-employee daily shift settings tied to one transaction, identified by
     /// TranId.
     /// </summary>
-    public class Dm_Shift_Config : ObjectBase
+    public partial class Dm_Shift_Config : ObjectBase
     {
         /// <summary>
         /// Works on the table inside the caller's dataset; no data is loaded here, only the field
@@ -37,20 +37,20 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
             // The first entries use shared field-name constants; the shift-specific columns are
             // named literally.
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, fields_ID, DbType.AnsiStringFixedLength, "Chung tu ")); //0 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, fields_tran_days, DbType.Date, "Ngay"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, fields_dmnsnv, DbType.AnsiStringFixedLength, "Ma nhan vien"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, fields_dmcong, DbType.AnsiStringFixedLength, "Ma cong")); //3
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, fields_state, DbType.Int16, "Tinh"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "dmca", DbType.AnsiStringFixedLength, "Ma Ca"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "numwork", DbType.Decimal, "Cong Ca"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "time_in", DbType.AnsiStringFixedLength, "Gio vao"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "time_out", DbType.AnsiStringFixedLength, "Gio ra"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "late", DbType.AnsiStringFixedLength, "Di tre "));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "soon", DbType.AnsiStringFixedLength, "Ve Som"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, fields_trigia, DbType.Decimal, "Gia tri"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, fields_note, DbType.AnsiStringFixedLength, "Ghi chu"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, fields_creator, DbType.AnsiStringFixedLength, "Nguoi tao"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, fields_ID, DbType.AnsiStringFixedLength)); //0 
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, fields_tran_days, DbType.Date));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, fields_dmnsnv, DbType.AnsiStringFixedLength));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, fields_dmcong, DbType.AnsiStringFixedLength)); //3
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, fields_state, DbType.Int16));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "dmca", DbType.AnsiStringFixedLength));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "numwork", DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "time_in", DbType.AnsiStringFixedLength));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "time_out", DbType.AnsiStringFixedLength));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "late", DbType.AnsiStringFixedLength));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "soon", DbType.AnsiStringFixedLength));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, fields_trigia, DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, fields_note, DbType.AnsiStringFixedLength));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, fields_creator, DbType.AnsiStringFixedLength));
 
 
         }

@@ -89,7 +89,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             {
                 if (this.TranNoField.Length > 0)
                 {
-                    newrow_parent[this.TranNoField] = this.GARRERIAMain.SystemVars.GetTranNo();
+                    newrow_parent[this.TranNoField] = this.GetTranNo(null);
                 }
             }
 

@@ -82,18 +82,18 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInstance(this.TableName, "State", DbType.Int16, true, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInstance(this.TableName, "CheckDate", DbType.Date, true, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInstance(this.TableName, "CheckTime", DbType.DateTime, true, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInstance(this.TableName, "UserEnrollNumber", DbType.Int32, true, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInstance(this.TableName, "VerifyMode", DbType.Int16, true, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInstance(this.TableName, "VerifyModeDescription", DbType.String, false, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInstance(this.TableName, "InOutMode", DbType.Int16, true, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInstance(this.TableName, "Note", DbType.String, false, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInstance(this.TableName, "MachineId", DbType.Int32, true, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInstance(this.TableName, "IsActive", DbType.Int16, true, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInstance(this.TableName, "UserID", DbType.String, false, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInstance(this.TableName, "LogDate", DbType.DateTime, false, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "State", DbType.Int16, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CheckDate", DbType.Date, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CheckTime", DbType.DateTime, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "UserEnrollNumber", DbType.Int32, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "VerifyMode", DbType.Int16, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "VerifyModeDescription", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "InOutMode", DbType.Int16, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Note", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MachineId", DbType.Int32, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "IsActive", DbType.Int16, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "UserID", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "LogDate", DbType.DateTime, false));
             this.ExcludedFieldList = ",CheckDate,VerifyModeDescription,IsActive,UserID,LogDate,";
 
         }
@@ -121,16 +121,16 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 {
                     if (this.Condittion.Right(1) == "'")
                     {
-                        s_sql = s_sql.Format("where {0} order by {1}", this.Condittion, "orgStructureCheckId,CheckTime DESC");
+                        s_sql = string.Format("where {0} order by {1}", this.Condittion, "orgStructureCheckId,CheckTime DESC");
                     }
                     else
                     {
-                        s_sql = s_sql.Format("where {0}", this.Condittion);
+                        s_sql = string.Format("where {0}", this.Condittion);
                     }
                 }
                 else
                 {
-                    s_sql = s_sql.Format("where {0}", GARRERIAMain.UserInfo.ESLID);
+                    s_sql = string.Format("where {0}", GARRERIAMain.UserInfo.ESLID);
                 }
                 DbCommand dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(s_sql);
                 if (this.DataTable != null)
@@ -692,7 +692,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
                             if (!Int32.TryParse(row[UserColumns.ENROLL_NUMBER].ToString(), out user_enroll_number))
                             {
-                                message_row = message_row.Format("Tk:{0} {1}.\n", user_enroll_number, ResourceHRManager.MessageValueNotImport);
+                                message_row = string.Format("Tk:{0} {1}.\n", user_enroll_number, ResourceHRManager.MessageValueNotImport);
                             }
                             else
                             {
@@ -715,7 +715,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
                                         if (!isSuccess)
                                         {
-                                            message_row = message_row.Format("Tk:{0} {1}.\n", user_enroll_number, ResourceHRManager.MessageWrongFormatDate);
+                                            message_row = string.Format("Tk:{0} {1}.\n", user_enroll_number, ResourceHRManager.MessageWrongFormatDate);
                                         }
                                         else
                                         {
@@ -738,7 +738,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                                 }
                                                 if (!isSuccess)
                                                 {
-                                                    message_row = message_row.Format(@"Tk:{0} {1}.\n", user_enroll_number, ResourceHRManager.MessageWrongFormatDate);
+                                                    message_row = string.Format(@"Tk:{0} {1}.\n", user_enroll_number, ResourceHRManager.MessageWrongFormatDate);
                                                 }
                                                 else
                                                 {
@@ -790,13 +790,13 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                         }
                                         if (!isSuccess)
                                         {
-                                            message_row = message_row.Format("Tk:{0} {1}.\n", user_enroll_number, ResourceHRManager.MessageWrongFormatDate);
+                                            message_row = string.Format("Tk:{0} {1}.\n", user_enroll_number, ResourceHRManager.MessageWrongFormatDate);
                                         }
                                         else
                                         {
                                             if (check_date.CompareTo(date_start) < 0 || check_date.CompareTo(date_end) > 0)
                                             {
-                                                message_row = message_row.Format("{0}Tk:{1} {2} {3}.\n", message_row, user_enroll_number, ResourceHRManager.Date, ResourceHRManager.MessageValueNotImport);
+                                                message_row = string.Format("{0}Tk:{1} {2} {3}.\n", message_row, user_enroll_number, ResourceHRManager.Date, ResourceHRManager.MessageValueNotImport);
                                             }
                                             else
                                             {
@@ -813,7 +813,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                                 }
                                                 if (!isSuccess)
                                                 {
-                                                    message_row = message_row.Format("Tk:{0} {1}.\n", user_enroll_number, ResourceHRManager.MessageWrongFormatDate);
+                                                    message_row = string.Format("Tk:{0} {1}.\n", user_enroll_number, ResourceHRManager.MessageWrongFormatDate);
                                                 }
                                                 else
                                                 {
@@ -930,12 +930,12 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 if (num_new_log > 0)
                 {
                     objTimeChecinout.UpdateData();
-                    msg = "{0} {1} {2} {3} {4}".Format(garreriaMain.ResourceManager.GetLocalizedText(ConstantCommon.THOIGIANCOHIEULUC, CommonResource.MessageUpdateCompletedSuccessfully), ResourceComm.MessageReceive, listTimeLog.Count, CommonResource.MessageNumberLog, num_new_log);
+                    msg = string.Format("{0} {1} {2} {3} {4}", garreriaMain.ResourceManager.GetLocalizedText(ConstantCommon.THOIGIANCOHIEULUC, CommonResource.MessageUpdateCompletedSuccessfully), ResourceComm.MessageReceive, listTimeLog.Count, CommonResource.MessageNumberLog, num_new_log);
                     return true;
                 }
                 else
                 {
-                    msg = "{0} {1} {2} {3}".Format(garreriaMain.ResourceManager.GetLocalizedText(ConstantCommon.THOIGIANCOHIEULUC, CommonResource.MessageUpdateCompletedSuccessfullyNotHaveData), ResourceComm.MessageReceive, listTimeLog.Count, CommonResource.MessageNumberLog);
+                    msg = string.Format("{0} {1} {2} {3}", garreriaMain.ResourceManager.GetLocalizedText(ConstantCommon.THOIGIANCOHIEULUC, CommonResource.MessageUpdateCompletedSuccessfullyNotHaveData), ResourceComm.MessageReceive, listTimeLog.Count, CommonResource.MessageNumberLog);
                     return true;
                 }
             }

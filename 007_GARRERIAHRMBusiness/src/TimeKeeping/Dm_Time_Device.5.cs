@@ -48,11 +48,11 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 var dbCommandGetEnroll_Time_Log = this.GARRERIAMain.DbMain.GetSqlStringCommand(sTime_Second);
                 this.GARRERIAMain.DbMain.AddInParameter(dbCommandGetEnroll_Time_Log, Connection.SQLParamaterHRM.cTime_Log_Select.TIME_FROM_DATE, DbType.DateTime, start_date);
                 this.GARRERIAMain.DbMain.AddInParameter(dbCommandGetEnroll_Time_Log, Connection.SQLParamaterHRM.cTime_Log_Select.TIME_TO_DATE, DbType.DateTime, end_date);
-                this.GARRERIAMain.DbMain.LoadDataSet(dbCommandGetEnroll_Time_Log, DataSet, TableName.TIME_LOG);
+                this.GARRERIAMain.DbMain.LoadDataSet(dbCommandGetEnroll_Time_Log, DataSet, TIME_LOG);
 
                 // Tao khoa chinh trong ket qua tra ve
-                DataSet.Tables[TableName.TIME_LOG].PrimaryKey = new DataColumn[] { DataSet.Tables[TableName.TIME_LOG].Columns[FieldName.USER_ID_MACHINE], DataSet.Tables[TableName.TIME_LOG].Columns[FieldName.DATE_TIME_1] };
-                DataTable Time_Log = DataSet.Tables[TableName.TIME_LOG];
+                DataSet.Tables[TIME_LOG].PrimaryKey = new DataColumn[] { DataSet.Tables[TIME_LOG].Columns[FieldName.USER_ID_MACHINE], DataSet.Tables[TIME_LOG].Columns[FieldName.DATE_TIME_1] };
+                DataTable Time_Log = DataSet.Tables[TIME_LOG];
 
                 // Tao khoa chinh trong ket qua tra ve
                 DataTable temp = DataTable;
@@ -94,14 +94,14 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                         if (datetime_time_log.CompareTo(end_date) < 0)
                                         {
                                             // true thi nhan 
-                                            DataRowCollection Time_Log_Table = DataSet.Tables[TableName.TIME_LOG].Rows;
+                                            DataRowCollection Time_Log_Table = DataSet.Tables[TIME_LOG].Rows;
                                             // Only rows already stored, or added earlier in this
                                             // same pass, are matched, so a repeat punch in the
                                             // same minute is skipped and is not counted.
                                             if (Time_Log_Table.Find(new object[] { dwEnrollNumber, datetime_time_log }) == null)
                                             {
                                                 //Insert table time log
-                                                dr = DataSet.Tables[TableName.TIME_LOG].NewRow();
+                                                dr = DataSet.Tables[TIME_LOG].NewRow();
                                                 // The verify mode from the device is stored in
                                                 // USER_ID.
                                                 dr[FieldName.USER_ID] = dwVerifyMode;
@@ -122,7 +122,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                                 // to the database by this method.
                                                 dr[FieldName.HRM_TIME_LOG_ID] = Guid.NewGuid();
 
-                                                DataSet.Tables[TableName.TIME_LOG].Rows.Add(dr);
+                                                DataSet.Tables[TIME_LOG].Rows.Add(dr);
                                                 num_new_log++;
                                             }
                                         }
@@ -172,11 +172,11 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                                 if (datetime_time_log.CompareTo(end_date) < 0)
                                                 {
                                                     // true thi nhan 
-                                                    DataRowCollection Time_Log_Table = DataSet.Tables[TableName.TIME_LOG].Rows;
+                                                    DataRowCollection Time_Log_Table = DataSet.Tables[TIME_LOG].Rows;
                                                     if (Time_Log_Table.Find(new object[] { dwEnrollNumber, datetime_time_log }) == null)
                                                     {
                                                         //Insert table time log
-                                                        dr = DataSet.Tables[TableName.TIME_LOG].NewRow();
+                                                        dr = DataSet.Tables[TIME_LOG].NewRow();
                                                         dr[FieldName.USER_ID] = dwVerifyMode;
                                                         dr[FieldName.MACHINE_ID] = Machine_Id;
                                                         dr[FieldName.DATE_TIME_1] = datetime_time_log;
@@ -190,7 +190,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                                         dr[FieldName.CREATED_BY] = GARRERIAMain.UserInfo.UserID;
                                                         dr[FieldName.HRM_TIME_LOG_ID] = Guid.NewGuid();
 
-                                                        DataSet.Tables[TableName.TIME_LOG].Rows.Add(dr);
+                                                        DataSet.Tables[TIME_LOG].Rows.Add(dr);
                                                         num_new_log++;
                                                     }
                                                 }
@@ -219,14 +219,14 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                     if (datetime_time_log.CompareTo(end_date) < 0)
                                     {
                                         // true thi nhan 
-                                        DataRowCollection Time_Log_Table = DataSet.Tables[TableName.TIME_LOG].Rows;
+                                        DataRowCollection Time_Log_Table = DataSet.Tables[TIME_LOG].Rows;
                                         // The string enroll number is the first part of the key,
                                         // and it must match the type of the USER_ID_MACHINE column
                                         // for Find to match a stored row.
                                         if (Time_Log_Table.Find(new object[] { sdwEnrollNumber, datetime_time_log }) == null)
                                         {
                                             //Insert table time log
-                                            dr = DataSet.Tables[TableName.TIME_LOG].NewRow();
+                                            dr = DataSet.Tables[TIME_LOG].NewRow();
                                             dr[FieldName.USER_ID] = dwVerifyMode;
                                             dr[FieldName.MACHINE_ID] = Machine_Id;
                                             dr[FieldName.DATE_TIME_1] = datetime_time_log;
@@ -240,7 +240,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                             dr[FieldName.CREATED_BY] = GARRERIAMain.UserInfo.UserID;
                                             dr[FieldName.HRM_TIME_LOG_ID] = Guid.NewGuid();
 
-                                            DataSet.Tables[TableName.TIME_LOG].Rows.Add(dr);
+                                            DataSet.Tables[TIME_LOG].Rows.Add(dr);
                                             num_new_log++;
                                         }
                                     }
@@ -281,11 +281,11 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                         if (datetime_time_log.CompareTo(end_date) < 0)
                                         {
                                             // true thi nhan 
-                                            DataRowCollection Time_Log_Table = DataSet.Tables[TableName.TIME_LOG].Rows;
+                                            DataRowCollection Time_Log_Table = DataSet.Tables[TIME_LOG].Rows;
                                             if (Time_Log_Table.Find(new object[] { sdwEnrollNumber, datetime_time_log }) == null)
                                             {
                                                 //Insert table time log
-                                                dr = DataSet.Tables[TableName.TIME_LOG].NewRow();
+                                                dr = DataSet.Tables[TIME_LOG].NewRow();
                                                 dr[FieldName.USER_ID] = dwVerifyMode;
                                                 dr[FieldName.MACHINE_ID] = Machine_Id;
                                                 dr[FieldName.DATE_TIME_1] = datetime_time_log;
@@ -299,7 +299,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                                 dr[FieldName.CREATED_BY] = GARRERIAMain.UserInfo.UserID;
                                                 dr[FieldName.HRM_TIME_LOG_ID] = Guid.NewGuid();
 
-                                                DataSet.Tables[TableName.TIME_LOG].Rows.Add(dr);
+                                                DataSet.Tables[TIME_LOG].Rows.Add(dr);
                                                 num_new_log++;
                                             }
                                         }
@@ -311,7 +311,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                         }
                     }
                     // Returns the stored rows for the range plus the new rows added in this pass.
-                    return DataSet.Tables[TableName.TIME_LOG];
+                    return DataSet.Tables[TIME_LOG];
                 }
                 return Constant.NULL_OBJECT.NULL_DATA_TABLE;
             }

@@ -4,5 +4,11 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
     internal static partial class FunctionString
     {
         public const string NVarchar = "NVarchar";
+
+        /// <summary>The text as a quoted SQL literal ('2024-01-31'); quotes inside are doubled.</summary>
+        public static string CreateSqlValue(string value)
+        {
+            return "'" + (value ?? string.Empty).Replace("'", "''") + "'";
+        }
     }
 }

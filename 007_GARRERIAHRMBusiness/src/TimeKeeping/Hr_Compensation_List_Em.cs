@@ -76,32 +76,32 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-                FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "ID", SqlDbType.Int, false));
-        FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "Date_Time", SqlDbType.DateTime, false));
-        FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "Org_Id", SqlDbType.NVarChar, false));
-        FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "EMP_ID", SqlDbType.NVarChar, false));
-        FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "EMP_NAME", SqlDbType.NVarChar, false));
-        FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "REDUCING_WORKING_HOURS", SqlDbType.NVarChar, false));
-        FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "SUBSIDY", SqlDbType.NVarChar, false));
-        FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "COMPENSATION_HOURS", SqlDbType.NVarChar, false));
-        FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "BALANCE_HOURS", SqlDbType.NVarChar, false));
-        FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "REMAKE", SqlDbType.NVarChar, false));
-        FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "COM_HOLIDAY", SqlDbType.NVarChar, false));
-        FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "COM_SALARY_HOURS", SqlDbType.NVarChar, false));
-        FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "ONLEAVE_HOURS", SqlDbType.NVarChar, false));
-        FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "TREAVELING_HOURS", SqlDbType.NVarChar, false));
-        FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "ResignDate", SqlDbType.DateTime, false));
-        FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "BreastFeeding", SqlDbType.Int, false));
-        FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "PREGNANCY", SqlDbType.DateTime, false));
-        FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "EmployeeStatus", SqlDbType.NVarChar, false));
-        FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "OBJECT", SqlDbType.Int, false));
-        FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "TIME_IN_NORMAL", SqlDbType.Decimal, false));
-        FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "TIME_IN_WEEKEND_NORMAL", SqlDbType.Decimal, false));
-        FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "TIME_IN_WEEKEND", SqlDbType.Decimal, false));
-        FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "TIME_IN_HOLIDAY_NORMAL", SqlDbType.Decimal, false));
-        FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "TIME_IN_HOLIDAY", SqlDbType.Decimal, false));
-        FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "TIME_IN_NIGHT", SqlDbType.Decimal, false));
-        FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "Prskey", SqlDbType.NVarChar, false));
+                FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ID", DbType.Int32, false));
+        FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Date_Time", DbType.DateTime, false));
+        FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Org_Id", DbType.String, false));
+        FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EMP_ID", DbType.String, false));
+        FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EMP_NAME", DbType.String, false));
+        FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "REDUCING_WORKING_HOURS", DbType.String, false));
+        FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SUBSIDY", DbType.String, false));
+        FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "COMPENSATION_HOURS", DbType.String, false));
+        FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "BALANCE_HOURS", DbType.String, false));
+        FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "REMAKE", DbType.String, false));
+        FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "COM_HOLIDAY", DbType.String, false));
+        FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "COM_SALARY_HOURS", DbType.String, false));
+        FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ONLEAVE_HOURS", DbType.String, false));
+        FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TREAVELING_HOURS", DbType.String, false));
+        FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ResignDate", DbType.DateTime, false));
+        FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "BreastFeeding", DbType.Int32, false));
+        FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PREGNANCY", DbType.DateTime, false));
+        FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EmployeeStatus", DbType.String, false));
+        FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "OBJECT", DbType.Int32, false));
+        FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TIME_IN_NORMAL", DbType.Decimal, false));
+        FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TIME_IN_WEEKEND_NORMAL", DbType.Decimal, false));
+        FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TIME_IN_WEEKEND", DbType.Decimal, false));
+        FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TIME_IN_HOLIDAY_NORMAL", DbType.Decimal, false));
+        FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TIME_IN_HOLIDAY", DbType.Decimal, false));
+        FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TIME_IN_NIGHT", DbType.Decimal, false));
+        FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Prskey", DbType.String, false));
         }
 
         public override void LoadEmptyData()

@@ -163,24 +163,24 @@ public class Hr_Employee_FingerDataFaceWeb : GARRERIA.Base.Classes.ObjectBase
 	public override void LoadFields()
 	{
 		base.FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
-		base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.CreateFieldInfo(base.TableName, "Employee_id", DbType.String, (bool?)false));
-		base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.CreateFieldInfo(base.TableName, "Enroll", DbType.String, (bool?)false));
-		base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.CreateFieldInfo(base.TableName, "Pr_Ogar", DbType.String, (bool?)false));
-		base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.CreateFieldInfo(base.TableName, "Pr_Detail_Finger", DbType.String, (bool?)false));
-		base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.CreateFieldInfo(base.TableName, "Facial_Finger", DbType.String, (bool?)false));
-		base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.CreateFieldInfo(base.TableName, "Has_Pr_Bio", DbType.Boolean, (bool?)false));
-		base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.CreateFieldInfo(base.TableName, "IS_Face", DbType.Boolean, (bool?)false));
-		base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.CreateFieldInfo(base.TableName, "Face_Image", DbType.Byte, (bool?)false));
-		base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.CreateFieldInfo(base.TableName, "Admin_Level", DbType.Int32, (bool?)false));
-		base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.CreateFieldInfo(base.TableName, "Password", DbType.String, (bool?)false));
-		base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.CreateFieldInfo(base.TableName, "Card_Number", DbType.String, (bool?)false));
-		base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.CreateFieldInfo(base.TableName, "Session", DbType.Int32, (bool?)false));
-		base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.CreateFieldInfo(base.TableName, "Session_Changed", DbType.Boolean, (bool?)false));
-		base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.CreateFieldInfo(base.TableName, "Status", DbType.Int32, (bool?)false));
-		base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.CreateFieldInfo(base.TableName, "Device_commands_id", DbType.Int32, (bool?)false));
-		base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.CreateFieldInfo(base.TableName, "Transfer_Status", DbType.String, (bool?)false));
-		base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.CreateFieldInfo(base.TableName, "Auto_Create", DbType.Boolean, (bool?)false));
-		base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.CreateFieldInfo(base.TableName, "Status_Register", DbType.Int32, (bool?)false));
+		base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "Employee_id", DbType.String));
+		base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "Enroll", DbType.String));
+		base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "Pr_Ogar", DbType.String));
+		base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "Pr_Detail_Finger", DbType.String));
+		base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "Facial_Finger", DbType.String));
+		base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "Has_Pr_Bio", DbType.Boolean));
+		base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "IS_Face", DbType.Boolean));
+		base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "Face_Image", DbType.Byte));
+		base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "Admin_Level", DbType.Int32));
+		base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "Password", DbType.String));
+		base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "Card_Number", DbType.String));
+		base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "Session", DbType.Int32));
+		base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "Session_Changed", DbType.Boolean));
+		base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "Status", DbType.Int32));
+		base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "Device_commands_id", DbType.Int32));
+		base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "Transfer_Status", DbType.String));
+		base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "Auto_Create", DbType.Boolean));
+		base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "Status_Register", DbType.Int32));
 		// These fields are listed as excluded from the field collection's generic handling.
 		ExcludedFieldList = "Pr_Detail_Finger,Status_Register,Auto_Create,Transfer_Status,Device_commands_id,Status,Session_Changed,Session,Card_Number,Password,Admin_Level,Face_Image,Is_Face,Has_Pr_Bio,Pr_Organization_name,Name";
 	}
@@ -247,7 +247,7 @@ public class Hr_Employee_FingerDataFaceWeb : GARRERIA.Base.Classes.ObjectBase
 	{
 		if (base.DataSet.Tables.IndexOf("Data_Main_Hr_Organization") < 0)
 		{
-			base.DataSet.Tables.Add(((GARRERIAMainBase)base.GARRERIAMain).TablePr_Hr_Organization.Copy());
+			base.DataSet.Tables.Add(base.GARRERIAMain.TablePr_Hr_Organization.Copy());
 		}
 		if (base.DataSet.Tables.IndexOf("Data_Main_Hr_z_Org") < 0)
 		{

@@ -17,6 +17,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         private const string Hr_Va_WorkOnDayOff_Real = "Hr_Va_WorkOnDayOff_Real";
         private const string ORGANIZE_LEVEL_MANAGER_DISPLAY = "ORGANIZE_LEVEL_MANAGER_DISPLAY";
         private const string Ovt_Day_Total = "Ovt_Day_Total";
+        // The WHERE text of the leave group lookups: every row.
+        private const string OrderBy = "1=1";
         private const string Va_SatisfiedTimeInMonth = "Va_SatisfiedTimeInMonth";
     }
 }

@@ -30,11 +30,11 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 			try
 			{
 				// Nothing is sent unless this screen setting is enabled.
-				if (!GarreriaMain.SystemVars.GetSystemVar("458409"))
+				if (!Convert.ToBoolean(GarreriaMain.SystemVars.GetSystemVar("458409")))
 					return;
 				// Mail is also skipped when the transaction configuration for this business,
 				// company and module turns sending off.
-				if (!Job_Tran_Config.IsSendEmail(GarreriaMain, Row["Business_Code"], Row["HR_Company_Code"], Row["BussinessTranModule_Code"]))
+				if (!Job_Tran_Config.IsSendEmail(GarreriaMain, Row["Business_Code"].ToString(), Row["HR_Company_Code"].ToString(), Row["BussinessTranModule_Code"].ToString()))
 					return;
 				// Codes may come separated by carriage returns or commas and wrapped in single
 				// quotes. They are trimmed, emptied entries dropped and duplicates removed, so
@@ -85,7 +85,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 						}
 						// The final approver is added only while the module's step is not final.
 						// Once it is final, that address is left off.
-						if (!Job_Tran_Config.IsFinal(GarreriaMain, Row["Business_Code"], Row["BussinessTranModule_Code"]))
+						if (!Job_Tran_Config.IsFinal(GarreriaMain, Row["Business_Code"].ToString(), Row["BussinessTranModule_Code"].ToString()))
 						{
 							if (drMail_Final_Approved.Length > 0)
 							{
@@ -126,7 +126,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 						{
 							List_email_to = List_email_to == string.Empty ? drMail_Approving[0]["Email"].ToString() : List_email_to + "," + drMail_Approving[0]["Email"].ToString();
 						}
-						if (!Job_Tran_Config.IsFinal(GarreriaMain, Row["Business_Code"], Row["BussinessTranModule_Code"]))
+						if (!Job_Tran_Config.IsFinal(GarreriaMain, Row["Business_Code"].ToString(), Row["BussinessTranModule_Code"].ToString()))
 						{
 							if (drMail_Final_Approved.Length > 0)
 							{
@@ -140,7 +140,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 						{
 							List_email_to = List_email_to == string.Empty ? drMail_Approving[0]["Email"].ToString() : List_email_to + "," + drMail_Approving[0]["Email"].ToString();
 						}
-						if (!Job_Tran_Config.IsFinal(GarreriaMain, Row["Business_Code"], Row["BussinessTranModule_Code"]))
+						if (!Job_Tran_Config.IsFinal(GarreriaMain, Row["Business_Code"].ToString(), Row["BussinessTranModule_Code"].ToString()))
 						{
 							if (drMail_Final_Approved.Length > 0)
 							{
@@ -221,7 +221,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 						{
 							List_email_to = List_email_to == string.Empty ? drMail_Approving[0]["Email"].ToString() : List_email_to + "," + drMail_Approving[0]["Email"].ToString();
 						}
-						if (!Job_Tran_Config.IsFinal(GarreriaMain, Row["Business_Code"], Row["BussinessTranModule_Code"]))
+						if (!Job_Tran_Config.IsFinal(GarreriaMain, Row["Business_Code"].ToString(), Row["BussinessTranModule_Code"].ToString()))
 						{
 							if (drMail_Final_Approved.Length > 0)
 							{
@@ -235,7 +235,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 						{
 							List_email_to = List_email_to == string.Empty ? drMail_Approving[0]["Email"].ToString() : List_email_to + "," + drMail_Approving[0]["Email"].ToString();
 						}
-						if (!Job_Tran_Config.IsFinal(GarreriaMain, Row["Business_Code"], Row["BussinessTranModule_Code"]))
+						if (!Job_Tran_Config.IsFinal(GarreriaMain, Row["Business_Code"].ToString(), Row["BussinessTranModule_Code"].ToString()))
 						{
 							if (drMail_Final_Approved.Length > 0)
 							{

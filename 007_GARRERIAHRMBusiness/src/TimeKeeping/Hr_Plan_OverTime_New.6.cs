@@ -116,7 +116,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             strSQL = strSQL + "Group by ep.Employee_Name,a.Job_Tran_Id, a.Phases, hr.Plan_Year, e.Employee_Code, a.Status, e.CWork, ep.PrKey, a.Job_Tran_Id, a.Job_Tran_Employee, hr.Plan_Name, pl.Type_Plan_Name, Hr.Plan_Year, Hr.Plan_Month, l.TypeLv_Name, a.Org_Id, a.Position_Id, a.Employee_Id, a.Step, a.PrKey, a.Reason_Cancel, cancel.Employee_Name,cancel.Employee_Id, a.Status, a.Day_Plan, a.Start_Time, a.End_Time, org.Org_Name, d.Department_Code, d.Department_Name, p.Position_Code, p.Position_Name, a.Reason, co.Config_Name Order by a.Day_Plan, Step desc";
 
             dbComamnd = GARRERIAMain.DbMain.GetSqlStringCommand(strSQL);
-            GARRERIAMain.DbMain.AddInParameter(dbComamnd, "@Language", DbType.String, GARRERIAMain.SessionKey_UserInfo.Language);
+            GARRERIAMain.DbMain.AddInParameter(dbComamnd, "@Language", DbType.String, GARRERIAMain.Language);
             GARRERIAMain.DbMain.AddInParameter(dbComamnd, "@ListPrKey", DbType.String, ListPrKey);
             GARRERIAMain.DbMain.AddInParameter(dbComamnd, "@Job_Tran_Id", DbType.String, Job_Tran_Id);
             GARRERIAMain.DbMain.AddInParameter(dbComamnd, "@Step_Employee_Id", DbType.String, Step_Employee_Id);

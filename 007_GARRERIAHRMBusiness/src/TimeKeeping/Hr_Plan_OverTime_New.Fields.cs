@@ -10,6 +10,9 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         private bool cda49b1e31bf11a58bccfcce7effc15f9;
         private string cf0aea9af25a156ac9043e198853417d4;
         private int cf425a2031c122630c88132e60defffca;
-        private System.Collections.Hashtable DicHourOtMax;
+        private System.Collections.Generic.Dictionary<string, decimal> DicHourOtMax;
+        // 1 while the plan is being submitted or approved.
+        public int IsApprove;
+        public int IsSubmit;
     }
 }

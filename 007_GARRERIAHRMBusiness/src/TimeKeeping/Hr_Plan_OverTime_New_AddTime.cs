@@ -75,17 +75,17 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             {
                 strSql = "A.ID" + "08" + "A.STATUS" + Job_Tran_Status.APPROVED
                     + "B.ID" + "08" + "B.OVERTIME_TYPE_ID" + (timeWorkTypeId ?? string.Empty).Replace("'", "''")
-                    + "F.ID" + "08" + GARRERIAMain.AddQuote("END_DATE")
-                    + "C.BRANCH_ID" + "08" + GARRERIAMain.AddQuote("DATE_WORK")
-                    + "ISHOURS_VIEWONLY" + GARRERIAMain.AddQuote("END_DATE");
+                    + "F.ID" + "08" + GARRERIAMain.BuildParameterName("END_DATE")
+                    + "C.BRANCH_ID" + "08" + GARRERIAMain.BuildParameterName("DATE_WORK")
+                    + "ISHOURS_VIEWONLY" + GARRERIAMain.BuildParameterName("END_DATE");
             }
             else
             {
                 strSql = "A.ID" + "09" + "A.STATUS" + Job_Tran_Status.APPROVED
                     + "B.ID" + "09" + "B.OVERTIME_TYPE_ID" + (timeWorkTypeId ?? string.Empty).Replace("'", "''")
-                    + "F.ID" + "08" + GARRERIAMain.AddQuote("END_DATE")
-                    + "C.BRANCH_ID" + "08" + GARRERIAMain.AddQuote("DATE_WORK")
-                    + "ISHOURS_VIEWONLY" + GARRERIAMain.AddQuote("END_DATE");
+                    + "F.ID" + "08" + GARRERIAMain.BuildParameterName("END_DATE")
+                    + "C.BRANCH_ID" + "08" + GARRERIAMain.BuildParameterName("DATE_WORK")
+                    + "ISHOURS_VIEWONLY" + GARRERIAMain.BuildParameterName("END_DATE");
             }
             // An empty organisation list adds no organisation filter at all, so the rows are not
             // narrowed to any organisation.
@@ -109,7 +109,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             string strSql = string.Empty;
             // Returns a template for the same date range without reading entries, which is why the
             // same two date parameters are added.
-            strSql = "SP_LOAD_OVERTIME_EMPTY" + GARRERIAMain.AddQuote("END_DATE") + "09";
+            strSql = "SP_LOAD_OVERTIME_EMPTY" + GARRERIAMain.BuildParameterName("END_DATE") + "09";
             DbCommand dbmd = GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
             GARRERIAMain.DbMain.AddInParameter(dbmd, "DATE_WORK", DbType.DateTime, Start_Date);
             GARRERIAMain.DbMain.AddInParameter(dbmd, "END_DATE", DbType.DateTime, End_Date);

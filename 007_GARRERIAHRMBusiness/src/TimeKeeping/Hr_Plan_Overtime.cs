@@ -120,11 +120,11 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         public override void LoadFields()
         {
             FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "overtime_id", DbType.String, true, 32));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "employee_id", DbType.String, true, 32));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "pr_organization_id", DbType.String, true, 32));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "pr_group_id", DbType.String, true, 32));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "shift_id", DbType.String, true, 32));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "overtime_id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "employee_id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "pr_organization_id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "pr_group_id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "shift_id", DbType.String, true));
             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "status", DbType.Int16)); 
             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "work_day", DbType.Date)); 
             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "time_plan_start", DbType.Date)); 
@@ -147,11 +147,11 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "time_worked_late", DbType.Decimal)); 
             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "time_caculator", DbType.Decimal)); 
             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "time_caculator_rq", DbType.Decimal));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "created_by", DbType.String, true, 60)); 
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "created_by", DbType.String, true)); 
             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "created_date", DbType.DateTime, true)); 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "updated_by", DbType.String, true, 60)); 
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "updated_by", DbType.String, true)); 
             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "updated_date", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "description", DbType.String, true, 256));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "description", DbType.String, true));
 		}
 
         public override DataRow AddNew()

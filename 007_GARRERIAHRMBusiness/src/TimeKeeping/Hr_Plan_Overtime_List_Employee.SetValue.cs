@@ -96,7 +96,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 public const string LoadByDayRegister = "LoadByDayRegister";
                 public const string Max_Total_Shift = "Max_Total_Shift";
                 public const string Max_Total_Work = "Max_Total_Work";
-                public const string Minus = "Minus";
+                public const double Minus = -1; // the day before (a shift past midnight)
                 public const string Overtime_Detail_ID = "Overtime_Detail_ID";
                 public const string Overtime_Time_Index = "Overtime_Time_Index";
                 public const string Overtime_Type_Index = "Overtime_Type_Index";
@@ -114,8 +114,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 public const string Total_Work = "Total_Work";
                 public const string User_Register = "User_Register";
                 public const string Weekend_Acreage = "Weekend_Acreage";
-                public const string Will_Round = "Will_Round";
-                public const string Work_Number_hours = "Work_Number_hours";
+                public const int Will_Round = 2; // decimals the hours are rounded to
+                public const decimal Work_Number_hours = 8; // hours of one work day
             }
             public static class Hr_Plan_Overtime_List_Employee
             {
@@ -132,13 +132,13 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 public const string LoadByEmployee_OT_Part2 = "LoadByEmployee_OT_Part2";
                 public const string LoadByEmployee_OT_Part3 = "LoadByEmployee_OT_Part3";
                 public const string LoadEmpty = "LoadEmpty";
-                public const string Minus = "Minus";
+                public const double Minus = -1; // the day before (a shift past midnight)
                 public const string Overtime_Type_Index = "Overtime_Type_Index";
                 public const string Param_Day_Overtime = "Param_Day_Overtime";
                 public const string TableName = "TableName";
                 public const string Tc_TB = "Tc_TB";
-                public const string Will_Round = "Will_Round";
-                public const string Work_Number_hours = "Work_Number_hours";
+                public const int Will_Round = 2; // decimals the hours are rounded to
+                public const decimal Work_Number_hours = 8; // hours of one work day
             }
             public static class Hr_Plan_Overtime_Setting
             {

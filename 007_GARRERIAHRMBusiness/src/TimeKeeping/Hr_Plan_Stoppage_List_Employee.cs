@@ -198,8 +198,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 string sqlCommand = "SELECT A.*, B.EmployeeName, B.OrganizationID, C.OrganizationName, " +
                     "ISNULL((SELECT TOP 1 ISNULL(MachineID,0) FROM Hr_Employee_Machine WHERE EmployeeID=A.EmployeeID),0)MachineID FROM Hr_Plan_Stoppage_List_Employee A " +
                     "INNER JOIN Hr_Employee B ON A.EmployeeID=B.EmployeeID INNER JOIN Hr_Organization C ON B.OrganizationID=C.MasterID " +
-                    "WHERE CONVERT(date,A.FromDate)=" + ((GARRERIAMainBase)(GARRERIAMain)).FormatFunction("day_from") +
-                    " AND CONVERT(date,A.ToDate)=" + ((GARRERIAMainBase)(GARRERIAMain)).FormatFunction("day_from");
+                    "WHERE CONVERT(date,A.FromDate)=" + ((GARRERIAMainBase)(GARRERIAMain)).BuildParameterName("day_from") +
+                    " AND CONVERT(date,A.ToDate)=" + ((GARRERIAMainBase)(GARRERIAMain)).BuildParameterName("day_from");
                 DbCommand dbCommand = ((GARRERIAMainBase)(GARRERIAMain)).DbMain.GetSqlStringCommand(sqlCommand);
                 // The table is cleared first because LoadDataSet merges into the existing table,
                 // and rows from a previous day would otherwise remain.
@@ -215,9 +215,9 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     "ISNULL((SELECT TOP 1 ISNULL(MachineID,0) FROM Hr_Employee_Machine WHERE EmployeeID=A.EmployeeID),0)MachineID FROM Hr_Plan_Stoppage_List_Employee A " +
                     "INNER JOIN Hr_Employee B ON A.EmployeeID=B.EmployeeID INNER JOIN Hr_Organization C ON B.OrganizationID=C.MasterID " +
                     "WHERE (A.OverTimeHours>0 OR A.OverTimeHours_RQ>0) " +
-                    "AND MONTH(A.OverTimeFrom)=MONTH(" + ((GARRERIAMainBase)(GARRERIAMain)).FormatFunction("day") +
-                    ") AND YEAR(A.OverTimeFrom)=YEAR(" + ((GARRERIAMainBase)(GARRERIAMain)).FormatFunction("day") +
-                    ") AND DAY(A.OverTimeFrom)=DAY(" + ((GARRERIAMainBase)(GARRERIAMain)).FormatFunction("day") + ")";
+                    "AND MONTH(A.OverTimeFrom)=MONTH(" + ((GARRERIAMainBase)(GARRERIAMain)).BuildParameterName("day") +
+                    ") AND YEAR(A.OverTimeFrom)=YEAR(" + ((GARRERIAMainBase)(GARRERIAMain)).BuildParameterName("day") +
+                    ") AND DAY(A.OverTimeFrom)=DAY(" + ((GARRERIAMainBase)(GARRERIAMain)).BuildParameterName("day") + ")";
                 string where_organizationid = this.GetOrganizationFilter();
                 // The organization filter is applied only in multi-organization mode, and only for
                 // that user organization.
@@ -247,9 +247,9 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 string sqlCommand = "SELECT A.*, B.EmployeeName, B.OrganizationID,C.OrganizationName, " +
                     "ISNULL((SELECT TOP 1 ISNULL(MachineID,0) FROM Hr_Employee_Machine WHERE EmployeeID=A.EmployeeID),0)MachineID FROM Hr_Plan_Stoppage_List_Employee A " +
                     "INNER JOIN Hr_Employee B ON A.EmployeeID=B.EmployeeID INNER JOIN Hr_Organization C ON B.OrganizationID=C.MasterID " +
-                    "WHERE CONVERT(date,A.FromDate) BETWEEN " + ((GARRERIAMainBase)(GARRERIAMain)).FormatFunction("day_from") +
-                    " AND " + ((GARRERIAMainBase)(GARRERIAMain)).FormatFunction("day_to") +
-                    " AND A.EmployeeID=" + ((GARRERIAMainBase)(GARRERIAMain)).FormatFunction("EmployeeID");
+                    "WHERE CONVERT(date,A.FromDate) BETWEEN " + ((GARRERIAMainBase)(GARRERIAMain)).BuildParameterName("day_from") +
+                    " AND " + ((GARRERIAMainBase)(GARRERIAMain)).BuildParameterName("day_to") +
+                    " AND A.EmployeeID=" + ((GARRERIAMainBase)(GARRERIAMain)).BuildParameterName("EmployeeID");
                 DbCommand dbCommand = ((GARRERIAMainBase)(GARRERIAMain)).DbMain.GetSqlStringCommand(sqlCommand);
                 if (DataTable != null)
                     DataTable.Clear();
@@ -263,7 +263,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             {
                 // The employee view supplies the organization and name values copied into each
                 // prefilled row.
-                string f = "SELECT * FROM view_Hr_Employee WHERE (EmployeeID=" + ((GARRERIAMainBase)(GARRERIAMain)).FormatFunction("EmployeeID") + ")";
+                string f = "SELECT * FROM view_Hr_Employee WHERE (EmployeeID=" + ((GARRERIAMainBase)(GARRERIAMain)).BuildParameterName("EmployeeID") + ")";
                 DbCommand cmdf = ((GARRERIAMainBase)(GARRERIAMain)).DbMain.GetSqlStringCommand(f);
                 ((GARRERIAMainBase)(GARRERIAMain)).DbMain.AddInParameter(cmdf, "EmployeeID", DbType.String, employee_id);
                 DataTable tmp_org = ((GARRERIAMainBase)(GARRERIAMain)).DbMain.LoadDataTable(cmdf, "orgs");

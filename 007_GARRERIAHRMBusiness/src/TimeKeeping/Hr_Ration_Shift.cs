@@ -153,7 +153,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 // begin with its own "and".
                 sql += " ) temp where 1=1 " + view_organization_id;
                 DbCommand cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
-                this.GARRERIAMain.DbMain.AddInParameter(cmd, "@organization_id", DbType.String, this.GetOrganizationValue());
+                this.GARRERIAMain.DbMain.AddInParameter(cmd, "@organization_id", DbType.String, this.GetOrganizationID());
 
                 this.GARRERIAMain.DbMain.LoadDataSet(cmd, this.DataSet, this.TableName);
                 this.DataTable = this.DataSet.Tables[this.TableName];

@@ -28,5 +28,15 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         private const string Pr_Organization_Id_FieldName = "Pr_Organization_Id_FieldName";
         private const string Reason_Sup_Group_Id_FieldName = "Reason_Sup_Group_Id_FieldName";
         private const string To_Date_FieldName = "To_Date_FieldName";
+        private const string Reason_Err_Id_FieldName = "Reason_Err_Id_FieldName";
+        private const string PrKeys_ByRow = "PrKeys_ByRow";
+        // The user kinds UserType is compared with.
+        private const string Submit_Manage = "Submit_Manage";
+        private const string Approved_Manage = "Approved_Manage";
+
+        private static class Description
+        {
+            public const string Description_FieldName = "Description";
+        }
     }
 }

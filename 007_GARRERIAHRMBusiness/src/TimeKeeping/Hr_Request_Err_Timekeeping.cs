@@ -28,12 +28,12 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         public string Step_Employee_Id = string.Empty;
         private string employee_id = string.Empty;
         public string Pr_Org_Contly = string.Empty;
-        public Hr_Request_Err_Timekeeping(GARRERIAMain ftsmain) : base(ftsmain, TableName.Hr_Request_Err_Timekeeping_TableName)
+        public Hr_Request_Err_Timekeeping(GARRERIAMain ftsmain) : base(ftsmain, nameof(Hr_Request_Err_Timekeeping))
         {
             LoadData();
             LoadFields();
         }
-        public Hr_Request_Err_Timekeeping(GARRERIAMain ftsmain, bool isempty) : base(ftsmain, TableName.Hr_Request_Err_Timekeeping_TableName)
+        public Hr_Request_Err_Timekeeping(GARRERIAMain ftsmain, bool isempty) : base(ftsmain, nameof(Hr_Request_Err_Timekeeping))
         {
             if (!isempty)
             {
@@ -42,7 +42,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
             LoadFields();
         }
-        public Hr_Request_Err_Timekeeping(GARRERIAMain ftsmain, bool isempty, bool NoDanhMuc) : base(ftsmain, TableName.Hr_Request_Err_Timekeeping_TableName, NoDanhMuc)
+        public Hr_Request_Err_Timekeeping(GARRERIAMain ftsmain, bool isempty, bool NoDanhMuc) : base(ftsmain, nameof(Hr_Request_Err_Timekeeping), NoDanhMuc)
         {
             if (!isempty)
             {
@@ -51,7 +51,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
             LoadFields();
         }
-        public Hr_Request_Err_Timekeeping(GARRERIAMain ftsmain, bool isLoadDataFCM, bool NoDanhMuc, string job_tran_id, string pr_key) : base(ftsmain, TableName.Hr_Request_Err_Timekeeping_TableName, NoDanhMuc)
+        public Hr_Request_Err_Timekeeping(GARRERIAMain ftsmain, bool isLoadDataFCM, bool NoDanhMuc, string job_tran_id, string pr_key) : base(ftsmain, nameof(Hr_Request_Err_Timekeeping), NoDanhMuc)
         {
             PrKeys = pr_key;
             Job_Tran_Id = job_tran_id;
@@ -356,7 +356,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         public override void CheckBusinessRules()
         {
             base.CheckBusinessRules();
-            int dateCanceled = GARRERIAMain.SystemVars.HR_REQUEST_ERR_USER_DATE_CANCELED == null ? 30 : Convert.ToInt16(GARRERIAMain.SystemVars.HR_REQUEST_ERR_USER_DATE_CANCELED);
+            int dateCanceled = GARRERIAMain.SystemVars["HR_REQUEST_ERR_USER_DATE_CANCELED"] == null ? 30 : Convert.ToInt16(GARRERIAMain.SystemVars["HR_REQUEST_ERR_USER_DATE_CANCELED"]);
             foreach (DataRow row in DataTable.Rows)
             {
                 if (row.RowState != DataRowState.Deleted)
@@ -425,7 +425,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             List<string> EMPLOYEE_ID_List = new List<string>();
             try
             {
-                hour = Convert.ToInt32(GARRERIAMain.SystemVars.HR_REQUEST_IN_MONTH);
+                hour = Convert.ToInt32(GARRERIAMain.SystemVars["HR_REQUEST_IN_MONTH"]);
             }
             catch (Exception)
             {
@@ -433,7 +433,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             }
             try
             {
-                value = GARRERIAMain.SystemVars.HR_REQUEST_TIMEKEEPING_NAME_TYPES.ToString();
+                value = GARRERIAMain.SystemVars["HR_REQUEST_TIMEKEEPING_NAME_TYPES"].ToString();
                 if (string.IsNullOrEmpty(value))
                 {
                     value = NameTableAlongSQL.Employee_TableName;

@@ -97,12 +97,12 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             // Each lookup table is added only when it is missing, so repeated calls do not load
             // duplicates. Use RefreshDm to reload them.
             if (DataSet.Tables.IndexOf("HR_Employee") < 0)
-                TableManager.LoadLocalizedTable(DataSet, "HR_Employee", "GARRERIA_HRM_HR_EMPLOYEE_CU", "");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_Employee", "GARRERIA_HRM_HR_EMPLOYEE_CU", "");
 
             if (DataSet.Tables.IndexOf("PR_Workplace_Exp") < 0)
             {
                 string strfilter = "";
-                TableManager.LoadTableByCommand(DataSet, "PR_Workplace_Exp", "GARRERIA_PRO_PR_WORKPLACE_CU", "", strfilter);
+                GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "PR_Workplace_Exp", "GARRERIA_PRO_PR_WORKPLACE_CU", "", strfilter);
             }
 
             #region Report Datamanager
@@ -110,7 +110,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             if (DataSet.Tables.IndexOf("HR_Contract") < 0)
             {
                 string strfilter = "";
-                TableManager.LoadTableByCommand(DataSet, "HR_Contract", "GARRERIA_HRM_HR_CONTRACT_CU", "", strfilter);
+                GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "HR_Contract", "GARRERIA_HRM_HR_CONTRACT_CU", "", strfilter);
                 DataTable ds = DataSet.Tables["HR_Contract"];
                 DataColumn[] keys = new DataColumn[1];
                 // Setting the primary key on ID lets callers use Rows.Find on HR_Contract.
@@ -122,7 +122,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             {
                 // The PR column name is rewritten to Organization_id so the same organization
                 // filter fits this table.
-                TableManager.LoadLocalizedTable(DataSet, "EM_ORGANIZATION_LEVEL", "GARRERIA_SRS_EM_ORGANIZATION_LEVEL_CU", GetOrganizationFilter() + " AND " + GetPrOrganizationFilter().Replace("PR_ORGANIZATION_ID", "Organization_id") + " ");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "EM_ORGANIZATION_LEVEL", "GARRERIA_SRS_EM_ORGANIZATION_LEVEL_CU", GetOrganizationFilter() + " AND " + GetPrOrganizationFilter().Replace("PR_ORGANIZATION_ID", "Organization_id") + " ");
             }
 
             if (DataSet.Tables.IndexOf("PR_Organization_Exp") < 0)
@@ -154,7 +154,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             if (tablename == "EM_ORGANIZATION_LEVEL")
             {
                 if (DataSet.Tables.IndexOf("EM_ORGANIZATION_LEVEL") < 0)
-                    TableManager.LoadLocalizedTable(DataSet, "EM_ORGANIZATION_LEVEL", "GARRERIA_SRS_EM_ORGANIZATION_LEVEL_CU", GetOrganizationFilter() + " AND " + GetPrOrganizationFilter().Replace("PR_ORGANIZATION_ID", "Organization_id") + " ");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "EM_ORGANIZATION_LEVEL", "GARRERIA_SRS_EM_ORGANIZATION_LEVEL_CU", GetOrganizationFilter() + " AND " + GetPrOrganizationFilter().Replace("PR_ORGANIZATION_ID", "Organization_id") + " ");
             }
             else if (tablename == "PR_Organization_Exp")
             {
@@ -166,12 +166,12 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                         // Because 1=2 matches no row, both branches load only the table's columns
                         // and never any data.
                         string strfilter = " 1=2 " + strWhere;
-                        TableManager.LoadTableByCommand(DataSet, "PR_Organization_Exp", "GARRERIA_PRO_PR_ORGANIZATION_CU", "", strfilter);
+                        GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "PR_Organization_Exp", "GARRERIA_PRO_PR_ORGANIZATION_CU", "", strfilter);
                         return;
                     }
                 }
                 string strfilterPro = " 1=2 ";
-                TableManager.LoadTableByCommand(DataSet, "PR_Organization_Exp", "GARRERIA_PRO_PR_ORGANIZATION_CU", "", strfilterPro);
+                GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "PR_Organization_Exp", "GARRERIA_PRO_PR_ORGANIZATION_CU", "", strfilterPro);
             }
         }
 
@@ -186,7 +186,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 // The table is cleared first so that reloading replaces rows instead of appending
                 // them.
                 DataSet.Tables["HR_Employee"].Clear();
-                TableManager.LoadLocalizedTable(DataSet, "HR_Employee", "GARRERIA_HRM_HR_EMPLOYEE_CU", "");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_Employee", "GARRERIA_HRM_HR_EMPLOYEE_CU", "");
             }
 
             if (DataSet.Tables["TB_SP_GET_TIME_KEEPING"] != null)

@@ -73,19 +73,19 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             // by index.
             FieldCollection = new List<FieldInfo>();
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "id", DbType.AnsiStringFixedLength, "Chung tu ")); //0
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "ma", DbType.AnsiStringFixedLength, "Mã ")); // 1
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "ten", DbType.AnsiStringFixedLength, "Tên")); // 2
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "dmnsnv", DbType.AnsiStringFixedLength, "Mã Nhân viên")); //3
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "fullname", DbType.AnsiStringFixedLength, "Họ tên")); //4
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "dmphong", DbType.AnsiStringFixedLength, "Phòng2")); //5
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "fullname1", DbType.AnsiStringFixedLength, "Phòng")); //6
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "starttime_make", DbType.Date, "Ngày tạo"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "InSerial_No", DbType.AnsiStringFixedLength, "Số phiếu"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "inoutdate", DbType.Date, "Ngày"));//9
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "dmnguon", DbType.AnsiStringFixedLength, "Mục đích"));//10
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, fields_note, DbType.AnsiStringFixedLength, "Ghi Chú"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "creator", DbType.AnsiStringFixedLength, "Người tạo phiếu"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "id", DbType.AnsiStringFixedLength)); //0
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ma", DbType.AnsiStringFixedLength)); // 1
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ten", DbType.AnsiStringFixedLength)); // 2
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "dmnsnv", DbType.AnsiStringFixedLength)); //3
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "fullname", DbType.AnsiStringFixedLength)); //4
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "dmphong", DbType.AnsiStringFixedLength)); //5
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "fullname1", DbType.AnsiStringFixedLength)); //6
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "starttime_make", DbType.Date));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "InSerial_No", DbType.AnsiStringFixedLength));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "inoutdate", DbType.Date));//9
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "dmnguon", DbType.AnsiStringFixedLength));//10
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, fields_note, DbType.AnsiStringFixedLength));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "creator", DbType.AnsiStringFixedLength));
 
             // These names are excluded even though neither appears in this field list.
             ExcludedFieldList = "qty,priceqd";

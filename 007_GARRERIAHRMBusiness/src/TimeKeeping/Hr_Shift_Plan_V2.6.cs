@@ -3,7 +3,6 @@ using GARRERIA.ShareBusiness;
 using System;
 using System.Linq;
 using FTSM = GARRERIA.Base.Systems.GARRERIAMainBase;
-using FTSL = GARRERIA.Base.Systems.GARRERIALocal;
 
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {

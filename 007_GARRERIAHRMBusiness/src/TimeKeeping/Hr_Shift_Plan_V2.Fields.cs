@@ -20,5 +20,6 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         private DateTime cb8d368a79b7aad7e47559a9683fcd4d0;
         private DateTime DateCalculate;
         private DateTime DateWork;
+        private string cb617e0a0893fac188a4205bcbbe64a55;
     }
 }

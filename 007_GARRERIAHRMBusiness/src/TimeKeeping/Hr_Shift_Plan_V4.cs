@@ -109,10 +109,10 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         public Hr_Shift_Plan_V4(GARRERIAMain ftsmain, bool isempty)
             : base(ftsmain, ConstantTable.HR_SHIFT_PLAN_RECORD)
         {
-            ct_addnew = GARRERIAMain.ResourceManager.GetLocalizedText(Hr_List_Status_Import.ADD_NEW, ftsmain.UserInfo.SelectedLanguage);
-            ct_nochange = GARRERIAMain.ResourceManager.GetLocalizedText(Hr_List_Status_Import.NO_CHANGE, ftsmain.UserInfo.SelectedLanguage);
-            ct_notfound = GARRERIAMain.ResourceManager.GetLocalizedText(Hr_List_Status_Import.NOT_FOUND, ftsmain.UserInfo.SelectedLanguage);
-            ct_modifi = GARRERIAMain.ResourceManager.GetLocalizedText(Hr_List_Status_Import.MODIFI, ftsmain.UserInfo.SelectedLanguage);
+            ct_addnew = GARRERIAMain.ResourceManager.GetString(Hr_List_Status_Import.ADD_NEW);
+            ct_nochange = GARRERIAMain.ResourceManager.GetString(Hr_List_Status_Import.NO_CHANGE);
+            ct_notfound = GARRERIAMain.ResourceManager.GetString(Hr_List_Status_Import.NOT_FOUND);
+            ct_modifi = GARRERIAMain.ResourceManager.GetString(Hr_List_Status_Import.MODIFI);
             if (isempty == false)
             {
                 LoadData();

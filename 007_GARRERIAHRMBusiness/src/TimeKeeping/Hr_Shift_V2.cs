@@ -124,7 +124,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         public override void LoadOtherDm()
         {
             if(this.DataSet.Tables.IndexOf("Hr_shiftBreak_Ext") < 0)
-				GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet,"Hr_shiftBreak_Ext",DefaultCondition);
+				GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet,"Hr_shiftBreak_Ext",Condittion);
         }
         #endregion
 
@@ -134,7 +134,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         /// </summary>
         public override void RefreshDm()
 		{
-            GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "Hr_shiftBreak_Ext", DefaultCondition);
+            GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "Hr_shiftBreak_Ext", Condittion);
 		}
         #endregion
 

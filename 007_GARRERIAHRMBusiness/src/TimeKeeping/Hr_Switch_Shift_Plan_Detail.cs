@@ -6,6 +6,8 @@ using System.Collections.Generic;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Security;
 using GARRERIA.Global.Security;
+using MIRORIAFunction = GARRERIA.Base.Security.MIRORIAFunction;
+using MIRORIAFunctionCollection = GARRERIA.Base.Security.MIRORIAFunctionCollection;
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     public class Hr_Switch_Shift_Plan_Detail : ObjectBase
@@ -68,7 +70,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         public override void LoadFields()
 		{
 			FieldCollection = new List<FieldInfo>();
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FN.Id, DbType.Int32, IsKey:true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FN.Id, DbType.Int32, true));
 			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FN.Day_Start, DbType.DateTime));
 			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FN.Day_End, DbType.DateTime));
 			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FN.Shift_Code, DbType.String));

@@ -131,24 +131,24 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfor(this.TableName, TableNames.PR_EMPLOYEE_ID, DbType.Int32, true, 0, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfor(this.TableName, TableNames.PR_ORGANIZATION_ID, DbType.String, true, 32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfor(this.TableName, TableNames.ALEVFULNAME, DbType.String, true, 400, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfor(this.TableName, TableNames.PR_ORGANIZATION_NAME, DbType.String, true, 30, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfor(this.TableName, TableNames.PR_POSITION_ID, DbType.String, true, 32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfor(this.TableName, TableNames.PR_POSITION_NAME, DbType.String, true, 400, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfor(this.TableName, TableNames.ALMPLCODE, DbType.String, true, 16, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfor(this.TableName, TableNames.ALTIMEDATE, DbType.DateTime, true, 0, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfor(this.TableName, TableNames.ALMON, DbType.String, true, 100, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfor(this.TableName, TableNames.ALTUE, DbType.String, true, 100, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfor(this.TableName, TableNames.ALWED, DbType.String, true, 100, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfor(this.TableName, TableNames.ALTHU, DbType.String, true, 100, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfor(this.TableName, TableNames.ALFRI, DbType.String, true, 100, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfor(this.TableName, TableNames.ALSAT, DbType.String, true, 100, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfor(this.TableName, TableNames.ALSUN, DbType.String, true, 100, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfor(this.TableName, TableNames.STATUS, DbType.String, true, 30, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfor(this.TableName, TableNames.ERROR, DbType.String, true, 30, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfor(this.TableName, TableNames.DAY_COLUMN_NAME, DbType.String, false, 4000, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, TableNames.PR_EMPLOYEE_ID, DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, TableNames.PR_ORGANIZATION_ID, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, TableNames.ALEVFULNAME, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, TableNames.PR_ORGANIZATION_NAME, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, TableNames.PR_POSITION_ID, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, TableNames.PR_POSITION_NAME, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, TableNames.ALMPLCODE, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, TableNames.ALTIMEDATE, DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, TableNames.ALMON, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, TableNames.ALTUE, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, TableNames.ALWED, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, TableNames.ALTHU, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, TableNames.ALFRI, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, TableNames.ALSAT, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, TableNames.ALSUN, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, TableNames.STATUS, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, TableNames.ERROR, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, TableNames.DAY_COLUMN_NAME, DbType.String, false));
             // These columns are kept out of the object's field handling.
             ExcludedFieldList = TableColumns.FIRST_COLUMN + "," + TableColumns.LAST_COLUMN + "," + TableNames.INCOME_TYPE_ID;
         }

@@ -14,7 +14,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
     /// Manual attendance sheet for one date range. Each row holds one employee in one organization,
     /// with 32 day slots of code, hours and note, plus dynamic absence and leave columns.
     /// </summary>
-    public class Hr_Time_Work_Manual_Ration : ObjectBase
+    public partial class Hr_Time_Work_Manual_Ration : ObjectBase
     {
         #region fields
         DataTable dt_other_basic;

@@ -1,7 +1,7 @@
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     using GARRERIA.Base.Classes;  
-    using GARRERIA.Base.Interface; using System.Data.Common;
+    using System.Data.Common;
     using System.Data;
     using GARRERIA.Base.Security;
     using GARRERIA.Base.Systems;

@@ -282,7 +282,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                         // DayOfWeek.ToString gives English day names, so Working_Date_Line must
                         // list days in that form for a match. Returns true only when today's name
                         // is absent from the list.
-                        if (!Utilities.Functions.InList(ce5dc7a1573e964f931561d3f0c4ad16a.DayOfWeek.ToString().Trim(), row["Working_Date_Line"].ToString()))
+                        if (!GARRERIA.Base.Utilities.Functions.InList(ce5dc7a1573e964f931561d3f0c4ad16a.DayOfWeek.ToString().Trim(), row["Working_Date_Line"].ToString()))
                         {
                             return true;
                         }

@@ -12,11 +12,11 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         /// </summary>
         public void LoadDataWithEmployee(string employeeid, DateTime daystart, DateTime dayend, string list_pr_org)
         {
-            string sql = "SELECT * FROM Hr_Time_Work A LEFT JOIN Hr_Employees B ON A.EmployeeID = B.EmployeeID  WHERE CAST(Work_Date AS DATE) >= " + ((GARRERIAMainBase)this.GARRERIAMain).CommandText("daystart") + " AND CAST(Work_Date AS DATE) <= " + ((GARRERIAMainBase)this.GARRERIAMain).CommandText("dayend");
+            string sql = "SELECT * FROM Hr_Time_Work A LEFT JOIN Hr_Employees B ON A.EmployeeID = B.EmployeeID  WHERE CAST(Work_Date AS DATE) >= " + ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("daystart") + " AND CAST(Work_Date AS DATE) <= " + ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("dayend");
 
             if (employeeid.Length > 3)
             {
-                sql += " AND A.EmployeeID = " + ((GARRERIAMainBase)this.GARRERIAMain).CommandText("employeeid");
+                sql += " AND A.EmployeeID = " + ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("employeeid");
             }
 
             if (((GARRERIAMainBase)this.GARRERIAMain).IsMultiOrganization)
@@ -60,19 +60,19 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             {
                 string[] cmd_TealH = new string[15];
                 cmd_TealH[0] = "SELECT * FROM Hr_Timekeeping_LeaveHoliday WHERE Convert(Date,FromDate) = ";
-                cmd_TealH[1] = ((GARRERIAMainBase)this.GARRERIAMain).CommandText("daystart");
+                cmd_TealH[1] = ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("daystart");
                 cmd_TealH[2] = " AND Convert(Date,ToDate) = ";
-                cmd_TealH[3] = ((GARRERIAMainBase)this.GARRERIAMain).CommandText("daystart");
+                cmd_TealH[3] = ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("daystart");
                 cmd_TealH[4] = " AND HoliDayType = 1 AND PaidStatusDefaulf = 1 AND HolidayID NOT IN(SELECT HolidayID FROM Hr_Timework_Fill_Timekeeping WHERE CAST(WorkDate as Date) < ";
-                cmd_TealH[5] = ((GARRERIAMainBase)this.GARRERIAMain).CommandText("daystart");
+                cmd_TealH[5] = ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("daystart");
                 cmd_TealH[6] = " AND LEN(isnull(TimeIn,'')) >0 ) UNION SELECT * FROM Hr_Timekeeping_LeaveHoliday WHERE Convert(Date,FromDate) = ";
-                cmd_TealH[7] = ((GARRERIAMainBase)this.GARRERIAMain).CommandText("daystart");
+                cmd_TealH[7] = ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("daystart");
                 cmd_TealH[8] = " AND Convert(Date,ToDate) != ";
-                cmd_TealH[9] = ((GARRERIAMainBase)this.GARRERIAMain).CommandText("daystart");
+                cmd_TealH[9] = ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("daystart");
                 cmd_TealH[10] = " AND HoliDayType = 1 AND PaidStatusDefaulf = 1 AND HolidayID NOT IN(SELECT HolidayID FROM Hr_Timework_Fill_Timekeeping WHERE CAST(WorkDate as Date) < ";
-                cmd_TealH[11] = ((GARRERIAMainBase)this.GARRERIAMain).CommandText("daystart");
+                cmd_TealH[11] = ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("daystart");
                 cmd_TealH[12] = " AND LEN(isnull(TimeIn,'')) >0 ) UNION SELECT * FROM Hr_Timekeeping_LeaveHoliday WHERE CAST(FromDate as Date) < ";
-                cmd_TealH[13] = ((GARRERIAMainBase)this.GARRERIAMain).CommandText("daystart");
+                cmd_TealH[13] = ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("daystart");
                 cmd_TealH[14] = " AND HoliDayType = 1 AND PaidStatusDefaulf = 1";
                 string cmdLeaveTH = string.Concat(cmd_TealH);
 
@@ -90,7 +90,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         {
             msg_err = string.Empty;
             if (DataTable != null) { DataTable.Clear(); }
-            string sql = "SELECT TL.EmployeeID, TL.TL_Name, TL.ShiftID,OrganizationID FROM Hr_Time_Lock TL WHERE " + ((GARRERIAMainBase)this.GARRERIAMain).CommandText("fr_Date");
+            string sql = "SELECT TL.EmployeeID, TL.TL_Name, TL.ShiftID,OrganizationID FROM Hr_Time_Lock TL WHERE " + ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("fr_Date");
             if (list_employeeid.Length > 3) { sql += " AND TL.EmployeeID " + list_employeeid; }
             if (list_pr_org.Length > 3) { sql += " AND TL.PrOrganizationID IN " + list_pr_org; }
             if (((GARRERIAMainBase)this.GARRERIAMain).IsMultiOrganization)

@@ -269,7 +269,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             int hour = datespan.Hours;
             int minute = datespan.Minutes;
 
-            return Functions.Round(Convert.ToDouble(hour * 60 + minute) / 60, round_number);
+            return Math.Round(Convert.ToDouble(hour * 60 + minute) / 60, round_number);
         }
 
         #endregion

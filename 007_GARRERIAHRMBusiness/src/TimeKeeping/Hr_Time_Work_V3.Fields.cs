@@ -45,5 +45,9 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         private DateTime Day;
         private bool Main_AWS;
         private string MStrOrgFilter;
+        private bool IsCheckChangeShift;
+        private DateTime Work_Date;
+        private readonly Random c01cb268b257707491084ce98aa3fde72 = new Random();
+        private System.Data.DataView c29be771ad6ae28d822a9a3ffd8de6a0b;
     }
 }

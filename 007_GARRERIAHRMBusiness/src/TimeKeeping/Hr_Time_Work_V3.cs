@@ -2,8 +2,6 @@ using System;
 using System.Data;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using A=GARRERIA.Global.A;
-using B = GARRERIA.Global.B;
 using GARRERIA.Tools;
 using Newtonsoft.Json;
 

@@ -248,7 +248,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                             {
                                 if (!isDayShift)
                                 {
-                                    work_time = Cal_WT_In_Lot(timesChecked[0], timesChecked[timesChecked.Length - 1], time_Of_Lot[2], time_Of_Lot[3], time_Of_Lot[6], time_Of_Lot[5]);
+                                    work_time = Cal_WT_Before_Work(timesChecked[0], timesChecked[timesChecked.Length - 1], time_Of_Lot[2], time_Of_Lot[3], time_Of_Lot[6], time_Of_Lot[5]);
                                 }
                                 else
                                 {
@@ -256,11 +256,11 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                     // is added only when both of its ends hold a real punch.
                                     if (time_Show_Inout[0].CompareTo(Day_Work) != 0 && time_Show_Inout[3].CompareTo(Day_Work) != 0)
                                     {
-                                        work_time = Cal_WT_In_Lot(time_Show_Inout[0], time_Show_Inout[3], time_Of_Lot[2], time_Of_Lot[3], time_Of_Lot[6], time_Of_Lot[5]);
+                                        work_time = Cal_WT_Before_Work(time_Show_Inout[0], time_Show_Inout[3], time_Of_Lot[2], time_Of_Lot[3], time_Of_Lot[6], time_Of_Lot[5]);
                                     }
                                     if (time_Show_Inout[1].CompareTo(Day_Work) != 0 && time_Show_Inout[2].CompareTo(Day_Work) != 0)
                                     {
-                                        work_time = work_time + Cal_WT_In_Lot(time_Show_Inout[1], time_Show_Inout[2], time_Of_Lot[2], time_Of_Lot[3], time_Of_Lot[6], time_Of_Lot[5]);
+                                        work_time = work_time + Cal_WT_Before_Work(time_Show_Inout[1], time_Show_Inout[2], time_Of_Lot[2], time_Of_Lot[3], time_Of_Lot[6], time_Of_Lot[5]);
                                     }
                                 }
                             }
@@ -276,11 +276,11 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                         // This overload takes time_Of_Lot[6] and [5]; the
                                         // single-leave branches below use CalculateLotMode
                                         // instead.
-                                        work_time = work_time + Cal_WT_In_Lot(timesChecked[j], timesChecked[j + 1], time_Of_Lot[2], time_Of_Lot[3], time_Of_Lot[6], time_Of_Lot[5]);
+                                        work_time = work_time + Cal_WT_Before_Work(timesChecked[j], timesChecked[j + 1], time_Of_Lot[2], time_Of_Lot[3], time_Of_Lot[6], time_Of_Lot[5]);
                                     }
                                     else
                                     {
-                                        break_time_inLot = break_time_inLot + Cal_WT_In_Lot(timesChecked[j], timesChecked[j + 1], time_Of_Lot[2], time_Of_Lot[3], time_Of_Lot[6], time_Of_Lot[5]);
+                                        break_time_inLot = break_time_inLot + Cal_WT_Before_Work(timesChecked[j], timesChecked[j + 1], time_Of_Lot[2], time_Of_Lot[3], time_Of_Lot[6], time_Of_Lot[5]);
                                     }
                                 }
                             }

@@ -201,7 +201,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         /// Only the Hours and Minutes parts are used, so whole days and seconds are dropped. For
         /// example, 1:30 gives (60 + 30) / 60 = 1.5, and a span of 25:10 gives about 1.17.
         /// </summary>
-        private static decimal Cal_Time(TimeSpan t, int n)
+        internal static decimal Cal_Time(TimeSpan t, int n)
         {
             var val = Convert.ToInt32(t.Hours);
             var hPhut = Convert.ToDecimal(t.Minutes);

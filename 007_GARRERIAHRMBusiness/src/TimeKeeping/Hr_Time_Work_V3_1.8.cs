@@ -177,7 +177,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                             tinhCongNgay:
                                 if (tsDate.Hours > 0 || tsDate.Minutes > 0)
                                 {
-                                    timeMinDay = Common.cDecimal(tsDate.Hours * 60 + tsDate.Minutes);
+                                    timeMinDay = Convert.ToDecimal(tsDate.Hours * 60 + tsDate.Minutes);
                                     if (!IsCheckwork)
                                     {
                                         // Raw minutes are added to the target column here.

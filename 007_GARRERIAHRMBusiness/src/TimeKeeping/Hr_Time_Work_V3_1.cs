@@ -1,4 +1,3 @@
-using Login = GARRERIA.HRMBusiness.Share.Login;
 using System;
 using System.Data.SqlClient;
 using System.Windows.Forms;

@@ -110,36 +110,36 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, HRMBusiness.DataName.COL_FR_ID, DbType.Guid, DataName.NOT_NULL != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataName.COL_FR_ID, DbType.Guid, DataName.NOT_NULL != 0));
             this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Job_Config_Step_Cur", DbType.String, DataName.NOT_NULL != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, HRMBusiness.DataName.COL_FR_REF, DbType.Guid, DataName.NOT_NULL != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, HRMBusiness.DataName.COL_WORK_PLAN_ID, DbType.String, DataName.NOT_NULL != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, HRMBusiness.DataName.COL_EMPLOYEE_ID, DbType.String, DataName.NOT_NULL != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataName.COL_FR_REF, DbType.Guid, DataName.NOT_NULL != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataName.COL_WORK_PLAN_ID, DbType.String, DataName.NOT_NULL != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataName.COL_EMPLOYEE_ID, DbType.String, DataName.NOT_NULL != 0));
             this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Comp_Employee_Dp_Sub_Id", DbType.String, DataName.NOT_NULL != 0));
             this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Pr_Org_Contly", DbType.String, DataName.NOT_NULL != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, HRMBusiness.DataName.COL_FR_KIND, DbType.String, DataName.NOT_NULL != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, HRMBusiness.DataName.COL_FR_REF_TYPE, DbType.Guid, DataName.NOT_NULL != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, HRMBusiness.DataName.COL_FR_REF_2, DbType.Guid, DataName.NOT_NULL != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, HRMBusiness.DataName.COL_FR_REF_2_TYPE, DbType.Guid, DataName.NOT_NULL != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, HRMBusiness.DataName.COL_FR_REF_3, DbType.Guid, DataName.NOT_NULL != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, HRMBusiness.DataName.COL_FR_REF_3_TYPE, DbType.Guid, DataName.NOT_NULL != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, HRMBusiness.DataName.COL_FR_NOTE, DbType.String, DataName.NOT_NULL != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, HRMBusiness.DataName.COL_JOB_TRAN_ID, DbType.String, DataName.NOT_NULL != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, HRMBusiness.DataName.COL_JOB_TRAN_STATUS_ID, DbType.String, DataName.NOT_NULL != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, HRMBusiness.DataName.COL_OBJECT_1, DbType.String, DataName.NOT_NULL != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataName.COL_FR_KIND, DbType.String, DataName.NOT_NULL != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataName.COL_FR_REF_TYPE, DbType.Guid, DataName.NOT_NULL != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataName.COL_FR_REF_2, DbType.Guid, DataName.NOT_NULL != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataName.COL_FR_REF_2_TYPE, DbType.Guid, DataName.NOT_NULL != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataName.COL_FR_REF_3, DbType.Guid, DataName.NOT_NULL != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataName.COL_FR_REF_3_TYPE, DbType.Guid, DataName.NOT_NULL != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataName.COL_FR_NOTE, DbType.String, DataName.NOT_NULL != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataName.COL_JOB_TRAN_ID, DbType.String, DataName.NOT_NULL != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataName.COL_JOB_TRAN_STATUS_ID, DbType.String, DataName.NOT_NULL != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataName.COL_OBJECT_1, DbType.String, DataName.NOT_NULL != 0));
             this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Employee_Update_Last_Id", DbType.String, DataName.NOT_NULL != 0));
             this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Comp_Employee_Wt_Id_Work_Next", DbType.String, DataName.NOT_NULL != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, HRMBusiness.DataName.COL_FR_CREATED_DATETIME, DbType.DateTime, DataName.NOT_NULL != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, HRMBusiness.DataName.COL_FR_MODIFIED_DATETIME, DbType.DateTime, DataName.NOT_NULL != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, HRMBusiness.DataName.COL_FR_CREATED_BY, DbType.String, DataName.NOT_NULL != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, HRMBusiness.DataName.COL_FR_MODIFIED_BY, DbType.String, DataName.NOT_NULL != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, HRMBusiness.DataName.COL_WORK_TIME_DATE, DbType.DateTime, DataName.NOT_NULL != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataName.COL_FR_CREATED_DATETIME, DbType.DateTime, DataName.NOT_NULL != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataName.COL_FR_MODIFIED_DATETIME, DbType.DateTime, DataName.NOT_NULL != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataName.COL_FR_CREATED_BY, DbType.String, DataName.NOT_NULL != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataName.COL_FR_MODIFIED_BY, DbType.String, DataName.NOT_NULL != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataName.COL_WORK_TIME_DATE, DbType.DateTime, DataName.NOT_NULL != 0));
             this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Step_Employee_Id", DbType.Int32, DataName.NOT_NULL != 0));
             this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Employee_Process_Id", DbType.String, DataName.NOT_NULL != 0));
             this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Job_Tran_Comp_Employee_Config_Step_Id", DbType.String, DataName.NOT_NULL != 0));
             this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Comp_Employee_Wt_Id_Reg", DbType.String, DataName.NOT_NULL != 0));
             this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Comp_Employee_Wt_Id_Update_Last", DbType.String, DataName.NOT_NULL != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, HRMBusiness.DataName.COL_FR_OBJ, DbType.String, DataName.NOT_NULL != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataName.COL_FR_OBJ, DbType.String, DataName.NOT_NULL != 0));
             // FR_ID is left out of the written fields, so the database supplies its value.
             this.ExcludedFieldList = "FR_ID"; //Rieng cho bang MasterTable (Identity_Column)
         }
@@ -158,9 +158,9 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             DataRow rw = base.AddNew();
             rw["Job_Tran_Id"] = Job_Tran_Id;
             rw["Job_Tran_Status_Id"] = HRMBusiness.JobOfferManagement.Job_Tran_Status.DRAFT;
-            rw[HRMBusiness.DataName.COL_FR_REF] = this.tranId;
-            rw[HRMBusiness.DataName.COL_FR_CREATED_DATETIME] = DateTime.Now;
-            rw[HRMBusiness.DataName.COL_FR_MODIFIED_DATETIME] = DateTime.Now;
+            rw[DataName.COL_FR_REF] = this.tranId;
+            rw[DataName.COL_FR_CREATED_DATETIME] = DateTime.Now;
+            rw[DataName.COL_FR_MODIFIED_DATETIME] = DateTime.Now;
 
             if (!string.IsNullOrEmpty(Pr_Org_Contly))
             {
@@ -313,9 +313,9 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             if (IsManage)
             {
                 //lay danh sach step ma user có quyền xử lý.
-                var stepPermission = Job_Tran_Config_Employee_Step.getStep_Permission(this.GARRERIAMain, this.GARRERIAMain.UserInfo.EmployeeId, Job_Tran_Id, HRMBusiness.DataName.TABLE_HR_PERMISSION_TA);
+                var stepPermission = Job_Tran_Config_Employee_Step.getStep_Permission(this.GARRERIAMain, this.GARRERIAMain.UserInfo.EmployeeId, Job_Tran_Id, DataName.TABLE_HR_PERMISSION_TA);
                 listFrkey_Step = stepPermission.list_frkey_step;
-                if (DataSet.Tables.IndexOf(HRMBusiness.DataName.TABLE_HR_PERMISSION_TA) < 0)
+                if (DataSet.Tables.IndexOf(DataName.TABLE_HR_PERMISSION_TA) < 0)
                 {
                     this.DataSet.Tables.Add(stepPermission.step_Permission);
                 }
@@ -371,7 +371,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             // All three parameters are always added, even when the text does not reference them,
             // so their names must stay in step with the filters above.
             this.GARRERIAMain.DbMain.AddInParameter(obcom, "Employee_Id", DbType.String, Employee_Id_Reg);
-            this.GARRERIAMain.DbMain.AddInParameter(obcom, HRMBusiness.DataName.COL_JOB_TRAN_STATUS_ID, DbType.String, Job_Tran_Status_Id);
+            this.GARRERIAMain.DbMain.AddInParameter(obcom, DataName.COL_JOB_TRAN_STATUS_ID, DbType.String, Job_Tran_Status_Id);
             this.GARRERIAMain.DbMain.AddInParameter(obcom, DataName.COL_WORK_PLAN_ID, DbType.String, Work_Plan_Id);
             this.GARRERIAMain.DbMain.LoadDataSet(obcom, this.DataSet, this.TableName);
             this.DataTable = this.DataSet.Tables[this.TableName];

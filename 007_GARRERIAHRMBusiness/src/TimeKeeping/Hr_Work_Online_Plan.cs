@@ -19,7 +19,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         /// Fields are registered before any load so the field list exists even when isempty is true
         /// and no rows are read.
         /// </summary>
-        public Hr_Work_Online_Plan(GARRERIAMain ftsmain, bool isempty, bool nodanhmuc) : base(ftsmain, TableName.Hr_Work_Online_Plan, nodanhmuc)
+        public Hr_Work_Online_Plan(GARRERIAMain ftsmain, bool isempty, bool nodanhmuc) : base(ftsmain, nameof(Hr_Work_Online_Plan), nodanhmuc)
         {
             LoadFields();
             if (isempty == false)
@@ -39,8 +39,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, FieldName.HandOverPerson, DbType.Guid));
             FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, FieldName.Reason, DbType.String));
             FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, FieldName.Tran_Date, DbType.DateTime));
-            FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, FieldName.CreatedDate));                        
-            FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, FieldName.ModifiedDate));
+            FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, FieldName.CreatedDate));                        
+            FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, FieldName.ModifiedDate));
             FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, FieldName.CreatedBy, DbType.Guid));
             FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, FieldName.ModifiedBy, DbType.Guid));
             ExcludedFieldList = "";
@@ -76,7 +76,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             }
             // The key passed in is compared against the Prkey column, not a foreign key column;
             // fr_key must be a string form of a Guid or the Guid constructor throws.
-            string sql = Functions.BuildSelectCommand(TableName.Hr_Work_Online_Plan, GARRERIAMain.SystemVars[FieldName.Prkey].ToString());
+            string sql = Functions.BuildSelectCommand(nameof(Hr_Work_Online_Plan), GARRERIAMain.SystemVars[FieldName.Prkey].ToString());
             DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             GARRERIAMain.DbMain.AddInParameter(cmd, FieldName.Prkey, DbType.Guid, new Guid(fr_key.ToString()));
             GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, TableName);

@@ -9,6 +9,12 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             return string.IsNullOrEmpty(value) || value == emptyValue;
         }
 
+        /// <summary>The parts of a comma separated text.</summary>
+        public static string[] SplitComma(string text)
+        {
+            return text.Split(',');
+        }
+
         public static class Constant
         {
             public const string WorkTypeID_Work = "WorkTypeID_Work";

@@ -3,7 +3,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class NameTableCompareDate
     {
-        public const string Hr_Request_Err_Timekeeping_CompareDate = "Hr_Request_Err_Timekeeping_CompareDate";
-        public const string Hr_Request_Err_Timekeeping_CompareDate_Day_End = "Hr_Request_Err_Timekeeping_CompareDate_Day_End";
+        public static readonly System.DateTime Hr_Request_Err_Timekeeping_CompareDate = System.DateTime.MinValue; // the unset date (0001-01-01)
+        public static readonly System.DateTime Hr_Request_Err_Timekeeping_CompareDate_Day_End = System.DateTime.MinValue;
     }
 }

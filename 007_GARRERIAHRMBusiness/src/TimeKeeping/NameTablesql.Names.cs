@@ -3,8 +3,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class NameTablesql
     {
-        public const string Condition_Character = "Condition_Character";
-        public const string Condition_String = "Condition_String";
+        public const char Condition_Character = ','; // the separator of Condition_String, as a char for Split
+        public const string Condition_String = ","; // joins id lists that Functions.PopulateString reads as a comma list
         public const string Condition_String_Robot = "Condition_String_Robot";
         public const string End_Where_OrderBy = "";
         public const string Hr_Err_Time_Keeping_HR_REQUEST_ID_New_String = "Hr_Err_Time_Keeping_HR_REQUEST_ID_New_String";

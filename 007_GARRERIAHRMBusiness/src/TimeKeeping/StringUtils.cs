@@ -5,6 +5,9 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
     {
         public static string Concat(params string[] values) { return string.Concat(values); }
 
+        /// <summary>As Concat of texts, for lists that mix texts with single characters.</summary>
+        public static string Concat(params object[] values) { return string.Concat(values); }
+
         public static string SqlConcat(params string[] values) { return string.Concat(values); }
 
         /// <summary>The name followed by the number, as a numbered parameter name.</summary>

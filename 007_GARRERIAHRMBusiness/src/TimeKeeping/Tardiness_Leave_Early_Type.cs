@@ -41,37 +41,37 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             dt.Rows.Add(new object[] 
             {
                 Tardiness,
-                ftsmain.ResourceManager.LookupTextValue("Human Resource","Tardiness", Tardiness)
+                ftsmain.ResourceManager.GetQualifiedString("Tardiness", Tardiness)
             });
 
             dt.Rows.Add(new object[] 
             {
                 Leave_Early,
-                ftsmain.ResourceManager.LookupTextValue("Human Resource","Leave_Early", Leave_Early)
+                ftsmain.ResourceManager.GetQualifiedString("Leave_Early", Leave_Early)
             });
 
             dt.Rows.Add(new object[] 
             {
                 Tardiness_First_Shift,
-                ftsmain.ResourceManager.LookupTextValue("Human Resource","Tardiness_First_Shift", Tardiness_First_Shift)
+                ftsmain.ResourceManager.GetQualifiedString("Tardiness_First_Shift", Tardiness_First_Shift)
             });
 
             dt.Rows.Add(new object[] 
             {
                 Leave_Early_First_Shift,
-                ftsmain.ResourceManager.LookupTextValue("Human Resource","Leave_Early_First_Shift", Leave_Early_First_Shift)
+                ftsmain.ResourceManager.GetQualifiedString("Leave_Early_First_Shift", Leave_Early_First_Shift)
             });
 
             dt.Rows.Add(new object[] 
             {
                 Tardiness_Second_Shift,
-                ftsmain.ResourceManager.LookupTextValue("Human Resource","Tardiness_Second_Shift", Tardiness_Second_Shift)
+                ftsmain.ResourceManager.GetQualifiedString("Tardiness_Second_Shift", Tardiness_Second_Shift)
             });
             
             dt.Rows.Add(new object[] 
             {
                 Leave_Early_Second_Shift,
-                ftsmain.ResourceManager.LookupTextValue("Human Resource","Leave_Early_Second_Shift", Leave_Early_Second_Shift)
+                ftsmain.ResourceManager.GetQualifiedString("Leave_Early_Second_Shift", Leave_Early_Second_Shift)
             });
 
             return dt;

@@ -112,10 +112,10 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 string domain = string.Empty;
                 // An empty API_HTTP_LOCAL value gives a prefix with no host, which the listener
                 // rejects.
-                string HttpServer = ftsmain.SystemVars.GetSystemVar1("API_HTTP_LOCAL").ToString().Trim();
+                string HttpServer = ftsmain.SystemVars.GetSystemVar("API_HTTP_LOCAL").ToString().Trim();
                 // Conversions.ToInteger throws on a value that is not numeric, so startup stops in
                 // the outer catch before any listener is created.
-                int port = Conversions.ToInteger(ftsmain.SystemVars.GetSystemVar1("API_PORT"));
+                int port = Conversions.ToInteger(ftsmain.SystemVars.GetSystemVar("API_PORT"));
                 // When HttpListener is unsupported, nothing is started and the method returns
                 // after logging.
                 if (!HttpListener.IsSupported)
@@ -210,7 +210,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     // The task is not awaited, so Start_HttpServer returns once the listener has
                     // started, and faults inside Listen_HttpServer are not caught by the handler
                     // below.
-                    Task task = this.Listen_HttpServer(listener);
+                    Task task = this.ListeningContext(listener);
                 }
             }
             catch (Exception ex)

@@ -37,17 +37,17 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         public static List<ItemCombobox> GetItems(GARRERIA.Base.Systems.GARRERIAMain garreRiaMain)
         {
             return new List<ItemCombobox>(){
-                new ItemCombobox(Time_Type.TIME_V4, garreRiaMain.ResourceManager.LookupTextValue("Human Resource","Time_Type",Time_Type.TIME_V4)),
-                new ItemCombobox(Time_Type.TIME_TMP, garreRiaMain.ResourceManager.LookupTextValue("Human Resource","Time_Type",Time_Type.TIME_TMP)),
-                new ItemCombobox(Time_Type.TIME_TMP_4INOUT,garreRiaMain.ResourceManager.LookupTextValue("Human Resource","Time_Type",Time_Type.TIME_TMP_4INOUT)),
-                new ItemCombobox(Time_Type.TIME_TMP_4INOUT_DC,garreRiaMain.ResourceManager.LookupTextValue("Human Resource","Time_Type",Time_Type.TIME_TMP_4INOUT_DC)),
-                new ItemCombobox(Time_Type.TIME_CLEAN,garreRiaMain.ResourceManager.LookupTextValue("Human Resource","Time_Type",Time_Type.TIME_CLEAN)),
-                new ItemCombobox(Time_Type.TIME_V4_DG,garreRiaMain.ResourceManager.LookupTextValue("Human Resource","Time_Type",Time_Type.TIME_V4_DG)),
-                new ItemCombobox(Time_Type.TIME_V4_CG,garreRiaMain.ResourceManager.LookupTextValue("Human Resource","Time_Type",Time_Type.TIME_V4_CG)),
-                new ItemCombobox(Time_Type.TIME_LEAVE_BD,garreRiaMain.ResourceManager.LookupTextValue("Human Resource","Time_Type",Time_Type.TIME_LEAVE_BD)),
-                new ItemCombobox(Time_Type.TIME_LEAVE_BS,garreRiaMain.ResourceManager.LookupTextValue("Human Resource","Time_Type",Time_Type.TIME_LEAVE_BS)),
-                new ItemCombobox(Time_Type.TIME_LEAVE_BD_DC,garreRiaMain.ResourceManager.LookupTextValue("Human Resource","Time_Type",Time_Type.TIME_LEAVE_BD_DC)),
-                new ItemCombobox(Time_Type.TIME_LEAVE_BS_DC,garreRiaMain.ResourceManager.LookupTextValue("Human Resource","Time_Type",Time_Type.TIME_LEAVE_BS_DC))
+                new ItemCombobox(Time_Type.TIME_V4, garreRiaMain.ResourceManager.GetQualifiedString("Time_Type", Time_Type.TIME_V4)),
+                new ItemCombobox(Time_Type.TIME_TMP, garreRiaMain.ResourceManager.GetQualifiedString("Time_Type", Time_Type.TIME_TMP)),
+                new ItemCombobox(Time_Type.TIME_TMP_4INOUT,garreRiaMain.ResourceManager.GetQualifiedString("Time_Type", Time_Type.TIME_TMP_4INOUT)),
+                new ItemCombobox(Time_Type.TIME_TMP_4INOUT_DC,garreRiaMain.ResourceManager.GetQualifiedString("Time_Type", Time_Type.TIME_TMP_4INOUT_DC)),
+                new ItemCombobox(Time_Type.TIME_CLEAN,garreRiaMain.ResourceManager.GetQualifiedString("Time_Type", Time_Type.TIME_CLEAN)),
+                new ItemCombobox(Time_Type.TIME_V4_DG,garreRiaMain.ResourceManager.GetQualifiedString("Time_Type", Time_Type.TIME_V4_DG)),
+                new ItemCombobox(Time_Type.TIME_V4_CG,garreRiaMain.ResourceManager.GetQualifiedString("Time_Type", Time_Type.TIME_V4_CG)),
+                new ItemCombobox(Time_Type.TIME_LEAVE_BD,garreRiaMain.ResourceManager.GetQualifiedString("Time_Type", Time_Type.TIME_LEAVE_BD)),
+                new ItemCombobox(Time_Type.TIME_LEAVE_BS,garreRiaMain.ResourceManager.GetQualifiedString("Time_Type", Time_Type.TIME_LEAVE_BS)),
+                new ItemCombobox(Time_Type.TIME_LEAVE_BD_DC,garreRiaMain.ResourceManager.GetQualifiedString("Time_Type", Time_Type.TIME_LEAVE_BD_DC)),
+                new ItemCombobox(Time_Type.TIME_LEAVE_BS_DC,garreRiaMain.ResourceManager.GetQualifiedString("Time_Type", Time_Type.TIME_LEAVE_BS_DC))
             };
         }
 

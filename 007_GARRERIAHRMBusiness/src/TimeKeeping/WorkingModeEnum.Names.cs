@@ -3,6 +3,6 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class WorkingModeEnum
     {
-        public const string PC = "PC";
+        public const Microsoft.Practices.EnterpriseLibrary.Data.WorkingMode PC = Microsoft.Practices.EnterpriseLibrary.Data.WorkingMode.PC;
     }
 }

@@ -4,7 +4,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
     internal static partial class myConstants
     {
         public const bool Boolean_False = false;
-        public const string Boolean_True = "Boolean_True";
+        public const bool Boolean_True = true;
         public const string Empty_System_Data_Object = "Empty_System_Data_Object";
         public const string Field_Country = "Field_Country";
         public const string Field_Description = "Field_Description";
@@ -36,7 +36,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         public const string Method_CheckExtMachines = "Method_CheckExtMachines";
         public const string Method_InsertOrUpdateRemote = "";
         public const string Method_pro_Remote_MachineNumber_Generate = "Method_pro_Remote_MachineNumber_Generate";
-        public const int One_Number = 0;
+        public const int One_Number = 1;
         public const string Param_MchNumberGenerate_SerialNumber = "Param_MchNumberGenerate_SerialNumber";
         public const string Param_SerialNumber = "Param_SerialNumber";
         public const string Pro_Remote_MchNumberGenerate_Already_Exists = "Pro_Remote_MchNumberGenerate_Already_Exists";
@@ -62,6 +62,6 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         public const string Query_at_Serialnumber = "";
         public const string Query_at_Usage = "";
         public const string Symbol_CloseParenthesis = "Symbol_CloseParenthesis";
-        public const bool Zero_Number = false;
+        public const int Zero_Number = 0;
     }
 }

@@ -8,7 +8,7 @@ using System.Data.Common;
 
 namespace GARRERIA.HRMBusiness.Training
 {
-    public class Hr_Employee_Stage : ObjectBase
+    public partial class Hr_Employee_Stage : ObjectBase
     {
         #region Fields
         public int NEXT_MONTH = 1;

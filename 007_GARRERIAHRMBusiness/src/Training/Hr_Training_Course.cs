@@ -379,9 +379,9 @@ namespace GARRERIA.HRMBusiness.Training
                         " AND ",
                         Condittion,
                         " AND ",
-                        GARRERIAMain.IdManager.OrFilter(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID),
+                        GARRERIAMain.IdManager.GetStringValue(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID),
                         " AND ",
-                        GARRERIAMain.OrgManager.OrFilter(
+                        GARRERIAMain.OrgManager.GetCodeValue(
                             TableNameOrig,
                             GARRERIAMain.UserInfo.OrganizationID,
                             GARRERIAMain.UserInfo.UserID)
@@ -400,9 +400,9 @@ namespace GARRERIA.HRMBusiness.Training
                     {
                         query,
                         " AND ",
-                        GARRERIAMain.IdManager.OrFilter(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID),
+                        GARRERIAMain.IdManager.GetStringValue(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID),
                         " AND ",
-                        GARRERIAMain.OrgManager.OrFilter(
+                        GARRERIAMain.OrgManager.GetCodeValue(
                             TableNameOrig,
                             GARRERIAMain.UserInfo.OrganizationID,
                             GARRERIAMain.UserInfo.UserID)

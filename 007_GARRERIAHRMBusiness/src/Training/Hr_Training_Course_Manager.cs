@@ -214,7 +214,7 @@ namespace GARRERIA.HRMBusiness.Training
             {
                 // Formulas whose key starts with "%" are applied to this row only when its
                 // TRAINING_COST is non-zero. All other formulas are always applied.
-                if (!r["COST_KEY's"].ToString().StartsWith("%") || GARRERIAMain.Common.Function.ValConvert(row["TRAINING_COST"]) != 0)
+                if (!r["COST_KEY's"].ToString().StartsWith("%") || GARRERIA.Base.Utilities.Functions.ConvertTodecimal(row["TRAINING_COST"]) != 0)
                 {
                     int n = xxx.Add(r["FIELD_NAME"].ToString().Trim());
 
@@ -320,29 +320,29 @@ namespace GARRERIA.HRMBusiness.Training
                 // dividing by zero. A zero quantity leaves the row's previous unit values as they
                 // were. Example: AMOUNT_PLAN 1,000,000 and TUITION 400,000 with QTY_PLAN 4 give
                 // PRICE_PLAN 250,000, TUITION_PER_PLAN 100,000 and DIFF_PLAN 150,000.
-                if (GARRERIAMain.Common.Function.ValConvert(r["QTY_PLAN"]) != 0)
+                if (GARRERIA.Base.Utilities.Functions.ConvertTodecimal(r["QTY_PLAN"]) != 0)
                 {
-                    r["PRICE_PLAN"] = GARRERIAMain.Common.Function.ValConvert(r["AMOUNT_PLAN"]) / GARRERIAMain.Common.Function.ValConvert(r["QTY_PLAN"]);
-                    r["TUITION_PER_PLAN"] = GARRERIAMain.Common.Function.ValConvert(r["TUITION"]) / GARRERIAMain.Common.Function.ValConvert(r["QTY_PLAN"]);
-                    r["DIFF_PLAN"] = GARRERIAMain.Common.Function.ValConvert(r["PRICE_PLAN"]) - GARRERIAMain.Common.Function.ValConvert(r["TUITION_PER_PLAN"]);
+                    r["PRICE_PLAN"] = GARRERIA.Base.Utilities.Functions.ConvertTodecimal(r["AMOUNT_PLAN"]) / GARRERIA.Base.Utilities.Functions.ConvertTodecimal(r["QTY_PLAN"]);
+                    r["TUITION_PER_PLAN"] = GARRERIA.Base.Utilities.Functions.ConvertTodecimal(r["TUITION"]) / GARRERIA.Base.Utilities.Functions.ConvertTodecimal(r["QTY_PLAN"]);
+                    r["DIFF_PLAN"] = GARRERIA.Base.Utilities.Functions.ConvertTodecimal(r["PRICE_PLAN"]) - GARRERIA.Base.Utilities.Functions.ConvertTodecimal(r["TUITION_PER_PLAN"]);
                 }
 
-                if (GARRERIAMain.Common.Function.ValConvert(r["QTY_ACTUAL"]) != 0)
+                if (GARRERIA.Base.Utilities.Functions.ConvertTodecimal(r["QTY_ACTUAL"]) != 0)
                 {
-                    r["PRICE_ACTUAL"] = GARRERIAMain.Common.Function.ValConvert(r["AMOUNT_ACTUAL"]) / GARRERIAMain.Common.Function.ValConvert(r["QTY_ACTUAL"]);
-                    r["TUITION_PER_ACTUAL"] = GARRERIAMain.Common.Function.ValConvert(r["TUITION"]) / GARRERIAMain.Common.Function.ValConvert(r["QTY_ACTUAL"]);
-                    r["DIFF_ACTUAL"] = GARRERIAMain.Common.Function.ValConvert(r["PRICE_ACTUAL"]) - GARRERIAMain.Common.Function.ValConvert(r["TUITION_PER_ACTUAL"]);
+                    r["PRICE_ACTUAL"] = GARRERIA.Base.Utilities.Functions.ConvertTodecimal(r["AMOUNT_ACTUAL"]) / GARRERIA.Base.Utilities.Functions.ConvertTodecimal(r["QTY_ACTUAL"]);
+                    r["TUITION_PER_ACTUAL"] = GARRERIA.Base.Utilities.Functions.ConvertTodecimal(r["TUITION"]) / GARRERIA.Base.Utilities.Functions.ConvertTodecimal(r["QTY_ACTUAL"]);
+                    r["DIFF_ACTUAL"] = GARRERIA.Base.Utilities.Functions.ConvertTodecimal(r["PRICE_ACTUAL"]) - GARRERIA.Base.Utilities.Functions.ConvertTodecimal(r["TUITION_PER_ACTUAL"]);
                 }
 
                 // The header totals are plain sums over the non-deleted detail rows. Two rows with
                 // AMOUNT_PLAN 600,000 and 400,000 give a header AMOUNT_PLAN of 1,000,000.
-                hr_training_course.DataTable.Rows[0]["AMOUNT_PLAN"] = GARRERIAMain.Common.Function.ValConvert(hr_training_course.DataTable.Rows[0]["AMOUNT_PLAN"]) + GARRERIAMain.Common.Function.ValConvert(r["AMOUNT_PLAN"]);
-                hr_training_course.DataTable.Rows[0]["QTY_PLAN"] = GARRERIAMain.Common.Function.ValConvert(hr_training_course.DataTable.Rows[0]["QTY_PLAN"]) + GARRERIAMain.Common.Function.ValConvert(r["QTY_PLAN"]);
-                hr_training_course.DataTable.Rows[0]["AMOUNT_ACTUAL"] = GARRERIAMain.Common.Function.ValConvert(hr_training_course.DataTable.Rows[0]["AMOUNT_ACTUAL"]) + GARRERIAMain.Common.Function.ValConvert(r["AMOUNT_ACTUAL"]);
-                hr_training_course.DataTable.Rows[0]["QTY_ACTUAL"] = GARRERIAMain.Common.Function.ValConvert(hr_training_course.DataTable.Rows[0]["QTY_ACTUAL"]) + GARRERIAMain.Common.Function.ValConvert(r["QTY_ACTUAL"]);
-                hr_training_course.DataTable.Rows[0]["ENTRY_AMOUNT"] = GARRERIAMain.Common.Function.ValConvert(hr_training_course.DataTable.Rows[0]["ENTRY_AMOUNT"]) + GARRERIAMain.Common.Function.ValConvert(r["ENTRY_AMOUNT"]);
-                hr_training_course.DataTable.Rows[0]["ENTRY_CARD_FEE"] = GARRERIAMain.Common.Function.ValConvert(hr_training_course.DataTable.Rows[0]["ENTRY_CARD_FEE"]) + GARRERIAMain.Common.Function.ValConvert(r["ENTRY_CARD_FEE"]);
-                hr_training_course.DataTable.Rows[0]["TUITION"] = GARRERIAMain.Common.Function.ValConvert(hr_training_course.DataTable.Rows[0]["TUITION"]) + GARRERIAMain.Common.Function.ValConvert(r["TUITION"]);
+                hr_training_course.DataTable.Rows[0]["AMOUNT_PLAN"] = GARRERIA.Base.Utilities.Functions.ConvertTodecimal(hr_training_course.DataTable.Rows[0]["AMOUNT_PLAN"]) + GARRERIA.Base.Utilities.Functions.ConvertTodecimal(r["AMOUNT_PLAN"]);
+                hr_training_course.DataTable.Rows[0]["QTY_PLAN"] = GARRERIA.Base.Utilities.Functions.ConvertTodecimal(hr_training_course.DataTable.Rows[0]["QTY_PLAN"]) + GARRERIA.Base.Utilities.Functions.ConvertTodecimal(r["QTY_PLAN"]);
+                hr_training_course.DataTable.Rows[0]["AMOUNT_ACTUAL"] = GARRERIA.Base.Utilities.Functions.ConvertTodecimal(hr_training_course.DataTable.Rows[0]["AMOUNT_ACTUAL"]) + GARRERIA.Base.Utilities.Functions.ConvertTodecimal(r["AMOUNT_ACTUAL"]);
+                hr_training_course.DataTable.Rows[0]["QTY_ACTUAL"] = GARRERIA.Base.Utilities.Functions.ConvertTodecimal(hr_training_course.DataTable.Rows[0]["QTY_ACTUAL"]) + GARRERIA.Base.Utilities.Functions.ConvertTodecimal(r["QTY_ACTUAL"]);
+                hr_training_course.DataTable.Rows[0]["ENTRY_AMOUNT"] = GARRERIA.Base.Utilities.Functions.ConvertTodecimal(hr_training_course.DataTable.Rows[0]["ENTRY_AMOUNT"]) + GARRERIA.Base.Utilities.Functions.ConvertTodecimal(r["ENTRY_AMOUNT"]);
+                hr_training_course.DataTable.Rows[0]["ENTRY_CARD_FEE"] = GARRERIA.Base.Utilities.Functions.ConvertTodecimal(hr_training_course.DataTable.Rows[0]["ENTRY_CARD_FEE"]) + GARRERIA.Base.Utilities.Functions.ConvertTodecimal(r["ENTRY_CARD_FEE"]);
+                hr_training_course.DataTable.Rows[0]["TUITION"] = GARRERIA.Base.Utilities.Functions.ConvertTodecimal(hr_training_course.DataTable.Rows[0]["TUITION"]) + GARRERIA.Base.Utilities.Functions.ConvertTodecimal(r["TUITION"]);
 
             }
 
@@ -352,22 +352,22 @@ namespace GARRERIA.HRMBusiness.Training
             // rows' unit costs.
             foreach (DataRow r in hr_training_course.DataTable.Rows)
             {
-                if (GARRERIAMain.Common.Function.ValConvert(r["QTY_PLAN"]) != 0)
+                if (GARRERIA.Base.Utilities.Functions.ConvertTodecimal(r["QTY_PLAN"]) != 0)
                 {
-                    r["PRICE_PLAN"] = GARRERIAMain.Common.Function.ValConvert(r["AMOUNT_PLAN"]) / GARRERIAMain.Common.Function.ValConvert(r["QTY_PLAN"]);
-                    r["TUITION_PER_PLAN"] = GARRERIAMain.Common.Function.ValConvert(r["TUITION"]) / GARRERIAMain.Common.Function.ValConvert(r["QTY_PLAN"]);
+                    r["PRICE_PLAN"] = GARRERIA.Base.Utilities.Functions.ConvertTodecimal(r["AMOUNT_PLAN"]) / GARRERIA.Base.Utilities.Functions.ConvertTodecimal(r["QTY_PLAN"]);
+                    r["TUITION_PER_PLAN"] = GARRERIA.Base.Utilities.Functions.ConvertTodecimal(r["TUITION"]) / GARRERIA.Base.Utilities.Functions.ConvertTodecimal(r["QTY_PLAN"]);
                 }
 
-                if (GARRERIAMain.Common.Function.ValConvert(r["QTY_ACTUAL"]) != 0)
+                if (GARRERIA.Base.Utilities.Functions.ConvertTodecimal(r["QTY_ACTUAL"]) != 0)
                 {
-                    r["PRICE_ACTUAL"] = GARRERIAMain.Common.Function.ValConvert(r["AMOUNT_ACTUAL"]) / GARRERIAMain.Common.Function.ValConvert(r["QTY_ACTUAL"]);
-                    r["TUITION_PER_ACTUAL"] = GARRERIAMain.Common.Function.ValConvert(r["TUITION"]) / GARRERIAMain.Common.Function.ValConvert(r["QTY_ACTUAL"]);
+                    r["PRICE_ACTUAL"] = GARRERIA.Base.Utilities.Functions.ConvertTodecimal(r["AMOUNT_ACTUAL"]) / GARRERIA.Base.Utilities.Functions.ConvertTodecimal(r["QTY_ACTUAL"]);
+                    r["TUITION_PER_ACTUAL"] = GARRERIA.Base.Utilities.Functions.ConvertTodecimal(r["TUITION"]) / GARRERIA.Base.Utilities.Functions.ConvertTodecimal(r["QTY_ACTUAL"]);
                 }
 
                 // The difference is computed even when the quantity is zero. In that case both
                 // unit values keep the zero set by the reset above, so the difference is 0.
-                r["DIFF_PLAN"] = GARRERIAMain.Common.Function.ValConvert(r["PRICE_PLAN"]) - GARRERIAMain.Common.Function.ValConvert(r["TUITION_PER_PLAN"]);
-                r["DIFF_ACTUAL"] = GARRERIAMain.Common.Function.ValConvert(r["PRICE_ACTUAL"]) - GARRERIAMain.Common.Function.ValConvert(r["TUITION_PER_ACTUAL"]);
+                r["DIFF_PLAN"] = GARRERIA.Base.Utilities.Functions.ConvertTodecimal(r["PRICE_PLAN"]) - GARRERIA.Base.Utilities.Functions.ConvertTodecimal(r["TUITION_PER_PLAN"]);
+                r["DIFF_ACTUAL"] = GARRERIA.Base.Utilities.Functions.ConvertTodecimal(r["PRICE_ACTUAL"]) - GARRERIA.Base.Utilities.Functions.ConvertTodecimal(r["TUITION_PER_ACTUAL"]);
             }
 
             hr_training_course.EndEdit();

@@ -444,7 +444,7 @@ namespace GARRERIA.HRMBusiness.Training
             newRow.ItemArray = (object[])row.ItemArray.Clone();
             if (DataSet.Tables["Hr_Training_Employee_Evaluation_Tmp"].Columns.IndexOf("AutoId") >= 0)
             {
-                newRow["AutoId"] = NextID("Hr_Training_Employee_Evaluation_Tmp");
+                newRow["AutoId"] = GARRERIA.Base.Utilities.Functions.GetNewID("Hr_Training_Employee_Evaluation_Tmp", GARRERIAMain);
             }
             if (DataSet.Tables["Hr_Training_Employee_Evaluation_Tmp"].Columns.IndexOf(GARRERIASysTable.HrCompanyPolicyRegister.OrderNo) >= 0)
             {
@@ -469,7 +469,7 @@ namespace GARRERIA.HRMBusiness.Training
                 // The presence check tests "AutoId", but the value is written to
                 // "Training_Employee_Evaluation_ID". That column is not created in the pivot
                 // table.
-                newRow["Training_Employee_Evaluation_ID"] = NextID("Hr_Training_Employee_Evaluation_Tmp");
+                newRow["Training_Employee_Evaluation_ID"] = GARRERIA.Base.Utilities.Functions.GetNewID("Hr_Training_Employee_Evaluation_Tmp", GARRERIAMain);
             }
             if (DataSet.Tables["Hr_Training_Employee_Evaluation_Tmp"].Columns.IndexOf(GARRERIASysTable.HrCompanyPolicyRegister.OrderNo) >= 0)
             {

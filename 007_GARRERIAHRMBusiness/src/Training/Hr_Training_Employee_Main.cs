@@ -11,7 +11,7 @@ using System.Data.Common;
 
 namespace GARRERIA.HRMBusiness.Training
 {
-    public class Hr_Training_Employee_Main : ObjectBase
+    public partial class Hr_Training_Employee_Main : ObjectBase
     {
         public bool Show_Pr = false;
         public DateTime Start = new DateTime();

@@ -389,7 +389,7 @@ namespace GARRERIA.HRMBusiness.Training
                 DataRow newrow = this.DataSet.Tables["Restore_Table"].NewRow();
                 newrow.ItemArray = (object[])row.ItemArray.Clone();
                 if (this.DataSet.Tables["Restore_Table"].Columns.IndexOf(PRI_TRAINING_EMPLOYEE_ID) >= 0)
-                    newrow[PRI_TRAINING_EMPLOYEE_ID] = GetNewID("Restore_Table", this.GARRERIAMain);
+                    newrow[PRI_TRAINING_EMPLOYEE_ID] = GARRERIA.Base.Utilities.Functions.GetNewID("Restore_Table", this.GARRERIAMain);
                 if (this.DataSet.Tables["Restore_Table"].Columns.IndexOf("SHEET_NO") >= 0)
                 {
                     newrow["SHEET_NO"] = GetLastOrder() + 1;
@@ -410,7 +410,7 @@ namespace GARRERIA.HRMBusiness.Training
                 DataRow newrow = this.DataSet.Tables["Restore_Table"].NewRow();
                 newrow.ItemArray = (object[])this.DataSet.Tables["Restore_Table"].Rows[pos].ItemArray.Clone();
                 if (this.DataSet.Tables["Restore_Table"].Columns.IndexOf(PRI_TRAINING_EMPLOYEE_ID) >= 0)
-                    newrow[PRI_TRAINING_EMPLOYEE_ID] = GetNewID("Restore_Table", this.GARRERIAMain);
+                    newrow[PRI_TRAINING_EMPLOYEE_ID] = GARRERIA.Base.Utilities.Functions.GetNewID("Restore_Table", this.GARRERIAMain);
                 if (this.DataSet.Tables["Restore_Table"].Columns.IndexOf("SHEET_NO") >= 0)
                 {
                     newrow["SHEET_NO"] = GetLastOrder() + 1;
@@ -516,7 +516,7 @@ namespace GARRERIA.HRMBusiness.Training
         /// </summary>
         public override void LoadOtherDm()
         {
-            if (this.DataSet.Tables.IndexOf(GARRERIAMain.TablePr_Hr_Organization.Name) < 0)
+            if (this.DataSet.Tables.IndexOf(GARRERIAMain.TablePr_Hr_Organization.TableName) < 0)
                 this.DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy());
 
             // The employee list is limited by the organization filter.

@@ -319,7 +319,7 @@ namespace GARRERIA.HRMBusiness.Training
                 DataRow newrow = this.DataSet.Tables[MIRORIATableCollection.HR_TRAINING_TARGET_POSITION_LIST].NewRow();
                 newrow.ItemArray = (object[]) row.ItemArray.Clone();
                 if (this.DataSet.Tables[MIRORIATableCollection.HR_TRAINING_TARGET_POSITION_LIST].Columns.IndexOf(FieldNameCollection.ID) >= 0)
-                    newrow[FieldNameCollection.ID] = GARRERIA.Tools.Customization.GetNewID(MIRORIATableCollection.HR_TRAINING_TARGET_POSITION_LIST, this.GARRERIAMain);
+                    newrow[FieldNameCollection.ID] = GARRERIA.Base.Utilities.Functions.GetNewID(MIRORIATableCollection.HR_TRAINING_TARGET_POSITION_LIST, this.GARRERIAMain);
                 if (this.DataSet.Tables[MIRORIATableCollection.HR_TRAINING_TARGET_POSITION_LIST].Columns.IndexOf(FieldNameCollection.IS_DEFAULT) >= 0)
                     newrow[FieldNameCollection.IS_DEFAULT] = GetLastOrder() + 1;
                 this.DataSet.Tables[MIRORIATableCollection.HR_TRAINING_TARGET_POSITION_LIST].Rows.Add(newrow);
@@ -336,7 +336,7 @@ namespace GARRERIA.HRMBusiness.Training
                 DataRow newrow = this.DataSet.Tables[MIRORIATableCollection.HR_TRAINING_TARGET_POSITION_LIST].NewRow();
                 newrow.ItemArray = (object[]) this.DataSet.Tables[MIRORIATableCollection.HR_TRAINING_TARGET_POSITION_LIST].Rows[pos].ItemArray.Clone();
                 if (this.DataSet.Tables[MIRORIATableCollection.HR_TRAINING_TARGET_POSITION_LIST].Columns.IndexOf(FieldNameCollection.ID) >= 0)
-                    newrow[FieldNameCollection.ID] = Customization.GetNewID(MIRORIATableCollection.HR_TRAINING_TARGET_POSITION_LIST, this.GARRERIAMain);
+                    newrow[FieldNameCollection.ID] = GARRERIA.Base.Utilities.Functions.GetNewID(MIRORIATableCollection.HR_TRAINING_TARGET_POSITION_LIST, this.GARRERIAMain);
                 if (this.DataSet.Tables[MIRORIATableCollection.HR_TRAINING_TARGET_POSITION_LIST].Columns.IndexOf(FieldNameCollection.IS_DEFAULT) >= 0)
                     newrow[FieldNameCollection.IS_DEFAULT] = GetLastOrder() + 1;
                 this.DataSet.Tables[MIRORIATableCollection.HR_TRAINING_TARGET_POSITION_LIST].Rows.Add(newrow);

@@ -94,7 +94,7 @@ namespace GARRERIA.HRMBusiness.Uniform
             }
             catch (GARRERIAException exception)
             {
-                exception.Process();
+                GARRERIAMain.ExceptionManager.ProcessException(exception);
             }
         }
 
@@ -118,7 +118,7 @@ namespace GARRERIA.HRMBusiness.Uniform
             }
             catch (GARRERIAException exception)
             {
-                exception.Process();
+                GARRERIAMain.ExceptionManager.ProcessException(exception);
             }
         }
 

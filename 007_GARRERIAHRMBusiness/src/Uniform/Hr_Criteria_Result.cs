@@ -94,7 +94,7 @@ namespace GARRERIA.HRMBusiness.Uniform
                 }
                 else
                 {
-                    string[] whereArray = {sqlStringCommand, $"data_dash({42})", Condittion, $"data_dash({42})", GARRERIAMain.IdManager.GetIDFilter(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID) };
+                    string[] whereArray = {sqlStringCommand, $"data_dash({42})", Condittion, $"data_dash({42})", GARRERIAMain.IdManager.GetStringValue(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID) };
                     sqlStringCommand = string.Concat(whereArray);
                 }
             }
@@ -106,7 +106,7 @@ namespace GARRERIA.HRMBusiness.Uniform
                 }
                 else
                 {
-                    sqlStringCommand = string.Concat(sqlStringCommand, $"data_dash({42})", GARRERIAMain.IdManager.GetIDFilter(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID));
+                    sqlStringCommand = string.Concat(sqlStringCommand, $"data_dash({42})", GARRERIAMain.IdManager.GetStringValue(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID));
                 }
             }
             // The employee filter applies only when an id was given. The default constructor

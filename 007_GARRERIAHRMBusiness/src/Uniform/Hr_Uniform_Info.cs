@@ -132,10 +132,10 @@ namespace GARRERIA.HRMBusiness.Uniform
             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Resources.Hr_Uniform_Info_Uniform_Name, DbType.String, false));
             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Resources.Hr_Employee_info_Position_ID, DbType.String, false));  // Employee_Position
             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Resources.Hr_Employee_info_Effective_Date, DbType.DateTime, false));  //Effective_Date
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, Resources.Hr_Uniform_Info_Date_Supply, DbType.DateTime, false)); // ngày được phát     
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Resources.Hr_Uniform_Info_Date_Supply, DbType.DateTime, false)); // ngày được phát     
             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Resources.Hr_Uniform_Info_Uniform_Status, DbType.Int32, false));
             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Resources.Hr_Uniform_Info_TotalQty, DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, Resources.Hr_Uniform_Info_Quantity_Real, DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Resources.Hr_Uniform_Info_Quantity_Real, DbType.Int32, false));
             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Resources.Hr_Uniform_Unit_Price, DbType.Decimal, false));
             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Resources.Hr_Uniform_Info_Quantity_Init, DbType.Decimal, false));
             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Resources.Hr_Uniform_Info_Date_Supply1, DbType.DateTime, false));

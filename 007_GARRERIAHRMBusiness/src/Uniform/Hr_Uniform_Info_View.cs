@@ -24,7 +24,7 @@ namespace GARRERIA.HRMBusiness.Uniform
 
         public Hr_Uniform_Info_View(GARRERIAMain garreriaMain, string List_Org_ID, string List_Position_ID, string _Uniform_Info_Status,
             string _employee_id, bool isempty)
-            : base(garreriaMain, Hr_Uniform_Info.TableName)
+            : base(garreriaMain, Resources.Hr_Uniform_Info_TABLE)
         {
             mList_Org_ID            = List_Org_ID;
             this.List_Position_ID   = List_Position_ID;
@@ -40,7 +40,7 @@ namespace GARRERIA.HRMBusiness.Uniform
             LoadFields();
         }
         public Hr_Uniform_Info_View(GARRERIAMain garreriaMain, string _employee_id, bool _is_add_all)
-            : base(garreriaMain, Hr_Uniform_Info.TableName)
+            : base(garreriaMain, Resources.Hr_Uniform_Info_TABLE)
         {
             mEmployee_id = _employee_id;
             if (!_is_add_all)
@@ -50,7 +50,7 @@ namespace GARRERIA.HRMBusiness.Uniform
             LoadFields();
         }
         public Hr_Uniform_Info_View(GARRERIAMain ftsmain, bool isempty)
-            : base(ftsmain, Hr_Uniform_Info.TableName)
+            : base(ftsmain, Resources.Hr_Uniform_Info_TABLE)
         {
             if (!isempty)
             {
@@ -62,7 +62,7 @@ namespace GARRERIA.HRMBusiness.Uniform
 
 
         public Hr_Uniform_Info_View(GARRERIAMain ftsmain, DataSet ds)
-            : base(ftsmain, Hr_Uniform_Info.TableName)
+            : base(ftsmain, Resources.Hr_Uniform_Info_TABLE)
         {
 
             LoadFields();
@@ -110,9 +110,9 @@ namespace GARRERIA.HRMBusiness.Uniform
             
             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Uniform_Info.Status, DbType.Int16, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Uniform_Info.Employee_id, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Uniform_Info_view.Employee_id, DbType.String, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Hr_Uniform_Info.Quantity_rq, DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Uniform_Info_view.Quantity_rq, DbType.Int32, false));
 
             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Uniform_Info.Quantity_dk, DbType.Int32, false));
             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Uniform_Info.Quantity_yc, DbType.Int32, false));
@@ -146,7 +146,7 @@ namespace GARRERIA.HRMBusiness.Uniform
                 LoadOtherDm();
 
                 strSql = Functions.BuildString(HrmSql.fr_Hr_Uniform_Info_view_Load_Not_Allocated,
-                    GARRERIAMain.SystemVars.GetSystemVar(GARRERIAVariables.Current_Date));
+                    Convert.ToString(GARRERIAMain.SystemVars.GetSystemVar(GARRERIAVariables.Current_Date)));
                 if (Functions.StringNotEmpty(List_Org_ID))
                 {
                     strSql = Functions.StringAppend(strSql, " and emp.org_id in ", List_Org_ID);
@@ -183,7 +183,7 @@ namespace GARRERIA.HRMBusiness.Uniform
                                     try
                                     {
                                         DataRow row = AddNew();
-                                        row[Hr_Uniform_Info.Employee_id] = dr[Hr_Uniform.Employee_id];
+                                        row[Hr_Uniform_Info_view.Employee_id] = dr[Hr_Uniform.Employee_id];
                                         row[Hr_Uniform_Info.Uniform_Code] = dr[Hr_Uniform.Uniform_Code];
                                         row[Hr_Uniform_Info.Uniform_Name] = dr[Hr_Uniform.Uniform_Name];
                                         row[Hr_Uniform_Info.Unit_Count] = dr[Hr_Uniform.Unit_Count];
@@ -362,7 +362,7 @@ namespace GARRERIA.HRMBusiness.Uniform
         public override DataRow AddNew()
         {
             DataRow row = base.AddNew();
-            row[Hr_Uniform_Info.Employee_id] = mEmployee_id;
+            row[Hr_Uniform_Info_view.Employee_id] = mEmployee_id;
             row[Hr_Uniform_Info.Position_id] = GetPosition_Current(mEmployee_id);
             row.EndEdit();
             return row;
@@ -371,12 +371,12 @@ namespace GARRERIA.HRMBusiness.Uniform
         public override DataRow AddNew(DataRow row)
         {
             DataRow r = base.AddNew();
-            r[Hr_Uniform_Info.Employee_id] = row[Hr_Uniform_Info.Employee_id];
+            r[Hr_Uniform_Info_view.Employee_id] = row[Hr_Uniform_Info_view.Employee_id];
             r[Hr_Uniform_Info.Uniform_id] = row[Hr_Uniform_Info.Uniform_id];
             r[Hr_Uniform_Info.Position_id] = row[Hr_Uniform_Info.Position_id];
             r[Hr_Uniform_Info.Ngay_at] = row[Hr_Uniform_Info.Ngay_at];
             r[Hr_Uniform_Info.Ngay_at_dutoan] = row[Hr_Uniform_Info.Ngay_at_dutoan];
-            r[Hr_Uniform_Info.Quantity_rq] = row[Hr_Uniform_Info.Quantity_rq];
+            r[Hr_Uniform_Info_view.Quantity_rq] = row[Hr_Uniform_Info_view.Quantity_rq];
             r[Hr_Uniform_Info.Quantity_tt] = row[Hr_Uniform_Info.Quantity_tt];
             r[Hr_Uniform_Info.Quantity_sd] = row[Hr_Uniform_Info.Quantity_sd];
             r[Hr_Uniform_Info.Quantity_dk] = row[Hr_Uniform_Info.Quantity_dk];
@@ -395,16 +395,16 @@ namespace GARRERIA.HRMBusiness.Uniform
             foreach (DataRow dr in mUniformList.Rows)
             {
                 DataRow row = base.AddNew();
-                row[Hr_Uniform_Info.Employee_id] = dr[Hr_Uniform_Info.Employee_id];
+                row[Hr_Uniform_Info_view.Employee_id] = dr[Hr_Uniform_Info_view.Employee_id];
                 row[Hr_Uniform_Info.Employee_Code] = dr[Hr_Uniform_Info.Employee_Code];
                 row[Hr_Uniform_Info.Uniform_id] = dr[Hr_Uniform_Info.Uniform_id];
                 row[Hr_Uniform_Info.Uniform_Code] = dr[Hr_Uniform_Info.Uniform_Code];
                 row[Hr_Uniform_Info.Uniform_Name] = dr[Hr_Uniform_Info.Uniform_Name];
                 row[Hr_Uniform_Info.Unit_Count] = dr[Hr_Uniform_Info.Unit_Count];
                 row[Hr_Uniform_Info.Unit_Price] = dr[Hr_Uniform_Info.Unit_Price];
-                row[Hr_Uniform_Info.Quantity_rq] = GetQuantity_rq(dr[Hr_Uniform_Info.Employee_id].ToString().Trim(), dr[Hr_Uniform_Info.Uniform_id].ToString().Trim());
-                row[Hr_Uniform_Info.Position_id] = GetPosition_Current(dr[Hr_Uniform_Info.Employee_id].ToString().Trim());
-                row[Hr_Uniform_Info.Position_ID_hiendai] = GetPosition_Current_Name(dr[Hr_Uniform_Info.Employee_id].ToString().Trim());
+                row[Hr_Uniform_Info_view.Quantity_rq] = GetQuantity_rq(dr[Hr_Uniform_Info_view.Employee_id].ToString().Trim(), dr[Hr_Uniform_Info.Uniform_id].ToString().Trim());
+                row[Hr_Uniform_Info.Position_id] = GetPosition_Current(dr[Hr_Uniform_Info_view.Employee_id].ToString().Trim());
+                row[Hr_Uniform_Info.Position_ID_hiendai] = GetPosition_Current_Name(dr[Hr_Uniform_Info_view.Employee_id].ToString().Trim());
                 row.EndEdit();
             }
         }
@@ -510,12 +510,12 @@ namespace GARRERIA.HRMBusiness.Uniform
                                 if (Functions.ObjectEqual(mUniform_Info_Status, Hr_Uniform_Info_Status.Not_Allocated))
                                 {
                                     DataRow drsave = dm.AddNew();
-                                    drsave[Hr_Uniform_Info.Employee_id] = dr[Hr_Uniform_Info.Employee_id];
+                                    drsave[Hr_Uniform_Info_view.Employee_id] = dr[Hr_Uniform_Info_view.Employee_id];
                                     drsave[Hr_Uniform_Info.Uniform_id] = dr[Hr_Uniform_Info.Uniform_id];
                                     drsave[Hr_Uniform_Info.Position_id] = dr[Hr_Uniform_Info.Position_id];
                                     drsave[Hr_Uniform_Info.Ngay_at] = dr[Hr_Uniform_Info.Ngay_at];
                                     drsave[Hr_Uniform_Info.Ngay_at_dutoan] = dr[Hr_Uniform_Info.Ngay_at_dutoan];
-                                    drsave[Hr_Uniform_Info.Quantity_rq] = dr[Hr_Uniform_Info.Quantity_rq];
+                                    drsave[Hr_Uniform_Info_view.Quantity_rq] = dr[Hr_Uniform_Info_view.Quantity_rq];
                                     drsave[Hr_Uniform_Info.Quantity_tt] = dr[Hr_Uniform_Info.Quantity_tt];
                                     drsave[Hr_Uniform_Info.Quantity_sd] = dr[Hr_Uniform_Info.Quantity_sd];
                                     drsave[Hr_Uniform_Info.Quantity_dk] = dr[Hr_Uniform_Info.Quantity_dk];
@@ -530,12 +530,12 @@ namespace GARRERIA.HRMBusiness.Uniform
                                 else if (Functions.ObjectEqual(mUniform_Info_Status, Hr_Uniform_Info_Status.Expired))
                                 {
                                     DataRow drsave = dm.AddNew();
-                                    drsave[Hr_Uniform_Info.Employee_id] = dr[Hr_Uniform_Info.Employee_id];
+                                    drsave[Hr_Uniform_Info_view.Employee_id] = dr[Hr_Uniform_Info_view.Employee_id];
                                     drsave[Hr_Uniform_Info.Uniform_id] = dr[Hr_Uniform_Info.Uniform_id];
                                     drsave[Hr_Uniform_Info.Position_id] = dr[Hr_Uniform_Info.Position_id];
                                     drsave[Hr_Uniform_Info.Ngay_at] = dr[Hr_Uniform_Info.Ngay_at];
                                     drsave[Hr_Uniform_Info.Ngay_at_dutoan] = dr[Hr_Uniform_Info.Ngay_at_dutoan];
-                                    drsave[Hr_Uniform_Info.Quantity_rq] = dr[Hr_Uniform_Info.Quantity_rq];
+                                    drsave[Hr_Uniform_Info_view.Quantity_rq] = dr[Hr_Uniform_Info_view.Quantity_rq];
                                     drsave[Hr_Uniform_Info.Quantity_tt] = dr[Hr_Uniform_Info.Quantity_tt];
                                     drsave[Hr_Uniform_Info.Quantity_sd] = dr[Hr_Uniform_Info.Quantity_sd];
                                     drsave[Hr_Uniform_Info.Quantity_dk] = dr[Hr_Uniform_Info.Quantity_dk];
@@ -549,7 +549,7 @@ namespace GARRERIA.HRMBusiness.Uniform
                                 {
                                     object[] keyvalues = new object[3];
 
-                                    keyvalues[0] = dr[Hr_Uniform_Info.Employee_id];
+                                    keyvalues[0] = dr[Hr_Uniform_Info_view.Employee_id];
                                     keyvalues[1] = dr[Hr_Uniform_Info.Uniform_id];
                                     keyvalues[2] = dr[Hr_Uniform_Info.Ngay_at];
 
@@ -591,9 +591,9 @@ namespace GARRERIA.HRMBusiness.Uniform
                 if (dr.RowState != DataRowState.Deleted)
                 {
                     // Kiểm tra trường bắt buộc nhập
-                    if (Functions.ObjectEqual(dr[Hr_Uniform_Info.Employee_id].ToString().Trim(), string.Empty))
+                    if (Functions.ObjectEqual(dr[Hr_Uniform_Info_view.Employee_id].ToString().Trim(), string.Empty))
                     {
-                        throw new GARRERIAException(null, Dictionary.Employee_Code, TableName, Hr_Uniform_Info.Employee_id, iRow);
+                        throw new GARRERIAException(null, Dictionary.Employee_Code, TableName, Hr_Uniform_Info_view.Employee_id, iRow);
                     }
                     else if (Functions.ObjectEqual(dr[Hr_Uniform_Info.Uniform_id].ToString().Trim(), string.Empty))
                     {

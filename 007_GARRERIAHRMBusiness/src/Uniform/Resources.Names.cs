@@ -32,10 +32,10 @@ namespace GARRERIA.HRMBusiness.Uniform
 		public const string Hr_Uniform_Info_Date_Companyy = "Hr_Uniform_Info_Date_Companyy";
 		public const string Hr_Uniform_Info_Date_End = "Hr_Uniform_Info_Date_End";
 		public const string Hr_Uniform_Info_Date_Start = "Hr_Uniform_Info_Date_Start";
-		public const int Hr_Uniform_Info_Date_Supply = 0;
+		public const string Hr_Uniform_Info_Date_Supply = "Hr_Uniform_Info_Date_Supply";
 		public const string Hr_Uniform_Info_Date_Supply1 = "Hr_Uniform_Info_Date_Supply1";
 		public const string Hr_Uniform_Info_Date_Supply_Pamram = "Hr_Uniform_Info_Date_Supply_Pamram";
-		public const string Hr_Uniform_Info_Deposit_Divisor = "Hr_Uniform_Info_Deposit_Divisor";
+		public const int Hr_Uniform_Info_Deposit_Divisor = 0;
 		public const string Hr_Uniform_Info_EMPTY_ROW = "Hr_Uniform_Info_EMPTY_ROW";
 		public const string Hr_Uniform_Info_EMPTY_UNIFORM = "Hr_Uniform_Info_EMPTY_UNIFORM";
 		public const string Hr_Uniform_Info_Effective_Date = "Hr_Uniform_Info_Effective_Date";
@@ -56,7 +56,7 @@ namespace GARRERIA.HRMBusiness.Uniform
 		public const string Hr_Uniform_Info_QTY = "Hr_Uniform_Info_QTY";
 		public const string Hr_Uniform_Info_Qtty_Real = "Hr_Uniform_Info_Qtty_Real";
 		public const string Hr_Uniform_Info_Quantity_Init = "Hr_Uniform_Info_Quantity_Init";
-		public const int Hr_Uniform_Info_Quantity_Real = 0;
+		public const string Hr_Uniform_Info_Quantity_Real = "Hr_Uniform_Info_Quantity_Real";
 		public const string Hr_Uniform_Info_SQL_COMID = "";
 		public const string Hr_Uniform_Info_SQL_Date_Supply1 = "";
 		public const string Hr_Uniform_Info_SQL_PR_Key1 = "";
@@ -87,6 +87,6 @@ namespace GARRERIA.HRMBusiness.Uniform
 		public const int Integer_ZEZO = 0;
 		public const int Integer_default = 0;
 		public const int Integer_one = 0;
-		public const string MONTH = "MONTH";
+		public const int MONTH = 12;
 	}
 }

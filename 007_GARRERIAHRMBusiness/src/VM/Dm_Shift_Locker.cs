@@ -431,7 +431,7 @@ namespace GARRERIA.HRMBusiness.VM
 
             if (this.DataSet.Tables.IndexOf("Dm_NGHIBUSSINESS") < 0)
             {
-                this.LoadOtherDM("Dm_NGHIBUSSINESS");
+                this.LoadOtherDm("Dm_NGHIBUSSINESS");
             }
         }
 

@@ -40,7 +40,7 @@ namespace GARRERIA.HRMBusiness.VM
             LoadFields();
         }
 
-        public Vehicle_Route(GARRERIAMain ftsmain, DataSet ds, string tablename) : base(ftsmain, ds, tablename, 723824.S())
+        public Vehicle_Route(GARRERIAMain ftsmain, DataSet ds, string tablename) : base(ftsmain, ds, tablename, (string)723824.S())
         {
             LoadFields();
         }

@@ -186,40 +186,40 @@ namespace GARRERIA.HRMUI.ASSET_V2
 
                 FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, @"Hr_Inv_Asset", DbType.String, false));
 
-                FieldCollection.Add(GARRERIAMain.FieldManager.CreateBasicTextField(TableName, @"Hr_Inv_Asset_Code", DbType.String, false,25, false));
-                FieldCollection.Add(GARRERIAMain.FieldManager.CreateBasicTextField(TableName, @"Hr_Inv_Asset_Name", DbType.String, false, 50, false));
-                FieldCollection.Add(GARRERIAMain.FieldManager.CreateBasicTextField(TableName, @"Hr_Inv_Asset_Serial", DbType.String, false, 50, false));
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, @"Hr_Inv_Asset_Code", DbType.String, false));
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, @"Hr_Inv_Asset_Name", DbType.String, false));
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, @"Hr_Inv_Asset_Serial", DbType.String, false));
                 FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, @"Hr_Inv_Asset_Date", DbType.DateTime, false));
                 FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, @"Hr_Inv_Asset_Original_Price", DbType.Double, false));
                 FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, @"Hr_Inv_Asset_Exchange", DbType.Double, false));
 
-                FieldCollection.Add(GARRERIAMain.FieldManager.CreateBasicTextField(TableName, @"Hr_Inv_Asset_Description", DbType.String, false, 500, false));
-                FieldCollection.Add(GARRERIAMain.FieldManager.CreateBasicTextField(TableName, @"Hr_Inv_Asset_Information", DbType.String, false, 200, false));
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, @"Hr_Inv_Asset_Description", DbType.String, false));
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, @"Hr_Inv_Asset_Information", DbType.String, false));
 
-                FieldCollection.Add(GARRERIAMain.FieldManager.CreateBasicTextField(TableName, @"Hr_Inv_Asset_Unit_Id", DbType.String, false, 20, false));
-                FieldCollection.Add(GARRERIAMain.FieldManager.CreateBasicTextField(TableName, @"Hr_Inv_Asset_Brand_Id", DbType.String, false, 20, false));
-                FieldCollection.Add(GARRERIAMain.FieldManager.CreateBasicTextField(TableName, @"Hr_Inv_Asset_Model", DbType.String, false, 20, false));
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, @"Hr_Inv_Asset_Unit_Id", DbType.String, false));
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, @"Hr_Inv_Asset_Brand_Id", DbType.String, false));
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, @"Hr_Inv_Asset_Model", DbType.String, false));
 
-                FieldCollection.Add(GARRERIAMain.FieldManager.CreateBasicTextField(TableName, @"Hr_Inv_Asset_Group_Id", DbType.String, false, 20, false));
-                FieldCollection.Add(GARRERIAMain.FieldManager.CreateBasicTextField(TableName, @"Hr_Inv_Asset_System_Group_Id", DbType.String, false, 20, false));
-                FieldCollection.Add(GARRERIAMain.FieldManager.CreateBasicTextField(TableName, @"Hr_Inv_Asset_Supplier_Id", DbType.String, false, 12, false));
-                FieldCollection.Add(GARRERIAMain.FieldManager.CreateBasicTextField(TableName, @"Hr_Inv_Asset_Currency_Id", DbType.String, false, 3, false));
-                FieldCollection.Add(GARRERIAMain.FieldManager.CreateBasicTextField(TableName, @"Hr_Visa_Status_Id", DbType.String, false, 20, false));
-                FieldCollection.Add(GARRERIAMain.FieldManager.CreateBasicTextField(TableName, @"Hr_Inv_Asset_Invoice", DbType.String, false, 30, false));
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, @"Hr_Inv_Asset_Group_Id", DbType.String, false));
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, @"Hr_Inv_Asset_System_Group_Id", DbType.String, false));
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, @"Hr_Inv_Asset_Supplier_Id", DbType.String, false));
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, @"Hr_Inv_Asset_Currency_Id", DbType.String, false));
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, @"Hr_Visa_Status_Id", DbType.String, false));
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, @"Hr_Inv_Asset_Invoice", DbType.String, false));
 
-                FieldCollection.Add(GARRERIAMain.FieldManager.CreateBasicTextField(TableName, @"Hr_Inv_Asset_Order", DbType.String, false, 30, false));
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, @"Hr_Inv_Asset_Order", DbType.String, false));
                 FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, @"Hr_Inv_Asset_Regist_Date", DbType.DateTime, false));
-                FieldCollection.Add(GARRERIAMain.FieldManager.CreateBasicTextField(TableName, @"Hr_Inv_Asset_Regist_Code", DbType.String, false, 30, false));
-                FieldCollection.Add(GARRERIAMain.FieldManager.CreateBasicTextField(TableName, @"Hr_Inv_Asset_Certificate_No", DbType.String, false, 30, false));
-                FieldCollection.Add(GARRERIAMain.FieldManager.CreateBasicTextField(TableName, @"Hr_Inv_Asset_Certificate_Area", DbType.String, false, 30, false));
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, @"Hr_Inv_Asset_Regist_Code", DbType.String, false));
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, @"Hr_Inv_Asset_Certificate_No", DbType.String, false));
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, @"Hr_Inv_Asset_Certificate_Area", DbType.String, false));
                 FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, @"Hr_Inv_Asset_Certificate_FromDate", DbType.DateTime, false));
                 FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, @"Hr_Inv_Asset_Certificate_ToDate", DbType.DateTime, false));
 
-                FieldCollection.Add(GARRERIAMain.FieldManager.CreateBasicTextField(TableName, @"Hr_Inv_Asset_Param1", DbType.String, false, 30, false));
-                FieldCollection.Add(GARRERIAMain.FieldManager.CreateBasicTextField(TableName, @"Hr_Inv_Asset_Param2", DbType.String, false, 30, false));
-                FieldCollection.Add(GARRERIAMain.FieldManager.CreateBasicTextField(TableName, @"Hr_Inv_Asset_Param3", DbType.String, false, 30, false));
-                FieldCollection.Add(GARRERIAMain.FieldManager.CreateBasicTextField(TableName, @"Hr_Inv_Asset_Param4", DbType.String, false, 30, false));
-                FieldCollection.Add(GARRERIAMain.FieldManager.CreateBasicTextField(TableName, @"Hr_Inv_Asset_Param5", DbType.String, false, 30, false));
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, @"Hr_Inv_Asset_Param1", DbType.String, false));
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, @"Hr_Inv_Asset_Param2", DbType.String, false));
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, @"Hr_Inv_Asset_Param3", DbType.String, false));
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, @"Hr_Inv_Asset_Param4", DbType.String, false));
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, @"Hr_Inv_Asset_Param5", DbType.String, false));
 
 
 

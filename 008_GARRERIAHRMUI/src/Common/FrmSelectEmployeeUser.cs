@@ -116,8 +116,7 @@ namespace GARRERIA.HRMUI.Common
         {
             
             grid.CreateGrid(DataObject.DataSet, DataObject.DataTable, DataObject.TableName);
-            grid.SetCheckHeaderColumn(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(DataObject.DataTable.TableName,
-                DataSum_HR_EMP_USER_PayEntry.sSelected, DbType.Int32, false));
+            grid.SetCheckHeaderColumn(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(DataObject.DataTable.TableName, DataSum_HR_EMP_USER_PayEntry.sSelected, DbType.Int32, false));
             grid.SetTextColumn(DataObject.GetFieldInfo(DataSum_HR_EMP_USER_PayEntry.sEmployeeCode), false, false);
             grid.SetTextColumn(DataObject.GetFieldInfo(DataSum_HR_EMP_USER_PayEntry.sFullName), false, false);
             grid.SetTextColumn(DataObject.GetFieldInfo(DataSum_HR_EMP_USER_PayEntry.sUserCode), false, false);

@@ -212,121 +212,45 @@ namespace GARRERIA.HRMUI.Recruitment
 		public override void LoadFields()
 		{
 			FieldCollection = new List<FieldInfo>();
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
-				Hr_Recruitment_New_Fld.HR_RECRUITMENT_NEW_ID,
-				DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
-				Hr_Recruitment_New_Fld.ORGANIZATIONID, DbType.String,
-				false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
-				Hr_Recruitment_New_Fld.CODE, DbType.String,
-				false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
-				Hr_Recruitment_New_Fld.DATECREATE, DbType.String,
-				false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
-				Hr_Recruitment_New_Fld.DATEAPPLY, DbType.String,
-				false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
-				Hr_Recruitment_New_Fld.QUANTITY, DbType.String,
-				false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
-				Hr_Recruitment_New_Fld.LOCATIONS, DbType.String,
-				false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
-				Hr_Recruitment_New_Fld.CATEGORIES, DbType.String,
-				false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
-				Hr_Recruitment_New_Fld.STATUSID, DbType.Decimal,
-				false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
-				Hr_Recruitment_New_Fld.DATEEND, DbType.Date,
-				false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
-				Hr_Recruitment_New_Fld.RECRUITMENTTYPEID, DbType.Decimal,
-				false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
-				Hr_Recruitment_New_Fld.NOTE, DbType.String,
-				false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
-				Hr_Recruitment_New_Fld.COSTTOTAL, DbType.Decimal,
-				false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
-				Hr_Recruitment_New_Fld.BUDGETTOTAL, DbType.Decimal,
-				false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
-				Hr_Recruitment_New_Fld.WILLING, DbType.Decimal,
-				false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
-				Hr_Recruitment_New_Fld.GENDER, DbType.String,
-				false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
-				Hr_Recruitment_New_Fld.EXPERIENCE, DbType.String,
-				false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
-				Hr_Recruitment_New_Fld.AGE, DbType.String,
-				false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
-				Hr_Recruitment_New_Fld.EDUCATION, DbType.String,
-				false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
-				Hr_Recruitment_New_Fld.RANKS, DbType.String,
-				false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
-				Hr_Recruitment_New_Fld.DATEDUTY, DbType.Date,
-				false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
-				Hr_Recruitment_New_Fld.EXPECTSALARY, DbType.Decimal,
-				false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
-				Hr_Recruitment_New_Fld.MINSALARY, DbType.Decimal,
-				false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
-				Hr_Recruitment_New_Fld.MAXSALARY, DbType.Decimal,
-				false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
-				Hr_Recruitment_New_Fld.APPROVED3, DbType.Decimal,
-				false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
-				Hr_Recruitment_New_Fld.APPROVEDBY3, DbType.Decimal,
-				false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
-				Hr_Recruitment_New_Fld.APPROVED, DbType.Decimal,
-				false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
-				Hr_Recruitment_New_Fld.APPROVEDBY, DbType.Decimal,
-				false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
-				Hr_Recruitment_New_Fld.APPROVED1, DbType.Decimal,
-				false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
-				Hr_Recruitment_New_Fld.APPROVEDBY1, DbType.Decimal,
-				false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
-				Hr_Recruitment_New_Fld.APPROVED2, DbType.Decimal,
-				false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
-				Hr_Recruitment_New_Fld.APPROVEDBY2, DbType.Decimal,
-				false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
-				Hr_Recruitment_New_Fld.CREATEDBY, DbType.Decimal,
-				false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
-				Hr_Recruitment_New_Fld.CREATEDDATE, DbType.Date,
-				false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
-				Hr_Recruitment_New_Fld.MODIFIEDBY, DbType.Decimal,
-				false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
-				Hr_Recruitment_New_Fld.MODIFIEDDATE, DbType.Date,
-				false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Recruitment_New_Fld.HR_RECRUITMENT_NEW_ID, DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Recruitment_New_Fld.ORGANIZATIONID, DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Recruitment_New_Fld.CODE, DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Recruitment_New_Fld.DATECREATE, DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Recruitment_New_Fld.DATEAPPLY, DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Recruitment_New_Fld.QUANTITY, DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Recruitment_New_Fld.LOCATIONS, DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Recruitment_New_Fld.CATEGORIES, DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Recruitment_New_Fld.STATUSID, DbType.Decimal, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Recruitment_New_Fld.DATEEND, DbType.Date, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Recruitment_New_Fld.RECRUITMENTTYPEID, DbType.Decimal, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Recruitment_New_Fld.NOTE, DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Recruitment_New_Fld.COSTTOTAL, DbType.Decimal, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Recruitment_New_Fld.BUDGETTOTAL, DbType.Decimal, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Recruitment_New_Fld.WILLING, DbType.Decimal, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Recruitment_New_Fld.GENDER, DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Recruitment_New_Fld.EXPERIENCE, DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Recruitment_New_Fld.AGE, DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Recruitment_New_Fld.EDUCATION, DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Recruitment_New_Fld.RANKS, DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Recruitment_New_Fld.DATEDUTY, DbType.Date, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Recruitment_New_Fld.EXPECTSALARY, DbType.Decimal, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Recruitment_New_Fld.MINSALARY, DbType.Decimal, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Recruitment_New_Fld.MAXSALARY, DbType.Decimal, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Recruitment_New_Fld.APPROVED3, DbType.Decimal, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Recruitment_New_Fld.APPROVEDBY3, DbType.Decimal, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Recruitment_New_Fld.APPROVED, DbType.Decimal, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Recruitment_New_Fld.APPROVEDBY, DbType.Decimal, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Recruitment_New_Fld.APPROVED1, DbType.Decimal, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Recruitment_New_Fld.APPROVEDBY1, DbType.Decimal, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Recruitment_New_Fld.APPROVED2, DbType.Decimal, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Recruitment_New_Fld.APPROVEDBY2, DbType.Decimal, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Recruitment_New_Fld.CREATEDBY, DbType.Decimal, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Recruitment_New_Fld.CREATEDDATE, DbType.Date, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Recruitment_New_Fld.MODIFIEDBY, DbType.Decimal, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Recruitment_New_Fld.MODIFIEDDATE, DbType.Date, false));
 
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
-				Hr_Recruitment_New_Fld.DEPARTMENTID, DbType.String,
-				false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
-				Hr_Recruitment_New_Fld.HR_RECRUITMENT_NEW_JOBOFFER_ID, DbType.String,
-				false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Recruitment_New_Fld.DEPARTMENTID, DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Recruitment_New_Fld.HR_RECRUITMENT_NEW_JOBOFFER_ID, DbType.String, false));
 		}
 
 		public override void BindGrid()

@@ -84,14 +84,16 @@ namespace GARRERIA.ShareBusiness.POS
 		}
 
 		/// <summary>
-		/// Members take the default values 0, 1 and 2, so they are not flags and must not be
-		/// combined like PosSoStatus.
+		/// The transaction a payment belongs to (Pos_Payment, Pos_SoManager). Members take the
+		/// default values 0 to 4, so they are not flags and must not be combined like PosSoStatus.
 		/// </summary>
 		public enum PosPaymentType
 		{
-			SALE,
-			SO,
-			DEBIT
+			Sale,
+			So,
+			DEBIT,
+			Refund,
+			RECEIVE
 		}
 	}
 }

@@ -69,6 +69,13 @@ namespace GARRERIA.Base.Classes
 			mCondittion = condition ?? string.Empty;
 		}
 
+		/// <summary>The table of a CRUD function (CRUD_ + table name), with that function's rights.</summary>
+		public ObjectBase(GARRERIAMain ftsmain, MIRORIAFunction function)
+			: this(ftsmain, function.Name.Substring("CRUD_".Length))
+		{
+			mMIRORIAFunction = function;
+		}
+
 		public ObjectBase(GARRERIAMain ftsmain, DataSet ds, string tablename)
 			: this(ftsmain, ds, tablename, tablename)
 		{

@@ -37,7 +37,22 @@ namespace GARRERIA.Base.Forms
 			mGARRERIAMain = ftsmain;
 			mStartProcedures.Add(startProcedures);
 			ApplicationMainWindow = this;
+			foreach (Classes.ItemCombobox project in Security.ProjectList.GetProjectList(ftsmain))
+				foreach (string[] module in ModuleStartProcedures)
+					if (module[0] == project.Id && GetType().Assembly.GetType(module[1]) != null)
+						mStartProcedures.Add((StartProcedures)Activator.CreateInstance(GetType().Assembly.GetType(module[1]), ftsmain));
 		}
+
+		/// <summary>
+		/// The start procedure of each module that ProjectList offers (POS goes with Finance, whose
+		/// own procedures the program's start hands in); a module whose part is not in the program
+		/// is skipped.
+		/// </summary>
+		private static readonly string[][] ModuleStartProcedures = {
+			new[] { Security.ProjectList.Finance, "GARRERIA.POSUI.Systems.PosStartProcedure" },
+			new[] { Security.ProjectList.Hotel, "GARRERIA.HotelUI.Systems.HotelStartProcedure" },
+			new[] { Security.ProjectList.HRM, "GARRERIA.HRMUI.Systems.HRMStartProcedure" },
+			new[] { Security.ProjectList.Transport, "GARRERIA.TransportUI.Systems.TranStartProcedure" } };
 
 		public virtual void LoadLayout(GARRERIAMain ftsmain)
 		{

@@ -207,6 +207,12 @@ namespace GARRERIA.Base.Systems
 			get { return mProjectID; }
 		}
 
+		/// <summary>Whether the program holds its database connection (a template form then starts empty).</summary>
+		internal bool ValidConn
+		{
+			get { return DbMain != null; }
+		}
+
 		internal bool IsCheckSecurityNew
 		{
 			get { return mIsCheckSecurityNew; }

@@ -15,6 +15,30 @@ namespace GARRERIA.Base.Utilities
     public static partial class Functions
     {
         /// <summary>The database server's date and time.</summary>
+        /// <summary>
+        /// The name under which a salary or timekeeping form of one period keeps its settings and
+        /// its lock: the form, its key (timekeeping type, department ...) and the period's days.
+        /// </summary>
+        public static string GetNameFormSalary(string formName, string key, DateTime dayStart, DateTime dayEnd)
+        {
+            return formName + "_" + key + "_" + dayStart.ToString("yyyyMMdd") + "_" + dayEnd.ToString("yyyyMMdd");
+        }
+
+        /// <summary>
+        /// The nearest earlier period's name of the same form that has settings (Pr_Data_Config),
+        /// to copy them from; empty when there is none.
+        /// </summary>
+        public static string GetNameFormSalaryNear(GARRERIAMainBase ftsmain, string formName, DateTime dayStart, DateTime dayEnd)
+        {
+            string period = "_" + dayStart.ToString("yyyyMMdd") + "_" + dayEnd.ToString("yyyyMMdd");
+            string form = formName.EndsWith(period) ? formName.Substring(0, formName.Length - period.Length) : formName;
+            DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand("SELECT MAX(FormName) FROM Pr_Data_Config WHERE FormName LIKE " + ftsmain.BuildParameterName("Form") + " AND FormName < " + ftsmain.BuildParameterName("FormName"));
+            ftsmain.DbMain.AddInParameter(cmd, "Form", DbType.String, form + "_%");
+            ftsmain.DbMain.AddInParameter(cmd, "FormName", DbType.String, form + period);
+            object near = ftsmain.DbMain.ExecuteScalar(cmd);
+            return near == null || near == DBNull.Value ? string.Empty : near.ToString();
+        }
+
         public static DateTime GetDateTimeServer(GARRERIAMainBase ftsmain)
         {
             Database db = ftsmain.DbMain;

@@ -58,17 +58,17 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_TICKET
             this.FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>()
 
 			{
-				GARRERIAMain.FieldManager.createFieldInfo(TableName, "Asm_MT_Ticket_Keyid","Asm_MT_Ticket_Keyid", DbType.Guid, 1,1,0),
-				GARRERIAMain.FieldManager.createFieldInfo(TableName, "Sec_Mt_Material_Keyid","Sec_Mt_Material_Keyid", DbType.Guid,1,1,0),
-				GARRERIAMain.FieldManager.createFieldInfo(TableName, "Material_Keyid","Material_Keyid", DbType.Guid,1,1,0),
-				GARRERIAMain.FieldManager.createFieldInfo(TableName, "Qty","Qty", DbType.Double,1,1,1),
-				GARRERIAMain.FieldManager.createFieldInfo(TableName, "Qty_Actual","Qty_Actual", DbType.Double,1,1,1),
-				GARRERIAMain.FieldManager.createFieldInfo(TableName, "Packages","Packages", DbType.Int32,1,1,1),
-				GARRERIAMain.FieldManager.createFieldInfo(TableName, "Quantities","Quantities", DbType.Int32,1,1,0),
-				GARRERIAMain.FieldManager.createFieldInfo(TableName, "Sort_No","Sort_No", DbType.Int32,1,1,0),
-				GARRERIAMain.FieldManager.createFieldInfo(TableName, "Refkeyid","Refkeyid", DbType.Guid,1,1,0),
-				GARRERIAMain.FieldManager.createFieldInfo(TableName, "InV_Inv_Detailkeyid","InV_Inv_Detailkeyid", DbType.Guid,1,1,0),
-				GARRERIAMain.FieldManager.createFieldInfo(TableName, "Asm_MT_Ticket_Materialkeyid","Asm_MT_Ticket_Materialkeyid", DbType.Guid,0,1,0)
+				GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Asm_MT_Ticket_Keyid", DbType.Guid),
+				GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Sec_Mt_Material_Keyid", DbType.Guid),
+				GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Material_Keyid", DbType.Guid),
+				GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Qty", DbType.Double),
+				GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Qty_Actual", DbType.Double),
+				GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Packages", DbType.Int32),
+				GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Quantities", DbType.Int32),
+				GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Sort_No", DbType.Int32),
+				GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Refkeyid", DbType.Guid),
+				GARRERIAMain.FieldManager.GetFieldInfo(TableName, "InV_Inv_Detailkeyid", DbType.Guid),
+				GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Asm_MT_Ticket_Materialkeyid", DbType.Guid)
 			};
 
             // The line's own key is excluded from the listed fields.

@@ -167,7 +167,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_TICKET
                 " Where A.",
                 base.IdField,
                 " = ",
-                base.GARRERIAMain.GetIdSqlValue(base.IdField),
+                base.GARRERIAMain.BuildParameterName(base.IdField),
                 " "
             };
 
@@ -188,7 +188,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_TICKET
                 " ",
                 this.GetSQLFilter(),
                 " Where A." + GARRERIAMain.CONSTANST.FIELD_FRKEY + " = ",
-                base.GARRERIAMain.GetIdSqlValue(GARRERIAMain.CONSTANST.FIELD_FRKEY),
+                base.GARRERIAMain.BuildParameterName(GARRERIAMain.CONSTANST.FIELD_FRKEY),
                 " "
             };
             string sqlCommand = String.Concat(sqlParas);
@@ -287,9 +287,9 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_TICKET
                 string[] sqlParasNew = new String[]{
                     sql,
                     " AND (A.Start_Date BETWEEN ",
-                    base.GARRERIAMain.GetIdSqlValue("Time_Start"),
+                    base.GARRERIAMain.BuildParameterName("Time_Start"),
                     " AND ",
-                    base.GARRERIAMain.GetIdSqlValue("Time_End"),
+                    base.GARRERIAMain.BuildParameterName("Time_End"),
                     ") "
                 };
                 sql = String.Concat(sqlParasNew);

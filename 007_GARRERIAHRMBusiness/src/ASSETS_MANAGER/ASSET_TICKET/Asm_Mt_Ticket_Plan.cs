@@ -28,7 +28,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_TICKET
         public Asm_Mt_Ticket_Plan(GARRERIAMain ftsmain) : base(ftsmain, DataTableName)
         {
             IsCheckId = Constant_IsCheckId != 0 ? true : false;
-            if (!base.HasUserInfo)
+            if (GARRERIAMain.UserInfo == null)
                 return;
             this.LoadFields();
             this.LoadData();
@@ -481,9 +481,9 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_TICKET
             if (isGetManager == true)
             {
                 DataSet ds = Job_Tran_Config_Employee_Step.GetManager(this.GARRERIAMain, this.Job_Tran_Id, this.GARRERIAMain.UserInfo.EmployeeId, "");
-                if (ds.Tables[Job_Tran_Config_Employee_Step.TableName].Rows.Count > 0)
+                if (ds.Tables["Job_Tran_Config_Employee_Step"].Rows.Count > 0)
                 {
-                    System.Data.DataRow val = ds.Tables[Job_Tran_Config_Employee_Step.TableName].Rows[0];
+                    System.Data.DataRow val = ds.Tables["Job_Tran_Config_Employee_Step"].Rows[0];
                     r["employee_id"] = val["employee_id"];
                     r["em_create_name"] = val["em_create_name"];
                     r["pr_org_contly"] = val["pr_org_contly"];
@@ -761,9 +761,9 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_TICKET
             // The lookup uses the row's job_tran_oid and employee_id after the overrides above
             // have been applied.
             DataSet r = Job_Tran_Config_Employee_Step.GetManager(this.GARRERIAMain, row["job_tran_oid"].ToString(), row["employee_id"].ToString(), Pr_Org_Contly, listemailto);
-            if (r.Tables[Job_Tran_Config_Employee_Step.TableName].Rows.Count > 0)
+            if (r.Tables["Job_Tran_Config_Employee_Step"].Rows.Count > 0)
             {
-                System.Data.DataRow val = r.Tables[Job_Tran_Config_Employee_Step.TableName].Rows[Constant_Int.Zero];
+                System.Data.DataRow val = r.Tables["Job_Tran_Config_Employee_Step"].Rows[Constant_Int.Zero];
                 row["employee_id"] = val["employee_id"];
                 row["em_create_name"] = val["em_create_name"];
                 row["pr_org_contly"] = val["pr_org_contly"];

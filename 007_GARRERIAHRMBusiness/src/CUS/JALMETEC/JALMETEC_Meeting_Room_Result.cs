@@ -27,22 +27,22 @@ namespace GARRERIA.HRMBusiness.CUS.JALMETEC
             // rather than appending duplicates.
             FieldCollection = new List<FieldInfo>();
             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ColumnName.JALMETEC.MEETING_ROOM_RESULT.pr_key, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, ColumnName.JALMETEC.MEETING_ROOM_RESULT.title, DbType.String, 200, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, ColumnName.JALMETEC.MEETING_ROOM_RESULT.author, DbType.String, 100, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, ColumnName.JALMETEC.MEETING_ROOM_RESULT.department_id, DbType.String, 20, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ColumnName.JALMETEC.MEETING_ROOM_RESULT.title, DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ColumnName.JALMETEC.MEETING_ROOM_RESULT.author, DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ColumnName.JALMETEC.MEETING_ROOM_RESULT.department_id, DbType.String));
             // Width 1 holds a single character, while the GetTypeManager codes in JALMETEC_Static are
             // two characters ("01" to "03").
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, ColumnName.JALMETEC.MEETING_ROOM_RESULT.type_manager, DbType.String, 1, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ColumnName.JALMETEC.MEETING_ROOM_RESULT.type_manager, DbType.String));
             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ColumnName.JALMETEC.MEETING_ROOM_RESULT.file, DbType.String, true));
             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ColumnName.JALMETEC.MEETING_ROOM_RESULT.html_value, DbType.String, true));
             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ColumnName.JALMETEC.MEETING_ROOM_RESULT.status, DbType.String, true));
             // Width 1 here too, while the urgency codes from GetStatusEmergency are two
             // characters.
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, ColumnName.JALMETEC.MEETING_ROOM_RESULT.time_emergency, DbType.String, 1, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ColumnName.JALMETEC.MEETING_ROOM_RESULT.time_emergency, DbType.String));
             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ColumnName.JALMETEC.MEETING_ROOM_RESULT.start_process, DbType.DateTime, true));
             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ColumnName.JALMETEC.MEETING_ROOM_RESULT.uodated_process, DbType.DateTime, true));
             // Same width 1 while the rating codes NOT_GOOD, RATHER and GOOD are "01" to "03".
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, ColumnName.JALMETEC.MEETING_ROOM_RESULT.result, DbType.String, 1, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ColumnName.JALMETEC.MEETING_ROOM_RESULT.result, DbType.String));
         }
         public override void LoadOtherDm()
         {

@@ -5,6 +5,7 @@ namespace GARRERIA.HRMBusiness.CUS.MELTETIX
 	{
 		public const string CHUC_VU = "CHUC_VU";
 		public const string CH_ID = "CH_ID";
+		public const string EMPLOYEE_ID = "EMPLOYEE_ID";
 		public const string HEN_LAN_SAU = "HEN_LAN_SAU";
 		public const string LVL_1 = "LVL_1";
 		public const string MAINID = "MAINID";
@@ -15,6 +16,7 @@ namespace GARRERIA.HRMBusiness.CUS.MELTETIX
 		public const string NGAY = "NGAY";
 		public const string ORG_LV = "ORG_LV";
 		public const string PROMPT = "PROMPT";
+		public const string RESULT = "RESULT";
 		public const string P_MELTETIX_Customer_Card = "P_MELTETIX_Customer_Card";
 		public const string SDT_LIEN_HE = "SDT_LIEN_HE";
 		public const string SDT_PHU = "SDT_PHU";

@@ -28,11 +28,11 @@ namespace GARRERIA.HRMBusiness.CUS.MELTETIX
             // The list is rebuilt on every call, so calling LoadFields twice replaces the fields
             // rather than adding duplicates.
             this.FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Product_Type_No", DbType.Int32, (int)Enum_Data.DATA_PK));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Product_Name", DbType.String, (int)Enum_Data.DATA_NOT_NULL));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Note", DbType.String, (int)Enum_Data.DATA_NONE));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "User_Name", DbType.String, (int)Enum_Data.DATA_NONE));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Update_Date", DbType.DateTime, (int)Enum_Data.DATA_NONE));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Product_Type_No", DbType.Int32));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Product_Name", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Note", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "User_Name", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Update_Date", DbType.DateTime));
         }
     }
 }

@@ -24,13 +24,13 @@ namespace GARRERIA.HRMBusiness.CUS.MELTETIX
         public override void LoadFields()
         {
             this.FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Services_No", DbType.Int32, (int)Enum_Data.DATA_PK));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Services_Name", DbType.String, (int)Enum_Data.DATA_NOT_NULL));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Services_No", DbType.Int32));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Services_Name", DbType.String));
             // Marked not-null, unlike room types, where Supplier_Id is optional.
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Supplier_Id", DbType.String, (int)Enum_Data.DATA_NOT_NULL));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Note", DbType.String, (int)Enum_Data.DATA_NONE));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "User_Name", DbType.String, (int)Enum_Data.DATA_NONE));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Update_Date", DbType.DateTime, (int)Enum_Data.DATA_NONE));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Supplier_Id", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Note", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "User_Name", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Update_Date", DbType.DateTime));
         }
         public override void LoadOtherDm()
         {

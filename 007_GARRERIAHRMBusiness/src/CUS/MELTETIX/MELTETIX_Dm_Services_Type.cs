@@ -25,11 +25,11 @@ namespace GARRERIA.HRMBusiness.CUS.MELTETIX
             this.FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
             // Supplier_Name is marked DATA_REAL_KEY and no column is marked DATA_PK, so rows are
             // identified by name.
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Supplier_Name", DbType.String, (int)Enum_Data.DATA_REAL_KEY));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Supplier_Address", DbType.String, (int)Enum_Data.DATA_NOT_NULL));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Note", DbType.String, (int)Enum_Data.DATA_NONE));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "User_Name", DbType.String, (int)Enum_Data.DATA_NONE));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Update_Date", DbType.DateTime, (int)Enum_Data.DATA_NONE));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Supplier_Name", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Supplier_Address", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Note", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "User_Name", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Update_Date", DbType.DateTime));
         }
     }
 }

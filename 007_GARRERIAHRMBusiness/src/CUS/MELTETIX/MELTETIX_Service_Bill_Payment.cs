@@ -46,7 +46,7 @@ namespace GARRERIA.HRMBusiness.CUS.MELTETIX
         {
             FieldCollection = new List<FieldInfo>();
             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, MELTETIXFields.ID, DbType.Int64, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, MELTETIXFields.REG_NO, DbType.String, 50, true, false, false, false, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, MELTETIXFields.REG_NO, DbType.String));
             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, MELTETIXFields.ID_CUSTOMER, DbType.Int64, true));
             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, MELTETIXFields.NOTES, DbType.String, true));
             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, MELTETIXFields.NUMBER, DbType.Int64, true));
@@ -61,11 +61,11 @@ namespace GARRERIA.HRMBusiness.CUS.MELTETIX
             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, MELTETIXFields.ID_CREATOR, DbType.Int64, true));
             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, MELTETIXFields.CREATOR, DbType.String, true));
             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, MELTETIXFields.DATE_CREATE, DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, MELTETIXFields.PAYMENT, DbType.String, 3000, true, false, false, false, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, MELTETIXFields.PAYMENT, DbType.String));
             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, MELTETIXFields.APPROVER, DbType.String, true));
             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, MELTETIXFields.ID_APPROVER, DbType.String, true));
             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, MELTETIXFields.DATE_APPROVE, DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, MELTETIXFields.E_FILE, DbType.String, 3000, true, false, false, false, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, MELTETIXFields.E_FILE, DbType.String));
             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, MELTETIXFields.SOURCE, DbType.String, true));
             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, MELTETIXFields.CANCELER, DbType.String, true));
             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, MELTETIXFields.ID_CANCELER, DbType.Int64, true));
@@ -73,8 +73,8 @@ namespace GARRERIA.HRMBusiness.CUS.MELTETIX
             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, MELTETIXFields.PAY_BY, DbType.String, true));
             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, MELTETIXFields.USED, DbType.Decimal, true));
             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, MELTETIXFields.BALANCE, DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, MELTETIXFields.MONTH_USED, DbType.String, 2500, true, false, false, false, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, MELTETIXFields.QR_CODE, DbType.String, 3000, true, false, false, false, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, MELTETIXFields.MONTH_USED, DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, MELTETIXFields.QR_CODE, DbType.String));
 
 
             // CODE is kept out of this table's field handling even though the customer combo keys

@@ -1,7 +1,7 @@
-// Names that MELTETIX_Customer_Card.cs read as P_EMPLOYEE.X.
+// Names that MELTETIX_Customer_Card.cs reads as P_EMPLOYEE.X (see D_CH.Names.cs).
 namespace GARRERIA.HRMBusiness.CUS.MELTETIX
 {
-	internal static partial class P_EMPLOYEE
+	internal sealed class P_EMPLOYEE : MeltetixLookupTables
 	{
 	}
 }

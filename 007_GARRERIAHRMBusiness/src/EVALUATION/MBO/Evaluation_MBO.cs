@@ -54,52 +54,52 @@ namespace GARRERIA.HRMBusiness.EVALUATION.MBO
         {
             FieldCollection = new List<FieldInfo>();
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableNameConstant.PrKey, DbType.Guid, -1, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableNameConstant.Type_Data, DbType.String, -1, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableNameConstant.Type_Form, DbType.String, -1, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableNameConstant.IsActive, DbType.Decimal, -1, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableNameConstant.PrKey, DbType.Guid));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableNameConstant.Type_Data, DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableNameConstant.Type_Form, DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableNameConstant.IsActive, DbType.Decimal));
                                                                
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableNameConstant.View01, DbType.Decimal, -1, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableNameConstant.View02, DbType.Decimal, -1, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableNameConstant.View03, DbType.Decimal, -1, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableNameConstant.View04, DbType.Decimal, -1, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableNameConstant.View01, DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableNameConstant.View02, DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableNameConstant.View03, DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableNameConstant.View04, DbType.Decimal));
                                                                
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableNameConstant.Perspective_Value, DbType.String, -1, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableNameConstant.Perspective_Description, DbType.String, -1, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableNameConstant.Perspective_Weight, DbType.Decimal, -1, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableNameConstant.Perspective_Rate01_Value, DbType.Decimal, -1, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableNameConstant.Perspective_Value, DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableNameConstant.Perspective_Description, DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableNameConstant.Perspective_Weight, DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableNameConstant.Perspective_Rate01_Value, DbType.Decimal));
                                                                
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableNameConstant.Perspective_Rate01_Description   , DbType.String, -1, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableNameConstant.Perspective_Rate02_Value, DbType.Decimal, -1, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableNameConstant.Perspective_Rate02_Description   , DbType.String, -1, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableNameConstant.Perspective_Rate03_Value, DbType.Decimal, -1, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableNameConstant.Perspective_Rate01_Description, DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableNameConstant.Perspective_Rate02_Value, DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableNameConstant.Perspective_Rate02_Description, DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableNameConstant.Perspective_Rate03_Value, DbType.Decimal));
                                                                
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableNameConstant.Perspective_Rate03_Description   , DbType.String, -1, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableNameConstant.Perspective_Rate04_Value, DbType.Decimal, -1, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableNameConstant.Perspective_Rate04_Description   , DbType.String, -1, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableNameConstant.Employee_Id, DbType.String, -1, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableNameConstant.Perspective_Rate03_Description, DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableNameConstant.Perspective_Rate04_Value, DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableNameConstant.Perspective_Rate04_Description, DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableNameConstant.Employee_Id, DbType.String));
                                                                
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableNameConstant.Curr_Date, DbType.DateTime, -1, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableNameConstant.Curr_Step, DbType.Decimal, -1, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableNameConstant.Create_By, DbType.String, -1, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableNameConstant.Create_Date, DbType.DateTime, -1, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableNameConstant.Curr_Date, DbType.DateTime));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableNameConstant.Curr_Step, DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableNameConstant.Create_By, DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableNameConstant.Create_Date, DbType.DateTime));
                                                                
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableNameConstant.Modified_By, DbType.String, -1, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableNameConstant.Modified_Date, DbType.DateTime, -1, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableNameConstant.Modified_By, DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableNameConstant.Modified_Date, DbType.DateTime));
                                                                
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableNameConstant.Job_Execution_Status, DbType.String, -1, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableNameConstant.Step_Bottom, DbType.Decimal, -1, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableNameConstant.Step_Top, DbType.Decimal, -1, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableNameConstant.Job_Execution_Status, DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableNameConstant.Step_Bottom, DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableNameConstant.Step_Top, DbType.Decimal));
                                                                
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableNameConstant.Step_Bottom_Name, DbType.String, -1, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableNameConstant.Step_Top_Name, DbType.String, -1, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableNameConstant.Task_Id, DbType.String, -1, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableNameConstant.Company_Id, DbType.String, -1, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableNameConstant.Step_Bottom_Name, DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableNameConstant.Step_Top_Name, DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableNameConstant.Task_Id, DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableNameConstant.Company_Id, DbType.String));
                                                                
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableNameConstant.Org_Unit_Id, DbType.String, -1, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableNameConstant.Branch_Id, DbType.String, -1, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableNameConstant.Evaluation_Period_Id, DbType.String, -1, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableNameConstant.Ishidden, DbType.Decimal, -1, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableNameConstant.Org_Unit_Id, DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableNameConstant.Branch_Id, DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableNameConstant.Evaluation_Period_Id, DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableNameConstant.Ishidden, DbType.Decimal));
             // PrKey is listed as excluded from the field list handling of the base class.
             ExcludedFieldList = TableNameConstant.PrKey;
 

@@ -46,14 +46,14 @@ namespace GARRERIA.HRMBusiness.HR.Certification
 		public override void LoadFields()
 		{
             FieldCollection = new List<FieldInfo>();
-			FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, "ID", DbType.String, 255));
-			FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, "EMPLOYEE_ID", DbType.String, 255));
-			FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, "STT", DbType.Int32, 11));
-			FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, "TITLE", DbType.String, 255));
-			FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, "DESCRIPTION", DbType.String, 2147483647));
-			FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, "MEMBER_FROM_DATE", DbType.DateTime, 3));
-			FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, "MEMBER_TO_DATE", DbType.DateTime, 3));
-			FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, "NOTE", DbType.String, 1000));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ID", DbType.String));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_ID", DbType.String));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STT", DbType.Int32));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TITLE", DbType.String));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DESCRIPTION", DbType.String));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MEMBER_FROM_DATE", DbType.DateTime));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MEMBER_TO_DATE", DbType.DateTime));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NOTE", DbType.String));
 			// STT comes from the joined project table, so it is excluded from this table's own
 			// fields.
 			ExcludedFieldList = "STT";

@@ -30,31 +30,31 @@ namespace GARRERIA.HRMBusiness.HR.Certification
             //Khởi tạo collection field
             FieldCollection = new List<FieldInfo>();
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Hr_Trn_Need_Id", DbType.String, 36, false, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Hr_Trn_Need_Code", DbType.String, 36, false, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Sys_User_Id", DbType.String, 36, false, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Pr_Organization_Id", DbType.String, 36, false, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Occ_Anal_Id", DbType.String, 36, false, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Hr_Trn_Need_Id", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Hr_Trn_Need_Code", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Sys_User_Id", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Pr_Organization_Id", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Occ_Anal_Id", DbType.String));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Hr_Training_Id", DbType.String, 36, false, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Employee_Id", DbType.String, 36, false, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Supervisor_Id", DbType.String, 36, false, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Hr_Training_Id", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Employee_Id", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Supervisor_Id", DbType.String));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Job_Tran_Config_Step_Id", DbType.String, 36, false, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Job_Tran_Type_Id", DbType.String, 36, false, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Job_Tran_Id", DbType.String, 36, false, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Job_Tran_Status_Id", DbType.String, 36, false, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Job_Tran_Config_Step_Employee_Id", DbType.String, 36, false, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Job_Tran_Config_Step_Id", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Job_Tran_Type_Id", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Job_Tran_Id", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Job_Tran_Status_Id", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Job_Tran_Config_Step_Employee_Id", DbType.String));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Note", DbType.String, 36, false, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Note", DbType.String));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "A_Flags", DbType.String, 36, false, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Created_By_User_Id", DbType.String, 36, false, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Created_By_Employee_Id", DbType.String, 36, false, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Created_By_Date", DbType.DateTime, 0, false, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Modified_By_User_Id", DbType.String, 36, false, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Modified_By_Employee_Id", DbType.String, 36, false, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Modified_By_Date", DbType.DateTime, 0, false, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "A_Flags", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Created_By_User_Id", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Created_By_Employee_Id", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Created_By_Date", DbType.DateTime));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Modified_By_User_Id", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Modified_By_Employee_Id", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Modified_By_Date", DbType.DateTime));
 
             // Id and Code are excluded from the generic field handling.
             ExcludedFieldList = "Hr_Trn_Need_Id,Hr_Trn_Need_Code";

@@ -3,6 +3,6 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement.Job_Tran_New
 {
 	internal static partial class Job_Tran_Schedule_ValueEnum
 	{
-		public const string AUTO = "AUTO";
+		public const int AUTO = 0;
 	}
 }

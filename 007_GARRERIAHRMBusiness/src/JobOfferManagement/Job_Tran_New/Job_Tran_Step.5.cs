@@ -8,7 +8,6 @@ using System.Web;
 using Newtonsoft.Json;
 using System.Security.Cryptography;
 using htmlAgilityHtml = HtmlAgilityPack;
-using WriteStringCVToFile = GARRERIA.Business.ConfigBusinessV2_1;
 
 namespace GARRERIA.HRMBusiness.JobOfferManagement.Job_Tran_New {
     public partial class Job_Tran_Step : ObjectBase {

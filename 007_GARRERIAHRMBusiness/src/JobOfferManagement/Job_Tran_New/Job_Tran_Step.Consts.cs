@@ -23,7 +23,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement.Job_Tran_New
 		public const string TIKPROCESS_ID = "TIKPROCESS_ID";
 		static System.Data.DataRow TechOfferNotification;
 		public const string USER_APPROVED = "USER_APPROVED";
-		public static string c3986228b9fc9ef76b015b51ef9e4dcda;
+		public static int c3986228b9fc9ef76b015b51ef9e4dcda;
 		public static string c3a83977205bfa7bf1a26f9cf8a4f9a2a;
 		public static string c785f68cc2135a7229cceff3d04c77aa0;
 		public static string c85b3e3ae3a6a532a73f114a75d760457;

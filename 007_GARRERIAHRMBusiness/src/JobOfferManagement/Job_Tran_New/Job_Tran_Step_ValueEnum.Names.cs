@@ -3,6 +3,6 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement.Job_Tran_New
 {
 	internal static partial class Job_Tran_Step_ValueEnum
 	{
-		public const string Refuse = "Refuse";
+		public const int Refuse = 0;
 	}
 }

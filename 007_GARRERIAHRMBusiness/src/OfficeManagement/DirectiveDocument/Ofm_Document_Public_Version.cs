@@ -47,15 +47,15 @@ namespace GARRERIA.HRMBusiness.OfficeManagement.DirectiveDocument
         {
             FieldCollection = new System.Collections.Generic.List<FieldInfo>
             {
-                FieldManager.GetFieldInfo(TableName, "PR_KEY", DbType.String, true),
-                FieldManager.GetFieldInfo(TableName,"PLAN_DATE", DbType.Date, false),
-                FieldManager.GetFieldInfo(TableName,"PR_DATE",DbType.Date, false),
-                FieldManager.GetFieldInfo(TableName,"HEADLINE",DbType.String, false),
-                FieldManager.GetFieldInfo(TableName,"CONTENT",DbType.String, false),
-                FieldManager.GetFieldInfo(TableName,"OVERVIEW", DbType.String, false),
-                FieldManager.GetFieldInfo(TableName,"PR_ORGANIZATION", DbType.String, false),
-                FieldManager.GetFieldInfo(TableName,"DOC_TYPE",DbType.String, false),
-                FieldManager.GetFieldInfo(TableName,"MA",DbType.String, false)
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY", DbType.String, true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PLAN_DATE", DbType.Date, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_DATE", DbType.Date, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "HEADLINE", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CONTENT", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OVERVIEW", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_ORGANIZATION", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DOC_TYPE", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MA", DbType.String, false)
                
             };
         }
@@ -68,7 +68,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement.DirectiveDocument
             sRS[0] = FrameworkParams.CommandText;
             sRS[1] = "usp_LoadPublicedData";
             sRS[2] = TableName;
-            sRS[3] = gOrganizationListBU;
+            sRS[3] = GARRERIAMain.UserInfo.ListOrganizationID;
             sRS[4] = "begin";
             string commandText = string.Concat(sRS);
             // Clearing first keeps rows from an earlier load from mixing with the new result set.

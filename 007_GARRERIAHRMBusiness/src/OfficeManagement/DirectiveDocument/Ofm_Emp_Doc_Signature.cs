@@ -51,37 +51,37 @@ namespace GARRERIA.HRMBusiness.OfficeManagement.DirectiveDocument
             FieldCollection = new List<FieldInfo>();
             
                         
-            FieldCollection.Add(FieldManager.GetFieldInfo(TableName, "PR_KEY", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY", DbType.String, true));
                         
             
-            FieldCollection.Add(FieldManager.GetFieldInfo(TableName,"PR_ORGANIZATION", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_ORGANIZATION", DbType.String, false));
                         
             
-            FieldCollection.Add(FieldManager.GetFieldInfo(TableName,"CFG_ORGANIZATION", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CFG_ORGANIZATION", DbType.String, false));
                         
             
-            FieldCollection.Add(FieldManager.GetFieldInfo(TableName,"DEPT", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DEPT", DbType.String, false));
                         
             
-            FieldCollection.Add(FieldManager.GetFieldInfo(TableName,"PR_EMP_ID",DbType.String,false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_EMP_ID", DbType.String, false));
                         
             
-            FieldCollection.Add(FieldManager.GetFieldInfo(TableName,"FULL_NAME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FULL_NAME", DbType.String, false));
                         
             
-            FieldCollection.Add(FieldManager.GetFieldInfo(TableName,"TITLE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TITLE", DbType.String, false));
                         
             
-            FieldCollection.Add(FieldManager.GetFieldInfo(TableName,"POSITION", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "POSITION", DbType.String, false));
                         
             
-            FieldCollection.Add(FieldManager.GetFieldInfo(TableName,"APPROVED",DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "APPROVED", DbType.String, false));
                         
             
-            FieldCollection.Add(FieldManager.GetFieldInfo(TableName,"ACTIVE",DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ACTIVE", DbType.String, false));
             
             
-            FieldCollection.Add(FieldManager.GetFieldInfo(TableName, "ORDER", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORDER", DbType.String, false));
             // ORDER stays in FieldCollection so it can be read, while also being named in
             // ExcludedFieldList.
             ExcludedFieldList = "ORDER";
@@ -101,7 +101,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement.DirectiveDocument
         {
             // Every load filters on PR_KEY; a null PR_KEY is sent as an empty string, so only rows
             // whose key is empty match.
-            string commandText = string.Format("{0} {1} '{2}'", FrameworkParams.CommandText, TableName, gOrganizationListBU);
+            string commandText = string.Format("{0} {1} '{2}'", FrameworkParams.CommandText, TableName, GARRERIAMain.UserInfo.ListOrganizationID);
             commandText = string.Format("{0} WHERE {1}=@PR_KEY", commandText, "PR_KEY");
             bool hasOrder = false;
 
@@ -136,7 +136,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement.DirectiveDocument
         {
             // The parts are joined with no separators, ending in a single quote; the id value
             // itself is sent as a parameter named by IdField.
-            string[] sRS = new string[] { FrameworkParams.CommandText, TableName, gOrganizationListBU, IdField, IdFieldType.ToString(), GARRERIAMain.BuildParameterName(IdField), "'" };
+            string[] sRS = new string[] { FrameworkParams.CommandText, TableName, GARRERIAMain.UserInfo.ListOrganizationID, IdField, IdFieldType.ToString(), GARRERIAMain.BuildParameterName(IdField), "'" };
             string commandText = string.Concat(sRS);
 
             if (DataTable != null) DataTable.Clear();

@@ -47,9 +47,9 @@ namespace GARRERIA.HRMBusiness.OfficeManagement.ServiceMeetingRoom
             // fields use the default overload.
             this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "GROUP_CODE", DbType.String, true));
             this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "GROUP_NAME", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateNewField(this.TableName, "REFERENCE_VALUE"));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateNewField(this.TableName, "GROUP_NOTE"));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateNewField(this.TableName, "UPDATE_BY"));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "REFERENCE_VALUE"));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "GROUP_NOTE"));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "UPDATE_BY"));
             this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "UPDATE_TIME", DbType.DateTime));
         }
         #endregion

@@ -23,11 +23,11 @@ namespace GARRERIA.HRMBusiness.OfficeManagement.StationeryItem
 		public const string FORMAT_DATE = "FORMAT_DATE";
 		public const string HRM_JOB_OPENING = "HRM_JOB_OPENING";
 		public const int I0 = 0;
-		public const int I1 = 0;
-		public const string I1753 = "";
-		public const int I2 = 0;
-		public const int I3 = 0;
-		public const int I4 = 0;
+		public const int I1 = 1;
+		public const int I1753 = 1753;
+		public const int I2 = 2;
+		public const int I3 = 3;
+		public const int I4 = 4;
 		public const string IS_ACTIVE_EFFECT = "IS_ACTIVE_EFFECT";
 		public const string IS_APPROVED = "IS_APPROVED";
 		public const string LESS_EQUAL = "LESS_EQUAL";

@@ -58,29 +58,29 @@ namespace GARRERIA.HRMBusiness.OfficeManagement.StationeryItem
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(TableName, "pr_key", DbType.String, 20));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(TableName, "data_type", DbType.String, 40));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(TableName, "organization_id", DbType.String, 20));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "pr_key", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "data_type", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "organization_id", DbType.String));
             this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "valid_date", DbType.DateTime));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(TableName, "creator"));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "creator"));
             this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "create_date", DbType.DateTime));
             this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "transaction_id", DbType.Int32));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(TableName, "job_tran", DbType.String, 12));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(TableName, "status", DbType.String, 40));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(TableName, "step_id", DbType.String, 20));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(TableName, "last_modifier"));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "job_tran", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "status", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "step_id", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "last_modifier"));
             this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "last_modify_date", DbType.DateTime));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(TableName, "data_for_month"));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(TableName, "remark"));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(TableName, "employee_id", DbType.String, 50));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "data_for_month"));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "remark"));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "employee_id", DbType.String));
             this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "job_tran_employee_id", DbType.Int32));
             this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "step_employee_id", DbType.Int32));
             this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "return_step", DbType.Int32));
             this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "step_validation", DbType.String));
             this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "validation_name", DbType.String));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(TableName, "object_key", DbType.String, 40));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "object_key", DbType.String));
             this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "content", DbType.String));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(TableName, "column_name", DbType.String, 40));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "column_name", DbType.String));
             this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "old_value", DbType.String));
             this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "new_value", DbType.String));
 

@@ -58,15 +58,15 @@ namespace GARRERIA.HRMBusiness.OfficeManagement.StationeryItem
             this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "IT_CODE", DbType.String, true));
             this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "FR_KEY", DbType.String, true));
             this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "WORK_DATE", DbType.DateTime, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateNewField(this.TableName, "CQUANTITY"));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateNewField(this.TableName, "INPUT_QUANTITY"));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateNewField(this.TableName, "OUTPUT_QUANTITY"));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateNewField(this.TableName, "UPDATE_BY"));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CQUANTITY"));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "INPUT_QUANTITY"));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "OUTPUT_QUANTITY"));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "UPDATE_BY"));
             this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "UPDATE_TIME", DbType.DateTime));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateNewField(this.TableName, "COM_NAME"));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateNewField(this.TableName, "TMODULE"));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateNewField(this.TableName, "ITEM_NAME"));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateNewField(this.TableName, "UPP_ITEM_NAME"));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "COM_NAME"));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TMODULE"));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ITEM_NAME"));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "UPP_ITEM_NAME"));
 
             // These four columns are registered as fields but listed as excluded, so the base
             // class does not treat them as table columns.

@@ -13,7 +13,7 @@ namespace GARRERIA.HRMBusiness.TempHtml.DisciplinaryTreatTemp
     {
         private string S_PRKEY = string.Empty;
         private string S_CHECKER = string.Empty;
-        public Rpt_Email_Disciplinary_Action(GARRERIA.Base.Systems.GARRERIAMain garreriaMain, string List_Prkey, string ListChecker) : base(garreriaMain, "")
+        public Rpt_Email_Disciplinary_Action(GARRERIA.Base.Systems.GARRERIAMain garreriaMain, string List_Prkey, string ListChecker = "") : base(garreriaMain, "")
         {
             this.Report_File_Name = "HRD_EXE_FILE_APPROVE_GOUT";
             this.S_PRKEY = List_Prkey;

@@ -13,7 +13,7 @@ namespace GARRERIA.HRMBusiness.TempHtml.DisciplinaryTreatTemp
     {
         private string List_Prkey = string.Empty;
         private string ListChecker = string.Empty;
-        public Rpt_Email_Minutes_Meeting(GARRERIAMain garreriaMain, string List_Prkey, string ListChecker) : base(garreriaMain, "GARRERIA.HRMBusiness.TempHtml.DisciplinaryTreatTemp.Rpt_Email_Minutes_Meeting")
+        public Rpt_Email_Minutes_Meeting(GARRERIAMain garreriaMain, string List_Prkey, string ListChecker = "") : base(garreriaMain, "GARRERIA.HRMBusiness.TempHtml.DisciplinaryTreatTemp.Rpt_Email_Minutes_Meeting")
         {
             this.Report_File_Name = "GARRERIA.HRMBusiness.TempHtml/DisciplinaryTreatTemp/Rpt_Email_Minutes_Meeting.html";
             this.List_Prkey = List_Prkey;

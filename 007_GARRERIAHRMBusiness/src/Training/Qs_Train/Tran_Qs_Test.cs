@@ -9,7 +9,7 @@ using System.Data.Common;
 
 namespace GARRERIA.HRMBusiness.Training.Qs_Train
 {
-	public class Tran_Qs_Test : ObjectBase
+	public partial class Tran_Qs_Test : ObjectBase
 	{   
 		// Constructor
         public Tran_Qs_Test(GARRERIAMain ftsmain) : base(ftsmain, "Tran_Qs_Test")

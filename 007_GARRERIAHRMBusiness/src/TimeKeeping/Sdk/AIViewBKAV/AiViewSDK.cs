@@ -150,8 +150,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping.Sdk.AIViewBKAV
 
             try
             {
-                var config = new MonitorProfile(true, new Extras(true, Convert.ToInt32(cameraID), new Email(true), "*:Unknown", new Ftp(true), new Server(tokenServer, true, new NotifyServer(0, true), urlServer, urlServerMedia, urlServer == string.Empty ? true : false)
-                    , new Params(0, 0, new List<Object>()), true, new List<object>(), 0, new Object(), ""));
+                var config = new MonitorProfile(true, new Extras(true, Convert.ToInt32(cameraID), new Email(true), "*:Unknown", new Ftp(true), new Server(tokenServer, true, new NotifyServer(0, true), urlServer, urlServerMedia, urlServer == string.Empty ? true : false))
+                    , new Params(0, 0, new List<object>()), true, new List<object>(), 0, new Object(), "");
                 var request = new RestRequest($"face_monitors?access_token={LoginTokenRespone.Token}", Method.Post).AddStringBody(JsonConvert.SerializeObject(config), "application/json");
                 var res = CLIENT.PostAsync(request);
                 res.Wait();

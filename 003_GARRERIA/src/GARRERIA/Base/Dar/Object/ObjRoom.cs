@@ -8,8 +8,7 @@ namespace GARRERIA.Base.Dar.Object
     /// <summary>
     /// A room tile of the hotel map (FrmDm_Room_List, FrmMapDesign and its design surface): named by
     /// ROOM_ID, it shows Room_Name over the colour of its room class. No file of the first commit
-    /// holds it; it is written from its callers. The status colours (GetStatusColor) appear in no
-    /// file of the tree, so that member is left out.
+    /// holds it; it is written from its callers.
     /// </summary>
     public class ObjRoom : UserControl
     {
@@ -62,6 +61,37 @@ namespace GARRERIA.Base.Dar.Object
         {
             get { return mAllowDrag; }
             set { mAllowDrag = value; }
+        }
+
+        /// <summary>
+        /// The colour of a room status on the room map, its legend and the status grid. The tree
+        /// holds no palette, so the plainest one: occupied red, booked or due yellow, dirty orange,
+        /// out of order grey, day use light blue, vacant and ready light green.
+        /// </summary>
+        public static Color GetStatusColor(RoomStatus status)
+        {
+            switch (status)
+            {
+                case RoomStatus.Occupied: case RoomStatus.Occ: case RoomStatus.OCC: case RoomStatus.FO_OCCCUPIED:
+                case RoomStatus.CrnOccup: case RoomStatus.C_IN: case RoomStatus.CHECK_IN: case RoomStatus.CHECK_IN_NO_CHARGE:
+                case RoomStatus.MultiStays:
+                    return Color.Red;
+                case RoomStatus.Reserved: case RoomStatus.RSV: case RoomStatus.DueIn: case RoomStatus.DueOut:
+                case RoomStatus.L_O_ARR: case RoomStatus.DayUseRserved: case RoomStatus.Contact:
+                    return Color.Yellow;
+                case RoomStatus.Dirty: case RoomStatus.DIRTY: case RoomStatus.D: case RoomStatus.VACANT_DIRTY:
+                case RoomStatus.Vaccant_and_Un_Clean: case RoomStatus.N_READY:
+                    return Color.Orange;
+                case RoomStatus.OutOfOrder: case RoomStatus.OUT_OF_ORDER: case RoomStatus.O_O_O: case RoomStatus.OutOfService:
+                case RoomStatus.Rot:
+                    return Color.Gray;
+                case RoomStatus.DayUse: case RoomStatus.Day_Use:
+                    return Color.LightBlue;
+                case RoomStatus.All:
+                    return Color.White;
+                default:
+                    return Color.LightGreen;
+            }
         }
 
         protected override void OnPaint(PaintEventArgs e)

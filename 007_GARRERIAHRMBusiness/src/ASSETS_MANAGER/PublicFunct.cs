@@ -1,0 +1,14 @@
+using System;
+
+// The key maker that Hr_Tech_Inspect_Assets.8.cs calls as PublicFunct.CreateGuid_Char32_Upper32(out guid).
+namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
+{
+	internal static class PublicFunct
+	{
+		/// <summary>A new key for a row.</summary>
+		internal static void CreateGuid_Char32_Upper32(out Guid value)
+		{
+			value = Guid.NewGuid();
+		}
+	}
+}

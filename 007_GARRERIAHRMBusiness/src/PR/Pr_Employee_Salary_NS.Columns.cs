@@ -1,0 +1,183 @@
+// The columns of Pr_Employee_Salary_NS that LoadFields names as X.ToField(); no piece of the
+// class declares them. Each holds the column name as the class spells it in its
+// ExcludedFieldList (Pr_Employee_Salary_NS.2.cs); the few that list omits are written the same way.
+namespace GARRERIA.HRMBusiness.PR
+{
+    public partial class Pr_Employee_Salary_NS
+    {
+        internal const string ACTIVED = "Actived";
+        internal const string ATTACH_MONEY_PROBATION = "ATTACH_MONEY_PROBATION";
+        internal const string ATTENDANCE_UNADJUSTED = "Attendance_Unadjusted";
+        internal const string ATTENDANCE_UNADJUSTED_MANAGER = "Attendance_Unadjusted_Manager";
+        internal const string ATTENDANCE_UNADJUSTED_MANAGER_PROBATION = "Attendance_Unadjusted_Manager_Probation";
+        internal const string ATTENDANCE_UNADJUSTED_PROBATION = "Attendance_Unadjusted_Probation";
+        internal const string BASIC_SALARY = "Basic_Salary";
+        internal const string BENEFIT_CUSTOM_1 = "BENEFIT_CUSTOM_1";
+        internal const string BENEFIT_CUSTOM_10 = "BENEFIT_CUSTOM_10";
+        internal const string BENEFIT_CUSTOM_2 = "BENEFIT_CUSTOM_2";
+        internal const string BENEFIT_CUSTOM_3 = "BENEFIT_CUSTOM_3";
+        internal const string BENEFIT_CUSTOM_4 = "BENEFIT_CUSTOM_4";
+        internal const string BENEFIT_CUSTOM_5 = "BENEFIT_CUSTOM_5";
+        internal const string BENEFIT_CUSTOM_6 = "BENEFIT_CUSTOM_6";
+        internal const string BENEFIT_CUSTOM_7 = "BENEFIT_CUSTOM_7";
+        internal const string BENEFIT_CUSTOM_8 = "BENEFIT_CUSTOM_8";
+        internal const string BENEFIT_CUSTOM_9 = "BENEFIT_CUSTOM_9";
+        internal const string DATE_UPDATE_EMPLOYEE_BASIC_SALARY_CALCULATOR = "Date_Update_Employee_Basic_Salary_Calculator";
+        internal const string DATE_UPDATE_EMPLOYEE_BASIC_SALARY_MANAGER = "Date_Update_Employee_Basic_Salary_Manager";
+        internal const string DATE_UPDATE_EMPLOYEE_NET_SALARY_CALCULATOR = "Date_Update_Employee_Net_Salary_Calculator";
+        internal const string DATE_UPDATE_EMPLOYEE_NET_SALARY_MANAGER = "Date_Update_Employee_Net_Salary_Manager";
+        internal const string DAYLY_RATE = "Dayly_Rate";
+        internal const string DAYLY_RATE_PROBATION = "Dayly_Rate_Probation";
+        internal const string EMPLOYEE_ACCOMODATION = "Employee_Accomodation";
+        internal const string EMPLOYEE_BASIC_SALARY = "Employee_Basic_Salary";
+        internal const string EMPLOYEE_BASIC_SALARY_CALCULATOR = "Employee_Basic_Salary_Calculator";
+        internal const string EMPLOYEE_BASIC_SALARY_MANAGER = "Employee_Basic_Salary_Manager";
+        internal const string EMPLOYEE_BENEFIT_TAX = "Employee_Benefit_Tax";
+        internal const string EMPLOYEE_COMMUNICATION = "Employee_Communication";
+        internal const string EMPLOYEE_HEALTH_INSURANCE = "Employee_Health_Insurance";
+        internal const string EMPLOYEE_HOME_CARRIER = "Employee_Home_Carrier";
+        internal const string EMPLOYEE_NET_SALARY_CALCULATOR = "Employee_Net_Salary_Calculator";
+        internal const string EMPLOYEE_NET_SALARY_MANAGER = "Employee_Net_Salary_Manager";
+        internal const string EMPLOYEE_NET_SALARY_MANAGER_PROBATION = "Employee_Net_Salary_Manager_Probation";
+        internal const string EMPLOYEE_NET_SALARY_PROBATION = "Employee_Net_Salary_Probation";
+        internal const string EMPLOYEE_PRESONAL_INCOME_TAX = "Employee_Presonal_Income_Tax";
+        internal const string EMPLOYEE_PROBATION_ACCOMODATION = "Employee_Probation_Accomodation";
+        internal const string EMPLOYEE_PROBATION_BASIC_SALARY = "Employee_Probation_Basic_Salary";
+        internal const string EMPLOYEE_PROBATION_COMMUNICATION = "Employee_Probation_Communication";
+        internal const string EMPLOYEE_PROBATION_HOME_CARRIER = "Employee_Probation_Home_Carrier";
+        internal const string EMPLOYEE_PROBATION_WORK_LUNCH = "Employee_Probation_Work_Lunch";
+        internal const string EMPLOYEE_SOCIAL_INSURANCE = "Employee_Social_Insurance";
+        internal const string EMPLOYEE_UNEMPLOYMENT_INSURNACE = "Employee_Unemployment_Insurnace";
+        internal const string EMPLOYEE_WORK_LUNCH = "Employee_Work_Lunch";
+        internal const string HOURLY_RATE = "Hourly_rate";
+        internal const string HOURLY_RATE_PROBATION = "Hourly_rate_Probation";
+        internal const string ID = "ID";
+        internal const string IS_BENEFIT_CUSTOM_1 = "Is_Benefit_Custom_1";
+        internal const string IS_BENEFIT_CUSTOM_10 = "Is_Benefit_Custom_10";
+        internal const string IS_BENEFIT_CUSTOM_2 = "Is_Benefit_Custom_2";
+        internal const string IS_BENEFIT_CUSTOM_3 = "Is_Benefit_Custom_3";
+        internal const string IS_BENEFIT_CUSTOM_4 = "Is_Benefit_Custom_4";
+        internal const string IS_BENEFIT_CUSTOM_5 = "Is_Benefit_Custom_5";
+        internal const string IS_BENEFIT_CUSTOM_6 = "Is_Benefit_Custom_6";
+        internal const string IS_BENEFIT_CUSTOM_7 = "Is_Benefit_Custom_7";
+        internal const string IS_BENEFIT_CUSTOM_8 = "Is_Benefit_Custom_8";
+        internal const string IS_BENEFIT_CUSTOM_9 = "Is_Benefit_Custom_9";
+        internal const string IS_BENEFIT_CUSTOM_NAME_1 = "Is_Benefit_Custom_Name_1";
+        internal const string IS_BENEFIT_CUSTOM_NAME_10 = "Is_Benefit_Custom_Name_10";
+        internal const string IS_BENEFIT_CUSTOM_NAME_2 = "Is_Benefit_Custom_Name_2";
+        internal const string IS_BENEFIT_CUSTOM_NAME_3 = "Is_Benefit_Custom_Name_3";
+        internal const string IS_BENEFIT_CUSTOM_NAME_4 = "Is_Benefit_Custom_Name_4";
+        internal const string IS_BENEFIT_CUSTOM_NAME_5 = "Is_Benefit_Custom_Name_5";
+        internal const string IS_BENEFIT_CUSTOM_NAME_6 = "Is_Benefit_Custom_Name_6";
+        internal const string IS_BENEFIT_CUSTOM_NAME_7 = "Is_Benefit_Custom_Name_7";
+        internal const string IS_BENEFIT_CUSTOM_NAME_8 = "Is_Benefit_Custom_Name_8";
+        internal const string IS_BENEFIT_CUSTOM_NAME_9 = "Is_Benefit_Custom_Name_9";
+        internal const string IS_BONUS_TAKE_PLACE = "Is_Bonus_Take_Place";
+        internal const string IS_BONUS_TAKE_PLACE_MANAGER = "Is_Bonus_Take_Place_Manager";
+        internal const string IS_CAMERA_ALLOWANCE = "Is_Camera_Allowance";
+        internal const string IS_FORMULA_ENABLE = "Is_Formula_Enable";
+        internal const string IS_INSURANCE_TAKE_PLACE = "Is_Insurance_Take_Place";
+        internal const string IS_INSURANCE_TAKE_PLACE_MANAGER = "Is_Insurance_Take_Place_Manager";
+        internal const string IS_MACHINE_OR_FINGER_PRINT = "Is_Machine_Or_Finger_Print";
+        internal const string IS_PAID_FOR_OTHER_ENABLE = "Is_Paid_For_Other_Enable";
+        internal const string IS_PAID_FOR_TELEPHON_BY_SMS_ENABLE = "Is_Paid_For_Telephon_By_SMS_Enable";
+        internal const string IS_PAID_FOR_TYPING_ENABLE = "Is_Paid_For_Typing_Enable";
+        internal const string IS_REMITTANCE_TAKE_PLACE = "Is_Remittance_Take_Place";
+        internal const string IS_REMITTANCE_TAKE_PLACE_MANAGER = "Is_Remittance_Take_Place_Manager";
+        internal const string IS_TAX_TAKE_PLACE = "Is_Tax_Take_Place";
+        internal const string IS_TAX_TAKE_PLACE_MANAGER = "Is_Tax_Take_Place_Manager";
+        internal const string IS_TRAVELIN_TAKE_PLACE = "Is_Travelin_Take_Place";
+        internal const string IS_TRAVELIN_TAKE_PLACE_MANAGER = "Is_Travelin_Take_Place_Manager";
+        internal const string LABOUR_OVER_SHIFT_AMOUNT_12_HOURS = "Labour_Over_Shift_Amount_12_Hours";
+        internal const string LABOUR_OVER_SHIFT_AMOUNT_12_HOURS_MANAGER = "Labour_Over_Shift_Amount_12_Hours_Manager";
+        internal const string LABOUR_OVER_SHIFT_AMOUNT_12_HOURS_MANAGER_PROBATION = "Labour_Over_Shift_Amount_12_Hours_Manager_Probation";
+        internal const string LABOUR_OVER_SHIFT_AMOUNT_12_HOURS_PROBATION = "Labour_Over_Shift_Amount_12_Hours_Probation";
+        internal const string LABOUR_OVER_SHIFT_AMOUNT_7_HOURS = "Labour_Over_Shift_Amount_7_Hours";
+        internal const string LABOUR_OVER_SHIFT_AMOUNT_7_HOURS_PROBATION = "Labour_Over_Shift_Amount_7_Hours_Probation";
+        internal const string LABOUR_OVER_SHIFT_DAY_OFF_WITH_OUT_SALARY = "Labour_Over_Shift_Day_Off_With_Out_Salary";
+        internal const string LABOUR_OVER_SHIFT_DAY_OFF_WITH_OUT_SALARY_IN_THE_NATION = "Labour_Over_Shift_Day_Off_With_Out_Salary_In_The_Nation";
+        internal const string LABOUR_OVER_SHIFT_DAY_OFF_WITH_OUT_SALARY_IN_THE_NATION_MANAGER = "Labour_Over_Shift_Day_Off_With_Out_Salary_In_The_Nation_Manager";
+        internal const string LABOUR_OVER_SHIFT_DAY_OFF_WITH_OUT_SALARY_IN_THE_NATION_MANAGER_PROBATION = "Labour_Over_Shift_Day_Off_With_Out_Salary_In_The_Nation_Manager_Probation";
+        internal const string LABOUR_OVER_SHIFT_DAY_OFF_WITH_OUT_SALARY_IN_THE_NATION_PROBATION = "Labour_Over_Shift_Day_Off_With_Out_Salary_In_The_Nation_Probation";
+        internal const string LABOUR_OVER_SHIFT_DAY_OFF_WITH_OUT_SALARY_PROBATION = "Labour_Over_Shift_Day_Off_With_Out_Salary_Probation";
+        internal const string LABOUR_OVER_SHIFT_DAY_OFF_WITH_SALARY = "Labour_Over_Shift_Day_Off_With_Salary";
+        internal const string LABOUR_OVER_SHIFT_DAY_OFF_WITH_SALARY_IN_THE_NATION = "Labour_Over_Shift_Day_Off_With_Salary_In_The_Nation";
+        internal const string LABOUR_OVER_SHIFT_DAY_OFF_WITH_SALARY_IN_THE_NATION_MANAGER = "Labour_Over_Shift_Day_Off_With_Salary_In_The_Nation_Manager";
+        internal const string LABOUR_OVER_SHIFT_DAY_OFF_WITH_SALARY_IN_THE_NATION_MANAGER_PROBATION = "Labour_Over_Shift_Day_Off_With_Salary_In_The_Nation_Manager_Probation";
+        internal const string LABOUR_OVER_SHIFT_DAY_OFF_WITH_SALARY_IN_THE_NATION_PROBATION = "Labour_Over_Shift_Day_Off_With_Salary_In_The_Nation_Probation";
+        internal const string LABOUR_OVER_SHIFT_DAY_OFF_WITH_SALARY_PROBATION = "Labour_Over_Shift_Day_Off_With_Salary_Probation";
+        internal const string MAXIMUM_DAY_PER_MONTH_7_2018 = "Maximum_DayPerMonth_7_2018";
+        internal const string MAXIMUM_LEAVE_DUE_TO_ILL = "Maximum_Leave_Due_To_ILL";
+        internal const string MAXIMUM_LEAVE_DUE_TO_ILL_MANAGER = "Maximum_Leave_Due_To_ILL_Manager";
+        internal const string MONEY_KEEPER = "Money_Keeper";
+        internal const string NET_SALARY = "Net_Salary";
+        internal const string OFFICAL_HOLIDAY = "Offical_Holiday";
+        internal const string OFFICAL_HOLIDAY_IN_THE_NATION = "Offical_Holiday_In_The_Nation";
+        internal const string OFFICAL_HOLIDAY_IN_THE_NATION_MANAGER = "Offical_Holiday_In_The_Nation_Manager";
+        internal const string OFFICAL_HOLIDAY_IN_THE_NATION_MANAGER_PROBATION = "Offical_Holiday_In_The_Nation_Manager_Probation";
+        internal const string OFFICAL_HOLIDAY_IN_THE_NATION_PER_MONTH = "Offical_Holiday_In_The_Nation_Per_Month";
+        internal const string OFFICAL_HOLIDAY_IN_THE_NATION_PER_MONTH_MANAGER = "Offical_Holiday_In_The_Nation_Per_Month_Manager";
+        internal const string OFFICAL_HOLIDAY_IN_THE_NATION_PER_MONTH_MANAGER_PROBATION = "Offical_Holiday_In_The_Nation_Per_Month_Manager_Probation";
+        internal const string OFFICAL_HOLIDAY_IN_THE_NATION_PER_MONTH_PROBATION = "Offical_Holiday_In_The_Nation_Per_Month_Probation";
+        internal const string OFFICAL_HOLIDAY_IN_THE_NATION_PROBATION = "Offical_Holiday_In_The_Nation_Probation";
+        internal const string OFFICAL_HOLIDAY_MANAGER = "Offical_Holiday_Manager";
+        internal const string OFFICAL_HOLIDAY_MANAGER_PROBATION = "Offical_Holiday_Manager_Probation";
+        internal const string OFFICAL_HOLIDAY_PER_MONTH = "Offical_Holiday_Per_Month";
+        internal const string OFFICAL_HOLIDAY_PER_MONTH_MANAGER = "Offical_Holiday_Per_Month_Manager";
+        internal const string OFFICAL_HOLIDAY_PER_MONTH_MANAGER_PROBATION = "Offical_Holiday_Per_Month_Manager_Probation";
+        internal const string OFFICAL_HOLIDAY_PER_MONTH_PROBATION = "Offical_Holiday_Per_Month_Probation";
+        internal const string OFFICAL_HOLIDAY_PROBATION = "Offical_Holiday_Probation";
+        internal const string OVER_TIME = "Over_Time";
+        internal const string OVER_TIME_AMOUNT_2_HOURS = "OVER_TIME_AMOUNT_2_HOURS";
+        internal const string OVER_TIME_AMOUNT_2_HOURS_MANAGER = "OVER_TIME_AMOUNT_2_HOURS_MANAGER";
+        internal const string OVER_TIME_AMOUNT_2_HOURS_MANAGER_PROBATION = "OVER_TIME_AMOUNT_2_HOURS_MANAGER_PROBATION";
+        internal const string OVER_TIME_AMOUNT_2_HOURS_PROBATION = "OVER_TIME_AMOUNT_2_HOURS_PROBATION";
+        internal const string OVER_TIME_AMOUNT_3_HOURS = "OVER_TIME_AMOUNT_3_HOURS";
+        internal const string OVER_TIME_AMOUNT_3_HOURS_MANAGER = "OVER_TIME_AMOUNT_3_HOURS_MANAGER";
+        internal const string OVER_TIME_AMOUNT_3_HOURS_MANAGER_PROBATION = "OVER_TIME_AMOUNT_3_HOURS_MANAGER_PROBATION";
+        internal const string OVER_TIME_AMOUNT_3_HOURS_PROBATION = "OVER_TIME_AMOUNT_3_HOURS_PROBATION";
+        internal const string OVER_TIME_AMOUNT_ON_SUNDAY = "OVER_TIME_AMOUNT_ON_SUNDAY";
+        internal const string OVER_TIME_AMOUNT_ON_SUNDAY_MANAGER = "OVER_TIME_AMOUNT_ON_SUNDAY_MANAGER";
+        internal const string OVER_TIME_AMOUNT_ON_SUNDAY_MANAGER_PROBATION = "OVER_TIME_AMOUNT_ON_SUNDAY_MANAGER_PROBATION";
+        internal const string OVER_TIME_AMOUNT_ON_SUNDAY_PROBATION = "OVER_TIME_AMOUNT_ON_SUNDAY_PROBATION";
+        internal const string OVER_TIME_AMOUNT_PER_HOUR = "OVER_TIME_AMOUNT_PER_HOUR";
+        internal const string OVER_TIME_AMOUNT_PER_HOUR_MANAGER = "OVER_TIME_AMOUNT_PER_HOUR_MANAGER";
+        internal const string OVER_TIME_AMOUNT_PER_HOUR_MANAGER_PROBATION = "OVER_TIME_AMOUNT_PER_HOUR_MANAGER_PROBATION";
+        internal const string OVER_TIME_AMOUNT_PER_HOUR_PROBATION = "OVER_TIME_AMOUNT_PER_HOUR_PROBATION";
+        internal const string OVER_TIME_WITH_OUT_SALARY = "OVER_TIME_WITH_OUT_SALARY";
+        internal const string OVER_TIME_WITH_SALARY = "OVER_TIME_WITH_SALARY";
+        internal const string OVER_TIME__NON_HOURLY = "OVER_TIME__NON_HOURLY";
+        internal const string PAID_FOR_OTHER = "PAID_FOR_OTHER";
+        internal const string PAID_FOR_OTHER_PROBATION = "PAID_FOR_OTHER_PROBATION";
+        internal const string PAID_FOR_TELEPHON_BY_SMS = "PAID_FOR_TELEPHON_BY_SMS";
+        internal const string PAID_FOR_TELEPHON_BY_SMS_PROBATION = "PAID_FOR_TELEPHON_BY_SMS_PROBATION";
+        internal const string PAID_FOR_TYPING = "PAID_FOR_TYPING";
+        internal const string PAID_FOR_TYPING_PROBATION = "PAID_FOR_TYPING_PROBATION";
+        internal const string REIMBURSEMENT_LEAVE = "Reimbursement_Leave";
+        internal const string REIMBURSEMENT_LEAVE_PROBATION = "Reimbursement_Leave_Probation";
+        internal const string REIMBURSEMENT_UNIFORM = "Reimbursement_Uniform";
+        internal const string REIMBURSEMENT_UNIFORM_PROBATION = "Reimbursement_Uniform_Probation";
+        internal const string REMITTANCE_ANDONGZEN = "Remittance_Andongzen";
+        internal const string REMITTANCE_PROLIFIC = "Remittance_Prolific";
+        internal const string REMITTANCE_WORK = "Remittance_Work";
+        internal const string RESIGNATION_DAY_AMOUNT = "RESIGNATION_DAY_AMOUNT";
+        internal const string RESIGNATION_DAY_AMOUNT_MANAGER = "RESIGNATION_DAY_AMOUNT_MANAGER";
+        internal const string SALARY_PAYMENT_TYPE = "SALARY_PAYMENT_TYPE";
+        internal const string SALARY_PAYMENT_TYPE_MANAGER = "SALARY_PAYMENT_TYPE_MANAGER";
+        internal const string TRAVELLING = "Travelling";
+        internal const string TRAVELLING_DUE_TO_BUSINESS = "Travelling_Due_To_Business";
+        internal const string TRAVELLING_FOR_REFRESHMENT = "Travelling_For_Refreshment";
+        internal const string TRAVELLING_FOR_REFRESHMENT_PROBATION = "Travelling_For_Refreshment_Probation";
+        internal const string TRAVELLING_PROBATION = "Travelling_Probation";
+        internal const string YEAR_WORK_AMOUNT = "YEAR_WORK_AMOUNT";
+    }
+
+    internal static class PrFieldNameExtensions
+    {
+        /// <summary>The column name that a field constant of Pr_Employee_Salary_NS holds.</summary>
+        internal static string ToField(this string name)
+        {
+            return name;
+        }
+    }
+}
