@@ -41,6 +41,7 @@ namespace GARRERIA.HRMBusiness.ASM
 		public static class Hr_Maintenance_Assets
 		{
 			public const int CheckOption = 0;
+			public const int IsOrganizationFilter = 0;
 			public const string DATAAREAID_FIELDNAME = "DATAAREAID_FIELDNAME";
 			public const string EXP_DMID_FIELDNAME = "EXP_DMID_FIELDNAME";
 			public const string EXP_DmName_FIELDNAME = "EXP_DmName_FIELDNAME";

@@ -22,7 +22,7 @@ namespace GARRERIA.HRMBusiness.ASM
 		{
 			// The flag must be set before LoadDm runs, because the base manager reads it when
 			// filtering by organisation.
-			IsOrganizationFilter = ((int) GARRERIA.Tools.Constants.Hr_Maintenance_Assets.IsOrganizationFilter != 0);
+			IsOrganizationFilter = ((int) Constants.Hr_Maintenance_Assets.IsOrganizationFilter != 0);
 			// The lookup tables are loaded first so the record objects built below find their
 			// tables already in the DataSet.
 			LoadDm();

@@ -18,6 +18,6 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 		public const int TP_USERID = 0;
 		public const int TP_USERID1 = 0;
 		public const int TP_USERID2 = 0;
-		public const string ZERO = "ZERO";
+		public const int ZERO = 0;
 	}
 }

@@ -113,16 +113,16 @@ namespace GARRERIA.HRMBusiness.HIS
             if (!string.IsNullOrEmpty(Condittion))
                 {
                 // The lower bound is inclusive: rows whose Day_Input equals dayStart are kept.
-                sQueryStr = CO.AddExtraFilterCondition(sQueryStr, "Day_Input >= @Day_Input");
+                sQueryStr = GARRERIA.Base.Utilities.Functions.AddWhereClause(sQueryStr, "Day_Input >= @Day_Input");
                 // Only an exact empty string skips this clause. A null Employee_Id is not equal to
                 // string.Empty, so the clause is still added. The same holds for Type_Rate below.
                 if (Employee_Id != string.Empty)
                     {
-                    sQueryStr = CO.AddExtraFilterCondition(sQueryStr, "Doctor_RunDV_Id = @Doctor_RunDV_Id");
+                    sQueryStr = GARRERIA.Base.Utilities.Functions.AddWhereClause(sQueryStr, "Doctor_RunDV_Id = @Doctor_RunDV_Id");
                 }
                 if (Type_Rate != string.Empty)
                     {
-                    sQueryStr = CO.AddExtraFilterCondition(sQueryStr, "Type_Rate = @Type_Rate");
+                    sQueryStr = GARRERIA.Base.Utilities.Functions.AddWhereClause(sQueryStr, "Type_Rate = @Type_Rate");
                 }
             }
 

@@ -35,6 +35,15 @@ namespace GARRERIA.HRMBusiness.HR
             LoadFields();
         }
 
+        /// <summary>The rows of one employee, in a data set of their own (Import_Dm_From_Excel.11.cs).</summary>
+        public Hr_Employee_Contract(GARRERIAMain ftsmain, string employee_id)
+            : base(ftsmain, "HR_EMPLOYEE_CONTRACT")
+        {
+            this.EMPLOYEE_ID = employee_id;
+            LoadData();
+            LoadFields();
+        }
+
         /// <summary>The rows of one employee, in the data set of the employee screen.</summary>
         public Hr_Employee_Contract(GARRERIAMain ftsmain, DataSet ds, bool nodanhmuc, string employee_id)
             : base(ftsmain, ds, nodanhmuc, "HR_EMPLOYEE_CONTRACT")

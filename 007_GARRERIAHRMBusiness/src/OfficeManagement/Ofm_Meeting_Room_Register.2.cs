@@ -71,11 +71,11 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
 			{
 				if (IsOrganizationFilter)
 				{
-                    SqlString = GARRERIA.Base.Utilities.StringUtil.Format(SqlString, "OrganizationID", GetOrganizationFilter());
+                    SqlString = GARRERIA.Base.Utilities.Functions.Format(SqlString, "OrganizationID", GetOrganizationFilter());
 				}
 				else
 				{
-					SqlString = GARRERIA.Base.Utilities.StringUtil.Format(SqlString, "OrganizationID", GARRERIAMain.IdManager.GetStringValue(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID));
+					SqlString = GARRERIA.Base.Utilities.Functions.Format(SqlString, "OrganizationID", GARRERIAMain.IdManager.GetStringValue(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID));
 				}
 
 				if (Start.Year != 1)

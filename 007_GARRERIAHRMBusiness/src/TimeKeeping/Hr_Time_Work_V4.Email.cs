@@ -124,7 +124,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                         .Append(Convert.ToDecimal(dtrHR_Timekeeping["late_minutes"]).ToString("##,###"))
                                         .Append("</b> ") 
                                         .Append(GARRERIAMain.ResourceManager.GetLocalizedText("per_row", "phút."))
-                                        .Append("<br/>") .Append(GARRERIAMain.ResourceManager.GetString("email_footer", "Nếu có bất kỳ thắc mắc nào về email này xin vui lòng liên hệ".Replace(".", "").Replace(",", ""), true)).AppendFormat(EmailTemplate.FooterTemplate, email_host_name, EmailTemplate.CustomerCare)
+                                        .Append("<br/>") .Append(GARRERIAMain.ResourceManager.GetLocalizedText("email_footer", "Nếu có bất kỳ thắc mắc nào về email này xin vui lòng liên hệ".Replace(".", "").Replace(",", ""))).AppendFormat(EmailTemplate.FooterTemplate, email_host_name, EmailTemplate.CustomerCare)
                                         .Append(GARRERIAMain.ResourceManager.GetLocalizedText("email_end", "Xin cám ơn."))
                                         .Append("<br/>")
                                         .ToString();
@@ -156,7 +156,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                         .Append(Convert.ToDecimal(dtrHR_Timekeeping["early_minutes"]).ToString("##,###"))
                                         .Append("</b> ")
                                         .Append(GARRERIAMain.ResourceManager.GetLocalizedText("per_row", "phút."))
-                                        .Append("<br/>").Append(GARRERIAMain.ResourceManager.GetString("email_footer", "Nếu có bất kỳ thắc mắc nào về email này xin vui lòng liên hệ".Replace(".", "").Replace(",", ""), true)).AppendFormat(EmailTemplate.FooterTemplate, email_host_name, EmailTemplate.CustomerCare)
+                                        .Append("<br/>").Append(GARRERIAMain.ResourceManager.GetLocalizedText("email_footer", "Nếu có bất kỳ thắc mắc nào về email này xin vui lòng liên hệ".Replace(".", "").Replace(",", ""))).AppendFormat(EmailTemplate.FooterTemplate, email_host_name, EmailTemplate.CustomerCare)
                                         .Append(GARRERIAMain.ResourceManager.GetLocalizedText("email_end", "Xin cám ơn."))
                                         .Append("<br/>")
                                         .ToString();
@@ -187,7 +187,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                         .Append(GARRERIAMain.ResourceManager.GetLocalizedText("its_timekeeping_status_is_displayed", " bảng công của bạn hiển thị như sau:"))
                                         .Append("<br />")
                                         .Append("<br />")
-                                        .Append(GARRERIAMain.ResourceManager.GetString("work_date", "Ngày làm việc", true))
+                                        .Append(GARRERIAMain.ResourceManager.GetLocalizedText("work_date", "Ngày làm việc"))
                                         .Append(" : <b>")
                                         .Append(Convert.ToDateTime(dtrHR_Timekeeping["work_date_back"]).ToString("dd/MM/yyyy"))
                                         .Append("</b>. <br />")
@@ -209,7 +209,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                         .Append(GARRERIAMain.ResourceManager.GetLocalizedText("status", "Trạng thái:"))
                                         .Append(" <b>")
                                         .Append(dtrHR_Timekeeping["status_name"].ToString()) .Append("</b>. <br />")
-                                        .Append("<br />").Append(GARRERIAMain.ResourceManager.GetString("email_footer", "Nếu có bất kỳ thắc mắc nào về email này xin vui lòng liên hệ".Replace(".", "").Replace(",", ""), true)).AppendFormat(EmailTemplate.FooterTemplate, email_host_name, EmailTemplate.CustomerCare)
+                                        .Append("<br />").Append(GARRERIAMain.ResourceManager.GetLocalizedText("email_footer", "Nếu có bất kỳ thắc mắc nào về email này xin vui lòng liên hệ".Replace(".", "").Replace(",", ""))).AppendFormat(EmailTemplate.FooterTemplate, email_host_name, EmailTemplate.CustomerCare)
                                         .Append(GARRERIAMain.ResourceManager.GetLocalizedText("email_end", "Xin cám ơn."))
                                         .Append("<br/>")
                                         .ToString();

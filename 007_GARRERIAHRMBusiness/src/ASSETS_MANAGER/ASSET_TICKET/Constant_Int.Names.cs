@@ -3,8 +3,8 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_TICKET
 {
 	internal static partial class Constant_Int
 	{
-		public const int Five = 0;
-		public const int Three = 0;
-		public const string Zero = "Zero";
+		public const int Five = 5;
+		public const int Three = 3;
+		public const int Zero = 0;
 	}
 }

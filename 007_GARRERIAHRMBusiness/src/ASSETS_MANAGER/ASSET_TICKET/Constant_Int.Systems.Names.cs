@@ -3,6 +3,6 @@ namespace GARRERIA.Base.Systems
 {
 	internal static partial class Constant_Int
 	{
-		public const string One = "One";
+		public const int One = 1;
 	}
 }

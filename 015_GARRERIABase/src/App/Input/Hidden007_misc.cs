@@ -1,8 +1,9 @@
 // The same kind of classes as PackedStringTable.cs and HiddenTables*.cs, for the query and text
-// stores that part 007's folders CDM, Common, CUS, Digital, HIS, MES, Rendara and TempHtml read their
-// SQL texts from by a key (a store name, a query name, an embedded .sql resource name). The store is
-// not in the source tree and these classes hold none of it: a text reads as empty. Only the members
-// whose work the call itself shows (comparing two values) do it.
+// stores that part 007's folders CDM, Common, CUS, Digital, DisciplinaryTreat, HIS, MES, Rendara and
+// TempHtml read their SQL texts from by a key (a store name, a query name, an embedded .sql resource
+// name). The stores are not in the source tree and these classes hold none of them: a text reads as
+// empty, a statement passed through a store comes back as given. Only the members whose work the call
+// itself shows do it (comparing two values, joining the pieces the caller filled in).
 using System;
 
 namespace GARRERIA.HRMBusiness.CDM

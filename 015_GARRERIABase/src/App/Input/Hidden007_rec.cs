@@ -13,11 +13,6 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
 		}
 	}
 
-	/// <summary>
-	/// Job_Transaction.6.cs takes a statement's record template by its (hidden) key, fills its slots
-	/// (Constants.JobTransactionApproval.IColX, hidden numbers, all zero here) and joins them into
-	/// the statement. No template is in the tree: one empty slot, joined as it is.
-	/// </summary>
 	/// <summary>The statement Job_Tran_Message.5.cs reads as Business_Tran_SQL.cmd_Get_Position(): not in the tree.</summary>
 	internal static class Business_Tran_SQL
 	{
@@ -27,6 +22,11 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
 		}
 	}
 
+	/// <summary>
+	/// Job_Transaction.6.cs takes a statement's record template by its (hidden) key, fills its slots
+	/// (Constants.JobTransactionApproval.IColX, hidden numbers, all zero here) and joins them into
+	/// the statement. No template is in the tree: one empty slot, joined as it is.
+	/// </summary>
 	internal static class MyLib
 	{
 		internal static string[] _U_GetFileNameSort(string key)
