@@ -74,6 +74,7 @@ namespace DevExpress.XtraGrid
 
         public object DataSource { get { return dataSource; } set { dataSource = value; OnDataChanged(); } }
         public string DataMember { get { return dataMember; } set { dataMember = value ?? string.Empty; OnDataChanged(); } }
+        public ToolTipController ToolTipController { get; set; }
         public BaseView MainView
         {
             get { if (mainView == null) MainView = new GridView(); return mainView; }

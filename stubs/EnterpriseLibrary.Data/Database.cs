@@ -298,6 +298,30 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data
 			return name.Length > 0 && "@:$".IndexOf(name[0]) >= 0 ? name : "@" + name;
 		}
 
+		/// <summary>A column name quoted as the generated commands quote it: "X" gives "[X]".</summary>
+		public string AddQuote(string name)
+		{
+			return "[" + name + "]";
+		}
+
+		/// <summary>A condition no row meets.</summary>
+		public string AlwaysFalseCondition()
+		{
+			return "1 = 0";
+		}
+
+		/// <summary>A command that returns no row.</summary>
+		public DbCommand AlwaysFalseCommand
+		{
+			get { return GetSqlStringCommand("SELECT NULL WHERE " + AlwaysFalseCondition()); }
+		}
+
+		/// <summary>The length of a GUID in text form (36).</summary>
+		public int ConstGuidLength
+		{
+			get { return Guid.Empty.ToString().Length; }
+		}
+
 		public void AddInParameter(DbCommand command, string name, DbType dbType)
 		{
 			AddParameter(command, name, dbType, ParameterDirection.Input, null, DataRowVersion.Default, null);

@@ -153,7 +153,7 @@ namespace GARRERIA.HRMBusiness.ASM
                 // The asset number is passed as a bound parameter rather than joined into the SQL
                 // text. ConcatenationSymbol supplies the parameter marker that this database
                 // expects.
-                sql = GARRERIA.Shared.Common.GetSelectWhereString("*",this.TableName, "Assets_No", ((GARRERIAMainBase)GARRERIAMain).ConcatenationSymbol("Assets_No"));
+                sql = GARRERIA.Shared.Common.GetSelectWhereString("*",this.TableName, "Assets_No", GARRERIAMain.BuildParameterName("Assets_No"));
 
                 var dbcmd = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(sql);
 

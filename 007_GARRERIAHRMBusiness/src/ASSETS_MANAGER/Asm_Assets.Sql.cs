@@ -27,6 +27,21 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             return string.Concat("SELECT * FROM ", TableName);
         }
 
+        /// <summary>
+        /// The organization object as Asm_Assets.7 reads it (Dm_Pr_Organization._Type, GetIdNodeChild): the
+        /// organization tree of part 013 (GARRERIA.ShareBusiness.HR.Dm_Pr_Organization), nested here so the
+        /// name binds only in this class.
+        /// </summary>
+        static class Dm_Pr_Organization
+        {
+            internal const string _Type = "Dm_Pr_Organization";
+
+            internal static string GetIdNodeChild(GARRERIA.Base.Systems.GARRERIAMain ftsmain, object parentOrganizationId)
+            {
+                return GARRERIA.ShareBusiness.HR.Dm_Pr_Organization.GetIdNodeChild(ftsmain, parentOrganizationId);
+            }
+        }
+
         /// <summary>The stored statement with its quoted value and its suffix.</summary>
         string LoadSqlStr(string statement, string value, string suffix)
         {

@@ -219,7 +219,7 @@ namespace GARRERIA.HRMBusiness.Building
     SqlFieldDefinition.LoadDataByIdCommandTextMiddle2(),
                 IdField,
     SqlFieldDefinition.SqlWhere(),
-    __garreriaMain.CheckColumnType(IdField)
+    __garreriaMain.BuildParameterName(IdField)
             };
 
             string strSql = StringUtil.ConcatStrings(sqlSpace);
@@ -247,7 +247,7 @@ namespace GARRERIA.HRMBusiness.Building
     SqlFieldDefinition.LoadDataByFrkeyCommandTextMiddle1(),
     TableNameOrig,
     SqlFieldDefinition.LoadDataByFrkeyCommandTextMiddle2(),
-    __garreriaMain.CheckColumnType("fr_key"),
+    __garreriaMain.BuildParameterName("fr_key"),
     SqlFieldDefinition.LoadDataByFrkeyCommandTextEnd()
             };
 

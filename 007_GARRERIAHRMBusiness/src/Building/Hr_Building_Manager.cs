@@ -590,7 +590,7 @@ namespace GARRERIA.HRMBusiness.Building
                                         // and it is checked at once against the year's numbers;
                                         // the real number is fetched through GetTranNo inside the
                                         // same transaction after the rows are written.
-                                        ObjectList[0].DataTable.Rows[0][base.TranNoField] = GetTranNoTemp(BusinessObjectType.HR_BUILDING);
+                                        ObjectList[0].DataTable.Rows[0][base.TranNoField] = GetTranNoTemp(tran);
                                         CheckDuplicateTranNo();
                                     }
                                 }
@@ -598,7 +598,7 @@ namespace GARRERIA.HRMBusiness.Building
                         }
                     }
                     //Update related temp trannos to No Tran Temp
-                    _old_tran_no_temp = UpdateOtherTranNoTemp(BusinessObjectType.HR_BUILDING);
+                    _old_tran_no_temp = UpdateOtherTranNoTemp(tran);
 
                     // Changes are read again because the temporary number and the related temp
                     // numbers written above are themselves changes, and the detail objects must

@@ -376,7 +376,7 @@ namespace GARRERIA.HRMBusiness.Building
 		{
 			// The column name comes from IdField and is placed into the SQL text directly. The
 			// value itself is supplied through the parameter added below.
-			string sql = "Select * From Hr_Building Where " + base.IdField + " = " + base.GARRERIAMain.GARRERIAConvert(this.IdField);
+			string sql = "Select * From Hr_Building Where " + base.IdField + " = " + base.GARRERIAMain.BuildParameterName(this.IdField);
 
 			if (this.DataTable != null)
 			{

@@ -15,7 +15,7 @@ namespace GARRERIA.HRMBusiness.Building
 	using GARRERIA.Base.Business;
 	using Microsoft.Practices.EnterpriseLibrary.Data;
 
-	using CP = GARRERIA.Base;
+	using CP = GARRERIA.HRMBusiness.Building.Hr_Building_Provider_Settings;
 	
 	#region Manager
 	/// <summary>
@@ -779,7 +779,7 @@ namespace GARRERIA.HRMBusiness.Building
 										// The temporary number is swapped for a generated one
 										// first, and the duplicate check runs after that, so the
 										// check sees the number that will actually be stored.
-										ObjectList[0].DataTable.Rows[0][TranNoField] = GetTranNoTemp(CP.InvTranNoTemp.Into_MoneyTran);
+										ObjectList[0].DataTable.Rows[0][TranNoField] = GetTranNoTemp(tran);
 										CheckDuplicateTranNo();
 									}
 								}
@@ -787,7 +787,7 @@ namespace GARRERIA.HRMBusiness.Building
 						}
 					}
 
-					tranlist_no = UpdateOtherTranNoTemp(CP.InvTranNoTemp.Into_MoneyTran);
+					tranlist_no = UpdateOtherTranNoTemp(tran);
 
 					// Lap lai sau khi tinh TranNo cho tat ca cac doi tuong
 					dsChanges = DataSet.GetChanges();

@@ -21,6 +21,26 @@ namespace GARRERIA.HRMBusiness.Building
 			return string.Empty;
 		}
 
+		internal static string LoadDataByIdCommandTextMiddle1()
+		{
+			return string.Empty;
+		}
+
+		internal static string LoadDataByIdCommandTextMiddle2()
+		{
+			return string.Empty;
+		}
+
+		internal static string LoadDataByFrkeyCommandTextMiddle1()
+		{
+			return string.Empty;
+		}
+
+		internal static string LoadDataByFrkeyCommandTextMiddle2()
+		{
+			return string.Empty;
+		}
+
 		internal static string LoadEmptyDataCommandTextBegin()
 		{
 			return string.Empty;

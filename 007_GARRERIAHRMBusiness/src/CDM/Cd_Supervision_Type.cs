@@ -50,9 +50,9 @@ namespace GARRERIA.HRMBusiness.CDM
             // full list or nowhere in these pick lists.
             return new List<ItemCombobox>
             {
-                new ItemCombobox(Cd_Supervision_Type.EXPORT, ftsmain.ResourceManager.GetLocalizedText(Cd_Supervision_Type.EXPORT, Language.CURRENT_LANGUAGE)),
-                new ItemCombobox(Cd_Supervision_Type.RECOVERY, ftsmain.ResourceManager.GetLocalizedText(Cd_Supervision_Type.RECOVERY, Language.CURRENT_LANGUAGE)),
-                new ItemCombobox(Cd_Supervision_Type.TRANSFER, ftsmain.ResourceManager.GetLocalizedText(Cd_Supervision_Type.TRANSFER, Language.CURRENT_LANGUAGE))
+                new ItemCombobox(Cd_Supervision_Type.EXPORT, ftsmain.ResourceManager.GetLocalizedText(Cd_Supervision_Type.EXPORT, ftsmain.Language)),
+                new ItemCombobox(Cd_Supervision_Type.RECOVERY, ftsmain.ResourceManager.GetLocalizedText(Cd_Supervision_Type.RECOVERY, ftsmain.Language)),
+                new ItemCombobox(Cd_Supervision_Type.TRANSFER, ftsmain.ResourceManager.GetLocalizedText(Cd_Supervision_Type.TRANSFER, ftsmain.Language))
             };
         }
 
@@ -66,13 +66,13 @@ namespace GARRERIA.HRMBusiness.CDM
             // a list built earlier keeps its old labels after a language change.
             return new List<ItemCombobox>
             {
-                new ItemCombobox(Cd_Supervision_Type.EXPORT, ftsmain.ResourceManager.GetLocalizedText(Cd_Supervision_Type.EXPORT, Language.CURRENT_LANGUAGE)),
-                new ItemCombobox(Cd_Supervision_Type.RECOVERY, ftsmain.ResourceManager.GetLocalizedText(Cd_Supervision_Type.RECOVERY, Language.CURRENT_LANGUAGE)),
-                new ItemCombobox(Cd_Supervision_Type.TRANCONT, ftsmain.ResourceManager.GetLocalizedText(Cd_Supervision_Type.TRANCONT, Language.CURRENT_LANGUAGE)),
-                new ItemCombobox(Cd_Supervision_Type.TRANSFER, ftsmain.ResourceManager.GetLocalizedText(Cd_Supervision_Type.TRANSFER, Language.CURRENT_LANGUAGE)),
-                new ItemCombobox(Cd_Supervision_Type.TRANSHIP, ftsmain.ResourceManager.GetLocalizedText(Cd_Supervision_Type.TRANSHIP, Language.CURRENT_LANGUAGE)),
-                new ItemCombobox(Cd_Supervision_Type.CONTSHIP, ftsmain.ResourceManager.GetLocalizedText(Cd_Supervision_Type.CONTSHIP, Language.CURRENT_LANGUAGE)),
-                new ItemCombobox(Cd_Supervision_Type.CHECK_COMMODITY, ftsmain.ResourceManager.GetLocalizedText(Cd_Supervision_Type.CHECK_COMMODITY, Language.CURRENT_LANGUAGE))
+                new ItemCombobox(Cd_Supervision_Type.EXPORT, ftsmain.ResourceManager.GetLocalizedText(Cd_Supervision_Type.EXPORT, ftsmain.Language)),
+                new ItemCombobox(Cd_Supervision_Type.RECOVERY, ftsmain.ResourceManager.GetLocalizedText(Cd_Supervision_Type.RECOVERY, ftsmain.Language)),
+                new ItemCombobox(Cd_Supervision_Type.TRANCONT, ftsmain.ResourceManager.GetLocalizedText(Cd_Supervision_Type.TRANCONT, ftsmain.Language)),
+                new ItemCombobox(Cd_Supervision_Type.TRANSFER, ftsmain.ResourceManager.GetLocalizedText(Cd_Supervision_Type.TRANSFER, ftsmain.Language)),
+                new ItemCombobox(Cd_Supervision_Type.TRANSHIP, ftsmain.ResourceManager.GetLocalizedText(Cd_Supervision_Type.TRANSHIP, ftsmain.Language)),
+                new ItemCombobox(Cd_Supervision_Type.CONTSHIP, ftsmain.ResourceManager.GetLocalizedText(Cd_Supervision_Type.CONTSHIP, ftsmain.Language)),
+                new ItemCombobox(Cd_Supervision_Type.CHECK_COMMODITY, ftsmain.ResourceManager.GetLocalizedText(Cd_Supervision_Type.CHECK_COMMODITY, ftsmain.Language))
             };
         }
 
@@ -85,10 +85,10 @@ namespace GARRERIA.HRMBusiness.CDM
             // to the user, not numeric order.
             return new List<ItemCombobox>
             {
-                new ItemCombobox("0", ftsmain.ResourceManager.GetLocalizedText("0", Language.CURRENT_LANGUAGE)),
-                new ItemCombobox("4", ftsmain.ResourceManager.GetLocalizedText("4", Language.CURRENT_LANGUAGE)),
-                new ItemCombobox("1", ftsmain.ResourceManager.GetLocalizedText("1", Language.CURRENT_LANGUAGE)),
-                new ItemCombobox("99", ftsmain.ResourceManager.GetLocalizedText("99", Language.CURRENT_LANGUAGE)),
+                new ItemCombobox("0", ftsmain.ResourceManager.GetLocalizedText("0", ftsmain.Language)),
+                new ItemCombobox("4", ftsmain.ResourceManager.GetLocalizedText("4", ftsmain.Language)),
+                new ItemCombobox("1", ftsmain.ResourceManager.GetLocalizedText("1", ftsmain.Language)),
+                new ItemCombobox("99", ftsmain.ResourceManager.GetLocalizedText("99", ftsmain.Language)),
             };
         }
 
@@ -102,8 +102,8 @@ namespace GARRERIA.HRMBusiness.CDM
             // separates them some other way.
             return new List<ItemCombobox>
             {
-                new ItemCombobox("1", ftsmain.ResourceManager.GetLocalizedText("1", Language.CURRENT_LANGUAGE)), // Tờ khai chính thức
-                new ItemCombobox("2", ftsmain.ResourceManager.GetLocalizedText("2", Language.CURRENT_LANGUAGE)), // Tờ khai bổ sung
+                new ItemCombobox("1", ftsmain.ResourceManager.GetLocalizedText("1", ftsmain.Language)), // Tờ khai chính thức
+                new ItemCombobox("2", ftsmain.ResourceManager.GetLocalizedText("2", ftsmain.Language)), // Tờ khai bổ sung
             };
         }
 
@@ -116,8 +116,8 @@ namespace GARRERIA.HRMBusiness.CDM
             // match those for declaration types.
             return new List<ItemCombobox>
             {
-                new ItemCombobox("1", ftsmain.ResourceManager.GetLocalizedText("1", Language.CURRENT_LANGUAGE)), // Cont dac biet
-                new ItemCombobox("2", ftsmain.ResourceManager.GetLocalizedText("2", Language.CURRENT_LANGUAGE)), // Cont thuong
+                new ItemCombobox("1", ftsmain.ResourceManager.GetLocalizedText("1", ftsmain.Language)), // Cont dac biet
+                new ItemCombobox("2", ftsmain.ResourceManager.GetLocalizedText("2", ftsmain.Language)), // Cont thuong
             };
         }
     }

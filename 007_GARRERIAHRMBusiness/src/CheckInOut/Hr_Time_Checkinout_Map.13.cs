@@ -19,13 +19,13 @@ namespace GARRERIA.HRMBusiness.CheckInOut
 			stSQLStent = string.Concat(new string[]
 			{
 				"Select	Count(*) as CountAll From Xse_Job_Tran Where Garreria_Employee_Id = ",
-				base.GARRERIAMain.SNObject("@mGarreria_Employee_Id"),
+				base.GARRERIAMain.BuildParameterName("@mGarreria_Employee_Id"),
 				" And Tran_Status in ( '",
 				Job_Tran_Status.REJECT,
 				"' , '",
 				Job_Tran_Status.CANCEL,
 				"' ) Or Step_Employee_Id = ",
-				base.GARRERIAMain.SNObject("@mGarreria_Employee_Id"),
+				base.GARRERIAMain.BuildParameterName("@mGarreria_Employee_Id"),
 				" "
 			});
 
@@ -62,13 +62,13 @@ namespace GARRERIA.HRMBusiness.CheckInOut
 				{
 					stSQLStent,
 					" and (xse_job_tran.garreria_employee_id = ANY (string_to_array(",
-					base.GARRERIAMain.SNObject("@Garreria_Employee_Id"),
+					base.GARRERIAMain.BuildParameterName("@Garreria_Employee_Id"),
 					", ',')) or xse_job_tran.step_employee_id = ",
-					base.GARRERIAMain.SNObject("@mGarreria_Employee_Id"),
+					base.GARRERIAMain.BuildParameterName("@mGarreria_Employee_Id"),
 					" or xse_job_tran.garreria_employee_id in (select garreria_employee_id from xse_job_tran where step_employee_id = ",
-					base.GARRERIAMain.SNObject("@mGarreria_Employee_Id"),
+					base.GARRERIAMain.BuildParameterName("@mGarreria_Employee_Id"),
 					") or xse_job_tran.approved_by = ",
-					base.GARRERIAMain.SNObject("@mGarreria_Employee_Id"),
+					base.GARRERIAMain.BuildParameterName("@mGarreria_Employee_Id"),
 					")"
 				});
 
@@ -94,17 +94,17 @@ namespace GARRERIA.HRMBusiness.CheckInOut
 			}
 
 			if(!string.IsNullOrEmpty(Pr_Org_Id)){
-				stSQLStent=string.Concat(stSQLStent, " and xse_job_tran.pr_org_id in (" , base.GARRERIAMain.SNObject("@Pr_Org_Id"),")");
+				stSQLStent=string.Concat(stSQLStent, " and xse_job_tran.pr_org_id in (" , base.GARRERIAMain.BuildParameterName("@Pr_Org_Id"),")");
 			}
 		
 			if(!string.IsNullOrEmpty(Organization))
 			{
-				stSQLStent=string.Concat(stSQLStent, " and org.organization_list in (" , base.GARRERIAMain.SNObject("@Organization"),")");
+				stSQLStent=string.Concat(stSQLStent, " and org.organization_list in (" , base.GARRERIAMain.BuildParameterName("@Organization"),")");
 			}
 
 			if(!string.IsNullOrEmpty(Position_Id))
 			{
-				stSQLStent=string.Concat(stSQLStent, " and Hr_Org_Id in (" , base.GARRERIAMain.SNObject("@Position"),")");
+				stSQLStent=string.Concat(stSQLStent, " and Hr_Org_Id in (" , base.GARRERIAMain.BuildParameterName("@Position"),")");
 			}
 
 			cmd = base.GARRERIAMain.DbMain.GetSqlStringCommand(stSQLStent);  

@@ -55,7 +55,7 @@ namespace GARRERIA.HRMBusiness.Common
             int tmpEmployeeHCNormal = 0;
             int tmpEmployeeHCInterm = 0;
             int tmpEmployeeHCOfficial = 0;
-            string EMPLOYEE_TOTAL = GARRERIAMain.ResourceManager.GetString("EMPLOYEE_TOTAL", CultureInfo.InstalledUICulture);
+            string EMPLOYEE_TOTAL = GARRERIAMain.ResourceManager.GetString("EMPLOYEE_TOTAL");
             Hr_Employee_Situation_Month obj_sitation = new Hr_Employee_Situation_Month(GARRERIAMain,daystart,dayend,true);
             DataRow drHC = null;
             // Walks month by month from daystart up to the first day of dayend's month. The loop

@@ -83,7 +83,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 
 			arr[0] = "Garreria_Functions";
 
-			arr[1] = ((GARRERIAMainBase)GARRERIAMain).HtmlAip("p_Employee_Id");
+			arr[1] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName("p_Employee_Id");
 
 			arr[2] = "hr_employee_kpi_summary";
 
@@ -105,15 +105,15 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 
 			arr[10] = "garreria_multi_records";
 
-			arr[11] = ((GARRERIAMainBase)GARRERIAMain).HtmlAip("p_Employee_Id");
+			arr[11] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName("p_Employee_Id");
 
 			arr[12] = "to_date";
 
-			arr[13] = ((GARRERIAMainBase)GARRERIAMain).HtmlAip("p_From_Date");
+			arr[13] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName("p_From_Date");
 
 			arr[14] = "p_to_date";
 
-			arr[15] = ((GARRERIAMainBase)GARRERIAMain).HtmlAip("p_To_Date");
+			arr[15] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName("p_To_Date");
 
 			arr[16] = "garreria_employee_general";
 
@@ -151,7 +151,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 
 			arr[0] = "Garreria_Functions";
 
-			arr[1] = ((GARRERIAMainBase)GARRERIAMain).HtmlAip("p_Employee_Id");
+			arr[1] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName("p_Employee_Id");
 
 			arr[2] = "hr_employee_kpi_summary";
 
@@ -177,15 +177,15 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 
 			arr[12] = "table_name";
 
-			arr[13] = ((GARRERIAMainBase)GARRERIAMain).HtmlAip("p_Employee_Id");
+			arr[13] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName("p_Employee_Id");
 
 			arr[14] = "garreria_org";
 
-			arr[15] = ((GARRERIAMainBase)GARRERIAMain).HtmlAip("p_From_Date");
+			arr[15] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName("p_From_Date");
 
 			arr[16] = "garreria_position";
 
-			arr[17] = ((GARRERIAMainBase)GARRERIAMain).HtmlAip("p_To_Date");
+			arr[17] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName("p_To_Date");
 
 			arr[18] = "p_Approve_Status";
 
@@ -258,11 +258,11 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 
 			arr[10] = "garreria_employee_general";
 
-			arr[11] = ((GARRERIAMainBase)GARRERIAMain).HtmlAip("p_From_Date");
+			arr[11] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName("p_From_Date");
 
 			arr[12] = "table_name";
 
-			arr[13] = ((GARRERIAMainBase)GARRERIAMain).HtmlAip("p_To_Date");
+			arr[13] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName("p_To_Date");
 
 			arr[14] = "p_Approve_Status";
 

@@ -199,7 +199,7 @@ namespace GARRERIA.HRMBusiness.HR
             sql += TSqlBuilder.Instance.Where;
             // Only rows whose GARRERIA value equals SystemVars.GarreriaNummber are returned. This
             // value is concatenated into the SQL text rather than passed as a parameter.
-            sql += HRMFieldName.A_GARRERIA + TSqlBuilder.Instance.Equal + SystemVars.GarreriaNummber;
+            sql += HRMFieldName.A_GARRERIA + TSqlBuilder.Instance.Equal + GARRERIAMain.SystemVars["GarreriaNummber"];
             return sql;
         }
   

@@ -247,7 +247,7 @@ namespace GARRERIA.HRMBusiness.HR
                 {
                     // The organization table name is inserted between the two fixed query
                     // fragments, so the spaces and order of the concatenation matter.
-                    strSqlCommand = Hr_Employee_Education_Storedprocedure.P_PS_EMPLOYEE_EDUCATION_SELECT_EMPLOYEE + " " + this.GARRERIAMain.GetGARRERIAFromTableName(PR_Organization_Table.g_TableName) + Hr_Employee_Education_Storedprocedure.P_PS_EMPLOYEE_EDUCATION_SELECT_ORDER_BY;
+                    strSqlCommand = Hr_Employee_Education_Storedprocedure.P_PS_EMPLOYEE_EDUCATION_SELECT_EMPLOYEE + " " + this.GARRERIAMain.GetTableName(PR_Organization_Table.g_TableName) + Hr_Employee_Education_Storedprocedure.P_PS_EMPLOYEE_EDUCATION_SELECT_ORDER_BY;
                     cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(strSqlCommand);
                     this.GARRERIAMain.DbMain.AddInParameter(cmd, Hr_Employee_Education_Table.g_HR_EMPLOYEE_ID, DbType.String, this.m_EMPLOYEE_ID);
                 }
@@ -478,7 +478,7 @@ namespace GARRERIA.HRMBusiness.HR
         {
             // The query returns its rows in order and only the first row is used. The ORDER BY
             // fragment must therefore put the largest order_id first.
-            string strCommand = Hr_Employee_Education_Storedprocedure.P_PS_EMPLOYEE_EDUCATION_SELECT_SCHOOL_CODE_MAX + " " + ftsmain.GetGARRERIAFromTableName(PR_Organization_Table.g_TableName) + Hr_Employee_Education_Storedprocedure.P_PS_EMPLOYEE_EDUCATION_SELECT_ORDER_BY;
+            string strCommand = Hr_Employee_Education_Storedprocedure.P_PS_EMPLOYEE_EDUCATION_SELECT_SCHOOL_CODE_MAX + " " + ftsmain.GetTableName(PR_Organization_Table.g_TableName) + Hr_Employee_Education_Storedprocedure.P_PS_EMPLOYEE_EDUCATION_SELECT_ORDER_BY;
             DbCommand command = ftsmain.DbMain.GetSqlStringCommand(strCommand);
             ftsmain.DbMain.AddInParameter(command, Hr_Employee_Education_Table.g_HR_EMPLOYEE_ID, DbType.String, employee);
             DataTable dt = ftsmain.DbMain.LoadDataTable(command, Hr_Employee_Education_Table.g_TableName);
@@ -504,7 +504,7 @@ namespace GARRERIA.HRMBusiness.HR
         {
             // Only the first row of the ordered result is used, and its trimmed education code is
             // returned. With no rows the result is an empty string.
-            string strCommand = Hr_Employee_Education_Storedprocedure.P_PS_EMPLOYEE_EDUCATION_SELECT_EDUCATION_CODE_MAX + " " + ftsmain.GetGARRERIAFromTableName(PR_Organization_Table.g_TableName) + Hr_Employee_Education_Storedprocedure.P_PS_EMPLOYEE_EDUCATION_SELECT_ORDER_BY;
+            string strCommand = Hr_Employee_Education_Storedprocedure.P_PS_EMPLOYEE_EDUCATION_SELECT_EDUCATION_CODE_MAX + " " + ftsmain.GetTableName(PR_Organization_Table.g_TableName) + Hr_Employee_Education_Storedprocedure.P_PS_EMPLOYEE_EDUCATION_SELECT_ORDER_BY;
             DbCommand command = ftsmain.DbMain.GetSqlStringCommand(strCommand);
             ftsmain.DbMain.AddInParameter(command, Hr_Employee_Education_Table.g_HR_EMPLOYEE_ID, DbType.String, employee);
             DataTable dt = ftsmain.DbMain.LoadDataTable(command, Hr_Employee_Education_Table.g_TableName);
@@ -528,7 +528,7 @@ namespace GARRERIA.HRMBusiness.HR
         {
             // This uses the same query as Get_Education_Id_Max but returns the specialization code
             // of the first row.
-            string strCommand = Hr_Employee_Education_Storedprocedure.P_PS_EMPLOYEE_EDUCATION_SELECT_EDUCATION_CODE_MAX + " " + ftsmain.GetGARRERIAFromTableName(PR_Organization_Table.g_TableName) + Hr_Employee_Education_Storedprocedure.P_PS_EMPLOYEE_EDUCATION_SELECT_ORDER_BY;
+            string strCommand = Hr_Employee_Education_Storedprocedure.P_PS_EMPLOYEE_EDUCATION_SELECT_EDUCATION_CODE_MAX + " " + ftsmain.GetTableName(PR_Organization_Table.g_TableName) + Hr_Employee_Education_Storedprocedure.P_PS_EMPLOYEE_EDUCATION_SELECT_ORDER_BY;
             DbCommand command = ftsmain.DbMain.GetSqlStringCommand(strCommand);
             ftsmain.DbMain.AddInParameter(command, Hr_Employee_Education_Table.g_HR_EMPLOYEE_ID, DbType.String, employee);
             DataTable dt = ftsmain.DbMain.LoadDataTable(command, Hr_Employee_Education_Table.g_TableName);
@@ -551,7 +551,7 @@ namespace GARRERIA.HRMBusiness.HR
         public static string Get_SchoolName_Max(GARRERIAMain ftsmain, string employee)
         {
             // This uses the same query again and returns the school code of the first row.
-            string strCommand = Hr_Employee_Education_Storedprocedure.P_PS_EMPLOYEE_EDUCATION_SELECT_EDUCATION_CODE_MAX + " " + ftsmain.GetGARRERIAFromTableName(PR_Organization_Table.g_TableName) + Hr_Employee_Education_Storedprocedure.P_PS_EMPLOYEE_EDUCATION_SELECT_ORDER_BY;
+            string strCommand = Hr_Employee_Education_Storedprocedure.P_PS_EMPLOYEE_EDUCATION_SELECT_EDUCATION_CODE_MAX + " " + ftsmain.GetTableName(PR_Organization_Table.g_TableName) + Hr_Employee_Education_Storedprocedure.P_PS_EMPLOYEE_EDUCATION_SELECT_ORDER_BY;
             DbCommand command = ftsmain.DbMain.GetSqlStringCommand(strCommand);
             ftsmain.DbMain.AddInParameter(command, Hr_Employee_Education_Table.g_HR_EMPLOYEE_ID, DbType.String, employee);
             DataTable dt = ftsmain.DbMain.LoadDataTable(command, Hr_Employee_Education_Table.g_TableName);
@@ -576,7 +576,7 @@ namespace GARRERIA.HRMBusiness.HR
         /// <returns>string</returns>
         public static string Get_All_Education_Name(GARRERIAMain ftsmain, string employee_id, ref string education_name_max, ref string education_specialization_results, ref string education_school_results)
         {
-            string strCommand = Hr_Employee_Education_Storedprocedure.P_PS_EMPLOYEE_EDUCATION_SELECT_EDUCATION_NAME + " " + ftsmain.GetGARRERIAFromTableName(PR_Organization_Table.g_TableName) + Hr_Employee_Education_Storedprocedure.P_PS_EMPLOYEE_EDUCATION_SELECT_EDUCATION_NAME_ORDER_BY;
+            string strCommand = Hr_Employee_Education_Storedprocedure.P_PS_EMPLOYEE_EDUCATION_SELECT_EDUCATION_NAME + " " + ftsmain.GetTableName(PR_Organization_Table.g_TableName) + Hr_Employee_Education_Storedprocedure.P_PS_EMPLOYEE_EDUCATION_SELECT_EDUCATION_NAME_ORDER_BY;
             DbCommand command = ftsmain.DbMain.GetSqlStringCommand(strCommand);
             ftsmain.DbMain.AddInParameter(command, Hr_Employee_Education_Table.g_HR_EMPLOYEE_ID, DbType.String, employee_id);
             DataTable dt = ftsmain.DbMain.LoadDataTable(command, Hr_Employee_Education_Table.g_TableName);

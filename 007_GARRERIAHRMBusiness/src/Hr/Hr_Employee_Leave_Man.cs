@@ -109,12 +109,12 @@ namespace GARRERIA.HRMBusiness.HR
             {
                 // Selects the leave groups of the signed-in user's employee, not the employee on
                 // the record.
-                string sql1 = GARRERIATextUtils.ConcatStrArgs("SELECT * FROM Hr_Employee_Leave_Group WHERE EmployeeId = ", GARRERIAMain.TextUtils.ConvertToSqlString(GARRERIAMain.UserInfo.EmployeeId), " ORDER BY GroupId;");
+                string sql1 = GARRERIATextUtils.ConcatStrArgs("SELECT * FROM Hr_Employee_Leave_Group WHERE EmployeeId = ", GARRERIAMain.QuotedStr(GARRERIAMain.UserInfo.EmployeeId), " ORDER BY GroupId;");
                 DataTable tb = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Hr_Employee_Leave_Group_Temp", "GroupId", "", sql1);
                 // Reads TranObjectId from the first group row and uses it as an EmployeeId to load
                 // that employee's groups as the approver table. If the user has no group row,
                 // Rows[0] throws here.
-                string sql2 = GARRERIATextUtils.ConcatStrArgs("SELECT * FROM Hr_Employee_Leave_Group WHERE EmployeeId = ", GARRERIAMain.TextUtils.ConvertToSqlString(DataSet.Tables["Hr_Employee_Leave_Group_Temp"].Rows[(System.Convert.ToInt32("0"))]["TranObjectId"].ToString()), " ORDER BY GroupId;");
+                string sql2 = GARRERIATextUtils.ConcatStrArgs("SELECT * FROM Hr_Employee_Leave_Group WHERE EmployeeId = ", GARRERIAMain.QuotedStr(DataSet.Tables["Hr_Employee_Leave_Group_Temp"].Rows[(System.Convert.ToInt32("0"))]["TranObjectId"].ToString()), " ORDER BY GroupId;");
                 // Added inside the same check as the group table, so it is loaded only together
                 // with it.
                 DataTable tbApprove = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Hr_Employee_Leave_Group_Approve_Temp", "GroupId", "", sql2);
@@ -124,7 +124,7 @@ namespace GARRERIA.HRMBusiness.HR
             {
                 // Matches SecCode against the current user's EmployeeId and keeps only the
                 // add-field and form-entry columns.
-                string sql1 = GARRERIATextUtils.ConcatStrArgs("SELECT NghiPhepAddField, NghiPhepFormEntry FROM Hr_Rule_Leave WHERE SecCode = ", GARRERIAMain.TextUtils.ConvertToSqlString(GARRERIAMain.UserInfo.EmployeeId), " ORDER BY SecCode;");
+                string sql1 = GARRERIATextUtils.ConcatStrArgs("SELECT NghiPhepAddField, NghiPhepFormEntry FROM Hr_Rule_Leave WHERE SecCode = ", GARRERIAMain.QuotedStr(GARRERIAMain.UserInfo.EmployeeId), " ORDER BY SecCode;");
                 DataTable tb = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Hr_Rule_Leave_Temp", "SecCode", "", sql1);
             }
 

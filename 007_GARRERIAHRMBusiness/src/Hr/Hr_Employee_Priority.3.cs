@@ -26,11 +26,11 @@ namespace GARRERIA.HRMBusiness.HR
             {
                 if (string.IsNullOrEmpty(stepColumn))
                 {
-                    return string.Concat("", ((GARRERIAMainBase)base.GARRERIAMain).GetComlum("Employee_Status"), "");
+                    return string.Concat("", ((GARRERIAMainBase)base.GARRERIAMain).BuildParameterName("Employee_Status"), "");
                 }
                 string[] strArray = new string[]
                 {
-                    "OR ", stepColumn, "] LIKE '%','' + ", ((GARRERIAMainBase)base.GARRERIAMain).GetComlum("Employee_Status"), "+ ','%'"
+                    "OR ", stepColumn, "] LIKE '%','' + ", ((GARRERIAMainBase)base.GARRERIAMain).BuildParameterName("Employee_Status"), "+ ','%'"
                 };
                 return string.Concat(strArray);
             }
@@ -77,17 +77,17 @@ SELECT DISTINCT BEGIN_ID,Hr0009.Employee_ID,Day_Start,Day_End,Employee_Status,St
                 @"
  
 WHERE (( DATE_FORMAT(CONVERT(DATETIME,Hr0009.Day_Start,110),'%Y/%m/%d %H:%i:%s') >= ",
-                ((GARRERIAMainBase)base.GARRERIAMain).GetComlum("Day_Start"),
+                ((GARRERIAMainBase)base.GARRERIAMain).BuildParameterName("Day_Start"),
                 " AND ",
-                ((GARRERIAMainBase)base.GARRERIAMain).GetComlum("Day_End"),
+                ((GARRERIAMainBase)base.GARRERIAMain).BuildParameterName("Day_End"),
                 "",
-                ((GARRERIAMainBase)base.GARRERIAMain).GetComlum("Day_Start"),
+                ((GARRERIAMainBase)base.GARRERIAMain).BuildParameterName("Day_Start"),
                 " AND ",
-                ((GARRERIAMainBase)base.GARRERIAMain).GetComlum("Day_End"),
+                ((GARRERIAMainBase)base.GARRERIAMain).BuildParameterName("Day_End"),
                 "",
-                ((GARRERIAMainBase)base.GARRERIAMain).GetComlum("Day_Start"),
+                ((GARRERIAMainBase)base.GARRERIAMain).BuildParameterName("Day_Start"),
                 " AND DATE_FORMAT(CONVERT(DATETIME,Hr0009.Day_End,110),'%Y/%m/%d %H:%i:%s') <=",
-                ((GARRERIAMainBase)base.GARRERIAMain).GetComlum("Day_End"),
+                ((GARRERIAMainBase)base.GARRERIAMain).BuildParameterName("Day_End"),
                 @"
 ),0))"
             };
@@ -124,7 +124,7 @@ WHERE (( DATE_FORMAT(CONVERT(DATETIME,Hr0009.Day_Start,110),'%Y/%m/%d %H:%i:%s')
                 @"
 SELECT TOP 1 Hr0009.Employee_ID,Day_Start,Day_End,Employee_Status,Status_Type,Shift_ID,Work_Shift_ID,Shift_Type,Work_Shift_Type,HireDate,TenantID,IsFromMobile,ReasonOther,Other_WorkShift_ID FROM HR0009 WITH (NOLOCK) ",GetSelectFrom(""),@"
  
-WHERE Hr0009.BEGIN_ID=",base.IdField," and ",((GARRERIAMainBase)base.GARRERIAMain).GetComlum(base.IdField)
+WHERE Hr0009.BEGIN_ID=",base.IdField," and ",((GARRERIAMainBase)base.GARRERIAMain).BuildParameterName(base.IdField)
             };
             string text = string.Concat(strArray);
             if (base.DataTable != null)

@@ -118,7 +118,7 @@ namespace GARRERIA.HRMBusiness.HR
                     cmd = StringProcess.AddString(@"
                         select top 1 b.hr_organization_id, b.organization_id from hr_employee_detail a 
                         inner join hr_position b on a.position_id = b.position_id
-                        where a.status = 'A' and a.", GARRERIAMain.FormatFieldName("employee_id"), " = @employee_id");
+                        where a.status = 'A' and a.", GARRERIAMain.GetFieldName("employee_id"), " = @employee_id");
                     dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(cmd);
                     GARRERIAMain.DbMain.AddInParameter(dbCommand, "employee_id", DbType.String, pEmployee_ID);
                     using (IDataReader dr = GARRERIAMain.DbMain.ExecuteReader(dbCommand))
@@ -536,7 +536,7 @@ namespace GARRERIA.HRMBusiness.HR
         {
             employee_status_name = string.Empty;
             string query = StringProcess.AddString(" select top 1 employee_status_id, Employee_Status_Name from hr_employee_status.View_Employee_Status where @employee_id = ",
-                                    garreriaMain.FormatFieldName("employee_id"));
+                                    garreriaMain.GetFieldName("employee_id"));
             DbCommand cmd = garreriaMain.DbMain.GetSqlStringCommand(query);
             garreriaMain.DbMain.AddInParameter(cmd, "employee_id", DbType.String, Employee_ID);
             using (IDataReader idr = garreriaMain.DbMain.ExecuteReader(cmd))
@@ -561,8 +561,8 @@ namespace GARRERIA.HRMBusiness.HR
             string cmd = string.Concat(
                 "select top 1 case ", "isnull(Is_day_off_or_maternity_or_without_permission,Is_leave_reason)", " when 1 then 1 when 0 then 0 end ",
                 " from Hr_Employee_Status where ",
-                ftsmain.FormatFieldName("employee_id"),
-                " = @employee_id and ", ftsmain.FormatFieldName("date_effect"), "<=@date_effect order by date_effect desc, datetime_create desc ");
+                ftsmain.GetFieldName("employee_id"),
+                " = @employee_id and ", ftsmain.GetFieldName("date_effect"), "<=@date_effect order by date_effect desc, datetime_create desc ");
             DbCommand dbm = ftsmain.DbMain.GetSqlStringCommand(cmd);
             ftsmain.DbMain.AddInParameter(dbm, "employee_id", DbType.String, mEmployee_ID);
             ftsmain.DbMain.AddInParameter(dbm, "date_effect", DbType.DateTime, day_start);
@@ -582,8 +582,8 @@ namespace GARRERIA.HRMBusiness.HR
         public static bool IS_Employee_Status_WorkOff(GARRERIAMain ftsmain, string mEmployee_ID, DateTime day_end, string employee_status)
         {
             string cmd = string.Concat(
-                "select top 1 employee_status_id from Hr_Employee_Status where ", ftsmain.FormatFieldName("employee_id"),
-                " = @employee_id and ", ftsmain.FormatFieldName("date_effect"),
+                "select top 1 employee_status_id from Hr_Employee_Status where ", ftsmain.GetFieldName("employee_id"),
+                " = @employee_id and ", ftsmain.GetFieldName("date_effect"),
                 "<=@date_effect order by date_effect desc, datetime_create desc ");
             DbCommand dbm = ftsmain.DbMain.GetSqlStringCommand(cmd);
             ftsmain.DbMain.AddInParameter(dbm, "employee_id", DbType.String, mEmployee_ID);
@@ -814,7 +814,7 @@ namespace GARRERIA.HRMBusiness.HR
         public void ReLoadAsset()
         {
             string cmd = StringProcess.AddString("select * from Hr_Asset where @employee_id = ",
-                                    GARRERIAMain.FormatFieldName("employee_id"));
+                                    GARRERIAMain.GetFieldName("employee_id"));
             DbCommand dbm = this.GARRERIAMain.DbMain.GetSqlStringCommand(cmd);
             this.GARRERIAMain.DbMain.AddInParameter(dbm, "employee_id", DbType.String, pEmployee_ID);
             if (this.DataSet.Tables.IndexOf("Hr_Asset") >= Variant.VAR_ZERO)

@@ -244,7 +244,7 @@ namespace GARRERIA.HRMBusiness.HR
             otbDm.UpdateData();
             // The import date setting is saved only after UpdateData returns, so a failed save
             // does not record a new date.
-            _garreria.SystemVars.SaveSetting("Default_date_Time", _garreria.GARRERIADate);
+            _garreria.SystemVars["Default_date_Time"] = _garreria.GARRERIADate;
             return true;
         }
 

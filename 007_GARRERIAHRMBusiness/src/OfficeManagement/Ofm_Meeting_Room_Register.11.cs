@@ -13,8 +13,6 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
     using static GARRERIA.Base.Utilities.Functions;
     using static GARRERIA.HRMBusiness.JobOfferManagement.Job_Tran_Config_Employee_Step;
     using static GARRERIA.HRMBusiness.JobOfferManagement.Job_Tran_Status;
-    using static GARRERIA.HRMBusiness.OfficeManagement.Ofm_Meeting_Room_Register_Tran;
-    using static GARRERIA.Share.Data.GoogleCalendarGateway;
 
     public partial class Ofm_Meeting_Room_Register : ObjectBase
     {

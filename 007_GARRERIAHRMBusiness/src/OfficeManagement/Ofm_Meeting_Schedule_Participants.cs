@@ -140,7 +140,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
                 this.DataTable.Clear();
             }
 
-            string sql = string.Format("{0} {1}", Sql.OfmMeetingScheduleParticipants.Load, this.GARRERIAMain.IdManager.GetWhereClause("OfmMeetingID"));
+            string sql = string.Format("{0} {1}", Sql.OfmMeetingScheduleParticipants.Load, "WHERE " + this.GARRERIAMain.AddCondition("OfmMeetingID"));
 
             // The organisation clause is added only when the table already exists with an
             // OrganizationID column; a first load runs without it.

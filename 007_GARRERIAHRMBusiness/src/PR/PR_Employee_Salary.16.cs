@@ -38,7 +38,7 @@ namespace GARRERIA.HRMBusiness.PR
             // set primary key
             loadData.PrimaryKey = new DataColumn[] { loadData.Columns["EMPLOYEE_ID"] };
 
-            decimal PublicCountAbsent = Convert.ToDecimal(GARRERIAMain.SystemVars.AbsenceMaxDays);
+            decimal PublicCountAbsent = Convert.ToDecimal(GARRERIAMain.SystemVars["AbsenceMaxDays"]);
             DataRow rowT = null;
             decimal nby = 0;
             decimal absent = 0;

@@ -144,7 +144,7 @@ namespace GARRERIA.HRMBusiness.PR
                 dt.PrimaryKey = new DataColumn[] { dt.Columns["Employee_ID"], dt.Columns["Day_Start"], dt.Columns["Day_End"] };
                 foreach (DataRow dr in excelData.Rows)
                 {
-                    if (!CheckHasOneContain(dr, dm_template_detail)) continue;
+                    if (!IsValidExcelData(dr, dm_template_detail)) continue;
                     //tìm dòng khớp với dòng
                     var SearchKeys = new object[3];
                     SearchKeys[0] = dr["Employee_ID"];
@@ -181,7 +181,7 @@ namespace GARRERIA.HRMBusiness.PR
             {
                 foreach (DataRow dr in excelData.Rows)
                 {
-                    if (!CheckHasOneContain(dr, dm_template_detail)) continue;
+                    if (!IsValidExcelData(dr, dm_template_detail)) continue;
                     var Group_Code = "";
                     var Day_Start = this.Day_Start;
                     var Day_End = this.Day_End;
@@ -203,7 +203,7 @@ namespace GARRERIA.HRMBusiness.PR
 
                         System.DateTime.TryParseExact(dr["Day_End"].ToString(), "dd/MM/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out Day_End);
                     }
-                    if (CheckHasOneContain(dr, dm_template_detail))
+                    if (IsValidExcelData(dr, dm_template_detail))
                     {
                         // Only rows whose whole range lies inside the current period
                         // [this.Day_Start, this.Day_End] are imported. Other rows stay in

@@ -46,7 +46,7 @@ namespace GARRERIA.HRMBusiness.PR
 
                     foreach (DataRow row in excelData.Rows)
                     {
-                        if (!IsContinue(row, dm_template_detail))
+                        if (!IsValidExcelData(row, dm_template_detail))
                             continue;
 
                         for (int i = 0; i < keyExcelColumns.Length; i++)
@@ -125,7 +125,7 @@ namespace GARRERIA.HRMBusiness.PR
 
                     foreach (DataRow row in excelData.Rows)
                     {
-                        if (!IsContinue(row, dm_template_detail)) continue;
+                        if (!IsValidExcelData(row, dm_template_detail)) continue;
 
                         // When the sheet has an IdField column, rows whose id already exists are
                         // skipped and stay in excelData. Without that column every valid row is

@@ -2,8 +2,9 @@
 // which no piece declares. GetUsp_GetSalaryBase: the call
 // text of the stored procedure USP_GetSalaryBase (named like USP_GetColumnSASalaryBase of
 // GetUsp_GetColumnSASalaryBase). The organization list, effective date, timekeeping type and
-// active flag go in as the parameters the caller binds (PPConstant names); the employee, which the
-// caller binds no parameter for, goes in as a quoted value.
+// active flag go in as the parameters the caller binds (PPConstant names). The caller binds no
+// parameter for the employee, and a value is not written into the statement, so employeeId is not
+// sent.
 using System;
 using GARRERIA.Base.Systems;
 
@@ -21,7 +22,6 @@ namespace GARRERIA.HRMBusiness.PR
                 garreriaMain.BuildParameterName(GARRERIA.Base.PPConstant.LIST_PR_ORGANIZATION_ID),
                 garreriaMain.BuildParameterName(GARRERIA.Base.PPConstant.EFF_DATE),
                 garreriaMain.BuildParameterName(GARRERIA.Base.PPConstant.TIMEKEEPING_TYPE),
-                garreriaMain.QuotedStr(employeeId ?? string.Empty),
                 garreriaMain.BuildParameterName(GARRERIA.Base.PPConstant.ACTIVE));
         }
     }

@@ -69,7 +69,7 @@ namespace GARRERIA.HRMBusiness.PR
 		{
 			_Employee_id = employee_id;
 			LoadFields();
-			IS_QICK_PRO = ftsmain.UserInfo.Modules.IndexOf(ModuleName.QUICKY_PROCESS) > -1;
+			IS_QICK_PRO = ftsmain.UserInfo.ModuleList.IndexOf(ModuleName.QUICKY_PROCESS) > -1;
 			LoadData();
 		}
 
@@ -91,7 +91,7 @@ namespace GARRERIA.HRMBusiness.PR
 		/// This constructor wraps an existing DataSet without querying the database.
 		/// </summary>
 		public Pr_Employee_Salary_Base_V1(GARRERIAMain ftsmain , DataSet ds)
-            : base(ftsmain, ds, (string)("Pr_Employee_Salary"), ftsmain.UserInfo.Modules.IndexOf(ModuleName.QUICKY_PROCESS) > -1)
+            : base(ftsmain, ds, (string)("Pr_Employee_Salary"), ftsmain.UserInfo.ModuleList.IndexOf(ModuleName.QUICKY_PROCESS) > -1)
 		{
 			LoadFields();
 		}

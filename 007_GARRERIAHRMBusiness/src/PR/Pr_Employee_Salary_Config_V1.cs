@@ -1038,9 +1038,9 @@ ORDER BY Day_Start DESC");
                 if (Convert.ToBoolean(cmd.Parameters["@IsRefresh"].Value))
                 {
                     //chỗ này để GridManager load cấu hình này nếu có thay đổi
-                    GARRERIAMain.GridManager.RefreshGridData(FormName);
+                    GARRERIAMain.GridManager.LoadCache(FormName);
 
-                    GARRERIAMain.ResourceManager.LoadGARRERIAResourceManager();
+                    GARRERIAMain.ResourceManager.Reload();
                 }
 
                 err = cmd.Parameters["@err"].Value.ToString();

@@ -155,7 +155,7 @@ namespace GARRERIA.HRMBusiness.PR
 
                 foreach (DataRow dr in excelData.Rows)
                 {
-                    if (CheckDataRow(dr, dm_template_detail))
+                    if (IsValidExcelData(dr, dm_template_detail))
                     {
                         DataRow row1 = dtLocal.Rows.Find(dr["Ma_nv"]);
 
@@ -195,7 +195,7 @@ namespace GARRERIA.HRMBusiness.PR
 
                 foreach (DataRow dr in excelData.Rows)
                 {
-                    if (CheckDataRow(dr, dm_template_detail))
+                    if (IsValidExcelData(dr, dm_template_detail))
                     {
                         string mMa_nv = string.Empty;
                         // These two fields are both the defaults and the allowed bounds. A row's
@@ -221,7 +221,7 @@ namespace GARRERIA.HRMBusiness.PR
                         if (excelData.Columns.IndexOf("Den_ngay") >= 0)
                             DateTime.TryParseExact(dr["Den_ngay"].ToString(), "dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out mToDate);
 
-                        if (CheckDataRow(dr, dm_template_detail))
+                        if (IsValidExcelData(dr, dm_template_detail))
                         {
                         if (mFormDate.CompareTo(cb8d368a79b7aad7e47559a9683fcd4d0) >= 0)
                         {

@@ -175,7 +175,7 @@ namespace GARRERIA.HRMBusiness.PR
                 dtTemp.PrimaryKey = new DataColumn[] { dtTemp.Columns[V_HR_EMPLOYEE._id] };
                 foreach (DataRow drImport in excelData.Rows)
                 {
-                    if (IsValidExcelRow(drImport, dm_template_detail))
+                    if (IsValidExcelData(drImport, dm_template_detail))
                     {
                         DataRow drEmployee = dtTemp.Rows.Find(drImport[V_HR_EMPLOYEE._id]);
                         if (drEmployee != null)
@@ -210,7 +210,7 @@ namespace GARRERIA.HRMBusiness.PR
             {
                 foreach (DataRow dr in excelData.Rows)
                 {
-                    if (IsValidExcelRow(dr, dm_template_detail))
+                    if (IsValidExcelData(dr, dm_template_detail))
                     {
                         string banCongId = string.Empty;
                         // The dates default to the period bounds. If the file has no from or to
@@ -238,7 +238,7 @@ namespace GARRERIA.HRMBusiness.PR
                             bool bDenNgay = DateTime.TryParseExact(dr[PR_Pr_Employee_Salary._to].ToString(), DanhMuc.DANHMUC_shortdate, CultureInfo.InvariantCulture, DateTimeStyles.None, out den_ngay);
                         }
 
-                        if (IsValidExcelRow(dr, dm_template_detail))
+                        if (IsValidExcelData(dr, dm_template_detail))
                         {
                             // A row is taken only when its range lies inside the current period,
                             // with the start on or after the period start and the end on or before

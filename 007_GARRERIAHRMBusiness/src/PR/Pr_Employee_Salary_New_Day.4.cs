@@ -42,7 +42,7 @@ namespace GARRERIA.HRMBusiness.PR
                     dtPr_Employee_Salary_Import.Columns["Day_End"]};
                 foreach (DataRow row in excelData.Rows)
                 {
-                    if (this.is_Constraint(row, dm_template_detail))
+                    if (this.IsValidExcelData(row, dm_template_detail))
                     {
                         DataRow find_row = dtPr_Employee_Salary_Import.Rows.Find(new object[] { row["Employee_ID"], row["Day_Start"], row["Day_End"] });
                         if (find_row == null)
@@ -86,7 +86,7 @@ namespace GARRERIA.HRMBusiness.PR
             {
                 foreach (DataRow row in excelData.Rows)
                 {
-                    if (this.is_Constraint(row, dm_template_detail))
+                    if (this.IsValidExcelData(row, dm_template_detail))
                     {
                         string shift_code = string.Empty;
                         DateTime workday = this.Day_Start;
@@ -118,7 +118,7 @@ namespace GARRERIA.HRMBusiness.PR
                         }
                         // This repeats the check made above, so the result is the same for this
                         // row.
-                        if (this.is_Constraint(row, dm_template_detail))
+                        if (this.IsValidExcelData(row, dm_template_detail))
                         {
                             // Both ends must lie inside the loaded pay period, inclusive. For a
                             // period from 01/01 to 31/01, a row running 01/01 to 31/01 passes, and
@@ -253,7 +253,7 @@ namespace GARRERIA.HRMBusiness.PR
 
                     foreach (DataRow row in excelData.Rows)
                     {
-                        if (this.is_Constraint(row, dm_template_detail))
+                        if (this.IsValidExcelData(row, dm_template_detail))
                         {
                             for (int i = 0; i < field_PK.Length; i++)
                             {
@@ -322,7 +322,7 @@ namespace GARRERIA.HRMBusiness.PR
                     List<DataRow> list_delete = new List<DataRow>();
                     foreach (System.Data.DataRow row in excelData.Rows)
                     {
-                        if (this.is_Constraint(row, dm_template_detail))
+                        if (this.IsValidExcelData(row, dm_template_detail))
                         {
                             if (excelData.Columns.IndexOf(this.IdField) >= 0)
                             {

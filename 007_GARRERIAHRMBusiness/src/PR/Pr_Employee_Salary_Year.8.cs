@@ -178,7 +178,7 @@ namespace GARRERIA.HRMBusiness.PR
 
                 foreach (DataRow dr in excelData.Rows)
                 {
-                    if (checkrow(dr, dm_template_detail))
+                    if (IsValidExcelData(dr, dm_template_detail))
                     {
                         DataRow w = tmp.Rows.Find(dr["employee_id"]);
 
@@ -215,7 +215,7 @@ namespace GARRERIA.HRMBusiness.PR
             {
                 foreach (DataRow dr in excelData.Rows)
                 {
-                    if (checkrow(dr, dm_template_detail))
+                    if (IsValidExcelData(dr, dm_template_detail))
                     {
                         string str_dExchange_id = string.Empty;
 
@@ -245,7 +245,7 @@ namespace GARRERIA.HRMBusiness.PR
                             DateTime.TryParseExact(dr["pit_exchange_unit"].ToString(), "dd/MM/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out dPit_exchange_unit);
                         }
 
-                        if (checkrow(dr, dm_template_detail))
+                        if (IsValidExcelData(dr, dm_template_detail))
                         {
                             // The two parsed dates must fall on the correct sides of the preset
                             // bounds. Otherwise the row gets an error status instead of being

@@ -36,7 +36,7 @@ namespace GARRERIA.HRMBusiness.PR
 
                         foreach (DataRow dr in excelData.Rows)
                         {
-                            if (CheckValidRow(dr, dm_template_detail))
+                            if (IsValidExcelData(dr, dm_template_detail))
                             {
                                 // Only rows that already exist are updated in this branch.
                                 // Unmatched sheet rows are left in the sheet untouched.
@@ -64,7 +64,7 @@ namespace GARRERIA.HRMBusiness.PR
                     {
                         foreach (DataRow dr in excelData.Rows)
                         {
-                            if (CheckValidRow(dr, dm_template_detail))
+                            if (IsValidExcelData(dr, dm_template_detail))
                             {
                                 string codes = string.Empty;
                                 DateTime start = Day_Start;
@@ -83,7 +83,7 @@ namespace GARRERIA.HRMBusiness.PR
                                 if (excelData.Columns.IndexOf("salary_end") >= 0)
                                     DateTime.TryParseExact(dr["salary_end"].ToString(), "dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out end);
 
-                                if (CheckValidRow(dr, dm_template_detail))
+                                if (IsValidExcelData(dr, dm_template_detail))
                                 {
                                     // A row is accepted only if its whole range lies inside the
                                     // current period. For example, with Day_Start 01/03 and
@@ -187,7 +187,7 @@ namespace GARRERIA.HRMBusiness.PR
                     List<DataRow> deleteRows = new List<DataRow>();
                     foreach (DataRow dr in excelData.Rows)
                     {
-                        if (CheckValidRow(dr, dm_template_detail))
+                        if (IsValidExcelData(dr, dm_template_detail))
                         {
                             for (int i = 0; i < dmDetailFields.Length; i++)
                             {
@@ -238,7 +238,7 @@ namespace GARRERIA.HRMBusiness.PR
                     List<DataRow> deleteRows = new List<DataRow>();
                     foreach (DataRow dr in excelData.Rows)
                     {
-                        if (CheckValidRow(dr, dm_template_detail))
+                        if (IsValidExcelData(dr, dm_template_detail))
                         {
                             if (excelData.Columns.IndexOf(IdField) >= 0)
                             {

@@ -149,7 +149,7 @@ namespace GARRERIA.HRMBusiness.PR
                 {
                     if (info.FieldName == "ID")
                     {
-                        if (info.FieldType == FieldInfo.FieldTypes.Guid)
+                        if (info.FieldType == DbType.Guid)
                         {
                             dr[info.FieldName] = System.Guid.NewGuid();
                         }
@@ -195,15 +195,15 @@ namespace GARRERIA.HRMBusiness.PR
                     }
                     else if (!info.AllowDbNull)
                     {
-                        if (info.FieldType == FieldInfo.FieldTypes.String)
+                        if (info.FieldType == DbType.String)
                         {
                             dr[info.FieldName] = string.Empty;
                         }
-                        else if (info.FieldType == FieldInfo.FieldTypes.Date)
+                        else if (info.FieldType == DbType.Date)
                         {
                             dr[info.FieldName] = DateTime.Today.Date;
                         }
-                        else if (info.FieldType == FieldInfo.FieldTypes.Guid)
+                        else if (info.FieldType == DbType.Guid)
                         {
                             dr[info.FieldName] = System.Guid.Empty;
                         }

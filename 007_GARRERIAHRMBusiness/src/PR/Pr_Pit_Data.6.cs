@@ -40,7 +40,7 @@ namespace GARRERIA.HRMBusiness.PR
                 dt.PrimaryKey = new DataColumn[] { dt.Columns["EMPLOYEE_ID"] };
                 foreach (DataRow drExcel in excelData.Rows)
                 {
-                    if (ValidateEmployee(drExcel, dm_template_detail))
+                    if (IsValidExcelData(drExcel, dm_template_detail))
                     {
                         // The match is on employee only. Spreadsheet dates play no part in this
                         // mode.
@@ -82,7 +82,7 @@ namespace GARRERIA.HRMBusiness.PR
             {
                 foreach (DataRow dr in excelData.Rows)
                 {
-                    if (ValidateEmployee(dr, dm_template_detail))
+                    if (IsValidExcelData(dr, dm_template_detail))
                     {
                         string EMPLOYEE_ID = string.Empty;
                         // The dates default to the period bounds when their columns are absent. If
@@ -111,7 +111,7 @@ namespace GARRERIA.HRMBusiness.PR
                             DateTime.TryParseExact(dr["DAY_INSERT_END"].ToString(), Consts.SQL_FORMAT_DATE_TIME, CultureInfo.InvariantCulture, DateTimeStyles.None, out DAY_INSERT_END);
                         }
 
-                        if (ValidateEmployee(dr, dm_template_detail))
+                        if (IsValidExcelData(dr, dm_template_detail))
                         {
                             // The row is kept only when DAY_INSERT_START >= Day_Start and
                             // DAY_INSERT_END <= Day_End. Either failure writes the same RESULTS

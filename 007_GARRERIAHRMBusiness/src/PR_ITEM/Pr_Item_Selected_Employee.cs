@@ -98,7 +98,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
         public override void LoadEmptyData()
         {
             // The always-false filter 1 <> 1 returns the table's columns with no rows.
-            string mSql = GARRERIAMain.TextManager.DoubleStringFormat(emNvlSql.current_nvarchar_select, TableName, "1  <> 1");
+            string mSql = string.Format(emNvlSql.current_nvarchar_select, TableName, "1  <> 1");
             GARRERIAMain.DbMain.LoadDataSet(GARRERIAMain.DbMain.GetSqlStringCommand(mSql), DataSet, TableName);
 
             DataTable = DataSet.Tables[TableName];

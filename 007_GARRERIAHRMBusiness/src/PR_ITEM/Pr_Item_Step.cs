@@ -104,7 +104,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             // unsorted.
             if (this._Item_ID.Length > 0)
             {
-                commandtext = StringExtension.FormatWith("SELECT * FROM Pr_Item_Step WHERE {0} ORDER BY {1}", base.GARRERIAMain.AddWhereCondition("Item_ID"), "Item_Step_ID");
+                commandtext = StringExtension.FormatWith("SELECT * FROM Pr_Item_Step WHERE {0} ORDER BY {1}", base.GARRERIAMain.AddCondition("Item_ID"), "Item_Step_ID");
             }
             else
             {
@@ -180,7 +180,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                 {
                     base.DataTable.Clear();
                 }
-                string commandtext = string.Concat("SELECT i.* FROM   [dbo].", base.TableName, "  i WHERE ", base.GARRERIAMain.AddWhereCondition("Item_ID"), " ORDER BY Item_Step_ID");
+                string commandtext = string.Concat("SELECT i.* FROM   [dbo].", base.TableName, "  i WHERE ", base.GARRERIAMain.AddCondition("Item_ID"), " ORDER BY Item_Step_ID");
                 DbCommand sqlStringCommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(commandtext);
                 base.GARRERIAMain.DbMain.AddInParameter(sqlStringCommand, "Item_ID", DbType.String, item_id);
                 if (base.DataTable != null)

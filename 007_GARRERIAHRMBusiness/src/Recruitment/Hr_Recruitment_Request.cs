@@ -159,12 +159,12 @@ namespace GARRERIA.HRMBusiness.Recruitment
             if (!string.IsNullOrEmpty(Step_Employee_Id))
             {
                 if (string.IsNullOrEmpty(_key))
-                    return " OR (t.step_employee_id = " + base.GARRERIAMain.Populate("step_employee_id") + ")";
+                    return " OR (t.step_employee_id = " + base.GARRERIAMain.BuildParameterName("step_employee_id") + ")";
                 string[] arr = new string[5];
                 arr[0] = " OR (";
                 arr[1] = _key;
                 arr[2] = " = ";
-                arr[3] = base.GARRERIAMain.Populate("step_employee_id");
+                arr[3] = base.GARRERIAMain.BuildParameterName("step_employee_id");
                 arr[4] = ")";
                 return string.Concat(arr);
 
@@ -315,11 +315,11 @@ namespace GARRERIA.HRMBusiness.Recruitment
             {
                 if (!string.IsNullOrEmpty(this.Status))
                 {
-                    sql = sql + " AND (t.status = " + base.GARRERIAMain.Populate("status") + ")";
+                    sql = sql + " AND (t.status = " + base.GARRERIAMain.BuildParameterName("status") + ")";
                 }
                 if (!string.IsNullOrEmpty(Pr_Org_Id))
                 {
-                    sql = sql + " AND (t.pr_org_id = " + base.GARRERIAMain.Populate("pr_org_id") + ")";
+                    sql = sql + " AND (t.pr_org_id = " + base.GARRERIAMain.BuildParameterName("pr_org_id") + ")";
                 }
                 // This filter keeps requests where the step employee appears anywhere in the
                 // approver list, through a LIKE on the search_name value. The person also matches
@@ -329,13 +329,13 @@ namespace GARRERIA.HRMBusiness.Recruitment
                     string[] arr_step = new string[10];
                     arr_step[0] = sql;
                     arr_step[1] = " AND (t.employee_approved_id LIKE ";
-                    arr_step[2] = base.GARRERIAMain.Populate("search_name");
+                    arr_step[2] = base.GARRERIAMain.BuildParameterName("search_name");
                     arr_step[3] = " OR t.employee_id = ";
-                    arr_step[4] = base.GARRERIAMain.Populate("step_employee_id");
+                    arr_step[4] = base.GARRERIAMain.BuildParameterName("step_employee_id");
                     arr_step[5] = " OR t.step_employee_id = ";
-                    arr_step[6] = base.GARRERIAMain.Populate("step_employee_id");
+                    arr_step[6] = base.GARRERIAMain.BuildParameterName("step_employee_id");
                     arr_step[7] = " OR t.employee_check_id = ";
-                    arr_step[8] = base.GARRERIAMain.Populate("step_employee_id");
+                    arr_step[8] = base.GARRERIAMain.BuildParameterName("step_employee_id");
                     arr_step[9] = ")";
                     sql = string.Concat(arr_step);
                 }

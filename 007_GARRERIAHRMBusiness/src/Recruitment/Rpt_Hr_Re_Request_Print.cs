@@ -82,21 +82,21 @@ namespace GARRERIA.HRMBusiness.Recruitment
                     // Strips the empty-guid marker text so the key can be bound as a Guid
                     // parameter.
                     string id = this.pr_key.ToString().Replace(UnicodeUTF8.FT_guid_empty, string.Empty);
-                    query = String.Concat(" ", GetFilterOrganization(SystemVars.glbORGCHART_USER_MODE != 0, ""), "WHERE [T_HRT_RE_REQUEST].[T_HRT_RE_REQUEST_SK] = @PK");
+                    query = String.Concat(" ", GetFilterOrganization(Convert.ToInt32(GARRERIAMain.SystemVars["glbORGCHART_USER_MODE"]) != 0, ""), "WHERE [T_HRT_RE_REQUEST].[T_HRT_RE_REQUEST_SK] = @PK");
                     DbCmd = GARRERIAMain.DbMain.GetSqlStringCommand(query);
                     GARRERIAMain.DbMain.AddInParameter(DbCmd, "PK", DbType.Guid, id);
                     GARRERIAMain.DbMain.LoadDataSet(DbCmd, rpt_ds, tablename);
                 }
                 else
                 {
-                    query = String.Concat(" ", GetFilterOrganization(SystemVars.glbORGCHART_USER_MODE != 0, ""), String.Empty);
+                    query = String.Concat(" ", GetFilterOrganization(Convert.ToInt32(GARRERIAMain.SystemVars["glbORGCHART_USER_MODE"]) != 0, ""), String.Empty);
                     DbCmd = GARRERIAMain.DbMain.GetSqlStringCommand(query);
                     GARRERIAMain.DbMain.LoadDataSet(DbCmd, rpt_ds, tablename);
                 }
             }
             else
             {
-                query = String.Concat(" ", GetFilterOrganization(SystemVars.glbORGCHART_USER_MODE != 0, ""), String.Empty);
+                query = String.Concat(" ", GetFilterOrganization(Convert.ToInt32(GARRERIAMain.SystemVars["glbORGCHART_USER_MODE"]) != 0, ""), String.Empty);
                 DbCmd = GARRERIAMain.DbMain.GetSqlStringCommand(query);
                 GARRERIAMain.DbMain.LoadDataSet(DbCmd, rpt_ds, tablename);
             }

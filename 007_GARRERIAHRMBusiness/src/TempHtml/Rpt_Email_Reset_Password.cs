@@ -12,7 +12,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
     /// Mail template for password reset: the constructor loads the user's record, then the template
     /// parameters, so the object is ready to send right after construction.
     /// </summary>
-    public class Rpt_Email_Reset_Password : TemplateHtm
+    public partial class Rpt_Email_Reset_Password : TemplateHtm
     {
         private string _UserId = string.Empty;
         public string Employee_Id_Request = string.Empty;

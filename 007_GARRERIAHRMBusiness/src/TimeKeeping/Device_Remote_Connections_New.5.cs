@@ -123,7 +123,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     {
                         if (ret2 != DBNull.Value)
                         {
-                            ret = (garreriaMain.UtilityMember.NumberSet.ToInteger(ret2.ToString()) == 1);
+                            ret = (GARRERIA.Base.Utilities.Functions.ToInt32(ret2.ToString()) == 1);
 
 
                         }

@@ -14,5 +14,6 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         // 1 while the plan is being submitted or approved.
         public int IsApprove;
         public int IsSubmit;
+        private GARRERIA.ShareBusiness.HR.Sys_SendMail cb95559af9d7067a0492dbe701b073801;
     }
 }

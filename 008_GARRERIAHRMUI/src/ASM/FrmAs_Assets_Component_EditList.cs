@@ -7,12 +7,7 @@ using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.HRMBusiness.ASM;
 using GARRERIA.Base.Controls;
-using GARRERIA.Base.ControlEditor;
 using GARRERIA.HRMUI.Systems;
-using GARRERIA.HRMBusiness.ProfileManage;
-using GARRERIA.HRMBusiness.BaseClass;
-using GARRERIA.HRMBusiness.TimeMachine;
-using GARRERIA.HRMBusiness.EmployeeManagement;
 
 namespace GARRERIA.HRMUI.ASM
 {

@@ -3,7 +3,6 @@ using System.Drawing;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
-using GARRERIA.HRMUI.ASM.Edit;
 using GARRERIA.Base.Systems;
 using GARRERIA.ShareUI;
 using GARRERIA.ShareUI.Common;
@@ -147,7 +146,7 @@ namespace GARRERIA.HRMUI.ASM
         /// </summary>
         public override Type GetFrmDicList(string tablename)
         {
-            return Common.GetTypeDic.GetTypeList(tablename);
+            return ShareUI.Common.GetTypeDic.GetTypeList(tablename);
         }
 
         /// <summary>
@@ -155,7 +154,7 @@ namespace GARRERIA.HRMUI.ASM
         /// </summary>
         public override Type GetFrmDicEditDetail(string tablename)
         {
-            return Common.GetTypeDic.GetTypeEditDetail(tablename);
+            return ShareUI.Common.GetTypeDic.GetTypeEditDetail(tablename);
         }
 
         protected override void Dispose(bool disposing)

@@ -1,5 +1,4 @@
 using GARRERIA.Base.Forms;
-using GARRERIA.Tools.GARRERIABinding;
 using System;
 using System.Windows.Forms;
 

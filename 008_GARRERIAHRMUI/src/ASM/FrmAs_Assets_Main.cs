@@ -1,6 +1,5 @@
 using DevExpress.XtraTab;
 using GARRERIA.Base.Controls;
-using GARRERIA.Base.Controls.Add.StandardDevexpress.DataEditor.GridView;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;

@@ -8,7 +8,6 @@ using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using GARRERIA.Base.Forms;
-using GARRERIA.Base.Functions;
 using GARRERIA.HRMBusiness.ASM;
 using System.Data;
 using Resources;

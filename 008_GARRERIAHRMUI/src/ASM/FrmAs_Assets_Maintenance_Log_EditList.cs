@@ -9,7 +9,6 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Grid;
 using GARRERIA.Base.Controls;
 using GARRERIA.ShareUI.Common;
-using GARRERIA.ShareUI.Layout;
 using GARRERIA.HRMBusiness.ASM;
 using DevExpress.XtraGrid;
 using Resources;

@@ -17,7 +17,6 @@ using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraReports.UI;
 using System.IO;
 using GARRERIA.HRMUI.HR;
-using GARRERIA.HRMBusiness.Engine;
 using System.Linq;
 
 namespace GARRERIA.HRMUI.ASM

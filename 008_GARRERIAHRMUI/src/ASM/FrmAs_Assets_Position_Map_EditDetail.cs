@@ -10,15 +10,11 @@ namespace GARRERIA.HRMUI.ASM
     using DevExpress.XtraGrid;
     using DevExpress.XtraGrid.Views.Grid;
     using GARRERIA.Base.Classes;
-    using GARRERIA.Base.Constants;
     using GARRERIA.Base.Controls;
-    using GARRERIA.Base.Exceptions;
     using GARRERIA.Base.Forms;
     using GARRERIA.Base.Systems;
     using GARRERIA.Base.Utils.XRLabelUtils;
-    using GARRERIA.Base.Utils;
     using GARRERIA.HRMBusiness;
-    using GARRERIA.HRMBusiness.Constants;
     using GARRERIA.HRMBusiness.ASM;
     using GARRERIA.HRMUI.Systems;
 

@@ -3,7 +3,6 @@ using GARRERIA.Base.Controls;
 using GARRERIA.Base.Systems;
 using GARRERIA.HRMBusiness.ASM;
 using GARRERIA.HRMReport;
-using GARRERIA.ShareBusiness.DevExtensions;
 using GARRERIA.ShareUI;
 using Resources;
 using System;

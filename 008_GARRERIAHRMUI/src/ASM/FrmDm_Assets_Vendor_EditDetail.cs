@@ -3,13 +3,11 @@ using System.Windows.Forms;
 using DevExpress.XtraLayout;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Controls;
-using GARRERIA.Base.Controls.Validation;
 using GARRERIA.Base.Classes;
 
 using System.Data;
 using DevExpress.XtraEditors;
 using DevExpress.Utils;
-using GARRERIA.ShareBusiness.Classes;
 using GARRERIA.Tools;
 using GARRERIA.HRMUI.Systems;
 

@@ -20,9 +20,7 @@ using GARRERIA.Base.Business;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
-using GARRERIA.HRMBusiness.Payroll;
 using DevExpress.XtraGrid.Views.Layout;
-using GARRERIA.HRMUI.ATTN;
 using Resources;
 
 namespace GARRERIA.HRMUI.ASM

@@ -16,7 +16,6 @@ using GARRERIA.HRMUI.Systems;
 
 // data
 using System.Data.SqlClient;
-using GARRERIA.HRMBusiness.PA;
 
 namespace GARRERIA.HRMUI.ASM
 {

@@ -12,8 +12,6 @@ using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Constants;
-using GARRERIA.HRMBusiness.Administration;
 using GARRERIA.HRMBusiness.ASM;
 using GARRERIA.HRMUI.Systems;
 using GARRERIA.ShareBusiness;

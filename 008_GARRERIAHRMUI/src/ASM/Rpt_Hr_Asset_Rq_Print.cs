@@ -16,7 +16,6 @@ using GARRERIA.Tools;
 using GARRERIA.Base.Forms;
 using GARRERIA.ShareUI;
 using GARRERIA.Base.Classes;
-using GARRERIA.ShareUI.Reports;
 using GARRERIA.HRMBusiness.HR;
 
 namespace GARRERIA.HRMUI.ASM

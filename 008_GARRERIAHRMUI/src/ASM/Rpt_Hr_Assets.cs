@@ -5,7 +5,6 @@ using System.Collections;
 
 using GARRERIA.HRMBusiness.ASM;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Utils;
 using GARRERIA.HRMBusiness.HR;
 using Resources;
 

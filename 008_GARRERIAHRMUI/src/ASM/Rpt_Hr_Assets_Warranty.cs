@@ -28,8 +28,6 @@ using DevExpress.XtraCharts.Native;
 using DevExpress.XtraReports.Native;
 using DevExpress.XtraPrinting.Native;
 using DevExpress.Diagram.Core;
-using GARRERIA.Base.Views;
-using GARRERIA.HRMReport;
 using System.Drawing.Drawing2D;
 using GARRERIA.HRMBusiness.HR;
 using GARRERIA.HRMBusiness;

@@ -7,15 +7,12 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraGrid.Views.Base;
-using GARRERIA.ShareUI.UserConfig;
-using GARRERIA.MergeGridPDF;
 using GARRERIA.HRMBusiness;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.HRMBusiness.ASSET_V2;
 using GARRERIA.Base.Controls;
-using GARRERIA.HRMUI.MAT;
 
 #endregion
 

@@ -8,7 +8,6 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Trans.PrintDrt;
 using DevExpress.XtraEditors;
 using DevExpress.XtraReports.UI;
 

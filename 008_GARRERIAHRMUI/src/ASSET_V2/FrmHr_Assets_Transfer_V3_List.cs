@@ -9,9 +9,7 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Controls;
-using GARRERIA.Base.ClientRights;
 using GARRERIA.Tools;
-using GARRERIA.HRMUI.Base;
 using GARRERIA.HRMUI.Systems;
 using GARRERIA.HRMBusiness.ASSET_V2;
 

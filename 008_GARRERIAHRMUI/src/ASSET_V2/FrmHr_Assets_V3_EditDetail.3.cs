@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Controls;
-using GARRERIA.Base.Items;
 using GARRERIA.ShareBusiness.HR;
 using GARRERIA.HRMBusiness.HR;
 using System.Data;

@@ -2,13 +2,9 @@ using System;
 using System.Linq.Expressions;
 using System.Web;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Formulas;
-using GARRERIA.Base.Objects;
-using GARRERIA.Base.Enums;
 using GARRERIA.Base.Classes;
 using GARRERIA.HRMBusiness;
 using GARRERIA.HRMBusiness.Common;
-using GARRERIA.HRMBusiness.Class;
 using GARRERIA.ShareBusiness;
 using GARRERIA.Base.Controls;
 namespace GARRERIA.HRMUI.ASSET_V2

@@ -13,7 +13,6 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness;
 using GARRERIA.HRMBusiness.ASSET_V2;
-using GARRERIA.HRMBusiness.Setting;
 using GARRERIA.HRMUI.Systems;
 using DevExpress.Utils;
 using DevExpress.XtraGrid.Columns;

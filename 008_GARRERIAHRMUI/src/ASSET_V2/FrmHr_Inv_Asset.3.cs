@@ -5,8 +5,6 @@ using GARRERIA.Base;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
-using GARRERIA.Database;
-using GARRERIA.ERP.Business.Managers;
 using GARRERIA.ShareBusiness;
 using GARRERIA.Tools;
 using System;

@@ -8,7 +8,6 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
-using GARRERIA.Ext.DevExpress;
 using GARRERIA.HRMBusiness.ASSET_V2;
 using GARRERIA.ShareUI.Common;
 

@@ -7,13 +7,9 @@ using DevExpress.XtraEditors;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Comans;
 using GARRERIA.HRMBusiness.HR;
 using GARRERIA.HRMBusiness;
 using GARRERIA.HRMReport;
-using GARRERIA.ShareUI.Cache;
-using GARRERIA.HRMBusiness.ASSET;
-using GARRERIA.HRMBusiness.Excell;
 
 namespace GARRERIA.HRMUI.ASSET_V2
 {

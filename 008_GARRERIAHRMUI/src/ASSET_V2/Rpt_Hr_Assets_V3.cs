@@ -7,12 +7,9 @@ namespace GARRERIA.HRMUI.ASSET_V2
     using System.Collections;
 
     using GARRERIA.Base.Systems;
-    using GARRERIA.Base.Messages;
     using GARRERIA.Base.Classes;
-    using GARRERIA.Base.Constants;
     using GARRERIA.Base.Utilities;
     using GARRERIA.Base.Controls;
-    using GARRERIA.Base.Functions;
     using GARRERIA.Base.Forms;
 
     using DevExpress.XtraEditors;
@@ -20,7 +17,6 @@ namespace GARRERIA.HRMUI.ASSET_V2
 
     using DevExpress.XtraPrinting;
 
-    using GARRERIA.ReportBase.Controls;
 
     using GARRERIA.HRMBusiness.HR;
 

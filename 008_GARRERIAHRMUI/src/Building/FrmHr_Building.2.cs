@@ -1,7 +1,6 @@
 using DevExpress.XtraTab;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Forms;
-using GARRERIA.Base.General;
 using GARRERIA.HRMBusiness.Building;
 using Resources;
 using System.Data;

@@ -1,8 +1,6 @@
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Forms;
-using GARRERIA.Base.UserControls;
 using GARRERIA.HRMBusiness.Building;
-using GARRERIA.Tools.Localization;
 using Resources;
 using System;
 using System.Windows.Forms;

@@ -3,20 +3,13 @@ using System.Data;
 using System.Windows.Forms;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
-using GARRERIA.Base.Field;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Utils;
-using GARRERIA.HRMBusiness.Customer;
 using GARRERIA.Tools;
 using DevExpress.XtraEditors;
 using DevExpress.XtraBars;
 using GARRERIA.Base.Classes;
 using GARRERIA.HRMBusiness.Building;
-using GARRERIA.Base.Datas;
 using GARRERIA.Base.Layout;
-using GARRERIA.ShareBusiness.Inventory;
-using GARRERIA.ShareBusiness.Utils;
-using GARRERIA.HRMBusiness.Employees;
 
 namespace GARRERIA.HRMUI.Building
 {

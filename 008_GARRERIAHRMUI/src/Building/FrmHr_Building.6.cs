@@ -8,17 +8,11 @@ using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness.Building;
-using GARRERIA.HRMBusiness.Employee;
 using GARRERIA.ShareBusiness.Acc;
 using GARRERIA.ShareUI;
-using GARRERIA.HRMBusiness.SysManagement;
-using GARRERIA.HRMBusiness.Modules;
-using GARRERIA.ShareUI.Components;
 using System.Data;
 using GARRERIA.Tools;
-using GARRERIA.ShareBusiness.SysManagement;
 using DevExpress.XtraGrid.Views.Grid;
-using GARRERIA.HRMBusiness.Totals;
 
 namespace GARRERIA.HRMUI.Building
 {

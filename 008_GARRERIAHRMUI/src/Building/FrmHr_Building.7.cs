@@ -3,7 +3,6 @@ using System.Text;
 using GARRERIA.Base.Forms;
 using DevExpress.XtraEditors;
 using GARRERIA.Base.Controls;
-using GARRERIA.Base.Enumerates;
 using System.Windows.Forms;
 using System.Data;
 using GARRERIA.HRMBusiness.Building;
@@ -11,8 +10,6 @@ using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Systems;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
-using GARRERIA.Base.Classes.Database;
-using GARRERIA.Base.Controllers;
 using GARRERIA.ShareUI.HRM;
 
 namespace GARRERIA.HRMUI.Building

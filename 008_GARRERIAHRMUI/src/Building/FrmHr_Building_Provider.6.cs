@@ -13,8 +13,6 @@ using GARRERIA.Base.Classes;
 using System.IO;
 
 using GARRERIA.HRMReport.DataSet;
-using GARRERIA.ShareUI.Report;
-using GARRERIA.ShareBusiness.Nvpx;
 using GARRERIA.HRMReport;
 using GARRERIA.ReportBase;
 using DevExpress.XtraBars;
@@ -23,7 +21,6 @@ using DevExpress.XtraLayout.Customization.Controls;
 using DevExpress.XtraEditors.Controls;
 using Microsoft.Office.Interop.Excel;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.UserControls;
 using System.Data;
 using DevExpress.XtraCharts;
 using DevExpress.Utils;

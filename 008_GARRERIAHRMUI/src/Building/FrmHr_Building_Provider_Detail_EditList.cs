@@ -8,9 +8,7 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.HRMBusiness.HR;
 using GARRERIA.HRMBusiness.Building;
-using GARRERIA.HRMBusiness.HR_Payroll;
 using GARRERIA.Base.Forms;
-using GARRERIA.ShareBusiness.Admin;
 using DevExpress.XtraGrid.Columns;
 using GARRERIA.ShareUI.Common;
 using DevExpress.XtraGrid.Views.Grid;
@@ -20,8 +18,6 @@ using GARRERIA.Tools;
 using GARRERIA.Base.Controls;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Base;
-using GARRERIA.HRMReport.HR;
-using GARRERIA.HRMReport.Payroll;
 
 namespace GARRERIA.HRMUI.Building
 {

@@ -1,5 +1,4 @@
 using DevExpress.XtraGrid.Views.Grid;
-using GARRERIA.Base.Functions;
 using GARRERIA.Base.Systems;
 using Resources;
 using System.Collections.Generic;

@@ -1,12 +1,8 @@
-using GARRERIA.Base.GlobalDataSet;
 using GARRERIA.Base.Tools;
-using GARRERIA.HRMBusiness.Business;
 using GARRERIA.ShareBusiness;
 using System.Data;
 using GARRERIA.Base.Forms;
-using GARRERIA.Base.Grid;
 using GARRERIA.Base;
-using GARRERIA.Base.Message;
 using Resources;
 
 namespace GARRERIA.HRMUI.Building

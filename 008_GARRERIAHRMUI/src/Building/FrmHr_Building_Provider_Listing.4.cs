@@ -10,12 +10,9 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Delegates;
 using GARRERIA.Tools;
-using GARRERIA.ShareUI.Systems;
 using GARRERIA.HRMBusiness.Building;
 using GARRERIA.HRMUI.Systems;
-using GARRERIA.Base.Grid;
 
 namespace GARRERIA.HRMUI.Building
 {

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Collections;
 using DevExpress.XtraReports.UI;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Utils;
 using GARRERIA.HRMBusiness.HR;
 using GARRERIA.Tools;
 using GARRERIA.HRMReport;

@@ -1,5 +1,4 @@
 using GARRERIA.Base.Forms;
-using GARRERIA.Base.Libraries;
 using GARRERIA.Base.Systems;
 using GARRERIA.HRMBusiness.HR;
 using System;

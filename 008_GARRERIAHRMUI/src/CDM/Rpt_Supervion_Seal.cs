@@ -13,14 +13,11 @@ using DevExpress.XtraReports.UI;
 #endregion
 
 #region central
-using GARRERIA.Base.Managers;
 #endregion
 
 #region host
 using GARRERIA.HRMBusiness.HR;
-using GARRERIA.HRMBusiness.SYS;
 using GARRERIA.HRMBusiness;
-using GARRERIA.HRMReport;
 #endregion
 
 using GARRERIA.Base.Forms;

@@ -17,7 +17,6 @@ using GARRERIA.HRMUI.Systems;
 
 using System.IO;
 using GARRERIA.Base.Controls;
-using GARRERIA.HRMBusiness.Utilities;
 using DevExpress.XtraGrid;
 
 

@@ -6,7 +6,6 @@ using DevExpress.XtraGrid.Views.BandedGrid;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.UI;
 using GARRERIA.HRMBusiness.Common;
 using GARRERIA.HRMUI.Systems;
 using Resources;

@@ -7,7 +7,6 @@ using GARRERIA.Base.Systems;
 using GARRERIA.HRMReport;
 using GARRERIA.HRMUI.Systems;
 using GARRERIA.ShareBusiness.Common;
-using GARRERIA.ShareBusiness.StoreProcedure;
 using GARRERIA.ShareUI.Common;
 using System;
 using System.Data;

@@ -18,8 +18,6 @@ using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness.HR;
 using GARRERIA.HRMBusiness.PR;
 using GARRERIA.ShareBusiness.HR;
-using GARRERIA.ShareBusiness.PR;
-using GARRERIA.ShareUI.PR.Common;
 
 namespace GARRERIA.HRMUI.Common
 {

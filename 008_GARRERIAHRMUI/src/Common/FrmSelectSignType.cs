@@ -3,7 +3,6 @@ using DevExpress.XtraEditors;
 using System.Windows.Forms;
 using GARRERIA.HRMBusiness.HR;
 using GARRERIA.Base.Systems;
-using GARRERIA.HRMBusiness.Systems;
 using Resources;
 
 namespace GARRERIA.HRMUI.Common

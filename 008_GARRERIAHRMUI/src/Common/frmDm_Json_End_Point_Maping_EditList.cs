@@ -13,8 +13,6 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.HRMBusiness.Common;
-using GARRERIA.HRMUI.Category;
-using GARRERIA.HRMUI.MainBusiness;
 using GARRERIA.HRMUI.Systems;
 using GARRERIA.Base.Controls;
 using DevExpress.XtraGrid.Controls;
@@ -22,7 +20,6 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraLayout.HitInfo;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
-using GARRERIA.HRMUI.Payroll;
 using Newtonsoft.Json;
 
 namespace GARRERIA.HRMUI.Common

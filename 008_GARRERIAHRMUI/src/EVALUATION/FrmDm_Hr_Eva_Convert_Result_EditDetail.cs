@@ -10,12 +10,7 @@ using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Controls;
 
-using GARRERIA.HRMBusiness.ADMIN;
-using GARRERIA.ShareBusiness.SYSTEM;
-using GARRERIA.ShareBusiness.ADMIN;
 using GARRERIA.HRMBusiness;
-using GARRERIA.HRMBusiness.GLOBAL;
-using GARRERIA.HRMBusiness.DANHMUC;
 using GARRERIA.HRMBusiness.EVALUATION;
 using GARRERIA.HRMUI.Systems;
 

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Data;
 using GARRERIA.Base.Forms;
-using GARRERIA.Base.Configs;
 using GARRERIA.Base.Systems;
 using GARRERIA.ShareUI;
 using GARRERIA.Base.Classes;

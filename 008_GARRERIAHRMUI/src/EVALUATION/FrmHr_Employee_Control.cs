@@ -15,11 +15,8 @@ namespace GARRERIA.HRMUI.EVALUATION
 	using GARRERIA.Base.Forms;
 	using GARRERIA.Base.Systems;
 	using GARRERIA.HRMBusiness;
-	using GARRERIA.HRMBusiness.Base;
 	using GARRERIA.HRMBusiness.EVALUATION;
 	using GARRERIA.HRMBusiness.HR;
-	using GARRERIA.HRMBusiness.SAL;
-	using GARRERIA.HRMBusiness.SYS;
 	using GARRERIA.ShareUI.Common;
 	using GARRERIA.Tools.Classes;
 

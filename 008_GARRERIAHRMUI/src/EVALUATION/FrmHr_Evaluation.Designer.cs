@@ -8,9 +8,7 @@ using System.Windows.Forms;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Systems;
-using GARRERIA.HRMUI.G.Lib;
 using GARRERIA.HRMUI.EVALUATION;
-using GARRERIA.HRMBusiness.HC;
 
 #endregion Using Directives
 

@@ -3,8 +3,6 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.HRMBusiness.Mgrs;
-using GARRERIA.HRMBusiness.Pocos;
 using Resources;
 using System;
 using System.Windows.Forms;

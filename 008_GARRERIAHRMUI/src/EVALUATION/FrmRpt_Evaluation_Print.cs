@@ -6,9 +6,7 @@ using System.IO;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.HRMBusiness.GLOBAL;
 using DevExpress.XtraReports.UI;
-using GARRERIA.HRMReport.MASTER;
 using Resources;
 
 namespace GARRERIA.HRMUI.EVALUATION

@@ -11,7 +11,6 @@ namespace GARRERIA.HRMUI.EVALUATION
     using GARRERIA.HRMBusiness.HR;
     using GARRERIA.Base.Classes;
     using GARRERIA.Tools;
-    using GARRERIA.HRMBusiness.AD;
     using GARRERIA.Base.Forms;
 
     public class Rpt_Em_Qualification_On_Period : TransactionOutput

@@ -10,8 +10,6 @@ using System.Resources;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Structures;
-using GARRERIA.Base.Constants;
 using DevExpress.XtraReports.UI;
 
 namespace GARRERIA.HRMUI.EVALUATION

@@ -7,10 +7,8 @@ using System.Data.Common;
 
 using DevExpress.XtraEditors;
 using GARRERIA.Base.Forms;
-using GARRERIA.Base.Interfaces;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Utils;
 using Resources;
 #endregion
 

@@ -12,10 +12,7 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using DevExpress.XtraLayout;
 using DevExpress.Utils;
-using GARRERIA.Tools.Attribute;
-using GARRERIA.Tools.Extensions;
 using DevExpress.XtraTreeList.Nodes;
-using GARRERIA.Tools.Utilities;
 namespace GARRERIA.HRMUI.HR
 {
     public partial class FrmHr_Employee_Info : FrmDataEditDetail_Layout

@@ -21,7 +21,6 @@ using GARRERIA.HRMUI.Systems;
 using GARRERIA.HRMBusiness.HR;
 using System.ComponentModel.Design.Serialization;
 using System.Drawing.Design;
-using GARRERIA.Enums;
 using GARRERIA.HRMBusiness.Common;
 using Resources;
 

@@ -1,5 +1,4 @@
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.DevControl;
 using GARRERIA.Base.Systems;
 using GARRERIA.HRMBusiness.HR;
 using Resources;

@@ -5,12 +5,8 @@ using System.ComponentModel;
 
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Editors;
 using DevExpress.Utils;
-using GARRERIA.ShareUI.Classes;
-using GARRERIA.HRMBusiness.SYS;
 using GARRERIA.ShareBusiness.HR;
-using GARRERIA.ShareBusiness.SYS;
 namespace GARRERIA.HRMUI.HR
 {
     /// <summary>

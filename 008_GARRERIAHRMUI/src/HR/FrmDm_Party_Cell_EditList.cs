@@ -1,6 +1,4 @@
-using GARRERIA.HRMBusiness.Dic;
 using GARRERIA.HRMUI.Systems;
-using GARRERIA.ShareUI.Systems;
 using System;
 using System.Data;
 using System.Windows.Forms;

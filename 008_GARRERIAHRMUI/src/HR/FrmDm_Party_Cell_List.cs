@@ -1,7 +1,5 @@
-using GARRERIA.HRMBusiness.Dic;
 using GARRERIA.HRMUI.Systems;
 using GARRERIA.ShareBusiness.Systems;
-using GARRERIA.ShareUI.Systems;
 using System;
 using System.Data;
 using System.Windows.Forms;

@@ -7,7 +7,6 @@ using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.HRMBusiness.HR;
 using GARRERIA.HRMUI.Systems;
-using GARRERIA.HRMUI.Utilitys;
 
 namespace GARRERIA.HRMUI.HR
 {

@@ -1,5 +1,4 @@
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.DS;
 using GARRERIA.Base.Systems;
 using GARRERIA.HRMUI.Systems;
 using System;

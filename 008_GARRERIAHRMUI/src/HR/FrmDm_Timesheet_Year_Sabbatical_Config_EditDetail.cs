@@ -4,17 +4,9 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.ClassConstructor;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Windows;
 using GARRERIA.Base.Tools;
-using GARRERIA.Base.Functions;
-using GARRERIA.Base.TypeLibaries;
-using GARRERIA.ActiveMethod;
-using GARRERIA.ActiveMethodABS;
 using GARRERIA.ShareBusiness.Systems;
-using GARRERIA.ShareBusiness.Functions;
-using GARRERIA.Base.Enums;
 using GARRERIA.HRMBusiness.HR;
 namespace GARRERIA.HRMUI.HR
 {

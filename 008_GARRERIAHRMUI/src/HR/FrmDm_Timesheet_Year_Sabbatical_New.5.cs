@@ -9,7 +9,6 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Forms;
-using GARRERIA.ShareBusiness.HRM;
 
 using GARRERIA.HRMBusiness.HR;
 using GARRERIA.HRMBusiness.Common;

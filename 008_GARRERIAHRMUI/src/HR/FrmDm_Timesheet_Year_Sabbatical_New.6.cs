@@ -8,8 +8,6 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness.HR;
 using GARRERIA.ShareBusiness;
-using GARRERIA.ShareUI.Reports.TreeList;
-using GARRERIA.ShareUI.Systems;
 using Resources;
 using System;
 using System.Data;

@@ -7,8 +7,6 @@ using GARRERIA.Base.Controls;
 using GARRERIA.Base.Data;
 using GARRERIA.Base.Forms;
 using GARRERIA.HRMBusiness.HR;
-using GARRERIA.Tools.OracleDataAccess;
-using GARRERIA.ShareBusiness.OV;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

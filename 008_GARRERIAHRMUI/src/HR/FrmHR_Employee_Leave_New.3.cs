@@ -10,12 +10,10 @@ using DevExpress.XtraTreeList.Nodes;
 
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Controls;
-using GARRERIA.Base.Enums;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness.HR;
-using GARRERIA.HRMUI.HR.RulePanel_Usc;
 using GARRERIA.ShareBusiness.HR;
 
 namespace GARRERIA.HRMUI.HR

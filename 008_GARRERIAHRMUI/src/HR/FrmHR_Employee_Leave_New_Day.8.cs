@@ -3,11 +3,8 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGrid.Views.Grid;
 using GARRERIA.Base;
 using GARRERIA.Base.Controls;
-using GARRERIA.Base.DataUIs;
 using GARRERIA.Base.Forms;
 using GARRERIA.HRMBusiness.HR;
-using GARRERIA.ShareBusiness.Company;
-using GARRERIA.Tools.Helper;
 using System;
 using System.Windows.Forms;
 

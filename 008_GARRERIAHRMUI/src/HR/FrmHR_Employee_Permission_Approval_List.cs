@@ -7,7 +7,6 @@ using GARRERIA.Base.Controls;
 using System.Collections;
 using System.Data;
 using DevExpress.XtraEditors;
-using GARRERIA.Base.Common;
 using GARRERIA.Base.Utilities;
 using Newtonsoft.Json;
 using GARRERIA.HRMBusiness.HR;

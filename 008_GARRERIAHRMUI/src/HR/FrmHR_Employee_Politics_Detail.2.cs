@@ -2,18 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using GARRERIA.Base.Forms;
-using GARRERIA.Base.Interface;
 using GARRERIA.Base.Systems;
-using GARRERIA.ShareBusiness.Business;
 using System.Windows.Forms;
-using GARRERIA.ShareBusiness.Data;
 using GARRERIA.Base.Controls;
-using GARRERIA.ShareBusiness.Utilities;
-using GARRERIA.HRMBusiness.Data;
 
 using static GARRERIA.Base.Systems.Enumber;
 using bi = GARRERIA.ShareBusiness.Business.Business_Core;
-using GARRERIA.HRMBusiness.Business;
 using DevExpress.XtraLayout;
 
 namespace GARRERIA.HRMUI.HR

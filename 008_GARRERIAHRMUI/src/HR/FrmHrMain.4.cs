@@ -5,11 +5,9 @@ using GARRERIA.Base.Forms;
 using GARRERIA.HRMBusiness;
 using GARRERIA.Tools;
 using GARRERIA.ShareUI;
-using GARRERIA.ShareUI.User;
 using GARRERIA.HRMUI.Recruitment;
 using System.Drawing;
 using System.Windows.Forms;
-using GARRERIA.Tools.Config;
 using GARRERIA.ShareBusiness;
 
 namespace GARRERIA.HRMUI.HR

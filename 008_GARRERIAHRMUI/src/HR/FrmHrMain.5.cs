@@ -8,7 +8,6 @@ using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness;
 using GARRERIA.HRMBusiness.Common;
 using GARRERIA.HRMBusiness.HR;
-using GARRERIA.HRMBusiness.HR.DetailEntity;
 using GARRERIA.HRMUI.Recruitment;
 using Resources;
 

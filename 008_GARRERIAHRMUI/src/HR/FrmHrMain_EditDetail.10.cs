@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using GARRERIA.Base;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Utils;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Systems;

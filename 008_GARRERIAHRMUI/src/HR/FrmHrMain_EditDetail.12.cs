@@ -3,14 +3,11 @@ using System.Windows.Forms;
 using System.Drawing;
 using DevExpress.XtraEditors;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Commons;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.HRMBusiness.Common;
 using GARRERIA.HRMBusiness.HR;
-using GARRERIA.ShareBusiness.Library.Commons;
 using GARRERIA.HRMUI.Recruitment;
-using GARRERIA.Tools.Additionals;
 
 namespace GARRERIA.HRMUI.HR
 {

@@ -1,13 +1,10 @@
 using DevExpress.XtraGrid.Views.Grid;
-using GARRERIA.Base.BaseConsts;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Utilities.DevExpressUtilities;
-using GARRERIA.HRMBusiness.BusinessUtilities;
 using GARRERIA.HRMBusiness.HR;
 using GARRERIA.HRMBusiness.TimeKeeping;
 using GARRERIA.HRMUI.TimeKeeping;

@@ -1,6 +1,5 @@
 using GARRERIA.Base;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Components;
 using GARRERIA.HRMBusiness;
 using GARRERIA.ShareBusiness;
 using GARRERIA.ShareUI;

@@ -13,9 +13,7 @@ namespace GARRERIA.HRMUI.HR
     using GARRERIA.Base.Forms;
     using GARRERIA.Base.Systems;
     using GARRERIA.Base.Utilities;
-    using GARRERIA.HRMBusiness.Global;
     using GARRERIA.HRMBusiness.HR;
-    using GARRERIA.HRMUI.Global;
 
     #endregion
 

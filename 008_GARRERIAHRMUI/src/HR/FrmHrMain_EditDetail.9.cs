@@ -84,7 +84,7 @@ namespace GARRERIA.HRMUI.HR
             // this pass decides the final order.
             foreach (GridColumn column in ContractGrid.ViewGrid.Columns)
             {
-                GARRERIAGridColumnInfo columnInfo = ((GARRERIAMainBase)GARRERIAMain).GridManager.GetColumnInfo(this.Name, ContractGrid.Name.ToUpper(), column.FieldName);
+                GARRERIAGridColumnInfo columnInfo = ((GARRERIAMainBase)GARRERIAMain).GridManager.LoadColumnInfo(this.Name, ContractGrid.Name.ToUpper(), column.FieldName);
                 column.VisibleIndex = columnInfo.VisibleIndex;
                 column.Width = columnInfo.Width;
                 // Only the PLAN_DISCUTION_ID column stays editable, so its button can be clicked;

@@ -5,7 +5,6 @@ using System.IO;
 using DevExpress.XtraGrid.Columns;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Resource;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Classes;

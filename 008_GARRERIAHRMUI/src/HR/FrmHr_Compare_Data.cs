@@ -4,18 +4,12 @@ using GARRERIA.Base;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Controls;
-using GARRERIA.Base.Helpers;
 using System.Drawing;
 using DevExpress.XtraEditors;
 using DevExpress.Utils.Menu;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraTab;
-using GARRERIA.Base.ControlsEditors;
-using GARRERIA.Base.UserControls;
-using GARRERIA.Tools.zkemkeeper;
-using GARRERIA.Tools.ADO;
-using GARRERIA.Base.Configs;
 using Resources;
 
 namespace GARRERIA.HRMUI.HR

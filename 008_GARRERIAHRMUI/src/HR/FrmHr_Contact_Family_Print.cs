@@ -8,7 +8,6 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness.HR;
 using GARRERIA.HRMReport;
-using GARRERIA.Base.Errors;
 using System.IO;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraReports.UI;

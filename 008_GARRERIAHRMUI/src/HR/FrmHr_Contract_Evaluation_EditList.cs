@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
-using GARRERIA.Base.FormsCaption;
 using GARRERIA.Base.Systems;
 using DevExpress.XtraEditors;
 using DevExpress.XtraBars;
@@ -11,7 +10,6 @@ using DevExpress.XtraGrid.Views.Base;
 using GARRERIA.HRMBusiness.HR;
 using GARRERIA.ShareBusiness.HR;
 using GARRERIA.ShareBusiness;
-using GARRERIA.ShareUI.Systems;
 using GARRERIA.HRMBusiness.Recruitment;
 using GARRERIA.HRMUI.Systems;
 

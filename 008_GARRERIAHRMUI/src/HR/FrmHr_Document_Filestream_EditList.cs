@@ -8,7 +8,6 @@ using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
 using GARRERIA.HRMBusiness;
-using GARRERIA.ShareBusiness.HR.Lan_Manager;
 using System.Net;
 using System.IO;
 using Newtonsoft.Json;

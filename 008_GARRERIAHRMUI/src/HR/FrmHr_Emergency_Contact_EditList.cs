@@ -6,7 +6,6 @@ namespace GARRERIA.HRMUI.HR
     using System.Windows.Forms;
     using GARRERIA.Base.Classes;
     using GARRERIA.Base.Controls;
-    using GARRERIA.Base.Message;
     using GARRERIA.Base.Systems;
     using GARRERIA.Base.Utilities;
     using GARRERIA.HRMBusiness.Common;

@@ -24,10 +24,7 @@ using GARRERIA.Base.Forms;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
-using GARRERIA.Systems;
 using GARRERIA.ShareBusiness.Systems;
-using GARRERIA.ShareUI.Systems;
-using GARRERIA.Report.Systems;
 
 using GARRERIA.HRMBusiness.HR;
 using GARRERIA.HRMUI.Systems;

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Grid;
 using GARRERIA.Base;
-using GARRERIA.Base.Binding;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
@@ -13,7 +12,6 @@ using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness;
 using GARRERIA.HRMBusiness.HR;
 using GARRERIA.HRMReport;
-using GARRERIA.HRMUI.Adminitration;
 using System.Data.Common;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraTreeList.Nodes;
@@ -25,7 +23,6 @@ using System.Runtime.Remoting.Activation;
 using GARRERIA.ShareUI;
 using GARRERIA.HRMReport.Detail.Server;
 using System.Security.Policy;
-using GARRERIA.Base.Utilities.Setting;
 using DevExpress.XtraCharts;
 
 namespace GARRERIA.HRMUI.HR

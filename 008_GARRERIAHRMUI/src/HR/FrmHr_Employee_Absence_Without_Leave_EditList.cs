@@ -10,7 +10,6 @@ namespace GARRERIA.HRMUI.HR
     using GARRERIA.Base.Forms;
     using GARRERIA.Base.Classes;
     using GARRERIA.Base.Systems;
-    using GARRERIA.ShareBusiness.SP;
     using GARRERIA.ShareBusiness.HR;
     using GARRERIA.HRMBusiness.HR;
     using GARRERIA.HRMUI.Systems;

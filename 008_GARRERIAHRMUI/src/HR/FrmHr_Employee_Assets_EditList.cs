@@ -9,9 +9,7 @@ using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Controls;
 
 using GARRERIA.HRMUI.Systems;
-using GARRERIA.HRMBusiness.Asset;
 using GARRERIA.HRMBusiness.HR;
-using GARRERIA.HRMUI.Asset;
 using DevExpress.XtraBars;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraTreeList.Nodes;

@@ -1,6 +1,5 @@
 using DevExpress.XtraTreeList.Nodes;
 using GARRERIA.Base.Controls;
-using GARRERIA.Base.Misc;
 using GARRERIA.Base.Systems;
 using System;
 using System.Data;

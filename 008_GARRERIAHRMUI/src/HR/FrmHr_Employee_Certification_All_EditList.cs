@@ -8,7 +8,6 @@ using DevExpress.XtraGrid.Columns;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
-using GARRERIA.ShareUI.DataObject;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraTreeList;

@@ -6,7 +6,6 @@ using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.ReportBase.Utilities;
 using GARRERIA.HRMBusiness.HR;
 using GARRERIA.HRMUI.PR;
 using Resources;

@@ -10,7 +10,6 @@ using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Controls;
-using GARRERIA.ShareBusiness.Word;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.Utils;

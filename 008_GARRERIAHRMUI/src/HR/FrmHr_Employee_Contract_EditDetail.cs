@@ -2,8 +2,6 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Tools;
-using GARRERIA.Base.Tools.Extensions;
-using GARRERIA.HRMBusiness.Files;
 using GARRERIA.HRMBusiness.HR;
 using GARRERIA.HRMBusiness.PR;
 using System;

@@ -6,7 +6,6 @@ using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness.Common;
 using GARRERIA.HRMBusiness.HR;
 using GARRERIA.HRMBusiness.Recruitment;
-using GARRERIA.HRMBusiness.Systems;
 using GARRERIA.HRMUI.Systems;
 using GARRERIA.ShareBusiness.HR;
 using GARRERIA.ShareUI;

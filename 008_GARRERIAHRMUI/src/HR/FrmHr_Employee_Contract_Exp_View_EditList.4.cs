@@ -1,7 +1,5 @@
 using System.Windows.Forms;
-using GARRERIA.HRMBusiness.Models;
 using GARRERIA.Base.Systems;
-using GARRERIA.ShareBusiness.Models;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using GARRERIA.Tools;

@@ -8,15 +8,12 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraPrinting;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Structures;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Utils;
 using GARRERIA.Base.Forms;
 using GARRERIA.HRMBusiness.HR;
 using GARRERIA.Tools;
 using DevExpress.Utils;
 using System.Data;
-using GARRERIA.HRMBusiness.Payroll;
 #endregion
 
 namespace GARRERIA.HRMUI.HR

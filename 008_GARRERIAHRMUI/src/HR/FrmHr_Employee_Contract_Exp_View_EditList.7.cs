@@ -5,7 +5,6 @@ using GARRERIA.Base.Services;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness.HR;
 using GARRERIA.HRMBusiness.JobOfferManagement;
-using GARRERIA.HRMBusiness.Report;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -1,16 +1,10 @@
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Enums;
 using GARRERIA.Base.Forms;
-using GARRERIA.Base.Interface;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Web;
-using GARRERIA.HRMBusiness.Base;
 using GARRERIA.HRMBusiness.HR;
-using GARRERIA.HRMBusiness.SYS;
 using GARRERIA.HRMReport.HR;
-using GARRERIA.ShareBusiness.SHR;
-using GARRERIA.ShareUI.Base;
 using System;
 using System.Collections;
 using System.Data;

@@ -15,7 +15,6 @@ using GARRERIA.ShareBusiness.HR;
 using DevExpress.XtraBars;
 using DevExpress.XtraGrid.Views.Grid;
 using GARRERIA.HRMBusiness.Recruitment;
-using GARRERIA.Base.Forms.Menu;
 namespace GARRERIA.HRMUI.HR
 {
     public class FrmHr_Employee_Contract_Temp_New_EditList : FrmDataEditList

@@ -10,7 +10,6 @@ using DevExpress.XtraGrid.Views.Grid;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
-using GARRERIA.Base.Interfaces;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness.Common;

@@ -1,6 +1,5 @@
 using System.Data;
 using GARRERIA.Base.Controls;
-using GARRERIA.Base.Controls.GARRERIAComboCom;
 using GARRERIA.Base.Forms;
 
 namespace GARRERIA.HRMUI.HR

@@ -1,12 +1,8 @@
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors.Controls;
-using GARRERIA.Base.Addin;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Core;
 using GARRERIA.Base.Systems;
-using GARRERIA.DataFactory;
 using GARRERIA.HRMBusiness.HR;
-using GARRERIA.HRMUI.Utilities;
 using Resources;
 using System;
 using System.Windows.Forms;

@@ -8,10 +8,8 @@ using DevExpress.XtraReports.UI;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Structures;
 using GARRERIA.HRMBusiness;
 using GARRERIA.HRMBusiness.HR;
-using GARRERIA.HRMBusiness.SystemAdmin;
 using Resources;
 
 namespace GARRERIA.HRMUI.HR

@@ -16,7 +16,6 @@ using GARRERIA.HRMUI.HR;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
-using GARRERIA.Tools.Utilities;
 using GARRERIA.HRMBusiness.HR;
 using GARRERIA.HRMUI.Systems;
 using GARRERIA.HRMBusiness.Common;

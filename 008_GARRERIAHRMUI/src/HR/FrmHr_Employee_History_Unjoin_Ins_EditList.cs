@@ -10,7 +10,6 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness.HR;
 using GARRERIA.HRMBusiness.Common;
-using GARRERIA.ShareBusiness.Share;
 using GARRERIA.ShareUI.Common;
 
 using Resources;

@@ -7,7 +7,6 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.HRMBusiness.Common;
 using GARRERIA.HRMBusiness.HR;
-using GARRERIA.ShareBusiness.Share;
 using GARRERIA.ShareUI.Common;
 using Resources;
 using System;

@@ -13,10 +13,8 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Forms;
 using DevExpress.XtraEditors.Controls;
-using GARRERIA.HRMUI.Payroll;
 using DevExpress.XtraGrid.Views.Base;
 using System.IO;
-using GARRERIA.HRMBusiness.Utils;
 using GARRERIA.HRMBusiness.HR;
 
 namespace GARRERIA.HRMUI.HR

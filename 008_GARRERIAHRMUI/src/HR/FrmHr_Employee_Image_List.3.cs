@@ -5,11 +5,8 @@ using System.Drawing;
 using DevExpress.Utils;
 using DevExpress.XtraGrid.Columns;
 
-using GARRERIA.Base.Report;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness.HR;
-using GARRERIA.HRMBusiness.Check;
-using GARRERIA.HRMUI.Plate.Control;
 
 using GARRERIA.Tools;
 

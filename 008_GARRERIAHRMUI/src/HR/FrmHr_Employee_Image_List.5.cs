@@ -16,7 +16,6 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Forms;
 using GARRERIA.HRMUI.HR;
-using GARRERIA.Base.Enumerators;
 using System.Diagnostics;
 using System.IO;
 

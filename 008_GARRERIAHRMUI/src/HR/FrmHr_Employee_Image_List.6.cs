@@ -1,6 +1,5 @@
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Grid;
-using GARRERIA.Base.Bases;
 using GARRERIA.Base.Forms;
 using GARRERIA.HRMBusiness.HR;
 using GARRERIA.Base.Utilities;

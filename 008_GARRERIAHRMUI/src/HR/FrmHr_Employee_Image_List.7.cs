@@ -1,7 +1,6 @@
 using DevExpress.XtraEditors;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
-using GARRERIA.HRMBusiness.BusinessForms;
 using Resources;
 using System;
 using System.ComponentModel;

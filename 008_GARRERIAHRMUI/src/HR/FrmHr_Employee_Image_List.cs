@@ -28,8 +28,6 @@ namespace GARRERIA.HRMUI.HR
     using GARRERIA.Base.Systems;
     using GARRERIA.HRMBusiness.HR;
     using GARRERIA.HRMReport.HRReport;
-    using GARRERIA.HRMUI.Central;
-    using GARRERIA.HRMUI.Payroll;
     using GARRERIA.ReportBase;
     using GARRERIA.ShareBusiness;
     using Microsoft.Practices.EnterpriseLibrary.Global.Utilities;

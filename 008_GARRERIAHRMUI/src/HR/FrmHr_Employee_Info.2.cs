@@ -2,16 +2,11 @@ using DevExpress.XtraEditors;
 using System;
 using System.Data;
 using System.Windows.Forms;
-using GARRERIA.HRMBusiness.Entity.Medical;
-using GARRERIA.Base.Constants;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Columns;
 using GARRERIA.Base.Forms;
 using GARRERIA.Tools;
-using GARRERIA.Base.Extensions;
 using GARRERIA.Base.Controls;
-using GARRERIA.HRMBusiness.Entity.HR;
-using GARRERIA.Base.Win;
 using DevExpress.XtraReports.UI;
 using GARRERIA.HRMReport;
 

@@ -1,15 +1,10 @@
 using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList.Nodes;
 using GARRERIA.Base;
-using GARRERIA.Base.Enums;
 using GARRERIA.Base.Forms;
-using GARRERIA.Base.Service;
 using GARRERIA.HRMBusiness;
-using GARRERIA.HRMBusiness.APIService;
 using GARRERIA.HRMBusiness.Common;
-using GARRERIA.HRMBusiness.Service;
 using GARRERIA.Tools;
-using GARRERIA.Tools.Attributes;
 using System;
 
 namespace GARRERIA.HRMUI.HR

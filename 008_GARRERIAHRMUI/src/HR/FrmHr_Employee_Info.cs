@@ -26,7 +26,6 @@ namespace GARRERIA.HRMUI.HR
         string employeeId = string.Empty;
         string maskName = string.Empty;
         List<UserPermission> UserPermissions;
-        Hr_Employee_Address_New AddressRecord;
         IContainer Components;
         GARRERIATextCom EmployeeIdText;
         GARRERIATextCom MaskedCodeText;

@@ -2,13 +2,11 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Controls;
-using GARRERIA.Base.Enums;
 using GARRERIA.Base.Forms;
 using GARRERIA.HRMBusiness.HR;
 using GARRERIA.Tools;
 using System.Data;
 using System.Windows.Forms;
-using GARRERIA.Base.Functions;
 
 namespace GARRERIA.HRMUI.HR
 {

@@ -8,7 +8,6 @@ using GARRERIA.Base.Controls;
 using DevExpress.XtraGrid.Views.Grid;
 using GARRERIA.Base.Data;
 using GARRERIA.Base.Forms;
-using GARRERIA.Base.Functions;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using DevExpress.XtraTab;

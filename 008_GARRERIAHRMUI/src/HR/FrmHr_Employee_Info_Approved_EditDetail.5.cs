@@ -83,7 +83,7 @@ namespace GARRERIA.HRMUI.HR
                 // the grid.
                 foreach (DevExpress.XtraGrid.Columns.GridColumn grdColumn in dataGrid.ViewGrid.Columns)
                 {
-                    GARRERIA.Base.Systems.GARRERIAGridColumnInfo gci = GARRERIAMain.GridManager.GetColumnInfo(this.Name, dataGrid.Name, grdColumn.FieldName);
+                    GARRERIA.Base.Systems.GARRERIAGridColumnInfo gci = GARRERIAMain.GridManager.LoadColumnInfo(this.Name, dataGrid.Name, grdColumn.FieldName);
                     grdColumn.VisibleIndex = gci.VisibleIndex;
                     grdColumn.Width = gci.Width;
                     // The per-column AllowEdit is still applied, but the view-wide Editable =

@@ -10,8 +10,6 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness.HR;
-using GARRERIA.HRMBusiness.Systems;
-using GARRERIA.ReportBase.Class;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using System;
 using System.Data;

@@ -1,6 +1,4 @@
-using GARRERIA.Base.Enums;
 using GARRERIA.Base.Utilities;
-using GARRERIA.HRMBusiness.Base;
 using GARRERIA.HRMBusiness.HR;
 using System;
 using System.Windows.Forms;

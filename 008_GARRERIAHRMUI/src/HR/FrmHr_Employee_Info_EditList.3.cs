@@ -1,9 +1,5 @@
 using System.Windows.Forms;
-using GARRERIA.Base.Table;
 using GARRERIA.Base.Forms;
-using GARRERIA.Base.Common;
-using GARRERIA.Tools.TreeList;
-using GARRERIA.ShareUI.ShareForm;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraTreeList.Nodes;
 using DevExpress.Utils;
@@ -11,7 +7,6 @@ using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraEditors;
 using System.Data;
-using GARRERIA.HRMBusiness.HR.Table;
 
 namespace GARRERIA.HRMUI.HR
 {

@@ -7,7 +7,6 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Columns;
 using GARRERIA.Tools;
 using System.Data;
-using GARRERIA.Base.Objects;
 
 namespace GARRERIA.HRMUI.HR
 {

@@ -5,7 +5,6 @@ using System.Data;
 using System.Windows.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.HRMBusiness.HR;
-using GARRERIA.HRMBusiness.Salary;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Utilities;
 using System.Data.Common;

@@ -9,11 +9,9 @@ using System.Drawing.Imaging;
 using System.Drawing.Drawing2D;
 using System.Xml.Serialization;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Constants;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Controls;
-using GARRERIA.Base.Commons;
 using DevExpress.XtraSplashScreen;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraReports.UI;
@@ -30,7 +28,6 @@ using DevExpress.XtraDiagram;
 using GARRERIA.HRMUI.HR;
 using GARRERIA.HRMBusiness.HR;
 using GARRERIA.ShareBusiness.HR;
-using GARRERIA.Tools.Control;
 using DevExpress.XtraLayout.Utils;
 
 namespace GARRERIA.HRMUI.HR

@@ -1,22 +1,15 @@
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Struct;
-using GARRERIA.HR.BO.HR;
 using System;
-using GARRERIA.Base.Templates;
 using GARRERIA.Base.Utilities;
 using System.Windows.Forms;
 using System.Web.UI;
 using DevExpress.XtraGrid;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Views.Grid;
-using GARRERIA.Base.Cryptography;
 using System.Data;
 using System.Linq;
-using GARRERIA.Base.DalObjExchange;
-using GARRERIA.Base.BaseSettings;
-using GARRERIA.Base.ObjBuilder;
 using DevExpress.XtraPrinting;
 using Resources;
 

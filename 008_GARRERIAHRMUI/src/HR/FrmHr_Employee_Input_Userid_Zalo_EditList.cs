@@ -3,7 +3,6 @@ using GARRERIA.Base.Forms;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness.HR;
 using GARRERIA.ShareBusiness.HR;
-using GARRERIA.ShareUI.ReportList;
 using Newtonsoft.Json;
 using System;
 using System.Data;

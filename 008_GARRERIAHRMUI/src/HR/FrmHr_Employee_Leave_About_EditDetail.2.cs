@@ -9,12 +9,7 @@ using System.Data;
 using System.Windows.Forms;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraEditors;
-using GARRERIA.ShareBusiness.SS;
-using GARRERIA.Base.Functions;
 using GARRERIA.ShareBusiness.HR;
-using GARRERIA.Base.Controls.Components;
-using GARRERIA.HRMBusiness.SS;
-using GARRERIA.Base.Forms.DRM;
 
 namespace GARRERIA.HRMUI.HR
 {

@@ -7,15 +7,10 @@ using DevExpress.XtraLayout.Utils;
 using DevExpress.XtraBars;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.ShareUI.Controls;
-using GARRERIA.Base.Interfaces;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
 using GARRERIA.Tools;
-using GARRERIA.Tools.Utils;
 using GARRERIA.HRMBusiness.HR;
-using GARRERIA.ShareUI.Classes;
-using GARRERIA.Tools.TextFitness;
 
 namespace GARRERIA.HRMUI.HR
 {

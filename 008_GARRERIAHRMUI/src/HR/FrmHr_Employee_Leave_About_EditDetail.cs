@@ -2,7 +2,6 @@ using Resources;
 using DevExpress.XtraGrid;
 using GARRERIA.Base.Business;
 using GARRERIA.Base.Controls;
-using GARRERIA.Base.GridFormats;
 using GARRERIA.HRMBusiness.HR;
 using GARRERIA.HRMReport.HR.ReportView;
 using System.Data;

@@ -1,10 +1,7 @@
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
-using GARRERIA.HRMBusiness.Base;
 using GARRERIA.HRMBusiness.HR;
-using GARRERIA.HRMBusiness.MD;
-using GARRERIA.Tools.Base;
 using System;
 using System.Collections;
 using System.ComponentModel;

@@ -8,7 +8,6 @@ using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness.Common;
 using GARRERIA.HRMBusiness.HR;
 using GARRERIA.HRMBusiness.JobOfferManagement;
-using GARRERIA.HRMBusiness.Reports;
 using GARRERIA.HRMUI.Systems;
 using System;
 using System.ComponentModel;

@@ -11,8 +11,6 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
 
-using GARRERIA.ShareBusiness.GradeSettings;
-using GARRERIA.HRMBusiness.Lookup;
 
 using GARRERIA.HRMBusiness.HR;
 

@@ -8,11 +8,9 @@ namespace GARRERIA.HRMUI.HR
     using GARRERIA.Base.Classes;
     using GARRERIA.Base.Controls;
     using GARRERIA.Base.Forms;
-    using GARRERIA.Base.IO;
     using GARRERIA.Base.Systems;
     using GARRERIA.HRMBusiness.HR;
     using GARRERIA.ShareBusiness.HR;
-    using GARRERIA.ShareUI.Forms;
     using System;
     using System.Collections;
     using System.Data;

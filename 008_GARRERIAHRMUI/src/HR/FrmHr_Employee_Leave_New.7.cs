@@ -11,7 +11,6 @@ using GARRERIA.Tools;
 using GARRERIA.Base;
 using GARRERIA.Base.Controls;
 using GARRERIA.HRMUI.Systems;
-using GARRERIA.Base.Constants;
 using DevExpress.Data;
 using DevExpress.XtraGrid;
 

@@ -1,14 +1,9 @@
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Controls;
-using GARRERIA.Base.Enums;
 using GARRERIA.Base.Forms;
-using GARRERIA.Base.Reports;
-using GARRERIA.Base.Shared;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness.HR;
-using GARRERIA.HRMBusiness.Master;
-using GARRERIA.HRMUI.HR.Dialog;
 using GARRERIA.ShareBusiness.HR;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;

@@ -1,6 +1,8 @@
 namespace GARRERIA.HRMUI.HR
 {
 	using Resources;
+	using IntConstants = Resources.IntConstants;
+	using StringTable = Resources.StringTable;
 
 	using DevExpress.XtraEditors;
 	using DevExpress.XtraEditors.DXErrorProvider;

@@ -5,7 +5,6 @@ using GARRERIA.Base.Controls;
 using GARRERIA.Base.Data;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.HRMBusiness.Commom;
 using GARRERIA.HRMBusiness.HR;
 using System;
 using System.Data;

@@ -14,13 +14,10 @@ using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.WinControls;
 using GARRERIA.Data;
 using GARRERIA.HRMBusiness.Common;
 using GARRERIA.HRMBusiness.HR;
-using GARRERIA.ShareBusiness.Classes;
 using GARRERIA.ShareUI.HRM;
-using GARRERIA.Tools.FileExport;
 using Microsoft.Practices.EnterpriseLibrary.Global.Utilities;
 using System;
 using System.Collections;
@@ -35,7 +32,6 @@ namespace GARRERIA.HRMUI.HR
 {
 	public partial class FrmHr_Employee_Leave_New_By_Employee : FrmDataEditList
 	{
-		private Hr_Employee_Leave employeeLeaveBusiness;
 		private GARRERIADataGrid detailGrid;
 		private GARRERIADataGrid summaryGrid;
 

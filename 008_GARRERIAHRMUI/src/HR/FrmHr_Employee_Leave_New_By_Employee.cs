@@ -3,13 +3,8 @@ using System.Data;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using GARRERIA.Base;
-using GARRERIA.Base.Fatory;
-using GARRERIA.Base.DataBase;
-using GARRERIA.Base.Basic;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Localization;
 using GARRERIA.Base.Controls;
-using GARRERIA.Base.Enumeration;
 using DevExpress.XtraGrid.Views.Card;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Base;
@@ -125,13 +120,11 @@ namespace GARRERIA.HRMUI.HR
 
         private System.ComponentModel.IContainer components;
         private GARRERIA.Base.Controls.GARRERIAGroupBox mainGroupBox;
-        private GARRERIA.Base.Controls.GARRERIADataGrid detailGrid;
         private GARRERIA.Base.Controls.GARRERIASingleComboCom leaveTypeCombo;
         private GARRERIA.Base.Controls.GARRERIADateCom endDateEdit;
         private GARRERIA.Base.Controls.GARRERIADateCom startDateEdit;
         private GARRERIA.Base.Controls.GARRERIAButton actionButton;
         private GARRERIA.Base.Controls.GARRERIAGroupBox detailGroupBox;
-        private GARRERIA.Base.Controls.GARRERIADataGrid summaryGrid;
         private System.Windows.Forms.ContextMenuStrip gridContextMenu;
         private System.Windows.Forms.ToolStripMenuItem contextMenuItem;
         private GARRERIA.Base.Controls.GARRERIADockPanelControl dockPanelControl;

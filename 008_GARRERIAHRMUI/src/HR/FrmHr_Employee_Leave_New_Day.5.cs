@@ -13,15 +13,11 @@ using DevExpress.XtraGrid.Columns;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Define;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Controls;
 using GARRERIA.ShareUI.HRM;
 using GARRERIA.HRMBusiness.HR;
-using GARRERIA.HRMBusiness.Report;
 using GARRERIA.HRMUI.HR;
-using GARRERIA.HRMReport.HR;
-using GARRERIA.HRMUI.Report;
 using GARRERIA.Tools;
 
 namespace GARRERIA.HRMUI.HR

@@ -2,11 +2,8 @@ using System;
 using System.Windows.Forms;
 using GARRERIA.HRMUI;
 using GARRERIA.Base.Forms;
-using GARRERIA.Base.Function;
 using GARRERIA.Base.Systems;
 using GARRERIA.Tools;
-using GARRERIA.ShareBusiness.HR.Data;
-using GARRERIA.ShareBusiness.HR.Function;
 using GARRERIA.HRMBusiness.HR;
 using DevExpress.XtraTab;
 
@@ -187,7 +184,7 @@ namespace GARRERIA.HRMUI.HR
                 // For the main grid the grid name is upper-cased before the column info is looked
                 // up. The three detail grids pass their names unchanged, so saved entries for them
                 // must match the name's case as it stands.
-                GARRERIAGridColumnInfo info = GARRERIAMain.GridManager.GetColumnInfo(Name, grid.Name.ToUpper(), col.FieldName);
+                GARRERIAGridColumnInfo info = GARRERIAMain.GridManager.LoadColumnInfo(Name, grid.Name.ToUpper(), col.FieldName);
                 // Setting VisibleIndex to a negative number hides the column in XtraGrid. The
                 // saved info therefore decides visibility as well as order.
                 col.VisibleIndex = info.VisibleIndex;
@@ -232,7 +229,7 @@ namespace GARRERIA.HRMUI.HR
             // blocks in step when a column property is added.
             foreach (DevExpress.XtraGrid.Columns.GridColumn col in columnGridTwo.ViewGrid.Columns)
             {
-                GARRERIAGridColumnInfo info = GARRERIAMain.GridManager.GetColumnInfo(Name, columnGridTwo.Name, col.FieldName);
+                GARRERIAGridColumnInfo info = GARRERIAMain.GridManager.LoadColumnInfo(Name, columnGridTwo.Name, col.FieldName);
                 col.VisibleIndex = info.VisibleIndex;
                 col.Width = info.Width;
                 col.OptionsColumn.AllowEdit = info.Enabled;
@@ -259,7 +256,7 @@ namespace GARRERIA.HRMUI.HR
             // Same column setup for the auxiliary grid.
             foreach (DevExpress.XtraGrid.Columns.GridColumn col in auxiliaryGrid.ViewGrid.Columns)
             {
-                GARRERIAGridColumnInfo info = GARRERIAMain.GridManager.GetColumnInfo(Name, auxiliaryGrid.Name, col.FieldName);
+                GARRERIAGridColumnInfo info = GARRERIAMain.GridManager.LoadColumnInfo(Name, auxiliaryGrid.Name, col.FieldName);
                 col.VisibleIndex = info.VisibleIndex;
                 col.Width = info.Width;
                 col.OptionsColumn.AllowEdit = info.Enabled;
@@ -286,7 +283,7 @@ namespace GARRERIA.HRMUI.HR
             // Same column setup for the fourth grid.
             foreach (DevExpress.XtraGrid.Columns.GridColumn col in columnGridFour.ViewGrid.Columns)
             {
-                GARRERIAGridColumnInfo info = GARRERIAMain.GridManager.GetColumnInfo(Name, columnGridFour.Name, col.FieldName);
+                GARRERIAGridColumnInfo info = GARRERIAMain.GridManager.LoadColumnInfo(Name, columnGridFour.Name, col.FieldName);
                 col.VisibleIndex = info.VisibleIndex;
                 col.Width = info.Width;
                 col.OptionsColumn.AllowEdit = info.Enabled;

@@ -6,7 +6,6 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Forms;
-using GARRERIA.HRMBusiness.Systems;
 using DevExpress.XtraEditors;
 using GARRERIA.HRMBusiness.HR;
 using GARRERIA.HRMUI.Systems;

@@ -14,8 +14,6 @@ using GARRERIA.HRMUI.HR;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Controls;
 using DevExpress.XtraGrid.Columns;
-using GARRERIA.Base.LogicHiddenForm;
-using GARRERIA.Base.TableConfig;
 
 namespace GARRERIA.HRMUI.HR
 {

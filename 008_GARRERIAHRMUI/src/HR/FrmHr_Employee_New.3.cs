@@ -10,7 +10,6 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using System.Runtime.InteropServices.ComTypes;
 using DevExpress.XtraEditors;
-using GARRERIA.ShareBusiness.Business;
 using GARRERIA.HRMBusiness.HR;
 using DevExpress.XtraEditors.DXErrorProvider;
 using OfficeOpenXml;

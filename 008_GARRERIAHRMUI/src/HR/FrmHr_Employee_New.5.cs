@@ -1,5 +1,4 @@
 using GARRERIA.Base.Controls;
-using GARRERIA.Base.Controls.GARRERIAComboCom;
 using GARRERIA.Base.Forms;
 using GARRERIA.HRMBusiness.HR;
 using Resources;

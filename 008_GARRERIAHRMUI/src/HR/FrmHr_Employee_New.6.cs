@@ -5,8 +5,6 @@ using System.Drawing;
 
 using GARRERIA.ShareBusiness.Systems;
 using GARRERIA.HRMBusiness.HR;
-using GARRERIA.HRMBusiness.Systems;
-using GARRERIA.ShareUI.Systems;
 using GARRERIA.HRMUI.Systems;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;

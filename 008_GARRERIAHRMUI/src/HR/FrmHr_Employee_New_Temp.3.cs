@@ -1,14 +1,11 @@
 using DevExpress.XtraEditors;
 using GARRERIA.Base;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Commands;
-using GARRERIA.Base.Common;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness.HR;
-using GARRERIA.ShareUI.General;
 using System;
 using System.Collections;
 using System.Data;

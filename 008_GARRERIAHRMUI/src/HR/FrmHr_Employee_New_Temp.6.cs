@@ -12,15 +12,10 @@ using GARRERIA.Base.Tools;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness;
 using GARRERIA.HRMBusiness.HR;
-using GARRERIA.HRMBusiness.Security;
 using GARRERIA.HRMBusiness.TimeKeeping;
 using GARRERIA.HRMReport;
 using GARRERIA.HRMUI.TimeKeeping;
-using GARRERIA.ReportBase.Classes;
 using GARRERIA.ShareBusiness;
-using GARRERIA.ShareBusiness.File;
-using GARRERIA.ShareUI.Documents;
-using GARRERIA.ShareUI.File;
 
 namespace GARRERIA.HRMUI.HR
 {

@@ -10,7 +10,6 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness.Common;
 using GARRERIA.HRMBusiness.HR;
-using GARRERIA.HRMBusiness.SA;
 using GARRERIA.ShareBusiness.Business;using Resources;
 
 namespace GARRERIA.HRMUI.HR

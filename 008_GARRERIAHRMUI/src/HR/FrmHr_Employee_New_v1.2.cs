@@ -3,12 +3,7 @@ using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Tools;
-using GARRERIA.Base.Windows;
-using GARRERIA.HRMBusiness.Administration;
 using GARRERIA.HRMBusiness.HR;
-using GARRERIA.HRMUI.Tools;
-using GARRERIA.ShareUI.Administration;
-using GARRERIA.ShareUI.Controls;
 using System;
 using System.Data;
 using System.Windows.Forms;
@@ -17,7 +12,6 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraCharts;
-using GARRERIA.ShareBusiness.Administration;
 using Resources;
 
 namespace GARRERIA.HRMUI.HR

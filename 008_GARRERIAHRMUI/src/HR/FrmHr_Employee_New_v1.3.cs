@@ -4,7 +4,6 @@ using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Controls;
-using GARRERIA.Base.Inspectors;
 using GARRERIA.Base.Classes;
 using GARRERIA.HRMBusiness.HR;
 using System.Collections.Generic;

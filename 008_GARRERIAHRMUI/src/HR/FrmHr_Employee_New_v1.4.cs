@@ -14,7 +14,6 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness.HR;
 using GARRERIA.HRMReport.HR;
-using GARRERIA.HRMUI.CommonForm;
 using GARRERIA.HRMUI.Systems;
 using GARRERIA.HRMBusiness;
 

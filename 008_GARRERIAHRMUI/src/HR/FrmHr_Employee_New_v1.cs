@@ -1,17 +1,9 @@
 using DevExpress.XtraReports.UI;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Controls;
-using GARRERIA.Base.Helpers;
 using GARRERIA.Base.Systems;
-using GARRERIA.HRMBusiness.Attendance;
 using GARRERIA.HRMBusiness.HR;
-using GARRERIA.HRMBusiness.Report;
-using GARRERIA.HRMReport.HR.Report;
 using GARRERIA.HRMUI.ASM;
-using GARRERIA.HRMUI.IPA;
-using GARRERIA.ShareBusiness.Admin;
-using GARRERIA.ShareBusiness.Systeminfo;
-using GARRERIA.ShareUI.Systeminfo;
 using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;

@@ -12,7 +12,6 @@ using GARRERIA.HRMBusiness.HR;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Forms;
 using System.Linq;
-using GARRERIA.Base.Functions;
 using GARRERIA.HRMBusiness.Common;
 using GARRERIA.Tools;
 namespace GARRERIA.HRMUI.HR

@@ -1,8 +1,6 @@
 using DevExpress.XtraEditors.Repository;
-using GARRERIA.Base.Enums;
 using GARRERIA.Base.Systems;
 using GARRERIA.HRMBusiness.Common;
-using GARRERIA.HRMBusiness.Sys;
 using GARRERIA.HRMUI.Systems;
 using System;
 using System.ComponentModel;

@@ -1,12 +1,8 @@
 using GARRERIA.Base;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Forms;
-using GARRERIA.HRMBusiness.Admin;
 using GARRERIA.HRMBusiness.Common;
 using GARRERIA.HRMBusiness.HR;
-using GARRERIA.HRMBusiness.Report;
-using GARRERIA.ShareBusiness.Common.CMSystem;
-using GARRERIA.ShareUI.Common.CMSystem;
 using GARRERIA.Tools;
 using System;
 using System.ComponentModel;

@@ -4,17 +4,11 @@ using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraLayout;
 using DevExpress.XtraLayout.Utils;
 using GARRERIA.Base;
-using GARRERIA.Base.Dialog;
-using GARRERIA.Base.Elements;
 using GARRERIA.Base.Forms;
-using GARRERIA.Base.Structs;
 using GARRERIA.Base.Systems;
 using GARRERIA.HRMBusiness.Common;
 using GARRERIA.HRMBusiness.HR;
-using GARRERIA.ShareBusiness.Lib;
-using GARRERIA.ShareUI.Lib;
 using GARRERIA.Tools;
-using GARRERIA.Tools.Validator;
 using System;
 using System.Windows.Forms;
 

@@ -30,7 +30,7 @@ namespace GARRERIA.HRMUI.HR
         
         private string employeeId = string.Empty;
         private string employeeName = string.Empty;
-        private List<Common.UserPermission> userPermissions;
+        private List<HRMBusiness.Common.UserPermission> userPermissions;
         private string frKeyJson = string.Empty;
         /// <summary>
         /// The step travels with frKeyJson. It stays 0 when the first constructor is used.
@@ -125,7 +125,7 @@ namespace GARRERIA.HRMUI.HR
         /// This constructor opens one employee's record without workflow data. isshowtoolbar
         /// chooses between a reduced save-only button set and the full navigation set.
         /// </summary>
-        public FrmHr_Employee_Politics_Detail(GARRERIAMain ftsmain, Form frm, bool SaveandClose, string employee_id, string employee_name, bool isshowtoolbar, List<Common.UserPermission> permissions = null)
+        public FrmHr_Employee_Politics_Detail(GARRERIAMain ftsmain, Form frm, bool SaveandClose, string employee_id, string employee_name, bool isshowtoolbar, List<HRMBusiness.Common.UserPermission> permissions = null)
             : base(ftsmain, SaveandClose)
         {
             this.garreriaMain = ftsmain;
@@ -186,7 +186,7 @@ namespace GARRERIA.HRMUI.HR
         /// This constructor opens the form from a workflow step. The toolbar is always shown,
         /// fr_key_json selects the saved data, and step_id defaults to 0.
         /// </summary>
-        public FrmHr_Employee_Politics_Detail(GARRERIAMain ftsmain, Form frm, bool SaveandClose, string employee_id, string employee_name, string fr_key_json, List<Common.UserPermission> permissions = null, int step_id = 0)
+        public FrmHr_Employee_Politics_Detail(GARRERIAMain ftsmain, Form frm, bool SaveandClose, string employee_id, string employee_name, string fr_key_json, List<HRMBusiness.Common.UserPermission> permissions = null, int step_id = 0)
             : base(ftsmain, SaveandClose)
         {
             this.garreriaMain = ftsmain;

@@ -17,7 +17,6 @@ using GARRERIA.HRMUI.Common;
 using GARRERIA.HRMUI.PR;
 using GARRERIA.HRMUI.Properties;
 using GARRERIA.HRMUI.Systems;
-using GARRERIA.ShareBusiness.Common.Const;
 using GARRERIA.ShareBusiness.HR;
 using GARRERIA.ShareUI;
 using GARRERIA.ShareUI.Common;

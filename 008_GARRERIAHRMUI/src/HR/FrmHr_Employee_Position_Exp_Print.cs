@@ -6,7 +6,6 @@ using GARRERIA;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Tools.Utilities;
 using GARRERIA.HRMBusiness.HR;
 using GARRERIA.HRMReport;
 

@@ -21,7 +21,6 @@ using GARRERIA.Base.Forms;
 using GARRERIA.Base.Controls;
 using GARRERIA.ShareUI.HRM;
 using GARRERIA.HRMBusiness.HR;
-using GARRERIA.HRMBusiness.Info;
 using IntConstants = Resources.IntConstants;
 
 namespace GARRERIA.HRMUI.HR

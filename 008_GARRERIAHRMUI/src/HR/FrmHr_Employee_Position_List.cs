@@ -14,22 +14,15 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Utilities;
-using GARRERIA.HRMBusiness.CFG.CFG;
 using GARRERIA.HRMBusiness.HR;
 using GARRERIA.HRMUI.Systems;
 using System.Data.OleDb;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.AppConfig;
-using GARRERIA.Base.Authorize;
-using GARRERIA.Base.DBUtilities;
-using GARRERIA.Base.I18N;
 using GARRERIA.Base.Security;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Repository;
 using System.IO;
 using System.Security.Cryptography;
-using GARRERIA.ShareBusiness.EDU;
-using GARRERIA.Base.I18N.Vi;
 
 namespace GARRERIA.HRMUI.HR
 {

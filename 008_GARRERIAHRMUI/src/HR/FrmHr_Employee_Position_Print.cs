@@ -1,10 +1,8 @@
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Constants;
 using GARRERIA.Base.Data;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.HRMBusiness.Boot_Strap;
 using GARRERIA.HRMBusiness.HR;
 using DevExpress.XtraEditors;
 using DevExpress.XtraReports.UI;
@@ -13,7 +11,6 @@ using System.Data;
 using System.IO;
 using System.Windows.Forms;
 using DevExpress.XtraSplashScreen;
-using GARRERIA.HRMReport.Report;
 
 namespace GARRERIA.HRMUI.HR
 {

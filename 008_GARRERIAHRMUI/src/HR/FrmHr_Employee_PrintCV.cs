@@ -1,13 +1,10 @@
 using DevExpress.XtraReports.UI;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Controls;
-using GARRERIA.Base.Enumerations;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness.HR;
-using GARRERIA.HRMBusiness.TM;
-using GARRERIA.ShareBusiness.SI;
 using GARRERIA.ShareUI;
 using GARRERIA.HRMUI.SI;
 using System;

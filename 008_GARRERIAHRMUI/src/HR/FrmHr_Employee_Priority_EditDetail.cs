@@ -5,7 +5,6 @@ using DevExpress.XtraEditors.DXErrorProvider;
 using System.Data;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Utils;
 using GARRERIA.HRMUI.Systems;
 using GARRERIA.HRMBusiness.HR;
 namespace GARRERIA.HRMUI.HR

@@ -5,7 +5,6 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness.HR;
 using GARRERIA.HRMBusiness.JobOfferManagement;
-using GARRERIA.HRMBusiness.Setting;
 using GARRERIA.HRMUI.JobOfferManagement;
 using GARRERIA.HRMUI.Systems;
 using DevExpress.Utils;

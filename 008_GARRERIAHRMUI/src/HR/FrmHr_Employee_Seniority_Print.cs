@@ -8,8 +8,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.IO;
 using System.Drawing;
-using GARRERIA.HRMBusiness.Constants;
-using GARRERIA.ShareBusiness.Constants;
 using StringTable = Resources.StringTable;
 using IntConstants = Resources.IntConstants;
 

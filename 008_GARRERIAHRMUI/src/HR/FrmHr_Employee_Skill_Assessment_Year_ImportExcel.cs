@@ -7,7 +7,6 @@ using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Controls;
 using GARRERIA.HRMReport;
-using GARRERIA.Base.Dtos;
 using GARRERIA.HRMBusiness.HR;
 using System.Collections.Generic;
 using DevExpress.XtraGrid;

@@ -6,16 +6,12 @@ using System.Windows.Forms;
 using DevExpress.XtraBars;
 
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Customize;
-using GARRERIA.Base.Show;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Forms;
-using GARRERIA.Base.DAO;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Controls;
 
 using GARRERIA.HRMBusiness.HR;
-using GARRERIA.ShareBusiness.Share;
 
 namespace GARRERIA.HRMUI.HR
 {

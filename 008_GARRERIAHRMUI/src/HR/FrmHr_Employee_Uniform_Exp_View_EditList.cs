@@ -16,6 +16,8 @@ namespace GARRERIA.HRMUI.HR
     using GARRERIA.ShareBusiness.HR;
     using GARRERIA.ShareUI.HRM;
     using Resources;
+    using IntConstants = Resources.IntConstants;
+    using StringTable = Resources.StringTable;
     using System;
     using System.Collections;
     using System.ComponentModel;
@@ -771,7 +773,7 @@ namespace GARRERIA.HRMUI.HR
             // enumerated, which closes any gaps. Hidden columns keep the saved index.
             foreach (GridColumn column2 in this.grid.ViewGrid.Columns)
             {
-                GARRERIAGridColumnInfo gridInfo = ((GARRERIAMainBase) base.GARRERIAMain).GridManager.GetColumnInfo(base.Name, StringTable.Get(24628), column2.FieldName);
+                GARRERIAGridColumnInfo gridInfo = ((GARRERIAMainBase) base.GARRERIAMain).GridManager.LoadColumnInfo(base.Name, StringTable.Get(24628), column2.FieldName);
                 if (column2.Visible)
                 {
                     column2.VisibleIndex = defaultIndex;

@@ -2,11 +2,8 @@ using System;
 using System.Windows.Forms;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Utilitys;
 using GARRERIA.HRMBusiness.HR;
 using System.Data;
-using GARRERIA.HRMBusiness.CommonBusiness;
-using GARRERIA.Base.Log;
 using GARRERIA.Base.Classes;
 using GARRERIA.ShareBusiness.HR;
 

@@ -16,7 +16,6 @@ using GARRERIA.HRMBusiness.HR;
 using GARRERIA.HRMBusiness.JobOfferManagement;
 using GARRERIA.HRMBusiness.PR;
 using GARRERIA.HRMUI.Common;
-using FTSHRMBusiness.ClassState;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -10,7 +10,6 @@ using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Controls;
-using GARRERIA.Base.Enums;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.HRMBusiness.HR;

@@ -6,16 +6,12 @@ using System.Windows.Forms;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.UI;
 using GARRERIA.ShareUI;
-using GARRERIA.ShareUI.Forms;
 using GARRERIA.HRMBusiness.HR;
 using GARRERIA.HRMBusiness;
 using System.Net.Http;
 using System.Web;
 using GARRERIA.ReportBase;
-using GARRERIA.HRMBusiness.DataSource;
-using GARRERIA.HRMUI.Report.HR;
 namespace GARRERIA.HRMUI.HR
 {
     /// <summary>

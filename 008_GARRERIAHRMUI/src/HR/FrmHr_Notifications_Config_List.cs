@@ -16,7 +16,6 @@ using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness.HR;
 using GARRERIA.HRMReport;
 using GARRERIA.HRMUI.Systems;
-using GARRERIA.HRMUI.Systems.Task;
 using GARRERIA.ShareBusiness.HR;
 
 using MimeKit;

@@ -14,7 +14,6 @@ using DevExpress.XtraLayout;
 using GARRERIA.HRMBusiness;
 using GARRERIA.HRMUI.Systems;
 using GARRERIA.HRMBusiness.HR;
-using GARRERIA.HRMUI.Controls;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Classes;
 namespace GARRERIA.HRMUI.HR

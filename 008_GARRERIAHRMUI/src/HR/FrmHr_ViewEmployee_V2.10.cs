@@ -2,29 +2,18 @@
 
 using System.Windows.Forms;
 
-using GARRERIA.Base.Common;
 using GARRERIA.Base.Forms;
-using GARRERIA.Base.Interfaces;
 
 using DM = GARRERIA.Base.Systems.DataManipulation;
 
 using GARRERIA.HRMBusiness.HR;
 
-using GARRERIA.HRMUI.Toolbars;
 using GARRERIA.HRMUI;
-using GARRERIA.HRMUI.Layout;
-using GARRERIA.HRMUI.Classes;
 
-using GARRERIA.ShareUI.Classes;
-using GARRERIA.HRMUI.HR.classes;
 using System;
 using System.Data;
 using System.Data.Common;
-using GARRERIA.Base.Localization;
-using GARRERIA.HRMBusiness.Class;
-using GARRERIA.HRMUI.Payroll;
 using DevExpress.XtraEditors;
-using GARRERIA.Base.StartApp;
 using DevExpress.XtraGrid.Views.Grid;
 using System.Linq;
 using GARRERIA.HRMBusiness;

@@ -8,10 +8,8 @@ using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.HRMBusiness.HR;
-using GARRERIA.ShareUI.Share;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraEditors;
-using GARRERIA.ShareBusiness.Share;
 using System.Linq;
 
 namespace GARRERIA.HRMUI.HR

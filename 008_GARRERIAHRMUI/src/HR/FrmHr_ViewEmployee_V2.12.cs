@@ -11,7 +11,6 @@ using GARRERIA.Base.Forms;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Views.Grid;
 using System.Linq;
-using GARRERIA.Config.UserUI;
 using GARRERIA.Base.Classes;
 
 using DevExpress.XtraGrid.Columns;
@@ -20,8 +19,6 @@ using GARRERIA.Base.Business;
 using static GARRERIA.ShareUI.Forms.LoadingUIMain;
 using System.Windows.Forms;
 
-using GARRERIA.HRM.Reporting.XtraReport.HR;
-using GARRERIA.Reporting.PrintUtilities;
 
 namespace GARRERIA.HRMUI.HR
 {

@@ -1,12 +1,10 @@
 using GARRERIA.Base.Controls;
-using GARRERIA.Base.Enums;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness.HR;
 using GARRERIA.HRMBusiness.SI;
 using GARRERIA.Tools;
-using GARRERIA.UserControls;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Columns;

@@ -5,7 +5,6 @@ using System.Data.Common;
 using System.Windows.Forms;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Forms;
-using GARRERIA.Base.Messages;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness.HR;

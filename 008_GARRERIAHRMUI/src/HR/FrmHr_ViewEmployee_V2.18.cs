@@ -1,17 +1,11 @@
 using System;
 using System.Data;
-using GARRERIA.HRMReport;
 using DevExpress.XtraBars;
 using DevExpress.XtraReports.Parameters;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness.HR;
-using GARRERIA.HRMBusiness.SAL;
 using Newtonsoft.Json;
-using GARRERIA.Base.Classes.DataAccess;
-using GARRERIA.ShareBusiness.Classes;
-using GARRERIA.HRMUI.HR.RecruitmentManagement;
 using DevExpress.XtraTreeList;
-using GARRERIA.Base.ConfigurationSetting;
 
 namespace GARRERIA.HRMUI.HR
 {

@@ -2,7 +2,6 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Mask;
 using DevExpress.XtraEditors.Repository;
 using GARRERIA.Base.Forms;
-using GARRERIA.HRM.BUS;
 using GARRERIA.ShareBusiness.HR;
 using System;
 using System.Windows.Forms;

@@ -1,17 +1,9 @@
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
-using GARRERIA.Base.CommonBase;
 using GARRERIA.Base.Controls;
-using GARRERIA.Base.Controls.Basic;
 using GARRERIA.Base.Forms;
-using GARRERIA.Base.Global;
-using GARRERIA.Base.Helper;
 using GARRERIA.Base.Utilities;
-using GARRERIA.HRM.BusinessRules.HR;
-using GARRERIA.HRM.BusinessRules.Sys;
-using GARRERIA.HRMUI.Model;
-using GARRERIA.ShareBusiness.BusinessRules.FileManager;
 using GARRERIA.ShareUI;
 using GARRERIA.Tools;
 using System;

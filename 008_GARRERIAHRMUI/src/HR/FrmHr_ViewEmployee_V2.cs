@@ -24,15 +24,12 @@ using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness.HR;
-using GARRERIA.HRMBusiness.HR.DTO;
 using GARRERIA.HRMReport;
 using GARRERIA.HRMReport.HR.ReportRunning.EmployeeList;
 using GARRERIA.HRMReport.HR.ReportStatic.EmployeeList;
 using GARRERIA.HRMReport.HR.ReportStatic.EmployeeList.Child;
 using GARRERIA.HRMReport.HR.ReportStatic.EmployeeList.Sample;
 using GARRERIA.HRMReport.HR.ReportStatic.Sample.EmployeeList;
-using GARRERIA.HRMUI.HR.EmployeeProfile;
-using GARRERIA.ReportBase.ReportAction;
 
 namespace GARRERIA.HRMUI.HR
 {

@@ -13,7 +13,6 @@ using System.Data;
 using System.Data.OleDb;
 using System.IO;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Settings;
 
 namespace GARRERIA.HRMUI.HR
 {

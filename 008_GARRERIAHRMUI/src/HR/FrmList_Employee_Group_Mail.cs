@@ -9,7 +9,6 @@ using DevExpress.XtraLayout.Utils;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraLayout;
 using GARRERIA.Base.Controls;
-using GARRERIA.Base.Fields;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Classes;

@@ -7,7 +7,6 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness.OfficeManagement;
 using GARRERIA.HRMUI.Systems;
-using GARRERIA.ShareBusiness.HR.Lan_Manager;
 using System;
 using System.Collections;
 using System.ComponentModel;

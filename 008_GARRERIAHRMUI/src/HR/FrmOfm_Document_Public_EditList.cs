@@ -10,12 +10,10 @@ using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness.OfficeManagement;
-using GARRERIA.ShareBusiness.HR.Lan_Manager;
 using System.Diagnostics;
 using System.Drawing.Printing;
 using System.Collections;
 using DevExpress.XtraCharts;
-using GARRERIA.ShareUI.Reports;
 
 namespace GARRERIA.HRMUI.HR
 {

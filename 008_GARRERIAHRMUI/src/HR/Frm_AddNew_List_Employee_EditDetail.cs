@@ -5,7 +5,6 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness.HR;
 using GARRERIA.HRMUI.Common;
-using GARRERIA.ShareBusiness.Hr;
 using System;
 using System.ComponentModel;
 using System.Data;

@@ -14,7 +14,6 @@ using GARRERIA.Base.Forms;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Entity;
 using GARRERIA.Base;
 using GARRERIA.ShareUI;
 using GARRERIA.ShareBusiness;

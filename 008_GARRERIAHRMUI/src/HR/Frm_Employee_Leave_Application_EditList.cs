@@ -6,9 +6,6 @@ using System.Windows.Forms;
 
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Controls;
-using GARRERIA.Base.Controls.DataGrid;
-using GARRERIA.Base.Controls.Search;
-using GARRERIA.Base.Core;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.HRMBusiness.HR;

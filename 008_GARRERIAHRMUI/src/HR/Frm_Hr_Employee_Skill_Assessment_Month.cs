@@ -12,12 +12,10 @@ using GARRERIA.Base.Forms;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.HRMBusiness.Lib;
 using GARRERIA.HRMBusiness;
 using GARRERIA.HRMBusiness.HR;
 using GARRERIA.HRMBusiness.Common;
 using GARRERIA.ShareUI.Common;
-using GARRERIA.Tools.Others;
 
 namespace GARRERIA.HRMUI.HR
 {

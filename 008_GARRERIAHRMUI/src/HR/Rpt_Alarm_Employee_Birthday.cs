@@ -9,7 +9,6 @@ using GARRERIA.Base;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Resources;
 using GARRERIA.HRMBusiness.HR;
 using DevExpress.XtraEditors;
 
@@ -114,11 +113,11 @@ namespace GARRERIA.HRMUI.HR
                     // Joins three localized labels with the day, month and year, separated by
                     // spaces, without zero padding. Day 5 and month 3 print as "5" and "3", not
                     // "05" and "03".
-                    return ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).MsgManager.GetMessage(610) + " " 
+                    return ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).MsgManager.Localize(610) + " " 
                         + DateTime.Today.Day.ToString() + 
-                        " " + ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).MsgManager.GetMessage(611) + " " + 
+                        " " + ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).MsgManager.Localize(611) + " " + 
                         DateTime.Today.Month.ToString() + 
-                        " " + ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).MsgManager.GetMessage(612) + " " + 
+                        " " + ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).MsgManager.Localize(612) + " " + 
                         DateTime.Today.Year.ToString();
                 
                 case "Create_By_Name":

@@ -13,8 +13,6 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraTreeList.Columns;
 using GARRERIA.HRMBusiness.HR;
-using GARRERIA.HRMBusiness.HR.Cls;
-using GARRERIA.HRMBusiness.HR.ClsGAProcess;
 namespace GARRERIA.HRMUI.HR
 {
     public class Rpt_CV_Employee : TransactionOutput

@@ -11,7 +11,6 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Tools;
 using GARRERIA.ShareBusiness.HR;
 using GARRERIA.HRMBusiness.HR;
-using GARRERIA.HRMBusiness.BuddyService;
 using DevExpress.XtraPdfViewer.Commands;
 using System.Collections;
 

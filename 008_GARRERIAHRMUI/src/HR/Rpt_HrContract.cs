@@ -14,20 +14,11 @@ using System.Linq;
 using System.Data.Common;
 using System.ComponentModel;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Collections;
 using GARRERIA.Base.Business;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Constants;
-using GARRERIA.Base.Approvals;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Reports;
-using GARRERIA.Base.Reports.Dialogs;
-using GARRERIA.Base.Reports.Classes;
-using GARRERIA.Base.Views;
-using GARRERIA.Base.Reports.Forms;
 using GARRERIA.ShareBusiness.HR;
 using GARRERIA.HRMBusiness.HR;
-using GARRERIA.Tools.VNTrans;
 
 namespace GARRERIA.HRMUI.HR
 {

@@ -3,7 +3,6 @@ using System.Data;
 using System.Linq;
 using System.Collections;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Managers;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;

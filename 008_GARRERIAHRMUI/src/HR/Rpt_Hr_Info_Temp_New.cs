@@ -16,7 +16,6 @@ using System.Windows.Forms;
 using System.Text;
 using DevExpress.XtraSplashScreen;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Utilities.Threading;
 using GroupControl = DevExpress.XtraEditors.GroupControl;
 
 namespace GARRERIA.HRMUI.HR

@@ -3,7 +3,6 @@ using System.Data;
 using System.Text;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Forms;
-using GARRERIA.Base.Excel;
 using GARRERIA.HRMBusiness.HR;
 using GARRERIA.Tools;
 using GARRERIA.Base.Classes;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using GARRERIA.Base.Interfaces;
 using DevExpress.XtraGrid.Columns;
 
 namespace GARRERIA.HRMUI.HR

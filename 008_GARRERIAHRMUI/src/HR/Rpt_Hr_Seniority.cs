@@ -12,7 +12,6 @@ using DevExpress.XtraGrid.Views.Base;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness;
-using GARRERIA.HRMBusiness.Classes;
 using GARRERIA.Base.Business;
 
 namespace GARRERIA.HRMUI.HR

@@ -2,23 +2,17 @@ using System;
 using System.Collections;
 using System.Data;
 using GARRERIA.Base;
-using GARRERIA.Base.Attributes;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Tools;
-using GARRERIA.Base.Tools.Reports;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraCharts.Native;
-using GARRERIA.HRMBusiness.Share;
 using GARRERIA.HRMBusiness;
 using GARRERIA.HRMBusiness.HR;
 using GARRERIA.ShareBusiness;
-using GARRERIA.Base.Tools.Controls;
-using GARRERIA.ShareBusiness.Reports;
 using DevExpress.XtraEditors;
-using GARRERIA.HRMBusiness.BaseBusiness;
 
 
 namespace GARRERIA.HRMUI.HR

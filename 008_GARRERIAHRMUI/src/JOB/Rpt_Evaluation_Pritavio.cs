@@ -4,9 +4,7 @@ using System.ComponentModel;
 using System.Collections;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
-using GARRERIA.HRMBusiness.Admin;
 using GARRERIA.HRMBusiness.HR;
-using GARRERIA.HRMBusiness.SII;
 using System.Data.Common;
 using GARRERIA.Base.Classes;
 

@@ -7,19 +7,13 @@ using System.Linq;
 using System.ComponentModel;
 
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Types;
 using GARRERIA.Base.Classes;
 using DevExpress.XtraEditors.Repository;
-using GARRERIA.Base.Entities;
 using DevExpress.XtraLayout;
-using GARRERIA.Base.Commands;
-using GARRERIA.Base.Views.Viewgrid;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraPrinting;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Utilities;
-using GARRERIA.ReportBase.Forms;
-using GARRERIA.HRMReport.JOB;
 using Resources;
 
 namespace GARRERIA.HRMUI.JOB

@@ -13,8 +13,6 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.Utils;
 using DevExpress.XtraPrinting;
 using GARRERIA.HRMBusiness.Hr;
-using GARRERIA.HRMBusiness.OrgStructure;
-using GARRERIA.HRMBusiness.StaffManagement;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Utilities;

@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using GARRERIA.Tools.Common;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;

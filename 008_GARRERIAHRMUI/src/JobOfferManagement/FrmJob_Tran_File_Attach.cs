@@ -12,7 +12,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Data;
 using GARRERIA.HRMBusiness.OfficeManagement;
-using GARRERIA.ShareBusiness.HR.Lan_Manager;
 
 namespace GARRERIA.HRMUI.JobOfferManagement
 {

@@ -6,22 +6,15 @@ using System.Windows.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.HRMBusiness.JobOfferManagement;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Web.Data;
-using GARRERIA.Base.Classes.Utility;
 using GARRERIA.Base.Tools;
-using GARRERIA.Base.Exceptions;
 using GARRERIA.Tools;
-using GARRERIA.Base.Database.Factory;
 
 //Add Receuitment
-using GARRERIA.HRMBusiness.Receuitment;
 using GARRERIA.HRMUI.Recruitment;
 
 using GARRERIA.Base.Business;
 
 using DevExpress.Utils;
-using GARRERIA.Base.Business.Database;
-using GARRERIA.ReportBase.Common;
 using GARRERIA.Base.Forms;
 
 

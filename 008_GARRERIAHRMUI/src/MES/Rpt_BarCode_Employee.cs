@@ -1,16 +1,9 @@
 #region Using Directives
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Common;
 using GARRERIA.Base.Data;
-using GARRERIA.Base.Devices;
 using GARRERIA.Base.Forms;
-using GARRERIA.Base.Projects;
-using GARRERIA.Base.Reports;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Table;
 using GARRERIA.Base.Tools;
-using GARRERIA.ShareBusiness.BhCard;
-using GARRERIA.ShareUI.BhCard;
 using GARRERIA.HRMBusiness.HR;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Columns;

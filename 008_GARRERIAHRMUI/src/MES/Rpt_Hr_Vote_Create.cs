@@ -2,9 +2,7 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Utils;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Config;
 
 namespace GARRERIA.HRMUI.MES
 {

@@ -5,7 +5,6 @@ using System.Data;
 using System.Data.Common;
 using System.Linq;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Enumerates;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Tools;
 using GARRERIA.HRMBusiness.HR;
@@ -148,9 +147,9 @@ namespace GARRERIA.HRMUI.MES
                 case Resources.i7622:
                     return GARRERIAMain.SystemVars[Resources.i7634].ToString().Trim();
                 case Resources.i7628:
-                    return GARRERIAMain.MsgManager.GetMessage(Resources.i7635) + Resources.i7638 + DateTime.Today.Day.ToString() + Resources.i7638
-                        + GARRERIAMain.MsgManager.GetMessage(Resources.i7636) + Resources.i7638 + DateTime.Today.Month.ToString() + Resources.i7638
-                        + GARRERIAMain.MsgManager.GetMessage(Resources.i7637) + Resources.i7638 + DateTime.Today.Year.ToString();
+                    return GARRERIAMain.MsgManager.Localize(Resources.i7635) + Resources.i7638 + DateTime.Today.Day.ToString() + Resources.i7638
+                        + GARRERIAMain.MsgManager.Localize(Resources.i7636) + Resources.i7638 + DateTime.Today.Month.ToString() + Resources.i7638
+                        + GARRERIAMain.MsgManager.Localize(Resources.i7637) + Resources.i7638 + DateTime.Today.Year.ToString();
                 case Resources.i7624:
                     return Hr_Employee_Info_View.GetEmployee_Name(GARRERIAMain, GARRERIAMain.SystemVars[Resources.i7625].ToString().Trim());
                 case Resources.i7626:

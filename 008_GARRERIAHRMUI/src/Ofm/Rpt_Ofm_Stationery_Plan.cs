@@ -13,7 +13,6 @@ using System.Data.Common;
 
 using GARRERIA.Base.Classes;
 using GARRERIA.ShareBusiness.Systems;
-using GARRERIA.ShareUI.Systems;
 
 namespace GARRERIA.HRMUI.Ofm
 {

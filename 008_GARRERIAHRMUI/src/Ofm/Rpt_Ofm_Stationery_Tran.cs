@@ -296,9 +296,9 @@ namespace GARRERIA.HRMUI.Ofm
             // without zero padding. For example, day 5 of month 3 gives "... 5 ... 3 ...".
             if (paraname == "ISSUE_NAME_CHEMICAL_INVENTORY")
             {
-                string[] _par = { garreriaMain.MsgManager.GetMessage("PRINT_TIME_BY"), " ", DateTime.Today.Day.ToString()
-                , " ", garreriaMain.MsgManager.GetMessage("DATE_PRINT_TIME_BY"), " ", DateTime.Today.Month.ToString()
-                , " ", garreriaMain.MsgManager.GetMessage("MONTH_PRINT_TIME_BY"), " ", DateTime.Today.Year.ToString()};
+                string[] _par = { garreriaMain.MsgManager.Localize("PRINT_TIME_BY"), " ", DateTime.Today.Day.ToString()
+                , " ", garreriaMain.MsgManager.Localize("DATE_PRINT_TIME_BY"), " ", DateTime.Today.Month.ToString()
+                , " ", garreriaMain.MsgManager.Localize("MONTH_PRINT_TIME_BY"), " ", DateTime.Today.Year.ToString()};
                 return String.Concat(_par);
             }
             // Any name not handled above prints as an empty string.

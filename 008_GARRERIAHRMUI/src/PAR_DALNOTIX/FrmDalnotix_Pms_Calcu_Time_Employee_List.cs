@@ -8,8 +8,6 @@ using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.HRMBusiness.COMP_SETUP;
-using GARRERIA.HRMBusiness.PAR_DALNOTIX;
 
 
 namespace GARRERIA.HRMUI.PAR_DALNOTIX

@@ -9,7 +9,6 @@ using DevExpress.XtraEditors.DXErrorProvider;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMUI.Systems;
-using GARRERIA.HRMBusiness.Business;
 using GARRERIA.Base.Controls;
 
 namespace GARRERIA.HRMUI.PIT

@@ -9,14 +9,10 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Core;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.UIBase;
 using GARRERIA.Base.Controls;
-using GARRERIA.Base.Statics;
 using GARRERIA.Base.Forms;
-using GARRERIA.Base.Forms.Messaging;
 using DevExpress.XtraGrid.Views.Base;
 
 using Microsoft.Practices.EnterpriseLibrary.Global.Utilities;

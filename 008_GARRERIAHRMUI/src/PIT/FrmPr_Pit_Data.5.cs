@@ -15,7 +15,6 @@ using DevExpress.Data;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Layout;
-using GARRERIA.HRMBusiness.HU;
 using Resources;
 
 namespace GARRERIA.HRMUI.PIT

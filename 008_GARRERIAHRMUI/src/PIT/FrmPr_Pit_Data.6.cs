@@ -22,15 +22,11 @@ using GARRERIA.Base.Properties;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness.PR;
-using GARRERIA.ShareBusiness.HRM;
-using GARRERIA.ShareUI.Tools;
 using DevExpress.Utils;
 using GARRERIA.ReportBase;
 using GARRERIA.Base;
 using GARRERIA.HRMBusiness;
 using GARRERIA.Base.Controls;
-using GARRERIA.Base.Controls.Repository;
-using GARRERIA.Base.Events;
 using GARRERIA.ShareUI;
 using Newtonsoft.Json;
 

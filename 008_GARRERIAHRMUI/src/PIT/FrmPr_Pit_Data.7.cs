@@ -11,8 +11,6 @@ using GARRERIA.Base.Forms;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Controls;
-using GARRERIA.HRMBusiness.BackgroundJob;
-using GARRERIA.Tools.Common;
 using GARRERIA.HRMUI.PR;
 
 namespace GARRERIA.HRMUI.PIT

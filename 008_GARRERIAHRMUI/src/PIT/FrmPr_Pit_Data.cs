@@ -8,14 +8,10 @@ using GARRERIA.HRMBusiness.PR;
 using GARRERIA.Base;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
-using GARRERIA.ShareBusiness.Functions;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Utilities.Language;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Controls;
-using GARRERIA.HRMUI.HR.Share;
 using DevExpress.XtraEditors.Controls;
-using GARRERIA.Tools.Model;
 using DevExpress.XtraEditors.Mask;
 
 namespace GARRERIA.HRMUI.PIT

@@ -6,8 +6,6 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Controls;
 using GARRERIA.HRMBusiness.PIT;
-using GARRERIA.Base.Interface;
-using GARRERIA.Base.Constants;
 using DevExpress.XtraGrid.Columns;
 using Resources;
 

@@ -2,8 +2,6 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Forms;
-using GARRERIA.Base.Global;
-using GARRERIA.Base.Helpers;
 using GARRERIA.HRMBusiness.PIT;
 using GARRERIA.HRMBusiness.PR;
 using System.Data;

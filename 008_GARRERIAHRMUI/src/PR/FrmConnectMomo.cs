@@ -7,7 +7,6 @@ using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 
 using GARRERIA.HRMBusiness.Ixvilia_Econtract;
-using GARRERIA.ShareBusiness.Momo;
 using Newtonsoft.Json;
 using GARRERIA.Base.Utilities;
 using System.Net.Http;

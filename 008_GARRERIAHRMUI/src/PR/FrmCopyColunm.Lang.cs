@@ -7,7 +7,6 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.HRMUI.Common;
-using GARRERIA.Tools.Functions;
 
 namespace GARRERIA.HRMUI.PR
 {

@@ -8,9 +8,7 @@ using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.HRMBusiness.PR;
-using GARRERIA.HRMBusiness.Systems;
 using GARRERIA.HRMUI.Systems;
-using GARRERIA.Base.StringExpression;
 using GARRERIA.Base.Utilities;
 
 namespace GARRERIA.HRMUI.PR

@@ -8,6 +8,7 @@ namespace GARRERIA.HRMUI.PR
         using GARRERIA.Base.Systems;
         using GARRERIA.HRMBusiness.PR;
         using Resources;
+        using StringTable = Resources.StringTable;
 
         public partial class FrmDm_Employee_Salary_Advance_List : FrmDataList
         {

@@ -11,25 +11,18 @@ using GARRERIA.Base.Controls;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Forms;
-using GARRERIA.Base.DataLayer;
 
 using GARRERIAUtilities = Microsoft.Practices.EnterpriseLibrary.Global.Utilities.Functions;
 
 using GARRERIA.ShareBusiness.Common;
-using GARRERIA.ShareBusiness.Reports;
-using GARRERIA.ShareBusiness.Share;
-using GARRERIA.ShareUI.Share;
 
 
 using GARRERIA.HRMBusiness.HR;
 using GARRERIA.ShareBusiness.HR;
 
 
-using GARRERIA.HRMUI.IN;
 using GARRERIA.ShareBusiness.HR;
 
-using GARRERIA.HRMBusiness.IN;
-using GARRERIA.HRMUI.IN;
 using GARRERIA.Tools;
 
 namespace GARRERIA.HRMUI.PR

@@ -7,7 +7,6 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Forms;
 using GARRERIA.Tools;
-using GARRERIA.Tools.DataUtils;
 using GARRERIA.Base.Controls;
 using DevExpress.XtraEditors;
 using GARRERIA.HRMBusiness.PR;
@@ -23,9 +22,7 @@ using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Card;
-using Microsoft.Office.Interop.Excel;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using GARRERIA.Base.Classes.Objects;
 using DevExpress.XtraEditors.Repository;
 
 namespace GARRERIA.HRMUI.PR

@@ -7,12 +7,10 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Forms;
 using GARRERIA.Tools;
-using GARRERIA.Tools.DataUtils;
 using GARRERIA.Base.Controls;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using GARRERIA.ShareUI.Common;
-using GARRERIA.ShareUI.Books.Accounting;
 using GARRERIA.HRMBusiness.PR;
 
 namespace GARRERIA.HRMUI.PR

@@ -7,9 +7,7 @@ using GARRERIA.Base.Forms;
 using GARRERIA.Base.Utilities;
 using Newtonsoft.Json.Linq;
 using GARRERIA.Base.Classes;
-using GARRERIA.HRMReport.Rpt.PR.PaymentOrder;
 using GARRERIA.Base.Controls;
-using Microsoft.Office.Interop.Excel;
 namespace GARRERIA.HRMUI.PR
 {
     partial class FrmLenhChuyenRenbevan_Pint

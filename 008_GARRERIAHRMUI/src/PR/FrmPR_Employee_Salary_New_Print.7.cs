@@ -3,9 +3,7 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.HRMBusiness.PR;
-using GARRERIA.HRMCore.SqlStringMP;
 using DevExpress.XtraReports.UI;
-using GARRERIA.HRMUI.STD;
 
 namespace GARRERIA.HRMUI.PR
 {

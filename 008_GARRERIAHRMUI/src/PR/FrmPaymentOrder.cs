@@ -14,8 +14,6 @@ using GARRERIA.Base.Controls;
 using GARRERIA.Base.Systems;
 using GARRERIA.HRMBusiness;
 using GARRERIA.HRMBusiness.PR;
-using GARRERIA.HRMReport;
-using GARRERIA.Base.Report;
 using DevExpress.XtraEditors;
 
 namespace GARRERIA.HRMUI.PR

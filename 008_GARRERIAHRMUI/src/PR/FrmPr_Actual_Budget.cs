@@ -2,13 +2,10 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using GARRERIA.Base.Controls;
-using GARRERIA.Base.Enums;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.ShareUI.Common;
-using GARRERIA.ShareUI.DataGrid;
-using GARRERIA.ShareUI.TreeListUI;
 
 namespace GARRERIA.HRMUI.PR
 {

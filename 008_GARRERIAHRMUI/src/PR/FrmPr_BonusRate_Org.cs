@@ -16,8 +16,6 @@ using GARRERIA.HRMBusiness;
 using GARRERIA.HRMBusiness.PR;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
-using GARRERIA.HRMReport;
-using GARRERIA.Base.Report;
 
 namespace GARRERIA.HRMUI.PR
 {

@@ -10,7 +10,6 @@ using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Controls;
-using GARRERIA.Base.Resources;
 using GARRERIA.HRMBusiness.PR;
 using Resources;
 namespace GARRERIA.HRMUI.PR

@@ -6,7 +6,6 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.UserControl;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness.PR;
 using Microsoft.Practices.EnterpriseLibrary.Data;

@@ -8,8 +8,6 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Controls;
-using GARRERIA.Base.Interface;
-using GARRERIA.ShareBusiness.Sys;
 using GARRERIA.HRMBusiness.PR;
 using System.Diagnostics;
 using DevExpress.XtraBars;

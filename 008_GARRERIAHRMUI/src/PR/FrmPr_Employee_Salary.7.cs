@@ -5,22 +5,16 @@ using System.Windows.Forms;
 using DevExpress.XtraSplashScreen;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Controls;
-using GARRERIA.Base.Controls.Grid;
-using GARRERIA.Base.Controls.SearchLookUp;
-using GARRERIA.Base.Controls.TextBox;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness.PR;
-using GARRERIA.HRMBusiness.PR.ADO;
-using GARRERIA.ShareUI.HR.CommonUI;
 using System.Data;
 using DevExpress.Utils;
 using System.Drawing;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
-using GARRERIA.HRMBusiness.PR.ADO.PR_Employee_Salary;
 
 namespace GARRERIA.HRMUI.PR
 {

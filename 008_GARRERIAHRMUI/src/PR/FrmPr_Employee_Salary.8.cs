@@ -3,7 +3,6 @@ using GARRERIA.Base.Forms;
 using DevExpress.XtraEditors;
 using GARRERIA.HRMBusiness.PR;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Classes.Utilities;
 using GARRERIA.Base.Systems;
 using System.Data;
 using GARRERIA.HRMReport;

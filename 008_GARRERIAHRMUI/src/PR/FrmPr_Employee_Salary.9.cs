@@ -140,7 +140,7 @@ namespace GARRERIA.HRMUI.PR
                     if (grid.ContextMenuStrip.Items[i] as ToolStripSeparator == null)
                     {
                         vItem = gridContextMenu.Items[i];
-                        base.GARRERIAMain.GridManager.SaveGridLayout(this.Name, grid.ViewGrid.Name, vItem.Name, true, vItem.Available, vItem.Width, vItem.ImageIndex, 0, false, false, false, "", "");
+                        base.GARRERIAMain.GridManager.SaveColumnSettings(this.Name, grid.ViewGrid.Name, vItem.Name, true, vItem.Available, vItem.Width, vItem.ImageIndex, 0, false, false, false, "", "");
                     }
                 }
             }

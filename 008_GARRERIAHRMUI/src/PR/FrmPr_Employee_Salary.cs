@@ -9,7 +9,6 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
-using GARRERIA.Base.Class;
 using GARRERIA.Tools;
 using System;
 using System.IO;
@@ -17,13 +16,10 @@ using System.Data;
 using System.Collections;
 using GARRERIA.HRMBusiness.PR;
 using System.Windows.Forms;
-using GARRERIA.HRMUI.AD;
-using GARRERIA.HRMUI.AT;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraBars.Helpers;
 using Application = Microsoft.Office.Interop.Excel.Application;
 using Path = System.IO.Path;
-using GARRERIA.Base.Report;
 using GARRERIA.HRMReport.PR;
 
 namespace GARRERIA.HRMUI.PR

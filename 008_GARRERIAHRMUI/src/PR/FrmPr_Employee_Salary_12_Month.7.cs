@@ -7,12 +7,8 @@ using GARRERIA.Base.Tools;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Systems;
 
-using GARRERIA.HRMBusiness.BA;
 using GARRERIA.HRMBusiness.PR;
-using GARRERIA.HRMBusiness.SE;
-using GARRERIA.HRMBusiness.TL;
 
-using GARRERIA.ShareUI.Filters;
 
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
@@ -20,8 +16,6 @@ using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.Data;
 using System.Diagnostics;
-using GARRERIA.ShareBusiness.SH;
-using GARRERIA.ShareUI.Report;
 
 namespace GARRERIA.HRMUI.PR
 {

@@ -8,7 +8,6 @@ using GARRERIA.HRMBusiness;
 using GARRERIA.Base.Controls;
 using GARRERIA.Tools;
 using DevExpress.XtraEditors;
-using GARRERIA.ShareUI.PopUp;
 using DevExpress.XtraGrid.Columns;
 using GARRERIA.ShareBusiness;
 using GARRERIA.HRMReport.HR_DE;

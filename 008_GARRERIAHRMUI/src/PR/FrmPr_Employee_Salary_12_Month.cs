@@ -6,10 +6,8 @@ using DevExpress.XtraEditors;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Security;
 using DevExpress.Utils;
-using GARRERIA.Base.Models;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Controls;
-using GARRERIA.Base.DataOperations;
 
 namespace GARRERIA.HRMUI.PR
 {

@@ -487,12 +487,12 @@ namespace GARRERIA.HRMUI.PR
 
         public override Type GetFrmDicList(string tablename)
         {
-            return Common.GetTypeDic.GetTypeList(tablename);
+            return ShareUI.Common.GetTypeDic.GetTypeList(tablename);
         }
 
         public override Type GetFrmDicEditDetail(string tablename)
         {
-            return Common.GetTypeDic.GetTypeEditDetail(tablename);
+            return ShareUI.Common.GetTypeDic.GetTypeEditDetail(tablename);
         }
 
         private void btnPopup_Click(object sender, EventArgs e)

@@ -17,15 +17,10 @@ using GARRERIA.HRMUI.PR;
 using GARRERIA.HRMBusiness.PR;
 using GARRERIA.HRMBusiness.HR;
 using Microsoft.Practices.EnterpriseLibrary.Global.Core;
-using GARRERIA.HRMBusiness.HR.DM;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraGrid.Views.Grid;
-using GARRERIA.ShareBusiness.Companies;
-using GARRERIA.ShareBusiness.Organizations_Manager;
-using GARRERIA.ShareBusiness.Employees;
-using GARRERIA.ShareUI.Employees;
 using GARRERIA.ShareUI.HRM;
 
 namespace GARRERIA.HRMUI.PR
@@ -464,7 +459,7 @@ namespace GARRERIA.HRMUI.PR
 
             foreach (GridColumn column in this.grid.ViewGrid.Columns)
             {
-                var info = this.GARRERIAMain.GridManager.GetColumnInfo(this.Name, Base_TableName.SYS_INFOR_COLUMN, column.FieldName);
+                var info = this.GARRERIAMain.GridManager.LoadColumnInfo(this.Name, Base_TableName.SYS_INFOR_COLUMN, column.FieldName);
                 column.VisibleIndex = info.VisibleIndex;
                 column.Width = info.Width;
                 // Every column starts read-only. Edit rights are granted below only to

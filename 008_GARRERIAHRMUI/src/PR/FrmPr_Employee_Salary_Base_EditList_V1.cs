@@ -21,7 +21,6 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 
 using GARRERIA.HRMBusiness.HR;
-using GARRERIA.HRMBusiness.HR.Reports;
 using GARRERIA.HRMBusiness.PR;
 using Microsoft.Practices.EnterpriseLibrary.Global.Utilities;
 using DataTable = System.Data.DataTable;
@@ -269,7 +268,7 @@ namespace GARRERIA.HRMUI.PR
 
 			foreach (GridColumn gc in grid.ViewGrid.Columns)
 			{
-                GARRERIAGridColumnInfo ci = this.GARRERIAMain.GridManager.GetColumnInfo(this.Name, Pr_Employee_Salary_Base_V1.TABLE_NAME, gc.FieldName);		
+                GARRERIAGridColumnInfo ci = this.GARRERIAMain.GridManager.LoadColumnInfo(this.Name, Pr_Employee_Salary_Base_V1.TABLE_NAME, gc.FieldName);		
 				
 				gc.VisibleIndex = ci.VisibleIndex;
 				gc.Width = ci.Width;

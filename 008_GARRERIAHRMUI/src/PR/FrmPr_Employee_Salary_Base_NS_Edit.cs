@@ -548,7 +548,7 @@ namespace GARRERIA.HRMUI.PR
 
             foreach (GridColumn col in grid.ViewGrid.Columns)
             {
-                GARRERIAGridColumnInfo columninfo = GARRERIAMain.GridManager.GetColumnInfo(Name, PR_ColumnConstant.Pr_employee_salary_base_ns_edit, col.FieldName);
+                GARRERIAGridColumnInfo columninfo = GARRERIAMain.GridManager.LoadColumnInfo(Name, PR_ColumnConstant.Pr_employee_salary_base_ns_edit, col.FieldName);
                 col.VisibleIndex = columninfo.VisibleIndex;
 
                 col.Width = columninfo.Width;

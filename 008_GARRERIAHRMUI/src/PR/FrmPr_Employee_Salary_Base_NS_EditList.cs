@@ -14,7 +14,6 @@ using GARRERIA.Base.Controls;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Classes;
-using GARRERIA.HRMBusiness.Classes;
 using DevExpress.Utils;
 using DevExpress.XtraGrid.Views.Grid;
 using Resources;

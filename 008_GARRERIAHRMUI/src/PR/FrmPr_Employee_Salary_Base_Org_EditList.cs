@@ -11,10 +11,10 @@ namespace GARRERIA.HRMUI.PR
     using GARRERIA.Base.Controls;
     using GARRERIA.Base.Forms;
     using GARRERIA.Base.Systems;
-    using GARRERIA.HRMBusiness.AD;
     using GARRERIA.HRMBusiness.PR;
     using GARRERIA.HRMUI.Systems;
     using Resources;
+    using StringTable = Resources.StringTable;
     using System;
     using System.Collections;
     using System.ComponentModel;

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.UI;
 using GARRERIA.HRMBusiness;
 using DevExpress.XtraGrid;
 using System.Data.SqlClient;

@@ -2,7 +2,6 @@ using GARRERIA.Base.Forms;
 using GARRERIA.HRMBusiness.PR;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Managers;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Controls;
 using DevExpress.XtraBars;

@@ -22,71 +22,15 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.UserControls;
-using GARRERIA.Base.UserControls.Grids.GridViews;
-using GARRERIA.Base.UserControls.Reports;
-using GARRERIA.Base.UserControls.Reports.RepositoryItems;
-using GARRERIA.Base.UserControls.Reports.RepositoryItems.PlanDisplay;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Utilities.Constants;
-using GARRERIA.HRMBusiness.Administrator;
-using GARRERIA.HRMBusiness.CalculateWork;
-using GARRERIA.HRMBusiness.CATaxPensionInsurrance;
-using GARRERIA.HRMBusiness.ComboData;
-using GARRERIA.HRMBusiness.CONTRACT;
-using GARRERIA.HRMBusiness.DM;
-using GARRERIA.HRMBusiness.HCATeam;
-using GARRERIA.HRMBusiness.Hotel;
-using GARRERIA.HRMBusiness.INData;
-using GARRERIA.HRMBusiness.KPI;
-using GARRERIA.HRMBusiness.KPI.Configuration;
-using GARRERIA.HRMBusiness.LCTraining;
-using GARRERIA.HRMBusiness.LC_Turn;
 using GARRERIA.HRMBusiness.PR;
-using GARRERIA.HRMBusiness.Report;
-using GARRERIA.HRMBusiness.RT;
-using GARRERIA.HRMBusiness.TA;
-using GARRERIA.HRMBusiness.TMS;
-using GARRERIA.HRMBusiness.TransTraffic;
 using GARRERIA.HRMReport;
 using GARRERIA.HRMReport.Administrator.ComboData;
 using GARRERIA.HRMReport.ReportViewer;
-using GARRERIA.HRMUI.Administrator.ComboData;
-using GARRERIA.HRMUI.Controls;
-using GARRERIA.HRMUI.Controls.GARRERIA_Grids.GridViews;
-using GARRERIA.HRMUI.Controls.GARRERIA_Images;
-using GARRERIA.HRMUI.Controls.GARRERIA_Images.Employees.AIFaceClient;
-using GARRERIA.HRMUI.Controls.GARRERIA_Images.SubForms;
-using GARRERIA.HRMUI.Controls.GARRERIA_ToolBars;
-using GARRERIA.HRMUI.Controls.ImportExcelUI;
-using GARRERIA.HRMUI.Controls.ImportExcelUI.ValidateRepositoryItems;
-using GARRERIA.HRMUI.Controls.SearchUI.DM.DataObjectList;
-using GARRERIA.HRMUI.Controls.SearchUI.DM.SubForm;
-using GARRERIA.HRMUI.Controls.SearchUI.GARRERIA_Search_Controls;
-using GARRERIA.HRMUI.Controls.SearchUI.GARRERIA_Search_Controls.SearchEmployeeControl;
-using GARRERIA.HRMUI.Controls.SearchUI.GARRERIA_Search_Controls.SearchGridControl;
-using GARRERIA.HRMUI.Controls.SearchUI.GARRERIA_Search_Controls.SearchGridControl.SearchGridInterface.PayPeriod;
-using GARRERIA.HRMUI.Controls.SearchUI.GARRERIA_Search_Controls.SearchSystemControl;
-using GARRERIA.HRMUI.Controls.SearchUI.GARRERIA_Search_Controls.SearchSystemControl.SearchSystemInterface;
-using GARRERIA.HRMUI.Controls.SearchUI.GARRERIA_Search_Controls.SearchSystemControl.SearchSystemInterface.PayPeriod;
-using GARRERIA.HRMUI.Controls.SearchUI.SearchUI.GARRERIA_Search_Controls.SearchGridControl.SearchGridInterface;
-using GARRERIA.HRMUI.Controls.SearchUI.SearchUI.GARRERIA_Search_Controls.SearchSystemControl.SearchSystemInterface;
-using GARRERIA.HRMUI.DM;
-using GARRERIA.HRMUI.DM.HolidayShift.Subforms;
-using GARRERIA.HRMUI.HRM.APRISDataObject;
-using GARRERIA.HRMUI.HRM.Subforms;
-using GARRERIA.HRMUI.Projects.HumanResourceManagement.Controls;
-using GARRERIA.HRMUI.Projects.HumanResourceManagement.Controls.SubForms;
-using GARRERIA.HRMUI.Report;
 using GARRERIA.ReportBase;
-using GARRERIA.ShareBusiness.KPI;
-using GARRERIA.ShareBusiness.Transport_Distribution;
 using GARRERIA.ShareUI.Common;
-using GARRERIA.Tools.CANTEN;
-using GARRERIA.Tools.TWS;
 using Microsoft.Practices.EnterpriseLibrary.Global.Utilities;
 using Microsoft.Practices.EnterpriseLibrary.Global.Utilities.Functions;
-using WorkingSheet;
 using DataColumn = System.Data.DataColumn;
 using Functions = Microsoft.Practices.EnterpriseLibrary.Global.Utilities.Functions;
 
@@ -268,7 +212,7 @@ namespace GARRERIA.HRMUI.PR
 
                     // The stored settings are read first so that a column is written back only
                     // when something differs from them.
-                    GARRERIAGridColumnInfo _gInfo = GARRERIAMain.GridManager.GetColumnInfo(
+                    GARRERIAGridColumnInfo _gInfo = GARRERIAMain.GridManager.LoadColumnInfo(
                         this.Name,
                         CONSTANT_MODULE_HRM.PR,
                         _clm.FieldName); // Get old values;

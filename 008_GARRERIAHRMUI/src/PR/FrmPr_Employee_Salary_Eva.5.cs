@@ -17,11 +17,7 @@ using GARRERIA.Base.Forms;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.HRMBusiness.CT;
 using GARRERIA.HRMBusiness.PR;
-using GARRERIA.ShareBusiness.CT;
-using GARRERIA.ShareUI.CT;
-using GARRERIA.HRMUI.CT;
 
 namespace GARRERIA.HRMUI.PR
 {

@@ -19,11 +19,9 @@ using DevExpress.Utils;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.HRMUI.MainUI;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using GARRERIA.Tools;
 using DevExpress.XtraGrid.Columns;
-using GARRERIA.HRMBusiness.SSO;
 using Resources;
 
 namespace GARRERIA.HRMUI.PR

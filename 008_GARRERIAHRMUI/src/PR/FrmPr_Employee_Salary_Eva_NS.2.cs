@@ -2,20 +2,14 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Controls;
-using GARRERIA.Base.Delegates;
 using GARRERIA.Base.Forms;
-using GARRERIA.ShareBusiness.Base;
 using GARRERIA.ShareBusiness.HR;
-using GARRERIA.ShareUI.Controls;
-using GARRERIA.ShareUI.Reports;
-using GARRERIA.HRModel;
 using GARRERIA.HRMBusiness.PR;
 using GARRERIA.ShareUI;
 using GARRERIA.Tools;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraLayout.Utils;
 using DevExpress.XtraLayout;
-using GARRERIA.HRMUI.Inherits;
    
 namespace GARRERIA.HRMUI.PR
 {

@@ -9,7 +9,6 @@ using GARRERIA.Base;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness;
-using GARRERIA.Base.ClassesCall;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using Microsoft.Practices.EnterpriseLibrary.Data;
@@ -18,7 +17,6 @@ using DevExpress.Utils;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraTreeList.Columns;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Report;
 
 namespace GARRERIA.HRMUI.PR
 {

@@ -287,12 +287,12 @@ namespace GARRERIA.HRMUI.PR
 
         public override Type GetFrmDicList(string tablename)
         {
-            return Common.GetTypeDic.GetTypeList(tablename);
+            return ShareUI.Common.GetTypeDic.GetTypeList(tablename);
         }
 
         public override Type GetFrmDicEditDetail(string tablename)
         {
-            return Common.GetTypeDic.GetTypeEditDetail(tablename);
+            return ShareUI.Common.GetTypeDic.GetTypeEditDetail(tablename);
         }
 
         public override void GridValidatingCell(GridView gridview, BaseContainerValidateEditorEventArgs e)

@@ -2,17 +2,10 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Columns;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Controls;
-using GARRERIA.Base.DLL;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Utilities;
-using GARRERIA.HRMBusiness.HR.Part;
 using GARRERIA.HRMBusiness.PR;
-using GARRERIA.HRMUI.Sy;
-using GARRERIA.ShareBusiness.Sy;
-using GARRERIA.Tools.Data;
-using GARRERIA.Tools.Language;
-using GARRERIA.Tools.Systems;
 using System;
 using System.Data;
 using System.Diagnostics;
@@ -21,9 +14,6 @@ using System.Linq;
 using System.Windows.Forms;
 using GARRERIA.Base.Systems;
 using DevExpress.XtraGrid;
-using GARRERIA.HRMUI.HR.PR;
-using GARRERIA.Tools.ADO;
-using GARRERIA.HRMBusiness.Sy;
 
 
 namespace GARRERIA.HRMUI.PR

@@ -8,7 +8,6 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
-using GARRERIA.Base.Report;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Systems;
 using GARRERIA.HRMBusiness.PR;

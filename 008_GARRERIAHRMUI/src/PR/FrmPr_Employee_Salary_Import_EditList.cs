@@ -7,13 +7,10 @@ using System.Windows.Forms;
 
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Interface;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Controls;
-using GARRERIA.Base.Reports;
 using GARRERIA.Base.Utilities;
 
-using GARRERIA.ShareUI.Utilities;
 
 using GARRERIA.HRMBusiness.PR;
 

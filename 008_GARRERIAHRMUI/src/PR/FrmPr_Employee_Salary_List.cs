@@ -13,6 +13,7 @@ namespace GARRERIA.HRMUI.PR
 	using DevExpress.XtraEditors;
 	using DevExpress.XtraGrid.Columns;
 	using Resources;
+	using StringTable = Resources.StringTable;
 	using System;
 	using System.Collections;
 	using System.ComponentModel;

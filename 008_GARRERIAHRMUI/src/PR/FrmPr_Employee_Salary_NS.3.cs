@@ -9,9 +9,7 @@ using GARRERIA.Base.Forms;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.HRMBusiness.BD;
 using GARRERIA.HRMBusiness.PR;
-using GARRERIA.HRMUI.SA;
 using GARRERIA.ShareUI;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using System;
@@ -20,20 +18,16 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Linq;
 using DevExpress.XtraBars;
-using GARRERIA.Base.Classes.BUS;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGrid.Controls;
 
 using System.IO.Ports;
 using System.Web;
-using GARRERIA.HRMBusiness.Security;
 using System.Text;
 
 using DevExpress.XtraSplashScreen;
 using DevExpress.XtraPrinting;
-using GARRERIA.Base.Forms.Error;
-using GARRERIA.Base.Classes.DAC;
 using GARRERIA.Tools;
 
 namespace GARRERIA.HRMUI.PR

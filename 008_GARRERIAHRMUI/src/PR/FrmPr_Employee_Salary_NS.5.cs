@@ -4,7 +4,6 @@ using System.Drawing;
 using GARRERIA.Base.Classes; 
 using GARRERIA.Base.Systems; 
 using GARRERIA.Base.Controls; 
-using GARRERIA.Base.MathUtils; 
 using GARRERIA.Base.Security; 
 using GARRERIA.Base.Utilities; 
 using DevExpress.Data;
@@ -21,10 +20,7 @@ using DevExpress.XtraTreeList.Repository;
 using DevExpress.XtraGrid.Views.Layout; 
 using DevExpress.XtraEditors; 
 using System.Linq; 
-using GARRERIA.HRMBusiness.SYS; 
 using GARRERIA.ShareBusiness; 
-using GARRERIA.ShareBusiness.Entity;
-using GARRERIA.ShareBusiness.EF;
 using GARRERIA.HRMBusiness.PR; 
 using DevExpress.Utils; 
 

@@ -14,7 +14,6 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using DevExpress.XtraGrid.Columns;
 using GARRERIA.HRMReport.Salary;
-using GARRERIA.HRMUI.Salary;
 using GARRERIA.ShareUI;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;

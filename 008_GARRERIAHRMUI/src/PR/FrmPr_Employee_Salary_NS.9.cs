@@ -1,9 +1,7 @@
 using DevExpress.XtraBars;
 using GARRERIA.Base.Forms;
 using GARRERIA.HRMBusiness.PR;
-using GARRERIA.HRMUI.Factory;
 using GARRERIA.ShareBusiness;
-using GARRERIA.ShareUI.RefTables;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;

@@ -4,24 +4,18 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using GARRERIA.HRMBusiness.PR.Payroll.Employee_Salary;
 using System.Data.SqlClient;
-using GARRERIA.HRMBusiness.HR.Employee;
-using GARRERIA.HRMBusiness.BasicInfo.Category;
 using Microsoft.Office.Interop.Excel;
 using GARRERIA.Base.Forms;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid;
 using GARRERIA.HRMBusiness.PR.Payroll.TakeLeave_Weekend;
-using GARRERIA.HRMBusiness.BasicInfo.Salary;
-using GARRERIA.HRMBusiness.TAA.Transaction;
 using GARRERIA.HRMBusiness.PR.Payroll.Monthly_Processing;
 using GARRERIA.Base.Properties;
 using DevExpress.Utils.Drawing;
 using GARRERIA.HRMReport.ReportPreview;
-using GARRERIA.HRMUI.Salary;
 using DevExpress.Data.SqlGenerator;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using GARRERIA.HRMBusiness.Salary;
 
 namespace GARRERIA.HRMUI.PR
 {

@@ -18,7 +18,6 @@ using GARRERIA.Base.Forms;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.HRMBusiness.Business.HRMBisuness.Service;
 using GARRERIA.HRMBusiness.PR;
 using GARRERIA.ShareUI;
 using GARRERIA.Tools;
@@ -69,12 +68,12 @@ namespace GARRERIA.HRMUI.PR
 
         public override Type GetFrmDicEditDetail(string tablename)
         {
-            return Common.GetTypeDic.GetTypeEditDetail(tablename);
+            return ShareUI.Common.GetTypeDic.GetTypeEditDetail(tablename);
         }
 
         public override Type GetFrmDicList(string tablename)
         {
-            return Common.GetTypeDic.GetTypeList(tablename);
+            return ShareUI.Common.GetTypeDic.GetTypeList(tablename);
         }
 
         public override void GridColumnHeaderCustomDraw(ColumnHeaderCustomDrawEventArgs e)

@@ -10,7 +10,6 @@ using GARRERIA.Base.Security;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness;
-using GARRERIA.HRMBusiness.Constants;
 using GARRERIA.HRMBusiness.PR;
 using GARRERIA.Tools;
 using Resources;

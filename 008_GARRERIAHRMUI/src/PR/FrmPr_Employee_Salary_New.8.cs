@@ -4,7 +4,6 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness.PR;
 using GARRERIA.ShareBusiness;
-using GARRERIA.ShareBusiness.Utilities;
 using DevExpress.Data;
 using DevExpress.Utils;
 using DevExpress.XtraBars;

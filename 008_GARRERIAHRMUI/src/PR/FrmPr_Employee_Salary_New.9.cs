@@ -11,7 +11,6 @@ using GARRERIA.Base.Security;
 using GARRERIA.Base.ImportData;
 using GARRERIA.Data;
 using GARRERIA.Tools;
-using GARRERIA.Tools.Constants;
 using GARRERIA.ShareUI;
 using GARRERIA.HRMBusiness.PR;
 

@@ -13,12 +13,10 @@ using System.Windows.Forms;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
-using GARRERIA.Base.Reports;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness;
 using GARRERIA.HRMBusiness.PR;
-using GARRERIA.HRMBusiness.TS;
 using GARRERIA.ShareUI.Common;
 using Resources;
 

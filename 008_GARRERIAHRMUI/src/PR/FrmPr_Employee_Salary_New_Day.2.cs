@@ -21,7 +21,6 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 
 using GARRERIA.HRMBusiness.PR;
-using GARRERIA.HRMUI.HU;
 using GARRERIA.ShareUI.Common;
 namespace GARRERIA.HRMUI.PR
 {

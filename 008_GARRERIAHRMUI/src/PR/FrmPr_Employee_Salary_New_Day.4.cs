@@ -3,13 +3,11 @@ using System.Data;
 
 using DevExpress.XtraGrid.Views.Base;
 
-using GARRERIA.Tools.Utilities;
 using GARRERIA.Base.Business;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Components;
 using GARRERIA.Base.Security;
 using GARRERIA.HRMBusiness;
 using GARRERIA.HRMBusiness.PR;

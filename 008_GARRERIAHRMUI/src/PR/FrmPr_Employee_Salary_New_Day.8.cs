@@ -6,7 +6,6 @@ using GARRERIA.Base.Classes;
 using System.Data;
 using GARRERIA.Base.Properties;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Enums;
 using System.Drawing;
 using GARRERIA.HRMBusiness.PR;
 using DevExpress.XtraGrid.Views.Grid;

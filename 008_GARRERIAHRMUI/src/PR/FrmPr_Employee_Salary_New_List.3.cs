@@ -18,22 +18,13 @@ using DevExpress.XtraPrinting.Drawing;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 using DevExpress.Utils.Paint;
-using GARRERIA.Base.Agents;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Commands;
 using GARRERIA.Base.Controls;
-using GARRERIA.Base.DTODatas;
-using GARRERIA.Base.Enums;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Tools;
 using GARRERIA.Base.Forms;
-using GARRERIA.Base.Interfaces;
 using GARRERIA.HRMBusiness;
 using GARRERIA.ShareBusiness;
-using GARRERIA.ShareBusiness.Attributes;
-using GARRERIA.ShareBusiness.BusinessGenerates;
-using GARRERIA.ShareBusiness.BusinessObjects;
-using GARRERIA.ShareBusiness.Enums;
 
 #endregion
 

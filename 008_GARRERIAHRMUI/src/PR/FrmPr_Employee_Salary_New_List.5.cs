@@ -12,7 +12,6 @@ namespace GARRERIA.HRMUI.PR
     using GARRERIA.Base.Classes;
     using GARRERIA.Base.Controls;
     using GARRERIA.Base.Forms;
-    using GARRERIA.HRMBusiness.PR.BO;
     using GARRERIA.Tools;
 
     using DevExpress.Utils;

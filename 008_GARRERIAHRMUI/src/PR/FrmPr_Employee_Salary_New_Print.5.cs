@@ -1,13 +1,9 @@
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
-using GARRERIA.Base.Controls.Devs;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.HRMBusiness;
-using GARRERIA.HRMBusiness.Ef_ParameterSetting;
 using GARRERIA.HRMBusiness.Ixvilia_Econtract;
-using GARRERIA.HRMBusiness.Pr;
-using GARRERIA.HRMUtilities;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
@@ -16,7 +12,6 @@ using System.Data;
 using System.Drawing;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Utilities;
-using GARRERIA.ShareBusiness.Momo;
 using GARRERIA.ShareUI.HRM;
 using DevExpress.Utils;
 

@@ -4,10 +4,7 @@ using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Utilities;
-using GARRERIA.ShareBusiness.Entity;
 using GARRERIA.ShareBusiness.HR;
-using GARRERIA.Tools.Utilities;
-using GARRERIA.ShareUI.UC;
 using MimeKit;
 using Resources;
 using System;
@@ -21,10 +18,7 @@ using System.Net.Mail;
 using System.Net.Security;
 using System.Windows.Forms;
 
-using GARRERIA.Base.ProcessTime;
-using GARRERIA.Base.Events;
 
-using GARRERIA.Tools.ImportDataExcel;
 
 using GARRERIA.HRMBusiness.HR;
 using System.Text;

@@ -1,10 +1,7 @@
-using GARRERIA.Base.BusinessObjects;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Tools;
-using GARRERIA.HRMBusiness.BusinessObjects;
-using GARRERIA.ShareBusiness.BusinessObjects;
 using System;
 using System.Data;
 using System.Windows.Forms;

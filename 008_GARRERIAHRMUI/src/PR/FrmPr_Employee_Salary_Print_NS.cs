@@ -20,7 +20,6 @@ using DevExpress.XtraEditors;
 using System.Data;
 using DevExpress.XtraReports.UI;
 using DevExpress.Utils;
-using GARRERIA.HRMUI.PR.Reports;
 using GARRERIA.ShareUI.HRM;
 using GARRERIA.ShareBusiness.HR;
 using System.IO;

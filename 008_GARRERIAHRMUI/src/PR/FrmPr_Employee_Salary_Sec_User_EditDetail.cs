@@ -8,7 +8,6 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Objects;
 using GARRERIA.HRMBusiness.PR;
 using DevExpress.XtraBars;
 using DevExpress.XtraGrid;

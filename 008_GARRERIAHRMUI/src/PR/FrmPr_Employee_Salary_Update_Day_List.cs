@@ -23,12 +23,8 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness.PR;
 using GARRERIA.HRMUI.Systems;
-using GARRERIA.ShareUI.Utilities;
 using MimeKit;
-using GARRERIA.ShareUI.Forms;
 using GARRERIA.HRMBusiness.HR;
-using GARRERIA.HRMBusiness.ST;
-using GARRERIA.HRMBusiness.XtraReport.RPT01;
 
 #endregion
 

@@ -6,7 +6,6 @@ using DevExpress.XtraEditors;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Controls;
-using GARRERIA.Base.Reports;
 using GARRERIA.Base.Forms;
 using GARRERIA.HRMBusiness;
 using GARRERIA.HRMBusiness.PR;

@@ -1,4 +1,3 @@
-using DC;
 using DevExpress.Utils;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
@@ -12,13 +11,8 @@ using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness;
 using GARRERIA.HRMBusiness.HR;
 using GARRERIA.HRMBusiness.PR;
-using GARRERIA.HRMReport;
-using GARRERIA.HRMReport.Classes;
-using GARRERIA.HRMUI.Utils;
 using GARRERIA.ReportBase;
-using GARRERIA.ShareBusiness.Classes;
 using GARRERIA.ShareBusiness.Systems;
-using GARRERIA.ShareUI.Utils;
 using System;
 using System.Data;
 using System.Diagnostics;
@@ -26,7 +20,6 @@ using System.Drawing;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using GARRERIA.HRMReport.BD;
 
 
 namespace GARRERIA.HRMUI.PR

@@ -7,11 +7,9 @@ using DevExpress.Utils;
 using DevExpress.XtraGrid.Columns;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Forms;
-using GARRERIA.Base.ShareResource;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness.PR;
-using GARRERIA.Tools.Utilities;
 using Newtonsoft.Json;
 
 namespace GARRERIA.HRMUI.PR

@@ -5,10 +5,8 @@ using System.Windows.Forms;
 using GARRERIA.Tools;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Forms.Helpers;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Description;
 
 using DevExpress.XtraReports;
 using DevExpress.XtraReports.UI;

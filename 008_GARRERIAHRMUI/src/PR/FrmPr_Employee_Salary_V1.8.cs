@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using GARRERIA.HRMBusiness.PR;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Forms;
-using GARRERIA.Base.BusinessCommand;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Controls;
@@ -19,9 +18,6 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid;
 using DevExpress.XtraBars;
-using GARRERIA.HRMUI.SYS;
-using GARRERIA.Tools.Utilities;
-using GARRERIA.HRMUI.BK;
 using DevExpress.Utils;
 
 namespace GARRERIA.HRMUI.PR

@@ -10,8 +10,6 @@ using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness.PR;
 using GARRERIA.HRMBusiness.TimeKeeping;
 using GARRERIA.HRMReport;
-using GARRERIA.HRMUI.Controls;
-using GARRERIA.ReportBase.Reports;
 using GARRERIA.ShareBusiness.HR;
 using GARRERIA.ShareUI.HRM;
 using System;

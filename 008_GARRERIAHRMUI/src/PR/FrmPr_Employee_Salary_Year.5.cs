@@ -15,11 +15,9 @@ using GARRERIA.Base.Security;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness.PR;
-using GARRERIA.HRMBusiness.SYS;
 using GARRERIA.HRMReport.PR;
 using GARRERIA.ShareBusiness.HR;
 using GARRERIA.ShareUI.HRM;
-using GARRERIA.Tools.Report;
 
 namespace GARRERIA.HRMUI.PR
 {

@@ -3,7 +3,6 @@ using System.Data;
 using GARRERIA.HRMBusiness.PR;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
-using GARRERIA.Base.Interfaces;
 using DevExpress.XtraGrid.Views.Grid;
 using GARRERIA.Base.Classes;
 using GARRERIA.Tools;

@@ -1,8 +1,6 @@
 using System.Windows.Forms;
-using GARRERIA.Base.Controls.Alert;
 using GARRERIA.Base.Controls;
 using System.Drawing;
-using GARRERIA.Tools.GridView;
 
 namespace GARRERIA.HRMUI.PR
 {

@@ -1,7 +1,6 @@
 using GARRERIA.Tools;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Forms;
-using GARRERIA.Base.Form.Render;
 
 namespace GARRERIA.HRMUI.PR
 {

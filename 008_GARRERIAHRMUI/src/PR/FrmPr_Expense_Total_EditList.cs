@@ -13,7 +13,6 @@ using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Security;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
-using GARRERIA.Base.Constants;
 using System.Collections;
 using DevExpress.XtraBars;
 using GARRERIA.Base.Controls;

@@ -9,7 +9,6 @@ using GARRERIA.Base.Classes;
 using System.Data;
 using System.ComponentModel;
 using GARRERIA.Base.Forms;
-using GARRERIA.ShareBusiness.DM;
 using Resources;
 
 namespace GARRERIA.HRMUI.PR

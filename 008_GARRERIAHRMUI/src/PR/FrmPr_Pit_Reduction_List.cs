@@ -14,18 +14,13 @@ using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.ShareBusiness.HR;
 using GARRERIA.Base.Controls;
-using GARRERIA.Tools.FormCommon;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using System.Data.SqlClient;
 using System.Net.Http;
-using GARRERIA.ZKTecoArm.ZKClass;
-using GARRERIA.Tools.General;
 using static GARRERIA.Base.Forms.FrmDataList;
-using GARRERIA.Base.ExtendedClasses;
 using GARRERIA.HRMUI.Common;
 using DevExpress.Data;
-using GARRERIA.Base.ExtendedControls;
 
 namespace GARRERIA.HRMUI.PR
 {

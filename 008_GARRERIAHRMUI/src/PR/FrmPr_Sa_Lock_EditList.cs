@@ -10,12 +10,9 @@ using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Data;
-using GARRERIA.Base.Collections;
-using GARRERIA.Base.Resources;
 using GARRERIA.Base.Controls;
 using GARRERIA.Tools;
 using GARRERIA.HRMBusiness.PR;
-using GARRERIA.HRMBusiness.IN;
 using Resources;
 
 namespace GARRERIA.HRMUI.PR

@@ -11,8 +11,6 @@ using GARRERIA.Base.Classes;
 using static GARRERIA.Base.Forms.FrmTranPrint;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMReport.RP;
-using GARRERIA.Base.Calendar.Classes;
-using GARRERIA.Base.Collections;
 using Resources;
 
 namespace GARRERIA.HRMUI.PR

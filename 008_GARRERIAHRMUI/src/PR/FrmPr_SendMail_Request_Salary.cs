@@ -13,13 +13,10 @@ using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Systems ;
 using GARRERIA.Base.Forms ;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Lookups;
 using GARRERIA.Base.Controls;
 using GARRERIA.HRMBusiness.PR ;
 using GARRERIA.HRMBusiness.OfficeManagement;
-using GARRERIA.HRMBusiness.CashManagement;
 using GARRERIA.HRMBusiness.JobOfferManagement;
-using GARRERIA.ShareBusiness.HR.Lan_Manager;
 using System.Diagnostics;
 #endregion
 namespace GARRERIA.HRMUI.PR

@@ -4,7 +4,6 @@ using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.BaseConstant.PIT;
 using GARRERIA.HRMBusiness.Common;
 using GARRERIA.HRMBusiness.PIT;
 using GARRERIA.HRMBusiness.PR;

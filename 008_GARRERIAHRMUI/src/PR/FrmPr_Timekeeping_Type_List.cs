@@ -14,19 +14,15 @@ using DevExpress.XtraGrid.Columns;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Forms;
-using GARRERIA.Base.Interfaces;
 using GARRERIA.Base.Utilities;
 
-using GARRERIA.ShareUI.Grid;
 
-using GARRERIA.HRMBusiness.Systems;
 using GARRERIA.HRMReport.Systems;
 using GARRERIA.HRMReport;
 using GARRERIA.HRMBusiness.PR;
 using GARRERIA.HRMBusiness.PIT;
 using GARRERIA.HRMUI.Systems;
 
-using GARRERIA.Tools.DataSetHelper;
 
 
 namespace GARRERIA.HRMUI.PR

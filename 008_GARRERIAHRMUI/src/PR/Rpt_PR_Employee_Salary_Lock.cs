@@ -5,10 +5,8 @@ using System.Data;
 using System.Data.SqlClient;
 using DevExpress.XtraPrinting;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Utils;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Classes;
-using GARRERIA.HRMCore.SqlStringMP;
 
 namespace GARRERIA.HRMUI.PR
 {

@@ -9,7 +9,6 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Business;
 using GARRERIA.Base.Services;
 using GARRERIA.Base.Forms;
-using GARRERIA.Base.Components;
 using DevExpress.XtraReports.UI;
 using GARRERIA.Base.Classes;
 using GARRERIA.HRMBusiness.HR;
@@ -341,17 +340,17 @@ namespace GARRERIA.HRMUI.PR
                 case "NO_ORG_VALUE":
                     return GARRERIAMain.SystemVars[MyConst.NO_ORG_VALUE].ToString().Trim();
                 case "FROM":
-                    return Globals.UI.MsgManager.GetMessage("FROM") + ": " + MyConst.FIRST_DATE_OF_YEAR;
+                    return Globals.UI.MsgManager.Localize("FROM") + ": " + MyConst.FIRST_DATE_OF_YEAR;
                 case "TO":
                     // The "TO" text always shows today's date, not reportPeriodDate. The day and
                     // month are padded to two digits, for example 5 becomes "05".
-                    return Globals.UI.MsgManager.GetMessage("TO") + ": " + DateTime.Today.Day.ToString().PadLeft(2, '0') + "/" + Globals.UI.MsgManager.GetMessage("MONTH").ToLower() + " " + DateTime.Today.Month.ToString().PadLeft(2, '0') + "/" + Globals.UI.MsgManager.GetMessage("YEAR").ToLower() + " " + DateTime.Today.Year.ToString();
+                    return Globals.UI.MsgManager.Localize("TO") + ": " + DateTime.Today.Day.ToString().PadLeft(2, '0') + "/" + Globals.UI.MsgManager.Localize("MONTH").ToLower() + " " + DateTime.Today.Month.ToString().PadLeft(2, '0') + "/" + Globals.UI.MsgManager.Localize("YEAR").ToLower() + " " + DateTime.Today.Year.ToString();
                 case "Day_Period":
-                    return Globals.UI.MsgManager.GetMessage("DAY").ToLower() + " " + Globals.UI.MsgManager.GetMessage("MONTH").ToLower() + " " + Globals.UI.MsgManager.GetMessage("YEAR").ToLower() + " " + "-" + " " + Globals.UI.MsgManager.GetMessage("DAY").ToLower() + " " + Globals.UI.MsgManager.GetMessage("MONTH").ToLower() + " " + Globals.UI.MsgManager.GetMessage("YEAR").ToLower();
+                    return Globals.UI.MsgManager.Localize("DAY").ToLower() + " " + Globals.UI.MsgManager.Localize("MONTH").ToLower() + " " + Globals.UI.MsgManager.Localize("YEAR").ToLower() + " " + "-" + " " + Globals.UI.MsgManager.Localize("DAY").ToLower() + " " + Globals.UI.MsgManager.Localize("MONTH").ToLower() + " " + Globals.UI.MsgManager.Localize("YEAR").ToLower();
                 case "Day_Period_Value":
                     // Built from ReportPeriod.DayStart, not from the dates passed to the
                     // constructor.
-                    return Globals.UI.MsgManager.GetMessage("MONTH").ToLower() + " " + ReportPeriod.DayStart.Month.ToString() + " " + Globals.UI.MsgManager.GetMessage("YEAR").ToLower() + " " + ReportPeriod.DayStart.Year.ToString();
+                    return Globals.UI.MsgManager.Localize("MONTH").ToLower() + " " + ReportPeriod.DayStart.Month.ToString() + " " + Globals.UI.MsgManager.Localize("YEAR").ToLower() + " " + ReportPeriod.DayStart.Year.ToString();
                 // Names not handled here print as an empty string.
                 default: return "";
             }

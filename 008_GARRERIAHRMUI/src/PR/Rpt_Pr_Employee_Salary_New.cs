@@ -7,11 +7,9 @@ using DevExpress.XtraReports.UI;
 using GARRERIA.Base.Systems;
 using GARRERIA.Tools;
 using System.Drawing.Printing;
-using GARRERIA.Tools.Excel;
 using System.Data.Common;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Classes;
-using GARRERIA.Tools.Structs;
 
 namespace GARRERIA.HRMUI.PR
 {

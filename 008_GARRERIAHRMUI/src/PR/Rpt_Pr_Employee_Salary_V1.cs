@@ -7,10 +7,8 @@ using System.ComponentModel;
 using System.Data.Common;
 
 using GARRERIA.Tools;
-using GARRERIA.Base.Constants;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Objects;
 using GARRERIA.ReportBase;
 using Resources;
 

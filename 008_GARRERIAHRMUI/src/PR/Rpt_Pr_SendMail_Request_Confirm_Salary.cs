@@ -6,8 +6,6 @@ using DevExpress.XtraReports.UI;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Interfaces;
-using GARRERIA.Base.Clients;
 using System.Data.Common;
 using System.Globalization;
 

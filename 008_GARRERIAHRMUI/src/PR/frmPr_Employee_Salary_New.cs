@@ -14,8 +14,6 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Forms;
-using GARRERIA.Base.BaseControl;
-using GARRERIA.Base.Master;
 using Resources;
 
 

@@ -5,10 +5,7 @@ using GARRERIA.ShareUI;
 using GARRERIA.ShareUI.Common;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
-using GARRERIA.ReportBase.Report;
-using GARRERIA.Base.Functions;
 using GARRERIA.HRMBusiness.PR_ITEM;
-using GARRERIA.Base.Resources;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraPrintingLinks;
 

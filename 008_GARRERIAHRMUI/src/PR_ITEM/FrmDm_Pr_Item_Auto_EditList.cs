@@ -4,16 +4,13 @@ using System.Drawing;
 using System.Windows.Forms;
 using GARRERIA.Base;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Constants;
 using GARRERIA.Base.Forms;
 using GARRERIA.HRMBusiness.PR_ITEM;
-using GARRERIA.ShareBusiness.SYS_AUDIT;
 using DevExpress.XtraGrid.Views.Layout;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraGrid.Views.Layout.Events;
 using DevExpress.XtraTab;
 using DevExpress.XtraTreeList;
-using GARRERIA.Base.Reports;
 
 namespace GARRERIA.HRMUI.PR_ITEM
 {

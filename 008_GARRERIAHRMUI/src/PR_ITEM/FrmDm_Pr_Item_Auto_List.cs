@@ -6,17 +6,13 @@ namespace GARRERIA.HRMUI.PR_ITEM
     using System.Windows.Forms;
     using GARRERIA.Base;
     using GARRERIA.Base.Systems;
-    using GARRERIA.Base.Constants;
     using GARRERIA.Base.Forms;
     using GARRERIA.ShareUI.Common;
     using GARRERIA.HRMBusiness.PR_ITEM;
-    using GARRERIA.ShareBusiness.SYS_AUDIT;
     using DevExpress.XtraGrid.Views.Base;
-    using GARRERIA.Base.Reports;
     using GARRERIA.HRMReport;
     using DevExpress.XtraGrid.Columns;
     using DevExpress.XtraGrid.Views.Grid;
-    using ShareReports;
 
 
     #region Class Declare

@@ -12,11 +12,9 @@ using GARRERIA.Base.Controls;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness.PR_ITEM;
-using GARRERIA.ShareUI.SHARE;
 using DevExpress.XtraGrid.Views.Base;
 using System.Linq;
 using DevExpress.XtraGrid.Columns;
-using GARRERIA.ShareBusiness.SHARE;
 using GARRERIA.HRMUI.Systems;
 using GARRERIA.ShareUI.HRM;
 

@@ -10,7 +10,6 @@ using GARRERIA.Base.Controls;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness.PR_ITEM;
-using GARRERIA.ShareUI.SHARE;
 
 namespace GARRERIA.HRMUI.PR_ITEM
 {

@@ -14,8 +14,6 @@ using GARRERIA.Base.Forms;
 using GARRERIA.HRMBusiness.HR;
 using GARRERIA.HRMBusiness.PR;
 using GARRERIA.HRMBusiness.PR_ITEM;
-using GARRERIA.ShareBusiness.SYS;
-using GARRERIA.ShareUI.BASE;
 using GARRERIA.Tools;
 using Resources;
 using System;

@@ -4,7 +4,6 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using GARRERIA.HRMBusiness.PR;
-using GARRERIA.HRMBusiness.PR.Report;
 using GARRERIA.HRMUI.PR;
 using System;
 using System.Data;
@@ -17,8 +16,6 @@ using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
-using GARRERIA.HRMUI.PR_WAGE;
-using GARRERIA.HRMUICommon;
 using GARRERIA.HRMBusiness.PR_ITEM;
 using DevExpress.XtraReports.UI;
 

@@ -164,7 +164,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
         /// <returns></returns>
         public override Type GetFrmDicList(string tablename)
         {
-            return Common.GetTypeDic.GetTypeList(tablename);
+            return ShareUI.Common.GetTypeDic.GetTypeList(tablename);
         }
 
         /// <summary>

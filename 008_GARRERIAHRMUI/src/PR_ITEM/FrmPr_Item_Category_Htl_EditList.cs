@@ -18,7 +18,6 @@ using GARRERIA.HRMBusiness.PR_ITEM;
 using GARRERIA.HRMReport;
 using GARRERIA.ShareUI;
 using GARRERIA.Tools;
-using GARRERIA.Tools.CommonManager;
 using DevExpress.XtraGrid.Views.BandedGrid;
 using System.Data;
 using DevExpress.XtraGrid.Views.Card;

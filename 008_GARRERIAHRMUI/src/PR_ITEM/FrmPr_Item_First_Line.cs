@@ -9,8 +9,6 @@ using GARRERIA.HRMBusiness.PR_ITEM;
 using GARRERIA.Tools;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Controls;
-using GARRERIA.HRMBusiness.HR_Employee;
-using GARRERIA.HRMBusiness.HR_WORK_DAY;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;

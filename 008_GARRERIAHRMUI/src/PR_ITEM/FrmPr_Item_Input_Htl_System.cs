@@ -14,22 +14,15 @@ using DevExpress.Skins;
 
 using GARRERIA.Tools;
 using GARRERIA.Base.Utilities;
-using GARRERIA.ShareBusiness.Reports;
 using DevExpress.XtraCharts;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraTreeList.Nodes;
-using GARRERIA.ReportBase.XtraReports;
-using GARRERIA.HRMBusiness.Models;
 using GARRERIA.HRMBusiness;
-using GARRERIA.HRMBusiness.SystemAdministration;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Controls;
-using GARRERIA.HRMBusiness.Shared;
 using GARRERIA.Base;
 using GARRERIA.Base.Systems;
-using GARRERIA.ShareBusiness.Models;
-using GARRERIA.Base.Enums;
 
 namespace GARRERIA.HRMUI.PR_ITEM
 {

@@ -13,7 +13,6 @@ using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Security;
 using GARRERIA.HRMBusiness;
 using DevExpress.XtraBars;
-using GARRERIA.Base.DataObjects;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Columns;
 using System.Windows.Forms;
@@ -22,7 +21,6 @@ using DevExpress.XtraLayout.Container;
 
 
 using GARRERIA.HRMBusiness.PR_ITEM;
-using GARRERIA.Base.DataObjects.Layout;
 using Resources;
 
 

@@ -3,9 +3,6 @@ using System.Data;
 using DevExpress.XtraTab;
 
 using GARRERIA.Base.Utilities;
-using GARRERIA.HRMBusiness.Attendances;
-using GARRERIA.HRMBusiness.Timesheets;
-using GARRERIA.ShareBusiness.HRM_PARA;
 
 namespace GARRERIA.HRMUI.PR_ITEM
 {

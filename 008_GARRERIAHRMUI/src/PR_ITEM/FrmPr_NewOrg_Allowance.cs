@@ -8,8 +8,6 @@ using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Interfaces;
-using GARRERIA.ShareBusiness.Users;
 
 using GARRERIA.HRMBusiness.HR;
 using GARRERIA.HRMBusiness.PR_ITEM;

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
-using GARRERIA.Base.Structures;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness.PR_ITEM;

@@ -17,7 +17,6 @@ using GARRERIA.Base.Forms;
 using GARRERIA.Base.Classes;
 using GARRERIA.Tools;
 using DevExpress.XtraGrid.Views.Layout;
-using GARRERIA.Base.FrmSetFilter;
 using DevExpress.XtraGrid.Columns;
 using GARRERIA.HRMBusiness.PR_ITEM;
 

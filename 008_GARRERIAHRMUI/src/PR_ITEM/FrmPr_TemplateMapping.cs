@@ -3,7 +3,6 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
-using GARRERIA.Tools.Interfaces;
 using System.Data;
 using GARRERIA.Base.Utilities;
 

@@ -2,16 +2,10 @@ using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Systems;
-using GARRERIA.HRMBusiness.HR_CATEGORY;
 using GARRERIA.HRMBusiness.PR_ITEM;
 using System;
 using System.Windows.Forms;
 using GARRERIA.Base.Classes;
-using GARRERIA.Globals.Resources;
-using GARRERIA.Base.Resources;
-using GARRERIA.Globals.Utility;
-using GARRERIA.Globals.FindRow;
-using GARRERIA.Globals.Data;
 using Resources;
 
 namespace GARRERIA.HRMUI.PR_ITEM

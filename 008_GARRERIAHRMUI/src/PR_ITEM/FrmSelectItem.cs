@@ -7,7 +7,6 @@ using System.Collections;
 using System.Data;
 using System.Data.Common;
 using System.Windows.Forms;
-using GARRERIA.HRMUI.CommonUI;
 using System.Drawing;
 using DevExpress.XtraCharts;
 

@@ -4,11 +4,8 @@ using System.Windows.Forms;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Helpers;
 using GARRERIA.ShareBusiness.HR;
 using DevExpress.XtraEditors.Repository;
-using GARRERIA.Base.Attributes;
-using GARRERIA.Base.Constants;
 using GARRERIA.Base.Controls;
 using DevExpress.XtraGrid.Columns;
 

@@ -3,7 +3,6 @@ using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.ShareUI.Commons;
 using System;
 using System.ComponentModel;
 using System.Data;

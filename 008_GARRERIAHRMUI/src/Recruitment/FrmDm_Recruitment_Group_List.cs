@@ -5,7 +5,6 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using GARRERIA.Base.Forms;
-using GARRERIA.Base.Grids;
 using GARRERIA.Base.Systems;
 using GARRERIA.HRMUI.Systems;
 

@@ -4,14 +4,9 @@ using System.Drawing;
 using System.Windows.Forms;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
-using GARRERIA.HRMBusiness.Management;
 using GARRERIA.HRMBusiness.Recruitment;
-using GARRERIA.Tools.ToolServer.Mathematic;
-using GARRERIA.Tools.Utilities;
 using DevExpress.XtraReports.UI;
-using GARRERIA.HRMBusiness.Utilities;
 using GARRERIA.Base.Utilities;
-using GARRERIA.HRMBusiness.Systems;
 
 namespace GARRERIA.HRMUI.Recruitment
 {

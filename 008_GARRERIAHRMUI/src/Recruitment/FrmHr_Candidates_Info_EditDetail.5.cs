@@ -3,16 +3,12 @@ using System.Data;
 using System.Windows.Forms;
 using GARRERIA.ShareBusiness;
 using GARRERIA.Base.Forms;
-using GARRERIA.Base.Interfaces;
-using GARRERIA.Base.Enums;
 using GARRERIA.HRMBusiness;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Systems;
 using GARRERIA.ShareUI;
 using GARRERIA.Base.Classes;
 using GARRERIA.HRMBusiness.Recruitment;
-using GARRERIA.HRMUI.CommonForms;
-using GARRERIA.Base.CommonBase;
 
 namespace GARRERIA.HRMUI.Recruitment
 {

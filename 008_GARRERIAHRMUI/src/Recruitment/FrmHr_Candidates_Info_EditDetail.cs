@@ -16,14 +16,8 @@ using GARRERIA.Base.Forms;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Classes;
 using GARRERIA.HRMBusiness.Recruitment;
-using GARRERIA.ShareBusiness.ICommon;
-using GARRERIA.HRMBusiness.Payroll;
-using GARRERIA.Tools.Utilities;
-using GARRERIA.ShareBusiness.Approval;
 using DevExpress.XtraBars;
-using GARRERIA.HRMUI.Organization;
 using DevExpress.Diagram.Core.Layout.Native;
-using GARRERIA.HRMBusiness.Attendance;
 using Resources;
 
 namespace GARRERIA.HRMUI.Recruitment

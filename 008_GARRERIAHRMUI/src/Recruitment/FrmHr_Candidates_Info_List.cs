@@ -15,7 +15,6 @@ using Microsoft.Practices.EnterpriseLibrary.Global.Classes;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Enums;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Classes;
 using GARRERIA.ShareBusiness.HR;

@@ -1,8 +1,5 @@
-using GARRERIA.Base.Commons;
 using GARRERIA.Base.Forms;
-using GARRERIA.Base.HRM.Commons;
 using GARRERIA.HRMBusiness.Recruitment;
-using GARRERIA.ShareBusiness.Base;
 using System;
 using System.Data;
 using System.IO;

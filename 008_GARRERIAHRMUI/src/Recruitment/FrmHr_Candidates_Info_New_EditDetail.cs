@@ -6,7 +6,6 @@ using DevExpress.XtraTab;
 using GARRERIA.Base.Forms;
 using GARRERIA.Tools;
 using GARRERIA.Base.Controls;
-using GARRERIA.Base.Consts;
 using GARRERIA.Base.Classes;
 using GARRERIA.HRMBusiness.Recruitment;
 using GARRERIA.Base;

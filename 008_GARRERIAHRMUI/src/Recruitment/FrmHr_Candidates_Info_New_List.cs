@@ -1,6 +1,5 @@
 using GARRERIA.HRMBusiness.Common;
 using GARRERIA.HRMBusiness.Recruitment;
-using GARRERIA.HRMUI.Reports;
 using DevExpress.XtraGrid.Views.Base;
 using System;
 using System.Collections.Generic;
@@ -12,7 +11,6 @@ using System.Drawing.Drawing2D;
 using System.IO;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
-using GARRERIA.HRMBusiness.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
@@ -20,12 +18,10 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMUI.Systems;
 using GARRERIA.HRMBusiness;
-using GARRERIA.Base.Enums;
 using GARRERIA.ShareBusiness;
 using GARRERIA.ShareBusiness.HR;
 using GARRERIA.ShareUI.HRM;
 using GARRERIA.Tools;
-using GARRERIA.Base.Grid;
 using DevExpress.XtraEditors;
 
 namespace GARRERIA.HRMUI.Recruitment

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using GARRERIA.Base.Forms;
-using GARRERIA.HRMBusiness.Recruitment.ORM;
 using GARRERIA.HRMBusiness.Recruitment;
 
 namespace GARRERIA.HRMUI.Recruitment

@@ -9,11 +9,8 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Controls;
 using GARRERIA.Tools.Classes;
-using GARRERIA.Tools.Systems;
 using GARRERIA.HRMBusiness.Common;
-using GARRERIA.HRMBusiness.HR.Classes;
 using GARRERIA.HRMBusiness.Recruitment;
-using GARRERIA.HRMBusiness.Lookup;
 using GARRERIA.HRMBusiness.HR;
 using GARRERIA.ShareBusiness.HR;
 

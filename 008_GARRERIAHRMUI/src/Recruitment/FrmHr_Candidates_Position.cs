@@ -7,7 +7,6 @@ using DevExpress.XtraTreeList;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
-using GARRERIA.Base.Reports;
 using GARRERIA.Base.Systems;
 using GARRERIA.HRMBusiness.Recruitment;
 using System;

@@ -8,16 +8,11 @@ using GARRERIA.Tools;
 
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Business;
-using GARRERIA.Base.Business.Database;
 
 using GARRERIA.Base.Forms;
 
 //Add Receuitment
 using GARRERIA.HRMBusiness.HR;
-using GARRERIA.ReportBase.Common;
-using GARRERIA.Base.Web.Data;
-using GARRERIA.Base.Exceptions;
-using GARRERIA.Base.Database.Factory;
 
 namespace GARRERIA.HRMUI.Recruitment
 {

@@ -8,14 +8,11 @@ using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Extensions;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness.Recruitment;
 using GARRERIA.HRMUI.Systems;
-using GARRERIA.Tools.GARRERIACryptography;
-using GARRERIA.Tools.Utilities;
 
 #endregion
 

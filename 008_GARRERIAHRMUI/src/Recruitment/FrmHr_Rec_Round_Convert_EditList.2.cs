@@ -12,6 +12,8 @@ namespace GARRERIA.HRMUI.Recruitment
     using GARRERIA.Base.Systems;
     using GARRERIA.HRMBusiness.HR;
     using Resources;
+    using IntConstants = Resources.IntConstants;
+    using StringTable = Resources.StringTable;
 
     #endregion USING
 

@@ -9,16 +9,8 @@ using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.SQLHelpers;
-using GARRERIA.Base.Class;
 using GARRERIA.ShareBusiness;
-using GARRERIA.ShareBusiness.ShareGlobal;
-using GARRERIA.ShareBusiness.ShareSetting;
-using GARRERIA.ShareBusiness.Class;
-using GARRERIA.ShareBusiness.ShareClass;
 using GARRERIA.Tools;
-using GARRERIA.Tools.Static;
-using GARRERIA.Tools.Static.Systems;
 
 namespace GARRERIA.HRMUI.Recruitment
 {

@@ -4,14 +4,8 @@ using System.Web;
 using System.Data;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Classes;
-using GARRERIA.Tools.RootSettings;
-using GARRERIA.Tools.RootSettings.GARRERIASettings;
-using GARRERIA.Base.DataModel;
 using GARRERIA.HRMBusiness.Recruitment;
 using GARRERIA.ShareBusiness.HR;
-using GARRERIA.HRMBusiness.Controllers;
-using GARRERIA.ShareBusiness.ExecuteFuntion;
-using GARRERIA.Tools.RootSettings.Bridges;
 using GARRERIA.Base.Controls;
 using Resources;
 

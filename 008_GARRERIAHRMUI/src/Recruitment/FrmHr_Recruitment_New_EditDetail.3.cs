@@ -8,12 +8,9 @@ using DevExpress.XtraGrid.Columns;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
-using GARRERIA.Base.Report;
 using GARRERIA.ReportBase;
 
-using GARRERIA.HRMBusiness.Database;
 using GARRERIA.HRMUI.Systems;
-using GARRERIA.HRMUI.Report;
 
 using Resources;
 

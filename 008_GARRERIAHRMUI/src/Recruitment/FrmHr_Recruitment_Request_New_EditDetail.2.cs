@@ -4,29 +4,12 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraTreeList.Nodes;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Constants;
 using GARRERIA.HRMBusiness.Recruitment;
 using GARRERIA.HRMReport.Recruitment_Report;
-using GARRERIA.Base.Utils;
 using GARRERIA.ShareBusiness.HR;
-using GARRERIA.HRMBusiness.Employee;
 using GARRERIA.HRMReport.Employee_report;
-using GARRERIA.ShareBusiness.Organization;
-using GARRERIA.ShareBusiness.Catalog;
-using GARRERIA.HRMBusiness.Contract;
-using GARRERIA.HRMBusiness.Payroll;
-using GARRERIA.ShareUI.Catalog;
-using GARRERIA.ShareUI.Organization;
-using GARRERIA.HRMUI.Employee;
-using GARRERIA.ShareBusiness.DirectSale;
-using GARRERIA.ShareBusiness.Sales;
-using GARRERIA.HRMBusiness.Others;
-using GARRERIA.HRMBusiness.Taxs;
-using GARRERIA.ShareBusiness.Work_Follow;
 using GARRERIA.Base.Forms;
-using GARRERIA.HRMBusiness.Activities;
 using GARRERIA.HRMBusiness.Training;
-using GARRERIA.Base.Files;
 
 namespace GARRERIA.HRMUI.Recruitment
 {

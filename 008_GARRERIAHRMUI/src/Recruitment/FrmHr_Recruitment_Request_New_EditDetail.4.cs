@@ -5,7 +5,6 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.HRMBusiness.Recruitment;
-using GARRERIA.ShareUI.Sys;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Base;
 using GARRERIA.Base.Controls;

@@ -2,14 +2,10 @@ using GARRERIA.Base.Services;
 using GARRERIA.Base.Systems;
 
 using GARRERIA.Tools;
-using GARRERIA.Tools.Extensions;
 using GARRERIA.ReportBase;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
-using GARRERIA.Base.Toolbar;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Setup;
-using GARRERIA.ShareUI.Toolbar.ToolbarDefault;
 using GARRERIA.HRMBusiness.Recruitment;
 using GARRERIA.ShareUI;
 using DevExpress.XtraLayout;

@@ -2,7 +2,6 @@ using DevExpress.XtraGrid.Views.Grid;
 using GARRERIA.Base.Forms;
 using GARRERIA.HRMBusiness.Recruitment;
 using GARRERIA.ShareBusiness.HR;
-using GARRERIA.ShareBusiness.Report;
 using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;

@@ -16,27 +16,11 @@ using DevExpress.XtraGrid.Views.Layout;
 using DevExpress.XtraLayout;
 using DevExpress.XtraSplashScreen;
 
-using GARRERIA.Base.Application;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.Tools;
-using GARRERIA.Tools.Library;
-using GARRERIA.HRMBusiness.Enum;
-using GARRERIA.ShareBusiness.Enum;
-using GARRERIA.Base.DataSets;
-using GARRERIA.HRMBusiness.Category;
-using GARRERIA.HRMBusiness.Employee;
-using GARRERIA.HRMBusiness.Device;
-using GARRERIA.HRMBusiness.Timekeeping;
-using GARRERIA.HRMUI.Repositories;
-using GARRERIA.HRMUI.Employee;
-using GARRERIA.ShareBusiness.Category;
-using GARRERIA.HRMUI.Device;
 using DevExpress.XtraBars.Docking2010.Views.Widget;
-using GARRERIA.Tools.Excel;
 using DevExpress.XtraEditors.DXErrorProvider;
-using GARRERIA.Tools.Helper;
-using GARRERIA.ShareUI.Employee;
 using Resources;
 #pragma warning disable CS0436 // Type conflicts with imported type
 #pragma warning disable CS0108 // Member hides inherited member; missing new keyword

@@ -11,15 +11,11 @@ namespace GARRERIA.HRMUI.Recruitment
     using DevExpress.XtraGrid.Views.Base;
     using GARRERIA.Base.Classes;
     using GARRERIA.Base.Controls;
-    using GARRERIA.Base.DataAccess;
     using GARRERIA.Base.Forms;
-    using GARRERIA.Base.Grids;
-    using GARRERIA.Base.Resources;
     using GARRERIA.Base.Security;
     using GARRERIA.Base.Systems;
     using GARRERIA.Base.Utilities;
     using GARRERIA.HRMBusiness;
-    using GARRERIA.HRMBusiness.Attendance;
     using GARRERIA.HRMBusiness.Recruitment;
     using Microsoft.Practices.EnterpriseLibrary.Data;
     using GARRERIA.HRMUI.Systems;

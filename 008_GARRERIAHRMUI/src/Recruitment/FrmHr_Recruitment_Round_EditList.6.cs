@@ -20,13 +20,7 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraEditors;
 using GARRERIA.HRMReport;
 using GARRERIA.HRMBusiness;
-using GARRERIA.Base.Report;
-using GARRERIA.HRMBusiness.Attendance;
 using GARRERIA.HRMBusiness.Recruitment;
-using GARRERIA.HRMBusiness.Library;
-using GARRERIA.ShareUI.Outlook;
-using GARRERIA.ShareBusiness.Outlook;
-using GARRERIA.ShareUI.UserControls;
 
 namespace GARRERIA.HRMUI.Recruitment
 {

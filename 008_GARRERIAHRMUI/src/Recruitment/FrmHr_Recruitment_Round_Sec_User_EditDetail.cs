@@ -107,12 +107,12 @@ namespace GARRERIA.HRMUI.Recruitment
 		}
 		public override Type GetFrmDicEditDetail(string tablename)
 		{
-			return Common.GetTypeDic.GetTypeEditDetail(tablename);
+			return ShareUI.Common.GetTypeDic.GetTypeEditDetail(tablename);
 		}
 
 		public override Type GetFrmDicList(string tablename)
 		{
-			return Common.GetTypeDic.GetTypeList(tablename);
+			return ShareUI.Common.GetTypeDic.GetTypeList(tablename);
 		}
 
         public override void UpdateAndNew()

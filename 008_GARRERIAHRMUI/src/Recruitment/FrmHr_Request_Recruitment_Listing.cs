@@ -15,7 +15,6 @@ using GARRERIA.Base.Controls;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Forms;
 using DevExpress.XtraEditors;
-using GARRERIA.Base.Grid;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness.Recruitment;
 

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using DevExpress.XtraTreeList.Nodes;
-using GARRERIA.HRMBusiness.SystemManager;
 using GARRERIA.HRMBusiness.Recruitment;
 using GARRERIA.Base.Controls;
 using GARRERIA.Tools;

@@ -9,7 +9,6 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Controls;
 using DevExpress.XtraPdfViewer;
 using DevExpress.XtraGrid.Columns;
-using GARRERIA.ShareBusiness.Login;
 
 namespace GARRERIA.HRMUI.Recruitment
 {

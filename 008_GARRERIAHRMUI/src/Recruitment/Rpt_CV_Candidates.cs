@@ -8,7 +8,6 @@ using DevExpress.XtraPrinting;
 using GARRERIA.Base.Business;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Forms;
-using GARRERIA.Base.Resources;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness.HR;

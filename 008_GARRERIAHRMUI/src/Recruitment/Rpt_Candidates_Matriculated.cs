@@ -1,4 +1,3 @@
-using GARRERIA.Base.InterfaceUI;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Classes;
 using GARRERIA.ShareBusiness;

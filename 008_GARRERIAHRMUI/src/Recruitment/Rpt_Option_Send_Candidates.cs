@@ -1,16 +1,10 @@
 using System;
 using System.Data;
 using System.Collections;
-using GARRERIA.HRMUI.Interfaces;
-using GARRERIA.HRMUI.Classes;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Interfaces;
-using GARRERIA.Base.Functions;
 using DevExpress.XtraEditors;
 using System.Windows.Forms;
-using GARRERIA.Base.Extends;
-using GARRERIA.Tools.Utility;
 using System.ComponentModel;
 
 namespace GARRERIA.HRMUI.Recruitment

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using DevExpress.XtraEditors;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Message;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Classes;
 

@@ -4,7 +4,6 @@ using System.Collections;
 using System.Data.Common;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Report;
 using GARRERIA.Base.Forms;
 using GARRERIA.HRMBusiness;  
 using System.Data;

@@ -12,9 +12,7 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Constants;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Tools.Objects;
 
 using Resources;
 

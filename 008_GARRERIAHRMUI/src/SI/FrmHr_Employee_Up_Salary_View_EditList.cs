@@ -10,7 +10,6 @@ using GARRERIA.Base.Forms;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.HRMBusiness.DIC;
 using GARRERIA.HRMBusiness.HR;
 using GARRERIA.HRMBusiness.SI;
 using GARRERIA.HRMUI.Systems;

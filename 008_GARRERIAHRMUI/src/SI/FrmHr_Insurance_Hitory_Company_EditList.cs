@@ -1,6 +1,5 @@
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Controls.Grid;
 using GARRERIA.HRMBusiness.SI;
 using GARRERIA.HRMUI.Systems;
 using System;
@@ -9,7 +8,6 @@ using System.Data;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
 using GARRERIA.Base.Controls;
-using GARRERIA.Base.Controls.PtrControl;
 using GARRERIA.Base.Classes;
 using DevExpress.XtraEditors;
 using DevExpress.XtraLayout;

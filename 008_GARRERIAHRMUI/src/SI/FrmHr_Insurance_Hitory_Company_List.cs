@@ -12,7 +12,6 @@ using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness;
-using GARRERIA.HRMBusiness.PA;
 using GARRERIA.HRMBusiness.SI;
 
 namespace GARRERIA.HRMUI.SI

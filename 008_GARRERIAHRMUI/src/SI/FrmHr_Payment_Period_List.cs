@@ -12,7 +12,6 @@ using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Controls;
 
 using GARRERIA.HRMBusiness.SI;
-using GARRERIA.HRMUI.Resources;
 
 namespace GARRERIA.HRMUI.SI
 {

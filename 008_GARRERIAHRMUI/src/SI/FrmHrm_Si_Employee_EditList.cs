@@ -11,7 +11,6 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.Utils;
 
 using GARRERIA.Base.ImportData;
-using GARRERIA.Base.Resources;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
@@ -19,25 +18,13 @@ using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Classes;
 
-using GARRERIA.ShareUI.SY;
-using GARRERIA.ShareUI.HR;
-using GARRERIA.ShareUI.SHR;
-using GARRERIA.ShareUI.SA;
-using GARRERIA.ShareUI.WHDB;
-using GARRERIA.ShareUI.WHRM;
 using GARRERIA.ShareUI.Common;
 
 using GARRERIA.ShareBusiness.HR;
-using GARRERIA.ShareBusiness.Report;
-using GARRERIA.ShareBusiness.SY;
 
 using Microsoft.Practices.EnterpriseLibrary.Global.Utilities;
-using GARRERIA.ShareBusiness.SA;
 using GARRERIA.ShareBusiness;
-using GARRERIA.ShareBusiness.WHDB;
-using GARRERIA.ShareBusiness.WHRM;
 using GARRERIA.ShareBusiness.Common;
-using GARRERIA.HRMBusiness.HRM_COLLECT;
 using GARRERIA.ReportBase;
 using GARRERIA.HRMBusiness.HR;
 using GARRERIA.HRMBusiness.SI;

@@ -12,6 +12,8 @@ namespace GARRERIA.HRMUI.SI
     using GARRERIA.HRMBusiness.SI;
     using GARRERIA.ShareUI.Common;
     using Resources;
+    using IntConstants = Resources.IntConstants;
+    using StringTable = Resources.StringTable;
     using System;
     using System.Windows.Forms;
 

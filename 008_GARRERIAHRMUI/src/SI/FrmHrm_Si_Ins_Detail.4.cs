@@ -3,8 +3,6 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraTab;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
-using GARRERIA.Base.Objects;
-using GARRERIA.HRMBusiness.HRMDbJSONTableAdapters;
 using GARRERIA.Tools;
 using Resources;
 using System;

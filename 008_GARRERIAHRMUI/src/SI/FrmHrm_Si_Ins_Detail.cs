@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
-using GARRERIA.ShareBusiness.SP;
 
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Controls;
@@ -11,7 +10,6 @@ using GARRERIA.HRMBusiness.SI;
 using GARRERIA.Base.Forms;
 using GARRERIA.Tools;
 using GARRERIA.Base.Systems;
-using GARRERIA.ShareUI.SP;
 
 using DBACCESS = GARRERIA.Base.DA.Classes.DBAccess;
 using SHARE = GARRERIA.ShareBusiness.SH;

@@ -3,7 +3,6 @@ using DevExpress.XtraReports.UI;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.HRMReport;
 using GARRERIA.HRMBusiness;
 using GARRERIA.ReportBase;
 using System;

@@ -8,7 +8,6 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness;
 using GARRERIA.ReportBase;
-using GARRERIA.HRMReport;
 
 namespace GARRERIA.HRMUI.SI
 {

@@ -4,15 +4,12 @@ using System.Data;
 using GARRERIA.Base.Systems;
 using System.Collections;
 using GARRERIA.HRMBusiness.HR;
-using GARRERIA.Base.MyExceptions;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Forms;
 using GARRERIA.Tools;
 using System.ComponentModel;
 using System.Windows.Forms;
-using GARRERIA.Base.File;
 using GARRERIA.HRMBusiness.PR;
-using GARRERIA.HRMBusiness.HUl;
 using GARRERIA.HRMBusiness.SI;
 
 namespace GARRERIA.HRMUI.SI

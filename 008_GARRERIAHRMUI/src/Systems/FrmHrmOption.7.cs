@@ -1,8 +1,6 @@
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.HRMBusiness.Interface.Payroll;
-using GARRERIA.ShareBusiness.Interface.Systems;
 
 using System.Windows.Forms;
 namespace GARRERIA.HRMUI.Systems

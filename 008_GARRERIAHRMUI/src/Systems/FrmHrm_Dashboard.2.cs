@@ -7,27 +7,19 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGrid.Views.Grid;
 using GARRERIA.Base.Controls;
-using GARRERIA.Base.Enums;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
-using GARRERIA.HRMBusiness.Systems;
-using GARRERIA.ShareUI.Systems;
 using GARRERIA.Tools;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.Utils.Menu;
 using DevExpress.Utils;
 using GARRERIA.ShareBusiness.Systems;
-using GARRERIA.HRMBusiness.Models;
 using DevExpress.XtraCharts;
-using Microsoft.Office.Interop.Excel;
-using GARRERIA.HRMReport.Systems;
 using GARRERIA.Base;
-using GARRERIA.Base.Dialogs;
 using System.Data.Common;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using DevExpress.XtraPrinting.Preview;
 using Microsoft.Win32;
-using GARRERIA.Base.Utils;
 using Resources;
 
 namespace GARRERIA.HRMUI.Systems

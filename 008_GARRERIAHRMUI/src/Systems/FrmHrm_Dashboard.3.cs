@@ -12,11 +12,8 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraTreeList.Nodes;
 
-using GARRERIA.ShareUI.Utilities;
 
-using GARRERIA.HRMBusiness.Utilities;
 using DevExpress.XtraGrid.Columns;
-using GARRERIA.HRMBusiness.Tables;
 
 namespace GARRERIA.HRMUI.Systems
 {
@@ -226,7 +223,7 @@ namespace GARRERIA.HRMUI.Systems
                     var isFix = grMain_Column.Fixed == FixedStyle.Left;
                     if (isSum)
                     {
-                        sumType = mainSystem.GridManager.ConvertSumTypeToString(grMain_Column.SummaryItem.SummaryType);
+                        sumType = mainSystem.GridManager.SummaryItemText(grMain_Column.SummaryItem.SummaryType);
                     }
                    
                     // The current column is compared with the stored layout field by field, and
@@ -246,7 +243,7 @@ namespace GARRERIA.HRMUI.Systems
                     {
                         // Current values are written, not stored ones, so the saved row mirrors
                         // the grid exactly as it is shown now, including Visible.
-                        mainSystem.GridManager.SaveGridLayout(this.Name, centerDataGrid.Name, grMain_Column.FieldName, grMain_Column.OptionsColumn.AllowEdit,
+                        mainSystem.GridManager.SaveColumnSettings(this.Name, centerDataGrid.Name, grMain_Column.FieldName, grMain_Column.OptionsColumn.AllowEdit,
                             grMain_Column.Visible, grMain_Column.Width, grMain_Column.VisibleIndex, requireNo, grMain_Column.OptionsFilter.AllowFilter, isFix,
                             isSum, sumType, numberType);
                     }
@@ -272,7 +269,7 @@ namespace GARRERIA.HRMUI.Systems
                     var isFix = grMain_Column.Fixed == FixedStyle.Left;
                     if (isSum)
                     {
-                        sumType = mainSystem.GridManager.ConvertSumTypeToString(grMain_Column.SummaryItem.SummaryType);
+                        sumType = mainSystem.GridManager.SummaryItemText(grMain_Column.SummaryItem.SummaryType);
                     }
                    
                     GARRERIAGridColumnInfo garreriaColumnInfo = mainSystem.GridManager.LoadColumnInfo(this.Name, gridSecondary.Name, grMain_Column.FieldName);
@@ -286,7 +283,7 @@ namespace GARRERIA.HRMUI.Systems
                         garreriaColumnInfo.IsSum != isSum ||
                         garreriaColumnInfo.SumType != sumType)
                     {
-                        mainSystem.GridManager.SaveGridLayout(this.Name, gridSecondary.Name, grMain_Column.FieldName, grMain_Column.OptionsColumn.AllowEdit,
+                        mainSystem.GridManager.SaveColumnSettings(this.Name, gridSecondary.Name, grMain_Column.FieldName, grMain_Column.OptionsColumn.AllowEdit,
                             grMain_Column.Visible, grMain_Column.Width, grMain_Column.VisibleIndex, requireNo, grMain_Column.OptionsFilter.AllowFilter, isFix,
                             isSum, sumType, numberType);
                     }
@@ -313,7 +310,7 @@ namespace GARRERIA.HRMUI.Systems
                     var isFix = grMain_Column.Fixed == FixedStyle.Left;
                     if (isSum)
                     {
-                        sumType = mainSystem.GridManager.ConvertSumTypeToString(grMain_Column.SummaryItem.SummaryType);
+                        sumType = mainSystem.GridManager.SummaryItemText(grMain_Column.SummaryItem.SummaryType);
                     }
 
                     GARRERIAGridColumnInfo garreriaColumnInfo = mainSystem.GridManager.LoadColumnInfo(this.Name, gridTertiary.Name, grMain_Column.FieldName);
@@ -327,7 +324,7 @@ namespace GARRERIA.HRMUI.Systems
                         garreriaColumnInfo.IsSum != isSum ||
                         garreriaColumnInfo.SumType != sumType)
                     {
-                        mainSystem.GridManager.SaveGridLayout(this.Name, gridTertiary.Name, grMain_Column.FieldName, grMain_Column.OptionsColumn.AllowEdit,
+                        mainSystem.GridManager.SaveColumnSettings(this.Name, gridTertiary.Name, grMain_Column.FieldName, grMain_Column.OptionsColumn.AllowEdit,
                             grMain_Column.Visible, grMain_Column.Width, grMain_Column.VisibleIndex, requireNo, grMain_Column.OptionsFilter.AllowFilter, isFix,
                             isSum, sumType, numberType);
                     }
@@ -354,7 +351,7 @@ namespace GARRERIA.HRMUI.Systems
                     var isFix = grMain_Column.Fixed == FixedStyle.Left;
                     if (isSum)
                     {
-                        sumType = mainSystem.GridManager.ConvertSumTypeToString(grMain_Column.SummaryItem.SummaryType);
+                        sumType = mainSystem.GridManager.SummaryItemText(grMain_Column.SummaryItem.SummaryType);
                     }
 
                     GARRERIAGridColumnInfo garreriaColumnInfo = mainSystem.GridManager.LoadColumnInfo(this.Name, bottomDataGrid.Name, grMain_Column.FieldName);
@@ -368,7 +365,7 @@ namespace GARRERIA.HRMUI.Systems
                         garreriaColumnInfo.IsSum != isSum ||
                         garreriaColumnInfo.SumType != sumType)
                     {
-                        mainSystem.GridManager.SaveGridLayout(this.Name, bottomDataGrid.Name, grMain_Column.FieldName, grMain_Column.OptionsColumn.AllowEdit,
+                        mainSystem.GridManager.SaveColumnSettings(this.Name, bottomDataGrid.Name, grMain_Column.FieldName, grMain_Column.OptionsColumn.AllowEdit,
                             grMain_Column.Visible, grMain_Column.Width, grMain_Column.VisibleIndex, requireNo, grMain_Column.OptionsFilter.AllowFilter, isFix,
                             isSum, sumType, numberType);
                     }

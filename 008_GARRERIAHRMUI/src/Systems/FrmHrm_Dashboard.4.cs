@@ -1,10 +1,8 @@
 using DevExpress.XtraCharts;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
-using GARRERIA.HRMBusiness.Att;
 using GARRERIA.HRMBusiness.HR;
 using GARRERIA.ReportBase;
-using GARRERIA.ShareBusiness.Gp;
 using GARRERIA.Tools;
 using System;
 using System.Data;

@@ -8,7 +8,6 @@ using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Controls;
 using GARRERIA.ShareBusiness;
 using GARRERIA.HRMBusiness;
-using GARRERIA.HRMBusiness.Systems;
 
 namespace GARRERIA.HRMUI.Systems
 {

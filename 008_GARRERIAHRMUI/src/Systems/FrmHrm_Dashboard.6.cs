@@ -2,9 +2,7 @@ using GARRERIA.Base;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
-using GARRERIA.HRMBusiness.Systems;
 using GARRERIA.ShareBusiness.Systems;
-using GARRERIA.ShareUI.Systems;
 using Resources;
 using System;
 using System.Windows.Forms;
@@ -58,22 +56,5 @@ namespace GARRERIA.HRMUI.Systems
         }
         #endregion Local Functions
 
-        /// <summary>
-        /// CLEAN UP ALL OBJECTS
-        /// </summary>
-        /// <param name="disposing"></param>
-        protected override void Dispose(bool disposing)
-        {
-            // Managed components are released only when disposing is true, not on the finalizer
-            // path.
-            if (disposing)
-            {
-                if (components != null)
-                {
-                    components.Dispose();
-                }
-            }
-            base.Dispose(disposing);
-        }
     }
 }

@@ -24,30 +24,6 @@ namespace GARRERIA.HRMUI.Systems
         private DataView dataView;
         private DataTable dataTable;
 
-        private System.ComponentModel.IContainer components;
-        private GARRERIAShadowPanel leftShadowPanel;
-        private GARRERIAShadowPanel centerShadowPanel;
-        private GARRERIAShadowPanel rightShadowPanel;
-        private Splitter leftSplitter;
-        private GARRERIAGroupBox leftGroupBox;
-        private GARRERIAGroupBox centerGroupBox;
-        private GARRERIADataGrid gridSecondary;
-        private Splitter centerSplitter;
-        private GARRERIAGroupBox middleGroupBox;
-        private GARRERIADataGrid centerDataGrid;
-        private Splitter rightSplitter;
-        private GARRERIAGroupBox rightGroupBox;
-        private GARRERIADataGrid gridTertiary;
-        private ContextMenuStrip gridContextMenu;
-        private ToolStripMenuItem contextMenuItem;
-        private ContextMenuStrip chartContextMenu;
-        private ContextMenuStrip summaryContextMenu;
-        private ToolStripMenuItem summaryMenuItem;
-        private ToolStripMenuItem chartMenuItem;
-        private DevExpress.XtraCharts.ChartControl chartControl;
-        private GARRERIAGroupBox chartGroupBox;
-        private GARRERIADataGrid bottomDataGrid;
-        private Splitter bottomSplitter;
 
         private DateTime currentDate = DateTime.Today;
         private string firstMessage = string.Empty;

@@ -3,12 +3,7 @@ using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMUI.Building;
-using GARRERIA.HRMUI.Exits;
-using GARRERIA.HRMUI.F0;
-using GARRERIA.HRMUI.Grades;
 using GARRERIA.HRMUI.SI;
-using GARRERIA.HRMUI.State;
-using GARRERIA.HRMUI.Taxs;
 using GARRERIA.ReportBase;
 using GARRERIA.ShareUI;
 using System;
@@ -22,7 +17,6 @@ namespace GARRERIA.HRMUI.Systems
 {
     public partial class HRMStartProcedure : StartProcedures
     {
-        private GARRERIAMain garreriaMain;
 
         #region SI
         /// <summary>
@@ -55,7 +49,7 @@ namespace GARRERIA.HRMUI.Systems
                 // A missing or non-boolean VIEW_SAMPLE_BEFORE_PRINT value makes Convert throw, and
                 // the rethrow passes that on to the caller, so printing stops before any form
                 // opens.
-                ViewSampleBeforePrint = Convert.ToBoolean((object)this.garreriaMain.SystemVars.GetValue("VIEW_SAMPLE_BEFORE_PRINT"));
+                ViewSampleBeforePrint = Convert.ToBoolean((object)this.garreriaMain.SystemVars.GetSystemVar("VIEW_SAMPLE_BEFORE_PRINT"));
             }
             catch (Exception)
             {
@@ -67,7 +61,7 @@ namespace GARRERIA.HRMUI.Systems
             {
                 FrmRpt_SI_Print _Rpt_SI_Print = new FrmRpt_SI_Print(this.garreriaMain, pInputCode);
                 DialogResult dRtnMsg = _Rpt_SI_Print.ShowDialog();
-                GARRERIAMessageBox.ShowInfoMessage(this.garreriaMain.ResourceManager.GetString("HRM_P_SI_MSG_B_9", "HRM_P_SI_MSG_B_9"));
+                GARRERIAMessageBox.ShowInfoMessage(this.garreriaMain.ResourceManager.GetLocalizedText("HRM_P_SI_MSG_B_9", "HRM_P_SI_MSG_B_9"));
                 return;
             }
             // The casts require PR_DATA to be decimal and RP_TEMP_OUTPUT to be a 16-bit integer;
@@ -185,7 +179,7 @@ namespace GARRERIA.HRMUI.Systems
             bool ViewSampleBeforePrint = false;
             try
             {
-                ViewSampleBeforePrint = Convert.ToBoolean((object)this.garreriaMain.SystemVars.GetValue("VIEW_SAMPLE_BEFORE_PRINT"));
+                ViewSampleBeforePrint = Convert.ToBoolean((object)this.garreriaMain.SystemVars.GetSystemVar("VIEW_SAMPLE_BEFORE_PRINT"));
             }
             catch (Exception)
             {

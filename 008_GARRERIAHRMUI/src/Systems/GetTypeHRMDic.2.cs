@@ -1,7 +1,6 @@
 using System;
 
 using DevExpress.XtraEditors.Controls;
-using GARRERIA.HRMBusiness.Models;
 using DevExpress.Diagram.Core;
 using DevExpress.XtraReports.UI;
 using System.Windows.Forms;
@@ -14,7 +13,7 @@ namespace GARRERIA.HRMUI.Systems
     /// catalogue. Names not listed here go to the shared lookup, so this module's entries take
     /// precedence.
     /// </summary>
-    public class GetTypeHRMDic
+    public partial class GetTypeHRMDic
     {
         /// <summary>
         /// A null tablename throws NullReferenceException at ToLower before any lookup runs.

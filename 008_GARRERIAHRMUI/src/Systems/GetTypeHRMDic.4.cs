@@ -3,7 +3,7 @@ using GARRERIA.ShareUI.Common;
 
 namespace GARRERIA.HRMUI.Systems
 {
-    public class GetTypeHRMDic
+    public partial class GetTypeHRMDic
     {
         /// <summary>
         /// Maps a table name to the form type used to edit one of its rows. Checks run top to

@@ -7,7 +7,6 @@ namespace GARRERIA.HRMUI.Systems
 {
     public partial class HRMStartProcedure : GARRERIA.Base.Systems.StartProcedures
     {
-        private GARRERIA.Base.Systems.GARRERIAMain garreriaMain;
 
         /// <summary>
         /// Writes the report's stored design to a new temporary .dsg file and returns its path.

@@ -9,7 +9,6 @@ namespace GARRERIA.HRMUI.Systems
 {
     public partial class HRMStartProcedure : Base.Systems.StartProcedures
     {
-        private Base.Systems.GARRERIAMain garreriaMain;
 
         #region Constructor
         #endregion
@@ -151,7 +150,7 @@ namespace GARRERIA.HRMUI.Systems
                         }
                     }
                     else
-                        GARRERIAMessageBox.ShowErrorMessage(garreriaMain.MsgManager.GetMessageByApp(ConstantMessages.MSG_NOT_ENOUGH_PERMISSION));
+                        GARRERIAMessageBox.ShowErrorMessage(garreriaMain.MsgManager.Localize(ConstantMessages.MSG_NOT_ENOUGH_PERMISSION));
                 }
                 else
                 {
@@ -186,7 +185,7 @@ namespace GARRERIA.HRMUI.Systems
                     string SQL = string.Empty;
                     // The statement text gets the assessment type table and system id from system
                     // variables, while the file bytes and reference key go in as parameters.
-                    SQL = string.Format(HRMConstantPath.SQL_ASSESSMENT_TEMPLATE_STOREFILE, garreriaMain.SystemVars(HRMConstantPath.TABLE_HR_ASSESSMENT_TYPE), garreriaMain.SystemVars(HRMConstantPath.SYS_ID));
+                    SQL = string.Format(HRMConstantPath.SQL_ASSESSMENT_TEMPLATE_STOREFILE, garreriaMain.SystemVars[HRMConstantPath.TABLE_HR_ASSESSMENT_TYPE], garreriaMain.SystemVars[HRMConstantPath.SYS_ID]);
                     //Store file header information
                     var dbcmdAttach = garreriaMain.DbMain.GetSqlStringCommand(SQL);
                     garreriaMain.DbMain.AddInParameter(dbcmdAttach, HRMConstantPath.COL_REPORT_FILEDATA, DbType.Binary, bytes);
@@ -211,7 +210,7 @@ namespace GARRERIA.HRMUI.Systems
             string SQL = string.Empty;
             string[] sqlkeys = new string[5];
             sqlkeys[0] = HRMConstantPath.WHERE_EVALUATION_SEARCH_REPORT_5;
-            sqlkeys[1] = garreriaMain.SystemVars(HRMConstantPath.SYS_LOGINID);
+            sqlkeys[1] = garreriaMain.SystemVars[HRMConstantPath.SYS_LOGINID];
             sqlkeys[2] = HRMConstantPath.WHERE_SYS_OPTIONS_6;
             sqlkeys[3] = garreriaMain.UserInfo.OrganizationID;
             sqlkeys[4] = HRMConstantPath.WHERE_HR_EVALUATION_1;
@@ -227,7 +226,7 @@ namespace GARRERIA.HRMUI.Systems
                 // Convert.ToBoolean on the system variable throws for text other than
                 // "True"/"False" (any case), and the catch rethrows it, so a malformed option
                 // stops printing instead of defaulting to false.
-                isLoadDefaultReport = Convert.ToBoolean(garreriaMain.SystemVars("PRINT_DEFAULT_REPORT"));
+                isLoadDefaultReport = Convert.ToBoolean(garreriaMain.SystemVars["PRINT_DEFAULT_REPORT"]);
             }
             catch (Exception e)
             {

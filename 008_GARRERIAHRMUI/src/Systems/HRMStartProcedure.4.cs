@@ -14,7 +14,6 @@ namespace GARRERIA.HRMUI.Systems
 
         #region Private Member Variables
 
-        private GARRERIAMain garreriaMain;
 
         #endregion
 
@@ -44,7 +43,7 @@ namespace GARRERIA.HRMUI.Systems
             {
                 // Convert.ToBoolean turns a null setting into false. Text other than "True" or
                 // "False" throws FormatException, and that exception leaves this method.
-                isDevelopmentMode = Convert.ToBoolean(this.garreriaMain.SystemVars.p_GetSystemConfig("DevelopmentMode"));
+                isDevelopmentMode = Convert.ToBoolean(this.garreriaMain.SystemVars.GetSystemVar("DevelopmentMode"));
             }
             catch (Exception)
             {
@@ -57,7 +56,7 @@ namespace GARRERIA.HRMUI.Systems
             {
                 FrmRpt_NameCard_Print frmNew = new FrmRpt_NameCard_Print(this.garreriaMain, pr_parentcode);
                 DialogResult result1 = frmNew.ShowDialog();
-                GARRERIAMessageBox.ShowInfoMessage(garreriaMain.ResourceManager.p_strGetLanguageString("ERR_CASHBOOK_NOPAYMENTDETAIL", "HRMTag_ERR_RPT_NOTREPORTFORMAT"));
+                GARRERIAMessageBox.ShowInfoMessage(garreriaMain.ResourceManager.GetLocalizedText("ERR_CASHBOOK_NOPAYMENTDETAIL", "HRMTag_ERR_RPT_NOTREPORTFORMAT"));
                 return;
             }
 

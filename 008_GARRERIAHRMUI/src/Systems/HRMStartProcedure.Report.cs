@@ -1,8 +1,6 @@
 using GARRERIA.Base.Systems;
 using GARRERIA.HRMReport.TK;
 using GARRERIA.ReportBase;
-using GARRERIA.ShareBusiness.TimeZones;
-using GARRERIA.Tools.Utilities;
 using System;
 
 namespace GARRERIA.HRMUI.Systems

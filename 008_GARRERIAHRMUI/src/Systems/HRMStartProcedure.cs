@@ -21,6 +21,7 @@ namespace GARRERIA.HRMUI.Systems
         public HRMStartProcedure(GARRERIA.Base.Systems.GARRERIAMain ftsmain)
         {
             garreriaMain = ftsmain;
+            this.ftsmain = ftsmain;
         }
     }
 }

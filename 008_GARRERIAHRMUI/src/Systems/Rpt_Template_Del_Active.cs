@@ -8,9 +8,7 @@ using DevExpress.XtraTreeList.Nodes;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using DevExpress.XtraReports.UI;
-using GARRERIA.Base.Enums;
 using GARRERIA.Base;
-using GARRERIA.Base.Managers;
 using System.Web;
 using GARRERIA.HRMBusiness.HR;
 

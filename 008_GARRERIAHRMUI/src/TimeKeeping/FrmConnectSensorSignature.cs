@@ -5,7 +5,6 @@ using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness.TimeKeeping;
-using GARRERIA.HRMBusiness.TimeKeeping.Sdk.ZKSensor;
 using System;
 using System.ComponentModel;
 using System.Drawing;

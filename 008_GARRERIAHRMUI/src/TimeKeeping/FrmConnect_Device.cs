@@ -12,7 +12,6 @@ using GARRERIA.HRMBusiness.TimeKeeping;
 using System.Data.SqlClient;
 using GARRERIA.HRMReport;
 using System.Text;
-using GARRERIA.HRMBusiness.Payroll;
 using GARRERIA.HRMReport.ClosedData;
 using Resources;
 

@@ -1,4 +1,3 @@
-using GARRERIA.ShareBusiness.Utilities;
 using System;
 using System.Data;
 using System.Drawing;

@@ -2,7 +2,6 @@ using System;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using System.Linq;
-using GARRERIA.Base.Constants;
 using GARRERIA.Base.Utilities;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraEditors.Repository;

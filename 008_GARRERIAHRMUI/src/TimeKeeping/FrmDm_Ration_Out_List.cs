@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using DevExpress.XtraBars;
 
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Constants;
 using GARRERIA.Base.Controls;
 
 using GARRERIA.Base.Systems;

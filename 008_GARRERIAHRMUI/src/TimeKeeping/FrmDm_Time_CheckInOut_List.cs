@@ -32,15 +32,9 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Tools;
-using GARRERIA.Tools.Types;
 using GARRERIA.ShareBusiness;
-using GARRERIA.ShareBusiness.Tools;
-using GARRERIA.ShareBusiness.Database;
-using GARRERIA.ShareBusiness.Procedures;
 using GARRERIA.ShareUI;
-using GARRERIA.ShareUI.Controls;
 using GARRERIA.ReportBase;
-using GARRERIA.ReportBase.Sys;
 using HRM = GARRERIA.HRMBusiness;
 using GARRERIA.HRMReport;
 

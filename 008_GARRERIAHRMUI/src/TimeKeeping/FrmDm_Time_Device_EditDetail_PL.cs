@@ -11,8 +11,6 @@ using DevExpress.XtraEditors.Controls;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Controls;
-using GARRERIA.Base.CustomData;
-using GARRERIA.Base.Datas.Utilities;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;

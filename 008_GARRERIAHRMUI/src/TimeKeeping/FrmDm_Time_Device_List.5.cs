@@ -7,19 +7,15 @@ using System.Linq;
 using System.Windows.Forms;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Forms;
-using GARRERIA.HRMBusiness.Employees;
 using GARRERIA.HRMBusiness.TimeKeeping;
 using GARRERIA.HRMBusiness.TimeKeeping.Sdk;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using GARRERIA.Tools.Compiler.Imp;
-using GARRERIA.Base.Reports;
 using System.Net.Sockets;
 using DevExpress.Data;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraTreeList;
-using GARRERIA.Tools.Framework.App;
 using Lookups;
 
 namespace GARRERIA.HRMUI.TimeKeeping

@@ -4,13 +4,11 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using GARRERIA.Tools;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.DevExpress;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness.Common;
 using GARRERIA.HRMBusiness.PR;
-using GARRERIA.Base.Caches;
 
 namespace GARRERIA.HRMUI.TimeKeeping
 {

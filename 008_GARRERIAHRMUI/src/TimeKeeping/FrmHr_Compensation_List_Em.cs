@@ -15,7 +15,6 @@ using GARRERIA.Base.Controls;
 using GARRERIA.HRMBusiness;
 using DevExpress.XtraBars;
 using GARRERIA.HRMBusiness.TimeKeeping;
-using GARRERIA.Base.Resources;
 using GARRERIA.ShareBusiness.HR;
 using System.Resources;
 using System.ComponentModel;
@@ -24,7 +23,6 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.Utils;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraLayout;
-using GARRERIA.ShareBusiness.TimeKeeping;
 using static GARRERIA.ShareBusiness.HR.HrConstants;
 
 namespace GARRERIA.HRMUI.TimeKeeping

@@ -7,8 +7,6 @@ using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Utilities;
 using GARRERIA.ShareBusiness;
-using GARRERIA.HRMBusiness.freezer;
-using GARRERIA.HRMBusiness.NangSuat;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraCharts;
 using DevExpress.XtraCharts.Wizard;
@@ -16,7 +14,6 @@ using GARRERIA.HRMBusiness.TimeKeeping;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.Utils;
 using System.IO.Ports;
-using zkemkeeper;
 
 namespace GARRERIA.HRMUI.TimeKeeping
 {

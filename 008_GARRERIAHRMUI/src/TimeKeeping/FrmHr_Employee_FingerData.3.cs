@@ -9,21 +9,8 @@ namespace GARRERIA.HRMUI.TimeKeeping
     using DevExpress.XtraGrid.Views.Base;
     using GARRERIA.Base.Classes;
     using GARRERIA.Base.Forms;
-    using GARRERIA.Base.PrintManager.Helper;
-    using GARRERIA.Base.Repositories;
     using GARRERIA.Base.Systems;
     using GARRERIA.Base.Utilities;
-    using GARRERIA.Common;
-    using GARRERIA.DataBase;
-    using GARRERIA.DataBase.Factory;
-    using GARRERIA.DataBase.Procedures;
-    using GARRERIA.HRMBusiness.Constants;
-    using GARRERIA.HRMBusiness.Core.Entities;
-    using GARRERIA.HRMBusiness.Repositories;
-    using GARRERIA.HRMBusiness.TimeKeeping.PIN_API;
-    using GARRERIA.HRMBusiness.Utilities;
-    using GARRERIA.Logics;
-    using GARRERIA.Utility;
     using GARRERIA.HRMBusiness.TimeKeeping;
     using GARRERIA.HRMBusiness.TimeKeeping.Sdk;
 

@@ -4,14 +4,12 @@ using System.Data;
 using System.Drawing;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.HRM.Common;
 using DevExpress.Utils;
 using GARRERIA.HRMBusiness.HR;
 using GARRERIA.HRMBusiness.TimeKeeping;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using DevExpress.XtraGrid.Views.Grid;
-using GARRERIA.HRMBusiness.Utility;
 using GARRERIA.HRMBusiness.TimeKeeping.Sdk;
 
 namespace GARRERIA.HRMUI.TimeKeeping

@@ -4,7 +4,6 @@ using DevExpress.XtraGrid.Views.Grid;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
-using GARRERIA.HRMBussiness.TimeKeeping;
 using Microsoft.Practices.EnterpriseLibrary.Global.Utilities;
 using System;
 using System.Data;

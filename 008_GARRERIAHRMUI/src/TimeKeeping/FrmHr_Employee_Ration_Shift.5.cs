@@ -7,7 +7,6 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.XtraTreeList;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Constants;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
@@ -136,7 +135,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 					{
 						SumType = GARRERIAMain.GridManager.ConvertFromSummaryItemTypeToString(column.SummaryItem.SummaryType);
 					}
-					GARRERIAGridColumnInfo currentColumnInfo = GARRERIAMain.GridManager.GetColumnInfo(Name, GridView.Name, column.FieldName);
+					GARRERIAGridColumnInfo currentColumnInfo = GARRERIAMain.GridManager.LoadColumnInfo(Name, GridView.Name, column.FieldName);
 					// Only columns whose stored info differs on any of these fields are written
 					// back, so an unchanged column causes no AddOrUpdate call.
 					if (currentColumnInfo.VisibleIndex != column.VisibleIndex
@@ -200,7 +199,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 					{
 						SumType = GARRERIAMain.GridManager.ConvertFromSummaryItemTypeToString(column.SummaryFooter);
 					}
-					GARRERIAGridColumnInfo currentColumnInfo = GARRERIAMain.GridManager.GetColumnInfo(Name, TreeList.Name, column.FieldName);
+					GARRERIAGridColumnInfo currentColumnInfo = GARRERIAMain.GridManager.LoadColumnInfo(Name, TreeList.Name, column.FieldName);
 					// Unlike the grid version, a stored Enabled of false always counts as a
 					// change, and the filter flag is always written as true.
 					if (currentColumnInfo.VisibleIndex != column.VisibleIndex

@@ -15,7 +15,6 @@ using DevExpress.XtraGrid.Views.Grid;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Interface;
 using GARRERIA.Base.Systems;
 using GARRERIA.Tools;
 using GARRERIA.Base.Utilities;

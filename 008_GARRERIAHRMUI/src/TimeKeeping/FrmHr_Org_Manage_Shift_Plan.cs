@@ -5,7 +5,6 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Controls;
-using GARRERIA.Base.Models;
 using GARRERIA.Base.Systems;
 using GARRERIA.HRMBusiness.Common;
 using GARRERIA.HRMBusiness.TimeKeeping;

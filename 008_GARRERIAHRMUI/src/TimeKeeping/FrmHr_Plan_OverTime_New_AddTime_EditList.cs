@@ -20,7 +20,6 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Forms;
-using GARRERIA.ShareBusiness.Businesss;
 using GARRERIA.HRMBusiness.TimeKeeping;
 using GARRERIA.ShareUI.HRM;
 

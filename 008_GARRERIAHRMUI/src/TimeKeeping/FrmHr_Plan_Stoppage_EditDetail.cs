@@ -5,7 +5,6 @@ using GARRERIA.Base.Classes;
 using System.Data;
 using System.ComponentModel;
 using GARRERIA.Base.Forms;
-using GARRERIA.Base.Events;
 using GARRERIA.Base.Controls;
 using GARRERIA.ShareBusiness.HR;
 

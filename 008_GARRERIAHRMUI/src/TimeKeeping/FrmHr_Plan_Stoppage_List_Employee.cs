@@ -7,11 +7,8 @@ using GARRERIA.ShareBusiness;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
-using GARRERIA.ShareUI.Systems;
 using System.Collections.Generic;
 using System.ComponentModel;
-using GARRERIA.HRMBusiness.System;
-using GARRERIA.Tools.ProgressInfo;
 using GARRERIA.HRMBusiness.TimeKeeping;
 using GARRERIA.Base.Utilities;
 

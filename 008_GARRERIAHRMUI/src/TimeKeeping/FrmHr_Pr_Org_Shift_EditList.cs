@@ -14,7 +14,6 @@ using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.HRMBusiness.Systems;
 using System;
 using System.ComponentModel;
 using System.Data;

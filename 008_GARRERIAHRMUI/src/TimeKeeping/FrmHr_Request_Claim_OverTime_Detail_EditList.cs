@@ -14,7 +14,6 @@ namespace GARRERIA.HRMUI.TimeKeeping
     using DevExpress.XtraGrid.Columns;
     using GARRERIA.Base.Classes;
     using GARRERIA.Base.Controls;
-    using GARRERIA.Base.Enumerates;
     using GARRERIA.Base.Systems; using GARRERIA.Base.Utilities;
     #region CHI TIẾT PHIẾU YÊU CẦU LÀM THÊM GIỜ
 

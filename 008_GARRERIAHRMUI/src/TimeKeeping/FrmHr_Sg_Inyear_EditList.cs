@@ -9,7 +9,6 @@ using DevExpress.XtraGrid.Views.Grid;
 using GARRERIA.Tools;
 using DevExpress.XtraReports.UI;
 using GARRERIA.Base.Systems;
-using GARRERIA.HRMBusiness.Report.Signs;
 using GARRERIA.Base.Controls;
 using System.Data;
 using System.Resources;

@@ -12,12 +12,10 @@ using GARRERIA.Base.Security;
 using GARRERIA.Base.Controls;
 using GARRERIA.ShareBusiness.Common;
 using GARRERIA.HRMBusiness.TimeKeeping;
-using GARRERIA.HRMBusiness.CAT;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
-using GARRERIA.HRMBusiness.SHARE;
 using DevExpress.XtraGrid;
 using GARRERIA.Base.Classes;
 

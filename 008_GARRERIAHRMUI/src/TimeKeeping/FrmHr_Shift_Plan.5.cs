@@ -7,12 +7,10 @@ using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Utilities;
 using System.Reflection;
-using GARRERIA.HRMUI.Classes;
 using DevExpress.XtraGrid.Views.Grid;
 using GARRERIA.ShareBusiness.Common;
 using DevExpress.XtraGrid.Views.Base;
 using GARRERIA.ShareUI;
-using GARRERIA.HRMBusiness.SystemAdmin;
 using DevExpress.XtraLayout.Utils;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
@@ -27,10 +25,8 @@ using DevExpress.Data.Filtering;
 using GARRERIA.HRMBusiness;
 using System.Text;
 using GARRERIA.HRMBusiness.TimeKeeping;
-using GARRERIA.Base.BusinessFactories;
 using GARRERIA.Base.Classes;
 using GARRERIA.HRMReport.TimeKeeping;
-using GARRERIA.Base.Events;
 
 namespace GARRERIA.HRMUI.TimeKeeping
 {

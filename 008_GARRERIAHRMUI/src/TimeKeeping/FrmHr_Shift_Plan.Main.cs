@@ -7,7 +7,6 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Grid;
 using GARRERIA.Tools;
-using GARRERIA.Base.Interfaces;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
@@ -39,7 +38,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             // pass, after visibility is known.
             foreach(GridColumn vColumn in grid.ViewGrid.Columns)
             {
-                GARRERIAGridColumnInfo vInfo = GARRERIAMain.GridManager.GetColumnInfo(Name, GridManager.GetGridName(LanguageID.TKShift), vColumn.FieldName);
+                GARRERIAGridColumnInfo vInfo = GARRERIAMain.GridManager.LoadColumnInfo(Name, GridManager.GetGridName(LanguageID.TKShift), vColumn.FieldName);
                 vColumn.VisibleIndex = vInfo.VisibleIndex;
                 vColumn.Width = vInfo.Width;
                 vColumn.OptionsColumn.AllowEdit = vInfo.Enabled;

@@ -12,9 +12,7 @@ using DevExpress.XtraGrid.Columns;
 using System.Collections;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.HRMBusiness.Utilities;
 using GARRERIA.ShareUI.HRM;
-using GARRERIA.ShareBusiness.Utilities;
 
 
 namespace GARRERIA.HRMUI.TimeKeeping
@@ -38,7 +36,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             }
             foreach (GridColumn col in grid.ViewGrid.Columns)
             {
-                GARRERIAGridColumnInfo colInfor = GARRERIAMain.GridManager.GetColumnInfo(Name, GARRERIAEnvironment.MOD_TIME_KEEPING, col.FieldName);
+                GARRERIAGridColumnInfo colInfor = GARRERIAMain.GridManager.LoadColumnInfo(Name, GARRERIAEnvironment.MOD_TIME_KEEPING, col.FieldName);
                 col.VisibleIndex = colInfor.VisibleIndex;
                 col.Width = colInfor.Width;
                 col.OptionsColumn.AllowEdit = colInfor.Enabled;

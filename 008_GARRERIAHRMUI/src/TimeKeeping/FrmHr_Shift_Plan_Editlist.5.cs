@@ -6,15 +6,11 @@ namespace GARRERIA.HRMUI.TimeKeeping
     using DevExpress.XtraEditors.Repository;
     using DevExpress.XtraGrid.Columns;
     using DevExpress.XtraGrid.Views.Base;
-    using GARRERIA.HRMBusiness.Category;
     using GARRERIA.Base.Controls;
     using GARRERIA.Base.Forms;
     using GARRERIA.Base.Systems;
     using GARRERIA.Base.Utilities;
-    using GARRERIA.ShareBusiness.Operation;
     using GARRERIA.HRMBusiness.TimeKeeping;
-    using GARRERIA.HRMBusiness.TimeAttendance;
-    using GARRERIA.Base.Constants;
     using GARRERIA.HRMReport;
 
 

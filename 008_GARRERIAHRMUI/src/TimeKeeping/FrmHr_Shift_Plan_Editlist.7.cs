@@ -1,14 +1,12 @@
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using GARRERIA.Base.Controls;
-using GARRERIA.Base.Entities;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness.TimeKeeping;
 using GARRERIA.HRMReport;
 using GARRERIA.ShareBusiness.Common;
-using GARRERIA.ShareBusiness.SharedEntities;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -5,7 +5,6 @@ using DevExpress.XtraGrid.Views.Grid;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Utilities;
-using GARRERIA.HRMBusiness.HRMDB;
 using GARRERIA.HRMBusiness.TimeKeeping;
 using System.ComponentModel;
 using System.IO;
@@ -39,47 +38,6 @@ namespace GARRERIA.HRMUI.TimeKeeping
         public DataTable tblExcelColumn;
 
         private OpenFileDialog openFileDialog;
-        private IContainer components;
-        private GARRERIASingleComboCom PeriodCombo;
-        private GARRERIAGroupBox optionsGroupBox;
-        private GARRERIAShadowPanel shadowPanel;
-        private GARRERIAButton browseButton;
-        private GARRERIAComboCom shiftPlanCombo;
-        private GARRERIANumericCom endNumeric;
-        private GARRERIANumericCom secondNumeric;
-        private GARRERIAButton exportButton;
-        private GARRERIALabel ShiftLabel01;
-        private GARRERIALabel ShiftLabel15;
-        private GARRERIALabel ShiftLabel14;
-        private GARRERIALabel ShiftLabel13;
-        private GARRERIALabel ShiftLabel12;
-        private GARRERIALabel ShiftLabel11;
-        private GARRERIALabel ShiftLabel10;
-        private GARRERIALabel ShiftLabel09;
-        private GARRERIALabel ShiftLabel08;
-        private GARRERIALabel ShiftLabel07;
-        private GARRERIALabel ShiftLabel06;
-        private GARRERIALabel ShiftLabel05;
-        private GARRERIALabel ShiftLabel04;
-        private GARRERIALabel ShiftLabel03;
-        private GARRERIALabel ShiftLabel02;
-        private GARRERIALabel ShiftLabel20;
-        private GARRERIALabel ShiftLabel19;
-        private GARRERIALabel ShiftLabel18;
-        private GARRERIALabel ShiftLabel17;
-        private GARRERIALabel ShiftLabel16;
-        private GARRERIAButton helpButton;
-        private GARRERIAComboCom employeeCombo;
-        private GARRERIAButton importButton;
-        private GARRERIAButton refreshButton;
-        private GARRERIAButton printButton;
-        private GARRERIADockPanelControl dockPanelControl;
-        private DevExpress.XtraBars.Docking.DockPanel dockPanel;
-        private DevExpress.XtraBars.Docking.ControlContainer dockControlContainer;
-        private ContextMenuStrip gridContextMenu;
-        private ToolStripMenuItem gridContextMenuItem;
-        private GARRERIAButton firstActionButton;
-        private GARRERIAButton secondActionButton;
 
         public FrmHr_Shift_Plan_Editlist()
         {

@@ -9,11 +9,9 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraReports.UI;
 using GARRERIA.HRMBusiness.TimeKeeping;
 using GARRERIA.ShareBusiness;
-using GARRERIA.HRMBusiness.ReportingTool.BC_Bookcode;
 using GARRERIA.ReportBase;
 using Microsoft.Identity.Client;
 using DevExpress.Utils;
-using GARRERIA.HRMBusiness.ReportingTool;
 using GARRERIA.Base.Forms;
 using Resources;
 

@@ -16,16 +16,11 @@ using GARRERIA.Base.Controls;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Forms.Interfaces;
 using GARRERIA.Base.Data;
 
 using GARRERIA.ShareBusiness.Common;
 using GARRERIA.ShareBusiness.Systems;
-using GARRERIA.ShareBusiness.Utilities.Excel;
 using GARRERIA.ShareUI.HRM;
-using GARRERIA.HRMBusiness.Public;
-using GARRERIA.HRMBusiness.Employees;
-using GARRERIA.HRMBusiness.Attendance;
 
 #endregion
 

@@ -5,10 +5,8 @@ using GARRERIA.Base;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
-using GARRERIA.Base.Enums;
 using GARRERIA.Base.Business;
 using GARRERIA.HRMBusiness;
-using GARRERIA.Base.Styles;
 
 namespace GARRERIA.HRMUI.TimeKeeping
 {

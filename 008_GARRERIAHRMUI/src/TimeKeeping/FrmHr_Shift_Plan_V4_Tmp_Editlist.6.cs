@@ -5,14 +5,12 @@ using System.Windows.Forms;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
-using GARRERIA.HRMBusiness.Categories;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Views.Grid;
 using GARRERIA.HRMBusiness.TimeKeeping;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Properties;
 using GARRERIA.Base.Controls;
-using GARRERIA.ShareUI.Categories;
 using DevExpress.XtraEditors;
 using DevExpress.XtraBars;
 

@@ -21,7 +21,6 @@ namespace GARRERIA.HRMUI.TimeKeeping
     using System.Web;
     using Microsoft.Identity.Client;
     using System.Net.Http;
-    using GARRERIA.Base.Model;
     using GARRERIA.ReportBase;
     using DevExpress.XtraCharts;
     using DevExpress.XtraReports.Parameters;
@@ -33,16 +32,11 @@ namespace GARRERIA.HRMUI.TimeKeeping
     using DevExpress.XtraCharts.Native;
     using DocumentFormat.OpenXml.Bibliography;
     using GARRERIA.HRMBusiness.TimeKeeping;
-    using GARRERIA.HRMBusiness.Att;
     using static GARRERIA.HRMBusiness.Att.EzAttData;
-    using GARRERIA.HRMBusiness.Lib;
     using GARRERIA.HRMReport.Properties;
     using MimeKit.Encodings;
-    using GARRERIA.ReportBase.Interface;
     using DataObject = Base.Classes.DataObject;
     using DevExpress.XtraDiagram.Canvas;
-    using GARRERIA.HRMBusiness.Pro;
-    using GARRERIA.HRMUI.SHR;
     using StringTable = global::Resources.StringTable;
     #endregion
 

@@ -12,9 +12,6 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList.Nodes;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
-using GARRERIA.Base.Managers;
-using GARRERIA.Base.Managers.Export;
-using GARRERIA.Base.Reports;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.ShareUI.HRM;
@@ -26,11 +23,8 @@ using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.Parameters;
 using DevExpress.XtraReports.UI;
 using DevExpress.Data;
-using GARRERIA.ShareUI.Forms;
-using GARRERIA.Base.Forms.Search;
 using GARRERIA.HRMUI.Systems;
 using GARRERIA.HRMBusiness;
-using GARRERIA.ShareBusiness.Utilities;
 using DevExpress.XtraGrid.Views.Base;
 
 namespace GARRERIA.HRMUI.TimeKeeping

@@ -197,7 +197,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             }
             foreach (GridColumn col in grid.ViewGrid.Columns)
             {
-                GARRERIAGridColumnInfo columnInfo = GARRERIAMain.GridManager.GetColumnInfo(Name, TableName.Employee, col.FieldName);
+                GARRERIAGridColumnInfo columnInfo = GARRERIAMain.GridManager.LoadColumnInfo(Name, TableName.Employee, col.FieldName);
                 // This second pass overwrites the visible index set by the first loop with the
                 // stored column info, and day columns are then moved again below.
                 col.VisibleIndex = columnInfo.VisibleIndex;

@@ -8,10 +8,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
   using GARRERIA.Base.Classes;
   using GARRERIA.Base.Controls;
   using GARRERIA.Base.Forms;
-  using GARRERIA.Base.Misc;
   using GARRERIA.Base.Systems;
-  using GARRERIA.HRMBusiness.General;
-  using GARRERIA.HRMBusiness.Salary;
   using GARRERIA.HRMBusiness.TimeKeeping;
   using GARRERIA.HRMUI.Systems;
 

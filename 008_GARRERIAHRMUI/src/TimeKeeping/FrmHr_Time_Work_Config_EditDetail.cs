@@ -9,7 +9,6 @@ using DevExpress.XtraReports .UI ;
 using GARRERIA.Base;
 using GARRERIA.Base.Forms;
 using GARRERIA.ShareBusiness ;
-using GARRERIA.Base.Commons;
 using GARRERIA.Base.Tools;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Controls;
@@ -25,7 +24,6 @@ using DevExpress.Diagram.Core;
 using DevExpress.XtraCharts;
 using DevExpress.XtraPdfViewer;
 using GARRERIA.HRMUI.TimeKeeping;
-using GARRERIA.ShareUI.MasterType;
 using GARRERIA.Tools;
 
 namespace GARRERIA.HRMUI.TimeKeeping

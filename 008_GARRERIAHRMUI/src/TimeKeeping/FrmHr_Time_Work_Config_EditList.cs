@@ -4,8 +4,6 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.HRMBusiness.Import;
-using GARRERIA.HRMBusiness.Shift;
 using GARRERIA.HRMBusiness.TimeKeeping;
 using GARRERIA.ShareBusiness.Common;
 using GARRERIA.ShareUI.Common;

@@ -307,7 +307,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 
                 foreach (GridColumn gridColumn in this.grid.ViewGrid.Columns)
                 {
-                    GARRERIAGridColumnInfo columnInfo = this.GARRERIAMain.GridManager.GetColumnInfo(this.Name, CodeUtilities.TableName.TimeWorkImport, gridColumn.FieldName);
+                    GARRERIAGridColumnInfo columnInfo = this.GARRERIAMain.GridManager.LoadColumnInfo(this.Name, CodeUtilities.TableName.TimeWorkImport, gridColumn.FieldName);
                     gridColumn.VisibleIndex = columnInfo.VisibleIndex;
                     gridColumn.Width = columnInfo.Width;
                     gridColumn.OptionsColumn.AllowEdit = columnInfo.Enabled;

@@ -10,7 +10,6 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
 using GARRERIA.Base;
-using GARRERIA.Base.Common;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
@@ -209,7 +208,7 @@ public partial class FrmHr_Time_Work_Manual : FrmBaseForm
         // after the index pass. This loop sets VisibleIndex to -1 for each column.
         foreach (TreeListColumn itemColumn in treeList.Columns)
         {
-            var device = GARRERIAMain.GridManager.GetColumnInfo(Name, GARRERIAGlobals.DataSourceDef, itemColumn.FieldName);
+            var device = GARRERIAMain.GridManager.LoadColumnInfo(Name, GARRERIAGlobals.DataSourceDef, itemColumn.FieldName);
             itemColumn.VisibleIndex = -1;
             itemColumn.Width = device.Width;
             itemColumn.OptionsColumn.AllowEdit = device.Enabled;

@@ -1,11 +1,7 @@
 using System.Data;
 using System.Windows.Forms;
-using GARRERIA.Base.Constant;
-using GARRERIA.Base.Utils;
 using DevExpress.XtraGrid.Columns;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Functions;
-using GARRERIA.Tools.Utils;
 
 namespace GARRERIA.HRMUI.TimeKeeping {
     public partial class FrmHr_Time_Work_Manual : Base.Forms.FrmBaseForm {

@@ -7,14 +7,12 @@ using GARRERIA.Base.Utilities;
 using System.IO;
 using GARRERIA.HRMBusiness.TimeKeeping;
 using DevExpress.Utils;
-using GARRERIA.Tools.TaskQueueManager;
 using GARRERIA.Base.Controls;
 using System.Data;
 using GARRERIA.ShareBusiness.Common;
 using DevExpress.XtraGrid.Columns;
 using System.Data.Common;
 using Microsoft.Practices.EnterpriseLibrary.Data;
-using GARRERIA.Base.Controls.Events;
 using System.Security.Cryptography;
 using System.Text;
 namespace GARRERIA.HRMUI.TimeKeeping

@@ -2,14 +2,9 @@ using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Utilities.Common;
-using GARRERIA.Base.WinForm;
-using GARRERIA.Base.WinForm.Controls;
 using GARRERIA.HRMBusiness.PR;
 using GARRERIA.ShareBusiness;
-using GARRERIA.ShareBusiness.CF;
 using GARRERIA.ShareBusiness.HR;
-using GARRERIA.ShareUI.Category.General.List;
 using System;
 using System.Collections;
 using System.ComponentModel;
@@ -17,7 +12,6 @@ using System.Data;
 using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.XtraTreeList.Nodes;
-using GARRERIA.HRMBusiness.HU;
 using Resources;
 
 

@@ -5,11 +5,9 @@ using GARRERIA.HRMBusiness.TimeKeeping;
 using GARRERIA.ShareBusiness.HR;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Controls;
-using GARRERIA.Base.Functions;
 using GARRERIA.Base.Forms;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
-using GARRERIA.Tools.PublicMethod;
 using GARRERIA.HRMUI;
 
 namespace GARRERIA.HRMUI.TimeKeeping

@@ -35,7 +35,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 
             foreach (GridColumn col in grid.ViewGrid.Columns)
             {
-                GARRERIAGridColumnInfo info = GARRERIAMain.GridManager.GetColumnInfo(Name, "Hr_Time_Work_Tmp", col.FieldName);
+                GARRERIAGridColumnInfo info = GARRERIAMain.GridManager.LoadColumnInfo(Name, "Hr_Time_Work_Tmp", col.FieldName);
                 col.VisibleIndex = info.VisibleIndex;
                 col.Width = info.Width;
                 col.OptionsColumn.AllowEdit = !info.ReadOnly;

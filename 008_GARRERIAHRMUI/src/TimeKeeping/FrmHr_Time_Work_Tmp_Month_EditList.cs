@@ -18,7 +18,6 @@ using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Security;
-using GARRERIA.ShareUI.Systems;
 using GARRERIA.ShareUI.HRM;
 using GARRERIA.HRMBusiness.TimeKeeping;
 using GARRERIA.HRMUI.HR;

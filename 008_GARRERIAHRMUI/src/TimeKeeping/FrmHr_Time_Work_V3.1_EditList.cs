@@ -1,17 +1,13 @@
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Base;
 using GARRERIA.Base.Forms;
-using GARRERIA.Base.Interface;
-using GARRERIA.Base.Reports;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Tools;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness;
 using GARRERIA.HRMBusiness.TimeKeeping;
-using GARRERIA.HRMBusiness.Works;
 using GARRERIA.HRMUI.HR;
-using GARRERIA.HRMUI.Radfalme;
 using GARRERIA.HRMUI.TimeKeeping;
 using GARRERIA.ShareBusiness;
 using GARRERIA.Tools;

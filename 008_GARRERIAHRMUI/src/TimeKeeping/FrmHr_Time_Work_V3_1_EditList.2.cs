@@ -10,7 +10,6 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Tools;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness.TimeKeeping;
-using GARRERIA.HRMBusiness.Utilities;
 using GARRERIA.HRMUI.Systems;
 using GARRERIA.Tools;
 using System;

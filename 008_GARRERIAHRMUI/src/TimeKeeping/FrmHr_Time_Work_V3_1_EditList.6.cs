@@ -14,7 +14,6 @@ using GARRERIA.Base.Classes;
 using GARRERIA.HRMBusiness;
 using GARRERIA.ShareUI.HRM;
 using GARRERIA.HRMBusiness.TimeKeeping;
-using GARRERIA.HRMBusiness.ImportExport;
 using GARRERIA.Tools;
 
 namespace GARRERIA.HRMUI.TimeKeeping
@@ -35,7 +34,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 // the recalculation, targets that single day.
                 if (mHr_Time_Work_V4.Check_LockData(dayStart))
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage((int)Messages.Unexecuted_Because_Locking_Time));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize((int)Messages.Unexecuted_Because_Locking_Time));
                     return;
                 }
 
@@ -294,16 +293,16 @@ namespace GARRERIA.HRMUI.TimeKeeping
                             bool ss = ProcessTimeSheetRange(dayStart, dayStart, sListAdmin, false, ref s, false);
                             if (!s.Equals(string.Empty))
                             {
-                                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessage((int)Messages.EEOR) + s);
+                                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize((int)Messages.EEOR) + s);
                             }
                             else
                             {
-                                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage((int)Messages.Updated_Successfully));
+                                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize((int)Messages.Updated_Successfully));
                             }
                         }
                         catch (Exception ex)
                         {
-                            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessage((int)Messages.EEOR) + ex.Message + error);
+                            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize((int)Messages.EEOR) + ex.Message + error);
                         }
 
                     }

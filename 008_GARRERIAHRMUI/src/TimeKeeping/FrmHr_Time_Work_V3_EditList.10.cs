@@ -12,7 +12,6 @@ using GARRERIA.Base.Security;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness.TimeKeeping;
-using GARRERIA.ShareUI.Controls;
 
 namespace GARRERIA.HRMUI.TimeKeeping
 {

@@ -7,7 +7,6 @@ namespace GARRERIA.HRMUI.TimeKeeping
     using DevExpress.XtraGrid.Columns;
     using GARRERIA.Base.Classes;
     using GARRERIA.Base.Controls;
-    using GARRERIA.Base.Controls.GARRERIAMaskTypes;
     using GARRERIA.Base.Forms;
     using GARRERIA.Base.Security;
     using GARRERIA.Base.Systems;
@@ -16,14 +15,10 @@ namespace GARRERIA.HRMUI.TimeKeeping
     using GARRERIA.HRMBusiness.TimeKeeping;
     using DevExpress.XtraReports.UI;
     using XReport = DevExpress.XtraReports.UI.XtraReport;
-    using GARRERIA.HRMUI.Payroll;
     using GARRERIA.HRMBusiness;
-    using GARRERIA.HRMReport.Time;
     using DevExpress.XtraGrid;
-    using GARRERIA.HRMUI.HR_Tools;
     using System.Linq.Expressions;
     using System.Linq;
-    using GARRERIA.HRMBusiness.Payroll;
     using DevExpress.XtraReports.Parameters;
     using DevExpress.XtraSplashScreen;
     using DevExpress.XtraGrid.Views.Grid;
@@ -32,7 +27,6 @@ namespace GARRERIA.HRMUI.TimeKeeping
     using DevExpress.XtraEditors;
     using DevExpress.XtraGrid.Views.Layout;
     using DevExpress.XtraGrid.Controls;
-    using GARRERIA.HRMBusiness.TimeKeeping.Class;
     using System.Diagnostics;
     using DevExpress.XtraTreeList.Columns;
     using DevExpress.XtraGrid.Views.BandedGrid;

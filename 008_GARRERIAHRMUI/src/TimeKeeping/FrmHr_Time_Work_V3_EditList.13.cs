@@ -9,11 +9,9 @@ using GARRERIA.ShareBusiness;
 using GARRERIA.HRMBusiness.Common;
 using System.Windows.Forms;
 using System.Web.UI;
-using GARRERIA.HRMBusiness.Timekeeping;
 using GARRERIA.HRMReport.HR.FrmImportUI;
 using DocumentFormat.OpenXml.Spreadsheet;
 using static DevExpress.XtraEditors.XtraDialogArgs;
-using GARRERIA.HRMBusiness.Module;
 using GARRERIA.HRMReport.HR;
 using Resources;
 

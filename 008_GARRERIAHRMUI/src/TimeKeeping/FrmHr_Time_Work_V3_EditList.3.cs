@@ -9,10 +9,8 @@ using GARRERIA.Base.Controls;
 using System.Text;
 using System.Windows.Forms;
 
-using GARRERIA.Base.Daos;
 using GARRERIA.HRMBusiness.PR;
 using GARRERIA.Base.Systems;
-using GARRERIA.Tools.ImportFiles;
 
 namespace GARRERIA.HRMUI.TimeKeeping
 {

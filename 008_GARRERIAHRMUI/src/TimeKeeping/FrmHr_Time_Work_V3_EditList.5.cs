@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 
-using GARRERIA.Base.Commons;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
 using GARRERIA.HRMUI.Systems;

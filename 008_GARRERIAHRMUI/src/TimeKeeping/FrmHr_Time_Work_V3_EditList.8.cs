@@ -18,11 +18,6 @@ using DevExpress.XtraTreeList.Nodes;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Attribute;
-using GARRERIA.ShareBusiness.Objects;
-using GARRERIA.ShareBusiness.Reports;
-using GARRERIA.ShareBusiness.Utilities;
-using GARRERIA.ShareUI.Utilities;
 
 using System.Linq;
 

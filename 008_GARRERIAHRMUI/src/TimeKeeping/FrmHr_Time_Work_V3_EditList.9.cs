@@ -9,13 +9,11 @@ using GARRERIA.Base.Security;
 using DevExpress.Utils;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Info;
 using GARRERIA.HRMBusiness.TimeKeeping;
 using GARRERIA.ShareBusiness;
 using GARRERIA.Base;
 using GARRERIA.Tools;
 using GARRERIA.HRMBusiness;
-using GARRERIA.Base.Classes.ConstantUtilities;
 using DataTable = System.Data.DataTable;
 using Functions = Microsoft.Practices.EnterpriseLibrary.Global.Utilities.Functions;
 

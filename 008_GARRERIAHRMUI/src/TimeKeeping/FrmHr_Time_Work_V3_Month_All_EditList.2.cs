@@ -2,7 +2,6 @@ using DevExpress.XtraEditors.DXErrorProvider;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
-using GARRERIA.Base.Interfaces;
 using GARRERIA.Base.Systems;
 using GARRERIA.HRMBusiness;
 using GARRERIA.ShareBusiness.HR;

@@ -3,18 +3,11 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using GARRERIA.Base.Forms;
-using GARRERIA.Base.Error;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Applications;
-using GARRERIA.Base.Configurations;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Databases;
-using GARRERIA.Base.DbUtilities;
 using GARRERIA.HRMBusiness;
 using GARRERIA.HRMBusiness.TimeKeeping;
-using GARRERIA.HRMBusiness.BaseCAT;
-using GARRERIA.HRMBusiness.HRM_Payrolls;
 
 namespace GARRERIA.HRMUI.TimeKeeping
 {

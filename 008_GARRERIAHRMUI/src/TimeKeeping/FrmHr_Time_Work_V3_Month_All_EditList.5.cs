@@ -14,8 +14,6 @@ using DevExpress.XtraGrid;
 using GARRERIA.Base;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Exceptions;
-using GARRERIA.Base.Events;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Security;
@@ -25,11 +23,9 @@ using GARRERIA.ShareUI;
 using GARRERIA.ShareUI.HRM;
 using GARRERIA.HRMBusiness.TimeKeeping;
 using GARRERIA.HRMBusiness.HR;
-using GARRERIA.HRMBusiness.Procedures;
 
 using GARRERIA.HRMUI.HR;
 
-using GARRERIA.ShareBusiness.Interface;
 using System.Data.SqlClient;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Base.Layout;

@@ -7,7 +7,6 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.HRMBusiness.Payroll;
 using GARRERIA.HRMBusiness.TimeKeeping;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraEditors.Controls;
@@ -18,7 +17,6 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Layout;
 using DevExpress.XtraTreeList.Nodes;
 using GARRERIA.Base.Forms;
-using GARRERIA.HRMUI.ReportUI.AttReport.Employee;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.BandedGrid;
 #endregion

@@ -14,21 +14,17 @@ using DevExpress.XtraPrinting;
 
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Forms;
-using GARRERIA.Base.Interfaces;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Settings;
 using GARRERIA.Base.Tools;
 using GARRERIA.Base.Controls;
 
 using GARRERIA.HRMBusiness;
-using GARRERIA.HRMBusiness.Systems;
 
 using GARRERIA.HRMUI.Systems;
 using GARRERIA.HRMBusiness.TimeKeeping;
 using System.ComponentModel;
-using GARRERIA.HRMBusiness.Organization;
 using GARRERIA.Tools;
 using DevExpress.XtraGrid.Views.Layout;
 using DevExpress.Utils;

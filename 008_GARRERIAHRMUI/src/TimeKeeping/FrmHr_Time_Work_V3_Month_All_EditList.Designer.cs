@@ -9,8 +9,6 @@ namespace GARRERIA.HRMUI.TimeKeeping
     using DevExpress.XtraEditors.Repository;
     using GARRERIA.Base.Forms;
     using GARRERIA.Base.Systems;
-    using GARRERIA.Base.UI;
-    using GARRERIA.Business;
     using System.ComponentModel;
     using System.Windows.Forms;
     using GARRERIA.Tools;

@@ -12,7 +12,6 @@ using System.Windows.Forms;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Utils;
 using GARRERIA.HRMBusiness.TimeKeeping;
 using System.Resources;
 using GARRERIA.HRMBusiness.HR;

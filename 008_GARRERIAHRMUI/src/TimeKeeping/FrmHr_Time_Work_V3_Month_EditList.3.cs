@@ -9,7 +9,6 @@ using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Resources;
 
 using DevExpress.Data;
 using DevExpress.XtraGrid.Columns;
@@ -79,7 +78,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             }
             foreach (GridColumn gridcolumn in grid.ViewGrid.Columns)
             {
-                GARRERIAGridColumnInfo of = GARRERIAMain.GridManager.GetColumnInfo(this.Name, DataObject.ItemName, gridcolumn.FieldName);
+                GARRERIAGridColumnInfo of = GARRERIAMain.GridManager.LoadColumnInfo(this.Name, DataObject.ItemName, gridcolumn.FieldName);
                 gridcolumn.VisibleIndex = of.VisibleIndex;
                 gridcolumn.Width = of.Width;
                 // This department-wide edit flag is applied to every column after the base layout.

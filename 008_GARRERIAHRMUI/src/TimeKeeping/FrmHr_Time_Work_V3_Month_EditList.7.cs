@@ -7,13 +7,11 @@ using DevExpress.Data;
 using DevExpress.XtraGrid;
 using System.Diagnostics;
 using DevExpress.XtraGrid.Views.Grid;
-using GARRERIA.Base.Painters;
 using DevExpress.XtraTreeList.Nodes;
 using GARRERIA.Base.Systems;
 using DevExpress.Printing;
 using DevExpress.XtraGrid.Views.Layout;
 using DevExpress.Utils;
-using GARRERIA.HRMBusiness.HumanResources;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Utilities;
 

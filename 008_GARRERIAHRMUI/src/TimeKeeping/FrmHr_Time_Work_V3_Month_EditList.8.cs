@@ -3,7 +3,6 @@ using System.Data;
 using System.Windows.Forms;
 using GARRERIA.HRMUI.PR;
 using GARRERIA.Base.Forms;
-using GARRERIA.ShareBusiness.ExtensionMethod;
 
 namespace GARRERIA.HRMUI.TimeKeeping
 {
@@ -83,18 +82,6 @@ namespace GARRERIA.HRMUI.TimeKeeping
             {
                 grid.ViewGrid.Columns["Day_" + i.ToString()].OptionsColumn.AllowEdit = true;
             }
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing)
-            {
-                if (components != null)
-                {
-                    components.Dispose();
-                }
-            }
-            base.Dispose(disposing);
         }
     }
 }

@@ -5,15 +5,10 @@ namespace GARRERIA.HRMUI.TimeKeeping
     using GARRERIA.Base.Controls;
     using GARRERIA.Base.Forms;
     using GARRERIA.Base.Properties;
-    using GARRERIA.Base.UI;
-    using GARRERIA.ConstVar;
-    using GARRERIA.Constant;
     using GARRERIA.HRMBusiness.Common;
-    using GARRERIA.HRMBusiness.Constant;
     using GARRERIA.HRMBusiness.HR;
     using GARRERIA.HRMBusiness.TimeKeeping;
     using GARRERIA.ShareBusiness.HR;
-    using GARRERIA.Type;
     using System.Data;
     using System.Drawing.Drawing2D;
     using System.Windows.Forms;

@@ -9,11 +9,8 @@ namespace GARRERIA.HRMUI.TimeKeeping
     using GARRERIA.Base.Security;
     using GARRERIA.Base.Systems;
     using GARRERIA.Base.Utilities;
-    using GARRERIA.HRMBusiness.Personnel;
     using GARRERIA.HRMBusiness.PR;
     using GARRERIA.HRMBusiness.TimeKeeping;
-    using GARRERIA.HRMReport.TimeKeeping;
-    using GARRERIA.HRMUI.Personnel;
     using GARRERIA.Tools;
     using System;
     using System.Collections;

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.IForms;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness;
 using DevExpress.XtraEditors;

@@ -15,17 +15,11 @@ using System.Windows.Forms;
 using Microsoft.Office.Interop.Excel;
 using DataTable = System.Data.DataTable;
 using System.Linq;
-using GARRERIA.HRMBusiness.ConfigObject;
 using GARRERIA.HRMBusiness;
 using GARRERIA.Base;
 using GARRERIA.Base.Forms;
-using GARRERIA.Base.Object;
-using GARRERIA.Base.Objects;
-using GARRERIA.HRMUI.AppCode;
-using GARRERIA.Ultil.Objects;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraReports.UI;
-using GARRERIA.Ultil.FileExportUlti;
 using GARRERIA.HRMReport;
 
 namespace GARRERIA.HRMUI.TimeKeeping

@@ -10,7 +10,6 @@ using DevExpress.XtraGrid.Views.Grid;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness.TimeKeeping;
-using GARRERIA.Tools.Utilities;
 using DevExpress.XtraGrid.Views.Base;
 namespace GARRERIA.HRMUI.TimeKeeping
 {

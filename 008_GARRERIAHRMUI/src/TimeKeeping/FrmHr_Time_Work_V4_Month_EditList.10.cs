@@ -2,8 +2,6 @@
 
 using GARRERIA.Base.Business;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.DevExpressEx;
-using GARRERIA.Base.DevExpressEx.GridControlEx;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Systems;

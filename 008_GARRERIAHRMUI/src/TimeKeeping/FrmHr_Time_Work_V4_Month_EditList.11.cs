@@ -11,9 +11,7 @@ using GARRERIA.Base.Controls;
 using GARRERIA.Base.Utilities;
 
 using GARRERIA.ShareBusiness;
-using GARRERIA.ShareBusiness.TreeDatas;
 using GARRERIA.HRMBusiness.TimeKeeping;
-using GARRERIA.HRMBusiness.Category;
 
 using Resources;
 

@@ -15,12 +15,9 @@ using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.HRMBusiness.Project;
-using GARRERIA.HRMBusiness.ProjectTA;
 using GARRERIA.HRMBusiness.TimeKeeping;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using GARRERIA.Base.Forms.Interfaces;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraPrinting.BarCode;
 

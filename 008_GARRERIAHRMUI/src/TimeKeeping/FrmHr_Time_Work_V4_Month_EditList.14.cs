@@ -18,18 +18,12 @@ using DevExpress.XtraSplashScreen;
 
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Forms;
-using GARRERIA.Base.Constants;
-using GARRERIA.Base.Enums;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Classes;
-using GARRERIA.HRMBusiness.BasicInformation;
-using GARRERIA.HRMBusiness.Organization;
 using GARRERIA.ShareUI;
-using GARRERIA.Base.Models;
 using GARRERIA.HRMBusiness.PR;
 using GARRERIA.HRMBusiness.TimeKeeping;
 using GARRERIA.HRMUI.PR;
-using GARRERIA.REPORT;
 using GARRERIA.Tools;
 
 namespace GARRERIA.HRMUI.TimeKeeping

@@ -8,7 +8,6 @@ using GARRERIA.Base.Controls;
 using GARRERIA.Base.Data;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Tables;
 
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMUI.TimeKeeping;
@@ -18,14 +17,12 @@ using DevExpress.XtraGrid.Views.Layout;
 using DevExpress.XtraGrid.Layout.Events;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Layout.Events;
-using GARRERIA.HRMBusiness.Category;
 using GARRERIA.HRMBusiness.TimeKeeping;
 using DevExpress.XtraGrid.Edit;
 using DevExpress.XtraGrid.Layout.ViewInfo;
 using GARRERIA.ShareUI;
 using static GARRERIA.HRMBusiness.TimeKeeping.Hr_Time_Work_V4;
 using static DevExpress.Utils.Svg.CommonSvgImages;
-using GARRERIA.HRMBusiness.ControlManager.HrTimekeeping;
 using GARRERIA.Base.Forms;
 
 

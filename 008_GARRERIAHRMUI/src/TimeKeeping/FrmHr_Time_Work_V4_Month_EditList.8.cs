@@ -14,7 +14,6 @@ using GARRERIA.Base.Security;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness.TimeKeeping;
-using GARRERIA.HRMUI.Classes;
 
 namespace GARRERIA.HRMUI.TimeKeeping
 {

@@ -7,7 +7,6 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Security;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
-using GARRERIA.Base.Definitions;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 
@@ -17,7 +16,6 @@ using GARRERIA.Base.Utilities;
 using System.Security.Policy;
 using GARRERIA.ShareBusiness;
 
-using GARRERIA.Base.Communicate;
 using GARRERIA.HRMBusiness.TimeKeeping;
 using static GARRERIA.Base.Security.GARRERIAFunctionCollection;
 

@@ -2,20 +2,15 @@ using System.Data;
 
 
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Constant;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
-using GARRERIA.Base.Functions;
 
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.Utils.Menu;
 
-using GARRERIA.ShareUI.ToolOption;
 using GARRERIA.HRMBusiness.TimeKeeping;
-using GARRERIA.ShareBusiness.Setting;
-using GARRERIA.ShareBusiness.CategoryGlo;
 using GARRERIA.ShareBusiness.HR;
 
 using Resources;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Interfaces;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 

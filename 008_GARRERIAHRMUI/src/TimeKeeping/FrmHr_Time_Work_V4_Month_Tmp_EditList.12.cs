@@ -13,6 +13,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
     using GARRERIA.Base.Utilities;
     using GARRERIA.HRMBusiness.TimeKeeping;
     using Resources;
+    using StringTable = Resources.StringTable;
 
     public partial class FrmHr_Time_Work_V4_Month_Tmp_EditList : FrmDataEditList
     {

@@ -1,9 +1,4 @@
-using GARRERIA.Base.Class;
-using GARRERIA.BaseModel.Filter;
-using GARRERIA.HRMBusiness.Functions;
 using GARRERIA.HRMBusiness.TimeKeeping;
-using GARRERIA.HRMBusiness.TimeKeeping.DTO;
-using GARRERIA.ShareUI.Controls;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -11,16 +11,10 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Utilities;
-using GARRERIA.HRMBusiness.Systems;
 using System.ComponentModel;
 using GARRERIA.Base.Controls;
-using GARRERIA.Base.Reports;
-using GARRERIA.HRMBusiness.Employee;
-using GARRERIA.Tools.Systems;
-using GARRERIA.HRMBusiness.Category;
 using GARRERIA.HRMBusiness.TimeKeeping;
 using DevExpress.XtraGrid.Views.Base;
-using GARRERIA.Reports;
 using GARRERIA.HRMUI.Systems;
 
 namespace GARRERIA.HRMUI.TimeKeeping

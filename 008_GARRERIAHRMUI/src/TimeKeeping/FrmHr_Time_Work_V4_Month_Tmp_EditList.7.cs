@@ -23,11 +23,8 @@ using System.Diagnostics;
 using DevExpress.XtraGrid.Columns;
 using GARRERIA.Base.Business;
 using GARRERIA.Base.Forms;
-using GARRERIA.HRMBusiness.Config;
 using GARRERIA.HRMBusiness.TimeKeeping;
-using GARRERIA.HRMBusiness.SalaryCalculation;
 using Microsoft.Practices.EnterpriseLibrary.Global.Utilities;
-using GARRERIA.HRMBusiness.Payroll;
 using BD = Microsoft.Practices.EnterpriseLibrary.Data;
 
 namespace GARRERIA.HRMUI.TimeKeeping

@@ -11,7 +11,6 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness;
-using GARRERIA.HRMBusiness.BaseHRM;
 using GARRERIA.HRMBusiness.TimeKeeping;
 using GARRERIA.ShareBusiness.Common;
 using GARRERIA.Tools;

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Controls;
-using GARRERIA.Base.Common;
 using GARRERIA.Base.Systems;
 using GARRERIA.HRMBusiness.TimeKeeping;
 

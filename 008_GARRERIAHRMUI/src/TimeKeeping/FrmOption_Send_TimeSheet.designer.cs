@@ -1,14 +1,8 @@
 using System;
 using System.Windows.Forms;
-using GARRERIA.Base.Common;
-using GARRERIA.Base.Provider;
-using GARRERIA.Base.Stack;
-using GARRERIA.Base.Sections;
-using GARRERIA.Base.Messages;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Lib;
 
 namespace GARRERIA.HRMUI.TimeKeeping
 {

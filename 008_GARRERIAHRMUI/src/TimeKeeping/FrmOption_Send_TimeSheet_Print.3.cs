@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Data.Common;
 using DevExpress.XtraReports.UI;
-using GARRERIA.Base.Enums;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness.Common;
 using System.IO;

@@ -6,10 +6,7 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Filters;
-using GARRERIA.Base.Exceptions;
 using GARRERIA.Base.Controls;
-using GARRERIA.Base.DataManagers;
 
 using GARRERIA.HRMBusiness.TimeKeeping;
 using DevExpress.XtraReports.UI;

@@ -5,14 +5,9 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using GARRERIA.Base.Activity;
-using GARRERIA.Base.CustomControls;
 using GARRERIA.Base.Forms;
-using GARRERIA.Base.GlobalInstances;
 using GARRERIA.Base.Utilities;
-using GARRERIA.HRMBusiness.Category;
 using GARRERIA.HRMBusiness.TimeKeeping;
-using GARRERIA.HRMUI.Category.Employee;
 using GARRERIA.ShareBusiness.Security;
 
 namespace GARRERIA.HRMUI.TimeKeeping

@@ -3,8 +3,6 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness.HR;
-using GARRERIA.HRMBusiness.Ot;
-using GARRERIA.HRMBusiness.TK;
 using GARRERIA.HRMReport.HR;
 using GARRERIA.HRMReport.TK;
 using GARRERIA.HRMReport.TK_V2;

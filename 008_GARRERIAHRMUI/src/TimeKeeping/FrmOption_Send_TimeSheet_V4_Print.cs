@@ -25,7 +25,6 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness.HR;
 using GARRERIA.HRMBusiness.TimeKeeping;
-using GARRERIA.Tools.Excell;
 
 namespace GARRERIA.HRMUI.TimeKeeping
 {

@@ -9,7 +9,6 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Units;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;

@@ -6,16 +6,10 @@ namespace GARRERIA.HRMUI.TimeKeeping
     using GARRERIA.Base.Controls;
     using GARRERIA.Base.Forms;
     using GARRERIA.Base.Systems;
-    using GARRERIA.HRMBusiness.Common.Structs;
     using GARRERIA.HRMBusiness.TimeKeeping;
     using System.Collections;
     using System.ComponentModel;
     using System.Windows.Forms;
-    using GARRERIA.ShareBusiness.Share;
-    using GARRERIA.Tools.Library.Classes;
-    using GARRERIA.Base.Reports;
-    using GARRERIA.Base.Enums;
-    using GARRERIA.Base.Uses;
 
     #endregion
 

@@ -1,8 +1,6 @@
 using GARRERIA.Base.Controls;
-using GARRERIA.Base.DataAccess;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.HRMBusiness.SYS;
 using System;
 using System.Text;
 using System.Windows.Forms;

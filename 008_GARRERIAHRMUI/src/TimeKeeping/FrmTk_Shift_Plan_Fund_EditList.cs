@@ -11,6 +11,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
     using GARRERIA.HRMBusiness.TimeKeeping;
     using GARRERIA.HRMUI.Systems;
     using Resources;
+    using IntConstants = Resources.IntConstants;
     using System;
     using System.Collections;
     using System.ComponentModel;

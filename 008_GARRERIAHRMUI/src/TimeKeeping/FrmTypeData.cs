@@ -7,7 +7,6 @@ using GARRERIA.Base.Utilities;
 using DevExpress.XtraEditors;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
-using GARRERIA.HRMBusiness.Entities;
 using Resources;
 
 namespace GARRERIA.HRMUI.TimeKeeping

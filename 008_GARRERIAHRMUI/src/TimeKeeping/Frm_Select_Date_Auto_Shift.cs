@@ -5,12 +5,8 @@ using System.Windows.Forms;
 using System.ComponentModel;
 
 using GARRERIA.HRMBusiness.TimeKeeping;
-using GARRERIA.HRMBusiness.Category;
-using GARRERIA.ShareBusiness.Category;
-using GARRERIA.ShareBusiness.Commons;
 
 using GARRERIA.Base.Systems;
-using GARRERIA.HRMUI.Category;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Forms;

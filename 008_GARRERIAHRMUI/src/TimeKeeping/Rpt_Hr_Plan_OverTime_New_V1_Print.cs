@@ -9,7 +9,6 @@ using System.Data.Common;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Utilities;
-using GARRERIA.HRMReport;
 using System.ComponentModel;
 
 namespace GARRERIA.HRMUI.TimeKeeping

@@ -5,7 +5,6 @@ using GARRERIA.Base.Systems;
 
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Forms;
-using GARRERIA.HRMReport;
 using System.Data;
 using System.ComponentModel;
 

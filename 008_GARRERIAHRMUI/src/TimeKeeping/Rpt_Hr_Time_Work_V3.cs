@@ -6,7 +6,6 @@ namespace GARRERIA.HRMUI.TimeKeeping
     using System.Data.Common;
     using GARRERIA.Base.Forms;
     using GARRERIA.Base.Systems;
-    using GARRERIA.ShareBusiness.Base;
 
     public class Rpt_Hr_Time_Work_V3 : GARRERIA.Base.Forms.TransactionOutput
     {

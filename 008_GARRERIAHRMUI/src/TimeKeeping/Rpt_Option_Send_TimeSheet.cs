@@ -9,7 +9,6 @@ namespace GARRERIA.HRMUI.TimeKeeping
     using GARRERIA.Base.Systems;
     using GARRERIA.Base.Classes;
     using GARRERIA.Base.Forms;
-    using GARRERIA.Base.Globals;
     using GARRERIA.ShareBusiness.HR;
 
     public class Rpt_Option_Send_TimeSheet : TransactionOutput

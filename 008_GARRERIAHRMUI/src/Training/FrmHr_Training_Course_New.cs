@@ -1,10 +1,8 @@
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
-using GARRERIA.Base.Interfaces;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness.Training;
-using GARRERIA.HRMUI.Attendance;
 using GARRERIA.ShareUI.Common;
 using System;
 using System.Data;

@@ -10,7 +10,6 @@ using System.Text;
 using DevExpress.XtraCharts;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Settings;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Utilities;
 using GARRERIA;

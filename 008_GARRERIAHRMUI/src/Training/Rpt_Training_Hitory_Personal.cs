@@ -13,10 +13,7 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Tools;
-using GARRERIA.HRMUI.Halper;
-using GARRERIA.Base.Includes;
 using GARRERIA.Base.Data;
-using GARRERIA.ReportBase.DTO;
 
 namespace GARRERIA.HRMUI.Training
 {

@@ -10,12 +10,10 @@ using System.Windows.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Controls;
-using GARRERIA.Base.Themes;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Classes;
 
 //Using ShareUI
-using GARRERIA.ShareUI.Report;
 
 // Using Business
 using GARRERIA.HRMBusiness.Uniform;

@@ -9,7 +9,6 @@ using DevExpress.XtraEditors;
 using GARRERIA.Base.Systems;
 using DevExpress.XtraGrid.Views.Layout;
 using DevExpress.XtraEditors.Controls;
-using GARRERIA.Base.Controls.Controls;
 using GARRERIA.HRMUI.Systems;
 using Resources;
 

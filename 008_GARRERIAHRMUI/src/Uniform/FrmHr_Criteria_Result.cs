@@ -187,7 +187,7 @@ namespace GARRERIA.HRMUI.Uniform
             }
             foreach (GridColumn gridcol in this.grid.ViewGrid.Columns)
             {
-                GARRERIAGridColumnInfo garreRiaGridColumnInfo = base.GARRERIAMain.GridManager.GetColumnInfo(base.Name, "Hrmr_Criteria_Result", gridcol.FieldName);
+                GARRERIAGridColumnInfo garreRiaGridColumnInfo = base.GARRERIAMain.GridManager.LoadColumnInfo(base.Name, "Hrmr_Criteria_Result", gridcol.FieldName);
                 gridcol.VisibleIndex = garreRiaGridColumnInfo.VisibleIndex;
                 gridcol.Width = garreRiaGridColumnInfo.Width;
                 gridcol.OptionsColumn.AllowEdit = garreRiaGridColumnInfo.Enabled;

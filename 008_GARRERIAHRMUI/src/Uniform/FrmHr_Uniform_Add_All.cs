@@ -6,14 +6,10 @@ using DevExpress.XtraBars;
 
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Controls;
-using GARRERIA.Base.Functions;
-using GARRERIA.Base.Constants;
-using GARRERIA.HRMBusiness.Hr_Uniform_Infos;
 
 using DevExpress.XtraWaitForm;
 using GARRERIA.Base.Classes;
 using DevExpress.XtraBars.Docking;
-using GARRERIA.HRMBusiness.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness.Uniform;
 using DevExpress.XtraTreeList.Nodes;

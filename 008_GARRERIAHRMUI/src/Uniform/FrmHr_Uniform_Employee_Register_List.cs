@@ -16,7 +16,6 @@ using GARRERIA.Base.Forms;
 using GARRERIA.Base.Utilities;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using GARRERIA.HRMBusiness.Setting;
 using GARRERIA.HRMBusiness.Uniform;
 using GARRERIA.HRMUI.Uniform;
 using GARRERIA.Tools;

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Forms;
-using GARRERIA.ShareBusiness.Classes;
 using GARRERIA.Base.Controls;
 
 namespace GARRERIA.HRMUI.Uniform

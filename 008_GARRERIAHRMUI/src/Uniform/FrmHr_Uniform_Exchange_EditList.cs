@@ -10,13 +10,8 @@ using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.HRMBusiness.IT;
-using GARRERIA.HRMBusiness.Classes;
 using GARRERIA.ShareBusiness;
 using GARRERIA.ShareBusiness.HR;
-using GARRERIA.HRMBusiness.Staff;
-using GARRERIA.HRMBusiness.Rec;
-using GARRERIA.HRMBusiness.Salary;
 using GARRERIA.HRMUI.Systems;
 
 namespace GARRERIA.HRMUI.Uniform

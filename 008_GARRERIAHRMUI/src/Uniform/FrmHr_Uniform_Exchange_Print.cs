@@ -6,8 +6,6 @@ using System.Web;
 using GARRERIA.Base.Classes;
 using GARRERIA.HRMBusiness.Uniform;
 using GARRERIA.Base.Forms;
-using GARRERIA.ShareBusiness.Widget;
-using GARRERIA.ShareUI.Widget;
 
 namespace GARRERIA.HRMUI.Uniform
 {

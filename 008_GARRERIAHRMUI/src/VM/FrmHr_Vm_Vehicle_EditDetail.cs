@@ -7,7 +7,6 @@ using GARRERIA.HRMBusiness.VM;
 using GARRERIA.HRMUI.HR;
 using GARRERIA.HRMUI.Systems;
 using GARRERIA.ShareBusiness.Systems;
-using GARRERIA.ShareUI.Systems;
 using System;
 using System.Data;
 using System.Windows.Forms;

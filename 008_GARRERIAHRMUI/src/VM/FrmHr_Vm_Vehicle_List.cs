@@ -9,7 +9,6 @@ using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.HRMBusiness.Classes;
 using GARRERIA.HRMBusiness.VM;
 using GARRERIA.HRMUI.Systems;
 

@@ -6,7 +6,7 @@ namespace GARRERIA.Base.Systems
     /// 数据库的基本信息
     /// </summary>
     [Serializable]
-    public class FieldInfo
+    public partial class FieldInfo
     {       
         /// <summary>
         /// Public fields so instances serialize directly under [Serializable].

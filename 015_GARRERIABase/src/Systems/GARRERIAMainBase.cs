@@ -15,7 +15,7 @@ namespace GARRERIA.Base.Systems
 	/// settings values are kept.
 	/// </summary>
 	[Serializable]
-	public class GARRERIAMainBase
+	public partial class GARRERIAMainBase
 	{
 		#region Variables
 

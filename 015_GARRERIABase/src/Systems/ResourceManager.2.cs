@@ -15,6 +15,9 @@ namespace GARRERIA.Base.Systems
 	/// </summary>
 	public partial class ResourceManager
 	{
+		/// <summary>Resource code the status lists localize their items under.</summary>
+		internal const string RESOURCE_STATUS = "RESOURCE_STATUS";
+
 		internal String this[String code, String defaultString]
 		{
 		    get { return GetLocalizedText(code, defaultString); }

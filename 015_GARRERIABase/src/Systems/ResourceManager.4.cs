@@ -267,6 +267,14 @@ namespace GARRERIA.Base.Systems
 
         }
 
+        /// <summary>
+        /// The text of group + "." + key ("DoctorRateType.DONE"), or defaultString when there is none.
+        /// </summary>
+        internal string GetString(string group, string keyString, string defaultString)
+        {
+            return GetLocalizedText(group + "." + keyString, defaultString);
+        }
+
         internal string GetText(string keyString)
         {
             return mainBase.ResourceManager.GetLocalizedText("MsgCode." + keyString, "MsgCode." + keyString);

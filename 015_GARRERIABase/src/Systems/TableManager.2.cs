@@ -99,5 +99,34 @@ namespace GARRERIA.Base.Systems
             table.AcceptChanges();
             return table;
         }
+
+        /// <summary>
+        /// Fills the table of the data set (made when missing) with all the rows of the database
+        /// table, in place of the rows it held; setKey gives it the table's key.
+        /// </summary>
+        internal DataTable AddTable(DataSet data, string tableName, bool setKey)
+        {
+            DataTable table = data.Tables[tableName];
+            if (table != null)
+            {
+                table.Clear();
+            }
+            return AppendTable(data, tableName, "SELECT * FROM " + tableName, setKey);
+        }
+
+        /// <summary>
+        /// The table of the data set, made (empty) when it is missing, with keyColumn of keyType as
+        /// its key.
+        /// </summary>
+        internal DataTable CreateTable(DataSet data, string tableName, string keyColumn, Type keyType)
+        {
+            DataTable table = data.Tables[tableName] ?? data.Tables.Add(tableName);
+            if (table.Columns.IndexOf(keyColumn) < 0)
+            {
+                table.Columns.Add(keyColumn, keyType);
+            }
+            table.PrimaryKey = new DataColumn[] { table.Columns[keyColumn] };
+            return table;
+        }
     }
 }

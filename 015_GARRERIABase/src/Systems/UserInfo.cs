@@ -46,6 +46,8 @@ namespace GARRERIA.Base.Systems
         public Guid HTShiftKey = Guid.Empty;
         public string RegisterID = string.Empty;
         public string Local_network = string.Empty;
+        // When this user info was made, i.e. at login.
+        public DateTime LoginTime = DateTime.Now;
 
         #endregion
 

@@ -157,7 +157,7 @@ namespace GARRERIA.Base
                             /* SUM */
                             if (_Properties.Length == ApplicatorInterger.ParenthesisSum)
                             {
-                                var _ListFormulaValue = new string[] { string.Empty, string.Empty, string.Empty, string.Empty }
+                                string[] _ListFormulaValue = new string[] { string.Empty, string.Empty, string.Empty, string.Empty }
                                 , _ListFormulaValueFormat = new string[] { string.Empty, string.Empty, string.Empty }
                                 , _ListFormula = new string[] { string.Empty, string.Empty, string.Empty, string.Empty, string.Empty }
                                 , _ListFormulaFormat = new string[] { string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty };

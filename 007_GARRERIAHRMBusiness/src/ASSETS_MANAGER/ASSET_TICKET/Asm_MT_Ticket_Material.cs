@@ -109,7 +109,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_TICKET
         {
             // The condition 1 = 2 matches no rows, so this loads only the table's columns for a
             // new ticket.
-            string queryStr = GARRERIAMain.DbMain.TableQueryManager.TableKeyid2BodyKeyid(this.GARRERIAMain.ModuleId, this.TableName, "where 1 = 2");
+            string queryStr = GARRERIAMain.DbMain.TableQueryManager.TableKeyid2BodyKeyid(this.GARRERIAMain.ModuleID, this.TableName, "where 1 = 2");
             DbCommand objCom = this.GARRERIAMain.DbMain.GetSqlStringCommand(queryStr);
             this.GARRERIAMain.DbMain.LoadDataSet(objCom, this.DataSet, this.TableName);
             this.DataTable = this.DataSet.Tables[this.TableName];
@@ -119,7 +119,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_TICKET
 
         public void LoadDataByFrkey(Object fr_key)
         {
-            string queryStr = GARRERIAMain.DbMain.TableQueryManager.TableKeyid2BodyKeyid(this.GARRERIAMain.ModuleId, this.TableName, "WHERE [Asm_MT_Ticket_Keyid] = @Asm_MT_Ticket_Keyid");
+            string queryStr = GARRERIAMain.DbMain.TableQueryManager.TableKeyid2BodyKeyid(this.GARRERIAMain.ModuleID, this.TableName, "WHERE [Asm_MT_Ticket_Keyid] = @Asm_MT_Ticket_Keyid");
             // CheckPlan reverses the line order, so the highest Sort_No comes first.
             if (CheckPlan)
             {
@@ -176,7 +176,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_TICKET
 
         public DataTable LoadDataById(Object fr_key)
         {
-            string queryStr = GARRERIAMain.DbMain.TableQueryManager.TableKeyid2BodyKeyid(this.GARRERIAMain.ModuleId, this.TableName, "WHERE [Asm_MT_Ticket_Keyid] = @Asm_MT_Ticket_Keyid");
+            string queryStr = GARRERIAMain.DbMain.TableQueryManager.TableKeyid2BodyKeyid(this.GARRERIAMain.ModuleID, this.TableName, "WHERE [Asm_MT_Ticket_Keyid] = @Asm_MT_Ticket_Keyid");
             DbCommand objCom = this.GARRERIAMain.DbMain.GetSqlStringCommand(queryStr);
             // The key is passed as text, not parsed to a Guid as in LoadDataByFrkey, and the
             // result is returned without touching this object's DataSet.

@@ -264,6 +264,15 @@ namespace GARRERIA.HRMBusiness.TempHtml
 		}
 	}
 
+	/// <summary>Rpt_Email_Reset_Password.cs: its query texts by QueryStatement key, application and language key.</summary>
+	internal static class CCustom
+	{
+		internal static string GetQueryCheckLanguage(string queryKey, object application, string languageKey)
+		{
+			return string.Empty;
+		}
+	}
+
 	/// <summary>Rpt_Email_Recruitment_Request_New.cs: the embedded .sql resources (not in the tree).</summary>
 	internal static class ResourceLoader
 	{

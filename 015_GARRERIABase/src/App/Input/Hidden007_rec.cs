@@ -95,6 +95,15 @@ namespace GARRERIA.HRMBusiness.Question
 			return string.Empty;
 		}
 	}
+
+	/// <summary>Dm_Question_Class.cs takes its count statement for a table and question type from here: not in the tree.</summary>
+	internal static class SQLSender
+	{
+		internal static string BuildQueryLoadCountQuestion(string table, string questionType)
+		{
+			return string.Empty;
+		}
+	}
 }
 
 namespace GARRERIA.HRMBusiness.Recruitment

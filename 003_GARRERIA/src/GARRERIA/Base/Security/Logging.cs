@@ -311,6 +311,26 @@ namespace GARRERIA.Base.Security
         }
 
         /// <summary>
+        /// An entry whose description is the table name and the given pieces (field names and
+        /// values) put together, as the callers' own string.Concat(new string[] { ... }) makes it.
+        /// </summary>
+        public static void Log(GARRERIAMain garreriaMain, string actionType, string tableName, params string[] values)
+        {
+            Log(garreriaMain, actionType, tableName, values, true);
+        }
+
+        public static void Log(GARRERIAMain garreriaMain, string actionType, string tableName, string[] values, bool isNotUpdateLog)
+        {
+            Log(garreriaMain, actionType, tableName + string.Concat(values), isNotUpdateLog);
+        }
+
+        /// <summary>An entry whose description is the given pieces put together.</summary>
+        public static void Log(GARRERIAMain garreriaMain, string actionType, string[] parts, bool isNotUpdateLog = true)
+        {
+            Log(garreriaMain, actionType, string.Concat(parts), isNotUpdateLog);
+        }
+
+        /// <summary>
         /// Runs synchronously and returns Task.CompletedTask, so awaiting it adds nothing. The
         /// description is suffixed with the client machine name and the address resolved for this
         /// host.

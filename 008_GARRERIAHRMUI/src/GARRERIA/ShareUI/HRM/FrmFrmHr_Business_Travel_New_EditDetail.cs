@@ -6,19 +6,18 @@ using System.Drawing;
 using System.Windows.Forms;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Forms;
-using GARRERIA.Base.Functions;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Layout;
 using GARRERIA.Base.Utilities;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
-using GARRERIA.HRMBusiness.Classes;
-using GARRERIA.ShareBusiness.Classes;
 using GARRERIA.HRMBusiness.HR;
 using System.Linq;
 using GARRERIA.Base.Data;
 using GARRERIA.Base.Controls;
 using Resources;
+using IntConstants = Resources.IntConstants;
+using StringTable = Resources.StringTable;
 
 namespace GARRERIA.ShareUI.HRM
 {

@@ -7,24 +7,11 @@ using DevExpress.XtraGrid.Views.Grid;
 
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Controls;
-using GARRERIA.Base.Dialogs;
-using GARRERIA.Base.Enums;
 using GARRERIA.Base.Forms;
-using GARRERIA.Base.Resources;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Forms.GARRERIAExcel;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.GARRERIAReportBase;
 using GARRERIA.HRMBusiness.Recruitment;
-using GARRERIA.ShareBusiness.GARRERIA_Advanced.ExpressionParser.ExpressionBase;
 using System.Data.Common;
-using GARRERIA.HRMBusiness.Administration;
-using GARRERIA.HRMBusiness.HumanResource;
-using GARRERIA.HRMBusiness.Performance;
-using GARRERIA.HRMBusiness.Categories;
-using GARRERIA.HRMBusiness.Attendance;
-using GARRERIA.HRMBusiness.Recruitment.Report;
-using GARRERIA.HRMBusiness.Recruitment.Common;
 using GARRERIA.ShareBusiness;
 using DevExpress.XtraEditors;
 

@@ -4,7 +4,6 @@ using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Business;
 using DevExpress.XtraGrid.Views.Grid;
 using System;
 using GARRERIA.HRMBusiness.Recruitment;

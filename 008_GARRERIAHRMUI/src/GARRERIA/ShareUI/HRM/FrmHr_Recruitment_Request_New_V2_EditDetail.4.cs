@@ -5,14 +5,11 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using GARRERIA.Base;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
-using GARRERIA.Base.Managers;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness;
 using GARRERIA.HRMBusiness.Recruitment;
 using GARRERIA.ShareBusiness.Systems;
-using GARRERIA.ShareBusiness.Tools;
-using GARRERIA.ShareUI.Objects;
 using GARRERIA.Tools;
 using System;
 using System.ComponentModel;
@@ -23,7 +20,6 @@ using System.Windows.Forms;
 using GARRERIA.HRMBusiness.Hrm_Job;
 using GARRERIA.HRMBusiness.JobOfferManagement;
 using GARRERIA.HRMReport.Common;
-using GARRERIA.Tools.Utilities;
 
 namespace GARRERIA.ShareUI.HRM
 {

@@ -1,6 +1,4 @@
 using GARRERIA.Base.Classes;
-using GARRERIA.HRMBusiness.Hr_Organizational_Structure;
-using GARRERIA.HRMBusiness.Hr_Single_Table;
 using GARRERIA.HRMBusiness.Recruitment;
 using System;
 using System.Collections.Generic;
