@@ -184,7 +184,7 @@ namespace GARRERIA.HRMUI.ASM
 		public override Type GetFrmDicList(string tablename)
 		{
 			// Maps a dictionary table name to the form type that lists it.
-			return GetTypeHRMDic.GetTypeList(tablename);
+			return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
 		}
 		public override Type GetFrmDicEditDetail(string tablename)
 		{

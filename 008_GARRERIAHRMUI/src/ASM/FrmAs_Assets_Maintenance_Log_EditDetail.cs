@@ -115,7 +115,7 @@ namespace GARRERIA.HRMUI.ASM
 
         public override System.Type GetFrmDicList(string tablename)
         {
-            return GetTypeHRMDic.GetTypeList(tablename);
+            return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
         }
 
         public override System.Type GetFrmDicEditDetail(string tablename)

@@ -318,7 +318,7 @@ namespace GARRERIA.HRMUI.ASM
         /// <returns></returns>
         public override Type GetFrmDicList(String tablename)
         {
-            return Systems.GetTypeHRMDic.GetTypeList(tablename);
+            return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
         }
 
         /// <summary>

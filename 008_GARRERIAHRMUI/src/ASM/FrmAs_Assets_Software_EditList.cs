@@ -200,7 +200,7 @@ namespace GARRERIA.HRMUI.ASM
         /// </summary>
         public override Type GetFrmDicList(string tablename)
         {
-            return Systems.GetTypeHRMDic.GetTypeList(tablename);
+            return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
         }
         /// <summary>
         /// This maps a table name to the detail form used for editing a dictionary entry.

@@ -368,7 +368,7 @@ namespace GARRERIA.HRMUI.ASM
         /// </summary>
         public override Type GetFrmDicList(String tablename)
         {
-            return GetTypeHRMDic.GetTypeList(tablename);
+            return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
         }
 
         protected override void Dispose(bool disposing)

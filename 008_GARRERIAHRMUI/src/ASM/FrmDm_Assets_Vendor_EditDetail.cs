@@ -137,7 +137,7 @@ namespace GARRERIA.HRMUI.ASM
         public override Type GetFrmDicList(String tablename)
         {
 
-            return GetTypeHRMDic.GetTypeList(tablename);
+            return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
 
 
         }

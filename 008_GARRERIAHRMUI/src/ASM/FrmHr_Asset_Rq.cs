@@ -281,7 +281,7 @@ namespace GARRERIA.HRMUI.ASM
 
         public override Type GetFrmDicList(string tablename)
         {
-            return GetTypeHRMDic.GetTypeList(tablename);
+            return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
         }
         /// <summary>
         /// Runs when a grid text cell opens its listing form. The column is chosen by upper-cased

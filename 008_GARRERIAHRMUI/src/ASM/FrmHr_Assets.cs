@@ -660,7 +660,7 @@ namespace GARRERIA.HRMUI.ASM
         /// <returns>Đối tượng form từ điển được chọn</returns>
         public override System.Type GetFrmDicList(string tablename)
         {
-            return GARRERIA.HRMUI.Systems.GetTypeHRMDic.GetTypeList(tablename);
+            return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
         }
 
         /// <summary>

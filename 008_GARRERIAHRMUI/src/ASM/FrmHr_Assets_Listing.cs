@@ -535,7 +535,7 @@ namespace GARRERIA.HRMUI.ASM
         /// </summary>
         public override Type GetFrmDicList(string tablename)
         {
-            return Systems.GetTypeHRMDic.GetTypeList(tablename);
+            return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
         }
 
         private void comboCom_ComboChange(object sender, System.EventArgs e)

@@ -328,7 +328,7 @@ namespace GARRERIA.HRMUI.ASM
 
         public override Type GetFrmDicList(string tablename)
         {
-            return GetTypeHRMDic.GetTypeList(tablename);
+            return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
         }
 
         private void cboReportPeriodFilter_ComboChange(object sender, ComboChangedEventArgs e)

@@ -345,7 +345,7 @@ namespace GARRERIA.HRMUI.ASM
 
 		public override Type GetFrmDicList(string tablename)
 		{
-			return GetTypeHRMDic.GetTypeList(tablename);
+			return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
 		}
 
 		#endregion override events

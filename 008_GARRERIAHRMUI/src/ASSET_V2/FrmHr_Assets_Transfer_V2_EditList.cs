@@ -191,7 +191,7 @@ namespace GARRERIA.HRMUI.ASSET_V2
 
         public override System.Type GetFrmDicList(string tablename)
         {
-            return Systems.GetTypeHRMDic.GetTypeList(tablename);
+            return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
         }
 
         public override System.Type GetFrmDicEditDetail(string tablename)

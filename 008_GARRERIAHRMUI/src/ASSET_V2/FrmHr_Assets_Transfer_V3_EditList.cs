@@ -208,7 +208,7 @@ namespace GARRERIA.HRMUI.ASSET_V2
         {
             try
             {
-                return GARRERIA.HRMUI.Systems.GetTypeHRMDic.GetTypeList(tablename);
+                return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
             }
             catch (Exception ex)
             {

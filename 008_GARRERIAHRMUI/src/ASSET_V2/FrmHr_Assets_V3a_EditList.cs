@@ -149,7 +149,7 @@ namespace GARRERIA.HRMUI.ASSET_V2
 		}
 		public override Type GetFrmDicList(string tablename)
 		{
-			return GetTypeHRMDic.GetTypeList(tablename);
+			return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
 		}
 		public override Type GetFrmDicEditDetail(string tablename)
 		{

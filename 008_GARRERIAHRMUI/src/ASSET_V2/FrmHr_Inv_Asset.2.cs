@@ -101,7 +101,7 @@ namespace GARRERIA.HRMUI.ASSET_V2
 
         public override System.Type GetFrmDicList(string tablename)
         {
-            return Systems.GetTypeHRMDic.GetTypeList(tablename);
+            return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
         }
 
         public override void GridChanged()

@@ -505,7 +505,7 @@ namespace GARRERIA.HRMUI.ASSET_V2
         public override Type GetFrmDicList(string tablename)
         {
             // The dictionary list form type is resolved from the table name by the HRM lookup.
-            return GetTypeHRMDic.GetTypeList(tablename);
+            return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
         }
 
         /// <summary>

@@ -207,7 +207,7 @@ namespace GARRERIA.HRMUI.ASSET_V2
 
         public override Type GetFrmDicList(string tablename)
         {
-            return GARRERIA.HRMUI.Systems.GetTypeHRMDic.GetTypeList(tablename);
+            return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
         }
 
         public override Type GetFrmDicEditDetail(string tablename)

@@ -87,7 +87,7 @@ namespace GARRERIA.HRMUI.Building
 
         public override Type GetFrmDicList(string tablename)
         {
-            return GetTypeHRMDic.GetTypeList(tablename);
+            return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
 
         }
         #endregion

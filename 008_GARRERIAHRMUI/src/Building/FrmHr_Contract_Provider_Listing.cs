@@ -393,7 +393,7 @@ namespace GARRERIA.HRMUI.Building
         /// </summary>
         public override Type GetFrmDicList(string tablename)
         {
-            return (GARRERIA.HRMUI.Systems.GetTypeHRMDic.GetTypeList(tablename));
+            return (GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename));
         }
         /// <summary>
         /// This deletes only after the user answers Yes. Any other answer leaves the data

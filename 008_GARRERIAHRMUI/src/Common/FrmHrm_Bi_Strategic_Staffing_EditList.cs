@@ -255,7 +255,7 @@ namespace GARRERIA.HRMUI.Common
 
 		public override Type GetFrmDicList(string tablename)
 		{
-			return GARRERIA.HRMUI.Systems.GetTypeHRMDic.GetTypeList(tablename);
+			return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
 		}
 
 		/// <summary>

@@ -370,7 +370,7 @@ namespace GARRERIA.HRMUI.Common
         {
             // The dictionary form type for a lookup table is resolved by the HRM mapper from the
             // table name.
-            return GetTypeHRMDic.GetTypeList(tablename);
+            return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
         }
 
         public override void GridTextBoxLookup(GARRERIADataGrid gr, TextEdit textbox, int nrow, GridColumn ncol)

@@ -84,7 +84,7 @@ namespace GARRERIA.HRMUI.Common
         /// </summary>
         public override System.Type GetFrmDicList(string tablename)
         {
-            return GetTypeHRMDic.GetTypeList(tablename);
+            return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
         }
 
         public override System.Type GetFrmDicEditDetail(string tablename)

@@ -152,7 +152,7 @@ namespace GARRERIA.HRMUI.EVALUATION
 
         public override Type GetFrmDicList(string tablename)
         {
-            return Systems.GetTypeHRMDic.GetTypeList(tablename);
+            return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
         }
         #endregion
 

@@ -145,7 +145,7 @@ namespace GARRERIA.HRMUI.EVALUATION
         /// </summary>
         public override Type GetFrmDicList(string tablename)
         {
-            return GetTypeHRMDic.GetTypeList(tablename);
+            return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
         }
 
         #endregion

@@ -129,7 +129,7 @@ namespace GARRERIA.HRMUI.EVALUATION
 
         public override Type GetFrmDicList(string tablename)
         {
-            return GetTypeHRMDic.GetTypeList(tablename);
+            return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
         }
         #endregion
 

@@ -369,7 +369,7 @@ namespace GARRERIA.HRMUI.EVALUATION
         }
         public override Type GetFrmDicList(string tablename)
         {
-            return GetTypeHRMDic.GetTypeList(tablename);
+            return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
         }
         public override void DeleteRecord()
         {

@@ -199,7 +199,7 @@ GARRERIAMain.ExceptionManager.ProcessException(ex);
 
 public override Type GetFrmDicList(string tablename)
 {
-return GARRERIA.HRMUI.Systems.GetTypeHRMDic.GetTypeList(tablename);
+return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
 }
 #endregion GetDicList
 /// <summary>

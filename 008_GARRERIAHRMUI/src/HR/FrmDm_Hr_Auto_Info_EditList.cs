@@ -132,7 +132,7 @@ namespace GARRERIA.HRMUI.HR
 		/// <param name="tablename">Name of table to open editor form</param>
 		public override Type GetFrmDicList(string tablename)
 		{
-			return GetTypeHRMDic.GetTypeList(tablename);
+			return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
 		}
 
 		/// <summary>

@@ -99,7 +99,7 @@ namespace GARRERIA.HRMUI.HR
         #region GetFrmDicList
         public override Type GetFrmDicList(string tablename)
         {
-            return GetTypeHRMDic.GetTypeList(tablename);
+            return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
         }
         #endregion
 

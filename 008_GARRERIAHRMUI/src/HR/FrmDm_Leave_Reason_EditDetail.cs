@@ -201,7 +201,7 @@ namespace GARRERIA.HRMUI.HR
         public override System.Type GetFrmDicList(string tablename)
         {
             // Resolves the list form for a lookup table through GetTypeHRMDic.
-            return GetTypeHRMDic.GetTypeList(tablename);
+            return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
         }
 
 

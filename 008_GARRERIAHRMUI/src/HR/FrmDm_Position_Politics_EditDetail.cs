@@ -113,7 +113,7 @@ namespace GARRERIA.HRMUI.HR
 		public override System.Type GetFrmDicList(string tablename)
 		{
 			// Form types are looked up by table name.
-			return GetTypeHRMDic.GetTypeList(tablename);
+			return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
 		}
 
 		public override System.Type GetFrmDicEditDetail(string tablename)

@@ -137,7 +137,7 @@ namespace GARRERIA.HRMUI.HR
         /// </summary>
         public override Type GetFrmDicEditList(string tablename)
         {
-            return GARRERIA.HRMUI.Systems.GetTypeHRMDic.GetTypeList(tablename);
+            return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
         }
         public override void GetfrmDataEditDetail(bool isnew, object id)
         {

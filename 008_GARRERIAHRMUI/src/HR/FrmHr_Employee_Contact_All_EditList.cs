@@ -245,7 +245,7 @@ namespace GARRERIA.HRMUI.HR
         /// </summary>
         public override Type GetFrmDicList(string tablename)
         {
-            return HRMUI.Systems.GetTypeHRMDic.GetTypeList(tablename);
+            return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
         }
 
         public override Type GetFrmDicEditDetail(string tablename)

@@ -145,7 +145,7 @@ namespace GARRERIA.HRMUI.HR
 
         public override Type GetFrmDicList(string tablename)
         {
-            return Systems.GetTypeHRMDic.GetTypeList(tablename);
+            return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
         }
 
         public override Type GetFrmDicEditDetail(string tablename)

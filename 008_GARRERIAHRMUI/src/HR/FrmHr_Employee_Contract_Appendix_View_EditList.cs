@@ -533,7 +533,7 @@ namespace GARRERIA.HRMUI.HR
         /// </summary>
         public override Type GetFrmDicList(String tablename)
         {
-            return GARRERIA.HRMUI.Systems.GetTypeHRMDic.GetTypeList(tablename);
+            return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
         }
 
         public override Type GetFrmDicEditDetail(String tablename)

@@ -240,7 +240,7 @@ namespace GARRERIA.HRMUI.HR
         #region Liên kết vào Form nhập liệu
         public override Type GetFrmDicEditList(String tablename)
         {
-            return GARRERIA.HRMUI.Systems.GetTypeHRMDic.GetTypeList(tablename);
+            return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
         }
 
         public override void GetfrmDataEditDetail(Boolean isnew, object id)

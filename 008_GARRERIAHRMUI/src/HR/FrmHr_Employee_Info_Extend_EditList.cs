@@ -209,7 +209,7 @@ namespace GARRERIA.HRMUI.HR {
         /// registry.
         /// </summary>
         public override Type GetFrmDicList(string tablename) {
-            return Systems.GetTypeHRMDic.GetTypeList(tablename);
+            return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
         }
 
         /// <summary>

@@ -424,7 +424,7 @@ namespace GARRERIA.HRMUI.HR
         public override Type GetFrmDicList(string tablename)
         {
             // Lay Form Dictionary List theo tablename
-            return GetTypeHRMDic.GetTypeList(tablename);
+            return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
         }
         #endregion
         #region Event Method

@@ -195,7 +195,7 @@ namespace GARRERIA.HRMUI.HR
         /// <returns></returns>
         public override Type GetFrmDicList(string tablename)
         {
-            return GetTypeHRMDic.GetTypeList(tablename);
+            return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
         }
 
         /// <summary>

@@ -289,7 +289,7 @@ namespace GARRERIA.HRMUI.HR
 
         public override System.Type GetFrmDicList(string tablename)
         {
-            return GetTypeHRMDic.GetTypeList(tablename);
+            return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
         }
 
         public override System.Type GetFrmDicEditDetail(string tablename)

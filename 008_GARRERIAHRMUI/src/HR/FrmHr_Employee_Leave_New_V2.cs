@@ -425,7 +425,7 @@ namespace GARRERIA.HRMUI.HR
 
         public override Type GetFrmDicList(string tablename)
         {
-            return Systems.GetTypeHRMDic.GetTypeList(tablename);
+            return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
         }
 
         #endregion handle event

@@ -362,7 +362,7 @@ namespace GARRERIA.HRMUI.HR
 
         public override Type GetFrmDicList(string tablename)
         {
-            return HRMUI.Systems.GetTypeHRMDic.GetTypeList(tablename);
+            return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
 
         }
 

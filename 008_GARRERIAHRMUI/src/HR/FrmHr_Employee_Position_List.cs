@@ -256,7 +256,7 @@ namespace GARRERIA.HRMUI.HR
         }
         public override Type GetFrmDicEditList(String tablename)
         {
-            return GetTypeHRMDic.GetTypeList(tablename);
+            return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
         }
         public override void GetfrmDataEditDetail(bool isnew, Object id)
         {

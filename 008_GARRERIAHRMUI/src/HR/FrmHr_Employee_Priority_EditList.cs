@@ -1047,7 +1047,7 @@ namespace GARRERIA.HRMUI.HR
         /// <returns></returns>
         public override Type GetFrmDicList(string tablename)
         {
-            return Systems.GetTypeHRMDic.GetTypeList(tablename);
+            return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
         }
 
         /// <summary>

@@ -167,7 +167,7 @@ namespace GARRERIA.HRMUI.HR
 
         public override Type GetFrmDicEditList(string tablename)
         {
-            return GetTypeHRMDic.GetTypeList(tablename);
+            return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
         }
         public override void GetfrmDataEditDetail(bool isnew, object id)
         {

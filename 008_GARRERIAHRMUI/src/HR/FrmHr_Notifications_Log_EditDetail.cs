@@ -224,7 +224,7 @@ namespace GARRERIA.HRMUI.HR
         public override Type GetFrmDicList(string tablename)
         {
             // Maps a table name to its list form type through GetTypeHRMDic.
-            return GetTypeHRMDic.GetTypeList(tablename);
+            return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
         }
 		#region Windows Form Designer generated code
 		/// <summary>

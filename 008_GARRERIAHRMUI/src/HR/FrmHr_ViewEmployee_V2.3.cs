@@ -223,7 +223,7 @@ namespace GARRERIA.HRMUI.HR
 
         public override System.Type GetFrmDicList(string tablename)
         {
-            return Systems.GetTypeHRMDic.GetTypeList(tablename);
+            return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
         }
 
         public override void ShowFormEditor(bool flgnew)

@@ -87,7 +87,7 @@ namespace GARRERIA.HRMUI.HR
 
 		public override System.Type GetFrmDicList(string tablename)
 		{
-			return Systems.GetTypeHRMDic.GetTypeList(tablename);
+			return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
 		}
 
 		protected override void Dispose(bool disposing)

@@ -185,7 +185,7 @@ namespace GARRERIA.HRMUI.Ofm
         /// </summary>
         public override Type GetFrmDicList(string tablename)
         {
-            return GetTypeHRMDic.GetTypeList(tablename);
+            return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
         }
 
         public override Type GetFrmDicEditDetail(string tablename)

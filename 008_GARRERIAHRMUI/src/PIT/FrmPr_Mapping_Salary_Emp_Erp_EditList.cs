@@ -295,7 +295,7 @@ namespace GARRERIA.HRMUI.PIT
 
         public override Type GetFrmDicList(string tablename)
         {
-            return GetTypeHRMDic.GetTypeList(tablename);
+            return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
         }
 
         private void btnSelectEmp_Click(object sender, EventArgs e)

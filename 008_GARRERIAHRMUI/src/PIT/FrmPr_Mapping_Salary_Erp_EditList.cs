@@ -158,7 +158,7 @@ namespace GARRERIA.HRMUI.PIT
         /// </summary>
         public override Type GetFrmDicList(string tablename)
         {
-            return Systems.GetTypeHRMDic.GetTypeList(tablename);
+            return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
         }
 
         #region Windows Code

@@ -88,7 +88,7 @@ namespace GARRERIA.HRMUI.PR
 
         public override Type GetFrmDicList(string tablename)
         {
-            return global::GARRERIA.HRMUI.Systems.GetTypeHRMDic.GetTypeList(tablename);
+            return global::GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
         }
 
         public override Type GetFrmDicEditDetail(string tablename)

@@ -328,7 +328,7 @@ namespace GARRERIA.HRMUI.PR
         /// <returns></returns>
         public override Type GetFrmDicList(string tablename)
         {
-            return HRMUI.Systems.GetTypeHRMDic.GetTypeList(tablename);
+            return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
         }
         /// <summary>
         /// Tải frm sửa chi tiết theo tên bảng

@@ -474,7 +474,7 @@ namespace GARRERIA.HRMUI.PR
 		#region GetFrmDicList
 		public override Type GetFrmDicList(string tablename)
 		{
-			return GetTypeHRMDic.GetTypeList(tablename);
+			return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
 		}
 		#endregion GetFrmDicList
 

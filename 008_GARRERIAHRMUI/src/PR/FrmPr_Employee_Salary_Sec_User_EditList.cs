@@ -145,7 +145,7 @@ namespace GARRERIA.HRMUI.PR
 		#region Override Method
 		public override System.Type GetFrmDicList(string tablename)
 		{
-			return GetTypeHRMDic.GetTypeList(tablename);
+			return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
 		}
 
 		public override Type GetFrmDicEditDetail(string tablename)

@@ -491,7 +491,7 @@ namespace GARRERIA.HRMUI.PR
         #region[Bussines]
         public override Type GetFrmDicList(string tablename)
         {
-            return GARRERIA.HRMUI.Systems.GetTypeHRMDic.GetTypeList(tablename);
+            return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
         }
         public override Type GetFrmDicEditList(string tablename)
         {

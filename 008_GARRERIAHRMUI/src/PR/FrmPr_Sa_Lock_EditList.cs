@@ -198,7 +198,7 @@ namespace GARRERIA.HRMUI.PR
 
 		public override System.Type GetFrmDicList(string tablename)
 		{
-			return HRMUI.Systems.GetTypeHRMDic.GetTypeList(tablename);
+			return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
 		}
 
 		public override System.Type GetFrmDicEditDetail(string tablename)

@@ -253,7 +253,7 @@ namespace GARRERIA.HRMUI.PR
         /// </summary>
         public override Type GetFrmDicList(string tablename)
         {
-            return GetTypeHRMDic.GetTypeList(tablename);
+            return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
         }
         public override Type GetFrmDicEditDetail(string tablename)
         {

@@ -146,7 +146,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
         /// </summary>
         public override Type GetFrmDicList(string tablename)
         {
-            return GARRERIA.HRMUI.Systems.GetTypeHRMDic.GetTypeList(tablename);
+            return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
         }
 
 

@@ -85,7 +85,7 @@ this.txtJOB_GROUP_ID.UpdateInfo();
 		}
 		public override Type GetFrmDicList(string tablename)
 		{
-			return GetTypeHRMDic.GetTypeList(tablename);
+			return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
 		}
 
 		public override Type GetFrmDicEditDetail(string tablename)

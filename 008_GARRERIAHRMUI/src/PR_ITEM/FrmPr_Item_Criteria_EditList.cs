@@ -309,7 +309,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
 
 		public override System.Type GetFrmDicList(string tablename)
 		{
-			return GARRERIA.HRMUI.Systems.GetTypeHRMDic.GetTypeList(tablename);
+			return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
 		}
 
 		public override System.Type GetFrmDicEditDetail(string tablename)

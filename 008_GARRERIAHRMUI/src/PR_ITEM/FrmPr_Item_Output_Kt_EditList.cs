@@ -543,7 +543,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
 
         public override Type GetFrmDicList(string tablename)
         {
-            return GetTypeHRMDic.GetTypeList(tablename);
+            return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
         }
 
 

@@ -446,7 +446,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
 
         public override Type GetFrmDicList(string tablename)
         {
-            return GetTypeHRMDic.GetTypeList(tablename);
+            return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
         }
 
         private void btHistory_Click(object sender, EventArgs e)

@@ -152,7 +152,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
         }
         public override Type GetFrmDicList(string tablename)
         {
-            return GetTypeHRMDic.GetTypeList(tablename);
+            return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
         }
         public override Type GetFrmDicEditList(string tablename)
         {

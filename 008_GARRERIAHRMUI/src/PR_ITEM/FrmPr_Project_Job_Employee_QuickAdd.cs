@@ -83,7 +83,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
 
         public override Type GetFrmDicList(string tablename)
         {
-            return Systems.GetTypeHRMDic.GetTypeList(tablename);
+            return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
         }
         private void btnAdd_Click(object sender, EventArgs e)
         {

@@ -223,7 +223,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
         /// <returns></returns>
         public override Type GetFrmDicList(string tablename)
         {
-            return GetTypeHRMDic.GetTypeList(tablename);
+            return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
         }
 
 

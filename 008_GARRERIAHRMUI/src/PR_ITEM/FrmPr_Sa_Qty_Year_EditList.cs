@@ -426,7 +426,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
 
         public override Type GetFrmDicList(string tablename)
         {
-            return HRMSystems.GetTypeHRMDic.GetTypeList(tablename);
+            return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
         }
 
         public override Type GetFrmDicEditDetail(string tablename)

@@ -286,7 +286,7 @@ namespace GARRERIA.HRMUI.PR_ITEM {
             grid.ViewGrid.Columns[("MACHINE_NAME")].OptionsColumn.AllowEdit = 1 == 0;
         }
         public override global::System.Type GetFrmDicList(string tablename) {
-            return global::GARRERIA.HRMUI.Systems.GetTypeHRMDic.GetTypeList(tablename);
+            return global::GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
         }
         public override global::System.Type GetFrmDicEditDetail(string tablename) {
             return global::GARRERIA.HRMUI.Systems.GetTypeHRMDic.GetTypeEditDetail(tablename);

@@ -102,7 +102,7 @@ namespace GARRERIA.HRMUI.Recruitment
 
         public override Type GetFrmDicList(string tablename)
         {
-            return GetTypeHRMDic.GetTypeList(tablename);
+            return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
         }
 
         public override void LoadData()

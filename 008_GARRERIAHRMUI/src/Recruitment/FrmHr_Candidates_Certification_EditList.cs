@@ -149,7 +149,7 @@ namespace GARRERIA.HRMUI.Recruitment
 		#region Get Form Dictionary
 		public override Type GetFrmDicList(string tablename)
 		{
-			return GetTypeHRMDic.GetTypeList(tablename);
+			return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
 		}
 		public override Type GetFrmDicEditDetail(string tablename)
 		{

@@ -408,7 +408,7 @@ namespace GARRERIA.HRMUI.Recruitment
         /// </summary>
         public override Type GetFrmDicList(string tablename)
         {
-            return GetTypeHRMDic.GetTypeList(tablename);
+            return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
         }
 
         /// <summary>

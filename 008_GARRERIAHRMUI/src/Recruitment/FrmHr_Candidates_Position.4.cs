@@ -92,7 +92,7 @@ namespace GARRERIA.HRMUI.Recruitment
 
         public override System.Type GetFrmDicList(string tablename)
         {
-            return GetTypeHRMDic.GetTypeList(tablename);
+            return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
         }
 
         public override System.Type GetFrmDicEditDetail(string tablename)

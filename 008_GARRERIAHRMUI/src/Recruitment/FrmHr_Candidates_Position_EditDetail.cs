@@ -302,7 +302,7 @@ namespace GARRERIA.HRMUI.Recruitment
         /// <returns></returns>
         public override Type GetFrmDicList(string tablename)
         {
-            return Systems.GetTypeHRMDic.GetTypeList(tablename);
+            return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
         }
 
         /// <summary>

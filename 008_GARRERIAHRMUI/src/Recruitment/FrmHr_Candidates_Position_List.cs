@@ -1153,7 +1153,7 @@ namespace GARRERIA.HRMUI.Recruitment
 
         public override System.Type GetFrmDicList(string tablename)
         {
-            return GetTypeHRMDic.GetTypeList(tablename);
+            return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
         }
 
         /// <summary>

@@ -797,7 +797,7 @@ namespace GARRERIA.HRMUI.Recruitment
         /// <returns>Đối tượng tìm kiếm </returns>
         public override Type GetFrmDicList(string tablename)
         {
-            return GetTypeHRMDic.GetTypeList(tablename);
+            return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
         }
         /// <summary>
         /// Lọc theo thời gian

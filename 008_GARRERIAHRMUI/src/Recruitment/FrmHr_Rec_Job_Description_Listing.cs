@@ -529,7 +529,7 @@ namespace GARRERIA.HRMUI.Recruitment
 
         public override Type GetFrmDicList(String tablename)
         {
-            return GetTypeHRMDic.GetTypeList(tablename);
+            return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
         }
         #endregion
 

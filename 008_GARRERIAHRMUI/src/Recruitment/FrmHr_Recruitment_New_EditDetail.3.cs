@@ -164,7 +164,7 @@ namespace GARRERIA.HRMUI.Recruitment
         /// </summary>
         public override Type GetFrmDicList(string tablename)
         {
-            return GetTypeHRMDic.GetTypeList(tablename);
+            return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
         }
         #endregion
         #region Grid Changed

@@ -237,7 +237,7 @@ namespace GARRERIA.HRMUI.Recruitment
         #region Form list data
         public override Type GetFrmDicList(string tablename)
         {
-            return GARRERIA.HRMUI.Systems.GetTypeHRMDic.GetTypeList(tablename);
+            return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
         }
         #endregion
 

@@ -53,7 +53,7 @@ namespace GARRERIA.HRMUI.SI
 
         public override Type GetFrmDicList(string tablename)       //Function view of Dictionary.
         {
-            return GetTypeHRMDic.GetTypeList(tablename);
+            return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
         }
         public override Type GetFrmDicEditDetail(string tablename) //Function view of Dictionary.
         {

@@ -169,7 +169,7 @@ namespace GARRERIA.HRMUI.SI
         {
             // Dictionary forms for lookup tables are resolved by table name through the HRM type
             // map.
-            return GetTypeHRMDic.GetTypeList(tablename);
+            return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
 
         }
         #region Events & Methods

@@ -342,7 +342,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 
         public override Type GetFrmDicList(string tablename)
         {
-            return GetTypeHRMDic.GetTypeList(tablename);
+            return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
         }
         private void btnLookup_Click(object sender, EventArgs e)
         {

@@ -170,7 +170,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
         {
             // The dictionary list form type is resolved by table name through the shared HRM
             // mapping.
-            return GARRERIA.HRMUI.Systems.GetTypeHRMDic.GetTypeList(tablename);
+            return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
         }
         /// <summary>
         /// Hàm trả về Form chi tiết của bảng từ điển được chọn

@@ -516,7 +516,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
         /// <returns>Kiểu dữ liệu FrmDicList</returns>
         public override Type GetFrmDicList(string tablename)
         {
-            return HRMUI.Systems.GetTypeHRMDic.GetTypeList(tablename);
+            return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
         }
         /// <summary>
         /// Qạp kiểu dữ liệu detail

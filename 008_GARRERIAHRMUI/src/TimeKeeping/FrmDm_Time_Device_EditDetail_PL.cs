@@ -218,7 +218,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
         {
             // The list form type for a dictionary table is looked up by table name in the HRM type
             // map.
-            return GARRERIA.HRMUI.Systems.GetTypeHRMDic.GetTypeList(tablename);
+            return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
         }
 
         #endregion Core Methods

@@ -97,7 +97,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 		#region "Interface"
 		public override Type GetFrmDicList(string tablename)
 		{
-			return GetTypeHRMDic.GetTypeList(tablename);
+			return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
 		}
 		#endregion
 		protected override void Dispose(bool disposing)

@@ -305,7 +305,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
         {
             // Dictionary list forms for lookup tables are resolved through the HRM dictionary type
             // map.
-            return GetTypeHRMDic.GetTypeList(tablename);
+            return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
         }
 
         #endregion

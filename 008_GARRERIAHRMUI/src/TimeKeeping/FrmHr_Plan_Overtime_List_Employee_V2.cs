@@ -633,7 +633,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
         /// <returns>return ve list</returns>
         public override Type GetFrmDicList(string tablename)
         {
-            return GARRERIA.HRMUI.Systems.GetTypeHRMDic.GetTypeList(tablename);
+            return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
         }
 
         /// <summary>

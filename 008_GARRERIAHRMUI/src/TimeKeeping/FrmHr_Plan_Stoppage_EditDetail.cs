@@ -176,7 +176,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
         }
         public override System.Type GetFrmDicList(string tablename)
         {
-            return GARRERIA.HRMUI.Systems.GetTypeHRMDic.GetTypeList(tablename);
+            return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
         }
         #endregion
         private void dateCustom_Hours_DateChanged(object sender, EventArgs e)

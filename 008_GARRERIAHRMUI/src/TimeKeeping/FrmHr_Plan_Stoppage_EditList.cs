@@ -195,7 +195,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
         /// </summary>
         public override System.Type GetFrmDicList(string tablename)
         {
-            return Systems.GetTypeHRMDic.GetTypeList(tablename);
+            return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
         }
         /// <summary>
         /// Maps a lookup table name to its HRM dictionary detail form type.

@@ -448,7 +448,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
         public override Type GetFrmDicList(string tablename)
         {
             // Dictionary forms are resolved by table name through the HRM dictionary type map.
-            return Systems.GetTypeHRMDic.GetTypeList(tablename);
+            return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
         }
         public override Type GetFrmDicEditDetail(string tablename)
         {

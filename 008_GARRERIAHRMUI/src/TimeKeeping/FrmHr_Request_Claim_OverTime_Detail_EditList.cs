@@ -343,7 +343,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
         }
         public override Type GetFrmDicList(string tablename)
         {
-            Type ftype = GetTypeHRMDic.GetTypeList(tablename);
+            Type ftype = GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
             return ftype;
         }
 

@@ -410,7 +410,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
         /// <returns></returns>
         public override System.Type GetFrmDicList(string tablename)
         {
-            return GARRERIA.HRMUI.Systems.GetTypeHRMDic.GetTypeList(tablename);
+            return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
         }
 
         /// <summary>

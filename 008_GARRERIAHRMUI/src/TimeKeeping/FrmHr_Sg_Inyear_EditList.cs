@@ -149,7 +149,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
         /// <returns></returns>
         public override System.Type GetFrmDicList(string tablename)
         {
-            return GetTypeHRMDic.GetTypeList(tablename);
+            return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
         }
         /// <summary>
         /// Tra ve form nhap danh muc

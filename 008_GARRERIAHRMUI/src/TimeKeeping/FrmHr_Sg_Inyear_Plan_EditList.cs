@@ -532,7 +532,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
         /// <returns>Type Dictionary</returns>
         public override System.Type GetFrmDicList(string tablename)
         {
-            return GARRERIA.HRMUI.Systems.GetTypeHRMDic.GetTypeList(tablename);
+            return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
         }
         /// <summary>
         /// Get Type Dictionary Detail

@@ -183,7 +183,7 @@ public partial class FrmHr_Shift_Plan_Editlist : GARRERIA.Base.Forms.FrmDataEdit
 
 	public override System.Type GetFrmDicList(string tablename)
 	{
-		return GARRERIA.HRMUI.Systems.GetTypeHRMDic.GetTypeList(tablename);
+		return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
 	}
 
 	public override System.Type GetFrmDicEditDetail(string tablename)

@@ -27,7 +27,7 @@ public partial class FrmHr_Shift_Plan_V4_Tmp_Editlist : FrmDataEditList {
         return GetTypeHRMDic.GetTypeEditDetail(tablename);
     }
     public override Type GetFrmDicList(string tablename) {
-        return GetTypeHRMDic.GetTypeList(tablename);
+        return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
     }
     public override void GridColumnHeaderCustomDraw(ColumnHeaderCustomDrawEventArgs e) {
         try {

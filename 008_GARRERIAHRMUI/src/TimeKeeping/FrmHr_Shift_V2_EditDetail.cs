@@ -301,7 +301,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 
     public override Type GetFrmDicList(string tablename)
     {
-      return GetTypeHRMDic.GetTypeList(tablename);
+      return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
     }
 
     /// <summary>

@@ -223,7 +223,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 
         public override System.Type GetFrmDicList(string tablename)
 		{
-			return GetTypeHRMDic.GetTypeList(tablename);
+			return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
 		}
 
 		public override System.Type GetFrmDicEditDetail(string tablename)

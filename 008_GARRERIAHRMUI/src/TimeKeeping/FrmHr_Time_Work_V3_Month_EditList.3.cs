@@ -166,7 +166,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
         /// <param name="tablename">Tablename.</param>
         public override Type GetFrmDicList(string tablename)
         {
-            return Systems.GetTypeHRMDic.GetTypeList(tablename);
+            return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
         }        
         #endregion
 

@@ -67,7 +67,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 
         public override Type GetFrmDicList(string tablename)
         {
-            return GetTypeHRMDic.GetTypeList(tablename);
+            return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
         }
 
         #endregion

@@ -138,7 +138,7 @@ namespace GARRERIA.HRMUI.Training
         /// </summary>
         public override Type GetFrmDicEditList(string tablename)
         {
-            return GetTypeHRMDic.GetTypeList(tablename);
+            return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
         }
 
         public override void GetfrmDataEditDetail(bool isnew, object id)

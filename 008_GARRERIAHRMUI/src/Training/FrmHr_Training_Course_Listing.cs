@@ -556,7 +556,7 @@ namespace GARRERIA.HRMUI.Training
 
         public override Type GetFrmDicList(string tablename)
         {
-            return GetTypeHRMDic.GetTypeList(tablename);
+            return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
         }
 
         void cboList_ReportPeriod_ComboChange(object sender, ComboChangedEventArgs e)

@@ -132,7 +132,7 @@ namespace GARRERIA.HRMUI.Uniform
 		#region  method Win Form Designer Supported
 		public override Type GetFrmDicList(string tablename)
 		{
-			return GetTypeHRMDic.GetTypeList(tablename);
+			return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
 		}
 
 		public override Type GetFrmDicEditDetail(string tablename)

@@ -306,7 +306,7 @@ namespace GARRERIA.HRMUI.Uniform
         /// <summary>Gọi form giao diện danh mục tổng quát</summary>
         public override Type GetFrmDicList(string tablename)
         {
-            return GARRERIA.HRMUI.Systems.GetTypeHRMDic.GetTypeList(tablename);
+            return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
         }
         /// <summary>
         /// Gọi form giao diện chi tiết đối tượng tương ứng

@@ -307,7 +307,7 @@ namespace GARRERIA.HRMUI.Uniform
         /// <returns></returns>
         public override Type GetFrmDicList(string tablename)
         {
-            return GetTypeHRMDic.GetTypeList(tablename);
+            return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
         }
 
         /// <summary>

@@ -361,7 +361,7 @@ namespace GARRERIA.HRMUI.Uniform
         /// </summary>
         public override Type GetFrmDicList(string tablename)
         {
-            return GetTypeHRMDic.GetTypeList(tablename);
+            return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
         }
 
         /// <summary>

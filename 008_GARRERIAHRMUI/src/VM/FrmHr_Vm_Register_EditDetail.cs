@@ -426,7 +426,7 @@ namespace GARRERIA.HRMUI.VM
 
 		public override Type GetFrmDicList(string tablename)
 		{
-			return GetTypeHRMDic.GetTypeList(tablename);
+			return GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
 		}
 
 		public override Type GetFrmDicEditDetail(string tablename)

@@ -66,7 +66,7 @@ namespace GARRERIA.Base.Forms
 
             bool nmlk = false;
 
-            Bitmap header = Resources.numlock_header;
+            Bitmap header = Properties.Resources.numlock_header;
             Rectangle monitor_dimentions = Screen.PrimaryScreen.Bounds;
 
             ((Control)this.textEdit1).Size = size;
@@ -114,7 +114,7 @@ namespace GARRERIA.Base.Forms
             // when it sits below.
             if (!nmlk)
             {
-                header = Resources.numlock_footer;
+                header = Properties.Resources.numlock_footer;
             }
 
             if (this.requestPassword)
@@ -162,7 +162,7 @@ namespace GARRERIA.Base.Forms
 
             bool nmlk = false;
 
-            Bitmap header = Resources.numlock_header;
+            Bitmap header = Properties.Resources.numlock_header;
             Rectangle monitor_dimentions = Screen.PrimaryScreen.Bounds;
 
             ((Control)this.textEdit1).Size = size;
@@ -206,7 +206,7 @@ namespace GARRERIA.Base.Forms
 
             if (!nmlk)
             {
-                header = Resources.numlock_footer;
+                header = Properties.Resources.numlock_footer;
             }
 
             if (this.requestPassword)

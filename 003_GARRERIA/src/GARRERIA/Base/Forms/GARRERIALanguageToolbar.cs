@@ -282,7 +282,7 @@ namespace GARRERIA.Base.Forms
 			btnJP.Appearance.Options.UseBorderColor = true;
 			btnJP.ButtonStyle = BorderStyles.NoBorder;
 			btnJP.HelpText = "";
-			btnJP.Image = Resources.Japan;
+			btnJP.Image = Properties.Resources.Japan;
 			btnJP.Location = new Point(60, 0);
 			btnJP.LookAndFeel.Style = LookAndFeelStyle.UltraFlat;
 			btnJP.LookAndFeel.UseDefaultLookAndFeel = false;
@@ -296,7 +296,7 @@ namespace GARRERIA.Base.Forms
 			btnKR.Appearance.Options.UseBorderColor = true;
 			btnKR.ButtonStyle = BorderStyles.NoBorder;
 			btnKR.HelpText = "";
-			btnKR.Image = Resources.Korea;
+			btnKR.Image = Properties.Resources.Korea;
 			btnKR.Location = new Point(90, 0);
 			btnKR.LookAndFeel.Style = LookAndFeelStyle.UltraFlat;
 			btnKR.LookAndFeel.UseDefaultLookAndFeel = false;
@@ -311,7 +311,7 @@ namespace GARRERIA.Base.Forms
 			btnCN.AutoWidthInLayoutControl = true;
 			btnCN.ButtonStyle = BorderStyles.NoBorder;
 			btnCN.HelpText = "";
-			btnCN.Image = Resources.China;
+			btnCN.Image = Properties.Resources.China;
 			btnCN.ImageLocation = ImageLocation.MiddleCenter;
 			btnCN.Location = new Point(120, 0);
 			btnCN.LookAndFeel.Style = LookAndFeelStyle.UltraFlat;
