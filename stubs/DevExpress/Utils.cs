@@ -131,7 +131,7 @@ namespace DevExpress.Utils
     }
 
     /// <summary>A small modeless window that shows a caption while work runs.</summary>
-    public class WaitDialogForm : Form
+    public partial class WaitDialogForm : Form
     {
         readonly Label label;
         string title = string.Empty;

@@ -14,7 +14,7 @@ using Mono.Data.Sqlite;
 
 namespace Microsoft.Practices.EnterpriseLibrary.Data
 {
-	public class Database
+	public partial class Database
 	{
 		// A transaction begun through this Database (BeginTransactionOnline) or on a connection
 		// it handed out; commands given no transaction on the same thread run inside the latest.

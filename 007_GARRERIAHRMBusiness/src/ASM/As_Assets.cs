@@ -227,7 +227,7 @@ namespace GARRERIA.HRMBusiness.ASM
             sql = sql.AddCond( "(1=1)");
             if (!string.IsNullOrEmpty(this.Condittion))
             {
-                string[] aParam = GARRERIA.Base.Utilities.Functions.Init(9);
+                string[] aParam = new string[9];
                 aParam[0] = sql;
                 aParam[1] = " AND ";
                 aParam[2] = GARRERIA.Base.Utilities.Functions.ParseDate(StartDate);
@@ -553,7 +553,7 @@ namespace GARRERIA.HRMBusiness.ASM
             {
                 SQL = SQL.AddCond("AND TAS.Assets_No = " + GARRERIAMain.BuildParameterName(TABLE.AS_ASSETSFieldList.Assets_No));
             }
-            string[] aParam = GARRERIA.Base.Utilities.Functions.Init(9);
+            string[] aParam = new string[9];
             aParam[0] = SQL;
             aParam[1] = "AND (tas.Warranty_End_Date between {0} and {1})";
             aParam[2] = GARRERIA.Base.Utilities.Functions.ParseDate(StartDate);

@@ -23,6 +23,16 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
             LoadFields();
         }
 
+        public Hr_Assets_Transfer_V2(GARRERIAMain ftsmain, bool isEmpty)
+            : base(ftsmain, "Hr_Assets_Transfer_V2")
+        {
+            if (!isEmpty)
+            {
+                LoadData();
+            }
+            LoadFields();
+        }
+
         public Hr_Assets_Transfer_V2(GARRERIAMain ftsmain, DataSet ds, string tablename)
             : base(ftsmain, ds, tablename)
         {

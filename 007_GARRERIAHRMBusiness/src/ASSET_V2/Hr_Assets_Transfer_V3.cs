@@ -33,6 +33,15 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
 			LoadFields();   //update for datatable when it has changed
 		}
 
+		public Hr_Assets_Transfer_V3(GARRERIAMain ftsmain, bool isEmpty) : base(ftsmain, GetValue.Text(28))
+		{
+			if (!isEmpty)
+			{
+				LoadData();
+			}
+			LoadFields();
+		}
+
 		/// <summary>
 		/// This constructor works on a DataSet the caller supplies and does not load any data
 		/// itself.

@@ -148,7 +148,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                 "SELECT ", TableNameOrig,
                 ".*, HRE_DM_KPI_MASTER.CODE AS MA_CHI_TIEU, HRE_DM_KPI_MASTER.ALIAS AS TEN_CHI_TIEU FROM ", TableNameOrig,
                 " WITH(NOLOCK) INNER JOIN HRE_DM_KPI_MASTER WITH(NOLOCK) ON HRE_DM_KPI_MASTER.PK_KPI_MASTER = " + TableNameOrig + ".PK_KPI_MASTER WHERE ",
-                this.IdField, " = ", this.GARRERIAMain.FieldManager.GetIdFieldStringValue(this.IdField)
+                this.IdField, " = ", this.GARRERIAMain.BuildParameterName(this.IdField)
             };
             string sqlString = string.Concat(sqlParts);
 
@@ -239,7 +239,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                             // gives "KPI0037" plus 12 time digits, which is 19 characters and fits
                             // the 150-character ALIAS_ column. A key above 9999 simply adds
                             // digits.
-                            dataRow[FieldInfo.ALIAS_] = Functions.GetPr_key(GARRERIATables.DM_EVALUATION_KPI, GARRERIAMain, FieldInfo.CODE).ToString("KPI0000") + DateTime.Now.ToString("ddMMyyHHmmss");
+                            dataRow[FieldInfo.ALIAS_] = Functions.GetPr_key(GARRERIATables.DM_EVALUATION_KPI, GARRERIAMain).ToString("KPI0000") + DateTime.Now.ToString("ddMMyyHHmmss");
                             break;
                         default:
                             break;

@@ -212,7 +212,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             this.GARRERIAMain.DbMain.LoadDataSet(dbCommand, this.DataSet, this.TableName);
             this.DataTable = this.DataSet.Tables[this.TableName];
 
-            this.DataTable.AsEnumerable().Where(r => r.Field<bool?>(Resources.EnableStr) == null).GroupBy(r => r.Field<object>(Resources.TopId)).ForEach(p =>
+            this.DataTable.AsEnumerable().Where(r => r.Field<bool?>(Resources.EnableStr) == null).GroupBy(r => r.Field<object>(Resources.TopId)).ToList().ForEach(p =>
            {
                p.Where(r => r.Field<bool>(Resources.DisabledStr) == false).ForEach(r => r.SetField(Resources.EnableStr, true));
                if (p.Any(r => r.Field<bool>(Resources.EnableStr) == true) == false)

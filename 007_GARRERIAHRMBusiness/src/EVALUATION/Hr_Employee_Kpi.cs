@@ -21,6 +21,16 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 			LoadFields();
 		}
 
+		public Hr_Employee_Kpi(GARRERIAMain ftsmain, string employee_id, DateTime start_date, DateTime end_date)
+			: base(ftsmain,GARRERIAFrameworkMain.GetTableName(GARRERIAVariableApp.EMPLOYEE_KPI))
+		{
+			EMPLOYEE_ID = employee_id;
+			Start_date = start_date;
+			End_date = end_date;
+			LoadData();
+			LoadFields();
+		}
+
 		#region Properties
 
 		public DateTime Start_date { get; set; }

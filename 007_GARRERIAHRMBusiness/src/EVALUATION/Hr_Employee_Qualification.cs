@@ -35,6 +35,16 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             LoadFields();
         }
 
+        public Hr_Employee_Qualification(GARRERIAMain ftsmain, string employee_id, DateTime start_date, DateTime end_date)
+            : base(ftsmain, "HR_Employee_Qualification")
+        {
+            EMPLOYEE_ID = employee_id;
+            Start_date = start_date;
+            End_date = end_date;
+            LoadData();
+            LoadFields();
+        }
+
         /// <summary>
         /// Khoi tao cac truong
         /// </summary>

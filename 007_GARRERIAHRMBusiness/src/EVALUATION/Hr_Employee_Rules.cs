@@ -21,6 +21,14 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             LoadFields();
         }
 
+        public Hr_Employee_Rules(GARRERIAMain ftsmain, string employee_id)
+            : base(ftsmain, "HR_EMPLOYEE_RULES")
+        {
+            _EMPLOYEE_ID = employee_id;
+            LoadData();
+            LoadFields();
+        }
+
         public DateTime Start_date
         {
             get { return _Start_date; }

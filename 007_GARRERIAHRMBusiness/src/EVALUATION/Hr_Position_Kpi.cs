@@ -460,7 +460,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             DataTable dt = dt_edit;
             var rows = dt.AsEnumerable().Where(row => row["PARENT_PR_KEY"].ToString() != string.Empty);
             rows.GroupBy(row => row["PARENT_PR_KEY"])
-                    .ForEach(delegate (IGrouping<object, DataRow> group)
+                    .ToList().ForEach(delegate (IGrouping<object, DataRow> group)
                     {
                         if (group.Count() > 1)
                         {

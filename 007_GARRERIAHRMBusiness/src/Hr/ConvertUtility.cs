@@ -5,6 +5,8 @@ namespace GARRERIA.HRMBusiness.HR
     {
         public static string ToString(object value) { return value == null || value == System.DBNull.Value ? string.Empty : value.ToString(); }
 
+        public static string ToString(object value, string defaultValue) { return value == null || value == System.DBNull.Value ? defaultValue : value.ToString(); }
+
         public static bool ToBoolean(object value)
         {
             string text = ToString(value);

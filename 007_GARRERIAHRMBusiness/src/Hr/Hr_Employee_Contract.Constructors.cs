@@ -44,6 +44,18 @@ namespace GARRERIA.HRMBusiness.HR
             LoadFields();
         }
 
+        /// <summary>As (ftsmain, isempty) for the rows of one employee (FrmHr_Employee_Contract_EditDetail).</summary>
+        public Hr_Employee_Contract(GARRERIAMain ftsmain, bool isempty, string employee_id)
+            : base(ftsmain, "HR_EMPLOYEE_CONTRACT")
+        {
+            this.EMPLOYEE_ID = employee_id;
+            if (!isempty)
+            {
+                LoadData();
+            }
+            LoadFields();
+        }
+
         /// <summary>The rows of one employee, in the data set of the employee screen.</summary>
         public Hr_Employee_Contract(GARRERIAMain ftsmain, DataSet ds, bool nodanhmuc, string employee_id)
             : base(ftsmain, ds, nodanhmuc, "HR_EMPLOYEE_CONTRACT")

@@ -17,5 +17,11 @@ namespace GARRERIA.HRMBusiness.HR
         private int cColumnWidth;
         private int cLongWidth;
         private int cIdentityIDWidth;
+
+        /// <summary>The select list of LoadData's own statements: FieldList, or every column when it is empty (as ObjectBase.LoadData).</summary>
+        private string Select
+        {
+            get { return FieldList.Length > 0 ? FieldList : "*"; }
+        }
     }
 }

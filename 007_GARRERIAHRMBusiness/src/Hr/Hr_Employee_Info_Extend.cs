@@ -12,7 +12,7 @@ namespace GARRERIA.HRMBusiness.HR
     /// the current user may access, and the object also loads the organization lookups and twenty
     /// type-keyed lists of auto info values into the same DataSet.
     /// </summary>
-    public class Hr_Employee_Info_Extend : ObjectBase
+    public partial class Hr_Employee_Info_Extend : ObjectBase
     {
         /// <summary>
         /// Loads data and lookups at once. The field list is built afterwards, so data loading must

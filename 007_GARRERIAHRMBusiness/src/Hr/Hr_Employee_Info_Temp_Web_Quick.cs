@@ -9,7 +9,7 @@ using Microsoft.VisualBasic;
 using System.Data.Common;
 namespace GARRERIA.HRMBusiness.HR
 {
-    public class Hr_Employee_Info_Temp_Web_Quick : ObjectBase
+    public partial class Hr_Employee_Info_Temp_Web_Quick : ObjectBase
     {
         public bool Is_Submit;
         public DateTime day_start = DateTime.Today;

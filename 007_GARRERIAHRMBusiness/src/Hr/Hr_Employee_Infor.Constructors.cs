@@ -46,6 +46,12 @@ namespace GARRERIA.HRMBusiness.HR
         {
         }
 
+        /// <summary>As (ftsmain, employee_id, nodanhmuc) with the lookup tables (Hr_Employee_Email_Enroll_UserWeb.cs).</summary>
+        public Hr_Employee_Infor(GARRERIAMain ftsmain, string employee_id)
+            : this(ftsmain, employee_id, false)
+        {
+        }
+
         /// <summary>The rows of one employee, in a data set of its own.</summary>
         public Hr_Employee_Infor(GARRERIAMain ftsmain, string employee_id, bool nodanhmuc)
             : base(ftsmain, "Hr_Employee_Infor", nodanhmuc)

@@ -26,6 +26,15 @@ namespace GARRERIA.HRMBusiness.HR
             LoadFields();
         }
 
+        /// <summary>The rows of one employee, in a data set of its own (Hr_Employee_Email_Enroll_UserWeb.cs).</summary>
+        public Hr_Employee_Other(GARRERIAMain ftsmain, string employee_id)
+            : base(ftsmain, "hr_employee_other")
+        {
+            this.EMPLOYEE_ID = employee_id;
+            LoadData();
+            LoadFields();
+        }
+
         /// <summary>As (ftsmain, isempty), the table read with nodanhmuc as the base class takes it.</summary>
         public Hr_Employee_Other(GARRERIAMain ftsmain, bool isempty, bool nodanhmuc)
             : base(ftsmain, "hr_employee_other", nodanhmuc)

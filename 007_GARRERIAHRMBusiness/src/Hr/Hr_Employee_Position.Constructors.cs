@@ -17,6 +17,13 @@ namespace GARRERIA.HRMBusiness.HR
             LoadFields();
         }
 
+        /// <summary>The positions in the data set of a manager (the return-to-work transaction); only the field list is built.</summary>
+        public Hr_Employee_Position(GARRERIAMain ftsmain, DataSet ds)
+            : base(ftsmain, ds, "Hr_Employee_Position")
+        {
+            LoadFields();
+        }
+
         /// <summary>The rows of one employee, in the data set of the employee screen.</summary>
         public Hr_Employee_Position(GARRERIAMain ftsmain, DataSet ds, bool nodanhmuc, string employee_id)
             : base(ftsmain, ds, nodanhmuc, "Hr_Employee_Position")

@@ -206,7 +206,7 @@ namespace GARRERIA.HRMBusiness.HR
 				// The rule check runs after EndEdit so it sees the finished edit, and before the
 				// base save so a record that breaks a rule is never written.
 				CheckBusinessRules();
-				bool updated = base.UpdateData();
+				base.UpdateData();
 				return true;
 			}
 			catch

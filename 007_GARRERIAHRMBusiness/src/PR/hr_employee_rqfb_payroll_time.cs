@@ -12,6 +12,7 @@ using GARRERIA.ShareBusiness.HR;
 using GARRERIA.HRMBusiness.TempHtml;
 using HtmlAgilityPack;
 using GARRERIA.HRMBusiness.JobOfferManagement;
+using Rpt_Email_Rqfb_Payroll_Time = GARRERIA.ElteTix.TempHtml.Rpt_Email_Rqfb_Payroll_Time;
 
 namespace GARRERIA.HRMBusiness.PR
 {

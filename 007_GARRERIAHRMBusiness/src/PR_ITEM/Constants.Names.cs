@@ -1,4 +1,4 @@
-// Names that Pr_Step_Item_Price_V1.cs, Pr_Production_Step_TK.cs, Dm_Production_Item_Step.cs read as Constants.X.
+// Names that Pr_Step_Item_Price_V1.cs, Pr_Production_Step_TK.cs, Dm_Production_Item_Step.cs read as Constants.X. FrmSelectEmployee.cs (008) reads Constants.House_ChooseItemEmployeeSelect as its list table name.
 namespace GARRERIA.HRMBusiness.PR_ITEM
 {
     internal static partial class Constants
@@ -20,6 +20,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             public const string REF_NO = "REF_NO";
         }
         public const string Hr_Organization = "Hr_Organization";
+        public const string House_ChooseItemEmployeeSelect = "House_ChooseItemEmployeeSelect";
         public const string Pr_Production_Step = "Pr_Production_Step";
         public const string Pr_Production_Step_TK = "Pr_Production_Step_TK";
         public static class Tables

@@ -12,7 +12,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
 	/// <summary>		
 	/// Dm_Pr_Project_Job
 	/// </summary>
-	public class Dm_Pr_Project_Job : ObjectBase
+	public partial class Dm_Pr_Project_Job : ObjectBase
 	{
 		#region << Constructors >>
 		/// <summary>

@@ -10,7 +10,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
     /// <summary>
     /// Template_Mapping Class
     /// </summary>
-    public class Pr_Template_Mapping : ObjectBase
+    public partial class Pr_Template_Mapping : ObjectBase
     {
         #region variables
         /// <summary>

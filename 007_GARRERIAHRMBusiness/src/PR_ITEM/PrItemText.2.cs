@@ -1,5 +1,5 @@
 // Steps that Pr_Sa_Qty_Year.cs calls as StringUtil.X, Pr_Item_Plan_Organization.cs as UI_Function.X and
-// Pr_Sa_Qty_Year_Detail.cs as GARRERIA.Tools.CTypeService.
+// Pr_Sa_Qty_Year_Detail.cs as GARRERIA.Tools.CTypeService. and GARRERIA.Tools.Conversion.
 using System;
 
 namespace GARRERIA.HRMBusiness.PR_ITEM
@@ -41,6 +41,15 @@ namespace GARRERIA.Tools
         internal bool IsNull(object value, string noneValue)
         {
             return value == null || value == DBNull.Value || string.Equals(Convert.ToString(value), noneValue);
+        }
+    }
+
+    internal static class Conversion
+    {
+        /// <summary>The value as text (Pr_Sa_Qty_Year_Detail.cs extends its statement name with it).</summary>
+        internal static string cStr(object value)
+        {
+            return Convert.ToString(value);
         }
     }
 }

@@ -245,7 +245,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
     }
 
 
-    public static class Hr_Candidates_Collated_Type
+    public static partial class Hr_Candidates_Collated_Type
     {
         /// <summary>
         /// These codes are stored in the contact type column and are also used as message keys for

@@ -23,5 +23,11 @@ namespace GARRERIA.HRMBusiness.Recruitment
 		{
 			return string.Equals(first, second, StringComparison.OrdinalIgnoreCase);
 		}
+
+		/// <summary>A LIKE condition on field for rows whose text holds value (Hr_Training_Session.cs filters with it).</summary>
+		internal static string AddLIKE(string field, string value)
+		{
+			return field + " LIKE '%" + (value ?? string.Empty).Replace("'", "''") + "%'";
+		}
 	}
 }

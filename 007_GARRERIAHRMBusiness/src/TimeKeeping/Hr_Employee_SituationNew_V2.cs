@@ -16,7 +16,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
     /// Attendance summary per employee, with the fixed totals plus one column per legend code and
     /// per leave type, rebuilt on each LoadData.
     /// </summary>
-    public class Hr_Employee_SituationNew_V2 : ObjectBase
+    public partial class Hr_Employee_SituationNew_V2 : ObjectBase
     {
         DateTime _Day_Start;
         DateTime _Day_End;

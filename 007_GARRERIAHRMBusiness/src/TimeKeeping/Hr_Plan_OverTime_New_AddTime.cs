@@ -16,7 +16,7 @@ using System.Data.SqlClient;
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     //GARRERIA.HRMBusiness.TimeKeeping.Hr_Plan_OverTime_New_AddTime
-    public class Hr_Plan_OverTime_New_AddTime : ObjectBase
+    public partial class Hr_Plan_OverTime_New_AddTime : ObjectBase
     {
         /// <summary>
         /// The constructor loads fields and data immediately, so Start_Date, End_Date,

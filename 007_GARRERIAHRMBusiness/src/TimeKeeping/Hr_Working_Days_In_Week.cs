@@ -10,7 +10,7 @@ using GARRERIA.Base.Utilities;
 
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
-	public class Hr_Working_Days_In_Week : ObjectBase
+	public partial class Hr_Working_Days_In_Week : ObjectBase
 	{
 		public string pOrg_Id = string.Empty;
 

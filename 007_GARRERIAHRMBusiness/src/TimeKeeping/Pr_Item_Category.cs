@@ -12,7 +12,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
     /// Record class for the item category table; PARENT_ID, PATH and LEVEL describe each row's
     /// place in the tree.
     /// </summary>
-    public class Pr_Item_Category : ObjectBase
+    public partial class Pr_Item_Category : ObjectBase
     {
         public Pr_Item_Category(GARRERIAMain ftsmain)
             : base(ftsmain, DataStructureTable.PR_ITEM_CATEGORY)

@@ -15,6 +15,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
         public static int ObjToInt32(object value) { return Convert.ToInt32(value); }
 
+        public static bool Compare(string a, string b) { return string.Equals(a, b); }
+
         /// <summary>Adds text to the message collected so far.</summary>
         public static string ProcessMessage(string message, string text) { return string.Concat(message, text); }
     }

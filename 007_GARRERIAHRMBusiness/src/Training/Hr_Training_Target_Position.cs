@@ -8,7 +8,7 @@ using GARRERIA.Tools;
 
 namespace GARRERIA.HRMBusiness.Training
 {
-    public class Hr_Training_Target_Position : GARRERIA.Base.Classes.ObjectBase
+    public partial class Hr_Training_Target_Position : GARRERIA.Base.Classes.ObjectBase
     {
         #region Variables
         private bool isDetail;

@@ -21,7 +21,6 @@ using GARRERIA.HRMBusiness.HR;
 using GARRERIA.HRMBusiness;
 using GARRERIA.HRMUI.HR;
 using DevExpress.XtraEditors.DXErrorProvider;
-using GARRERIA.HRMReport.Reports;
 using DevExpress.XtraGrid.Columns;
 using GARRERIA.ReportBase;
 using DevExpress.XtraCharts;

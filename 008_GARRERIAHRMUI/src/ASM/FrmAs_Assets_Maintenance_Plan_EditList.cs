@@ -5,7 +5,6 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness.ASM;
 using GARRERIA.HRMBusiness.JobOfferManagement;
-using GARRERIA.HRMReport.ASM;
 using GARRERIA.ReportBase;
 using GARRERIA.ShareUI.Common;
 using DevExpress.XtraBars;

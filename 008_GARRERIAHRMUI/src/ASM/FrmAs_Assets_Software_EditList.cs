@@ -2,7 +2,6 @@ using DevExpress.XtraEditors.Repository;
 using GARRERIA.Base.Controls;
 using GARRERIA.Base.Systems;
 using GARRERIA.HRMBusiness.ASM;
-using GARRERIA.HRMReport;
 using GARRERIA.ShareUI;
 using Resources;
 using System;

@@ -18,7 +18,6 @@ using GARRERIA.Base.Utilities;
 using GARRERIA.ShareBusiness;
 
 using GARRERIA.HRMBusiness;
-using GARRERIA.HRMReport;
 
 using Resources;
 

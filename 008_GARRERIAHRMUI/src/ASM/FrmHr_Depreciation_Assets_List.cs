@@ -16,8 +16,6 @@ using GARRERIA.Base.Controls;
 using GARRERIA.HRMUI.Systems;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraReports.UI;
-using GARRERIA.HRMReport.Draft;
-using GARRERIA.HRMReport.Posistions;
 using DevExpress.XtraGrid.Views.Base;
 using GARRERIA.HRMBusiness.ASM;
 

@@ -11,7 +11,6 @@ using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
 using GARRERIA.HRMBusiness.ASM;
 using GARRERIA.HRMUI.Systems;
-using GARRERIA.HRMReport.ASM;
 
 namespace GARRERIA.HRMUI.ASM
 {

@@ -10,7 +10,6 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness.ASM;
-using GARRERIA.HRMReport;
 using Resources;
 
 namespace GARRERIA.HRMUI.ASM

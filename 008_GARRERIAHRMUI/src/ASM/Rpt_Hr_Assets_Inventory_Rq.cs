@@ -173,8 +173,8 @@ namespace GARRERIA.HRMUI.ASM
                     // Every picture path is made the same way: the system key, a separator and the
                     // request key, wrapped in a shared prefix. Only the suffix differs between the
                     // four picture parameters.
-                    string _pictures = StringUtil.Concat(dtl_pr_key, StringTable.Get(19609), paramDataRow[StringTable.Get(4761)].ToString());
-                    return StringUtil.Concat(StringTable.Get(19660), _pictures, StringTable.Get(19679));
+                    string _pictures = string.Concat(dtl_pr_key, StringTable.Get(19609), paramDataRow[StringTable.Get(4761)].ToString());
+                    return string.Concat(StringTable.Get(19660), _pictures, StringTable.Get(19679));
                 }
                 return "";
             }
@@ -182,8 +182,8 @@ namespace GARRERIA.HRMUI.ASM
             {
                 if (paramDataRow != null)
                 {
-                    string _logo = StringUtil.Concat(dtl_pr_key, StringTable.Get(19609), paramDataRow[StringTable.Get(4761)].ToString());
-                    return StringUtil.Concat(StringTable.Get(19660), _logo, StringTable.Get(19708));
+                    string _logo = string.Concat(dtl_pr_key, StringTable.Get(19609), paramDataRow[StringTable.Get(4761)].ToString());
+                    return string.Concat(StringTable.Get(19660), _logo, StringTable.Get(19708));
                 }
                 return "";
             }
@@ -191,8 +191,8 @@ namespace GARRERIA.HRMUI.ASM
             {
                 if (paramDataRow != null)
                 {
-                    string _pictures = StringUtil.Concat(dtl_pr_key, StringTable.Get(19609), paramDataRow[StringTable.Get(4761)].ToString());
-                    return StringUtil.Concat(StringTable.Get(19660), _pictures, StringTable.Get(19739));
+                    string _pictures = string.Concat(dtl_pr_key, StringTable.Get(19609), paramDataRow[StringTable.Get(4761)].ToString());
+                    return string.Concat(StringTable.Get(19660), _pictures, StringTable.Get(19739));
                 }
                 return "";
             }
@@ -200,8 +200,8 @@ namespace GARRERIA.HRMUI.ASM
             {
                 if (paramDataRow != null)
                 {
-                    string _pictures = StringUtil.Concat(dtl_pr_key, StringTable.Get(19609), paramDataRow[StringTable.Get(4761)].ToString());
-                    return StringUtil.Concat(StringTable.Get(19660), _pictures, StringTable.Get(19772));
+                    string _pictures = string.Concat(dtl_pr_key, StringTable.Get(19609), paramDataRow[StringTable.Get(4761)].ToString());
+                    return string.Concat(StringTable.Get(19660), _pictures, StringTable.Get(19772));
                 }
                 return "";
             }

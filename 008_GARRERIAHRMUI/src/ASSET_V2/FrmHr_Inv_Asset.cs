@@ -15,34 +15,6 @@ namespace GARRERIA.HRMUI.ASSET_V2
         private bool isInitialized;
 
         private IContainer components;
-        private GARRERIAComboCom comboCategory;
-        private GARRERIAComboCom comboCurrency;
-        private GARRERIAComboCom comboLocation;
-        private GARRERIADateEdit dateAcquired;
-        private GARRERIATextBox firstTextBox;
-        private LayoutControlItem primaryComboItem;
-        private LayoutControlItem secondaryComboItem;
-        private LayoutControlItem dateItem;
-        private LayoutControlItem textItem;
-        private LayoutControlItem tertiaryComboItem;
-        private GARRERIANameIDCom nameIdCombo;
-        private GARRERIANameIDCom nameIdAsset;
-        private LayoutControlItem nameIdItem;
-        private LayoutControlItem secondNameIdItem;
-        private GARRERIANameIDCom nameIdSupplier;
-        private LayoutControlItem thirdNameIdItem;
-        private GARRERIATextCom textAssetName;
-        private LayoutControlItem textComboItem;
-        private GARRERIAComboCom comboCondition;
-        private GARRERIAMemoCom memoField;
-        private LayoutControlItem memoItem;
-        private LayoutControlItem fourthComboItem;
-        private GARRERIAButton actionButton;
-        private LayoutControlItem buttonItem;
-        private GARRERIANumericTextBox numericField;
-        private GARRERIANumericTextBox numericPrice;
-        private LayoutControlItem numericItem;
-        private LayoutControlItem secondNumericItem;
 
         public FrmHr_Inv_Asset()
         {

@@ -63,7 +63,7 @@ namespace GARRERIA.HRMUI.ASSET_V2
                     // than ShowMessageDiscard loads the newly selected warehouse.
                     switch (CheckChanged())
                     {
-                        case DataObjectAction.ShowMessageDiscard:
+                        case ChangedStatus.Cancel:
                             // Puts the combo back on the warehouse whose rows are still loaded,
                             // matching on Id against balanceObject.WarehouseID.
                             System.Collections.IEnumerator enumerator = ((System.Collections.CollectionBase)cboWarehouse.ComboBox.Properties.Items).GetEnumerator();

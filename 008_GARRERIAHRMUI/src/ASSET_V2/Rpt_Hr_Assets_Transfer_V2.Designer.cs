@@ -166,10 +166,10 @@ namespace GARRERIA.HRMUI.ASSET_V2
                         + " LEFT JOIN HR_DEPARTMENT F ON A.HR_DEPT_NEW = F.HR_ID"
                         + " LEFT JOIN HR_DEPARTMENT F2 ON A.HR_DEPT_FROM =F2.HR_ID"
                         + " LEFT JOIN HR_LEVEL_COMPANY H ON A.HR_LOCATION_TRANSFER_LEVEL_CODE_NEW = H.HR_ID"
-                        + " WHERE   A.HR_TRANSFER_ID= " + GARRERIAMain.SqlParamChar + "PR_KEY";
+                        + " WHERE   A.HR_TRANSFER_ID= " + GARRERIAMain.ParameterToken + "PR_KEY";
 
                     dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
-                    GARRERIAMain.DbMain.AddInParameter(dbCommand, GARRERIAMain.SqlParamChar + "PR_KEY", System.Data.DbType.String, this.pr_key.ToString());
+                    GARRERIAMain.DbMain.AddInParameter(dbCommand, GARRERIAMain.ParameterToken + "PR_KEY", System.Data.DbType.String, this.pr_key.ToString());
                     GARRERIAMain.DbMain.LoadDataSet(dbCommand, rptdataset, tablename);
                     _tbl = rptdataset.Tables[tablename];
                 }

@@ -9,7 +9,6 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.HRMBusiness.HR;
 using GARRERIA.HRMBusiness;
-using GARRERIA.HRMReport;
 
 namespace GARRERIA.HRMUI.ASSET_V2
 {

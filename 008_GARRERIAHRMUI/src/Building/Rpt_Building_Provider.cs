@@ -6,7 +6,6 @@ using DevExpress.XtraReports.UI;
 using GARRERIA.Base.Systems;
 using GARRERIA.HRMBusiness.HR;
 using GARRERIA.Tools;
-using GARRERIA.HRMReport;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Forms;
 using System.ComponentModel;

@@ -19,6 +19,7 @@ namespace GARRERIA.HRMUI.CDM
     string declaration = null;
     DataSet ds;
     bool distinct = false;
+    private ResourceManager ResourceManager { get { return GARRERIAMain.ResourceManager; } }
     private System.ComponentModel.IContainer components;
 
     public Rpt_Deduction_Slip()

@@ -4,7 +4,6 @@ using GARRERIA.Base.Business;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
-using GARRERIA.HRMReport;
 using GARRERIA.HRMUI.Systems;
 using GARRERIA.ShareBusiness.Common;
 using GARRERIA.ShareUI.Common;

@@ -96,7 +96,7 @@ namespace GARRERIA.HRMUI.EVALUATION
             // DataSet.
             if (dataObject == null)
             {
-                DataObject = new Hr_Employee_Check(garreriaMain, IntConstants.Get(462844) != 0);
+                DataObject = new Hr_Employee_Check(GARRERIAMain, IntConstants.Get(462844) != 0);
                 dataObject = (Hr_Employee_Check)DataObject;
             }
             else
@@ -115,7 +115,7 @@ namespace GARRERIA.HRMUI.EVALUATION
             grid.CreateGrid(DataObject.DataSet, DataObject.DataTable, DataObject.TableName);
             grid.SetTextColumn(DataObject.GetFieldInfo("hrp_fullname"), IntConstants.Get(462848) != 0, IntConstants.Get(462852) != 0);
             grid.SetTextColumn(DataObject.GetFieldInfo("Hr_Employee_Code"), IntConstants.Get(462856) != 0, IntConstants.Get(462860) != 0);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Hr_Employee_Sex"), GARRERIA.ShareBusiness.HR.Hr_Employee_Sex.GetEmployeeSexList(garreriaMain));
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Hr_Employee_Sex"), GARRERIA.ShareBusiness.HR.Hr_Employee_Sex.GetEmployeeSexList(GARRERIAMain));
             grid.SetDateColumn(DataObject.GetFieldInfo("Hr_Employee_BirthDay"), "", "");
 
 
@@ -205,7 +205,7 @@ namespace GARRERIA.HRMUI.EVALUATION
             }
             catch (GARRERIAException fex)
             {
-                garreriaMain.ExceptionManager.ProcessException(fex);
+                GARRERIAMain.ExceptionManager.ProcessException(fex);
             }
         }
 
@@ -235,7 +235,7 @@ namespace GARRERIA.HRMUI.EVALUATION
         {
             if (dem)
             {
-                btnSelectNone.Text = garreriaMain.ResourceManager.GetResourceTempValue(btnSelectNone.Name + StringTable.Get(60618),
+                btnSelectNone.Text = GARRERIAMain.ResourceManager.GetLocalizedText(btnSelectNone.Name + StringTable.Get(60618),
                     "Resource_Btn_Select_All"); 
                 // RowCount counts the rows the view currently shows, so only employees under the
                 // focused node that pass the active filter change. Rows hidden by the filter keep
@@ -252,7 +252,7 @@ namespace GARRERIA.HRMUI.EVALUATION
             }
             else
             {
-                btnSelectNone.Text = garreriaMain.ResourceManager.GetResourceTempValue(btnSelectNone.Name + StringTable.Get(60736),
+                btnSelectNone.Text = GARRERIAMain.ResourceManager.GetLocalizedText(btnSelectNone.Name + StringTable.Get(60736),
                     "Resource_Btn_Select_None");
                 
                 for (int i = 0, count = grid.ViewGrid.RowCount; i < count; i++)
@@ -276,7 +276,7 @@ namespace GARRERIA.HRMUI.EVALUATION
             if (ncln)
             {
                 
-                btn_OK.Text = garreriaMain.ResourceManager.GetResourceTempValue(btn_OK.Name + StringTable.Get(60618),
+                btn_OK.Text = GARRERIAMain.ResourceManager.GetLocalizedText(btn_OK.Name + StringTable.Get(60618),
                     "Resource_Check_OvertimeCheck_Item_OK");
                 for (int i = 0, count = grid.ViewGrid.RowCount; i < count; i++)
                 {
@@ -289,7 +289,7 @@ namespace GARRERIA.HRMUI.EVALUATION
             else
             {
                 
-                 btn_OK.Text = garreriaMain.ResourceManager.GetResourceTempValue(btn_OK.Name + StringTable.Get(60736),
+                 btn_OK.Text = GARRERIAMain.ResourceManager.GetLocalizedText(btn_OK.Name + StringTable.Get(60736),
                     "Resource_Check_OvertimeCheck_Item_Cancel");
                 for (int i = 0, count = grid.ViewGrid.RowCount; i < count; i++)
                 {

@@ -227,8 +227,8 @@ namespace GARRERIA.HRMUI.EVALUATION
 		{
 			try
 			{
-				((ILookupControl)sender).ProcessLookup();
-				if (((ILookupControl)sender).IsChanged == true)
+				((GARRERIAControl)sender).ProcessLookup();
+				if (((GARRERIAControl)sender).IsChanged == true)
 				{
 					// Commit the pending edit so the looked-up ID is in txtID before it is read.
 					this.BindingContext[this.DataObject.DataSet, this.DataObject.TableName].EndCurrentEdit();

@@ -11,6 +11,7 @@ using System.Data.Common;
 using GARRERIA.Base.Classes;
 using DevExpress.XtraEditors;
 using GARRERIA.HRMBusiness.EVALUATION;
+using Pr_Sa_Lock_Type = GARRERIA.HRMBusiness.EVALUATION.Pr_Sa_Lock_Type;
 
 namespace GARRERIA.HRMUI.EVALUATION
 {

@@ -116,7 +116,7 @@ namespace GARRERIA.HRMUI.EVALUATION
                 // Groups are keyed by the start date formatted as a string. Two timestamps on the
                 // same formatted value share a group, and the group key is written into each new
                 // row.
-                _dataSet.Tables[StringTable.Get(1343968)].AsEnumerable().GroupBy(tx => Convert.ToDateTime(tx[StringTable.Get(93145)]).ToString(StringTable.Get(183538))).ForEach(gx =>
+                _dataSet.Tables[StringTable.Get(1343968)].AsEnumerable().GroupBy(tx => Convert.ToDateTime(tx[StringTable.Get(93145)]).ToString(StringTable.Get(183538))).ToList().ForEach(gx =>
                 {
                     if (gx.Count() > IntConstants.Get(749316))
                     {
@@ -150,7 +150,7 @@ namespace GARRERIA.HRMUI.EVALUATION
                     var msub = cRow[StringTable.Get(8878)].ToString();
                     // A multi-code field is split on one character. Codes not found in the source
                     // table are skipped without error.
-                    msub.Split(new char[] { (char)IntConstants.Get(471348) }).ForEach(tr =>
+                    msub.Split(new char[] { (char)IntConstants.Get(471348) }).ToList().ForEach(tr =>
                     {
                         DataRow prow = _dataSet.Tables[StringTable.Get(285635)].Rows.Find(tr);
                         if (prow != null)
@@ -207,7 +207,7 @@ namespace GARRERIA.HRMUI.EVALUATION
                 {
                     Day_Start = Convert.ToDateTime(tb[StringTable.Get(373109)]),
                     Day_End = Convert.ToDateTime(tb[StringTable.Get(373128)])
-                }).ForEach(gx =>
+                }).ToList().ForEach(gx =>
                 {
                     if (gx.Count() > IntConstants.Get(749324))
                     {
@@ -288,7 +288,7 @@ namespace GARRERIA.HRMUI.EVALUATION
                 {
                     pDataTable.Columns[StringTable.Get(3162)],
                 };
-                _dataSet.Tables[StringTable.Get(1343968)].AsEnumerable().GroupBy(tx => Convert.ToDateTime(tx[StringTable.Get(93145)]).ToString(StringTable.Get(183538))).ForEach(gx =>
+                _dataSet.Tables[StringTable.Get(1343968)].AsEnumerable().GroupBy(tx => Convert.ToDateTime(tx[StringTable.Get(93145)]).ToString(StringTable.Get(183538))).ToList().ForEach(gx =>
                 {
                     if (gx.Count() > IntConstants.Get(749340))
                     {
@@ -316,7 +316,7 @@ namespace GARRERIA.HRMUI.EVALUATION
                 foreach (DataRow cRow in _dataSet.Tables[StringTable.Get(1343968)].Rows)
                 {
                     var msub = cRow[StringTable.Get(8878)].ToString();
-                    msub.Split(new char[] { (char)IntConstants.Get(471504) }).ForEach(tr =>
+                    msub.Split(new char[] { (char)IntConstants.Get(471504) }).ToList().ForEach(tr =>
                     {
                         DataRow prow = _dataSet.Tables[StringTable.Get(285635)].Rows.Find(tr);
                         if (prow != null)
@@ -362,7 +362,7 @@ namespace GARRERIA.HRMUI.EVALUATION
                 {
                     Day_Start = Convert.ToDateTime(tb[StringTable.Get(373109)]),
                     Day_End = Convert.ToDateTime(tb[StringTable.Get(373128)])
-                }).ForEach(gx =>
+                }).ToList().ForEach(gx =>
                 {
                     if (gx.Count() > IntConstants.Get(749348))
                     {
@@ -399,7 +399,7 @@ namespace GARRERIA.HRMUI.EVALUATION
                 // Trim makes a parent field of only spaces count as a root. Child matching below
                 // compares the untrimmed text.
                 return tx[StringTable.Get(1766686)].ToString().Trim() == string.Empty;
-            }).ForEach(r =>
+            }).ToList().ForEach(r =>
             {
                 DataRow newRow = tblTemp.NewRow();
                 foreach (DataColumn col in tblTemp.Columns)

@@ -267,7 +267,7 @@ namespace GARRERIA.HRMUI.EVALUATION
                 DataColumn column7 = dtConcat.Columns.Add(StringTable.Get(1435981));
                 // Convert.ToDecimal throws on a null or non-numeric sort value. That stops
                 // LoadData, because this step is not inside the try.
-                this.dtbasesource.Tables[StringTable.Get(1273169)].AsEnumerable().OrderBy((DataRow x) => Convert.ToDecimal(x[StringTable.Get(1435981)])).ForEach(delegate (DataRow x)
+                this.dtbasesource.Tables[StringTable.Get(1273169)].AsEnumerable().OrderBy((DataRow x) => Convert.ToDecimal(x[StringTable.Get(1435981)])).ToList().ForEach(delegate (DataRow x)
                 {
                     // The first line of a group creates the summary row. Later lines in the same
                     // group go to the else branch and are appended to that row.
@@ -316,7 +316,7 @@ namespace GARRERIA.HRMUI.EVALUATION
                         // Appends this line's name and two score values to the existing group row,
                         // each time after the separator string. The values stay text, so the
                         // summary columns are never summed.
-                        dtConcat.Select(string.Format(StringTable.Get(2420519), x[StringTable.Get(1251248)])).ForEach(delegate (DataRow y)
+                        dtConcat.Select(string.Format(StringTable.Get(2420519), x[StringTable.Get(1251248)])).ToList().ForEach(delegate (DataRow y)
                         {
                             y[StringTable.Get(1252095)] = string.Concat(y[StringTable.Get(1252095)]?.ToString(), string.Format(StringTable.Get(2420582), x[StringTable.Get(1251295)] == DBNull.Value ? x[StringTable.Get(1252095)] : string.Format(StringTable.Get(2420621), x[StringTable.Get(1252095)])));
                             decimal num3;
@@ -401,7 +401,7 @@ namespace GARRERIA.HRMUI.EVALUATION
                     this.dtbasesource.Tables[StringTable.Get(1273169)].AsEnumerable()
                         .OrderBy((DataRow x) => x[StringTable.Get(1435981)])
                         .Where((DataRow x) => x[StringTable.Get(1378640)].ToString() == string.Empty)
-                        .ForEach(delegate (DataRow x)
+                        .ToList().ForEach(delegate (DataRow x)
                         {
                             DataRow dataRow = resultTable.NewRow();
                             foreach (DataColumn dataColumn in resultTable.Columns)

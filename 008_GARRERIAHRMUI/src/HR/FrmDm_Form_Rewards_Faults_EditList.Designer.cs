@@ -48,7 +48,7 @@ namespace GARRERIA.HRMUI.HR
 
         public override void LoadData()
         {
-            if (Mode == ModeType.Condition)
+            if (Mode == GARRERIA.Base.Classes.ListMode.SELECT)
             {
                 DataObject = new GARRERIA.HRMBusiness.HR.Dm_Form_Rewards_Faults(GARRERIAMain, DataSet, TableName);
             }

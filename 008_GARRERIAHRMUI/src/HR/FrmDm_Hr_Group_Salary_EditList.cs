@@ -61,7 +61,7 @@ namespace GARRERIA.HRMUI.HR
             {
                 // A form name is attached only once. ParaSQL is replaced with an empty table at
                 // that point, so earlier parameters do not carry over.
-                if (ConvertUtility.ToString(objdata.FormName, string.Empty) == string.Empty)
+                if (GARRERIA.HRMBusiness.HR.ConvertUtility.ToString(objdata.FormName, string.Empty) == string.Empty)
                 {
                     objdata.FormName = Name;
                     objdata.ParaSQL = new System.Collections.Hashtable();
@@ -127,7 +127,7 @@ namespace GARRERIA.HRMUI.HR
             // Rows whose handle is below this limit are ignored. Without braces, the else-if below
             // belongs to the inner column-name check.
             if (grid.ViewGrid.FocusedRowHandle >= Lookups.IntLookup.ReadInt(478268))
-                if (ConvertUtility.ToString(ncol.Name, string.Empty) == Lookups.StringLookup.Get(57600))
+                if (GARRERIA.HRMBusiness.HR.ConvertUtility.ToString(ncol.Name, string.Empty) == Lookups.StringLookup.Get(57600))
                 {
                     string empno_autoid = string.Empty;
                     string folder = string.Empty;
@@ -149,7 +149,7 @@ namespace GARRERIA.HRMUI.HR
                     frm.MdiParent = Lookups.MdiParentHolder.MainForm;
                     DialogResult result = frm.ShowDialog();
                 }
-                else if (ConvertUtility.ToString(ncol.Name, string.Empty) == Lookups.StringLookup.Get(1462567))
+                else if (GARRERIA.HRMBusiness.HR.ConvertUtility.ToString(ncol.Name, string.Empty) == Lookups.StringLookup.Get(1462567))
                 {
                     try
                     {

@@ -7,6 +7,7 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using DevExpress.Utils;
 using GARRERIA.ShareBusiness.HR;
+using Dm_Hr_Leave_Reason = GARRERIA.HRMBusiness.HR.Dm_Hr_Leave_Reason;
 namespace GARRERIA.HRMUI.HR
 {
     /// <summary>

@@ -14,6 +14,7 @@ using GARRERIA.HRMUI.Systems;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 
+using Dm_Hr_Leave_Reason = GARRERIA.HRMBusiness.HR.Dm_Hr_Leave_Reason;
 namespace GARRERIA.HRMUI.HR
 {
 	public class FrmDm_Leave_Reason_EditList : FrmDataEditList

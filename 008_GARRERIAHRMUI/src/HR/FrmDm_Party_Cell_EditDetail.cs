@@ -73,7 +73,7 @@ namespace GARRERIA.HRMUI.HR
         {
             // The typed reference is kept so Party_Cell_Type can be set without casting DataObject
             // each time.
-            DataObject = new Dm_Party_Cell(GARRERIAMain, Flag_back_same);
+            DataObject = new Dm_Party_Cell(GARRERIAMain, true);
             Dm_Party_Celld = (Dm_Party_Cell)DataObject;
             Dm_Party_Celld.Party_Cell_Type = Strparty_id;
 

@@ -41,7 +41,7 @@ namespace GARRERIA.HRMUI.HR
         {
             // In Hide mode the data object wraps this form's own DataSet and TableName. No type
             // filter is applied and doEdit stays unset.
-            if (base.Mode == GARRERIA.Base.Utilities.FieldDataModes.Hide)
+            if (base.Mode == GARRERIA.Base.Classes.ListMode.SELECT)
             {
                 base.DataObject = new GARRERIA.HRMBusiness.HR.Dm_Party_Cell(base.GARRERIAMain, this.DataSet, this.TableName);
             }

@@ -291,7 +291,7 @@ namespace GARRERIA.HRMUI.HR
             grid.SetTextColumn(DataObject.GetFieldInfo("Doc_Name"), true, true);
             grid.SetTextColumn(DataObject.GetFieldInfo("Doc_No"), true, true);
 
-            if (Tools.Conversion.cStr(_employee_id) != string.Empty)
+            if (Conversion.cStr(_employee_id) != string.Empty)
             {
                 grid.SetDateTimeColumn(DataObject.GetFieldInfo("Doc_Date"), "dd/MM/yyyy");
             }
@@ -458,7 +458,7 @@ namespace GARRERIA.HRMUI.HR
                                 extension = Path.GetExtension(dialog.FileName);
                                 FileInfo fi2 = new FileInfo(dialog.FileName);
 
-                                url = new Lan_ManagerBase(getDirectory(), dialog.FileName, getFTPServer(), getFTPUser(), getFTPPassword()).FileUpload();
+                                url = new Lan_Manager.Lan_ManagerBase(getDirectory(), dialog.FileName, getFTPServer(), getFTPUser(), getFTPPassword()).FileUpload();
 
                                 grid.SetValue(nrow, "Document_Extention", (object)extension);
                                 grid.SetValue(nrow, "Upd_Date_Document", (object)DateTime.Now);
@@ -553,7 +553,7 @@ namespace GARRERIA.HRMUI.HR
                                 {
                                     string downloadedLocation = string.Empty;
 
-                                    if (_miroRiaCloud.DownloadFile(downloadUrl: urlsourceFIMS, outLocation: Functions.GetPathName() + @"\SFILE\" + DateTime.Today.ToString("dd-MM-yyyy"), out downloadedLocation))
+                                    if (_miroRiaCloud.DownloadFile(urlsourceFIMS, Functions.GetPathName() + @"\SFILE\" + DateTime.Today.ToString("dd-MM-yyyy"), out downloadedLocation))
                                     {
                                         GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize("Downloaded successful"));
 
@@ -600,7 +600,7 @@ namespace GARRERIA.HRMUI.HR
                                 }
                                 else if (_Config_Document_FTP == false)/*DOWNLOAD BẰNG FILE TRÊN ĐĨA*/
                                 {/*DOWNLOAD LAN*/
-                                    if (new Lan_ManagerBase(getDirectory(), urlsourceFIMS, getFTPServer(), getFTPUser(), getFTPPassword()).DownloadFileByte(sfdFile.FileName))
+                                    if (new Lan_Manager.Lan_ManagerBase(getDirectory(), urlsourceFIMS, getFTPServer(), getFTPUser(), getFTPPassword()).DownloadFileByte(sfdFile.FileName))
                                     {
                                         GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize("Downloaded successful"));
                                         if (GARRERIAMessageBox.ShowYesNoMessage(((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetString("Question_open_file"), ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetString("Open")) == DialogResult.Yes)
@@ -668,7 +668,7 @@ namespace GARRERIA.HRMUI.HR
 
                             string tempFilePath = string.Empty;
 
-                            if (_miroRiaCloud.DownloadFile(downloadUrl: urlsourceFIMS, outLocation: Functions.GetPathName() + @"\SFILE\" + DateTime.Today.ToString("dd-MM-yyyy"), out tempFilePath))
+                            if (_miroRiaCloud.DownloadFile(urlsourceFIMS, Functions.GetPathName() + @"\SFILE\" + DateTime.Today.ToString("dd-MM-yyyy"), out tempFilePath))
                             {
                                 if (docname.ToLower() == ".jpeg" || docname.ToLower() == ".jpg" || docname.ToLower() == ".png")
                                 {
@@ -769,7 +769,7 @@ namespace GARRERIA.HRMUI.HR
                             {
                                 System.Diagnostics.Process p = new System.Diagnostics.Process();
 
-                                string src = new Lan_ManagerBase(getDirectory(), urlsourceFIMS, getFTPServer(), getFTPUser(), getFTPPassword()).DownloadFileEx(getLocation);
+                                string src = new Lan_Manager.Lan_ManagerBase(getDirectory(), urlsourceFIMS, getFTPServer(), getFTPUser(), getFTPPassword()).DownloadFileEx(getLocation);
                                 p.StartInfo.FileName = src;
                                 p.StartInfo.Verb = "Open";
                                 p.StartInfo.WindowStyle = System.Diagnostics.ProcessWindowStyle.Normal;

@@ -65,7 +65,7 @@ namespace GARRERIA.HRMUI.HR
         {
             // Only List mode passes the data set, employee id and condition to the business
             // object. Other modes build it from GARRERIAMain alone.
-            if (this.Mode == GARRERIA.Base.Classes.AppEnums.SaveMode.List)
+            if (this.Mode == GARRERIA.Base.Classes.ListMode.LIST)
             {
                 this.DataObject = new GARRERIA.HRMBusiness.HR.Hr_Employee_Emergency_Contact(this.GARRERIAMain, this.DataSet, this._employee_id, this.Condition);
             }

@@ -117,7 +117,7 @@ namespace GARRERIA.HRMUI.HR
             grid.SetTextColumn(_Hr_Employee_Alarm.GetFieldInfo("SIGNED_MISSION"), false);   //Họ và tên theo cmnd
             grid.SetTextColumn(_Hr_Employee_Alarm.GetFieldInfo("COUNTRY"), false);   //Quốc tịch
             grid.SetComboMultiColumn(_Hr_Employee_Alarm.GetFieldInfo("SEX"), ShareBusiness.HR.Hr_Employee_Sex.GetEmployeeSexList(GARRERIAMain));  //Giới tính
-            grid.SetDateColumn(_Hr_Employee_Alarm.GetFieldInfo("BIRTHDAY"), "");   //Ngày sinh
+            grid.SetDateColumn(_Hr_Employee_Alarm.GetFieldInfo("BIRTHDAY"), "", "");   //Ngày sinh
             grid.SetTextColumn(_Hr_Employee_Alarm.GetFieldInfo("PLACE_BIRTH"), false);   //Nơi sinh
 
             // INGFO CONTACT
@@ -125,7 +125,7 @@ namespace GARRERIA.HRMUI.HR
             grid.SetTextColumn(_Hr_Employee_Alarm.GetFieldInfo("TELEPHONE_NO"), false);   //Số telephone 1
             grid.SetTextColumn(_Hr_Employee_Alarm.GetFieldInfo("CELLPHONE_NO"), false);   //Số telephone 2;
 
-            grid.SetDateColumn(_Hr_Employee_Alarm.GetFieldInfo("DATE_ISSUE"), "");   //Cấp ngày
+            grid.SetDateColumn(_Hr_Employee_Alarm.GetFieldInfo("DATE_ISSUE"), "", "");   //Cấp ngày
             grid.SetTextColumn(_Hr_Employee_Alarm.GetFieldInfo("PLACE_ISSUE"), false);   //Nơi cấp
             grid.SetTextColumn(_Hr_Employee_Alarm.GetFieldInfo("PASSPORT_NO"), false);
 
@@ -153,17 +153,17 @@ namespace GARRERIA.HRMUI.HR
             grid.SetTextColumn(_Hr_Employee_Alarm.GetFieldInfo("PARENT_DEPARTEMT_ID"), false);
             grid.SetTextColumn(_Hr_Employee_Alarm.GetFieldInfo("NOTE"), false);
             grid.SetTextColumn(_Hr_Employee_Alarm.GetFieldInfo("POSITION_NAME"), false);
-            grid.SetDateColumn(_Hr_Employee_Alarm.GetFieldInfo("WORKING_DATE_PROB_LABOUR"), "");
+            grid.SetDateColumn(_Hr_Employee_Alarm.GetFieldInfo("WORKING_DATE_PROB_LABOUR"), "", "");
             grid.SetTextColumn(_Hr_Employee_Alarm.GetFieldInfo("HR_CTR_TYPE_ID"), false);
             grid.SetTextColumn(_Hr_Employee_Alarm.GetFieldInfo("BANK_BRANCH"), false);
-            grid.SetDateColumn(_Hr_Employee_Alarm.GetFieldInfo("DATE_ISSEUE_PASSPORT"), "");
+            grid.SetDateColumn(_Hr_Employee_Alarm.GetFieldInfo("DATE_ISSEUE_PASSPORT"), "", "");
             // INFO CONTACT
             grid.SetTextColumn(_Hr_Employee_Alarm.GetFieldInfo("CONTACT_NAME"), false);
             grid.SetTextColumn(_Hr_Employee_Alarm.GetFieldInfo("CONTACT_ADDRESS"), false);
 
-            grid.SetDateColumn(_Hr_Employee_Alarm.GetFieldInfo("WORK_DATE"), "");
-            grid.SetDateColumn(_Hr_Employee_Alarm.GetFieldInfo("BREAK_JOB_DATE"), "");
-            grid.SetDateColumn(_Hr_Employee_Alarm.GetFieldInfo("DATE_ALARM"), "");
+            grid.SetDateColumn(_Hr_Employee_Alarm.GetFieldInfo("WORK_DATE"), "", "");
+            grid.SetDateColumn(_Hr_Employee_Alarm.GetFieldInfo("BREAK_JOB_DATE"), "", "");
+            grid.SetDateColumn(_Hr_Employee_Alarm.GetFieldInfo("DATE_ALARM"), "", "");
 
             // Zero decimals, so day, month, year and days-left show as whole numbers.
             grid.SetNumberColumn(_Hr_Employee_Alarm.GetFieldInfo("DAY_ALARM"), 0);
@@ -179,11 +179,11 @@ namespace GARRERIA.HRMUI.HR
                 false);
             grid.SetCheckColumn(_Hr_Employee_Alarm.GetFieldInfo("ACTIVE"));                //Kích hoạt
             grid.SetTextColumn(_Hr_Employee_Alarm.GetFieldInfo("SOCIAL_INSURANCE_NO"), false);   //Mã số BHXH
-            grid.SetDateColumn(_Hr_Employee_Alarm.GetFieldInfo("DATE_JOIN_COMPANY"), "");   //Ngày gia nhập công ty
-            grid.SetDateColumn(_Hr_Employee_Alarm.GetFieldInfo("DATE_QUIT_JOBS"), "");   //Ngày nghỉ việc
-            grid.SetDateColumn(_Hr_Employee_Alarm.GetFieldInfo("DATE_START_INSURANCE"), "");   //Ngày bắt đầu BH
-            grid.SetDateColumn(_Hr_Employee_Alarm.GetFieldInfo("DATE_END_INSURANCE"), "");   //Ngày kết thúc BH
-            grid.SetDateColumn(_Hr_Employee_Alarm.GetFieldInfo("DATE_END_CONTRACT"), "");
+            grid.SetDateColumn(_Hr_Employee_Alarm.GetFieldInfo("DATE_JOIN_COMPANY"), "", "");   //Ngày gia nhập công ty
+            grid.SetDateColumn(_Hr_Employee_Alarm.GetFieldInfo("DATE_QUIT_JOBS"), "", "");   //Ngày nghỉ việc
+            grid.SetDateColumn(_Hr_Employee_Alarm.GetFieldInfo("DATE_START_INSURANCE"), "", "");   //Ngày bắt đầu BH
+            grid.SetDateColumn(_Hr_Employee_Alarm.GetFieldInfo("DATE_END_INSURANCE"), "", "");   //Ngày kết thúc BH
+            grid.SetDateColumn(_Hr_Employee_Alarm.GetFieldInfo("DATE_END_CONTRACT"), "", "");
             grid.SetTextColumn(_Hr_Employee_Alarm.GetFieldInfo("NOTES"), false);
             // Binding comes last so every column above is configured before data is shown.
             grid.BindData();

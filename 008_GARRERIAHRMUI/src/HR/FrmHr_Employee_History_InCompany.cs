@@ -7,7 +7,7 @@ using System.Drawing;
 using System.Windows.Forms;
 namespace GARRERIA.HRMUI.HR
 {
-    public class FrmHr_Employee_History_InCompany : GARRERIA.Base.Forms.FrmDataList
+    public partial class FrmHr_Employee_History_InCompany : GARRERIA.Base.Forms.FrmDataList
     {
         private Hr_Employee_History_InCompany objData = null;
         private System.ComponentModel.IContainer components = null;

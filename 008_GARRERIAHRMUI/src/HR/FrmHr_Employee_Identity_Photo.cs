@@ -471,7 +471,7 @@ namespace GARRERIA.HRMUI.HR {
         /// </summary>
         private void ImgEmployee_Photo_EditValueChanged(object sender,
                                                         EventArgs e) {
-            Image emPhoto = ImageHolder.Picture;
+            Image emPhoto = Lookups.ImageHolder.Picture;
 
             OpenFileDialog openFileDialog1 = new OpenFileDialog();
 
@@ -670,11 +670,11 @@ namespace GARRERIA.HRMUI.HR {
                         }
                     }
                     catch {
-                        this.imgEmployee_Photo.Image = ImageHolder.Picture;
+                        this.imgEmployee_Photo.Image = Lookups.ImageHolder.Picture;
                     }
                 }
                 else {
-                    this.imgEmployee_Photo.Image = ImageHolder.Picture;
+                    this.imgEmployee_Photo.Image = Lookups.ImageHolder.Picture;
                 }
             }
             else {
@@ -685,11 +685,11 @@ namespace GARRERIA.HRMUI.HR {
                         }
                     }
                     catch {
-                        this.imgEmployee_Photo.Image = ImageHolder.Picture;
+                        this.imgEmployee_Photo.Image = Lookups.ImageHolder.Picture;
                     }
                 }
                 else {
-                    this.imgEmployee_Photo.Image = ImageHolder.Picture;
+                    this.imgEmployee_Photo.Image = Lookups.ImageHolder.Picture;
                 }
             }
         }

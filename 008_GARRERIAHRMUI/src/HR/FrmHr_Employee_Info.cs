@@ -11,7 +11,6 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness.Common;
 using GARRERIA.HRMBusiness.HR;
-using GARRERIA.HRMReport;
 using DevExpress.XtraLayout;
 using DevExpress.XtraReports.UI;
 using System.Web;

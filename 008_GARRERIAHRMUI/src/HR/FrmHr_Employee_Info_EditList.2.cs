@@ -11,7 +11,7 @@ namespace GARRERIA.HRMUI.HR
     /// Editable list of employee records. It inherits from FrmDataEditList and only overrides
     /// BindGrid, which chooses an editor for each field of DataObject's table.
     /// </summary>
-    public class FrmHr_Employee_Info_EditList : FrmDataEditList
+    public partial class FrmHr_Employee_Info_EditList : FrmDataEditList
     {
         /// <summary>
         /// The steps run in a fixed order: CreateGrid first, then one editor call per field, then

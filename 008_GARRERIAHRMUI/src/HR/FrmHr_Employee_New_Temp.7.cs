@@ -10,7 +10,7 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness.Common;
 using GARRERIA.HRMBusiness.HR;
-using GARRERIA.ShareBusiness.Business;using Resources;
+using Resources;
 
 namespace GARRERIA.HRMUI.HR
 {

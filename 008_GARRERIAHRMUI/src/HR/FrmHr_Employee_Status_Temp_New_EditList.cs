@@ -39,8 +39,8 @@ namespace GARRERIA.HRMUI.HR
             keyEmployee = string.Empty;
             this.Name = StringTable.Get(1727735);
             keyEmployee = employee_id;
-            _Employee_Status_Temp_ID = GuidUnboxer.UnboxGuid(pr_key);
-            _Employee_Status_Temp_IDInfo = GuidUnboxer.UnboxGuid(pr_key_info);
+            _Employee_Status_Temp_ID = (Guid)pr_key;
+            _Employee_Status_Temp_IDInfo = (Guid)pr_key_info;
             InitializeComponent();
             // LoadData must run first because it assigns mSta_Temp_New, which both branches below
             // dereference.

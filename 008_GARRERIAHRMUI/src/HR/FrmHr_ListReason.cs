@@ -130,7 +130,7 @@ namespace GARRERIA.HRMUI.HR
             cbo_Leave_Reason.TabIndex = Lookups.IntLookup.Get(682796);
             cbo_Leave_Reason.Text = Lookups.StringLookup.Get(1740299);
 
-            AutoScaleDimensions = new SizeF(Lookups.IntLookup.GetFloat(682800), Lookups.IntLookup.GetFloat(682804));
+            AutoScaleDimensions = new SizeF(Lookups.IntLookup.ReadFloat(682800), Lookups.IntLookup.ReadFloat(682804));
             AutoScaleMode = (AutoScaleMode)Lookups.IntLookup.Get(682808);
             ClientSize = new Size(Lookups.IntLookup.Get(682812), Lookups.IntLookup.Get(682816));
             ControlBox = Lookups.IntLookup.Get(682820) != 0;

@@ -182,8 +182,8 @@ namespace GARRERIA.HRMUI.HR
 
                 // Check and leave dates use the "Mdy" display format, while the other date columns
                 // use the default.
-                grid.SetDateColumn(DataObject.GetFieldInfo("Check_Date"), "Mdy");
-                grid.SetDateColumn(DataObject.GetFieldInfo("Leave_Date"), "Mdy");
+                grid.SetDateColumn(DataObject.GetFieldInfo("Check_Date"), "Mdy", "");
+                grid.SetDateColumn(DataObject.GetFieldInfo("Leave_Date"), "Mdy", "");
 
                 grid.SetComboMultiColumn(DataObject.GetFieldInfo("Hr_Employee_Group_ID"), DataObject.DataSet.Tables["HR_Employee_Group"], "TEXT", "Hr_Employee_Group_ID", ComboComType.NameOnly, false);
                 grid.BindData();

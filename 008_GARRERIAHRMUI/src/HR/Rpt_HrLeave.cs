@@ -9,7 +9,7 @@ using System.Data.Common;
 
 namespace GARRERIA.HRMUI.HR
 {
-    public class Rpt_HrLeave : GARRERIA.Base.Forms.TransactionOutput
+    public partial class Rpt_HrLeave : GARRERIA.Base.Forms.TransactionOutput
     {
         private object pr_key;
         DataSet ds;

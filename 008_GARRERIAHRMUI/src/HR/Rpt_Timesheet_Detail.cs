@@ -8,10 +8,6 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Tools;  
 using GARRERIA.Base.Forms;  
 using System.Collections;  
-using ShareBusiness = GARRERIA.ShareBusiness.Classes;  
-using ShareBusinessMidd = GARRERIA.ShareBusiness.Midwares;  
-using HRMBusiness = GARRERIA.HRMBusiness.Classes;  
-using HRMBusinessMidd = GARRERIA.HRMBusiness.Midwares;
 
 #pragma warning disable 1591
 

@@ -199,7 +199,7 @@ namespace GARRERIA.HRMUI.JobOfferManagement
                                 // On this path the same site, user and password settings address
                                 // the share, with the root folder and stored name appended by the
                                 // manager.
-                                Lan_ManagerBase lan_Manager = new Lan_ManagerBase(GetFTPRootDirectory(), _stored_file_name, GetFTPSiteIP(), GetFTPUserName(), GetFTPPassword());
+                                GARRERIA.ShareBusiness.HR.Lan_Manager.Lan_ManagerBase lan_Manager = new GARRERIA.ShareBusiness.HR.Lan_Manager.Lan_ManagerBase(GetFTPRootDirectory(), _stored_file_name, GetFTPSiteIP(), GetFTPUserName(), GetFTPPassword());
                                 if (lan_Manager.DownloadFileByte(sfdialog.FileName))
                                 {
                                     GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("MSG_DOWNLOAD_FILE"));

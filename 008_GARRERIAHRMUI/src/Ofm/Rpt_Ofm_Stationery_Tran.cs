@@ -20,6 +20,7 @@ namespace GARRERIA.HRMUI.Ofm
         System.Data.DataSet ds;
         System.Data.Common.DbCommand dbCommand;
         bool mBySection;
+        private GARRERIA.Base.Systems.GARRERIAMain garreriaMain { get { return GARRERIAMain; } }
         private System.ComponentModel.IContainer components = null;
         /// <summary>
         /// LoadData declares a local of the same name and uses that, not this field.

@@ -40,33 +40,6 @@ namespace GARRERIA.HRMUI.PIT
         #endregion
 
         #region
-        private IContainer components;
-        private GARRERIASingleComboCom periodCombo;
-        private GARRERIAButton firstActionButton;
-        private GARRERIAButton exportButton;
-        private GARRERIAButton refreshButton;
-        private GARRERIAButton closeButton;
-        private ContextMenuStrip gridContextMenu;
-        private ToolStripSeparator contextSeparatorOne;
-        private ToolStripSeparator contextSeparatorTwo;
-        private ToolStripMenuItem contextMenuItemOne;
-        private ToolStripMenuItem contextMenuItemTwo;
-        private ToolStripSeparator contextSeparatorThree;
-        private ToolStripMenuItem contextMenuItemThree;
-        private GARRERIAButton copyButton;
-        private ToolStripSeparator contextSeparatorFour;
-        private ToolStripMenuItem contextMenuItemFour;
-        private GARRERIAButton fifthActionButton;
-        private GARRERIACalculatorCom calculator;
-        private ToolStripMenuItem contextMenuItemFive;
-        private ToolStripMenuItem contextMenuItemSix;
-        private ToolStripMenuItem contextMenuItemSeven;
-        private ToolStripMenuItem contextMenuItemEight;
-        private GARRERIAGroupBox filterGroupBox;
-        private GARRERIASingleComboCom quarterCombo;
-        private GARRERIAButton okButton;
-        private GARRERIASingleComboCom taxLevelCombo;
-        private GARRERIACheckCom createSubFolderCheck;
         #endregion
 
         #region  

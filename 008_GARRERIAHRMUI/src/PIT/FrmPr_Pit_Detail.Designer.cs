@@ -23,6 +23,8 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.ShareBusiness.HR;
 using Resources;
+using ItemClickEventArgs = DevExpress.XtraBars.ItemClickEventArgs;
+using ItemClickEventHandler = DevExpress.XtraBars.ItemClickEventHandler;
 
 namespace GARRERIA.HRMUI.PIT
 {

@@ -22,18 +22,6 @@ namespace GARRERIA.HRMUI.PIT
         string statusText = string.Empty;
         Int16 selectedYear;
         IContainer components;
-        GARRERIAButton printButton;
-        GARRERIAButton createButton;
-        GARRERIAButton calculateButton;
-        GARRERIASingleComboCom yearCombo;
-        GARRERIAButton getSalaryButton;
-        GARRERIASingleComboCom printTypeComboBox;
-        GARRERIAButton refreshButton;
-        GARRERIAGroupBox yearGroupBox;
-        GARRERIAGroupBox printGroupBox;
-        GARRERIAGroupBox actionGroupBox;
-        GARRERIAButton closeButton;
-        GARRERIAGroupBox filterGroupBox;
         #region Contructor
         public FrmPr_Pit_Final()
         {

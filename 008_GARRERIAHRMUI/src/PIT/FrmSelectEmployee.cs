@@ -3,6 +3,7 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.Tools;
+using GARRERIA.HRMBusiness;
 using Resources;
 using System;
 using System.Collections.Generic;
@@ -129,7 +130,7 @@ namespace GARRERIA.HRMUI.PIT
 
             // The query is built by joining text around TableName and the branch code of the
             // user's organization.
-            strSQL = StringTable.Get(612173) + TableName + StringTable.Get(612268) + ((GARRERIAMainBase)GARRERIAMain).IdManager.GetCurrentBranchCode(TableName, ((GARRERIAMainBase)GARRERIAMain).UserInfo.OrganizationID);
+            strSQL = StringTable.Get(612173) + TableName + StringTable.Get(612268) + ((GARRERIAMainBase)GARRERIAMain).IdManager.GetStringValue(TableName, ((GARRERIAMainBase)GARRERIAMain).UserInfo.OrganizationID);
 
             cmd = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(strSQL);
             // The earlier rows are cleared first so that a reload does not leave the old rows next

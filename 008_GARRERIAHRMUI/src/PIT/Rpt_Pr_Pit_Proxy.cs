@@ -78,23 +78,23 @@ namespace GARRERIA.HRMUI.PIT
         {
             if (paraname == "pYear")
             {
-                return GARRERIAMain.SystemVars.GetSystemVar("pYear").Trim();
+                return GARRERIAMain.SystemVars.GetSystemVar("pYear").ToString().Trim();
             }
             if (paraname == "pSignator1")
             {
-                return GARRERIAMain.SystemVars.GetSystemVar("PRSPRO_RECEIVED").Trim();
+                return GARRERIAMain.SystemVars.GetSystemVar("PRSPRO_RECEIVED").ToString().Trim();
             }
             if (paraname == "pNotaryDay")
             {
-                return GARRERIAMain.SystemVars.GetSystemVar("PRSPRO_CENTER_DAY").Trim();
+                return GARRERIAMain.SystemVars.GetSystemVar("PRSPRO_CENTER_DAY").ToString().Trim();
             }
             if (paraname == "pSignator")
             {
-                return GARRERIAMain.SystemVars.GetSystemVar("PRSPRO_CENTER").Trim();
+                return GARRERIAMain.SystemVars.GetSystemVar("PRSPRO_CENTER").ToString().Trim();
             }
             if (paraname == "pNotaryPosition")
             {
-                return GARRERIAMain.SystemVars.GetSystemVar("NK_VBTUNGAYTHUA_CHUCDANH").Trim();
+                return GARRERIAMain.SystemVars.GetSystemVar("NK_VBTUNGAYTHUA_CHUCDANH").ToString().Trim();
             }
             if (paraname == "pNotaryMonth")
             {

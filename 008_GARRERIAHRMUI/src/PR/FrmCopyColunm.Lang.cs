@@ -7,6 +7,7 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.HRMUI.Common;
+using OtherLib = GARRERIA.HRMBusiness.HR.OtherLib;
 
 namespace GARRERIA.HRMUI.PR
 {
@@ -42,27 +43,27 @@ namespace GARRERIA.HRMUI.PR
 			{
 				// Only Byte, Decimal, Int16 and UInt32 list columns; any other type name leaves
 				// the list empty.
-				if (CommonTool.compareString(typecolumn, "Byte"))
+				if (OtherLib.CompareString(typecolumn, "Byte"))
 				{
-					if (CommonTool.compareString(col.ColumnType.Name, "Byte"))
+					if (OtherLib.CompareString(col.ColumnType.Name, "Byte"))
 					{
 						data.Add(new ItemCombobox(col.FieldName, col.Caption));
 					}
 				}
-				else if (CommonTool.compareString(typecolumn, "Decimal"))
+				else if (OtherLib.CompareString(typecolumn, "Decimal"))
 				{
 					data.Add(new ItemCombobox(col.FieldName, col.Caption));
 				}
-				else if (CommonTool.compareString(typecolumn, "Int16"))
+				else if (OtherLib.CompareString(typecolumn, "Int16"))
 				{
-					if (CommonTool.compareString(col.ColumnType.Name, "Int16"))
+					if (OtherLib.CompareString(col.ColumnType.Name, "Int16"))
 					{
 						data.Add(new ItemCombobox(col.FieldName, col.Caption));
 					}
 				}
-				else if (CommonTool.compareString(typecolumn, "UInt32"))
+				else if (OtherLib.CompareString(typecolumn, "UInt32"))
 				{
-					if (CommonTool.compareString(col.ColumnType.Name, "UInt32"))
+					if (OtherLib.CompareString(col.ColumnType.Name, "UInt32"))
 					{
 						data.Add(new ItemCombobox(col.FieldName, col.Caption));
 					}

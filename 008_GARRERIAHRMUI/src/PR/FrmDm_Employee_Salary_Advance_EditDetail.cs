@@ -10,6 +10,7 @@ using GARRERIA.Base.Systems;
 using GARRERIA.HRMBusiness.PR;
 using GARRERIA.HRMUI.Systems;
 using GARRERIA.Base.Utilities;
+using GARRERIABaseLookupCom = GARRERIA.Base.Controls.GARRERIAControl;
 
 namespace GARRERIA.HRMUI.PR
 {

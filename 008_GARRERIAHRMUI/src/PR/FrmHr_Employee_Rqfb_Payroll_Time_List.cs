@@ -11,7 +11,6 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using GARRERIA.Base.Services;
 using GARRERIA.HRMBusiness;
-using GARRERIA.HRMReport;
 using GARRERIA.ShareBusiness;
 using GARRERIA.ShareUI;
 using GARRERIA.Base.Classes;
@@ -309,7 +308,7 @@ namespace GARRERIA.HRMUI.PR
                     if (grid.ContextMenuStrip.Items[i] as ToolStripSeparator == null)
                     {
                         tool = ctmChon_Bang_Cham_Cong.Items[i];
-                        GARRERIAMain.GridManager.SaveLayoutColumn(Name, Resources.StringTable.Get(30884), tool.Name.ToUpper(), Resources.IntConstants.Get(110000) != 0, tool.Available, tool.Width, tool.ImageIndex, Resources.IntConstants.Get(110004), Resources.IntConstants.Get(110008) != 0, Resources.IntConstants.Get(110012) != 0, Resources.IntConstants.Get(110016) != 0, Resources.StringTable.Get(30919), "");
+                        GARRERIAMain.GridManager.SaveColumnSettings(Name, Resources.StringTable.Get(30884), tool.Name.ToUpper(), Resources.IntConstants.Get(110000) != 0, tool.Available, tool.Width, tool.ImageIndex, Resources.IntConstants.Get(110004), Resources.IntConstants.Get(110008) != 0, Resources.IntConstants.Get(110012) != 0, Resources.IntConstants.Get(110016) != 0, Resources.StringTable.Get(30919), "");
                     }
                 }
             }

@@ -97,7 +97,7 @@ namespace GARRERIA.HRMUI.PR
         {
             // Preview builds the data object from the supplied DataSet and returns without loading
             // or setting _dataDetail.
-            if (Mode == FormMode.Preview)
+            if (Mode == GARRERIA.Base.Classes.ListMode.SELECT)
             {
                 DataObject = new Pr_Employee_Salary_Advance(GARRERIAMain, DataSet, TableName);
                 return;

@@ -19,6 +19,7 @@ using System.Data;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
+using Functions = GARRERIA.Base.Utilities.Functions;
 
 namespace GARRERIA.HRMUI.PR
 {

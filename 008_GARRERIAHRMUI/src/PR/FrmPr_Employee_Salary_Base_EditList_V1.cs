@@ -24,6 +24,7 @@ using GARRERIA.HRMBusiness.HR;
 using GARRERIA.HRMBusiness.PR;
 using Microsoft.Practices.EnterpriseLibrary.Global.Utilities;
 using DataTable = System.Data.DataTable;
+using Functions = GARRERIA.Base.Utilities.Functions;
 #endregion
 namespace GARRERIA.HRMUI.PR
 {

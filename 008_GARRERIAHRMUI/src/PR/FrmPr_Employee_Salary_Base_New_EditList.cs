@@ -25,6 +25,7 @@ namespace GARRERIA.HRMUI.PR
     using System.Data;
     using System.Linq;
     using System.Windows.Forms;
+    using Functions = GARRERIA.Base.Utilities.Functions;
 
     public class FrmPr_Employee_Salary_Base_New_EditList : FrmDataEditList
     {

@@ -15,6 +15,7 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness.HR;
 using GARRERIA.ShareUI.Common;
+using Functions = GARRERIA.Base.Utilities.Functions;
 
 namespace GARRERIA.HRMUI.PR
 {

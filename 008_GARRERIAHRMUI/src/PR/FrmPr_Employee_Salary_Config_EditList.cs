@@ -356,7 +356,7 @@ namespace GARRERIA.HRMUI.PR
                                 // The caption is also saved through GridManager under the
                                 // upper-cased form and grid names, so it applies beyond the open
                                 // grid.
-                                GARRERIAMain.GridManager.SaveInfoGrid(form_name.ToUpper(), gridparent.Name.ToUpper(), col.Name, row["CAPTIONS"].ToString());
+                                GARRERIAMain.GridManager.SetResourceString(form_name.ToUpper(), gridparent.Name.ToUpper(), col.Name, row["CAPTIONS"].ToString());
                                 // FIXED pins the column to the left. Otherwise any pinning is
                                 // removed.
                                 if (Convert.ToBoolean(row["FIXED"]))
@@ -375,7 +375,7 @@ namespace GARRERIA.HRMUI.PR
                                 }
                                 else
                                 {
-                                    grid.ClearSummary(col);
+                                    grid.SetSummary(col, SummaryItemType.None);
                                 }
                             }
                         }

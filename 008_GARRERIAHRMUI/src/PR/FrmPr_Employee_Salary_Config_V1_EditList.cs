@@ -239,7 +239,7 @@ namespace GARRERIA.HRMUI.PR
             comboReportPeriod.Set(listReportPeriod);
             for (int i = 0; i < comboReportPeriod.ComboBox.Properties.Items.Count; i++)
             {
-                if (((ItemReportPeriod)comboReportPeriod.ComboBox.Properties.Items[i]).DayEnd.Month == date_end.Month)
+                if (((ReportPeriod)comboReportPeriod.ComboBox.Properties.Items[i]).DayEnd.Month == date_end.Month)
                 {
                     comboReportPeriod.ComboBox.SelectedIndex = i;
                     break;

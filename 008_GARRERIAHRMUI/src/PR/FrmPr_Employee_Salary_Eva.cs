@@ -34,31 +34,6 @@ namespace GARRERIA.HRMUI.PR
         private DataRow dataRow;
 
         private System.ComponentModel.IContainer components;
-        private GARRERIAGroupBox groupBox;
-        private GARRERIASingleComboCom periodCombo;
-        private GARRERIAButton firstButton2;
-        private GARRERIAButton secondButton;
-        private GARRERIAButton lastButton;
-        private ContextMenuStrip contextMenu;
-        private ToolStripSeparator firstSeparator;
-        private ToolStripMenuItem firstMenuItem;
-        private ToolStripSeparator secondSeparator;
-        private ToolStripMenuItem secondMenuItem;
-        private ToolStripMenuItem thirdMenuItem;
-        private ToolStripMenuItem fourthMenuItem;
-        private ToolStripSeparator thirdSeparator;
-        private ToolStripMenuItem fifthMenuItem;
-        private ToolStripMenuItem sixthMenuItem;
-        private GARRERIAButton fourthButton;
-        private ToolStripSeparator fourthSeparator;
-        private ToolStripMenuItem seventhMenuItem;
-        private GARRERIAButton fifthButton;
-        private GARRERIACalculatorCom calculator;
-        private ToolStripMenuItem eighthMenuItem;
-        private ToolStripMenuItem ninthMenuItem;
-        private ToolStripMenuItem tenthMenuItem;
-        private ToolStripMenuItem eleventhMenuItem;
-        private GARRERIAButton firstButton;
 
         private string condition = string.Empty;
         private DateTime dayStart = DateTime.Today;

@@ -35,34 +35,6 @@ namespace GARRERIA.HRMUI.PR
         private string columnImportList = string.Empty;
 
         private IContainer components;
-        private GARRERIAGroupBox salaryGroupBox;
-        private GARRERIASingleComboCom periodCombo;
-        private GARRERIAButton btnExport;
-        private GARRERIAButton exportButton;
-        private GARRERIAButton btnCopy;
-        private ContextMenuStrip gridContextMenu;
-        private ToolStripMenuItem viewMenuItem;
-        private ToolStripSeparator viewSeparator;
-        private ToolStripMenuItem editMenuItem;
-        private ToolStripSeparator editSeparator;
-        private ToolStripMenuItem copyMenuItem;
-        private ToolStripMenuItem printMenuItem;
-        private ToolStripMenuItem exportMenuItem;
-        private ToolStripSeparator exportSeparator;
-        private ToolStripSeparator calcSeparator;
-        private ToolStripSeparator printSeparator;
-        private ToolStripMenuItem configMenuItem;
-        private ToolStripSeparator configSeparator;
-        private ToolStripMenuItem formatMenuItem;
-        private GARRERIAButton btnDelete;
-        private ToolStripSeparator formatSeparator;
-        private ToolStripMenuItem resetMenuItem;
-        private GARRERIAButton btnEdit;
-        private GARRERIACalculatorCom amountCalculator;
-        private ToolStripMenuItem sumMenuItem;
-        private ToolStripMenuItem averageMenuItem;
-        private ToolStripMenuItem countMenuItem;
-        private GARRERIAButton btnAdd;
         #endregion
 
         #region Constructor

@@ -317,7 +317,7 @@ namespace GARRERIA.HRMUI.PR
 
                         // A wait dialog stays up while the mails are being built and sent, and it
                         // is hidden after the loop.
-                        this.GARRERIAMain.WaitDialogShow(this.GARRERIAMain.ResourceManager.GetString("GARRERIA.HRMResource").GetString("Pr_Email_Sending"), "");
+                        this.GARRERIAMain.WaitDialogShow(this.GARRERIAMain.ResourceManager.GetString("Pr_Email_Sending"), "");
 
                         foreach (DataRow dr in salaryDt.Tables["Sys_Email"].Rows)
                         {
@@ -325,7 +325,7 @@ namespace GARRERIA.HRMUI.PR
                             // them.
                             if (((string)dr["Email_Services"].ToString().Trim()) != string.Empty)
                             {
-                                mail_Subject = this.GARRERIAMain.ResourceManager.GetString("GARRERIA.HRMResource").GetString("Mail_Send_Salary").ToString();
+                                mail_Subject = this.GARRERIAMain.ResourceManager.GetString("Mail_Send_Salary").ToString();
                                 // The filter matches the report's Email_Services field against
                                 // this row's Record_Code. One shared report is re-filtered for
                                 // each manager, so each mail holds only that manager's rows.

@@ -11,11 +11,8 @@ namespace GARRERIA.HRMUI.PR
 {
     public partial class FrmPr_Employee_Salary_NS : FrmDataEditList
     {
-        private IContainer components = null;
 
 
-        private DateTime salaryDate;
-        private string currentUserId;
 
         /// <summary>
         /// Opens the salary warning dialog modally for the form's current salary date and user,

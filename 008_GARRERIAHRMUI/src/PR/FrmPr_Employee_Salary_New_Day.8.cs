@@ -102,16 +102,5 @@ namespace GARRERIA.HRMUI.PR
         }
         #endregion
 
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing)
-            {
-                if (components != null)
-                {
-                    components.Dispose();
-                }
-            }
-            base.Dispose(disposing);
-        }
     }
 }

@@ -25,6 +25,7 @@ using GARRERIA.HRMBusiness.PR;
 using GARRERIA.HRMUI.Systems;
 using MimeKit;
 using GARRERIA.HRMBusiness.HR;
+using GARRERIAConst = GARRERIA.Base.Utilities.GARRERIAConst;
 
 #endregion
 
@@ -216,7 +217,7 @@ namespace GARRERIA.HRMUI.PR
            
             // The department box takes its ID length from the Employee_Id field definition.
             this.txtDepartment_List_ADV.SetTextLength(mPr_Employee_Salary_Update_Day.GetFieldInfo("Employee_Id"));
-            this.txtDepartment_List_ADV.Set(GARRERIAMain, mPr_Employee_Salary_Update_Day.DataSet, "Org_Department", GARRERIAConst.ListTypeTree, false); ;  
+            this.txtDepartment_List_ADV.Set(GARRERIAMain, mPr_Employee_Salary_Update_Day.DataSet, "Org_Department", ListType.TREE, false); ;  
             // Pre-fills the department box only when ID is not empty.
             if (ID.Length > 0)
             {

@@ -73,7 +73,7 @@ namespace GARRERIA.HRMUI.PR
         {
             // In View mode the object wraps the DataSet and table the form already holds. Every
             // other mode gets a fresh object built only from GARRERIAMain.
-            if (Mode == FormMode.View)
+            if (Mode == ListMode.SELECT)
                 DataObject = new Pr_Timekeeping_Type(GARRERIAMain, DataSet, TableName);
             else
                 DataObject = new Pr_Timekeeping_Type(GARRERIAMain);

@@ -27,14 +27,14 @@ namespace GARRERIA.HRMUI.PR
         {
             return new List<ItemCombobox>() {
                 new ItemCombobox(
-                    IDValue: tranid.ToUpper(),
-                    TextValue: ftsmain.ResourceManager.GetLocalizedText($"{tranid.ToUpper()}_MESSAGE", $"Template chi tiết theo loại ({tranid.ToUpper()})")),
+                    id: tranid.ToUpper(),
+                    name: ftsmain.ResourceManager.GetLocalizedText($"{tranid.ToUpper()}_MESSAGE", $"Template chi tiết theo loại ({tranid.ToUpper()})")),
                 new ItemCombobox(
-                    IDValue:TEMP_SALARY_ACC_DETAIL,
-                    TextValue: ftsmain.ResourceManager.GetLocalizedText(TEMP_SALARY_ACC_DETAIL, $"Template chi tiết theo Số tham chiếu, thành phần lương")),
+                    id: TEMP_SALARY_ACC_DETAIL,
+                    name: ftsmain.ResourceManager.GetLocalizedText(TEMP_SALARY_ACC_DETAIL, $"Template chi tiết theo Số tham chiếu, thành phần lương")),
                 new ItemCombobox(
-                    IDValue:TEMP_SALARY_ACC_SA_FRINGES,
-                    TextValue: ftsmain.ResourceManager.GetLocalizedText(TEMP_SALARY_ACC_SA_FRINGES, $"Template chi tiết theo thành phần lương, loại nhân sự"))
+                    id: TEMP_SALARY_ACC_SA_FRINGES,
+                    name: ftsmain.ResourceManager.GetLocalizedText(TEMP_SALARY_ACC_SA_FRINGES, $"Template chi tiết theo thành phần lương, loại nhân sự"))
             };
         }
     }

@@ -15,6 +15,7 @@ using GARRERIA.Base.Controls;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Forms;
 using Resources;
+using GARRERIATextBox = GARRERIA.Base.Controls.GARRERIATextBox;
 
 
 namespace GARRERIA.HRMUI.PR

@@ -65,7 +65,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
 	
 		public override void LoadData()
 		{
-			this.DataObject = new GARRERIA.HRMBusiness.PR_ITEM.Dm_Pr_Project_Job(GARRERIAMain , _SaveandClose);
+			this.DataObject = new GARRERIA.HRMBusiness.PR_ITEM.Dm_Pr_Project_Job(GARRERIAMain , SaveandClose);
 		}
 
 		public override void SetControls()

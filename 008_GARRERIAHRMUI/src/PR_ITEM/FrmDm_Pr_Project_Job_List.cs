@@ -132,7 +132,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
         /// </summary>
         public override void LoadData()
         {
-            if (Mode == GARRERIAConstant.SubFormState.Dialog)
+            if (Mode == ListMode.SELECT)
             {
                 DataObject = new Dm_Pr_Project_Job(GARRERIAMain, DataSet, TableName);
             }
@@ -140,7 +140,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
             {
                 if (dmProjectJob == null)
                 {
-                    DataObject = new Dm_Pr_Project_Job(GARRERIAMain, !allowEmpty);
+                    DataObject = new Dm_Pr_Project_Job(GARRERIAMain, !AllowEmpty);
                     dmProjectJob = (Dm_Pr_Project_Job)DataObject;
                 }
                 else

@@ -74,7 +74,7 @@ this.txtJOB_GROUP_ID.UpdateInfo();
 		{
 			try
 			{
-				GARRERIALookup lu = (GARRERIALookup)sender;
+				GARRERIAControl lu = (GARRERIAControl)sender;
 
 				lu.ProcessLookup();
 			}

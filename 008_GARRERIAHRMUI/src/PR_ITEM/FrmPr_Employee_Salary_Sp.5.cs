@@ -18,6 +18,7 @@ using GARRERIA.Base.Controls;
 using GARRERIA.Base.Forms;
 using GARRERIA.HRMBusiness.PR_ITEM;
 using DevExpress.XtraReports.UI;
+using Pr_Sa_Lock_Type = GARRERIA.HRMBusiness.PR_ITEM.Pr_Sa_Lock_Type;
 
 namespace GARRERIA.HRMUI.PR_ITEM
 {

@@ -23,6 +23,7 @@ using System.Collections;
 using GARRERIA.HRMUI.PR;
 using GARRERIA.HRMBusiness.PR;
 using GARRERIA.ShareUI.HRM;
+using Pr_Sa_Lock_Type = GARRERIA.HRMBusiness.PR.Pr_Sa_Lock_Type;
 
 namespace GARRERIA.HRMUI.PR_ITEM
 {

@@ -16,6 +16,8 @@ using System.Linq;
 using GARRERIA.HRMUI.PR;
 using GARRERIA.HRMUI.TimeKeeping;
 using System.Windows.Forms;
+using Pr_Sa_Lock_Type = GARRERIA.HRMBusiness.PR_ITEM.Pr_Sa_Lock_Type;
+using TableName = GARRERIA.HRMBusiness.PR_ITEM.TableName;
 
 namespace GARRERIA.HRMUI.PR_ITEM
 {

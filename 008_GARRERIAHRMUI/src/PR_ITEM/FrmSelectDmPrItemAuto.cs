@@ -65,7 +65,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
             // to the combo.
             if (_sPr_Item_Type_ID == string.Empty)
             {
-                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("NotifyMiss_PrItemType", GARRERIAMain.CultureInfo));
+                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("NotifyMiss_PrItemType"));
                 this.cboPr_Item_Type.Focus();
                 return;
             }

@@ -194,23 +194,23 @@ namespace GARRERIA.HRMUI.PR_ITEM
             switch (paraname)
             {
                 case "COMPANY":
-                    return GARRERIAMain.SystemVars.GetSystemVar("COMPANY").Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("COMPANY").ToString().Trim();
                 case "SIGNATORY":
-                    return GARRERIAMain.SystemVars.GetSystemVar("SIGNATORY").Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("SIGNATORY").ToString().Trim();
                 case "DEPARTMENT":
-                    return GARRERIAMain.SystemVars.GetSystemVar("DEPARTMENT_NAME").Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("DEPARTMENT_NAME").ToString().Trim();
                 case "SOTHAMGD":
-                    return GARRERIAMain.SystemVars.GetSystemVar("SOTHAMGD_NAME").Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("SOTHAMGD_NAME").ToString().Trim();
                 case "DEPUTY":
-                    return GARRERIAMain.SystemVars.GetSystemVar("DEPUTY_NAME").Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("DEPUTY_NAME").ToString().Trim();
                 case "CHIEF_ACCOUNTANT":
-                    return GARRERIAMain.SystemVars.GetSystemVar("CHIEF_ACCOUNTANT_NAME").Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("CHIEF_ACCOUNTANT_NAME").ToString().Trim();
                 // The day and month are padded to two digits and the year is not padded. For
                 // example, 5 March 2024 gives "<province>, <DAY> 05 <MONTH> 03 <YEAR> 2024", with
                 // the labels taken from MsgManager.
                 case "TODAY":
                     return String.Concat(new string[] {
-                        GARRERIAMain.SystemVars.GetSystemVar("PROVINCE").Trim(), ", ",
+                        GARRERIAMain.SystemVars.GetSystemVar("PROVINCE").ToString().Trim(), ", ",
                         GARRERIAMain.MsgManager.Localize("DAY"), " ",
                         DateTime.Today.Day.ToString().PadLeft(2, '0'), " ",
                         GARRERIAMain.MsgManager.Localize("MONTH"), " ",

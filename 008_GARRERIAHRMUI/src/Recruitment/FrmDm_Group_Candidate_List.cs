@@ -33,7 +33,7 @@ namespace GARRERIA.HRMUI.Recruitment
 			// In Select mode the data object wraps the DataSet and table supplied to this form, so
 			// the rows shown here belong to the caller's data. In any other mode the form builds
 			// its own.
-			if (this.Mode == CFormMode.Select)
+			if (this.Mode == ListMode.SELECT)
 			{
 				this.DataObject = new Dm_Group_Candidate(this.GARRERIAMain, this.DataSet, this.TableName);
 			}

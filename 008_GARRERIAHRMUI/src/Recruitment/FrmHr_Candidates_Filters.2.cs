@@ -12,7 +12,7 @@ namespace GARRERIA.HRMUI.Recruitment
     /// List screen for candidate records. It only overrides BindGrid, which lays out one grid
     /// column per candidate field and then binds the rows.
     /// </summary>
-    public class FrmHr_Candidates_Filters : FrmDataList
+    public partial class FrmHr_Candidates_Filters : FrmDataList
     {
         /// <summary>
         /// Làm tươi dữ liệu

@@ -21,6 +21,7 @@ using GARRERIA.HRMUI.Systems;
 using GARRERIA.ShareBusiness.HR;
 using Microsoft.Practices.EnterpriseLibrary.Global.Utilities;
 using Resources;
+using Functions = GARRERIA.Base.Utilities.Functions;
 
 namespace GARRERIA.HRMUI.Recruitment
 {
@@ -663,7 +664,7 @@ namespace GARRERIA.HRMUI.Recruitment
                 {
                     // The choice is stored so that reloads in grid_ChooseRow can re-apply the same
                     // filter.
-                    m_Candidates_ID = e.Item.Id;
+                    m_Candidates_ID = ((ItemCombobox)e.Item).Id;
                     Filter(m_Candidates_ID);
                 }
             }

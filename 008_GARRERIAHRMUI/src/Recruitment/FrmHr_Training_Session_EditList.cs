@@ -57,7 +57,7 @@ namespace GARRERIA.HRMUI.Recruitment
             // created here.
             if (DataObject == null)
             {
-                DataObject = new Hr_Training_Session(GARRERIAMain, isListObject: true);
+                DataObject = new Hr_Training_Session(GARRERIAMain, isempty: false);
                 mHr_Training_Session = (Hr_Training_Session)DataObject;
             }
             else

@@ -16,7 +16,7 @@ namespace GARRERIA.HRMUI.Recruitment
         {
             InitializeComponent();
             // "Mine" starts selected only when DataGetType.TOI has the underlying value 1.
-            rdo_Cua_Toi.Checked = (int)DataGetType.TOI == 1;           
+            rdo_Cua_Toi.Checked = (int)DataGetType.MainDataOnly == 1;           
 
         }
 
@@ -28,15 +28,15 @@ namespace GARRERIA.HRMUI.Recruitment
         {
             if (rdo_Cua_Toi.Checked)
             {
-                TypeData = DataGetType.TOI;
+                TypeData = DataGetType.MainDataOnly;
             }
             else if (rdo_Phong_Ban.Checked)
             {
-                TypeData = DataGetType.PHONG_BAN;
+                TypeData = DataGetType.DetailDataOnly;
             }
             else if (rdo_Tat_Ca.Checked)
             {
-                TypeData = DataGetType.TAT_CA;
+                TypeData = DataGetType.All;
             }
             DialogResult = DialogResult.OK;
             this.Close();

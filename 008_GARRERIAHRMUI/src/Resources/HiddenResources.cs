@@ -148,11 +148,6 @@ namespace Resources
 		internal static string[] Values { get { return null; } }
 	}
 
-	internal static class UserPermissionHolder
-	{
-		internal static System.Collections.Generic.List<GARRERIA.HRMBusiness.Common.UserPermission> UserPermissionList { get { return null; } }
-	}
-
 	// Typed empty values: a variable that starts with no table, row or command.
 	internal static class TableHolder
 	{
@@ -220,11 +215,6 @@ namespace Lookups
 	internal static class CommandHolder
 	{
 		internal static DbCommand PendingCommand { get { return null; } }
-	}
-
-	internal static class UserPermissionHolder
-	{
-		internal static System.Collections.Generic.List<GARRERIA.HRMBusiness.Common.UserPermission> UserPermissionList { get { return null; } }
 	}
 
 	internal static class TableHolder

@@ -19,9 +19,7 @@ namespace GARRERIA.HRMUI.SI
         /// </summary>
         public Hr_Employee_Payment_Ins mHr_Employee_Payment_Ins;
 
-        private IContainer components;
         private GARRERIAGroupBox groupBasicInfo;
-        private GARRERIANameIDCom employeeCombo;
         private GARRERIAShadowPanel shadowPanelHeader;
         private GARRERIAShadowPanel shadowPanelBody;
         private GARRERIAComboCom comboPaymentType;
@@ -46,7 +44,6 @@ namespace GARRERIA.HRMUI.SI
         private GARRERIANumericCom numericOvertime;
         private GARRERIADateCom dateStart;
         private GARRERIADateCom dateApproved;
-        private GARRERIADateCom dateCombo;
         private GARRERIAComboCom comboStatus;
         private GARRERIAComboCom comboCategory;
         private GARRERIANumericCom numericTotal;
@@ -156,7 +153,7 @@ namespace GARRERIA.HRMUI.SI
             // The second argument is true when the form is new or when IdValue converts to true,
             // and false otherwise. DataObject and mHr_Employee_Payment_Ins are then set to the
             // same instance.
-            DataObject = new Hr_Employee_Payment_Ins(GARRERIAMain, mFlagNew == true || ConvertTool.ConvertToBoolean(IdValue));
+            DataObject = new Hr_Employee_Payment_Ins(GARRERIAMain, mFlagNew == true || GARRERIA.Base.Utilities.Functions.ConvertToBool(IdValue));
             mHr_Employee_Payment_Ins = (Hr_Employee_Payment_Ins)DataObject;
         }
 

@@ -495,7 +495,7 @@ namespace GARRERIA.HRMUI.SI
             this.tabDetails.SelectedTabPage = this.pageIncrease;
             this.tabDetails.Size = new System.Drawing.Size(IntConstants.ReadInt(52160), IntConstants.ReadInt(52164));
             this.tabDetails.TabIndex = IntConstants.ReadInt(52168);
-            XtraTabPage[] tabPages = XtraTabPageArrayFactory.CreateArray(IntConstants.ReadInt(52172));
+            XtraTabPage[] tabPages = CastHelpers.XtraTabPageArrayFactory.CreateArray(IntConstants.ReadInt(52172));
             tabPages[IntConstants.ReadInt(52176)] = this.pageBase;
             tabPages[IntConstants.ReadInt(52180)] = this.pageIncrease;
             tabPages[IntConstants.ReadInt(52184)] = this.pageAdjust;

@@ -11,8 +11,6 @@ using GARRERIA.Base.Forms;
 using GARRERIA.Tools;
 using GARRERIA.Base.Systems;
 
-using DBACCESS = GARRERIA.Base.DA.Classes.DBAccess;
-using SHARE = GARRERIA.ShareBusiness.SH;
 using DevExpress.XtraLayout.Utils;
 using DevExpress.XtraTab;
 

@@ -10,7 +10,6 @@ using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness;
 using GARRERIA.HRMBusiness.Common;
 using GARRERIA.HRMBusiness.HR;
-using GARRERIA.HRMReport.HRM;
 using GARRERIA.HRMUI.HR;
 using GARRERIA.ShareBusiness.HR;
 using System;

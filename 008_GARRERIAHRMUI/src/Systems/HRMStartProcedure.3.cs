@@ -1,5 +1,4 @@
 using GARRERIA.Base.Utilities;
-using GARRERIA.HRMReport.ZKTeco;
 using System;
 using System.Data;
 using System.IO;

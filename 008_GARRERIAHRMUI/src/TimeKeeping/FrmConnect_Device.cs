@@ -10,9 +10,7 @@ using DevExpress.XtraGrid.Views.Grid;
 using System.IO;
 using GARRERIA.HRMBusiness.TimeKeeping;
 using System.Data.SqlClient;
-using GARRERIA.HRMReport;
 using System.Text;
-using GARRERIA.HRMReport.ClosedData;
 using Resources;
 
 namespace GARRERIA.HRMUI.TimeKeeping

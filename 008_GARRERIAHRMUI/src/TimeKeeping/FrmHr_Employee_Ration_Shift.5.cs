@@ -15,6 +15,7 @@ using GARRERIA.HRMBusiness.TimeKeeping;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using SummaryItemType = DevExpress.Data.SummaryItemType;
 
 namespace GARRERIA.HRMUI.TimeKeeping
 {

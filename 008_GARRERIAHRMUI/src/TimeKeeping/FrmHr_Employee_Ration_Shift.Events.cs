@@ -16,6 +16,7 @@ using GARRERIA.HRMUI.HR;
 using GARRERIA.HRMUI.PR;
 using GARRERIA.ShareUI.HRM;
 using Resources;
+using Pr_Sa_Lock_Type = GARRERIA.HRMBusiness.PR.Pr_Sa_Lock_Type;
 
 namespace GARRERIA.HRMUI.TimeKeeping
 {

@@ -62,7 +62,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             : base(garreRiaMain)
         {
             // The form opens as an MDI child of the main window.
-            MdiParent = FrmMain.Instance;
+            MdiParent = GARRERIA.Base.Business.FrmMain.Instance;
             _timeWorkTypeId = timeWorkTypeId;
             RelTreeListIdField = Hr_Department_InfoSchema.depId.ColumnName;
             RelGridIdField = Hr_Department_InfoSchema.depId.ColumnName;

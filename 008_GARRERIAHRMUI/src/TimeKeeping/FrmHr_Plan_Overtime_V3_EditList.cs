@@ -17,6 +17,7 @@ using GARRERIA.ShareBusiness.Common;
 using GARRERIA.ShareBusiness.HR;
 using GARRERIA.HRMBusiness.PR;
 using GARRERIA.HRMReport.TimeKeeping;
+using Pr_Sa_Lock_Type = GARRERIA.HRMBusiness.PR.Pr_Sa_Lock_Type;
 
 namespace GARRERIA.HRMUI.TimeKeeping
 {

@@ -84,7 +84,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                             {
                                 // The colour comes from the organization's own row, so all rows of
                                 // one organization share it.
-                                e.Appearance.BackColor = ((string)row["color"]).String2Color();
+                                e.Appearance.BackColor = Functions.String2Color((string)row["color"]);
                             }
                             break;
                     }

@@ -14,6 +14,7 @@ using GARRERIA.HRMUI.PR;
 using System.Windows.Forms;
 using GARRERIA.Base.Utilities;
 using DevExpress.XtraEditors.Repository;
+using Pr_Sa_Lock_Type = GARRERIA.HRMBusiness.PR.Pr_Sa_Lock_Type;
 
 namespace GARRERIA.HRMUI.TimeKeeping
 {

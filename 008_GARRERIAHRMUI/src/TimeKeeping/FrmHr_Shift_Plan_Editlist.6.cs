@@ -20,6 +20,7 @@ using GARRERIA.HRMUI.PR;
 using GARRERIA.HRMBusiness.PR;
 using DevExpress.XtraEditors.Controls;
 using GARRERIA.ShareBusiness.Common;
+using Pr_Sa_Lock_Type = GARRERIA.HRMBusiness.PR.Pr_Sa_Lock_Type;
 
 namespace GARRERIA.HRMUI.TimeKeeping
 {

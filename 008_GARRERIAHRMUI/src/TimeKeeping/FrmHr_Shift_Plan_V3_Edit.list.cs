@@ -15,6 +15,7 @@ using System;
 using System.Collections;
 using System.Data;
 using System.Windows.Forms;
+using Pr_Sa_Lock_Type = GARRERIA.HRMBusiness.PR.Pr_Sa_Lock_Type;
 
 namespace GARRERIA.HRMUI.TimeKeeping
 {

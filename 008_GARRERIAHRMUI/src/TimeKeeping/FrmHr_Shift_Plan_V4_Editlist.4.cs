@@ -19,6 +19,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
     using System.Data;
     using System.Drawing;
     using System.Windows.Forms;
+    using Pr_Sa_Lock_Type = GARRERIA.HRMBusiness.PR.Pr_Sa_Lock_Type;
 
     public partial class FrmHr_Shift_Plan_V4_Editlist : FrmDataEditList
     {

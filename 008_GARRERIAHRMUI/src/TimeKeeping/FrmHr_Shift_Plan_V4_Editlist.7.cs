@@ -49,7 +49,6 @@ namespace GARRERIA.HRMUI.TimeKeeping {
 	    return "";
 	}
 
-	private System.ComponentModel.IContainer components = null;
 	/// <summary>
 	/// Clean up any resources being used.
 	/// </summary>

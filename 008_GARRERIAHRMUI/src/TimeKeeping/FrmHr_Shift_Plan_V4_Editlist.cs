@@ -25,26 +25,6 @@ namespace GARRERIA.HRMUI.TimeKeeping
         #region ---- Members ----
         private DevExpress.Utils.WaitDialogForm waitDialog;
         private OpenFileDialog openFileDialog;
-        private IContainer components;
-        private GARRERIAButton buttonExport;
-        private GARRERIAButton browseButton;
-        private GARRERIAComboCom comboPlan;
-        private GARRERIAButton buttonBrowse;
-        private GARRERIASingleComboCom comboEmployee;
-        private GARRERIANumericCom numericStartRow;
-        private GARRERIANumericCom endDayNumeric;
-        private GARRERIAComboCom columnComboBox;
-        private GARRERIAButton buttonCancel;
-        private GARRERIAButton auxiliaryButton;
-        private ContextMenuStrip contextMenuExport;
-        private ToolStripMenuItem menuItemOpenFile;
-        private GARRERIANumericCom numericColumn;
-        private GARRERIAButton buttonSaveAs;
-        private GARRERIADockPanelControl dockPanelControl;
-        private DevExpress.XtraBars.Docking.DockPanel dockPanel;
-        private DevExpress.XtraBars.Docking.ControlContainer controlContainer;
-        private GARRERIAShadowPanel legendPanel;
-        private GARRERIACheckListCom checkListDays;
         #endregion
         #region ---- Field ----
         public Hr_Shift_Plan_V4 mHr_Shift_Plan_V4;
@@ -57,7 +37,6 @@ namespace GARRERIA.HRMUI.TimeKeeping
         private string fileExtension = string.Empty;
         private string exportFolder = string.Empty;
         public DataTable tblExcelColumn;
-        protected GARRERIACheckCom chkUse_List_Day;
         private List<ObjectInfo> checkListItems = new List<ObjectInfo>();
         #endregion
         #region ---- Constructor ----

@@ -18,6 +18,7 @@ using GARRERIA.HRMBusiness.PR;
 using GARRERIA.HRMBusiness.TimeKeeping;
 using GARRERIA.HRMUI.PR;
 using GARRERIA.ShareBusiness.Common;
+using Pr_Sa_Lock_Type = GARRERIA.HRMBusiness.PR.Pr_Sa_Lock_Type;
 namespace GARRERIA.HRMUI.TimeKeeping
 {
     public partial class FrmHr_Shift_Plan_V4_Tmp_Editlist : FrmDataEditList

@@ -15,6 +15,7 @@ using GARRERIA.Base.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.HRMBusiness.TimeKeeping;
 using Microsoft.Practices.EnterpriseLibrary.Global.Utilities;
+using FixedStyle = DevExpress.XtraTreeList.Columns.FixedStyle;
 
 #endregion
 

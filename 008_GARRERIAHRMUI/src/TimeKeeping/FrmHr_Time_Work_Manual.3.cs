@@ -6,8 +6,6 @@ using GARRERIA.Base.Classes;
 namespace GARRERIA.HRMUI.TimeKeeping {
     public partial class FrmHr_Time_Work_Manual : Base.Forms.FrmBaseForm {
 
-        private GARRERIA.HRMBusiness.TimeKeeping.Hr_Time_Work_Manual workManual;
-        protected Base.Controls.GARRERIATreeList treeList;
         /// <summary>
         /// Rebuilds the department tree from the department table, sets which fields show as text,
         /// then binds; the three steps run in this order so columns exist before their text setting

@@ -22,6 +22,7 @@ using GARRERIA.HRMBusiness.TimeKeeping;
 using GARRERIA.HRMBusiness.PR;
 using GARRERIA.ShareUI.HRM;
 using GARRERIA.HRMUI.PR;
+using Pr_Sa_Lock_Type = GARRERIA.HRMBusiness.PR.Pr_Sa_Lock_Type;
 
 namespace GARRERIA.HRMUI.TimeKeeping
 {

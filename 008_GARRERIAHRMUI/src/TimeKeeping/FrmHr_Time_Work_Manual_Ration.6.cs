@@ -17,6 +17,7 @@ using GARRERIA.HRMBusiness.PR;
 using GARRERIA.HRMUI.PR;
 using DevExpress.Utils;
 using DevExpress.XtraGrid.Columns;
+using Pr_Sa_Lock_Type = GARRERIA.HRMBusiness.TimeKeeping.Pr_Sa_Lock_Type;
 
 
 namespace GARRERIA.HRMUI.TimeKeeping

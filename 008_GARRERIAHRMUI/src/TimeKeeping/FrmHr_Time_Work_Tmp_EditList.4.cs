@@ -10,6 +10,7 @@ using GARRERIA.HRMBusiness.TimeKeeping;
 using GARRERIA.HRMUI.PR;
 using GARRERIA.Tools;
 using System;
+using Pr_Sa_Lock_Type = GARRERIA.HRMBusiness.TimeKeeping.Pr_Sa_Lock_Type;
 
 namespace GARRERIA.HRMUI.TimeKeeping
 {

@@ -40,34 +40,6 @@ namespace GARRERIA.HRMUI.TimeKeeping
 
         private WaitDialogForm waitDialog = null;
         private System.ComponentModel.IContainer components;
-        private GARRERIASingleComboCom dayCombo;
-        private GARRERIAButton firstButton;
-        private GARRERIAButton secondButton;
-        private GARRERIAButton thirdButton;
-        private GARRERIASingleComboCom periodCombo;
-        private GARRERIAShadowPanel shadowPanel;
-        private GARRERIANumericCom numericInput;
-        private GARRERIAButton fourthButton;
-        private GARRERIAButton fifthButton;
-        private GARRERIAButton sixthButton;
-        private System.Windows.Forms.ContextMenuStrip gridContextMenu;
-        private System.Windows.Forms.ToolStripMenuItem gridMenuItemOne;
-        private GARRERIAComboCom comboBoxOne;
-        private GARRERIAButton actionButton;
-        private System.Windows.Forms.ToolStripMenuItem gridMenuItemTwo;
-        private System.Windows.Forms.ToolStripMenuItem gridMenuItemThree;
-        private System.Windows.Forms.ToolStripMenuItem gridMenuItemFour;
-        private System.Windows.Forms.ToolStripSeparator gridSeparatorOne;
-        private System.Windows.Forms.ToolStripSeparator gridSeparatorTwo;
-        private System.Windows.Forms.ToolStripMenuItem gridMenuItemFive;
-        private System.Windows.Forms.ToolStripMenuItem gridMenuItemSix;
-        private System.Windows.Forms.ToolStripSeparator gridSeparatorThree;
-        private System.Windows.Forms.ToolStripMenuItem gridMenuItemSeven;
-        private System.Windows.Forms.ToolStripMenuItem gridMenuItemEight;
-        private System.Windows.Forms.ToolStripMenuItem gridMenuItemNine;
-        private GARRERIAComboCom comboBoxTwo;
-        private GARRERIAButton seventhButton;
-        private GARRERIAButton eighthButton;
         #endregion Private Menbers
 
         #region "Constructor"

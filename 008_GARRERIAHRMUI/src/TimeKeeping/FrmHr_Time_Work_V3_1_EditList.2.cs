@@ -19,6 +19,8 @@ using System.Data;
 using System.Drawing;
 using System.Windows;
 using System.Windows.Forms;
+using FontStyle = System.Drawing.FontStyle;
+using Size = System.Drawing.Size;
 
 namespace GARRERIA.HRMUI.TimeKeeping
 {

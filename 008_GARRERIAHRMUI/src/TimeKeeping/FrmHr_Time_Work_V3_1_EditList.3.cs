@@ -11,6 +11,7 @@ using GARRERIA.Base.Utilities;
 using GARRERIA.HRMBusiness.PR;
 using GARRERIA.HRMBusiness.TimeKeeping;
 using Language = GARRERIA.Base.Systems.Language;
+using Pr_Sa_Lock_Type = GARRERIA.HRMBusiness.PR.Pr_Sa_Lock_Type;
 
 namespace GARRERIA.HRMUI.TimeKeeping
 {

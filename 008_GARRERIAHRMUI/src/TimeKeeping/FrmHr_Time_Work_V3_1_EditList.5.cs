@@ -10,6 +10,7 @@ using GARRERIA.ShareBusiness;
 using GARRERIA.Tools;
 using System;
 using System.Windows.Forms;
+using Pr_Sa_Lock_Type = GARRERIA.HRMBusiness.PR.Pr_Sa_Lock_Type;
 
 namespace GARRERIA.HRMUI.TimeKeeping
 {

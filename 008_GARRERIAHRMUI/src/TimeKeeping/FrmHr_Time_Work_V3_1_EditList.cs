@@ -27,35 +27,6 @@ namespace GARRERIA.HRMUI.TimeKeeping
 		#endregion
 
 		private System.ComponentModel.IContainer components;
-		private GARRERIASingleComboCom dayComboBox;
-		private GARRERIAButton searchButton;
-		private GARRERIAButton printButton;
-		private GARRERIASingleComboCom periodCombo;
-		private GARRERIAShadowPanel shadowPanel;
-		private GARRERIAButton refreshButton;
-		private GARRERIAButton closeButton;
-		private ContextMenuStrip gridContextMenu;
-		private ToolStripMenuItem exportMenuItem;
-		private ToolStripMenuItem copyMenuItem;
-		private ToolStripMenuItem pasteMenuItem;
-		private ToolStripMenuItem deleteMenuItem;
-		private ToolStripMenuItem editMenuItem;
-		private ToolStripMenuItem viewMenuItem;
-		private ToolStripMenuItem printMenuItem;
-		private ToolStripSeparator firstSeparator;
-		private ToolStripSeparator secondSeparator;
-		private ToolStripMenuItem selectAllMenuItem;
-		private GARRERIAButton exportButton;
-		private ToolStripMenuItem expandMenuItem;
-		private ToolStripMenuItem collapseMenuItem;
-		private ToolStripSeparator thirdSeparator;
-		private ToolStripMenuItem refreshMenuItem;
-		private ToolStripMenuItem filterMenuItem;
-		private ToolStripMenuItem sortMenuItem;
-		private GARRERIAComboCom filterCombo;
-		private GARRERIALabel statusLabel;
-		private GARRERIAButton confirmButton;
-		private GARRERIAButton cancelButton;
 
 		#region +++ constructors +++
 		public FrmHr_Time_Work_V3_1_EditList()

@@ -8,7 +8,7 @@ using Resources;
 
 namespace GARRERIA.HRMUI.TimeKeeping
 {
-    public class FrmHr_Time_Work_V3_EditList : FrmDataEditList
+    public partial class FrmHr_Time_Work_V3_EditList : FrmDataEditList
     {
         private void HandleRowSelected(object sender, SelectRowEventArgs e)
         {

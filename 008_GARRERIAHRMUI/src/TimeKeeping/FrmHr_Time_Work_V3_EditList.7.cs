@@ -19,6 +19,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 	using System.Linq;
 	using System.Resources;
 	using System.Windows.Forms;
+	using Pr_Sa_Lock_Type = GARRERIA.HRMBusiness.PR.Pr_Sa_Lock_Type;
 
 	public partial class FrmHr_Time_Work_V3_EditList : FrmDataEditList
 	{

@@ -41,16 +41,6 @@ namespace GARRERIA.HRMUI.TimeKeeping
         string listPrOrg = string.Empty;
         string orderField = string.Empty;
         private System.ComponentModel.IContainer components;
-        private GARRERIA.Base.Controls.GARRERIAButton queryButton;
-        private GARRERIA.Base.Controls.GARRERIASingleComboCom monthSingleCombo;
-        private GARRERIA.Base.Controls.GARRERIAButton exportButton;
-        private GARRERIA.Base.Controls.GARRERIADateCom dayEndEditor;
-        private GARRERIA.Base.Controls.GARRERIADateCom dayStartEditor;
-        private GARRERIA.Base.Controls.GARRERIAButton searchButton;
-        private GARRERIA.Base.Controls.GARRERIATextCom keywordEdit;
-        private GARRERIA.Base.Controls.GARRERIAButton closeButton;
-        private GARRERIA.Base.Controls.GARRERIAComboCom timeWorkTypeCombo;
-        private GARRERIA.Base.Controls.GARRERIANameIDCom lookupCombo;
 
         public FrmHr_Time_Work_V4_Month_List()
         {

@@ -115,31 +115,31 @@ namespace GARRERIA.HRMUI.TimeKeeping
         {
             if (paraname == Resources.StringTable.Get(19123))
             {
-                return GARRERIAMain.SystemVars[Resources.StringTable.Get(19123)].Value.ToString().Trim();
+                return GARRERIAMain.SystemVars[Resources.StringTable.Get(19123)].ToString().Trim();
             }
             else if (paraname == Resources.StringTable.Get(19148))
             {
-                return GARRERIAMain.SystemVars[Resources.StringTable.Get(19399)].Value.ToString().Trim();
+                return GARRERIAMain.SystemVars[Resources.StringTable.Get(19399)].ToString().Trim();
             }
             else if (paraname == Resources.StringTable.Get(36343))
             {
-                return GARRERIAMain.SystemVars[Resources.StringTable.Get(36343)].Value.ToString().Trim();
+                return GARRERIAMain.SystemVars[Resources.StringTable.Get(36343)].ToString().Trim();
             }
             else if (paraname == Resources.StringTable.Get(36352))
             {
-                return GARRERIAMain.SystemVars[Resources.StringTable.Get(36352)].Value.ToString().Trim();
+                return GARRERIAMain.SystemVars[Resources.StringTable.Get(36352)].ToString().Trim();
             }
             else if (paraname == Resources.StringTable.Get(19179))
             {
-                return GARRERIAMain.SystemVars[Resources.StringTable.Get(19414)].Value.ToString().Trim();
+                return GARRERIAMain.SystemVars[Resources.StringTable.Get(19414)].ToString().Trim();
             }
             else if (paraname == Resources.StringTable.Get(19275))
             {
-                return GARRERIAMain.SystemVars[Resources.StringTable.Get(19446)].Value.ToString().Trim();
+                return GARRERIAMain.SystemVars[Resources.StringTable.Get(19446)].ToString().Trim();
             }
             else if (paraname == Resources.StringTable.Get(19206))
             {
-                return GARRERIAMain.SystemVars[Resources.StringTable.Get(19439)].Value.ToString().Trim();
+                return GARRERIAMain.SystemVars[Resources.StringTable.Get(19439)].ToString().Trim();
             }
             else if (paraname == Resources.StringTable.Get(19252))
             {

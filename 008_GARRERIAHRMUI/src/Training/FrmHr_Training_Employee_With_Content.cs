@@ -117,7 +117,7 @@ namespace GARRERIA.HRMUI.Training
 
             foreach (DevExpress.XtraGrid.Columns.GridColumn column in grid.ViewGrid.Columns)
             {
-                column.VisibleIndex = GARRERIAMain.GridManager.GetColumnIndex(Name, StringTable.Get(24628), column.FieldName, column.AbsoluteIndex);
+                column.VisibleIndex = GARRERIAMain.GridManager.ResolveIntWithDefault(Name, StringTable.Get(24628), column.FieldName, column.AbsoluteIndex);
             }
 
             #region Custom column display format
@@ -126,7 +126,7 @@ namespace GARRERIA.HRMUI.Training
             // is the one that stays.
             foreach (DevExpress.XtraGrid.Columns.GridColumn column in grid.ViewGrid.Columns)
             {
-                GARRERIAGridColumnInfo structColumnInfo = GARRERIAMain.GridManager.GetColumn(Name, StringTable.Get(24628), column.FieldName);
+                GARRERIAGridColumnInfo structColumnInfo = GARRERIAMain.GridManager.LoadColumnInfo(Name, StringTable.Get(24628), column.FieldName);
                 column.VisibleIndex = structColumnInfo.VisibleIndex;
                 column.Width = structColumnInfo.Width;
                 column.OptionsColumn.AllowEdit = structColumnInfo.Enabled;
@@ -148,7 +148,7 @@ namespace GARRERIA.HRMUI.Training
                     column.FieldName != StringTable.Get(58605))
                 {
                     column.Visible = IntConstants.Get(25132) != 0;
-                    column.Caption = GARRERIAMain.TableManager.GetColumnCaption(DataObject.DataSet.Tables[StringTable.Get(45356)], StringTable.Get(45356), StringTable.Get(58626), column.FieldName);
+                    column.Caption = GARRERIAMain.TableManager.GetRowValueByColumn(DataObject.DataSet.Tables[StringTable.Get(45356)], StringTable.Get(45356), StringTable.Get(58626), column.FieldName);
                     // This needs _training to be assigned already, which happens in LoadData, so
                     // LayoutGrid must not run before the data object exists.
                     column.ToolTip = _training.GetContent_Training_Name(column.FieldName);

@@ -134,7 +134,7 @@ namespace GARRERIA.HRMUI.Training
 			foreach (GridColumn col in grid.ViewGrid.Columns)
 			{
 
-                col.VisibleIndex = GARRERIAMain.GridManager.SetVisibleIndex(Name, "DataTables", col.FieldName, col.AbsoluteIndex);
+                col.VisibleIndex = GARRERIAMain.GridManager.ResolveIntWithDefault(Name, "DataTables", col.FieldName, col.AbsoluteIndex);
 			}
 
 			foreach (GridColumn col in grid.ViewGrid.Columns)
@@ -149,7 +149,7 @@ namespace GARRERIA.HRMUI.Training
 				{
 					// Course columns take their caption from the table manager and a tooltip with
 					// the course name. TRAINING_ID uses the saved display name instead.
-					col.Caption = GARRERIAMain.TableManager.GetColumnCaption(DataObject.DataSet.Tables["HR_TRN_TARGET_POSITION"],"HR_TRN_TARGET_POSITION","TABLE_NAME",col.FieldName);
+					col.Caption = GARRERIAMain.TableManager.GetRowValueByColumn(DataObject.DataSet.Tables["HR_TRN_TARGET_POSITION"],"HR_TRN_TARGET_POSITION","TABLE_NAME",col.FieldName);
 					col.ToolTip = objHr_Training_Target_Position.GetContent_Training_Name(col.FieldName);
 				}
 				else

@@ -80,10 +80,10 @@ namespace GARRERIA.HRMUI.Training
             if (_objPrKey != null && _objPrKey.ToString() != string.Empty)
             {
                 string sql;
-                sql = "SELECT * FROM HR_TP_CONGVIEC where ID_TP = " + GARRERIAMain.BuildParameterName(GARRERIAConstant.SqlParam + "id_tp");
+                sql = "SELECT * FROM HR_TP_CONGVIEC where ID_TP = " + GARRERIAMain.BuildParameterName("id_tp");
 
                 cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
-                GARRERIAMain.DbMain.AddInParameter(cmd, GARRERIAConstant.SqlParam + "id_tp", DbType.Int32, _objPrKey);
+                GARRERIAMain.DbMain.AddInParameter(cmd, GARRERIAMain.BuildParameterName("id_tp"), DbType.Int32, _objPrKey);
             }
             else
             {

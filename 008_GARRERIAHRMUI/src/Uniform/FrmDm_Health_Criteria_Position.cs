@@ -7,7 +7,6 @@ using GARRERIA.Base.Classes;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using GARRERIA.Base.Forms;
-using GARRERIA.HRMReport;
 using GARRERIA.Tools;
 using GARRERIA.ReportBase;
 using GARRERIA.Base.Controls;
@@ -262,7 +261,7 @@ namespace GARRERIA.HRMUI.Uniform
 
             foreach (GridColumn column in this.grid.ViewGrid.Columns)
             {
-                GARRERIAGridColumnInfo c = this.GARRERIAMain.GridManager.GetGridInfo(this.Name, "Dm_Health_Criteria_Group_Position", column.FieldName);
+                GARRERIAGridColumnInfo c = this.GARRERIAMain.GridManager.LoadColumnInfo(this.Name, "Dm_Health_Criteria_Group_Position", column.FieldName);
                 column.VisibleIndex = c.VisibleIndex;
                 column.Width = c.Width;
                 column.OptionsColumn.AllowEdit = c.Enabled;

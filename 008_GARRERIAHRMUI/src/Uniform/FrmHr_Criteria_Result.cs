@@ -183,7 +183,7 @@ namespace GARRERIA.HRMUI.Uniform
             {
                 // Columns are first ordered by their stored index and then set again from the full
                 // column info. The later VisibleIndex assignment is the one that takes effect.
-                gridColumn.VisibleIndex = base.GARRERIAMain.GridManager.GetIndex(base.Name, "Hrmr_Criteria_Result", gridColumn.FieldName, gridColumn.AbsoluteIndex);
+                gridColumn.VisibleIndex = base.GARRERIAMain.GridManager.ResolveIntWithDefault(base.Name, "Hrmr_Criteria_Result", gridColumn.FieldName, gridColumn.AbsoluteIndex);
             }
             foreach (GridColumn gridcol in this.grid.ViewGrid.Columns)
             {
@@ -240,11 +240,11 @@ namespace GARRERIA.HRMUI.Uniform
                     }
                 }
             }
-            if (StringFunction.IsEqual(base.GARRERIAMain.Language.ToString(), Language.JP))
+            if (Functions.EqualString(base.GARRERIAMain.Language.ToString(), Language.JP))
             {
                 this.grid.SetFont("MS Gothic");
             }
-            if (StringFunction.IsEqual(base.GARRERIAMain.Language.ToString(), Language.LAOS))
+            if (Functions.EqualString(base.GARRERIAMain.Language.ToString(), Language.LAOS))
             {
                 this.grid.SetFont("Phetsarath OT");
             }
@@ -291,13 +291,13 @@ namespace GARRERIA.HRMUI.Uniform
             {
                 if (e.Column != null)
                 {
-                    if (StringFunction.IsNotEqual(e.Column.FieldName, "CriteriaGroup_Display_Name"))
+                    if (!Functions.EqualString(e.Column.FieldName, "CriteriaGroup_Display_Name"))
                     {
-                        if (StringFunction.IsNotEqual(e.Column.FieldName, "Employee_Fullname"))
+                        if (!Functions.EqualString(e.Column.FieldName, "Employee_Fullname"))
                         {
-                            if (StringFunction.IsNotEqual(e.Column.FieldName, "CriteriaGroup_ID"))
+                            if (!Functions.EqualString(e.Column.FieldName, "CriteriaGroup_ID"))
                             {
-                                if (StringFunction.IsNotEqual(e.Column.FieldName, "Criteria_list"))
+                                if (!Functions.EqualString(e.Column.FieldName, "Criteria_list"))
                                 {
                                     // Every header except CriteriaGroup_Display_Name,
                                     // Employee_Fullname, CriteriaGroup_ID and Criteria_list is
@@ -350,11 +350,11 @@ namespace GARRERIA.HRMUI.Uniform
                         if (e.Column.FieldName.IndexOf("_Criteria_Result_Status") < int.Parse("0"))
                         {
                             string str = grid.ViewGrid.GetRowCellValue(e.RowHandle, string.Concat(e.Column.FieldName, "_Criteria_Result_Status")).ToString();
-                            if (StringFunction.IsEqual(str, Hr_Criteria_Result_Status.Expired))
+                            if (Functions.EqualString(str, Hr_Criteria_Result_Status.Expired))
                             {
                                 // A picker left at Transparent falls back to a fixed RGB default,
                                 // so the status still shows a colour before any user choice.
-                                if (StringFunction.IsEqual((garreriaColorCom_NotCheck.ColorEdit.EditValue).ToString(), "Transparent"))
+                                if (Functions.EqualString((garreriaColorCom_NotCheck.ColorEdit.EditValue).ToString(), "Transparent"))
                                 {
                                     e.Appearance.BackColor = Functions.String2Color("255,244,207");
                                 }
@@ -363,9 +363,9 @@ namespace GARRERIA.HRMUI.Uniform
                                     e.Appearance.BackColor = (Color)garreriaColorCom_NotCheck.ColorEdit.EditValue;
                                 }
                             }
-                            else if (StringFunction.IsEqual(str, Hr_Criteria_Result_Status.Checked))
+                            else if (Functions.EqualString(str, Hr_Criteria_Result_Status.Checked))
                             {
-                                if (StringFunction.IsEqual((garreriaColorCom_Delay.ColorEdit.EditValue).ToString(), "Transparent"))
+                                if (Functions.EqualString((garreriaColorCom_Delay.ColorEdit.EditValue).ToString(), "Transparent"))
                                 {
                                     e.Appearance.BackColor = Functions.String2Color("202,255,207");
                                 }
@@ -374,9 +374,9 @@ namespace GARRERIA.HRMUI.Uniform
                                     e.Appearance.BackColor = (Color)garreriaColorCom_Delay.ColorEdit.EditValue;
                                 }
                             }
-                            else if (StringFunction.IsEqual(str, Hr_Criteria_Result_Status.Not_Check))
+                            else if (Functions.EqualString(str, Hr_Criteria_Result_Status.Not_Check))
                             {
-                                if (StringFunction.IsEqual((garreriaColorCom_Check.ColorEdit.EditValue).ToString(), "Transparent"))
+                                if (Functions.EqualString((garreriaColorCom_Check.ColorEdit.EditValue).ToString(), "Transparent"))
                                 {
                                     e.Appearance.BackColor = Functions.String2Color("152,255,207");
                                 }
@@ -385,11 +385,11 @@ namespace GARRERIA.HRMUI.Uniform
                                     e.Appearance.BackColor = (Color)garreriaColorCom_Check.ColorEdit.EditValue;
                                 }
                             }
-                            else if (StringFunction.IsEqual(str, Hr_Criteria_Result_Status.No_Check))
+                            else if (Functions.EqualString(str, Hr_Criteria_Result_Status.No_Check))
                             {
                                 // For No_Check there is no fallback colour. A Transparent picker
                                 // leaves the cell at the grid's normal appearance.
-                                if (!StringFunction.IsEqual((garreriaColorCom_NoCheck.ColorEdit.EditValue).ToString(), "Transparent"))
+                                if (!Functions.EqualString((garreriaColorCom_NoCheck.ColorEdit.EditValue).ToString(), "Transparent"))
                                 {
                                     e.Appearance.BackColor = (Color)garreriaColorCom_NoCheck.ColorEdit.EditValue;
                                 }
@@ -432,7 +432,7 @@ namespace GARRERIA.HRMUI.Uniform
                                     // end date is worked out from it.
                                     this.grid.BindingContext[this.grid.DataSource, this.grid.DataMember].EndCurrentEdit();
                                     _datatmp.EndEdit();
-                                    if (StringFunction.IsEqual(_col.FieldName.ToUpper(), "CRITERIA_STARTDATE"))
+                                    if (Functions.EqualString(_col.FieldName.ToUpper(), "CRITERIA_STARTDATE"))
                                     {
                                         int m;
                                         DateTime d;
@@ -519,7 +519,7 @@ namespace GARRERIA.HRMUI.Uniform
                 }
                 // Nothing happens when no data row is focused, or when the row has an empty
                 // criteria group.
-                if (StringFunction.IsNotEqual(criteria_Group_ID, string.Empty))
+                if (!Functions.EqualString(criteria_Group_ID, string.Empty))
                 {
                     FrmHr_Criteria_Result_New frmHr_Criteria_Result_New;
                     string text3;

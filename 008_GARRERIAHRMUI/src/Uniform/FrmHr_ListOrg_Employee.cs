@@ -104,7 +104,7 @@ namespace GARRERIA.HRMUI.Uniform
             // handler.
             try
             {
-                MappingUtil.CastGARRERIANameID(sender).ProcessLookup();
+                ((GARRERIANameIDCom)sender).ProcessLookup();
             }
             catch (GARRERIAException fe)
             {

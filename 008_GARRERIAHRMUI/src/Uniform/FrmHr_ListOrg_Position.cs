@@ -70,7 +70,7 @@ namespace GARRERIA.HRMUI.Uniform
             // The lookup can leave a designated placeholder ID in the box; it is rejected before
             // the stored list is checked, because List_Org_ID may still hold units from an earlier
             // pick.
-            if (VariableConvert.ToString(cboListOrg_Position.txtID.EditValue) == StringTable.Get(29728))
+            if (GARRERIA.Base.Utilities.Functions.ToString(cboListOrg_Position.txtID.EditValue) == StringTable.Get(29728))
             {
                 GARRERIAMessageBox.ShowInfoMessage(ftsmain.MsgManager.Localize(StringTable.Get(29733)));
                 return;
@@ -114,7 +114,7 @@ namespace GARRERIA.HRMUI.Uniform
 
                             // An emptied lookup leaves List_Org_ID unchanged, so OK still accepts
                             // the previous selection.
-                            if (VariableConvert.ToString(cboListOrg_Position.txtID.EditValue) != string.Empty)
+                            if (GARRERIA.Base.Utilities.Functions.ToString(cboListOrg_Position.txtID.EditValue) != string.Empty)
                             {
                                 // Replaces the stored list with the chosen unit plus every unit
                                 // beneath it, read from the same dataset table the lookup was

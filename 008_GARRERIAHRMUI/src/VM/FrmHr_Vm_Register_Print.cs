@@ -11,9 +11,6 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Utilities;
 using System.Data.SqlTypes;
-using GARRERIA.HRMReport.Modules.Hr;
-using GARRERIA.HRMReport.Modules.Hr.Admin;
-using GARRERIA.HRMReport.Modules.Hr.Vm;
 
 namespace GARRERIA.HRMUI.VM
 {

@@ -125,7 +125,7 @@ namespace GARRERIA.ShareUI.Acc
 			// Parameters are set after DataSource is assigned, so that GetParameter values are
 			// available when the layout binds.
 			this.SetParameter();
-			DataTable dtfont = this.GARRERIAMain.TableManager.LoadOrganizationTable(this.DataSet,TableName.Font);
+			DataTable dtfont = this.GARRERIAMain.TableManager.LoadOrganizationTable(this.DataSet,PrDetailTableName.Font);
 		}
 
 		protected override string GetParameter(string paraname)

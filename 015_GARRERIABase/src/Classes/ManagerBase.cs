@@ -16,7 +16,7 @@ namespace GARRERIA.Base.Classes
 	/// the transaction's configuration values (SYS_TRAN_CONFIG) and numbering.
 	/// </summary>
 	[Serializable]
-	public class ManagerBase : IDisposable
+	public partial class ManagerBase : IDisposable
 	{
 		#region Fields
 		protected GARRERIAMain mGARRERIAMain;

@@ -24,7 +24,7 @@ namespace GARRERIA.Base.Controls
 	/// editors raise ButtonClick, TextBoxMultiLookup, GridComboChange, CheckBoxChanged,
 	/// NumbericValueChanging and CellClick.
 	/// </summary>
-	public class GARRERIADataGrid : GridControl
+	public partial class GARRERIADataGrid : GridControl
 	{
 		/// <summary>
 		/// Row filter that keeps every row, for lookups without a condition.

@@ -6,7 +6,7 @@ using GARRERIA.Base.Systems;
 namespace GARRERIA.Base.Forms
 {
 	/// <summary>FrmDataList whose records are edited in layout-control forms (FrmDataEditDetail_Layout).</summary>
-	public class FrmDataList_Layout : FrmDataList
+	public partial class FrmDataList_Layout : FrmDataList
 	{
 		protected GARRERIAForm frmDataEditDetail_Layout;
 

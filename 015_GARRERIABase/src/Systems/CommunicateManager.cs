@@ -12,7 +12,7 @@ namespace GARRERIA.Base.Systems
     /// <summary>
     /// 互通信息存取管理
     /// </summary>
-    public class CommunicateManager
+    public partial class CommunicateManager
     {
         private GARRERIAMainBase m_garreriaMain;
         private Database m_database;

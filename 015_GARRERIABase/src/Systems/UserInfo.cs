@@ -48,6 +48,8 @@ namespace GARRERIA.Base.Systems
         public string Local_network = string.Empty;
         // When this user info was made, i.e. at login.
         public DateTime LoginTime = DateTime.Now;
+        // The user's own filter on the check-in log (Dm_Time_CheckInOut); nothing sets it at login.
+        public string ESLID = string.Empty;
 
         #endregion
 

@@ -11,7 +11,7 @@ namespace GARRERIA.Base.Utilities
     /// subset against it; changes are written back to the same XML file.
     /// </summary>
     [Serializable]
-    public class XmlQuery
+    public partial class XmlQuery
     {
         private DataSet mDataset;
         public DataSet Dataset

@@ -39,7 +39,7 @@ namespace GARRERIA.Base.Business
         {
             // In lookup mode the data object is built over the caller's DataSet, so the grid shows
             // that data. Otherwise it creates its own.
-            if (Mode == GARRERIA.Base.Forms.FrmDataList_Layout.DATALISTFORM_MODE.LOAD_FOR_SELECT)
+            if (Mode == GARRERIA.Base.Classes.ListMode.SELECT)
             {
                 DataObject = new Sys_File_Role_Permission(GARRERIAMain, DataSet);
             }

@@ -166,7 +166,7 @@ namespace GARRERIA.Base.Business
             if (listemployee.Length > 0)
             {           
                 listemployee = listemployee.Replace(";", ",");
-                listemployee = listemployee.PopulateString("'");
+                listemployee = listemployee.PopulateString();
 
                 strSql = GARRERIAMain.RS.GetQueryDictionary("Sql_Business", "SysGroupEmployee", listemployee);
                 dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(strSql);

@@ -254,7 +254,7 @@ namespace GARRERIA.Base.Forms
                         // The region name is looked up from CodeProv on every read and is not kept
                         // in the view. A value written back goes into NAMEPROV on the row.
                         if (e.IsGetData)
-                            e.Value = GARRERIAMain.TableManager.GetProvinceName(Convert.ToString(drow["CodeProv"]));
+                            e.Value = GARRERIA.ShareBusiness.HR.Dm_Provinces.GetProvince_Name(GARRERIAMain, Convert.ToString(drow["CodeProv"]));
                         else
                             drow["NAMEPROV"] = e.Value;
                     }

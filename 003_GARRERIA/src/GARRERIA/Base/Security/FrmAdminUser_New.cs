@@ -16,6 +16,7 @@ using GARRERIA.Base.Controls;
 using GARRERIA.Base.Classes;
 using System.Web;
 using FrmSecUserGroupEditDetail = GARRERIA.Base.Security.FrmDm_User_Group_New_EditDetail;
+using WaitDialogForm = DevExpress.Utils.WaitDialogForm;
 
 namespace GARRERIA.Base.Security
 {

@@ -298,7 +298,7 @@ namespace GARRERIA.Base.Security
                     this.adminOnlyButton.Text = GARRERIAMain.ResourceManager.GetString("SHR_30130016.TXT_PERMISSION_113");
                     foreach (XtraTabPage tabPage in this.functionTypeTabs.TabPages)
                     {
-                        if (((Sec_FunctionInfo)tabPage.Tag).Id .Equals(this.GARRERIAMain.FunID_View))
+                        if (((Sec_FunctionInfo)tabPage.Tag).Id .Equals(this.GARRERIAMain.ModuleID))
                         {
                             tabPage.PageVisible = true;
                             break;

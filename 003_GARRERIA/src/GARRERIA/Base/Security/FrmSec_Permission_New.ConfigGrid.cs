@@ -43,7 +43,7 @@ namespace GARRERIA.Base.Security
                     bool tIsSum = g.SummaryItem.SummaryType == DevExpress.Data.SummaryItemType.Custom;
                     // Only left pinning is treated as fixed. A column pinned to the right is
                     // stored as not fixed.
-                    bool tisfixed = g.Fixed == DevExpress.Utils.FixedStyle.Left;
+                    bool tisfixed = g.Fixed == DevExpress.XtraGrid.Columns.FixedStyle.Left;
                     if (tIsSum == true)
                     {
                         tSumType = GARRERIAMain.GridManager.SummaryItemText(g.SummaryItem.SummaryType);
@@ -84,7 +84,7 @@ namespace GARRERIA.Base.Security
                     string tSumType = String.Empty;
                     string tSumSource = String.Empty;
                     bool tIsSum = g.SummaryItem.SummaryType == DevExpress.Data.SummaryItemType.Custom;
-                    bool tisfixed = g.Fixed == DevExpress.Utils.FixedStyle.Left;
+                    bool tisfixed = g.Fixed == DevExpress.XtraGrid.Columns.FixedStyle.Left;
                     if (tIsSum == true)
                     {
                         tSumType = GARRERIAMain.GridManager.SummaryItemText(g.SummaryItem.SummaryType);                      
@@ -122,7 +122,7 @@ namespace GARRERIA.Base.Security
                     string tSumType = String.Empty;
                     string tSumSource = String.Empty;
                     bool tIsSum = (g.SummaryItem.SummaryType == DevExpress.Data.SummaryItemType.Custom);
-                    bool tisfixed = (g.Fixed == DevExpress.Utils.FixedStyle.Left);
+                    bool tisfixed = (g.Fixed == DevExpress.XtraGrid.Columns.FixedStyle.Left);
                     if (tIsSum == true)
                     {
                         tSumType = GARRERIAMain.GridManager.SummaryItemText(g.SummaryItem.SummaryType);
@@ -162,8 +162,8 @@ namespace GARRERIA.Base.Security
                     string tSumSource = String.Empty;
                     // A tree list keeps its summary in SummaryFooter, not in a SummaryItem, so the
                     // test reads that property.
-                    bool tIsSum = g.SummaryFooter == DevExpress.Data.SummaryItemType.Custom;
-                    bool tisfixed = g.Fixed == DevExpress.Utils.FixedStyle.Left;
+                    bool tIsSum = g.SummaryFooter == DevExpress.XtraTreeList.SummaryItemType.Custom;
+                    bool tisfixed = g.Fixed == DevExpress.XtraTreeList.Columns.FixedStyle.Left;
                     if (tIsSum == true)
                     {
                         tSumType = GARRERIAMain.GridManager.SummaryItemText(g.SummaryFooter);

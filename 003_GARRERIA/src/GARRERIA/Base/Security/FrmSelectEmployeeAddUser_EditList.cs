@@ -558,7 +558,7 @@ namespace GARRERIA.Base.Security
                     if (!(this.grid.ContextMenuStrip.Items[i] is ToolStripSeparator))
                     {
                         ToolStripItem m_menustrip = contextMenuStrip1.Items[i];
-                        this.GARRERIAMain.GridManager.CreateGridLayoutForContextMenu(
+                        this.GARRERIAMain.GridManager.SaveColumnSettings(
                         this.Name,
                         "ContextMenu",
                         m_menustrip.Name,
@@ -566,7 +566,7 @@ namespace GARRERIA.Base.Security
                         m_menustrip.Available,
                         m_menustrip.Width,
                         m_menustrip.ImageIndex,
-                        Constants.C_NO_FORCE_LINE,
+                        Convert.ToInt32(Constants.C_NO_FORCE_LINE),
                         Constants.C_ACTIVE,
                         Constants.C_ACTIVE,
                         Constants.C_ACTIVE,

@@ -456,7 +456,7 @@ namespace GARRERIA.ShareUI.HRM
                     // isSum false and an empty sumType.
                     bool isSum = (col.SummaryItem.SummaryType == DevExpress.Data.SummaryItemType.Sum) == true;
                     bool fixColumn = col.Fixed == DevExpress.XtraGrid.Columns.FixedStyle.Left;
-                    if (isSum) sumType = GARRERIAMain.GridManager.GetSummaryType(col.SummaryItem.SummaryType);
+                    if (isSum) sumType = GARRERIAMain.GridManager.SummaryItemText(col.SummaryItem.SummaryType);
 
                     GARRERIAGridColumnInfo gridColumnInfo = GARRERIAMain.GridManager.LoadColumnInfo(this.Name, grdSub.Name, col.FieldName);
                     if (gridColumnInfo.VisibleIndex != col.VisibleIndex || gridColumnInfo.Enabled != col.OptionsColumn.AllowEdit ||
@@ -464,7 +464,7 @@ namespace GARRERIA.ShareUI.HRM
                         gridColumnInfo.Filtered != col.OptionsFilter.AllowFilter || gridColumnInfo.Require != require ||
                         gridColumnInfo.FixColumn != fixColumn || gridColumnInfo.IsSum != isSum || gridColumnInfo.SumType != sumType)
                     {
-                        GARRERIAMain.GridManager.SaveGridColumnInfo(this.Name, grdSub.Name, col.FieldName,
+                        GARRERIAMain.GridManager.SaveColumnSettings(this.Name, grdSub.Name, col.FieldName,
                             col.OptionsColumn.AllowEdit, col.Visible, col.Width, col.VisibleIndex, requireOrder,
                             col.OptionsFilter.AllowFilter, fixColumn, isSum, sumType, userFormat);
                     }
@@ -483,7 +483,7 @@ namespace GARRERIA.ShareUI.HRM
                     string userFormat = String.Empty;
                     bool isSum = (col.SummaryItem.SummaryType == DevExpress.Data.SummaryItemType.Sum) == true;
                     bool fixColumn = col.Fixed == DevExpress.XtraGrid.Columns.FixedStyle.Left;
-                    if (isSum) sumType = GARRERIAMain.GridManager.GetSummaryType(col.SummaryItem.SummaryType);
+                    if (isSum) sumType = GARRERIAMain.GridManager.SummaryItemText(col.SummaryItem.SummaryType);
 
                     GARRERIAGridColumnInfo gridColumnInfo = GARRERIAMain.GridManager.LoadColumnInfo(this.Name, grdDetail.Name, col.FieldName);
                     if (gridColumnInfo.VisibleIndex != col.VisibleIndex || gridColumnInfo.Enabled != col.OptionsColumn.AllowEdit ||
@@ -491,7 +491,7 @@ namespace GARRERIA.ShareUI.HRM
                         gridColumnInfo.Filtered != col.OptionsFilter.AllowFilter || gridColumnInfo.Require != require ||
                         gridColumnInfo.FixColumn != fixColumn || gridColumnInfo.IsSum != isSum || gridColumnInfo.SumType != sumType)
                     {
-                        GARRERIAMain.GridManager.SaveGridColumnInfo(this.Name, grdDetail.Name, col.FieldName,
+                        GARRERIAMain.GridManager.SaveColumnSettings(this.Name, grdDetail.Name, col.FieldName,
                             col.OptionsColumn.AllowEdit, col.Visible, col.Width, col.VisibleIndex, requireOrder,
                             col.OptionsFilter.AllowFilter, fixColumn, isSum, sumType, userFormat);
                     }

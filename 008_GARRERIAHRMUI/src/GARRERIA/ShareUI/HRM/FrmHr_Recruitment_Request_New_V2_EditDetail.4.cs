@@ -19,7 +19,6 @@ using System.Linq;
 using System.Windows.Forms;
 using GARRERIA.HRMBusiness.Hrm_Job;
 using GARRERIA.HRMBusiness.JobOfferManagement;
-using GARRERIA.HRMReport.Common;
 
 namespace GARRERIA.ShareUI.HRM
 {

@@ -66,4 +66,36 @@ namespace GARRERIA.IIBusiness.LAND.Asset
         public const string STATUS = "STATUS";
         public const string USER_CRE = "USER_CRE";
     }
+
+    /// <summary>
+    /// Columns Ld_Asset declares as Lang.X.
+    /// </summary>
+    internal static class Lang
+    {
+        public const string PROVINCE_ID = "PROVINCE_ID";
+        public const string STATUS = "STATUS";
+    }
+
+    /// <summary>
+    /// The statement patterns LoadData and LoadEmptyData format; their text is not in the tree,
+    /// and an empty statement loads nothing.
+    /// </summary>
+    internal static class Select
+    {
+        public const string ADVANCE_X_WHERE_0_AND_1_X = "";
+        public const string FROM_X = "";
+        public const string FROM_X_WHERE_1_0 = "";
+        public const string SELECT_0_FROM_X_1 = "";
+        public const string X_WHERE_0_X = "";
+    }
+
+    /// <summary>
+    /// The statement pieces LoadData and LoadEmptyData add; their text is not in the tree.
+    /// </summary>
+    internal static class Sql
+    {
+        public const string AND = "";
+        public const string EMPTY_ROW = "";
+        public const string ORDER_BY = "";
+    }
 }
