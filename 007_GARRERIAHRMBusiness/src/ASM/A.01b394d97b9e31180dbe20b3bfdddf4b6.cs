@@ -137,7 +137,7 @@ namespace GARRERIA.HRMBusiness.ASM
 			ClearData();
 			// The new header row is the first object in ObjectList.
 			DataRow mTarget = ObjectList[0].AddNew();
-			if ( General.CBool(GetConfigValue(ConfigInfo.BS_USE_NO, ConfigGroup.SYSTEM, false)) )
+			if ( CDM.GARRERIAUtils.CBool(GetConfigValue(ConfigInfo.BS_USE_NO, ConfigGroup.SYSTEM, false)) )
 			{
 				if ( !string.IsNullOrEmpty(TranNoField) )
 				{

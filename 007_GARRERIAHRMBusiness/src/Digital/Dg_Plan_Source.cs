@@ -312,7 +312,7 @@ namespace GARRERIA.HRMBusiness.Digital
             dataRow[_Date] = DateTime.Today;
             dataRow[_Job_Tran_Id] = Job_Tran_Id;
             dataRow[_Status] = Job_Tran_Status.DRAFT;
-            dataRow[_Remark] = GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIA.Global.Resource.Remark, GARRERIAMain.LanguageType.ToString());
+            dataRow[_Remark] = GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIA.Global.Resource.Remark, GARRERIAMain.Language.ToString());
             // Guid.Empty acts as the default status id until a manager step or a workflow action
             // replaces it.
             dataRow[_Job_Tran_Status_Id] = Guid.Empty;
@@ -330,9 +330,9 @@ namespace GARRERIA.HRMBusiness.Digital
             if (isGetManager)
             {
                 DataSet ds = Job_Tran_Config_Employee_Step.GetManager(GARRERIAMain, Job_Tran_Id, GARRERIAMain.UserInfo.EmployeeId);
-                if (ds.Tables[Job_Tran_Config_Employee_Step.TableName].Rows.Count > 0)
+                if (ds.Tables[Job_Tran_Config_Employee_Step.TABLE_NAME].Rows.Count > 0)
                 {
-                    DataRow row = ds.Tables[Job_Tran_Config_Employee_Step.TableName].Rows[0];
+                    DataRow row = ds.Tables[Job_Tran_Config_Employee_Step.TABLE_NAME].Rows[0];
                     dataRow[_Employee_Id] = row[_Employee_Id];
                     dataRow[_Next_Job_Tran_Status_Id] = row[_Next_Job_Tran_Status_Id];
                     dataRow[_Next_Plan] = row[_Next_Plan];

@@ -346,7 +346,7 @@ namespace GARRERIA.HRMBusiness.HR
                             s_Formula = s_Formula + " AND TYPE_MENU = @TYPE_MENU ";
                         s_Formula = s_Formula + " ORDER BY START_DATE DESC,INSERT_TIME,ORDER_NO ";
 
-                        db_cmd = GARRERIAMain.DbMain.GetSqlStringCommand(base.SelectCommand + s_Formula);
+                        db_cmd = GARRERIAMain.DbMain.GetSqlStringCommand(base.TableSelectCommand + s_Formula);
                         GARRERIAMain.DbMain.AddInParameter(db_cmd, "EMPLOYEE_ID", DbType.String, m_EMPLOYEE_ID);
                         if (Type_menu != "")
                             GARRERIAMain.DbMain.AddInParameter(db_cmd, "TYPE_MENU", DbType.String, Type_menu);
@@ -387,7 +387,7 @@ namespace GARRERIA.HRMBusiness.HR
                     s_Formula = s_Formula + " AND TYPE_MENU = @TYPE_MENU ";
                 s_Formula = s_Formula + " ORDER BY START_DATE DESC,INSERT_TIME,ORDER_NO ";
 
-                db_cmd = GARRERIAMain.DbMain.GetSqlStringCommand(base.SelectCommand + s_Formula);
+                db_cmd = GARRERIAMain.DbMain.GetSqlStringCommand(base.TableSelectCommand + s_Formula);
                 GARRERIAMain.DbMain.AddInParameter(db_cmd, "EMPLOYEE_ID", DbType.String, EMPLOYEE_ID);
                 if (Type_menu != "")
                     GARRERIAMain.DbMain.AddInParameter(db_cmd, "TYPE_MENU", DbType.String, Type_menu);
@@ -406,7 +406,7 @@ namespace GARRERIA.HRMBusiness.HR
                                 DataJoin.Line("[FM]", "TotalRights.FormId", "TablePrimaryColumnName")
                               + "= '" + this.FormId + "')" +
                             " AND TYPE_MENU = @TYPE_MENU AND REASON_CODE = @REASON_id";
-                    db_cmd = GARRERIAMain.DbMain.GetSqlStringCommand(base.SelectCommand + s_Formula);
+                    db_cmd = GARRERIAMain.DbMain.GetSqlStringCommand(base.TableSelectCommand + s_Formula);
                     GARRERIAMain.DbMain.AddInParameter(db_cmd, "EMPLOYEE_ID", DbType.String, EMPLOYEE_ID);
                     if (Type_menu != "")
                         GARRERIAMain.DbMain.AddInParameter(db_cmd, "TYPE_MENU", DbType.String, Type_menu);
@@ -437,7 +437,7 @@ namespace GARRERIA.HRMBusiness.HR
                                 DataJoin.Line("[FM]", "TotalRights.FormId", "TablePrimaryColumnName")
                               + "= '" + this.FormId + "')" +
                             " AND TYPE_MENU = @TYPE_MENU AND REASON_CODE = @REASON_id";
-                    db_cmd = GARRERIAMain.DbMain.GetSqlStringCommand(base.SelectCommand + s_Formula);
+                    db_cmd = GARRERIAMain.DbMain.GetSqlStringCommand(base.TableSelectCommand + s_Formula);
                     GARRERIAMain.DbMain.AddInParameter(db_cmd, "EMPLOYEE_ID", DbType.String, EMPLOYEE_ID);
                     if (Type_menu != "")
                         GARRERIAMain.DbMain.AddInParameter(db_cmd, "TYPE_MENU", DbType.String, Type_menu);
@@ -446,7 +446,7 @@ namespace GARRERIA.HRMBusiness.HR
                 }
                 else
                 {
-                    s_Formula = base.SelectCommand + "";
+                    s_Formula = base.TableSelectCommand + "";
 
                     db_cmd = GARRERIAMain.DbMain.GetSqlStringCommand(s_Formula);
                 }
@@ -489,7 +489,7 @@ namespace GARRERIA.HRMBusiness.HR
                         s_Formula = s_Formula + " AND START_DATE = @START_DATE ";
                         s_Formula = s_Formula + " ORDER BY START_DATE DESC,INSERT_TIME,ORDER_NO ";
 
-                        db_cmd = GARRERIAMain.DbMain.GetSqlStringCommand(base.SelectCommand + s_Formula);
+                        db_cmd = GARRERIAMain.DbMain.GetSqlStringCommand(base.TableSelectCommand + s_Formula);
                         GARRERIAMain.DbMain.AddInParameter(db_cmd, "EMPLOYEE_ID", DbType.String, employee_id);
                         GARRERIAMain.DbMain.AddInParameter(db_cmd, "START_DATE", DbType.DateTime, effectiveDate);
                         if (Type_menu != "")

@@ -83,7 +83,7 @@ namespace GARRERIA.HRMBusiness.HR
                 para[0] = SCConstant.HR_PRODUCTIVITY_SALARY_COLS;
                 para[1] = TableName;
                 para[2] = " WHERE " + SCConstant.EMPLOYEE_ID + "=";
-                para[3] = GARRERIAMain.UtilityObject.RemoveFieldName(MasterConstant.EMPLOYEE_ID, DbType.String);
+                para[3] = GARRERIAMain.BuildParameterName(MasterConstant.EMPLOYEE_ID);
                 para[4] = " ORDER BY A.EFFECTIVE_DATE ";
 
                 SQLString = string.Concat(para);
@@ -174,7 +174,7 @@ namespace GARRERIA.HRMBusiness.HR
             // The related employee data always uses pEmployee_ID as a parameter, even when it is
             // empty or NEW. The lookup table is cleared first so that loading it again replaces
             // the old rows instead of adding to them.
-            string SQLString = UtilityHelper.BuildQuery(SCConstant.HR_PRODUCTIVITY_SALARY_SnP, GARRERIAMain.UtilityObject.RemoveFieldName(MasterConstant.EMPLOYEE_ID, DbType.String), MasterConstant.EMPLOYEES);
+            string SQLString = UtilityHelper.BuildQuery(SCConstant.HR_PRODUCTIVITY_SALARY_SnP, GARRERIAMain.BuildParameterName(MasterConstant.EMPLOYEE_ID), MasterConstant.EMPLOYEES);
             DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(SQLString);
             GARRERIAMain.DbMain.AddInParameter(dbCommand, MasterConstant.EMPLOYEE_ID, DbType.String, pEmployee_ID);
             if (DataSet.Tables[SCConstant.HR_PRODUCTIVITY_SALARY_DATABLE] != null)

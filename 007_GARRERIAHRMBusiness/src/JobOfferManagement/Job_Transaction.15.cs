@@ -144,9 +144,9 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
                 // This is the recruitment and job-offer group. Withdraw and draft are always
                 // refused, while cancel, approved, accept and reject are refused only for some of
                 // the steps.
-                if (step.Equals(LifeStep.LIFE_RECRUIT_STEP) || step.Equals(TableName.Life_JobOffer) ||
-                    step.Equals(TableName.Life_JobOfferEmp) || step.Equals(TableName.Life_ApprovedJobOffer) ||
-                    step.Equals(TableName.Life_ApprovedJobOfferEmp) || step.Equals(TableName.HRMT_CandidateActivitiesRequest))
+                if (step.Equals(LifeStep.LIFE_RECRUIT_STEP) || step.Equals(TableNames.Life_JobOffer) ||
+                    step.Equals(TableNames.Life_JobOfferEmp) || step.Equals(TableNames.Life_ApprovedJobOffer) ||
+                    step.Equals(TableNames.Life_ApprovedJobOfferEmp) || step.Equals(TableNames.HRMT_CandidateActivitiesRequest))
                 {
                     if (job_tran_status_id.Equals(Job_Tran_Status.WITHDRAW))
                         throw new Exception(GARRERIAMain.ResourceManager.GetLocalizedText("LFE00012", "Approval status is withdraw."));
@@ -154,8 +154,8 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
                     {
                         // Cancel is refused here only for the recruit step and approved job offer,
                         // since the other four steps allow a cancelled status to go on.
-                        if (!step.Equals(TableName.Life_JobOfferEmp) && !step.Equals(TableName.Life_JobOffer) &&
-                            !step.Equals(TableName.Life_ApprovedJobOfferEmp) && !step.Equals(TableName.HRMT_CandidateActivitiesRequest))
+                        if (!step.Equals(TableNames.Life_JobOfferEmp) && !step.Equals(TableNames.Life_JobOffer) &&
+                            !step.Equals(TableNames.Life_ApprovedJobOfferEmp) && !step.Equals(TableNames.HRMT_CandidateActivitiesRequest))
                         {
                             throw new Exception(GARRERIAMain.ResourceManager.GetLocalizedText("LFE00007", "Approval status is cancel."));
                         }
@@ -165,9 +165,9 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
                     // activities requests.
                     if (job_tran_status_id.Equals(Job_Tran_Status.APPROVED))
                     {
-                        if (!step.Equals(TableName.Life_ApprovedJobOffer))
+                        if (!step.Equals(TableNames.Life_ApprovedJobOffer))
                         {
-                            if (!step.Equals(TableName.HRMT_CandidateActivitiesRequest))
+                            if (!step.Equals(TableNames.HRMT_CandidateActivitiesRequest))
                             {
                                 throw new Exception(GARRERIAMain.ResourceManager.GetLocalizedText("LFE00008", "Approval status was approved."));
                             }
@@ -179,11 +179,11 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
                     // offer and candidate activities requests.
                     if (job_tran_status_id.Equals(Job_Tran_Status.ACCEPT))
                     {
-                        if (!step.Equals(TableName.Life_JobOfferEmp))
+                        if (!step.Equals(TableNames.Life_JobOfferEmp))
                         {
-                            if (!step.Equals(TableName.Life_ApprovedJobOffer))
+                            if (!step.Equals(TableNames.Life_ApprovedJobOffer))
                             {
-                                if (!step.Equals(TableName.HRMT_CandidateActivitiesRequest))
+                                if (!step.Equals(TableNames.HRMT_CandidateActivitiesRequest))
                                 {
                                     throw new Exception(GARRERIAMain.ResourceManager.GetLocalizedText("LFE00011", "Approval status was accepted already."));
                                 }
@@ -195,10 +195,10 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
                     // requests, so every job-offer table allows it.
                     if (job_tran_status_id.Equals(Job_Tran_Status.REJECT))
                     {
-                        if (!step.Equals(TableName.Life_JobOfferEmp) && !step.Equals(TableName.Life_JobOffer) &&
-                            !step.Equals(TableName.Life_ApprovedJobOfferEmp))
+                        if (!step.Equals(TableNames.Life_JobOfferEmp) && !step.Equals(TableNames.Life_JobOffer) &&
+                            !step.Equals(TableNames.Life_ApprovedJobOfferEmp))
                         {
-                            if (!step.Equals(TableName.Life_ApprovedJobOffer))
+                            if (!step.Equals(TableNames.Life_ApprovedJobOffer))
                             {
                                 throw new Exception(GARRERIAMain.ResourceManager.GetLocalizedText("LFE00013", "Approval status was rejected."));
                             }
@@ -206,7 +206,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
                     }
                 }
 
-                if (step.Equals(TableName.Life_ManPowerBudgetApprove))
+                if (step.Equals(TableNames.Life_ManPowerBudgetApprove))
                 {
                     if (job_tran_status_id.Equals(Job_Tran_Status.DRAFT))
                         throw new Exception(GARRERIAMain.ResourceManager.GetLocalizedText("LFE00024", "Approval status is in the process of drafting."));
@@ -218,7 +218,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
 
                 // For expense requests the rule is inverted: only withdraw or reject pass, and
                 // every other status throws.
-                if (step.Equals(TableName.Life_ExpenseRequest))
+                if (step.Equals(TableNames.Life_ExpenseRequest))
                 {
                     if (!job_tran_status_id.Equals(Job_Tran_Status.WITHDRAW))
                     {

@@ -147,7 +147,7 @@ namespace GARRERIA.HRMBusiness.PR
             fields[22] = "column_name";
             fields[23] = EscapeSql(column_name);
             fields[24] = "UpdateForm";
-            string sqlcommand = fields.ToConcacString();
+            string sqlcommand = string.Concat(fields);
             try
             {
                 var result = GARRERIAMain.DbMain.ExecuteNonQuery(GARRERIAMain.DbMain.GetSqlStringCommand(sqlcommand));

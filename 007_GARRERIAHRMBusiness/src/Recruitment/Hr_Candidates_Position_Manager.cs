@@ -208,7 +208,7 @@ namespace GARRERIA.HRMBusiness.Recruitment {
 			while (mr_master.MoveNext()) {
 				DataRow drMasterRow = (DataRow)mr_master.Current;
 				if (drMasterRow.RowState != DataRowState.Deleted) {
-					if (drMasterRow[Hr_Candidates_Position.STATUS_FIELD].Equal(Hr_Candidates_Position_Status.Accepted)) {
+					if (drMasterRow[Hr_Candidates_Position.STATUS_FIELD].ToString().Equal(Hr_Candidates_Position_Status.Accepted)) {
 						IEnumerator ie = hr_detail.DataTable.Rows.GetEnumerator();
 						while (ie.MoveNext()) {
 							DataRow drDetailRow = (DataRow)ie.Current;
@@ -274,16 +274,16 @@ namespace GARRERIA.HRMBusiness.Recruitment {
 						// Each save advances at most one stage. Once the interview has just been
 						// set to New here, the status step below is skipped for this row.
 						bool interviewStarted = false;
-						if (dr[Hr_Candidates_Position.TEST_FIELD].Equal(Hr_Candidates_Position_Status.Accepted)) {
-							if (dr[Hr_Candidates_Position.INTERVIEW_FIELD].Equal(string.Empty)) {
+						if (dr[Hr_Candidates_Position.TEST_FIELD].ToString().Equal(Hr_Candidates_Position_Status.Accepted)) {
+							if (dr[Hr_Candidates_Position.INTERVIEW_FIELD].ToString().Equal(string.Empty)) {
 								dr[Hr_Candidates_Position.INTERVIEW_FIELD] = Hr_Candidates_Position_Status.New;
 								dr.EndEdit();
 								interviewStarted = true;
 							}
 						}
 						if (!interviewStarted) {
-							if (dr[Hr_Candidates_Position.INTERVIEW_FIELD].Equal(Hr_Candidates_Position_Status.Accepted)) {
-								if (dr[Hr_Candidates_Position.STATUS_FIELD].Equal(string.Empty)) {
+							if (dr[Hr_Candidates_Position.INTERVIEW_FIELD].ToString().Equal(Hr_Candidates_Position_Status.Accepted)) {
+								if (dr[Hr_Candidates_Position.STATUS_FIELD].ToString().Equal(string.Empty)) {
 									dr[Hr_Candidates_Position.STATUS_FIELD] = Hr_Candidates_Position_Status.New;
 									dr.EndEdit();
 								}
@@ -291,11 +291,11 @@ namespace GARRERIA.HRMBusiness.Recruitment {
 						}
 						// The candidate's recruitment status follows the application status. Any
 						// other status value leaves the candidate unchanged.
-						if (dr[Hr_Candidates_Position.STATUS_FIELD].Equal(Hr_Candidates_Position_Status.Accepted)) {
+						if (dr[Hr_Candidates_Position.STATUS_FIELD].ToString().Equal(Hr_Candidates_Position_Status.Accepted)) {
 							Hr_Candidates_Info.Swicth_Status_Candidates(GARRERIAMain, dr[Hr_Candidates_Position.CANDIDATE_ID].ToString(), Hr_Candidates_Rec_Status.Can_Approved);
-						} else if (dr[Hr_Candidates_Position.STATUS_FIELD].Equal(Hr_Candidates_Position_Status.Not_Accepted)) {
+						} else if (dr[Hr_Candidates_Position.STATUS_FIELD].ToString().Equal(Hr_Candidates_Position_Status.Not_Accepted)) {
 							Hr_Candidates_Info.Swicth_Status_Candidates(GARRERIAMain, dr[Hr_Candidates_Position.CANDIDATE_ID].ToString(), Hr_Candidates_Rec_Status.Fail_Recruitment);
-						} else if (dr[Hr_Candidates_Position.STATUS_FIELD].Equal(Hr_Candidates_Position_Status.Wait)) {
+						} else if (dr[Hr_Candidates_Position.STATUS_FIELD].ToString().Equal(Hr_Candidates_Position_Status.Wait)) {
 							Hr_Candidates_Info.Swicth_Status_Candidates(GARRERIAMain, dr[Hr_Candidates_Position.CANDIDATE_ID].ToString(), Hr_Candidates_Rec_Status.Waiting_browse);
 						}
 					} else if (dr.RowState == DataRowState.Deleted) {

@@ -106,7 +106,7 @@ namespace GARRERIA.HRMUI.ASSET_V2
             SqlQuery = SqlQuery.Replace(@"#TABLENAME#", TableName);
             // The template holds no #ORDERCLAUSE# token, so this replacement never changes the
             // query. The initial load is unordered, and sorting by code only comes from Filter.
-            SqlQuery = SqlQuery.Replace(@"#ORDERCLAUSE#", GARRERIAMain.IdManager.GetListingPrimaryKey(TableName, GARRERIAMain.UserInfo.OrganizationID));
+            SqlQuery = SqlQuery.Replace(@"#ORDERCLAUSE#", GARRERIAMain.IdManager.GetStringValue(TableName, GARRERIAMain.UserInfo.OrganizationID));
 
             GARRERIAMain.DbMain.LoadDataSet(GARRERIAMain.DbMain.GetSqlStringCommand(SqlQuery), DataSet, TableName);
             DataTable = DataSet.Tables[TableName];

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 
 namespace GARRERIA.HRMUI.Building
 {
-    public class FrmHr_Building_Provider_Listing : Base.Forms.FrmBase2Listing
+    public partial class FrmHr_Building_Provider_Listing : Base.Forms.FrmBase2Listing
     {
         /// <summary>
         /// Position i in this array is column i of the grid, and it also picks that column's

@@ -275,7 +275,7 @@ namespace GARRERIA.HRMUI.HR
                 // once every table has been written.
                 DataObject.AcceptChanges();
                 GARRERIAMain.WaitDialogHide();
-                ShowToolBarMSG(GARRERIAMain.MsgManager.GetMessage("Common", "Msg_Saved_Data_Record_0"));
+                ShowToolBarMSG(GARRERIAMain.ResourceManager.GetString("Common", "Msg_Saved_Data_Record_0", "Msg_Saved_Data_Record_0"));
                 // This is reached only when every step succeeded. On any exception, Result_close
                 // keeps its earlier value.
                 Result_close = DialogResult.Yes;

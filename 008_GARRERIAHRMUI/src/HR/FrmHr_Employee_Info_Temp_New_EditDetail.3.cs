@@ -53,7 +53,7 @@ namespace GARRERIA.HRMUI.HR
 
         public override void LoadData()
         {
-            this.DataObject = new Hr_Employee_Info_Temp_New(this.GARRERIAMain, true);
+            this.DataObject = new Hr_Employee_Info_Temp_New(this.GARRERIAMain, true, false);
             Info_Temp_New = (Hr_Employee_Info_Temp_New)this.DataObject;
             
            

@@ -19,13 +19,13 @@ namespace GARRERIA.HRMUI.HR
                 // Any control of these types is treated as a leaf. Its children are never
                 // searched, even when it is a label or button that cannot be highlighted.
                 if (control is GARRERIACheckCom || control is GARRERIAComboCom || control is GARRERIACheckListCom ||
-                    control is GARRERIASingleCombo || control is GARRERIADateCom || control is GARRERIATextCom ||
-                    control is GARRERIANumericCom || control is GARRERIAPictureEdit || control is GARRERIANumberCom ||
-                    control is GARRERIAMemoCom || control is GARRERIAPictureCom || control is GARRERIANumericReadOnlyCom ||
+                    control is GARRERIASingleComboCom || control is GARRERIADateCom || control is GARRERIATextCom ||
+                    control is GARRERIANumericCom || control is GARRERIAPictureEdit || control is GARRERIANumericCom ||
+                    control is GARRERIAMemoCom || control is GARRERIAPictureCom || control is GARRERIAReadOnlyNumericCom ||
                     control is GARRERIANameIDCom || control is GARRERIAHourMinuteCom || control is GARRERIAColorCom ||
-                    control is GARRERIAButton || control is GARRERIAUpDownCom || control is GARRERIAMruEditCom ||
+                    control is GARRERIAButton || control is GARRERIAUpDownCom || control is FTSMRUEditCom ||
                     control is GARRERIALabel || control is GARRERIACalculatorCom || control is GARRERIAVatCom ||
-                    control is GARRERIAPercentCom || control is GARRERIAFreeComboCom || control is GARRERIARadioButton)
+                    control is GARRERIAPercentCom || control is GARRERIAComboCom || control is GARRERIARadioButton)
                 {
                     for (var i = 0; i < base.DataObject.DataSet.Tables[Lookups.StringLookup.Get(632569)].Columns.Count; i++)
                     {

@@ -606,7 +606,7 @@ namespace GARRERIA.HRMUI.HR
             this.SpinAmount.Font = new System.Drawing.Font(StringTable.Get(2050), IntConstants.ReadFloat(645048));
             this.SpinAmount.ForeColor = System.Drawing.SystemColors.GrayText;
             this.SpinAmount.Text = "";
-            DevExpress.XtraEditors.Controls.EditorButton[] spinButtons = EditorButtonArrayFactory.CreateArray(IntConstants.ReadInt(645052));
+            DevExpress.XtraEditors.Controls.EditorButton[] spinButtons = global::Support.EditorButtonArrayFactory.CreateArray(IntConstants.ReadInt(645052));
             spinButtons[IntConstants.ReadInt(645056)] = new DevExpress.XtraEditors.Controls.EditorButton();
             this.SpinAmount.Properties.Buttons.AddRange(spinButtons);
             this.SpinAmount.Size = new System.Drawing.Size(IntConstants.ReadInt(645060), IntConstants.ReadInt(645064));

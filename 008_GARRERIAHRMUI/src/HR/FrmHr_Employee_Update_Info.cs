@@ -277,9 +277,9 @@ namespace GARRERIA.HRMUI.HR
                     // In DIRECT mode the connection is opened here and a local transaction is
                     // begun on it. Otherwise the database layer's online transaction is used, and
                     // objDbTransaction stays null.
-                    if (GARRERIAMain.DbMain.WorkingMode == GARRERIADataBase.DbWorkingMode.DIRECT)
+                    if (GARRERIAMain.DbMain.WorkingMode == Microsoft.Practices.EnterpriseLibrary.Data.WorkingMode.Offline)
                     {
-                        if (GARRERIAMain.DbMain.WorkingMode == GARRERIADataBase.DbWorkingMode.DIRECT)
+                        if (GARRERIAMain.DbMain.WorkingMode == Microsoft.Practices.EnterpriseLibrary.Data.WorkingMode.Offline)
                         {
                             objDbConnection.Open();
                             objDbTransaction = objDbConnection.BeginTransaction();
@@ -421,7 +421,7 @@ namespace GARRERIA.HRMUI.HR
                     // The commit happens only when a local transaction object exists.
                     if (objDbTransaction != null)
                     {
-                        if (GARRERIAMain.DbMain.WorkingMode == GARRERIADataBase.DbWorkingMode.DIRECT)
+                        if (GARRERIAMain.DbMain.WorkingMode == Microsoft.Practices.EnterpriseLibrary.Data.WorkingMode.Offline)
                         {
                             objDbTransaction.Commit();
                         }

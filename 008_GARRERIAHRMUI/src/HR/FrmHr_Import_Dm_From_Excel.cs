@@ -59,7 +59,7 @@ namespace GARRERIA.HRMUI.HR
 
         private void ExportExcel(object sender, EventArgs e)
         {
-            this.garreriaDataGrid1.ExportToXLSX(false, ExportTypeToExcel.DataAware);
+            this.garreriaDataGrid1.ExportToXLSX(false, "XLSX");
         }
 
         private void FrmHr_Import_Dm_From_Excel_Load(object sender, EventArgs e)

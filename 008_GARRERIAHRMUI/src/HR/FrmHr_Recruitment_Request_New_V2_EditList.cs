@@ -419,7 +419,7 @@ namespace GARRERIA.HRMUI.HR
                 {
                     DataRow editRow = null;
                     DataRow overviewRow = null;
-                    Hr_Recruitment_New hr_Recruitment_New = new Hr_Recruitment_New(GARRERIAMain, true);
+                    Hr_Recruitment_New hr_Recruitment_New = new Hr_Recruitment_New(GARRERIAMain, new DataSet(), "");
                     hr_Recruitment_New.isLoadPeriod = true;
                     hr_Recruitment_New.LoadData();
                     foreach (DataRow row in request_Overview.DataTable.Rows)

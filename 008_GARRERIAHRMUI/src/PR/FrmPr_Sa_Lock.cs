@@ -20,7 +20,7 @@ using StringTable = Resources.StringTable;
 
 namespace GARRERIA.HRMUI.PR
 {
-    public class FrmPr_Sa_Lock : FrmDataEditDetail
+    public partial class FrmPr_Sa_Lock : FrmDataEditDetail
     {
         private HRMBusiness.PR.Pr_Sa_Lock _item = null;
 

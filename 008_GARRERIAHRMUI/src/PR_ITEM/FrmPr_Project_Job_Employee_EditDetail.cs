@@ -14,7 +14,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
     /// Edit form for one project job employee row. The employee, type, career level and most cash
     /// amounts are disabled and only shown.
     /// </summary>
-    public class FrmPr_Project_Job_Employee_EditDetail : FrmDataEditDetail
+    public partial class FrmPr_Project_Job_Employee_EditDetail : FrmDataEditDetail
     {
         #region const
 
@@ -188,16 +188,16 @@ namespace GARRERIA.HRMUI.PR_ITEM
                         // empty one, or no item chosen, resets the list to all titles.
                         if (filterTemp != filterString)
                         {
-                            fntxtCareerTitle.Set(GARRERIAMain, DataObject.DataSet, "HR_CAREER_TITLE", filterTemp, !FlagViewsOnly);
+                            fntxtCareerTitle.Set(GARRERIAMain, DataObject.DataSet, "HR_CAREER_TITLE", ListType.GRID, filterTemp, !FlagViewsOnly);
                         }
                         else
                         {
-                            fntxtCareerTitle.Set(GARRERIAMain, DataObject.DataSet, "HR_CAREER_TITLE", string.Empty, !FlagViewsOnly);
+                            fntxtCareerTitle.Set(GARRERIAMain, DataObject.DataSet, "HR_CAREER_TITLE", ListType.GRID, string.Empty, !FlagViewsOnly);
                         }
                     }
                     else
                     {
-                        fntxtCareerTitle.Set(GARRERIAMain, DataObject.DataSet, "HR_CAREER_TITLE", "", !FlagViewsOnly);
+                        fntxtCareerTitle.Set(GARRERIAMain, DataObject.DataSet, "HR_CAREER_TITLE", ListType.GRID, "", !FlagViewsOnly);
                     }
                 }
 

@@ -146,6 +146,15 @@ namespace GARRERIA.Base.Utilities
             }
         }
 
+        /// <summary>The QR code of a text, as a picture (QRCoder).</summary>
+        public static Image QRCode(string text)
+        {
+            using (QRCoder.QRCodeGenerator generator = new QRCoder.QRCodeGenerator())
+            using (QRCoder.QRCodeData data = generator.CreateQrCode(text, QRCoder.QRCodeGenerator.ECCLevel.Q))
+            using (QRCoder.QRCode code = new QRCoder.QRCode(data))
+                return code.GetGraphic(20);
+        }
+
         /// <summary>The image scaled to width x height.</summary>
         public static Image ResizeImage(int width, int height, Image image)
         {

@@ -60,11 +60,11 @@ namespace GARRERIA.ShareUI.HRM
                     {
                         // sumType stays empty when the column has no summary, so it compares equal
                         // to a stored empty SumType.
-                        sumType = GARRERIAMain.GridManager.GetSummaryText(column.SummaryItem.SummaryType);
+                        sumType = GARRERIAMain.GridManager.SummaryItemText(column.SummaryItem.SummaryType);
                     }
 
 
-                    GARRERIAGridColumnInfo gridInfo = GARRERIAMain.GridManager.GetLayout(Name, detailGrid.Name, column.FieldName);
+                    GARRERIAGridColumnInfo gridInfo = GARRERIAMain.GridManager.LoadColumnInfo(Name, detailGrid.Name, column.FieldName);
 
                     // Writes a column back only when at least one stored property differs from the
                     // live column, so unchanged columns cause no update.
@@ -78,7 +78,7 @@ namespace GARRERIA.ShareUI.HRM
                       gridInfo.IsSum != isSum ||
                       gridInfo.SumType != sumType)
 
-                        GARRERIAMain.GridManager.UpdateColumn(Name, detailGrid.Name, column.FieldName,
+                        GARRERIAMain.GridManager.SaveColumnSettings(Name, detailGrid.Name, column.FieldName,
                            column.OptionsColumn.AllowEdit, column.Visible, column.Width, column.VisibleIndex, requireRule, column.OptionsFilter.AllowFilter, fixcolumn, isSum, sumType, sascend);
                 }
                 // Same comparison and update as the loop above, applied to MainGrid's columns.
@@ -102,11 +102,11 @@ namespace GARRERIA.ShareUI.HRM
 
                     if (isSum)
                     {
-                        sumType = GARRERIAMain.GridManager.GetSummaryText(column.SummaryItem.SummaryType);
+                        sumType = GARRERIAMain.GridManager.SummaryItemText(column.SummaryItem.SummaryType);
                     }
 
 
-                    GARRERIAGridColumnInfo gridInfo = GARRERIAMain.GridManager.GetLayout(Name, MainGrid.Name, column.FieldName);
+                    GARRERIAGridColumnInfo gridInfo = GARRERIAMain.GridManager.LoadColumnInfo(Name, MainGrid.Name, column.FieldName);
 
                     if (gridInfo.VisibleIndex != column.VisibleIndex ||
                   gridInfo.Enabled != column.OptionsColumn.AllowEdit ||
@@ -118,7 +118,7 @@ namespace GARRERIA.ShareUI.HRM
                       gridInfo.IsSum != isSum ||
                       gridInfo.SumType != sumType)
 
-                        GARRERIAMain.GridManager.UpdateColumn(Name, MainGrid.Name, column.FieldName,
+                        GARRERIAMain.GridManager.SaveColumnSettings(Name, MainGrid.Name, column.FieldName,
                            column.OptionsColumn.AllowEdit, column.Visible, column.Width, column.VisibleIndex, requireRule, column.OptionsFilter.AllowFilter, fixcolumn, isSum, sumType, sascend);
                 }
 
