@@ -1,11 +1,11 @@
 // Hr_Employee_Leave_About_V1.4.cs converts its amounts with Conversion.ToInt32; FrmHr_Document_Filestream_EditList.cs
-// reads its paths with Conversion.cStr.
+// reads its paths with Conversion.cStr, the one of GARRERIA.Tools.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class Conversion
     {
         public static int ToInt32(object value) { return System.Convert.ToInt32(value); }
 
-        public static string cStr(object value) { return value == null || value == System.DBNull.Value ? string.Empty : value.ToString(); }
+        public static string cStr(object value) { return GARRERIA.Tools.Conversion.cStr(value); }
     }
 }

@@ -291,7 +291,7 @@ namespace GARRERIA.HRMUI.HR
             grid.SetTextColumn(DataObject.GetFieldInfo("Doc_Name"), true, true);
             grid.SetTextColumn(DataObject.GetFieldInfo("Doc_No"), true, true);
 
-            if (Conversion.cStr(_employee_id) != string.Empty)
+            if (Tools.Conversion.cStr(_employee_id) != string.Empty)
             {
                 grid.SetDateTimeColumn(DataObject.GetFieldInfo("Doc_Date"), "dd/MM/yyyy");
             }
