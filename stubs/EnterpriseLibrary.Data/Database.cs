@@ -332,6 +332,15 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data
 			AddParameter(command, name, dbType, ParameterDirection.Input, null, DataRowVersion.Default, value);
 		}
 
+		public void AddInParameter(DbCommand command, string name, DbType dbType, int size, object value)
+		{
+			AddInParameter(command, name, dbType, value);
+			command.Parameters[command.Parameters.Count - 1].Size = size;
+		}
+
+		/// <summary>The object the callers lock on so that their loads through this database do not interleave.</summary>
+		public object PlsqlSynchronizingObject { get; } = new object();
+
 		public void AddOutParameter(DbCommand command, string name, DbType dbType, int size)
 		{
 			AddParameter(command, name, dbType, ParameterDirection.Output, null, DataRowVersion.Default, DBNull.Value);

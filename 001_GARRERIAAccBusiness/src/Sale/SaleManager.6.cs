@@ -16,15 +16,6 @@ namespace GARRERIA.AccBusiness.Sale
         HesovcfManager mHesovcfManager;
 
         /// <summary>
-        /// The TRAN_CLASS of the current transaction type in SYS_TRAN.
-        /// </summary>
-        public string GetTranClass()
-        {
-            DataRow dr = GetDm("SYS_TRAN").Rows.Find(TranId);
-            return dr != null ? dr["TRAN_CLASS"].ToString() : string.Empty;
-        }
-
-        /// <summary>
         /// The second-currency amounts are filled only when a second currency distinct from the
         /// main currency is set; each is derived from the original and local amounts at the
         /// header's extra exchange rate.

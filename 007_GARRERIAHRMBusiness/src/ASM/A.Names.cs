@@ -33,10 +33,6 @@ namespace GARRERIA.HRMBusiness
 		}
 		public static class As_I1
 		{
-			public static class As_0
-			{
-				public const string ViewEntryById = "ViewEntryById";
-			}
 			public static class As_1
 			{
 				public const string FR_KEY = "FR_KEY";

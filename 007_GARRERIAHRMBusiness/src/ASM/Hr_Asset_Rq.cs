@@ -115,21 +115,21 @@ namespace GARRERIA.HRMBusiness.ASM
             // Day_End gives an upper bound alone.
             if (Day_Start.Year != 1)
             {
-                sql=GARRERIAMain.SqlBuider.AddWheresql(sql, "TRAN_DATE>=@Day_Start");
+                sql=GARRERIA.Base.Utilities.Functions.AddWhereClause(sql, "TRAN_DATE>=@Day_Start");
             }
             if (Day_End.Year != 1)
             {
-                sql = GARRERIAMain.SqlBuider.AddWheresql(sql, "TRAN_DATE<=@Day_End");
+                sql = GARRERIA.Base.Utilities.Functions.AddWhereClause(sql, "TRAN_DATE<=@Day_End");
             }
             // Empty or null Status_Id means no status filter.
             if (!string.IsNullOrEmpty(Status_Id))
             {
-                sql = GARRERIAMain.SqlBuider.AddWheresql(sql, "STATUS_ID=@STATUS_ID");
+                sql = GARRERIA.Base.Utilities.Functions.AddWhereClause(sql, "STATUS_ID=@STATUS_ID");
             }
             // An explicit Employee_Id takes priority and skips the web visibility filter below.
             if (!string.IsNullOrEmpty(Employee_Id))
             {
-                sql = GARRERIAMain.SqlBuider.AddWheresql(sql, "EMPLOYEE_ID=@EMPLOYEE_ID");
+                sql = GARRERIA.Base.Utilities.Functions.AddWhereClause(sql, "EMPLOYEE_ID=@EMPLOYEE_ID");
             }
             else if (GARRERIAMain.IsWeb)
             {
@@ -187,7 +187,7 @@ namespace GARRERIA.HRMBusiness.ASM
             // The id value is passed as a parameter named after IdField rather than concatenated
             // into the SQL.
             string sql = "SELECT " + IdField + " AS ASSET_RQ_ID,ASSET_TYPE_ID,EMPLOYEE_ID,DEPT_ID,TITLE_ID,WKT_ASSET_TYPE FROM " +
-                        TableName + " WHERE " + IdField + "=" + GARRERIAMain.SqlBuider.ConvertStrongQuyestion2Declare(IdField);
+                        TableName + " WHERE " + IdField + "=" + GARRERIAMain.BuildParameterName(IdField);
 
             if (this.DataTable != null)
             {

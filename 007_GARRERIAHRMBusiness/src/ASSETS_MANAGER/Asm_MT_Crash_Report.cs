@@ -228,9 +228,9 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                         oparam2[2] = " = " + GARRERIAMain.DbMain.BuildParameterName(TableConstant.Step_Employee_Id);
 
                         oparam2[3] = " AND " + GARRERIARegister.WhereMasterStringTABLECONFIG_Job_Tran_Status_Id ;
-                        oparam2[4] = " = " + GARRERIAMain.ConvertInputString(Job_Tran_Status.WAITING);
+                        oparam2[4] = " = " + GARRERIAMain.QuotedStr(Job_Tran_Status.WAITING);
                         oparam2[5] = " AND " + GARRERIARegister.WhereMasterStringTABLECONFIG_Status;
-                        oparam2[6] = " = " + GARRERIAMain.ConvertInputString("0");
+                        oparam2[6] = " = " + GARRERIAMain.QuotedStr("0");
                         sSQLcommand = GARRERIAStringUtil.ConcatFilter(oparam2);
                     }
 
@@ -296,7 +296,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                 {
                     // The organization filter removes the "Pr_Hr_Employee." prefix so the
                     // condition fits the employee info table.
-                    DataTable dtEmployee = this.GARRERIAMain.TableManager.LoadTableByFilter(DataSet, TableConstant.Pr_Hr_Employee_Info, OrganizationFilter: GetOrganizationFilter() + " AND " + GetPrOrganizationFilter().Replace("Pr_Hr_Employee.", ""));
+                    DataTable dtEmployee = this.GARRERIAMain.TableManager.LoadTableByFilter(DataSet, TableConstant.Pr_Hr_Employee_Info, GetOrganizationFilter() + " AND " + GetPrOrganizationFilter().Replace("Pr_Hr_Employee.", ""));
                 }
               
                 if (this.DataSet.Tables.IndexOf(TableConstant.Pr_Econtract_Common) < 0)

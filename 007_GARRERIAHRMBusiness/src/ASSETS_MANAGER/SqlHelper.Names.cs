@@ -3,8 +3,6 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
 {
 	internal static partial class SqlHelper
 	{
-		public const string GET_DATA_ASM_LOCATION_BY_ASSETS_ID = "GET_DATA_ASM_LOCATION_BY_ASSETS_ID";
-		public const string getoption_entryid = "getoption_entryid";
 		public const string select_room_manager = "select_room_manager";
 		public const string url_google_for_location = "url_google_for_location";
 	}

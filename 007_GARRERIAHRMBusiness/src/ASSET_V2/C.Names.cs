@@ -29,7 +29,6 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
 		public const string HR_EMPLOYEE_ID_REC = "HR_EMPLOYEE_ID_REC";
 		public const string HR_EMPLOYEE_ID_REGIST = "HR_EMPLOYEE_ID_REGIST";
 		public const string HR_ORGANIZATION = "HR_ORGANIZATION";
-		public const string HR_ORGANIZATION_FILTER = "HR_ORGANIZATION_FILTER";
 		public const string HR_ORGANIZATION_ID = "HR_ORGANIZATION_ID";
 		public const string HR_POSITION = "HR_POSITION";
 		public const string HR_POSITION_ID = "HR_POSITION_ID";

@@ -8,8 +8,6 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
 		public const string HR_ASSET_CURRENT_BALANCE_WHERE = "HR_ASSET_CURRENT_BALANCE_WHERE";
 		public const string HR_ASSET_GROUP_BY = "HR_ASSET_GROUP_BY";
 		public const string HR_ASSET_IN_USE_WHERE = "HR_ASSET_IN_USE_WHERE";
-		public const string HR_ASSET_LOAD = "HR_ASSET_LOAD";
-		public const string HR_ASSET_LOAD_EMPTY = "HR_ASSET_LOAD_EMPTY";
 		public const string HR_ASSET_MINUS_WHERE = "HR_ASSET_MINUS_WHERE";
 		public const string HR_ASSET_RESERVEINVENTORY = "HR_ASSET_RESERVEINVENTORY";
 		public const string HR_ASSET_RESERVE_DBTYPE = "HR_ASSET_RESERVE_DBTYPE";

@@ -110,7 +110,7 @@ namespace GARRERIA.HRMBusiness.Building
             // IdField fills {0} twice, once as the leading token and once in the parameter marker
             // built from "?", IdField and "0". The parameter added below must use the same IdField
             // name so it binds to that marker.
-            sql = string.Format("SELECT 'DM' Type_DM, * FROM Hr_Contract_Provider WHERE {0} CollateSQL_AI {1} ?{0}0", IdField, GARRERIAMainBase.FieldSecurityManager.WrapFieldQuote(IdField));
+            sql = string.Format("SELECT 'DM' Type_DM, * FROM Hr_Contract_Provider WHERE {0} CollateSQL_AI {1} ?{0}0", IdField, GARRERIAMainBase.DbMain.AddQuote(IdField));
             if (DataTable != null)
             {
                 DataTable.Clear();

@@ -3,7 +3,6 @@ namespace GARRERIA.HRMBusiness.CDM
 {
 	internal static partial class Declaration_Detail
 	{
-		public const string C_SPSelectAll = "C_SPSelectAll";
 		public const string C_TFL_Employee_Id = "C_TFL_Employee_Id";
 	}
 }

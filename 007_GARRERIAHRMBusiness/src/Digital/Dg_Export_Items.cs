@@ -437,7 +437,7 @@ namespace GARRERIA.HRMBusiness.Digital
             datRow[Globals.StringManager.GetString("Dg_Export_Detail___739973", "Job_Tran_Id")] = Job_Tran_Id;
             // New entries always start as drafts.
             datRow[Globals.StringManager.GetString("Dg_Export_Detail___443301", "Status")] = GARRERIA.HRMBusiness.JobOfferManagement.Job_Tran_Status.DRAFT;
-            datRow[Globals.StringManager.GetString("Dg_Export_Detail___766804", "History_Status")] = GARRERIAMain.ResourceManager.MyStringResManager.GetString(Globals.StringManager.GetString("Dg_Export_Detail___57193", "IN_PROGRESS"), Globals.StringManager.GetString("Dg_Export_Detail___585307", "Sys.Job_Tran_MessageResources.txt"));
+            datRow[Globals.StringManager.GetString("Dg_Export_Detail___766804", "History_Status")] = GARRERIAMain.ResourceManager.GetLocalizedText(Globals.StringManager.GetString("Dg_Export_Detail___57193", "IN_PROGRESS"), Globals.StringManager.GetString("Dg_Export_Detail___57193", "IN_PROGRESS"));
             datRow[Globals.StringManager.GetString("Dg_Export_Detail___638458", "IO_Status")] = 0;
             datRow[Globals.StringManager.GetString("Dg_Export_Detail___873173", "Step_Employee_Id")] = String.Empty;
             datRow[Globals.StringManager.GetString("Dg_Export_Detail___444452", "Data")] = String.Empty;

@@ -5,10 +5,7 @@ namespace GARRERIA.HRMBusiness.Digital
 	{
 		public const string FILTER_ID = "FILTER_ID";
 		public const string FILTER_TANK_CODE = "FILTER_TANK_CODE";
-		public const string SELECT_DETAIL_MMCACHE = "SELECT_DETAIL_MMCACHE";
 		public const string SELECT_DETAIL_MMCACHE_ORDER = "SELECT_DETAIL_MMCACHE_ORDER";
-		public const string SELECT_ITEM_LIST_INFO = "SELECT_ITEM_LIST_INFO";
-		public const string SELECT_TANK_RESULT = "SELECT_TANK_RESULT";
 		public const string SQL_DG_STATISTICS_DATA_FOODPRICE = "";
 		public const string SQL_ITEM_STOCK_TRAN = "";
 		public const string SQL_LIST_STOCK = "";

@@ -270,7 +270,7 @@ namespace GARRERIA.HRMBusiness.DisciplinaryTreat
             try{
             // Mail is switched off system-wide by the MAIL_ACTIVE variable. When it is off, the
             // method returns with nothing sent and nothing logged.
-            if (!ConvertUtils.ToBoolean(ftsmain.SystemVars.GetSystemVar(SysVar.MAIL_ACTIVE)))
+            if (!GARRERIA.Base.Utilities.Functions.ToBoolean(ftsmain.SystemVars.GetSystemVar(SysVar.MAIL_ACTIVE)))
                     return;
                 // Send Email
                 if (!String.IsNullOrEmpty(list_to))

@@ -24,7 +24,6 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 		public const string R = "R";
 		public const string ST = "ST";
 		public const string Select = "";
-		public const string SelectALL = "SelectALL";
 		public const string SelectCharOpenParenthesis = "SelectCharOpenParenthesis";
 		public const string Underscore = "Underscore";
 		public const string UnionAll = "UnionAll";

@@ -3,7 +3,6 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 {
 	internal static partial class Dm_job_tran_hide_column
 	{
-		public const string GetTran_Code = "GetTran_Code";
 		public const string TableName = "Dm_job_tran_hide_column";
 	}
 }

@@ -15,7 +15,6 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 		public const string END_LIKE = "END_LIKE";
 		public const string EVALUATION_TYPE = "EVALUATION_TYPE";
 		public const string Employee_KPI_END = "Employee_KPI_END";
-		public const string GET_USER_BASED_ON_EMPLOYEE1 = "GET_USER_BASED_ON_EMPLOYEE1";
 		public const string KPI_LEVEL = "KPI_LEVEL";
 		public const string MAIN_BASE_KPI = "MAIN_BASE_KPI";
 		public const string POSITION_NAME_BASED_ON_EMPLOYEE = "POSITION_NAME_BASED_ON_EMPLOYEE";

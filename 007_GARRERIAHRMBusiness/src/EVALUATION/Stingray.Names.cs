@@ -15,8 +15,6 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 				public const string Employee_ID = "Employee_ID";
 				public const string ExcludedFieldList = "ExcludedFieldList";
 				public const string Hr_Evaluation_RMID = "Hr_Evaluation_RMID";
-				public const string LoadCommand = "LoadCommand";
-				public const string LoadEmpCommand = "LoadEmpCommand";
 				public const string Modify_Date = "Modify_Date";
 				public const string Pass_Kpi = "Pass_Kpi";
 				public const string Port_Code = "Port_Code";

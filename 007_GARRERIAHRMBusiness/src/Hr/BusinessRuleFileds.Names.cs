@@ -3,7 +3,6 @@ namespace GARRERIA.HRMBusiness.HR
 {
     internal static class BusinessRuleFileds
     {
-        public const string EMPLOYEE_TRIAL = "EMPLOYEE_TRIAL";
         public const int SEPTEMBER = 0;
         public const double _23 = 23;
         public const double _23_5 = 5;

@@ -3,10 +3,8 @@ namespace GARRERIA.HRMBusiness.Common
 {
     internal static class Constant
     {
-        public const string ACTIVE_CONDITION = "ACTIVE_CONDITION";
         public const string All = "All";
         public const string DATE_TO = "DATE_TO";
-        public const string DEFAULT_CONDITION = "DEFAULT_CONDITION";
         public const string FrKey = "FrKey";
         public const string INPUT_PARMS = "INPUT_PARMS";
         public const string Id = "Id";

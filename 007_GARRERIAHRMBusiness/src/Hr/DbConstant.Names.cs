@@ -3,8 +3,6 @@ namespace GARRERIA.HRMBusiness.HR
 {
     internal static class DbConstant
     {
-        public const string CONDITION_ALL = "CONDITION_ALL";
-        public const string CONDITION_ALL_ACTIVE = "CONDITION_ALL_ACTIVE";
         public const string TABLE_ALIAS = "TABLE_ALIAS";
         public const string TABLE_HR_SALARY = "TABLE_HR_SALARY";
         public const string VIEW_FIELD_EMPLOYEE_CONTRACT_ADVANCED_FORMULA_END = "";

@@ -19,7 +19,6 @@ namespace GARRERIA.HRMBusiness.HR
         /// <summary>The leave view that the calculation saves through (a stored procedure) and the table its columns are read into.</summary>
         private static class View
         {
-            public const string V_TimesheetSabbatical = "V_TimesheetSabbatical";
             public const string V_TimesheetSabbatical_Columns = "V_TimesheetSabbatical_Columns";
         }
     }

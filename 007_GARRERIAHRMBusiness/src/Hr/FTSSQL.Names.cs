@@ -5,8 +5,6 @@ namespace GARRERIA.HRMBusiness.Hr
     {
         public const string ADD_READ_ONLY = "ADD_READ_ONLY";
         public const string CONSTPR_KEY = "CONSTPR_KEY";
-        public const string NOTALLOCATEVALUE = "NOTALLOCATEVALUE";
-        public const string NOTTRUECONDITION = "NOTTRUECONDITION";
         public const string SELECTBY = "";
         public const string SELECTBYAUTO = "";
         public const string TRUECONDITION = "TRUECONDITION";

@@ -31,15 +31,12 @@ namespace GARRERIA.HRMBusiness.HR
         public const string Hr_EmployeeTableName = "Hr_EmployeeTableName";
         public const string Hr_Employee_StatusTableName = "Hr_Employee_StatusTableName";
         public const string Hr_Employee_Status_EditEmptySelectCommand = "";
-        public const string Hr_Employee_Status_EditOrderBy = "Hr_Employee_Status_EditOrderBy";
         public const string Hr_Employee_Status_EditSelectCommand = "";
         public const string Hr_Employee_Status_EditStatusFilter = "Hr_Employee_Status_EditStatusFilter";
         public const string Hr_Working_ModeTableName = "Hr_Working_ModeTableName";
         public const string IDName = "IDName";
         public const string InDataBase = "InDataBase";
         public const string IsActivedName = "IsActivedName";
-        public const string ListEmployeeIDFilter = "ListEmployeeIDFilter";
-        public const string ListPrOrganizationIDFilter = "ListPrOrganizationIDFilter";
         public const string Mobile_PhoneName = "Mobile_PhoneName";
         public const string NguoiKyDescName = "NguoiKyDescName";
         public const string NguoiKyGiaoViecDesc = "NguoiKyGiaoViecDesc";

@@ -6,7 +6,6 @@ namespace GARRERIA.HRMBusiness.HR
         public const string GAB_ITEM_VIEW = "GAB_ITEM_VIEW";
         public const string HR_EMPLOYEE_STATUS_VIEW = "HR_EMPLOYEE_STATUS_VIEW";
         public const string HR_ORGANIZATION_SEC_LIST = "HR_ORGANIZATION_SEC_LIST";
-        public const string HR_UNIFORM_BY_EMPLOYEE_EMPTY = "HR_UNIFORM_BY_EMPLOYEE_EMPTY";
         public const string HR_UNIFORM_BY_EMPLOYEE_VIEW_EXP = "HR_UNIFORM_BY_EMPLOYEE_VIEW_EXP";
     }
 }

@@ -16,7 +16,6 @@ namespace GARRERIA.HRMBusiness.HR
             public const string STR_MARK_EACH_OF = "STR_MARK_EACH_OF";
             public const string STR_NEW = "STR_NEW";
         }
-        public const string LIST_EMAIL_HR_EMPLOYEE = "LIST_EMAIL_HR_EMPLOYEE";
         public const string cEmployee_Id_Check = "cEmployee_Id_Check";
         public const string cnameTableQuery = "";
 

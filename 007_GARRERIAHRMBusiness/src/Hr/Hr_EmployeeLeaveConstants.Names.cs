@@ -4,7 +4,6 @@ namespace GARRERIA.HRMBusiness.HR
     internal static class Hr_EmployeeLeaveConstants
     {
         public const string ApprovedField = "ApprovedField";
-        public const string EmployeeIdName = "EmployeeIdName";
         public const string FreeTypeField = "FreeTypeField";
         public const string FromDateField = "FromDateField";
         public const string PeriodStepField = "PeriodStepField";

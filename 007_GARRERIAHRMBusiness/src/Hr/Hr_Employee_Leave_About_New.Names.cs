@@ -7,7 +7,5 @@ namespace GARRERIA.HRMBusiness.HR
         {
             public static System.Data.DataTable MainTable;
         }
-        public const string GET_IN_ID = "GET_IN_ID";
-        public const string GET_TEMP_ID = "GET_TEMP_ID";
     }
 }

@@ -5,6 +5,5 @@ namespace GARRERIA.HRMBusiness.HR
     {
         public const string FC_ID = "ID";
         public const string FG_TABLE_NAME = "FG_TABLE_NAME";
-        public const string FILTER_ACTIVE = "FILTER_ACTIVE";
     }
 }

@@ -3,7 +3,6 @@ namespace GARRERIA.HRMBusiness.HR
 {
     internal static class ResHR
     {
-        public const string _322951_OleDbCommand = "_322951_OleDbCommand";
         public const string _660497_Query = "";
         public const string _674503_File_Path = "_674503_File_Path";
     }

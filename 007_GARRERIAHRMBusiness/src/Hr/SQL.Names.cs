@@ -11,7 +11,6 @@ namespace GARRERIA.HRMBusiness.HR
         public const string Hr_Notification_Condition_EmployeeId = "Hr_Notification_Condition_EmployeeId";
         public const string Hr_Notification_Condition_Employee_Id_1 = "Hr_Notification_Condition_Employee_Id_1";
         public const string Hr_Notification_Condition_ListPrKey = "Hr_Notification_Condition_ListPrKey";
-        public const string Hr_Notification_Condition_Org = "Hr_Notification_Condition_Org";
         public const string Hr_Notification_Condition_Org4 = "Hr_Notification_Condition_Org4";
         public const string Hr_Notification_Condition_Org5 = "Hr_Notification_Condition_Org5";
         public const string Hr_Notification_Condition_Org_2 = "Hr_Notification_Condition_Org_2";
@@ -28,7 +27,6 @@ namespace GARRERIA.HRMBusiness.HR
         public const string Hr_Notification_Condition_Withdraw = "Hr_Notification_Condition_Withdraw";
         public const string Hr_Notification_Condition_Withdraw_End = "";
         public const string Hr_Notification_Employee_Select = "";
-        public const string Hr_Notification_Order_By = "Hr_Notification_Order_By";
         public const string Hr_Notification_Select_By_Id = "";
         public const string Hr_Notification_Select_Empty = "";
         public const string Hr_Notification_Select_WITH_Condittion_SendEmail = "";

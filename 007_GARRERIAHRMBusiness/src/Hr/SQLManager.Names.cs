@@ -3,7 +3,6 @@ namespace GARRERIA.HRMBusiness.HR
 {
     internal static class SQLManager
     {
-        public const string DM_EMPLOYEE_REWARD_LOAD = "DM_EMPLOYEE_REWARD_LOAD";
         public const string Get_DM_Hop_Dong_Dang_Sua = "Get_DM_Hop_Dong_Dang_Sua";
     }
 }

@@ -3,7 +3,6 @@ namespace GARRERIA.HRMBusiness.HR
 {
     internal static class SelectDataString
     {
-        public const string Hr_Employee_Salary_Id = "Hr_Employee_Salary_Id";
         public const string Last_Modified_By = "Last_Modified_By";
         public const string Last_Modified_By2 = "Last_Modified_By2";
         public const string Meals_Allowance = "Meals_Allowance";

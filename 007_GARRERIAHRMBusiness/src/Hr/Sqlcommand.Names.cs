@@ -3,7 +3,6 @@ namespace GARRERIA.HRMBusiness.HR
 {
     internal static class Sqlcommand
     {
-        public const string PRIORITY_STATUS_BEGIN = "PRIORITY_STATUS_BEGIN";
         public const string PRIORITY_STATUS_END = "";
         public const string PRIORITY_STATUS_PART_1 = "PRIORITY_STATUS_PART_1";
         public const string PRIORITY_STATUS_PART_2 = "PRIORITY_STATUS_PART_2";

@@ -3,7 +3,6 @@ namespace GARRERIA.HRMBusiness.HR
 {
     internal static class TableNameConstant
     {
-        public const string ALL = "ALL";
         public const string DM_DEVELOP_POLITICS = "DM_DEVELOP_POLITICS";
         public const string DM_EMPLOYEE = "DM_EMPLOYEE";
         public const string DM_EMPLOYEE_DEVELOP_TYPE = "DM_EMPLOYEE_DEVELOP_TYPE";

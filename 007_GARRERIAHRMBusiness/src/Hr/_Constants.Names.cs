@@ -3,8 +3,6 @@ namespace GARRERIA.HRMBusiness.HR
 {
     internal static class _Constants
     {
-        public const string CRUD_HR_EMPLOYEE_MATERNITY_PROFILE_LOAD_DATA = "CRUD_HR_EMPLOYEE_MATERNITY_PROFILE_LOAD_DATA";
-        public const string CRUD_HR_EMPLOYEE_MATERNITY_PROFILE_LOAD_EMPTY_DATA = "CRUD_HR_EMPLOYEE_MATERNITY_PROFILE_LOAD_EMPTY_DATA";
         public const string CRUD_HR_ORGANIZATION = "CRUD_HR_ORGANIZATION";
         public const string NOCHECK = "NOCHECK";
         public const int ONE = 1;

@@ -39,8 +39,6 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
 		public const string FILTER_FRM_KEY = "FILTER_FRM_KEY";
 		public const string SPNAME_HRM_GET_JOB_DELEGATION = "SPNAME_HRM_GET_JOB_DELEGATION";
 		public const string SPTABLE_PREFIX = "SPTABLE_PREFIX";
-		public const string SP_SELECT_JOB_TRAN_DELEGATE_MAIN = "SP_SELECT_JOB_TRAN_DELEGATE_MAIN";
-		public const string SP_SELECT_JOB_TRAN_DELEGATE_STEP = "SP_SELECT_JOB_TRAN_DELEGATE_STEP";
 		public const string SQL_DELEGATE_STEP_EMPLOYEE = "";
 		public const string SQL_FALSE_CONDITION = "";
 		public const string SQL_JOB_DELEGATION_EMPLOYEE_FILTER = "";

@@ -368,7 +368,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
                                 {
                                     Dg_Plan_Source dl = new Dg_Plan_Source(GARRERIAMain, true);
                                     dl.LoadDataByID(PR_KEY);
-                                    rptHtml = new Rpt_Email_Dg_Plan_Source(GARRERIAMain, PR_KEY, (byte)SYS_LANGUAGE.VN);
+                                    rptHtml = new Rpt_Email_Dg_Plan_Source(GARRERIAMain, PR_KEY, string.Empty);
                                     result =  SendMailErrorrAsync(dl, Job_Transaction, "1000", email_to, rptHtml);
                                 }
                                 break;
@@ -377,7 +377,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
                                 {
                                     Dg_Plan_Ex_Im dl = new Dg_Plan_Ex_Im(GARRERIAMain, true);
                                     dl.LoadDataByID(PR_KEY);
-                                    rptHtml = new Rpt_Email_Dg_Plan_Ex_Im(GARRERIAMain, PR_KEY, (byte)SYS_LANGUAGE.VN);
+                                    rptHtml = new Rpt_Email_Dg_Plan_Ex_Im(GARRERIAMain, PR_KEY, string.Empty);
                                     result = SendMailErrorrAsync(dl, Job_Transaction, "2000", email_to, rptHtml);
                                 }
                                 break;
@@ -387,7 +387,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
                                 {
                                     Dg_Plan_Import dl = new Dg_Plan_Import(GARRERIAMain, true);
                                     dl.LoadDataByID(PR_KEY);
-                                    rptHtml = new Rpt_Email_Dg_Plan_Import(GARRERIAMain, PR_KEY, (byte)SYS_LANGUAGE.VN);
+                                    rptHtml = new Rpt_Email_Dg_Plan_Import(GARRERIAMain, PR_KEY, string.Empty);
                                     // The codes 3001, 3011, 3021 and 3031 all load the same record
                                     // type and send with the same template "3000"; only the code
                                     // given to LoadByListFrKeyReference above differs.
@@ -398,7 +398,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
                                 {
                                     Dg_Plan_Import dl = new Dg_Plan_Import(GARRERIAMain, true);
                                     dl.LoadDataByID(PR_KEY);
-                                    rptHtml = new Rpt_Email_Dg_Plan_Import(GARRERIAMain, PR_KEY, (byte)SYS_LANGUAGE.VN);
+                                    rptHtml = new Rpt_Email_Dg_Plan_Import(GARRERIAMain, PR_KEY, string.Empty);
                                     result = SendMailErrorrAsync(dl, Job_Transaction, "3000", email_to, rptHtml);
                                 }
                                 else
@@ -406,7 +406,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
                                 {
                                     Dg_Plan_Import dl = new Dg_Plan_Import(GARRERIAMain, true);
                                     dl.LoadDataByID(PR_KEY);
-                                    rptHtml = new Rpt_Email_Dg_Plan_Import(GARRERIAMain, PR_KEY, (byte)SYS_LANGUAGE.VN);
+                                    rptHtml = new Rpt_Email_Dg_Plan_Import(GARRERIAMain, PR_KEY, string.Empty);
                                     result = SendMailErrorrAsync(dl, Job_Transaction, "3000", email_to, rptHtml);
                                 }
                                 else
@@ -414,7 +414,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
                                 {
                                     Dg_Plan_Import dl = new Dg_Plan_Import(GARRERIAMain, true);
                                     dl.LoadDataByID(PR_KEY);
-                                    rptHtml = new Rpt_Email_Dg_Plan_Import(GARRERIAMain, PR_KEY, (byte)SYS_LANGUAGE.VN);
+                                    rptHtml = new Rpt_Email_Dg_Plan_Import(GARRERIAMain, PR_KEY, string.Empty);
                                     result = SendMailErrorrAsync(dl, Job_Transaction, "3000", email_to, rptHtml);
                                 }
                                 break;
@@ -425,7 +425,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
                                 {
                                     Dg_Export_Items dl = new Dg_Export_Items(GARRERIAMain, true);
                                     dl.LoadDataByID(PR_KEY);
-                                    rptHtml = new Rpt_Email_Dg_Export_Items(GARRERIAMain, PR_KEY, (byte)SYS_LANGUAGE.VN);
+                                    rptHtml = new Rpt_Email_Dg_Export_Items(GARRERIAMain, PR_KEY, string.Empty);
                                     result = SendMailErrorrAsync(dl, Job_Transaction, "4000", email_to, rptHtml);
                                 }
                                 else
@@ -433,7 +433,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
                                 {
                                     Dg_Export_Items dl = new Dg_Export_Items(GARRERIAMain, true);
                                     dl.LoadDataByID(PR_KEY);
-                                    rptHtml = new Rpt_Email_Dg_Export_Items(GARRERIAMain, PR_KEY, (byte)SYS_LANGUAGE.VN);
+                                    rptHtml = new Rpt_Email_Dg_Export_Items(GARRERIAMain, PR_KEY, string.Empty);
                                     result = SendMailErrorrAsync(dl, Job_Transaction, "4000", email_to, rptHtml);
 
                                 }
@@ -442,7 +442,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
                                 {
                                     Dg_Export_Items dl = new Dg_Export_Items(GARRERIAMain, true);
                                     dl.LoadDataByID(PR_KEY);
-                                    rptHtml = new Rpt_Email_Dg_Export_Items(GARRERIAMain, PR_KEY, (byte)SYS_LANGUAGE.VN);
+                                    rptHtml = new Rpt_Email_Dg_Export_Items(GARRERIAMain, PR_KEY, string.Empty);
                                     result = SendMailErrorrAsync(dl, Job_Transaction, "4000", email_to, rptHtml);
 
                                 }

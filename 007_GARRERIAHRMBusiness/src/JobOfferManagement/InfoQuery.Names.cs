@@ -5,6 +5,5 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
 	{
 		public const string OrderByStep = "OrderByStep";
 		public const string Select = "";
-		public const string WhereJobtranId = "WhereJobtranId";
 	}
 }

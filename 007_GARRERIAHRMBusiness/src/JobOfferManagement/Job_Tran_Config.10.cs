@@ -259,7 +259,7 @@ GROUP BY a.Hr_Employee_ID",
                                         objBase = new Hr_Plan_OverTime_New(ftsmain);
                                         break;
                                     case Job_Tran_Config.TABLE_HR_TIME_CHECKINOUT_MAP:
-                                        objBase = new Hr_Time_Checkinout_Map(ftsmain);
+                                        objBase = new Hr_Time_Checkinout_Map(ftsmain, new DataSet(), TableName);
                                         break;
                                     case Job_Tran_Config.TABLE_HR_EMPLOYEE_LEAVE_ABOUT:
                                         objBase = new Hr_Employee_Leave_About_New(ftsmain);
@@ -271,7 +271,7 @@ GROUP BY a.Hr_Employee_ID",
                                         objBase = new Hr_Recruitment_Request_New(ftsmain);
                                         break;
                                     case Job_Tran_Config.TABLE_HR_CONTRACT_EVALUATION:
-                                        objBase = new Hr_EmployeeContract_EvaluationNew(ftsmain);
+                                        objBase = new Hr_EmployeeContract_EvaluationNew(ftsmain, false);
                                         break;
                                     default:
                                         Error_Log.Logging(ftsmain, Job_Tran_Config.JOB_TRAN_CONFIG_URL, Job_Tran_Config.ERROR_TABLE_NAME_NOT_FOUND, string.Format("TableName {0}", TableName));

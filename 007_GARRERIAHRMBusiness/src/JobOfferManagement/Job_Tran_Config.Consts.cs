@@ -32,6 +32,5 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
 		public const string TEMPLATE_ID = "TEMPLATE_ID";
 		public const string TEMPLATE_TYPE = "TEMPLATE_TYPE";
 		public const string TEMPLATE_TYPE_ID = "TEMPLATE_TYPE_ID";
-		public const string isSelect = "isSelect";
 	}
 }

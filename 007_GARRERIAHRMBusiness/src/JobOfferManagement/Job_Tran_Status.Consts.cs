@@ -4,6 +4,8 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
 	public partial class Job_Tran_Status
 	{
 		public const string APPROVE = "APPROVE";
+		public const string AUTO_APPROVAL = "AUTO_APPROVAL";
+		public const string REQUEST = "REQUEST";
 		public const string CATEGORY_STATUS = "CATEGORY_STATUS";
 		public const string CLOSE = "CLOSE";
 		public const string COL_STATUS_ID = "COL_STATUS_ID";

@@ -5,7 +5,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
 	{
 		public static class EMPLOYEE_ID
 		{
-			public const string FieldName = "FieldName";
+			public const string FieldName = "EMPLOYEE_ID";
 		}
 	}
 }

@@ -5,7 +5,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
 	{
 		public static class ROOM_NAME
 		{
-			public const string FieldName = "FieldName";
+			public const string FieldName = "ROOM_NAME";
 		}
 	}
 }

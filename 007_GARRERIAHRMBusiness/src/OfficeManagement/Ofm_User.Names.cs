@@ -5,11 +5,11 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
 	{
 		public static class EMAIL
 		{
-			public const string FieldName = "FieldName";
+			public const string FieldName = "EMAIL";
 		}
 		public static class USER_NAME
 		{
-			public const string FieldName = "FieldName";
+			public const string FieldName = "USER_NAME";
 		}
 	}
 }

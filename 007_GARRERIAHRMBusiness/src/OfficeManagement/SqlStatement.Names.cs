@@ -3,7 +3,6 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
 {
 	internal static partial class SqlStatement
 	{
-		public const string HRMBusiness_OfficeManagement_Ofm_Meeting_Room_Register_Changing_of_Meeting_Room = "HRMBusiness_OfficeManagement_Ofm_Meeting_Room_Register_Changing_of_Meeting_Room";
 		public const string HRMBusiness_OfficeManagement_Ofm_Meeting_Room_Register_Changing_of_Meeting_Room_IdFilter = "HRMBusiness_OfficeManagement_Ofm_Meeting_Room_Register_Changing_of_Meeting_Room_IdFilter";
 	}
 }

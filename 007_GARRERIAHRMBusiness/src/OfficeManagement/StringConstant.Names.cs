@@ -10,9 +10,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
 		public const string ParamInPrKeyReference = "ParamInPrKeyReference";
 		public const string ParamQuery = "";
 		public const string SqlConditionParameter = "";
-		public const string TableAlients1 = "TableAlients1";
 		public const string TableAlients2 = "TableAlients2";
-		public const string TableKey = "TableKey";
 		public const string WhereDefault = "WhereDefault";
 	}
 }

@@ -4,6 +4,5 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
 	internal static partial class TableAction
 	{
 		public const string SELECT = "";
-		public const string SELECT_FILTER = "SELECT_FILTER";
 	}
 }

@@ -11,7 +11,6 @@ namespace GARRERIA.HRMBusiness.PR
         public const string Organization = "Organization";
         public const string Tels_type = "Tels_type";
         public const string WorkCalendar = "WorkCalendar";
-        public const string WorkCalendarFilter = "WorkCalendarFilter";
         public const string WorkCalendarName = "WorkCalendarName";
     }
 }

@@ -27,7 +27,6 @@ namespace GARRERIA.HRMBusiness.PR
         public const string GIO_TANG_CA_NGAY_THUONG_125 = "GIO_TANG_CA_NGAY_THUONG_125";
         public const string GIO_THU7 = "GIO_THU7";
         public const string GROUP_ID = "GROUP_ID";
-        public const string LoadEmployee = "LoadEmployee";
         public const string MOI_KY_DU = "MOI_KY_DU";
         public const string MOI_KY_DU_THAN_NHAN = "MOI_KY_DU_THAN_NHAN";
         public const string MOI_KY_VANG = "MOI_KY_VANG";

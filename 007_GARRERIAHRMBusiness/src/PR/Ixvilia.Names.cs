@@ -13,7 +13,6 @@ namespace GARRERIA.HRMBusiness.PR
                 public const string Pr_Organization = "Pr_Organization";
                 public const string Pr_Organization_Extend = "Pr_Organization_Extend";
                 public const string TabProperty = "TabProperty";
-                public const string Z__View_Emp_Salary_Advance = "Z__View_Emp_Salary_Advance";
             }
         }
     }

@@ -6,9 +6,6 @@ namespace GARRERIA.HRMBusiness.PR
         // SQL fragments whose text is not in the tree: empty.
         public const string ActiveEmployeeCondition = "";
         public const string LoadEmployeeName = "";
-        public const string LoadOrganization = "LoadOrganization";
-        public const string LoadSalaryReason = "LoadSalaryReason";
-        public const string LoadSalaryReasonEn = "LoadSalaryReasonEn";
         public const string OrganizationFilterSuffix = "OrganizationFilterSuffix";
         public const string PrSalaryReason = "PrSalaryReason";
         public const string SalaryReasonDetailRow = "SalaryReasonDetailRow";

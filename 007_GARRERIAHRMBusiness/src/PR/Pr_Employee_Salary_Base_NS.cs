@@ -386,7 +386,7 @@ namespace GARRERIA.HRMBusiness.PR
                     // it. Otherwise the employee list comes from the group table without a filter.
                     if (mOrganizationFilter != string.Empty)
                     {
-                        string query = $"{PRConstant.LoadEmployeeName}{mOrganizationFilter}{GARRERIAConstant.Langkey}";
+                        string query = $"{PRConstant.LoadEmployeeName}{mOrganizationFilter}{SystemConstant.Langkey}";
                         GARRERIAMain.TableManager.LoadTableByCommand(DataSet, DMConstant.GroupId, DMConstant.ColID, mOrganizationFilter, query);
                     }            
                     else
@@ -465,7 +465,7 @@ namespace GARRERIA.HRMBusiness.PR
             {
                 if ((GARRERIAMain.IsMultiOrganization))
                 {
-                    string temp = $"{PRConstant.LoadEmployeeName}{this.GetOrganizationFilter()}{GARRERIAConstant.Langkey}";
+                    string temp = $"{PRConstant.LoadEmployeeName}{this.GetOrganizationFilter()}{SystemConstant.Langkey}";
                     GARRERIAMain.TableManager.LoadTableByCommand(DataSet, DMConstant.GroupId, DMConstant.ColID, this.GetOrganizationFilter(), temp);
                 }
                 else
@@ -530,7 +530,7 @@ namespace GARRERIA.HRMBusiness.PR
                     }
                     else
                     {
-                        newrow[HRMConstant.ROWGUID] = GARRERIAMain.UpdatableTable.GetNextID(TableName, GARRERIAMain);
+                        newrow[HRMConstant.ROWGUID] = GARRERIAMain.TableManager.GenerateNewId(TableName);
                     }
                     iscustompk = true;
                 }

@@ -3,7 +3,6 @@ namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class Pr_Lock_Info_Const
     {
-        public const string BUSINESS_NAME = "BUSINESS_NAME";
         public const string DAY_UP = "DAY_UP";
     }
 }

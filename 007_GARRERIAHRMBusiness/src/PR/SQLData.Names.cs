@@ -6,7 +6,6 @@ namespace GARRERIA.HRMBusiness.PR
         public const string Pr_Salary_Advance_Rq_Detail = "Pr_Salary_Advance_Rq_Detail";
         public const string Pr_Salary_Advance_Rq_Detail_Load = "Pr_Salary_Advance_Rq_Detail_Load";
         public const string Pr_Salary_Column = "Pr_Salary_Column";
-        public const string Pr_Salary_Column_Config = "Pr_Salary_Column_Config";
         public const string Pr_Salary_Column_Config_empty = "Pr_Salary_Column_Config_empty";
     }
 }

@@ -10,7 +10,6 @@ namespace GARRERIA.HRMBusiness.PR
         public const string Organization_IDF = "Organization_IDF";
         public const string Pr_BONUS_NAME = "Pr_BONUS_NAME";
         public const string Pr_BONUS_RATE_ORG = "Pr_BONUS_RATE_ORG";
-        public const string Pr_BONUS_RATE_ORG_GETDATA_EMPTY = "Pr_BONUS_RATE_ORG_GETDATA_EMPTY";
         public const string Pr_PROC_BONUS_RATE_ORG_GETDATA = "";
         public const string Sql_Param_Separator = "";
         public const string User_IDF = "User_IDF";

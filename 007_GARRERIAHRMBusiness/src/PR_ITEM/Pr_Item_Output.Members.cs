@@ -1,5 +1,5 @@
 // Members of Pr_Item_Output that its pieces (Pr_Item_Output.cs, .2, .6, .7) use and none of them declares,
-// and the steps they call as ItemsBussiness.X and SqlFunction.X.
+// and the steps they call as ItemsBussiness.X.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -43,15 +43,6 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
         internal static string ColumnOrgPathName(string id)
         {
             return "Org_Path_" + id;
-        }
-    }
-
-    /// <summary>The statements Pr_Item_Output.7.cs reads as SqlFunction.X; their SQL text is not in the tree, each gives its name as the statement id.</summary>
-    internal static class SqlFunction
-    {
-        internal static string Pr_Item_GetEmployeeOTQuery(object month, string salaryType, DateTime fromDate, DateTime toDate)
-        {
-            return "Pr_Item_GetEmployeeOTQuery";
         }
     }
 }

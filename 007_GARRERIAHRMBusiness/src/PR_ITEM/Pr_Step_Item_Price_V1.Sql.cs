@@ -1,5 +1,5 @@
 // The statements Pr_Step_Item_Price_V1 loads its rows with (LoadData, CopyData: the item's prices of the
-// period; LoadEmptyData: the columns only), and the steps it calls as DmSql.X and GARRERIALanguage.X.
+// period; LoadEmptyData: the columns only), and the step it calls as GARRERIALanguage.X.
 using GARRERIA.Base.Systems;
 
 namespace GARRERIA.HRMBusiness.PR_ITEM
@@ -18,14 +18,6 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
         {
             return string.Concat("SELECT * FROM ", TableName, " WHERE 1 = 0");
         }
-    }
-
-    /// <summary>The lookup filters Pr_Step_Item_Price_V1 reads as DmSql.X; their text is not in the tree, each gives its name as the statement id.</summary>
-    internal static class DmSql
-    {
-        internal static string Sql_Pr_Item_Code_Name() { return "Sql_Pr_Item_Code_Name"; }
-        internal static string Sql_Money_Unit_Gl() { return "Sql_Money_Unit_Gl"; }
-        internal static string Sql_Pr_Step_Work_Gl() { return "Sql_Pr_Step_Work_Gl"; }
     }
 
     internal static class GARRERIALanguage

@@ -3,8 +3,6 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
 {
     internal static partial class Procedures
     {
-        public const string RptGetInfoTemplate = "RptGetInfoTemplate";
         public const string RptGetInfoToCombo = "RptGetInfoToCombo";
-        public const string RptGetPrItemToCombo = "RptGetPrItemToCombo";
     }
 }

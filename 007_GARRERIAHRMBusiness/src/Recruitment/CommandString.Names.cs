@@ -3,7 +3,6 @@ namespace GARRERIA.HRMBusiness.Recruitment
 {
 	internal static partial class CommandString
 	{
-		public const string LoadEmployee = "LoadEmployee";
 		public const string QueryStep1 = "";
 		public const string QueryStep2 = "";
 		public const string QueryStep3 = "";

@@ -14,7 +14,6 @@ namespace GARRERIA.HRMBusiness.Recruitment
 		public const string PrOrgId = "PrOrgId";
 		public const string SourceRecId = "SourceRecId";
 		public const string strHtml = "strHtml";
-		public const string strIdEqual = "strIdEqual";
 		public const string strPosTitle = "strPosTitle";
 	}
 }

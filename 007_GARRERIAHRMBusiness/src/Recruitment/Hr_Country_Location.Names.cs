@@ -3,7 +3,6 @@ namespace GARRERIA.HRMBusiness.Recruitment
 {
 	internal static partial class Hr_Country_Location
 	{
-		public const string REC_REQUEST_ORG = "REC_REQUEST_ORG";
 		public const string TABLE_NAME = "Hr_Country_Location";
 	}
 }

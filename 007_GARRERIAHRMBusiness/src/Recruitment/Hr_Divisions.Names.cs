@@ -5,7 +5,6 @@ namespace GARRERIA.HRMBusiness.Recruitment
 	{
 		public const string NAME = "NAME";
 		public const string PR_DIVISION_ID = "PR_DIVISION_ID";
-		public const string REC_REQUEST_ORG = "REC_REQUEST_ORG";
 		public const string TABLE_NAME = "Hr_Divisions";
 	}
 }

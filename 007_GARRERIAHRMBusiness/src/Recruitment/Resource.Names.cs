@@ -21,7 +21,6 @@ namespace GARRERIA.HRMBusiness.Recruitment
 		public const string MODIFY_DATE_ORDER = "MODIFY_DATE_ORDER";
 		public const string NOTE = "NOTE";
 		public const string POSITION_NAME = "POSITION_NAME";
-		public const string PROC_LOADDATA_FORMAT = "PROC_LOADDATA_FORMAT";
 		public const string RESIGN_REASON = "RESIGN_REASON";
 		public const string WAGE = "WAGE";
 		public const string WAGE_TIME = "WAGE_TIME";

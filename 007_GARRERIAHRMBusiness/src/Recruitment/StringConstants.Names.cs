@@ -4,7 +4,5 @@ namespace GARRERIA.HRMBusiness.Recruitment
 	internal static partial class StringConstants
 	{
 		public const string CarriageReturn = "CarriageReturn";
-		public const string Q_MO_CAO_NHAT_O8 = "Q_MO_CAO_NHAT_O8";
-		public const string TL_T = "TL_T";
 	}
 }

@@ -42,7 +42,6 @@ namespace GARRERIA.HRMBusiness.Rendara
 		public const string REFOPRID = "REFOPRID";
 		public const string REFOPRNM = "REFOPRNM";
 		public const string TAVH_MESPRODUCT = "TAVH_MESPRODUCT";
-		public const string TEXT = "TEXT";
 		public const int YES = 0;
 	}
 }

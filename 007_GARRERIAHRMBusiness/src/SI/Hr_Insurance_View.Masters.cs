@@ -1,6 +1,5 @@
 // What Hr_Insurance_View.cs reads and no file declares: the master tables it loads (X.GetMasterName(main)),
 // the default employee status (HR_Default_Values) and its query steps (Sql_Manager, Sql_Query).
-// The text of the common insurance statement is not in the tree: CreateSQLCommonString gives its id.
 using GARRERIA.Base.Systems;
 
 namespace GARRERIA.HRMBusiness.SI
@@ -56,11 +55,6 @@ namespace GARRERIA.HRMBusiness.SI
 
     internal static class Sql_Manager
     {
-        internal static string CreateSQLCommonString(params string[] keys)
-        {
-            return "CreateSQLCommonString";
-        }
-
         /// <summary>sql ordered by its first column.</summary>
         internal static string OrderBySort(string sql)
         {

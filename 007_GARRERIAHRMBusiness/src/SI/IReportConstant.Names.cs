@@ -5,7 +5,6 @@ namespace GARRERIA.HRMBusiness.SI
     {
         public const string MVIEW_PR_ORGANIZATION = "MVIEW_PR_ORGANIZATION";
         public const string PR_ORGANIZATION = "PR_ORGANIZATION";
-        public const string PR_WORK_PLACE = "PR_WORK_PLACE";
         public const string SQL_AND = "";
     }
 }

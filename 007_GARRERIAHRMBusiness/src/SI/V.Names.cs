@@ -16,17 +16,13 @@ namespace GARRERIA.HRMBusiness.SI
             public static class QL_RAG
             {
                 public const string Hr_Company = "Hr_Company";
-                public const string Hr_Company_Get_All_Include_Child = "Hr_Company_Get_All_Include_Child";
                 public const string Hr_Company_Get_All_Include_Child_Packet = "Hr_Company_Get_All_Include_Child_Packet";
                 public const string Hr_Get_List_Info_To_Log_Module_SI = "Hr_Get_List_Info_To_Log_Module_SI";
                 public const string Hr_Get_Payment_Period_By_Date = "Hr_Get_Payment_Period_By_Date";
                 public const string Hr_Organization = "Hr_Organization";
-                public const string Hr_Organization_GetAll_By_Type = "Hr_Organization_GetAll_By_Type";
                 public const string Hr_Organization_Get_All = "Hr_Organization_Get_All";
-                public const string Hr_Payment_Period_Get_And = "Hr_Payment_Period_Get_And";
                 public const string Hr_Payment_Period_Get_And_Packet = "Hr_Payment_Period_Get_And_Packet";
                 public const string Hr_Payment_Period_Get_By_Date_And_Name_Filter = "Hr_Payment_Period_Get_By_Date_And_Name_Filter";
-                public const string Hr_Payment_Period_Get_Empty = "Hr_Payment_Period_Get_Empty";
             }
         }
         public static class RoutineTableType

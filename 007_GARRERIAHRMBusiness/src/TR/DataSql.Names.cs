@@ -3,10 +3,6 @@ namespace GARRERIA.HRMBusiness.TR
 {
 	internal static partial class DataSql
 	{
-		public const string Active_Condition = "Active_Condition";
-		public const string Default_Condition = "Default_Condition";
-		public const string GetJob_Planning = "GetJob_Planning";
-		public const string GetWork_Plan_Node_OrderBy = "GetWork_Plan_Node_OrderBy";
 		public const string Job_Planning_Filter_End = "Job_Planning_Filter_End";
 		public const string Job_Planning_Level_Filter = "Job_Planning_Level_Filter";
 		public const string Job_Planning_Node_Filter = "Job_Planning_Node_Filter";

@@ -4,15 +4,11 @@ namespace GARRERIA.HRMBusiness.TR
 	internal static partial class TableQuery
 	{
 		public const string Client = "Client";
-		public const string Client_type_filter = "Client_type_filter";
 		public const string Fund_Type = "Fund_Type";
-		public const string Fund_Type_Filter = "Fund_Type_Filter";
 		public const string Job_Statement_Detail = "";
 		public const string Job_Statement_List = "";
 		public const string Master_Project = "Master_Project";
-		public const string Master_Project_Filter = "Master_Project_Filter";
 		public const string Phase = "Phase";
 		public const string User = "User";
-		public const string User_Filter = "User_Filter";
 	}
 }

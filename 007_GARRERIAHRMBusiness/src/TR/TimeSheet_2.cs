@@ -58,7 +58,7 @@ namespace GARRERIA.HRMBusiness.TR
             this.LoadFields();
             // TimeSheetApprove must exist before LoadData runs, because only this constructor
             // creates it and LoadOtherDm copies the approval table only when it is not null.
-            TimeSheetApprove = new TimeSheet_Approve(GARRERIAMain, FromDate, ToDate, mEmployee_id, SystemConfig.User.IsAdmin);
+            TimeSheetApprove = new TimeSheet_Approve(GARRERIAMain, FromDate, ToDate, mEmployee_id, GARRERIA.Base.Utilities.Functions.IsAdmin(GARRERIAMain));
             this.LoadData();
 
         }

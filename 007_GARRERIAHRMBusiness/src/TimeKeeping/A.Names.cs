@@ -24,7 +24,6 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         public const string Day_Format = "Day_Format";
         public const string Day_Start = "Day_Start";
         public const string Day_Type_Id = "Day_Type_Id";
-        public const string Default_Filter = "Default_Filter";
         public const string Default_Organization_Filter = "Default_Organization_Filter";
         public const string Detail_Name = "Detail_Name";
         public const string EMPLOYEE_ID = "EMPLOYEE_ID";
@@ -78,7 +77,6 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         public const string Pr_Employee_Id = "Pr_Employee_Id";
         public const string Pr_Group_Id = "Pr_Group_Id";
         public const string Pr_Org_Shift_Columns = "Pr_Org_Shift_Columns";
-        public const string Pr_Org_Shift_Id_Filter = "Pr_Org_Shift_Id_Filter";
         public const string Pr_Org_Shift_Id_Load_Type = "Pr_Org_Shift_Id_Load_Type";
         public const string Pr_Org_Shift_Load_Type = "Pr_Org_Shift_Load_Type";
         public const string Pr_OrganizationId = "Pr_OrganizationId";

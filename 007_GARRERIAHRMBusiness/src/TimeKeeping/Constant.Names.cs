@@ -59,7 +59,6 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             public const string ShiftNumberFieldMustBeMoreThanZero = "ShiftNumberFieldMustBeMoreThanZero";
         }
         public const string FALSE_VALUE = "FALSE_VALUE";
-        public const string FILTER_ALL = "FILTER_ALL";
         public static class Fields
         {
             public static class Employee

@@ -6,6 +6,5 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         public const string Dates = "Dates";
         public const string ValidIO_OverTime = "ValidIO_OverTime";
         public const string ValidIO_OverTime_ErrorArg = "ValidIO_OverTime_ErrorArg";
-        public const string ValidIO_OverTime_GetCamera = "ValidIO_OverTime_GetCamera";
     }
 }

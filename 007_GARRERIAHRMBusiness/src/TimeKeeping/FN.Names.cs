@@ -26,7 +26,6 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         public const string LU_By = "LU_By";
         public const string LU_Date = "LU_Date";
         public const string Mode = "Mode";
-        public const string Order_By = "Order_By";
         public const string PLTD_Hr_Switch_Shift_Plan_Detail_Select = "";
         public const string Pl_Code = "Pl_Code";
         public const string Shift_Code = "Shift_Code";

@@ -4,7 +4,6 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
     internal static partial class Hr_Time_Work_V4_Cls
     {
         public const string FN_Working_Infor_Index = "FN_Working_Infor_Index";
-        public const string FullName = "FullName";
         public const string TableName_Data = "TableName_Data";
         public const string TableName_Hr_Hour_OT = "TableName_Hr_Hour_OT";
         public const string TableName_Hr_Hour_Time_Work_Type = "TableName_Hr_Hour_Time_Work_Type";

@@ -3,7 +3,6 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class HrmSql
     {
-        public const string LoadEmptyData_Employee_Situation_Month = "LoadEmptyData_Employee_Situation_Month";
         public const string Situation_Month_DayOff_Part1 = "Situation_Month_DayOff_Part1";
         public const string Situation_Month_DayOff_Part2 = "Situation_Month_DayOff_Part2";
         public const string Situation_Month_Employee_Suffix = "Situation_Month_Employee_Suffix";

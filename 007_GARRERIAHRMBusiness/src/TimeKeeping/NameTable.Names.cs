@@ -5,7 +5,6 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
     {
         public const string Adjustment_Pay_Type_TableName = "Adjustment_Pay_Type_TableName";
         public const string Employee_TableName = "Employee_TableName";
-        public const string Hr_Err_Time_Keeping_DefFilter = "Hr_Err_Time_Keeping_DefFilter";
         public const string Hr_Err_Time_Keeping_TableName = "Hr_Err_Time_Keeping_TableName";
         public const string Hr_Request_Err_Timekeeping_TableName = "Hr_Request_Err_Timekeeping_TableName";
         public const string Hr_Request_Err_Timekeeping_Type_TableName = "Hr_Request_Err_Timekeeping_Type_TableName";
@@ -18,6 +17,5 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         public const string Job_Tran_Step_Invole_TableName = "Job_Tran_Step_Invole_TableName";
         public const string PrKeys_TableName = "PrKeys_TableName";
         public const string Reason_Err_TableName = "Reason_Err_TableName";
-        public const string Related_Filter = "Related_Filter";
     }
 }

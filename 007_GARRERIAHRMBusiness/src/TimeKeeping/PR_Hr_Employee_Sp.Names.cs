@@ -3,8 +3,6 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class PR_Hr_Employee_Sp
     {
-        public const string LOAD_EMPLOYEE_CONDITION = "LOAD_EMPLOYEE_CONDITION";
-        public const string LOAD_EMPLOYEE_CONDITION_NO_ORG = "LOAD_EMPLOYEE_CONDITION_NO_ORG";
         public const string LOAD_EMPLOYEE_ORDER = "LOAD_EMPLOYEE_ORDER";
     }
 }

@@ -4,7 +4,6 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
     internal static partial class SQL
     {
         public const string HR_EMPLOYEE_FINGER_TEMP_SELECT_BY_LIST_ENROLL_NUMBER = "";
-        public const string HR_EMPLOYEE_OTHER_TEMP_EMPTY_DATA = "HR_EMPLOYEE_OTHER_TEMP_EMPTY_DATA";
         public const string HR_EMPLOYEE_OTHER_TEMP_SELECT_WITH_PK = "";
         public const int Length = 0;
 

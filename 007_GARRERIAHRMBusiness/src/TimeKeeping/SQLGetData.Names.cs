@@ -3,8 +3,6 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class SQLGetData
     {
-        public const string GetDataAdd = "GetDataAdd";
-        public const string GetDataAddExists = "GetDataAddExists";
         public const string SelectByDateCommand = "";
         public const string SelectCommand = "";
     }

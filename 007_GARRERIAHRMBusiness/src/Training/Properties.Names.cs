@@ -6,7 +6,6 @@ namespace GARRERIA.HRMBusiness.Training
 		public static class Resources
 		{
 			public const string DmStage_GetSqlLoadData = "";
-			public const string DmStage_LoadOtherDm_1 = "DmStage_LoadOtherDm_1";
 		}
 	}
 }

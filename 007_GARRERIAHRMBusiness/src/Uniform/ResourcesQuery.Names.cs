@@ -3,7 +3,6 @@ namespace GARRERIA.HRMBusiness.Uniform
 {
 	internal static partial class ResourcesQuery
 	{
-		public const string Get_Dm_Uniform_Group_List = "Get_Dm_Uniform_Group_List";
 		public const string Get_Dm_Uniform_Size_Position_List = "Get_Dm_Uniform_Size_Position_List";
 	}
 }

@@ -3,27 +3,12 @@ namespace GARRERIA.HRMBusiness.VM
 {
 	public partial class Dm_Shift_Locker
 	{
-		public const string APPLYFILTERWHERE = "APPLYFILTERWHERE";
-		public const string APPLYWHERE = "APPLYWHERE";
-		public const string BACKFILTERWHERE = "BACKFILTERWHERE";
-		public const string BACKWHERE = "BACKWHERE";
-		public const string EMPLOYEEIDWHERE = "EMPLOYEEIDWHERE";
 		public const string EMPLOYEEIDWHERE_EMPLOYEEID = "EMPLOYEEIDWHERE_EMPLOYEEID";
-		public const string LOCKERIDWHERE = "LOCKERIDWHERE";
 		public const string LOCKERIDWHERE_LOCKERID = "LOCKERIDWHERE_LOCKERID";
 		public const string ORDERBY = "";
-		public const string REALLWFILTERWHERE = "REALLWFILTERWHERE";
-		public const string RECALLWHERE = "RECALLWHERE";
-		public const string RELEASEFILTERWHERE = "RELEASEFILTERWHERE";
-		public const string RELEASEWHERE = "RELEASEWHERE";
 		public const string SELECT = "";
-		public const string SELECTEMPTYDATA = "SELECTEMPTYDATA";
-		public const string SELECTLOCKERBYQR = "SELECTLOCKERBYQR";
 		public const string SELECTLOCKERBYQR_LOCKERIDLISTS = "SELECTLOCKERBYQR_LOCKERIDLISTS";
-		public const string SELECTSUMOFFSETHALF = "SELECTSUMOFFSETHALF";
-		public const string SHIFTFLOORIDWHERE = "SHIFTFLOORIDWHERE";
 		public const string SHIFTFLOORIDWHERE_SHIFTFLOORID = "SHIFTFLOORIDWHERE_SHIFTFLOORID";
-		public const string SHIFTWORKSHOPIDWHERE = "SHIFTWORKSHOPIDWHERE";
 		public const string SHIFTWORKSHOPIDWHERE_SHIFTWORKSHOPID = "SHIFTWORKSHOPIDWHERE_SHIFTWORKSHOPID";
 		public static class TableStruct
 		{

@@ -23,12 +23,6 @@ namespace GARRERIA.HRMUI.Building
 	using global::System.Windows.Forms;
 	using global::System.Windows.Forms.VisualStyles;
 	using global::GARRERIA.Base.Controls;
-	using global::GARRERIA.Base.Controls.Buttons;
-	using global::GARRERIA.Base.Controls.Buttons.Generals;
-	using global::GARRERIA.Base.Controls.Grid;
-	using global::GARRERIA.Base.Controls.Layouts;
-	using global::GARRERIA.Base.Controls.Popup;
-	using global::GARRERIA.Base.Controls.TextEdits;
 	using global::GARRERIA.Base.Forms;
 	using global::GARRERIA.ShareUI.Common;
 	using global::Resources;

@@ -898,7 +898,7 @@ namespace GARRERIA.HRMUI.HR
                             sql = sql.Replace(StringTable.Get(386975), reportPeriodDate.ToString(StringTable.Get(93627)));
                             sql = sql.Replace(StringTable.Get(386994), reportOptionTwo.ToString(StringTable.Get(93627)));
                             string error = string.Empty;
-                            DataTable result = Pr_Employee_Salary_Eva_Config.Execute_SQl_Column(GARRERIAMain, sql, ref error);
+                            DataTable result = GARRERIA.IIBusiness.PR.Pr_Employee_Salary_Eva_Config.Execute_SQl_Column(GARRERIAMain, sql, ref error);
                             // A failed query reports the column and the returned error, then moves
                             // on to the next column. Columns already filled stay filled.
                             if (result == null)
@@ -1008,7 +1008,7 @@ namespace GARRERIA.HRMUI.HR
                     if (!(grid.ContextMenuStrip.Items[i] is ToolStripSeparator))
                     {
                         item = mnuGridContext.Items[i];
-                        GARRERIAMain.GridManager.SaveGridColumnLayout(this.Name, StringTable.Get(30884), item.Name, IntConstants.Get(485224) != 0, item.Available, item.Width, item.ImageIndex,
+                        GARRERIAMain.GridManager.SaveColumnSettings(this.Name, StringTable.Get(30884), item.Name, IntConstants.Get(485224) != 0, item.Available, item.Width, item.ImageIndex,
                             IntConstants.Get(485228), IntConstants.Get(485232) != 0, IntConstants.Get(485236) != 0, IntConstants.Get(485240) != 0, StringTable.Get(30919), string.Empty);
                     }
                 }

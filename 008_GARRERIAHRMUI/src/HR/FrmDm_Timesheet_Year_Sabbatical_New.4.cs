@@ -117,7 +117,7 @@ namespace GARRERIA.HRMUI.HR
                     // Separators are not stored.
                     if (this.grid.ContextMenuStrip.Items[j] is ToolStripSeparator) continue;
                     _toolstripitem = this.gridContextMenu.Items[j];
-                    this.GARRERIAMain.GridManager.Save(this.Name, "HRM_PA0019", _toolstripitem.Name, false, _toolstripitem.Available, _toolstripitem.Width, _toolstripitem.ImageIndex, 0, false, false, false, "", "");
+                    this.GARRERIAMain.GridManager.SaveColumnSettings(this.Name, "HRM_PA0019", _toolstripitem.Name, false, _toolstripitem.Available, _toolstripitem.Width, _toolstripitem.ImageIndex, 0, false, false, false, "", "");
                 }
             }
 

@@ -472,7 +472,7 @@ namespace GARRERIA.HRMUI.HR
                     if (!(grid.ContextMenuStrip.Items[i] is ToolStripSeparator))
                     {
                         item = contextMenuStrip_grid.Items[i];
-                        GARRERIAMain.GridManager.SaveColumnContextMenu(Name, "contextMenuStrip_grid", item.Name, false, item.Available, item.Width, item.ImageIndex, 0, false, false, false, "", "");
+                        GARRERIAMain.GridManager.SaveColumnSettings(Name, "contextMenuStrip_grid", item.Name, false, item.Available, item.Width, item.ImageIndex, 0, false, false, false, "", "");
                     }
                 }
             }

@@ -215,7 +215,7 @@ namespace GARRERIA.HRMUI.HR
                     if (grid.ContextMenuStrip.Items[index] as ToolStripSeparator == null)
                     {
                         mToolStripItem = contextMenu.Items[index];
-                        base.GARRERIAMain.GridManager.SaveMenuLayout(
+                        base.GARRERIAMain.GridManager.SaveColumnSettings(
                             this.Name, Name, mToolStripItem.Name,
                             true, mToolStripItem.Available,
                              mToolStripItem.Width,

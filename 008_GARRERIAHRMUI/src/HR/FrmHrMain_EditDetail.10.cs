@@ -89,7 +89,7 @@ namespace GARRERIA.HRMUI.HR
                 // column's absolute index when nothing is stored.
                 foreach (GridColumn gc in PositionGrid.ViewGrid.Columns)
                 {
-                    gc.VisibleIndex = GARRERIAMain.GridManager.GetGridColumnVisibleIndex(Name, PositionGrid.Name, gc.FieldName, gc.AbsoluteIndex);
+                    gc.VisibleIndex = GARRERIAMain.GridManager.ResolveIntWithDefault(Name, PositionGrid.Name, gc.FieldName, gc.AbsoluteIndex);
                 }
                 // Second pass applies the full saved settings and overwrites the VisibleIndex set
                 // above, so the first loop's value survives only if this info returns the same

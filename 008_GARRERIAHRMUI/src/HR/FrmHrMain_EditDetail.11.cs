@@ -62,7 +62,7 @@ namespace GARRERIA.HRMUI.HR
                 // both give a value.
                 foreach (GridColumn col in StatusGrid.ViewGrid.Columns)
                 {
-                    col.VisibleIndex = GARRERIAMain.GridManager.cf353816574f9ae8d79206d4687701519(Name, StatusGrid.Name, col.FieldName, col.AbsoluteIndex);
+                    col.VisibleIndex = GARRERIAMain.GridManager.ResolveIntWithDefault(Name, StatusGrid.Name, col.FieldName, col.AbsoluteIndex);
                 }
 
                 // Applies the stored per-form, per-grid column layout, looked up by form name,
@@ -70,7 +70,7 @@ namespace GARRERIA.HRMUI.HR
                 // and summary.
                 foreach (GridColumn col in StatusGrid.ViewGrid.Columns)
                 {
-                    GARRERIAGridColumnInfo gci = GARRERIAMain.GridManager.c5c9b83b241b4f65b03ec8c981fc4e98a(Name, StatusGrid.Name, col.FieldName);
+                    GARRERIAGridColumnInfo gci = GARRERIAMain.GridManager.LoadColumnInfo(Name, StatusGrid.Name, col.FieldName);
                     col.VisibleIndex = gci.VisibleIndex;
                     col.Width = gci.Width;
                     col.OptionsColumn.AllowEdit = gci.Enabled;

@@ -12,6 +12,7 @@ using GARRERIA.ShareUI.HRM;
 using System;
 using System.Data;
 using System.Windows.Forms;
+using FrmSelectEmployee = GARRERIA.ShareUI.HRM.FrmSelectEmployee;
 
 namespace GARRERIA.HRMUI.HR
 {

@@ -63,14 +63,14 @@ namespace GARRERIA.HRMUI.HR
 
                     if (is_sum)
                     {
-                        str_summaryType = GARRERIAMain.GridManager.GetTextSummaryType(gridColumn.SummaryItem.SummaryType);
+                        str_summaryType = GARRERIAMain.GridManager.SummaryItemText(gridColumn.SummaryItem.SummaryType);
                     }
 
                     // ContractGrid is looked up and stored under its upper-cased name, while
                     // PositionGrid and StatusGrid use the name as it stands. The key passed here
                     // must match the one passed to AddColumnInfo, or every save is seen as a
                     // change.
-                    GARRERIA.Base.Systems.GARRERIAGridColumnInfo column_info = GARRERIAMain.GridManager.FindColumnInfo(Name, ContractGrid.Name.ToUpper(), gridColumn.FieldName);
+                    GARRERIA.Base.Systems.GARRERIAGridColumnInfo column_info = GARRERIAMain.GridManager.LoadColumnInfo(Name, ContractGrid.Name.ToUpper(), gridColumn.FieldName);
 
                     // Any difference in an option (edit, visibility, filter, required, fixed, sum)
                     // rewrites the whole entry from the live column, including width and visible
@@ -85,7 +85,7 @@ namespace GARRERIA.HRMUI.HR
                     {
                         // str_summaryFormat is always empty at this point, so the stored summary
                         // format is reset whenever an option differs.
-                        GARRERIAMain.GridManager.AddColumnInfo(Name, ContractGrid.Name.ToUpper(), gridColumn.FieldName, gridColumn.OptionsColumn.AllowEdit, gridColumn.Visible, gridColumn.Width, gridColumn.VisibleIndex, col_index, gridColumn.OptionsFilter.AllowFilter, is_fix, is_sum, str_summaryType, str_summaryFormat);
+                        GARRERIAMain.GridManager.SaveColumnSettings(Name, ContractGrid.Name.ToUpper(), gridColumn.FieldName, gridColumn.OptionsColumn.AllowEdit, gridColumn.Visible, gridColumn.Width, gridColumn.VisibleIndex, col_index, gridColumn.OptionsFilter.AllowFilter, is_fix, is_sum, str_summaryType, str_summaryFormat);
                         continue;
                     }
 
@@ -95,7 +95,7 @@ namespace GARRERIA.HRMUI.HR
                     {
                         // The last two arguments here are str_summaryType then
                         // column_info.SumType, in the reverse order from the call above.
-                        GARRERIAMain.GridManager.AddColumnInfo(Name, ContractGrid.Name.ToUpper(), gridColumn.FieldName, column_info.Enabled,
+                        GARRERIAMain.GridManager.SaveColumnSettings(Name, ContractGrid.Name.ToUpper(), gridColumn.FieldName, column_info.Enabled,
                             column_info.Visible, gridColumn.Width, gridColumn.VisibleIndex, col_index,
                             column_info.Filtered, column_info.FixColumn, column_info.IsSum, str_summaryType, column_info.SumType);
                         continue;
@@ -122,10 +122,10 @@ namespace GARRERIA.HRMUI.HR
 
                     if (is_sum)
                     {
-                        str_summaryType = GARRERIAMain.GridManager.GetTextSummaryType(gridColumn.SummaryItem.SummaryType);
+                        str_summaryType = GARRERIAMain.GridManager.SummaryItemText(gridColumn.SummaryItem.SummaryType);
                     }
                     
-                    GARRERIA.Base.Systems.GARRERIAGridColumnInfo column_info = GARRERIAMain.GridManager.FindColumnInfo(Name, PositionGrid.Name, gridColumn.FieldName);
+                    GARRERIA.Base.Systems.GARRERIAGridColumnInfo column_info = GARRERIAMain.GridManager.LoadColumnInfo(Name, PositionGrid.Name, gridColumn.FieldName);
 
                     if (column_info.Enabled != gridColumn.OptionsColumn.AllowEdit
                         || column_info.Visible != gridColumn.Visible
@@ -135,13 +135,13 @@ namespace GARRERIA.HRMUI.HR
                     || column_info.IsSum != is_sum
                     || column_info.SumType != str_summaryType)
                     {
-                        GARRERIAMain.GridManager.AddColumnInfo(Name, PositionGrid.Name, gridColumn.FieldName, gridColumn.OptionsColumn.AllowEdit, gridColumn.Visible, gridColumn.Width, gridColumn.VisibleIndex, col_index, gridColumn.OptionsFilter.AllowFilter, is_fix, is_sum, str_summaryType, str_summaryFormat);
+                        GARRERIAMain.GridManager.SaveColumnSettings(Name, PositionGrid.Name, gridColumn.FieldName, gridColumn.OptionsColumn.AllowEdit, gridColumn.Visible, gridColumn.Width, gridColumn.VisibleIndex, col_index, gridColumn.OptionsFilter.AllowFilter, is_fix, is_sum, str_summaryType, str_summaryFormat);
                         continue;
                     }
 
                     if (column_info.VisibleIndex != gridColumn.VisibleIndex || column_info.Width != gridColumn.Width)
                     {
-                        GARRERIAMain.GridManager.AddColumnInfo(Name, PositionGrid.Name, gridColumn.FieldName, column_info.Enabled,
+                        GARRERIAMain.GridManager.SaveColumnSettings(Name, PositionGrid.Name, gridColumn.FieldName, column_info.Enabled,
                             column_info.Visible, gridColumn.Width, gridColumn.VisibleIndex, col_index,
                             column_info.Filtered, column_info.FixColumn, column_info.IsSum, str_summaryType, column_info.SumType);
                         continue;
@@ -168,10 +168,10 @@ namespace GARRERIA.HRMUI.HR
                     
                     if (is_sum)
                     {
-                        str_summaryType = GARRERIAMain.GridManager.GetTextSummaryType(gridColumn.SummaryItem.SummaryType);
+                        str_summaryType = GARRERIAMain.GridManager.SummaryItemText(gridColumn.SummaryItem.SummaryType);
                     }
 
-                    GARRERIA.Base.Systems.GARRERIAGridColumnInfo column_info = GARRERIAMain.GridManager.FindColumnInfo(Name, StatusGrid.Name, gridColumn.FieldName);
+                    GARRERIA.Base.Systems.GARRERIAGridColumnInfo column_info = GARRERIAMain.GridManager.LoadColumnInfo(Name, StatusGrid.Name, gridColumn.FieldName);
 
                     if (column_info.Enabled != gridColumn.OptionsColumn.AllowEdit
                         || column_info.Visible != gridColumn.Visible
@@ -181,13 +181,13 @@ namespace GARRERIA.HRMUI.HR
                     || column_info.IsSum != is_sum
                     || column_info.SumType != str_summaryType)
                     {
-                        GARRERIAMain.GridManager.AddColumnInfo(Name, StatusGrid.Name, gridColumn.FieldName, gridColumn.OptionsColumn.AllowEdit, gridColumn.Visible, gridColumn.Width, gridColumn.VisibleIndex, col_index, gridColumn.OptionsFilter.AllowFilter, is_fix, is_sum, str_summaryType, str_summaryFormat);
+                        GARRERIAMain.GridManager.SaveColumnSettings(Name, StatusGrid.Name, gridColumn.FieldName, gridColumn.OptionsColumn.AllowEdit, gridColumn.Visible, gridColumn.Width, gridColumn.VisibleIndex, col_index, gridColumn.OptionsFilter.AllowFilter, is_fix, is_sum, str_summaryType, str_summaryFormat);
                         continue;
                     }
 
                     if (column_info.VisibleIndex != gridColumn.VisibleIndex || column_info.Width != gridColumn.Width)
                     {
-                        GARRERIAMain.GridManager.AddColumnInfo(Name, StatusGrid.Name, gridColumn.FieldName, column_info.Enabled,
+                        GARRERIAMain.GridManager.SaveColumnSettings(Name, StatusGrid.Name, gridColumn.FieldName, column_info.Enabled,
                             column_info.Visible, gridColumn.Width, gridColumn.VisibleIndex, col_index,
                             column_info.Filtered, column_info.FixColumn, column_info.IsSum, str_summaryType, column_info.SumType);
                         continue;

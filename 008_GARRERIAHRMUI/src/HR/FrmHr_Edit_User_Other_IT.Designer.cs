@@ -10,6 +10,7 @@ using DevExpress.XtraGrid.Views.Card;
 using DevExpress.XtraEditors;
 using DevExpress.XtraLayout;
 using GARRERIA.HRMBusiness.HR;
+using WordWrap = DevExpress.Utils.WordWrap;
 namespace GARRERIA.HRMUI.HR
 {
     public partial class FrmHr_Edit_User_Other_IT

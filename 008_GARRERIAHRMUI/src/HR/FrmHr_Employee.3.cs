@@ -28,6 +28,7 @@ using GARRERIA.ShareBusiness.Systems;
 
 using GARRERIA.HRMBusiness.HR;
 using GARRERIA.HRMUI.Systems;
+using OpenFileDialog = System.Windows.Forms.OpenFileDialog;
 
 namespace GARRERIA.HRMUI.HR
 {

@@ -286,7 +286,7 @@ namespace GARRERIA.HRMUI.HR
                     if (_grid_ContextMenuStrip.Items[i] as ToolStripSeparator == null)
                     {
                         _Item = _grid_ContextMenuStrip.Items[i];
-                        this.GARRERIAMain.GridManager.SaveGridColumn(Name, "", _Item.Name.ToUpper(), true, _Item.Available, _Item.Width, _Item.ImageIndex, 0, false, false, false, "Hr_Employee", "");
+                        this.GARRERIAMain.GridManager.SaveColumnSettings(Name, "", _Item.Name.ToUpper(), true, _Item.Available, _Item.Width, _Item.ImageIndex, 0, false, false, false, "Hr_Employee", "");
                     }
 
                 }
@@ -350,7 +350,7 @@ namespace GARRERIA.HRMUI.HR
             foreach (DevExpress.XtraGrid.Columns.GridColumn _Column in grid.ViewGrid.Columns)
             {
                 //
-                GARRERIAGridColumnInfo _GARRERIA_Column_Info = this.GARRERIAMain.GridManager.GetGARRERIAColumnInfo(Name, "Hr_Employee", _Column.FieldName);
+                GARRERIAGridColumnInfo _GARRERIA_Column_Info = this.GARRERIAMain.GridManager.LoadColumnInfo(Name, "Hr_Employee", _Column.FieldName);
                 //-->
                 //Thứ tự hiển thị các cột
                 //
@@ -398,7 +398,7 @@ namespace GARRERIA.HRMUI.HR
                         
                         // Menu item state is looked up by the item Name in upper case with an
                         // empty table name. This must match the key that SaveLayout writes.
-                        _GARRERIA_Column_Info = this.GARRERIAMain.GridManager.GetGARRERIAColumnInfo(Name, "", grid.ViewGrid.GridControl.ContextMenuStrip.Items[i].Name.ToUpper());
+                        _GARRERIA_Column_Info = this.GARRERIAMain.GridManager.LoadColumnInfo(Name, "", grid.ViewGrid.GridControl.ContextMenuStrip.Items[i].Name.ToUpper());
                         grid.ViewGrid.GridControl.ContextMenuStrip.Items[i].Available = _GARRERIA_Column_Info.Visible;
                     }
                 }

@@ -439,7 +439,7 @@ namespace GARRERIA.HRMUI.HR
                         continue;
                     }
                     SearchByToolStripItem = mnuSearchType.Items[i];
-                    GARRERIAMain.GridManager.SaveLayout(Name,
+                    GARRERIAMain.GridManager.SaveColumnSettings(Name,
                                                            GARRERIAItem.Search_Type_Caption,
                                                            SearchByToolStripItem.Name,
                                                            CfgMain.Available_Layout_First != 0,

@@ -52,7 +52,7 @@ namespace GARRERIA.HRMUI.HR
                         // Tag that converts to 1 is stored as true, and a non-menu item gives a
                         // null cast that converts to 0, so it is stored with no shortcut and
                         // unchecked.
-                        GARRERIAMain.GridManager.ManageRowMenu(Name, "MENU", tsi.Name.ToUpper(), (1 == Convert.ToInt32(tsi.Tag)), tsi.Available, tsi.Width, tsi.ImageIndex, Convert.ToInt32((tsi as ToolStripMenuItem)?.ShortcutKeys), Convert.ToInt32((tsi as ToolStripMenuItem)?.Checked) != 0, Convert.ToInt32(tsi.Visible) != 0, Convert.ToInt32(tsi.Enabled) != 0, "");
+                        GARRERIAMain.GridManager.SaveColumnSettings(Name, "MENU", tsi.Name.ToUpper(), (1 == Convert.ToInt32(tsi.Tag)), tsi.Available, tsi.Width, tsi.ImageIndex, Convert.ToInt32((tsi as ToolStripMenuItem)?.ShortcutKeys), Convert.ToInt32((tsi as ToolStripMenuItem)?.Checked) != 0, Convert.ToInt32(tsi.Visible) != 0, Convert.ToInt32(tsi.Enabled) != 0, "");
                     }
             }
         }

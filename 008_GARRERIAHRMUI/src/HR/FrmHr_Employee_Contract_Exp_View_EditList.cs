@@ -15,32 +15,6 @@ namespace GARRERIA.HRMUI.HR
         bool systemFlagEnabled, isDataLoaded;
         string systemVarValue = "";
         Hr_Employee_EContract electronicContract;
-        private System.ComponentModel.IContainer components;
-        private GARRERIA.Base.Controls.GARRERIAButton searchButton;
-        private GARRERIA.Base.Controls.GARRERIATextCom rowCountText;
-        private GARRERIA.Base.Controls.GARRERIAButton refreshButton;
-        private GARRERIA.Base.Controls.GARRERIACheckCom includeExpiredCheck;
-        private GARRERIA.Base.Controls.GARRERIADateCom defaultDateEdit;
-        private GARRERIA.Base.Controls.GARRERIATextCom searchText;
-        private GARRERIA.Base.Controls.GARRERIADateCom endDateEdit;
-        private GARRERIA.Base.Controls.GARRERIADateCom startDateEdit;
-        private GARRERIA.Base.Controls.GARRERIASingleComboCom employeeCombo;
-        private System.Windows.Forms.ContextMenuStrip gridContextMenu;
-        private System.Windows.Forms.ToolStripMenuItem contractMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem expMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem deleteMenuItem;
-        private System.Windows.Forms.ToolStripSeparator menuSeparator;
-        private GARRERIA.Base.Controls.GARRERIACheckCom findStartDateCheck;
-        private GARRERIA.Base.Controls.GARRERIAButton printButton;
-        private System.Windows.Forms.ToolStripMenuItem refreshMenuItem;
-        private GARRERIA.Base.Controls.GARRERIAButton addButton;
-        private GARRERIA.Base.Controls.GARRERIAButton editButton;
-        private System.Windows.Forms.ToolStripMenuItem editMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem viewMenuItem;
-        private GARRERIA.Base.Controls.GARRERIAButton closeButton;
-        private System.Windows.Forms.ToolStripMenuItem exportMenuItem;
-        private GARRERIA.Base.Controls.GARRERIAButton exportButton;
-        private GARRERIA.Base.Controls.GARRERIAButton detailButton;
         #region Contructors
 
         public FrmHr_Employee_Contract_Exp_View_EditList()

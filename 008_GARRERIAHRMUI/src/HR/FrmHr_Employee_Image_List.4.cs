@@ -7,7 +7,6 @@ namespace GARRERIA.HRMUI.HR
 {
     public partial class FrmHr_Employee_Image_List : FrmDataList
     {
-        Hr_Employee_Images employeeImages = new Hr_Employee_Images();
 
         /// <summary>
         /// Resizes all employee images.

@@ -60,11 +60,11 @@ namespace GARRERIA.HRMUI.HR
                     var isFix = gridColumn.Fixed == DevExpress.XtraGrid.Columns.FixedStyle.Left;
 
                     if (isSum)
-                        sumType = GARRERIAMain.GridManager.GetSumText(gridColumn.SummaryItem.SummaryType);
+                        sumType = GARRERIAMain.GridManager.SummaryItemText(gridColumn.SummaryItem.SummaryType);
 
                     // The grid name is upper-cased so the key matches the one used in the stored
                     // settings.
-                    var gridInfo = GARRERIAMain.GridManager.GetGridInfo(Name, dataGrid.Name.ToUpper(), gridColumn.FieldName);
+                    var gridInfo = GARRERIAMain.GridManager.LoadColumnInfo(Name, dataGrid.Name.ToUpper(), gridColumn.FieldName);
                     // The stored entry is rewritten from the live column whenever any of the
                     // editable, visible, filter, required, fixed or summary settings differ. Width
                     // and order alone do not trigger this branch.
@@ -75,7 +75,7 @@ namespace GARRERIA.HRMUI.HR
                         gridInfo.FixColumn != isFix ||
                         gridInfo.IsSum != isSum ||
                         gridInfo.SumType != sumType)
-                        GARRERIAMain.GridManager.SetGridInfo(
+                        GARRERIAMain.GridManager.SaveColumnSettings(
                                  Name, dataGrid.Name.ToUpper(), gridColumn.FieldName,
                                  gridColumn.OptionsColumn.AllowEdit, gridColumn.Visible, gridColumn.Width,
                                  gridColumn.VisibleIndex, visibleIndex, gridColumn.OptionsFilter.AllowFilter,
@@ -86,7 +86,7 @@ namespace GARRERIA.HRMUI.HR
                         // only the width and indexes are taken from the live column, so a pure
                         // resize or reorder never overwrites saved settings.
                         if (gridInfo.VisibleIndex != gridColumn.VisibleIndex || gridInfo.Width != gridColumn.Width)
-                            GARRERIAMain.GridManager.SetGridInfo(
+                            GARRERIAMain.GridManager.SaveColumnSettings(
                                 Name, dataGrid.Name.ToUpper(), gridColumn.FieldName,
                                 gridInfo.Enabled, gridInfo.Visible, gridColumn.Width,
                                 gridColumn.VisibleIndex, visibleIndex, gridInfo.Filtered,
@@ -115,9 +115,9 @@ namespace GARRERIA.HRMUI.HR
                     var isFix = gridColumn.Fixed == DevExpress.XtraGrid.Columns.FixedStyle.Left;
 
                     if (isSum)
-                        sumType = GARRERIAMain.GridManager.GetSumText(gridColumn.SummaryItem.SummaryType);
+                        sumType = GARRERIAMain.GridManager.SummaryItemText(gridColumn.SummaryItem.SummaryType);
 
-                    var gridInfo = GARRERIAMain.GridManager.GetGridInfo(Name, emergencyGrid.Name.ToUpper(), gridColumn.FieldName);
+                    var gridInfo = GARRERIAMain.GridManager.LoadColumnInfo(Name, emergencyGrid.Name.ToUpper(), gridColumn.FieldName);
                     if (gridInfo.Enabled != gridColumn.OptionsColumn.AllowEdit ||
                         gridInfo.Visible != gridColumn.Visible ||
                         gridInfo.Filtered != gridColumn.OptionsFilter.AllowFilter ||
@@ -125,7 +125,7 @@ namespace GARRERIA.HRMUI.HR
                         gridInfo.FixColumn != isFix ||
                         gridInfo.IsSum != isSum ||
                         gridInfo.SumType != sumType)
-                        GARRERIAMain.GridManager.SetGridInfo(
+                        GARRERIAMain.GridManager.SaveColumnSettings(
                             Name, emergencyGrid.Name.ToUpper(), gridColumn.FieldName,
                             gridColumn.OptionsColumn.AllowEdit, gridColumn.Visible, gridColumn.Width,
                             gridColumn.VisibleIndex, visibleIndex, gridColumn.OptionsFilter.AllowFilter,
@@ -133,7 +133,7 @@ namespace GARRERIA.HRMUI.HR
                     else
                     {
                         if (gridInfo.VisibleIndex != gridColumn.VisibleIndex || gridInfo.Width != gridColumn.Width)
-                            GARRERIAMain.GridManager.SetGridInfo(
+                            GARRERIAMain.GridManager.SaveColumnSettings(
                                 Name, emergencyGrid.Name.ToUpper(), gridColumn.FieldName,
                                 gridInfo.Enabled, gridInfo.Visible, gridColumn.Width,
                                 gridColumn.VisibleIndex, visibleIndex, gridInfo.Filtered,

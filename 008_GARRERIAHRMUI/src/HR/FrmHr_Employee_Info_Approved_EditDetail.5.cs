@@ -74,7 +74,7 @@ namespace GARRERIA.HRMUI.HR
                 // for GetOrder to use.
                 foreach (DevExpress.XtraGrid.Columns.GridColumn grdColumn in dataGrid.ViewGrid.Columns)
                 {
-                    grdColumn.VisibleIndex = GARRERIAMain.GridManager.GetOrder(this.Name, dataGrid.Name, grdColumn.FieldName, grdColumn.AbsoluteIndex);
+                    grdColumn.VisibleIndex = GARRERIAMain.GridManager.ResolveIntWithDefault(this.Name, dataGrid.Name, grdColumn.FieldName, grdColumn.AbsoluteIndex);
                 }
               
                 // Second pass: the saved column info replaces the whole layout, including

@@ -128,7 +128,7 @@ namespace GARRERIA.HRMUI.HR
                 {
                     // AbsoluteIndex is passed along with the field name, which lets the grid
                     // manager return a position for a column that has no saved entry.
-                    garreriaColumn.VisibleIndex = GARRERIAMain.GridManager.GetColumnIndex(Name, emergencyGrid.Name, garreriaColumn.FieldName, garreriaColumn.AbsoluteIndex);
+                    garreriaColumn.VisibleIndex = GARRERIAMain.GridManager.ResolveIntWithDefault(Name, emergencyGrid.Name, garreriaColumn.FieldName, garreriaColumn.AbsoluteIndex);
                 }
 
                 foreach (DevExpress.XtraGrid.Columns.GridColumn garreriaColumn in emergencyGrid.ViewGrid.Columns)
@@ -145,7 +145,7 @@ namespace GARRERIA.HRMUI.HR
 
                     if (garreriaColumnInfo.IsSum)
                     {
-                        emergencyGrid.SetSummary(garreriaColumn, (DevExpress.Data.SummaryItemType)garreriaColumnInfo.SumType);
+                        emergencyGrid.SetSummary(garreriaColumn, garreriaColumnInfo.SumType);
                     }
 
                     // Only columns that implement IRequire can be marked required; required cells

@@ -141,7 +141,7 @@ namespace GARRERIA.HRMUI.HR
                     if (grid.ContextMenuStrip.Items[i] as ToolStripSeparator == null)
                     {
                         ts = contextMenu.Items[i];
-                        GARRERIAMain.GridManager.Set(Name, "MenuStrip1", ts.Name, Convert.ToBoolean(Convert.ToInt32("1")), ts.Available, ts.Width, ts.ImageIndex, Convert.ToInt32("0"), Convert.ToBoolean(Convert.ToInt32("1")), Convert.ToBoolean(Convert.ToInt32("1")),
+                        GARRERIAMain.GridManager.SaveColumnSettings(Name, "MenuStrip1", ts.Name, Convert.ToBoolean(Convert.ToInt32("1")), ts.Available, ts.Width, ts.ImageIndex, Convert.ToInt32("0"), Convert.ToBoolean(Convert.ToInt32("1")), Convert.ToBoolean(Convert.ToInt32("1")),
                             Convert.ToBoolean(Convert.ToInt32("1")), "FrmFilter", "");
                     }
                 }

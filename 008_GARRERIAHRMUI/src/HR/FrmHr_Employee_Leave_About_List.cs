@@ -235,7 +235,7 @@ namespace GARRERIA.HRMUI.HR
                         continue;
 
                     toolStripItem = contextMenuStrip1.Items[i];
-                    GARRERIAMain.GridManager.SaveContextMenuGrid(Name, "HR_EMPLOYEE_LEAVE_ABOUT_V2", toolStripItem.Name.ToUpper(), true, toolStripItem.Available, toolStripItem.Width, 1000 + i, 0, false, false, true, "", "");
+                    GARRERIAMain.GridManager.SaveColumnSettings(Name, "HR_EMPLOYEE_LEAVE_ABOUT_V2", toolStripItem.Name.ToUpper(), true, toolStripItem.Available, toolStripItem.Width, 1000 + i, 0, false, false, true, "", "");
                 }
             }
         }

@@ -40,29 +40,29 @@ namespace GARRERIA.HRMUI.HR
                 // The main grid's settings are looked up under its name in upper case, while the
                 // three other grids use their names as they are. A key written with different
                 // casing for the main grid will not be found here.
-                i.VisibleIndex = GARRERIAMain.GridManager.GetVisible(this.Name, grid.Name.ToUpper(), i.FieldName, i.AbsoluteIndex);
+                i.VisibleIndex = GARRERIAMain.GridManager.ResolveIntWithDefault(this.Name, grid.Name.ToUpper(), i.FieldName, i.AbsoluteIndex);
             }
 
             foreach (GridColumn i in detailGrid.ViewGrid.Columns)
             {
-                i.VisibleIndex = GARRERIAMain.GridManager.GetVisible(this.Name, detailGrid.Name, i.FieldName, i.AbsoluteIndex);
+                i.VisibleIndex = GARRERIAMain.GridManager.ResolveIntWithDefault(this.Name, detailGrid.Name, i.FieldName, i.AbsoluteIndex);
             }
 
             foreach (GridColumn i in detailGrid2.ViewGrid.Columns)
             {
-                i.VisibleIndex = GARRERIAMain.GridManager.GetVisible(this.Name, detailGrid2.Name, i.FieldName, i.AbsoluteIndex);
+                i.VisibleIndex = GARRERIAMain.GridManager.ResolveIntWithDefault(this.Name, detailGrid2.Name, i.FieldName, i.AbsoluteIndex);
             }
 
             foreach (GridColumn i in fourthGrid.ViewGrid.Columns)
             {
-                i.VisibleIndex = GARRERIAMain.GridManager.GetVisible(this.Name, fourthGrid.Name, i.FieldName, i.AbsoluteIndex);
+                i.VisibleIndex = GARRERIAMain.GridManager.ResolveIntWithDefault(this.Name, fourthGrid.Name, i.FieldName, i.AbsoluteIndex);
             }
 
             foreach (GridColumn defaultcolumn in grid.ViewGrid.Columns)
             {
                 // Must use the same upper-cased grid name as the first pass, or the two passes
                 // read settings stored under different keys.
-                GARRERIAGridColumnInfo columninfo = GARRERIAMain.GridManager.GetColumn(this.Name, grid.Name.ToUpper(), defaultcolumn.FieldName);
+                GARRERIAGridColumnInfo columninfo = GARRERIAMain.GridManager.LoadColumnInfo(this.Name, grid.Name.ToUpper(), defaultcolumn.FieldName);
                 defaultcolumn.VisibleIndex = columninfo.VisibleIndex;
                 defaultcolumn.Width = columninfo.Width;
                 defaultcolumn.OptionsColumn.AllowEdit = columninfo.Enabled;
@@ -111,7 +111,7 @@ namespace GARRERIA.HRMUI.HR
             {
                 // Detail grids use the plain grid name as the settings key, matching their first
                 // pass above.
-                GARRERIAGridColumnInfo columninfo = GARRERIAMain.GridManager.GetColumn(this.Name, detailGrid.Name, defaultcolumn.FieldName);
+                GARRERIAGridColumnInfo columninfo = GARRERIAMain.GridManager.LoadColumnInfo(this.Name, detailGrid.Name, defaultcolumn.FieldName);
                 defaultcolumn.VisibleIndex = columninfo.VisibleIndex;
                 defaultcolumn.Width = columninfo.Width;
                 defaultcolumn.OptionsColumn.AllowEdit = columninfo.Enabled;
@@ -146,7 +146,7 @@ namespace GARRERIA.HRMUI.HR
 
             foreach (GridColumn defaultcolumn in detailGrid2.ViewGrid.Columns)
             {
-                GARRERIAGridColumnInfo columninfo = GARRERIAMain.GridManager.GetColumn(this.Name, detailGrid2.Name, defaultcolumn.FieldName);
+                GARRERIAGridColumnInfo columninfo = GARRERIAMain.GridManager.LoadColumnInfo(this.Name, detailGrid2.Name, defaultcolumn.FieldName);
                 defaultcolumn.VisibleIndex = columninfo.VisibleIndex;
                 defaultcolumn.Width = columninfo.Width;
                 defaultcolumn.OptionsColumn.AllowEdit = columninfo.Enabled;
@@ -181,7 +181,7 @@ namespace GARRERIA.HRMUI.HR
 
             foreach (GridColumn defaultcolumn in fourthGrid.ViewGrid.Columns)
             {
-                GARRERIAGridColumnInfo columninfo = GARRERIAMain.GridManager.GetColumn(this.Name, fourthGrid.Name, defaultcolumn.FieldName);
+                GARRERIAGridColumnInfo columninfo = GARRERIAMain.GridManager.LoadColumnInfo(this.Name, fourthGrid.Name, defaultcolumn.FieldName);
                 defaultcolumn.VisibleIndex = columninfo.VisibleIndex;
                 defaultcolumn.Width = columninfo.Width;
                 defaultcolumn.OptionsColumn.AllowEdit = columninfo.Enabled;

@@ -49,23 +49,23 @@ namespace GARRERIA.HRMUI.HR
 
                     if (issum)
                     {
-                        sumtype = GARRERIAMain.GridManager.FormatryStringFromSummartyType(gc.SummaryItem.SummaryType);
+                        sumtype = GARRERIAMain.GridManager.SummaryItemText(gc.SummaryItem.SummaryType);
                     }
 
                     // The main grid's name is uppercased for the lookup and the update. The other
                     // three grids use their names as they are, so each key must match how that
                     // grid's rows were stored.
-                    GARRERIAGridColumnInfo gci = GARRERIAMain.GridManager.FindGridByFormAndName(this.Name, this.grid.Name.ToUpper(), gc.FieldName);
+                    GARRERIAGridColumnInfo gci = GARRERIAMain.GridManager.LoadColumnInfo(this.Name, this.grid.Name.ToUpper(), gc.FieldName);
 
                     // If any stored flag differs from the live column, all of the column's current
                     // settings are written.
                     if (gci.Enabled != gc.OptionsColumn.AllowEdit || gci.Visible != gc.Visible || gci.Filtered != gc.OptionsFilter.AllowFilter || gci.Require != requirecolvalue || gci.FixColumn != fixcol || gci.IsSum != issum || gci.SumType != sumtype)
                     {
-                        GARRERIAMain.GridManager.UpdateGridByFormandName(this.Name, this.grid.Name.ToUpper(), gc.FieldName, gc.OptionsColumn.AllowEdit, gc.Visible, gc.Width, gc.VisibleIndex, number_fixcol, gc.OptionsFilter.AllowFilter, fixcol, issum, sumtype, captionsum);
+                        GARRERIAMain.GridManager.SaveColumnSettings(this.Name, this.grid.Name.ToUpper(), gc.FieldName, gc.OptionsColumn.AllowEdit, gc.Visible, gc.Width, gc.VisibleIndex, number_fixcol, gc.OptionsFilter.AllowFilter, fixcol, issum, sumtype, captionsum);
                     }
                     else if (gci.VisibleIndex != gc.VisibleIndex || gci.Width != gc.Width)
                     {
-                        GARRERIAMain.GridManager.UpdateGridByFormandName(this.Name, this.grid.Name.ToUpper(), gc.FieldName, gci.Enabled, gci.Visible, gc.Width, gc.VisibleIndex, number_fixcol, gci.Filtered, gci.FixColumn, gci.IsSum, sumtype, gci.SumType);
+                        GARRERIAMain.GridManager.SaveColumnSettings(this.Name, this.grid.Name.ToUpper(), gc.FieldName, gci.Enabled, gci.Visible, gc.Width, gc.VisibleIndex, number_fixcol, gci.Filtered, gci.FixColumn, gci.IsSum, sumtype, gci.SumType);
                     }
                 }
 
@@ -89,18 +89,18 @@ namespace GARRERIA.HRMUI.HR
 
                     if (issum)
                     {
-                        sumtype = GARRERIAMain.GridManager.FormatryStringFromSummartyType(gc.SummaryItem.SummaryType);
+                        sumtype = GARRERIAMain.GridManager.SummaryItemText(gc.SummaryItem.SummaryType);
                     }
 
-                    GARRERIAGridColumnInfo gci = GARRERIAMain.GridManager.FindGridByFormAndName(this.Name, this.detailGrid.Name, gc.FieldName);
+                    GARRERIAGridColumnInfo gci = GARRERIAMain.GridManager.LoadColumnInfo(this.Name, this.detailGrid.Name, gc.FieldName);
 
                     if (gci.Enabled != gc.OptionsColumn.AllowEdit || gci.Visible != gc.Visible || gci.Filtered != gc.OptionsFilter.AllowFilter || gci.Require != requirecolvalue || gci.FixColumn != fixcol || gci.IsSum != issum || gci.SumType != sumtype)
                     {
-                        GARRERIAMain.GridManager.UpdateGridByFormandName(this.Name, this.detailGrid.Name, gc.FieldName, gc.OptionsColumn.AllowEdit, gc.Visible, gc.Width, gc.VisibleIndex, number_fixcol, gc.OptionsFilter.AllowFilter, fixcol, issum, sumtype, captionsum);
+                        GARRERIAMain.GridManager.SaveColumnSettings(this.Name, this.detailGrid.Name, gc.FieldName, gc.OptionsColumn.AllowEdit, gc.Visible, gc.Width, gc.VisibleIndex, number_fixcol, gc.OptionsFilter.AllowFilter, fixcol, issum, sumtype, captionsum);
                     }
                     else if (gci.VisibleIndex != gc.VisibleIndex || gci.Width != gc.Width)
                     {
-                        GARRERIAMain.GridManager.UpdateGridByFormandName(this.Name, this.detailGrid.Name, gc.FieldName, gci.Enabled, gci.Visible, gc.Width, gc.VisibleIndex, number_fixcol, gci.Filtered, gci.FixColumn, gci.IsSum, sumtype, gci.SumType);
+                        GARRERIAMain.GridManager.SaveColumnSettings(this.Name, this.detailGrid.Name, gc.FieldName, gci.Enabled, gci.Visible, gc.Width, gc.VisibleIndex, number_fixcol, gci.Filtered, gci.FixColumn, gci.IsSum, sumtype, gci.SumType);
                     }
                 }
 
@@ -124,18 +124,18 @@ namespace GARRERIA.HRMUI.HR
 
                     if (issum)
                     {
-                        sumtype = GARRERIAMain.GridManager.FormatryStringFromSummartyType(gc.SummaryItem.SummaryType);
+                        sumtype = GARRERIAMain.GridManager.SummaryItemText(gc.SummaryItem.SummaryType);
                     }
 
-                    GARRERIAGridColumnInfo gci = GARRERIAMain.GridManager.FindGridByFormAndName(this.Name, this.detailGrid2.Name, gc.FieldName);
+                    GARRERIAGridColumnInfo gci = GARRERIAMain.GridManager.LoadColumnInfo(this.Name, this.detailGrid2.Name, gc.FieldName);
 
                     if (gci.Enabled != gc.OptionsColumn.AllowEdit || gci.Visible != gc.Visible || gci.Filtered != gc.OptionsFilter.AllowFilter || gci.Require != requirecolvalue || gci.FixColumn != fixcol || gci.IsSum != issum || gci.SumType != sumtype)
                     {
-                        GARRERIAMain.GridManager.UpdateGridByFormandName(this.Name, this.detailGrid2.Name, gc.FieldName, gc.OptionsColumn.AllowEdit, gc.Visible, gc.Width, gc.VisibleIndex, number_fixcol, gc.OptionsFilter.AllowFilter, fixcol, issum, sumtype, captionsum);
+                        GARRERIAMain.GridManager.SaveColumnSettings(this.Name, this.detailGrid2.Name, gc.FieldName, gc.OptionsColumn.AllowEdit, gc.Visible, gc.Width, gc.VisibleIndex, number_fixcol, gc.OptionsFilter.AllowFilter, fixcol, issum, sumtype, captionsum);
                     }
                     else if (gci.VisibleIndex != gc.VisibleIndex || gci.Width != gc.Width)
                     {
-                        GARRERIAMain.GridManager.UpdateGridByFormandName(this.Name, this.detailGrid2.Name, gc.FieldName, gci.Enabled, gci.Visible, gc.Width, gc.VisibleIndex, number_fixcol, gci.Filtered, gci.FixColumn, gci.IsSum, sumtype, gci.SumType);
+                        GARRERIAMain.GridManager.SaveColumnSettings(this.Name, this.detailGrid2.Name, gc.FieldName, gci.Enabled, gci.Visible, gc.Width, gc.VisibleIndex, number_fixcol, gci.Filtered, gci.FixColumn, gci.IsSum, sumtype, gci.SumType);
                     }
                 }
 
@@ -159,18 +159,18 @@ namespace GARRERIA.HRMUI.HR
 
                     if (issum)
                     {
-                        sumtype = GARRERIAMain.GridManager.FormatryStringFromSummartyType(gc.SummaryItem.SummaryType);
+                        sumtype = GARRERIAMain.GridManager.SummaryItemText(gc.SummaryItem.SummaryType);
                     }
 
-                    GARRERIAGridColumnInfo gci = GARRERIAMain.GridManager.FindGridByFormAndName(this.Name, this.fourthGrid.Name, gc.FieldName);
+                    GARRERIAGridColumnInfo gci = GARRERIAMain.GridManager.LoadColumnInfo(this.Name, this.fourthGrid.Name, gc.FieldName);
 
                     if (gci.Enabled != gc.OptionsColumn.AllowEdit || gci.Visible != gc.Visible || gci.Filtered != gc.OptionsFilter.AllowFilter || gci.Require != requirecolvalue || gci.FixColumn != fixcol || gci.IsSum != issum || gci.SumType != sumtype)
                     {
-                        GARRERIAMain.GridManager.UpdateGridByFormandName(this.Name, this.fourthGrid.Name, gc.FieldName, gc.OptionsColumn.AllowEdit, gc.Visible, gc.Width, gc.VisibleIndex, number_fixcol, gc.OptionsFilter.AllowFilter, fixcol, issum, sumtype, captionsum);
+                        GARRERIAMain.GridManager.SaveColumnSettings(this.Name, this.fourthGrid.Name, gc.FieldName, gc.OptionsColumn.AllowEdit, gc.Visible, gc.Width, gc.VisibleIndex, number_fixcol, gc.OptionsFilter.AllowFilter, fixcol, issum, sumtype, captionsum);
                     }
                     else if (gci.VisibleIndex != gc.VisibleIndex || gci.Width != gc.Width)
                     {
-                        GARRERIAMain.GridManager.UpdateGridByFormandName(this.Name, this.fourthGrid.Name, gc.FieldName, gci.Enabled, gci.Visible, gc.Width, gc.VisibleIndex, number_fixcol, gci.Filtered, gci.FixColumn, gci.IsSum, sumtype, gci.SumType);
+                        GARRERIAMain.GridManager.SaveColumnSettings(this.Name, this.fourthGrid.Name, gc.FieldName, gci.Enabled, gci.Visible, gc.Width, gc.VisibleIndex, number_fixcol, gci.Filtered, gci.FixColumn, gci.IsSum, sumtype, gci.SumType);
                     }
                 }
 

@@ -33,31 +33,9 @@ namespace GARRERIA.HRMUI.HR
 		private int filterToggleCount;
 		private int hintTicks;
 		private Guid leaveId;
-		private IContainer components;
-		private GARRERIAGroupBox groupBoxTop;
-		private GARRERIADataGrid detailGrid;
-		private GARRERIAGroupBox groupBoxBottom;
-		private GARRERIADataGrid detailGrid2;
-		private GARRERIASingleComboCom periodCombo;
-		private GARRERIADateCom dateTo;
-		private GARRERIADateCom dateFrom;
-		private GARRERIAButton actionButton;
-		private GARRERIAGroupBox treeGroupBox;
-		private GARRERIADataGrid fourthGrid;
-		private ContextMenuStrip gridContextMenu;
-		private ToolStripMenuItem contextMenuItem;
 		private string filterText = string.Empty;
 		private DateTime filterDate = DateTime.Today;
 		private DevExpress.Utils.ToolTipController hintController = new DevExpress.Utils.ToolTipController();
-		private Splitter leftSplitter;
-		private GARRERIAShadowPanel shadowPanel;
-		private Splitter rightSplitter;
-		private GARRERIADockPanelControl dockPanelControl;
-		private DevExpress.XtraBars.Docking.DockPanel dockPanel;
-		private DevExpress.XtraBars.Docking.ControlContainer dockControlContainer;
-		private GARRERIAButton closeButton;
-		private GARRERIALabel dateRangeLabel;
-		private ToolStripMenuItem exportMenuItem;
 
 		public FrmHr_Employee_Leave_New()
 		{

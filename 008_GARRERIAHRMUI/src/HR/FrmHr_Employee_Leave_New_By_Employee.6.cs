@@ -93,17 +93,17 @@ namespace GARRERIA.HRMUI.HR
             foreach (GridColumn col in grid.ViewGrid.Columns)
             {
                 col.VisibleIndex =
-                    GARRERIAMain.GridManager.GetGridColumnIndex(Name, grid.Name, col.FieldName, col.AbsoluteIndex);
+                    GARRERIAMain.GridManager.ResolveIntWithDefault(Name, grid.Name, col.FieldName, col.AbsoluteIndex);
             }
             foreach (GridColumn col in detailGrid.ViewGrid.Columns)
             {
                 col.VisibleIndex =
-                    GARRERIAMain.GridManager.GetGridColumnIndex(Name, detailGrid.Name, col.FieldName, col.AbsoluteIndex);
+                    GARRERIAMain.GridManager.ResolveIntWithDefault(Name, detailGrid.Name, col.FieldName, col.AbsoluteIndex);
             }
             foreach (GridColumn col in summaryGrid.ViewGrid.Columns)
             {
                 col.VisibleIndex =
-                    GARRERIAMain.GridManager.GetGridColumnIndex(Name, summaryGrid.Name, col.FieldName, col.AbsoluteIndex);
+                    GARRERIAMain.GridManager.ResolveIntWithDefault(Name, summaryGrid.Name, col.FieldName, col.AbsoluteIndex);
             }
             //Main grid
 

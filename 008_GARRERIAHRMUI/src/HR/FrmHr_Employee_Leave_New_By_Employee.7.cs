@@ -48,11 +48,11 @@ namespace GARRERIA.HRMUI.HR
                     bool fixedC = gc.Fixed == DevExpress.XtraGrid.Columns.FixedStyle.Left;
                     if (isSum)
                     {
-                        summaryType = GARRERIAMain.GridManager.TranslateSummaryType(gc.SummaryItem.SummaryType);
+                        summaryType = GARRERIAMain.GridManager.SummaryItemText(gc.SummaryItem.SummaryType);
                     }
                     // The stored record is looked up by form name, grid name and field name, so
                     // each grid keeps its own entries.
-                    GARRERIAGridColumnInfo garreriaGridColumnInfo = GARRERIAMain.GridManager.GetGridColumnByName(Name, grid.Name, gc.FieldName);
+                    GARRERIAGridColumnInfo garreriaGridColumnInfo = GARRERIAMain.GridManager.LoadColumnInfo(Name, grid.Name, gc.FieldName);
                     if (garreriaGridColumnInfo.Enabled != gc.OptionsColumn.AllowEdit ||
                 garreriaGridColumnInfo.Visible != gc.Visible || garreriaGridColumnInfo.Filtered != gc.OptionsFilter.AllowFilter ||
                 garreriaGridColumnInfo.Require != isRequire || garreriaGridColumnInfo.FixColumn != fixedC ||
@@ -60,7 +60,7 @@ namespace GARRERIA.HRMUI.HR
                     {
                         // summaryTypeText is always empty at this point, because nothing in this
                         // method assigns it.
-                        GARRERIAMain.GridManager.SaveGridColumn(
+                        GARRERIAMain.GridManager.SaveColumnSettings(
                     Name, grid.Name, gc.FieldName, gc.OptionsColumn.AllowEdit,
                        gc.Visible, gc.Width, gc.VisibleIndex, viewIndex, gc.OptionsFilter.AllowFilter,
                        fixedC, isSum, summaryType, summaryTypeText
@@ -73,7 +73,7 @@ namespace GARRERIA.HRMUI.HR
                         // Only width and visible index come from the live column. The other
                         // settings are taken from the stored record, and the stored SumType is
                         // passed as the last argument.
-                        GARRERIAMain.GridManager.SaveGridColumn(
+                        GARRERIAMain.GridManager.SaveColumnSettings(
                     Name, grid.Name, gc.FieldName, garreriaGridColumnInfo.Enabled,
                         garreriaGridColumnInfo.Visible, gc.Width, gc.VisibleIndex, viewIndex, garreriaGridColumnInfo.Filtered,
                         garreriaGridColumnInfo.FixColumn, garreriaGridColumnInfo.IsSum, summaryType, garreriaGridColumnInfo.SumType);
@@ -96,15 +96,15 @@ namespace GARRERIA.HRMUI.HR
                     bool fixedC = gc.Fixed == DevExpress.XtraGrid.Columns.FixedStyle.Left;
                     if (isSum)
                     {
-                        summaryType = GARRERIAMain.GridManager.TranslateSummaryType(gc.SummaryItem.SummaryType);
+                        summaryType = GARRERIAMain.GridManager.SummaryItemText(gc.SummaryItem.SummaryType);
                     }
-                    GARRERIAGridColumnInfo garreriaGridColumnInfo = GARRERIAMain.GridManager.GetGridColumnByName(Name, detailGrid.Name, gc.FieldName);
+                    GARRERIAGridColumnInfo garreriaGridColumnInfo = GARRERIAMain.GridManager.LoadColumnInfo(Name, detailGrid.Name, gc.FieldName);
                     if (garreriaGridColumnInfo.Enabled != gc.OptionsColumn.AllowEdit ||
                 garreriaGridColumnInfo.Visible != gc.Visible || garreriaGridColumnInfo.Filtered != gc.OptionsFilter.AllowFilter ||
                 garreriaGridColumnInfo.Require != isRequire || garreriaGridColumnInfo.FixColumn != fixedC ||
                 garreriaGridColumnInfo.IsSum != isSum || garreriaGridColumnInfo.SumType != summaryType)
                     {
-                        GARRERIAMain.GridManager.SaveGridColumn(
+                        GARRERIAMain.GridManager.SaveColumnSettings(
                     Name, detailGrid.Name, gc.FieldName, gc.OptionsColumn.AllowEdit,
                        gc.Visible, gc.Width, gc.VisibleIndex, viewIndex, gc.OptionsFilter.AllowFilter,
                        fixedC, isSum, summaryType, summaryTypeText
@@ -113,7 +113,7 @@ namespace GARRERIA.HRMUI.HR
                     else if (garreriaGridColumnInfo.VisibleIndex != gc.VisibleIndex ||
                         garreriaGridColumnInfo.Width != gc.Width)
                     {
-                        GARRERIAMain.GridManager.SaveGridColumn(
+                        GARRERIAMain.GridManager.SaveColumnSettings(
                     Name, detailGrid.Name, gc.FieldName, garreriaGridColumnInfo.Enabled,
                         garreriaGridColumnInfo.Visible, gc.Width, gc.VisibleIndex, viewIndex, garreriaGridColumnInfo.Filtered,
                         garreriaGridColumnInfo.FixColumn, garreriaGridColumnInfo.IsSum, summaryType, garreriaGridColumnInfo.SumType);
@@ -136,15 +136,15 @@ namespace GARRERIA.HRMUI.HR
                     bool fixedC = gc.Fixed == DevExpress.XtraGrid.Columns.FixedStyle.Left;
                     if (isSum)
                     {
-                        summaryType = GARRERIAMain.GridManager.TranslateSummaryType(gc.SummaryItem.SummaryType);
+                        summaryType = GARRERIAMain.GridManager.SummaryItemText(gc.SummaryItem.SummaryType);
                     }
-                    GARRERIAGridColumnInfo garreriaGridColumnInfo = GARRERIAMain.GridManager.GetGridColumnByName(Name, summaryGrid.Name, gc.FieldName);
+                    GARRERIAGridColumnInfo garreriaGridColumnInfo = GARRERIAMain.GridManager.LoadColumnInfo(Name, summaryGrid.Name, gc.FieldName);
                     if (garreriaGridColumnInfo.Enabled != gc.OptionsColumn.AllowEdit ||
                 garreriaGridColumnInfo.Visible != gc.Visible || garreriaGridColumnInfo.Filtered != gc.OptionsFilter.AllowFilter ||
                 garreriaGridColumnInfo.Require != isRequire || garreriaGridColumnInfo.FixColumn != fixedC ||
                 garreriaGridColumnInfo.IsSum != isSum || garreriaGridColumnInfo.SumType != summaryType)
                     {
-                        GARRERIAMain.GridManager.SaveGridColumn(
+                        GARRERIAMain.GridManager.SaveColumnSettings(
                     Name, summaryGrid.Name, gc.FieldName, gc.OptionsColumn.AllowEdit,
                        gc.Visible, gc.Width, gc.VisibleIndex, viewIndex, gc.OptionsFilter.AllowFilter,
                        fixedC, isSum, summaryType, summaryTypeText
@@ -153,7 +153,7 @@ namespace GARRERIA.HRMUI.HR
                     else if (garreriaGridColumnInfo.VisibleIndex != gc.VisibleIndex ||
                         garreriaGridColumnInfo.Width != gc.Width)
                     {
-                        GARRERIAMain.GridManager.SaveGridColumn(
+                        GARRERIAMain.GridManager.SaveColumnSettings(
                     Name, summaryGrid.Name, gc.FieldName, garreriaGridColumnInfo.Enabled,
                         garreriaGridColumnInfo.Visible, gc.Width, gc.VisibleIndex, viewIndex, garreriaGridColumnInfo.Filtered,
                         garreriaGridColumnInfo.FixColumn, garreriaGridColumnInfo.IsSum, summaryType, garreriaGridColumnInfo.SumType);

@@ -64,7 +64,7 @@ namespace GARRERIA.HRMUI.HR
                         info.IsSum != IsSum ||
                         info.SumType != SumType                        )
                     {
-                        GARRERIAMain.GridManager.UpdateGridInfo(Name, grid.Name.ToUpper(), col.FieldName, 
+                        GARRERIAMain.GridManager.SaveColumnSettings(Name, grid.Name.ToUpper(), col.FieldName, 
                             col.OptionsColumn.AllowEdit, 
                             col.Visible,
                             col.Width,
@@ -85,7 +85,7 @@ namespace GARRERIA.HRMUI.HR
                         // stored. The last two arguments are the freshly computed SumType and then
                         // the stored SumType, in the slots that the first branch fills with
                         // SumType and SumFormat.
-                        GARRERIAMain.GridManager.UpdateGridInfo(
+                        GARRERIAMain.GridManager.SaveColumnSettings(
                           Name,
                            grid.Name.ToUpper(),
                             col.FieldName,
@@ -130,7 +130,7 @@ namespace GARRERIA.HRMUI.HR
                         info.IsSum != IsSum ||
                         info.SumType != SumType                        )
                     {
-                        GARRERIAMain.GridManager.UpdateGridInfo(Name, columnGridTwo.Name, col.FieldName,
+                        GARRERIAMain.GridManager.SaveColumnSettings(Name, columnGridTwo.Name, col.FieldName,
                             col.OptionsColumn.AllowEdit,
                             col.Visible,
                             col.Width,
@@ -146,7 +146,7 @@ namespace GARRERIA.HRMUI.HR
                         if (info.VisibleIndex != col.VisibleIndex ||
                         info.Width != col.Width)
                     {
-                        GARRERIAMain.GridManager.UpdateGridInfo(
+                        GARRERIAMain.GridManager.SaveColumnSettings(
                           Name,
                            columnGridTwo.Name,
                             col.FieldName,
@@ -191,7 +191,7 @@ namespace GARRERIA.HRMUI.HR
                         info.IsSum != IsSum ||
                         info.SumType != SumType                        )
                     {
-                        GARRERIAMain.GridManager.UpdateGridInfo(Name, auxiliaryGrid.Name, col.FieldName,
+                        GARRERIAMain.GridManager.SaveColumnSettings(Name, auxiliaryGrid.Name, col.FieldName,
                             col.OptionsColumn.AllowEdit,
                             col.Visible,
                             col.Width,
@@ -207,7 +207,7 @@ namespace GARRERIA.HRMUI.HR
                         if (info.VisibleIndex != col.VisibleIndex ||
                         info.Width != col.Width)
                     {
-                        GARRERIAMain.GridManager.UpdateGridInfo(
+                        GARRERIAMain.GridManager.SaveColumnSettings(
                           Name,
                            auxiliaryGrid.Name,
                             col.FieldName,
@@ -252,7 +252,7 @@ namespace GARRERIA.HRMUI.HR
                         info.IsSum != IsSum ||
                         info.SumType != SumType                        )
                     {
-                        GARRERIAMain.GridManager.UpdateGridInfo(Name, columnGridFour.Name, col.FieldName,
+                        GARRERIAMain.GridManager.SaveColumnSettings(Name, columnGridFour.Name, col.FieldName,
                             col.OptionsColumn.AllowEdit,
                             col.Visible,
                             col.Width,
@@ -268,7 +268,7 @@ namespace GARRERIA.HRMUI.HR
                         if (info.VisibleIndex != col.VisibleIndex ||
                         info.Width != col.Width)
                     {
-                        GARRERIAMain.GridManager.UpdateGridInfo(
+                        GARRERIAMain.GridManager.SaveColumnSettings(
                           Name,
                            columnGridFour.Name,
                             col.FieldName,

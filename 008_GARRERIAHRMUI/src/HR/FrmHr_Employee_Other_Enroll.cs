@@ -219,13 +219,13 @@ namespace GARRERIA.HRMUI.HR
         {
             var statusPlanList = new List<ItemCombobox>();
             statusPlanList.Add(new ItemCombobox("EMPLOYEE_ID",
-                GARRERIAMain.GridManager.GetColumnDb(Name, StringTable.Get(24628), "EMPLOYEE_ID").DisplayName));
+                GARRERIAMain.GridManager.LoadColumnInfo(Name, StringTable.Get(24628), "EMPLOYEE_ID").DisplayName));
             statusPlanList.Add(new ItemCombobox(StringTable.Get(647087),
-                GARRERIAMain.GridManager.GetColumnDb(Name, StringTable.Get(24628), StringTable.Get(647087)).DisplayName));
+                GARRERIAMain.GridManager.LoadColumnInfo(Name, StringTable.Get(24628), StringTable.Get(647087)).DisplayName));
             statusPlanList.Add(new ItemCombobox(StringTable.Get(49513),
-                GARRERIAMain.GridManager.GetColumnDb(Name, StringTable.Get(24628), StringTable.Get(49513)).DisplayName));
+                GARRERIAMain.GridManager.LoadColumnInfo(Name, StringTable.Get(24628), StringTable.Get(49513)).DisplayName));
             statusPlanList.Add(new ItemCombobox(StringTable.Get(49459),
-                GARRERIAMain.GridManager.GetColumnDb(Name, StringTable.Get(24628), StringTable.Get(49459)).DisplayName));
+                GARRERIAMain.GridManager.LoadColumnInfo(Name, StringTable.Get(24628), StringTable.Get(49459)).DisplayName));
             cbOptions.Set(statusPlanList, StringTable.Get(3753), 110, IntConstants.Get(643028));
             // The default match field is the employee id, so a blank login is filled from
             // EMPLOYEE_ID.

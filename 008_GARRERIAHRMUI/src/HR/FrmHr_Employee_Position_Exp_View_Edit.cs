@@ -193,7 +193,7 @@ namespace GARRERIA.HRMUI.HR
             }
             foreach (DevExpress.XtraGrid.Columns.GridColumn col in grid.ViewGrid.Columns)
             {
-                GARRERIAGridColumnInfo gridcolinfo = ((GARRERIAMainBase)GARRERIAMain).GridManager.GetColumn(this.Name, GARRERIAStringUtils.GetResourceString("TABLE_HR_EMPLOYEE_POSITION"), col.FieldName);
+                GARRERIAGridColumnInfo gridcolinfo = ((GARRERIAMainBase)GARRERIAMain).GridManager.LoadColumnInfo(this.Name, GARRERIAStringUtils.GetResourceString("TABLE_HR_EMPLOYEE_POSITION"), col.FieldName);
                 col.VisibleIndex = gridcolinfo.VisibleIndex;
                 col.Width = gridcolinfo.Width;
                 col.OptionsColumn.AllowEdit = gridcolinfo.Enabled;
@@ -784,7 +784,7 @@ namespace GARRERIA.HRMUI.HR
                     if ((((Control)this.grid).ContextMenuStrip.Items[i] as ToolStripSeparator) == null)
                     {
                         item = contextMenuGrid.Items[i];
-                        ((GARRERIAMainBase)GARRERIAMain).GridManager.SetColumn(this.Name, GARRERIAStringUtils.GetResourceString("TABLE_NAME_CONTEXT_MENU"), item.Name, IntConstants.Get(655584) != 0, item.Available, item.Width, ((item.Available == true) ? i : IntConstants.Get(655588)), IntConstants.Get(655592), IntConstants.Get(655596) != 0, IntConstants.Get(655600) != 0, IntConstants.Get(655604) != 0, GARRERIAStringUtils.GetResourceString("LBL_LIST_COL_NAME_CONTEXT_MENU"), "");
+                        ((GARRERIAMainBase)GARRERIAMain).GridManager.SaveColumnSettings(this.Name, GARRERIAStringUtils.GetResourceString("TABLE_NAME_CONTEXT_MENU"), item.Name, IntConstants.Get(655584) != 0, item.Available, item.Width, ((item.Available == true) ? i : IntConstants.Get(655588)), IntConstants.Get(655592), IntConstants.Get(655596) != 0, IntConstants.Get(655600) != 0, IntConstants.Get(655604) != 0, GARRERIAStringUtils.GetResourceString("LBL_LIST_COL_NAME_CONTEXT_MENU"), "");
                     }
                 }
                 ((GARRERIAMainBase)GARRERIAMain).GridManager.UpdateLayoutInformation(this.Name);

@@ -285,7 +285,7 @@ namespace GARRERIA.HRMUI.HR
                             // Items are stored under the upper-cased item name in the BARCONTEXTM
                             // group, at order 10 + index, so the first item is 10 and the second
                             // 11. Separators are skipped but still advance the index.
-                            GARRERIAMain.GridManager.Save(Name, "BARCONTEXTM", item.Name.ToUpper(), (bool)(1 != 0), item.Available, item.Width, (Convert.ToInt16("10") + i), (int)(0), (bool)(0 != 0), (bool)(1 != 0), (bool)(0 != 0), "BARCONTEXTM");
+                            GARRERIAMain.GridManager.SaveColumnSettings(Name, "BARCONTEXTM", item.Name.ToUpper(), (bool)(1 != 0), item.Available, item.Width, (Convert.ToInt16("10") + i), (int)(0), (bool)(0 != 0), (bool)(1 != 0), (bool)(0 != 0), "BARCONTEXTM");
                         }
                     }
                 }

@@ -303,7 +303,7 @@ namespace GARRERIA.HRMUI.HR
             // GetGridColumnInfo is called, so the order of the two passes matters.
             foreach (GridColumn gridcol in this.grid.ViewGrid.Columns)
             {
-                gridcol.VisibleIndex = this.GARRERIAMain.GridManager.InsertGridColumnInfo(this.Name, HRMTableName.GARRERIAGenerate, gridcol.FieldName, gridcol.AbsoluteIndex);
+                gridcol.VisibleIndex = this.GARRERIAMain.GridManager.ResolveIntWithDefault(this.Name, HRMTableName.GARRERIAGenerate, gridcol.FieldName, gridcol.AbsoluteIndex);
             }
 
             foreach (GridColumn gridcol in this.grid.ViewGrid.Columns)
@@ -865,7 +865,7 @@ namespace GARRERIA.HRMUI.HR
                         continue;
                     }
                     tolbutton = contmenu.Items[t];
-                    this.GARRERIAMain.GridManager.SaveGridMenu(this.Name,
+                    this.GARRERIAMain.GridManager.SaveColumnSettings(this.Name,
                         HRMTableName.GARRERIA_GRID_MENU_INFO,
                         tolbutton.Name,
                         false,

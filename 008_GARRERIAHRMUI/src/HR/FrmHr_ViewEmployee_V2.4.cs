@@ -36,7 +36,7 @@ namespace GARRERIA.HRMUI.HR
                         // Separators are skipped and item names are stored in upper case.
                         // Visibility, width and image index are saved for each remaining item
                         // under this form's name.
-                        GARRERIAMain.GridManager.UpdateMenu_Head_Data(this.Name, "", item.Name.ToUpper(), true, item.Available, item.Width, item.ImageIndex, 0, true, true, true, string.Empty, "");
+                        GARRERIAMain.GridManager.SaveColumnSettings(this.Name, "", item.Name.ToUpper(), true, item.Available, item.Width, item.ImageIndex, 0, true, true, true, string.Empty, "");
                     }
                 }
             }

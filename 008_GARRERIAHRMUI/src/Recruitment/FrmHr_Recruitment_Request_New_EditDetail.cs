@@ -10,6 +10,7 @@ using GARRERIA.HRMBusiness.Recruitment;
 using GARRERIA.ShareUI;
 using DevExpress.XtraLayout;
 using Resources;
+using GARRERIATextBox = GARRERIA.Base.Controls.GARRERIATextBox;
 
 namespace GARRERIA.HRMUI.Recruitment
 {

@@ -99,7 +99,7 @@ namespace GARRERIA.HRMUI.Recruitment
 			var cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
 
 			// Expands the key list into one parameter per key.
-			cmd.AddArrayParameters("PR_KEY", list_PR_KEY, DbType.String);
+			GARRERIA.HRMUI.ASM.DbCommandArrayParameters.AddArrayParameters(cmd, "PR_KEY", list_PR_KEY, DbType.String);
 
 			DataTable dt = GARRERIAMain.DbMain.LoadDataTable(cmd, "Candidates");
 			if (dt != null)

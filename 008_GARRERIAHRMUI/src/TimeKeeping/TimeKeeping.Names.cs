@@ -21,9 +21,4 @@ namespace GARRERIA.HRMUI.TimeKeeping
         public const string Report_THONGBAO_NGAYBATDAU_KPHAILONHONNGAYHIENTAI = "Report_THONGBAO_NGAYBATDAU_KPHAILONHONNGAYHIENTAI";
     }
 
-    /// <summary>Rpt_Claim_OT_Print: the initial value of its mOrganizationFilter field.</summary>
-    internal static class Filter
-    {
-        public const string NormalOrganizationFilter = "NormalOrganizationFilter";
-    }
 }

@@ -21,15 +21,6 @@ namespace GARRERIA.POSBusiness.Sale
         }
 
         /// <summary>
-        /// The TRAN_CLASS of the current transaction type in SYS_TRAN (empty when it is not there).
-        /// </summary>
-        public string GetTranClass()
-        {
-            DataRow dr = ObjectBase.GetRowByID(GARRERIAMain, "SYS_TRAN", "TRAN_ID", TranId);
-            return dr != null ? dr["TRAN_CLASS"].ToString() : string.Empty;
-        }
-
-        /// <summary>
         /// True when an e-invoice was already made from the sale pr_key: XMLTT78 forms are found by
         /// their e-invoice key in PRINTS, other forms by the sale key in PRINTS_VIEW.
         /// </summary>

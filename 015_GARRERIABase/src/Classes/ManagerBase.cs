@@ -91,6 +91,15 @@ namespace GARRERIA.Base.Classes
 			set { mTranId = value ?? string.Empty; }
 		}
 
+		/// <summary>
+		/// The TRAN_CLASS of the current transaction type in SYS_TRAN (empty when it is not there).
+		/// </summary>
+		public string GetTranClass()
+		{
+			DataRow dr = ObjectBase.GetRowByID(GARRERIAMain, "SYS_TRAN", "TRAN_ID", TranId);
+			return dr != null ? dr["TRAN_CLASS"].ToString() : string.Empty;
+		}
+
 		public string TranNoField
 		{
 			get { return mTranNoField; }

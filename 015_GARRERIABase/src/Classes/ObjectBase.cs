@@ -593,7 +593,12 @@ namespace GARRERIA.Base.Classes
 		/// </summary>
 		protected virtual string GetOrganizationFilter()
 		{
-			UserInfo user = GARRERIAMain.UserInfo;
+			return GetOrganizationFilter(GARRERIAMain);
+		}
+
+		public static string GetOrganizationFilter(GARRERIAMain ftsmain)
+		{
+			UserInfo user = ftsmain.UserInfo;
 			if (user.ListOrganizationID != null && user.ListOrganizationID.Trim().Length > 0)
 				return " ORGANIZATION_ID IN (" + QuoteList(user.ListOrganizationID) + ") ";
 			return " ORGANIZATION_ID = '" + (user.OrganizationID ?? string.Empty).Replace("'", "''") + "' ";

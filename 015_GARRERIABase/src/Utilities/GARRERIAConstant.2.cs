@@ -12,6 +12,9 @@ namespace GARRERIA.Base.Utilities
 		public const bool FTSON = true;
 		public const bool FTSOFF = false;
 
+		/// <summary>A command variable's starting value, replaced by its caller before it runs (none here).</summary>
+		public static System.Data.Common.DbCommand cmd_Log;
+
 		/// <summary>Modes a list form is opened in.</summary>
 		public static class ActivedMode
 		{

@@ -9,7 +9,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_INVENTORY
 			return string.Concat("N'", (value ?? string.Empty).Replace("'", "''"), "'");
 		}
 
-		internal static string StringBuilder(string[] parts)
+		internal static string StringBuilder(params string[] parts)
 		{
 			return string.Concat(parts);
 		}

@@ -32,7 +32,6 @@ namespace GARRERIA.HRMBusiness.CUS.MELTETIX
 		public const string SOURCE = "SOURCE";
 		public const string STATUS = "STATUS";
 		public const string TIME = "TIME";
-		public const string TRAN_FILTER = "TRAN_FILTER";
 		public const string USED = "USED";
 		public const string WEEK = "WEEK";
 		public const string YEAR = "YEAR";

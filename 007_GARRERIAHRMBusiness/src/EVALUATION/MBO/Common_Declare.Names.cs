@@ -3,7 +3,6 @@ namespace GARRERIA.HRMBusiness.EVALUATION.MBO
 {
 	internal static partial class Common_Declare
 	{
-		public const string AND_EMPLOYEE_ID_IN_ = "AND_EMPLOYEE_ID_IN_";
 		public const string AND_EMPLOYEE_ID_IN_SELECT_BRACKET = "AND_EMPLOYEE_ID_IN_SELECT_BRACKET";
 		public const string BRACKET_CLOSE = "BRACKET_CLOSE";
 		public const string COMMA_SQUOTE = "COMMA_SQUOTE";

@@ -44,7 +44,6 @@ namespace GARRERIA.HRMBusiness.OfficeManagement.StationeryItem
 		public const string OFM_PLAN_OF_STATIONERY_TRAN_ID = "OFM_PLAN_OF_STATIONERY_TRAN_ID";
 		public const string OFM_PLAN_OF_STATIONERY_V = "OFM_PLAN_OF_STATIONERY_V";
 		public const string OFM_STATIONERY_ITEM = "OFM_STATIONERY_ITEM";
-		public const string ORGANIZATION_FILTER = "ORGANIZATION_FILTER";
 		public const string ORGANIZATION_ID = "ORGANIZATION_ID";
 		public const string PARAMETER_COMMAND = "PARAMETER_COMMAND";
 		public const string PREFIX_PRKEY = "PREFIX_PRKEY";
