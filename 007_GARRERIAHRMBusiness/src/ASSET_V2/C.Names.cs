@@ -3,18 +3,14 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
 {
 	internal static partial class C
 	{
-		public const string COLUMNSPACE = "COLUMNSPACE";
 		public const string CURRENTBALANCE = "CURRENTBALANCE";
-		public const string DAY_START_OF_FIRST_YEAR = "DAY_START_OF_FIRST_YEAR";
 		public const string DB_TYPE = "DB_TYPE";
 		public const string DB_TYPE_SECOND = "DB_TYPE_SECOND";
-		public const string DECEMBER = "DECEMBER";
 		public const string DM_HR_ASSET = "DM_HR_ASSET";
 		public const string DT_DETAILSUM = "DT_DETAILSUM";
 		public const string DT_SQL = "";
 		public const string GT_MVISTOR_PARTITION = "GT_MVISTOR_PARTITION";
 		public const string GT_RESERVES_PARTITION = "GT_RESERVES_PARTITION";
-		public const string GT_WH_INANDOUT = "GT_WH_INANDOUT";
 		public const string GT_WORKPLACE = "GT_WORKPLACE";
 		public const string GT_WORKPLACE_ID = "GT_WORKPLACE_ID";
 		public const string HR_ASSET_CODE = "HR_ASSET_CODE";

@@ -6,7 +6,6 @@ namespace GARRERIA.HRMBusiness.Digital
 		public const string COMMA = ",";
 		public const string EDIT_CASH = "EDIT_CASH";
 		public const string LEFT_JOYSTICK = "LEFT_JOYSTICK";
-		public const string QUOTE = "QUOTE";
 		public const string STOCK_END_NOT_EXIST = "STOCK_END_NOT_EXIST";
 		public const string STOCK_START_NOT_EXIST = "STOCK_START_NOT_EXIST";
 		public const string UNIT_TYPE_CAL = "UNIT_TYPE_CAL";

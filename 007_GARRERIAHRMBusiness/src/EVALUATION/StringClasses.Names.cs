@@ -10,7 +10,6 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 		public const string NoneAccent = "NoneAccent";
 		public const string PERMIT_CODE = "PERMIT_CODE";
 		public const string ReAuto_List_Permit_Code = "ReAuto_List_Permit_Code";
-		public const string SELECT_SYS_USER_ID_BY_ROW_USER = "SELECT_SYS_USER_ID_BY_ROW_USER";
 		public const string SYSUSERID = "SYSUSERID";
 		public const string USER = "USER";
 	}

@@ -8,7 +8,6 @@ namespace GARRERIA.HRMBusiness.HR
 		{
 			public const string DM_GROUP_SALARY = "Dm_Group_Salary";
 			public const string DM_GROUP_SALARY_TYPE = "Dm_Group_Salary_Type";
-			public const string SELECT_DM_GROUP_SALARY_TYPE = "SELECT_DM_GROUP_SALARY_TYPE";
 		}
 	}
 }

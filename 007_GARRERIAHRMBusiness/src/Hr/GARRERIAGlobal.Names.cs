@@ -4,7 +4,6 @@ namespace GARRERIA.HRMBusiness.HR
     internal static class GARRERIAGlobal
     {
         public const string AddressName = "AddressName";
-        public const string AndOperator = "AndOperator";
         public const string ApproveName = "ApproveName";
         public const string BlankString = "BlankString";
         public const string CloseParen = "CloseParen";
@@ -32,7 +31,6 @@ namespace GARRERIA.HRMBusiness.HR
         public const string Hr_Employee_StatusTableName = "Hr_Employee_StatusTableName";
         public const string Hr_Employee_Status_EditEmptySelectCommand = "";
         public const string Hr_Employee_Status_EditSelectCommand = "";
-        public const string Hr_Employee_Status_EditStatusFilter = "Hr_Employee_Status_EditStatusFilter";
         public const string Hr_Working_ModeTableName = "Hr_Working_ModeTableName";
         public const string IDName = "IDName";
         public const string InDataBase = "InDataBase";

@@ -26,7 +26,6 @@ namespace GARRERIA.HRMBusiness.HR
         public const string JOB_TRAN_RESOURCE = "JOB_TRAN_RESOURCE";
         public const string JOB_TRAN_STATION_STEP_ID = "JOB_TRAN_STATION_STEP_ID";
         public const string JOB_TRAN_STATUS_ID = "JOB_TRAN_STATUS_ID";
-        public const string MAIN_PR_KEY = "MAIN_PR_KEY";
         public const string MULTIPLE_JOB_TRANS_ID = "MULTIPLE_JOB_TRANS_ID";
         public const string ORG_ID = "ORG_ID";
         public const string PERSONAL_EMAIL = "PERSONAL_EMAIL";
@@ -34,7 +33,6 @@ namespace GARRERIA.HRMBusiness.HR
         public const string PR_KEY = "PR_KEY";
         public const string PR_ORG = "PR_ORG";
         public const string PR_STATUS = "PR_STATUS";
-        public const string ParseStatusDx = "ParseStatusDx";
         public const string REMARK = "REMARK";
         public const string RptTraveEmail_sql = "";
         public const string SELECT_FCM = "";

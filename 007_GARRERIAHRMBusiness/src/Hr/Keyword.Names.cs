@@ -3,7 +3,6 @@ namespace GARRERIA.HRMBusiness.HR
 {
     internal static class Keyword
     {
-        public const string AND_KEY = "AND_KEY";
         public const string SQL_SELECT_SIMPLE = "";
     }
 }

@@ -20,6 +20,5 @@ namespace GARRERIA.HRMBusiness.HR
         public const string thStatus_Id = "thStatus_Id";
         public const string thTuition_Claim_Id = "thTuition_Claim_Id";
         public const string vEmployee_Id = "vEmployee_Id";
-        public const string vwRequire_Process = "vwRequire_Process";
     }
 }

@@ -4,7 +4,6 @@ namespace GARRERIA.HRMBusiness.HR
     internal static class SView_Require_Process
     {
         public const string td_Employee_Id = "td_Employee_Id";
-        public const string vwEmpty = "vwEmpty";
         public const string vwRequire_Process = "vwRequire_Process";
     }
 }

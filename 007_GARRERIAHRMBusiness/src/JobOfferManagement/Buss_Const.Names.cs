@@ -12,8 +12,6 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
 		public const string COM_BRANCHES = "COM_BRANCHES";
 		public const string COM_DIVISIONS = "COM_DIVISIONS";
 		public const string COM_SECTIONS = "COM_SECTIONS";
-		public const string CONDITIONS = "CONDITIONS";
-		public const string CONDITIONS_AND = "CONDITIONS_AND";
 		public const string CONFIG_ID = "CONFIG_ID";
 		public const string CONTRACTS_TYPE_ID = "CONTRACTS_TYPE_ID";
 		public const string DESCRIPTION = "";

@@ -31,12 +31,6 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
 		public const string SYS_ASSESSOR_JOB_TRANS = "SYS_ASSESSOR_JOB_TRANS";
 		public const string FIELD_STEP_STATE = "FIELD_STEP_STATE";
 		public const string FIELD_USER_ID = "FIELD_USER_ID";
-		public const string FILTER_AND_CANDIDATE_ID = "FILTER_AND_CANDIDATE_ID";
-		public const string FILTER_AND_EMPLOYEE_ID = "FILTER_AND_EMPLOYEE_ID";
-		public const string FILTER_AND_END_TIME = "FILTER_AND_END_TIME";
-		public const string FILTER_AND_START_TIME = "FILTER_AND_START_TIME";
-		public const string FILTER_CANDIDATE_ID = "FILTER_CANDIDATE_ID";
-		public const string FILTER_FRM_KEY = "FILTER_FRM_KEY";
 		public const string SPNAME_HRM_GET_JOB_DELEGATION = "SPNAME_HRM_GET_JOB_DELEGATION";
 		public const string SPTABLE_PREFIX = "SPTABLE_PREFIX";
 		public const string SQL_DELEGATE_STEP_EMPLOYEE = "";
@@ -47,11 +41,9 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
 		public const string SQL_JOB_DELEGATION_ORDER_BY = "";
 		public const string STR_BLANK_STRING = "STR_BLANK_STRING";
 		public const string STR_CLOSE_BRACKET = "STR_CLOSE_BRACKET";
-		public const string STR_CLOSE_GROUP = "STR_CLOSE_GROUP";
 		public const string STR_DATE_FORMAT = "STR_DATE_FORMAT";
 		public const string STR_ENDQUALIFIER = "STR_ENDQUALIFIER";
 		public const string STR_LOAD_STRUCTURE = "STR_LOAD_STRUCTURE";
-		public const string STR_QUOTE_END = "STR_QUOTE_END";
 		public const string STR_SQL_AND = "";
 		public const string STR_SQL_END = "";
 		public const string STR_SQL_OR = "";

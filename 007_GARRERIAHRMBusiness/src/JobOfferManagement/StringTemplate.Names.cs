@@ -25,7 +25,6 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
 		public const string CONT_OTHER_CONDITIONS = "CONT_OTHER_CONDITIONS";
 		public const string CONT_PROBATION_COMPTNSATION = "CONT_PROBATION_COMPTNSATION";
 		public const string CONT_PROBATION_PERIOD = "CONT_PROBATION_PERIOD";
-		public const string CONVERT = "CONVERT";
 		public const string COST_WORKING = "COST_WORKING";
 		public const string CREATE_DATETIME = "CREATE_DATETIME";
 		public const string DATENOW = "DATENOW";
@@ -49,7 +48,6 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
 		public const string JOB_SUMMARY = "JOB_SUMMARY";
 		public const string JOB_TRAN_ID = "JOB_TRAN_ID";
 		public const string Job_Tran_Config_Employee_Step = "Job_Tran_Config_Employee_Step";
-		public const string Job_Tran_Config_Employee_Where = "Job_Tran_Config_Employee_Where";
 		public const string KEY_PERFORMANCE_INDICATORS = "KEY_PERFORMANCE_INDICATORS";
 		public const string KNOWLEDGE_AND_EXPERIENCE = "KNOWLEDGE_AND_EXPERIENCE";
 		public const string LASTNAME = "LASTNAME";
@@ -73,8 +71,6 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
 		public const string NUMBRE_POSITION = "NUMBRE_POSITION";
 		public const string OFFICE_LOCATION = "OFFICE_LOCATION";
 		public const string OT = "OT";
-		public const string PARENTHESES_END = "PARENTHESES_END";
-		public const string PARENTHESES_START = "PARENTHESES_START";
 		public const string PID = "PID";
 		public const string POS_DEPT_L = "POS_DEPT_L";
 		public const string POS_DEPT_T = "POS_DEPT_T";

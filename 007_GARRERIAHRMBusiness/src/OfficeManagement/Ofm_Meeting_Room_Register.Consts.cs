@@ -13,7 +13,6 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
 		public const string ConfigEmployeeFlow = "ConfigEmployeeFlow";
 		public const string DateRange = "DateRange";
 		public const string END = "END";
-		public const string Get_Meeting_Room_Data_By_Date_Str = "Get_Meeting_Room_Data_By_Date_Str";
 		public const string IDX_NAME = "IDX_NAME";
 		public const string JOB_TRAN_ID = "JOB_TRAN_ID";
 		public const string MSG_ID = "MSG_ID";

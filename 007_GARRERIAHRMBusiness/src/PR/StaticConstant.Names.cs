@@ -8,7 +8,6 @@ namespace GARRERIA.HRMBusiness.PR
         public static readonly DbCommand CMD_NULL = null;
         public const string EMPLOYEE = "EMPLOYEE";
         public const string EMPLOYEE_ID = "EMPLOYEE_ID";
-        public const string FULL_EMPLOYEE_FILTER = "FULL_EMPLOYEE_FILTER";
         public const string PR_EMPLOYEE_SALARY_LOG = "PR_EMPLOYEE_SALARY_LOG";
     }
 }

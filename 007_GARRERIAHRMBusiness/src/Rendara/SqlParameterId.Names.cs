@@ -5,7 +5,6 @@ namespace GARRERIA.HRMBusiness.Rendara
 	{
 		public const string Category_Id = "Category_Id";
 		public const string FROM_DATE = "FROM_DATE";
-		public const string GET_ALL_PS = "GET_ALL_PS";
 		public const string Line_Id = "Line_Id";
 		public const string Product_Code = "Product_Code";
 		public const string TO_DATE = "TO_DATE";

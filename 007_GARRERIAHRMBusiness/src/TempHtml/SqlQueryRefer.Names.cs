@@ -4,11 +4,8 @@ namespace GARRERIA.HRMBusiness.TempHtml
 	internal static partial class SqlQueryRefer
 	{
 		public const string k000004_rpt_SELECT = "k000004_rpt_SELECT";
-		public const string k000006_Condition = "k000006_Condition";
-		public const string k000014_Param_Prkey = "k000014_Param_Prkey";
 		public const string k000017_Rpt_Email_Hr_Employee_Leave_New_Project_NOTE_NOPIC = "k000017_Rpt_Email_Hr_Employee_Leave_New_Project_NOTE_NOPIC";
 		public const string k000018_Rpt_Email_Hr_Employee_Leave_New_Project_NOTE_NOPIC_APP = "k000018_Rpt_Email_Hr_Employee_Leave_New_Project_NOTE_NOPIC_APP";
-		public const string k000020_Rpt_Email_Hr_Employee_Check_Multi_Where_Date = "k000020_Rpt_Email_Hr_Employee_Check_Multi_Where_Date";
 		public const string k000021_Rpt_Email_Hr_Employee_Check_Multi_Table = "k000021_Rpt_Email_Hr_Employee_Check_Multi_Table";
 		public const string k000022_Rpt_Email_Hr_Employee_Leave_New_Project_NOTE = "k000022_Rpt_Email_Hr_Employee_Leave_New_Project_NOTE";
 		public const string k000030_Rpt_Email_Hr_Employee_Leave_New_Project_R_CheckDate_ActualDate = "k000030_Rpt_Email_Hr_Employee_Leave_New_Project_R_CheckDate_ActualDate";

@@ -7,8 +7,6 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         public const string Condition_String = ","; // joins id lists that Functions.PopulateString reads as a comma list
         public const string Condition_String_Robot = "Condition_String_Robot";
         public const string End_Where_OrderBy = "";
-        public const string Hr_Err_Time_Keeping_HR_REQUEST_ID_New_String = "Hr_Err_Time_Keeping_HR_REQUEST_ID_New_String";
-        public const string Hr_Err_Time_Keeping_HR_REQUEST_ID_String = "Hr_Err_Time_Keeping_HR_REQUEST_ID_String";
         public const string Hr_Request_Err_Timekeeping_AddNew_Job_Tran_Id = "Hr_Request_Err_Timekeeping_AddNew_Job_Tran_Id";
         public const string Hr_Request_Err_Timekeeping_AddNew_Reason_Err_Id = "Hr_Request_Err_Timekeeping_AddNew_Reason_Err_Id";
         public const string Hr_Request_Err_Timekeeping_Approved_Manage = "Hr_Request_Err_Timekeeping_Approved_Manage";
@@ -26,8 +24,6 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         public const string Hr_Request_Err_Timekeeping_Day_Start = "Hr_Request_Err_Timekeeping_Day_Start";
         public const string Hr_Request_Err_Timekeeping_Draft = "Hr_Request_Err_Timekeeping_Draft";
         public const string Hr_Request_Err_Timekeeping_End = "Hr_Request_Err_Timekeeping_End";
-        public const string Hr_Request_Err_Timekeeping_HR_REQUEST_ID_String = "Hr_Request_Err_Timekeeping_HR_REQUEST_ID_String";
-        public const string Hr_Request_Err_Timekeeping_HR_REQUEST_ID_You_Step_Invole_String = "Hr_Request_Err_Timekeeping_HR_REQUEST_ID_You_Step_Invole_String";
         public const string Hr_Request_Err_Timekeeping_Job_Tran_Config_Employee_Step_Employee_Id = "Hr_Request_Err_Timekeeping_Job_Tran_Config_Employee_Step_Employee_Id";
         public const string Hr_Request_Err_Timekeeping_Job_Tran_Config_Employee_Step_Table = "Hr_Request_Err_Timekeeping_Job_Tran_Config_Employee_Step_Table";
         public const string Hr_Request_Err_Timekeeping_Job_Tran_Config_Employee_Step_TableName = "Hr_Request_Err_Timekeeping_Job_Tran_Config_Employee_Step_TableName";
@@ -38,7 +34,6 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         public const string Hr_Request_Err_Timekeeping_LoadDataByID = "Hr_Request_Err_Timekeeping_LoadDataByID";
         public const string Hr_Request_Err_Timekeeping_LoadDataFCM = "Hr_Request_Err_Timekeeping_LoadDataFCM";
         public const string Hr_Request_Err_Timekeeping_LoadDataStep_End = "Hr_Request_Err_Timekeeping_LoadDataStep_End";
-        public const string Hr_Request_Err_Timekeeping_LoadDataStep_Filter_Step_Employee_Id = "Hr_Request_Err_Timekeeping_LoadDataStep_Filter_Step_Employee_Id";
         public const string Hr_Request_Err_Timekeeping_LoadDataStep_SelectU = "";
         public const string Hr_Request_Err_Timekeeping_LoadDataStep_Where_1_1 = "";
         public const string Hr_Request_Err_Timekeeping_LoadDataUnexpectedLeave = "Hr_Request_Err_Timekeeping_LoadDataUnexpectedLeave";

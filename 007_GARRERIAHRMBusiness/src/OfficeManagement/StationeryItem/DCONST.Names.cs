@@ -3,7 +3,6 @@ namespace GARRERIA.HRMBusiness.OfficeManagement.StationeryItem
 {
 	internal static partial class DCONST
 	{
-		public const string ACCESS_BUILD_TREE_ACTIVE = "ACCESS_BUILD_TREE_ACTIVE";
 		public const string ACTIVE = "ACTIVE";
 		public const string ACTIVE_EFFECT_BY = "ACTIVE_EFFECT_BY";
 		public const string ACTIVE_EFFECT_DATE = "ACTIVE_EFFECT_DATE";
@@ -15,11 +14,9 @@ namespace GARRERIA.HRMBusiness.OfficeManagement.StationeryItem
 		public const string CREATE_BY = "CREATE_BY";
 		public const string CREATE_DATE = "CREATE_DATE";
 		public const string CREATE_TIME = "CREATE_TIME";
-		public const string DESC = "DESC";
 		public const string DESCRIPTION = "";
 		public const string EMPLOYEE_ID = "EMPLOYEE_ID";
 		public const string END_DATE_FILTER = "END_DATE_FILTER";
-		public const string EQUAL_STR = "EQUAL_STR";
 		public const string FORMAT_DATE = "FORMAT_DATE";
 		public const string HRM_JOB_OPENING = "HRM_JOB_OPENING";
 		public const int I0 = 0;
@@ -38,14 +35,11 @@ namespace GARRERIA.HRMBusiness.OfficeManagement.StationeryItem
 		public const string NOTE = "NOTE";
 		public const string OFM_PLAN_OF_STATIONERY = "OFM_PLAN_OF_STATIONERY";
 		public const string OFM_PLAN_OF_STATIONERY_GET_PRKEY_DATE = "OFM_PLAN_OF_STATIONERY_GET_PRKEY_DATE";
-		public const string OFM_PLAN_OF_STATIONERY_GET_PRKEY_SELECT = "OFM_PLAN_OF_STATIONERY_GET_PRKEY_SELECT";
-		public const string OFM_PLAN_OF_STATIONERY_HRM_JOB_OPENING = "OFM_PLAN_OF_STATIONERY_HRM_JOB_OPENING";
 		public const string OFM_PLAN_OF_STATIONERY_PRKEY = "OFM_PLAN_OF_STATIONERY_PRKEY";
 		public const string OFM_PLAN_OF_STATIONERY_TRAN_ID = "OFM_PLAN_OF_STATIONERY_TRAN_ID";
 		public const string OFM_PLAN_OF_STATIONERY_V = "OFM_PLAN_OF_STATIONERY_V";
 		public const string OFM_STATIONERY_ITEM = "OFM_STATIONERY_ITEM";
 		public const string ORGANIZATION_ID = "ORGANIZATION_ID";
-		public const string PARAMETER_COMMAND = "PARAMETER_COMMAND";
 		public const string PREFIX_PRKEY = "PREFIX_PRKEY";
 		public const string PR_HR_ACTIVE_MARCO = "PR_HR_ACTIVE_MARCO";
 		public const string PR_HR_ORGANIZATION = "PR_HR_ORGANIZATION";

@@ -4,14 +4,9 @@ namespace GARRERIA.HRMBusiness.OfficeManagement.StationeryItem
 	public partial class Ofm_Tran_Stationery
 	{
 		public const string CmsDefine = "CmsDefine";
-		public const string CmsOrderBy = "CmsOrderBy";
-		public const string CmsWhereEmployeeId = "CmsWhereEmployeeId";
-		public const string CmsWhereEmpty = "CmsWhereEmpty";
 		public const string CmsWhereId = "CmsWhereId";
 		public const string CmsWhereMonth = "CmsWhereMonth";
-		public const string CmsWhereOrganizationId = "CmsWhereOrganizationId";
 		public const string CmsWhereStatus = "CmsWhereStatus";
-		public const string CmsWhereStepEmployeeId = "CmsWhereStepEmployeeId";
 		public const string CmsWhereStepType = "CmsWhereStepType";
 		public const string CmsWhereValidDate = "CmsWhereValidDate";
 	}
