@@ -40,7 +40,7 @@ namespace GARRERIA.HRMUI.HR
                 // Approval is decided from the first row of the main table, compared
                 // case-insensitively by upper-casing both sides; any other staff type saves
                 // without approving.
-                if (GARRERIAUtility.GetString(DataObject.DataTable.Rows[0]["Emp_Staff_Type"].ToString().ToUpper()) == Hr_Employee_Accept_Status.Approved.ToUpper())
+                if (GARRERIA.Tools.Conversion.cStr(DataObject.DataTable.Rows[0]["Emp_Staff_Type"].ToString().ToUpper()) == Hr_Employee_Accept_Status.Approved.ToUpper())
                 {
                     string strErrMsg = string.Empty;
 
@@ -59,7 +59,7 @@ namespace GARRERIA.HRMUI.HR
                     // an exception; an empty string means it succeeded.
                     strErrMsg = cmd.Parameters["RetErrMsg"].Value.ToString();
 
-                    if (GARRERIAUtility.GetString(strErrMsg) != string.Empty)
+                    if (GARRERIA.Tools.Conversion.cStr(strErrMsg) != string.Empty)
                     {
                         GARRERIAMessageBox.ShowErrorMessage(strErrMsg);
                     }
