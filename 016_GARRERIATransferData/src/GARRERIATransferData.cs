@@ -218,11 +218,11 @@ namespace GARRERIA.TransferData
 				mCommunicate.UpLoadData(mDataInfo, sTableName);
 				if ((bool)mCommunicate.SystemVars.GetSystemVar("IS_CHILD_SITE"))
 				{
-					sSql = "delete DATA_LOG where PR_KEY in " + mDataInfo.Condition;
+					sSql = "delete DATA_LOG where PR_KEY in (" + mDataInfo.Condition;
 				}
 				else
 				{
-					sSql = "update DATA_LOG set IS_UPLOAD = 1 where PR_KEY in " + mDataInfo.Condition;
+					sSql = "update DATA_LOG set IS_UPLOAD = 1 where PR_KEY in (" + mDataInfo.Condition;
 				}
 				mDatabase.ExecuteNonQuery(mDatabase.GetSqlStringCommand(sSql));
 			}

@@ -127,7 +127,7 @@ namespace GARRERIA.TransferData
                         mCommunicate.UpLoadData(dataInfo,String.Empty);
                         // Runs only after UpLoadData returns without throwing, so a failed upload
                         // leaves the record at IS_UPLOAD = 0 for a later tick.
-                        strQuery = "update DATA_LOG set IS_UPLOAD = 1 where PR_KEY in " + dataInfo.Condition;
+                        strQuery = "update DATA_LOG set IS_UPLOAD = 1 where PR_KEY in (" + dataInfo.Condition;
                         mDatabase.ExecuteNonQuery(mDatabase.GetSqlStringCommand(strQuery));
                     }
                     mLockUp = false;

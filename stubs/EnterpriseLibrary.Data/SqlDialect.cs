@@ -1,8 +1,8 @@
 // Stand-in for the project's fork of Enterprise Library Data over Mono.Data.Sqlite:
 // turns the parts of SQL Server's dialect that the program sends and SQLite lacks into SQLite.
 // Only these: TOP n, WITH (NOLOCK), N'...', dbo., ISNULL, string + beside a string literal,
-// LEFT/RIGHT, CONVERT and CAST type names, DATEADD/DATEDIFF/DATEPART units. The other
-// functions (GETDATE, LEN, ...) are registered on each connection (SqlFunctions.cs).
+// DELETE without FROM, LEFT/RIGHT, CONVERT and CAST type names, DATEADD/DATEDIFF/DATEPART units.
+// The other functions (GETDATE, LEN, ...) are registered on each connection (SqlFunctions.cs).
 // Stored procedures, EXEC and T-SQL batches are left as they are and fail in SQLite.
 using System;
 using System.Collections.Generic;
@@ -26,6 +26,7 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data
 		static readonly Regex PlusBefore = new Regex(@"(?<![+\-*/=<>!])\+\s*(" + Lit + ")", Opt);
 		static readonly Regex DateUnit = new Regex(@"\b(DATEDIFF|DATEADD|DATEPART)\s*\(\s*([A-Za-z]+)\s*,", Opt);
 		static readonly Regex Top = new Regex(@"\bSELECT(\s+DISTINCT)?\s+TOP\s*(?:\(\s*([^()]+?)\s*\)|(\d+))(\s+PERCENT)?", Opt);
+		static readonly Regex DeleteNoFrom = new Regex(@"\bDELETE\s+(?!FROM\b)(\w+\s+WHERE\b)", Opt);
 		static readonly Regex As = new Regex(@"\s+AS\s+", Opt);
 		static readonly Regex TypeName = new Regex(@"^\[?(\w+)\]?\s*(?:\(\s*(\w+)\s*(?:,\s*\w+\s*)?\))?$", Opt);
 		static readonly Regex Restore = new Regex(Lit);
@@ -48,6 +49,7 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data
 			s = PlusBefore.Replace(s, "|| $1");
 			s = DateUnit.Replace(s, m => m.Groups[1].Value + "('" + m.Groups[2].Value.ToLowerInvariant() + "',");
 			s = TopToLimit(s);
+			s = DeleteNoFrom.Replace(s, "DELETE FROM $1");
 			s = RewriteCalls(s, ConvertFn, ConvertCall);
 			s = RewriteCalls(s, CastFn, CastCall);
 			s = RewriteCalls(s, LeftFn, a => a.Count == 2 ? "substr(" + a[0] + ", 1, " + a[1] + ")" : null);
