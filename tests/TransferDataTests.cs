@@ -36,7 +36,9 @@ namespace GARRERIA.Tests
 			}
 			finally
 			{
-				((Thread)typeof(GARRERIATransferData).GetField("mThreadSync", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(service)).Abort();
+				Thread sync = (Thread)typeof(GARRERIATransferData).GetField("mThreadSync", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(service);
+				sync.Abort();
+				sync.Join();
 				Console.SetOut(console);
 			}
 			Assert.Equal(after, Execute("select ifnull(min(IS_UPLOAD), 'deleted') from DATA_LOG"));
