@@ -314,7 +314,7 @@ namespace GARRERIA.AccBusiness.Asset
                     {
                         // Depreciation from the adjustment date on is cleared before the earlier
                         // row is reopened.
-                        fa.asset_dep.ClearDepreciation(Row["PR_KEY"], (DateTime)dr["EFFECTIVE_DATE"]);
+                        fa.asset_dep.ClearDepreciation(Row["PR_KEY_FA"], (DateTime)dr["EFFECTIVE_DATE"]);
                         // The latest earlier row for the same source gets its END_DATE and LOCKED
                         // reset, so it is open again.
                         DataRow row = fa.asset_detail.GetLastRow((DateTime)dr["EFFECTIVE_DATE"], dr["FA_SOURCE_ID"].ToString());
