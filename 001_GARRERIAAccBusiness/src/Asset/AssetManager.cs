@@ -792,8 +792,8 @@ namespace GARRERIA.AccBusiness.Asset
                    detailrow = tmpAssetDetail.DataTable.Rows.Find(row["FR_KEY"]);
                    if (detailrow != null)
                    {
-                       detailrow["DEP_VALUE_ACCU"] = row["AMOUNT"];
-                       detailrow["DEP_VALUE_ACCU_EXTRA"] = row["AMOUNT_EXTRA"];
+                       detailrow["DEP_VALUE_ACCU"] = 0;
+                       detailrow["DEP_VALUE_ACCU_EXTRA"] = 0;
                        detailrow["DEP_VALUE_CURRENT"] = (decimal)detailrow["DEP_VALUE_ORIG"] + (decimal)detailrow["DEP_VALUE_ACCU"];
                        detailrow["REMAIN_VALUE_CURRENT"] = (decimal)detailrow["VALUE_ORIG"] - (decimal)detailrow["DEP_VALUE_CURRENT"];
                        detailrow["DEP_VALUE_CURRENT_EXTRA"] = (decimal)detailrow["DEP_VALUE_ORIG_EXTRA"] + (decimal)detailrow["DEP_VALUE_ACCU_EXTRA"];
