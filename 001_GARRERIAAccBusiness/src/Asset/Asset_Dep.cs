@@ -401,15 +401,14 @@ namespace GARRERIA.AccBusiness.Asset
                         //Nếu ngày bắt đầu khấu hao <= ngày bắt đầu kỳ thì số ngày khởi tạo là ngày kết thúc khấu hao - ngày bắt đầu kỳ + 1
                         if (daystartdep.CompareTo(mDataPeriod.DayStartOfCurrentYear) <= 0)
                         {
-                            // Unlike the monthly branch, an END_DATE later than the year end is
-                            // not capped here. The day count can then go past the year and raise
-                            // the charge, until the cap against the remaining value below applies.
-                            numofdaysdep = ((DateTime)rowAsset["END_DATE"]).Subtract(mDataPeriod.DayStartOfCurrentYear).Days + 1;
+                            // As in the monthly branch, an END_DATE later than the year end is
+                            // capped at the year end, so the day count stays within the year.
+                            numofdaysdep = (((DateTime)rowAsset["END_DATE"]) > mDataPeriod.DayEnd ? mDataPeriod.DayEnd : (DateTime)rowAsset["END_DATE"]).Subtract(mDataPeriod.DayStartOfCurrentYear).Days + 1;
                         }
                         //Nếu ngày bắt đầu khấu hao > ngày bắt đầu kỳ thì số ngày khởi tạo là ngày kết thúc khấu hao - ngày bắt đầu khấu hao + 1
                         else
                         {
-                            numofdaysdep = ((DateTime)rowAsset["END_DATE"]).Subtract(daystartdep.Date).Days + 1;
+                            numofdaysdep = (((DateTime)rowAsset["END_DATE"]) > mDataPeriod.DayEnd ? mDataPeriod.DayEnd : (DateTime)rowAsset["END_DATE"]).Subtract(daystartdep.Date).Days + 1;
                         }
                         trans_status = 1;
                     }
