@@ -143,13 +143,21 @@ namespace GARRERIA.AccBusiness.Asset
 		}
 		
 		/// <summary>
-		/// Checks only the first row, and only when it is newly added.
+		/// Checks only the first newly added row.
 		/// </summary>
 		public override void CheckBusinessRules()
 		{
 			base.CheckBusinessRules();
 			// Throws if the table has no rows.
 			DataRow dr = DataTable.Rows[0];
+            foreach (DataRow row in DataTable.Rows)
+            {
+                if (row.RowState == DataRowState.Added)
+                {
+                    dr = row;
+                    break;
+                }
+            }
             if (dr.RowState == DataRowState.Added)
             {
                 string sqlstr;
