@@ -38,6 +38,10 @@ namespace GARRERIA.AccBusiness.Contracts
             {
                 LoadData();
             }
+            else
+            {
+                LoadEmptyData();
+            }
             LoadFields();
         }
 
