@@ -790,12 +790,16 @@ namespace GARRERIA.AccBusiness.Cost
             DataTable dt1 = GetDataRatio(daystartprevious, this.DayStart.AddDays(-1));
             foreach (DataRow dr in ds.Tables["TMP"].Rows)
             {
-                // The total is taken over every row returned by GetDataRatio, not only over the
-                // rows of the current job.
+                // The total is taken only over the ratio rows of the current job.
                 decimal tongtyle = 0;
-                foreach (DataRow dr1 in dt1.Rows)
+                int lastindex = -1;
+                for (int j = 0; j < dt1.Rows.Count; j++)
                 {
-                    tongtyle = tongtyle + (decimal)dr1["AMOUNT"];
+                    if (dt1.Rows[j]["JOB_ID"].ToString() == dr["JOB_ID"].ToString())
+                    {
+                        tongtyle = tongtyle + (decimal)dt1.Rows[j]["AMOUNT"];
+                        lastindex = j;
+                    }
                 }
                 // A zero ratio total would divide by zero. In that case the whole expense stays on
                 // the job with an empty ITEM_ID, and no product split is made.
@@ -808,13 +812,17 @@ namespace GARRERIA.AccBusiness.Cost
 
                     for (int i = 0; i < dt1.Rows.Count; i++)
                     {
+                        if (dt1.Rows[i]["JOB_ID"].ToString() != dr["JOB_ID"].ToString())
+                        {
+                            continue;
+                        }
                         decimal amount = 0;
                         decimal amountorig = 0;
-                        // The last ratio row takes the remainder, so the shares add up exactly to
+                        // The job's last ratio row takes the remainder, so the shares add up exactly to
                         // the job's expense. For example, 100.00 split by ratios 1, 1 and 1 at two
                         // decimals gives 33.33, 33.33 and 34.34 is avoided: the last share is 100
                         // - 66.66 = 33.34.
-                        if (i == dt1.Rows.Count - 1)
+                        if (i == lastindex)
                         {
                             amount = bb - luyke;
                             amountorig = bborig - luykeorg;
