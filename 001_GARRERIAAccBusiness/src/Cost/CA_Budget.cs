@@ -267,7 +267,7 @@ namespace GARRERIA.AccBusiness.Cost
             // Debit and credit totals are loaded separately and combined per row below.
             strSql = "select ACCOUNT_ID,JOB_ID,EXPENSE_ID,SUM(AMOUNT) AS AMOUNT,SUM(AMOUNT_EXTRA) AS AMOUNT_EXTRA "
                     + " FROM ledger_total_view "
-                    + "  WHERE DEBIT_CREDIT='DEB' AND ledger_total_view.JOB_ID=@JOB_ID GROUP BY ACCOUNT_ID,JOB_ID,EXPENSE_ID";
+                    + "  WHERE DEBIT_CREDIT='DEB' AND ledger_total_view.JOB_ID=@JOB_ID AND ACCOUNT_ID IS NOT NULL AND EXPENSE_ID IS NOT NULL GROUP BY ACCOUNT_ID,JOB_ID,EXPENSE_ID";
             System.Data.Common.DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
             AddParameter(cmd, "@JOB_ID", this.JobID);
             System.Data.DataTable dtDb = GARRERIAMain.DbMain.LoadDataTable(cmd, "ACTUAL");
@@ -277,7 +277,7 @@ namespace GARRERIA.AccBusiness.Cost
 
             strSql = "select ACCOUNT_ID,JOB_ID,EXPENSE_ID,SUM(AMOUNT) AS AMOUNT,SUM(AMOUNT_EXTRA) AS AMOUNT_EXTRA "
                     + " FROM ledger_total_view "
-                    + "  WHERE DEBIT_CREDIT='CRD' AND ledger_total_view.JOB_ID=@JOB_ID GROUP BY ACCOUNT_ID,JOB_ID,EXPENSE_ID";
+                    + "  WHERE DEBIT_CREDIT='CRD' AND ledger_total_view.JOB_ID=@JOB_ID AND ACCOUNT_ID IS NOT NULL AND EXPENSE_ID IS NOT NULL GROUP BY ACCOUNT_ID,JOB_ID,EXPENSE_ID";
             cmd = GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
             AddParameter(cmd, "@JOB_ID", this.JobID);
             System.Data.DataTable dtCrd = GARRERIAMain.DbMain.LoadDataTable(cmd, "ACTUAL");
