@@ -38,10 +38,10 @@ namespace GARRERIA.AccBusiness.Cost
             // The period is set before LoadData, because the query filters on DAY_START and
             // DAY_END.
             SetDataPeriod(period);
-            LoadData();
-            LoadFields();
             IsOrganizationFilter = true;
             mOrganizationFilter = GetOrganizationFilter();
+            LoadData();
+            LoadFields();
         }
 
         public DateTime DayStart
@@ -173,7 +173,7 @@ namespace GARRERIA.AccBusiness.Cost
             // The account config is reloaded on every refresh, so changes to the config take
             // effect at once.
             DataSet.Tables["CA_ACCOUNT_CONFIG"].Clear();
-            DataSet.AcceptChanges();
+            DataSet.Tables["CA_ACCOUNT_CONFIG"].AcceptChanges();
             GARRERIAMain.DbMain.LoadDataSet(GARRERIAMain.DbMain.GetSqlStringCommand("SELECT * FROM CA_ACCOUNT_CONFIG"), DataSet, "CA_ACCOUNT_CONFIG");
             mCAAccountConfig = DataSet.Tables["CA_ACCOUNT_CONFIG"];
 
@@ -189,6 +189,12 @@ namespace GARRERIA.AccBusiness.Cost
             {
                 //Kỳ kết chuyển không lấy
                 RefreshData(ds, drCAConfig, drCAConfig["ACCOUNT_ID"].ToString().Trim(), drCAConfig["ACCOUNT_ID_CONTRA"].ToString().Trim());
+            }
+            if (ds.Tables["CA_EXPENSE_TMP"] == null)
+            {
+                DataTable emptytmp = DataTable.Clone();
+                emptytmp.TableName = "CA_EXPENSE_TMP";
+                ds.Tables.Add(emptytmp);
             }
             // EXPENSE_ID is blanked before grouping when the system does not track expense ids, so
             // rows merge per expense class.
@@ -564,7 +570,11 @@ namespace GARRERIA.AccBusiness.Cost
                 GARRERIAMain.DbMain.CreateDeleteCommand("CA_EXPENSE_RESULT", ds.Tables["CA_EXPENSE_RESULT"], "PR_KEY"),
                 UpdateBehavior.Standard);
 
-            CreateLedger(ds.Tables["CA_EXPENSE_RESULT"]);
+            DataSet dsall = new DataSet();
+            strSQL = "select * from CA_EXPENSE_RESULT where day_start=" + mDaystart.ParseDate() + " and day_end = " + mDayend.ParseDate() + " and " + mOrganizationFilter;
+            cmd = GARRERIAMain.DbMain.GetSqlStringCommand(strSQL);
+            GARRERIAMain.DbMain.LoadDataSet(cmd, dsall, "CA_EXPENSE_RESULT");
+            CreateLedger(dsall.Tables["CA_EXPENSE_RESULT"]);
         }
 
         /// <summary>
