@@ -98,18 +98,18 @@ namespace GARRERIA.AccBusiness.Cost
 
             //Xây dựng DataTable
 
-            this.DataTable.PrimaryKey = new DataColumn[] { DataTable.Columns["JOB_ID"], DataTable.Columns["EXPENSE_CLASS_ID"] }; 
-            // Both tables are keyed on JOB_ID and EXPENSE_CLASS_ID so that Rows.Find can pair
-            // fetched totals with stored rows. If the grouped result gave two ACCOUNT_ID values
-            // for the same job and class, setting this key would throw on the duplicate.
-            dbuf.PrimaryKey = new DataColumn[] { dbuf.Columns["JOB_ID"], dbuf.Columns["EXPENSE_CLASS_ID"] }; 
+            this.DataTable.PrimaryKey = new DataColumn[] { DataTable.Columns["JOB_ID"], DataTable.Columns["EXPENSE_CLASS_ID"], DataTable.Columns["ACCOUNT_ID"] }; 
+            // Both tables are keyed on JOB_ID, EXPENSE_CLASS_ID and ACCOUNT_ID so that Rows.Find can pair
+            // fetched totals with stored rows. The grouped result may give several ACCOUNT_ID values
+            // for the same job and class, so the account is part of the key.
+            dbuf.PrimaryKey = new DataColumn[] { dbuf.Columns["JOB_ID"], dbuf.Columns["EXPENSE_CLASS_ID"], dbuf.Columns["ACCOUNT_ID"] }; 
 
             foreach (DataRow row in dbuf.Rows)
             {
                 // A missing match means a new row stamped with the current period. A match only
                 // has its amounts overwritten, so a stored figure of 100 is replaced by a new
                 // total of 120 rather than added to it.
-                DataRow drbuf = DataTable.Rows.Find(new object[] { row["JOB_ID"], row["EXPENSE_CLASS_ID"] });
+                DataRow drbuf = DataTable.Rows.Find(new object[] { row["JOB_ID"], row["EXPENSE_CLASS_ID"], row["ACCOUNT_ID"] });
                 if (drbuf == null)
                 {
                     drbuf = AddNew();
@@ -133,7 +133,7 @@ namespace GARRERIA.AccBusiness.Cost
             // primary keys are still set, because it relies on Rows.Find.
             DeleteOrphanRows(dbuf);
             // The key is cleared after the merge so that later edits or reloads are not
-            // constrained by uniqueness on JOB_ID and EXPENSE_CLASS_ID.
+            // constrained by uniqueness on JOB_ID, EXPENSE_CLASS_ID and ACCOUNT_ID.
             DataTable.PrimaryKey = null;
             Functions.ClearTable(dbuf);
         }
@@ -152,7 +152,7 @@ namespace GARRERIA.AccBusiness.Cost
                 // cannot be read, are skipped.
                 if (IsValidRow(i))
                 {
-                    if (dt.Rows.Find(new object[] { DataTable.Rows[i]["JOB_ID"], DataTable.Rows[i]["EXPENSE_CLASS_ID"] }) == null)
+                    if (dt.Rows.Find(new object[] { DataTable.Rows[i]["JOB_ID"], DataTable.Rows[i]["EXPENSE_CLASS_ID"], DataTable.Rows[i]["ACCOUNT_ID"] }) == null)
                     {
                         DataTable.Rows[i].Delete();
                         DeleteOrphanRows(dt);
