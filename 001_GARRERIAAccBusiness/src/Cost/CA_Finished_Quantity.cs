@@ -109,8 +109,8 @@ namespace GARRERIA.AccBusiness.Cost
 
         private void CleanData()
         {
-            // Only rows inside the current job class or job are reset. When both are empty, no row
-            // has an empty JOB_ID match, so nothing is zeroed.
+            // Only rows inside the current job class or job are reset. When both are empty, every
+            // row is reset.
             if (this.mJobClassId != string.Empty)
             {
                 foreach (DataRow dr in this.DataTable.Rows)
@@ -132,7 +132,7 @@ namespace GARRERIA.AccBusiness.Cost
             {
                 foreach (DataRow dr in this.DataTable.Rows)
                 {
-                    if (this.IsValidRow(dr) && dr["JOB_ID"].ToString() == this.mJobId)
+                    if (this.IsValidRow(dr) && (this.mJobId == string.Empty || dr["JOB_ID"].ToString() == this.mJobId))
                     {
                         dr["QUANTITY"] = 0;
                         dr.EndEdit();
