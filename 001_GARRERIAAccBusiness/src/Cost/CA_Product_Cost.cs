@@ -289,7 +289,7 @@ namespace GARRERIA.AccBusiness.Cost
         /// <summary>
         /// Like QueryData, but keeps ITEM_ID. Opening and ending balances are read per item.
         /// Expenses, carried-over costs and reductions carry no item, so they are gathered
-        /// separately in "TMP". Only the EXPENSE columns of "TMP" are spread over items, by ratio.
+        /// separately in "TMP". Their net amount is spread over items, by ratio, into the EXPENSE columns.
         /// </summary>
         private void QueryDataWithItem()
         {
@@ -378,8 +378,8 @@ namespace GARRERIA.AccBusiness.Cost
         }
         /// <summary>
         /// Splits each job-level expense row across job and item pairs in proportion to the ratio
-        /// totals from GetDataRatio. Only EXPENSE and EXPENSE_EXTRA are spread. Carried-over costs
-        /// and reductions gathered into "TMP" are not copied over. When the ratios sum to zero,
+        /// totals from GetDataRatio. Expenses plus carried-over costs less reductions are spread
+        /// into EXPENSE and EXPENSE_EXTRA. When the ratios sum to zero,
         /// that expense row produces nothing.
         /// </summary>
         private void DistributeItem(DataSet ds1, DataSet ds,DateTime daystart,DateTime dayend)
@@ -395,40 +395,40 @@ namespace GARRERIA.AccBusiness.Cost
             foreach (DataRow dr in ds.Tables["TMP"].Rows)
             {
                 decimal chiphi = 0;
-                // The divisor is the sum over every row returned by GetDataRatio, which covers all
-                // jobs matched by the filter, not only the job of the current row.
-                foreach (DataRow drratio in dtratio.Rows)
+                // The divisor is the sum of the ratio rows of the current row's job only.
+                DataView dvratio = new DataView(dtratio, "JOB_ID='" + dr["JOB_ID"].ToString() + "'", "", DataViewRowState.CurrentRows);
+                foreach (DataRowView drratio in dvratio)
                 {
                     chiphi += (decimal)drratio["AMOUNT"];
                 }
                 if (chiphi != 0)
                 {
-                    decimal chiphivnd = (decimal)dr["EXPENSE"];
-                    decimal chiphinte = (decimal)dr["EXPENSE_EXTRA"];
+                    decimal chiphivnd = (decimal)dr["EXPENSE"] + (decimal)dr["PREVIOUS_EXPENSE"] - (decimal)dr["EXPENSE_DECREASE"];
+                    decimal chiphinte = (decimal)dr["EXPENSE_EXTRA"] + (decimal)dr["PREVIOUS_EXPENSE_EXTRA"] - (decimal)dr["EXPENSE_DECREASE_EXTRA"];
                     decimal tamtructvnd = 0;
                     decimal tamtructnte = 0;
-                    for (int j = 0; j < dtratio.Rows.Count; j++)
+                    for (int j = 0; j < dvratio.Count; j++)
                     {
                         decimal tamtructvndnew = 0;
                         decimal tamtructntenew = 0;
                         // The last share takes the remainder, so the parts add up exactly to the
                         // amount being split. Example: 100 split by ratios 1, 1, 1 at zero
                         // decimals gives 33, 33 and 34.
-                        if (j == dtratio.Rows.Count - 1)
+                        if (j == dvratio.Count - 1)
                         {
                             tamtructvndnew = chiphivnd - tamtructvnd;
                             tamtructntenew = chiphinte - tamtructnte;
                         }
                         else
                         {
-                            tamtructvndnew = Functions.Round((chiphivnd / chiphi) * (decimal)dtratio.Rows[j]["AMOUNT"], decimalamount);
-                            tamtructntenew = Functions.Round((chiphinte / chiphi) * (decimal)dtratio.Rows[j]["AMOUNT"], decimalamountorig);
+                            tamtructvndnew = Functions.Round((chiphivnd / chiphi) * (decimal)dvratio[j]["AMOUNT"], decimalamount);
+                            tamtructntenew = Functions.Round((chiphinte / chiphi) * (decimal)dvratio[j]["AMOUNT"], decimalamountorig);
                             tamtructvnd += tamtructvndnew;
                             tamtructnte += tamtructntenew;
                         }
                         DataRow drnew = dt.NewRow();
-                        drnew["JOB_ID"] = dtratio.Rows[j]["JOB_ID"];
-                        drnew["ITEM_ID"] = dtratio.Rows[j]["ITEM_ID"];
+                        drnew["JOB_ID"] = dvratio[j]["JOB_ID"];
+                        drnew["ITEM_ID"] = dvratio[j]["ITEM_ID"];
                         drnew["EXPENSE_CLASS_ID"] = dr["EXPENSE_CLASS_ID"];
                         drnew["AMOUNT_BEGINNING"] = 0;
                         drnew["AMOUNT_EXTRA_BEGINNING"] = 0;
@@ -521,7 +521,7 @@ namespace GARRERIA.AccBusiness.Cost
             CA_Beginning_Amount bb = new CA_Beginning_Amount(this.GARRERIAMain);
             foreach (DataRow dr in this.mDataSetTmp.Tables[this.TableName].Rows)
             {
-                DataView dv = new DataView(dtquantity, "JOB_ID='" + dr["job_id"].ToString() + "'", "", DataViewRowState.CurrentRows);
+                DataView dv = new DataView(dtquantity, "JOB_ID='" + dr["job_id"].ToString() + "' and QUANTITY <> 0", "", DataViewRowState.CurrentRows);
                 decimal tongsanluong = 0;
                 foreach (DataRowView drv in dv)
                 {
@@ -545,8 +545,7 @@ namespace GARRERIA.AccBusiness.Cost
                             decimal tongchiphimoi = 0;
                             decimal tongchiphinte2 = 0;
                             // The last item takes the remainder, so the item amounts sum exactly
-                            // to the job's cost. This holds only when the last row in the view has
-                            // a non-zero quantity.
+                            // to the job's cost.
                             if (j == dv.Count - 1)
                             {
                                 tongchiphimoi = tongchiphi - tonghientai;
