@@ -379,9 +379,9 @@ namespace GARRERIA.AccBusiness.Cost
             {
                 vorgid = expenserow["ORGANIZATION_ID"].ToString();
                 // Under IS_PRIRONOR the job organization comes from the first six characters of the
-                // expense job ID. Substring throws if the job ID is shorter than six characters.
+                // expense job ID. A job ID shorter than six characters falls back to the expense organization.
                 if ((bool)GARRERIAMain.SystemVars.GetSystemVar("IS_PRIRONOR"))
-                    vorgjob = expenserow["JOB_ID"].ToString().Substring(0, 6);
+                    vorgjob = expenserow["JOB_ID"].ToString().Length >= 6 ? expenserow["JOB_ID"].ToString().Substring(0, 6) : vorgid;
                 else
                     vorgjob = expenserow["ORGANIZATION_ID"].ToString();
             }
@@ -427,10 +427,9 @@ namespace GARRERIA.AccBusiness.Cost
                 // When SAME_ORG_JOB is set and the expense row's job ID has at least six
                 // characters, the first six characters of that job ID are used as the
                 // organization. Otherwise the filter falls back to the expense row's own
-                // organization, and its sub-organizations are resolved from DM_ORGANIZATION. Both
-                // paths read expenserow, so this branch needs a non-null expense row even though
-                // the method accepts null.
-                if ((short)row["SAME_ORG_JOB"] == 1 && expenserow["JOB_ID"].ToString().Length >= 6)
+                // organization, or the user's when there is no expense row, and its
+                // sub-organizations are resolved from DM_ORGANIZATION.
+                if ((short)row["SAME_ORG_JOB"] == 1 && expenserow != null && expenserow["JOB_ID"].ToString().Length >= 6)
                 {
                     // With SAME_ORG_JOB_SUB also set, the six-character prefix is expanded into
                     // itself and its sub-organizations through DM_ORGANIZATION. The shared filter
@@ -442,7 +441,7 @@ namespace GARRERIA.AccBusiness.Cost
                         strsql = strsql + " AND (SANLUONGPHANBO_VIEW.ORGANIZATION_ID = " + GARRERIAMain.BuildParameterName("JOB_ORG_ID") + ")";
                 }
                 else
-                    strsql = strsql + " AND " + GARRERIA.Base.Business.Dm_Organization.GetOrganizationFilter(this.GARRERIAMain, GetDm("DM_ORGANIZATION"), expenserow["ORGANIZATION_ID"].ToString()).Replace("ORGANIZATION_ID", "SANLUONGPHANBO_VIEW.ORGANIZATION_ID");
+                    strsql = strsql + " AND " + GARRERIA.Base.Business.Dm_Organization.GetOrganizationFilter(this.GARRERIAMain, GetDm("DM_ORGANIZATION"), vorgid).Replace("ORGANIZATION_ID", "SANLUONGPHANBO_VIEW.ORGANIZATION_ID");
 
                 strsql = strsql + " GROUP BY SANLUONGPHANBO_VIEW.JOB_ID";
                 DbCommand dbCommand1 = this.GARRERIAMain.DbMain.GetSqlStringCommand(strsql);
@@ -453,7 +452,7 @@ namespace GARRERIA.AccBusiness.Cost
                 // This must repeat the exact condition that emitted the JOB_ORG_ID placeholder
                 // above. The parameter is added only when that placeholder is in the SQL, so the
                 // two stay in step.
-                if ((short)row["SAME_ORG_JOB"] == 1 && expenserow["JOB_ID"].ToString().Length >= 6 && (short)row["SAME_ORG_JOB_SUB"] != 1)
+                if ((short)row["SAME_ORG_JOB"] == 1 && expenserow != null && expenserow["JOB_ID"].ToString().Length >= 6 && (short)row["SAME_ORG_JOB_SUB"] != 1)
                     this.GARRERIAMain.DbMain.AddInParameter(dbCommand1, "JOB_ORG_ID", DbType.String, expenserow["JOB_ID"].ToString().Substring(0, 6));
                 // The result is loaded into a new DataSet and returned as a copy, so the caller
                 // gets a table that no DataSet shared with this object owns.
@@ -604,10 +603,10 @@ namespace GARRERIA.AccBusiness.Cost
         /// <returns>DataTable</returns>
         public DataTable GetDataItem(DataRow row, DataRow expenserow, DateTime daystart, DateTime dayend)
         {
-            // Substring(0, 6) throws when the expense job ID has fewer than six characters. The
+            // A job ID shorter than six characters falls back to the expense organization. The
             // method also needs a non-null expense row.
             string orgid = expenserow["ORGANIZATION_ID"]?.ToString();
-            string joborgid = expenserow["JOB_ID"].ToString().Substring(0, 6);
+            string joborgid = expenserow["JOB_ID"].ToString().Length >= 6 ? expenserow["JOB_ID"].ToString().Substring(0, 6) : orgid;
             // By default, rows of either the expense organization or the six-character job
             // organization are counted. With IS_SUB_ORG set, this is replaced by a filter over the
             // expense organization's sub-tree. That filter carries no placeholders, so orgparams
