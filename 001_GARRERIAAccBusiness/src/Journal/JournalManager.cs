@@ -54,6 +54,9 @@ namespace GARRERIA.AccBusiness.Journal
                 // rebuilds the _ORIG copy from it.
                 LoadConfigValue();
 
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "SYS_TRAN_CALCULATION",
+                    "FIELD_ID,FORMULA", "TRAN_ID='" + TranId + "' and ACTIVE=1");
+
                 RefreshSysCalculation(); 
             }
         }
@@ -825,7 +828,8 @@ namespace GARRERIA.AccBusiness.Journal
                     {
                         // For an edited voucher, the existing postings are removed before the new
                         // set is written, both inside the same transaction.
-                        mLedgerManager.RemoveAll((string)currow["Tran_ID"], currow["pr_key"], tran);
+                        mLedgerManager.RemoveAll((string)currow["Tran_ID", DataRowVersion.Original],
+                                                            currow["pr_key", DataRowVersion.Original], tran);
                     }
                     mLedgerManager.Update(tran);
                 }
