@@ -78,15 +78,15 @@ namespace GARRERIA.AccBusiness.Journal
                 if (row.RowState != DataRowState.Deleted)
                 {
                     string account = row["account_id"].ToString();
-                    // Both rate checks read the first row of the table, not the current row, and
-                    // cast straight to decimal, so every line is judged by row 0's rates.
-                    if ((decimal)DataTable.Rows[0]["exchange_rate"] == 0)
+                    // Both rate checks read the current row and cast straight to decimal, so each
+                    // line is judged by its own rates.
+                    if ((decimal)row["exchange_rate"] == 0)
                     {
-                        throw new GARRERIAException(null, "MSG_INVALID_EXCHANGE_RATE", TableName, "EXCHANGE_RATE", 0);
+                        throw new GARRERIAException(null, "MSG_INVALID_EXCHANGE_RATE", TableName, "EXCHANGE_RATE", iIndex);
                     }
-                    if ((decimal)DataTable.Rows[0]["exchange_rate_extra"] == 0)
+                    if ((decimal)row["exchange_rate_extra"] == 0)
                     {
-                        throw new GARRERIAException(null, "MSG_INVALID_EXCHANGE_RATE_EXTRA", TableName, "EXCHANGE_RATE_EXTRA", 0);
+                        throw new GARRERIAException(null, "MSG_INVALID_EXCHANGE_RATE_EXTRA", TableName, "EXCHANGE_RATE_EXTRA", iIndex);
                     }
                     // Each debit field clears only its own credit counterpart here, unlike
                     // DataChanged, which clears all three credit fields together.
