@@ -170,10 +170,12 @@ namespace GARRERIA.AccBusiness.Ledger
 			// grouping, it nets each receipt lot down to what is still unconsumed.
 			systemCommand = "select RECEIVE_DATE,EXCHANGE_RATE_COST AS EXCHANGE_RATE, sum(AMOUNT_ORIG * (-1)) as AMOUNT_ORIG, SUM(AMOUNT_COST * (-1)) AS AMOUNT, SUM(AMOUNT_EXTRA * (-1)) AS AMOUNT_EXTRA " +
 				" FROM LEDGER_COST WHERE DEBIT_CREDIT = 'CRD' " +
+				" AND ACCOUNT_ID=" + mGARRERIAMain.BuildParameterName("ACCOUNT_ID") + " " +
 				" AND RECEIVE_DATE <= " + mGARRERIAMain.BuildParameterName("RECEIVE_DATE") + " AND TRAN_ID <> '"+GARRERIA.ShareBusiness.Acc.TranIDType.Xdc+"' " +
 				" AND TRAN_DATE < " + mGARRERIAMain.BuildParameterName("TRAN_DATE") + "  GROUP BY RECEIVE_DATE,EXCHANGE_RATE_COST";
 			cmd = mGARRERIAMain.DbMain.GetSqlStringCommand(systemCommand);
 			mGARRERIAMain.DbMain.AddInParameter(cmd, "RECEIVE_DATE", DbType.Date,dataperiod.DayEnd);
+			mGARRERIAMain.DbMain.AddInParameter(cmd, "ACCOUNT_ID", DbType.String, accountid);
 			mGARRERIAMain.DbMain.AddInParameter(cmd, "TRAN_DATE", DbType.Date, dataperiod.DayStart);
 			mGARRERIAMain.DbMain.LoadDataSet(cmd, ds, "REMAINITEMDATA");
 			// All three sources are merged into one row per receipt date and rate, with the
