@@ -136,8 +136,8 @@ namespace GARRERIA.AccBusiness.Ledger
             foreach (DataRow dr in dataSet.Tables["BALANCE"].Rows)
             {
                 // If GetBalanceType returns a value other than DEB, CRD or DEBCRD, none of the
-                // branches run. The ending columns then stay DBNull, and Convert.ToDecimal turns
-                // them into 0 when they are inserted.
+                // branches run. The ending columns then stay DBNull, and they are written as 0
+                // when they are inserted.
                 string debitcredit = Dm_Account.GetBalanceType(mGARRERIAMain, dmAccountCache, dr["ACCOUNT_ID"].ToString());
                 if (debitcredit == DebitCredit.DEB)
                 {
@@ -215,10 +215,10 @@ namespace GARRERIA.AccBusiness.Ledger
                 decimal AMOUNTCREDITORIG;
                 decimal AMOUNTDEBITORIG;
 
-                AMOUNTCREDIT = Convert.ToDecimal(row["AMOUNT_CREDIT_ENDING"]);
-                AMOUNTDEBIT = Convert.ToDecimal(row["AMOUNT_DEBIT_ENDING"]);
-                AMOUNTCREDITORIG = Convert.ToDecimal(row["AMOUNT_CREDIT_ENDING_ORIG"]);
-                AMOUNTDEBITORIG = Convert.ToDecimal(row["AMOUNT_DEBIT_ENDING_ORIG"]);
+                AMOUNTCREDIT = row["AMOUNT_CREDIT_ENDING"] == DBNull.Value ? 0 : Convert.ToDecimal(row["AMOUNT_CREDIT_ENDING"]);
+                AMOUNTDEBIT = row["AMOUNT_DEBIT_ENDING"] == DBNull.Value ? 0 : Convert.ToDecimal(row["AMOUNT_DEBIT_ENDING"]);
+                AMOUNTCREDITORIG = row["AMOUNT_CREDIT_ENDING_ORIG"] == DBNull.Value ? 0 : Convert.ToDecimal(row["AMOUNT_CREDIT_ENDING_ORIG"]);
+                AMOUNTDEBITORIG = row["AMOUNT_DEBIT_ENDING_ORIG"] == DBNull.Value ? 0 : Convert.ToDecimal(row["AMOUNT_DEBIT_ENDING_ORIG"]);
 
                 // This one key is shared as PR_KEY of the BALANCE row and FR_KEY of its
                 // BALANCE_DETAIL row, which links the detail row to its header.
