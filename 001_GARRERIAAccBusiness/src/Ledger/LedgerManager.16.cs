@@ -37,10 +37,9 @@ namespace GARRERIA.AccBusiness.Ledger
             }
             else
             {
-                // With no prefix, this branch runs without parameters. Its first EXISTS compares
-                // BALANCE.PR_KEY with BALANCE.FR_KEY inside BALANCE itself, so it does not limit
-                // the delete per detail row the way the prefixed branch does.
-                string strSqlCommand = "DELETE FROM BALANCE_DETAIL WHERE EXISTS(SELECT 'TRUE' FROM BALANCE,DM_ACCOUNT WHERE BALANCE.PR_KEY=BALANCE.FR_KEY AND BALANCE.ACCOUNT_ID=DM_ACCOUNT.ACCOUNT_ID AND DM_ACCOUNT.IS_PR_DETAIL=1) AND EXISTS(SELECT 'TRUE' FROM BALANCE WHERE BALANCE.PR_KEY=BALANCE_DETAIL.FR_KEY AND BALANCE.tran_date = " + Functions.ParseDate(daystart) + " " + strAccountIdFilter + " AND " + strOrganizationFilter + ")";
+                // With no prefix, this branch runs without parameters. Its first EXISTS ties each
+                // detail row to a BALANCE row of an account flagged IS_PR_DETAIL.
+                string strSqlCommand = "DELETE FROM BALANCE_DETAIL WHERE EXISTS(SELECT 'TRUE' FROM BALANCE,DM_ACCOUNT WHERE BALANCE.PR_KEY=BALANCE_DETAIL.FR_KEY AND BALANCE.ACCOUNT_ID=DM_ACCOUNT.ACCOUNT_ID AND DM_ACCOUNT.IS_PR_DETAIL=1) AND EXISTS(SELECT 'TRUE' FROM BALANCE WHERE BALANCE.PR_KEY=BALANCE_DETAIL.FR_KEY AND BALANCE.tran_date = " + Functions.ParseDate(daystart) + " " + strAccountIdFilter + " AND " + strOrganizationFilter + ")";
                 mGARRERIAMain.DbMain.ExecuteNonQuery(mGARRERIAMain.DbMain.GetSqlStringCommand(strSqlCommand));
             }
             // ACCOUNT_ID is renamed to BALANCE.ACCOUNT_ID because the join with DM_ACCOUNT would
