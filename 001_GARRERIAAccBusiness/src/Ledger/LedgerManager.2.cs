@@ -40,7 +40,7 @@ namespace GARRERIA.AccBusiness.Ledger
                 // An empty currency on the account means it takes any currency. Otherwise the line
                 // must be in the account's currency or in the main currency.
                 if (account_currency_id != String.Empty && account_currency_id != obj.Currency_ID &&
-                    account_currency_id != mGARRERIAMain.MainCurrency)
+                    obj.Currency_ID != mGARRERIAMain.MainCurrency)
                 {
                     throw new GARRERIAException(null, "MSG_INVALID_CURRENCY_FOR_ACCOUNT_ID", "LEDGER", "ACCOUNT_ID", rownum);
                 }
