@@ -167,13 +167,21 @@ namespace GARRERIA.AccBusiness.Ledger
         {
             string organizationName = Dm_Organization.GetOrganizationFilter(mGARRERIAMain, mDmOrganization);
 
-            // The existence query runs without the caller's transaction, unlike the statements
-            // that follow.
+            // The existence query joins the caller's transaction when there is one, like the
+            // statements that follow.
             string strsql1 = "select top 1 'true'  from ledger where tran_id=" + mGARRERIAMain.BuildParameterName("tran_id") + " and tran_date=" + mGARRERIAMain.BuildParameterName("tran_date")+" and " + organizationName;
             DbCommand command1 = mGARRERIAMain.DbMain.GetSqlStringCommand(strsql1);
             mGARRERIAMain.DbMain.AddInParameter(command1, "tran_id", DbType.String, tran_id);
             mGARRERIAMain.DbMain.AddInParameter(command1, "tran_date", DbType.Date, tran_date);
-            object val = mGARRERIAMain.DbMain.ExecuteScalar(command1);
+            object val = null;
+            if (tran != null)
+            {
+                val = mGARRERIAMain.DbMain.ExecuteScalar(command1, tran);
+            }
+            else
+            {
+                val = mGARRERIAMain.DbMain.ExecuteScalar(command1);
+            }
             // The lock is checked only once at least one row is known to exist, so an empty
             // transaction can be removed even inside a locked period.
             if ((val != null) && (val != DBNull.Value))
@@ -484,14 +492,15 @@ namespace GARRERIA.AccBusiness.Ledger
                 {
                     if (mGARRERIAMain.CommunicateManager.IsBoundField("LEDGER"))
                     {
-                        // The key query filters on the transaction id and key only. It does not
-                        // include the comments condition used by the delete.
-                        string commandText = "select PR_KEY_LEDGER from ledger where tran_id=" + mGARRERIAMain.BuildParameterName("tran_id") + " and pr_key=" + mGARRERIAMain.BuildParameterName("pr_key");
+                        // The key query filters on the transaction id, key and comments, the same
+                        // condition used by the delete.
+                        string commandText = "select PR_KEY_LEDGER from ledger where tran_id=" + mGARRERIAMain.BuildParameterName("tran_id") + " and pr_key=" + mGARRERIAMain.BuildParameterName("pr_key") + " and comments = " + mGARRERIAMain.BuildParameterName("comments");
 
                         DbCommand oSqlCommand = mGARRERIAMain.DbMain.GetSqlStringCommand(commandText);
                         mGARRERIAMain.DbMain.AddInParameter(oSqlCommand, "tran_id", DbType.String, tran_id);
                         // The key is bound as a Guid, so pr_key must be convertible to one.
                         mGARRERIAMain.DbMain.AddInParameter(oSqlCommand, "pr_key", DbType.Guid, pr_key);
+                        mGARRERIAMain.DbMain.AddInParameter(oSqlCommand, "comments", DbType.String, comment ?? string.Empty);
                         DataTable dt_ = null;
                         if (tran != null)
                         {
