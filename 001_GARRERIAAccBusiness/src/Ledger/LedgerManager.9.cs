@@ -249,7 +249,8 @@ namespace GARRERIA.AccBusiness.Ledger
             {
                 try
                 {
-                    dbTransaction.Rollback();
+                    if (dbTransaction != null)
+                        dbTransaction.Rollback();
                 }
                 catch (Exception)
                 { }
