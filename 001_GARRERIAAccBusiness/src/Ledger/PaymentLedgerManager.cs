@@ -422,7 +422,7 @@ namespace GARRERIA.AccBusiness.Ledger
                 // An account bound to a currency accepts entries in that currency or in the main
                 // currency; any other currency is rejected. An account with no currency (empty
                 // string) accepts any currency.
-                if (((currency != string.Empty) && (currency != ledgerObj.Currency_ID)) && (currency != this.mGARRERIAMain.MainCurrency))
+                if (((currency != string.Empty) && (currency != ledgerObj.Currency_ID)) && (ledgerObj.Currency_ID != this.mGARRERIAMain.MainCurrency))
                 {
                     throw new GARRERIAException(null, "MSG_INVALID_CURRENCY_FOR_ACCOUNT_ID", "PAYMENT_LEDGER", "ACCOUNT_ID", i);
                 }
@@ -1224,9 +1224,9 @@ namespace GARRERIA.AccBusiness.Ledger
                     this.mGARRERIAMain.DbMain.AddInParameter(cmd, "tran_id", DbType.String, tran_id);
                     this.mGARRERIAMain.DbMain.AddInParameter(cmd, "pr_key_ledger", DbType.Guid, pr_key_ledger);
                     
-                    // This delete is executed without the transaction argument, while the log
-                    // insert below passes tran, which stays null outside PC mode.
-                    this.mGARRERIAMain.DbMain.ExecuteNonQuery(cmd);
+                    // This delete and the log insert below both pass tran, which stays null
+                    // outside PC mode.
+                    this.mGARRERIAMain.DbMain.ExecuteNonQuery(cmd, tran);
                     if (mDataLog.Rows.Count > 0)
                     {
                         mGARRERIAMain.DbMain.UpdateTable(mDataLog
