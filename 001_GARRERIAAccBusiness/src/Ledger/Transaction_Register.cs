@@ -757,7 +757,7 @@ namespace GARRERIA.AccBusiness.Ledger
 						// double it. For example, debits of 100 and 50 under this register give
 						// AMOUNT 150.
 						sysql="select SUM(AMOUNT) AS AMOUNT,SUM(AMOUNT_ORIG) AS AMOUNT_ORIG, SUM(AMOUNT_EXTRA) AS AMOUNT_EXTRA "+
-							" FROM LEDGER WHERE DEBIT_CREDIT='" +DebitCredit.DEB+"' AND REGISTER_NO=N'"+EscapeSqlText(GetValue("REGISTER_NO").ToString())+"'";
+							" FROM LEDGER WHERE DEBIT_CREDIT='" +DebitCredit.DEB+"' AND REGISTER_NO=N'"+EscapeSqlText(GetValue("REGISTER_NO").ToString())+"' AND " + GetOrganizationFilter();
 						DataTable r1;
 						r1=GARRERIAMain.DbMain.LoadDataTable(GARRERIAMain.DbMain.GetSqlStringCommand(sysql),"LEDGER",tran);
 						// SUM over no rows returns NULL. In that case the stored totals are left
@@ -772,17 +772,17 @@ namespace GARRERIA.AccBusiness.Ledger
 						// A second save is needed to persist the totals that were set after the
 						// first save.
 						base.UpdateData(tran);
-                        // The commit is reached only when row 0 is valid. Otherwise neither the
-                        // local transaction nor the online transaction is committed here.
-                        if (GARRERIAMain.DbMain.WorkingMode == WorkingMode.Local)
-                        {
-                            tran.Commit();
-                        }
-                        else
-                        {
-                            GARRERIAMain.DbMain.CommitTransactionOnline();
-                        }
 					}
+                    // The commit is reached whether or not row 0 is valid, so a deletion is
+                    // committed as well.
+                    if (GARRERIAMain.DbMain.WorkingMode == WorkingMode.Local)
+                    {
+                        tran.Commit();
+                    }
+                    else
+                    {
+                        GARRERIAMain.DbMain.CommitTransactionOnline();
+                    }
 				}
 			}
 			catch(Exception)
