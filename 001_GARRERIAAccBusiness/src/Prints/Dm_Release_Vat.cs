@@ -327,6 +327,10 @@ namespace GARRERIA.AccBusiness.Prints
                 // same reason.
                 strOrganizationFilter += " AND " + Dm_Organization.GetOrganizationFilter(GARRERIAMain, this.DataSet.Tables[DataSetList.Base.DM_ORGANIZATION]).Replace("ORGANIZATION_ID", "A.ORGANIZATION_ID");
             }
+            if (!string.IsNullOrEmpty(pr_detail_id))
+            {
+                strOrganizationFilter += " AND A." + Definition.pr_detail_id + " = " + GARRERIAMain.BuildParameterName("pr_detail_id");
+            }
             // This overload reads released invoices only. Adjusted ones are not included.
             FilterOrganizationID = FilterOrganizationID + " and (" + Definition.status_prints + @"='" + SalePrintStatus.DA_PH + @"')";
             // A row qualifies in one of two ways. Either its print form has a CDDU receipt detail
@@ -337,7 +341,9 @@ namespace GARRERIA.AccBusiness.Prints
             // through the EXISTS branch.
             sql = @"SELECT PR_KEY_CTU AS PR_KEY,TRAN_ID, A." + Definition.organization_id + @", PR_DETAIL_ID, A.PR_DETAIL_NAME, TRAN_NO,TRAN_DATE,VAT_TRAN_NO, VAT_TRAN_DATE, A.PRINTS_ID, TEMPLATE_SERIE,VAT_TRAN_SERIE,   A.ADDRESS, A.TAX_FILE_NUMBER,  ITEM_ID, DESCRIPTION,DESCRIPTION_ULS, A.UNIT_ID, QUANTITY, QUANTITY_EXTRA,QUANTITY_WH,QUANTITY_BILL, QUANTITY_EXPECTED, UNIT_PRICE,UNIT_PRICE_ORIG, UNIT_PRICE_WH, AMOUNT, AMOUNT_ORIG, VAT_TAX_ID, VAT_TAX_RATE, VAT_TAX_AMOUNT, VAT_TAX_AMOUNT_ORIG,TOTAL_AMOUNT, TOTAL_AMOUNT_ORIG,  CONTACT_PERSON  from SALE_ALL_DRAFT_VIEW A LEFT JOIN DM_PRINTS ON A.PRINTS_ID = DM_PRINTS.PRINTS_ID INNER JOIN (SELECT CASE WHEN PR_KEY_EINVOICE <> '" + Guid.Empty + "' THEN PR_KEY_EINVOICE ELSE PR_KEY END AS PR_KEY, STATUS_PRINTS, STATUS_MAIL, STATUS_CONVERT, VERIFICATION_CODE,BATCH_NO_OLD FROM PRINTS WHERE VAT_TRAN_DATE >= " + Functions.ParseDate(daystart) + " AND " + FilterOrganizationID + " and vat_tran_date <= " + Functions.ParseDate(dayend) + @" AND STATUS_PRINTS <> '' GROUP BY PR_KEY,PR_KEY_EINVOICE, STATUS_PRINTS, STATUS_MAIL, STATUS_CONVERT, VERIFICATION_CODE,BATCH_NO_OLD) B ON A.PR_KEY_CTU = B.PR_KEY  WHERE " + strOrganizationFilter + " AND VAT_TRAN_DATE >= " + Functions.ParseDate(daystart) + " AND vat_tran_date <= " + Functions.ParseDate(dayend) + " and EXISTS(SELECT 'TRUE' FROM SYS_TRAN_CONFIG WHERE A.tran_id = SYS_TRAN_CONFIG.TRAN_ID AND CONFIG_ID='USE_EINVOICE' AND CONFIG_VALUE='1') AND VAT_TRAN_NO <> ''  AND ((EXISTS(SELECT 'TRUE' FROM PRINTS_RECEIPT_DETAIL LEFT JOIN PRINTS_RECEIPT ON PRINTS_RECEIPT_DETAIL.FR_KEY = PRINTS_RECEIPT.PR_KEY WHERE PRINTS_ID = A.PRINTS_ID AND PRINTS_RECEIPT_DETAIL.METHOD_FORM = 'CDDU')  AND EXISTS(SELECT 'TRUE' FROM PDF_FILE WHERE PR_KEY = A.PR_KEY_CTU AND STATUS = 'CQT')) OR (DM_PRINTS.XML_TYPE <> 'XMLTT78')) AND A.REPLACE_PR_KEY = '" + Guid.Empty + "' AND A.ADJUST_PR_KEY = '" + Guid.Empty + "'";
 
-            GARRERIAMain.DbMain.LoadDataSet(GARRERIAMain.DbMain.GetSqlStringCommand(sql), this.DataSet, this.TableName);
+            DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+            GARRERIAMain.DbMain.AddInParameter(cmd, "pr_detail_id", DbType.String, pr_detail_id);
+            GARRERIAMain.DbMain.LoadDataSet(cmd, this.DataSet, this.TableName);
             this.DataTable = this.DataSet.Tables[this.TableName];
             this.DataTable.AcceptChanges();
 
