@@ -96,7 +96,7 @@ namespace GARRERIA.AccBusiness.Prints
             string strEmail = string.Empty;
             // Needs at least one dot in the domain and a 2 to 9 letter final label; local and
             // domain parts must start and end with a letter or digit.
-            strEmail = "^([0-9a-zA-Z]([-\\.\\w]*[0-9a-zA-Z])*@([0-9a-zA-Z][-\\w]*[0-9a-zA-Z]\\.)+[a-zA-Z]{2,9})$";
+            strEmail = "^([0-9a-zA-Z]([-\\.\\w]*[0-9a-zA-Z])?@([0-9a-zA-Z][-\\w]*[0-9a-zA-Z]\\.)+[a-zA-Z]{2,9})$";
             if (System.Text.RegularExpressions.Regex.IsMatch(Email, strEmail))
                 return true;
             else
