@@ -498,7 +498,7 @@ namespace GARRERIA.AccBusiness.Prints
                         // slot 1 that already used the serial.
                         if (printsobject.Export_Type_Id == ExportType.SU_DUNG)
                         {
-                            object[] pass_checkposition = CheckPosotionCurrentPrints(printsobject.Prints_Id, printsobject.Prints_Serie, printsobject.Seri_Start, printsobject.Pr_Key, printsobject.Pr_Key, printsobject.Tran_Id, tran);
+                            object[] pass_checkposition = CheckPosotionCurrentPrints(printsobject.Prints_Id, printsobject.Prints_Serie, seri, printsobject.Pr_Key, printsobject.Pr_Key, printsobject.Tran_Id, tran);
                             if (pass_checkposition[1] != null)
                             {                                
                                 throw new GARRERIA.Base.Systems.GARRERIAException("MSG_PRINTS_SERIE_NO_IS_USED {7} TRANSACTION_ID {2} TRANSACTION_NO {3} TRANSACTION_DATE {4} STATUS {8}", pass_checkposition);
@@ -534,9 +534,9 @@ namespace GARRERIA.AccBusiness.Prints
             DbCommand cmdDel;
             if (GARRERIAMain.IsMultiSite && GARRERIAMain.CommunicateManager.IsBoundField("PRINTS"))
             {
-                // TOP 1: at most one PRINTS_KEY is logged even though every matching row is
+                // One PRINTS_KEY is logged for every matching row that is
                 // deleted.
-                strsql = "select TOP 1 PR_KEY_PRINTS from PRINTS where tran_id=" + GARRERIAMain.BuildParameterName("tran_id") + " and pr_key=" + GARRERIAMain.BuildParameterName("pr_key");
+                strsql = "select PR_KEY_PRINTS from PRINTS where tran_id=" + GARRERIAMain.BuildParameterName("tran_id") + " and pr_key=" + GARRERIAMain.BuildParameterName("pr_key");
                 DbCommand mCommand = GARRERIAMain.DbMain.GetSqlStringCommand(strsql);
                 GARRERIAMain.DbMain.AddInParameter(mCommand, "tran_id", System.Data.DbType.String, tran_id);
                 GARRERIAMain.DbMain.AddInParameter(mCommand, "pr_key", System.Data.DbType.Guid, pr_key);
