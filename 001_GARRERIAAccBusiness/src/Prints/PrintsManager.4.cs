@@ -15,8 +15,8 @@ namespace GARRERIA.AccBusiness.Prints
             if (GARRERIAMain.IsMultiSite && GARRERIAMain.CommunicateManager.IsBoundField("PRINTS"))
             {
                 // The key is read before the delete, because after the delete there is nothing
-                // left to read. With TOP 1, at most one key is collected for the log.
-                string lc_sql = @"select TOP 1 PR_KEY_PRINTS from PRINTS where tran_id=" + GARRERIAMain.BuildParameterName("tran_id") + " and pr_key=" + GARRERIAMain.BuildParameterName("pr_key");
+                // left to read. Every matching key is collected for the log.
+                string lc_sql = @"select PR_KEY_PRINTS from PRINTS where tran_id=" + GARRERIAMain.BuildParameterName("tran_id") + " and pr_key=" + GARRERIAMain.BuildParameterName("pr_key");
                 DbCommand lc_cm = GARRERIAMain.DbMain.GetSqlStringCommand(lc_sql);
                 GARRERIAMain.DbMain.AddInParameter(lc_cm, "tran_id", DbType.String, tran_id);
                 GARRERIAMain.DbMain.AddInParameter(lc_cm, "pr_key", DbType.Guid, pr_key);
@@ -132,7 +132,7 @@ namespace GARRERIA.AccBusiness.Prints
                 // An empty warehouseid turns off the warehouse filter and matches every warehouse.
                 // Any other value matches that warehouse only. The same parameter name appears
                 // twice in the text and is bound once.
-                string lc_sql = @"select TOP 1 PR_KEY_PRINTS from PRINTS where tran_id=" + GARRERIAMain.BuildParameterName("tran_id") + " and (" + GARRERIAMain.BuildParameterName("warehouse_id") + "='' or warehouse_id=" + GARRERIAMain.BuildParameterName("warehouse_id") + ") and tran_date=" + GARRERIAMain.BuildParameterName("tran_date") + " and organization_id=" + GARRERIAMain.BuildParameterName("organization_id");
+                string lc_sql = @"select PR_KEY_PRINTS from PRINTS where tran_id=" + GARRERIAMain.BuildParameterName("tran_id") + " and (" + GARRERIAMain.BuildParameterName("warehouse_id") + "='' or warehouse_id=" + GARRERIAMain.BuildParameterName("warehouse_id") + ") and tran_date=" + GARRERIAMain.BuildParameterName("tran_date") + " and organization_id=" + GARRERIAMain.BuildParameterName("organization_id");
                 DbCommand lc_cm = GARRERIAMain.DbMain.GetSqlStringCommand(lc_sql);
                 GARRERIAMain.DbMain.AddInParameter(lc_cm, "tran_id", DbType.String, tran_id);
                 GARRERIAMain.DbMain.AddInParameter(lc_cm, "warehouse_id", DbType.String, warehouseid);
@@ -198,7 +198,7 @@ namespace GARRERIA.AccBusiness.Prints
                 }
             }
             // This uses the same filter as the select above, including the empty-warehouse rule,
-            // so the logged key comes from the rows being removed.
+            // so the logged keys come from the rows being removed.
             string lc_delcm = @"DELETE from PRINTS where tran_id=" + GARRERIAMain.BuildParameterName("tran_id") + " and (" + GARRERIAMain.BuildParameterName("warehouse_id") + "='' or warehouse_id=" + GARRERIAMain.BuildParameterName("warehouse_id") + ") and tran_date=" + GARRERIAMain.BuildParameterName("tran_date") + " and organization_id=" + GARRERIAMain.BuildParameterName("organization_id");
             DbCommand lc_cmdelete = GARRERIAMain.DbMain.GetSqlStringCommand(lc_delcm);
             GARRERIAMain.DbMain.AddInParameter(lc_cmdelete, "tran_id", DbType.String, tran_id);
