@@ -127,7 +127,14 @@ namespace GARRERIA.AccBusiness.Prints
 					DbCommand cmddel = GARRERIAMain.DbMain.GetSqlStringCommand(sqldel);
 					GARRERIAMain.DbMain.AddInParameter(cmddel, "tran_id", DbType.String, tran_id);
 					GARRERIAMain.DbMain.AddInParameter(cmddel, "pr_key_prints", DbType.Guid, pr_key_prints);
-					GARRERIAMain.DbMain.ExecuteNonQuery(cmddel);
+					if (tran != null)
+					{
+						GARRERIAMain.DbMain.ExecuteNonQuery(cmddel, tran);
+					}
+					else
+					{
+						GARRERIAMain.DbMain.ExecuteNonQuery(cmddel);
+					}
 					#region Ghi log
 					// The log insert runs in the same transaction as the delete, so the deletion
 					// and its sync record commit or roll back together.
