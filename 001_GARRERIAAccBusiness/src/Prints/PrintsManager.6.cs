@@ -109,8 +109,8 @@ namespace GARRERIA.AccBusiness.Prints
 				{
 					// ISSUE_PRIVIOUS quantities and amounts were stored multiplied by -1 when
 					// loaded.
-					dtremain["QUANTITY"] = Convert.ToDecimal( dtremain["QUANTITY"] ) - Convert.ToDecimal( dtmove["QUANTITY"] );
-					dtremain["AMOUNT"] = Convert.ToDecimal( dtremain["AMOUNT"] ) - Convert.ToDecimal( dtmove["AMOUNT"] );
+					dtremain["QUANTITY"] = Convert.ToDecimal( dtremain["QUANTITY"] ) + Convert.ToDecimal( dtmove["QUANTITY"] );
+					dtremain["AMOUNT"] = Convert.ToDecimal( dtremain["AMOUNT"] ) + Convert.ToDecimal( dtmove["AMOUNT"] );
 				}
 			}
             
