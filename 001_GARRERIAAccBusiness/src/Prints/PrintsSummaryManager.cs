@@ -628,8 +628,15 @@ namespace GARRERIA.AccBusiness.Prints
                     DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(query);
                     GARRERIAMain.DbMain.AddInParameter(cmd, "tran_id", DbType.String, tran_id);
                     GARRERIAMain.DbMain.AddInParameter(cmd, "pr_key", DbType.Guid, pr_key);
-                    // This ExecuteNonQuery is not given tran, while the DATA_LOG insert below is.
-                    GARRERIAMain.DbMain.ExecuteNonQuery(cmd);
+                    // In offline mode this ExecuteNonQuery is given tran, as is the DATA_LOG insert below.
+                    if (tran != null)
+                    {
+                        GARRERIAMain.DbMain.ExecuteNonQuery(cmd, tran);
+                    }
+                    else
+                    {
+                        GARRERIAMain.DbMain.ExecuteNonQuery(cmd);
+                    }
 
                     if (this.GARRERIAMain.IsMultiSite && mDataLog.Rows.Count > 0)
                     {
