@@ -27,6 +27,7 @@ namespace GARRERIA.AccBusiness.Prints
 		
 		public string SubTranId = string.Empty;
         private bool mCheckLock = true;
+        private bool mPrintsRemoved = false;
 
 		public Prints_IssueManager(GARRERIAMain ftsmain,string tran_id) 
 			: base(ftsmain, tran_id)
@@ -789,17 +790,16 @@ namespace GARRERIA.AccBusiness.Prints
                                     }
 
                                     // The next object starts right after the serial this one ended
-                                    // at. printObject is the last object created in this pass, and
-                                    // every branch above gives it the same range, except the
-                                    // exchange branch, which sets it to the old serial.
-                                    mSeri_Start_Pr = printObject.Seri_End + 1;
-                                    mSeri_Start = printObject.Seri_End + 1;
+                                    // at. mSeri_End_Pr is the end shared by the issue, dealer and
+                                    // warehouse rows; the exchange rows use the old serial instead.
+                                    mSeri_Start_Pr = mSeri_End_Pr + 1;
+                                    mSeri_Start = mSeri_End_Pr + 1;
                                     
                                 }
                                 // Status checks on the first and last serial run only when this
-                                // TRAN_ID is in the TRAN_ID_NOT_CHECK_PRINTS list. They run
+                                // TRAN_ID is not in the TRAN_ID_NOT_CHECK_PRINTS list. They run
                                 // against the first object of the last batch built.
-                                if (GARRERIA.Base.Utilities.Functions.InListAbsolute(TranId, ((string)GetConfigValue("TRAN_ID_NOT_CHECK_PRINTS")))
+                                if (!GARRERIA.Base.Utilities.Functions.InListAbsolute(TranId, ((string)GetConfigValue("TRAN_ID_NOT_CHECK_PRINTS")))
                                     && printObject != null)
                                 {
                                     printsManager.CheckResultStatus(printObjectBE, (int)(row["SERI_START"]), null);
@@ -1102,10 +1102,11 @@ namespace GARRERIA.AccBusiness.Prints
             {
                 if (mPrint_Issue.DataTable.Rows[0].RowState != DataRowState.Deleted)
                 {
+                    mPrintsRemoved = false;
                     foreach (DataRow row_detail in mPrint_Issue_Detail.DataTable.Rows)
                     {
                         string xml_type = string.Empty;
-                        DataRow drPrints = ObjectBase.GetRowByID(GARRERIAMain, "DM_PRINTS", "PRINTS_ID", row_detail["PRINTS_ID"].ToString());
+                        DataRow drPrints = ObjectBase.GetRowByID(GARRERIAMain, "DM_PRINTS", "PRINTS_ID", row_detail["PRINTS_ID", row_detail.RowState == DataRowState.Deleted ? DataRowVersion.Original : DataRowVersion.Current].ToString());
                         if (drPrints != null)
                         {
                             xml_type = drPrints["XML_TYPE"].ToString();
@@ -1115,7 +1116,7 @@ namespace GARRERIA.AccBusiness.Prints
                         {
                             CreatePrintsWarehouse(tran, row_detail);
                         }
-                        else
+                        else if (row_detail.RowState != DataRowState.Deleted)
                         { 
                             UpdatePrints(row_detail);
                         }
@@ -1136,7 +1137,7 @@ namespace GARRERIA.AccBusiness.Prints
                         {
                             CreatePrintsWarehouse(tran, row_detail);
                         }
-                        else
+                        else if (row_detail.RowState != DataRowState.Deleted)
                         { 
                             UpdatePrints(row_detail);
                         }
@@ -1327,13 +1328,13 @@ namespace GARRERIA.AccBusiness.Prints
                         {
                             // With USE_VALID_DATE, a form whose VALID_DATE_END is before the
                             // transaction date cannot be issued. This check also runs on detail
-                            // rows that are not valid, including deleted ones.
-                            if ((bool)GetConfigValue("USE_VALID_DATE") && DateTime.Compare((DateTime)mPrint_Issue.DataTable.Rows[0]["tran_date"], (DateTime)(detail["VALID_DATE_END"])) > 0)
+                            // rows that are not valid, except deleted ones.
+                            if (detail.RowState != DataRowState.Deleted && (bool)GetConfigValue("USE_VALID_DATE") && DateTime.Compare((DateTime)mPrint_Issue.DataTable.Rows[0]["tran_date"], (DateTime)(detail["VALID_DATE_END"])) > 0)
                             {
                                 throw new GARRERIAException(null, "MSG_PRINTS_PASS_VALID_DATE", mPrint_Issue.TableName, "TRAN_DATE", 0);
                             }
 
-                            if ((bool)GetConfigValue("CHECK_ITEM_ID"))
+                            if (detail.RowState != DataRowState.Deleted && (bool)GetConfigValue("CHECK_ITEM_ID"))
                             {
                                 CheckItemId(detail, j);
                             }
@@ -1923,9 +1924,9 @@ namespace GARRERIA.AccBusiness.Prints
             string warehouseIdUnAuthorize = GARRERIA.ShareBusiness.Acc.Dm_Organization_Mapping.GetCancelWarehouseID(this.GARRERIAMain);
             string warehouseIdDelete = GARRERIA.ShareBusiness.Acc.Dm_Organization_Mapping.GetDeleteWarehouseID(this.GARRERIAMain);
 
-            // Called once per detail line, yet each call clears the list and then removes every
-            // stored row for the whole transaction before writing. Only the current line's rows
-            // remain after each call, so the calling order decides what survives.
+            // Called once per detail line. Each call clears the list, and only the first call of a
+            // save removes every stored row for the whole transaction before writing, so the rows
+            // of all lines remain.
             if (row_master.RowState != DataRowState.Deleted && row_master["STATUS"].ToString().Trim() != "DRAFT")
             {
                 #region Sua trên dòng detail bình thường
@@ -2126,7 +2127,7 @@ namespace GARRERIA.AccBusiness.Prints
                             mSeri_Start_Pr = printObject.Seri_End + 1;
                         }
                     }
-                    if (GARRERIA.Base.Utilities.Functions.InListAbsolute(TranId, ((string)GetConfigValue("TRAN_ID_NOT_CHECK_PRINTS")))
+                    if (!GARRERIA.Base.Utilities.Functions.InListAbsolute(TranId, ((string)GetConfigValue("TRAN_ID_NOT_CHECK_PRINTS")))
                         && printObject != null)
                     {
                         printsManager.CheckResultStatus(printObject, (int)(row["SERI_START"]), null);
@@ -2134,7 +2135,11 @@ namespace GARRERIA.AccBusiness.Prints
                     }
                 }
                 #endregion
-                printsManager.RemoveAll((string)row_master["Tran_ID"], (Guid)row_master["pr_key"], tran);
+                if (!mPrintsRemoved)
+                {
+                    printsManager.RemoveAll((string)row_master["Tran_ID"], (Guid)row_master["pr_key"], tran);
+                    mPrintsRemoved = true;
+                }
                 printsManager.Update(tran);
             }
             else
