@@ -23,6 +23,7 @@ namespace GARRERIA.AccBusiness.Prints
         public GARRERIA.AccBusiness.Prints.PrintsManager printsManager;
         public bool mrun_service = false;
         public string SubTranId = String.Empty;
+        private int mPostedDetailCount = -1;
 
         #endregion
 
@@ -291,6 +292,7 @@ namespace GARRERIA.AccBusiness.Prints
             // waiting for approval change nothing there.
             if (mPrints_Notification.GetValue("STATUS").ToString() == PrintsNotification.POSTED)
             {
+                mPostedDetailCount = 0;
                 foreach (DataRow dRow in mPrints_Notification_Detail.DataTable.Rows)
                 {
                     // Kiểm tra PHIẾU IN là XML78 hoặc ctctu => update in XML78
@@ -312,6 +314,7 @@ namespace GARRERIA.AccBusiness.Prints
                         Create_Prints_Warehouse(dRow);
                     }
                 }
+                mPostedDetailCount = -1;
             }
 
             ////Write Data Log
@@ -348,6 +351,11 @@ namespace GARRERIA.AccBusiness.Prints
                         int k = 0;
                         foreach (DataRow dr in mPrints_Notification_Detail.DataTable.Rows)
                         {
+                            if (dr.RowState == DataRowState.Deleted)
+                            {
+                                k = k + 1;
+                                continue;
+                            }
                             // Each referenced invoice's own transaction and date are checked
                             // against the period lock, so a notice cannot touch an invoice in a
                             // closed period.
@@ -612,11 +620,14 @@ namespace GARRERIA.AccBusiness.Prints
             // All cancellation movements go through this one delete warehouse.
             string deleteWarehouse = Dm_Organization_Mapping.GetDeleteWarehouseID(GARRERIAMain);
             DataRow notiRow = mPrints_Notification.DataTable.Rows[0];
+            bool removeMovements = mPostedDetailCount <= 0;
+            if (mPostedDetailCount >= 0)
+                mPostedDetailCount++;
             if (notiRow.RowState != DataRowState.Deleted)
             {
                 // A notice that was saved before has its earlier movements removed first, so that
                 // saving again does not double them.
-                if (notiRow.RowState != DataRowState.Added)
+                if (notiRow.RowState != DataRowState.Added && removeMovements)
                 {
                     printsManager.RemoveAll((string)notiRow["Tran_ID"], notiRow["pr_key"]);
                 }
@@ -798,7 +809,8 @@ namespace GARRERIA.AccBusiness.Prints
                 }
             }
 
-            printsManager.RemoveAll((string)notiRow["Tran_ID"], (Guid)notiRow["pr_key"]);
+            if (removeMovements)
+                printsManager.RemoveAll((string)notiRow["Tran_ID"], (Guid)notiRow["pr_key"]);
             printsManager.Update();
 
             // Cập nhật lại STATUS_PRINTS
