@@ -509,6 +509,10 @@ namespace GARRERIA.AccBusiness.Prints
                 printsManager.PrintsObjectList.Clear();
                 foreach (DataRow rowDetail in mPrint_Receipt_Detail.DataTable.Rows)
                 {
+                    if (rowDetail.RowState == DataRowState.Deleted)
+                    {
+                        continue;
+                    }
                     var dmPrintsRow = ObjectBase.GetRowByID(GARRERIAMain, "DM_PRINTS", "PRINTS_ID", rowDetail["PRINTS_ID"].ToString());
                     if (dmPrintsRow != null)
                     {
@@ -875,10 +879,10 @@ namespace GARRERIA.AccBusiness.Prints
 
                             }
                         }
-                        // This is run only when TranId is in TRAN_ID_NOT_CHECK_PRINTS. It checks
+                        // This is run only when TranId is not in TRAN_ID_NOT_CHECK_PRINTS. It checks
                         // the row's first and last serial against the last movement built for that
                         // row.
-                        if (Functions.InListAbsolute(TranId, GetConfigValue("TRAN_ID_NOT_CHECK_PRINTS").ToString()))
+                        if (!Functions.InListAbsolute(TranId, GetConfigValue("TRAN_ID_NOT_CHECK_PRINTS").ToString()))
                         {
                             if (prints != null)
                             {
@@ -1159,6 +1163,7 @@ namespace GARRERIA.AccBusiness.Prints
         }
         protected override void UpdateOtherData(DbTransaction tran)
         {
+            CreatePrintsWarehouse(tran);
             CreateLedger(tran); 
         }
 
@@ -1290,6 +1295,10 @@ namespace GARRERIA.AccBusiness.Prints
 
             foreach (DataRow rowDetail in mPrint_Receipt_Detail.DataTable.Rows)
             {
+                if (rowDetail.RowState == DataRowState.Deleted)
+                {
+                    continue;
+                }
 
                 var dmPrintsRow = ObjectBase.GetRowByID(GARRERIAMain, "DM_PRINTS", "PRINTS_ID", rowDetail["Prints_id"].ToString());
                 if (dmPrintsRow != null)
@@ -1733,7 +1742,7 @@ namespace GARRERIA.AccBusiness.Prints
                 prints_ReceiptManager.mPrint_Receipt_Detail.SetValue(irow, "UNIT_ID", row["UNIT_ID"]);
                 prints_ReceiptManager.mPrint_Receipt_Detail.SetValue(irow, "PRINTS_TYPE_ID", row["PRINTS_TYPE_ID"]);
                 prints_ReceiptManager.mPrint_Receipt_Detail.SetValue(irow, "EINV_FORM", row["EINV_FORM"]);
-                Prints_Changed(irow);
+                prints_ReceiptManager.Prints_Changed(irow);
             }
         }
         public DataRow GetRowPrintsByOrg(GARRERIAMain ftsmain, string organizationId)
