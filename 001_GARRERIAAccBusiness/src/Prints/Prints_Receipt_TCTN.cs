@@ -101,7 +101,7 @@ namespace GARRERIA.AccBusiness.Prints
                 {
                     if(dr.RowState!=DataRowState.Deleted)
                     {
-                        if (Convert.ToDateTime(dr["DAY_START"]) <= DateTime.Now.Date)
+                        if (dr["DAY_START"] == DBNull.Value || Convert.ToDateTime(dr["DAY_START"]) <= DateTime.Now.Date)
                             throw (new GARRERIAException(null, "MSG_DAY_START_AFTER_CURDATE", this.TableName, "DAY_START", i));
                     }
                     i++;
