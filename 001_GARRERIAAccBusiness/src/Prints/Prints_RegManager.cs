@@ -295,6 +295,8 @@ namespace GARRERIA.AccBusiness.Prints
                             int indexRow = 0;
                             foreach (DataRow r in mPrint_Reg_Detail.DataTable.Rows)
                             {
+                                if (r.RowState == DataRowState.Deleted)
+                                    continue;
                                 if ((bool)GetConfigValue("USE_VALID_DATE"))
                                 {
                                     // With USE_VALID_DATE on, every detail row must have
@@ -551,6 +553,8 @@ namespace GARRERIA.AccBusiness.Prints
             {
                 foreach (DataRow row in mPrint_Reg_Detail.DataTable.Rows)
                 {
+                    if (row.RowState == DataRowState.Deleted)
+                        continue;
                     PrintsManager printsManagerLocal = new PrintsManager(GARRERIAMain);
                     // A SERI_START of zero means not yet assigned and asks for the next free
                     // serial; a value already set is kept.
