@@ -242,10 +242,17 @@ namespace GARRERIA.AccBusiness.Prints
         
         /// <summary>
         /// The per-serial balance is written before the entries are saved because it reads their
-        /// pending row states and the original PR_KEY of edited or deleted rows.
+        /// pending row states and the original PR_KEY of edited or deleted rows. When it is rebuilt
+        /// from the database, the entries are saved first.
         /// </summary>
         public override void UpdateData()
         {
+            if (GARRERIAMain.UserInfo.UserID == "SUPPORT_ADMIN" && GARRERIAMain.DbMain.WorkingMode == Microsoft.Practices.EnterpriseLibrary.Data.WorkingMode.MultiOrganization)
+            {
+                base.UpdateData();
+                Create_Prints_Warehouse();
+                return;
+            }
             Create_Prints_Warehouse();
             
             base.UpdateData();
@@ -292,12 +299,13 @@ namespace GARRERIA.AccBusiness.Prints
         {
             // Loops over every loaded organization, or only the one that matches orgid when it is
             // not empty.
+            string currentOrgId = GARRERIAMain.UserInfo.OrganizationID;
             foreach (DataRow row in DataSet.Tables["DM_ORGANIZATION"].Rows)
             {
                 if (orgid == string.Empty || orgid == row["ORGANIZATION_ID"].ToString())
                 {
-                    // The current user's organization is overwritten on each pass, so it keeps the
-                    // last organization processed when the loop ends.
+                    // The current user's organization is overwritten on each pass, and is set back
+                    // to its earlier value when the loop ends.
                     GARRERIAMain.UserInfo.OrganizationID = row["ORGANIZATION_ID"].ToString();
                     // The old balance for the organization is removed in the database first, so
                     // the select that follows returns an empty table to fill.
@@ -393,6 +401,7 @@ namespace GARRERIA.AccBusiness.Prints
                     GARRERIAMain.DbMain.UpdateTable(dt_balance, GARRERIAMain.DbMain.CreateInsertCommand("PRINTS_BALANCE", dt_balance), GARRERIAMain.DbMain.CreateUpdateCommand("PRINTS_BALANCE", dt_balance, "PR_KEY"), GARRERIAMain.DbMain.CreateDeleteCommand("PRINTS_BALANCE", dt_balance, "PR_KEY"), Microsoft.Practices.EnterpriseLibrary.Data.UpdateBehavior.Standard);
                 }
             }
+            GARRERIAMain.UserInfo.OrganizationID = currentOrgId;
         }
 
         /// <summary>
@@ -402,7 +411,7 @@ namespace GARRERIA.AccBusiness.Prints
         private void Create_Prints_Warehouse()
         {
             // In this branch the balance is rebuilt from rows already stored in the database, so
-            // unsaved edits in DataTable are not part of it.
+            // the entries are saved before it runs.
             if (GARRERIAMain.UserInfo.UserID == "SUPPORT_ADMIN" && GARRERIAMain.DbMain.WorkingMode == Microsoft.Practices.EnterpriseLibrary.Data.WorkingMode.MultiOrganization)
             {
                 // For this organization value every organization is rebuilt; for any other value
