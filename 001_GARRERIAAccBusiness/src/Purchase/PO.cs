@@ -139,7 +139,7 @@ namespace GARRERIA.AccBusiness.Purchase
 					throw new GARRERIA.Base.Systems.GARRERIAException(null, "MSG_INVALID_ITEM_SOURCE_ID", this.TableName, "ITEM_SOURCE_ID",0);
 
                 if (dr["PR_DETAIL_ID"].ToString().Trim() != String.Empty
-                    && GARRERIAMain.TableManager.IsValidID(null,"DM_PR_DETAIL","1=1",dr["PR_DETAIL_ID"].ToString()))
+                    && !GARRERIAMain.TableManager.IsValidID(null,"DM_PR_DETAIL","1=1",dr["PR_DETAIL_ID"].ToString()))
                     throw new GARRERIA.Base.Systems.GARRERIAException(null, "MSG_INVALID_PR_DETAIL_ID", this.TableName, "PR_DETAIL_ID", 0);
 
                 // The organization must exist in DM_ORGANIZATION only when the system runs as
