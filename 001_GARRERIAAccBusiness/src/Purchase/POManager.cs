@@ -1886,7 +1886,7 @@ namespace GARRERIA.AccBusiness.Purchase
                                  DataViewRowState.CurrentRows);
                 // Only the next line by LIST_ORDER is checked. If that line holds another item, a
                 // new companion line is still inserted.
-                if (dv.Count > 0 && po_detail.IsValidRow(dv[0].Row))
+                if (dv.Count > 0 && po_detail.IsValidRow(dv[0].Row) && dv[0].Row["ITEM_ID"].ToString() == vbid)
                 {
                     if (dv[0].Row["ITEM_ID"].ToString() == vbid)
                     {
