@@ -213,7 +213,7 @@ namespace GARRERIA.AccBusiness.Purchase
 
 
                 //Kiem tra doi tuong du lieu danh muc hop le
-                if (row["PR_DETAIL_ID"].ToString().Trim() != String.Empty && this.GARRERIAMain.TableManager.IsValidID(null, "DM_PR_DETAIL", "1=1", row["PR_DETAIL_ID"].ToString()))
+                if (row["PR_DETAIL_ID"].ToString().Trim() != String.Empty && !this.GARRERIAMain.TableManager.IsValidID(null, "DM_PR_DETAIL", "1=1", row["PR_DETAIL_ID"].ToString()))
                 {
                     throw new GARRERIAException(null, "MSG_INVALID_PR_DETAIL_ID", this.TableName, "PR_DETAIL_ID", i);
                 }
