@@ -203,7 +203,7 @@ namespace GARRERIA.AccBusiness.Purchase
                 // @PR_KEY leaves out the voucher being edited. Without it, the voucher's own saved
                 // quantities would make its order look fully received, and that order would drop
                 // out of the list.
-                prKeyParameter.Value = row["PR_KEY"].ToString().Trim();
+                prKeyParameter.Value = (row.RowState != DataRowState.Deleted ? row["PR_KEY"] : row["PR_KEY", DataRowVersion.Original]).ToString().Trim();
                 command.Parameters.Add(prKeyParameter);
                 this.GARRERIAMain.DbMain.LoadDataSet(command, DataSet, "PO_TRAN_NO");
 
