@@ -163,9 +163,8 @@ namespace GARRERIA.AccBusiness.Sale
                 // ItemChanged fills item defaults, so the values copied below must come after it
                 // or they would be overwritten.
                 saleManagero.ItemChanged(row);
-                // Every line gets the sum of RESULT over all detail rows, not the row's own
-                // RESULT; with two rows of 100 and 50, both lines get 150.
-                saleManagero.sale_detail.SetValue(row, "QUANTITY", electric_index_detail.SumColumn("RESULT"));
+                // Every line gets the RESULT of its own detail row.
+                saleManagero.sale_detail.SetValue(row, "QUANTITY", electric_index_detail.GetValue(index_detail, "RESULT"));
                 saleManagero.SetQuantityWH(row);
                 saleManagero.sale_detail.SetValue(row, "UNIT_PRICE", electric_index_detail.GetValue(index_detail, "UNIT_PRICE"));
                 saleManagero.sale_detail.SetValue(row, "AMOUNT", electric_index_detail.GetValue(index_detail, "AMOUNT"));
