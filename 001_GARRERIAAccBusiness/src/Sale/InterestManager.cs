@@ -651,10 +651,10 @@ namespace GARRERIA.AccBusiness.Sale
                 foreach (DataRow row in dttmpsum.Rows)
                 {
                     // Among the source rows of one document, the row with the latest
-                    // SALE_PAYMENT_DATE supplies the TRAN_DATE. Debt-only rows have a null
-                    // TRAN_DATE there.
+                    // TRAN_DATE supplies the TRAN_DATE. Debt-only rows have a null
+                    // TRAN_DATE there, which sorts after every payment date.
                     DataView dv = new DataView(DataSet.Tables["TMP"],"TRAN_KEY='"+row["TRAN_KEY"]?.ToString()+"'",
-                        "SALE_PAYMENT_DATE DESC",DataViewRowState.CurrentRows);
+                        "TRAN_DATE DESC",DataViewRowState.CurrentRows);
 
                     if (dv.Count > 0)
                     {
