@@ -253,8 +253,7 @@ namespace GARRERIA.AccBusiness.Sale
         /// <summary>
         /// Keeps the deposit line (found through DM_ITEM_VB by item and unit) directly below the
         /// given line. If the next line by LIST_ORDER already carries the deposit item, that line
-        /// is updated in place. If there is no valid next line, a new deposit line is inserted just
-        /// after the given line.
+        /// is updated in place. Otherwise a new deposit line is inserted just after the given line.
         /// </summary>
         public void UpdateVB(DataRow row)
         {
@@ -272,7 +271,7 @@ namespace GARRERIA.AccBusiness.Sale
                 // Only the line immediately after this one by LIST_ORDER is checked. A deposit
                 // line placed further down is not found.
                 DataView view = new DataView(so_detail.DataTable, "LIST_ORDER>" + idx.ToString(), "LIST_ORDER ASC", DataViewRowState.CurrentRows);
-                if (view.Count > 0 && so_detail.IsValidRow(view[0].Row))
+                if (view.Count > 0 && so_detail.IsValidRow(view[0].Row) && view[0].Row["ITEM_ID"].ToString() == vbId)
                 {
                     if (view[0].Row["ITEM_ID"].ToString() == vbId)
                     {
@@ -453,8 +452,8 @@ namespace GARRERIA.AccBusiness.Sale
                     {
                         DateTime temp = ((DateTime)dr["TRAN_DATE"]).AddMonths(1);
                         // DUE_DAYS is used as a day of the month here. A value past the month's
-                        // length throws, for example 31 when the following month is February.
-                        date = new DateTime(temp.Year, temp.Month, (int)payrow["DUE_DAYS"]);
+                        // length falls on that month's last day, for example 31 in February.
+                        date = new DateTime(temp.Year, temp.Month, Math.Min((int)payrow["DUE_DAYS"], DateTime.DaysInMonth(temp.Year, temp.Month)));
                     }
                     else if (payrow["DUE_DATE_TYPE"].ToString() == DateType.FIXED_DATE_THIS_MONTH)
                     {
@@ -466,10 +465,10 @@ namespace GARRERIA.AccBusiness.Sale
                         if (temp.Day >= (int)payrow["DUE_DAYS"])
                         {
                             temp = ((DateTime)dr["TRAN_DATE"]).AddMonths(1);
-                            date = new DateTime(temp.Year, temp.Month, (int)payrow["DUE_DAYS"]);
+                            date = new DateTime(temp.Year, temp.Month, Math.Min((int)payrow["DUE_DAYS"], DateTime.DaysInMonth(temp.Year, temp.Month)));
                         }
                         else
-                            date = new DateTime(temp.Year, temp.Month, (int)payrow["DUE_DAYS"]);
+                            date = new DateTime(temp.Year, temp.Month, Math.Min((int)payrow["DUE_DAYS"], DateTime.DaysInMonth(temp.Year, temp.Month)));
                     }
                 }
                 else
