@@ -81,7 +81,7 @@ namespace GARRERIA.AccBusiness.Sale {
                     if (add) {
 
                         DataRow drNew = soManager.AddNewDetail(1);
-                        if (!(bool)soManager.GetConfigValue("PR_DETAIL_ID_ON_HEADER")) {
+                        if (!(bool)soManager.GetConfigValue("PR_DETAIL_ID_ON_HEADER") || !((bool)GetConfigValue("PR_DETAIL_ID_ON_HEADER") && pr_detail_id.Count == 1)) {
                             soManager.so_detail.SetValue(drNew, "PR_DETAIL_ID", so_detail.GetValue(dr, "PR_DETAIL_ID"));
                         }
                         soManager.so_detail.SetValue(drNew, "ITEM_ID", so_detail.GetValue(dr, "ITEM_ID"));
