@@ -167,7 +167,7 @@ namespace GARRERIA.AccBusiness.Sale
                 {
                     // Other edited columns in the row are ignored; only a change in closing
                     // quantity is written.
-                    if ((decimal)dr["CLOSING_QUANTITY", DataRowVersion.Original] != (decimal)dr["CLOSING_QUANTITY"])
+                    if (!object.Equals(dr["CLOSING_QUANTITY", DataRowVersion.Original], dr["CLOSING_QUANTITY"]))
                     {
                         manager.LoadRecordWithPrkey(dr["PR_KEY_CTU"]);
                         // The view row's PR_KEY is the detail line key inside the loaded document.
