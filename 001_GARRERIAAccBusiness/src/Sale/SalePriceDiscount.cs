@@ -258,7 +258,7 @@ namespace GARRERIA.AccBusiness.Sale
                 if (dt.Rows.Count > 0)
                         return (decimal)dt.Rows[0]["UNIT_PRICE_ORIG"];
 
-                dt = GetSaleBasePrice(@"UNIT_PRICE_ORIG <> 0 and PR_DETAIL_ID='' AND CURRENCY_ID='" + currencyid + @"' and ITEM_ID='" + itemid + @"'
+                dt = GetSaleBasePrice(@"UNIT_PRICE_ORIG <> 0 and PR_DETAIL_ID='' AND CURRENCY_ID='" + currencyid + @"' and ITEM_ID='" + itemid + @"' and UNIT_ID=''
 							AND PRICE_LEVEL_ID='" + pricelevelid + @"'
 							and DAY_START <= " + Functions.ParseDate(date) + " and DAY_END >= " + Functions.ParseDate(date));
                 if (dt.Rows.Count > 0)
