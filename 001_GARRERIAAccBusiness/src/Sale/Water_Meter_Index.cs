@@ -99,9 +99,10 @@ namespace GARRERIA.AccBusiness.Sale
                         GARRERIAException ex = new GARRERIAException(null, "MSG_INVALID_PR_DETAIL_ID", TableName, "PR_DETAIL_ID", 0);
                         throw ex;
                     }
-                    // MONTH must be between 1 and 12. An empty or non-numeric value makes
-                    // Convert.ToInt16 throw a FormatException instead of raising this message.
-                    if ((Convert.ToInt16(drDetail["MONTH"].ToString().Trim()) < 1) || (Convert.ToInt16(drDetail["MONTH"].ToString().Trim()) > 12))
+                    // MONTH must be between 1 and 12. An empty or non-numeric value also
+                    // raises this message.
+                    short iMonth;
+                    if (!Int16.TryParse(drDetail["MONTH"].ToString().Trim(), out iMonth) || (iMonth < 1) || (iMonth > 12))
                     {
                         GARRERIAException ex = new GARRERIAException(null, "MSG_INVALID_MONTH", TableName, "MONTH", 0);
                         throw ex;
