@@ -147,9 +147,8 @@ namespace GARRERIA.AccBusiness.Sale
                 saleManagero.sale_detail.SetValue(ndr, "ITEM_ID", GARRERIAMain.SystemVars.GetSystemVar("WATER_ITEM_ID").ToString());
                 saleManagero.ItemChanged(ndr);
 
-                // The quantity is the sum of USED_INDEX over all reading rows, not the current
-                // row. For example, readings of 12 and 8 put 20 on every line.
-                saleManagero.sale_detail.SetValue(ndr, "QUANTITY", water_index_detail.SumColumn("USED_INDEX"));
+                // The quantity is the USED_INDEX of the current reading row.
+                saleManagero.sale_detail.SetValue(ndr, "QUANTITY", water_index_detail.GetValue(dr, "USED_INDEX"));
                 saleManagero.SetQuantityWH(ndr);
                 saleManagero.sale_detail.SetValue(ndr, "UNIT_PRICE", water_index_detail.GetValue(dr, "UNIT_PRICE"));
                 saleManagero.sale_detail.SetValue(ndr, "VAT_TAX_ID", water_index_detail.GetValue(dr, "VAT_TAX_ID"));
