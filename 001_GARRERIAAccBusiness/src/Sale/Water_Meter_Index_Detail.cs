@@ -66,7 +66,7 @@ namespace GARRERIA.AccBusiness.Sale
             {
                 if (dr.RowState == DataRowState.Added || dr.RowState == DataRowState.Modified)
                 {
-                    if (dr["METER_NO"] == "" || dr["METER_NO"] == string.Empty)
+                    if (Convert.ToString(dr["METER_NO"]) == "" || Convert.ToString(dr["METER_NO"]) == string.Empty)
                     {
                         throw new GARRERIAException(null, "MSG_INVALID_METER_NO", TableName, "METER_NO", i);
                     }
