@@ -45,6 +45,7 @@ namespace GARRERIA.AccBusiness.Systems
             try
             {
                 FtpWebResponse response = (FtpWebResponse)reqFTP.GetResponse();
+                response.Close();
 
                 return true;
             }
@@ -78,6 +79,7 @@ namespace GARRERIA.AccBusiness.Systems
                 // MakeDirectory creates only the last path segment, so the parent directories in
                 // the URL must already exist.
                 var resp = (FtpWebResponse)request.GetResponse();
+                resp.Close();
             }
 
 
@@ -115,6 +117,7 @@ namespace GARRERIA.AccBusiness.Systems
             // GetResponse completes the transfer and raises a WebException if the server refused
             // the upload.
             FtpWebResponse response = (FtpWebResponse)reqFTP.GetResponse();
+            response.Close();
         }
         /// <summary>
         /// Load Image
@@ -192,9 +195,11 @@ namespace GARRERIA.AccBusiness.Systems
 
                 catch (System.Exception ex)
                 {
-                    // A failure partway through is only written to the console, so the local file
-                    // may be left incomplete with no error raised.
+                    // A failure partway through is written to the console and raised to the caller,
+                    // since the local file may be left incomplete.
                     System.Console.WriteLine(ex.ToString());
+                    writeStream.Close();
+                    throw;
                 }
 
                 // The streams are closed in the order they were opened, and only when no earlier
@@ -264,6 +269,7 @@ namespace GARRERIA.AccBusiness.Systems
             stream.Write(data, 0, data.Length);
             stream.Close();
             var response = (FtpWebResponse)reqFTP.GetResponse();
+            response.Close();
 
         }
         #region Variable
