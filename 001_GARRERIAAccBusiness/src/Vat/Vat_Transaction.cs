@@ -259,9 +259,9 @@ namespace GARRERIA.AccBusiness.Vat
         public void VatTaxRateChanged(DataRow row)
         {
             // VAT amount = item amount * rate / 100, rounded to whole units. Example: 1,234,567 at
-            // rate 10 gives 123,456.7, stored as 123,457. The casts require both columns to hold
-            // non-null values of exactly these types; DBNull throws.
-            row["amount"] = Functions.Round((decimal)row["amount_item"] * (decimal)row["vat_tax_rate"] / 100, 0);
+            // rate 10 gives 123,456.7, stored as 123,457. The item amount must hold a non-null
+            // decimal and the rate a non-null number; DBNull throws.
+            row["amount"] = Functions.Round((decimal)row["amount_item"] * Convert.ToDecimal(row["vat_tax_rate"]) / 100, 0);
         }
 
 
