@@ -923,6 +923,8 @@ namespace GARRERIA.AccBusiness.Voucher {
                 Object o = null;
                 if (debit_credit == DebitCredit.DEB) {
                     foreach (DataRow row in this.voucher_detail.DataTable.Rows) {
+                        if (row.RowState == DataRowState.Deleted)
+                            continue;
                         drAccount = this.GetDm("DM_ACCOUNT").Rows.Find(row["ACCOUNT_ID_DEBIT"]);
                         if (drAccount != null && Convert.ToBoolean(drAccount["IS_VAT"])) {
                             // On the debit side, when the main currency is not VND, AMOUNT_EXTRA
@@ -945,6 +947,8 @@ namespace GARRERIA.AccBusiness.Voucher {
                 }
                 else {
                     foreach (DataRow row in this.voucher_detail.DataTable.Rows) {
+                        if (row.RowState == DataRowState.Deleted)
+                            continue;
                         drAccount = this.GetDm("DM_ACCOUNT").Rows.Find(row["ACCOUNT_ID_CREDIT"]);
                         if (drAccount != null && Convert.ToBoolean(drAccount["IS_VAT"])) {
                             vatAmount += (Decimal)row["AMOUNT"];
@@ -2299,14 +2303,20 @@ namespace GARRERIA.AccBusiness.Voucher {
 
             DataTable dt = this.GARRERIAMain.DbMain.LoadDataTable(command, "TMP");
 
-            // An aggregate query returns one row even with no matches, so a missing budget leaves
-            // BUDGET as it was rather than taking this zero branch.
+            // An aggregate query returns one row even with no matches, so a missing budget is set
+            // to zero by the null checks rather than by this zero branch.
             if (dt.Rows.Count > 0) {
                 if (dt.Rows[0]["AMOUNT"] != DBNull.Value) {
                     row["BUDGET"] = dt.Rows[0]["AMOUNT"];
                 }
+                else {
+                    row["BUDGET"] = 0;
+                }
                 if (dt.Rows[0]["AMOUNT_EXTRA"] != DBNull.Value) {
                     row["BUDGET_EXTRA"] = dt.Rows[0]["AMOUNT_EXTRA"];
+                }
+                else {
+                    row["BUDGET_EXTRA"] = 0;
                 }
             }
             else {
@@ -2392,8 +2402,14 @@ namespace GARRERIA.AccBusiness.Voucher {
                 if (dt.Rows[0]["AMOUNT"] != DBNull.Value) {
                     row["BUDGET"] = dt.Rows[0]["AMOUNT"];
                 }
+                else {
+                    row["BUDGET"] = 0;
+                }
                 if (dt.Rows[0]["AMOUNT_EXTRA"] != DBNull.Value) {
                     row["BUDGET_EXTRA"] = dt.Rows[0]["AMOUNT_EXTRA"];
+                }
+                else {
+                    row["BUDGET_EXTRA"] = 0;
                 }
             }
             else {
@@ -2744,10 +2760,10 @@ namespace GARRERIA.AccBusiness.Voucher {
                         row["AMOUNT"] = (Decimal)row["GOODS_AMOUNT"] + (Decimal)row["VAT_TAX_AMOUNT"];
                         row["AMOUNT_ORIG"] = (Decimal)row["GOODS_AMOUNT_ORIG"] + (Decimal)row["VAT_TAX_AMOUNT_ORIG"];
 
+                        row["POLICY_DEBT_AMOUNT_ORIG"] = (Decimal)row["POLICY_DEBT_GOODS_AMOUNT_ORIG"] + (Decimal)row["POLICY_DEBT_VAT_TAX_AMOUNT_ORIG"];
+
                         row["REMAIN_AMOUNT_ORIG"] = (Decimal)row["PENDING_AMOUNT_ORIG"] - (Decimal)row["POLICY_DEBT_AMOUNT_ORIG"];
                         row["REMAIN_AMOUNT"] = (Decimal)row["PENDING_AMOUNT"] - (Decimal)row["AMOUNT"];
-
-                        row["POLICY_DEBT_AMOUNT_ORIG"] = (Decimal)row["POLICY_DEBT_GOODS_AMOUNT_ORIG"] + (Decimal)row["POLICY_DEBT_VAT_TAX_AMOUNT_ORIG"];
                         break;
                     case "VAT_TAX_AMOUNT_ORIG":
                         if ((Decimal)row["VAT_TAX_AMOUNT_ORIG"] > (Decimal)dvSource[0]["AMOUNT_ORIG"]) {
@@ -2784,10 +2800,10 @@ namespace GARRERIA.AccBusiness.Voucher {
                         row["AMOUNT"] = (Decimal)row["GOODS_AMOUNT"] + (Decimal)row["VAT_TAX_AMOUNT"];
                         row["AMOUNT_ORIG"] = (Decimal)row["GOODS_AMOUNT_ORIG"] + (Decimal)row["VAT_TAX_AMOUNT_ORIG"];
 
+                        row["POLICY_DEBT_AMOUNT_ORIG"] = (Decimal)row["POLICY_DEBT_GOODS_AMOUNT_ORIG"] + (Decimal)row["POLICY_DEBT_VAT_TAX_AMOUNT_ORIG"];
+
                         row["REMAIN_AMOUNT_ORIG"] = (Decimal)row["PENDING_AMOUNT_ORIG"] - (Decimal)row["POLICY_DEBT_AMOUNT_ORIG"];
                         row["REMAIN_AMOUNT"] = (Decimal)row["PENDING_AMOUNT"] - (Decimal)row["AMOUNT"];
-
-                        row["POLICY_DEBT_AMOUNT_ORIG"] = (Decimal)row["POLICY_DEBT_GOODS_AMOUNT_ORIG"] + (Decimal)row["POLICY_DEBT_VAT_TAX_AMOUNT_ORIG"];
                         break;
                     case "GOODS_AMOUNT":
                         row["AMOUNT"] = (Decimal)row["GOODS_AMOUNT"] + (Decimal)row["VAT_TAX_AMOUNT"];
