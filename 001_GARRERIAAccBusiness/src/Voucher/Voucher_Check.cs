@@ -264,7 +264,7 @@ namespace GARRERIA.AccBusiness.Voucher
 
                             row.EndEdit();
                         }
-                        else
+                        else if ((short)row["IS_CLEAR"] != (short)1)
                         {
                             if ((Guid)row["FR_KEY_CLEARING"] != Guid.Empty)
                             {
