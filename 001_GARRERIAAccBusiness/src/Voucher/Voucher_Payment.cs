@@ -1419,17 +1419,17 @@ namespace GARRERIA.AccBusiness.Voucher
                         theRowView.Row["VAT_TAX_AMOUNT"] = (decimal)theRowView.Row["AMOUNT"] - (decimal)theRowView.Row["GOODS_AMOUNT"];
                         if (theRowView["POLICY_DEBT_CURRENCY_ID"].ToString() == theCurrencyIDVND)
                         {
-                            // On the last row the POLICY_DEBT parts are converted once more by the
-                            // payment rate and rounded again. The later rows of the REMAIN
-                            // calculation use these re-converted values.
-                            theRowView.Row["POLICY_DEBT_VAT_TAX_AMOUNT_ORIG"] = Functions.Round((decimal)theRowView.Row["POLICY_DEBT_VAT_TAX_AMOUNT_ORIG"] / (decimal)theRowView.Row["PAYMENT_EXCHANGE_RATE"], theDecimalAmount);
-                            theRowView.Row["POLICY_DEBT_GOODS_AMOUNT_ORIG"] = Functions.Round((decimal)theRowView.Row["POLICY_DEBT_GOODS_AMOUNT_ORIG"] / (decimal)theRowView.Row["PAYMENT_EXCHANGE_RATE"], theDecimalAmount);
+                            // On the last row the POLICY_DEBT parts stay in the debt currency and
+                            // are only rounded again. The REMAIN calculation below uses these
+                            // values.
+                            theRowView.Row["POLICY_DEBT_VAT_TAX_AMOUNT_ORIG"] = Functions.Round((decimal)theRowView.Row["POLICY_DEBT_VAT_TAX_AMOUNT_ORIG"], theDecimalAmount);
+                            theRowView.Row["POLICY_DEBT_GOODS_AMOUNT_ORIG"] = Functions.Round((decimal)theRowView.Row["POLICY_DEBT_GOODS_AMOUNT_ORIG"], theDecimalAmount);
                             theRowView.Row["POLICY_DEBT_AMOUNT_ORIG"] = (decimal)theRowView.Row["POLICY_DEBT_VAT_TAX_AMOUNT_ORIG"] + (decimal)theRowView.Row["POLICY_DEBT_GOODS_AMOUNT_ORIG"]; 
                         }
                         else
                         {
-                            theRowView.Row["POLICY_DEBT_VAT_TAX_AMOUNT_ORIG"] = Functions.Round((decimal)theRowView.Row["POLICY_DEBT_VAT_TAX_AMOUNT_ORIG"] * (decimal)theRowView.Row["PAYMENT_EXCHANGE_RATE"], theDecimalAmountOrig);
-                            theRowView.Row["POLICY_DEBT_GOODS_AMOUNT_ORIG"] = Functions.Round((decimal)theRowView.Row["POLICY_DEBT_GOODS_AMOUNT_ORIG"] * (decimal)theRowView.Row["PAYMENT_EXCHANGE_RATE"], theDecimalAmountOrig);
+                            theRowView.Row["POLICY_DEBT_VAT_TAX_AMOUNT_ORIG"] = Functions.Round((decimal)theRowView.Row["POLICY_DEBT_VAT_TAX_AMOUNT_ORIG"], theDecimalAmountOrig);
+                            theRowView.Row["POLICY_DEBT_GOODS_AMOUNT_ORIG"] = Functions.Round((decimal)theRowView.Row["POLICY_DEBT_GOODS_AMOUNT_ORIG"], theDecimalAmountOrig);
                             theRowView.Row["POLICY_DEBT_AMOUNT_ORIG"] = (decimal)theRowView.Row["POLICY_DEBT_VAT_TAX_AMOUNT_ORIG"] + (decimal)theRowView.Row["POLICY_DEBT_GOODS_AMOUNT_ORIG"]; 
                         }               
                     }
@@ -1498,13 +1498,13 @@ namespace GARRERIA.AccBusiness.Voucher
                         if (theRowView["POLICY_DEBT_CURRENCY_ID"].ToString() == theCurrencyIDVND)
                         {
                             theRowView.Row["POLICY_DEBT_VAT_TAX_AMOUNT_ORIG"] = 0;
-                            theRowView.Row["POLICY_DEBT_AMOUNT_ORIG"] = Functions.Round((decimal)theRowView.Row["POLICY_DEBT_AMOUNT_ORIG"] / (decimal)theRowView.Row["PAYMENT_EXCHANGE_RATE"], theDecimalAmount);
+                            theRowView.Row["POLICY_DEBT_AMOUNT_ORIG"] = Functions.Round((decimal)theRowView.Row["POLICY_DEBT_AMOUNT_ORIG"], theDecimalAmount);
                             theRowView.Row["POLICY_DEBT_GOODS_AMOUNT_ORIG"] = theRowView.Row["POLICY_DEBT_AMOUNT_ORIG"];
                         }
                         else
                         {
                             theRowView.Row["POLICY_DEBT_VAT_TAX_AMOUNT_ORIG"] = 0;
-                            theRowView.Row["POLICY_DEBT_AMOUNT_ORIG"] = Functions.Round((decimal)theRowView.Row["POLICY_DEBT_AMOUNT_ORIG"] * (decimal)theRowView.Row["PAYMENT_EXCHANGE_RATE"], theDecimalAmountOrig);
+                            theRowView.Row["POLICY_DEBT_AMOUNT_ORIG"] = Functions.Round((decimal)theRowView.Row["POLICY_DEBT_AMOUNT_ORIG"], theDecimalAmountOrig);
                             theRowView.Row["POLICY_DEBT_GOODS_AMOUNT_ORIG"] = theRowView.Row["POLICY_DEBT_AMOUNT_ORIG"];
                         }
                     }
