@@ -197,7 +197,7 @@ namespace GARRERIA.AccBusiness.Warehouse
                     mGARRERIAMain.DbMain.AddInParameter(cmd, "@ACCOUNT_ID", DbType.String, "");
                     mGARRERIAMain.DbMain.AddInParameter(cmd, "@ITEM_SOURCE_ID", DbType.String, row["ITEM_SOURCE_ID"].ToString());
                     mGARRERIAMain.DbMain.AddInParameter(cmd, "@JOB_ID", DbType.String, "");
-                    mGARRERIAMain.DbMain.AddInParameter(cmd, "@UNIT_ID_ACTUAL", DbType.String, "");
+                    mGARRERIAMain.DbMain.AddInParameter(cmd, "@UNIT_ID_ACTUAL", DbType.String, row["UNIT_ID_ACTUAL"].ToString());
                     mGARRERIAMain.DbMain.AddInParameter(cmd, "@ITEM_STATUS_ID", DbType.String, row["ITEM_STATUS_ID"].ToString());
                     mGARRERIAMain.DbMain.AddInParameter(cmd, "@ITEM_HEIGHT", DbType.Decimal, 0);
                     mGARRERIAMain.DbMain.AddInParameter(cmd, "@ITEM_WIDTH", DbType.Decimal, 0);
