@@ -45,7 +45,7 @@ namespace GARRERIA.AccBusiness.Warehouse
             sqlstring = "select sum(quantity * (-1)) as QUANTITY, SUM(AMOUNT * (-1)) AS AMOUNT, SUM(AMOUNT_EXTRA * (-1)) AS AMOUNT_EXTRA FROM WAREHOUSE WHERE ISSUE_RECEIVE = '" +
                 IssueReceive.ISSUE + "' AND WAREHOUSE_ID=" + mGARRERIAMain.BuildParameterName("WAREHOUSE_ID") +
                 " and ITEM_ID=" + mGARRERIAMain.BuildParameterName("ITEM_ID") + " AND TRAN_DATE <= " +
-                mGARRERIAMain.BuildParameterName("TRAN_DATE") + " AND PR_KEY_DETAIL <> " + mGARRERIAMain.BuildParameterName("PR_KEY_DETAIL");
+                mGARRERIAMain.BuildParameterName("TRAN_DATE") + " AND PR_KEY_DETAIL <> " + mGARRERIAMain.BuildParameterName("PR_KEY_DETAIL") + " AND " + oganization;
             dbCommand = mGARRERIAMain.DbMain.GetSqlStringCommand(sqlstring);
             mGARRERIAMain.DbMain.AddInParameter(dbCommand, "WAREHOUSE_ID", DbType.String, warehouse_id);
             mGARRERIAMain.DbMain.AddInParameter(dbCommand, "ITEM_ID", DbType.String, item_id);
