@@ -274,7 +274,7 @@ namespace GARRERIA.AccBusiness.Warehouse
                     DbCommand command = this.mGARRERIAMain.DbMain.GetSqlStringCommand(sql);
                     this.mGARRERIAMain.DbMain.AddInParameter(command, "tran_id", DbType.String, tran_id);
                     this.mGARRERIAMain.DbMain.AddInParameter(command, "pr_key_warehouse", DbType.Guid, pr_key_warehouse);
-                    this.mGARRERIAMain.DbMain.ExecuteNonQuery(command);
+                    this.mGARRERIAMain.DbMain.ExecuteNonQuery(command, tran);
 
                     // Log rows built above are written only after the delete has run.
                     if (this.mGARRERIAMain.IsMultiSite && this.mDataLog.Rows.Count > 0)
