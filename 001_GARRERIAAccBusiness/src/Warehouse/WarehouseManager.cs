@@ -521,10 +521,12 @@ namespace GARRERIA.AccBusiness.Warehouse
             {
                 if (mGARRERIAMain.CommunicateManager.IsBoundField("WAREHOUSE"))
                 {
-                    sql = "select PR_KEY_WAREHOUSE from warehouse where tran_id=" + mGARRERIAMain.BuildParameterName("tran_id") + " and pr_key=" + mGARRERIAMain.BuildParameterName("pr_key");
+                    sql = "select PR_KEY_WAREHOUSE from warehouse where tran_id=" + mGARRERIAMain.BuildParameterName("tran_id") + " and pr_key=" + mGARRERIAMain.BuildParameterName("pr_key")
+                        + " and comments = " + mGARRERIAMain.BuildParameterName("comments") + " ";
                     var cmdselect = mGARRERIAMain.DbMain.GetSqlStringCommand(sql);
                     mGARRERIAMain.DbMain.AddInParameter(cmdselect, "tran_id", DbType.String, tran_id);
                     mGARRERIAMain.DbMain.AddInParameter(cmdselect, "pr_key", DbType.Guid, pr_key);
+                    mGARRERIAMain.DbMain.AddInParameter(cmdselect, "comments", DbType.String, comment ?? string.Empty);
                     DataTable dtdelete;
                     if (tran != null)
                         dtdelete = mGARRERIAMain.DbMain.LoadDataTable(cmdselect, "WAREHOUSE", tran);
