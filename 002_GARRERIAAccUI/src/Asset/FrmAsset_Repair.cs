@@ -187,10 +187,9 @@ namespace GARRERIA.AccUI.Asset
                     switch (mCol.FieldName.ToUpper())
                     {
                         case "FA_REPAIR_ID":
-                            // Unlike the lookup path, no name columns are mapped for the repair
-                            // type here, so FA_REPAIR_NAME is not refilled when the code is typed.
+                            // As in the lookup path, FA_REPAIR_NAME is refilled when the code is typed.
                             ProcessGridColumn(Grid, mEditor, "DM_FA_REPAIR", "1=1", mRowhandle,
-                                mCol, null, null);
+                                mCol, new string[] { "FA_REPAIR_NAME" }, new string[] { "FA_REPAIR_NAME" });
                             // The editor value after processing replaces the typed value, so the
                             // cell keeps the code that the list resolved to.
                             e.Value = mEditor.EditValue;
@@ -205,10 +204,11 @@ namespace GARRERIA.AccUI.Asset
                                 mCol, new string[] { "CONTRACTORS_NAME" }, new string[] { "PR_DETAIL_NAME" });
                             e.Value = mEditor.EditValue;
                             break;
-                        // Here e.Value is not replaced, so the cell keeps what was typed.
+                        // Here too e.Value is replaced, so the cell keeps the resolved code.
                         case "ASSET_PART_ID":
                             ProcessGridColumn(Grid, mEditor, "DM_ASSET_PART", "FR_KEY = '" + DataObject.GetValue("FR_KEY").ToString().Replace("'", "''") + "'", mRowhandle,
                                 mCol, new string[] { "ASSET_PART_ID", "ASSET_PART_NAME" }, new string[] { "ASSET_PART_ID", "ASSET_PART_NAME" });
+                            e.Value = mEditor.EditValue;
                             break;
                         // Changing quantity or unit price makes the data object recompute the
                         // dependent values of that row.
