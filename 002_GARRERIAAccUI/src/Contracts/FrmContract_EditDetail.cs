@@ -803,9 +803,9 @@ namespace GARRERIA.AccUI.Contracts
             }
             else
             {
-                tabItem.Visible = false;
-                tabJob.Visible = false;
-                tabDue.Visible = false;
+                tabItem.PageVisible = false;
+                tabJob.PageVisible = false;
+                tabDue.PageVisible = false;
             }
 
         }
