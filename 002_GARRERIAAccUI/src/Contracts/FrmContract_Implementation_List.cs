@@ -111,7 +111,7 @@ namespace GARRERIA.AccUI.Contracts
             grid.SetTextColumn(DataObject.GetFieldInfo("CONTRACT_NO"), true);
             grid.SetTextColumn(DataObject.GetFieldInfo("TRAN_ID"), false);
             grid.SetDateColumn(DataObject.GetFieldInfo("TRAN_DATE"));
-            grid.SetDateColumn(DataObject.GetFieldInfo("TRAN_NO"));
+            grid.SetTextColumn(DataObject.GetFieldInfo("TRAN_NO"), true);
             grid.SetTextColumn(DataObject.GetFieldInfo("ACCOUNT_ID"), false);
             grid.SetTextColumn(DataObject.GetFieldInfo("ACCOUNT_ID_CONTRA"), false);
             grid.SetTextColumn(DataObject.GetFieldInfo("PR_DETAIL_ID"), false);
