@@ -166,7 +166,7 @@ namespace GARRERIA.AccUI.Contracts
             grid.SetTextColumn(this.DataObject.GetFieldInfo("CONTRACT_NO"), true);
             grid.SetTextColumn(this.DataObject.GetFieldInfo("TRAN_ID"), false);
             grid.SetDateColumn(this.DataObject.GetFieldInfo("TRAN_DATE"));
-            grid.SetDateColumn(this.DataObject.GetFieldInfo("TRAN_NO"));
+            grid.SetTextColumn(this.DataObject.GetFieldInfo("TRAN_NO"), false);
             grid.SetTextColumn(this.DataObject.GetFieldInfo("ACCOUNT_ID"),false);
             grid.SetTextColumn(this.DataObject.GetFieldInfo("ACCOUNT_ID_CONTRA"), false);
             grid.SetTextColumn(this.DataObject.GetFieldInfo("PR_DETAIL_ID"), false);
