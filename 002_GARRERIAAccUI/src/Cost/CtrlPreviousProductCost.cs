@@ -128,6 +128,8 @@ namespace GARRERIA.AccUI.Cost
         /// </summary>
         private void cboPreviousJobId_ComboChange(object sender, EventArgs e)
         {
+            if (cboPreviousJobId.ComboBox.EditValue == null)
+                return;
             var ca_Finished_Quantity = new CA_Finished_Quantity(GARRERIAMain);
             ca_Finished_Quantity.SetParameter(mDataPeriod, "", cboPreviousJobId.ComboBox.EditValue.ToString());
             ca_Finished_Quantity.LoadData();
