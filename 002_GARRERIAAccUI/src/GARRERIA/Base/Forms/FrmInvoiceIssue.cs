@@ -1741,6 +1741,22 @@ GARRERIAMain.GetDateTimeServer().Date.ToString("yyyy-MM-dd") + ".pdf";
 
                 DataRow drPrints = ObjectBase.GetRowByID(GARRERIAMain, "DM_PRINTS", "PRINTS_ID", printsId);
                 pr_detail_name2 = drPrints["PR_DETAIL_NAME"].ToString();
+                if ((bool)GARRERIAMain.SystemVars.GetSystemVar("IS_NEW_XML"))
+                {
+                    IFTSDbConnection db = GARRERIAMain.DbMain;
+                    DbCommand cmdInvoiceFile = db.GetSqlStringCommand("SELECT REPORT_NAME FROM DM_INVOICE_FILE WHERE PRINTS_ID = " + GARRERIAMain.BuildParameterName("PRINTS_ID") + " AND PRINTS_SERIE = " + GARRERIAMain.BuildParameterName("PRINTS_SERIE") + " AND IS_DEFAULT = 1");
+                    db.AddInParameter(cmdInvoiceFile, "PRINTS_ID", DbType.String, printsId);
+                    db.AddInParameter(cmdInvoiceFile, "PRINTS_SERIE", DbType.String, drPrints["PRINTS_SERIE"].ToString());
+                    DataTable dtInvoiceFile = db.LoadDataTable(cmdInvoiceFile, "DM_INVOICE_FILE");
+                    if (dtInvoiceFile.Rows.Count > 0)
+                        reportname = dtInvoiceFile.Rows[0]["REPORT_NAME"].ToString();
+                    else
+                        reportname = drPrints["REPORT_NAME"].ToString();
+                }
+                else
+                {
+                    reportname = drPrints["REPORT_NAME"].ToString();
+                }
                 string strfilexml = forder + "\\" + vat_tran_no.Replace("/", "_") + "_" + printsId.Replace("/", "_") + "_" + drPrints["PRINTS_SERIE"].ToString().Replace("/", "_") + "_" + GARRERIAMain.GetDateTimeServer().Date.ToString("yyyy-MM-dd") + ".xml";
                 file = strfilexml;
 
