@@ -104,7 +104,7 @@ namespace GARRERIA.AccUI.Journal
             lineDefault.SetValueDefault(mManagerBase.ObjectList[0].TableName, "ACCOUNT_ID", txtAccount_Id.ComboBox.EditValue);
             lineDefault.SetValueDefault(mManagerBase.ObjectList[0].TableName, "CURRENCY_ID", txtCurrency_Id.ComboBox.EditValue);
             lineDefault.UpdateData();
-            mManagerBase.SetDefaultValue("ACCOUNT_ID_PR", txtAccount_Id.ComboBox.EditValue);
+            mManagerBase.SetDefaultValue("ACCOUNT_ID", txtAccount_Id.ComboBox.EditValue);
             mManagerBase.SetDefaultValue("CURRENCY_ID", txtCurrency_Id.ComboBox.EditValue);
         }
 
