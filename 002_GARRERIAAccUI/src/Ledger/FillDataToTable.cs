@@ -112,10 +112,10 @@ namespace GARRERIA.AccUI.Ledger
             // Accepting changes first makes every row count as unchanged.
             tblsource.AcceptChanges();
             int countTableRows = table.Rows.Count;
-            // The template is expected to hold one row more than the data; with 5 data rows it
-            // needs 6 rows, and missing rows are added by inserting before the last existing one.
-            // Extra template rows are left in place.
-            int countBindingRows = tblsource.Rows.Count + 1;
+            // The template is expected to hold posStartRow rows more than the data; with 5 data rows
+            // and posStartRow 1 it needs 6 rows, and missing rows are added by inserting before the
+            // last existing one. Extra template rows are left in place.
+            int countBindingRows = tblsource.Rows.Count + posStartRow;
             if (countTableRows != countBindingRows)
             {
                 if (countTableRows < countBindingRows)
@@ -172,7 +172,7 @@ namespace GARRERIA.AccUI.Ledger
                 throw new GARRERIAException("MSG_MISMATCH_TEMPLATE");
             }
             int countTableRows = table.Rows.Count;
-            int countBindingRows = tblsource.Rows.Count + 1;
+            int countBindingRows = tblsource.Rows.Count + 2;
             if (countTableRows != countBindingRows)
             {
                 if (countTableRows < countBindingRows)
