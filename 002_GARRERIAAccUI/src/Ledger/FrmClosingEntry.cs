@@ -90,7 +90,7 @@ namespace GARRERIA.AccUI.Ledger
             try
             {
                 // Running transfers needs the execute right on the closing-entry function; if the
-                // check fails it throws and nothing else runs. Clearing results performs no such
+                // check fails it throws and nothing else runs. Clearing results performs the same
                 // check.
                 this.GARRERIAMain.SecurityManager.CheckSecurity(GARRERIAFunctionCollection.CLOSING_ENTRY, DataAction.ExecuteAction, string.Empty);
 
@@ -142,6 +142,8 @@ namespace GARRERIA.AccUI.Ledger
         {
             try
             {
+                this.GARRERIAMain.SecurityManager.CheckSecurity(GARRERIAFunctionCollection.CLOSING_ENTRY, DataAction.ExecuteAction, string.Empty);
+
                 ArrayList prePeriodList;
                 if ((bool)this.GARRERIAMain.SystemVars.GetSystemVar("COSTING_BY_ALL"))
                 {
