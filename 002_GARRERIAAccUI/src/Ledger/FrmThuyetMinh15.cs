@@ -307,12 +307,9 @@ namespace GARRERIA.AccUI.Ledger
                     // dropped.
                     throw new GARRERIAException("MSG_INVALID_FILE");
                 }
-                // A FillDataToTable built for an earlier document is kept here and not rebuilt,
-                // unlike in btnXem_Click. It still points at the document it was created with.
-                if (FillDataToTable == null)
-                {
-                    FillDataToTable = new FillDataToTable(GARRERIAMain, word.document);
-                }
+                // The filler is rebuilt after every load, as in btnXem_Click, so it targets the
+                // document that was just opened.
+                FillDataToTable = new FillDataToTable(GARRERIAMain, word.document);
             }
             catch (Exception ex)
             {
@@ -506,8 +503,8 @@ namespace GARRERIA.AccUI.Ledger
         }
 
         /// <summary>
-        /// The close-and-dispose sequence runs again in finally. If the try block fails partway,
-        /// the second pass can throw out of the Closing handler.
+        /// The close-and-dispose sequence runs again in finally only if the control was not
+        /// disposed by the try block, and failures in that second pass are ignored.
         /// </summary>
         private void FrmThuyetminh_Closing(object sender, System.ComponentModel.CancelEventArgs e)
         {
@@ -523,9 +520,16 @@ namespace GARRERIA.AccUI.Ledger
             }
             finally
             {
-                word.document = null;
-                word.CloseControl();
-                word.Dispose();
+                if (!word.IsDisposed)
+                {
+                    try
+                    {
+                        word.document = null;
+                        word.CloseControl();
+                        word.Dispose();
+                    }
+                    catch { }
+                }
             }
         }
     }
