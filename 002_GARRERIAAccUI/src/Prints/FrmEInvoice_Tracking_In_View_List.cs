@@ -485,7 +485,8 @@ namespace GARRERIA.AccUI.Prints
             XslCompiledTransform objXslTransform = new XslCompiledTransform();
 
             // Load the XSLT file into the Load() method. 
-            using (System.Xml.XmlReader r = System.Xml.XmlReader.Create(File.OpenRead(xsltFile)))
+            using (FileStream fs = File.OpenRead(xsltFile))
+            using (System.Xml.XmlReader r = System.Xml.XmlReader.Create(fs))
             {
                 objXslTransform.Load(r);
             }
@@ -559,6 +560,10 @@ namespace GARRERIA.AccUI.Prints
         /// </summary>
         private void btnFilter_Click(object sender, EventArgs e)
         {
+            if (this.txtDay_Start.DateTime.EditValue == null || this.txtDay_End.DateTime.EditValue == null)
+            {
+                return;
+            }
             ((EInvoice_Tracking_In_View)this.DataObject).DayStart = (DateTime)this.txtDay_Start.DateTime.EditValue;
             ((EInvoice_Tracking_In_View)this.DataObject).DayEnd = (DateTime)this.txtDay_End.DateTime.EditValue;
             ((EInvoice_Tracking_In_View)this.DataObject).IsError = this.chkError.CheckBox.Checked;
@@ -660,6 +665,10 @@ namespace GARRERIA.AccUI.Prints
         private void cmdUpdateStatus_Click(object sender, EventArgs e)
         {
 			DataRow drow = grid.ViewGrid.GetDataRow(grid.ViewGrid.FocusedRowHandle);
+			if (drow == null)
+			{
+				return;
+			}
 			// All message rows linked to the focused row's PR_KEY_REFERENCE are fetched. Each one
 			// has its status refreshed separately, in the order returned.
 			DataTable table_mtdiep = ((EInvoice_Tracking_In_View)this.DataObject).GetTableMTDiep(GARRERIAMain, drow["PR_KEY_REFERENCE"].ToString());
@@ -692,10 +701,11 @@ namespace GARRERIA.AccUI.Prints
                 fileTotalInv = folderReport + "\\" + Guid.NewGuid().ToString() + "_" + System.DateTime.Today.ToString("yyyy-MM-dd") + ".xml";
 
                 // The export call fills and sends both files from the given folder. The success
-                // message appears only if it returns without throwing.
-                PrintsExport.ExportReportDS(this.GARRERIAMain, fileMand401, fileTotalInv, folderReport);
-
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("MSG_SENT_REPORT_SUCCESSFUL"));
+                // message appears only if it returns true.
+                if (PrintsExport.ExportReportDS(this.GARRERIAMain, fileMand401, fileTotalInv, folderReport))
+                {
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("MSG_SENT_REPORT_SUCCESSFUL"));
+                }
             }
             catch (Exception ex)
             {
