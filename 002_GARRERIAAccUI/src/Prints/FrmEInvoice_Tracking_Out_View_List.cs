@@ -237,11 +237,13 @@ namespace GARRERIA.AccUI.Prints
 
         /// <summary>
         /// Copies the date range and the error-only flag onto the data object before reloading. The
-        /// casts assume LoadData has set DataObject to an EInvoice_Tracking_Out_View, and that both
-        /// date editors hold a date.
+        /// casts assume LoadData has set DataObject to an EInvoice_Tracking_Out_View. Nothing is
+        /// reloaded unless both date editors hold a date.
         /// </summary>
         private void btnFilter_Click(object sender, EventArgs e)
         {
+            if (!(txtDay_Start.DateTime.EditValue is DateTime) || !(txtDay_End.DateTime.EditValue is DateTime))
+                return;
             ((EInvoice_Tracking_Out_View)this.DataObject).DayStart = (DateTime)txtDay_Start.DateTime.EditValue;
             ((EInvoice_Tracking_Out_View)this.DataObject).DayEnd = (DateTime)txtDay_End.DateTime.EditValue;
             ((EInvoice_Tracking_Out_View)this.DataObject).IsError = chkError.CheckBox.Checked;
