@@ -201,17 +201,17 @@ namespace GARRERIA.AccUI.Prints
                 // FirstCell='1'.
                 if (countrow == 22)
                 {
-                    interfaceWriter.WriteLine("<Cell CellID='C_" + countrow.ToString() + "' CellID2='D_" + countrow.ToString() + "' FirstCell='0' Encode='0' Receive='1' Value='" + rowprints["PRINTS_TYPE_NAME"]?.ToString() + "' StatusID='0001'/>");
+                    interfaceWriter.WriteLine("<Cell CellID='C_" + countrow.ToString() + "' CellID2='D_" + countrow.ToString() + "' FirstCell='0' Encode='0' Receive='1' Value='" + System.Security.SecurityElement.Escape(rowprints["PRINTS_TYPE_NAME"]?.ToString()) + "' StatusID='0001'/>");
                 }
                 else
                 {
-                    interfaceWriter.WriteLine("<Cell CellID='C_" + countrow.ToString() + "' CellID2='D_" + countrow.ToString() + "' FirstCell='1' Encode='0' Receive='1' Value='" + rowprints["PRINTS_TYPE_NAME"]?.ToString() + "' StatusID='0001'/>");
+                    interfaceWriter.WriteLine("<Cell CellID='C_" + countrow.ToString() + "' CellID2='D_" + countrow.ToString() + "' FirstCell='1' Encode='0' Receive='1' Value='" + System.Security.SecurityElement.Escape(rowprints["PRINTS_TYPE_NAME"]?.ToString()) + "' StatusID='0001'/>");
                 }
-                interfaceWriter.WriteLine("<Cell CellID='D_" + countrow.ToString() + "' CellID2='D_" + countrow.ToString() + "' Encode='1' Receive='1' Value='" + rowprints["PRINTS_NAME"]?.ToString() + "' StatusID='0001'/>");
+                interfaceWriter.WriteLine("<Cell CellID='D_" + countrow.ToString() + "' CellID2='D_" + countrow.ToString() + "' Encode='1' Receive='1' Value='" + System.Security.SecurityElement.Escape(rowprints["PRINTS_NAME"]?.ToString()) + "' StatusID='0001'/>");
 
-                interfaceWriter.WriteLine("<Cell CellID='E_" + countrow.ToString() + "' CellID2='E_" + countrow.ToString() + "' Encode='1' Receive='1' Value='" + rowprints["SAMPLE_TEMPLATE_PRINTS"]?.ToString() + "' StatusID='0001'/>");
+                interfaceWriter.WriteLine("<Cell CellID='E_" + countrow.ToString() + "' CellID2='E_" + countrow.ToString() + "' Encode='1' Receive='1' Value='" + System.Security.SecurityElement.Escape(rowprints["SAMPLE_TEMPLATE_PRINTS"]?.ToString()) + "' StatusID='0001'/>");
 
-                interfaceWriter.WriteLine("<Cell CellID='F_" + countrow.ToString() + "' CellID2='F_" + countrow.ToString() + "' Encode='1' Receive='1' Value='" + taxRowView["PRINTS_SERIE"]?.ToString() + "' StatusID='0001'/>");
+                interfaceWriter.WriteLine("<Cell CellID='F_" + countrow.ToString() + "' CellID2='F_" + countrow.ToString() + "' Encode='1' Receive='1' Value='" + System.Security.SecurityElement.Escape(taxRowView["PRINTS_SERIE"]?.ToString()) + "' StatusID='0001'/>");
 
                 interfaceWriter.WriteLine("<Cell CellID='G_" + countrow.ToString() + "' CellID2='G_" + countrow.ToString() + "' Encode='1' Receive='1' Value='" + taxRowView["SERI_QUANTITY_IN"]?.ToString() + "' StatusID='0001'/>");
 
@@ -220,28 +220,28 @@ namespace GARRERIA.AccUI.Prints
                 interfaceWriter.WriteLine("<Cell CellID='H_" + countrow.ToString() + "' CellID2='H_" + countrow.ToString() + "' Encode='1' Receive='1' Value='' StatusID=''/>");
                 interfaceWriter.WriteLine("<Cell CellID='I_" + countrow.ToString() + "' CellID2='I_" + countrow.ToString() + "' Encode='1' Receive='1' Value='' StatusID='0001'/>");
 
-                interfaceWriter.WriteLine("<Cell CellID='J_" + countrow.ToString() + "' CellID2='J_" + countrow.ToString() + "' Encode='1' Receive='1' Value='" + taxRowView["SERI_START"]?.ToString() + "' StatusID='0001'/>");
-                interfaceWriter.WriteLine("<Cell CellID='K_" + countrow.ToString() + "' CellID2='K_" + countrow.ToString() + "' Encode='1' Receive='1' Value='" + taxRowView["SERI_END"]?.ToString() + "' StatusID='0001'/>");
-                interfaceWriter.WriteLine("<Cell CellID='L_" + countrow.ToString() + "' CellID2='L_" + countrow.ToString() + "' Encode='1' Receive='1' Value='" + taxRowView["SERI_OUT_SU_DUNG"]?.ToString() + "' StatusID='0001'/>");
+                interfaceWriter.WriteLine("<Cell CellID='J_" + countrow.ToString() + "' CellID2='J_" + countrow.ToString() + "' Encode='1' Receive='1' Value='" + System.Security.SecurityElement.Escape(taxRowView["SERI_START"]?.ToString()) + "' StatusID='0001'/>");
+                interfaceWriter.WriteLine("<Cell CellID='K_" + countrow.ToString() + "' CellID2='K_" + countrow.ToString() + "' Encode='1' Receive='1' Value='" + System.Security.SecurityElement.Escape(taxRowView["SERI_END"]?.ToString()) + "' StatusID='0001'/>");
+                interfaceWriter.WriteLine("<Cell CellID='L_" + countrow.ToString() + "' CellID2='L_" + countrow.ToString() + "' Encode='1' Receive='1' Value='" + System.Security.SecurityElement.Escape(taxRowView["SERI_OUT_SU_DUNG"]?.ToString()) + "' StatusID='0001'/>");
 
-                interfaceWriter.WriteLine("<Cell CellID='M_" + countrow.ToString() + "' CellID2='M_" + countrow.ToString() + "' Encode='1' Receive='1' Value='" + taxRowView["SERI_OUT_SU_DUNG"]?.ToString() + "' StatusID='0001'/>");
+                interfaceWriter.WriteLine("<Cell CellID='M_" + countrow.ToString() + "' CellID2='M_" + countrow.ToString() + "' Encode='1' Receive='1' Value='" + System.Security.SecurityElement.Escape(taxRowView["SERI_OUT_SU_DUNG"]?.ToString()) + "' StatusID='0001'/>");
                 interfaceWriter.WriteLine("<Cell CellID='N_" + countrow.ToString() + "' CellID2='N_" + countrow.ToString() + "' Encode='1' Receive='1' Value='" + taxRowView["SERI_QUANTITY_OUT"]?.ToString() + "' StatusID='0001'/>");
                 interfaceWriter.WriteLine("<Cell CellID='P_" + countrow.ToString() + "' CellID2='P_" + countrow.ToString() + "' Encode='1' Receive='1' Value='" + taxRowView["SERI_QUANTITY_OUT_SU_DUNG"]?.ToString() + "' StatusID='0001'/>");
                 interfaceWriter.WriteLine("<Cell CellID='Q_" + countrow.ToString() + "' CellID2='Q_" + countrow.ToString() + "' Encode='1' Receive='1' Value='" + taxRowView["SERI_QUANTITY_OUT_HONG"]?.ToString() + "' StatusID='0001'/>");
-                interfaceWriter.WriteLine("<Cell CellID='R_" + countrow.ToString() + "' CellID2='R_" + countrow.ToString() + "' Encode='1' Receive='1' Value='" + taxRowView["SERI_OUT_HONG"]?.ToString() + "' StatusID='0001'/>");
+                interfaceWriter.WriteLine("<Cell CellID='R_" + countrow.ToString() + "' CellID2='R_" + countrow.ToString() + "' Encode='1' Receive='1' Value='" + System.Security.SecurityElement.Escape(taxRowView["SERI_OUT_HONG"]?.ToString()) + "' StatusID='0001'/>");
                 interfaceWriter.WriteLine("<Cell CellID='S_" + countrow.ToString() + "' CellID2='S_" + countrow.ToString() + "' Encode='1' Receive='1' Value='" + taxRowView["SERI_QUANTITY_OUT_MAT"]?.ToString() + "' StatusID='0001'/>");
 
-                interfaceWriter.WriteLine("<Cell CellID='T_" + countrow.ToString() + "' CellID2='T_" + countrow.ToString() + "' Encode='1' Receive='1' Value='" + taxRowView["SERI_OUT_MAT"]?.ToString() + "' StatusID='0001'/>");
+                interfaceWriter.WriteLine("<Cell CellID='T_" + countrow.ToString() + "' CellID2='T_" + countrow.ToString() + "' Encode='1' Receive='1' Value='" + System.Security.SecurityElement.Escape(taxRowView["SERI_OUT_MAT"]?.ToString()) + "' StatusID='0001'/>");
                 interfaceWriter.WriteLine("<Cell CellID='U_" + countrow.ToString() + "' CellID2='U_" + countrow.ToString() + "' Encode='1' Receive='1' Value='" + taxRowView["SERI_QUANTITY_OUT_HUY"]?.ToString() + "' StatusID='0001'/>");
-                interfaceWriter.WriteLine("<Cell CellID='V_" + countrow.ToString() + "' CellID2='V_" + countrow.ToString() + "' Encode='1' Receive='1' Value='" + taxRowView["SERI_OUT_HUY"]?.ToString() + "' StatusID='0001'/>");
+                interfaceWriter.WriteLine("<Cell CellID='V_" + countrow.ToString() + "' CellID2='V_" + countrow.ToString() + "' Encode='1' Receive='1' Value='" + System.Security.SecurityElement.Escape(taxRowView["SERI_OUT_HUY"]?.ToString()) + "' StatusID='0001'/>");
 
-                interfaceWriter.WriteLine("<Cell CellID='X_" + countrow.ToString() + "' CellID2='X_" + countrow.ToString() + "' Encode='1' Receive='1' Value='" + taxRowView["SERI_ENDING"]?.ToString() + "' StatusID='0001'/>");
-                interfaceWriter.WriteLine("<Cell CellID='Y_" + countrow.ToString() + "' CellID2='Y_" + countrow.ToString() + "' Encode='1' Receive='1' Value='" + taxRowView["SERI_ENDING"]?.ToString() + "' StatusID='0001'/>");
+                interfaceWriter.WriteLine("<Cell CellID='X_" + countrow.ToString() + "' CellID2='X_" + countrow.ToString() + "' Encode='1' Receive='1' Value='" + System.Security.SecurityElement.Escape(taxRowView["SERI_ENDING"]?.ToString()) + "' StatusID='0001'/>");
+                interfaceWriter.WriteLine("<Cell CellID='Y_" + countrow.ToString() + "' CellID2='Y_" + countrow.ToString() + "' Encode='1' Receive='1' Value='" + System.Security.SecurityElement.Escape(taxRowView["SERI_ENDING"]?.ToString()) + "' StatusID='0001'/>");
                 interfaceWriter.WriteLine("<Cell CellID='Z_" + countrow.ToString() + "' CellID2='Z_" + countrow.ToString() + "' Encode='1' Receive='1' Value='" + taxRowView["SERI_QUANTITY_ENDING"]?.ToString() + "' StatusID='0001'/>");
 
 
                 //AA
-                interfaceWriter.WriteLine("<Cell CellID='AA_" + countrow.ToString() + "' CellID2='AA_" + countrow.ToString() + "' Encode='0' Receive='1' Value='0 " + rowprints["PRINTS_TYPE_NAME"]?.ToString() + " " + rowprints["PRINTS_NAME"]?.ToString() + "' StatusID='0001'/>");
+                interfaceWriter.WriteLine("<Cell CellID='AA_" + countrow.ToString() + "' CellID2='AA_" + countrow.ToString() + "' Encode='0' Receive='1' Value='0 " + System.Security.SecurityElement.Escape(rowprints["PRINTS_TYPE_NAME"]?.ToString()) + " " + System.Security.SecurityElement.Escape(rowprints["PRINTS_NAME"]?.ToString()) + "' StatusID='0001'/>");
 
                 //Đang sử dụng
                 interfaceWriter.WriteLine("<Cell CellID='AB_" + countrow.ToString() + "' CellID2='AB_" + countrow.ToString() + "' Encode='0' Receive='1' Value='0' StatusID='0001'/>");
