@@ -806,9 +806,9 @@ namespace GARRERIA.AccUI.Prints
             try
             {
                 this.GARRERIAMain.SecurityManager.CheckSecurity(GARRERIAFunctionCollection.PRINTS_NOTIFI_UNAPPROVE, DataAction.ExecuteAction, string.Empty);
-                // The unapprove check is the same as the approve check, requiring a saved record
-                // with STATUS "DRAFT".
-                if ((CheckChanged() != ChangedStatus.Added) && ((this.mPrints_NotificationManager.mPrints_Notification.GetValue("STATUS")).ToString() == "DRAFT"))
+                // Unapprove requires a saved record whose status is WAIT, the status of an
+                // approved notice that has not been sent yet.
+                if ((CheckChanged() != ChangedStatus.Added) && ((this.mPrints_NotificationManager.mPrints_Notification.GetValue("STATUS")).ToString() == PrintsNotification.WAIT))
                 {                    
                     this.mPrints_NotificationManager.UnApprove();
                     this.UpdateInfo();
