@@ -477,6 +477,7 @@ namespace GARRERIA.AccUI.Prints
 
             grid.ViewGrid.UpdateSummary();
 
+            grid.ButtonClick -= new GARRERIA.Base.Controls.ButtonClickEventHandler(grid_ButtonClick);
             grid.ButtonClick += new GARRERIA.Base.Controls.ButtonClickEventHandler(grid_ButtonClick);
         }
         /// <summary>
@@ -1032,9 +1033,8 @@ namespace GARRERIA.AccUI.Prints
                 ListPr_Key_Detail = new List<Guid>();
                 foreach (DataRow dr in DataTable.Rows)
                 {
-                    // This reads an ACTIVE column. The listing query in Filter does not select
-                    // one, so the rows must carry it from elsewhere for this to work.
-                    if (Convert.ToInt16(dr["ACTIVE"]) == 1)
+                    // The ticked rows are the ones returned.
+                    if (Convert.ToInt16(dr["TAG"]) == 1)
                     {
                         ListPr_Key_Detail.Add((Guid)dr["PR_KEY"]);
                     }
@@ -2422,8 +2422,8 @@ namespace GARRERIA.AccUI.Prints
         /// <summary>
         /// Rewrites one named field in an issued invoice's stored XML and uploads the result. name
         /// picks the field; value, when given, overrides the computed text for most names; isvalue
-        /// and number choose a detail description for ITEMNAME. Every exception is swallowed, so
-        /// one failing row does not stop the batch.
+        /// and number choose a detail description for ITEMNAME. Every exception is reported and not
+        /// rethrown, so one failing row does not stop the batch.
         /// </summary>
         private void FixXmlErr(ManagerBase voucherManaer, DataRow row, string name, string value, bool isvalue, int number)
         {
@@ -2940,7 +2940,7 @@ namespace GARRERIA.AccUI.Prints
                         break;
                     case "LISTORDER":
 
-                        foreach (DataRow jrow in tabledetail.Rows)
+                        foreach (DataRow jrow in tableClone.Rows)
                         {
                             if ((decimal)jrow["AMOUNT"] != decimal.Zero || jrow["DESCRIPTION"].ToString() != string.Empty)
                             {
@@ -3231,9 +3231,9 @@ namespace GARRERIA.AccUI.Prints
                 // upload remains.
                 PrintsExport.DeleteDirectories(forderpath);
             }
-            catch
+            catch (Exception ex)
             {
-
+                GARRERIAMain.ExceptionManager.ProcessException(ex);
             }
 
         }
