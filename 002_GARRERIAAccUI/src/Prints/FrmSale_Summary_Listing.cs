@@ -514,7 +514,7 @@ namespace GARRERIA.AccUI.Prints
                     " from SALE_ALL_DRAFT_VIEW A INNER JOIN (SELECT CASE WHEN PR_KEY_EINVOICE <> '" + System.Guid.Empty + "' THEN PR_KEY_EINVOICE ELSE PR_KEY END AS PR_KEY, STATUS_PRINTS, STATUS_MAIL, STATUS_CONVERT, VERIFICATION_CODE,BATCH_NO_OLD" +
                     " FROM PRINTS WHERE VAT_TRAN_DATE >= " + Functions.ParseDate((DateTime)txtDay_Start.DateTime.EditValue) + " AND " + whereClause + " and vat_tran_date <= " + Functions.ParseDate((DateTime)txtDay_End.DateTime.EditValue) + " AND STATUS_PRINTS <> '' " +
                     "GROUP BY PR_KEY,PR_KEY_EINVOICE, STATUS_PRINTS, STATUS_MAIL, STATUS_CONVERT, VERIFICATION_CODE,BATCH_NO_OLD) B ON A.PR_KEY_CTU = B.PR_KEY " +
-                    " WHERE VAT_TRAN_DATE >= " + Functions.ParseDate((DateTime)txtDay_Start.DateTime.EditValue) + " AND " + whereClause + " and vat_tran_date <= " + Functions.ParseDate((DateTime)txtDay_End.DateTime.EditValue) + 
+                    " WHERE VAT_TRAN_DATE >= " + Functions.ParseDate((DateTime)txtDay_Start.DateTime.EditValue) + " AND " + whereClause.Replace(this.TableName + ".TRAN_ID", "A.TRAN_ID") + " and vat_tran_date <= " + Functions.ParseDate((DateTime)txtDay_End.DateTime.EditValue) + 
                     " AND EXISTS(SELECT 'TRUE' FROM DM_PRINTS WHERE PRINTS_ID = A.PRINTS_ID AND XML_TYPE = 'XMLTT78') " +
                     " AND EXISTS(SELECT 'TRUE' FROM PRINTS_RECEIPT_DETAIL LEFT JOIN PRINTS_RECEIPT ON PRINTS_RECEIPT_DETAIL.FR_KEY = PRINTS_RECEIPT.PR_KEY WHERE PRINTS_ID = A.PRINTS_ID AND PRINTS_RECEIPT_DETAIL.METHOD_FORM = 'CBTHOP') " +
                     " AND NOT EXISTS(SELECT 'TRUE' FROM PRINTS_SUMMARY WHERE PR_KEY_SALE = A.PR_KEY_CTU) " +
@@ -529,7 +529,7 @@ namespace GARRERIA.AccUI.Prints
                     " SUM(A.VAT_TAX_AMOUNT) AS VAT_TAX_AMOUNT, SUM(A.TOTAL_AMOUNT) AS TOTAL_AMOUNT, VAT_TAX_RATE, VAT_TAX_ID, STATUS,ADJUST_PR_KEY,"
                     + "REPLACE_PR_KEY,B.PR_KEY AS DELETE_PR_KEY  " +
                     " from SALE_ALL_DRAFT_VIEW A INNER JOIN PRINTS_DELETE B ON A.PR_KEY_CTU = B.FR_KEY" +
-                    " WHERE B.TRAN_DATE >= " + Functions.ParseDate((DateTime)txtDay_Start.DateTime.EditValue) + " AND " + whereorg.Replace("ORGANIZATION_ID", "A.ORGANIZATION_ID") + " and B.tran_date <= " + Functions.ParseDate((DateTime)txtDay_End.DateTime.EditValue) +
+                    " WHERE B.TRAN_DATE >= " + Functions.ParseDate((DateTime)txtDay_Start.DateTime.EditValue) + " AND " + whereorg.Replace("ORGANIZATION_ID", "A.ORGANIZATION_ID").Replace(this.TableName + ".TRAN_ID", "A.TRAN_ID") + " and B.tran_date <= " + Functions.ParseDate((DateTime)txtDay_End.DateTime.EditValue) +
                     " AND EXISTS(SELECT 'TRUE' FROM DM_PRINTS WHERE PRINTS_ID = A.PRINTS_ID AND XML_TYPE = 'XMLTT78')" +
                     " AND EXISTS(SELECT 'TRUE' FROM PRINTS_RECEIPT_DETAIL LEFT JOIN PRINTS_RECEIPT ON PRINTS_RECEIPT_DETAIL.FR_KEY = PRINTS_RECEIPT.PR_KEY WHERE PRINTS_ID = A.PRINTS_ID AND PRINTS_RECEIPT_DETAIL.METHOD_FORM = 'CBTHOP') " +
                     " AND EXISTS(SELECT 'TRUE' FROM PRINTS_SUMMARY WHERE PR_KEY_SALE = A.PR_KEY_CTU) " +
@@ -771,6 +771,8 @@ namespace GARRERIA.AccUI.Prints
             {
                 if (grid.ViewGrid.FocusedRowHandle >= 0)
                 {
+                    // Stays true only while every summary sent is accepted.
+                    bool sent = true;
                     // Only a summary in DRAFT or KOHOPLE status, or with no status yet, is built
                     // and sent again. Any other status instead refreshes the status through its
                     // stored transaction code.
@@ -778,7 +780,7 @@ namespace GARRERIA.AccUI.Prints
                         PrintsExport.GetStatusBTH(GARRERIAMain, mPr_Key_Summary.ToString()) == "KOHOPLE" ||
                         PrintsExport.GetStatusBTH(GARRERIAMain, mPr_Key_Summary.ToString()) == string.Empty)
                     {
-                        if (Convert.ToInt64(this.txtTran_No.NumericTextBox.EditValue) == 0)
+                        if ((mMode != "NEW" || this.chkBSung.CheckBox.Checked) && Convert.ToInt64(this.txtTran_No.NumericTextBox.EditValue) == 0)
                         {
                             throw new GARRERIAException("NOT_EMPTY_TRAN_NO");
                         }
@@ -893,16 +895,16 @@ namespace GARRERIA.AccUI.Prints
                                         PrintsExport.UpdatePrints(GARRERIAMain, mMode, gui, rowInvoice, (DateTime)txtTran_Date.DateTime.EditValue, Convert.ToInt32(this.txtTran_No.NumericTextBox.EditValue), this.txtTen.Textbox.EditValue.ToString(),
                                             this.cboKy.ComboBox.EditValue.ToString(), period, Convert.ToInt16(this.chkLDau.CheckBox.EditValue), Convert.ToInt16(this.chkBSung.CheckBox.EditValue), Convert.ToInt16(this.txtSLan.NumericTextBox.EditValue),
                                             this.cboDataPeriod.ComboBox.EditValue.ToString(), Convert.ToDateTime(this.txtDay_Start.DateTime.EditValue), Convert.ToDateTime(this.txtDay_End.DateTime.EditValue));
-                                        PrintsExport.ExportBTH(GARRERIAMain, rowInvoice, saveFileName, saveFileNameInv, guidSave, this.txtTen.Textbox.EditValue.ToString()
-                                                                        , Convert.ToInt32(this.txtTran_No.NumericTextBox.EditValue), (DateTime)txtTran_Date.DateTime.EditValue, this.cboKy.ComboBox.EditValue.ToString(), period, Convert.ToInt16(this.chkLDau.CheckBox.EditValue), Convert.ToInt16(this.txtSLan.NumericTextBox.EditValue), dtOrg.Rows[0],gui);
+                                        sent = PrintsExport.ExportBTH(GARRERIAMain, rowInvoice, saveFileName, saveFileNameInv, guidSave, this.txtTen.Textbox.EditValue.ToString()
+                                                                        , Convert.ToInt32(this.txtTran_No.NumericTextBox.EditValue), (DateTime)txtTran_Date.DateTime.EditValue, this.cboKy.ComboBox.EditValue.ToString(), period, Convert.ToInt16(this.chkLDau.CheckBox.EditValue), Convert.ToInt16(this.txtSLan.NumericTextBox.EditValue), dtOrg.Rows[0],gui) && sent;
                                     }
                                     else
                                     {
                                         PrintsExport.UpdatePrints(GARRERIAMain, mMode, gui, rowInvoice, (DateTime)txtTran_Date.DateTime.EditValue, n, this.txtTen.Textbox.EditValue.ToString(),
                                             this.cboKy.ComboBox.EditValue.ToString(), period, Convert.ToInt16(this.chkLDau.CheckBox.EditValue), Convert.ToInt16(this.chkBSung.CheckBox.EditValue), Convert.ToInt16(this.txtSLan.NumericTextBox.EditValue),
                                             this.cboDataPeriod.ComboBox.EditValue.ToString(), Convert.ToDateTime(this.txtDay_Start.DateTime.EditValue), Convert.ToDateTime(this.txtDay_End.DateTime.EditValue));
-                                        PrintsExport.ExportBTH(GARRERIAMain, rowInvoice, saveFileName, saveFileNameInv, guidSave, this.txtTen.Textbox.EditValue.ToString()
-                                                                        , n, (DateTime)txtTran_Date.DateTime.EditValue, this.cboKy.ComboBox.EditValue.ToString(), period, Convert.ToInt16(this.chkLDau.CheckBox.EditValue), Convert.ToInt16(this.txtSLan.NumericTextBox.EditValue), dtOrg.Rows[0], gui);
+                                        sent = PrintsExport.ExportBTH(GARRERIAMain, rowInvoice, saveFileName, saveFileNameInv, guidSave, this.txtTen.Textbox.EditValue.ToString()
+                                                                        , n, (DateTime)txtTran_Date.DateTime.EditValue, this.cboKy.ComboBox.EditValue.ToString(), period, Convert.ToInt16(this.chkLDau.CheckBox.EditValue), Convert.ToInt16(this.txtSLan.NumericTextBox.EditValue), dtOrg.Rows[0], gui) && sent;
                                     }
                                 }
 
@@ -911,7 +913,7 @@ namespace GARRERIA.AccUI.Prints
                             {
                                 // EDIT re-exports the whole loaded table under the existing
                                 // summary key, without batching or calling UpdatePrints.
-                                PrintsExport.ExportBTH(GARRERIAMain, DataTable, saveFileName, saveFileNameInv, guidSave, this.txtTen.Textbox.EditValue.ToString()
+                                sent = PrintsExport.ExportBTH(GARRERIAMain, DataTable, saveFileName, saveFileNameInv, guidSave, this.txtTen.Textbox.EditValue.ToString()
                                                                 , Convert.ToInt32(this.txtTran_No.NumericTextBox.EditValue), (DateTime)txtTran_Date.DateTime.EditValue, this.cboKy.ComboBox.EditValue.ToString(), period, Convert.ToInt16(this.chkLDau.CheckBox.EditValue), Convert.ToInt16(this.txtSLan.NumericTextBox.EditValue), dtOrg.Rows[0],mPr_Key_Summary);
                             }
                         }
@@ -926,7 +928,10 @@ namespace GARRERIA.AccUI.Prints
                             PrintsExport.UpdateBTH(GARRERIAMain, PrintsExport.GetMGDichBTH(GARRERIAMain, mPr_Key_Summary.ToString()), mPr_Key_Summary.ToString(), tthai);
                         }
                     }
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("MSG_SENT_SUMMARY_SUCCESSFUL"));
+                    if (sent)
+                    {
+                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("MSG_SENT_SUMMARY_SUCCESSFUL"));
+                    }
                 }
             }
             catch (Exception exc)
