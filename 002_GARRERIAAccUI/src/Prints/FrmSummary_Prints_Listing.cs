@@ -249,8 +249,9 @@ namespace GARRERIA.AccUI.Prints
             grid.BindData();
 		    grid.ViewGrid.UpdateSummary();
 
-            // The handler is added on every call, so each rebind through the customization form
-            // adds another subscription and a click then runs the handler once per bind.
+            // The handler is removed before it is added, so a rebind through the customization
+            // form keeps a single subscription and a click runs the handler once.
+            grid.ButtonClick -= new GARRERIA.Base.Controls.ButtonClickEventHandler(grid_ButtonClick);
             grid.ButtonClick += new GARRERIA.Base.Controls.ButtonClickEventHandler(grid_ButtonClick);
 
         }
