@@ -193,10 +193,10 @@ namespace GARRERIA.AccUI.Prints
                 fD.vatPercentage = Convert.ToString(dsFile.Tables["TaxObject"].Rows[0]["VAT_TAX_RATE"]);
                 if (Convert.ToString(dsFile.Tables["TaxObject"].Rows[0]["VAT_TAX_AMOUNT"]) != string.Empty)
                 {
-                    // Dots are stripped before parsing with the invariant culture, so "1.250.000"
-                    // becomes 1250000. A comma left in the text would be rejected by decimal.Parse
-                    // under the invariant culture and would throw.
-                    amount = Convert.ToString(dsFile.Tables["TaxObject"].Rows[0]["VAT_TAX_AMOUNT"]).Replace(".", "");
+                    // The THOUSAND_SYMBOL separators are stripped and the DECIMAL_SYMBOL one turned
+                    // into a dot before parsing with the invariant culture, so "1.250,5" (with "."
+                    // and ",") becomes 1250.5.
+                    amount = Convert.ToString(dsFile.Tables["TaxObject"].Rows[0]["VAT_TAX_AMOUNT"]).Replace(thousand_symbol, "").Replace(decimal_symbol, ".");
                     // Thành tiền chưa có thuế
                     fD.vatTaxableAmount = decimal.Parse(amount, CultureInfo.InvariantCulture);
                     //Thành tiền có thuế
@@ -242,9 +242,9 @@ namespace GARRERIA.AccUI.Prints
                 string amount4 = string.Empty;
                 if (Convert.ToString(dsFile.Tables["InvoiceData"].Rows[0]["totalAmountGasWithoutVAT"]) != string.Empty)
                 {
-                    // Same dot-stripping parse as the tax amount. The same value fills both
+                    // Same separator handling as the tax amount. The same value fills both
                     // without-VAT totals.
-                    amount1 = Convert.ToString(dsFile.Tables["InvoiceData"].Rows[0]["totalAmountGasWithoutVAT"]).Replace(".", "");
+                    amount1 = Convert.ToString(dsFile.Tables["InvoiceData"].Rows[0]["totalAmountGasWithoutVAT"]).Replace(thousand_symbol, "").Replace(decimal_symbol, ".");
                     idata.sumOfTotalLineAmountWithoutVAT = decimal.Parse(amount1, CultureInfo.InvariantCulture);
                     idata.totalAmountWithoutVAT = decimal.Parse(amount1, CultureInfo.InvariantCulture);
                 }
@@ -256,7 +256,7 @@ namespace GARRERIA.AccUI.Prints
                 if (Convert.ToString(dsFile.Tables["InvoiceData"].Rows[0]["totalAmountGasWithVAT"]) != string.Empty)
                 {
                     // The same value is used for the local and foreign-currency totals with VAT.
-                    amount2 = Convert.ToString(dsFile.Tables["InvoiceData"].Rows[0]["totalAmountGasWithVAT"]).Replace(".", "");
+                    amount2 = Convert.ToString(dsFile.Tables["InvoiceData"].Rows[0]["totalAmountGasWithVAT"]).Replace(thousand_symbol, "").Replace(decimal_symbol, ".");
                     idata.totalAmountWithVAT = decimal.Parse(amount2, CultureInfo.InvariantCulture);
                     idata.totalAmountWithVATFrn = decimal.Parse(amount2, CultureInfo.InvariantCulture);
                 }
@@ -267,7 +267,7 @@ namespace GARRERIA.AccUI.Prints
                 }
                 if (Convert.ToString(dsFile.Tables["InvoiceData"].Rows[0]["totalAmount"]) != string.Empty)
                 {
-                    amount3 = Convert.ToString(dsFile.Tables["InvoiceData"].Rows[0]["totalAmount"]).Replace(".", "");
+                    amount3 = Convert.ToString(dsFile.Tables["InvoiceData"].Rows[0]["totalAmount"]).Replace(thousand_symbol, "").Replace(decimal_symbol, ".");
                     idata.totalAmount = decimal.Parse(amount3, CultureInfo.InvariantCulture);
                 }
                 else
@@ -294,7 +294,7 @@ namespace GARRERIA.AccUI.Prints
                 idata.signedDateString = dsFile.Tables["InvoiceData"].Rows[0]["STRING_SIGN_DATE"].ToString();
                 if (Convert.ToString(dsFile.Tables["InvoiceData"].Rows[0]["totalAmountShell"]) != string.Empty)
                 {
-                    amount4 = Convert.ToString(dsFile.Tables["InvoiceData"].Rows[0]["totalAmountShell"]).Replace(".", "");
+                    amount4 = Convert.ToString(dsFile.Tables["InvoiceData"].Rows[0]["totalAmountShell"]).Replace(thousand_symbol, "").Replace(decimal_symbol, ".");
                     idata.totalAmountShell = decimal.Parse(amount4, CultureInfo.InvariantCulture);
                 }
                 else
