@@ -131,10 +131,13 @@ namespace GARRERIA.AccUI.Prints
                 hDon.TCTBao = row["NOTIFICATION_TYPE"].ToString();
                 hDon.LDo = row["DESCRIPTION"].ToString();
                 lstHDon.Add(hDon);
-                // Only the last row's PRINTS_ID survives the loop. It selects the signing template
-                // in DM_PRINTS, so all rows are expected to share one template. If the last row
-                // has an empty PRINTS_ID, the lookup finds nothing and nothing is signed or sent.
-                prints_id = row["PRINTS_ID"].ToString();
+                // Only the last non-empty PRINTS_ID survives the loop. It selects the signing template
+                // in DM_PRINTS, so all rows are expected to share one template. Rows with an empty
+                // PRINTS_ID do not replace it.
+                if (row["PRINTS_ID"].ToString() != string.Empty)
+                {
+                    prints_id = row["PRINTS_ID"].ToString();
+                }
             }
             dlTBao.DSHDon = lstHDon;
             CreateXML(new GARRERIA.ShareBusiness.Prints.TBSS.TBao() { DLTBao = dlTBao }, filename, path, pr_key);
@@ -159,6 +162,7 @@ namespace GARRERIA.AccUI.Prints
 
 
                     XmlDocument xml = new XmlDocument();
+                    xml.PreserveWhitespace = true;
                     xml.Load(filename2);
 
                     ///TT
