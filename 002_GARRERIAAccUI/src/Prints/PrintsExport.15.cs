@@ -93,8 +93,8 @@ namespace GARRERIA.AccUI.Prints
 
         /// <summary>
         /// Builds the summary from dt, writes and signs it, wraps it in a type-400 envelope and
-        /// posts it. It returns true on every path that does not throw, including when printrow is
-        /// null or signing fails, so the result does not signal that anything was sent.
+        /// posts it. It returns false when signing fails or the authority returns an error reply,
+        /// and true on every other path that does not throw, including when printrow is null.
         /// </summary>
         public static bool ExportBTH(GARRERIAMain GARRERIAMain, DataTable dt, string filename, string filename2, string path, string name, int tranno, DateTime trandate,
                                           string lky, string ky, short ldau, short slan, DataRow printrow, Guid prKey)
@@ -135,8 +135,8 @@ namespace GARRERIA.AccUI.Prints
             GARRERIAMain.DbMain.AddInParameter(cmdPrints, "@PRINTS_ID", DbType.String, printrow["PRINTS_ID"].ToString());
             DataTable dt11 = GARRERIAMain.DbMain.LoadDataTable(cmdPrints, "DM_PRINTS");
             string Dndson = string.Empty;
-            // When no XMLTT78 print row exists for the organization, TNNT and MST stay unset. The
-            // envelope code further down still reads dt11.Rows[0] and will throw in that case.
+            // When no XMLTT78 print row exists for the organization, TNNT and MST stay unset, and
+            // the envelope further down gets an empty MST too.
             if (dt11.Rows.Count > 0)
             {
                 ttchung.TNNT = dt11.Rows[0]["PR_DETAIL_NAME"].ToString();
@@ -311,6 +311,7 @@ namespace GARRERIA.AccUI.Prints
                     // The signed summary is loaded into memory now, because filename is
                     // overwritten by the envelope on the next steps.
                     XmlDocument xmlDoc = new XmlDocument();
+                    xmlDoc.PreserveWhitespace = true;
                     xmlDoc.Load(filename);
 
                     //Begin: TT78 nê tao thông điệp mới KTQL.
@@ -324,7 +325,7 @@ namespace GARRERIA.AccUI.Prints
                     ttchungTD.MLTDiep = "400";
                     ttchungTD.MTDiep = "K" + GARRERIAMain.SystemVars.GetSystemVar("MNGUI").ToString().Trim().Replace("-", "") + Guid.NewGuid().ToString().ToUpper().Trim().Replace("-", "");
                     ttchungTD.MTDTChieu = string.Empty;
-                    ttchungTD.MST = dt11.Rows[0]["TAX_FILE_NUMBER"].ToString().Trim();
+                    ttchungTD.MST = Dndson.Trim();
                     ttchungTD.SLuong = 1;
 
                     GARRERIA.ShareBusiness.Prints.TD.TDiep tDiep = new GARRERIA.ShareBusiness.Prints.TD.TDiep();
@@ -372,10 +373,15 @@ namespace GARRERIA.AccUI.Prints
                     }
                     else
                     {
-                        // The error response is parsed but discarded, so a rejected send passes
-                        // silently.
+                        // The error response is parsed, and the rejected send is reported as
+                        // false.
                         JsonConvert.DeserializeObject<GARRERIA.ShareBusiness.POS.HD.outputErrTCT>(s);
+                        return false;
                     }
+                }
+                else
+                {
+                    return false;
                 }
             }
             return true;
