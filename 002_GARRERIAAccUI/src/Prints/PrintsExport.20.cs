@@ -86,6 +86,7 @@ namespace GARRERIA.AccUI.Prints
             SLNCTiet nct = null;
             foreach (DataRow dr in _dt1.Rows)
             {
+                _DSDSPHoi = new List<DSPHoi>();
                 ct = new SLDSoat
                 {
                     MLTDiep = dr["MLTDIEP"].ToString(),
@@ -93,6 +94,7 @@ namespace GARRERIA.AccUI.Prints
                     SLDGui = Functions.Round(Convert.ToDecimal(dr["SLGUI"]), 0)
                 };
                 //Tra loi
+                sql = string.Empty;
                 if (dr["MLTDIEP"].ToString() == "100")
                 {
                     // Counts only the 102 and 103 replies whose MTDTCHIEU points back to a 100
@@ -154,9 +156,11 @@ namespace GARRERIA.AccUI.Prints
                          " AND MST <> '" + exportMst + "' AND MLTDIEP IN ('999','-1')";
                 }
                 
-                DataTable _dttraloi = GARRERIAMain.DbMain.LoadDataTable(GARRERIAMain.DbMain.GetSqlStringCommand(sql), "TBLOUT");
+                DataTable _dttraloi = sql == string.Empty ? new DataTable() : GARRERIAMain.DbMain.LoadDataTable(GARRERIAMain.DbMain.GetSqlStringCommand(sql), "TBLOUT");
                 foreach (DataRow dr1 in _dttraloi.Rows)
                 {
+                    _DSDSTDLech = new List<DSTDLech>();
+                    _SLNCTiets = new List<SLNCTiet>();
                     // SLGLech is sent minus received for this reply type. For example, 10 requests
                     // of type 100 with 8 replies of type 102 gives 2. The value goes negative when
                     // more replies than requests are found.
@@ -199,11 +203,12 @@ namespace GARRERIA.AccUI.Prints
                         else if (dr1["MLTDIEP"].ToString() == "204")
                         {
                             // A 204 reply can answer 203, 300 or 400 requests, so each of those
-                            // request types is checked for a missing 204. UNION ALL cannot
+                            // request types has a branch, and only the branch for the current
+                            // request type returns rows. UNION ALL cannot
                             // double-count, because each branch reads a different MLTDIEP.
                             sql = "SELECT MTDIEP AS MTDLECH " +
                                     " FROM EINVOICE_TRACKING_IN " +
-                                    "WHERE MLTDIEP = '203' " +
+                                    "WHERE MLTDIEP = '203' AND " + (dr["MLTDIEP"].ToString() == "203" ? "1 = 1" : "1 = 0") + " " +
                                     " AND MST <> '" + exportMst + "' and CREATED_DATE >= " + Functions.ParseDate(_today) +
                                     " and CREATED_DATE < " + Functions.ParseDate(_today.AddDays(1)) +
                                     " AND NOT EXISTS(SELECT 'TRUE' FROM EINVOICE_TRACKING_OUT WHERE " +
@@ -213,7 +218,7 @@ namespace GARRERIA.AccUI.Prints
                                     +" UNION ALL "+
                                     "SELECT MTDIEP AS MTDLECH " +
                                     " FROM EINVOICE_TRACKING_IN " +
-                                    "WHERE MLTDIEP = '300' " +
+                                    "WHERE MLTDIEP = '300' AND " + (dr["MLTDIEP"].ToString() == "300" ? "1 = 1" : "1 = 0") + " " +
                                     " AND MST <> '" + exportMst + "' and CREATED_DATE >= " + Functions.ParseDate(_today) +
                                     " and CREATED_DATE < " + Functions.ParseDate(_today.AddDays(1)) +
                                     " AND NOT EXISTS(SELECT 'TRUE' FROM EINVOICE_TRACKING_OUT WHERE " +
@@ -223,7 +228,7 @@ namespace GARRERIA.AccUI.Prints
                                     + " UNION ALL " +
                                     "SELECT MTDIEP AS MTDLECH " +
                                     " FROM EINVOICE_TRACKING_IN " +
-                                    "WHERE MLTDIEP = '400' " +
+                                    "WHERE MLTDIEP = '400' AND " + (dr["MLTDIEP"].ToString() == "400" ? "1 = 1" : "1 = 0") + " " +
                                     " AND MST <> '" + exportMst + "' and CREATED_DATE >= " + Functions.ParseDate(_today) +
                                     " and CREATED_DATE < " + Functions.ParseDate(_today.AddDays(1)) +
                                     " AND NOT EXISTS(SELECT 'TRUE' FROM EINVOICE_TRACKING_OUT WHERE " +
@@ -455,6 +460,7 @@ namespace GARRERIA.AccUI.Prints
             if (outTCT.maGDich == string.Empty)
             {
                 var outTCTError = JsonConvert.DeserializeObject<ShareBusiness.POS.HD.outputErrTCT>(result);
+                return false;
             }
             #endregion
 
