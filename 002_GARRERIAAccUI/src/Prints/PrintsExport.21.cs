@@ -240,12 +240,12 @@ namespace GARRERIA.AccUI.Prints
                 PThuc.CBTHop = "0";
             }
 
-            // BRAVIRIADon is overwritten for every detail row, so the last row decides it. With no
+            // A BRAVIRIADon flag set to "1" by any detail row stays set for later rows. With no
             // detail rows, its fields stay unset.
             foreach (DataRow row2 in voucherManaer.mPrint_Receipt_Detail.DataTable.Rows)
             {
 
-                if (row2["EINV_FORM"].ToString() == "NO")
+                if (row2["EINV_FORM"].ToString() == "NO" && BRAVIRIADon.CMa != "1")
                 {
                     BRAVIRIADon.CMa = "0";
                 }
@@ -253,7 +253,7 @@ namespace GARRERIA.AccUI.Prints
                 {
                     BRAVIRIADon.CMa = "1";
                 }
-                else
+                else if (string.IsNullOrEmpty(BRAVIRIADon.CMa))
                 {
                     BRAVIRIADon.CMa = "";
                 }
@@ -264,11 +264,11 @@ namespace GARRERIA.AccUI.Prints
                 {
                     BRAVIRIADon.KCMa = "1";
                 }
-                else if (row2["EINV_FORM"].ToString() == "YES")
+                else if (row2["EINV_FORM"].ToString() == "YES" && BRAVIRIADon.KCMa != "1")
                 {
                     BRAVIRIADon.KCMa = "0";
                 }
-                else
+                else if (string.IsNullOrEmpty(BRAVIRIADon.KCMa))
                 {
                     BRAVIRIADon.KCMa = "";
                 }
@@ -276,7 +276,7 @@ namespace GARRERIA.AccUI.Prints
                 {
                     BRAVIRIADon.CMTMTRenbevan = "1";
                 }
-                else
+                else if (BRAVIRIADon.CMTMTRenbevan != "1")
                 {
                     BRAVIRIADon.CMTMTRenbevan = "0";
                 }
@@ -605,6 +605,7 @@ namespace GARRERIA.AccUI.Prints
                 // A null resolver stops external entities and DTDs from being fetched while the
                 // signed file is loaded.
                 xDocSign.XmlResolver = null;
+                xDocSign.PreserveWhitespace = true;
                 xDocSign.Load(filename2);
                 ShareBusiness.Prints.TD.TTChung TTChung = new ShareBusiness.Prints.TD.TTChung();
                 if (voucherManaer.mPrint_Receipt.GetValue("TK_FORM").ToString() == "NEW")
