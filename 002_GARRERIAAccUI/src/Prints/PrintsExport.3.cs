@@ -432,11 +432,10 @@ namespace GARRERIA.AccUI.Prints
                     _PdfFileName1 = reader[0].ToString().Replace("xml", "pdf");
                     // The folder is named from TEMPLATE_PRINTS instead of the tax number, and only
                     // "/" is stripped, not "*".
-                    _FileNameUrl = getForderTemp() + _dataTable.Rows[0]["TEMPLATE_PRINTS"].ToString().Replace("/", "") + "_" + _dataTable.Rows[0]["VAT_TRAN_SERIE"].ToString().Replace("/", "") + "_" + _dataTable.Rows[0]["VAT_TRAN_NO"].ToString().Replace("/", "") + "_" + Functions.GetDateTimeServer(GARRERIAMain).Hour.ToString() + Functions.GetDateTimeServer(GARRERIAMain).Minute.ToString() + Functions.GetDateTimeServer(GARRERIAMain).Millisecond.ToString();
-                    // This is the same name without the temp-folder prefix, for the caller to
-                    // resolve. Its time parts come from separate server calls, so it can differ
-                    // from the folder name built above.
+                    // This is the name without the temp-folder prefix, for the caller to
+                    // resolve. The folder path below is built from it, so both names match.
                     _FileNameUrl1 = _dataTable.Rows[0]["TEMPLATE_PRINTS"].ToString().Replace("/", "") + "_" + _dataTable.Rows[0]["VAT_TRAN_SERIE"].ToString().Replace("/", "") + "_" + _dataTable.Rows[0]["VAT_TRAN_NO"].ToString().Replace("/", "") + "_" + Functions.GetDateTimeServer(GARRERIAMain).Hour.ToString() + Functions.GetDateTimeServer(GARRERIAMain).Minute.ToString() + Functions.GetDateTimeServer(GARRERIAMain).Millisecond.ToString();
+                    _FileNameUrl = getForderTemp() + _FileNameUrl1;
                     if (!Directory.Exists(_FileNameUrl))
                     {
                         Directory.CreateDirectory(_FileNameUrl);
