@@ -124,15 +124,9 @@ namespace GARRERIA.AccUI.Prints
                                                                  GARRERIA.Base.Utilities.Functions.GetDateTimeServer(GARRERIAMain).Minute.ToString() +
                                                                  GARRERIA.Base.Utilities.Functions.GetDateTimeServer(GARRERIAMain).Millisecond.ToString();
 
-                    // This is built from its own server-time reads, so it can differ from the
-                    // folder name above when the clock moves between the two. The returned path
+                    // This is the folder name above without the temp root. The returned path
                     // uses this value.
-                    FORDER_TEMP1 = PDF_FILE.Rows[0]["TEMPLATE_PRINTS"].ToString().Replace("/", "") + "_" +
-                                                                 PDF_FILE.Rows[0]["VAT_TRAN_SERIE"].ToString().Replace("/", "") + "_" +
-                                                                 PDF_FILE.Rows[0]["VAT_TRAN_NO"].ToString().Replace("/", "") + "_" +
-                                                                 GARRERIA.Base.Utilities.Functions.GetDateTimeServer(GARRERIAMain).Hour.ToString() +
-                                                                 GARRERIA.Base.Utilities.Functions.GetDateTimeServer(GARRERIAMain).Minute.ToString() +
-                                                                 GARRERIA.Base.Utilities.Functions.GetDateTimeServer(GARRERIAMain).Millisecond.ToString();
+                    FORDER_TEMP1 = FORDER_TEMP.Substring(PrintsExport.getForderTemp().Length);
 
                     if (!Directory.Exists(FORDER_TEMP))
                     {
@@ -189,19 +183,20 @@ namespace GARRERIA.AccUI.Prints
                     DbCommand loadCommand1 = GARRERIAMain.DbMain.GetSqlStringCommand(SQL_SELECT_FILE);
                     GARRERIAMain.DbMain.AddInParameter(loadCommand1, "@verification_code", DbType.String, verification_code);
                     DataTable PDF_FILE1 = GARRERIAMain.DbMain.LoadDataTable(loadCommand1, "PDF_FILE");
-                    reader = GARRERIAMain.DbMain.ExecuteReader(myCommand);
+                    IDataReader reader1 = GARRERIAMain.DbMain.ExecuteReader(myCommand);
                     if (PDF_FILE1 != null)
                     {
                         // Forcing collection and finalizers first lets any handles still held on
                         // the XML file be released before it is overwritten.
                         GC.Collect();
                         GC.WaitForPendingFinalizers();
-                        while (reader.Read())
+                        while (reader1.Read())
                         {
-                            data = (byte[])reader[2];
+                            data = (byte[])reader1[2];
                             File.WriteAllBytes(FORDER_TEMP + "\\" + File_Name, data);
                         }
                     }
+                    reader1.Close();
 
                     // This zips the whole folder, so the HTML and PDF go into the archive along
                     // with the XML.
@@ -544,9 +539,9 @@ namespace GARRERIA.AccUI.Prints
                               .Replace("[support_phone_number]", garreriaMain.SystemVars.GetSystemVar("PHONE_NUMBER").ToString())
                               .Replace("[support_email]", garreriaMain.SystemVars.GetSystemVar("EMAIL").ToString());
 
-                // Values are placed into the query string as they are, without URL encoding.
-                string requestUri = URL_API + "api/SendSMS/Send_Sms_Print/?phone=" + prdetailphone + "&comments=" + comments + "&is_tv=0&user_sms=" +
-                    User_Id + "&pass_sms=" + Pass + "&clientMachineName=" + garreriaMain.UserInfo.ClientMachineName + "&clientIP=" + garreriaMain.UserInfo.ClientIP + "&organizationid=" + garreriaMain.UserInfo.OrganizationID + "&user_id=" + garreriaMain.UserInfo.UserID + "&notificationid=" + notificationid + "&verification_code=" + verification_code;
+                // Free-text values are URL encoded before they are placed into the query string.
+                string requestUri = URL_API + "api/SendSMS/Send_Sms_Print/?phone=" + Uri.EscapeDataString(prdetailphone ?? string.Empty) + "&comments=" + Uri.EscapeDataString(comments) + "&is_tv=0&user_sms=" +
+                    Uri.EscapeDataString(User_Id) + "&pass_sms=" + Uri.EscapeDataString(Pass) + "&clientMachineName=" + garreriaMain.UserInfo.ClientMachineName + "&clientIP=" + garreriaMain.UserInfo.ClientIP + "&organizationid=" + garreriaMain.UserInfo.OrganizationID + "&user_id=" + garreriaMain.UserInfo.UserID + "&notificationid=" + notificationid + "&verification_code=" + verification_code;
                 HttpClient myClient = new HttpClient();
                 // Blocking on Result waits for the HTTP call on the calling thread.
                 string responseAsJson = myClient.GetAsync(requestUri).Result.Content.ReadAsStringAsync().Result;
