@@ -209,13 +209,10 @@ namespace GARRERIA.AccUI.Prints
 
                         // Ghi log phone_other trong dm_template
 
-                        err = string.Empty;
-
-                        // The extra numbers always come from the first template row, not from the
-                        // current row, so every template sends to the same MOBILE_PHONE_OTHER
-                        // list. Entries are separated by ';'.
-                        string[] ListEmailFromObject = _ctTemplate.Rows[0]["MOBILE_PHONE_OTHER"].ToString().Split(';');
-                        if (_ctTemplate.Rows[0]["MOBILE_PHONE_OTHER"].ToString().Length > 0)
+                        // The extra numbers come from the current template row, so each template
+                        // sends to its own MOBILE_PHONE_OTHER list. Entries are separated by ';'.
+                        string[] ListEmailFromObject = row["MOBILE_PHONE_OTHER"].ToString().Split(';');
+                        if (row["MOBILE_PHONE_OTHER"].ToString().Length > 0)
                         {
                             if (ListEmailFromObject.Length > 0)
                             {
@@ -322,10 +319,9 @@ namespace GARRERIA.AccUI.Prints
                                             {
                                                 template_content = template_content_row["CONTENT"].ToString().Replace("<Ten_khach_hang>", prDetailName).Replace("<ma_khach_hang>", prDetailId);
                                             }
-                                            // The log records mobilePhone, not the extra number
-                                            // that was actually sent to.
+                                            // The log records the extra number that was sent to.
                                             Add_Pos_Notifications_log(garreriaMain, id, string.Empty, row["NOTIFICATIONS_ID"].ToString(), Pos_Notifications_Type.THUONG_XUYEN, template_content, false, false,
-                                                    mobilePhone, prDetailId, string.Empty, string.Empty, string.Empty, org_id, garreriaMain.UserInfo.ClientMachineName, garreriaMain.UserInfo.ClientIP, garreriaMain.UserInfo.UserID, row["TEMPLATE_ID"].ToString(), "ZALO");
+                                                    ListEmailFromObject[_ctREmail].ToString(), prDetailId, string.Empty, string.Empty, string.Empty, org_id, garreriaMain.UserInfo.ClientMachineName, garreriaMain.UserInfo.ClientIP, garreriaMain.UserInfo.UserID, row["TEMPLATE_ID"].ToString(), "ZALO");
                                         }
                                     }
 
@@ -498,7 +494,7 @@ namespace GARRERIA.AccUI.Prints
             string pattern = String.Empty;
             // Local part and each domain label must start and end with a letter or digit, and the
             // top-level part must be 2 to 9 letters; a null Email throws.
-            pattern = @"^([0-9a-zA-Z]([-\.\w]*[0-9a-zA-Z])*@([0-9a-zA-Z][-\w]*[0-9a-zA-Z]\.)+[a-zA-Z]{2,9})$";
+            pattern = @"^([0-9a-zA-Z]([-\.\w]*[0-9a-zA-Z])?@([0-9a-zA-Z][-\w]*[0-9a-zA-Z]\.)+[a-zA-Z]{2,9})$";
             return Regex.IsMatch(Email, pattern) ? true : false;
         }
 
@@ -568,10 +564,8 @@ namespace GARRERIA.AccUI.Prints
             if (xmltype == "XMLTT78")
             {
                 XmlNode _root = _doc.DocumentElement["DLHDon"];
-                // _root is dereferenced here before the null check on the next line, so a file
-                // without DLHDon throws a NullReferenceException rather than reaching the other
-                // branches.
-                string _clientversion = (_root.ChildNodes[0] as XmlNode).ChildNodes[0].InnerText;
+                // A file without DLHDon gets an empty version and falls to the InvoiceData branch.
+                string _clientversion = _root != null ? (_root.ChildNodes[0] as XmlNode).ChildNodes[0].InnerText : string.Empty;
                 // Besides the fixed "2.0.0", the accepted versions come from three system
                 // variables, trimmed, so a new schema version can be enabled by configuration
                 // without changing code.
