@@ -372,12 +372,14 @@ namespace GARRERIA.AccUI.Prints
         public static void TransformXMLToHTML(string xmlFile, string xsltFile, string path)
         {
             var xslt = new XslCompiledTransform();
-            using (XmlReader reader = XmlReader.Create(File.OpenRead(xsltFile)))
+            using (FileStream fs = File.OpenRead(xsltFile))
+            using (XmlReader reader = XmlReader.Create(fs))
             {
                 xslt.Load(reader);
             }
             var xslTran = new StringWriter();
-            using (XmlReader reader2 = XmlReader.Create(File.OpenRead(xmlFile)))
+            using (FileStream fs2 = File.OpenRead(xmlFile))
+            using (XmlReader reader2 = XmlReader.Create(fs2))
             {
                 xslt.Transform(reader2, null, xslTran);
             }
@@ -602,9 +604,8 @@ namespace GARRERIA.AccUI.Prints
 
             CreateXml(GARRERIAMain, voucherManaer, localPathXml, strPath, ((voucherManaer.ObjectList[0].GetValue("PR_KEY")).ToString()), VAT_TRAN_NO, VAT_TRAN_DATE, XSL_FILE_NAME, rowprints, false);
 
-            // Template files are written after the XML, using the print's REPORT_NAME rather than
-            // XSL_FILE_NAME.
-            ReadFileXsl(GARRERIAMain, rowprints["REPORT_NAME"].ToString(), PRINTS_ID, rowprints["PRINTS_SERIE"].ToString(), strPath);
+            // Template files are written after the XML, using the same XSL_FILE_NAME as the XML.
+            ReadFileXsl(GARRERIAMain, XSL_FILE_NAME, PRINTS_ID, rowprints["PRINTS_SERIE"].ToString(), strPath);
 
             string localPath = string.Empty;
             localPath = strPath + "\\" + VAT_TRAN_NO.Replace("/", "_") + "_" + PRINTS_ID.Replace("/", "_") + "_" + rowprints["PRINTS_SERIE"].ToString().Replace("/", "_") + "_" + Functions.GetDateTimeServer(GARRERIAMain).Date.ToString("yyyy-MM-dd") + ".html";
@@ -681,9 +682,8 @@ namespace GARRERIA.AccUI.Prints
 
             if (value_dec != string.Empty)
             {
-                // The fractional digits are grouped in threes from the right too, the same way as
-                // the integer part.
-                result = result + decimalsymbol + ProcessConvertToString(value_dec, thousandsymbol);
+                // The fractional digits are appended as they are, without grouping.
+                result = result + decimalsymbol + value_dec;
             }
 
             return result;
@@ -706,9 +706,9 @@ namespace GARRERIA.AccUI.Prints
                 // Example with "1234567" and " ": the text becomes "1234567 ", then "1234 567 ",
                 // then "1 234 567 "; the final trailing symbol is cut off on return.
                 int pos_comma = result.IndexOf(thousandsymbol, 0, result.Length) - i;
-                // A position of zero or less means no digits remain in front of the group, so no
-                // leading separator is inserted.
-                if (pos_comma > 0)
+                // A position of zero or less, or one right after a leading minus sign, means no
+                // digits remain in front of the group, so no leading separator is inserted.
+                if (pos_comma > 0 && !(pos_comma == 1 && result[0] == '-'))
                 {
                     result = result.Insert(pos_comma, thousandsymbol);
                 }
