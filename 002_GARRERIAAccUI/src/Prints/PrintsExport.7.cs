@@ -224,11 +224,15 @@ namespace GARRERIA.AccUI.Prints
 
                     break;
                 case "LISTORDER":
-                    // This case walks every row of dt by its own index i, with no class filter,
-                    // and writes LIST_ORDER into child 3 of each line under node 17.
-                    for (int i = 0; i < dt.Rows.Count; i++)
+                    // This case walks the rows of dt whose ITEM_CLASS_ID is "02", counting them with l,
+                    // and writes LIST_ORDER into child 4 of each line under node 17.
+                    for (int i = 0, l = 0; i < dt.Rows.Count; i++)
                     {
-                        xReceipt.ChildNodes[17].ChildNodes[i].ChildNodes[3].InnerText = dt.Rows[i]["LIST_ORDER"].ToString();
+                        if (dt.Rows[i]["ITEM_CLASS_ID"].ToString() == "02")
+                        {
+                            xReceipt.ChildNodes[17].ChildNodes[l].ChildNodes[4].InnerText = dt.Rows[i]["LIST_ORDER"].ToString();
+                            l++;
+                        }
                     }
 
                     break;
