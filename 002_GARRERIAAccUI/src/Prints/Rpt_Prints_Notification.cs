@@ -130,7 +130,9 @@ namespace GARRERIA.AccUI.Prints
                 case "MCQT_TRAN_NO":
                     return manager.ObjectList[0].DataTable.Rows[0]["MCQT_TRAN_NO"].ToString();
                 case "MCQT_TRAN_DATE":
-                    // The cast throws if MCQT_TRAN_DATE is DBNull.
+                    // An empty string is returned if MCQT_TRAN_DATE is DBNull.
+                    if (manager.ObjectList[0].DataTable.Rows[0]["MCQT_TRAN_DATE"] == DBNull.Value)
+                        return "";
                     return Functions.ConvertDateToString((DateTime)manager.ObjectList[0].DataTable.Rows[0]["MCQT_TRAN_DATE"]);
                 case "VAT_PR_DETAIL_ID":
                     return manager.ObjectList[0].DataTable.Rows[0]["VAT_PR_DETAIL_ID"].ToString();
