@@ -102,7 +102,7 @@ namespace GARRERIA.AccUI.Purchase
                                 TextEdit textbox1 = new TextEdit();
 
                                 textbox1.EditValue = row["VAT_TAX_ID"];
-                                ProcessGridColumn(Grid, textbox1, "dm_vat_tax", "1=1", nrow, Grid.ViewGrid.Columns["VAT_TAX_ID   "], new string[] { "vat_tax_rate" }, new string[] { "vat_tax_rate" });
+                                ProcessGridColumn(Grid, textbox1, "dm_vat_tax", "1=1", nrow, Grid.ViewGrid.Columns["VAT_TAX_ID"], new string[] { "vat_tax_rate" }, new string[] { "vat_tax_rate" });
                                 purchasemanager.ColumnValueChanged(Grid.ViewGrid.GetDataRow(nrow), "VAT_TAX_RATE");
                                 purchasemanager.ColumnValueChanged(Grid.ViewGrid.GetDataRow(nrow));
                             }
