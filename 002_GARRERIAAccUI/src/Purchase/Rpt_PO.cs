@@ -255,9 +255,9 @@ namespace GARRERIA.AccUI.Purchase
                 case "CURRENCY_ID":
                     return (((PO)mManager.ObjectList[0]).DataTable.Rows[0]["CURRENCY_ID"]).ToString();
                 case "EXCHANGE_RATE":
-                    // Every money figure is the sum of a column over all order lines, formatted by
-                    // ConvertToString.
-                    return ConvertToString(((PO_Detail)mManager.ObjectList[1]).SumColumn("EXCHANGE_RATE"));
+                    // The exchange rate is the order header's. Every money figure below is the sum
+                    // of a column over all order lines, formatted by ConvertToString.
+                    return ConvertToString(((PO)mManager.ObjectList[0]).DataTable.Rows[0]["EXCHANGE_RATE"]);
                 case "AMOUNT":
                     return ConvertToString(((PO_Detail)mManager.ObjectList[1]).SumColumn("AMOUNT"));
                 case "AMOUNT_ORIG":
