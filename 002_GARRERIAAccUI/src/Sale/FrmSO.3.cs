@@ -329,7 +329,7 @@ namespace GARRERIA.AccUI.Sale
                                     drNew["VAT_TAX_ID"] = somanager.GetVatTaxID(box.EditValue.ToString());
                                     TextEdit vatTaxValueEdit = new TextEdit();
                                     vatTaxValueEdit.EditValue = drNew["VAT_TAX_ID"];
-                                    ProcessGridColumn(Grid, vatTaxValueEdit, "DM_VAT_TAX", "1=1", row, ((ColumnView)Grid.ViewGrid).Columns["VAT_TAX_ID   "],
+                                    ProcessGridColumn(Grid, vatTaxValueEdit, "DM_VAT_TAX", "1=1", row, ((ColumnView)Grid.ViewGrid).Columns["VAT_TAX_ID"],
                                         new String[] { "VAT_TAX_RATE" },
                                         new String[] { "VAT_TAX_RATE" });
                                     somanager.ColumnValueChanged(((ColumnView)Grid.ViewGrid).GetDataRow(row), "VAT_TAX_RATE");
