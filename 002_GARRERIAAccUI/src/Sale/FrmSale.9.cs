@@ -123,9 +123,10 @@ namespace GARRERIA.AccUI.Sale
             else
             {
                 this.cmdSelectIssue.Enabled = false;
-                this.cmdAddWait.Enabled = true;
-                this.btnCapsohd.Enabled = true;
-                this.cmdReleaseInvoice.Enabled = true;
+                bool isUnposted = this.salemanager.sale.DataTable.Rows.Count > 0 && this.salemanager.sale.GetValue("STATUS").ToString() == "UNPOSTED";
+                this.cmdAddWait.Enabled = !isUnposted;
+                this.btnCapsohd.Enabled = !isUnposted;
+                this.cmdReleaseInvoice.Enabled = !isUnposted;
             }
             GridChanged();
 
