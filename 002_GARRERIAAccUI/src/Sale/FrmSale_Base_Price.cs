@@ -853,10 +853,21 @@ namespace GARRERIA.AccUI.Sale
 			// Already-approved lists skip the permission check. CheckSecurity runs before the
 			// value is set, so a denied check leaves the status unchanged. The change only reaches
 			// the bound row and is not saved here.
-			if (this.cboStatus.ComboBox.EditValue.ToString().Trim() != GARRERIA.AccBusiness.Sale.SBPStatus.APPROVAL)
+			try
 			{
-				this.GARRERIAMain.SecurityManager.CheckSecurity(GARRERIA.Base.Security.GARRERIAFunctionCollection.SALE_BASE_PRICE_APPROVE, GARRERIA.Base.Classes.DataAction.ExecuteAction, string.Empty);
-				this.cboStatus.ComboBox.EditValue	= GARRERIA.AccBusiness.Sale.SBPStatus.APPROVAL;
+				if (Convert.ToString(this.cboStatus.ComboBox.EditValue).Trim() != GARRERIA.AccBusiness.Sale.SBPStatus.APPROVAL)
+				{
+					this.GARRERIAMain.SecurityManager.CheckSecurity(GARRERIA.Base.Security.GARRERIAFunctionCollection.SALE_BASE_PRICE_APPROVE, GARRERIA.Base.Classes.DataAction.ExecuteAction, string.Empty);
+					this.cboStatus.ComboBox.EditValue	= GARRERIA.AccBusiness.Sale.SBPStatus.APPROVAL;
+				}
+			}
+			catch (GARRERIAException ex)
+			{
+				GARRERIAMain.ExceptionManager.ProcessException(ex);
+			}
+			catch (Exception ex)
+			{
+				GARRERIAMain.ExceptionManager.ProcessException(ex);
 			}
 		}
 	}
