@@ -199,7 +199,7 @@ namespace GARRERIA.AccUI.Sale
                     return docRenbevanTieng1.DocRenbevan(((Interest_Detail)mngrIn.ObjectList[1]).SumColumn("AMOUNT_ORIG"), mngrIn.ObjectList[0].DataTable.Rows[0]["CURRENCY_ID"].ToString(), decimalOriginalAmount);
                 case "STRING_DEBT_AMOUNT_ORIG":
                     var docRenbevanTieng2 = new GARRERIAReadNumberVN();
-                    return docRenbevanTieng2.DocRenbevan(((Interest_Detail)mngrIn.ObjectList[1]).SumColumn("DEBT_AMOUNT_ORIG"), GARRERIAMain.MainCurrency, decimalAmount);
+                    return docRenbevanTieng2.DocRenbevan(((Interest_Detail)mngrIn.ObjectList[1]).SumColumn("DEBT_AMOUNT_ORIG"), mngrIn.ObjectList[0].DataTable.Rows[0]["CURRENCY_ID"].ToString(), decimalOriginalAmount);
                 case "STRING_UNPAID_AMOUNT_ORIG":
                     var docRenbevanTieng3 = new GARRERIAReadNumberVN();
                     return docRenbevanTieng3.DocRenbevan(((Interest_Detail)mngrIn.ObjectList[1]).SumColumn("UNPAID_AMOUNT_ORIG"), mngrIn.ObjectList[0].DataTable.Rows[0]["CURRENCY_ID"].ToString(), decimalOriginalAmount);
@@ -211,7 +211,7 @@ namespace GARRERIA.AccUI.Sale
                 case "STRING_AMOUNT_ORIG_EN":
                     return GARRERIAReadNumber.changeCurrencyToWords(Convert.ToDouble(((Interest_Detail)mngrIn.ObjectList[1]).SumColumn("AMOUNT_ORIG")), mngrIn.ObjectList[0].DataTable.Rows[0]["CURRENCY_ID"].ToString());
                 case "STRING_DEBT_AMOUNT_ORIG_EN":
-                    return GARRERIAReadNumber.changeCurrencyToWords(Convert.ToDouble(((Interest_Detail)mngrIn.ObjectList[1]).SumColumn("DEBT_AMOUNT_ORIG")), GARRERIAMain.MainCurrency);
+                    return GARRERIAReadNumber.changeCurrencyToWords(Convert.ToDouble(((Interest_Detail)mngrIn.ObjectList[1]).SumColumn("DEBT_AMOUNT_ORIG")), mngrIn.ObjectList[0].DataTable.Rows[0]["CURRENCY_ID"].ToString());
                 case "STRING_UNPAID_AMOUNT_ORIG_EN":
                     return GARRERIAReadNumber.changeCurrencyToWords(Convert.ToDouble(((Interest_Detail)mngrIn.ObjectList[1]).SumColumn("UNPAID_AMOUNT_ORIG")), mngrIn.ObjectList[0].DataTable.Rows[0]["CURRENCY_ID"].ToString());
 
