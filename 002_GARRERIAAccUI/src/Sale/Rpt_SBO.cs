@@ -308,14 +308,22 @@ namespace GARRERIA.AccUI.Sale
                     return ((SBO)manager.ObjectList[0]).DataTable.Rows[0]["PR_DETAIL_ID"].ToString();
 
                 case "TRAN_DATE":
-                    // These date casts throw on DBNull, so the date must be set on the header
-                    // before that parameter is printed.
+                    // The TRAN_DATE casts throw on DBNull, so that date must be set on the header
+                    // before it is printed. Empty approve and release dates print as empty strings.
                     return Functions.ConvertDateToString((DateTime)manager.ObjectList[0].DataTable.Rows[0]["TRAN_DATE"]);
 
                 case "APPROVE_DATE":
+                    if (manager.ObjectList[0].DataTable.Rows[0]["APPROVE_DATE"] == DBNull.Value)
+                    {
+                        return string.Empty;
+                    }
                     return Functions.ConvertDateToString((DateTime)manager.ObjectList[0].DataTable.Rows[0]["APPROVE_DATE"]);
                 
                 case "RELEASE_DATE":
+                    if (manager.ObjectList[0].DataTable.Rows[0]["RELEASE_DATE"] == DBNull.Value)
+                    {
+                        return string.Empty;
+                    }
                     return Functions.ConvertDateToString((DateTime)manager.ObjectList[0].DataTable.Rows[0]["RELEASE_DATE"]);
 
                 case "STRING_TRAN_DATE":
