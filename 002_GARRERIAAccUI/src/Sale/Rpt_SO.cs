@@ -322,7 +322,7 @@ namespace GARRERIA.AccUI.Sale
                     return base.GARRERIAMain.TableManager.GetRowValue(managerBase.GetDm("DM_WAREHOUSE"), "DM_WAREHOUSE", ((SO) managerBase.ObjectList[0]).DataTable.Rows[0]["WAREHOUSE_ID"].ToString());
 
                 case "TRAN_DATE":
-                    // These direct DateTime casts assume the header column holds a value. A DBNull
+                    // This direct DateTime cast assumes the header column holds a value. A DBNull
                     // date makes the cast throw.
                     return Functions.ConvertDateToString((DateTime) managerBase.ObjectList[0].DataTable.Rows[0]["TRAN_DATE"]);
 
@@ -330,13 +330,13 @@ namespace GARRERIA.AccUI.Sale
                     return Functions.ConvertDateToString(managerBase.GetPaymentDate());
 
                 case "APPROVE_DATE":
-                    return Functions.ConvertDateToString((DateTime) managerBase.ObjectList[0].DataTable.Rows[0]["APPROVE_DATE"]);
+                    return (managerBase.ObjectList[0].DataTable.Rows[0]["APPROVE_DATE"] == DBNull.Value) ? string.Empty : Functions.ConvertDateToString((DateTime) managerBase.ObjectList[0].DataTable.Rows[0]["APPROVE_DATE"]);
 
                 case "RELEASE_DATE":
-                    return Functions.ConvertDateToString((DateTime) managerBase.ObjectList[0].DataTable.Rows[0]["RELEASE_DATE"]);
+                    return (managerBase.ObjectList[0].DataTable.Rows[0]["RELEASE_DATE"] == DBNull.Value) ? string.Empty : Functions.ConvertDateToString((DateTime) managerBase.ObjectList[0].DataTable.Rows[0]["RELEASE_DATE"]);
 
                 case "DELIVERY_DATE":
-                    return Functions.ConvertDateToString((DateTime) managerBase.ObjectList[0].DataTable.Rows[0]["DELIVERY_DATE"]);
+                    return (managerBase.ObjectList[0].DataTable.Rows[0]["DELIVERY_DATE"] == DBNull.Value) ? string.Empty : Functions.ConvertDateToString((DateTime) managerBase.ObjectList[0].DataTable.Rows[0]["DELIVERY_DATE"]);
 
                 // Day and month are padded to two digits. Example: day 5 of month 3 prints as "05"
                 // and "03", each placed after its localized MSG_DAY and MSG_MONTH label.
