@@ -358,7 +358,7 @@ namespace GARRERIA.AccUI.Sale
                 foreach (DataRow row_proomotion in dttemp.Rows)
                 {
                     string item_id = row_proomotion ["ITEM_ID"].ToString();
-                    DataView dv = new DataView(base.DataSet.Tables["RPT_SALE"], "PROMOTION_ITEM_ID='" + item_id + "'", string.Empty, DataViewRowState.CurrentRows);
+                    DataView dv = new DataView(base.DataSet.Tables["RPT_SALE"], "ITEM_ID='" + item_id + "'", string.Empty, DataViewRowState.CurrentRows);
                     if (dv.Count > 0)
                     {
                         dv[0].Row["PROMOTION_ITEM_ID"] = row_proomotion["ITEM_ID"];
@@ -687,7 +687,7 @@ namespace GARRERIA.AccUI.Sale
                 case "STRING_DEPOSIT_AMOUNT":
                     return ConvertToString(this.SumColumn("DEPOSIT_AMOUNT"));
                 case "DEPOSIT_AMOUNT":
-                    return this.ToString();
+                    return ConvertToString(((GARRERIA.AccBusiness.Sale.Sale)mb.ObjectList[0]).DataTable.Rows[0]["DEPOSIT_AMOUNT"]);
                 case "AMOUNT":
                     return ConvertToString(this.SumColumn("AMOUNT"));
                 case "AMOUNT_ORIG":
