@@ -21,6 +21,7 @@ namespace GARRERIA.AccUI.Systems
     public partial class FrmEmail_Sending : FrmDataList
     {
         private bool mHold;
+        private System.Timers.Timer mScadaTimer;
 
         public FrmEmail_Sending()
         {
@@ -114,11 +115,16 @@ namespace GARRERIA.AccUI.Systems
         {
             try
             {
-                // Ticks every 60000 ms, one minute. Each click creates another timer with its own
-                // handler and keeps no reference to it, so repeated clicks add more ticks per
-                // minute; all of them share the one mHold flag.
+                // Ticks every 60000 ms, one minute. Each click replaces the previous timer, which
+                // is stopped and disposed, so only one timer runs at a time.
+                if (mScadaTimer != null)
+                {
+                    mScadaTimer.Stop();
+                    mScadaTimer.Dispose();
+                }
                 System.Timers.Timer scada_timer = new System.Timers.Timer(60000);
                 scada_timer.Elapsed += new System.Timers.ElapsedEventHandler(Scada_Timer_Start);
+                mScadaTimer = scada_timer;
                 scada_timer.Enabled = true;
             }
             catch (Base.Systems.GARRERIAException ex)
@@ -130,8 +136,19 @@ namespace GARRERIA.AccUI.Systems
                 GARRERIAMain.ExceptionManager.ProcessException(ex);
             }
         }
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            if (mScadaTimer != null)
+            {
+                mScadaTimer.Stop();
+                mScadaTimer.Dispose();
+                mScadaTimer = null;
+            }
+            base.OnFormClosed(e);
+        }
         public void AutoPrints()
         {
+            var savedWorkingYear = GARRERIAMain.WorkingYear;
             try
             {
                 // Selects organizations that have at least one issued print dated today with no
@@ -157,9 +174,9 @@ namespace GARRERIA.AccUI.Systems
                         GARRERIAMain.UserInfo.OrganizationID = org["ORGANIZATION_ID"].ToString();
                         GARRERIAMain.UserInfo.IsSubOrg = Dm_Organization.IsSubOrganization(GARRERIAMain, dt_org, GARRERIAMain.UserInfo.OrganizationID);
                         GARRERIAMain.UserInfo.ParentOrganizationID = Dm_Organization.GetIndependantParentOrganization(dt_org, GARRERIAMain.UserInfo.OrganizationID);
-                        // WorkingYear is set to 2020 for every organization before the exports
-                        // run, whatever today's date is.
-                        GARRERIAMain.WorkingYear = 2020;
+                        // WorkingYear is set to today's year for every organization before the
+                        // exports run, and restored afterwards.
+                        GARRERIAMain.WorkingYear = DateTime.Today.Year;
                         UpdateSale();
                         UpdatePosSale();
                     }
@@ -168,6 +185,10 @@ namespace GARRERIA.AccUI.Systems
             catch (Exception ex)
             {
                 GARRERIAMain.ExceptionManager.ProcessException(ex);
+            }
+            finally
+            {
+                GARRERIAMain.WorkingYear = savedWorkingYear;
             }
         }
         private void UpdateSale()
