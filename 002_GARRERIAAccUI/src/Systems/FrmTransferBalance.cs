@@ -292,6 +292,10 @@ namespace GARRERIA.AccUI.Systems
                 Dm_Currency dm_Currency2 = new Dm_Currency(base.GARRERIAMain);
                 Dm_Organization dm_Organization2 = new Dm_Organization(base.GARRERIAMain);
                 DataRow dataRow3 = dm_Account2.DataTable.Rows.Find(this.txtAccount_ID.ComboBox.EditValue);
+                if (dataRow3 == null)
+                {
+                    throw new GARRERIAException("MSG_INVALID_ACCOUNT_ID");
+                }
                 DbCommand deleteCommand = this.mDbNew.GetSqlStringCommand("delete from BALANCE WHERE ACCOUNT_ID=@ACCOUNT_ID");
                 this.mDbNew.AddInParameter(deleteCommand, "ACCOUNT_ID", DbType.String, this.txtAccount_ID.ComboBox.EditValue.ToString());
                 this.mDbNew.ExecuteNonQuery(deleteCommand);
