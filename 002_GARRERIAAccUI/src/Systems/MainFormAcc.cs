@@ -81,7 +81,7 @@ namespace GARRERIA.AccUI.Systems
                 case "QD48":
                     this.btnBalanceSheet.Tag = "RPT_BCDKT_QD48";
                     this.btnProfitLoss.Tag = "RPT_BCKQKD_QD48";
-                    this.btnCashFlow.Tag = "RPT_BCLCTT_QT48";
+                    this.btnCashFlow.Tag = "RPT_BCLCTT_QD48";
                     break;
             }
             // This runs after the company-type switch, so no Set method can bring the item back.
