@@ -108,7 +108,7 @@ namespace GARRERIA.AccUI.Voucher
             sys_Tran_Default.SetValueDefault(this.mManagerBase.ObjectList[0].TableName, "ACCOUNT_ID", this.txtAccount_Id.ComboBox.EditValue);
             sys_Tran_Default.SetValueDefault(this.mManagerBase.ObjectList[0].TableName, "CURRENCY_ID", this.txtCurrency_Id.ComboBox.EditValue);
             sys_Tran_Default.UpdateData();
-            this.mManagerBase.SetDefaultValue("ACCOUNT_ID_PR", this.txtAccount_Id.ComboBox.EditValue);
+            this.mManagerBase.SetDefaultValue("ACCOUNT_ID", this.txtAccount_Id.ComboBox.EditValue);
             this.mManagerBase.SetDefaultValue("CURRENCY_ID", this.txtCurrency_Id.ComboBox.EditValue);
         }
 
