@@ -76,9 +76,9 @@ namespace GARRERIA.AccUI.Warehouse
                 // Each print pulls a fresh copy of the template from the database into a temporary
                 // .repx file, which is deleted once the output form is done with it.
                 string filename = this.GetFile(TransactionOutput.Pr_Key);
-                // EditValue is read with ToString, so an empty item class box must still hold a
-                // non-null value here or this line throws before the report is built.
-                Rpt_Adjustment report = new Rpt_Adjustment(this.GARRERIAMain, mDataTable, mDataTable.TableName, txtItem_Class_ID.Textbox.EditValue.ToString(), filename, 0, mAdjust_Date);
+                // EditValue is read with Convert.ToString, so an empty item class box with a null
+                // value is passed on as an empty string.
+                Rpt_Adjustment report = new Rpt_Adjustment(this.GARRERIAMain, mDataTable, mDataTable.TableName, Convert.ToString(txtItem_Class_ID.Textbox.EditValue), filename, 0, mAdjust_Date);
                 // The output form is built with true here and false in the preview path, and is
                 // closed straight after construction without being shown.
                 FrmTranPrintOutput form = new FrmTranPrintOutput(this.GARRERIAMain, report, true, 1);
@@ -97,7 +97,7 @@ namespace GARRERIA.AccUI.Warehouse
                     // The write time must be captured before the preview opens, because the
                     // comparison below needs the value from before any edits.
                     DateTime lastTimeUTC = System.IO.File.GetLastWriteTimeUtc(filename);
-                    Rpt_Adjustment report = new Rpt_Adjustment(this.GARRERIAMain, mDataTable, mDataTable.TableName, txtItem_Class_ID.Textbox.EditValue.ToString(), filename, 0, mAdjust_Date);
+                    Rpt_Adjustment report = new Rpt_Adjustment(this.GARRERIAMain, mDataTable, mDataTable.TableName, Convert.ToString(txtItem_Class_ID.Textbox.EditValue), filename, 0, mAdjust_Date);
                     FrmTranPrintOutput form = new FrmTranPrintOutput(this.GARRERIAMain, report, false, 1);
                     form.ShowDialog();
                     // Designer edits made in the preview are detected only by the template's
