@@ -309,7 +309,7 @@ namespace GARRERIA.AccUI.Warehouse
                             break;
                         case "ITEM_GRADE_ID":
                         case "ITEM_GRADE1_ID":
-                            ProcessGridColumn(base.Grid, activeEditor, "DM_3", "1=1", row,
+                            ProcessGridColumn(base.Grid, activeEditor, "DM_ITEM_GRADE", "1=1", row,
                                col);
                             e.Value = activeEditor.EditValue;
                             break;
