@@ -413,10 +413,14 @@ namespace GARRERIA.AccUI.Warehouse
             try
             {
                 // Reloads only when the date was actually edited and the field is shown, so
-                // tabbing through without a change does not refetch. Unlike a store change, this
-                // path does not check for unsaved edits.
+                // tabbing through without a change does not refetch. As with a store change, the
+                // reload is skipped while edits are pending.
                 if (txtDate.Visible && txtDate.IsChanged)
                 {
+                    if (CheckChanged() == ChangedStatus.StoreDataChanged)
+                    {
+                        return;
+                    }
                     string warehouse = ((ItemCombobox)txtWarehouse_Id.ComboBox.SelectedItem).Id;
                     ((Warehouse_Balance_Actual)DataObject).SetParameter(warehouse,
                         (DateTime)txtDate.DateTime.EditValue);
