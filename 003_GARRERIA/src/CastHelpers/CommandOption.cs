@@ -28,15 +28,15 @@ namespace CastHelpers
         {
             bool fresult = false;
 
-            if (this.Name.Equals(other.Name))
+            if (string.Equals(this.Name, other.Name))
             {
-                if (this.LongName.Equals(other.LongName))
+                if (string.Equals(this.LongName, other.LongName))
                 {
-                    if (this.Description.Equals(other.Description))
+                    if (string.Equals(this.Description, other.Description))
                     {
                         if (this.Flags == other.Flags)
                         {
-                            if (this.ParameterName.Equals(other.ParameterName))
+                            if (string.Equals(this.ParameterName, other.ParameterName))
                             {
                                 fresult = true;
                             }
