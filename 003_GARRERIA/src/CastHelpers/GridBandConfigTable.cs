@@ -84,10 +84,10 @@ namespace CastHelpers
         }
         public void UpdateRowSettings(string pKeyName, string pCaptionValue, int pWidth, int pVisibleIndex)
         {
-            // Only rows whose band id is 0 are matched, whatever FilterValue was used to load the
-            // table. The key is placed inside single quotes in the filter string, so a key that
-            // contains a quote breaks the expression.
-            DataRow[] Value_rows = this.DataTable.Select(GARRERIA.Base.Tools.Utils.Format(fieldsogrid_band_config.Key + "='{0}' and " + fieldsogrid_band_config.Id_band + "={1}", pKeyName, 0));
+            // Only rows whose band id equals FilterValue are matched. The key and the band id are
+            // placed inside single quotes in the filter string, so a key that contains a quote
+            // breaks the expression.
+            DataRow[] Value_rows = this.DataTable.Select(GARRERIA.Base.Tools.Utils.Format(fieldsogrid_band_config.Key + "='{0}' and " + fieldsogrid_band_config.Id_band + "='{1}'", pKeyName, this.FilterValue));
 
             // When no row matches, nothing is changed and no row is added, so a column with no
             // stored settings keeps its grid defaults.
@@ -142,10 +142,15 @@ namespace CastHelpers
             {
                 return (int)FXINT.No;
             }
-            // First() throws when no row has this key, even though the table is not empty. Both
+            // When no row has this key, FXINT.No is returned as for an empty table. Both
             // sides are trimmed, so "Name " and "Name" count as the same key. A null or DBNull in
             // the sort order field gives 0 from Convert.ToInt32.
-            return System.Convert.ToInt32(this.DataTable.AsEnumerable().Where(Value => Value[fieldsogrid_band_config.Key].ToString().Trim() == Key.Trim()).First()[fieldsogrid_band_config.Sort_Order]);
+            DataRow Value_found = this.DataTable.AsEnumerable().Where(Value => Value[fieldsogrid_band_config.Key].ToString().Trim() == Key.Trim()).FirstOrDefault();
+            if (Value_found == null)
+            {
+                return (int)FXINT.No;
+            }
+            return System.Convert.ToInt32(Value_found[fieldsogrid_band_config.Sort_Order]);
         }
         /// <summary>
         /// Each item uses the same text for its value and its display, so a stored value is just
