@@ -27,7 +27,7 @@ namespace GARRERIA.Base.Business
 			// runs.
 			try
 			{
-				intLogID = 4507;
+				intLogID = 0;
 				LoadData();
 				LoadFields();
 			}
