@@ -121,7 +121,7 @@ namespace GARRERIA.Base.Business
         {
             // The ROWNUM < 1 condition returns no rows. This gives a table with the right columns
             // but no data.
-            string mSqlString = Dm_HR_Organization_SqlInfo.GET_HR_ORGANIZATIONS_INFO + TableName + "WHERE ROWNUM < 1";
+            string mSqlString = Dm_HR_Organization_SqlInfo.GET_HR_ORGANIZATIONS_INFO + TableName + " WHERE ROWNUM < 1";
             GARRERIAMain.DbMain.LoadDataSet(GARRERIAMain.DbMain.GetSqlStringCommand(mSqlString), DataSet, TableName);
             DataTable = DataSet.Tables[TableName];
             LoadOtherDm();
