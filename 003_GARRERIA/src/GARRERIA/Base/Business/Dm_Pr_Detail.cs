@@ -989,7 +989,7 @@ namespace GARRERIA.Base.Business
                     cmd = cmd = garreriaMain.DbMain.GetSqlStringCommand(query);
                     garreriaMain.DbMain.AddInParameter(cmd, "PR_DETAIL_ID", DbType.String, pr_detail_id);
                     garreriaMain.DbMain.AddInParameter(cmd, "DATE_SELL_FIRST", DbType.DateTime, tran_date);
-                    garreriaMain.DbMain.ExecuteNonQuery(cmd);
+                    garreriaMain.DbMain.ExecuteNonQuery(cmd, tran);
                 }
             }
             catch (Exception)
