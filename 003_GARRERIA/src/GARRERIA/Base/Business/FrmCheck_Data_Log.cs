@@ -66,7 +66,7 @@ namespace GARRERIA.Base.Business
                 {
                     // The id and the condition are joined straight onto Sql_GetEntity, so that
                     // text must end where an id can follow.
-                    string sql = string.Concat(GARRERIAMain.TableManager.Data_Check_Entity.Sql_GetEntity, i.ToString(), "(Data_Check_Entity.Result <> 1)");
+                    string sql = string.Concat(GARRERIAMain.TableManager.Data_Check_Entity.Sql_GetEntity, i.ToString(), " AND (Data_Check_Entity.Result <> 1)");
                     object count = GARRERIAMain.DbMain.ExecuteScalar(GARRERIAMain.DbMain.GetSqlStringCommand(sql));
 
                     // A null or DBNull scalar is treated as no failures, and no row is added for
@@ -139,7 +139,7 @@ namespace GARRERIA.Base.Business
                     {
                         FrmData_Log_EditList Log = new FrmData_Log_EditList(GARRERIAMain,
                             Convert.ToInt32(row[GARRERIAMain.TableManager.Data_Log_Entity.Field1.FieldName]));
-                        Log.MdiParent = MainForm;
+                        Log.Owner = MainForm;
                         // Blocks until the log form closes. Its result is not used.
                         DialogResult Result = Log.ShowDialog();
                     }
