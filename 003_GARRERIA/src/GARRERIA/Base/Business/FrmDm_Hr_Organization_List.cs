@@ -327,8 +327,7 @@ namespace GARRERIA.Base.Business
         }
 
         /// <summary>
-        /// Clears the ancestors of every checked row but never the row itself, so a checked row
-        /// stays checked unless it lies on another checked row's path.
+        /// Clears every checked row and the ancestors of every checked row.
         /// </summary>
         private void cmdUnSelectAll_Click(object sender, EventArgs e)
         {
@@ -339,6 +338,7 @@ namespace GARRERIA.Base.Business
                 if (Convert.ToBoolean(r[GARRERIAStringResources.COL_IS_SELECTED]))
                 {
                     list.Add(r[GARRERIAStringResources.COL_ORGANIZATION_ID].ToString());
+                    r[GARRERIAStringResources.COL_IS_SELECTED] = false;
                 }
             }
 
