@@ -1427,7 +1427,7 @@ namespace GARRERIA.Base.Business
             this.layoutControlGroup6});
             this.layoutControlGroup1.Location = new System.Drawing.Point(0, 0);
             this.layoutControlGroup1.Name = "layoutControlGroup1";
-            this.layoutControlGroup1.Size = new System.Drawing.Size(745, 1913);
+            this.layoutControlGroup1.Size = new System.Drawing.Size(745, 1961);
             this.layoutControlGroup1.Spacing = new DevExpress.XtraLayout.Utils.Padding(0, 0, 0, 0);
             this.layoutControlGroup1.Text = "layoutControlGroup1";
             this.layoutControlGroup1.TextVisible = false;
@@ -1760,7 +1760,7 @@ namespace GARRERIA.Base.Business
             this.laytxtAddress_No});
             this.layContact.Location = new System.Drawing.Point(0, 705);
             this.layContact.Name = "layContact";
-            this.layContact.Size = new System.Drawing.Size(725, 332);
+            this.layContact.Size = new System.Drawing.Size(725, 380);
             this.layContact.Text = "Thông tin liên hệ";
             // 
             // laytxtCoordinateY
@@ -1887,7 +1887,7 @@ namespace GARRERIA.Base.Business
             // 
             this.laytxtIdentity_No.Control = this.txtIdentity_No;
             this.laytxtIdentity_No.CustomizationFormText = "laytxtIdentity_No";
-            this.laytxtIdentity_No.Location = new System.Drawing.Point(0, 0);
+            this.laytxtIdentity_No.Location = new System.Drawing.Point(0, 288);
             this.laytxtIdentity_No.Name = "laytxtIdentity_No";
             this.laytxtIdentity_No.Size = new System.Drawing.Size(701, 24);
             this.laytxtIdentity_No.Text = "laytxtIdentity_No";
@@ -1897,7 +1897,7 @@ namespace GARRERIA.Base.Business
             // 
             this.laytxtPassport_No.Control = this.txtPassport_No;
             this.laytxtPassport_No.CustomizationFormText = "laytxtPassport_No";
-            this.laytxtPassport_No.Location = new System.Drawing.Point(0, 0);
+            this.laytxtPassport_No.Location = new System.Drawing.Point(0, 312);
             this.laytxtPassport_No.Name = "laytxtPassport_No";
             this.laytxtPassport_No.Size = new System.Drawing.Size(701, 24);
             this.laytxtPassport_No.Text = "laytxtPassport_No";
@@ -1914,7 +1914,7 @@ namespace GARRERIA.Base.Business
             this.laytxtBank_Branch,
             this.laytxtBank_Name,
             this.laytxtBank_Account});
-            this.layGroupPaymentInfo.Location = new System.Drawing.Point(0, 1037);
+            this.layGroupPaymentInfo.Location = new System.Drawing.Point(0, 1085);
             this.layGroupPaymentInfo.Name = "layGroupPaymentInfo";
             this.layGroupPaymentInfo.Size = new System.Drawing.Size(725, 212);
             this.layGroupPaymentInfo.Text = "Thông tin thanh toán";
@@ -2002,7 +2002,7 @@ namespace GARRERIA.Base.Business
             this.laycboGroup_Specialized_id,
             this.laytxtRef_Pr_Detail_Id,
             this.laycboPr_Detail_Class1_Id});
-            this.layGroupPr_detail.Location = new System.Drawing.Point(0, 1249);
+            this.layGroupPr_detail.Location = new System.Drawing.Point(0, 1297);
             this.layGroupPr_detail.Name = "layGroupPr_detail";
             this.layGroupPr_detail.Size = new System.Drawing.Size(725, 260);
             this.layGroupPr_detail.Text = "Thông tin đối tượng";
@@ -2101,7 +2101,7 @@ namespace GARRERIA.Base.Business
             // 
             this.laytxtCOMMENTS.Control = this.txtCOMMENTS;
             this.laytxtCOMMENTS.CustomizationFormText = "laytxtCOMMENTS";
-            this.laytxtCOMMENTS.Location = new System.Drawing.Point(0, 1543);
+            this.laytxtCOMMENTS.Location = new System.Drawing.Point(0, 1591);
             this.laytxtCOMMENTS.Name = "laytxtCOMMENTS";
             this.laytxtCOMMENTS.Size = new System.Drawing.Size(725, 24);
             this.laytxtCOMMENTS.Text = "laytxtCOMMENTS";
@@ -2111,7 +2111,7 @@ namespace GARRERIA.Base.Business
             // 
             this.laytxtList_Item.Control = this.txtList_Item;
             this.laytxtList_Item.CustomizationFormText = "laytxtList_Item";
-            this.laytxtList_Item.Location = new System.Drawing.Point(0, 1567);
+            this.laytxtList_Item.Location = new System.Drawing.Point(0, 1615);
             this.laytxtList_Item.Name = "laytxtList_Item";
             this.laytxtList_Item.Size = new System.Drawing.Size(725, 24);
             this.laytxtList_Item.Text = "laytxtList_Item";
@@ -2121,7 +2121,7 @@ namespace GARRERIA.Base.Business
             // 
             this.laybtnList_Item.Control = this.btnList_Item;
             this.laybtnList_Item.CustomizationFormText = "laybtnList_Item";
-            this.laybtnList_Item.Location = new System.Drawing.Point(0, 1509);
+            this.laybtnList_Item.Location = new System.Drawing.Point(0, 1557);
             this.laybtnList_Item.Name = "laybtnList_Item";
             this.laybtnList_Item.Size = new System.Drawing.Size(725, 34);
             this.laybtnList_Item.Text = "laybtnList_Item";
@@ -2143,7 +2143,7 @@ namespace GARRERIA.Base.Business
             this.laytxtCreate_Date,
             this.laycboIndustry_Id,
             this.laycboPr_Account_Id1});
-            this.layoutControlGroup6.Location = new System.Drawing.Point(0, 1591);
+            this.layoutControlGroup6.Location = new System.Drawing.Point(0, 1639);
             this.layoutControlGroup6.Name = "layoutControlGroup6";
             this.layoutControlGroup6.Size = new System.Drawing.Size(725, 302);
             this.layoutControlGroup6.Text = "Nhóm ẩn";
