@@ -108,6 +108,10 @@ namespace GARRERIA.Base.Business
                 {
                     DataObject = new Sys_Comments(GARRERIAMain, true);
                     mSys_Comments = DataObject as Sys_Comments;
+                    mSys_Comments.NameForm = nameForm;
+                    mSys_Comments.KeyTable = keyTable;
+                    mSys_Comments.FieldName = fieldName;
+                    mSys_Comments.LoadData();
                 }
                 else
                 {
