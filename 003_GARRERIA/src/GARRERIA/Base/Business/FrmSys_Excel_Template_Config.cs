@@ -167,7 +167,7 @@ namespace GARRERIA.Base.Business
                         Column_Caption = item["Column_Caption"].ToString(),
                         Data_Type = item["Data_Type"].ToString(),
                         Format = item["Format"].ToString(),
-                        Index = Convert.ToInt32(item["Index"].ToString())
+                        Index = item.IsNull("Index") ? default(int) : Convert.ToInt32(item["Index"].ToString())
                     };
                     this.retRows.Add(excelConfig);
                 }
