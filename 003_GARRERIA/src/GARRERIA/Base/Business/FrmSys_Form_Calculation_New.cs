@@ -177,7 +177,7 @@ namespace GARRERIA.Base.Business
                     // The memo text is pushed into the column first so the editor opens on the
                     // formula being typed, not on the one stored in the grid.
                     this.gridColumn1.UnboundExpression = str;
-                    this.gridColumn1.View.ShowUnboundExpressionEditor(this.gridColumn1.View.Columns[this._GridColumnName]);
+                    this.gridColumn1.View.ShowUnboundExpressionEditor(this.gridColumn1);
                     // The mode is put back to Default straight after the modal editor closes, so
                     // the Standard mode chosen for the TOOLTIP button does not carry into later
                     // editor calls.
@@ -186,7 +186,7 @@ namespace GARRERIA.Base.Business
                     // text is copied into both the memo and row 0, and EndEdit commits it to the
                     // DataTable. The column's expression is then cleared, so it only holds a
                     // formula while the editor is open. If the user cancels or makes no change,
-                    // the temporary expression stays on the column.
+                    // the temporary expression is cleared from the column as well.
                     if (str != this.gridColumn1.UnboundExpression)
                     {
                         str = this.gridColumn1.UnboundExpression;
@@ -196,6 +196,7 @@ namespace GARRERIA.Base.Business
                         this.gridColumn1.UnboundExpression = string.Empty;
                         this.fmemMENU_TOOLTIP.Focus();
                     }
+                    this.gridColumn1.UnboundExpression = string.Empty;
                 }
             }
             catch (Exception exception)
