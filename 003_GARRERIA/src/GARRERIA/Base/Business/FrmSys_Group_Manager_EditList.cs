@@ -63,8 +63,7 @@ namespace GARRERIA.Base.Business
                     {
                         mGroupManagerCode = myGroupMangerCode.ToString();
                     }
-                    FrmSelectEmployeeAddUser_EditList frm = new FrmSelectEmployeeAddUser_EditList(GARRERIAMain, SelectEmployeeAddUser.SELECT_MULTI_EMPLOYEE, mGroupManagerName, "");
-                    frm.MdiParent = FrmMain.Instance;
+                    FrmSelectEmployeeAddUser_EditList frm = new FrmSelectEmployeeAddUser_EditList(GARRERIAMain, SelectEmployeeAddUser.SELECT_MULTI_EMPLOYEE, mGroupManagerCode, "");
                     DialogResult res = frm.ShowDialog(this);
                     // Cancelling the dialog, or getting back no result table or an empty one,
                     // leaves the cell unchanged.
