@@ -69,7 +69,7 @@ namespace GARRERIA.Base.Business
 
         private void btnSelect_Click(object sender, EventArgs e)
         {
-            DataObject.LoadData();
+            btnClose_Click(sender, e);
         }
 
         private void btnClose_Click(object sender, EventArgs e)
