@@ -106,7 +106,7 @@ namespace GARRERIA.Base.Business
                                 // The calls block on .Result. The JSON body must be an array of
                                 // objects that maps to a DataTable; a null result is reported as
                                 // an error.
-                                var response = httpClient.GetAsync(formula).Result;
+                                var response = httpClient.GetAsync(formula.Trim().Substring(4).Trim()).Result;
                                 tb = JsonConvert.DeserializeObject<DataTable>(response.Content.ReadAsStringAsync().Result);
                                 if (tb == null)
                                 {
@@ -145,41 +145,40 @@ namespace GARRERIA.Base.Business
                             if (tableName.StartsWith("LOOKUP"))
                             {
                                 aggregateOperation = "LOOKUP";
-                                tableName = tableName.Replace("LOOKUP", "").Replace(":", "").Trim();
+                                tableName = tableName.Substring("LOOKUP".Length).Replace(":", "").Trim();
                             }
                             else if (tableName.StartsWith("SUMMARY"))
                             {
                                 // SUMMARY must be tested before SUM, because StartsWith("SUM")
                                 // also matches "SUMMARY" and would leave "MARY" in the table name.
                                 aggregateOperation = "SUMMARY";
-                                tableName = tableName.Replace("SUMMARY", "").Replace(":", "").Trim();
+                                tableName = tableName.Substring("SUMMARY".Length).Replace(":", "").Trim();
                             }
                             else if (tableName.StartsWith("SUM"))
                             {
                                 aggregateOperation = "SUM";
-                                // Replace strips every occurrence of the word and every colon, not
-                                // only the prefix.
-                                tableName = tableName.Replace("SUM", "").Replace(":", "").Trim();
+                                // Only the prefix word is removed, but every colon is stripped.
+                                tableName = tableName.Substring("SUM".Length).Replace(":", "").Trim();
                             }
                             else if (tableName.StartsWith("COUNT"))
                             {
                                 aggregateOperation = "COUNT";
-                                tableName = tableName.Replace("COUNT", "").Replace(":", "").Trim();
+                                tableName = tableName.Substring("COUNT".Length).Replace(":", "").Trim();
                             }
                             else if (tableName.StartsWith("MIN"))
                             {
                                 aggregateOperation = "MIN";
-                                tableName = tableName.Replace("MIN", "").Replace(":", "").Trim();
+                                tableName = tableName.Substring("MIN".Length).Replace(":", "").Trim();
                             }
                             else if (tableName.StartsWith("MAX"))
                             {
                                 aggregateOperation = "MAX";
-                                tableName = tableName.Replace("MAX", "").Replace(":", "").Trim();
+                                tableName = tableName.Substring("MAX".Length).Replace(":", "").Trim();
                             }
                             else if (tableName.StartsWith("AVG"))
                             {
                                 aggregateOperation = "AVG";
-                                tableName = tableName.Replace("AVG", "").Replace(":", "").Trim();
+                                tableName = tableName.Substring("AVG".Length).Replace(":", "").Trim();
                             }
                             else
                             {
@@ -248,10 +247,10 @@ namespace GARRERIA.Base.Business
                             {
                                 try
                                 {
-                                    // An empty result makes CopyToDataTable throw, so a filter
-                                    // that matches no row is reported as a syntax error.
+                                    // A filter that matches no row leaves an empty copy of the
+                                    // table's structure.
                                     DataRow[] drs = tblUpdate.Select(SqlCondition);
-                                    dt = drs.CopyToDataTable();
+                                    dt = drs.Length > 0 ? drs.CopyToDataTable() : tblUpdate.Clone();
                                 }
                                 catch (Exception ex1)
                                 {
@@ -262,9 +261,8 @@ namespace GARRERIA.Base.Business
                             // tao du lieu
                             string[] groupByColumns = groupKeyColumns;
                             // Rows are added to tb inside the projection, and the matching below
-                            // reads tb. With no rows in dt, CopyToDataTable throws and the outer
-                            // catch returns false.
-                            DataTable dtJoin = dt.AsEnumerable()
+                            // reads tb. With no rows in dt, tb stays empty.
+                            List<DataRow> dtJoin = dt.AsEnumerable()
                                 .GroupBy(g => new NTuple<object>(groupByColumns.Select(p => g.Field<object>(p.Trim())).ToArray()))
                                 .Select(group =>
                                 {
@@ -301,7 +299,7 @@ namespace GARRERIA.Base.Business
 
                                     return r;
                                 })
-                                .CopyToDataTable();
+                                .ToList();
                         }
                         else
                         {
