@@ -28,7 +28,7 @@ namespace GARRERIA.Base.Business
                     // dispatched; other entries are ignored.
                     if (column_Cal_Name.Trim().ToUpper().StartsWith("CONDITION"))
                     {
-                        string[] source = column_Cal_Name.Split(new char[10]);
+                        string[] source = column_Cal_Name.Split(new char[0]);
                         // A CONDITION entry must split into exactly 16 parts; otherwise the
                         // message names the condition and the formula and the method stops with
                         // false.
@@ -214,7 +214,7 @@ namespace GARRERIA.Base.Business
                         // Only rows whose Column_Cal_Value is greater than one are recomputed.
                         if (decimal.Compare(Convert.ToDecimal(defaultView[i]["Column_Cal_Value"]), decimal.One) > 0)
                         {
-                            if (dataTable.Columns[columnName].DataType.Name != "Decimal")
+                            if (dataTable.Columns[columnName].DataType.Name == "Decimal")
                             {
                                 num5 = decimal.Zero;
                                 if (dataTable.Columns[columnName].DataType.Name == "Decimal" && columnName.StartsWith("Calculate_"))
