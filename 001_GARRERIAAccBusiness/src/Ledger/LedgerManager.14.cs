@@ -186,6 +186,8 @@ namespace GARRERIA.AccBusiness.Ledger
                 sSql = string.Empty;
                 decimal tempCredit = 0;
                 decimal tempDebit = 0;
+                if (rBalance["AMOUNT_CREDIT_ENDING"] == DBNull.Value) rBalance["AMOUNT_CREDIT_ENDING"] = 0;
+                if (rBalance["AMOUNT_DEBIT_ENDING"] == DBNull.Value) rBalance["AMOUNT_DEBIT_ENDING"] = 0;
                 tempCredit = Convert.ToDecimal(rBalance["AMOUNT_CREDIT_ENDING"]);
                 tempDebit = Convert.ToDecimal(rBalance["AMOUNT_DEBIT_ENDING"]);
                 // Both ending columns are nonzero only when the partner-detail step filled them,
