@@ -153,6 +153,7 @@ namespace GARRERIA.AccBusiness.Sale
 				RegisterDefaultValues();
 				
 				LoadConfigValue();
+				GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "SYS_TRAN_CALCULATION","FIELD_ID,FORMULA", "TRAN_ID='" + (base.TranId ?? string.Empty).Replace("'", "''") + "' and ACTIVE=1");
 
 				// Refresh
 				RefreshSysCalculation();

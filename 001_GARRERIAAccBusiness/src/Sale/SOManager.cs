@@ -90,6 +90,7 @@ namespace GARRERIA.AccBusiness.Sale
                 this.so.LoadDefaultValue(this.TranId);
                 RegisterDefaultValues();
                 base.LoadConfigValue();
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='" + TranId + "' and ACTIVE=1");
                 RefreshSysCalculation();
             }
         }
