@@ -298,7 +298,7 @@ namespace GARRERIA.AccBusiness.Prints
                         // and otherwise reports that the serial does not exist.
                         if (printsobject.Export_Type_Id == ExportType.SU_DUNG || printsobject.Export_Type_Id == ExportType.XACTHUC)
                         {
-                            object[] arrResult2 = CheckPosotionCurrentPrints(printsobject.Prints_Id, printsobject.Prints_Serie, printsobject.Seri_Start, printsobject.Pr_Key, printsobject.Pr_Key, printsobject.Tran_Id, tran);
+                            object[] arrResult2 = CheckPosotionCurrentPrints(printsobject.Prints_Id, printsobject.Prints_Serie, seri, printsobject.Pr_Key, printsobject.Pr_Key, printsobject.Tran_Id, tran);
                             if (arrResult2[1] != null)
                             {
                                 throw new GARRERIAException("MSG_PRINTS_SERIE_NO_IS_USED {7} TRANSACTION_ID {2} TRANSACTION_NO {3} TRANSACTION_DATE {4} STATUS {8}", arrResult2);

@@ -567,7 +567,14 @@ namespace GARRERIA.POSBusiness.Prints
                     DbCommand cmnd = GARRERIAMain.DbMain.GetSqlStringCommand(query);
                     GARRERIAMain.DbMain.AddInParameter(cmnd, "tran_id", DbType.String, tran_id);
                     GARRERIAMain.DbMain.AddInParameter(cmnd, "pr_key_prints", DbType.Guid, pr_key_prints);
-                    GARRERIAMain.DbMain.ExecuteNonQuery(cmnd);
+                    if (tran != null)
+                    {
+                        GARRERIAMain.DbMain.ExecuteNonQuery(cmnd, tran);
+                    }
+                    else
+                    {
+                        GARRERIAMain.DbMain.ExecuteNonQuery(cmnd);
+                    }
                     if (mDataLog.Rows.Count > 0)
                     {
                         GARRERIAMain.DbMain.UpdateTable(mDataLog, GARRERIAMain.DbMain.CreateInsertCommand("DATA_LOG", mDataLog, "PR_KEY"), null, null, tran);
