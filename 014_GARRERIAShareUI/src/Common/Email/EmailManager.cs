@@ -38,7 +38,7 @@ namespace GARRERIA.ShareUI.Common.Email
         {
             // The local part and every domain label must start and end with a letter or digit, and
             // the final label must be 2 to 9 letters.
-            const string strRegex = @"^([0-9a-zA-Z]([-\.\w]*[0-9a-zA-Z])*@([0-9a-zA-Z][-\w]*[0-9a-zA-Z]\.)+[a-zA-Z]{2,9})$";
+            const string strRegex = @"^([0-9a-zA-Z]([-\.\w]*[0-9a-zA-Z])?@([0-9a-zA-Z][-\w]*[0-9a-zA-Z]\.)+[a-zA-Z]{2,9})$";
 
             if ((System.Text.RegularExpressions.Regex.IsMatch(Email, strRegex)))
             {

@@ -68,7 +68,7 @@ namespace GARRERIA.ShareUI.Common.Email
         {
             // Must stay the same pattern as EmailManager.CheckValidEmail, or queued rows and
             // direct sends accept different addresses.
-            const string strRegex = @"^([0-9a-zA-Z]([-\.\w]*[0-9a-zA-Z])*@([0-9a-zA-Z][-\w]*[0-9a-zA-Z]\.)+[a-zA-Z]{2,9})$";
+            const string strRegex = @"^([0-9a-zA-Z]([-\.\w]*[0-9a-zA-Z])?@([0-9a-zA-Z][-\w]*[0-9a-zA-Z]\.)+[a-zA-Z]{2,9})$";
 
             if ((System.Text.RegularExpressions.Regex.IsMatch(Email, strRegex)))
                 return true;
