@@ -86,9 +86,9 @@ namespace GARRERIA.AccBusiness.Ledger
                 else if (duetype == DateType.FIXED_DATE_NEXT_MONTH)
                 {
                     DateTime temp = psdate.AddMonths(1);
-                    // Here amount is a day of the month, not a count of days. It must exist in the
-                    // following month, or the DateTime constructor throws.
-                    returndate = new DateTime(temp.Year, temp.Month, amount);
+                    // Here amount is a day of the month, not a count of days. A day past the
+                    // following month's length falls on its last day.
+                    returndate = new DateTime(temp.Year, temp.Month, Math.Min(amount, DateTime.DaysInMonth(temp.Year, temp.Month)));
                 }
                 else if (duetype == DateType.FIXED_DATE_THIS_MONTH)
                 {
@@ -99,11 +99,11 @@ namespace GARRERIA.AccBusiness.Ledger
                     if (temp.Day >= amount)
                     {
                         temp = psdate.AddMonths(1);
-                        returndate = new DateTime(temp.Year, temp.Month, amount);
+                        returndate = new DateTime(temp.Year, temp.Month, Math.Min(amount, DateTime.DaysInMonth(temp.Year, temp.Month)));
                     }
                     else
                     {
-                        returndate = new DateTime(temp.Year, temp.Month, amount);
+                        returndate = new DateTime(temp.Year, temp.Month, Math.Min(amount, DateTime.DaysInMonth(temp.Year, temp.Month)));
                     }
                 }
 

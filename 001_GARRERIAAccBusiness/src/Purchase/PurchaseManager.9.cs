@@ -61,10 +61,10 @@ namespace GARRERIA.AccBusiness.Purchase
                     else if (drPaymentTerm["DUE_DATE_TYPE"].ToString() == DateType.FIXED_DATE_NEXT_MONTH)
                     {
                         DateTime dt = ((DateTime)drMain["TRAN_DATE"]).AddMonths(1);
-                        // The DateTime constructor throws if DUE_DAYS exceeds the days in that
-                        // month (e.g. 31 in a 30-day month) or is below 1. Example: TRAN_DATE
-                        // 2024-01-20 with DUE_DAYS 15 gives 2024-02-15.
-                        drMain["PAYMENT_DATE"] = new DateTime(dt.Year, dt.Month, (int)drPaymentTerm["DUE_DAYS"]);
+                        // A DUE_DAYS past the days in that month (e.g. 31 in a 30-day month)
+                        // falls on its last day; below 1 the DateTime constructor throws. Example:
+                        // TRAN_DATE 2024-01-20 with DUE_DAYS 15 gives 2024-02-15.
+                        drMain["PAYMENT_DATE"] = new DateTime(dt.Year, dt.Month, Math.Min((int)drPaymentTerm["DUE_DAYS"], DateTime.DaysInMonth(dt.Year, dt.Month)));
                     }
                     else if (drPaymentTerm["DUE_DATE_TYPE"].ToString() == DateType.FIXED_DATE_THIS_MONTH)
                     {
@@ -72,11 +72,11 @@ namespace GARRERIA.AccBusiness.Purchase
                         if (tranDate.Day >= (int)drPaymentTerm["DUE_DAYS"])
                         {
                             DateTime dt = ((DateTime)drMain["TRAN_DATE"]).AddMonths(1);
-                            drMain["PAYMENT_DATE"] = new DateTime(dt.Year, dt.Month, (int)drPaymentTerm["DUE_DAYS"]);
+                            drMain["PAYMENT_DATE"] = new DateTime(dt.Year, dt.Month, Math.Min((int)drPaymentTerm["DUE_DAYS"], DateTime.DaysInMonth(dt.Year, dt.Month)));
                         }
                         else
                         {
-                            drMain["PAYMENT_DATE"] = new DateTime(tranDate.Year, tranDate.Month, (int)drPaymentTerm["DUE_DAYS"]);
+                            drMain["PAYMENT_DATE"] = new DateTime(tranDate.Year, tranDate.Month, Math.Min((int)drPaymentTerm["DUE_DAYS"], DateTime.DaysInMonth(tranDate.Year, tranDate.Month)));
                         }
                     }
                 }
@@ -379,8 +379,8 @@ namespace GARRERIA.AccBusiness.Purchase
         }
         /// <summary>
         /// Keeps the packaging line that goes with an item just after it. Only the next line by
-        /// LIST_ORDER is checked: if it is that packaging item, its quantity is synced. If some
-        /// other line follows, nothing happens.
+        /// LIST_ORDER is checked: if it is that packaging item, its quantity is synced. Otherwise
+        /// a packaging line is inserted.
         /// </summary>
         public void UpdateVB(DataRow row)
         {
@@ -398,9 +398,9 @@ namespace GARRERIA.AccBusiness.Purchase
                 // Only current rows are viewed, so deleted lines are not taken as the following
                 // line.
                 DataView dv = new DataView(purchase_detail.DataTable, "LIST_ORDER>" + list_order.ToString(), "LIST_ORDER ASC", DataViewRowState.CurrentRows);
-                // When the next line exists but is a different item, no packaging line is added.
-                // One is inserted only when there is no valid following line.
-                if (dv.Count > 0 && purchase_detail.IsValidRow(dv[0].Row))
+                // When the next line is a different item, or there is no valid following line, a
+                // packaging line is inserted.
+                if (dv.Count > 0 && purchase_detail.IsValidRow(dv[0].Row) && dv[0].Row["ITEM_ID"].ToString() == vbID)
                 {
                     if (dv[0].Row["ITEM_ID"].ToString() == vbID)
                     {

@@ -590,14 +590,14 @@ namespace GARRERIA.AccBusiness.Sale
                         }
                         else
                         {
-                            // For fixed-date terms DUE_DAYS is the day of the month, so it must be
-                            // valid in the target month; a day such as 31 in a 30-day month makes
-                            // the DateTime constructor throw.
+                            // For fixed-date terms DUE_DAYS is the day of the month; a day past
+                            // the target month's length, such as 31 in a 30-day month, falls on
+                            // that month's last day.
                             if (payment_term_row["DUE_DATE_TYPE"].ToString() == GARRERIA.ShareBusiness.Acc.DateType.FIXED_DATE_NEXT_MONTH)
                             {
                                 DateTime d;
                                 d = ((DateTime)master_row["TRAN_DATE"]).AddMonths(1);
-                                master_row["PAYMENT_DATE"] = new DateTime(d.Year, d.Month, (int)payment_term_row["DUE_DAYS"]);
+                                master_row["PAYMENT_DATE"] = new DateTime(d.Year, d.Month, Math.Min((int)payment_term_row["DUE_DAYS"], DateTime.DaysInMonth(d.Year, d.Month)));
                             }
                             else
                             {
@@ -611,11 +611,11 @@ namespace GARRERIA.AccBusiness.Sale
                                     if (d.Day >= (int)payment_term_row["DUE_DAYS"])
                                     {
                                         d = ((DateTime)master_row["TRAN_DATE"]).AddMonths(1);
-                                        master_row["PAYMENT_DATE"] = new DateTime(d.Year, d.Month, (int)payment_term_row["DUE_DAYS"]);
+                                        master_row["PAYMENT_DATE"] = new DateTime(d.Year, d.Month, Math.Min((int)payment_term_row["DUE_DAYS"], DateTime.DaysInMonth(d.Year, d.Month)));
                                     }
                                     else
                                     {
-                                        master_row["PAYMENT_DATE"] = new DateTime(d.Year, d.Month, (int)payment_term_row["DUE_DAYS"]);
+                                        master_row["PAYMENT_DATE"] = new DateTime(d.Year, d.Month, Math.Min((int)payment_term_row["DUE_DAYS"], DateTime.DaysInMonth(d.Year, d.Month)));
                                     }
                                 }
                             }
@@ -723,7 +723,7 @@ namespace GARRERIA.AccBusiness.Sale
 
 
                 DataView view = new DataView(sale_detail.DataTable, "LIST_ORDER>" + list_order.ToString(), "LIST_ORDER ASC", DataViewRowState.CurrentRows);
-                if (view.Count > 0 && this.sale_detail.IsValidRow(view[0].Row))
+                if (view.Count > 0 && this.sale_detail.IsValidRow(view[0].Row) && view[0].Row["ITEM_ID"].ToString() == vb_id)
                 {//Vb chi tinh cho trang thai used
                     if (view[0].Row["ITEM_ID"].ToString() == vb_id)
                     {

@@ -1860,7 +1860,7 @@ namespace GARRERIA.POSBusiness.Purchase
 		/// <summary>
 		/// Example: a DAY term of 30 on 10 Jan gives 9 Feb. FIXED_DATE_THIS_MONTH with day 15 gives
 		/// the 15th of this month if the voucher date is before the 15th, otherwise the 15th of
-		/// next month. A day past the end of the month makes new DateTime throw.
+		/// next month. A day past the end of the month falls on its last day.
 		/// </summary>
 		public void SetPaymentDate()
 		{
@@ -1881,7 +1881,7 @@ namespace GARRERIA.POSBusiness.Purchase
 					else if (paymenttermrow["DUE_DATE_TYPE"].ToString() == DateType.FIXED_DATE_NEXT_MONTH)
 					{
 						DateTime nexmonthdate = ((DateTime)row["TRAN_DATE"]).AddMonths(1);
-						row["PAYMENT_DATE"] = new DateTime(nexmonthdate.Year, nexmonthdate.Month, (int)paymenttermrow["DUE_DAYS"]);
+						row["PAYMENT_DATE"] = new DateTime(nexmonthdate.Year, nexmonthdate.Month, Math.Min((int)paymenttermrow["DUE_DAYS"], DateTime.DaysInMonth(nexmonthdate.Year, nexmonthdate.Month)));
 					}
 					else if (paymenttermrow["DUE_DATE_TYPE"].ToString() == DateType.FIXED_DATE_THIS_MONTH)
 					{
@@ -1889,11 +1889,11 @@ namespace GARRERIA.POSBusiness.Purchase
 						if (nexmonthdate.Day >= (int)paymenttermrow["DUE_DAYS"])
 						{
 							nexmonthdate = ((DateTime)row["TRAN_DATE"]).AddMonths(1);
-							row["PAYMENT_DATE"] = new DateTime(nexmonthdate.Year, nexmonthdate.Month, (int)paymenttermrow["DUE_DAYS"]);
+							row["PAYMENT_DATE"] = new DateTime(nexmonthdate.Year, nexmonthdate.Month, Math.Min((int)paymenttermrow["DUE_DAYS"], DateTime.DaysInMonth(nexmonthdate.Year, nexmonthdate.Month)));
 						}
 						else
 						{
-							row["PAYMENT_DATE"] = new DateTime(nexmonthdate.Year, nexmonthdate.Month, (int)paymenttermrow["DUE_DAYS"]);
+							row["PAYMENT_DATE"] = new DateTime(nexmonthdate.Year, nexmonthdate.Month, Math.Min((int)paymenttermrow["DUE_DAYS"], DateTime.DaysInMonth(nexmonthdate.Year, nexmonthdate.Month)));
 						}
 					}
 				}
@@ -2005,8 +2005,8 @@ namespace GARRERIA.POSBusiness.Purchase
 		}
 		/// <summary>
 		/// When the item and unit have a linked VB item, the next line is set to it, or a new line
-		/// is inserted after this one, with the same quantity. An existing next line holding
-		/// another item is left alone.
+		/// is inserted after this one, with the same quantity, also when the next line holds
+		/// another item.
 		/// </summary>
 		public void UpdateVB(DataRow row)
 		{
@@ -2021,7 +2021,7 @@ namespace GARRERIA.POSBusiness.Purchase
 			if (vbitemid != string.Empty)
 			{
 				DataView dv = new DataView(purchase_detail.DataTable, "LIST_ORDER>" + listorder.ToString(), "LIST_ORDER ASC", DataViewRowState.CurrentRows);
-				if (dv.Count > 0 && purchase_detail.IsValidRow(dv[0].Row))
+				if (dv.Count > 0 && purchase_detail.IsValidRow(dv[0].Row) && dv[0].Row["ITEM_ID"].ToString() == vbitemid)
 				{
 					if (dv[0].Row["ITEM_ID"].ToString() == vbitemid)
 					{

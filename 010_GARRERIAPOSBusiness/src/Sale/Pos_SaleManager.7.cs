@@ -301,14 +301,14 @@ namespace GARRERIA.POSBusiness.Sale
                         }
                         else
                         {
-                            // For fixed-date terms DUE_DAYS is the day of the month, so it must be
-                            // valid in the target month; a day such as 31 in a 30-day month makes
-                            // the DateTime constructor throw.
+                            // For fixed-date terms DUE_DAYS is the day of the month; a day past
+                            // the target month's length, such as 31 in a 30-day month, falls on
+                            // that month's last day.
                             if (payment_term_row["DUE_DATE_TYPE"].ToString() == GARRERIA.ShareBusiness.Acc.DateType.FIXED_DATE_NEXT_MONTH)
                             {
                                 DateTime d;
                                 d = ((DateTime)master_row["TRAN_DATE"]).AddMonths(1);
-                                master_row["PAYMENT_DATE"] = new DateTime(d.Year, d.Month, (int)payment_term_row["DUE_DAYS"]);
+                                master_row["PAYMENT_DATE"] = new DateTime(d.Year, d.Month, Math.Min((int)payment_term_row["DUE_DAYS"], DateTime.DaysInMonth(d.Year, d.Month)));
                             }
                             else
                             {
@@ -322,11 +322,11 @@ namespace GARRERIA.POSBusiness.Sale
                                     if (d.Day >= (int)payment_term_row["DUE_DAYS"])
                                     {
                                         d = ((DateTime)master_row["TRAN_DATE"]).AddMonths(1);
-                                        master_row["PAYMENT_DATE"] = new DateTime(d.Year, d.Month, (int)payment_term_row["DUE_DAYS"]);
+                                        master_row["PAYMENT_DATE"] = new DateTime(d.Year, d.Month, Math.Min((int)payment_term_row["DUE_DAYS"], DateTime.DaysInMonth(d.Year, d.Month)));
                                     }
                                     else
                                     {
-                                        master_row["PAYMENT_DATE"] = new DateTime(d.Year, d.Month, (int)payment_term_row["DUE_DAYS"]);
+                                        master_row["PAYMENT_DATE"] = new DateTime(d.Year, d.Month, Math.Min((int)payment_term_row["DUE_DAYS"], DateTime.DaysInMonth(d.Year, d.Month)));
                                     }
                                 }
                             }

@@ -50,7 +50,7 @@ namespace GARRERIA.POSBusiness.Sale
 
 
                 DataView view = new DataView(mPos_Sale_Detail.DataTable, "LIST_ORDER>" + list_order.ToString(), "LIST_ORDER ASC", DataViewRowState.CurrentRows);
-                if (view.Count > 0 && this.mPos_Sale_Detail.IsValidRow(view[0].Row))
+                if (view.Count > 0 && this.mPos_Sale_Detail.IsValidRow(view[0].Row) && view[0].Row["ITEM_ID"].ToString() == vb_id)
                 {//Vb chi tinh cho trang thai used
                     if (view[0].Row["ITEM_ID"].ToString() == vb_id)
                     {

@@ -2401,7 +2401,7 @@ namespace GARRERIA.POSBusiness.Sale
                     else if (paymenttermrow["DUE_DATE_TYPE"].ToString() == DateType.FIXED_DATE_NEXT_MONTH)
                     {
                         DateTime date = ((DateTime)row["TRAN_DATE"]).AddMonths(1);
-                        row["PAYMENT_DATE"] = new DateTime(date.Year, date.Month, (int)paymenttermrow["DUE_DAYS"]);
+                        row["PAYMENT_DATE"] = new DateTime(date.Year, date.Month, Math.Min((int)paymenttermrow["DUE_DAYS"], DateTime.DaysInMonth(date.Year, date.Month)));
                     }
                     else if (paymenttermrow["DUE_DATE_TYPE"].ToString() == DateType.FIXED_DATE_THIS_MONTH)
                     {
@@ -2412,11 +2412,11 @@ namespace GARRERIA.POSBusiness.Sale
                         if (date.Day >= (int)paymenttermrow["DUE_DAYS"])
                         {
                             date = ((DateTime)row["TRAN_DATE"]).AddMonths(1);
-                            row["PAYMENT_DATE"] = new DateTime(date.Year, date.Month, (int)paymenttermrow["DUE_DAYS"]);
+                            row["PAYMENT_DATE"] = new DateTime(date.Year, date.Month, Math.Min((int)paymenttermrow["DUE_DAYS"], DateTime.DaysInMonth(date.Year, date.Month)));
                         }
                         else
                         {
-                            row["PAYMENT_DATE"] = new DateTime(date.Year, date.Month, (int)paymenttermrow["DUE_DAYS"]);
+                            row["PAYMENT_DATE"] = new DateTime(date.Year, date.Month, Math.Min((int)paymenttermrow["DUE_DAYS"], DateTime.DaysInMonth(date.Year, date.Month)));
                         }
                     }
                 }
@@ -2713,7 +2713,7 @@ namespace GARRERIA.POSBusiness.Sale
         public void UpdateVB(DataRow row)
         {
             // The linked item sits on the row right after the source line by LIST_ORDER. If the
-            // next row is a different item, nothing is added or changed.
+            // next row is a different item, the linked line is inserted.
             int list_order = (int)row["LIST_ORDER"];
             string vb_id = GetVBID(row["ITEM_ID"].ToString(),row["UNIT_ID"].ToString());
             DataRow itemoprow = GetDm("DM_ITEM_OP").Rows.Find(row["ITEM_OP_ID"]);
@@ -2725,7 +2725,7 @@ namespace GARRERIA.POSBusiness.Sale
             if (vb_id != string.Empty)
             {
                 DataView vbview = new DataView(mPos_Sale_Order_Detail.DataTable,"LIST_ORDER>" + list_order, "LIST_ORDER ASC",DataViewRowState.CurrentRows);
-                if (vbview.Count > 0 && mPos_Sale_Order_Detail.IsValidRow(vbview[0].Row))
+                if (vbview.Count > 0 && mPos_Sale_Order_Detail.IsValidRow(vbview[0].Row) && vbview[0].Row["ITEM_ID"].ToString() == vb_id)
                 {
                     if (vbview[0].Row["ITEM_ID"].ToString() == vb_id)
                     {
@@ -2737,8 +2737,8 @@ namespace GARRERIA.POSBusiness.Sale
                 }
                 else
                 {
-                    // With no row after it, the linked line is inserted at the next position,
-                    // takes its item data, and gets the source line's quantity.
+                    // With no linked row after it, the linked line is inserted at the next
+                    // position, takes its item data, and gets the source line's quantity.
                     int pos = mPos_Sale_Order_Detail.DataTable.Rows.IndexOf(row);
                     DataRow vbrow = InsertDetail(1, pos + 1);
                     vbrow["ITEM_OP_ID"] = op_id;

@@ -1660,7 +1660,7 @@ namespace GARRERIA.POSBusiness.So
                 // position in the table.
                 DataView dv = new DataView(mPos_So_Detail.DataTable, "LIST_ORDER>" + current_rowindex.ToString(), 
                                 "LIST_ORDER ASC", DataViewRowState.CurrentRows);
-                if (dv.Count > 0 && mPos_So_Detail.IsValidRow(dv[0].Row))
+                if (dv.Count > 0 && mPos_So_Detail.IsValidRow(dv[0].Row) && dv[0].Row["ITEM_ID"].ToString() == vb_id)
                 {
                     // An existing companion line only has its quantity synchronised, which is then
                     // converted and recalculated.
@@ -1674,9 +1674,9 @@ namespace GARRERIA.POSBusiness.So
                 }
                 else
                 {
-                    // When there is no valid following line, a companion line is inserted right
-                    // after this row's table position. It is filled from the item and given the
-                    // same quantity.
+                    // When the following line is not a valid companion line, a companion line is
+                    // inserted right after this row's table position. It is filled from the item
+                    // and given the same quantity.
                     int index = mPos_So_Detail.DataTable.Rows.IndexOf(row);
                     DataRow r = this.InsertDetail(1, index + 1);
                     r["ITEM_ID"] = vb_id;

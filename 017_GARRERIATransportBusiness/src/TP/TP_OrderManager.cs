@@ -612,7 +612,7 @@ namespace GARRERIA.TransportBusiness.TP
         /// Keeps a paired line (the item's VB_ID for this unit) right after the row. If the next
         /// line by LIST_ORDER already holds that item, its quantity is synced and recalculated. If
         /// there is no next line, or the next line is not valid, a new line is inserted just after
-        /// the row. A valid next line with another item is left alone. Nothing happens when the
+        /// the row, as it is when the next line holds another item. Nothing happens when the
         /// item has no pair.
         /// </summary>
         public void UpdateVB(DataRow row)
@@ -633,7 +633,7 @@ namespace GARRERIA.TransportBusiness.TP
             if (vb_item_id != string.Empty)
             {
                 DataView dv = new DataView(this.tp_order_detail.DataTable, "LIST_ORDER>" + list_order, "LIST_ORDER ASC", DataViewRowState.CurrentRows);
-                if (dv.Count > 0 && this.tp_order_detail.IsValidRow(dv[0].Row))
+                if (dv.Count > 0 && this.tp_order_detail.IsValidRow(dv[0].Row) && dv[0].Row["ITEM_ID"].ToString() == vb_item_id)
                 {
                     if (dv[0].Row["ITEM_ID"].ToString() == vb_item_id)
                     {

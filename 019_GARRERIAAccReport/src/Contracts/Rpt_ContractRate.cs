@@ -135,7 +135,7 @@ namespace GARRERIA.AccReport.Contracts
                     else if (rowPaymentTerm["DUE_DATE_TYPE"].ToString() == DateType.FIXED_DATE_NEXT_MONTH)
                     {
                         from_date = ((DateTime)row["TRAN_DATE"]).AddMonths(1);
-                        to_date = new DateTime(from_date.Year, from_date.Month, (int)rowPaymentTerm["DUE_DAYS"]);
+                        to_date = new DateTime(from_date.Year, from_date.Month, Math.Min((int)rowPaymentTerm["DUE_DAYS"], DateTime.DaysInMonth(from_date.Year, from_date.Month)));
                     }
                     else if (rowPaymentTerm["DUE_DATE_TYPE"].ToString() == DateType.FIXED_DATE_THIS_MONTH)
                     {
@@ -143,11 +143,11 @@ namespace GARRERIA.AccReport.Contracts
                         if (from_date.Day >= (int)rowPaymentTerm["DUE_DAYS"])
                         {
                             from_date = ((DateTime)row["TRAN_DATE"]).AddMonths(1);
-                            to_date = new DateTime(from_date.Year, from_date.Month, (int)rowPaymentTerm["DUE_DAYS"]);
+                            to_date = new DateTime(from_date.Year, from_date.Month, Math.Min((int)rowPaymentTerm["DUE_DAYS"], DateTime.DaysInMonth(from_date.Year, from_date.Month)));
                         }
                         else
                         {
-                            to_date = new DateTime(from_date.Year, from_date.Month, (int)rowPaymentTerm["DUE_DAYS"]);
+                            to_date = new DateTime(from_date.Year, from_date.Month, Math.Min((int)rowPaymentTerm["DUE_DAYS"], DateTime.DaysInMonth(from_date.Year, from_date.Month)));
                         }
                     }
                 }

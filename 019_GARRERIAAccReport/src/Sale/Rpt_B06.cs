@@ -114,10 +114,10 @@ namespace GARRERIA.AccReport.Sale
                     paymentDate = ((DateTime)rw["SALE_TRAN_DATE"]).AddMonths(payment_days);
                 else if (payment_type == DateType.FIXED_DATE_NEXT_MONTH)
                 {
-                    // The due date is a fixed day in the month after the sale. DUE_DAYS must be a
-                    // valid day for that month, or the DateTime constructor throws.
+                    // The due date is a fixed day in the month after the sale. A DUE_DAYS past
+                    // that month's length falls on its last day.
                     DateTime dt = ((DateTime)rw["SALE_TRAN_DATE"]).AddMonths(1);
-                    paymentDate = new DateTime(dt.Year, dt.Month, payment_days);
+                    paymentDate = new DateTime(dt.Year, dt.Month, Math.Min(payment_days, DateTime.DaysInMonth(dt.Year, dt.Month)));
                 }
                 else if (payment_type == DateType.FIXED_DATE_THIS_MONTH)
                 {
@@ -128,11 +128,11 @@ namespace GARRERIA.AccReport.Sale
                     if (dt.Day >= payment_days)
                     {
                         dt = ((DateTime)rw["SALE_TRAN_DATE"]).AddMonths(1);
-                        paymentDate = new DateTime(dt.Year, dt.Month, payment_days);
+                        paymentDate = new DateTime(dt.Year, dt.Month, Math.Min(payment_days, DateTime.DaysInMonth(dt.Year, dt.Month)));
                     }
                     else
                     {
-                        paymentDate = new DateTime(dt.Year, dt.Month, payment_days);
+                        paymentDate = new DateTime(dt.Year, dt.Month, Math.Min(payment_days, DateTime.DaysInMonth(dt.Year, dt.Month)));
                     }
 
                 }

@@ -219,10 +219,9 @@ namespace GARRERIA.AccReport.Sale
                 { 
                     //tra sau so ngay trong thang tiep
                     DateTime next_month = ((DateTime)row["SALE_TRAN_DATE"]).AddMonths(1);
-                    // The day is taken from DueAge1 as is. A sale on 20 January with 10 gives 10
-                    // February. A value past the month's last day makes the DateTime constructor
-                    // throw.
-                    payment_date = new DateTime(next_month.Year, next_month.Month, DueAge1);
+                    // The day is taken from DueAge1. A sale on 20 January with 10 gives 10
+                    // February. A value past the month's last day falls on that last day.
+                    payment_date = new DateTime(next_month.Year, next_month.Month, Math.Min(DueAge1, DateTime.DaysInMonth(next_month.Year, next_month.Month)));
                 }
                 else if (DueDateType == DateType.FIXED_DATE_THIS_MONTH)
                 {
@@ -236,11 +235,11 @@ namespace GARRERIA.AccReport.Sale
                     { 
                         //ngay gio qua so ngay quy dinh
                         date = ((DateTime)row["SALE_TRAN_DATE"]).AddMonths(1);
-                        payment_date = new DateTime(date.Year, date.Month, DueAge1);
+                        payment_date = new DateTime(date.Year, date.Month, Math.Min(DueAge1, DateTime.DaysInMonth(date.Year, date.Month)));
                     }
                     else
                     {
-                        payment_date = new DateTime(date.Year, date.Month, DueAge1);
+                        payment_date = new DateTime(date.Year, date.Month, Math.Min(DueAge1, DateTime.DaysInMonth(date.Year, date.Month)));
                     }
                 }
 
@@ -494,7 +493,7 @@ namespace GARRERIA.AccReport.Sale
                     {
                         //tra sau so ngay trong thang tiep
                         DateTime next_month = ((DateTime)row["SALE_TRAN_DATE"]).AddMonths(1);
-                        payment_date = new DateTime(next_month.Year, next_month.Month, DueAge1);
+                        payment_date = new DateTime(next_month.Year, next_month.Month, Math.Min(DueAge1, DateTime.DaysInMonth(next_month.Year, next_month.Month)));
                     }
                     else if (DueDateType == DateType.FIXED_DATE_THIS_MONTH)
                     {
@@ -505,11 +504,11 @@ namespace GARRERIA.AccReport.Sale
                         {
                             //ngay gio qua so ngay quy dinh
                             date = ((DateTime)row["SALE_TRAN_DATE"]).AddMonths(1);
-                            payment_date = new DateTime(date.Year, date.Month, DueAge1);
+                            payment_date = new DateTime(date.Year, date.Month, Math.Min(DueAge1, DateTime.DaysInMonth(date.Year, date.Month)));
                         }
                         else
                         {
-                            payment_date = new DateTime(date.Year, date.Month, DueAge1);
+                            payment_date = new DateTime(date.Year, date.Month, Math.Min(DueAge1, DateTime.DaysInMonth(date.Year, date.Month)));
                         }
                     }
                     else if (DueDateType == DateType.FIXED_DATE_THIS_MONTH_NEXT_MONTH)
