@@ -73,7 +73,7 @@ namespace GARRERIA.AccBusiness.Sale
             {
                 if (row.RowState == DataRowState.Added || row.RowState == DataRowState.Modified)
                 {
-                    if (row["METER_NO"] == "" || row["METER_NO"] == string.Empty)
+                    if (Convert.ToString(row["METER_NO"]) == "" || Convert.ToString(row["METER_NO"]) == string.Empty)
                     {
                         throw new GARRERIAException(null, "MSG_INVALID_METER_NO", this.TableName, "METER_NO", index);
                     }

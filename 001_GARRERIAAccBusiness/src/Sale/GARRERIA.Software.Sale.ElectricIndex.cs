@@ -86,9 +86,10 @@ namespace GARRERIA.AccBusiness.Sale
 		            if (row["PR_DETAIL_ID"].ToString().Trim()!=string.Empty)
 		                if (!GARRERIAMain.TableManager.IsValidID(null,"DM_PR_DETAIL","1=1",row["PR_DETAIL_ID"].ToString()))
 		                    throw (new GARRERIAException(null,"MSG_INVALID_PR_DETAIL_ID",TableName,"PR_DETAIL_ID",0));
-		                // MONTH must be 1 to 12; an empty or non-numeric value throws a conversion
-		                // error instead of this message.
-		                if (Convert.ToInt16(row["MONTH"].ToString().Trim()) < 1 || Convert.ToInt16(row["MONTH"].ToString().Trim()) > 12)
+		                // MONTH must be 1 to 12; an empty or non-numeric value also raises this
+		                // message.
+		                short month;
+		                if (!Int16.TryParse(row["MONTH"].ToString().Trim(), out month) || month < 1 || month > 12)
 		                    throw (new GARRERIAException(null, "MSG_INVALID_MONTH", TableName, "MONTH", 0));
 		        }
 		    }
