@@ -156,9 +156,9 @@ namespace GARRERIA.AccBusiness.Sale
                         // before the order's values are copied onto it.
                         DataRow drn = soManager.AddNewDetail(1);
 
-                        // Per-line customer is only copied when the customer is not held on the
-                        // header.
-                        if (!(bool)soManager.GetConfigValue("PR_DETAIL_ID_ON_HEADER"))
+                        // Per-line customer is copied when the instruction does not hold the
+                        // customer on its header, or when its header got none above.
+                        if (!(bool)soManager.GetConfigValue("PR_DETAIL_ID_ON_HEADER") || !((bool)GetConfigValue("PR_DETAIL_ID_ON_HEADER") && pr_detail_id.Count == 1))
                         {
                             soManager.so_detail.SetValue(drn, "PR_DETAIL_ID", so_detail.GetValue(drDetail, "PR_DETAIL_ID"));
                             soManager.so_detail.SetValue(drn, "PR_DETAIL_NAME", so_detail.GetValue(drDetail, "PR_DETAIL_NAME"));
