@@ -60,6 +60,7 @@ namespace GARRERIA.Base.Systems
             try
             {
                 FtpWebResponse ftpResult = ((FtpWebResponse)ftp.GetResponse());
+                ftpResult.Close();
                 return true;
             }
             catch (WebException ex)
@@ -88,6 +89,7 @@ namespace GARRERIA.Base.Systems
             // GetResponse throws WebException when MKD fails, for example when the folder already
             // exists or the parent is missing. Callers that want a bool should use CreateDir.
             FtpWebResponse response = (FtpWebResponse)request.GetResponse();
+            response.Close();
         }
         /// <summary>
         /// FTP上にディレクトリを作成する
@@ -148,6 +150,7 @@ namespace GARRERIA.Base.Systems
             stream.Write(bytes, 0, bytes.Length);
             stream.Close();
             FtpWebResponse ftpWebResponse = (FtpWebResponse)ftp.GetResponse();
+            ftpWebResponse.Close();
         }
 
 
@@ -472,6 +475,7 @@ namespace GARRERIA.Base.Systems
                 stream.Write(bytes, 0, bytes.Length);
                 stream.Close();
                 FtpWebResponse ftpWebResponse = (FtpWebResponse)ftp.GetResponse();
+                ftpWebResponse.Close();
 
             }
             catch
@@ -557,6 +561,7 @@ namespace GARRERIA.Base.Systems
             stream.Write(bytes, 0, bytes.Length);
             stream.Close();
             FtpWebResponse ftpWebResponse = (FtpWebResponse)ftp.GetResponse();
+            ftpWebResponse.Close();
         }
 
 
