@@ -359,7 +359,7 @@ namespace GARRERIA.AccBusiness.Ledger
                     DbCommand cmd = this.mGARRERIAMain.DbMain.GetSqlStringCommand(sql);
                     this.mGARRERIAMain.DbMain.AddInParameter(cmd, "tran_id", DbType.String, tran_id);
                     this.mGARRERIAMain.DbMain.AddInParameter(cmd, "pr_key_ledger", DbType.Guid, pr_key_ledger);
-                    this.mGARRERIAMain.DbMain.ExecuteNonQuery(cmd);
+                    this.mGARRERIAMain.DbMain.ExecuteNonQuery(cmd, transaction);
 
                     // transaction log
                     if (mDataLog.Rows.Count > 0)
