@@ -274,6 +274,7 @@ namespace GARRERIA.AccUI.Prints
 
             grid.BindData();
             grid.ViewGrid.UpdateSummary();
+            grid.ButtonClick -= new ButtonClickEventHandler(grid_ButtonClick);
             grid.ButtonClick += new ButtonClickEventHandler(grid_ButtonClick);
         }
 

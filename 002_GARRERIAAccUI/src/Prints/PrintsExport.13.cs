@@ -170,6 +170,7 @@ namespace GARRERIA.AccUI.Prints
             // With a null resolver, external DTDs and entities in the stored file are not fetched
             // while loading.
             docDLeiu.XmlResolver = null;
+            docDLeiu.PreserveWhitespace = true;
             docDLeiu.Load(path);
 
             //Tạo thông tin gửi
@@ -282,6 +283,7 @@ namespace GARRERIA.AccUI.Prints
 
             XmlDocument docDLeiu = new XmlDocument();
             docDLeiu.XmlResolver = null;
+            docDLeiu.PreserveWhitespace = true;
             docDLeiu.Load(path);
 
             //Tạo thông tin gửi

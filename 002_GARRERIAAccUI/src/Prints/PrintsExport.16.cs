@@ -221,6 +221,7 @@ namespace GARRERIA.AccUI.Prints
             filexml_content = filexml_content.Replace("\uFEFF<?xml version=\"1.0\" encoding=\"UTF-8\"?>", "");
 
             XmlDocument xmlhd = new XmlDocument();
+            xmlhd.PreserveWhitespace = true;
             xmlhd.LoadXml(filexml_content);
 
             DataRow rowPrints = ObjectBase.GetRowByID(GARRERIAMain, "DM_PRINTS", "PRINTS_ID,PRINTS_SERIE,TAX_FILE_NUMBER", "PRINTS_ID", row["PRINTS_ID"].ToString());

@@ -295,6 +295,7 @@ namespace GARRERIA.AccUI.Prints
 
                         // Loads the file written by the signer, not the in-memory object, because
                         // only the file on disk carries the signature.
+                        document.PreserveWhitespace = true;
                         document.Load(clientPathTBaoMST);
 
                         GARRERIA.ShareBusiness.Prints.TD.TTChung infodetail = new GARRERIA.ShareBusiness.Prints.TD.TTChung();
