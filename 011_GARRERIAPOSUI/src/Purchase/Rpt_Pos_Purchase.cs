@@ -272,9 +272,8 @@ namespace GARRERIA.POSUI.Purchase
                 case "CURRENCY_ID":
                     return ((GARRERIA.AccBusiness.Purchase.Purchase)manager.ObjectList[0]).DataTable.Rows[0]["CURRENCY_ID"].ToString();
                 case "EXCHANGE_RATE":
-                    // This is the sum of the per-line values across all detail lines, not a single
-                    // header value.
-                    return this.ConvertToString(((Pos_Purchase_Detail)manager.ObjectList[1]).SumColumn("EXCHANGE_RATE"));
+                    // The exchange rate is the purchase header's.
+                    return this.ConvertToString(((Pos_Purchase)manager.ObjectList[0]).DataTable.Rows[0]["EXCHANGE_RATE"]);
                 case "AMOUNT":
                     return this.ConvertToString(((Pos_Purchase_Detail)manager.ObjectList[1]).SumColumn("AMOUNT"));
                 case "AMOUNT_ORIG":
