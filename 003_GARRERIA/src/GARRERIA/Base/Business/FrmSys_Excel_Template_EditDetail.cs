@@ -138,7 +138,6 @@ namespace GARRERIA.Base.Business
                 {
                     frmtemp = new FrmSys_Excel_Template_Config(GARRERIAMain, List_Columns, JsonConvert.DeserializeObject<List<ExcelTemplateConfig>>(configjs));
                 }
-                frmtemp.MdiParent = MainForm;
                 DialogResult ret = frmtemp.ShowDialog(this);
                 // Only an OK result replaces the stored JSON; any other result leaves the record
                 // unchanged.

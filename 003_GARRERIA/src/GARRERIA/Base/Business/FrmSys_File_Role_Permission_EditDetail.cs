@@ -123,7 +123,6 @@ namespace GARRERIA.Base.Business
         private void button_Create_Folder_Click(object sender, EventArgs e)
         {
             FrmSys_Server_Folder_List f = new FrmSys_Server_Folder_List(this.GARRERIAMain);
-            f.MdiParent = GARRERIAMain.GetMainForm();
             DialogResult r = f.ShowDialog(this);
             if (f.DialogResult == DialogResult.OK)
             {
