@@ -74,7 +74,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     try
                     {
                         HttpClient clientAPI = new HttpClient();
-                        var result = clientAPI.GetAsync(formula).Result;
+                        var result = clientAPI.GetAsync(formula.Substring("LookUpAPI:".Length).Trim()).Result;
 
                         tbl = JsonConvert.DeserializeObject<DataTable>(result.Content.ReadAsStringAsync().Result);
                         if (tbl == null)
