@@ -284,7 +284,7 @@ namespace GARRERIA.HRMBusiness.Training
         public int CheckGroupIdYear(string GroupID, int YearPlan)
         {
             int result = 1000;
-            string sqlQuery = "select MAX(CAST(RIGHT(GROUP_ID,3) AS INT)) from " + TableName + " where GROUP_ID = @GROUP_ID and YEAR_PLAN = @YEAR_PLAN";
+            string sqlQuery = "select MAX(CAST(RIGHT(GROUP_ID,3) AS INT)) from " + TableName + " where GROUP_ID like @GROUP_ID + '%' and YEAR_PLAN = @YEAR_PLAN";
             DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sqlQuery);
             GARRERIAMain.DbMain.AddInParameter(cmd, "GROUP_ID", DbType.String, GroupID);
             GARRERIAMain.DbMain.AddInParameter(cmd, "YEAR_PLAN", DbType.Int32, YearPlan);
@@ -319,7 +319,7 @@ namespace GARRERIA.HRMBusiness.Training
             // Convert.ToBoolean throw.
             for (var i = 1000; i <= 1026; i += 2)
             {
-                if (Convert.ToBoolean(dr[String.Format(fieldNames, i.ToString())]))
+                if (Convert.ToBoolean(dr[fieldNames.Split(',')[(i - 1000) / 2]]))
                 {
                     listCheck.Add(i.ToString());
                 }
