@@ -94,14 +94,15 @@ namespace GARRERIA.HRMBusiness.Training
         #region LoadEmptyData
         public override void LoadEmptyData()
         {
-            // The template has six slots; only indexes 2 to 5 are overwritten, so indexes 0 and 1
-            // keep the literal words "table" and "fields" before the pieces are joined into one
-            // SQL string.
+            // The template has six slots; every slot is overwritten with a piece of the query
+            // before the pieces are joined into one SQL string.
             string[] param = StringHelper.Split("table;fields;table2;fields2;sub;sub_fields");
-            param[2] = this.TableName;
-            param[4] = this.TableNameOrig;
-            param[3] = "hr_position.position_id position_code ,description_functions position_name";
-            param[5] = "date_edited";
+            param[0] = "SELECT u.*, ";
+            param[1] = "hr_position.position_id position_code ,description_functions position_name";
+            param[2] = " FROM ";
+            param[3] = StringHelper.Concat(this.TableName, " u LEFT JOIN hr_position ON hr_position.position_id = u.position_id");
+            param[4] = " LEFT JOIN hr_position_description b ON b.position_id = hr_position.position_id";
+            param[5] = " WHERE 1 = 0";
             string sql = StringHelper.Concat(param);
             this.GARRERIAMain.DbMain.LoadDataSet(this.GARRERIAMain.DbMain.GetSqlStringCommand(sql), this.DataSet, this.TableName);
 
