@@ -303,6 +303,7 @@ namespace GARRERIA.HRMBusiness.Training
             r["EMAIL_TEMPLATE_ID"] = string.Empty;
             r["TRAINING_CATEGORY_ID"] = string.Empty;
             r["IS_APPROVED"] = false;
+            r["EMPLOYEE_ID"] = this.GARRERIAMain.UserInfo.EmployeeId;
             if (isGetManager)
             {
                 DataSet data = Job_Tran_Config_Employee_Step.GetManager(this.GARRERIAMain, Job_Tran_Id, this.GARRERIAMain.UserInfo.EmployeeId);
@@ -317,7 +318,6 @@ namespace GARRERIA.HRMBusiness.Training
                     r["DURATION_R"] = 0;
                 }
             }
-            r["EMPLOYEE_ID"] = this.GARRERIAMain.UserInfo.EmployeeId;
             return r;
         }
 
@@ -431,7 +431,7 @@ namespace GARRERIA.HRMBusiness.Training
 
             if (!string.IsNullOrEmpty(this.Document_ID))
             {
-                query += " AND HR_TRAINING_COURSE.DOCUMENT_ID <> :DOCUMENT_ID";
+                query += " AND HR_TRAINING_COURSE.DOCUMENT_ID = :DOCUMENT_ID";
             }
 
             if (!this.SHOW_PR)
@@ -479,7 +479,8 @@ namespace GARRERIA.HRMBusiness.Training
                     {
                         var _data = teple_Course.DataTable.AsEnumerable().FirstOrDefault(r => Functions.Compare(r.Field<string>("TRAN_NO"), tran_no));
 
-                        _data["SUM_EMP"] = Functions.AddDecimal(Functions.SubDecimal(Convert.ToDecimal(row["SUM_EMP"]), Convert.ToDecimal(countAdd)), Convert.ToDecimal(countDel));
+                        // countDel comes in as zero or less (the callers count one down per deleted row).
+                        _data["SUM_EMP"] = Functions.AddDecimal(Functions.AddDecimal(Convert.ToDecimal(row["SUM_EMP"]), Convert.ToDecimal(countAdd)), Convert.ToDecimal(countDel));
                         _data.EndEdit();
                     }    
                 }
