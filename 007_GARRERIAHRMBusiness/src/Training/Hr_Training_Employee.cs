@@ -125,8 +125,9 @@ namespace GARRERIA.HRMBusiness.Training
             // anything else loads the full list keyed by employee and course.
             if (tran_no_training_course.Length> 20)
             {
-                sql = SQL.HRM_Training_Employee_S02;
+                sql = SqlDataControl.GetEqualSql(HRM_TRAINING.EMPLOYEE_TRAINING.F, GARRERIAMain.BuildParameterName(HRM_TRAINING.EMPLOYEE_TRAINING.TRA_NO_TRAINING_COURSE));
                 DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+                GARRERIAMain.DbMain.AddInParameter(cmd, HRM_TRAINING.EMPLOYEE_TRAINING.TRA_NO_TRAINING_COURSE, DbType.String, tran_no_training_course);
 
                 // Clearing the existing table first stops rows from an earlier load from mixing
                 // with the new result when LoadDataSet fills the same table name.
