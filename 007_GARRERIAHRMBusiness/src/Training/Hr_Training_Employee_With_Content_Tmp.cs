@@ -388,6 +388,8 @@ namespace GARRERIA.HRMBusiness.Training
             {
                 DataRow newrow = this.DataSet.Tables["Restore_Table"].NewRow();
                 newrow.ItemArray = (object[])row.ItemArray.Clone();
+                // The pivot is keyed on the employee, so the copy starts without one.
+                newrow[FIELD_EMPLOYEE_ID] = string.Empty;
                 if (this.DataSet.Tables["Restore_Table"].Columns.IndexOf(PRI_TRAINING_EMPLOYEE_ID) >= 0)
                     newrow[PRI_TRAINING_EMPLOYEE_ID] = GARRERIA.Base.Utilities.Functions.GetNewID("Restore_Table", this.GARRERIAMain);
                 if (this.DataSet.Tables["Restore_Table"].Columns.IndexOf("SHEET_NO") >= 0)
@@ -409,6 +411,8 @@ namespace GARRERIA.HRMBusiness.Training
             {
                 DataRow newrow = this.DataSet.Tables["Restore_Table"].NewRow();
                 newrow.ItemArray = (object[])this.DataSet.Tables["Restore_Table"].Rows[pos].ItemArray.Clone();
+                // The pivot is keyed on the employee, so the copy starts without one.
+                newrow[FIELD_EMPLOYEE_ID] = string.Empty;
                 if (this.DataSet.Tables["Restore_Table"].Columns.IndexOf(PRI_TRAINING_EMPLOYEE_ID) >= 0)
                     newrow[PRI_TRAINING_EMPLOYEE_ID] = GARRERIA.Base.Utilities.Functions.GetNewID("Restore_Table", this.GARRERIAMain);
                 if (this.DataSet.Tables["Restore_Table"].Columns.IndexOf("SHEET_NO") >= 0)
@@ -598,6 +602,9 @@ namespace GARRERIA.HRMBusiness.Training
                         sheetNo += 1;
                         foreach (DataRow item in DataSet.Tables["Dm_Content_Training"].Rows)
                         {
+                            // Contents added after the pivot was built have no column to read.
+                            if (!row.Table.Columns.Contains(item[CONTENT_TRAINING_ID].ToString()))
+                                continue;
                             DataRow oldRow = employee.DataTable.Rows.Find(new object[] { row[FIELD_EMPLOYEE_ID], item[CONTENT_TRAINING_ID] });
                             if (oldRow == null)
                             {
