@@ -483,10 +483,9 @@ namespace GARRERIA.HRMBusiness.Training
                             newrow[FieldNameCollection.ID] = Guid.NewGuid();
                             newrow[FieldNameCollection.POSITION_ID] = row[FieldNameCollection.POSITION_ID];
                             newrow[FieldNameCollection.CONTENT_TRAINING_ID] = trainingrow[FieldNameCollection.CONTENT_TRAINING_ID];
-                            // The score is read from the grid column named by the topic ID, so
-                            // every topic row must have a column in the grid; otherwise the
-                            // indexer throws.
-                            newrow[FieldNameCollection.REQUIRE_SCORE] = row[trainingrow[FieldNameCollection.CONTENT_TRAINING_ID].ToString()];
+                            // The score is read from the grid column named by the topic ID; a
+                            // topic with no column in the grid gets the 0 default.
+                            newrow[FieldNameCollection.REQUIRE_SCORE] = row.Table.Columns.IndexOf(trainingrow[FieldNameCollection.CONTENT_TRAINING_ID].ToString()) >= 0 ? row[trainingrow[FieldNameCollection.CONTENT_TRAINING_ID].ToString()] : (object)0;
                             newrow[FieldNameCollection.USER_ENTERED] = this.GARRERIAMain.UserInfo.UserID;
                             // New base rows are stamped with the machine clock here, while AddNew
                             // in detail mode uses WorkingDay.
@@ -535,9 +534,10 @@ namespace GARRERIA.HRMBusiness.Training
         {
             string sql = @"select " + FieldNameCollection.CONTENT_REQUIRE_ID + @" FROM " + MIRORIATableCollection.HR_DM_POSITION + " WHERE " + FieldNameCollection.ID + "=@ID";
             DbCommand dbcomm = ftsmain.DbMain.GetSqlStringCommand(sql);
+            ftsmain.DbMain.AddInParameter(dbcomm, FieldNameCollection.ID, System.Data.DbType.String, position_id);
             foreach (DataRow row in ftsmain.DbMain.LoadDataTable(dbcomm, MIRORIATableCollection.HR_TRAINING_TARGET_POSITION).Rows)
             {
-                string contentid = row[FieldNameCollection.POSITION_ID].ToString();
+                string contentid = row[FieldNameCollection.CONTENT_REQUIRE_ID].ToString();
                 string[] key = contentid.Split(new char[] { ';' });
                 for (int i = 0; i < key.Length; i++)
                 {
@@ -547,9 +547,8 @@ namespace GARRERIA.HRMBusiness.Training
                     {
                         sql = @"select " + FieldNameCollection.CONTENT_TRAINING_ID + @" from " + MIRORIATableCollection.HR_TRAINING_TARGET_POSITION + @" where " + FieldNameCollection.POSITION_ID + "=" + ftsmain.BuildParameterName(FieldNameCollection.ID) + " AND " + FieldNameCollection.REQUIRE_SCORE + @"=" + ftsmain.BuildParameterName(FieldNameCollection.REQUIRE_SCORE);
                         dbcomm = ftsmain.DbMain.GetSqlStringCommand(sql);
-                        // The whole unsplit column value is bound here, not the one entry that
-                        // matched.
-                        ftsmain.DbMain.AddInParameter(dbcomm, FieldNameCollection.ID, System.Data.DbType.String, contentid);
+                        // The one entry that matched is bound here.
+                        ftsmain.DbMain.AddInParameter(dbcomm, FieldNameCollection.ID, System.Data.DbType.String, key[i].Trim());
                         ftsmain.DbMain.AddInParameter(dbcomm, FieldNameCollection.REQUIRE_SCORE, System.Data.DbType.Int32, 0);
                         DataTable tbl = ftsmain.DbMain.LoadDataTable(dbcomm, MIRORIATableCollection.HR_TRAINING_TARGET_POSITION);
                         if (tbl.Rows.Count > 0)
