@@ -57,7 +57,7 @@ namespace GARRERIA.HRMBusiness.Training
 		{
 			string SQL = "GetDataByTRAN_NOEMPID";
 			System.Data.Common.DbCommand Command;
-			Command = this.GARRERIAMain.DbMain.GetSqlStringCommand(SQL);
+			Command = this.GARRERIAMain.DbMain.GetStoredProcCommand(SQL);
 			this.GARRERIAMain.DbMain.AddInParameter(Command,"TRAN_NO", System.Data.DbType.String, this.TRAN_NO);
 			this.GARRERIAMain.DbMain.AddInParameter(Command,"EMPLOYEE_ID", System.Data.DbType.String, this.EMPLOYEE_ID);
             this.GARRERIAMain.DbMain.AddInParameter(Command, "KEY_QUEST", System.Data.DbType.Guid, this.KEY_QUEST);
