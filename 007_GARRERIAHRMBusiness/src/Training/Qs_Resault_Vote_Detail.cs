@@ -65,7 +65,7 @@ namespace GARRERIA.HRMBusiness.Training
 		{
 			string SQL = "_Qs_Resault_Vote_Detail_GetDataByQuesId";
 			System.Data.Common.DbCommand Command;
-			Command = this.GARRERIAMain.DbMain.GetSqlStringCommand(SQL);
+			Command = this.GARRERIAMain.DbMain.GetStoredProcCommand(SQL);
 			this.GARRERIAMain.DbMain.AddInParameter(Command,"TRAN_NO", System.Data.DbType.String, this.TRAN_NO);
 			this.GARRERIAMain.DbMain.AddInParameter(Command,"EMPLOYEE_ID", System.Data.DbType.String, this.EMPLOYEE_ID);
 			this.GARRERIAMain.DbMain.AddInParameter(Command,"QUESTION_ID", System.Data.DbType.String, this.QUESTION_ID);
