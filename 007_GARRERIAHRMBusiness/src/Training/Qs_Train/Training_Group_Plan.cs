@@ -186,8 +186,7 @@ namespace GARRERIA.HRMBusiness.Training.Qs_Train {
                                 {TableName}
                             WHERE
                                 ({TableName}.Employee_Id = @Employee_Id OR {TableName}.Status_Employee_Id = {GARRERIAMain.BuildParameterName("Status_Employee_Id")})
-                                AND {TableName}.Status NOT IN ('{Job_Tran_Status.REJECT}', '{Job_Tran_Status.CANCEL}')
-                                {c_JobConfig_EmployeeStep_ManagerId("@job_config_employee_id")} ";
+                                AND {TableName}.Status NOT IN ('{Job_Tran_Status.REJECT}', '{Job_Tran_Status.CANCEL}') ";
 
             // This narrows the result to the owner alone. The OR in the base clause still lets
             // rows through where the step employee is the approver, but only if they also belong
