@@ -78,7 +78,7 @@ namespace GARRERIA.HRMBusiness.Training
                 if (!string.IsNullOrEmpty(this.pr_key.ToString()))
                 {
                     SQL = "GetData_Rpt_Training_Year_By_ORG_ID";
-                    Command = GARRERIAMain.DbMain.GetSqlStringCommand(SQL);
+                    Command = GARRERIAMain.DbMain.GetStoredProcCommand(SQL);
                     GARRERIAMain.DbMain.AddInParameter(Command, "@ORG_ID", System.Data.DbType.AnsiString, this.pr_key);
                     // The year is sent as a decimal, for example 2024 is passed as 2024m.
                     GARRERIAMain.DbMain.AddInParameter(Command, "YEAR_PLAN", System.Data.DbType.Decimal, this.YEAR_PLAN);
