@@ -40,12 +40,12 @@ namespace GARRERIA.HRMBusiness.Training
         }
         /// <summary>
         /// Builds the answer content for WRITE, RW and FILE question types and returns an empty
-        /// string for any other type; values are inserted without JSON escaping.
+        /// string for any other type; values are JSON-escaped before insertion.
         /// </summary>
         public static string GenerateContent(DataRow questionRow, DataRow answerRow, int index)
         {
-            string answer = answerRow[Sys_Quiz.COL_SYS_QUIZS_ANSDAP].ToString();
-            string answerIMG = answerRow[Sys_Quiz.COL_SYS_QUIZS_ANSIMG].ToString();
+            string answer = HttpUtility.JavaScriptStringEncode(answerRow[Sys_Quiz.COL_SYS_QUIZS_ANSDAP].ToString());
+            string answerIMG = HttpUtility.JavaScriptStringEncode(answerRow[Sys_Quiz.COL_SYS_QUIZS_ANSIMG].ToString());
             string type = questionRow[Dm_Question.COL_DM_QUESTION_TYPE_CODE].ToString();
             string json = string.Empty;
             // For WRITE, the answer is both the item key and value, and the explanation fills both
@@ -55,8 +55,8 @@ namespace GARRERIA.HRMBusiness.Training
                     answer,
                     answer,
                     answerIMG,
-                    answerRow[Sys_Quiz.COL_SYS_QUIZS_GIAITHICH].ToString(),
-                    answerRow[Sys_Quiz.COL_SYS_QUIZS_GIAITHICH].ToString()
+                    HttpUtility.JavaScriptStringEncode(answerRow[Sys_Quiz.COL_SYS_QUIZS_GIAITHICH].ToString()),
+                    HttpUtility.JavaScriptStringEncode(answerRow[Sys_Quiz.COL_SYS_QUIZS_GIAITHICH].ToString())
                 );
             else if(Dm_Question_Type.RW.Equals(type))
             {
@@ -72,7 +72,7 @@ namespace GARRERIA.HRMBusiness.Training
                     answer,
                     answer,
                     link,
-                    HttpUtility.HtmlEncode(answerRow[Sys_Quiz.COL_SYS_QUIZS_IMG_MP3].ToString())
+                    HttpUtility.JavaScriptStringEncode(HttpUtility.HtmlEncode(answerRow[Sys_Quiz.COL_SYS_QUIZS_IMG_MP3].ToString()))
                 );
             }
             else if (Dm_Question_Type.FILE.Equals(type))
