@@ -238,9 +238,9 @@ namespace GARRERIA.HRMBusiness.Uniform
                     {
                         throw new GARRERIAException(null, BusinessMessage.Message("HI", "M", "M0054"), TableName, "Position_Id", row);
                     }
-                    // Convert.ToInt32 turns DBNull into 0, so both a null and a zero result type
+                    // DBNull is tested before Convert.ToInt32, so both a null and a zero result type
                     // are rejected; a non-numeric value throws a FormatException.
-                    if (Convert.ToInt32(nRow["Dm_Result_Type_Normal"]) == 0)
+                    if (nRow["Dm_Result_Type_Normal"] == DBNull.Value || Convert.ToInt32(nRow["Dm_Result_Type_Normal"]) == 0)
                     {
                         throw new GARRERIAException(null, BusinessMessage.Message("HI", "M", "M0040"), TableName, "Dm_Result_Type_Normal", row);
                     }
