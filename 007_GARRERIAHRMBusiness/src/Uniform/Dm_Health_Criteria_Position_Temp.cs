@@ -31,13 +31,14 @@ namespace GARRERIA.HRMBusiness.Uniform
         public Dm_Health_Criteria_Position_Temp(GARRERIAMain ftsmain, Boolean isempty)
             : base(ftsmain, "E_101_140_010A28")
         {
+            dm_header = new Dm_Health_Criteria_Position(GARRERIAMain);
             if (!isempty)
             {
 
-                dm_header = new Dm_Health_Criteria_Position(GARRERIAMain);
-
                 LoadData();
             }
+            else
+                LoadEmptyData();
             LoadFields();
         }
 
@@ -87,6 +88,7 @@ namespace GARRERIA.HRMBusiness.Uniform
         {
             // load master temp
             LoadTempData();
+            LoadOtherDm();
 
             string sSql = string.Empty;
             // WHERE 1=0 returns no rows. Only the table structure is loaded, and that is enough to
@@ -261,7 +263,7 @@ namespace GARRERIA.HRMBusiness.Uniform
 
                 //load dm
                 sSql = @"
-                    SELECT  A.*   FROM E_101_140_010A28_TEMP AS A WHERE 1=0;";
+                    SELECT DISTINCT A.POSITION_ID, A.YEAR FROM E_101_140_010A28 AS A;";
 
                 cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sSql); 
                 
@@ -390,6 +392,8 @@ namespace GARRERIA.HRMBusiness.Uniform
                         inrow["YEAR"] = dr["YEAR"];
                         inrow["POSITION_ID"] = dr["POSITION_ID"];
                         inrow["CRITERIA_ID"] = dr2["CRITERIA_ID"].ToString();
+                        inrow["UNIT_ID"] = dr["UNIT_ID"];
+                        inrow["STEP_ID"] = dr["STEP_ID"];
                         inrow.EndEdit();
                     }
                 }
