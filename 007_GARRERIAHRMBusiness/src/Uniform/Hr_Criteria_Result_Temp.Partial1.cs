@@ -29,6 +29,8 @@ namespace GARRERIA.HRMBusiness.Uniform {
             // must already be in the DataSet.
             if (isempty == false) {
                 LoadData();
+            } else {
+                LoadEmptyData();
             }
             LoadFields();
         }
@@ -109,6 +111,7 @@ namespace GARRERIA.HRMBusiness.Uniform {
 
         }
         public override void LoadData() {
+            LoadOtherDm();
             string sqlCommand = "";
 
             // For each criteria id such as A01, this adds ", Hr_Criteria_List_Id as A01,
@@ -142,8 +145,8 @@ namespace GARRERIA.HRMBusiness.Uniform {
             // criteria columns.
             DataTable.PrimaryKey = new DataColumn[] { DataTable.Columns[_Hr_Criteria_Result_Temp.FieldName.Employee_Uni_Guid] };
 
-            // Lookup tables are added after the main load, and before the status pass, which reads
-            // the criteria list table.
+            // Lookup tables are ensured again after the main load, and before the status pass, which
+            // reads the criteria list table.
             LoadOtherDm();
 
             //Checked Result
@@ -206,9 +209,9 @@ namespace GARRERIA.HRMBusiness.Uniform {
                                         // status turns out to be.
                                         dr[dd[_Hr_Criteria_List.FieldName.Hr_Criteria_List_Id].ToString()] = _Hr_Criteria_ResultRow[_Hr_Criteria_Result.FieldName.Result_Value];
                                     } else {
-                                        // The lookup uses the description held on the employee
+                                        // The lookup uses the description held on the criteria
                                         // row, together with the criteria guid and list id.
-                                        DataRow _Hr_Criteria_ListRow = DataSet.Tables[_Hr_Criteria_Required.TableName].Rows.Find(new object[] { dr[_Hr_Criteria_List.FieldName.Hr_Criteria_List_Desc], dr[_Hr_Criteria_Result.FieldName.Criteria_Uni_Guid], dd[_Hr_Criteria_List.FieldName.Hr_Criteria_List_Id] });
+                                        DataRow _Hr_Criteria_ListRow = DataSet.Tables[_Hr_Criteria_Required.TableName].Rows.Find(new object[] { dd[_Hr_Criteria_List.FieldName.Hr_Criteria_List_Desc], dr[_Hr_Criteria_Result.FieldName.Criteria_Uni_Guid], dd[_Hr_Criteria_List.FieldName.Hr_Criteria_List_Id] });
                                         if (_Hr_Criteria_ListRow != null) {
                                             // A Required_Value of 0 marks the criteria as not
                                             // required (Not_Check). Any other number marks it as
@@ -256,7 +259,7 @@ namespace GARRERIA.HRMBusiness.Uniform {
 
             //===========================================================================
 
-            sqlCommand = "Select Null as Is_Edited " + CriteriaList + " from " + _Hr_Criteria_Result_Temp.TableName + " ";
+            sqlCommand = "Select *, Null as Is_Edited" + CriteriaList + " from " + _Hr_Criteria_Result_Temp.TableName + " where 1 = 0";
             DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
             GARRERIAMain.DbMain.LoadDataSet(dbCommand, DataSet, TableName);
             DataTable = DataSet.Tables[TableName];
