@@ -135,11 +135,11 @@ namespace GARRERIA.HRMBusiness.Uniform
             {
                 string[] temp = new string[6];
                 temp[0] = sqlCmd;
-                temp[1] = " ORDER BY CREATE_DT DESC";
-                temp[2] = Functions.ParseDate(Day_Start);
-                temp[3] = " ORDER BY CREATE_DT DESC";
-                temp[4] = Functions.ParseDate(Day_End);
-                temp[5] = " ORDER BY CREATE_DT DESC";
+                temp[1] = " AND CONVERT(DATE, CREATE_DT) >= ";
+                temp[2] = GARRERIAMain.DbMain.BuildParameterName("Day_Start");
+                temp[3] = " AND CONVERT(DATE, CREATE_DT) <= ";
+                temp[4] = GARRERIAMain.DbMain.BuildParameterName("Day_End");
+                temp[5] = " ";
                 sqlCmd = string.Concat(temp);
                 // Managers get an extra filter on request status and on the user's supervisory
                 // links; other users get the base query only.
@@ -148,7 +148,7 @@ namespace GARRERIA.HRMBusiness.Uniform
 
                     string[] temp2 = new string[7];
                     temp2[0] = sqlCmd;
-                    temp2[1] = " AND tran_status ='DRAFT' OR tran_status ='WITHDRAW'  OR tran_status ='[WITHDRAW]'  OR tran_status ='SUBMIT' ";
+                    temp2[1] = " AND (tran_status ='DRAFT' OR tran_status ='WITHDRAW'  OR tran_status ='[WITHDRAW]'  OR tran_status ='SUBMIT') ";
                     temp2[2] = " AND EMPLOYEE_ID = " + GARRERIAMain.DbMain.BuildParameterName(TableNames.E0010_PK_PARAM);
                     temp2[3] = " AND (supvr_id = " + GARRERIAMain.DbMain.BuildParameterName(TableNames.UserPK_PARAM);
                     temp2[4] = " OR pos_sp_supvr_id = " + GARRERIAMain.DbMain.BuildParameterName(TableNames.UserPK_PARAM);
@@ -168,6 +168,8 @@ namespace GARRERIA.HRMBusiness.Uniform
             GARRERIAMain.DbMain.AddInParameter(sqlCommand, TableNames.E0010_PK_PARAM, DbType.Guid, GARRERIAMain.UserInfo.EmployeeId);
             GARRERIAMain.DbMain.AddInParameter(sqlCommand, TableNames.UserPK_PARAM, DbType.Guid, GARRERIAMain.UserInfo.EmployeeId);
             GARRERIAMain.DbMain.AddInParameter(sqlCommand, TableNames.PROCESS_JOIN_PARAM, DbType.String, StringUtils.Substring(TableNames.JOB_APPROVE_DEPARTMENT, GARRERIAMain));
+            GARRERIAMain.DbMain.AddInParameter(sqlCommand, "Day_Start", DbType.Date, Day_Start.Date);
+            GARRERIAMain.DbMain.AddInParameter(sqlCommand, "Day_End", DbType.Date, Day_End.Date);
 
             if (StringUtils.Equals(Pr_Key, string.Empty) == false)
             {
