@@ -472,11 +472,12 @@ namespace GARRERIA.HRMBusiness.Uniform
             // reported number matches the row's position in the table.
             foreach (DataRow row in this.DataTable.Rows)
             {
-                if (row.RowState != DataRowState.Unchanged)
+                if (row.RowState != DataRowState.Unchanged
+                    && row.RowState != DataRowState.Deleted)
                 {
                     try
                     {
-                        // A deleted row is not Unchanged either, so it is imported too. ImportRow
+                        // Deleted rows are skipped above, so they are not imported. ImportRow
                         // copies the row state along with the values.
                         checkdataTable.ImportRow(row);
                     }
@@ -663,7 +664,7 @@ namespace GARRERIA.HRMBusiness.Uniform
                         var nam = Date_Supply.Year - Convert.ToDateTime(qtyRow[Resources.Hr_Employee_info_Quitjob_Date]).Year;
                         var thag = Date_Supply.Month - Convert.ToDateTime(qtyRow[Resources.Hr_Employee_info_Quitjob_Date]).Month;
                         time_diff = nam * Resources.MONTH + thag;
-                        _unit_price = Convert.ToDecimal(uniformRow[Resources.Hr_Uniform_Unit_Price]);
+                        _unit_price = Convert.ToDecimal(qtyRow[Resources.Hr_Uniform_Unit_Price]);
                     }
                 }
                 else
