@@ -175,8 +175,9 @@ namespace GARRERIA.HRMBusiness.Uniform
                                 || Microsoft.Practices.EnterpriseLibrary.Global.Utilities.Functions.InList(dr[Hr_Uniform.Position_id].ToString(), drdanhmuc[Hr_Uniform.Position_id].ToString())
                                 )
                             {
-                                if (Functions.StringNotEmpty(drdanhmuc[Employee.Gender].ToString()) == false
-                                    || Microsoft.Practices.EnterpriseLibrary.Global.Utilities.Functions.InList(dr[Employee.Gender].ToString(), drdanhmuc[Employee.Gender].ToString())
+                                if ((Functions.StringNotEmpty(drdanhmuc[Employee.Gender].ToString()) == false
+                                    || Microsoft.Practices.EnterpriseLibrary.Global.Utilities.Functions.InList(dr[Employee.Gender].ToString(), drdanhmuc[Employee.Gender].ToString()))
+                                    && dr[Hr_Uniform.Uniform_id].ToString().Trim().ToUpper().Equals(drdanhmuc[Hr_Uniform_Info.Uniform_id].ToString().Trim().ToUpper())
                                     )
                                 {
 
@@ -223,6 +224,8 @@ namespace GARRERIA.HRMBusiness.Uniform
                 GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, TableName);
 
                 DataTable = DataSet.Tables[TableName];
+
+                LoadOtherDm();
 
                 foreach (DataRow dr in DataTable.Rows)
                 {
@@ -335,7 +338,7 @@ namespace GARRERIA.HRMBusiness.Uniform
 
                         if (sodulau_nd > 0)
                         {
-                            dr[Hr_Uniform_Dmtypelist.Quantity_dm] = Convert.ToInt32(dr[Hr_Uniform_Dmtypelist.Quantity]) * sonamlau_nd + 1;
+                            dr[Hr_Uniform_Dmtypelist.Quantity_dm] = Convert.ToInt32(dr[Hr_Uniform_Dmtypelist.Quantity]) * (sonamlau_nd + 1);
                         }
                         else
                         {
