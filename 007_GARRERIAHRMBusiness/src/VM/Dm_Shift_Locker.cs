@@ -297,13 +297,15 @@ namespace GARRERIA.HRMBusiness.VM
                 string offsethour = dr2[Dm_HR_Offset_Fields.SOURCEID].ToString();
                 string is_approved = dr2["is_approved"].ToString();
 
-                if (EPDataConverter.StrCompare(offsettype, employeeid2))
+                if (!EPDataConverter.StrCompare(offsettype, employeeid2))
                 {
-                    if (!hasopentr)
-                        sb.Append("<tr>");
-
-                    if (!hasopentr)
+                    if (hasopenright)
                         sb.Append("</td>");
+
+                    if (hasopentr)
+                        sb.Append("</tr>");
+
+                    sb.Append("<tr><td>");
 
                     sb.AppendFormat(@"
 <strong style=""font-weight: bold;display:block"">{0}</strong>
@@ -327,8 +329,10 @@ namespace GARRERIA.HRMBusiness.VM
                     hasopenright = false;
                 }
             }
-            if (!hasopentr)
-                sb.Append("<tr>");
+            if (hasopenright)
+                sb.Append("</td>");
+            if (hasopentr)
+                sb.Append("</tr>");
             sb.Append($"</table>");
             // A DataSet refuses a second table with the same name, so any summary from an earlier
             // load is removed before the new one is added.
