@@ -115,7 +115,7 @@ namespace GARRERIA.HRMBusiness.VM
                     }
 
                 }
-                if (drContent.RowState == DataRowState.Deleted)
+                if (drContent.RowState == DataRowState.Added)
                 {
                     if (Functions.EmptyToString(drContent["REQ_ID"].ToString(), Hr_Vm_Register_Status.APPROVAL))
                     {
