@@ -34,7 +34,7 @@ namespace GARRERIA.HRMBusiness.VM
             if (RowMN.Length != 0)
             {
                 ManageID = RowMN[0]["Emp_Id"].ToString();
-                FullName = RowMN[0]["Emp_Name"].ToString();
+                FullName = RowMN[0]["Emp_Id"].ToString();
             }
             string FullNameMail = FullName;
 
@@ -127,7 +127,7 @@ namespace GARRERIA.HRMBusiness.VM
                     // applicant. It stays empty if no such row matched.
                     if (drs[i]["Applicant_Id"].ToString() == row["Applicant_Id"].ToString())
                     {
-                        string[] StrArray1 = { "Employee feedback details ", drs[i]["Emp_Code"].ToString(), " as follows: \n Result = ", row["Applicant_Id"].ToString(), "." };
+                        string[] StrArray1 = { "Employee feedback details ", drs[i]["Emp_Code"].ToString(), " as follows: \n Result = ", row["Register_Status"].ToString(), "." };
                         HTMLBody = string.Concat(StrArray1);
                     }
                 }
