@@ -219,9 +219,9 @@ namespace GARRERIA.HRMBusiness.VM
             DbCommand cmd = null;
             string cmdSql = String.Empty;
             var dept_ids = this.DepartModule();
-            // Single quotes from DepartModule are swapped for double quotes before the list is
+            // Any double quotes from DepartModule are swapped for single quotes before the list is
             // placed in the IN clause through string.Format.
-            dept_ids = dept_ids.Replace('\'','"');
+            dept_ids = dept_ids.Replace('"','\'');
             cmdSql = string.Format(@"
 SELECT    vm_register_id, vm_req_id, register_date, register_id, register_name, organization_id, department_id, position_id, organization_name, department_name, position_name, content, evaluted_date, task_date, 
                   evalutor_id, evalutor_name, employee_id, employee_name, available_date, no_position, user_group_id, cost_center_id, cost_center_code, 
