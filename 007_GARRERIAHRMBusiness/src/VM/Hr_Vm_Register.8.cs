@@ -87,8 +87,8 @@ namespace GARRERIA.HRMBusiness.VM
             // them.
             GARRERIAMain.DbMain.AddInParameter(dbCommand, GARRERIAMain.GARRERIAConstant.Hr.Hr_Vm_Register_STATUS, DbType.String, ShareBusiness.HR.Hr_Vm_Register_Status.APPROVAL);
             GARRERIAMain.DbMain.AddInParameter(dbCommand, GARRERIAMain.GARRERIAConstant.Hr.Hr_Vm_Register_Tran_Status, DbType.String, GARRERIA.HRMBusiness.JobOfferManagement.Job_Tran_Status.APPROVED);
-            GARRERIAMain.DbMain.AddInParameter(dbCommand, GARRERIAMain.GARRERIAConstant.Hr.Hr_Vm_Register_GO_TIME, DbType.String, time_start);
-            GARRERIAMain.DbMain.AddInParameter(dbCommand, GARRERIAMain.GARRERIAConstant.Hr.Hr_Vm_Register_RE_TIME, DbType.String, time_end);
+            GARRERIAMain.DbMain.AddInParameter(dbCommand, GARRERIAMain.GARRERIAConstant.Hr.Hr_Vm_Register_GO_TIME, DbType.DateTime, time_start);
+            GARRERIAMain.DbMain.AddInParameter(dbCommand, GARRERIAMain.GARRERIAConstant.Hr.Hr_Vm_Register_RE_TIME, DbType.DateTime, time_end);
             DataTable dt = GARRERIAMain.DbMain.LoadDataTable(dbCommand, "");
             // With no overlapping rows, the vehicle counts as free.
             if (dt.Rows.Count <= 0)
@@ -116,8 +116,8 @@ namespace GARRERIA.HRMBusiness.VM
             Hr_Vm_Register hr_Vm_Register = new Hr_Vm_Register(GARRERIAMain);   
             // The key and vehicle filters narrow the result to that one booking. The time clauses
             // then only decide whether it is returned. The first clause is a booking that covers
-            // the span. The second is a booking inside the span. The third is a booking starting
-            // inside the span. The bounds are inclusive.
+            // the span. The second is a booking ending at or after the start and starting at or
+            // before the end. The third is a booking starting inside the span. The bounds are inclusive.
             string query = GARRERIAMain.GARRERIAConvert.ToQuery(new string[]
                 {
                 "SELECT * FROM Hr_Vm_Register",
@@ -128,8 +128,8 @@ namespace GARRERIA.HRMBusiness.VM
                 " AND " + GARRERIAMain.GARRERIAConstant.Hr.Hr_Vm_Register_STATUS + "<>@" + GARRERIAMain.GARRERIAConstant.Hr.Hr_Vm_Register_STATUS,
                 " AND ((" + GARRERIAMain.GARRERIAConstant.Hr.Hr_Vm_Register_GO_TIME + "<=@" + GARRERIAMain.GARRERIAConstant.Hr.Hr_Vm_Register_GO_TIME,
                 " AND " + GARRERIAMain.GARRERIAConstant.Hr.Hr_Vm_Register_RE_TIME + ">=@" + GARRERIAMain.GARRERIAConstant.Hr.Hr_Vm_Register_RE_TIME + ")",
-                " OR (" + GARRERIAMain.GARRERIAConstant.Hr.Hr_Vm_Register_RE_TIME + "<=@" + GARRERIAMain.GARRERIAConstant.Hr.Hr_Vm_Register_RE_TIME,
-                " AND " + GARRERIAMain.GARRERIAConstant.Hr.Hr_Vm_Register_GO_TIME + ">=@" + GARRERIAMain.GARRERIAConstant.Hr.Hr_Vm_Register_GO_TIME + ")",
+                " OR (" + GARRERIAMain.GARRERIAConstant.Hr.Hr_Vm_Register_RE_TIME + ">=@" + GARRERIAMain.GARRERIAConstant.Hr.Hr_Vm_Register_GO_TIME,
+                " AND " + GARRERIAMain.GARRERIAConstant.Hr.Hr_Vm_Register_GO_TIME + "<=@" + GARRERIAMain.GARRERIAConstant.Hr.Hr_Vm_Register_RE_TIME + ")",
                 " OR (" + GARRERIAMain.GARRERIAConstant.Hr.Hr_Vm_Register_GO_TIME + "<=@" + GARRERIAMain.GARRERIAConstant.Hr.Hr_Vm_Register_RE_TIME,
                 " AND " + GARRERIAMain.GARRERIAConstant.Hr.Hr_Vm_Register_GO_TIME + ">=@" + GARRERIAMain.GARRERIAConstant.Hr.Hr_Vm_Register_GO_TIME + "))"
 
