@@ -139,7 +139,7 @@ namespace GARRERIA.HRMBusiness.VM
 
             // Rows.Find below needs a primary key on this table; without it Find throws instead of
             // returning null.
-            __Ok.PrimaryKey = new DataColumn[] { __Ok.Columns[Hr_Vm_Register_Cols_Name.VEHICE_KEY] };
+            __Ok.PrimaryKey = new DataColumn[] { __Ok.Columns[Hr_Vm_Vehicle_Cols_Name.PR_KEY] };
 
             #endregion
 
