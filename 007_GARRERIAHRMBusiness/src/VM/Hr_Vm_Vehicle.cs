@@ -428,7 +428,7 @@ namespace GARRERIA.HRMBusiness.VM
                 // starting inside it, and 07:00–09:00 by ending inside it. A booking ending
                 // exactly at 08:00 is not caught by the end_time test, because that comparison is
                 // strict.
-                strsql = @"select * from  Hr_Vm_Booking_Vehicle_Detail where active = 1 and (start_time <= @start_time and end_time >= @end_time) or ( start_time >= @start_time and start_time <= @end_time ) or ( end_time > @start_time and end_time <= @end_time  ) or ( start_time >= @start_time and end_time <= @end_time  )  ";
+                strsql = @"select * from  Hr_Vm_Booking_Vehicle_Detail where active = 1 and ( (start_time <= @start_time and end_time >= @end_time) or ( start_time >= @start_time and start_time <= @end_time ) or ( end_time > @start_time and end_time <= @end_time  ) or ( start_time >= @start_time and end_time <= @end_time  ) )  ";
                 dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(strsql);
                 this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "start_time", DbType.DateTime, start);
                 this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "end_time", DbType.DateTime, end);
@@ -465,11 +465,9 @@ namespace GARRERIA.HRMBusiness.VM
         {
 
             // top 1 is enough here, since the call is mainly about getting the table's columns.
-            // total is the span in days, because the datetime difference is cast to float and
-            // rounded to 2 places. For example, a span of 6 hours gives 0.25.
-            string strsql = @"select top 1 id,dept_id,vm_code,vm_use_date,free_time_default,start_time,end_time,open_door_time,close_door_time,
-                            round(cast((end_time - start_time ) as float),2) as total,reason,
-                            reason_delete,active,created_by,created_date,modified_by,modified_date,send,send_time,send_hr, send_time_hr 
+            // All columns of the vehicle table are selected, so the empty table matches the
+            // vehicle fields.
+            string strsql = @"select top 1 *
                             from Hr_Vm_Vehicle";
 
             DbCommand dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(strsql);
