@@ -107,6 +107,8 @@ namespace GARRERIA.HRMBusiness.VM
             DbCommand sqlcommand = GARRERIAMain.DbMain.GetSqlStringCommand(sqlcmd);
 
             GARRERIAMain.DbMain.AddInParameter(sqlcommand, "@locker_ID", DbType.String, lockerID);
+            if (DataTable != null)
+                DataTable.Clear();
             // Results load into DataSet under TableName, and DataTable is then pointed at that
             // table.
             GARRERIAMain.DbMain.LoadDataSet(sqlcommand, DataSet, TableName);
