@@ -197,11 +197,15 @@ namespace GARRERIA.HRMBusiness.VM
             string strSqlCommand = 3506879.S().IFormat(strKeyField, 3514503.S());
             System.Data.Common.DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(strSqlCommand);
             GARRERIAMain.DbMain.AddInParameter(parameterName: 3502316.S(), cmd: cmd, dbType: DbType.String, value: fr_key ?? string.Empty);
-            // The whole DataSet is cleared, not just one table, so every table's rows, including
-            // lookup tables, are emptied before the export fill.
-            if (DataSet != null)
+            // The main table and the export table are emptied before the export fill; lookup
+            // tables keep their rows.
+            if (DataTable != null)
             {
-                DataSet.Clear();
+                DataTable.Clear();
+            }
+            if (DataSet != null && DataSet.Tables.IndexOf(3514643.S()) >= 0)
+            {
+                DataSet.Tables[3514643.S()].Clear();
             }
             // The export fills a separate table name and does not update DataTable or load lookup
             // tables.
