@@ -163,9 +163,9 @@ namespace GARRERIA.HRMUI.ASM
 					// The display name joins the asset code and the chosen component code, e.g.
 					// "A01" and "C02" give "A01 - C02".
 					string str = ((object) grid.GetValue(nrow,"Assets_Code")).ToString() + " - " + ((object) grid.GetValue(nrow,"Assets_Component_Code")).ToString();
-					// The row is addressed by the grid row index nrow, so the grid row and the
-					// table row must share that index.
-					this.DataObject.DataSet.Tables[this.DataObject.TableName].Rows[nrow]["Assets_Name"] = str;   
+					// The row is addressed through the grid view, so the data row behind grid
+					// row nrow is the one written.
+					grid.ViewGrid.GetDataRow(nrow)["Assets_Name"] = str;   
 				}
 			}
 			catch (Exception)
