@@ -183,8 +183,14 @@ namespace GARRERIA.HRMUI.ASM
                 var obj = grid.ViewGrid.GetRowCellValue(e.RowHandle, "Assets_Type_ID");
                 string str = obj != null ? obj.ToString() : string.Empty;
                 object obj2 = grid.ViewGrid.GetRowCellValue(e.RowHandle, "DateDue");
-                var num = Convert.ToInt32(obj2 != null ? obj2.ToString() : "0");
-                var dateTime = Convert.ToDateTime(grid.ViewGrid.GetRowCellValue(e.RowHandle, "DateStart"));
+                string str2 = obj2 != null ? obj2.ToString() : string.Empty;
+                var num = str2 != string.Empty ? Convert.ToInt32(str2) : 0;
+                object obj3 = grid.ViewGrid.GetRowCellValue(e.RowHandle, "DateStart");
+                if (obj3 == null || obj3 == DBNull.Value)
+                {
+                    return;
+                }
+                var dateTime = Convert.ToDateTime(obj3);
                 // The end date is worked out only when a type is chosen and the due count is
                 // positive. Otherwise DateEnd keeps whatever it held.
                 if (str != string.Empty && num > 0)
