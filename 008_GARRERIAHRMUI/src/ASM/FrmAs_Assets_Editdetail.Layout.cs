@@ -98,8 +98,9 @@ namespace GARRERIA.HRMUI.ASM
 					// shows the stored JPEG. If LoadPhotoFile failed, it shows whatever LayoutData
 					// held before.
 					using (MemoryStream stream = new MemoryStream(LayoutData))
+					using (Image streamImage = Image.FromStream(stream))
 					{
-						LogoPictureBox.Image = Image.FromStream(stream);
+						LogoPictureBox.Image = new Bitmap(streamImage);
 					}
 				}
 			}
