@@ -407,27 +407,19 @@ LEFT JOIN hr_HistoryWorking D2 ON D2.Hr_EmployeeID=H2.Hr_EmployeeID
 
             foreach (DataRow row in dt.Rows)
             {
+                // The query has no date columns, so the asset is created with today's date.
                 DateTime creatDate = DateTime.Today;
-                // Convert.ToInt16 throws OverflowException outside -32768..32767 and
-                // InvalidCastException on DBNull.
-                int dayGet = Convert.ToInt16(row[Lookups.Import.Day]);
-                int monthGet = Convert.ToInt16(row[Lookups.Import.Month]);
-                int yearGet = Convert.ToInt16(row[Lookups.Common.Year]);
-                // An impossible day or month for that year throws ArgumentOutOfRangeException
-                // here, so the row is never added.
-                creatDate = new DateTime(yearGet, monthGet, dayGet);
                 prkey = Functions.GetPr_key("OT", this.GARRERIAMain, AppEnums.PeriodYearOrMonth.Month).ToString("00");
                 DataRow rowDetail = obAsset.AddNew();
-                rowDetail[Lookups.Assets.Assets.As_Assets_No] = creatDate;
+                rowDetail[Lookups.Assets.Assets.As_Assets_No] = creatDate.Year.ToString().Substring(creatDate.Year.ToString().Length - 2, 2) + systemMonth + prkey;
                 rowDetail[Lookups.Assets.Assets.As_Created_Date] = creatDate;
                 // The name is the last two digits of the year, then the system month text as
                 // stored, then prkey. A month stored as "5" rather than "05" therefore shortens
                 // the name by one character.
                 rowDetail[Lookups.Assets.Assets.As_Assets_Name] = creatDate.Year.ToString().Substring(creatDate.Year.ToString().Length - 2, 2) + systemMonth + prkey;
-                // Substring throws ArgumentOutOfRangeException if the text is shorter than 20
-                // characters. Trim then drops trailing spaces from the cut.
-                rowDetail[Lookups.Assets.Assets.Flag_Bypass] = Lookups.Assets.As_Notification_Tye.As_TransferAssetsT.ToString().Substring(0, 20).Trim();
-                rowDetail[Lookups.Assets.Assets.Load_Adress] = row[Lookups.Hrm.Dm_Organization.OrganizationID].ToString();
+                // The bypass flag starts cleared.
+                rowDetail[Lookups.Assets.Assets.Flag_Bypass] = false;
+                rowDetail[Lookups.Assets.Assets.Load_Adress] = row["Hr_Organization"].ToString();
                 rowDetail[Lookups.Assets.Assets.As_Received_Employee] = row[Lookups.Hrm.HrEmployeeUpdateBase.Code].ToString();
                 rowDetail[Lookups.Assets.Assets.As_DepartmentCode] = row["DepartmentCode"].ToString();
                 rowDetail[Lookups.Assets.Assets.As_Amount] = Convert.ToDecimal(row["Hr_WorkDate"]);
