@@ -240,7 +240,7 @@ namespace GARRERIA.HRMUI.ASM
             {
                 // Outside dialog mode the result is always OK, whatever edits are pending.
                 DialogResult = DialogResult.OK;
-                base.OnClosed(e);
+                base.OnClosing(e);
             }
         }
         /// <summary>
@@ -451,7 +451,7 @@ namespace GARRERIA.HRMUI.ASM
                             else
                             {
                                 //neu form goi chi tiet la form nhap moi thi copy tu danh muc linh kien
-                                if (mFrmAs_Assets_Component_EditList?.pAs_Assets_Component?.DataTable.Rows.Count > 0)
+                                if (mNeedNewAssets && mFrmAs_Assets_Component_EditList?.pAs_Assets_Component?.DataTable.Rows.Count > 0)
                                 {
                                     mFrmAs_Assets_Component_Maintain_EditList.pAs_Assets_Component_Detail.AddNewFromCompoment(this.mFrmAs_Assets_Component_EditList.pAs_Assets_Component.DataTable);
                                 }
