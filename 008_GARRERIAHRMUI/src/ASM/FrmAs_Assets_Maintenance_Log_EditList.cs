@@ -186,7 +186,13 @@ namespace GARRERIA.HRMUI.ASM
         private void gridView1_ShowingEditor(object sender, System.ComponentModel.CancelEventArgs e)
         {
             //Kiểm tra kế hoạch bảo trì trước đó đã hoàn thành hay chưa.
-            DateTime sE = Convert.ToDateTime(((GridView)grid.ViewGrid).GetRowCellValue(((GridView)grid.ViewGrid).FocusedRowHandle, As_Assets_Maintenance_Log.ASM_START_DATE));
+            object oStart = ((GridView)grid.ViewGrid).GetRowCellValue(((GridView)grid.ViewGrid).FocusedRowHandle, As_Assets_Maintenance_Log.ASM_START_DATE);
+            if (oStart == null || oStart == DBNull.Value)
+            {
+                e.Cancel = false;
+                return;
+            }
+            DateTime sE = Convert.ToDateTime(oStart);
             if (((GridView)grid.ViewGrid).GetRowCellValue(((GridView)grid.ViewGrid).FocusedRowHandle, As_Assets_Maintenance_Log.MAINTENANCE_STATUS).ToString() != Hr_Maintenance_Status.Wait)
             {
                 DataTable tblReportShift = this.DataObject.DataSet.Tables[As_Assets_Maintenance_Log.TABLE_NAME];
@@ -204,7 +210,7 @@ namespace GARRERIA.HRMUI.ASM
                         DateTime date = Convert.ToDateTime(dr[0][StringTable.Get(2300727)]);
                         string sDate = String.Format(date.ToString(SystemConst.DateTimeDisplayFormat));
                         date = Convert.ToDateTime(dr[0][StringTable.Get(2300756)]);
-                        GARRERIAMessageBox.ShowInfoMessage(String.Format(sMsg, sDate, date.ToString(SystemConst.DateTimeDisplayFormat)));
+                        GARRERIAMessageBox.ShowInfoMessage(String.Format(sMsg, date.ToString(SystemConst.DateTimeDisplayFormat), sDate, date.ToString(SystemConst.DateTimeDisplayFormat)));
                     }
                     else
                     {
