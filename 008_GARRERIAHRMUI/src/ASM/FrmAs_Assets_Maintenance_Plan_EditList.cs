@@ -405,9 +405,9 @@ namespace GARRERIA.HRMUI.ASM
                 DateTime fromdate = Convert.ToDateTime(fdt_daystart.DateTime.EditValue);
                 DateTime todate = Convert.ToDateTime(fdt_dayend.DateTime.EditValue);
                 DataTable dt = base.DataObject.DataSet.Tables[TableName.ASMldLock.table];
-                // A plan is refused only when a single lock row covers the whole chosen range,
-                // that is, lock start is not after fromdate and lock end is not before todate.
-                string filter = TableName.ASMldLock.datestart + " <= '" + fromdate.ToString(ConstantGARRERIA.DateTimeFormatQuery) + "' AND " + TableName.ASMldLock.dateend + " >= '" + todate.ToString(ConstantGARRERIA.DateTimeFormatQuery) + "'";
+                // A plan is refused when any lock row overlaps the chosen range, that is, lock
+                // start is not after todate and lock end is not before fromdate.
+                string filter = TableName.ASMldLock.datestart + " <= '" + todate.ToString(ConstantGARRERIA.DateTimeFormatQuery) + "' AND " + TableName.ASMldLock.dateend + " >= '" + fromdate.ToString(ConstantGARRERIA.DateTimeFormatQuery) + "'";
                 DataRow[] drs = dt.Select(filter);
                 if (drs != null)
                 {
