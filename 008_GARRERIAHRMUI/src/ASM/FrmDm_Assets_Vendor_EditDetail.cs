@@ -85,10 +85,10 @@ namespace GARRERIA.HRMUI.ASM
             Binding bs23 = this.sDescription.Memo.DataBindings.Add("Text", this.DataObject.DataSet,
                 this.DataObject.TableName + "." + "sDescription");
 
-            Binding bs24 = this.bIspOwner.CheckBox.DataBindings.Add("Text", this.DataObject.DataSet,
+            Binding bs24 = this.bIspOwner.CheckBox.DataBindings.Add("Checked", this.DataObject.DataSet,
                 this.DataObject.TableName + "." + "bIspOwner");
 
-            Binding bs25 = this.bIsActive.CheckBox.DataBindings.Add("Text", this.DataObject.DataSet,
+            Binding bs25 = this.bIsActive.CheckBox.DataBindings.Add("Checked", this.DataObject.DataSet,
                 this.DataObject.TableName + "." + "bIsActive");
         }
 
