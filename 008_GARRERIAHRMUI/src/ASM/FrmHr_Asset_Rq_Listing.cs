@@ -321,7 +321,7 @@ namespace GARRERIA.HRMUI.ASM
 				fr.RefreshList += new RefreshListHandler(frm_RefreshList);
 				fr.MdiParent = MainFormHolder.SharedForm;
 				fr.NewRecord();
-				fr.ShowDialog();
+				fr.Show();
 			}
 		}
 		public override void LoadTransaction(string tranid, Object key)
@@ -341,7 +341,7 @@ namespace GARRERIA.HRMUI.ASM
 			frm.RefreshList += new RefreshListHandler(frm_RefreshList);
 			frm.MdiParent = MainFormHolder.SharedForm;
 			frm.UpdateInfo();
-			frm.ShowDialog();
+			frm.Show();
 		}
 
 		#region event
