@@ -406,13 +406,13 @@ namespace GARRERIA.HRMUI.ASM
             {
                 case TranActions.Delete:
                     {
-                        // Selects rows whose Tran_Id equals the deleted key. Only rows with
-                        // pending changes are deleted here, and AcceptChanges then commits the
+                        // Selects rows whose Tran_Id equals the deleted key. Every matching row
+                        // is deleted here, and AcceptChanges then commits the
                         // table so no row is left in a pending state.
                         DataView dv = new DataView(this.DataTable, StructTable.Hr_Assets.TableName + "." + StructTable.Hr_Assets.Hr_Assets_Tran_Id + "='" + args.PrKeyTran + "'", StructTable.Hr_Assets.Hr_Assets_PrKey, DataViewRowState.CurrentRows);
                         foreach (System.Data.DataRowView dr in dv)
                         {
-                            if (dr.Row.RowState != DataRowState.Unchanged)
+                            if (dr.Row.RowState != DataRowState.Deleted)
                             {
                                 dr.Delete();
                             }
