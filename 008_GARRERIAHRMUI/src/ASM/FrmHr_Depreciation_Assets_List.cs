@@ -51,8 +51,7 @@ namespace GARRERIA.HRMUI.ASM
         }
 
         /// <summary>
-        /// This constructor binds the grid without calling LoadData first, so dob_bll must already
-        /// be set when BindGrid runs.
+        /// This constructor calls LoadData before BindGrid, so dob_bll is set when BindGrid runs.
         /// </summary>
         public FrmHr_Depreciation_Assets_List(GARRERIAMain ftsmain)
             : base(ftsmain, Forms.FormIds.Forms.Hr_Depreciation_Assets)
@@ -60,6 +59,7 @@ namespace GARRERIA.HRMUI.ASM
             InitializeComponent();
             this.ftsmain = ftsmain;
 
+            LoadData();
             BindGrid();
             ConfigGrid();
             LoadLayout();
@@ -219,6 +219,8 @@ namespace GARRERIA.HRMUI.ASM
         /// </summary>
         private void btnRunLoad(object sender, EventArgs e)
         {
+            this.Start_date = Convert.ToDateTime(this.dmFromDate.DateTime.EditValue);
+            this.End_date = Convert.ToDateTime(this.dmToDate.DateTime.EditValue);
             this.dob_bll.Start_date = this.Start_date;
             this.dob_bll.End_date = this.End_date;
             this.dob_bll.Load_Is_Depreciation();
@@ -231,6 +233,8 @@ namespace GARRERIA.HRMUI.ASM
         /// </summary>
         private void btnRefresh_Click(object sender, EventArgs e)
         {
+            this.Start_date = Convert.ToDateTime(this.dmFromDate.DateTime.EditValue);
+            this.End_date = Convert.ToDateTime(this.dmToDate.DateTime.EditValue);
             this.dob_bll.Start_date = this.Start_date;
             this.dob_bll.End_date = this.End_date;
             LoadData();
@@ -372,7 +376,7 @@ namespace GARRERIA.HRMUI.ASM
             this.btnRefresh.Name = "btnRefresh";
             this.btnRefresh.Size = new System.Drawing.Size(94, 25);
             this.btnRefresh.TabIndex = 55;
-            this.btnRefresh.Text = "Tải lại dữ liệu";
+            this.btnRefresh.Text = "Tính khấu hao";
             this.btnRefresh.Click += new System.EventHandler(this.btnRunLoad);
             // 
             // garreriaSimpleButton2
@@ -383,7 +387,7 @@ namespace GARRERIA.HRMUI.ASM
             this.garreriaSimpleButton2.Name = "garreriaSimpleButton2";
             this.garreriaSimpleButton2.Size = new System.Drawing.Size(94, 25);
             this.garreriaSimpleButton2.TabIndex = 56;
-            this.garreriaSimpleButton2.Text = "Tính khấu hao";
+            this.garreriaSimpleButton2.Text = "Tải lại dữ liệu";
             this.garreriaSimpleButton2.Click += new System.EventHandler(this.btnRefresh_Click);
             // 
             // FrmHr_Depreciation_Assets_List
