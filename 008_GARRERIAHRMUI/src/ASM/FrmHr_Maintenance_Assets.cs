@@ -644,8 +644,7 @@ namespace GARRERIA.HRMUI.ASM
                             FrmHr_Assets new_form = new FrmHr_Assets(base.GARRERIAMain, GARRERIAStringDic.STR_SELECT, (Guid)(val_tran_id));
                             string new_frm_text = new_form.Text;
                             new_form.Text = new_frm_text + " - " + table_asset_id + " : " + table_asset_name;
-                            new_form.MdiParent = Resources.MainFormHolder.MainForm;
-                            DialogResult retval = new_form.ShowDialog();
+                            DialogResult retval = new_form.ShowDialog(Resources.MainFormHolder.MainForm);
                             // Restores the title after the modal dialog closes.
                             new_form.Text = new_frm_text;
                         }
