@@ -708,9 +708,9 @@ namespace GARRERIA.HRMUI.ASM
                         {
                             // Empty header values are skipped, so they never blank out what the
                             // asset already holds.
-                            if (Convert.ToString(lookup_dept_from.txtID.EditValue) != string.Empty)
+                            if (Convert.ToString(ccbo_EmpId.txtID.EditValue) != string.Empty)
                             {
-                                AssetObject.DataTable.Rows[0][HRAConst.EMP_ID] = lookup_dept_from.txtID.EditValue;
+                                AssetObject.DataTable.Rows[0][HRAConst.EMP_ID] = ccbo_EmpId.txtID.EditValue;
                             }
                             if (Convert.ToString(ccbo_EmpName.txtID.EditValue) != string.Empty)
                             {
