@@ -151,7 +151,7 @@ namespace GARRERIA.HRMUI.ASM
 
             if (key != null)
             {
-                sql = HRM_Rpt_Payroll_Print.SELECT_DATA_XL_2;
+                sql = HRM_Rpt_Payroll_Print.SELECT_DATA_XL_2 + HRM_Rpt_Payroll_Print.SELECT_DATA_PR_KEY_LIST;
             }
             else
             {
@@ -164,7 +164,7 @@ namespace GARRERIA.HRMUI.ASM
             dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             if (key != null)
             {
-                GARRERIAMain.DbMain.AddInParameter(dbCommand, "@pr_key", DbType.Int32, key);
+                dbCommand.AddArrayParameters<string>(HRM_Rpt_Payroll_Print.PARAM_LIST_ID, new List<string> { key }, DbType.String);
             }
             else if (list_key.Count > 0)
             {
@@ -176,7 +176,7 @@ namespace GARRERIA.HRMUI.ASM
 
             if (key != null)
             {
-                sql = HRM_Rpt_Payroll_Print.SELECT_DATA_XL_3;
+                sql = HRM_Rpt_Payroll_Print.SELECT_DATA_XL_3 + HRM_Rpt_Payroll_Print.SELECT_DATA_PR_KEY_LIST;
             }
             else
             {
@@ -189,7 +189,7 @@ namespace GARRERIA.HRMUI.ASM
             dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             if (key != null)
             {
-                GARRERIAMain.DbMain.AddInParameter(dbCommand, "@pr_key", DbType.Int32, key);
+                dbCommand.AddArrayParameters<string>(HRM_Rpt_Payroll_Print.PARAM_LIST_ID, new List<string> { key }, DbType.String);
             }
             else if (list_key.Count > 0)
             {
@@ -199,7 +199,7 @@ namespace GARRERIA.HRMUI.ASM
 
             if (key != null)
             {
-                sql = HRM_Rpt_Payroll_Print.SELECT_DATA_XL_6;
+                sql = HRM_Rpt_Payroll_Print.SELECT_DATA_XL_6 + HRM_Rpt_Payroll_Print.SELECT_DATA_PR_KEY_LIST;
             }
             else
             {
@@ -212,7 +212,7 @@ namespace GARRERIA.HRMUI.ASM
             dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             if (key != null)
             {
-                GARRERIAMain.DbMain.AddInParameter(dbCommand, "@pr_key", DbType.Int32, key);
+                dbCommand.AddArrayParameters<string>(HRM_Rpt_Payroll_Print.PARAM_LIST_ID, new List<string> { key }, DbType.String);
             }
             else if (list_key.Count > 0)
             {
