@@ -101,11 +101,10 @@ namespace GARRERIA.HRMUI.ASM
                 }
                 // The asset lines go into the same DataSet under the same table name, so the
                 // report's data member sees the header columns and the detail columns together.
-                strSQL = "Select Rotation_Assets_Id,Assets_Code,Assets_Name From As_Rotation_Assets_Detail Where Rotation_Assets_Id = @Rotation_Assets_Id";
+                strSQL = "Select Rotation_Assets_Id,Assets_Code,Assets_Name From As_Rotation_Assets_Detail Where Rotation_Assets_Id = @pr_key";
                 cmd = GARRERIAMain.DbMain.GetSqlStringCommand(strSQL);
-                // The parameter is registered under ManagerBase.pr_key while the SQL text names
-                // @Rotation_Assets_Id, so the query gets its value only if that constant holds
-                // that exact name.
+                // The parameter is registered under ManagerBase.pr_key, the same name the
+                // header query uses for @pr_key.
                 GARRERIAMain.DbMain.AddInParameter(cmd, ManagerBase.pr_key, DbType.Guid, Guid.Parse(_pr_key));
                 GARRERIAMain.DbMain.LoadDataSet(cmd, _dstReport, tablename);
             }
