@@ -26,6 +26,7 @@ namespace GARRERIA.HRMUI.ASM
             : base(garreriaMain, null, null, tablename, filename, numberblank)
         {
             this.assets_no = assets_no;
+            this.list_assets = assets_no;
             _dataSet = new System.Data.DataSet();
             InitializeComponent();
             LoadData();
@@ -54,7 +55,7 @@ namespace GARRERIA.HRMUI.ASM
             {
                 sql = string.Format("select * from {0} where {1} in (select keynementi from dbo.de_split2(@value,';')) order by employee_name", tablename, "assets_no");
                 dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
-                GARRERIAMain.DbMain.AddInParameter(dbCommand, "value", System.Data.DbType.String, this.assets_no);
+                GARRERIAMain.DbMain.AddInParameter(dbCommand, "value", System.Data.DbType.String, this.list_assets);
                 GARRERIAMain.DbMain.AddInParameter(dbCommand, "dataname", System.Data.DbType.String, this.list_assets);
                 GARRERIAMain.DbMain.LoadDataSet(dbCommand, _dataSet, tablename);
                 DataTable = _dataSet.Tables[tablename];
