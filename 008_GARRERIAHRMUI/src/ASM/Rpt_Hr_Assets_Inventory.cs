@@ -104,6 +104,8 @@ namespace GARRERIA.HRMUI.ASM
             }
             if (_acc.Length > 0)
             {
+                if (this._myData.Tables.Contains("RptHrCardTable1"))
+                    this._myData.Tables["RptHrCardTable1"].Clear();
                 // An empty inventory type selects the command that takes only the asset key;
                 // otherwise the type is passed as pm_lock_inv as well.
                 if (this._invtype.Length == 0)
@@ -188,6 +190,8 @@ namespace GARRERIA.HRMUI.ASM
             }
             else if ((paraname == "pa_RptDate_D"))
             {
+                if (this.DataTable == null)
+                    return "";
                 string[] _temp = new string[5];
 
                 // Reads the date from the first row of the base DataTable, not from _myData. An
