@@ -243,7 +243,7 @@ namespace GARRERIA.HRMUI.ASSET_V2
 
                 // Both ends are compared as dates only, so a transfer stamped late on the end day
                 // still matches.
-                string filter = " (AND (convert(date,ProDate ) >= '" + ((DateTime)this.dcderfrom.DateTime.EditValue).ToString("yyyy-MM-dd") + "') " + " AND (convert(date,ProDate) <= '" + ((DateTime)this.dcdeto.DateTime.EditValue).ToString("yyyy-MM-dd") + "')";
+                string filter = " (convert(date,ProDate ) >= '" + ((DateTime)this.dcderfrom.DateTime.EditValue).ToString("yyyy-MM-dd") + "') " + " AND (convert(date,ProDate) <= '" + ((DateTime)this.dcdeto.DateTime.EditValue).ToString("yyyy-MM-dd") + "')";
                 ((Hr_Assets_Transfer_V2)DataObject).Condittion = filter; 
                 ((Hr_Assets_Transfer_V2)DataObject).LoadData();
                
@@ -285,7 +285,7 @@ namespace GARRERIA.HRMUI.ASSET_V2
 
                 // If either date box is empty the DateTime cast throws, and the catch below passes
                 // that to the exception manager.
-                string filter = " (AND (convert(date,ProDate ) >= '" + ((DateTime)this.dcderfrom.DateTime.EditValue).ToString("yyyy-MM-dd") + "') " + " AND (convert(date,ProDate) <= '" + ((DateTime)this.dcdeto.DateTime.EditValue).ToString("yyyy-MM-dd") + "')";
+                string filter = " (convert(date,ProDate ) >= '" + ((DateTime)this.dcderfrom.DateTime.EditValue).ToString("yyyy-MM-dd") + "') " + " AND (convert(date,ProDate) <= '" + ((DateTime)this.dcdeto.DateTime.EditValue).ToString("yyyy-MM-dd") + "')";
                 ((Hr_Assets_Transfer_V2)DataObject).Condittion = filter;
                 ((Hr_Assets_Transfer_V2)DataObject).LoadData();
             }
