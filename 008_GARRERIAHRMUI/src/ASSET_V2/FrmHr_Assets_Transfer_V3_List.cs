@@ -322,9 +322,9 @@ namespace GARRERIA.HRMUI.ASSET_V2
                     if (txtTranfer_ID.Textbox.EditValue.ToString().Length > 0)
                     {
                         // Single quotes are doubled because the typed text is placed inside an
-                        // N'...' literal. Unlike the date filter, this condition has no leading
+                        // N'...' literal. Like the date filter, this condition has a leading
                         // AND, and it replaces any period filter.
-                        var condition = Hr_Assets_Transfer_V3.F_EMPLOYEE_ASSETS_ID + " LIKE N'%" + txtTranfer_ID.Textbox.EditValue.ToString().Replace("'", "''") + "%'";
+                        var condition = " AND " + Hr_Assets_Transfer_V3.F_EMPLOYEE_ASSETS_ID + " LIKE N'%" + txtTranfer_ID.Textbox.EditValue.ToString().Replace("'", "''") + "%'";
                         DataObject.Condittion = condition;
                         DataObject.LoadData();
                         return;
@@ -334,7 +334,7 @@ namespace GARRERIA.HRMUI.ASSET_V2
                 {
                     if (txtTranfer_Code.Textbox.EditValue.ToString().Length> 0)
                     {
-                        var condition = Hr_Assets_Transfer_V3.F_TRANFER_CODE + " LIKE N'%" + txtTranfer_Code.Textbox.EditValue.ToString().Replace("'", "''") + "%'";
+                        var condition = " AND " + Hr_Assets_Transfer_V3.F_TRANFER_CODE + " LIKE N'%" + txtTranfer_Code.Textbox.EditValue.ToString().Replace("'", "''") + "%'";
                         DataObject.Condittion = condition;
                         DataObject.LoadData();
                         return;
