@@ -386,7 +386,7 @@ namespace GARRERIA.HRMUI.ASSET_V2
                         // early.
                         string rs = array[i].Replace("'", "''");
                         // The first non-empty id opens the list without a leading separator; later
-                        // ones are appended as "','id'".
+                        // ones are appended as ",'id'".
                         if (a.Length == 0)
                         {
                             if (rs.Length > 0)
@@ -396,7 +396,7 @@ namespace GARRERIA.HRMUI.ASSET_V2
                         }
                         else if (rs.Length > 0)
                         {
-                            a = a + "','" + rs + "'";
+                            a = a + ",'" + rs + "'";
                         }
                     }
 
@@ -523,13 +523,12 @@ namespace GARRERIA.HRMUI.ASSET_V2
                     return;
                 }
 
-                // The name is split on the dot character to separate the base path from the
+                // The name is split at its last extension to separate the base path from the
                 // extension text.
-                var arrFullName = NameFile.Split((char)(GetCharfts.CHAR_DOT));
+                var arrFullName = new string[] { Path.ChangeExtension(NameFile, null), Path.GetExtension(NameFile) };
                 // With a name like "C:\out\assets.xlsx", path is "C:\out\assets" and
-                // arrFullName[1] is "xlsx". Both are used to build the names of the later batch
-                // files. A name with more than one dot keeps only the text before the first dot
-                // and the part right after it.
+                // arrFullName[1] is ".xlsx". Both are used to build the names of the later batch
+                // files.
                 string path = arrFullName[0]; //Đường dẫn tới thư mục đó
                 // The export reads every row of Asset_Card again rather than the grid's filtered
                 // rows. So the file holds all records whatever filter is on screen.
@@ -1034,12 +1033,12 @@ namespace GARRERIA.HRMUI.ASSET_V2
             this.garreriaDateCom1.HelpText = "";
             this.garreriaDateCom1.IsChanged = true;
             this.garreriaDateCom1.LabelLength = 80;
-            this.garreriaDateCom1.LabelText = "Ngày bắt đầu";
+            this.garreriaDateCom1.LabelText = "Đến ngày";
             this.garreriaDateCom1.Location = new System.Drawing.Point(11, 107);
             this.garreriaDateCom1.Name = "garreriaDateCom1";
             this.garreriaDateCom1.Size = new System.Drawing.Size(198, 51);
             this.garreriaDateCom1.TabIndex = 1;
-            this.garreriaDateCom1.Text = "Ngày bắt đầu";
+            this.garreriaDateCom1.Text = "Đến ngày";
             // 
             // garreriaDateCom2
             // 
@@ -1048,12 +1047,12 @@ namespace GARRERIA.HRMUI.ASSET_V2
             this.garreriaDateCom2.HelpText = "";
             this.garreriaDateCom2.IsChanged = true;
             this.garreriaDateCom2.LabelLength = 80;
-            this.garreriaDateCom2.LabelText = "Đến ngày";
+            this.garreriaDateCom2.LabelText = "Ngày bắt đầu";
             this.garreriaDateCom2.Location = new System.Drawing.Point(11, 3);
             this.garreriaDateCom2.Name = "garreriaDateCom2";
             this.garreriaDateCom2.Size = new System.Drawing.Size(172, 51);
             this.garreriaDateCom2.TabIndex = 7;
-            this.garreriaDateCom2.Text = "Đến ngày";
+            this.garreriaDateCom2.Text = "Ngày bắt đầu";
             // 
             // cbRePeriod
             // 
