@@ -267,7 +267,7 @@ namespace GARRERIA.HRMUI.ASSET_V2
 				{
 					ls_Condition = ls_Condition + " and status_display_code in (" + ls_StatusList + ")";
 				}
-				if (ls_tmp_asset_card_name.Length > 100)
+				if (ls_tmp_asset_card_name.Length > 0)
 				{
 					ls_Condition = ls_Condition + " and asset_card_name like N'%" + EscapeSql(ls_tmp_asset_card_name) + "%'";
 				}
@@ -275,7 +275,7 @@ namespace GARRERIA.HRMUI.ASSET_V2
 				{
 					GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("FTSM_2061"));
 				}
-				if (ls_tmp_hr_assets_location.Length > 100)
+				if (ls_tmp_hr_assets_location.Length > 0)
 				{
 					ls_Condition = ls_Condition + " and hr_assets_location like N'%" + EscapeSql(ls_tmp_hr_assets_location) + "%'";
 				}
@@ -287,15 +287,15 @@ namespace GARRERIA.HRMUI.ASSET_V2
 				{
 					ls_Condition = ls_Condition + " and hr_assets_code like N'%" + EscapeSql(ls_tmp_hr_assets_code) + "%'";
 				}
-				if (ls_tmp_hr_name.Length > 100)
+				if (ls_tmp_hr_name.Length > 0)
 				{
 					ls_Condition = ls_Condition + " and hr_name like N'%" + EscapeSql(ls_tmp_hr_name) + "%'";
 				}
-				if (ls_tmp_department_code.Length > 100)
+				if (ls_tmp_department_code.Length > 0)
 				{
 					ls_Condition = ls_Condition + " and department_code like N'%" + EscapeSql(ls_tmp_department_code) + "%'";
 				}
-				if (ls_tmp_hr_code.Length > 100)
+				if (ls_tmp_hr_code.Length > 0)
 				{
 					ls_Condition = ls_Condition + " and hr_code like N'%" + EscapeSql(ls_tmp_hr_code) + "%'";
 				}
@@ -303,15 +303,15 @@ namespace GARRERIA.HRMUI.ASSET_V2
 				{
 					ls_Condition = ls_Condition + " and hr_card_code like N'%" + EscapeSql(ls_tmp_hr_card_code) + "%'";
 				}
-				if (ls_tmp_asset_internal_code.Length > 100)
+				if (ls_tmp_asset_internal_code.Length > 0)
 				{
 					ls_Condition = ls_Condition + " and asset_internal_code like N'%" + EscapeSql(ls_tmp_asset_internal_code) + "%'";
 				}
-				if (ls_tmp_order_number.Length > 100)
+				if (ls_tmp_order_number.Length > 0)
 				{
 					ls_Condition = ls_Condition + " and order_number like N'%" + EscapeSql(ls_tmp_order_number) + "%'";
 				}
-				if (ls_tmp_asset_card_code.Length > 100)
+				if (ls_tmp_asset_card_code.Length > 0)
 				{
 					ls_Condition = ls_Condition + " and asset_card_code like N'%" + EscapeSql(ls_tmp_asset_card_code) + "%'";
 				}
