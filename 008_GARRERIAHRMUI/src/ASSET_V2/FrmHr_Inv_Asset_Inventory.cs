@@ -712,6 +712,10 @@ namespace GARRERIA.HRMUI.ASSET_V2
                     }
                     ((Dm_Hr_Asset)base.DataObject).LoadCurrentBalance(_departmentId);
                 }
+                if (_showReserveInventory)
+                {
+                    ((Dm_Hr_Asset)base.DataObject).LoadReserveInventory(_departmentId);
+                }
             }
             catch (GARRERIAException ex)
             {
