@@ -163,6 +163,10 @@ namespace GARRERIA.HRMUI.ASSET_V2
                 // rows that come back.
                 GARRERIAMain.DbMain.AddInParameter(cmd, @"FROM_DATE", DbType.DateTime, Convert.ToDateTime(dtFromDate.DateTime.EditValue).Date);
                 GARRERIAMain.DbMain.AddInParameter(cmd, @"TO_DATE", DbType.DateTime, Convert.ToDateTime(dtToDate.DateTime.EditValue).Date);
+                if (!string.IsNullOrEmpty(Tran_Id))
+                {
+                    GARRERIAMain.DbMain.AddInParameter(cmd, @"TRAN_ID", DbType.String, Tran_Id);
+                }
 
                 GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, TableName);
                 DataTable = DataSet.Tables[TableName];
