@@ -94,12 +94,12 @@ namespace GARRERIA.HRMUI.ASSET_V2
                             }
                         }//end foreach
 
-                        if (IDStaffFrom != row["IMAGE_FROM"].ToString())
+                        if (IDStaffFrom != row["HR_ID_STAFF"].ToString())
                         {
                             IDStaffFrom = row["HR_ID_STAFF"].ToString();
                             row["IMAGE_FROM"] = row["IMAGE_FROM"].ToString() + " - " + IDStaffFrom;
                         }//end if
-                        if (IDStaffTo != row["IMAGE_TO"].ToString())
+                        if (IDStaffTo != row["HR_NEW_ID"].ToString())
                         {
                             IDStaffTo = row["HR_NEW_ID"].ToString();
                             row["IMAGE_TO"] = row["IMAGE_TO"].ToString() + " - " + IDStaffTo;
@@ -137,7 +137,7 @@ namespace GARRERIA.HRMUI.ASSET_V2
                         + "    A.HR_LOCATION_TRANSFER_LEVEL_CODE_NEW,"
                         + "    H.HR_LEVEL2_CODE,"
                         + "    H.HR_LEVEL3_CODE,"
-                        + "    C2.HR_SEX HR_SEX_FROM,"
+                        + "    C.HR_SEX HR_SEX_FROM,"
                         + "    C2.HR_SEX HR_SEX_TO,"
                         + "    C.HR_SEX,"
                         + "    A.HR_WORKING_LOCATION_FROM,"
@@ -155,7 +155,7 @@ namespace GARRERIA.HRMUI.ASSET_V2
                         + "    A.HR_LOCATION_CODE_FROM,"
                         + "    A.HR_LOCATION_TRANSFER_LEVEL_CODE,"
                         + "    C.HR_IMAGE IMAGE_FROM,"     
-                        + "    C.HR_IMAGE"
+                        + "    C2.HR_IMAGE IMAGE_TO"
                         + " FROM HR_ASSETS_TRANSFER A"
                         + " LEFT JOIN HR_DIVISION B ON A.HR_DIVISION_NEW=B.HR_ID "
                         + " LEFT JOIN HR_DIVISION B2 ON A.HR_DIVISION_FROM=B2.HR_ID "
