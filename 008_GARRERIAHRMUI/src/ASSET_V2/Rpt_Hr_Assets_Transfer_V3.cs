@@ -237,18 +237,17 @@ namespace GARRERIA.HRMUI.ASSET_V2
                 {
                     if (row["ReceiveDepartmentPK"] != DBNull.Value)
                     {
-                        // The value is converted with Convert.ToDateTime and its short date string
-                        // is used both for the duplicate check and as the list entry, so a value
-                        // that cannot be read as a date throws here.
-                        if (departmentlist1.IndexOf(Convert.ToDateTime(row["ReceiveDepartmentPK"]).ToShortDateString()) < 0)
+                        // The trimmed key text is used both for the duplicate check and as the
+                        // list entry.
+                        if (departmentlist1.IndexOf(row["ReceiveDepartmentPK"].ToString().Trim()) < 0)
                         {
                             if (StringUtils.IsNullOrEmpty(departmentlist1))
                             {
-                                departmentlist1 = Convert.ToDateTime(row["ReceiveDepartmentPK"]).ToShortDateString().Trim();
+                                departmentlist1 = row["ReceiveDepartmentPK"].ToString().Trim();
                             }
                             else
                             {
-                                departmentlist1 = StringUtils.BuildString(departmentlist1, Constants.ComaSeparator, Convert.ToDateTime(row["ReceiveDepartmentPK"]).ToShortDateString());
+                                departmentlist1 = StringUtils.BuildString(departmentlist1, Constants.ComaSeparator, row["ReceiveDepartmentPK"].ToString().Trim());
                             }
                         }
                     }
@@ -257,15 +256,15 @@ namespace GARRERIA.HRMUI.ASSET_V2
                 {
                     if (row["ReceiveSectionPK"] != DBNull.Value)
                     {
-                        if (departmentlist2.IndexOf(Convert.ToDateTime(row["ReceiveSectionPK"]).ToShortDateString()) < 0)
+                        if (departmentlist2.IndexOf(row["ReceiveSectionPK"].ToString().Trim()) < 0)
                         {
                             if (StringUtils.IsNullOrEmpty(departmentlist2))
                             {
-                                departmentlist2 = Convert.ToDateTime(row["ReceiveSectionPK"]).ToShortDateString().Trim();
+                                departmentlist2 = row["ReceiveSectionPK"].ToString().Trim();
                             }
                             else
                             {
-                                departmentlist2 = StringUtils.BuildString(departmentlist2, Constants.ComaSeparator, Convert.ToDateTime(row["ReceiveSectionPK"]).ToShortDateString());
+                                departmentlist2 = StringUtils.BuildString(departmentlist2, Constants.ComaSeparator, row["ReceiveSectionPK"].ToString().Trim());
                             }
                         }
                     }
