@@ -232,12 +232,13 @@ namespace GARRERIA.HRMUI.Building
             // Printing does nothing while the toolbar has print disabled.
             if (ToolBar.PrintEnable)
             {
-                // The print form is created once with the record and primary key current at that
-                // moment, and is reused on later prints.
-                if (mFrmTranPrint == null)
+                // The print form is created on every print with the record and primary key current
+                // at that moment; the previous one is released first.
+                if (mFrmTranPrint != null)
                 {
-                    mFrmTranPrint = new FrmHr_Building_Print(GARRERIAMain, buildingManager.hr_building, primaryKey, TranId);
+                    mFrmTranPrint.Dispose();
                 }
+                mFrmTranPrint = new FrmHr_Building_Print(GARRERIAMain, buildingManager.hr_building, primaryKey, TranId);
 
                 mFrmTranPrint.ShowDialog();
             }
