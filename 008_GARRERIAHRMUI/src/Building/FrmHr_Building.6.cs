@@ -269,8 +269,8 @@ namespace GARRERIA.HRMUI.Building
 
         private void OnFolderBrowseClick(object sender, EventArgs e)
         {
-            // EditValue.ToString throws when the field holds null.
-            var lan = BrowseForFolder(textContractName.Textbox.EditValue.ToString());
+            // A null field value is passed as an empty path.
+            var lan = BrowseForFolder(Convert.ToString(textContractName.Textbox.EditValue));
             // The field is overwritten only when the user confirmed a choice.
             if (!string.IsNullOrEmpty(lan))
             {
