@@ -42,9 +42,8 @@ namespace GARRERIA.HRMUI.Building
             }
             else
             {
-                // The first call only creates the data object; _pr_key is pushed and a reload
-                // happens only on later calls.
-                DataObject = new Hr_Building_Detail(GARRERIAMain, false);
+                // The first call creates the data object with _pr_key, which loads only its rows.
+                DataObject = new Hr_Building_Detail(GARRERIAMain, _pr_key);
                 hr_Building = (Hr_Building_Detail)DataObject;
             }
 
