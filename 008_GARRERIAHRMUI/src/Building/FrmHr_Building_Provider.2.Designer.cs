@@ -48,7 +48,7 @@ namespace GARRERIA.HRMUI.Building
             this.group_Bid3.Name = "group_Bid3";
             this.group_Bid3.NoBorderColor = false;
             this.group_Bid3.RoundedSize = new System.Drawing.Size(6, 6);
-            this.group_Bid3.Size = new System.Drawing.Size(264, 157);
+            this.group_Bid3.Size = new System.Drawing.Size(264, 187);
             this.group_Bid3.SkinBackColor = System.Drawing.SystemColors.Control;
             this.group_Bid3.TabIndex = 17;
             this.textField8.AccessibleDescription = "";
@@ -114,7 +114,7 @@ namespace GARRERIA.HRMUI.Building
             this.dateField6.IsChanged = false;
             this.dateField6.LabelLength = 130;
             this.dateField6.LabelText = "Telephone_Office :";
-            this.dateField6.Location = new System.Drawing.Point(8, 4);
+            this.dateField6.Location = new System.Drawing.Point(8, 154);
             this.dateField6.Name = "txt_Telephone_Office";
             this.dateField6.Size = new System.Drawing.Size(237, 25);
             this.dateField6.TabIndex = 24;
