@@ -94,9 +94,9 @@ namespace GARRERIA.HRMUI.Building
                             if (GARRERIAMessageBox.ShowYesNoCancelMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("Nếu như sửa đổi dữ liệu bây giờ thì dộng tất cả sẽ bị xóa hết." + " Bạn có muốn tiếp tục chỉnh lại dữ liệu?", "Bạn có muốn tiếp tục chỉnh lại dữ liệu?")) == DialogResult.Yes)
                             {
                                 // Rows already marked Deleted are skipped, because reading a field
-                                // of a deleted row throws. A row here is marked deleted rather
-                                // than removed, so the foreach stays valid while it runs.
-                                foreach (DataRow row in this.providerManager.hr_maintenance.DataTable.Rows)
+                                // of a deleted row throws. The loop runs over a snapshot of the
+                                // rows, so the foreach stays valid even when a row is removed.
+                                foreach (DataRow row in this.providerManager.hr_maintenance.DataTable.Select())
                                 {
                                     if (row.RowState != DataRowState.Deleted)
                                     {
