@@ -118,6 +118,8 @@ namespace GARRERIA.HRMUI.Building
                 // equal to the begin day.
                 if (field == "PR_DAY_BEGIN")
                 {
+                    if (Convert.IsDBNull(grid.GetValue(rowhande, "pr_day_begin")) || Convert.IsDBNull(grid.GetValue(rowhande, "pr_month")))
+                        return;
                     p_check_begin_day = Convert.ToDateTime(grid.GetValue(rowhande, "pr_day_begin"));
                     MonthHeld = Convert.ToInt32(grid.GetValue(rowhande, "pr_month"));
                     if (Convert.ToInt32(MonthHeld) == 0)
@@ -140,6 +142,8 @@ namespace GARRERIA.HRMUI.Building
                 // in step.
                 if (field == "PR_MONTH")
                 {
+                    if (Convert.IsDBNull(grid.GetValue(rowhande, "pr_day_begin")) || Convert.IsDBNull(grid.GetValue(rowhande, "pr_month")))
+                        return;
                     p_check_begin_day = Convert.ToDateTime(grid.GetValue(rowhande, "pr_day_begin"));
                     MonthHeld = Convert.ToInt32(grid.GetValue(rowhande, "pr_month"));
                     if (MonthHeld == 0)
