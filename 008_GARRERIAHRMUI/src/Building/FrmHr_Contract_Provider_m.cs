@@ -459,7 +459,7 @@ namespace GARRERIA.HRMUI.Building
 				// The dialog's pr_key is read only after it returns OK. Cancel leaves the current
 				// record untouched.
 				FrmHr_Building_List frm = new FrmHr_Building_List(garreriaMainSystem);
-				frm.MdiParent = MainFormHolder.SharedForm;
+				frm.Owner = MainFormHolder.SharedForm;
 				if (frm.ShowDialog() == DialogResult.OK)
 				{
 					// The details are filled in before the manager key changes, so the fields show
