@@ -91,11 +91,20 @@ namespace GARRERIA.HRMUI.Building
             }
             else
             {
-                // With a supplied table, or with no key, every building and every block is read,
-                // and the supplied table's own rows are never bound.
-                _sql = StringUtil.Concat(SQLBuild.SelectAll + " From ", tablename, GARRERIAWords.NoLock);
-                cmd = GARRERIAMain.DbMain.GetSqlStringCommand(_sql);
-                GARRERIAMain.DbMain.LoadDataSet(cmd, myDataset, "BUILDING");
+                // With a supplied table, its rows are bound as the buildings; with no key, every
+                // building is read. Every block is read in both cases.
+                if (tbl != null)
+                {
+                    DataTable tblCopy = tbl.Copy();
+                    tblCopy.TableName = "BUILDING";
+                    myDataset.Tables.Add(tblCopy);
+                }
+                else
+                {
+                    _sql = StringUtil.Concat(SQLBuild.SelectAll + " From ", tablename, GARRERIAWords.NoLock);
+                    cmd = GARRERIAMain.DbMain.GetSqlStringCommand(_sql);
+                    GARRERIAMain.DbMain.LoadDataSet(cmd, myDataset, "BUILDING");
+                }
 
                 _sql = SQLBuild.SelectAll + " From " + GARRERIATables.Ftsw_Block + GARRERIAWords.NoLock;
                 cmd = GARRERIAMain.DbMain.GetSqlStringCommand(_sql);
@@ -105,9 +114,9 @@ namespace GARRERIA.HRMUI.Building
             // Both branches load the parent rows into a table named "BUILDING", so this lookup by
             // tablename only finds it when tablename is also "BUILDING"; otherwise
             // Tables[tablename] is null and this line throws.
-            DataRelation relation = new DataRelation("BUILDING", myDataset.Tables[tablename].Columns["Building_Id"], myDataset.Tables["FTSW_BLOCK"].Columns["BUILDING_ID"]);
-            // Adding the relation enforces a foreign key by default, so a block whose BUILDING_ID
-            // matches no loaded building makes this Add throw.
+            DataRelation relation = new DataRelation("BUILDING", myDataset.Tables[tablename].Columns["Building_Id"], myDataset.Tables["FTSW_BLOCK"].Columns["BUILDING_ID"], false);
+            // The relation is added without a foreign key constraint, so a block whose BUILDING_ID
+            // matches no loaded building is simply not shown.
             myDataset.Relations.Add(relation);
         }
         #endregion
