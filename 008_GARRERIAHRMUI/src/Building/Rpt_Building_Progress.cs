@@ -144,11 +144,11 @@ namespace GARRERIA.HRMUI.Building
                     // matching display column; other rows keep the value they were loaded with.
                     foreach (DataRow row in dsrpt.Tables["Table1"].Rows)
                     {
-                        if (row["attlevelid"].ToString() == "1")
+                        if (row.Table.Columns.Contains("attlevelid") && row.Table.Columns.Contains("fullname1") && row["attlevelid"].ToString() == "1")
                         {
                             row["fullname1"] = "Tham gia";
                         }
-                        if (row["attlevelid2"].ToString() == "1")
+                        if (row.Table.Columns.Contains("attlevelid2") && row.Table.Columns.Contains("fullname2") && row["attlevelid2"].ToString() == "1")
                         {
                             row["fullname2"] = "Tham gia";
                         }
