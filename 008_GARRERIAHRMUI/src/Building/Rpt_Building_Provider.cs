@@ -76,8 +76,22 @@ namespace GARRERIA.HRMUI.Building
 			string sql = string.Empty; 
 			System.Data.Common.DbCommand cmdselect = null;
 			
-			// The nested if has no else, so a supplied table or a null pr_key skips every query
-			// and the relations below are built on an empty DataSet.
+			// A supplied table is copied in under TBL_BUILDING_PROVIDER and its provider tables are
+			// loaded unfiltered; a null pr_key with no table skips every query.
+			if (tblhr_building_provider != null)
+			{
+				DataTable tblcopy = tblhr_building_provider.Copy();
+				tblcopy.TableName = Tables.TBL_BUILDING_PROVIDER;
+				dtsdata.Tables.Add(tblcopy);
+
+				sql = "SELECT a.*, b.Building_Id FROM " + Tables.TBL_PROVIDER + " a INNER JOIN " + Tables.TBL_BUILDING_PROVIDERSTRUCTURE + " b ON a.Provider_Code = b.Provider_Code";
+				cmdselect = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+				GARRERIAMain.DbMain.LoadDataSet(cmdselect, dtsdata, Tables.TBL_PROVIDER);
+
+				sql = "SELECT * FROM " + Tables.TBL_BUILDING_PROVIDERSTRUCTURE;
+				cmdselect = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+				GARRERIAMain.DbMain.LoadDataSet(cmdselect, dtsdata, Tables.TBL_BUILDING_PROVIDERSTRUCTURE);
+			}
 			if (tblhr_building_provider == null) 
 				if (pr_key !=null)
 				{
@@ -105,10 +119,11 @@ namespace GARRERIA.HRMUI.Building
 			// The master column is looked up by the base-class table name while the data is loaded
 			// under TBL_BUILDING_PROVIDER and bound through DataMember; both relations need that
 			// name to match a table holding Building_Id, or the lookup returns null and the
-			// relation constructor throws.
-			DataRelation dt = new DataRelation("BuildingVsProviderDetail", dtsdata.Tables[tablename].Columns["Building_Id"], dtsdata.Tables[Tables.TBL_PROVIDER].Columns["Building_Id"]);
+			// relation constructor throws. No constraints are added, so provider rows of buildings
+			// missing from a supplied table are simply not shown.
+			DataRelation dt = new DataRelation("BuildingVsProviderDetail", dtsdata.Tables[tablename].Columns["Building_Id"], dtsdata.Tables[Tables.TBL_PROVIDER].Columns["Building_Id"], false);
 			dtsdata.Relations.Add(dt);
-			dt = new DataRelation("BuildingVsProvider", dtsdata.Tables[tablename].Columns["Building_Id"], dtsdata.Tables[Tables.TBL_BUILDING_PROVIDERSTRUCTURE].Columns["Building_Id"]);
+			dt = new DataRelation("BuildingVsProvider", dtsdata.Tables[tablename].Columns["Building_Id"], dtsdata.Tables[Tables.TBL_BUILDING_PROVIDERSTRUCTURE].Columns["Building_Id"], false);
 			dtsdata.Relations.Add(dt);
 
 
