@@ -180,9 +180,9 @@ namespace GARRERIA.HRMUI.CDM
           }
           GARRERIAMain.DbMain.LoadDataSet(dbCommand, ds, this.ResourceManager.GetString("cd_Deduction_Slip_Line_prc_DataTableName"));
           DataTable lineTable = ds.Tables[this.ResourceManager.GetString("cd_Deduction_Slip_Line_prc_DataTableName")];
-          // Setting this key fails if the loaded rows repeat a CD_DECLARATION_ID_MASTER value, or
-          // if that column holds nulls.
-          lineTable.PrimaryKey = new DataColumn[] { ds.Tables[this.ResourceManager.GetString("cd_Deduction_Slip_Line_prc_DataTableName")].Columns["CD_DECLARATION_ID_MASTER"] };
+          // Setting this key fails if the loaded rows repeat an employee id value, or if that
+          // column holds nulls.
+          lineTable.PrimaryKey = new DataColumn[] { ds.Tables[this.ResourceManager.GetString("cd_Deduction_Slip_Line_prc_DataTableName")].Columns[this.ResourceManager.GetString("Cd_Declaration_Item_Plan.EMPLOYEEID.Column.Name")] };
           Cd_Declaration_Item_Plan cd_Declaration_Item_Plan = new Cd_Declaration_Item_Plan(GARRERIAMain, false, false);
           // Find runs against this copy while Process_NumExtant receives its rows. The loaded line
           // table itself is not passed in.
@@ -225,8 +225,12 @@ namespace GARRERIA.HRMUI.CDM
         GARRERIAMain.DbMain.LoadDataSet(dbCommand, ds, this.ResourceManager.GetString("cd_deduction_allowance_slip_report_line.DataTable.Name"));
       }
       // relation
-      DataRelation relCatProduct = new DataRelation(this.ResourceManager.GetString("cd_deduction_allowance_slip.DataRelationName_Header_Line"), ds.Tables[this.ResourceManager.GetString("cd_deduction_allowance_slip_report_header.DataTable.Name")].Columns[this.ResourceManager.GetString("cd_deduction_allowance_slip_header.CD_DECLARATION_ID.ColumnName")], ds.Tables[this.ResourceManager.GetString("cd_deduction_allowance_slip_report_line.DataTable.Name")].Columns[this.ResourceManager.GetString("cd_deduction_allowance_slip_header.CD_DECLARATION_ID.ColumnName")]);
-      ds.Relations.Add(relCatProduct);
+      if (ds.Tables[this.ResourceManager.GetString("cd_deduction_allowance_slip_report_header.DataTable.Name")] != null
+        && ds.Tables[this.ResourceManager.GetString("cd_deduction_allowance_slip_report_line.DataTable.Name")] != null)
+      {
+        DataRelation relCatProduct = new DataRelation(this.ResourceManager.GetString("cd_deduction_allowance_slip.DataRelationName_Header_Line"), ds.Tables[this.ResourceManager.GetString("cd_deduction_allowance_slip_report_header.DataTable.Name")].Columns[this.ResourceManager.GetString("cd_deduction_allowance_slip_header.CD_DECLARATION_ID.ColumnName")], ds.Tables[this.ResourceManager.GetString("cd_deduction_allowance_slip_report_line.DataTable.Name")].Columns[this.ResourceManager.GetString("cd_deduction_allowance_slip_header.CD_DECLARATION_ID.ColumnName")]);
+        ds.Relations.Add(relCatProduct);
+      }
     }
 
     /// <summary>
