@@ -121,10 +121,11 @@ namespace GARRERIA.HRMUI.Common
             bool sucess = process.Start();
             try
             {
-                // Standard output is read to its end before standard error. Each stream is then
-                // appended to the debug memo, followed by a newline.
+                // Standard error is read in the background while standard output is read to its end.
+                // Each stream is then appended to the debug memo, followed by a newline.
+                var errorTask = process.StandardError.ReadToEndAsync();
                 string output = process.StandardOutput.ReadToEnd();
-                string error = process.StandardError.ReadToEnd();
+                string error = errorTask.GetAwaiter().GetResult();
                 // A null EditValue turns into an empty string, so the first run starts the memo
                 // cleanly.
                 memoDebug.Memo.EditValue = memoDebug.Memo.EditValue?.ToString() + output + Environment.NewLine;
