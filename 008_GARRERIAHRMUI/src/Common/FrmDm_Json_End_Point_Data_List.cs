@@ -193,10 +193,7 @@ namespace GARRERIA.HRMUI.Common
             {
                 var objBreeze = new Dm_Json_End_Point_Config(GARRERIAMain);
                 var frmBreeze = new FrmDm_Json_End_Point_Config_List(GARRERIAMain, objBreeze.DataSet,
-               Dm_Json_End_Point_Config.TABLE_NAME, Dm_Json_End_Point_Config.FIELD_UNIQUE, "", false)
-                {
-                    MdiParent = GARRERIAMain.MainForm
-                };
+               Dm_Json_End_Point_Config.TABLE_NAME, Dm_Json_End_Point_Config.FIELD_UNIQUE, "", false);
                 var dlgResult = frmBreeze.ShowDialog(this);
                 if (frmBreeze.DialogResult == DialogResult.OK)
                 {
