@@ -112,7 +112,6 @@ namespace GARRERIA.HRMUI.Common
                 var PKname = dr.Select(cl => cl["PKName"].ToString()).First();
 
                 FrmSelectListColumn frm = new FrmSelectListColumn(GARRERIAMain, GARRERIATable.Table_Column_Config, "", PKname);
-                frm.MdiParent = GARRERIAMain.MainMDIForm;
                 var ret = frm.ShowDialog(this);
                 if (frm.DialogResult == DialogResult.OK)
                 {
