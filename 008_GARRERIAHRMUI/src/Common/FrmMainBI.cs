@@ -115,6 +115,9 @@ namespace GARRERIA.HRMUI.Common
         private void ProcessSummary()
         {
             bl.LoadDataBiHrmSummary(TuNgay, DenNgay,"","",string.Empty);
+            bl.LoadTotalEmployee(TuNgay, DenNgay);
+            LoadData();
+            LoadChart_Summary();
 
         }
         /// <summary>
@@ -546,6 +549,11 @@ namespace GARRERIA.HRMUI.Common
             if (tabControl1.SelectedPage == navControlPage2)
             {
                 bl.GetDataSetTimeKeeping(TuNgay_M, DenNgay_M);
+                if (bl.DataSetTimeTimekeeping != null && bl.DataSetTimeTimekeeping.Tables["1"] != null)
+                {
+                    LoadChart2.DataSource = bl.DataSetTimeTimekeeping.Tables["1"];
+                    LoadChart2.Animate();
+                }
             }
         }
 
@@ -560,6 +568,11 @@ namespace GARRERIA.HRMUI.Common
             if (tabControl1.SelectedPage == navControlPage1)
             {
                 bl.GetDataSetSalary(TuNgay_T, DenNgay_T);
+                if (bl.DataSetSalary != null && bl.DataSetSalary.Tables["1"] != null)
+                {
+                    LoadChart1.DataSource = bl.DataSetSalary.Tables["1"];
+                    LoadChart1.Animate();
+                }
             }
         }
 
