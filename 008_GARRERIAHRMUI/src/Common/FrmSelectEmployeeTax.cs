@@ -166,9 +166,10 @@ namespace GARRERIA.HRMUI.Common
 
             // The first item that matches wins, so list order matters. An item matches when it
             // starts in the same year and month as dayfrom, or when it is a January period of any
-            // other year than _dayFrom. A January period from another year listed before the
-            // matching month is therefore chosen instead. If nothing matches, index 0 set above
+            // other year than _dayFrom. A January period of another year is taken only when no
+            // period starts in the month of dayfrom. If nothing matches, index 0 set above
             // stays and the date boxes are not filled here.
+            bool hasExactPeriod = cbTime.ComboBox.Properties.Items.Cast<ReportPeriod>().Any(p => p.DayStart.Year == dayfrom.Year && p.DayStart.Month == dayfrom.Month);
             for (int i = 0; i < cbTime.ComboBox.Properties.Items.Count; i++)
             {
                 //for get default reportPeridID
@@ -178,8 +179,8 @@ namespace GARRERIA.HRMUI.Common
                 // case year <  year(now) and month == 1
                 // case year >  year(now) and month == 1
                 if ((item.DayStart.Year == dayfrom.Year && item.DayStart.Month == dayfrom.Month) ||
-                    (item.DayStart.Year < _dayFrom.Year && item.DayStart.Month == 1) ||
-                    (item.DayStart.Year > _dayFrom.Year && item.DayStart.Month == 1))
+                    (!hasExactPeriod && item.DayStart.Year < _dayFrom.Year && item.DayStart.Month == 1) ||
+                    (!hasExactPeriod && item.DayStart.Year > _dayFrom.Year && item.DayStart.Month == 1))
                 {
                     cbTime.ComboBox.SelectedIndex = i;
                     dtDayStart.DateTime.EditValue = item.DayStart;
@@ -686,8 +687,8 @@ namespace GARRERIA.HRMUI.Common
             // The contract-type items, including the two filter options added above, are loaded
             // into cbParentPosition, and SetFilterGrid reads its value to decide the filter.
             cbParentPosition.Set(itemList, SystemTable.Hr_Contract_Type_GetFieldName(HrContractType.Contract_Type_Name), SystemTable.Hr_Contract_Type_GetFieldName(HrContractType.Contract_Type_Id));
-            // Preselects the default employee status value taken from LoadData.
-            cbParentPosition.ComboBox.EditValue = _curEmployeeStatus;
+            // Preselects the empty choice, which applies no filter.
+            cbParentPosition.ComboBox.EditValue = GARRERIAConstant.EmptyValue;
             // At construction _isShowAll is false, so the combo starts editable.
             cbContractType.ComboBox.Properties.ReadOnly = _isShowAll;
         }
@@ -719,10 +720,10 @@ namespace GARRERIA.HRMUI.Common
                 {
                     // Both expiry options filter Employee_Id through an In list returned by the
                     // employee object, combined with a Contract_Day_End bound taken from
-                    // _curEmployeeStatus.
+                    // the end date in dtDayEnd.
                     string contractEndDayToFilter = _oEmployee.GetListEmployeeId();
                     grid.ViewGrid.ClearColumnsFilter();
-                    grid.ViewGrid.Columns[SystemTable.Hr_Employee_GetFieldName(HrEmployee.Employee_Id)].FilterInfo = new ColumnFilterInfo(String.Format("[{0}] In ({1}) AND [{2}] <= #{3}#", SystemTable.Hr_Contract_GetFieldName(Hr_Contract.Contract_Day_End), contractEndDayToFilter, SystemTable.Hr_Contract_GetFieldName(Hr_Contract.Contract_Day_End), dataIdDefault));
+                    grid.ViewGrid.Columns[SystemTable.Hr_Employee_GetFieldName(HrEmployee.Employee_Id)].FilterInfo = new ColumnFilterInfo(String.Format("[{0}] In ({1}) AND [{2}] <= {3}", SystemTable.Hr_Employee_GetFieldName(HrEmployee.Employee_Id), contractEndDayToFilter, SystemTable.Hr_Contract_GetFieldName(Hr_Contract.Contract_Day_End), toDate1));
                     grid.ViewGrid.UpdateSummary();
                 }
                 else if (dataId == ViewHrFilter.Hr_Contract_Type_Contract_Type_Id)
@@ -730,7 +731,7 @@ namespace GARRERIA.HRMUI.Common
                     //Lấy list EmployeeId mà có ngày HetHan nằm trong khoảng Ngày bắt đầu - Ngày kết thúc
                     string contractEndDayToFilter = _oEmployee.GetListEmployeeIdExpires();
                     grid.ViewGrid.ClearColumnsFilter();
-                    grid.ViewGrid.Columns[SystemTable.Hr_Employee_GetFieldName(HrEmployee.Employee_Id)].FilterInfo = new ColumnFilterInfo(String.Format("[{0}] In ({1}) AND [{2}] <= #{3}#", SystemTable.Hr_Contract_GetFieldName(Hr_Contract.Contract_Day_End), contractEndDayToFilter, SystemTable.Hr_Contract_GetFieldName(Hr_Contract.Contract_Day_End), dataIdDefault));
+                    grid.ViewGrid.Columns[SystemTable.Hr_Employee_GetFieldName(HrEmployee.Employee_Id)].FilterInfo = new ColumnFilterInfo(String.Format("[{0}] In ({1}) AND [{2}] <= {3}", SystemTable.Hr_Employee_GetFieldName(HrEmployee.Employee_Id), contractEndDayToFilter, SystemTable.Hr_Contract_GetFieldName(Hr_Contract.Contract_Day_End), toDate1));
                     grid.ViewGrid.UpdateSummary();
                 }
                 else
