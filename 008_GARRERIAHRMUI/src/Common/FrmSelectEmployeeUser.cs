@@ -306,7 +306,8 @@ namespace GARRERIA.HRMUI.Common
                     // The filter names the column literally, so it has to match
                     // DataSum_HR_EMP_USER_PayEntry.sSelected. The result is a copy, detached from
                     // the grid's table.
-                    TblResult = _user.DataTable.Select("Selected > 0").CopyToDataTable();
+                    DataRow[] selectedRows = _user.DataTable.Select("Selected > 0");
+                    TblResult = selectedRows.Length > 0 ? selectedRows.CopyToDataTable() : _user.DataTable.Clone();
                     DialogResult = DialogResult.OK;
                 }
                 else
