@@ -165,9 +165,7 @@ namespace GARRERIA.HRMUI.Common
                                     else
                                     {
                                         // A null report skips the export. The mail is then sent
-                                        // without an attachment through the at == null path only
-                                        // if Id is 0. Otherwise the server path reads output,
-                                        // which still holds an empty stream.
+                                        // without an attachment through the at == null path.
                                         _report = null;
                                     }
                                 }
@@ -189,6 +187,10 @@ namespace GARRERIA.HRMUI.Common
                                         {
                                             _report = null;
                                         }
+                                    }
+                                    else
+                                    {
+                                        _report = null;
                                     }
                                 }
                                 else if (GARRERIAMain.SystemVars[XML_Constant.DEFAULT_PASSWORD_PAYSLIP].ToString().Equals(GARRERIA.HRMBusiness.PR.Format_Pasword_Payslip.Format_LoginPassword))
@@ -265,11 +267,34 @@ namespace GARRERIA.HRMUI.Common
                                     if (dr_[XML_Constant.PlaceOfBirth].ToString().Trim().Length > 0)
                                     {
                                         string pass = dr_[XML_Constant.PlaceOfBirth].ToString();
-                                        // There is no length guard here, unlike the other salary
-                                        // branch. For a value shorter than six characters, Length
-                                        // - 6 is negative and Remove throws.
-                                        _report.ExportOptions.Pdf.PasswordSecurityOptions.PermissionsPassword = pass.Remove(0, pass.Length - 6);
-                                        _report.ExportOptions.Pdf.PasswordSecurityOptions.OpenPassword = pass.Remove(0, pass.Length - 6);
+                                        // A value shorter than six characters drops the report.
+                                        if (pass.Length >= 6)
+                                        {
+                                            _report.ExportOptions.Pdf.PasswordSecurityOptions.PermissionsPassword = pass.Remove(0, pass.Length - 6);
+                                            _report.ExportOptions.Pdf.PasswordSecurityOptions.OpenPassword = pass.Remove(0, pass.Length - 6);
+                                        }
+                                        else
+                                        {
+                                            _report = null;
+                                        }
+                                    }
+                                }
+                                else if (GARRERIAMain.SystemVars[XML_Constant.DEFAULT_PASSWORD_PAYSLIP].ToString().Equals(GARRERIA.HRMBusiness.PR.Format_Pasword_Payslip.Format_LoginPassword) || GARRERIAMain.SystemVars[XML_Constant.DEFAULT_PASSWORD_PAYSLIP].ToString().Equals(GARRERIA.HRMBusiness.PR.Format_Pasword_Payslip.Format_LoginPassword_Other))
+                                {
+                                    string pass = string.Empty;
+                                    string employee_id = dr_[XML_Constant.Employee_ID].ToString().Trim();
+                                    if (employee_id.Length > 0)
+                                    {
+                                        pass = GARRERIAMain.SystemVars[XML_Constant.DEFAULT_PASSWORD_PAYSLIP].ToString().Equals(GARRERIA.HRMBusiness.PR.Format_Pasword_Payslip.Format_LoginPassword) ? GARRERIA.HRMBusiness.PR.Pr_Salary_Functions.GetPasswordTypeUserPassword(GARRERIAMain, employee_id, "") : GARRERIA.HRMBusiness.PR.Pr_Salary_Functions.GetPasswordTypeUserPasswordWeb(GARRERIAMain, employee_id, "");
+                                    }
+                                    if (pass.Length > 0)
+                                    {
+                                        _report.ExportOptions.Pdf.PasswordSecurityOptions.PermissionsPassword = pass;
+                                        _report.ExportOptions.Pdf.PasswordSecurityOptions.OpenPassword = pass;
+                                    }
+                                    else
+                                    {
+                                        _report = null;
                                     }
                                 }
 
@@ -305,7 +330,7 @@ namespace GARRERIA.HRMUI.Common
                         {
                             // An Id of 0, or no PDF built, means a plain mail with no attachment.
                             // Otherwise the rebuilt PDF bytes go to the server send.
-                            if (id.Compare(0) && at == null)
+                            if (at == null)
                             {
                                 if (Functions.SendMailByServer(GARRERIAMain, sendMail.list_to, null, sendMail.htmlBody, EmailUserName, sendMail.subject_mail))
                                 {
@@ -314,9 +339,7 @@ namespace GARRERIA.HRMUI.Common
                             }
                             else
                             {
-                                // This branch also runs when Id is non-zero but the transaction
-                                // type matched neither salary type. Then output is still null and
-                                // ToArray throws.
+                                // This branch runs only when a PDF was built, so output holds it.
                                 byte[] filePDF = output.ToArray();
                                 if (Functions.SendMailByServer(GARRERIAMain, sendMail.list_to, filePDF, sendMail.htmlBody, EmailUserName, sendMail.subject_mail))
                                 {
