@@ -39,8 +39,8 @@ namespace GARRERIA.HRMUI.EVALUATION
 
         #region construction
         /// <summary>
-        /// BindGrid runs here without LoadData, so pHr_Employee_Qualification must already be
-        /// assigned before this constructor is called; otherwise BindGrid dereferences null.
+        /// LoadData runs here before BindGrid, so pHr_Employee_Qualification is assigned before
+        /// BindGrid dereferences it.
         /// </summary>
         public FrmHr_Employee_Qualification_EditList(GARRERIAMain ftsmain, string employee_id, bool isshowtoolbar, bool isdlg)
             : base(ftsmain, isdlg)
@@ -49,6 +49,7 @@ namespace GARRERIA.HRMUI.EVALUATION
             p_employee_id = employee_id;
             isDialog = isdlg;
             InitializeComponent();
+            LoadData();
             BindGrid();
             ShowTextFooter = IntConstants.Get(465468) != 0;
             ShowGroupPanel = IntConstants.Get(465472) != 0;
@@ -79,7 +80,7 @@ namespace GARRERIA.HRMUI.EVALUATION
 
         }
         /// <summary>
-        /// Unlike the overload without dates, this one loads data before BindGrid, because BindGrid
+        /// Like the overload without dates, this one loads data before BindGrid, because BindGrid
         /// reads the DataSet from pHr_Employee_Qualification and would fail if that object were
         /// null.
         /// </summary>
