@@ -259,6 +259,9 @@ namespace GARRERIA.HRMUI.EVALUATION
                     // The sub-lists are closed and disposed after deletion, so a later Get
                     // rebuilds them from scratch.
                     CloseEditLists();
+                    mUCKPI = null;
+                    mUCQ = null;
+                    mUCR = null;
                 }
             }
             catch (GARRERIAException garreriaExp)
@@ -441,11 +444,13 @@ namespace GARRERIA.HRMUI.EVALUATION
                         {
                             mUCKPI.CloseForm();
                             mUCKPI.Dispose();
+                            mUCKPI = null;
                         }
                         if (mUCQ != null)
                         {
                             mUCQ.CloseForm();
                             mUCQ.Dispose();
+                            mUCQ = null;
                         }
                         // Both panels are reset first so that collapsing one pane never carries
                         // over from the previous employee. When both lists are shown, or neither
