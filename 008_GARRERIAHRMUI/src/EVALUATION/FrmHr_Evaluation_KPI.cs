@@ -248,19 +248,29 @@ namespace GARRERIA.HRMUI.EVALUATION
         }
 
         /// <summary>
-        /// Both embedded lists are closed and disposed, but the fields still hold the disposed
-        /// instances.
+        /// Both embedded lists are closed and disposed, then replaced with fresh instances hosted
+        /// in their group boxes.
         /// </summary>
         private void AfterClear()
         {
             DisposeForm(_frmHr_Employee_Kpi_EditList);
             DisposeForm(_frmHr_Employee_Rules_EditList);
+            RecreateLists();
         }
 
         private void DoDataOnCancel()
         {
             DisposeForm(_frmHr_Employee_Kpi_EditList);
             DisposeForm(_frmHr_Employee_Rules_EditList);
+            RecreateLists();
+        }
+
+        private void RecreateLists()
+        {
+            _frmHr_Employee_Kpi_EditList = new FrmHr_Employee_Kpi_EditList(_GARRERIAMain, _Employee_ID, true, false);
+            GARRERIABase_ShowUserControlInTouchData(_frmHr_Employee_Kpi_EditList, sgcKpi);
+            _frmHr_Employee_Rules_EditList = new FrmHr_Employee_Rules_EditList(_GARRERIAMain, _Employee_ID, true, false);
+            GARRERIABase_ShowUserControlInTouchData(_frmHr_Employee_Rules_EditList, sgcRules);
         }
 
         /// <summary>
