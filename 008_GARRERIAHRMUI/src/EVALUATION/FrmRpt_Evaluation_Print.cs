@@ -134,8 +134,7 @@ namespace GARRERIA.HRMUI.EVALUATION
                 XtraReport xreport = null;
 
 
-                // Printing recognizes fewer report IDs than preview; the detail, KPI and rule
-                // reports fall through to the personal report here.
+                // Printing recognizes the same report IDs as preview.
                 string report_id = _Report_ID.ToUpper().Trim();
                 if (report_id == StringTable.Get(161974))
                 {
@@ -145,6 +144,21 @@ namespace GARRERIA.HRMUI.EVALUATION
                 else if (report_id == StringTable.Get(176008))
                 {
                     xreport = new Rpt_Em_Qualification_On_Period(GARRERIAMain, null, _Report_ID, reportfilename, IntConstants.Get(469132),
+                         _pr_key, _employee_list, _start_date, _end_date);
+                }
+                else if (report_id == StringTable.Get(179425))
+                {
+                    xreport = new Rpt_Evaluation_Personal_Detail(GARRERIAMain, null, _Report_ID, reportfilename, IntConstants.Get(469104)
+                        , _pr_key, _employee_list, _start_date, _end_date);
+                }
+                else if (report_id == StringTable.Get(1261178))
+                {
+                    xreport = new Rpt_Em_KPI_On_Period(GARRERIAMain, null, _Report_ID, reportfilename, IntConstants.Get(469112),
+                         _pr_key, _employee_list, _start_date, _end_date);
+                }
+                else if (report_id == StringTable.Get(1261219))
+                {
+                    xreport = new Rpt_Em_Rule_On_Period(GARRERIAMain, null, _Report_ID, reportfilename, IntConstants.Get(469116),
                          _pr_key, _employee_list, _start_date, _end_date);
                 }
                 else
