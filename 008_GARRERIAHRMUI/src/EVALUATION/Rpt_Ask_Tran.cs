@@ -76,7 +76,7 @@ namespace GARRERIA.HRMUI.EVALUATION
             }
             else
             {
-                sql = "Select distinct a.kyhieu, a.MANS as Employee_ID, b.MA_NCC as MANS,c.tenns,c.mans,a.ngayhieuluc, convert(varchar(10),CONVERT(date,a.ngayketthuc),103) as ngayketthuc, b.StageName,b.PreDiem,b.Diem,d.MATD,d.Tentd,KQDG = CASE WHEN e.GiaTriDG IS NULL THEN '' ELSE convert (char, e.GiaTriDG) END,KQDGDT = CASE WHEN e.MaDiem IS NULL THEN '' ELSE convert (char, e.MaDiem) END from " + tablename + " a join dsketqua b on a.manv=b.manv and a.kyhieu=b.kyhieu and a.mans=b.ma_ncc join dsnscc c on c.mans=b.ma_ncc join dstd d on b.matd=d.matd left join dskpi e on b.mans=e.manv and b.makpi=e.makpi and b.kyhieu=e.kyhieu where a.ransdg in (0) ORDER BY a.ngayketthuc";
+                sql = "Select distinct a.kyhieu, a.MANS as Employee_ID, b.MA_NCC as MANS,c.tenns,c.mans,a.ngayhieuluc, convert(varchar(10),CONVERT(date,a.ngayketthuc),103) as ngayketthuc, CONVERT(date,a.ngayketthuc) as ngayketthuc_date, b.StageName,b.PreDiem,b.Diem,d.MATD,d.Tentd,KQDG = CASE WHEN e.GiaTriDG IS NULL THEN '' ELSE convert (char, e.GiaTriDG) END,KQDGDT = CASE WHEN e.MaDiem IS NULL THEN '' ELSE convert (char, e.MaDiem) END from " + tablename + " a join dsketqua b on a.manv=b.manv and a.kyhieu=b.kyhieu and a.mans=b.ma_ncc join dsnscc c on c.mans=b.ma_ncc join dstd d on b.matd=d.matd left join dskpi e on b.mans=e.manv and b.makpi=e.makpi and b.kyhieu=e.kyhieu where a.ransdg in (0) ORDER BY ngayketthuc_date";
                 m_SelectCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
                 GARRERIAMain.DbMain.LoadDataSet(m_SelectCommand, m_Data, tablename);
             }
@@ -124,7 +124,7 @@ namespace GARRERIA.HRMUI.EVALUATION
                     // child KQDG values of 2 and 3 ends at 10.
                     row["Diem"] = Convert.ToDouble(row["Diem"].ToString()) + Convert.ToDouble(row2["KQDG"].ToString());
                     // The parent's KQDG accumulates the child's KQDGDT, not the child's KQDG.
-                    row["KQDG"] = Convert.ToDouble(row["KQDG"].ToString()) + Convert.ToDouble(row2["KQDGDT"].ToString());
+                    row["KQDG"] = (string.IsNullOrWhiteSpace(row["KQDG"].ToString()) ? 0 : Convert.ToDouble(row["KQDG"].ToString())) + Convert.ToDouble(row2["KQDGDT"].ToString());
                     row["StageName"] = Convert.ToDouble(row["StageName"].ToString()) + Convert.ToDouble(row2["StageName"].ToString());
                     dt.ImportRow(row2);
                 }
