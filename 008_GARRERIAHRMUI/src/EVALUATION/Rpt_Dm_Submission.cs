@@ -39,8 +39,8 @@ namespace GARRERIA.HRMUI.EVALUATION
 		}
 
 		/// <summary>
-		/// This constructor leaves p_PrKey empty, and the evaluation-key queries in LoadData
-		/// receive that empty value.
+		/// This constructor leaves p_PrKey empty, so the evaluation-key queries in LoadData
+		/// take the first catalog row's key instead.
 		/// </summary>
 		public Rpt_Dm_Submission(GARRERIAMain garreriaMain, string tablename, string filename, int numberblank, bool distinct)
 			: base(garreriaMain, null, null, tablename, filename, numberblank)
@@ -178,7 +178,7 @@ namespace GARRERIA.HRMUI.EVALUATION
 
 			strSql = String.Concat("SELECT Y.SUBMISSION_KEY, Y.SUBMISSION_TRAN_STATUS, Y.SUBMISSION_STATUS_KEY, Y.SUBMISSION_DATE FROM EVL_SUBMISSION Y WHERE Y.EVL_KEY = :EVL_SUBMISSION_KEY AND Y.RESOURCE_KEY = :RESOURCE_KEY", condition, " AND Y.SUBMISSION_TRAN_STATUS <> 'N'");
 			cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
-			this.GARRERIAMain.DbMain.AddInParameter(cmd, "EVL_SUBMISSION_KEY", DbType.String, this.p_PrKey);
+			this.GARRERIAMain.DbMain.AddInParameter(cmd, "EVL_SUBMISSION_KEY", DbType.String, firstRow != null ? firstRow["SUBMISSION_KEY"].ToString() : this.p_PrKey);
 			this.GARRERIAMain.DbMain.AddInParameter(cmd, "RESOURCE_KEY", DbType.String, firstRow != null ? firstRow["RESOURCE_KEY"].ToString() : string.Empty);
 			DataTable aux = this.GARRERIAMain.DbMain.LoadDataTable(cmd, Evl_Submission.TABLE_NAME);
 
