@@ -24,9 +24,15 @@ namespace GARRERIA.HRMUI.EVALUATION
             : base(garreriaMain, null, null, tablename, filename, numberblank)
         {
             dataSet = new DataSet();
-            // The table passed in here goes to LoadDataTable, which only queries when it is null
-            // and pr_key is set; pr_key is never set on this path, so this report stays empty.
+            // The table passed in here is copied into the data set under the report's table name,
+            // since LoadDataTable only queries when it is null and pr_key is set.
             dataTable = datatable;
+            if (dataTable != null)
+            {
+                DataTable copy = dataTable.Copy();
+                copy.TableName = tablename;
+                dataSet.Tables.Add(copy);
+            }
             InitializeComponent();
             // Order matters: the data must be loaded before SetDataSource binds it and before
             // SetParameter fills the header fields.
