@@ -90,10 +90,8 @@ namespace GARRERIA.HRMUI.EVALUATION
                 // rows.
                 if (pk_value != null)
                 {
-                    // The date filter applies to both the current and history rule tables, but the
-                    // map-id filter (p1) applies only to the current table, so history rows from
-                    // every map within the dates are included until the join to Eva_Rule and
-                    // Dic_Employee_CA narrows them by Emp_Map_Id.
+                    // The date filter and the map-id filter (p1) apply to both the current and
+                    // history rule tables.
                     string[] v_arr = new string[]{@" Select H.Employee_Id,Employee_Code,Employee_Name,Nvl(Is_Text_Full,0) As Is_Text_Full,Nvl(idx,0) As idx,
                                 Ch_Level,Rule_Aplly_Type,ed.Value_Full,ed.Value_Sort,ed.Type_Er_Upd,ed.Text_To_Sum,eds.Big_Number,
                                er.formula,er.evalr_rule_type_id,H.work_status_id,HCA.CA_GROUP_ID,HEM.EVAL_EMP_DIV_ID
@@ -117,7 +115,9 @@ namespace GARRERIA.HRMUI.EVALUATION
                                                      ((GARRERIAMain)this.GARRERIAMain).BuildParameterName("p2"),
                                                      " And ",
                                                      ((GARRERIAMain)this.GARRERIAMain).BuildParameterName("p3"),
-                                                     @")
+                                                     ") And Rule_Emp_Map_Id = ",
+                                                     ((GARRERIAMain)this.GARRERIAMain).BuildParameterName("p1"),
+                                                     @"
                                         ) A
                                                 ) eh On H.Employee_Id=eh.employee_id
 Inner Join Eva_Rule er   On eh.Emp_Map_Id=er.rule_emp_map_id And er.Is_Publish=1
@@ -134,8 +134,8 @@ Inner Join Eva_Rule er   On eh.Emp_Map_Id=er.rule_emp_map_id And er.Is_Publish=1
                     v_SqlStr = string.Concat(v_arr);
                     dbCommand = ((GARRERIAMain)this.GARRERIAMain).DbMain.GetSqlStringCommand(v_SqlStr);
                     ((GARRERIAMain)this.GARRERIAMain).DbMain.AddInParameter(dbCommand, "p1", DbType.String, pk_value);
-                    ((GARRERIAMain)this.GARRERIAMain).DbMain.AddInParameter(dbCommand, "p2", DbType.String, (object)start_date);
-                    ((GARRERIAMain)this.GARRERIAMain).DbMain.AddInParameter(dbCommand, "p3", DbType.String, (object)end_date);
+                    ((GARRERIAMain)this.GARRERIAMain).DbMain.AddInParameter(dbCommand, "p2", DbType.DateTime, (object)start_date);
+                    ((GARRERIAMain)this.GARRERIAMain).DbMain.AddInParameter(dbCommand, "p3", DbType.DateTime, (object)end_date);
                     ((GARRERIAMain)this.GARRERIAMain).DbMain.LoadDataSet(dbCommand, this.dsview, "View");
                 }
             }
