@@ -30,8 +30,8 @@ namespace GARRERIA.HRMUI.EVALUATION
         }
 
         /// <summary>
-        /// Used when a contract table is supplied. GetData_ContractList loads nothing for a
-        /// non-null table, so the data set stays empty unless the caller fills it.
+        /// Used when a contract table is supplied. GetData_ContractList adds a copy of a
+        /// non-null table to the data set under the report's table name.
         /// </summary>
         public Rpt_Evaluation_Detail_On_Year(GARRERIAMain garreriaMain, string tablename, string filename, int numberblank, DataTable tblcontract)
             : base(garreriaMain, null, null , tablename, filename, numberblank)
@@ -53,7 +53,7 @@ namespace GARRERIA.HRMUI.EVALUATION
             this.ds = new DataSet();
             InitializeComponent();
             // The yearly data loads only when TableHolder.ContractTable is null and pr_key was
-            // given; otherwise the report binds to an empty data set.
+            // given; a non-null TableHolder.ContractTable is copied into the data set instead.
             GetData_ContractList(TableHolder.ContractTable);
             this.SetDataSource();
             this.SetParameter();
@@ -73,6 +73,12 @@ namespace GARRERIA.HRMUI.EVALUATION
                     // result is discarded.
                     Hr_Employee_Check_Point.GetEvaluation_Detail_On_Year(this.GARRERIAMain, ref ds, pr_key.ToString(), today, out total_point);
                 }
+            }
+            else
+            {
+                DataTable copy = tblContract.Copy();
+                copy.TableName = this.tablename;
+                ds.Tables.Add(copy);
             }
         }
 
