@@ -100,13 +100,18 @@ namespace GARRERIA.HRMUI.EVALUATION
                     arr_sql[5] = GARRERIAMain.ResourceManager.GetLocalizedText("sql_Rpt_Evaluation_Result_From_Date_Where", "Tu ngay : {0}");
                     arr_sql[6] = "Mbo_Evaluation_Info_Emp_Group_Rpt";
                     sqlCommand = String.Concat(arr_sql);
-                    dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
-                    GARRERIAMain.DbMain.AddInParameter(dbCommand, "PR_KEY", DbType.Guid, Guid.Parse(dsMain.Tables["Mbo_KPI_Emp_Rate_Rpt"].Rows[0]["PRO_KEY"].ToString()));
-                    GARRERIAMain.DbMain.LoadDataSet(dbCommand, dsMain, "Mbo_Evaluation_Evaluation_Result_Emp_Group_Rpt");
+                    foreach (DataRow detailRow in dsMain.Tables["Mbo_KPI_Emp_Rate_Rpt"].Rows)
+                    {
+                        dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
+                        GARRERIAMain.DbMain.AddInParameter(dbCommand, "PR_KEY", DbType.Guid, Guid.Parse(detailRow["PRO_KEY"].ToString()));
+                        GARRERIAMain.DbMain.LoadDataSet(dbCommand, dsMain, "Mbo_Evaluation_Evaluation_Result_Emp_Group_Rpt");
+                    }
                 }
 
-                // Unlike the two blocks above, this step has no row-count check: if the detail
-                // query returned no rows, Rows[0] throws.
+                // Like the two blocks above, this step runs only when the detail query returned
+                // rows.
+                if (dsMain.Tables["Mbo_KPI_Emp_Rate_Rpt"].Rows.Count > 0)
+                {
                 sqlCommand = "sql_Rpt_Emp_Select_Mainback";
                 dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
                 GARRERIAMain.DbMain.AddInParameter(dbCommand, "Emp_Type", DbType.String, dsMain.Tables["Mbo_KPI_Emp_Rate_Rpt"].Rows[0]["type"].ToString());
@@ -116,6 +121,7 @@ namespace GARRERIA.HRMUI.EVALUATION
                 GARRERIAMain.DbMain.AddInParameter(dbCommand, "From_date", DbType.DateTime, Convert.ToDateTime(dsMain.Tables["Mbo_KPI_Emp_Rate_Rpt"].Rows[0]["From_date"].ToString()));
                 GARRERIAMain.DbMain.AddInParameter(dbCommand, "To_date", DbType.DateTime, Convert.ToDateTime(dsMain.Tables["Mbo_KPI_Emp_Rate_Rpt"].Rows[0]["To_date"].ToString()));
                 GARRERIAMain.DbMain.LoadDataSet(dbCommand, dsMain, "Mbo_Emp_Select_Mainback_Rpt");
+                }
             }
             else
             {
@@ -158,7 +164,7 @@ namespace GARRERIA.HRMUI.EVALUATION
                     type = "Mbo_KPI_Emp_Rate_Rpt";
                     DataRow rowType = dsMain.Tables["Mbo_KPI_Emp_Rate_Rpt"].Rows[0];
                     string[] arr_sql = new string[7];
-                    arr_sql[0] = "sql_Rpt_Evaluation_Develop_And_Training_Emp_Group_Rpt";
+                    arr_sql[0] = "sql_Rpt_Evaluation_Evaluation_Result_Emp_Group_Rpt";
                     arr_sql[1] = GARRERIAMain.ResourceManager.GetLocalizedText("sql_Rpt_Develop_And_Training_From_Date_Where", "Tu ngay : {0}");
                     arr_sql[2] = "{0} {1} {2} 1=1 ";
                     arr_sql[3] = GARRERIAMain.ResourceManager.GetLocalizedText("sql_Rpt_Develop_And_Training_To_Date_Where", "Den ngay : {0}");
