@@ -104,9 +104,9 @@ namespace GARRERIA.HRMUI.EVALUATION
 
 
                     aDbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
-                    GARRERIAMain.DbMain.AddInParameter(aDbCommand, Sql.EVALUATE.DateStart, DbType.Date, DateTime.Today);
+                    GARRERIAMain.DbMain.AddInParameter(aDbCommand, Sql.EVALUATE.DateStart, DbType.Date, mStart_Date);
 
-                    GARRERIAMain.DbMain.AddInParameter(aDbCommand, Sql.EVALUATE.DateEnd, DbType.Date, DateTime.Today);
+                    GARRERIAMain.DbMain.AddInParameter(aDbCommand, Sql.EVALUATE.DateEnd, DbType.Date, mEnd_Date);
 
                     GARRERIAMain.DbMain.AddInParameter(aDbCommand, Sql.EVALUATE.ind_append_task_sql_where_ind, DbType.String, mPr_Key.ToString());
                 }
@@ -192,9 +192,9 @@ namespace GARRERIA.HRMUI.EVALUATION
                         sqlCommand = string.Concat(s);
 
                         aDbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
-                        GARRERIAMain.DbMain.AddInParameter(aDbCommand, Sql.EVALUATE.DateStart, DbType.Date, DateTime.Today);
+                        GARRERIAMain.DbMain.AddInParameter(aDbCommand, Sql.EVALUATE.DateStart, DbType.Date, mStart_Date);
 
-                        GARRERIAMain.DbMain.AddInParameter(aDbCommand, Sql.EVALUATE.DateEnd, DbType.Date, DateTime.Today);
+                        GARRERIAMain.DbMain.AddInParameter(aDbCommand, Sql.EVALUATE.DateEnd, DbType.Date, mEnd_Date);
 
                     }
                     else
@@ -210,9 +210,9 @@ namespace GARRERIA.HRMUI.EVALUATION
 
 
                         aDbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
-                        GARRERIAMain.DbMain.AddInParameter(aDbCommand, Sql.EVALUATE.DateStart, DbType.Date, DateTime.Today);
+                        GARRERIAMain.DbMain.AddInParameter(aDbCommand, Sql.EVALUATE.DateStart, DbType.Date, mStart_Date);
 
-                        GARRERIAMain.DbMain.AddInParameter(aDbCommand, Sql.EVALUATE.DateEnd, DbType.Date, DateTime.Today);
+                        GARRERIAMain.DbMain.AddInParameter(aDbCommand, Sql.EVALUATE.DateEnd, DbType.Date, mEnd_Date);
 
                         GARRERIAMain.DbMain.AddInParameter(aDbCommand, Sql.EVALUATE.ind_append_task_sql_where_ind, DbType.String, string.Empty);
                     }
