@@ -153,9 +153,9 @@ namespace GARRERIA.HRMUI.EVALUATION
             string EMPLOYEE_ID = pro_info["LEADER_ID"].ToString();
             Guid sGuid_Empty = Guid.Empty;
             // A leader ID equal to the empty Guid string means no leader, so the extra protocol
-            // lookup is skipped; a null LEADER_ID gives an empty string, which still passes this
-            // test and then fails in Guid.Parse.
-            if (EMPLOYEE_ID != sGuid_Empty.ToString())
+            // lookup is skipped; a null LEADER_ID gives an empty string, which is skipped the
+            // same way.
+            if (EMPLOYEE_ID != sGuid_Empty.ToString() && EMPLOYEE_ID != string.Empty)
             {
                 strSQL = StringTable.Get(1363093);
                 cmd = GARRERIAMain.DbMain.GetSqlStringCommand(strSQL);
@@ -216,7 +216,7 @@ namespace GARRERIA.HRMUI.EVALUATION
             }
             // Example: two evaluators give "IN (@EVALUATOR_0,@EVALUATOR_1)", and the parameters
             // added below must use the same names and order.
-            strSQL = String.Format("SELECT DISTINCT [EVALUATOR_NAME] , [JOB_ID] FROM EPCYCLING WHERE [PR_KEY] = {0} AND [EVALUATOR_NAME] IN ({1})", GARRERIAMain.DbMain.BuildParameterName("CYCLE_KEY"), string.Join(",", evaluatorParams));
+            strSQL = String.Format("SELECT DISTINCT [EVALUATOR_NAME] , [JOB_ID] FROM EPCYCLING WHERE [PR_KEY] = {0} AND [EVALUATOR_NAME] IN ({1})", GARRERIAMain.DbMain.BuildParameterName("CYCLE_KEY"), evaluatorParams.Length > 0 ? string.Join(",", evaluatorParams) : "NULL");
             cmd = GARRERIAMain.DbMain.GetSqlStringCommand(strSQL);
             GARRERIAMain.DbMain.AddInParameter(cmd, "CYCLE_KEY", DbType.String, pro_info[StringTable.Get(3384)].ToString());
             for (int i = 0; i < evaluatorValues.Count; i++)
