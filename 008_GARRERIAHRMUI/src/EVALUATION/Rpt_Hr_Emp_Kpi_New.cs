@@ -368,11 +368,11 @@ namespace GARRERIA.HRMUI.EVALUATION
             if (day != IntConstants.Get(472920))
             {
                 // Builds a window from the given day of the month before the start date to an
-                // offset from that day in the end month. The DateTime constructor throws if the
-                // day does not exist in that month, e.g. 31 for April, and this is not caught.
+                // offset from that day in the end month. A day past the end of a shorter month,
+                // e.g. 31 for April, uses that month's last day.
                 DateTime previousMonth = this._fromdate.AddMonths(-IntConstants.Get(472924));
-                fromDate = new DateTime(previousMonth.Year, previousMonth.Month, day);
-                DateTime endDate = new DateTime(this._todate.Year, this._todate.Month, day);
+                fromDate = new DateTime(previousMonth.Year, previousMonth.Month, Math.Min(day, DateTime.DaysInMonth(previousMonth.Year, previousMonth.Month)));
+                DateTime endDate = new DateTime(this._todate.Year, this._todate.Month, Math.Min(day, DateTime.DaysInMonth(this._todate.Year, this._todate.Month)));
                 toDate = endDate.AddDays(IntConstants.GetDouble(472928));
             }
             str = StringTable.Get(1436002);
