@@ -361,6 +361,12 @@ namespace GARRERIA.HRMUI.EVALUATION
 
             // These relations tie the grade, group and result tables to the master key column.
             // They need all three tables, which are added above only when a master row exists.
+            if (!mv_ds.Tables.Contains(GARRERIA.HRMBusiness.CommonManagement.KPI_EVALUATION_GRADE.TABLE)
+                || !mv_ds.Tables.Contains(GARRERIA.HRMBusiness.CommonManagement.KPI_EVALUATION_GROUP.TABLE)
+                || !mv_ds.Tables.Contains(GARRERIA.HRMBusiness.CommonManagement.KPI_EVALUATION_RESULT.TABLE))
+            {
+                return;
+            }
             DataRelation relation = new DataRelation(ENTITY.Rpt_Hr_Employee_Contract_Evaluation.RELATION_GRADE,
             mv_ds.Tables[tablename].Columns[ENTITY.Rpt_Hr_Employee_Contract_Evaluation.KEY_FIELD],
             mv_ds.Tables[GARRERIA.HRMBusiness.CommonManagement.KPI_EVALUATION_GRADE.TABLE].Columns[GARRERIA.HRMBusiness.CommonManagement.KPI_EVALUATION.KEY_FIELD]);
