@@ -109,13 +109,14 @@ namespace GARRERIA.HRMUI.EVALUATION
 			{
 				case string p when p == StringTable.Get(1400331):
 					// Sums a count column over all evaluation rows rather than counting rows, so
-					// three rows holding 2, 1 and 4 give 7; a null value in that column makes
-					// Convert.ToInt32 return 0.
+					// three rows holding 2, 1 and 4 give 7; a null value in that column counts
+					// as 0.
 					int kqdg_so_lan = 0;
 					foreach (DataRow item in ds.Tables[StringTable.Get(1400350)].Rows)
 					{
 						DataRow row = item;
-						kqdg_so_lan = kqdg_so_lan + Convert.ToInt32(row[StringTable.Get(1252540)]);
+						if (!row.IsNull(StringTable.Get(1252540)))
+							kqdg_so_lan = kqdg_so_lan + Convert.ToInt32(row[StringTable.Get(1252540)]);
 					}
 					return kqdg_so_lan.ToString();
 				case string p when p == StringTable.Get(19123):
