@@ -87,6 +87,7 @@ namespace GARRERIA.ShareUI.HRM
 
             LoadLayout();
             LayoutItems();
+            LoadData();
             BinControls();
             SetControls();
             this.toolbar.SaveNewVisible = DevExpress.XtraBars.BarItemVisibility.Never;
@@ -199,7 +200,7 @@ namespace GARRERIA.ShareUI.HRM
         /// Each master field binds by the path "TableName.COLUMN" into DataObject.DataSet, so
         /// DataObject must exist before this runs and the column names must match that table.
         /// WinForms rejects a second binding on the same control property, so call this only once
-        /// per form instance. The check boxes bind their Text property, not Checked.
+        /// per form instance. The check boxes bind their EditValue, the checked state.
         /// </summary>
         public override void BinControls()
         {
@@ -212,11 +213,11 @@ namespace GARRERIA.ShareUI.HRM
             Binding b5 = DateTime_From.DateTime.DataBindings.Add("Text", this.DataObject.DataSet, DataObject.TableName + ".FROM_DATE");
             Binding b6 = txtNum_Day.Textbox.DataBindings.Add("Text", this.DataObject.DataSet, DataObject.TableName + ".NUMDAY");
             Binding b7 = txtLeave_Hour.Textbox.DataBindings.Add("Text", this.DataObject.DataSet, DataObject.TableName + ".NUMHOUR");
-            Binding b8 = ckHotel.CheckBox.DataBindings.Add("Text", this.DataObject.DataSet, DataObject.TableName + ".IS_HOTEL");
-            Binding b9 = ck_Airplane.CheckBox.DataBindings.Add("Text", this.DataObject.DataSet, DataObject.TableName + ".IS_AIRPLANE");
-            Binding b10 = ck_Train.CheckBox.DataBindings.Add("Text", this.DataObject.DataSet, DataObject.TableName + ".IS_TRAIN");
-            Binding b11 = ckBus.CheckBox.DataBindings.Add("Text", this.DataObject.DataSet, DataObject.TableName + ".IS_BUS");
-            Binding b12 = ckOther.CheckBox.DataBindings.Add("Text", this.DataObject.DataSet, DataObject.TableName + ".IS_OTHER");
+            Binding b8 = ckHotel.CheckBox.DataBindings.Add("EditValue", this.DataObject.DataSet, DataObject.TableName + ".IS_HOTEL");
+            Binding b9 = ck_Airplane.CheckBox.DataBindings.Add("EditValue", this.DataObject.DataSet, DataObject.TableName + ".IS_AIRPLANE");
+            Binding b10 = ck_Train.CheckBox.DataBindings.Add("EditValue", this.DataObject.DataSet, DataObject.TableName + ".IS_TRAIN");
+            Binding b11 = ckBus.CheckBox.DataBindings.Add("EditValue", this.DataObject.DataSet, DataObject.TableName + ".IS_BUS");
+            Binding b12 = ckOther.CheckBox.DataBindings.Add("EditValue", this.DataObject.DataSet, DataObject.TableName + ".IS_OTHER");
             Binding b13 = txtEmployee_Check.Textbox.DataBindings.Add("Text", this.DataObject.DataSet, DataObject.TableName + ".EMPLOYEE_CHECK");
             Binding b14 = txtEmployee_Approved.Textbox.DataBindings.Add("Text", this.DataObject.DataSet, DataObject.TableName + ".EMPLOYEE_APPROVED");
             Binding b15 = txtEmployee_Help.Textbox.DataBindings.Add("Text", this.DataObject.DataSet, DataObject.TableName + ".EMPLOYEE_AGENTHELP");
