@@ -277,8 +277,10 @@ namespace GARRERIA.ShareUI.HRM
                 DateTime from_date = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);
                 DateTime to_date = from_date.AddMonths(1).AddDays(-1);
 
-                string sqlQuery = String.Format("SELECT hr_rec_config_id FROM hr_rec_config WHERE hr_rec_config_id >= '{0}' AND hr_rec_config_id <= '{1}'", Functions.ParseDate(from_date), Functions.ParseDate(to_date));
-                DataTable dataTable = GARRERIAMain.DbMain.LoadDataTable(GARRERIAMain.DbMain.GetSqlStringCommand(sqlQuery), "ID");
+                string sqlQuery = "SELECT hr_rec_config_id FROM hr_rec_config WHERE hr_rec_config_id LIKE " + GARRERIAMain.BuildParameterName("id_prefix");
+                var command = GARRERIAMain.DbMain.GetSqlStringCommand(sqlQuery);
+                GARRERIAMain.DbMain.AddInParameter(command, "id_prefix", DbType.String, from_date.Year.ToString() + "RE" + from_date.Month.ToString("00") + "%");
+                DataTable dataTable = GARRERIAMain.DbMain.LoadDataTable(command, "ID");
                 int rowsCount = dataTable.Rows.Count;
 
                 bool flag = true;
