@@ -16,7 +16,7 @@ namespace GARRERIA.ShareUI.HRM
         private void StepComboChanged(object sender, EventArgs e)
         {
             // An empty selection leaves both the approval steps and the stored type unchanged.
-            if (!string.IsNullOrEmpty(departmentCombo.ComboBox.EditValue.ToString()))
+            if (!string.IsNullOrEmpty(Convert.ToString(departmentCombo.ComboBox.EditValue)))
             {
                 // The approval steps are rebuilt from the plan id and the new type before the type
                 // is written to the row.
