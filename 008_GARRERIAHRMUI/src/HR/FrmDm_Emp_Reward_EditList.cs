@@ -84,7 +84,7 @@ namespace GARRERIA.HRMUI.HR
 			grid.SetTextColumn(DataObject.GetFieldInfo(Dm_Employee_Reward.Field.Employee_Id));
 			grid.SetNumberColumn(DataObject.GetFieldInfo(Dm_Employee_Reward.Field.Number_Day));
 			grid.SetNumberColumn(DataObject.GetFieldInfo(Dm_Employee_Reward.Field.Cost));
-			grid.SetDateColumn(DataObject.GetFieldInfo(Dm_Employee_Reward.Field.Date_Reward), "dd/MM/yyyymm/HHmm", "");
+			grid.SetDateColumn(DataObject.GetFieldInfo(Dm_Employee_Reward.Field.Date_Reward), "dd/MM/yyyy", "");
 			grid.SetTextColumn(DataObject.GetFieldInfo(Dm_Employee_Reward.Field.Modified_By));
 			grid.SetTextColumn(DataObject.GetFieldInfo(Dm_Employee_Reward.Field.ID));
 			grid.BindData();
@@ -110,10 +110,10 @@ namespace GARRERIA.HRMUI.HR
 		{
 			foreach (DataRow dataRow in DataObject.DataTable.Rows)
 			{
-				if (dataRow.RowState == DataRowState.Added)
+				if (dataRow.RowState == DataRowState.Added && !string.IsNullOrEmpty(mDm_Employee_Reward.Employee_Id))
 				{
-					// Rows added in the grid are stamped with the data object's employee before
-					// saving, whatever was picked in the grid's employee column.
+					// When the data object has an employee, rows added in the grid are stamped with it
+					// before saving, whatever was picked in the grid's employee column.
 					dataRow["Employee_Id"] = mDm_Employee_Reward.Employee_Id;
 				}
 			}
