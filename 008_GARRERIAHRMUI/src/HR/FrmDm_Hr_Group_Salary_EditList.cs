@@ -144,9 +144,9 @@ namespace GARRERIA.HRMUI.HR
                     empno_autoid=grid.ViewGrid.GetFocusedRowCellValue(Lookups.StringLookup.Get(4761)).ToString();
                     string extend_autoid = grid.ViewGrid.GetFocusedRowCellValue(Lookups.StringLookup.Get(396455)).ToString();
                     Form frm = new FrmHr_Document_Filestream_EditList(GARRERIAMain, empid, folder, formcategory, string.Empty, tablecategory, empno_autoid, string.Empty);
-                    // The MDI parent is set before ShowDialog, and the dialog blocks until it
+                    // The owner is set before ShowDialog, and the dialog blocks until it
                     // closes.
-                    frm.MdiParent = Lookups.MdiParentHolder.MainForm;
+                    frm.Owner = Lookups.MdiParentHolder.MainForm;
                     DialogResult result = frm.ShowDialog();
                 }
                 else if (GARRERIA.HRMBusiness.HR.ConvertUtility.ToString(ncol.Name, string.Empty) == Lookups.StringLookup.Get(1462567))
