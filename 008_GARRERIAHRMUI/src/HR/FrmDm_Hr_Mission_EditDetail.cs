@@ -151,7 +151,7 @@ namespace GARRERIA.HRMUI.HR
                 if (hr_ben_c_values.Length > 50)
                     Myrow[Dm_Hr_Mission.DefineField.Hr_Ben__c] =
                         hr_ben_c_values.Substring(0, hr_ben_c_values.Length - 40).Replace('\'', '"');
-                else Myrow[Dm_Hr_Mission.DefineField.Hr_Ben__c] = String.Empty;
+                else Myrow[Dm_Hr_Mission.DefineField.Hr_Ben__c] = hr_ben_c_values;
 
                 Myrow.EndEdit();
             }
