@@ -126,7 +126,7 @@ namespace GARRERIA.HRMUI.HR
                 // skipped when nothing changed.
                 if (((NameIDCom)sender).IsChanged)
                 {
-                    BindingContext[DataObject.DataSet].EndCurrentEdit();
+                    BindingContext[DataObject.DataSet, DataObject.TableName].EndCurrentEdit();
                 }
             }
             catch (Base.Systems.GARRERIAException ex)
@@ -155,7 +155,7 @@ namespace GARRERIA.HRMUI.HR
                 // typing a code.
                 if (((NameIDCom)sender).IsChanged)
                 {
-                    BindingContext[DataObject.DataSet].EndCurrentEdit();
+                    BindingContext[DataObject.DataSet, DataObject.TableName].EndCurrentEdit();
                 }
 
             }
