@@ -39,13 +39,13 @@ namespace GARRERIA.HRMUI.HR
         {
             Name = "frmDm_Job_Description_EditList.Text";
             InitializeComponent();
-            LoadData();
-            ConfigGrid();
-            LoadLayout();
             // Convert.ToBoolean accepts only the text "True" or "False" in any case. Any other
             // value for HasManyLanguage throws FormatException and the form is not built.
             mHasManyLanguage = Convert.ToBoolean(GARRERIAMain.SystemVars["HasManyLanguage"].ToString());
             mTable = GARRERIAMain.SystemVars["LanguageTable"].ToString();
+            LoadData();
+            ConfigGrid();
+            LoadLayout();
         }
         #endregion
 
