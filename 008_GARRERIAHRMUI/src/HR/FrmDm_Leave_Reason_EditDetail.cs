@@ -79,8 +79,8 @@ namespace GARRERIA.HRMUI.HR
             else
                 DataObject.LoadDataByID(IdValue);
             // Placed after the record is loaded, so this is the last word on the field's starting
-            // state; only the carry-over handler turns it back on.
-            nudMaximum.Enabled = false;
+            // state; it follows the loaded carry-over box.
+            nudMaximum.Enabled = ckQuataYear.CheckBox.Checked;
         }
 
         #endregion
