@@ -77,7 +77,7 @@ namespace GARRERIA.HRMUI.HR
             garreRiaTextCom_Name.Textbox.DataBindings.Add("Text", DataObject.DataSet,
                 DataObject.TableName + "." + "Name");
 
-            garreRiaCheckCom_IsActive.CheckBox.DataBindings.Add("Text", DataObject.DataSet,
+            garreRiaCheckCom_IsActive.CheckBox.DataBindings.Add("EditValue", DataObject.DataSet,
                 DataObject.TableName + "." + "IsActive");
         }
 
