@@ -27,7 +27,8 @@ namespace GARRERIA.HRMUI.HR
 					if (e.Column.Name == Lookups.StringLookup.Get(510355) || e.Column.Name == Lookups.StringLookup.Get(1470421))
 					{
 						// A null value converts to zero and is coloured as zero.
-						decimal value = Convert.ToDecimal(this.grid.ViewGrid.GetRowCellValue(e.RowHandle, e.Column.FieldName));
+						object cellValue = this.grid.ViewGrid.GetRowCellValue(e.RowHandle, e.Column.FieldName);
+						decimal value = cellValue is DBNull ? decimal.Zero : Convert.ToDecimal(cellValue);
 						if (value == decimal.Zero)
 						{
 							e.Appearance.BackColor = Color.YellowGreen;
