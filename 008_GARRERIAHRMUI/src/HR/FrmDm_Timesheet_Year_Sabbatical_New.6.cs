@@ -132,10 +132,11 @@ namespace GARRERIA.HRMUI.HR
                     {
                         foreach (var DR in arrSelectRows)
                         {
-                            // A null cell value converts to 0, but a DBNull value makes
-                            // Convert.ToDecimal throw, and this handler has no catch.
-                            decimal RevGetByMonth = Convert.ToDecimal(((ColumnView)grid.ViewGrid).GetRowCellValue(DR, "Rev_Get_By_Month"));
-                            decimal RevSabba = Convert.ToDecimal(((ColumnView)grid.ViewGrid).GetRowCellValue(DR, "Sabba_Year"));
+                            // A null or DBNull cell value counts as 0.
+                            object revGetByMonthValue = ((ColumnView)grid.ViewGrid).GetRowCellValue(DR, "Rev_Get_By_Month");
+                            object revSabbaValue = ((ColumnView)grid.ViewGrid).GetRowCellValue(DR, "Sabba_Year");
+                            decimal RevGetByMonth = revGetByMonthValue is DBNull ? 0 : Convert.ToDecimal(revGetByMonthValue);
+                            decimal RevSabba = revSabbaValue is DBNull ? 0 : Convert.ToDecimal(revSabbaValue);
                             // Only a positive shortfall becomes make-up leave. For example,
                             // Rev_Get_By_Month 14 and Sabba_Year 12 give Sabba_Addition 2, while
                             // 10 and 12 give 0.
