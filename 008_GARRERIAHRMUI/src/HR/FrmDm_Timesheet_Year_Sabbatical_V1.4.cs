@@ -209,8 +209,8 @@ namespace GARRERIA.HRMUI.HR
                     for (int i = 0; i < rowHandles.Length; i++)
                     {
                         int rowHandle = rowHandles[i];
-                        decimal iNam_Lv = Convert.ToDecimal(grid.ViewGrid.GetRowCellValue(rowHandle, "So_Ngay_Sabbatical_Pd"));
-                        decimal iSo_Ngay_Sunday = Convert.ToDecimal(grid.ViewGrid.GetRowCellValue(rowHandle, "So_Ngay_Sunday"));
+                        decimal iNam_Lv = grid.ViewGrid.GetRowCellValue(rowHandle, "So_Ngay_Sabbatical_Pd") is DBNull ? 0m : Convert.ToDecimal(grid.ViewGrid.GetRowCellValue(rowHandle, "So_Ngay_Sabbatical_Pd"));
+                        decimal iSo_Ngay_Sunday = grid.ViewGrid.GetRowCellValue(rowHandle, "So_Ngay_Sunday") is DBNull ? 0m : Convert.ToDecimal(grid.ViewGrid.GetRowCellValue(rowHandle, "So_Ngay_Sunday"));
                         // Carried-over days are paid sabbatical days minus Sundays, floored at
                         // zero. For example, 12 paid and 4 Sundays give 8, while 3 paid and 5
                         // Sundays give 0 rather than -2.
