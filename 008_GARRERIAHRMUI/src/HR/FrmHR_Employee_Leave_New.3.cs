@@ -240,7 +240,7 @@ namespace GARRERIA.HRMUI.HR
                     }
                 }
 
-                foreach (DataRow row in ((ObjectBase)employeeLeave2).DataTable.Rows)
+                foreach (DataRow row in ((ObjectBase)employeeLeave2).DataTable.Select())
                 {
                     // Only rows whose state is not Unchanged are checked for removal. Unchanged
                     // rows stay even when they no longer appear in the detail table.
@@ -249,8 +249,8 @@ namespace GARRERIA.HRMUI.HR
                         DataRowCollection rowCollection = employeeLeave.DataSet.Tables[Hr_Employee_WorkTimeLDetail.TableName].Rows;
                         if (rowCollection.Find(new object[] { row[Hr_Employee_WorkTimeLDetail.EmplCode].ToString(), row[Hr_Employee_WorkTimeLDetail.WorkDate], row[Hr_Employee_WorkTimeLDetail.ID] }) == null)
                         {
-                            // Delete on an Added row removes it from the collection during the
-                            // foreach. This changes the collection being enumerated.
+                            // Delete on an Added row removes it from the collection. The foreach
+                            // walks a copied array, so the enumeration is not affected.
                             row.Delete();
                             row.EndEdit();
                         }
