@@ -68,35 +68,35 @@ namespace GARRERIA.HRMUI.HR
                     {
                         if ((Convert.ToInt32(arayTTCDTinhHuyenXaTDP.Count()) == 9))
                         {
-                            if (arayTTCDTinhHuyenXaTDP[9].Length > 0)
+                            if (arayTTCDTinhHuyenXaTDP[8].Length > 0)
                             {
                                 // An unmatched province name ends the method without writing
                                 // anything.
-                                diachitinh = Hr_Employee_Address_New.Get_DM_PROVINCES_ID_New(GARRERIAMain, arayTTCDTinhHuyenXaTDP[9].Trim());
+                                diachitinh = Hr_Employee_Address_New.Get_DM_PROVINCES_ID_New(GARRERIAMain, arayTTCDTinhHuyenXaTDP[8].Trim());
                                 if (string.IsNullOrEmpty(diachitinh))
                                 {
                                     return;
                                 }
                             }
-                            if (arayTTCDTinhHuyenXaTDP[7].Length > 0)
+                            if (arayTTCDTinhHuyenXaTDP[6].Length > 0)
                             {
                                 // The district lookup is scoped to the province id found above. It
                                 // is skipped when no province was resolved.
                                 if (!string.IsNullOrEmpty(diachitinh))
                                 {
-                                    diachihuyen = Hr_Employee_Address_New.Get_DM_COMMUNES_ID_New(GARRERIAMain, arayTTCDTinhHuyenXaTDP[7].Trim(), diachitinh);
+                                    diachihuyen = Hr_Employee_Address_New.Get_DM_COMMUNES_ID_New(GARRERIAMain, arayTTCDTinhHuyenXaTDP[6].Trim(), diachitinh);
                                     if (string.IsNullOrEmpty(diachihuyen))
                                     {
                                         return;
                                     }
                                 }
                             }
-                            if (arayTTCDTinhHuyenXaTDP[5].Length > 0)
+                            if (arayTTCDTinhHuyenXaTDP[4].Length > 0)
                             {
                                 // The street text is kept only once a district has been resolved.
                                 if (!string.IsNullOrEmpty(diachihuyen))
                                 {
-                                    diachi = arayTTCDTinhHuyenXaTDP[5].Trim();
+                                    diachi = arayTTCDTinhHuyenXaTDP[4].Trim();
                                 }
                             }
                         }
@@ -169,35 +169,35 @@ namespace GARRERIA.HRMUI.HR
                     {
                         if ((Convert.ToInt32(arayTTCDTinhHuyenXaTDP.Count()) == 7))
                         {
-                            if (arayTTCDTinhHuyenXaTDP[7].Length > 0)
+                            if (arayTTCDTinhHuyenXaTDP[6].Length > 0)
                             {
                                 // Each old-format level is checked for a match before its code is
                                 // fetched, and the same lookup is called twice. A miss at district
                                 // or commune level returns without writing.
-                                if (Hr_Employee_Address_New.Get_PROVINCES_ID_OLD(GARRERIAMain, arayTTCDTinhHuyenXaTDP[7].Trim()) != string.Empty)
+                                if (Hr_Employee_Address_New.Get_PROVINCES_ID_OLD(GARRERIAMain, arayTTCDTinhHuyenXaTDP[6].Trim()) != string.Empty)
                                 {
-                                    diachiTinhOld = arayTTCDTinhHuyenXaTDP[7].Trim();
+                                    diachiTinhOld = arayTTCDTinhHuyenXaTDP[6].Trim();
                                     // maTinhCu scopes the district lookup, and maHuyenCu scopes
                                     // the commune lookup that follows.
-                                    maTinhCu = Hr_Employee_Address_New.Get_PROVINCES_ID_OLD(GARRERIAMain, arayTTCDTinhHuyenXaTDP[7].Trim());
-                                    if (arayTTCDTinhHuyenXaTDP[5].Length > 0)
+                                    maTinhCu = Hr_Employee_Address_New.Get_PROVINCES_ID_OLD(GARRERIAMain, arayTTCDTinhHuyenXaTDP[6].Trim());
+                                    if (arayTTCDTinhHuyenXaTDP[4].Length > 0)
                                     {
-                                        if (Hr_Employee_Address_New.Get_DISTRICT_ID_OLD(GARRERIAMain, arayTTCDTinhHuyenXaTDP[5].Trim(), maTinhCu) != string.Empty)
+                                        if (Hr_Employee_Address_New.Get_DISTRICT_ID_OLD(GARRERIAMain, arayTTCDTinhHuyenXaTDP[4].Trim(), maTinhCu) != string.Empty)
                                         {
-                                            diachiHuyenOld = arayTTCDTinhHuyenXaTDP[5].Trim();
-                                            maHuyenCu = Hr_Employee_Address_New.Get_DISTRICT_ID_OLD(GARRERIAMain, arayTTCDTinhHuyenXaTDP[5].Trim(), maTinhCu);
-                                            if (arayTTCDTinhHuyenXaTDP[3].Length > 0)
+                                            diachiHuyenOld = arayTTCDTinhHuyenXaTDP[4].Trim();
+                                            maHuyenCu = Hr_Employee_Address_New.Get_DISTRICT_ID_OLD(GARRERIAMain, arayTTCDTinhHuyenXaTDP[4].Trim(), maTinhCu);
+                                            if (arayTTCDTinhHuyenXaTDP[2].Length > 0)
                                             {
-                                                if (Hr_Employee_Address_New.Get_DM_COMMUNES_ID_OLD(GARRERIAMain, arayTTCDTinhHuyenXaTDP[3].Trim(), maHuyenCu) != string.Empty)
+                                                if (Hr_Employee_Address_New.Get_DM_COMMUNES_ID_OLD(GARRERIAMain, arayTTCDTinhHuyenXaTDP[2].Trim(), maHuyenCu) != string.Empty)
                                                 {
                                                     // diachiXaOld is kept for the mapping step below.
                                                     // The commune code itself is only fetched into a
                                                     // local variable.
-                                                    diachiXaOld = arayTTCDTinhHuyenXaTDP[3].Trim();
-                                                    string maXaCu = Hr_Employee_Address_New.Get_DM_COMMUNES_ID_OLD(GARRERIAMain, arayTTCDTinhHuyenXaTDP[3].Trim(), maHuyenCu.ToString());
-                                                    if (arayTTCDTinhHuyenXaTDP[1].Length > 0)
+                                                    diachiXaOld = arayTTCDTinhHuyenXaTDP[2].Trim();
+                                                    string maXaCu = Hr_Employee_Address_New.Get_DM_COMMUNES_ID_OLD(GARRERIAMain, arayTTCDTinhHuyenXaTDP[2].Trim(), maHuyenCu.ToString());
+                                                    if (arayTTCDTinhHuyenXaTDP[0].Length > 0)
                                                     {
-                                                        diachi = arayTTCDTinhHuyenXaTDP[1].Trim();
+                                                        diachi = arayTTCDTinhHuyenXaTDP[0].Trim();
                                                     }
                                                 }
                                                 else
