@@ -212,7 +212,7 @@ namespace GARRERIA.HRMUI.HR
                 // A window that is not a dialog always closes with Abort and is never asked to
                 // save.
                 this.DialogResult = DialogResult.Abort;
-                base.OnClosed(e);
+                base.OnClosing(e);
             }
         }
 
