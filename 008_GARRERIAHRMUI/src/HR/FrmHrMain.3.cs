@@ -485,9 +485,9 @@ namespace GARRERIA.HRMUI.HR
                         }
                     }
 
-                    // Commit happens only when a transaction object exists, and the working mode
-                    // decides which commit path is taken.
-                    if (mDbTransaction != null)
+                    // Commit happens when a transaction object exists or in online mode, and the
+                    // working mode decides which commit path is taken.
+                    if (mDbTransaction != null || ((GARRERIAMainBase)appMain).DbMain.WorkingMode != DataBaseMode.Offline)
                     {
                         if (((GARRERIAMainBase)appMain).DbMain.WorkingMode == DataBaseMode.Offline)
                         {
