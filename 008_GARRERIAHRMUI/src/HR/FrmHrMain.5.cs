@@ -95,6 +95,11 @@ namespace GARRERIA.HRMUI.HR
                         contractDetail.pHr_Contract.EMPLOYEE_ID = employeeId;
                         contractDetail.pHr_Contract.SetValue(Hr_Employee_Col.EMPLOYEE_ID.ToString(), employeeId);
                     }
+                    if (contractEditList != null)
+                    {
+                        contractEditList.pHr_Contract.EMPLOYEE_ID = employeeId;
+                        contractEditList.pHr_Contract.SetValue(Hr_Employee_Col.EMPLOYEE_ID.ToString(), employeeId);
+                    }
                     if (trainingForm != null)
                     {
                         trainingForm.pHr_Training.EMPLOYEE_ID = employeeId;
