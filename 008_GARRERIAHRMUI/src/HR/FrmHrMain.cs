@@ -127,6 +127,7 @@ namespace GARRERIA.HRMUI.HR
             isDialog = isdlg;
             // The organization setting is read once at construction and kept as text.
             sessionValue = appMain.SystemVars.Get_SysVar(SystemVarAppIDTypes.FHR, SystemVarNameTypes.Organization_ID).ToString();
+            organizationId = sessionValue;
             #endregion
             #region New Code
             InitializeComponent();
