@@ -29,7 +29,7 @@ namespace GARRERIA.HRMUI.HR
             // The leave-reason flag is looked up only when the politics/org combo has a value; an
             // empty value sets it to false, and the flag decides the last argument of the status
             // editor.
-            if (politicsOrgComboBox.ComboBox.EditValue.ToString() != string.Empty)
+            if (Convert.ToString(politicsOrgComboBox.ComboBox.EditValue) != string.Empty)
                 isDataLoaded = Dm_Employee_Status.GetEmployee_Is_Leave_Reason(politicsOrgComboBox.ComboBox.EditValue.ToString(), DataObject.DataSet.Tables[Dm_Employee_Status.TableName]);
             else
                 isDataLoaded = false;
@@ -197,7 +197,7 @@ namespace GARRERIA.HRMUI.HR
                 // Rows.Find looks up by the primary key of the ward/village table, so the stored
                 // value must be a ward ID; when no row matches, the three combos keep whatever
                 // value they already held.
-                DataRow dtCountry = DataObject.DataSet.Tables["GARRERIA.HRMBusiness.HR.Dm_Country_WardVillage"].Rows.Find(otherSideLookUp2.EditValue.ToString());
+                DataRow dtCountry = DataObject.DataSet.Tables["GARRERIA.HRMBusiness.HR.Dm_Country_WardVillage"].Rows.Find(Convert.ToString(otherSideLookUp2.EditValue));
                 if (dtCountry != null)
                 {
                     // District and province are pushed before the ward so the parent combos
@@ -220,7 +220,7 @@ namespace GARRERIA.HRMUI.HR
                 SecondFilterCombo.Set(GARRERIAMain, "GARRERIA.HRMBusiness.HR.Dm_Country_Province", DataObject.DataSet, "Province_ID", "Province_Name", ComboComType.NameOnly, false);
                 SecondComboCom.Set(GARRERIAMain, "GARRERIA.HRMBusiness.HR.Dm_Country_District", DataObject.DataSet, "District_ID", "District_Name", ComboComType.NameOnly, false);
                 ThirdComboCom.Set(GARRERIAMain, "GARRERIA.HRMBusiness.HR.Dm_Country_WardVillage", DataObject.DataSet, "WardVillage_ID", "WardVillage_Name", ComboComType.NameOnly, false);
-                DataRow dtCountry = DataObject.DataSet.Tables["GARRERIA.HRMBusiness.HR.Dm_Country_WardVillage"].Rows.Find(mirrorEmployeeLookup.EditValue.ToString());
+                DataRow dtCountry = DataObject.DataSet.Tables["GARRERIA.HRMBusiness.HR.Dm_Country_WardVillage"].Rows.Find(Convert.ToString(mirrorEmployeeLookup.EditValue));
                 if (dtCountry != null)
                 {
                     SecondComboCom.ComboBox.EditValue = dtCountry["District_ID"].ToString();
@@ -266,10 +266,10 @@ namespace GARRERIA.HRMUI.HR
                 object companyValue = otherSideComboBox5.ComboBox.EditValue;
                 string searchExpression = (companyValue == null) ? null : companyValue.ToString();
                 // The company value is read twice, once null-guarded for the filter text and once
-                // with ToString for the last argument, so a null EditValue still throws at this
-                // call.
+                // with Convert.ToString for the last argument, so a null EditValue passes an empty
+                // string at this call.
                 ReplaceFilteredTable(ds, table, Company_InChange_ID, filterField + searchExpression + "'",
-                    otherSideComboBox5.ComboBox.EditValue.ToString());
+                    Convert.ToString(otherSideComboBox5.ComboBox.EditValue));
                 // The combo is rebound only after ReplaceFilteredTable has changed the table, so
                 // its list shows only rows for the chosen company.
                 otherSideComboBox6.Set(GARRERIAMain,
