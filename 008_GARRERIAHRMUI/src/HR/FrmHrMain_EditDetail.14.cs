@@ -22,10 +22,9 @@ namespace GARRERIA.HRMUI.HR
                 string yNCode = "N";
                 object obj2 = this.filterCombo.ComboBox.EditValue;
                 // The key passed is "N", the filter combo's value, then "Value"; e.g. a value of 3
-                // gives "N3Value". The last argument calls ToString on EditValue directly, so a
-                // null selection throws a NullReferenceException here, which the GARRERIAException
-                // handler does not catch.
-                this.ReplaceFilteredTable(set, accountCode, groupName2, yNCode + ((obj2 != null) ? obj2.ToString() : null) + "Value", this.filterCombo.ComboBox.EditValue.ToString());
+                // gives "N3Value". The last argument is the value as text, and an empty string
+                // when nothing is selected.
+                this.ReplaceFilteredTable(set, accountCode, groupName2, yNCode + ((obj2 != null) ? obj2.ToString() : null) + "Value", Convert.ToString(obj2));
                 this.listCombo.Set(base.GARRERIAMain, "2.1.01.13.00", this.DataObject.DataSet, "HR142", "HR142", GARRERIA.Base.Controls.ComboComType.NameOnly, true);
             }
             catch (GARRERIA.Base.Systems.GARRERIAException exception)
