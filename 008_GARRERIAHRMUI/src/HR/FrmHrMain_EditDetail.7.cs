@@ -31,9 +31,9 @@ namespace GARRERIA.HRMUI.HR
                 Lookups.StringLookup.Get(136572), 
                 Lookups.FilterBuilder.Format(
                     Lookups.StringLookup.Get(446064), 
-                    this.FirstFilterCombo.ComboBox.EditValue.ToString(), 
+                    Convert.ToString(this.FirstFilterCombo.ComboBox.EditValue), 
                     Lookups.StringLookup.Get(6511)), 
-                this.FirstFilterCombo.ComboBox.EditValue.ToString());
+                Convert.ToString(this.FirstFilterCombo.ComboBox.EditValue));
 
             // The combo is rebound after the table swap because the table it was bound to has been
             // removed from the data set.
@@ -57,9 +57,9 @@ namespace GARRERIA.HRMUI.HR
                 Lookups.StringLookup.Get(136572), 
                 Lookups.FilterBuilder.Format(
                     Lookups.StringLookup.Get(446064), 
-                    this.SecondFilterCombo.ComboBox.EditValue.ToString(), 
+                    Convert.ToString(this.SecondFilterCombo.ComboBox.EditValue), 
                     Lookups.StringLookup.Get(6511)), 
-                this.SecondFilterCombo.ComboBox.EditValue.ToString());
+                Convert.ToString(this.SecondFilterCombo.ComboBox.EditValue));
 
             this.SecondComboCom.Set(
                 this.GARRERIAMain, 
@@ -73,8 +73,8 @@ namespace GARRERIA.HRMUI.HR
 
         private void OnThirdFilterChanged(object sender, EventArgs e)
         {
-            // The null check covers only the filter text; the last argument still calls ToString
-            // on the same value and throws when nothing is selected.
+            // The value is null when nothing is selected; it is then passed on as empty text so
+            // no filter is applied.
             object editValue = this.SecondComboCom.ComboBox.EditValue;
 
             // This level filters a different source table by the second combo's selection, making
@@ -87,7 +87,7 @@ namespace GARRERIA.HRMUI.HR
                     Lookups.StringLookup.Get(446095), 
                     editValue == null ? null : editValue.ToString(), 
                     Lookups.StringLookup.Get(6511)), 
-                this.SecondComboCom.ComboBox.EditValue.ToString());
+                editValue == null ? string.Empty : editValue.ToString());
 
             this.ThirdComboCom.Set(
                 this.GARRERIAMain, 
