@@ -185,8 +185,8 @@ namespace GARRERIA.HRMUI.HR
             this.numSalary.LabelText = "Số thẻ ATM";
             this.numSalary.Location = new System.Drawing.Point(9, 315);
             this.numSalary.Max = new decimal(new int[] {
-            1000000,
-            0,
+            -727379968,
+            232830643,
             0,
             0});
             this.numSalary.Min = new decimal(new int[] {
