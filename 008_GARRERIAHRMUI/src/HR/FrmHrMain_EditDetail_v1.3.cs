@@ -321,7 +321,7 @@ namespace GARRERIA.HRMUI.HR
                 // Single quotes are doubled so the value stays one RowFilter string literal, e.g.
                 // A'B gives STATUS_CODE = 'A''B'.
                 string strsql = "STATUS_CODE = " + "'"+ cmbContractType.ComboBox.EditValue?.ToString().Replace("'", "''") + "'";
-                CopyFilteredTable(ds, tablename, "DM_EMPLOYEE_POSITION", strsql, cmbContractType.ComboBox.EditValue.ToString());
+                CopyFilteredTable(ds, tablename, "DM_EMPLOYEE_POSITION", strsql, Convert.ToString(cmbContractType.ComboBox.EditValue));
                 // This rebinds by table name after the copy, because the table object the combo
                 // held before has been removed from the data set.
                 cmbTrainingLevel.Set(base.GARRERIAMain, tablename, base.DataObject.DataSet, "STATUS_CODE", "STATUS_NAME",
