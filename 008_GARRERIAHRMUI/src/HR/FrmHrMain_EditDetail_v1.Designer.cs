@@ -25,7 +25,7 @@ namespace GARRERIA.HRMUI.HR
                 {
                     ls_Where = ls_Value.ToString();
                 }
-                CopyFilteredTable(ds, tablename, tablename1, StringConcatenator2.Concatenate(_orderByClauss, ls_Where, StringTable.Get(6511)), cmbRegion.ComboBox.EditValue.ToString());
+                CopyFilteredTable(ds, tablename, tablename1, StringConcatenator2.Concatenate(_orderByClauss, ls_Where, StringTable.Get(6511)), Convert.ToString(ls_Value));
                 cmbBank.Set(GARRERIAMain, StringTable.Get(915731), DataObject.DataSet, StringTable.Get(189320), StringTable.Get(189293), (GARRERIA.Base.Controls.ComboComType)IntConstants.ReadInt(513100), IntConstants.ReadInt(513104) != 0);
             }
             catch (GARRERIA.Base.Systems.GARRERIAException ex)
