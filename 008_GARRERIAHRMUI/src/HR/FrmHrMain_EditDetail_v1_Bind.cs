@@ -19,6 +19,9 @@ namespace GARRERIA.HRMUI.HR {
 		/// 与数据绑定
 		/// </summary>
 		public override void BinControls() {
+			if(employeeMain == null) {
+				return;
+			}
 			// Hr_Other is loaded and the numSalary binding added only the first time it is still
 			// null, so a later call does not reload it or bind that field again.
 			if(employeeMain.Hr_Other == null) {
@@ -154,8 +157,8 @@ namespace GARRERIA.HRMUI.HR {
 			if(employeeMain == null) {
 				if(dataSet != null) {
 					// Nothing is created when dataSet is null, employeeId is empty or the data
-					// came from JSON. In those cases employeeMain stays null and BinControls,
-					// which reads employeeMain without checking it, cannot run.
+					// came from JSON. In those cases employeeMain stays null and BinControls
+					// returns without binding anything.
 					if(employeeId != string.Empty && !isFromJson) {
 						employeeMain = new GARRERIA.HRMBusiness.HR.Hr_Employee_Main(base.GARRERIAMain,
 								dataSet, employeeId);
