@@ -223,7 +223,7 @@ namespace GARRERIA.HRMUI.HR
                 // fieldkey is always passed empty; the row is identified by fieldkey_ref and
                 // fieldfk.
                 Form frm = new FrmHr_Document_Filestream_EditList(GARRERIAMain, _employee_id, fieldkey, fieldkey_ref, string.Empty, table_name, fieldfk, pr_organization_id);
-                frm.MdiParent = Lookups.MdiParentHolder.SharedForm;
+                frm.Owner = Lookups.MdiParentHolder.SharedForm;
                 frm.ShowDialog();
             }
         }
