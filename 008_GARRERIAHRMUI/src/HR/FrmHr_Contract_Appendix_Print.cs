@@ -201,9 +201,17 @@ namespace GARRERIA.HRMUI.HR
                     PR_KEY_TRAN_NO = selobj.Pr_Key;
                     DevExpress.XtraReports.UI.XtraReport rpt = GARRERIAMain.ReportTemplate;
 
-                    // Unlike preview and print, the signing export always uses the key list and
-                    // employee id, even when only the short constructor was used.
-                    Rpt_HrContract_Appendix_New ctu19 = new Rpt_HrContract_Appendix_New(GARRERIAMain, "HR_CONTRACT_APPENDIX", strFile, 0, this.list_pr_key, employee_id);
+                    // As in preview and print, the edited appendix's DataTable is used when only
+                    // the short constructor was used; otherwise the key list and employee id.
+                    Rpt_HrContract_Appendix_New ctu19;
+                    if (this.list_pr_key == null && employee_id == string.Empty && this.mHr_Employee_Contract_Appendix != null)
+                    {
+                        ctu19 = new Rpt_HrContract_Appendix_New(GARRERIAMain, "HR_CONTRACT_APPENDIX", strFile, 0, mHr_Employee_Contract_Appendix.DataTable);
+                    }
+                    else
+                    {
+                        ctu19 = new Rpt_HrContract_Appendix_New(GARRERIAMain, "HR_CONTRACT_APPENDIX", strFile, 0, this.list_pr_key, employee_id);
+                    }
                     byte[] bytes = new byte[0];
                     // Lưu thành file pdf
 
