@@ -126,9 +126,9 @@ namespace GARRERIA.HRMUI.HR
                         cmbDecision_Status.ComboBox.EditValue = pHr_Employee_Contract.DataTable.Rows[0]["Decision_Status_Id"].ToString();
                         txtText.Memo.EditValue = pHr_Employee_Contract.DataTable.Rows[0]["Reason"].ToString();
                         txtEmp_Decision_No.Memo.EditValue = pHr_Employee_Contract.DataTable.Rows[0]["Emp_Decision_No"].ToString();
-                        // A DBNull here makes Convert.ToDecimal throw an InvalidCastException.
+                        // A DBNull here leaves the field empty instead of being converted.
                         // Only GARRERIAException is caught below.
-                        txtProbation_Status.NumericTextBox.EditValue = Convert.ToDecimal(pHr_Employee_Contract.DataTable.Rows[0]["Probation_Status"]);
+                        txtProbation_Status.NumericTextBox.EditValue = Convert.IsDBNull(pHr_Employee_Contract.DataTable.Rows[0]["Probation_Status"]) ? null : (object)Convert.ToDecimal(pHr_Employee_Contract.DataTable.Rows[0]["Probation_Status"]);
                     }
                 }
             }
