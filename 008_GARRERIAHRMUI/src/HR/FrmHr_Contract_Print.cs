@@ -268,7 +268,7 @@ namespace GARRERIA.HRMUI.HR
 
         /// <summary>
         /// Exports the contract to PDF and opens the form that places signature fields on it. Any
-        /// failure only hides the wait dialog.
+        /// failure hides the wait dialog, and the dialog is closed when the method ends.
         /// </summary>
         private void btnSignHr_Click(object sender, EventArgs e)
         {
@@ -350,6 +350,14 @@ namespace GARRERIA.HRMUI.HR
                     _threadloading.Hide();
                 }
 
+            }
+            finally
+            {
+                if (_threadloading != null)
+                {
+                    _threadloading.Close();
+                    _threadloading = null;
+                }
             }
         }
 
