@@ -65,11 +65,11 @@ namespace GARRERIA.HRMUI.HR
         {
             // Each binding targets the column named after the table and dot, so the column names
             // must match the table schema.
-            Binding bname = this.numTime.NumericTextBox.DataBindings.Add(this.rowuser.PrimaryKey, this.rowuser.DataSet, this.rowuser.TableName + ".time_not_achieve");
+            Binding bname = this.numTime.NumericTextBox.DataBindings.Add("Text", this.rowuser.DataSet, this.rowuser.TableName + ".time_not_achieve");
 
-            Binding busername = this.txtuser_name.Textbox.DataBindings.Add(this.rowuser.PrimaryKey, this.rowuser.DataSet, this.rowuser.TableName + ".USERNAME");
-            Binding bpassword = this.txtpassword.Textbox.DataBindings.Add(this.rowuser.PrimaryKey, this.rowuser.DataSet, this.rowuser.TableName + ".USERPASS");
-            Binding bconfirmpass = this.txtconfirnpass.Textbox.DataBindings.Add(this.rowuser.PrimaryKey, this.rowuser.DataSet, this.rowuser.TableName + ".CONFIRMPASS");
+            Binding busername = this.txtuser_name.Textbox.DataBindings.Add("EditValue", this.rowuser.DataSet, this.rowuser.TableName + ".USERNAME");
+            Binding bpassword = this.txtpassword.Textbox.DataBindings.Add("EditValue", this.rowuser.DataSet, this.rowuser.TableName + ".USERPASS");
+            Binding bconfirmpass = this.txtconfirnpass.Textbox.DataBindings.Add("EditValue", this.rowuser.DataSet, this.rowuser.TableName + ".CONFIRMPASS");
 
         }
 
