@@ -105,9 +105,9 @@ namespace GARRERIA.HRMUI.HR
         }
 
         /// <summary>
-        /// Every control binds its Text to a "table.column" path in DataObject.DataSet, including
-        /// the check boxes. DataObject must exist before this runs. numAge accepts values from 0 to
-        /// 200.
+        /// Every control binds to a "table.column" path in DataObject.DataSet; the check boxes bind
+        /// EditValue and the others bind Text. DataObject must exist before this runs. numAge accepts
+        /// values from 0 to 200.
         /// </summary>
         public override void BinControls()
         {           
@@ -120,8 +120,8 @@ namespace GARRERIA.HRMUI.HR
             Binding binding5 = txtBirthday.Textbox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName+".BIRTHDAY");
             Binding binding15 = dteExpiredDate.DateTime.DataBindings.Add("Text", DataObject.DataSet,DataObject.TableName+".EXPIRED_DATE");
             Binding binding10 = numAge.NumericTextBox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + ".AGE");
-            Binding binding7 = chkMarried.CheckBox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName+".MARRIED");
-            Binding binding6 = chkMale.CheckBox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName+".MALE");
+            Binding binding7 = chkMarried.CheckBox.DataBindings.Add("EditValue", DataObject.DataSet, DataObject.TableName+".MARRIED");
+            Binding binding6 = chkMale.CheckBox.DataBindings.Add("EditValue", DataObject.DataSet, DataObject.TableName+".MALE");
             Binding binding3 = txtWork.Textbox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName+".WORK");
             Binding binding11 = txtAddress.Textbox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName+".ADDRESS");
             Binding binding12 = txtHometown.Textbox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName+".ADDRESS_PARENT_HOMETOWN");
@@ -129,7 +129,7 @@ namespace GARRERIA.HRMUI.HR
             Binding binding20 = cboRelationship.ComboBox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + global::Resources.StringTable.Get(1593425));
             Binding binding17 = dteBirthDate.DateTime.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + ".BIRTHDATE");
             // The dependant check box is stored in HAS_RESIDENT_APLACE.
-            Binding binding16 = chkDependent.CheckBox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName+".HAS_RESIDENT_APLACE");
+            Binding binding16 = chkDependent.CheckBox.DataBindings.Add("EditValue", DataObject.DataSet, DataObject.TableName+".HAS_RESIDENT_APLACE");
             Binding binding2 = txtMobile.Textbox.DataBindings.Add("Text", DataObject.DataSet,DataObject.TableName+".MOBILE");
             Binding binding9 = txtNote.Textbox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName+".NOTE");
             Binding binding19 = txtResidentAddress.Textbox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + ".RESIDENT_ADDRESS");
