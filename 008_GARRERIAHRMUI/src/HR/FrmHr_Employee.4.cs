@@ -61,17 +61,19 @@ namespace GARRERIA.HRMUI.HR
                 Prefix = GARRERIAMain.SystemVars.GetSystemVar("PrefixIDHRM").ToString();
                 sFormat = global::Resources.StringTable.Get(1478097);
                 DateTime dDateime = DateTime.Today;
-                // The first contract row's join date drives the YY and MM tokens. Pattern tokens
-                // are substituted only inside this block.
-                if (employeeManager.Hr_Contract.DataTable.Rows[0]["DateJoin"] != null)
+                // The first contract row's join date drives the YY and MM tokens; without one,
+                // today's date does. Pattern tokens are substituted only inside the block below.
+                if (employeeManager.Hr_Contract.DataTable.Rows.Count > 0 && employeeManager.Hr_Contract.DataTable.Rows[0]["DateJoin"] != DBNull.Value)
                 {
                     dDateime = Convert.ToDateTime(employeeManager.Hr_Contract.DataTable.Rows[0]["DateJoin"]);
+                }
+                {
                     #region Thay thế mã
-                    // Only the even-indexed pieces of the split pattern are treated as tokens, and
-                    // odd pieces are never inspected. A token is replaced only where it sits
+                    // Only the odd-indexed pieces of the split pattern are treated as tokens, and
+                    // even pieces are never inspected. A token is replaced only where it sits
                     // wrapped in Constants.Digit_Codes.
                     string[] arrFormat = Prefix.Split('/');
-                    for (int i = 0; i < arrFormat.Length; i += 2)
+                    for (int i = 1; i < arrFormat.Length; i += 2)
                     {
                         if (arrFormat[i].ToUpper() == "YY")
                         {
@@ -357,9 +359,9 @@ namespace GARRERIA.HRMUI.HR
                     base.UpdateRecord();
 
                     #region Commit tiep
-                    // In online mode conThread is never assigned, so this block runs only for the
-                    // offline transaction.
-                    if (conThread != null)
+                    // In online mode conThread is never assigned, so this block also runs whenever
+                    // the working mode is online.
+                    if (conThread != null || GARRERIAMain.DbMain.WorkingMode != DBWorkingMode.OfflineMode)
                     {
                         if (GARRERIAMain.DbMain.WorkingMode == DBWorkingMode.OfflineMode)
                         {
