@@ -55,7 +55,10 @@ namespace GARRERIA.HRMUI.HR
                 _intDay = num_day;
                 _TypeAlarm = type;
                 if (pHrAlarm != null)
+                {
                     _Hr_Employee_Alarm = pHrAlarm;
+                    DataObject = pHrAlarm;
+                }
                 InitializeComponent();
                 _fmWait = new WaitDialogForm(
                     @"Vui lòng chờ trong giây lát..", GARRERIAMain.ResourceManager.GetLocalizedText("FrmMain", "mnuHelp_UserGuide")
@@ -340,7 +343,7 @@ namespace GARRERIA.HRMUI.HR
                 {
                     foreach (DataRow row in _Hr_Employee_Alarm.DataTable.Rows)
                     {
-                        if (row["CAT_CODE"].ToString().Trim() != "BIRTHDAY")
+                        if (row["CAT_CODE"].ToString().Trim() == "BIRTHDAY")
                         {
                             if (string.Empty.Equals(rptname))
                                 rptname = string.Concat(@"Hr_Employee_Alarm_Birthday", row["HR_EMPLOYEE_ID"].ToString().Trim(), @"Hr_Employee_Alarm_Birthday");
