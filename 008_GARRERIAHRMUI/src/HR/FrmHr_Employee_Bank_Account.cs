@@ -40,9 +40,12 @@ namespace GARRERIA.HRMUI.HR
             this.ConfigGrid();
             this.ConfigTreeList();
 
-            // This focuses the first category so the grid opens filtered. It needs at least one
-            // row in Hr_Employee_Category, or Nodes[0] throws.
-            int rownumber = this.treeList.SetFocusedNode(this.treeList.Nodes[Convert.ToInt16("0")]);
+            // This focuses the first category so the grid opens filtered. It is skipped when
+            // Hr_Employee_Category has no rows.
+            if (this.treeList.Nodes.Count > 0)
+            {
+                int rownumber = this.treeList.SetFocusedNode(this.treeList.Nodes[Convert.ToInt16("0")]);
+            }
             // The saved layout is loaded after ConfigGrid and ConfigTreeList, so it applies to the
             // columns they set up.
             this.LoadLayout();
