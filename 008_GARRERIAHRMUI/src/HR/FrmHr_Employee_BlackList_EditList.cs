@@ -133,7 +133,7 @@ namespace GARRERIA.HRMUI.HR
 
                 // The status list is opened in choose mode, and the picked rows are read from its
                 // tableChose after it closes.
-                FrmHr_Employee_Status_New_List frm = new FrmHr_Employee_Status_New_List(GARRERIAMain, true) { MdiParent = Lookups.MdiParentHolder.MainForm };
+                FrmHr_Employee_Status_New_List frm = new FrmHr_Employee_Status_New_List(GARRERIAMain, true);
                 DialogResult dlgRes = frm.ShowDialog(this);
                 DataTable tableChose = frm.tableChose;
                 // A null table means nothing was handed back from the dialog; the dialog result
