@@ -1099,7 +1099,6 @@ namespace GARRERIA.HRMUI.HR
 			this._setValueButton.TabIndex = 388;
 			this._setValueButton.Text = "_Exec Label";
 			this._setValueButton.ToolTip = "_onlyDeleteTool Label";
-			this._setValueButton.Click += new System.EventHandler(this.PrintContract);
 			// 
 			// _print_Contract_Button
 			// 
@@ -1111,6 +1110,7 @@ namespace GARRERIA.HRMUI.HR
 			this._print_Contract_Button.TabIndex = 10;
 			this._print_Contract_Button.Text = "_Print_Button";
 			this._print_Contract_Button.ToolTip = "_Print_Contract_Button";
+			this._print_Contract_Button.Click += new System.EventHandler(this.PrintContract);
 			// 
 			// btnLink_Employee_Contract_Appendix
 			// 
