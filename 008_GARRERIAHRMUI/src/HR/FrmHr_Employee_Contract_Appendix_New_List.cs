@@ -289,7 +289,11 @@ namespace GARRERIA.HRMUI.HR
 				int num = 0;
 				while (num < ((ColumnView)grid.ViewGrid).SelectedRowsCount)
 				{
-					cSql = cSql + ((ColumnView)grid.ViewGrid).GetDataRow(selectedRows[num])["Contract_code"].ToString() + "?";
+					DataRow dataRow = ((ColumnView)grid.ViewGrid).GetDataRow(selectedRows[num]);
+					if (dataRow != null)
+					{
+						cSql = cSql + dataRow["Contract_code"].ToString() + "?";
+					}
 					num++;
 				}
 			}
