@@ -126,10 +126,9 @@ namespace GARRERIA.HRMUI.HR
             {
                 // The window starts on a configured day of the current month and ends a configured
                 // number of months plus days later. Example: with start day 5, 1 month and 10
-                // days, a run in month M covers day 5 of M through day 15 of M+1. The start day
-                // must exist in the current month, or the DateTime constructor throws
-                // ArgumentOutOfRangeException.
-                dtFromDate = new DateTime(DateTime.Today.Year, DateTime.Today.Month, CfgMain.HRM_Seniority_Start_Date_In_Month);
+                // days, a run in month M covers day 5 of M through day 15 of M+1. A start day
+                // past the end of the current month is taken as the last day of that month.
+                dtFromDate = new DateTime(DateTime.Today.Year, DateTime.Today.Month, Math.Min(CfgMain.HRM_Seniority_Start_Date_In_Month, DateTime.DaysInMonth(DateTime.Today.Year, DateTime.Today.Month)));
                 dtToDate = dtFromDate.AddMonths(CfgMain.HRM_Seniority_Month_Contract_Exp_Warning).AddDays(CfgMain.HRM_Seniority_Date_Contract_Exp_Warning);
                 // DataObject and objHr_Employee_Contract_Appendix_View refer to the same instance
                 // from here on. Both names are used below.
