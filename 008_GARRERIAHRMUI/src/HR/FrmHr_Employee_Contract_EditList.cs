@@ -278,7 +278,8 @@ namespace GARRERIA.HRMUI.HR
             if (grid.ViewGrid.FocusedRowHandle >= 0)
             {
                 object val = grid.ViewGrid.GetFocusedRowCellValue(Hr_Employee_Contract.CONTRACT_NO);
-                DateTime startdate = Convert.ToDateTime(grid.ViewGrid.GetFocusedRowCellValue(Hr_Employee_Contract.START_DATE));
+                object startval = grid.ViewGrid.GetFocusedRowCellValue(Hr_Employee_Contract.START_DATE);
+                DateTime startdate = startval == DBNull.Value ? DateTime.MinValue : Convert.ToDateTime(startval);
                 FrmHr_Contract_Print frm = new FrmHr_Contract_Print(GARRERIAMain, pHr_Contract, val.ToString(), employee_ID, startdate, true);
                 System.Windows.Forms.DialogResult dlg = frm.ShowDialog();
             }
