@@ -329,10 +329,13 @@ namespace GARRERIA.HRMUI.HR
         }
 
         /// <summary>
-        /// Reloads using the period and pr_key held by the form at the time of the click.
+        /// Takes the period from the date editors, then reloads with it and the pr_key held by
+        /// the form.
         /// </summary>
         private void btnRefresh_Click(object sender, EventArgs e)
         {
+            this.Day_Start = Convert.ToDateTime(this.dteDay_Start.DateTime.EditValue);
+            this.Day_End = Convert.ToDateTime(this.dteDay_End.DateTime.EditValue);
             LoadData();
         }
 
