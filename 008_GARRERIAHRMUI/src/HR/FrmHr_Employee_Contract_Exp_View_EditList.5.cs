@@ -285,7 +285,7 @@ namespace GARRERIA.HRMUI.HR
                     case "mnuTimekeeping_View":
                         // The result is ignored, and the list is always reloaded afterwards. It
                         // uses the period dates chosen in the period combo.
-                        DialogResult dlg = new FrmHr_Time_Work_V3_Month_EditList(GARRERIAMain, empID, startDate, endDate, string.Empty) { MdiParent = GARRERIASystem.MainForm }.ShowDialog();
+                        DialogResult dlg = new FrmHr_Time_Work_V3_Month_EditList(GARRERIAMain, empID, startDate, endDate, string.Empty) { Owner = GARRERIASystem.MainForm }.ShowDialog();
                         call = true;
 
                         break;
@@ -330,6 +330,7 @@ namespace GARRERIA.HRMUI.HR
             }
             catch (GARRERIAException fe)
             {
+                GARRERIAMain.ExceptionManager.ProcessException(fe);
             }
         }
 
