@@ -268,7 +268,7 @@ namespace GARRERIA.HRMUI.HR
                                         // empty.
                                         if (dtrEmployee["WORKING_SHIFT_VALUE"].ToString() != String.Empty)
                                             drOrder["WORKING_SHIFT_VALUE"] = dtrEmployee["WORKING_SHIFT_VALUE"].ToString();
-                                        else if (this.searchText.Textbox.EditValue.ToString() != String.Empty)
+                                        else if (this.searchText.Textbox.EditValue != null && this.searchText.Textbox.EditValue.ToString() != String.Empty)
                                             drOrder["WORKING_SHIFT_VALUE"] = this.searchText.Textbox.EditValue.ToString();
 
                                         // The edit is committed before UpdateData so the row is
@@ -337,7 +337,7 @@ namespace GARRERIA.HRMUI.HR
                             this.waitDialog.Hide();
                             this.waitDialog.Dispose();
                             GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("FrmHr_Employee_Contract_Exp_View_EditList.msgTT_UPDATE_CONTRACT_SUCCESS", "FrmHr_Employee_List.msgUpdateOrder"));
-                            strRes = strRes.Remove(strRes.Length - 2);
+                            strRes = strRes.Remove(strRes.Length - 1);
                             strResult = strResult.Remove(strResult.Length - 2);
 
                             string[] names1 = new string[7];
