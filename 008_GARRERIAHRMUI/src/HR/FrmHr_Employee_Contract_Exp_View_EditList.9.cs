@@ -108,7 +108,7 @@ namespace GARRERIA.HRMUI.HR
                 if (lRK.Length > 5)
                 {
                     DataRow[] lrContractPrint;
-                    lrContractPrint = ldtbContract.Select("CONTRACT_NO = " + Job_Tran_Status.APPROVED + " AND CHECK = 1");
+                    lrContractPrint = ldtbContract.Select("STATUS_CONTRACT = '" + Job_Tran_Status.APPROVED + "' AND CHECK = 1");
                     if (lrContractPrint.Count() > 0)
                     {
                         waitDialog = new WaitDialogForm("Vui lòng đợi...", GARRERIAMain.ResourceManager.GetLocalizedText("frmJob_Offer_Letter_Add_2", "Đang xử lý dữ liệu..."), new Size(300, 40));
