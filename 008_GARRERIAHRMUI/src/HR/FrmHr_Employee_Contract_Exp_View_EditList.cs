@@ -96,17 +96,17 @@ namespace GARRERIA.HRMUI.HR
         #region ILogic Members
         /// <summary>
         /// Builds the data object on the first call and reloads it on later calls. The first call
-        /// sets the range to the first day of the current month for both start and end, so the
-        /// first load covers that single day.
+        /// sets the range from the first to the last day of the current month, so the
+        /// first load covers that whole month.
         /// </summary>
         public override void LoadData()
         {
             if (contractExpView == null)
             {
                 this.startDate = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);
-                // AddMonths(0).AddDays(0) leaves the value unchanged, so endDate equals startDate
-                // here, for example both are the 1st of the current month.
-                this.endDate = startDate.AddMonths(0).AddDays(0);
+                // AddMonths(1).AddDays(-1) gives the last day of the month that startDate begins,
+                // so endDate is the final day of the current month.
+                this.endDate = startDate.AddMonths(1).AddDays(-1);
 
                 DataObject = new Hr_Employee_Contract_Exp_View(this.GARRERIAMain, startDate, endDate);
                 contractExpView = (Hr_Employee_Contract_Exp_View)DataObject;
