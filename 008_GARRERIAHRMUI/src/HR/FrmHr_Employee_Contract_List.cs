@@ -112,7 +112,8 @@ namespace GARRERIA.HRMUI.HR
                 // This needs a focused data row. SetModified is only valid on a row in the
                 // Unchanged state; a row that is already Added or Modified makes it throw.
                 Current_Row = this.grid.ViewGrid.GetDataRow(this.grid.ViewGrid.FocusedRowHandle);
-                Current_Row.SetModified();
+                if (Current_Row == null) return;
+                if (Current_Row.RowState == DataRowState.Unchanged) Current_Row.SetModified();
             }
             // OK reports an add or edit; UpdateDeletedRecord reports a delete with Yes.
             this.DialogResult = DialogResult.OK;
