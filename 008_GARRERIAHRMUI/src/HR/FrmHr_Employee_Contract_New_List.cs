@@ -338,7 +338,9 @@ namespace GARRERIA.HRMUI.HR
                 // stays within the array.
                 for (int i = 0; i < this.grid.ViewGrid.SelectedRowsCount; i++)
                 {
-                    mFilter = mFilter + this.grid.ViewGrid.GetDataRow(myarrRows[i])["Id"].ToString() + "#";
+                    DataRow drSel = this.grid.ViewGrid.GetDataRow(myarrRows[i]);
+                    if (drSel != null)
+                        mFilter = mFilter + drSel["Id"].ToString() + "#";
                 }
             }
 
