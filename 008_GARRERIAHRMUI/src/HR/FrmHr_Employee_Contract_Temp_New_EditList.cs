@@ -77,6 +77,10 @@ namespace GARRERIA.HRMUI.HR
                         Table_Name.HR_EMPLOYEE_CONTRACT_TEMP_ITEM, Field_Name.Fr_key,
                         Field_Name.Employee_ID, sql);
                 }
+                else
+                {
+                    dtb = this.DataObject.DataSet.Tables[Table_Name.HR_EMPLOYEE_CONTRACT_TEMP_ITEM];
+                }
 
                 if (this.DataObject.DataSet.Tables[Table_Name.HR_EMPLOYEE_CONTRACT_TEMP_ITEM].Rows.Count > 0)
                 {
