@@ -471,8 +471,8 @@ namespace GARRERIA.HRMUI.HR
                                     // A token signature uses the certificate chosen before the
                                     // loop, so it is picked only once for the whole batch. Any
                                     // other sign type goes through SignHsmToByte, and its errors
-                                    // are only logged. signedFile then keeps whatever it held
-                                    // before.
+                                    // are only logged. signedFile then stays null.
+                                    signedFile = null;
                                     if (sign_man_type == GARRERIA.HRMBusiness.HR.Sign_Type.SIGN_TOKEN)
                                     {
                                         signedFile = signSetting.SignTokenToByte(certificate, tranScript, signedNameFile, signDate);
@@ -491,9 +491,8 @@ namespace GARRERIA.HRMUI.HR
                                             GARRERIAMain.ExceptionManager.BackgroundProcessException(exSign);
                                         }
                                     }
-                                    // signedFile is declared outside the loop, so a row can reach
-                                    // this check holding the bytes from an earlier row. It is null
-                                    // only when the signing call itself returns null.
+                                    // signedFile is cleared before signing each row. It is null
+                                    // when the signing call returns null or fails.
                                     if (signedFile != null)
                                     {
                                         GARRERIAMain.WaitDialogShow(msgSigningEmployee + rowChoosen[StringTable.Get(4996)].ToString() + StringTable.Get(26727) + rowChoosen[StringTable.Get(1097510)].ToString(),
