@@ -223,7 +223,7 @@ namespace GARRERIA.HRMUI.HR
                     string prOrganizationId = Hr_Employee_Position.GetPrOrganizationIdMaxByDate(GARRERIAMain, empId, FromDate);
 
                     Form XtraForm1 = new FrmHr_Document_Filestream_EditList(GARRERIAMain, empId, empCode, expertListId, string.Empty, table_name, educationCreatedBy, prOrganizationId);
-                    XtraForm1.MdiParent = Lookups.MdiParentHolder.MainForm;
+                    XtraForm1.Owner = Lookups.MdiParentHolder.MainForm;
                     // The form is modal, so the list stays blocked until the documents form
                     // closes.
                     DialogResult k = XtraForm1.ShowDialog();
