@@ -282,7 +282,7 @@ namespace GARRERIA.HRMUI.HR
                     DateTime dbgetdate = GARRERIA.Base.Utilities.Functions.GetDateTimeServer(this.GARRERIAMain);
                     string masterOrg_Id = Hr_Employee_Position.GetPrOrganizationIdMaxByDate(this.GARRERIAMain, employee_id, dbgetdate);
                     Form frmdocumentdetail = new FrmHr_Document_Filestream_EditList(this.GARRERIAMain, employee_id, String.Empty, actionType, "", tablename, documenttype_id, masterOrg_Id);
-                    frmdocumentdetail.MdiParent = SystemProperty.MainForm;
+                    frmdocumentdetail.Owner = SystemProperty.MainForm;
                     // The dialog is modal, and its result is not used afterwards.
                     DialogResult rs = frmdocumentdetail.ShowDialog();
                 }
@@ -356,16 +356,16 @@ namespace GARRERIA.HRMUI.HR
                 }
             }
 
-            // The Chk_Flag editor is never opened. Every row is set to true, then the focused row
-            // is set to false through the view, and the edit is cancelled so the view value
+            // The Chk_Flag editor is never opened. Every row is set to false, then the focused row
+            // is set to true through the view, and the edit is cancelled so the view value
             // stands.
             if (((GridView)sender).FocusedColumn.FieldName == "Chk_Flag")
             {
                 foreach (DataRow row in pHr_Education.DataTable.Rows)
                 {
-                    row["Chk_Flag"] = 1 == 1;
+                    row["Chk_Flag"] = 1 == 0;
                 }
-                (sender as GridView).SetRowCellValue(nrow, col.FieldName, 1 == 0);
+                (sender as GridView).SetRowCellValue(nrow, col.FieldName, 1 == 1);
                 e.Cancel = 1 == 1;
             }
         }
