@@ -318,6 +318,8 @@ namespace GARRERIA.HRMBusiness.Training
             {
                 DataRow newrow = this.DataSet.Tables[MIRORIATableCollection.HR_TRAINING_TARGET_POSITION_LIST].NewRow();
                 newrow.ItemArray = (object[]) row.ItemArray.Clone();
+                // The grid is keyed on the position, so the copy starts without one.
+                newrow[FieldNameCollection.POSITION_ID] = string.Empty;
                 if (this.DataSet.Tables[MIRORIATableCollection.HR_TRAINING_TARGET_POSITION_LIST].Columns.IndexOf(FieldNameCollection.ID) >= 0)
                     newrow[FieldNameCollection.ID] = GARRERIA.Base.Utilities.Functions.GetNewID(MIRORIATableCollection.HR_TRAINING_TARGET_POSITION_LIST, this.GARRERIAMain);
                 if (this.DataSet.Tables[MIRORIATableCollection.HR_TRAINING_TARGET_POSITION_LIST].Columns.IndexOf(FieldNameCollection.IS_DEFAULT) >= 0)
@@ -335,6 +337,8 @@ namespace GARRERIA.HRMBusiness.Training
             {
                 DataRow newrow = this.DataSet.Tables[MIRORIATableCollection.HR_TRAINING_TARGET_POSITION_LIST].NewRow();
                 newrow.ItemArray = (object[]) this.DataSet.Tables[MIRORIATableCollection.HR_TRAINING_TARGET_POSITION_LIST].Rows[pos].ItemArray.Clone();
+                // The grid is keyed on the position, so the copy starts without one.
+                newrow[FieldNameCollection.POSITION_ID] = string.Empty;
                 if (this.DataSet.Tables[MIRORIATableCollection.HR_TRAINING_TARGET_POSITION_LIST].Columns.IndexOf(FieldNameCollection.ID) >= 0)
                     newrow[FieldNameCollection.ID] = GARRERIA.Base.Utilities.Functions.GetNewID(MIRORIATableCollection.HR_TRAINING_TARGET_POSITION_LIST, this.GARRERIAMain);
                 if (this.DataSet.Tables[MIRORIATableCollection.HR_TRAINING_TARGET_POSITION_LIST].Columns.IndexOf(FieldNameCollection.IS_DEFAULT) >= 0)
