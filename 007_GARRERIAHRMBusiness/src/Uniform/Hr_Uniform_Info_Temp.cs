@@ -47,8 +47,8 @@ namespace GARRERIA.HRMBusiness.Uniform
         }
 
         /// <summary>
-        /// With isempty set, LoadData is skipped. The Hr_Uniform table must already be in the
-        /// DataSet, or LoadFields cannot build the per-uniform columns.
+        /// With isempty set, LoadData is skipped and only the lookup tables are loaded, as
+        /// LoadFields needs Hr_Uniform to build the per-uniform columns.
         /// </summary>
         public Hr_Uniform_Info_Temp(GARRERIAMain ftsmain, bool isempty)
             : base(ftsmain, "Hr_Uniform_Info_Temp")
@@ -57,6 +57,8 @@ namespace GARRERIA.HRMBusiness.Uniform
             {
                 LoadData();
             }
+            else
+                LoadOtherDm();
             LoadFields();
         }
 
