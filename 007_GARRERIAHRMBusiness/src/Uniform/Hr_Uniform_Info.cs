@@ -604,14 +604,14 @@ namespace GARRERIA.HRMBusiness.Uniform
                     {
                         // Otherwise the month is divided by the period. For example, in month 8
                         // with period 3 and Quantity 2: quotient 2, remainder 2, so TimeYear =
-                        // 2*2+1 = 5. In month 6: quotient 2, remainder 0, so TimeYear = 2*2 = 4. A
-                        // remainder adds exactly one, not a further Quantity. A Period of zero
+                        // 2*(2+1) = 6. In month 6: quotient 2, remainder 0, so TimeYear = 2*2 = 4. A
+                        // remainder adds one more period's Quantity. A Period of zero
                         // throws DivideByZeroException, which is caught and yields zero.
                         int phan_du = Convert.ToInt32(today.Month) % Convert.ToInt32(uniformRow[Resources.Hr_Uniform_Period]);
                         int phan_nguyen = Convert.ToInt32(today.Month) / Convert.ToInt32(uniformRow[Resources.Hr_Uniform_Period]);
                         if (phan_du > Resources.Integer_ZEZO)
                         {
-                            uniformRow[Resources.Hr_Uniform_Info_TimeYear] = Convert.ToInt32(uniformRow[Resources.Hr_Uniform_Quantity]) * phan_nguyen + Resources.Integer_one;
+                            uniformRow[Resources.Hr_Uniform_Info_TimeYear] = Convert.ToInt32(uniformRow[Resources.Hr_Uniform_Quantity]) * (phan_nguyen + Resources.Integer_one);
                         }
                         else
                         {
