@@ -181,7 +181,7 @@ namespace GARRERIA.HRMUI.ASM
                     // with no separator: employee "E01" and site "S5" give "E01SITENAMES5". It is
                     // read after the lookup, so it uses the site just picked.
                     string pCRDBName = grid.GetValue(nrow, "EMPLOYEEID").ToString() + "SITENAME" + grid.GetValue(nrow, "SITEID").ToString();
-                    base.DataObject.DataSet.Tables[base.DataObject.TableName].Rows[nrow]["EMPLOYEENAME"] = pCRDBName;
+                    grid.ViewGrid.GetDataRow(nrow)["EMPLOYEENAME"] = pCRDBName;
                 }
             }
             catch (System.Exception)

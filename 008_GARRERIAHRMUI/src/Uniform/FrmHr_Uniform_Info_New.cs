@@ -313,7 +313,7 @@ namespace GARRERIA.HRMUI.Uniform
                                         // Rolls back every uncommitted change on this row,
                                         // including the value just written above, not only the
                                         // quantity.
-                                        this.DataObject.DataTable.Rows[nrow].RejectChanges();
+                                        this.grid.ViewGrid.GetDataRow(nrow).RejectChanges();
                                         GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText(Hr_Employee_Sex.ID_NOT_EXIST_FORMAT, String.Concat("Uniform ", id)));
                                     }
                                 }
