@@ -137,7 +137,6 @@ namespace GARRERIA.HRMUI.ASM
 				string text = NameIdField68.txtID.EditValue.ToString();
 				System.DateTime dateTimeServer = Functions.GetDateTimeServer(base.GARRERIAMain);
 				FrmSelectEmployeeTax frmSelectEmployeeTax = new FrmSelectEmployeeTax(base.GARRERIAMain, dateTimeServer.Date, dateTimeServer.Date, text, IntConstants.Get(721420) != 0, string.Empty, string.Empty, string.Empty);
-				frmSelectEmployeeTax.MdiParent = MainFormHolder.MainForm;
 				if (frmSelectEmployeeTax.ShowDialog(this) == DialogResult.OK)
 				{
 					System.Data.DataTable tblResult = frmSelectEmployeeTax.TblResult;

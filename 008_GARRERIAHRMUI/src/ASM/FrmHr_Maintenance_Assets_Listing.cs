@@ -254,14 +254,12 @@ namespace GARRERIA.HRMUI.ASM
             if (_isRecordNeedDelete)
             {
                 FrmHr_Maintenance_Assets frm = new FrmHr_Maintenance_Assets(GARRERIAMain, StringTable.Get(158781), (Guid)key, IntConstants.Get(744924) != 0);
-                frm.MdiParent = MainFormHolder.MainForm;
                 frm.UpdateInfo();
                 DialogResult rs = frm.ShowDialog();
             }
             else
             {
                 FrmHr_Maintenance_Assets frm = new FrmHr_Maintenance_Assets(GARRERIAMain, StringTable.Get(158781), (Guid)key, IntConstants.Get(744928) != 0);
-                frm.MdiParent = MainFormHolder.MainForm;
                 frm.UpdateInfo();
                 DialogResult rs = frm.ShowDialog();
             }
@@ -276,7 +274,6 @@ namespace GARRERIA.HRMUI.ASM
             if (!Tran_Id.Equals(string.Empty))
             {
                 FrmHr_Maintenance_Assets frm = new FrmHr_Maintenance_Assets(GARRERIAMain, StringTable.Get(158781), StringTable.Get(158781));
-                frm.MdiParent = MainFormHolder.MainForm;
                 frm.NewRecord();
                 DialogResult rs = frm.ShowDialog();
                 Filter();

@@ -689,7 +689,7 @@ namespace GARRERIA.HRMUI.ASM
                         args[3] = " [";
                         args[4] = asset_desc;
                         frm.Text = string.Concat(args);
-                        frm.MdiParent = FrmManager.MdiParent;
+                        frm.Owner = FrmManager.MdiParent;
                         DialogResult dlr = frm.ShowDialog();
                         frm.Text = oldText;
                     }
