@@ -268,7 +268,7 @@ namespace GARRERIA.HRMUI.ASSET_V2
                 {
                     if (this.txtName.Textbox.EditValue.ToString().Length > 0)
                     {
-                        ((Hr_Assets_Transfer_V2)DataObject).Condittion = " AND Note LIKE N'%" + txtName.Textbox.EditValue.ToString().Replace("'", "''") + "%'";
+                        ((Hr_Assets_Transfer_V2)DataObject).Condittion = "Note LIKE N'%" + txtName.Textbox.EditValue.ToString().Replace("'", "''") + "%'";
                         ((Hr_Assets_Transfer_V2)DataObject).LoadData();
                         return;
                     }
@@ -277,7 +277,7 @@ namespace GARRERIA.HRMUI.ASSET_V2
                 {
                     if (this.txtCode.Textbox.EditValue.ToString().Length > 0)
                     {
-                        ((Hr_Assets_Transfer_V2)DataObject).Condittion = " AND TransferCode LIKE N'%" + txtCode.Textbox.EditValue.ToString().Replace("'", "''") + "%'";
+                        ((Hr_Assets_Transfer_V2)DataObject).Condittion = "TransferCode LIKE N'%" + txtCode.Textbox.EditValue.ToString().Replace("'", "''") + "%'";
                         ((Hr_Assets_Transfer_V2)DataObject).LoadData();
                         return;
                     }
