@@ -528,7 +528,9 @@ namespace GARRERIA.HRMUI.HR {
                 if (this.pHr_Image.IDENTITY_BEFORE_PHOTO != null) {
                     try {
                         using (MemoryStream ms = new MemoryStream(this.pHr_Image.IDENTITY_BEFORE_PHOTO)) {
-                            this.imgEmployee_Photo.Image = Image.FromStream(ms);
+                            using (Image img = Image.FromStream(ms)) {
+                                this.imgEmployee_Photo.Image = new Bitmap(img);
+                            }
                         }
                     }
                     catch { }
@@ -538,7 +540,9 @@ namespace GARRERIA.HRMUI.HR {
                 if (this.pHr_Image.IDENTITY_AFTER_PHOTO != null) {
                     try {
                         using (MemoryStream ms = new MemoryStream(this.pHr_Image.IDENTITY_AFTER_PHOTO)) {
-                            this.imgEmployee_Photo.Image = Image.FromStream(ms);
+                            using (Image img = Image.FromStream(ms)) {
+                                this.imgEmployee_Photo.Image = new Bitmap(img);
+                            }
                         }
                     }
                     catch { }
@@ -633,8 +637,9 @@ namespace GARRERIA.HRMUI.HR {
                 if (this.pHr_Image.IDENTITY_BEFORE_PHOTO != null) {
                     try {
                         using (MemoryStream ms = new MemoryStream(this.pHr_Image.IDENTITY_BEFORE_PHOTO)) {
-                            this.imgEmployee_Photo.Image =
-                                Image.FromStream(ms);
+                            using (Image img = Image.FromStream(ms)) {
+                                this.imgEmployee_Photo.Image = new Bitmap(img);
+                            }
                         }
                     }
                     catch (Exception ex) {
@@ -646,7 +651,9 @@ namespace GARRERIA.HRMUI.HR {
                 if (this.pHr_Image.IDENTITY_AFTER_PHOTO != null) {
                     try {
                         using (MemoryStream ms = new MemoryStream(this.pHr_Image.IDENTITY_AFTER_PHOTO)) {
-                            this.imgEmployee_Photo.Image = Image.FromStream(ms);
+                            using (Image img = Image.FromStream(ms)) {
+                                this.imgEmployee_Photo.Image = new Bitmap(img);
+                            }
                         }
                     }
                     catch (Exception ex) {
@@ -666,7 +673,9 @@ namespace GARRERIA.HRMUI.HR {
                 if (this.pHr_Image.IDENTITY_BEFORE_PHOTO != null) {
                     try {
                         using (MemoryStream ms = new MemoryStream(this.pHr_Image.IDENTITY_BEFORE_PHOTO)) {
-                            this.imgEmployee_Photo.Image = Image.FromStream(ms);
+                            using (Image img = Image.FromStream(ms)) {
+                                this.imgEmployee_Photo.Image = new Bitmap(img);
+                            }
                         }
                     }
                     catch {
@@ -681,7 +690,9 @@ namespace GARRERIA.HRMUI.HR {
                 if (this.pHr_Image.IDENTITY_AFTER_PHOTO != null) {
                     try {
                         using (MemoryStream ms = new MemoryStream(this.pHr_Image.IDENTITY_AFTER_PHOTO)) {
-                            this.imgEmployee_Photo.Image = Image.FromStream(ms);
+                            using (Image img = Image.FromStream(ms)) {
+                                this.imgEmployee_Photo.Image = new Bitmap(img);
+                            }
                         }
                     }
                     catch {

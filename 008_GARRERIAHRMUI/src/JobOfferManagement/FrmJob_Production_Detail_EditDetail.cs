@@ -274,11 +274,12 @@ namespace GARRERIA.HRMUI.JobOfferManagement
             if (!string.IsNullOrEmpty(signature))
             {
                 using (MemoryStream stream = new MemoryStream(Convert.FromBase64String(signature)))
+                using (Image streamImage = Image.FromStream(stream))
                 {
                     // Dispose the previous image before replacing it, so GDI+ handles are not
                     // leaked when the signature is reloaded.
                     pictureSign.Image?.Dispose();
-                    pictureSign.Image = Image.FromStream(stream);
+                    pictureSign.Image = new Bitmap(streamImage);
                 }
             }
         }

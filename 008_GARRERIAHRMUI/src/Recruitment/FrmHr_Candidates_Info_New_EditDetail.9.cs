@@ -42,8 +42,9 @@ namespace GARRERIA.HRMUI.Recruitment
                         try
                         {
                             using (var ms = new MemoryStream(task.Result))
+                            using (var img = System.Drawing.Image.FromStream(ms))
                             {
-                                photoEdit.Image = System.Drawing.Image.FromStream(ms);
+                                photoEdit.Image = new System.Drawing.Bitmap(img);
                             }
                         }
                         catch (Exception)
