@@ -692,7 +692,7 @@ namespace GARRERIA.HRMUI.Building
         public override void LoadTransaction(string tranid, object key)
         {
             FrmHr_Building objTran = new FrmHr_Building(GARRERIAMain, Tran_Id, key);
-            objTran.MdiParent = MainFormHolder.SharedForm;
+            objTran.Owner = MainFormHolder.SharedForm;
             objTran.UpdateInfo();
             DialogResult res = objTran.ShowDialog();
             Filter();
@@ -715,7 +715,7 @@ namespace GARRERIA.HRMUI.Building
             if (Tran_Id != String.Empty)
             {
                 FrmHr_Building objTran = new FrmHr_Building(GARRERIAMain, Tran_Id, Tran_Id);
-                objTran.MdiParent = MainFormHolder.SharedForm;
+                objTran.Owner = MainFormHolder.SharedForm;
                 objTran.NewRecord();
                 DialogResult res = objTran.ShowDialog();
                 Filter();

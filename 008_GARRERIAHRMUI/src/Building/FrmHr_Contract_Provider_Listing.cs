@@ -340,7 +340,7 @@ namespace GARRERIA.HRMUI.Building
             // The detail form raises RefreshList after it changes a record, and this subscription
             // routes that event back into this listing.
             frmtran.RefreshList += new RefreshListHandler(BaseListing_RefreshList);
-            frmtran.MdiParent = HrMdiMain.m_main;
+            frmtran.Owner = HrMdiMain.m_main;
             frmtran.UpdateInfo();
 
             // The modal call blocks until the detail form closes. Activation then fires again and
@@ -382,7 +382,7 @@ namespace GARRERIA.HRMUI.Building
                 // LoadTransaction applies, so the list picks up the saved record.
                 FrmHr_Contract_Provider frmtran = new FrmHr_Contract_Provider(GARRERIAMain, HRME_FORM_TRAN_ID.FRM_HRM_CONTRACT_PROVIDER, HRME_FORM_TRAN_ID.FRM_HRM_CONTRACT_PROVIDER);
                 frmtran.RefreshList += new RefreshListHandler(BaseListing_RefreshList);
-                frmtran.MdiParent = HrMdiMain.m_main;
+                frmtran.Owner = HrMdiMain.m_main;
                 frmtran.NewRecord();
 
                 DialogResult result = frmtran.ShowDialog();
