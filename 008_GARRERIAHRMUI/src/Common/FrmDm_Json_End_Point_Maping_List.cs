@@ -128,27 +128,23 @@ namespace GARRERIA.HRMUI.Common
 							object idvalue = ((DataRowView)this.treeList.GetDataRecordByNode(this.treeList.FocusedNode))[
 								RelTreeListIdField];
 							Form frm = new FrmDm_Json_End_Point_Maping_EditList(GARRERIAMain, ObjectHolder.Value);
-							frm.MdiParent = MainFormHolder.MainForm;
 							frm.ShowDialog(this);
 						}
 						else
 						{
 							Form frm = new FrmDm_Json_End_Point_Maping_EditList(GARRERIAMain, ObjectHolder.Value);
-							frm.MdiParent = MainFormHolder.MainForm;
 							frm.ShowDialog(this);
 						}
 					}
 					else
 					{
 						Form frm = new FrmDm_Json_End_Point_Maping_EditList(GARRERIAMain, ObjectHolder.Value);
-						frm.MdiParent = MainFormHolder.MainForm;
 						frm.ShowDialog(this);
 					}
 				}
 				else
 				{
 					Form frm = new FrmDm_Json_End_Point_Maping_EditList(GARRERIAMain, ObjectHolder.Value);
-					frm.MdiParent = MainFormHolder.MainForm;
 					frm.ShowDialog(this);
 				}
 			}
@@ -162,14 +158,12 @@ namespace GARRERIA.HRMUI.Common
 				{
 					Form frm = new FrmDm_Json_End_Point_Maping_EditList(GARRERIAMain,
 						((BandedGridView)this.grid.MainView).GetDataRow(((BandedGridView)this.grid.MainView).FocusedRowHandle)[DataObject.IdField]);
-					frm.MdiParent = MainFormHolder.MainForm;
 					frm.ShowDialog(this);
 				}
 				else
 				{
 					Form frm = new FrmDm_Json_End_Point_Maping_EditList(GARRERIAMain,
 						this.grid.ViewGrid.GetDataRow(this.grid.ViewGrid.FocusedRowHandle)[DataObject.IdField]);
-					frm.MdiParent = MainFormHolder.MainForm;
 					frm.ShowDialog(this);
 				}
 			}

@@ -98,7 +98,6 @@ namespace GARRERIA.HRMUI.Common
             try
             {
                 FrmJson_Data_Table_Config_List fr = new FrmJson_Data_Table_Config_List(this.GARRERIAMain, DataObject.DataSet, "", "", "", (FlagView == 1 ? true : false));
-                fr.MdiParent = global::Resources.MainFormHolder.SharedForm;
                 System.Windows.Forms.DialogResult ret = fr.ShowDialog(this);
                 // Only an OK result changes the record. Cancelling leaves the current values as
                 // they are.
@@ -130,7 +129,6 @@ namespace GARRERIA.HRMUI.Common
                 string val = this.Txt_Organization_CenterCoST.EditValue.ToString();
 
                 GARRERIA.Base.Business.FrmDm_Hr_Organization_List frm = new FrmDm_Hr_Organization_List(this.GARRERIAMain, true, val, "");
-                frm.MdiParent = global::Resources.MainFormHolder.SharedForm;
                 System.Windows.Forms.DialogResult ret = frm.ShowDialog(this);
 
                 if (frm.DialogResult == DialogResult.OK)
@@ -152,7 +150,6 @@ namespace GARRERIA.HRMUI.Common
                 string val = this.Txt_Organization_Sub_Groups.EditValue.ToString();
 
                 GARRERIA.Base.Business.FrmDm_Hr_Organization_List frm = new FrmDm_Hr_Organization_List(this.GARRERIAMain, true, val, "");
-                frm.MdiParent = global::Resources.MainFormHolder.SharedForm;
                 System.Windows.Forms.DialogResult ret = frm.ShowDialog(this);
 
                 if (frm.DialogResult == DialogResult.OK)
@@ -174,7 +171,6 @@ namespace GARRERIA.HRMUI.Common
                 string val = this.Txt_Employee_Code.EditValue.ToString();
                 // Both dates passed to the selector are the current moment.
                 FrmSelectEmployeeTax frm = new FrmSelectEmployeeTax(this.GARRERIAMain, DateTime.Now, DateTime.Now, val, (FlagView == 1 ? true : false), "", "", "");
-                frm.MdiParent = global::Resources.MainFormHolder.SharedForm;
                 System.Windows.Forms.DialogResult ret = frm.ShowDialog(this);
 
                 if (frm.DialogResult == DialogResult.OK)
@@ -199,7 +195,6 @@ namespace GARRERIA.HRMUI.Common
                 string val = this.Txt_Organization_Store.EditValue.ToString();
 
                 FrmSelectEmployeeTax frm = new FrmSelectEmployeeTax(this.GARRERIAMain, DateTime.Now, DateTime.Now, val, (FlagView == 1 ? true : false), "", "", "");
-                frm.MdiParent = global::Resources.MainFormHolder.SharedForm;
                 System.Windows.Forms.DialogResult ret = frm.ShowDialog(this);
 
                 if (frm.DialogResult == DialogResult.OK)
