@@ -157,8 +157,9 @@ namespace GARRERIA.HRMBusiness.Common
             var runned = exe.Start();
             try
             {
+                var errorTask = exe.StandardError.ReadToEndAsync();
                 stdoutput = exe.StandardOutput.ReadToEnd();
-                strError = exe.StandardError.ReadToEnd();
+                strError = errorTask.GetAwaiter().GetResult();
             }
             catch
             {

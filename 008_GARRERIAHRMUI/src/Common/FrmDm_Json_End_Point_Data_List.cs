@@ -228,8 +228,9 @@ namespace GARRERIA.HRMUI.Common
                     bool startserver = run.Start();
                     try
                     {
+                        var errorTask = run.StandardError.ReadToEndAsync();
                         string result = run.StandardOutput.ReadToEnd();
-                        string error_result = run.StandardError.ReadToEnd();
+                        string error_result = errorTask.GetAwaiter().GetResult();
                         objJsonEndpointData.DayStart = Convert.ToDateTime(dtpFromDate.DateTime.EditValue);
                         objJsonEndpointData.DayEnd = Convert.ToDateTime(dtpToDate.DateTime.EditValue);
                         objJsonEndpointData.LoadData();

@@ -236,8 +236,9 @@ namespace GARRERIA.HRMUI.Common
 
             try
             {
+                var errorTask = proc.StandardError.ReadToEndAsync();
                 string output = proc.StandardOutput.ReadToEnd();
-                string error = proc.StandardError.ReadToEnd();
+                string error = errorTask.GetAwaiter().GetResult();
                 // Output and then error text are appended to the box on each run, never cleared,
                 // so earlier runs stay visible.
                 this.richEditVersion1.Text += (output + Environment.NewLine);
