@@ -569,10 +569,10 @@ namespace GARRERIA.HRMUI.Common
             {
                 if (_isMultiSelect)
                 {
-                    // Only rows whose Checked value is 1 are returned. CopyToDataTable throws
-                    // InvalidOperationException when no row is checked, and that is handled by the
-                    // general catch below, which leaves the dialog open.
-                    TblResult = _oEmployee.DataTable.Select(GARRERIAField.Checked + " = 1").CopyToDataTable();
+                    // Only rows whose Checked value is 1 are returned; with no row checked the
+                    // result is an empty table of the same columns.
+                    DataRow[] checkedRows = _oEmployee.DataTable.Select(GARRERIAField.Checked + " = 1");
+                    TblResult = checkedRows.Length > 0 ? checkedRows.CopyToDataTable() : _oEmployee.DataTable.Clone();
                     DialogResult = DialogResult.OK;
                 }
                 else
