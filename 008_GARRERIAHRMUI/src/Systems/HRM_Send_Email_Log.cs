@@ -170,9 +170,8 @@ namespace GARRERIA.HRMUI.Systems
                                             }
                                             else if (((string)_ftsmain.SystemVars[SessionVars.PaySlip_PasswordType]).ToString().Equals(Format_Pasword_Payslip.Format_Indentify))
                                             {
-                                                // IDs of 8 characters or fewer leave the report
-                                                // without a password but still exported, because
-                                                // _rpt stays non-null.
+                                                // IDs of 8 characters or fewer drop the report, so
+                                                // no unprotected PDF is exported.
                                                 if (_row["ID_NUMBER"].ToString().Trim().Length > 8)
                                                 {
                                                     string p_Users = _row["ID_NUMBER"].ToString();
@@ -189,6 +188,10 @@ namespace GARRERIA.HRMUI.Systems
                                                     {
                                                         _rpt = null;
                                                     }
+                                                }
+                                                else
+                                                {
+                                                    _rpt = null;
                                                 }
                                             }
                                             else if (((string)_ftsmain.SystemVars[SessionVars.PaySlip_PasswordType]).ToString().Equals(Format_Pasword_Payslip.Format_LoginPassword))
@@ -284,6 +287,27 @@ namespace GARRERIA.HRMUI.Systems
                                                     {
                                                         _rpt = null;
                                                     }
+                                                }
+                                                else
+                                                {
+                                                    _rpt = null;
+                                                }
+                                            }
+                                            else if (((string)_ftsmain.SystemVars[SessionVars.PaySlip_PasswordType]).ToString().Equals(Format_Pasword_Payslip.Format_LoginPassword) || ((string)_ftsmain.SystemVars[SessionVars.PaySlip_PasswordType]).ToString().Equals(Format_Pasword_Payslip.Format_LoginPassword_Other))
+                                            {
+                                                string _password_payslip = string.Empty;
+                                                if (!_row["CODE"].ToString().Trim().Equals(string.Empty))
+                                                {
+                                                    _password_payslip = ((string)_ftsmain.SystemVars[SessionVars.PaySlip_PasswordType]).ToString().Equals(Format_Pasword_Payslip.Format_LoginPassword) ? Pr_Salary_Functions.GetPasswordTypeUserPassword(_ftsmain, _row["CODE"].ToString().Trim(), "") : Pr_Salary_Functions.GetPasswordTypeUserPasswordWeb(_ftsmain, _row["CODE"].ToString().Trim(), "");
+                                                }
+                                                if (_password_payslip.Length > 6)
+                                                {
+                                                    _rpt.ExportOptions.Pdf.PasswordSecurityOptions.PermissionsPassword = _password_payslip;
+                                                    _rpt.ExportOptions.Pdf.PasswordSecurityOptions.OpenPassword = _password_payslip;
+                                                }
+                                                else
+                                                {
+                                                    _rpt = null;
                                                 }
                                             }
                                         }
