@@ -83,11 +83,12 @@ namespace GARRERIA.HRMUI.EVALUATION
                     arr_sql[5] = GARRERIAMain.ResourceManager.GetLocalizedText("sql_Rpt_Evaluation_Result_From_Date_Where", "Tu ngay : {0}");
                     arr_sql[6] = "Mbo_KPI_Emp_Rate_Rpt";
                     sqlCommand = String.Concat(arr_sql);
-                    dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
-                    // Only the first group row's PRO_KEY is passed, so development and training
-                    // rows are loaded for that one evaluation even when the group has several.
-                    GARRERIAMain.DbMain.AddInParameter(dbCommand, "PR_KEY", DbType.Guid, Guid.Parse(dsMain.Tables["Mbo_Evaluation_Info_Emp_Group_Rpt"].Rows[0]["PRO_KEY"].ToString()));
-                    GARRERIAMain.DbMain.LoadDataSet(dbCommand, dsMain, "Mbo_Evaluation_Develop_And_Training_Emp_Group_Rpt");
+                    foreach (DataRow groupRow in dsMain.Tables["Mbo_Evaluation_Info_Emp_Group_Rpt"].Rows)
+                    {
+                        dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
+                        GARRERIAMain.DbMain.AddInParameter(dbCommand, "PR_KEY", DbType.Guid, Guid.Parse(groupRow["PRO_KEY"].ToString()));
+                        GARRERIAMain.DbMain.LoadDataSet(dbCommand, dsMain, "Mbo_Evaluation_Develop_And_Training_Emp_Group_Rpt");
+                    }
                 }
                 if (dsMain.Tables["Mbo_KPI_Emp_Rate_Rpt"].Rows.Count > 0)
                 {
