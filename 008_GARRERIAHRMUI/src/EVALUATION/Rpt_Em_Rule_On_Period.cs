@@ -42,8 +42,8 @@ namespace GARRERIA.HRMUI.EVALUATION
         }
 
         /// <summary>
-        /// This constructor leaves pk_value null, so SetData runs no query and the passed table is
-        /// kept in dtSource but never bound; the report gets the empty data set.
+        /// This constructor leaves pk_value null, so SetData runs no query and copies the passed
+        /// table into the bound data set under tablename.
         /// </summary>
         public Rpt_Em_Rule_On_Period(GARRERIAMain garreriaMain, System.Data.DataTable datatable, String tablename,
         String filename, int numberblank) :
@@ -78,7 +78,7 @@ namespace GARRERIA.HRMUI.EVALUATION
         #endregion
         #region Public Method
         /// <summary>
-        /// Only loads when no table is supplied; a supplied table is left as is.
+        /// Only loads when no table is supplied; a supplied table is copied in instead.
         /// </summary>
         private void SetData(DataTable dtdata)
         {
@@ -138,6 +138,12 @@ Inner Join Eva_Rule er   On eh.Emp_Map_Id=er.rule_emp_map_id And er.Is_Publish=1
                     ((GARRERIAMain)this.GARRERIAMain).DbMain.AddInParameter(dbCommand, "p3", DbType.DateTime, (object)end_date);
                     ((GARRERIAMain)this.GARRERIAMain).DbMain.LoadDataSet(dbCommand, this.dsview, "View");
                 }
+            }
+            else
+            {
+                DataTable copy = dtdata.Copy();
+                copy.TableName = this.tablename;
+                dsview.Tables.Add(copy);
             }
 
         }
