@@ -58,8 +58,8 @@ namespace GARRERIA.HRMUI.EVALUATION
             // Load Data for report
             string Sql = string.Empty;
             DbCommand cmd = null;
-            // A table passed in by the caller is not copied into myDataSet, so with a non-null
-            // table the report binds to an empty dataset.
+            // A table passed in by the caller is copied into myDataSet under tablename instead
+            // of being queried.
             if (datatable == null)
             {
                 // Rows load only when an assessment key was given; with no key the dataset stays
@@ -87,6 +87,12 @@ namespace GARRERIA.HRMUI.EVALUATION
                     // as DataMember; the two must match for the report to bind.
                     GARRERIAMain.DbMain.LoadDataSet(cmd, myDataSet, tablename);
                 }
+            }
+            else
+            {
+                DataTable copy = datatable.Copy();
+                copy.TableName = tablename;
+                myDataSet.Tables.Add(copy);
             }
         }
         public override void SetDataSource()
