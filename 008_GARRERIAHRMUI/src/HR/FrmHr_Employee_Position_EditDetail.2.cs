@@ -152,7 +152,7 @@ namespace GARRERIA.HRMUI.HR
                 // bound row holds it before a save or navigation.
                 if (((GARRERIAControl)sender).IsChanged)
                 {
-                    BindingContext[DataObject.DataSet].EndCurrentEdit();
+                    BindingContext[DataObject.DataSet, DataObject.TableName].EndCurrentEdit();
                 }
             }
             catch (GARRERIAException ex)
@@ -179,7 +179,7 @@ namespace GARRERIA.HRMUI.HR
                 ((GARRERIAControl)sender).ProcessMa();
                 if (((GARRERIAControl)sender).IsChanged)
                 {
-                    BindingContext[DataObject.DataSet].EndCurrentEdit();
+                    BindingContext[DataObject.DataSet, DataObject.TableName].EndCurrentEdit();
                     // The sender's name is upper-cased before comparing, so the text it is matched
                     // against must be upper case. Each branch commits the edit first, then reloads
                     // one dependent list in pHr_Position.DataSet from the ID just chosen.
