@@ -705,7 +705,8 @@ namespace GARRERIA.HRMUI.HR
                     if (e.Column.Name == StringTable.Get(510355) ||
                         e.Column.Name == StringTable.Get(1470421))
                     {
-                        decimal objValue = Convert.ToDecimal(grid.ViewGrid.GetRowCellValue(e.RowHandle, e.Column.FieldName));
+                        object cellValue = grid.ViewGrid.GetRowCellValue(e.RowHandle, e.Column.FieldName);
+                        decimal objValue = cellValue is DBNull ? decimal.Zero : Convert.ToDecimal(cellValue);
                         if (objValue == decimal.Zero)
                         {
                             e.Appearance.BackColor = Color.YellowGreen;
@@ -724,7 +725,7 @@ namespace GARRERIA.HRMUI.HR
                         // Zero values in T_ columns, OtherType columns and the two named columns
                         // are hidden by drawing the text in the background colour. The zero is
                         // still in the cell.
-                        decimal objValue = Convert.ToDecimal(e.CellValue);
+                        decimal objValue = e.CellValue is DBNull ? decimal.Zero : Convert.ToDecimal(e.CellValue);
                         if (objValue == decimal.Zero)
                         {
                             e.Appearance.ForeColor = e.Appearance.BackColor;

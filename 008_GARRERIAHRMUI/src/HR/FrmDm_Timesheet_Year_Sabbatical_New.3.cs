@@ -42,7 +42,7 @@ namespace GARRERIA.HRMUI.HR
 					}
 					else if (e.Column.FieldName.StartsWith(Lookups.StringLookup.Get(6458)) || e.Column.FieldName.StartsWith(Lookups.StringLookup.Get(1470660)) || e.Column.FieldName == Lookups.StringLookup.Get(510344) || e.Column.FieldName == Lookups.StringLookup.Get(510140))
 					{
-						if (Convert.ToDecimal(e.CellValue) == decimal.Zero)
+						if ((e.CellValue is DBNull ? decimal.Zero : Convert.ToDecimal(e.CellValue)) == decimal.Zero)
 						{
 							// Matching the text colour to the background hides zeros while the
 							// value stays in the cell.
@@ -61,7 +61,7 @@ namespace GARRERIA.HRMUI.HR
 					}
 					else if (e.Column.ColumnType == typeof(decimal))
 					{
-						if (Convert.ToDecimal(e.CellValue) == decimal.Zero)
+						if ((e.CellValue is DBNull ? decimal.Zero : Convert.ToDecimal(e.CellValue)) == decimal.Zero)
 						{
 							e.Appearance.ForeColor = e.Appearance.BackColor;
 						}

@@ -189,10 +189,10 @@ namespace GARRERIA.HRMUI.HR
                     {
                         foreach (var DR in arrSelectRows)
                         {
-                            decimal SabbaAdd = Convert.ToDecimal(((ColumnView)grid.ViewGrid).GetRowCellValue(DR, "Sabba_Addition"));
+                            decimal SabbaAdd = ((ColumnView)grid.ViewGrid).GetRowCellValue(DR, "Sabba_Addition") is DBNull ? 0 : Convert.ToDecimal(((ColumnView)grid.ViewGrid).GetRowCellValue(DR, "Sabba_Addition"));
                             if (SabbaAdd != 0)
                             {
-                                decimal sabba = Convert.ToDecimal(((ColumnView)grid.ViewGrid).GetRowCellValue(DR, "Sabba_Year"));
+                                decimal sabba = ((ColumnView)grid.ViewGrid).GetRowCellValue(DR, "Sabba_Year") is DBNull ? 0 : Convert.ToDecimal(((ColumnView)grid.ViewGrid).GetRowCellValue(DR, "Sabba_Year"));
                                 // Sabba_Addition is not cleared here, so running this again on the
                                 // same rows adds it to Sabba_Year a second time. With Sabba_Year
                                 // 12 and Sabba_Addition 2, one run gives 14 and a second gives 16.
@@ -238,11 +238,11 @@ namespace GARRERIA.HRMUI.HR
                     {
                         foreach (var DR in arrSelectRows)
                         {
-                            decimal SabbaAdd = Convert.ToDecimal(((ColumnView)grid.ViewGrid).GetRowCellValue(DR, "Sabba_Addition"));
+                            decimal SabbaAdd = ((ColumnView)grid.ViewGrid).GetRowCellValue(DR, "Sabba_Addition") is DBNull ? 0 : Convert.ToDecimal(((ColumnView)grid.ViewGrid).GetRowCellValue(DR, "Sabba_Addition"));
                             if (SabbaAdd != 0)
                             {
-                                decimal sabba = Convert.ToDecimal(((ColumnView)grid.ViewGrid).GetRowCellValue(DR, "Sabba_Year"));
-                                decimal manMonth = Convert.ToDecimal(((ColumnView)grid.ViewGrid).GetRowCellValue(DR, "ManMonth_Year"));
+                                decimal sabba = ((ColumnView)grid.ViewGrid).GetRowCellValue(DR, "Sabba_Year") is DBNull ? 0 : Convert.ToDecimal(((ColumnView)grid.ViewGrid).GetRowCellValue(DR, "Sabba_Year"));
+                                decimal manMonth = ((ColumnView)grid.ViewGrid).GetRowCellValue(DR, "ManMonth_Year") is DBNull ? 0 : Convert.ToDecimal(((ColumnView)grid.ViewGrid).GetRowCellValue(DR, "ManMonth_Year"));
                                 // This is the reverse of the round-up: Sabba_Year 14 with
                                 // Sabba_Addition 2 goes back to 12, and ManMonth_Year 5 becomes 7.
                                 // Rows whose Sabba_Addition is 0 are left as they are.

@@ -310,9 +310,9 @@ namespace GARRERIA.HRMUI.HR
                     // registered with the grid's cell-colour list under the cell's display text.
                     if (e.Column.Name == "510355" || e.Column.Name == "1470421")
                     {
-                        // Convert.ToDecimal turns DBNull into an exception, which the catch below
-                        // passes to the exception manager.
-                        decimal value = Convert.ToDecimal(grid.ViewGrid.GetRowCellValue(e.RowHandle, e.Column.FieldName));
+                        // A DBNull value counts as zero.
+                        object cellValue = grid.ViewGrid.GetRowCellValue(e.RowHandle, e.Column.FieldName);
+                        decimal value = cellValue is DBNull ? 0m : Convert.ToDecimal(cellValue);
                         if (value == 0)
                         {
                             e.Appearance.BackColor = Color.YellowGreen;
@@ -327,7 +327,7 @@ namespace GARRERIA.HRMUI.HR
                     else if (e.Column.FieldName.StartsWith("SIGN_") || e.Column.FieldName.StartsWith("TIME_CONFIG_OFF_CUR_") || e.Column.FieldName == "TIME_SABBATICAL_EXTRALEAVE" || e.Column.FieldName == "TIME_SABBATICAL_MEDICAL"){
                         // Zero is hidden by setting the text colour to the background colour, so
                         // the cell looks empty but still holds 0.
-                        if (Convert.ToDecimal(e.CellValue) == 0)
+                        if ((e.CellValue is DBNull ? 0m : Convert.ToDecimal(e.CellValue)) == 0)
                         {
                             e.Appearance.ForeColor = e.Appearance.BackColor;
                         }
@@ -344,7 +344,7 @@ namespace GARRERIA.HRMUI.HR
                     }
                     else if (e.Column.ColumnType == typeof(decimal))
                     {
-                        if (Convert.ToDecimal(e.CellValue) == 0)
+                        if ((e.CellValue is DBNull ? 0m : Convert.ToDecimal(e.CellValue)) == 0)
                         {
                             e.Appearance.ForeColor = e.Appearance.BackColor;
                         }

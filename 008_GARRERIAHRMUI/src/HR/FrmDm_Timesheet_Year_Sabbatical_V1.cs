@@ -26,7 +26,8 @@ namespace GARRERIA.HRMUI.HR
                     // FieldName. Renaming either one silently stops the colouring.
                     if (e.Column.Name == "cOvetTime1Balance" || e.Column.Name == "cOvetTime2Balance")
                     {
-                        decimal balance = Convert.ToDecimal(grid.ViewGrid.GetRowCellValue(e.RowHandle, e.Column.FieldName));
+                        object cellValue = grid.ViewGrid.GetRowCellValue(e.RowHandle, e.Column.FieldName);
+                        decimal balance = cellValue is DBNull ? 0m : Convert.ToDecimal(cellValue);
                         // A balance of exactly zero is shown as used up and a negative one as
                         // overdrawn. Positive balances keep the default look.
                         if (balance == 0)
@@ -40,7 +41,7 @@ namespace GARRERIA.HRMUI.HR
                     }
                     else if (e.Column.FieldName.StartsWith("cOverTimeTypePaymentBalance") || e.Column.FieldName.StartsWith("cLeaveTypeBalance") || e.Column.FieldName == "cOverTimeInLawBalance" || e.Column.FieldName == "cOverTimeInMonthBalance")
                     {
-                        if (Convert.ToDecimal(e.CellValue) == 0)
+                        if ((e.CellValue is DBNull ? 0m : Convert.ToDecimal(e.CellValue)) == 0)
                         {
                             // Zero values are hidden by painting the text in the cell's own
                             // background colour, so the value stays in the cell but cannot be
