@@ -201,7 +201,7 @@ namespace GARRERIA.HRMUI.HR
                     DateTime today = Base.Utilities.Functions.GetDateTimeServer(GARRERIAMain);
                     var HrPrOrganizationId = Hr_Employee_Position.GetPrOrganizationIdMaxByDate(GARRERIAMain, EmployeeIDRef, today);
                     Form frmEditDetail = new FrmHr_Document_Filestream_EditList(GARRERIAMain, EmployeeIDRef, PositionName, EmployeeName, string.Empty, Table_Name, LocationName, HrPrOrganizationId);
-                    frmEditDetail.MdiParent = GARRERIAMain.MainWindow;
+                    frmEditDetail.Owner = GARRERIAMain.MainWindow;
                     // The document list opens modally, and its result is not used.
                     DialogResult result = frmEditDetail.ShowDialog();
                 }

@@ -563,7 +563,7 @@ namespace GARRERIA.HRMUI.HR
                     doc_type_code = grid.ViewGrid.GetFocusedRowCellValue(Hr_Employee_Position.FINO_ORGANIZATION_ID).ToString();
                     string organization_id = grid.ViewGrid.GetFocusedRowCellValue(GARRERIAConst.FINO_FIELD_POSITION_ID).ToString();
                     Form frm = new FrmHr_Document_Filestream_EditList(GARRERIAMain, pEmployee_ID, description, pkDec, string.Empty, table_name, doc_type_code, organization_id);
-                    frm.MdiParent = Main.MdiParent;
+                    frm.Owner = Main.MdiParent;
                     DialogResult result = frm.ShowDialog();
                 }
                 else if (ncol.Name == Hr_Employee_Position.FINO_SALARY_DETAIL)

@@ -374,7 +374,7 @@ namespace GARRERIA.HRMUI.HR
                     string login_org_org_id = Hr_Employee_Position.GetPrOrganizationIdMaxByDate(GARRERIAMain, m_employee_id, ncreate_date);
                     //file dinh kem
                     FrmHr_Document_Filestream_EditList mFrm = new FrmHr_Document_Filestream_EditList(GARRERIAMain, m_employee_id, nID, ntable_name, string.Empty, moduleID, employeeID, login_org_org_id);
-                    mFrm.MdiParent = MainFormHolder.MainForm;
+                    mFrm.Owner = MainFormHolder.MainForm;
                     mFrm.ShowDialog();
                     return;
                 }

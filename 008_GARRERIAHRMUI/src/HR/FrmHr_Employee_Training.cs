@@ -167,7 +167,7 @@ namespace GARRERIA.HRMUI.HR
 
                     FrmHr_Document_Filestream_EditList FrmHr_Document_FilestreamEdit;
                     FrmHr_Document_FilestreamEdit = new FrmHr_Document_Filestream_EditList(GARRERIAMain, emp_code, doc_name, id, string.Empty, tablename, doc_id, orid);
-                    FrmHr_Document_FilestreamEdit.MdiParent = MainFormHolder.SharedForm;
+                    FrmHr_Document_FilestreamEdit.Owner = MainFormHolder.SharedForm;
                     DialogResult rs = FrmHr_Document_FilestreamEdit.ShowDialog();
                 } else if (ncol.Name == "ATTACH_SET_ID")
                 {

@@ -157,7 +157,7 @@ namespace GARRERIA.HRMUI.HR
                     // TIME_FROM date, not for the row's EMPLOYEE_ID.
                     string pr_organization_id = Hr_Employee_Position.GetPrOrganizationIdMaxByDate(GARRERIAMain, pEmployee_Id, port_date);
                     Form frm = new FrmHr_Document_Filestream_EditList(GARRERIAMain, pEmployee_Id, address, uniform_type_id, "", TABLE_NAME, remark, pr_organization_id);
-                    frm.MdiParent = Lookups.MdiParentHolder.MainForm;
+                    frm.Owner = Lookups.MdiParentHolder.MainForm;
                     DialogResult result = frm.ShowDialog();
                 }
                 else if (Convert.ToString(ncol.Name).Equals("CheckPort"))

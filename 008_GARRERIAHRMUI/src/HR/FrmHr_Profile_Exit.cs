@@ -441,8 +441,8 @@ namespace GARRERIA.HRMUI.HR
             // emp_id comes from the focused row; both are passed to the document form.
             string pr_organization_id = HRMBusiness.HR.Hr_Employee_Position.GetPrOrganizationIdMaxByDate(GARRERIAMain, _employee_id, effective_date);
             System.Windows.Forms.Form form = new FrmHr_Document_Filestream_EditList(this.GARRERIAMain, _employee_id, ds_id, id_change, string.Empty, pr_position_id, emp_id, pr_organization_id);
-            // MdiParent is set before ShowDialog, and the dialog result is ignored.
-            form.MdiParent = Lookups.MdiParentHolder.MainForm;
+            // The owner is set before ShowDialog, and the dialog result is ignored.
+            form.Owner = Lookups.MdiParentHolder.MainForm;
             System.Windows.Forms.DialogResult result = form.ShowDialog();
          }
       }

@@ -613,9 +613,9 @@ namespace GARRERIA.HRMUI.HR
                         FrmHr_Document_Filestream_EditList FrmHr_Document_Filestream = new FrmHr_Document_Filestream_EditList(base.GARRERIAMain, empID, EmployeeName, DescriptionCurrent, string.Empty, DocumentSource, "", MaxId);
                         string oldTitleBarDocuments_EM = FrmHr_Document_Filestream.Text;
 
-                        // The title is tagged after the MDI parent is set but before the dialog is
+                        // The title is tagged after the owner is set but before the dialog is
                         // shown. The result in result12 is not used, so this case never reloads.
-                        FrmHr_Document_Filestream.MdiParent = BaseForm.BaseFormMain;
+                        FrmHr_Document_Filestream.Owner = BaseForm.BaseFormMain;
                         FrmHr_Document_Filestream.Text = new string[] { oldTitleBarDocuments_EM, "@" + "&prm_hr_employee_id=", empID, "&prm_id=", emp_full_name }.SelectConcat();
                         DialogResult result12 = FrmHr_Document_Filestream.ShowDialog(this);
                         #region[ Cho phép Update lịch sử mỗi lần cập nhật]

@@ -404,7 +404,7 @@ namespace GARRERIA.HRMUI.Recruitment
                     sColumnName,
                     string.Empty,
                     sColumnName, sDocument_ID, sPr_Organization_ID);
-                frmdetail.MdiParent = GARRERIADataTransmitClient.MdiMain;
+                frmdetail.Owner = GARRERIADataTransmitClient.MdiMain;
                 DialogResult result = frmdetail.ShowDialog();
             }
         }

@@ -383,7 +383,7 @@ namespace GARRERIA.HRMUI.Training
                     // The documents form is opened modally with the training-employee table name
                     // and the row id, so files are attached to this enrolment row.
                     Form frm = new HRMUI.HR.FrmHr_Document_Filestream_EditList(GARRERIAMain, createdby, ma_bp, hr_course_id, string.Empty, tbname, id, strPrOrganizationId);
-                    frm.MdiParent = MainFormHolder.SharedForm;
+                    frm.Owner = MainFormHolder.SharedForm;
                     DialogResult result = frm.ShowDialog();
                 }
             }
