@@ -59,7 +59,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
 			Binding bRegionType = garreriaRegionType.ComboBox.DataBindings.Add("Text", this.DataObject.DataSet, this.DataObject.TableName +"." + Dm_Pr_Project_Job.RegionType);
 			Binding bArrange = garreriaArrange.NumericTextBox.DataBindings.Add("Text", this.DataObject.DataSet, this.DataObject.TableName +"." + Dm_Pr_Project_Job.Arrange);
 			Binding bRemark = garreriaRemark.Memo.DataBindings.Add("Text", this.DataObject.DataSet, this.DataObject.TableName +"." + Dm_Pr_Project_Job.Remark);
-			Binding bIsActive = garreriaIsActive.CheckBox.DataBindings.Add("Text", this.DataObject.DataSet, this.DataObject.TableName +"." + Dm_Pr_Project_Job.IsActive);
+			Binding bIsActive = garreriaIsActive.CheckBox.DataBindings.Add("EditValue", this.DataObject.DataSet, this.DataObject.TableName +"." + Dm_Pr_Project_Job.IsActive);
 			#endregion						
 		}	
 	

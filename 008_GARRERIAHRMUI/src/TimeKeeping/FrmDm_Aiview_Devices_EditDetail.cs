@@ -49,7 +49,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 		Binding binding31 = txtHost.Textbox.DataBindings.Add("Text", base.DataObject.DataSet, base.DataObject.TableName + ".HOST");
 		Binding binding32 = txtUsername.Textbox.DataBindings.Add("Text", base.DataObject.DataSet, base.DataObject.TableName + ".USERNAME");
 		Binding binding33 = txtPassword.Textbox.DataBindings.Add("Text", base.DataObject.DataSet, base.DataObject.TableName + ".PASSWORD");
-		Binding binding34 = chkIsActive.CheckBox.DataBindings.Add("Text", base.DataObject.DataSet, base.DataObject.TableName + ".ISACTIVE");
+		Binding binding34 = chkIsActive.CheckBox.DataBindings.Add("EditValue", base.DataObject.DataSet, base.DataObject.TableName + ".ISACTIVE");
 		Binding binding35 = memoDescription.Memo.DataBindings.Add("Text", base.DataObject.DataSet, base.DataObject.TableName + ".DESCRIPTION");
 		Binding binding36 = txtCreatedBy.Textbox.DataBindings.Add("Text", base.DataObject.DataSet, base.DataObject.TableName + ".CREATED_BY");
 		Binding binding37 = txtCreatedDate.Textbox.DataBindings.Add("Text", base.DataObject.DataSet, base.DataObject.TableName + ".CREATED_DATE");

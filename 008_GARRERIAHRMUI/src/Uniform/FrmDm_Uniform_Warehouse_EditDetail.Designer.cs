@@ -92,7 +92,7 @@ namespace GARRERIA.HRMUI.Uniform
             garreRiaNumericCom1.NumericTextBox.DataBindings.Add("Text", this.DataObject.DataSet, this.DataObject.TableName + ".ReferenceNumber");
             garreRiaTextCom_Description.Textbox.DataBindings.Add("Text", this.DataObject.DataSet, this.DataObject.TableName + ".Name");
             garreRiaDateCom_IsDate.DateTime.DataBindings.Add("Text", this.DataObject.DataSet, this.DataObject.TableName + ".CreatedDate");
-            garreRiaCheckCom_IsActived.CheckBox.DataBindings.Add("Text", this.DataObject.DataSet, this.DataObject.TableName + ".IsActived");
+            garreRiaCheckCom_IsActived.CheckBox.DataBindings.Add("EditValue", this.DataObject.DataSet, this.DataObject.TableName + ".IsActived");
         }
 
         /// <summary>

@@ -106,7 +106,7 @@ namespace GARRERIA.HRMUI.Uniform
             Binding j = cboHr_forgive_reasonID.ComboBox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + ".Hr_forgive_reasonID");
             Binding l = nuqty_send.NumericTextBox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + ".qty_send");
             Binding m = txtdescription.Textbox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + ".description");
-            Binding n = chkis_Active.CheckBox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + ".is_Active");
+            Binding n = chkis_Active.CheckBox.DataBindings.Add("EditValue", DataObject.DataSet, DataObject.TableName + ".is_Active");
         }
         /// <summary>
         /// Load dữ liệu từ đối tượng DataObject đổ vào các control, khi thay đổi dòng dữ liệu, hàm này được thực hiện đầu tiên.
