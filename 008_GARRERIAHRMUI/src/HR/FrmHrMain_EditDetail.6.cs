@@ -438,9 +438,8 @@ namespace GARRERIA.HRMUI.HR
             string nameid_sql = PARAM.HR_OP_DEP_UNIT + " AND " + 
                                 FirstComboCom.IDName + $" = '{selected_value?.Replace("'", "''")}'";
 
-            // Unlike the line above, this call uses EditValue.ToString() without a null check, so
-            // a cleared combo value reaches here as null.
-            ReplaceFilteredTable(dataset, table_mapping_name, tablename, nameid_sql, FirstComboCom.ComboBox.EditValue.ToString());
+            // A cleared combo passes an empty value, so no filter is applied.
+            ReplaceFilteredTable(dataset, table_mapping_name, tablename, nameid_sql, Convert.ToString(FirstComboCom.ComboBox.EditValue));
 
             cascadeCombo.Set(GARRERIAMain, PARAM.HR_OP_DEP_UNIT,
               DataObject.DataSet, GARRERIA.HRMBusiness.Name.TableName.Hr_Department_Unit, GARRERIA.HRMBusiness.Name.TableName.Hr_Department_Unit, ComboComType.NameOnly, true);
