@@ -180,7 +180,8 @@ namespace GARRERIA.HRMUI.HR
             msg_loading = this.GARRERIAMain.ResourceManager.GetLocalizedText("MSG_LOADING", "ExpenseRequestDetail");
             caption_loading = this.GARRERIAMain.ResourceManager.GetLocalizedText("MSG_LOADING_CAPTION", "ExpenseRequestDetail");
             // The wait dialog is hidden on every path, including failures, before the signing form
-            // opens; any exception is caught and the user gets no message.
+            // opens, and closed when the method ends; any exception is caught and the user gets no
+            // message.
             wait_dialog_loading_data = new WaitDialogForm(caption_loading, msg_loading, new System.Drawing.Size(246, 75));
             if (wait_dialog_loading_data != null)
             {
@@ -251,6 +252,14 @@ namespace GARRERIA.HRMUI.HR
                 if (wait_dialog_loading_data != null)
                 {
                     wait_dialog_loading_data.Hide();
+                }
+            }
+            finally
+            {
+                if (wait_dialog_loading_data != null)
+                {
+                    wait_dialog_loading_data.Close();
+                    wait_dialog_loading_data = null;
                 }
             }
         }
