@@ -165,9 +165,11 @@ namespace GARRERIA.HRMUI.HR
                                     if (pHr_Employee_Contract.DataTable.Rows.Count == 1)
                                     {
                                         // Probation_Status is compared as a decimal, so 12 and
-                                        // 12.000 count as equal and cause no save. The other four
-                                        // fields are compared as exact, case-sensitive text.
-                                        if (!Convert.ToDecimal(pHr_Employee_Contract.DataTable.Rows[0]["Probation_Status"]).Equals(Convert.ToDecimal(txtProbation_Status.NumericTextBox.EditValue))
+                                        // 12.000 count as equal and cause no save; an empty stored
+                                        // value counts as changed. The other four fields are
+                                        // compared as exact, case-sensitive text.
+                                        if (Convert.IsDBNull(pHr_Employee_Contract.DataTable.Rows[0]["Probation_Status"])
+                                            || !Convert.ToDecimal(pHr_Employee_Contract.DataTable.Rows[0]["Probation_Status"]).Equals(Convert.ToDecimal(txtProbation_Status.NumericTextBox.EditValue))
                                             || !Convert.ToString(pHr_Employee_Contract.DataTable.Rows[0]["Employee_Contract_Types_Name"]).Equals(cmbEmployee_Contract_Types.ComboBox.EditValue.ToString())
                                             || !Convert.ToString(pHr_Employee_Contract.DataTable.Rows[0]["Reason"]).Equals(txtText.Memo.EditValue.ToString())
                                             || !Convert.ToString(pHr_Employee_Contract.DataTable.Rows[0]["Decision_Status_Id"]).Equals(cmbDecision_Status.ComboBox.EditValue.ToString())
