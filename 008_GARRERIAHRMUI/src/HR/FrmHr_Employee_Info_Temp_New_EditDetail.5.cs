@@ -201,7 +201,7 @@ namespace GARRERIA.HRMUI.HR
                     Lookups.StringLookup.Get(915510),
                     Lookups.StringLookup.Get(136485),
                     Lookups.StringLookup.Get(446095) + parentText + Lookups.StringLookup.Get(6511),
-                    ((DevExpress.XtraEditors.BaseEdit)this.ComboInput12.ComboBox).EditValue.ToString());
+                    Convert.ToString(((DevExpress.XtraEditors.BaseEdit)this.ComboInput12.ComboBox).EditValue));
 
                 // ComboInput11 is rebound to the replaced table, otherwise it would keep listing
                 // the rows it had before the filter.
@@ -225,9 +225,9 @@ namespace GARRERIA.HRMUI.HR
                 Lookups.StringLookup.Get(915481),
                 Lookups.StringLookup.Get(136572),
                 Lookups.StringLookup.Get(446064)
-                    + ((DevExpress.XtraEditors.BaseEdit)this.ComboInput13.ComboBox).EditValue.ToString()
+                    + Convert.ToString(((DevExpress.XtraEditors.BaseEdit)this.ComboInput13.ComboBox).EditValue)
                     + Lookups.StringLookup.Get(6511),
-                ((DevExpress.XtraEditors.BaseEdit)this.ComboInput13.ComboBox).EditValue.ToString()
+                Convert.ToString(((DevExpress.XtraEditors.BaseEdit)this.ComboInput13.ComboBox).EditValue)
             );
             // ComboInput12 is rebound after the replacement so it lists only the narrowed rows.
             this.ComboInput12.Set(this.GARRERIAMain, Lookups.StringLookup.Get(915481), this.DataObject.DataSet, Lookups.StringLookup.Get(189212), Lookups.StringLookup.Get(189185), Base.Controls.ComboComType.NameOnly, Lookups.IntLookup.Get(583228) != 0);

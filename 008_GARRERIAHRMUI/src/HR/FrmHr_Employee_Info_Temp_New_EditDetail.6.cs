@@ -13,7 +13,7 @@ namespace GARRERIA.HRMUI.HR
     {
         private void OnFilterComboChanged2(object sender, EventArgs e)
         {
-            ReplaceFilteredTable(base.DataObject.DataSet, "SETUP_Positions", "SETUP_Departments", Lookups.StringLookup.Get(446064) + ComboInput09.ComboBox.EditValue.ToString() + Lookups.StringLookup.Get(6511), ComboInput09.ComboBox.EditValue.ToString());
+            ReplaceFilteredTable(base.DataObject.DataSet, "SETUP_Positions", "SETUP_Departments", Lookups.StringLookup.Get(446064) + Convert.ToString(ComboInput09.ComboBox.EditValue) + Lookups.StringLookup.Get(6511), Convert.ToString(ComboInput09.ComboBox.EditValue));
             // The old table object is no longer in the DataSet, so the combo is bound again to the
             // new one.
             ComboInput08.Set(base.GARRERIAMain, "SETUP_Positions", base.DataObject.DataSet, "POSITIONNAME_EN", "POSITIONNAME_KH", ComboComType.NameOnly, Lookups.IntLookup.Get(583236) != 0);

@@ -140,7 +140,7 @@ namespace GARRERIA.HRMUI.HR
 
                 // The filtered table must be in place before DistrictCombo is rebound, because Set
                 // reads DataObject.DataSet.
-                ReplaceFilteredTable(clsdsTmp, strTableName, strColumnName, strWhere, ProvinceCombo.ComboBox.EditValue.ToString());
+                ReplaceFilteredTable(clsdsTmp, strTableName, strColumnName, strWhere, Convert.ToString(ProvinceCombo.ComboBox.EditValue));
                 DistrictCombo.Set(GARRERIAMain, "HR_EMPLOYEE", DataObject.DataSet, "QUANLY", "QUANLY", ComboComType.NameOnly, true);
 
             }

@@ -47,7 +47,7 @@ namespace GARRERIA.HRMUI.Recruitment
             // Source and result are both Hr_Sem_Info, so the table is replaced by only the rows
             // whose Sem_Id equals the pick. For example, picking X leaves just the X rows for
             // every later pick.
-            this.ReplaceFilteredTable(base.DataObject.DataSet, "Hr_Sem_Info", "Hr_Sem_Info", "Sem_Id = '" + ((DevExpress.XtraEditors.BaseEdit)this.ProvinceCombo.ComboBox).EditValue.ToString() + "'", ((DevExpress.XtraEditors.BaseEdit)this.ProvinceCombo.ComboBox).EditValue.ToString());
+            this.ReplaceFilteredTable(base.DataObject.DataSet, "Hr_Sem_Info", "Hr_Sem_Info", "Sem_Id = '" + Convert.ToString(((DevExpress.XtraEditors.BaseEdit)this.ProvinceCombo.ComboBox).EditValue) + "'", Convert.ToString(((DevExpress.XtraEditors.BaseEdit)this.ProvinceCombo.ComboBox).EditValue));
             // Must run after the swap, since the old Hr_Sem_Info table object is no longer in the
             // data set.
             this.CityCombo.Set(base.GARRERIAMain, "Hr_Sem_Info", base.DataObject.DataSet, "Hr_Degree_Info", "Degree_Id", ComboComType.NameOnly, false);
@@ -61,9 +61,9 @@ namespace GARRERIA.HRMUI.Recruitment
             string filterPrefix = "Degree_Id = '";
             object editValue = ((DevExpress.XtraEditors.BaseEdit)this.CityCombo.ComboBox).EditValue;
             string str3 = (editValue != null) ? editValue.ToString() : null;
-            // str3 tolerates a null pick for the filter, but the last argument still calls
-            // EditValue.ToString(), so a null selection throws here.
-            this.ReplaceFilteredTable(dataSet, tableName, relativeTable, filterPrefix + str3 + "'", ((DevExpress.XtraEditors.BaseEdit)this.CityCombo.ComboBox).EditValue.ToString());
+            // str3 tolerates a null pick for the filter, and the last argument is then empty, so
+            // no filter is applied.
+            this.ReplaceFilteredTable(dataSet, tableName, relativeTable, filterPrefix + str3 + "'", Convert.ToString(((DevExpress.XtraEditors.BaseEdit)this.CityCombo.ComboBox).EditValue));
             this.DistrictCombo.Set(base.GARRERIAMain, "Hr_Degree_Info", base.DataObject.DataSet, "Gen_Branch_Info", "Branch_Id", ComboComType.NameOnly, false);
         }
 
@@ -71,7 +71,7 @@ namespace GARRERIA.HRMUI.Recruitment
         {
             // Reads Hr_Sem_Info but stores the result as Hr_Candidates_Source_Info, so Hr_Sem_Info
             // itself keeps all its rows.
-            this.ReplaceFilteredTable(base.DataObject.DataSet, "Hr_Candidates_Source_Info", "Hr_Sem_Info", "Sem_Id = '" + ((DevExpress.XtraEditors.BaseEdit)this.ChannelCombo.ComboBox).EditValue.ToString() + "'", ((DevExpress.XtraEditors.BaseEdit)this.ChannelCombo.ComboBox).EditValue.ToString());
+            this.ReplaceFilteredTable(base.DataObject.DataSet, "Hr_Candidates_Source_Info", "Hr_Sem_Info", "Sem_Id = '" + Convert.ToString(((DevExpress.XtraEditors.BaseEdit)this.ChannelCombo.ComboBox).EditValue) + "'", Convert.ToString(((DevExpress.XtraEditors.BaseEdit)this.ChannelCombo.ComboBox).EditValue));
             this.SubChannelCombo.Set(base.GARRERIAMain, "Hr_Candidates_Source_Info", base.DataObject.DataSet, "Hr_Degree_Info", "Degree_Id", ComboComType.NameOnly, false);
         }
 
@@ -85,7 +85,7 @@ namespace GARRERIA.HRMUI.Recruitment
             string str3 = (editValue != null) ? editValue.ToString() : null;
             // Filtered Hr_Degree_Info rows are stored as Hr_Sex_Info, the table the type combo is
             // bound to.
-            this.ReplaceFilteredTable(dataSet, tableName, relativeTable, filterPrefix + str3 + "'", ((DevExpress.XtraEditors.BaseEdit)this.SubChannelCombo.ComboBox).EditValue.ToString());
+            this.ReplaceFilteredTable(dataSet, tableName, relativeTable, filterPrefix + str3 + "'", Convert.ToString(((DevExpress.XtraEditors.BaseEdit)this.SubChannelCombo.ComboBox).EditValue));
             this.TypeCombo.Set(base.GARRERIAMain, "Hr_Sex_Info", base.DataObject.DataSet, "Gen_Branch_Info", "Branch_Id", ComboComType.NameOnly, false);
         }
 

@@ -232,7 +232,7 @@ namespace GARRERIA.HRMUI.Recruitment
                 // The filtered table must replace the old one before ComboSecond.Set below binds
                 // to that same table name. Otherwise the second combo would show the unfiltered
                 // rows.
-                ReplaceFilteredTable(dataSet, tableName, parentColumnName, filterPrefix + selectedValue + StringTable.Get(6511), ComboFirst.ComboBox.EditValue.ToString());
+                ReplaceFilteredTable(dataSet, tableName, parentColumnName, filterPrefix + selectedValue + StringTable.Get(6511), Convert.ToString(ComboFirst.ComboBox.EditValue));
                 ComboSecond.Set(base.GARRERIAMain, StringTable.Get(915803), base.DataObject.DataSet, StringTable.Get(189320), StringTable.Get(189293), ComboComType.NameOnly, false);
             }
             catch (GARRERIAException ex)
@@ -251,7 +251,7 @@ namespace GARRERIA.HRMUI.Recruitment
                 string filterPrefix = StringTable.Get(446064);
                 object editValue = ComboThird.ComboBox.EditValue;
                 string selectedValue = editValue == null ? null : editValue.ToString();
-                ReplaceFilteredTable(dataSet, tableName, parentColumnName, filterPrefix + selectedValue + StringTable.Get(6511), ComboThird.ComboBox.EditValue.ToString());
+                ReplaceFilteredTable(dataSet, tableName, parentColumnName, filterPrefix + selectedValue + StringTable.Get(6511), Convert.ToString(ComboThird.ComboBox.EditValue));
                 ComboFourth.Set(base.GARRERIAMain, StringTable.Get(915731), base.DataObject.DataSet, StringTable.Get(189320), StringTable.Get(189293), ComboComType.NameOnly, false);
             }
             catch (GARRERIAException ex)
