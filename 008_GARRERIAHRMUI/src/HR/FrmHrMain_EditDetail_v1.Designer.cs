@@ -40,7 +40,7 @@ namespace GARRERIA.HRMUI.HR
             {
                 cmbRegion.Set(GARRERIAMain, StringTable.Get(136508), DataObject.DataSet, StringTable.Get(184837), StringTable.Get(184860), (GARRERIA.Base.Controls.ComboComType)IntConstants.ReadInt(513108), IntConstants.ReadInt(513112) != 0);
                 cmbBank.Set(GARRERIAMain, StringTable.Get(136541), DataObject.DataSet, StringTable.Get(189320), StringTable.Get(189293), (GARRERIA.Base.Controls.ComboComType)IntConstants.ReadInt(513116), IntConstants.ReadInt(513120) != 0);
-                DataRow dr = DataObject.DataSet.Tables[StringTable.Get(136541)].Rows.Find(lookUpSupervisor.EditValue.ToString());
+                DataRow dr = DataObject.DataSet.Tables[StringTable.Get(136541)].Rows.Find(Convert.ToString(lookUpSupervisor.EditValue));
                 if (dr != null)
                 {
                     cmbRegion.ComboBox.EditValue = dr[StringTable.Get(184837)].ToString();
@@ -62,7 +62,7 @@ namespace GARRERIA.HRMUI.HR
         {
             try
             {
-                DataRow dr = DataObject.DataSet.Tables[StringTable.Get(136541)].Rows.Find(cmbBank.ComboBox.EditValue.ToString());
+                DataRow dr = DataObject.DataSet.Tables[StringTable.Get(136541)].Rows.Find(Convert.ToString(cmbBank.ComboBox.EditValue));
                 if (dr != null)
                 {
                     cmbRegion.ComboBox.EditValue = dr[StringTable.Get(184837)].ToString();
@@ -78,7 +78,7 @@ namespace GARRERIA.HRMUI.HR
         {
             try
             {
-                DataRow dr = DataObject.DataSet.Tables[StringTable.Get(136541)].Rows.Find(cmbTrainingLevel.ComboBox.EditValue.ToString());
+                DataRow dr = DataObject.DataSet.Tables[StringTable.Get(136541)].Rows.Find(Convert.ToString(cmbTrainingLevel.ComboBox.EditValue));
                 if (dr != null)
                 {
                     cmbContractType.ComboBox.EditValue = dr[StringTable.Get(184837)].ToString();
@@ -96,7 +96,7 @@ namespace GARRERIA.HRMUI.HR
             {
                 cmbContractType.Set(GARRERIAMain, StringTable.Get(136508), DataObject.DataSet, StringTable.Get(184837), StringTable.Get(184860), (GARRERIA.Base.Controls.ComboComType)IntConstants.ReadInt(513140), IntConstants.ReadInt(513144) != 0);
                 cmbTrainingLevel.Set(GARRERIAMain, StringTable.Get(136541), DataObject.DataSet, StringTable.Get(189320), StringTable.Get(189293), (GARRERIA.Base.Controls.ComboComType)IntConstants.ReadInt(513148), IntConstants.ReadInt(513152) != 0);
-                DataRow dr = DataObject.DataSet.Tables[StringTable.Get(136541)].Rows.Find(lookUpManager.EditValue.ToString());
+                DataRow dr = DataObject.DataSet.Tables[StringTable.Get(136541)].Rows.Find(Convert.ToString(lookUpManager.EditValue));
                 if (dr != null)
                 {
                     cmbContractType.ComboBox.EditValue = dr[StringTable.Get(184837)].ToString();
