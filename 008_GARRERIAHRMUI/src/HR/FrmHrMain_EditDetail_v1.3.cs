@@ -262,7 +262,7 @@ namespace GARRERIA.HRMUI.HR
         {
             if (employeeMain.Hr_Status == null)
                 employeeMain.LoadData(ObjectConstantsAndEnums.CreateInstance((int)ObjectConstantsAndEnums.ObjInfo.EMPLOYEE_STATUS_HISTORY));
-            if (cmbProvince.ComboBox.EditValue.ToString() != string.Empty)
+            if (Convert.ToString(cmbProvince.ComboBox.EditValue) != string.Empty)
             {
                 // An empty province leaves isLoaded true, so the editor gets true for the leave
                 // argument. Otherwise the lookup against DM_EMPLOYEE_STATUS decides.
