@@ -54,7 +54,7 @@ namespace GARRERIA.HRMUI.PIT
 
             Binding binding3 = garreriaTextCom4.Textbox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + ".NOTE");
 
-            Binding binding5= garreriaCheckCom1.CheckBox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + ".ISUSE");
+            Binding binding5= garreriaCheckCom1.CheckBox.DataBindings.Add("EditValue", DataObject.DataSet, DataObject.TableName + ".ISUSE");
         }
 
         public override void LoadLayout(GARRERIAMain ftsmain)

@@ -118,7 +118,7 @@ namespace GARRERIA.HRMUI.PR
                                            this.DataObject.DataSet,
                                            this.DataObject.TableName + ".Day_End");
             
-            Binding binderIncrements = this.chkIncrements.CheckBox.DataBindings.Add("text",
+            Binding binderIncrements = this.chkIncrements.CheckBox.DataBindings.Add("EditValue",
                                this.DataObject.DataSet,
                                this.DataObject.TableName + ".Increments");
 

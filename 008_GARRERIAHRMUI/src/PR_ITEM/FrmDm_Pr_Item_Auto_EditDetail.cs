@@ -77,7 +77,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
 		   b = txtNote.Textbox.DataBindings.Add("Text",
 			   this.DataObject.DataSet,
 			   this.DataObject.TableName + "." + "Note");
-		   b = chkDisable.CheckBox.DataBindings.Add("Text",
+		   b = chkDisable.CheckBox.DataBindings.Add("EditValue",
 			   this.DataObject.DataSet,
 			   this.DataObject.TableName + "." + "Disable");
 		}

@@ -53,7 +53,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 		Binding binding35 = memoDescription.Memo.DataBindings.Add("Text", base.DataObject.DataSet, base.DataObject.TableName + ".DESCRIPTION");
 		Binding binding36 = txtCreatedBy.Textbox.DataBindings.Add("Text", base.DataObject.DataSet, base.DataObject.TableName + ".CREATED_BY");
 		Binding binding37 = txtCreatedDate.Textbox.DataBindings.Add("Text", base.DataObject.DataSet, base.DataObject.TableName + ".CREATED_DATE");
-		Binding binding38 = chkInUsed.CheckBox.DataBindings.Add("Text", base.DataObject.DataSet, base.DataObject.TableName + ".INUSED");
+		Binding binding38 = chkInUsed.CheckBox.DataBindings.Add("EditValue", base.DataObject.DataSet, base.DataObject.TableName + ".INUSED");
 		Binding binding39 = numPort.NumericTextBox.DataBindings.Add("Text", base.DataObject.DataSet, base.DataObject.TableName + ".PORT");
     }
 

@@ -127,9 +127,9 @@ namespace GARRERIA.HRMUI.TimeKeeping
             tbxTime_Work_Config_Name.Textbox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + ".Time_Work_Config_Name");
             tbxTime_Work_Config_Note.Memo.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + ".Time_Work_Config_Note");
             tbxTime_Work_Config_Description.Memo.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + ".Time_Work_Config_Description");
-            // The checkbox binds through its Text property, so the work-shift flag is carried as
-            // text rather than as a checked state.
-            chkIs_Have_Time_Work.CheckBox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + ".Is_Have_Time_Work");
+            // The checkbox binds its EditValue, so the work-shift flag is carried as the checked
+            // state.
+            chkIs_Have_Time_Work.CheckBox.DataBindings.Add("EditValue", DataObject.DataSet, DataObject.TableName + ".Is_Have_Time_Work");
             garreRiaTextCom1.Textbox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + ".LocationName");
             clrAuto_Time_Hour.ColorEdit.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + ".Auto_Time_Hour");
             nurTime_Work_Config_Allow_Max_Hour.NumericTextBox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + ".Time_Work_Config_Allow_Max_Hour");

@@ -82,9 +82,9 @@ namespace GARRERIA.HRMUI.TimeKeeping
 
 			var tblCoefficient = this.txtCoefficient.NumericTextBox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + ".Coefficient");
 
-			var tblIsHoliday = this.txtIsHoliday.CheckBox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + ".IsHoliday");
+			var tblIsHoliday = this.txtIsHoliday.CheckBox.DataBindings.Add("EditValue", DataObject.DataSet, DataObject.TableName + ".IsHoliday");
 
-			var tblIsBonus = this.txtIsBonus.CheckBox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + ".IsBonus");
+			var tblIsBonus = this.txtIsBonus.CheckBox.DataBindings.Add("EditValue", DataObject.DataSet, DataObject.TableName + ".IsBonus");
 
 			var tblCodeExport = this.txtCodeExport.Memo.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + ".CodeExport");
 

@@ -186,7 +186,7 @@ namespace GARRERIA.ShareUI.Acc
                 DataObject.DataSet, DataObject.TableName + ".code");
             typeBinding = this.type.ComboBox.DataBindings.Add("Text",
                 DataObject.DataSet, DataObject.TableName + ".type");
-            disableBinding = this.disable.CheckBox.DataBindings.Add("Text",
+            disableBinding = this.disable.CheckBox.DataBindings.Add("EditValue",
                 DataObject.DataSet, DataObject.TableName + ".disable");
 
         }

@@ -394,7 +394,7 @@ namespace GARRERIA.ShareUI.Acc
             this.cbPreferedSupplier.ComboBox.DataBindings.Add("Text", this.DataObject.DataSet, this.DataObject.TableName + ".Prefered_Supplier_Code");
             this.cbItemClassCode.ComboBox.DataBindings.Add("Text", this.DataObject.DataSet, this.DataObject.TableName + ".Item_Class_Code");
             this.cbCostMethod.ComboBox.DataBindings.Add("Text", this.DataObject.DataSet, this.DataObject.TableName + ".Cost_Method");
-            this.chkActive.CheckBox.DataBindings.Add("Text", this.DataObject.DataSet, this.DataObject.TableName + ".Active_Flag");
+            this.chkActive.CheckBox.DataBindings.Add("EditValue", this.DataObject.DataSet, this.DataObject.TableName + ".Active_Flag");
             this.txtSellingPrice.NumericTextBox.DataBindings.Add("Text", this.DataObject.DataSet, this.DataObject.TableName + ".Selling_Price");
             this.txtStockQtyOnHand.NumericTextBox.DataBindings.Add("Text", this.DataObject.DataSet, this.DataObject.TableName + ".Stock_Qty_on_Hand");
             this.txtQuickSaleDiscount.NumericTextBox.DataBindings.Add("Text", this.DataObject.DataSet, this.DataObject.TableName + ".Quick_Sale_Discount");

@@ -203,7 +203,7 @@ namespace GARRERIA.ShareUI.Acc
 			garreriaNameIDCom1.txtID.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + ".[ITEMID]");
 			garreriaNameIDCom3.txtID.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + ".[COMPONENT]");
 			garreriaNumericCom5.NumericTextBox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + ".[QTYINITSTD]");
-			garreriaCheckCom1.CheckBox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + ".[STATUS]");
+			garreriaCheckCom1.CheckBox.DataBindings.Add("EditValue", DataObject.DataSet, DataObject.TableName + ".[STATUS]");
 			garreriaNumericCom1.NumericTextBox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + ".[QTYSTD]");
 			garreriaComboCom1.ComboBox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + ".[UNITCOMPONENT]");
 			garreriaDateCom1.DateTime.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + ".[DATEINITSTD]");

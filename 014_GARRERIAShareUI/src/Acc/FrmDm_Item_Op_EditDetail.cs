@@ -246,11 +246,11 @@ namespace GARRERIA.ShareUI.Acc
         {
             txtid.Textbox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + ".id");
             txtname.Textbox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + ".name_vi");
-            ckhlock.CheckBox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + ".islock");
+            ckhlock.CheckBox.DataBindings.Add("EditValue", DataObject.DataSet, DataObject.TableName + ".islock");
             cmb_op.ComboBox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + ".isop");
             cmbidmethod.ComboBox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + ".idmethod");
             cmbidclass.ComboBox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + ".idclass");
-            ckhmethod.CheckBox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + ".ismethod");
+            ckhmethod.CheckBox.DataBindings.Add("EditValue", DataObject.DataSet, DataObject.TableName + ".ismethod");
         }
 
         public override void LoadData()

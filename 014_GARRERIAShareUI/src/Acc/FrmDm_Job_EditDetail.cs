@@ -472,7 +472,7 @@ namespace GARRERIA.ShareUI.Acc
             this.cCode_Id.Textbox.DataBindings.Add("Text", this.DataObject.DataSet, this.DataObject.TableName + ".c_Code_Id");
             this.cData_Sync_Format.ComboBox.DataBindings.Add("Text", this.DataObject.DataSet, this.DataObject.TableName + ".c_Data_Sync_Format");
             this.cCompetence.ComboBox.DataBindings.Add("Text", this.DataObject.DataSet, this.DataObject.TableName + ".n_Competence");
-            this.cIs_Through.CheckBox.DataBindings.Add("Text", this.DataObject.DataSet, this.DataObject.TableName + ".is_Through");
+            this.cIs_Through.CheckBox.DataBindings.Add("EditValue", this.DataObject.DataSet, this.DataObject.TableName + ".is_Through");
             this.cElement_Name.Textbox.DataBindings.Add("Text", this.DataObject.DataSet, this.DataObject.TableName + ".c_Element_Name");
             // Lookup controls bind only their ID box. The name box is filled by UpdateInfo and the
             // lookup handlers.
@@ -482,9 +482,9 @@ namespace GARRERIA.ShareUI.Acc
             this.cN_Dept_Id.txtID.DataBindings.Add("Text", this.DataObject.DataSet, this.DataObject.TableName + ".n_Dept_Id");
             this.cDays_Tolerance_Num.NumericTextBox.DataBindings.Add("Text", this.DataObject.DataSet, this.DataObject.TableName + ".n_Days_Tolerance");
             this.cElement_Describe.Textbox.DataBindings.Add("Text", this.DataObject.DataSet, this.DataObject.TableName + ".c_Element_Describe");
-            this.cIs_Valid.CheckBox.DataBindings.Add("Text", this.DataObject.DataSet, this.DataObject.TableName + ".is_Valid");
-            this.cIs_Error_Stop.CheckBox.DataBindings.Add("Text", this.DataObject.DataSet, this.DataObject.TableName + ".is_Error_Stop");
-            this.cIs_Data_Sync.CheckBox.DataBindings.Add("Text", this.DataObject.DataSet, this.DataObject.TableName + ".is_Data_Sync");
+            this.cIs_Valid.CheckBox.DataBindings.Add("EditValue", this.DataObject.DataSet, this.DataObject.TableName + ".is_Valid");
+            this.cIs_Error_Stop.CheckBox.DataBindings.Add("EditValue", this.DataObject.DataSet, this.DataObject.TableName + ".is_Error_Stop");
+            this.cIs_Data_Sync.CheckBox.DataBindings.Add("EditValue", this.DataObject.DataSet, this.DataObject.TableName + ".is_Data_Sync");
         }
 
         public override void LoadData()

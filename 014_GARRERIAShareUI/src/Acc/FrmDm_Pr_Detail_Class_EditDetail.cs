@@ -40,11 +40,11 @@ namespace GARRERIA.ShareUI.Acc
                                                            DataObject.TableName + ".Pr_Detail_ClassNo");
             txt_Pr_Detail_ClassName.Textbox.DataBindings.Add("Text", DataObject.DataSet,
                                                              DataObject.TableName + ".Pr_Detail_ClassName");
-            chk_Flag2.CheckBox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + ".IsDirDetail");
-            chk_Flag.CheckBox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + ".IsChangeHP");
+            chk_Flag2.CheckBox.DataBindings.Add("EditValue", DataObject.DataSet, DataObject.TableName + ".IsDirDetail");
+            chk_Flag.CheckBox.DataBindings.Add("EditValue", DataObject.DataSet, DataObject.TableName + ".IsChangeHP");
             cbo_Pr_Detail_TypeNo.ComboBox.DataBindings.Add("Text", DataObject.DataSet,
                                                            DataObject.TableName + ".Pr_Detail_TypeNo");
-            chk_OfBank.CheckBox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + ".OfBank");
+            chk_OfBank.CheckBox.DataBindings.Add("EditValue", DataObject.DataSet, DataObject.TableName + ".OfBank");
 
         }
 

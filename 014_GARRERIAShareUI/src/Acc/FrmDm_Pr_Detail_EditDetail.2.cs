@@ -27,9 +27,8 @@ namespace GARRERIA.ShareUI.Acc
             Binding binding8 = this.PrimaryText.Textbox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + ".F_Tc18");
             Binding binding9 = this.TextField2.Textbox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + ".F_Tc42");
             Binding binding10 = this.TextField3.Textbox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + ".F_Tc43");
-            // Check boxes here bind Text as well, not Checked, so the column receives the caption
-            // text.
-            Binding binding11 = this.CheckBox1.CheckBox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + ".F_Whether");
+            // Check boxes here bind EditValue, so the column receives the checked state.
+            Binding binding11 = this.CheckBox1.CheckBox.DataBindings.Add("EditValue", DataObject.DataSet, DataObject.TableName + ".F_Whether");
             Binding binding12 = this.TextField4.Textbox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + ".F_Rmk");
             Binding binding13 = this.TextField5.Textbox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + ".F_Tc45");
             Binding binding14 = this.TextField6.Textbox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + ".F_Rmk3");
@@ -50,15 +49,15 @@ namespace GARRERIA.ShareUI.Acc
             Binding binding27 = this.TextField13.Textbox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + ".F_Gs2own");
             Binding binding28 = this.ComboBox10.ComboBox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + ".F_Tc40");
             Binding binding29 = this.ComboBox9.ComboBox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + ".F_Recursive");
-            Binding binding30 = this.CheckBox2.CheckBox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + ".F_CountValuatio");
+            Binding binding30 = this.CheckBox2.CheckBox.DataBindings.Add("EditValue", DataObject.DataSet, DataObject.TableName + ".F_CountValuatio");
             Binding binding31 = this.TextField18.Textbox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + ".F_Distributed");
-            Binding binding32 = this.CheckBox3.CheckBox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + ".F_DetailedSecondary");
+            Binding binding32 = this.CheckBox3.CheckBox.DataBindings.Add("EditValue", DataObject.DataSet, DataObject.TableName + ".F_DetailedSecondary");
             Binding binding33 = this.TextField22.Textbox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + ".F_Q3p");
             Binding binding34 = this.TextField21.Textbox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + ".F_Q3pf");
             Binding binding35 = this.TextField20.Textbox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + ".F_Tc37");
             Binding binding36 = this.TextField19.Textbox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + ".F_Tc38");
             Binding binding37 = this.NameIdBox2.txtID.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + ".F_Filingdate");
-            Binding binding38 = this.CheckBox4.CheckBox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + ".F_IncomeExpenditur");
+            Binding binding38 = this.CheckBox4.CheckBox.DataBindings.Add("EditValue", DataObject.DataSet, DataObject.TableName + ".F_IncomeExpenditur");
             // The order number goes through the numeric box's inner text box as text, so the
             // column's own type conversion decides what happens to empty or non-numeric input.
             Binding binding39 = this.NumericBox1.NumericTextBox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + ".F_Sn");

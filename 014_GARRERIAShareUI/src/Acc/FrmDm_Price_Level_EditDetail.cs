@@ -143,9 +143,9 @@ namespace GARRERIA.ShareUI.Acc
 		{
 			this.txtPriceLevel.Textbox.DataBindings.Add("Text", base.DataObject.DataSet, base.DataObject.TableName + Dm_Price_Level.Supply.Price_Level);
 			this.txtPriceLevelName.Textbox.DataBindings.Add("Text", base.DataObject.DataSet, base.DataObject.TableName + Dm_Price_Level.Supply.Price_Level_Name);
-			this.chkPLUse.CheckBox.DataBindings.Add("Text", base.DataObject.DataSet, base.DataObject.TableName + Dm_Price_Level.Supply.PL_Use);
-			this.chkPLTax.CheckBox.DataBindings.Add("Text", base.DataObject.DataSet, base.DataObject.TableName + Dm_Price_Level.Supply.PL_Tax);
-			this.chkCurrencyExchange.CheckBox.DataBindings.Add("Text", base.DataObject.DataSet, base.DataObject.TableName + Dm_Price_Level.Supply.CurrencyExchange);
+			this.chkPLUse.CheckBox.DataBindings.Add("EditValue", base.DataObject.DataSet, base.DataObject.TableName + Dm_Price_Level.Supply.PL_Use);
+			this.chkPLTax.CheckBox.DataBindings.Add("EditValue", base.DataObject.DataSet, base.DataObject.TableName + Dm_Price_Level.Supply.PL_Tax);
+			this.chkCurrencyExchange.CheckBox.DataBindings.Add("EditValue", base.DataObject.DataSet, base.DataObject.TableName + Dm_Price_Level.Supply.CurrencyExchange);
 			this.cboIssueReceive.ComboBox.DataBindings.Add("Text", base.DataObject.DataSet, base.DataObject.TableName + Dm_Price_Level.Supply.Apply_For);
 		}
 		public override void SetControls()

@@ -161,7 +161,7 @@ namespace GARRERIA.ShareUI.Acc
             Binding bid = this.cbxRegisterNo.Textbox.DataBindings.Add("Text", this.DataObject.DataSet, this.DataObject.TableName + "." + Dm_Register.RegisterNo);
             Binding ba = this.cbxRemark.Textbox.DataBindings.Add("Text", this.DataObject.DataSet, this.DataObject.TableName + "." + Dm_Register.Remark);
             Binding bb = this.cbxRegistType.ComboBox.DataBindings.Add("Text", this.DataObject.DataSet, this.DataObject.TableName + "." + Dm_Register.RegistType);
-            Binding bk = this.cbxInactive.CheckBox.DataBindings.Add("Text", this.DataObject.DataSet, this.DataObject.TableName + "." + Dm_Register.Inactive);
+            Binding bk = this.cbxInactive.CheckBox.DataBindings.Add("EditValue", this.DataObject.DataSet, this.DataObject.TableName + "." + Dm_Register.Inactive);
 
 		}
 	

@@ -80,7 +80,7 @@ namespace GARRERIA.ShareUI.HRM
             #endregion Textbox
 
             #region Checkbox
-            Binding Inactive = chkInactive.CheckBox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + ".Inactive");
+            Binding Inactive = chkInactive.CheckBox.DataBindings.Add("EditValue", DataObject.DataSet, DataObject.TableName + ".Inactive");
 
 
             #endregion Checkbox

@@ -50,7 +50,7 @@ namespace GARRERIA.ShareUI.HRM
             Binding bindidfactory = txtFactoryID.Textbox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + ".FactoryID");
             Binding bindfactoryname = txtFactoryName.Textbox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + ".FactoryName");
             Binding binddescription = txtDescription.Textbox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + ".Description");
-            Binding bindflag = chkFlagphongbanthamchieu.CheckBox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + ".Flag");
+            Binding bindflag = chkFlagphongbanthamchieu.CheckBox.DataBindings.Add("EditValue", DataObject.DataSet, DataObject.TableName + ".Flag");
         }
         public override void LoadData()
         {

@@ -67,7 +67,7 @@ namespace GARRERIA.ShareUI.HRM
                 DataObject.TableName + ".Company_ID");
             txtDescription.Textbox.DataBindings.Add("Text", DataObject.DataSet,
                 DataObject.TableName + ".Description");
-            garreriaCheckCom1.CheckBox.DataBindings.Add("Text", DataObject.DataSet,
+            garreriaCheckCom1.CheckBox.DataBindings.Add("EditValue", DataObject.DataSet,
                 DataObject.TableName + ".Status");
         }
 

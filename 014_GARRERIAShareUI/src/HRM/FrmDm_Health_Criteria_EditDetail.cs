@@ -83,7 +83,7 @@ namespace GARRERIA.ShareUI.HRM
             // set in InitializeComponent.
             txtSo_Ngay_Phep.NumericTextBox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + ".Reference_Amount");
             txtUnit.Textbox.DataBindings.Add("Text", DataObject.DataSet, this.DataObject.TableName + ".Unit");
-            chkActived.CheckBox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + ".Actived");
+            chkActived.CheckBox.DataBindings.Add("EditValue", DataObject.DataSet, DataObject.TableName + ".Actived");
         }
 
         /// <summary>

@@ -49,7 +49,7 @@ namespace GARRERIA.ShareUI.HRM
             cfRequiredSkillCodes.Textbox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + ".RequiredSkillCodes");
             cfOccupationCode.Textbox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + ".OccupationCode");
             cfComboBox1.ComboBox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + ".OccupationTypeID");
-            cfCheckIsMultipleSkill.CheckBox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + ".IsMultipleSkill");
+            cfCheckIsMultipleSkill.CheckBox.DataBindings.Add("EditValue", DataObject.DataSet, DataObject.TableName + ".IsMultipleSkill");
         }
 
         public override void LoadData()

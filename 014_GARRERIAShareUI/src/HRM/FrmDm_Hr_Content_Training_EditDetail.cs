@@ -78,7 +78,7 @@ namespace GARRERIA.ShareUI.HRM
             BindingctrlType_Content_Id = ctrlType_Content_Id.ComboBox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + "." + "Type_Content_Id");
 
             Binding BindingctrlIsRequired;
-            BindingctrlIsRequired = ctrlIsRequired.CheckBox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + "." + "IsRequired");
+            BindingctrlIsRequired = ctrlIsRequired.CheckBox.DataBindings.Add("EditValue", DataObject.DataSet, DataObject.TableName + "." + "IsRequired");
 
 
 

@@ -64,7 +64,7 @@ namespace GARRERIA.ShareUI.HRM
             Binding bd0 = this.garreRiaTextCom1.Textbox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + ".Round_Code");
             Binding bd1 = this.garreRiaTextCom2.Textbox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + ".Round_Name");
             Binding bd2 = this.garreRiaTextCom3.Textbox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + ".Round_NameEN");
-            Binding bd11 = this.checkCom1.CheckBox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + ".IsThai");
+            Binding bd11 = this.checkCom1.CheckBox.DataBindings.Add("EditValue", DataObject.DataSet, DataObject.TableName + ".IsThai");
         }
         public override void LoadData()
         {

@@ -58,7 +58,7 @@ namespace GARRERIA.ShareUI.HRM
             Binding bnd_PRODUCTION_STEP_GROUP = this.txtPRODUCTION_STEP_GROUP.Textbox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + ".PRODUCTION_STEP_GROUP");
             Binding bnd_ORD = this.txtORD.NumericTextBox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + ".ORD");
             Binding bnd_PROCESS_ID = this.cboPROCESS_ID.ComboBox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + ".PROCESS_ID");
-            Binding bnd_IS_FINISH = this.chkIS_FINISH.CheckBox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + ".IS_FINISH");
+            Binding bnd_IS_FINISH = this.chkIS_FINISH.CheckBox.DataBindings.Add("EditValue", DataObject.DataSet, DataObject.TableName + ".IS_FINISH");
         }
         public override void LoadData()
         {

@@ -65,7 +65,7 @@ namespace GARRERIA.ShareUI.HRM
             Binding binding3 = this.cboSalaryType.ComboBox.DataBindings.Add("Text", base.DataObject.DataSet, base.DataObject.TableName + ".SalaryType");
             Binding binding4 = this.txtDebitAccount.Textbox.DataBindings.Add("Text", base.DataObject.DataSet, base.DataObject.TableName + ".DebitAccount");
             Binding binding5 = this.txtCreditAccount.Textbox.DataBindings.Add("Text", base.DataObject.DataSet, base.DataObject.TableName + ".CreditAccount");
-            Binding binding6 = this.chkAutoCreateAccount.CheckBox.DataBindings.Add("Text", base.DataObject.DataSet, base.DataObject.TableName + ".AutoCreateAccount");
+            Binding binding6 = this.chkAutoCreateAccount.CheckBox.DataBindings.Add("EditValue", base.DataObject.DataSet, base.DataObject.TableName + ".AutoCreateAccount");
         }
 
         public override void LoadData()

@@ -63,7 +63,7 @@ namespace GARRERIA.ShareUI.HRM
 		{
 			Binding bind = this.txtTHOIDIEMCHAMCONG.Textbox.DataBindings.Add("Text", this.DataObject.DataSet, this.DataObject.TableName+ "."+"THOIDIEMCHAMCONG");
             Binding bind1 = this.garreriaTextCom4.Textbox.DataBindings.Add("Text", this.DataObject.DataSet, this.DataObject.TableName + "." + "TOI_THIEU_PHUT");
-            Binding bind2 = this.garreriaCheckCom5.CheckBox.DataBindings.Add("Text", this.DataObject.DataSet, this.DataObject.TableName + "." + "SYSTEM_PRODUCT");
+            Binding bind2 = this.garreriaCheckCom5.CheckBox.DataBindings.Add("EditValue", this.DataObject.DataSet, this.DataObject.TableName + "." + "SYSTEM_PRODUCT");
             Binding bind3 = this.garreriaTextCom7.Textbox.DataBindings.Add("Text", this.DataObject.DataSet, this.DataObject.TableName + "." + "code_sync");
             Binding bind4 = this.garreriaComboCom3.ComboBox.DataBindings.Add("Text", this.DataObject.DataSet, this.DataObject.TableName + "." + "TYPE_CAL_TIME");
         }

@@ -71,7 +71,7 @@ namespace GARRERIA.ShareUI.HRM
 		    txtCreatedBy.Textbox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + ".CreatedBy");
 		    txtModifiedBy.Textbox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + ".ModifiedBy");
 		    txtAddress.Textbox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + ".Address");
-		    chkIsCurrent.CheckBox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + ".IsCurrent");
+		    chkIsCurrent.CheckBox.DataBindings.Add("EditValue", DataObject.DataSet, DataObject.TableName + ".IsCurrent");
 		}
 		
 		/// <summary>

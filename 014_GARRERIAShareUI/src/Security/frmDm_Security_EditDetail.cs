@@ -74,7 +74,7 @@ namespace GARRERIA.ShareUI.Security
             this.txtCode.Textbox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + "." + "Code");
             this.txtName.Textbox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + "." + "Name");
             this.cboAccountType.ComboBox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + "." + "AccountType");
-            this.check1.CheckBox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + "." + "IsInternal");
+            this.check1.CheckBox.DataBindings.Add("EditValue", DataObject.DataSet, DataObject.TableName + "." + "IsInternal");
             this.cboBaseCurr.ComboBox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + "." + "BaseCurr");
             this.cboSecurityType.ComboBox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + "." + "SecurityType");
             this.cboBank.txtID.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + "." + "Bank");

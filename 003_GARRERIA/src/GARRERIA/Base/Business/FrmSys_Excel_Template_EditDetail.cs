@@ -55,9 +55,9 @@ namespace GARRERIA.Base.Business
         {
             ftstextcom_Name.Textbox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + ".Name");
             ftscheckcom_Sheet_name.Memo.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + ".Sheet_name");
-            // The two flag checkboxes bind their Text property to the flag columns.
-            ftscheckcom_using_defined.CheckBox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + ".is_using_define_sheet");
-            ftscheckcom_Required_define.CheckBox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + ".required_define");
+            // The two flag checkboxes bind their EditValue to the flag columns.
+            ftscheckcom_using_defined.CheckBox.DataBindings.Add("EditValue", DataObject.DataSet, DataObject.TableName + ".is_using_define_sheet");
+            ftscheckcom_Required_define.CheckBox.DataBindings.Add("EditValue", DataObject.DataSet, DataObject.TableName + ".required_define");
         }
 
         public override void LoadData()

@@ -342,7 +342,7 @@ namespace GARRERIA.Base.Security
             txtUser_list.Textbox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + ".User_List");
             txtOrganization_list.Textbox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + ".Organization_List");
             chkIsActive.CheckBox.DataBindings.Add("EditValue", DataObject.DataSet, DataObject.TableName + ".Is_Active");
-            chkUpperCaseCode.CheckBox.DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + ".Is_Upper_Code");
+            chkUpperCaseCode.CheckBox.DataBindings.Add("EditValue", DataObject.DataSet, DataObject.TableName + ".Is_Upper_Code");
         }
         public override void UpdateAndClose()
         {
