@@ -112,7 +112,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         // dayStart..dayEnd period rather than the row's FROMTIME..TOTIME.
                         var frmHr_Time_Work_V3_Month_Edit_List =
                             new FrmHr_Time_Work_V3_Month_EditList(GARRERIAMain, employeeID, dayStart, dayEnd,
-                                string.Empty) { MdiParent = MainFormHolder.SharedForm };
+                                string.Empty) { Owner = MainFormHolder.SharedForm };
                         var result3 = frmHr_Time_Work_V3_Month_Edit_List.ShowDialog();
                         if (result3 == DialogResult.OK)
                         {
