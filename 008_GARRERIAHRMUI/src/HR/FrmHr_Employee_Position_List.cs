@@ -131,7 +131,7 @@ namespace GARRERIA.HRMUI.HR
                 ResultRowUpdate = grid.ViewGrid.GetDataRow(grid.ViewGrid.FocusedRowHandle);
                 // Marking the row Modified lets whatever receives ResultRowUpdate treat it as an
                 // update of an existing row rather than a new one.
-                ResultRowUpdate.SetModified();
+                if (ResultRowUpdate.RowState == DataRowState.Unchanged) ResultRowUpdate.SetModified();
             }
             // OK means add or edit; UpdateDeletedRecord uses Yes for a delete.
             DialogResult = DialogResult.OK;

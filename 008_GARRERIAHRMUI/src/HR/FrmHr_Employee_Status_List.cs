@@ -75,7 +75,8 @@ namespace GARRERIA.HRMUI.HR
                 Current_Row = grid.ViewGrid.GetDataRow(grid.ViewGrid.FocusedRowHandle);
                 // SetModified only works on an Unchanged row and throws for rows that are Added,
                 // Modified or Deleted.
-                Current_Row.SetModified();
+                if (Current_Row == null) return;
+                if (Current_Row.RowState == DataRowState.Unchanged) Current_Row.SetModified();
             }
             DialogResult = DialogResult.OK;
         }
