@@ -86,6 +86,10 @@ namespace GARRERIA.HRMUI.HR
                     string clause = string.Format("FR_KEY = '{0}'", Functions.PopulateString(DataObject.DataTable.Rows[0]["Fr_Key"].ToString()));
                     table_comapre = GARRERIAMain.TableManager.LoadTableByCommand(DataObject.DataSet, "Hr_Employee_Position_Temp_New", "Tran_Status_Id", "Pr_Key", clause);
                 }
+                else
+                {
+                    table_comapre = DataObject.DataSet.Tables["Hr_Employee_Position_Temp_New"];
+                }
                 // The compare row is built only when the compare table has rows. Otherwise the
                 // grid keeps just the loaded records and no colouring handler is attached.
                 if (DataObject.DataSet.Tables["Hr_Employee_Position_Temp_New"].Rows.Count > 0)
