@@ -178,8 +178,9 @@ namespace GARRERIA.HRMUI.HR
                 if (this.grid.ViewGrid.FocusedRowHandle >= 0)
                 {
                     object oHrContractEmpID = this.grid.ViewGrid.GetFocusedRowCellValue("HrContractEmpID");
-                    // Convert.ToDateTime turns a null value into DateTime.MinValue.
-                    DateTime oApplyDate = Convert.ToDateTime(this.grid.ViewGrid.GetFocusedRowCellValue("DateFrom"));
+                    // A null or DBNull value becomes DateTime.MinValue.
+                    object oDateFrom = this.grid.ViewGrid.GetFocusedRowCellValue("DateFrom");
+                    DateTime oApplyDate = oDateFrom == DBNull.Value ? DateTime.MinValue : Convert.ToDateTime(oDateFrom);
 
                     DialogResult Rs = new FrmHr_Contract_Print(this.GARRERIAMain, this.pHr_Contract, oHrContractEmpID.ToString(), this.Condition_Current, oApplyDate, false).ShowDialog();
                 }
