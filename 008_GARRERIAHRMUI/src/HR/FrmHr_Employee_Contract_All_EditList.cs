@@ -737,6 +737,7 @@ namespace GARRERIA.HRMUI.HR
             }
             catch (GARRERIAException ex)
             {
+                GARRERIAMain.ExceptionManager.ProcessException(ex);
             }
         }
 
