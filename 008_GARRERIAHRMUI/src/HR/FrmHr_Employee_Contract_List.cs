@@ -64,7 +64,6 @@ namespace GARRERIA.HRMUI.HR
                 _Employee_Name = EmployeeName;
             }
 
-            this.MdiParent = Lookups.MdiParentHolder.MainForm;
             InitializeComponent();
             this.LoadData();
             this.Mode = GARRERIA.Base.Classes.ListMode.LIST;
