@@ -23,9 +23,15 @@ namespace GARRERIA.HRMUI.HR
 		public Rpt_Hr_Em_Rewards_Faults( GARRERIA.Base.Systems.GARRERIAMain garreriaMain, String tablename, string filename, int numberblank, DataTable tblhrEmAsset) : base(garreriaMain, null, null,tablename,filename,numberblank) 
 		{
 			this.dsRpt = new DataSet();
-			// The passed table is stored but never added to dsRpt. loadReportData skips its query
-			// when the table is non-null, so this report binds an empty DataSet.
+			// The passed table is copied into dsRpt under the report's table name, since
+			// loadReportData skips its query when the table is non-null.
 			this.tblhrEmAsset = tblhrEmAsset;
+			if (tblhrEmAsset != null)
+			{
+				DataTable copy = tblhrEmAsset.Copy();
+				copy.TableName = tablename;
+				dsRpt.Tables.Add(copy);
+			}
 			//
 			// Required for Windows Form Designer support
 			//
@@ -68,7 +74,7 @@ namespace GARRERIA.HRMUI.HR
 
 		/// <summary>
 		/// Fills dsRpt only when no table is passed in and sr_key is non-null and non-empty.
-		/// Otherwise dsRpt keeps no table named tablename, so the report binds to an empty member.
+		/// Otherwise dsRpt keeps only a passed-in table, or no table named tablename.
 		/// </summary>
 		private void loadReportData(DataTable tblhrEmRewardsFaults)
 		{

@@ -26,9 +26,15 @@ namespace GARRERIA.HRMUI.HR
         {
             this.ds_report = new DataSet();
             this.spObject = tblcontract;
+            // The table passed in is copied into ds_report, the data source, under the report's
+            // table name; prepareObject only queries when no table was passed.
+            if (tblcontract != null)
+            {
+                DataTable copy = tblcontract.Copy();
+                copy.TableName = tablename;
+                this.ds_report.Tables.Add(copy);
+            }
             this.InitializeComponent();
-            // The table passed in is only checked for null; its rows are never copied into
-            // ds_report, which stays the data source.
             this.prepareObject(this.spObject);
             SetDataSource();
             SetParameter();
@@ -53,7 +59,7 @@ namespace GARRERIA.HRMUI.HR
             string sqlCommand = string.Empty;
             System.Data.Common.DbCommand tablecommand = null;
             // Rows are loaded only when no table was passed in and the key list is non-null and
-            // non-empty; otherwise ds_report stays empty and the report prints no rows.
+            // non-empty; otherwise ds_report keeps only a passed-in table, if any.
             if (tblcontract == null)
             {
                 if (this.list_pr_key != null)
