@@ -112,7 +112,7 @@ namespace GARRERIA.HRMUI.HR
 
                                                     string nameusa = sEID;
                                                     // Keeps only the text after the last underscore, so
-                                                    // the tag check below looks at that final segment.
+                                                    // the dash tag check below looks at that final segment.
                                                     // For "A12-BACK" there is no underscore and the
                                                     // whole name is checked.
                                                     nameusa = nameusa.Split(new char[] { '_' })[nameusa.Split(new char[] { '_' }).Length - 1];
@@ -120,7 +120,7 @@ namespace GARRERIA.HRMUI.HR
                                                     // an unreadable file goes to the catch block even
                                                     // when it carries no tag.
                                                     image = System.Drawing.Image.FromFile(fileName.Trim());
-                                                    if (nameusa.IndexOf("_BACK", StringComparison.OrdinalIgnoreCase) >= 0 || nameusa.IndexOf("-BACK", StringComparison.OrdinalIgnoreCase) >= 0)
+                                                    if (sEID.IndexOf("_BACK", StringComparison.OrdinalIgnoreCase) >= 0 || nameusa.IndexOf("-BACK", StringComparison.OrdinalIgnoreCase) >= 0)
                                                     {
                                                         // The false flag is used for names ending in
                                                         // "-BACK".
@@ -129,7 +129,7 @@ namespace GARRERIA.HRMUI.HR
                                                             count_sucess++;
                                                         }
                                                     }
-                                                    else if (nameusa.IndexOf("_FONT", StringComparison.OrdinalIgnoreCase) >= 0 || nameusa.IndexOf("-FONT", StringComparison.OrdinalIgnoreCase) >= 0)
+                                                    else if (sEID.IndexOf("_FONT", StringComparison.OrdinalIgnoreCase) >= 0 || nameusa.IndexOf("-FONT", StringComparison.OrdinalIgnoreCase) >= 0)
                                                     {
                                                         // Names tagged "FONT" use the call without the flag.
                                                         if (employeeImages.SetImageIdentityByEmployeeID(employeeId, imageToByteArray(image)))
