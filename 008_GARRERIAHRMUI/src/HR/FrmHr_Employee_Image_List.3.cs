@@ -236,15 +236,9 @@ namespace GARRERIA.HRMUI.HR
                                                 // that cannot be read throws into the catch even
                                                 // when its name would have been rejected at 196.
                                                 imgTemp = Image.FromFile(fileName3.Trim());
-                                                // The format test reads text inside the base name,
-                                                // not the file's real extension, which was cut off
-                                                // at 154. For C:\img\77_back_1.jpg.bmp the base name
-                                                // is 77_back_1.jpg, the parts are 77, back and
-                                                // 1.jpg, and 1.jpg contains .jpg, so this branch
-                                                // runs. For a plain 77_back.jpg the format part is
-                                                // back, which matches none of the tests, and the
-                                                // file is counted as a failure at 196.
-                                                if (extension1.IndexOf(".jpg", StringComparison.OrdinalIgnoreCase) >= 0 || extension1.IndexOf(".bmp", StringComparison.OrdinalIgnoreCase) >= 0)
+                                                // The format test reads the file's real extension,
+                                                // taken before the base name was cut out.
+                                                if (strExtension3.IndexOf(".jpg", StringComparison.OrdinalIgnoreCase) >= 0 || strExtension3.IndexOf(".bmp", StringComparison.OrdinalIgnoreCase) >= 0)
                                                 {
                                                     // JPG and BMP names pass isDelete false; GIF and PNG
                                                     // names at 185 pass isDelete true.
@@ -260,7 +254,7 @@ namespace GARRERIA.HRMUI.HR
                                                     // continue skips the catch-all failure at 196.
                                                     continue;
                                                 }
-                                                if (extension1.IndexOf(".gif", StringComparison.OrdinalIgnoreCase) >= 0 || extension1.IndexOf(".png", StringComparison.OrdinalIgnoreCase) >= 0)
+                                                if (strExtension3.IndexOf(".gif", StringComparison.OrdinalIgnoreCase) >= 0 || strExtension3.IndexOf(".png", StringComparison.OrdinalIgnoreCase) >= 0)
                                                 {
                                                     if (employeeImages.SetImageIdentityByIdentityNO(strIsEnrollNumber3, imageToByteArray(imgTemp), isDelete: true))
                                                     {
@@ -273,9 +267,8 @@ namespace GARRERIA.HRMUI.HR
                                                     }
                                                     continue;
                                                 }
-                                                // Reached when the format text contains none of the
-                                                // four tested extensions. This includes names with
-                                                // no underscore, where the format text stays empty.
+                                                // Reached when the file's extension is none of the
+                                                // four tested extensions.
                                                 errors = errors + strFileName3.Trim() + "\n";
                                                 errorCount++;
                                             }
@@ -370,6 +363,9 @@ namespace GARRERIA.HRMUI.HR
                                             strFileName4,
                                             GARRERIAMain.ResourceManager.GetString(GARRERIAStringResource.E_Garreria_Hrm_Insert_Picture_35) + ex4.ToString()
                                         }));
+                                        waitDlg = new DevExpress.Utils.WaitDialogForm(
+                                                             "Hệ thống đang chuyển đổi hình ảnh nhân viên..."
+                                                              , GARRERIAMain.ResourceManager.GetString(GARRERIAStringResource.Globals_GARRERIATitle1));
                                     }
                                 }
                             }
@@ -500,7 +496,7 @@ namespace GARRERIA.HRMUI.HR
                                             }
                                             waitDlg.SetCaption(strFileName6);
                                             imgTemp = Image.FromFile(fileName6.Trim());
-                                            if (extension.IndexOf(".jpg", StringComparison.OrdinalIgnoreCase) >= 0 || extension.IndexOf(".bmp", StringComparison.OrdinalIgnoreCase) >= 0)
+                                            if (strExtension6.IndexOf(".jpg", StringComparison.OrdinalIgnoreCase) >= 0 || strExtension6.IndexOf(".bmp", StringComparison.OrdinalIgnoreCase) >= 0)
                                             {
                                                 if (employeeImages.SetImageIdentityByIdentityNO(strIsEmployeeCard, imageToByteArray(imgTemp), isDelete: false))
                                                 {
@@ -511,7 +507,7 @@ namespace GARRERIA.HRMUI.HR
                                                 errorCount++;
                                                 continue;
                                             }
-                                            if (extension.IndexOf(".gif", StringComparison.OrdinalIgnoreCase) >= 0 || extension.IndexOf(".png", StringComparison.OrdinalIgnoreCase) >= 0)
+                                            if (strExtension6.IndexOf(".gif", StringComparison.OrdinalIgnoreCase) >= 0 || strExtension6.IndexOf(".png", StringComparison.OrdinalIgnoreCase) >= 0)
                                             {
                                                 if (employeeImages.SetImageIdentityByIdentityNO(strIsEmployeeCard, imageToByteArray(imgTemp), isDelete: true))
                                                 {
@@ -590,7 +586,7 @@ namespace GARRERIA.HRMUI.HR
                                             }
                                             waitDlg.SetCaption(strFileName7);
                                             imgTemp = Image.FromFile(fileName7.Trim());
-                                            if (extension3.IndexOf(".jpg", StringComparison.OrdinalIgnoreCase) >= 0 || extension3.IndexOf(".bmp", StringComparison.OrdinalIgnoreCase) >= 0)
+                                            if (strExtension7.IndexOf(".jpg", StringComparison.OrdinalIgnoreCase) >= 0 || strExtension7.IndexOf(".bmp", StringComparison.OrdinalIgnoreCase) >= 0)
                                             {
                                                 if (employeeImages.SetImageIdentityByEmployeeID(strIsEmployeeId2, imageToByteArray(imgTemp), isDelete: false))
                                                 {
@@ -601,7 +597,7 @@ namespace GARRERIA.HRMUI.HR
                                                 errorCount++;
                                                 continue;
                                             }
-                                            if (extension3.IndexOf(".gif", StringComparison.OrdinalIgnoreCase) >= 0 || extension3.IndexOf(".png", StringComparison.OrdinalIgnoreCase) >= 0)
+                                            if (strExtension7.IndexOf(".gif", StringComparison.OrdinalIgnoreCase) >= 0 || strExtension7.IndexOf(".png", StringComparison.OrdinalIgnoreCase) >= 0)
                                             {
                                                 if (employeeImages.SetImageIdentityByEmployeeID(strIsEmployeeId2, imageToByteArray(imgTemp), isDelete: true))
                                                 {
