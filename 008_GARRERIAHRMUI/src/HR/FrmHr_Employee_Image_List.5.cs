@@ -174,7 +174,10 @@ namespace GARRERIA.HRMUI.HR
                                         // overwrites the earlier file, for example two rows with
                                         // the same employee number under the Employee_No scheme.
                                         System.IO.FileStream fileStream = (System.IO.FileStream)saveFileDialog1.OpenFile();
-                                        fileStream.Write(Image_I, 0, Image_I.Length);
+                                        if (Image_I != null)
+                                        {
+                                            fileStream.Write(Image_I, 0, Image_I.Length);
+                                        }
                                         fileStream.Close();
 
                                     }
@@ -502,8 +505,8 @@ namespace GARRERIA.HRMUI.HR
                             {
                                 Image_I = employeeImages.GetImage(this.grid.ViewGrid.GetFocusedRowCellValue("Employee_Photo"));
                                 // Every branch below overwrites this preset, so it has no effect
-                                // of its own. Photo names here get no .jpg suffix appended, unlike
-                                // the profile names below.
+                                // of its own. Photo names here get a .jpg suffix appended once
+                                // the scheme has been applied, as the profile names do.
                                 saveFileDialog1.FileName = string.Concat(emp_no, ".", file_name);
 
                                 if (cmbIdentity.ComboBox.EditValue.ToString() == Data_Type.Original_File_Name)
@@ -517,7 +520,7 @@ namespace GARRERIA.HRMUI.HR
                                 else if (cmbIdentity.ComboBox.EditValue.ToString() == "File_Name_P")
                                 {
                                     // The whole name is the File_Name_P value. When that value is
-                                    // empty the dialog opens with no name filled in.
+                                    // empty the dialog opens with just .jpg filled in.
                                     saveFileDialog1.FileName = p_file_name;
                                 }
                                 else if (cmbIdentity.ComboBox.EditValue.ToString() == Data_Type.Original_File_Name_Employee_Name)
@@ -564,6 +567,8 @@ namespace GARRERIA.HRMUI.HR
                                 {
                                     saveFileDialog1.FileName = string.Concat(emp_no, ".", file_name);
                                 }
+
+                                saveFileDialog1.FileName = string.Concat(saveFileDialog1.FileName, ".jpg");
 
                                 // Cancelling writes nothing and shows no message.
                                 if (saveFileDialog1.ShowDialog() == DialogResult.OK)
