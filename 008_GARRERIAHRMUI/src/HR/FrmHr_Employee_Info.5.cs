@@ -131,10 +131,9 @@ namespace GARRERIA.HRMUI.HR
                 // A null edit value becomes a null string, which concatenates as empty text in the
                 // filter expression.
                 string value = editValue == null ? null : editValue.ToString();
-                // The key argument calls EditValue.ToString() directly, so the null check above
-                // does not cover it; a null city value throws here.
+                // A null value is passed on as empty text, so no filter is applied.
                 BuildFilteredTable(DataObject.DataSet, StringTable.Get(915510), StringTable.Get(136485),
-                    StringTable.Get(446095) + value + StringTable.Get(6511), ((BaseEdit)CityCombo.ComboBox).EditValue.ToString());
+                    StringTable.Get(446095) + value + StringTable.Get(6511), Convert.ToString(editValue));
                 // The district combo is re-bound only after the filtered table has replaced the
                 // old one, so it never shows the previous selection's rows.
                 ComboField11.Set(GARRERIAMain, StringTable.Get(915510), DataObject.DataSet, StringTable.Get(189320), StringTable.Get(189293), (ComboComType)IntConstants.Get(561940), IntConstants.Get(561944) != 0);
@@ -146,20 +145,20 @@ namespace GARRERIA.HRMUI.HR
         }
 
         /// <summary>
-        /// Unlike the other handlers, this has no try/catch, so an exception here, including one
-        /// from a null parent value, propagates out of the event.
+        /// Unlike the other handlers, this has no try/catch, so an exception here propagates out
+        /// of the event.
         /// </summary>
         private void LoadCityCombo(object sender, EventArgs e)
         {
             BuildFilteredTable(DataObject.DataSet, StringTable.Get(915481), StringTable.Get(136572),
-                StringTable.Get(446064) + ((BaseEdit)ComboField10.ComboBox).EditValue.ToString() + StringTable.Get(6511), ((BaseEdit)ComboField10.ComboBox).EditValue.ToString());
+                StringTable.Get(446064) + Convert.ToString(((BaseEdit)ComboField10.ComboBox).EditValue) + StringTable.Get(6511), Convert.ToString(((BaseEdit)ComboField10.ComboBox).EditValue));
             CityCombo.Set(GARRERIAMain, StringTable.Get(915481), DataObject.DataSet, StringTable.Get(189212), StringTable.Get(189185), (ComboComType)IntConstants.Get(561948), IntConstants.Get(561952) != 0);
         }
 
         private void LoadSubRegionCombo(object sender, EventArgs e)
         {
             BuildFilteredTable(DataObject.DataSet, StringTable.Get(915396), StringTable.Get(136572),
-                StringTable.Get(446064) + ((BaseEdit)ComboField14.ComboBox).EditValue.ToString() + StringTable.Get(6511), ((BaseEdit)ComboField14.ComboBox).EditValue.ToString());
+                StringTable.Get(446064) + Convert.ToString(((BaseEdit)ComboField14.ComboBox).EditValue) + StringTable.Get(6511), Convert.ToString(((BaseEdit)ComboField14.ComboBox).EditValue));
             ComboField13.Set(GARRERIAMain, StringTable.Get(915396), DataObject.DataSet, StringTable.Get(189212), StringTable.Get(189185), (ComboComType)IntConstants.Get(561956), IntConstants.Get(561960) != 0);
         }
 
@@ -168,7 +167,7 @@ namespace GARRERIA.HRMUI.HR
             object editValue = ((BaseEdit)ComboField13.ComboBox).EditValue;
             string value = editValue == null ? null : editValue.ToString();
             BuildFilteredTable(DataObject.DataSet, StringTable.Get(915425), StringTable.Get(136485),
-                StringTable.Get(446095) + value + StringTable.Get(6511), ((BaseEdit)ComboField13.ComboBox).EditValue.ToString());
+                StringTable.Get(446095) + value + StringTable.Get(6511), Convert.ToString(editValue));
             ComboField12.Set(GARRERIAMain, StringTable.Get(915425), DataObject.DataSet, StringTable.Get(189320), StringTable.Get(189293), (ComboComType)IntConstants.Get(561964), IntConstants.Get(561968) != 0);
         }
 
@@ -178,8 +177,8 @@ namespace GARRERIA.HRMUI.HR
             {
                 // Finding the selected village row lets the handler fill the two parent combos
                 // from it, so the higher-level fields stay consistent with the chosen village. A
-                // null village edit value throws before the lookup.
-                DataRow dr = DataObject.DataSet.Tables[StringTable.Get(136485)].Rows.Find(((BaseEdit)ComboField12.ComboBox).EditValue.ToString());
+                // null village edit value is looked up as empty text.
+                DataRow dr = DataObject.DataSet.Tables[StringTable.Get(136485)].Rows.Find(Convert.ToString(((BaseEdit)ComboField12.ComboBox).EditValue));
                 if (dr != null)
                 {
                     ((BaseEdit)ComboField13.ComboBox).EditValue = dr[StringTable.Get(189212)].ToString();
@@ -203,7 +202,7 @@ namespace GARRERIA.HRMUI.HR
                 // The three combos are re-bound to the full tables first, so the values set from
                 // the found row below exist in their lists. If the lookup value has no matching
                 // row, the combos keep their previous values.
-                DataRow dr = DataObject.DataSet.Tables[StringTable.Get(136485)].Rows.Find(((BaseEdit)EmployeeLookup).EditValue.ToString());
+                DataRow dr = DataObject.DataSet.Tables[StringTable.Get(136485)].Rows.Find(Convert.ToString(((BaseEdit)EmployeeLookup).EditValue));
                 if (dr != null)
                 {
                     ((BaseEdit)CityCombo.ComboBox).EditValue = dr[StringTable.Get(189212)].ToString();
@@ -236,7 +235,7 @@ namespace GARRERIA.HRMUI.HR
 
                 // Works like the employee lookup handler, but fills the second set of location
                 // combos and writes into different columns of the data row.
-                DataRow dr = DataObject.DataSet.Tables[StringTable.Get(136485)].Rows.Find(((BaseEdit)BranchLookup).EditValue.ToString());
+                DataRow dr = DataObject.DataSet.Tables[StringTable.Get(136485)].Rows.Find(Convert.ToString(((BaseEdit)BranchLookup).EditValue));
                 if (dr != null)
                 {
                     ((BaseEdit)ComboField13.ComboBox).EditValue = dr[StringTable.Get(189212)].ToString();
@@ -265,7 +264,7 @@ namespace GARRERIA.HRMUI.HR
             object editValue = ((BaseEdit)ComboField18.ComboBox).EditValue;
             string value = editValue == null ? null : editValue.ToString();
             BuildFilteredTable(DataObject.DataSet, StringTable.Get(915731), StringTable.Get(136541),
-                StringTable.Get(446064) + value + StringTable.Get(6511), ((BaseEdit)ComboField18.ComboBox).EditValue.ToString());
+                StringTable.Get(446064) + value + StringTable.Get(6511), Convert.ToString(editValue));
             ComboField19.Set(GARRERIAMain, StringTable.Get(915731), DataObject.DataSet, StringTable.Get(189320), StringTable.Get(189293), (ComboComType)IntConstants.Get(562072), IntConstants.Get(562076) != 0);
         }
         #endregion
