@@ -89,7 +89,7 @@ namespace GARRERIA.HRMUI.HR
                 // inside the row filter expression built on the next line.
                 value = editValue.ToString().Replace("'", "''");
             }
-            BuildFilteredTable(DataObject.DataSet, Lookups.StringLookup.Get(915803), "Hr_Position", string.Concat(Lookups.StringLookup.Get(446064), value, Lookups.StringLookup.Get(6511)), ComboField20.ComboBox.EditValue.ToString());
+            BuildFilteredTable(DataObject.DataSet, Lookups.StringLookup.Get(915803), "Hr_Position", string.Concat(Lookups.StringLookup.Get(446064), value, Lookups.StringLookup.Get(6511)), Convert.ToString(editValue));
             // The right position selector is rebound to the filtered table, so it lists only
             // positions of the chosen job type.
             ComboField21.Set(GARRERIAMain, Lookups.StringLookup.Get(915803), DataObject.DataSet, "Position_ID", "Position_Name", ComboComType.NameOnly, true);
