@@ -223,7 +223,7 @@ namespace GARRERIA.HRMUI.HR
                 comboField7.Set(GARRERIAMain, "CODE", employeeInfoManager.DataSet, "HR_CONTRACT_TYPE", "NAME", ComboComType.NameOnly, true);
                 // Mirrors the first handler for the second set of combos, taking the employee key
                 // from the primary lookup.
-                var empRow = employeeInfoManager.DataSet.Tables["HR_EMPLOYEE_INFO"].Rows.Find(lookUpEditPrimary.EditValue.ToString());
+                var empRow = lookUpEditPrimary.EditValue == null ? null : employeeInfoManager.DataSet.Tables["HR_EMPLOYEE_INFO"].Rows.Find(lookUpEditPrimary.EditValue.ToString());
                 if (empRow != null)
                 {
                     comboField8.ComboBox.EditValue = empRow["HR_JOB_TITLE"].ToString();
