@@ -47,9 +47,8 @@ namespace GARRERIA.HRMUI.HR
                 // Date columns get no lock or visibility flags from field security here.
                 dataGrid.SetDateColumn(employeeInfoManager.Hr_Education.GetFieldInfo(Secure__Fields_Name.Sub_Emp_Edu_FROM));
                 dataGrid.SetDateColumn(employeeInfoManager.Hr_Education.GetFieldInfo(Secure__Fields_Name.Sub_Emp_Edu_TO));
-                // The remark column's visibility follows the Hr_Ed_Code setting, not a remark
-                // setting.
-                dataGrid.SetTextColumn(employeeInfoManager.Hr_Education.GetFieldInfo(Secure__Fields_Name.Sub_Emp_Edu_REMARK), employeeInfoManager.Hr_Education.Lock.Sub_Emp_Edu_REMARK == 1, employeeInfoManager.Hr_Education.Visible.Hr_Ed_Code == 1);
+                // The remark column's visibility follows its own remark setting.
+                dataGrid.SetTextColumn(employeeInfoManager.Hr_Education.GetFieldInfo(Secure__Fields_Name.Sub_Emp_Edu_REMARK), employeeInfoManager.Hr_Education.Lock.Sub_Emp_Edu_REMARK == 1, employeeInfoManager.Hr_Education.Visible.Sub_Emp_Edu_REMARK == 1);
 
                 dataGrid.SetTextColumn(employeeInfoManager.Hr_Education.GetFieldInfo(Secure__Fields_Name.Sub_Emp_Edu_COMPLETE), employeeInfoManager.Hr_Education.Lock.Sub_Emp_Edu_COMPLETE == 1, employeeInfoManager.Hr_Education.Visible.Sub_Emp_Edu_COMPLETE == 1);
                 dataGrid.SetTextColumn(employeeInfoManager.Hr_Education.GetFieldInfo(Secure__Fields_Name.Sub_Emp_Edu_INCOMPLETE), employeeInfoManager.Hr_Education.Lock.Sub_Emp_Edu_INCOMPLETE == 1, employeeInfoManager.Hr_Education.Visible.Sub_Emp_Edu_INCOMPLETE == 1);
@@ -57,11 +56,11 @@ namespace GARRERIA.HRMUI.HR
                 // comparison with 1.
                 dataGrid.SetNumberColumn(employeeInfoManager.Hr_Education.GetFieldInfo(Secure__Fields_Name.Hr_Ed_ID), employeeInfoManager.Hr_Education.Visible.Hr_Ed_ID);
                 // These Hr_Ed_* fields were already set up above and are set up again here;
-                // several take their visibility from the Hr_Ed_School setting.
+                // each takes its visibility from its own setting.
                 dataGrid.SetTextColumn(employeeInfoManager.Hr_Education.GetFieldInfo(Secure__Fields_Name.Hr_Ed_Code), employeeInfoManager.Hr_Education.Lock.Hr_Ed_Code == 1, employeeInfoManager.Hr_Education.Visible.Hr_Ed_Code == 1);
                 dataGrid.SetTextColumn(employeeInfoManager.Hr_Education.GetFieldInfo(Secure__Fields_Name.Hr_Ed_School), employeeInfoManager.Hr_Education.Lock.Hr_Ed_School == 1, employeeInfoManager.Hr_Education.Visible.Hr_Ed_School == 1);
-                dataGrid.SetTextColumn(employeeInfoManager.Hr_Education.GetFieldInfo(Secure__Fields_Name.Hr_Ed_Level_EL), employeeInfoManager.Hr_Education.Lock.Hr_Ed_Level_EL == 1, employeeInfoManager.Hr_Education.Visible.Hr_Ed_School == 1);
-                dataGrid.SetTextColumn(employeeInfoManager.Hr_Education.GetFieldInfo(Secure__Fields_Name.Hr_Ed_Lesson), employeeInfoManager.Hr_Education.Lock.Hr_Ed_Lesson == 1, employeeInfoManager.Hr_Education.Visible.Hr_Ed_School == 1);
+                dataGrid.SetTextColumn(employeeInfoManager.Hr_Education.GetFieldInfo(Secure__Fields_Name.Hr_Ed_Level_EL), employeeInfoManager.Hr_Education.Lock.Hr_Ed_Level_EL == 1, employeeInfoManager.Hr_Education.Visible.Hr_Ed_Level_EL == 1);
+                dataGrid.SetTextColumn(employeeInfoManager.Hr_Education.GetFieldInfo(Secure__Fields_Name.Hr_Ed_Lesson), employeeInfoManager.Hr_Education.Lock.Hr_Ed_Lesson == 1, employeeInfoManager.Hr_Education.Visible.Hr_Ed_Lesson == 1);
                 dataGrid.SetTextColumn(employeeInfoManager.Hr_Education.GetFieldInfo(Secure__Fields_Name.Hr_Ed_Level_LA), employeeInfoManager.Hr_Education.Lock.Hr_Ed_Level_LA == 1, employeeInfoManager.Hr_Education.Visible.Hr_Ed_Level_LA == 1);
                 dataGrid.BindData();
 
