@@ -137,7 +137,7 @@ namespace GARRERIA.HRMUI.HR
                         if (grid.GetValue(nrow, GARRERIA_EMPLOYEE.COLUMN.PROVINCE_ID_1).ToString().Trim() != string.Empty)
                         {
                             DataTable table = GARRERIAMain.TableManager.LoadLocalizedTable(DataObject.DataSet, TABLES.SHARE_DISTRICT, null, GRID.ID + " = " + Convert.ToString(grid.GetValue(nrow, GARRERIA_EMPLOYEE.COLUMN.PROVINCE_ID_1)).Replace("'", "''") + "");
-                            this.ProcessLookupColumn(sendgrid, textbox, TABLES.SHARE_DISTRICT, GRID_COLUMNS.NAME, nrow, ncol, new string[] { GARRERIA_EMPLOYEE.COLUMN.DISTRICT_ID_1 },
+                            this.ProcessLookupColumn(sendgrid, textbox, TABLES.SHARE_DISTRICT, GRID_COLUMNS.NAME, nrow, ncol, new string[] { GARRERIA_EMPLOYEE.COLUMN.DISTRICT_NAME_1 },
                                                                                                                                        new string[] { GARRERIA_EMPLOYEE.COLUMN.DISTRICT_NAME_1 });
                         }
                         break;
