@@ -181,9 +181,9 @@ namespace GARRERIA.HRMUI.HR
                     // Both names are uppercased, so the control name matches regardless of case.
                     if (((Control)sender).Name.ToUpper() == "txtEMPLOYEE_TYPE".ToUpper())
                     {
-                        // This path restricts types by organisation only when the ID equals
-                        // filterKeyword. OnCodeValidated uses the opposite test.
-                        if (GARRERIAMain.isSelect_Pos_By_Org && identityCombo.txtID.EditValue.ToString().Length > 0 && identityCombo.txtID.EditValue.ToString() == filterKeyword)
+                        // This path restricts types by organisation only when the ID differs from
+                        // filterKeyword. OnCodeValidated uses the same test.
+                        if (GARRERIAMain.isSelect_Pos_By_Org && identityCombo.txtID.EditValue.ToString().Length > 0 && identityCombo.txtID.EditValue.ToString() != filterKeyword)
                         {
                             // Quotes are doubled so the ID stays inside the LIKE literal. The
                             // match is a substring, so ID "A1" also matches "XA12". Both branches
