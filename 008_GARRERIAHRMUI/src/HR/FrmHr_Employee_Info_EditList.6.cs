@@ -35,7 +35,7 @@ namespace GARRERIA.HRMUI.HR
                     return;
                 }
 
-                var mstrQrStr = iDentity.Split(new[] { "\u001d", "|" }, StringSplitOptions.None)
+                var mstrQrStr = iDentity.Split(new[] { "\u001d" }, StringSplitOptions.None)
                     .Distinct();
                 // Each distinct segment overwrites the same fields, so the last segment parsed
                 // wins.
