@@ -139,7 +139,7 @@ namespace GARRERIA.HRMUI.HR
             // The grid opens showing only rows whose Employee_Status_Id equals the configured
             // default status, which is passed as both the value and the display text of the
             // filter.
-            grid.ViewGrid.Columns["Employee_Status_Id"].FilterInfo = new DevExpress.XtraGrid.Columns.ColumnFilterInfo(string.Concat("[Employee_Status_Id]=#", employee_status_default, "#"), employee_status_default, employee_status_default, DevExpress.XtraGrid.Columns.ColumnFilterType.Custom);
+            grid.ViewGrid.Columns["Employee_Status_Id"].FilterInfo = new DevExpress.XtraGrid.Columns.ColumnFilterInfo(string.Concat("[Employee_Status_Id]='", employee_status_default, "'"), employee_status_default, employee_status_default, DevExpress.XtraGrid.Columns.ColumnFilterType.Custom);
 
             grid.ViewGrid.UpdateSummary();
 
