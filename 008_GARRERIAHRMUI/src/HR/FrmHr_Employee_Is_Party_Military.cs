@@ -262,10 +262,10 @@ namespace GARRERIA.HRMUI.HR
                     // The status lookup runs once per row against the database, so a filter that
                     // returns many employees makes as many extra queries.
                     string statusID = Hr_Employee_Status.GetCurrent_StatusID(GARRERIAMain, dtR[Hr_Employee.FldEmployee_ID].ToString(), out statName);
-                    // Only rows whose current status ID equals Hr_Employee_Status_Code.Resign are
-                    // kept. Every other row is marked deleted, so it drops out of the grid while
-                    // staying in the table until AcceptChanges.
-                    if (statusID != Hr_Employee_Status_Code.Resign)
+                    // Rows whose current status ID equals Hr_Employee_Status_Code.Resign are
+                    // marked deleted, so they drop out of the grid while staying in the table
+                    // until AcceptChanges. Every other row is kept.
+                    if (statusID == Hr_Employee_Status_Code.Resign)
                     {
                         dtR.Delete();
                     }
@@ -298,8 +298,7 @@ namespace GARRERIA.HRMUI.HR
 
         /// <summary>
         /// This runs on every repaint of the control, not on a click. While its box is ticked it
-        /// clears it and ticks the employee option instead, so the three options rotate status,
-        /// employee, organisation, status on successive repaints.
+        /// stays ticked and the employee and organisation options are cleared.
         /// </summary>
         private void chkStatus_Paint(object sender, PaintEventArgs e)
         {
@@ -307,9 +306,8 @@ namespace GARRERIA.HRMUI.HR
             {
                 if (chkStatus.CheckBox.Checked)
                 {
-                    chkStatus.CheckBox.Checked = false;
                     chkOrganization.CheckBox.Checked = false;
-                    chkContractIDLast.CheckBox.Checked = true;
+                    chkContractIDLast.CheckBox.Checked = false;
                 }
             }
             catch (Exception ex)
@@ -321,8 +319,8 @@ namespace GARRERIA.HRMUI.HR
         }
 
         /// <summary>
-        /// Same repaint rule: a ticked organisation box is cleared and the status box is ticked in
-        /// its place.
+        /// Same repaint rule: a ticked organisation box stays ticked and the other two boxes are
+        /// cleared.
         /// </summary>
         private void chkOrganization_Paint(object sender, PaintEventArgs e)
         {
@@ -330,9 +328,8 @@ namespace GARRERIA.HRMUI.HR
             {
                 if (chkOrganization.CheckBox.Checked)
                 {
-                    chkOrganization.CheckBox.Checked = false;
                     chkContractIDLast.CheckBox.Checked = false;
-                    chkStatus.CheckBox.Checked = true;
+                    chkStatus.CheckBox.Checked = false;
                 }
             }
             catch (Exception ex)
@@ -342,8 +339,8 @@ namespace GARRERIA.HRMUI.HR
         }
 
         /// <summary>
-        /// Same repaint rule: a ticked employee box is cleared and the organisation box is ticked
-        /// in its place.
+        /// Same repaint rule: a ticked employee box stays ticked and the other two boxes are
+        /// cleared.
         /// </summary>
         private void chkContractIDLast_Paint(object sender, PaintEventArgs e)
         {
@@ -351,8 +348,7 @@ namespace GARRERIA.HRMUI.HR
             {
                 if (chkContractIDLast.CheckBox.Checked)
                 {
-                    chkContractIDLast.CheckBox.Checked = false;
-                    chkOrganization.CheckBox.Checked = true;
+                    chkOrganization.CheckBox.Checked = false;
                     chkStatus.CheckBox.Checked = false;
                 }
             }
