@@ -104,9 +104,8 @@ namespace GARRERIA.HRMUI.HR
                     }                    
                 }
 
-                // EditValue must be non-null here or ToString throws; a value of one character or
-                // less leaves the followers column untouched.
-                if (this.descriptionMemo.Memo.EditValue.ToString().Length > 1)
+                // A value of one character or less leaves the followers column untouched.
+                if (Convert.ToString(this.descriptionMemo.Memo.EditValue).Length > 1)
                 {
                     // The followers column is written after UpdateRecord has run, so this value is
                     // not part of the save just made.
