@@ -85,6 +85,7 @@ namespace GARRERIA.HRMUI.HR
             employeeCode = string.Empty;
             detailText = string.Empty;
             FlagNew = isnew;
+            IdValue = id;
             FrmParent = BaseFormHolder.Form;
             prOrgValue = _pr_org;
             employeeCode = _employee_id;
@@ -97,10 +98,11 @@ namespace GARRERIA.HRMUI.HR
             // calls above to have created it; moving it earlier would hit a null reference.
             mHr_Employee_Leave_About.Employee_id = _employee_id;
             mHr_Employee_Leave_About.Pr_org_name = _pr_org;
-            // This constructor never loads an existing record by IdValue, so when FlagNew is false
-            // the form keeps whatever the model loaded without an id.
+            // When FlagNew is false the existing record is loaded by IdValue.
             if (FlagNew)
                 NewRecord();
+            else
+                DataObject.LoadDataByID(IdValue);
             // The employee ID box becomes editable only when the configured constant is non-zero.
             employeeLookup.txtID.Enabled = IntConstants.Get(593096) != 0;
             LoadLotStatus();
