@@ -365,7 +365,7 @@ namespace GARRERIA.HRMUI.HR
                             // The text is applied as a custom filter on the STARTTIME column, so
                             // the clear-filter button removes it along with any filters the user
                             // typed.
-                            String[] arrfilter = new String[] { "[CREATEDTIME] >= ", _date1, " AND [CREATEDTIME] <= " , _date1 , " OR ([CREATEDTIME] >= ", _date2 , " AND [CREATEDTIME] <= ", _date2, ") OR ([CREATEDTIME] <= ", _date1, " AND [CREATEDTIME] >= ", _date2, ")" };
+                            String[] arrfilter = new String[] { "[CREATEDTIME] >= ", _date1, " AND [CREATEDTIME] <= " , _date2 , " OR ([CREATEDTIME] >= ", _date1 , " AND [CREATEDTIME] <= ", _date2, ") OR ([CREATEDTIME] <= ", _date1, " AND [CREATEDTIME] >= ", _date2, ")" };
                             filter = String.Concat(arrfilter);
                             // Summaries are refreshed because the footer totals do not follow a
                             // filter set in code.
