@@ -379,7 +379,10 @@ namespace GARRERIA.HRMUI.HR
 
                         // This links the detail row to the header. The cast requires the header
                         // key to be a Guid.
-                        dataRow[Hr_Employee_Leave_New_V1.FieldLeaveAboutID] = (Guid)id;
+                        if (dataRow.RowState != DataRowState.Deleted)
+                        {
+                            dataRow[Hr_Employee_Leave_New_V1.FieldLeaveAboutID] = (Guid)id;
+                        }
 
                     }
                    
