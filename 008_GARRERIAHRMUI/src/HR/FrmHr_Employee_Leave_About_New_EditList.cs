@@ -564,7 +564,7 @@ namespace GARRERIA.HRMUI.HR
                     {
                         // Rejects the entry and clears the cell, so an unknown code is never left
                         // in the row.
-                        e.Valid = Cons.False != Cons.True;
+                        e.Valid = Cons.False == Cons.True;
                         e.ErrorText = GARRERIAMain.ResourceManager.GetLocalizedText("Ban da chon sai ma." + @"\n\n" +
                     "hay chon mã theo nhân viên{0}", Cons.EmployeeNotFound) + " " + e.Value.ToString();
                         grid.SetValue(nrow, gridcol.FieldName, "");
