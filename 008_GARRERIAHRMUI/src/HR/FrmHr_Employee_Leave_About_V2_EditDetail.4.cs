@@ -143,6 +143,13 @@ namespace GARRERIA.HRMUI.HR
                     }
                 }
 
+                #region Get Sub Employee
+                if (employeeMemo.Memo.EditValue.ToString().Length > 0)
+                {
+                    mHr_Employee_Leave_About.DataTable.Rows[0][__Hr_Employee_Leave_About._arrSubEmployee] = mHr_Employee_Leave_About.GetSubEmployee(employeeMemo.Memo.EditValue.ToString());
+                }
+                #endregion
+
                 // The maternity day count must be copied into the row before UpdateRecord, or it
                 // would not be part of what gets stored.
                 UpdateRecord();
@@ -173,15 +180,12 @@ namespace GARRERIA.HRMUI.HR
 
                 #endregion
 
-                #region Get Sub Employee
-                if (employeeMemo.Memo.EditValue.ToString().Length > 0)
-                {
-                    mHr_Employee_Leave_About.DataTable.Rows[0][__Hr_Employee_Leave_About._arrSubEmployee] = mHr_Employee_Leave_About.GetSubEmployee(employeeMemo.Memo.EditValue.ToString());
-                }
-                #endregion
-
             }
             catch (GARRERIAException ex)
+            {
+                GARRERIAMain.ExceptionManager.ProcessException(ex);
+            }
+            catch (Exception ex)
             {
                 GARRERIAMain.ExceptionManager.ProcessException(ex);
             }
