@@ -178,12 +178,12 @@ namespace GARRERIA.HRMUI.HR
                         // From and To values, and then the sum is recomputed.
                         grid.SetValue(RowHandle, "TotalMinsAleave", compareTime(Convert.ToDateTime(grid.GetValue(RowHandle, "FrDatetime")), Convert.ToDateTime(grid.GetValue(RowHandle, "ToDatetime"))));
                         total = Convert.ToDecimal(DataObject.DataTable.Compute("SUM(TotalMinsAleave)", ""));
-                        FrmDetail.DataObject.DataTable.Rows[1]["TotalLVE"] = total;
+                        FrmDetail.DataObject.DataTable.Rows[0]["TotalLVE"] = total;
                         break;
                     case "TODATETIME":
                         grid.SetValue(RowHandle, "TotalMinsAleave", compareTime(Convert.ToDateTime(grid.GetValue(RowHandle, "FrDatetime")), Convert.ToDateTime(grid.GetValue(RowHandle, "ToDatetime"))));
                         total = Convert.ToDecimal(DataObject.DataTable.Compute("SUM(TotalMinsAleave)", ""));
-                        FrmDetail.DataObject.DataTable.Rows[2]["TotalLVE"] = total;
+                        FrmDetail.DataObject.DataTable.Rows[0]["TotalLVE"] = total;
                         break;
                 }
                 if (cl.FieldName.StartsWith("Delegation"))
