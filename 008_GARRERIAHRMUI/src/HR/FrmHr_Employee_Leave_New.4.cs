@@ -35,6 +35,8 @@ namespace GARRERIA.HRMUI.HR
             /// </summary>
             private void RebuildLotTables()
             {
+                this.employeeLeave.DataSet.Tables[Lookups.StringLookup.Get(1678452)].Clear();
+                this.employeeLeave.DataSet.Tables[Lookups.StringLookup.Get(1678487)].Clear();
                 if (this.employeeLeave.DataSet.Tables[Lookups.StringLookup.Get(1678417)].Rows.Count > 0)
                 {
                     this.employeeLeave.DataSet.Tables[Lookups.StringLookup.Get(1678452)].Clear();
