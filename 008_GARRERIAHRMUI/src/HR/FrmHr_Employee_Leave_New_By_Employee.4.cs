@@ -98,11 +98,10 @@ namespace GARRERIA.HRMUI.HR
                 // editing grid.
                 foreach (DataRow dr in employeeLeaveBusiness.DataTable.Rows)
                 {
-                    if (dr.RowState != DataRowState.Unchanged)
+                    if (dr.RowState != DataRowState.Deleted)
                     {
-                        // Only rows with pending changes are checked, so a stored leave day that
-                        // is missing from the editing grid is deleted here only if it was already
-                        // modified or newly added in this session.
+                        // Every row not already deleted is checked, so any stored leave day that
+                        // is missing from the editing grid is deleted here.
                         DataRow drData = employeeLeave.DataSet.Tables[Hr_Employee_Leave_New_By_Employee._Hr_Employee_Part].Rows.Find(new object[] { dr[Hr_Employee_Leave.HrEmpID], dr[Hr_Employee_Leave.LeaveDate] });
                         if (drData == null)
                         {
