@@ -44,7 +44,7 @@ namespace GARRERIA.HRMUI.HR
                         // Find matches its values against the table's primary key in order, so the
                         // key here is employee, year and type. The array must have as many items
                         // as the key has columns; a size that does not match makes Find throw.
-                        object[] values = new object[4];
+                        object[] values = new object[3];
                         // The employee id is compared as text, so the key column must hold
                         // strings.
                         values[0] = r[Hr_Employee_Leave.Col_Employee_ID].ToString();
@@ -103,7 +103,7 @@ namespace GARRERIA.HRMUI.HR
                     if (r.RowState != DataRowState.Deleted)
                     {
                         DataRowCollection dRows0 = this.businessObject.DataSet.Tables[Hr_Employee_Leave_New_Day.Hr_Employee_Leave_New_DayTable].Rows;
-                        object[] values = new object[4];
+                        object[] values = new object[3];
                         values[0] = r[Hr_Employee_Leave.Col_Employee_ID].ToString();
                         values[1] = r[Hr_Employee_Leave.Col_Leave_Year];
                         values[2] = r[Hr_Employee_Leave.Col_Employee_Type];
@@ -208,14 +208,14 @@ namespace GARRERIA.HRMUI.HR
                 foreach (DataRow r in this.businessObject.DataSet.Tables[Hr_Employee_Leave_New_Day.Hr_Employee_Leave_Count_Day_Add_Multi_DetailTable].Rows)
                 {
                     DataRowCollection dRows0 = this.businessObject.DataSet.Tables[Hr_Employee_Leave_New_Day.Hr_Employee_Leave_Count_Day_Add_MultiTable].Rows;
-                    object[] values = new object[2];
+                    object[] values = new object[1];
                     values[0] = r[Hr_Employee_Leave.Col_Leave_Date];
                     DataRow dr0 = dRows0.Find(values);
                     if (dr0 != null)
                     {
-                        // A null value in either row makes Convert.ToDecimal return zero, so it
+                        // A null value in either row counts as zero, so it
                         // adds nothing to the total.
-                        dr0[Hr_Employee_Leave_New_Day.Col_Leave_12_Months] = Convert.ToDecimal(dr0[Hr_Employee_Leave_New_Day.Col_Leave_12_Months]) + Convert.ToDecimal(r[Hr_Employee_Leave_New_Day.Col_Leave_12_Months]);
+                        dr0[Hr_Employee_Leave_New_Day.Col_Leave_12_Months] = (Convert.IsDBNull(dr0[Hr_Employee_Leave_New_Day.Col_Leave_12_Months]) ? 0m : Convert.ToDecimal(dr0[Hr_Employee_Leave_New_Day.Col_Leave_12_Months])) + (Convert.IsDBNull(r[Hr_Employee_Leave_New_Day.Col_Leave_12_Months]) ? 0m : Convert.ToDecimal(r[Hr_Employee_Leave_New_Day.Col_Leave_12_Months]));
                         dr0.EndEdit();
                     }
                     else
@@ -233,7 +233,7 @@ namespace GARRERIA.HRMUI.HR
                 foreach (DataRow r in this.businessObject.DataSet.Tables[Hr_Employee_Leave_New_Day.Hr_Employee_Leave_Count_Day_Add_DetailTable].Rows)
                 {
                     DataRowCollection dRows0 = this.businessObject.DataSet.Tables[Hr_Employee_Leave_New_Day.Hr_Employee_Leave_Count_Day_AddTable].Rows;
-                    object[] values = new object[2];
+                    object[] values = new object[1];
                     values[0] = r[Hr_Employee_Leave.Col_Leave_Date];
                     DataRow dr0 = dRows0.Find(values);
                     if (dr0 != null)
