@@ -84,8 +84,8 @@ namespace GARRERIA.HRMUI.HR
                     switch (e.Column.FieldName) {
                         case Hr_Employee.FIELD_CODE:
                             // The employee table is searched by its primary key. The name cases
-                            // pass the cell's own value, so those cells are coloured only when
-                            // that value matches an employee key.
+                            // pass the row's employee code as well, so a row is coloured the
+                            // same across these columns.
                             DataRow dr1 = base.DataObject.DataSet.Tables[Hr_Employee.TABLE_NAME].Rows.Find(grid.ViewGrid.GetRowCellValue(e.RowHandle, Hr_Employee.FIELD_CODE));
                             if (dr1 != null) {
                                 if (!dr1[Hr_Employee.LEAVESCHEDULE].ToString().Equals(Hr_Leave_Schedule.HOCLINHKHONGTACAP)) {
@@ -98,7 +98,7 @@ namespace GARRERIA.HRMUI.HR
                             break;
 
                         case Hr_Employee.LAST_NAME:
-                            DataRow dr2 = base.DataObject.DataSet.Tables[Hr_Employee.TABLE_NAME].Rows.Find(grid.ViewGrid.GetRowCellValue(e.RowHandle, Hr_Employee.LAST_NAME));
+                            DataRow dr2 = base.DataObject.DataSet.Tables[Hr_Employee.TABLE_NAME].Rows.Find(grid.ViewGrid.GetRowCellValue(e.RowHandle, Hr_Employee.FIELD_CODE));
                             if (dr2 != null) {
                                 if (!dr2[Hr_Employee.LEAVESCHEDULE].ToString().Equals(Hr_Leave_Schedule.HOCLINHKHONGTACAP)) {
                                     e.Appearance.BackColor = Functions.String2Color((string)dr2[Hr_Employee.LEAVESCHEDULE]);
@@ -107,7 +107,7 @@ namespace GARRERIA.HRMUI.HR
                             break;
 
                         case Hr_Employee.FIRST_NAME:
-                            DataRow dr3 = base.DataObject.DataSet.Tables[Hr_Employee.TABLE_NAME].Rows.Find(grid.ViewGrid.GetRowCellValue(e.RowHandle, Hr_Employee.FIRST_NAME));
+                            DataRow dr3 = base.DataObject.DataSet.Tables[Hr_Employee.TABLE_NAME].Rows.Find(grid.ViewGrid.GetRowCellValue(e.RowHandle, Hr_Employee.FIELD_CODE));
                             if (dr3 != null) {
                                 if (!dr3[Hr_Employee.LEAVESCHEDULE].ToString().Equals(Hr_Leave_Schedule.HOCLINHKHONGTACAP)) {
                                     e.Appearance.BackColor = Functions.String2Color((string)dr3[Hr_Employee.LEAVESCHEDULE]);
