@@ -382,7 +382,7 @@ namespace GARRERIA.HRMUI.HR
                 {
                     // ToString on a null cell throws here. The catch below passes that to the
                     // exception manager rather than opening the dialog.
-                    var employeeLeaveID = grid.ViewGrid.GetRowCellValue(index, Type_Emp.EmployeeLeaveID).ToString();
+                    var employeeLeaveID = grid.ViewGrid.GetRowCellValue(index, Type_Emp.EmployeeLeaveIDCol).ToString();
                     var employeeID = grid.ViewGrid.GetRowCellValue(index, Type_Emp.EmployeeIDCol).ToString();
                     // The range is built from startDate, the last accepted month, not from the
                     // editor value. For 15 Mar the range is 1 Mar to 31 Mar, because
