@@ -406,9 +406,13 @@ namespace GARRERIA.HRMUI.HR
                             {
                                 // Rolling back the database does not undo the in-memory rows that
                                 // the helpers added or changed in _Employee_Priority and
-                                // _Employee_Leave_About, and those same objects are reused for the
-                                // next employee.
+                                // _Employee_Leave_About, so their pending changes are rejected
+                                // before the same objects are reused for the next employee.
                                 trans.Rollback();
+                                if (_Employee_Priority.DataTable != null)
+                                    _Employee_Priority.DataTable.RejectChanges();
+                                if (_Employee_Leave_About.DataTable != null)
+                                    _Employee_Leave_About.DataTable.RejectChanges();
                                 // All four updated flags are cleared even when only one step
                                 // failed, because the rollback discarded every step for this
                                 // employee.
