@@ -169,13 +169,13 @@ namespace GARRERIA.HRMUI.HR
         }
 
         /// <summary>
-        /// start_date comes from garreRiaDateCom2 and end_date from garreRiaDateCom1, the same
+        /// start_date comes from garreRiaDateCom1 and end_date from garreRiaDateCom2, the same
         /// pairing comboCom1_ComboChange uses to fill them. Keep both handlers in step.
         /// </summary>
         private void periodControl1_ApplyPeriod(object sender, EventArgs e)
         {
-            start_date = Convert.ToDateTime(garreRiaDateCom2.DateTime.EditValue);
-            end_date = Convert.ToDateTime(garreRiaDateCom1.DateTime.EditValue);
+            start_date = Convert.ToDateTime(garreRiaDateCom1.DateTime.EditValue);
+            end_date = Convert.ToDateTime(garreRiaDateCom2.DateTime.EditValue);
 
             LoadData();
         }
@@ -235,8 +235,8 @@ namespace GARRERIA.HRMUI.HR
                 start_date = period.DayStart;
                 end_date = period.DayEnd;
 
-                garreRiaDateCom2.DateTime.EditValue = period.DayStart;
-                garreRiaDateCom1.DateTime.EditValue = period.DayEnd;
+                garreRiaDateCom1.DateTime.EditValue = period.DayStart;
+                garreRiaDateCom2.DateTime.EditValue = period.DayEnd;
 
                 LoadData();
             }
