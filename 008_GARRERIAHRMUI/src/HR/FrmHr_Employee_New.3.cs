@@ -141,14 +141,14 @@ namespace GARRERIA.HRMUI.HR
             // database it is replaced by a new transaction on oConn.
             DbTransaction oTran = GARRERIAMain.DbMain.CurrentTransaction;
             decimal nLenNumber = 1; string strPhysicalID = "Employee";
-            employeeManager.Factory_Id = contractRenewCombo.ComboBox.EditValue.ToString();
-            employeeManager.Workposition_Id = contractSignCombo.ComboBox.EditValue.ToString();
-            employeeManager.Workplace_Id = contractTypeCombo.ComboBox.EditValue.ToString();
-            employeeManager.Company_Id = companyCombo.ComboBox.EditValue.ToString();
+            employeeManager.Factory_Id = contractRenewCombo.ComboBox.EditValue == null ? string.Empty : contractRenewCombo.ComboBox.EditValue.ToString();
+            employeeManager.Workposition_Id = contractSignCombo.ComboBox.EditValue == null ? string.Empty : contractSignCombo.ComboBox.EditValue.ToString();
+            employeeManager.Workplace_Id = contractTypeCombo.ComboBox.EditValue == null ? string.Empty : contractTypeCombo.ComboBox.EditValue.ToString();
+            employeeManager.Company_Id = companyCombo.ComboBox.EditValue == null ? string.Empty : companyCombo.ComboBox.EditValue.ToString();
             IsUpdateSuccess = (UpdateState != UpdateStateConstants.Novalid);
             // Seniority defaults to today unless the first contract row gives a work date.
             DateTime datSeniority = DateTime.Today;
-            if (employeeManager.Hr_Contract.DataTable.Rows[0]["hk_workdate"] != null)
+            if (employeeManager.Hr_Contract.DataTable.Rows[0]["hk_workdate"] != null && employeeManager.Hr_Contract.DataTable.Rows[0]["hk_workdate"] != DBNull.Value)
             {
                 datSeniority = Convert.ToDateTime(employeeManager.Hr_Contract.DataTable.Rows[0]["hk_workdate"]);
             }
@@ -212,9 +212,9 @@ namespace GARRERIA.HRMUI.HR
                 }
                 employeeManager.EndEdit();
                 base.UpdateRecord();
-                // A commit happens only when a transaction object exists. The online path commits
-                // through the database wrapper, not through oTran.
-                if (oTran != null)
+                // Offline, a commit happens only when a transaction object exists. The online path
+                // always commits through the database wrapper, not through oTran.
+                if (oTran != null || GARRERIAMain.DbMain.WorkingMode != GARRERIADatabase.WorkingModeType.Offline)
                 {
                     if (GARRERIAMain.DbMain.WorkingMode == GARRERIADatabase.WorkingModeType.Offline)
                     {
