@@ -217,9 +217,9 @@ namespace GARRERIA.HRMUI.HR
             try
             {
                 string branchValue = bankTypeCombo.ComboBox.EditValue?.ToString();
-                // branchValue uses a null-conditional read, but the last argument calls ToString
-                // directly, so an empty branch still throws before the filter is built.
-                CreateFilteredTable(employeeManager.DataSet, Lookups.StringLookup.Get(915510), "Dm_Department", Lookups.StringLookup.Get(446095) + branchValue + Lookups.StringLookup.Get(6511), bankTypeCombo.ComboBox.EditValue.ToString());
+                // branchValue uses a null-conditional read and is passed for both the filter and
+                // the last argument, so an empty branch builds an empty filter value.
+                CreateFilteredTable(employeeManager.DataSet, Lookups.StringLookup.Get(915510), "Dm_Department", Lookups.StringLookup.Get(446095) + branchValue + Lookups.StringLookup.Get(6511), branchValue);
                 bankCurrencyCombo.Set(base.GARRERIAMain, Lookups.StringLookup.Get(915510), employeeManager.DataSet, Lookups.StringLookup.Get(189320), Lookups.StringLookup.Get(189293), (ComboComType)Lookups.IntLookup.Get(610532), update: false);
             }
             catch (GARRERIAException ex)
