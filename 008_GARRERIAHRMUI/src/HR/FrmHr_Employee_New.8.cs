@@ -32,10 +32,8 @@ namespace GARRERIA.HRMUI.HR
             {
                 branchId = branchValue.ToString();
             }
-            // The text filter is built null-safe, but the last argument calls ToString on
-            // EditValue directly, so an empty branch selection still throws NullReferenceException
-            // here, which the handler does not catch.
-            CreateFilteredTable(dataSet, targetTable, sourceTable, StringConcatenator2.Concatenate(filterPrefix, branchId, StringTable.Get(6511)), alternateBranchCombo.ComboBox.EditValue.ToString());
+            // The text filter and the last argument both use the null-safe branch id.
+            CreateFilteredTable(dataSet, targetTable, sourceTable, StringConcatenator2.Concatenate(filterPrefix, branchId, StringTable.Get(6511)), branchId);
             alternateDepartmentCombo.Set(GARRERIAMain, StringTable.Get(915425), employeeManager.DataSet, StringTable.Get(189320), StringTable.Get(189293), (ComboComType)IntConstants.Get(610592), IntConstants.Get(610596) != 0);
         }
 
@@ -43,9 +41,8 @@ namespace GARRERIA.HRMUI.HR
         {
             try
             {
-                // A null department selection makes ToString throw NullReferenceException, which
-                // the GARRERIAException catch does not handle.
-                DataRow row = employeeManager.DataSet.Tables[StringTable.Get(136485)].Rows.Find(alternateDepartmentCombo.ComboBox.EditValue.ToString());
+                // A null department selection is converted to an empty key, which finds no row.
+                DataRow row = employeeManager.DataSet.Tables[StringTable.Get(136485)].Rows.Find(Convert.ToString(alternateDepartmentCombo.ComboBox.EditValue));
                 if (row != null)
                 {
                     // Branch is set before company here, but in LoadEmployeeDetails the department
@@ -73,7 +70,7 @@ namespace GARRERIA.HRMUI.HR
                 alternateDepartmentCombo.Set(GARRERIAMain, StringTable.Get(136485), employeeManager.DataSet, StringTable.Get(189320), StringTable.Get(915574), (ComboComType)IntConstants.Get(610616), IntConstants.Get(610620) != 0);
                 // Rows.Find needs a primary key on this table. The lookup value is matched against
                 // that key as a string, and no match leaves every combo and the record untouched.
-                DataRow row = employeeManager.DataSet.Tables[StringTable.Get(136485)].Rows.Find(employeeLookup.EditValue.ToString());
+                DataRow row = employeeManager.DataSet.Tables[StringTable.Get(136485)].Rows.Find(Convert.ToString(employeeLookup.EditValue));
                 if (row != null)
                 {
                     alternateBranchCombo.ComboBox.EditValue = row[StringTable.Get(189212)].ToString();
@@ -117,9 +114,9 @@ namespace GARRERIA.HRMUI.HR
                 {
                     gradeId = gradeValue.ToString();
                 }
-                // As with the branch filter, the filter text tolerates a null grade but the
-                // trailing ToString does not.
-                CreateFilteredTable(dataSet, targetTable, sourceTable, StringConcatenator2.Concatenate(filterPrefix, gradeId, StringTable.Get(6511)), gradeCombo.ComboBox.EditValue.ToString());
+                // As with the branch filter, both the filter text and the last argument use the
+                // null-safe grade id.
+                CreateFilteredTable(dataSet, targetTable, sourceTable, StringConcatenator2.Concatenate(filterPrefix, gradeId, StringTable.Get(6511)), gradeId);
                 gradeDetailCombo.Set(GARRERIAMain, StringTable.Get(915731), employeeManager.DataSet, StringTable.Get(189320), StringTable.Get(189293), (ComboComType)IntConstants.Get(610644), IntConstants.Get(610648) != 0);
             }
             catch (GARRERIAException ex)
@@ -149,7 +146,7 @@ namespace GARRERIA.HRMUI.HR
                 {
                     costCenterId = costCenterValue.ToString();
                 }
-                CreateFilteredTable(dataSet, targetTable, sourceTable, StringConcatenator2.Concatenate(filterPrefix, costCenterId, StringTable.Get(6511)), costCenterCombo.ComboBox.EditValue.ToString());
+                CreateFilteredTable(dataSet, targetTable, sourceTable, StringConcatenator2.Concatenate(filterPrefix, costCenterId, StringTable.Get(6511)), costCenterId);
                 // This rebinds evaluationResultCombo, which LoadDepartmentDetails also binds, to
                 // the unfiltered table. Whichever handler runs last decides the list it shows.
                 evaluationResultCombo.Set(GARRERIAMain, StringTable.Get(915803), employeeManager.DataSet, StringTable.Get(189320), StringTable.Get(189293), (ComboComType)IntConstants.Get(610652), IntConstants.Get(610656) != 0);
