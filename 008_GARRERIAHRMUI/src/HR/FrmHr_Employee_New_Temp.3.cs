@@ -203,9 +203,9 @@ namespace GARRERIA.HRMUI.HR
                 // The base save runs inside the open transaction, before the commit below.
                 base.UpdateRecord();
 
-                // Commit happens only when a transaction object exists, which only the offline
-                // branch creates.
-                if (transaction != null)
+                // Offline commits the local transaction when one exists; online commits the
+                // transaction held inside DbMain.
+                if (transaction != null || GARRERIAMain.DbMain.WorkingMode != WorkingMode.OFFLINE)
                 {
                     if (GARRERIAMain.DbMain.WorkingMode == WorkingMode.OFFLINE)
                     {
