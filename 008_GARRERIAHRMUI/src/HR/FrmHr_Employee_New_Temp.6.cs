@@ -45,7 +45,7 @@ namespace GARRERIA.HRMUI.HR
                                 var dialogResult2 = frmtemplateFinger.ShowDialog();
                                 if (frmtemplateFinger.DialogResult == DialogResult.OK)
                                 {
-                                    this.employeeManager.Hr_Other.SetValue("Employee_id", frmtemplateFinger.Finger_template);
+                                    this.employeeManager.Hr_Other.SetValue("Finger_template", frmtemplateFinger.Finger_template);
                                     // The date is written only after the capture form returns OK,
                                     // so a cancelled capture keeps the previous date.
                                     this.employeeManager.Hr_Other.SetValue("Fingerprint_date", frmtemplateFinger.Date_update_finger);
@@ -59,7 +59,7 @@ namespace GARRERIA.HRMUI.HR
                                 var dialogResult2 = frmtemplateFinger.ShowDialog();
                                 if (frmtemplateFinger.DialogResult == DialogResult.OK)
                                 {
-                                    this.employeeManager.Hr_Other.SetValue("Employee_id", frmtemplateFinger.Finger_template);
+                                    this.employeeManager.Hr_Other.SetValue("Finger_template", frmtemplateFinger.Finger_template);
                                     this.employeeManager.Hr_Other.SetValue("Fingerprint_date", frmtemplateFinger.Date_update_finger);
                                 }
                             }
