@@ -89,7 +89,7 @@ namespace GARRERIA.HRMUI.HR
             DbTransaction hr_Tran=null;
             decimal emp_Type=Decimal.One;
             string spaceid=_isSpace;
-            IsUpdateSuccess=true;
+            IsUpdateSuccess=false;
 
             DateTime dateContract = DateTime.Today;
             // Rows[0] assumes at least one contract row is loaded, and an empty table throws here.
@@ -103,7 +103,7 @@ namespace GARRERIA.HRMUI.HR
             {
                 if (this.GARRERIAMain.DbMain.WorkingMode==EnumWorkingMode.Offline)
                 {
-                    if (this.GARRERIAMain.DbMain.WorkingMode == EnumWorkingMode.Online)
+                    if (this.GARRERIAMain.DbMain.WorkingMode == EnumWorkingMode.Offline)
                     {
                         oDbConnection.Open();
                         hr_Tran=oDbConnection.BeginTransaction();
@@ -116,9 +116,9 @@ namespace GARRERIA.HRMUI.HR
                 Hashtable dicPara=new Hashtable();
                 dicPara.Add(_Hr_EmployeeField.CostCenter_Employee,hr_Employee_Id);
                 dicPara.Add(_Hr_OrgField.ORGSTRUCTUREID,b10_emp);
-                dicPara.Add(CommonConstant.SEX,th_dob_year);
+                dicPara.Add(CommonConstant.SEX,sex);
                 dicPara.Add(CommonConstant.THPOSTYPE,postype);
-                dicPara.Add(CommonConstant.POSID,sex);
+                dicPara.Add(CommonConstant.POSID,th_dob_year);
                 dicPara.Add(CommonConstant.SPACEID,sortname);
 
                 // fullname, spaceid and emp_Type are passed by ref and may come back replaced with
@@ -127,6 +127,7 @@ namespace GARRERIA.HRMUI.HR
                 string ss=Hr_Employee_Infor.AutoCreateEmployeeId(this.GARRERIAMain,hr_Tran,dicPara,dateContract,ref spaceid,ref fullname,ref emp_Type);
                 if(CF.AreEqual(ss,string.Empty)==false)
                 {
+                    if (this.GARRERIAMain.DbMain.WorkingMode!=EnumWorkingMode.Offline) this.GARRERIAMain.DbMain.CommitTransactionOnline();
                     GARRERIAMessageBox.ShowErrorMessage(ss);
                     return;
                 }
@@ -136,6 +137,7 @@ namespace GARRERIA.HRMUI.HR
                 ss=Hr_Employee_Infor.AutoCreateEnrollNumber(this.GARRERIAMain,hr_Tran,fullname,emp_Type,ref enrollnumber);
                 if(CF.AreEqual(ss,string.Empty)==false)
                 {
+                    if (this.GARRERIAMain.DbMain.WorkingMode!=EnumWorkingMode.Offline) this.GARRERIAMain.DbMain.CommitTransactionOnline();
                     GARRERIAMessageBox.ShowErrorMessage(ss);
                     return;
                 }
@@ -156,9 +158,9 @@ namespace GARRERIA.HRMUI.HR
 
                 this.employeeManager.EndEdit();
                 this.employeeManager.UpdateData();
-                if(hr_Tran!=null)
+                if(hr_Tran!=null || this.GARRERIAMain.DbMain.WorkingMode!=EnumWorkingMode.Offline)
                 {
-                    if (this.GARRERIAMain.DbMain.WorkingMode==EnumWorkingMode.Online)
+                    if (this.GARRERIAMain.DbMain.WorkingMode==EnumWorkingMode.Offline)
                     {
                         hr_Tran.Commit();
                     }
@@ -236,7 +238,7 @@ namespace GARRERIA.HRMUI.HR
                         {
                             if(this.employeeIdLookup.txtID.EditValue.ToString().Length>0)
                             {
-                                if (CF.AreEqual(this.employeeIdLookup.txtID.EditValue.ToString(), this.keyValueThree))
+                                if (CF.AreEqual(this.employeeIdLookup.txtID.EditValue.ToString(), this.keyValueThree) == false)
                                 {
                                     DataTable dtEmployee = this.GARRERIAMain.TableManager.LoadTableByFilter(this.employeeManager.DataSet,
                                         TableName.HR_INFO_TABLE,
