@@ -307,11 +307,10 @@ namespace GARRERIA.HRMUI.HR
 
                 // The row filter is the prefix, then the selected value, then the closing part,
                 // joined together. A null selection contributes nothing, which leaves only the
-                // prefix and the closing part. The last argument still calls ToString() on
-                // EditValue, so a null selection throws there.
+                // prefix and the closing part. The last argument is then an empty string.
                 CreateFilteredTable(dataSet, tableName, sourceTable,
                     string.Concat(filterPrefix, selectedText, Lookups.StringLookup.Get(6511)),
-                    comboBoxField7.ComboBox.EditValue.ToString());
+                    selectedText ?? string.Empty);
 
                 // The dependent combo is rebound to the filtered table just built. It must run
                 // after CreateFilteredTable, or it binds to the previous filter's rows.
@@ -338,7 +337,7 @@ namespace GARRERIA.HRMUI.HR
 
                 CreateFilteredTable(dataSet, tableName, sourceTable,
                     string.Concat(filterPrefix, selectedText, Lookups.StringLookup.Get(6511)),
-                    comboBoxField9.ComboBox.EditValue.ToString());
+                    selectedText ?? string.Empty);
 
                 // The same order applies here: filter first, then rebind the city combo to the new
                 // table.
