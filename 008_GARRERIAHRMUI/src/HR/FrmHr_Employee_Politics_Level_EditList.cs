@@ -259,6 +259,7 @@ namespace GARRERIA.HRMUI.HR
                     {
                         GARRERIAMessageBox.ShowErrorMessage(string.Format(GARRERIAMain.ResourceManager.GetString("ColumnPermissionErrorMssage"), DataObject.TableName, col.FieldName));
                         e.Cancel = true;
+                        return;
                     }
                 }
             }
