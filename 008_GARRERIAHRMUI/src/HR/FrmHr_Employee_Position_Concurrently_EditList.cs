@@ -148,7 +148,7 @@ namespace GARRERIA.HRMUI.HR
             base.LoadLayout(ftsmain);
             // When the form shows the logged-in user's own record, the context menu is attached
             // and delete, copy, save and filter are hidden. Check-out date is also made read-only.
-            if (employee_id.ToLower() == Session.EmployeeID)
+            if (string.Equals(employee_id, Session.EmployeeID, StringComparison.OrdinalIgnoreCase))
             {
                 grid.ContextMenuStrip = contextMenuGrid;
                 ToolBar.DeleteVisible = BarItemVisibility.Never;
