@@ -328,7 +328,7 @@ namespace GARRERIA.HRMUI.HR
         #region ---> Grid Event
         /// <summary>
         /// Bulk edit. The focused column's value is applied to every selected row. Only the item
-        /// whose Name is "toolMnuReplacePosition" does anything; for any other sender the method
+        /// whose Name is "toolMnuUpdateValue" does anything; for any other sender the method
         /// returns without change.
         /// </summary>
         private void menuGrid_Click(object sender, EventArgs e)
@@ -355,7 +355,7 @@ namespace GARRERIA.HRMUI.HR
                 if (strelation == string.Empty || strelation == null)
                     return;
                 string nam = ((ToolStripMenuItem)sender).Name;
-                if (nam == "toolMnuReplacePosition")
+                if (nam == "toolMnuUpdateValue")
                 {
                     if (AllowEdit)
                     {
@@ -615,11 +615,10 @@ namespace GARRERIA.HRMUI.HR
                             string OrgId = ((GridView)grid.ViewGrid).GetFocusedRowCellValue("ORGANIZATION_ID").ToString();
                             string pos = ((GridView)grid.ViewGrid).GetFocusedRowCellValue("HR_POSITION_ID").ToString();
                             string listOrg = Organization;
-                            // The loop starts at index 1, so the first item of the list is never
-                            // compared. For example, "x;A;B" checks only A and B.
+                            // Every item of the list is compared, the first one included.
                             string[] oo = listOrg.Split(new Char[] { ';' });
-                            int ii = 1;
-                            for (ii = 1; ii < oo.Length; ii++)
+                            int ii = 0;
+                            for (ii = 0; ii < oo.Length; ii++)
                             {
                                 if (oo[ii] == OrgId)
                                 {
@@ -627,8 +626,7 @@ namespace GARRERIA.HRMUI.HR
                                     break;
                                 }
                             }
-                            // ii equals oo.Length only when no item matched. That includes a list
-                            // with one item, where the loop never runs, so the "not in
+                            // ii equals oo.Length only when no item matched, so the "not in
                             // organization" message shows.
                             if (ii == oo.Length)
                             {
@@ -880,8 +878,8 @@ namespace GARRERIA.HRMUI.HR
         }
 
         /// <summary>
-        /// The handlers act on the menu items' Name values, not on their fields. toolStripMenuItem1
-        /// is named "toolMnuReplacePosition" and so is the item that triggers the bulk edit.
+        /// The handlers act on the menu items' Name values, not on their fields. toolMnuUpdateValue
+        /// is named "toolMnuUpdateValue" and so is the item that triggers the bulk edit.
         /// </summary>
         private void InitializeComponent()
         {
