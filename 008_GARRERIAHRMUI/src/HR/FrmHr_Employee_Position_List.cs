@@ -242,7 +242,8 @@ namespace GARRERIA.HRMUI.HR
                     // The print form gets the row's ROW_GUID and its EFFECTIVE_START_DATE as the
                     // date argument.
                     object employee_position_id = grid.ViewGrid.GetFocusedRowCellValue("ROW_GUID");
-                    DateTime effective_date_before = Convert.ToDateTime(grid.ViewGrid.GetFocusedRowCellValue("EFFECTIVE_START_DATE"));
+                    object effective_start_date = grid.ViewGrid.GetFocusedRowCellValue("EFFECTIVE_START_DATE");
+                    DateTime effective_date_before = effective_start_date is DBNull ? DateTime.MinValue : Convert.ToDateTime(effective_start_date);
                     DialogResult rs = new FrmHr_Employee_Position_Print(GARRERIAMain, mHr_Employee_Position, employee_position_id,
                         _employeeID, true, effective_date_before).ShowDialog();
                 }
