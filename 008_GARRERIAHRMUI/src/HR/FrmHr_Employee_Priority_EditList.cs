@@ -304,9 +304,8 @@ namespace GARRERIA.HRMUI.HR
                                     Convert.ToDateTime( row["DAY_WORK"]).ToString("dd/MM/yyyy")
                                 }) + "\n" + this.GARRERIAMain.ResourceManager.GetLocalizedText("Xóa phiếu làm thêm giờ!", "DeleteConfirm"));
 
-                            if (result == DialogResult.Yes)
+                            if (result != DialogResult.Yes)
                                 continue;
-                            return;
                         }
                     this.DataObject.DeleteRow(row);
                 }
@@ -329,7 +328,8 @@ namespace GARRERIA.HRMUI.HR
                                     " - ",
                                     Convert.ToDateTime( rowe["DAY_WORK"]).ToString("dd/MM/yyyy")
                                 }) + "\n" + this.GARRERIAMain.ResourceManager.GetLocalizedText("Xóa phiếu làm thêm giờ!", "DeleteConfirm"));
-                            return;
+                            if (result != DialogResult.Yes)
+                                return;
                         }
                     this.DataObject.DeleteRow(rowe);
                 }
@@ -1028,11 +1028,11 @@ namespace GARRERIA.HRMUI.HR
                 // If nothing is selected, the cast yields null and reading rp.DayStart throws a
                 // NullReferenceException, which only the GARRERIAException catch does not handle.
                 ReportPeriod rp = (ReportPeriod)this.cboReportPeriod.ComboBox.SelectedItem;
-                // The period start goes into cboYear and the period end into cboMonth, and the
+                // The period start goes into cboMonth and the period end into cboYear, and the
                 // reload handler reads them back in that same pairing, so both sides must change
                 // together.
-                this.cboYear.DateTime.EditValue = rp.DayStart;
-                this.cboMonth.DateTime.EditValue = rp.DayEnd;
+                this.cboMonth.DateTime.EditValue = rp.DayStart;
+                this.cboYear.DateTime.EditValue = rp.DayEnd;
             }
             catch (GARRERIAException ex)
             {
@@ -1080,10 +1080,10 @@ namespace GARRERIA.HRMUI.HR
                 }
                 #region Do print current report
 
-                // The reload reads the start from cboYear and the end from cboMonth, mirroring how
+                // The reload reads the start from cboMonth and the end from cboYear, mirroring how
                 // cboReportPeriod_ComboChange fills them.
-                this.day_start = Convert.ToDateTime(this.cboYear.DateTime.EditValue);
-                this.day_end = Convert.ToDateTime(this.cboMonth.DateTime.EditValue);
+                this.day_start = Convert.ToDateTime(this.cboMonth.DateTime.EditValue);
+                this.day_end = Convert.ToDateTime(this.cboYear.DateTime.EditValue);
                 // LoadData only pushes the new period and reloads once mHr_Employee_Priority
                 // exists, so this call always takes the reload branch after construction.
                 LoadData();
@@ -1110,7 +1110,7 @@ namespace GARRERIA.HRMUI.HR
         {
             try
             {
-                this.GARRERIAMain.SecurityManager.CheckSecurity(GARRERIAFunctionCollection.HR_EMPLOYEE_PRIORITY_BTNCONFIRM, MIRORIAFunctionCollection.EXECU_HR_PLAN_OVERTIME_NEW_BTNCONFIRM, DataAction.ExecuteAction, "");
+                this.GARRERIAMain.SecurityManager.CheckSecurity(GARRERIAFunctionCollection.HR_EMPLOYEE_PRIORITY_BTNCONFIRM, MIRORIAFunctionCollection.EXECU_HR_EMPLOYEE_PRIORITY_BTNCONFIRM, DataAction.ExecuteAction, "");
                 // Only rows whose TRAN_STATUS is DRAFT are picked, so rows in any other status are
                 // left as they are and pressing again changes nothing new.
                 System.Data.DataRow[] dr = this.mHr_Employee_Priority.DataTable.Select(
