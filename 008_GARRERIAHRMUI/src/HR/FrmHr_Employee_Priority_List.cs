@@ -465,7 +465,6 @@ namespace GARRERIA.HRMUI.HR
                 };
                 // The history list is filtered by table name and employee key before it is shown.
                 which.FilterData();
-                which.MdiParent = GARRERIAMainIOBase.GARRERIAMain;
                 DialogResult xem = which.ShowDialog(this);
             }
             catch (Exception ex)
