@@ -88,6 +88,7 @@ namespace GARRERIA.HRMUI.HR
             this.sEmployee_id = employee_id;
             this.sCondition = condition;
             this.step_id = step_id;
+            this.mList = permissions;
             InitializeComponent();
             Name = string.Concat(Lookups.StringLookup.Get(1715919), sCondition);
             ShowTextFooter = Lookups.IntLookup.Get(661516) != 0;
