@@ -134,8 +134,9 @@ namespace GARRERIA.HRMUI.HR
             ConfigGrid();
             LoadLayout();
 
-            // This overload sets only the employee on the data object, not the filter condition.
+            // This overload sets the employee and the filter condition on the data object.
             mHr_Employee_Rewards_Faults.EMPLOYEE_ID = this.employee_id;
+            mHr_Employee_Rewards_Faults.Filter_Condition = this.condition;
             mHr_Employee_Rewards_Faults.LoadData();
             SetControls();
             ToolBar.ExpressionCalculationEnable = IntConstants.ReadInt(662136) != 0;
@@ -254,8 +255,10 @@ namespace GARRERIA.HRMUI.HR
                                  IntConstants.ReadInt(661836) != 0);
             grid.SetTextColumn(DataObject.GetFieldInfo("ERROR_NAME"), IntConstants.ReadInt(661840) != 0,
                                  IntConstants.ReadInt(661844) != 0);
-            grid.SetDateColumn(DataObject.GetFieldInfo("ERROR_NAME_EN"), "", "");
-            grid.SetDateColumn(DataObject.GetFieldInfo("ERROR_SHORT_NAME"), "", "");
+            grid.SetTextColumn(DataObject.GetFieldInfo("ERROR_NAME_EN"), IntConstants.ReadInt(661840) != 0,
+                                 IntConstants.ReadInt(661844) != 0);
+            grid.SetTextColumn(DataObject.GetFieldInfo("ERROR_SHORT_NAME"), IntConstants.ReadInt(661840) != 0,
+                                 IntConstants.ReadInt(661844) != 0);
             grid.SetTextColumn(DataObject.GetFieldInfo("ERROR_EMPLOYEE_ID"), IntConstants.ReadInt(661848) != 0,
                                  IntConstants.ReadInt(661852) != 0);
             grid.SetTextColumn(DataObject.GetFieldInfo("ERROR_EMPLOYEE_NAME"), IntConstants.ReadInt(661856) != 0,
