@@ -483,15 +483,15 @@ namespace GARRERIA.HRMUI.HR
         }
 
         /// <summary>
-        /// Runs only when at least one grid row is selected. It then walks a copy of the table
-        /// because deleting rows while enumerating the live collection is not allowed, and looks
+        /// Runs only when at least one grid row is selected. It then collects the selected rows
+        /// first because deleting rows shifts the grid's row handles, and looks
         /// each row up again by fld_id, which needs a primary key on that column for Rows.Find.
         /// </summary>
         public override void DeleteRecord()
         {
             if (grid.ViewGrid.GetSelectedRows().Length > 0)
             {
-                foreach (DataRow dr in DataObject.DataTable.Copy().Rows)
+                foreach (DataRow dr in Array.ConvertAll(grid.ViewGrid.GetSelectedRows(), h => grid.ViewGrid.GetDataRow(h)))
                 {
                     DataRow drCorrect = DataObject.DataTable.Rows.Find(dr[fld_id.Name]);
                     if (drCorrect != null)
