@@ -85,11 +85,11 @@ namespace GARRERIA.HRMUI.HR
                         {
                             if (((employeeIdField.txtID.EditValue != null ? employeeIdField.txtID.EditValue.ToString() : "")).Length != 0)
                             {
-                                if ((employeeIdField.txtID.EditValue != null ? employeeIdField.txtID.EditValue.ToString() : "") == idFilter)
+                                if ((employeeIdField.txtID.EditValue != null ? employeeIdField.txtID.EditValue.ToString() : "") != idFilter)
                                 {
                                     // The employee ID goes between lookups 294306 and 6511 to
-                                    // build the list source. Here it is used only when it equals
-                                    // idFilter.
+                                    // build the list source. Here it is used only when it differs
+                                    // from idFilter.
                                     GARRERIAMain.TableManager.LoadTableByFilter(tempImport.DataSet, "Org_Level_ID#1", Lookups.StringLookup.Get(294306) + (employeeIdField.txtID.EditValue != null ? employeeIdField.txtID.EditValue.ToString() : null) + Lookups.StringLookup.Get(6511));
                                 }
                                 else
