@@ -40,11 +40,15 @@ namespace GARRERIA.HRMUI.HR
                 // scanned twice in the same batch adds only one row, but a line that differs only
                 // by a trailing carriage return is not treated as a duplicate.
                 var distinctLines = descriptionBox.Text.Trim().Split(new[] { '\n' }).Distinct();
+                if (distinctLines.Any(l => l.Split(new[] { ';' }).Count() < 10))
+                {
+                    GARRERIAMessageBox.ShowErrorMessage("Mã CCCD chưa đúng!");
+                    return;
+                }
                 foreach (string item in distinctLines)
                 {
-                    // A line with fewer than ten semicolon fields stops the whole batch; rows
-                    // already added from earlier lines stay in the import table but the grid is
-                    // not rebound and the box is not cleared.
+                    // A line with fewer than ten semicolon fields stops the whole batch before
+                    // any row is added; the grid is not rebound and the box is not cleared.
                     if (item.Split(new[] { ';' }).Count() < 10)
                     {
                         GARRERIAMessageBox.ShowErrorMessage("Mã CCCD chưa đúng!");
