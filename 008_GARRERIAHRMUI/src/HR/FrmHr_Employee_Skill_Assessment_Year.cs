@@ -327,6 +327,12 @@ namespace GARRERIA.HRMUI.HR
                     DateFrom = new DateTime(Convert.ToInt32(numYear.NumericTextBox.EditValue), GARRERIAMain.DayStartOfCurrentYear.Month, GARRERIAMain.DayStartOfCurrentYear.Day).AddMonths(6);
                     DateTo = new DateTime(Convert.ToInt32(numYear.NumericTextBox.EditValue), GARRERIAMain.DayStartOfCurrentYear.Month, GARRERIAMain.DayStartOfCurrentYear.Day).AddMonths(9).AddDays(-1);
                 }
+                else if (sel.Equals(Type_JobDescription.cuoi_thang.ToString()))
+                {
+                    Type_Data = Type_JobDescription.cuoi_thang.ToString();
+                    DateFrom = new DateTime(Convert.ToInt32(numYear.NumericTextBox.EditValue), GARRERIAMain.DayStartOfCurrentYear.Month, GARRERIAMain.DayStartOfCurrentYear.Day);
+                    DateTo = new DateTime(Convert.ToInt32(numYear.NumericTextBox.EditValue), GARRERIAMain.DayStartOfCurrentYear.Month, GARRERIAMain.DayStartOfCurrentYear.Day).AddMonths(1).AddDays(-1);
+                }
                 else
                 {
                     // If no period matches, the dates stay as they are, but the data is still
