@@ -694,13 +694,14 @@ namespace GARRERIA.HRMUI.HR
                                     byte[] File = null;
                                     string Comments = string.Empty;
                                     DataRow employeestatus = null;
+                                    Exception rowError = null;
 
                                     // Writes one status record per saved row that is not deleted.
                                     // An existing record is looked up by the pair (PR_KEY,
                                     // EMPLOYEE_ID) and updated; otherwise a new one is added with
                                     // the generated PDF attached. If any single row fails, for
                                     // example because the employee is missing and title is null,
-                                    // the empty catch skips that row and the loop goes on.
+                                    // that row is skipped, the loop goes on, and the failure is reported after the save.
                                     foreach (DataRow emps in mtable.Rows)
                                     {
                                         if (emps.RowState != DataRowState.Deleted)
@@ -734,9 +735,9 @@ namespace GARRERIA.HRMUI.HR
                                                     File);
                                                 }
                                             }
-                                            catch
+                                            catch (Exception rowEx)
                                             {
-
+                                                rowError = rowEx;
                                             }
                                         }
                                     }
@@ -745,7 +746,14 @@ namespace GARRERIA.HRMUI.HR
                                     pr_Employee_Status.UpdateData();
                                     WaitingForm.Hide();
                                     WaitingForm.Dispose();
-                                    GARRERIAMessageBox.ShowInfoMessage(HRMLanguageKey.FASTADDSTATUS_SUCCESS);
+                                    if (rowError != null)
+                                    {
+                                        GARRERIAMain.ExceptionManager.ProcessException(rowError);
+                                    }
+                                    else
+                                    {
+                                        GARRERIAMessageBox.ShowInfoMessage(HRMLanguageKey.FASTADDSTATUS_SUCCESS);
+                                    }
                                 }
                                 else
                                 {
@@ -772,10 +780,9 @@ namespace GARRERIA.HRMUI.HR
                             // This second print dialog is opened with a date ten years ahead.
                             DialogResult Result = new FrmHr_Employee_Status_Print(GARRERIAMain, (DataTable)null, ID, DateTime.Today.AddYears(10)).ShowDialog();
                         }
-                        // The OK result set here is overwritten below: execution falls through to
-                        // the lines that set DialogResult to Cancel, and it hides and disposes the
-                        // wait dialog again.
+                        // The wait dialogs are already closed on this path, so it returns with OK.
                         this.DialogResult = DialogResult.OK;
+                        return;
                     }
                     else
                     {
