@@ -258,7 +258,8 @@ namespace GARRERIA.HRMUI.HR
                 {
                     // The return visit is offered only when nothing is unsaved or the user has
                     // just saved, so the dialog never works from edits that were left unsaved.
-                    if (CheckChanged() == ChangedStatus.NO_CHANGE || CheckChanged() == ChangedStatus.SAVE)
+                    ChangedStatus changedStatus = CheckChanged();
+                    if (changedStatus == ChangedStatus.NO_CHANGE || changedStatus == ChangedStatus.SAVE)
                     {
                         string reason = string.Empty;
                         // The date is captured before the dialog opens. The same value is later
