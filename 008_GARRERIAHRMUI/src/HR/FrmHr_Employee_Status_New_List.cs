@@ -320,6 +320,10 @@ namespace GARRERIA.HRMUI.HR
                 // period was chosen.
                 this._dataObject.Start_day = Convert.ToDateTime(this.fromDateT.DateTime.EditValue);
                 this._dataObject.End_day = Convert.ToDateTime(this.toDateT.DateTime.EditValue);
+                if (isNviec)
+                {
+                    this._dataObject.loadStatus = "13,225";
+                }
                 this._dataObject.LoadData();
             }
             catch (Exception ex)
@@ -390,10 +394,13 @@ namespace GARRERIA.HRMUI.HR
                     var frmHr_Employee_Status_Print = new FrmHr_Employee_Status_Print(this.GARRERIAMain, (DataTable)null, this.emp_list_print, DateTime.Today);
                     if (frmHr_Employee_Status_Print.ShowDialog() == DialogResult.OK)
                     {
-                        // result stays empty when the print form is not confirmed with OK.
-                        // CreateEStatusBinary then fails to convert it, handles the error itself
-                        // and returns an empty array.
+                        // result holds the template key chosen on the print form.
                         result = frmHr_Employee_Status_Print.PR_KEY_TRAN_NO_TEMP.ToString();
+                    }
+                    else
+                    {
+                        this.dlgWait.Dispose();
+                        return;
                     }
                     // A second wait dialog covers PDF generation and saving after the print form
                     // closes.
