@@ -158,9 +158,10 @@ namespace GARRERIA.HRMUI.HR
                     id = ((DevExpress.XtraGrid.Views.Grid.GridView)grid.ViewGrid).GetFocusedRowCellValue("TRAINING_CODE").ToString() + StringTable.Get(8512) + ((DevExpress.XtraGrid.Views.Grid.GridView)grid.ViewGrid).GetFocusedRowCellValue("ORGANIZATION_ID").ToString();
                     emp_code = ((DevExpress.XtraGrid.Views.Grid.GridView)grid.ViewGrid).GetFocusedRowCellValue("EMPLOYEE_ID").ToString();
                     doc_id = ((DevExpress.XtraGrid.Views.Grid.GridView)grid.ViewGrid).GetFocusedRowCellValue("TRAINING_ID").ToString();
-                    // TRAINING_DATE goes through a string before Convert.ToDateTime, so an empty
-                    // date cell makes the parse fail and the attachment dialog never opens.
-                    DateTime training_date = Convert.ToDateTime(((DevExpress.XtraGrid.Views.Grid.GridView)grid.ViewGrid).GetFocusedRowCellValue("TRAINING_DATE").ToString());
+                    // TRAINING_DATE goes through a string before Convert.ToDateTime; an empty
+                    // date cell falls back to today's date.
+                    string training_date_text = Convert.ToString(((DevExpress.XtraGrid.Views.Grid.GridView)grid.ViewGrid).GetFocusedRowCellValue("TRAINING_DATE"));
+                    DateTime training_date = string.IsNullOrWhiteSpace(training_date_text) ? DateTime.Today : Convert.ToDateTime(training_date_text);
                     // The organisation passed to the attachment dialog is the one the employee
                     // held on the training date, not the organisation of the training record.
                     string orid = GARRERIA.HRMBusiness.HR.Hr_Employee_Position.GetPrOrganizationIdMaxByDate(this.GARRERIAMain, this.employee_id, training_date);
