@@ -343,7 +343,7 @@ namespace GARRERIA.HRMUI.HR
                             {
                                 row3[StringTable.Get(1730956)] = row2[StringTable.Get(1731482)].ToString();
                             }
-                            else if (this.garreriaTextCom2.Textbox.EditValue.ToString() != string.Empty)
+                            else if (Convert.ToString(this.garreriaTextCom2.Textbox.EditValue) != string.Empty)
                             {
                                 row3[StringTable.Get(1730956)] = this.garreriaTextCom2.Textbox.EditValue.ToString();
                             }
