@@ -111,16 +111,16 @@ namespace GARRERIA.HRMUI.HR
 
         public void ShortTime()
         {
-	        dtePeriodTo.Properties.EditMask = "h:mm tt";
-	        dtePeriodTo.Properties.DisplayFormat.FormatString = "h:mm tt";
+	        dtePeriodTo.Properties.EditMask = "d";
+	        dtePeriodTo.Properties.DisplayFormat.FormatString = "d";
 	        dtePeriodTo.Properties.DisplayFormat.FormatType = DevExpress.Utils.FormatType.DateTime;
-	        dtePeriodTo.Properties.EditFormat.FormatString = "h:mm tt";
+	        dtePeriodTo.Properties.EditFormat.FormatString = "d";
 	        dtePeriodTo.Properties.EditFormat.FormatType = DevExpress.Utils.FormatType.DateTime;
 
-	        dtePeriodFrom.Properties.EditMask = "h:mm tt";
-	        dtePeriodFrom.Properties.DisplayFormat.FormatString = "h:mm tt";
+	        dtePeriodFrom.Properties.EditMask = "d";
+	        dtePeriodFrom.Properties.DisplayFormat.FormatString = "d";
 	        dtePeriodFrom.Properties.DisplayFormat.FormatType = DevExpress.Utils.FormatType.DateTime;
-	        dtePeriodFrom.Properties.EditFormat.FormatString = "h:mm tt";
+	        dtePeriodFrom.Properties.EditFormat.FormatString = "d";
 	        dtePeriodFrom.Properties.EditFormat.FormatType = DevExpress.Utils.FormatType.DateTime;
         }
     
