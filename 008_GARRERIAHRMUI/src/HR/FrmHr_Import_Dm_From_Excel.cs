@@ -104,7 +104,18 @@ namespace GARRERIA.HRMUI.HR
                     // check below falls through to the "no column" error.
                     if (this.file_extendtion == ".xlsx")
                     {
-                        dataTable = ImportBase.GetSheetData2007(this.mPathFile, this.garreriaComboCom1.ComboBox.ItemIndex);
+                        try
+                        {
+                            dataTable = ImportBase.GetSheetData2007(this.mPathFile, this.garreriaComboCom1.ComboBox.ItemIndex);
+                        }
+                        catch (Exception exception3)
+                        {
+                            form.Hide();
+                            form.Dispose();
+                            this.Cursor = Cursors.Default;
+                            GARRERIAMessageBox.ShowErrorMessage(exception3.Message);
+                            return;
+                        }
                     }
                     if (this.tblExcelColumn != null)
                     {
