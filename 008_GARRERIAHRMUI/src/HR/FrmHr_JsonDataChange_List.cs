@@ -72,7 +72,7 @@ namespace GARRERIA.HRMUI.HR
                 GARRERIA.Base.Systems.ReportPeriod comboBoxItem = (GARRERIA.Base.Systems.ReportPeriod)this.garreRiaSingleComboCom1.ComboBox.Properties.Items[index];
                 // A period is chosen only when both bounds match exactly, including the time of
                 // day. The first match wins.
-                if (comboBoxItem.DayStart.CompareTo(dateTime1) == 0 && comboBoxItem.DayEnd.CompareTo(dateTime3) == 0)
+                if (comboBoxItem.DayStart.CompareTo(dateTime3) == 0 && comboBoxItem.DayEnd.CompareTo(dateTime1) == 0)
                 {
                     this.garreRiaSingleComboCom1.ComboBox.SelectedIndex = index;
                     break;
@@ -81,8 +81,8 @@ namespace GARRERIA.HRMUI.HR
             }
             // garreRiaDateCom4 supplies Start_Date and garreRiaDateCom3 supplies End_Date in
             // LoadData, so these two assignments decide the queried range.
-            this.garreRiaDateCom4.DateTime.EditValue = (object)dateTime1;
-            this.garreRiaDateCom3.DateTime.EditValue = (object)dateTime3;
+            this.garreRiaDateCom4.DateTime.EditValue = (object)dateTime3;
+            this.garreRiaDateCom3.DateTime.EditValue = (object)dateTime1;
         }
         /// <summary>
         /// The first call only creates the data object and returns without querying. odataobj is
