@@ -57,8 +57,8 @@ namespace GARRERIA.HRMUI.HR
             reportPeriodDate = day_end;
             this.filter = fillter;
             InitializeComponent();
-            // Filling the period combo can raise ComboChange, which overwrites both date fields
-            // with the first period's dates before LoadData runs.
+            // Filling the period combo can raise ComboChange, which overwrites both date fields;
+            // ShowPeriod puts the passed dates back when no period matches them.
             ShowPeriod(day_start, day_end);
             LoadData();
             BindGrid();
@@ -91,6 +91,10 @@ namespace GARRERIA.HRMUI.HR
                     }
                 }
             }
+            reportOptionTwo = day_start;
+            reportPeriodDate = day_end;
+            ftbDay_Start.DateTime.EditValue = day_start;
+            ftbDay_End.DateTime.EditValue = day_end;
         }
 
         private void ftbPeriod_ComboChange(object sender, ComboChangedEventArgs e)
@@ -211,13 +215,14 @@ namespace GARRERIA.HRMUI.HR
                         break;
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
                 if ((f != null))
                 {
                     f.Hide();
                     f.Dispose();
                 }
+                GARRERIAMain.ExceptionManager.ProcessException(ex);
             }
         }
         #endregion
