@@ -210,12 +210,12 @@ namespace GARRERIA.HRMUI.HR
             cboTYPECODE.Set(mHr_Notifications_Config.Get_list_Temp(cSEND_NOTIFICATION), false);
         }
         /// <summary>
-        /// Refills the template list each time the notification kind changes. EditValue must not be
-        /// null here, because ToString is called on it directly.
+        /// Refills the template list each time the notification kind changes. A null EditValue is
+        /// read as an empty string.
         /// </summary>
         private void cboSEND_NOTIFICATION_ComboChange(object sender, EventArgs e)
         {
-            string treeid = cboSEND_NOTIFICATION.ComboBox.EditValue.ToString();
+            string treeid = Convert.ToString(cboSEND_NOTIFICATION.ComboBox.EditValue);
 
             InitComboTEMPLATE_SUBJECT(treeid);
         }
@@ -269,11 +269,11 @@ namespace GARRERIA.HRMUI.HR
             try
             {
                 // The subject template is HTML-encoded only when the IS_TIME_EXPR_ORDER box is
-                // ticked. Encoding runs on every save, so text already stored encoded is encoded
-                // again: "&" becomes "&amp;" on the first save and "&amp;amp;" on the second.
+                // ticked. The text is decoded first, so text already stored encoded is not encoded
+                // a second time on later saves.
                 if (chkIS_TIME_EXPR_ORDER.CheckBox.Checked == true)
                 {
-                    txtEMAIL_SUBJECT_TEMP.Memo.EditValue = HttpUtility.HtmlEncode(txtEMAIL_SUBJECT_TEMP.Memo.EditValue.ToString());
+                    txtEMAIL_SUBJECT_TEMP.Memo.EditValue = HttpUtility.HtmlEncode(HttpUtility.HtmlDecode(txtEMAIL_SUBJECT_TEMP.Memo.EditValue.ToString()));
                 }
 
             }catch (Exception)
