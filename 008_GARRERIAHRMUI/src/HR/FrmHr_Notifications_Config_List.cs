@@ -124,7 +124,7 @@ namespace GARRERIA.HRMUI.HR
                 sResult = data.Send_Notification(string.Empty);
                 
             }
-            catch (GARRERIAException ex)
+            catch (Exception ex)
             {
                 // The exception text is appended to any partial result so that it appears in the
                 // warning.
