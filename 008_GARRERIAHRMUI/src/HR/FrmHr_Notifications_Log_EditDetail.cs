@@ -174,7 +174,7 @@ namespace GARRERIA.HRMUI.HR
 			
 			// With UseMaskAsDisplayFormat, the same pattern is used both while editing and for
 			// display, with the day before the month.
-			dtTimeSend.DateTime.Properties.Mask.EditMask = "dd/MM/yyyy hh:mm:ss";
+			dtTimeSend.DateTime.Properties.Mask.EditMask = "dd/MM/yyyy HH:mm:ss";
 			dtTimeSend.DateTime.Properties.Mask.UseMaskAsDisplayFormat = true;
 			cmbNotifications_Type.ComboBox.Properties.ReadOnly = true;
 			dtTimeSend.DateTime.Properties.ReadOnly = true;
