@@ -126,9 +126,10 @@ namespace GARRERIA.HRMUI.HR
 				{
 					xtraReport = new Rpt_HrPosition_tbl(base.GARRERIAMain, hr_Employee_Position.TableName, text, "hr_Employee_Position", _pr_key);
 				}
-				// Unlike preview, the output form is never shown; it is created and closed
-				// straight away, and no edited template is stored back.
+				// The output form is shown modally and closed afterwards; unlike preview, no edited
+				// template is stored back.
 				FrmTranPrintOutput frmTranPrintOutput = new FrmTranPrintOutput(base.GARRERIAMain, xtraReport, IsNeedApprove: true, Convert.ToInt32(txtNoCopy.UpDown.EditValue));
+				frmTranPrintOutput.ShowDialog();
 				((Form)(object)frmTranPrintOutput).Close();
 				Functions.FileDelete(text);
 			}
