@@ -227,7 +227,16 @@ namespace GARRERIA.HRMUI.HR
 
                                                 MailMessage mailMessage = new MailMessage();
                                                 mailMessage.From = (new MailAddress(vemail, vname));
-                                                mailMessage.To.Add(new MailAddress(_mail_, _subject_));
+                                                try
+                                                {
+                                                    mailMessage.To.Add(new MailAddress(_mail_, _subject_));
+                                                }
+                                                catch (FormatException)
+                                                {
+                                                    employee["description"] = base.GARRERIAMain.ResourceManager.GetString("FrmHr_HRList_Employee_00111");
+                                                    employee.EndEdit();
+                                                    continue;
+                                                }
                                                 // Subject is made of the substituted code, the
                                                 // sender display name and the row's subject, joined
                                                 // by single spaces. The same string is passed to the
