@@ -64,7 +64,7 @@ namespace GARRERIA.HRMUI.HR
             
             BindTreeList();
 			BindGrid();
-            if (TreeList.Nodes.Count > 0)
+            if (TreeList.Nodes.Count > 1)
                 TreeList.SetFocusedNode(TreeList.Nodes[1]);
 			ConfigGrid();
 			LoadLayout();
