@@ -96,8 +96,8 @@ namespace GARRERIA.HRMUI.HR
             grid.SetTextColumn(DataObject.GetFieldInfo("Chuc_Danh_Ma"), GARRERIAMain.Config.Diff_ChucDanh, GARRERIAMain.Config.HiddenColumnChucDanh);
             grid.SetTextColumn(DataObject.GetFieldInfo("Chuc_Danh_Ten"), GARRERIAMain.Config.Diff_ChucDanhTen, GARRERIAMain.Config.HiddenColumnChucDanhTen);
             grid.SetTextColumn(DataObject.GetFieldInfo("Nhan_Vien_Ma"), GARRERIAMain.Config.Diff_NhanVien, GARRERIAMain.Config.HiddenColumnNhanVien);
+            grid.SetTextColumn(DataObject.GetFieldInfo("Nhan_Vien_Ten"), true, false);
             // Date columns take empty strings for both extra arguments.
-            grid.SetDateColumn(DataObject.GetFieldInfo("Nhan_Vien_Ten"), "", "");
             grid.SetDateColumn(DataObject.GetFieldInfo("Ng_Sinh"), "", "");
             grid.SetDateColumn(DataObject.GetFieldInfo("Ngay_Vao_Lam"), "", "");
             grid.SetTextColumn(DataObject.GetFieldInfo("But_Toan"), GARRERIAMain.Config.Diff_bt, GARRERIAMain.Config.HiddenColumnbt);
@@ -177,7 +177,6 @@ namespace GARRERIA.HRMUI.HR
         public override void GetfrmDataEditDetail(bool isnew, object id)
         {
             FrmHr_Switch_Shift_Plan_Detail_List frmHr_Shift_dtl = new FrmHr_Switch_Shift_Plan_Detail_List(GARRERIAMain, id.ToString());
-            frmHr_Shift_dtl.MdiParent = global::Lookups.MainFormHolder.SharedForm;
             DialogResult dr = frmHr_Shift_dtl.ShowDialog(this);
         }
         #endregion
