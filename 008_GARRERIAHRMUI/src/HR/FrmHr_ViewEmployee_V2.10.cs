@@ -30,7 +30,7 @@ namespace GARRERIA.HRMUI.HR
     {
         /// <summary>
         /// Holds the last date parsed on a status import and carries over between rows and calls; a
-        /// row whose date fails to parse reuses it, and before any parse it is DateTime's default.
+        /// row whose date fails to parse is skipped, and before any parse it is DateTime's default.
         /// </summary>
         DateTime parsedDate;
         /// <summary>
@@ -91,7 +91,7 @@ namespace GARRERIA.HRMUI.HR
                             }
                         }
 
-                        if (isRun)
+                        if (!isRun)
                         {
                             // A parsed source id is stored as given, and continue skips the
                             // increment, so the running counter resumes from that id and the next
@@ -143,6 +143,10 @@ namespace GARRERIA.HRMUI.HR
                     if (TryParseDate(dr[CsField.Hr_Employee_Status.Function].ToString(), '/', out parsedDate))
                     {
                         dateStatus = parsedDate;
+                    }
+                    else
+                    {
+                        continue;
                     }
                     // The key is code plus date, so one employee can get one entry per distinct
                     // date, and duplicates inside the batch are caught by the second lookup.
