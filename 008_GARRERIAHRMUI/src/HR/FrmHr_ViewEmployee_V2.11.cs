@@ -40,12 +40,9 @@ namespace GARRERIA.HRMUI.HR
                 };
             #endregion
             #region Position (120.08.2023
-            strSQL = @"select IdPosition, IdOrganization from Dm_HR_Position";
+            strSQL = @"select IdPosition, IdOrganization, IdAbbreviation from Dm_HR_Position";
             dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(strSQL);
             DataTable dtPosition = GARRERIAMain.DbMain.LoadDataTable(dbCommand, "Dm_HR_Position");
-            dtPosition.PrimaryKey = new DataColumn[] {
-                    dtPosition.Columns["IdOrganization"]
-                };
             #endregion
 
             foreach (DataRow dr in dtTable.Rows)
@@ -55,7 +52,7 @@ namespace GARRERIA.HRMUI.HR
                     //Thông tin nguyên gốc Employee_Position
                     nSalary = 0;
 
-                    DateTime dtDecideDate = parsedDate;
+                    DateTime dtDecideDate = dateTo;
                     if (TryParseDate(dr["Decide_Date"].ToString(), '/', out parsedDate))
                         dtDecideDate = parsedDate;
 
@@ -86,7 +83,7 @@ namespace GARRERIA.HRMUI.HR
                         {
                             if (dr["IdOrganization"].ToString().Trim().Length >= 3)
                             {
-                                DataRow drPosting = dtPosition.Rows.Find(dr["IdOrganization"]);
+                                DataRow drPosting = dtPosition.Rows.Cast<DataRow>().FirstOrDefault(p => string.Equals(p["IdOrganization"].ToString(), dr["IdOrganization"].ToString(), StringComparison.OrdinalIgnoreCase));
 
                                 if (drPosting != null)
                                 {
@@ -262,7 +259,7 @@ namespace GARRERIA.HRMUI.HR
                 if (dr.RowState != DataRowState.Deleted)
                 {
                     /// Thời điểm ra quyết định
-                    DateTime dtDecideDate = parsedDate;
+                    DateTime dtDecideDate = dateTo;
                     if (TryParseDate(dr["Decide_Date"].ToString(), '/', out parsedDate))
                         dtDecideDate = parsedDate;
 
