@@ -226,11 +226,12 @@ namespace GARRERIA.HRMUI.HR
 					}
 				}
 				this.photoEdit.Image = byteArrayToImage(Hr_Employee_Images.GetImgEmployee(base.GARRERIAMain, employeeCode, this.employeeViewQuick.DataSet));
-				string departmentName = this.grid.ViewGrid.GetFocusedRowCellValue("Department_Name").ToString();
-				string companyName = this.grid.ViewGrid.GetFocusedRowCellValue("company_Name").ToString();
-				string positionName = this.grid.ViewGrid.GetFocusedRowCellValue("Emp_Position_Name").ToString();
-				string countryName = this.grid.ViewGrid.GetFocusedRowCellValue("Country_ID_Name").ToString();
-				string communicationMethod = this.grid.ViewGrid.GetFocusedRowCellValue("Preferred_Communication_Method_Name").ToString();
+				ColumnView focusedView = viewAsCard ? (ColumnView)this.grid.CardView : (ColumnView)this.grid.ViewGrid;
+				string departmentName = focusedView.GetFocusedRowCellValue("Department_Name").ToString();
+				string companyName = focusedView.GetFocusedRowCellValue("company_Name").ToString();
+				string positionName = focusedView.GetFocusedRowCellValue("Emp_Position_Name").ToString();
+				string countryName = focusedView.GetFocusedRowCellValue("Country_ID_Name").ToString();
+				string communicationMethod = focusedView.GetFocusedRowCellValue("Preferred_Communication_Method_Name").ToString();
 				// Position always leads; each other non-empty field is appended with " - ", e.g.
 				// "Clerk - Finance - France".
 				string str = positionName;
