@@ -66,8 +66,7 @@ namespace GARRERIA.HRMUI.HR
                                        employee_id,
                                        string.Empty,
                                        string.Empty);
-                                frm.TopLevel = false;
-                                frm.MdiParent = Lookups.MdiParentHolder.MainForm;
+                                frm.TopLevel = true;
                                 string frmText = frm.Text;
                                 // The title is the form's own text followed by three labelled
                                 // parts, each preceded by the separator. For example: base text,
@@ -214,8 +213,7 @@ namespace GARRERIA.HRMUI.HR
                                 FrmHr_Employee_New_v2 frm = new FrmHr_Employee_New_v2(GARRERIAMain, this, dsResult,
                                        false, true, "")
                                    {
-                                       TopLevel = false,
-                                       MdiParent = Lookups.MdiParentHolder.MainForm,
+                                       TopLevel = true,
                                        ShowInTaskbar = false
                                    };
                                 GARRERIAMain.WaitDialogHide();
@@ -240,8 +238,7 @@ namespace GARRERIA.HRMUI.HR
                                        false,
                                        true, "")
                                    {
-                                       TopLevel = false,
-                                       MdiParent = Lookups.MdiParentHolder.MainForm,
+                                       TopLevel = true,
                                        ShowInTaskbar = false
                                    };
                                 GARRERIAMain.WaitDialogHide();
@@ -339,8 +336,12 @@ namespace GARRERIA.HRMUI.HR
             }
             catch (GARRERIAException ex)
             {
-                // Only GARRERIAException is caught at this level; other exception types leave this
-                // handler.
+                // The wait dialog is hidden before the error is reported at this level.
+                GARRERIAMain.WaitDialogHide();
+                GARRERIAMain.ExceptionManager.ProcessException(ex);
+            }
+            catch (Exception ex)
+            {
                 GARRERIAMain.WaitDialogHide();
                 GARRERIAMain.ExceptionManager.ProcessException(ex);
             }
