@@ -85,7 +85,7 @@ namespace GARRERIA.HRMUI.HR
 			try
 			{
 				waitDialog = new WaitDialogForm(GARRERIAUtils.BUSY_WAIT_CAPTION.GetText(), (base.GARRERIAMain as GARRERIAMainBase).ResourceManager.GetString("BusyDialog_WaitMess"), new Size(300, 50));
-				employeeViewQuick.Check_Future = false;
+				employeeViewQuick.Check_Future = true;
 				employeeViewQuick.LoadData();
 				waitDialog.Hide();
 			}
@@ -266,10 +266,9 @@ namespace GARRERIA.HRMUI.HR
 				};
 				foreach (DataRow row in hr_Employee_Infor.DataTable.Rows)
 				{
-					// Only rows whose state is not Unchanged are split, so rows loaded straight
-					// from the store are skipped. The primary key set above does not change the
-					// row states.
-					if (row.RowState != DataRowState.Unchanged)
+					// Only deleted rows are skipped, so rows loaded straight from the store are
+					// split. The primary key set above does not change the row states.
+					if (row.RowState != DataRowState.Deleted)
 					{
 						string employeeName = row["Emp_Name"].ToString();
 						string firstname = string.Empty;
@@ -286,8 +285,9 @@ namespace GARRERIA.HRMUI.HR
 				}
 				hr_Employee_Infor.UpdateData();
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
+				base.GARRERIAMain.ExceptionManager.ProcessException(ex);
 			}
 		}
 	}
