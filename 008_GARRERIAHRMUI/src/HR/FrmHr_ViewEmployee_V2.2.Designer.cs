@@ -71,9 +71,10 @@ namespace GARRERIA.HRMUI.HR
                                                                                                 if (employeeRows.Find(employeeValues) != null)
                                                                                                 {
                                                                                                     DataRowCollection educationRows = education.DataTable.Rows;
-                                                                                                    object[] educationValues = new object[Lookups.IntLookup.Get(692916)];
+                                                                                                    object[] educationValues = new object[educationKey.Length];
                                                                                                     educationValues[Lookups.IntLookup.Get(692920)] = row[employeeColumn].ToString().Trim();
                                                                                                     educationValues[Lookups.IntLookup.Get(692924)] = row[secondKeyColumn].ToString().Trim();
+                                                                                                    educationValues[Lookups.IntLookup.Get(692880)] = row[thirdKeyColumn].ToString().Trim();
                                                                                                     DataRow existingRow = educationRows.Find(educationValues);
                                                                                                     if (existingRow == null)
                                                                                                     {
@@ -181,7 +182,7 @@ namespace GARRERIA.HRMUI.HR
                                                                                                                                                         {
                                                                                                                                                             if (GARRERIA.HRMBusiness.HR.Import_Excel_Base.Convert_Decimal_From_Text(row[column.ColumnName].ToString(), out decimalValue))
                                                                                                                                                             {
-                                                                                                                                                                if (Convert.ToDecimal(existingRow[column.ColumnName]) != decimalValue)
+                                                                                                                                                                if (existingRow[column.ColumnName] == DBNull.Value || Convert.ToDecimal(existingRow[column.ColumnName]) != decimalValue)
                                                                                                                                                                 {
                                                                                                                                                                     existingRow[column.ColumnName] = decimalValue;
                                                                                                                                                                 }
@@ -191,7 +192,7 @@ namespace GARRERIA.HRMUI.HR
                                                                                                                                                         {
                                                                                                                                                             if (GARRERIA.HRMBusiness.HR.Import_Excel_Base.Convert_Int_From_Text(row[column.ColumnName].ToString(), out parsedInt))
                                                                                                                                                             {
-                                                                                                                                                                if (Convert.ToInt32(existingRow[column.ColumnName]) != parsedInt)
+                                                                                                                                                                if (existingRow[column.ColumnName] == DBNull.Value || Convert.ToInt32(existingRow[column.ColumnName]) != parsedInt)
                                                                                                                                                                 {
                                                                                                                                                                     existingRow[column.ColumnName] = parsedInt;
                                                                                                                                                                 }
@@ -201,7 +202,7 @@ namespace GARRERIA.HRMUI.HR
                                                                                                                                                         {
                                                                                                                                                             if (GARRERIA.HRMBusiness.HR.Import_Excel_Base.Convert_Int16_From_Text(row[column.ColumnName].ToString(), out parsedInt16))
                                                                                                                                                             {
-                                                                                                                                                                if (Convert.ToInt16(existingRow[column.ColumnName]) != parsedInt16)
+                                                                                                                                                                if (existingRow[column.ColumnName] == DBNull.Value || Convert.ToInt16(existingRow[column.ColumnName]) != parsedInt16)
                                                                                                                                                                 {
                                                                                                                                                                     existingRow[column.ColumnName] = parsedInt16;
                                                                                                                                                                 }
