@@ -70,7 +70,7 @@ namespace GARRERIA.HRMUI.HR
             // The employee table serves as its own lookup here. NAME is what the list shows and
             // CODE is the value stored in the field.
             grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee_Info.TOCREATEDBY), DataObject.DataSet.Tables[Hr_Employee_Info.TableName], Hr_Employee_Info.NAME, Hr_Employee_Info.CODE);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee_Info.TOLASTMODIFIEDDATE), DataObject.DataSet.Tables[Hr_Employee_Info.TableName], Hr_Employee_Info.NAME, Hr_Employee_Info.CODE);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Hr_Employee_Info.TOLASTMODIFIEDBY), DataObject.DataSet.Tables[Hr_Employee_Info.TableName], Hr_Employee_Info.NAME, Hr_Employee_Info.CODE);
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Employee_Info.ISSUEDACBYENTERPRISECODE), false, true);
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Employee_Info.ISSUEDACBYENTERPRISENAME), false, true);
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Employee_Info.ISSUEDACBYENTERPRISEEMAIL), false, true);
