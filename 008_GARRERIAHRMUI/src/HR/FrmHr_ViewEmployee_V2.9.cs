@@ -105,7 +105,7 @@ namespace GARRERIA.HRMUI.HR
                 column = Resources.StringTable.Get(4996);
                 if (HasValue(source[column]))
                 {
-                    newRow[column] = source[column].ToString();
+                    newRow[column] = source[column].ToString().Trim();
                 }
 
                 column = Resources.StringTable.Get(1110);
