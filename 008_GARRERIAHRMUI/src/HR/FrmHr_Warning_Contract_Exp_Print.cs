@@ -106,9 +106,9 @@ namespace GARRERIA.HRMUI.HR
                 string fileName = GetFile(ftran.Pr_Key);
                 DevExpress.XtraReports.UI.XtraReport report = GARRERIAMain.ReportTemplate;
                 if (this._pr_key == null)
-                    report = new Rpt_Warning_Contract_Exp(GARRERIAMain, Hr_Notifications_Type.CONTRACT_EXP, fileName, "WN_PRESENCE_DAY", _tbl);
+                    report = new Rpt_Warning_Contract_Exp(GARRERIAMain, Hr_Notifications_Type.CONTRACT_EXP, fileName, "WN_CONTRACT_EXP", _tbl);
                 else
-                    report = new Rpt_Warning_Contract_Exp(GARRERIAMain, Hr_Notifications_Type.CONTRACT_EXP, fileName, "WN_PRESENCE_DAY_", _pr_key);
+                    report = new Rpt_Warning_Contract_Exp(GARRERIAMain, Hr_Notifications_Type.CONTRACT_EXP, fileName, "WN_CONTRACT_EXP_", _pr_key);
                 // Built with the preview flag false and closed without ShowDialog, so no dialog
                 // appears on print.
                 FrmTranPrintOutput f = new FrmTranPrintOutput(GARRERIAMain, report, false, Convert.ToInt32(txtNoCopy.UpDown.EditValue));
@@ -142,9 +142,9 @@ namespace GARRERIA.HRMUI.HR
                             // sendEmailError message.
                             DataRow dr = this._tbl.Rows[0];
                             if (this._pr_key == null)
-                                report = new Rpt_Warning_Contract_Exp(GARRERIAMain, Hr_Notifications_Type.CONTRACT_EXP, fileName, "WN_TIMEKEEPING_EXP", _tbl);
+                                report = new Rpt_Warning_Contract_Exp(GARRERIAMain, Hr_Notifications_Type.CONTRACT_EXP, fileName, "WN_CONTRACT_EXP", _tbl);
                             else
-                                report = new Rpt_Warning_Contract_Exp(GARRERIAMain, Hr_Notifications_Type.CONTRACT_EXP, fileName, "WN_TIMEKEEPING_EXP_", _pr_key);                           
+                                report = new Rpt_Warning_Contract_Exp(GARRERIAMain, Hr_Notifications_Type.CONTRACT_EXP, fileName, "WN_CONTRACT_EXP_", _pr_key);                           
 
                             pr_key = this._tbl.Rows[0]["emp_code"].ToString();
                             Hr_Employee_Info_View.GetWork_Mail(GARRERIAMain, pr_key, out strError, out email);
@@ -179,7 +179,7 @@ namespace GARRERIA.HRMUI.HR
                                         MemoryStream.Close();
                                         MemoryStream.Flush();
                                     }
-                                    catch { MemoryStream.Close(); MemoryStream.Flush(); }
+                                    catch { MemoryStream.Close(); MemoryStream.Flush(); throw; }
                                 }
                             }
                         }
