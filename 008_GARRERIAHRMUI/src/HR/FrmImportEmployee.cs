@@ -303,7 +303,7 @@ namespace GARRERIA.HRMUI.HR
             // a non-empty EocValue.
             System.Data.DataTable sourceTable = GARRERIAMain.TableManager.LoadTableByFilter(DsSource, HrmDbConst.TableName.ExcelSheet,
                 "Table_Name = '" + EscapeFilterValue(sheetName) + "' and EocValue is not null and EocValue<>''");
-            string[] columnArray = new string[DsSource.Tables[HrmDbConst.TableName.ExcelSheet].Rows.Count - 1];
+            string[] columnArray = new string[DsSource.Tables[HrmDbConst.TableName.ExcelSheet].Rows.Count];
             int i = 0;
             string columns;
             foreach (System.Data.DataRow dr in DsSource.Tables[HrmDbConst.TableName.ExcelSheet].Rows)
@@ -377,7 +377,7 @@ namespace GARRERIA.HRMUI.HR
 			drDes[HrmDbConst.Field.Hr_Employee_Info_View.ExPassDate] = DateTime.Parse(drSource[GetColumnData(HrmDbConst.Field.Hr_Employee_Info_View.ExPassDate)].ToString()); 
 			drDes[HrmDbConst.Field.Hr_Employee_Info_View.Passport] = DateTime.Parse(drSource[GetColumnData(HrmDbConst.Field.Hr_Employee_Info_View.Passport)].ToString()); 
 			drDes[HrmDbConst.Field.Hr_Employee_Info_View.PassOffice] = drSource[GetColumnData(HrmDbConst.Field.Hr_Employee_Info_View.PassOffice)]; 
-			drDes[HrmDbConst.Field.Hr_Employee_Info_View.Birthplace] = DateTime.Parse(drSource[GetColumnData(HrmDbConst.Field.Hr_Employee_Info_View.Birthplace)].ToString()); 
+			drDes[HrmDbConst.Field.Hr_Employee_Info_View.Birthplace] = drSource[GetColumnData(HrmDbConst.Field.Hr_Employee_Info_View.Birthplace)]; 
         }
 
         /// <summary>
