@@ -70,8 +70,8 @@ namespace GARRERIA.HRMUI.HR
 
             this.LoadLayout();
 
-            // The dialog is created only by this constructor. The other constructors leave
-            // m_FileDialog null, so the Import button and SelectRow depend on this one.
+            // The dialog is created here, or by the Import button when another constructor was
+            // used, so SelectRow depends on this one.
             m_FileDialog = new OpenFileDialog();
 
             m_FileDialog.FileName = StringTable.Get(1762136);
@@ -387,6 +387,7 @@ namespace GARRERIA.HRMUI.HR
 
                         GARRERIAMessageBox.ShowErrorMessage(ex.ToString());
 
+                        _Wait = new WaitDialogForm("Import CV ......", this.GARRERIAMain.ResourceManager.GetLocalizedText("title", StringTable.Get(1723074)), new Size(300, 50));
                     }
                 }
             }
@@ -452,7 +453,7 @@ namespace GARRERIA.HRMUI.HR
                 ExcelObj.Visible = true;
                 // Worksheets are visited in order, and the first sheet holding any picture ends
                 // the search.
-                for (int i = IntConstants.Get(697752); i < theWorkbook.Worksheets.Count; i += IntConstants.Get(697768))
+                for (int i = 1; i <= theWorkbook.Worksheets.Count; i += IntConstants.Get(697768))
                 {
                     theWorkSheet = ((Microsoft.Office.Interop.Excel.Worksheet)theWorkbook.Worksheets[i]);
                     Microsoft.Office.Interop.Excel.Pictures thePictures = ((Microsoft.Office.Interop.Excel.Pictures)theWorkSheet.Pictures(System.Reflection.Missing.Value));
@@ -462,7 +463,7 @@ namespace GARRERIA.HRMUI.HR
                         {
                             //THIS IS BECAUSE THERE IS PICTURE ON THE WORKBOOK!! FETCHING 1'ST PICTURE..THERE MIGHT BE MORE THAN 1'S PICTURE SETUP...
 
-                            object theObj = thePictures.CopyPicture(Microsoft.Office.Interop.Excel.XlPictureAppearance.xlPrinter, Microsoft.Office.Interop.Excel.XlCopyPictureFormat.xlPicture);
+                            object theObj = thePictures.CopyPicture(Microsoft.Office.Interop.Excel.XlPictureAppearance.xlScreen, Microsoft.Office.Interop.Excel.XlCopyPictureFormat.xlBitmap);
                             //Returns true or false, depeneding on whether or not a graphic or OLE Object is present
                             if (System.Windows.Forms.Clipboard.ContainsImage())
                             {
@@ -565,6 +566,14 @@ namespace GARRERIA.HRMUI.HR
         {
             // Importing starts only if the user confirms the dialog. Cancelling leaves the current
             // rows untouched.
+            if (m_FileDialog == null)
+            {
+                m_FileDialog = new OpenFileDialog();
+                m_FileDialog.FileName = StringTable.Get(1762136);
+                m_FileDialog.Filter = StringTable.Get(1762153);
+                m_FileDialog.Multiselect = GARRERIAConvert.ToBoolean("01");
+                m_FileDialog.FileOk += new System.ComponentModel.CancelEventHandler(this.OpenFileDialog_FileOk);
+            }
             if (m_FileDialog.ShowDialog() == DialogResult.OK)
             {
                 if (this._Import_CV_emp.DataTable != null)
