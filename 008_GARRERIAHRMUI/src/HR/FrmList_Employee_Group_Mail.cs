@@ -61,8 +61,6 @@ namespace GARRERIA.HRMUI.HR
             mList_employee = mlist_employee;
             InitializeComponent();
             ShowTreeList = true;
-            // The tree is bound before LoadData creates DataObject on first use. Any exception
-            // here is swallowed by BindTreeList.
             BindTreeList();
             LoadData();
             BindGrid();
@@ -134,8 +132,9 @@ namespace GARRERIA.HRMUI.HR
                 treeList.SetTextColumn(DataObject.GetFieldInfo("Organization_Name"), false);
                 treeList.BindData();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                GARRERIAMessageBox.ShowErrorMessage(ex.ToString());
             }
         }
         /// <summary>
