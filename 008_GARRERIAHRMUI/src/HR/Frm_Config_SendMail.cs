@@ -361,10 +361,9 @@ namespace GARRERIA.HRMUI.HR
                 foreach (string item in group)
                 {
                     string[] client = item.Split(new char[] { ',' });
-                    // Only groups with a ';' past index 2 add a recipient, and the split on ';'
-                    // has already removed every ';'. As shown, the loop never adds to To; only the
-                    // zImail branch gets group_mail itself.
-                    if (item.IndexOf(';') > 2)
+                    // Only pieces that contain an address with '@' add a recipient, so empty
+                    // pieces from a trailing ';' are skipped. The zImail branch gets group_mail itself.
+                    if (item.IndexOf('@') > 0)
                     {
                         if (client.Length > 1)
                         {
@@ -372,9 +371,9 @@ namespace GARRERIA.HRMUI.HR
                         }
                         else
                         {
-                            // This branch is reached only when client.Length is 1, so client[1]
-                            // would throw IndexOutOfRangeException.
-                            message.To.Add(new MailAddress(client[0], client[1]));
+                            // This branch is reached only when client.Length is 1, so the address
+                            // is added without a display name.
+                            message.To.Add(new MailAddress(client[0]));
                         }
                     }
                 }
