@@ -75,7 +75,7 @@ namespace GARRERIA.HRMUI.HR
         }
 
         /// <summary>
-        /// The toolbar's edit button follows HR_ALLOW_ADD and the new button follows HR_ALLOW_EDIT.
+        /// The toolbar's edit button follows HR_ALLOW_EDIT and the new button follows HR_ALLOW_ADD.
         /// The numeric value is cast straight to BarItemVisibility.
         /// </summary>
         public override void LoadLayout(Base.Systems.GARRERIAMain ftsmain)
@@ -83,8 +83,8 @@ namespace GARRERIA.HRMUI.HR
             AllowShowNote = int.Parse(mGARRERIAMain.mHashList[DataFormats.ALLOW_SHOW_NOTE].ToString()) == 1;
 
             base.LoadLayout(ftsmain);
-            toolbar.EditVisible = (DevExpress.XtraBars.BarItemVisibility)int.Parse(mGARRERIAMain.mHashList[DataFormats.HR_ALLOW_ADD].ToString());
-            toolbar.NewVisible = (DevExpress.XtraBars.BarItemVisibility)int.Parse(mGARRERIAMain.mHashList[DataFormats.HR_ALLOW_EDIT].ToString());
+            toolbar.EditVisible = (DevExpress.XtraBars.BarItemVisibility)int.Parse(mGARRERIAMain.mHashList[DataFormats.HR_ALLOW_EDIT].ToString());
+            toolbar.NewVisible = (DevExpress.XtraBars.BarItemVisibility)int.Parse(mGARRERIAMain.mHashList[DataFormats.HR_ALLOW_ADD].ToString());
             toolbar.DeleteVisible = (DevExpress.XtraBars.BarItemVisibility)int.Parse(mGARRERIAMain.mHashList[DataFormats.HR_ALLOW_DELETE].ToString());
 
             grid.ViewGrid.OptionsBehavior.Editable = int.Parse(mGARRERIAMain.mHashList[DataFormats.HR_ALLOW_EDIT].ToString()) == 1;
