@@ -264,11 +264,10 @@ namespace GARRERIA.HRMUI.HR
 				{
 					if (e.Column.FieldName == Hr_Employee_Status_Off.EMPLOYEE_CODE_FN)
 					{
-						// Setting PrimaryKey throws if EMPLOYEE_CODE values repeat or are null,
-						// and the catch below then reports it on every repaint of that cell.
+						// The row is taken from the view by its handle, so repeated or null
+						// EMPLOYEE_CODE values are allowed.
 						DataTable parentTable = DataObject.DataSet.Tables["Hr_Employee_Status_Off"];
-						parentTable.PrimaryKey = new DataColumn[] { DataObject.DataSet.Tables["Hr_Employee_Status_Off"].Columns[Hr_Employee_Status_Off.EMPLOYEE_CODE_FN] };
-						DataRow row = DataObject.DataSet.Tables["Hr_Employee_Status_Off"].Rows.Find(grid.ViewGrid.GetRowCellValue(e.RowHandle, Hr_Employee_Status_Off.EMPLOYEE_CODE_FN));
+						DataRow row = grid.ViewGrid.GetDataRow(e.RowHandle);
 
 					}
 					else if (e.Column.FieldName == Hr_Employee_Status_Off.STATUS_FN)
