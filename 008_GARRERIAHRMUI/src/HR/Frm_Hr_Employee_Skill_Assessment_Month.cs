@@ -235,8 +235,8 @@ namespace GARRERIA.HRMUI.HR
         {
             // Either date field may have been edited after picking a period, so the range is read
             // from them rather than from the combo.
-            mDay_Start_ = (DateTime)Ctrdatefrom.DateTime.EditValue;
-            mDay_End_ = (DateTime)Ctrdateto.DateTime.EditValue;
+            mDay_Start_ = (Ctrdatefrom.DateTime.EditValue as DateTime?) ?? mDay_Start_;
+            mDay_End_ = (Ctrdateto.DateTime.EditValue as DateTime?) ?? mDay_End_;
             this.LoadData();
             if (treeList.Nodes.Count > 0)
                 treeList.SetFocusedNode(treeList.Nodes[0]);
