@@ -43,6 +43,18 @@ namespace GARRERIA.HRMUI.HR
             {
                 sql = GARRERIAStringUtil.Format(GARRERIADbUtil.BuildSQLString(GARRERIAConst.SQL_RPT_ALARM_INFO), list_employee_Id);
             }
+            else
+            {
+                if (this.DataTable != null)
+                {
+                    base.SetDataSource();
+                    return;
+                }
+                this.DataSet.Tables.Add(this.tablename);
+                this.DataSource = this.DataSet;
+                this.DataMember = this.tablename;
+                return;
+            }
             System.Data.Common.DbCommand pCmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
 
             if (this.DataTable != null)
