@@ -78,6 +78,12 @@ namespace GARRERIA.HRMUI.HR
                 GARRERIAMain.DbMain.LoadDataSet(dbCommand, _ds, tablename);
                 _tbl = (DataTable)_ds.Tables[tablename];
             }
+            else if (_tbl != null)
+            {
+                DataTable tblCopy = _tbl.Copy();
+                tblCopy.TableName = tablename;
+                _ds.Tables.Add(tblCopy);
+            }
         }
         public override void SetDataSource()
         {
