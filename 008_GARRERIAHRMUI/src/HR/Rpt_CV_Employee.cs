@@ -98,11 +98,14 @@ namespace GARRERIA.HRMUI.HR
             string fname = Functions.GetPathName()
                                     + Constants.ReportName.EMP_HIS_RPT;
 
-            // The history sub-report is built with this report's EmployeeId, not with the filter,
-            // so it follows the ID given to the constructor even when a filter selected the main
-            // record.
+            // The history sub-report is built with this report's EmployeeId, or, when a filter
+            // selected the main record, with the employee ID of the loaded row.
+            string subEmployeeId = EmployeeId;
+            if (mFilterString != string.Empty && DataTable != null && DataTable.Rows.Count > 0
+                    && DataTable.Columns.Contains(Constants.ColumnName.EMPLOYEE_ID))
+                subEmployeeId = DataTable.Rows[0][Constants.ColumnName.EMPLOYEE_ID].ToString().Trim();
             rpt_subreport = new Rpt_Employee_History(GARRERIAMain, null, Constants.ReportName.EMP_HIS_RPT + Constants.FileExtension.REPFILE
-                                                    , fname, Constants.Application.PAYROLL_ID, EmployeeId);
+                                                    , fname, Constants.Application.PAYROLL_ID, subEmployeeId);
 
             // The sub-report loads its own data before it is attached, so the attached source is
             // already filled.
