@@ -824,11 +824,13 @@ namespace GARRERIA.HRMUI.HR
             else
             {
                 string lastValue = string.Empty;
+                string lastValueEmployee = string.Empty;
                 foreach (DataRow dr in dsData.Tables[positionTableName].Rows)
                 {
-                    if (!lastValue.Equals(dr[StringTable.Get(198263)].ToString()))
+                    if (!lastValue.Equals(dr[StringTable.Get(198263)].ToString()) || !lastValueEmployee.Equals(dr[colEmployeeId].ToString()))
                     {
                         lastValue = dr[StringTable.Get(198263)].ToString();
+                        lastValueEmployee = dr[colEmployeeId].ToString();
                     }
                     else
                     {
@@ -875,12 +877,14 @@ namespace GARRERIA.HRMUI.HR
             GARRERIAMain.DbMain.LoadDataSet(driCommand, dsData, unitTableName);
             string lastUnitWorkplace = string.Empty;
             string lastUnitOrganization = string.Empty;
+            string lastUnitEmployee = string.Empty;
             foreach (DataRow dr in dsData.Tables[unitTableName].Rows)
             {
-                if (!lastUnitWorkplace.Equals(dr[StringTable.Get(3162)].ToString()) || !lastUnitOrganization.Equals(dr[StringTable.Get(3463)].ToString()))
+                if (!lastUnitWorkplace.Equals(dr[StringTable.Get(3162)].ToString()) || !lastUnitOrganization.Equals(dr[StringTable.Get(3463)].ToString()) || !lastUnitEmployee.Equals(dr[colEmployeeId].ToString()))
                 {
                     lastUnitWorkplace = dr[StringTable.Get(3162)].ToString();
                     lastUnitOrganization = dr[StringTable.Get(3463)].ToString();
+                    lastUnitEmployee = dr[colEmployeeId].ToString();
                 }
                 else
                 {
