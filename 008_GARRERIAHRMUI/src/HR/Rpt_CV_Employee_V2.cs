@@ -52,6 +52,7 @@ namespace GARRERIA.HRMUI.HR
         {
             InitializeComponent();
             this.mEmployeeFilterString = string.Concat(StringTable.Get(6511), pr_key.ToString().Trim(), StringTable.Get(6511));
+            this._employeeString = this.mEmployeeFilterString;
             this.DataTable = new DataTable();
             LoadData();
             SetDataSource();
@@ -64,7 +65,7 @@ namespace GARRERIA.HRMUI.HR
             GARRERIAMainBase mainBase = (GARRERIAMainBase)GARRERIAMain;
             DbCommand aCommand;
             string strSQL = string.Empty;
-            if (!_bWhereProvince && mEmployeeFilterString != string.Empty)
+            if (!_bWhereProvince && _employeeString != string.Empty)
             {
                 strSQL = string.Concat(new string[] {
                     StringTable.Get(1813281),
@@ -74,7 +75,7 @@ namespace GARRERIA.HRMUI.HR
                     StringTable.Get(1816732), Family_Member.BUSINESSMEN, StringTable.Get(1816635), mainBase.ResourceManager.GetLocalizedText(StringTable.Get(1816972), StringTable.Get(1816995)),
                     StringTable.Get(1816732), Family_Member.SMALL_BUSINESS, StringTable.Get(1816635), mainBase.ResourceManager.GetLocalizedText(StringTable.Get(1817016), StringTable.Get(1817045)),
                     StringTable.Get(1816732), Family_Member.OTHER, StringTable.Get(1816635), mainBase.ResourceManager.GetLocalizedText(StringTable.Get(1817016), StringTable.Get(1894)),
-                    StringTable.Get(1817068), mEmployeeFilterString, StringTable.Get(32813) });
+                    StringTable.Get(1817068), _employeeString, StringTable.Get(32813) });
                 aCommand = mainBase.DbMain.GetSqlStringCommand(strSQL);
             }
             else
@@ -165,7 +166,7 @@ namespace GARRERIA.HRMUI.HR
                 if (strFilter_Position.Length > 0)
                 {
                     strFilter_Position = strFilter_Position.Substring(5, strFilter_Position.Length - 5);
-                    strFilter_Position = strFilter_Position.Replace(StringTable.Get(4996), StringTable.Get(1825510));
+                    strFilter_Position = strFilter_Position.Replace(StringTable.Get(3463), StringTable.Get(1825510));
                     strWhere = string.Concat(strWhere, StringTable.Get(436103), strFilter_Position);
                 }
 
@@ -274,6 +275,7 @@ namespace GARRERIA.HRMUI.HR
             {
                 _myDataSet.Clear();
                 _myDataSet.Relations.Clear();
+                _myDataSet = new DataSet();
             }
             mainBase.DbMain.LoadDataSet(aCommand, _myDataSet, this.tablename);
 
