@@ -53,9 +53,10 @@ namespace GARRERIA.HRMUI.HR
                 // year pair, with an empty middle argument. DateTime.Parse runs on the cell text,
                 // so a DBNull or unparsable value throws and stops the whole load.
                 this.DataTable.Rows[i]["person_resign_date"] = this.SetDataCell("DateTime", DateTime.Parse(this.DataTable.Rows[i]["employee_start_work_date"].ToString()).Month.ToString(), "", DateTime.Parse(this.DataTable.Rows[i]["employee_start_work_date"].ToString()).Year.ToString());
-                // The red-card date is moved the same way into adjust_movement_date_from, so both
-                // date columns in the result set must hold parseable text on every row.
-                this.DataTable.Rows[i]["adjust_movement_date_from"] = this.SetDataCell("DateTime", DateTime.Parse(this.DataTable.Rows[i]["employee_red_card_date"].ToString()).Month.ToString(), "", DateTime.Parse(this.DataTable.Rows[i]["employee_red_card_date"].ToString()).Year.ToString());
+                // The red-card date is moved the same way into adjust_movement_date_from; a row
+                // with no red-card date leaves that column as loaded.
+                if (!string.IsNullOrEmpty(this.DataTable.Rows[i]["employee_red_card_date"].ToString().Trim()))
+                    this.DataTable.Rows[i]["adjust_movement_date_from"] = this.SetDataCell("DateTime", DateTime.Parse(this.DataTable.Rows[i]["employee_red_card_date"].ToString()).Month.ToString(), "", DateTime.Parse(this.DataTable.Rows[i]["employee_red_card_date"].ToString()).Year.ToString());
             }
             // The rewritten cells are accepted so the table holds no pending edits when it is
             // bound as the data source.
