@@ -94,7 +94,7 @@ namespace GARRERIA.HRMUI.HR
 			if (orgFilter.Length > 0)
 			{
 				orgFilter = orgFilter.Substring(0, orgFilter.Length - 2);
-				orgFilter = orgFilter.Replace("Org_id", "Pr_Employees.Org_id");
+				orgFilter = orgFilter.Replace("Org_id", "Pr_Employees.Org_id").Replace("Pr_Employees.Pr_Employees.Org_id", "Pr_Employees.Org_id");
 			}
 
 			if (employeeCodeFilter.Length > 0)
