@@ -28,7 +28,9 @@ namespace GARRERIA.HRMUI.HR
             : base(garreriaMain, null, null, tablename, filename, numberblank)
         {
             dataSet = new DataSet();
-            this.dataTable = tbl;
+            this.dataTable = tbl.Copy();
+            this.dataTable.TableName = tablename;
+            dataSet.Tables.Add(this.dataTable);
             InitializeComponent();
             InitData(tbl);
             SetDataSource();
@@ -80,6 +82,7 @@ namespace GARRERIA.HRMUI.HR
                                     '{0}' AS status_manage_id,
                                     '{1}' AS label_manage_id,
                                     Hr_Employee.employee_id,
+                                    Hr_Employee.gender_id,
                                     CONVERT(NVARCHAR,Hr_Employee.day_of_join,103) as join_date,
                                     Hr_Employee.employee_status_id,
                                     Hr_Employee.group_profession_id,
@@ -92,7 +95,7 @@ namespace GARRERIA.HRMUI.HR
                                     (select top 1 Hr_Employee_Contract.contract_id from Hr_Employee_Contract where Hr_Employee.employee_id = Hr_Employee_Contract.employee_id and DATEDIFF(DAY,@start_date_status,Hr_Employee_Contract.end_date) > 0 order by Hr_Employee_Contract.start_date desc) AS d1,
                                     ( select top 1 Hr_Employee_Contract.end_date from Hr_Employee_Contract where Hr_Employee.employee_id = Hr_Employee_Contract.employee_id and DATEDIFF(DAY,@start_date_status,Hr_Employee_Contract.end_date) > 0 order by Hr_Employee_Contract.start_date desc) as d2,
                                     ( select top 1 Hr_Employee_Contract.effective_date from Hr_Employee_Contract where Hr_Employee.employee_id = Hr_Employee_Contract.employee_id and DATEDIFF(DAY,@start_date_status,Hr_Employee_Contract.end_date) > 0 order by Hr_Employee_Contract.start_date desc ) as effective_date,
-                                    (select Hr_Employee_Contract.decision_id+'/'+ (select explanation from Ess_Resource_Item where resource_item_id = Hr_Employee_Contract.decision_id) from Hr_Employee_Contract where Hr_Employee.employee_id = Hr_Employee_Contract.employee_id and DATEDIFF(DAY,@start_date_status,Hr_Employee_Contract.end_date) > 0 order by Hr_Employee_Contract.start_date desc ) as e,
+                                    (select top 1 Hr_Employee_Contract.decision_id+'/'+ (select explanation from Ess_Resource_Item where resource_item_id = Hr_Employee_Contract.decision_id) from Hr_Employee_Contract where Hr_Employee.employee_id = Hr_Employee_Contract.employee_id and DATEDIFF(DAY,@start_date_status,Hr_Employee_Contract.end_date) > 0 order by Hr_Employee_Contract.start_date desc ) as e,
                                     (select top 1 Hr_Employee_Contract.decision_no from Hr_Employee_Contract where Hr_Employee.employee_id = Hr_Employee_Contract.employee_id and DATEDIFF(DAY,@start_date_status,Hr_Employee_Contract.end_date) > 0 order by Hr_Employee_Contract.start_date desc ) as f
                                 FROM
                                     Hr_Employee WITH (NOLOCK)
@@ -114,11 +117,11 @@ namespace GARRERIA.HRMUI.HR
 
                 if (isUsePrkey)
                 {
-                    sql = String.Concat(sql, "Hr_Employee_Prkey.prkey", this.listEmployeeId, "Hr_Employee.employee_id");
+                    sql = String.Concat(sql, " AND Hr_Employee_Prkey.prkey IN (", this.listEmployeeId, ") ORDER BY Hr_Employee.employee_id");
                 }
                 else
                 {
-                    sql = String.Concat(sql, "Hr_Employee.employee_id", this.listEmployeeId, "Hr_Employee.employee_id");
+                    sql = String.Concat(sql, " AND Hr_Employee.employee_id IN (", this.listEmployeeId, ") ORDER BY Hr_Employee.employee_id");
                 }
                 
 
