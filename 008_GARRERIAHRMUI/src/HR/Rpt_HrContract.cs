@@ -212,6 +212,13 @@ namespace GARRERIA.HRMUI.HR
                     mdataset.Relations.Add(datarelation);
                 }
             }
+            else if (datatable != null)
+            {
+                DataTable l_copy = datatable.Copy();
+                l_copy.TableName = tablename;
+                mdataset.Tables.Add(l_copy);
+                datatable = l_copy;
+            }
             else
             {
                 mdataset = new DataSet();
@@ -431,7 +438,7 @@ namespace GARRERIA.HRMUI.HR
                         dr["sex_call"] = this.GARRERIAMain.ResourceManager.GetLocalizedText(string.Concat("HrContract.SexCall.", Hr_Employee_Sex.Female), "Chị");
                     }
 
-                    string[] l_signers = dr["signer_list"].ToString().Split(',');
+                    string[] l_signers = dr["signer_list"].ToString().Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
                     if (l_signers.Length > 0)
                     {
                         string _signer_id = l_signers[l_signers.Length - 1];
