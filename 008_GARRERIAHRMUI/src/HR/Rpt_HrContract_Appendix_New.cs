@@ -53,6 +53,9 @@ namespace GARRERIA.HRMUI.HR
             tblContract = tblcontract;
             InitializeComponent();
             LoadTable(tblContract);
+            DataTable tblData = tblContract.Copy();
+            tblData.TableName = tablename;
+            dsHR.Tables.Add(tblData);
             this.SetDataSource();
             this.SetParameter();
         }
