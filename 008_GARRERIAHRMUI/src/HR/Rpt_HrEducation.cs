@@ -68,10 +68,16 @@ namespace GARRERIA.HRMUI.HR
                     GARRERIAMain.DbMain.LoadDataSet(dbCmd, dsMain, "IDataSource");                    
                 }
             }
+            else
+            {
+                DataTable tblSource = tbl.Copy();
+                tblSource.TableName = "IDataSource";
+                dsMain.Tables.Add(tblSource);
+            }
 
             // The loop runs only over the "IDataSource" table in dsMain. The DataTable constructor
-            // stores tblcontract in hrm_education but never adds it to dsMain, so nothing in that
-            // table gets YearText filled here.
+            // adds a copy of tblcontract to dsMain under that name, so its rows get YearText
+            // filled here.
             if (dsMain.Tables.Contains("IDataSource") && dsMain.Tables["IDataSource"].Rows.Count > 0)
             {
                 foreach (DataRow r in dsMain.Tables["IDataSource"].Rows)
