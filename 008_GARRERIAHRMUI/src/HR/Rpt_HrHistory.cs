@@ -61,8 +61,8 @@ namespace GARRERIA.HRMUI.HR
             SetParameter();
         }
         /// <summary>
-        /// When a table is passed in, nothing is loaded and the method only reformats rows already
-        /// in objDataSet. The passed table itself is never added to objDataSet.
+        /// When a table is passed in, nothing is loaded; a copy of the passed table is added to
+        /// objDataSet as "Hrhistory" and its rows are reformatted.
         /// </summary>
         private void SetDataTable(DataTable LoaiSP)
         {
@@ -88,16 +88,21 @@ namespace GARRERIA.HRMUI.HR
             }
 
            
+            else
+            {
+                DataTable tbl = LoaiSP.Copy();
+                tbl.TableName = "Hrhistory";
+                objDataSet.Tables.Add(tbl);
+            }
+
             // Rows get their display columns only when the "Hrhistory" table exists and has rows;
             // an empty result leaves the report with no detail lines.
             if (objDataSet.Tables["Hrhistory"] != null && objDataSet.Tables["Hrhistory"].Rows.Count > 0)
             {
                 foreach (DataRow dr in objDataSet.Tables["Hrhistory"].Rows)
                 {
-                    // Only rows whose state is not Unchanged are rewritten. Whether rows loaded
-                    // through LoadDataSet arrive in that state depends on the data library, so
-                    // check it before relying on this branch.
-                    if (dr.RowState != DataRowState.Unchanged)
+                    // Every row that is not deleted is rewritten, whatever state it was loaded in.
+                    if (dr.RowState != DataRowState.Deleted)
                     {
                         // Convert.ToDateTime throws on a DBNull or an unparsable value, so any
                         // record with an empty from or to date stops the whole report.
