@@ -101,7 +101,7 @@ namespace GARRERIA.HRMUI.HR
                 cmd = GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
                 // Only the first row's employee key is used, so every detail row loaded here
                 // belongs to that one employee even when the table lists several contracts.
-                GARRERIAMain.DbMain.AddInParameter(cmd, "PR_KEY", DbType.Guid, tblMaster.Rows[0]["EMPLOYEE_PR_KEY"].ToString().Trim());
+                GARRERIAMain.DbMain.AddInParameter(cmd, "PR_KEY", DbType.Guid, new Guid(tblMaster.Rows[0]["EMPLOYEE_PR_KEY"].ToString().Trim()));
                 GARRERIAMain.DbMain.LoadDataSet(cmd, dsHierarchical, "HR_HISTORY_IN_COMPANY_DETAIL");
             }
         }
