@@ -126,6 +126,14 @@ namespace GARRERIA.HRMUI.HR
                 }
             }
 
+            if (tblhrleave != null)
+            {
+                DataTable given = tblhrleave.Copy();
+                given.TableName = tablename;
+                ds.Tables.Add(given);
+                return;
+            }
+
             sql = Hr_Leave_Apply_Report.SelectReport;
 
             cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
