@@ -29,8 +29,7 @@ namespace GARRERIA.HRMUI.HR
             cls=new DataSet();
             _tblContract=tblcontract;
             InitializeComponent();
-            // The table is only checked for null: rows in it are never copied into cls, so this
-            // constructor leaves the report with an empty data set.
+            // The given table is copied into cls under the report's table name.
             LoadData(_tblContract);
             SetDataSource();
             SetParameter();
@@ -64,6 +63,12 @@ namespace GARRERIA.HRMUI.HR
                     // binds to a table that does not exist.
                     GARRERIAMain.DbMain.LoadDataSet(dbCommand, cls, "Report_HrPosition_tbl");
                 }
+            }
+            else
+            {
+                DataTable tbl = dtb.Copy();
+                tbl.TableName = "Report_HrPosition_tbl";
+                cls.Tables.Add(tbl);
             }
         }
         public override void SetDataSource()
