@@ -62,8 +62,8 @@ namespace GARRERIA.HRMUI.HR
 
         /// <summary>
         /// Fills ds with the contact rows for pr_key and this.is_not, then builds CONTRACT_ADDRESS
-        /// on every row that is not deleted. The tblcontract argument only decides whether the
-        /// query runs; its rows are never copied into ds.
+        /// on every row that is not deleted. When tblcontract is given, a copy of it is used in
+        /// place of the query.
         /// </summary>
         private void CreateData(DataTable tblcontract)
         {
@@ -97,10 +97,20 @@ namespace GARRERIA.HRMUI.HR
                 }
             }       
 
-            // This reads the HR_EMPLOYEE_CONTACTS table of ds whether or not the query above ran,
-            // so with a supplied tblcontract or a null pr_key the table has to exist in ds already
-            // or this line throws.
-            if (ds.Tables["HR_EMPLOYEE_CONTACTS"].Rows.Count > 0)
+            if (tblcontract != null)
+            {
+                DataTable tblcopy = tblcontract.Copy();
+                tblcopy.TableName = "HR_EMPLOYEE_CONTACTS";
+                ds.Tables.Add(tblcopy);
+            }
+            if (ds.Tables["HR_EMPLOYEE_CONTACTS"] != null && !ds.Tables["HR_EMPLOYEE_CONTACTS"].Columns.Contains("CONTRACT_ADDRESS"))
+            {
+                ds.Tables["HR_EMPLOYEE_CONTACTS"].Columns.Add("CONTRACT_ADDRESS", typeof(string));
+            }
+
+            // With no supplied tblcontract and a null pr_key, ds holds no HR_EMPLOYEE_CONTACTS
+            // table and no address is built.
+            if (ds.Tables["HR_EMPLOYEE_CONTACTS"] != null && ds.Tables["HR_EMPLOYEE_CONTACTS"].Rows.Count > 0)
             {
                 //-start-update province,amphur,tumbol-212556-//
                 foreach (DataRow r in ds.Tables["HR_EMPLOYEE_CONTACTS"].Rows)
@@ -155,8 +165,8 @@ namespace GARRERIA.HRMUI.HR
 
                         // Parts are joined with no separator, so ADDRESS_DETAIL "12 Main Rd" and a
                         // filled PROVINCE "7" give "12 Main RdHR_Zipcode7"; each blank part adds
-                        // nothing. CONTRACT_ADDRESS is not selected by the query, so the table
-                        // must already hold that column.
+                        // nothing. CONTRACT_ADDRESS is not selected by the query, so the column is
+                        // added above when the table lacks it.
                         r["CONTRACT_ADDRESS"] = string.Concat(new string[]{
                         r["ADDRESS_DETAIL"].ToString(),
                         tumbol,
