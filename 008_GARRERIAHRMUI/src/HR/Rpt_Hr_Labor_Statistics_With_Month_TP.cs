@@ -65,7 +65,7 @@ namespace GARRERIA.HRMUI.HR
             id = String.Empty;
             for (int i = 0; i < strDepartment.Length; i++)
             {
-                id += strDepartment[i];
+                id += (i > 0 ? " OR " : "") + strDepartment[i];
             }
 
             if (tmpOrg != string.Empty)
@@ -175,7 +175,7 @@ namespace GARRERIA.HRMUI.HR
             switch (paraname)
             {
                 case "pCompanyName":
-                    if (DtReports.Rows.Count > 0)
+                    if (DtReports != null && DtReports.Rows.Count > 0)
                     {
                         return DtReports.Rows[0]["pCompanyName"].ToString();
                     }
@@ -196,7 +196,7 @@ namespace GARRERIA.HRMUI.HR
                 case "pDirector":
                     return ((GARRERIAMain)GARRERIAMain).SystemVars.GetSystemVar("Director").ToString().Trim();
                 case "pTitle1":
-                    if (DtReports.Rows.Count > 1)
+                    if (DtReports != null && DtReports.Rows.Count > 1)
                     {
                         return DtReports.Rows[1]["pTitle1"].ToString();
                     }
@@ -205,7 +205,7 @@ namespace GARRERIA.HRMUI.HR
                         return string.Empty;
                     }
                 case "pTitle2":
-                    if (DtReports.Rows.Count > 2)
+                    if (DtReports != null && DtReports.Rows.Count > 2)
                     {
                         return DtReports.Rows[2]["pTitle2"].ToString();
                     }
@@ -214,7 +214,7 @@ namespace GARRERIA.HRMUI.HR
                         return string.Empty;
                     }
                 case "pTitle3":
-                    if (DtReports.Rows.Count > 3)
+                    if (DtReports != null && DtReports.Rows.Count > 3)
                     {
                         return DtReports.Rows[3]["pTitle3"].ToString();
                     }
