@@ -109,7 +109,7 @@ namespace GARRERIA.HRMUI.HR
 
             GARRERIAMain.DbMain.LoadDataSet(cmd, ds, tablename);
             DataTable dt1 = GARRERIAMain.DbMain.LoadDataTable(cmd, tablename);
-            dt1.PrimaryKey = new DataColumn[1] { dt1.Columns["employee_hr_cd"] };
+            dt1.PrimaryKey = new DataColumn[2] { dt1.Columns["employee_hr_cd"], dt1.Columns["Position_HR_id"] };
 
             #endregion
         }
