@@ -199,16 +199,16 @@ namespace GARRERIA.HRMUI.JOB
 		    var dateStart = mDay_Start;
 		    var dateTo = mDay_End;
 
-		    // The fallback is 365 when setting "1027" is missing or not numeric. Only the value
+		    // The fallback is 366 when setting "1027" is missing or not numeric. Only the value
 		    // 366 is a special case; every other value is treated as a day number.
-		    var cutOff = 365;
+		    var cutOff = 366;
 		    try
 		    {
-				cutOff = Convert.ToInt32(this.GARRERIAMain.SystemVars.GetSystemVar("1027"));	    
+				cutOff = Convert.ToInt32(this.GARRERIAMain.SystemVars.GetSystemVar("1027") ?? 366);	    
 		    }
 		    catch (Exception	)
 		    {
-			    cutOff = 365;
+			    cutOff = 366;
 		    }
 		    
 
