@@ -102,11 +102,11 @@ namespace GARRERIA.HRMUI.JOB
             string query = string.Empty;
             string cond = string.Empty;
 
-            // When either bound equals 1900-01-01, both bounds are forced to that date, so the
-            // range never has only one of them set.
+            // When either bound is unset or equals 1900-01-01, both bounds are forced to that
+            // date, so the range never has only one of them set.
             if (_distinct)
             {
-                if (_Start == new DateTime(1900, 01, 01) || _End == new DateTime(1900, 01, 01))
+                if (_Start == DateTime.MinValue || _End == DateTime.MinValue || _Start == new DateTime(1900, 01, 01) || _End == new DateTime(1900, 01, 01))
                 {
                     _Start = new DateTime(1900, 01, 01);
                     _End = new DateTime(1900, 01, 01);
