@@ -37,6 +37,8 @@ namespace GARRERIA.HRMUI.JobOfferManagement
 
         private int iMachineNo = 0;
 
+        private int iCommKey = 0;
+
         #endregion
         public GARRERIA.HRMBusiness.Hr.Job_Production_Detail mJob_Production_Detail;
 
@@ -257,6 +259,7 @@ namespace GARRERIA.HRMUI.JobOfferManagement
                             }
                             // A comm key of 0 skips setting the password here.
                             int iKey = Convert.ToInt32(drow["comm_key"]);
+                            this.iCommKey = iKey;
                             if (iKey != 0)
                             {
                                 bool bComKey = Device.SetCommPassword(iKey);
@@ -272,6 +275,7 @@ namespace GARRERIA.HRMUI.JobOfferManagement
                             if (ConnectToDevice(strIP, Convert.ToInt32(drow["port"])))
                             {
                                 this.iMachineNo = Convert.ToInt32(drow["device_id"]);
+                                this.bTCPConnected = true;
                                 this.GARRERIAMain.WaitDialogHide();
                                 btnDevice.Text = "Ngắt kết nối thiết bị";
                                 GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("msg_device_connected", "-"));
@@ -467,12 +471,12 @@ namespace GARRERIA.HRMUI.JobOfferManagement
         }
 
         /// <summary>
-        /// The password is reset to 0 just before Connect_Net. This overrides any comm key set by
-        /// the caller.
+        /// The stored comm key of the selected device, 0 when it has none, is set just before
+        /// Connect_Net.
         /// </summary>
         private bool ConnectToDevice(string DeviceIP, int Port)
         {
-            this.Device.SetCommPassword(Convert.ToInt32("0"));
+            this.Device.SetCommPassword(this.iCommKey);
             return this.Device.Connect_Net(DeviceIP, Port);
         }
         #endregion
