@@ -228,8 +228,8 @@ namespace GARRERIA.HRMUI.JobOfferManagement
 
         }
         /// <summary>
-        /// Maps an extension to a SaveFileDialog filter of the form "label|pattern". Matching is
-        /// exact and case-sensitive against the text as passed in, including any leading dot. An
+        /// Maps an extension to a SaveFileDialog filter of the form "label|pattern". Matching
+        /// ignores case and any leading dot on the text as passed in. An
         /// unlisted or null extension yields an empty string, which callers treat as "not
         /// viewable".
         /// </summary>
@@ -238,12 +238,12 @@ namespace GARRERIA.HRMUI.JobOfferManagement
             string result = string.Empty;
             if (extension != null)
             {
-                switch (extension)
+                switch (extension.TrimStart('.').ToUpperInvariant())
                 {
                     case "HTM":
                         result = "HTM files (*.HTM)| *.HTM";
                         break;
-                    case ".HTML":
+                    case "HTML":
                         result = "HTML files (*.HTML)| *.HTML";
                         break;
                     case "JPG":
@@ -261,16 +261,16 @@ namespace GARRERIA.HRMUI.JobOfferManagement
                     case "PDB":
                         result = "Bookmark files (*.PDB) | *.PDB";
                         break;
-                    case ".PPTX":
+                    case "PPTX":
                         result = "PPTX files (*.PPTX)|*.PPTX";
                         break;
                     case "DLL":
                         result = "Dll files (*.dll)|*.dll";
                         break;
-                    case ".DOCX":
+                    case "DOCX":
                         result = "Docx files (*.docx)|*.docx";
                         break;
-                    case "\\PPT":
+                    case "PPT":
                         result = "Ppt files (*.ppt)|*.ppt";
                         break;
                     case "XLS":
@@ -279,7 +279,7 @@ namespace GARRERIA.HRMUI.JobOfferManagement
                     case "BAT":
                         result = "Batch files (*.bat)|*.bat";
                         break;
-                    case ".BOOK":
+                    case "BOOK":
                         result = "Bookmark files (*.BOOK) | *.BOOK";
                         break;
                     case "DOC":
