@@ -102,7 +102,7 @@ namespace GARRERIA.HRMUI.JobOfferManagement
             grid.SetTextColumn(this.DataObject.GetFieldInfo("PositionIDFrom"), false, false);
             grid.SetTextColumn(this.DataObject.GetFieldInfo("PunishName"), false, false);
             grid.SetTextColumn(this.DataObject.GetFieldInfo("DecideNo"), false, false);
-            grid.SetCheckColumn(this.DataObject.GetFieldInfo("DecideDate"));
+            grid.SetDateColumn(this.DataObject.GetFieldInfo("DecideDate"));
             grid.SetTextColumn(this.DataObject.GetFieldInfo("MovingFDate"), false, false);
             grid.SetTextColumn(this.DataObject.GetFieldInfo("MovingEDate"), false, false);
             grid.SetTextColumn(this.DataObject.GetFieldInfo("AttrID"), false, false);
