@@ -81,7 +81,7 @@ namespace GARRERIA.HRMUI.MES
                 {
                     // Adds one quoted entry per unit. Single quotes inside a code are doubled so
                     // the code stays inside its SQL literal.
-                    orgcode = orgcode + "'," + dr["OrgCode"].ToString().Replace("'", "''") + "','";
+                    orgcode = orgcode + dr["OrgCode"].ToString().Replace("'", "''") + "','";
                 }
                 strSql = SQLHrTrainingRs.SQLString.GetEmployeeInfo;
 
@@ -132,7 +132,7 @@ namespace GARRERIA.HRMUI.MES
                 ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(cmd, dsreport, "BusPartionNameTbl");
                 foreach (DataRow dr in dsreport.Tables["BusPartionNameTbl"].Rows)
                 {
-                    orgcode = orgcode + "'," + dr["OrgCode"].ToString().Replace("'", "''") + "','";
+                    orgcode = orgcode + dr["OrgCode"].ToString().Replace("'", "''") + "','";
                 }
                 strSql = SQLHrTrainingRs.SQLString.GetEmployeeInfo;
 
