@@ -252,11 +252,11 @@ namespace GARRERIA.HRMUI.MES
                 case "po_no":
                     // Distinct keeps first-appearance order, so numbers print in row order, comma
                     // separated, with no spaces.
-                    return string.Join(",", dataSet_Report.Tables["PO"].AsEnumerable().Select((DataRow po_no) => po_no.Field<string>("po_no")).Distinct());
+                    return string.Join(",", dataSet_Report.Tables[isdistinct ? "PO" : "labeltag"].AsEnumerable().Select((DataRow po_no) => po_no.Field<string>("po_no")).Distinct());
                 case "po_detail_key":
                     return string.Join(",", dataSet_Report.Tables["PO"].AsEnumerable().Select((DataRow po_detail_key) => po_detail_key.Field<string>("po_detail_key")).Distinct());
                 case "supplier_name":
-                    return string.Join(",", dataSet_Report.Tables["PO"].AsEnumerable().Select((DataRow supplier_name) => supplier_name.Field<string>("Po_Material_Wh_Key")).Distinct());
+                    return string.Join(",", dataSet_Report.Tables["Invoice_Info"].AsEnumerable().Select((DataRow supplier_name) => supplier_name.Field<string>("supplier_name")).Distinct());
                 case "po_quantity":
                     // An empty PO table sums to 0 and prints "0". Field<decimal> throws
                     // InvalidCastException on a null quantity.
