@@ -97,13 +97,13 @@ namespace GARRERIA.HRMUI.MES
 				// an empty string.
 				string sqlCommand1 = StringTable.Get(890452);
 				DbCommand dbCommand1 = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(sqlCommand1);
-				((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(dbCommand1, StringTable.Get(891580), DbType.Int32, string.Join(",", _dataSource.Tables[StringTable.Get(891601)].AsEnumerable().Select(x => (x["Mes_Production_ID"].ToString()))));
+				((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(dbCommand1, StringTable.Get(891580), DbType.String, string.Join(",", _dataSource.Tables[StringTable.Get(891601)].AsEnumerable().Select(x => (x["Mes_Production_ID"].ToString()))));
 				((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(dbCommand1, _dataSource, "Mes_ProductionOrder");
 
 				string sqlCommand2 = StringTable.Get(891689);
 
 				DbCommand dbCommand2 = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(sqlCommand2);
-				((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(dbCommand2, StringTable.Get(891580), DbType.Int32, string.Join(",", _dataSource.Tables[StringTable.Get(891601)].AsEnumerable().Select(x => (x["Mes_Production_ID"].ToString()))));
+				((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(dbCommand2, StringTable.Get(891580), DbType.String, string.Join(",", _dataSource.Tables[StringTable.Get(891601)].AsEnumerable().Select(x => (x["Mes_Production_ID"].ToString()))));
 				((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(dbCommand2, _dataSource, "Mes_Production");
 
 			}
@@ -120,13 +120,13 @@ namespace GARRERIA.HRMUI.MES
 				string sqlCommand1 = StringTable.Get(890452);
 
 				DbCommand dbCommand1 = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(sqlCommand1);
-				((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(dbCommand1, StringTable.Get(891580), DbType.Int32, string.Join(",", _dataSource.Tables[StringTable.Get(891601)].AsEnumerable().Select(x => (x["Mes_Production_ID"].ToString()))));
+				((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(dbCommand1, StringTable.Get(891580), DbType.String, string.Join(",", _dataSource.Tables[StringTable.Get(891601)].AsEnumerable().Select(x => (x["Mes_Production_ID"].ToString()))));
 				((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(dbCommand1, _dataSource, "Mes_ProductionOrder");
 
 				string sqlCommand2 = StringTable.Get(891689);
 
 				DbCommand dbCommand2 = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(sqlCommand2);
-				((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(dbCommand2, StringTable.Get(891580), DbType.Int32, string.Join(",", _dataSource.Tables[StringTable.Get(891601)].AsEnumerable().Select(x => (x["Mes_Production_ID"].ToString()))));
+				((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(dbCommand2, StringTable.Get(891580), DbType.String, string.Join(",", _dataSource.Tables[StringTable.Get(891601)].AsEnumerable().Select(x => (x["Mes_Production_ID"].ToString()))));
 				((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(dbCommand2, _dataSource, "Mes_Production");
 			}
 
