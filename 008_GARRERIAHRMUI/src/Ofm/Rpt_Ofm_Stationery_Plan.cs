@@ -45,14 +45,15 @@ namespace GARRERIA.HRMUI.Ofm
         }
 
         /// <summary>
-        /// Start_Date and End_Date keep default(DateTime), 0001-01-01, and Organization_Id stays
-        /// null. These do not match the sentinels checked in LoadData, so the dated query runs with
-        /// both bounds at that value and no organization filter.
+        /// Start_Date and End_Date are set to the unset sentinels checked in LoadData, and
+        /// Organization_Id stays null, so the dated query is skipped and the report prints empty.
         /// </summary>
         public Rpt_Ofm_Stationery_Plan(GARRERIAMain garreriaMain, string filename, int numberblank,
             bool distinct)
             : base(garreriaMain, null, null, "Rpt_Ofm_Stationery_Plan.htm", filename, numberblank)
         {
+            this.Start_Date = new DateTime(1900, 1, 1);
+            this.End_Date = new DateTime(2100, 1, 1);
             ds = new DataSet();
             InitializeComponent();
 
