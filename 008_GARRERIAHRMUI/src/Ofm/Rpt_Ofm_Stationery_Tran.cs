@@ -133,7 +133,7 @@ namespace GARRERIA.HRMUI.Ofm
                   Organization ON Ofm_Stationery_Tran_Dtl.Organization_Key = Organization.Organization_Key INNER JOIN
                   Ofm_Stationery_Tran ON Ofm_Stationery_Tran_Dtl.Stationery_Tran_Key = Ofm_Stationery_Tran.Stationery_Tran_Key LEFT OUTER JOIN
                   Ofm_Stationery_Group ON Ofm_Stationery_Tran_Dtl.Stationery_Group_Key = Ofm_Stationery_Group.Stationery_Group_Key join Ofm_Stationery_Type on Ofm_Stationery_Type.Stationery_Type = Ofm_Stationery_Group.Stationery_Type
-                  left join tOfm_Stationery_Unit on (Ofm_Stationery_Tran_Dtl.UnitKey = tOfm_Stationery_Unit.Unit_Key)
+                  left join tOfm_Stationery_Unit on (Ofm_Stationery_Tran_Dtl.Unit_Key = tOfm_Stationery_Unit.Unit_Key)
                     where  ", mOrganizationFilter, @" 
                     AND Ofm_Stationery_Tran_Dtl.STATUS_INVISIBLE = '0'
                 )yiiframework order by Stationery_Tran_Date DESC
