@@ -97,7 +97,7 @@ namespace GARRERIA.HRMUI.PIT
             _Condittion = String.Empty; _TypeData_Base = String.Empty; _Time_TMP = String.Empty;
             if (garreriaComboCom_cYear.Visible)
             {
-                if (garreriaComboCom_cYear.ComboBox.EditValue.ToString().Length > 0 && dt_Period != null)
+                if (Convert.ToString(garreriaComboCom_cYear.ComboBox.EditValue).Length > 0 && dt_Period != null)
                 {
                     _Condittion = garreriaComboCom_cYear.ComboBox.EditValue.ToString().Trim();
                     foreach (DataRow dr in dt_Period.Rows)
