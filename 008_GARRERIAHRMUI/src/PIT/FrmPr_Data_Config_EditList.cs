@@ -248,7 +248,7 @@ namespace GARRERIA.HRMUI.PIT
             else
             {
                 mPr_Data_Config.Day_Start = Day_Start;
-                mPr_Data_Config.Day_Start = Day_End;
+                mPr_Data_Config.Day_End = Day_End;
                 mPr_Data_Config.FormName = form_name;
                 mPr_Data_Config.TimeKeeping_Type = timekeeping;
                 mPr_Data_Config.LoadData();
