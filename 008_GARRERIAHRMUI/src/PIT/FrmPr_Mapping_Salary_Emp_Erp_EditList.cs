@@ -305,7 +305,6 @@ namespace GARRERIA.HRMUI.PIT
                 // Both date arguments are today's date, so the employee picker always opens on the
                 // current day.
                 var frm = new GARRERIA.HRMUI.Common.FrmSelectEmployeeTax(this.GARRERIAMain, DateTime.Today, DateTime.Today, string.Empty, true, string.Empty, string.Empty, string.Empty);
-                frm.MdiParent = global::Resources.MainFormHolder.SharedForm;
                 // Rows are added, saved and reloaded only when the selection dialog returns OK;
                 // cancelling leaves the list unchanged.
                 if (frm.ShowDialog(this) == DialogResult.OK)
