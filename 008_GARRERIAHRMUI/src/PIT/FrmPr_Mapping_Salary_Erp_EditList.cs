@@ -109,16 +109,16 @@ namespace GARRERIA.HRMUI.PIT
                     grid.SetValue(nrow, grid.ViewGrid.Columns[Pr_Mapping_Salary_Erp.COLUMN_POSITION_NAME], getvaluelist(row[Pr_Mapping_Salary_Erp.COLUMN_EMPLOYEE_RULE_ID], Pr_Mapping_Salary_Erp.COLUMN_POSITION_NAME, Pr_Mapping_Salary_Erp.TABLE_NAME));
                     break;
                 case Pr_Mapping_Salary_Erp.COLUMN_EMPLOYEE_GROUPTYPE_ID:
-                    ProcessLookupColumn(sendgrid, textbox, Pr_Mapping_Salary_Erp.TABLE_NAME, AppProcedure.PRO_GET_LIST_ALL, nrow, ncol, new string[] { Pr_Mapping_Salary_Erp.COLUMN_POSITION_NAME, Pr_Mapping_Salary_Erp.COLUMN_EMPLOYEE_RULE_ID }, new string[] { Pr_Mapping_Salary_Erp.COLUMN_POSITION_NAME, Pr_Mapping_Salary_Erp.COLUMN_EMPLOYEE_RULE_ID });
-                    grid.SetValue(nrow, grid.ViewGrid.Columns[Pr_Mapping_Salary_Erp.COLUMN_UNIT_NAME], getvaluelist(row[Pr_Mapping_Salary_Erp.COLUMN_EMPLOYEE_RULE_ID], Pr_Mapping_Salary_Erp.COLUMN_POSITION_NAME, Pr_Mapping_Salary_Erp.TABLE_NAME));
+                    ProcessLookupColumn(sendgrid, textbox, Pr_Mapping_Salary_Erp.TABLE_NAME, AppProcedure.PRO_GET_LIST_ALL, nrow, ncol, new string[] { Pr_Mapping_Salary_Erp.COLUMN_UNIT_NAME, Pr_Mapping_Salary_Erp.COLUMN_EMPLOYEE_GROUPTYPE_ID }, new string[] { Pr_Mapping_Salary_Erp.COLUMN_UNIT_NAME, Pr_Mapping_Salary_Erp.COLUMN_EMPLOYEE_GROUPTYPE_ID });
+                    grid.SetValue(nrow, grid.ViewGrid.Columns[Pr_Mapping_Salary_Erp.COLUMN_UNIT_NAME], getvaluelist(row[Pr_Mapping_Salary_Erp.COLUMN_EMPLOYEE_GROUPTYPE_ID], Pr_Mapping_Salary_Erp.COLUMN_UNIT_NAME, Pr_Mapping_Salary_Erp.TABLE_NAME));
                     break;
                 case Pr_Mapping_Salary_Erp.COLUMN_EMPLOYEE_RULE_SALARY_ID:
                     ProcessLookupColumn(sendgrid, textbox, Pr_Mapping_Salary_Erp.TABLE_NAME, AppProcedure.PRO_GET_LIST_ALL, nrow, ncol, new string[] { Pr_Mapping_Salary_Erp.COLUMN_TPIT_TNCNNAME, Pr_Mapping_Salary_Erp.COLUMN_EMPLOYEE_RULE_SALARY_ID }, new string[] { Pr_Mapping_Salary_Erp.COLUMN_TPIT_TNCNNAME, Pr_Mapping_Salary_Erp.COLUMN_EMPLOYEE_RULE_SALARY_ID });
                     grid.SetValue(nrow, grid.ViewGrid.Columns[Pr_Mapping_Salary_Erp.COLUMN_TPIT_TNCNNAME], getvaluelist(row[Pr_Mapping_Salary_Erp.COLUMN_EMPLOYEE_RULE_SALARY_ID], Pr_Mapping_Salary_Erp.COLUMN_TPIT_TNCNNAME, Pr_Mapping_Salary_Erp.TABLE_NAME));
                     break;
                 case Pr_Mapping_Salary_Erp.COLUMN_EMPLOYEE_TYPE_ID:
-                    ProcessLookupColumn(sendgrid, textbox, Pr_Mapping_Salary_Erp.TABLE_NAME, AppProcedure.PRO_GET_LIST_ALL, nrow, ncol, new string[] { Pr_Mapping_Salary_Erp.COLUMN_TPIT_TNCNNAME, Pr_Mapping_Salary_Erp.COLUMN_EMPLOYEE_RULE_SALARY_ID }, new string[] { Pr_Mapping_Salary_Erp.COLUMN_TPIT_TNCNNAME, Pr_Mapping_Salary_Erp.COLUMN_EMPLOYEE_RULE_SALARY_ID });
-                    grid.SetValue(nrow, grid.ViewGrid.Columns[Pr_Mapping_Salary_Erp.COLUMN_TPIT_INCOMENAME], getvaluelist(row[Pr_Mapping_Salary_Erp.COLUMN_EMPLOYEE_TYPE_ID], Pr_Mapping_Salary_Erp.COLUMN_TPIT_TNCNNAME, Pr_Mapping_Salary_Erp.TABLE_NAME));
+                    ProcessLookupColumn(sendgrid, textbox, Pr_Mapping_Salary_Erp.TABLE_NAME, AppProcedure.PRO_GET_LIST_ALL, nrow, ncol, new string[] { Pr_Mapping_Salary_Erp.COLUMN_TPIT_INCOMENAME, Pr_Mapping_Salary_Erp.COLUMN_EMPLOYEE_TYPE_ID }, new string[] { Pr_Mapping_Salary_Erp.COLUMN_TPIT_INCOMENAME, Pr_Mapping_Salary_Erp.COLUMN_EMPLOYEE_TYPE_ID });
+                    grid.SetValue(nrow, grid.ViewGrid.Columns[Pr_Mapping_Salary_Erp.COLUMN_TPIT_INCOMENAME], getvaluelist(row[Pr_Mapping_Salary_Erp.COLUMN_EMPLOYEE_TYPE_ID], Pr_Mapping_Salary_Erp.COLUMN_TPIT_INCOMENAME, Pr_Mapping_Salary_Erp.TABLE_NAME));
                     break;
             }
         }
