@@ -133,7 +133,7 @@ namespace GARRERIA.HRMUI.PIT
                 {
                     // All three comparisons test the same string, so this condition is true only
                     // when the type name equals that one text.
-                    if (col.ColumnType.Name == "DevExpress.XtraGrid.Columns.GridColumn" || 
+                    if (col.GetType().FullName == "DevExpress.XtraGrid.Columns.GridColumn" || 
                        col.ColumnType.Name == "DevExpress.XtraGrid.Columns.GridColumn" || 
                        col.ColumnType.Name == "DevExpress.XtraGrid.Columns.GridColumn")
                     {
