@@ -342,7 +342,7 @@ namespace GARRERIA.HRMUI.PIT
                                             }
                                             else
                                             {
-                                                drV[drC["Field_name"].ToString()] = 0;
+                                                drV[drC["Field_name"].ToString()] = pitData.DataTable.Columns[drC["Field_name"].ToString()].DataType == typeof(DateTime) ? (object)DBNull.Value : 0;
                                             }
 
                                             if (drV["Position_Type"].ToString().Length > 31)
