@@ -177,12 +177,14 @@ namespace GARRERIA.HRMUI.PIT
                                 // Convert.ToBoolean throws on DBNull. A missing flag in these two
                                 // columns aborts the whole step through the outer catch.
                                 HtKK_Is_Careful_Dependents = Convert.ToBoolean(PersonRow[StringTable.Get(600940)]);
+                                errorText = ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(StringTable.Get(603755), StringTable.Get(603790));
+                                ErrorFileFormat = ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(StringTable.Get(603842), StringTable.Get(603790));
                                 if (!Convert.ToBoolean(PersonRow[StringTable.Get(600844)]))
                                 {
                                     errorText = errorNotChangesText;
                                 }
                                 // Only this flag is read inside its own try. A null or badly typed
-                                // value leaves ErrorFileFormat as it was, and the row is still
+                                // value leaves ErrorFileFormat at its default, and the row is still
                                 // exported.
                                 try
                                 {
@@ -220,6 +222,7 @@ namespace GARRERIA.HRMUI.PIT
                                                 strTotalAmount = StringTable.Get(33837);
                                                 strAmountKKT = StringTable.Get(33837);
                                                 strAmountHiepDinh = StringTable.Get(33837);
+                                                strAmountHDDauKhi = StringTable.Get(33837);
                                                 strReservedAmount1 = StringTable.Get(33837);
                                                 strGiamTruGiaCanh = StringTable.Get(33837);
                                                 strKhuyenHoc = StringTable.Get(33837);
@@ -709,6 +712,7 @@ namespace GARRERIA.HRMUI.PIT
                                                     strTotalAmount = StringTable.Get(33837);
                                                     strAmountKKT = StringTable.Get(33837);
                                                     strAmountHiepDinh = StringTable.Get(33837);
+                                                    strAmountHDDauKhi = StringTable.Get(33837);
                                                     strReservedAmount1 = StringTable.Get(33837);
                                                     strGiamTruGiaCanh = StringTable.Get(33837);
                                                     strKhuyenHoc = StringTable.Get(33837);
