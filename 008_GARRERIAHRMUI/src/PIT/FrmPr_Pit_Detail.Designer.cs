@@ -619,7 +619,7 @@ namespace GARRERIA.HRMUI.PIT
 				decimal num11 = decimal.Zero;
 				decimal num12 = decimal.Zero;
 				decimal num13 = decimal.Zero;
-				if (this.typeData == StringTable.Get(6458))
+				if (this.typeData == StringTable.Get(6458) || this.typeData == StringTable.Get(596302))
 				{
 					arg = StringTable.Get(606670) + base.GARRERIAMain.BuildParameterName(StringTable.Get(93145)) + StringTable.Get(596506) + base.GARRERIAMain.BuildParameterName(StringTable.Get(93164));
 					sqlStringCommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(arg);
