@@ -65,12 +65,9 @@ namespace GARRERIA.HRMUI.PIT
             grid.SetComboMultiColumn(pitData.GetFieldInfo("LOCATION_ID"), pitData.DataSet.Tables["FB_COMPANY_LOCATION"], "LOCATION_NAME", "LOCATION_ID", GARRERIA.Base.Controls.ComboComType.NameOnly, DataObject.Pr_Pit_DataRWMode.FORMULA_INCOME > 0 || DataObject.Pr_Pit_DataRWMode.HEADCOUNT > 0);
             grid.SetTextColumn(DataObject.GetFieldInfo("COST_CENTER_NAME"), DataObject.Pr_Pit_DataRWMode.FORMULA_INCOME > 0 || DataObject.Pr_Pit_DataRWMode.HEADCOUNT > 0);
             grid.SetDateColumn(DataObject.GetFieldInfo("EFFECT_DATE"), "", "");
-            // Unlike every other text column, this flag is the sum of the two modes compared to
-            // zero, not the OR of each mode above zero. When both values are non-negative it is
-            // true exactly when both are zero, which is the reverse of the flag passed to the
-            // neighbouring columns. A negative value could make the sum zero while one mode is
-            // non-zero, so the two forms differ in that case.
-            grid.SetTextColumn(DataObject.GetFieldInfo("EFFECT_DATE_TEXT"), DataObject.Pr_Pit_DataRWMode.FORMULA_INCOME + DataObject.Pr_Pit_DataRWMode.HEADCOUNT == 0);
+            // Like every other text column, this flag is the OR of each mode above zero, so it
+            // matches the flag passed to the neighbouring columns.
+            grid.SetTextColumn(DataObject.GetFieldInfo("EFFECT_DATE_TEXT"), DataObject.Pr_Pit_DataRWMode.FORMULA_INCOME > 0 || DataObject.Pr_Pit_DataRWMode.HEADCOUNT > 0);
             // Each amount is configured as a pair: the plain field and its _MAIN counterpart. The
             // decimal places come from pitData.GetDecimalPlaces using the field's own name and the
             // same mode flag, so precision can differ per field and per mode. The result is cast
