@@ -54,14 +54,15 @@ namespace GARRERIA.HRMUI.PIT
             }
             string strSql = string.Empty;
             string[] list_Temp = new string[5];
-            list_Temp[0] = "Pkg_Pr_Custom.Proc_Pr_Pit_Proxy";
+            list_Temp[0] = "EXEC Pkg_Pr_Custom.Proc_Pr_Pit_Proxy ";
             list_Temp[1] = GARRERIAMain.BuildParameterName("pCompany_Code");
-            list_Temp[2] = "pCompany_Code";
-            list_Temp[3] = list_employee_id;
-            list_Temp[4] = "0";
+            list_Temp[2] = ",";
+            list_Temp[3] = GARRERIAMain.BuildParameterName("pList_Employee_Id");
+            list_Temp[4] = ",0";
             strSql = string.Concat(list_Temp);
             DbCommand dbCmd = GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
             GARRERIAMain.DbMain.AddInParameter(dbCmd, "pCompany_Code", System.Data.DbType.AnsiString, year);
+            GARRERIAMain.DbMain.AddInParameter(dbCmd, "pList_Employee_Id", System.Data.DbType.String, list_employee_id);
             GARRERIAMain.DbMain.LoadDataSet(dbCmd, rptdata, "PKRS_Draft_Proxy");
             DataTable dt = rptdata.Tables["PKRS_Draft_Proxy"];
             DataTable tbl = dt;
