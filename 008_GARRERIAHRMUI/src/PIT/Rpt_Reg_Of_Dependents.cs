@@ -53,10 +53,7 @@ namespace GARRERIA.HRMUI.PIT
         }
         public void LoadData()
         {
-            if (ds == null)
-            {
-                ds = new System.Data.DataSet("BBN_rst_GiamTruGiaCanh");
-            }
+            ds = new System.Data.DataSet("BBN_rst_GiamTruGiaCanh");
 
             System.String sql = string.Empty;
 
