@@ -300,7 +300,7 @@ namespace GARRERIA.HRMUI.PR
             this.garreriaGroupBox3.Controls.Add(this.garreriaTextCom4);
             this.garreriaGroupBox3.Location = new System.Drawing.Point(11, 491);
             this.garreriaGroupBox3.Name = "garreriaGroupBox3";
-            this.garreriaGroupBox3.Size = new System.Drawing.Size(1589, 167);
+            this.garreriaGroupBox3.Size = new System.Drawing.Size(1589, 200);
             this.garreriaGroupBox3.TabIndex = 32;
             this.garreriaGroupBox3.Text = "Cấu hình đẩy xếp ca";
             // 
@@ -350,7 +350,7 @@ namespace GARRERIA.HRMUI.PR
             this.garreriaTextCom4.HelpText = "";
             this.garreriaTextCom4.LabelLength = 156;
             this.garreriaTextCom4.LabelText = "URL Hoàn tất";
-            this.garreriaTextCom4.Location = new System.Drawing.Point(84, 93);
+            this.garreriaTextCom4.Location = new System.Drawing.Point(84, 146);
             this.garreriaTextCom4.Name = "garreriaTextCom4";
             this.garreriaTextCom4.Size = new System.Drawing.Size(956, 42);
             this.garreriaTextCom4.TabIndex = 25;
