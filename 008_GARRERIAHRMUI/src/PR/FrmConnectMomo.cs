@@ -127,11 +127,13 @@ namespace GARRERIA.HRMUI.PR
                 CheckValues();
                 SetValues();
             }
-            catch (GARRERIAException)
+            catch (GARRERIAException ex)
             {
+                GARRERIAMessageBox.ShowErrorMessage(ex.Message);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                GARRERIAMessageBox.ShowErrorMessage(ex.Message);
             }
         }
 
@@ -153,7 +155,7 @@ namespace GARRERIA.HRMUI.PR
             string objJSON = JsonConvert.SerializeObject(new WalletInfo { walletId = "0900000000" });
             var inputFile = objJSON;
             string encryptToFile = _momo.PGPEncryptMomo(inputFile, path, MomoAPI_Config.filenamePGPPublicKeyPartner, MomoAPI_Config.filenamePGPPrivateKey);
-            string responseMessage = _momo.sendHttpPostRequestMomoAsync("<MOMO_ENDPOINT>", inputFile);
+            string responseMessage = _momo.sendHttpPostRequestMomoAsync("<MOMO_ENDPOINT>", encryptToFile);
 
             // The reply is decrypted with this side's private key file.
             responseMessage = _momo.PGPDeEncryptMomo(responseMessage, path, MomoAPI_Config.filenamePGPPrivateKey);
