@@ -282,7 +282,7 @@ namespace GARRERIA.HRMUI.PR
             }
             catch (Exception ex)
             {
-
+                GARRERIAMessageBox.ShowInfoMessage(ex.Message);
             }
 
         }
@@ -307,7 +307,7 @@ namespace GARRERIA.HRMUI.PR
                     GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("WEWAY_Connect_NotSuccess", "Kết nối WeWay không thành công."));
                 }
             }
-            catch (System.Exception ex) { }
+            catch (System.Exception ex) { GARRERIAMessageBox.ShowInfoMessage(ex.Message); }
         }
         /// <summary>
         /// Registers the company with WeWay, but only while no company code is held.
@@ -355,6 +355,7 @@ namespace GARRERIA.HRMUI.PR
                     if (weway_api.RegisterNow(objRoot))
                     {
                         com_Company_Code.Textbox.EditValue = weway_api.Company_Code;
+                        company_code = weway_api.Company_Code;
                         GARRERIAMessageBox.ShowInfoMessage(weway_api.MessageResult_RegCompany);
                     }
                 }
@@ -366,8 +367,8 @@ namespace GARRERIA.HRMUI.PR
                 // Saving runs whether or not registration took place.
                 SetValues();
             }
-            catch (GARRERIAException ex) { }
-            catch (Exception ex) { }
+            catch (GARRERIAException ex) { GARRERIAMessageBox.ShowInfoMessage(ex.Message); }
+            catch (Exception ex) { GARRERIAMessageBox.ShowInfoMessage(ex.Message); }
         }
         private void btn_DeleteCompCode_Click(object sender, EventArgs e)
         {
