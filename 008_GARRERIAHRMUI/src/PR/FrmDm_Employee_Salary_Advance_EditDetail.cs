@@ -83,7 +83,7 @@ namespace GARRERIA.HRMUI.PR
 
 			// In multi-organization mode the list comes from the user's organization list, or from
 			// the single OrganizationID when that list is empty.
-			string sOrganizations = this.GARRERIAMain.IsMultiOrganization ? "SELECT ID, Code, Name, ParentID FROM dbo.func_GetParentOrganization(" + Functions.PopulateString((this.GARRERIAMain.UserInfo.ListOrganizationID == string.Empty ? this.GARRERIAMain.UserInfo.OrganizationID : this.GARRERIAMain.UserInfo.ListOrganizationID)) : "SELECT ID, Code, Name, ParentID FROM dbo.Dm_Organization ORDER BY ID";
+			string sOrganizations = this.GARRERIAMain.IsMultiOrganization ? "SELECT ID, Code, Name, ParentID FROM dbo.func_GetParentOrganization(" + Functions.PopulateString((this.GARRERIAMain.UserInfo.ListOrganizationID == string.Empty ? this.GARRERIAMain.UserInfo.OrganizationID : this.GARRERIAMain.UserInfo.ListOrganizationID)) + ")" : "SELECT ID, Code, Name, ParentID FROM dbo.Dm_Organization ORDER BY ID";
 			this.cboEmployee.Set(this.GARRERIAMain, this.DataObject.DataSet, "Dm_Employee", ListType.GRID, sOrganizations, true);
 			this.FocusControl = this.cboEmployee;
 		}
