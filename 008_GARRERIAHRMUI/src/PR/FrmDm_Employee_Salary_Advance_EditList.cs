@@ -197,7 +197,8 @@ namespace GARRERIA.HRMUI.PR
                     {
                         // Any positive flag value counts as set; a boolean true converts to 1, so
                         // both bit and numeric columns colour the same way.
-                        if (System.Convert.ToInt16(this.grid.ViewGrid.GetRowCellValue(e.RowHandle, Dm_Employee_Salary_Advance._Table.IS_SEND_SMS)) > 0)
+                        object sendSms = this.grid.ViewGrid.GetRowCellValue(e.RowHandle, Dm_Employee_Salary_Advance._Table.IS_SEND_SMS);
+                        if (sendSms != null && sendSms != DBNull.Value && System.Convert.ToInt16(sendSms) > 0)
                         {
                             e.Appearance.BackColor = System.Drawing.Color.AliceBlue;
                         }
@@ -301,7 +302,7 @@ namespace GARRERIA.HRMUI.PR
             try
             {
                 FrmSelectEmployeeTax frm = new FrmSelectEmployeeTax(this.GARRERIAMain, System.DateTime.Today, System.DateTime.Today, "", false, "", "", "");
-                frm.MdiParent = GARRERIASystem.ActiveMain.FrmMainBase;
+                frm.Owner = GARRERIASystem.ActiveMain.FrmMainBase;
 
                 if (frm.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
                 {
