@@ -60,7 +60,7 @@ namespace GARRERIA.HRMUI.HR
         {
             try
             {
-                DataRow drwSRC = base.DataObject.DataSet.Tables["SETUP_Positions"].Rows.Find(ComboInput07.ComboBox.EditValue.ToString());
+                DataRow drwSRC = base.DataObject.DataSet.Tables["SETUP_Positions"].Rows.Find(Convert.ToString(ComboInput07.ComboBox.EditValue));
                 if (drwSRC != null)
                 {
                     ComboInput08.ComboBox.EditValue = drwSRC["POSITIONNAME_EN"].ToString();
