@@ -194,9 +194,8 @@ namespace GARRERIA.HRMUI.HR
                 comboField5.Set(GARRERIAMain, "CODE", employeeInfoManager.DataSet, "HR_JOB_TITLE", "NAME", ComboComType.NameOnly, true);
                 comboField4.Set(GARRERIAMain, "CODE", employeeInfoManager.DataSet, "HR_CONTRACT_TYPE", "NAME", ComboComType.NameOnly, true);
                 // Rows.Find needs a primary key on HR_EMPLOYEE_INFO and throws if the table has
-                // none; a null edit value makes ToString throw as well, and neither of these is a
-                // GARRERIAException.
-                var empRow = employeeInfoManager.DataSet.Tables["HR_EMPLOYEE_INFO"].Rows.Find(lookUpEditSecondary.EditValue.ToString());
+                // none, which is not a GARRERIAException.
+                var empRow = lookUpEditSecondary.EditValue == null ? null : employeeInfoManager.DataSet.Tables["HR_EMPLOYEE_INFO"].Rows.Find(lookUpEditSecondary.EditValue.ToString());
                 // If no employee matches, the lists stay loaded with nothing preselected.
                 if (empRow != null)
                 {
