@@ -33,7 +33,7 @@ namespace GARRERIA.HRMUI.HR
                 this.ComboField19.Set(this.GARRERIAMain, "Hr_Position", this.DataObject.DataSet, "Position_ID", "Position_Name", GARRERIA.Base.Controls.ComboComType.NameOnly, true);
                 // Rows.Find needs a primary key on Hr_Position and matches the lookup's value as a
                 // string. When no position matches, both selectors and the record stay unchanged.
-                System.Data.DataRow Row = this.DataObject.DataSet.Tables["Hr_Position"].Rows.Find(this.LookUpField03.EditValue.ToString());
+                System.Data.DataRow Row = this.DataObject.DataSet.Tables["Hr_Position"].Rows.Find(Convert.ToString(this.LookUpField03.EditValue));
                 if (Row != null)
                 {
                     this.ComboField18.ComboBox.EditValue = Row["Briefly_Type_Job_Position_ID"].ToString();
@@ -62,7 +62,7 @@ namespace GARRERIA.HRMUI.HR
             {
                 // Changing the position selects its job type, keeping the pair consistent. The
                 // reverse direction is not synced here.
-                System.Data.DataRow Row = this.DataObject.DataSet.Tables["Hr_Position"].Rows.Find(this.ComboField19.ComboBox.EditValue.ToString());
+                System.Data.DataRow Row = this.DataObject.DataSet.Tables["Hr_Position"].Rows.Find(Convert.ToString(this.ComboField19.ComboBox.EditValue));
                 if (Row != null)
                 {
                     this.ComboField18.ComboBox.EditValue = Row["Briefly_Type_Job_Position_ID"].ToString();
@@ -101,7 +101,7 @@ namespace GARRERIA.HRMUI.HR
             {
                 // Same sync as the left pair. Choosing a position sets its job type, which fires
                 // the filter refresh for the right list.
-                System.Data.DataRow Row = this.DataObject.DataSet.Tables["Hr_Position"].Rows.Find(this.ComboField21.ComboBox.EditValue.ToString());
+                System.Data.DataRow Row = this.DataObject.DataSet.Tables["Hr_Position"].Rows.Find(Convert.ToString(this.ComboField21.ComboBox.EditValue));
                 if (Row != null)
                 {
                     this.ComboField20.ComboBox.EditValue = Row["Briefly_Type_Job_Position_ID"].ToString();
@@ -119,7 +119,7 @@ namespace GARRERIA.HRMUI.HR
             {
                 this.ComboField20.Set(GARRERIAMain, "Hr_Briefly_Type_Job_Position", DataObject.DataSet, "Briefly_Type_Job_Position_ID", "Briefly_Type_Job_Position_Name", GARRERIA.Base.Controls.ComboComType.NameOnly, true);
                 this.ComboField21.Set(GARRERIAMain, "Hr_Position", DataObject.DataSet, "Position_ID", "Position_Name", GARRERIA.Base.Controls.ComboComType.NameOnly, true);
-                System.Data.DataRow Row = DataObject.DataSet.Tables["Hr_Position"].Rows.Find(this.LookUpField04.EditValue.ToString());
+                System.Data.DataRow Row = DataObject.DataSet.Tables["Hr_Position"].Rows.Find(Convert.ToString(this.LookUpField04.EditValue));
                 if (Row != null)
                 {
 
