@@ -125,8 +125,8 @@ namespace GARRERIA.HRMUI.HR
                         }
                         break;
                     case GARRERIA_EMPLOYEE.COLUMN.PROVINCE_ID_1 :
-                        this.ProcessLookupColumn(sendgrid, textbox, TABLES.SHARE_PROVINCE, GRID_COLUMNS.NAME, nrow, ncol, new string[] { GARRERIA_EMPLOYEE.COLUMN.PROVINCE_ID_1 },
-                                                                                                                                      new string[] { GARRERIA_EMPLOYEE.COLUMN.PROVINCE_ID_1 });
+                        this.ProcessLookupColumn(sendgrid, textbox, TABLES.SHARE_PROVINCE, GRID_COLUMNS.NAME, nrow, ncol, new string[] { GARRERIA_EMPLOYEE.COLUMN.PROVINCE_NAME_1 },
+                                                                                                                                      new string[] { GARRERIA_EMPLOYEE.COLUMN.PROVINCE_NAME_1 });
                         // Changing the _1 province blanks the _1 district id and name only.
                         grid.SetValue(nrow, GARRERIA_EMPLOYEE.COLUMN.DISTRICT_ID_1, string.Empty);
                         grid.SetValue(nrow, GARRERIA_EMPLOYEE.COLUMN.DISTRICT_NAME_1, string.Empty);
