@@ -174,6 +174,7 @@ namespace GARRERIA.HRMUI.HR
                 string error = Hr_Employee_Infor.AutoCreateEmployeeId(GARRERIAMain, transaction, parameters, dateHire, ref prefix, ref employeeId, ref sequence);
                 if (!string.IsNullOrEmpty(error))
                 {
+                    if (GARRERIAMain.DbMain.WorkingMode != WorkingMode.OFFLINE) GARRERIAMain.DbMain.CommitTransactionOnline();
                     GARRERIAMessageBox.ShowErrorMessage(error);
                     return;
                 }
@@ -182,6 +183,7 @@ namespace GARRERIA.HRMUI.HR
                 error = Hr_Employee_Infor.AutoCreateEnrollNumber(GARRERIAMain, transaction, employeeId, sequence, ref enrollNumber);
                 if (!string.IsNullOrEmpty(error))
                 {
+                    if (GARRERIAMain.DbMain.WorkingMode != WorkingMode.OFFLINE) GARRERIAMain.DbMain.CommitTransactionOnline();
                     GARRERIAMessageBox.ShowErrorMessage(error);
                     return;
                 }
