@@ -194,9 +194,9 @@ namespace GARRERIA.HRMUI.HR
             employeeManager.EndEdit();
             employeeManager.UpdateData();
 
-            // Only the offline branch creates myTransaction, so this commit runs only when a local
-            // transaction was opened.
-            if (myTransaction != null)
+            // Offline commits myTransaction when one exists; online commits the transaction held
+            // by DbMain.
+            if (myTransaction != null || GARRERIAMain.DbMain.WorkingMode != SystemCommon.eWorkingModeDbMain.Offline)
             {
                 if (GARRERIAMain.DbMain.WorkingMode == SystemCommon.eWorkingModeDbMain.Offline)
                 {
