@@ -126,7 +126,7 @@ namespace GARRERIA.HRMUI.HR
 
                 SumID = decimal.One;
                 strMessage = SystemCommon.STR_EMPTY;
-                IsUpdateSuccess = SystemCommon.INT_ONE > SystemCommon.INT_ZERO;
+                IsUpdateSuccess = SystemCommon.INT_FALSE > SystemCommon.INT_ZERO;
                 dtContract_For_Date = DateTime.Today;
                 // The contract table must have at least one row here. A null or DBNull contract
                 // date falls back to today.
