@@ -147,6 +147,7 @@ namespace GARRERIA.HRMUI.HR
                 strResult = Hr_Employee_Infor.AutoCreateEmployeeId(GARRERIAMain, myTransaction, htEmployeeInfo, dtContract_For_Date, ref strMessage, ref strEmployee_Id, ref SumID);
                 if (!string.IsNullOrEmpty(strResult))
                 {
+                    if (GARRERIAMain.DbMain.WorkingMode != SystemCommon.eWorkingModeDbMain.Offline) GARRERIAMain.DbMain.CommitTransactionOnline();
                     GARRERIAMessageBox.ShowErrorMessage(strResult);
                     return;
                 }
@@ -156,6 +157,7 @@ namespace GARRERIA.HRMUI.HR
                 strResult = Hr_Employee_Infor.AutoCreateEnrollNumber(GARRERIAMain, myTransaction, strEmployee_Id, SumID, ref Enroll_Number);
                 if (!string.IsNullOrEmpty(strResult))
                 {
+                    if (GARRERIAMain.DbMain.WorkingMode != SystemCommon.eWorkingModeDbMain.Offline) GARRERIAMain.DbMain.CommitTransactionOnline();
                     GARRERIAMessageBox.ShowErrorMessage(strResult);
                     return;
                 }
