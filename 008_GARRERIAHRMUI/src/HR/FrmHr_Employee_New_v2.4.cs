@@ -32,7 +32,7 @@ namespace GARRERIA.HRMUI.HR
                         if (employeeManager.Hr_Img.DataTable.Rows[0] != null)
                         {
                             string sFileExten = employeeManager.Hr_Img.DataTable.Rows[0]["FILE_EXT"].ToString();
-                            string sFileName = IdNumberTextbox.Textbox.EditValue.ToString();
+                            string sFileName = Convert.ToString(IdNumberTextbox.Textbox.EditValue);
 
                             byte[] array = employeeManager.Hr_Img.EMPLOYEE_PHOTO;
 
@@ -161,7 +161,7 @@ namespace GARRERIA.HRMUI.HR
             {
                 // Rows.Find needs a primary key on HR_EMPLOYEE and returns null when no row
                 // matches. In that case the province is left unchanged.
-                DataRow drTemp = DataObject.DataSet.Tables["HR_EMPLOYEE"].Rows.Find(DistrictCombo.ComboBox.EditValue.ToString());
+                DataRow drTemp = DataObject.DataSet.Tables["HR_EMPLOYEE"].Rows.Find(Convert.ToString(DistrictCombo.ComboBox.EditValue));
                 if (drTemp != null)
                 {
                     ProvinceCombo.ComboBox.EditValue = (object)drTemp["QUANLY"].ToString();
