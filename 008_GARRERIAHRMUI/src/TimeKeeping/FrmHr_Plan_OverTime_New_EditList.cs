@@ -678,7 +678,6 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 // The history form is filtered by this form's table name and the employee id.
                 var listJobOfferManagementForm = new FrmJob_Transaction_List(GARRERIAMain, IntConstants.Get(234660) != 0) { TableLoad = DataObject.TableName, TableKey = employeeid };
                 listJobOfferManagementForm.FilterData();
-                listJobOfferManagementForm.MdiParent = MainFormHolder.SharedForm;
                 var dlr = listJobOfferManagementForm.ShowDialog(this);
             }
             catch (Exception ex)
