@@ -94,14 +94,15 @@ namespace GARRERIA.HRMUI.HR
 			InitializeComponent();
 		}
 		/// <summary>
-		/// This opens for a fixed employee and unit with no parent list. The id argument is not
-		/// read, and no existing record is loaded by ID here.
+		/// This opens for a fixed employee and unit with no parent list. A new record is started
+		/// when isnew is true; otherwise the record with the given id is loaded.
 		/// </summary>
 		public FrmHr_Employee_Leave_About_V2_EditDetail(GARRERIAMain ftsmain, bool isnew, bool SaveandClose, object id, string condition, string _employee_id, string _pr_org) : base(ftsmain, SaveandClose, condition)
 		{
 
             prOrgName = childOrganizationFilter = employeeId = calcResult = string.Empty;
 			FlagNew = isnew;
+			IdValue = id;
 			FrmParent = Resources.BaseFormHolder.Form;
             prOrgName = _pr_org;
 			employeeId = _employee_id;
@@ -115,6 +116,7 @@ namespace GARRERIA.HRMUI.HR
 			mHr_Employee_Leave_About.Employee_id = _employee_id;
 			mHr_Employee_Leave_About.Pr_org_name = _pr_org;
 			if (FlagNew) NewRecord(); //New Record
+			else DataObject.LoadDataByID(IdValue);
 			// A stored setting of zero locks the second employee lookup's ID box, so the preset
 			// employee cannot be changed. Any other value leaves it editable.
 			employeeLookup2.txtID.Enabled = Resources.IntConstants.Get(602136) != 0;
