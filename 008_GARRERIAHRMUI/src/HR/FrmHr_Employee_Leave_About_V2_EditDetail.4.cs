@@ -144,7 +144,7 @@ namespace GARRERIA.HRMUI.HR
                 }
 
                 #region Get Sub Employee
-                if (employeeMemo.Memo.EditValue.ToString().Length > 0)
+                if (Convert.ToString(employeeMemo.Memo.EditValue).Length > 0)
                 {
                     mHr_Employee_Leave_About.DataTable.Rows[0][__Hr_Employee_Leave_About._arrSubEmployee] = mHr_Employee_Leave_About.GetSubEmployee(employeeMemo.Memo.EditValue.ToString());
                 }
