@@ -238,7 +238,7 @@ namespace GARRERIA.HRMUI.HR
                     DataRow dr0 = dRows0.Find(values);
                     if (dr0 != null)
                     {
-                        dr0[Hr_Employee_Leave_New_Day.Col_Leave_12_Months] = Convert.ToDecimal(dr0[Hr_Employee_Leave_New_Day.Col_Leave_12_Months]) + Convert.ToDecimal(r[Hr_Employee_Leave_New_Day.Col_Leave_12_Months]);
+                        dr0[Hr_Employee_Leave_New_Day.Col_Leave_12_Months] = (Convert.IsDBNull(dr0[Hr_Employee_Leave_New_Day.Col_Leave_12_Months]) ? 0m : Convert.ToDecimal(dr0[Hr_Employee_Leave_New_Day.Col_Leave_12_Months])) + (Convert.IsDBNull(r[Hr_Employee_Leave_New_Day.Col_Leave_12_Months]) ? 0m : Convert.ToDecimal(r[Hr_Employee_Leave_New_Day.Col_Leave_12_Months]));
                         dr0.EndEdit();
                     }
                     else
