@@ -126,12 +126,11 @@ namespace GARRERIA.HRMUI.HR
             DbTransaction transaction = null;
             decimal sequence = 1m;
             string prefix = "";
-            // These combos must have a value; a null EditValue throws here rather than showing a
-            // message.
-            this.employeeManager.Factory_Id = FactoryCombo.ComboBox.EditValue.ToString();
-            this.employeeManager.Workposition_Id = WorkpositionCombo.ComboBox.EditValue.ToString();
-            this.employeeManager.Workplace_Id = WorkplaceCombo.ComboBox.EditValue.ToString();
-            this.employeeManager.Company_Id = CompanyCombo.ComboBox.EditValue.ToString();
+            // A combo with no selection gives an empty id.
+            this.employeeManager.Factory_Id = FactoryCombo.ComboBox.EditValue == null ? string.Empty : FactoryCombo.ComboBox.EditValue.ToString();
+            this.employeeManager.Workposition_Id = WorkpositionCombo.ComboBox.EditValue == null ? string.Empty : WorkpositionCombo.ComboBox.EditValue.ToString();
+            this.employeeManager.Workplace_Id = WorkplaceCombo.ComboBox.EditValue == null ? string.Empty : WorkplaceCombo.ComboBox.EditValue.ToString();
+            this.employeeManager.Company_Id = CompanyCombo.ComboBox.EditValue == null ? string.Empty : CompanyCombo.ComboBox.EditValue.ToString();
             // Reset before any early return so callers see failure unless the save reaches the
             // end.
             this.IsUpdateSuccess = false;
