@@ -187,10 +187,9 @@ namespace GARRERIA.HRMUI.HR
                 employeeManager.isUpdate = SystemCommon.INT_FALSE > SystemCommon.INT_ZERO;
             }
 
-            // Both combos must hold a value here, because ToString is called on EditValue
-            // directly.
-            employeeManager.Workplace_Id = comboEmploymentType.ComboBox.EditValue.ToString();
-            employeeManager.Workposition_Id = comboCostCenter.ComboBox.EditValue.ToString();
+            // A combo with no selection gives an empty id.
+            employeeManager.Workplace_Id = comboEmploymentType.ComboBox.EditValue == null ? string.Empty : comboEmploymentType.ComboBox.EditValue.ToString();
+            employeeManager.Workposition_Id = comboCostCenter.ComboBox.EditValue == null ? string.Empty : comboCostCenter.ComboBox.EditValue.ToString();
 
 
             employeeManager.EndEdit();
