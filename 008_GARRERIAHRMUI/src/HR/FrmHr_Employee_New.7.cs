@@ -234,7 +234,7 @@ namespace GARRERIA.HRMUI.HR
             {
                 // Rows.Find needs a primary key on Dm_Department; when nothing matches, the upper
                 // choices are left as they were.
-                DataRow dataRow = employeeManager.DataSet.Tables["Dm_Department"].Rows.Find(bankCurrencyCombo.ComboBox.EditValue.ToString());
+                DataRow dataRow = employeeManager.DataSet.Tables["Dm_Department"].Rows.Find(Convert.ToString(bankCurrencyCombo.ComboBox.EditValue));
                 if (dataRow != null)
                 {
                     // Setting these two choices raises their own change handlers, which rebuild
@@ -258,7 +258,7 @@ namespace GARRERIA.HRMUI.HR
                 bankBranchCombo.Set(base.GARRERIAMain, Lookups.StringLookup.Get(136460), employeeManager.DataSet, "PositionCode", Lookups.StringLookup.Get(184860), (ComboComType)Lookups.IntLookup.Get(610540), update: false);
                 bankTypeCombo.Set(base.GARRERIAMain, Lookups.StringLookup.Get(136572), employeeManager.DataSet, "DepartmentCode", Lookups.StringLookup.Get(915537), (ComboComType)Lookups.IntLookup.Get(610548), update: false);
                 bankCurrencyCombo.Set(base.GARRERIAMain, "Dm_Department", employeeManager.DataSet, Lookups.StringLookup.Get(189320), Lookups.StringLookup.Get(915574), (ComboComType)Lookups.IntLookup.Get(610556), update: false);
-                DataRow dataRow = employeeManager.DataSet.Tables["Dm_Department"].Rows.Find(bankLookup.EditValue.ToString());
+                DataRow dataRow = employeeManager.DataSet.Tables["Dm_Department"].Rows.Find(Convert.ToString(bankLookup.EditValue));
                 if (dataRow != null)
                 {
                     bankTypeCombo.ComboBox.EditValue = dataRow["DepartmentCode"].ToString();
