@@ -167,7 +167,7 @@ namespace GARRERIA.HRMUI.HR
                     pHr_Uniform.UpdateData();
 
                     Form frm = new FrmHr_Employee_Uniform_Exp_View_EditList(GARRERIAMain);
-                    frm.MdiParent = Lookups.MdiParentHolder.MainForm;
+                    frm.Owner = Lookups.MdiParentHolder.MainForm;
                     DialogResult result = frm.ShowDialog();
                     // Reloads so that changes made in the review appear in this grid.
                     pHr_Uniform.LoadData();
