@@ -668,9 +668,8 @@ namespace GARRERIA.HRMUI.HR
                                     string PR_KEY_TRANNO = string.Empty;
                                     // The print dialog supplies the transaction number that is
                                     // stored in COMMENTS and used to choose the print template. If
-                                    // the dialog is cancelled, PR_KEY_TRANNO stays empty, and
-                                    // Convert.ToDecimal in CreateEStatusBinary fails. That failure
-                                    // is reported in the background and gives a null file.
+                                    // the dialog is cancelled, PR_KEY_TRANNO stays empty and no
+                                    // electronic status record is written or changed.
                                     FrmHr_Employee_Status_Print frm_print = new FrmHr_Employee_Status_Print(this.GARRERIAMain, (DataTable)null, ID, System.DateTime.Today);
                                     if (frm_print.ShowDialog() == DialogResult.OK)
                                     {
@@ -704,7 +703,7 @@ namespace GARRERIA.HRMUI.HR
                                     // that row is skipped, the loop goes on, and the failure is reported after the save.
                                     foreach (DataRow emps in mtable.Rows)
                                     {
-                                        if (emps.RowState != DataRowState.Deleted)
+                                        if (emps.RowState != DataRowState.Deleted && PR_KEY_TRANNO.Length > 0)
                                         {
                                             employeestatus = null;
                                             try
