@@ -449,9 +449,7 @@ namespace GARRERIA.HRMUI.HR
                             "&prm_hr_employee_id=", empID,
                             "&prm_id=", emp_full_name
                         }.SelectConcat();
-                        // The MDI parent is set before ShowDialog. The form is still shown
-                        // modally, owned by this list.
-                        frmDm_Emp_ArmedComplish.MdiParent = BaseForm.BaseFormMain;
+                        // The form is shown modally, owned by this list.
                         if (frmDm_Emp_ArmedComplish.ShowDialog(this) == DialogResult.OK) { showload = true; }
 
                         break;
@@ -461,7 +459,6 @@ namespace GARRERIA.HRMUI.HR
                         FrmHr_Employee_Reward.Text = new string[] { FrmHr_Employee_Reward.Text, "@"
                                                         + "&prm_hr_employee_id=", empID
                                                         , "&prm_id=", emp_full_name  }.SelectConcat();
-                        FrmHr_Employee_Reward.MdiParent = BaseForm.BaseFormMain;
                         if (FrmHr_Employee_Reward.ShowDialog(this) == DialogResult.OK) { showload = true; }
 
                         break;
@@ -590,7 +587,7 @@ namespace GARRERIA.HRMUI.HR
                         {
                             // The dialog result is not used, so document changes never reload the
                             // list.
-                            DialogResult resultDoc = new FrmHr_Candidates_Document_Detail_EditList(GARRERIAMain, document_id, empID) { MdiParent = BaseForm.BaseFormMain }.ShowDialog(this);
+                            DialogResult resultDoc = new FrmHr_Candidates_Document_Detail_EditList(GARRERIAMain, document_id, empID).ShowDialog(this);
                         }
                         break;
                     case "BarDocuments_EMV2":
@@ -763,13 +760,13 @@ namespace GARRERIA.HRMUI.HR
                         break;
                     case "BarUpdateOtherIT":
                         // Empty string, null and 0 are passed as they stand. The result is unused.
-                        DialogResult result1 = new FrmHr_Edit_User_Other_IT(base.GARRERIAMain, "", empID, null, 0) { MdiParent = BaseForm.BaseFormMain }.ShowDialog(this);
+                        DialogResult result1 = new FrmHr_Edit_User_Other_IT(base.GARRERIAMain, "", empID, null, 0).ShowDialog(this);
                         break;
                     case "BarHistorySalary":
-                        DialogResult result2 = new FrmHr_Employee_History_Salary_EditList(GARRERIAMain, empID, true, permissionList, 0) { MdiParent = BaseForm.BaseFormMain }.ShowDialog(this);
+                        DialogResult result2 = new FrmHr_Employee_History_Salary_EditList(GARRERIAMain, empID, true, permissionList, 0).ShowDialog(this);
                         break;
                     case "BarOver_Sea":
-                        DialogResult resultOv = new FrmHr_Org_Over_Sea_EditList(GARRERIAMain, empID) { MdiParent = BaseForm.BaseFormMain }.ShowDialog(this);
+                        DialogResult resultOv = new FrmHr_Org_Over_Sea_EditList(GARRERIAMain, empID).ShowDialog(this);
                         break;
                 }
 
