@@ -371,7 +371,7 @@ namespace GARRERIA.HRMUI.HR
 			drDes[HrmDbConst.Field.Hr_Employee_Info_View.ExpireDate] = DateTime.Parse(drSource[GetColumnData(HrmDbConst.Field.Hr_Employee_Info_View.ExpireDate)].ToString()); 
 			drDes[HrmDbConst.Field.Hr_Employee_Info_View.IDAddress] = drSource[GetColumnData(HrmDbConst.Field.Hr_Employee_Info_View.IDAddress)]; 
 			drDes[HrmDbConst.Field.Hr_Employee_Info_View.ContactDate] = DateTime.Parse(drSource[GetColumnData(HrmDbConst.Field.Hr_Employee_Info_View.ContactDate)].ToString()); 
-			drDes[HrmDbConst.Field.Hr_Employee_Info_View.TaxtNumber] = DateTime.Parse(drSource[GetColumnData(HrmDbConst.Field.Hr_Employee_Info_View.TaxtNumber)].ToString()); 
+			drDes[HrmDbConst.Field.Hr_Employee_Info_View.TaxtNumber] = drSource[GetColumnData(HrmDbConst.Field.Hr_Employee_Info_View.TaxtNumber)]; 
 			drDes[HrmDbConst.Field.Hr_Employee_Info_View.PassNumber] = drSource[GetColumnData(HrmDbConst.Field.Hr_Employee_Info_View.PassNumber)]; 
 			drDes[HrmDbConst.Field.Hr_Employee_Info_View.PassDate] = drSource[GetColumnData(HrmDbConst.Field.Hr_Employee_Info_View.PassDate)]; 
 			drDes[HrmDbConst.Field.Hr_Employee_Info_View.ExPassDate] = DateTime.Parse(drSource[GetColumnData(HrmDbConst.Field.Hr_Employee_Info_View.ExPassDate)].ToString()); 
