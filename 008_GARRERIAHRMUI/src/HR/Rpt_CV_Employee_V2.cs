@@ -616,12 +616,14 @@ namespace GARRERIA.HRMUI.HR
             mainBase.DbMain.LoadDataSet(aCommand, _myDataSet, StringTable.Get(1812556));
             string lastOrganization = string.Empty;
             string lastPosition = string.Empty;
+            string lastUnitEmployee = string.Empty;
             foreach (DataRow row in _myDataSet.Tables[StringTable.Get(1812556)].Rows)
             {
-                if (!lastOrganization.Equals(row[StringTable.Get(3162)].ToString()) || !lastPosition.Equals(row[StringTable.Get(3463)].ToString()))
+                if (!lastOrganization.Equals(row[StringTable.Get(3162)].ToString()) || !lastPosition.Equals(row[StringTable.Get(3463)].ToString()) || !lastUnitEmployee.Equals(row[StringTable.Get(4996)].ToString()))
                 {
                     lastOrganization = row[StringTable.Get(3162)].ToString();
                     lastPosition = row[StringTable.Get(3463)].ToString();
+                    lastUnitEmployee = row[StringTable.Get(4996)].ToString();
                 }
                 else
                 {
