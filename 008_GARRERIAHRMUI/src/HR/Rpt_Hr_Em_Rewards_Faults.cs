@@ -88,9 +88,9 @@ namespace GARRERIA.HRMUI.HR
 					{
 						sSQL = "select * from hr_employee_info where employee_id = @employee_id";
 						dbselect = GARRERIAMain.DbMain.GetSqlStringCommand(sSQL);
-						// sr_key is bound as employee_id, so the key passed to the constructor
-						// must be an employee id, not a row key.
-						GARRERIAMain.DbMain.AddInParameter(dbselect, "employee_id", DbType.String, sr_key.ToString());
+						// The employee id passed to the constructor is bound when given; otherwise
+						// sr_key is bound as employee_id and must be an employee id, not a row key.
+						GARRERIAMain.DbMain.AddInParameter(dbselect, "employee_id", DbType.String, string.IsNullOrEmpty(recipientFilter) ? sr_key.ToString() : recipientFilter);
 						// Clearing before LoadDataSet keeps a second load from adding rows to the
 						// ones already in the table.
 						if (dsRpt.Tables[tablename] != null)
