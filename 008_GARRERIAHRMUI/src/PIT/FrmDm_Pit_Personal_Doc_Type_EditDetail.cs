@@ -84,7 +84,6 @@ namespace GARRERIA.HRMUI.PIT
             if(! FlagNew)
             {
                 garreriaTextCom1.Enabled = false;
-                garreriaTextCom3.Textbox.Text = "Cập Nhật";
             }
             else
             {
