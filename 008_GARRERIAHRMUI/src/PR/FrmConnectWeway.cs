@@ -385,8 +385,8 @@ namespace GARRERIA.HRMUI.PR
 
                 SetValues();
             }
-            catch (GARRERIAException ex) { }
-            catch (Exception ex) { }
+            catch (GARRERIAException ex) { GARRERIAMessageBox.ShowInfoMessage(ex.Message); }
+            catch (Exception ex) { GARRERIAMessageBox.ShowInfoMessage(ex.Message); }
         }// Tạm ngưng hoạt động
         #endregion
 
