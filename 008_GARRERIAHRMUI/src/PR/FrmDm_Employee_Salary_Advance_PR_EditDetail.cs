@@ -103,7 +103,6 @@ namespace GARRERIA.HRMUI.PR
             if (!isSelectEmployee)
             {
                 GARRERIA.Base.Business.FrmDm_Hr_Organization_List organization = new GARRERIA.Base.Business.FrmDm_Hr_Organization_List(base.GARRERIAMain, true, string.Empty, "");
-                organization.MdiParent = global::Resources.MainFormHolder.MainForm;
                 if (organization.ShowDialog() == DialogResult.OK)
                 {
                     this.ftstxtOrganizations.Textbox.EditValue = organization.Pr_Organizaiton_List;
