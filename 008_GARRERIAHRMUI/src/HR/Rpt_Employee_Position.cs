@@ -62,8 +62,8 @@ namespace GARRERIA.HRMUI.HR
         /// <summary>
         /// Fills dsData for the report. When IsNow is set and a key was given, it loads the current
         /// record and prefills each row from it. Otherwise, when there is a key but no table was
-        /// passed in, it loads the history as of _start_date_pos. When a table is passed without
-        /// IsNow, nothing beyond the lookup table is loaded here.
+        /// passed in, it loads the history as of _start_date_pos. When a table is passed in, a copy
+        /// of it is added to dsData under tablename.
         /// </summary>
         private void Docthongtin(DataTable tblcontract)
         {
@@ -498,6 +498,12 @@ namespace GARRERIA.HRMUI.HR
                         ((GARRERIA.Base.Systems.GARRERIAMainBase) base.GARRERIAMain).DbMain.LoadDataSet(command2, this.dsData, StringTable.Get(1738911));
                     }
                 }
+            }
+            else if (tblcontract != null)
+            {
+                DataTable tblCopy = tblcontract.Copy();
+                tblCopy.TableName = this.tablename;
+                this.dsData.Tables.Add(tblCopy);
             }
         }
 
