@@ -45,8 +45,7 @@ namespace GARRERIA.HRMUI.HR
             : base(garreriaMain, null, null, tablename, filename, numberblank)
         {
             dsHr_Em_Asset = new System.Data.DataSet();
-            // The passed table is stored but loaddata skips loading when given a table, and the
-            // report binds to the still-empty dsHr_Em_Asset.
+            // loaddata copies the passed table into dsHr_Em_Asset, which the report binds.
             dsHr_Em_AssetView = tblhrEmAsset;
             InitializeComponent();
             loaddata(dsHr_Em_AssetView);
@@ -84,7 +83,7 @@ namespace GARRERIA.HRMUI.HR
             string sql = string.Empty;
             DbCommand cmd = null;
             // Only loads from the database when no table was handed in and the key is neither null
-            // nor empty; otherwise the DataSet stays empty and the report prints no asset rows.
+            // nor empty; a table handed in is copied into the DataSet under tablename.
             if (tblview == null)
             {
                 if (PrimaryKeyValue != null)
@@ -123,6 +122,12 @@ namespace GARRERIA.HRMUI.HR
 
                     }
                 }
+            }
+            else
+            {
+                DataTable tblCopy = tblview.Copy();
+                tblCopy.TableName = tablename;
+                dsHr_Em_Asset.Tables.Add(tblCopy);
             }
         }
 
