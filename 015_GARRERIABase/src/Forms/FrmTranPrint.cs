@@ -434,29 +434,24 @@ namespace GARRERIA.Base.Forms
 	}
 
 	/// <summary>
-	/// Output of a transaction report: prints it copies times, or (preview) shows it in a preview
-	/// window when ShowDialog is called.
+	/// Output of a transaction report: ShowDialog shows it in a preview window; closed (or disposed)
+	/// without being shown, it prints copies times. Callers pass either value of the flag on
+	/// either path, so the path, not the flag, decides.
 	/// </summary>
 	public class FrmTranPrintOutput : Form
 	{
 		private readonly XtraReport _report;
-		private readonly bool _preview;
+		private readonly int _copies;
+		private bool _done;
 
 		public FrmTranPrintOutput(GARRERIAMain ftsmain, XtraReport report, bool CheckPreview, int copies)
 		{
 			_report = report;
-			_preview = CheckPreview;
+			_copies = copies;
 			this.Text = report.DisplayName;
 			this.StartPosition = FormStartPosition.CenterScreen;
 			this.WindowState = FormWindowState.Maximized;
 			report.CreateDocument();
-			if (!CheckPreview)
-			{
-				for (int i = 0; i < Math.Max(1, copies); i++)
-				{
-					report.Print();
-				}
-			}
 		}
 
 		/// <summary>Preview of the report (shown by ShowDialog).</summary>
@@ -474,12 +469,23 @@ namespace GARRERIA.Base.Forms
 		protected override void OnShown(EventArgs e)
 		{
 			base.OnShown(e);
-			if (_preview)
-			{
-				this.Hide();
-				_report.ShowPreviewDialog();
-			}
+			_done = true;
+			this.Hide();
+			_report.ShowPreviewDialog();
 			this.Close();
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && !_done)
+			{
+				_done = true;
+				for (int i = 0; i < Math.Max(1, _copies); i++)
+				{
+					_report.Print();
+				}
+			}
+			base.Dispose(disposing);
 		}
 	}
 }
