@@ -101,7 +101,7 @@ namespace GARRERIA.HRMUI.EVALUATION
                 }
                 // The output form is created only to produce the printout and is closed at once
                 // without being shown; nothing here checks whether the report file changed.
-                FrmTranPrintOutput frmPrint = new FrmTranPrintOutput(this.GARRERIAMain, rpt, false, Convert.ToInt32(this.txtNoCopy.UpDown.EditValue));
+                FrmTranPrintOutput frmPrint = new FrmTranPrintOutput(this.GARRERIAMain, rpt, true, Convert.ToInt32(this.txtNoCopy.UpDown.EditValue));
                 frmPrint.Close();
                 Functions.FileDelete(outputFile);
             }

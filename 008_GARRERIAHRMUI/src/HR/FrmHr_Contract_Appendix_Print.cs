@@ -139,9 +139,9 @@ namespace GARRERIA.HRMUI.HR
                     rpt = new Rpt_HrContract_Appendix_New(GARRERIAMain, "HR_CONTRACT_APPENDIX", strFile, 1, this.list_pr_key, employee_id);
                 }
 
-                // The false flag makes this output form print directly; it is closed straight away
+                // The true flag makes this output form print directly; it is closed straight away
                 // and never shown as a dialog.
-                FrmTranPrintOutput frm = new FrmTranPrintOutput(GARRERIAMain, rpt, false, Convert.ToInt32(txtNoCopy.UpDown.EditValue));
+                FrmTranPrintOutput frm = new FrmTranPrintOutput(GARRERIAMain, rpt, true, Convert.ToInt32(txtNoCopy.UpDown.EditValue));
                 frm.Close();
                 Functions.FileDelete(strFile);
                 

@@ -99,7 +99,7 @@ namespace GARRERIA.HRMUI.HR
 					reportHeader = new Rpt_HrHistory_InCompany(GARRERIAMain, _Hr_Employee_History_InCompany.TableName, outFile, IntConstants.Get(555904), this._Pr_key);
 				// The print form is built and closed without showing it, so printing goes straight
 				// to the chosen number of copies.
-				new FrmTranPrintOutput(GARRERIAMain, reportHeader, false, Convert.ToInt32(txtNoCopy.UpDown.EditValue)).Close();
+				new FrmTranPrintOutput(GARRERIAMain, reportHeader, Const.CanUpdate(Const.CrrentApp.ApplicationEN), Convert.ToInt32(txtNoCopy.UpDown.EditValue)).Close();
 
 				Functions.FileDelete(outFile);
 			}

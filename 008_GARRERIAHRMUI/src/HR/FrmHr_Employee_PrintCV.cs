@@ -132,7 +132,7 @@ namespace GARRERIA.HRMUI.HR
 
                 // The output form is constructed with the report and copy count and then closed
                 // without being shown.
-                FrmTranPrintOutput frmOP = new FrmTranPrintOutput(GARRERIAMain, xRpt, false, Convert.ToInt32(txtNoCopy.UpDown.EditValue));
+                FrmTranPrintOutput frmOP = new FrmTranPrintOutput(GARRERIAMain, xRpt, true, Convert.ToInt32(txtNoCopy.UpDown.EditValue));
                 frmOP.Close();
 
                 GARRERIA.Base.Utilities.Functions.FileDelete(m_ReportFileName);

@@ -109,8 +109,8 @@ namespace GARRERIA.HRMUI.HR
                 string inputPath = base.GetFile(reportTypeFile.Pr_Key);
                 DevExpress.XtraReports.UI.XtraReport report = base.GARRERIAMain.ReportTemplate;
                 report = new Rpt_Hr_Employee_Other(base.GARRERIAMain, inputPath, 0, list_employee_ids, recipientFilter);
-                FrmTranPrintOutput frm = new FrmTranPrintOutput(base.GARRERIAMain, report, false, System.Convert.ToInt32(txtNoCopy.UpDown.EditValue));
-                // The output form is created with preview set to false and closed at once, without
+                FrmTranPrintOutput frm = new FrmTranPrintOutput(base.GARRERIAMain, report, true, System.Convert.ToInt32(txtNoCopy.UpDown.EditValue));
+                // The output form is created with print set to true and closed at once, without
                 // being shown.
                 frm.Close();
                 Functions.FileDelete(inputPath);

@@ -138,7 +138,7 @@ namespace GARRERIA.HRMUI.PR
                 string currentFile = this.GetFile(selectedItem.Pr_Key);
                 XtraReport report = null;
                 report = new Rpt_Pr_Employee_Salary_Eva_Phieu(this.GARRERIAMain, currentFile, 2, reportOptionOne, _pr_Oganization_id, recipientFilter, reportOptionTwo, reportPeriodDate);
-                FrmTranPrintOutput frm = new FrmTranPrintOutput(this.GARRERIAMain, report, false,
+                FrmTranPrintOutput frm = new FrmTranPrintOutput(this.GARRERIAMain, report, (0 != 1),
                             Convert.ToInt32(this.txtNoCopy.UpDown.EditValue));
                 
                 frm.Close();

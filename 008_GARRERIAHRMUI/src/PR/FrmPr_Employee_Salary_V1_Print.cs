@@ -151,8 +151,8 @@ namespace GARRERIA.HRMUI.PR
                 string file = GetFile(transactionOutput.Pr_Key);
                 XtraReport report = new Rpt_Pr_Employee_Salary_V1(GARRERIAMain, file, 0,
                      TypeObjectZone, listEmployeeID, listPRKey, reportOptionTwo, reportPeriodDate, isLunchHour, isNetSalaryNumber, isSalaryDayHour);
-                FrmTranPrintOutput printOutput = new FrmTranPrintOutput(GARRERIAMain, report, false, Convert.ToInt32(txtNoCopy.UpDown.EditValue));
-                // The constructor with false performs the print itself, so the output form is
+                FrmTranPrintOutput printOutput = new FrmTranPrintOutput(GARRERIAMain, report, true, Convert.ToInt32(txtNoCopy.UpDown.EditValue));
+                // The constructor with true performs the print itself, so the output form is
                 // closed straight away without being shown.
                 printOutput.Close();
                 Functions.FileDelete(file);

@@ -175,7 +175,7 @@ namespace GARRERIA.HRMUI.Recruitment
                     oRpt = new Rpt_Candidates_Matriculated(GARRERIAMain, null, null, g_file_path, m_sTranPrintKey, m_list_pr_key);
                 }
 
-                FrmTranPrintOutput printOutput = new FrmTranPrintOutput(GARRERIAMain, oRpt, false, Convert.ToInt32(txtNoCopy.UpDown.EditValue));
+                FrmTranPrintOutput printOutput = new FrmTranPrintOutput(GARRERIAMain, oRpt, Boolean.Parse("true"), Convert.ToInt32(txtNoCopy.UpDown.EditValue));
                 printOutput.Close();
 
                 Functions.FileDelete(g_file_path);

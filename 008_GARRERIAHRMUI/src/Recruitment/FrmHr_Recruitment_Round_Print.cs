@@ -128,7 +128,7 @@ namespace GARRERIA.HRMUI.Recruitment
             {
                 string pathFile = GetFile(objOuput.Pr_Key);
                 XtraReport report = new Rpt_Recruitment_Round(GARRERIAMain, PROGRAM_GROUP, pathFile, 1, listPrKey.Count <= 0 ? Guid.Empty.ToString() : string.Join(",", listPrKey.Select(key => $@"'{key}'")));
-                new FrmTranPrintOutput(GARRERIAMain, report, false, Convert.ToInt32(txtNoCopy.UpDown.EditValue)).Close();
+                new FrmTranPrintOutput(GARRERIAMain, report, true, Convert.ToInt32(txtNoCopy.UpDown.EditValue)).Close();
 
                 Functions.FileDelete(pathFile);
             }

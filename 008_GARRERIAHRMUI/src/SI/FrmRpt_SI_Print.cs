@@ -147,7 +147,7 @@ namespace GARRERIA.HRMUI.SI
                 // Printing ignores REPORTID and always builds the BH adjustment report.
                 report = new Rpt_Adjust_Labor_And_Adhere_BH(GARRERIAMain, null, REPORTID, Reportfilename, 0);
 
-                FrmTranPrintOutput frm = new FrmTranPrintOutput(GARRERIAMain, report, false, Convert.ToInt32((txtNoCopy.UpDown).EditValue));
+                FrmTranPrintOutput frm = new FrmTranPrintOutput(GARRERIAMain, report, true, Convert.ToInt32((txtNoCopy.UpDown).EditValue));
                 frm.Close();
                 //delete template file
                 Functions.FileDelete(Reportfilename);

@@ -147,9 +147,9 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 else
                     xtraReportPrint = new Rpt_Hr_Plan_OverTime_New_Print(GARRERIAMain, "rptHr_Plan_OverTime_New", fileout, 4, _pr_key);
 
-                // Passing false makes FrmTranPrintOutput send the report to the printer with the
+                // Passing true makes FrmTranPrintOutput send the report to the printer with the
                 // requested copy count; the form is then closed without being shown.
-                FrmTranPrintOutput _print = new FrmTranPrintOutput(GARRERIAMain, xtraReportPrint, false, Convert.ToInt32(txtNoCopy.UpDown.EditValue));
+                FrmTranPrintOutput _print = new FrmTranPrintOutput(GARRERIAMain, xtraReportPrint, true, Convert.ToInt32(txtNoCopy.UpDown.EditValue));
                 _print.Close();
 
                 GARRERIA.Base.Utilities.Functions.FileDelete(fileout);
