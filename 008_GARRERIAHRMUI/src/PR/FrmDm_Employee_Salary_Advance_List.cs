@@ -47,11 +47,12 @@ namespace GARRERIA.HRMUI.PR
                 public override void LoadData()
                 {
                         // In this mode the object wraps the form's existing DataSet and table
-                        // instead of loading its own, and objEmployee_Salary_Advance is left
-                        // unset.
+                        // instead of loading its own, and objEmployee_Salary_Advance also
+                        // refers to it.
                         if ((int)this.Mode == IntConstants.ReadInt(117328))
                         {
                                 this.DataObject = new Dm_Employee_Salary_Advance(this.GARRERIAMain, this.DataSet, this.TableName);
+                                objEmployee_Salary_Advance = ((Dm_Employee_Salary_Advance)(this.DataObject));
                         }
                         else
                         {
