@@ -126,7 +126,7 @@ namespace GARRERIA.HRMUI.PR
                 // A null memo value throws here. The save is then skipped and the exception goes
                 // to the exception manager.
                 dm_Employee_Salary_Advance.Comment = ftsmemComment.Memo.EditValue.ToString();
-                 dm_Employee_Salary_Advance.EnumDataExt = Convert.ToInt32(ftsnumEnumDataExt1.NumericTextBox.EditValue);
+                 dm_Employee_Salary_Advance.EnumDataExt = Convert.ToInt32(ftsnumEnumDataExt.NumericTextBox.EditValue);
                  dm_Employee_Salary_Advance.Active = Convert.ToInt32(ftschkActive.CheckBox.EditValue);
                  dm_Employee_Salary_Advance.UpdateDataByListEmployee();
                  
