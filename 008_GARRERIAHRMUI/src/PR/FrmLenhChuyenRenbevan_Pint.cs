@@ -33,6 +33,7 @@ namespace GARRERIA.HRMUI.PR
         private bool _bank_default ;
         private string _conditions;
         private bool _isSalaryNew;
+        private bool _updating_type;
         #endregion
 
         #region [VARIABLES]
@@ -177,9 +178,9 @@ namespace GARRERIA.HRMUI.PR
                 {
                     _Application _appExcel = new Microsoft.Office.Interop.Excel.ApplicationClass();
                     object m = System.Reflection.Missing.Value;
-                    // The path is relative, so the workbook is opened from and saved back to the
-                    // Template folder under the process's current directory.
-                    string path = @"Template/QL07-T05.xlsx";
+                    // The path is resolved against the process's current directory, so the workbook
+                    // is opened from and saved back to the Template folder under it.
+                    string path = System.IO.Path.GetFullPath(@"Template/QL07-T05.xlsx");
                     Workbook _wbexcel = null;
                     try
                     {
@@ -192,8 +193,7 @@ namespace GARRERIA.HRMUI.PR
                         _appExcel.Visible = false;
                         // Saving to the same path overwrites the template with the new title in
                         // cell A1, so the next run opens the edited file.
-                        _wbexcel.SaveAs(@"Template/QL07-T05.xlsx", XlFileFormat.xlWorkbookDefault, null, null, true, false, XlSaveAsAccessMode.xlNoChange, false, false, false, false, false);
-                        _appExcel.Quit();
+                        _wbexcel.SaveAs(path, XlFileFormat.xlWorkbookDefault, null, null, true, false, XlSaveAsAccessMode.xlNoChange, false, false, false, false, false);
                         _wbexcel.Close(true, false, false);
                         _appExcel.Quit();
                         ReleaseObject(wsheet);
@@ -204,13 +204,12 @@ namespace GARRERIA.HRMUI.PR
                     {
                         // If the workbook was never opened, only the Excel application is quit and
                         // released.
-                        _appExcel.Quit();
                         if (_wbexcel != null)
                         {
                             _wbexcel.Close(false, false, false);
-                            _appExcel.Quit();
                             int releaseworkbook = Marshal.ReleaseComObject(_wbexcel);
                         }
+                        _appExcel.Quit();
                         int releaseapplication = Marshal.ReleaseComObject(_appExcel);
                     }
                 }
@@ -252,23 +251,28 @@ namespace GARRERIA.HRMUI.PR
         /// <summary>
         /// Together with the two handlers below, this keeps the three type checkboxes mutually
         /// exclusive, and _type_data takes the value of whichever box was checked last. Setting
-        /// another box from inside a handler raises that box's own handler, so the boxes cascade
-        /// into each other.
+        /// another box from inside a handler raises that box's own handler; a box unchecked
+        /// during that cascade does not check the others in turn.
         /// </summary>
         private void chkListType_CheckedChanged(object sender, EventArgs e)
         {
             if (chkListType.CheckBox.Checked)
             {
                 _type_data = All_BankAccount;
+                bool updating = _updating_type;
+                _updating_type = true;
                 chkListEmloyee1.CheckBox.Checked = false;
                 chkListEmloyee2.CheckBox.Checked = false;
+                _updating_type = updating;
             }
-            else
+            else if (!_updating_type)
             {
                 // Unchecking the "all" box checks both of the other boxes. The second check runs
                 // last, so _type_data ends as No_BankAccount.
+                _updating_type = true;
                 chkListEmloyee1.CheckBox.Checked = true;
                 chkListEmloyee2.CheckBox.Checked = true;
+                _updating_type = false;
             }
         }
 
@@ -277,15 +281,20 @@ namespace GARRERIA.HRMUI.PR
             if (chkListEmloyee1.CheckBox.Checked)
             {
                 _type_data = BankAccount;
+                bool updating = _updating_type;
+                _updating_type = true;
                 chkListType.CheckBox.Checked = false;
                 chkListEmloyee2.CheckBox.Checked = false;
+                _updating_type = updating;
             }
-            else
+            else if (!_updating_type)
             {
                 // Unchecking the bank-account box checks both of the other boxes, and _type_data
                 // ends with the value set by whichever handler runs last in the cascade.
+                _updating_type = true;
                 chkListType.CheckBox.Checked = true;
                 chkListEmloyee2.CheckBox.Checked = true;
+                _updating_type = false;
             }
         }
 
@@ -294,13 +303,18 @@ namespace GARRERIA.HRMUI.PR
             if (chkListEmloyee2.CheckBox.Checked)
             {
                 _type_data = No_BankAccount;
+                bool updating = _updating_type;
+                _updating_type = true;
                 chkListType.CheckBox.Checked = false;
                 chkListEmloyee1.CheckBox.Checked = false;
+                _updating_type = updating;
             }
-            else
+            else if (!_updating_type)
             {
+                _updating_type = true;
                 chkListType.CheckBox.Checked = true;
                 chkListEmloyee1.CheckBox.Checked = true;
+                _updating_type = false;
             }
         }
 
