@@ -183,14 +183,13 @@ namespace GARRERIA.HRMUI.PR
 
             for (int i = 0; i < Pr_Employee_Salary_NS.ARR_LIST_COLUMN_TMP.Length; i++)
             {
-                // Each ARR_LIST_COLUMN_TMP entry yields two different keys. Dropping its first 10
-                // characters gives the field name for GetFieldInfo, and dropping its first 14
-                // gives the key for GetDecimalPlaces. For a 20-character entry, that is its last
-                // 10 characters and its last 6 characters. Any entry shorter than 14 characters
+                // Each ARR_LIST_COLUMN_TMP entry yields one key. Dropping its first 10
+                // characters gives the field name used for both GetFieldInfo and GetDecimalPlaces.
+                // For a 20-character entry, that is its last 10 characters. Any entry shorter than 10 characters
                 // makes Substring throw ArgumentOutOfRangeException, so every entry must be at
                 // least that long.
                 grid.SetNumberColumn(salaryBusiness.GetFieldInfo(Pr_Employee_Salary_NS.ARR_LIST_COLUMN_TMP[i].Substring(10, Pr_Employee_Salary_NS.ARR_LIST_COLUMN_TMP[i].Length - 10)),
-                    (int)salaryBusiness.GetDecimalPlaces(Pr_Employee_Salary_NS.ARR_LIST_COLUMN_TMP[i].Substring(14, Pr_Employee_Salary_NS.ARR_LIST_COLUMN_TMP[i].Length - 14), false));
+                    (int)salaryBusiness.GetDecimalPlaces(Pr_Employee_Salary_NS.ARR_LIST_COLUMN_TMP[i].Substring(10, Pr_Employee_Salary_NS.ARR_LIST_COLUMN_TMP[i].Length - 10), false));
             }
 
             grid.SetCheckColumn(salaryBusiness.GetFieldInfo(Pr_Employee_Salary_NS.IS_RETIRE));
