@@ -287,9 +287,9 @@ namespace GARRERIA.HRMUI.PR
             this.Condittion = string.Empty;
             this.TypeData_Base = string.Empty;
             this.Time_TMP = string.Empty;
-            // EditValue is read before layoutTable is checked, so a visible combo with no value
-            // set would fail here; LoadFormulaLayouts always sets one before showing it.
-            if (this.cbo_SalaryFormula.Visible && ((this.cbo_SalaryFormula.ComboBox.EditValue.ToString().Length > 0) && (this.layoutTable != null)))
+            // layoutTable is checked before EditValue is read, so a combo that was never loaded
+            // is skipped; LoadFormulaLayouts always sets a value when it loads the layouts.
+            if (this.cbo_SalaryFormula.Visible && ((this.layoutTable != null) && (this.cbo_SalaryFormula.ComboBox.EditValue.ToString().Length > 0)))
             {
                 this.Condittion = this.cbo_SalaryFormula.ComboBox.EditValue.ToString().Trim();
                 // Rows.Find depends on the primary key set on LayoutId in LoadFormulaLayouts; if
