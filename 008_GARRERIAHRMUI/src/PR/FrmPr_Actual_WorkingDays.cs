@@ -174,9 +174,8 @@ namespace GARRERIA.HRMUI.PR
             }
             else if (GARRERIAMain.SystemVars[SystemVars.SALARYTYPEID].ToString().Length > 0)
             {
-                OrganizationCombo.ComboBox.EditValue = GARRERIAMain.SystemVars[SystemVars.SALARYTYPEID].ToString();
+                OrganizationCombo.ComboBox.EditValue = _salary_type_id;
                 OrganizationCombo.ComboBox.Properties.ReadOnly = false;
-                _salary_type_id = GARRERIAMain.SystemVars[SystemVars.SALARYTYPEID].ToString();
                 short decimalPlace = 0;
                 decimalPlace = _pr_actual_workingdays.GetDecimalPlaceBySalaryType(_salary_type_id);
                 RepositoryItemTextEdit dayWork = (RepositoryItemTextEdit)grid.ViewGrid.Columns["DAY_WORKS"].ColumnEdit;
