@@ -75,7 +75,7 @@ namespace GARRERIA.HRMUI.PR
         {
             try
             {
-                if (ncol.FieldName.ToUpper().Equals("organization_id"))
+                if (ncol.FieldName.ToUpper().Equals("ORGANIZATION_ID"))
                 {
                     // Only multi-organization setups restrict the lookup. Otherwise it opens
                     // without checking the list.
