@@ -76,8 +76,12 @@ namespace GARRERIA.HRMUI.PR
                         }
                     }
 
+                    try
+                    {
                     base.UpdateRecord();
-
+                    }
+                    finally
+                    {
                     if (GARRERIAMain.DbMain.WorkingMode == WorkingMode.Single)
                     {
                         DataColumn _dataColumn = null;
@@ -91,11 +95,9 @@ namespace GARRERIA.HRMUI.PR
                         {
                             if (!salaryBusiness.DataTable.Columns.Contains(_dataC.ColumnName))
                             {
-                                // Drops the first three characters of the column name to get the
-                                // config lookup key, so a column "XYZ_AB" is looked up as "_AB".
-                                // The saved key therefore differs from the grid field name by its
-                                // three-character prefix.
-                                _sFiledExpression = _dataC.ColumnName.Substring(3, _dataC.ColumnName.Length - 3);
+                                // The full column name is the config lookup key, the same as the
+                                // grid field name used when the formulas are saved.
+                                _sFiledExpression = _dataC.ColumnName;
                                 // A restored column starts at 0 in every row until SetExpression
                                 // recomputes it. It gets its formula back only when a config row
                                 // is found with a non-empty EXPRESSION.
@@ -120,6 +122,7 @@ namespace GARRERIA.HRMUI.PR
                             }
 
                         }
+                    }
                     }
 
 
