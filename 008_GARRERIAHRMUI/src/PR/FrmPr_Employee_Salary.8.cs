@@ -490,7 +490,7 @@ namespace GARRERIA.HRMUI.PR
                                                         dr_Row[dr["Cal_Method"].ToString()] = string.Empty;
                                                         dr_Row["Modified_Flag"] = true;
                                                     }
-                                                    else if (col_Target.DataType.Name.Equals("Decimal") && Convert.ToDecimal(dr_Row[dr["Cal_Method"].ToString()]) != 0)
+                                                    else if (col_Target.DataType.Name.Equals("Decimal") && (Convert.IsDBNull(dr_Row[dr["Cal_Method"].ToString()]) || Convert.ToDecimal(dr_Row[dr["Cal_Method"].ToString()]) != 0))
                                                     {
                                                         dr_Row[dr["Cal_Method"].ToString()] = 0;
                                                         dr_Row["Modified_Flag"] = true;
