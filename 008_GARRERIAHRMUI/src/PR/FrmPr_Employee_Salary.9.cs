@@ -61,11 +61,9 @@ namespace GARRERIA.HRMUI.PR
                             string vCode = rowcase["CODE"].ToString().Trim();
                             if (vCode.StartsWith("@COPY("))
                             {
-                                // "@COPY(A,B)" splits into four parts, not three, because the
-                                // closing parenthesis leaves an empty last element, so only a code
-                                // with no closing parenthesis, like "@COPY(A,B", passes the length
-                                // check here.
-                                string[] vArr = vCode.Split(new char[] { '(', ',', ')' });
+                                // Empty elements are dropped, so "@COPY(A,B)" splits into three
+                                // parts and passes the length check here.
+                                string[] vArr = vCode.Split(new char[] { '(', ',', ')' }, StringSplitOptions.RemoveEmptyEntries);
                                 if (vArr.Length == 3)
                                 {
                                     if (salaryBusiness.DataTable.Columns.Contains(vArr[1].Trim()))
