@@ -58,7 +58,7 @@ namespace GARRERIA.HRMUI.PR
                                             // have not been saved yet.
                                             foreach (DataRow dr in salaryBusiness.DataTable.Rows)
                                                 {
-                                                    dr[drv["mod_pr_salary_cfg_fml_ssr"].ToString()] = dr[strSTJoin[5].Trim()];
+                                                    dr[drv["mod_pr_salary_cfg_fml_ssr"].ToString()] = dr[strSTJoin[3].Trim()];
                                                     dr.EndEdit();
                                                 }
                                             
@@ -95,7 +95,7 @@ namespace GARRERIA.HRMUI.PR
                                     sql = sql.Replace("@datePeriodoneTo", dt_Month.AddMonths(-12).ToString("yyyy-MM-dd"));
                                     sql = sql.Replace("@datePeriodtwoTo", dt_Month.AddMonths(-24).ToString("yyyy-MM-dd"));
                                     sql = sql.Replace("@datePeriodThreeFrom", dt_Month.AddMonths(-36).AddDays(1).ToString("yyyy-MM-dd"));
-                                    sql = sql.Replace("@datePeriodThreeTo ", dt_Month.AddMonths(-36).ToString("yyyy-MM-dd"));
+                                    sql = sql.Replace("@datePeriodThreeTo", dt_Month.AddMonths(-36).ToString("yyyy-MM-dd"));
                                     sql = sql.Replace("@datePeriodFourFrom", dt_Month.AddMonths(-48).AddDays(1).ToString("yyyy-MM-dd"));
                                     sql = sql.Replace("@datePeriodFourTo", dt_Month.AddMonths(-48).ToString("yyyy-MM-dd"));
                                     sql = sql.Replace("@datePeriodFiveFrom", dt_Month.AddMonths(-60).AddDays(1).ToString("yyyy-MM-dd"));
@@ -113,6 +113,7 @@ namespace GARRERIA.HRMUI.PR
                                     sql = sql.Replace("@datePeriodElevenFrom", dt_Month.AddMonths(-132).AddDays(1).ToString("yyyy-MM-dd"));
                                     sql = sql.Replace("@datePeriodElevenTo", dt_Month.AddMonths(-132).ToString("yyyy-MM-dd"));
                                     sql = sql.Replace("@datePeriodTwelveFrom", dt_Month.AddMonths(-144).AddDays(1).ToString("yyyy-MM-dd"));
+                                    sql = sql.Replace("@datePeriodTwelveTo", dt_Month.AddMonths(-144).ToString("yyyy-MM-dd"));
                                     string result_Error = string.Empty;
                                     // A null result means the query failed and result_Error holds
                                     // the reason. An empty table is not an error; the target
@@ -168,10 +169,10 @@ namespace GARRERIA.HRMUI.PR
                                                 {
                                                     // Rows.Find needs the result table to have a primary
                                                     // key on the employee id, otherwise it throws. Grid
-                                                    // rows with no match get 0, even when the target
-                                                    // column is a string or a date.
+                                                    // rows with no match get 0, or no value when the
+                                                    // target column is a date.
                                                     dr_Find = dtgbItems.Rows.Find(new object[] { dr["_id"] });
-                                                    dr[drv["mod_pr_salary_cfg_fml_ssr"].ToString()] = dr_Find != null ? dr_Find[3] : 0;
+                                                    dr[drv["mod_pr_salary_cfg_fml_ssr"].ToString()] = dr_Find != null ? dr_Find[3] : (dr.Table.Columns[drv["mod_pr_salary_cfg_fml_ssr"].ToString()].DataType == typeof(DateTime) ? (object)DBNull.Value : 0);
                                                     dr.EndEdit();
                                                 }
                                             }
