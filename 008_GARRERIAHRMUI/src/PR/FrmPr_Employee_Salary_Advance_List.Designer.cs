@@ -146,7 +146,7 @@ namespace GARRERIA.HRMUI.PR
             this.btnGetData.Appearance.TextOptions.WordWrap = DevExpress.Utils.WordWrap.Wrap;
             this.btnGetData.HelpText = "";
             this.btnGetData.Image = ((System.Drawing.Image)(resources.GetObject("btnGetData.Image")));
-            this.btnGetData.Location = new System.Drawing.Point(550, 1);
+            this.btnGetData.Location = new System.Drawing.Point(623, 1);
             this.btnGetData.Margin = new System.Windows.Forms.Padding(4);
             this.btnGetData.Name = "btnGetData";
             this.btnGetData.Size = new System.Drawing.Size(123, 27);
