@@ -208,9 +208,9 @@ namespace GARRERIA.HRMUI.PR
 
         private string GetCondittion(DateTime day_start, DateTime day_end)
         {
-            // The field name, start date, operator and end date are joined with no separator, in
-            // this fixed order.
-            return string.Concat("Pr_Employee_Salary_Advance_EmployeeSalAdvanceDate", Functions.ParseDate(day_start), ">=", Functions.ParseDate(day_end));
+            // The date field is bounded below by the start date and above by the end date, both
+            // inclusive.
+            return string.Concat("Pr_Employee_Salary_Advance_EmployeeSalAdvanceDate >= ", Functions.ParseDate(day_start), " AND Pr_Employee_Salary_Advance_EmployeeSalAdvanceDate <= ", Functions.ParseDate(day_end));
         }
 
         private void btnNhat_Click(object sender, EventArgs e)
