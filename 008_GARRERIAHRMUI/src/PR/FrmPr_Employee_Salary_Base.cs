@@ -200,6 +200,10 @@ namespace GARRERIA.HRMUI.PR
                 if ("Y".Equals(row["ACTIVE_YN"].ToString()) || "N".Equals(row["ACTIVE_YN"].ToString()))
                 {
                     this.grid.SetCheckColumn(this.DataObject.GetFieldInfo(row["ACTIVE_YN"].ToString()));
+                    if ("Y".Equals(row["ACTIVE_YN"].ToString()))
+                        this.isShowPopup = Convert.ToInt32("1") != 0;
+                    if ("N".Equals(row["ACTIVE_YN"].ToString()))
+                        this.is_blocked = Convert.ToInt32("1") != 0;
                     continue;
                 }
                 // The key array has two slots, but only the first is filled. The lookup finds the
@@ -282,6 +286,7 @@ namespace GARRERIA.HRMUI.PR
             // Holds the column names this user may not see. Columns are matched by
             // GridColumn.Name, not FieldName.
             string str1 = this._rSecUser["COLUMN_NAME_NOT_VISIBLE"].ToString();
+            this.grid.ViewGrid.OptionsBehavior.Editable = Convert.ToInt32("1") != 0;
             if (!Convert.ToBoolean(this._rSecUser["DELETE_YN"]))
             {
                 this.btnPopup.Enabled = Convert.ToInt32("0") != 0;
@@ -289,7 +294,6 @@ namespace GARRERIA.HRMUI.PR
                 this.grid.ViewGrid.OptionsBehavior.Editable = Convert.ToInt32("0") != 0;
                 this.ToolBar.ConfigVisible = DevExpress.XtraBars.BarItemVisibility.Never;
             }
-            this.grid.ViewGrid.OptionsBehavior.Editable = Convert.ToInt32("1") != 0;
             this.grid.ViewGrid.OptionsView.ShowGroupPanel = Convert.ToInt32("0") != 0;
             this.grid.ViewGrid.OptionsView.ShowAutoFilterRow = Convert.ToInt32("1") != 0;
             this.grid.ViewGrid.ColumnPanelRowHeight = Convert.ToInt32("37");
@@ -443,7 +447,7 @@ namespace GARRERIA.HRMUI.PR
                     {
                         int num3 = Convert.ToInt32(this.grid.GetValue(focusedRowHandle2, "SENIORITY_ALIGN"));
                         DateTime dateTime = Convert.ToDateTime(this.grid.GetValue(focusedRowHandle2, "EFFECT_DATE"));
-                        this.grid.SetValue(focusedRowHandle2, "EFFECT_DATE", (object)dateTime.AddMonths(num3));
+                        e.Value = (object)dateTime.AddMonths(num3);
                     }
                 }
                 // Every edited cell is written back and committed to the data object here,
