@@ -80,6 +80,13 @@ namespace GARRERIA.HRMUI.PR
             selectDate = DateTime.Today;
             Default_Status = string.Empty;
             reportOptionOne = string.Empty;
+            if (!CheckSecUser())
+            {
+                DialogResult = DialogResult.Cancel;
+                Close();
+                return;
+            }
+
             InitializeComponent();
 
             ShowTextFooter = (this.GARRERIAMain.Permission.GetPermission(Base_Menu.FRM_EMP_SALARY_INFORMATION) != PermissionType.READ);
@@ -680,19 +687,24 @@ namespace GARRERIA.HRMUI.PR
                 {
                     // The colour compares the proposed value with the current one. Green means a
                     // nonzero current value changed, for example 5,000 to 5,500. Red means a new
-                    // value where the current one is 0, for example 0 to 3,000. An empty cell
-                    // makes Convert throw, and the catch reports it.
+                    // value where the current one is 0, for example 0 to 3,000. A row with an
+                    // empty cell is left uncoloured.
                     if (IsCheckChange(e.Column.FieldName))
                     {
-                        decimal salaryOld = Convert.ToDecimal(grid.ViewGrid.GetRowCellValue(e.RowHandle, e.Column.FieldName.Replace("_NS", "")).ToString());
-                        decimal salaryNew = Convert.ToDecimal(grid.ViewGrid.GetRowCellValue(e.RowHandle, e.Column.FieldName).ToString());
-                        if (salaryOld > decimal.Zero && (salaryOld - salaryNew) != decimal.Zero)
+                        string oldText = Convert.ToString(grid.ViewGrid.GetRowCellValue(e.RowHandle, e.Column.FieldName.Replace("_NS", "")));
+                        string newText = Convert.ToString(grid.ViewGrid.GetRowCellValue(e.RowHandle, e.Column.FieldName));
+                        if (oldText.Length > 0 && newText.Length > 0)
                         {
-                            e.Appearance.BackColor = Functions.String2Color("#B4FBB0"); //Xanh
-                        }
-                        else if (salaryOld == decimal.Zero && salaryNew > decimal.Zero)
-                        {
-                            e.Appearance.BackColor = Functions.String2Color("#FF8A7A"); //Đỏ
+                            decimal salaryOld = Convert.ToDecimal(oldText);
+                            decimal salaryNew = Convert.ToDecimal(newText);
+                            if (salaryOld > decimal.Zero && (salaryOld - salaryNew) != decimal.Zero)
+                            {
+                                e.Appearance.BackColor = Functions.String2Color("#B4FBB0"); //Xanh
+                            }
+                            else if (salaryOld == decimal.Zero && salaryNew > decimal.Zero)
+                            {
+                                e.Appearance.BackColor = Functions.String2Color("#FF8A7A"); //Đỏ
+                            }
                         }
                     }
                     else if (e.Column.FieldName.Equals(Pr_Employee_Salary_Group.COLUMN_SELECTED))
