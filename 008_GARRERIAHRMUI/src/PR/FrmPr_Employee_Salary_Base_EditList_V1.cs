@@ -257,8 +257,8 @@ namespace GARRERIA.HRMUI.PR
 			
             // Salary config columns are shown only when their grid column name appears in this
             // user's SALARY list, so the user's payroll rights decide which amounts are visible.
-            // CheckUser ran in the constructor, so _sec_user is set before this point.
-            string StrListIgnore = _sec_user[Hr_Dm_GroupManager_Group_UserManager.SALARY_FIELD].ToString();
+            // _sec_user is set only by the constructor that runs CheckUser; without it the list is empty.
+            string StrListIgnore = _sec_user == null ? string.Empty : _sec_user[Hr_Dm_GroupManager_Group_UserManager.SALARY_FIELD].ToString();
 			foreach (GridColumn gc in grid.ViewGrid.Columns)
 			{
                 // The first pass sets every column's saved order. The second pass then applies the
