@@ -616,7 +616,7 @@ namespace GARRERIA.HRMUI.PR
                 // expiration untouched.
                 if (column.FieldName.Equals("GROUP_POINT_DEP"))
                 {
-                    if (int.TryParse(e.Value.ToString(), out month))
+                    if (int.TryParse(Convert.ToString(e.Value), out month))
                     {
                         DateTime date = Convert.ToDateTime(grid.GetValue(row, "DATE_EFFECTIVE"));
                         grid.SetValue(row, "DATE_EXPIRATION", date.AddMonths(month));
@@ -660,10 +660,12 @@ namespace GARRERIA.HRMUI.PR
                     if (Check_Column_Replace(e.Column.FieldName))
                     {
                         // Here mustpoint is the base column and fixpoint is the "_NAME" twin being
-                        // painted. A value that cannot convert throws, and the exception is passed
-                        // to the exception manager.
-                        decimal mustpoint = Convert.ToDecimal(this.grid.ViewGrid.GetRowCellValue(e.RowHandle, e.Column.FieldName.Replace("_NAME", "")).ToString());
-                        decimal fixpoint = Convert.ToDecimal(this.grid.ViewGrid.GetRowCellValue(e.RowHandle, e.Column.FieldName).ToString());
+                        // painted. An empty value counts as zero. Any other value that cannot
+                        // convert throws, and the exception is passed to the exception manager.
+                        string mustText = Convert.ToString(this.grid.ViewGrid.GetRowCellValue(e.RowHandle, e.Column.FieldName.Replace("_NAME", "")));
+                        string fixText = Convert.ToString(this.grid.ViewGrid.GetRowCellValue(e.RowHandle, e.Column.FieldName));
+                        decimal mustpoint = mustText.Length == 0 ? decimal.Zero : Convert.ToDecimal(mustText);
+                        decimal fixpoint = fixText.Length == 0 ? decimal.Zero : Convert.ToDecimal(fixText);
                         if (mustpoint > decimal.Zero && mustpoint - fixpoint != decimal.Zero)
                         {
                             e.Appearance.BackColor = Functions.String2Color("255,0,0");
