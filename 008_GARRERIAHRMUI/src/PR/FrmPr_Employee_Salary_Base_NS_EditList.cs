@@ -512,9 +512,9 @@ namespace GARRERIA.HRMUI.PR
 
             // _Sec_User is set only by Check_Security_User, which only the six-argument
             // constructor calls. If this layout runs on a form made by another constructor, the
-            // field is still null and this line throws NullReferenceException. The value is a list
+            // field is still null and the list is taken as empty. The value is a list
             // of column names that this user may see among the configured salary columns.
-            var hiddenColumns = _Sec_User[GARRERIA.HRMBusiness.PR.Pr_Employee_SalaryList.EMPLOYEE_SALARY_COLUMN].ToString();
+            var hiddenColumns = _Sec_User == null ? string.Empty : _Sec_User[GARRERIA.HRMBusiness.PR.Pr_Employee_SalaryList.EMPLOYEE_SALARY_COLUMN].ToString();
             //set orders for grid columns
             foreach (GridColumn col in this.Grid.ViewGrid.Columns)
             {
