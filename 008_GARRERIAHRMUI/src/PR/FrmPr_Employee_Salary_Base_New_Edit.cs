@@ -135,6 +135,7 @@ namespace GARRERIA.HRMUI.PR
                 {
                     DataRowCollection salRows = DataObject.DataSet.Tables[SystemVars.SYSVAR].Rows;
                     object[] keyFindRow = new object[2];
+                    keyFindRow[0] = r[DataObject.DataSet.Tables[SystemVars.SYSVAR].PrimaryKey[0]];
                     keyFindRow[1] = r[Entity.FIELD_NAME].ToString();
                     rSalary_Unit = salRows.Find(keyFindRow);
                     nCurrencyFormat = 3;
@@ -326,6 +327,8 @@ namespace GARRERIA.HRMUI.PR
                     // month.
                     case Hr_Employee.FIELD_DATE_RECRUIT:
                         int nMonthQty = Convert.ToInt32(grid.GetValue(nRow, Pr_Employee_Salary_Base_New.FIELD_MONTH_QTY));
+                        if (Convert.IsDBNull(grid.GetValue(nRow, Hr_Employee.FIELD_DATE_RECRUIT)))
+                            break;
                         DateTime dateRecurit = Convert.ToDateTime(grid.GetValue(nRow, Hr_Employee.FIELD_DATE_RECRUIT));
                         grid.SetValue(nRow, Pr_Employee_Salary_Base_New.FIELD_DATE_NEXT, dateRecurit.AddMonths(nMonthQty));
                         break;
@@ -681,8 +684,10 @@ namespace GARRERIA.HRMUI.PR
                     // value of 100 it gets the "good" colours.
                     if (Check_Change(e.Column.FieldName))
                     {
-                        decimal rateNew = Convert.ToDecimal(grid.ViewGrid.GetRowCellValue(e.RowHandle, e.Column.FieldName.Replace(MIRORIASystemVars.CONVERT_CURRENCY, "")).ToString());
-                        decimal rateOld = Convert.ToDecimal(grid.ViewGrid.GetRowCellValue(e.RowHandle, e.Column.FieldName).ToString());
+                        decimal rateNew;
+                        decimal.TryParse(grid.ViewGrid.GetRowCellValue(e.RowHandle, e.Column.FieldName.Replace(MIRORIASystemVars.CONVERT_CURRENCY, "")).ToString(), out rateNew);
+                        decimal rateOld;
+                        decimal.TryParse(grid.ViewGrid.GetRowCellValue(e.RowHandle, e.Column.FieldName).ToString(), out rateOld);
                         // A cell whose new value is positive and equal to the old value keeps its
                         // normal look.
                         if (rateNew > decimal.Zero)
