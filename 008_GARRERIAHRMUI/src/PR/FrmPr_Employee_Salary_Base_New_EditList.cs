@@ -659,10 +659,15 @@ namespace GARRERIA.HRMUI.PR
                 base.GARRERIAMain.WaitDialogShow("", "", true, 99);
 
                 string otherTableNameWithInvalidData = string.Empty;
-                // The form calculation check runs with the wait dialog shown; its result is not
-                // used further here.
+                // The form calculation check runs with the wait dialog shown; a failed check shows
+                // its message and stops the save.
                 bool check = base.DataObject.CheckSysFormCalculation(base.DataObject.DataTable, ref otherTableNameWithInvalidData, this.checkCalculation, this.isHr);
                 base.GARRERIAMain.WaitDialogHide();
+                if (!check)
+                {
+                    GARRERIAMessageBox.ShowErrorMessage(otherTableNameWithInvalidData);
+                    return;
+                }
             }
             catch (GARRERIAException exception)
             {
