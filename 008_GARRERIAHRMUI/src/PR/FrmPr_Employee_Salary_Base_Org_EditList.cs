@@ -274,8 +274,8 @@ namespace GARRERIA.HRMUI.PR
         }
 
         /// <summary>
-        /// Matching is by month only and the first match wins. A dayEnd in month 3 selects the
-        /// first listed period ending in month 3 of any year. With no match, the selection is left
+        /// Matching is by year and month and the first match wins. A dayEnd in month 3 selects the
+        /// first listed period ending in month 3 of the same year. With no match, the selection is left
         /// unchanged.
         /// </summary>
         private void LoadReportPeriods(DateTime dayStart, DateTime dayEnd)
@@ -284,7 +284,7 @@ namespace GARRERIA.HRMUI.PR
             this.cmbReportPeriod.Set(c);
             for (int i = 0; i < this.cmbReportPeriod.ComboBox.Properties.Items.Count; i++)
             {
-                if (((ReportPeriod) this.cmbReportPeriod.ComboBox.Properties.Items[i]).DayEnd.Month == dayEnd.Month)
+                if ((((ReportPeriod) this.cmbReportPeriod.ComboBox.Properties.Items[i]).DayEnd.Month == dayEnd.Month) && (((ReportPeriod) this.cmbReportPeriod.ComboBox.Properties.Items[i]).DayEnd.Year == dayEnd.Year))
                 {
                     this.cmbReportPeriod.ComboBox.SelectedIndex = i;
                     return;
