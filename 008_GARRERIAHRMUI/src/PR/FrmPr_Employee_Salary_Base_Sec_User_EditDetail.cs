@@ -165,7 +165,14 @@ namespace GARRERIA.HRMUI.PR
             {
                 // Turns each N' back into a single quote, so "N'AN'" becomes "'A'".
                 string mMachine_User_Table_Name = DataObject.DataTable.Rows[0]["ListOfColumnToShow"].ToString().Replace("N'", "'");
-                if (mMachine_User_Table_Name.Length > 0)
+                string mLoaded_List = DataObject.DataTable.Rows[0]["ListOfColumnToShow"].ToString();
+                if (!FlagNew && DataObject.DataTable.Rows[0].HasVersion(DataRowVersion.Original) && mLoaded_List.Length >= 4
+                    && mLoaded_List == DataObject.DataTable.Rows[0]["ListOfColumnToShow", DataRowVersion.Original].ToString())
+                {
+                    // The list was not edited after loading, so only the wrapping added on load is undone.
+                    DataObject.DataTable.Rows[0]["ListOfColumnToShow"] = mLoaded_List.Substring(2, mLoaded_List.Length - 4).Replace("N'", "'");
+                }
+                else if (mMachine_User_Table_Name.Length > 0)
                 {
                     // Drops the first two characters and the last one, then drops two more from
                     // the front. After the Replace the text needs at least 5 characters, or
