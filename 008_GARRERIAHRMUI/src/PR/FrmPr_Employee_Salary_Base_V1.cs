@@ -84,7 +84,7 @@ namespace GARRERIA.HRMUI.PR
                 treeList.SetFocusedNode(treeList.Nodes[0]);
             }
             LoadData();
-
+            BindGrid();
             LoadLayout();
             SetControls();
             groupBox.BringToFront();
@@ -139,8 +139,8 @@ namespace GARRERIA.HRMUI.PR
                 treeList.SetFocusedNode(treeList.Nodes[0]);
             }
             // LoadData runs before BindGrid, and BindGrid reads m_Pr_Employee_Salary_Base_View,
-            // which is only assigned on the first LoadData call. This constructor binds the grid
-            // and the one above does not.
+            // which is only assigned on the first LoadData call. Both constructors bind the grid
+            // after that call.
             LoadData();
             BindGrid();
             LoadLayout();
