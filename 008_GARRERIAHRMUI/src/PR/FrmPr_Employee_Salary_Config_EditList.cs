@@ -299,8 +299,8 @@ namespace GARRERIA.HRMUI.PR
         private void btn_Order_Click(object sender, EventArgs e)
         {
             string result = string.Empty;
-            string Replace_Colum_FormCode = ((DevExpress.XtraEditors.BaseEdit)cob_FORM_CODE.ComboBox).EditValue.ToString();
-            string Colum_Replace_RationCode = ((DevExpress.XtraEditors.BaseEdit)cob_RATION_CODE.ComboBox).EditValue.ToString();
+            string Replace_Colum_FormCode = Convert.ToString(((DevExpress.XtraEditors.BaseEdit)cob_FORM_CODE.ComboBox).EditValue);
+            string Colum_Replace_RationCode = Convert.ToString(((DevExpress.XtraEditors.BaseEdit)cob_RATION_CODE.ComboBox).EditValue);
             if (Replace_Colum_FormCode.Length > 0)
             {
                 if (Colum_Replace_RationCode.Length > 0)
