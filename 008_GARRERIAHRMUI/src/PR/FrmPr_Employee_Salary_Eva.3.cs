@@ -146,11 +146,11 @@ namespace GARRERIA.HRMUI.PR
                     {
                         if (!employeeSalaryEva.DataTable.Columns.Contains(dColumns.ColumnName))
                         {
-                            // Strips the three-letter prefix and the four-character "_SAL" suffix,
-                            // so "SumBASE_SAL" gives "BASE". The name is at least seven
+                            // Strips the four-character "_SAL" suffix and keeps the prefix,
+                            // so "SumBASE_SAL" gives "SumBASE". The name is at least seven
                             // characters, because only columns matched by the earlier prefix and
                             // "_SAL" suffix test were removed.
-                            FieldName = dColumns.ColumnName.Substring(3, dColumns.ColumnName.Length - 7);
+                            FieldName = dColumns.ColumnName.Substring(0, dColumns.ColumnName.Length - 4);
                             newColumn = new DataColumn(dColumns.ColumnName, dColumns.DataType);
                             // Existing rows get 0 in the re-added column until SetExpression
                             // applies the saved formula.
