@@ -69,6 +69,7 @@ namespace GARRERIA.HRMUI.PR
                                     {
                                         foreach (DataRow row in this.employeeSalaryEva.DataTable.Rows)
                                         {
+                                            if (row.RowState == DataRowState.Deleted) continue;
                                             // The target column is the one named by the
                                             // Description text, which must exist in the employee
                                             // table, otherwise the indexer throws.
@@ -86,8 +87,8 @@ namespace GARRERIA.HRMUI.PR
                             {
                                 // The period placeholders are replaced with plain dd/MM/yyyy text,
                                 // so the query must accept dates in that textual form.
-                                SQl_chk = SQl_chk.Replace("<DateFrom>", dayEnd.ToString("dd/MM/yyyy"));
-                                SQl_chk = SQl_chk.Replace("<DateTo>", dayStart.ToString("dd/MM/yyyy"));
+                                SQl_chk = SQl_chk.Replace("<DateFrom>", dayStart.ToString("dd/MM/yyyy"));
+                                SQl_chk = SQl_chk.Replace("<DateTo>", dayEnd.ToString("dd/MM/yyyy"));
                                 string str = string.Empty;
                                 // A null table means the query failed, and str then carries the
                                 // error text. The other configuration rows still run.
