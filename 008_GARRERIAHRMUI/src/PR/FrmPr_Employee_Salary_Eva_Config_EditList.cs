@@ -96,7 +96,7 @@ namespace GARRERIA.HRMUI.PR
             // column count places it last, and it is edited with a colour picker.
             GridColumn col10 = grid.ViewGrid.Columns[HRMBusiness.PR.Pr_Employee_Salary_Eva_Config.Fields.Pr_Current_Color.ToString()];
             col10.VisibleIndex = grid.ViewGrid.Columns.Count;
-            col10.UnboundType = DevExpress.Data.UnboundColumnType.Boolean;
+            col10.UnboundType = DevExpress.Data.UnboundColumnType.Bound;
 
             DevExpress.XtraEditors.Repository.RepositoryItemColorEdit code123 = new DevExpress.XtraEditors.Repository.RepositoryItemColorEdit();
             code123.ShowCustomColors = false;
