@@ -192,7 +192,12 @@ namespace GARRERIA.HRMUI.PR
 
 
                 //Update dữ liệu
-                base.UpdateRecord();
+                try
+                {
+                    base.UpdateRecord();
+                }
+                finally
+                {
 
 
                 if ((this.GARRERIAMain.DbMain.WorkingMode == Microsoft.Practices.EnterpriseLibrary.Data.WorkingMode.Online))
@@ -236,6 +241,7 @@ namespace GARRERIA.HRMUI.PR
                             }
                         }
                     }
+                }
                 }
 
                 waitDialog.Hide();
