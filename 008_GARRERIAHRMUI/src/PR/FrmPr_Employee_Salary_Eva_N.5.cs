@@ -69,6 +69,10 @@ namespace GARRERIA.HRMUI.PR
                                                 while (enumerator5.MoveNext())
                                                 {
                                                     DataRow row4 = (DataRow)enumerator5.Current;
+                                                    if (row4.RowState == DataRowState.Deleted)
+                                                    {
+                                                        continue;
+                                                    }
                                                     // Copies the value as it stands, with no type check,
                                                     // so the source column must hold values the target
                                                     // column can accept.
@@ -157,8 +161,8 @@ namespace GARRERIA.HRMUI.PR
                                     {
                                         DataRow row2 = (DataRow)enumerator3.Current;
                                         // Deleted rows are skipped because reading a column of a
-                                        // deleted DataRow throws; the HMAC copy loop above has no
-                                        // such check.
+                                        // deleted DataRow throws, as in the HMAC copy loop
+                                        // above.
                                         if (row2.RowState != DataRowState.Deleted)
                                         {
                                             table2 = table;
