@@ -159,11 +159,8 @@ namespace GARRERIA.HRMUI.PR
                         // still present keeps its existing definition.
                         if (!salaryEvaBusiness.DataTable.Columns.Contains(col.ColumnName))
                         {
-                            // The first 11 characters of the column name are dropped to form the
-                            // config key. A 15-character name, for example, yields its last 4
-                            // characters. A name shorter than 11 characters throws, and the outer
-                            // catch reports it.
-                            cName = col.ColumnName.Substring(11, col.ColumnName.Length - 11);
+                            // The full column name is the config key.
+                            cName = col.ColumnName;
                             dcol = new DataColumn(col.ColumnName, col.DataType);
                             // Re-created columns default to 0 so that existing rows get a value
                             // before the expression is applied.
