@@ -226,7 +226,7 @@ namespace GARRERIA.HRMUI.PR
 					return;
 				}
 				FrmPr_Employee_Reduce_Tax_EditList frm = new FrmPr_Employee_Reduce_Tax_EditList(GARRERIAMain);
-				frm.MdiParent = global::Resources.MainFormHolder.MainForm;
+				frm.Owner = global::Resources.MainFormHolder.MainForm;
 				if (frm.ShowDialog() == DialogResult.OK)
 				{
 					if (salaryEvaBusiness != null)
