@@ -60,11 +60,7 @@ namespace GARRERIA.HRMUI.PR
                         {
                             int rowHandle = rows[j];
                             DataRow dr = this.grid.ViewGrid.GetDataRow(rowHandle);
-                            // Both IDs are cleared on the grid's own row, not on a separate copy.
-                            // The source row keeps the empty IDs after this method.
-                            dr["Employee_Salary_ID"] = string.Empty;
-                            dr["Employee_ID"] = string.Empty;
-                            dr.EndEdit();
+                            // Both IDs are cleared on the copy only, so the source row keeps its IDs.
                             listRow.Add(dr);
                         }
                         // Rows are gathered first and copied in a second pass, so appending copies
@@ -72,6 +68,9 @@ namespace GARRERIA.HRMUI.PR
                         foreach (DataRow dr in listRow)
                         {
                             DataRow cloneRow = DataObject.CopyRecord(dr);
+                            cloneRow["Employee_Salary_ID"] = string.Empty;
+                            cloneRow["Employee_ID"] = string.Empty;
+                            cloneRow.EndEdit();
                         }
                         copiedSelection = true;
                     }
@@ -83,10 +82,10 @@ namespace GARRERIA.HRMUI.PR
                 {
                     int rowHandle = grid.ViewGrid.FocusedRowHandle;
                     DataRow dr = this.grid.ViewGrid.GetDataRow(rowHandle);
-                    dr["Employee_Salary_ID"] = string.Empty;
-                    dr["Employee_ID"] = string.Empty;
-                    dr.EndEdit();
                     DataRow cloneRow = DataObject.CopyRecord(dr);
+                    cloneRow["Employee_Salary_ID"] = string.Empty;
+                    cloneRow["Employee_ID"] = string.Empty;
+                    cloneRow.EndEdit();
                 }
                 BindingManagerBase = this.grid.BindingContext[this.grid.DataSource, this.grid.DataMember];
                 // Index of the last row after copying. For example, 10 rows before and 3 copies
