@@ -160,6 +160,11 @@ namespace GARRERIA.HRMUI.PR
 
                 TransactionOutputObject selectedItem = this.listReport.SelectedItem as TransactionOutputObject;
 
+                if (selectedItem == null && waitDialogForm != null)
+                {
+                    waitDialogForm.Hide(); waitDialogForm.Dispose();
+                }
+
                 if (selectedItem != null)
                 {
 
@@ -273,7 +278,7 @@ namespace GARRERIA.HRMUI.PR
                                 {
                                     this.GARRERIAMain.TableManager.LoadLocalizedTable(ds, "List_Organization", "Dm_Organization", "Organization_Id");
                                     pr_oganization_id_List = Dm_Organization.GetOrganizationFilter(this.GARRERIAMain, ds.Tables["List_Organization"]);
-                                    strSql = string.Concat(strSql, " AND Organization_Id IN ", Dm_Organization.GetOrganizationFilter(this.GARRERIAMain, ds.Tables["List_Organization"]).Replace("\'", "|"));
+                                    strSql = string.Concat(strSql, " AND ", pr_oganization_id_List);
                                 }
 
                                 // Ordering by Employee_Id keeps the send order, and the order of
