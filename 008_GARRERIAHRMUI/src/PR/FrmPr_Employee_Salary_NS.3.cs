@@ -47,14 +47,14 @@ namespace GARRERIA.HRMUI.PR
                     // catch below.
                     if (e.Column.FieldName == "DayOffset")
                     {
-                        if (Convert.ToInt16(e.CellValue) == 0)
+                        if (e.CellValue != DBNull.Value && Convert.ToInt16(e.CellValue) == 0)
                         {
                             e.Appearance.BackColor = System.Drawing.Color.Red;
                         }
                     }
                     if (e.Column.FieldName == "Late_Day_Deduct")
                     {
-                        if (Convert.ToInt16(e.CellValue) == 0)
+                        if (e.CellValue != DBNull.Value && Convert.ToInt16(e.CellValue) == 0)
                         {
                             e.Appearance.BackColor = System.Drawing.Color.Red;
                         }
@@ -229,11 +229,9 @@ namespace GARRERIA.HRMUI.PR
                     {
                         if (!salaryBusiness.DataTable.Columns.Contains(dc.ColumnName))
                         {
-                            // Strips the first 7 characters and the last 4 (the "Name" suffix).
-                            // For "Column_BasicName" this gives "Basic". The same length is cut
-                            // from "GradeColumn_" names, so only names with a 7-character prefix
-                            // come out as a whole key.
-                            Col_Name = dc.ColumnName.Substring(7, dc.ColumnName.Length - 11);
+                            // Strips the "Column_" or "GradeColumn_" prefix and the last 4 (the "Name" suffix).
+                            // For "Column_BasicName" this gives "Basic".
+                            Col_Name = dc.ColumnName.StartsWith("GradeColumn_") ? dc.ColumnName.Substring(12, dc.ColumnName.Length - 16) : dc.ColumnName.Substring(7, dc.ColumnName.Length - 11);
                             dco = new DataColumn(dc.ColumnName, dc.DataType);
                             // Re-added columns default to 0 so existing rows get a numeric value
                             // rather than DBNull before the expression is reapplied.
