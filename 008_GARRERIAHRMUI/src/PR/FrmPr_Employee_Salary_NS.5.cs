@@ -68,8 +68,8 @@ namespace GARRERIA.HRMUI.PR
                 int r = gridview.FocusedRowHandle;
                 // Rows flagged is_recalculate come from a recalculation and may not be edited. The
                 // cell is put back to the editor's old value and validation fails.
-                // Convert.ToBoolean turns a DBNull cell into false, so such rows stay editable.
-                bool IsRecalculate = Convert.ToBoolean(gridview.GetRowCellValue(r, "is_recalculate"));
+                // A DBNull cell counts as false, so such rows stay editable.
+                bool IsRecalculate = !(gridview.GetRowCellValue(r, "is_recalculate") is DBNull) && Convert.ToBoolean(gridview.GetRowCellValue(r, "is_recalculate"));
                 if (IsRecalculate == true)
                 {
                     object col_vaue = gridview.ActiveEditor.OldEditValue;
@@ -105,7 +105,7 @@ namespace GARRERIA.HRMUI.PR
                     {
                         if (!col.FieldName.ToUpper().StartsWith("SAL_RP"))
                         {
-                            if ((col.ColumnType.Name == "System.Int64") || (col.ColumnType.Name == "System.Single") || (col.ColumnType.Name == "System.Decimal") || (col.FieldName.ToUpper().StartsWith("SAL_")))
+                            if ((col.ColumnType.FullName == "System.Int64") || (col.ColumnType.FullName == "System.Single") || (col.ColumnType.FullName == "System.Decimal") || (col.FieldName.ToUpper().StartsWith("SAL_")))
                             {
                                 // The second pass over the config table applies copy formulas of
                                 // the form "var_1/<compareColumn>/<sourceColumn>". Only rows for
