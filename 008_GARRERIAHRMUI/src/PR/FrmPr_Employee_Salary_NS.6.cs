@@ -49,9 +49,9 @@ namespace GARRERIA.HRMUI.PR
 								string _str = string.Empty;
 								foreach (DataRow dr in salaryBusiness.DataTable.Rows)
 								{
-									// Detached rows still sit in the loop source but belong to no
-									// table, so they are skipped before Is_Tick is read.
-									if (dr.RowState != DataRowState.Detached)
+									// Rows deleted in the grid stay in the loop source but their
+									// values cannot be read, so they are skipped before Is_Tick is read.
+									if (dr.RowState != DataRowState.Detached && dr.RowState != DataRowState.Deleted)
 									{
 										if (Convert.ToBoolean(dr["Is_Tick"]))
 										{
