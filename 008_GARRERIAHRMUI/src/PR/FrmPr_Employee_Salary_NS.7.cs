@@ -127,7 +127,7 @@ namespace GARRERIA.HRMUI.PR
                                                 {
                                                     if (!_ds.Columns[1].DataType.Equals(System.Type.GetType("System.Decimal")))
                                                     {
-                                                        if (!_ds.Columns[1].DataType.Equals(System.Type.GetType("System.Int")))
+                                                        if (!_ds.Columns[1].DataType.Equals(System.Type.GetType("System.Int32")) && !_ds.Columns[1].DataType.Equals(System.Type.GetType("System.Int64")))
                                                         {
                                                             if (!_ds.Columns[1].DataType.Equals(System.Type.GetType("System.DateTime")))
                                                             {
@@ -205,7 +205,7 @@ namespace GARRERIA.HRMUI.PR
                                                             drU.EndEdit();
                                                         }
                                                     }
-                                                    else if (drU[dr[Pr_Employee_Salary_Config.FIELD_COLUMN_NAME].ToString()].ToString() != Pr_Salary_Common.NUMERIC || drU[dr[Pr_Employee_Salary_Config.FIELD_COLUMN_NAME].ToString()].ToString() != Pr_Salary_Common.USEPERCENTAGE)
+                                                    else if (drU[dr[Pr_Employee_Salary_Config.FIELD_COLUMN_NAME].ToString()].ToString() != Pr_Salary_Common.NUMERIC && drU[dr[Pr_Employee_Salary_Config.FIELD_COLUMN_NAME].ToString()].ToString() != Pr_Salary_Common.USEPERCENTAGE)
                                                     {
 
                                                         drU[dr[Pr_Employee_Salary_Config.FIELD_COLUMN_NAME].ToString()] = Pr_Salary_Common.FOMULA;
@@ -241,7 +241,7 @@ namespace GARRERIA.HRMUI.PR
                                     valueF = valueF.Replace(Pr_Employee_Salary_Config.STOREDPRODCEDURE_MONTH, dayEnd.ToString());
                                     valueF = valueF.Replace(Pr_Employee_Salary_Config.STOREDPRODCEDURE_YEAR, salaryDate.ToString());
 
-                                    var tuples = valueF.Split(new[] { ':' });
+                                    var tuples = valueF.Split(new[] { ':' }, 2);
 
                                     string pErrorMessage = string.Empty;
                                     var cmd = GARRERIAMain.DbMain.GetSqlStringCommand(tuples[1]);
@@ -339,7 +339,7 @@ namespace GARRERIA.HRMUI.PR
                                                         drU.EndEdit();
                                                     }
                                                 }
-                                                else if (drU[dr[Pr_Employee_Salary_Config.FIELD_COLUMN_NAME].ToString()].ToString() != Pr_Salary_Common.NUMERIC || drU[dr[Pr_Employee_Salary_Config.FIELD_COLUMN_NAME].ToString()].ToString() != Pr_Salary_Common.USEPERCENTAGE)
+                                                else if (drU[dr[Pr_Employee_Salary_Config.FIELD_COLUMN_NAME].ToString()].ToString() != Pr_Salary_Common.NUMERIC && drU[dr[Pr_Employee_Salary_Config.FIELD_COLUMN_NAME].ToString()].ToString() != Pr_Salary_Common.USEPERCENTAGE)
                                                 {
 
                                                     drU[dr[Pr_Employee_Salary_Config.FIELD_COLUMN_NAME].ToString()] = Pr_Salary_Common.FOMULA;
@@ -452,7 +452,7 @@ namespace GARRERIA.HRMUI.PR
                                                         drU.EndEdit();
                                                     }
                                                 }
-                                                else if (drU[dr[Pr_Employee_Salary_Config.FIELD_COLUMN_NAME].ToString()].ToString() != Pr_Salary_Common.NUMERIC || drU[dr[Pr_Employee_Salary_Config.FIELD_COLUMN_NAME].ToString()].ToString() != Pr_Salary_Common.USEPERCENTAGE)
+                                                else if (drU[dr[Pr_Employee_Salary_Config.FIELD_COLUMN_NAME].ToString()].ToString() != Pr_Salary_Common.NUMERIC && drU[dr[Pr_Employee_Salary_Config.FIELD_COLUMN_NAME].ToString()].ToString() != Pr_Salary_Common.USEPERCENTAGE)
                                                 {
                                                     drU[dr[Pr_Employee_Salary_Config.FIELD_COLUMN_NAME].ToString()] = Pr_Salary_Common.FOMULA;
                                                     drU[Pr_Employee_Salary_Config.FIELD_CHANGED] = GARRERIA.ShareBusiness.Share.ShareConstants.CHANGED_ON;
