@@ -99,7 +99,7 @@ namespace GARRERIA.HRMUI.PR
             this.groupBox.Controls.Add(this.filterButton);
             this.groupBox.Controls.Add(this.permissionButton7);
             this.groupBox.Controls.Add(this.exportButton);
-            this.groupBox.Dock = System.Windows.Forms.DockStyle.None;
+            this.groupBox.Dock = System.Windows.Forms.DockStyle.Top;
             this.groupBox.Location = new System.Drawing.Point(0, 145);
             this.groupBox.Margin = new System.Windows.Forms.Padding(4, 4, 4, 4);
             this.groupBox.Size = new System.Drawing.Size(1398, 125);
