@@ -237,7 +237,7 @@ namespace GARRERIA.HRMUI.PR
             // 
             this.actionButton1.HelpText = "";
             this.actionButton1.ImageOptions.Image = ((System.Drawing.Image)(resources.GetObject("btnCancleStepLevel.ImageOptions.Image")));
-            this.actionButton1.Location = new System.Drawing.Point(6, 114);
+            this.actionButton1.Location = new System.Drawing.Point(214, 77);
             this.actionButton1.Margin = new System.Windows.Forms.Padding(6);
             this.actionButton1.Name = "btnCancleStepLevel";
             this.actionButton1.Size = new System.Drawing.Size(200, 28);
