@@ -477,7 +477,7 @@ namespace GARRERIA.HRMUI.PR
             // 
             this.CancelButton.HelpText = "";
             this.CancelButton.ImageOptions.Image = ((System.Drawing.Image)(resources.GetObject("btnDots.Image")));
-            this.CancelButton.Location = new System.Drawing.Point(154, 265);
+            this.CancelButton.Location = new System.Drawing.Point(154, 531);
             this.CancelButton.Margin = new System.Windows.Forms.Padding(6);
             this.CancelButton.Name = "btnDots";
             this.CancelButton.Size = new System.Drawing.Size(150, 58);
