@@ -109,8 +109,9 @@ namespace GARRERIA.HRMUI.PR
 
                                             newrow = Data_Print.NewRow();
                                             newrow["TimeKeeping_ID"] = er["TimeKeeping_ID"];
-                                            // Level_Employee_Sign is not copied in this branch, so
-                                            // these rows keep the column default LEVEL_02.
+                                            // A DBNull sign level falls back to LEVEL_02, the same
+                                            // as the column default.
+                                            newrow["Level_Employee_Sign"] = Convert.ToInt32(er["Level_Employee_Sign"] != DBNull.Value ? er["Level_Employee_Sign"] : (int)Level_Employee_Sign.LEVEL_02);
                                             newrow["Signature_Name"] = er["Signature_Name"];
 
                                             newrow["Employee_Code"] = er["Employee_Code"];
