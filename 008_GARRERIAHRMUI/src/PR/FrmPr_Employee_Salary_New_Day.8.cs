@@ -76,9 +76,9 @@ namespace GARRERIA.HRMUI.PR
                 if (drow.RowState != DataRowState.Unchanged && drow.RowState != DataRowState.Deleted)
                     if (!Convert.ToBoolean(drow[ConstFieldName.IsSelect]))
                         if (strEmployee_History_ID == string.Empty)
-                            strEmployee_History_ID = ConstFieldName.Pr_Employee_Salary_New_Day_ID + drow[ConstFieldName.Pr_Employee_Salary_New_Day_ID].ToString() + ConstFieldName.Pr_Employee_Salary_New_Day_ID;
+                            strEmployee_History_ID = ConstFieldName.Pr_Employee_Salary_New_Day_ID + drow[ConstFieldName.Employee_History_ID].ToString() + ConstFieldName.Pr_Employee_Salary_New_Day_ID;
                         else
-                            strEmployee_History_ID = strEmployee_History_ID + ConstValue.Accumulate + drow[ConstFieldName.Pr_Employee_Salary_New_Day_ID].ToString() + ConstFieldName.Pr_Employee_Salary_New_Day_ID;
+                            strEmployee_History_ID = strEmployee_History_ID + ConstValue.Accumulate + drow[ConstFieldName.Employee_History_ID].ToString() + ConstFieldName.Pr_Employee_Salary_New_Day_ID;
 
             }
 
