@@ -23,8 +23,8 @@ namespace GARRERIA.HRMUI.PR
         /// <summary>
         /// Sends one e-wallet transfer per row of dtData and records each outcome in the added
         /// columns "trasfer_status" and "transfer_message", then copies them onto the matching
-        /// SalaryNewDay rows. It returns false only when no wallet settings are loaded. An
-        /// unexpected exception is logged and still returns true.
+        /// SalaryNewDay rows. It returns false when no wallet settings are loaded. An
+        /// unexpected exception is logged and returns false.
         /// </summary>
         private bool SendMomoSalaryPayments(System.Data.DataTable dtData)
         {
@@ -84,15 +84,15 @@ namespace GARRERIA.HRMUI.PR
                         string employeePhone = dr["pr_employee_ewallet_phone"].ToString();
                         EWalletPhone = dr["pr_employee_ewallet_phone"].ToString();
                         EWalletPhoneSalaryAdvance = dr["pr_employee_ewallet_phone_salaryadvance"].ToString();
-                        // A salary_month that cannot be converted throws here. That leaves the
-                        // loop and ends in the outer catch, so later rows are never sent.
-                        date = System.Convert.ToDateTime(dr["salary_month"]);
-                        string transferMonth = date.ToString("MM/yyyy");
+                        string transferMonth = string.Empty;
                         SalaryAmount = 0;
-                        // A salary_amount that is not numeric leaves the amount at 0. The row then
-                        // falls through to the "no payment information or invalid data" status.
+                        // A salary_month that cannot be converted, or a salary_amount that is not
+                        // numeric, leaves the amount at 0. The row then falls through to the
+                        // "no payment information or invalid data" status.
                         try
                         {
+                            date = System.Convert.ToDateTime(dr["salary_month"]);
+                            transferMonth = date.ToString("MM/yyyy");
                             SalaryAmount = System.Convert.ToDouble(dr["salary_amount"]);
                         }
                         catch { }
@@ -161,13 +161,13 @@ namespace GARRERIA.HRMUI.PR
                                     string data = stringSal;
                                     try
                                     {
-                                        // A send failure is swallowed and leaves urlResult empty.
-                                        // The row then keeps its empty status and message, and it
-                                        // is not added to the failure list.
+                                        // A send failure leaves urlResult empty. The row gets the
+                                        // error text and is added to the failure list.
                                         urlResult = GARRERIA.ShareBusiness.Momo.MomoPayment.SendPaymentToMomo(data, momoPayment);
                                     }
-                                    catch
+                                    catch (Exception exSend)
                                     {
+                                        RecordMomoFailure(dr, transferMethodSalaryAdvance, exSend.Message, EmployeeID, EmployeeCode, EWalletPhone, ref responses);
                                     }
                                     Dictionary<string, object> valuebody;
                                     if (urlResult.Length > 0)
@@ -177,8 +177,7 @@ namespace GARRERIA.HRMUI.PR
                                         // Error code 0 means success. The row's status is set to
                                         // the salary template and the message to the returned
                                         // message. A response without errorCode or message throws,
-                                        // the inner catch swallows it, and the row keeps empty
-                                        // texts.
+                                        // and the catch below records the row as failed.
                                         if (System.Convert.ToInt32(valuebody["errorCode"].ToString()) == 0)
                                         {
                                             dr["trasfer_status"] = transferMethodSalary;
@@ -217,12 +216,13 @@ namespace GARRERIA.HRMUI.PR
                                     }
                                     #endregion
                                 }
-                                catch
+                                catch (Exception exRow)
                                 {
+                                    RecordMomoFailure(dr, transferMethodSalaryAdvance, exRow.Message, EmployeeID, EmployeeCode, EWalletPhone, ref responses);
                                 }
                                 dr.EndEdit();
                                 // Rows that went through a transfer attempt skip the invalid-data
-                                // status below, even when the attempt failed silently.
+                                // status below, even when the attempt failed.
                                 continue;
                             }
                         }
@@ -280,7 +280,7 @@ namespace GARRERIA.HRMUI.PR
 
                 }
                 // This info message is always shown after the loop. The failure dialog appears as
-                // well only when at least one transfer was rejected with a non-zero code.
+                // well only when at least one transfer failed.
                 GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("Message/Pr_Cash_Advance_Request_Edit_ClickSend"));
                 if (responses.Length > 0)
                 {
@@ -298,10 +298,18 @@ namespace GARRERIA.HRMUI.PR
                 }
                 ExceptionManager.SaveLogError("SendPaymentTransferToFinancesystem", ex);
                 // The exception is logged under "SendPaymentTransferToFinancesystem" and the
-                // method still returns true. Rows already processed keep their statuses, but
+                // method returns false. Rows already processed keep their statuses, but
                 // nothing is copied to SalaryNewDay.
-                return true;
+                return false;
             }
+        }
+
+        private void RecordMomoFailure(DataRow dr, string status, string message, string employeeID, string employeeCode, string phone, ref string responses)
+        {
+            dr["trasfer_status"] = status;
+            dr["transfer_message"] = message;
+            responses = responses.Length == 0 ? string.Format(@"{0}~{1}~{2}", employeeID, employeeCode, phone) : string.Format(@"{0}#$#{1}~{2}~{3}", responses, employeeID, employeeCode, phone);
+            ListEmployeeError = ListEmployeeError.Length == 0 ? employeeID : string.Format("{0}_{1}", ListEmployeeError, employeeID);
         }
         #endregion
     }
