@@ -129,6 +129,7 @@ namespace GARRERIA.HRMUI.PR
                     return;
                 }
                 var report_code = string.Empty;
+                var codes = new System.Collections.Generic.List<string>();
                 
                 var salarySend = new Hr_Salary_Send_Zalo(this.GARRERIAMain,false);
                 salarySend.LoadDataByTimeKeepingAndPeriod(this.TypeData, this.DayStart, this.DayEnd);
@@ -150,6 +151,7 @@ namespace GARRERIA.HRMUI.PR
                         // give "A1,B2,C3". Only employees that already have a send record for this
                         // period are included.
                         report_code = string.IsNullOrEmpty(report_code)? emp_code: report_code +','+ emp_code;
+                        codes.Add(emp_code);
                     }
                 }
                 // If no shown employee has a record, no database command is sent, but the success
@@ -161,8 +163,11 @@ namespace GARRERIA.HRMUI.PR
                         WHERE Emp_Code in (@Codes) And Date_Print = @Date_Print
                             AND From_Date_Print =  @From_Date_Print And Month_Year = @Month_Year"
                         ;
-                    var dbCommand = ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(strSql);
-                    ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(dbCommand, "Codes", DbType.String,report_code);
+                    var codeParams = new string[codes.Count];
+                    for (int i = 0; i < codeParams.Length; i++) codeParams[i] = "@Codes" + i;
+                    var dbCommand = ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(strSql.Replace("@Codes", string.Join(",", codeParams)));
+                    for (int i = 0; i < codeParams.Length; i++)
+                        ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(dbCommand, "Codes" + i, DbType.String, codes[i]);
                     ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(dbCommand, AppConstants.DATE_PRINT_COLUMN, DbType.Int32,DayStart);
                     ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(dbCommand, AppConstants.FROM_DATE_PRINT_COLUMN, DbType.Int32,DayEnd);
                     ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(dbCommand, AppConstants.MONTH_YEAR_COLUMN, DbType.Int32,TypeData);
