@@ -175,9 +175,11 @@ namespace GARRERIA.HRMUI.PR
                                                                     _MailMessage.Body = _strMessageEmail;
                                                                     if (UseMailKit)
                                                                     {
-                                                                        // Success is counted whenever this call returns
-                                                                        // without throwing.
+                                                                        // Success is counted only when this call returns
+                                                                        // true; a false result is handled as a failure.
                                                                         bool _isSendMail = new Sys_SendMail(this.GARRERIAMain, _sendCC, string.Concat(GARRERIAMain.ResourceManager.GetString("FRPR_SEND_MAIL"), SalaryDate.Month.ToString("00")), _strMessageEmail).Send_MailKit(_mimeBodyPart, true, true);
+                                                                        if (!_isSendMail)
+                                                                            throw new Exception(string.Concat(GARRERIAMain.ResourceManager.GetString("MC_ERROR"), _sendCC));
                                                                     }
                                                                     else
                                                                     {
