@@ -253,10 +253,9 @@ namespace GARRERIA.HRMUI.PR
                     }
                 }
                 
-                // If the department ID is empty, the call gives an empty string. If the editor
-                // value is null, ToString throws; the catch below reports it and the data is not
-                // reloaded.
-                mPr_Employee_Salary_Update_Day.Employee_Id = ((object)txtDepartment_List_ADV.txtID.EditValue).ToString().Trim();
+                // If the department ID is empty or the editor value is null, the call gives an
+                // empty string.
+                mPr_Employee_Salary_Update_Day.Employee_Id = Convert.ToString((object)txtDepartment_List_ADV.txtID.EditValue).Trim();
                 mPr_Employee_Salary_Update_Day.mDay_Start = mDay_Start;
                 mPr_Employee_Salary_Update_Day.mDay_End = mDay_End;
                 mPr_Employee_Salary_Update_Day.mData_Type = mTimeKepping_Type;
@@ -303,13 +302,17 @@ namespace GARRERIA.HRMUI.PR
             //Lưu mảng dữ liệu
             this.cbbPeriodTimeKeeping.Set(array);
 
-            // Steps through every period and selects each one in turn, so the last period in the
-            // list is the one left selected. With an empty list, nothing is selected and the form
-            // keeps the constructor dates.
+            // Steps through the periods and selects the one whose dates match the given start and
+            // end dates. If none matches, nothing is selected and the form keeps the constructor
+            // dates.
             for (int i = 0; i < this.cbbPeriodTimeKeeping.ComboBox.Properties.Items.Count; i=i+1)
             {
                 ReportPeriod period = (ReportPeriod)this.cbbPeriodTimeKeeping.ComboBox.Properties.Items[i];
-                this.cbbPeriodTimeKeeping.ComboBox.SelectedIndex = i;
+                if (period.DayStart == day_start && period.DayEnd == day_end)
+                {
+                    this.cbbPeriodTimeKeeping.ComboBox.SelectedIndex = i;
+                    break;
+                }
             }
         }
         #endregion
@@ -464,6 +467,7 @@ namespace GARRERIA.HRMUI.PR
             this.cmdRefresh.Size = new System.Drawing.Size(25, 25);
             this.cmdRefresh.TabIndex = 53;
             this.cmdRefresh.ToolTip = "Tải lại bảng lương.";
+            this.cmdRefresh.Click += new System.EventHandler(this.cmdRefresh_Click);
             // 
             // cboFilter
             // 
