@@ -75,9 +75,8 @@ namespace GARRERIA.HRMUI.PR
                 // The custom filter hides rows whose SalaryPayment value is one of the listed
                 // codes, so the visible rows and their totals cover only the remaining payment
                 // types. The column name is wrapped in brackets to build a criteria string; the
-                // grid reads the list items as field references, so changing the list means
-                // keeping that syntax.
-                grid.ViewGrid.Columns[CoreTableColumList.Pr_Employee_Salary_Config_V1.SalaryPayment_Column].FilterInfo = new ColumnFilterInfo(ColumnFilterType.Custom, "", "[" + CoreTableColumList.Pr_Employee_Salary_Config_V1.SalaryPayment_Column + "] Not In ([A], [L], [T], [U], [QC], [NV], [HV], [CM], [V]) ");
+                // list items are quoted so the grid reads them as text values.
+                grid.ViewGrid.Columns[CoreTableColumList.Pr_Employee_Salary_Config_V1.SalaryPayment_Column].FilterInfo = new ColumnFilterInfo(ColumnFilterType.Custom, "", "[" + CoreTableColumList.Pr_Employee_Salary_Config_V1.SalaryPayment_Column + "] Not In ('A', 'L', 'T', 'U', 'QC', 'NV', 'HV', 'CM', 'V') ");
 
                 // Summaries are refreshed explicitly so the totals match the filtered rows
                 // straight away.
