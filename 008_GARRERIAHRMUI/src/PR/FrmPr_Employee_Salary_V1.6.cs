@@ -99,6 +99,10 @@ namespace GARRERIA.HRMUI.PR
                                             _ErrorFormula = dtr[Pr_Employee_Salary.c_Var_Column_Type_Ref_Value].ToString() + global::Resources.StringTable.Get(432917) + mFormula;
                                             return;
                                         }
+                                        if (mDT_Reference.PrimaryKey.Length == Constants.c_IntZero && mDT_Reference.Columns.Count > Constants.c_IntZero)
+                                        {
+                                            mDT_Reference.PrimaryKey = new DataColumn[] { mDT_Reference.Columns[Constants.c_IntZero] };
+                                        }
                                     }
                                     catch (Exception _Exception)
                                     {
@@ -146,7 +150,7 @@ namespace GARRERIA.HRMUI.PR
                                     return;
                                 }
                                 string _Column_Name_Type_of_Master = salaryBusiness.DataTable.Columns[dtr[Pr_Employee_Salary.c_Var_Column_Type_Ref_Value].ToString()].DataType.Name;
-                                string _Column_Name_Type_of_Ref = mDT_Reference.Columns[Constants.c_IntZero].DataType.Name;
+                                string _Column_Name_Type_of_Ref = mDT_Reference.Columns[Constants.c_IntOne].DataType.Name;
                                 if (_Column_Name_Type_of_Master.Equals(Constants.c_VisualDataTypeNumeric))
                                 {
                                     if (!_Column_Name_Type_of_Ref.Equals(Constants.c_VisualDataTypeNumeric)
