@@ -99,9 +99,9 @@ namespace GARRERIA.HRMUI.PR
                 LoadSalaryData(false, false, "", "");
                 foreach (DataRow dataRow in salaryBusiness.mPr_Employee_Salary_Config_V1.DataTable.Rows)
                 {
-                    // Only config rows whose FORMULA starts with "=SOURCE" are looked at here;
-                    // every other row is skipped.
-                    if (!dataRow["FORMULA"].ToString().StartsWith("=SOURCE") && !dataRow["FORMULA"].ToString().StartsWith("=SOURCE"))
+                    // Only config rows whose FORMULA starts with "=SOURCE" or "=COPY" are looked at
+                    // here; every other row is skipped.
+                    if (!dataRow["FORMULA"].ToString().StartsWith("=SOURCE") && !dataRow["FORMULA"].ToString().StartsWith("=COPY"))
                     {
                         continue;
                     }
@@ -110,11 +110,11 @@ namespace GARRERIA.HRMUI.PR
                     // reports the whole run as unsuccessful.
                     if (dataRow["FIELD_NAME"].ToString().Length > 4 && Convert.ToInt16(dataRow["IS_READONLY"]) == 0)
                     {
-                        string text = dataRow["FIELD_NAME"].ToString().Trim()
+                        string text = dataRow["FORMULA"].ToString().Trim()
                             .Trim();
-                        // FIELD_NAME must have the form "=COPY/<column>". For example,
+                        // FORMULA must have the form "=COPY/<column>". For example,
                         // "=COPY/BASIC" splits on '/' into ["=COPY", "BASIC"], and BASIC is copied
-                        // into the column named by FORMULA on every salary row.
+                        // into the column named by FIELD_NAME on every salary row.
                         if (text.StartsWith("=COPY"))
                         {
                             string[] array = text.Split('/');
@@ -127,10 +127,10 @@ namespace GARRERIA.HRMUI.PR
                                 {
                                     foreach (DataRow obj in salaryBusiness.DataTable.Rows)
                                     {
-                                        // FORMULA is used as the target column name. If the salary
+                                        // FIELD_NAME is used as the target column name. If the salary
                                         // table has no such column, the indexer throws and the
                                         // remaining config rows are not processed.
-                                        obj[dataRow["FORMULA"].ToString()] = obj[array[1].Trim()];
+                                        obj[dataRow["FIELD_NAME"].ToString()] = obj[array[1].Trim()];
                                         obj.EndEdit();
                                     }
                                     continue;
