@@ -286,7 +286,7 @@ namespace GARRERIA.HRMUI.PR
                           infoGridColumn.FixColumn,
                           infoGridColumn.IsSum,
                           _strSumType,
-                          infoGridColumn.SumType
+                          _strTag
 
                           );
                     }   
