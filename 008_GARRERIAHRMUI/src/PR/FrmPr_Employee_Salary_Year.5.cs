@@ -240,8 +240,11 @@ namespace GARRERIA.HRMUI.PR
             }
             catch (Exception ex)
             {
-                waitDialog.Hide();
-                waitDialog.Dispose();
+                if (waitDialog != null && !waitDialog.IsDisposed)
+                {
+                    waitDialog.Hide();
+                    waitDialog.Dispose();
+                }
                 oStopwatch.Stop();
                 GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(SalaryConst.PR_CALCULATOR, SalaryConst.PR_CALCULATOR_NOT_COMPLETE));
                 GARRERIAMain.ExceptionManager.ProcessException(ex);
