@@ -264,7 +264,12 @@ namespace GARRERIA.HRMUI.PR
                 }
                 // In offline mode the five formula columns are absent from the table while this
                 // save runs.
-                base.UpdateRecord();
+                try
+                {
+                    base.UpdateRecord();
+                }
+                finally
+                {
                 if (GARRERIAMain.DbMain.WorkingMode == Microsoft.Practices.EnterpriseLibrary.Data.WorkingMode.Offline)
                 {
                     try
@@ -335,6 +340,7 @@ namespace GARRERIA.HRMUI.PR
                     {
                         GARRERIAMessageBox.ShowErrorMessage(exx.Message);
                     }
+                }
                 }
                 // The wait dialog is hidden and disposed on both the success and the error path,
                 // so a failed save does not leave it open.
