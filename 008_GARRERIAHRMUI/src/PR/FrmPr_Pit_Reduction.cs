@@ -324,7 +324,7 @@ namespace GARRERIA.HRMUI.PR
 
                         DateTime dtWorkLast = Convert.ToDateTime(this.grid.ViewGrid.GetFocusedRowCellValue("DATE_WORK_LAST"));
 
-                        if (Convert.ToDateTime(this.grid.ViewGrid.GetFocusedRowCellValue("DATE_WORK_FIRST")).CompareTo(dtWorkLast) >= 0)
+                        if (Convert.ToDateTime(this.grid.ViewGrid.GetFocusedRowCellValue("DATE_WORK_FIRST")).CompareTo(dtWorkLast) < 0)
                         {
                             break;
                         }
@@ -458,7 +458,7 @@ namespace GARRERIA.HRMUI.PR
                     this.grid.ViewGrid.ClearColumnsFilter();
                     // Both period bounds are inclusive. The dates use the invariant culture so the
                     // filter string does not depend on regional settings.
-                    this.grid.ViewGrid.ActiveFilterString = string.Format("[MONTH_YEAR_FILTER] >= #{0}# And [MONTH_YEAR_FILTER] <= #{1}#", dayStart.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture), dayEnd.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture));
+                    this.grid.ViewGrid.ActiveFilterString = string.Format("[MONTH_YEAR_FILTER] >= #{0}# And [MONTH_YEAR_FILTER] <= #{1}#", dayStart.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture), dayEnd.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture));
                     this.grid.ViewGrid.UpdateSummary();
                 }
                 else if (monthOfYear == "UNTIL_THIS_MONTH")
@@ -466,7 +466,7 @@ namespace GARRERIA.HRMUI.PR
                     this.grid.ViewGrid.ClearColumnsFilter();
                     // This matches only rows whose MONTH_YEAR_FILTER equals dayEnd, the first day
                     // of the period's last month.
-                    this.grid.ViewGrid.ActiveFilterString = string.Format("MONTH_YEAR_FILTER = {0}", dayEnd.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture));
+                    this.grid.ViewGrid.ActiveFilterString = string.Format("MONTH_YEAR_FILTER = #{0}#", dayEnd.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture));
                     this.grid.ViewGrid.UpdateSummary();
                 }
                 
