@@ -123,7 +123,7 @@ namespace GARRERIA.HRMUI.PR
             grid.SetLookupTextColumn(DataObject.GetFieldInfo(FF.SEX_CODE), true);           
             grid.SetDateTimeColumn(DataObject.GetFieldInfo(FF.BIRTH_DATE), GARRERIAMain.SystemVars[GARRERIAVarDefine.SetDateFormat]);
             grid.SetNumberColumn(DataObject.GetFieldInfo(FF.AGE_YEAR), true);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(FF.PAPER_ID), Hr_Employee_Sex.GetEmployeeSexList(GARRERIAMain));
+            grid.SetTextColumn(DataObject.GetFieldInfo(FF.PAPER_ID), true, false);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo(FF.PAPER_NAME), this.DataObject.DataSet.Tables[FF.HR_EMPLOYEE_PAPER],FF.PAPER_ID, FF.PAPER_NAME, ComboComType.NameOnly, true);
             grid.SetDateTimeColumn(DataObject.GetFieldInfo(FF.CONTRACT_FROM_DATE), VarG.DateFormat);
             grid.SetDateTimeColumn(DataObject.GetFieldInfo(FF.CONTRACT_TO_DATE), VarG.DateFormat);
@@ -306,13 +306,13 @@ namespace GARRERIA.HRMUI.PR
         private void OnSdvSalTongHopCboKyluongChange(object sender, ComboChangedEventArgs e)
         {
             ReportPeriod rp = (ReportPeriod)cboReport.ComboBox.SelectedItem;
-            // Moves the start to the last day of the period's starting month, e.g. a period
-            // starting 15 Mar 2024 gives 31 Mar 2024. The TT2 filter compares OFF_END_DATE against
+            // Moves the start to the first day of the period's starting month, e.g. a period
+            // starting 15 Mar 2024 gives 1 Mar 2024. The TT2 filter compares OFF_END_DATE against
             // this value.
-            this.start_month = new DateTime(rp.DayStart.Year, rp.DayStart.Month, 1).AddMonths(1).AddDays(-1);
-            // Moves the end to the first day of the period's ending month, e.g. a period ending 14
-            // Apr 2024 gives 1 Apr 2024.
-            this.end_month = new DateTime(rp.DayEnd.Year, rp.DayEnd.Month, 1);
+            this.start_month = new DateTime(rp.DayStart.Year, rp.DayStart.Month, 1);
+            // Moves the end to the last day of the period's ending month, e.g. a period ending 14
+            // Apr 2024 gives 30 Apr 2024.
+            this.end_month = new DateTime(rp.DayEnd.Year, rp.DayEnd.Month, 1).AddMonths(1).AddDays(-1);
             // Both months must be updated before the status filter is reapplied, because
             // OnCboReportChange builds its filter string from them.
             string strcbo = cboGioitinh.ComboBox.EditValue.ToString();
