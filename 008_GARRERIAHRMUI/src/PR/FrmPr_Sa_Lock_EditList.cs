@@ -167,10 +167,11 @@ namespace GARRERIA.HRMUI.PR
 				reportPeriodDate = f.DayEnd;
 				_pr_sa_lock.Day_Start = reportOptionTwo;
 				_pr_sa_lock.Day_End = reportPeriodDate;
-				_pr_sa_lock.Pr_SaLockType = combo1.ComboBox.EditValue.ToString();
+				this.pr_sa_lock_type = combo1.ComboBox.EditValue.ToString();
+				_pr_sa_lock.Pr_SaLockType = this.pr_sa_lock_type;
 				_pr_sa_lock.Filter_like = IntConstants.ReadInt(183292) != 0;
-				// Reloading depends on the form's own pr_sa_lock_type field, not on the value just
-				// read from combo1; that field is only set by the constructors.
+				// Reloading depends on the form's own pr_sa_lock_type field, which is updated from
+				// the value just read from combo1.
 				if ((this.pr_sa_lock_type.Trim().Length > IntConstants.ReadInt(183296)))
 				{
 					_pr_sa_lock.LoadData();
