@@ -172,6 +172,10 @@ namespace GARRERIA.HRMUI.PR
                     mail.CC.Add(new MailAddress(cc));
                 }
             }
+            if (mail.To.Count == 0 && mail.CC.Count == 0)
+            {
+                return;
+            }
             mail.Body = ContentMail;
             mail.IsBodyHtml = true;
             // The confirmation is asked once per recipient, because SendMail runs once per row;
@@ -205,14 +209,13 @@ namespace GARRERIA.HRMUI.PR
                 {
                     foreach (System.Data.DataRow row in file_attach.DataTable.Rows)
                     {
-                        // Only rows with a non-empty FullPath become attachments; the path is the
-                        // local path recorded at import, so the file must still exist there when
-                        // sending.
-                        if (row[OfficeMenagementResouce.FullPath] != null)
+                        // Only rows with a non-empty ServerFullPath become attachments; the path is
+                        // the server copy recorded at import.
+                        if (row[OfficeMenagementResouce.ServerFullPath] != null)
                         {
-                            if (row[OfficeMenagementResouce.FullPath].ToString() != String.Empty)
+                            if (row[OfficeMenagementResouce.ServerFullPath].ToString() != String.Empty)
                             {
-                                Attachment attachment = new Attachment(row[OfficeMenagementResouce.FullPath].ToString(), MediaTypeNames.Application.Octet);
+                                Attachment attachment = new Attachment(row[OfficeMenagementResouce.ServerFullPath].ToString(), MediaTypeNames.Application.Octet);
                                 mail.Attachments.Add(attachment);
                             }
                         }
