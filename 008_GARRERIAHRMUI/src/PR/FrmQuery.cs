@@ -170,12 +170,12 @@ namespace GARRERIA.HRMUI.PR
 
                     if (memo_CONDITION.Memo.EditValue == null)
                     {
-                        memo_CONDITION.Memo.EditValue = string.Concat(m_tableName, StringTable.Get(454891), colname);
+                        memo_CONDITION.Memo.EditValue = string.Concat(cbo_gettable.ComboBox.EditValue.ToString(), StringTable.Get(454891), colname);
                     }
                     else
                     {
                         string value = memo_CONDITION.Memo.EditValue.ToString().Trim();
-                        memo_CONDITION.Memo.EditValue = string.Concat(value, StringTable.Get(4915), m_tableName, StringTable.Get(454891), colname);
+                        memo_CONDITION.Memo.EditValue = string.Concat(value, StringTable.Get(4915), cbo_gettable.ComboBox.EditValue.ToString(), StringTable.Get(454891), colname);
                     }
                     m_select = IntConstants.Get(189560) != 0;
                     m_bAddAnd = IntConstants.Get(189564) != 0;
