@@ -101,8 +101,9 @@ namespace GARRERIA.HRMUI.PR
                     }
                 }
             }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    GARRERIAMessageBox.ShowErrorMessage(ex.Message);
                 
             }
             
@@ -209,7 +210,7 @@ namespace GARRERIA.HRMUI.PR
             this.garreriaButton_OK.Size = new System.Drawing.Size(80, 23);
             this.garreriaButton_OK.TabIndex = 1;
             this.garreriaButton_OK.Text = "Đồng ý";
-            this.garreriaButton_OK.Click += new System.EventHandler(this.garreriaButton_Click_1);
+            this.garreriaButton_OK.Click += new System.EventHandler(this.garreriaButton_Click);
             // 
             // garreriaButton_Cancel
             // 
@@ -222,7 +223,7 @@ namespace GARRERIA.HRMUI.PR
             this.garreriaButton_Cancel.Size = new System.Drawing.Size(80, 23);
             this.garreriaButton_Cancel.TabIndex = 2;
             this.garreriaButton_Cancel.Text = "Bỏ qua";
-            this.garreriaButton_Cancel.Click += new System.EventHandler(this.garreriaButton_Click);
+            this.garreriaButton_Cancel.Click += new System.EventHandler(this.garreriaButton_Click_1);
             // 
             // FrmType_SendMail_Salary
             // 
