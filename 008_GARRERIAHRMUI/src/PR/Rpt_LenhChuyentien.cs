@@ -122,7 +122,7 @@ namespace GARRERIA.HRMUI.PR
 
                     if (salaryTypeList != string.Empty)
                     {
-                        condition = StringTable.Get(459994) + salaryTypeList + StringTable.Get(6511);
+                        condition = condition + StringTable.Get(459994) + salaryTypeList + StringTable.Get(6511);
                     }
 
                     if (isBankDefault)
