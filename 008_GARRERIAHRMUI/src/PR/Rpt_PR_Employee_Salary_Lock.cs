@@ -73,9 +73,9 @@ namespace GARRERIA.HRMUI.PR
         }
         protected override string GetParameter(string paraname)
         {
-            // Reads the first row before any parameter is matched, so an empty result set throws
-            // here even for names that never use the row.
-            DataRow dtrow = _ds.Tables[tablename].Rows[0];
+            // Reads the first row, if any, before any parameter is matched; an empty result set
+            // leaves it null.
+            DataRow dtrow = _ds.Tables[tablename].Rows.Count > 0 ? _ds.Tables[tablename].Rows[0] : null;
             string user = string.Empty;
             // A missing or null "User_Name" session value is swallowed, so "Username" prints as an
             // empty string instead of failing the report.
