@@ -116,7 +116,7 @@ namespace GARRERIA.HRMUI.PR
 
             foreach (DataRow row in dtemployee.Rows)
             {
-                string[] sType2 = { listemployee, ",'", row["employee_id"].ToString(), "'", row["employee_id"].ToString() };
+                string[] sType2 = { listemployee, ",'", row["employee_id"].ToString(), "'" };
 
                 listemployee = String.Concat(sType2);
             }
@@ -228,10 +228,10 @@ namespace GARRERIA.HRMUI.PR
             try
             {
                 int month = reportPeriodDate.Month;
-                // i advances by two, so the months visited depend on the end month. For an end
-                // month of 5, i is 0, 2 and 4, which gives the end month and the months 2 and 4
-                // earlier.
-                for (int i = 0; i < month; i += 2)
+                // i advances by one, so every month from the end month back to January is
+                // visited. For an end month of 5, i is 0 to 4, which gives the end month and
+                // each of the four months before it.
+                for (int i = 0; i < month; i++)
                 {
                     // AddMonths clamps to the last valid day. For example, a 31st minus one month
                     // lands on the 30th, or on 28 or 29 for February. That clamped value is what
@@ -245,9 +245,9 @@ namespace GARRERIA.HRMUI.PR
                         {
                             foreach (DataRow data in dtReport.Tables[tablename].Rows)
                             {
-                                // Rows whose state is Unchanged are skipped, so only rows that
-                                // were added or edited receive leave values.
-                                if (data.RowState != DataRowState.Unchanged)
+                                // Rows whose state is Deleted are skipped, so every loaded
+                                // row can receive leave values.
+                                if (data.RowState != DataRowState.Deleted)
                                 {
                                     // Rows.Find needs a primary key on dt and throws
                                     // MissingPrimaryKeyException without one. A null result means
