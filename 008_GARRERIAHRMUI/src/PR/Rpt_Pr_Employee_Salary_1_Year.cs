@@ -208,12 +208,16 @@ namespace GARRERIA.HRMUI.PR
                 this.GARRERIAMain.GetSQLDateTimeStringFormatFromDate(reportPeriodDate));
             if (pr_organization_id.Trim().Length > 0)
             {
-               strSql = string.Concat(strSql, " And Pr_Employee_Salary.Pr_organization_id in (",OrganizationParameterList(organizationIdList.Length), ") ORDER BY Pr_Employee_Salary.effective_date DESC) and a.Deleted=0");
+               strSql = string.Concat(strSql, "' And Pr_Employee_Salary.Pr_organization_id in (",OrganizationParameterList(organizationIdList.Length), ") ORDER BY Pr_Employee_Salary.effective_date DESC) and a.Deleted=0");
 
             }
             else if (employee_id.Trim().Length > 0)
             {
                 strSql = string.Concat(strSql, "' And Pr_Employee_Salary.employee_id =@employee_id", " ORDER BY Pr_Employee_Salary.effective_date DESC) and a.Deleted=0");
+            }
+            else
+            {
+                strSql = string.Concat(strSql, "' ORDER BY Pr_Employee_Salary.effective_date DESC) and a.Deleted=0");
             }
 
             dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
