@@ -90,7 +90,7 @@ namespace GARRERIA.HRMUI.PR
 						+ GARRERIAMain.MsgManager.Localize("Month") + " " + System.DateTime.Today.Month.ToString() + " "
 						+ GARRERIAMain.MsgManager.Localize("Year") + " " + System.DateTime.Today.Year.ToString();
 				case @"Position_Name":
-					return GARRERIAMain.SystemVars["Employee"].ToString().Trim();
+					return Hr_Employee_Position.GetEmployee_PositionCurrent(GARRERIAMain, GARRERIAMain.SystemVars["Employee"].ToString().Trim(), System.DateTime.Today);
 
 				case @"Department_Name":
 					return GARRERIAMain.SystemVars["Department_Name"].ToString().Trim();
