@@ -55,12 +55,13 @@ namespace GARRERIA.HRMUI.PR {
                       "  case when emp.md_employee_type_id='10' then 'DH' else emp.position_name end position_name,emp.employee_type_name, setup.ghi_chu_cong_them " +
                       " FROM  " +
                       "       (SELECT * FROM (SELECT * FROM PR_Employee_Salary WHERE PR_key = @PR_key) PR_Employee_Salary  " +
-                      "        WHERE (# EMPLOYEE_ID = " + this.GARRERIAMain.BuildParameterName("list_employee_id") + ")) setup " +
+                      "        WHERE (# " + this.GARRERIAMain.BuildParameterName("list_employee_id") + " like '%,'+ltrim(rtrim(EMPLOYEE_ID))+',%')) setup " +
                    "    left Join HRM_Employee emp on setup.employee_id=emp.employee_id  " +
                    "    Left Join SYS_Dept dept On dept.Dept_ID = emp.Dept_ID";
 
                 cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
                 this.GARRERIAMain.DbMain.AddInParameter(cmd, "list_employee_id", DbType.String, this.list_employee_id);
+                this.GARRERIAMain.DbMain.AddInParameter(cmd, "PR_key", DbType.String, this._pr_key);
                 // ds is reused across calls. Clearing first keeps a second LoadData from appending
                 // rows to those already loaded.
                 if (this.ds.Tables[this.tablename] != null) {
@@ -80,6 +81,7 @@ namespace GARRERIA.HRMUI.PR {
                         " where bh.pr_key=@PR_key and (# " + this.GARRERIAMain.BuildParameterName("list_employee_id") + " like '%,'+ltrim(rtrim(setup.employee_id))+',%');";
                 cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
                 this.GARRERIAMain.DbMain.AddInParameter(cmd, "list_employee_id", DbType.String, this.list_employee_id);
+                this.GARRERIAMain.DbMain.AddInParameter(cmd, "PR_key", DbType.String, this._pr_key);
                 this.GARRERIAMain.DbMain.LoadDataSet(cmd, this.ds, "DataSource_Createdate");
 
                 string _md_lang_id;
@@ -89,7 +91,7 @@ namespace GARRERIA.HRMUI.PR {
                     _md_lang_id = "MD002";
                 }
 
-                sql = "select caption_name from Sys_Lang_Object where md_lang_id = " + "? TableName! ?" + _md_lang_id + "? ? order by id ? ";
+                sql = "select pr_type_id, caption_name from Sys_Lang_Object where md_lang_id = " + "? TableName! ?" + _md_lang_id + "? ? order by id ? ";
                 cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
                 this.GARRERIAMain.DbMain.LoadDataSet(cmd, this.ds, "Sys_Lang_Object");
 
