@@ -351,7 +351,7 @@ namespace GARRERIA.HRMUI.PR
                     }
                     this.GARRERIAMain.DbMain.LoadDataSet(cmd, this.dataSet, this.tablename);
 
-                    if (dataSet.Tables[tablename].Rows.Count == 0)
+                    if (dataSet.Tables[tablename].Rows.Count > 0)
                     {
                         DateTime p_date = Convert.ToDateTime(dataSet.Tables[this.tablename].Rows[0][StringTable.Get(24457)]);
 
