@@ -79,8 +79,8 @@ namespace GARRERIA.HRMUI.PR
 
             // The stored procedure is called through a SQL string; the organisation branch passes
             // the expanded child-organisation list, the employee branch adds a literal 1 as a
-            // fourth argument. When both ids are blank neither branch runs and the call text is
-            // left without its closing parenthesis.
+            // fourth argument. When both ids are blank only the two dates are passed and the
+            // call text is closed after them.
             sql = "Pr_employe_salary_Month_evaluation_Lst(" + GARRERIAMain.BuildParameterName("reportday");
             sql += "," + GARRERIAMain.BuildParameterName("reportday2");
                 
@@ -94,6 +94,10 @@ namespace GARRERIA.HRMUI.PR
             else if (Pr_employes_id_View.Trim().Length > 0)
             {
                 sql += "," + GARRERIAMain.BuildParameterName("employee_id") + ",1)";
+            }
+            else
+            {
+                sql += ")";
             }
             Database db = GARRERIAMain.DbMain;
             DbCommand dbCommand = db.GetSqlStringCommand(sql);
