@@ -111,11 +111,11 @@ namespace GARRERIA.HRMUI.PR
                 base.GARRERIAMain.DbMain.AddInParameter(dbCommand, StringTable.Get(373191), (DbType)IntConstants.Get(114848), IntConstants.Get(114852) != 0);
                 base.GARRERIAMain.DbMain.AddInParameter(dbCommand, StringTable.Get(373222), (DbType)IntConstants.Get(114856), IntConstants.Get(114860) != 0);
 
-                // The indexer returns null before the first load. On later runs the table is
-                // emptied so reloaded rows do not pile onto the previous ones.
+                // The indexer returns null before the first load. On later runs the tables are
+                // removed so reloaded rows and added columns do not pile onto the previous ones.
                 if (this.m_dsDataSource.Tables[tablename] != null)
                 {
-                    this.m_dsDataSource.Tables[tablename].Clear();
+                    this.m_dsDataSource.Tables.Clear();
                 }
                 // LoadDataSet fills the tables named in the array, here the one main table.
                 base.GARRERIAMain.DbMain.LoadDataSet(dbCommand, m_dsDataSource, array);
