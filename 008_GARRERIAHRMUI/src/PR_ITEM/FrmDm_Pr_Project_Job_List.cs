@@ -458,6 +458,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
             addValueToolStripMenuItem.Name = "addValueToolStripMenuItem";
             addValueToolStripMenuItem.Size = new System.Drawing.Size(115, 26);
             addValueToolStripMenuItem.Text = "&Add";
+            addValueToolStripMenuItem.Click += new System.EventHandler(AddValueColumn);
             // 
             // btnChoice
             // 
