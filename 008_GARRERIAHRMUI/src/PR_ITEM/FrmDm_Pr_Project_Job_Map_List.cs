@@ -302,7 +302,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
                         {
                             // The stored job id is trimmed before the comparison, so padding in
                             // the column does not block a match.
-                            if (jobRow[Dm_Pr_Project_Job_Map.PROJECT_JOB_ID].ToString().Trim() == job)
+                            if (jobRow[Dm_Pr_Project_Job_Map.PROJECT_JOB_ID].ToString().Trim() == job.Trim())
                             {
                                 jobRow[Dm_Pr_Project_Job_Map.SELECTED] = 1;
                             }
