@@ -112,7 +112,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
             this.btnAgree.Size = new System.Drawing.Size(114, 28);
             this.btnAgree.TabIndex = 3;
             this.btnAgree.Text = "Đồng ý";
-            this.btnAgree.Click += new System.EventHandler(this.btnCancel_Click);
+            this.btnAgree.Click += new System.EventHandler(this.menuitemAgree_Click);
             // 
             // btnCancel
             // 
@@ -124,7 +124,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
             this.btnCancel.Size = new System.Drawing.Size(114, 28);
             this.btnCancel.TabIndex = 4;
             this.btnCancel.Text = "Đóng";
-            this.btnCancel.Click += new System.EventHandler(this.menuitemAgree_Click);
+            this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
             // 
             // FrmDm_Pr_Project_Job_Map_List
             // 
