@@ -54,7 +54,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
                     // Every row is marked as processed before it is written back.
                     for (int index = 0; index < grid.ViewAdv.RowCount; ++index)
                     {
-                        grid.ViewAdv.SetRowCellValue(index, "Is_Process", "Y");
+                        grid.ViewAdv.SetRowCellValue(index, "Is_Process", true);
                     }
                     employeeSalary.UpdateData();
                     waitDialog.Hide();
@@ -173,7 +173,11 @@ namespace GARRERIA.HRMUI.PR_ITEM
                         // dropped.
                         if (employeeSalary.DataSet.HasChanges())
                         {
-                            SaveData();
+                            if (!SaveData())
+                            {
+                                GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)base.GARRERIAMain).MsgManager.Localize(GARRERIAMessage.ERROR));
+                                return;
+                            }
                         }
                     }
 
@@ -181,6 +185,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
                     // catch below.
                     employeeSalary.Item_ID = itemCombo.ComboBox.EditValue.ToString();
                     employeeSalary.Shift_ID = shiftCombo.ComboBox.EditValue.ToString();
+                    employeeSalary.Date_Work = dateWork.DateTime.DateTime;
                     employeeSalary.LoadData();
                     ConfigureColumns();
                 }
@@ -209,6 +214,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
 
                     employeeSalary.Item_ID = itemCombo.ComboBox.EditValue.ToString();
                     employeeSalary.Shift_ID = shiftCombo.ComboBox.EditValue.ToString();
+                    employeeSalary.Date_Work = dateWork.DateTime.DateTime;
                     employeeSalary.LoadData();
                     ConfigureColumns();
                 }
@@ -226,8 +232,8 @@ namespace GARRERIA.HRMUI.PR_ITEM
         {
             try
             {
-                // The date change reloads only when both item and shift are chosen. Only this
-                // handler copies the date into employeeSalary.
+                // The date change reloads only when both item and shift are chosen. The item and
+                // shift handlers also copy the date into employeeSalary before reloading.
                 if(itemCombo.ComboBox.EditValue.ToString().Length > 0 && shiftCombo.ComboBox.EditValue.ToString().Length > 0)
                 { 
                 if (employeeSalary != null)
