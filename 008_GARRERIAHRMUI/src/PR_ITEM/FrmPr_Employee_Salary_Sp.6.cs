@@ -167,10 +167,10 @@ namespace GARRERIA.HRMUI.PR_ITEM
                                 // for each date from the keys set just before.
                                 Pr_Employee_Salary_Sp l_objTemp = new Pr_Employee_Salary_Sp(GARRERIAMain, true);
 
-                                // Read once, even for all-staff runs. An exception other than
+                                // Read once, and only for single-employee runs. An exception other than
                                 // GARRERIAException here skips the inner handler and reaches the
                                 // outer catch.
-                                String l_Employee_ID = grid.ViewAdv.GetFocusedRowCellValue(Pr_Employee_Salary_Sp.Myflex.Fld.Employee_ID).ToString();
+                                String l_Employee_ID = l_frm.GetEmployee ? grid.ViewAdv.GetFocusedRowCellValue(Pr_Employee_Salary_Sp.Myflex.Fld.Employee_ID).ToString() : string.Empty;
                                 for (int i = 0; i <= i_Total.Days; i += 1)
                                 {
                                     i_DateWork = l_frm.Start_day.AddDays(i);
