@@ -402,9 +402,9 @@ namespace GARRERIA.HRMUI.PR_ITEM
                 for (int i = 0; i < arr_list.Length; i = i + 1)
                 {
                     // Rows.Find needs a primary key on the HRM_EMPLOYEES table. When the id is not
-                    // found, tempRow is null and the ID_NO copy below throws after AddNew has
-                    // already run.
+                    // found, tempRow is null and the id is skipped before AddNew runs.
                     DataRow tempRow = objDataObject.DataSet.Tables[SystemTables.DataTable_Information.HRM_EMPLOYEES].Rows.Find(arr_list[i]);
+                    if (tempRow == null) continue;
                     // AddNew is called before the fields are filled. EndEdit below commits the row
                     // only after all four key and display values are set.
                     DataRow nrow = objDataObject.AddNew();
