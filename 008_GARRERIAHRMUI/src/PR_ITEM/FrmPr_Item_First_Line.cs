@@ -135,9 +135,9 @@ namespace GARRERIA.HRMUI.PR_ITEM
         {
             // A new record is allowed only when both the item and the organization have a value
             // longer than the configured length.
-            if (cb_item.ComboBox.EditValue.ToString().Length > IntConstants.Get(80580))
+            if (System.Convert.ToString(cb_item.ComboBox.EditValue).Length > IntConstants.Get(80580))
             {
-                if (cb_org.ComboBox.EditValue.ToString().Length > IntConstants.Get(80584))
+                if (System.Convert.ToString(cb_org.ComboBox.EditValue).Length > IntConstants.Get(80584))
                 {
                     base.NewRecord();
                 }
@@ -194,9 +194,9 @@ namespace GARRERIA.HRMUI.PR_ITEM
 
         private void btn_search_Click(object sender, EventArgs e)
         {
-            if (cb_item.ComboBox.EditValue.ToString().Length > IntConstants.Get(80612))
+            if (System.Convert.ToString(cb_item.ComboBox.EditValue).Length > IntConstants.Get(80612))
             {
-                if (cb_org.ComboBox.EditValue.ToString().Length > IntConstants.Get(80616))
+                if (System.Convert.ToString(cb_org.ComboBox.EditValue).Length > IntConstants.Get(80616))
                 {
                     dataobj.ITEM_ID = this.cb_item.ComboBox.EditValue.ToString();
                     dataobj.ORGANIZATION_ID = this.cb_org.ComboBox.EditValue.ToString();
