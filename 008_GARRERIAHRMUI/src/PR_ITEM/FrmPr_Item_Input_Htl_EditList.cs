@@ -527,6 +527,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
                                 {
                                     Group_Att = "";
                                     Group_Att_EN = "";
+                                    Group_Att_Desc = "";
                                     bool mapped = false;
                                     // Each file row takes the first mapping row whose CIG_TYPE
                                     // matches its COLUMN_CIG value. Every branch that adds a line
