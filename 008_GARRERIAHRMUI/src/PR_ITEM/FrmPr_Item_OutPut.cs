@@ -542,7 +542,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
             {
                 // Every band outside this list is shown only if a production step row has the
                 // band's name as its key.
-                if (!Microsoft.Practices.EnterpriseLibrary.Global.Utilities.Functions.InList(band.Name, GARRERIAConstant.ColumnName.Sum_Total + "," + GARRERIAConstant.ColumnName.Name_Vienamese + "," + GARRERIAConstant.ColumnName.Quantity))
+                if (!Microsoft.Practices.EnterpriseLibrary.Global.Utilities.Functions.InList(band.Name, GARRERIAConstant.ColumnName.Sum_Total + "," + GARRERIAConstant.ColumnName.Name_Vienamese + "," + GARRERIAConstant.ColumnName.Quantity + "," + GARRERIAConstant.ColumnName.Salary_Id + "," + GARRERIAConstant.ColumnName.Output_Item_Money))
                 {
                     DataRow drow = null;
                     try
@@ -572,7 +572,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
             {
                 col.AppearanceHeader.TextOptions.VAlignment = VertAlignment.Center;
                 //Ko set cho những field này
-                if (!Microsoft.Practices.EnterpriseLibrary.Global.Utilities.Functions.InList(col.Name, "Item_output_ID,Production_Step_ID"))
+                if (!Microsoft.Practices.EnterpriseLibrary.Global.Utilities.Functions.InList(col.Name, "Item_output_ID,Production_Step_ID," + GARRERIAConstant.ColumnName.Output_Item_Money + "," + GARRERIAConstant.ColumnName.Salary_Id + "," + GARRERIAConstant.ColumnName.R1_R + "," + GARRERIAConstant.ColumnName.R2 + "," + GARRERIAConstant.ColumnName.Total_Amount))
                 {
                     // The step id is taken as everything after the first 19 characters of the
                     // column name. Any column name that reaches here must be at least 19
