@@ -215,13 +215,13 @@ namespace GARRERIA.HRMUI.PR_ITEM
                 // The field name is upper-cased, so the match ignores case. Columns other than
                 // these two get no lookup.
                 string field_name = ncol.FieldName.ToUpper();
-                if (field_name == "PR_ITEM_ID")
+                if (field_name == "PR_WAREHOUSE_ID")
                 {
                     // This lookup's filter is the prefix text followed by the user's organization
                     // IDs, so rows outside those organizations are not offered.
                     bool cancel = base.ProcessLookupColumn(sendgrid, textbox, "Pr_Warehouse_Get", StringTable.Get(300983) + Functions.PopulateString(GARRERIAMain.UserInfo.ListPrOrganizationID), nrow, ncol, new string[] { StringTable.Get(1110), StringTable.Get(300911), StringTable.Get(123482), StringTable.Get(123509), StringTable.Get(123540) }, new string[] { StringTable.Get(1110), StringTable.Get(300911), StringTable.Get(123482), StringTable.Get(123509), StringTable.Get(123540) });
                 }
-                else if (field_name == "PR_WAREHOUSE_ID")
+                else if (field_name == "PR_ITEM_ID")
                 {
                     // This lookup passes "ALL", so it is not narrowed by the user's organizations.
                     bool cancel = base.ProcessLookupColumn(sendgrid, textbox, "Pr_Item_Toys_By_Organization_Name", "ALL", nrow, ncol, new string[] { StringTable.Get(277150) }, new string[] { StringTable.Get(277150) });
