@@ -599,7 +599,6 @@ namespace GARRERIA.HRMUI.PR_ITEM
                 string error = string.Empty;
                 FrmSelectEmployeeAddUser_EditList frmSelProject =
                     new FrmSelectEmployeeAddUser_EditList(GARRERIAMain, SelectEmployeeAddUser.SELECT_MULTI_EMPLOYEE, error, "");
-                frmSelProject.MdiParent = ShareSystems.FormMain;
                 DialogResult _Result = frmSelProject.ShowDialog(this);
                 if (frmSelProject.DialogResult == DialogResult.OK)
                 {
