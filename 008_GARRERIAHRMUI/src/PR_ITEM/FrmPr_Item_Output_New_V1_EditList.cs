@@ -334,8 +334,8 @@ namespace GARRERIA.HRMUI.PR_ITEM
                     {
                         if (this.cmbPr_item.ComboBox.EditValue.ToString() != string.Empty)
                         {
-                            // Only a DialogResult.None answer stops the copy here.
-                            if (GARRERIAMessageBox.ShowYesNoMessage(string.Concat(StringTable.Get(304677), this.cmbPr_item.ComboBox.Text, StringTable.Get(304724))) == DialogResult.None)
+                            // Any answer other than DialogResult.Yes stops the copy here.
+                            if (GARRERIAMessageBox.ShowYesNoMessage(string.Concat(StringTable.Get(304677), this.cmbPr_item.ComboBox.Text, StringTable.Get(304724))) != DialogResult.Yes)
                                 return;
 
                             this.GARRERIAMain.WaitDialogShow(string.Empty, string.Empty, 30000, 30000);
@@ -515,9 +515,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
             try
             {
                 Form frm = new FrmPr_Item_Output_Plan_EditList(this.GARRERIAMain, this.myItemId, this.myPr_OrganizationId, this.myShiftId, this.DataObject.DataSet.Tables[StringTable.Get(149349)]);
-                // MdiParent is set before the form is shown as a modal dialog with this form as
-                // its owner.
-                frm.MdiParent = MainFormHolder.SharedForm;
+                // The form is shown as a modal dialog with this form as its owner.
                 DialogResult result = frm.ShowDialog(this);
             }
             catch (Exception ex)
@@ -677,7 +675,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
             this.cmdLayoutDam.TabIndex = 305;
             this.cmdLayoutDam.Text = "&Kế hoạch dập";
             this.cmdLayoutDam.ToolTip = StringTable.Get(305282);
-            this.cmdLayoutDam.Click += new System.EventHandler(this.cmdCopyItem_Click);
+            this.cmdLayoutDam.Click += new System.EventHandler(this.cmdLayoutDam_Click);
             // 
             // cmdTimeMoney
             // 
@@ -718,7 +716,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
             this.cmdCopyItem.TabIndex = 312;
             this.cmdCopyItem.Text = "&Copy Item";
             this.cmdCopyItem.ToolTip = "Copy hàng";
-            this.cmdCopyItem.Click += new System.EventHandler(this.cmdLayoutDam_Click);
+            this.cmdCopyItem.Click += new System.EventHandler(this.cmdCopyItem_Click);
             // 
             // FrmPr_Item_Output_New_V1_EditList
             // 
