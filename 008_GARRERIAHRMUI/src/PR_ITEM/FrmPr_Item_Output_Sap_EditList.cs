@@ -317,6 +317,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
                 objManager.ParaSQL.Add(HRMConstants.DAY_END, HRMConstants.QUOTE + mDay_End.ToString(HRMConstants.FORMAT_DATE) + HRMConstants.QUOTE);
                 objManager.ParaSQL.Add(HRMConstants.REPORT_PERIOD, HRMConstants.QUOTE + mReportPeriod + HRMConstants.QUOTE);
             }
+            DateReportPeriodChanged();
             
 
             objManager.DateWork = mDate_begin;
