@@ -110,7 +110,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
             {
                 // This must use the same length test as the band loop above, because Bands[...] is
                 // looked up by that group name and only those bands exist.
-                if(dr["Item_Group"].ToString().Length > 6)
+                if(dr.RowState != System.Data.DataRowState.Deleted && dr["Item_Group"].ToString().Length > 6)
                 {
                     DevExpress.XtraGrid.Views.BandedGrid.GridBand bandx = ((DevExpress.XtraGrid.Views.BandedGrid.BandedGridView)grid.ViewAdv).Bands[dr["Item_Group"].ToString()];
                     if (dr.RowState != System.Data.DataRowState.Deleted)
