@@ -91,6 +91,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
                 // AddMonths clamps to the last day of the target month, so a start on 31 January
                 // gives the last day of February. A null start gives DateTime.MinValue plus one
                 // month, because Convert.ToDateTime(null) returns MinValue.
+                if (e.Value is DBNull) return;
                 DateTime dtEndDate = Convert.ToDateTime(e.Value).AddMonths(1);
                 grid.ViewGrid.SetRowCellValue(e.RowHandle, "F_END_DATE", dtEndDate);
             }
@@ -177,6 +178,8 @@ namespace GARRERIA.HRMUI.PR_ITEM
                 ReportPeriod period = (ReportPeriod)this.cmbPeriod.ComboBox.SelectedItem;
                 this.dtStartDate.DateTime.EditValue = period.DayStart;
                 this.dtEndDate.DateTime.EditValue = period.DayEnd;
+                dateStart = period.DayStart;
+                dateEnd = period.DayEnd;
                 oPr_Item_QuantityDrd.StartDate = period.DayStart;
                 oPr_Item_QuantityDrd.EndDate = period.DayEnd;
                 oPr_Item_QuantityDrd.LoadData();
