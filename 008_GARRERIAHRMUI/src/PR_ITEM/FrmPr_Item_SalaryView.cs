@@ -191,7 +191,6 @@ namespace GARRERIA.HRMUI.PR_ITEM
                     if (this.pr_Item_SalaryView.DataSet.Tables[1].Rows.Find(pr_item_id) != null)
                     {
                         column.Visible = true;
-                        column.VisibleIndex = -1;
                         grid.SetSummary(column, garreRiaGridColumnInfo.SumType);
                     }
                     else
