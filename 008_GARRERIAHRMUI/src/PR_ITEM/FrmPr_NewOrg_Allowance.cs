@@ -113,8 +113,8 @@ namespace GARRERIA.HRMUI.PR_ITEM
                     if (this.PrOrganizationIdCombo.ComboBox.EditValue.ToString().Length
                         > 0)
                     {
-                        // The lookup runs only when pr.Is_pr_Org is false.
-                        if (!this.pr.Is_pr_Org)
+                        // The lookup runs only when pr.Is_pr_Org is true.
+                        if (this.pr.Is_pr_Org)
                         {
                             string pr_org = this.pr.Pr_Organization_Id;
 
@@ -225,8 +225,8 @@ namespace GARRERIA.HRMUI.PR_ITEM
                 ((DevExpress.XtraGrid.Views.Grid.GridView)grid.ViewGrid).Columns[Pr_New_ORG_Allowance.F_EMPLOYEE_ID].Visible = false;
                 ((DevExpress.XtraGrid.Views.Grid.GridView)grid.ViewGrid).Columns[Pr_New_ORG_Allowance.F_FULL_NAME].Visible = false;
 
-                ((DevExpress.XtraGrid.Views.Grid.GridView)grid.ViewGrid).Columns[Pr_New_ORG_Allowance.F_EMPLOYEE_ID].VisibleIndex = 1;
-                ((DevExpress.XtraGrid.Views.Grid.GridView)grid.ViewGrid).Columns[Pr_New_ORG_Allowance.F_FULL_NAME].VisibleIndex = 2;
+                ((DevExpress.XtraGrid.Views.Grid.GridView)grid.ViewGrid).Columns[Pr_New_ORG_Allowance.F_EMPLOYEE_ID].VisibleIndex = -1;
+                ((DevExpress.XtraGrid.Views.Grid.GridView)grid.ViewGrid).Columns[Pr_New_ORG_Allowance.F_FULL_NAME].VisibleIndex = -1;
 
             }
 
