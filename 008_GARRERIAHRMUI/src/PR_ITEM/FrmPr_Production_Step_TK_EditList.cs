@@ -332,7 +332,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
                 _production.LoadData();
                 GARRERIAMain.WaitDialogHide();
             }
-            catch( GARRERIAException ex )
+            catch( Exception ex )
             {
                 GARRERIAMain.ExceptionManager.ProcessException( ex );
 			}
