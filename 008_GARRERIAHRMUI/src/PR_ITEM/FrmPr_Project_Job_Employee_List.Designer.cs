@@ -91,7 +91,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
             this.btnView.Appearance.TextOptions.WordWrap = DevExpress.Utils.WordWrap.Default;
             this.btnView.HelpText = "";
             this.btnView.Image = ((System.Drawing.Image)(resources.GetObject("btnView.Image")));
-            this.btnView.Location = new System.Drawing.Point(4, 57);
+            this.btnView.Location = new System.Drawing.Point(706, 57);
             this.btnView.Margin = new System.Windows.Forms.Padding(4);
             this.btnView.Name = "btnView";
             this.btnView.Size = new System.Drawing.Size(105, 22);
@@ -105,7 +105,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
             this.btnNewQuick.Appearance.TextOptions.WordWrap = DevExpress.Utils.WordWrap.Default;
             this.btnNewQuick.HelpText = "";
             this.btnNewQuick.Image = ((System.Drawing.Image)(resources.GetObject("btnNewQuick.Image")));
-            this.btnNewQuick.Location = new System.Drawing.Point(301, 57);
+            this.btnNewQuick.Location = new System.Drawing.Point(815, 57);
             this.btnNewQuick.Margin = new System.Windows.Forms.Padding(4);
             this.btnNewQuick.Name = "btnNewQuick";
             this.btnNewQuick.Size = new System.Drawing.Size(114, 22);
