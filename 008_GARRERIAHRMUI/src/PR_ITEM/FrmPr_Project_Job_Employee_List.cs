@@ -142,8 +142,8 @@ namespace GARRERIA.HRMUI.PR_ITEM
 
         /// <summary>
         /// Selects the first report period whose DayStart..DayEnd range contains dateStart, with
-        /// both ends inclusive. If none matches, it falls back to the first period. The pickers
-        /// then show the given range, not the period's own bounds.
+        /// both ends inclusive. If none matches, it falls back to the first period. When a range
+        /// is given, the pickers then show it, not the period's own bounds.
         /// </summary>
         private void LoadFilter(DateTime dateStart, DateTime dateEnd)
         {
@@ -163,10 +163,13 @@ namespace GARRERIA.HRMUI.PR_ITEM
                 // A selection is always forced when no period contains dateStart.
                 f_cbPeriod.ComboBox.SelectedIndex = 0;
             }
-            f_ipFrom.DateTime.EditValue = dateStart;
-            f_ipTo.DateTime.EditValue = dateEnd;
-            reportOptionTwo = dateStart;
-            reportPeriodDate = dateEnd;
+            if (dateStart != default(DateTime))
+            {
+                f_ipFrom.DateTime.EditValue = dateStart;
+                f_ipTo.DateTime.EditValue = dateEnd;
+                reportOptionTwo = dateStart;
+                reportPeriodDate = dateEnd;
+            }
         }
         #endregion
 
