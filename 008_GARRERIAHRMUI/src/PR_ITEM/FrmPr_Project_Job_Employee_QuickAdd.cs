@@ -188,7 +188,6 @@ namespace GARRERIA.HRMUI.PR_ITEM
                 DateTime fromDate = m_ftsmain.DayStartOfFirstYear;
                 DateTime toDate = Convert.ToDateTime(dtDayWork.DateTime.EditValue);
                 FrmSelectEmployeeTax frm = new FrmSelectEmployeeTax(m_ftsmain, fromDate, toDate, ListEmployee, true);
-                frm.MdiParent = global::Resources.MainFormHolder.SharedForm;
                 DialogResult rs = frm.ShowDialog(this);
                 // The selection is applied only on OK. Cancelling keeps the previous selection.
                 if (frm.DialogResult == DialogResult.OK)
