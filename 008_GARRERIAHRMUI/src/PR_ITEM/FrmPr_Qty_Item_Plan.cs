@@ -108,8 +108,8 @@ namespace GARRERIA.HRMUI.PR_ITEM
                     // FormatException; the general catch below reports it and the row keeps its
                     // earlier values. Parsing also follows the current culture's decimal
                     // separator.
-                    qtypass = decimal.Parse(this.grid.ViewGrid.GetFocusedDataRow()["QTY_PRODUCT_PASS"].ToString())
-                        - decimal.Parse(this.grid.ViewGrid.GetFocusedDataRow()["QTY_PRODUCT_TOTAL"].ToString());
+                    qtypass = decimal.Parse(this.grid.ViewGrid.GetFocusedDataRow()["QTY_PRODUCT_TOTAL"].ToString())
+                        - decimal.Parse(this.grid.ViewGrid.GetFocusedDataRow()["QTY_PRODUCT_PASS"].ToString());
                     base.Grid.ViewGrid.GetFocusedDataRow()["QTY_PRODUCT_NOT"] = qtypass;
 
                     decimal dtQtyPassPercent = decimal.Parse(this.grid.ViewGrid.GetFocusedDataRow()["QTY_PRODUCT_PASS_PERCENT"].ToString());
@@ -254,9 +254,9 @@ namespace GARRERIA.HRMUI.PR_ITEM
                     // The pending edit is committed before any reload, so the value just typed in
                     // the box is not lost.
                     this.BindingContext[this.DataObject.DataSet, this.DataObject.TableName].EndCurrentEdit();
-                    // Data reloads only when the sender's control name is FTSID, compared without
-                    // regard to case.
-                    if (((Control)(sender as GARRERIANameIDCom)).Name.ToUpper() == "FTSID")
+                    // Data reloads only when the sender is the item box, compared by control name
+                    // without regard to case.
+                    if (((Control)(sender as GARRERIANameIDCom)).Name.ToUpper() == this.garreriaNameIDCom2.Name.ToUpper())
                     {
                         LoadData();
                     }
@@ -282,7 +282,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
                 if ((sender as GARRERIANameIDCom).IsChanged)
                 {
                     this.BindingContext[this.DataObject.DataSet, this.DataObject.TableName].EndCurrentEdit();
-                    if (((Control)(sender as GARRERIANameIDCom)).Name.ToUpper() == "FTSID")
+                    if (((Control)(sender as GARRERIANameIDCom)).Name.ToUpper() == this.garreriaNameIDCom2.Name.ToUpper())
                     {
                         LoadData();
                     }
