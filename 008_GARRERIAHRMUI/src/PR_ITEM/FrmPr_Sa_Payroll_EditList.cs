@@ -413,7 +413,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
                         {
                             // Each ticked staff id is wrapped in R006 and followed by R003. For
                             // example, ids A1 and B2 give R006 A1 R006 R003 R006 B2 R006 R003.
-                            _strListStaffId = _strListStaffId + DataConstant.R006 + dr[DataConstant.R009].ToString().Trim() + DataConstant.R003;
+                            _strListStaffId = _strListStaffId + DataConstant.R006 + dr[DataConstant.R009].ToString().Trim() + DataConstant.R006 + DataConstant.R003;
                         }
                     }
                 }
