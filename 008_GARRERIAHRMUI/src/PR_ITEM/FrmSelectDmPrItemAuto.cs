@@ -71,7 +71,6 @@ namespace GARRERIA.HRMUI.PR_ITEM
             }
 
             Form frm = new FrmDm_Pr_Item_Auto_EditList(this.GARRERIAMain, this._sTemplateId, this._sPr_Item_Type_ID);
-            frm.MdiParent = Resources.MainFormHolder.SharedForm;
             // Opened modally over this dialog, which stays open afterwards so another group can be
             // chosen.
             DialogResult id = frm.ShowDialog(this);
