@@ -66,7 +66,6 @@ namespace GARRERIA.HRMUI.PR_ITEM
             cbEndDay.Set(ar);
             cbEndDay.ComboBox.SelectedIndex = 0;
             LoadLookUpLaned();
-            orageLkp(DateTime.Today, DateTime.Today);
         }
 
         /// <summary>
