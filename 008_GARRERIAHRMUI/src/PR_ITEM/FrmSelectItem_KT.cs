@@ -92,7 +92,6 @@ namespace GARRERIA.HRMUI.PR_ITEM
                 {
                     var hr_orgname = com_Organization.ComboBox.Text.ToString();
                     Form frm = new FrmPr_Item_Output_Kt_EditList(GARRERIAMain, _Date, _hr_orgid, hr_orgname, _payroll_id, _type);
-                    frm.MdiParent = Lookups.MainFormHolder.SharedForm;
                     // Shown modally with this dialog as owner, so the selection dialog stays open
                     // and can be reused for another unit after the list closes.
                     DialogResult dlgres = frm.ShowDialog(this);
