@@ -96,8 +96,8 @@ namespace GARRERIA.HRMUI.PR_ITEM
                 sqlCommand = string.Concat(paraFTSf08);
 
                 cmd = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(sqlCommand);
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, StringTable.Get(93145), DbType.String, _start_date);
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, StringTable.Get(93164), DbType.String, _end_date);
+                ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, StringTable.Get(93145), DbType.DateTime, _start_date);
+                ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, StringTable.Get(93164), DbType.DateTime, _end_date);
 
                 // Clears any earlier rows so a reload does not append to them.
                 for (int i = 0; i < arrTables.Length; i++)
