@@ -604,6 +604,13 @@ namespace GARRERIA.HRMUI.Recruitment
                     return true;
                 }
             }
+            if (this._mCandidate_Exp != null)
+            {
+                if (this._mCandidate_Exp.Check_Edit_HrMain())
+                {
+                    return true;
+                }
+            }
             if (this._mCandidate_Education != null)
             {
                 if (this._mCandidate_Education.Check_Edit_HrMain())
