@@ -116,7 +116,7 @@ namespace GARRERIA.HRMUI.Recruitment
 			this.grid.SetDateColumn(this.DataObject.GetFieldInfo("issued_date"));
 			this.grid.SetDateColumn(this.DataObject.GetFieldInfo("valid_date"));
 			this.grid.SetDateColumn(this.DataObject.GetFieldInfo("expiry_date"));
-			this.grid.SetDateColumn(this.DataObject.GetFieldInfo("rating"));
+			this.grid.SetTextColumn(this.DataObject.GetFieldInfo("rating"), false, false);
 			this.grid.SetTextColumn(this.DataObject.GetFieldInfo("notes"), false, false);
 			this.grid.SetTextColumn(this.DataObject.GetFieldInfo("aware_from"), false, false);
 			this.grid.SetTextColumn(this.DataObject.GetFieldInfo("where_chanel"), false, false);
