@@ -338,6 +338,8 @@ namespace GARRERIA.HRMUI.Recruitment
                         DataRow newrow = mHr_Candidates_Document_Detail.AddNew();
                         newrow[HrCandidatesDocumentDetailTable.CANDIDATES_ID] = m_Candidates_ID;
                         newrow[HrCandidatesDocumentDetailTable.EMPLOYEE_ID] = m_Employee_ID;
+                        newrow[HrCandidatesDocumentDetailTable.DOCUMENT_ID] = dtrow[HrCandidatesDocumentDetailTable.DOCUMENT_ID];
+                        newrow[HrCandidatesDocumentTable.COLUMN_CODE] = dtrow[HrDocumentTable.COLUMN_CODE];
                         newrow[HrCandidatesDocumentTable.COLUMN_NAME] = dtrow[HrDocumentTable.COLUMN_NAME];
                         newrow[HrCandidatesDocumentDetailTable.NUMBITE_UPLOAD] = dtrow[HrDocumentTable.ORD];
                         newrow.EndEdit();
