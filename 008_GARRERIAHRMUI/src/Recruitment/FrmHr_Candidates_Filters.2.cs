@@ -35,8 +35,8 @@ namespace GARRERIA.HRMUI.Recruitment
             grid.SetTextColumn(DataObject.GetFieldInfo("SourceCandidateID"), false, false);
             grid.SetDateColumn(DataObject.GetFieldInfo("DateOfBirth2"));
             grid.SetTextColumn(DataObject.GetFieldInfo("PlaceOfBirthID"), false, false);
-            // Sex and BankCodeID take their choices from lists built through GARRERIAMain, not from
-            // the DataSet. These columns do not depend on which tables were loaded with the data.
+            // Sex takes its choices from a list built through GARRERIAMain, not from
+            // the DataSet. This column does not depend on which tables were loaded with the data.
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("SexID"), Hr_Employee_Sex.GetEmployeeSexList(this.GARRERIAMain));
             // Look-up columns read their choices from a table in the same DataSet as the candidate
             // rows, so those tables have to be loaded together with the main table. The two
@@ -57,7 +57,7 @@ namespace GARRERIA.HRMUI.Recruitment
             grid.SetTextColumn(DataObject.GetFieldInfo("Height"), false, false);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo("ReligionID"), DataObject.DataSet.Tables["RELIGION"], "RELIGIONID", "CODE", ComboComType.IDOnly, false);
             grid.SetTextColumn(DataObject.GetFieldInfo("BankAccount"), false, false);
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("BankCodeID"), Hr_Candidates_Rec_Status.GetResultStatus(this.GARRERIAMain));
+            grid.SetTextColumn(DataObject.GetFieldInfo("BankCodeID"), false, false);
             // IsRejectOffer is set up as a number column, not as a look-up.
             grid.SetNumberColumn(DataObject.GetFieldInfo("IsRejectOffer"));
             grid.SetTextColumn(DataObject.GetFieldInfo("RejectReason"), false, false);
