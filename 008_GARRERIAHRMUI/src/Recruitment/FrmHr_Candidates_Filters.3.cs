@@ -460,7 +460,7 @@ namespace GARRERIA.HRMUI.Recruitment
             }
             else if (this.radioSalaryAll.Checked)
             {
-                if (!this.numericSalaryMax.NumericTextBox.EditValue.ToString().Equals(StringTable.Get(33837)) && !this.numericSalaryMin.NumericTextBox.EditValue.ToString().Equals(StringTable.Get(33837)))
+                if (this.numericSalaryMax.NumericTextBox.EditValue.ToString().Equals(StringTable.Get(33837)) && this.numericSalaryMin.NumericTextBox.EditValue.ToString().Equals(StringTable.Get(33837)))
                 {
                     extraConditions = extraConditions + StringTable.Get(984085);
                 }
