@@ -115,7 +115,7 @@ namespace GARRERIA.HRMUI.Recruitment
             candidateLookup2.Properties.ShowHeader = true;
             candidateLookup2.Properties.TextEditStyle = TextEditStyles.Standard;
 
-            // Focus starts on candidateLookup3, which UpdateInfo disables for new records.
+            // Focus starts on candidateLookup3, which UpdateInfo keeps enabled.
             FocusControl = candidateLookup3;
         }
         public override Type GetFrmDicList(string tablename)
@@ -140,9 +140,9 @@ namespace GARRERIA.HRMUI.Recruitment
                 candidateLookup3.Enabled = true;
                 return;
             }
-            // New record: the first field is locked and delete is off, as there is no saved row to
+            // New record: the first field stays editable and delete is off, as there is no saved row to
             // remove yet.
-            candidateLookup3.Enabled = false;
+            candidateLookup3.Enabled = true;
             toolbar.DeleteEnable = false;
         }
     }
