@@ -42,9 +42,9 @@ namespace GARRERIA.HRMUI.Recruitment
                                         sfd.InitialDirectory = System.IO.Directory.GetCurrentDirectory();
                                         sfd.Filter = "所有檔案 (*.*)|*.*";
                                         sfd.FilterIndex = 1;
-                                        // The suggested name is the stored type field, a dot, then
-                                        // the stored file name field, joined in that order.
-                                        sfd.FileName = string.Concat(DataString, ".", DataName);
+                                        // The suggested name is the stored file name field, a dot, then
+                                        // the stored type field, joined in that order.
+                                        sfd.FileName = string.Concat(DataName, ".", DataString);
                                         #endregion
 
                                         //是否按下確定
