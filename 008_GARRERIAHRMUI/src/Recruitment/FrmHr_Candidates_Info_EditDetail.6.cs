@@ -22,9 +22,9 @@ namespace GARRERIA.HRMUI.Recruitment
                 comboField14.Set(GARRERIAMain, StringTable.Get(136460), DataObject.DataSet, StringTable.Get(184837), StringTable.Get(184860), (ComboComType)IntConstants.Get(389348), IntConstants.Get(389352) != 0);
                 comboField13.Set(GARRERIAMain, StringTable.Get(136572), DataObject.DataSet, StringTable.Get(189212), StringTable.Get(915537), (ComboComType)IntConstants.Get(389356), IntConstants.Get(389360) != 0);
                 comboField12.Set(GARRERIAMain, StringTable.Get(136485), DataObject.DataSet, StringTable.Get(189320), StringTable.Get(915574), (ComboComType)IntConstants.Get(389364), IntConstants.Get(389368) != 0);
-                // Rows.Find needs a primary key on that table; EditValue must be non-null here or
-                // ToString throws, and that exception is not caught below.
-                System.Data.DataRow lookUpRow = DataObject.DataSet.Tables[StringTable.Get(136485)].Rows.Find(candidateLookup.EditValue.ToString());
+                // Rows.Find needs a primary key on that table; a null EditValue skips the lookup
+                // and is treated as no matching row.
+                System.Data.DataRow lookUpRow = candidateLookup.EditValue == null ? null : DataObject.DataSet.Tables[StringTable.Get(136485)].Rows.Find(candidateLookup.EditValue.ToString());
 
                 // When no row matches, the three fields are bound but keep their current values
                 // and the record is left untouched.
@@ -63,7 +63,7 @@ namespace GARRERIA.HRMUI.Recruitment
                 comboField15.Set(GARRERIAMain, StringTable.Get(136485), DataObject.DataSet, StringTable.Get(189320), StringTable.Get(915574), (ComboComType)IntConstants.Get(389408), IntConstants.Get(389412) != 0);
                 // Same steps as LoadCandidateDetail, driven by the second lookup and filling the
                 // second set of fields.
-                System.Data.DataRow lookUpRow = DataObject.DataSet.Tables[StringTable.Get(136485)].Rows.Find(candidateLookup2.EditValue.ToString());
+                System.Data.DataRow lookUpRow = candidateLookup2.EditValue == null ? null : DataObject.DataSet.Tables[StringTable.Get(136485)].Rows.Find(candidateLookup2.EditValue.ToString());
 
                 if (lookUpRow != null)
                 {
