@@ -519,7 +519,7 @@ namespace GARRERIA.HRMUI.Recruitment
             if (strCandidatesID == string.Empty)
                 return;
             FrmHr_Candidates_Rec_EditDetail frmHr_Candidates_Rec_EditDetail = new FrmHr_Candidates_Rec_EditDetail(this.GARRERIAMain, strCandidatesID);
-            frmHr_Candidates_Rec_EditDetail.MdiParent = MainFormHolder.MainForm;
+            frmHr_Candidates_Rec_EditDetail.Owner = MainFormHolder.MainForm;
             DialogResult result = frmHr_Candidates_Rec_EditDetail.ShowDialog();
             // The filter is reapplied after the dialog because the result form can change a
             // candidate's status.
@@ -592,7 +592,7 @@ namespace GARRERIA.HRMUI.Recruitment
             // The candidate id and code are added to the title only while the dialog is open. The
             // old title is put back afterwards, so reusing the form does not stack suffixes.
             frmDetail.Text = oldText + GARRERIAConstant.strCanID + strCandidatesID + GARRERIAConstant.strSeparateSign + strCanCode;
-            frmDetail.MdiParent = MainFormHolder.MainForm;
+            frmDetail.Owner = MainFormHolder.MainForm;
             DialogResult result = frmDetail.ShowDialog();
             frmDetail.Text = oldText;
         }
@@ -607,7 +607,7 @@ namespace GARRERIA.HRMUI.Recruitment
             if (strCandidatesID == string.Empty)
                 return;
             FrmHr_Candidates_Rec_EditDetail frmHr_Candidates_Rec_EditDetail = new FrmHr_Candidates_Rec_EditDetail(this.GARRERIAMain, strCandidatesID);
-            frmHr_Candidates_Rec_EditDetail.MdiParent = MainFormHolder.MainForm;
+            frmHr_Candidates_Rec_EditDetail.Owner = MainFormHolder.MainForm;
             // Unlike the result button, this one does not reapply the filter after the dialog
             // closes.
             DialogResult result = frmHr_Candidates_Rec_EditDetail.ShowDialog();
@@ -684,9 +684,9 @@ namespace GARRERIA.HRMUI.Recruitment
                             catch (Exception ex)
                             {
                                 splashScreenManager.Hide();
-                                splashScreenManager.Dispose();
                                 this.Cursor = Cursors.Default;
                                 GARRERIAMessageBox.ShowErrorMessage(ex.ToString());
+                                splashScreenManager.Show();
                             }
 
                         }
@@ -785,11 +785,11 @@ namespace GARRERIA.HRMUI.Recruitment
                                     row[HR_CAN_ID.Str_Position] = Hr_Candidates_Position_Status.KHAC;
                                 }
                             }
-                            else if (Functions.InList(Position.Substring(0, 4), standardVersion))
+                            else if (Position.Length >= 4 && Functions.InList(Position.Substring(0, 4), standardVersion))
                             {
                                 row[HR_CAN_ID.Str_Position] = Hr_Candidates_Position_Status.VIETTEL;
                             }
-                            else if (Functions.InList(Position.Substring(0, 4), englishVersion))
+                            else if (Position.Length >= 4 && Functions.InList(Position.Substring(0, 4), englishVersion))
                             {
                                 row[HR_CAN_ID.Str_Position] = Hr_Candidates_Position_Status.VINA;
                             }
