@@ -293,6 +293,10 @@ namespace GARRERIA.HRMUI.Recruitment
                         // gives two messages.
                         throw;
                     }
+                    finally
+                    {
+                        outStream.Dispose();
+                    }
                 }
             }
             catch (Exception ex)
