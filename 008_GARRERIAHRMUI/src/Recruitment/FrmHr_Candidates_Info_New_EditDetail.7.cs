@@ -96,8 +96,11 @@ namespace GARRERIA.HRMUI.Recruitment
                                    ComboComType.NameOnly, true);
                 // Rows.Find needs a primary key on this table and returns null when no row
                 // matches; then the pickers and record keep whatever the Set calls above left.
-                // EditValue must be non-null, or ToString throws outside the GARRERIAException
-                // catch.
+                // A null EditValue leaves them the same way.
+                if (lookUpBox1.EditValue == null)
+                {
+                    return;
+                }
                 System.Data.DataRow mDayRow = this.mHr_Candidates_Info_New.DataSet.Tables[StringTable.Get(136485)].Rows.Find(lookUpBox1.EditValue.ToString());
                 if (mDayRow != null)
                 {
@@ -143,6 +146,10 @@ namespace GARRERIA.HRMUI.Recruitment
                 // Same lookup as the other handler, keyed on lookUpBox2. The pickers and record
                 // columns written here are a separate set, so the two lookups never overwrite each
                 // other's fields.
+                if (lookUpBox2.EditValue == null)
+                {
+                    return;
+                }
                 System.Data.DataRow mDayRow = this.mHr_Candidates_Info_New.DataSet.Tables[StringTable.Get(136485)].Rows.Find(lookUpBox2.EditValue.ToString());
                 if (mDayRow != null)
                 {
@@ -201,7 +208,7 @@ namespace GARRERIA.HRMUI.Recruitment
 
 
                 FrmHr_Candidates_History mFrmHr_Candidates_History = new FrmHr_Candidates_History(base.GARRERIAMain, Candidates_Id, true, true);
-                mFrmHr_Candidates_History.MdiParent = MainFormHolder.SharedForm;
+                mFrmHr_Candidates_History.Owner = MainFormHolder.SharedForm;
                 // The dialog is modal, and its result is not used afterwards.
                 System.Windows.Forms.DialogResult CLoaiResult = mFrmHr_Candidates_History.ShowDialog();
             }
@@ -245,7 +252,7 @@ namespace GARRERIA.HRMUI.Recruitment
 
 
                 FrmHr_Candidates_Experience_EditList mFrmHr_Candidates_Experience_EditList = new FrmHr_Candidates_Experience_EditList(base.GARRERIAMain, Candidates_Id, string.Empty, true);
-                mFrmHr_Candidates_Experience_EditList.MdiParent = MainFormHolder.SharedForm;
+                mFrmHr_Candidates_Experience_EditList.Owner = MainFormHolder.SharedForm;
                 System.Windows.Forms.DialogResult CLoaiResult = mFrmHr_Candidates_Experience_EditList.ShowDialog();
             }
             catch (Exception exc)
@@ -285,7 +292,7 @@ namespace GARRERIA.HRMUI.Recruitment
 
 
                 FrmHr_Candidates_Collated mFrmHr_Candidates_Collated = new FrmHr_Candidates_Collated(base.GARRERIAMain, Candidates_Id, "0000089", true, true);
-                mFrmHr_Candidates_Collated.MdiParent = MainFormHolder.SharedForm;
+                mFrmHr_Candidates_Collated.Owner = MainFormHolder.SharedForm;
                 System.Windows.Forms.DialogResult CLoaiResult = mFrmHr_Candidates_Collated.ShowDialog();
             }
             catch (Exception exc)
@@ -325,7 +332,7 @@ namespace GARRERIA.HRMUI.Recruitment
 
 
                 FrmHr_Candidates_Emergency_Contact_EditList mFrmHr_Candidates_Emergency_Contact_EditList = new FrmHr_Candidates_Emergency_Contact_EditList(base.GARRERIAMain, Candidates_Id,true);
-                mFrmHr_Candidates_Emergency_Contact_EditList.MdiParent = MainFormHolder.SharedForm;
+                mFrmHr_Candidates_Emergency_Contact_EditList.Owner = MainFormHolder.SharedForm;
                 System.Windows.Forms.DialogResult CLoaiResult = mFrmHr_Candidates_Emergency_Contact_EditList.ShowDialog();
             }
             catch (Exception exc)
