@@ -63,6 +63,10 @@ namespace GARRERIA.HRMUI.Recruitment
             }
             else
             {
+                while (photoEdit.IsHandleCreated == false)
+                {
+                    Thread.Sleep(10);
+                }
                 var ras = photoEdit.Invoke(new Action(() =>
                {
                    photoEdit.Image = PhotoImages.Images[87];
@@ -74,6 +78,10 @@ namespace GARRERIA.HRMUI.Recruitment
             while (button4.IsHandleCreated == false)
             {
                 Thread.Sleep(10);
+            }
+            if (task.Status != TaskStatus.RanToCompletion)
+            {
+                return;
             }
             // A null CV becomes EmptyCV. Only this path turns on button5.
             if (task.Result != null)
