@@ -310,7 +310,6 @@ namespace GARRERIA.HRMUI.Recruitment
                 if (ncol.FieldName.ToUpper().Equals(Hr_Candidates_Info_New_Temp.STATUS_ID_COL))
                 {
                     FrmHr_Recruitment_New_List_Selection mfrmcomlist = new FrmHr_Recruitment_New_List_Selection(GARRERIAMain, DataObject.DataSet,Hr_Candidates_Rec_Status.TABLE_NAME_CONT , Hr_Candidates_Info_New_Temp.TABLE_NAME_CONT, "", false);
-                    mfrmcomlist.MdiParent = GARRERIAMain.GetMainForm();
                     DialogResult ret = mfrmcomlist.ShowDialog(this);
                     // The cell changes only when the user confirms with OK. The chosen row's
                     // STATUS_ID is written as text into the row being edited.
