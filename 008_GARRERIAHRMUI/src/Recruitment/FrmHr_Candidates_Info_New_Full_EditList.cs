@@ -514,7 +514,7 @@ namespace GARRERIA.HRMUI.Recruitment
                     // This column is filled from a popup selection list rather than from a lookup
                     // table.
                     frm = new FrmHr_Recruitment_New_List_Selection(GARRERIAMain, DataObject.DataSet, StringTable.Get(915859), StringTable.Get(8117), "", IntConstants.ReadInt(351540) != 0);
-                    frm.MdiParent = MainFormHolder.SharedForm;
+                    frm.Owner = MainFormHolder.SharedForm;
                     DialogResult result = frm.ShowDialog(this);
                     // Only an OK result writes the cell, taking one field of the chosen row as
                     // text. Any other result leaves the cell as it was.
