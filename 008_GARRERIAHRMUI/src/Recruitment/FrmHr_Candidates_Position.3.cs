@@ -66,9 +66,9 @@ namespace GARRERIA.HRMUI.Recruitment
         public override void LayoutItems()
         {
             base.LayoutItems();
-            FirstGroupBox.Enabled = true;
-            Level2Group.Enabled = true;
-            Level3Group.Enabled = true;
+            FirstGroupBox.Enabled = false;
+            Level2Group.Enabled = false;
+            Level3Group.Enabled = false;
 
             // Level4 enables all three groups. Each of Level1 to Level3 enables only its own
             // group.
@@ -181,10 +181,10 @@ namespace GARRERIA.HRMUI.Recruitment
                     if (row.RowState != DataRowState.Deleted && row["Factor_ID"].ToString() != string.Empty)
                     {
                         DataRow dataRow = hr_can_position_manager.hr_detail.AddNew();
-                        // The detail's Candidates_ID takes the master's Candidates_Position_ID,
-                        // which ties each criterion to this application rather than to the
-                        // candidate record.
-                        dataRow["Candidates_ID"] = hr_can_position_manager.hr_master.DataTable.Rows[0]["Candidates_Position_ID"];
+                        // The detail's Candidates_Position_ID and Candidates_ID take the master's,
+                        // which ties each criterion to this application and its candidate.
+                        dataRow["Candidates_Position_ID"] = hr_can_position_manager.hr_master.DataTable.Rows[0]["Candidates_Position_ID"];
+                        dataRow["Candidates_ID"] = hr_can_position_manager.hr_master.DataTable.Rows[0]["Candidates_ID"];
                         dataRow["Factor_ID"] = row["Factor_ID"];
                         dataRow["Factor_Group_ID"] = row["Factor_Group_ID"];
                         dataRow["Explanation"] = row["Explanation"];
