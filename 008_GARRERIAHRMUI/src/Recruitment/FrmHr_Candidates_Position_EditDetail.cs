@@ -420,7 +420,7 @@ namespace GARRERIA.HRMUI.Recruitment
             String empId = GARRERIAMain.UserInfo.EmployeeId;
             // When txtName already holds that id, nothing is refilled. When no row in the table
             // has that code, all four fields stay as they were.
-            if (txtName.Textbox.EditValue.ToString() != empId)
+            if (Convert.ToString(txtName.Textbox.EditValue) != empId)
             {
                 foreach (DataRow row in DataObject.DataSet.Tables[StringTable.Get(8084)].Rows)
                 {
