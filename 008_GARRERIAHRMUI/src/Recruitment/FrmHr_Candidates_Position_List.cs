@@ -1055,7 +1055,7 @@ namespace GARRERIA.HRMUI.Recruitment
                                     // own a separate pair, as in the unlock step above.
                                     if (m_Position == Hr_Level_Permission_Type.Level3)
                                     {
-                                        if (!xStatus.Equals(dr[StringTable.Get(8230)].ToString()))
+                                        if (xStatus != string.Empty && !xStatus.Equals(dr[StringTable.Get(8230)].ToString()))
                                         {
                                             dr[StringTable.Get(8230)] = xStatus;
                                         }
@@ -1072,7 +1072,7 @@ namespace GARRERIA.HRMUI.Recruitment
                                     }
                                     else if (m_Position == Hr_Level_Permission_Type.Level2)
                                     {
-                                        if (!xStatus.Equals(dr[StringTable.Get(936255)].ToString()))
+                                        if (xStatus != string.Empty && !xStatus.Equals(dr[StringTable.Get(936255)].ToString()))
                                         {
                                             dr[StringTable.Get(936255)] = xStatus;
                                         }
@@ -1086,7 +1086,7 @@ namespace GARRERIA.HRMUI.Recruitment
                                     }
                                     else if (m_Position == Hr_Level_Permission_Type.Level1)
                                     {
-                                        if (!xStatus.Equals(dr[StringTable.Get(936240)].ToString()))
+                                        if (xStatus != string.Empty && !xStatus.Equals(dr[StringTable.Get(936240)].ToString()))
                                         {
                                             dr[StringTable.Get(936240)] = xStatus;
                                         }
