@@ -142,7 +142,7 @@ namespace GARRERIA.HRMUI.Recruitment
         {
             // A blank selection leaves the department as it was instead of looking up an empty
             // position id.
-            if (ctlPosition.ComboBox.EditValue.ToString().Trim() != string.Empty)
+            if (Convert.ToString(ctlPosition.ComboBox.EditValue).Trim() != string.Empty)
             {
                 ctlDepartment.ComboBox.EditValue = _Candidates_Position.GetPosition(ctlPosition.ComboBox.EditValue.ToString().Trim()); 
             }
