@@ -329,9 +329,10 @@ namespace GARRERIA.HRMUI.Recruitment
                         {
                             list_cc = ls_List_Mail_Cc
                         };
-                        // The return value is not checked, so this path reports success unless
-                        // Send_Mail_Out throws.
+                        // A false return value is reported as the generic error text.
                         bool retSendMail = objSendMail.Send_Mail_Multiple_Attachments(attachs, false, true);
+                        if (!retSendMail)
+                            return GARRERIAMain.ResourceManager.GetLocalizedText(LanguageKey.MESSAGE_ERROR_UNKNOW, LanguageKey.MESSAGE_ERROR_UNKNOW_DETAIL);
                     }
                     else
                     {
