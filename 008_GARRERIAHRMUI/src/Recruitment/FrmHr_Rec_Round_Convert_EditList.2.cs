@@ -25,13 +25,14 @@ namespace GARRERIA.HRMUI.Recruitment
         {
             if(e.Column.FieldName==StringTable.Get(25989))
             {
-               // Reads the training date from the same row; a null or unparsable cell throws here,
-               // since only the expiry calculation catches errors.
-               DateTime mTrainingDate=Convert.ToDateTime(grid.ViewGrid.GetRowCellValue(e.RowHandle,StringTable.Get(975581)));
-               DateTime?  mExpireDate;
+               // Reads the training date from the same row; an empty cell leaves the expiry empty and an
+               // unparsable cell throws here, since only the expiry calculation catches errors.
+               object mTrainingValue=grid.ViewGrid.GetRowCellValue(e.RowHandle,StringTable.Get(975581));
+               DateTime?  mExpireDate=null;
                // The new rank value is passed as text because the rank table is searched by its
                // key column with that string.
-               CalculateExpiryDate(e.Value.ToString(),mTrainingDate,out mExpireDate);
+               if(!string.IsNullOrEmpty(Convert.ToString(mTrainingValue)))
+                   CalculateExpiryDate(e.Value.ToString(),Convert.ToDateTime(mTrainingValue),out mExpireDate);
                // A null result clears the expiry cell with DBNull instead of leaving the old date
                // in place.
                if(mExpireDate!=null)
@@ -41,12 +42,13 @@ namespace GARRERIA.HRMUI.Recruitment
             }
             if(e.Column.FieldName==StringTable.Get(975581))
             {
-                DateTime mTrainingDate=Convert.ToDateTime(e.Value);
+                bool mHasTrainingDate=!string.IsNullOrEmpty(Convert.ToString(e.Value));
                 // Converting the rank cell to text throws if the cell holds no value, so a row
                 // needs a rank before its training date is edited.
                 string mRankNo=(grid.ViewGrid.GetRowCellValue(e.RowHandle,StringTable.Get(25989))).ToString();
-                 DateTime?  mExpireDate;
-               CalculateExpiryDate(mRankNo,mTrainingDate,out mExpireDate);
+                 DateTime?  mExpireDate=null;
+               if(mHasTrainingDate)
+                   CalculateExpiryDate(mRankNo,Convert.ToDateTime(e.Value),out mExpireDate);
                if(mExpireDate!=null)
                     grid.ViewGrid.SetRowCellValue(e.RowHandle,StringTable.Get(975618),mExpireDate);
                 else
