@@ -310,7 +310,7 @@ namespace GARRERIA.HRMUI.Recruitment
 			// after its edits, which reloads this listing.
 			FrmHr_Recruitment_New_EditDetail frm = new FrmHr_Recruitment_New_EditDetail(GARRERIAMain, Tran_Id, (Guid)key);
 			frm.RefreshList += new RefreshListHandler(this.RefreshList);
-			frm.MdiParent = this.GARRERIAMain.MainForm;
+			frm.Owner = this.GARRERIAMain.MainForm;
 			frm.UpdateInfo();
 			System.Windows.Forms.DialogResult result = frm.ShowDialog();
 		}
@@ -323,7 +323,7 @@ namespace GARRERIA.HRMUI.Recruitment
 			{
 				FrmHr_Recruitment_New_EditDetail editList = new FrmHr_Recruitment_New_EditDetail(GARRERIAMain, Tran_Id);
 				editList.RefreshList += new RefreshListHandler(this.RefreshList);
-				editList.MdiParent = this.GARRERIAMain.MainForm;
+				editList.Owner = this.GARRERIAMain.MainForm;
 				editList.NewRecord();
 				System.Windows.Forms.DialogResult result = editList.ShowDialog();
 			}
