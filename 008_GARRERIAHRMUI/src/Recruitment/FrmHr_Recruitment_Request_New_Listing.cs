@@ -312,6 +312,7 @@ namespace GARRERIA.HRMUI.Recruitment
             this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Recruitment_Request_New.EXPECTED_DT_PROB_BEGIN, DbType.DateTime, true));
             this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Recruitment_Request_New.EXPECTED_ROLE_EFF_BEGIN, DbType.DateTime, true));
             this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Recruitment_Request_New.PR_POS_CATEGORY, DbType.AnsiString, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Recruitment_Request_New.LABORTYPE, DbType.AnsiString, true));
             this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Recruitment_Request_New.WORKING_HOUR_FR, DbType.AnsiString, true));                         // WORKING_HOUR_FR
             this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Recruitment_Request_New.WORKING_HOUR_TO, DbType.AnsiString, true));                              // WORKING_HOUR_TO
             this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Recruitment_Request_New.FEMALE_OPTION, DbType.Boolean, true));                              //FEMALE_OPTION
