@@ -69,7 +69,7 @@ namespace GARRERIA.HRMUI.Recruitment
 		public override void BinControls()
 		{
 			Binding cb;
-			cb = garreriaNameIDCom_Section_ID.txtID.DataBindings.Add(Common.Text, DataObject.DataSet, DataObject.TableName + "." + Hr_Recruitment_Round_Sec_User.RECRUITMENT_ROUND_ID);
+			cb = garreriaNameIDCom_Section_ID.txtID.DataBindings.Add(Common.Text, DataObject.DataSet, DataObject.TableName + "." + Hr_Recruitment_Round_Sec_User.RECRUITMENT_SECURE_ID);
 
 			cb = ft_ComboCom_Role.ComboBox.DataBindings.Add(Common.Text, DataObject.DataSet, DataObject.TableName + "." + Hr_Recruitment_Round_Sec_User.RECRUITMENT_ROUND_USER_TYPE);
 			cb = garreriaCheckCom_IsCreate.CheckBox.DataBindings.Add(Common.Text, DataObject.DataSet, DataObject.TableName + "." + Hr_Recruitment_Round_Sec_User.ISDURATION);
