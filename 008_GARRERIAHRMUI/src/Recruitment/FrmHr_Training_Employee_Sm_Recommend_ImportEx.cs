@@ -135,16 +135,18 @@ namespace GARRERIA.HRMUI.Recruitment
           
             cboSmName.ComboBox.Properties.Items.Clear();
             cboSmName.Set(mHr_Training_ImportEx.LoadCourseSm(type_id),"Training_Course_Id", "Name");
-            // Index 0 assumes the course list for the type is not empty; EditValue is cast to
-            // ItemCombobox on the next line.
+            // When the course list for the type is empty, EditValue stays null and
+            // Training_Course_Id is cleared.
             cboSmName.ComboBox.SelectedIndex = 0;
-            Training_Course_Id = ((ItemCombobox)cboSmName.ComboBox.EditValue).Id.ToString();
+            var course = cboSmName.ComboBox.EditValue as ItemCombobox;
+            Training_Course_Id = course != null ? course.Id.ToString() : string.Empty;
         }
         #endregion
         #region event khi chọn nội dung đào tạo thay đổi
         private void cboSmName_TypeChange(object sender, ComboChangedEventArgs e)
         {
-            Training_Course_Id = ((ItemCombobox)cboSmName.ComboBox.EditValue).Id.ToString();
+            var course = cboSmName.ComboBox.EditValue as ItemCombobox;
+            Training_Course_Id = course != null ? course.Id.ToString() : string.Empty;
         }
         #endregion
         #region event khi chọn ngày thay đổi
