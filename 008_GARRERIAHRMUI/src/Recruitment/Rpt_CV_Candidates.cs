@@ -458,9 +458,8 @@ namespace GARRERIA.HRMUI.Recruitment
                         .Columns[ColumnNames.ColFuture_Working_Organization_Candidate_ID]);
                 ds.Relations.Add(relCandidateWorking_Organization);
 
-                // The follow-up relation is added only when the future-organization table has
-                // rows.
-                if (ds.Tables[TableNames.DataSetHr_Candidates_Future_Working_Organization_Table].Rows.Count > 0)
+                // The follow-up relation is added when the follow-up table has been loaded.
+                if (ds.Tables.IndexOf(TableNames.DataSetCandidate_Follow) >= 0)
                 {
                     var relCandidateFollow = new DataRelation(ColumnNames.ColCandidate_ID_N_Follow,
                         ds.Tables[tablename].Columns[ColumnNames.ColCandidate_ID],
