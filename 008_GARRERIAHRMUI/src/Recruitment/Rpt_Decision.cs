@@ -63,7 +63,7 @@ namespace GARRERIA.HRMUI.Recruitment
                 if (NationName.Rows.Count > 0) nrow["NationDescription"] = NationName.Rows[0]["NationDescription"].ToString();
 
                  // replace time
-                sql = "EMPLOYEE_NAME_REPORT_TIME" + ((GARRERIAMain)this.GARRERIAMain).SqlDialect.ApplyQuote(GARRERIA.Base.Vars.VariableInField.Nation) + "time";
+                sql = "EMPLOYEE_NAME_REPORT_TIME" + ((GARRERIAMain)this.GARRERIAMain).DbMain.BuildParameterName(GARRERIA.Base.Vars.VariableInField.Nation) + "time";
                 command = ((GARRERIAMain)this.GARRERIAMain).DbMain.GetSqlStringCommand(sql);
                 ((GARRERIAMain)this.GARRERIAMain).DbMain.AddInParameter(command, GARRERIA.Base.Vars.VariableInField.Nation, DbType.String, this.employee_id);
                 DataTable time = ((GARRERIAMain)this.GARRERIAMain).DbMain.LoadDataTable(command, "time");
