@@ -43,6 +43,9 @@ namespace GARRERIA.HRMUI.Recruitment
                 DataSet = new DataSet();
                 // This overload keeps the contract table but sets no relation.
                 dtbContract = tblcontract;
+                var contractTable = dtbContract.Copy();
+                contractTable.TableName = tablename;
+                DataSet.Tables.Add(contractTable);
                 InitializeComponent();
                 SetDataSource();
                 SetParameter();
