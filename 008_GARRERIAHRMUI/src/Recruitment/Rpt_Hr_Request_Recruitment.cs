@@ -58,8 +58,8 @@ namespace GARRERIA.HRMUI.Recruitment
 			DbCommand dbcommand2 = GARRERIAMain.DbMain.GetSqlStringCommand(sql2);
 			GARRERIAMain.DbMain.LoadDataSet(dbcommand2, DataSet, "DataTable_SUB");
 			DataTable dt2 = DataSet.Tables["DataTable_SUB"];
-			//Load primary key
-			dt2.PrimaryKey = new DataColumn[] { DataSet.Tables["DataTable_SUB"].Columns["rf_rec_code"] };
+			//No primary key: several applicant rows may share one rf_rec_code
+			dt2.PrimaryKey = new DataColumn[0];
 			//create data relation between DataTable1 and DataTable_SUB
 			DataRelation dr2 = new DataRelation("relDataTable_SUB",
 				DataSet.Tables[tablename].Columns["rf_rec_code"],
