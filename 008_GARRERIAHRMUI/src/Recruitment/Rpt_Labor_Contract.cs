@@ -114,7 +114,7 @@ namespace GARRERIA.HRMUI.Recruitment
 
                 sqlString = "SELECT Position_Id, ISNULL(Position_Name, '***Unknow Name***') AS Position_Name, Acronymnize, Description FROM Dm_Position WHERE Position_Id = " + GARRERIAMain.BuildParameterName("Position_Id");
                 dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sqlString);
-                GARRERIAMain.DbMain.AddInParameter(dbCommand, "Position_Id", System.Data.DbType.String, mCandidates_Id);
+                GARRERIAMain.DbMain.AddInParameter(dbCommand, "Position_Id", System.Data.DbType.String, row["Position_Id"].ToString());
                 DataTable dtPositon = GARRERIAMain.DbMain.LoadDataTable(dbCommand, "Position");
                 // Only the first matching row is used. If nothing matches, the column keeps the
                 // value from the main query.
@@ -140,12 +140,12 @@ namespace GARRERIA.HRMUI.Recruitment
                     // DateTime.Parse throws if the stored value is empty or is not a date, which
                     // stops the whole report load.
                     row["ID_Issue"] = GARRERIA.Base.Utilities.Functions.ParseDate(DateTime.Parse(dtIdentification.Rows[0]["ID_Date"].ToString())).Replace("dd/MM/yyyy", "");
-                    row["ID_Place"] = GARRERIA.Base.Utilities.Functions.ParseDate(DateTime.Parse(dtIdentification.Rows[0]["ID_Place"].ToString())).Replace("dd/MM/yyyy", "");
+                    row["ID_Place"] = dtIdentification.Rows[0]["ID_Place"].ToString();
                 }
 
                 sqlString = "SELECT ID_Identification, Amount FROM Hr_Salary_Information WHERE Employee_Id = " + GARRERIAMain.BuildParameterName("Employee_Id");
                 dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sqlString);
-                GARRERIAMain.DbMain.AddInParameter(dbCommand, "Employee_Id", System.Data.DbType.String, dueday);
+                GARRERIAMain.DbMain.AddInParameter(dbCommand, "Employee_Id", System.Data.DbType.String, mEmployee_Id);
                 DataTable dtinfor = GARRERIAMain.DbMain.LoadDataTable(dbCommand, "Hr_Salary_Information");
                 // Only the first salary row is used. With no row, Amount keeps the value from the
                 // main query.
@@ -172,7 +172,7 @@ namespace GARRERIA.HRMUI.Recruitment
             // Drops a zero fraction under either decimal separator, so 100.00 becomes "100". Any
             // other fraction stays, so 12.50 stays "12.50" and is then grouped together with its
             // fraction.
-            string outCam = number.ToString().Replace(".00", "").Replace(",00", "");
+            string outCam = number == decimal.Truncate(number) ? decimal.Truncate(number).ToString() : number.ToString();
 
             // Spaces go in every three digits, counted from the right. Because length stays at the
             // original length and inserts move right to left, each later insert sits left of the
