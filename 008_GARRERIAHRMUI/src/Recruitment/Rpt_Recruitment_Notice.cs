@@ -86,10 +86,10 @@ namespace GARRERIA.HRMUI.Recruitment
                 #region 1.1 Start date
 
               
-                if (DataTable.Rows.Count > 0)
+                if (DataTable.Rows.Count > 0 && !string.IsNullOrEmpty(dr["startdate"].ToString()))
                 {
-                    // DateTime.Parse follows the current culture. An empty or non-date value
-                    // throws FormatException and stops the whole data load.
+                    // DateTime.Parse follows the current culture. An empty value is left as it is;
+                    // a non-date value throws FormatException and stops the whole data load.
                     DateTime startdate = DateTime.Parse(dr["startdate"].ToString());
 
 
