@@ -67,9 +67,12 @@ namespace GARRERIA.HRMUI.PIT
                 }
 
                 // The base save runs while the "V_..._N" columns are absent from the table.
+                try
+                {
                 base.UpdateRecord();
-
-
+                }
+                finally
+                {
                 if (this.GARRERIAMain.DbMain.WorkingMode == Microsoft.Practices.EnterpriseLibrary.Data.WorkingMode.Local)
                 {
                     DataColumn Column = new DataColumn();
@@ -109,6 +112,7 @@ namespace GARRERIA.HRMUI.PIT
                             }
                         }
                     }
+                }
                 }
                 waitDialog.Hide();
                 waitDialog.Dispose();

@@ -147,7 +147,12 @@ namespace GARRERIA.HRMUI.PR
                         }
                     }
                 }
+                try
+                {
                 base.UpdateRecord();
+                }
+                finally
+                {
                 if (GARRERIAMain.DbMain.WorkingMode == Microsoft.Practices.EnterpriseLibrary.Data.WorkingMode.SQLSERVER)
                 {
                     DataColumn dtCol = new DataColumn();
@@ -183,6 +188,7 @@ namespace GARRERIA.HRMUI.PR
                             }
                         }
                     }
+                }
                 }
                 // The wait dialog is closed on both the success and the error path.
                 waitForm.Hide();

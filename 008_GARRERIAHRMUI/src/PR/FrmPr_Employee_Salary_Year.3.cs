@@ -177,7 +177,9 @@ namespace GARRERIA.HRMUI.PR {
 					}
 					// Runs with the matching pivot columns absent from the salary table when in
 					// LAN mode.
+					try {
 					base.UpdateRecord();
+					} finally {
 
 					if (this.GARRERIAMain.DbMain.WorkingMode == DA.WorkingMode.LAN) {
 
@@ -237,6 +239,7 @@ namespace GARRERIA.HRMUI.PR {
 								ruleVarEnumCount5.Dispose();
 							}
 						}
+					}
 					}
 
 					// The wait dialog is closed on both the success path and the error path,
