@@ -131,9 +131,14 @@ namespace GARRERIA.HRMUI.PR
                         }
                     }
                 }
-                // Any exception from here on skips the restore block. The removed columns then
-                // stay missing until the data is rebuilt.
-                base.UpdateRecord();
+                // The restore block runs even when the save throws, so the removed columns are
+                // always put back.
+                try
+                {
+                    base.UpdateRecord();
+                }
+                finally
+                {
 
                 if (GARRERIAMain.DbMain.WorkingMode == WorkingMode.Forward)
                 {
@@ -174,6 +179,7 @@ namespace GARRERIA.HRMUI.PR
                             }
                         }
                     }
+                }
                 }
 
                 // The wait dialog is closed on both the success and the error path.

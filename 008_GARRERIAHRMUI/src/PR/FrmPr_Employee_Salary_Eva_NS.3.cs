@@ -144,7 +144,12 @@ namespace GARRERIA.HRMUI.PR
                     }
                 }
                 
-                base.UpdateRecord();
+                try
+                {
+                    base.UpdateRecord();
+                }
+                finally
+                {
 
                 if (GARRERIAMain.DbMain.WorkingMode == WorkingMode.CLIENT)
                 {
@@ -178,6 +183,7 @@ namespace GARRERIA.HRMUI.PR
                         }
                         
                     }
+                }
                 }
 
                 waitDialog.Hide();
