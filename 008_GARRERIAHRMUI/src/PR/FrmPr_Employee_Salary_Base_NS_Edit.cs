@@ -814,9 +814,11 @@ namespace GARRERIA.HRMUI.PR
                         // The old amount is read from the base column and the new one from the
                         // flagged column. A change from 5,000,000 to 5,500,000 gets the info-view
                         // colour. A change from 0 to 3,000,000 gets the info-text colour. Values
-                        // of 0 and 0 stay uncoloured.
-                        decimal value_old = Convert.ToDecimal(grid.ViewGrid.GetRowCellValue(e.RowHandle, e.Column.FieldName.Replace(Pr_Employee_Salary_Base_NS.flag, "")).ToString());
-                        decimal value_new = Convert.ToDecimal(grid.ViewGrid.GetRowCellValue(e.RowHandle, e.Column.FieldName).ToString());
+                        // of 0 and 0 stay uncoloured. An empty value counts as zero.
+                        string text_old = Convert.ToString(grid.ViewGrid.GetRowCellValue(e.RowHandle, e.Column.FieldName.Replace(Pr_Employee_Salary_Base_NS.flag, "")));
+                        string text_new = Convert.ToString(grid.ViewGrid.GetRowCellValue(e.RowHandle, e.Column.FieldName));
+                        decimal value_old = text_old.Length == 0 ? 0 : Convert.ToDecimal(text_old);
+                        decimal value_new = text_new.Length == 0 ? 0 : Convert.ToDecimal(text_new);
                         // Both checks can match when old is above zero and new differs. The second
                         // check only matches when old is zero, so the two never apply to the same
                         // cell.
