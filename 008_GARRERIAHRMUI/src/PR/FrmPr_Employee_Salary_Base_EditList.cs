@@ -253,13 +253,14 @@ namespace GARRERIA.HRMUI.PR
         }
         /// <summary>
         /// Applies the per-form column settings stored under Name and PR_EMPLOYEE_SALARY_BASE. This
-        /// reads dt_Section_User, which only the constructor with a type and employee fills.
+        /// reads dt_Section_User, which only the constructor with a type and employee fills;
+        /// without it the DISPLAY_LEVEL list is taken as empty.
         /// </summary>
         protected override void LayoutGrid()
         {
             base.LayoutGrid();
             grid.ViewGrid.OptionsView.ShowAutoFilterRow = true;
-            string Display_Sal_Value = dt_Section_User[SecUserFieldCollection.DISPLAY_LEVEL].ToString();
+            string Display_Sal_Value = dt_Section_User == null ? string.Empty : dt_Section_User[SecUserFieldCollection.DISPLAY_LEVEL].ToString();
             foreach (GridColumn col in grid.ViewGrid.Columns)
             {
                 col.VisibleIndex = GARRERIAMain.GridManager.GetGridColumnVisibleIndex(Name, TableCollection.PR_EMPLOYEE_SALARY_BASE, col.FieldName, col.AbsoluteIndex);

@@ -71,6 +71,13 @@ namespace GARRERIA.HRMUI.PR
             this.m_date = DateTime.Today;
             this.m_Status = string.Empty;
             this.reportOptionOne = string.Empty;
+            if (!Check_Security())
+            {
+                this.DialogResult = DialogResult.Cancel;
+                this.Close();
+                return;
+            }
+
             InitializeComponent();
             this.ShowTextFooter = true;
             this.m_date = Functions.GetShortDateTimeServer(this.GARRERIAMain);

@@ -78,6 +78,13 @@ namespace GARRERIA.HRMUI.PR
             serverDate = DateTime.Today;
             employeeStatusDefault = string.Empty;
             reportOptionOne = string.Empty;
+            if (!CheckAccess())
+            {
+                this.DialogResult = DialogResult.Cancel;
+                this.Close();
+                return;
+            }
+
             InitializeComponent();
             ShowTextFooter = Convert.ToInt32(CommonParameter.Hr_display_total_grid) != 0;      // Text footer
 
