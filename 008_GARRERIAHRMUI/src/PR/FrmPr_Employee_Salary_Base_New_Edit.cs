@@ -336,7 +336,7 @@ namespace GARRERIA.HRMUI.PR
                         int monthQty = 0;
                         // If the typed month count is not an integer, the next date is left as it
                         // was.
-                        if (!int.TryParse(e.Value.ToString(), out monthQty))
+                        if (!int.TryParse(Convert.ToString(e.Value), out monthQty))
                             break;
                         DateTime dateNow = Convert.ToDateTime(grid.GetValue(nRow, Hr_Employee.FIELD_DATE_RECRUIT));
                         grid.SetValue(nRow, Pr_Employee_Salary_Base_New.FIELD_DATE_NEXT, dateNow.AddMonths(monthQty));
