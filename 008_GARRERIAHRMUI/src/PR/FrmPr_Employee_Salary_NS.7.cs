@@ -266,7 +266,7 @@ namespace GARRERIA.HRMUI.PR
                                             {
                                                 if (!_ds.Columns[2].DataType.Equals(System.Type.GetType("System.Decimal")))
                                                 {
-                                                    if (!_ds.Columns[2].DataType.Equals(System.Type.GetType("System.Int")))
+                                                    if (!_ds.Columns[2].DataType.Equals(System.Type.GetType("System.Int32")) && !_ds.Columns[2].DataType.Equals(System.Type.GetType("System.Int64")))
                                                     {
                                                         if (!_ds.Columns[2].DataType.Equals(System.Type.GetType("System.DateTime")))
                                                         {
@@ -385,7 +385,7 @@ namespace GARRERIA.HRMUI.PR
                                             {
                                                 if (!_ds.Columns[2].DataType.Equals(System.Type.GetType("System.Decimal")))
                                                 {
-                                                    if (!_ds.Columns[2].DataType.Equals(System.Type.GetType("System.Int")))
+                                                    if (!_ds.Columns[2].DataType.Equals(System.Type.GetType("System.Int32")) && !_ds.Columns[2].DataType.Equals(System.Type.GetType("System.Int64")))
                                                     {
                                                         if (!_ds.Columns[2].DataType.Equals(System.Type.GetType("System.DateTime")))
                                                         {
