@@ -388,8 +388,9 @@ namespace GARRERIA.HRMUI.PR
 												}
 												else if (m_UseMailKit)
 												{
-													new Sys_SendMail(GARRERIAMain, emailCompany, mailSubject, mailContent)
-														.Send_MailKit(mimePart, IntConstants.Get(112552) != 0, IntConstants.Get(112556) != 0);
+													if (!new Sys_SendMail(GARRERIAMain, emailCompany, mailSubject, mailContent)
+														.Send_MailKit(mimePart, IntConstants.Get(112552) != 0, IntConstants.Get(112556) != 0))
+														throw new Exception(emailCompany);
 												}
 												else
 												{

@@ -328,6 +328,8 @@ namespace GARRERIA.HRMUI.PR
                                                                     if (UseMailKit)
                                                                     {
                                                                         bool _isSendMail = new Sys_SendMail(this.GARRERIAMain, _sendCC, string.Concat(GARRERIAMain.ResourceManager.GetString("FRPR_SEND_MAIL"), SalaryDate.Month.ToString("00")), _strMessageEmail).Send_MailKit(_mimeBodyPart, true, true);
+                                                                        if (!_isSendMail)
+                                                                            throw new Exception(string.Concat(GARRERIAMain.ResourceManager.GetString("MC_ERROR"), _sendCC));
                                                                     }
                                                                     else
                                                                     {
@@ -462,6 +464,8 @@ namespace GARRERIA.HRMUI.PR
                                                                     if (UseMailKit)
                                                                     {
                                                                         bool _isSendMail = new Sys_SendMail(this.GARRERIAMain, _sendCC, string.Concat(GARRERIAMain.ResourceManager.GetString("FRPR_SEND_MAIL"), SalaryDate.Month.ToString("00")), _strMessageEmail).Send_MailKit(_mimeBodyPart, true, true);
+                                                                        if (!_isSendMail)
+                                                                            throw new Exception(string.Concat(GARRERIAMain.ResourceManager.GetString("MC_ERROR"), _sendCC));
                                                                     }
                                                                     else
                                                                     {
@@ -588,6 +592,8 @@ namespace GARRERIA.HRMUI.PR
                                                                     if (UseMailKit)
                                                                     {
                                                                         bool _isSendMail = new Sys_SendMail(this.GARRERIAMain, _sendCC, string.Concat(GARRERIAMain.ResourceManager.GetString("FRPR_SEND_MAIL"), SalaryDate.Month.ToString("00")), _strMessageEmail).Send_MailKit(_mimeBodyPart, true, true);
+                                                                        if (!_isSendMail)
+                                                                            throw new Exception(string.Concat(GARRERIAMain.ResourceManager.GetString("MC_ERROR"), _sendCC));
                                                                     }
                                                                     else
                                                                     {

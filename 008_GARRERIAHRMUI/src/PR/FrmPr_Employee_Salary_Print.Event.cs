@@ -242,7 +242,8 @@ namespace GARRERIA.HRMUI.PR
                                                 var sendMailKit = new Sys_SendMail(GARRERIAMain,
                                                     emailAddress, emailSubject
                                                     , sBody);
-                                                sendMailKit.Send_MailKit(attachment, IntConstants.Get(168868) != 0, IntConstants.Get(168872) != 0);
+                                                if (!sendMailKit.Send_MailKit(attachment, IntConstants.Get(168868) != 0, IntConstants.Get(168872) != 0))
+                                                    throw new Exception(emailAddress);
                                             }
                                             else
                                             {
@@ -471,7 +472,8 @@ namespace GARRERIA.HRMUI.PR
                                                 var sendMailKit = new Sys_SendMail(GARRERIAMain,
                                                     emailAddress, emailSubject
                                                     , sBody);
-                                                sendMailKit.Send_MailKit(attachment, IntConstants.Get(169064) != 0, IntConstants.Get(169068) != 0);
+                                                if (!sendMailKit.Send_MailKit(attachment, IntConstants.Get(169064) != 0, IntConstants.Get(169068) != 0))
+                                                    throw new Exception(emailAddress);
                                             }
                                             else
                                             {

@@ -551,6 +551,8 @@ namespace GARRERIA.HRMUI.PR
                                             bool rc = new Sys_SendMail(GARRERIAMain, email,
                                                 String.Concat(GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(365775), Variables.YOURSALARYINTHEMONTH), reportPeriodDate.Month.ToString(StringTable.Get(29728))),
                                                 Body).Send_MailKit(attachPartPdf, IntConstants.Get(171096) != 0, IntConstants.Get(171100) != 0);
+                                            if (!rc)
+                                                throw new Exception(email);
                                         }
                                         else
                                         {
@@ -856,6 +858,8 @@ namespace GARRERIA.HRMUI.PR
                                             bool rc = new Sys_SendMail(GARRERIAMain, email,
                                                 String.Concat(GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(365775), Variables.YOURSALARYINTHEMONTH), reportPeriodDate.Month.ToString(StringTable.Get(29728))),
                                                 Body).Send_MailKit(attachPartPdf, IntConstants.Get(171296) != 0, IntConstants.Get(171300) != 0);
+                                            if (!rc)
+                                                throw new Exception(email);
                                         }
                                         else
                                         {
