@@ -346,7 +346,10 @@ namespace GARRERIA.HRMUI.PR
             }
             catch (Exception ex)
             {
-                waitDialog.Hide(); waitDialog.Dispose();
+                if (waitDialog != null && !waitDialog.IsDisposed)
+                {
+                    waitDialog.Hide(); waitDialog.Dispose();
+                }
                 stopWatch.Stop();
                 GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetString("SHARE_WARNING_ERROR"));
                 this.GARRERIAMain.ExceptionManager.ProcessException(ex);

@@ -210,8 +210,11 @@ namespace GARRERIA.HRMUI.PR
             }
             catch (Exception exception)
             {
-                waitForm.Hide();
-                waitForm.Dispose();
+                if (waitForm != null && !waitForm.IsDisposed)
+                {
+                    waitForm.Hide();
+                    waitForm.Dispose();
+                }
                 Sw.Stop();
                 GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("GARRERIA_GLOBAL_ERROR_TITLE", "GARRERIA_GLOBAL_NOTIFICATION_TITLE"), GARRERIAMain.ResourceManager.GetLocalizedText("GARRERIA_GLOBAL_NOTIFICATION_TITLE", "PR_MESS_CREATE_PAYROLL_TP_STOP"));
                 GARRERIAMain.ExceptionManager.ProcessException(exception);

@@ -199,8 +199,11 @@ namespace GARRERIA.HRMUI.PR
             {
                 // Timing is stopped here too so the stopwatch does not keep running after a
                 // failure.
-                waitDialog.Hide();
-                waitDialog.Dispose();
+                if (waitDialog != null && !waitDialog.IsDisposed)
+                {
+                    waitDialog.Hide();
+                    waitDialog.Dispose();
+                }
                 process.Stop();
                 GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("SystemNotification", "Thông báo hệ thống")); //Báo lỗi
                 GARRERIAMain.ExceptionManager.ProcessException(ex);

@@ -76,8 +76,11 @@ namespace GARRERIA.HRMUI.PR
             {
                 // waitDialog is created only after both checks pass, so an exception raised before
                 // that point reaches this handler with no dialog created in this call.
-                waitDialog.Hide();
-                waitDialog.Dispose();
+                if (waitDialog != null && !waitDialog.IsDisposed)
+                {
+                    waitDialog.Hide();
+                    waitDialog.Dispose();
+                }
                 stopWatch.Stop();
 
                 GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("FRMHRMCONFIG_VIE", "CANCALCULATORSALARY"), GARRERIAMain.ResourceManager.GetLocalizedText("FRMHRMCONFIG_VIE", "CALCULATORSALARY"));
