@@ -208,7 +208,11 @@ namespace GARRERIA.HRMUI.PR_ITEM
                     {
                         if (employeeSalary.DataSet.HasChanges())
                         {
-                            SaveData();
+                            if (!SaveData())
+                            {
+                                GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)base.GARRERIAMain).MsgManager.Localize(GARRERIAMessage.ERROR));
+                                return;
+                            }
                         }
                     }
 
@@ -242,7 +246,11 @@ namespace GARRERIA.HRMUI.PR_ITEM
                     {
                         if (employeeSalary.DataSet.HasChanges())
                         {
-                            SaveData();
+                            if (!SaveData())
+                            {
+                                GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)base.GARRERIAMain).MsgManager.Localize(GARRERIAMessage.ERROR));
+                                return;
+                            }
                         }
                             
                     }
