@@ -152,10 +152,12 @@ namespace GARRERIA.HRMUI.PR
             MailMessage mailObj = new MailMessage();
             mailObj.From = new MailAddress(FromMailAddress, FromMailDisplayName);
 
-            // An address without "@" is not added. The message then has no recipient and the
-            // SmtpClient path fails on send, while the MailKit path still receives the raw string.
+            // An address without "@" is not added. The message then has no recipient and is
+            // not sent, so the loop goes on with the next employee.
             if (ToEmail.Length > 0 && ToEmail.Contains("@"))
                 mailObj.To.Add(new MailAddress(ToEmail));
+            if (mailObj.To.Count == 0)
+                return;
 
             mailObj.Body = Body_Mail;
             mailObj.IsBodyHtml = true;
