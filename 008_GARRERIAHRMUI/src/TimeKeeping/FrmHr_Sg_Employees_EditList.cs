@@ -448,9 +448,10 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 for (int i = 0; i < _pheps.Length; i++)
                 {
                     // Row lookup by employee code in the employee table. It returns null when the
-                    // code is not in that table, so an unknown or mistyped code makes the later
-                    // reads of dr fail.
+                    // code is not in that table, so an unknown or mistyped code is skipped before
+                    // any row is added.
                     DataRow dr = (DataRow)_hrSgEmployees.DataSet.Tables[StringTable.Get(285635)].Rows.Find(_pheps[i]);
+                    if (dr == null) continue;
                     DataTable tblframe = _hrSgEmployees.DataSet.Tables[Hr_Sg_Employees.TableName];
                     // The primary key is set to employee code plus effective day before Find.
                     // Rows.Find with a two-value array only works while the table has that
