@@ -388,7 +388,6 @@ namespace GARRERIA.HRMUI.PR_ITEM
             try
             {
                 Form frm = new FrmPr_Item_Output_In_Out_Detail_EditList(this.GARRERIAMain,mDay_Start,mDayEnd);
-                frm.MdiParent = MainFormHolder.SharedForm;
                 DialogResult returnForm = frm.ShowDialog(this);
             }
             catch (Exception ex)

@@ -316,7 +316,6 @@ namespace GARRERIA.HRMUI.PR_ITEM
                 {
                     // The add-list form opens for the employee in the focused row.
                     Form frm = new FrmPr_Item_Output_Kt_Add_List_Employee_EditList(GARRERIAMain, empid, StringTable.Get(303051));
-                    frm.MdiParent = ShareSystems.FormMain;
                     if (frm.ShowDialog(this) == DialogResult.OK)
                     {
                         // Focus returns to the row saved before the dialog, so the user stays on
@@ -371,7 +370,6 @@ namespace GARRERIA.HRMUI.PR_ITEM
                         outValue = (sendgrid.ViewGrid.GetFocusedRowCellValue(ncol)).ToString();
                         FrmSelectEmployeeAddUser_EditList frmSelProject =
                             new FrmSelectEmployeeAddUser_EditList(GARRERIAMain, SelectEmployeeAddUser.SELECT_MULTI_EMPLOYEE, outValue, "");
-                        frmSelProject.MdiParent = ShareSystems.FormMain;
                         DialogResult _Result = frmSelProject.ShowDialog(this);
                         if (frmSelProject.DialogResult == DialogResult.OK)
                         {
