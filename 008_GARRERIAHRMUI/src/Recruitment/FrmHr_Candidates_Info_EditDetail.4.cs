@@ -294,7 +294,6 @@ namespace GARRERIA.HRMUI.Recruitment
                 {
 
                     Form frm = new FrmHr_Candidates_Rec_EditDetail(this.GARRERIAMain, this.candidateLookup3.Textbox.EditValue.ToString().Trim());
-                    frm.MdiParent = GARRERIAMain.MdiParent;
                     frm.ShowDialog();
                 }
 
@@ -312,7 +311,6 @@ namespace GARRERIA.HRMUI.Recruitment
             if (Candidates_ID != string.Empty)
             {
                 Form frm = new FrmHr_Candidates_Document_Detail_EditList(this.GARRERIAMain, Candidates_ID, string.Empty);
-                frm.MdiParent = GARRERIAMain.MdiParent;
                 frm.ShowDialog();
             }
         }
