@@ -168,9 +168,9 @@ namespace GARRERIA.HRMUI.Recruitment
                 string DocFilters = string.Empty;
                 string DocFileName = string.Empty;
                 DocFileType = this.mHr_Candidates_Info.DataTable.Rows[0][Hr_Candidates_Info.CANDIDATES_PHOTO_TYPE].ToString();
-                // The suggested name is prefixed with "Candidate_", then the type field, a dot and
-                // the file name field.
-                DocFileName = string.Concat("Candidate_", this.mHr_Candidates_Info.DataTable.Rows[0][Hr_Candidates_Images.CANDIDATES_PHOTO_TYPE].ToString(), ".", this.mHr_Candidates_Info.DataTable.Rows[0][Hr_Candidates_Images.FILE_NAME].ToString());
+                // The suggested name is prefixed with "Candidate_", then the file name field and
+                // the type field, which holds the extension with its dot.
+                DocFileName = string.Concat("Candidate_", this.mHr_Candidates_Info.DataTable.Rows[0][Hr_Candidates_Images.FILE_NAME].ToString(), this.mHr_Candidates_Info.DataTable.Rows[0][Hr_Candidates_Images.CANDIDATES_PHOTO_TYPE].ToString());
                 
                 SaveFileDialog sfd = new SaveFileDialog();
                     
