@@ -630,7 +630,7 @@ namespace GARRERIA.HRMUI.Recruitment
                     {
                         FrmHr_Candidates_Position_EditDetail frm = new FrmHr_Candidates_Position_EditDetail(this.GARRERIAMain, this, IntConstants.Get(395144) != 0, IntConstants.Get(395148) != 0,
                             xtemp, "", m_Position, m_Isworking);
-                        frm.MdiParent = MainFormHolder.SharedForm;
+                        frm.Owner = MainFormHolder.SharedForm;
                         frm.UpdateInfo();
                         // The view count is updated only when the dialog stayed open past a time
                         // threshold. The elapsed time is measured around the ShowDialog call.

@@ -35,7 +35,7 @@ namespace GARRERIA.HRMUI.Recruitment
             ParentRelGridIdField = "Parent_Id";
             ShowTreeList = Configuration.SettingsConfig.Settings.Default.HrmHr_Training_SmShowTreeList;
 
-            MdiParent = global::Resources.MainFormHolder.SharedForm;
+            Owner = global::Resources.MainFormHolder.SharedForm;
             Name = "FrmHr_Training_Employee_Sm_Recommend_ImportEx".ToUpper();
             InitializeComponent();
             // Set các thông số cần thiết
