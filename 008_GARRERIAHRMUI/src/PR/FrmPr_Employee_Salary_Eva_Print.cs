@@ -448,7 +448,8 @@ namespace GARRERIA.HRMUI.PR
                             // The MailKit path sends to this address only and attaches the
                             // MimePart built above. It takes the SMTP settings inside Sys_SendMail
                             // rather than from the parameters.
-                            new Sys_SendMail(this.GARRERIAMain, email, string.Concat(this.GARRERIAMain.ResourceManager.GetLocalizedText("GARRERIA.HRM.UI.Forms.Pr.FrmPr_Employee_Salary_Eva_Print", "Labor Cost Report"), date_to.Month.ToString("00")), bodyString).Send_MailKit(m_attach, 0 != 0, 0 != 0);
+                            if (!new Sys_SendMail(this.GARRERIAMain, email, string.Concat(this.GARRERIAMain.ResourceManager.GetLocalizedText("GARRERIA.HRM.UI.Forms.Pr.FrmPr_Employee_Salary_Eva_Print", "Labor Cost Report"), date_to.Month.ToString("00")), bodyString).Send_MailKit(m_attach, 0 != 0, 0 != 0))
+                                throw new Exception(email);
                            
                         }
                         else
