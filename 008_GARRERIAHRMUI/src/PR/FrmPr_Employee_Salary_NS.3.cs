@@ -218,7 +218,12 @@ namespace GARRERIA.HRMUI.PR
                     }
                 }
                 //ghi thông tin trong detail và master
-                base.UpdateRecord();
+                try
+                {
+                    base.UpdateRecord();
+                }
+                finally
+                {
                 if (GARRERIAMain.DbMain.WorkingMode == WorkingMode.Offline)
                 {
                     DataColumn dco = null;
@@ -250,6 +255,7 @@ namespace GARRERIA.HRMUI.PR
                             }
                         }
                     }
+                }
                 }
                 ShowSalaryWarnings();
                 waitDialog.Hide();
