@@ -119,7 +119,7 @@ namespace GARRERIA.HRMUI.Recruitment
             this.GARRERIAMain.DbMain.LoadDataSet(cmd, dts, "Hr_Candidates_Status__CC_In_Company");
 
             // ket_qua_tot_nhat is cast to nvarchar(5), so the report gets it as text.
-            sql_ctvd = Keywords.Select + @" ctv.date_of_results ,ctv.time_of_results ,ctv.note ,pb.phong_ban_id ,pb.phong_ban_ten ,hr.employee_id ,hr.employee_name ,pb.phong_ban_ten_tat, pb.phong_ban_ten_tat ,rc.recruitment_collated_prid ,rc.recruitment_collated_ten ,
+            sql_ctvd = Keywords.Select + @" ctv.prr_key ,ctv.date_of_results ,ctv.time_of_results ,ctv.note ,pb.phong_ban_id ,pb.phong_ban_ten ,hr.employee_id ,hr.employee_name ,pb.phong_ban_ten_tat, pb.phong_ban_ten_tat ,rc.recruitment_collated_prid ,rc.recruitment_collated_ten ,
                                             cast(ctv.ket_qua_tot_nhat as nvarchar(5)) as ket_qua_tot_nhat
                                             from Hr_Candidates_Collated_Results  ctv 
                                             left join Hr_Department_Level_Final pb on pb.phong_ban_id = ctv.phong_ban_id 
