@@ -52,7 +52,7 @@ namespace GARRERIA.HRMUI.Recruitment
 			}
 			else {if (this.DataSet != null)
 			{
-				this.DataSet.Tables.Add(this.DataTable);
+				this.DataSet.Tables.Add(this.DataTable.Copy());
 			}}
 			this.DataSource = this.DataSet;
 			// Must name the same table SetDataSource added: the request header table when a
@@ -77,7 +77,7 @@ namespace GARRERIA.HRMUI.Recruitment
 					return GARRERIAMain.SystemVars["FaxNo"].ToString().Trim();
 
 				case "@pr_key":
-					return GARRERIAMain.SystemVars["@pr_key"].ToString().Trim();
+					return this._pr_Key;
 
 				case "Company_Logo":
 					return GARRERIAMain.ResourceManager.GetLocalizedText("GARRERIA.HRMUI.Recruitment.Logo-Mainside.png", "GARRERIA.HRMUI.Recruitment.Logo-Mainside.png");
