@@ -42,7 +42,7 @@ namespace GARRERIA.HRMUI.SI
         /// <summary>
         /// Keeps only the text before the first comma of the default ToString output, so with a
         /// comma decimal separator the fraction is dropped. Spaces are inserted every three
-        /// characters, counted from the length of the full string.
+        /// characters, counted from the length of the kept part.
         /// </summary>
         public string GetNumber(decimal num)
         {
@@ -50,7 +50,7 @@ namespace GARRERIA.HRMUI.SI
             char[] s = new char[1];
             s[0] = ',';
             string r = a.Split(s)[0];
-            int l = num.ToString().Length;
+            int l = r.Length;
             for (int i = 0; i < l; i += 3)
                 r = r.Insert(l - i, " ");
             return r;
@@ -170,7 +170,7 @@ namespace GARRERIA.HRMUI.SI
             char[] s = new char[1];
             s[0] = ',';
             string r = a.Split(s)[0];
-            int l = num.ToString().Length;
+            int l = r.Length;
             for (int i = 0; i < l; i += 3)
                 r = r.Insert(l - i, " ");
             return r;
