@@ -206,7 +206,7 @@ namespace GARRERIA.HRMUI.SI
             // 
             // FrmDm_Hrm_Ins_Reason_Type_EditDetail
             // 
-            this.AutoScaleDimensions = new System.Drawing.SizeF(98F, 147F);
+            this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
             this.ClientSize = new System.Drawing.Size(328, 167);
             this.Name = "FrmDm_Hrm_Ins_Reason_Type_EditDetail";
