@@ -18,7 +18,7 @@ namespace GARRERIA.HRMUI.SI
         {
             if (Resources.StringComparer2.NotEqual(Convert.ToString(employeeCombo.txtID.EditValue), string.Empty))
             {
-                Form frm = new FrmHr_Insurance_History_List(GARRERIAMain, Convert.ToString(employeeCombo.txtID.EditValue), Convert.ToDateTime(dateCombo.DateTime.EditValue));                frm.MdiParent = Resources.MainFormHolder.MainForm;
+                Form frm = new FrmHr_Insurance_History_List(GARRERIAMain, Convert.ToString(employeeCombo.txtID.EditValue), Convert.ToDateTime(dateCombo.DateTime.EditValue));
                 DialogResult d = frm.ShowDialog();
             }
             else
