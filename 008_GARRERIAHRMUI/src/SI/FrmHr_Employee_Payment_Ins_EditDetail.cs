@@ -138,6 +138,10 @@ namespace GARRERIA.HRMUI.SI
             {
                 NewRecord();
             }
+            else
+            {
+                DataObject.LoadDataByID(IdValue);
+            }
         }
         #endregion
 
