@@ -71,15 +71,15 @@ namespace GARRERIA.HRMUI.SI
 		{
 			try
 			{
-				// From another form the data object is built with the extra false argument and is
-				// not kept in Hr_Employee_Payment_Ins_.
+				// From another form the data object is built with the extra false argument. In
+				// every mode it is kept in Hr_Employee_Payment_Ins_.
 				if (Mode == GARRERIA.Base.Classes.ListActionType.ActionFromOtherForm)
 					DataObject = new GARRERIA.HRMBusiness.SI.Hr_Employee_Payment_Ins(GARRERIAMain,false);
 				else
 				{
 					DataObject = new GARRERIA.HRMBusiness.SI.Hr_Employee_Payment_Ins(GARRERIAMain);
-					Hr_Employee_Payment_Ins_ = (GARRERIA.HRMBusiness.SI.Hr_Employee_Payment_Ins)this.DataObject;
 				}
+				Hr_Employee_Payment_Ins_ = (GARRERIA.HRMBusiness.SI.Hr_Employee_Payment_Ins)this.DataObject;
 			}
 			catch (System.Exception exc)
 			{
@@ -360,9 +360,8 @@ namespace GARRERIA.HRMUI.SI
 				if (!Hr_Employee_Payment_Ins_.Check_Ins_Period(khu_vuc_id, out pay_period_start_date, out pay_period_end_date, out pay_month))
 					return;
 
-				// Hr_Employee_Payment_Ins_ is assigned only when LoadData runs outside
-				// ActionFromOtherForm mode. In that mode the field stays null and the period check
-				// above would throw.
+				// Hr_Employee_Payment_Ins_ is assigned by LoadData in every mode, including
+				// ActionFromOtherForm, so the period check above has a data object.
 				GARRERIA.HRMBusiness.SI.Hr_D70_Export hc = new GARRERIA.HRMBusiness.SI.Hr_D70_Export(GARRERIAMain, khu_vuc_id, "", pay_period_start_date, pay_period_end_date);
 				FrmExport_To_Excel frm = new FrmExport_To_Excel(GARRERIAMain, hc, null, hc.ExcludedFieldList);
 				System.Windows.Forms.DialogResult result = frm.ShowDialog();
