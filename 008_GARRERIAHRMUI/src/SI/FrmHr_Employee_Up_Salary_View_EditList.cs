@@ -378,7 +378,7 @@ namespace GARRERIA.HRMUI.SI
                                     DataRow["TEMP_HOUR_SALARY"] = dr["SALARY_INT"].ToString();
                                 }
                                 else
-                                    if (this.cTxt_RE_NOTES.Textbox.EditValue.ToString() != string.Empty)
+                                    if (Convert.ToString(this.cTxt_RE_NOTES.Textbox.EditValue) != string.Empty)
                                 {
                                     DataRow["TEMP_HOUR_SALARY"] = this.cTxt_RE_NOTES.Textbox.EditValue.ToString();
                                 }
