@@ -322,7 +322,7 @@ namespace GARRERIA.HRMUI.SI
 				// ParaSQL is only created inside LoadData's reload branch. Until then, a period
 				// change just stores the new dates, and the next LoadData or ExpressionCalculation
 				// picks them up.
-				if (this.obj.ParaSQL != null)
+				if (this.obj != null && this.obj.ParaSQL != null)
 				{
 					// F2 and F3 must be rewritten together with the date fields. Otherwise the
 					// query parameters and Day_Start/Day_End would describe different periods.
@@ -784,7 +784,7 @@ namespace GARRERIA.HRMUI.SI
 			}
 			if (e.Column.FieldName.Trim().ToUpper().Equals("CHECK_PERSONAL_INFORMATION"))
 			{
-				if (e.IsGetData)
+				if (e.IsGetData || e.IsSetData)
 				{
 					GARRERIA.Base.Controls.GridCheckHeaderColumn ghc =null;
 					// This finds the check-header entry that belongs to this column. Only that
