@@ -82,9 +82,9 @@ namespace GARRERIA.HRMUI.SI
 
             ConfigGrid();
             ConfigTreeList();
-            // This assumes the tree has at least one node. With an empty period group table,
-            // indexing Nodes[0] throws.
-            this.treeList.SetFocusedNode(this.treeList.Nodes[0]);
+            // The first node is focused only when the tree has at least one node.
+            if (this.treeList.Nodes.Count > 0)
+                this.treeList.SetFocusedNode(this.treeList.Nodes[0]);
             this.ShowContextMenu = Convert.ToBoolean("true");
             this.ShowTextFooter = Convert.ToBoolean("true");
 
@@ -360,7 +360,6 @@ namespace GARRERIA.HRMUI.SI
                 // so the user returns to the same row.
                 int index_row = grid.ViewGrid.FocusedRowHandle;
                 Form frm = new FrmHr_Insurance_Hitory_Company_List(GARRERIAMain, key);
-                frm.MdiParent = MainFormHolder.SharedForm;
                 if (frm.ShowDialog() == DialogResult.OK)
                 {
                     grid.ViewGrid.FocusedRowHandle = index_row;
@@ -457,7 +456,7 @@ namespace GARRERIA.HRMUI.SI
                     {
                         // The dialog result of the document form is not used, so closing it never
                         // triggers a reload.
-                        DialogResult showDialog = new GARRERIA.HRMUI.Recruitment.FrmHr_Candidates_Document_Detail_EditList(GARRERIAMain, string.Empty, str) { MdiParent = MainFormHolder.SharedForm }.ShowDialog();
+                        DialogResult showDialog = new GARRERIA.HRMUI.Recruitment.FrmHr_Candidates_Document_Detail_EditList(GARRERIAMain, string.Empty, str).ShowDialog();
                     }
                 }
                 else if (_Name == "Cb_ChangeDegree")
