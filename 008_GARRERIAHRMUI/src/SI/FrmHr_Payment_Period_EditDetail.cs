@@ -65,7 +65,7 @@ namespace GARRERIA.HRMUI.SI
             this.dtFrom_Date.DateTime.DataBindings.Add(((string)("Text")), this.DataObject.DataSet, this.DataObject.TableName + "." + ((string)("From_Date")));
             this.nameidCMT_Department.txtID.DataBindings.Add(((string)("Text")), this.DataObject.DataSet, this.DataObject.TableName + "." + ((string)("Branch_Code")));
             this.memDescription.Memo.DataBindings.Add(((string)("Text")), this.DataObject.DataSet, this.DataObject.TableName + "." + ((string)("Description")));
-            this.chkActived.CheckBox.DataBindings.Add(((string)("Text")), this.DataObject.DataSet, this.DataObject.TableName + "." + ((string)("Actived")));
+            this.chkActived.CheckBox.DataBindings.Add(((string)("Checked")), this.DataObject.DataSet, this.DataObject.TableName + "." + ((string)("Actived")));
             this.dtTo_Date.DateTime.DataBindings.Add(((string)("Text")), this.DataObject.DataSet, this.DataObject.TableName + "." + ((string)("To_Date")));
             this.dtClose_Calculate.DateTime.DataBindings.Add(((string)("Text")), this.DataObject.DataSet, this.DataObject.TableName + "." + ((string)("Close_Calculate")));
             this.cboPayDay.ComboBox.DataBindings.Add(((string)("Text")), this.DataObject.DataSet, this.DataObject.TableName + "." + ((string)("Pay_Day")));
