@@ -450,9 +450,10 @@ namespace GARRERIA.HRMUI.SI
                             subEmpID = dt_row["Employee_Code"].ToString();
                             siBookNoTmp = dt_row["SI_Book_No_TMP"].ToString();
                             siBookNo = dt_row["SI_Book_No"].ToString();
-                            // Convert.ToDateTime throws on a DBNull owner day. The catch below
-                            // then stops the whole loop, so rows after the failing one are not
-                            // updated, while the rows already written stay written.
+                            // A row with an empty owner day is passed over, so the rows after it
+                            // are still updated.
+                            if (dt_row["Insurance_Owner_Day"].ToString() == string.Empty)
+                                continue;
                             ownerDay = Convert.ToDateTime(dt_row["Insurance_Owner_Day"]);
 
                             if (subEmpID != string.Empty)
