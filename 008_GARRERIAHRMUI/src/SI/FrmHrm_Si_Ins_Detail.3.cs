@@ -68,8 +68,8 @@ namespace GARRERIA.HRMUI.SI
             this.dateAdjustTo.DateTime.Properties.Mask.MaskType = (MaskType)IntConstants.Get(51240);
             this.dateAdjustTo.DateTime.Properties.Mask.UseMaskAsDisplayFormat = IntConstants.Get(51244) != 0;
             // These reads index ROW_EMPLOYEE_INFO directly. ToString throws on a null cell, and
-            // Convert.ToDateTime throws on DBNull, so the row must hold every field before this
-            // runs.
+            // Convert.ToDateTime throws on DBNull, so the row must hold every field but the end
+            // date before this runs.
             this.txtEmployeeNo.Textbox.EditValue = this.employeeInsurance.ROW_EMPLOYEE_INFO[StringTable.Get(1110)].ToString();
             this.dateStart.DateTime.EditValue = System.Convert.ToDateTime(this.employeeInsurance.ROW_EMPLOYEE_INFO[StringTable.Get(1271)]);
             // Convert.ToString, unlike ToString, does not throw on a null cell.
@@ -79,7 +79,7 @@ namespace GARRERIA.HRMUI.SI
                 StringTable.Get(5273), StringTable.Get(5304), (ComboComType)IntConstants.Get(51248),
                 IntConstants.Get(51252) != 0);
             this.txtInsuredNo.Textbox.EditValue = this.employeeInsurance.ROW_EMPLOYEE_INFO[StringTable.Get(3509)].ToString();
-            this.dateEnd.DateTime.EditValue = System.Convert.ToDateTime(this.employeeInsurance.ROW_EMPLOYEE_INFO[StringTable.Get(26092)]);
+            this.dateEnd.DateTime.EditValue = System.Convert.IsDBNull(this.employeeInsurance.ROW_EMPLOYEE_INFO[StringTable.Get(26092)]) ? (object)null : System.Convert.ToDateTime(this.employeeInsurance.ROW_EMPLOYEE_INFO[StringTable.Get(26092)]);
         }
 
         public override void LoadLayout(GARRERIAMain ftsmain)
