@@ -144,8 +144,40 @@ namespace GARRERIA.HRMUI.SI
                 }
 
                 DevExpress.XtraReports.UI.XtraReport report = null;
-                // Printing ignores REPORTID and always builds the BH adjustment report.
-                report = new Rpt_Adjust_Labor_And_Adhere_BH(GARRERIAMain, null, REPORTID, Reportfilename, 0);
+                // Printing builds the report class matching REPORTID, as in preview.
+                switch (REPORTID.ToUpper().Trim())
+                {
+                    case "RPT_SI_ADHERE_FORM-BH":
+                        report = new Rpt_Adjust_Labor_And_Adhere_BH(GARRERIAMain, null, REPORTID, Reportfilename, 0);
+                        break;
+                    case "RPT_SI_ADHERE_FORM_A":
+                        report = new Rpt_A01_TS(GARRERIAMain, null, REPORTID, Reportfilename, 0, PR_KEY, FTPR__EMPLOYEE_LIST);
+                        break;
+                    case "RPT_SI_ADHERE_FORM-A-TS":
+                        report = new Rpt_A02_TS(GARRERIAMain, null, REPORTID, Reportfilename, 0);
+                        break;
+                    case "RPT_SI_ADHERE_FORM-D-TS":
+                        report = new Rpt_D02_TS(GARRERIAMain, null, REPORTID, Reportfilename, 0);
+                        break;
+                    case "RPT_SI_ADHERE_FORM-DA-TS":
+                        report = new Rpt_D02a_TS(GARRERIAMain, null, REPORTID, Reportfilename, 0);
+                        break;
+                    case "RPT_SI_ADHERE_FORM-D-TN-TS":
+                        report = new DateHeaderReport(GARRERIAMain, null, REPORTID, Reportfilename, 0);
+                        break;
+                    case "RPT_SI_ADHERE_FORM-DA-TN-TS":
+                        report = new DateHeaderReportA(GARRERIAMain, null, REPORTID, Reportfilename, 0);
+                        break;
+                    case "C-70A-HD":
+                        report = new SocialInsuranceReport(GARRERIAMain, null, REPORTID, Reportfilename, 0);
+                        break;
+                    case "RPT_SI_STATISTICS_INSURANCE_FORM_TP_CSV":
+                        report = new Rpt_Si_Insurance_Statistics_Tp(GARRERIAMain, null, REPORTID, Reportfilename, 0);
+                        break;
+                    default:
+                        report = new Rpt_Adjust_Labor_And_Adhere_BH(GARRERIAMain, null, REPORTID, Reportfilename, 0);
+                        break;
+                }
 
                 FrmTranPrintOutput frm = new FrmTranPrintOutput(GARRERIAMain, report, true, Convert.ToInt32((txtNoCopy.UpDown).EditValue));
                 frm.Close();
