@@ -284,7 +284,7 @@ namespace GARRERIA.HRMUI.SI
             char[] splitter = new char[1];
             splitter[0] = (char)IntConstants.Get(64952);
             string temp = item_new.Split(splitter)[0];
-            for (int ilegth = num.ToString().Length, i = IntConstants.Get(64960); i < ilegth; i = i + IntConstants.Get(64964))
+            for (int ilegth = temp.Length, i = IntConstants.Get(64960); i < ilegth; i = i + IntConstants.Get(64964))
             {
                 temp = temp.Insert(ilegth - i, StringTable.Get(4915));
             }
