@@ -47,17 +47,17 @@ namespace GARRERIA.HRMUI.SI
         #region [ Private Methods ]
 
         /// <summary>
-        /// Returns only the part after the '.', with spaces inserted. The value's current-culture
-        /// string must contain a '.', or indexing [1] throws.
+        /// Returns only the part after the '.', with spaces inserted. A value whose current-culture
+        /// string has no '.' yields an empty string.
         /// </summary>
         public string GetNumber(decimal num)
         {
             string strnumber = num.ToString();
             char[] splitter = { '.' };
-            string decimalpart = strnumber.Split(splitter)[1];
-            // Positions are counted back from the length of the whole number's string, not from
-            // the length of the decimal part alone.
-            for (int length = num.ToString().Length, i = 3; i < length; i = i + 3)
+            string[] parts = strnumber.Split(splitter);
+            string decimalpart = parts.Length > 1 ? parts[1] : "";
+            // Positions are counted back from the length of the decimal part.
+            for (int length = decimalpart.Length, i = 3; i < length; i = i + 3)
                 decimalpart = decimalpart.Insert(length - i, " ");
             return decimalpart;
         }
