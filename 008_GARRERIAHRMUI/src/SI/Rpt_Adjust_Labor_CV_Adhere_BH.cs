@@ -43,12 +43,12 @@ namespace GARRERIA.HRMUI.SI
             }
             if (FilterString_Group.Length > 4)
             {
-                FilterString_Group = FilterString_Group.Substring(4, FilterString_Group.Length - 4);
+                FilterString_Group = FilterString_Group.Substring(0, FilterString_Group.Length - 4);
                 FilterString_Group = FilterString_Group.Replace("HR_Employee.Department_ID", "u.STT_Phong");
             }
             if (FilterString_Department.Length > 4)
             {
-                FilterString_Department = FilterString_Department.Substring(4, FilterString_Department.Length - 4);
+                FilterString_Department = FilterString_Department.Substring(0, FilterString_Department.Length - 4);
                 FilterString_Department = FilterString_Department.Replace("HR_EmployeeType.Employee_Type_ID", "emp.Employee_Type_ID");
             }
             if (FilterString_Group.Length == 0)
