@@ -114,9 +114,10 @@ namespace GARRERIA.HRMUI.SI
             
             string json = num.ToString();
             char[] charSeparators = new char[] {'.'};
-            string ctler = json.Split(charSeparators)[1];
-            for (int i = 3; i < num.ToString().Length; i += 3) {
-                ctler = ctler.Insert(num.ToString().Length - i, StringTable.Get(4915));
+            string ctler = json.Split(charSeparators)[0];
+            int len = ctler.Length;
+            for (int i = 3; i < len; i += 3) {
+                ctler = ctler.Insert(len - i, StringTable.Get(4915));
             }
             return ctler;
         }
