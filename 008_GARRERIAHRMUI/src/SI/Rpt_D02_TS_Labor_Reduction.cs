@@ -90,7 +90,7 @@ namespace GARRERIA.HRMUI.SI
                 if (row.RowState != DataRowState.Deleted)
                 {
                     if (row["Sex"].ToString() == GARRERIA.ShareBusiness.HR.Hr_Employee_Sex.Female)
-                        row["All_Name"] = "(Nữ)";
+                        row["All_Name"] = row["All_Name"].ToString() + " (Nữ)";
 
                     row["Sex"] = GARRERIAMain.MsgManager.Localize("SIL001" + row["Sex"].ToString());
 
