@@ -54,10 +54,10 @@ namespace GARRERIA.HRMUI.SI
 
             String s = num.ToString();
 
-            Char[] sep = ",".ToCharArray();
+            Char[] sep = System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator.ToCharArray();
 
-            // The fraction is split off only when the current culture writes the decimal separator
-            // as a comma. Otherwise st[0] is the whole string, fraction included.
+            // The fraction is split off at the current culture's decimal separator, so st[0] is
+            // the integer part.
             String[] st = s.Split(sep);
 
             String textnum = st[0];
