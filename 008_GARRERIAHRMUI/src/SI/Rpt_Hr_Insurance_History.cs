@@ -51,8 +51,8 @@ namespace GARRERIA.HRMUI.SI
         private void LoadData(DataTable tblView)
         {
             decimal fValue;
-            // Only the pr_key path loads anything; when a table is passed in, dt_report stays an
-            // empty DataSet and the report binds to no rows.
+            // The pr_key path loads through the history query; when a table is passed in, a copy
+            // of it is added to dt_report under the table named by tablename.
             if (tblView == default(DataTable))
             {
                 if (this.pr_key != null)
@@ -62,6 +62,12 @@ namespace GARRERIA.HRMUI.SI
                     // dt_report under the table named by tablename.
                     DataTable dt = Hr_Insurance_History_Company.GetInsuranceAllHistory(GARRERIAMain, ref dt_report, pr_key.ToString(), DateTime.Today, out fValue);
                 }
+            }
+            else
+            {
+                DataTable dtView = tblView.Copy();
+                dtView.TableName = tablename;
+                dt_report.Tables.Add(dtView);
             }
         }
 
