@@ -361,7 +361,7 @@ namespace GARRERIA.HRMUI.SI
                     return this.GetNumber(Functions.Round(this.GetSalaryBHTN() * 95 / 100));
 
                 case "TYLENOP_TONG":
-                    return this.GetNumber(Functions.Round(this.GetSalaryBHXH() * 95 / 100));
+                    return this.GetNumber(Functions.Round(this.GetSalaryBHXH() * 95 / 100) + Functions.Round(this.GetSalaryBHYT() * 95 / 100) + Functions.Round(this.GetSalaryBHTN() * 95 / 100));
 
                 case "KINHPHIBIENDONG_BHXH":
                     return this.GetNumber(this.GetMoneyChangeBHXH());
