@@ -115,8 +115,7 @@ namespace GARRERIA.HRMUI.SI
                 ," LEFT JOIN coi_Emps bemp on bemp.Empid = btrl.Empid"
                 ," WHERE btrl.TranTypeID = @TranPlustimeID"
                 ,") HRM_Labor_Details WHERE SUBSTRING(Reason, 1, 1) NOT IN (@CodeS, @CodeO, @CodeH) GROUP BY Empid, CardCode, EmpPosNo, PartName, QType, JoinCompanyDate, WorkCode, WorkName, SeoulWorkCode, Salary"
-                ,", Amount, Rate, BHXHSalary, BHXHJoinWorkMonth, Reason, AssPayMethod, AssTotalPay, NGHI, RATIO"
-                ," ORDER BY SeoulWorkCode"});
+                ,", Amount, Rate, BHXHSalary, BHXHJoinWorkMonth, Reason, AssPayMethod, AssTotalPay, NGHI, RATIO"});
 
             //Lấy phần giảm
             string intlesslist = string.Concat(new string[]{"SELECT * FROM ("
@@ -132,19 +131,19 @@ namespace GARRERIA.HRMUI.SI
                 ,"CAST(btrl.Salary AS FLOAT) Salary,"
                 ,"bemp.AssPayMethod, "
                 ,"bemp.AssTotalPay,"
+                ,"btrl.BHXHSalary,"
+                ,"btrl.BHXHJoinWorkMonth,"
                 ,"btrl.Reason,"
                 ,"btrl.Rate,"
                 ,"btrl.Amount,"
-                ,"btrl.BHXHSalary,"
-                ,"btrl.BHXHJoinWorkMonth,"
                 ,"SUBSTRING(btrl.Reason,1,1) NGHI, "
                 ," CAST(CASE WHEN CAST(SUBSTRING(btrl.Reason,2,10) AS NVARCHAR(10)) = 'A' THEN 1.0 ELSE CAST(SUBSTRING(btrl.Reason,2,10) AS NVARCHAR(10)) END AS FLOAT) / 26 RATIO"
-                ,"FROM Bhxh_Tran_Labor_Details btrl LEFT JOIN Bhxh_Tran_Emps_Labor btr ON btr.RefID = btrl.RefID"
+                ," FROM Bhxh_Tran_Labor_Details btrl LEFT JOIN Bhxh_Tran_Emps_Labor btr ON btr.RefID = btrl.RefID"
                 ," LEFT JOIN coi_Emps bemp on bemp.Empid = btrl.Empid"
                 ," WHERE btrl.TranTypeID = @TranLesstimeID"
                 ,") HRM_Labor_Details WHERE SUBSTRING(Reason, 1, 1) NOT IN (@CodeS, @CodeO, @CodeH) GROUP BY Empid, CardCode, EmpPosNo, PartName, QType, JoinCompanyDate, WorkCode, WorkName, SeoulWorkCode, Salary, Amount, Rate"
                 ,", BHXHSalary, BHXHJoinWorkMonth, Reason, AssPayMethod, AssTotalPay, NGHI, RATIO"
-                ,"ORDER BY SeoulWorkCode" });
+                ," ORDER BY SeoulWorkCode" });
 
             // Joins the joining query and the leaving query into one result. In each, RATIO is the
             // part of Reason after its first character divided by 26, with 'A' counted as 1.0.
@@ -169,6 +168,9 @@ namespace GARRERIA.HRMUI.SI
             GARRERIAMain.DbMain.AddInParameter(dbCommand, "@DayEnd", DbType.DateTime, ReportPeriod.DayEnd);
             
             DataTable = GARRERIAMain.DbMain.LoadDataTable(dbCommand, TableName);
+            DataTable.Columns.Add("FROM_PayDate", typeof(string));
+            DataTable.Columns.Add("END_PayDate", typeof(string));
+            DataTable.Columns.Add("GEN_Numerical", typeof(string));
 
 
             // Each loaded row is rewritten in place, one stored-procedure call per row. Many
