@@ -97,9 +97,9 @@ namespace GARRERIA.HRMUI.SI
             string str = num.ToString();
             char[] del = { ',' };
             string after = str.Split(del)[0];
-            // The loop bound comes from the full string length, including any decimal part, while
-            // the inserts go into the integer part only.
-            for (int i = num.ToString().Length, n = 0; n < i; n += 3)
+            // The loop bound comes from the length of the integer part, which is where the
+            // inserts go.
+            for (int i = after.Length, n = 0; n < i; n += 3)
             {
                 after = after.Insert(i - n, " ");
             }
