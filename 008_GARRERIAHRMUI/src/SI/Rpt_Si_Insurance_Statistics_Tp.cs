@@ -99,8 +99,8 @@ namespace GARRERIA.HRMUI.SI
                 newrow[ColingInsuranceItem.FAM_INCREASE] = InsuranceMoneyRed;
                 newrow[ColingInsuranceItem.EMP_REDUCTION] = famInsuranceMoneyInc;
                 newrow[ColingInsuranceItem.FAM_REDUCTION] = emInsuranceMoneyRed;
-                newrow[ColingInsuranceItem.INSURANCE_REDUCTION] = emITMoneyInc;
-                newrow[ColingInsuranceItem.INSURANCE_INCREASE] = ITMoneyRed;
+                newrow[ColingInsuranceItem.INSURANCE_REDUCTION] = ITMoneyRed;
+                newrow[ColingInsuranceItem.INSURANCE_INCREASE] = emITMoneyInc;
                 newrow[ColingInsuranceItem.AMT_SHA] = emITMoneyInc + ITMoneyRed;
                 newrow.EndEdit();
                 this.DataTable.Rows.Add(newrow);
@@ -115,7 +115,7 @@ namespace GARRERIA.HRMUI.SI
             charNum[0] = (char)46;
             string CE = strNum.Split(charNum)[0];
 
-            for (int i = num.ToString().Length, j = 0; j < i; j += 3)
+            for (int i = CE.Length, j = 0; j < i; j += 3)
                 CE = CE.Insert(i - j, ".");
 
             return CE;
@@ -194,6 +194,7 @@ namespace GARRERIA.HRMUI.SI
                 }
                 else if ((dtrCollDt["Type"].ToString() == Si_Tran_Type.REDUCTION ))
                 {
+                    intResult = intResult + 1;
                     if (dtrCollDt[GlobalData.emp_status].ToString() == emp_status)
                     {
                         famInsuranceMoneyInc = famInsuranceMoneyInc + 1;
