@@ -96,7 +96,7 @@ namespace GARRERIA.HRMUI.Systems
             // Only string payloads are accepted, which are what both list boxes send from
             // DoDragDrop.
             if (e.Data.GetDataPresent(typeof(string)))
-                e.Effect = DragDropEffects.Move;
+                e.Effect = (e.AllowedEffect & DragDropEffects.Move) != 0 ? DragDropEffects.Move : DragDropEffects.Copy;
             else
                 e.Effect = DragDropEffects.None;
         }
