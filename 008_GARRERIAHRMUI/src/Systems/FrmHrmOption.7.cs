@@ -16,9 +16,9 @@ namespace GARRERIA.HRMUI.Systems
             try
             {
 
-                // The login object is created once, so credentials edited after the first click
-                // are not picked up.
-                if (azureLogin == null)
+                // The login object is rebuilt before each sign-in, so credentials edited after
+                // an earlier click are picked up.
+                if (azureLogin == null || !isInitialized)
                     azureLogin = new AzureCloudLogin(extraPasswordBox.Textbox.EditValue.ToString(), extraSecretBox.Textbox.EditValue.ToString());
                 if (!isInitialized)
                 {
