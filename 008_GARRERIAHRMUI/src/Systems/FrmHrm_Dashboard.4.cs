@@ -18,7 +18,7 @@ namespace GARRERIA.HRMUI.Systems
         /// </summary>
         private void LoadDashboardData()
         {
-            if (!string.IsNullOrEmpty(approvalStatus))
+            if (string.IsNullOrEmpty(approvalStatus))
             {
                 approvalStatus = Hr_Employee_Accept_Status.Approved;
             }
