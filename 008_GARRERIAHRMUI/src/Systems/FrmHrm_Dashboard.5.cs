@@ -24,7 +24,7 @@ namespace GARRERIA.HRMUI.Systems
                 // Keeps rows whose contract starts on or before currentDate and ends on or after
                 // the shifted date. That shifted date is concatenated into the filter rather than
                 // passed through the format placeholder.
-                string dateFormated = string.Format(System.Globalization.CultureInfo.InvariantCulture.DateTimeFormat, "[FromDateContract] <= '{0:d}' and [ToDateContract] >= " + dateToCompare, currentDate);
+                string dateFormated = string.Format(System.Globalization.CultureInfo.InvariantCulture.DateTimeFormat, "[FromDateContract] <= '{0:d}' and [ToDateContract] >= '" + dateToCompare + "'", currentDate);
                 int indexColum = 0;
                 // Built outside the inner try blocks, so a failure here skips every grid and goes
                 // to the outer handler.
