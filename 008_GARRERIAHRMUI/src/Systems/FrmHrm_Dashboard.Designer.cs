@@ -157,6 +157,7 @@ namespace GARRERIA.HRMUI.Systems
             // 
             // rightSplitter
             // 
+            this.rightSplitter.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.rightSplitter.Location = new System.Drawing.Point(0, 90);
             this.rightSplitter.Margin = new System.Windows.Forms.Padding(0);
             this.rightSplitter.Name = "mLINEVerticalSpliiter";
