@@ -67,9 +67,9 @@ namespace GARRERIA.HRMUI.Systems
                 {
                     var srt = (byte[])dt;
 
-                    // FileMode.OpenOrCreate does not truncate: if the target file is longer than
-                    // the stored bytes, its old tail stays after them.
-                    FileStream fs = new FileStream(filename, FileMode.OpenOrCreate, FileAccess.Write);
+                    // FileMode.Create truncates an existing target file, so only the stored
+                    // bytes remain in it.
+                    FileStream fs = new FileStream(filename, FileMode.Create, FileAccess.Write);
                     fs.Write(srt, 0, srt.Length);
                     fs.Close();
 
