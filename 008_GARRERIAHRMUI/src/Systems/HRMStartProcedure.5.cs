@@ -24,7 +24,7 @@ namespace GARRERIA.HRMUI.Systems
             saSql[1] = "@V_VchOrganization_Code";
             saSql[2] = "\n,@V_VchOrganizationId = ";
             saSql[3] = "@V_VchOrganizationId";
-            saSql[4] = "\n,@V_VchPlan_Idea_Code = '";
+            saSql[4] = "\n,@V_VchPlan_Idea_Code = ''";
             sSql = String.Concat(saSql);
             DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(sSql);
             ftsmain.DbMain.AddInParameter(cmd, "@V_VchLanguage", DbType.String, p_sUserID);
