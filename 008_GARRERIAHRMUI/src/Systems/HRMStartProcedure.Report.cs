@@ -196,13 +196,13 @@ namespace GARRERIA.HRMUI.Systems
                     // two arguments. The behaviour that differs between them lives inside those
                     // report classes.
                     return new GARRERIA.HRMReport.HR.Rpt_ExecuteProcedure(reportid, garreriaMain);
-                case "MN_MNU_HR_REPORT_EXECUTE_PROCEDURE_AutoParaPeriod":
+                case "MN_MNU_HR_REPORT_EXECUTE_PROCEDURE_AUTOPARAPERIOD":
                     return new GARRERIA.HRMReport.HR.Rpt_ExecuteProcedureAutoPara_Period(reportid, garreriaMain);
-                case "MN_MNU_HR_REPORT_EXECUTE_PROCEDURE_ConPara":
+                case "MN_MNU_HR_REPORT_EXECUTE_PROCEDURE_CONPARA":
                     return new GARRERIA.HRMReport.HR.Rpt_ExecuteProcedure_ColumnConfig(reportid, garreriaMain);
-                case "MN_MNU_HR_REPORT_EXECUTE_PROCEDURE_AutoPara":
+                case "MN_MNU_HR_REPORT_EXECUTE_PROCEDURE_AUTOPARA":
                     return new GARRERIA.HRMReport.HR.Rpt_ExecuteProcedure_Period(reportid, garreriaMain);
-                case "MN_MNU_HR_REPORT_EXECUTE_PROCEDURE_LoadExcel_Func1":
+                case "MN_MNU_HR_REPORT_EXECUTE_PROCEDURE_LOADEXCEL_FUNC1":
                     return new GARRERIA.HRMReport.HR.Rpt_ExecuteProcedure_Salary_Update_Day_Period(reportid, garreriaMain);
 
 
@@ -221,7 +221,7 @@ namespace GARRERIA.HRMUI.Systems
                     return new GARRERIA.HRMReport.HR.Rpt_ListEmployee_With_Startdate_Official_Contract(reportid, garreriaMain);
                 case "MNU_HR_REPORT_EVALUATION_CP":
                     return new GARRERIA.HRMReport.EVALUATION.Rpt_Evaluation_Employee_Check_Point(reportid, garreriaMain);
-                case "MNU_HR_REPORT_EVALUATION_CP_Year":
+                case "MNU_HR_REPORT_EVALUATION_CP_YEAR":
                     return new GARRERIA.HRMReport.EVALUATION.Rpt_Evaluation_Employee_Check_Point_Year(reportid, garreriaMain);
                 case "MNU_REPORT_HR_R_EVAL_LOAI_DOC":
                     // The monthly classification report receives bFull: false. The yearly one on
@@ -276,7 +276,7 @@ namespace GARRERIA.HRMUI.Systems
 
                 case "MN_MNU_HR_REPORT_HR_TD_LUONGCOBAN_THAY_DONG":
                     return new GARRERIA.HRMReport.PR.Rpt_Pr_Employee_Salary_Base_Change(reportid, garreriaMain);
-                case "MA_MNU_HR_REPORT_HR_PrEmployeeSalaryNewDayTotalPeriod":
+                case "MA_MNU_HR_REPORT_HR_PREMPLOYEESALARYNEWDAYTOTALPERIOD":
                     return new GARRERIA.HRMReport.PR.Rpt_PrEmployeeSalaryNewDayTotalPeriod(reportid, garreriaMain);
                 case "MN_MNU_HR_REPORT_REC_RECRUITMENTCHANNEL":
                     return new GARRERIA.HRMReport.REC.Rpt_Hrm_Rec_Channel(reportid, garreriaMain);
@@ -361,16 +361,16 @@ namespace GARRERIA.HRMUI.Systems
                     // restricted by group.
                     return new GARRERIA.HRMReport.TK.Rpt_TimeSheet_Total_Month(reportid, string.Empty, garreriaMain);
 
-                case "MA_MNU_HR_TimeSheetTotalMonthV4_Men":
+                case "MA_MNU_HR_TIMESHEETTOTALMONTHV4_MEN":
                     return new GARRERIA.HRMReport.HR.Rpt_TimeSheet_Total_Month_V4(reportid, garreriaMain);
 
-                case "MA_MNU_HR_TimeSheetTotalMonthGroup_Men":
+                case "MA_MNU_HR_TIMESHEETTOTALMONTHGROUP_MEN":
                     return new GARRERIA.HRMReport.HR.Rpt_TimeSheet_Total_Month_Pivot_V4(reportid, garreriaMain);
 
-                case "MA_MNU_HR_TimeSheetTotalMonthV4_Men_G2":
+                case "MA_MNU_HR_TIMESHEETTOTALMONTHV4_MEN_G2":
                     return new GARRERIA.HRMReport.HR.Rpt_TimeSheet_Total_Month_V4_G2(reportid, garreriaMain);
 
-                case "MA_MNU_HR_TimeSheetTotalMonthGroup_Men_G2":
+                case "MA_MNU_HR_TIMESHEETTOTALMONTHGROUP_MEN_G2":
                     return new GARRERIA.HRMReport.HR.Rpt_TimeSheet_Total_Month_Pivot_V4_G2(reportid, garreriaMain);
 
                 case "MN_MNU_PMS_REPORT_HR_TIME_SHEET_TOTAL_MONTH_NOW_PANKO":
