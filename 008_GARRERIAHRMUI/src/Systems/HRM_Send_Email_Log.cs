@@ -343,7 +343,7 @@ namespace GARRERIA.HRMUI.Systems
                                     if (ls_from_email.Length > 10)
                                     {
                                         // Send from SMTP server
-                                        if (_employee_id == 0 && ls_attachment == null)
+                                        if (ls_attachment == null)
                                         {
                                             if (Functions.SendMailByServer(_ftsmain, l_Sys_SendMail.list_to, null, l_Sys_SendMail.htmlBody, MailSent, l_Sys_SendMail.subject_mail))
                                             {
@@ -366,7 +366,7 @@ namespace GARRERIA.HRMUI.Systems
                                     else
                                     {
                                         // Send from Gmail
-                                        if (_employee_id == 0 && ls_attachment == null)
+                                        if (ls_attachment == null)
                                         {
                                             try
                                             {
