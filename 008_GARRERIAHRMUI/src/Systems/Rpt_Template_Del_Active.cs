@@ -72,7 +72,7 @@ namespace GARRERIA.HRMUI.Systems
             {
                
                 sqlSelect = "HRM.usp_Rpt_Report_Del_Active";
-                dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sqlSelect);
+                dbCommand = GARRERIAMain.DbMain.GetStoredProcCommand(sqlSelect);
                 GARRERIAMain.DbMain.AddInParameter(dbCommand, "@USER", DbType.String, _userid);
                 GARRERIAMain.DbMain.AddInParameter(dbCommand, "@KEYDEVICE", DbType.String, _keydevice);
                 // Rows go into the table named tablename, which SetDataSource later binds as
