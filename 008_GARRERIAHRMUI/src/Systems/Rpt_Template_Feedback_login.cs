@@ -55,7 +55,7 @@ namespace GARRERIA.HRMUI.Systems
 			if(keydevice != null && userid != null)
 			{
 				sql = "spHRM_Get_Feedback_Manager_Login";
-				cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+				cmd = this.GARRERIAMain.DbMain.GetStoredProcCommand(sql);
 				
 				// Both values are bound as string parameters instead of being pasted into the SQL
 				// text, so a device key or user ID containing quotes cannot change the statement.
