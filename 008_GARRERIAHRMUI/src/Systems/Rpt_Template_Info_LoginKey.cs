@@ -136,9 +136,9 @@ namespace GARRERIA.HRMUI.Systems
 			{
 				strsql =
 				"sp_Get_REPORT_TRANS_TIMEKEEPING";
-				// The procedure name is sent through GetSqlStringCommand, so it runs as command
-				// text rather than as a stored procedure command type.
-				iDbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(strsql);
+				// The procedure name is sent through GetStoredProcCommand, so it runs with the
+				// stored procedure command type and its parameters are bound to it.
+				iDbCommand = this.GARRERIAMain.DbMain.GetStoredProcCommand(strsql);
 				this.GARRERIAMain.DbMain.AddInParameter(iDbCommand,
 				"USERID", System.Data.DbType.String, userId);
 				this.GARRERIAMain.DbMain.AddInParameter(iDbCommand,
