@@ -249,9 +249,9 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     Array.Clear(paramValue, 0, paramValue.Length);
 
                     result = ZKFPCap.sensorGetParameterEx(deviceHandle, ZKFPCap.PARAM_CODE_SAVECHPT, paramValue, ref ret);
-                    // The image buffer is sized from the value the sensor reports here, and
-                    // sensorCapture fills it.
-                    imageBufferSize = BitConverter.ToInt32(paramValue, 0);
+                    // The image buffer holds one byte per pixel of the reported width and height,
+                    // and sensorCapture fills it.
+                    imageBufferSize = imageWidth * imageHeight;
                     imageBuffer = new byte[imageBufferSize];
                     Array.Clear(imageBuffer, 0, imageBuffer.Length);
 
@@ -784,6 +784,16 @@ namespace GARRERIA.HRMUI.TimeKeeping
         }
 
         /// <summary>
+        ///  Event Click connect or disconnect sensor
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void btnReloadFinger_Click(object sender, EventArgs e)
+        {
+            OpenSensor();
+        }
+
+        /// <summary>
         /// Set the fingerprint template of one finger
         /// </summary>
         /// <param name="type"></param>
@@ -1106,7 +1116,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             this.btnReloadFinger.Size = new System.Drawing.Size(180, 40);
             this.btnReloadFinger.TabIndex = 2;
             this.btnReloadFinger.Text = "FrmConnectSensor.Connect_Sensor";
-            this.btnReloadFinger.Click += new System.EventHandler(this.btnCancel_Click);
+            this.btnReloadFinger.Click += new System.EventHandler(this.btnReloadFinger_Click);
             // 
             // garreriaTextCom1
             // 
