@@ -38,6 +38,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
         private IntPtr fpHandle = IntPtr.Zero;
         private IntPtr dbHandle = IntPtr.Zero;
         private IntPtr mFormHandle = IntPtr.Zero;
+        private volatile bool stopCapture;
         private byte[] lastRegTemplate = new byte[Lookups.IntConstants.Get(215748)];
         private byte[] CapTmp = new byte[Lookups.IntConstants.Get(215752)];
         private int cbCapTmp = Lookups.IntConstants.Get(215756);
@@ -139,7 +140,6 @@ namespace GARRERIA.HRMUI.TimeKeeping
             if (templates.Length != 0)
             {
                 zkfp2.DBClear(dbHandle);
-                zkfp2.DBFree(dbHandle);
                 for (int i = Lookups.IntConstants.Get(215360); i < templates.Length; i += Lookups.IntConstants.Get(215380))
                 {
                     try
@@ -166,8 +166,8 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     }
                 }
             }
-            // The capture loop never ends, so this flag decides whether it can keep the process
-            // alive after the form closes.
+            // The capture loop ends when the form closes; this flag decides whether it can keep
+            // the process alive until then.
             Thread captureThread = new Thread(new ThreadStart(DoCapture));
             captureThread.IsBackground = Lookups.IntConstants.Get(215384) != 0;
             captureThread.Start();
@@ -181,10 +181,10 @@ namespace GARRERIA.HRMUI.TimeKeeping
 
         private void DoCapture()
         {
-            while (true)
+            while (!stopCapture)
             {
                 cbCapTmp = Lookups.IntConstants.Get(215388);
-                if (zkfp2.AcquireFingerprint(fpHandle, FPBuffer, CapTmp, ref cbCapTmp) == zkfp.ZKFP_ERR_OK)
+                if (zkfp2.AcquireFingerprint(fpHandle, FPBuffer, CapTmp, ref cbCapTmp) == zkfp.ZKFP_ERR_OK && !stopCapture)
                 {
                     // SendMessage is synchronous, so the capture thread waits until DefWndProc has
                     // drawn and identified the scan. That keeps FPBuffer and CapTmp from being
@@ -239,6 +239,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
         /// </summary>
         private void FrmConnectSensorSignature_FormClosed(object sender, FormClosedEventArgs e)
         {
+            stopCapture = true;
             zkfp2.DBClear(dbHandle);
             zkfp2.DBFree(dbHandle);
             zkfp2.CloseDevice(fpHandle);
