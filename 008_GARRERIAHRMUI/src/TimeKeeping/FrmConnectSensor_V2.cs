@@ -253,7 +253,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             string byteArraysString = byteString.ToString();
 
             char[] delim = new char[1];
-            delim[0] = (char)1;
+            delim[0] = GARRERIAUnicode.DefaultSplit[0];
             string[] fingerData = byteArraysString.Split(delim);
             int index = 0;
             while (index < fingerData.Length)
@@ -754,44 +754,44 @@ namespace GARRERIA.HRMUI.TimeKeeping
             fingerTemplate = string.Empty;
             if (rightHandThumb.Length > 0)
             {
-                fingerTemplate = fingerTemplate + string.Format("7{0}{1}", rightHandThumb, GARRERIAUnicode.DefaultSplit);
+                fingerTemplate = fingerTemplate + string.Format("00{0}{1}", rightHandThumb, GARRERIAUnicode.DefaultSplit);
             }
             if (rightHandIndex.Length > 0)
             {
-                fingerTemplate = fingerTemplate + string.Format("8{0}{1}", rightHandIndex, GARRERIAUnicode.DefaultSplit);
+                fingerTemplate = fingerTemplate + string.Format("01{0}{1}", rightHandIndex, GARRERIAUnicode.DefaultSplit);
             }
             if (rightHandMid.Length > 0)
             {
-                fingerTemplate = fingerTemplate + string.Format("9{0}{1}", rightHandMid, GARRERIAUnicode.DefaultSplit);
+                fingerTemplate = fingerTemplate + string.Format("02{0}{1}", rightHandMid, GARRERIAUnicode.DefaultSplit);
             }
             if (rightHandRing.Length > 0)
             {
-                fingerTemplate = fingerTemplate + string.Format("10{0}{1}", rightHandRing, GARRERIAUnicode.DefaultSplit);
+                fingerTemplate = fingerTemplate + string.Format("03{0}{1}", rightHandRing, GARRERIAUnicode.DefaultSplit);
             }
             if (rightHandSmall.Length > 0)
             {
-                fingerTemplate = fingerTemplate + string.Format("11{0}{1}", rightHandSmall, GARRERIAUnicode.DefaultSplit);
+                fingerTemplate = fingerTemplate + string.Format("04{0}{1}", rightHandSmall, GARRERIAUnicode.DefaultSplit);
             }
 
             if (leftHandThumb.Length > 0)
             {
-                fingerTemplate = fingerTemplate + string.Format("2{0}{1}", leftHandThumb, GARRERIAUnicode.DefaultSplit);
+                fingerTemplate = fingerTemplate + string.Format("05{0}{1}", leftHandThumb, GARRERIAUnicode.DefaultSplit);
             }
             if (leftHandIndex.Length > 0)
             {
-                fingerTemplate = fingerTemplate + string.Format("3{0}{1}", leftHandIndex, GARRERIAUnicode.DefaultSplit);
+                fingerTemplate = fingerTemplate + string.Format("06{0}{1}", leftHandIndex, GARRERIAUnicode.DefaultSplit);
             }
             if (leftHandMid.Length > 0)
             {
-                fingerTemplate = fingerTemplate + string.Format("4{0}{1}", leftHandMid, GARRERIAUnicode.DefaultSplit);
+                fingerTemplate = fingerTemplate + string.Format("07{0}{1}", leftHandMid, GARRERIAUnicode.DefaultSplit);
             }
             if (leftHandRing.Length > 0)
             {
-                fingerTemplate = fingerTemplate + string.Format("5{0}{1}", leftHandRing, GARRERIAUnicode.DefaultSplit);
+                fingerTemplate = fingerTemplate + string.Format("08{0}{1}", leftHandRing, GARRERIAUnicode.DefaultSplit);
             }
             if (leftHandSmall.Length > 0)
             {
-                fingerTemplate = fingerTemplate + string.Format("6{0}{1}", leftHandSmall, GARRERIAUnicode.DefaultSplit);
+                fingerTemplate = fingerTemplate + string.Format("09{0}{1}", leftHandSmall, GARRERIAUnicode.DefaultSplit);
             }
         }
 
