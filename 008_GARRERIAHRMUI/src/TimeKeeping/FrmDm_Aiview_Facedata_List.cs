@@ -184,9 +184,9 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         }
 
                         OpenFileDialog dialog = new OpenFileDialog();
-                        // Multiselect is false, so FileNames holds at most one path, even though
-                        // the loops here are written for several.
-                        dialog.Multiselect = false;
+                        // Multiselect is true, so FileNames can hold several paths, and the loops
+                        // here handle each of them.
+                        dialog.Multiselect = true;
 
                         var encodeProps = ImageCodecInfo.GetImageEncoders();
                         var separator = string.Empty;
