@@ -253,9 +253,9 @@ namespace GARRERIA.HRMUI.TimeKeeping
 
         private void GARRERIAButton0_Click(object sender, EventArgs e)
         {
-            // EditValue is read with ToString, so a null value in the representatives memo throws
-            // here before the checklist opens; DBNull gives an empty string.
-            string default_emp_lst = this.GARRERIAMemoCom1.Memo.EditValue.ToString();
+            // EditValue is read with Convert.ToString, so a null or DBNull value in the
+            // representatives memo gives an empty string before the checklist opens.
+            string default_emp_lst = Convert.ToString(this.GARRERIAMemoCom1.Memo.EditValue);
             FrmHr_CheckList_Employee frm_checkList = new FrmHr_CheckList_Employee(this.GARRERIAMain, default_emp_lst);
             if (frm_checkList.ShowDialog() == DialogResult.OK)
             {
