@@ -177,7 +177,14 @@ namespace GARRERIA.HRMUI.TimeKeeping
                             // The time comes from the server through Functions.GetDateTimeServer,
                             // not from this workstation's clock.
                             bool isSetTime = DeviceBusiness.SyncDateTimeMachines(Convert.ToInt32(PrimaryUpDown.UpDown.EditValue), Functions.GetDateTimeServer(GARRERIAMain));
-                            GARRERIAMessageBox.ShowInfoMessage("Success:Set time Device!");
+                            if (isSetTime)
+                            {
+                                GARRERIAMessageBox.ShowInfoMessage("Success:Set time Device!");
+                            }
+                            else
+                            {
+                                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("MsgError"));
+                            }
                         }
                     }
                 }
@@ -327,12 +334,19 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     }
                     int timeout = Convert.ToInt32(numPort.NumericTextBox.EditValue.ToString().Trim());
                     int port = Convert.ToInt32(DecimalNumeric.NumericTextBox.EditValue);
-                    // The error message is shown only when connecting fails.
+                    // The error message is shown when connecting or clearing fails.
                     if (DeviceBusiness.ConnectToDevice(strIP, timeout, port))
                     {
                         bool isSuccess = DeviceBusiness.ClearAdministrators(Convert.ToInt32(PrimaryUpDown.UpDown.EditValue));
                         DeviceBusiness.DisConnectToDevice();
-                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("MsgSuccess"));
+                        if (isSuccess)
+                        {
+                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("MsgSuccess"));
+                        }
+                        else
+                        {
+                            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("MsgError"));
+                        }
                     }
                     else
                     {
