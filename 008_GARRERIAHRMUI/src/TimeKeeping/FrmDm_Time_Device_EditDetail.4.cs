@@ -117,8 +117,6 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     new Base.Business.FrmDm_Hr_Organization_List(GARRERIAMain, 1 != 0, _organizationCode,
                     DeviceBusiness.GetPrOrganizationFilter());
 
-                // The dialog's MDI parent is set before ShowDialog is called.
-                _frmOrganizations_List.MdiParent = Main.EditSelfMainUI.Dm_Time_Device_ListMainUI;
                 //Mở biểu mẫu thông tin đơn vị
                 if (_frmOrganizations_List.ShowDialog(this) == DialogResult.OK)
                 {
