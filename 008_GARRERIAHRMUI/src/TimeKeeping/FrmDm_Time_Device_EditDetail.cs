@@ -137,7 +137,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             // The mask type comes from configuration. The edit mask on the next line only takes
             // effect as a pattern if that type accepts a regular expression.
             MaskedAddressText.Textbox.Properties.Mask.MaskType = (DevExpress.XtraEditors.Mask.MaskType)IntConstants.Get(302332);
-            MaskedAddressText.Textbox.Properties.Mask.EditMask = "([0-9]|[A-F][A-F]){17}";
+            MaskedAddressText.Textbox.Properties.Mask.EditMask = "([0-9A-Fa-f]{2}[-:]){5}[0-9A-Fa-f]{2}";
             SpeedCombo.Set(Dm_Speed_Com_List.GetSpeedCom(this.GARRERIAMain));
             ConnectTypeCombo.Set(Dm_Connect_Type_List.GetConnectType(this.GARRERIAMain));
             // Each text length comes from the field's own metadata, so changing a column size in
