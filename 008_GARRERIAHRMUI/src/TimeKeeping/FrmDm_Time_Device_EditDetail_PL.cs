@@ -134,7 +134,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             // The IP box takes input through a regular-expression mask, so text that does not
             // match cannot be typed in.
             txtIpAddress.Textbox.Properties.Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.RegEx;
-            txtIpAddress.Textbox.Properties.Mask.EditMask = "(([0]|[1]?[0-9])|(2[0-4]))[.]((1[0-9]|2[0-5]|[0-9])[.])((25[0-5]|2[0-4][0-9]|1[0-9]{2}|[1-9]?[0-9]))$";
+            txtIpAddress.Textbox.Properties.Mask.EditMask = "((25[0-5]|2[0-4][0-9]|1[0-9]{2}|[1-9]?[0-9])[.]){3}(25[0-5]|2[0-4][0-9]|1[0-9]{2}|[1-9]?[0-9])$";
             // The speed, connect-type and device-type lists are filled here. The bound values must
             // match the values in these lists, or the combos show nothing.
             cboSpeed.Set(Dm_Speed_Com_List.GetSpeedCom(GARRERIAMain));
@@ -379,7 +379,8 @@ namespace GARRERIA.HRMUI.TimeKeeping
             }
             catch (Exception ex)
             {
-                MyWiat.Hide();
+                if (MyWiat != null)
+                    MyWiat.Hide();
                 GARRERIAMessageBox.ShowErrorMessage(ex.Message);
             }
         }
