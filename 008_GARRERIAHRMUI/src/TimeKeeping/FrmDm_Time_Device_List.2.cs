@@ -158,8 +158,8 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                     if (dr["Connect_Type"].ToString() == Dm_Connect_Type_List.TCP)
                                     {
                                         // Unlike shutdown, syncing needs an explicit connection
-                                        // first. If the connection fails, the row's Notice is left
-                                        // unchanged.
+                                        // first. If the connection fails, the row's Notice records
+                                        // the failure.
                                         if (timeDevice.ConnectToDevice(hostip, port, portcom))
                                         {
                                             // The time sent comes from the server, not from this
@@ -173,6 +173,10 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                             {
                                                 dr["Notice"] = GARRERIAMain.ResourceManager.GetLocalizedText("Dm_Time_Device_Txt_SyncDate_Fail", "Có lỗi xảy ra, không thể đồng bộ được ngày giờ");
                                             }
+                                        }
+                                        else
+                                        {
+                                            dr["Notice"] = GARRERIAMain.ResourceManager.GetLocalizedText("Dm_Time_Device_Txt_SyncDate_Fail", "Có lỗi xảy ra, không thể đồng bộ được ngày giờ");
                                         }
                                         // The device is disconnected whether the connect or the
                                         // sync succeeded or not, so the next row starts from a
