@@ -127,8 +127,10 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     waitDialogForm.Hide();
                 }
                 // Errors from the server time lookup or the first-run check end the run here
-                // without logging it.
+                // without recording it in the timer log.
                 value2 = ex2.Message;
+                ExceptionManager.SaveLogError("Error when getting log data from the machine", ex2);
+                GARRERIAMessageBox.ShowErrorMessage(value2);
             }
         }
 
