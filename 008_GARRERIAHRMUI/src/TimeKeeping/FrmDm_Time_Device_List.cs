@@ -160,7 +160,8 @@ namespace GARRERIA.HRMUI.TimeKeeping
         {
             try
             {
-                double real_Sync_Data = Convert.ToDouble(grid.ViewGrid.GetRowCellValue(e.RowHandle, Dm_Time_Device._Total_Physical_Storage));
+                object storageValue = grid.ViewGrid.GetRowCellValue(e.RowHandle, Dm_Time_Device._Total_Physical_Storage);
+                double real_Sync_Data = Convert.IsDBNull(storageValue) ? 0 : Convert.ToDouble(storageValue);
                 if (real_Sync_Data > 0)
                 {
                     // Both values must be positive before either column is coloured. A row with no
