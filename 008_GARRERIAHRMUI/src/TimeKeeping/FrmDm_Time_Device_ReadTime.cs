@@ -138,11 +138,23 @@ namespace GARRERIA.HRMUI.TimeKeeping
             }
         }
 
-        private async void btnKethuc_Click(object sender, EventArgs e)
+        private async void btnKetnoi_Click(object sender, EventArgs e)
         {
             try
             {
                 await ConnectDevicesAsync();
+            }
+            catch (Exception ex)
+            {
+                ExceptionManager.ProcessException("btnKetnoi_Click: ", ex);
+            }
+        }
+
+        private void btnKethuc_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                objectBase.DisconnectAllDevices();
             }
             catch (Exception ex)
             {
@@ -211,6 +223,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             this.btnKetnoi.Size = new System.Drawing.Size(105, 27);
             this.btnKetnoi.TabIndex = 0;
             this.btnKetnoi.Text = Helpers2.TextLookup.Get(643750);
+            this.btnKetnoi.Click += new System.EventHandler(this.btnKetnoi_Click);
             // 
             // btnKethuc
             // 
