@@ -254,8 +254,8 @@ namespace GARRERIA.HRMUI.TimeKeeping
 							foreach (DataRow row in dt_0.DataTable.Rows)
 							{
 								string value_show = "";
-								// Only device rows whose RowState is not Unchanged are scanned.
-								if (row.RowState != DataRowState.Unchanged)
+								// Only device rows whose RowState is not Deleted are scanned.
+								if (row.RowState != DataRowState.Deleted)
 								{
 									try
 									{
@@ -263,9 +263,9 @@ namespace GARRERIA.HRMUI.TimeKeeping
 										device_type = row[TimeKeepingTable.FIELD_DEVICE_TYPE].ToString();
 										using_type = 0;
 
-										// Attendance is pulled only for rows with Is_Disable equal
+										// Attendance is pulled only for rows with Is_Disable not equal
 										// to 1. Other rows are logged with the Wrong_Device text.
-										if (Convert.ToInt16(row["Is_Disable"]) == 1 && (err.Length == 0 || Microsoft.Practices.EnterpriseLibrary.Global.Utilities.Functions.InList(device_id.ToString(), err)))
+										if (Convert.ToInt16(row["Is_Disable"]) != 1 && (err.Length == 0 || Microsoft.Practices.EnterpriseLibrary.Global.Utilities.Functions.InList(device_id.ToString(), err)))
 										{
 											ConnectDeviceNew_SDK.GetAttLogPeriod(GARRERIAMain, row, DateTime.Today, DateTime.Today, ref value_show, true, is_work_log);
 										}
