@@ -447,14 +447,14 @@ namespace GARRERIA.HRMUI.TimeKeeping
             string employee_ID = string.Empty;
             string class_id = string.Empty;
             var loai_luong = string.Empty;
-            employee_ID = ((object)grid.ViewGrid.GetFocusedRowCellValue(Hr_Compensation_Day.EMPLOYEE_ID_FIELD)).ToString();
-            class_id = ((object)grid.ViewGrid.GetFocusedRowCellValue(Hr_Compensation_Day.DESCRIPTION_FIELD)).ToString();
+            employee_ID = Convert.ToString(grid.ViewGrid.GetFocusedRowCellValue(Hr_Compensation_Day.EMPLOYEE_ID_FIELD));
+            class_id = Convert.ToString(grid.ViewGrid.GetFocusedRowCellValue(Hr_Compensation_Day.DESCRIPTION_FIELD));
             // The name check keeps this handler tied to the "mnuReg" item if it is attached to
             // other menu items.
             if (((ToolStripMenuItem)sender).Name == "mnuReg")
             {
                 Form frm = new HR.FrmHr_Employee_Leave_New_By_Employee(this.GARRERIAMain, reportOptionTwo, reportPeriodDate, employee_ID, "");
-                frm.MdiParent = this.MdiParent;
+                frm.Owner = this.MdiParent;
                 DialogResult dlr = frm.ShowDialog();
             }
         }
