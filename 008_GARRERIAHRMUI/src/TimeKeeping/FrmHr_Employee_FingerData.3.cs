@@ -94,11 +94,11 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                     int nSerialNo = 0;
                                     string sConnStr = string.Format("protocol={0},ipaddress={1},port={2},timeout={3},passwd={4},serialno={5}", new object[] { 0, strIPAddress, iPort, 0, iPassword, nSerialNo });
 
-                                    // A failed PL connect only skips this device. Its id is not
-                                    // added to strErrCard, so the final message can still report
-                                    // full success.
+                                    // A failed PL connect skips this device and adds its id to
+                                    // strErrCard, so the final message reports it.
                                     if (!(plError.ErrorSucess == fingerSdk.ConnectToDevice(sConnStr)))
                                     {
+                                        strErrCard = (strErrCard != string.Empty ? string.Format("{0} {1}", strErrCard, empid) : empid.ToString());
                                         continue;
                                     }
                                     // On this path every filtered row is sent, with no check on
@@ -215,14 +215,13 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                                         String strPassword = string.Empty;
                                                         strPassword = drv[TBHRMEmployee.FIELD_EMPLOYEE_BADGE_NUMBER].ToString().Trim();
                                                         // A non-empty badge number is sent as the card
-                                                        // number. The "0" branch below can never run,
-                                                        // because "0" is not empty and so the first branch
-                                                        // already takes it.
+                                                        // number. An empty badge number clears the card
+                                                        // number so no earlier value is reused.
                                                         if (strPassword != string.Empty)
                                                         {
                                                             bool Add = this.timeDevice.Device.SetStrCardNumber(strPassword);
                                                         }
-                                                        else if (strPassword.Equals("0"))
+                                                        else
                                                         {
                                                             bool Addsss = this.timeDevice.Device.SetStrCardNumber("");
                                                         }
@@ -243,7 +242,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                                         // Any exception while writing the user ends the
                                                         // whole method. The remaining employees and devices
                                                         // are not processed, and no result message is shown.
-                                                        bool disableok_Err1 = this.timeDevice.Device.EnableDevice(empid, false);
+                                                        bool disableok_Err1 = this.timeDevice.Device.EnableDevice(empid, true);
                                                         waitDialog.Hide();
                                                         waitDialog.Dispose();
                                                         return;
@@ -485,7 +484,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                                         {
                                                             bool Add = this.timeDevice.Device.SetStrCardNumber(strPassword);
                                                         }
-                                                        else if (strPassword.Equals("0"))
+                                                        else
                                                         {
                                                             bool Addsss = this.timeDevice.Device.SetStrCardNumber("");
                                                         }
@@ -500,7 +499,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                                     }
                                                     catch
                                                     {
-                                                        // Unlike the non-batch path, which disables the
+                                                        // Like the non-batch path, which re-enables the
                                                         // device in its catch, this path re-enables it
                                                         // before ending the method. The open batch is not
                                                         // committed.
