@@ -227,9 +227,9 @@ namespace GARRERIA.HRMUI.TimeKeeping
             try
             {
                 // Since refreshTick rises by one on every click, this branch runs only when the
-                // count is a multiple of 10, e.g. clicks 1, 11, 21; the other branch saves the
+                // count is even, e.g. clicks 1, 3, 5; the other branch saves the
                 // record.
-                if (refreshTick % 10 == 0)
+                if (refreshTick % 2 == 0)
                 {
                     this.grid.ViewGrid.Columns[HrmFieldNames.EMPLOYEE_ID].OptionsColumn.AllowEdit = false;
                     this.grid.ViewGrid.Columns[HrmFieldNames.DEVICE_NO].OptionsColumn.AllowEdit = false;
