@@ -21,6 +21,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
     {
         private void SendDeviceCommands(object sender, EventArgs e)
         {
+            CultureInfo savedCulture = Thread.CurrentThread.CurrentCulture;
             try
             {
                 // The command to send comes from this combo. With nothing chosen, nothing is
@@ -270,13 +271,18 @@ namespace GARRERIA.HRMUI.TimeKeeping
             }
             catch (Exception ex)
             {
-                // Any error closes the wait dialog and ends the whole send without a message.
+                // Any error closes the wait dialog and ends the whole send with an error message.
                 // Devices already saved before the error keep their commands.
                 if (waitDialog != null)
                 {
                     waitDialog.Hide();
                     waitDialog.Dispose();
                 }
+                GARRERIAMessageBox.ShowErrorMessage(ex.Message);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = savedCulture;
             }
         }
 
