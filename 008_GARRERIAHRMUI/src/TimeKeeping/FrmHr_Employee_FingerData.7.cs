@@ -25,11 +25,19 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     int devID = System.Convert.ToInt16(checkedDevices[0]);
                     var devRow = this.timeDevice.DataTable.Rows.Find(devID);
                     if (devRow == null)
+                    {
+                        this.waitDialog.Hide();
+                        this.waitDialog.Dispose();
                         return;
+                    }
                     // Only devices of connect type "Device" are handled; any other type returns
-                    // silently, without hiding the wait dialog created above.
+                    // silently, after hiding the wait dialog created above.
                     if (System.Convert.ToString(devRow["Connect_type"]) != "Device")
+                    {
+                        this.waitDialog.Hide();
+                        this.waitDialog.Dispose();
                         return;
+                    }
                     string DeviceIP = devRow["Device_ip"].ToString();
                     // The cloud address is used only when cloud use is switched on and the address
                     // has at least five characters; otherwise the local IP is used.
@@ -38,8 +46,8 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     int DevicePort = System.Convert.ToInt32(devRow["Device_port"]);
 
 
-                    // If the connection fails, nothing is deleted and no message is shown, and the
-                    // wait dialog is neither hidden nor disposed.
+                    // If the connection fails, nothing is deleted, the wait dialog is hidden and
+                    // disposed, and an error message is shown.
                     if (this.timeDevice.ConnectToDevice(DeviceIP, System.Convert.ToInt32(devRow["Device_in_num"]), DevicePort))
                     {
                         foreach (System.Data.DataRow R in employeeFingerData.DataTable.Rows)
@@ -51,9 +59,9 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                 if (System.Convert.ToInt16(R["Device_id"]) == devID)
                                 {
                                     // A row is flagged "N" only when the device call reports
-                                    // failure; a successful delete leaves the row untouched, so
-                                    // the grid and table are not changed for removed templates.
-                                    if (!this.timeDevice.Device.SSR_DeleteEnrollData(devID, R["Employee_code"].ToString(), System.Convert.ToInt32(GARRERIA.HRMBusiness.TimeKeeping.DelFingerType.DeleteUserTemplate)))
+                                    // success; a failed delete leaves the row untouched, so
+                                    // only removed templates are marked in the grid and table.
+                                    if (this.timeDevice.Device.SSR_DeleteEnrollData(devID, R["Employee_code"].ToString(), System.Convert.ToInt32(GARRERIA.HRMBusiness.TimeKeeping.DelFingerType.DeleteUserTemplate)))
                                     {
                                         R["Std"] = "N";
                                         R.EndEdit();
@@ -66,6 +74,12 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         this.timeDevice.DisConnectToDevice();
                         this.waitDialog.Hide();
                         this.waitDialog.Dispose();
+                    }
+                    else
+                    {
+                        this.waitDialog.Hide();
+                        this.waitDialog.Dispose();
+                        GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("MsgWaitConnect"));
                     }
                 }
                 catch (System.Exception bEx)
@@ -194,9 +208,10 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         }
                         catch (System.Exception exSync)
                         {
-                            // If the sync fails, the method returns silently and allowEditing
-                            // stays true, because the line that resets it is skipped; this happens
-                            // in both enrollment branches.
+                            // If the sync fails, allowEditing is reset, the error is shown and the
+                            // method returns; this happens in both enrollment branches.
+                            this.allowEditing = false;
+                            GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowErrorMessage(exSync.ToString());
                             return;
                         }
                         this.allowEditing = false;
@@ -225,6 +240,8 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         }
                         catch (System.Exception exSync)
                         {
+                            this.allowEditing = false;
+                            GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowErrorMessage(exSync.ToString());
                             return;
                         }
                         this.allowEditing = false;
