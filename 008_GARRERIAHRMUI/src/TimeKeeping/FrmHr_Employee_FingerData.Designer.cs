@@ -393,7 +393,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 			// 
 			this.deselectButton.HelpText = "";
 			this.deselectButton.Image = ((System.Drawing.Image)(resources.GetObject("btnExportCheck.Image")));
-			this.deselectButton.Location = new System.Drawing.Point(19, 143);
+			this.deselectButton.Location = new System.Drawing.Point(19, 55);
 			this.deselectButton.Margin = new System.Windows.Forms.Padding(2, 2, 2, 2);
 			this.deselectButton.Name = "btnExportCheck";
 			this.deselectButton.Size = new System.Drawing.Size(161, 22);
