@@ -769,9 +769,10 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessage("Message", "hr_employee_finger.conmand.error.not_select_command"));
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
                 GARRERIAMain.WaitDialogHide();
+                GARRERIAMessageBox.ShowErrorMessage(ex.Message);
             }
         }
         private void btnDevCommand_Click(object sender, EventArgs e)
@@ -1127,9 +1128,10 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                         GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessage("Message", "hr_employee_finger.conmand.error.not_select_device"));
                                     }
                                 }
-                                catch (Exception)
+                                catch (Exception exSend)
                                 {
                                     GARRERIAMain.WaitDialogHide();
+                                    GARRERIAMessageBox.ShowErrorMessage(exSend.Message);
                                 }
                             }
                             catch (Exception ex)
@@ -1291,9 +1293,8 @@ namespace GARRERIA.HRMUI.TimeKeeping
             try
             {
                 Form frm = new FrmHr_Device_Commands_List(GARRERIAMain);
-                // The form is given an MDI parent and then shown as a modal dialog. The two
-                // settings conflict, and the catch here reports any failure.
-                frm.MdiParent = global::Resources.MainFormHolder.MainForm;
+                // The form is shown as a modal dialog over this one, which is itself modal, so
+                // it is given no MDI parent. The catch here reports any failure.
                 DialogResult result = frm.ShowDialog(this);
             }
             catch (Exception ex)
