@@ -40,6 +40,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 {
                     // The focused tree record's key value becomes the filter value, so the grid
                     // column compared against it must hold the same kind of value as the tree key.
+                    grid.ViewAdv.ClearColumnsFilter();
                     string FocusedEmployee = ((DataRowView)treeList.GetDataRecordByNode(e.Node))[keyColumnName].ToString();
                     if (!string.Equals(this.dateColumnName, string.Empty))
                     {
