@@ -355,10 +355,9 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 int day = ((int)cbDay.ComboBox.SelectedItem);
 
                 // The selected day is combined with the start date's year and month. For example,
-                // with a start of 26 Jan and day 10, the result is 10 Jan. The day must exist in
-                // that month, or the DateTime constructor throws ArgumentOutOfRangeException, and
-                // that exception is not a GARRERIAException.
-                reportOptionTwo = new DateTime(reportOptionTwo.Year, reportOptionTwo.Month, day);
+                // with a start of 26 Jan and day 10, the result is 10 Jan. A day past the end of
+                // that month is limited to the month's last day.
+                reportOptionTwo = new DateTime(reportOptionTwo.Year, reportOptionTwo.Month, Math.Min(day, DateTime.DaysInMonth(reportOptionTwo.Year, reportOptionTwo.Month)));
                 reportPeriodDate = reportOptionTwo;
             }
             catch (GARRERIAException fe)
@@ -375,7 +374,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 
                 // Same rule as for the period change: the new day replaces the day of the start
                 // date, and the end date is set equal to it.
-                reportOptionTwo = new DateTime(reportOptionTwo.Year, reportOptionTwo.Month, day);
+                reportOptionTwo = new DateTime(reportOptionTwo.Year, reportOptionTwo.Month, Math.Min(day, DateTime.DaysInMonth(reportOptionTwo.Year, reportOptionTwo.Month)));
                 reportPeriodDate = reportOptionTwo;
             }
             catch (GARRERIAException fe)
