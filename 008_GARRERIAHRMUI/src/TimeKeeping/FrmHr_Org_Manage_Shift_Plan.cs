@@ -121,9 +121,9 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 string fNam = ncol.FieldName.ToUpper();
                 if (fNam == lbldDepartmentName.Tag.ToString())
                 {
-                    // The employee code column is passed in both arrays, so choosing a department
-                    // acts on the employee code of the same row.
-                    base.ProcessLookupColumn(gr, textbox, Hr_lkp_Department_TableAdapter.ID, "", nrow, ncol, new string[] { lblEmployeeCode.Tag.ToString() }, new string[] { lblEmployeeCode.Tag.ToString() });
+                    // The department code column is passed in both arrays, so choosing a department
+                    // acts on the department code of the same row.
+                    base.ProcessLookupColumn(gr, textbox, Hr_lkp_Department_TableAdapter.ID, "", nrow, ncol, new string[] { lblDepartmentCode.Tag.ToString() }, new string[] { lblDepartmentCode.Tag.ToString() });
                 }
                 else if (fNam == lblEmployeeName.Tag.ToString())//Call Search Code
                 {
