@@ -34,7 +34,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
         private DateTime _start_date = DateTime.Today;
         private DateTime _end_date = DateTime.Today;
         private string _timeWorkTypeId = String.Empty;
-        private bool _isViewTimeIn = false;
+        private bool _isViewTimeIn = true;
 
         public DataTable TblOTAddTime;
         private Hr_Plan_OverTime_New_AddTime _blTimesheetOT = null;
