@@ -140,17 +140,25 @@ namespace GARRERIA.HRMUI.TimeKeeping
 
                 XtraReport xtraReportPrint = null;
 
-                // Unlike preview, this path uses _Hr_Plan_OverTime_New without a null check, so
-                // the list-only constructor cannot be used to print directly.
+                // As in preview, the list-only constructor prints its list of keys, and a list
+                // of 36 characters or fewer builds no report.
                 if (_pr_key == null)
-                    xtraReportPrint = new Rpt_Hr_Plan_OverTime_New_Print(GARRERIAMain, "rptHr_Plan_OverTime_New", fileout, 3, _Hr_Plan_OverTime_New.DataTable);
+                {
+                    if (_Hr_Plan_OverTime_New != null)
+                        xtraReportPrint = new Rpt_Hr_Plan_OverTime_New_Print(GARRERIAMain, "rptHr_Plan_OverTime_New", fileout, 3, _Hr_Plan_OverTime_New.DataTable);
+                    else if (list_pr_key.Length > 36)
+                        xtraReportPrint = new Rpt_Hr_Plan_OverTime_New_Print(GARRERIAMain, "rptHr_Plan_OverTime_New", fileout, 2, list_pr_key);
+                }
                 else
                     xtraReportPrint = new Rpt_Hr_Plan_OverTime_New_Print(GARRERIAMain, "rptHr_Plan_OverTime_New", fileout, 4, _pr_key);
 
                 // Passing true makes FrmTranPrintOutput send the report to the printer with the
                 // requested copy count; the form is then closed without being shown.
-                FrmTranPrintOutput _print = new FrmTranPrintOutput(GARRERIAMain, xtraReportPrint, true, Convert.ToInt32(txtNoCopy.UpDown.EditValue));
-                _print.Close();
+                if (xtraReportPrint != null)
+                {
+                    FrmTranPrintOutput _print = new FrmTranPrintOutput(GARRERIAMain, xtraReportPrint, true, Convert.ToInt32(txtNoCopy.UpDown.EditValue));
+                    _print.Close();
+                }
 
                 GARRERIA.Base.Utilities.Functions.FileDelete(fileout);
 
