@@ -304,7 +304,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 if (e.Column.FieldName == "IsSelected" || e.Column.FieldName == "IsAll_ApproveCancel" || e.Column.FieldName == "IsCheckAll")
                 {
                     // A value of 1 in a selection or cancel flag paints the cell red.
-                    if (Convert.ToDecimal(e.CellValue) == 1)
+                    if (e.CellValue != null && e.CellValue != DBNull.Value && Convert.ToDecimal(e.CellValue) == 1)
                     {
                         e.Appearance.BackColor = Color.Red;
                     }
@@ -349,10 +349,10 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         //End Edit
                         DataObject.EndEdit();
 
-                        // The switch matches the upper-cased field name against these labels, so a
+                        // The switch matches the field name against these labels, so a
                         // change to dependent columns only happens where the two strings are
                         // equal.
-                        switch (clFocus.FieldName.ToUpper())
+                        switch (clFocus.FieldName)
                         {
                             case "Workday_Inmonth":
                             case "Total_Workday":
