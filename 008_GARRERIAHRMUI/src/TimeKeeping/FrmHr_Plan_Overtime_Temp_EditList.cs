@@ -117,7 +117,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 		{
 			grid.CreateGrid(base.DataObject.DataSet, base.DataObject.DataTable, base.DataObject.TableName);
 			grid.SetTextColumn(base.DataObject.GetFieldInfo("HR_EMP_CODE"), false, true);
-			grid.SetTextColumn(base.DataObject.GetFieldInfo("APPROVED"), true, true);
+			grid.SetTextColumn(base.DataObject.GetFieldInfo("HR_EMP_ID"), true, true);
 			grid.SetLookupTextColumn(base.DataObject.GetFieldInfo("PARENT_ORG"), true);
 			grid.SetTextColumn(base.DataObject.GetFieldInfo("ORG_NAME"), false, true);
 			grid.SetComboMultiColumn(base.DataObject.GetFieldInfo("HR_STATUS_ID"), base.DataObject.DataSet.Tables["Tmp_Status"], "STATUS_NAME", "HR_STATUS_ID", ComboComType.NameOnly, true);
@@ -154,7 +154,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 			grid.SetNumberColumn(base.DataObject.GetFieldInfo("DAY_30"), 6);
 			grid.SetNumberColumn(base.DataObject.GetFieldInfo("DAY_31"), 6);
 			grid.SetNumberColumn(base.DataObject.GetFieldInfo("PLAN"), 6);
-			grid.SetCheckColumn(base.DataObject.GetFieldInfo("HR_EMP_ID"));
+			grid.SetCheckColumn(base.DataObject.GetFieldInfo("APPROVED"));
 			grid.SetTextColumn(base.DataObject.GetFieldInfo("DATE_TO"), false, true);
 			grid.ViewGrid.RowCellStyle += ViewGrid_RowCellStyle;
 			grid.ViewGrid.CellValueChanged += ViewGrid_CellValueChanged;
@@ -217,9 +217,9 @@ namespace GARRERIA.HRMUI.TimeKeeping
 			{
 				if (((ReportPeriod)cboMonth.ComboBox.Properties.Items[num]).DayStart.Month != SelMonth)
 				{
-					// Only entries 0, 3, 6, ... are compared with SelMonth; if none of them starts
-					// in that month, the first entry stays selected.
-					num += 3;
+					// Every entry is compared with SelMonth; if none of them starts in that month,
+					// the first entry stays selected.
+					num++;
 					continue;
 				}
 				cboMonth.ComboBox.SelectedIndex = num;
