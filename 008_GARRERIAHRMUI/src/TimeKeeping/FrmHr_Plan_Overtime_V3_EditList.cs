@@ -366,7 +366,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     // The name is filled from the employee ID column too, so the leave screen gets
                     // the ID in both places.
                     employee_name = ((DevExpress.XtraGrid.Views.Grid.GridView)(grid.ViewGrid)).GetFocusedRowCellValue(Hr_Plan_Overtime_V3._ID_EMPLOYEE).ToString();
-                    Enrolment = System.Convert.ToInt32(((DevExpress.XtraGrid.Views.Grid.GridView)(grid.ViewGrid)).GetFocusedRowCellValue(Hr_Plan_Overtime_V3._ENROLL_NUMBER).ToString());
+                    int.TryParse(((DevExpress.XtraGrid.Views.Grid.GridView)(grid.ViewGrid)).GetFocusedRowCellValue(Hr_Plan_Overtime_V3._ENROLL_NUMBER).ToString(), out Enrolment);
                     // A missing or zero enrol number on the row is looked up from the employee
                     // record.
                     if (Enrolment <= 0)
@@ -441,10 +441,12 @@ namespace GARRERIA.HRMUI.TimeKeeping
             if (mHr_Plan_Overtime_V3 != null) mHr_Plan_Overtime_V3.UpdateData();
             try
             {
-                // The date range comes from the date boxes, not from _dBegin and _dEnd, so typed
-                // dates are used even when no period was picked.
-                mHr_Plan_Overtime_V3.Start_date = Convert.ToDateTime(ndpStart_Date.DateTime.EditValue);
-                mHr_Plan_Overtime_V3.End_date = Convert.ToDateTime(ndpEnd_Date.DateTime.EditValue);
+                // The date range comes from the date boxes and is kept in _dBegin and _dEnd, so
+                // typed dates are used even when no period was picked.
+                _dBegin = Convert.ToDateTime(ndpStart_Date.DateTime.EditValue);
+                _dEnd = Convert.ToDateTime(ndpEnd_Date.DateTime.EditValue);
+                mHr_Plan_Overtime_V3.Start_date = _dBegin;
+                mHr_Plan_Overtime_V3.End_date = _dEnd;
                 mHr_Plan_Overtime_V3.LoadData();
                 grid.BindData();
             }
@@ -531,9 +533,9 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     {
                         DataTable tblTemp1 = new DataTable();
                         // Sheet data is read only when the chosen file's extension is exactly
-                        // ".xls"; for ".xlsx" or ".xlsb" the table stays empty and the import
+                        // ".xls" or ".xlsx"; for ".xlsb" the table stays empty and the import
                         // reports that there is nothing to load.
-                        if (_orderfilepath.Equals(".xls"))
+                        if (_orderfilepath.Equals(".xls") || _orderfilepath.Equals(".xlsx"))
                         {
                             tblTemp1 = ImportBase.GetSheetData2007(mPathFile, cmb_ExcelSheet.ComboBox.ItemIndex);
                         }
@@ -627,7 +629,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 
                     DataTable tblTemp3 = new DataTable();
                     //2007 new format Excel
-                    if (_orderfilepath.Equals(".xls"))
+                    if (_orderfilepath.Equals(".xls") || _orderfilepath.Equals(".xlsx"))
                     {
                         tblTemp3 = GARRERIA.ShareBusiness.Common.ImportBase.GetExcelSheetNames2007(mPathFile);
                     }
@@ -860,11 +862,9 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                         rowEmployee[Hr_Plan_Overtime_V3._DWORK_DATE]});
                                 if (row == null)
                                 {
-                                    // This lookup passes three values against a two-column key. A
-                                    // thrown exception is swallowed by the empty catch below and
-                                    // stops the rest of the copy.
+                                    // This lookup looks for a row with an empty employee on the
+                                    // same work date, using the two-column key.
                                     row = mHr_Plan_Overtime_V3.DataTable.Rows.Find(new object[]{
-                                            string.Empty,
                                             string.Empty,
                                             rowEmployee[Hr_Plan_Overtime_V3._DWORK_DATE]});
 
