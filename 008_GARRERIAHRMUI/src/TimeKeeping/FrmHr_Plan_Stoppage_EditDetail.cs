@@ -105,7 +105,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
         public override void BinControls()
         {
             Binding bd_Employee_ID = textbox_Employee_ID.Textbox.DataBindings.Add("EditValue", DataObject.DataSet, DataObject.TableName + "." + "Employee_ID");
-            Binding bd_Employee_Name = combo_Unit_ID.ComboBox.DataBindings.Add("EditValue", DataObject.DataSet, DataObject.TableName + "." + "Employee_Name");
+            Binding bd_Employee_Name = textbox_Employee_Name.Textbox.DataBindings.Add("EditValue", DataObject.DataSet, DataObject.TableName + "." + "Employee_Name");
             Binding bp_From_Hours = dateCustom_From_Hours.DateTime.DataBindings.Add("EditValue", DataObject.DataSet, DataObject.TableName + "." + "From_Hours");
             Binding bp_To_Hours = dateCustom_To_Hours.DateTime.DataBindings.Add("EditValue", DataObject.DataSet, DataObject.TableName + "." + "To_Hours");
             Binding bp_Plan_Hours = numericCommon_Plan_Hours.NumericTextBox.DataBindings.Add("EditValue", DataObject.DataSet, DataObject.TableName + "." + "Plan_Hours");
