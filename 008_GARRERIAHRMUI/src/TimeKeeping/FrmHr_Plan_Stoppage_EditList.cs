@@ -297,18 +297,18 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                     DataRow checkrow = mHr_Plan_Stoppage.DataTable.Rows.Find(new object[] { String.Empty, String.Empty, row["work_date"] });
                                     if (checkrow == null)
                                     {
-                                        // While the new row is added, the key is narrowed to
-                                        // work_date alone. The next line restores the three-part
-                                        // key, which the Find calls above rely on for every later
-                                        // selected row.
-                                        mHr_Plan_Stoppage.DataTable.PrimaryKey = new DataColumn[] { mHr_Plan_Stoppage.DataTable.Columns["work_date"] };
+                                        // While the new row is added, the table has no key. The
+                                        // line after the copy restores the three-part key, which
+                                        // the Find calls above rely on for every later selected
+                                        // row.
+                                        mHr_Plan_Stoppage.DataTable.PrimaryKey = new DataColumn[0];
                                         DataRow rownew = mHr_Plan_Stoppage.AddNew();
                                         foreach (DataColumn col in mHr_Plan_Stoppage.DataTable.Columns)
                                         {
-                                            // work_date and Note are never copied from the
-                                            // selection. Only columns present in both tables are
-                                            // copied, and extra dialog columns are ignored.
-                                            if (col.ColumnName != "work_date" && col.ColumnName != "Note")
+                                            // Note is never copied from the selection. Only
+                                            // columns present in both tables are copied, and
+                                            // extra dialog columns are ignored.
+                                            if (col.ColumnName != "Note")
                                             {
                                                 if (frmHr_Plan_Stoppage_List_Employee.tblEmployee.Columns.Contains(col.ColumnName))
                                                 {
@@ -338,9 +338,9 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                 }
                             }
                         }
-                        catch (Exception)
+                        catch (Exception ExImport)
                         {
-
+                            GARRERIAMessageBox.ShowErrorMessage(ExImport.Message);
                         }
                         // This accepts changes on the dialog's table only. The imported rows in
                         // this form stay pending until they are saved.
