@@ -306,6 +306,10 @@ namespace GARRERIA.HRMUI.TimeKeeping
         #region
         private void btnRefresh_Click(object sender, EventArgs e)
         {
+            if (this.ctl_Start_day.DateTime.EditValue is DateTime)
+                reportOptionTwo = (DateTime)this.ctl_Start_day.DateTime.EditValue;
+            if (this.ctl_End_day.DateTime.EditValue is DateTime)
+                reportPeriodDate = (DateTime)this.ctl_End_day.DateTime.EditValue;
             LoadData();
         }
         #endregion
