@@ -803,7 +803,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 this.mPathFile = this.dlgOpenFile.FileName;               
 
                 // The extension keeps its dot, for example ".xlsx". A later import reads the file
-                // only when it equals ".xlsx" exactly.
+                // only when it equals ".xlsx" or ".xls" exactly.
                 int lastIndex = this.dlgOpenFile.FileName.LastIndexOf('.');
                 this.strExtension = this.dlgOpenFile.FileName.Substring(lastIndex);              
 
@@ -886,9 +886,9 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         string strMessages = "";
                         System.Data.DataTable tblTemp = new System.Data.DataTable();
 
-                        // For any extension other than ".xlsx", tblTemp stays an empty new table
-                        // and that empty table is passed on to the import.
-                        if (this.strExtension == ".xlsx")
+                        // For any extension other than ".xlsx" or ".xls", tblTemp stays an empty new
+                        // table and that empty table is passed on to the import.
+                        if (this.strExtension == ".xlsx" || this.strExtension == ".xls")
                         {
                             int lastIndex = this.mPathFile.LastIndexOf('\\');
                             // This takes the file name without folder or extension. For
