@@ -51,6 +51,10 @@ namespace GARRERIA.HRMUI.TimeKeeping
             reportPeriodDate=dayEnd;
             this.InitializeComponent();
             this.DataCbo(reportOptionTwo,reportPeriodDate);
+            reportOptionTwo = dayStart;
+            reportPeriodDate = dayEnd;
+            txtdate1.DateTime.EditValue = reportOptionTwo;
+            txtdate2.DateTime.EditValue = reportPeriodDate;
             this.ShowTextFooter = IntConstants.ReadInt(241956) != 0;
             this.ConfigGrid();
             this.LoadLayout();
