@@ -565,7 +565,6 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 }
                 FrmHr_Sg_Inyear_EditList frm
                     = new FrmHr_Sg_Inyear_EditList(GARRERIAMain, reportOptionTwo, reportPeriodDate);
-                frm.MdiParent = Global.MainForm;
                 System.Windows.Forms.DialogResult ret = frm.ShowDialog(this);
                 if (frm.IsUpdate)
                 {
