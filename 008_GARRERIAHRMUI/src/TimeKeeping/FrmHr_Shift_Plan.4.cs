@@ -208,13 +208,11 @@ namespace GARRERIA.HRMUI.TimeKeeping
       try
       {
         int mStart = dayStart.Day;
-        // Compares day numbers only, so the period is assumed to lie within one month; a period
-        // crossing a month end makes dayEnd.Day smaller and no column is visited.
-        while (mStart <= dayEnd.Day)
+        // Compares whole dates, so a period crossing a month end still visits every day.
+        while (mTimeStart.Date <= dayEnd.Date)
         {
-          // dayStart plus (day - 1) equals that day only when dayStart is the 1st; e.g. dayStart
-          // on the 3rd gives the 5th for mStart 3.
-          mTimeStart = dayStart.AddDays(mStart - 1);
+          // The column is picked by the day-of-month of the date being checked.
+          mStart = mTimeStart.Day;
           if (mHr_Shift_Plan_V2.Check_LockData(mTimeStart))
           {
             grid.ViewGrid.Columns["Time_In_" + mStart.ToString()].OptionsColumn.AllowEdit = true;
@@ -223,7 +221,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
           {
             grid.ViewGrid.Columns["Time_In_" + mStart.ToString()].OptionsColumn.AllowEdit = false;
           }
-          mStart += 1;
+          mTimeStart = mTimeStart.AddDays(1);
         }
       }
       catch(Exception ex)
