@@ -38,7 +38,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             // here is not caught in this handler.
             int totime = Convert.ToInt16(monthNumeric.NumericTextBox.EditValue);
             int from_day = Convert.ToInt16(endNumeric.NumericTextBox.EditValue);
-            string shiftcode = shiftCombo.ComboBox.EditValue.ToString();
+            string shiftcode = Convert.ToString(shiftCombo.ComboBox.EditValue);
 
             // Both values must lie in 0 to 31. The order between them is not checked here.
             if (totime < 0 || (from_day < 0 || totime > 31 || from_day > 31))
@@ -209,10 +209,10 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 // Close, Quit and the COM releases run on every path, including a failed save, so
                 // no hidden Excel process stays behind. COM objects are released inner first:
                 // sheet, then book, then application.
-                workbook.Close(System.Type.Missing, System.Type.Missing, System.Type.Missing);
+                if (workbook != null) workbook.Close(System.Type.Missing, System.Type.Missing, System.Type.Missing);
                 app.Quit();
-                releaseObject(worksheet);
-                releaseObject(workbook);
+                if (worksheet != null) releaseObject(worksheet);
+                if (workbook != null) releaseObject(workbook);
                 releaseObject(app);
             }
         }
