@@ -268,9 +268,11 @@ namespace GARRERIA.HRMUI.TimeKeeping
             }
             catch (Exception E)
             {
-                // Errors are shown and swallowed, so the constructor goes on to SelectReportPeriod
-                // and SetControls even when loading failed.
+                // Errors are shown. A failed reload is swallowed, but a failed first load is
+                // rethrown so the constructor does not go on without a data object.
                 GARRERIAMessageBox.ShowErrorMessage(E.ToString());
+                if (mHr_Shift_Plan_V2 == null)
+                    throw;
             }
         }
         /// <summary>
