@@ -36,12 +36,11 @@ namespace GARRERIA.HRMUI.TimeKeeping
             {
                 int DayEnd = dayStart.Day;
                 // Day numbers stand for columns GridColumn_txt_1 to GridColumn_txt_31, so the loop
-                // walks day-of-month values from the period's first day to its last, inclusive.
-                while (DayEnd <= dayEnd.Day)
+                // walks dates from the period's first day to its last, inclusive.
+                while (DateCheck.Date <= dayEnd.Date)
                 {
-                    // The date is the offset from dayStart by the day number minus one. With
-                    // dayStart on the 1st, day 5 checks the 5th.
-                    DateCheck = dayStart.AddDays(DayEnd - 1);
+                    // The column is picked by the day number of the date being checked.
+                    DayEnd = DateCheck.Day;
                     // A locked day makes its column read-only. Otherwise edit is allowed again, so
                     // a day that was unlocked becomes editable on the next refresh.
                     if (mHr_Shift_Plan_V2.Check_LockData(DateCheck))
@@ -52,7 +51,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     {
                         grid.ViewGrid.Columns["GridColumn_txt_" + DayEnd.ToString()].OptionsColumn.AllowEdit = true;
                     }
-                    DayEnd = DayEnd + 1;
+                    DateCheck = DateCheck.AddDays(1);
                 }
             }
             catch (Exception ex)
@@ -92,7 +91,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             // below is reached.
             int DayStart = Convert.ToInt16(secondNumeric.NumericTextBox.EditValue);
             int DayEnd = Convert.ToInt16(endNumeric.NumericTextBox.EditValue);
-            string Shift_AssignByShift = shiftPlanCombo.ComboBox.EditValue.ToString();
+            string Shift_AssignByShift = Convert.ToString(shiftPlanCombo.ComboBox.EditValue);
             // Days must fall in 0 to 31 to match the day columns. If the start day is after the
             // end day, the inner loop writes nothing.
             if (DayStart < 0 || DayEnd < 0 || DayStart > 31 || DayEnd > 31)
@@ -232,20 +231,24 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 }
                 myWorkbook.Save();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                // Any failure ends the export without a message. The finally block still closes
-                // Excel.
+                // Any failure ends the export with an error message. The finally block still
+                // closes Excel.
+                GARRERIAMessageBox.ShowErrorMessage(ex.ToString());
                 return;
             }
             finally
             {
                 // Close and Quit run before the COM references are released, in the order sheet,
                 // workbook, application.
-                myWorkbook.Close();
+                if (myWorkbook != null)
+                    myWorkbook.Close();
                 ExcelApp.Quit();
-                releaseObject(myWorkSheet);
-                releaseObject(myWorkbook);
+                if (myWorkSheet != null)
+                    releaseObject(myWorkSheet);
+                if (myWorkbook != null)
+                    releaseObject(myWorkbook);
                 releaseObject(ExcelApp);
             }
         }
