@@ -205,11 +205,11 @@ namespace GARRERIA.HRMUI.TimeKeeping
 			DateTime dateTime = dayStart;
 			try
 			{
-				// The loop runs over day-of-month numbers, and the SHIFT column suffix is that
-				// same number, e.g. day 5 uses column "SHIFT5".
-				for (int i = dayStart.Day; i <= dayEnd.Day; i++)
+				// The loop runs over the dates of the period, and the SHIFT column suffix is the
+				// day-of-month number, e.g. day 5 uses column "SHIFT5".
+				for (dateTime = dayStart; dateTime <= dayEnd; dateTime = dateTime.AddDays(1))
 				{
-					dateTime = dayStart.AddDays(i - 1);
+					int i = dateTime.Day;
 					// A day locked for the period becomes read-only while the other days stay
 					// editable.
 					if (mHr_Shift_Plan_V3.Check_LockData(dateTime))
