@@ -49,10 +49,9 @@ namespace GARRERIA.HRMUI.TimeKeeping
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Shift_Plan_V3.Text_RegUserName), IntConstants.Get(245644) != 0, IntConstants.Get(245648) != 0);
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Shift_Plan_V3.Text_RecordStatus), IntConstants.Get(245652) != 0, IntConstants.Get(245656) != 0);
             grid.SetCheckColumn(DataObject.GetFieldInfo(Hr_Shift_Plan_V3.Text_IsUsed));
-            // This is the only date column formatted with DefaultTimeFormat. The other date
-            // columns use DefaultDateTimeFormat, so it shows a time of day rather than a full
-            // date.
-            grid.SetDateTimeColumn(DataObject.GetFieldInfo(Hr_Shift_Plan_V3.Text_IsUsed__15Date), Hr_Shift_Plan_V3.DefaultTimeFormat);
+            // Like the other date columns, this one is formatted with DefaultDateTimeFormat,
+            // so it shows the full date.
+            grid.SetDateTimeColumn(DataObject.GetFieldInfo(Hr_Shift_Plan_V3.Text_IsUsed__15Date), Hr_Shift_Plan_V3.DefaultDateTimeFormat);
             grid.SetDateTimeColumn(DataObject.GetFieldInfo(Hr_Shift_Plan_V3.Text_IsUsed__1Date), Hr_Shift_Plan_V3.DefaultDateTimeFormat);
             grid.SetDateTimeColumn(DataObject.GetFieldInfo(Hr_Shift_Plan_V3.Text_IsUsed__3Date), Hr_Shift_Plan_V3.DefaultDateTimeFormat);
             // This line and the ones after it build the day-by-day shift choice columns. Each one
