@@ -194,11 +194,11 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         {
                             int pos = e.Column.Caption.IndexOf('.');
                             // Takes the text between the first character and the dot. Substring(1,
-                            // pos) reads pos characters from index 1, so this only works when the
+                            // pos - 1) stops just before the dot, so this only works when the
                             // caption has a one-character prefix before the day number. Any other
                             // caption throws, and the empty catch below leaves the header with its
                             // default look.
-                            int day = Convert.ToInt16(e.Column.Caption.Substring(1, pos));
+                            int day = Convert.ToInt16(e.Column.Caption.Substring(1, pos - 1));
                             DateTime theDate = new DateTime( dayStart.Year, dayStart.Month, day);
                             // Holidays are checked before Sundays, so a holiday that falls on a
                             // Sunday shows red, not orange.
