@@ -278,9 +278,9 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 {
                     if (gridColumn.Visible)
                     {
-                        // This second parse reads from position 12, unlike the one above; it runs
+                        // This second parse reads from position 7, like the one above; it runs
                         // only for columns still visible after the caption step.
-                        int day = Convert.ToInt32(gridColumn.FieldName.Substring(12));
+                        int day = Convert.ToInt32(gridColumn.FieldName.Substring(7));
                         try
                         {
                             // The DateTime is built only to test that the day exists in the month;
