@@ -237,19 +237,19 @@ namespace GARRERIA.HRMUI.TimeKeeping
         }
 
         /// <summary>
-        /// Locks or unlocks each day column by whether that date is closed. Day d maps to dayStart
-        /// plus (d - 1) days, so with dayStart on the 1st, day 10 is the 10th.
+        /// Locks or unlocks each day column by whether that date is closed. Day d is the date of
+        /// the period whose day of month is d, so day 10 is the 10th.
         /// </summary>
         private void UpdateLockedColumns()
         {
             DateTime currentDate = this.dayStart;
             try
             {
-                // The loop starts at dayStart's day of month and runs to 31. A missing column or
-                // an invalid date stops it, and the error shows the date reached.
-                for (int day = this.dayStart.Day; day <= 0x1f; day++)
+                // The loop walks the dates of the period. A missing column stops it, and the
+                // error shows the date reached.
+                for (currentDate = this.dayStart; currentDate <= this.dayEnd; currentDate = currentDate.AddDays(1))
                 {
-                    currentDate = this.dayStart.AddDays((double) (day - 1));
+                    int day = currentDate.Day;
                     if (this.mHr_Shift_Plan_V4.Check_LockData(currentDate))
                     {
                         this.grid.ViewGrid.Columns["v" + day.ToString()].OptionsColumn.AllowEdit = false;
