@@ -46,7 +46,7 @@ public partial class FrmHr_Shift_Plan_V4_Tmp_Editlist : FrmDataEditList {
                     int num = e.Column.Caption.IndexOf('/');
                     // Caption text before the '/' holds the day of month, which is parsed from
                     // index 4 of the caption.
-                    int index = Convert.ToInt16(e.Column.Caption.Substring(4, num));
+                    int index = Convert.ToInt16(e.Column.Caption.Substring(4, num - 4));
                     // A day number past the end of dayStart's month throws here; the outer catch
                     // logs it and the header is drawn unstyled.
                     DateTime date = new DateTime(dayStart.Year, dayStart.Month, index);
