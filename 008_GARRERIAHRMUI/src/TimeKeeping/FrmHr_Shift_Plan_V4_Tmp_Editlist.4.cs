@@ -200,7 +200,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
         {
             try
             {
-                bool isEdit = true;
+                bool isEdit = false;
                 if (mHr_Shift_Plan_V4_Tmp != null)
                 {
                     try
@@ -242,11 +242,11 @@ namespace GARRERIA.HRMUI.TimeKeeping
             DateTime dt = dayStart;
             try
             {
-                for (int i = dayStart.Day; i <= 31; i += 1)
+                for (dt = dayStart; dt <= dayEnd; dt = dt.AddDays(1))
                 {
-                    // Column DayN is checked against the date dayStart plus N-1 days. For example,
-                    // with a period starting on the 1st, Day5 is checked against the 5th.
-                    dt = dayStart.AddDays(i - 01);
+                    // Column DayN is checked against the date of the period whose day of month
+                    // is N. For example, Day5 is checked against the 5th.
+                    int i = dt.Day;
                     if (mHr_Shift_Plan_V4_Tmp.Check_LockData(dt))
                     {
 
@@ -320,16 +320,16 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         // takes the zero-based index. For example, the first sheet is index 0
                         // there and 1 here.
                         tblexcelALLSheetData = ImportBase.ExcelToDataTable(openFileDialog.FileName, sheetCombo.ComboBox.ItemIndex + 1, true, out strmessance, sheetSource, message);
-                    }
 
-                    if (tblExcelColumn != null)
-                    {
-                        // The previous table's rows are cleared before the reference is replaced.
-                        tblExcelColumn.Clear();
-                    }
+                        if (tblExcelColumn != null)
+                        {
+                            // The previous table's rows are cleared before the reference is replaced.
+                            tblExcelColumn.Clear();
+                        }
 
-                    tblExcelColumn = tblexcelALLSheetData;
-                    tblExcelColumn.TableName = tblexcelALLSheetData.TableName;
+                        tblExcelColumn = tblexcelALLSheetData;
+                        tblExcelColumn.TableName = tblexcelALLSheetData.TableName;
+                    }
                     if (strmessance != string.Empty)
                     {
                         GARRERIAMessageBox.ShowErrorMessage(strmessance);
