@@ -59,10 +59,9 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                 }
                                 else
                                 {
-                                    // Only days from dayStart.Day up to but not including
-                                    // dayEnd.Day are compared, so a change on the end day itself
-                                    // is never listed.
-                                    for (int i = dayStart.Day; i < dayEnd.Day; i++)
+                                    // Days from dayStart.Day up to and including dayEnd.Day are
+                                    // compared.
+                                    for (int i = dayStart.Day; i <= dayEnd.Day; i++)
                                     {
                                         // Each timeWorkTable row holds one dated shift; its day
                                         // number picks which Day_N column of the edited row it is
@@ -103,12 +102,11 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                 }
                             }
                         }
-                        // In month mode the outer loop also stops after the first changed employee
-                        // whose rows were found, so only that employee's differences are
-                        // collected.
+                        // In month mode check is reset after each changed employee whose rows
+                        // were found, so the next employee's rows are scanned afresh.
                         if (check)
                         {
-                            break;
+                            check = false;
                         }
                     }
                 }
