@@ -56,7 +56,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         DataRow dataRow = dtTemp1.NewRow();
                         dataRow["ID"] = row["ID"];
                         dataRow["WideddrsssR"] = row["WideddrsssR"];
-                        dataRow["Type"] = row["Type"];
+                        dataRow["Type"] = row["Type"].ToString();
                         // REMARK is rebuilt as the shift code, then
                         // SQLName.Hr_Shift_Plan_V2_Picker.ID as a separator, then the stored
                         // remark. A null REMARK adds an empty string, because ToString on DBNull
@@ -76,7 +76,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                             DataRow dataRow = dtTemp1.NewRow();
                             dataRow["ID"] = row["ID"];
                             dataRow["WideddrsssR"] = row["WideddrsssR"];
-                            dataRow["Type"] = row["Type"];
+                            dataRow["Type"] = row["Type"].ToString();
                             dataRow["REMARK"] = row["WideddrsssR"].ToString() + SQLName.Hr_Shift_Plan_V2_Picker.ID + row["REMARK"].ToString();
                             dataRow.EndEdit();
                             dtTemp1.Rows.Add(dataRow);
@@ -92,9 +92,8 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         if (tTemp == 5)
                         {
                             dayLabel0.Text = row["REMARK"].ToString();
-                            // The direct cast to string throws InvalidCastException on a DBNull
-                            // Type. That exception is not GARRERIAException, so the catch below
-                            // does not handle it.
+                            // Type was copied with ToString above, so a missing Type arrives here
+                            // as an empty string and the direct cast to string does not throw.
                             dayLabel0.BackColor = Functions.String2Color((string)row["Type"]);
                         }
                         else if (tTemp == 6)
