@@ -122,8 +122,9 @@ namespace GARRERIA.HRMUI.TimeKeeping
         /// <param name="ftsmain">GARRERIA Main</param>
         public FrmHr_Shift_Plan_With_Day(GARRERIAMain ftsmain, DateTime day_start, DateTime day_end, bool show_month, DataTable table_hr_time_work_v2, string employee_id, bool isdlg) : base(ftsmain, isdlg)
         {
-            // This constructor never sets dayWork, so it keeps its default of today, and the day
-            // columns follow the current month rather than dayStart.
+            // This constructor sets dayWork from dayStart, so the day columns follow the month
+            // of dayStart.
+            dayWork = day_start;
             showMonth = show_month;
             dayStart = day_start;
             dayEnd = day_end;
