@@ -25,8 +25,8 @@ namespace GARRERIA.HRMUI.TimeKeeping
         private bool mShowMonth = false;
         public Hr_Shift_Plan_V3 mHr_Shift_Plan_V3;
         /// <summary>
-        /// The month constructor never sets ShiftDayInfo, so there it stays today and the day
-        /// columns are captioned and coloured by today's month and year.
+        /// The month constructor sets ShiftDayInfo to day_start, so there the day columns are
+        /// captioned and coloured by that month and year.
         /// </summary>
         private DateTime reportOptionTwo = DateTime.Today, reportPeriodDate = DateTime.Today, ShiftDayInfo = DateTime.Today;
         private DataTable mTable_hr_time_work_v2;
@@ -84,6 +84,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             : base(ftsmain, isdlg)
         {
             mShowMonth = show_month;
+            ShiftDayInfo = day_start;
             reportOptionTwo = day_start;
             reportPeriodDate = day_end;
             mTable_hr_time_work_v2 = table_hr_time_work_v3;
@@ -267,8 +268,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                             else if (isfind)
                                 break;
                          }
-                        if (isfind)
-                            break;
+                        isfind = false;
                     }
                 }
                 // OK tells the caller that list_employee_edit is ready to read.
@@ -449,7 +449,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
         }
 
         /// <summary>
-        /// Parses the day from the header text before '/'. A header without '/' makes Substring
+        /// Parses the day from the header text before CH_DASH. A header without it makes Substring
         /// throw, and the empty catch leaves that header unstyled.
         /// </summary>
         public override void GridColumnHeaderCustomDraw(ColumnHeaderCustomDrawEventArgs e)
@@ -460,7 +460,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 {
                     if (e.Column.Name.StartsWith(HddFields.TIME_CODE))
                     {
-                        int index = e.Column.Caption.IndexOf('/');
+                        int index = e.Column.Caption.IndexOf(VHRSystems.CH_DASH);
                         int day = Convert.ToInt16(e.Column.Caption.Substring(0, index));
                         DateTime date = new DateTime( ShiftDayInfo.Year, ShiftDayInfo.Month, day);
 
