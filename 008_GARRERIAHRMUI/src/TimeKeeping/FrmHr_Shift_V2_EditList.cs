@@ -71,8 +71,8 @@ namespace GARRERIA.HRMUI.TimeKeeping
             grid.SetDateTimeColumn(DataObject.GetFieldInfo("thu_to"), ConstantConfig.DATETIME_CAPTION);
             grid.SetNumberColumn(DataObject.GetFieldInfo("total_work_hour"), ConstantConfig.THOUSANDS_NOROUND_2DIGIT);
             grid.SetNumberColumn(DataObject.GetFieldInfo("night_work_hour"), ConstantConfig.THOUSANDS_NOROUND_2DIGIT);
-            grid.SetCheckColumn(DataObject.GetFieldInfo("fri_from"));
-            grid.SetCheckColumn(DataObject.GetFieldInfo("fri_to"));
+            grid.SetDateTimeColumn(DataObject.GetFieldInfo("fri_from"), ConstantConfig.DATETIME_CAPTION);
+            grid.SetDateTimeColumn(DataObject.GetFieldInfo("fri_to"), ConstantConfig.DATETIME_CAPTION);
             grid.SetCheckColumn(DataObject.GetFieldInfo("restrict_food"));
             grid.SetCheckColumn(DataObject.GetFieldInfo("rest_weekend"));
             grid.SetCheckColumn(DataObject.GetFieldInfo("rest_day_in_month"));
