@@ -66,8 +66,8 @@ namespace GARRERIA.HRMUI.TimeKeeping
             toolbar.EditVisible = DevExpress.XtraBars.BarItemVisibility.Never;
 
             // Only rows whose shift_id equals the passed value stay visible. The filter text is
-            // built by joining the value straight into the criteria string.
-            grid.ViewGrid.Columns["shift_id"].FilterInfo = new ColumnFilterInfo("[0] = '" + shift_id + "'", string.Empty, shift_id, ColumnFilterType.Auto);
+            // built by joining the value, with its quotes doubled, into the criteria string.
+            grid.ViewGrid.Columns["shift_id"].FilterInfo = new ColumnFilterInfo("[shift_id] = '" + (shift_id ?? string.Empty).Replace("'", "''") + "'", string.Empty, shift_id, ColumnFilterType.Auto);
             // Recomputes the footer summaries so they count only the filtered rows, not the whole
             // table.
             grid.ViewGrid.UpdateSummary();
