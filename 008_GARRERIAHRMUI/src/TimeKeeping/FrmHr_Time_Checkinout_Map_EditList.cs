@@ -212,10 +212,11 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 }
                 this.grid.ViewGrid.Columns[column.FieldName].OptionsColumn.AllowEdit = true;
             }
-            // These columns are shown as whole numbers with group separators.
+            // These columns are shown as whole numbers with group separators, except DAY_CHECK2,
+            // which keeps the dd/MM/yyyy date format that its date column uses.
             this.grid.ViewGrid.Columns["DUPLICATE"].DisplayFormat.FormatString = "n0";
             this.grid.ViewGrid.Columns["TIME_CHECK2"].DisplayFormat.FormatString = "n0";
-            this.grid.ViewGrid.Columns["DAY_CHECK2"].DisplayFormat.FormatString = "n0";
+            this.grid.ViewGrid.Columns["DAY_CHECK2"].DisplayFormat.FormatString = "dd/MM/yyyy";
             // The tooltip appends the current customer so the user can see which time clock source
             // the refresh button will use.
             this.cmbRefresh.ToolTip = "Refres" + this.GARRERIAMain.Customer.ToString();
@@ -299,7 +300,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 
 
                 // Collects only employees whose rows were added or modified, whose TRAN_STATUS is
-                // one of the four listed statuses, and whose EMPLOYEE_ID is read as a Guid. An
+                // one of the four listed statuses, and whose EMPLOYEE_ID is read as a string. An
                 // unchanged row never qualifies, so clicking with no grid edits leaves this list
                 // empty.
                 string[] EmployeID2 = (from row in mHr_Time_Checkinout_Map.DataTable.AsEnumerable()
@@ -313,9 +314,9 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                                row["TRAN_STATUS"].ToString()
                                            ) > -1
                                            &&
-                                           !string.IsNullOrEmpty(row.Field<System.Guid>("EMPLOYEE_ID").ToString())
+                                           !string.IsNullOrEmpty(row["EMPLOYEE_ID"].ToString())
                                        )
-                                       select row.Field<System.Guid>("EMPLOYEE_ID").ToString()).Distinct().ToArray();
+                                       select row["EMPLOYEE_ID"].ToString()).Distinct().ToArray();
 
 
                 // Both lists are joined with plain commas and no quotes. For example, IDs A and B
