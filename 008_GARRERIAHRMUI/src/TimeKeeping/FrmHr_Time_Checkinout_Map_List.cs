@@ -97,12 +97,15 @@ namespace GARRERIA.HRMUI.TimeKeeping
         public override void LoadData()
         {
             // Mode 0 builds the data object over the form's own DataSet. mHr_Time_Checkinout_Map
-            // is not assigned on this branch.
+            // is assigned on this branch too.
             if (this.Mode == 0)
+            {
                 this.DataObject = new Hr_Time_Checkinout_Map(this.GARRERIAMain, this.DataSet, this.TableName);
+                mHr_Time_Checkinout_Map = (Hr_Time_Checkinout_Map)this.DataObject;
+            }
             else if (this.DataObject == null)
             {
-                // Only this branch assigns mHr_Time_Checkinout_Map. The search, print and sync
+                // This branch also assigns mHr_Time_Checkinout_Map. The search, print and sync
                 // handlers all read that field.
                 this.DataObject = new Hr_Time_Checkinout_Map(this.GARRERIAMain, false);
                 mHr_Time_Checkinout_Map = (Hr_Time_Checkinout_Map)this.DataObject;
@@ -454,9 +457,9 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 mDayEnd = Convert.ToDateTime(this.deEndDate.DateTime.EditValue);
 
                 // The export runs only for this one Customer value. Any other customer still gets
-                // the success message below.
-                if (GARRERIAMain.Customer == Customer.PGASDN)
-                    ExportExcelPrironorAPI(GARRERIAMain, mDay_Start, mDayEnd);
+                // the success message below. A cancelled folder dialog shows no message.
+                if (GARRERIAMain.Customer == Customer.PGASDN && !ExportExcelPrironorAPI(GARRERIAMain, mDay_Start, mDayEnd))
+                    return;
 
                 GARRERIAMessageBox.ShowInfoMessage("Data has been converted successfully converted !!!");
             }
@@ -476,9 +479,10 @@ namespace GARRERIA.HRMUI.TimeKeeping
 
         /// <summary>
         /// Asks for a folder, then writes one .xlsx file per day in the range with rows from the
-        /// time service. This method does not report errors to the user.
+        /// time service. This method does not report errors to the user. Returns false when the
+        /// folder dialog is cancelled.
         /// </summary>
-        public static void ExportExcelPrironorAPI(GARRERIAMain garreRiaMain, DateTime daystart, DateTime dayend)
+        public static bool ExportExcelPrironorAPI(GARRERIAMain garreRiaMain, DateTime daystart, DateTime dayend)
         {
             try
             {
@@ -487,9 +491,8 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     fbd.Description = "Select folder to save";
                     fbd.ShowNewFolderButton = true;
 
-                    // The wait dialog is shown before the folder dialog opens and is hidden only
-                    // when the user picks OK or an exception is caught. The dialog stays up if the
-                    // user cancels the folder dialog.
+                    // The wait dialog is shown before the folder dialog opens and is hidden when
+                    // the user picks OK, cancels the folder dialog, or an exception is caught.
                     garreRiaMain.WaitDialogShow(Hr_Time_Checkinout_Map.MESSAGE_CONVERTED_DATA, "", 0, 100);
                     if (fbd.ShowDialog() == DialogResult.OK)
                     {
@@ -548,12 +551,19 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         }
                         garreRiaMain.WaitDialogHide();
                     }
+                    else
+                    {
+                        garreRiaMain.WaitDialogHide();
+                        return false;
+                    }
                 }
             }
             catch (Exception ex)
             {
                 garreRiaMain.WaitDialogHide();
+                throw;
             }
+            return true;
         }
 
         /// <summary>
