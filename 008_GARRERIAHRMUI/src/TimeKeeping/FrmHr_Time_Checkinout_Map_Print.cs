@@ -95,6 +95,8 @@ namespace GARRERIA.HRMUI.TimeKeeping
       }
       else if (this.listPrKey != null && this.listPrKey.Length > IntConstants.Get(259532) && StringComparer2.NotEqual(this.listPrKey, string.Empty))
         xtraReport = (XtraReport) new Rpt_Hr_Time_Checkinout_Map_Print(this.GARRERIAMain, StringTable.Get(140691), file, IntConstants.Get(259536), (object) this.listPrKey);
+      else if (this.prKey != null)
+        xtraReport = (XtraReport) new Rpt_Hr_Time_Checkinout_Map_Print(this.GARRERIAMain, StringTable.Get(140691), file, IntConstants.Get(259548), this.prKey);
       if (xtraReport != null)
       {
         FrmTranPrintOutput frmTranPrintOutput = new FrmTranPrintOutput(this.GARRERIAMain, xtraReport, IntConstants.Get(259540) != 0, Convert.ToInt32(this.txtNoCopy.UpDown.EditValue));
