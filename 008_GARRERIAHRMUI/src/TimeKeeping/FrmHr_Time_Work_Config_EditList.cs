@@ -330,7 +330,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             this.btnCopyConfig.TabIndex = 5;
             this.btnCopyConfig.Text = "Copy cấu hình";
             this.btnCopyConfig.ToolTip = "Công thức: @LUONG_A, cấu hình: LUONG_A";
-            this.btnCopyConfig.Click += new System.EventHandler(this.btnReplace_Click);
+            this.btnCopyConfig.Click += new System.EventHandler(this.btnCopy_Click);
             // 
             // btnReplaceConfig
             // 
@@ -345,7 +345,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             this.btnReplaceConfig.ToolTip = "Công thức: @LUONG_A, cấu hình: LUONG_A";
             this.btnReplaceConfig.ToolTipIconType = DevExpress.Utils.ToolTipIconType.Warning;
             this.btnReplaceConfig.ToolTipTitle = "Công thức: @LUONG_A, cấu hình: LUONG_A";
-            this.btnReplaceConfig.Click += new System.EventHandler(this.btnCopy_Click);
+            this.btnReplaceConfig.Click += new System.EventHandler(this.btnReplace_Click);
             // 
             // ftscboTIME_WORK_TYPE_ID
             // 
