@@ -527,8 +527,8 @@ namespace GARRERIA.HRMUI.TimeKeeping
         }
 
         /// <summary>
-        /// Fills both day combos with 1 up to the last day of the period and picks today's day; the
-        /// index is taken from the server date, so the period must reach at least that day.
+        /// Fills both day combos with 1 up to the last day of the period and picks today's day when
+        /// the period holds the server date, else the period's start day, kept within the list.
         /// </summary>
         private void InitializeShift(DateTime _from_work, DateTime _end_work)
         {
@@ -544,8 +544,10 @@ namespace GARRERIA.HRMUI.TimeKeeping
             c10Day.Set(list);
             c11Day.Set(list);
             // chon ngay hien tai
-            c10Day.ComboBox.SelectedIndex = toDay.Day - CodeUtilities.BasicNumeric.Numeric_1_Value;
-            c11Day.ComboBox.SelectedIndex = toDay.Day - CodeUtilities.BasicNumeric.Numeric_1_Value;
+            int selDay = (toDay.Date >= _from_work.Date && toDay.Date <= _end_work.Date) ? toDay.Day : _from_work.Day;
+            selDay = Math.Min(selDay, _end_work.Day);
+            c10Day.ComboBox.SelectedIndex = selDay - CodeUtilities.BasicNumeric.Numeric_1_Value;
+            c11Day.ComboBox.SelectedIndex = selDay - CodeUtilities.BasicNumeric.Numeric_1_Value;
         }
 
 
@@ -564,6 +566,8 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 ReportPeriod r = (ReportPeriod)cclDate.ComboBox.SelectedItem;
                 dayStart = r.DayStart;
                 dayEnd = r.DayEnd;
+                this.LoadData();
+                this.InitializeShift(dayStart, dayEnd);
                 c10Day.ComboBox.EditValue = dayStart.Day;
                 c11Day.ComboBox.EditValue = dayEnd.Day;
 
@@ -964,14 +968,12 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     {
                         // Empty cells are skipped, and only codes that pass Check_Value_Import are
                         // gathered, matching the cells the grid does not highlight.
-                        if (!r[CodeUtilities.BasicString.col + i.ToString()].ToString().Equals(string.Empty))
+                        if (i <= DateTime.DaysInMonth(val.Year, val.Month) && !r[CodeUtilities.BasicString.col + i.ToString()].ToString().Equals(string.Empty))
                         {
                             if (mHr_Time_Work_Import.Check_Value_Import(r[CodeUtilities.BasicField.StrID].ToString(), r[CodeUtilities.BasicField.TimeKeep].ToString(), r[CodeUtilities.BasicString.col + i.ToString()]))
                             {
                                 // A day number past the end of the row's month, for example 31 in
-                                // a 30-day month, makes this constructor throw an
-                                // ArgumentOutOfRangeException; the catch below handles only
-                                // GARRERIAException.
+                                // a 30-day month, is skipped by the check above.
                                 DateTime time = new DateTime(val.Year, val.Month, i);
                                 DataRow row = tbl.NewRow();
                                 row[CodeUtilities.BasicField.Employid] = r[CodeUtilities.BasicField.Employid];
@@ -998,6 +1000,10 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         // Days are built from the month of dayStart, while the rows gathered above
                         // take their month from each row's DayWork; both must fall in the same
                         // month for the filter below to find the rows.
+                        if (i > DateTime.DaysInMonth(dayStart.Year, dayStart.Month))
+                        {
+                            break;
+                        }
                         DateTime dt = new DateTime(dayStart.Year, dayStart.Month, i);
                         Hr_Time_Work_V3 obj = new Hr_Time_Work_V3(this.GARRERIAMain, false);
                         // A locked period is refused here before any row of that day is loaded or
@@ -1011,7 +1017,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                             DataView dv = new DataView(tbl);
                             // The filter matches rows by the date text of dt; WorkDate values were
                             // built with no time part, so both sides have midnight for the time.
-                            dv.RowFilter = CodeUtilities.BasicString.kt14 + dt.ToString() + CodeUtilities.BasicString.kt15;
+                            dv.RowFilter = CodeUtilities.BasicString.kt14 + dt.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture) + CodeUtilities.BasicString.kt15;
                             for (int j = CodeUtilities.BasicNumeric.Numeric_0_Value; j < dv.Count; j++)
                             {
 
