@@ -174,8 +174,8 @@ namespace GARRERIA.HRMUI.TimeKeeping
             periodCombo.Set(arrReportPeriod);
             periodCombo.ComboBox.SelectedIndex = 0;
             //kiểm tra thời gian chấm công có phải bắt đầu trong tháng đang chọn
-            int index = 11;
-            // Searching from index 11 picks the first period whose start month equals dayStart's
+            int index = 0;
+            // Searching from index 0 picks the first period whose start month equals dayStart's
             // month. The year is not compared.
             while (index < periodCombo.ComboBox.Properties.Items.Count)
             {
