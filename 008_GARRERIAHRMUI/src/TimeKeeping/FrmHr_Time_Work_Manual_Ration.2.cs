@@ -40,6 +40,8 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     }
                     else
                     {
+                        grid.ViewAdv.ClearColumnsFilter();
+
                         string orgCode = ((DataRowView)this.treeList.GetDataRecordByNode(e.Node))[keyColumnName].ToString();
 
                         if (!descriptionColumnName.Equals(string.Empty))
