@@ -48,7 +48,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 // Names listed in windowTitle go through the substring branches below. Every other
                 // name is matched exactly against the fixed column names, and only then against
                 // the employee tables.
-                if (!Functions.InList(bandColumn.Name, windowTitle))
+                if (Functions.InList(bandColumn.Name, windowTitle))
                 {
                     // IndexOf is a substring test, not equality, so branch order matters here. A
                     // name containing both MKH_NVColName and one of the later fragments always
