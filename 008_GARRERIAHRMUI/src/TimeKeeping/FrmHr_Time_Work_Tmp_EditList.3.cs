@@ -115,16 +115,16 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     }
                     else if (e.Column.FieldName == "HalfDay")
                     {
-                        // Convert.ToInt16 turns DBNull into 0, so an empty cell is left
-                        // uncoloured; only the value 1 marks a half day.
-                        if (Convert.ToInt16(e.CellValue) == 1)
+                        // An empty (DBNull) cell is left uncoloured; only the value 1 marks a
+                        // half day.
+                        if (e.CellValue != DBNull.Value && Convert.ToInt16(e.CellValue) == 1)
                         {
                             e.Appearance.BackColor = Color.Red;
                         }
                     }
                     else if (e.Column.FieldName == "HoildayType")
                     {
-                        if (Convert.ToInt16(e.CellValue) == 1)
+                        if (e.CellValue != DBNull.Value && Convert.ToInt16(e.CellValue) == 1)
                         {
                             e.Appearance.BackColor = Color.Red;
                         }
@@ -257,8 +257,8 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 // dialog returns OK.
                 int TimeWorkID = grid.ViewGrid.FocusedRowHandle;
                 Form f = new FrmDm_Time_CheckInOut_List(GARRERIAMain, Hr_Person_Code, Person_Name, Date_Time, Date_Time_From2, Date_Time_To1);
-                // The dialog is parented to the main MDI form before being shown modally.
-                f.MdiParent = FTSUIApp.mainForm;
+                // The dialog is owned by the main form before being shown modally.
+                f.Owner = FTSUIApp.mainForm;
                 if (f.ShowDialog() == DialogResult.OK)
                 {
                     grid.ViewGrid.FocusedRowHandle = TimeWorkID;
