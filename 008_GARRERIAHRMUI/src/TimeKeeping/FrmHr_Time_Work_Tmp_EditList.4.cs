@@ -92,6 +92,11 @@ namespace GARRERIA.HRMUI.TimeKeeping
 
                 if (mHr_Time_Work != null)
                     mHr_Time_Work.UpdateData();
+                else
+                {
+                    waitDialog.Hide();
+                    return;
+                }
 
                 mHr_Time_Work.Tmp_Type = tmpType;
                 mHr_Time_Work.Day_Start = dayStart;
