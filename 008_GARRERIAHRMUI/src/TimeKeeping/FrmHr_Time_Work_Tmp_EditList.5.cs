@@ -96,9 +96,9 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                 {
                                     var dr = this.grid.ViewGrid.GetDataRow(i);
                                     strSql = string.Empty;
-                                    // Each row overwrites sultdaxoa, so only the last row's result
-                                    // decides whether the day gets saved.
-                                    sultdaxoa = mHr_Time_Work.GetAllDataLogTimeAndCalculate(xuLyTmp.IsCal_InOut_Show, xuLyTmp.IsCopy_InOut_Read, dr, ref strSql);
+                                    // A failed row clears sultdaxoa, so any failing row stops the
+                                    // day from being saved.
+                                    sultdaxoa = mHr_Time_Work.GetAllDataLogTimeAndCalculate(xuLyTmp.IsCal_InOut_Show, xuLyTmp.IsCopy_InOut_Read, dr, ref strSql) && sultdaxoa;
                                     // Builds the employee list handed to Run_SQL_Scripts: each ID
                                     // is preceded by a newline, a line of dashes and another
                                     // newline. Trim removes the leading separator's outer
@@ -210,7 +210,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                 // this day.
                                 objTTT.error = "";
                                 objTTT.Is_diff_row = true;
-                                mHr_Time_Work.IsCal_InOut_Show = xuLyTmp.IsCal_InOut_Show;
+                                objTTT.IsCal_InOut_Show = xuLyTmp.IsCal_InOut_Show;
                                 // Shift data is reloaded only on the first day processed in each
                                 // calendar month. reLoadShiftData begins at 0, which no month
                                 // number equals, so the first day always reloads. A range running
@@ -256,6 +256,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                 else if (xuLyTmp.GetOrganization)
                                 {
                                     var dcThucThi = false;
+                                    sultdaxoa = true;
                                     string tempID = string.Empty;
                                     string employeeID = string.Empty;
                                     string varDepartment_ID = string.Empty;
@@ -278,15 +279,15 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                             {
                                                 dcThucThi = true;
                                                 strSql = string.Empty;
-                                                sultdaxoa = objTTT.GetAllDataLogTimeAndCalculate(xuLyTmp.IsCal_InOut_Show, xuLyTmp.IsCopy_InOut_Read, dr, ref strSql);
+                                                sultdaxoa = objTTT.GetAllDataLogTimeAndCalculate(xuLyTmp.IsCal_InOut_Show, xuLyTmp.IsCopy_InOut_Read, dr, ref strSql) && sultdaxoa;
                                                 strSelect = string.Concat(strSelect, "\n------------------------------------------------\n", dr["Employee_ID"].ToString());
                                                 if (strSql != string.Empty) GARRERIAMessageBox.ShowErrorMessage(strSql);
                                             }
                                         }
                                     }
-                                    // Saving needs at least one matching employee. sultdaxoa holds
-                                    // only the result of the last employee calculated, so an
-                                    // earlier failure does not stop the save.
+                                    // Saving needs at least one matching employee. sultdaxoa is
+                                    // cleared by any failed employee of the day, so any failure
+                                    // stops the save.
                                     if (dcThucThi && sultdaxoa)
                                     {
                                         objTTT.Is_diff_row = true;
@@ -323,8 +324,8 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                             if (strSql != string.Empty) GARRERIAMessageBox.ShowErrorMessage(strSql);
                                         }
                                     }
-                                    // Same rule as the department branch, with the same dependence
-                                    // on the last calculated result. In this branch UpdateData
+                                    // Same rule as the department branch, but here sultdaxoa holds
+                                    // the last calculated result. In this branch UpdateData
                                     // runs without Is_diff_row set, unlike the other save paths.
                                     if (dcThucThi && sultdaxoa)
                                     {
