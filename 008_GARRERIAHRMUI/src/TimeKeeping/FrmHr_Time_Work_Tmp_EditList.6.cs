@@ -20,7 +20,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
         private void FrmHr_Time_Work_EditList_Shown(object sender, EventArgs e)
         {
 
-                string sDateTime = this.grid.ViewGrid.GetFocusedRowCellValue(Hr_Time_Work_Tmp._Date).ToString().Trim();
+                string sDateTime = Convert.ToString(this.grid.ViewGrid.GetFocusedRowCellValue(Hr_Time_Work_Tmp._Date)).Trim();
                 // A value of five characters or fewer is not taken as a date, and no month form
                 // opens.
                 if (sDateTime.Length > 5)
@@ -29,7 +29,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     // day before the next month's 1st, such as 1 Feb to 28 or 29 Feb.
                     DateTime firstDayEmDauThang = new DateTime(dayStart.Year, dayStart.Month, 1);
                     Form frm = new FrmHr_Time_Work_Tmp_Month_EditList(this.GARRERIAMain, sDateTime, firstDayEmDauThang, firstDayEmDauThang.AddMonths(1).AddDays(-1), tmpType);
-                    frm.MdiParent = mGARRERIAMain.MainForm;
+                    frm.Owner = mGARRERIAMain.MainForm;
                     DialogResult result = frm.ShowDialog();
                 }        
         }
@@ -258,7 +258,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 
                 // The overtime plan opens for the same tmpType and dayStart as this screen.
                 Form f = new FrmHr_Plan_Overtime_Temp_EditList(this.GARRERIAMain,tmpType,dayStart);
-                f.MdiParent = mGARRERIAMain.MainForm;
+                f.Owner = mGARRERIAMain.MainForm;
                 DialogResult result = f.ShowDialog();
 
             }
