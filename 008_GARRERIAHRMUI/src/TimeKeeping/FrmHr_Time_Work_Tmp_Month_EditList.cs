@@ -572,9 +572,9 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         case DataInfo.MAKEUP_YN:
                             {
                                 // A checked flag is stored as 1, which equals CheckState.Checked.
-                                // Convert.ToInt16 turns DBNull into 0, so empty cells stay
+                                // Empty (DBNull) cells are skipped, so they stay
                                 // unflagged.
-                                if (Convert.ToInt16(e.CellValue) == (int)CheckState.Checked)
+                                if (!(e.CellValue is DBNull) && Convert.ToInt16(e.CellValue) == (int)CheckState.Checked)
                                 {
                                     e.Appearance.BackColor = Color.Red;
                                 }
@@ -582,7 +582,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                             }
                         case DataInfo.OVERTIME_YN:
                             {
-                                if (Convert.ToInt16(e.CellValue) == (int)CheckState.Checked)
+                                if (!(e.CellValue is DBNull) && Convert.ToInt16(e.CellValue) == (int)CheckState.Checked)
                                 {
                                     e.Appearance.BackColor = Color.Red;
                                 }
@@ -603,7 +603,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                 // overtime variants, turns red when its value is not zero.
                                 if (e.Column.FieldName.EndsWith(DataInfo.OVER_RESULT_QTY))
                                 {
-                                    if (Convert.ToDecimal(e.CellValue) != 0)
+                                    if (!(e.CellValue is DBNull) && Convert.ToDecimal(e.CellValue) != 0)
                                     {
                                         e.Appearance.BackColor = Color.Red;
                                     }
@@ -1041,7 +1041,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                                             DateTime datetimeadu = value_time.AddMinutes(mnum);
                                                             // The cell is written only when the value changes,
                                                             // so unchanged rows are not marked modified.
-                                                            if (datetimeadu.CompareTo(Convert.ToDateTime(dr[col])) != GlobalVariables.NUM0)
+                                                            if (dr[col] == DBNull.Value || datetimeadu.CompareTo(Convert.ToDateTime(dr[col])) != GlobalVariables.NUM0)
                                                                 dr[col] = datetimeadu;
                                                         }
                                                     }
