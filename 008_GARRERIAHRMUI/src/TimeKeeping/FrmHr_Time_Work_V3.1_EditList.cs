@@ -90,7 +90,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                             DateTime timeEnd = DateTime.Today;
                             // If the shift has no limit info, the editable window falls back to
                             // the whole focused day, 00:00:00 through 23:59:59.
-                            if (!Hr_Shift_V2.GetShift_LimitInfo(GARRERIAMain, typeID, dayStart, out timeStart, out timeEnd))
+                            if (!Hr_Shift_V2.GetShift_LimitInfo(GARRERIAMain, typeID, date, out timeStart, out timeEnd))
                             {
                                 timeStart = new DateTime(date.Year, date.Month, date.Day, 0, 0, 0);
                                 timeEnd = new DateTime(date.Year, date.Month, date.Day, 23, 59, 59);
@@ -193,10 +193,12 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                     // 'O''Neil'. The last selected row gets no trailing comma,
                                     // giving a list like 'E01','E02'.
                                     acceptRuleID = string.Concat(acceptRuleID, "'", QuoteLiteral(grid.ViewGrid.GetRowCellValue(intSelections[i], VColumn.Employee_ID)?.ToString()), "'");
+                                    listRules = string.Concat(listRules, grid.ViewGrid.GetRowCellValue(intSelections[i], VColumn.Employee_ID)?.ToString());
                                 }
                                 else if (intSelections[i] >= 0)
                                 {
                                     acceptRuleID = string.Concat(acceptRuleID, "'", QuoteLiteral(grid.ViewGrid.GetRowCellValue(intSelections[i], VColumn.Employee_ID)?.ToString()), "',");
+                                    listRules = string.Concat(listRules, grid.ViewGrid.GetRowCellValue(intSelections[i], VColumn.Employee_ID)?.ToString(), ",");
                                 }
                             }
                             // The message template is split into parts; slot 1 receives the quoted
