@@ -126,6 +126,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 int irow = gridview.FocusedRowHandle;
                 // Writes the new value into the row and commits the edit first, so the approval
                 // check and shift update below see the edited value rather than the old one.
+                object oldLoaiCa = col.FieldName.ToUpper() == "LOAICA" ? grid.GetValue(irow, "LOAICA") : null;
                 grid.SetValue(irow, col.FieldName, e.Value);
                 this.BindingContext[grid.DataSource, grid.DataMember].EndCurrentEdit();
                 mHr_Time_Work_V4.EndEdit();
@@ -154,7 +155,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 // recalculates the timesheet for that single day.
                 if (col.FieldName.ToUpper() == "LOAICA")
                 {
-                    object OldValue = grid.GetValue(irow, "LOAICA");
+                    object OldValue = oldLoaiCa;
                     string Employee_ID = grid.GetValue(irow, "Employee_ID").ToString();
                     if (OldValue != null)
                     {
