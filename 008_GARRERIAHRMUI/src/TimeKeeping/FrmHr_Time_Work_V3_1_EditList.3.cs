@@ -106,7 +106,6 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 // only for permitted users and the catch shows the reason.
                 GARRERIAMain.SecurityManager.CheckSecurity(GARRERIAFunctionCollection.HR_PLAN_OVERTIME_TEMP, MIRORIAFunctionCollection.CRUD_HR_PLAN_OVERTIME_TEMP, DataAction.ExecuteAction, DataAction.ViewAction);
                 Form frm = new FrmHr_Plan_Overtime_Temp_EditList(GARRERIAMain);
-                frm.MdiParent = Helpers2.MdiHost.MainForm;
                 DialogResult result = frm.ShowDialog();
             }
             catch (Exception ex)
