@@ -105,12 +105,12 @@ namespace GARRERIA.HRMUI.TimeKeeping
 
                             string LinkID = string.Empty;
 
-                            // Only punches from the day before to the day after dayStart are
-                            // loaded, with checktype 0 excluded. Any punch outside this window is
+                            // Only punches from the start of the day before to the end of the day
+                            // after dayStart are loaded, with checktype 0 excluded. Any punch outside this window is
                             // not seen by Find, so a matching time outside it gets a duplicate
                             // insert instead of an update.
-                            string sql_check = string.Format("SELECT * FROM HR_TIME_CHECKINOUT WHERE CHECKTIME BETWEEN CONVERT(DATE,'{0}',103) AND CONVERT(DATE,'{1}',103)  AND checktype <> 0",
-                                dayStart.AddDays(-1).ToString("dd/MM/yyyy"), dayStart.AddDays(1).ToString("dd/MM/yyyy"));
+                            string sql_check = string.Format("SELECT * FROM HR_TIME_CHECKINOUT WHERE CHECKTIME >= CONVERT(DATE,'{0}',103) AND CHECKTIME < CONVERT(DATE,'{1}',103)  AND checktype <> 0",
+                                dayStart.AddDays(-1).ToString("dd/MM/yyyy"), dayStart.AddDays(2).ToString("dd/MM/yyyy"));
 
                             Dm_Time_CheckInOut oDm_Time_CheckInOut2 = new Dm_Time_CheckInOut(GARRERIAMain, sql_check);
 
