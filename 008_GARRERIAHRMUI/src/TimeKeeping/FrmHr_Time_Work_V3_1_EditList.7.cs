@@ -188,8 +188,8 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 // dialog closes with OK.
                 int check = grid.ViewGrid.FocusedRowHandle;
                 Form frm = new FrmDm_Time_CheckInOut_List(GARRERIAMain, DmCheckName, MA_NV, start, end, Datenow);
-                // MdiParent is set before ShowDialog.
-                frm.MdiParent = MDIMain.Instance;
+                // Owner is set before ShowDialog.
+                frm.Owner = MDIMain.Instance;
                 if (DialogResult.OK == frm.ShowDialog())
                 {
                     grid.ViewGrid.FocusedRowHandle = check;
