@@ -116,7 +116,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                             }
                         }
                     }
-                    else if (e.Column.FieldName.StartsWith("N_"))
+                    else if (e.Column.FieldName.StartsWith("N_") && !e.Column.FieldName.StartsWith("N_IO"))
                     {
                         // A value equal to dayStart is hidden by drawing the text in the
                         // background colour.
