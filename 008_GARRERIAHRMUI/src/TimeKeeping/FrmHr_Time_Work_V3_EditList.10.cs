@@ -20,7 +20,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
         private void OpenMonthEditList(object sender, EventArgs e)
         {
             // A focused row whose CODE cell is blank skips opening the monthly form.
-            string month = ((ColumnView)grid.ViewGrid).GetFocusedRowCellValue("CODE").ToString().Trim();
+            string month = Convert.ToString(((ColumnView)grid.ViewGrid).GetFocusedRowCellValue("CODE")).Trim();
             if (month.Length > 0)
             {
                 // The range runs from the first to the last day of the highlighted month; for a
@@ -142,6 +142,9 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                         // stay deleted and later days are left untouched.
                                         if (mHr_Time_Work_temp.Is_lock)
                                         {
+                                            waitForm.Hide();
+                                            waitForm.Dispose();
+                                            Cursor = Cursors.Default;
                                             GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetLockDataMsg());
                                             return;
                                         }
