@@ -45,7 +45,6 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                                            DataAction.ViewAction);
 
                 Form mfrm = new FrmHr_Plan_Overtime_Temp_EditList(this.GARRERIAMain);
-                mfrm.MdiParent = GARRERIAMain.FormMain;
                 // This opens modally, so this screen waits until the overtime plan form closes.
                 DialogResult mdlR = mfrm.ShowDialog(this);
 
