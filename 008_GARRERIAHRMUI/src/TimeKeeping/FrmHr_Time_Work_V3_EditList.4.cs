@@ -48,6 +48,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 // branch above.
                 GridColumn column = gridview.FocusedColumn;
                 int gridviewRowHandle = gridview.FocusedRowHandle;
+                object workTimeId = grid.GetValue(gridviewRowHandle, "Work_Time_ID");
                 this.grid.SetValue(gridviewRowHandle, column.FieldName, e.Value);
                 this.grid.BindingContext[this.grid.DataSource, this.grid.DataMember].EndCurrentEdit();
                 // The grid binding is committed first, then mHr_Time_Work; the checks below read
@@ -77,12 +78,11 @@ namespace GARRERIA.HRMUI.TimeKeeping
 
                 if (column.FieldName.ToUpper() == "WORK_TIME_ID")
                 {
-                    object workTimeId = grid.GetValue(gridviewRowHandle, "Work_Time_ID");
                     if (workTimeId != null)
                     {
                         // The shift plan is updated only when the stored value differs from the
-                        // edited one. e.Value must not be null here.
-                        if (workTimeId.ToString() != e.Value.ToString())
+                        // edited one. A null e.Value compares as an empty string.
+                        if (workTimeId.ToString() != Convert.ToString(e.Value))
                         {
                             string message = this.mHr_Time_Work.Update_Hr_Plan_Shift(this.grid.ViewGrid.GetDataRow(gridviewRowHandle));
                             // An empty message means the plan update succeeded. Any other text is
@@ -224,7 +224,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     {
                         // A date equal to highlightDate is hidden by painting its text in the back
                         // colour.
-                        if (Convert.ToDateTime(e.CellValue).CompareTo(highlightDate) == 0)
+                        if (!(e.CellValue is DBNull) && Convert.ToDateTime(e.CellValue).CompareTo(highlightDate) == 0)
                         {
                             // Setting ForeColor to BackColor hides the text without clearing the
                             // value.
@@ -251,12 +251,12 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     {
                         // Negative hours are flagged red. Zero hours are hidden rather than shown
                         // as 0.
-                        if (Convert.ToDecimal(e.CellValue) < 0)
+                        if (!(e.CellValue is DBNull) && Convert.ToDecimal(e.CellValue) < 0)
                         {
                             e.Appearance.BackColor = Color.Red;
                             grid.AddListItemCellColor(e.Column.FieldName, grid.ViewGrid.GetRowCellDisplayText(e.RowHandle, e.Column.FieldName).ToString(), Color.Red);
                         }
-                        else if (Convert.ToDecimal(e.CellValue) == 0)
+                        else if (!(e.CellValue is DBNull) && Convert.ToDecimal(e.CellValue) == 0)
                         {
                             e.Appearance.ForeColor = e.Appearance.BackColor;
                         }
@@ -267,7 +267,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         if (e.Column.FieldName != "CALC_STT")
                         {
                             // Zero status values are hidden.
-                            if (Convert.ToDecimal(e.CellValue) == 0)
+                            if (!(e.CellValue is DBNull) && Convert.ToDecimal(e.CellValue) == 0)
                             {
                                 e.Appearance.ForeColor = e.Appearance.BackColor;
                             }
