@@ -26,7 +26,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 var todate = Convert.ToDateTime(dataRow["todate"]);
                 var currentIndex = grid.ViewGrid.FocusedRowHandle;
                 var f = new FrmDm_Time_CheckInOut_List(GARRERIAMain, employeecode, employeename, checktimes, fromdate, todate);
-                f.MdiParent = MainFormHolder.SharedForm;
+                f.Owner = MainFormHolder.SharedForm;
 
                 // The focused row handle is captured before the dialog opens so the same row can
                 // be refocused only when the dialog returns the expected result; other results
