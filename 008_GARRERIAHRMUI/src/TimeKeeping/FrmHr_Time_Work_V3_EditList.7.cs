@@ -171,8 +171,8 @@ namespace GARRERIA.HRMUI.TimeKeeping
 				ReportPeriod period = Resources.ReportPeriodCaster.CastToReportPeriod(this.periodCombo.ComboBox.SelectedItem);
 				this.highlightDate = period.DayStart;
 				DateTime selectedDate = new DateTime(this.highlightDate.Year, this.highlightDate.Month, day);
-				// isLoaded stays true after a refresh, so later combo changes are ignored by both
-				// change handlers.
+				// isLoaded is held true while a refresh runs, so both change handlers ignore combo
+				// changes until it ends.
 				this.isLoaded = true;
 				if (Resources.DateNotAfterCheck.IsNotAfter(selectedDate, DateTime.Today))
 				{
@@ -185,6 +185,10 @@ namespace GARRERIA.HRMUI.TimeKeeping
 			catch (GARRERIAException ex)
 			{
 				base.GARRERIAMain.ExceptionManager.ProcessException(ex);
+			}
+			finally
+			{
+				this.isLoaded = false;
 			}
 		}
 	}
