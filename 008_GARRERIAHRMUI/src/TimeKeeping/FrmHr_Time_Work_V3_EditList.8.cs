@@ -102,11 +102,12 @@ namespace GARRERIA.HRMUI.TimeKeeping
 									rowIndex++;
 								}
 							}
-							catch
+							catch (Exception organizationException)
 							{
-								// An exception inside the loop is swallowed and treated as
-								// success, so whatever was calculated before it is still saved.
-								success = true;
+								// An exception inside the loop is reported to the user and
+								// stops the save.
+								success = false;
+								GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowErrorMessage(organizationException.Message);
 							}
 						}
 						else if (frmTypeData.GetEmployee)
@@ -122,11 +123,12 @@ namespace GARRERIA.HRMUI.TimeKeeping
 									GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowErrorMessage(errorMessage);
 								}
 							}
-							catch
+							catch (Exception employeeException)
 							{
 								// Likewise reached when no row is focused (focusedDataRow is
-								// null); saving still goes ahead.
-								success = true;
+								// null); nothing is saved.
+								success = false;
+								GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowErrorMessage(employeeException.Message);
 							}
 						}
 						// In the single-period path, success reflects only the last calculation
@@ -341,7 +343,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 										// Matches the employee focused in the form grid against
 										// the day's freshly loaded rows, so the focused row must
 										// stay the same while the loop runs.
-										if (employeeRow.RowState != DataRowState.Deleted && employeeRow["Id_nh"].ToString() == grid.ViewGrid.GetFocusedRowCellValue("Id_nh").ToString())
+										if (employeeRow.RowState != DataRowState.Deleted && employeeRow["Id_nh"].ToString() == Convert.ToString(grid.ViewGrid.GetFocusedRowCellValue("Id_nh")))
 										{
 											employeeFound = true;
 											errorMessage = string.Empty;
