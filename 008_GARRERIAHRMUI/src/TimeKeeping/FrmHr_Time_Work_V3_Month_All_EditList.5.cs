@@ -315,7 +315,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                         DialogResult diag = new FrmHr_Shift_V2_EditDetail(GARRERIAMain, null, false, true, strShift_Code_Search_Old, dteApply_Date, "")
                                         { MdiParent = GARRERIAMain.CurrentMdiForm }.ShowDialog();
                                         if (diag == DialogResult.OK)
-                                            grid.ViewGrid.FocusedRowHandle = rowSelectedFocused;
+                                            dataGrid.ViewGrid.FocusedRowHandle = rowSelectedFocused;
                                     }
                                 }
                                 break;
