@@ -116,7 +116,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         // Convert.ToInt16 throws on values it cannot convert and on values above
                         // 32767. The exception is handled by the catch at the end of this method
                         // and the cell stays uncoloured.
-                        if (System.Convert.ToInt16(e.CellValue) == 5)
+                        if (!(e.CellValue is DBNull) && System.Convert.ToInt16(e.CellValue) == 5)
                         {
                             e.Appearance.BackColor = Color.Red;
                             grid.AddListItemCellColor(e.Column.FieldName, grid.ViewGrid.GetRowCellDisplayText(e.RowHandle, e.Column.FieldName).ToString(), Color.Red);
@@ -124,7 +124,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     }
                     else if (e.Column.FieldName.Equals(C_Time_Work.COL_EARLY_OUT1))
                     {
-                        if (System.Convert.ToInt16(e.CellValue) == 5)
+                        if (!(e.CellValue is DBNull) && System.Convert.ToInt16(e.CellValue) == 5)
                         {
                             e.Appearance.BackColor = Color.Red;
                             grid.AddListItemCellColor(e.Column.FieldName, grid.ViewGrid.GetRowCellDisplayText(e.RowHandle, e.Column.FieldName).ToString(), Color.Red);
@@ -133,7 +133,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     else if (e.Column.FieldName.EndsWith(C_Time_Work.POSTFIX_AMOUNT))
                     {
                         // Any non-zero amount is flagged, negative values included.
-                        if (Convert.ToDecimal(e.CellValue) != 0)
+                        if (!(e.CellValue is DBNull) && Convert.ToDecimal(e.CellValue) != 0)
                         {
                             e.Appearance.BackColor = Color.Red;
                             grid.AddListItemCellColor(e.Column.FieldName, grid.ViewGrid.GetRowCellDisplayText(e.RowHandle, e.Column.FieldName).ToString(), Color.Red);
@@ -240,7 +240,8 @@ namespace GARRERIA.HRMUI.TimeKeeping
         {
             // Cancel is cleared only when a shift is assigned. With no shift, the flag keeps
             // whatever value it already had.
-            if (!grid.ViewGrid.GetRowCellValue(grid.ViewGrid.FocusedRowHandle, C_Work_Shift.COL_WORK_SHIFT_ID).Equals(DBNull.Value))
+            object shiftId = grid.ViewGrid.GetRowCellValue(grid.ViewGrid.FocusedRowHandle, C_Work_Shift.COL_WORK_SHIFT_ID);
+            if (shiftId != null && !shiftId.Equals(DBNull.Value))
             {
                 e.Cancel = false;
             }
