@@ -252,9 +252,14 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 if (this.treeList.Nodes.Count > 0)
                 {
                     int inTransID = this.treeList.SetFocusedNode(this.treeList.Nodes[0]);
+                    node = this.treeList.Nodes[0];
                 }
                 base.FocusedNodeChanged(node);
-                reportTitle2 = ((DataRowView)this.treeList.GetDataRecordByNode(node))[this.RelTreeListIdField].ToString();
+                DataRowView drvNode = node == null ? null : (DataRowView)this.treeList.GetDataRecordByNode(node);
+                if (drvNode != null)
+                {
+                    reportTitle2 = drvNode[this.RelTreeListIdField].ToString();
+                }
             }
 
             // The employee view is refreshed after the counter increases, on every node change.
