@@ -434,10 +434,8 @@ namespace GARRERIA.HRMUI.TimeKeeping
                             {
                                 break;
                             }
-                            // The employee filter for punch loading comes from the focused row
-                            // only. When rows of other employees are selected, their punches are
-                            // not loaded, so Find below returns null for them and new punches are
-                            // added instead.
+                            // The employee filter for punch loading starts from the focused row.
+                            // Punches of other selected employees are loaded per employee below.
                             string prEmployeeId = grid.ViewGrid.GetRowCellValue(grid.ViewGrid.FocusedRowHandle, FTSHRMFieldCollection.PR_EMPLOYEE_ID).ToString();
                             ArrayList selectedDataRows = new ArrayList();
                             for (int j2 = 0; j2 < grid.ViewGrid.SelectedRowsCount; j2++)
@@ -471,6 +469,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                     // previous night, can then be found by Find.
                                     string filter = Helpers2.TextLookup.Get(716745) + prEmployeeId + Helpers2.TextLookup.Get(716790) + startDate.AddDays(-1.0).ToString("yyyyMMdd") + Helpers2.TextLookup.Get(713861) + endDate.AddDays(1.0).ToString("yyyyMMdd") + Helpers2.TextLookup.Get(123194);
                                     Dm_Time_CheckInOut dm_Time_CheckInOut = new Dm_Time_CheckInOut(base.GARRERIAMain, filter);
+                                    Hashtable checkInOutByEmployee = new Hashtable { { prEmployeeId, dm_Time_CheckInOut } };
                                     DataRow oldRow = null;
                                     DataRow newRow = null;
                                     int prId = 0;
@@ -482,6 +481,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                         {
                                             DataRow clearRow = (DataRow)selectedDataRows[k];
                                             prId = Convert.ToInt32(clearRow[FTSHRMFieldCollection.PR_EMPLOYEE_ID]);
+                                            dm_Time_CheckInOut = GetEmployeeCheckInOut(checkInOutByEmployee, prId.ToString());
                                             // A cell value equal to startDate is treated as having
                                             // no punch, so nothing is looked up for it.
                                             if (startDate.CompareTo(Convert.ToDateTime(clearRow[currentColumnName])) != 0)
@@ -521,6 +521,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                             if (selectedRow[FTSHRMFieldCollection.OTHER_INFORMATION] != null && selectedRow[FTSHRMFieldCollection.OTHER_INFORMATION].ToString().Length > 0)
                                             {
                                                 prId = Convert.ToInt32(selectedRow[FTSHRMFieldCollection.PR_EMPLOYEE_ID]);
+                                                dm_Time_CheckInOut = GetEmployeeCheckInOut(checkInOutByEmployee, prId.ToString());
                                                 shiftCode = selectedRow[FTSHRMFieldCollection.OTHER_INFORMATION].ToString();
                                                 DateTime checkDay = Convert.ToDateTime(selectedRow[FTSHRMFieldCollection.DAY_CHECK]);
                                                 if (currentColumnName == FTSHRMFieldCollection.IN || currentColumnName == FTSHRMFieldCollection.OUT || currentColumnName == FTSHRMFieldCollection.OVER_TIME)
@@ -621,9 +622,12 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                             }
                                         }
                                     }
-                                    // All punch changes are saved in one call before any
-                                    // recalculation, so the calculation reads the new punches.
-                                    dm_Time_CheckInOut.UpdateData();
+                                    // All punch changes are saved before any recalculation, so
+                                    // the calculation reads the new punches.
+                                    foreach (Dm_Time_CheckInOut employeeCheckInOut in checkInOutByEmployee.Values)
+                                    {
+                                        employeeCheckInOut.UpdateData();
+                                    }
                                     Hr_Time_Work_V3 recalcTimeWork = new Hr_Time_Work_V3(base.GARRERIAMain, isChange: true);
                                     for (int l = 0; l < selectedDataRows.Count; l++)
                                     {
@@ -709,6 +713,18 @@ namespace GARRERIA.HRMUI.TimeKeeping
             catch (GARRERIAException)
             {
             }
+        }
+
+        private Dm_Time_CheckInOut GetEmployeeCheckInOut(Hashtable loaded, string prEmployeeId)
+        {
+            Dm_Time_CheckInOut checkInOut = (Dm_Time_CheckInOut)loaded[prEmployeeId];
+            if (checkInOut == null)
+            {
+                string filter = Helpers2.TextLookup.Get(716745) + prEmployeeId + Helpers2.TextLookup.Get(716790) + startDate.AddDays(-1.0).ToString("yyyyMMdd") + Helpers2.TextLookup.Get(713861) + endDate.AddDays(1.0).ToString("yyyyMMdd") + Helpers2.TextLookup.Get(123194);
+                checkInOut = new Dm_Time_CheckInOut(base.GARRERIAMain, filter);
+                loaded[prEmployeeId] = checkInOut;
+            }
+            return checkInOut;
         }
     }
 }
