@@ -54,7 +54,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                             {
                                 if (Pro_Employee.Length > 0)
                                 {
-                                    DialogResult d = new FrmHr_Time_Work_V3_Print(GARRERIAMain, mHr_Time_Work, startDate, endDate, reportTitle, "", "", "").ShowDialog();
+                                    DialogResult d = new FrmHr_Time_Work_V3_Print(GARRERIAMain, mHr_Time_Work, startDate, endDate, reportTitle, Pro_Employee, PRO_Department, "").ShowDialog();
                                 }
                             }
                         }
