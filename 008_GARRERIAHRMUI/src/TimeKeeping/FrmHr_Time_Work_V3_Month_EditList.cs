@@ -121,9 +121,9 @@ namespace GARRERIA.HRMUI.TimeKeeping
             /// </summary>
             public void Filter()
             {
-                // Throws if the employee combo has no value, because ToString is called on
-                // EditValue with no null check.
-                this.employeeId = this.employeeCombo.txtID.EditValue.ToString();
+                // An employee combo with no value gives an empty employee ID, which loads every
+                // employee for the month.
+                this.employeeId = Convert.ToString(this.employeeCombo.txtID.EditValue);
                 DateTime Day_Star = startDate;
                 DateTime Day_End = endDate;
                 if (this.reportTitle != string.Empty)
