@@ -334,10 +334,11 @@ namespace GARRERIA.HRMUI.TimeKeeping
             }
             catch (Exception exception)
             {
-                // The exception is appended to strResult1 and logged, but not shown here. The
+                // The exception is appended to strResult1, logged and shown. The
                 // cursor reset below still runs.
                 strResult1 = strResult1 + exception.Message;
                 ExceptionManager.SaveLogError("FillTimeWork", exception);
+                GARRERIAMessageBox.ShowErrorMessage(strResult1);
             }
             this.Cursor = System.Windows.Forms.Cursors.Default;
             return continueProcess;
