@@ -147,7 +147,10 @@ namespace GARRERIA.HRMUI.TimeKeeping
             {
                 // Runs on every path, including the early return for a locked day, so the dialog
                 // never stays on screen.
-                waitDialog.Hide();
+                if (waitDialog != null)
+                {
+                    waitDialog.Hide();
+                }
             }
         }
 
@@ -214,18 +217,18 @@ namespace GARRERIA.HRMUI.TimeKeeping
             {
                 int m_Month = (int)dayCombo.ComboBox.SelectedItem;
                 ReportPeriod reportPeriod = (ReportPeriod)periodCombo.ComboBox.SelectedItem;
-                // dayStart is reset to the period start before the check, so picking a future day
-                // leaves it there and the grid is not reloaded.
-                dayStart = reportPeriod.DayStart;
+                // dayStart only changes when the chosen day passes the check, so picking a future
+                // day keeps the day shown in the grid.
+                DateTime periodStart = reportPeriod.DayStart;
                 // The chosen day number is combined with the period start's year and month; day 15
                 // in a period starting in month 3 gives the 15th of month 3.
-                DateTime dt = new DateTime(dayStart.Year, dayStart.Month, m_Month);
+                DateTime dt = new DateTime(periodStart.Year, periodStart.Month, m_Month);
 
                 isDateChecked = false;
 
                 if (dt <= DateTime.Today)
                 {
-                    dayStart = new DateTime(dayStart.Year, dayStart.Month, m_Month);
+                    dayStart = dt;
                     // A single day is shown, so the range starts and ends on the same date.
                     dayEnd = dayStart;
 
