@@ -97,7 +97,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         grid.ViewGrid.ClearColumnsFilter();
                         string[] array_4000 = new string[10];
                         array_4000[0] = ss;
-                        array_4000[1] = " and ( is_forget = ";
+                        array_4000[1] = " and (( is_forget = ";
                         // Flag values come from timeWork at run time, not from literals, so the
                         // filter text depends on what those getters return.
                         array_4000[2] = timeWork.GetIs_Unknow();
@@ -112,7 +112,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         array_4000[7] = " and workday not in ('" + GARRERIAConst.Result_Value_Code.Nghi_Le + "','"
                             + GARRERIAConst.Result_Value_Code.Nghi_Chu_Nhat + "', '" + GARRERIAConst.Result_Value_Code.Nghi_Le_Phep_Bu + "') and is_forget = ";
                         array_4000[8] = timeWork.GetIs_Forget();
-                        array_4000[9] = ")";
+                        array_4000[9] = "))";
                         ss = String.Concat(array_4000);
                         grid.ViewGrid.ActiveFilterString = ss;
                         grid.ViewGrid.UpdateSummary();
@@ -121,11 +121,11 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         grid.ViewGrid.ClearColumnsFilter();
                         string[] s = new string[6];
                         s[0] = ss;
-                        s[1] = " and (";
+                        s[1] = " and ((";
                         s[2] = " is_forget = " + timeWork.GetIs_Forget();
                         s[3] = ") or (";
                         s[4] = " is_unknow = " + timeWork.GetIs_Forget();
-                        s[5] = ")";
+                        s[5] = "))";
                         ss = String.Concat(s);
                         grid.ViewGrid.ActiveFilterString = ss;
                         grid.ViewGrid.UpdateSummary();
@@ -135,7 +135,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         string[] array_5001 = new string[10];
                         array_5001[0] = ss;
                         // This is the same expression as 4000, with is_late=0 added ahead of it.
-                        array_5001[1] = " AND is_late=0 and ( is_forget = ";
+                        array_5001[1] = " AND is_late=0 and (( is_forget = ";
                         array_5001[2] = timeWork.GetIs_Unknow();
                         array_5001[3] = " and workday not in ('" + GARRERIAConst.Result_Value_Code.Nghi_Le + "','"
                             + GARRERIAConst.Result_Value_Code.Nghi_Chu_Nhat + "', '" + GARRERIAConst.Result_Value_Code.Nghi_Le_Phep_Bu + "') and is_forget = ";
@@ -145,7 +145,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         array_5001[7] = " and workday not in ('" + GARRERIAConst.Result_Value_Code.Nghi_Le + "','"
                             + GARRERIAConst.Result_Value_Code.Nghi_Chu_Nhat + "', '" + GARRERIAConst.Result_Value_Code.Nghi_Le_Phep_Bu + "') and is_forget = ";
                         array_5001[8] = timeWork.GetIs_Forget();
-                        array_5001[9] = ")";
+                        array_5001[9] = "))";
 
                         ss = String.Concat(array_5001);
                         grid.ViewGrid.ActiveFilterString = ss;
@@ -180,7 +180,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         grid.ViewGrid.ClearColumnsFilter();
                         string[] array_6005 = new string[10];
                         array_6005[0] = ss;
-                        array_6005[1] = " and work_code not in ('3LVU','3LBS','3L4L','3MH4') and (";
+                        array_6005[1] = " and work_code not in ('3LVU','3LBS','3L4L','3MH4') and ((";
                         array_6005[2] = " is_forget = " + timeWork.GetIs_Unknow();
                         array_6005[3] = ") or (";
                         array_6005[4] = " is_forget = " + timeWork.GetIs_Forget();
@@ -218,7 +218,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 int whandle = grid.ViewGrid.FocusedRowHandle;
 
                 Form f = new FrmDm_Time_CheckInOut_List(GARRERIAMain, db_file, name, fmdate, todate, billday);
-                f.MdiParent = Helpers2.MdiHost.MainForm;
+                f.Owner = Helpers2.MdiHost.MainForm;
                 if (f.ShowDialog() == DialogResult.OK)
                 {
                     grid.ViewGrid.FocusedRowHandle = whandle;
