@@ -49,8 +49,8 @@ namespace GARRERIA.HRMUI.TimeKeeping
 
                 string fieldName = this.grid.CurrentColumnName;
                 // Read once from the column under the cursor. Several branches later test this
-                // flag, so a column with no name would fail here, before any branch runs.
-                bool AllowEdit = this.grid.ViewGrid.Columns[fieldName].OptionsColumn.AllowEdit;
+                // flag, which is false when no named column is current.
+                bool AllowEdit = !string.IsNullOrEmpty(fieldName) && (this.grid.ViewGrid.Columns[fieldName]?.OptionsColumn.AllowEdit ?? false);
 
                 // The focused handle is saved because modal dialogs and recalculation can move
                 // focus. Branches that succeed put it back so the user stays on the same row.
@@ -248,6 +248,9 @@ namespace GARRERIA.HRMUI.TimeKeeping
                             string notMessage = string.Empty;
                             for (int i = 0; i < this.grid.ViewGrid.SelectedRowsCount; i++)
                             {
+                                if (focus_rows[i] < 0)
+                                    continue;
+
                                 workDate = Convert.ToDateTime(this.grid.ViewGrid.GetRowCellValue(focus_rows[i],
                                     Hr_Time_Work_V4_Month.COL_WORK_DATE).ToString());
 
