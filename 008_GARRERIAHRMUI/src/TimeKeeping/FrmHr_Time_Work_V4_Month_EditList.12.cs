@@ -179,7 +179,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                 // into 0, so a null cell stays uncoloured.
                                 if (e.Column.FieldName == "htmlToHours")
                                 {
-                                    if (Convert.ToInt16(e.CellValue) == 1)
+                                    if (e.CellValue != DBNull.Value && Convert.ToInt16(e.CellValue) == 1)
                                     {
                                         e.Appearance.BackColor = Color.Red;
                                         grid.AddListItemCellColor(e.Column.FieldName, grid.ViewGrid.GetRowCellDisplayText(e.RowHandle, e.Column.FieldName), Color.Red);
@@ -187,7 +187,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                 }
                                 else if (e.Column.FieldName == "HInScheduleExist")
                                 {
-                                    if (Convert.ToInt16(e.CellValue) == 1)
+                                    if (e.CellValue != DBNull.Value && Convert.ToInt16(e.CellValue) == 1)
                                     {
                                         e.Appearance.BackColor = Color.Red;
                                         grid.AddListItemCellColor(e.Column.FieldName, grid.ViewGrid.GetRowCellDisplayText(e.RowHandle, e.Column.FieldName), Color.Red);
