@@ -279,7 +279,6 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 }
 
                 FrmDm_Hr_Organization_List frmOrganizationNew = new FrmDm_Hr_Organization_List(this.GARRERIAMain, true, prOrganizationIDs, timeWorkBusiness.GetPrOrganizationFilter());
-                frmOrganizationNew.MdiParent = DashBoard.FrmDashBoard.DashBoard;
                 if (frmOrganizationNew.ShowDialog(this) == DialogResult.OK)
                 {
                     // The filter changes only when the user confirms. Cancelling keeps the
