@@ -121,7 +121,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                     foreach (DataRow rowView in this.timeWorkBusiness.DataTable.Rows)
                                     {
                                         drGetEmp = rowView;
-                                        if (Convert.ToBoolean(drGetEmp["FlagSelected"]))
+                                        if (drGetEmp.RowState != DataRowState.Deleted && Convert.ToBoolean(drGetEmp["FlagSelected"]))
                                         {
                                             // In full-view mode, duplicates are detected by
                                             // HrEmployee_ID, so an employee with several rows in
@@ -246,7 +246,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                     foreach (DataRow rowView in this.timeWorkBusiness.DataTable.Rows)
                                     {
                                         DataRow drGetEmp = rowView;
-                                        if (Convert.ToBoolean(drGetEmp["FlagSelected"]))
+                                        if (drGetEmp.RowState != DataRowState.Deleted && Convert.ToBoolean(drGetEmp["FlagSelected"]))
                                         {
                                             employeeList = employeeList + drGetEmp["HrEmployeeCode"].ToString().Trim() + GARRERIASetting.StringSplitChar;
                                             v_EmpID = v_EmpID + drGetEmp["HrEmployee_ID"].ToString().Trim() + GARRERIASetting.StringSplitChar;
@@ -257,9 +257,8 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                             // every selected row, repeats included.
                                             if (v_LastCode != drGetEmp["HrEmployeeCode"].ToString().Trim())
                                             {
-                                                // The deleted-state check comes after FlagSelected
-                                                // has been read. The code and ID strings above are
-                                                // appended whether or not the row is deleted.
+                                                // Deleted rows are already excluded by the
+                                                // selection check above.
                                                 if (drGetEmp.RowState != DataRowState.Deleted)
                                                 {
                                                     dr = dtSource.NewRow();
