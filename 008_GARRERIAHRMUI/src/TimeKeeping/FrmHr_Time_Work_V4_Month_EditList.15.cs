@@ -123,9 +123,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             try
             {
                 Form frmHrTimeWorkConfigV4 = new FrmHr_Time_Work_V4_Month_List(GARRERIAMain, endDate, startDate, timeWorkTypeId, timeWorkBusiness.mHr_Time_Work_Config);
-                // The list form gets the main window as its MDI parent before it is shown modally
-                // over this screen.
-                frmHrTimeWorkConfigV4.MdiParent = Helpers2.MdiHost.MainForm;
+                // The list form is shown modally over this screen.
                 DialogResult drTemp = frmHrTimeWorkConfigV4.ShowDialog(this);
             }
             catch (Exception ex)
