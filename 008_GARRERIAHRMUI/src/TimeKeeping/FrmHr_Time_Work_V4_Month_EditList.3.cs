@@ -175,7 +175,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     var oldVal = grid.GetValue(rowHandle, Hr_Shift_Plan_Employee_.SHIFT_ID);
                     var empId = grid.GetValue(rowHandle, Hr_Shift_Plan_Employee_.EMPLOYEE_ID).ToString();
                     if (oldVal == null) return;
-                    if (oldVal.ToString().EqualsIgnorecase(e.Value.ToString())) return;
+                    if (oldVal.ToString().EqualsIgnorecase(Convert.ToString(e.Value))) return;
                     var garreriaMessage = string.Empty;
                     var fDate = Convert.ToDateTime(grid.GetValue(rowHandle, CustomDataRelation.DateServerColumnName));
                     var isExistShiftPlanEmplMonth = grid.GetValue(rowHandle, CustomDataRelation.InfoColumnName);
@@ -190,8 +190,8 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     }
                     // Both updates always run, and either one succeeding is enough to trigger the
                     // work-time recalculation.
-                    var r1 = UpdateHrShiftPlanEmployee(GARRERIAMain, empId, e.Value.ToString(), fDate, ref garreriaMessage);
-                    var r2 = UpdateHr_Sg_Employee_Plan(GARRERIAMain, empId, e.Value.ToString(), fDate, ref garreriaMessage);
+                    var r1 = UpdateHrShiftPlanEmployee(GARRERIAMain, empId, Convert.ToString(e.Value), fDate, ref garreriaMessage);
+                    var r2 = UpdateHr_Sg_Employee_Plan(GARRERIAMain, empId, Convert.ToString(e.Value), fDate, ref garreriaMessage);
                     if ((r1 || r2))
                     {
                         // The message is cleared so that any error shown comes only from the
@@ -246,7 +246,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         timeWorkBusiness.ParaSQL.Add("DayStart", Functions.PopulateString(PeriodStart.ToString(), '\'','\'', false));
                         timeWorkBusiness.ParaSQL.Add("DayEnd", Functions.PopulateString(PeriodEnd.ToString(), '\'','\'', false));
                         timeWorkBusiness.ParaSQL.Add("Day_Start", Functions.PopulateString(endDate.ToString(), '\'', '\'', false));
-                        timeWorkBusiness.ParaSQL.Add("Day_End", Functions.PopulateString(endDate.ToString(), '\'', '\'', false));
+                        timeWorkBusiness.ParaSQL.Add("Day_End", Functions.PopulateString(startDate.ToString(), '\'', '\'', false));
                         timeWorkBusiness.ParaSQL.Add("Day_End_Month", Functions.PopulateString(endDate.ToString(), '\'', '\'', false));
                         timeWorkBusiness.ParaSQL.Add("EmployeeId", Functions.PopulateString(employeeId));
                     }
@@ -306,7 +306,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 timeWorkBusiness.ParaSQL.Add("DayStart", Functions.PopulateString(PeriodStart.ToString(), '\'', '\'', false));
                 timeWorkBusiness.ParaSQL.Add("DayEnd", Functions.PopulateString(PeriodEnd.ToString(), '\'', '\'', false));
                 timeWorkBusiness.ParaSQL.Add("Day_Start", Functions.PopulateString(endDate.ToString(), '\'', '\'', false));
-                timeWorkBusiness.ParaSQL.Add("Day_End", Functions.PopulateString(endDate.ToString(), '\'', '\'', false));
+                timeWorkBusiness.ParaSQL.Add("Day_End", Functions.PopulateString(startDate.ToString(), '\'', '\'', false));
                 timeWorkBusiness.ParaSQL.Add("Day_End_Month", Functions.PopulateString(endDate.ToString(), '\'', '\'', false));
                 timeWorkBusiness.ParaSQL.Add("EmployeeId", Functions.PopulateString(employeeId));
             }
