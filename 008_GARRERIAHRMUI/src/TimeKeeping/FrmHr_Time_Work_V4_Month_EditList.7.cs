@@ -125,11 +125,12 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                                 strFormula = strFormula.Replace(CultureManager.CultureString.HRMUI.GetString(386994), PeriodStart.ToString(CultureManager.CultureString.HRMUI.GetString(93627)));
                                                 strFormula = strFormula.Replace(CultureManager.CultureString.HRMUI.GetString(725556), dtmDate.ToString(CultureManager.CultureString.HRMUI.GetString(93627)));
 
+                                                string strBeforeFormula = strReturn;
                                                 MiroRiaFormulaColumn.RunFormulaColumn(GARRERIAMain, dtbSource, CultureManager.CultureString.HRMUI.GetString(725579), strColumnName, strFormula, ref strReturn, sortOrder, string.Empty, null);
                                                 // RunFormulaColumn signals failure only through
-                                                // strReturn, so any text in it stops the whole
+                                                // strReturn, so any new text in it stops the whole
                                                 // calculation.
-                                                if (strReturn != string.Empty)
+                                                if (strReturn != strBeforeFormula)
                                                 {
                                                     return false;
                                                 }
