@@ -59,9 +59,9 @@ namespace GARRERIA.HRMUI.TimeKeeping
         /// </summary>
         private bool CanProceed(bool showMessage = true)
         {
-            // When the form is not view-only and a message is wanted, the message is shown and the
+            // When the form is view-only and a message is wanted, the message is shown and the
             // action stops before the lock check runs.
-            if (!IsViewOnly)
+            if (IsViewOnly)
             {
                 if (showMessage)
                 {
@@ -99,9 +99,9 @@ namespace GARRERIA.HRMUI.TimeKeeping
             try
             {
                 string filter = string.Empty;
-                // The range defaults to a single day at endDate, which the range check below
-                // rejects. Only the month option in the dialog supplies a real span.
-                DateTime tmpStart = endDate, tmpEnd = tmpStart;
+                // The range defaults to the picker dates, from endDate to startDate. The month
+                // option in the dialog replaces them with its own span.
+                DateTime tmpStart = endDate, tmpEnd = startDate;
 
                 if (frm.IsGetDataByMonth)
                 {
