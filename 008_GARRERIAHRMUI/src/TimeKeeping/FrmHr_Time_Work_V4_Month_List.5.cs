@@ -217,8 +217,8 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     #endregion
                     #region Custom format number
                     // This cast assumes every numeric-format column uses a RepositoryItemTextEdit.
-                    // A column with no ColumnEdit fails on the check above.
-                    if (grcol.ColumnEdit.DisplayFormat.FormatType == DevExpress.Utils.FormatType.Numeric)
+                    // A column with no ColumnEdit is skipped.
+                    if (grcol.ColumnEdit != null && grcol.ColumnEdit.DisplayFormat.FormatType == DevExpress.Utils.FormatType.Numeric)
                     {
                         decimal curNumber = 0;
                         // Only a configured rounding above 2 is used; 0, 1 or 2 all fall back to
@@ -261,7 +261,6 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     mSelectStr = keywordEdit.Textbox.EditValue.ToString();
                 }
                 FrmDm_Hr_Organization_List mfrmDm_Pr_Organization_List = new FrmDm_Hr_Organization_List(GARRERIAMain, true, mSelectStr, timeWorkBusiness.GetPrOrganizationFilter());
-                mfrmDm_Pr_Organization_List.MdiParent = GARRERIAMain.MainWindow;
                 if (mfrmDm_Pr_Organization_List.ShowDialog(this) == DialogResult.OK)
                 {
                     // The picker's result replaces the keyword text only when the dialog closes
