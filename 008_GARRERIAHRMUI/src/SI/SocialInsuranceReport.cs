@@ -272,8 +272,7 @@ namespace GARRERIA.HRMUI.SI
 
         /// <summary>
         /// Keeps only the text before the first comma of the culture-formatted number, then inserts
-        /// a dot between every pair of characters counting from the right of the full string
-        /// length.
+        /// a dot between every pair of characters counting from the right of the kept part.
         /// </summary>
         public string GetNumber(decimal num)
         {
@@ -282,7 +281,7 @@ namespace GARRERIA.HRMUI.SI
             charaSpilit[0] = ',';
             var number = str.Split(charaSpilit)[0];
 
-            for (int i = num.ToString().Length, j = 1; j < i; j += 1)
+            for (int i = number.Length, j = 1; j < i; j += 1)
             {
                 number = number.Insert(i - j, ".");
             }
