@@ -194,7 +194,6 @@ namespace GARRERIA.HRMUI.TimeKeeping
         // the handler.
         Form frmSelect = new FrmDm_Aiview_Facedata_List(base.GARRERIAMain);
 
-        frmSelect.MdiParent = Helpers2.MdiHost.MainForm;
         DialogResult result = frmSelect.ShowDialog(this);
     }
 
@@ -206,7 +205,6 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 // instead of opening the dialog.
                 Form frmSelect = new FrmDm_Aiview_SelectDateTime(base.GARRERIAMain, txtSerial.Textbox.EditValue.ToString());
 
-                frmSelect.MdiParent = Helpers2.MdiHost.MainForm;
                 DialogResult result = frmSelect.ShowDialog(this);
             }
             catch (Exception ex)
