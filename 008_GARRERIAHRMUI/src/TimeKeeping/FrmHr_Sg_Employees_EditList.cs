@@ -294,7 +294,6 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 list_check = txtManEmployee.Memo.EditValue != null ? txtManEmployee.Memo.EditValue.ToString() : string.Empty;
                 FrmSelectEmployeeTax frm = new FrmSelectEmployeeTax(GARRERIAMain, DateTime.Today, DateTime.Today,
                     list_check.Replace(StringTable.Get(11829), ","), IntConstants.Get(239568) != 0, "", "", "");
-                frm.MdiParent = MainFormHolder.MainForm;
                 if ((int)frm.ShowDialog(this) == IntConstants.Get(239572))
                 {
                     if (frm.TblResult != null)
