@@ -228,8 +228,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 						FrmHr_Shift_Plan_With_Day fwm = new FrmHr_Shift_Plan_With_Day(this.GARRERIAMain,
 							GARRERIA.Base.Utilities.Functions.DayStartOfMonth(this.dayStart.Month, dayStart.Year), GARRERIA.Base.Utilities.Functions.DayEndOfMonth(this.dayStart.Month, dayStart.Year), focusedDay,
 							mHr_Time_Work.DataTable,
-						fmCode, false)
-						{ MdiParent = FrmMain.Instance };
+						fmCode, false);
 						string text1 = fwm.Text;
 						// The focused date is appended to the caption only while the dialog is
 						// open. The caption is restored only when the dialog returns OK.
