@@ -292,7 +292,6 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                 // The shift-plan dialog is scoped to the whole month of
                                 // highlightDate, but is captioned and positioned on datework.
                                 FrmHr_Shift_Plan_With_Day frmHr_Shift_Plan_With_Day = new FrmHr_Shift_Plan_With_Day(GARRERIAMain, Functions.DayStartOfMonth(highlightDate.Month, highlightDate.Year), Functions.DayEndOfMonth(highlightDate.Month, highlightDate.Year), datework, mHr_Time_Work.DataTable, employee_id, false);
-                                frmHr_Shift_Plan_With_Day.MdiParent = GeneralDataAccess.MenuForm;
                                 string caption = frmHr_Shift_Plan_With_Day.Text;
                                 frmHr_Shift_Plan_With_Day.Text = caption + " - " + datework.ToString("dd/MM/yyyy");
                                 if (frmHr_Shift_Plan_With_Day.ShowDialog() == DialogResult.OK)
