@@ -71,7 +71,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 						this.dayEnd, new DateTime(this.dayStart.Year, 1, 1), new DateTime(this.dayStart.Year, 12, 31))
 							{ mEmployee_Name = ((DevExpress.XtraGrid.Views.Grid.GridView)this.grid.ViewGrid).GetFocusedRowCellValue(mHr_Time_Work.EMPLOYEE_NAME_COLUMN).ToString() };
 							f.New_Row();
-							f.MdiParent = FrmMain.Instance;
+							f.Owner = FrmMain.Instance;
 							if (f.ShowDialog() != DialogResult.OK) return;
 						}
 						break;
@@ -218,7 +218,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 						DateTime focusedDayStart = focusedDay.AddDays(-1);
 						DateTime focusedDayEnd = focusedDay.AddDays(1);
 						DialogResult re = new FrmDm_Time_CheckInOut_List(this.GARRERIAMain, workRolID.ToString(), employee_ID, focusedDayStart, focusedDayEnd, focusedDay)
-						{ MdiParent = FrmMain.Instance }.ShowDialog();
+						{ Owner = FrmMain.Instance }.ShowDialog();
 						if (re != DialogResult.OK) return;
 							((DevExpress.XtraGrid.Views.Grid.GridView)this.grid.ViewGrid).FocusedRowHandle = focusrow;
 						break;
@@ -283,17 +283,17 @@ namespace GARRERIA.HRMUI.TimeKeeping
 							}
 						}
 						DialogResult OtBoSua = new FrmHr_Shift_V2_EditDetail(this.GARRERIAMain, (FrmDataList)null, true, true, employee_ID, focusedOT, "")
-						{ MdiParent = FrmMain.Instance }.ShowDialog();
+						{ Owner = FrmMain.Instance }.ShowDialog();
 						if (OtBoSua != DialogResult.OK) return;
 							((DevExpress.XtraGrid.Views.Grid.GridView)this.grid.ViewGrid).FocusedRowHandle = focusrow;
 						break;
 					case mBtnTimeTinhCong:
 						new FrmHr_Frames_Time_Work_EditList(this.GARRERIAMain)
-						{ MdiParent = FrmMain.Instance }.ShowDialog();
+						{ Owner = FrmMain.Instance }.ShowDialog();
 						break;
 					case mBtnTinhCongNghiRule:
 						new GARRERIA.HRMUI.PR.FrmHr_Time_Work_Round_Rule_EditList(this.GARRERIAMain)
-						{ MdiParent = FrmMain.Instance }.ShowDialog();
+						{ Owner = FrmMain.Instance }.ShowDialog();
 						break;
 					case mBtnSuaDuLieu:
 						// Bulk edits are refused while the time data is locked, and no message is
