@@ -887,7 +887,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     {
                         FrmHr_Compensation_Day_EditList frm = new FrmHr_Compensation_Day_EditList(GARRERIAMain, cellvalue, FocusedWorkday, this.reportOptionTwo, this.reportPeriodDate) { mEmployee_Name = this.grid.ViewGrid.GetFocusedRowCellValue(DataInfo.EMPLOYEE_NAME).ToString() };
                         frm.New_Row();
-                        frm.MdiParent = GlobalVariables.MdiParent;
+                        frm.Owner = GlobalVariables.MdiParent;
                         frm.ShowDialog();
                     }
                 }
@@ -923,7 +923,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                 }
                             }
 
-                            FrmHr_Shift_V2_EditDetail frm = new FrmHr_Shift_V2_EditDetail(this.GARRERIAMain, null, true, true, FocusedShiftCode, mDayoff_Day, string.Empty) { MdiParent = GlobalVariables.MdiParent };
+                            FrmHr_Shift_V2_EditDetail frm = new FrmHr_Shift_V2_EditDetail(this.GARRERIAMain, null, true, true, FocusedShiftCode, mDayoff_Day, string.Empty) { Owner = GlobalVariables.MdiParent };
                             if (frm.ShowDialog() == DialogResult.OK)
                             {
                                 this.grid.ViewGrid.FocusedRowHandle = currFocusedRowHandle;
@@ -933,7 +933,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 }
                 else if (btnname == "フレーム登録")
                 {
-                    DialogResult DR = new FrmHr_Frames_Time_Work_EditList(GARRERIAMain) { MdiParent = GlobalVariables.MdiParent }.ShowDialog();
+                    DialogResult DR = new FrmHr_Frames_Time_Work_EditList(GARRERIAMain) { Owner = GlobalVariables.MdiParent }.ShowDialog();
                 }
                 else if (btnname == "ロック中")
                 {
