@@ -154,7 +154,6 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 else
                     UserName = string.Empty;
                 Common.FrmSelectEmployeeUser frm = new Common.FrmSelectEmployeeUser(GARRERIAMain, DateTime.Today, DateTime.Today, UserName, this.IsEdit);
-                frm.MdiParent = AppMain.AppMainForm;
 
                 // The field is left unchanged on cancel or when no rows come back, so a null or
                 // empty result never clears existing codes.
