@@ -239,7 +239,6 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 string strPr_Organization = ((DevExpress.XtraEditors.BaseEdit)organizationBox.Textbox).EditValue == null ? string.Empty : ((DevExpress.XtraEditors.BaseEdit)organizationBox.Textbox).EditValue.ToString();
 
                 FrmDm_Hr_Organization_List frmDm_Organization = new FrmDm_Hr_Organization_List(base.GARRERIAMain, true, strPr_Organization, timeWorkData.GetPrOrganizationFilter());
-                frmDm_Organization.MdiParent = Helpers2.MdiHost.MainForm;
                 if (frmDm_Organization.ShowDialog(this) == DialogResult.OK)
                 {
                     ((DevExpress.XtraEditors.BaseEdit)organizationBox.Textbox).EditValue = frmDm_Organization.Pr_Organizaiton_List;
