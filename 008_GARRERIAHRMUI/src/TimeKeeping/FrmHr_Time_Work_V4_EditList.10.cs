@@ -112,7 +112,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         {
                             gridColumn.OptionsColumn.AllowEdit = false;
                         }
-                        if (gridColumn.ColumnEdit.DisplayFormat.FormatType == FormatType.Numeric)
+                        if (gridColumn.ColumnEdit != null && gridColumn.ColumnEdit.DisplayFormat.FormatType == FormatType.Numeric)
                         {
                             decimal Decimals = new decimal();
                             // DECIMALS of 0 or below leaves Decimals at 0. For example, 2 gives

@@ -114,7 +114,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     // Only numeric columns get rounding. The same "fN" string drives display, edit
                     // format and mask, so a RoundOptionCode of 2 gives "f2" and 3.456 shows and is
                     // typed as 3.46. A zero or negative code gives "f0".
-                    if (column.ColumnEdit.DisplayFormat.FormatType == DevExpress.Utils.FormatType.Numeric)
+                    if (column.ColumnEdit != null && column.ColumnEdit.DisplayFormat.FormatType == DevExpress.Utils.FormatType.Numeric)
                     {
                         decimal iRound = 0;
                         if (Convert.ToInt16(drField[TimeColumn.RoundOptionCode.ToString()]) > 0)
