@@ -169,7 +169,6 @@ namespace GARRERIA.HRMUI.TimeKeeping
             try
             {
                 Form frmList = new FrmHr_Time_Work_V4_Month_List(base.GARRERIAMain, this.dayStart, this.dayEnd, this.timeWorkTypeId, this.timeWorkData.mHr_Time_Work_Config);
-                frmList.MdiParent = MainFormHolder.MainForm;
                 // The list opens modally with this form as its owner, and the dialog result is not
                 // used.
                 DialogResult rs = frmList.ShowDialog(this);
