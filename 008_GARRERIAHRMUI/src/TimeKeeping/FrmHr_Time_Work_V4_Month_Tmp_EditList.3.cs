@@ -107,7 +107,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 // written back or saved from this handler.
                 if (focusedColumn.FieldName.ToUpper() != "EMPLOYEECODE")
                 {
-                    if (focusedColumn.FieldName.ToUpper().StartsWith("S"))
+                    if (!focusedColumn.FieldName.ToUpper().StartsWith("S"))
                     {
                         return;
                     }
