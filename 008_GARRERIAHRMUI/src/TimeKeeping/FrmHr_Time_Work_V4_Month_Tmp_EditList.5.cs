@@ -58,13 +58,11 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                 + ", Nội dung lỗi : " + RError
                                 + ", Thao tác : Bỏ qua và tiếp tục ?}";
 
-                            // Answering Yes returns true at once: remaining months are skipped and
-                            // neither the reload nor the success message runs. Answering No moves
-                            // on to the next month.
+                            // Answering Yes skips the failed month and moves on to the next one.
+                            // Answering No moves on to the next month.
                             if (GARRERIAMessageBox.ShowYesNoMessage(RMessage) == DialogResult.Yes)
                             {
-                                Cursor = Cursors.Default;
-                                return true;
+                                continue;
                             }
                         }
                     }
