@@ -37,6 +37,9 @@ namespace GARRERIA.HRMUI.TimeKeeping
         /// </summary>
         private bool CreateTimeSheet(DateTime arg_DayWork, string arg_EmployeeIDs, string arg_Caption, bool arg_DeleteData, ref string arg_ResultMessage)
         {
+            // Messages passed in are kept aside so the checks below only see this day's messages.
+            string _PriorMessage = arg_ResultMessage;
+            arg_ResultMessage = string.Empty;
             try
             {
                 // A locked salary month blocks both creating and recomputing the sheet, before
@@ -95,8 +98,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 
                         // Only non-system columns whose name starts with D1, that have a formula
                         // and no label, and whose formula is not an AddColumn are cleared. Any
-                        // message from a formula stops the loop, but the run still goes on to the
-                        // execution step.
+                        // message from a formula stops the run.
                         foreach (DataRow r in _DataSet.Tables[Hr_Time_Work_Column.TableName].Rows)
                         {
                             string _FormulaName = r[Hr_Time_Work_Column.NColumn].ToString();
@@ -118,8 +120,8 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                                 // Placeholders are substituted as yyyyMMdd text, so
                                                 // a period from 1 Mar 2024 to 31 Mar 2024 puts
                                                 // 20240301 and 20240331 into the formula.
-                                                _Formula = _Formula.Replace(QueryNames.FromDate, periodFrom.ToString(Literals.yyyyMMdd));
-                                                _Formula = _Formula.Replace(QueryNames.ToDate, lastRefreshDate.ToString(Literals.yyyyMMdd));
+                                                _Formula = _Formula.Replace(QueryNames.FromDate, lastRefreshDate.ToString(Literals.yyyyMMdd));
+                                                _Formula = _Formula.Replace(QueryNames.ToDate, periodFrom.ToString(Literals.yyyyMMdd));
 
                                                 _Formula = _Formula.Replace(Hr_Time_Work_Column.TimeWork, arg_DayWork.ToString(Literals.yyyyMMdd));
 
@@ -129,7 +131,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                                 // stop signal.
                                                 if (arg_ResultMessage != string.Empty)
                                                 {
-                                                    break;
+                                                    return false;
                                                 }
                                             }
                                         }
@@ -146,7 +148,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         // The names look crossed: FromDate gets lastRefreshDate, which the period
                         // combo sets to the period start, and ToDate gets periodFrom, which it
                         // sets to the period end. The clear-data formulas above map the same two
-                        // fields the other way round.
+                        // fields the same way.
                         timeWorkData.ParaSQL[QueryNames.FromDate] = Literals.Zero + lastRefreshDate.ToString(Literals.yyyyMMdd) + Literals.Zero;
                         timeWorkData.ParaSQL[QueryNames.ToDate] = Literals.Zero + periodFrom.ToString(Literals.yyyyMMdd) + Literals.Zero;
                         timeWorkData.ParaSQL[QueryNames.DayWork] = Literals.Zero + arg_DayWork.ToString(Literals.yyyyMMdd) + Literals.Zero;
@@ -180,9 +182,11 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         return false;
                     }
 
-                    // The return value is not tested here; any message this leaves behind is only
-                    // seen by the second check, which may overwrite or add to it.
-                    Hr_Time_Work_Ot_Max.GetUsp_Usp_CreateTimeSheetHrTimeWorkOTMax(GARRERIAMain, arg_DayWork, timeWorkTypeId, ref arg_ResultMessage, arg_EmployeeIDs, string.Empty, string.Empty);
+                    // A failure here stops the run before the second check.
+                    if (Hr_Time_Work_Ot_Max.GetUsp_Usp_CreateTimeSheetHrTimeWorkOTMax(GARRERIAMain, arg_DayWork, timeWorkTypeId, ref arg_ResultMessage, arg_EmployeeIDs, string.Empty, string.Empty) == false)
+                    {
+                        return false;
+                    }
 
                     WaitDialogSetCaption(arg_Caption + Environment.NewLine + Messages.CheckError);
                     if (Functions.CheckSysFormCalculation(GARRERIAMain, this.Name, timeWorkData.ParaSQL, _DataSet.Tables[Hr_Time_Work_V4_Tmp.FullGARRERIA_TableName], true, true, ref arg_ResultMessage, Hr_Time_Work_V4_Tmp.SPfrUpdate) == false)
@@ -257,6 +261,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             }
             finally
             {
+                arg_ResultMessage = _PriorMessage + arg_ResultMessage;
                 WaitDialogHide();
             }
         }
