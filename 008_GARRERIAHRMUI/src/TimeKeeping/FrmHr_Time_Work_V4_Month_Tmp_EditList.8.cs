@@ -220,6 +220,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         }
                         string employeeIdTimekeepingReason = string.Empty;
                         string employeeNameTimekeepingReason = "";
+                        SortedList checkdateTimekeepingReason = new SortedList();
                         foreach (int selection in selectionsTimekeepingReason)
                         {
                             // employeeId is reused per row, so after the loop it no longer holds
@@ -234,37 +235,44 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                 continue;
                             }
 
-                            // Builds a quoted, comma-separated ID list. Single quotes are doubled,
-                            // so A'B becomes 'A''B', and two rows give 'E1','E2'.
+                            // Builds one condition per row, pairing the quoted ID with the row's
+                            // WORK_DATE, joined with or. Single quotes are doubled, so A'B becomes
+                            // 'A''B'.
+                            var rowWorkDateTimekeepingReason = Convert.ToDateTime(this.grid.ViewGrid.GetRowCellValue(selection, "WORK_DATE"));
+                            string conditionTimekeepingReason = "(SHEET_WORK_ID = '" + this.grid.ViewGrid.GetRowCellValue(selection, "EMPLOYEE_ID")?.ToString().Replace("'", "''") + "' and WORK_DATE = to_date('" + rowWorkDateTimekeepingReason.ToString("dd/MM/yyyy") + "','dd/mm/yyyy'))";
                             if (string.IsNullOrEmpty(reasonTimekeepingReason))
                             {
-                                reasonTimekeepingReason = reasonTimekeepingReason + "'" + this.grid.ViewGrid.GetRowCellValue(selection, "EMPLOYEE_ID")?.ToString().Replace("'", "''") + "'";
+                                reasonTimekeepingReason = reasonTimekeepingReason + conditionTimekeepingReason;
                             }
                             else
                             {
-                                reasonTimekeepingReason = reasonTimekeepingReason + ",'" + this.grid.ViewGrid.GetRowCellValue(selection, "EMPLOYEE_ID")?.ToString().Replace("'", "''") + "'";
+                                reasonTimekeepingReason = reasonTimekeepingReason + " or " + conditionTimekeepingReason;
+                            }
+
+                            if (!checkdateTimekeepingReason.ContainsKey(rowWorkDateTimekeepingReason.ToString("yyyy-MM-dd")))
+                            {
+                                checkdateTimekeepingReason.Add(rowWorkDateTimekeepingReason.ToString("yyyy-MM-dd"), rowWorkDateTimekeepingReason);
                             }
 
                             employeeIdTimekeepingReason = employeeIdTimekeepingReason + employeeId + ",";
                         }
 
-                        // Only a Cancel answer aborts. Any other answer goes on with the delete,
-                        // even when the holiday list is empty.
+                        // Only a Yes answer goes on with the delete, even when the holiday list
+                        // is empty.
                         if (GARRERIAMessageBox.ShowYesNoMessage(employeeNameTimekeepingReason + "are holidays, yearly holidays cannot be deleted.")
-                            == DialogResult.Cancel)
+                            != DialogResult.Yes)
                         {
                             return;
                         }
 
-                        // Produces the filter SHEET_WORK_ID In ('E1','E2') and WORK_DATE =
-                        // to_date('dd/MM/yyyy text','dd/mm/yyyy'). The date is always dayStart,
-                        // not each selected row's WORK_DATE.
+                        // Produces the filter ((SHEET_WORK_ID = 'E1' and WORK_DATE = to_date(...))
+                        // or ...), using each selected row's WORK_DATE.
                         string[] arrTimekeepingReason = new string[5];
-                        arrTimekeepingReason[0] = "SHEET_WORK_ID In (";
+                        arrTimekeepingReason[0] = "(";
                         arrTimekeepingReason[1] = reasonTimekeepingReason;
-                        arrTimekeepingReason[2] = ") and WORK_DATE = to_date('";
-                        arrTimekeepingReason[3] = dayStart.ToString("dd/MM/yyyy");
-                        arrTimekeepingReason[4] = "','dd/mm/yyyy')";
+                        arrTimekeepingReason[2] = ")";
+                        arrTimekeepingReason[3] = string.Empty;
+                        arrTimekeepingReason[4] = string.Empty;
                         reasonTimekeepingReason = string.Concat(arrTimekeepingReason);
                         try
                         {
@@ -272,7 +280,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                             // list passed on ends with a trailing comma, for example E1,E2,.
                             if (this.timeWorkData.Delete_Leave_Reason(reasonTimekeepingReason))
                             {
-                                if (SaveTimeRecords(dayStart, employeeIdTimekeepingReason, false, ref messageTimekeepingReason, null, false))
+                                if (SaveTimeRecords(dayStart, employeeIdTimekeepingReason, false, ref messageTimekeepingReason, checkdateTimekeepingReason, false))
                                 {
                                     // The success notice appears only when recalculation returned
                                     // true and left no message.
