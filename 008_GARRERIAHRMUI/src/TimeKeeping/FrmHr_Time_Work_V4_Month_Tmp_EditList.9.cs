@@ -135,8 +135,8 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     base.GARRERIAMain, employeeID, AttCodeID, FromDate, ToDate, PeriodDate);
 
                 Form frm = f;
-                // The detail form is opened modally while MdiParent is also set on it.
-                frm.MdiParent = Helpers2.MdiHost.SharedForm;
+                // The detail form is opened modally and owned by the shared host form.
+                frm.Owner = Helpers2.MdiHost.SharedForm;
                 if (frm.ShowDialog() == DialogResult.OK)
                 {
                     grid.ViewGrid.FocusedRowHandle = curRowIndex;
