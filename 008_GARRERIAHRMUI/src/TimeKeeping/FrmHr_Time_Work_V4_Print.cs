@@ -431,7 +431,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 											// before it is read so that the PDF part starts at
 											// byte 0.
 											DevExpress.XtraReports.UI.XtraReport report = new Rpt_Hr_Time_Work_V4(base.GARRERIAMain, fileName, IntConstants.Get(296988), this.mTimeWorkTypeId, employeeId, "", this.mDay_Start, this.mDay_End);
-											Attachment attachment = null;
+											Attachment attachment = new Attachment(memoryStream, attachmentName, "application/pdf");
 											report.ExportToPdf(memoryStream, null);
 											memoryStream.Seek(0L, SeekOrigin.Begin);
 											MimePart mimePart = new MimePart("application", "pdf")
@@ -456,9 +456,9 @@ namespace GARRERIA.HRMUI.TimeKeeping
 											else
 											{
 												string mailSubject = subject + Pr_Employee_Salary_New.GetMonthYearSalary(base.GARRERIAMain, this.mDay_End, StringTable.Get(93624));
-												// On this path a false result from Send_Mail is only
-												// written to the error log. The row still falls
-												// through to the success handling below.
+												// On this path a false result from Send_Mail is
+												// written to the error log and turned into an
+												// exception, so the catch below counts it as failed.
 												if (mailMethod == IntConstants.Get(297012))
 												{
 													bool sent = new Sys_SendMail(base.GARRERIAMain, email, mailSubject, mailBody)
@@ -468,6 +468,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 													if (!sent)
 													{
 														Error_Log.Logging(base.GARRERIAMain, StringTable.Get(33837), StringTable.Get(318221), StringTable.Get(366105) + email + StringTable.Get(366126) + StringTable.Get(366153) + mailSubject + StringTable.Get(366160));
+														throw new Exception();
 													}
 												}
 												else
