@@ -79,8 +79,11 @@ namespace GARRERIA.HRMUI.TimeKeeping
             this.ConfigGrid();
             this.ConfigTreeList();
             // Focusing the first node filters the grid to that category; this needs the data
-            // loaded and the tree built first, and fails if the tree has no nodes.
-            this.treeList.SetFocusedNode(this.treeList.Nodes[0]);
+            // loaded and the tree built first, and is skipped if the tree has no nodes.
+            if (this.treeList.Nodes.Count > 0)
+            {
+                this.treeList.SetFocusedNode(this.treeList.Nodes[0]);
+            }
 
             // Assign ShowContextMenu, TextFooter
             this.ShowContextMenu = Convert.ToInt32(ModulConfigShare.GetModulConfig("fShowContextMenu")) == 1;
