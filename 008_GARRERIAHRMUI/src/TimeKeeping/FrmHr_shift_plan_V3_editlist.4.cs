@@ -310,14 +310,14 @@ namespace GARRERIA.HRMUI.TimeKeeping
 
                 int j = tb.Columns.Count;
                 int rowcount = tb.Rows.Count;
-                // Rows are written from sheet row countRowExisted + 2 in steps of 3. Each step
-                // takes the tb row i - countRowExisted - 2. For countRowExisted = 5 and 4 tb rows,
-                // i is 7 and 10, which write tb rows 0 and 3.
-                for (int i = countRowExisted + 2; i < rowcount + 2 + countRowExisted; i += 3)
+                // Rows are written from sheet row countRowExisted + 2, one sheet row per tb row.
+                // Each step takes the tb row i - countRowExisted - 2. For countRowExisted = 5 and
+                // 4 tb rows, i runs from 7 to 10, which write tb rows 0 to 3.
+                for (int i = countRowExisted + 2; i < rowcount + 2 + countRowExisted; i++)
                 {
-                    // With three columns and a step of 3, only column 0 (BadgeNumber) goes to the
-                    // sheet, in column 1. The cell to its right is then formatted.
-                    for (int n = 0; n < j; n += 3)
+                    // Each column n goes to the sheet in column n + 1. The cell to its right is
+                    // then formatted.
+                    for (int n = 0; n < j; n++)
                     {
                         oSheet.Cells[i, n + 1] = tb.Rows[i - countRowExisted - 2][n];
                         FormatMergedCell(oSheet, i, n + 2);
@@ -327,16 +327,20 @@ namespace GARRERIA.HRMUI.TimeKeeping
             }
             catch (Exception ex)
             {
+                GARRERIAMessageBox.ShowErrorMessage(ex.Message);
 
             }
             finally
             {
                 // The workbook is closed and Excel quits before the COM references are released:
                 // sheet first, then workbook, then the application.
-                oWB.Close(Type.Missing, Type.Missing, Type.Missing);
+                if (oWB != null)
+                    oWB.Close(Type.Missing, Type.Missing, Type.Missing);
                 oXL.Quit();
-                this.releaseObject(oSheet);
-                this.releaseObject(oWB);
+                if (oSheet != null)
+                    this.releaseObject(oSheet);
+                if (oWB != null)
+                    this.releaseObject(oWB);
                 this.releaseObject(oXL);
             }
         }
