@@ -97,7 +97,14 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                     DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(strsql);
                                     GARRERIAMain.DbMain.AddInParameter(cmd, "DateIn", DbType.DateTime, reportDate);
                                     datahtml = GARRERIAMain.DbMain.LoadDataTable(cmd);
-                                    datahtml.PrimaryKey = new DataColumn[] { datahtml.Columns["EMPLOYEE_ID"] };
+                                    if (datahtml.Columns.Contains("EMPLOYEE_ID"))
+                                    {
+                                        datahtml.PrimaryKey = new DataColumn[] { datahtml.Columns["EMPLOYEE_ID"] };
+                                    }
+                                    else
+                                    {
+                                        datahtml = null;
+                                    }
                     }
                     fileBodyName = @"Resources\Html\mailhtmlTimekeepingFormat.html";
 
