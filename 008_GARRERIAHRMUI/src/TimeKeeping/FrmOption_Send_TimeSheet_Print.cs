@@ -137,7 +137,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             {
                 // Pending changes to the time-work record are saved before the report is built, so
                 // the printout reflects the edited data.
-                if (((ObjectBase)timeWork).HasChanged() == true)
+                if (timeWork != null && ((ObjectBase)timeWork).HasChanged() == true)
                     ((ObjectBase)timeWork).UpdateData();
 
                 string pFileName = this.GetFile(pTransactionOutputObject1.Pr_Key);
