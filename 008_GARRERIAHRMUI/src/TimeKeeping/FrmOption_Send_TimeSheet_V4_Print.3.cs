@@ -221,9 +221,9 @@ namespace GARRERIA.HRMUI.TimeKeeping
 
                                                 // The sys_SendMail_Bus and the mail object are
                                                 // shared across every loop pass, and each row adds
-                                                // another attachment to the same mail. A recipient
-                                                // list left empty on one row keeps the value set by
-                                                // an earlier row.
+                                                // another attachment to the same mail. Each row's
+                                                // recipient lists replace those set by an earlier
+                                                // row.
                                                 foreach (DataRow dt_ in table_send_mail.Rows)
                                                 {
                                                     list_To = dt_[Sys_User_Timekeeping_Base.Email].ToString().Trim();
@@ -376,6 +376,9 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                                         }
                                                         else
                                                         {
+                                                            sys_SendMail_Bus.list_to = string.Empty;
+                                                            sys_SendMail_Bus.list_cc = string.Empty;
+                                                            sys_SendMail_Bus.list_bcc = string.Empty;
                                                             if (list_To.Trim().Length > 0)
                                                             {
                                                                 sys_SendMail_Bus.list_to = list_To;
