@@ -70,6 +70,10 @@ namespace GARRERIA.HRMUI.TimeKeeping
             InitializeComponent();
 
             SetDate(reportOptionTwo, reportPeriodDate);
+            reportOptionTwo = dayStart;
+            reportPeriodDate = dayEnd;
+            this.dateTimeStart.DateTime.EditValue = reportOptionTwo;
+            this.dateTimeEnd.DateTime.EditValue = reportPeriodDate;
 
             this.ShowTextFooter = false;            
             ConfigGrid();
@@ -127,8 +131,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             }
             objectGrid.Day_Start = Convert.ToDateTime(reportOptionTwo);
             objectGrid.Day_End = Convert.ToDateTime(reportPeriodDate);
-            // Type_ID is built in arrangeName, so a filter built there takes effect only on the
-            // next call to this method.
+            // Type_ID is built in arrangeName, which also applies it to its own reload.
             objectGrid.FormName = Type_ID;
             objectGrid.LoadData();
         }
@@ -199,6 +202,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 // the editors into the fields first, so both use the same range.
                 objectGrid.Day_Start = Convert.ToDateTime(dateTimeStart.DateTime.EditValue);
                 objectGrid.Day_End = Convert.ToDateTime(dateTimeEnd.DateTime.EditValue);
+                objectGrid.FormName = Type_ID;
                 objectGrid.LoadData();
                 grid.BindData();
             }
