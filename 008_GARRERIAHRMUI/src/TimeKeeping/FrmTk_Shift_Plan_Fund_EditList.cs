@@ -317,9 +317,8 @@ namespace GARRERIA.HRMUI.TimeKeeping
 
         private void cboTimeWorkType_ComboChange(object sender, EventArgs e)
         {
-            // Throws if no type is selected, because EditValue is then null; this handler has no
-            // catch.
-            string str = this.cboTimeWorkType.ComboBox.EditValue.ToString();
+            // If no type is selected, EditValue is null and the type id becomes empty.
+            string str = Convert.ToString(this.cboTimeWorkType.ComboBox.EditValue);
             this.timeWorkTypeId = str;
             // Only the parameters change here; the grid keeps the old rows until the search button
             // or the month combo reloads.
