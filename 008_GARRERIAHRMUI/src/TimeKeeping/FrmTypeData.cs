@@ -133,10 +133,10 @@ namespace GARRERIA.HRMUI.TimeKeeping
             this.End_day = Convert.ToDateTime(this.dayToDate.DateTime.EditValue);
             //CheckBox theo tháng
             this.IsGetDataByMonth = this.chkIsGetDataByMonth.CheckBox.Checked;
-            // In month mode OK is refused while the range runs forward and ends after today. The
+            // In month mode OK is refused when the start date falls after the capped end date. The
             // message is shown and the dialog stays open with no result fields beyond the dates
             // and month flag updated.
-            if (this.IsGetDataByMonth && Start_day.CompareTo(End_day) <= 0 && End_day.CompareTo(DateTime.Today) > 0)
+            if (this.IsGetDataByMonth && Start_day.CompareTo(End_day) > 0)
             {
                 GARRERIAMessageBox.ShowInfoMessage(garreriaMain.MsgManager.Localize(ResourceStringCodes.Report_THONGBAO_NGAYBATDAU_KPHAILONHONNGAYHIENTAI));
                 return;
