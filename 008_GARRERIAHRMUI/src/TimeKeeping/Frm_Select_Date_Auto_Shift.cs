@@ -77,8 +77,8 @@ namespace GARRERIA.HRMUI.TimeKeeping
         }
         private void btn_Đon_Click(object sender, EventArgs e)
         {
-            dtFromDate = Convert.ToDateTime(dteToDate.DateTime.EditValue);
-            dtToDate = Convert.ToDateTime(dteFromDate.DateTime.EditValue);
+            dtFromDate = Convert.ToDateTime(dteFromDate.DateTime.EditValue);
+            dtToDate = Convert.ToDateTime(dteToDate.DateTime.EditValue);
 
             #region Check data null
 
