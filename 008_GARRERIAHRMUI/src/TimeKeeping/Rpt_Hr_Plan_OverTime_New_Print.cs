@@ -73,6 +73,13 @@ namespace GARRERIA.HRMUI.TimeKeeping
         {
             string sql = string.Empty;
             bool hasOrganizationFilter = false;
+            if (data != null)
+            {
+                DataTable table = data.Copy();
+                table.TableName = tablename;
+                this._objectDataSet.Tables.Add(table);
+                return;
+            }
             if (data == null)
             {
                 if (this._strPrKey != null)
