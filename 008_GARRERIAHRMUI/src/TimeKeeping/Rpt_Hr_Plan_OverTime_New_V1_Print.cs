@@ -81,7 +81,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             }
             else
             {
-                Query = Query + " order by rank asc " + GARRERIA.Base.Utilities.Functions.PopulateString(m_Pr_Key.ToString());
+                Query = Query + " order by rank asc ";
             }
             sqlcmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(Query);            
             // The result fills the tables named Employee and SUMMARY, so the tablename given to
