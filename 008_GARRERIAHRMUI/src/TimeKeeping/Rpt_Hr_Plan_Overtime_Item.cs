@@ -65,13 +65,11 @@ namespace GARRERIA.HRMUI.TimeKeeping
             {
                 sql = "SELECT hr_plan_overtime_item.*, hr_employee.employee_id AS employee_name, hr_employee.employee_name as full_name, hr_class.class_code, hr_proc.proc_code, equipment_note" +
                    " FROM hr_plan_overtime_item LEFT JOIN" +
-                   " hr_employee LEFT JOIN" +
-                   " hr_class ON hr_proc.class_id = hr_class.class_id" +
-                   " WITH (NOLOCK) ON hr_processing_category.employee_id = hr_employee.employee_id LEFT JOIN " +
-                   " hr_proc LEFT JOIN" +
+                   " hr_employee WITH (NOLOCK) ON hr_plan_overtime_item.employee_id = hr_employee.employee_id LEFT JOIN " +
+                   " hr_proc WITH (NOLOCK) ON hr_plan_overtime_item.proc_code = hr_proc.proc_code LEFT JOIN" +
+                   " hr_class ON hr_proc.class_id = hr_class.class_id LEFT JOIN" +
                    " hr_equipment WITH (NOLOCK) ON hr_proc.equipment_id = hr_equipment.equipment_id" +
-                   " WITH (NOLOCK) ON hr_processing_category.proc_code = hr_proc.proc_code" +
-                   " WHERE hr_processing_category.processing_date >= @FromDate AND hr_processing_category.processing_date <= @ToDate";
+                   " WHERE hr_plan_overtime_item.processing_date >= @FromDate AND hr_plan_overtime_item.processing_date <= @ToDate";
 
                 if (Fr_Key != string.Empty) 
                 {
