@@ -61,7 +61,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 // departments are printed.
                 Query = Query + " where organization_id = organization_id";
             }
-            else if (m_Pr_Key.ToString() != string.Empty)
+            else if (m_Pr_Key != null && m_Pr_Key.ToString() != string.Empty)
             {
                 Query = Query + " where summary_id= " + Functions.PopulateString(m_Pr_Key.ToString());    
             }
