@@ -121,11 +121,10 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     // Reads shift_date_from from the first data row, so an empty table throws
                     // here; the value must parse as a date under the current culture.
                     ngay[0] = DateTime.Parse(base.DataTable.Rows[0]["shift_date_from"].ToString()).Day.ToString();
-                    // The message keys are placed in the text as literal strings, not resolved
-                    // through MsgManager.
-                    ngay[1] = "PR_MSG_ENV_HR_RPT_SHIFT_PLAN_PART_4";
+                    // The message keys are resolved through MsgManager.
+                    ngay[1] = this.GARRERIAMain.MsgManager.Localize("PR_MSG_ENV_HR_RPT_SHIFT_PLAN_PART_4");
                     ngay[2] = DateTime.Parse(base.DataTable.Rows[0]["shift_date_from"].ToString()).Month.ToString();
-                    ngay[3] = "PR_MSG_ENV_HR_RPT_SHIFT_PLAN_PART_5";
+                    ngay[3] = this.GARRERIAMain.MsgManager.Localize("PR_MSG_ENV_HR_RPT_SHIFT_PLAN_PART_5");
                     ngay[4] = DateTime.Parse(base.DataTable.Rows[0]["shift_date_from"].ToString()).Year.ToString();
                     return string.Concat(ngay);
 
