@@ -83,6 +83,12 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 GARRERIAMain.DbMain.LoadDataSet(com, mDs, tablename);
                 data = mDs.Tables[tablename];
             }
+            else if (data != null)
+            {
+                DataTable tbl = data.Copy();
+                tbl.TableName = tablename;
+                mDs.Tables.Add(tbl);
+            }
         }
 
         public override void SetDataSource()
