@@ -442,6 +442,10 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     // The request date comes from DATE_WK in the first loaded row, in the order
                     // day, month separator, month, year separator, year. The value is parsed back
                     // from its string form, so it follows the current culture's date format.
+                    if (this.DataTable.Rows.Count == 0)
+                    {
+                        return "";
+                    }
                     string[] arrsqlRequestDate = new string[5];
 
                     arrsqlRequestDate[constants.CHECK_VALUE_0] = DateTime.Parse(this.DataTable.Rows[constants.CHECK_VALUE_0][ConstantField.DATE_WK].ToString()).Day.ToString();
