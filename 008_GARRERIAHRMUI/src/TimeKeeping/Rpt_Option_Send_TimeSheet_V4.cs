@@ -579,6 +579,10 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 if (StringComparer.AreEqual(paraname, StringTable.Get(19322)))
                 {
                     var colDate = StringTable.Get(1271);
+                    if (DataTable.Rows.Count == 0)
+                    {
+                        return string.Empty;
+                    }
                     var parts = StringArrayFactory.CreateStringArray(IntConstants.Get(328804));
                     parts[IntConstants.Get(328808)] = DateTime.Parse(DataTable.Rows[IntConstants.Get(328812)][colDate].ToString()).Day.ToString();
                     parts[IntConstants.Get(328816)] = StringTable.Get(19583);
