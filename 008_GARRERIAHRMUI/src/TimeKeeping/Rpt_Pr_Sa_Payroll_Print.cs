@@ -91,6 +91,18 @@ namespace GARRERIA.HRMUI.TimeKeeping {
                 command = "Rpt_payroll_Distinct";
             }
 
+            if (data != null) {
+                DataTable copy = data.Copy();
+                copy.TableName = tablename;
+                _dataSet.Tables.Add(copy);
+                return;
+            }
+
+            if (string.IsNullOrEmpty(command)) {
+                _dataSet.Tables.Add(tablename);
+                return;
+            }
+
             sqlData = GARRERIAMain.DbMain.GetSqlStringCommand(command);
             GARRERIAMain.DbMain.LoadDataSet(sqlData, _dataSet, tablename);
             data = _dataSet.Tables[tablename];
