@@ -75,6 +75,12 @@ namespace GARRERIA.HRMUI.TimeKeeping {
 
         public void LoadData(DataTable data) {
             string command = string.Empty;
+            if (data != null) {
+                DataTable table = data.Copy();
+                table.TableName = tablename;
+                _dataSet.Tables.Add(table);
+                return;
+            }
             if (data == null) {
                 if ((pr_key != null)) {
                     string[] data2 = new string[5];
@@ -91,6 +97,9 @@ namespace GARRERIA.HRMUI.TimeKeeping {
                 command = "Rpt_payroll_Distinct";
             }
 
+            if (command.Length == 0) {
+                return;
+            }
             sqlData = GARRERIAMain.DbMain.GetSqlStringCommand(command);
             GARRERIAMain.DbMain.LoadDataSet(sqlData, _dataSet, tablename);
             data = _dataSet.Tables[tablename];
