@@ -104,10 +104,11 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         .Subtract(new DateTime(1970, 1, 1, 0, 0, 0, 0)).TotalSeconds;
 
                     // The end date goes through the same conversion. Its value comes from LoadData
-                    // as the last day of the month, at midnight, so events later on that day fall
-                    // outside the range.
+                    // as the last day of the month, and it is moved to the last second of the
+                    // picked day so events later on that day stay inside the range.
                     var td = (int)Convert
                         .ToDateTime(fdc_ToDate.DateTime.EditValue)
+                        .Date.AddDays(1).AddSeconds(-1)
                         .ToUniversalTime()
                         .Subtract(new DateTime(1970, 1, 1, 0, 0, 0, 0)).TotalSeconds;
 
@@ -172,7 +173,6 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     DateTime.Now, DateTime.Now,
                     txt_EmployeeCodeList.Textbox.EditValue.ToString(),
                     true, "", "", "");
-                frm.MdiParent = MainFormHolder.SharedForm;
                 var d = frm.ShowDialog(this);
                 if (frm.DialogResult == DialogResult.OK)
                 {
