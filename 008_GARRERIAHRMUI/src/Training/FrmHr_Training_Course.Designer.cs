@@ -231,7 +231,7 @@ namespace GARRERIA.HRMUI.Training
             this.approveDate.IsChanged = false;
             this.approveDate.LabelLength = 100;
             this.approveDate.LabelText = "ថ្ងៃចូល";
-            this.approveDate.Location = new System.Drawing.Point(33, 92);
+            this.approveDate.Location = new System.Drawing.Point(33, 21);
             this.approveDate.Name = "dateRegStrDte";
             this.approveDate.Size = new System.Drawing.Size(323, 22);
             this.approveDate.TabIndex = 157;
@@ -247,7 +247,7 @@ namespace GARRERIA.HRMUI.Training
             this.closeDate.IsChanged = false;
             this.closeDate.LabelLength = 100;
             this.closeDate.LabelText = "ថ្ងៃចេញ";
-            this.closeDate.Location = new System.Drawing.Point(33, 116);
+            this.closeDate.Location = new System.Drawing.Point(33, 45);
             this.closeDate.Name = "dateRegEndDte";
             this.closeDate.Size = new System.Drawing.Size(322, 22);
             this.closeDate.TabIndex = 157;
@@ -329,7 +329,7 @@ namespace GARRERIA.HRMUI.Training
             this.periodFromDate.IsChanged = false;
             this.periodFromDate.LabelLength = 100;
             this.periodFromDate.LabelText = "ថ្ងៃចូល";
-            this.periodFromDate.Location = new System.Drawing.Point(33, 207);
+            this.periodFromDate.Location = new System.Drawing.Point(33, 21);
             this.periodFromDate.Name = "dateCom2";
             this.periodFromDate.Size = new System.Drawing.Size(218, 22);
             this.periodFromDate.TabIndex = 166;
@@ -344,7 +344,7 @@ namespace GARRERIA.HRMUI.Training
             this.periodToDate.IsChanged = false;
             this.periodToDate.LabelLength = 100;
             this.periodToDate.LabelText = "ថ្ងៃចេញ";
-            this.periodToDate.Location = new System.Drawing.Point(33, 230);
+            this.periodToDate.Location = new System.Drawing.Point(33, 45);
             this.periodToDate.Name = "dateCom1";
             this.periodToDate.Size = new System.Drawing.Size(218, 22);
             this.periodToDate.TabIndex = 167;
@@ -471,7 +471,7 @@ namespace GARRERIA.HRMUI.Training
             this.scheduleGroup.Controls.Add(this.minScoreNumeric);
             this.scheduleGroup.Controls.Add(this.maxScoreNumeric);
             this.scheduleGroup.Controls.Add(this.passScoreNumeric);
-            this.scheduleGroup.Location = new System.Drawing.Point(1168, 122);
+            this.scheduleGroup.Location = new System.Drawing.Point(385, 292);
             this.scheduleGroup.Name = "groupBox6";
             this.scheduleGroup.Size = new System.Drawing.Size(384, 213);
             this.scheduleGroup.TabIndex = 172;
