@@ -228,9 +228,9 @@ namespace GARRERIA.HRMUI.Training
                 // unsaved values.
                 UpdateRecord();
                 string training_course_trans_id = string.Empty;
-                // This assumes the code editor holds a value. The string form of EditValue is used
+                // An empty code editor yields an empty string. The string form of EditValue is used
                 // as the course transaction id for the report.
-                training_course_trans_id = ((DevExpress.XtraEditors.BaseEdit)codeText.Textbox).EditValue.ToString();
+                training_course_trans_id = Convert.ToString(((DevExpress.XtraEditors.BaseEdit)codeText.Textbox).EditValue);
                 // An empty code means there is nothing to print, and nothing happens.
                 if (StringComparer2.NotEqual(training_course_trans_id, string.Empty))
                 {
