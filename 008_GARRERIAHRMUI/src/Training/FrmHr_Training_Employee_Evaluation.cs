@@ -302,14 +302,14 @@ namespace GARRERIA.HRMUI.Training
                         object obj = new object();
                         obj = grid.ViewGrid.GetRowCellValue(e.RowHandle, Hr_Training_Score_Criterion_Tmp.cst_Col_Results_Point);
 
-                        if (obj != null)
+                        if (obj != null && obj != DBNull.Value)
                         {
                             decimal r = Convert.ToDecimal(obj);
-                            if (r <= 90)
+                            if (r >= 90)
                             {
                                 e.Appearance.BackColor = Functions.String2Color("Ч:Green");
                             }
-                            else if (r >= 60)
+                            else if (r <= 60)
                             {
                                 e.Appearance.BackColor = Functions.String2Color("Ч:Red");
                             }
