@@ -343,7 +343,7 @@ namespace GARRERIA.HRMUI.Training
                 {
                     object objCheck = new object();
                     objCheck = grid.ViewGrid.GetRowCellValue(e.RowHandle, StringTable.Get(58605));
-                    if (objCheck != null)
+                    if (objCheck != null && objCheck != DBNull.Value)
                     {
                         if (Convert.ToInt16(objCheck) == IntConstants.Get(25284))
                         {
