@@ -533,10 +533,10 @@ namespace GARRERIA.HRMUI.Training
                     // case-sensitive.
                     mExc = OpenDialog.FileName.Substring(r_index, OpenDialog.FileName.Length - r_index);
                     DataTable tblExcelSheetName = new DataTable();
-                    if (mExc.Equals(".xls"))
+                    if (mExc.Equals(".xls") || mExc.Equals(".xlsx"))
                     {
-                        // Sheet names are loaded only for the ".xls" extension. For any other
-                        // extension the sheet combo is bound to an empty table.
+                        // Sheet names are loaded only for the ".xls" and ".xlsx" extensions. For any
+                        // other extension the sheet combo is bound to an empty table.
                         tblExcelSheetName = ImportBase.GetExcelSheetNames2007(mPathFile);
                     }
                     tblExcelSheetName.TableName = "NameTAB";
@@ -577,7 +577,7 @@ namespace GARRERIA.HRMUI.Training
                 {
                     DataTable tblExcelColumn = new DataTable();
 
-                    if (mExc.Equals(".xls"))
+                    if (mExc.Equals(".xls") || mExc.Equals(".xlsx"))
                     {
                         // The combo's item index is passed as the sheet index, so the combo order
                         // must match the sheet order returned by GetExcelSheetNames2007.
