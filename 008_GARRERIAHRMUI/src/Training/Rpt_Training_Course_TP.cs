@@ -171,11 +171,10 @@ namespace GARRERIA.HRMUI.Training
             Char[] splitter = { '.' };
             string[] tokens2 = number.Split(splitter);
             string str = tokens2[0];
-            // len is the length of the whole text, decimals included, while the dots go into the
-            // integer part only; 1234567 gives len 7 and dots inserted from the end every third
-            // position, so the result holds a trailing dot.
-            int len = num.ToString().Length;
-            for (int i = 0; i < len; i += 3)
+            // len is the length of the integer part; dots are inserted every third digit counted
+            // from the end, so 1234567 gives 1.234.567.
+            int len = str.Length;
+            for (int i = 3; i < len - (str.StartsWith("-") ? 1 : 0); i += 3)
             {
                 str = str.Insert(len - i, ".");
             }
