@@ -181,13 +181,13 @@ namespace GARRERIA.HRMUI.Training
                 sql = string.Empty;
                 sql = "select par_id from tb_employee_reg_book where pe_code = " + this.GARRERIAMain.BuildParameterName("pe_code") + " ";
                 cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
-                this.GARRERIAMain.DbMain.AddInParameter(cmd, "pe_code", DbType.String, "5000");
+                this.GARRERIAMain.DbMain.AddInParameter(cmd, "pe_code", DbType.String, Convert.ToString(this._pr_key));
                 DataTable table = this.GARRERIAMain.DbMain.LoadDataTable(cmd, "5000");
                 if (table.Rows.Count > 0)
                 {
                     currentEmployee = Convert.ToDecimal(table.Rows[0]["par_id"]);
                     string currentImageFile = GetFileImgPerson(currentEmployee);
-                    DateTime lastupdatedate = System.IO.File.GetLastWriteTimeUtc(currentImageFile);
+                    DateTime lastupdatedate = currentImageFile != string.Empty ? System.IO.File.GetLastWriteTimeUtc(currentImageFile) : DateTime.MinValue;
                     if (this._pr_key != null && this._pr_key != (object)string.Empty)
                     {
                         this.rpt_subreport_Training_Hitory_Personal_Detail = new Rpt_Training_Hitory_Personal_Detail(this.GARRERIAMain, "5000", currentImageFile, 3, this._pr_key);
@@ -201,7 +201,7 @@ namespace GARRERIA.HRMUI.Training
                         this.rpt_subreport_Training_Hitory_Personal_Detail = new Rpt_Training_Hitory_Personal_Detail(this.GARRERIAMain, "5000", currentImageFile, 3, string.Empty);
                     }
 
-                    if (System.DateTime.Compare(lastupdatedate, System.IO.File.GetLastWriteTimeUtc(currentImageFile)) != 0)
+                    if (currentImageFile != string.Empty && System.DateTime.Compare(lastupdatedate, System.IO.File.GetLastWriteTimeUtc(currentImageFile)) != 0)
                     {
                         //Save Image To Database
                         this.SaveImage(currentEmployee, currentImageFile);
