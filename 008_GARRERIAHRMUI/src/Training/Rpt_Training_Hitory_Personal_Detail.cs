@@ -36,8 +36,8 @@ namespace GARRERIA.HRMUI.Training
             _ds = new DataSet();
             _tblcontract = tblcontract;
             InitializeComponent();
-            // This constructor leaves _pr_key null, so RefreshData loads no rows and the report
-            // binds to an empty DataSet.
+            // This constructor leaves _pr_key null, so RefreshData puts a copy of the supplied
+            // table into the DataSet instead of loading rows.
             RefreshData(_tblcontract);
             this.SetDataSource();
             this.SetParameter();
@@ -60,11 +60,17 @@ namespace GARRERIA.HRMUI.Training
         private void RefreshData(DataTable tblcontract)
         {
             string strpr_key = string.Empty;
-            // Rows load only when no table is supplied and a key is set; otherwise _ds stays as it
-            // was.
+            // Rows load from the key when no table is supplied and a key is set; a supplied table
+            // is copied into _ds under tablename.
             if (tblcontract == null && _pr_key !=null)
             {
                 DataTable  tbl=Hr_Training_Employee_With_Content.GetTraining_Hitory_Employee_Detail(this.GARRERIAMain, ref _ds, _pr_key.ToString());
+            }
+            else if (tblcontract != null)
+            {
+                DataTable tblcopy = tblcontract.Copy();
+                tblcopy.TableName = this.tablename;
+                _ds.Tables.Add(tblcopy);
             }
         }
 
