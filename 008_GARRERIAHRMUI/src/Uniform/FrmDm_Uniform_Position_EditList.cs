@@ -59,7 +59,8 @@ namespace GARRERIA.HRMUI.Uniform
             this.BindTreeList();
             this.ConfigGrid();
             this.ConfigTreeList();
-            treeList.SetFocusedNode(treeList.Nodes[IntConstants.ReadInt(11232)]);
+            if (treeList.Nodes.Count > 0)
+                treeList.SetFocusedNode(treeList.Nodes[IntConstants.ReadInt(11232)]);
             this.LoadLayout();
 
         }		
