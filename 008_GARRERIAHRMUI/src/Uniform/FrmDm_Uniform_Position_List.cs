@@ -47,8 +47,11 @@ namespace GARRERIA.HRMUI.Uniform
             ConfigGrid();
             ConfigTreeList();
 
-            // This needs at least one root node, because on an empty tree Nodes[0] throws.
-            int focus = this.treeList.SetFocusedNode(this.treeList.Nodes[0]);
+            // Focus goes to the first root node when the tree has one.
+            if (this.treeList.Nodes.Count > 0)
+            {
+                int focus = this.treeList.SetFocusedNode(this.treeList.Nodes[0]);
+            }
             LoadLayout();
         }
         #endregion
