@@ -62,7 +62,7 @@ namespace GARRERIA.HRMUI.Uniform
 		private void btnOK_Click(object sender, EventArgs e)
 		{
             
-			if (this.txtDisplayList.txtID.EditValue.ToString() == string.Empty)
+			if (Convert.ToString(this.txtDisplayList.txtID.EditValue) == string.Empty)
 			{
 				GARRERIAMessageBox.ShowErrorMessage(_ftsmain.ResourceManager.GetLocalizedText(StringTable.Get(29044), StringTable.Get(29099)));
 				this.txtDisplayList.txtID.Focus();
