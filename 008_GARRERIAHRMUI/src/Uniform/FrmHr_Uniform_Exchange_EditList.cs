@@ -327,7 +327,6 @@ namespace GARRERIA.HRMUI.Uniform
                 // The warehouse list is shown modally, so the rows below are added only after it
                 // closes.
                 FrmDm_Uniform_Warehouse_EditList frm = new FrmDm_Uniform_Warehouse_EditList(GARRERIAMain, "Danh mục Kho Đồng phục");
-                frm.MdiParent = AppManager.MainInterface.MdiParentForm;
                 frm.ShowDialog();
 
                 // A null selection adds nothing.
