@@ -42,9 +42,9 @@ namespace GARRERIA.HRMUI.Uniform
             string _employee_id, string _pr_organization_id)
             : base(ftsmain)
         {
-            _uniform_exchange_type = String.Empty; 
+            this._uniform_exchange_type = String.Empty; 
             employeeCode = String.Empty;
-            _pr_organization_id = String.Empty;
+            this._pr_organization_id = String.Empty;
 
             // The table is required. LoadData walks its rows when the constructor runs.
             this._tbl_eviction_cancel = _tbl_eviction_cancel;
