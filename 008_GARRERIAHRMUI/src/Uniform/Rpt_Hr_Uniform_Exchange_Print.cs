@@ -125,7 +125,7 @@ namespace GARRERIA.HRMUI.Uniform
 
                 case "Hr_Calc_Leave":
                     // Eleven parts: three labels and three numbers separated by spaces; for 5
-                    // March 2024 the numbers read 5, 3 and 2024.
+                    // March 2024 the numbers read 5, 3 and 2567.
                     string[] param = new string[11];
                     param[0] = this.GARRERIAMain.MsgManager.Localize("วัน");
                     param[1] = " ";
@@ -137,9 +137,9 @@ namespace GARRERIA.HRMUI.Uniform
                     param[7] = " ";
                     param[8] = this.GARRERIAMain.MsgManager.Localize("พ.ศ.");
                     param[9] = " ";
-                    // The year comes from DateTime.Today under the current culture's calendar,
-                    // whatever the label beside it says.
-                    param[10] = (DateTime.Today.Year).ToString();
+                    // The year comes from DateTime.Today in the Thai Buddhist calendar, matching
+                    // the label beside it.
+                    param[10] = (new System.Globalization.ThaiBuddhistCalendar().GetYear(DateTime.Today)).ToString();
                     return string.Concat(param);
                 case "EMP_NAME":
                     // Both employee fields use the same EMPLYEE_ID_LOCAL variable; the position is
