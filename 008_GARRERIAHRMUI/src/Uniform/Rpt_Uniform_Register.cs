@@ -116,20 +116,23 @@ namespace GARRERIA.HRMUI.Uniform
             this.GARRERIAMain.DbMain.LoadDataSet(command, this.dsSource, this.tablename);
             this.DataTable = this.dsSource.Tables[this.tablename];
 
-            // The detail query runs only when at least one master row came back. Its
-            // UI_SENTENCE_ID parameter comes from the first master row's PR_KEY.
+            // The detail query runs only when at least one master row came back. It runs once
+            // per master row, with UI_SENTENCE_ID taken from that row's PR_KEY.
             if (this.DataTable.Rows.Count > 0)
             {
                 query = StringTable.Get(40085);
 
-                command = this.GARRERIAMain.DbMain.GetSqlStringCommand(query);
-                this.GARRERIAMain.DbMain.AddInParameter(
-                    command,
-                    "UI_SENTENCE_ID",
-                    DbType.Guid,
-                    System.Guid.Parse(this.DataTable.Rows[0]["PR_KEY"].ToString()));
+                foreach (DataRow masterRow in this.DataTable.Rows)
+                {
+                    command = this.GARRERIAMain.DbMain.GetSqlStringCommand(query);
+                    this.GARRERIAMain.DbMain.AddInParameter(
+                        command,
+                        "UI_SENTENCE_ID",
+                        DbType.Guid,
+                        System.Guid.Parse(masterRow["PR_KEY"].ToString()));
 
-                this.GARRERIAMain.DbMain.LoadDataSet(command, this.dsSource, "REPORT_SENTENCE");
+                    this.GARRERIAMain.DbMain.LoadDataSet(command, this.dsSource, "REPORT_SENTENCE");
+                }
             }
 
             // With no master rows, REPORT_SENTENCE is never created. The relation is then skipped,
