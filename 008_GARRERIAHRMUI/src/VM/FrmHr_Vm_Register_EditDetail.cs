@@ -210,7 +210,7 @@ namespace GARRERIA.HRMUI.VM
 			}
 			// These fields are not typed in directly. The vehicle fields are filled by the vehicle
 			// picker, and the feedback employee is set when the status changes.
-			this.dtBack.Enabled = false;
+			this.dtBack.Enabled = true;
 			this.txtFeedbackEmployeeID.Enabled = false;
 			this.txtChargeDriverId.Enabled = false;
 			this.cboRegister_Department.Enabled = false;
