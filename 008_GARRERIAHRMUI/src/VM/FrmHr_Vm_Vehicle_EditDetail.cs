@@ -215,8 +215,8 @@ namespace GARRERIA.HRMUI.VM
                 // string. Longer ones are trimmed at both ends and their commas turned back into
                 // dots, undoing the load conversion.
                 if(vehicleallow.Length >= IntegerValue.Fifteen) {
-                    vehicleallow = vehicleallow.Substring(IntegerValue.Eight, vehicleallow.Length - IntegerValue.Seven);
-                    vehicleallow = vehicleallow.Substring(IntegerValue.Zero, vehicleallow.Length - IntegerValue.Fifteen);
+                    vehicleallow = vehicleallow.Substring(IntegerValue.Eight, vehicleallow.Length - IntegerValue.Eight);
+                    vehicleallow = vehicleallow.Substring(IntegerValue.Zero, vehicleallow.Length - IntegerValue.Seven);
                     vehicleallow = vehicleallow.Replace(CodeValue.Comma, CodeValue.DotPoint);
                 } else {
                     vehicleallow = string.Empty;
@@ -225,8 +225,8 @@ namespace GARRERIA.HRMUI.VM
                 string vehicledis = this.cbo_Disallowance.PopupEdit.EditValue.ToString();
                 if (vehicledis.Length >= IntegerValue.Fifteen)
                 {
-                    vehicledis = vehicledis.Substring(IntegerValue.Eight, vehicledis.Length - IntegerValue.Seven);
-                    vehicledis = vehicledis.Substring(IntegerValue.Zero, vehicledis.Length - IntegerValue.Fifteen);
+                    vehicledis = vehicledis.Substring(IntegerValue.Eight, vehicledis.Length - IntegerValue.Eight);
+                    vehicledis = vehicledis.Substring(IntegerValue.Zero, vehicledis.Length - IntegerValue.Seven);
                     vehicledis = vehicledis.Replace(CodeValue.Comma, CodeValue.DotPoint);
                 }
                 else
@@ -257,8 +257,8 @@ namespace GARRERIA.HRMUI.VM
 
             if (departmentmail.Length >= IntegerValue.Fifteen )
             {
-                departmentmail = departmentmail.Substring(IntegerValue.Eight, departmentmail.Length - IntegerValue.Seven);
-                departmentmail = departmentmail.Substring(IntegerValue.Zero, departmentmail.Length - IntegerValue.Fifteen);
+                departmentmail = departmentmail.Substring(IntegerValue.Eight, departmentmail.Length - IntegerValue.Eight);
+                departmentmail = departmentmail.Substring(IntegerValue.Zero, departmentmail.Length - IntegerValue.Seven);
                 departmentmail = departmentmail.Replace(CodeValue.Comma, CodeValue.CommaString);
             }
             else
