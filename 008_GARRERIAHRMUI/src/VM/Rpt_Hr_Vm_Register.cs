@@ -90,6 +90,14 @@ namespace GARRERIA.HRMUI.VM
             {
                 DataSet = new DataSet();
             }
+            if (DataSet.Tables.Contains(tablename))
+            {
+                DataSet.Tables[tablename].Clear();
+            }
+            if (DataSet.Tables.Contains("V_HR_VM_REGISTER"))
+            {
+                DataSet.Tables["V_HR_VM_REGISTER"].Clear();
+            }
             string sSql = string.Empty;
             System.Data.Common.DbCommand dbCommand = null;
             if (distinct )
@@ -139,7 +147,7 @@ namespace GARRERIA.HRMUI.VM
             if (DataTable.Rows.Count > 0)
             {
                 // Start Master Status Wait
-                if (DataTable.Rows[0]["STATUS"].ToString() == Hr_Vm_Register_Status.WAIT)
+                if (DataTable.Columns.Contains("STATUS") && DataTable.Rows[0]["STATUS"].ToString() == Hr_Vm_Register_Status.WAIT)
                 {
                     // Selects waiting requests whose validity window overlaps the first row's
                     // window: one that holds the start date, one that holds the end date, or one
