@@ -29,7 +29,7 @@ namespace GARRERIA.IIBusiness.Dm {
         /// This override rebuilds FieldCollection from scratch, replacing whatever list is already
         /// there whenever it runs.
         /// </summary>
-        public override void LoadOtherDm() {
+        public override void LoadFields() {
 
             FieldCollection = new List<FieldInfo>();
             // fld_form_id is the key. fld_form_no is a separate, non-key number.
