@@ -574,10 +574,10 @@ namespace GARRERIA.IIBusiness.HR
         }
 
         /// <summary>
-        /// Checks the flags against a loaded table instead of the database. Both OVERRIDE_SHIFT and
-        /// IS_OVERTIME must convert to the number 1; a value that Convert.ToInt16 cannot parse
-        /// throws a FormatException, which is not a GARRERIAException and so passes through the
-        /// catch.
+        /// Checks the flags against a loaded table instead of the database. OVERRIDE_SHIFT must be
+        /// 'PRIORITY' and IS_OVERTIME must convert to the number 1; an IS_OVERTIME value that
+        /// Convert.ToInt16 cannot parse throws a FormatException, which is not a GARRERIAException
+        /// and so passes through the catch.
         /// </summary>
         public static bool LEAVE_IS_PRIORITY_AND_OVERRIDE_SHIFT(DataTable dm_hr_leave_reason, string leave_reason_id)
         {
@@ -592,7 +592,7 @@ namespace GARRERIA.IIBusiness.HR
                         {
                             if ((row.RowState != DataRowState.Deleted) && (row["REASON_ID"].ToString() == leave_reason_id))
                             {
-                                if (Convert.ToInt16(row["OVERRIDE_SHIFT"]) == 1)
+                                if (row["OVERRIDE_SHIFT"].ToString() == "PRIORITY")
                                 {
                                     if (Convert.ToInt16(row["IS_OVERTIME"]) == 1)
                                     {
