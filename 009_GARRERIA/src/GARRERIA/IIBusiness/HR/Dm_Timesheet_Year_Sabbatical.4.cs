@@ -51,11 +51,12 @@ namespace GARRERIA.IIBusiness.HR
                         // matches ON_MY_DAY. The other ON_MY_DAY case falls to the next branch.
                         if (currentDate.CompareTo(dtiNowTime) == 0 && ((GARRERIAMainBase)GARRERIAMain).UserInfo.OrganizationID == HrConstant.COLUMN.ON_MY_DAY)
                         {
-                            // Here the cycle column takes leaveDays itself, not the year. The
-                            // value is written into the SQL text rather than passed as a
+                            // Here the cycle column takes the server's current year. leaveDays
+                            // is written into the SQL text rather than passed as a
                             // parameter.
-                            strSql = "UPDATE [Hr_Employee] SET [" + HrConstant.COLUMN.EMPLOYEE_CYCLE + "] = " + leaveDays.ToString();
+                            strSql = "UPDATE [Hr_Employee] SET [" + HrConstant.COLUMN.EMPLOYEE_CYCLE + "] = YEAR(GETDATE())";
                             strSql += " WHERE [Day(LocalDate)] = DAY(GETDATE()) AND [Month(LocalDate)] = MONTH(GETDATE()) AND [" + HrConstant.COLUMN.EMPLOYEE_STATUS_ACCEPT + "] = " + ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(HrConstant.COLUMN.EMPLOYEE_STATUS_ACCEPT);
+                            strSql += " AND DATEDIFF(DAY, [" + HrConstant.COLUMN.HIRE_DATE + "], GETDATE()) >= " + leaveDays.ToString();
                             strSql += " AND [" + HrConstant.COLUMN.WORK_STATUS + "] = " + ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(HrConstant.COLUMN.WORK_STATUS);
                             if (employeeFilter != string.Empty)
                             {
