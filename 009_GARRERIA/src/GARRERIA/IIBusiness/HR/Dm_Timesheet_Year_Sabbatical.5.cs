@@ -200,9 +200,12 @@ namespace GARRERIA.IIBusiness.HR
                                     dr[StringTable.Get(133382)] = drInsert[StringTable.Get(157999)];
                                 }
                             }
-                            // This column is copied without the DBNull check, so a DBNull here
-                            // reaches the row as it is.
-                            dr[StringTable.Get(105482)] = drInsert[StringTable.Get(158006)];
+                            // This column is copied only when it is not DBNull. Otherwise the zero
+                            // set above stays.
+                            if (drInsert[StringTable.Get(158006)] != System.DBNull.Value)
+                            {
+                                dr[StringTable.Get(105482)] = drInsert[StringTable.Get(158006)];
+                            }
                         }
 
                         DateTime to_date = currentDate;
@@ -407,8 +410,8 @@ namespace GARRERIA.IIBusiness.HR
                                         }
 
                                         // The balance is the total minus two used amounts plus one
-                                        // added amount. Unlike the reset at 362 and the recount at
-                                        // 384, it includes the added column.
+                                        // added amount. Unlike the reset at 362, it includes the
+                                        // added column.
                                         dr[StringTable.Get(105697)] = Convert.ToDecimal(dr[StringTable.Get(105686)]) - Convert.ToDecimal(dr[StringTable.Get(105482)]) - Convert.ToDecimal(dr[StringTable.Get(133397)]) + Convert.ToDecimal(dr[StringTable.Get(133518)]);
 
                                         // Each row's edit is ended once its figures are complete.
@@ -458,7 +461,7 @@ namespace GARRERIA.IIBusiness.HR
                                     dr[StringTable.Get(105686)] = Convert.ToDecimal(dr[StringTable.Get(105686)]) - monthCount;
                                 }
 
-                                dr[StringTable.Get(105697)] = Convert.ToDecimal(dr[StringTable.Get(105686)]) - Convert.ToDecimal(dr[StringTable.Get(105482)]) - Convert.ToDecimal(dr[StringTable.Get(133397)]);
+                                dr[StringTable.Get(105697)] = Convert.ToDecimal(dr[StringTable.Get(105686)]) - Convert.ToDecimal(dr[StringTable.Get(105482)]) - Convert.ToDecimal(dr[StringTable.Get(133397)]) + Convert.ToDecimal(dr[StringTable.Get(133518)]);
                             }
 
                             // For rows whose status differs from the default, a nonzero balance is
