@@ -242,7 +242,7 @@ namespace GARRERIA.IIBusiness.HR
                                 {
                                     row[ConstantBase.GetName(f_base_field_sabbbackbeforeround_string)] = Convert.ToDecimal(row[ConstantBase.GetName(f_base_field_sabbbackbeforeround_string)]) - comRound;
                                 }
-                                row[ConstantBase.GetName(f_base_field_sabbbackgrant_string)] = Convert.ToDecimal(row[ConstantBase.GetName(f_base_field_sabbbackbeforeround_string)]) - Convert.ToDecimal(row[ConstantBase.GetName(f_base_field_claimed_string)]);
+                                row[ConstantBase.GetName(f_base_field_sabbbackgrant_string)] = Convert.ToDecimal(row[ConstantBase.GetName(f_base_field_sabbbackbeforeround_string)]) - Convert.ToDecimal(row[ConstantBase.GetName(f_base_field_claimed_string)]) + Convert.ToDecimal(row[ConstantBase.GetName(f_base_field_sabbback_adjust_string)]);
                             }
                             row.EndEdit();
                         }
