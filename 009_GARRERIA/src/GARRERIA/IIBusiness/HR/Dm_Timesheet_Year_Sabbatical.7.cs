@@ -90,11 +90,15 @@ namespace GARRERIA.IIBusiness.HR
 								// Subtracts the used days from the current leave balance; e.g. 12
 								// minus 3 used gives 9.
 								decimal dPercent = Convert.ToDecimal(drActive["sabbatical_percent"]) - Convert.ToDecimal(drActive["sabbatical_day_using"]);
-								// When the result is zero or negative the balance is left
-								// unchanged rather than set to that value.
+								// When the result is zero or negative the balance is set to
+								// zero.
 								if (dPercent > 0)
 								{
 									drActive["sabbatical_percent"] = dPercent;
+								}
+								else
+								{
+									drActive["sabbatical_percent"] = 0;
 								}
 								drActive.EndEdit();
 							}
