@@ -508,11 +508,14 @@ namespace GARRERIA.IIBusiness.HR
                     }
                 }
                 //UPDATE DATE NOT TIME
-                DateTime dtDataCreate = Convert.ToDateTime(dr["DATE_OF_COMPANY_STARTING"]);
-                if (dtDataCreate.Date.CompareTo(Convert.ToDateTime(dr["DATE_OF_COMPANY_STARTING"])) != 0)
+                if (dr["DATE_OF_COMPANY_STARTING"] != System.DBNull.Value)
                 {
-                    dr["DATE_OF_COMPANY_STARTING"] = Convert.ToDateTime(dr["DATE_OF_COMPANY_STARTING"]).Date;
-                    dr.EndEdit();
+                    DateTime dtDataCreate = Convert.ToDateTime(dr["DATE_OF_COMPANY_STARTING"]);
+                    if (dtDataCreate.Date.CompareTo(Convert.ToDateTime(dr["DATE_OF_COMPANY_STARTING"])) != 0)
+                    {
+                        dr["DATE_OF_COMPANY_STARTING"] = Convert.ToDateTime(dr["DATE_OF_COMPANY_STARTING"]).Date;
+                        dr.EndEdit();
+                    }
                 }
                 string[] paramaters = new string[2];
                 string vProvice = string.Empty;
@@ -1031,7 +1034,7 @@ namespace GARRERIA.IIBusiness.HR
         public static string GetList_Employee_ID(GARRERIAMain ftsmain, string organization_id)
         {
             string list_organization_id = Dm_HR_Organization.GetChildOrganization_HR(ftsmain, organization_id);
-            string strsql = string.Format("SELECT {0} FROM {1} WHERE {0} IN ({2})", "EMPLOYEE_ID", "HR_EMPLOYEE_INFO", list_organization_id);
+            string strsql = string.Format("SELECT {0} FROM {1} WHERE {2} IN ({3})", "EMPLOYEE_ID", "HR_EMPLOYEE_INFO", "PR_ORGANIZATION_ID", list_organization_id);
             string list_id_employee = string.Empty;
             DbCommand dbCmd = ((GARRERIAMain)ftsmain).DbMain.GetSqlStringCommand(strsql);
             DataTable table_info = ((GARRERIAMain)ftsmain).DbMain.LoadDataTable(dbCmd, "LIST_ID");
@@ -1440,7 +1443,7 @@ namespace GARRERIA.IIBusiness.HR
         public static void Update_Start_Date(GARRERIAMain mGarreriaMain)
         {
             DateTime vYesterday = Functions.GetShortDateTimeServer(mGarreriaMain);
-            var rSqlString = "SELECT B.EMPLOYEE_ID" +
+            var rSqlString = "SELECT B.*" +
                               " FROM HR_EMPLOYEE_MOVEMENT B" +
                               " WHERE 1=1 " +
                               " AND B.EMPLOYEE_ID IN (SELECT A.EMPLOYEE_ID FROM HR_EMPLOYEE_INFO A WHERE A.ACCEPT_STATUS ={0})";
@@ -1456,7 +1459,7 @@ namespace GARRERIA.IIBusiness.HR
             {
                 if (rRow.RowState != DataRowState.Deleted)
                 {
-                    for (int j = i; j < vForm.DataTable.Rows.Count; j++)
+                    for (int j = 0; j < vForm.DataTable.Rows.Count; j++)
                     {
                         if (rRow["EMPLOYEE_ID"].ToString() == vForm.DataTable.Rows[j]["EMPLOYEE_ID"].ToString())
                         {
