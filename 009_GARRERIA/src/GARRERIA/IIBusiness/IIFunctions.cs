@@ -157,7 +157,7 @@ namespace GARRERIA.IIBusiness
         }
         public static string GetstringDealingDate(object dealingdate)
         {
-            return String.Concat(string.Format("{0:HH:mm:ss}", dealingdate), "hh:mm:ss");
+            return string.Format("{0:HH:mm:ss}", dealingdate);
         }
 
         /// <summary>
@@ -434,7 +434,7 @@ namespace GARRERIA.IIBusiness
         public static bool GetPermissionSendEmail(GARRERIAMain mGarreriaMain)
         {
             // The three role flags are added in SQL. Any non-zero sum grants mail rights.
-            string Q = "SELECT MANAGER + BO + SETTLEMENT FROM SHARE_MFMLUSERS WHERE USER_ID=" + mGarreriaMain.BuildParameterName("{USER_ID}") + " AND ORG_ID=" + mGarreriaMain.BuildParameterName("{ORGANIZATION_ID}");
+            string Q = "SELECT COALESCE(MANAGER,0) + COALESCE(BO,0) + COALESCE(SETTLEMENT,0) AS Computed FROM SHARE_MFMLUSERS WHERE USER_ID=" + mGarreriaMain.BuildParameterName("{USER_ID}") + " AND ORG_ID=" + mGarreriaMain.BuildParameterName("{ORGANIZATION_ID}");
             DbCommand Cmd = mGarreriaMain.DbMain.GetSqlStringCommand(Q);
             mGarreriaMain.DbMain.AddInParameter(Cmd, "{USER_ID}", DbType.String, mGarreriaMain.UserInfo.UserID);
             mGarreriaMain.DbMain.AddInParameter(Cmd, "{ORGANIZATION_ID}", DbType.String, mGarreriaMain.UserInfo.OrganizationID);
@@ -442,7 +442,7 @@ namespace GARRERIA.IIBusiness
             int power = 0;
             if (dt.Rows.Count > 0)
             {
-                // The unnamed sum is read back as the column "Computed". No user row leaves power
+                // The sum is aliased and read back as the column "Computed". No user row leaves power
                 // at zero, which means no permission.
                 power = int.Parse(dt.Rows[0]["Computed"].ToString());
             }
@@ -611,11 +611,11 @@ namespace GARRERIA.IIBusiness
             try
             {
                 String q = "INSERT INTO PRINTLOG (ID,USER_ID,ORG_ID,INVESTOR_ID,FROM_DATE,TO_DATE,LAST_MONTH_DATE,MAIL_TO,MAIL_CC,CREATED_STAMP,STATUS) ";
-                       q += "VALUES (" + garreriaMain.BuildParameterName("{ID}") + "," + garreriaMain.BuildParameterName("{ORGANIZATION_ID}") + ","
+                       q += "VALUES (" + garreriaMain.BuildParameterName("{ID}") + "," + garreriaMain.BuildParameterName("{USER_ID}") + "," + garreriaMain.BuildParameterName("{ORGANIZATION_ID}") + ","
                             + garreriaMain.BuildParameterName("{INVESTOR_ID}") + "," + garreriaMain.BuildParameterName("{FromDate}") + ","
                             + garreriaMain.BuildParameterName("{ToDate}") + "," + garreriaMain.BuildParameterName("{LastMonthDate}") + ","
                             + garreriaMain.BuildParameterName("{TO}") + "," + garreriaMain.BuildParameterName("{CC}") + ","
-                            + garreriaMain.BuildParameterName("{USER_ID}") + "," + garreriaMain.BuildParameterName("{CreateDate}") + ","
+                            + garreriaMain.BuildParameterName("{CreateDate}") + ","
                             + garreriaMain.BuildParameterName("{Status}") + ")";
                 DbCommand dbCommand = garreriaMain.DbMain.GetSqlStringCommand(q);
                 // Each log entry gets a new GUID as its key.
