@@ -167,13 +167,12 @@ namespace GARRERIA.IIBusiness.INVM
 				}
 
 				// Runs only after every row is adjusted, so the saved rows carry the filled date
-				// and padded time; any failure while saving is caught and not passed to the
-				// caller.
+				// and padded time; any failure while saving is passed on to the caller.
 				base.UpdateData();
 			}
 			catch (Exception ex)
 			{
-
+				throw;
 			}
 		}
 	}
