@@ -92,7 +92,7 @@ namespace GARRERIA.IIBusiness.INVM
             ar[1] = GARRERIA.Base.Utilities.Functions.ParseDate(startDate);
             ar[2] = "'   and  InvoiceDate <= '";
             ar[3] = GARRERIA.Base.Utilities.Functions.ParseDate(endDate);
-            ar[4] = "'and org.Organization_ID =  ";
+            ar[4] = "' and Organization_ID =  ";
             // The placeholder text comes from ParseParam, so its name must match the
             // "Organization_ID" parameter added below.
             ar[5] = GARRERIAMain.BuildParameterName("Organization_ID");
@@ -105,7 +105,7 @@ namespace GARRERIA.IIBusiness.INVM
            // Fills the EINvoice table of DataSet, so DataSet must already exist when this runs.
            GARRERIAMain.DbMain.LoadDataSet(sqlCommand, DataSet, Strings.EINvoice);
             DataSet __DataSource = new DataSet();
-            this.DataSource = __DataSource;  
+            this.DataSource = DataSet;  
             this.DataMember = Strings.EINvoice;
         }
     }
