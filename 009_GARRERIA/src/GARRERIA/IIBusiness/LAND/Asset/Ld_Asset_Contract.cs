@@ -99,7 +99,7 @@ namespace GARRERIA.IIBusiness.LAND.Asset
 
             if (IdField.Length != 0)
             {
-                lstrSql += " and ld_asset_contract_id in (" + IdField;
+                lstrSql += " and ld_asset_contract_id in (" + IdField + ")";
             }
             // Existing rows are cleared before the refill, so a reload does not append a second
             // copy of the rows into the same table.
