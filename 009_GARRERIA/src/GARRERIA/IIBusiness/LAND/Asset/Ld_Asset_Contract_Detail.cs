@@ -96,10 +96,10 @@ namespace GARRERIA.IIBusiness.LAND.Asset
             string lstrSql = @"SELECT ld_asset_contract_id, le_document_template_id, round((sum(cost) / iif(sum(total_cost_coefficient) = 0, 1, sum(total_cost_coefficient))) / 30) * 30 AS amt_changed FROM ld_asset_contract_detail";
             if (!String.IsNullOrEmpty(Condittion))
             {
-                lstrSql += " AND " + Condittion;
+                lstrSql += " WHERE " + Condittion;
             }
             // Every returned row carries NullRow set to true as a constant bit column.
-            string v_select = @"select ld_asset_contract_id, le_document_template_id, amt_changed, cast(1 as bit) as NullRow from (" + lstrSql;
+            string v_select = @"select ld_asset_contract_id, le_document_template_id, amt_changed, cast(1 as bit) as NullRow from (" + lstrSql + " GROUP BY ld_asset_contract_id, le_document_template_id) t";
             // The old rows are cleared first, so the reloaded totals replace earlier ones rather
             // than sitting beside them.
             if (DataTable != null)
