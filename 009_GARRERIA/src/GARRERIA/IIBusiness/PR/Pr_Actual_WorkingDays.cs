@@ -521,6 +521,10 @@ namespace GARRERIA.IIBusiness.PR
                 {
                     this.GARRERIAMain.DbMain.AddInParameter(v_DbCommand, "TIMEKEEPING_TYPE", System.Data.DbType.String, m_TimeKeepingType);
                 }
+                if (this.DataSet.Tables["PR_ACTUAL_WORKINGDAYS_NEW"] != null)
+                {
+                    this.DataSet.Tables["PR_ACTUAL_WORKINGDAYS_NEW"].Clear();
+                }
                 this.GARRERIAMain.DbMain.LoadDataSet(v_DbCommand, this.DataSet, "PR_ACTUAL_WORKINGDAYS_NEW");
                 if (this.DataSet.Tables["PR_ACTUAL_WORKINGDAYS_NEW"].Rows.Count == 0)
                 {
