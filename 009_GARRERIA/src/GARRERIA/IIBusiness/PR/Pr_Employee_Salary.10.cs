@@ -223,7 +223,7 @@ namespace GARRERIA.IIBusiness.PR
 
                 DataTable tblFilter = new DataView(this.DataTable)
                 {
-                    Sort = "employee_id|date_register|register_period"
+                    Sort = "employee_id, date_register, register_period"
                 }.ToTable();
 
                 // The copy is keyed on the three columns so Rows.Find can look up spreadsheet rows
@@ -266,6 +266,12 @@ namespace GARRERIA.IIBusiness.PR
             }
             else
             {
+                this.DataTable.PrimaryKey = new DataColumn[] {
+                    this.DataTable.Columns["employee_id"],
+                    this.DataTable.Columns["organization_id"],
+                    this.DataTable.Columns["date_register"],
+                    this.DataTable.Columns["register_period"]
+                };
                 foreach (DataRow dr in excelData.Rows)
                 {
                     if (ValidateRowValues(dr, dm_template_detail))
@@ -278,7 +284,10 @@ namespace GARRERIA.IIBusiness.PR
                         // Without an employee_id column no row can be matched, so the whole import
                         // stops and nothing is removed from excelData.
                         if (excelData.Columns.IndexOf("employee_id") < 0)
+                        {
+                            this.DataTable.PrimaryKey = tblDataPrimaryKey;
                             return;
+                        }
 
                         if (excelData.Columns.IndexOf("organization_id") >= 0)
                             organization_id = dr["organization_id"].ToString();
@@ -295,7 +304,7 @@ namespace GARRERIA.IIBusiness.PR
                             // window are applied. All other rows get an error_description and stay
                             // in excelData.
                             if (date_register.CompareTo(startDate) >= 0)
-                                if (ngay_gui_dang_ky.CompareTo(endDate) <= 0)
+                                if (ngay_gui_dang_ky.CompareTo(endDate) <= 0 && ngay_gui_dang_ky != DateTime.MinValue)
                                 {
                                     // This lookup needs a four-column primary key on
                                     // this.DataTable in the order employee, organization, date and
