@@ -71,8 +71,8 @@ namespace GARRERIA.IIBusiness.PR
                             // index_group_end is -1 on a group's first row and goes up by one for
                             // each later row with the same date, so a group of n rows ends at n -
                             // 2. Adding 2 gives the row count: for 4 rows the end is 2 and
-                            // SORT_RANK becomes 4. Any value below 1 stores 1.
-                            if (index_group_end < 1)
+                            // SORT_RANK becomes 4. Any value below 0 stores 1.
+                            if (index_group_end < 0)
                             {
                                 index_group_end = 1;
                             }
@@ -106,7 +106,7 @@ namespace GARRERIA.IIBusiness.PR
                             dr_summary = this.DataSet.Tables[Table_Name.HEADER].NewRow();
                             dr_summary[Pr_Employee_Salary_Config.PUBLISH_DATE] = previous_publish_key;
                             dr_summary[Pr_Employee_Salary_Config.SORT_BEGIN_IDX] = index_group_begin;
-                            if (index_group_end < 1)
+                            if (index_group_end < 0)
                             {
                                 dr_summary[Pr_Employee_Salary_Config.SORT_RANK] = 1;
                             }
