@@ -222,15 +222,16 @@ namespace GARRERIA.IIBusiness.PR
                     }
                     if (m_total_num_day > 0)
                     {
-                        // Adding a row whose Employee_ID is already in the table breaks the
-                        // primary key and throws.
-                        m_newRow = m_rtn.NewRow();
+                        // A row whose Employee_ID is already in the table is updated instead of
+                        // a new row being added.
+                        m_newRow = m_rtn.Rows.Find(m_emp_id) ?? m_rtn.NewRow();
                         m_newRow["Employee_ID"] = m_emp_id;
                         if (is_unit)
                             m_newRow["Service24_Value"] = m_total_UnitIntro_num_day;
                         else
                             m_newRow["Service24_Value"] = m_total_num_day;
-                        m_rtn.Rows.Add(m_newRow);
+                        if (m_newRow.RowState == DataRowState.Detached)
+                            m_rtn.Rows.Add(m_newRow);
                     }
                 }
             }
