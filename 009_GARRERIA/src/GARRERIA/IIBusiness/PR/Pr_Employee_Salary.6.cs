@@ -365,10 +365,18 @@ namespace GARRERIA.IIBusiness.PR
                                             r["total_working_standard"] = 0;
                                         }
 
-                                        // Unlike the first pass, the calendar counters are not
-                                        // zeroed here. A combination with no calendar line keeps
-                                        // the row's previous value.
+                                        // As in the first pass, the calendar counters are zeroed
+                                        // here. A combination with no calendar line reads as 0.
                                         bool find_row = false;
+                                        r["hr_sat_work_total"] = 0;
+                                        r["hr_sat_not_work_total"] = 0;
+                                        r[StringTable.Get(16256)] = 0;
+                                        r["hr_holiday_sat_work_total"] = 0;
+                                        r["hr_day_work_total"] = 0;
+                                        r["hr_day_not_working_total"] = 0;
+                                        r[StringTable.Get(16408)] = 0;
+                                        r[StringTable.Get(16243)] = 0;
+                                        r["hr_holiday_not_work_total"] = 0;
 
                                         // Uses the same adjacency-based scan as the first pass:
                                         // the scan stops at the first non-matching line after a
