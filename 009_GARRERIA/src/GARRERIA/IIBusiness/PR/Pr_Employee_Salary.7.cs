@@ -109,7 +109,7 @@ namespace GARRERIA.IIBusiness.PR
                 {
                     return false;
                 }
-                var sSql = "Select Distinct Employee_ID,Is_Paid,Salary,Amount_HS,Amount_SBH,Amount_CE,Amount_HS_Comp,Amount_BNN,Amount_CE_Comp"
+                var sSql = "Select Distinct Employee_ID,Is_Paid,Salary,Amount_HS,Amount_SBH,Amount_CE,Amount_HS_Comp,Amount_BNN,Amount_CE_Comp,hr.QSH_DATE_OF_BEGIN"
                            + " From Si_ContractTerms st inner join Hr_Contracts hr"
                            + " On st.ContractID = hr.ContractID Where st.Date_Enforce >= "
                            + GARRERIAMain.BuildParameterName("Closing_Date_From")
