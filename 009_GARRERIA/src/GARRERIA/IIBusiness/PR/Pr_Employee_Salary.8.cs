@@ -53,12 +53,11 @@ namespace GARRERIA.IIBusiness.PR
                 }
                 else
                 {
-                    // Stops at the first non-matching row after a match, so this relies on each
-                    // salary record's leave rows being contiguous in the table; rows of the same
-                    // record placed later are never counted.
+                    // Rows of other records or deleted rows are skipped, so a salary record's
+                    // leave rows are counted wherever they sit in the table.
                     if (isHaveRow)
                     {
-                        break;
+                        continue;
                     }
                 }
             }
