@@ -286,7 +286,7 @@ namespace GARRERIA.IIBusiness.PR
                     DataSet.Tables[@"Get_Employee_Illness"].Clear();
                 }
                 GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, @"Get_Employee_Illness");
-                DataSet.Tables[@"Get_Employee_Illness"].PrimaryKey = new DataColumn[] { DataSet.Tables[@"Get_Employee_Illness"].Columns["Employee_ID"], DataSet.Tables[@"Get_Employee_Illness"].Columns["Work_Day"], DataSet.Tables[@"Get_Employee_Illness"].Columns["Times"] };
+                DataSet.Tables[@"Get_Employee_Illness"].PrimaryKey = new DataColumn[] { DataSet.Tables[@"Get_Employee_Illness"].Columns["Employee_ID"], DataSet.Tables[@"Get_Employee_Illness"].Columns["Times"] };
                 #endregion
                 return true;
             }
