@@ -111,6 +111,8 @@ namespace GARRERIA.IIBusiness.PR
                 dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
                 GARRERIAMain.DbMain.AddInParameter(dbCommand, "DAY_START", DbType.Date, mDay_Start);
                 GARRERIAMain.DbMain.AddInParameter(dbCommand, "TAX_TYPE", DbType.String, "PIT");
+                if (DataSet.Tables["DM_PR_TAX_RATE"] != null)
+                    DataSet.Tables["DM_PR_TAX_RATE"].Clear();
                 GARRERIAMain.DbMain.LoadDataSet(dbCommand, DataSet, "DM_PR_TAX_RATE");
                 //Thêm cột lựa chọn
                 #region [ Thêm cột lựa chọn ]
@@ -158,7 +160,7 @@ namespace GARRERIA.IIBusiness.PR
                         // i counts the changes made to this row. EndEdit is called only when at
                         // least one was made.
                         i = 0;
-                        if (r["COLUMN_NAME"].ToString().StartsWith("TIMEKEEPING_"))
+                        if (!r["COLUMN_NAME"].ToString().StartsWith("TIMEKEEPING_"))
                         {
                             if (!Convert.ToBoolean(r["IS_PREMIUM"]))
                             {
@@ -322,7 +324,7 @@ namespace GARRERIA.IIBusiness.PR
                     foreach (DataRow r in DataTable.Rows)
                     {
                         i = 0;
-                        if (r["COLUMN_NAME"].ToString().StartsWith("TIMEKEEPING_"))
+                        if (!r["COLUMN_NAME"].ToString().StartsWith("TIMEKEEPING_"))
                         {
                             if (!Convert.ToBoolean(r["IS_PREMIUM"]))
                             {
@@ -698,7 +700,7 @@ namespace GARRERIA.IIBusiness.PR
                                     if (value_step_number > 1)
                                     {
                                         step_number = string.Concat(Environment.NewLine, string.Format(@" ([{0}] - ([{1}] * {2}) ) +",
-                                            dr["COLUMN_NAME"].ToString(), dr["COLUMN_NAME"].ToString(), value_step_number.ToString("0.####")));
+                                            dr["COLUMN_NAME"].ToString(), dr["COLUMN_NAME"].ToString(), formula_if));
                                     }
                                     else if (value_step_number > 0)
                                     {
@@ -1098,7 +1100,7 @@ namespace GARRERIA.IIBusiness.PR
                 GARRERIAMain.DbMain.AddInParameter(dbCommand, "FORM_NAME", DbType.String, orc_form);
                 DataTable CloneTable = GARRERIAMain.DbMain.LoadDataTable(dbCommand, "DM_CLONE_CONFIG");
 
-                string notClone = "COLUMN_NAME,ORDER_INDEX,SORTNUMBER";
+                string notClone = "PR_COLUMN_ID,FORM_NAME,COLUMN_NAME,ORDER_INDEX,SORTNUMBER";
                 int clone_row = 0;
                 foreach (DataRow r in this.DataTable.Rows)
                 {
