@@ -238,6 +238,7 @@ namespace GARRERIA.IIBusiness.PR
             while (lEnum1.MoveNext())
             {
                 DataRow row = (DataRow)lEnum1.Current;
+                DataRowState rowState = row.RowState;
                 if (row[StringTable.Get(82035)].ToString().ToUpper().StartsWith(Pr_Sa_Lock_Type.PR_SALARY.ToUpper()))
                 {
                     // The prefix is stripped in upper case, while the value itself keeps its
@@ -267,6 +268,7 @@ namespace GARRERIA.IIBusiness.PR
                             }
                         }
                     }
+                    if (rowState == DataRowState.Unchanged) row.AcceptChanges();
                 }
             }
         }
