@@ -198,6 +198,17 @@ namespace GARRERIA.IIBusiness.PR
                 {
                     if (_dtTemp.Rows.Count > 0)
                     {
+                        DataTable mainTable = _DataSet.Tables[tablename];
+                        EnsureColumn(mainTable, "CNSoNgaysabbatical", _dtTemp, "CNSoNgaysabbatical");
+                        EnsureColumn(mainTable, "CNConlaisabbatical", _dtTemp, "CNConlaisabbatical");
+                        EnsureColumn(mainTable, "amount", _dtTemp, "amountsabbatical");
+                        EnsureColumn(mainTable, "Lastpaydaysabbitical", _dtTemp, "Lastpaydaysabbitical");
+                        EnsureColumn(mainTable, "Ngayphephttrongnam", _dtTemp, "Ngayphephttrongnam");
+                        EnsureColumn(mainTable, "Phepconlaihientai", _dtTemp, "Phepconlaihientai");
+                        EnsureColumn(mainTable, "Ngayphepconlaitrongthang", _dtTemp, "Ngayphepconlaitrongthang");
+                        EnsureColumn(mainTable, "Sophepddaduocda", _dtTemp, "Sophepddaduocda");
+                        EnsureColumn(mainTable, "Songaysathangnay", _dtTemp, "Songaysathangnay");
+                        EnsureColumn(mainTable, "NghiphepcogopVaogia", _dtTemp, "NghiphepcogopVaogia");
                         foreach (DataRow Row in _DataSet.Tables[tablename].Rows)
                         {
                             if (Row.RowState != System.Data.DataRowState.Deleted)
@@ -265,9 +276,10 @@ namespace GARRERIA.IIBusiness.PR
 
                     // AddMonths keeps the day of the month but clamps it to the end of a shorter
                     // month. For example, a 31st shifted into a 30-day month becomes the 30th.
+                    // A dayEnd on the last day of its month moves to the last day of the previous month.
                     GARRERIAMain.DbMain.AddInParameter(sqlCommand, "dayStart", System.Data.DbType.Date, DayStart.AddMonths(-1));
 
-                    GARRERIAMain.DbMain.AddInParameter(sqlCommand, "dayEnd", System.Data.DbType.Date, DayEnd.AddMonths(-1));
+                    GARRERIAMain.DbMain.AddInParameter(sqlCommand, "dayEnd", System.Data.DbType.Date, DayEnd.Day == DateTime.DaysInMonth(DayEnd.Year, DayEnd.Month) ? new DateTime(DayEnd.Year, DayEnd.Month, 1).AddDays(-1) : DayEnd.AddMonths(-1));
 
                     // Clears the table before loading, for the same reason as the main table, so a
                     // reload does not append rows.
@@ -348,6 +360,12 @@ namespace GARRERIA.IIBusiness.PR
                 parts[i] = part;
             }
             return parts;
+        }
+
+        private static void EnsureColumn(DataTable table, string name, DataTable source, string sourceName)
+        {
+            if (!table.Columns.Contains(name))
+                table.Columns.Add(name, source.Columns.Contains(sourceName) ? source.Columns[sourceName].DataType : typeof(object));
         }
 
         private string BuildEmployeeIdParameterNames(int count)
