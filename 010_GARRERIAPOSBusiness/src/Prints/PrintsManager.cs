@@ -234,7 +234,7 @@ namespace GARRERIA.POSBusiness.Prints
                 if (GARRERIAMain.IsMultiSite && GARRERIAMain.CommunicateManager.IsBoundField("PRINTS"))
                 {
                     mDataLog.Clear();
-                    foreach (DataRow r in data.Rows)
+                    foreach (DataRow r in data.Select(null, null, DataViewRowState.Added))
                     {
                         ClassInfo info = (ClassInfo)Registrator.Hash["PRINTS"];
                         object y = Activator.CreateInstance(info.Type);
