@@ -87,6 +87,8 @@ namespace GARRERIA.POSBusiness.Prints
 
                 mPrint_Receipt.LoadDefaultValue(this.TranId);
 
+                GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='" + (this.TranId ?? string.Empty).Replace("'", "''") + "' and ACTIVE=1");
+
                 RegisterDefaultValues();
                 LoadConfigValue();
             }
