@@ -127,9 +127,9 @@ namespace GARRERIA.POSBusiness.Prints
                 // before any later movement.
                 row["TRAN_DATE"] = GARRERIAMain.DayStartOfFirstYear;
                 row["RECEIVE_DATE"] = GARRERIAMain.DayStartOfFirstYear;
-                // The new row's WAREHOUSE_ID is blank even though a warehouse id was required for
-                // the row to be created.
-                row["WAREHOUSE_ID"] = string.Empty;
+                // The new row's WAREHOUSE_ID is the warehouse id that was required for the row to
+                // be created.
+                row["WAREHOUSE_ID"] = mWarehouseId;
                 row.EndEdit();
 
                 return row;
@@ -150,7 +150,7 @@ namespace GARRERIA.POSBusiness.Prints
                 // AMOUNT is QUANTITY times UNIT_PRICE rounded to that many places, e.g. 3 × 12.345
                 // with 2 decimals gives 37.04. The decimal casts need both values to be set; a
                 // DBNull in either field throws.
-                row["AMOUNT"] = Functions.Round((decimal)row["QUANTITY"] * (decimal)row["UNIT_PRICE"],numberOfDecimal);
+                row["AMOUNT"] = Functions.Round(Convert.ToDecimal(row["QUANTITY"]) * (decimal)row["UNIT_PRICE"],numberOfDecimal);
             }
             // EndEdit runs for every field change, not just for quantity or price.
             row.EndEdit();
