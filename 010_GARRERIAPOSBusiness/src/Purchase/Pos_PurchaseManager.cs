@@ -696,10 +696,9 @@ namespace GARRERIA.POSBusiness.Purchase
 						// below uses the fresh value.
 						CalculateCOGUnitPrice(row);
 						// In the foreign branch, CalculateCOGUnitPrice has just written
-						// COG_UNIT_PRICE_ORIG from home values. The next line converts it again at
-						// the exchange rate.
+						// COG_UNIT_PRICE from home values, so it is kept as it is and not
+						// converted at the exchange rate.
 						SetFieldValue(row, "unit_price", Functions.GetUnitPrice(GARRERIAMain, row["unit_price_orig"], exchange_rate));
-						SetFieldValue(row, "COG_unit_price", Functions.GetUnitPrice(GARRERIAMain, row["COG_unit_price_ORIG"], exchange_rate));
 						SetFieldValue(row, "VAT_TAX_AMOUNT", Functions.GetAmount(GARRERIAMain, row["VAT_TAX_AMOUNT_ORIG"], exchange_rate));
 						SetFieldValue(row, "AMOUNT", Functions.GetAmount(GARRERIAMain, row["AMOUNT_ORIG"], exchange_rate));
 						SetFieldValue(row, "VAT_INCOME_AMOUNT", Functions.GetAmount(GARRERIAMain, row["VAT_INCOME_AMOUNT_ORIG"], exchange_rate));
@@ -1055,6 +1054,8 @@ namespace GARRERIA.POSBusiness.Purchase
 		/// </summary>
 		protected override void UpdateOtherData(DbTransaction tran)
 		{
+			mVatAccountCredit = string.Empty;
+			mVatAccountDebit = string.Empty;
 			if ((bool)GetConfigValue("AUTO_POSTING"))
 			{
 				this.CreateAutoPostingLedger(tran);
