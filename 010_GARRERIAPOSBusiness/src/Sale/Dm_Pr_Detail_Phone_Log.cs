@@ -196,7 +196,7 @@ WHERE DM_PR_DETAIL_PHONE_LOG.TRAN_DATE >=  " + this.GARRERIAMain.BuildParameterN
             this.GARRERIAMain.DbMain.AddInParameter(cmd, "START_DATE", DbType.Date, start_date);
             // Moves the end bound from midnight to 23:59 of End_date, so calls made during the
             // last day are included. An End_date of day D covers up to D 23:59.
-            this.GARRERIAMain.DbMain.AddInParameter(cmd, "END_DATE", DbType.Date, end_date.AddHours(23).AddMinutes(59));
+            this.GARRERIAMain.DbMain.AddInParameter(cmd, "END_DATE", DbType.DateTime, end_date.AddHours(23).AddMinutes(59));
             this.GARRERIAMain.DbMain.LoadDataSet(cmd, this.DataSet, TableName);
             this.DataTable = this.DataSet.Tables[TableName];
             this.LoadOtherDm();
