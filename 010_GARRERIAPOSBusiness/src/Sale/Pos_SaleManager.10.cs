@@ -55,7 +55,7 @@ namespace GARRERIA.POSBusiness.Sale
             if (order.RowState != System.Data.DataRowState.Deleted)
             {
                 row_org_mapping = tbl_org_mapping.Rows.Find(order["ORGANIZATION_ID"]);
-                if (row_org_mapping["START_VAT_DATE"] != System.DBNull.Value)
+                if (row_org_mapping != null && row_org_mapping["START_VAT_DATE"] != System.DBNull.Value)
                 {
                     start_date = Convert.ToDateTime(row_org_mapping["START_VAT_DATE"]);
                 }
@@ -288,7 +288,7 @@ namespace GARRERIA.POSBusiness.Sale
                 // For a deleted sale the organization, VAT date and status are all taken from the
                 // original values, as they stood before the delete.
                 row_org_mapping = tbl_org_mapping.Rows.Find(order["ORGANIZATION_ID", System.Data.DataRowVersion.Original]);
-                if (row_org_mapping["START_VAT_DATE"] != System.DBNull.Value)
+                if (row_org_mapping != null && row_org_mapping["START_VAT_DATE"] != System.DBNull.Value)
                 {
                     start_date = Convert.ToDateTime(row_org_mapping["START_VAT_DATE"]);
                 }
