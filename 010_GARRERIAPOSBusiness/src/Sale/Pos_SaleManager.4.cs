@@ -323,7 +323,8 @@ namespace GARRERIA.POSBusiness.Sale
             // movements are removed just as they are for a deleted sale.
             if (row.RowState == DataRowState.Deleted || row["ADJUST_TYPE"].ToString() == PrintAdjust.PRICE_ASC || row["ADJUST_TYPE"].ToString() == PrintAdjust.PRICE_DESC)
             {
-                mWarehouseManager.RemoveAll((string)row["Tran_ID", DataRowVersion.Original], row["pr_key", DataRowVersion.Original], tran);
+                DataRowVersion version = row.RowState == DataRowState.Added ? DataRowVersion.Current : DataRowVersion.Original;
+                mWarehouseManager.RemoveAll((string)row["Tran_ID", version], row["pr_key", version], tran);
                 return;
             }
             else if (row["STATUS"].ToString() != "POSTED")
@@ -513,7 +514,8 @@ namespace GARRERIA.POSBusiness.Sale
             {
                 // Only entries tagged "REPLACE" are removed here, so the sale's own movements stay
                 // in place.
-                mWarehouseManager.RemoveAll((string)row["Tran_ID", DataRowVersion.Original], row["pr_key", DataRowVersion.Original], "REPLACE", tran);
+                DataRowVersion version = row.RowState == DataRowState.Added ? DataRowVersion.Current : DataRowVersion.Original;
+                mWarehouseManager.RemoveAll((string)row["Tran_ID", version], row["pr_key", version], "REPLACE", tran);
                 return;
             }
             else if (row["STATUS"].ToString() != "POSTED")
