@@ -393,8 +393,8 @@ namespace GARRERIA.POSBusiness.Sale
                 while (dr.Read())
                 {
                     // Only the first row is read. An aggregate with no matching detail yields SUM
-                    // as NULL, and GetDecimal on a NULL column throws instead of returning zero.
-                    return new decimal[] { dr.GetDecimal(0), dr.GetDecimal(1), dr.GetDecimal(2) };
+                    // as NULL, and a NULL column is returned as zero.
+                    return new decimal[] { dr.IsDBNull(0) ? 0 : dr.GetDecimal(0), dr.IsDBNull(1) ? 0 : dr.GetDecimal(1), dr.IsDBNull(2) ? 0 : dr.GetDecimal(2) };
                 }
             }
             // Reached only when the reader has no row at all. The three zero amounts are returned
