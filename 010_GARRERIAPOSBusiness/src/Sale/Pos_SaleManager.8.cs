@@ -432,7 +432,7 @@ namespace GARRERIA.POSBusiness.Sale
 
             try
             {
-                string url = urlLinkApi + "api/SendSMS/Send_Sms_CHT/?pr_key=" + EscapeQueryValue(pr_key) + "&organization_id=" + EscapeQueryValue(organization_id)
+                string url = urlLinkApi + "api/SendSMS/Send_Sms_CD/?pr_key=" + EscapeQueryValue(pr_key) + "&organization_id=" + EscapeQueryValue(organization_id)
                     + "&user_sms=" + EscapeQueryValue(userSms) + "&pass_sms=" + EscapeQueryValue(passSms) + "&clientMachineName=" + EscapeQueryValue(garreriaMain.UserInfo.ClientMachineName) + "&clientIP=" + EscapeQueryValue(garreriaMain.UserInfo.ClientIP) + "&user_id=" + EscapeQueryValue(garreriaMain.UserInfo.UserID) + "&is_vnpt=false";
 
                 HttpClient client = new HttpClient();
