@@ -65,12 +65,16 @@ namespace GARRERIA.POSBusiness.Sale
                 DataRow rMaster;
                 string phonenumber = string.Empty;
                 string pr_detail_id = string.Empty;
-                // The name, store and address variables are declared outside the loop and only
-                // overwritten when a lookup succeeds, so a row whose partner or organization is
-                // missing reuses the previous row's values.
+                // The name, store and address variables are declared outside the loop and reset
+                // at the start of each row, so a row whose partner or organization is missing
+                // gets empty values.
                 foreach (DataRow row in pos_sendSms_detail.Rows)
                 {
                     pr_detail_id = row["PR_DETAIL_ID"].ToString();
+                    tenkhachhang = string.Empty;
+                    makhachhang = string.Empty;
+                    parconame = string.Empty;
+                    address = string.Empty;
                     rPartner = ObjectBase.GetRowByID(garreriaMain, "DM_PR_DETAIL", "PR_DETAIL_ID", pr_detail_id);
                     phonenumber = row["PHONE"].ToString();
                     
