@@ -424,6 +424,7 @@ namespace GARRERIA.POSBusiness.Sale
                 {
                     foreach (DataRow row in this.Pos_Sale_Detail.DataTable.Rows)
                     {
+                        if (!this.Pos_Sale_Detail.IsValidRow(row)) continue;
                         // Negative line amounts are refused unless IS_ADJUST is set or the line's
                         // ITEM_OP_ID is the one code exempted here. Errors always point at detail
                         // row 0, whatever row failed.
@@ -469,6 +470,7 @@ namespace GARRERIA.POSBusiness.Sale
 
                     foreach (DataRow item_row in this.Pos_Sale_Detail.DataTable.Rows)
                     {
+                        if (!this.Pos_Sale_Detail.IsValidRow(item_row)) continue;
                         // Items of the item type code tested below require VEHICLE_ID on the
                         // header. Unknown items are passed over.
                         DataRow itemRow = ObjectBase.GetRowByID(base.GARRERIAMain, "DM_ITEM", "ITEM_ID", item_row["ITEM_ID"].ToString());
