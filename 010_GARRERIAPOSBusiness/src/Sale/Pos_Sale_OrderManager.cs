@@ -1592,12 +1592,12 @@ namespace GARRERIA.POSBusiness.Sale
         }
 
         /// <summary>
-        /// Sums one sale detail row. Amount equals quantity x price x (1 - DISCOUNT_RATE) with the
-        /// rate as a fraction. Null sums from GetDecimal would throw.
+        /// Sums one sale detail row. Amount equals quantity x price x (1 - DISCOUNT_RATE/100) with the
+        /// rate as a percent. Null sums from GetDecimal would throw.
         /// </summary>
         public static decimal[] GetQAByPrKeySaleDetail(GARRERIAMain ftsmain, object pr_key_sale_detail)
         {
-            string commandtext = "select sum(QUANTITY) as QUANTITY, " + "sum(QUANTITY*UNIT_PRICE*(1-DISCOUNT_RATE)) as AMOUNT," +
+            string commandtext = "select sum(QUANTITY) as QUANTITY, " + "sum(QUANTITY*UNIT_PRICE*(1-DISCOUNT_RATE/100.0)) as AMOUNT," +
                                  "sum(VAT_TAX_AMOUNT) as VAT_TAX_AMOUNT " + "from POS_SALE_DETAIL " + "where PR_KEY = " +
                                  ftsmain.BuildParameterName("PR_KEY");
             DbCommand command = ftsmain.DbMain.GetSqlStringCommand(commandtext);
@@ -2458,11 +2458,11 @@ namespace GARRERIA.POSBusiness.Sale
             
             decimal wh_unit_price = 0;
             // The stock-unit price keeps the line value: price x quantity / stock quantity.
-            // Example: 12 per box x 2 boxes / 24 pieces gives 1 per piece. It uses QUANTITY_WH as
-            // stored before this update.
-            if ((decimal) row["quantity_wh"] != 0)
+            // Example: 12 per box x 2 boxes / 24 pieces gives 1 per piece. It uses the stock
+            // quantity just converted above.
+            if (wh_quantity != 0)
             {
-                wh_unit_price = Functions.Round((decimal) row["unit_price"]*(decimal) row["quantity"]/(decimal) row["quantity_wh"],
+                wh_unit_price = Functions.Round((decimal) row["unit_price"]*(decimal) row["quantity"]/wh_quantity,
                     (int) GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE"));
             }
             // Fields are written only on change, so formulas are not re-run when nothing moved.
@@ -2663,9 +2663,10 @@ namespace GARRERIA.POSBusiness.Sale
 
         public void UpdateTranLogging(DbTransaction tran)
         {
-            // Status logging needs PR_KEY_PHONE to hold a Guid. The cast throws for orders not
-            // created from a phone call.
-            if (Pos_Sale_Order.DataTable.Rows[0].RowState != DataRowState.Deleted)
+            // Status logging needs PR_KEY_PHONE to hold a Guid. Orders not created from a phone
+            // call are skipped.
+            if (Pos_Sale_Order.DataTable.Rows[0].RowState != DataRowState.Deleted &&
+                Pos_Sale_Order.GetValue("PR_KEY_PHONE") is Guid)
             {
                 Functions.TransactionLogging(tran, GARRERIAMain, (Guid) Pos_Sale_Order.GetValue("PR_KEY_PHONE"),
                     (Guid) Pos_Sale_Order.GetValue("PR_KEY"), Pos_Sale_Order.GetValue("TRAN_ID").ToString(),
