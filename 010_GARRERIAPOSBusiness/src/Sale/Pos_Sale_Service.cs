@@ -232,11 +232,11 @@ namespace GARRERIA.POSBusiness.Sale
                     // row states, which would lose the information about which rows were deleted.
                     DataTable dt = DataTable.Copy();
                     this.UpdateData(tran);
-                    // Every row that is not deleted is logged, including unchanged ones, and each
-                    // one stamps the current time again for its status.
+                    // Only added or modified rows are logged, and each one stamps the current time
+                    // for its status.
                     foreach (DataRow dr in dt.Rows)
                     {
-                        if (dr.RowState != DataRowState.Deleted)
+                        if (dr.RowState != DataRowState.Deleted && dr.RowState != DataRowState.Unchanged)
                         {
                             Functions.TransactionLogging(tran, GARRERIAMain, (Guid)dr["PR_KEY_PHONE"], (Guid)dr["PR_KEY"], "POS_SALE_SERVICE", dr["STATUS_SERVICE"].ToString());
                             UpdatePrDetailPhoneLog(tran, GARRERIAMain, (Guid)dr["PR_KEY_PHONE"], dr["STATUS_SERVICE"].ToString());
