@@ -94,17 +94,20 @@ namespace GARRERIA.POSBusiness.Sale
             // status.
             newrow["ORGANIZATION_ID"] = this.GARRERIAMain.UserInfo.OrganizationID;
             newrow["STATUS_SMS"] = Pos_Send_Sms_Status.WAIT;
-            // The branch label is looked up by a LIKE match on the user id inside SEC_USER_ID; the
-            // value is wrapped in percent signs, so a user id that is part of another id also
-            // matches, and ExecuteScalar takes the first row found.
-            string sql = "SELECT LABEL_ID FROM DM_BRANCH WHERE SEC_USER_ID LIKE " + this.GARRERIAMain.BuildParameterName("SEC_USER_ID");
+            // The branch label is looked up by the user id: the LIKE only narrows the rows, and
+            // the first branch whose SEC_USER_ID list holds the user id as a whole item gives
+            // the label.
+            string sql = "SELECT LABEL_ID, SEC_USER_ID FROM DM_BRANCH WHERE SEC_USER_ID LIKE " + this.GARRERIAMain.BuildParameterName("SEC_USER_ID");
             DbCommand cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             this.GARRERIAMain.DbMain.AddInParameter(cmd, "SEC_USER_ID", DbType.String, "%" + this.GARRERIAMain.UserInfo.UserID + "%");
-            object em = this.GARRERIAMain.DbMain.ExecuteScalar(cmd);
             // With no matching branch, or a null label, LABEL_ID is left as it is.
-            if (em != null && DBNull.Value != em) 
+            foreach (DataRow branch in this.GARRERIAMain.DbMain.LoadDataTable(cmd, "DM_BRANCH").Rows)
             {
-                newrow["LABEL_ID"] = em.ToString();
+                if (branch["LABEL_ID"] != DBNull.Value && Functions.InList(this.GARRERIAMain.UserInfo.UserID, branch["SEC_USER_ID"].ToString()))
+                {
+                    newrow["LABEL_ID"] = branch["LABEL_ID"].ToString();
+                    break;
+                }
             }
             newrow.EndEdit();
             return newrow;
