@@ -255,15 +255,14 @@ namespace GARRERIA.POSBusiness.Shift
             {
                 if (row.RowState != DataRowState.Deleted)
                 {
-                    // Printed-form movements are looked up by the shift key held in the user
-                    // session rather than by the loaded record's key, so they follow the currently
-                    // open shift.
-                    row["DES_QUANTITY"] = GARRERIA.AccBusiness.Prints.PrintsManager.GetPrintsQuantity(this.GARRERIAMain, this.GARRERIAMain.UserInfo.POSShiftKey, ExportType.HUY, (string)row["SERIE_NO"], (string)row["BATCH_NO"]);
-                    row["ERR_QUANTITY"] = GARRERIA.AccBusiness.Prints.PrintsManager.GetPrintsQuantity(this.GARRERIAMain, this.GARRERIAMain.UserInfo.POSShiftKey, ExportType.HONG, (string)row["SERIE_NO"], (string)row["BATCH_NO"]);
-                    row["USE_QUANTITY"] = GARRERIA.AccBusiness.Prints.PrintsManager.GetPrintsQuantity(this.GARRERIAMain, this.GARRERIAMain.UserInfo.POSShiftKey, ExportType.SU_DUNG, (string)row["SERIE_NO"], (string)row["BATCH_NO"]);
-                    row["RET_QUANTITY"] = GARRERIA.AccBusiness.Prints.PrintsManager.GetPrintsQuantity(this.GARRERIAMain, this.GARRERIAMain.UserInfo.POSShiftKey, ExportType.XUAT_TRA_LAI, (string)row["SERIE_NO"], (string)row["BATCH_NO"]);
-                    row["LOS_QUANTITY"] = GARRERIA.AccBusiness.Prints.PrintsManager.GetPrintsQuantity(this.GARRERIAMain, this.GARRERIAMain.UserInfo.POSShiftKey, ExportType.MAT, (string)row["SERIE_NO"], (string)row["BATCH_NO"]);
-                    row["REC_QUANTITY"] = GARRERIA.AccBusiness.Prints.PrintsManager.GetPrintsQuantity(this.GARRERIAMain, this.GARRERIAMain.UserInfo.POSShiftKey, ExportType.NHAN, (string)row["SERIE_NO"], (string)row["BATCH_NO"]);
+                    // Printed-form movements are looked up by the loaded record's key, so they
+                    // follow the shift being viewed.
+                    row["DES_QUANTITY"] = GARRERIA.AccBusiness.Prints.PrintsManager.GetPrintsQuantity(this.GARRERIAMain, (Guid)mPos_Shift.DataTable.Rows[0]["PR_KEY"], ExportType.HUY, (string)row["SERIE_NO"], (string)row["BATCH_NO"]);
+                    row["ERR_QUANTITY"] = GARRERIA.AccBusiness.Prints.PrintsManager.GetPrintsQuantity(this.GARRERIAMain, (Guid)mPos_Shift.DataTable.Rows[0]["PR_KEY"], ExportType.HONG, (string)row["SERIE_NO"], (string)row["BATCH_NO"]);
+                    row["USE_QUANTITY"] = GARRERIA.AccBusiness.Prints.PrintsManager.GetPrintsQuantity(this.GARRERIAMain, (Guid)mPos_Shift.DataTable.Rows[0]["PR_KEY"], ExportType.SU_DUNG, (string)row["SERIE_NO"], (string)row["BATCH_NO"]);
+                    row["RET_QUANTITY"] = GARRERIA.AccBusiness.Prints.PrintsManager.GetPrintsQuantity(this.GARRERIAMain, (Guid)mPos_Shift.DataTable.Rows[0]["PR_KEY"], ExportType.XUAT_TRA_LAI, (string)row["SERIE_NO"], (string)row["BATCH_NO"]);
+                    row["LOS_QUANTITY"] = GARRERIA.AccBusiness.Prints.PrintsManager.GetPrintsQuantity(this.GARRERIAMain, (Guid)mPos_Shift.DataTable.Rows[0]["PR_KEY"], ExportType.MAT, (string)row["SERIE_NO"], (string)row["BATCH_NO"]);
+                    row["REC_QUANTITY"] = GARRERIA.AccBusiness.Prints.PrintsManager.GetPrintsQuantity(this.GARRERIAMain, (Guid)mPos_Shift.DataTable.Rows[0]["PR_KEY"], ExportType.NHAN, (string)row["SERIE_NO"], (string)row["BATCH_NO"]);
                     row.EndEdit();
                 }
             }
