@@ -235,9 +235,9 @@ namespace GARRERIA.POSUI.Payment
                 // below instead.
                 mIsFirst = false;
             }
-            else if (debit_row != null)
+            else if (debit_row != null && !mIs_Deposit)
             {
-                // After the first call, debit always takes the unpaid balance, measured in AMOUNT.
+                // After the first call, outside deposit mode, debit always takes the unpaid balance, measured in AMOUNT.
                 // Overpayment makes it negative here, because this branch has no clamp.
                 debit_row["AMOUNT_ORIG"] = mTotal_Due - total_paid;
                 mPos_Payment.ColumnValueChanged(debit_row);
