@@ -794,13 +794,28 @@ namespace GARRERIA.POSUI.Payment
                         return;
                     }
 
-                    DataRow row = grid.ViewGrid.GetDataRow(grid.ViewGrid.FocusedRowHandle);
+                    DataRow row = grid.ViewGrid.GetDataRow(hi.RowHandle);
 
                     // The main-currency AMOUNT cell gets no pad, to match the lock in
                     // ViewGrid_ShowingEditor.
-                    if (row != null && row.RowState != DataRowState.Deleted && (string)row["CURRENCY_ID"] == GARRERIAMain.MainCurrency && grid.ViewGrid.FocusedColumn.FieldName.ToUpper() == "AMOUNT")
+                    if (row != null && row.RowState != DataRowState.Deleted && (string)row["CURRENCY_ID"] == GARRERIAMain.MainCurrency && hi.Column.FieldName.ToUpper() == "AMOUNT")
                     {
                         return;
+                    }
+
+                    // Rows locked in ViewGrid_ShowingEditor get no pad either.
+                    if (row != null && row.RowState != DataRowState.Deleted)
+                    {
+                        string payment_method_id = (string)row["PAYMENT_METHOD_ID"];
+                        string debit = (string)GARRERIAMain.SystemVars.GetSystemVar("PAYMENT_METHOD_DEBIT");
+
+                        if (mIs_Deposit ? payment_method_id != debit :
+                            (payment_method_id == debit ||
+                            payment_method_id == (string)GARRERIAMain.SystemVars.GetSystemVar("PAYMENT_METHOD_DEPOSIT") ||
+                            payment_method_id == (string)GARRERIAMain.SystemVars.GetSystemVar("PAYMENT_METHOD_DEPOSIT_RETURN")))
+                        {
+                            return;
+                        }
                     }
 
                     GridViewInfo viewInfo = view.GetViewInfo() as GridViewInfo;
@@ -810,7 +825,7 @@ namespace GARRERIA.POSUI.Payment
 
                     FrmNumlock dlg;
 
-                    if (grid.ViewGrid.FocusedColumn.FieldName.ToUpper() == "AMOUNT")
+                    if (hi.Column.FieldName.ToUpper() == "AMOUNT")
                     {
                         dlg = new FrmNumlock(location, cellInfo.Bounds.Size, false, true,
                             "n" + GARRERIAMain.TPSTVND, grid.GetValue(hi.RowHandle, hi.Column));
@@ -849,9 +864,50 @@ namespace GARRERIA.POSUI.Payment
             {
                 mTotal_Due = mTotal_Due_Before_Discount - decimal.Parse(e.NewValue.ToString(), NumberStyles.Any);
 
-                // Every row is zeroed and the first pass is re-armed, so the cash row is filled
-                // again against the new total due.
+                txtTotal_Due.Text = Functions.ConvertToString2(Functions.Round(mTotal_Due, GARRERIAMain.TPSTVND), GARRERIAMain.GARRERIACultureInfo);
+                if (txtTotal_Due.Text.Trim() == string.Empty)
+                {
+                    txtTotal_Due.Text = "0";
+                }
+
+                // Every row except the deposit rows is zeroed and the first pass is re-armed, so
+                // the cash row is filled again against the new total due.
                 Reset();
+
+                if (!mIs_Deposit)
+                {
+                    // The excess held in the deposit-return row goes back to the deposit row, so
+                    // SetDeposit caps the whole deposit against the new total due.
+                    string deposit = (string)GARRERIAMain.SystemVars.GetSystemVar("PAYMENT_METHOD_DEPOSIT");
+                    string deposit_return = (string)GARRERIAMain.SystemVars.GetSystemVar("PAYMENT_METHOD_DEPOSIT_RETURN");
+                    DataRow deposit_row = null;
+                    DataRow return_row = null;
+
+                    foreach (DataRow row in mPos_Payment.DataTable.Rows)
+                    {
+                        if (row.RowState != DataRowState.Deleted)
+                        {
+                            if (deposit_row == null && (string)row["PAYMENT_METHOD_ID"] == deposit)
+                            {
+                                deposit_row = row;
+                            }
+                            if (return_row == null && (string)row["PAYMENT_METHOD_ID"] == deposit_return)
+                            {
+                                return_row = row;
+                            }
+                        }
+                    }
+
+                    if (deposit_row != null && return_row != null)
+                    {
+                        deposit_row["AMOUNT_ORIG"] = (decimal)deposit_row["AMOUNT"] + (decimal)return_row["AMOUNT"];
+                        deposit_row["AMOUNT"] = deposit_row["AMOUNT_ORIG"];
+                        deposit_row.EndEdit();
+                    }
+
+                    SetDeposit();
+                }
+
                 mIsFirst = true;
                 UpdateInfo();
             }
@@ -932,14 +988,17 @@ namespace GARRERIA.POSUI.Payment
         }
 
         /// <summary>
-        /// AMOUNT_ORIG and AMOUNT are both zeroed on every non-deleted row, including the debit and
-        /// deposit rows.
+        /// AMOUNT_ORIG and AMOUNT are both zeroed on every non-deleted row, including the debit
+        /// row, but not the deposit and deposit-return rows.
         /// </summary>
         private void Reset()
         {
+            string deposit = (string)GARRERIAMain.SystemVars.GetSystemVar("PAYMENT_METHOD_DEPOSIT");
+            string deposit_return = (string)GARRERIAMain.SystemVars.GetSystemVar("PAYMENT_METHOD_DEPOSIT_RETURN");
+
             foreach (DataRow row in mPos_Payment.DataTable.Rows)
             {
-                if (row.RowState != DataRowState.Deleted)
+                if (row.RowState != DataRowState.Deleted && (string)row["PAYMENT_METHOD_ID"] != deposit && (string)row["PAYMENT_METHOD_ID"] != deposit_return)
                 {
                     row["AMOUNT_ORIG"] = 0;
                     row["AMOUNT"] = 0;
