@@ -163,11 +163,16 @@ namespace GARRERIA.POSUI.Prints
         {
 
 
+            // Without a complete date range there is nothing to query, so the current rows are kept.
+            if (!(txtDay_Start.DateTime.EditValue is DateTime) || !(txtDay_End.DateTime.EditValue is DateTime))
+            {
+                return;
+            }
             // The table is emptied first so that rows outside the new date range do not stay in
             // the grid when the fresh result is loaded into it.
             DataTable.Clear();
             // Both bounds are inclusive. The date editors must already hold DateTime values, or
-            // these casts throw, which is why SetControls runs before Filter in the constructor.
+            // no query runs, which is why SetControls runs before Filter in the constructor.
             SqlQuery = "select * from " + this.TableName + " where tran_date >= " + Functions.ParseDate((DateTime)txtDay_Start.DateTime.EditValue) + " and tran_date <= " +
                 Functions.ParseDate((DateTime)txtDay_End.DateTime.EditValue);
 
