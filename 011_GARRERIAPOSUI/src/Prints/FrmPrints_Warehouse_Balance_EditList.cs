@@ -206,6 +206,10 @@ namespace GARRERIA.POSUI.Prints
                         // Inclusive range: start 1001 and end 1050 give QUANTITY 50. An end below
                         // the start gives zero or a negative number here.
                         case "SERI_END":
+                            if (Convert.IsDBNull(this.Grid.ViewGrid.GetFocusedDataRow()["SERI_START"]))
+                            {
+                                break;
+                            }
                             int SERI_START = Convert.ToInt32(this.Grid.ViewGrid.GetFocusedDataRow()["SERI_START"]);
                             int SERI_END = Convert.ToInt32(this.Grid.ViewGrid.GetFocusedDataRow()["SERI_END"]);
                             (this.Grid.ViewGrid.GetFocusedDataRow()["QUANTITY"]) = SERI_END - SERI_START + 1;
