@@ -90,6 +90,10 @@ namespace GARRERIA.POSUI.Sale
             {
                 DataObject.LoadDataByID(IdValue);
 
+                // The stored asset list is comma-separated; the check-list control works with ":id:id:".
+                String[] assets = DataObject.GetValue("ASSET_ID_LIST").ToString().Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+                DataObject.SetValue("ASSET_ID_LIST", assets.Length == 0 ? String.Empty : ":" + String.Join(":", assets) + ":");
+
                 // This runs after LoadDataByID so the asset list is built from the loaded customer
                 // and investment form.
                 UpdateControlAsset(DataObject.GetValue("PR_DETAIL_ID").ToString(), DataObject.GetValue("FORM_INVESTMENT").ToString());
