@@ -1605,20 +1605,21 @@ GARRERIAMain.WaitDialogShow(); GARRERIAMain.ExceptionManager.ProcessException(ex
         {
             // Leaving the address box applies its text as the ADDRESS filter in the auto filter
             // row.
-            this.grid.ViewGrid.SetRowCellValue(GridControl.AutoFilterRowHandle, this.grid.ViewGrid.Columns["ADDRESS"], txtAddress.Textbox.EditValue.ToString());
+            this.grid.ViewGrid.SetRowCellValue(GridControl.AutoFilterRowHandle, this.grid.ViewGrid.Columns["ADDRESS"], Convert.ToString(txtAddress.Textbox.EditValue));
         }
 
         private void chkAll_History_CheckedChanged(object sender, EventArgs e)
         {
-            // The history is reloaded only once a customer has been chosen. It uses pr_detail_id,
-            // the id the form was opened with or the one found by phone search.
+            // The history is reloaded only once a customer has been chosen. It uses the focused
+            // customer, or pr_detail_id when no customer row is focused.
             if (!is_num_one)
             {
-                mPos_Sale_View_Gas.Pr_Detail_Id = pr_detail_id;
+                string focused_id = grid.ViewGrid.FocusedRowHandle >= 0 ? Convert.ToString(grid.ViewGrid.GetFocusedRowCellValue("PR_DETAIL_ID")) : pr_detail_id;
+                mPos_Sale_View_Gas.Pr_Detail_Id = focused_id;
                 if (chkAll_History.CheckBox.Checked)
-                    mPos_Sale_View_Gas.LoadData_History(string.Empty, pr_detail_id);
+                    mPos_Sale_View_Gas.LoadData_History(string.Empty, focused_id);
                 else
-                    mPos_Sale_View_Gas.LoadData_History(txtNum_History.NumericTextBox.EditValue.ToString(), pr_detail_id);
+                    mPos_Sale_View_Gas.LoadData_History(txtNum_History.NumericTextBox.EditValue.ToString(), focused_id);
             }
         }
 
