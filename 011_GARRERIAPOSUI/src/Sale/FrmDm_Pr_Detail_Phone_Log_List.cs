@@ -1571,7 +1571,8 @@ namespace GARRERIA.POSUI.Sale
             string[] _info = button.Name.Split(':');
             if (_info.Length == 4)
             {
-                alertControl1.AlertFormList[Convert.ToInt16(_info[2])].Hide();
+                AlertForm _alertForm = (AlertForm)button.FindForm();
+                _alertForm.Hide();
                 if (GARRERIAMain.IsTongDai)
                 {
                     if (_info[0] == "btnLenhGiaoHang")
@@ -1612,8 +1613,8 @@ namespace GARRERIA.POSUI.Sale
                         ShowEditor(phone, true, false, _info[3]);
                     }
                 }
-                alertControl1.AlertFormList[Convert.ToInt16(_info[2])].Buttons.PinButton.Down = false;
-                alertControl1.AlertFormList[Convert.ToInt16(_info[2])].Close();
+                _alertForm.Buttons.PinButton.Down = false;
+                _alertForm.Close();
                 
             }
         }
