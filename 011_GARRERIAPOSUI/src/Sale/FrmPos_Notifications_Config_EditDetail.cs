@@ -296,11 +296,11 @@ namespace GARRERIA.POSUI.Sale
         }
         /// <summary>
         /// Each change of notification type reloads the report template choices in txtPr_Key_Report
-        /// for that type. A null EditValue throws here before the reload happens.
+        /// for that type. A null EditValue is treated as an empty type.
         /// </summary>
         private void txtNotifications_Type_ComboChange(object sender, EventArgs e)
         {
-            string NotificationLoai = txtNotifications_Type.ComboBox.EditValue.ToString();
+            string NotificationLoai = Convert.ToString(txtNotifications_Type.ComboBox.EditValue);
             Load_Temp_Rpt(NotificationLoai);
         }
         private void btnUpdateTime_Click(object sender, EventArgs e)
