@@ -107,6 +107,7 @@ namespace GARRERIA.POSUI.Sale
                                 frm.NewRecord();
                                 ((Pos_SaleManager)frm.ObjectManager).allow_date_diff = true;
                                 mPos_SaleManager.CreateSaleTransactionReplace((Pos_SaleManager)frm.ObjectManager, true);
+                                frm.LayoutItems();
                                 frm.UpdateBottom();
                                 frm.MdiParent = null;
                                 frm.ShowDialog();
