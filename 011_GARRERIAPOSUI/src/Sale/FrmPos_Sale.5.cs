@@ -292,10 +292,9 @@ namespace GARRERIA.POSUI.Sale
                 if (Grid.ViewGrid.Columns["VAT_TAX_ID"].Visible == false
                        && txtVat_Tax.Visible == true)
                 {
-                    // ToString on EditValue throws if the header VAT box is empty, so the header
-                    // VAT must be set before lines are added.
+                    // An empty header VAT box gives the line an empty VAT code.
                     drow["VAT_TAX_ID"] =
-                        txtVat_Tax.txtID.EditValue.ToString();
+                        Convert.ToString(txtVat_Tax.txtID.EditValue);
 
                     // The rate is looked up by primary key in the VAT table. If the code is not
                     // found, the line keeps its default rate.
