@@ -28,10 +28,12 @@ namespace GARRERIA.POSUI.Sale
             // notification block below relies on the mode the record was saved from.
             String modeString = Mode.ToString();
             // Kiểm tra khớp đối tượng vs phiếu PX
-            string prDetailId = ((this.mPos_SaleManager.Pos_Sale.GetValue("PR_DETAIL_ID").ToString().Substring(0, 6)));
-            // Only the first six characters of customer and organization are compared. Substring
-            // throws if either value is shorter than six characters.
-            string orgId = ((this.mPos_SaleManager.Pos_Sale.GetValue("ORGANIZATION_ID").ToString().Substring(0, 6)));
+            string prDetailId = this.mPos_SaleManager.Pos_Sale.GetValue("PR_DETAIL_ID").ToString();
+            prDetailId = prDetailId.Substring(0, Math.Min(6, prDetailId.Length));
+            // Only the first six characters of customer and organization are compared. A value
+            // shorter than six characters is compared whole.
+            string orgId = this.mPos_SaleManager.Pos_Sale.GetValue("ORGANIZATION_ID").ToString();
+            orgId = orgId.Substring(0, Math.Min(6, orgId.Length));
             // A mismatch does not block the save. When the config flag is on, it only asks for
             // confirmation.
             if ((bool)mPos_SaleManager.GetConfigValue("IS_MATCHING_PR_DETAIL_ID") && prDetailId != orgId)
