@@ -215,9 +215,8 @@ namespace GARRERIA.POSUI.Sale
             // is taken from the list.
             if (Tran_Id != string.Empty && grid.ViewGrid.SelectedRowsCount > 0)
             {
-                // The item comes from row 0, the first row of the view, not from the selected row,
-                // so every new sale reuses the item of the first row shown.
-                object item_id = grid.ViewGrid.GetDataRow(0)["ITEM_ID"];
+                // The item comes from the first selected row of the view.
+                object item_id = grid.ViewGrid.GetDataRow(grid.ViewGrid.GetSelectedRows()[0])["ITEM_ID"];
 
                 FrmPos_Sale frm = new FrmPos_Sale(GARRERIAMain, Tran_Id);
                 frm.mPos_SaleManager.Pr_Detail_id = Pr_Detail_Id;
