@@ -326,9 +326,9 @@ namespace GARRERIA.POSUI.Sale
 
             if ((this.GARRERIAMain as GARRERIAMain).IsTongDai)
             {
-                // Alerts are only looked for when the row count grew. A reload that adds one order
-                // and drops another leaves the count unchanged, so it raises no alert.
-                if (this.mPos_Sale_Service.DataTable.Rows.Count > dataTableOld.Rows.Count)
+                // Every reload is compared with the snapshot, so a new order is found even when
+                // another row leaves the list and the count stays the same.
+                if (this.mPos_Sale_Service.DataTable.Rows.Count > 0)
                 { // có dữ liệu mới
                     Hashtable hash = new Hashtable();
                     foreach (DataRow r in this.mPos_Sale_Service.DataTable.Rows)
@@ -475,10 +475,8 @@ namespace GARRERIA.POSUI.Sale
                 {
                     // Khi click Mở giao diện thì Đóng form Alert
                     case "buttonOpen":
-                        // The index comes from the button name. It still refers to this form only
-                        // as long as AlertFormList keeps the positions it had when the form was
-                        // shown.
-                        this.alertControl1.AlertFormList[Convert.ToInt16(buttonName[1])].Close();
+                        // The alert form that owns the clicked button is closed.
+                        e.AlertForm.Close();
 
                         try
                         {
@@ -501,7 +499,7 @@ namespace GARRERIA.POSUI.Sale
                 {
 
                     case "btnService":
-                        this.alertControl1.AlertFormList[Convert.ToInt16(buttonName[1])].Close();
+                        e.AlertForm.Close();
                         // The third part of the name is the PR_KEY written by BeforeFormShow. It
                         // must parse as a Guid.
                         Guid pr_key = new Guid(buttonName[2]);
