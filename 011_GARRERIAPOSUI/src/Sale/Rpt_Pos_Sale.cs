@@ -133,6 +133,9 @@ namespace GARRERIA.POSUI.Sale
                         row3["TOTAL_AMOUNT_ORIG"] = ((decimal) row3["TOTAL_AMOUNT_ORIG"]) * -1M;
                         row3["DISCOUNT_AMOUNT"] = ((decimal) row3["DISCOUNT_AMOUNT"]) * -1M;
                         row3["DISCOUNT_AMOUNT_ORIG"] = ((decimal) row3["DISCOUNT_AMOUNT_ORIG"]) * -1M;
+                        row3["SALE_COST"] = ((decimal) row3["SALE_COST"]) * -1M;
+                        row3["SALE_COST_ORIG"] = ((decimal) row3["SALE_COST_ORIG"]) * -1M;
+                        row3["FIXED_AMOUNT"] = ((decimal) row3["FIXED_AMOUNT"]) * -1M;
                     }
                     else
                     {
