@@ -100,10 +100,11 @@ namespace GARRERIA.POSUI.So
                     return GARRERIAMain.TableManager.GetRowValue(manager.DataSet.Tables["DM_WAREHOUSE"], "DM_WAREHOUSE", manager.Pos_So.DataTable.Rows[0]["WAREHOUSE_ID_RECEIVE"].ToString());
 
                 case "TRAN_DATE":
-                    // The direct cast throws if TRAN_DATE is DBNull; the VAT date cases below have
-                    // the same rule.
+                    // The direct cast throws if TRAN_DATE is DBNull; the VAT date cases below give
+                    // an empty string when no VAT date is set.
                     return Functions.ConvertDateToString((DateTime)manager.Pos_So.DataTable.Rows[0]["TRAN_DATE"]);
                 case "VAT_TRAN_DATE":
+                    if (manager.Pos_So.DataTable.Rows[0]["VAT_TRAN_DATE"] == DBNull.Value) return string.Empty;
                     return Functions.ConvertDateToString((DateTime)manager.Pos_So.DataTable.Rows[0]["VAT_TRAN_DATE"]);
                 case "STRING_TRAN_DATE":
                     DateTime tran_date = (DateTime)manager.Pos_So.DataTable.Rows[0]["TRAN_DATE"];
@@ -112,6 +113,7 @@ namespace GARRERIA.POSUI.So
                     // "2024", separated by spaces.
                     return GARRERIAMain.MsgManager.Localize("MSG_DAY") + " " + tran_date.Day.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.Localize("MSG_MONTH") + " " + tran_date.Month.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.Localize("MSG_YEAR") + " " + tran_date.Year.ToString();
                 case "STRING_VAT_TRAN_DATE":
+                    if (manager.Pos_So.DataTable.Rows[0]["VAT_TRAN_DATE"] == DBNull.Value) return string.Empty;
                     DateTime vat_tran_date = (DateTime)manager.Pos_So.DataTable.Rows[0]["VAT_TRAN_DATE"];
                     return GARRERIAMain.MsgManager.Localize("MSG_DAY") + " " + vat_tran_date.Day.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.Localize("MSG_MONTH") + " " + vat_tran_date.Month.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.Localize("MSG_YEAR") + " " + vat_tran_date.Year.ToString();
                 case "COMMENTS":
