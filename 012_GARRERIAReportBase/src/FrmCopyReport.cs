@@ -97,7 +97,7 @@ namespace GARRERIA.ReportBase
                         // replaced. Every other column keeps the source value.
                         DataRow insertRow = resultDataSet.Tables["SOLTREPORT"].NewRow();
                         insertRow.ItemArray = (object[])resultDataSet.Tables["SOLTREPORT"].Rows[0].ItemArray.Clone();
-                        insertRow["REPORTID"] = this.txtNewReportId.Textbox.Text;
+                        insertRow["REPORTID"] = this.txtNewReportId.Textbox.Text.Trim().ToUpper();
 
                         using (DbConnection connection = GARRERIAMain.DbMain.CreateConnection())
                         {
