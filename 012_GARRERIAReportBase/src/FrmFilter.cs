@@ -54,8 +54,8 @@ namespace GARRERIA.ReportBase
    
                 // The same filter text goes to both Print_Condition and Print_Condition_Extra, so
                 // the two stay equal after this dialog.
-                this.reportBill.Print_Condition = txtPrint_Condition.Textbox.EditValue.ToString();
-                this.reportBill.Print_Condition_Extra = txtPrint_Condition.Textbox.EditValue.ToString();
+                this.reportBill.Print_Condition = Convert.ToString(txtPrint_Condition.Textbox.EditValue);
+                this.reportBill.Print_Condition_Extra = Convert.ToString(txtPrint_Condition.Textbox.EditValue);
 
                 if (prOrglist != String.Empty)
                 {
@@ -99,7 +99,6 @@ namespace GARRERIA.ReportBase
                 //textbox-д бичээгүй байхад null буцаад ирж байна.
                 string prOrglist = this.txtPrint_Condition_Or.Textbox.EditValue == null ? String.Empty : this.txtPrint_Condition_Or.Textbox.EditValue.ToString();
                 FrmDm_Hr_Organization_List frmHrOrgs = new FrmDm_Hr_Organization_List(this.GARRERIAMain, true, prOrglist);
-                frmHrOrgs.MdiParent = this.GARRERIAMain.GARRERIAApplication.MainWindow;
                 if (frmHrOrgs.ShowDialog() == DialogResult.OK)
                 {
                     this.txtPrint_Condition_Or.Textbox.EditValue = frmHrOrgs.Pr_Organizaiton_List;
