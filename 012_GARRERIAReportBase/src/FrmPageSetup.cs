@@ -250,7 +250,7 @@ namespace GARRERIA.ReportBase
 
         /// <summary>
         /// Landscape is written to the report as soon as the selection changes, not when OK is
-        /// pressed. Cancel therefore does not revert it.
+        /// pressed. Cancel sets it back from the report's Page_Orient.
         /// </summary>
         private void cboPageOrient_SelectedIndexChanged(object sender, EventArgs e)
         {
@@ -276,6 +276,7 @@ namespace GARRERIA.ReportBase
 
         private void btnCancel_Click(object sender, EventArgs e)
         {
+            _Report.Landscape = _Report.Page_Orient != GARRERIA.Lux.Lang.Default.GetResourceString("9106");
             this.DialogResult = DialogResult.Cancel;
         }
 
