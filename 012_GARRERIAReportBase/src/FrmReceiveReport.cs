@@ -373,7 +373,7 @@ namespace GARRERIA.ReportBase
                     mListID = mListID.Trim();
                 if (mListID == "" && mListID2 != "")
                     mListID = mListID2.Trim();
-                if (mListID != "" && mListID2 != "")
+                if (mListID != "")
                     strSQL = strSQL + "SQL_IN_1" + mListID + "SQL_CLOSE";
 
                 mListID = xmlQry.GetListID("SQL_LIST_PREFIX_2" + mForm + "SQL_LIST_PREFIX_END", "SQL_SELECT_LIST_3" + mForm + "SQL_END", "LIST_COLUMN_3");
@@ -412,6 +412,7 @@ namespace GARRERIA.ReportBase
             }
             catch (Exception)
             {
+                throw;
             }
         }
 
