@@ -133,11 +133,10 @@ namespace GARRERIA.ReportBase
                         if (HasExistingRow(pMaThamSo, cComboId)) continue;
 
                         // When the display field is empty or equals the value column, the code is
-                        // shown as its own label. GetString(1) expects a string column in position
-                        // 1.
+                        // shown as its own label.
                         if (strDisplayFieldName != string.Empty && strDisplayFieldName != strColumnName)
                         {
-                            resultTable.Rows.Add(cComboId, dr.GetString(1));
+                            resultTable.Rows.Add(cComboId, dr[1].ToString().Trim());
                         }
                         else
                         {
@@ -236,7 +235,7 @@ namespace GARRERIA.ReportBase
         {
             try
             {
-                TransferRows(true);
+                TransferRows(false);
             }
             catch (GARRERIAException garreriaEx)
             {
