@@ -213,7 +213,7 @@ namespace GARRERIA.ReportBase
 				}
 
 				if (!string.Empty.Equals(filterStringResult))
-					filterStringResult = filterStringResult + " AND ";
+					filterStringResult = filterStringResult + " AND 1 = 1";
 				else
 					filterStringResult = "1 = 1";
 
@@ -271,7 +271,7 @@ namespace GARRERIA.ReportBase
 					continue;
 				}
 
-				if (string.Equals(tableNameTemp.ToUpper(), "Dm_HR_Organization"))
+				if (string.Equals(tableNameTemp.ToUpper(), "Dm_HR_Organization".ToUpper()))
 				{
 					if (dmTable != previousTable)
 					{
@@ -353,7 +353,7 @@ namespace GARRERIA.ReportBase
 			}
 
 			if (!filterStringResult.Equals(string.Empty))
-				filterStringResult = filterStringResult + " AND ";
+				filterStringResult = filterStringResult + " AND 1 = 1";
 			else
 				filterStringResult = "1 = 1";
 
