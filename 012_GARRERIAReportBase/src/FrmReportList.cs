@@ -117,7 +117,7 @@ namespace GARRERIA.ReportBase
 
                         if (objRpgRow["REPORT_GROUPID"].ToString().Trim() == m_RootReportGroupID)
                         {
-                            index = top;
+                            index = i;
                         }
                         // Advances by 21 only for groups that were actually added to the list.
                         top = top + 21;
@@ -234,7 +234,7 @@ namespace GARRERIA.ReportBase
                     DataRow dataRow = _reportDS.Tables["Report"].Rows.Find(objRptGroup.ID);
                     if (dataRow != null)
                     {
-                        GARRERIAMainForm.ApplicationMainWindow.LoadReport(objRptGroup.ID, dataRow["Report_Name"].ToString());
+                        GARRERIAMainForm.ApplicationMainWindow.LoadReport(objRptGroup.ID, dataRow["Description"].ToString());
                     }
                 }
             }
