@@ -460,6 +460,7 @@ public class FrmReportOutput : ReportForm
 	{
 		if (reportTemplate != null)
 		{
+			reportTemplate.PrintingSystem.ColumnsSizeChanged -= new ColumnsSizeChangeEventHandler(columnSizeChanged);
 			reportTemplate.Dispose();
 		}
 		m_GARRERIAReport.Part = partNumber;
@@ -469,6 +470,8 @@ public class FrmReportOutput : ReportForm
 		printControl.PrintingSystem = reportTemplate.PrintingSystem;
 		// create a document
 		reportTemplate.CreateDocument();
+		this.printControl.PageColum.PrintingSystem = reportTemplate.PrintingSystem;
+		reportTemplate.PrintingSystem.ColumnsSizeChanged += new ColumnsSizeChangeEventHandler(columnSizeChanged);
 	}
 
 	public void SetToolBar()
