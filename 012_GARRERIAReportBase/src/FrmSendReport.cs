@@ -156,9 +156,23 @@ namespace GARRERIA.ReportBase
             }
             catch (GARRERIAException ex)
             {
+                CloseProgressBar();
+                base.GARRERIAMain.ExceptionManager.ProcessException(ex);
+            }
+            catch (Exception ex)
+            {
+                CloseProgressBar();
                 base.GARRERIAMain.ExceptionManager.ProcessException(ex);
             }
 
+        }
+
+        private void CloseProgressBar()
+        {
+            if (pgbprogessbar != null && !pgbprogessbar.IsDisposed)
+            {
+                pgbprogessbar.Close();
+            }
         }
 
         private void ExportSelectedReport()
