@@ -157,8 +157,8 @@ namespace GARRERIA.ReportBase
         /// </summary>
         private void Init_Report()
         {
-            // These are read once for all text columns. Only li_wc and li_eng are used below, as
-            // "greater than zero" flags.
+            // These are read once for all columns. li_wc and li_eng are used below as "greater
+            // than zero" flags, and li_dec as the decimal places of number columns.
             int li_length = GARRERIAConvert.ToInt32(GARRERIAMain.SystemVars["Field_Print_Width"]);
             int li_wc = GARRERIAConvert.ToInt32(GARRERIAMain.SystemVars["Field_Print_WC"]);
             int li_eng = GARRERIAConvert.ToInt32(GARRERIAMain.SystemVars["Field_Print_Eng"]);
@@ -185,7 +185,7 @@ namespace GARRERIA.ReportBase
                         }
                         else if (col == "N20D10")
                         {
-                            grid.SetNumberColumn(GetFieldInfo(row["Field_Name"].ToString()), GARRERIAConvert.ToInt32(row["max_return_cols"]));
+                            grid.SetNumberColumn(GetFieldInfo(row["Field_Name"].ToString()), li_dec);
                         }
                         else if (col == "D8")
                         {
@@ -213,7 +213,7 @@ namespace GARRERIA.ReportBase
                     }
                     else if (col == "N20D10")
                     {
-                        grid.SetNumberColumn(GetFieldInfo(row["Field_Name"].ToString()), GARRERIAConvert.ToInt32(row["max_return_cols"]));
+                        grid.SetNumberColumn(GetFieldInfo(row["Field_Name"].ToString()), li_dec);
                     }
                     else if (col == "D8")
                     {
@@ -234,7 +234,7 @@ namespace GARRERIA.ReportBase
                         }
                         else if (col == "N20D10")
                         {
-                            grid.SetNumberColumn(GetFieldInfo(row["Field_Name"].ToString()), GARRERIAConvert.ToInt32(row["max_return_cols"]));
+                            grid.SetNumberColumn(GetFieldInfo(row["Field_Name"].ToString()), li_dec);
                         }
                         else if (col == "D8")
                         {
