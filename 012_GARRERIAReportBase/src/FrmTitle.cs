@@ -90,7 +90,7 @@ namespace GARRERIA.ReportBase
             }
 
             // With no matching sub-title, the box falls back to the first filter rather than the
-            // blank. A box whose list holds only the blank entry is left unselected.
+            // blank. A disabled box, or one whose list holds only the blank entry, is left unselected.
             if (comboBoxEdit1.SelectedIndex < 1)
             {
                 if (comboBoxEdit1.Properties.Items.Count > 1)
@@ -99,25 +99,25 @@ namespace GARRERIA.ReportBase
 
             if (comboBoxEdit2.SelectedIndex < 1)
             {
-                if (comboBoxEdit2.Properties.Items.Count > 1)
+                if (comboBoxEdit2.Enabled && comboBoxEdit2.Properties.Items.Count > 1)
                     comboBoxEdit2.SelectedIndex = 1;
             }
 
             if (comboBoxEdit3.SelectedIndex < 1)
             {
-                if (comboBoxEdit3.Properties.Items.Count > 1)
+                if (comboBoxEdit3.Enabled && comboBoxEdit3.Properties.Items.Count > 1)
                     comboBoxEdit3.SelectedIndex = 1;
             }
 
             if (comboBoxEdit4.SelectedIndex < 1)
             {
-                if (comboBoxEdit4.Properties.Items.Count > 1)
+                if (comboBoxEdit4.Enabled && comboBoxEdit4.Properties.Items.Count > 1)
                     comboBoxEdit4.SelectedIndex = 1;
             }
 
             if (comboBoxEdit5.SelectedIndex < 1)
             {
-                if (comboBoxEdit5.Properties.Items.Count > 1)
+                if (comboBoxEdit5.Enabled && comboBoxEdit5.Properties.Items.Count > 1)
                     comboBoxEdit5.SelectedIndex = 1;
             }
         }
