@@ -285,7 +285,7 @@ namespace GARRERIA.ReportBase
                                 XRTableCell_Field.PreviewDoubleClick += new PreviewMouseEventHandler(DrillDownFromBrick);
                                 #endregion "Binding"
 
-                                ApplyFieldFormat(XRTableCell_Text, s_Group_Field);
+                                ApplyFieldFormat(XRTableCell_Field, s_Field);
                                 // continue skips the BeforePrint formatter, so a summary cell is
                                 // formatted only by FormatNumericText.
                                 continue;
@@ -318,9 +318,9 @@ namespace GARRERIA.ReportBase
                 XRTableCell XRTableCell_Int_No_New = (XRTableCell)this.headerRow.Cells[sBands_BackUp];
 
                 #region XRTableCell_Int_No_New
-                // If the ordering field has no header cell, the method returns at this point,
-                // before the other cells are positioned and before EndInit.
-                if (null == XRTableCell_Int_No_New) { return; }
+                // If the ordering field has no header cell, the method ends the build and returns
+                // at this point, before the other cells are positioned.
+                if (null == XRTableCell_Int_No_New) { EndGroupBuild(XRTable_Info); return; }
 
                 if (this.report.Part == 0 || this.report.Repeat_Column)
                 {
@@ -448,9 +448,9 @@ namespace GARRERIA.ReportBase
 
                     n += XRTableCell_Lno.Width;
                     XRTableCell XRTableCell_Int = (XRTableCell)this.headerRow.Cells[sBands_BackUp];
-                    // Without a header cell for the ordering field, the method returns before
-                    // EndInit and before contentWidth is restored.
-                    if (null == XRTableCell_Int) { return; }
+                    // Without a header cell for the ordering field, the method ends the build
+                    // and returns.
+                    if (null == XRTableCell_Int) { EndGroupBuild(XRTable_Info); return; }
 
                     XRTableCell_Text.Left = n;
                     XRTableCell_Text.Width = XRTableCell_Int.Width;
@@ -477,7 +477,7 @@ namespace GARRERIA.ReportBase
                 else
                 {
                     XRTableCell XRTableCell_Int = (XRTableCell)this.headerRow.Cells[sBands_BackUp];
-                    if (null == XRTableCell_Int) { return; }
+                    if (null == XRTableCell_Int) { EndGroupBuild(XRTable_Info); return; }
 
                     if (!this.isSettingEnabled && Group_Level == 0)
                     {
@@ -555,6 +555,19 @@ namespace GARRERIA.ReportBase
                 contentWidth += 24;
             }
             #endregion "Part"
+        }
+
+        private void EndGroupBuild(XRTable XRTable_Info)
+        {
+            ((ISupportInitialize)XRTable_Info).EndInit();
+            if (this.report.DataSet.Tables[this.report.Template_Table_Tmp].Columns.IndexOf("Column") >= 24)
+            {
+                contentWidth += 24;
+            }
+            if (this.report.DataSet.Tables[this.report.Template_Table_Tmp].Columns.IndexOf("Column2") >= 24)
+            {
+                contentWidth += 24;
+            }
         }
         #endregion
         #endregion
