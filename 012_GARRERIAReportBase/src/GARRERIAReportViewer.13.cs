@@ -12,9 +12,9 @@ namespace GARRERIA.ReportBase
     {
         private string GetFirstFieldValue()
         {
-            // Returns the code of the lowest OrderIndex field whose ReportID matches the current
+            // Returns the code of the lowest OrderIndex field whose CaptionType matches the current
             // Part, or an empty string when none match.
-            DataView _Filter = new DataView(report.sys_reportfield.DataTable, string.Format("{0} = '{1}'", report.sys_reportfield.ReportIDColumn.ColumnName, report.Part), report.sys_reportfield.OrderIndexColumn.ColumnName, DataViewRowState.CurrentRows);
+            DataView _Filter = new DataView(report.sys_reportfield.DataTable, string.Format("{0} = '{1}'", report.sys_reportfield.CaptionTypeColumn.ColumnName, report.Part), report.sys_reportfield.OrderIndexColumn.ColumnName, DataViewRowState.CurrentRows);
 
             if (_Filter.Count > 0)
             { return _Filter[0][report.sys_reportfield.CodeColumn.ColumnName].ToString(); }
@@ -126,7 +126,7 @@ namespace GARRERIA.ReportBase
                 }
 
                 ///หาตำแหน่งของ row แรกของ DataRow
-                int LeftPosition = (int)this.contentWidth - 60;
+                int LeftPosition = (int)GARRERIA.Tools.GARRERIAEnum.DefaultPageWidthMinus100StartPoint;
                 // Assumes headerRow holds a cell named after the first summary field; the cast and
                 // the Left reads below depend on it.
                 XRTableCell _FirstCell = (XRTableCell)this.headerRow.Cells[_SummaryItemName];
@@ -134,9 +134,8 @@ namespace GARRERIA.ReportBase
                 if (report.Part == (int)GARRERIA.Tools.GARRERIAEnum.EnumReportPart.Header)
                 {
                     _FirstSummaryCell.Left = LeftPosition;
-                    // The first cell spans from contentWidth - 60 up to the left edge of the
-                    // header cell of the first summary field; for example, with contentWidth 700
-                    // and that header at Left 250 it gets Left 640 and Width -390, so its size
+                    // The first cell spans from the default start point up to the left edge of the
+                    // header cell of the first summary field, so its size
                     // depends on where the header cell sits relative to this start point.
                     _FirstSummaryCell.Width = _FirstCell.Left - LeftPosition;
                 }
