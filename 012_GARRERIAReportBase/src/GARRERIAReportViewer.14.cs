@@ -72,6 +72,11 @@ namespace GARRERIA.ReportBase
                     titleCellDate_M.Left = tableLeft;
                     titleCellDate_M.Width = contentWidth;
                     secondDataTable.EndInit();
+
+                    if (report.DataSet.Tables[report.Template_Table_Tmp].Columns.IndexOf(GARRERIA.Base.GlobalConstant.COL_PARENTSERI) >= 0)
+                        contentWidth += 500;
+                    if (report.DataSet.Tables[report.Template_Table_Tmp].Columns.IndexOf(GARRERIA.Base.GlobalConstant.COL_CONDITION) >= 0)
+                        contentWidth += 500;
                     return;
                 }
             }
