@@ -204,9 +204,8 @@ namespace GARRERIA.ReportBase
             //--- cong ty va dia chi
             XRLabel lbDetailOrgAddress = null;
 
-            // The Company_Name system variable is cast to bool here, and the address is shown only
-            // when it is true.
-            if ((bool)this.garreriaMain.SystemVars["Company_Name"])
+            // The address is shown only when the Company_Name system variable holds text.
+            if (this.garreriaMain.SystemVars["Company_Name"].ToString().Length > 0)
             {
                 lbDetailOrgAddress = new XRLabel();
                 lbDetailOrgAddress.Name = "Organization_Address";
@@ -344,7 +343,7 @@ namespace GARRERIA.ReportBase
             // Subtitles stack downward from the bottom of the report title.
             top = lbDetailFormName.Bottom;
             //--- Sub Title
-            for (int i = 0; i < this.report.Sub_Title.Length; i += 3)
+            for (int i = 0; i < this.report.Sub_Title.Length; i++)
             {
                 if (this.report.Sub_Title[i] != string.Empty)
                 {
