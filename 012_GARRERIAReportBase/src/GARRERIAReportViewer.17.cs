@@ -77,9 +77,9 @@ namespace GARRERIA.ReportBase
             if (report.Show_Balance)
             {
                 ((XRLabel)reportHeaderBand.Controls["lblValue_Balance_Nte"]).Left = lblWidth - view_Balance_Nte_Width;
-                ((XRLabel)reportHeaderBand.Controls["lblValue_Extra"]).Left = lblWidth - view_Balance_Nte_Width;
+                ((XRLabel)reportHeaderBand.Controls["lblValue_Extra"]).Left = lblWidth - view_Balance_Nte_Width - view_Balance_Xtra_Width;
                 ((XRLabel)reportHeaderBand.Controls["lblValue_Balance"]).Left = lblWidth - view_Balance_Nte_Width - view_Balance_Xtra_Width;
-                ((XRLabel)reportHeaderBand.Controls["lbl_Balance_Nte"]).Left = lblWidth - view_Balance_Nte_Width - view_Balance_Xtra_Width;
+                ((XRLabel)reportHeaderBand.Controls["lbl_Balance_Nte"]).Left = lblWidth - view_Balance_Nte_Width;
                 ((XRLabel)reportHeaderBand.Controls["lbl_Balance"]).Left = lblWidth - view_Balance_Nte_Width - view_Balance_Xtra_Width - label_space;
             }
         }
