@@ -28,6 +28,10 @@ namespace GARRERIA.ReportBase
                     {
                         ColCount = ArtikelportalVars.FooterMaxColsFixed;
                     }
+                    else if (report.GetFooter(4) != string.Empty)
+                    {
+                        ColCount = ArtikelportalVars.FooterMaxColsLine1;
+                    }
 
                     // This lookup depends on BuildHeaderLabels having already added a table named
                     // "XrTable2" to the footer band with one row. Without it, the cast or the row
