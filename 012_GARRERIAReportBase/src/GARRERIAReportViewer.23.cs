@@ -494,7 +494,7 @@ namespace GARRERIA.ReportBase
 
                     strGroup = dvGroupTmp[0]["F_name_field"].ToString().Trim();
 
-                    if (groupFlag > 0)
+                    if (groupFlag > 1)
                     {
                         strNameGroup = dvGroupTmp[1]["F_name_field"].ToString().Trim();
                     }
@@ -509,11 +509,11 @@ namespace GARRERIA.ReportBase
                     {
                         string[] arrFilterStr = new string[7];
 
-                        arrFilterStr[0] = "F_show_header=1 AND F_name_field  = ";
-                        arrFilterStr[1] = strGroup;
+                        arrFilterStr[0] = "F_show_header=1 AND F_name_field  <> ";
+                        arrFilterStr[1] = "'" + strGroup.Replace("'", "''") + "'";
 
-                        arrFilterStr[2] = " AND F_name_field  = ";
-                        arrFilterStr[3] = strNameGroup;
+                        arrFilterStr[2] = " AND F_name_field  <> ";
+                        arrFilterStr[3] = "'" + strNameGroup.Replace("'", "''") + "'";
 
                         arrFilterStr[4] = " AND F_part=";
                         arrFilterStr[5] = report.Part.ToString();
@@ -531,8 +531,8 @@ namespace GARRERIA.ReportBase
                     {
                         string[] arrFilterStr = new string[5];
 
-                        arrFilterStr[0] = "F_show_header=1 AND F_name_field  = ";
-                        arrFilterStr[1] = strGroup;
+                        arrFilterStr[0] = "F_show_header=1 AND F_name_field  <> ";
+                        arrFilterStr[1] = "'" + strGroup.Replace("'", "''") + "'";
 
                         arrFilterStr[2] = " AND F_part=";
                         arrFilterStr[3] = report.Part.ToString();
@@ -779,7 +779,7 @@ namespace GARRERIA.ReportBase
                                 // instead.
                                 if (tableCellTmp.Text.Trim() == string.Empty)
                                 {
-                                    XRTableCell tempCell = (XRTableCell)detailRow.Cells[tableCellTmp.Name.Substring(16)];
+                                    XRTableCell tempCell = tableCellTmp.Name.StartsWith("xtrTableHeader") ? (XRTableCell)detailRow.Cells[tableCellTmp.Name.Substring(14)] : null;
                                     if (tempCell != null)
                                     {
                                         XRLabel xtraLabel = new XRLabel();
@@ -825,7 +825,7 @@ namespace GARRERIA.ReportBase
             }
             if (report.DataSet.Tables[report.Template_Table_Tmp].Columns.IndexOf("Total_E_Lke") >= 0)
             {
-                contentWidth = contentWidth + 20;
+                contentWidth = contentWidth + 15;
             }
             #endregion
         }
