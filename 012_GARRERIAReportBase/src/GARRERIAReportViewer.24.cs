@@ -155,7 +155,7 @@ namespace GARRERIA.ReportBase
                                     // Width 180.
                                     cellPosition.Left = cellPositionFirstColumn.Right;
                                     cellPosition.Width = cellPosition.Width - (cellPositionFirstColumn.Right - left);
-                                    if ((cellPosition.Width - (cellPositionFirstColumn.Right - left)) <= 10)
+                                    if (cellPosition.Width <= 10)
                                     {
                                         row.Cells.Remove(cellPosition);
                                     }
@@ -256,7 +256,7 @@ namespace GARRERIA.ReportBase
                                     int left = cellPosition.Left;
                                     cellPosition.Left = cellPositionFirstColumn.Right;
                                     cellPosition.Width = cellPosition.Width - (cellPositionFirstColumn.Right - left);
-                                    if ((cellPosition.Width - (cellPositionFirstColumn.Right - left)) <= 10)
+                                    if (cellPosition.Width <= 10)
                                     {
                                         row.Cells.Remove(cellPosition);
                                     }
