@@ -207,8 +207,8 @@ namespace GARRERIA.ReportBase
                     // A colour code found in the text replaces any day shading and is removed from
                     // the printed text.
                     var getNewColor = ExtractTextColor(ref text);
-                    // Empty text returns Transparent, not Empty. That passes this check, clears
-                    // any day shading and clears the bindings.
+                    // Empty text returns Empty, so it fails this check and keeps any day shading
+                    // and the bindings.
                     if (ColorInequalityHelper.IsNotEqual(getNewColor, Color.Empty))
                     {
                         xrTableCell.BackColor = getNewColor;
@@ -233,7 +233,7 @@ namespace GARRERIA.ReportBase
         {
             if (string.IsNullOrEmpty(text))
             {
-                return Color.Transparent;
+                return Color.Empty;
             }
             var vtext = text.ToUpper();
             if (vtext.Contains(StringPool.ReadPooledString(50514)))
