@@ -129,7 +129,7 @@ namespace GARRERIA.ReportBase
                                         {
                                             // Group values are compared as text, so 1 and "1"
                                             // count as the same group.
-                                            if (!CurValue.ToString().Equals(PrevValue.ToString()))
+                                            if (PrevValue == null || !CurValue.ToString().Equals(PrevValue.ToString()))
                                             {
                                                 dSubToal += Convert.ToDecimal(ht[DataMember]);
                                                 ht.Remove(DataMember);
