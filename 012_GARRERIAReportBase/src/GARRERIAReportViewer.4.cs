@@ -113,10 +113,9 @@ namespace GARRERIA.ReportBase
 
                         if (this.report.Print_Condition_PrOrg != string.Empty)
                         {
-                            // The organisation condition is joined with a
-                            // "$Print_Condition_PrOrg$" marker and the output of
+                            // The organisation condition is joined with AND as an IN list built by
                             // Functions.PopulateString.
-                            FilterExpression = FilterExpression + "$Print_Condition_PrOrg$" + Functions.PopulateString(this.report.Print_Condition_PrOrg);
+                            FilterExpression = FilterExpression + " AND PR_ORGANIZATION_ID IN " + Functions.PopulateString(this.report.Print_Condition_PrOrg);
                         }
 
                         DataView dv = new DataView(this.report.mDataTableFilter, FilterExpression, string.Empty, DataViewRowState.CurrentRows);
@@ -281,7 +280,7 @@ namespace GARRERIA.ReportBase
                     // for each extra page.
                     if (_DataView.Count > 1)
                     {
-                        for (int i = 0; i < (this.report.Num_File_Report - 2); i += 1)
+                        for (int i = 0; i < (this.report.Num_File_Report - 1); i += 1)
                         {
                             VarCharacter = VarCharacter + (int)_DataView[0]["Character"];
                             if (this.groupFlag > 1)
@@ -297,7 +296,7 @@ namespace GARRERIA.ReportBase
                 // pages of 1000, total 400 and a field of 100, the field takes 500.
                 int PageChar = contentWidth * this.report.Num_File_Report;
                 int Page = 1;
-                int Enumerated_1 = 2;
+                int Enumerated_1 = 1;
                 int Enumerated_n = 1;
                 int RowIndex = 0;
                 int Length_Pre_1 = 0;
@@ -326,11 +325,11 @@ namespace GARRERIA.ReportBase
                         {
                             // When a field goes onto a new page, the width of the repeated leading
                             // columns is added first and the page is worked out again. The second
-                            // column only counts when groupFlag is above 5.
+                            // column only counts when groupFlag is above 1.
                             if ((_DataView.Count > 1) && (Enumerated_n != Enumerated_1))
                             {
                                 Page = Page + Convert.ToInt32((decimal)PageChar / VarCharacter * Length_Pre_1);
-                                if (groupFlag > 5)
+                                if (groupFlag > 1)
                                 {
                                     Page = Page + Convert.ToInt32((decimal)PageChar / VarCharacter * Length_Pre_n);
                                 }
