@@ -46,6 +46,10 @@ namespace GARRERIA.ReportBase
                                 break;
                             case "DateTime":
                                 ApplyTextAlignment(tc_Header, bind_Header);
+                                if (tc_Header.DataBindings.Count > 0)
+                                {
+                                    tc_Header.DataBindings[0].FormatString = "{0:d}";
+                                }
                                 break;
                             case "Decimal":
                                 ApplyAmountLayout(tc_Header, bind_Header);
@@ -180,6 +184,10 @@ namespace GARRERIA.ReportBase
                             break;
                         case "DateTime":
                             ApplyTextAlignment(tc, bind);
+                            if (tc.DataBindings.Count > 0)
+                            {
+                                tc.DataBindings[0].FormatString = "{0:d}";
+                            }
                             break;
                         // Decimal and other non-string, non-date types all fall to the label
                         // layout in this pass. The amount layout is used only for repeated
@@ -219,7 +227,7 @@ namespace GARRERIA.ReportBase
         }
         /// <summary>
         /// Every branch right-aligns the cell, so the result does not depend on bind. The "{0:N0}"
-        /// format also drops the time part from a date, which prints as plain "N0" text.
+        /// format is for numbers; date fields set their own "{0:d}" format after this call.
         /// </summary>
         private void ApplyTextAlignment(XRTableCell tc, string bind)
         {
