@@ -69,11 +69,11 @@ namespace GARRERIA.ReportBase
 		        string sDecimalDigit = decimal_digit.ToString().Trim();
 		        if (tbCell.DataBindings.Count > 0)
 		        {
-		            tbCell.DataBindings[0].FormatString = string.Concat("#,0.{0}", sDecimalDigit, "#");
+		            tbCell.DataBindings[0].FormatString = string.Concat("#,0.", new string('0', decimal_digit));
 		        }
 		        if (((XRLabel)tbCell).Summary != null)
 		        {
-		            ((XRLabel)tbCell).Summary.FormatString = string.Concat("#,0.{0}", sDecimalDigit, "#");
+		            ((XRLabel)tbCell).Summary.FormatString = string.Concat("#,0.", new string('0', decimal_digit));
 		        }
 		    }
 		    tbCell.Padding = new PaddingInfo(2, 2, 2, 2);
