@@ -91,9 +91,8 @@ namespace GARRERIA.ReportBase
                 {
                     if (strSortField != string.Empty)
                     {
-                        // The row filter here is the text "<All>" passed as an expression, unlike
-                        // the trimmed comparison above.
-                        DataView dvSort = new DataView(this.oReport.DataSet.Tables[this.oReport.Template_Table_Tmp], "<All>", strSortField, DataViewRowState.CurrentRows);
+                        // No row filter is applied here, so all rows are kept and only sorted.
+                        DataView dvSort = new DataView(this.oReport.DataSet.Tables[this.oReport.Template_Table_Tmp], string.Empty, strSortField, DataViewRowState.CurrentRows);
                         DataTable dtSort = dvSort.ToTable();
                         dsDataSource.Tables.Add(dtSort);
                     }
