@@ -132,7 +132,7 @@ namespace GARRERIA.ReportBase
                     {
                         sSQL = sSQL + " WHERE Report_ID = "
                             + ((GARRERIAMainBase)base.GARRERIAMain).DbMain.BuildParameterName("Report_ID")
-                            + this.Condittion
+                            + " AND " + this.Condittion
                             + " AND " + this.GetOrganizationFilter()
                             + " AND " + ((GARRERIAMainBase)base.GARRERIAMain).IdManager.GetStringValue(this.TableName, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.OrganizationID)
                             + " AND " + ((GARRERIAMainBase)base.GARRERIAMain).OrgManager.GetCodeValue(this.TableName, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.OrganizationID, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.UserID);
@@ -230,7 +230,7 @@ namespace GARRERIA.ReportBase
                             + ((GARRERIAMainBase)base.GARRERIAMain).DbMain.BuildParameterName("Row_ID")
                             + " AND Report_ID = "
                             + ((GARRERIAMainBase)base.GARRERIAMain).DbMain.BuildParameterName("Report_ID")
-                            + this.Condittion
+                            + " AND " + this.Condittion
                             + " AND " + this.GetOrganizationFilter()
                             + " AND " + ((GARRERIAMainBase)base.GARRERIAMain).IdManager.GetStringValue(this.TableName, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.OrganizationID)
                             + " AND " + ((GARRERIAMainBase)base.GARRERIAMain).OrgManager.GetCodeValue(this.TableName, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.OrganizationID, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.UserID);
