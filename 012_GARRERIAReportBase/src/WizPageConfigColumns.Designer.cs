@@ -214,6 +214,10 @@ namespace GARRERIA.ReportBase
                     record.Hint = e.NewValue.ToString();
                     return;
                 case "clrSuffix":
+                    if (e.NewValue is string)
+                    {
+                        return;
+                    }
                     try
                     {
                         if (((Color)e.NewValue).IsEmpty)
