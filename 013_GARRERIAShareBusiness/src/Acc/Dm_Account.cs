@@ -215,7 +215,7 @@ namespace GARRERIA.ShareBusiness.Acc
 
                 if (dt.Rows.Count > 0)
             {
-                return dt.Rows[0][Resource.ACCOUNT_NAME].ToString();
+                return dt.Rows[0][Resource.ACCOUNT_TYPE].ToString();
             }
             else
             {
