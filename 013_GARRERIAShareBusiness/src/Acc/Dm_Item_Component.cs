@@ -27,8 +27,8 @@ namespace GARRERIA.ShareBusiness.Acc
 
         public Dm_Item_Component(GARRERIA.Base.Systems.GARRERIAMain ftsmain, bool isempty) : base(ftsmain, "Dm_Item_Component")
         {
-            // When isempty is false nothing is loaded, so only the field list is set up.
-            if (isempty == true)
+            // When isempty is true nothing is loaded, so only the field list is set up.
+            if (isempty == false)
             {
                 LoadData();
             }
