@@ -162,8 +162,8 @@ namespace GARRERIA.ShareBusiness.Acc
                     // A non-empty S08_Code must match a row of the S08 lookup table. Find searches
                     // by primary key, so that table needs one. Empty codes pass, and only added or
                     // modified rows are checked.
-                    if (string.Compare(rw["S08_Code"].ToString(), string.Empty) != 0
-                        && DataSet.Tables["S08"].Rows.Find(rw["S08_Code"]) == null)
+                    if (string.Compare(rw["CCHP_S08_Code"].ToString(), string.Empty) != 0
+                        && DataSet.Tables["S08"].Rows.Find(rw["CCHP_S08_Code"]) == null)
                         throw new GARRERIA.Base.Systems.GARRERIAException(null, Resource.GeneralLanguage.KeyNotExist, TableName, "S08_Code", RowPos);
                 }
                 RowPos = RowPos + 1;
