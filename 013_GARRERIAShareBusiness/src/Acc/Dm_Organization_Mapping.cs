@@ -21,12 +21,12 @@ namespace GARRERIA.ShareBusiness.Acc
         }
 
         /// <summary>
-        /// Rows are loaded only when isempty is true; with false only the field list is built.
+        /// Rows are loaded only when isempty is false; with true only the field list is built.
         /// </summary>
         public Dm_Organization_Mapping(GARRERIAMain ftsmain, bool isempty)
             : base(ftsmain, ObjectName.DM_ORGANIZATION_MAPPING)
         {
-            if (isempty == true)
+            if (isempty == false)
             {
                 LoadData();
             }
