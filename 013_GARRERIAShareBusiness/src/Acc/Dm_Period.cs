@@ -18,7 +18,7 @@ namespace GARRERIA.ShareBusiness.Acc
         public Dm_Period(GARRERIAMain ftsmain, bool isempty)
             : base(ftsmain, ObjectName.DM_PERIOD)
         {
-            if (isempty == true)
+            if (isempty == false)
             {
                 LoadData();
             }
