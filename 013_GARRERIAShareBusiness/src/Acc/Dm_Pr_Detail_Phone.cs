@@ -93,10 +93,10 @@ namespace GARRERIA.ShareBusiness.Acc
             if (mPr_Detail_Id != string.Empty)
                 storedProcSql += " AND DM_PR_DETAIL_PHONE.PR_DETAIL_ID = '" + QuoteSql(mPr_Detail_Id) + "'";
 
-            // When FieldList is set, the whole join and the customer filter are replaced. The
-            // conditions appended below then start with " AND" and have no WHERE clause.
+            // When FieldList is set, the whole join and the customer filter are replaced. A
+            // neutral WHERE clause lets the conditions appended below start with " AND".
             if (FieldList.Length > 0)
-                storedProcSql = "select " + FieldList + " from " + TableNameOrig;
+                storedProcSql = "select " + FieldList + " from " + TableNameOrig + " WHERE 1=1";
 
             if (Condittion.Length > 0)
             {
