@@ -21,7 +21,7 @@ namespace GARRERIA.ShareBusiness.Acc
         public Dm_Price_Level(GARRERIAMain ftsmain, bool isempty)
             : base(ftsmain, ObjectName.DM_PRICE_LEVEL)
         {
-            if (isempty == true)
+            if (isempty == false)
             {
                 LoadData();
             }
