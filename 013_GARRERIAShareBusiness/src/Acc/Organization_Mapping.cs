@@ -19,13 +19,13 @@ namespace GARRERIA.ShareBusiness.Acc
         }
 
         /// <summary>
-        /// LoadData runs only when isempty is true; LoadFields runs either way.
+        /// LoadData runs only when isempty is false; LoadFields runs either way.
         /// </summary>
         public Organization_Mapping(GARRERIA.Base.Systems.GARRERIAMain ftsmain, bool isempty)
            : base(ftsmain, "Organization_Mapping")
         {
 
-            if (isempty == true)
+            if (isempty == false)
                 this.LoadData();
             this.LoadFields();
         }
