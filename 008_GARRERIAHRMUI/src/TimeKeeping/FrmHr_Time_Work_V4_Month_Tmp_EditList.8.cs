@@ -97,7 +97,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                             shiftDateEnd = new DateTime(workDate.Year, workDate.Month, workDate.Day, 23, 59, 59);
                         }
 
-                        DialogResult dlgResultEditTimekeepingReason = new FrmDm_Time_CheckInOut_EditList(GARRERIAMain, employeeId, timesheetId, shiftId, shiftDateStart, shiftDateEnd, workDate, true) { MdiParent = MainFormHolder.SharedForm }.ShowDialog(this);
+                        DialogResult dlgResultEditTimekeepingReason = new FrmDm_Time_CheckInOut_EditList(GARRERIAMain, employeeId, timesheetId, shiftId, shiftDateStart, shiftDateEnd, workDate, true).ShowDialog(this);
 
                         if (dlgResultEditTimekeepingReason != System.Windows.Forms.DialogResult.OK)
                         {
@@ -133,7 +133,6 @@ namespace GARRERIA.HRMUI.TimeKeeping
                             GARRERIAMain, employeeId, dayEnd, new DateTime(dayStart.Year, 1, 1), new DateTime(dayStart.Year, 12, 30))
                         { mEmployee_Name = this.grid.ViewGrid.GetFocusedRowCellValue("EMPLOYEE_NAME").ToString() };
                         fEditCompensation.New_Row();
-                        fEditCompensation.MdiParent = MainFormHolder.SharedForm;
                         if (fEditCompensation.ShowDialog(this) != DialogResult.OK)
                         {
                             break;
@@ -148,7 +147,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                             return;
                         }
 
-                        var fLeave = new GARRERIA.HRMUI.HR.FrmHr_Employee_Leave_New_By_Employee(this.GARRERIAMain, workDate, workDate, employeeId, string.Empty, false) { MdiParent = MainFormHolder.SharedForm };
+                        var fLeave = new GARRERIA.HRMUI.HR.FrmHr_Employee_Leave_New_By_Employee(this.GARRERIAMain, workDate, workDate, employeeId, string.Empty, false);
                         DialogResult dlgResultEdit_Leave = fLeave.ShowDialog(this);
                         if (dlgResultEdit_Leave != System.Windows.Forms.DialogResult.OK)
                         {
@@ -179,7 +178,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 
                         // This leave form is opened for the single work date of the focused row,
                         // with the employee's name passed in.
-                        var fLeavePersinal = new GARRERIA.HRMUI.HR.FrmHr_Employee_Leave_New_By_Employee(this.GARRERIAMain, workDate, workDate, employeeId, employeeName) { MdiParent = MainFormHolder.SharedForm };
+                        var fLeavePersinal = new GARRERIA.HRMUI.HR.FrmHr_Employee_Leave_New_By_Employee(this.GARRERIAMain, workDate, workDate, employeeId, employeeName);
                         DialogResult dlgResultEdit_Work = fLeavePersinal.ShowDialog(this);
                         if (dlgResultEdit_Work != System.Windows.Forms.DialogResult.OK)
                         {
@@ -467,7 +466,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         // date D, it shows D-1 to D+1, so punches across midnight are included.
                         DateTime dateFrom = workDate.AddDays(-1);
                         DateTime dateTo = workDate.AddDays(1);
-                        DialogResult dlgResultAdd_Work = (new FrmDm_Time_CheckInOut_List(GARRERIAMain, timesheetId.ToString(), shiftId, dateFrom, dateTo, workDate) { MdiParent = MainFormHolder.SharedForm }).ShowDialog();
+                        DialogResult dlgResultAdd_Work = (new FrmDm_Time_CheckInOut_List(GARRERIAMain, timesheetId.ToString(), shiftId, dateFrom, dateTo, workDate)).ShowDialog();
                         if (dlgResultAdd_Work != DialogResult.OK)
                         {
                             break;
@@ -480,7 +479,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         // The shift detail editor opens at the shift setting in effect on the work
                         // date, not at the newest setting.
                         var dateWork = GARRERIA.HRMBusiness.TimeKeeping.Hr_Shift_V2.GetEffectiveDate(this.GARRERIAMain, shiftId, workDate);
-                        DialogResult dlgResultConfig_Work = (new FrmHr_Shift_V2_EditDetail(this.GARRERIAMain, (FrmDataList)null, true, false, shiftId, dateWork, string.Empty) { MdiParent = MainFormHolder.SharedForm }).ShowDialog(this);
+                        DialogResult dlgResultConfig_Work = (new FrmHr_Shift_V2_EditDetail(this.GARRERIAMain, (FrmDataList)null, true, false, shiftId, dateWork, string.Empty)).ShowDialog(this);
                         if (dlgResultConfig_Work != DialogResult.OK)
                         {
                             break;
@@ -490,7 +489,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         break;
 
                     case "tsmiEdit_Frames_Work":
-                        var fShiftTime = new FrmHr_Frames_Time_Work_EditList_V1(this.GARRERIAMain, timeWorkTypeId) { MdiParent = MainFormHolder.SharedForm };
+                        var fShiftTime = new FrmHr_Frames_Time_Work_EditList_V1(this.GARRERIAMain, timeWorkTypeId);
                         fShiftTime.ShowDialog(this);
                         break;
 
@@ -598,7 +597,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                 // a message, so the calculation form does not open.
                                 CheckSecurityBussiess(DataAction.EditAction);
                                 FrmSys_Form_Calculation_New fSysFormCalculation = new FrmSys_Form_Calculation_New(base.GARRERIAMain, this, base.DataObject.FormName,
-                                    this.grid.ViewGrid.Columns[str1]) { MdiParent = MainFormHolder.SharedForm };
+                                    this.grid.ViewGrid.Columns[str1]);
                                 DialogResult dlgResult = fSysFormCalculation.ShowDialog(this);
                             }
                             else { GARRERIAMessageBox.ShowErrorMessage("Vui lòng kiểm tra lại"); }
@@ -650,7 +649,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                             // TIME_WORK_CONFIG_ID must hold Guid text, or the Guid constructor
                             // throws.
                             var id = new Guid(row["TIME_WORK_CONFIG_ID"].ToString());
-                            DialogResult result = (new FrmHr_Time_Work_Config_EditDetail(base.GARRERIAMain, true, true, (object)id, "", str2) { MdiParent = MainFormHolder.SharedForm }).ShowDialog(this);
+                            DialogResult result = (new FrmHr_Time_Work_Config_EditDetail(base.GARRERIAMain, true, true, (object)id, "", str2)).ShowDialog(this);
                             grid.ViewGrid.FocusedRowHandle = rowIndex;
                             this.timeWorkData.mHr_Time_Work_Config.LoadData();
                             ApplyColumnSettings();
