@@ -125,7 +125,7 @@ namespace GARRERIA.HRMUI.Training
                 {
                     // The value is read by row handle. A null cell keeps the default appearance.
                     var result = grid.ViewGrid.GetRowCellValue(e.RowHandle, StringTable.Get(57488));
-                    if (result != null)
+                    if (result != null && result != DBNull.Value)
                     {
                         // A flag equal to the configured value gets one colour and any other
                         // non-null value gets the second colour.
