@@ -277,7 +277,7 @@ namespace GARRERIA.HRMUI.Uniform
                             string field_name = currect_col.FieldName.ToUpper();
                             if (field_name == Hr_Uniform_Info.C_UNIFORM_QUANTITY)
                             {
-                                if (this.grid.ViewGrid.GetFocusedRowCellValue(Hr_Uniform_Info.C_ORIGINAL).ToString() == "01/01/1900 12:00:00 AM")
+                                if (this.grid.ViewGrid.GetFocusedRowCellValue(Hr_Uniform_Info.C_DAY_UNIFORM).ToString() == "01/01/1900 12:00:00 AM")
                                 {
                                     GARRERIAMessageBox.ShowErrorMessage("Day Uniform is null");
                                     // UpdateSummary refreshes the grid's footer totals after the
@@ -337,7 +337,7 @@ namespace GARRERIA.HRMUI.Uniform
                                     // zero, because prices and the one-per-day rule depend on the
                                     // day. Answering No rolls the row back to its last accepted
                                     // values.
-                                    if (GARRERIAMessageBox.ShowYesNoMessage("The uniform of this record will be cleared. Continue?") == DialogResult.Yes)
+                                    else if (GARRERIAMessageBox.ShowYesNoMessage("The uniform of this record will be cleared. Continue?") == DialogResult.Yes)
                                     {
                                         this.grid.SetValue(nrow, Hr_Uniform_Info.C_UNIFORM_ID, 0);
                                         this.grid.SetValue(nrow, Hr_Uniform_Info.C_DEPOSIT_MONEY, 0);
