@@ -60,8 +60,6 @@ namespace GARRERIA.HRMUI.Uniform
             // "FrmHr_Uniform_Exchange_Eviction_Cancel_" followed by the type code.
             Name = Name + "_" + _uniform_exchange_type;
 
-            MdiParent = MainFormHolder.SharedForm;
-
             // Config values are read as integers, and any nonzero value means the option is on.
             ShowTextFooter = Config.GetValue("GridShowTextFooter").ToInt() != 0;
 
