@@ -523,6 +523,10 @@ namespace GARRERIA.HRMBusiness.PR
                 {
                     GARRERIAMain.DbMain.AddInParameter(cmd, "@Timesheet_Type_ID", DbType.String, this.mTimeKeepingType);
                 }
+                if (this.DataSet.Tables["Temp_Pr_Actual_WorkingDays"] != null)
+                {
+                    this.DataSet.Tables["Temp_Pr_Actual_WorkingDays"].Clear();
+                }
                 GARRERIAMain.DbMain.LoadDataSet(cmd, this.DataSet, "Temp_Pr_Actual_WorkingDays");
                 // An empty source period counts as success, and the current rows are left
                 // untouched.
