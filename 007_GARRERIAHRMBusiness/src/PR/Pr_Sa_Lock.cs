@@ -217,6 +217,7 @@ namespace GARRERIA.HRMBusiness.PR
             // set description for row
             foreach (DataRow drRow in DataTable.Rows)
             {
+                DataRowState rowState = drRow.RowState;
                 // The prefix match ignores case, but the Replace below removes only the upper-case
                 // form of PR_SALARY. A type written with a prefix in other casing keeps the prefix
                 // in _content and finds no matching unit.
@@ -244,6 +245,7 @@ namespace GARRERIA.HRMBusiness.PR
                             }
                         }
                     }
+                    if (rowState == DataRowState.Unchanged) drRow.AcceptChanges();
                 }
             }
 
