@@ -322,10 +322,10 @@ namespace GARRERIA.IIBusiness.PR
 
 
                     // The second previous month: both bounds are shifted back two months with the
-                    // same clamping.
+                    // same clamping, and a month-end dayEnd moves to the end of that month.
                     GARRERIAMain.DbMain.AddInParameter(sqlCommand, "dayStart", System.Data.DbType.Date, DayStart.AddMonths(-2));
 
-                    GARRERIAMain.DbMain.AddInParameter(sqlCommand, "dayEnd", System.Data.DbType.Date, DayEnd.AddMonths(-2));
+                    GARRERIAMain.DbMain.AddInParameter(sqlCommand, "dayEnd", System.Data.DbType.Date, DayEnd.Day == DateTime.DaysInMonth(DayEnd.Year, DayEnd.Month) ? new DateTime(DayEnd.Year, DayEnd.Month, 1).AddMonths(-1).AddDays(-1) : DayEnd.AddMonths(-2));
 
                     if (this._DataSet.Tables["SalaryCurrentPrevious2Month"] != null)
                         this._DataSet.Tables["SalaryCurrentPrevious2Month"].Clear();
