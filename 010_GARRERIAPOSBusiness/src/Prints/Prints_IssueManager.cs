@@ -78,6 +78,7 @@ namespace GARRERIA.POSBusiness.Prints
                     SubTranId = row["TRAN_SUB_CLASS"].ToString();
                 }
                 mPrint_Issue.LoadDefaultValue(TranId);
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='" + TranId + "' and ACTIVE=1");
                 RegisterDefaultValues();
                 LoadConfigValue();
             }
@@ -115,8 +116,8 @@ namespace GARRERIA.POSBusiness.Prints
             }
             if (DataSet.Tables.IndexOf("SYS_TRAN_CALCULATION") < 0)
             {
-                // The formulas are filtered by TranId as it is at load time. After ChangeTranId
-                // this table keeps the formulas of the earlier id until RefreshDm runs.
+                // The formulas are filtered by TranId as it is at load time; ChangeTranId
+                // reloads them for the new id.
                 GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='" + TranId + "' and ACTIVE=1");
             }
             if (DataSet.Tables.IndexOf("SYS_TRAN") < 0)
