@@ -39,7 +39,7 @@ namespace GARRERIA.POSReport.Pos
             DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(m_SQL_Select);
             GARRERIAMain.DbMain.AddInParameter(dbCommand, "START_DATE", DbType.Date, ReportPeriod.DayStart);
             // DayEnd is moved to 23:59 so the end bound covers the whole last day of the period.
-            GARRERIAMain.DbMain.AddInParameter(dbCommand, "END_DATE", DbType.Date, ReportPeriod.DayEnd.AddHours(23).AddMinutes(59));
+            GARRERIAMain.DbMain.AddInParameter(dbCommand, "END_DATE", DbType.DateTime, ReportPeriod.DayEnd.AddHours(23).AddMinutes(59));
             GARRERIAMain.DbMain.LoadDataSet(dbCommand, DataSet, Template_Table_Tmp);
 
             m_SQL_Select = @"SELECT DM_PR_DETAIL_PHONE_LOG.PHONE, DM_PR_DETAIL_PHONE_LOG.PR_DETAIL_ID, 
@@ -51,7 +51,7 @@ namespace GARRERIA.POSReport.Pos
 
             dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(m_SQL_Select);
             GARRERIAMain.DbMain.AddInParameter(dbCommand, "START_DATE", DbType.Date, ReportPeriod.DayStart);
-            GARRERIAMain.DbMain.AddInParameter(dbCommand, "END_DATE", DbType.Date, ReportPeriod.DayEnd.AddHours(23).AddMinutes(59));
+            GARRERIAMain.DbMain.AddInParameter(dbCommand, "END_DATE", DbType.DateTime, ReportPeriod.DayEnd.AddHours(23).AddMinutes(59));
             // Local calls go into a separate TMP table so they can be searched per carrier row and
             // never appear as rows of their own in the report.
             GARRERIAMain.DbMain.LoadDataSet(dbCommand, DataSet, "TMP");

@@ -32,7 +32,7 @@ namespace GARRERIA.POSReport.Pos
 
             DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
             GARRERIAMain.DbMain.AddInParameter(dbCommand, "START_DATE", DbType.Date, ReportPeriod.DayStart);
-            GARRERIAMain.DbMain.AddInParameter(dbCommand, "END_DATE", DbType.Date, ReportPeriod.DayEnd.AddHours(23).AddMinutes(59));
+            GARRERIAMain.DbMain.AddInParameter(dbCommand, "END_DATE", DbType.DateTime, ReportPeriod.DayEnd.AddHours(23).AddMinutes(59));
             GARRERIAMain.DbMain.LoadDataSet(dbCommand, DataSet, Template_Table_Tmp);
             foreach (DataRow dr in DataSet.Tables[Template_Table_Tmp].Rows)
             {
