@@ -858,9 +858,9 @@ namespace GARRERIA.AccBusiness.Sale
                 if (prdetailRow != null)
                 {
                     myRow["PR_DETAIL_NAME"] = prdetailRow["PR_DETAIL_NAME"];
-                    // With no receivable customer set yet, the customer's own ID is used. Once one
-                    // is set, it is replaced by the catalogue's REC_PR_DETAIL_ID.
-                    if (myRow["REC_PR_DETAIL_ID"].ToString().Trim() == string.Empty)
+                    // When the catalogue has no receivable customer, the customer's own ID is used.
+                    // Otherwise the catalogue's REC_PR_DETAIL_ID is used.
+                    if (prdetailRow["REC_PR_DETAIL_ID"].ToString().Trim() == string.Empty)
                     {
                         myRow["REC_PR_DETAIL_ID"] = prdetailRow["PR_DETAIL_ID"];
                     }
