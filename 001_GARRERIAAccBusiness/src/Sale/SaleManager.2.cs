@@ -659,13 +659,12 @@ namespace GARRERIA.AccBusiness.Sale
             }
 
             var unitPriceWh = 0M;
-            // This warehouse price uses the stored QUANTITY_WH, not the freshly converted
-            // quantityWh, so it is based on the quantity held before this call.
-            if ((decimal)row["quantity_wh"] != 0)
+            // This warehouse price uses the freshly converted quantityWh.
+            if (quantityWh != 0)
             {
                 // The warehouse price keeps the line value: 12 units at 5 with 1 warehouse unit
                 // gives 60 per warehouse unit, rounded to DECIMAL_PRICE.
-                unitPriceWh = GARRERIA.Base.Utilities.Functions.Round((decimal)row["unit_price"] * (decimal)row["quantity"] / (decimal)row["quantity_wh"], (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE"));
+                unitPriceWh = GARRERIA.Base.Utilities.Functions.Round((decimal)row["unit_price"] * (decimal)row["quantity"] / quantityWh, (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE"));
             }
             // Fields are written and ColumnValueChanged raised only when a value really changes,
             // which avoids needless recalculation cascades. QUANTITY_EXTRA raises no notification.

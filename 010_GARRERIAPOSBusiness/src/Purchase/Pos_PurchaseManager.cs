@@ -990,11 +990,11 @@ namespace GARRERIA.POSBusiness.Purchase
 				quantityextra = (decimal)row["QUANTITY"];
 			}
 			decimal unitpricewh = 0;
-			// The price uses the stored QUANTITY_WH, before it is updated below. Example:
+			// The price uses the freshly converted quantity. Example:
 			// UNIT_PRICE 60 times QUANTITY 2, divided by QUANTITY_WH 24, gives 5.
-			if ((decimal)row["quantity_wh"] != 0)
+			if (quantitywh != 0)
 			{
-				unitpricewh = Functions.Round((decimal)row["unit_price"] * (decimal)row["quantity"] / (decimal)row["quantity_wh"], (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE"));
+				unitpricewh = Functions.Round((decimal)row["unit_price"] * (decimal)row["quantity"] / quantitywh, (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE"));
 			}
 			if (quantitywh != (decimal)row["QUANTITY_WH"])
 			{
