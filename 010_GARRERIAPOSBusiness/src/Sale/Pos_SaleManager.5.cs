@@ -384,8 +384,8 @@ namespace GARRERIA.POSBusiness.Sale
         public static decimal[] GetQAByPrKeySaleDetail(GARRERIAMain ftsmain, object pr_key_sale_detail)
         {
             // Sums one sale-detail row by PR_KEY and returns {quantity, amount, VAT}. The amount
-            // is quantity × unit price × (1 − discount rate), e.g. 4 × 25 × (1 − 0.1) = 90.
-            string sql = "select sum(QUANTITY) as QUANTITY, sum(QUANTITY*UNIT_PRICE*(1-DISCOUNT_RATE)) as AMOUNT,sum(VAT_TAX_AMOUNT) as VAT_TAX_AMOUNT from POS_SALE_DETAIL where PR_KEY = " + ftsmain.BuildParameterName("PR_KEY");
+            // is quantity × unit price × (1 − discount rate / 100), e.g. 4 × 25 × (1 − 10 / 100) = 90.
+            string sql = "select sum(QUANTITY) as QUANTITY, sum(QUANTITY*UNIT_PRICE*(1-DISCOUNT_RATE/100.0)) as AMOUNT,sum(VAT_TAX_AMOUNT) as VAT_TAX_AMOUNT from POS_SALE_DETAIL where PR_KEY = " + ftsmain.BuildParameterName("PR_KEY");
             DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(sql);
             ftsmain.DbMain.AddInParameter(cmd, "PR_KEY", DbType.Guid, pr_key_sale_detail);
             using (IDataReader dr = ftsmain.DbMain.ExecuteReader(cmd))
