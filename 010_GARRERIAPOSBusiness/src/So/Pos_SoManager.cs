@@ -97,6 +97,7 @@ namespace GARRERIA.POSBusiness.So
                 mPos_So.LoadDefaultValue(base.TranId);
                 RegisterDefaultValues();
                 base.LoadConfigValue();
+                base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='" + base.TranId + "' and ACTIVE=1");
                 this.RefreshSysCalculation();
             }
         }
@@ -1557,6 +1558,7 @@ namespace GARRERIA.POSBusiness.So
             sale_manager.Pos_Sale_Detail.DeleteAll();
             foreach (DataRow r2 in this.mPos_So_Detail.DataTable.Rows)
             {
+                if (!this.mPos_So_Detail.IsValidRow(r2)) continue;
                 // AddNewDetail on the sale applies the sale's own header defaults first, and the
                 // copied values below then overwrite them.
                 DataRow r1 = sale_manager.AddNewDetail(1);
