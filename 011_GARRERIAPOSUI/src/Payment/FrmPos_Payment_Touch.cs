@@ -280,10 +280,10 @@ namespace GARRERIA.POSUI.Payment
                 // After the first pass, only the debit row is adjusted from then on.
                 mIsFirst = false;
             }
-            else if (debit_row != null)
+            else if (debit_row != null && !mIs_Deposit)
             {
-                // On later passes the debit row takes the whole unpaid balance, which is negative
-                // if the payments exceed the due amount.
+                // On later passes outside deposit mode the debit row takes the whole unpaid
+                // balance, which is negative if the payments exceed the due amount.
                 debit_row["AMOUNT_ORIG"] = mTotal_Due - amount;
                 mPos_Payment.ColumnValueChanged(debit_row);
             }
