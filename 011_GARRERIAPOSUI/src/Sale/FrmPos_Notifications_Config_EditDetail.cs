@@ -278,12 +278,11 @@ namespace GARRERIA.POSUI.Sale
         }
 
         /// <summary>
-        /// EditValue.ToString() throws when no type is chosen, so the null check after it never
-        /// sees null.
+        /// A null EditValue, when no type is chosen, is treated as an empty type.
         /// </summary>
         private void btnPr_Key_Report_Click(object sender, EventArgs e)
         {
-            string noficati_Type = txtNotifications_Type.ComboBox.EditValue.ToString();
+            string noficati_Type = Convert.ToString(txtNotifications_Type.ComboBox.EditValue);
             if (noficati_Type == null || noficati_Type.Length == 0)
             {
                 return;
