@@ -250,6 +250,9 @@ namespace GARRERIA.AccUI.Sale
                         row["TOTAL_AMOUNT_ORIG"] = (decimal)row["TOTAL_AMOUNT_ORIG"] * -1;
                         row["DISCOUNT_AMOUNT"] = (decimal)row["DISCOUNT_AMOUNT"] * -1;
                         row["DISCOUNT_AMOUNT_ORIG"] = (decimal)row["DISCOUNT_AMOUNT_ORIG"] * -1;
+                        row["SALE_COST"] = (decimal)row["SALE_COST"] * -1;
+                        row["SALE_COST_ORIG"] = (decimal)row["SALE_COST_ORIG"] * -1;
+                        row["FIXED_AMOUNT"] = (decimal)row["FIXED_AMOUNT"] * -1;
                     }
                     else
                     {
