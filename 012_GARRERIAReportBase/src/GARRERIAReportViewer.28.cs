@@ -186,7 +186,7 @@ namespace GARRERIA.ReportBase
                                         {
                                             // CurValue is not null-checked on this path, so a null
                                             // group value throws and the catch drops the row.
-                                            if (!CurValue.ToString().Equals(PrevValue.ToString()))
+                                            if ((PrevValue == null && CurValue != null) || !CurValue.ToString().Equals(PrevValue.ToString()))
                                             {
                                                 ldSubToal += Convert.ToDecimal(ht[DataMember]);
                                                 ht.Remove(DataMember);
