@@ -108,8 +108,7 @@ namespace GARRERIA.ShareBusiness.Common
             {
                 if(dr.RowState == DataRowState.Deleted)
                 {
-                    isOneLabel = false;
-                    isOneSheetName = true;
+                    continue;
                 }
                 if (IsValidRow(dr) == true)
                 {
