@@ -115,11 +115,10 @@ namespace GARRERIA.ShareBusiness.Cost
 
         public override void LoadData()
         {
-            // With no period chosen, both bounds are the same day, so only costs valid on that
-            // single date are loaded.
+            // With no period chosen, costs valid in the current month are loaded.
             if (mReportPeriod == null)
             {
-                mReportPeriod = new ReportPeriod("Tháng " + DateTime.Now.Month.ToString() + " Năm " + DateTime.Now.Year.ToString(), Functions.DayStartOfMonth(1, DateTime.Now.Year), Functions.DayStartOfMonth(1, DateTime.Now.Year));
+                mReportPeriod = new ReportPeriod("Tháng " + DateTime.Now.Month.ToString() + " Năm " + DateTime.Now.Year.ToString(), Functions.DayStartOfMonth(DateTime.Now.Month, DateTime.Now.Year), Functions.DayStartOfMonth(DateTime.Now.Month, DateTime.Now.Year).AddMonths(1).AddDays(-1));
             }
 
             // An empty vendor id loads every cost in the period; any other value adds the
@@ -293,9 +292,9 @@ namespace GARRERIA.ShareBusiness.Cost
                 {
                     DataRow temprow = AddNew(row);
                     temprow["VALID_DATE"] = mValiDate;
-                    // The price is looked up on the source row, not the new one, so the new row
-                    // keeps the copied FUEL_PRICE.
-                    this.GetPrice(row,false);                    
+                    // The price is looked up on the new row, so it takes the price valid on the
+                    // new date.
+                    this.GetPrice(temprow,false);                    
                 }                
                
             }
