@@ -937,9 +937,9 @@ namespace GARRERIA.Base.Web
             // parameters. Only the parameter names come from resources.
             string[] SpArray = new string[5];
             SpArray[0] = "sp_Get_ESign_Option_Position";
-            SpArray[1] = ftsmain.QuotedStr(Resources.Employee_ID);
+            SpArray[1] = Resources.Employee_ID;
             SpArray[2] = Resources.ParamSeparator;
-            SpArray[3] = ftsmain.QuotedStr(Resources.EffectiveDate);
+            SpArray[3] = Resources.EffectiveDate;
             SpArray[4] = Resources.CommandEnd;
             SQLCommand = string.Concat(SpArray);
             DbCommand dbCommand = ftsmain.DbMain.GetSqlStringCommand(SQLCommand);
