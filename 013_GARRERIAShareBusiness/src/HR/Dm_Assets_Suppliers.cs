@@ -29,10 +29,15 @@ namespace GARRERIA.ShareBusiness.HR
         public Dm_Assets_Suppliers(GARRERIA.Base.Systems.GARRERIAMain ftsmain, DataSet ds) : base(ftsmain, ds, "Dm_Assets_Suppliers")
         { this.LoadFields(); }
         /// <summary>
-        /// The ID is stored before LoadData runs, so it is already in place while rows are loaded.
+        /// The ID is stored and passed as a parameter of the load, so only that supplier is loaded.
         /// </summary>
         public Dm_Assets_Suppliers(GARRERIA.Base.Systems.GARRERIAMain ftsmain,string suppliers_ID) : base(ftsmain, "Dm_Assets_Suppliers")
-        { this.mSuppliers_ID = suppliers_ID; this.LoadData(); this.LoadFields(); }
+        {
+            this.mSuppliers_ID = suppliers_ID;
+            System.Data.Common.DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand("select * from Dm_Assets_Suppliers where SUPPLIERS_ID = " + ftsmain.BuildParameterName("SUPPLIERS_ID"));
+            ftsmain.DbMain.AddInParameter(cmd, "SUPPLIERS_ID", DbType.String, suppliers_ID);
+            this.LoadDataByCommand(cmd); this.LoadOtherDm(); this.LoadFields();
+        }
         /// <summary>
         /// Rows are read only when the condition is non-empty; with an empty condition only the
         /// given DataSet is used.
