@@ -16,8 +16,8 @@ namespace GARRERIA.ShareBusiness.HR
     {
         public Dm_Employee_Level_Salary(GARRERIAMain ftsmain, bool isempty) : base(ftsmain, SqlTabel.Dm_EMPLOYEE_LEVEL_SALARY.TableName)
         {
-            // Rows are loaded only when isempty is true; with false only the field list is built.
-            if (isempty) LoadData();
+            // Rows are loaded only when isempty is false; with true only the field list is built.
+            if (!isempty) LoadData();
             LoadFields();
         }
         public Dm_Employee_Level_Salary(GARRERIAMain ftsmain) : base(ftsmain, SqlTabel.Dm_EMPLOYEE_LEVEL_SALARY.TableName)
