@@ -148,16 +148,14 @@ namespace GARRERIA.ShareBusiness.HR
         {
             var texts = new[]
             {
-                    "SELECT '{0}' AS {1}",
                     "SELECT * FROM [dbo].[{2}] WHERE 1 = 2",
                     "SELECT * FROM [dbo].[{3}] WHERE 1 = 2",
                     };
 
-            // Format arguments 0 to 3 are used and the rest are ignored. The first SELECT adds a
-            // one-row "TableName" column holding "Hr_Content_Training", and the WHERE 1 = 2
-            // selects return only column layouts with no rows.
+            // Format arguments 2 and 3 are used and the rest are ignored. The WHERE 1 = 2 selects
+            // return only column layouts with no rows; the first one is this table's layout.
             var sqlDetail = string.Format(
-                   string.Join(" UNION ALL ", texts), "Hr_Content_Training", "TableName", TableNameOrig, "Hr_Content_Training", TableNameOrig, "Dm_Hr_Content_Training", TableNameOrig, "Dm_Hr_Content_Training");
+                   string.Join("; ", texts), "Hr_Content_Training", "TableName", TableNameOrig, "Hr_Content_Training", TableNameOrig, "Dm_Hr_Content_Training", TableNameOrig, "Dm_Hr_Content_Training");
             
             // The result fills DataSet under TableName, and DataTable then points at that table so
             // later code sees the empty structure.
