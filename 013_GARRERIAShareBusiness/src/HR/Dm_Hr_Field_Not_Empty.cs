@@ -121,9 +121,9 @@ namespace GARRERIA.ShareBusiness.HR
 						if (MDataTableRow["data_type_id"] != null &&
 							MDataTableRow["data_type_name"] != null)
 						{
-							// The existing rows are searched with the type row's id and name as a
-							// two-part key, so DataTable needs a matching two-column primary key.
-							if (DataTable.Rows.Find(new object[]{MDataTableRow["data_type_id"],MDataTableRow["data_type_name"]}) == null)
+							// The existing rows are searched with the stored data_type_id and field_id
+							// values as a two-part key, so DataTable needs a matching two-column primary key.
+							if (DataTable.Rows.Find(new object[]{table_name.ToUpper(),MDataTableRow["data_type_name"].ToString().ToUpper()}) == null)
 							{
 								DataRow MNewRow = AddNew();
 								// The screen name is stored in upper case, for example "hr_staff"
