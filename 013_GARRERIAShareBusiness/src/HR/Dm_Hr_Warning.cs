@@ -23,9 +23,9 @@ namespace GARRERIA.ShareBusiness.HR
         public Dm_Hr_Warning(GARRERIAMain ftsmain, bool isempty)
             : base(ftsmain,"DM_HR_Warning")
         {
-            // Data is loaded only when isempty is true; false gives a record with columns declared
+            // Data is loaded only when isempty is false; true gives a record with columns declared
             // but no rows read.
-            if (isempty)
+            if (!isempty)
                 LoadData();
             LoadFields();
         }
