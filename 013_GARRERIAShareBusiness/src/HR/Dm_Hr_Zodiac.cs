@@ -21,8 +21,8 @@ namespace GARRERIA.ShareBusiness.HR
         public Dm_Hr_Zodiac(GARRERIAMain ftsmain, bool isempty)
             : base(ftsmain,"DM_HR_Zodiac")
         {
-            // Rows are read only when isempty is true.
-            if (isempty)
+            // Rows are read only when isempty is false.
+            if (!isempty)
                 LoadData();
             LoadFields();
         }
