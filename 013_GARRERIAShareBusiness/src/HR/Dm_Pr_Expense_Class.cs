@@ -146,7 +146,7 @@ namespace GARRERIA.ShareBusiness.HR
             foreach (DataRow dr in DataSet.Tables[HR_PR_ORGANIZATION_TABLE].Rows)
                 if (dr.RowState != DataRowState.Deleted)
                     if (code == dr[HR_PR_EXPENSE_CLASS_FIELD_CODE].ToString())
-                        return dr[HR_PR_EXPENSE_CLASS_FIELD_PR_EXPENSE_CLASS_ID].ToString();
+                        return dr[HR_PR_ORGANIZATION_FIELD_PR_ORGANIZATION_ID].ToString();
             return result;
         }
         /// <summary>
