@@ -25,8 +25,8 @@ namespace GARRERIA.ShareBusiness.HR
 
         public Dm_Pr_Project_Type(GARRERIAMain ftsmain, bool isempty):base(ftsmain,HR_TABLE.DM_PR_PROJECT_TYPE)
         {
-            // When isempty is false, no data is loaded here.
-            if (isempty)
+            // When isempty is true, no data is loaded here.
+            if (!isempty)
                 this.LoadData();
             this.LoadFields();
         }
