@@ -25,8 +25,8 @@ namespace GARRERIA.ShareBusiness.HR
         public Dm_ReasonSalary(GARRERIAMain ftsmain, bool isempty)
             : base(ftsmain, HR_TABLE.DM_REASONSALARY)
         {
-            // When isempty is false, no data is loaded here and the caller supplies it.
-            if (isempty)
+            // When isempty is true, no data is loaded here and the caller supplies it.
+            if (!isempty)
                 this.LoadData();
 
             this.LoadFields();
