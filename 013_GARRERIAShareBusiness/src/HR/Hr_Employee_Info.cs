@@ -997,7 +997,7 @@ namespace GARRERIA.ShareBusiness.HR
             string strSQL = string.Format(@"SELECT {0}
                                                                      FROM   {1}
                                                                      WHERE  {2} IN ({3})", Const.FD_EMPLOYEE_ID,
-                                                                     Const.TABLE_HR_EMPLOYEE, Const.FD_ORGANIZATION_ID
+                                                                     ftsmain.GetTableName(Const.TABLE_HR_EMPLOYEE), Const.FD_ORGANIZATION_ID
                                                                      , list_organization);
             string result = string.Empty;
             DbCommand dbCmd = ftsmain.DbMain.GetSqlStringCommand(strSQL);
