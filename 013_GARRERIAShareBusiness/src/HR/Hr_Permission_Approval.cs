@@ -22,9 +22,9 @@ namespace GARRERIA.ShareBusiness.HR
         public Hr_Permission_Approval(GARRERIAMain ftsmain, Boolean isempty)
             : base(ftsmain, "HR_PERMISSION_APPROVAL")
         {
-            // Data is loaded only when isempty is true; with false, only the field list is built.
+            // The empty schema is loaded only when isempty is true; with false, only the field list is built.
             if (isempty == true)
-                this.LoadData();
+                this.LoadEmptyData();
             this.LoadFields();
         }
 
