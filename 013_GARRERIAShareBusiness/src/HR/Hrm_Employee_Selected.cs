@@ -228,7 +228,7 @@ namespace GARRERIA.ShareBusiness.HR
 		{
 			//Load Other Data Source
 			//Kiểm tra để không add trùng table
-            if (this.DataSet.Tables.IndexOf("ptb_scl_Data") < 0)
+            if (this.DataSet.Tables.IndexOf(this.GARRERIAMain.TablePr_Hr_Organization.TableName) < 0)
             {
                 // Adds a copy of the organization table, not the table itself, because one
                 // DataTable can belong to only one DataSet.
