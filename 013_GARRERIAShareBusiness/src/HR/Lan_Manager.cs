@@ -64,9 +64,9 @@ namespace GARRERIA.ShareBusiness.HR
                         }
                     }
                 }
-                catch (System.Exception) { }
-                // The same path is rebuilt after the try block and returned whether or not the
-                // write succeeded, so callers get a path even when nothing was stored.
+                catch (System.Exception) { return string.Empty; }
+                // The same path is rebuilt after the try block and returned only when the write
+                // succeeded; a failed upload returns an empty string instead.
                 string[] myarr1 = new string[] { };
                 myarr1 = new string[5];
                 myarr1[0] = newNetworkPath;
