@@ -66,7 +66,7 @@ namespace GARRERIA.ShareBusiness.Hotel
 			{
 				if ( drow.RowState == DataRowState.Added || drow.RowState == DataRowState.Modified)
 				{
-					if((short)drow["IS_HOUR"] ==0 &&(short)drow["IS_DAY"] == 0)
+					if(Convert.ToInt16(drow["IS_HOUR"]) ==0 &&Convert.ToInt16(drow["IS_DAY"]) == 0)
 					{
 						throw new GARRERIAException(null, "MSG_INVALID_IS_DAY", this.TableName, "IS_DAY", count);
 					}
@@ -74,7 +74,7 @@ namespace GARRERIA.ShareBusiness.Hotel
 					{
 						// Only reached when at least one flag is nonzero, so this branch catches
 						// rows flagged as both daily and hourly.
-						if ((short)drow["IS_HOUR"] == 1 && (short)drow["IS_DAY"] == 1)
+						if (Convert.ToInt16(drow["IS_HOUR"]) == 1 && Convert.ToInt16(drow["IS_DAY"]) == 1)
 						{
 							throw new GARRERIAException(null, "MSG_INVALID_IS_HOUR", this.TableName, "IS_HOUR", count);
 						}
