@@ -323,7 +323,7 @@ namespace GARRERIA.ShareBusiness.Hotel
                     // Amenities with a quantity of zero are not kept. This also drops the
                     // placeholder rows that LoadAmenities fills in for every amenity the room
                     // lacks, so only real quantities reach the database.
-                    if ((roomRow.RowState != DataRowState.Deleted) && (Int16)roomRow["QUANTITY"] == 0)
+                    if ((roomRow.RowState != DataRowState.Deleted) && (roomRow.IsNull("QUANTITY") || (Int16)roomRow["QUANTITY"] == 0))
                     {
                         deletedRows.Add(roomRow);
                     }
@@ -350,12 +350,12 @@ namespace GARRERIA.ShareBusiness.Hotel
             {
                 DataSet.Tables["DM_ROOM_AMENITIES"].AcceptChanges();
             }
-            else
+            else if (DataSet.Tables[TableName].Rows[0].RowState != DataRowState.Deleted)
             {
                 // Writing the value back into the room row marks that row as modified even though
                 // the text is unchanged. A save that only changed amenities therefore still saves
                 // and logs the room row along with its amenity rows.
-                DataSet.Tables[TableName].Rows[0]["PHONE_EXTENSION"] = (String)DataSet.Tables[TableName].Rows[0]["PHONE_EXTENSION"] + String.Empty;
+                DataSet.Tables[TableName].Rows[0]["PHONE_EXTENSION"] = DataSet.Tables[TableName].Rows[0]["PHONE_EXTENSION"];
             }
         }
 
