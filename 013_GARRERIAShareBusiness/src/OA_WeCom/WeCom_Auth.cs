@@ -30,11 +30,11 @@ namespace GARRERIA.ShareBusiness.OA_WeCom
                 var responsegettoken = server.GetAsync(url).Result;
                 var jsonstring2 = responsegettoken.Content.ReadAsStringAsync().Result;
                 var checkdata = JsonConvert.DeserializeObject<Dictionary<string, object>>(jsonstring2);
-                if (checkdata.ContainsKey("errcode") == false)
+                if (checkdata.ContainsKey("access_token") == false)
                 {
                     return new Dictionary<string, object>() { { "ErrCode", 500 }, { "ErrData", ShowErrorMsg(500) } };
                 }
-
+                checkdata["ErrCode"] = 0;
                 return checkdata;
 
             }
@@ -65,7 +65,7 @@ namespace GARRERIA.ShareBusiness.OA_WeCom
                 // has already been sent.
                 System.Net.ServicePointManager.SecurityProtocol = System.Net.SecurityProtocolType.Tls12;
 
-                token = checkdata["errcode"]?.ToString();
+                token = checkdata["access_token"]?.ToString();
                 string url = "https://qyapi.weixin.qq.com/cgi-bin/auth/getuserinfo?access_token=" + token + "&code=" + code;
                 var responsegettoken = client.GetAsync(url).Result;
                 var jsonstring2 = responsegettoken.Content.ReadAsStringAsync().Result;
@@ -86,6 +86,7 @@ namespace GARRERIA.ShareBusiness.OA_WeCom
                 {
                     return new Dictionary<string, object>() { { "ErrCode", 998 }, { "ErrData", ShowErrorMsg(998) } };
                 }
+                checkdata_UserGet["ErrCode"] = 0;
                 return checkdata_UserGet;
             }
         }
@@ -115,7 +116,7 @@ namespace GARRERIA.ShareBusiness.OA_WeCom
                 var checkdata_user_Key_Map = JsonConvert.DeserializeObject<Dictionary<string, object>>(jsonstringUser_Key_Map);
                 // A missing or null mobile gives an empty string, which leads to error 999 below.
                 string telphone = checkdata_user_Key_Map.ContainsKey("mobile") ? checkdata_user_Key_Map["mobile"]?.ToString().Trim() : string.Empty;
-                string curey_id = checkdata_UserGet.ContainsKey("curey_id") ? checkdata_UserGet["curey_id"]?.ToString() : string.Empty;
+                string curey_id = checkdata_UserGet.ContainsKey("UserId") ? checkdata_UserGet["UserId"]?.ToString() : string.Empty;
                 // This runs before the empty-phone check. The HR record is written even when the
                 // mobile is missing; in that case the empty string is passed as the phone.
                 PutUserId(garreRiaMain, telphone, curey_id);
@@ -153,7 +154,7 @@ namespace GARRERIA.ShareBusiness.OA_WeCom
                 // The phone is bound as a parameter. rownum=1 limits the result to the first
                 // matching row, so duplicate phones resolve to whichever row the database returns
                 // first.
-                var usermailorsql = $@"select ""MAIL"",""USER_ID"",""IS_KEY_USER"" from ""Vw_Hr_Employee_Resign""  where ""PHONE_MOBILE""=:PhoneMobile  AND rownum=1  ";
+                var usermailorsql = $@"select ""MAIL"",""USER_ID"",""IS_KEY_USER"",""LANP_CODE"",""RESIGN_DATE"" from ""Vw_Hr_Employee_Resign""  where ""PHONE_MOBILE""=:PhoneMobile  AND rownum=1  ";
                 var sqlCmd = ftsmain.DbMain.GetSqlStringCommand(usermailorsql);
                 ftsmain.DbMain.AddInParameter(sqlCmd, "PhoneMobile", System.Data.DbType.String, umail);
                 var sqlResult = ftsmain.DbMain.LoadDataTable(sqlCmd, "X");
