@@ -113,8 +113,8 @@ namespace GARRERIA.ShareBusiness.POS
             {
                 while (rd.Read())
                 {
-                    // IS_ALL is read as a short; a rule with it set applies to every item.
-                    int is_att = ((short)rd["IS_ALL"]) == (short)1 ? 1 : 0;
+                    // IS_ALL is read as a boolean; a rule with it set applies to every item.
+                    int is_att = Convert.ToBoolean(rd["IS_ALL"]) ? 1 : 0;
                     string type_att ="," + rd["TYPE_ID"].ToString() + ",";
                     string item_att = "," + rd["ITEM_ID"].ToString() + ",";
                     // An empty typeid becomes ",," and only matches a rule whose list holds an
