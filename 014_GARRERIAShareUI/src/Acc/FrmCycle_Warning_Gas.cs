@@ -145,6 +145,7 @@ namespace GARRERIA.ShareUI.Acc
             this.ConfigGrid();
             this.ConfigAction();
             this.LoadLayout();
+            this.SetControl();
         }
 
 
