@@ -226,9 +226,9 @@ namespace GARRERIA.ShareUI.Acc
 			garreriaNumericCom5.SetDecimalPlace(GARRERIAMain.TPSL);
 			garreriaNumericCom1.SetDecimalPlace(GARRERIAMain.TPSL);
 			garreriaComboCom1.Set(GARRERIA.ShareBusiness.Acc.IssueReceive.GetIssueReceiveList(GARRERIAMain));
-			// The stock-take quantity takes its decimal places from TPDGVND, while the two
-			// quantities above use TPSL.
-			garreriaNumericCom2.SetDecimalPlace(GARRERIAMain.TPDGVND);
+			// The stock-take quantity takes its decimal places from TPSL, like the two
+			// quantities above.
+			garreriaNumericCom2.SetDecimalPlace(GARRERIAMain.TPSL);
 		}
 
 		/// <summary>
