@@ -285,6 +285,10 @@ namespace GARRERIA.ShareUI.Acc
                     FileInfo finfo = new FileInfo(of.FileName);
                     image = Image.FromFile(of.FileName);
                 }
+                else
+                {
+                    return;
+                }
 
                 itemPicture.Image = image;
 
