@@ -167,9 +167,10 @@ namespace GARRERIA.ShareUI.Acc
                         // The copied row keeps the source's key and counters, so they are
                         // overwritten next; without this the new entry would share the source's
                         // identity.
+                        string strOwnKey = DataObject.DataTable.Rows[0][Constant.DATABASE.USE_KEY_AUTO].ToString();
                         DataObject.DataTable.Rows[0].ItemArray = (Object[])row_Selected.ItemArray.Clone();
                         DataObject.SetValue(Constant.DATABASE.USE_KEY_AUTO,
-                                            frm.RetRow[Constant.DATABASE.USE_KEY_AUTO].ToString());
+                                            strOwnKey);
                         DataObject.SetValue(Constant.DATABASE.TABLE_KEY, 0);
                         DataObject.SetValue(Constant.DATABASE.EDIT_VALUE, 0);
                         // Both checkboxes are cleared so the copied row is not renumbered again by
