@@ -257,8 +257,9 @@ namespace GARRERIA.ShareUI.Acc
         /// </summary>
         private void LoadExtraFields()
         {
+            extraFields = string.Empty;
             DataTable dt = this.GARRERIAMain.DbMain.LoadDataTable(this.GARRERIAMain.DbMain.GetSqlStringCommand(StringTable.Get(304166)), StringTable.Get(304326));
-            // No rows leaves the list unchanged, and the Substring step below is skipped.
+            // No rows leaves the list empty, and the Substring step below is skipped.
             foreach (DataRow drow in dt.Rows)
             {
                 // A name is kept only if it matches none of the names below. The checks are exact,
