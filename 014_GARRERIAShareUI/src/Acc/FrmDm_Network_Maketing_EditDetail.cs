@@ -346,9 +346,9 @@ namespace GARRERIA.ShareUI.Acc
 
             if (frm.ShowDialog() == DialogResult.OK)
             {
-                // The chained assignment writes the chosen parent id into both row 0 and the id
+                // The chained assignment writes the chosen parent id into both the current row and the id
                 // control. The row gets the value even if the binding has not pushed it yet.
-                this.txtParent.txtID.EditValue = DataObject.DataTable.Rows[0]["PARENT_ID"] = frm.RetRow["PARENT_ID"];
+                this.txtParent.txtID.EditValue = DataObject.DataTable.Rows[BindingContext[this.DataObject.DataSet, this.DataObject.TableName].Position]["PARENT_ID"] = frm.RetRow["PARENT_ID"];
                 // The name is set directly because only the id column is bound.
                 this.txtParent.DisplayName = frm.RetRow["NETWORK_MAKETING_PARENT_NAME"].ToString();
             }            
