@@ -199,7 +199,6 @@ FlowLayout layoutmain= new FlowLayout();layoutmain.ContainerControl = this.panel
 						// EditValue.ToString() throws if the value is null, and the catch below
 						// routes that to the exception manager.
 						System.Windows.Forms.Form frm = new GARRERIA.ShareUI.Acc.FrmDm_Job_List(base.GARRERIAMain, ((DevExpress.XtraEditors.TextEdit)(this.PrimaryText.Textbox)).EditValue.ToString());
-						frm.MdiParent = TypeHandles.ParentFormHolder.ParentForm;
 						System.Windows.Forms.DialogResult dlr = frm.ShowDialog();
 				}
 			}
