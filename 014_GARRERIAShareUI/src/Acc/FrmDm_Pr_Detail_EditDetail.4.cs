@@ -191,15 +191,14 @@ namespace GARRERIA.ShareUI.Acc
             PrimaryText.Textbox.Properties.Mask.UseMaskAsDisplayFormat = false;
             PrimaryText.Textbox.Properties.Mask.IgnoreMaskBlank = false;
             PrimaryText.Textbox.Properties.ValidateOnEnterKey = false;
-            // The mask type stays RegEx in both branches, so only the mask text and its options
-            // change.
-            PrimaryText.Textbox.Properties.Mask.MaskType = MaskType.RegEx;
+            // With no auto ID the mask type is set to None, so masking is turned off.
+            PrimaryText.Textbox.Properties.Mask.MaskType = MaskType.None;
         }
 
         private void OnLookupComboChanged(object sender, EventArgs e)
         {
-            // Throws if the combo has no value; this handler has no catch.
-            string productlineid = ComboBox7.ComboBox.EditValue.ToString();
+            // An empty combo gives an empty ID, so nothing below runs.
+            string productlineid = ComboBox7.ComboBox.EditValue?.ToString() ?? string.Empty;
 
             if (productlineid != string.Empty)
             {
