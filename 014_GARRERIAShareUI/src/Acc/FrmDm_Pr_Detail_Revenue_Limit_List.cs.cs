@@ -53,7 +53,7 @@ namespace GARRERIA.ShareUI.Acc
 
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo(Dm_Pr_Detail_Revenue_Limit_TableData.ID_NUMBER), false, false);
 
-            this.grid.SetLookupTextColumn(this.DataObject.GetFieldInfo(Dm_Pr_Detail_Revenue_Limit_TableData.ID_DM_BRANCH));
+            this.grid.SetLookupTextColumn(this.DataObject.GetFieldInfo(Dm_Pr_Detail_Revenue_Limit_TableData.ID_BRANCH));
 
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo(Dm_Pr_Detail_Revenue_Limit_TableData.ID_TEMPLATE), false, false);
 
