@@ -319,8 +319,9 @@ namespace GARRERIA.ShareUI.Acc
                         // The progress values are fixed steps. They do not follow the number of
                         // batches received.
                         frm.SetValue(50);
-                        // The same configured address is requested on every pass. Only the row
-                        // count of each reply decides whether another pass follows.
+                        // The same configured address is requested on every pass. The row count
+                        // of each reply, and whether the pass added any new rows, decide whether
+                        // another pass follows.
                         var url = GARRERIAMain.SystemVars[PublicVars.SystemVar_LinkDMDongBoDmlJson].ToString();
                         // The call waits synchronously for the reply, so the form does not respond
                         // until the reply arrives.
@@ -335,6 +336,7 @@ namespace GARRERIA.ShareUI.Acc
                         // A new object is created on each pass, so one UpdateData call saves only
                         // the rows added in that pass.
                         Dm_Pr_Detail_Sync dmSync = new Dm_Pr_Detail_Sync(GARRERIAMain, true);
+                        int addedCount = 0;
                         foreach (DataRow dr in dsReceive.Tables["Table"].Rows)
                         {
                             var cmd = GARRERIAMain.DbMain.GetSqlStringCommand("SELECT * FROM dm_pr_detail_sync WHERE currency_sync = @key");
@@ -350,6 +352,7 @@ namespace GARRERIA.ShareUI.Acc
                             if (GARRERIAMain.DbMain.LoadDataTable(cmd, "dm_pr_detail_sync").Rows.Count <= 0)
                             {
                                 DataRow newRow = dmSync.AddNew();
+                                addedCount++;
                                 newRow["currency_sync"] = setValue(dr["dmSynKey"]);
                                 newRow["field_key_pk"] = setValue(dr["colNameDataBaseEdit"]);
                                 // Every imported row gets the fixed value "DX" here, whatever the
@@ -371,6 +374,10 @@ namespace GARRERIA.ShareUI.Acc
                                 newRow["dimention_obj"] = setValue(dr["RelecteColEdit"]);
                                 newRow["objname"] = setValue(dr["NameDM"]);
                             }
+                        }
+                        if (addedCount == 0)
+                        {
+                            hasMore = false;
                         }
                         // Each pass saves its own batch here. If a later pass fails, the batches
                         // already saved stay in the table.
