@@ -116,7 +116,8 @@ namespace GARRERIA.ShareUI.Common.Email
             try
             {
                 NetworkCredential NetCre = new NetworkCredential(MailFrom, MailPassWord);
-                MailMessage Msg = new MailMessage();
+                using (MailMessage Msg = new MailMessage())
+                {
 
                 Msg.From = new MailAddress(MailFrom, DisplayName);
 
@@ -154,9 +155,10 @@ namespace GARRERIA.ShareUI.Common.Email
                     }
                 }
 
-                SmtpClient smtp = new SmtpClient(
+                using (SmtpClient smtp = new SmtpClient(
                       host,
-                      port);
+                      port))
+                {
 
                 // Timeout is in milliseconds, here 200 seconds.
                 smtp.Timeout = 200000;
@@ -166,6 +168,8 @@ namespace GARRERIA.ShareUI.Common.Email
                 smtp.Credentials = NetCre;
 
                 smtp.Send(Msg);
+                }
+                }
             }
             catch (Exception)
             {
@@ -179,7 +183,8 @@ namespace GARRERIA.ShareUI.Common.Email
             try
             {
                 NetworkCredential NetCre = new NetworkCredential(MailFrom, MailPassWord);
-                MailMessage Msg = new MailMessage();
+                using (MailMessage Msg = new MailMessage())
+                {
 
                 Msg.From = new MailAddress(MailFrom, DisplayName);
 
@@ -214,9 +219,10 @@ namespace GARRERIA.ShareUI.Common.Email
                     }
                 }
 
-                SmtpClient smtp = new SmtpClient(
+                using (SmtpClient smtp = new SmtpClient(
                       host,
-                      port);
+                      port))
+                {
 
                 smtp.Timeout = 200000;
                 smtp.EnableSsl = true;
@@ -224,6 +230,8 @@ namespace GARRERIA.ShareUI.Common.Email
                 smtp.Credentials = NetCre;
 
                 smtp.Send(Msg);
+                }
+                }
             }
             catch (Exception)
             {
