@@ -166,7 +166,7 @@ namespace GARRERIA.ShareUI.Common
                 {
                     // The check only runs once every DATA_LOG row has IS_UPLOAD=0 resolved.
                     // Otherwise pending uploads would show up as false differences.
-                    if (Convert.ToInt32(GARRERIAMain.DbMain.ExecuteNonQuery(GARRERIAMain.DbMain.GetSqlStringCommand("SELECT COUNT(*) FROM DATA_LOG WHERE IS_UPLOAD=0"))) == 0)
+                    if (Convert.ToInt32(GARRERIAMain.DbMain.LoadDataTable(GARRERIAMain.DbMain.GetSqlStringCommand("SELECT COUNT(*) FROM DATA_LOG WHERE IS_UPLOAD=0"), "DATA_LOG").Rows[0][0]) == 0)
                     {
                         System.Xml.XmlDocument aDoc= new System.Xml.XmlDocument();
                         aDoc.Load(Functions.GetPathName() + "Service\\GARRERIA.TransferData.exe.config");
@@ -238,13 +238,13 @@ namespace GARRERIA.ShareUI.Common
 
             // Ledger rows are tied to a sale through TRAN_ID, PR_KEY and ORGANIZATION_ID together,
             // and filtered on the ledger's own TRAN_DATE.
-            DataTable tblLEDGER = mCommunicate.DoLoadDataTable("select PR_KEY_LEDGER,PR_KEY,PR_KEY_DETAIL,ACCOUNT_ID,ACCOUNT_ID_CONTRA,AMOUNT,PR_DETAIL_ID,JOB_ID,ITEM_ID,EXPENSE_ID " +
+            DataTable tblLEDGER = mCommunicate.DoLoadDataTable("select PR_KEY_LEDGER,PR_KEY,PR_KEY_DETAIL,ACCOUNT_ID,ACCOUNT_ID_CONTRA,AMOUNT,PR_DETAIL_ID,JOB_ID,ITEM_ID,EXPENSE_ID,QUANTITY " +
                                                                     "from LEDGER  WHERE EXISTS(SELECT 'TRUE' FROM POS_SALE WHERE POS_SALE.TRAN_ID=LEDGER.TRAN_ID AND POS_SALE.PR_KEY=LEDGER.PR_KEY AND POS_SALE.ORGANIZATION_ID=LEDGER.ORGANIZATION_ID AND POS_SALE.ORGANIZATION_ID='"+ GARRERIAMain.UserInfo.OrganizationID + "' and LEDGER.TRAN_DATE >= " + Functions.ParseDate(aDay_Start) + " and LEDGER.TRAN_DATE <= " + Functions.ParseDate(aDay_End) + ")", "LEDGER");
             // Ledger rows are keyed on PR_KEY_LEDGER. PR_KEY here points to the sale header and
             // can repeat.
             tblLEDGER.PrimaryKey = new DataColumn[] { tblLEDGER.Columns["PR_KEY_LEDGER"] };
 
-            DataTable clnLEDGER = GARRERIAMain.DbMain.LoadDataTable(GARRERIAMain.DbMain.GetSqlStringCommand("select PR_KEY_LEDGER,PR_KEY,PR_KEY_DETAIL,ACCOUNT_ID,ACCOUNT_ID_CONTRA,AMOUNT,PR_DETAIL_ID,JOB_ID,ITEM_ID,EXPENSE_ID " +
+            DataTable clnLEDGER = GARRERIAMain.DbMain.LoadDataTable(GARRERIAMain.DbMain.GetSqlStringCommand("select PR_KEY_LEDGER,PR_KEY,PR_KEY_DETAIL,ACCOUNT_ID,ACCOUNT_ID_CONTRA,AMOUNT,PR_DETAIL_ID,JOB_ID,ITEM_ID,EXPENSE_ID,QUANTITY " +
                                                                     "from LEDGER  WHERE EXISTS(SELECT 'TRUE' FROM POS_SALE WHERE POS_SALE.TRAN_ID=LEDGER.TRAN_ID AND POS_SALE.PR_KEY=LEDGER.PR_KEY AND POS_SALE.ORGANIZATION_ID=LEDGER.ORGANIZATION_ID AND POS_SALE.ORGANIZATION_ID='" + GARRERIAMain.UserInfo.OrganizationID + "' and LEDGER.TRAN_DATE >= " + Functions.ParseDate(aDay_Start) + " and LEDGER.TRAN_DATE <= " + Functions.ParseDate(aDay_End) + ")"), "LEDGER");
             clnLEDGER.PrimaryKey = new DataColumn[] { clnLEDGER.Columns["PR_KEY_LEDGER"] };
 
