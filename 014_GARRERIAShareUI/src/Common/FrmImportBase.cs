@@ -297,6 +297,7 @@ namespace GARRERIA.ShareUI.Common
                     this.DataObject.DataTable.AcceptChanges();
                     row = this.DataObject.AddNew();
                     CheckExistObject(drowsrc, ref row);
+                    this.DataObject.UpdateData();
                 }
 
                 // The flag index runs in the same row order as the array was sized for, so flag n
