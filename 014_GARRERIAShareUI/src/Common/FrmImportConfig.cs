@@ -142,7 +142,7 @@ namespace GARRERIA.ShareUI.Common
             this.cmdFileName.Appearance.Options.UseBackColor = true;
             this.cmdFileName.Appearance.Options.UseFont = true;
             this.cmdFileName.Appearance.Options.UseForeColor = true;
-            this.cmdFileName.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.cmdFileName.DialogResult = System.Windows.Forms.DialogResult.None;
             this.cmdFileName.HelpText = "";
             this.cmdFileName.Location = new System.Drawing.Point(413, 35);
             this.cmdFileName.Margin = new System.Windows.Forms.Padding(4);
