@@ -122,13 +122,13 @@ namespace GARRERIA.ShareUI.HRM
                 {
                     type_column = _columns.ColumnType.Name;
                     // Only the last character of the edit format is read as the number of
-                    // decimals. A format of three or more characters ending in a digit gives that
-                    // digit, for example "N03" gives 3. Two-character formats such as "n2", and
-                    // formats ending in a non-digit, leave count at 0 because TryParse sets it to
+                    // decimals. A format of two or more characters ending in a digit gives that
+                    // digit, for example "N03" gives 3 and "n2" gives 2. Formats ending in a
+                    // non-digit leave count at 0 because TryParse sets it to
                     // 0 when it fails.
                     string f = _columns.ColumnEdit.EditFormat.FormatString.ToString();
                     int count = 0;
-                    if (f.Length > 2)
+                    if (f.Length > 1)
                         int.TryParse(f.Substring(f.Length - 1, 1), out count);
                     SetType(type_column, count);
 
@@ -208,7 +208,7 @@ namespace GARRERIA.ShareUI.HRM
                     type_column = _columns.ColumnType.Name;
                     string f = _columns.ColumnEdit.EditFormat.FormatString.ToString();
                     int count = 0;
-                    if (f.Length > 2)
+                    if (f.Length > 1)
                         int.TryParse(f.Substring(f.Length - 1, 1), out count);
                     SetType(type_column, count);
 
@@ -363,9 +363,9 @@ namespace GARRERIA.ShareUI.HRM
                 {
                     case FixValue.STRING:
                         {
-                            // The text box's EditValue is read with ToString, so this case relies
-                            // on the text input holding a value.
-                            this.value = this.grb_txt_string.Textbox.EditValue.ToString();
+                            // The text box's EditValue is read with Convert.ToString, so an empty
+                            // text input gives an empty string.
+                            this.value = Convert.ToString(this.grb_txt_string.Textbox.EditValue);
                             this.DialogResult = DialogResult.OK;
                             break;
                         }
