@@ -88,10 +88,10 @@ namespace GARRERIA.ShareUI.HRM
                 {
                     this.isComBo = true;
                     RepositoryItemLookUpEdit rl = _columns.ColumnEdit as RepositoryItemLookUpEdit;
-                    this.txtCombo.Visible = false;
+                    this.txtCombo.Visible = true;
                     this.txtCombo.Location = this.location;
 
-                    if (rl.DataSource.GetType().Name.Equals("DATATABLE"))
+                    if (rl.DataSource.GetType().Name.ToUpper().Equals("DATATABLE"))
                     {
                         // The combo gets a copy of the grid's table, so the dialog never edits
                         // rows of the grid's own data source.
@@ -301,7 +301,7 @@ namespace GARRERIA.ShareUI.HRM
             switch (column_type.ToUpper())
             {
                 case "STRING":
-                    value = txtTextbox.Textbox.EditValue.ToString();
+                    value = Convert.ToString(txtTextbox.Textbox.EditValue);
                     this.DialogResult = DialogResult.OK;
                     break;
                 case "INT32":
@@ -313,7 +313,7 @@ namespace GARRERIA.ShareUI.HRM
                     this.DialogResult = DialogResult.OK;
                     break;
                 case "DECIMAL":
-                    value = Convert.ToInt32(this.txtValue.NumericTextBox.EditValue);
+                    value = Convert.ToDecimal(this.txtValue.NumericTextBox.EditValue);
                     this.DialogResult = DialogResult.OK;
                     break;
                 case "INT":
