@@ -45,10 +45,10 @@ namespace GARRERIA.ShareUI.HRM
                 DataTable tb_Value_Reason = GARRERIAMain.TableManager.LoadTableByFilter(ds_Value_Reason, ShareBusiness.CM.Config.SystemValue_Reason_For_Value, ShareBusiness.CM.Config.Code);
 
                 garreriaComboCom_Value_Reason.Set(GARRERIAMain, ShareBusiness.CM.Config.SystemValue_Reason_For_Value, ds_Value_Reason, ShareBusiness.CM.Config.Name, ShareBusiness.CM.Config.Code, Base.Controls.ComboComType.NameOnly, false);
-                // Only the time of day is meant to be edited; the mask "hh:mm" hides the date
+                // Only the time of day is meant to be edited; the mask "HH:mm" hides the date
                 // part, which stays today.
                 garreriaDateCom_Date_Value_Time.DateTime.EditValue = DateTime.Today;
-                garreriaDateCom_Date_Value_Time.DateTime.Properties.Mask.EditMask = "hh:mm";
+                garreriaDateCom_Date_Value_Time.DateTime.Properties.Mask.EditMask = "HH:mm";
                 garreriaDateCom_Date_Value_Time.DateTime.Properties.Mask.UseMaskAsDisplayFormat = false;
                 garreriaNumericCom_Value_Add_Time.NumericTextBox.EditValue = 0;
                 garreriaNumericCom_Value_Sub_Time.NumericTextBox.EditValue = 0;
