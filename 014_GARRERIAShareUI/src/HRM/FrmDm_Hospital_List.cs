@@ -97,7 +97,7 @@ namespace GARRERIA.ShareUI.HRM
         {
             // The editor gets this list as its parent and is opened with SaveandClose set to
             // false.
-            this.frmDataEditDetail = new FrmDm_Hospital_EditDetail(this.GARRERIAMain, this, isnew, false, id, Condition);
+            this.frmDataEditDetail = new FrmDm_Hospital_EditDetail(this.GARRERIAMain, this, isnew, false, id, curCondition);
         }
         #endregion ShowData
 
