@@ -129,7 +129,7 @@ namespace GARRERIA.ShareUI.HRM
         public override void UpdateInfo()
         {
             base.UpdateInfo();
-            if (!FlagNew)
+            if (FlagNew)
             {
                 txtRow_Rent.Enabled = true;
             }
