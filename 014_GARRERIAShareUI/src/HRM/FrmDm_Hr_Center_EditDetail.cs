@@ -63,8 +63,8 @@ namespace GARRERIA.ShareUI.HRM
         {
             Binding myBind = this.Fcd_code.Textbox.DataBindings.Add("Text", this.DataObject.DataSet, this.DataObject.TableName + ".cd_center");
             Binding myBind1 = this.Fcd_name.Textbox.DataBindings.Add("Text", this.DataObject.DataSet, this.DataObject.TableName + ".cd_name");
-            Binding newBinding6 = this.Faddress.Textbox.DataBindings.Add("Text", this.DataObject.DataSet, this.DataObject.TableName + ".tel");
-            Binding newBinding4 = this.Faccount.Textbox.DataBindings.Add("Text", this.DataObject.DataSet, this.DataObject.TableName + ".address");
+            Binding newBinding6 = this.Faddress.Textbox.DataBindings.Add("Text", this.DataObject.DataSet, this.DataObject.TableName + ".address");
+            Binding newBinding4 = this.Faccount.Textbox.DataBindings.Add("Text", this.DataObject.DataSet, this.DataObject.TableName + ".tel");
             Binding newBinding5 = this.Ftin.Textbox.DataBindings.Add("Text", this.DataObject.DataSet, this.DataObject.TableName + ".contact");
         }
 
@@ -82,8 +82,8 @@ namespace GARRERIA.ShareUI.HRM
             // column holds.
             Fcd_code.SetTextLength(this.DataObject.GetFieldInfo("cd_center"));
             Fcd_name.SetTextLength(this.DataObject.GetFieldInfo("cd_name"));
-            Faddress.SetTextLength(this.DataObject.GetFieldInfo("tel"));
-            Faccount.SetTextLength(this.DataObject.GetFieldInfo("address"));
+            Faddress.SetTextLength(this.DataObject.GetFieldInfo("address"));
+            Faccount.SetTextLength(this.DataObject.GetFieldInfo("tel"));
             Ftin.SetTextLength(this.DataObject.GetFieldInfo("contact"));
             FocusControl = Fcd_code;
         }
