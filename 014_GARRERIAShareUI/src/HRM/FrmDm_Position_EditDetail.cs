@@ -147,7 +147,7 @@ namespace GARRERIA.ShareUI.HRM
             if (CheckChanged() != ChangedStatus.NoChanged)
             {
                 DataRow dr = this.DataObject.AddNew();
-                dr["JobDescription"] = this._FOrganizationID;
+                dr["FOrganizationID"] = this._FOrganizationID;
                 dr.EndEdit();
                 // Rows.Count is one past the last index. The currency manager clamps an
                 // out-of-range position to the last item, so the bound controls move onto the
