@@ -70,7 +70,7 @@ namespace GARRERIA.ShareUI.HRM
             note.Memo.DataBindings.Add(Global.BIND_TEXT, DataObject.DataSet, DataObject.TableName + "." +Dm_Pr_Organization_Position_Map.NOTE);
             description.Textbox.DataBindings.Add(Global.BIND_TEXT, DataObject.DataSet, DataObject.TableName + "." +Dm_Pr_Organization_Position_Map.DESCRIPTION);
 
-            actived.CheckBox.DataBindings.Add(Global.BIND_TEXT, DataObject.DataSet, DataObject.TableName + "." +Dm_Pr_Organization_Position_Map.ACTIVED);
+            actived.CheckBox.DataBindings.Add("EditValue", DataObject.DataSet, DataObject.TableName + "." +Dm_Pr_Organization_Position_Map.ACTIVED);
 
         }
 
