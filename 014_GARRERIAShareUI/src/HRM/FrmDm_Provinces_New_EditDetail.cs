@@ -70,9 +70,9 @@ namespace GARRERIA.ShareUI.HRM
 		public override void SetControls()
 		{
 			this.Code.SetCase( true );
-            this.Code.SetTextLength(this.DataObject.GetFieldInfo("ID"));
-            this.Name.SetTextLength(this.DataObject.GetFieldInfo("Code"));
-            this.DS.SetTextLength(this.DataObject.GetFieldInfo("Name"));
+            this.Code.SetTextLength(this.DataObject.GetFieldInfo("Code"));
+            this.Name.SetTextLength(this.DataObject.GetFieldInfo("Name"));
+            this.DS.SetTextLength(this.DataObject.GetFieldInfo("ds"));
 
 			this.FocusControl = this.Code;
 		}
