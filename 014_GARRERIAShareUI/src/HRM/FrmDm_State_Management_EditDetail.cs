@@ -103,7 +103,7 @@ using System.Windows.Forms;
             public override void UpdateInfo()
             {
                 base.UpdateInfo();
-                if (!FlagNew)
+                if (FlagNew)
                 {
                     txtPositionCode.Enabled = true;
                 }
