@@ -202,6 +202,8 @@ namespace GARRERIA.ShareUI.HRM
                     // all of which read DataObject.
                     DataObject = new Hrm_Employee_Selected(this.GARRERIAMain, true);
                     Hrm_EmployeeSelected = ((Hrm_Employee_Selected)DataObject);
+                    Hrm_EmployeeSelected.DateView = DateView;
+                    Hrm_EmployeeSelected.LoadData();
                 }
                 else
                 {
