@@ -298,7 +298,11 @@ namespace GARRERIA.ShareUI.Hotel
                 roomobject = (ObjRoom)palMap.Controls[(string)row["ROOM_ID", DataRowVersion.Original]];
             }
 
-            // For a new room, the tile is always added, whatever floor the room is on.
+            // A tile is added only when the room is on the floor being shown.
+            if (roomobject == null && (string)row["FLOOR_ID"] != mCFloor_Id)
+            {
+                return;
+            }
             if (roomobject == null)
             {
                 roomobject = new ObjRoom();
