@@ -72,8 +72,8 @@ namespace GARRERIA.ShareUI.POS
             // Keeps the Id in upper case, matching the CharacterCasing.Upper set in
             // InitializeComponent.
             txtMembership_Type_Id.SetCase(true);
-            txtMembership_Type_Id.SetTextLength(DataObject.GetFieldInfo("MEMBERSHIP_TYPE_ID"));
-            txtMembership_Type_Name.SetTextLength(DataObject.GetFieldInfo("MEMBERSHIP_TYPE_NAME"));
+            txtMembership_Type_Id.SetTextLength(DataObject.GetFieldInfo("MEMBERSHIP_CLASS_ID"));
+            txtMembership_Type_Name.SetTextLength(DataObject.GetFieldInfo("MEMBERSHIP_CLASS_NAME"));
             FocusControl = txtMembership_Type_Id;
             // Uses the same DECIMAL_AMOUNT setting as the membership grids, so the rate has the
             // same precision in both places; with 2, a rate of 1.5 shows as 1.50.
