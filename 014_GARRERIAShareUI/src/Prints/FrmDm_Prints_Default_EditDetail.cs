@@ -324,13 +324,13 @@ namespace GARRERIA.ShareUI.Prints
             this.txtOrganization_Id.DisableBackColor = System.Drawing.Color.WhiteSmoke;
             this.txtOrganization_Id.HelpText = "";
             this.txtOrganization_Id.LabelLength = 107;
-            this.txtOrganization_Id.LabelText = "Chứng từ :";
+            this.txtOrganization_Id.LabelText = "Đơn vị :";
             this.txtOrganization_Id.Location = new System.Drawing.Point(29, 19);
             this.txtOrganization_Id.Margin = new System.Windows.Forms.Padding(4);
             this.txtOrganization_Id.Name = "txtOrganization_Id";
             this.txtOrganization_Id.Size = new System.Drawing.Size(567, 25);
             this.txtOrganization_Id.TabIndex = 12;
-            this.txtOrganization_Id.Text = "Chứng từ :";
+            this.txtOrganization_Id.Text = "Đơn vị :";
             // 
             // cmdOrgList
             // 
