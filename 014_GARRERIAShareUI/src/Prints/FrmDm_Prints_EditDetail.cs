@@ -1272,10 +1272,10 @@ namespace GARRERIA.ShareUI.Prints
                     // entries. A new TTin is appended there with TTruong "CDoi", KDLieu "string"
                     // and DLieu "true".
                     System.Xml.XmlNode TTin = xmlDoc.DocumentElement["DLHDon"].ChildNodes[2];
-                    // Count is taken before the append, across all TTin elements in the whole
-                    // document. That count is then used as the child index of the newly appended
+                    // Count is taken before the append, as the number of children of the
+                    // container. That count is then used as the child index of the newly appended
                     // TTin inside the container.
-                    int Count = xmlDoc.GetElementsByTagName("TTin").Count;
+                    int Count = TTin.ChildNodes.Count;
                     System.Xml.XmlNode nTTin = xmlDoc.CreateNode(System.Xml.XmlNodeType.Element, "TTin", null);
                     TTin.AppendChild(nTTin);
                     nTTin = xmlDoc.CreateNode(System.Xml.XmlNodeType.Element, "TTruong", null);
