@@ -171,7 +171,7 @@ namespace GARRERIA.ShareUI.Prints
                         // and series again replaces the row instead of adding a duplicate. The
                         // delete keys are null-coalesced to empty strings, while the insert takes
                         // Prints_Id and Prints_Serie as passed.
-                        string strDeProc =  "DELETE FROM DM_INVOICE_FILE WHERE REPORT_NAME = @DEL_REPORT_NAME AND PRINTS_ID = @DEL_PRINTS_ID AND PRINTS_SERIE = @DEL_PRINTS_SERIE; "
+                        string strDeProc =  "DELETE FROM DM_INVOICE_FILE WHERE REPORT_NAME = @DEL_REPORT_NAME AND ISNULL(PRINTS_ID, '') = @DEL_PRINTS_ID AND ISNULL(PRINTS_SERIE, '') = @DEL_PRINTS_SERIE; "
                             + " INSERT INTO DM_INVOICE_FILE(PRINTS_ID, PRINTS_SERIE, REPORT_NAME, XSL_DATA,IS_DEFAULT) "
                             + " VALUES(@PRINTS_ID,@PRINTS_SERIE,@REPORT_NAME, CONVERT(VARBINARY(MAX),@XSL_DATA), @IS_DEFAULT)";
                         DbCommand cmProc = GARRERIAMain.DbMain.GetSqlStringCommand(strDeProc);
