@@ -159,14 +159,17 @@ namespace App.Input {
       set {
         if (!Origin.Equals(value)) {
           // xstart and ystart are the old origin minus the new one, so subtracting them moves the
-          // origin and the frame by the same offset. Only the frame moves; the default control
-          // stays where it is.
+          // origin, the frame and the default control, if any, by the same offset.
           int xstart = left - value.X;
           left -= xstart;
           int ystart = top - value.Y;
           top -= ystart;
           groupFrameControl.Location = new System.Drawing.Point(groupFrameControl.Location.X - xstart,
               groupFrameControl.Location.Y - ystart);
+          if (defaultControl != null) {
+            defaultControl.Location = new System.Drawing.Point(defaultControl.Location.X - xstart,
+                defaultControl.Location.Y - ystart);
+          }
         }
       }
     }
