@@ -29,7 +29,7 @@ namespace App.Input {
         private const int WM_MBUTTONDBLCLK = 0x209;
         private const int WM_MBUTTONDOWN = 0x207;
         private const int WM_MBUTTONUP = 0x208;
-        private const int WM_MOUSEHOVER = 0x2A3;
+        private const int WM_MOUSEHOVER = 0x2A1;
         private const int WM_MOUSEMOVE = 0x200;
         private const int WM_RBUTTONDBLCLK = 0x206;
         private const int WM_RBUTTONDOWN = 0x204;
@@ -58,9 +58,9 @@ namespace App.Input {
         }
 
         private int HiWord(IntPtr value) {
-            // ToInt32 on a 64-bit process throws if the value does not fit in 32 bits; mouse
+            // The value is read as 64 bits and truncated, so a 64-bit process does not throw; mouse
             // lParam values here only carry two 16-bit words.
-            return HiWord((int)value.ToInt32());
+            return HiWord(unchecked((int)value.ToInt64()));
         }
 
         private int LoWord(int value) {
@@ -68,7 +68,7 @@ namespace App.Input {
         }
 
         private int LoWord(IntPtr value) {
-            return LoWord((int)value.ToInt32());
+            return LoWord(unchecked((int)value.ToInt64()));
         }
 
         protected override void WndProc(ref Message m) {
