@@ -680,7 +680,7 @@ namespace GARRERIA.Base.Dar
 					{
 						if (eachXmlEle.Name == "Value")
 						{
-							((IList)obj).Add((eachXmlEle.Attributes["Value"]).Value);
+							((IList)obj).Add(TypeDescriptor.GetConverter(Type.GetType(eachXmlEle.Attributes["Type"].Value)).ConvertFromString(null, culture, (eachXmlEle.Attributes["Value"]).Value));
 						}
 						else
 						{
