@@ -59,7 +59,11 @@ namespace GARRERIA.Base.Dar
 										// it cannot be shown under the mask, so the box is cleared
 										// instead.
 										if(pi.GetValue(selectedObjects[0],null).ToString().IndexOf(":")>=0)
+										{
+											selectedObjects = null;
 											this.textMaskedId.EditValue = string.Empty;
+											selectedObjects = value;
+										}
 										else
 											this.textMaskedId.Text = pi.GetValue(selectedObjects[0],null).ToString();
 									}
@@ -90,10 +94,12 @@ namespace GARRERIA.Base.Dar
 						}
 						else
 						{
+							selectedObjects = null;
 							this.textMaskedId.Text = string.Empty; 
 							this.textCode.Text = string.Empty; 
 							this.comboRoomClass.EditValue = string.Empty; 
 							this.textReferenceData.Text = string.Empty; 
+							selectedObjects = value;
 
 						}
 					}
@@ -167,8 +173,9 @@ namespace GARRERIA.Base.Dar
 						{
 							// Fires on every selection change, including those made while loading
 							// a record.
-							pi.SetValue(selectedObjects[0],
-								((GARRERIA.Base.Classes.ItemCombobox)this.comboRoomClass.SelectedItem).Id, null);
+							if (this.comboRoomClass.SelectedItem != null)
+								pi.SetValue(selectedObjects[0],
+									((GARRERIA.Base.Classes.ItemCombobox)this.comboRoomClass.SelectedItem).Id, null);
 						}
 					}
 				}
