@@ -22,14 +22,22 @@ namespace GARRERIA.Base.Dar
             for (var n = 0; n < assemblies.Length; n++)
             {
                 // Assembly.GetTypes throws ReflectionTypeLoadException if any type in an assembly
-                // cannot load, which ends the whole scan.
-                var currentNames = assemblies[n].GetTypes();
+                // cannot load; the types that did load are then taken from the exception.
+                Type[] currentNames;
+                try
+                {
+                    currentNames = assemblies[n].GetTypes();
+                }
+                catch (ReflectionTypeLoadException ex)
+                {
+                    currentNames = ex.Types;
+                }
                 for (var m = 0; m < currentNames.Length; m++)
                 {
                     var type = currentNames[m];
                     // IsSubclassOf excludes baseType itself and interfaces it defines;
                     // excludeGlobalTypes is not consulted.
-                    if (type.IsSubclassOf(baseType))
+                    if (type != null && type.IsSubclassOf(baseType))
                     {
                         types.Add(type);
                     }
