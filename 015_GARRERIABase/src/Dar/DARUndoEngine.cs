@@ -22,8 +22,8 @@ namespace GARRERIA.Base.Dar
 
         protected override void AddUndoUnit(UndoUnit unit)
         {
-            // A new unit does not clear the redo stack, so redo can still replay units from before
-            // this edit.
+            // A new unit clears the redo stack, so redo cannot replay units from before this edit.
+            _redo.Clear();
             _undo.Push(unit);
         }
 
