@@ -181,9 +181,8 @@ namespace GARRERIA.Tools
             strRet = SetThousandsSeparator(strIntegral, thousandsymbol);
             if (!String.IsNullOrEmpty(strFractional))
             {
-                // The fractional digits also go through SetThousandsSeparator, so a fraction
-                // longer than three digits gets separators too.
-                strRet = String.Concat(strRet, decimalsymbol, SetThousandsSeparator(strFractional, thousandsymbol));
+                // The fractional digits are appended as they are, without thousands separators.
+                strRet = String.Concat(strRet, decimalsymbol, strFractional);
             }
 
             return strRet;
