@@ -111,7 +111,7 @@ namespace GARRERIA.Base.Systems {
 			// way. The insert below is not read back into the cache, so the next miss for this
 			// column triggers another fill of its table.
 			if (arrFieldDefinition == null) { 
-				if ((int)_garreriaMain.DbMain.WorkingMode == IntConstants.GetIndex(2836) || _garreriaMain.DbMain.IsDev) {
+				if (_garreriaMain != null && ((int)_garreriaMain.DbMain.WorkingMode == IntConstants.GetIndex(2836) || _garreriaMain.DbMain.IsDev)) {
 					// A row is recorded only when both the mode check and this user-group check
 					// pass. Otherwise the miss is just answered with defaults.
 					if (ParameterValues.SolutionIsEx(_garreriaMain.UserInfo.UserGroupID)) {
@@ -225,10 +225,11 @@ namespace GARRERIA.Base.Systems {
         internal void ReloadFields(string tableName) {
 			tableName = tableName.ToUpper();
             _fieldDefinitions.Clear();
-            // Unlike FillFieldDefinitions, this check reads the main object's database, so it
-            // needs a main object to be set.
-            if ((int)_garreriaMain.DbMain.WorkingMode == IntConstants.GetIndex(2952) || _garreriaMain.DbMain.IsDev) {
-				using (System.Data.IDataReader reader = _garreriaMain.DbMain.ExecuteReader(_garreriaMain.DbMain.GetSqlStringCommand(string.Concat(PackedStringTable.GetText(2237), EscapeSqlLiteral(tableName), PackedStringTable.GetText(523))))) {
+            // Like FillFieldDefinitions, this check reads the main object's database when one is
+            // set, or the typed database otherwise.
+            Database db = _garreriaMain != null ? _garreriaMain.DbMain : _typedDatabase;
+            if ((int)db.WorkingMode == IntConstants.GetIndex(2952) || db.IsDev) {
+				using (System.Data.IDataReader reader = db.ExecuteReader(db.GetSqlStringCommand(string.Concat(PackedStringTable.GetText(2237), EscapeSqlLiteral(tableName), PackedStringTable.GetText(523))))) {
 					while (reader.Read()) {
 						string keyValue = ((System.Data.IDataRecord)reader)[PackedStringTable.GetText(2445)].ToString().Trim();
 						if (!_fieldDefinitions.Contains(string.Concat(tableName, PackedStringTable.GetText(359), keyValue))) {
