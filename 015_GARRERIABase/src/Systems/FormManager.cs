@@ -165,7 +165,7 @@ namespace GARRERIA.Base.Systems
                     // The key was just confirmed absent, so Hashtable.Add cannot throw for a
                     // duplicate. The entry is cached even when the insert is skipped or fails, so
                     // later calls in this session do not try again.
-                    resourceFields.Add(originalStr + ReadPackedString(359) + fieldName + ReadPackedString(359) + rc_type, new object[] { rc_field, oldValue });
+                    resourceFields.Add(originalStr + ReadPackedString(359) + fieldName + ReadPackedString(359) + rc_type, new object[] { rc_field, cn_yn });
                     // The type's default becomes the result, so the conversion below works on it
                     // rather than on the null read earlier.
                     oldValue = cn_yn;
@@ -283,8 +283,9 @@ namespace GARRERIA.Base.Systems
 
                     }
 
-                    resourceFields.Add(originalStr + ReadPackedString(359) + fieldName + ReadPackedString(359) + rc_type, new object[] { rc_field, value });
-                    oldValue = value;
+                    object cachedValue = value is bool ? (object)((bool)value ? ReadPackedString(3083) : ReadPackedString(3086)) : value;
+                    resourceFields.Add(originalStr + ReadPackedString(359) + fieldName + ReadPackedString(359) + rc_type, new object[] { rc_field, cachedValue });
+                    oldValue = cachedValue;
                 }
             }
 
