@@ -29,7 +29,7 @@ namespace GARRERIA.Base.Systems
 
 
 		// Serialization constructor
-		protected GARRERIAException(SerializationInfo info, StreamingContext context)
+		protected GARRERIAException(SerializationInfo info, StreamingContext context) : base(info, context)
 		{
 			// Make sure we've something to lose...
 			if (info == null)
