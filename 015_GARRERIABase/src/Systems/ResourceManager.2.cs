@@ -45,7 +45,8 @@ namespace GARRERIA.Base.Systems
 				if (mainBase.Language == Language.EN)
 				{
 					sql = "SELECT " + SYS_MessagesTable.RESOURCEVALUE + " FROM " + SYS_MessagesTable.TABLE_NAME +
-						  " WHERE " + SYS_MessagesTable.RESOURCEKEY + " = " + mainBase.BuildParameterName(SYS_MessagesTable.RESOURCEKEY);
+						  " WHERE " + SYS_MessagesTable.RESOURCEKEY + " = " + mainBase.BuildParameterName(SYS_MessagesTable.RESOURCEKEY) +
+						  " AND " + SYS_MessagesTable.RESOURCEVALUE + " IS NOT NULL";
 					command = mainBase.DbMain.GetSqlStringCommand(sql);
 					mainBase.DbMain.AddInParameter(
 						command, SYS_MessagesTable.RESOURCEKEY, DbType.String, code);
@@ -83,7 +84,8 @@ namespace GARRERIA.Base.Systems
 				else if (mainBase.Language == Language.KR)
 				{
 					sql = "SELECT " + SYS_MessagesTable.RESOURCEVALUEKOR + " FROM " + SYS_MessagesTable.TABLE_NAME +
-						  " WHERE " + SYS_MessagesTable.RESOURCEKEY + " = " + mainBase.BuildParameterName(SYS_MessagesTable.RESOURCEKEY);
+						  " WHERE " + SYS_MessagesTable.RESOURCEKEY + " = " + mainBase.BuildParameterName(SYS_MessagesTable.RESOURCEKEY) +
+						  " AND " + SYS_MessagesTable.RESOURCEVALUEKOR + " IS NOT NULL";
 					command = mainBase.DbMain.GetSqlStringCommand(sql);
 					mainBase.DbMain.AddInParameter(
 						command, SYS_MessagesTable.RESOURCEKEY, DbType.String, code);
@@ -115,7 +117,8 @@ namespace GARRERIA.Base.Systems
 				else if (mainBase.Language == Language.JP)
 				{
 					sql = "SELECT " + SYS_MessagesTable.RESOURCEVALUEJAP + " FROM " + SYS_MessagesTable.TABLE_NAME +
-						  " WHERE " + SYS_MessagesTable.RESOURCEKEY + " = " + mainBase.BuildParameterName(SYS_MessagesTable.RESOURCEKEY);
+						  " WHERE " + SYS_MessagesTable.RESOURCEKEY + " = " + mainBase.BuildParameterName(SYS_MessagesTable.RESOURCEKEY) +
+						  " AND " + SYS_MessagesTable.RESOURCEVALUEJAP + " IS NOT NULL";
 					command = mainBase.DbMain.GetSqlStringCommand(sql);
 					mainBase.DbMain.AddInParameter(
 						command, SYS_MessagesTable.RESOURCEKEY, DbType.String, code);
@@ -147,7 +150,8 @@ namespace GARRERIA.Base.Systems
 				else if (mainBase.Language == Language.CN)
 				{
 					sql = "SELECT " + SYS_MessagesTable.RESOURCEVALUECHN + " FROM " + SYS_MessagesTable.TABLE_NAME +
-						  " WHERE " + SYS_MessagesTable.RESOURCEKEY + " = " + mainBase.BuildParameterName(SYS_MessagesTable.RESOURCEKEY);
+						  " WHERE " + SYS_MessagesTable.RESOURCEKEY + " = " + mainBase.BuildParameterName(SYS_MessagesTable.RESOURCEKEY) +
+						  " AND " + SYS_MessagesTable.RESOURCEVALUECHN + " IS NOT NULL";
 					command = mainBase.DbMain.GetSqlStringCommand(sql);
 					mainBase.DbMain.AddInParameter(
 						command, SYS_MessagesTable.RESOURCEKEY, DbType.String, code);
@@ -179,7 +183,8 @@ namespace GARRERIA.Base.Systems
 				else if (mainBase.Language == Language.LAOS)
 				{
 					sql = "SELECT " + SYS_MessagesTable.RESOURCEVALUEOTHER + " FROM " + SYS_MessagesTable.TABLE_NAME +
-						  " WHERE " + SYS_MessagesTable.RESOURCEKEY + " = " + mainBase.BuildParameterName(SYS_MessagesTable.RESOURCEKEY);
+						  " WHERE " + SYS_MessagesTable.RESOURCEKEY + " = " + mainBase.BuildParameterName(SYS_MessagesTable.RESOURCEKEY) +
+						  " AND " + SYS_MessagesTable.RESOURCEVALUEOTHER + " IS NOT NULL";
 					command = mainBase.DbMain.GetSqlStringCommand(sql);
 					mainBase.DbMain.AddInParameter(
 						command, SYS_MessagesTable.RESOURCEKEY, DbType.String, code);
@@ -214,7 +219,8 @@ namespace GARRERIA.Base.Systems
 				else
 				{
 					sql = "SELECT " + SYS_MessagesTable.RESOURCEVALUEVIE + " FROM " + SYS_MessagesTable.TABLE_NAME +
-						  " WHERE " + SYS_MessagesTable.RESOURCEKEY + " = " + mainBase.BuildParameterName(SYS_MessagesTable.RESOURCEKEY);
+						  " WHERE " + SYS_MessagesTable.RESOURCEKEY + " = " + mainBase.BuildParameterName(SYS_MessagesTable.RESOURCEKEY) +
+						  " AND " + SYS_MessagesTable.RESOURCEVALUEVIE + " IS NOT NULL";
 					command = mainBase.DbMain.GetSqlStringCommand(sql);
 					mainBase.DbMain.AddInParameter(
 						command, SYS_MessagesTable.RESOURCEKEY, DbType.String, code);
