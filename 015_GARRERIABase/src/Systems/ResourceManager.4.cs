@@ -123,9 +123,9 @@ namespace GARRERIA.Base.Systems
                     cmd = "SELECT [MessageID], [MessageEN] FROM [System].[dbo].[TSys24HMessageC]";
 
                 }
-                // mainBase is dereferenced here even though db and lang may have come from the
-                // fallback fields.
-                if (mainBase.IsWeb)
+                // Without mainBase, db and lang come from the fallback fields and the caller is
+                // not treated as a web client.
+                if (mainBase != null && mainBase.IsWeb)
                 {
                     // Web clients load only rows whose MessageType is '1'. The filter has to be
                     // appended before ORDER BY for the SQL to stay valid.
