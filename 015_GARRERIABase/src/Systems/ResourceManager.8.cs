@@ -18,12 +18,12 @@ namespace GARRERIA.Base.Systems
             string[] _keywords2 = { PackedStringTable.ReadPackedString(2753), newName, PackedStringTable.ReadPackedString(2762), part, PackedStringTable.ReadPackedString(14632) };
             string _where2 = string.Concat(_keywords2);
 
-            DataTable dt = mainBase.DbMain.LoadDataTable(mainBase.DbMain.GetSqlStringCommand(string.Concat(PackedStringTable.ReadPackedString(15229), _where, PackedStringTable.ReadPackedString(523))), "WISDOM_RES_RESOURCES");
+            DataTable dt = mainBase.DbMain.LoadDataTable(mainBase.DbMain.GetSqlStringCommand(string.Concat(PackedStringTable.ReadPackedString(15229), _where.Replace("'", "''"), PackedStringTable.ReadPackedString(523))), "WISDOM_RES_RESOURCES");
 
             if (dt.Rows.Count > 0)
             {
                 //Update to database
-                string[] tupdate = { PackedStringTable.ReadPackedString(9084), mainBase.InsertParameterToken("WISDOM_RESOURCE_VALUE"), PackedStringTable.ReadPackedString(1360), _where2, PackedStringTable.ReadPackedString(1360), mainBase.InsertParameterToken("WISDOM_RESOURCE_ID"), PackedStringTable.ReadPackedString(535) };
+                string[] tupdate = { PackedStringTable.ReadPackedString(9084), mainBase.InsertParameterToken("WISDOM_RESOURCE_VALUE"), PackedStringTable.ReadPackedString(1360), _where2.Replace("'", "''"), PackedStringTable.ReadPackedString(1360), mainBase.InsertParameterToken("WISDOM_RESOURCE_ID"), PackedStringTable.ReadPackedString(535) };
                 string _sql_update = string.Join("", tupdate);
                 DbCommand _comm = mainBase.DbMain.GetSqlStringCommand(_sql_update);
                 mainBase.DbMain.AddInParameter(_comm, "WISDOM_RESOURCE_VALUE", DbType.String, ParameterValues.CalculateNextId(PackedStringTable.ReadPackedString(9211), mainBase));
@@ -52,12 +52,12 @@ namespace GARRERIA.Base.Systems
             string[] _keywords4 = { PackedStringTable.ReadPackedString(2753), newName, PackedStringTable.ReadPackedString(2762), part, PackedStringTable.ReadPackedString(14758) };
             _where2 = string.Concat(_keywords4);
 
-            dt = mainBase.DbMain.LoadDataTable(mainBase.DbMain.GetSqlStringCommand(string.Concat(PackedStringTable.ReadPackedString(15229), _where, PackedStringTable.ReadPackedString(523))), "WISDOM_RES_RESOURCES");
+            dt = mainBase.DbMain.LoadDataTable(mainBase.DbMain.GetSqlStringCommand(string.Concat(PackedStringTable.ReadPackedString(15229), _where.Replace("'", "''"), PackedStringTable.ReadPackedString(523))), "WISDOM_RES_RESOURCES");
 
             if (dt.Rows.Count > 0)
             {
                 //Update to database
-                string[] tupdate = { PackedStringTable.ReadPackedString(9084), mainBase.InsertParameterToken("WISDOM_RESOURCE_VALUE"), PackedStringTable.ReadPackedString(1360), _where2, PackedStringTable.ReadPackedString(1360), mainBase.InsertParameterToken("WISDOM_RESOURCE_ID"), PackedStringTable.ReadPackedString(535) };
+                string[] tupdate = { PackedStringTable.ReadPackedString(9084), mainBase.InsertParameterToken("WISDOM_RESOURCE_VALUE"), PackedStringTable.ReadPackedString(1360), _where2.Replace("'", "''"), PackedStringTable.ReadPackedString(1360), mainBase.InsertParameterToken("WISDOM_RESOURCE_ID"), PackedStringTable.ReadPackedString(535) };
                 string _sql_update = string.Join("", tupdate);
                 DbCommand _comm = mainBase.DbMain.GetSqlStringCommand(_sql_update);
                 mainBase.DbMain.AddInParameter(_comm, "WISDOM_RESOURCE_VALUE", DbType.String, ParameterValues.CalculateNextId(PackedStringTable.ReadPackedString(9211), mainBase));
@@ -97,12 +97,12 @@ namespace GARRERIA.Base.Systems
             string[] _keywords2 = { PackedStringTable.ReadPackedString(5465), newName, PackedStringTable.ReadPackedString(2762), firstPart, PackedStringTable.ReadPackedString(2762), secondPart };
             string _where2 = string.Concat(_keywords2);
 
-            DataTable dt = mainBase.DbMain.LoadDataTable(mainBase.DbMain.GetSqlStringCommand(string.Concat(PackedStringTable.ReadPackedString(15324), _where, PackedStringTable.ReadPackedString(523))), "WISDOM_RES_RESOURCES");
+            DataTable dt = mainBase.DbMain.LoadDataTable(mainBase.DbMain.GetSqlStringCommand(string.Concat(PackedStringTable.ReadPackedString(15324), _where.Replace("'", "''"), PackedStringTable.ReadPackedString(523))), "WISDOM_RES_RESOURCES");
 
             if (dt.Rows.Count > 0)
             {
                 //Update to database
-                string[] tupdate = { PackedStringTable.ReadPackedString(9608), mainBase.InsertParameterToken("WISDOM_RESOURCE_VALUE"), PackedStringTable.ReadPackedString(8396), _where2, PackedStringTable.ReadPackedString(1360), mainBase.InsertParameterToken("WISDOM_RESOURCE_ID"), PackedStringTable.ReadPackedString(535) };
+                string[] tupdate = { PackedStringTable.ReadPackedString(9608), mainBase.InsertParameterToken("WISDOM_RESOURCE_VALUE"), PackedStringTable.ReadPackedString(8396), _where2.Replace("'", "''"), PackedStringTable.ReadPackedString(1360), mainBase.InsertParameterToken("WISDOM_RESOURCE_ID"), PackedStringTable.ReadPackedString(535) };
                 string _sql_update = string.Join("", tupdate);
                 DbCommand _comm = mainBase.DbMain.GetSqlStringCommand(_sql_update);
                 mainBase.DbMain.AddInParameter(_comm, "WISDOM_RESOURCE_VALUE", DbType.String, ParameterValues.CalculateNextId(PackedStringTable.ReadPackedString(9725), mainBase));
