@@ -447,7 +447,7 @@ namespace GARRERIA.Base.Systems
                                 this.mainControl.DbMain.ExecuteNonQuery(SQLStringCommand);
                                 break;
 
-                            case "103050101":
+                            case "103010101":
                                 strSQL = "update parameter_values set 103010101 = " + this.mainControl.InsertParameterToken("103010101") +
                                          " where parameter_name = " + this.mainControl.InsertParameterToken("parameter_name");
                                 SQLStringCommand = this.mainControl.DbMain.GetSqlStringCommand(strSQL);
@@ -589,7 +589,7 @@ namespace GARRERIA.Base.Systems
                         this.hashtable.Add(dataReader["system_var_id"].ToString().Trim(), new object[3]
                         {
                             null,
-                            dataReader["system_var_value"].ToString(),
+                            dataReader["system_var_value"].ToString().Trim(),
                             dataReader["var_value_type"].ToString().Trim()
                         });
                     }
@@ -603,7 +603,7 @@ namespace GARRERIA.Base.Systems
                         new object[3]
                         {
                             null,
-                            row["system_var_value"].ToString(),
+                            row["system_var_value"].ToString().Trim(),
                             row["var_value_type"].ToString().Trim()
                         });
                 }
