@@ -118,11 +118,11 @@ namespace GARRERIA.Base.Utilities
                 string filter = "";
                 if (hasfilter == true)
                 {
-                    filter = GetValueByTag(query, "WHERE", "ORDER BY");
+                    filter = GetValueByTag(query, "WHERE", "ORDER");
                 }
                 else if (hassort == true)
                 {
-                    filter = GetValueByTag(query, "WHERE", "ORDER BY");
+                    filter = "";
                 }
                 else
                 {
@@ -131,7 +131,7 @@ namespace GARRERIA.Base.Utilities
                         filter = GetValueByTag(query, "WHERE", "GROUP BY");
                     }
                 }
-                string sort = hassort == true ? GetValueByTag(query, "ORDER BY", 1) : "";
+                string sort = hassort == true ? GetValueByTag(query, "ORDER", 2) : "";
                 // Clone copies only the structure, so the rows are copied one by one below.
                 DataTable table2 = Dataset.Tables[table].Clone();
                 if (filter == "")
@@ -214,9 +214,9 @@ namespace GARRERIA.Base.Utilities
                         {
                             for (int j = 0; j < table2.Columns.Count; j++)
                             {
-                                // Values are written as strings and converted to the column's type
+                                // Non-null values are written as strings and converted to the column's type
                                 // by the DataTable.
-                                table.Rows[i][table2.Columns[j].ColumnName] = row3[table2.Columns[j].ColumnName].ToString();
+                                table.Rows[i][table2.Columns[j].ColumnName] = row3.IsNull(table2.Columns[j].ColumnName) ? DBNull.Value : (object)row3[table2.Columns[j].ColumnName].ToString();
                             }
                         }
                     }
@@ -264,10 +264,10 @@ namespace GARRERIA.Base.Utilities
                 }
                 else
                 {
-                    filter = GetValueByTag(query, "WHERE", "GROUP BY");
+                    filter = "";
                 }
 
-                string sort = hassort == true ? GetValueByTag(query, "ORDER BY", 1) : "";
+                string sort = hassort == true ? GetValueByTag(query, "ORDER", 2) : "";
                 DataTable table2 = Dataset.Tables[table].Clone();
                 if (filter == "")
                 {
@@ -385,16 +385,16 @@ namespace GARRERIA.Base.Utilities
                 tablename = GetValueByTag(commandtext, "UPDATE", "SET").Trim();
                 if (hasupdate == true)
                 {
-                    where = GetValueByTag(commandtext, "SET", "WHERE");
+                    where = GetValueByTag(commandtext.Replace(",", "\u0001"), "SET", "WHERE");
                     string temp = GetValueByTag(commandtext, "WHERE", "").Trim();
-                    listCondition = temp.Split(new string[] { " =" },
+                    listCondition = temp.Replace(" =", "=").Replace("= ", "=").Split(new string[] { " =" },
                                StringSplitOptions.RemoveEmptyEntries);//Loc`thua', khoang`troing
                 }
                 else
                 {
                     where = GetValueByTag(commandtext, "SET", "");
                 }
-                where = where.Replace(",", " ");
+                where = where.Replace("\u0001", ",");
                 where = where.Replace("@", "¿");
                 listemp = where.Split(new char[] { ',' });
                 listonlywhere = listCondition[0].Split(new char[] { '=' });
@@ -426,9 +426,9 @@ namespace GARRERIA.Base.Utilities
                 if (tablename.IndexOf("(") >= 0)
                 {
                     tablename = tablename.Substring(0,
-                        tablename.IndexOf("(", 0));
+                        tablename.IndexOf("(", 0)).Trim();
                 }
-                where = GetValueByTag(commandtext, "VALUES", "");
+                where = GetValueByTag(commandtext.Replace(",", "\u0001"), "VALUES", "").Replace("\u0001", " ");
                 // Values are assigned by position from the first column, so they must follow the
                 // column order; a value containing a space becomes two values.
                 listonlyfield = where.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries);
