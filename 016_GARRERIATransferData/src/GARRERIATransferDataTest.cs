@@ -19,6 +19,7 @@ namespace GARRERIA.TransferData
         private System.ComponentModel.IContainer components;
         private System.Timers.Timer mTimerUp;
         private Boolean mLockUp;
+        private Boolean mUpRunning;
         private System.Timers.Timer mTimerDown;
         private Boolean mLockDown;
         private Communicate mCommunicate;
@@ -100,6 +101,7 @@ namespace GARRERIA.TransferData
 
         private void TimerUp_Elapsed(object sender, ElapsedEventArgs e)
         {
+            Boolean ownsLock = false;
             try
             {
                 // Elapsed fires on pool threads and ticks can overlap, so this flag skips a tick
@@ -107,6 +109,8 @@ namespace GARRERIA.TransferData
                 if (!mLockUp)
                 {
                     mLockUp = true;
+                    ownsLock = true;
+                    mUpRunning = true;
                     // Sends one record per tick, oldest key first.
                     String strQuery = "select top 1 PR_KEY, OBJECT_VALUE, TABLE_NAME,USER_ID from DATA_LOG where IS_UPLOAD = 0 order by PR_KEY asc";
                     DataInfo dataInfo = new DataInfo();
@@ -134,10 +138,12 @@ namespace GARRERIA.TransferData
                 }
             }
             catch { }
+            if (ownsLock)
+                mUpRunning = false;
             // An exception skips the lock release above, so the lock is cleared only once the
-            // service reports ready, and uploads pause while offline.
+            // service reports ready and no tick is still running, and uploads pause while offline.
             mOnline = mCommunicate.Ready();
-            if (mOnline)
+            if (mOnline && !mUpRunning)
             {
                 mLockUp = false;
             }
