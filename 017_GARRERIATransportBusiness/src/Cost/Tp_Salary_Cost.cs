@@ -122,7 +122,8 @@ namespace GARRERIA.TransportBusiness.Cost
             if (DataTable != null)
                 DataTable.Clear();
             GARRERIAMain.DbMain.LoadDataSet(GARRERIAMain.DbMain.GetSqlStringCommand(sql), DataSet, TableName);
-            // Unlike LoadData, this does not reassign DataTable after loading.
+            // Like LoadData, this reassigns DataTable after loading.
+            DataTable = DataSet.Tables[TableName];
             LoadOtherDm();
         }
         /// <summary>
