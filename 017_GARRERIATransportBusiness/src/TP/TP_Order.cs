@@ -126,9 +126,9 @@ namespace GARRERIA.TransportBusiness.TP
                         throw new GARRERIAException(null, "MSG_INVALID_ORGANIZATION_ID", base.TableName, "ORGANIZATION_ID", rowIndex);
                     }
                     // A driver is required only when the vehicle is not hired from outside; the
-                    // flag is compared by its text, so only a value that reads "1" skips the
-                    // check.
-                    if (dr["IS_HIRE_OUTSIDE"].ToString() != "1" && this.DataSet.Tables["HR_EMPLOYEE_INFO"].Rows.Find(dr["DRIVER_ID"]) == null)
+                    // flag is compared by its text, so only a value that reads "1" or "True" skips
+                    // the check.
+                    if (dr["IS_HIRE_OUTSIDE"].ToString() != "1" && dr["IS_HIRE_OUTSIDE"].ToString() != bool.TrueString && this.DataSet.Tables["HR_EMPLOYEE_INFO"].Rows.Find(dr["DRIVER_ID"]) == null)
                     {
                         throw new GARRERIAException(null, "MSG_INVALID_DRIVER_ID", base.TableName, "DRIVER_ID", rowIndex);
                     }
