@@ -167,6 +167,7 @@ namespace GARRERIA.TransportBusiness.TP
             int des_current=0;
             foreach (DataRow rows in DataTable.Rows)
             {
+                if (rows.RowState == DataRowState.Deleted) continue;
                 // Convert.ToInt16 throws if a TRIP_NO is above 32767 or cannot be converted.
                 if (Convert.ToInt16(rows["TRIP_NO"]) >= trip_current)
                 {
@@ -175,6 +176,7 @@ namespace GARRERIA.TransportBusiness.TP
             }
             foreach (DataRow rows in DataTable.Rows)
             {
+                if (rows.RowState == DataRowState.Deleted) continue;
                 if (Convert.ToInt16(rows["TRIP_NO"]) == trip_current && Convert.ToInt16(rows["DES_NO"]) >= des_current)
                 {
                     des_current = Convert.ToInt16(rows["DES_NO"]);
