@@ -98,7 +98,15 @@ namespace GARRERIA.TransportUI.Fuel
                             {
                                  // Reverts the tick, so the box never shows a state whose reload
                                  // did not happen.
-                                 chkValidate.CheckBox.Checked = false;
+                                 chkValidate.CheckedChanged -= new System.EventHandler(this.chkValidate_CheckedChanged);
+                                 try
+                                 {
+                                     chkValidate.CheckBox.Checked = false;
+                                 }
+                                 finally
+                                 {
+                                     chkValidate.CheckedChanged += new System.EventHandler(this.chkValidate_CheckedChanged);
+                                 }
                             }
                             
                             return;
