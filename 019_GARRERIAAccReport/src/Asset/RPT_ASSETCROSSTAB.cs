@@ -82,6 +82,8 @@ namespace GARRERIA.AccReport.Asset
                         string strField = "";
                     for (int i = 0; i <= Device; i++)
                     {
+                        if (crosstabledata.Rows.Find(Convert.ToString(ReportPeriod.DayStart.AddMonths(i).Month).PadLeft(2, '0')) != null)
+                            continue;
                         DataRow dr = crosstabledata.NewRow();
                         dr["MONTH_ID"] = Convert.ToString(ReportPeriod.DayStart.AddMonths(i).Month).PadLeft(2, '0');
                         dr["MONTH_NAME"] = GARRERIA.Base.Systems.ReportPeriod.GetMonth(this.GARRERIAMain, ReportPeriod.DayStart.AddMonths(i).Month) + " - " + ReportPeriod.DayStart.AddMonths(i).Year;
@@ -121,7 +123,7 @@ namespace GARRERIA.AccReport.Asset
                         foreach (DataRow dr in crosstabledata.Rows)
                         {
                             DataColumn dc = new DataColumn("AMOUNT_" + dr[crossidfield], System.Type.GetType("System.Decimal"),
-                                "iif(" + crossidfield + "='" + dr[crossidfield].ToString().Replace("'", "''") + "',AMOUNT,0)");
+                                "iif(" + crossidfield + "='" + dr[crossidfield].ToString().Replace("'", "''") + "',TOTAL,0)");
                             DataSet.Tables[Template_Table_Tmp].Columns.Add(dc);
                         }
                         crosstable = GARRERIAMain.TableManager.LoadTableDefinition(crosstablename);
@@ -157,7 +159,7 @@ namespace GARRERIA.AccReport.Asset
             
             numfield = 0;
             row = sys_reportfield.DataTable.Rows.Find("AMOUNT");
-            if (row != null)
+            if (row != null && crosstable != null && crosstabledata != null)
                 UpdateField("AMOUNT", row, onlyone);
 
             
