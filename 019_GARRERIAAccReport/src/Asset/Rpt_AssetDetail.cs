@@ -53,6 +53,11 @@ namespace GARRERIA.AccReport.Asset
             return (mTranID ?? string.Empty).Replace("'", "''");
         }
 
+        private static string MonthKey(int m)
+        {
+            return (((m - 1) % 12) + 1).ToString().PadLeft(2, '0');
+        }
+
         // Thực hiện tính toán
         public override void CalculateReport()
         {
@@ -189,7 +194,7 @@ namespace GARRERIA.AccReport.Asset
 
             Functions.GroupTable(DataSet, Template_Table_Tmp, Template_Table_Tmp, "ASSET_NO,ASSET_ID", groups + "VALUE_BEGINNING,DEP_BEGINNING,VALUE_INCREASE,DEP_INCREASE");
             imonth1 = ReportPeriod.DayStart.Month;
-            imonth2 = ReportPeriod.DayEnd.Month;
+            imonth2 = imonth1 + nmonth;
             for (int i = imonth1; i <= imonth2; i++)
             {
                 if (i == imonth1)
@@ -197,15 +202,15 @@ namespace GARRERIA.AccReport.Asset
                     foreach (DataRow dr in DataSet.Tables[Template_Table_Tmp].Rows)
                     {
 
-                        dr["DEP_AMOUNT_" + i.ToString().PadLeft(2, '0')] = (decimal)dr["DEP_AMOUNT_" + i.ToString().PadLeft(2, '0')] + (decimal)dr["DEP_BEGINNING"];
+                        dr["DEP_AMOUNT_" + MonthKey(i)] = (decimal)dr["DEP_AMOUNT_" + MonthKey(i)] + (decimal)dr["DEP_BEGINNING"];
                     }
                 }
                 else
                 {
                     foreach (DataRow dr in DataSet.Tables[Template_Table_Tmp].Rows)
                     {
-                        dr["DEP_AMOUNT_" + i.ToString().PadLeft(2, '0')] = (decimal)dr["DEP_AMOUNT_" + (i - 1).ToString().PadLeft(2, '0')] + (decimal)dr["DEP_AMOUNT_" + i.ToString().PadLeft(2, '0')];
-                        dr["VALUE_" + i.ToString().PadLeft(2, '0')] = (decimal)dr["VALUE_" + (i - 1).ToString().PadLeft(2, '0')] + (decimal)dr["VALUE_" + i.ToString().PadLeft(2, '0')];
+                        dr["DEP_AMOUNT_" + MonthKey(i)] = (decimal)dr["DEP_AMOUNT_" + MonthKey(i - 1)] + (decimal)dr["DEP_AMOUNT_" + MonthKey(i)];
+                        dr["VALUE_" + MonthKey(i)] = (decimal)dr["VALUE_" + MonthKey(i - 1)] + (decimal)dr["VALUE_" + MonthKey(i)];
                     }
                     DataSet.Tables[Template_Table_Tmp].AcceptChanges();
                 }
@@ -214,12 +219,12 @@ namespace GARRERIA.AccReport.Asset
 
             for (int i = imonth1; i <= imonth2; i++)
             {
-                dc = new DataColumn("REMAIN_VALUE_" + i.ToString().PadLeft(2, '0'), Type.GetType("System.Decimal"));
+                dc = new DataColumn("REMAIN_VALUE_" + MonthKey(i), Type.GetType("System.Decimal"));
                 DataSet.Tables[Template_Table_Tmp].Columns.Add(dc);
 
                 foreach (DataRow dr in DataSet.Tables[Template_Table_Tmp].Rows)
                 {
-                    dr["REMAIN_VALUE_" + i.ToString().PadLeft(2, '0')] = (decimal)dr["VALUE_BEGINNING"] + (decimal)dr["VALUE_" + i.ToString().PadLeft(2, '0')] - (decimal)dr["DEP_AMOUNT_" + i.ToString().PadLeft(2, '0')];
+                    dr["REMAIN_VALUE_" + MonthKey(i)] = (decimal)dr["VALUE_BEGINNING"] + (decimal)dr["VALUE_" + MonthKey(i)] - (decimal)dr["DEP_AMOUNT_" + MonthKey(i)];
                 }
                 DataSet.Tables[Template_Table_Tmp].AcceptChanges();
             }
