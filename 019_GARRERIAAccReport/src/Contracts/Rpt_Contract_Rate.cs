@@ -218,7 +218,7 @@ namespace GARRERIA.AccReport.Contracts
                     row["INTEREST_RATE"] = rateAmount * 100;
 
                     TimeSpan tsRateOver = ((DateTime)row["DATE_END"]).Date - ((DateTime)row["EXPIRE_DATE"]).Date;
-                    row["OVER_RATE_AMOUNT"] = deAmt * (decimal)(tsRateOver.Days+1) * rateAmountOver / dayRate;
+                    row["OVER_RATE_AMOUNT"] = deAmt * (decimal)(tsRateOver.Days) * rateAmountOver / dayRate;
                     row["NUMBER_DAY_RATE"] = tsRate.Days + tsRateOver.Days + 1;
                 }
                 else
