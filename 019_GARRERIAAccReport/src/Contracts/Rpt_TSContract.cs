@@ -56,10 +56,13 @@ namespace GARRERIA.AccReport.Contracts
                 dr["QUANTITY"] = 0;
                 dr["UNIT_PRICE"] = 0;
                 dr["AMOUNT"] = 0;
-                if (dt.Rows.Count > 0 && dt.Rows[0]["AMOUNT"]!=DBNull.Value)
+                decimal grossRevenue = 0;
+                foreach (DataRow row in dt.Rows)
                 {
-                    dr["AMOUNT"] = dt.Rows[0]["AMOUNT"];
+                    if (row["AMOUNT"] != DBNull.Value)
+                        grossRevenue += (decimal)row["AMOUNT"];
                 }
+                dr["AMOUNT"] = grossRevenue;
                 DataSet.Tables[Template_Table_Tmp].Rows.Add(dr);
                 order ++;
             }
@@ -83,7 +86,7 @@ namespace GARRERIA.AccReport.Contracts
                     drReport["QUANTITY"] = row["QUANTITY"];
                     drReport["UNIT_PRICE"] = row["UNIT_PRICE"];
                     drReport["AMOUNT"] = row["AMOUNT"];
-                    directCost += (decimal)row["AMOUNT"];
+                    if (row["AMOUNT"] != DBNull.Value) directCost += (decimal)row["AMOUNT"];
                     DataSet.Tables[Template_Table_Tmp].Rows.Add(drReport);
                 }
                 DataRow drDC = DataSet.Tables[Template_Table_Tmp].NewRow();
@@ -114,7 +117,7 @@ namespace GARRERIA.AccReport.Contracts
                     drReport["QUANTITY"] = row["QUANTITY"];
                     drReport["UNIT_PRICE"] = row["UNIT_PRICE"];
                     drReport["AMOUNT"] = row["AMOUNT"];
-                    directCost += (decimal)row["AMOUNT"];
+                    if (row["AMOUNT"] != DBNull.Value) directCost += (decimal)row["AMOUNT"];
                     DataSet.Tables[Template_Table_Tmp].Rows.Add(drReport);
                 }
                 DataRow drDC = DataSet.Tables[Template_Table_Tmp].NewRow();
