@@ -57,16 +57,16 @@ namespace GARRERIA.AccReport.Contracts
                     SqlDataAdapter a = new SqlDataAdapter(sql, cnn);
                     DataTable tbl = new DataTable();
                     a.Fill(tbl);
-                    if (tbl.Rows.Count > 0)
-                        if (tbl.Rows[0]["AMOUNT"] != DBNull.Value)
-                            renbevan_ck += (decimal)tbl.Rows[0]["AMOUNT"];
+                    foreach (DataRow r in tbl.Rows)
+                        if (r["AMOUNT"] != DBNull.Value)
+                            renbevan_ck += (decimal)r["AMOUNT"];
                 }
                 sql = "select JOB_ID AS PROJECT_ID,SUM(AMOUNT) AS AMOUNT from LEDGER_VIEW  where  " + FilterString + " and (ACCOUNT_ID LIKE '623%' or ACCOUNT_ID LIKE '624%' or ACCOUNT_ID LIKE '625%' or ACCOUNT_ID LIKE '626%' or ACCOUNT_ID LIKE '627%' or ACCOUNT_ID LIKE '621%') AND ACCOUNT_ID_CONTRA LIKE '154%' AND DEBIT_CREDIT = 'CRD' AND TRAN_DATE >= " + Functions.ParseDate(ReportPeriod.DayStart) + " and TRAN_DATE <= " + Functions.ParseDate(ReportPeriod.DayEnd) + " GROUP BY JOB_ID";
                 DbCommand dbCommand = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(sql);
                 DataTable tbl1 = ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataTable(dbCommand, "tmp");
-                if (tbl1.Rows.Count > 0)
-                    if (tbl1.Rows[0]["AMOUNT"] != DBNull.Value)
-                        renbevan_ck -= (decimal)tbl1.Rows[0]["AMOUNT"];
+                foreach (DataRow r in tbl1.Rows)
+                    if (r["AMOUNT"] != DBNull.Value)
+                        renbevan_ck -= (decimal)r["AMOUNT"];
                 DataRow row = DataSet.Tables[Template_Table_Tmp].NewRow();
                 row["LIST_ORDER"] = "01";
                 row["FONT_BOLD"] = 1;
@@ -88,16 +88,16 @@ namespace GARRERIA.AccReport.Contracts
                     SqlDataAdapter a = new SqlDataAdapter(sql, cnn);
                     DataTable tbl = new DataTable();
                     a.Fill(tbl);
-                    if (tbl.Rows.Count > 0)
-                        if (tbl.Rows[0]["AMOUNT"] != DBNull.Value)
-                            renbevan_stc += (decimal)tbl.Rows[0]["AMOUNT"];
+                    foreach (DataRow r in tbl.Rows)
+                        if (r["AMOUNT"] != DBNull.Value)
+                            renbevan_stc += (decimal)r["AMOUNT"];
                 }
                 sql = "select JOB_ID AS PROJECT_ID,SUM(AMOUNT) AS AMOUNT from LEDGER_VIEW  where  " + FilterString + " and (ACCOUNT_ID LIKE '6222%') AND ACCOUNT_ID_CONTRA LIKE '154%' AND DEBIT_CREDIT = 'CRD' AND TRAN_DATE >= " + Functions.ParseDate(ReportPeriod.DayStart) + " and TRAN_DATE <= " + Functions.ParseDate(ReportPeriod.DayEnd) + " GROUP BY JOB_ID";
                 dbCommand = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(sql);
                 tbl1 = ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataTable(dbCommand, "tmp");
-                if (tbl1.Rows.Count > 0)
-                    if (tbl1.Rows[0]["AMOUNT"] != DBNull.Value)
-                        renbevan_stc -= (decimal)tbl1.Rows[0]["AMOUNT"];
+                foreach (DataRow r in tbl1.Rows)
+                    if (r["AMOUNT"] != DBNull.Value)
+                        renbevan_stc -= (decimal)r["AMOUNT"];
                 row = DataSet.Tables[Template_Table_Tmp].NewRow();
                 row["LIST_ORDER"] = "02";
                 row["FONT_BOLD"] = 1;
@@ -117,16 +117,16 @@ namespace GARRERIA.AccReport.Contracts
                     SqlDataAdapter a = new SqlDataAdapter(sql, cnn);
                     DataTable tbl = new DataTable();
                     a.Fill(tbl);
-                    if (tbl.Rows.Count > 0)
-                        if (tbl.Rows[0]["AMOUNT"] != DBNull.Value)
-                            renbevan_luong += (decimal)tbl.Rows[0]["AMOUNT"];
+                    foreach (DataRow r in tbl.Rows)
+                        if (r["AMOUNT"] != DBNull.Value)
+                            renbevan_luong += (decimal)r["AMOUNT"];
                 }
                 sql = "select JOB_ID AS PROJECT_ID,SUM(AMOUNT) AS AMOUNT from LEDGER_VIEW  where  " + FilterString + " and (ACCOUNT_ID LIKE '62211%') AND ACCOUNT_ID_CONTRA LIKE '154%' AND DEBIT_CREDIT = 'CRD' AND TRAN_DATE >= " + Functions.ParseDate(ReportPeriod.DayStart) + " and TRAN_DATE <= " + Functions.ParseDate(ReportPeriod.DayEnd) + " GROUP BY JOB_ID";
                 dbCommand = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(sql);
                 tbl1 = ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataTable(dbCommand, "tmp");
-                if (tbl1.Rows.Count > 0)
-                    if (tbl1.Rows[0]["AMOUNT"] != DBNull.Value)
-                        renbevan_luong -= (decimal)tbl1.Rows[0]["AMOUNT"];
+                foreach (DataRow r in tbl1.Rows)
+                    if (r["AMOUNT"] != DBNull.Value)
+                        renbevan_luong -= (decimal)r["AMOUNT"];
                 row = DataSet.Tables[Template_Table_Tmp].NewRow();
                 row["LIST_ORDER"] = "03";
                 row["FONT_BOLD"] = 1;
@@ -144,16 +144,16 @@ namespace GARRERIA.AccReport.Contracts
                     SqlDataAdapter a = new SqlDataAdapter(sql, cnn);
                     DataTable tbl = new DataTable();
                     a.Fill(tbl);
-                    if (tbl.Rows.Count > 0)
-                        if (tbl.Rows[0]["AMOUNT"] != DBNull.Value)
-                            renbevan_luong1 += (decimal)tbl.Rows[0]["AMOUNT"];
+                    foreach (DataRow r in tbl.Rows)
+                        if (r["AMOUNT"] != DBNull.Value)
+                            renbevan_luong1 += (decimal)r["AMOUNT"];
                 }
                 sql = "select JOB_ID AS PROJECT_ID,SUM(AMOUNT) AS AMOUNT from LEDGER_VIEW  where  " + FilterString + " and (ACCOUNT_ID LIKE '62212%') AND ACCOUNT_ID_CONTRA LIKE '154%' AND DEBIT_CREDIT = 'CRD'  AND TRAN_DATE >= " + Functions.ParseDate(ReportPeriod.DayStart) + " and TRAN_DATE <= " + Functions.ParseDate(ReportPeriod.DayEnd) + " GROUP BY JOB_ID";
                 dbCommand = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(sql);
                 tbl1 = ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataTable(dbCommand, "tmp");
-                if (tbl1.Rows.Count > 0)
-                    if (tbl1.Rows[0]["AMOUNT"] != DBNull.Value)
-                        renbevan_luong1 -= (decimal)tbl1.Rows[0]["AMOUNT"];
+                foreach (DataRow r in tbl1.Rows)
+                    if (r["AMOUNT"] != DBNull.Value)
+                        renbevan_luong1 -= (decimal)r["AMOUNT"];
                 row = DataSet.Tables[Template_Table_Tmp].NewRow();
                 row["LIST_ORDER"] = "04";
                 row["FONT_BOLD"] = 1;
