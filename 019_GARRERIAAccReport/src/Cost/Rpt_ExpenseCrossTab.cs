@@ -139,6 +139,11 @@ namespace GARRERIA.AccReport.Cost
 
         private void UpdateField(string fieldname, DataRow row, bool onlyone)
         {
+            if (crosstable == null || crosstabledata == null)
+            {
+                return;
+            }
+
             for (int k1 = 0; k1 < crosstable.Rows.Count; k1++)
             {
                 DataRow row1 = this.sys_reportfield.DataTable.Rows.Find(fieldname + "_" + crosstable.Rows[k1][crossidfield]);
