@@ -76,9 +76,11 @@ namespace GARRERIA.AccReport.Ledger
                 {
                     row["QTY_BEGINING"] = qty_begin;
                     row["AMOUNT_BEGINING"] = amt_begin;
-                    qty_begin = qty_begin + (decimal)row["QTY_IN"] - (decimal)row["QTY_OUT"];
                     decimal divisor = qty_begin + (decimal)row["QTY_IN"];
-                    amt_avg = divisor != 0 ? (qty_begin + (decimal)row["AMOUNT_IN"]) / divisor : 0;
+                    amt_avg = divisor != 0 ? (amt_begin + (decimal)row["AMOUNT_IN"]) / divisor : 0;
+                    qty_begin = qty_begin + (decimal)row["QTY_IN"] - (decimal)row["QTY_OUT"];
+                    amt_begin = amt_avg * qty_begin;
+                    amt_out_avg = (decimal)row["QTY_OUT"] != 0 ? (decimal)row["AMOUNT_OUT"] / (decimal)row["QTY_OUT"] : 0;
 
                     row["QTY_ENDING"] = qty_begin;
                     row["AMOUNT_ENDING"] = amt_avg * qty_begin;
