@@ -35,7 +35,10 @@ namespace GARRERIA.AccReport.Ledger
             GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, Template_Table_Tmp);
 
             sql = "select ACCOUNT_ID,JOB_ID, EXPENSE_ID, SUM(AMOUNT*0) AS AMOUNT, SUM(AMOUNT) AS BUDGET, SUM(AMOUNT * 0) AS DIFFERENCE, SUM(QUANTITY*0) AS QUANTITY, SUM(QUANTITY) AS QTY_BUDGET, SUM(QUANTITY * 0) AS QTY_DIFFERENCE from CA_BUDGET_VIEW "
-              + " where " + FilterString + " and DAY_START = DAY_END GROUP BY ACCOUNT_ID,JOB_ID,EXPENSE_ID";
+              + " where " + FilterString + " and DAY_START = DAY_END and DAY_START >= " + Functions.ParseDate(ReportPeriod.DayStart)
+              + " and DAY_START <= " + Functions.ParseDate(ReportPeriod.DayEnd)
+              + " and NOT (DAY_START = " + Functions.ParseDate(ReportPeriod.DayStart) + " and DAY_END = " + Functions.ParseDate(ReportPeriod.DayEnd) + ")"
+              + " GROUP BY ACCOUNT_ID,JOB_ID,EXPENSE_ID";
 
             cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, Template_Table_Tmp);
