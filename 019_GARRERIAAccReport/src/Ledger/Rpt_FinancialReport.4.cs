@@ -113,10 +113,9 @@ namespace GARRERIA.AccReport.Ledger
                 case "KT0002":
                 case "SL0002":
                     {
-                        // Credit side. TRAN_DATE has only an upper bound, on or before the current
-                        // year's first day, so every earlier credit row up to and including that
-                        // day is taken.
-                        sqlCommand = sqlCommand.Replace("where", "where Debit_Credit='CRD' and " + FilterString + " and TRAN_DATE <= "
+                        // Credit side. TRAN_DATE is compared for equality with the current year's
+                        // first day, as in the KT0001 case.
+                        sqlCommand = sqlCommand.Replace("where", "where Debit_Credit='CRD' and " + FilterString + " and TRAN_DATE="
                                                                + Functions.ParseDate(this.ReportPeriod.DayStartOfCurrentYear) + " and ");
                         // Trường tổng hợp của Tab Những điều kiện báo cáo bỏ qua khi chọn Tất cả khoản mục
                         // Lấy thêm Tháng
@@ -132,10 +131,9 @@ namespace GARRERIA.AccReport.Ledger
                 case "KT2002":
                 case "SL2002":
                     {
-                        // Credit side with only an upper bound on TRAN_DATE, taken from
-                        // DayStartOfFirstYear moved back one year.
-                        sqlCommand = sqlCommand.Replace("where", "where Debit_Credit='CRD' and " + FilterString + " and TRAN_DATE <= "
-                                                               + Functions.ParseDate(this.ReportPeriod.DayStartOfFirstYear.AddYears(-1)) + " and ");
+                        // Credit side, same equality match as the KT2001 case, one year earlier.
+                        sqlCommand = sqlCommand.Replace("where", "where Debit_Credit='CRD' and " + FilterString + " and TRAN_DATE="
+                                                               + Functions.ParseDate(this.ReportPeriod.DayStartOfCurrentYear.AddYears(-1)) + " and ");
                         // Trường tổng hợp của Tab Những điều kiện báo cáo bỏ qua khi chọn Tất cả khoản mục
                         // Lấy thêm Tháng
                         if (grouplist != "" && (Int16)ctrow["APPLY_ALL_ROWS"] == 0)
@@ -891,7 +889,8 @@ namespace GARRERIA.AccReport.Ledger
                             sqlCommand = sqlCommand.Replace("select", "select " + grouplist.Replace("MONTH_ID", "'' as MONTH_ID") + ",");
                             // Do query đã được sửa thành: Select distinct ORGANIZATION_ID, MONTH_ID, ACCOUNT_ID, ACCOUNT_GROUP_ID, ACCOUNT_TYPE_ID, CURRENCY_ID... from Det_Account 
                             // nên chức năng này hoạt động không đúng, trường này (tháng) ở đây không cần thiết 
-                            sqlCommand = sqlCommand + " group by " + grouplist.Replace("MONTH_ID", "");
+                            if (grouplist.Split(',').Any(s => s.Trim() != "MONTH_ID"))
+                                sqlCommand = sqlCommand + " group by " + string.Join(",", grouplist.Split(',').Where(s => s.Trim() != "MONTH_ID"));
                         }
                         // Lấy thêm điều kiện lọc ORGANIZATION_ID nếu multi Org
                         if (GARRERIAMain.IsMultiOrganization)
@@ -936,7 +935,8 @@ namespace GARRERIA.AccReport.Ledger
                             sqlCommand = sqlCommand.Replace("select", "select " + grouplist.Replace("MONTH_ID", "'' as MONTH_ID") + ",");
                             // Do query đã được sửa thành: Select distinct ORGANIZATION_ID, MONTH_ID, ACCOUNT_ID, ACCOUNT_GROUP_ID, ACCOUNT_TYPE_ID, CURRENCY_ID... from Det_Account 
                             // nên chức năng này hoạt động không đúng, trường này (tháng) ở đây không cần thiết 
-                            sqlCommand = sqlCommand + " group by " + grouplist.Replace("MONTH_ID", "");
+                            if (grouplist.Split(',').Any(s => s.Trim() != "MONTH_ID"))
+                                sqlCommand = sqlCommand + " group by " + string.Join(",", grouplist.Split(',').Where(s => s.Trim() != "MONTH_ID"));
                         }
                         // Lấy thêm điều kiện lọc ORGANIZATION_ID nếu multi Org
                         if (GARRERIAMain.IsMultiOrganization)
@@ -970,8 +970,8 @@ namespace GARRERIA.AccReport.Ledger
                             // group by. In that case no group by is appended, and the empty month
                             // column is only selected. Any other grouplist still gets its group by
                             // with MONTH_ID taken out.
-                            if (grouplist != "MONTH_ID")
-                                sqlCommand = sqlCommand + " group by " + grouplist.Replace("MONTH_ID", "");
+                            if (grouplist.Split(',').Any(s => s.Trim() != "MONTH_ID"))
+                                sqlCommand = sqlCommand + " group by " + string.Join(",", grouplist.Split(',').Where(s => s.Trim() != "MONTH_ID"));
                         }
                         // Lấy thêm điều kiện lọc ORGANIZATION_ID nếu multi Org
                         if (GARRERIAMain.IsMultiOrganization)
@@ -1004,7 +1004,8 @@ namespace GARRERIA.AccReport.Ledger
                             sqlCommand = sqlCommand.Replace("select", "select " + grouplist.Replace("MONTH_ID", "'' as MONTH_ID") + ",");
                             // Do query đã được sửa thành: Select distinct ORGANIZATION_ID, MONTH_ID, ACCOUNT_ID, ACCOUNT_GROUP_ID, ACCOUNT_TYPE_ID, CURRENCY_ID... from Det_Account 
                             // nên chức năng này hoạt động không đúng, trường này (tháng) ở đây không cần thiết 
-                            sqlCommand = sqlCommand + " group by " + grouplist.Replace("MONTH_ID", "");
+                            if (grouplist.Split(',').Any(s => s.Trim() != "MONTH_ID"))
+                                sqlCommand = sqlCommand + " group by " + string.Join(",", grouplist.Split(',').Where(s => s.Trim() != "MONTH_ID"));
                         }
                         // Lấy thêm điều kiện lọc ORGANIZATION_ID nếu multi Org
                         if (GARRERIAMain.IsMultiOrganization)
@@ -1036,7 +1037,8 @@ namespace GARRERIA.AccReport.Ledger
                             sqlCommand = sqlCommand.Replace("select", "select " + grouplist.Replace("MONTH_ID", "'' as MONTH_ID") + ",");
                             // Do query đã được sửa thành: Select distinct ORGANIZATION_ID, MONTH_ID, ACCOUNT_ID, ACCOUNT_GROUP_ID, ACCOUNT_TYPE_ID, CURRENCY_ID... from Det_Account 
                             // nên chức năng này hoạt động không đúng, trường này (tháng) ở đây không cần thiết 
-                            sqlCommand = sqlCommand + " group by " + grouplist.Replace("MONTH_ID", "");
+                            if (grouplist.Split(',').Any(s => s.Trim() != "MONTH_ID"))
+                                sqlCommand = sqlCommand + " group by " + string.Join(",", grouplist.Split(',').Where(s => s.Trim() != "MONTH_ID"));
                         }
                         // Lấy thêm điều kiện lọc ORGANIZATION_ID nếu multi Org
                         if (GARRERIAMain.IsMultiOrganization)
@@ -1067,10 +1069,10 @@ namespace GARRERIA.AccReport.Ledger
                             sqlCommand = sqlCommand.Replace("select", "select " + grouplist.Replace("MONTH_ID", "'' as MONTH_ID") + ",");
                             // Same guard as in the CPHT03 case: a grouplist of just "MONTH_ID"
                             // gets no group by at all.
-                            if (grouplist != "MONTH_ID")
+                            if (grouplist.Split(',').Any(s => s.Trim() != "MONTH_ID"))
                                 // Do query đã được sửa thành: Select distinct ORGANIZATION_ID, MONTH_ID, ACCOUNT_ID, ACCOUNT_GROUP_ID, ACCOUNT_TYPE_ID, CURRENCY_ID... from Det_Account 
                                 // nên chức năng này hoạt động không đúng, trường này (tháng) ở đây không cần thiết 
-                                sqlCommand = sqlCommand + " group by " + grouplist.Replace("MONTH_ID", "");
+                                sqlCommand = sqlCommand + " group by " + string.Join(",", grouplist.Split(',').Where(s => s.Trim() != "MONTH_ID"));
                         }
                         // Lấy thêm điều kiện lọc ORGANIZATION_ID nếu multi Org
                         if (GARRERIAMain.IsMultiOrganization)
@@ -1101,10 +1103,10 @@ namespace GARRERIA.AccReport.Ledger
                             // nên chức năng này hoạt động không đúng, trường này (tháng) ở đây không cần thiết 
                             sqlCommand = sqlCommand.Replace("select", "select " + grouplist.Replace("MONTH_ID", "'' as MONTH_ID") + ",");
                             // Same guard as in the CPHT03 case.
-                            if (grouplist != "MONTH_ID")
+                            if (grouplist.Split(',').Any(s => s.Trim() != "MONTH_ID"))
                                 // Do query đã được sửa thành: Select distinct ORGANIZATION_ID, MONTH_ID, ACCOUNT_ID, ACCOUNT_GROUP_ID, ACCOUNT_TYPE_ID, CURRENCY_ID... from Det_Account 
                                 // nên chức năng này hoạt động không đúng, trường này (tháng) ở đây không cần thiết 
-                                sqlCommand = sqlCommand + " group by " + grouplist.Replace("MONTH_ID", "");
+                                sqlCommand = sqlCommand + " group by " + string.Join(",", grouplist.Split(',').Where(s => s.Trim() != "MONTH_ID"));
                         }
                         break;
                     }
