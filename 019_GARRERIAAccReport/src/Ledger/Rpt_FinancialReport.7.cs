@@ -161,7 +161,7 @@ namespace GARRERIA.AccReport.Ledger
                     sql = "select " + this.grouplist + ",ORGANIZATION_ID ,sum(AMOUNT) as TONG_RENBEVAN ,sum(AMOUNT_EXTRA) as TONG_RENBEVAN_EXTRA " +
                           "from BALANCE_VIEW  " +
                           "where DEBIT_CREDIT='DEB' " +
-                          "AND TRAN_DATE <= " + GARRERIA.Base.Utilities.Functions.ParseDate(this.ReportPeriod.DayStartOfCurrentYear) + " " +
+                          "AND TRAN_DATE = " + GARRERIA.Base.Utilities.Functions.ParseDate(this.ReportPeriod.DayStartOfFirstYear) + " " +
                           "and " + sqlQuery + " and " + this.FilterString + " group by " + this.grouplist + ", ORGANIZATION_ID,REF_PR_DETAIL_ID";
                     GARRERIAMain.DbMain.LoadDataSet(GARRERIAMain.DbMain.GetSqlStringCommand(sql), this.DataSet, "ps");
 
@@ -169,7 +169,7 @@ namespace GARRERIA.AccReport.Ledger
                     sql = "select " + this.grouplist + ",ORGANIZATION_ID ,sum(AMOUNT * (-1)) as TONG_RENBEVAN ,sum(AMOUNT_EXTRA * (-1)) as TONG_RENBEVAN_EXTRA " +
                           "from BALANCE_VIEW  " +
                           "where DEBIT_CREDIT='CRD' " +
-                          "AND TRAN_DATE <= " + GARRERIA.Base.Utilities.Functions.ParseDate(this.ReportPeriod.DayStartOfCurrentYear) + " " +
+                          "AND TRAN_DATE = " + GARRERIA.Base.Utilities.Functions.ParseDate(this.ReportPeriod.DayStartOfFirstYear) + " " +
                           "and " + sqlQuery + " and " + this.FilterString + " group by " + this.grouplist + ", ORGANIZATION_ID,REF_PR_DETAIL_ID";
                     GARRERIAMain.DbMain.LoadDataSet(GARRERIAMain.DbMain.GetSqlStringCommand(sql), this.DataSet, "ps");
 
@@ -194,7 +194,7 @@ namespace GARRERIA.AccReport.Ledger
                     sql = "select " + this.grouplist + ",'' as ORGANIZATION_ID ,sum(AMOUNT) as TONG_RENBEVAN ,sum(AMOUNT_EXTRA) as TONG_RENBEVAN_EXTRA " +
                           "from BALANCE_VIEW  " +
                           "where DEBIT_CREDIT='DEB' " +
-                          "AND TRAN_DATE <= " + GARRERIA.Base.Utilities.Functions.ParseDate(this.ReportPeriod.DayStartOfCurrentYear) + " " +
+                          "AND TRAN_DATE = " + GARRERIA.Base.Utilities.Functions.ParseDate(this.ReportPeriod.DayStartOfFirstYear) + " " +
                           "and " + sqlQuery + " and " + this.FilterString + " group by " + this.grouplist + ", REF_PR_DETAIL_ID";
                     GARRERIAMain.DbMain.LoadDataSet(GARRERIAMain.DbMain.GetSqlStringCommand(sql), this.DataSet, "ps");
 
@@ -202,7 +202,7 @@ namespace GARRERIA.AccReport.Ledger
                     sql = "select " + this.grouplist + ",'' as ORGANIZATION_ID ,sum(AMOUNT * (-1)) as TONG_RENBEVAN ,sum(AMOUNT_EXTRA * (-1)) as TONG_RENBEVAN_EXTRA " +
                           "from BALANCE_VIEW  " +
                           "where DEBIT_CREDIT='CRD' " +
-                          "AND TRAN_DATE <= " + GARRERIA.Base.Utilities.Functions.ParseDate(this.ReportPeriod.DayStartOfCurrentYear) + " " +
+                          "AND TRAN_DATE = " + GARRERIA.Base.Utilities.Functions.ParseDate(this.ReportPeriod.DayStartOfFirstYear) + " " +
                           "and " + sqlQuery + " and " + this.FilterString + " group by " + this.grouplist + ", REF_PR_DETAIL_ID";
                     GARRERIAMain.DbMain.LoadDataSet(GARRERIAMain.DbMain.GetSqlStringCommand(sql), this.DataSet, "ps");
 
