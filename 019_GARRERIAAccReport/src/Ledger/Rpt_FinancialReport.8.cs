@@ -358,11 +358,11 @@ namespace GARRERIA.AccReport.Ledger
 										for(int j=0; j<grouplistarray.Length;j++)
 										{
 											sKey = dr["main_key"]+ drNghiepVu[grouplistarray[j]].ToString().Trim();
-											// The second-currency key pads to 20, not 12. Its rows
-											// therefore get a different main_key from the
+											// The second-currency key pads to 12 as well. Its rows
+											// therefore get the same main_key as the
 											// main-currency rows for the same group values when
 											// grouping applies.
-											dr["main_key"] = dr["main_key"] + drNghiepVu[grouplistarray[j]].ToString().Trim().PadRight(20,'_');
+											dr["main_key"] = dr["main_key"] + drNghiepVu[grouplistarray[j]].ToString().Trim().PadRight(12,'_');
 											dr[grouplistarray[j]] = drNghiepVu[grouplistarray[j]].ToString().Trim();
 										}
 									}
