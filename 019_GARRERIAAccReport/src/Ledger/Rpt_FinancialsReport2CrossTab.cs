@@ -136,6 +136,7 @@ namespace GARRERIA.AccReport.Ledger
 
                 // Spreads C1..C5 into the matching per-key columns (for example "C1_03"). Each row
                 // fills at most one key's set; all other per-key columns keep their default of 0.
+                if (crosstabledata != null)
                 foreach (DataRow row2 in crosstabledata.Rows)
                 {
                     if (crosstablename == "DM_ORGANIZATION_JOB")
@@ -423,6 +424,7 @@ namespace GARRERIA.AccReport.Ledger
                 // Adds five decimal columns per key, defaulting to 0, and lists them in sumfield
                 // so later grouping sums them. A key repeated across calls would make Columns.Add
                 // throw on the duplicate name.
+                if (crosstabledata != null)
                 foreach (DataRow row in crosstabledata.Rows)
                 {                    
                     column = new DataColumn("C1_" + row[crossidfield].ToString(), System.Type.GetType("System.Decimal"));
