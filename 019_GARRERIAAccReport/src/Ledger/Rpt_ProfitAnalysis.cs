@@ -57,6 +57,12 @@ namespace GARRERIA.AccReport.Ledger
 
                 foreach (DataRow dr in DataSet.Tables["ITEM_ID"].Rows)
                 {
+                    if (DataSet.Tables.Contains("DELIVERY_AMOUNT"))
+                        DataSet.Tables["DELIVERY_AMOUNT"].Clear();
+                    if (DataSet.Tables.Contains("COST"))
+                        DataSet.Tables["COST"].Clear();
+                    if (DataSet.Tables.Contains("DELIVERY_PRICE"))
+                        DataSet.Tables["DELIVERY_PRICE"].Clear();
                     itemIDFilterKey = (string)dr["ITEM_ID"];
                     itemIDFilterKey = itemIDFilterKey.Replace(",", "%' OR LEDGER_VIEW.ITEM_ID LIKE '");
                     itemIDFilterKey = itemIDFilterKey.Replace("????", "[0-9,A-Z,a-z][0-9,A-Z,a-z]");
@@ -143,16 +149,18 @@ namespace GARRERIA.AccReport.Ledger
 
                         if (dv.Count != 0)
                         {
-                            dr2["DELIVERY_PRICE"] = dv[0]["DELIVERY_PRICE"];
+                            dr2["DELIVERY_PRICE"] = dv[0]["UNIT_PRICE_ORIG"];
                             dr2["DELIVERY_AMOUNT"] = (decimal)dr2["DELIVERY_PRICE"] * (decimal)dr2["QUANTITY"];
+                            dr2["DELIVERY_AMOUNT_PREV"] = (decimal)dr2["DELIVERY_PRICE"] * (decimal)dr2["QUANTITY_PREV"];
                         }
                         else
                         {
                             dv = new DataView(DataSet.Tables["DELIVERY_PRICE"], "ORGANIZATION_ID = '" + dr2["ORGANIZATION_ID"].ToString().Trim() + "' AND ITEM_ID = '" + dr2["ITEM_ID"].ToString().Trim() + "'  AND DAY_START <= '" + (DateTime)dr2["TRAN_DATE"] + "' AND DAY_END >= '" + (DateTime)dr2["TRAN_DATE"] + "' ", "", DataViewRowState.CurrentRows);
                             if (dv.Count != 0)
                             {
-                                dr2["DELIVERY_PRICE"] = dv[0]["DELIVERY_PRICE"];
+                                dr2["DELIVERY_PRICE"] = dv[0]["UNIT_PRICE_ORIG"];
                                 dr2["DELIVERY_AMOUNT"] = (decimal)dr2["DELIVERY_PRICE"] * (decimal)dr2["QUANTITY"];
+                                dr2["DELIVERY_AMOUNT_PREV"] = (decimal)dr2["DELIVERY_PRICE"] * (decimal)dr2["QUANTITY_PREV"];
                             }
                             else
                                 dr2["DELIVERY_PRICE"] = 0;
@@ -188,6 +196,8 @@ namespace GARRERIA.AccReport.Ledger
                          " where " +
                          " LEDGER_VIEW.ACCOUNT_ID LIKE '531%' " +
                          " AND DEBIT_CREDIT = 'DEB' " +
+                         " AND (" + itemIDFilterKey.Replace("ITEM_ID", "LEDGER_VIEW.ITEM_ID") + ")" +
+                         " AND (" + itemOPIDFilterKey + ")" +
                          " AND " + FilterString +
                          " and LEDGER_VIEW.tran_date >= " + Functions.ParseDate(ReportPeriod.DayStart) +
                          " and LEDGER_VIEW.tran_date <= " + Functions.ParseDate(ReportPeriod.DayEnd) +
@@ -201,6 +211,8 @@ namespace GARRERIA.AccReport.Ledger
                          " where " +
                          " LEDGER_VIEW.ACCOUNT_ID LIKE '531%' " +
                          " AND DEBIT_CREDIT = 'DEB' " +
+                         " AND (" + itemIDFilterKey.Replace("ITEM_ID", "LEDGER_VIEW.ITEM_ID") + ")" +
+                         " AND (" + itemOPIDFilterKey + ")" +
                          " AND " + FilterString +
                          " and LEDGER_VIEW.tran_date >= " + Functions.ParseDate(ReportPeriod.DayStartLastPeriod) +
                          " and LEDGER_VIEW.tran_date <= " + Functions.ParseDate(ReportPeriod.DayEndLastPeriod) +
@@ -1704,7 +1716,8 @@ namespace GARRERIA.AccReport.Ledger
                         }
                         else if (opt == "-")
                         {
-                            result = result - (decimal)drv1["C" + i.ToString().Trim()];
+                            if (drv1["C" + i.ToString().Trim()] != System.DBNull.Value)
+                                result = result - (decimal)drv1["C" + i.ToString().Trim()];
                             result_extra = result_extra - (decimal)drv1["c_extra" + i.ToString().Trim()];
                         }
                         else if (opt == "*")
