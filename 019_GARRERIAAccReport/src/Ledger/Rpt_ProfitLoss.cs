@@ -140,7 +140,7 @@ namespace GARRERIA.AccReport.Ledger
             //--------------------------Lay gia tri Nam Truoc tuong ung-------------------------------
             //doanh thu... giam no
             #region "01a"
-			strSelect = "select '010' as TRAN_TYPE, ACCOUNT_ID,SUM(AMOUNT * 0) AS AMOUNT, SUM(AMOUNT) AS LAST_AMOUNT "
+			strSelect = "select '010' as TRAN_TYPE, ACCOUNT_ID,SUM(AMOUNT * 0) AS AMOUNT, SUM(AMOUNT * -1) AS LAST_AMOUNT "
                       + " FROM LEDGER_VIEW"
 					  + " WHERE DEBIT_CREDIT='" + ShareBusiness.Acc.DebitCredit.DEB + "' "
 					  + "AND " + FilterString
@@ -173,7 +173,7 @@ namespace GARRERIA.AccReport.Ledger
                        + " AND DM_ACCOUNT.ACCOUNT_TYPE_ID='" + ShareBusiness.Acc.AccountType.COGS + "') GROUP BY ACCOUNT_ID";
 			objCommand = GARRERIAMain.DbMain.GetSqlStringCommand(strSelect);
 			GARRERIAMain.DbMain.LoadDataSet(objCommand, DataSet, Template_Table_Tmp);
-			strSelect =  "select '020' as TRAN_TYPE, ACCOUNT_ID,SUM(AMOUNT *0) AS AMOUNT, SUM(AMOUNT) AS LAST_AMOUNT "
+			strSelect =  "select '020' as TRAN_TYPE, ACCOUNT_ID,SUM(AMOUNT *0) AS AMOUNT, SUM(AMOUNT *-1) AS LAST_AMOUNT "
                        + " FROM LEDGER_VIEW"
 					   + " WHERE DEBIT_CREDIT='" + ShareBusiness.Acc.DebitCredit.CRD + "' "
 					   + "AND " + FilterString
@@ -196,7 +196,7 @@ namespace GARRERIA.AccReport.Ledger
                        + " AND DM_ACCOUNT.ACCOUNT_TYPE_ID='" + ShareBusiness.Acc.AccountType.EXPENSE + "') GROUP BY ACCOUNT_ID";
 			objCommand = GARRERIAMain.DbMain.GetSqlStringCommand(strSelect);
 			GARRERIAMain.DbMain.LoadDataSet(objCommand, DataSet, Template_Table_Tmp);
-			strSelect =  "select '030' as TRAN_TYPE, ACCOUNT_ID,SUM(AMOUNT *0) AS AMOUNT, SUM(AMOUNT) AS LAST_AMOUNT "
+			strSelect =  "select '030' as TRAN_TYPE, ACCOUNT_ID,SUM(AMOUNT *0) AS AMOUNT, SUM(AMOUNT *-1) AS LAST_AMOUNT "
                        + " FROM LEDGER_VIEW"
 					   + " WHERE DEBIT_CREDIT='" + ShareBusiness.Acc.DebitCredit.CRD + "' "
 					   + "AND " + FilterString
@@ -219,7 +219,7 @@ namespace GARRERIA.AccReport.Ledger
                        + " AND DM_ACCOUNT.ACCOUNT_TYPE_ID='" + ShareBusiness.Acc.AccountType.OTHER_INCOME + "') GROUP BY ACCOUNT_ID";
 			objCommand = GARRERIAMain.DbMain.GetSqlStringCommand(strSelect);
 			GARRERIAMain.DbMain.LoadDataSet(objCommand, DataSet, Template_Table_Tmp);
-			strSelect =  "select '040' as TRAN_TYPE, ACCOUNT_ID,SUM(AMOUNT *0) AS AMOUNT, SUM(AMOUNT) AS LAST_AMOUNT "
+			strSelect =  "select '040' as TRAN_TYPE, ACCOUNT_ID,SUM(AMOUNT *0) AS AMOUNT, SUM(AMOUNT *-1) AS LAST_AMOUNT "
                        + " FROM LEDGER_VIEW"
 					   + " WHERE DEBIT_CREDIT='" + ShareBusiness.Acc.DebitCredit.DEB + "' "
 					   + "AND " + FilterString
@@ -242,7 +242,7 @@ namespace GARRERIA.AccReport.Ledger
                        + " AND DM_ACCOUNT.ACCOUNT_TYPE_ID='" + ShareBusiness.Acc.AccountType.OTHER_EXPENSE + "') GROUP BY ACCOUNT_ID";
 			objCommand = GARRERIAMain.DbMain.GetSqlStringCommand(strSelect);
 			GARRERIAMain.DbMain.LoadDataSet(objCommand, DataSet, Template_Table_Tmp);
-			strSelect =  "select '050' as TRAN_TYPE, ACCOUNT_ID,SUM(AMOUNT *0) AS AMOUNT, SUM(AMOUNT) AS LAST_AMOUNT "
+			strSelect =  "select '050' as TRAN_TYPE, ACCOUNT_ID,SUM(AMOUNT *0) AS AMOUNT, SUM(AMOUNT *-1) AS LAST_AMOUNT "
                        + " FROM LEDGER_VIEW"
 					   + " WHERE DEBIT_CREDIT='" + ShareBusiness.Acc.DebitCredit.CRD + "' "
 					   + "AND " + FilterString
