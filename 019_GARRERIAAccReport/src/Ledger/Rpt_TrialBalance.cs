@@ -78,7 +78,7 @@ namespace GARRERIA.AccReport.Ledger
 							  FROM BALANCE_VIEW 
 							  WHERE DEBIT_CREDIT='" + DebitCredit.CRD + "' AND " + FilterString +
                               " and tran_date <= " + Functions.ParseDate(base.ReportPeriod.DayStartOfCurrentYear) +
-                              " and exists(select 'true' from DM_ACCOUNT WHERE BALANCE_VIEW.ACCOUNT_ID=DM_ACCOUNT.ACCOUNT_ID AND DM_ACCOUNT.IS_OOB=0) " +
+                              " and exists(select 'true' from DM_ACCOUNT WHERE BALANCE_VIEW.ACCOUNT_ID=DM_ACCOUNT.ACCOUNT_ID AND DM_ACCOUNT.IS_OOB=" + (mOOB?"1":"0")+") " +
 								" GROUP BY " + fieldlist;
                 sqlCommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
                 base.GARRERIAMain.DbMain.LoadDataSet(sqlCommand, DataSet, Template_Table_Tmp);
@@ -96,7 +96,7 @@ namespace GARRERIA.AccReport.Ledger
 								  WHERE DEBIT_CREDIT='" + DebitCredit.DEB + "' AND " + FilterString +
                               " and tran_date >= " + Functions.ParseDate(base.ReportPeriod.DayStartOfFirstYear) +
                               " and tran_date < " + Functions.ParseDate(base.ReportPeriod.DayStart) +
-                              " and exists(select 'true' from DM_ACCOUNT WHERE LEDGER_SUMMARY_VIEW.ACCOUNT_ID=DM_ACCOUNT.ACCOUNT_ID AND DM_ACCOUNT.IS_OOB=0) " +
+                              " and exists(select 'true' from DM_ACCOUNT WHERE LEDGER_SUMMARY_VIEW.ACCOUNT_ID=DM_ACCOUNT.ACCOUNT_ID AND DM_ACCOUNT.IS_OOB=" + (mOOB?"1":"0")+") " +
 								" GROUP BY " + fieldlist;
                 sqlCommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
                 base.GARRERIAMain.DbMain.LoadDataSet(sqlCommand, DataSet, Template_Table_Tmp);
@@ -113,7 +113,7 @@ namespace GARRERIA.AccReport.Ledger
 								  WHERE DEBIT_CREDIT='" + DebitCredit.CRD + "' AND " + FilterString +
                               " and tran_date >= " + Functions.ParseDate(base.ReportPeriod.DayStartOfFirstYear) +
                               " and tran_date < " + Functions.ParseDate(base.ReportPeriod.DayStart) +
-                              " and exists(select 'true' from DM_ACCOUNT WHERE LEDGER_SUMMARY_VIEW.ACCOUNT_ID=DM_ACCOUNT.ACCOUNT_ID AND DM_ACCOUNT.IS_OOB=0) " +
+                              " and exists(select 'true' from DM_ACCOUNT WHERE LEDGER_SUMMARY_VIEW.ACCOUNT_ID=DM_ACCOUNT.ACCOUNT_ID AND DM_ACCOUNT.IS_OOB=" + (mOOB?"1":"0")+") " +
 								" GROUP BY " + fieldlist;
                 sqlCommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
                 base.GARRERIAMain.DbMain.LoadDataSet(sqlCommand, DataSet, Template_Table_Tmp);
@@ -130,7 +130,7 @@ namespace GARRERIA.AccReport.Ledger
 								  FROM LEDGER_SUMMARY_VIEW 
 								  WHERE DEBIT_CREDIT='" + DebitCredit.DEB + "' AND " + FilterString +
                             " and tran_date >= " + Functions.ParseDate(base.ReportPeriod.DayStart) + " and tran_date <= " + Functions.ParseDate(base.ReportPeriod.DayEnd) +
-                            " and exists(select 'true' from DM_ACCOUNT WHERE LEDGER_SUMMARY_VIEW.ACCOUNT_ID=DM_ACCOUNT.ACCOUNT_ID AND DM_ACCOUNT.IS_OOB=0) " +
+                            " and exists(select 'true' from DM_ACCOUNT WHERE LEDGER_SUMMARY_VIEW.ACCOUNT_ID=DM_ACCOUNT.ACCOUNT_ID AND DM_ACCOUNT.IS_OOB=" + (mOOB?"1":"0")+") " +
 								" GROUP BY " + fieldlist;
 				sqlCommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
 				base.GARRERIAMain.DbMain.LoadDataSet(sqlCommand, DataSet, Template_Table_Tmp);
@@ -146,7 +146,7 @@ namespace GARRERIA.AccReport.Ledger
 								  FROM LEDGER_SUMMARY_VIEW 
 								  WHERE DEBIT_CREDIT='" + DebitCredit.CRD + "' AND " + FilterString +
                             " and tran_date >= " + Functions.ParseDate(base.ReportPeriod.DayStart) + " and tran_date <= " + Functions.ParseDate(base.ReportPeriod.DayEnd) +
-                            " and exists(select 'true' from DM_ACCOUNT WHERE LEDGER_SUMMARY_VIEW.ACCOUNT_ID=DM_ACCOUNT.ACCOUNT_ID AND DM_ACCOUNT.IS_OOB=0) " +
+                            " and exists(select 'true' from DM_ACCOUNT WHERE LEDGER_SUMMARY_VIEW.ACCOUNT_ID=DM_ACCOUNT.ACCOUNT_ID AND DM_ACCOUNT.IS_OOB=" + (mOOB?"1":"0")+") " +
 								" GROUP BY " + fieldlist;
 				sqlCommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
 				base.GARRERIAMain.DbMain.LoadDataSet(sqlCommand, DataSet, Template_Table_Tmp);
@@ -163,7 +163,7 @@ namespace GARRERIA.AccReport.Ledger
 								  WHERE DEBIT_CREDIT='" + DebitCredit.DEB + "' AND " + FilterString +
                               " and tran_date >= " + Functions.ParseDate(base.ReportPeriod.DayStartOfCurrentYear) +
                               " and tran_date <= " + Functions.ParseDate(base.ReportPeriod.DayEnd) +
-                              " and exists(select 'true' from DM_ACCOUNT WHERE LEDGER_SUMMARY_VIEW.ACCOUNT_ID=DM_ACCOUNT.ACCOUNT_ID AND DM_ACCOUNT.IS_OOB=0) " +
+                              " and exists(select 'true' from DM_ACCOUNT WHERE LEDGER_SUMMARY_VIEW.ACCOUNT_ID=DM_ACCOUNT.ACCOUNT_ID AND DM_ACCOUNT.IS_OOB=" + (mOOB?"1":"0")+") " +
 								" GROUP BY " + fieldlist;
                 sqlCommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
                 base.GARRERIAMain.DbMain.LoadDataSet(sqlCommand, DataSet, Template_Table_Tmp);
@@ -180,7 +180,7 @@ namespace GARRERIA.AccReport.Ledger
 								  WHERE DEBIT_CREDIT='" + DebitCredit.CRD + "' AND " + FilterString +
                               " and tran_date >= " + Functions.ParseDate(base.ReportPeriod.DayStartOfCurrentYear) +
                               " and tran_date <= " + Functions.ParseDate(base.ReportPeriod.DayEnd) +
-                              " and exists(select 'true' from DM_ACCOUNT WHERE LEDGER_SUMMARY_VIEW.ACCOUNT_ID=DM_ACCOUNT.ACCOUNT_ID AND DM_ACCOUNT.IS_OOB=0) " +
+                              " and exists(select 'true' from DM_ACCOUNT WHERE LEDGER_SUMMARY_VIEW.ACCOUNT_ID=DM_ACCOUNT.ACCOUNT_ID AND DM_ACCOUNT.IS_OOB=" + (mOOB?"1":"0")+") " +
 								" GROUP BY " + fieldlist;
 				sqlCommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
 				base.GARRERIAMain.DbMain.LoadDataSet(sqlCommand, DataSet, Template_Table_Tmp);
