@@ -148,6 +148,7 @@ namespace GARRERIA.AccReport.Prints
             {
                 Int32 batchno = Convert.ToInt32(dr["BATCH_NO"]);
                 quantity = (Int32)dr["BATCH_QUANTITY"];
+                if (quantity == 0) quantity = 1;
                 if (quantity == 1)
                 {
                     if (Convert.ToInt32(dr["SERI_1"]) == 1)
