@@ -228,15 +228,16 @@ namespace GARRERIA.AccReport.Prints
                 DataRow r = dt.Rows.Find(new object[] { row["PRINTS_ID"], row["PRINTS_SERIE"] });
                 if (r != null)
                 {
-                    r["SERI_START_OUT"] = (int)row["SERI_START"];
-                    r["SERI_END_OUT"] = (int)row["SERI_END"];
-                    r["SERI_QUANTITY_OUT"] = (int)row["SERI_END"] - (int)row["SERI_START"] + 1;
-                    r["SERI_START_END"] = (int)row["SERI_END"] + 1;
+                    r["SERI_START_OUT"] = (int)r["SERI_START_OUT"] == 0 ? (int)row["SERI_START"] : Math.Min((int)r["SERI_START_OUT"], (int)row["SERI_START"]);
+                    r["SERI_END_OUT"] = Math.Max((int)r["SERI_END_OUT"], (int)row["SERI_END"]);
+                    r["SERI_QUANTITY_OUT"] = (int)r["SERI_END_OUT"] - (int)r["SERI_START_OUT"] + 1;
+                    r["SERI_START_END"] = (int)r["SERI_END_OUT"] + 1;
                     r["SERI_QUANTITY_ENDING"] = (int)r["SERI_END_END"] - (int)r["SERI_START_END"] + 1;
-                    if ((int)r["SERI_START_END"] > (int)r["SERI_END_BEGIN"])
+                    if ((int)r["SERI_START_END"] > (int)r["SERI_END_END"])
                     {
                         r["SERI_START_END"] = 0;
                         r["SERI_END_END"] = 0;
+                        r["SERI_QUANTITY_ENDING"] = 0;
                     }
                 }
                 else
@@ -270,10 +271,11 @@ namespace GARRERIA.AccReport.Prints
                     r["SERI_QUANTITY_OUT"] = (int)row["SERI_END"] - (int)row["SERI_START"] + 1;
                     r["SERI_START_END"] = (int)row["SERI_END"] + 1;
                     r["SERI_QUANTITY_ENDING"] = (int)r["SERI_END_END"] - (int)r["SERI_START_END"] + 1;
-                    if ((int)r["SERI_START_END"] > (int)r["SERI_END_BEGIN"])
+                    if ((int)r["SERI_START_END"] > (int)r["SERI_END_END"])
                     {
                         r["SERI_START_END"] = 0;
                         r["SERI_END_END"] = 0;
+                        r["SERI_QUANTITY_ENDING"] = 0;
                     }
                 }
                 else
