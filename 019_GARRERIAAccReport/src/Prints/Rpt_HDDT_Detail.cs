@@ -292,10 +292,10 @@ namespace GARRERIA.AccReport.Prints
                     dr["SERI_START_END"] = (int)drInReturn["SERI_END"] + 1;
 
                     dr["SERI_QUANTITY_ENDING"] = (int)dr["SERI_END_END"] - (int)dr["SERI_START_END"] + 1;
-                    // When the range left after in-period cancellations starts beyond the opening
-                    // range's end, it is shown as 0 to 0. This compares with SERI_END_BEGIN, not
-                    // SERI_END_END, so numbers received in the period do not keep the range open.
-                    if ((int)dr["SERI_START_END"] > (int)dr["SERI_END_BEGIN"])
+                    // When the range left after in-period cancellations starts beyond the remaining
+                    // range's end, it is shown as 0 to 0. This compares with SERI_END_END, so
+                    // numbers received in the period keep the range open.
+                    if ((int)dr["SERI_START_END"] > (int)dr["SERI_END_END"])
                     {
                         dr["SERI_START_END"] = 0;
                         dr["SERI_END_END"] = 0;
@@ -475,6 +475,7 @@ namespace GARRERIA.AccReport.Prints
                     && dt["SERI_OUT_SU_DUNG"].ToString().Trim().Length == 0
                     && dt["SERI_OUT_XOA"].ToString().Trim().Length == 0
                     && dt["SERI_OUT_MAT"].ToString().Trim().Length == 0
+                    && dt["SERI_OUT_XBO"].ToString().Trim().Length == 0
                     && dt["SERI_OUT_HUY"].ToString().Trim().Length == 0)
                 {
                     removeDr.Add(dt);
