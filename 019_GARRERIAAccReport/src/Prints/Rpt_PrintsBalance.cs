@@ -181,6 +181,10 @@ namespace GARRERIA.AccReport.Prints
 			{
 				int iBatchNo = Convert.ToInt32(dtr["BATCH_NO"]);
                 batchQuan = (int)dtr["BATCH_QUANTITY"];
+                if (batchQuan == 0)
+                {
+                    batchQuan = 1;
+                }
                 if (batchQuan == 1)
                 {
                     if (Convert.ToInt32(dtr["SERI_1"]) == 1)
