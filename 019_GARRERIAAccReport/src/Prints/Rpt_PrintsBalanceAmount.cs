@@ -103,11 +103,13 @@ namespace GARRERIA.AccReport.Prints
                         oNewRow["SERI_END"] = row["SERI_END"];
                         continue;
                     }
-                    // A row whose serial range lies wholly inside the open range is dropped, so
-                    // its quantity and amount are not added; any other row, including one with a
+                    // A row whose serial range lies wholly inside the open range has its quantity
+                    // and amount added to the open range; any other row, including one with a
                     // gap or a partial overlap, starts a new range.
                     if (oNewRow["PRINTS_ID"].ToString().Trim() == row["PRINTS_ID"].ToString().Trim() && oNewRow["ORGANIZATION_ID"].ToString().Trim() == row["ORGANIZATION_ID"].ToString().Trim() && oNewRow["prints_serie"].ToString().Trim() == row["prints_serie"].ToString().Trim() && oNewRow["warehouse_id"].ToString().Trim() == row["warehouse_id"].ToString().Trim() && (int)oNewRow["SERI_START"] <= (int)row["SERI_START"] && (int)oNewRow["SERI_END"] >= (int)row["SERI_END"])
                     {
+                        oNewRow["QUANTITY"] = ((int)oNewRow["QUANTITY"] + (int)row["QUANTITY"]);
+                        oNewRow["AMOUNT"] = ((decimal)oNewRow["AMOUNT"] + (decimal)row["AMOUNT"]);
                         continue;
                     }
                     else
