@@ -381,7 +381,7 @@ namespace GARRERIA.AccReport.Prints
         {
             DataRow QUANTITY_OUT_ROW = sys_reportfield.DataTable.Rows.Find(fieldname);
 
-            for (int i = 0; i < crosstable.Rows.Count; i++)
+            for (int i = 0; crosstable != null && i < crosstable.Rows.Count; i++)
             {
                 DataRow drOut = sys_reportfield.DataTable.Rows.Find(fieldname + "_" + crosstable.Rows[i][this.crossidfield]);
                 if (drOut != null)
