@@ -100,9 +100,8 @@ namespace GARRERIA.AccReport.Prints
             System.Data.Common.DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, "TMP");
 
-            // Twenty integer slot columns, SERI_1 to SERI_20, are added. A serial's slot is its
-            // position inside its batch, so BATCH_QUANTITY must be between 0 and 20. A larger
-            // value names a column that does not exist, and the row indexer throws.
+            // Twenty integer slot columns, SERI_1 to SERI_20, are added, plus more up to the
+            // largest BATCH_QUANTITY. A serial's slot is its position inside its batch.
             DataTable dt = DataSet.Tables["TMP"];
             DataColumn col;
             col = new DataColumn("SERI_1", System.Type.GetType("System.Int32"));
@@ -166,6 +165,20 @@ namespace GARRERIA.AccReport.Prints
             col = new DataColumn("SERI_20", System.Type.GetType("System.Int32"));
             col.DefaultValue = 0;
             dt.Columns.Add(col);
+            int maxBatch = 20;
+            foreach (DataRow r in dt.Rows)
+                maxBatch = Math.Max(maxBatch, (int)r["BATCH_QUANTITY"]);
+            string seriColumns = "SERI_1";
+            for (int k = 2; k <= maxBatch; k++)
+            {
+                if (!dt.Columns.Contains("SERI_" + k.ToString()))
+                {
+                    col = new DataColumn("SERI_" + k.ToString(), System.Type.GetType("System.Int32"));
+                    col.DefaultValue = 0;
+                    dt.Columns.Add(col);
+                }
+                seriColumns = seriColumns + ",SERI_" + k.ToString();
+            }
 
             // Each row's serial range is expanded into slot marks. Receipt or balance rows ('01')
             // write 1 and issue rows ('02') write -1. A mark is set, not added, so repeats within
@@ -206,8 +219,7 @@ namespace GARRERIA.AccReport.Prints
             // gôm dòng
             Functions.GroupTable(DataSet, "TMP", "TMP"
                                                 , " PRINTS_ID,PRINTS_SERIE,WAREHOUSE_ID,DEPARTMENT_ID,EMPLOYEE_ID,BATCH_NO,BATCH_QUANTITY"
-                                                , "SERI_1,SERI_2,SERI_3,SERI_4,SERI_5,SERI_6,SERI_7,SERI_8,SERI_9,"
-                                                  + "SERI_10,SERI_11,SERI_12,SERI_13,SERI_14,SERI_15,SERI_16,SERI_17,SERI_18,SERI_19,SERI_20");
+                                                , seriColumns);
 
             // WHERE 1=0 returns no rows. It only creates TMP1 with the balance-view column types,
             // plus SERI_QUANTITY_BEGIN, so rows rebuilt from the slots can be added to it.
@@ -236,6 +248,8 @@ namespace GARRERIA.AccReport.Prints
             {
                 int BILLNO = Convert.ToInt32(row["BATCH_NO"]);
                 TEMP_SERI = (int)row["BATCH_QUANTITY"];
+                if (TEMP_SERI == 0)
+                    TEMP_SERI = 1;
                 // In a one-form batch, the serial equals the batch number: batch 7 gives serial 7.
                 // A slot value of 1 becomes an opening quantity of 1. Any other non-zero value is
                 // copied as the quantity, and 0 adds no row.
