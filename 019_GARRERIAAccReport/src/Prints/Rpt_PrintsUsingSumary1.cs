@@ -179,6 +179,10 @@ namespace GARRERIA.AccReport.Prints
             {
                 batch_no = Convert.ToInt32(row1["BATCH_NO"]);
                 batch_quantity = (int)row1["BATCH_QUANTITY"];
+                if (batch_quantity == 0)
+                {
+                    batch_quantity = 1;
+                }
                 if (batch_quantity == 1)
                 {
                     if (Convert.ToInt32(row1["SERI_1"]) == 1)
