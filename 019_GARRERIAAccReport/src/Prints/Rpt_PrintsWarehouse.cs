@@ -485,7 +485,7 @@ namespace GARRERIA.AccReport.Prints
                 newRow1["SERI_OUT_MAT"] = MergePrints(newRow1["SERI_OUT_MAT"].ToString());
                 if (newRow1["SERI_OUT"].ToString() != string.Empty)
                 {
-                    string[] arrseri = newRow1["SERI_OUT"].ToString().Split('-');
+                    string[] arrseri = newRow1["SERI_OUT"].ToString().Split('-', ',');
                     if (arrseri.Length == 1)
                     {
                         newRow1["SERI_START_OUT"] = arrseri[0];
@@ -494,12 +494,12 @@ namespace GARRERIA.AccReport.Prints
                     else if (arrseri.Length > 1)
                     {
                         newRow1["SERI_START_OUT"] = arrseri[0];
-                        newRow1["SERI_END_OUT"] = arrseri[1];
+                        newRow1["SERI_END_OUT"] = arrseri[arrseri.Length - 1];
                     }
                 }
                 if (newRow1["SERI_ENDING"].ToString() != string.Empty)
                 {
-                    string[] arrseri = newRow1["SERI_ENDING"].ToString().Split('-');
+                    string[] arrseri = newRow1["SERI_ENDING"].ToString().Split('-', ',');
                     if (arrseri.Length == 1)
                     {
                         newRow1["SERI_START_END"] = arrseri[0];
@@ -508,7 +508,7 @@ namespace GARRERIA.AccReport.Prints
                     else if (arrseri.Length > 1)
                     {
                         newRow1["SERI_START_END"] = arrseri[0];
-                        newRow1["SERI_END_END"] = arrseri[1];
+                        newRow1["SERI_END_END"] = arrseri[arrseri.Length - 1];
                     }
 
                 }
