@@ -212,9 +212,10 @@ namespace GARRERIA.AccReport.Prints
             GARRERIAMain.DbMain.LoadDataSet(cmdSQL, this.DataSet, "PRINTS_OUT");
             //Lay cottab
             crosstablename = Sys_Report_Config.GetConfigValue("CROSS_TAB_TABLE_NAME").ToString();
+            this.crosstable = new DataTable(crosstablename);
             // DAY, MONTH and QUARTER are excluded from the per-value crosstab columns, and so is
-            // an empty setting. crosstable is then never assigned, yet the issue loop reads
-            // crosstable.Rows.Count.
+            // an empty setting. crosstable then stays an empty table, so the issue loop reads no
+            // per-value columns.
             if (crosstablename != string.Empty && crosstablename.ToString() != "DAY" && crosstablename.ToString() != "MONTH" && crosstablename.ToString() != "QUARTER")
             {
                 if (crosstablename == "DM_ORGANIZATION_RECEIPT")
@@ -225,7 +226,7 @@ namespace GARRERIA.AccReport.Prints
 
 
                     strSQL = "select distinct DM_WAREHOUSE.ORGANIZATION_ID as ORGANIZATION_ID, DM_ORGANIZATION.ORGANIZATION_NAME from PRINTS_ISSUE_VIEW,"
-                     + " DM_WAREHOUSE,DM_ORGANIZATION  WHERE PRINTS_ISSUE_VIEW.ORGANIZATION_ID = DM_ORGANIZATION.ORGANIZATION_ID AND PRINTS_ISSUE_VIEW.RECEIVE_WAREHOUSE_ID = DM_WAREHOUSE.WAREHOUSE_ID and TRAN_DATE >= " + this.ReportPeriod.DayStart.ParseDate() + " AND TRAN_DATE <= " + this.ReportPeriod.DayEnd.ParseDate() + " AND " +
+                     + " DM_WAREHOUSE,DM_ORGANIZATION  WHERE DM_WAREHOUSE.ORGANIZATION_ID = DM_ORGANIZATION.ORGANIZATION_ID AND PRINTS_ISSUE_VIEW.RECEIVE_WAREHOUSE_ID = DM_WAREHOUSE.WAREHOUSE_ID and TRAN_DATE >= " + this.ReportPeriod.DayStart.ParseDate() + " AND TRAN_DATE <= " + this.ReportPeriod.DayEnd.ParseDate() + " AND " +
                      this.FilterString.Replace("ORGANIZATION_ID", "PRINTS_ISSUE_VIEW.ORGANIZATION_ID").Replace("WAREHOUSE_ID", "PRINTS_ISSUE_VIEW.WAREHOUSE_ID").Replace("PR_DETAIL_ID", "PRINTS_ISSUE_VIEW.PR_DETAIL_ID");
                     cmdSQL = GARRERIAMain.DbMain.GetSqlStringCommand(strSQL);
                     crosstabledata = GARRERIAMain.DbMain.LoadDataTable(cmdSQL, crosstablename);
@@ -237,7 +238,8 @@ namespace GARRERIA.AccReport.Prints
                         // result.
                         col = new DataColumn("SERI_QUANTITY_OUT_" + row[crossidfield].ToString(), System.Type.GetType("System.Int32"),
                             "iif(" + crossidfield + "_RECEIPT = '" + row[crossidfield].ToString() + "',SERI_QUANTITY_OUT,0)");
-                        DataSet.Tables["PRINTS_OUT"].Columns.Add(col);
+                        if (!DataSet.Tables["PRINTS_OUT"].Columns.Contains(col.ColumnName))
+                            DataSet.Tables["PRINTS_OUT"].Columns.Add(col);
 
                         col = new DataColumn("SERI_QUANTITY_OUT_" + row[crossidfield].ToString(), System.Type.GetType("System.Int32"));
                         col.DefaultValue = 0;
@@ -289,7 +291,8 @@ namespace GARRERIA.AccReport.Prints
                     {
                         col = new DataColumn("SERI_QUANTITY_OUT_" + row[crossidfield].ToString(), System.Type.GetType("System.Int32"),
                             "iif(" + crossidfield + "='" + row[crossidfield].ToString() + "',SERI_QUANTITY_OUT,0)");
-                        DataSet.Tables["PRINTS_OUT"].Columns.Add(col);
+                        if (!DataSet.Tables["PRINTS_OUT"].Columns.Contains(col.ColumnName))
+                            DataSet.Tables["PRINTS_OUT"].Columns.Add(col);
 
                         col = new DataColumn("SERI_QUANTITY_OUT_" + row[crossidfield].ToString(), System.Type.GetType("System.Int32"));
                         col.DefaultValue = 0;
@@ -316,7 +319,8 @@ namespace GARRERIA.AccReport.Prints
                     {
                         col = new DataColumn("SERI_QUANTITY_OUT_" + row[crossidfield].ToString(), System.Type.GetType("System.Int32"),
                             "iif(" + crossidfield + "='" + row[crossidfield].ToString() + "',SERI_QUANTITY_OUT,0)");
-                        DataSet.Tables["PRINTS_OUT"].Columns.Add(col);
+                        if (!DataSet.Tables["PRINTS_OUT"].Columns.Contains(col.ColumnName))
+                            DataSet.Tables["PRINTS_OUT"].Columns.Add(col);
 
                         col = new DataColumn("SERI_QUANTITY_OUT_" + row[crossidfield].ToString(), System.Type.GetType("System.Int32"));
                         col.DefaultValue = 0;
@@ -362,7 +366,8 @@ namespace GARRERIA.AccReport.Prints
                             dAmmount += Convert.ToDecimal(dv1["AMOUNT_OUT"]);
                             for (int i = 0; i < crosstable.Rows.Count; i++)
                             {
-                                serquancross[i] += Convert.ToInt32(dv1["SERI_QUANTITY_OUT_" + crosstable.Rows[i][crossidfield].ToString()]);
+                                if (DataSet.Tables["PRINTS_OUT"].Columns.Contains("SERI_QUANTITY_OUT_" + crosstable.Rows[i][crossidfield].ToString()))
+                                    serquancross[i] += Convert.ToInt32(dv1["SERI_QUANTITY_OUT_" + crosstable.Rows[i][crossidfield].ToString()]);
                             }
 
                         }
@@ -383,7 +388,8 @@ namespace GARRERIA.AccReport.Prints
                         {
                             for (int i = 0; i < crosstable.Rows.Count; i++)
                             {
-                                row["SERI_QUANTITY_OUT_" + crosstable.Rows[i][crossidfield].ToString()] = serquancross[i];
+                                if (DataSet.Tables[Template_Table_Tmp].Columns.Contains("SERI_QUANTITY_OUT_" + crosstable.Rows[i][crossidfield].ToString()))
+                                    row["SERI_QUANTITY_OUT_" + crosstable.Rows[i][crossidfield].ToString()] = serquancross[i];
                             }
                         }
                         else
@@ -540,7 +546,7 @@ namespace GARRERIA.AccReport.Prints
                         }
                         else
                         {
-                            this.GARRERIAMain.ResourceManager.SetFieldDisplayName(this.Report_ID, row["FIELD_ID"],
+                            this.GARRERIAMain.ResourceManager.SetFieldDisplayName(this.Report_ID, row1["FIELD_ID"],
                                this.GARRERIAMain.TableManager.GetRowValue(crosstable, crosstablename, crosstable.Rows[i][crossidfield].ToString()));
                             // Each value gets its own slot spaced 6 apart, for example values 0
                             // and 1 go to orders 12 and 18.
