@@ -40,6 +40,8 @@ namespace GARRERIA.AccReport.Prints
             //--------------------------------------------------
             DbCommand cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql); 
             if (DataSet.Tables["TMP"] != null) DataSet.Tables["TMP"].Clear();
+            if (DataSet.Tables["TMP"] != null && DataSet.Tables["TMP"].Columns.Contains("DAYEND")) DataSet.Tables["TMP"].Columns.Remove("DAYEND");
+            if (DataSet.Tables["TMP"] != null && DataSet.Tables["TMP"].Columns.Contains("DAYS_IN_WAREHOUSE")) DataSet.Tables["TMP"].Columns.Remove("DAYS_IN_WAREHOUSE");
             GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, "TMP");
             GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, Template_Table_Tmp);
 
