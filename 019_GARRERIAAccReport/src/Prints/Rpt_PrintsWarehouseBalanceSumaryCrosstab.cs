@@ -170,7 +170,6 @@ namespace GARRERIA.AccReport.Prints
                                 rowinsert.ItemArray = (object[])rowIn.Row.ItemArray.Clone();
                                 rowinsert["SERI_START_BEGINNING"] = Convert.ToInt32(rowOut["SERI_END"]) + 1;
                                 rowinsert["SERI_END_BEGINNING"] = rowIn["SERI_END"];
-                                rowinsert["SERI_END_BEGINNING"] = rowOut["SERI_END_OUT"];
                                 rowinsert["QUANTITY_BEGINNING"] = Convert.ToInt32(rowinsert["QUANTITY_BEGINNING"]) - Convert.ToInt32(rowOut["QUANTITY_OUT"]);
                                 rowinsert["AMOUNT_BEGINNING"] = Convert.ToInt32(rowinsert["AMOUNT_BEGINNING"]) - Convert.ToInt32(rowOut["AMOUNT_OUT"]);
                                 rowinsert["SERI_QUANTITY_BEGINNING"] = Convert.ToInt32(rowinsert["SERI_QUANTITY_BEGINNING"]) - Convert.ToInt32(rowOut["SERI_QUANTITY_OUT"]);
@@ -677,7 +676,7 @@ namespace GARRERIA.AccReport.Prints
         /// <summary>
         /// Works out how many batches (books) a serial range touches. A partly used batch at either
         /// end counts as a whole one. Returns 0 when any input is null or DBNull, or when
-        /// seri_quantity is 0. seri_end and batch_quantity must be non-zero, or the modulo and
+        /// seri_quantity is 0. batch_quantity must be non-zero, or the modulo and
         /// division throw DivideByZeroException.
         /// </summary>
         private int GetQuantity(object seri_start, object seri_end, object seri_quantity, object batch_quantity)
@@ -691,7 +690,7 @@ namespace GARRERIA.AccReport.Prints
                     // Treated as a range starting at a batch boundary. Example: 1-100 with 100
                     // serials and a batch of 50 gives 2. If 100 is not a multiple of the batch,
                     // one more is added for the partial last batch.
-                    if (Convert.ToInt32(seri_start) % Convert.ToInt32(seri_end) == 1)
+                    if ((Convert.ToInt32(seri_start) - 1) % Convert.ToInt32(batch_quantity) == 0)
                     {
                         if (Convert.ToInt32(seri_end) % Convert.ToInt32(batch_quantity) == 0)
                             quantity = Convert.ToInt32(seri_quantity) / Convert.ToInt32(batch_quantity);
@@ -815,7 +814,7 @@ namespace GARRERIA.AccReport.Prints
         {
             DataRow exportsure = sys_reportfield.DataTable.Rows.Find(fieldname);
 
-            for (int i = 0; i < crosstable.Rows.Count; i++)
+            for (int i = 0; crosstable != null && i < crosstable.Rows.Count; i++)
             {
                 if (sys_reportfield.DataTable.Rows.Find(fieldname + "_" + crosstable.Rows[i][crossidfield].ToString()) != null)
                 {
