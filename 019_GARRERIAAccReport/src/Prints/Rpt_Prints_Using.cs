@@ -153,16 +153,16 @@ namespace GARRERIA.AccReport.Prints
                         }
                     }                    
                 }
-                if (dr["TON_CUOI_SERI_END"] == "")
+                if (dr["TON_CUOI_SERI_END"].ToString() == "")
                 {
                     dr["TON_CUOI_SERI_END"] = 0;
                 }
-                if (dr["TON_CUOI_SERI_START"] == "")
+                if (dr["TON_CUOI_SERI_START"].ToString() == "")
                 {
                     dr["TON_CUOI_SERI_START"] = 0;
                 }
                 // The quantity counts both ends: 151..200 gives 50.
-                dr["TON_CUOI_SO_LUONG"] = Convert.ToDecimal(dr["TON_CUOI_SERI_END"]) - Convert.ToDecimal(dr["TON_CUOI_SERI_START"]) + 1;
+                dr["TON_CUOI_SO_LUONG"] = Convert.ToDecimal(dr["TON_CUOI_SERI_END"]) == 0 ? 0 : Convert.ToDecimal(dr["TON_CUOI_SERI_END"]) - Convert.ToDecimal(dr["TON_CUOI_SERI_START"]) + 1;
                                  
                 // Formatting has to come last. Every comparison and subtraction above converts
                 // these columns to decimal, and afterwards they hold padded strings: 151 with 7
