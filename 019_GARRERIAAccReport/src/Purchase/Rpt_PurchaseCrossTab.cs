@@ -442,6 +442,8 @@ Functions.ParseDate(this.ReportPeriod.DayStart) +
         private void UpdateField(string fieldname, DataRow row, bool onlyone)
         {
 
+            if (this.crosstable == null)
+                return;
             for (int i = 0; i < this.crosstable.Rows.Count; i++)
             {
                 DataRow dr = this.sys_reportfield.DataTable.Rows.Find(fieldname + "_" + this.crosstable.Rows[i][this.crossidfield]);
