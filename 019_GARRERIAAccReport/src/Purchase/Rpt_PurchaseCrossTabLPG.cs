@@ -138,7 +138,7 @@ namespace GARRERIA.AccReport.Purchase
                 data_column = new DataColumn(@"AMOUNT_ORIG" + dr[crossidfield], System.Type.GetType("System.Decimal"), @"iif(" + crossidfield + @"='" + dr[crossidfield] + @"',AMOUNT_ORIG,0)");
                 DataSet.Tables[Template_Table_Tmp].Columns.Add(data_column);
 
-                data_column = new DataColumn(@"AMOUNT_EXTRA" + dr[crossidfield], System.Type.GetType("System.Decimal"), @"iif(" + crossidfield + @"='" + dr[crossidfield] + @"',AMOUNT_EXTRA,0)");
+                data_column = new DataColumn(@"AMOUNT_EXTRA_" + dr[crossidfield], System.Type.GetType("System.Decimal"), @"iif(" + crossidfield + @"='" + dr[crossidfield] + @"',AMOUNT_EXTRA,0)");
                 DataSet.Tables[Template_Table_Tmp].Columns.Add(data_column);
 
                 data_column = new DataColumn(@"AVR_PRICE_" + dr[crossidfield], System.Type.GetType("System.Decimal"), @"iif(" + crossidfield + @"='" + dr[crossidfield] + @"',IIF(QUANTITY_WH = 0,0,AMOUNT/QUANTITY_WH),0)");
