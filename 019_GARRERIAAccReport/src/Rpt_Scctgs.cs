@@ -149,6 +149,7 @@ namespace GARRERIA.AccReport
             foreach (DataRow dr in dtDic.Rows)
             {
                 DataRow dr01 = dtAccountUls.Rows.Find(dr["ACCOUNT_ID"]);
+                string accId = PrintULSAccount && dr01 != null ? dr01["ACCOUNT_ID_ULS"].ToString() : dr["ACCOUNT_ID"].ToString();
                 d = mngLedger.GetBalance("ACCOUNT_ID = '" + dr["ACCOUNT_ID"].ToString().Replace("'", "''") + "'", ReportPeriod.DayStart);
                 BeginningBalance = d[0];
                 d = mngLedger.GetBalance("ACCOUNT_ID = '" + dr["ACCOUNT_ID"].ToString().Replace("'", "''") + "'", ReportPeriod.DayEnd.AddDays(1));
@@ -156,7 +157,7 @@ namespace GARRERIA.AccReport
                 //Số dư đầu kỳ
                 drNew = DataSet.Tables[Template_Table_Tmp].NewRow();
                 drNew["RECORD_TYPE"] = "02";
-                drNew["ACCOUNT_ID"] = dr["ACCOUNT_ID"].ToString();
+                drNew["ACCOUNT_ID"] = accId;
                 drNew["LIST_ORDER"] = "02";
                 drNew["ACCOUNT_NAME_CONTRA"] = GARRERIAMain.MsgManager.Localize("MSG_SO_DU_DAU_KY");
                 drNew["AMOUNT_DEBIT"] = ReportDebitCredit == DebitCredit.DEBCRD ?
@@ -169,7 +170,7 @@ namespace GARRERIA.AccReport
                 //Số dư cuối kỳ
                 drNew = DataSet.Tables[Template_Table_Tmp].NewRow();
                 drNew["RECORD_TYPE"] = "02";
-                drNew["ACCOUNT_ID"] = dr["ACCOUNT_ID"].ToString();
+                drNew["ACCOUNT_ID"] = accId;
                 drNew["LIST_ORDER"] = "03";
                 drNew["ACCOUNT_NAME_CONTRA"] = GARRERIAMain.MsgManager.Localize("MSG_SO_DU_CUOI_KY");
                 drNew["AMOUNT_DEBIT"] = ReportDebitCredit == DebitCredit.DEBCRD ?
@@ -186,7 +187,7 @@ namespace GARRERIA.AccReport
                 drNew = DataSet.Tables[Template_Table_Tmp].NewRow();
                 drNew["RECORD_TYPE"] = "02";
                 drNew["FONT_BOLD"] = 1;
-                drNew["ACCOUNT_ID"] = dr["ACCOUNT_ID"].ToString();
+                drNew["ACCOUNT_ID"] = accId;
                 drNew["LIST_ORDER"] = "01";
                 drNew["TT"] = dr["ACCOUNT_ID"].ToString();
                 if (dr01 != null)
