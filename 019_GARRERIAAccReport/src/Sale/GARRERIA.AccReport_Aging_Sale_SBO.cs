@@ -720,13 +720,13 @@ namespace GARRERIA.AccReport.Sale
                 dr["PAYMENT_TERM_NAME"] = GARRERIAMain.TableManager.GetRowValueByColumn(dtPaymentTerm, "DM_PAYMENT_TERM", "PAYMENT_TERM_NAME", dr["PAYMENT_TERM_ID"].ToString());
             }
             // Credit-limit mode regroups to one row per organization, account, customer and item
-            // class, summing the amounts and buckets. The summed CREDIT_LIMIT is then overwritten
-            // below wherever an agreement or rule applies.
+            // class, summing the amounts and buckets. CREDIT_LIMIT is not summed, and is then
+            // overwritten below wherever an agreement or rule applies.
             if (mCreditLimit)
             {
                 Functions.GroupTable(DataSet, Template_Table_Tmp, Template_Table_Tmp
                     , "ORGANIZATION_ID,ACCOUNT_ID,PR_DETAIL_ID,PR_DETAIL_CLASS_ID,ITEM_CLASS1_ID,IS_DUPLICATE"
-                    , "REMAIN_AMOUNT,REMAIN_AMOUNT_ORIG,REMAIN_AMOUNT_EXTRA,OVERDUE_AMOUNT,OVERDUE_AMOUNT_EXTRA,CREDIT_LIMIT," +
+                    , "REMAIN_AMOUNT,REMAIN_AMOUNT_ORIG,REMAIN_AMOUNT_EXTRA,OVERDUE_AMOUNT,OVERDUE_AMOUNT_EXTRA," +
                     "C1,C1_EXTRA,C2,C2_EXTRA,C3,C3_EXTRA,C4,C4_EXTRA,C5,C5_EXTRA");
                 col = new DataColumn("WITHIN_CREDIT_AMOUNT", System.Type.GetType("System.Decimal"));
                 col.DefaultValue = 0;
