@@ -201,7 +201,7 @@ namespace GARRERIA.AccReport.Sale
                     // due date instead of the sale date.
                     if (rw["PAYMENT_TERM_ID"].ToString() != string.Empty && payment_type == DateType.DAY && payment_days != 0)
                     {
-                        if (DateTime.Compare(paymentDate, saleDate) > 0)
+                        if (DateTime.Compare(ReportPeriod.DayEnd, paymentDate) > 0)
                     {
                         if ((decimal)rw["REMAIN_AMOUNT"] > 0)
                         {
