@@ -204,9 +204,14 @@ namespace GARRERIA.AccReport.Sale
 
                 // Cho nhung Group khong co so du dau ky
                 DataTable dtNBalance = GetNonBalanceByField(dtBalance, fs);
+                dtNBalance.Columns.Add("AMOUNT", typeof(decimal), "0");
+                dtNBalance.Columns.Add("AMOUNT_ORIG", typeof(decimal), "0");
+                dtNBalance.Columns.Add("AMOUNT_EXTRA", typeof(decimal), "0");
 
                 foreach (DataRow r in dtNBalance.Rows)
                 {
+                    CalculateBalanceRow(r);
+
                     DataRow dr = DataSet.Tables[Template_Table_Tmp].NewRow();
                     dr["TRAN_TYPE"] = "00";
                     dr["FONT_BOLD"] = 1;
@@ -371,7 +376,7 @@ namespace GARRERIA.AccReport.Sale
 
             if (filter.Trim() != string.Empty)
             {
-                DataView dv = new DataView(DataSet.Tables[Template_Table_Tmp], filter, string.Empty, DataViewRowState.CurrentRows);
+                DataView dv = new DataView(DataSet.Tables[Template_Table_Tmp], filter, "TRAN_DATE", DataViewRowState.CurrentRows);
 
                 decimal amount = Convert.ToDecimal(row["AMOUNT"]);
                 decimal amount_orig = Convert.ToDecimal(row["AMOUNT_ORIG"]);
