@@ -96,7 +96,12 @@ namespace GARRERIA.AccReport.Sale
                 drView = new DataView(DataSet.Tables["COST"], "ORGANIZATION_ID = '" + r["ORGANIZATION_ID"].ToString().Trim() + "' AND JOB_ID = '" + r["JOB_ID"].ToString().Trim() + "' ", "", DataViewRowState.CurrentRows);
                 if (drView.Count != 0)
                 {
-                    r["COST_AMOUNT"] = drView[0]["AMOUNT"];
+                    // Chia giá vốn của hồ sơ theo tỷ lệ doanh thu của từng dòng
+                    string jobFilter = "ORGANIZATION_ID = '" + r["ORGANIZATION_ID"].ToString().Trim() + "' AND JOB_ID = '" + r["JOB_ID"].ToString().Trim() + "' ";
+                    decimal jobAmount = Convert.ToDecimal(DataSet.Tables[Template_Table_Tmp].Compute("SUM(AMOUNT)", jobFilter));
+                    int jobRows = DataSet.Tables[Template_Table_Tmp].Select(jobFilter).Length;
+                    decimal jobCost = Convert.ToDecimal(drView[0]["AMOUNT"]);
+                    r["COST_AMOUNT"] = jobAmount != 0 ? jobCost * Convert.ToDecimal(r["AMOUNT"]) / jobAmount : jobCost / jobRows;
                 }
                 else
                 {
