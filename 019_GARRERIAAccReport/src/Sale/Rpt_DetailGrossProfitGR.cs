@@ -167,6 +167,7 @@ namespace GARRERIA.AccReport.Sale
                 if (dv.Count != 0)
                 {
                     row["TRANSPORT_COST"] = dv[0]["TRANSPORT_COST"];
+                    dv[0]["TRANSPORT_COST"] = 0;
                 }
                 else
                 {
