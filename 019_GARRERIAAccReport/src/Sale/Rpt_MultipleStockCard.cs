@@ -199,7 +199,7 @@ namespace GARRERIA.AccReport.Sale
                 row["AMOUNT_BEGINNING"] = 0;
                 DataSet.Tables[Template_Table_Tmp].Rows.Add(row);
             }
-            DataView dv = new DataView(DataSet.Tables[Template_Table_Tmp], "", "ITEM_ID,TRAN_TYPE,TRAN_DATE,TRAN_NO", DataViewRowState.CurrentRows);
+            DataView dv = new DataView(DataSet.Tables[Template_Table_Tmp], "", "ITEM_ID,TRAN_DATE,TRAN_TYPE,TRAN_NO", DataViewRowState.CurrentRows);
             decimal qty = 0; //So luong ton
             decimal amount = 0; //Tri gia ton
             
