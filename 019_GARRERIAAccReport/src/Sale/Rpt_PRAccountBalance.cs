@@ -246,16 +246,21 @@ namespace GARRERIA.AccReport.Sale
             List<string> item = new List<string>();
             DataTable table4 = base.GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "1=1");
             // The organizations start limited to those reachable from the user's own organization.
-            // Each organization picked in the report selection adds a further AND condition at
-            // 214, so every selection narrows the set further.
+            // The organizations picked in the report selection are joined with OR and added as
+            // one AND condition, so the set is narrowed to the union of their subtrees.
             info = Dm_Organization.GetOrganizationFilter(base.GARRERIAMain, table4, base.GARRERIAMain.UserInfo.OrganizationID);
             string selectedValue = base.GetSelectedValues("ORGANIZATION_ID");
             if (selectedValue != string.Empty)
             {
                 string[] strArray = FunctionsBase.ParseString(selectedValue);
+                string str5 = string.Empty;
                 for (int j = 0; j < strArray.Length; j++)
                 {
-                    info = info + " AND " + Dm_Organization.GetOrganizationFilter(base.GARRERIAMain, table4, strArray[j]);
+                    str5 = str5 + ((str5 == string.Empty) ? string.Empty : " OR ") + "(" + Dm_Organization.GetOrganizationFilter(base.GARRERIAMain, table4, strArray[j]) + ")";
+                }
+                if (str5 != string.Empty)
+                {
+                    info = info + " AND (" + str5 + ")";
                 }
             }
             DataTable table5 = base.GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", info);
