@@ -22,8 +22,11 @@ namespace GARRERIA.AccReport.Sale
                 string MONTH = System.Convert.ToString(i + 1).PadLeft(2, '0')+ ". " + Base.Systems.ReportPeriod.GetMonth(GARRERIAMain, ReportPeriod.DayStart.AddMonths(i).Month) + " - " + ReportPeriod.DayStart.AddMonths(i).Year;
                 // Each month spans from its first day offset from DayStart to the day before the
                 // next month's offset, so the end is the last day of that month when DayStart is a
-                // month's first day.
-                ReportPeriod reportPeriod = new ReportPeriod(MONTH, GARRERIAMain.DayStartOfFirstYear, ReportPeriod.DayStart.AddMonths(i), ReportPeriod.DayStart.AddMonths(i + 1).AddDays(-1), GARRERIAMain.DayStartOfCurrentYear);
+                // month's first day; the end never goes past DayEnd.
+                if (ReportPeriod.DayStart.AddMonths(i) > ReportPeriod.DayEnd) break;
+                DateTime monthEnd = ReportPeriod.DayStart.AddMonths(i + 1).AddDays(-1);
+                if (monthEnd > ReportPeriod.DayEnd) monthEnd = ReportPeriod.DayEnd;
+                ReportPeriod reportPeriod = new ReportPeriod(MONTH, GARRERIAMain.DayStartOfFirstYear, ReportPeriod.DayStart.AddMonths(i), monthEnd, GARRERIAMain.DayStartOfCurrentYear);
                 GARRERIAReport report = new Rpt_PRAccountBalance("RPT_PRACCOUNTBALANCE", GARRERIAMain);
                 report.FilterString = FilterString;
                 report.ReportPeriod = reportPeriod;
