@@ -148,7 +148,7 @@ namespace GARRERIA.ShareUI.Common
             this.cmdFormNames.Appearance.Options.UseBackColor = true;
             this.cmdFormNames.Appearance.Options.UseFont = true;
             this.cmdFormNames.Appearance.Options.UseForeColor = true;
-            this.cmdFormNames.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.cmdFormNames.DialogResult = System.Windows.Forms.DialogResult.None;
             this.cmdFormNames.HelpText = "";
             this.cmdFormNames.Location = new System.Drawing.Point(413, 10);
             this.cmdFormNames.Margin = new System.Windows.Forms.Padding(4);
@@ -176,7 +176,7 @@ namespace GARRERIA.ShareUI.Common
             this.cmdTranIDs.Appearance.Options.UseBackColor = true;
             this.cmdTranIDs.Appearance.Options.UseFont = true;
             this.cmdTranIDs.Appearance.Options.UseForeColor = true;
-            this.cmdTranIDs.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.cmdTranIDs.DialogResult = System.Windows.Forms.DialogResult.None;
             this.cmdTranIDs.HelpText = "";
             this.cmdTranIDs.Location = new System.Drawing.Point(413, 45);
             this.cmdTranIDs.Margin = new System.Windows.Forms.Padding(4);
@@ -208,7 +208,7 @@ namespace GARRERIA.ShareUI.Common
             this.cmdFileName.Appearance.Options.UseBackColor = true;
             this.cmdFileName.Appearance.Options.UseFont = true;
             this.cmdFileName.Appearance.Options.UseForeColor = true;
-            this.cmdFileName.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.cmdFileName.DialogResult = System.Windows.Forms.DialogResult.None;
             this.cmdFileName.HelpText = "";
             this.cmdFileName.Location = new System.Drawing.Point(413, 81);
             this.cmdFileName.Margin = new System.Windows.Forms.Padding(4);
