@@ -56,8 +56,8 @@ namespace GARRERIA.ShareUI.POS
             // bind.
             int decimalPlace = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
             Grid.CreateGrid(DataObject.DataSet, DataObject.DataTable, DataObject.TableName);
-            Grid.SetTextColumn(DataObject.GetFieldInfo("MEMBERSHIP_TYPE_ID"), true);
-            Grid.SetTextColumn(DataObject.GetFieldInfo("MEMBERSHIP_TYPE_NAME"), false);
+            Grid.SetTextColumn(DataObject.GetFieldInfo("MEMBERSHIP_CLASS_ID"), true);
+            Grid.SetTextColumn(DataObject.GetFieldInfo("MEMBERSHIP_CLASS_NAME"), false);
             Grid.SetCheckColumn(DataObject.GetFieldInfo("ACTIVE"));
             Grid.SetTextColumn(DataObject.GetFieldInfo("USER_ID"), false);
             Grid.SetNumberColumn(DataObject.GetFieldInfo("POINT_TO_AMOUNT"), decimalPlace);
