@@ -29,7 +29,7 @@ namespace GARRERIA.Base.Systems
             y[IntConstants.GetIndex(10060)] = id;
             string e = String.Concat(y);
 
-            DataTable k = mainBase.DbMain.LoadDataTable(mainBase.DbMain.GetSqlStringCommand(String.Concat(PackedStringTable.GetText(15229), c, PackedStringTable.GetText(523))), PackedStringTable.GetText(1953));
+            DataTable k = mainBase.DbMain.LoadDataTable(mainBase.DbMain.GetSqlStringCommand(String.Concat(PackedStringTable.GetText(15229), c.Replace("'", "''"), PackedStringTable.GetText(523))), PackedStringTable.GetText(1953));
 
             if (k.Rows.Count > IntConstants.GetIndex(10064))
             {
@@ -37,7 +37,7 @@ namespace GARRERIA.Base.Systems
                 au[IntConstants.GetIndex(10072)] = PackedStringTable.GetText(9084);
                 au[IntConstants.GetIndex(10076)] = mainBase.InsertParameterToken(PackedStringTable.GetText(8383));
                 au[IntConstants.GetIndex(10080)] = PackedStringTable.GetText(1360);
-                au[IntConstants.GetIndex(10084)] = e;
+                au[IntConstants.GetIndex(10084)] = e.Replace("'", "''");
                 au[IntConstants.GetIndex(10088)] = PackedStringTable.GetText(1360);
                 au[IntConstants.GetIndex(10092)] = mainBase.InsertParameterToken(PackedStringTable.GetText(8401));
                 au[IntConstants.GetIndex(10096)] = PackedStringTable.GetText(535);
