@@ -256,11 +256,11 @@ namespace GARRERIA.Base.Utilities
                 string filter;
                 if (hasfilter == true)
                 {
-                    filter = GetValueByTag(query, "WHERE", "ORDER BY");
+                    filter = GetValueByTag(query, "WHERE", "ORDER");
                 }
                 else if (hassort == true)
                 {
-                    filter = GetValueByTag(query, "WHERE", "ORDER BY");
+                    filter = "";
                 }
                 else
                 {
