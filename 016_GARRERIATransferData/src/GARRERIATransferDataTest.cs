@@ -22,6 +22,7 @@ namespace GARRERIA.TransferData
         private Boolean mUpRunning;
         private System.Timers.Timer mTimerDown;
         private Boolean mLockDown;
+        private Boolean mDownRunning;
         private Communicate mCommunicate;
         private ExceptionManager mExceptionManager;
         private Database mDatabase;
@@ -151,20 +152,25 @@ namespace GARRERIA.TransferData
 
         private void TimerDown_Elapsed(object sender, ElapsedEventArgs e)
         {
+            Boolean ownsLock = false;
             try
             {
                 if (!mLockDown)
                 {
                     mLockDown = true;
+                    ownsLock = true;
+                    mDownRunning = true;
                     mCommunicate.DownLoadData();
                     mLockDown = false;
                 }
             }
             catch { }
+            if (ownsLock)
+                mDownRunning = false;
             // A lock left set by an exception is released only when the service is ready, as on
             // the upload timer.
             mOnline = mCommunicate.Ready();
-            if (mOnline)
+            if (mOnline && !mDownRunning)
             {
                 mLockDown = false;
             }
