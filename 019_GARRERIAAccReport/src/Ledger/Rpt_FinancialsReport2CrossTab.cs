@@ -593,6 +593,11 @@ namespace GARRERIA.AccReport.Ledger
 
         private void UpdateField(string fieldname, DataRow row, bool onlyone)
         {
+            if (crosstable == null || crosstabledata == null)
+            {
+                return;
+            }
+
             // The organization keys are looked up by name in DM_ORGANIZATION, which is the table
             // loaded into crosstable.
             if (crosstablename == "DM_ORGANIZATION_JOB")            
