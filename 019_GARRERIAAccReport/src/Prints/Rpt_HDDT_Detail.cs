@@ -281,15 +281,14 @@ namespace GARRERIA.AccReport.Prints
                 DataRow dr = dtbReport.Rows.Find(new object[] { drInReturn["PRINTS_ID"], drInReturn["PRINTS_SERIE"] });
                 if (dr != null)
                 {
-                    dr["SERI_START_OUT"] = (int)drInReturn["SERI_START"];
-                    dr["SERI_END_OUT"] = (int)drInReturn["SERI_END"];
+                    dr["SERI_START_OUT"] = (int)dr["SERI_START_OUT"] == 0 ? (int)drInReturn["SERI_START"] : Math.Min((int)dr["SERI_START_OUT"], (int)drInReturn["SERI_START"]);
+                    dr["SERI_END_OUT"] = Math.Max((int)dr["SERI_END_OUT"], (int)drInReturn["SERI_END"]);
 
-                    dr["SERI_QUANTITY_OUT"] = (int)drInReturn["SERI_END"] - (int)drInReturn["SERI_START"] + 1;
+                    dr["SERI_QUANTITY_OUT"] = (int)dr["SERI_END_OUT"] - (int)dr["SERI_START_OUT"] + 1;
 
-                    // This step runs after the in-period issue step and overwrites the issued
-                    // range with the cancelled one, so the order of these two blocks decides what
-                    // the row shows.
-                    dr["SERI_START_END"] = (int)drInReturn["SERI_END"] + 1;
+                    // This step runs after the in-period issue step and widens the issued range
+                    // to take in the cancelled one.
+                    dr["SERI_START_END"] = (int)dr["SERI_END_OUT"] + 1;
 
                     dr["SERI_QUANTITY_ENDING"] = (int)dr["SERI_END_END"] - (int)dr["SERI_START_END"] + 1;
                     // When the range left after in-period cancellations starts beyond the remaining
