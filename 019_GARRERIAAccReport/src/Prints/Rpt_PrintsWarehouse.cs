@@ -159,6 +159,8 @@ namespace GARRERIA.AccReport.Prints
             {
                 int lbatchno = Convert.ToInt32(seriRow["BATCH_NO"]);
                 lbatchquantity = (int)seriRow["BATCH_QUANTITY"];
+                if (lbatchquantity == 0)
+                    lbatchquantity = 1;
                 if (lbatchquantity == 1)
                 {
                     if (Convert.ToInt32(seriRow["SERI_1"])==1)
