@@ -45,6 +45,8 @@ namespace GARRERIA.AccReport.Prints
             if (DataSet.Tables["TMP"] != null)
             {
                 DataSet.Tables["TMP"].Clear();
+                if (DataSet.Tables["TMP"].Columns.Contains("DAYEND")) DataSet.Tables["TMP"].Columns.Remove("DAYEND");
+                if (DataSet.Tables["TMP"].Columns.Contains("DAYS_IN_WAREHOUSE")) DataSet.Tables["TMP"].Columns.Remove("DAYS_IN_WAREHOUSE");
             }
             GARRERIAMain.DbMain.LoadDataSet(dbCommand, DataSet, "TMP");
             GARRERIAMain.DbMain.LoadDataSet(dbCommand, DataSet, Template_Table_Tmp);
