@@ -839,7 +839,7 @@ namespace GARRERIA.AccReport.Prints
                             }
                             else
                             {
-                                GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, row["FIELD_ID"], ((GARRERIAMainBase)GARRERIAMain).TableManager.GetRowValue(crosstable, crosstablename, crosstable.Rows[i][crossidfield].ToString()));
+                                GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, fieldname + "_" + crosstable.Rows[i][crossidfield].ToString(), ((GARRERIAMainBase)GARRERIAMain).TableManager.GetRowValue(crosstable, crosstablename, crosstable.Rows[i][crossidfield].ToString()));
 
                                 if (crosstablename != "EXPORT_TYPE")
                                 {
