@@ -395,7 +395,7 @@ namespace GARRERIA.AccReport.Prints
                         if (crosstablename != "EXPORT_TYPE" && crosstablename != "DM_ORGANIZATION_RECEIPT")
                         {
                             drOut["field_group_id"] = QUANTITY_OUT_ROW["field_group_id"];
-                            GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, row["FIELD_ID"], GARRERIAMain.MsgManager.Localize("EXPORT_TYPE_" + crosstable.Rows[i][this.crossidfield]));
+                            GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, drOut["FIELD_ID"], GARRERIAMain.MsgManager.Localize("EXPORT_TYPE_" + crosstable.Rows[i][this.crossidfield]));
                             drOut["field_order"] = (int)row["field_order"] + ((i + 1) * 6) + 6;
                         }                        
                     }
