@@ -443,7 +443,7 @@ namespace GARRERIA.AccReport.Prints
                         if (crosstablename != "EXPORT_TYPE" && crosstablename != "DM_ORGANIZATION_RECEIPT")
                         {
                             crossrow["field_group_id"] = brow["field_group_id"];
-                            GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, row["FIELD_ID"], GARRERIAMain.MsgManager.Localize("EXPORT_TYPE_" + crosstable.Rows[i][crossidfield].ToString()));
+                            GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, crossrow["FIELD_ID"], GARRERIAMain.MsgManager.Localize("EXPORT_TYPE_" + crosstable.Rows[i][crossidfield].ToString()));
                             crossrow["field_order"] = (int)row["field_order"] + ((i + 1) * 6 + 6);
                         }
                     }
