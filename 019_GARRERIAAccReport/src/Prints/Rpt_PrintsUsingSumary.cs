@@ -429,7 +429,7 @@ namespace GARRERIA.AccReport.Prints
 		private void UpdateField(string fieldname, DataRow row, bool onlyone)
 		{
 			DataRow brow = sys_reportfield.DataTable.Rows.Find(fieldname);
-            for (int i = 0; i < crosstable.Rows.Count; i++)
+            for (int i = 0; crosstable != null && i < crosstable.Rows.Count; i++)
             {
                 DataRow crossrow = sys_reportfield.DataTable.Rows.Find(fieldname + "_" + crosstable.Rows[i][crossidfield].ToString());
                 if (crossrow != null)
