@@ -105,6 +105,20 @@ namespace GARRERIA.AccReport.Prints
             dc = new DataColumn("SERI_20", System.Type.GetType("System.Int32"));
             dc.DefaultValue = 0;
             tmp.Columns.Add(dc);
+            int maxBatch = 20;
+            foreach (DataRow r in tmp.Rows)
+                maxBatch = Math.Max(maxBatch, (int)r["BATCH_QUANTITY"]);
+            string seriColumns = "SERI_1";
+            for (int k = 2; k <= maxBatch; k++)
+            {
+                if (!tmp.Columns.Contains("SERI_" + k.ToString()))
+                {
+                    dc = new DataColumn("SERI_" + k.ToString(), System.Type.GetType("System.Int32"));
+                    dc.DefaultValue = 0;
+                    tmp.Columns.Add(dc);
+                }
+                seriColumns = seriColumns + ",SERI_" + k.ToString();
+            }
             Int32 quantity = 0;
             foreach (DataRow dr in DataSet.Tables["TMP"].Rows)
             {
@@ -139,7 +153,7 @@ namespace GARRERIA.AccReport.Prints
                     }
                 }
             }
-            Functions.GroupTable(this.DataSet, "TMP", "TMP", " PRINTS_ID,PRINTS_SERIE,BATCH_NO,BATCH_QUANTITY", "SERI_1,SERI_2,SERI_3,SERI_4,SERI_5,SERI_6,SERI_7,SERI_8,SERI_9,SERI_10,SERI_11,SERI_12,SERI_13,SERI_14,SERI_15,SERI_16,SERI_17,SERI_18,SERI_19,SERI_20");
+            Functions.GroupTable(this.DataSet, "TMP", "TMP", " PRINTS_ID,PRINTS_SERIE,BATCH_NO,BATCH_QUANTITY", seriColumns);
             sql = "SELECT '01' AS DATA_TYPE,PRINTS_ID,PRINTS_SERIE,cast(BATCH_NO as int) AS BATCH_NO,BATCH_QUANTITY,SERI_START,SERI_END,SERI_QUANTITY AS SERI_QUANTITY_BEGIN  FROM PRINTS_BALANCE1_VIEW WHERE 1=0";
             dbcommand = ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(sql);
             ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(dbcommand, this.DataSet, "TMP1");
