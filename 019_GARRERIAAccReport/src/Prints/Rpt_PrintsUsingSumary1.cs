@@ -128,6 +128,20 @@ namespace GARRERIA.AccReport.Prints
             column = new DataColumn("SERI_20", System.Type.GetType("System.Int32"));
             column.DefaultValue = 0;
             table.Columns.Add(column);
+            int maxBatch = 20;
+            foreach (DataRow r in table.Rows)
+                maxBatch = Math.Max(maxBatch, (int)r["BATCH_QUANTITY"]);
+            string seriColumns = "SERI_1";
+            for (int k = 2; k <= maxBatch; k++)
+            {
+                if (!table.Columns.Contains("SERI_" + k.ToString()))
+                {
+                    column = new DataColumn("SERI_" + k.ToString(), System.Type.GetType("System.Int32"));
+                    column.DefaultValue = 0;
+                    table.Columns.Add(column);
+                }
+                seriColumns = seriColumns + ",SERI_" + k.ToString();
+            }
 
             #endregion
 
@@ -165,7 +179,7 @@ namespace GARRERIA.AccReport.Prints
                 }
             }
             
-            Functions.GroupTable(this.DataSet, "TMP", "TMP", "ORGANIZATION_ID,PRINTS_ID,PRINTS_SERIE,WAREHOUSE_ID,DEPARTMENT_ID,EMPLOYEE_ID,BATCH_NO,BATCH_QUANTITY", "SERI_1,SERI_2,SERI_3,SERI_4,SERI_5,SERI_6,SERI_7,SERI_8,SERI_9,SERI_10,SERI_11,SERI_12,SERI_13,SERI_14,SERI_15,SERI_16,SERI_17,SERI_18,SERI_19,SERI_20");
+            Functions.GroupTable(this.DataSet, "TMP", "TMP", "ORGANIZATION_ID,PRINTS_ID,PRINTS_SERIE,WAREHOUSE_ID,DEPARTMENT_ID,EMPLOYEE_ID,BATCH_NO,BATCH_QUANTITY", seriColumns);
 
             sql = "SELECT '01' AS DATA_TYPE,ORGANIZATION_ID,PRINTS_ID,PRINTS_SERIE,WAREHOUSE_ID,DEPARTMENT_ID,EMPLOYEE_ID,cast(BATCH_NO as int) AS BATCH_NO,BATCH_QUANTITY,SERI_START,SERI_END,SERI_QUANTITY AS SERI_QUANTITY_BEGIN  FROM PRINTS_BALANCE1_VIEW WHERE 1=0";
             
