@@ -107,6 +107,20 @@ namespace GARRERIA.AccReport.Prints
             co_seri.DefaultValue = 0; dataTable.Columns.Add(co_seri);
             co_seri = new DataColumn("SERI_20", System.Type.GetType("System.Int32"));
             co_seri.DefaultValue = 0; dataTable.Columns.Add(co_seri);
+            int maxBatch = 20;
+            foreach (DataRow r in dataTable.Rows)
+                maxBatch = Math.Max(maxBatch, (int)r["BATCH_QUANTITY"]);
+            string seriColumns = "SERI_1";
+            for (int k = 2; k <= maxBatch; k++)
+            {
+                if (!dataTable.Columns.Contains("SERI_" + k.ToString()))
+                {
+                    co_seri = new DataColumn("SERI_" + k.ToString(), System.Type.GetType("System.Int32"));
+                    co_seri.DefaultValue = 0;
+                    dataTable.Columns.Add(co_seri);
+                }
+                seriColumns = seriColumns + ",SERI_" + k.ToString();
+            }
             
             //Tinh so series son dong trong tung day
             int lbatchquantity = 0;
@@ -146,7 +160,7 @@ namespace GARRERIA.AccReport.Prints
                 
             }
 
-            GARRERIA.Base.Utilities.Functions.GroupTable(this.DataSet,"TMP","TMP", "WAREHOUSE_ID,PRINTS_ID,PRINTS_SERIE,BATCH_NO,BATCH_QUANTITY", "SERI_1,SERI_2,SERI_3,SERI_4,SERI_5,SERI_6,SERI_7,SERI_8,SERI_9,SERI_10,SERI_11,SERI_12,SERI_13,SERI_14,SERI_15,SERI_16,SERI_17,SERI_18,SERI_19,SERI_20");
+            GARRERIA.Base.Utilities.Functions.GroupTable(this.DataSet,"TMP","TMP", "WAREHOUSE_ID,PRINTS_ID,PRINTS_SERIE,BATCH_NO,BATCH_QUANTITY", seriColumns);
             
             
             
