@@ -404,17 +404,20 @@ namespace GARRERIA.AccReport.Sale
             string arrayorgid = string.Empty;
             List<string> arraylist = new List<string>();
             DataTable dtOrganization = GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "1=1");
-            // The organization filter starts from the user's own organization. Each selected
-            // organization adds an AND clause.
+            // The organization filter starts from the user's own organization. The selected
+            // organizations are joined with OR and added as one AND clause.
             string filter2 = Dm_Organization.GetOrganizationFilter(GARRERIAMain, dtOrganization, GARRERIAMain.UserInfo.OrganizationID);
             string tmporgid = GetSelectedValues("ORGANIZATION_ID");
             if (tmporgid != string.Empty)
             {
                 string[] tmplist = FunctionsBase.ParseString(tmporgid);
+                string orfilter = string.Empty;
                 for (int i = 0; i < tmplist.Length; i++)
                 {
-                    filter2 += " AND " + Dm_Organization.GetOrganizationFilter(GARRERIAMain, dtOrganization, tmplist[i]);
+                    orfilter += (orfilter == string.Empty ? string.Empty : " OR ") + "(" + Dm_Organization.GetOrganizationFilter(GARRERIAMain, dtOrganization, tmplist[i]) + ")";
                 }
+                if (orfilter != string.Empty)
+                    filter2 += " AND (" + orfilter + ")";
             }
             DataTable dtOrganization2 = GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", filter2);
             // A parent outside the filtered set is cleared, so that organization counts as a root
