@@ -173,6 +173,7 @@ namespace GARRERIA.AccReport.Ledger
                         if (dv.Count != 0)
                         {
                             dr2["COST_AMOUNT"] = dv[0]["AMOUNT"];
+                            dv[0]["AMOUNT"] = 0;
                         }
                         else
                         {
