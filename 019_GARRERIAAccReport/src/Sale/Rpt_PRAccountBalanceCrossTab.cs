@@ -31,6 +31,7 @@ namespace GARRERIA.AccReport.Sale
         {
             string account_cnpt = string.Empty;
             bool tmp_crosstab = false;
+            fieldlist = string.Empty;
             // The cross-tab dimension is read from report config. "MONTH" uses generated month
             // keys, "DAY" and "QUARTER" add no columns, and any other value is treated as a table
             // name. An empty value skips the whole cross-tab and totals section.
@@ -933,40 +934,39 @@ namespace GARRERIA.AccReport.Sale
                     rowtmp["PR_DETAIL_NAME"] = "Tổng cộng";
                     foreach (DataRow row in crosstabledata.Rows)
                     {
-                        // The cast to decimal assumes the column has at least one non-null value
-                        // among SYSORDER 5 rows. Compute returns DBNull when there are no matching
-                        // rows.
-                        rowtmp["AMOUNT_DEBIT_" + row[crossidfield]] = (decimal)DataSet.Tables[Template_Table_Tmp].Compute("SUM(AMOUNT_DEBIT_" + row[crossidfield] + ")", "SYSORDER = 5");
-                        rowtmp["AMOUNT_CREDIT_" + row[crossidfield]] = (decimal)DataSet.Tables[Template_Table_Tmp].Compute("SUM(AMOUNT_CREDIT_" + row[crossidfield] + ")", "SYSORDER = 5");
+                        // Compute returns DBNull when there are no matching rows, and SumOrZero
+                        // turns that into 0.
+                        rowtmp["AMOUNT_DEBIT_" + row[crossidfield]] = SumOrZero(DataSet.Tables[Template_Table_Tmp].Compute("SUM(AMOUNT_DEBIT_" + row[crossidfield] + ")", "SYSORDER = 5"));
+                        rowtmp["AMOUNT_CREDIT_" + row[crossidfield]] = SumOrZero(DataSet.Tables[Template_Table_Tmp].Compute("SUM(AMOUNT_CREDIT_" + row[crossidfield] + ")", "SYSORDER = 5"));
                     }
-                    rowtmp["AMOUNT_DEBIT_BEGINNING"] = (decimal)DataSet.Tables[Template_Table_Tmp].Compute("SUM(AMOUNT_DEBIT_BEGINNING)", "SYSORDER = 5");
-                    rowtmp["AMOUNT_DEBIT_BEGINNING_EXTRA"] = (decimal)DataSet.Tables[Template_Table_Tmp].Compute("SUM(AMOUNT_DEBIT_BEGINNING_EXTRA)", "SYSORDER = 5");
-                    rowtmp["AMOUNT_DEBIT_BEGINNING_ORIG"] = (decimal)DataSet.Tables[Template_Table_Tmp].Compute("SUM(AMOUNT_DEBIT_BEGINNING_ORIG)", "SYSORDER = 5");
-                    rowtmp["QUANTITY_DEBIT_BEGINNING"] = (decimal)DataSet.Tables[Template_Table_Tmp].Compute("SUM(QUANTITY_DEBIT_BEGINNING)", "SYSORDER = 5");
-                    rowtmp["AMOUNT_CREDIT_BEGINNING"] = (decimal)DataSet.Tables[Template_Table_Tmp].Compute("SUM(AMOUNT_CREDIT_BEGINNING)", "SYSORDER = 5");
-                    rowtmp["AMOUNT_CREDIT_BEGINNING_EXTRA"] = (decimal)DataSet.Tables[Template_Table_Tmp].Compute("SUM(AMOUNT_CREDIT_BEGINNING_EXTRA)", "SYSORDER = 5");
-                    rowtmp["AMOUNT_CREDIT_BEGINNING_ORIG"] = (decimal)DataSet.Tables[Template_Table_Tmp].Compute("SUM(AMOUNT_CREDIT_BEGINNING_ORIG)", "SYSORDER = 5");
-                    rowtmp["QUANTITY_CREDIT_BEGINNING"] = (decimal)DataSet.Tables[Template_Table_Tmp].Compute("SUM(QUANTITY_CREDIT_BEGINNING)", "SYSORDER = 5");
-                    rowtmp["AMOUNT_DEBIT"] = (decimal)DataSet.Tables[Template_Table_Tmp].Compute("SUM(AMOUNT_DEBIT)", "SYSORDER = 5");
-                    rowtmp["AMOUNT_DEBIT_EXTRA"] = (decimal)DataSet.Tables[Template_Table_Tmp].Compute("SUM(AMOUNT_DEBIT_EXTRA)", "SYSORDER = 5");
-                    rowtmp["AMOUNT_DEBIT_ORIG"] = (decimal)DataSet.Tables[Template_Table_Tmp].Compute("SUM(AMOUNT_DEBIT_ORIG)", "SYSORDER = 5");
-                    rowtmp["QUANTITY_DEBIT_BEGINNING"] = (decimal)DataSet.Tables[Template_Table_Tmp].Compute("SUM(QUANTITY_DEBIT_BEGINNING)", "SYSORDER = 5");
-                    rowtmp["AMOUNT_CREDIT_BEGINNING"] = (decimal)DataSet.Tables[Template_Table_Tmp].Compute("SUM(AMOUNT_CREDIT_BEGINNING)", "SYSORDER = 5");
-                    rowtmp["AMOUNT_CREDIT_BEGINNING_EXTRA"] = (decimal)DataSet.Tables[Template_Table_Tmp].Compute("SUM(AMOUNT_CREDIT_BEGINNING_EXTRA)", "SYSORDER = 5");
-                    rowtmp["AMOUNT_CREDIT_BEGINNING_ORIG"] = (decimal)DataSet.Tables[Template_Table_Tmp].Compute("SUM(AMOUNT_CREDIT_BEGINNING_ORIG)", "SYSORDER = 5");
-                    rowtmp["AMOUNT_CREDIT"] = (decimal)DataSet.Tables[Template_Table_Tmp].Compute("SUM(AMOUNT_CREDIT)", "SYSORDER = 5");
-                    rowtmp["AMOUNT_CREDIT_EXTRA"] = (decimal)DataSet.Tables[Template_Table_Tmp].Compute("SUM(AMOUNT_CREDIT_EXTRA)", "SYSORDER = 5");
-                    rowtmp["AMOUNT_CREDIT_ORIG"] = (decimal)DataSet.Tables[Template_Table_Tmp].Compute("SUM(AMOUNT_CREDIT_ORIG)", "SYSORDER = 5");
-                    rowtmp["QUANTITY_DEBIT"] = (decimal)DataSet.Tables[Template_Table_Tmp].Compute("SUM(QUANTITY_DEBIT)", "SYSORDER = 5");
-                    rowtmp["QUANTITY_CREDIT"] = (decimal)DataSet.Tables[Template_Table_Tmp].Compute("SUM(QUANTITY_CREDIT)", "SYSORDER = 5");
-                    rowtmp["AMOUNT_DEBIT_ENDING"] = (decimal)DataSet.Tables[Template_Table_Tmp].Compute("SUM(AMOUNT_DEBIT_ENDING)", "SYSORDER = 5");
-                    rowtmp["AMOUNT_DEBIT_ENDING_EXTRA"] = (decimal)DataSet.Tables[Template_Table_Tmp].Compute("SUM(AMOUNT_DEBIT_ENDING_EXTRA)", "SYSORDER = 5");
-                    rowtmp["AMOUNT_DEBIT_ENDING_ORIG"] = (decimal)DataSet.Tables[Template_Table_Tmp].Compute("SUM(AMOUNT_DEBIT_ENDING_ORIG)", "SYSORDER = 5");
-                    rowtmp["QUANTITY_DEBIT_ENDING"] = (decimal)DataSet.Tables[Template_Table_Tmp].Compute("SUM(QUANTITY_DEBIT_ENDING)", "SYSORDER = 5");
-                    rowtmp["AMOUNT_CREDIT_ENDING"] = (decimal)DataSet.Tables[Template_Table_Tmp].Compute("SUM(AMOUNT_CREDIT_ENDING)", "SYSORDER = 5");
-                    rowtmp["AMOUNT_CREDIT_ENDING_EXTRA"] = (decimal)DataSet.Tables[Template_Table_Tmp].Compute("SUM(AMOUNT_CREDIT_ENDING_EXTRA)", "SYSORDER = 5");
-                    rowtmp["AMOUNT_CREDIT_ENDING_ORIG"] = (decimal)DataSet.Tables[Template_Table_Tmp].Compute("SUM(AMOUNT_CREDIT_ENDING_ORIG)", "SYSORDER = 5");
-                    rowtmp["QUANTITY_CREDIT_ENDING"] = (decimal)DataSet.Tables[Template_Table_Tmp].Compute("SUM(QUANTITY_CREDIT_ENDING)", "SYSORDER = 5");
+                    rowtmp["AMOUNT_DEBIT_BEGINNING"] = SumOrZero(DataSet.Tables[Template_Table_Tmp].Compute("SUM(AMOUNT_DEBIT_BEGINNING)", "SYSORDER = 5"));
+                    rowtmp["AMOUNT_DEBIT_BEGINNING_EXTRA"] = SumOrZero(DataSet.Tables[Template_Table_Tmp].Compute("SUM(AMOUNT_DEBIT_BEGINNING_EXTRA)", "SYSORDER = 5"));
+                    rowtmp["AMOUNT_DEBIT_BEGINNING_ORIG"] = SumOrZero(DataSet.Tables[Template_Table_Tmp].Compute("SUM(AMOUNT_DEBIT_BEGINNING_ORIG)", "SYSORDER = 5"));
+                    rowtmp["QUANTITY_DEBIT_BEGINNING"] = SumOrZero(DataSet.Tables[Template_Table_Tmp].Compute("SUM(QUANTITY_DEBIT_BEGINNING)", "SYSORDER = 5"));
+                    rowtmp["AMOUNT_CREDIT_BEGINNING"] = SumOrZero(DataSet.Tables[Template_Table_Tmp].Compute("SUM(AMOUNT_CREDIT_BEGINNING)", "SYSORDER = 5"));
+                    rowtmp["AMOUNT_CREDIT_BEGINNING_EXTRA"] = SumOrZero(DataSet.Tables[Template_Table_Tmp].Compute("SUM(AMOUNT_CREDIT_BEGINNING_EXTRA)", "SYSORDER = 5"));
+                    rowtmp["AMOUNT_CREDIT_BEGINNING_ORIG"] = SumOrZero(DataSet.Tables[Template_Table_Tmp].Compute("SUM(AMOUNT_CREDIT_BEGINNING_ORIG)", "SYSORDER = 5"));
+                    rowtmp["QUANTITY_CREDIT_BEGINNING"] = SumOrZero(DataSet.Tables[Template_Table_Tmp].Compute("SUM(QUANTITY_CREDIT_BEGINNING)", "SYSORDER = 5"));
+                    rowtmp["AMOUNT_DEBIT"] = SumOrZero(DataSet.Tables[Template_Table_Tmp].Compute("SUM(AMOUNT_DEBIT)", "SYSORDER = 5"));
+                    rowtmp["AMOUNT_DEBIT_EXTRA"] = SumOrZero(DataSet.Tables[Template_Table_Tmp].Compute("SUM(AMOUNT_DEBIT_EXTRA)", "SYSORDER = 5"));
+                    rowtmp["AMOUNT_DEBIT_ORIG"] = SumOrZero(DataSet.Tables[Template_Table_Tmp].Compute("SUM(AMOUNT_DEBIT_ORIG)", "SYSORDER = 5"));
+                    rowtmp["QUANTITY_DEBIT_BEGINNING"] = SumOrZero(DataSet.Tables[Template_Table_Tmp].Compute("SUM(QUANTITY_DEBIT_BEGINNING)", "SYSORDER = 5"));
+                    rowtmp["AMOUNT_CREDIT_BEGINNING"] = SumOrZero(DataSet.Tables[Template_Table_Tmp].Compute("SUM(AMOUNT_CREDIT_BEGINNING)", "SYSORDER = 5"));
+                    rowtmp["AMOUNT_CREDIT_BEGINNING_EXTRA"] = SumOrZero(DataSet.Tables[Template_Table_Tmp].Compute("SUM(AMOUNT_CREDIT_BEGINNING_EXTRA)", "SYSORDER = 5"));
+                    rowtmp["AMOUNT_CREDIT_BEGINNING_ORIG"] = SumOrZero(DataSet.Tables[Template_Table_Tmp].Compute("SUM(AMOUNT_CREDIT_BEGINNING_ORIG)", "SYSORDER = 5"));
+                    rowtmp["AMOUNT_CREDIT"] = SumOrZero(DataSet.Tables[Template_Table_Tmp].Compute("SUM(AMOUNT_CREDIT)", "SYSORDER = 5"));
+                    rowtmp["AMOUNT_CREDIT_EXTRA"] = SumOrZero(DataSet.Tables[Template_Table_Tmp].Compute("SUM(AMOUNT_CREDIT_EXTRA)", "SYSORDER = 5"));
+                    rowtmp["AMOUNT_CREDIT_ORIG"] = SumOrZero(DataSet.Tables[Template_Table_Tmp].Compute("SUM(AMOUNT_CREDIT_ORIG)", "SYSORDER = 5"));
+                    rowtmp["QUANTITY_DEBIT"] = SumOrZero(DataSet.Tables[Template_Table_Tmp].Compute("SUM(QUANTITY_DEBIT)", "SYSORDER = 5"));
+                    rowtmp["QUANTITY_CREDIT"] = SumOrZero(DataSet.Tables[Template_Table_Tmp].Compute("SUM(QUANTITY_CREDIT)", "SYSORDER = 5"));
+                    rowtmp["AMOUNT_DEBIT_ENDING"] = SumOrZero(DataSet.Tables[Template_Table_Tmp].Compute("SUM(AMOUNT_DEBIT_ENDING)", "SYSORDER = 5"));
+                    rowtmp["AMOUNT_DEBIT_ENDING_EXTRA"] = SumOrZero(DataSet.Tables[Template_Table_Tmp].Compute("SUM(AMOUNT_DEBIT_ENDING_EXTRA)", "SYSORDER = 5"));
+                    rowtmp["AMOUNT_DEBIT_ENDING_ORIG"] = SumOrZero(DataSet.Tables[Template_Table_Tmp].Compute("SUM(AMOUNT_DEBIT_ENDING_ORIG)", "SYSORDER = 5"));
+                    rowtmp["QUANTITY_DEBIT_ENDING"] = SumOrZero(DataSet.Tables[Template_Table_Tmp].Compute("SUM(QUANTITY_DEBIT_ENDING)", "SYSORDER = 5"));
+                    rowtmp["AMOUNT_CREDIT_ENDING"] = SumOrZero(DataSet.Tables[Template_Table_Tmp].Compute("SUM(AMOUNT_CREDIT_ENDING)", "SYSORDER = 5"));
+                    rowtmp["AMOUNT_CREDIT_ENDING_EXTRA"] = SumOrZero(DataSet.Tables[Template_Table_Tmp].Compute("SUM(AMOUNT_CREDIT_ENDING_EXTRA)", "SYSORDER = 5"));
+                    rowtmp["AMOUNT_CREDIT_ENDING_ORIG"] = SumOrZero(DataSet.Tables[Template_Table_Tmp].Compute("SUM(AMOUNT_CREDIT_ENDING_ORIG)", "SYSORDER = 5"));
+                    rowtmp["QUANTITY_CREDIT_ENDING"] = SumOrZero(DataSet.Tables[Template_Table_Tmp].Compute("SUM(QUANTITY_CREDIT_ENDING)", "SYSORDER = 5"));
 
                     DataSet.Tables[Template_Table_Tmp].Rows.Add(rowtmp);
                 }
@@ -1016,6 +1016,11 @@ namespace GARRERIA.AccReport.Sale
         private static string EscapeSqlValue(string value)
         {
             return value == null ? string.Empty : value.Replace("'", "''");
+        }
+
+        private static decimal SumOrZero(object value)
+        {
+            return value == DBNull.Value ? 0m : (decimal)value;
         }
 
         /// <summary>
@@ -1194,6 +1199,10 @@ namespace GARRERIA.AccReport.Sale
         }
         private void UpdateField(string fieldname, DataRow row, bool onlyone)
         {
+            if (crosstable == null)
+            {
+                return;
+            }
             // This first hides every per-key field this table knows about, so keys that are not in
             // the current data stay invisible.
             for (int i = 0; i < crosstable.Rows.Count; i++)
