@@ -168,11 +168,11 @@ namespace GARRERIA.AccReport.Sale
 				Rowzz["AMOUNT_DM_ending_EXTRA"]=AMOUNT_DM_EXTRA;
 				Rowzz["AMOUNT_DM_ending_ORIG"]=AMOUNT_DM_ORIG;
 
-				if (ACCOUNT_ID_VO.Contains(Rowzz["ACCOUNT_ID"].ToString().Trim()))
+				if (Functions.InListAbsolute(Rowzz["ACCOUNT_ID"].ToString(), ACCOUNT_ID_VO))
 				{
 					Rowzz["ITEM_TYPE"]="VO";
 				}
-				if (ACCOUNT_ID_BINH.Contains(Rowzz["ACCOUNT_ID"].ToString().Trim()))
+				if (Functions.InListAbsolute(Rowzz["ACCOUNT_ID"].ToString(), ACCOUNT_ID_BINH))
 				{
 					Rowzz["ITEM_TYPE"]="BINH";
 				}
