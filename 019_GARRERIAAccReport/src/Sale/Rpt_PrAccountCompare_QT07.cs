@@ -511,9 +511,9 @@ namespace GARRERIA.AccReport.Sale
             day_start = day_start.AddDays(-1);
             // This is the divisor for the average balance. It counts the opening balance plus the
             // month-end balances summed into the totals below. With the year starting in month 1
-            // and the period starting in month 3, the day before falls in month 2, giving 2 - 1 +
-            // 1 + 1 = 3: opening plus months 1 and 2.
-            int l_month = day_start.Month - GARRERIAMain.DayStartOfCurrentYear.Month + 1 + 1;
+            // and the period starting in month 3, this gives 3 - 1 + 1 = 3: opening plus months 1
+            // and 2.
+            int l_month = ReportPeriod.DayStart.Month - GARRERIAMain.DayStartOfCurrentYear.Month + 1;
             day_start = ReportPeriod.DayEnd;
             int l_month1 = day_start.Month - GARRERIAMain.DayStartOfCurrentYear.Month + 1 + 1;
 
