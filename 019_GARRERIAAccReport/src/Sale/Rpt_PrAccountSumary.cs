@@ -65,7 +65,7 @@ namespace GARRERIA.AccReport.Sale
             this.FilterString,
             this.date_month[0].ToString()
             );
-            for (int j = 1, monthstart = ReportPeriod.DayStart.Month; monthstart <= ReportPeriod.DayEnd.Month; j++, monthstart++)
+            for (int j = 1, monthstart = ReportPeriod.DayStart.Month; monthstart <= ReportPeriod.DayEnd.Month + (ReportPeriod.DayEnd.Year - ReportPeriod.DayStart.Year) * 12 && j < date_month.Length; j++, monthstart++)
             {
                 date_month[j] = (ReportPeriod.DayStart.AddMonths(j).AddDays(-1).Day.ToString().Trim().Length != 1 ? ReportPeriod.DayStart.AddMonths(j).AddDays(-1).Day.ToString().Trim() : "0" + ReportPeriod.DayStart.AddMonths(j).AddDays(-1).Day.ToString().Trim()) + "/" + (ReportPeriod.DayStart.AddMonths(j).AddDays(-1).Month.ToString().Trim().Length != 1 ? ReportPeriod.DayStart.AddMonths(j).AddDays(-1).Month.ToString().Trim() : "0" + ReportPeriod.DayStart.AddMonths(j).AddDays(-1).Month.ToString().Trim());
                 GetPRAccountBalanceList(
@@ -98,7 +98,7 @@ namespace GARRERIA.AccReport.Sale
                     firstparams = firstparams + ",AMOUNT_ORIG_" + month.ToString().Trim();
                 }
             }
-            Functions.GroupTable(this.DataSet, Template_Table_Tmp, Template_Table_Tmp, this.fieldlist + ",DATE_MONTH", "AMOUNT,AMOUNT_EXTRA,AMOUNT_ORIG,AMOUNT_DEBIT_PS,AMOUNT_DEBIT_PS_EXTRA,AMOUNT_DEBIT_PS_ORIG,AMOUNT_CREDIT_PS,AMOUNT_CREDIT_PS_EXTRA,AMOUNT_CREDIT_PS_EXTRA,AMOUNT_DEBIT_PS,AMOUNT_DEBIT_PS_EXTRA,AMOUNT_DEBIT_PS_ORIG,AMOUNT_CREDIT_PS,AMOUNT_CREDIT_PS_EXTRA,AMOUNT_CREDIT_PS_EXTRA");
+            Functions.GroupTable(this.DataSet, Template_Table_Tmp, Template_Table_Tmp, this.fieldlist + ",DATE_MONTH", "AMOUNT,AMOUNT_EXTRA,AMOUNT_ORIG,AMOUNT_DEBIT_PS,AMOUNT_DEBIT_PS_EXTRA,AMOUNT_DEBIT_PS_ORIG,AMOUNT_CREDIT_PS,AMOUNT_CREDIT_PS_EXTRA,AMOUNT_CREDIT_PS_ORIG,AMOUNT_DEBIT_PS,AMOUNT_DEBIT_PS_EXTRA,AMOUNT_DEBIT_PS_ORIG,AMOUNT_CREDIT_PS,AMOUNT_CREDIT_PS_EXTRA,AMOUNT_CREDIT_PS_ORIG");
             foreach (DataRow row in this.DataSet.Tables[Template_Table_Tmp].Rows)
             {
                 foreach (object month in date_month)
@@ -106,11 +106,13 @@ namespace GARRERIA.AccReport.Sale
                     if ((month != null) && ((row["DATE_MONTH"]).ToString() == (month).ToString().Trim()) && ((decimal)(row["AMOUNT"]) > 0m))
                     {
                         row["AMOUNT_" + (month).ToString().Trim()] = row["AMOUNT"];
+                        row["AMOUNT_EXTRA_" + (month).ToString().Trim()] = row["AMOUNT_EXTRA"];
+                        row["AMOUNT_ORIG_" + (month).ToString().Trim()] = row["AMOUNT_ORIG"];
                     }
                 }
             }
-            Functions.GroupTable(this.DataSet, Template_Table_Tmp, Template_Table_Tmp, this.fieldlist, "AMOUNT,AMOUNT_EXTRA,AMOUNT_ORIG,AMOUNT_DEBIT_PS,AMOUNT_DEBIT_PS_EXTRA,AMOUNT_DEBIT_PS_ORIG,AMOUNT_CREDIT_PS,AMOUNT_CREDIT_PS_EXTRA,AMOUNT_CREDIT_PS_EXTRA" + firstparams);
-            int NumMonth = ReportPeriod.DayEnd.Month - ReportPeriod.DayStart.Month + 2;
+            Functions.GroupTable(this.DataSet, Template_Table_Tmp, Template_Table_Tmp, this.fieldlist, "AMOUNT,AMOUNT_EXTRA,AMOUNT_ORIG,AMOUNT_DEBIT_PS,AMOUNT_DEBIT_PS_EXTRA,AMOUNT_DEBIT_PS_ORIG,AMOUNT_CREDIT_PS,AMOUNT_CREDIT_PS_EXTRA,AMOUNT_CREDIT_PS_ORIG" + firstparams);
+            int NumMonth = ReportPeriod.DayEnd.Month - ReportPeriod.DayStart.Month + (ReportPeriod.DayEnd.Year - ReportPeriod.DayStart.Year) * 12 + 2;
             TimeSpan NumDays = ReportPeriod.DayEnd - ReportPeriod.DayStart;
             int NumD = NumDays.Days + 1;
             dc = new DataColumn("AMOUNT_PS_AVERAGE", System.Type.GetType("System.Decimal"));
