@@ -393,10 +393,10 @@ namespace GARRERIA.AccReport.Sale
 				row1["PR_DETAIL_ID"] = "01";
 				row1["COMMENTS"]= "Mức trích lập";
 				row1["ACCOUNT_ID"]= "139";
-                // The ratios are capped at numberofinterval so that rates are never written to C
+                // The ratios are capped at numberofinterval / 2 + 1 so that rates are never written to C
                 // columns past those created. Each rate goes into both Cn and Cn_EXTRA.
-                if (numberofinterval < numberofsybmol)
-                    numberofsybmol = numberofinterval;
+                if (numberofinterval / 2 + 1 < numberofsybmol)
+                    numberofsybmol = numberofinterval / 2 + 1;
                 for (int i = 0; i < numberofsybmol; i++)
                 {
                     row1["C" + (i + 1)] = ratioline[i];
