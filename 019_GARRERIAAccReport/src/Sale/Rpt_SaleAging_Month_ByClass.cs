@@ -285,15 +285,15 @@ namespace GARRERIA.AccReport.Sale
                     row["CREDIT_LIMIT_ITEM"] = base.DataSet.Tables["SBO_ITEM"].Rows[0]["CREDIT_LIMIT_ITEM"];
                 }
 
-                // The first row of each customer/SBO group resets the running value and leaves
-                // TOTAL_REMAIN_AMOUNT_SBO at its default of 0. Each later row stores its own
-                // REMAIN_AMOUNT plus the group's first amount; totalremainamount is not updated
-                // with later rows.
+                // The first row of each customer/SBO group resets the running value to its own
+                // REMAIN_AMOUNT. Each later row adds its REMAIN_AMOUNT to the running value, and
+                // every row stores the running value in TOTAL_REMAIN_AMOUNT_SBO.
                 if (row["SALE_SBO_TRAN_NO"].ToString().Trim() != pr_sbo_id || row["PR_DETAIL_ID"].ToString().Trim() != pr_detail_id)
                 {
                     totalremainamount = (decimal)row["REMAIN_AMOUNT"];
                 }
-                else row["TOTAL_REMAIN_AMOUNT_SBO"] = (decimal)row["REMAIN_AMOUNT"] + totalremainamount;
+                else totalremainamount = (decimal)row["REMAIN_AMOUNT"] + totalremainamount;
+                row["TOTAL_REMAIN_AMOUNT_SBO"] = totalremainamount;
 
                 #endregion
 
@@ -357,10 +357,10 @@ namespace GARRERIA.AccReport.Sale
 
 
             // Only the first ratioline_count bucket columns are carried into the class-level
-            // grouping. The cap to baseline_count here compares value counts, not column counts.
+            // grouping. The cap here limits the count to the bucket columns created above.
             string gfield = string.Empty;
-            if (baseline_count < ratioline_count){
-                ratioline_count = baseline_count;
+            if (baseline_count / 2 + 1 < ratioline_count){
+                ratioline_count = baseline_count / 2 + 1;
             }
 
             for (int i = 0; i < ratioline_count; i++)
