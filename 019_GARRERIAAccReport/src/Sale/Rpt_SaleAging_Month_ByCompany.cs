@@ -374,8 +374,7 @@ namespace GARRERIA.AccReport.Sale
                         drowview["CREDIT_LIMIT_ITEM"] = this.DataSet.Tables["SBO_ITEM"].Rows[0]["CREDIT_LIMIT_ITEM"];
 
                 // This opens a new running total when the order or customer changes. str_last_so
-                // is never updated in this loop, so each row's order number is compared with an
-                // empty string.
+                // holds the order number of the previous row.
                 if ((drowview["SALE_SBO_TRAN_NO"].ToString().Trim() != str_last_so)
                         ||
                     (drowview["PR_DETAIL_ID"].ToString().Trim() != str_SalePrDetailId)
@@ -385,10 +384,10 @@ namespace GARRERIA.AccReport.Sale
                 }
                 else
                 {
-                    // This sets the previous row's remainder plus the current one. It is a
-                    // pairwise sum, not a total over all rows.
-                    drowview["TOTAL_REMAIN_AMOUNT_SBO"] = (decimal)drowview["REMAIN_AMOUNT"] + dec_Remain;
+                    // This adds the current remainder to the running total of the order.
+                    dec_Remain = (decimal)drowview["REMAIN_AMOUNT"] + dec_Remain;
                 }
+                drowview["TOTAL_REMAIN_AMOUNT_SBO"] = dec_Remain;
                 TimeSpan tsvalue = this.ReportPeriod.DayEnd.Date - ((DateTime)drowview["DUE_DATE"]).Date;
 
                 // Age in whole months is days past due divided by 30 with integer division, e.g.
@@ -423,7 +422,7 @@ namespace GARRERIA.AccReport.Sale
                 }
 
                 str_SalePrDetailId = drowview["PR_DETAIL_ID"].ToString().Trim();
-                str_StatementToDate = drowview["SALE_SBO_TRAN_NO"].ToString().Trim();
+                str_last_so = drowview["SALE_SBO_TRAN_NO"].ToString().Trim();
             }
 
             // This is a separate pass with a finer sort that includes the item, used for the
@@ -444,14 +443,15 @@ namespace GARRERIA.AccReport.Sale
                 }
                 else
                 {
-                    drowview["TOTAL_REMAIN_AMOUNT_SBO_ITEM"] = (decimal)drowview["REMAIN_AMOUNT"] + dec_Remain_Item;
+                    dec_Remain_Item = (decimal)drowview["REMAIN_AMOUNT"] + dec_Remain_Item;
                 }
+                drowview["TOTAL_REMAIN_AMOUNT_SBO_ITEM"] = dec_Remain_Item;
                 str_SalePrDetailId = drowview["PR_DETAIL_ID"].ToString().Trim();
                 str_last_so = drowview["SALE_SBO_TRAN_NO"].ToString().Trim();
                 str_last_item = drowview["SALE_ITEM_ID"].ToString().Trim();
                 // A row counts as within limit only when both the item total and the order total
-                // are at or under their limits. Because the totals and limits default to 0, rows
-                // without a limit or a total qualify.
+                // are at or under their limits. Limits default to 0, so without a limit only rows
+                // whose totals are not above 0 qualify.
                 if ((decimal)drowview["TOTAL_REMAIN_AMOUNT_SBO_ITEM"] <= (decimal)drowview["CREDIT_LIMIT_ITEM"]
                     && (decimal)drowview["TOTAL_REMAIN_AMOUNT_SBO"] <= (decimal)drowview["CREDIT_LIMIT"]
                     )
@@ -459,16 +459,14 @@ namespace GARRERIA.AccReport.Sale
             }
 
             string group_method = string.Empty;
-            // The number of percentages is capped at the bound count. This keeps group_method and
-            // the later loops inside the C columns that exist, because so_luong_moc >=
-            // so_luong_muc_trich always gives an index below so_luong_moc/2 + 1 when so_luong_moc
-            // >= 1. The same cap is repeated before each later loop and has no further effect
-            // after this one.
-            if (so_luong_moc < so_luong_muc_trich) so_luong_muc_trich = so_luong_moc;
+            // The number of percentages is capped at the bucket count, so_luong_moc/2 rounded up.
+            // This keeps the provisioning loops inside the C columns that exist. The cap on
+            // so_luong_moc repeated before each later loop has no further effect after this one.
+            int so_luong_cot = (so_luong_moc + 1) / 2;
+            if (so_luong_cot < so_luong_muc_trich) so_luong_muc_trich = so_luong_cot;
 
-            // Only the first so_luong_muc_trich bucket columns are summed by the regrouping below.
-            // Bucket columns past that count are not aggregated.
-            for (int j = 0; j < so_luong_muc_trich; j++)
+            // Every bucket column is summed by the regrouping below.
+            for (int j = 0; j < so_luong_cot; j++)
             {
                 group_method = group_method + ",C" + (j + 1);
             }
@@ -526,7 +524,7 @@ namespace GARRERIA.AccReport.Sale
             drow["OVERDUE_AMOUNT_EXTRA"] = SumField("OVERDUE_AMOUNT_EXTRA");
             if (so_luong_moc < so_luong_muc_trich) so_luong_muc_trich = so_luong_moc;
 
-            for (int j = 0; j < so_luong_muc_trich; j++)
+            for (int j = 0; j < so_luong_cot; j++)
             {
                 drow["C" + (j + 1)] = SumField("C" + (j + 1));
             }
