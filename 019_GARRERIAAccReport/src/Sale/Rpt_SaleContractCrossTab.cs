@@ -117,6 +117,7 @@ namespace GARRERIA.AccReport.Sale
                       " (-1)*DISCOUNT_AMOUNT_ORIG AS DISCOUNT_AMOUNT_ORIG,(-1)*VAT_TAX_AMOUNT AS VAT_TAX_AMOUNT,(-1)*VAT_TAX_AMOUNT_ORIG AS VAT_TAX_AMOUNT_ORIG,(-1)*TOTAL_AMOUNT AS TOTAL_AMOUNT," +
                       " (-1)*TOTAL_AMOUNT_ORIG AS TOTAL_AMOUNT_ORIG from PURCHASE_ALL_VIEW where " + FilterString +
                       " and tran_date >= " + GARRERIA.Base.Utilities.Functions.ParseDate(ReportPeriod.DayStart) +
+                      " and tran_date <= " + GARRERIA.Base.Utilities.Functions.ParseDate(ReportPeriod.DayEnd) +
                     " and ITEM_OP_ID in " + Functions.PopulateString(itemop_return) +
                     " and ITEM_CLASS_ID in " + Functions.PopulateString(itemclass);
                     cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
@@ -293,7 +294,7 @@ namespace GARRERIA.AccReport.Sale
 
                         foreach (DataRow row1 in this.DataSet.Tables[this.Template_Table_Tmp].Rows)
                         {
-                            if ((row1["MONTH_ID"].ToString() == row[crossidfield].ToString()))
+                            if ((row1[crossidfield].ToString() == row[crossidfield].ToString()))
                             {
                                 row1["QUANTITY_" + row[crossidfield]] = row1["QUANTITY"];
                                 row1["QUANTITY_WH_" + row[crossidfield]] = row1["QUANTITY_WH"];
@@ -324,6 +325,7 @@ namespace GARRERIA.AccReport.Sale
 
             string fields = "CONTRACT_QUANTITY,CONTRACT_QUANTITY_WH,CONTRACT_AMOUNT,CONTRACT_AMOUNT_ORIG,QUANTITY,QUANTITY_WH,AMOUNT,AMOUNT_ORIG,DISCOUNT_AMOUNT,DISCOUNT_AMOUNT_ORIG,VAT_TAX_AMOUNT,VAT_TAX_AMOUNT_ORIG,TOTAL_AMOUNT,TOTAL_AMOUNT_ORIG";
 
+            if (crosstabledata != null)
             foreach (DataRow row in crosstabledata.Rows)
             {
                 fields = fields + ",QUANTITY_" + row[crossidfield];
@@ -497,6 +499,8 @@ namespace GARRERIA.AccReport.Sale
 
         private void UpdateField(string fieldname, DataRow row, bool onlyone)
         {
+            if (crosstable == null || crosstabledata == null)
+                return;
             for (int i = 0; i < crosstable.Rows.Count; i++)
             {
                 DataRow r = sys_reportfield.DataTable.Rows.Find(fieldname + "_" + crosstable.Rows[i][crossidfield]);
