@@ -199,15 +199,15 @@ namespace GARRERIA.AccReport.Sale
             DataRow dnew;
             foreach (DataRow rParent in dmOrganization.Rows)
             {
-                // Comma list of all descendants of this unit, followed by the unit itself.
-                // Membership is tested with a substring match on this string.
-                parentOrgan2 = GetChildOrganizationRecursive(dmOrganizationAll, rParent["ORGANIZATION_ID"].ToString()) + rParent["ORGANIZATION_ID"].ToString();
+                // Comma list of all descendants of this unit, followed by the unit itself, with
+                // a comma at both ends. Membership is tested by matching a whole comma-delimited ID.
+                parentOrgan2 = "," + GetChildOrganizationRecursive(dmOrganizationAll, rParent["ORGANIZATION_ID"].ToString()) + rParent["ORGANIZATION_ID"].ToString() + ",";
                 
                 //THANH_RENBEVAN
                 foreach (DataRow rtablerp in this.DataSet.Tables[Template_Table_Tmp].Rows)
                 { 
                     // A later unit whose list also matches will overwrite this assignment.
-                    if (parentOrgan2.Contains(rtablerp["ORGANIZATION_ID"].ToString()))
+                    if (parentOrgan2.Contains("," + rtablerp["ORGANIZATION_ID"].ToString() + ","))
                     {
                         rtablerp["PARENT_ORGANIZATION"] = rParent["ORGANIZATION_ID"];
                     }
@@ -222,7 +222,7 @@ namespace GARRERIA.AccReport.Sale
                 //QUANTITY_SUM
                 foreach (DataRow rtablerp in this.DataSet.Tables["QUANTITY_SUM"].Rows)
                 { 
-                    if (parentOrgan2.Contains(rtablerp["ORGANIZATION_ID"].ToString()))
+                    if (parentOrgan2.Contains("," + rtablerp["ORGANIZATION_ID"].ToString() + ","))
                     {
                         rtablerp["PARENT_ORGANIZATION"] = rParent["ORGANIZATION_ID"];
                     }
