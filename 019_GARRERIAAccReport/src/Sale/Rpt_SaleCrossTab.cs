@@ -585,6 +585,9 @@ namespace GARRERIA.AccReport.Sale
         /// </summary>
         private void UpdateField(string fieldname,  DataRow row, bool onlyone)
         {
+            // DAY, QUARTER and an empty name build no cross columns, so there is nothing to update.
+            if (crosstable == null || crosstabledata == null)
+                return;
             // All per-value fields for every value in crosstable are hidden first. Values without
             // sales in the period, which are absent from crosstabledata, therefore stay hidden.
             for (int i = 0; i < crosstable.Rows.Count; i++)
