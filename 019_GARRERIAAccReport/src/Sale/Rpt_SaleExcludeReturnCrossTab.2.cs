@@ -93,6 +93,7 @@ namespace GARRERIA.AccReport.Sale
                         row1["MONTH_ID"] = row1["MONTH"].ToString().PadLeft(2, '0');
                     }
                     int month_nums = ReportPeriod.DayEnd.Month + ReportPeriod.DayEnd.Year * 12 - ReportPeriod.DayStart.Month - ReportPeriod.DayStart.Year * 12;
+                    month_nums = Math.Min(month_nums, 11);
                     for (int j = 0; j <= month_nums; j++)
                     {
                         DataRow row = crosstabledata.NewRow();
@@ -401,6 +402,8 @@ namespace GARRERIA.AccReport.Sale
         }
         private void UpdateField(string fieldname, DataRow row, bool onlyone)
         {
+            if (crosstable == null || crosstabledata == null)
+                return;
             for (int i = 0; i < crosstable.Rows.Count; i++)
             {
                 DataRow newrow = this.sys_reportfield.DataTable.Rows.Find(fieldname + "_" + crosstable.Rows[i][crossidfield]);
