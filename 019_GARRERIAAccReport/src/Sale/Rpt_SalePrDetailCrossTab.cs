@@ -25,6 +25,7 @@ namespace GARRERIA.AccReport.Sale
 		{
             DataRow dr = null;
 			crosstablename = Sys_Report_Config.GetConfigValue("CROSS_TAB_TABLE_NAME").ToString();
+            crosstabledata = new DataTable();
             string item_op_id_return = string.Empty;
 			string item_op_id_sale = string.Empty;
 			string item_op_id_gr = string.Empty;
@@ -146,7 +147,7 @@ namespace GARRERIA.AccReport.Sale
                 GARRERIAMain.DbMain.LoadDataSet(dbCommand, this.DataSet, Template_Table_Tmp);
 
                 
-                for(int i = 0; i <= numberofmonth ; i++)
+                for(int i = 0; i < 1 ; i++)
                 {
                     SqlString = @"select 
                       '' AS TRAN_GROUP,'' AS TRAN_GROUP_DETAIL, " + ReportPeriod.DayStart.AddMonths(i).Month + @" AS MONTH,ORGANIZATION_ID, PR_DETAIL_ID, ITEM_ID, SUM(QUANTITY) AS BUDGET_QUANTITY, SUM(AMOUNT) AS BUDGET_AMOUNT, SUM(0*QUANTITY) AS QUANTITY_CURRENT , SUM(0*QUANTITY) AS QUANTITY_EXTRA_CURRENT, SUM(0*QUANTITY) AS QUANTITY_WH_CURRENT, SUM(0*AMOUNT) AS AMOUNT_ORIG_CURRENT, SUM(0*AMOUNT) AS AMOUNT_CURRENT, SUM(0*AMOUNT) AS AMOUNT_EXTRA_CURRENT, SUM(0*QUANTITY) AS QUANTITY_LK_CURRENT , SUM(0*QUANTITY) AS QUANTITY_EXTRA_LK_CURRENT, SUM(0*QUANTITY) AS QUANTITY_WH_LK_CURRENT, SUM(0*AMOUNT) AS AMOUNT_ORIG_LK_CURRENT, SUM(0*AMOUNT) AS AMOUNT_LK_CURRENT, SUM(0*AMOUNT) AS AMOUNT_EXTRA_LK_CURRENT from budget_view " +
@@ -309,7 +310,7 @@ namespace GARRERIA.AccReport.Sale
                         DataSet.Tables[Template_Table_Tmp].Columns.Add(dc);
                         foreach (DataRow row in DataSet.Tables[Template_Table_Tmp].Rows)
                         {
-                            if (row[CrosstabConstants.MONTH_ID].ToString() == crossrow[crossidfield].ToString())
+                            if (row[crossidfield].ToString() == crossrow[crossidfield].ToString())
                             {
                                 row[ReportField.QUANTITY_WH_CURRENT + "_" + crossrow[crossidfield]] = row[ReportField.QUANTITY_WH_CURRENT];
                             }
@@ -637,6 +638,8 @@ namespace GARRERIA.AccReport.Sale
 
         private void UpdateField(string fieldname, DataRow row, bool onlyone)
         {
+            if (crosstable == null)
+                return;
             for (int i = 0; i < crosstable.Rows.Count; i++)
             {
                 DataRow crow = sys_reportfield.DataTable.Rows.Find(fieldname + "_" + crosstable.Rows[i][crossidfield]);
