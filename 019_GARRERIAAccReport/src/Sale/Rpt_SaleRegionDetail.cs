@@ -865,39 +865,39 @@ namespace GARRERIA.AccReport.Sale
 
                     // Nếu đơn vị bán hàng xác định được tỉnh/thành phố thì hiển thị.
 
-                    if (_strORGANIZATION_IDLIST.Contains(dr["ORGANIZATION_ID"].ToString()))
+                    if (IsInList(_strORGANIZATION_IDLIST, dr["ORGANIZATION_ID"].ToString()))
                     {
                         dr["REGION"] = regionRow["ORGANIZATION_ID"];
                     }
 
                     // These ifs are not exclusive. When an item op matches several lists, the last
                     // matching one sets TRAN_GROUP.
-                    if (strItem_op_id_sale_bl1.Contains(dr["ITEM_OP_ID"].ToString().Trim()))
+                    if (IsInList(strItem_op_id_sale_bl1, dr["ITEM_OP_ID"].ToString()))
                     {
                         dr["TRAN_GROUP"] = "01111";
                     }
 
-                    if (strItem_op_id_sale_bl2.Contains(dr["ITEM_OP_ID"].ToString().Trim()))
+                    if (IsInList(strItem_op_id_sale_bl2, dr["ITEM_OP_ID"].ToString()))
                     {
                         dr["TRAN_GROUP"] = "01121";
                     }
 
-                    if (strItem_op_id_sale_bb.Contains(dr["ITEM_OP_ID"].ToString().Trim()))
+                    if (IsInList(strItem_op_id_sale_bb, dr["ITEM_OP_ID"].ToString()))
                     {
                         dr["TRAN_GROUP"] ="01131";
                     }
 
-                    if (strItem_op_id_sale_tg1.Contains(dr["ITEM_OP_ID"].ToString().Trim()))
+                    if (IsInList(strItem_op_id_sale_tg1, dr["ITEM_OP_ID"].ToString()))
                     {
                         dr["TRAN_GROUP"] ="02111";
                     }
 
-                    if (strItem_op_id_sale_tg2.Contains(dr["ITEM_OP_ID"].ToString().Trim()))
+                    if (IsInList(strItem_op_id_sale_tg2, dr["ITEM_OP_ID"].ToString()))
                     {
                         dr["TRAN_GROUP"] ="02121";
                     }
 
-                    if (strItem_op_id_sale_hk.Contains(dr["ITEM_OP_ID"].ToString().Trim()))
+                    if (IsInList(strItem_op_id_sale_hk, dr["ITEM_OP_ID"].ToString()))
                     {
                         dr["TRAN_GROUP"] ="0311";
                     }
@@ -2520,6 +2520,25 @@ namespace GARRERIA.AccReport.Sale
             }
 
             return _strORGANIZATION_IDLIST;
+        }
+
+        private static bool IsInList(string list, string id)
+        {
+            id = id.Trim();
+            if (id.Length == 0)
+            {
+                return false;
+            }
+
+            foreach (string item in list.Split(','))
+            {
+                if (item.Trim() == id)
+                {
+                    return true;
+                }
+            }
+
+            return false;
         }
 
 
