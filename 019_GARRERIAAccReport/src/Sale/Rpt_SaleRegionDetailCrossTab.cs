@@ -414,11 +414,11 @@ namespace GARRERIA.AccReport.Sale
 						}
 					}
 						
-					// This is a substring test on the joined ID list, not a whole-ID match. When a
+					// This is a whole-ID match on the joined ID list. When a
 					// row matches several top-level regions, the last one in dm_organization wins.
 					// A row that matches none keeps REGION null and drops out of every per-region
 					// subtotal.
-					if(organization.Contains(dr["ORGANIZATION_ID"].ToString()))
+					if(("," + organization + ",").Contains("," + dr["ORGANIZATION_ID"].ToString() + ","))
 					{
 						dr["REGION"] = org["ORGANIZATION_ID"]; 
 					}
