@@ -62,9 +62,8 @@ namespace GARRERIA.AccReport.Sale
 
             try
             {
-                // If any lookup in this block throws, that value and every value read after it
-                // stay as empty strings. The tests for string.Empty below then choose a different
-                // branch.
+                // If any lookup in this block throws, the error is passed on to the caller and
+                // the report is not built.
                 OP_ID_RETURN = Sys_Report_Config.GetConfigValue("ITEM_OP_ID_RETURN").ToString();
 
                 ITEM_ID_GB = Sys_Report_Config.GetConfigValue("ITEM_ID_GB").ToString();
@@ -100,7 +99,7 @@ namespace GARRERIA.AccReport.Sale
             }
             catch
             {
-
+                throw;
             }
 
             // ITEM_ID_FILTER1 turns the comma list of item prefixes into one SQL condition. For
