@@ -61,7 +61,7 @@ namespace GARRERIA.AccReport.Sale
                 // The filter joins both item lists, so the queries load items of both groups at
                 // once. Each row is later labelled with its group by the separate per-list
                 // lookups.
-                item_group_gr_filter = item_ma_mh_gb + "," + item_ma_mh_gr;
+                item_group_gr_filter = item_ma_mh_gb == string.Empty ? item_ma_mh_gr : (item_ma_mh_gr == string.Empty ? item_ma_mh_gb : item_ma_mh_gb + "," + item_ma_mh_gr);
                 parent_organization = Sys_Report_Config.GetConfigValue("PARENT_ORGANIZATION").ToString();
             }
             catch
@@ -249,9 +249,9 @@ namespace GARRERIA.AccReport.Sale
                         dr1["ITEM_NAME"] = findRow["ITEM_NAME"];
                         dr1["TRAN_GROUP"] = item_group_gr;
                     }
-                    // The match is a substring test against the comma-joined list. When several
+                    // The match tests for a whole entry in the comma-joined list. When several
                     // top-level organizations match, the last one in the loop sets the value.
-                    if (child_or.Contains(dr1["ORGANIZATION_ID"].ToString()))
+                    if (("," + child_or + ",").Contains("," + dr1["ORGANIZATION_ID"].ToString() + ","))
                     {
                         dr1["PARENT_ORGANIZATION"] = dr["ORGANIZATION_ID"];
                     }
