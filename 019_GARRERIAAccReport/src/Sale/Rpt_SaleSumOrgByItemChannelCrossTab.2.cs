@@ -503,14 +503,15 @@ namespace GARRERIA.AccReport.Sale
                 // A1/A2 lines and the organisation total.
                 GARRERIA.Base.Utilities.Functions.GroupTableAllowZero(base.DataSet, base.Template_Table_Tmp, "TOTALA", "PARENT_ORGANIZATION, GROUP_GAS_TYPE", str39);
 
-                // temp counts parent × month iterations across the whole loop, so temp == 1 holds
-                // only for the first month of the first block. Non-month figures are written once
+                // temp counts month iterations within each block, so temp == 1 holds only for the
+                // first month of each block. Non-month figures are written once
                 // there and left null elsewhere. That keeps the final regroup from adding them
                 // once per month.
                 int temp = 0;
 
                 foreach (DataRow dr in orgparent.Rows)
                 {
+                    temp = 0;
                     foreach (DataRow bgmonth in base.crosstabledata.Rows)
                     {
                         temp = temp + 1;
@@ -677,6 +678,7 @@ namespace GARRERIA.AccReport.Sale
             temp = 0;
             foreach (DataRow dr in orgparent.Rows)
             {
+                temp = 0;
                 foreach (DataRow bgmonth in base.crosstabledata.Rows)
                 {
                     temp = temp + 1;
@@ -752,10 +754,9 @@ namespace GARRERIA.AccReport.Sale
                         try
                         {
                           
-                                // AMOUNT_CURRENT is summed without a month filter, so it holds the
-                                // whole period's amount for the group. That value is written on
-                                // every month's row.
-                                currentAmount = (decimal)base.DataSet.Tables[base.Template_Table_Tmp].Compute("SUM(AMOUNT_CURRENT)", "(ITEM_OP_ID = '" + str13 + "' OR ITEM_OP_ID = '" + str14 + "' OR ITEM_OP_ID = '" + str15 + "')  AND PARENT_ORGANIZATION = '" + dr["ORGANIZATION_ID"].ToString() + "'");
+                                // AMOUNT_CURRENT is summed for this month only, so the final
+                                // regroup adds the months up to the period's amount.
+                                currentAmount = (decimal)base.DataSet.Tables[base.Template_Table_Tmp].Compute("SUM(AMOUNT_CURRENT)", "(ITEM_OP_ID = '" + str13 + "' OR ITEM_OP_ID = '" + str14 + "' OR ITEM_OP_ID = '" + str15 + "') AND MONTH_ID = '" + (string)bgmonth["MONTH_ID"] + "'  AND PARENT_ORGANIZATION = '" + dr["ORGANIZATION_ID"].ToString() + "'");
                         }
                         catch { currentAmount = 0; }
                         try
@@ -776,7 +777,7 @@ namespace GARRERIA.AccReport.Sale
                         row["AMOUNT_CURRENT"] = currentAmount;
 
                         
-                        // Only the first block's first month carries the cumulative figures. This
+                        // Only each block's first month carries the cumulative figures. This
                         // matches the rule described at temp above.
                         if (temp == 1)
                         {
@@ -2615,12 +2616,17 @@ namespace GARRERIA.AccReport.Sale
             temp = 0;
             foreach (DataRow dr in orgparent.Rows)
             {
+                temp = 0;
                 foreach (DataRow bgmonth in base.crosstabledata.Rows)
                 {
                     temp = temp + 1;
 
                     foreach (DataRow drTong in base.DataSet.Tables["TOTAL"].Rows)
                     {
+                        if (drTong["PARENT_ORGANIZATION"].ToString() != dr["ORGANIZATION_ID"].ToString())
+                        {
+                            continue;
+                        }
                         //Gas nho ban le
                         if (drTong["GROUP_GAS"].ToString() == "TT-GASR")
                         {
@@ -2756,12 +2762,17 @@ namespace GARRERIA.AccReport.Sale
             temp = 0;
             foreach (DataRow dr in orgparent.Rows)
             {
+                temp = 0;
                 foreach (DataRow bgmonth in base.crosstabledata.Rows)
                 {
                     temp = temp + 1;
 
                     foreach (DataRow drTong in base.DataSet.Tables["TOTAL"].Rows)
                     {
+                        if (drTong["PARENT_ORGANIZATION"].ToString() != dr["ORGANIZATION_ID"].ToString())
+                        {
+                            continue;
+                        }
                         //Gas nho ban le
                         if (drTong["GROUP_GAS_TYPE"].ToString() == "GASR")
                         {
