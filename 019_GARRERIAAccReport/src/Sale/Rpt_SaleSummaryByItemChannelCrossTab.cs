@@ -663,6 +663,7 @@ namespace GARRERIA.AccReport.Sale
                 decimal tran_quantity_wh_no_lk = 0;
                 decimal tran_amount_no = 0;
                 decimal tran_amount_no_lk = 0;
+                int first_new_row = DataSet.Tables[Template_Table_Tmp].Rows.Count;
                 grouprow = DataSet.Tables[Template_Table_Tmp].NewRow();
                 grouprow["TRAN_GROUP"] = "B";
                 grouprow["TRAN_GROUP_DETAIL"] = "011";
@@ -1618,6 +1619,11 @@ namespace GARRERIA.AccReport.Sale
                     grouprow["AMOUNT_LK_CURRENT"] = tran_amount_no_lk;
                 }
                 DataSet.Tables[Template_Table_Tmp].Rows.Add(grouprow);
+                if (k > 1)
+                {
+                    for (int r = first_new_row; r < DataSet.Tables[Template_Table_Tmp].Rows.Count; r++)
+                        DataSet.Tables[Template_Table_Tmp].Rows[r]["AMOUNT_CURRENT"] = 0;
+                }
             }
 
             // The names and detail codes are reapplied to all rows, including the subtotals just
