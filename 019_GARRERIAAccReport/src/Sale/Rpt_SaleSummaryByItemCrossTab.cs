@@ -353,15 +353,16 @@ namespace GARRERIA.AccReport.Sale
                     }
 
                     // The bound is inclusive, so iM+1 columns are made. Ids hold only the month,
-                    // so a period of more than 12 months makes a repeated id. The key on MONTH_ID
-                    // then rejects the repeated row, and the same month in different years would
+                    // so a period of more than 12 months makes a repeated id. A repeated id is
+                    // skipped, and the same month in different years would
                     // share one column.
                     for (int i = 0; i <= iM; i++)
                     {
                         DataRow new_row = crosstabledata.NewRow();
                         new_row["MONTH_ID"] = Convert.ToString(this.ReportPeriod.DayStart.AddMonths(i).Month).PadLeft(2, '0');
                         new_row["MONTH_NAME"] = ReportPeriod.GetMonth(this.GARRERIAMain,  this.ReportPeriod.DayStart.AddMonths(i).Month) + " - " + this.ReportPeriod.DayStart.AddMonths(i).Year;
-                        crosstabledata.Rows.Add(new_row);
+                        if (crosstabledata.Rows.Find(new_row["MONTH_ID"]) == null)
+                            crosstabledata.Rows.Add(new_row);
                         crosstabledata.AcceptChanges();
                     }
                     crosstable = crosstabledata.Copy();
@@ -391,8 +392,8 @@ namespace GARRERIA.AccReport.Sale
                     crossidfield = GARRERIAMain.TableManager.GetKeyColumn(crosstablename);
 
 
-                    // The column values are the distinct ids found in sales over the period. Note
-                    // that the fill below still compares them with MONTH_ID.
+                    // The column values are the distinct ids found in sales over the period. The
+                    // fill below compares them with the same id field in each row.
                     sqlString = "select distinct " + crossidfield + " from sale_view " +
                                 " where " + FilterString + " and tran_date >= " + Functions.ParseDate(ReportPeriod.DayStart) +
                                 " and tran_date <= " + Functions.ParseDate(ReportPeriod.DayEnd) +
@@ -400,6 +401,10 @@ namespace GARRERIA.AccReport.Sale
 
                     commandDb = GARRERIAMain.DbMain.GetSqlStringCommand(sqlString);
                     crosstabledata = GARRERIAMain.DbMain.LoadDataTable(commandDb, crosstablename);
+
+                    column = new DataColumn("MONTH_ID", Type.GetType("System.String"));
+                    column.DefaultValue = string.Empty;
+                    this.DataSet.Tables[Template_Table_Tmp].Columns.Add(column);
 
                     //tao them cac field va update lai
                     foreach (DataRow hang in crosstabledata.Rows)
@@ -409,7 +414,7 @@ namespace GARRERIA.AccReport.Sale
 
                         foreach (DataRow row2 in DataSet.Tables[Template_Table_Tmp].Rows)
                         {
-                            if (row2["MONTH_ID"].ToString() == hang[crossidfield].ToString())
+                            if (row2[crossidfield].ToString() == hang[crossidfield].ToString())
                                 row2["QUANTITY_WH_CURRENT_" + hang[crossidfield]] = row2["QUANTITY_WH_CURRENT"];
                             else
                                 row2["QUANTITY_WH_CURRENT_" + hang[crossidfield]] = 0; 
