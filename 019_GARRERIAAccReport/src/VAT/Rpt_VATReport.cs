@@ -124,7 +124,7 @@ namespace GARRERIA.AccReport.VAT
 
                                 foreach (DataRow vat_tax in vat_taxes.Rows)
                                 {
-                                    row_sum_input[vat_tax["VAT_TAX_ID"].ToString()] = (decimal)row_sum_input[vat_tax["VAT_TAX_ID"].ToString()] + (decimal)row["AMOUNT"];
+                                    row_sum_input[vat_tax["VAT_TAX_ID"].ToString()] = (decimal)row_sum_input[vat_tax["VAT_TAX_ID"].ToString()] + (decimal)row[vat_tax["VAT_TAX_ID"].ToString()];
                                 }
 
                           }
@@ -135,7 +135,7 @@ namespace GARRERIA.AccReport.VAT
 
                               foreach (DataRow vat_tax in vat_taxes.Rows)
                               {
-                                  row_sum_output[vat_tax["VAT_TAX_ID"].ToString()] = (decimal)row_sum_output[vat_tax["VAT_TAX_ID"].ToString()] + (decimal)row["AMOUNT"];
+                                  row_sum_output[vat_tax["VAT_TAX_ID"].ToString()] = (decimal)row_sum_output[vat_tax["VAT_TAX_ID"].ToString()] + (decimal)row[vat_tax["VAT_TAX_ID"].ToString()];
                               }
 
                           }
