@@ -183,6 +183,7 @@ namespace GARRERIA.AccReport.Voucher
 			DateTime pre_TranDate = new DateTime(2000, 1, 1);
 			decimal dSUM_AMOUNT_DEBIT = default(decimal), dSUM_AMOUNT_CREDIT = default(decimal), dSUM_AMOUNT_DEBIT_ORIG = default(decimal), dSUM_AMOUNT_CREDIT_ORIG = default(decimal);
 			decimal dSUM_AMOUNT_DEBIT2 = default(decimal), dSUM_AMOUNT_CREDIT2 = default(decimal), dSUM_AMOUNT_DEBIT_ORIG2 = default(decimal), dSUM_AMOUNT_CREDIT_ORIG2 = default(decimal);
+			decimal dSUM_AMOUNT_DEBIT_EXTRA = default(decimal), dSUM_AMOUNT_CREDIT_EXTRA = default(decimal), dSUM_AMOUNT_DEBIT_EXTRA2 = default(decimal), dSUM_AMOUNT_CREDIT_EXTRA2 = default(decimal);
 			//pre row
 			DataRow pre_row = null;
 			DataRow nrow = null;
@@ -201,6 +202,8 @@ namespace GARRERIA.AccReport.Voucher
 						nrow["AMOUNT_CREDIT"] = dSUM_AMOUNT_CREDIT;
 						nrow["AMOUNT_DEBIT_ORIG"] = dSUM_AMOUNT_DEBIT_ORIG;	//added 06.09.2005
 						nrow["AMOUNT_CREDIT_ORIG"] = dSUM_AMOUNT_CREDIT_ORIG;	//added 06.09.2005
+						nrow["AMOUNT_DEBIT_EXTRA"] = dSUM_AMOUNT_DEBIT_EXTRA;
+						nrow["AMOUNT_CREDIT_EXTRA"] = dSUM_AMOUNT_CREDIT_EXTRA;
 						nrow["TRAN_NO_DEBIT"] = string.Empty;
 						nrow["TRAN_NO_CREDIT"] = string.Empty;
 						nrow["TRAN_NO"] = string.Empty;
@@ -210,6 +213,10 @@ namespace GARRERIA.AccReport.Voucher
 						otblInput.Rows.Add(nrow);
 						dSUM_AMOUNT_DEBIT = 0;
 						dSUM_AMOUNT_CREDIT = 0;
+						dSUM_AMOUNT_DEBIT_ORIG = 0;
+						dSUM_AMOUNT_CREDIT_ORIG = 0;
+						dSUM_AMOUNT_DEBIT_EXTRA = 0;
+						dSUM_AMOUNT_CREDIT_EXTRA = 0;
 					}
 				}
 
@@ -217,6 +224,8 @@ namespace GARRERIA.AccReport.Voucher
 				dSUM_AMOUNT_CREDIT = dSUM_AMOUNT_CREDIT + (decimal)orow["AMOUNT_CREDIT"];
 				dSUM_AMOUNT_DEBIT_ORIG = dSUM_AMOUNT_DEBIT_ORIG + (decimal)orow["AMOUNT_DEBIT_ORIG"]; //added 06.09.2005
 				dSUM_AMOUNT_CREDIT_ORIG = dSUM_AMOUNT_CREDIT_ORIG + (decimal)orow["AMOUNT_CREDIT_ORIG"]; //added 06.09.2005
+				dSUM_AMOUNT_DEBIT_EXTRA = dSUM_AMOUNT_DEBIT_EXTRA + (decimal)orow["AMOUNT_DEBIT_EXTRA"];
+				dSUM_AMOUNT_CREDIT_EXTRA = dSUM_AMOUNT_CREDIT_EXTRA + (decimal)orow["AMOUNT_CREDIT_EXTRA"];
 				//Gán ngày phát sinh hiện tại cho ngày phát sinh trước
 				pre_TranDate = (DateTime)orow["TRAN_DATE"];
 				//Tinh so du
@@ -281,6 +290,8 @@ namespace GARRERIA.AccReport.Voucher
 				dSUM_AMOUNT_CREDIT2 = dSUM_AMOUNT_CREDIT2 + (decimal)orow["AMOUNT_CREDIT"];
 				dSUM_AMOUNT_DEBIT_ORIG2 = dSUM_AMOUNT_DEBIT_ORIG2 + (decimal)orow["AMOUNT_DEBIT_ORIG"]; //added 06.09.2005
 				dSUM_AMOUNT_CREDIT_ORIG2 = dSUM_AMOUNT_CREDIT_ORIG2 + (decimal)orow["AMOUNT_CREDIT_ORIG"]; //added 06.09.2005
+				dSUM_AMOUNT_DEBIT_EXTRA2 = dSUM_AMOUNT_DEBIT_EXTRA2 + (decimal)orow["AMOUNT_DEBIT_EXTRA"];
+				dSUM_AMOUNT_CREDIT_EXTRA2 = dSUM_AMOUNT_CREDIT_EXTRA2 + (decimal)orow["AMOUNT_CREDIT_EXTRA"];
 			}
 
 			//Chèn dòng Tổng ngày của ngày cuối cùng trong bảng dữ liệu
@@ -293,6 +304,8 @@ namespace GARRERIA.AccReport.Voucher
 				nrow["AMOUNT_DEBIT"] = dSUM_AMOUNT_DEBIT;
 				nrow["AMOUNT_CREDIT"] = dSUM_AMOUNT_CREDIT;
 				nrow["AMOUNT_DEBIT_ORIG"] = dSUM_AMOUNT_DEBIT_ORIG;//added 06.09.2005
+				nrow["AMOUNT_DEBIT_EXTRA"] = dSUM_AMOUNT_DEBIT_EXTRA;
+				nrow["AMOUNT_CREDIT_EXTRA"] = dSUM_AMOUNT_CREDIT_EXTRA;
 				nrow["AMOUNT_CREDIT_ORIG"] = dSUM_AMOUNT_CREDIT_ORIG;	//added 06.09.2005
 				nrow["TRAN_NO_DEBIT"] = string.Empty;
 				nrow["TRAN_NO_CREDIT"] = string.Empty;
@@ -315,6 +328,8 @@ namespace GARRERIA.AccReport.Voucher
 			nrow["AMOUNT_CREDIT"] = dSUM_AMOUNT_CREDIT2;
 			nrow["AMOUNT_DEBIT_ORIG"] = dSUM_AMOUNT_DEBIT_ORIG2; //added 06.09.2005
 			nrow["AMOUNT_CREDIT_ORIG"] = dSUM_AMOUNT_CREDIT_ORIG2; //added 06.09.2005
+			nrow["AMOUNT_DEBIT_EXTRA"] = dSUM_AMOUNT_DEBIT_EXTRA2;
+			nrow["AMOUNT_CREDIT_EXTRA"] = dSUM_AMOUNT_CREDIT_EXTRA2;
 			//set so chenh lech de truong="0" de khong tinh vao Tong stt
 			nrow["AMOUNT_DEBIT_BALANCE"] = 0;
 			nrow["AMOUNT_CREDIT_BALANCE"] = 0;
