@@ -59,7 +59,7 @@ namespace GARRERIA.AccReport.Voucher
                 "SUM(AMOUNT_EXTRA * 0) AS AMOUNT_CREDIT_EXTRA, SUM(AMOUNT_ORIG * 0) AS AMOUNT_CREDIT_ORIG " +
                 "FROM BALANCE_VIEW " +
                 " WHERE DEBIT_CREDIT='CRD' AND JOB_ID <> ''   AND ACCOUNT_ID IN " + Functions.PopulateString(strAccount) + " AND " +
-                GetOrganizationFilter() + " and tran_date <= " + Functions.ParseDate(ReportPeriod.DayStartOfCurrentYear) +
+                FilterString + " and tran_date <= " + Functions.ParseDate(ReportPeriod.DayStartOfCurrentYear) +
                 " GROUP BY ACCOUNT_ID, JOB_ID ";
                 cmd = GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
                 GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, Template_Table_Tmp);
