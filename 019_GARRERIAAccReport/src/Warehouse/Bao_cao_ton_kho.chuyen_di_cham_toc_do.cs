@@ -195,9 +195,9 @@ namespace GARRERIA.AccReport.Warehouse
                     datarow["MONTH_ID"] = Convert.ToString(ReportPeriod.DayStart.AddMonths(i).Month).PadLeft(2, '0');
                     datarow["MONTH_NAME"] = ReportPeriod.GetMonth(GARRERIAMain, ReportPeriod.DayStart.AddMonths(i).Month) +
                                             " - " + ReportPeriod.DayStart.AddMonths(i).Year;
-                    // Month rows start with ACTIVE at 0, and UpdateField only shows keys whose
+                    // Month rows start with ACTIVE at 1, and UpdateField only shows keys whose
                     // ACTIVE is 1.
-                    datarow["ACTIVE"] = 0;
+                    datarow["ACTIVE"] = 1;
                     crosstabledata.Rows.Add(datarow);
                     crosstabledata.AcceptChanges();
                 }
