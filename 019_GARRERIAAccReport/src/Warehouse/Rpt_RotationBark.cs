@@ -322,11 +322,13 @@ namespace GARRERIA.AccReport.Warehouse
             cmd = GARRERIAMain.DbMain.GetSqlStringCommand(Sql);
             GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, "AMOUNT_REFE");
 
+            FilterString = FilterString.Replace("DM_ITEM_VB.VB_ID", "ITEM_ID");
             int DayStart = -1;
             int Time = 0;
-            for(int timeMonth=ReportPeriod.DayStart.Month;timeMonth<=ReportPeriod.DayEnd.Month+1;timeMonth++)
+            int lastMonth = ReportPeriod.DayEnd.Month + 12 * (ReportPeriod.DayEnd.Year - ReportPeriod.DayStart.Year);
+            for(int timeMonth=ReportPeriod.DayStart.Month;timeMonth<=lastMonth+1;timeMonth++)
             {
-                if (timeMonth != Convert.ToInt16(ReportPeriod.DayEnd.Month + 1))
+                if (timeMonth != Convert.ToInt16(lastMonth + 1))
                 {
                     Col = new DataColumn("AMOUNT_ENDING_PREV" + timeMonth, Type.GetType("System.Decimal"));
                     DataSet.Tables[Template_Table_Tmp].Columns.Add(Col);
@@ -464,7 +466,7 @@ namespace GARRERIA.AccReport.Warehouse
                       + " DEBIT_CREDIT='DEB' and (ACCOUNT_ID IN(SELECT ACCOUNT_ID FROM DM_ACCOUNT WHERE PARENT_ACCOUNT_ID IN ('2421111','2421112') ) ) and "
                       + FilterString + " and "
                       + " TRAN_DATE >= " + Functions.ParseDate(ReportPeriod.DayStartOfFirstYear) + " "
-                      + " and TRAN_DATE <= " + GARRERIA.Base.Utilities.Functions.ParseDate(ReportPeriod.DayEnd.AddMonths(DayStart)) + " "
+                      + " and TRAN_DATE <= " + GARRERIA.Base.Utilities.Functions.ParseDate(new DateTime(ReportPeriod.DayStart.Year, ReportPeriod.DayStart.Month, 1).AddMonths(DayStart + 1).AddDays(-1)) + " "
                       + " group by ACCOUNT_ID, ITEM_ID,ORGANIZATION_ID  HAVING SUM(AMOUNT+AMOUNT_ORIG+AMOUNT_EXTRA)<>0";
 
                     cmd = GARRERIAMain.DbMain.GetSqlStringCommand(Sql);
@@ -481,7 +483,7 @@ namespace GARRERIA.AccReport.Warehouse
                         + " DEBIT_CREDIT='DEB' and (ACCOUNT_ID IN(SELECT ACCOUNT_ID FROM DM_ACCOUNT WHERE PARENT_ACCOUNT_ID IN ('2421111','2421112') ) ) and "
                         + FilterString + " and "
                         + " TRAN_DATE >= " + Functions.ParseDate(ReportPeriod.DayStartOfFirstYear.AddYears(-1)) + " "
-                        + " and TRAN_DATE <= " + GARRERIA.Base.Utilities.Functions.ParseDate(ReportPeriod.DayEnd.AddMonths(DayStart).AddYears(-1)) + " "
+                        + " and TRAN_DATE <= " + GARRERIA.Base.Utilities.Functions.ParseDate(new DateTime(ReportPeriod.DayStart.Year, ReportPeriod.DayStart.Month, 1).AddMonths(DayStart + 1).AddDays(-1).AddYears(-1)) + " "
                         + " group by ACCOUNT_ID, ITEM_ID,ORGANIZATION_ID  HAVING SUM(AMOUNT+AMOUNT_ORIG+AMOUNT_EXTRA)<>0";
 
                     cmd = GARRERIAMain.DbMain.GetSqlStringCommand(Sql);
@@ -537,7 +539,7 @@ namespace GARRERIA.AccReport.Warehouse
                      + " DEBIT_CREDIT='CRD' and (ACCOUNT_ID IN(SELECT ACCOUNT_ID FROM DM_ACCOUNT WHERE PARENT_ACCOUNT_ID IN ('2421111','2421112') ) ) and "
                      + FilterString + " and "
                      + " TRAN_DATE >= " + Functions.ParseDate(ReportPeriod.DayStartOfFirstYear) + " "
-                     + " and TRAN_DATE <= " + GARRERIA.Base.Utilities.Functions.ParseDate(ReportPeriod.DayEnd.AddMonths(DayStart)) + " "
+                     + " and TRAN_DATE <= " + GARRERIA.Base.Utilities.Functions.ParseDate(new DateTime(ReportPeriod.DayStart.Year, ReportPeriod.DayStart.Month, 1).AddMonths(DayStart + 1).AddDays(-1)) + " "
                      + " group by ACCOUNT_ID, ITEM_ID,ORGANIZATION_ID  HAVING SUM(AMOUNT+AMOUNT_ORIG+AMOUNT_EXTRA)<>0";
 
                     cmd = GARRERIAMain.DbMain.GetSqlStringCommand(Sql);
@@ -554,7 +556,7 @@ namespace GARRERIA.AccReport.Warehouse
                         + " DEBIT_CREDIT='CRD' and (ACCOUNT_ID IN(SELECT ACCOUNT_ID FROM DM_ACCOUNT WHERE PARENT_ACCOUNT_ID IN ('2421111','2421112') ) ) and "
                         + FilterString + " and "
                         + " TRAN_DATE >= " + Functions.ParseDate(ReportPeriod.DayStartOfFirstYear.AddYears(-1)) + " "
-                        + " and TRAN_DATE <= " + GARRERIA.Base.Utilities.Functions.ParseDate(ReportPeriod.DayEnd.AddMonths(DayStart).AddYears(-1)) + " "
+                        + " and TRAN_DATE <= " + GARRERIA.Base.Utilities.Functions.ParseDate(new DateTime(ReportPeriod.DayStart.Year, ReportPeriod.DayStart.Month, 1).AddMonths(DayStart + 1).AddDays(-1).AddYears(-1)) + " "
                         + " group by ACCOUNT_ID, ITEM_ID,ORGANIZATION_ID  HAVING SUM(AMOUNT+AMOUNT_ORIG+AMOUNT_EXTRA)<>0";
 
                     cmd = GARRERIAMain.DbMain.GetSqlStringCommand(Sql);
@@ -697,7 +699,7 @@ namespace GARRERIA.AccReport.Warehouse
                                 dtrw["AMOUNT_BEGINING_PREV" + ReportPeriod.DayStart.Month] = dvUnitConversion[0]["AMOUNT_CREDIT_PREV"];
                             }
 
-                            if (timeMonth != Convert.ToInt16(ReportPeriod.DayEnd.Month + 1))
+                            if (timeMonth != Convert.ToInt16(lastMonth + 1))
                             {
                                 dtrw["AMOUNT_ENDING_CURRENT" + timeMonth] = 0;
                                 dtrw["AMOUNT_ENDING_PREV" + timeMonth] = 0;
@@ -705,7 +707,7 @@ namespace GARRERIA.AccReport.Warehouse
                         }
                         else
                         {
-                            if (timeMonth != Convert.ToInt16(ReportPeriod.DayEnd.Month + 1))
+                            if (timeMonth != Convert.ToInt16(lastMonth + 1))
                             {
                                 if (Convert.ToDecimal(dvUnitConversion[0]["AMOUNT_CREDIT_CURRENT"]) == 0)
                                 {
@@ -732,7 +734,7 @@ namespace GARRERIA.AccReport.Warehouse
                         dtrw["AMOUNT_BEGINING_CURRENT" + ReportPeriod.DayStart.Month] = 0;
                         dtrw["AMOUNT_BEGINING_PREV" + ReportPeriod.DayStart.Month] = 0;
 
-                        if (timeMonth != Convert.ToInt16(ReportPeriod.DayEnd.Month + 1))
+                        if (timeMonth != Convert.ToInt16(lastMonth + 1))
                         {
                             dtrw["AMOUNT_ENDING_CURRENT" + timeMonth] = 0;
                             dtrw["AMOUNT_ENDING_PREV" + timeMonth] = 0;
@@ -767,7 +769,7 @@ namespace GARRERIA.AccReport.Warehouse
                         dtrw["PRICE_PREV"] = 0;
                     }
 
-                    if (timeMonth != Convert.ToInt16(ReportPeriod.DayEnd.Month + 1))
+                    if (timeMonth != Convert.ToInt16(lastMonth + 1))
                     {
                         AmountCu = (decimal)dtrw["AMOUNT_ENDING_CURRENT"];
                         AmountPrev = (decimal)dtrw["AMOUNT_ENDING_PREV"];
