@@ -304,7 +304,7 @@ namespace GARRERIA.AccReport.Warehouse
                 row = sys_reportfield.DataTable.Rows.Find("QTY_OUT");
                 if (row != null && (short)row["visible"] == 1) {
                     if (fieldorder > 0) {
-                        fieldorder += crosstable.Rows.Count;
+                        fieldorder += crosstable != null ? crosstable.Rows.Count : 0;
                         row["field_order"] = fieldorder;
                     }
                     else {
@@ -358,6 +358,9 @@ namespace GARRERIA.AccReport.Warehouse
         }
 
         private void UpdateField(string fieldname, DataRow row, bool onlyone) {
+            if (crosstable == null || crosstabledata == null) {
+                return;
+            }
             for (int n = 0; n < crosstable.Rows.Count; n++) {
                 DataRow r = sys_reportfield.DataTable.Rows.Find(fieldname + "_" + crosstable.Rows[n][crossidfield]);
                 if (r != null) {
