@@ -122,31 +122,32 @@ namespace GARRERIA.AccReport.Warehouse
 
             // The per-cylinder account lists become the same kind of OR-of-LIKE prefix filter.
             // They are used later as DataTable.Compute filters, not as SQL. An empty config value
-            // gives (ACCOUNT_ID LIKE '%'), which matches every account.
+            // gives (ACCOUNT_ID LIKE '%'), which matches every account. Total rows ('00') are
+            // always left out.
             str_account_id_vb04 = str_account_id_vb04.Replace(",", "%' OR ACCOUNT_ID LIKE '");
-            str_account_id_vb04 = "(ACCOUNT_ID LIKE '" + str_account_id_vb04 + "%')";
+            str_account_id_vb04 = "(TRAN_TYPE <> '00' AND (ACCOUNT_ID LIKE '" + str_account_id_vb04 + "%'))";
 
 
             str_account_id_vb09 = str_account_id_vb09.Replace(",", "%' OR ACCOUNT_ID LIKE '");
-            str_account_id_vb09 = "(ACCOUNT_ID LIKE '" + str_account_id_vb09 + "%')";
+            str_account_id_vb09 = "(TRAN_TYPE <> '00' AND (ACCOUNT_ID LIKE '" + str_account_id_vb09 + "%'))";
 
 
             str_account_id_vb12vd = str_account_id_vb12vd.Replace(",", "%' OR ACCOUNT_ID LIKE '");
-            str_account_id_vb12vd = "(ACCOUNT_ID LIKE '" + str_account_id_vb12vd + "%')";
+            str_account_id_vb12vd = "(TRAN_TYPE <> '00' AND (ACCOUNT_ID LIKE '" + str_account_id_vb12vd + "%'))";
 
 
             str_account_id_vb12vn = str_account_id_vb12vn.Replace(",", "%' OR ACCOUNT_ID LIKE '");
-            str_account_id_vb12vn = "(ACCOUNT_ID LIKE '" + str_account_id_vb12vn + "%')";
+            str_account_id_vb12vn = "(TRAN_TYPE <> '00' AND (ACCOUNT_ID LIKE '" + str_account_id_vb12vn + "%'))";
 
             str_account_id_vb12dk = str_account_id_vb12dk.Replace(",", "%' OR ACCOUNT_ID LIKE '");
-            str_account_id_vb12dk = "(ACCOUNT_ID LIKE '" + str_account_id_vb12dk + "%')";
+            str_account_id_vb12dk = "(TRAN_TYPE <> '00' AND (ACCOUNT_ID LIKE '" + str_account_id_vb12dk + "%'))";
 
 
             str_account_id_vb48kg = str_account_id_vb48kg.Replace(",", "%' OR ACCOUNT_ID LIKE '");
-            str_account_id_vb48kg = "(ACCOUNT_ID LIKE '" + str_account_id_vb48kg + "%')";
+            str_account_id_vb48kg = "(TRAN_TYPE <> '00' AND (ACCOUNT_ID LIKE '" + str_account_id_vb48kg + "%'))";
 
             str_account_id_vb48rl = str_account_id_vb48rl.Replace(",", "%' OR ACCOUNT_ID LIKE '");
-            str_account_id_vb48rl = "(ACCOUNT_ID LIKE '" + str_account_id_vb48rl + "%')";
+            str_account_id_vb48rl = "(TRAN_TYPE <> '00' AND (ACCOUNT_ID LIKE '" + str_account_id_vb48rl + "%'))";
 
             string strSelect = string.Empty;
 
@@ -470,11 +471,12 @@ namespace GARRERIA.AccReport.Warehouse
                     GARRERIAMain.DbMain.LoadDataSet(dbCommand, DataSet, "AMOUNT_BALANCE");
                 }
 
-                // In this branch ITEM_ID is left unqualified, and WAREHOUSE_ID and ITEM_STATUS_ID
-                // are taken from LEDGER_VIEW rather than from WAREHOUSE.
+                // In this branch ITEM_ID is qualified with LEDGER_VIEW, and WAREHOUSE_ID and
+                // ITEM_STATUS_ID are taken from LEDGER_VIEW rather than from WAREHOUSE.
                 FilterString = FilterString.Replace("ORGANIZATION_ID", "LEDGER_VIEW.ORGANIZATION_ID");
                 FilterString = FilterString.Replace("WAREHOUSE_ID", "LEDGER_VIEW.WAREHOUSE_ID");
                 FilterString = FilterString.Replace("ITEM_STATUS_ID", "LEDGER_VIEW.ITEM_STATUS_ID");
+                FilterString = FilterString.Replace("ITEM_ID", "LEDGER_VIEW.ITEM_ID");
 
                 strSelect = "select '02' AS TRAN_TYPE, LEDGER_VIEW.ORGANIZATION_ID, LEDGER_VIEW.ACCOUNT_ID, LEDGER_VIEW.ITEM_ID,  CASE WHEN WAREHOUSE.ITEM_STATUS_ID = '' THEN '" + strItemStatusIDVB + "' ELSE WAREHOUSE.ITEM_STATUS_ID END AS ITEM_STATUS_ID,  SUM(LEDGER_VIEW.AMOUNT) AS AMOUNT_DEBIT_BEGINNING, SUM(LEDGER_VIEW.AMOUNT_EXTRA) AS AMOUNT_DEBIT_BEGINNING_EXTRA,SUM(LEDGER_VIEW.AMOUNT_ORIG) AS AMOUNT_DEBIT_BEGINNING_ORIG,SUM(LEDGER_VIEW.QUANTITY) AS QUANTITY_DEBIT_BEGINNING,SUM(LEDGER_VIEW.AMOUNT * 0) AS AMOUNT_CREDIT_BEGINNING, SUM(LEDGER_VIEW.AMOUNT_EXTRA * 0) AS AMOUNT_CREDIT_BEGINNING_EXTRA,SUM(LEDGER_VIEW.AMOUNT_ORIG * 0) AS AMOUNT_CREDIT_BEGINNING_ORIG,SUM(LEDGER_VIEW.QUANTITY*0) AS QUANTITY_CREDIT_BEGINNING,SUM(LEDGER_VIEW.AMOUNT * 0) AS AMOUNT_DEBIT, SUM(LEDGER_VIEW.AMOUNT_EXTRA * 0) AS AMOUNT_DEBIT_EXTRA,SUM(LEDGER_VIEW.AMOUNT_ORIG * 0) AS AMOUNT_DEBIT_ORIG,SUM(LEDGER_VIEW.QUANTITY * 0) AS QUANTITY_DEBIT,SUM(LEDGER_VIEW.AMOUNT * 0) AS AMOUNT_CREDIT, SUM(LEDGER_VIEW.AMOUNT_EXTRA * 0) AS AMOUNT_CREDIT_EXTRA,SUM(LEDGER_VIEW.AMOUNT_ORIG * 0) AS AMOUNT_CREDIT_ORIG, SUM(LEDGER_VIEW.QUANTITY * 0) AS QUANTITY_CREDIT,SUM(LEDGER_VIEW.AMOUNT * 0) AS AMOUNT_DEBIT_ACCU, SUM(LEDGER_VIEW.AMOUNT_EXTRA * 0) AS AMOUNT_DEBIT_ACCU_EXTRA,SUM(LEDGER_VIEW.AMOUNT_ORIG * 0) AS AMOUNT_DEBIT_ACCU_ORIG,SUM(LEDGER_VIEW.QUANTITY * 0) AS QUANTITY_DEBIT_ACCU,SUM(LEDGER_VIEW.AMOUNT * 0) AS AMOUNT_CREDIT_ACCU, SUM(LEDGER_VIEW.AMOUNT_EXTRA * 0) AS AMOUNT_CREDIT_ACCU_EXTRA, SUM(LEDGER_VIEW.AMOUNT_ORIG * 0) AS AMOUNT_CREDIT_ACCU_ORIG ,SUM(LEDGER_VIEW.QUANTITY * 0) AS QUANTITY_CREDIT_ACCU FROM LEDGER_VIEW LEFT JOIN WAREHOUSE ON LEDGER_VIEW.PR_KEY_DETAIL = WAREHOUSE.PR_KEY_DETAIL AND LEDGER_VIEW.ITEM_ID = WAREHOUSE.ITEM_ID AND LEDGER_VIEW.TRAN_ID = WAREHOUSE.TRAN_ID  WHERE LEDGER_VIEW.DEBIT_CREDIT='DEB'   AND " + FilterString + " and LEDGER_VIEW.tran_date >= " + Functions.ParseDate(ReportPeriod.DayStartOfFirstYear) + " and LEDGER_VIEW.tran_date < " + Functions.ParseDate(ReportPeriod.DayStart) + " GROUP BY LEDGER_VIEW.ORGANIZATION_ID, LEDGER_VIEW.ACCOUNT_ID, LEDGER_VIEW.ITEM_ID, WAREHOUSE.ITEM_STATUS_ID ";
                 dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(strSelect);
@@ -597,20 +599,20 @@ namespace GARRERIA.AccReport.Warehouse
             DataSet.Tables["AMOUNT_BALANCE"].Columns.Add(dc);
             dc = new DataColumn("QTY_IN_EXTRA", System.Type.GetType("System.Decimal"));
             DataSet.Tables["AMOUNT_BALANCE"].Columns.Add(dc);
-            // AMOUNT_IN and AMOUNT_OUT are expression columns that read the credit and debit
+            // AMOUNT_IN and AMOUNT_OUT are expression columns that read the debit and credit
             // totals. They stay correct through the regrouping below without being set by hand.
-            dc = new DataColumn("AMOUNT_IN", System.Type.GetType("System.Decimal"), "AMOUNT_CREDIT");
+            dc = new DataColumn("AMOUNT_IN", System.Type.GetType("System.Decimal"), "AMOUNT_DEBIT");
             DataSet.Tables["AMOUNT_BALANCE"].Columns.Add(dc);
-            dc = new DataColumn("AMOUNT_IN_EXTRA", System.Type.GetType("System.Decimal"), "AMOUNT_CREDIT_EXTRA");
+            dc = new DataColumn("AMOUNT_IN_EXTRA", System.Type.GetType("System.Decimal"), "AMOUNT_DEBIT_EXTRA");
             DataSet.Tables["AMOUNT_BALANCE"].Columns.Add(dc);
 
             dc = new DataColumn("QTY_OUT", System.Type.GetType("System.Decimal"));
             DataSet.Tables["AMOUNT_BALANCE"].Columns.Add(dc);
             dc = new DataColumn("QTY_OUT_EXTRA", System.Type.GetType("System.Decimal"));
             DataSet.Tables["AMOUNT_BALANCE"].Columns.Add(dc);
-            dc = new DataColumn("AMOUNT_OUT", System.Type.GetType("System.Decimal"), "AMOUNT_DEBIT");
+            dc = new DataColumn("AMOUNT_OUT", System.Type.GetType("System.Decimal"), "AMOUNT_CREDIT");
             DataSet.Tables["AMOUNT_BALANCE"].Columns.Add(dc);
-            dc = new DataColumn("AMOUNT_OUT_EXTRA", System.Type.GetType("System.Decimal"), "AMOUNT_DEBIT_EXTRA");
+            dc = new DataColumn("AMOUNT_OUT_EXTRA", System.Type.GetType("System.Decimal"), "AMOUNT_CREDIT_EXTRA");
             DataSet.Tables["AMOUNT_BALANCE"].Columns.Add(dc);
 
 
