@@ -151,7 +151,7 @@ namespace GARRERIA.AccReport.Warehouse
                 if (r["cost_method"].ToString() == CostMethod.DDLOT)
                 {
                     lot.DefaultView.RowFilter = "LOT_NO='" + r["LOT_NO"].ToString().Replace("'", "''") + "'";
-                    if (lot.DefaultView.Count > 0)
+                    if (lot.DefaultView.Count > 0 && lot.DefaultView[0]["EXPIRED_DATE"] != DBNull.Value)
                     {
                         r["EXPIRED_DATE"] = lot.DefaultView[0]["EXPIRED_DATE"];
                         r["REMAIN_DAYS"] = (((DateTime)r["EXPIRED_DATE"]).Date - ReportPeriod.DayEnd.Date).Days;
