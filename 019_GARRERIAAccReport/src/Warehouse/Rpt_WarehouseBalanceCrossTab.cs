@@ -171,7 +171,7 @@ namespace GARRERIA.AccReport.Warehouse
                     dr3 = crosstabledata.NewRow();
                     dr3["MONTH_ID"] = System.Convert.ToString(ReportPeriod.DayStart.AddMonths(z).Month).PadLeft(2, '0');
                     dr3["MONTH_NAME"] = ReportPeriod.GetMonth(GARRERIAMain, ReportPeriod.DayStart.AddMonths(z).Month) + " - " + ReportPeriod.DayStart.AddMonths(z).Year;
-                    dr3["ACTIVE"] = 0;
+                    dr3["ACTIVE"] = 1;
                     crosstabledata.Rows.Add(dr3);
                     crosstabledata.AcceptChanges();
                 }
@@ -371,6 +371,10 @@ namespace GARRERIA.AccReport.Warehouse
                     DataRow row1 = this.sys_reportfield.DataTable.Rows.Find(fieldname + "_" + crosstabledata.Rows[j][crosstabidfield]);
                     if (row1 != null)
                     {
+                        if ((Int16)row["visible"] == 1)
+                        {
+                            numfield++;
+                        }
                         if (onlyone)
                         {
                             row1["visible"] = row["visible"];
