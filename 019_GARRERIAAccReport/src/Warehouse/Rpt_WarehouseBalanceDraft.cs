@@ -144,7 +144,7 @@ namespace GARRERIA.AccReport.Warehouse
                     {
                        
                         lot.DefaultView.RowFilter = "LOT_NO='" + dr["LOT_NO"].ToString().Replace("'", "''") + "'";
-                        if (lot.DefaultView.Count > 0)
+                        if (lot.DefaultView.Count > 0 && lot.DefaultView[0]["EXPIRED_DATE"] != DBNull.Value)
                         {
                             dr["EXPIRED_DATE"] = lot.DefaultView[0]["EXPIRED_DATE"];
                             dr["REMAIN_DAYS"] = (((DateTime)dr["EXPIRED_DATE"]).Date - ReportPeriod.DayEnd.Date).Days;
