@@ -135,7 +135,7 @@ namespace GARRERIA.AccReport.Warehouse
 
                         for (int i = 0; i < WAREHOUSE_ID_CHILDREN.Length; i++)
                         {
-                            if (WAREHOUSE_ID_CHILDREN[i].ToString().Contains(dr["WAREHOUSE_ID"].ToString()))
+                            if (Array.IndexOf(WAREHOUSE_ID_CHILDREN[i].ToString().Split(new char[] { ',', ';', ' ', '\'' }, StringSplitOptions.RemoveEmptyEntries), dr["WAREHOUSE_ID"].ToString().Trim()) >= 0)
                             {
                                 iImIndex = i;
                                 break;
@@ -178,12 +178,14 @@ namespace GARRERIA.AccReport.Warehouse
                             totalQty = 0;
 
                             //Tinh tong So luong da phan bo cho vat tu goc cha
-                            object valObj = DataSet.Tables[Template_Table_Tmp].Compute("SUM(QTY_ENDDING)", "ITEM_ID = '" + GetItemParent(dr["ITEM_ID"].ToString()) + "' AND QTY_ENDDING > 0 " +
-                                                                                              "AND WH_PARENT = '" + wh_parent + "'");
-                            if (valObj.ToString().Length != 0)
-                                totalQty = (decimal)valObj;
-                            else
-                                totalQty = 0;
+                            string item_parent_cur = GetItemParent(dr["ITEM_ID"].ToString());
+                            foreach (DataRow drTmp in DataSet.Tables[Template_Table_Tmp].Rows)
+                            {
+                                if (drTmp["QTY_ENDDING"] != DBNull.Value && (decimal)drTmp["QTY_ENDDING"] > 0
+                                    && drTmp["WH_PARENT"].ToString() == wh_parent
+                                    && GetItemParent(drTmp["ITEM_ID"].ToString()) == item_parent_cur)
+                                    totalQty += (decimal)drTmp["QTY_ENDDING"];
+                            }
 
                             //So luong ton dau nam
                             decimal remainQty = dQty_Beginning;
