@@ -288,7 +288,7 @@ namespace GARRERIA.AccReport.Warehouse
                         _dr["FIELD_ORDER"] = field_order;
                         if (!is_show_in)
                         {
-                            GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, "QTY_IN_" + dr["ITEM_OP_ID"].ToString().Trim(), dr["ITEM_OP_NAME"].ToString().Trim());
+                            GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, "AMOUNT_IN_" + dr["ITEM_OP_ID"].ToString().Trim(), dr["ITEM_OP_NAME"].ToString().Trim());
                             _dr["FIELD_GROUP_ID"] = _drAmountIn["FIELD_GROUP_ID"];
                         }
                         field_order++;
@@ -345,7 +345,7 @@ namespace GARRERIA.AccReport.Warehouse
                         _dr["FIELD_ORDER"] = field_order;
                         if (!is_show_out)
                         {
-                            GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, "QTY_OUT_" + dr["ITEM_OP_ID"].ToString().Trim(), dr["ITEM_OP_NAME"].ToString().Trim());
+                            GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, "AMOUNT_OUT_" + dr["ITEM_OP_ID"].ToString().Trim(), dr["ITEM_OP_NAME"].ToString().Trim());
                             _dr["FIELD_GROUP_ID"] = _drAmountOut["FIELD_GROUP_ID"];
                         }
                         field_order++;
