@@ -110,7 +110,7 @@ namespace GARRERIA.AccReport.Warehouse
 
             // Regroups by the listed keys and sums the five measures.
             Functions.GroupTable(DataSet, Template_Table_Tmp, Template_Table_Tmp,
-                        @"TRAN_ID,WAREHOUSE_ID,ITEM_ID,ITEM_NAME,ISSUE_RECEIVE,ACCOUNT_ID,ACCOUNT_ID_CONTRA,EXPENSE_ID,JOB_ID,ORGANIZATION_ID,PR_DETAIL_ID,ITEM_SOURCE_ID,ITEM_OP_ID,ITEM_STATUS_ID",
+                        (crosstablename == "MONTH" || crosstablename == "QUATER" ? "MONTH," : string.Empty) + @"TRAN_ID,WAREHOUSE_ID,ITEM_ID,ITEM_NAME,ISSUE_RECEIVE,ACCOUNT_ID,ACCOUNT_ID_CONTRA,EXPENSE_ID,JOB_ID,ORGANIZATION_ID,PR_DETAIL_ID,ITEM_SOURCE_ID,ITEM_OP_ID,ITEM_STATUS_ID",
                         @"QUANTITY,QUANTITY_EXTRA,AMOUNT,AMOUNT_EXTRA,JOB_QTY");
             if (crosstablename != string.Empty && crosstablename != "DAY")
             {
@@ -144,6 +144,8 @@ namespace GARRERIA.AccReport.Warehouse
                     string sumfield = string.Empty;
                     for (int i = 0; i <= leftm; i++)
                     {
+                        if (crosstabledata.Rows.Find(Convert.ToString((this.ReportPeriod.DayStart.AddMonths(i)).Month).PadLeft(2, '0')) != null)
+                            continue;
                         DataRow dr = crosstabledata.NewRow();
                         dr["MONTH_ID"] = Convert.ToString((this.ReportPeriod.DayStart.AddMonths(i)).Month).PadLeft(2, '0');
                         // The heading joins the month name and the year, since the range can cross
@@ -328,6 +330,8 @@ namespace GARRERIA.AccReport.Warehouse
 		/// </summary>
 		private void UpdateField(string fieldname,DataRow row,bool onlyone)
 		{
+			if (crosstable==null)
+				return;
 			// Hides the columns for every possible value first. Only values present in this run's
 			// data are shown again in the loop below.
 			for (int i=0;i<crosstable.Rows.Count;i++)
