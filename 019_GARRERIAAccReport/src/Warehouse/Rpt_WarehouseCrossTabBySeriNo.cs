@@ -209,6 +209,11 @@ namespace GARRERIA.AccReport.Warehouse
         /// </summary>
         private void UpdateField(string fieldname, DataRow row, bool onlyone)
         {
+            if (crosstable == null || crosstabledata == null)
+            {
+                sys_reportfield.UpdateData();
+                return;
+            }
             // Everything is hidden first, so values absent from the data stay hidden.
             for (int i = 0; i < crosstable.Rows.Count; i++)
             {
