@@ -568,6 +568,10 @@ namespace GARRERIA.HotelUI.Hotel
                             drCurrentPayment["AMOUNT_ORIG"] = drDebit["AMOUNT_ORIG"];
                             drDebit["AMOUNT_ORIG"] = 0;
                         }
+                        else
+                        {
+                            drCurrentPayment["AMOUNT_ORIG"] = 0;
+                        }
                         // ColumnValueChanged recomputes the row's dependent amounts. The total is
                         // then summed again below from the updated AMOUNT values.
                         this.mHt_Folio_Payment.ColumnValueChanged(drDebit);
