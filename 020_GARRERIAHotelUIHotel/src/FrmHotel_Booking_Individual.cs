@@ -1186,14 +1186,14 @@ namespace GARRERIA.HotelUI.Hotel
 
                     if (ht_booking_individual_manager.ht_Folio.IsValidRow(0))
                     {
-                        // With a foreign currency the price entered is written to UNIT_PRICE; with
-                        // the main currency it is written to UNIT_PRICE_ORIG. The manager is told
+                        // The price entered is in the selected currency, so it is written to
+                        // UNIT_PRICE_ORIG, the column the field is bound to. The manager is told
                         // which column changed so that it can derive the other one through the
                         // exchange rate.
                         if (txtCurrency_ID.ComboBox.EditValue.ToString() != this.GARRERIAMain.MainCurrency)
                         {
-                            ht_booking_individual_manager.ht_Folio.SetValue(0, "UNIT_PRICE", txtUnitPrice.NumericTextBox.EditValue);
-                            ht_booking_individual_manager.ColumnValueChanged(null, "UNIT_PRICE");
+                            ht_booking_individual_manager.ht_Folio.SetValue(0, "UNIT_PRICE_ORIG", txtUnitPrice.NumericTextBox.EditValue);
+                            ht_booking_individual_manager.ColumnValueChanged(null, "UNIT_PRICE_ORIG");
                         }
                         else
                         {
