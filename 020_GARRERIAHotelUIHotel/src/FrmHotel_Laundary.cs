@@ -192,9 +192,8 @@ namespace GARRERIA.HotelUI.Hotel
 
         public override void UpdateRecord()
         {            
-            // The loop counts rows in the table but fetches them through grid row handles. This
-            // only matches while the grid view is unsorted and unfiltered.
-            for (int i = 0; i < mHt_Laundary_Manager.DataSet.Tables["HT_LAUNDARY_DETAIL"].Rows.Count; i++)
+            // The loop counts the grid's data rows and fetches them through grid row handles.
+            for (int i = 0; i < base.Grid.ViewGrid.DataRowCount; i++)
             {
                 // Each row is recalculated twice: first for a UNIT_PRICE_ORIG change, then for a
                 // general change. This is done before saving so that stored row amounts reflect
@@ -358,8 +357,8 @@ namespace GARRERIA.HotelUI.Hotel
             DataRow newRow = base.NewDetail();
             newRow["DISCOUNT_RATE"] = this.txtDiscount.txtPercent.EditValue;
             newRow["VAT_TAX_ID"] = this.txtVat_Tax.txtID.EditValue;
-            // vat_tax_rate stays 0 until a VAT code is entered or looked up in this form. Rows
-            // added before that carry a rate of 0.
+            // vat_tax_rate is refreshed from the header VAT code before it is copied.
+            RefreshVatTaxRate();
             newRow["VAT_TAX_RATE"] = vat_tax_rate;
             mHt_Laundary_Manager.ColumnValueChanged(newRow, "UNIT_PRICE_ORIG");
             mHt_Laundary_Manager.ColumnValueChanged(newRow);
@@ -387,7 +386,7 @@ namespace GARRERIA.HotelUI.Hotel
                     this.mHt_Laundary_Manager.mHt_Laundary_Detail.SetValue("VAT_TAX_ID", txtVat_Tax.txtID.EditValue);
                     this.mHt_Laundary_Manager.mHt_Laundary_Detail.SetValue("VAT_TAX_RATE", vat_tax_rate);                    
                     this.UpdateBottom();
-                    for (int i = 0; i < mHt_Laundary_Manager.DataSet.Tables["HT_LAUNDARY_DETAIL"].Rows.Count; i++)
+                    for (int i = 0; i < base.Grid.ViewGrid.DataRowCount; i++)
                     {
                         mHt_Laundary_Manager.ColumnValueChanged(base.Grid.ViewGrid.GetDataRow(i), "UNIT_PRICE_ORIG");
                         mHt_Laundary_Manager.ColumnValueChanged(base.Grid.ViewGrid.GetDataRow(i));
@@ -414,7 +413,7 @@ namespace GARRERIA.HotelUI.Hotel
                     this.mHt_Laundary_Manager.mHt_Laundary_Detail.SetValue("VAT_TAX_ID", txtVat_Tax.txtID.EditValue);
                     this.mHt_Laundary_Manager.mHt_Laundary_Detail.SetValue("VAT_TAX_RATE", vat_tax_rate);                    
                     this.UpdateBottom();
-                    for (int i = 0; i < mHt_Laundary_Manager.DataSet.Tables["HT_LAUNDARY_DETAIL"].Rows.Count; i++)
+                    for (int i = 0; i < base.Grid.ViewGrid.DataRowCount; i++)
                     {
                         mHt_Laundary_Manager.ColumnValueChanged(base.Grid.ViewGrid.GetDataRow(i), "UNIT_PRICE_ORIG");
                         mHt_Laundary_Manager.ColumnValueChanged(base.Grid.ViewGrid.GetDataRow(i));
@@ -443,7 +442,7 @@ namespace GARRERIA.HotelUI.Hotel
                 {
                     this.mHt_Laundary_Manager.mHt_Laundary_Detail.SetValue("DISCOUNT_RATE", this.txtDiscount.txtPercent.EditValue);
                     this.UpdateBottom();
-                    for (int i = 0; i < mHt_Laundary_Manager.DataSet.Tables["HT_LAUNDARY_DETAIL"].Rows.Count; i++)
+                    for (int i = 0; i < base.Grid.ViewGrid.DataRowCount; i++)
                     {
                         mHt_Laundary_Manager.ColumnValueChanged(base.Grid.ViewGrid.GetDataRow(i), "UNIT_PRICE_ORIG");
                         mHt_Laundary_Manager.ColumnValueChanged(base.Grid.ViewGrid.GetDataRow(i));
@@ -464,15 +463,17 @@ namespace GARRERIA.HotelUI.Hotel
             object tax_rate;
             for (int i = 0; i < ObjectManager.DataSet.Tables["HT_LAUNDARY_DETAIL"].Rows.Count; i++)
             {
-                // Sums AMOUNT_ORIG over every row in the table, including rows marked deleted.
+                // Sums AMOUNT_ORIG over every row in the table, skipping rows marked deleted.
                 // Reading a field of a deleted DataRow throws.
-                sumamount = sumamount + Convert.ToDouble(ObjectManager.DataSet.Tables["HT_LAUNDARY_DETAIL"].Rows[i]["AMOUNT_ORIG"]);
+                if (ObjectManager.DataSet.Tables["HT_LAUNDARY_DETAIL"].Rows[i].RowState != DataRowState.Deleted)
+                    sumamount = sumamount + Convert.ToDouble(ObjectManager.DataSet.Tables["HT_LAUNDARY_DETAIL"].Rows[i]["AMOUNT_ORIG"]);
             }
             txtAmount_Orig.NumericTextBox.EditValue = sumamount;            
             discount_rate = this.txtDiscount.txtPercent.EditValue;
             // Discount is a percent of the summed AMOUNT_ORIG. With items totalling 200 and a rate
             // of 10, the discount amount is 200 * 10 / 100 = 20.
             this.txtDiscount.txtAmount.EditValue = Convert.ToDouble(discount_rate) * Convert.ToDouble(this.txtAmount_Orig.NumericTextBox.EditValue) / 100;
+            RefreshVatTaxRate();
             tax_rate = vat_tax_rate;
             // VAT is charged on the amount after the discount. Continuing the example with a VAT
             // rate of 10, the tax is (200 - 20) * 10 / 100 = 18.
@@ -480,6 +481,16 @@ namespace GARRERIA.HotelUI.Hotel
             // Net total = amount + VAT - discount. For the same example that is 200 + 18 - 20 =
             // 198.
             this.txtTotal_Amount_Orig.NumericTextBox.EditValue = Convert.ToDouble(this.txtAmount_Orig.NumericTextBox.EditValue) + Convert.ToDouble(this.txtVat_Tax.txtAmount.EditValue) - Convert.ToDouble(this.txtDiscount.txtAmount.EditValue);            
+        }
+
+        private void RefreshVatTaxRate()
+        {
+            object vatId = this.txtVat_Tax.txtID.EditValue;
+            if (vatId == null || vatId == DBNull.Value)
+                return;
+            DataRow dr = this.mHt_Laundary_Manager.DataSet.Tables["DM_VAT_TAX"].Rows.Find(vatId);
+            if (dr != null)
+                vat_tax_rate = dr["vat_tax_rate"];
         }
 
         private void cboCurrencyId_ComboChange(object sender, EventArgs e)
@@ -518,7 +529,7 @@ namespace GARRERIA.HotelUI.Hotel
                             exchange_rate = dr["EXCHANGE_RATE"];
                         this.NumExchangeRate.NumericTextBox.EditValue = Convert.ToDouble(exchange_rate);
                         this.mHt_Laundary_Manager.mHt_Laundary_Detail.SetValue("EXCHANGE_RATE", exchange_rate);
-                        for (int i = 0; i < mHt_Laundary_Manager.DataSet.Tables["HT_LAUNDARY_DETAIL"].Rows.Count; i++)
+                        for (int i = 0; i < base.Grid.ViewGrid.DataRowCount; i++)
                         {
                             mHt_Laundary_Manager.ColumnValueChanged(base.Grid.ViewGrid.GetDataRow(i), "UNIT_PRICE_ORIG");
                             mHt_Laundary_Manager.ColumnValueChanged(base.Grid.ViewGrid.GetDataRow(i));
