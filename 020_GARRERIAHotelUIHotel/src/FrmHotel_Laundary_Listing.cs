@@ -397,7 +397,15 @@ namespace GARRERIA.HotelUI.Hotel
         /// </summary>
         protected override void OnActivated(System.EventArgs e)
         {
-            this.Filter();
+            base.OnActivated(e);
+            try
+            {
+                this.Filter();
+            }
+            catch (Exception exc)
+            {
+                this.GARRERIAMain.ExceptionManager.ProcessException(exc);
+            }
         }
         /// <summary>
         /// A fresh manager is used only for the delete and then disposed. The list is refiltered
