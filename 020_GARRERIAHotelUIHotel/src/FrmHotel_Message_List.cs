@@ -143,12 +143,15 @@ namespace GARRERIA.HotelUI.Hotel
                 {
                     // Both time columns are unbound and built from the hour and minute fields,
                     // e.g. hour 9 and minute 5 become Number2String(9) + ":" + Number2String(5). A
-                    // null hour or minute makes Convert.ToInt32 throw, which is reported through
-                    // the exception manager.
+                    // null message hour or minute makes Convert.ToInt32 throw, which is reported
+                    // through the exception manager; a null received hour or minute leaves the
+                    // received time blank.
                     if (e.Column.FieldName == Ht_Message.Ht_MessageEnum.MESSAGE_TIME)
                         e.Value = Functions.Number2String(Convert.ToInt32(gridRow[Ht_Message.Ht_MessageEnum.MESSAGE_HOUR]))
                         + ":" + Functions.Number2String(Convert.ToInt32(gridRow[Ht_Message.Ht_MessageEnum.MESSAGE_MINUTE]));
-                    else if (e.Column.FieldName == Ht_Message.Ht_MessageEnum.RECEIVED_TIME)
+                    else if (e.Column.FieldName == Ht_Message.Ht_MessageEnum.RECEIVED_TIME
+                        && !gridRow.IsNull(Ht_Message.Ht_MessageEnum.RECEIVED_HOUR)
+                        && !gridRow.IsNull(Ht_Message.Ht_MessageEnum.RECEIVED_MINUTE))
                         e.Value = Functions.Number2String(Convert.ToInt32(gridRow[Ht_Message.Ht_MessageEnum.RECEIVED_HOUR]))
                         + ":" + Functions.Number2String(Convert.ToInt32(gridRow[Ht_Message.Ht_MessageEnum.RECEIVED_MINUTE]));
                 }
