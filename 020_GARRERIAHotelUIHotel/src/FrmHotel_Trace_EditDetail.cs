@@ -112,7 +112,7 @@ namespace GARRERIA.HotelUI.Hotel
         {
             base.UpdateInfo();
             // An existing record drops its resolved date and time only when set back to
-            // unresolved. A new record never keeps them, whatever status was picked.
+            // unresolved. A new record keeps them only when RESOLVED was picked.
             if (FlagNew == false)
             {
                 if(cboStatus.ComboBox.EditValue.ToString()==TraceStatus.UnResolved.ToString())
@@ -122,7 +122,7 @@ namespace GARRERIA.HotelUI.Hotel
                     txtHourMinuteResolved.Hour.EditValue = 0;
                 }
             }
-            else
+            else if (cboStatus.ComboBox.EditValue == null || cboStatus.ComboBox.EditValue.ToString() != TraceStatus.RESOLVED.ToString())
             {
                 DateResolvedDate.DateTime.EditValue = null;
                 txtHourMinuteResolved.Minute.EditValue = 0;
