@@ -156,11 +156,10 @@ namespace GARRERIA.HotelUI.Hotel
 
             if (this.RadioAll.Checked)
             {
-                // All rebuilds the base query, dropping the status condition and the department
-                // condition too. organizationId is cleared so no parameter is added for a
-                // placeholder that is gone.
+                // All rebuilds the base query, dropping the status condition. The department
+                // condition is put back when one is chosen, so its parameter still has a placeholder.
                 sqlFilter = "SELECT * FROM " + this.TableName + " WHERE " + Dm_Organization.GetOrganizationFilter(this.GARRERIAMain, this.DataObject.DataSet.Tables["DM_ORGANIZATION"]);
-                organizationId = null;
+                if (organizationId != null) sqlFilter = sqlFilter + " and ORGANIZATION_ID = @ORGANIZATION_ID";
             }
             DbCommand command = this.GARRERIAMain.DbMain.GetSqlStringCommand(sqlFilter);
             if (organizationId != null)
