@@ -194,7 +194,7 @@ namespace GARRERIA.HotelUI.Hotel
             // Only team-lead rows are listed, and DISTINCT drops repeated ones. Both date bounds
             // are inclusive, e.g. 1 to 31 March gives shifts dated 1 March through 31 March. The
             // casts throw if either date editor is empty.
-            SqlQuery = "SELECT DISTINCT PR_KEY_CTU,ORGANIZATION_ID,TRAN_ID,TRAN_NO,SHIFT_DATE,SHIFT_ID,COMMENTS,NEXT_PR_KEY,EMPLOYEE_ID FROM " + TableName + " WHERE IS_TEAM_LEAD = 1  and SHIFT_DATE >= " + Functions.ParseDate((DateTime)this.txtDay_Start.DateTime.EditValue) + " AND SHIFT_DATE <= " + Functions.ParseDate((DateTime)this.txtDay_End.DateTime.EditValue);
+            SqlQuery = "SELECT DISTINCT PR_KEY_CTU,ORGANIZATION_ID,TRAN_ID,TRAN_NO,SHIFT_DATE,SHIFT_TIME,SHIFT_ID,COMMENTS,NEXT_PR_KEY,EMPLOYEE_ID FROM " + TableName + " WHERE IS_TEAM_LEAD = 1  and SHIFT_DATE >= " + Functions.ParseDate((DateTime)this.txtDay_Start.DateTime.EditValue) + " AND SHIFT_DATE <= " + Functions.ParseDate((DateTime)this.txtDay_End.DateTime.EditValue);
             if (Tran_Id != string.Empty)
             {
                 SqlQuery = SqlQuery + " AND TRAN_ID = '" + (Tran_Id ?? string.Empty).Replace("'", "''") + "'";
