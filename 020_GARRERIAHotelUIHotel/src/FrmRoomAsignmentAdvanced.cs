@@ -738,7 +738,8 @@ namespace GARRERIA.HotelUI.Hotel
 		#region [COMMON METHOD] ////////////////////////////////////////////////
 		/// <summary>
 		/// Checks whether a room row can take a stay from arrive_date to depart_date inclusive. On
-		/// the arrival and departure days, only bit 4 of the last digit blocks the room. For
+		/// the arrival and departure days, bit 4 of the last digit blocks the room, and the same
+		/// checked-in (1) or reserved (2) bit on both days of a one-night stay blocks it too. For
 		/// example, 2 &amp; 4 = 0 passes, so a day shared with another stay's arrival or departure
 		/// is allowed, while 4 or 5 fails. Every day in between must be exactly 0. Dates with no
 		/// plan column are ignored, so a stay reaching past the plan is judged only on the days
@@ -760,6 +761,13 @@ namespace GARRERIA.HotelUI.Hotel
 					{
 						if ((Convert.ToInt32((decimal)rowroom[colname] % 10) & 4) != 0)
 							return false;
+						// With no day in between, the same mark on both days means the night is already held.
+						if (depart_date == arrive_date.AddDays(1))
+						{
+							string arrcolname = GARRERIA.Base.Utilities.Functions.Number2String(arrive_date.Day) + "_" + GARRERIA.Base.Utilities.Functions.Number2String(arrive_date.Month) + "_" + arrive_date.Year.ToString();
+							if (this.mHt_Folio.DataSet.Tables["PLAN_BY_ROOM"].Columns.IndexOf(arrcolname) >= 0 && (Convert.ToInt32((decimal)rowroom[arrcolname] % 10) & Convert.ToInt32((decimal)rowroom[colname] % 10) & 3) != 0)
+								return false;
+						}
 					}
 					else if ((decimal)rowroom[colname] != 0)
 						return false;
