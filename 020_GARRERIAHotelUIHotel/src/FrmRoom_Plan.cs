@@ -433,10 +433,10 @@ namespace GARRERIA.HotelUI.Hotel
             try
             {
                 GARRERIAMain.SecurityManager.CheckSecurity(GARRERIAFunctionCollection.HT_ROOM_PLAN, DataAction.PrintAction);
-                // Print uses the table from the last View with the current mDays and start date;
-                // if the dates were changed since, these can disagree with the loaded data, and
-                // before any View the table is null.
-                FrmRoom_Plan_Print mForm = new FrmRoom_Plan_Print(GARRERIAMain, mDataTable, mDays,
+                // Print loads a table for the current mDays and start date, so the report always
+                // matches the dates passed with it.
+                DataTable mPrintTable = GARRERIA.HotelBusiness.Hotel.Ht_Folio.GetPlanByRoom(GARRERIAMain, dateStart_At.DateTime.DateTime, mDays);
+                FrmRoom_Plan_Print mForm = new FrmRoom_Plan_Print(GARRERIAMain, mPrintTable, mDays,
                     dateStart_At.DateTime.DateTime);
                 mForm.ShowDialog();
             }
