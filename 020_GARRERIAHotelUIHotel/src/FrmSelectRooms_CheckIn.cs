@@ -216,16 +216,16 @@ namespace GARRERIA.HotelUI.Hotel
 			// When every room has been moved, nothing is checked in here; Ok alone tells the
 			// caller, which does the check-in itself. If the check-in list is empty, the loop
 			// below does nothing and the form closes.
-			if (gridSource.ViewGrid.RowCount == 0 && gridDestination.ViewGrid.RowCount != 0)
+			if (mScrtable.Rows.Count == 0 && mDestable.Rows.Count != 0)
 			{
 				mOk = true;
 			}
 			else
 			{
 				mOk = false;
-				for (int i = 0; i < gridDestination.ViewGrid.RowCount; i++)
+				for (int i = 0; i < mDestable.Rows.Count; i++)
 				{
-					DataRow row = gridDestination.ViewGrid.GetDataRow(i);
+					DataRow row = mDestable.Rows[i];
 
 					// Each room is checked in its own try, so one room that fails a check is
 					// reported and the loop goes on with the next room.
