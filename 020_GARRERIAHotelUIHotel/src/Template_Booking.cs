@@ -64,9 +64,10 @@ namespace GARRERIA.HotelUI.Hotel
                     // The deposit is looked up by the header's PR_KEY, so every printed room class
                     // row gets the same booking-wide deposit amount rather than a share of it.
                     row["DEPOSIT"] = Convert.ToDecimal(Ht_Deposit.GetAmountGroup(GARRERIAMain, mHt_Booking_Manager.ht_booking.DataTable.Rows[0]["PR_KEY"]));
-                    // The balance is worked out per row as the row's original total minus that
-                    // deposit. For example, a total of 500 and a deposit of 200 gives 300.
-                    row["BALANCE_AMOUNT"] = Convert.ToDecimal(row["TOTAL_AMOUNT_ORIG"]) - Convert.ToDecimal(row["DEPOSIT"]);
+                    // The balance is worked out per row as the row's original total, with that
+                    // deposit subtracted on the first printed row only. For example, a total of 500
+                    // and a deposit of 200 gives 300.
+                    row["BALANCE_AMOUNT"] = Convert.ToDecimal(row["TOTAL_AMOUNT_ORIG"]) - (dt.Rows.Count == 0 ? Convert.ToDecimal(row["DEPOSIT"]) : 0m);
                     dt.Rows.Add(row);
                 }
                
