@@ -84,7 +84,7 @@ namespace GARRERIA.HotelUI.Hotel
                 "SERVICE_ID,DESCRIPTION,ITEM_ID,ITEM_NAME,CURRENCY_ID," +
                 "EXCHANGE_RATE,UNIT_PRICE,UNIT_PRICE_ORIG,VAT_TAX_ID,DISCOUNT_RATE",
                 "QUANTITY,VAT_TAX_AMOUNT,VAT_TAX_AMOUNT_ORIG,AMOUNT,AMOUNT_ORIG,TOTAL_AMOUNT," +
-                "TOTAL_AMOUNT_ORIG,DISCOUNT_AMOUNT,DISCOUNT_AMOUNT_ORIG");
+                "TOTAL_AMOUNT_ORIG,DISCOUNT_AMOUNT,DISCOUNT_AMOUNT_ORIG,SERVICE_AMOUNT,SERVICE_AMOUNT_ORIG");
             // DataMember must name the table built above, or the report bands bind to nothing.
             DataSource = DataSet;
             DataMember = "Template_Group_Billing";
@@ -129,7 +129,7 @@ namespace GARRERIA.HotelUI.Hotel
                     "SERVICE_ID,DESCRIPTION,ITEM_ID,ITEM_NAME,CURRENCY_ID," +
                     "EXCHANGE_RATE,UNIT_PRICE,UNIT_PRICE_ORIG,VAT_TAX_ID,DISCOUNT_RATE",
                     "QUANTITY,VAT_TAX_AMOUNT,VAT_TAX_AMOUNT_ORIG,AMOUNT,AMOUNT_ORIG,TOTAL_AMOUNT," +
-                    "TOTAL_AMOUNT_ORIG,DISCOUNT_AMOUNT,DISCOUNT_AMOUNT_ORIG");
+                    "TOTAL_AMOUNT_ORIG,DISCOUNT_AMOUNT,DISCOUNT_AMOUNT_ORIG,SERVICE_AMOUNT,SERVICE_AMOUNT_ORIG");
                 DataSource = DataSet;
                 DataMember = "Template_Group_Billing";
 
@@ -272,8 +272,8 @@ namespace GARRERIA.HotelUI.Hotel
                         }
                         return GARRERIA.Base.Utilities.Functions.ConvertToString(total, decimalsymbol, thousandsymbol);
                     }
-                // SERVICE_AMOUNT is not a summed grouping column, so this total depends on the
-                // column surviving the grouping step.
+                // SERVICE_AMOUNT is a summed grouping column, so this total also equals the sum
+                // of the grouped lines.
                 case "SERVICE_AMOUNT":
                     {
                         decimal total = 0;
