@@ -238,7 +238,7 @@ namespace GARRERIA.POSReport.Prints
 
                 if (row["TON_CUOI_SERI_END"].ToString() == "") { row["TON_CUOI_SERI_END"] = 0; }
                 if (row["TON_CUOI_SERI_START"].ToString() == "") { row["TON_CUOI_SERI_START"] = 0; }
-                row["TON_CUOI_SO_LUONG"] = Convert.ToDecimal(row["TON_CUOI_SERI_END"]) - Convert.ToDecimal(row["TON_CUOI_SERI_START"]) + 1;
+                row["TON_CUOI_SO_LUONG"] = Convert.ToDecimal(row["TON_CUOI_SERI_END"]) == 0 ? 0m : Convert.ToDecimal(row["TON_CUOI_SERI_END"]) - Convert.ToDecimal(row["TON_CUOI_SERI_START"]) + 1;
 
                 row["SERI_START"] = FormatHD(Convert.ToDecimal(row["SERI_START"]), number_char);
                 row["SERI_END"] = FormatHD(Convert.ToDecimal(row["SERI_END"]), number_char);
