@@ -55,7 +55,7 @@ namespace GARRERIA.POSReport.Pos
             decimal _price;
             _price = 0;
 
-            string sql = "select UNIT_PRICE from POS_ITEM_PRICE_FOR_DELIVERY where ITEM_ID=" + GARRERIAMain.BuildParameterName("ITEM_ID") + " and  EFFECTIVE_DATE <=" + GARRERIAMain.BuildParameterName("START_DATE") + " and " + FilterString;
+            string sql = "select UNIT_PRICE from POS_ITEM_PRICE_FOR_DELIVERY where ITEM_ID=" + GARRERIAMain.BuildParameterName("ITEM_ID") + " and  EFFECTIVE_DATE <=" + GARRERIAMain.BuildParameterName("START_DATE") + " and " + FilterString + " order by EFFECTIVE_DATE desc";
 
             System.Data.Common.DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             GARRERIAMain.DbMain.AddInParameter(cmd, "START_DATE", DbType.Date, ReportPeriod.DayStart);
