@@ -370,7 +370,7 @@ namespace GARRERIA.POSReport.Pos
 		    // Each of the eight loads fills one block of figures and returns SUM(x * 0) for the
 		    // rest. This keeps every column present and numeric in every row. Grouping on the key
 		    // plus SHIFT_ID then folds the rows into one per key, with all blocks summed.
-		    Functions.GroupTable(DataSet, Template_Table_Tmp, Template_Table_Tmp, fieldlist + ", SHIFT_ID",
+		    Functions.GroupTable(DataSet, Template_Table_Tmp, Template_Table_Tmp, fieldlist.Replace("LEDGER_VIEW.ORGANIZATION_ID", "ORGANIZATION_ID") + ", SHIFT_ID",
 		    "AMOUNT_DEBIT_BEGINNING,AMOUNT_DEBIT_BEGINNING_EXTRA,AMOUNT_DEBIT_BEGINNING_ORIG,QUANTITY_DEBIT_BEGINNING,AMOUNT_CREDIT_BEGINNING,AMOUNT_CREDIT_BEGINNING_EXTRA,AMOUNT_CREDIT_BEGINNING_ORIG,QUANTITY_CREDIT_BEGINNING,AMOUNT_DEBIT,AMOUNT_DEBIT_EXTRA,AMOUNT_DEBIT_ORIG,AMOUNT_CREDIT,AMOUNT_CREDIT_EXTRA,AMOUNT_CREDIT_ORIG,QUANTITY_DEBIT,QUANTITY_CREDIT,AMOUNT_DEBIT_ACCU,AMOUNT_DEBIT_ACCU_EXTRA,AMOUNT_DEBIT_ACCU_ORIG,AMOUNT_CREDIT_ACCU,AMOUNT_CREDIT_ACCU_EXTRA,AMOUNT_CREDIT_ACCU_ORIG,QUANTITY_DEBIT_ACCU,QUANTITY_CREDIT_ACCU");
 		    // Default 0 means rows with no credit-limit match show zero instead of null.
 		    DataColumn Column = new DataColumn("CREDIT_LIMIT", Type.GetType("System.Decimal"));
@@ -379,7 +379,7 @@ namespace GARRERIA.POSReport.Pos
 
             string pr_detail_field = string.Empty;
 
-            // If ITEM_COMBO_ID is grouped, it replaces PR_DETAIL_ID as the credit-limit key in the
+            // If ITEM_COMBO_ID is grouped, it is added to the credit-limit key in the
             // SELECT.
             if (Utilities.Functions.InList("PR_DETAIL_ID", fieldlist))
             {
@@ -388,7 +388,7 @@ namespace GARRERIA.POSReport.Pos
 
             if (Utilities.Functions.InList("ITEM_COMBO_ID", fieldlist))
             {
-                pr_detail_field = "ITEM_COMBO_ID";
+                pr_detail_field += (pr_detail_field != string.Empty ? "," : string.Empty) + "ITEM_COMBO_ID";
             }
 
             DataTable dtTemp = null;
