@@ -36,10 +36,11 @@ namespace GARRERIA.POSReport.Pos
             DataSet.Tables[Template_Table_Tmp].Columns.Add(col_need);
             foreach (DataRow dr in DataSet.Tables[Template_Table_Tmp].Rows)
             {
-                // A NULL EXPIRED_DATE makes this cast throw. Past-dated stock gives negative
+                // A NULL EXPIRED_DATE keeps the column default. Past-dated stock gives negative
                 // values. For example, expiry on the 10th with a period ending on the 15th gives
                 // -5.
-                dr["REMAIN_DAYS"] = (((DateTime)dr["EXPIRED_DATE"]).Date - ReportPeriod.DayEnd.Date).Days;
+                if (dr["EXPIRED_DATE"] != DBNull.Value)
+                    dr["REMAIN_DAYS"] = (((DateTime)dr["EXPIRED_DATE"]).Date - ReportPeriod.DayEnd.Date).Days;
                 dr.EndEdit();
             }
             DataSet.Tables[Template_Table_Tmp].AcceptChanges();
