@@ -547,6 +547,7 @@ namespace GARRERIA.POSReport.Pos
                     {
                         rowTmpnew[col.ColumnName] = rowTmp[col.ColumnName];                       
                     }
+                    rowTmpnew["PR_DETAIL_ID"] = rowTmp["PR_DETAIL_ID"].ToString();
                     // SUM_SO_BINH is the quantity converted by the KG rate. For example, 36 at a
                     // rate of 12 gives 3.
                     rowTmpnew["SUM_SO_BINH"] = Convert.ToDecimal(rowTmpnew["SUM_QUANTITY_WH"]) /
