@@ -36,9 +36,9 @@ namespace GARRERIA.POSReport.Pos
             DataSet.Tables[Template_Table_Tmp].Columns.Add(col_need);
             foreach (DataRow dr in DataSet.Tables[Template_Table_Tmp].Rows)
             {
-                // A NULL EXPIRED_DATE makes this cast throw. Expired goods give negative values.
+                // A NULL EXPIRED_DATE leaves the value empty. Expired goods give negative values.
                 // For example, expiry on the 20th with a period ending on the 18th gives 2.
-                dr["REMAIN_DAYS"] = (((DateTime)dr["EXPIRED_DATE"]).Date - ReportPeriod.DayEnd.Date).Days;
+                dr["REMAIN_DAYS"] = dr["EXPIRED_DATE"] == DBNull.Value ? (object)DBNull.Value : (((DateTime)dr["EXPIRED_DATE"]).Date - ReportPeriod.DayEnd.Date).Days;
                 dr.EndEdit();
             }
             DataSet.Tables[Template_Table_Tmp].AcceptChanges();
