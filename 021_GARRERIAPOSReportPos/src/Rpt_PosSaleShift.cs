@@ -32,7 +32,8 @@ namespace GARRERIA.POSReport.Pos
             DataSet.Tables[Template_Table_Tmp].Columns.Add(dataColumn);
 			foreach (DataRow dataRow in DataSet.Tables[Template_Table_Tmp].Rows)
 			{
-                dataRow["REMAIN_DAYS"] = ((DateTime)dataRow["EXPIRED_DATE"]).Date.Subtract(ReportPeriod.DayEnd.Date).Days;
+                if (dataRow["EXPIRED_DATE"] != DBNull.Value)
+                    dataRow["REMAIN_DAYS"] = ((DateTime)dataRow["EXPIRED_DATE"]).Date.Subtract(ReportPeriod.DayEnd.Date).Days;
 				dataRow.EndEdit();
 			}
 			DataSet.Tables[Template_Table_Tmp].AcceptChanges();
@@ -62,7 +63,7 @@ namespace GARRERIA.POSReport.Pos
                     crosstabledata.PrimaryKey = new DataColumn[] { crosstabledata.Columns["MONTH_ID"] };
                     int monthCount = ReportPeriod.DayEnd.Month + (ReportPeriod.DayEnd.Year * 12);
                     monthCount -= (ReportPeriod.DayStart.Month + (ReportPeriod.DayStart.Year * 12));
-                    for (int i = 0; i <= monthCount; i++)
+                    for (int i = 0; i <= Math.Min(monthCount, 11); i++)
                     {
                         DataRow dataRow = crosstabledata.NewRow();
                         dataRow["MONTH_ID"] = Convert.ToString(ReportPeriod.DayStart.AddMonths(i).Month).PadLeft(2, '0');
