@@ -149,6 +149,8 @@ namespace GARRERIA.POSReport.Pos
                     {
                         rowTmp[column.ColumnName] = row[column.ColumnName];
                     }
+                    if (rowTmp["PR_DETAIL_ID"] == DBNull.Value)
+                        rowTmp["PR_DETAIL_ID"] = row["PR_DETAIL_ID"].ToString();
                     rowTmp["SUM_SO_BINH"] = Convert.ToDecimal(rowTmp["SUM_QUANTITY_WH"]) / Convert.ToDecimal(rowTmp["CONVERSION_RATE"]);
                     rowTmp["SO_BINH_GN"] = Convert.ToDecimal(rowTmp["SUM_QUANTITY_WH"]) / Convert.ToDecimal(rowTmp["CONVERSION_RATE"]);
                     rowTmp["SAN_LUONG_GN"] = Convert.ToDecimal(rowTmp["SUM_QUANTITY_WH"]);
@@ -200,7 +202,7 @@ namespace GARRERIA.POSReport.Pos
                     if (Convert.ToInt32(newRow["SO_QUANG"]) > 0)
                     {
                         newRow["NGAY_LO"] = Convert.ToDecimal(newRow["TIME_KHOANG"]) / Convert.ToDecimal(newRow["SO_QUANG"]);
-                        newRow["NGAY_BINH"] = Convert.ToDecimal(newRow["NGAY_LO"]) / (Convert.ToDecimal(newRow["BQ_1_LAN"]) * Convert.ToDecimal(newRow["CONVERSION_RATE"]));
+                        newRow["NGAY_BINH"] = Convert.ToDecimal(newRow["NGAY_LO"]) / (Convert.ToDecimal(newRow["BQ_1_LAN"]) / Convert.ToDecimal(newRow["CONVERSION_RATE"]));
                     }
                     newRow.EndEdit();
                 }
