@@ -29,7 +29,7 @@ namespace GARRERIA.POSReport.Pos
                             CONVERSION_RATE, PR_DET.MOBILE_PHONE,PR_DET.PHONE,PR_DET.PROVINCE_ID,PR_DET.DISTRICT_ID,PR_DET.COMMUNE_ID,
                             PR_DET.HAMLET_ID,PR_DET.STREET_ID,DM_STREETS.STREET_NAME
                             from(select PR_DETAIL_ID, MIN(tran_date) tran_date_min from POS_SALE_VIEW group by PR_DETAIL_ID) tbl_min 
-                            LEFT JOIN POS_SALE_VIEW on tbl_min.PR_DETAIL_ID = POS_SALE_VIEW.PR_DETAIL_ID 
+                            LEFT JOIN POS_SALE_VIEW on tbl_min.PR_DETAIL_ID = POS_SALE_VIEW.PR_DETAIL_ID and POS_SALE_VIEW.TRAN_DATE = tbl_min.tran_date_min 
                             LEFT JOIN DM_PR_DETAIL PR_DET ON POS_SALE_VIEW.PR_DETAIL_ID = PR_DET.PR_DETAIL_ID 
                             LEFT JOIN DM_UNIT_CONVERSION ON POS_SALE_VIEW.UNIT_ID = DM_UNIT_CONVERSION.MAIN_UNIT_ID and EXTRA_UNIT_ID = 'KG' 
                             LEFT JOIN DM_STREETS ON PR_DET.STREET_ID = DM_STREETS.STREET_ID where " +
