@@ -98,10 +98,10 @@ namespace GARRERIA.POSReport.Pos
         private decimal GetUnitPriceItem(string item_id)
         {
             decimal kq = 0;
-            // There is no ORDER BY, so if several prices are effective, ExecuteScalar returns
-            // whichever row the database yields first, not necessarily the newest one.
+            // Rows are ordered newest effective date first, so if several prices are effective,
+            // ExecuteScalar returns the one in effect on the start date.
             // FilterString is applied to this table too, so every column it names must exist here.
-            string sql = "select UNIT_PRICE from POS_ITEM_PRICE_FOR_DELIVERY where ITEM_ID=" + GARRERIAMain.BuildParameterName("ITEM_ID") + " and  EFFECTIVE_DATE <=" + GARRERIAMain.BuildParameterName("START_DATE") + " and " + FilterString;
+            string sql = "select UNIT_PRICE from POS_ITEM_PRICE_FOR_DELIVERY where ITEM_ID=" + GARRERIAMain.BuildParameterName("ITEM_ID") + " and  EFFECTIVE_DATE <=" + GARRERIAMain.BuildParameterName("START_DATE") + " and " + FilterString + " order by EFFECTIVE_DATE desc";
             DbCommand ts = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             GARRERIAMain.DbMain.AddInParameter(ts, "START_DATE", DbType.Date, ReportPeriod.DayStart);
             GARRERIAMain.DbMain.AddInParameter(ts, "ITEM_ID", DbType.String, item_id);
