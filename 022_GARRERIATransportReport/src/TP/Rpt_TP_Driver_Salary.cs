@@ -92,8 +92,8 @@ namespace GARRERIA.TransportReport.TP
                 // makes dv[0] the latest such tariff.
                 dv = new DataView(this.DataSet.Tables["TP_SALARY_COST"],
                     "ROUTE_ID = '" + row["ROUTE_ID"].ToString() +
-                    "' AND VOLUME_TOTAL_FROM <= " + (decimal)row["VOLUME_TOTAL"] +
-                    " AND VOLUME_TOTAL_TO >= " + (decimal)row["VOLUME_TOTAL"] +
+                    "' AND VOLUME_TOTAL_FROM <= " + ((decimal)row["VOLUME_TOTAL"]).ToString(System.Globalization.CultureInfo.InvariantCulture) +
+                    " AND VOLUME_TOTAL_TO >= " + ((decimal)row["VOLUME_TOTAL"]).ToString(System.Globalization.CultureInfo.InvariantCulture) +
                     " AND ORGANIZATION_ID = '" + row["ORGANIZATION_ID"].ToString() + "'" +
                     " AND VALID_DATE <= " + GARRERIA.Base.Utilities.Functions.ParseDateFilter((DateTime)row["DEPART_DATE"]) + " ",
                     "VALID_DATE DESC",
