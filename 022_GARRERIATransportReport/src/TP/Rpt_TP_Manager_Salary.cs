@@ -126,8 +126,8 @@ namespace GARRERIA.TransportReport.TP
                 // The band is matched by volume and organization only, with no route, and the
                 // latest valid tariff comes first.
                 dv = new DataView(this.DataSet.Tables["TP_SALARY_COST"],
-                    "VOLUME_TOTAL_FROM <= " + (decimal)row["VOLUME_TOTAL"] +
-                    " AND VOLUME_TOTAL_TO >= " + (decimal)row["VOLUME_TOTAL"] +
+                    "VOLUME_TOTAL_FROM <= " + ((decimal)row["VOLUME_TOTAL"]).ToString(System.Globalization.CultureInfo.InvariantCulture) +
+                    " AND VOLUME_TOTAL_TO >= " + ((decimal)row["VOLUME_TOTAL"]).ToString(System.Globalization.CultureInfo.InvariantCulture) +
                     " AND ORGANIZATION_ID = '" + row["ORGANIZATION_ID"].ToString() + "'" +
                     " AND VALID_DATE <= " + GARRERIA.Base.Utilities.Functions.ParseDateFilter((DateTime)row["DEPART_DATE"]) + " ",
                     "VALID_DATE DESC",
