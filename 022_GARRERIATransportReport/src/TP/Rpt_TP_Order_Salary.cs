@@ -49,6 +49,12 @@ namespace GARRERIA.TransportReport.TP
                 addSQL += strADD1.Replace("@driver_id", row["DRIVER_ID"].ToString().Replace("]", "]]")).Replace("@driver_name", row["DRIVER_NAME"].ToString().Replace("'", "''"));
                 pivotSQL += strPivot.Replace("@driver_id", row["DRIVER_ID"].ToString().Replace("]", "]]"));
             }
+            if (addSQL.Length == 0)
+            {
+                if (!this.DataSet.Tables.Contains(Template_Table_Tmp))
+                    this.DataSet.Tables.Add(Template_Table_Tmp);
+                return;
+            }
             // Drops the trailing comma left by the loop.
             addSQL = addSQL.Remove(addSQL.Length - 1, 1);
             pivotSQL = pivotSQL.Remove(pivotSQL.Length - 1, 1);
