@@ -47,7 +47,7 @@ namespace GARRERIA.TransportReport.TP
                                         LEFT JOIN 
                                         (select organization_id, route_id, VOLUME_TOTAL_FROM, VOLUME_TOTAL_TO, PRICE, VALID_DATE 
                                         from tp_salary_cost 
-                                        WHERE ORGANIZATION_ID + ROUTE_ID + STR(VOLUME_TOTAL_FROM) + STR(VOLUME_TOTAL_TO) + CONVERT(VARCHAR(20),VALID_DATE) 
+                                        WHERE PRICE_TYPE = 'LXE' AND ORGANIZATION_ID + ROUTE_ID + STR(VOLUME_TOTAL_FROM) + STR(VOLUME_TOTAL_TO) + CONVERT(VARCHAR(20),VALID_DATE) 
                                         IN 
                                         (SELECT ORGANIZATION_ID + ROUTE_ID + STR(VOLUME_TOTAL_FROM) + STR(VOLUME_TOTAL_TO)+ CONVERT(VARCHAR(20),MAX(VALID_DATE))
                                         FROM tp_salary_cost WHERE PRICE_TYPE = 'LXE' GROUP BY organization_id, route_id, VOLUME_TOTAL_FROM, VOLUME_TOTAL_TO )
