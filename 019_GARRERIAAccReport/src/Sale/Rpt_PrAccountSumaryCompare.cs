@@ -290,7 +290,7 @@ namespace GARRERIA.AccReport.Sale
             DataSet.Tables[Template_Table_Tmp].Columns.Add(column);
 
             //biến số ngày đầu kỳ, cuối kỳ, đầu năm ngoái, cuối năm ngoái tính theo số tháng
-            int tuThang = ReportPeriod.DayStart.AddDays(-1).Month - GARRERIAMain.DayStartOfCurrentYear.Month + 2;
+            int tuThang = ReportPeriod.DayStart.Month - GARRERIAMain.DayStartOfCurrentYear.Month + 1;
             int denThang = ReportPeriod.DayEnd.Month - GARRERIAMain.DayStartOfCurrentYear.Month + 2;
 
             //biến số ngày đầu kỳ, cuối kỳ, đầu năm ngoái, cuối năm ngoái tính theo số ngày
