@@ -191,6 +191,11 @@ namespace GARRERIA.AccReport.Sale
                 }
 
                 int DueAge1 = 0;
+                int DueAge2 = 0;
+                int PeriodIQ = 0;
+                int PeriodIIQ = 0;
+                int PeriodIIIQ = 0;
+                int PeriodIVQ = 0;
                 string DueDateType = string.Empty;
                 // Rows.Find needs a primary key on DM_PAYMENT_TERM. The (int) cast requires
                 // DUE_DAYS to be non-null.
@@ -201,6 +206,11 @@ namespace GARRERIA.AccReport.Sale
                     // An empty due-date type counts as a plain day count.
                     if (DueDateType == string.Empty) DueDateType = DateType.DAY;
                     DueAge1 = (int)PaymentTermRow["DUE_DAYS"];
+                    DueAge2 = (int)PaymentTermRow["DUE_DAYS1"];
+                    PeriodIQ = (int)PaymentTermRow["PAYMENT_DAY_SAME_MONTH"];
+                    PeriodIIQ = (int)PaymentTermRow["PAYMENT_DAY_NEXT_MONTH"];
+                    PeriodIIIQ = (int)PaymentTermRow["PAYMENT_DAY_NEXT_MONTH1"];
+                    PeriodIVQ = (int)PaymentTermRow["PAYMENT_DAY_NEXT_MONTH2"];
                 }
 
                 //xac dinh ngay thanh toan
@@ -240,6 +250,48 @@ namespace GARRERIA.AccReport.Sale
                     else
                     {
                         payment_date = new DateTime(date.Year, date.Month, Math.Min(DueAge1, DateTime.DaysInMonth(date.Year, date.Month)));
+                    }
+                }
+                else if (DueDateType == DateType.FIXED_DATE_THIS_MONTH_NEXT_MONTH)
+                {
+                    DateTime date = (DateTime)row["SALE_TRAN_DATE"];
+                    if (date.Day > DueAge1)
+                    {
+                        date = ((DateTime)row["SALE_TRAN_DATE"]).AddMonths(1);
+                        payment_date = new DateTime(date.Year, date.Month, PeriodIIQ);
+                    }
+                    else
+                    {
+                        payment_date = new DateTime(date.Year, date.Month, PeriodIQ);
+                    }
+                }
+                else if (DueDateType == DateType.FIXED_DATE_NEXT_MONTH1)
+                {
+                    DateTime date = ((DateTime)row["SALE_TRAN_DATE"]).AddMonths(1);
+                    if (((DateTime)row["SALE_TRAN_DATE"]).Day > DueAge1)
+                    {
+                        payment_date = new DateTime(date.Year, date.Month, PeriodIIQ);
+                    }
+                    else
+                    {
+                        payment_date = new DateTime(date.Year, date.Month, PeriodIIIQ);
+                    }
+                }
+                else if (DueDateType == DateType.FIXED_DATE_NEXT_MONTH2)
+                {
+                    DateTime date = ((DateTime)row["SALE_TRAN_DATE"]).AddMonths(1);
+                    int sale_day = ((DateTime)row["SALE_TRAN_DATE"]).Day;
+                    if (sale_day <= DueAge1)
+                    {
+                        payment_date = new DateTime(date.Year, date.Month, PeriodIIQ);
+                    }
+                    else if (sale_day <= DueAge2)
+                    {
+                        payment_date = new DateTime(date.Year, date.Month, PeriodIIIQ);
+                    }
+                    else
+                    {
+                        payment_date = new DateTime(date.Year, date.Month, PeriodIVQ);
                     }
                 }
 
@@ -341,7 +393,7 @@ namespace GARRERIA.AccReport.Sale
 
                 //Khoang thoi gian xac dinh nam dau
                 this.ReportPeriod = new ReportPeriod(string.Empty, this.GARRERIAMain.DayStartOfFirstYear,
-                        this.GARRERIAMain.DayStartOfCurrentYear, this.ReportPeriod.DayStart.AddDays(-1), this.GARRERIAMain.DayStartOfCurrentYear);
+                        this.GARRERIAMain.DayStartOfCurrentYear, RPTmp.DayStart.AddDays(-1), this.GARRERIAMain.DayStartOfCurrentYear);
 
                 //Tinh so lieu nam dau
                 Query_Name = "TMP";
@@ -516,7 +568,7 @@ namespace GARRERIA.AccReport.Sale
                         //Ngày <= due age 1 nhận vào ngày... thanh toán
                         //Ngày > due age 1 nhận vào ngày... thánh toán
                         DateTime date = (DateTime)row["SALE_TRAN_DATE"];
-                        // Here the boundary is >, unlike the >= at line 465. With DueAge1 of 15, a
+                        // Here the boundary is >, unlike the >= in the FIXED_DATE_THIS_MONTH branch. With DueAge1 of 15, a
                         // sale on the 15th is paid on PeriodIQ in the same month, and a sale on
                         // the 16th on PeriodIIQ in the next month.
                         if (date.Day > DueAge1)
