@@ -340,7 +340,8 @@ namespace GARRERIA.AccReport.Sale
                 {
                     totalremainamountitem = (decimal)row["REMAIN_AMOUNT"];
                 }
-                else row["TOTAL_REMAIN_AMOUNT_SBO_ITEM"] = (decimal)row["REMAIN_AMOUNT"] + totalremainamountitem;
+                else totalremainamountitem = (decimal)row["REMAIN_AMOUNT"] + totalremainamountitem;
+                row["TOTAL_REMAIN_AMOUNT_SBO_ITEM"] = totalremainamountitem;
 
                 pr_detail_id = row["PR_DETAIL_ID"].ToString().Trim();
                 pr_sbo_id = row["SALE_SBO_TRAN_NO"].ToString().Trim();
