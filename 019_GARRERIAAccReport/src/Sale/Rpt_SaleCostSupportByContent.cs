@@ -131,10 +131,10 @@ namespace GARRERIA.AccReport.Sale
             string childOrganizations = string.Empty;
             foreach (DataRow rowOrgnizationDistinct in dtOrganization.Rows)
             {
-                childOrganizations = GetChildOrganizationRecursive(dtOrganization_2, rowOrgnizationDistinct["ORGANIZATION_ID"].ToString()) + rowOrgnizationDistinct["ORGANIZATION_ID"].ToString();
+                childOrganizations = "," + GetChildOrganizationRecursive(dtOrganization_2, rowOrgnizationDistinct["ORGANIZATION_ID"].ToString()) + rowOrgnizationDistinct["ORGANIZATION_ID"].ToString() + ",";
                 foreach (DataRow rowSaleCostSupportByOragnization in this.DataSet.Tables[Template_Table_Tmp].Rows)
                 {
-                    if (childOrganizations.Contains(rowSaleCostSupportByOragnization["ORGANIZATION_ID"].ToString()))
+                    if (childOrganizations.Contains("," + rowSaleCostSupportByOragnization["ORGANIZATION_ID"].ToString() + ","))
                     {
                         rowSaleCostSupportByOragnization["PARENT_ORGANIZATION"] = rowOrgnizationDistinct["ORGANIZATION_ID"];
                     }
@@ -145,7 +145,7 @@ namespace GARRERIA.AccReport.Sale
                 }
                 foreach (DataRow rowSaleCostSupportBySupporter in this.DataSet.Tables["QUANTITY_SUM"].Rows)
                 {
-                    if (childOrganizations.Contains(rowSaleCostSupportBySupporter["ORGANIZATION_ID"].ToString()))
+                    if (childOrganizations.Contains("," + rowSaleCostSupportBySupporter["ORGANIZATION_ID"].ToString() + ","))
                     {
                         rowSaleCostSupportBySupporter["PARENT_ORGANIZATION"] = rowOrgnizationDistinct["ORGANIZATION_ID"];
                     }
