@@ -139,7 +139,7 @@ namespace GARRERIA.AccReport.Asset
             int imonth1 = ReportPeriod.DayStart.Month;
             int nmonth = (imonth2 + ReportPeriod.DayEnd.Year * 12) - imonth1 - ReportPeriod.DayStart.Year * 12;
 
-            for (int i = 0; i <= nmonth; i++)
+            for (int i = 0; i <= Math.Min(nmonth, 11); i++)
             {
                 DataRow dr = crosstabledata.NewRow();
                 dr["MONTH_ID"] = Convert.ToString(ReportPeriod.DayStart.AddMonths(i).Month).PadLeft(2, '0');

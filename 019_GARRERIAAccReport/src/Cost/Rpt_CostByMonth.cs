@@ -55,7 +55,7 @@ namespace GARRERIA.AccReport.Cost
 				crosstabledata.PrimaryKey = new DataColumn[] { crosstabledata.Columns["MONTH_ID"] };
 				int count = ((ReportPeriod.DayEnd.Month + (ReportPeriod.DayEnd.Year * 12)) - (ReportPeriod.DayStart.Month) - (ReportPeriod.DayStart.Year * 12));
 				string mValueField = string.Empty;
-				for (int row = 0; row <= count; row++)
+				for (int row = 0; row <= Math.Min(count, 11); row++)
 				{
 					DataRow foundRow = crosstabledata.NewRow();
 					foundRow["MONTH_ID"] = Convert.ToString(ReportPeriod.DayStart.AddMonths(row).Month).PadLeft(2, '0');

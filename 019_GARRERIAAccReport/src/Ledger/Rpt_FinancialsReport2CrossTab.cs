@@ -343,14 +343,14 @@ namespace GARRERIA.AccReport.Ledger
 
                         // Months are counted as year*12+month. For example, January to March of
                         // the same year gives 2, and the loop from 0 to 2 yields three months.
-                        // MONTH_ID holds only the month number and is the primary key, so a period
-                        // longer than 12 months would repeat a key and make Rows.Add throw.
+                        // MONTH_ID holds only the month number and is the primary key, so at most
+                        // 12 months are added.
                         int begin = ReportPeriod.DayEnd.Month + ReportPeriod.DayEnd.Year * 12;
                         int end = ReportPeriod.DayStart.Month + ReportPeriod.DayStart.Year * 12;
 
                         numMonths = begin - end;
 
-                        for (int j = 0; j <= numMonths; j++)
+                        for (int j = 0; j <= Math.Min(numMonths, 11); j++)
                         {
                             DataRow row = crosstabledata.NewRow();
                             row["MONTH_ID"] = Convert.ToString(ReportPeriod.DayStart.AddMonths(j).Month).PadLeft(2, '0');

@@ -191,7 +191,7 @@ namespace GARRERIA.AccReport.Purchase
                     }
                     
                     DataRow row;
-                    for (int i = 0; i <= MonthBefore; i++)
+                    for (int i = 0; i <= Math.Min(MonthBefore, 11); i++)
                     {
                         row = crosstabledata.NewRow();
                         row["MONTH_ID"] = Convert.ToString(ReportPeriod.DayStart.AddMonths(i).Month).PadLeft(2,'0');

@@ -150,7 +150,7 @@ namespace GARRERIA.AccReport.Purchase
                     this.crosstabledata.PrimaryKey = new DataColumn[] { this.crosstabledata.Columns["MONTH_ID"] };
 
                     int year1 = (this.ReportPeriod.DayEnd.Month + (this.ReportPeriod.DayEnd.Year * 12)) - this.ReportPeriod.DayStart.Month - this.ReportPeriod.DayStart.Year * 12;
-                    for (int i = 0; i <= year1; i++)
+                    for (int i = 0; i <= Math.Min(year1, 11); i++)
                     {
                         DataRow drmonth = this.crosstabledata.NewRow();
                         drmonth["MONTH_ID"] = Convert.ToString(this.ReportPeriod.DayStart.AddMonths(i).Month).PadLeft(2, '0');

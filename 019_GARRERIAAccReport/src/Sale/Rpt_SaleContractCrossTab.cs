@@ -187,7 +187,7 @@ namespace GARRERIA.AccReport.Sale
                     {
                         row["MONTH_ID"] = row["MONTH"].ToString().PadLeft(2, '0');
                     }
-                    for (int i = 0; i <= monthcount; i++)
+                    for (int i = 0; i <= Math.Min(monthcount, 11); i++)
                     {
                         DataRow newRow = crosstabledata.NewRow();
                         newRow["MONTH_ID"] = Convert.ToString(ReportPeriod.DayStart.AddMonths(i).Month).PadLeft(2, '0');

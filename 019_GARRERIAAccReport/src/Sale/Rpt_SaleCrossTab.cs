@@ -133,16 +133,15 @@ namespace GARRERIA.AccReport.Sale
                     crosstabledata.Columns.Add(dataCol);
                     dataCol= new DataColumn("MONTH_NAME", System.Type.GetType("System.String"));
                     crosstabledata.Columns.Add(dataCol);
-                    // MONTH_ID is the primary key and holds only the month number. A period
-                    // covering more than twelve months repeats a key, and Rows.Add then throws a
-                    // ConstraintException.
+                    // MONTH_ID is the primary key and holds only the month number, so at most
+                    // twelve months are added.
                     crosstabledata.PrimaryKey = new DataColumn[] { crosstabledata.Columns["MONTH_ID"] };
 
                     // Counts whole calendar months between the start and end months. For example,
                     // start month 11 of year Y and end month 2 of year Y+1 give (2 + 12(Y+1)) -
                     // (11 + 12Y) = 3, so the loop runs i = 0..3 and creates 4 month rows.
                     int m = (ReportPeriod.DayEnd.Month + ReportPeriod.DayEnd.Year * 12) - (ReportPeriod.DayStart.Month + ReportPeriod.DayStart.Year * 12);
-                    for (int i = 0; i <= m; i++)
+                    for (int i = 0; i <= Math.Min(m, 11); i++)
                     {
                         DataRow r = crosstabledata.NewRow();
                         r["MONTH_ID"] = Convert.ToString(ReportPeriod.DayStart.AddMonths(i).Month).PadLeft(2, '0');

@@ -263,7 +263,7 @@ namespace GARRERIA.AccReport.Sale
                         row1[CrosstabConstants.MONTH_ID] = row1[ReportField.MONTH].ToString().PadLeft(2, '0');
                     }
 
-                    for (int j = 0; j <= numberofmonth; j++)
+                    for (int j = 0; j <= Math.Min(numberofmonth, 11); j++)
                     {
                         DataRow drnew = crosstabledata.NewRow();
                         drnew[CrosstabConstants.MONTH_ID] = Convert.ToString(ReportPeriod.DayStart.AddMonths(j).Month).PadLeft(2, '0');

@@ -486,7 +486,7 @@ namespace GARRERIA.AccReport.Sale
 						dr["MONTH_ID"]	=	dr["MONTH"].ToString().PadLeft(2,'0');
 					}
 					//Update Crosstabledata
-					for (int i = 0 ; i <= month_count ; i++)
+					for (int i = 0 ; i <= Math.Min(month_count, 11) ; i++)
 					{
 						row	=	crosstabledata.NewRow();
 						row["MONTH_ID"] = Convert.ToString(ReportPeriod.DayStart.AddMonths(i).Month).PadLeft(2,'0');

@@ -360,7 +360,7 @@ namespace GARRERIA.AccReport.Sale
 
 
                     // đưa dữ liệu vào bảng tạm
-                    for (int i = 0; i <= countday; i++)
+                    for (int i = 0; i <= Math.Min(countday, 11); i++)
                     {
                         DataRow newRow = crosstabledata.NewRow();
 
