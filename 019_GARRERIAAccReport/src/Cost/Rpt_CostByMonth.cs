@@ -162,6 +162,8 @@ namespace GARRERIA.AccReport.Cost
 		/// <param name="onlyone">Chỉ có liệt kê 1 lần hay không. Nếu true thì chỉ có 1 cột thì không đưa vào group</param>
 		private void UpdateField(string fieldname, DataRow row, bool onlyone)
 		{
+			if (crosstable == null)
+				return;
 			for (int i = 0; i < crosstable.Rows.Count; i++)
 			{
 				DataRow fieldrow = sys_reportfield.DataTable.Rows.Find(fieldname + "_" + crosstable.Rows[i][crossidfield]);

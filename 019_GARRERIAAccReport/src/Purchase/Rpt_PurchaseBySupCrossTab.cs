@@ -27,6 +27,7 @@ namespace GARRERIA.AccReport.Purchase
         public override void CalculateReport()
         {
             crosstablename = (Sys_Report_Config.GetConfigValue("CROSS_TAB_TABLE_NAME")).ToString();
+            crosstabledata = new DataTable();
 
             string itemclassid_do=string.Empty, itemclassid_xang=string.Empty;
             string itemclassname_do=string.Empty, itemclassname_xang=string.Empty;
@@ -471,6 +472,8 @@ namespace GARRERIA.AccReport.Purchase
 
         private void UpdateField(string fieldname, DataRow row, bool onlyone)
         {
+            if (crosstable == null)
+                return;
             for (int i = 0; i < crosstable.Rows.Count; i++)
             {
                 DataRow Field = (DataRow)sys_reportfield.DataTable.Rows.Find(fieldname + "_" + crosstable.Rows[i][crossidfield]);

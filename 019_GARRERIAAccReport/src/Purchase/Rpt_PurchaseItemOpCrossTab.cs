@@ -265,6 +265,8 @@ namespace GARRERIA.AccReport.Purchase
         }
         void UpdateField(string fieldname, string item_op_id, string field_name_extra, int field_order, DataRow row, bool onlyone)
         {
+            if (crosstable == null)
+                return;
             //update tat ca khong hien thi
             for (int idx = 0; idx < crosstable.Rows.Count; idx++)
             {

@@ -687,6 +687,8 @@ namespace GARRERIA.AccReport.Sale
 
         private void UpdateField(string fieldname, DataRow row, bool onlyone)
         {
+            if (crosstable == null)
+                return;
             for (int i = 0; i < crosstable.Rows.Count; i++)
             {
                 DataRow row1 = sys_reportfield.DataTable.Rows.Find(fieldname + "_" + crosstable.Rows[i][this.crossidfield].ToString());

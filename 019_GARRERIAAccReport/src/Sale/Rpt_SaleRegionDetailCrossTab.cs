@@ -99,6 +99,7 @@ namespace GARRERIA.AccReport.Sale
 
 			//Crosstable config
 			crosstablename = Sys_Report_Config.GetConfigValue("CROSS_TAB_TABLE_NAME").ToString();
+			crosstabledata = new DataTable();
 
 			// Whole months between the start and end of the period, with the day ignored. A period
 			// from March to May of one year gives 5 - 3 = 2, and the month loop below then builds
@@ -464,7 +465,7 @@ namespace GARRERIA.AccReport.Sale
 			if(crosstablename != string.Empty && crosstablename != "DAY")
 			{
 				// Only MONTH builds crosstabledata here. Under QUARTER or DAY, crosstabledata
-				// stays unset, and the loops over it below would then fail.
+				// stays empty and adds no cross columns.
 				if(crosstablename == "MONTH")
 				{
 					//Init the crosstabledata
@@ -2185,6 +2186,8 @@ namespace GARRERIA.AccReport.Sale
 		{
 			//Reset all current crosstab columns
 			System.Data.DataRow	row1	=	null;
+			if (crosstable == null)
+				return;
 			for	(int i=0;	i<crosstable.Rows.Count;	i++)
 			{
 				row1	=	sys_reportfield.DataTable.Rows.Find(fieldname+"_" + crosstable.Rows[i][crossidfield]);

@@ -122,6 +122,7 @@ namespace GARRERIA.AccReport.Sale
             GROUP2_ITEM = "(ITEM_ID LIKE '" + GROUP2_ITEM + "%')";
 
             crosstablename = ((object)Sys_Report_Config.GetConfigValue("CROSS_TAB_TABLE_NAME")).ToString();
+            crosstabledata = new DataTable();
             // Whole months from the start month to the end month, counted as month + year*12. For
             // example, November of year Y through February of Y+1 gives (2 + 12(Y+1)) - (11 + 12Y)
             // = 3. The month loop runs 0..3 and makes four columns. A period inside one month
@@ -716,6 +717,8 @@ namespace GARRERIA.AccReport.Sale
         //Cập nhật colunwb bảng xoay
         private void UpdateField(string fieldname, DataRow row, bool onlyone)
         {
+            if (crosstable == null)
+                return;
             // Hides the column for every id in the full lookup table, then shows only the ids
             // present in this run's data. Columns for absent ids therefore stay hidden.
             int i;

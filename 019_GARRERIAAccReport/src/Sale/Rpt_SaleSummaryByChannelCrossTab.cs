@@ -63,6 +63,7 @@ namespace GARRERIA.AccReport.Sale
             DbCommand cmd;
 
             crosstablename = ((object) Sys_Report_Config.GetConfigValue("CROSS_TAB_TABLE_NAME")).ToString();
+            crosstabledata = new DataTable();
 
             // Any failure while reading the settings is swallowed. Values read before the failure
             // keep their content and the rest stay empty. ITEM_OP_ID and PR_DETAIL_CLASS are built
@@ -810,6 +811,8 @@ namespace GARRERIA.AccReport.Sale
         /// </summary>
         private void UpdateField(string fieldname, DataRow row, bool onlyone)
         {
+            if (crosstable == null)
+                return;
             // Every possible column field is hidden first. Only the columns holding data in this
             // run are shown again by the next loop.
             for (int i = 0; i < crosstable.Rows.Count; i++)
