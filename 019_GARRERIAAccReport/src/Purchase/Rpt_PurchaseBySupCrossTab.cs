@@ -289,7 +289,7 @@ namespace GARRERIA.AccReport.Purchase
                         foreach (DataRow RowY in DataSet.Tables[Template_Table_Tmp].Rows)
                         {                            
 
-                            if (RowY["MONTH_ID"].ToString() == RowX[crossidfield].ToString())
+                            if (RowY[crossidfield].ToString() == RowX[crossidfield].ToString())
                             {
                                 RowY["QUANTITY_" + RowX[crossidfield]] = RowY["QUANTITY"];
                                 RowY["QUANTITY_WH_" + RowX[crossidfield]] = RowY["QUANTITY_WH"];
