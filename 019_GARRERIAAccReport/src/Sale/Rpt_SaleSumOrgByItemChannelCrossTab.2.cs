@@ -839,7 +839,7 @@ namespace GARRERIA.AccReport.Sale
                             catch { lkCurrentQtyWh = 0; }
                             try
                             {
-                    currentAmount = (decimal)base.DataSet.Tables[base.Template_Table_Tmp].Compute("SUM(AMOUNT_CURRENT)", "(ITEM_OP_ID = '" + str13 + "' OR ITEM_OP_ID = '" + str14 + "' OR ITEM_OP_ID = '" + str15 + "') AND " + sql20 + "   AND PARENT_ORGANIZATION = '" + dr["ORGANIZATION_ID"].ToString() + "'");
+                    currentAmount = (decimal)base.DataSet.Tables[base.Template_Table_Tmp].Compute("SUM(AMOUNT_CURRENT)", "(ITEM_OP_ID = '" + str13 + "' OR ITEM_OP_ID = '" + str14 + "' OR ITEM_OP_ID = '" + str15 + "') AND " + sql20 + "   AND MONTH_ID = '" + (string)bgmonth["MONTH_ID"] + "' AND PARENT_ORGANIZATION = '" + dr["ORGANIZATION_ID"].ToString() + "'");
 
                             }
                             catch { currentAmount = 0; }
@@ -914,7 +914,7 @@ namespace GARRERIA.AccReport.Sale
                             catch { lkCurrentQtyWh = 0; }
                             try
                             {
-                        currentAmount = (decimal)base.DataSet.Tables[base.Template_Table_Tmp].Compute("SUM(AMOUNT_CURRENT)", "(ITEM_OP_ID = '" + str13 + "' OR ITEM_OP_ID = '" + str14 + "' OR ITEM_OP_ID = '" + str15 + "') AND " + sql19 + "  AND PARENT_ORGANIZATION = '" + dr["ORGANIZATION_ID"].ToString() + "'");
+                        currentAmount = (decimal)base.DataSet.Tables[base.Template_Table_Tmp].Compute("SUM(AMOUNT_CURRENT)", "(ITEM_OP_ID = '" + str13 + "' OR ITEM_OP_ID = '" + str14 + "' OR ITEM_OP_ID = '" + str15 + "') AND " + sql19 + "  AND MONTH_ID = '" + (string)bgmonth["MONTH_ID"] + "' AND PARENT_ORGANIZATION = '" + dr["ORGANIZATION_ID"].ToString() + "'");
 
                             }
                             catch { currentAmount = 0; }
@@ -997,7 +997,7 @@ namespace GARRERIA.AccReport.Sale
                             catch { lkCurrentQtyWh = 0; }
                             try
                             {
-                        currentAmount = (decimal)base.DataSet.Tables[base.Template_Table_Tmp].Compute("SUM(AMOUNT_CURRENT)", "ITEM_OP_ID = '" + str13 + "'   AND PARENT_ORGANIZATION = '" + dr["ORGANIZATION_ID"].ToString() + "'");
+                        currentAmount = (decimal)base.DataSet.Tables[base.Template_Table_Tmp].Compute("SUM(AMOUNT_CURRENT)", "ITEM_OP_ID = '" + str13 + "'   AND MONTH_ID = '" + (string)bgmonth["MONTH_ID"] + "' AND PARENT_ORGANIZATION = '" + dr["ORGANIZATION_ID"].ToString() + "'");
                     }
                             catch { currentAmount = 0; }
                             try
@@ -1069,7 +1069,7 @@ namespace GARRERIA.AccReport.Sale
                             catch { lkCurrentQtyWh = 0; }
                             try
                             {
-                        currentAmount = (decimal)base.DataSet.Tables[base.Template_Table_Tmp].Compute("SUM(AMOUNT_CURRENT)", "ITEM_OP_ID = '" + str13 + "' AND " + sql20 + " AND PARENT_ORGANIZATION = '" + dr["ORGANIZATION_ID"].ToString() + "'");
+                        currentAmount = (decimal)base.DataSet.Tables[base.Template_Table_Tmp].Compute("SUM(AMOUNT_CURRENT)", "ITEM_OP_ID = '" + str13 + "' AND " + sql20 + " AND MONTH_ID = '" + (string)bgmonth["MONTH_ID"] + "' AND PARENT_ORGANIZATION = '" + dr["ORGANIZATION_ID"].ToString() + "'");
                             }
                             catch { currentAmount = 0; }
                             try
@@ -1139,7 +1139,7 @@ namespace GARRERIA.AccReport.Sale
                             catch { lkCurrentQtyWh = 0; }
                             try
                             {
-                        currentAmount = (decimal)base.DataSet.Tables[base.Template_Table_Tmp].Compute("SUM(AMOUNT_CURRENT)", "ITEM_OP_ID = '" + str13 + "' AND " + sql19 + " AND PARENT_ORGANIZATION = '" + dr["ORGANIZATION_ID"].ToString() + "'");
+                        currentAmount = (decimal)base.DataSet.Tables[base.Template_Table_Tmp].Compute("SUM(AMOUNT_CURRENT)", "ITEM_OP_ID = '" + str13 + "' AND " + sql19 + " AND MONTH_ID = '" + (string)bgmonth["MONTH_ID"] + "' AND PARENT_ORGANIZATION = '" + dr["ORGANIZATION_ID"].ToString() + "'");
                             }
                             catch { currentAmount = 0; }
                             try
@@ -1220,7 +1220,7 @@ namespace GARRERIA.AccReport.Sale
                             catch { lkCurrentQtyWh = 0; }
                             try
                             {
-                        currentAmount = (decimal)base.DataSet.Tables[base.Template_Table_Tmp].Compute("SUM(AMOUNT_CURRENT)", "ITEM_OP_ID = '" + str14 + "' AND PARENT_ORGANIZATION = '" + dr["ORGANIZATION_ID"].ToString() + "'");
+                        currentAmount = (decimal)base.DataSet.Tables[base.Template_Table_Tmp].Compute("SUM(AMOUNT_CURRENT)", "ITEM_OP_ID = '" + str14 + "' AND MONTH_ID = '" + (string)bgmonth["MONTH_ID"] + "' AND PARENT_ORGANIZATION = '" + dr["ORGANIZATION_ID"].ToString() + "'");
                     }
                             catch { currentAmount = 0; }
                             try
@@ -1290,7 +1290,7 @@ namespace GARRERIA.AccReport.Sale
                             catch { lkCurrentQtyWh = 0; }
                             try
                             {
-                        currentAmount = (decimal)base.DataSet.Tables[base.Template_Table_Tmp].Compute("SUM(AMOUNT_CURRENT)", "ITEM_OP_ID = '" + str14 + "' AND " + sql20 + " AND PARENT_ORGANIZATION = '" + dr["ORGANIZATION_ID"].ToString() + "'");
+                        currentAmount = (decimal)base.DataSet.Tables[base.Template_Table_Tmp].Compute("SUM(AMOUNT_CURRENT)", "ITEM_OP_ID = '" + str14 + "' AND " + sql20 + " AND MONTH_ID = '" + (string)bgmonth["MONTH_ID"] + "' AND PARENT_ORGANIZATION = '" + dr["ORGANIZATION_ID"].ToString() + "'");
                     }
                             catch { currentAmount = 0; }
                             try
@@ -1359,7 +1359,7 @@ namespace GARRERIA.AccReport.Sale
                             catch { lkCurrentQtyWh = 0; }
                             try
                             {
-                        currentAmount = (decimal)base.DataSet.Tables[base.Template_Table_Tmp].Compute("SUM(AMOUNT_CURRENT)", "ITEM_OP_ID = '" + str14 + "' AND " + sql19 + " AND PARENT_ORGANIZATION = '" + dr["ORGANIZATION_ID"].ToString() + "'");
+                        currentAmount = (decimal)base.DataSet.Tables[base.Template_Table_Tmp].Compute("SUM(AMOUNT_CURRENT)", "ITEM_OP_ID = '" + str14 + "' AND " + sql19 + " AND MONTH_ID = '" + (string)bgmonth["MONTH_ID"] + "' AND PARENT_ORGANIZATION = '" + dr["ORGANIZATION_ID"].ToString() + "'");
                     }
                             catch { currentAmount = 0; }
                             try
@@ -1441,7 +1441,7 @@ namespace GARRERIA.AccReport.Sale
                             catch { lkCurrentQtyWh = 0; }
                             try
                             {
-                        currentAmount = (decimal)base.DataSet.Tables[base.Template_Table_Tmp].Compute("SUM(AMOUNT_CURRENT)", "ITEM_OP_ID = '" + str15 + "' AND PARENT_ORGANIZATION = '" + dr["ORGANIZATION_ID"].ToString() + "'");
+                        currentAmount = (decimal)base.DataSet.Tables[base.Template_Table_Tmp].Compute("SUM(AMOUNT_CURRENT)", "ITEM_OP_ID = '" + str15 + "' AND MONTH_ID = '" + (string)bgmonth["MONTH_ID"] + "' AND PARENT_ORGANIZATION = '" + dr["ORGANIZATION_ID"].ToString() + "'");
                     }
                             catch { currentAmount = 0; }
                             try
@@ -1511,7 +1511,7 @@ namespace GARRERIA.AccReport.Sale
                             catch { lkCurrentQtyWh = 0; }
                             try
                             {
-                        currentAmount = (decimal)base.DataSet.Tables[base.Template_Table_Tmp].Compute("SUM(AMOUNT_CURRENT)", "ITEM_OP_ID = '" + str15 + "' AND " + sql20 + " AND PARENT_ORGANIZATION = '" + dr["ORGANIZATION_ID"].ToString() + "'");
+                        currentAmount = (decimal)base.DataSet.Tables[base.Template_Table_Tmp].Compute("SUM(AMOUNT_CURRENT)", "ITEM_OP_ID = '" + str15 + "' AND " + sql20 + " AND MONTH_ID = '" + (string)bgmonth["MONTH_ID"] + "' AND PARENT_ORGANIZATION = '" + dr["ORGANIZATION_ID"].ToString() + "'");
                     }
                             catch { currentAmount = 0; }
                             try
@@ -1581,7 +1581,7 @@ namespace GARRERIA.AccReport.Sale
                             catch { lkCurrentQtyWh = 0; }
                             try
                             {
-                        currentAmount = (decimal)base.DataSet.Tables[base.Template_Table_Tmp].Compute("SUM(AMOUNT_CURRENT)", "ITEM_OP_ID = '" + str15 + "' AND " + sql19 + " AND PARENT_ORGANIZATION = '" + dr["ORGANIZATION_ID"].ToString() + "'");
+                        currentAmount = (decimal)base.DataSet.Tables[base.Template_Table_Tmp].Compute("SUM(AMOUNT_CURRENT)", "ITEM_OP_ID = '" + str15 + "' AND " + sql19 + " AND MONTH_ID = '" + (string)bgmonth["MONTH_ID"] + "' AND PARENT_ORGANIZATION = '" + dr["ORGANIZATION_ID"].ToString() + "'");
                             }
                             catch { currentAmount = 0; }
                             try
@@ -1652,7 +1652,7 @@ namespace GARRERIA.AccReport.Sale
                             catch { lkCurrentQtyWh = 0; }
                             try
                             {
-                currentAmount = (decimal)base.DataSet.Tables[base.Template_Table_Tmp].Compute("SUM(AMOUNT_CURRENT)", "(ITEM_OP_ID = '" + str16 + "' OR ITEM_OP_ID = '" + str17 + "') AND PARENT_ORGANIZATION = '" + dr["ORGANIZATION_ID"].ToString() + "'");
+                currentAmount = (decimal)base.DataSet.Tables[base.Template_Table_Tmp].Compute("SUM(AMOUNT_CURRENT)", "(ITEM_OP_ID = '" + str16 + "' OR ITEM_OP_ID = '" + str17 + "') AND MONTH_ID = '" + (string)bgmonth["MONTH_ID"] + "' AND PARENT_ORGANIZATION = '" + dr["ORGANIZATION_ID"].ToString() + "'");
                             }
                             catch { currentAmount = 0; }
                             try
@@ -1722,7 +1722,7 @@ namespace GARRERIA.AccReport.Sale
                             catch { lkCurrentQtyWh = 0; }
                             try
                             {
-                        currentAmount = (decimal)base.DataSet.Tables[base.Template_Table_Tmp].Compute("SUM(AMOUNT_CURRENT)", "(ITEM_OP_ID = '" + str16 + "' OR ITEM_OP_ID = '" + str17 + "') AND " + sql20 + " AND PARENT_ORGANIZATION = '" + dr["ORGANIZATION_ID"].ToString() + "' ");
+                        currentAmount = (decimal)base.DataSet.Tables[base.Template_Table_Tmp].Compute("SUM(AMOUNT_CURRENT)", "(ITEM_OP_ID = '" + str16 + "' OR ITEM_OP_ID = '" + str17 + "') AND " + sql20 + " AND MONTH_ID = '" + (string)bgmonth["MONTH_ID"] + "' AND PARENT_ORGANIZATION = '" + dr["ORGANIZATION_ID"].ToString() + "' ");
 
                             }
                             catch { currentAmount = 0; }
@@ -1794,7 +1794,7 @@ namespace GARRERIA.AccReport.Sale
                             catch { lkCurrentQtyWh = 0; }
                             try
                             {
-                currentAmount = (decimal)base.DataSet.Tables[base.Template_Table_Tmp].Compute("SUM(AMOUNT_CURRENT)", "(ITEM_OP_ID = '" + str16 + "' OR ITEM_OP_ID = '" + str17 + "') AND " + sql19 + "  AND PARENT_ORGANIZATION = '" + dr["ORGANIZATION_ID"].ToString() + "'");
+                currentAmount = (decimal)base.DataSet.Tables[base.Template_Table_Tmp].Compute("SUM(AMOUNT_CURRENT)", "(ITEM_OP_ID = '" + str16 + "' OR ITEM_OP_ID = '" + str17 + "') AND " + sql19 + "  AND MONTH_ID = '" + (string)bgmonth["MONTH_ID"] + "' AND PARENT_ORGANIZATION = '" + dr["ORGANIZATION_ID"].ToString() + "'");
 
                             }
                             catch { currentAmount = 0; }
@@ -1877,7 +1877,7 @@ namespace GARRERIA.AccReport.Sale
                             catch { lkCurrentQtyWh = 0; }
                             try
                             {
-                currentAmount = (decimal)base.DataSet.Tables[base.Template_Table_Tmp].Compute("SUM(AMOUNT_CURRENT)", "ITEM_OP_ID = '" + str16 + "' AND PARENT_ORGANIZATION = '" + dr["ORGANIZATION_ID"].ToString() + "'");
+                currentAmount = (decimal)base.DataSet.Tables[base.Template_Table_Tmp].Compute("SUM(AMOUNT_CURRENT)", "ITEM_OP_ID = '" + str16 + "' AND MONTH_ID = '" + (string)bgmonth["MONTH_ID"] + "' AND PARENT_ORGANIZATION = '" + dr["ORGANIZATION_ID"].ToString() + "'");
                             }
                             catch { currentAmount = 0; }
                             try
@@ -1949,7 +1949,7 @@ namespace GARRERIA.AccReport.Sale
                             catch { lkCurrentQtyWh = 0; }
                             try
                             {
-                        currentAmount = (decimal)base.DataSet.Tables[base.Template_Table_Tmp].Compute("SUM(AMOUNT_CURRENT)", "ITEM_OP_ID = '" + str16 + "' AND " + sql20 + " AND PARENT_ORGANIZATION = '" + dr["ORGANIZATION_ID"].ToString() + "' ");
+                        currentAmount = (decimal)base.DataSet.Tables[base.Template_Table_Tmp].Compute("SUM(AMOUNT_CURRENT)", "ITEM_OP_ID = '" + str16 + "' AND " + sql20 + " AND MONTH_ID = '" + (string)bgmonth["MONTH_ID"] + "' AND PARENT_ORGANIZATION = '" + dr["ORGANIZATION_ID"].ToString() + "' ");
 
                             }
                             catch { currentAmount = 0; }
@@ -2022,7 +2022,7 @@ namespace GARRERIA.AccReport.Sale
                             catch { lkCurrentQtyWh = 0; }
                             try
                             {
-                        currentAmount = (decimal)base.DataSet.Tables[base.Template_Table_Tmp].Compute("SUM(AMOUNT_CURRENT)", "ITEM_OP_ID = '" + str16 + "' AND " + sql19 + " AND PARENT_ORGANIZATION = '" + dr["ORGANIZATION_ID"].ToString() + "' ");
+                        currentAmount = (decimal)base.DataSet.Tables[base.Template_Table_Tmp].Compute("SUM(AMOUNT_CURRENT)", "ITEM_OP_ID = '" + str16 + "' AND " + sql19 + " AND MONTH_ID = '" + (string)bgmonth["MONTH_ID"] + "' AND PARENT_ORGANIZATION = '" + dr["ORGANIZATION_ID"].ToString() + "' ");
 
                             }
                             catch { currentAmount = 0; }
@@ -2106,7 +2106,7 @@ namespace GARRERIA.AccReport.Sale
                             catch { lkCurrentQtyWh = 0; }
                             try
                             {
-                        currentAmount = (decimal)base.DataSet.Tables[base.Template_Table_Tmp].Compute("SUM(AMOUNT_CURRENT)", "ITEM_OP_ID = '" + str17 + "' AND PARENT_ORGANIZATION = '" + dr["ORGANIZATION_ID"].ToString() + "'");
+                        currentAmount = (decimal)base.DataSet.Tables[base.Template_Table_Tmp].Compute("SUM(AMOUNT_CURRENT)", "ITEM_OP_ID = '" + str17 + "' AND MONTH_ID = '" + (string)bgmonth["MONTH_ID"] + "' AND PARENT_ORGANIZATION = '" + dr["ORGANIZATION_ID"].ToString() + "'");
 
                             }
                             catch { currentAmount = 0; }
@@ -2178,7 +2178,7 @@ namespace GARRERIA.AccReport.Sale
                             catch { lkCurrentQtyWh = 0; }
                             try
                             {
-                        currentAmount = (decimal)base.DataSet.Tables[base.Template_Table_Tmp].Compute("SUM(AMOUNT_CURRENT)", "ITEM_OP_ID = '" + str17 + "' AND " + sql20 + " AND PARENT_ORGANIZATION = '" + dr["ORGANIZATION_ID"].ToString() + "' ");
+                        currentAmount = (decimal)base.DataSet.Tables[base.Template_Table_Tmp].Compute("SUM(AMOUNT_CURRENT)", "ITEM_OP_ID = '" + str17 + "' AND " + sql20 + " AND MONTH_ID = '" + (string)bgmonth["MONTH_ID"] + "' AND PARENT_ORGANIZATION = '" + dr["ORGANIZATION_ID"].ToString() + "' ");
 
                             }
                             catch { currentAmount = 0; }
@@ -2252,7 +2252,7 @@ namespace GARRERIA.AccReport.Sale
                             catch { lkCurrentQtyWh = 0; }
                             try
                             {
-                        currentAmount = (decimal)base.DataSet.Tables[base.Template_Table_Tmp].Compute("SUM(AMOUNT_CURRENT)", "ITEM_OP_ID = '" + str17 + "' AND " + sql19 + " AND PARENT_ORGANIZATION = '" + dr["ORGANIZATION_ID"].ToString() + "' ");
+                        currentAmount = (decimal)base.DataSet.Tables[base.Template_Table_Tmp].Compute("SUM(AMOUNT_CURRENT)", "ITEM_OP_ID = '" + str17 + "' AND " + sql19 + " AND MONTH_ID = '" + (string)bgmonth["MONTH_ID"] + "' AND PARENT_ORGANIZATION = '" + dr["ORGANIZATION_ID"].ToString() + "' ");
 
                             }
                             catch { currentAmount = 0; }
@@ -2327,7 +2327,7 @@ namespace GARRERIA.AccReport.Sale
                             catch { lkCurrentQtyWh = 0; }
                             try
                             {
-                        currentAmount = (decimal)base.DataSet.Tables[base.Template_Table_Tmp].Compute("SUM(AMOUNT_CURRENT)", "ITEM_OP_ID = '" + str18 + "' AND PARENT_ORGANIZATION = '" + dr["ORGANIZATION_ID"].ToString() + "'");
+                        currentAmount = (decimal)base.DataSet.Tables[base.Template_Table_Tmp].Compute("SUM(AMOUNT_CURRENT)", "ITEM_OP_ID = '" + str18 + "' AND MONTH_ID = '" + (string)bgmonth["MONTH_ID"] + "' AND PARENT_ORGANIZATION = '" + dr["ORGANIZATION_ID"].ToString() + "'");
                     }
                             catch { currentAmount = 0; }
                             try
@@ -2401,7 +2401,7 @@ namespace GARRERIA.AccReport.Sale
                             catch { lkCurrentQtyWh = 0; }
                             try
                             {
-                        currentAmount = (decimal)base.DataSet.Tables[base.Template_Table_Tmp].Compute("SUM(AMOUNT_CURRENT)", "ITEM_OP_ID = '" + str18 + "' AND " + sql20 + " AND PARENT_ORGANIZATION = '" + dr["ORGANIZATION_ID"].ToString() + "' ");
+                        currentAmount = (decimal)base.DataSet.Tables[base.Template_Table_Tmp].Compute("SUM(AMOUNT_CURRENT)", "ITEM_OP_ID = '" + str18 + "' AND " + sql20 + " AND MONTH_ID = '" + (string)bgmonth["MONTH_ID"] + "' AND PARENT_ORGANIZATION = '" + dr["ORGANIZATION_ID"].ToString() + "' ");
 
                             }
                             catch { currentAmount = 0; }
@@ -2476,7 +2476,7 @@ namespace GARRERIA.AccReport.Sale
                             catch { lkCurrentQtyWh = 0; }
                             try
                             {
-                        currentAmount = (decimal)base.DataSet.Tables[base.Template_Table_Tmp].Compute("SUM(AMOUNT_CURRENT)", "ITEM_OP_ID = '" + str18 + "' AND " + sql19 + " AND PARENT_ORGANIZATION = '" + dr["ORGANIZATION_ID"].ToString() + "' ");
+                        currentAmount = (decimal)base.DataSet.Tables[base.Template_Table_Tmp].Compute("SUM(AMOUNT_CURRENT)", "ITEM_OP_ID = '" + str18 + "' AND " + sql19 + " AND MONTH_ID = '" + (string)bgmonth["MONTH_ID"] + "' AND PARENT_ORGANIZATION = '" + dr["ORGANIZATION_ID"].ToString() + "' ");
 
                             }
                             catch { currentAmount = 0; }
