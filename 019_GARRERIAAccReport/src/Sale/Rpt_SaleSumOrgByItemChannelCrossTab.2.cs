@@ -394,8 +394,8 @@ namespace GARRERIA.AccReport.Sale
                     column = new DataColumn("MONTH_NAME", Type.GetType("System.String"));
                     base.crosstabledata.Columns.Add(column);
                     // MONTH_ID is the primary key of the column list, so two months with the same
-                    // number cannot both be added. The period must therefore span at most twelve
-                    // months.
+                    // number cannot both be added. A repeated month is skipped, and the same month
+                    // in different years shares one column.
                     base.crosstabledata.PrimaryKey = new DataColumn[] { base.crosstabledata.Columns["MONTH_ID"] };
 
                     column = new DataColumn("MONTH_ID", Type.GetType("System.String"));
@@ -416,7 +416,8 @@ namespace GARRERIA.AccReport.Sale
                         // the header.
                         rw["MONTH_ID"] = Convert.ToString(this.ReportPeriod.DayStart.AddMonths(i).Month).PadLeft(2, '0');
                         rw["MONTH_NAME"] = GARRERIA.Base.Systems.ReportPeriod.GetMonth(base.GARRERIAMain, this.ReportPeriod.DayStart.AddMonths(i).Month) + " - " + this.ReportPeriod.DayStart.AddMonths(i).Year;
-                        base.crosstabledata.Rows.Add(rw);
+                        if (base.crosstabledata.Rows.Find(rw["MONTH_ID"]) == null)
+                            base.crosstabledata.Rows.Add(rw);
                         // Each row is committed as it is added, so the later Copy and iteration
                         // see plain unchanged rows.
                         base.crosstabledata.AcceptChanges();

@@ -503,12 +503,12 @@ namespace GARRERIA.AccReport.Sale
                     {
                         DataRow new_row = crosstabledata.NewRow();
                         // Keys are month numbers only, without the year. A period longer than
-                        // twelve months would produce the same key twice, and the primary key on
-                        // MONTH_ID would reject the second row.
+                        // twelve months would produce the same key twice; the second is skipped.
                         new_row["MONTH_ID"] = Convert.ToString(ReportPeriod.DayStart.AddMonths(i).Month).PadLeft(2, '0');
                         new_row["MONTH_NAME"] = ReportPeriod.GetMonth(GARRERIAMain, ReportPeriod.DayStart.AddMonths(i).Month) + " - " +
                                                 ReportPeriod.DayStart.AddMonths(i).Year;
-                        crosstabledata.Rows.Add(new_row);
+                        if (crosstabledata.Rows.Find(new_row["MONTH_ID"]) == null)
+                            crosstabledata.Rows.Add(new_row);
                         // AcceptChanges leaves the rows Unchanged, so Copy() below hands
                         // crosstable a clean snapshot with the same rows.
                         crosstabledata.AcceptChanges();

@@ -189,16 +189,16 @@ namespace GARRERIA.AccReport.Warehouse
                 for (int i = 0; i <= m; i++)
                 {
                     DataRow datarow = crosstabledata.NewRow();
-                    // MONTH_ID holds only the month number, so the period must stay within twelve
-                    // months. A repeated key would break the primary key set above when the row is
-                    // added.
+                    // MONTH_ID holds only the month number, so a period over twelve months
+                    // repeats a key; the repeated month is skipped.
                     datarow["MONTH_ID"] = Convert.ToString(ReportPeriod.DayStart.AddMonths(i).Month).PadLeft(2, '0');
                     datarow["MONTH_NAME"] = ReportPeriod.GetMonth(GARRERIAMain, ReportPeriod.DayStart.AddMonths(i).Month) +
                                             " - " + ReportPeriod.DayStart.AddMonths(i).Year;
                     // Month rows start with ACTIVE at 1, and UpdateField only shows keys whose
                     // ACTIVE is 1.
                     datarow["ACTIVE"] = 1;
-                    crosstabledata.Rows.Add(datarow);
+                    if (crosstabledata.Rows.Find(datarow["MONTH_ID"]) == null)
+                        crosstabledata.Rows.Add(datarow);
                     crosstabledata.AcceptChanges();
                 }
 
