@@ -545,8 +545,8 @@ namespace GARRERIA.AccReport.Sale
                     crosstabledata.Columns.Add(dcMonthID);
                     var dcMonthName = new DataColumn("MONTH_NAME", Type.GetType("System.String"));
                     crosstabledata.Columns.Add(dcMonthName);
-                    // The key on MONTH_ID keeps one column per calendar month. A period of more
-                    // than twelve months would repeat a month id, and Rows.Add would then throw.
+                    // The key on MONTH_ID keeps one column per calendar month. In a period of more
+                    // than twelve months a repeated month id is added only once.
                     crosstabledata.PrimaryKey = new[] {crosstabledata.Columns["MONTH_ID"]};
 
                     var dcMonthVal = new DataColumn("MONTH_ID", Type.GetType("System.String"));
@@ -564,6 +564,8 @@ namespace GARRERIA.AccReport.Sale
                     //Tao dong du lieu
                     for (var i = 0; i <= COMPARE_MONTH; i++)
                     {
+                        if (crosstabledata.Rows.Find(System.Convert.ToString(ReportPeriod.DayStart.AddMonths(i).Month).PadLeft(2, '0')) != null)
+                            continue;
                         var drNew = crosstabledata.NewRow();
                         // The id holds only the month, while the display name adds the year, for
                         // example "03" shown with its year.

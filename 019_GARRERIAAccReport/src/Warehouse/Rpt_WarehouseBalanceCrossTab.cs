@@ -168,6 +168,8 @@ namespace GARRERIA.AccReport.Warehouse
 
                 for (int z = 0; z <= distm; z++)
                 {
+                    if (crosstabledata.Rows.Find(System.Convert.ToString(ReportPeriod.DayStart.AddMonths(z).Month).PadLeft(2, '0')) != null)
+                        continue;
                     dr3 = crosstabledata.NewRow();
                     dr3["MONTH_ID"] = System.Convert.ToString(ReportPeriod.DayStart.AddMonths(z).Month).PadLeft(2, '0');
                     dr3["MONTH_NAME"] = ReportPeriod.GetMonth(GARRERIAMain, ReportPeriod.DayStart.AddMonths(z).Month) + " - " + ReportPeriod.DayStart.AddMonths(z).Year;
