@@ -367,7 +367,7 @@ namespace GARRERIA.AccReport.Warehouse
                     // The lot number goes into the filter without doubling quotes, so a quote in a
                     // lot number breaks the expression.
                     lot.DefaultView.RowFilter = "LOT_NO='" + r["LOT_NO"] + "'";
-                    if (lot.DefaultView.Count > 0)
+                    if (lot.DefaultView.Count > 0 && lot.DefaultView[0]["EXPIRED_DATE"] != DBNull.Value)
                     {
                         r["EXPIRED_DATE"] = lot.DefaultView[0]["EXPIRED_DATE"];
                         // Days left count from the period end date, so an expired lot gives a

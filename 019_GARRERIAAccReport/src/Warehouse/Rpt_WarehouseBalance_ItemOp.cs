@@ -173,7 +173,7 @@ namespace GARRERIA.AccReport.Warehouse
                 if (_dr["cost_method"].ToString() == CostMethod.DDLOT)
                 {
                     poLot.DefaultView.RowFilter = "LOT_NO='" + _dr["LOT_NO"].ToString().Replace("'", "''") + "'";
-                    if (poLot.DefaultView.Count > 0)
+                    if (poLot.DefaultView.Count > 0 && poLot.DefaultView[0]["EXPIRED_DATE"] != DBNull.Value)
                     {
                         _dr["EXPIRED_DATE"] = poLot.DefaultView[0]["EXPIRED_DATE"];
                         _dr["REMAIN_DAYS"] = ((DateTime)_dr["EXPIRED_DATE"]).Date.Subtract(ReportPeriod.DayEnd.Date).Days;
