@@ -407,7 +407,15 @@ namespace GARRERIA.HotelUI.Hotel
     /// </summary>
     protected override void OnActivated(EventArgs e)
     {
-      Filter();
+      base.OnActivated(e);
+      try
+      {
+        Filter();
+      }
+      catch (Exception ex)
+      {
+        GARRERIAMain.ExceptionManager.ProcessException(ex);
+      }
     }
 
     public override Type GetFrmDicList(string tablename)

@@ -297,7 +297,15 @@ namespace GARRERIA.HotelUI.Hotel
         /// </summary>
         protected override void OnActivated(EventArgs e)
         {
-            this.Filter();
+            base.OnActivated(e);
+            try
+            {
+                this.Filter();
+            }
+            catch (Exception exc)
+            {
+                GARRERIAMain.ExceptionManager.ProcessException(exc);
+            }
         }
         #endregion
 
