@@ -473,9 +473,10 @@ namespace GARRERIA.HotelUI.Hotel
 		    try
 		    {
 		        this.GARRERIAMain.SecurityManager.CheckSecurity(GARRERIAFunctionCollection.HT_ROOM_CLASS_PLAN,DataAction.PrintAction);
-		        // Printing uses the table from the last View together with the current mDays and
-		        // start date. If the dates changed after View, these may not match.
-		        FrmRoom_Class_Plan_Print frm   = new FrmRoom_Class_Plan_Print(this.GARRERIAMain,this.mDataTable,this.mDays,this.dateStart_At.DateTime.DateTime);
+		        // Printing loads a table for the current mDays and start date, so the report always
+		        // matches the dates passed with it.
+		        DataTable printTable  = Ht_Folio.GetPlanByRoomClass(this.GARRERIAMain,this.dateStart_At.DateTime.DateTime,this.mDays);
+		        FrmRoom_Class_Plan_Print frm   = new FrmRoom_Class_Plan_Print(this.GARRERIAMain,printTable,this.mDays,this.dateStart_At.DateTime.DateTime);
 		        frm.ShowDialog();
 		    }
 		    catch (Exception ex)
