@@ -41,7 +41,8 @@ namespace GARRERIA.POSReport.Pos
                 // The result is the number of days from the period end to the expiry date. It is
                 // negative when the item expired before the period end. For example, an expiry 9
                 // days after DayEnd gives 9.
-                row["REMAIN_DAYS"] = ((DateTime)row["EXPIRED_DATE"]).Date.Subtract(this.ReportPeriod.DayEnd.Date).Days;
+                if (row["EXPIRED_DATE"] != DBNull.Value)
+                    row["REMAIN_DAYS"] = ((DateTime)row["EXPIRED_DATE"]).Date.Subtract(this.ReportPeriod.DayEnd.Date).Days;
                 row.EndEdit();
             }            
             // This commits the computed values, so the table holds no pending changes before the

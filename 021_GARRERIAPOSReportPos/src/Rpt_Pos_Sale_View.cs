@@ -30,7 +30,8 @@ namespace GARRERIA.POSReport.Pos
             DataSet.Tables[Template_Table_Tmp].Columns.Add(dcColumn);
             foreach (DataRow dr in DataSet.Tables[Template_Table_Tmp].Rows)
             {
-                dr["REMAIN_DAYS"] = (((DateTime)dr["EXPIRED_DATE"]).Date - ReportPeriod.DayEnd.Date).Days;
+                if (dr["EXPIRED_DATE"] != DBNull.Value)
+                    dr["REMAIN_DAYS"] = (((DateTime)dr["EXPIRED_DATE"]).Date - ReportPeriod.DayEnd.Date).Days;
                 dr.EndEdit();
             }
             DataSet.Tables[Template_Table_Tmp].AcceptChanges();

@@ -38,7 +38,8 @@ namespace GARRERIA.AccReport.Purchase
             DataSet.Tables[Template_Table_Tmp].Columns.Add(col);
             foreach (DataRow row in DataSet.Tables[Template_Table_Tmp].Rows)
             {
-                row["REMAIN_DAYS"] = (((DateTime)row["EXPIRED_DATE"]).Date - ReportPeriod.DayEnd.Date).Days;
+                if (row["EXPIRED_DATE"] != DBNull.Value)
+                    row["REMAIN_DAYS"] = (((DateTime)row["EXPIRED_DATE"]).Date - ReportPeriod.DayEnd.Date).Days;
                 row.EndEdit();
             }
             DataSet.Tables[Template_Table_Tmp].AcceptChanges();
@@ -81,7 +82,8 @@ namespace GARRERIA.AccReport.Purchase
             DataSet.Tables[Template_Table_Tmp].Columns.Add(col);
             foreach (DataRow row in DataSet.Tables[Template_Table_Tmp].Rows)
             {
-                row["REMAIN_DAYS"] = (((DateTime)row["EXPIRED_DATE"]).Date - ReportPeriod.DayEnd.Date).Days;
+                if (row["EXPIRED_DATE"] != DBNull.Value)
+                    row["REMAIN_DAYS"] = (((DateTime)row["EXPIRED_DATE"]).Date - ReportPeriod.DayEnd.Date).Days;
                 row.EndEdit();
             }
             DataSet.Tables[Template_Table_Tmp].AcceptChanges();

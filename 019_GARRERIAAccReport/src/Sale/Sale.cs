@@ -43,7 +43,8 @@ namespace GARRERIA.AccReport.Sale
             DataSet.Tables[Template_Table_Tmp].Columns.Add(column);
             foreach (DataRow row in DataSet.Tables[Template_Table_Tmp].Rows)
             {
-                row["REMAIN_DAYS"] = (((DateTime)row["EXPIRED_DATE"]).Date - this.ReportPeriod.DayEnd.Date).Days;
+                if (row["EXPIRED_DATE"] != DBNull.Value)
+                    row["REMAIN_DAYS"] = (((DateTime)row["EXPIRED_DATE"]).Date - this.ReportPeriod.DayEnd.Date).Days;
                 row.EndEdit();
                 totalAmount += (decimal)row["AMOUNT"];
             }
@@ -99,7 +100,8 @@ namespace GARRERIA.AccReport.Sale
             DataSet.Tables[Template_Table_Tmp].Columns.Add(column);
             foreach (DataRow row in DataSet.Tables[Template_Table_Tmp].Rows)
             {
-                row["REMAIN_DAYS"] = (((DateTime)row["EXPIRED_DATE"]).Date - this.ReportPeriod.DayEnd.Date).Days;
+                if (row["EXPIRED_DATE"] != DBNull.Value)
+                    row["REMAIN_DAYS"] = (((DateTime)row["EXPIRED_DATE"]).Date - this.ReportPeriod.DayEnd.Date).Days;
                 row.EndEdit();
             }
 			DataSet.Tables[this.Template_Table_Tmp].AcceptChanges();
@@ -153,7 +155,8 @@ namespace GARRERIA.AccReport.Sale
             DataSet.Tables[Template_Table_Tmp].Columns.Add(column);
             foreach (DataRow row in DataSet.Tables[Template_Table_Tmp].Rows)
             {
-                row["REMAIN_DAYS"] = (((DateTime)row["EXPIRED_DATE"]).Date - this.ReportPeriod.DayEnd.Date).Days;
+                if (row["EXPIRED_DATE"] != DBNull.Value)
+                    row["REMAIN_DAYS"] = (((DateTime)row["EXPIRED_DATE"]).Date - this.ReportPeriod.DayEnd.Date).Days;
                 row.EndEdit();
             }
             DataSet.Tables[this.Template_Table_Tmp].AcceptChanges();
