@@ -628,10 +628,10 @@ namespace GARRERIA.POSReport.Pos
                     if (Convert.ToInt32(rowTmpold["SO_QUANG"]) > 0)
                     {
                         // NGAY_LO is the average days per gap. For example, a span of 60 days with
-                        // 3 purchases (2 gaps) gives 30. NGAY_BINH divides that by BQ_1_LAN times
-                        // the rate. For example, 30 / (24 × 12) = 30/288.
+                        // 3 purchases (2 gaps) gives 30. NGAY_BINH divides that by the bottles per
+                        // purchase, BQ_1_LAN over the rate. For example, 30 / (24 / 12) = 15.
                         rowTmpold["NGAY_LO"] = Convert.ToDecimal(rowTmpold["TIME_KHOANG"]) / Convert.ToDecimal(rowTmpold["SO_QUANG"]);
-                        rowTmpold["NGAY_BINH"] = Convert.ToDecimal(rowTmpold["NGAY_LO"]) / (Convert.ToDecimal(rowTmpold["BQ_1_LAN"]) * Convert.ToDecimal(rowTmpold["CONVERSION_RATE"]));
+                        rowTmpold["NGAY_BINH"] = Convert.ToDecimal(rowTmpold["NGAY_LO"]) / (Convert.ToDecimal(rowTmpold["BQ_1_LAN"]) / Convert.ToDecimal(rowTmpold["CONVERSION_RATE"]));
                     }
                     rowTmpold.EndEdit();
                 }
