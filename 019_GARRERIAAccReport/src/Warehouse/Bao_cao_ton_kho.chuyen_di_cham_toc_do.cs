@@ -470,6 +470,10 @@ namespace GARRERIA.AccReport.Warehouse
                     DataRow row1 = sys_reportfield.DataTable.Rows.Find(fieldname + "_" + crosstabledata.Rows[j][crosstabidfield]);
                     if (row1 != null)
                     {
+                        if ((short) row["visible"] == 1)
+                        {
+                            numfield++;
+                        }
                         if (onlyone)
                         {
                             row1["visible"] = row["visible"];
