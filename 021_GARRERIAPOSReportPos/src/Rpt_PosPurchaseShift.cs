@@ -332,6 +332,8 @@ namespace GARRERIA.POSReport.Pos
         /// </summary>
         private void UpdateField(string fieldname, DataRow row, bool onlyone)
         {
+            if (crosstable == null)
+                return;
             // Hiding first over the full crosstable stops fields left visible by an earlier period
             // from staying shown for ids that have no data now.
             for (int i = 0; i < crosstable.Rows.Count; i++)

@@ -286,6 +286,8 @@ namespace GARRERIA.POSReport.Pos
 
 		private void UpdateField(string fieldname, DataRow row, bool onlyone)
 		{
+			if (crosstable == null)
+				return;
 			for (int i = 0; i < crosstable.Rows.Count; i++)
 			{
 				DataRow initrow = sys_reportfield.DataTable.Rows.Find(fieldname + "_" + crosstable.Rows[i][crossidfield]);

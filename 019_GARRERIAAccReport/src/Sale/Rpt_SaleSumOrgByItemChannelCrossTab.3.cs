@@ -62,6 +62,8 @@ namespace GARRERIA.AccReport.Sale
         /// </summary>
         private void UpdateField(string fieldname, DataRow row, bool onlyone)
         {
+            if (crosstable == null)
+                return;
             // Every possible channel column is hidden first, so channels absent from
             // crosstabledata stay out of the layout.
             for (int i = 0; i < crosstable.Rows.Count; i++)

@@ -142,6 +142,7 @@ namespace GARRERIA.AccReport.Sale
             item_all_gas_no_filter_gr = "(ITEM_ID LIKE '" + item_all_gas_no_filter_gr + "%')";
             //----------------------------------TRUY VẤN DỮ LIỆU Ở ĐÂY------------------
             crosstablename = Sys_Report_Config.GetConfigValue("CROSS_TAB_TABLE_NAME").ToString();
+            crosstabledata = new DataTable();
             // Number of whole months between the start and end of the period, ignoring days. For
             // example, start month 11 and end month 2 of the next year give (2 + 12*(Y+1)) - 11 -
             // 12*Y = 3. The month loop then runs i = 0..3 and builds four columns: 11, 12, 01, 02.
@@ -1993,6 +1994,8 @@ namespace GARRERIA.AccReport.Sale
         /// <param name="onlyone">True or False</param>
         private void UpdateField(string fieldname, DataRow row, bool onlyone)
         {
+            if (crosstable == null)
+                return;
             // All possible crosstab columns are hidden first. Ids that have no data in this run
             // then stay hidden, and only those in crosstabledata are turned back on below.
             for (int i = 0; i < crosstable.Rows.Count; i++)

@@ -98,6 +98,7 @@ namespace GARRERIA.AccReport.Sale
             
 
             crosstablename = this.Sys_Report_Config.GetConfigValue("CROSS_TAB_TABLE_NAME").ToString();
+            crosstabledata = new DataTable();
 
             int iM;
 
@@ -327,8 +328,8 @@ namespace GARRERIA.AccReport.Sale
 
 
             // Cross-tab columns are built only for the MONTH setting or for a lookup-table name.
-            // For "DAY", "QUARTER" or an empty setting, crosstabledata stays null, and the loops
-            // further down need it to be set.
+            // For "DAY", "QUARTER" or an empty setting, crosstabledata stays empty and adds no
+            // cross columns.
             if (crosstablename != string.Empty && crosstablename != "DAY")
             {
                 if (crosstablename == "MONTH")
@@ -678,6 +679,8 @@ namespace GARRERIA.AccReport.Sale
         /// </summary>
         private void UpdateField(string fieldname, DataRow row, bool onlyone)
         {
+            if (crosstable == null)
+                return;
             //Off hien cac field cu
             for (int i = 0; i < crosstable.Rows.Count; i++)
             {
