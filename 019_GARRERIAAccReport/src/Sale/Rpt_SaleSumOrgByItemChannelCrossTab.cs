@@ -14,13 +14,6 @@ namespace GARRERIA.AccReport.Sale
     public partial class Rpt_SaleSumOrgByItemChannelCrossTab : GARRERIAReport
     {
         #region ---------- CONST -----------
-        /// <summary>
-        /// Name of the cross-tab table. Nothing in this class assigns it, so it stays null until
-        /// other code sets it.
-        /// </summary>
-        private string crosstablename;
-        private DataTable crosstabledata, crosstable;
-        private string crossidfield;
         #endregion 
         #region ---------- KHOI TAO -----------
         /// <summary>
