@@ -103,6 +103,7 @@ namespace GARRERIA.AccReport.Sale
             str45 = "(ITEM_ID LIKE '" + str45 + "%')";
 
             crosstablename = Sys_Report_Config.GetConfigValue("CROSS_TAB_TABLE_NAME").ToString();
+            crosstabledata = new DataTable();
 
            
             // Number of months from DayStart to DayEnd, counting only the month and year parts.
