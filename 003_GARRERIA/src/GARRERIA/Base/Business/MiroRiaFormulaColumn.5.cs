@@ -40,7 +40,7 @@ namespace GARRERIA.Base.Business
                     }
                     // Keeps only values of this column containing "mặc định", distinct and in
                     // first-seen order.
-                    List<string> listOddValue = dtData.AsEnumerable().Select(r => r.Field<string>(_colCaculate)).Where(x => x.IndexOf("mặc định") != -1).Distinct().ToList<string>();
+                    List<string> listOddValue = dtData.AsEnumerable().Select(r => r.Field<string>(_colCaculate)).Where(x => x != null && x.IndexOf("mặc định") != -1).Distinct().ToList<string>();
                     string _valueFormula = _regexMatch.Value;
                     // A pattern that occurs twice maps to one key, so both occurrences get the
                     // same joined text.
@@ -80,8 +80,7 @@ namespace GARRERIA.Base.Business
                     }
                     else
                     {
-                        DateTime dateValue = Convert.ToDateTime(dtData.Rows[0][strValue]);
-                        strValue = "'" + strValue.Replace(strValue, dateValue.ToString(MiroRiaConst.REPLACE_DATE_TIME)) + "'";
+                        strValue = "'" + strValue.Replace(strValue, dtData.Rows[0][strValue].ToString()) + "'";
                     }
                 }
                 else
