@@ -81,6 +81,7 @@ namespace GARRERIA.Base.Business
             {
                 mySecondValueValue = myTemp[1].Trim().Replace("*", "");
             }
+            object myFirstConstant = myFirstValueValue;
             // Operand types are only checked inside this loop. A table with no rows therefore
             // returns true even when an operand column has an unsupported type.
             foreach (DataRow myRow in xDatasource.Rows)
@@ -107,6 +108,9 @@ namespace GARRERIA.Base.Business
                         if (myFirstColumnName != string.Empty)
                         {
                             myFirstValueValue = myRow[myFirstValue];
+                        } else
+                        {
+                            myFirstValueValue = myFirstConstant;
                         }
                         if (mySecondColumnName != string.Empty)
                         {
