@@ -125,7 +125,7 @@ namespace GARRERIA.Base.Business
                 {
                     secondValue = arguments[1].Trim().Replace("\"", "");
                 }
-                if (!string.Empty.Equals(firstColumnType) && !"System.String".Equals(firstColumnType) && !"System.String".Equals(firstColumnType))
+                if (!string.Empty.Equals(firstColumnType) && !"String".Equals(firstColumnType) && !"DateTime".Equals(firstColumnType))
                 {
                     errorMessage = string.Concat(new string[9]
                     {
@@ -145,7 +145,7 @@ namespace GARRERIA.Base.Business
                 // so an unrecognised type never reaches the date parsing.
                 if (!string.Empty.Equals(firstColumnType))
                     firstValue = row[firstColumn];
-                if (!string.Empty.Equals(secondColumnType) && !"System.String".Equals(secondColumnType) && !"System.String".Equals(secondColumnType))
+                if (!string.Empty.Equals(secondColumnType) && !"String".Equals(secondColumnType) && !"DateTime".Equals(secondColumnType))
                 {
                     errorMessage = string.Concat(new string[9]
                     {
@@ -223,7 +223,7 @@ namespace GARRERIA.Base.Business
                     // otherwise, and this counts as success, not an error.
                     if (firstValue == null || firstValue.ToString().Equals(string.Empty) || (secondValue == null || secondValue.ToString().Equals(string.Empty)))
                     {
-                        if ("System.String".Equals(type))
+                        if ("String".Equals(type))
                             firstValue = (object)string.Empty;
                         else
                             firstValue = (object)0;
