@@ -212,19 +212,19 @@ namespace GARRERIA.Base.Business
             string query = "spPrRptSelectEmployeeTax "+
 					"@ContractTypeID, @PositionID, @DayStart, @DayEnd, @PrOrganizationID, @UserID";
 
-            // An empty ContractTypeID means no contract-type filter. The placeholder and its
-            // trailing ", " are cut from the call text, so the remaining arguments close up, and
+            // An empty ContractTypeID means no contract-type filter. The placeholder is replaced
+            // by DEFAULT in the call text, so the remaining arguments keep their positions, and
             // the @ContractTypeID parameter is then never added.
             if (this.ContractTypeID == string.Empty)
             {
-                query = query.Replace("@ContractTypeID, ", string.Empty);
+                query = query.Replace("@ContractTypeID, ", "DEFAULT, ");
             }
 
             // The same rule applies to PositionID. With both IDs empty, the call text becomes
-            // "spPrRptSelectEmployeeTax @DayStart, @DayEnd, <organisation filter>, @UserID".
+            // "spPrRptSelectEmployeeTax DEFAULT, DEFAULT, @DayStart, @DayEnd, <organisation filter>, @UserID".
             if (this.PositionID == string.Empty)
             {
-                query = query.Replace("@PositionID, ", string.Empty);
+                query = query.Replace("@PositionID, ", "DEFAULT, ");
             }
 
             // The organisation filter is pasted into the call as text, not passed as a parameter.
@@ -248,8 +248,8 @@ namespace GARRERIA.Base.Business
 
             // Both dates are always sent, so the report is always limited to a date range. They
             // default to today, which gives a single-day range when the caller sets nothing.
-            GARRERIAMain.DbMain.AddInParameter(cmd, "@DayStart", DbType.AnsiString, DayStart);
-            GARRERIAMain.DbMain.AddInParameter(cmd, "@DayEnd", DbType.AnsiString, DayEnd);
+            GARRERIAMain.DbMain.AddInParameter(cmd, "@DayStart", DbType.DateTime, DayStart);
+            GARRERIAMain.DbMain.AddInParameter(cmd, "@DayEnd", DbType.DateTime, DayEnd);
             LoadDataByCommand(cmd);
 		}
 
