@@ -91,6 +91,7 @@ namespace GARRERIA.Base.Business
 		{
 			// Creates any missing lock records and saves them before the select below reads them
 			// back.
+			LoadOtherDm();
 			CheckData();
 			string sqlScript = String.Empty;
 			// The ACTIVE=1 test sits in the where clause, so records whose subordinate unit is
