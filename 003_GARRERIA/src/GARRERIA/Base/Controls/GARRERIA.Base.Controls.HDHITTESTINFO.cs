@@ -7,8 +7,8 @@ namespace GARRERIA.Base.Controls
     /// </summary>
     public struct HDHITTESTINFO
     {
-        public long x;
-        public long y;
+        public int x;
+        public int y;
         public uint flags;
         public int iItem;
     }
