@@ -61,6 +61,8 @@ namespace GARRERIA.Base.Controls
         {
             mListObject = listObject;
 
+            palObject.Controls.Clear();
+            mCurrentObject = null;
             SetLayout();
             LoadObjects();
             
@@ -198,6 +200,10 @@ namespace GARRERIA.Base.Controls
 
             // The AcitveObject assignment below then selects the new tile, which is last in the
             // list, and scrolls to its page.
+            if (mCurrentObject != null)
+            {
+                mCurrentObject.Enabled = true;
+            }
             mCurrentObject = objTable;
 
             ((ISupportInitialize)palObject).EndInit();
@@ -236,6 +242,10 @@ namespace GARRERIA.Base.Controls
 
             if (oldObjectInfo != null)
             {
+                if (mCurrentObject != null)
+                {
+                    mCurrentObject.Enabled = true;
+                }
                 mCurrentObject = (ObjTable)palObject.Controls[oldObjectInfo.ID];
             }
             else
@@ -243,7 +253,10 @@ namespace GARRERIA.Base.Controls
                 mCurrentObject = null;
             }
 
-            AcitveObject = oldObjectInfo;
+            if (oldObjectInfo != null)
+            {
+                AcitveObject = oldObjectInfo;
+            }
         }
 
         public void RefreshItem(ObjectInfo objectinfo)
@@ -388,6 +401,10 @@ namespace GARRERIA.Base.Controls
                 // appended in list order.
                 if (palObject.Controls.Count > objIndex)
                 {
+                    if (mCurrentObject != null)
+                    {
+                        mCurrentObject.Enabled = true;
+                    }
                     mCurrentObject = (ObjTable)palObject.Controls[objIndex];
                     mCurrentObject.Enabled = false;
                 }
