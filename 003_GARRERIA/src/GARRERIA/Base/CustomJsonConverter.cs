@@ -60,7 +60,9 @@ namespace GARRERIA.Base
                         Type type = schema[cell.Name];
                         // The value is converted to the inferred column type. A number in a column
                         // widened to string is stored as its text.
-                        dataRow[cell.Name] = cell.Value.ToObject(type);
+                        dataRow[cell.Name] = type == typeof(string) && (cell.Value.Type == JTokenType.Object || cell.Value.Type == JTokenType.Array)
+                            ? cell.Value.ToString(Formatting.None)
+                            : cell.Value.ToObject(type);
                     }                    
                 }
                 dataTable.Rows.Add(dataRow);
