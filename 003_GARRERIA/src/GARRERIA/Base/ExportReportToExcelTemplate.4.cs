@@ -129,11 +129,11 @@ namespace GARRERIA.Base
                         .Contains(r[EXPORT_STRUCTURE.ChildReportCaptionXMLID.GetDescription()].ToString())).ToList().ForEach(r =>
                         {
                             /* VALUE */
-                            var _Value = r[_ValueFields[iF - _SkipRow - ApplicatorInterger.Increment]].ToString();
+                            var _Value = r[_ValueFields[iF + _SkipRow - ApplicatorInterger.Increment]].ToString();
                             // The split count selects the mode: one part keeps the raw value, the
                             // ParenthesisSum count turns the cell into a SUM formula, other counts
                             // write the number as an integer string.
-                            var _Properties = _ValueFields[iF - _SkipRow - ApplicatorInterger.Increment].SplitBy(ExportReportToExcelTemplate.DataExtractor.Applicator.ApplicatorSplitProperty.ToArray()[2]);
+                            var _Properties = _ValueFields[iF + _SkipRow - ApplicatorInterger.Increment].SplitBy(ExportReportToExcelTemplate.DataExtractor.Applicator.ApplicatorSplitProperty.ToArray()[2]);
 
                             _Value = _Properties.Length == ApplicatorInterger.Increment ? _Value
                                 : _Value.TryFloat() == null ? _Value
