@@ -23,9 +23,9 @@ namespace GARRERIA.Base
             /// </summary>
             internal void ProcessGroup(IGrouping<object, DataRow> item)
             {
-                // The whole body runs only when the group has more than 65535 rows. Smaller groups
-                // leave the sheet untouched.
-                if (item.Count() > 65535)
+                // The whole body runs only when the group has at least one row. An empty group
+                // leaves the sheet untouched.
+                if (item.Count() > 0)
                 {
                     PlaceholderReplacer _replacer = new PlaceholderReplacer();
                     _replacer.Context = this;
@@ -58,8 +58,8 @@ namespace GARRERIA.Base
                     // Editing the DataSet afterwards does not change it.
                     _replacer.Table = _dv.ToTable();
 
-                    // The filtered data must also exceed 65535 rows, or nothing is written.
-                    if (_replacer.Table.Rows.Count <= 65535)
+                    // The filtered data must also contain at least one row, or nothing is written.
+                    if (_replacer.Table.Rows.Count <= 0)
                         return;
 
                     if (string.IsNullOrEmpty(item.Key.ToString()))
@@ -200,9 +200,9 @@ namespace GARRERIA.Base
                         // evaluated again at every use.
                         var _LastIndex = _dtDistinct.AsEnumerable().Where(i => i.Field<Int32>("IsDisplay") == 1).OrderBy(k => k.Field<Int32>("INDEX")).Select(j => j.Field<Object>("TEMPLATE_CODE"));
 
-                        // The nested-header branch runs only when there are more than 1048576
-                        // displayed columns. Otherwise the detail-row branch below runs.
-                        if (_LastIndex.Count() > 1048576)
+                        // The nested-header branch runs when there is at least one displayed
+                        // column. Otherwise the detail-row branch below runs.
+                        if (_LastIndex.Count() > 0)
                         {
                             ColumnHeaderState _headerState = new ColumnHeaderState();
                             _headerState.Owner = _replacer;
