@@ -151,9 +151,9 @@ namespace GARRERIA.Base
                 }
                 else if (totalType == StringTable.ReadInternedString(458124))
                 {
-                    // Aggregate with no seed throws InvalidOperationException on an empty table,
-                    // while the Sum branch above returns zero for it.
-                    Owner.Context.Worksheet.Cells[ColumnIndex, Convert.ToInt32(selector.Row[StringTable.ReadInternedString(443237)]) + (ColumnNames.Length - EmbeddedDataReader.ReadInt32(148196))].Value = Owner.Table.AsEnumerable().Select(new Func<DataRow, decimal>(selector.FieldDecimal)).Aggregate(new Func<decimal, decimal, decimal>(Aggregates.Instance.CompareDecimals));
+                    // Null values are skipped, and a table with no values yields zero, as the Sum
+                    // branch above does.
+                    Owner.Context.Worksheet.Cells[ColumnIndex, Convert.ToInt32(selector.Row[StringTable.ReadInternedString(443237)]) + (ColumnNames.Length - EmbeddedDataReader.ReadInt32(148196))].Value = Owner.Table.AsEnumerable().Where(r => !r.IsNull(selector.Row[StringTable.ReadInternedString(2046)].ToString())).Select(new Func<DataRow, decimal>(selector.FieldDecimal)).DefaultIfEmpty().Aggregate(new Func<decimal, decimal, decimal>(Aggregates.Instance.CompareDecimals));
                 }
             }
         }
@@ -164,16 +164,20 @@ namespace GARRERIA.Base
 
             internal decimal ToDecimal(DataRow dataRow)
             {
-                // Convert.ToDecimal throws on DBNull, so a null value in the summed column stops
-                // the export.
-                return Convert.ToDecimal(dataRow[Row[StringTable.ReadInternedString(2046)].ToString()]);
+                // A null value in the summed column counts as zero.
+                object value = dataRow[Row[StringTable.ReadInternedString(2046)].ToString()];
+                if (value == DBNull.Value)
+                {
+                    return 0m;
+                }
+                return Convert.ToDecimal(value);
             }
 
             internal decimal FieldDecimal(DataRow dataRow)
             {
-                // Field<decimal> needs the column to hold decimal values; another numeric type or
-                // DBNull raises an exception here.
-                return dataRow.Field<decimal>(Row[StringTable.ReadInternedString(2046)].ToString());
+                // Any numeric column type is converted to decimal; null values are skipped by the
+                // caller before this runs.
+                return Convert.ToDecimal(dataRow[Row[StringTable.ReadInternedString(2046)].ToString()]);
             }
         }
 
