@@ -65,15 +65,19 @@ namespace GARRERIA.Base
                 while (_i < _row.Length)
                 {
                     DataRow _r = _row[_i];
-                    // Date-typed config rows: Convert.ToDateTime throws on DBNull or on text it
-                    // cannot parse, which aborts the whole row.
+                    // Date-typed config rows: a DBNull value leaves the cell empty; Convert.ToDateTime
+                    // throws on text it cannot parse, which aborts the whole row.
                     if (_r[StringTable.ReadInternedString(4904)].ToString() == StringTable.ReadInternedString(379223))
                     {
                         ExcelRange _ec = Worksheet.Cells[_idx_rowdata, System.Convert.ToInt32(_r[StringTable.ReadInternedString(443237)]) + (Columns.Length - EmbeddedDataReader.ReadInt32(148268))];
-                        DateTime _d = System.Convert.ToDateTime(row[_r[StringTable.ReadInternedString(2046)].ToString()]);
-                        // An empty Format falls back to the default format string; a null format
-                        // cell becomes empty through ToString and takes the same path.
-                        _ec.Value = _d.ToString(_r[StringTable.ReadInternedString(14676)].ToString() == String.Empty ? StringTable.ReadInternedString(82526) : _r[StringTable.ReadInternedString(14676)].ToString());
+                        object _dv = row[_r[StringTable.ReadInternedString(2046)].ToString()];
+                        if (_dv != DBNull.Value)
+                        {
+                            DateTime _d = System.Convert.ToDateTime(_dv);
+                            // An empty Format falls back to the default format string; a null format
+                            // cell becomes empty through ToString and takes the same path.
+                            _ec.Value = _d.ToString(_r[StringTable.ReadInternedString(14676)].ToString() == String.Empty ? StringTable.ReadInternedString(82526) : _r[StringTable.ReadInternedString(14676)].ToString());
+                        }
                     }
                     else
                     {
@@ -102,7 +106,7 @@ namespace GARRERIA.Base
                 string _type = selector.Row[StringTable.ReadInternedString(14657)].ToString();
                 if (_type == StringTable.ReadInternedString(43804))
                 {
-                    // Sum over no matching rows yields 0, and Convert.ToDecimal throws on DBNull.
+                    // Sum over no matching rows yields 0, and DBNull values count as 0.
                     Context.Worksheet.Cells[RowIndex, System.Convert.ToInt32(selector.Row[StringTable.ReadInternedString(443237)]) + (Context.Columns.Length - EmbeddedDataReader.ReadInt32(148280))].Value = Context.TotalsTable.Select(ColumnName).Sum(selector.SelectDecimalValue);
                     return;
                 }
@@ -110,10 +114,10 @@ namespace GARRERIA.Base
                 {
                     return;
                 }
-                // Aggregate without a seed throws InvalidOperationException when no rows match,
+                // When no rows match, DefaultIfEmpty supplies a single 0 for Aggregate,
                 // and Field<decimal> throws on null values. The delegate is created once and kept
                 // in a static field.
-                Context.Worksheet.Cells[RowIndex, System.Convert.ToInt32(selector.Row[StringTable.ReadInternedString(443237)]) + (Context.Columns.Length - EmbeddedDataReader.ReadInt32(148284))].Value = Context.TotalsTable.Select(ColumnName).Select(selector.SelectFieldValue).Aggregate(Aggregates.AddDecimals ?? (Aggregates.AddDecimals = Aggregates.Instance.CompareDecimalPair));
+                Context.Worksheet.Cells[RowIndex, System.Convert.ToInt32(selector.Row[StringTable.ReadInternedString(443237)]) + (Context.Columns.Length - EmbeddedDataReader.ReadInt32(148284))].Value = Context.TotalsTable.Select(ColumnName).Select(selector.SelectFieldValue).DefaultIfEmpty().Aggregate(Aggregates.AddDecimals ?? (Aggregates.AddDecimals = Aggregates.Instance.CompareDecimalPair));
             }
         }
 
@@ -125,7 +129,8 @@ namespace GARRERIA.Base
             {
                 // Converts any convertible column type, so int or double source columns also total
                 // here.
-                return System.Convert.ToDecimal(source[Row[StringTable.ReadInternedString(2046)].ToString()]);
+                object _v = source[Row[StringTable.ReadInternedString(2046)].ToString()];
+                return _v == DBNull.Value ? 0m : System.Convert.ToDecimal(_v);
             }
 
             internal decimal SelectFieldValue(DataRow source)
