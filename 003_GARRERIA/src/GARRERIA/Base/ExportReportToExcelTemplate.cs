@@ -38,7 +38,7 @@ namespace GARRERIA.Base
                     int col = 1;
                     var topleft = worksheet.Dimension.Start.Row;
                     var topright = worksheet.Dimension.End.Row;
-                    var address = topleft + ":A" + topright;
+                    var address = worksheet.Dimension.Address;
                     // The match uses the cell's displayed Text and must equal the column name in
                     // braces exactly: column "Total" only matches a cell showing "{Total}". Only
                     // the first match is used.
@@ -126,7 +126,7 @@ namespace GARRERIA.Base
                     int col = 1;
                     var topleft = worksheet.Dimension.Start.Row;
                     var topright = worksheet.Dimension.End.Row;
-                    var address = topleft + ":A" + topright;
+                    var address = worksheet.Dimension.Address;
                     // Columns without a config entry whose Template equals the column name are
                     // skipped entirely, leaving their placeholder in place.
                     if (config.Any(data => data.Template == dataColumn.ColumnName))
