@@ -72,7 +72,7 @@ namespace GARRERIA.Base
                         foreach (DataRow rDataRow in rows)
                         {
 
-                            dtSort.Sort += string.Format(",{0} {1}", rDataRow["ColumnCaption"].ToString(), rDataRow["ColumnSortingMethod"].ToString());
+                            dtSort.Sort += string.Format("{0}{1} {2}", string.IsNullOrEmpty(dtSort.Sort) ? "" : ",", rDataRow["ColumnCaption"].ToString(), rDataRow["ColumnSortingMethod"].ToString());
                         }
 
                         foreach (DataRow dataRow in dtSort.ToTable().Rows)
@@ -195,7 +195,7 @@ namespace GARRERIA.Base
                 tempFolder = Path.Combine(Path.GetTempPath(), NewFileName);
                 Directory.CreateDirectory(String.Format("{0}ExportExcel\\{1}", Path.GetTempPath(), DateTime.Today.ToString("dd-MMM-yyyy")));
 
-                var bytesBlob = (Byte[])(dtParameter.Rows[0]["FileStream"]);
+                var bytesBlob = (Byte[])(dt_blob.Rows[0]["FileStream"]);
 
                 // The template bytes are written to a GUID-named temp file. That file is passed to
                 // the export and deleted once the export returns.
