@@ -148,7 +148,7 @@ namespace GARRERIA.Base.Forms
 
 			// The order of the values must match the column order of the table SYS_DEFAULT_VALUES.
 			// The column name and default value start empty for the user to fill in.
-			_TableData.Rows.Add(new object[] { id, _tablename.ToUpper(), _tranID, "", "",
+			_TableData.Rows.Add(new object[] { id, (_tablename ?? string.Empty).ToUpper(), _tranID, "", "",
         _organizationID });
 
 			// This moves the focus to the new last row so the user can edit it at once.
@@ -164,10 +164,10 @@ namespace GARRERIA.Base.Forms
 				DataRow currentRow = gdvMainView.GetDataRow(gdvMainView.FocusedRowHandle);
 				if (currentRow != null)
 				{
-					// Rows added since the last save are never deleted here; only rows that came
-					// from the database (or were modified) are marked for deletion, so the next
+					// Rows added since the last save are removed from the table at once; rows that
+					// came from the database (or were modified) are marked for deletion, so the next
 					// save removes them.
-					if (currentRow.RowState != DataRowState.Added)
+					if (currentRow.RowState != DataRowState.Deleted)
 					{
 						currentRow.Delete();
 					}
