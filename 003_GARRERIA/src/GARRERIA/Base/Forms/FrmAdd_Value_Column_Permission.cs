@@ -111,7 +111,7 @@ namespace GARRERIA.Base.Forms
                     string datasourcetype = combobox.DataSource.GetType().Name;
                     if (datasourcetype == "DataSet")
                     {
-                        DataTable dt = (combobox.DataSource as DataTable).Copy();
+                        DataTable dt = (combobox.DataSource as DataSet).Tables[0].Copy();
                         taxCombox_txsTotalCreditLimitN.Set(mFTSmain, dt, combobox.ValueMember, combobox.DisplayMember, ComboComType.NameOnly);
                     }
                     else
@@ -130,7 +130,7 @@ namespace GARRERIA.Base.Forms
                     if (datasourcetype == "DataSet")
                     {
                         DataSet ds = (combobox.DataSource as DataSet).Copy();
-                        string TableName = (combobox.DataSource as DataTable).TableName;
+                        string TableName = ds.Tables[0].TableName;
                         popupContainerControlCom_txsTotalCreditLimitN.Set(mFTSmain, ds, TableName, combobox.ValueMember, combobox.DisplayMember);
                     }
                     else
@@ -285,6 +285,7 @@ namespace GARRERIA.Base.Forms
                             break;
                         }
                     case "INT":
+                    case "INT32":
                         {
                             selectIDcom_txsTotalCreditLimitN.Visible = false;
                             txtNumericCom_txsTotalCreditLimitN.Visible = false;
@@ -297,6 +298,7 @@ namespace GARRERIA.Base.Forms
                             break;
                         }
                     case "BIT":
+                    case "BOOLEAN":
                         {
                             selectIDcom_txsTotalCreditLimitN.Visible = false;
                             txtNumericCom_txsTotalCreditLimitN.Visible = false;
@@ -310,6 +312,7 @@ namespace GARRERIA.Base.Forms
                             break;
                         }
                     case "SHORT":
+                    case "INT16":
                         {
                             selectIDcom_txsTotalCreditLimitN.Visible = false;
                             txtNumericCom_txsTotalCreditLimitN.Visible = false;
@@ -321,6 +324,7 @@ namespace GARRERIA.Base.Forms
                             break;
                         }
                     case "VARCHAR":
+                    case "STRING":
                         {
                             selectIDcom_txsTotalCreditLimitN.Visible = false;
                             txtNumericCom_txsTotalCreditLimitN.Visible = false;
@@ -412,6 +416,7 @@ namespace GARRERIA.Base.Forms
                 switch (currentcolumn)
                 {
                     case "TXSTOTAL":
+                    case "STRING":
                         {
                             value = this.txtNumericCom_txsTotalCreditLimitN.Textbox.EditValue.ToString();
                             this.DialogResult = DialogResult.OK;
@@ -424,12 +429,14 @@ namespace GARRERIA.Base.Forms
                             break;
                         }
                     case "INT":
+                    case "INT32":
                         {
                             value = Convert.ToInt32(this.in1NumericCom_txsTotalCreditLimitN.NumericTextBox.EditValue);
                             this.DialogResult = DialogResult.OK;
                             break;
                         }
                     case "SHORT":
+                    case "INT16":
                         {
                             // Both SHORT and BIT are returned as Int32, not short or bool.
                             value = Convert.ToInt32(this.in1NumericCom_txsTotalCreditLimitN.NumericTextBox.EditValue);
@@ -437,6 +444,7 @@ namespace GARRERIA.Base.Forms
                             break;
                         }
                     case "BIT":
+                    case "BOOLEAN":
                         {
                             value = Convert.ToInt32(this.in1NumericCom_txsTotalCreditLimitN.NumericTextBox.EditValue);
                             this.DialogResult = DialogResult.OK;
