@@ -738,7 +738,7 @@ namespace GARRERIA.Base.Forms
                                 this.GARRERIAMain.BuildParameterName("@datewidth"),
                                 " WHERE COL='DATETIMECOL' AND Type1='",
                                 this.Name,
-                                "';UPDATE DM_FORM_INFO SET POINT=@listsize WHERE COL='FormListWidth' AND Type1='",
+                                "';UPDATE DM_FORM_INFO SET POINT=@listsize WHERE COL='TREEWidth' AND Type1='",
                                 this.Name,
                                 "' AND POINT<>",
                                 this.GARRERIAMain.BuildParameterName("@listsize"),
