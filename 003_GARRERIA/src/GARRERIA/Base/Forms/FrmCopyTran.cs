@@ -42,7 +42,7 @@ namespace GARRERIA.Base.Forms
         }
 
         /// <summary>
-        /// Null until OK succeeds and the VOUCH_MAP table has at least one row.
+        /// Null until OK succeeds and the copied transaction has a VOUCH_MAP row.
         /// </summary>
         public ItemTranId NewTranId
         {
@@ -68,12 +68,22 @@ namespace GARRERIA.Base.Forms
                 }
 
                 // Case-insensitive match on the upper-cased, trimmed code, with quotes doubled.
-                // The check counts only TRANS_INFO, which is not among the tables written below. A
-                // code used only in VOUCH_MAP or TRANS_INPUT therefore passes this check.
+                // The check counts TRANS_INFO, VOUCH_MAP and TRANS_INPUT, so a code already used in
+                // any of them fails this check.
                 string strSql = "SELECT COUNT(*) FROM TRANS_INFO WHERE TRANS_INFO.TRAN_ID = '"
                     + ((string)garreriaTextCtrlNewTranId.Textbox.EditValue).Trim().ToUpper().Replace("'", "''") + "'";
                 object val = GARRERIAMain.DbMain.ExecuteScalar(GARRERIAMain.DbMain.GetSqlStringCommand(strSql));
-                if (Convert.ToInt32(val) > 0)
+                int usedCount = Convert.ToInt32(val);
+                string newCode = ((string)garreriaTextCtrlNewTranId.Textbox.EditValue).Trim().ToUpper();
+                DbCommand usedCommand = GARRERIAMain.DbMain.GetSqlStringCommand(
+                    "SELECT COUNT(*) FROM VOUCH_MAP WHERE VOUCH_MAP.TRAN_ID = " + GARRERIAMain.BuildParameterName("TRAN_ID"));
+                GARRERIAMain.DbMain.AddInParameter(usedCommand, "TRAN_ID", DbType.String, newCode);
+                usedCount += Convert.ToInt32(GARRERIAMain.DbMain.ExecuteScalar(usedCommand));
+                usedCommand = GARRERIAMain.DbMain.GetSqlStringCommand(
+                    "SELECT COUNT(*) FROM TRANS_INPUT WHERE TRANS_INPUT.TRAN_ID = " + GARRERIAMain.BuildParameterName("TRAN_ID"));
+                GARRERIAMain.DbMain.AddInParameter(usedCommand, "TRAN_ID", DbType.String, tranId.OutputForm.Trim().ToUpper() + "." + newCode);
+                usedCount += Convert.ToInt32(GARRERIAMain.DbMain.ExecuteScalar(usedCommand));
+                if (usedCount > 0)
                 {
                     throw new GARRERIAException("Cannot create new transaction name because the tranId had exist in system.");
                 }
@@ -137,6 +147,7 @@ namespace GARRERIA.Base.Forms
                 DataTable dtVouchMapSk = GARRERIAMain.TableManager.LoadTableWithFilter("VOUCH_MAP",
                     "TRAN_ID = '" + EscapeFilterValue(tranId.TranId.Trim().ToUpper()) + "'");
                 string vouchMapSk = string.Empty;
+                DataRow newMapRow = null;
                 if (dtVouchMapSk.Rows.Count > 0)
                 {
                     // Only the first matching row's SK is used later to choose which linked form
@@ -151,26 +162,26 @@ namespace GARRERIA.Base.Forms
                     newRow["TRAN_NAME"] = ((string)garreriaTextCtrlNewTranName.Textbox.EditValue).Trim();
                     newRow.EndEdit();
                     dtVouchMap.Rows.Add(newRow);
+                    newMapRow = newRow;
                     // The label resource is updated inside the loop, so it is written before the
                     // database commit. It stays updated even if the later inserts fail and are
                     // rolled back.
                     GARRERIAMain.ResourceManager.UpdateResource("TRAN_NAME." + ((string)garreriaTextCtrlNewTranId.Textbox.EditValue).Trim().ToUpper(),
                         ((string)garreriaTextCtrlNewTranName.Textbox.EditValue).Trim());
                 }
-                // dtVouchMap also holds the existing rows, so Rows[0] may be an older transaction
-                // type rather than the one just added. newTranId stays null when the table is
-                // empty. The SORT_ORDER cast throws if that column is DBNull or is not stored as
-                // an int.
-                if (dtVouchMap.Rows.Count > 0)
+                // newTranId describes the last VOUCH_MAP row added above. It stays null when the
+                // source had no VOUCH_MAP rows. The SORT_ORDER cast throws if that column is DBNull
+                // or is not stored as an int.
+                if (newMapRow != null)
                 {
                     newTranId = new ItemTranId(
-                        dtVouchMap.Rows[0]["TRAN_ID"].ToString(),
-                        dtVouchMap.Rows[0]["TRAN_NAME"].ToString(),
-                        dtVouchMap.Rows[0]["OUTPUT_FORM"].ToString(),
-                        dtVouchMap.Rows[0]["INPUT_FORM"].ToString(),
-                        dtVouchMap.Rows[0]["MODULE_ID"].ToString(),
-                        dtVouchMap.Rows[0]["TRAN_TYPE"].ToString(),
-                        (int)dtVouchMap.Rows[0]["SORT_ORDER"]);
+                        newMapRow["TRAN_ID"].ToString(),
+                        newMapRow["TRAN_NAME"].ToString(),
+                        newMapRow["OUTPUT_FORM"].ToString(),
+                        newMapRow["INPUT_FORM"].ToString(),
+                        newMapRow["MODULE_ID"].ToString(),
+                        newMapRow["TRAN_TYPE"].ToString(),
+                        (int)newMapRow["SORT_ORDER"]);
                 }
 
                 DataTable dtVouchHead = GARRERIAMain.TableManager.LoadTableWithFilter("VOUCH_HEAD", "ALL");
