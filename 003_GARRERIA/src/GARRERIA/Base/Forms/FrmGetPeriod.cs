@@ -300,6 +300,12 @@ namespace GARRERIA.Base.Forms
 				txtDay_Start.Visible = false;
 				txtDay_End.Visible = false;
 			}
+			else
+			{
+				ArrayList ar = ReportPeriod.LoadReportPeriod( GARRERIAMain, EmbeddedDataReader.ReadInt32( 96400 ) != 0 );
+				cbPeriod.Set( ar );
+				cbPeriod.ComboBox.SelectedIndex = EmbeddedDataReader.ReadInt32( 96404 );
+			}
 			if ( show_cb_type_sa )
 				LoadTypeSA( nameTableSA );
 		}
