@@ -215,7 +215,7 @@ namespace GARRERIA.Base.Forms
             this.btnOK.Size = new System.Drawing.Size(75, 23);
             this.btnOK.TabIndex = 101;
             this.btnOK.Text = "确定(&O)";
-            this.btnOK.Click += new System.EventHandler(this.OnCancel);
+            this.btnOK.Click += new System.EventHandler(this.OnOK);
             // 
             // btnCancel
             // 
@@ -225,7 +225,7 @@ namespace GARRERIA.Base.Forms
             this.btnCancel.Size = new System.Drawing.Size(75, 23);
             this.btnCancel.TabIndex = 102;
             this.btnCancel.Text = "取消(&C)";
-            this.btnCancel.Click += new System.EventHandler(this.OnOK);
+            this.btnCancel.Click += new System.EventHandler(this.OnCancel);
             // 
             // comboBoxEditPeriodWeek
             // 
