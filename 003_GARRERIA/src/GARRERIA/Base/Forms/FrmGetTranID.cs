@@ -96,8 +96,14 @@ namespace GARRERIA.Base.Forms
 
           }
 
-          // If no group in the list matched, no table was loaded and dt is null here.
+          // If no group in the list matched, no table was loaded, so an empty one is added here.
           DataTable dt = _ds.Tables[StringTable.ReadInternedString(28539)];
+          if (dt == null)
+          {
+            dt = _ds.Tables.Add(StringTable.ReadInternedString(28539));
+            dt.Columns.Add(StringTable.ReadInternedString(28556));
+            dt.Columns.Add(StringTable.ReadInternedString(339095));
+          }
 
           DataColumn[] dc = new DataColumn[EmbeddedDataReader.ReadInt32(96540)];
           dc[EmbeddedDataReader.ReadInt32(96544)] = _ds.Tables[StringTable.ReadInternedString(28539)].Columns[StringTable.ReadInternedString(28556)];
