@@ -179,6 +179,8 @@ namespace GARRERIA.Base.Forms
 
         private void OnOK(object sender, EventArgs e)
         {
+            if (cbSelectTran.ComboBox.EditValue == null)
+                return;
             OK = true;
             // EditValue holds the Tran_ID column, not the "ID-Title" display text.
             m_TranId = cbSelectTran.ComboBox.EditValue.ToString();
