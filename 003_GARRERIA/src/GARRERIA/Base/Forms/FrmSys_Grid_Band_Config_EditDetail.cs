@@ -153,7 +153,6 @@ namespace GARRERIA.Base.Forms
                                                                        GARRERIATextCompare1.Textbox.EditValue.ToString(),
                                                                        listGridColumns,
                                                                        GARRERIATextCompare3.Textbox.EditValue.ToString());
-                    form.MdiParent = GARRERIAMain.MainForm;
                     DialogResult dr = form.ShowDialog(this);                    
                     // The dialog's own DialogResult is tested; dr is not read. Any result other
                     // than OK leaves the field as it was.
