@@ -62,6 +62,7 @@ namespace GARRERIA.Base.Forms
             this.spreadsheetFormulaBar.Margin = new System.Windows.Forms.Padding(6, 5, 6, 5);
             this.spreadsheetFormulaBar.MinimumSize = new System.Drawing.Size(0, 24);
             this.spreadsheetFormulaBar.Name = "spreadsheetFormulaBar";
+            this.spreadsheetFormulaBar.SpreadsheetControl = this.spreadsheetControl;
             this.spreadsheetFormulaBar.Size = new System.Drawing.Size(740, 50);
             this.spreadsheetFormulaBar.TabIndex = 4;
             // 
