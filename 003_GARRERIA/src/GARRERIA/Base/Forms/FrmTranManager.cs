@@ -301,7 +301,10 @@ namespace GARRERIA.Base.Forms
                 // conn is null when the failure happened before BeginTransaction or in online
                 // mode, so the rollback is skipped.
                 if (conn != null)
-                    conn.Rollback();
+                {
+                    try { conn.Rollback(); }
+                    catch (Exception) { }
+                }
                 GARRERIAMain.ExceptionManager.ProcessException(Ex);
             }
 
