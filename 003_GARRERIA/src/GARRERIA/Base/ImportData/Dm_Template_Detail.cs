@@ -18,10 +18,12 @@ namespace GARRERIA.Base.ImportData {
         public Dm_Template_Detail(GARRERIAMain ftsmain, bool isempty)
             : base(ftsmain, "Dm_Templates_Detail") {
 
-            // With isempty true no rows are loaded here, and fields are still registered either
-            // way.
+            // With isempty true only the empty table is loaded, and fields are still registered
+            // either way.
             if (!isempty) {
                 LoadData();
+            } else {
+                LoadEmptyData();
             }
 
             LoadFields();
