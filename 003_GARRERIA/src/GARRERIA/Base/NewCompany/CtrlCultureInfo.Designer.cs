@@ -40,7 +40,7 @@ namespace GARRERIA.Base.NewCompany
             this.groupBox1.Dock = System.Windows.Forms.DockStyle.Top;
             this.groupBox1.Location = new System.Drawing.Point(0, 0);
             this.groupBox1.Name = "groupBox1";
-            this.groupBox1.Size = new System.Drawing.Size(265, 119);
+            this.groupBox1.Size = new System.Drawing.Size(265, 160);
             this.groupBox1.TabIndex = 5;
             this.groupBox1.Text = "Format Pengaturan Currency";
             // 
