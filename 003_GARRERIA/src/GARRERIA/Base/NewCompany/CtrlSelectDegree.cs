@@ -85,7 +85,7 @@ namespace GARRERIA.Base.NewCompany
                 string query = "update SYS_REPORT_GROUP SET ACTIVE=1 WHERE REPORT_GROUP_ID IN ('10','11')";
                 GARRERIAMain.DbMain.ExecuteNonQuery(GARRERIAMain.DbMain.GetSqlStringCommand(query));
 
-                query = "update SYS_REPORT_GROUP SET ACTIVE=0 WHERE REPORT_GROUP_ID IN ('09','10')";
+                query = "update SYS_REPORT_GROUP SET ACTIVE=0 WHERE REPORT_GROUP_ID IN ('09')";
                 GARRERIAMain.DbMain.ExecuteNonQuery(GARRERIAMain.DbMain.GetSqlStringCommand(query));
 
                 // The DELETE must run before the copy, or rows copied from DM_ACCOUNT_48 would sit
@@ -124,7 +124,7 @@ namespace GARRERIA.Base.NewCompany
             }
             else
             {
-                string query = "update SYS_REPORT_GROUP SET ACTIVE=0 WHERE REPORT_GROUP_ID IN ('10','11')";
+                string query = "update SYS_REPORT_GROUP SET ACTIVE=0 WHERE REPORT_GROUP_ID IN ('11')";
                 GARRERIAMain.DbMain.ExecuteNonQuery(GARRERIAMain.DbMain.GetSqlStringCommand(query));
 
                 query = "update SYS_REPORT_GROUP SET ACTIVE=1 WHERE REPORT_GROUP_ID IN ('09','10')";
