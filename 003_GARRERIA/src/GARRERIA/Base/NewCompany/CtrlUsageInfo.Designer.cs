@@ -116,7 +116,7 @@ namespace GARRERIA.Base.NewCompany
       // garreriaRadioButton2
       // 
       this.garreriaRadioButton2.AutoSize = true;
-      this.garreriaRadioButton2.Checked = true;
+      this.garreriaRadioButton2.Checked = false;
       this.garreriaRadioButton2.HelpText = "";
       this.garreriaRadioButton2.Location = new System.Drawing.Point(153, 26);
       this.garreriaRadioButton2.Name = "garreriaRadioButton2";
