@@ -52,9 +52,9 @@ namespace GARRERIA.Base.NewCompany
       garreriaCheckCom5.CheckBox.Checked = (bool)GARRERIAMain.SystemVars.GetSystemVar("HabilitarConsultaMaestroGlobal");
       garreriaCheckCom1.CheckBox.Checked = true;
       garreriaCheckCom3.CheckBox.Checked = true;
-      // This runs after the global master is checked, so the commercial combo starts disabled
-      // whatever the handler did.
-      garreriaComboCom2.Enabled = false;
+      // This runs after the global master is checked, so the commercial combo follows that
+      // checkbox whatever the handler did.
+      garreriaComboCom2.Enabled = garreriaCheckCom1.CheckBox.Checked;
     }
 
 
