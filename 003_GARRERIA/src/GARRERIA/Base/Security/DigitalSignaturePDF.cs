@@ -40,9 +40,9 @@ namespace GARRERIA.Base.Security
 
             var pdfReader = new PdfReader(sourceDocument);
 
-            // OpenOrCreate does not truncate, so an existing longer file at this path keeps
-            // trailing bytes past the new output.
-            using (var output = new FileStream(destinationPath, FileMode.OpenOrCreate, FileAccess.Write))
+            // Create truncates any existing file at this path, so no trailing bytes remain
+            // past the new output.
+            using (var output = new FileStream(destinationPath, FileMode.Create, FileAccess.Write))
             {
                 // The null character as PDF version keeps the source document's version in the
                 // signed output.
