@@ -646,10 +646,10 @@ namespace GARRERIA.Base.Security
                     }
                     string strCompare = _eComUserDepartment.PopupEdit.EditValue.ToString();
                     string[] _department = strCompare.Split(new char[] { ',' });
-                    // Only a list with two or more comma-separated entries fills the group, using
-                    // the first entry. For example, "D01,D02" gives "D01", while a single "D01"
-                    // leaves the group empty.
-                    if (_department.Length >= 2)
+                    // A list with one or more comma-separated entries fills the group, using
+                    // the first entry. For example, "D01,D02" gives "D01", and a single "D01"
+                    // gives "D01".
+                    if (_department.Length >= 1)
                     {
                         cbbUserGroup.ComboBox.EditValue = _department[0];
                     }
@@ -757,7 +757,7 @@ namespace GARRERIA.Base.Security
             }
             FirstLogin = Convert.ToBoolean(eChkFirstLogin.CheckBox.EditValue);
             ChangePassDate = Convert.ToDateTime(eDateChangePassDate.DateTime.EditValue);
-            RoleID = cbbRole.ComboBox.EditValue.ToString();
+            RoleID = Convert.ToString(cbbRole.ComboBox.EditValue);
             // The result fields are filled only after every check has passed, so a Cancel leaves
             // them as they were, except UserId, which the device button may already have changed.
             DialogResult = DialogResult.OK;
