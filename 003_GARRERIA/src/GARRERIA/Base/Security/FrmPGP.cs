@@ -66,8 +66,8 @@ namespace GARRERIA.Base.Security
             // GenerateKey writes the key pair into the two files named here under documentPath1,
             // with the public key file name passed before the private one.
             KeysForPGPEncryptionDecryption.GenerateKey(customerCode, passPhrase, documentPath1, filenamePublicKey, filenamePrivateKey);
-            txtPrivateKey.Memo.EditValue = File.ReadAllText(documentPath1 + filenamePublicKey);
-            txtPublicKey.Memo.EditValue = File.ReadAllText(documentPath1 + filenamePrivateKey);
+            txtPrivateKey.Memo.EditValue = File.ReadAllText(documentPath1 + filenamePrivateKey);
+            txtPublicKey.Memo.EditValue = File.ReadAllText(documentPath1 + filenamePublicKey);
             // The message tells the user to close the program and copy both key files from the
             // Document folder under the install folder.
             var funcResult = MessageBox.Show(@"Bạn hãy tắt chương trình Pori và thực hiện thao tác copy Public key và Private key được lưu tại thư mục Document thuộc thư mụ mục cài đặt chương trình.");
