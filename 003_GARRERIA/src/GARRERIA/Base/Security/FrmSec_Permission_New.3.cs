@@ -35,7 +35,7 @@ namespace GARRERIA.Base.Security
 
             if (FunctionType != string.Empty)
             {
-                FilterString = string.Concat(FilterString, @" and ", nameof(GARRERIASec_myRoleModel.func_parentid), @" = '", FunctionType, "'");
+                FilterString = string.Concat(FilterString, @" and ", nameof(GARRERIASec_myRoleModel.func_type), @" = '", FunctionType, "'");
             }
 
             // The "Have" and "Restricted" tabs and an empty tab id add no func_limitid condition.
