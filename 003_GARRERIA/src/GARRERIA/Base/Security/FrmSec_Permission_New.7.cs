@@ -262,7 +262,6 @@ namespace GARRERIA.Base.Security
             try
             {
                 FrmSelectEmployeeAddUser_EditList frm = new FrmSelectEmployeeAddUser_EditList(this.GARRERIAMain, SelectEmployeeAddUser.SELECT_ADD_USER, "", "");
-                frm.MdiParent = FormHolder.Cached;
                 DialogResult result = frm.ShowDialog(this);
                 if (frm.DialogResult == DialogResult.OK)
                 {
@@ -329,7 +328,6 @@ namespace GARRERIA.Base.Security
             try
             {
                 FrmSelectEmployeeAddUser_EditList frm = new FrmSelectEmployeeAddUser_EditList(this.GARRERIAMain, SelectEmployeeAddUser.SELECT_SEND_MAIL, "", "");
-                frm.MdiParent = FormHolder.Cached;
                 DialogResult result = frm.ShowDialog(this);
                 if (frm.DialogResult == DialogResult.OK)
                 {
