@@ -203,7 +203,10 @@ namespace GARRERIA.Base.Security
             if (string.Equals(allName, "btnbtnClipboardEntry"))
             {
                 // The FUNCTION_ID value is copied from the focused row only.
-                strCopyText = grid.ViewGrid.GetRowCellValue(grid.ViewGrid.FocusedRowHandle, Constants.Forms.Fields.FUNCTION_ID).ToString();
+                object cellValue = grid.ViewGrid.GetRowCellValue(grid.ViewGrid.FocusedRowHandle, Constants.Forms.Fields.FUNCTION_ID);
+                if (cellValue == null)
+                    return;
+                strCopyText = cellValue.ToString();
                 System.Windows.Forms.Clipboard.SetText(strCopyText);
                 GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(Constants.Caption.COPIED_TO_CLIPBOARD, Constants.Caption.COPIED_TO_CLIPBOARD_ENG));
             }
