@@ -27,8 +27,8 @@ namespace GARRERIA.Base.Security
 
         }
         /// <summary>
-        /// The condition goes straight onto the data object. The Condition field on this form stays
-        /// unset, so LoadData still falls back to "1=1".
+        /// The condition goes straight onto the data object and is kept in the Condition field,
+        /// so LoadData applies it again when the data is reloaded.
         /// </summary>
         public FrmSys_Menu_Mapping_EditList(GARRERIAMain ftsmain, string condition)
             : base(ftsmain)
@@ -37,6 +37,7 @@ namespace GARRERIA.Base.Security
             ShowTextFooter = false;
             ConfigGrid();
             LoadLayout();
+            Condition = condition;
             ((Sys_Menu_Mapping)DataObject).Condition = condition;
         }
         public override void LoadData()
@@ -50,6 +51,7 @@ namespace GARRERIA.Base.Security
                 Condition = "1=1";
             }
             DataObject = new Sys_Menu_Mapping(GARRERIAMain);
+            ((Sys_Menu_Mapping)DataObject).Condition = Condition;
         }
         public override void BindGrid()
         {
