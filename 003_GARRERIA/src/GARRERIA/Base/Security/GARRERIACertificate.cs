@@ -176,15 +176,15 @@ namespace GARRERIA.Base.Security
                 // Add the reference to the SignedXml object.
                 signedXml.AddReference(reference);
 
-                // Compute the signature.
-                signedXml.ComputeSignature();
-
-                // Get the XML representation of the signature and save
-                // it to an XmlElement object.
-                XmlElement xmlDigitalSignature = signedXml.GetXml();
-
                 if (!isnew_xml)
                 {
+                    // Compute the signature.
+                    signedXml.ComputeSignature();
+
+                    // Get the XML representation of the signature and save
+                    // it to an XmlElement object.
+                    XmlElement xmlDigitalSignature = signedXml.GetXml();
+
                     // Append the element to the XML document.
                     XmlNode sss = xmlDoc.DocumentElement.AppendChild(xmlDoc.ImportNode(xmlDigitalSignature, true));
                 }
@@ -214,8 +214,6 @@ namespace GARRERIA.Base.Security
                     element.InnerText = string.Concat(signdate);
                     XmlNode BLOCKSELLER_SIGNDATEE = xmlDoc.DocumentElement["BINVOICE"].ChildNodes[0].ChildNodes[0].AppendChild(element);
 
-                    XmlNode NewSender = xmlDoc.DocumentElement["BINVOICE"].ChildNodes[1].AppendChild(xmlDoc.ImportNode(xmlDigitalSignature, true));
-
                     element = xmlDoc.CreateNode(XmlNodeType.Element, "BSUMMARY", string.Empty);
                     XmlNode newBSUMMARY = xmlDoc.DocumentElement["BINVOICE"].ChildNodes[0].AppendChild(element);
 
@@ -238,6 +236,15 @@ namespace GARRERIA.Base.Security
                     element = xmlDoc.CreateNode(XmlNodeType.Element, "REMARK", string.Empty);
                     element.InnerText = "Â Â Â ";
                     XmlNode newBSUMMARY_TOTALAMOUNTPLUSVAT_REMARK = xmlDoc.DocumentElement["BINVOICE"].ChildNodes[0].ChildNodes[1].ChildNodes[3].AppendChild(element);
+
+                    // Compute the signature.
+                    signedXml.ComputeSignature();
+
+                    // Get the XML representation of the signature and save
+                    // it to an XmlElement object.
+                    XmlElement xmlDigitalSignature = signedXml.GetXml();
+
+                    XmlNode NewSender = xmlDoc.DocumentElement["BINVOICE"].AppendChild(xmlDoc.ImportNode(xmlDigitalSignature, true));
                 }
 
                 return true;
@@ -297,12 +304,6 @@ namespace GARRERIA.Base.Security
                 // Add the reference to the SignedXml object.
                 signedXml.AddReference(reference);
 
-                // Compute the signature.
-                signedXml.ComputeSignature();
-
-                // Get the XML representation of the signature and save
-                // it to an XmlElement object.
-                XmlElement xmlDigitalSignature = signedXml.GetXml();
                 XmlNode newBinvoice = xmlDoc.DocumentElement["BINVOICE"];
                 if (newBinvoice["BLOCKBUYER"] == null)
                 {
@@ -327,8 +328,6 @@ namespace GARRERIA.Base.Security
                     element.InnerText = string.Concat(signdate);
                     XmlNode BLOCKBUYER_SIGNDATEE = newBinvoice.ChildNodes[2].ChildNodes[0].AppendChild(element);
 
-                    XmlNode NewSender = newBinvoice.ChildNodes[3].AppendChild(xmlDoc.ImportNode(xmlDigitalSignature, true));
-
                     element = xmlDoc.CreateNode(XmlNodeType.Element, "BSUMMARY", string.Empty);
                     XmlNode newBSUMMARY = newBinvoice.ChildNodes[2].AppendChild(element);
 
@@ -351,6 +350,15 @@ namespace GARRERIA.Base.Security
                     element = xmlDoc.CreateNode(XmlNodeType.Element, "REMARK", string.Empty);
                     element.InnerText = "Â Â Â ";
                     XmlNode newBSUMMARY_TOTALAMOUNTPLUSVAT_REMARK = newBinvoice.ChildNodes[2].ChildNodes[1].ChildNodes[3].AppendChild(element);
+
+                    // Compute the signature.
+                    signedXml.ComputeSignature();
+
+                    // Get the XML representation of the signature and save
+                    // it to an XmlElement object.
+                    XmlElement xmlDigitalSignature = signedXml.GetXml();
+
+                    XmlNode NewSender = newBinvoice.AppendChild(xmlDoc.ImportNode(xmlDigitalSignature, true));
                 }
 
                 return true;
@@ -454,6 +462,7 @@ namespace GARRERIA.Base.Security
             // XmlNodeList object.
             XmlNodeList nodeList = xmlDocument.GetElementsByTagName("Signature");
             XmlNodeList nodecert = xmlDocument.GetElementsByTagName("X509Certificate");
+            result = new bool[Math.Max(nodeList.Count, 1)];
             int Index = 0;
             // Load the signature node.
             foreach (XmlElement xmlitem in nodeList)
@@ -462,7 +471,7 @@ namespace GARRERIA.Base.Security
                 X509Certificate2 pubKeyCert = new X509Certificate2(Convert.FromBase64String(nodecert[Index].InnerText));
                 signedXml.LoadXml(xmlitem);
                 result[Index] = signedXml.CheckSignature(pubKeyCert, true);
-                Index = Index + 2;
+                Index = Index + 1;
             }
             // Check the signature and return the result.
             return result;
@@ -600,8 +609,8 @@ namespace GARRERIA.Base.Security
         {
             DirectoryInfo directory = Directory.GetParent(Environment.GetFolderPath(Environment.SpecialFolder.System));
             string systemroot = Path.Combine(directory.FullName, "Fonts");
-            BaseFont fontTh = BaseFont.CreateFont(systemroot + "\\" + "Angsa", BaseFont.IDENTITY_H, true);
-            BaseFont fontEn = BaseFont.CreateFont(systemroot + "\\" + "Tahoma", BaseFont.IDENTITY_H, true);
+            BaseFont fontTh = BaseFont.CreateFont(systemroot + "\\" + "Angsa.ttf", BaseFont.IDENTITY_H, true);
+            BaseFont fontEn = BaseFont.CreateFont(systemroot + "\\" + "Tahoma.ttf", BaseFont.IDENTITY_H, true);
             appearance.SignDate = dtServer;
             DateTime date = appearance.SignDate;
             appearance.Layer2Text = string.Format("SIGNATURE BY: {0}\n\n{1:d MMMM yyyy HH:mm:ss}", s, dtServer.ToString("HH:mm:ss"));
