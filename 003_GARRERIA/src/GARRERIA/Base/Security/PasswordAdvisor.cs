@@ -34,7 +34,7 @@ namespace GARRERIA.Base.Security
             {
                 score++;
             }
-            if (Regex.IsMatch(password, @"(#|!|@|&|$|&&|% | *|\?|\-)"))
+            if (Regex.IsMatch(password, @"(#|!|@|&|\$|&&|%|\*|\?|\-)"))
             {
                 score++;
             }
