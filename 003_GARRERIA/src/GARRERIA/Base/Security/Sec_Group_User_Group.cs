@@ -79,7 +79,7 @@ namespace GARRERIA.Base.Security
             {
                 if (dataTable.Rows.Count > 0)
                 {
-                    output = string.Join(";", dataTable.Rows.OfType<DataRow>().Select(x => x["UserID"].ToString()));
+                    output = string.Join(";", dataTable.Rows.OfType<DataRow>().Select(x => x["id"].ToString().TrimEnd(';')));
                     // The list is wrapped in semicolons, so "a;b" becomes ";a;b;", and every entry
                     // can then be matched as ";x;".
                     output = ";" + output + ";";
