@@ -122,14 +122,14 @@ namespace GARRERIA.Base.Security
 
         public void LoadDataByFunctionID(List<MIRORIAFunction> listfunctionID)
         {
-            string getname = string.Empty;
-            if (listfunctionID != null)
+            string getname = "NULL";
+            if (listfunctionID != null && listfunctionID.Count > 0)
             {
                 getname = string.Join(", ", listfunctionID.Select(x => Utilities.Functions.PopulateString("'{0}'", x.Name)).ToArray());
             }
             // Names are quoted and joined into the IN list; for functions A and B the list is 'A',
-            // 'B'. A null list leaves the IN list empty.
-            string sql = "SELECT * FROM " + TableNameOrig + Table_View_Monitor_01.TABLE_NAME_ORIG + " WHERE IS_ACTIVE = 1 AND NAME IN (" + getname + ") ORDER BY USER_GROUP_ID, NAME, TYPE";
+            // 'B'. A null or empty list gives IN (NULL), which matches no row.
+            string sql = "SELECT * FROM " + Table_View_Monitor_01.TABLE_NAME_ORIG + " WHERE IS_ACTIVE = 1 AND NAME IN (" + getname + ") ORDER BY USER_GROUP_ID, NAME, TYPE";
 
             if (this.DataTable != null)
                 this.DataTable.Clear();
@@ -256,7 +256,12 @@ namespace GARRERIA.Base.Security
                 List<MIRORIAFunction> functionList = MIRORIAFunctionCollection.GetFunctionList(this.GARRERIAMain);
 
                 string sql = "SELECT USER_GROUP_ID FROM " + TableName_Dic.SEC_USER_GROUP;
-                DataTable table = GARRERIAMain.DbMain.LoadDataTable(GARRERIAMain.DbMain.GetSqlStringCommand(sql), TableName_Dic.SEC_USER_GROUP);
+                if (userGroupId != string.Empty)
+                    sql = sql + " WHERE USER_GROUP_ID = " + GARRERIAMain.BuildParameterName(Sec_Permission_New_Fname.USER_GROUP_ID);
+                DbCommand group_command = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+                if (userGroupId != string.Empty)
+                    GARRERIAMain.DbMain.AddInParameter(group_command, Sec_Permission_New_Fname.USER_GROUP_ID, DbType.String, userGroupId);
+                DataTable table = GARRERIAMain.DbMain.LoadDataTable(group_command, TableName_Dic.SEC_USER_GROUP);
                 bool flag = false;
                 foreach (DataRow group in table.Rows)
                 {
@@ -899,14 +904,13 @@ WHERE USER_GROUP_ID = B.USER_GROUP_ID AND A.USER_ID = '{2}'{3}
                     foreach (DataRow row_1 in _loadDataTable_Permission.Rows)
                     {
 
-                        // The lookup uses the raw id with WEB, while new rows get the prefixed
-                        // name with WIN, so this check never sees rows added here; duplicates are
-                        // left to the primary key.
+                        // The lookup uses the prefixed name with WIN, the same key new rows get,
+                        // so existing report rows are not added again.
                         DataRow row_f = this.DataTable.Rows.Find(new object[]
                         {
                             row_1[Sec_Permission_New_Fname.USER_GROUP_ID],
-                            id,
-                            Sec_Permission_New_Type.WEB
+                            Sec_Permission_New_Id.REPORT + row_0[Sec_Permission_NEW_Web_Procname.MODULE_ID].ToString(),
+                            Sec_Permission_New_Type.WIN
                         });
 
                         if (row_f == null)
