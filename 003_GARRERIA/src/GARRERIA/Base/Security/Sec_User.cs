@@ -161,7 +161,7 @@ namespace GARRERIA.Base.Security
                             }
                             else
                             {
-                                newrow[column.ColumnName] = row[column.ColumnName, DataRowVersion.Original];
+                                newrow[column.ColumnName] = row[column.ColumnName];
                             }
 
                         }
