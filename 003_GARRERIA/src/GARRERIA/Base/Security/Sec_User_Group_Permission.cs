@@ -65,9 +65,8 @@ namespace GARRERIA.Base.Security
             {
                 DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Sec_User_Group_Permission_Table.TABLE_NAME, Sec_User_Group_Permission_Table.NAME_PROPERTY, Sec_User_Group_Permission_Table.NAMES_PROPERTY);
                 DataColumn[] keycolumn = new DataColumn[1];
-                // FORM_ID is the key here, so Rows.Find works by form and a second row with the
-                // same form is rejected.
-                keycolumn[0] = this.DataSet.Tables[Sec_User_Group_Permission_Table.TABLE_NAME].Columns[Sec_User_Group_Permission_Table_Column.FORM_ID];
+                // USER_GROUP_PERMISSION_ID is the key here, so several rows may share the same form.
+                keycolumn[0] = this.DataSet.Tables[Sec_User_Group_Permission_Table.TABLE_NAME].Columns[Global.BaseInfo.Sec_User_Group_Permission_Table_Column.User_Group_Permission_ID];
                 this.DataSet.Tables[Sec_User_Group_Permission_Table.TABLE_NAME].PrimaryKey = keycolumn;
             }
             if (this.DataSet.Tables.IndexOf(Sec_Function_Table.TABLE_NAME) < 0)
