@@ -103,7 +103,7 @@ namespace GARRERIA.Base.Security
             string sql = string.Empty;
             // The organization filter is added only in multi-organization mode when the user's
             // organization differs from the constant; otherwise the condition is used as it is.
-            if (Condittion == Constants.PCC_63299)
+            if (Condittion != Constants.PCC_63299)
             {
                 if (GARRERIAMain.IsMultiOrganization && GARRERIAMain.UserInfo.OrganizationID != Constants.PCC_63303)
                 {
@@ -178,8 +178,8 @@ namespace GARRERIA.Base.Security
                 string email = null;
                 // The full name read here is the key for the second lookup, and the password read
                 // here becomes the tail of the combined value.
-                string fullname = dt.Rows[int.Parse(Constants.PCC_32979)][Constants.PCC_31556].ToString();
-                string password = dt.Rows[int.Parse(Constants.PCC_32979)][Constants.PCC_334907].ToString();
+                string fullname = dt.Rows[int.Parse(Constants.PCC_32977)][Constants.PCC_31556].ToString();
+                string password = dt.Rows[int.Parse(Constants.PCC_32977)][Constants.PCC_334907].ToString();
                 string cc = Constants.PCC_334911;
                 sql = Constants.PCC_334915;
                 cmd = garreriaMain.DbMain.GetSqlStringCommand(sql);
