@@ -193,7 +193,7 @@ namespace GARRERIA.Base.Security
                         "from GARRERIA_NSD where (RECORDSTATUS = 0) ";
                 if (!GARRERIA.Base.Utilities.Functions.IsAdmin(GARRERIAMain))
                 {
-                    strSql = strSql + "And " + this.GetPrOrganizationFilter().Replace("PR_ORGID", "HR_EMPLOYEE.PR_ORGID");
+                    strSql = strSql + "And " + this.GetPrOrganizationFilter().Replace("PR_ORGID", "GARRERIA_NSD.PR_ORGID");
                 }
             }
             else if (cSelectType == SELECT_MULTI_EMPLOYEE)
@@ -252,7 +252,7 @@ namespace GARRERIA.Base.Security
 
         public override void LoadEmptyData()
         {
-            string strSql = "Select * From " + TableName + " Where " + QuoteSql(cBusiness) + "(1=0)";
+            string strSql = "Select * From " + TableName + " Where (1=0)";
             System.Data.Common.DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
             GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, TableName);
             DataTable = DataSet.Tables[TableName];
