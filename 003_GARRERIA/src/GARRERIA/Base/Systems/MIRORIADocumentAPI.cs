@@ -28,8 +28,8 @@ namespace GARRERIA.Base.Systems
         /// </summary>
         private static HttpClient HttpClient = new HttpClient();
         /// <summary>
-        /// Starts at the load time; each login adds the token lifetime to the previous value rather
-        /// than to the current time.
+        /// Starts at the load time; each login sets it to the current time plus the token
+        /// lifetime.
         /// </summary>
         private static DateTime RefreshTokenExpireIn = DateTime.Now;
         private static bool _Is_Connected = false;
@@ -105,6 +105,7 @@ namespace GARRERIA.Base.Systems
                 var loginTask = HttpClient.SendAsync(loginRequest);
                 loginTask.Wait();
                 HttpResponseMessage loginResult = loginTask.Result;
+                loginResult.EnsureSuccessStatusCode();
                 HttpContent loginResultContent = loginResult.Content;
                 var loginResultTask = loginResultContent.ReadAsStringAsync();
                 loginResultTask.Wait();
@@ -112,10 +113,10 @@ namespace GARRERIA.Base.Systems
                 // A reply without a refresh_token stores an empty string, which makes the next
                 // file call log in again.
                 string refreshToken = (jObject["refresh_token"] ?? string.Empty ).ToString();
-                // A missing lifetime counts as zero seconds, for example 3600 extends the expiry
-                // by one hour.
+                // A missing lifetime counts as zero seconds, for example 3600 sets the expiry
+                // one hour from now.
                 int access_token_expires_in_second = Convert.ToInt32((jObject["access_token_expires_in"] ?? "0").ToString());
-                RefreshTokenExpireIn = RefreshTokenExpireIn.AddSeconds(access_token_expires_in_second);
+                RefreshTokenExpireIn = DateTime.Now.AddSeconds(access_token_expires_in_second);
                 RefreshToken = refreshToken;
                 // The refresh token, not an access token, is sent as the bearer value.
                 HttpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", RefreshToken);
