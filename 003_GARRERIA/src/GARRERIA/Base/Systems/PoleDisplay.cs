@@ -1,11 +1,14 @@
 using GARRERIA.Base.Utilities;
 using System;
+using System.Collections.Generic;
 using System.IO.Ports;
 
 namespace GARRERIA.Base.Systems
 {
     public class PoleDisplay
     {
+        private static readonly Dictionary<string, SerialPort> openPorts =
+            new Dictionary<string, SerialPort>(StringComparer.OrdinalIgnoreCase);
         private SerialPort mSerialPort;
         private bool connected;
 
@@ -15,8 +18,15 @@ namespace GARRERIA.Base.Systems
             {
                 // Fixed line settings: 9600 baud, no parity, 8 data bits, one stop bit.
                 mSerialPort = new SerialPort(com, 9600, Parity.None, 8, StopBits.One);
-                if (!mSerialPort.IsOpen)
-                    mSerialPort.Open();
+                lock (openPorts)
+                {
+                    SerialPort previous;
+                    if (openPorts.TryGetValue(com, out previous) && previous.IsOpen)
+                        previous.Close();
+                    if (!mSerialPort.IsOpen)
+                        mSerialPort.Open();
+                    openPorts[com] = mSerialPort;
+                }
 
                 connected = true;
             }
