@@ -675,7 +675,7 @@ namespace GARRERIA.Base.Systems
 			{
 				// Outside Offline mode the rows stream through a reader. Offline loads a DataTable
 				// of admin permissions by UserGroupID instead. Those entries are keyed by function
-				// name alone and hold 6 flags.
+				// name and that UserGroupID and hold 6 flags.
 				if(this.garreriaMain.DbMain.WorkingMode != Microsoft.Practices.EnterpriseLibrary.Data.WorkingMode.Offline)
 				{
 					// ListUserGroupID and ModuleList are passed through PopulateString into the
@@ -729,7 +729,8 @@ namespace GARRERIA.Base.Systems
 
 					foreach (System.Data.DataRow drReader in dt.Rows)
 					{
-						string strKey		=	drReader["FUNCTIONNAME"].ToString();
+						string strKey		=	drReader["FUNCTIONNAME"].ToString()
+													+ "__" + this.garreriaMain.UserInfo.UserGroupID.ToString();
 						object[] oldFunc	=	(object[])hTablePermission[strKey];
 						if(hTablePermission.Contains(strKey) == true)
 						{
