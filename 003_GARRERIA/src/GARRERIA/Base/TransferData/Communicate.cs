@@ -204,7 +204,7 @@ namespace GARRERIA.Base.TransferData
 
                 XmlNamespaceManager ns = new XmlNamespaceManager(message.NameTable);
                 ns.AddNamespace("openerror", "http://garreria/webservice/");
-                XmlNode node = message.DocumentElement.SelectSingleNode("/SOAP-ENV:Envelope/SOAP-ENV:Body/SOAP-ENV:Fault/detail/openerror:OpenError", ns);
+                XmlNode node = message.DocumentElement.SelectSingleNode("//openerror:OpenError", ns);
 
                 string mMessage = node.SelectSingleNode("Message", ns).InnerText;
                 string StackTrace = node.SelectSingleNode("StackTrace", ns).InnerText;
@@ -622,7 +622,7 @@ namespace GARRERIA.Base.TransferData
 
                 XmlNamespaceManager ns = new XmlNamespaceManager(message.NameTable);
                 ns.AddNamespace("openerror", "http://garreria/webservice/");
-                XmlNode node = message.DocumentElement.SelectSingleNode("/SOAP-ENV:Envelope/SOAP-ENV:Body/SOAP-ENV:Fault/detail/openerror:OpenError", ns);
+                XmlNode node = message.DocumentElement.SelectSingleNode("//openerror:OpenError", ns);
 
                 string mMessage = node.SelectSingleNode("Message", ns).InnerText;
                 string StackTrace = node.SelectSingleNode("StackTrace", ns).InnerText;
@@ -654,7 +654,7 @@ namespace GARRERIA.Base.TransferData
 
                 XmlNamespaceManager ns = new XmlNamespaceManager(message.NameTable);
                 ns.AddNamespace("openerror", "http://garreria/webservice/");
-                XmlNode node = message.DocumentElement.SelectSingleNode("/SOAP-ENV:Envelope/SOAP-ENV:Body/SOAP-ENV:Fault/detail/openerror:OpenError", ns);
+                XmlNode node = message.DocumentElement.SelectSingleNode("//openerror:OpenError", ns);
 
                 string mMessage = node.SelectSingleNode("Message", ns).InnerText;
                 string StackTrace = node.SelectSingleNode("StackTrace", ns).InnerText;
@@ -684,7 +684,7 @@ namespace GARRERIA.Base.TransferData
 
                 XmlNamespaceManager ns = new XmlNamespaceManager(message.NameTable);
                 ns.AddNamespace("openerror", "http://garreria/webservice/");
-                XmlNode node = message.DocumentElement.SelectSingleNode("/SOAP-ENV:Envelope/SOAP-ENV:Body/SOAP-ENV:Fault/detail/openerror:OpenError", ns);
+                XmlNode node = message.DocumentElement.SelectSingleNode("//openerror:OpenError", ns);
 
                 string mMessage = node.SelectSingleNode("Message", ns).InnerText;
                 string StackTrace = node.SelectSingleNode("StackTrace", ns).InnerText;
@@ -714,7 +714,7 @@ namespace GARRERIA.Base.TransferData
 
                 XmlNamespaceManager ns = new XmlNamespaceManager(message.NameTable);
                 ns.AddNamespace("openerror", "http://garreria/webservice/");
-                XmlNode node = message.DocumentElement.SelectSingleNode("/SOAP-ENV:Envelope/SOAP-ENV:Body/SOAP-ENV:Fault/detail/openerror:OpenError", ns);
+                XmlNode node = message.DocumentElement.SelectSingleNode("//openerror:OpenError", ns);
 
                 string mMessage = node.SelectSingleNode("Message", ns).InnerText;
                 string StackTrace = node.SelectSingleNode("StackTrace", ns).InnerText;
@@ -788,7 +788,7 @@ namespace GARRERIA.Base.TransferData
             }
             else if (ih.DataState == DataState.Update)
             {
-                bool blnEdit = true;
+                bool blnEdit = false;
 
                 if (!ih.IdValue.Equals(oNewID))
                 {
@@ -996,7 +996,7 @@ namespace GARRERIA.Base.TransferData
 
                 XmlNamespaceManager ns = new XmlNamespaceManager(message.NameTable);
                 ns.AddNamespace("openerror", "http://garreria/webservice/");
-                XmlNode node = message.DocumentElement.SelectSingleNode("/SOAP-ENV:Envelope/SOAP-ENV:Body/SOAP-ENV:Fault/detail/openerror:OpenError", ns);
+                XmlNode node = message.DocumentElement.SelectSingleNode("//openerror:OpenError", ns);
 
                 string mMessage = node.SelectSingleNode("Message", ns).InnerText;
                 string StackTrace = node.SelectSingleNode("StackTrace", ns).InnerText;
@@ -1027,7 +1027,7 @@ namespace GARRERIA.Base.TransferData
 
                 XmlNamespaceManager ns = new XmlNamespaceManager(message.NameTable);
                 ns.AddNamespace("openerror", "http://garreria/webservice/");
-                XmlNode node = message.DocumentElement.SelectSingleNode("/SOAP-ENV:Envelope/SOAP-ENV:Body/SOAP-ENV:Fault/detail/openerror:OpenError", ns);
+                XmlNode node = message.DocumentElement.SelectSingleNode("//openerror:OpenError", ns);
 
                 string mMessage = node.SelectSingleNode("Message", ns).InnerText;
                 string StackTrace = node.SelectSingleNode("StackTrace", ns).InnerText;
@@ -1058,7 +1058,7 @@ namespace GARRERIA.Base.TransferData
 
                 XmlNamespaceManager ns = new XmlNamespaceManager(message.NameTable);
                 ns.AddNamespace("openerror", "http://garreria/webservice/");
-                XmlNode node = message.DocumentElement.SelectSingleNode("/SOAP-ENV:Envelope/SOAP-ENV:Body/SOAP-ENV:Fault/detail/openerror:OpenError", ns);
+                XmlNode node = message.DocumentElement.SelectSingleNode("//openerror:OpenError", ns);
 
                 string mMessage = node.SelectSingleNode("Message", ns).InnerText;
                 string StackTrace = node.SelectSingleNode("StackTrace", ns).InnerText;
@@ -1088,7 +1088,7 @@ namespace GARRERIA.Base.TransferData
 
                 XmlNamespaceManager ns = new XmlNamespaceManager(message.NameTable);
                 ns.AddNamespace("openerror", "http://garreria/webservice/");
-                XmlNode node = message.DocumentElement.SelectSingleNode("/SOAP-ENV:Envelope/SOAP-ENV:Body/SOAP-ENV:Fault/detail/openerror:OpenError", ns);
+                XmlNode node = message.DocumentElement.SelectSingleNode("//openerror:OpenError", ns);
 
                 string mMessage = node.SelectSingleNode("Message", ns).InnerText;
                 string StackTrace = node.SelectSingleNode("StackTrace", ns).InnerText;
