@@ -80,7 +80,7 @@ namespace GARRERIA.Base.TransferData
                         // Each pass re-reads every row with IsSend=0. The loop only stops when a
                         // pass finds none, so uploaded rows must be marked sent or the same batch
                         // repeats.
-                        string sqlData = "Select Id_Table,Name_Table,Info From sysUploadData where IsSend=0";
+                        string sqlData = "Select Id_Table,Name_Table,Info,Id_TableInfo From sysUploadData where IsSend=0";
                         DataInfo strSQL = new DataInfo();
                         using (IDataReader dr = garreRiaMain.DbMain.ExecuteReader(garreRiaMain.DbMain.GetSqlStringCommand(sqlData)))
                         {
@@ -91,9 +91,9 @@ namespace GARRERIA.Base.TransferData
                                 strXML = dr.GetString(2);
                                 DataLog dataLogs = new DataLog(dr.GetString(0), dr.GetString(1), dr.GetString(2));
                                 strSQL.Rows.Add(dataLogs);
-                                // This builds a comma-separated list from column 1. For example,
+                                // This builds a comma-separated list from column 3. For example,
                                 // values 5 and 7 give "5, 7, ".
-                                strSQL.Condition = strSQL.Condition + dr.GetDecimal(1).ToString("0") + ", ";
+                                strSQL.Condition = strSQL.Condition + Convert.ToDecimal(dr.GetValue(3)).ToString("0") + ", ";
                             }
                         }
 
@@ -110,7 +110,7 @@ namespace GARRERIA.Base.TransferData
                             if (((GARRERIAMain)garreRiaMain).IsChildSite)//client
                                 spRun = "update sysUploadData set IsSend=1 where Id_TableInfo in (" + strSQL.Condition;
                             else //server
-                                spRun = "update upd set IsSend=1 from sysUploadData as upd JOIN  (" + strSQL.Condition;
+                                spRun = "update upd set IsSend=1 from sysUploadData as upd where upd.Id_TableInfo in (" + strSQL.Condition;
 
                             // Rows are marked sent only after UpLoadData returns. If the upload
                             // throws, the loop leaves through the catch and the rows stay at
@@ -166,7 +166,7 @@ namespace GARRERIA.Base.TransferData
                 }
                 if (nameCacheVersion != this.cacheVersionLocal)
                 {
-                    DataTable dataTable = this.garreRiaMain.DbMain.LoadDataTable(this.garreRiaMain.DbMain.GetSqlStringCommand("Select Id_Sys,Id_Group,DB_Column,Data_Type,DefaultValue,Caption,[Key] From sysColumn where Id_Sys=1"), "sysConfiguration");
+                    DataTable dataTable = this.garreRiaMain.DbMain.LoadDataTable(this.garreRiaMain.DbMain.GetSqlStringCommand("Select * From sysConfiguration"), "sysConfiguration");
                     // The key on Parameter is what lets Rows.Find look up rows by parameter name
                     // further down. Without it, Find throws.
                     dataTable.PrimaryKey = new DataColumn[] { dataTable.Columns["Parameter"] };
@@ -177,7 +177,7 @@ namespace GARRERIA.Base.TransferData
                         // Unchanged rows. Marking them Added makes UpdateTable insert them.
                         row.SetAdded();
                     }
-                    DataTable dataTable2 = this.communicate.DoLoadDataTable("Select Id_Col,Id_Sys,Id_Group,DB_Column,Data_Type,DefaultValue,Caption,[Key] From sysColumn where Id_Sys=1", "sysColumnCol");
+                    DataTable dataTable2 = this.communicate.DoLoadDataTable("Select Id_Col,Id_Sys,Id_Group,DB_Column,Data_Type,DefaultValue,Caption,[Key],Data_Seed From sysColumn where Id_Sys=1", "sysColumnCol");
                     // After the loop, item holds the Data_Seed of the last row, and the next free
                     // seed is stored as item + 1. A last seed of 41 stores 42. An empty table
                     // leaves item at 0 and stores 1.
@@ -194,7 +194,7 @@ namespace GARRERIA.Base.TransferData
                     {
                         dataRow1["DefaultValue"] = item + 1;
                     }
-                    DataTable dataTable3 = this.communicate.DoLoadDataTable("Select Id_Group,Caption From sysGroup where Id_Group=1", "sysGroupCaption");
+                    DataTable dataTable3 = this.communicate.DoLoadDataTable("Select Id_Group,Caption,Data_Seed From sysGroup where Id_Group=1", "sysGroupCaption");
                     item = new decimal();
                     foreach (DataRow row1 in dataTable3.Rows)
                     {
@@ -243,7 +243,7 @@ namespace GARRERIA.Base.TransferData
                             int num2 = this.garreRiaMain.DbMain.ExecuteNonQuery(this.garreRiaMain.DbMain.GetSqlStringCommand("DELETE from sysColumn where Id_Sys=1"), transaction);
                             int num3 = this.garreRiaMain.DbMain.UpdateTable(dataTable2, this.garreRiaMain.DbMain.CreateInsertCommand("sysColumnCol", dataTable2), null, null, transaction);
                             str1 = "sysGroupCaption";
-                            int num4 = this.garreRiaMain.DbMain.ExecuteNonQuery(this.garreRiaMain.DbMain.GetSqlStringCommand("DELETE from sysGroup where Id_Sys=1"), transaction);
+                            int num4 = this.garreRiaMain.DbMain.ExecuteNonQuery(this.garreRiaMain.DbMain.GetSqlStringCommand("DELETE from sysGroup where Id_Group=1"), transaction);
                             int num5 = this.garreRiaMain.DbMain.UpdateTable(dataTable3, this.garreRiaMain.DbMain.CreateInsertCommand("sysGroupCaption", dataTable3), null, null, transaction);
                             str1 = "sys_Sys";
                             int num6 = this.garreRiaMain.DbMain.ExecuteNonQuery(this.garreRiaMain.DbMain.GetSqlStringCommand("DELETE from sys_Sys WHERE IsSys=1"), transaction);
@@ -313,7 +313,7 @@ namespace GARRERIA.Base.TransferData
                 }
                 if (nameCacheVersion != this.cacheVersionLocal)
                 {
-                    DataTable dataTable = this.garreRiaMain.DbMain.LoadDataTable(this.garreRiaMain.DbMain.GetSqlStringCommand("Select Id_Sys,Id_Group,DB_Column,Data_Type,DefaultValue,Caption,[Key] From sysColumn where Id_Sys=1"), "sysConfiguration");
+                    DataTable dataTable = this.garreRiaMain.DbMain.LoadDataTable(this.garreRiaMain.DbMain.GetSqlStringCommand("Select * From sysConfiguration"), "sysConfiguration");
                     dataTable.PrimaryKey = new DataColumn[] { dataTable.Columns["Parameter"] };
                     DataTable dataTable1 = this.communicate.DoLoadDataTable("select Id_Sys,Id_Group,DB_Column,Data_Type,DefaultValue,Caption,[Key] From sysColumn where Id_Sys=1", "sysColumnSys");
                     foreach (DataRow row in dataTable1.Rows)
@@ -325,7 +325,7 @@ namespace GARRERIA.Base.TransferData
                     {
                         dataRow.SetAdded();
                     }
-                    DataTable dataTable3 = this.communicate.DoLoadDataTable("select Id_Group,Caption From sysGroup where Id_Group=1", "sysGroupCaption");
+                    DataTable dataTable3 = this.communicate.DoLoadDataTable("select Id_Group,Caption,Data_Seed From sysGroup where Id_Group=1", "sysGroupCaption");
                     // Each table resets the seed to 0, so an empty server table stores 1 as the
                     // next seed.
                     decimal seed = new decimal();
@@ -351,7 +351,7 @@ namespace GARRERIA.Base.TransferData
                     {
                         configRow["DefaultValue"] = seed + 1;
                     }
-                    DataTable dataTable5 = this.communicate.DoLoadDataTable("Select  QueryStatement ,Name_Query ,TableName  From sysQueryCommon where Name_Query like \'SQ_Report%\'", "sysQueryCommon");
+                    DataTable dataTable5 = this.communicate.DoLoadDataTable("Select  QueryStatement ,Name_Query ,TableName ,Data_Seed  From sysQueryCommon where Name_Query like \'SQ_Report%\'", "sysQueryCommon");
                     seed = new decimal();
                     foreach (DataRow dataRow2 in dataTable5.Rows)
                     {
@@ -363,7 +363,7 @@ namespace GARRERIA.Base.TransferData
                     {
                         configRow["DefaultValue"] = seed + 1;
                     }
-                    DataTable dataTable6 = this.communicate.DoLoadDataTable("select Id_Col,Caption From sysColumnCaption where Id_Sys=1", "sysColumnCaption");
+                    DataTable dataTable6 = this.communicate.DoLoadDataTable("select Id_Col,Caption,Data_Seed From sysColumnCaption where Id_Sys=1", "sysColumnCaption");
                     seed = new decimal();
                     foreach (DataRow dataRow3 in dataTable6.Rows)
                     {
@@ -458,7 +458,7 @@ namespace GARRERIA.Base.TransferData
                 }
                 if (nameCacheVersion != this.cacheVersionLocal)
                 {
-                    DataTable dataTable = this.garreRiaMain.DbMain.LoadDataTable(this.garreRiaMain.DbMain.GetSqlStringCommand("Select Id_Sys,Id_Group,DB_Column,Data_Type,DefaultValue,Caption,[Key] From sysColumn where Id_Sys=1"), "sysConfiguration");
+                    DataTable dataTable = this.garreRiaMain.DbMain.LoadDataTable(this.garreRiaMain.DbMain.GetSqlStringCommand("Select * From sysConfiguration"), "sysConfiguration");
                     dataTable.PrimaryKey = new DataColumn[] { dataTable.Columns["Parameter"] };
                     DataTable dataTable5 = this.garreRiaMain.DbMain.LoadDataTable(this.garreRiaMain.DbMain.GetSqlStringCommand("Select  QueryStatement ,Name_Query ,TableName  From sysQueryCommon where Name_Query like \'SQ_Report%\'"), "sysQueryCommon");
                     // The key on Name_Query lets server rows be matched to local ones by query
@@ -491,7 +491,7 @@ namespace GARRERIA.Base.TransferData
                     {
                         configRow["DefaultValue"] = seed + 1;
                     }
-                    DataTable dataTable1 = this.communicate.DoLoadDataTable("select Id_Sys,Id_Group,DB_Column,Data_Type,DefaultValue,Caption,[Key] From sysColumn where Id_Sys=1", "sysColumnSys");
+                    DataTable dataTable1 = this.communicate.DoLoadDataTable("select Id_Sys,Id_Group,DB_Column,Data_Type,DefaultValue,Caption,[Key],Data_Seed From sysColumn where Id_Sys=1", "sysColumnSys");
                     seed = new decimal();
                     foreach (DataRow row in dataTable1.Rows)
                     {
@@ -503,7 +503,7 @@ namespace GARRERIA.Base.TransferData
                     {
                         configRow["DefaultValue"] = seed + 1;
                     }
-                    DataTable dataTable2 = this.communicate.DoLoadDataTable("select Id_Col,Id_Sys,Id_Group,DB_Column,Data_Type,DefaultValue,Caption,[Key] From sysColumn where Id_Sys=1", "sysColumnCol");
+                    DataTable dataTable2 = this.communicate.DoLoadDataTable("select Id_Col,Id_Sys,Id_Group,DB_Column,Data_Type,DefaultValue,Caption,[Key],Data_Seed From sysColumn where Id_Sys=1", "sysColumnCol");
                     seed = new decimal();
                     foreach (DataRow dataRow in dataTable2.Rows)
                     {
@@ -591,10 +591,10 @@ namespace GARRERIA.Base.TransferData
                 }
                 if (nameCacheVersion != this.cacheVersionLocal)
                 {
-                    DataTable dataTable = this.garreRiaMain.DbMain.LoadDataTable(this.garreRiaMain.DbMain.GetSqlStringCommand("Select Id_Sys,Id_Group,DB_Column,Data_Type,DefaultValue,Caption,[Key] From sysColumn where Id_Sys=1"), "sysConfiguration");
+                    DataTable dataTable = this.garreRiaMain.DbMain.LoadDataTable(this.garreRiaMain.DbMain.GetSqlStringCommand("Select * From sysConfiguration"), "sysConfiguration");
                     dataTable.PrimaryKey = new DataColumn[] { dataTable.Columns["Parameter"] };
                     DataTable dataTable1 = this.communicate.DoLoadDataTable("select Id_Group,Caption From sysGroup where Id_Group=1", "sysGroupCaption");
-                    DataTable dataTable2 = this.garreRiaMain.DbMain.LoadDataTable(this.garreRiaMain.DbMain.GetSqlStringCommand("select Id_Group,Caption From sysGroup where Id_Group=1"), "sysGroupCaption");
+                    DataTable dataTable2 = this.garreRiaMain.DbMain.LoadDataTable(this.garreRiaMain.DbMain.GetSqlStringCommand("select Id_Group,Caption,Data_Seed From sysGroup where Id_Group=1"), "sysGroupCaption");
                     dataTable2.PrimaryKey = new DataColumn[] { dataTable2.Columns["Id_Group"] };
                     // The seed starts at 1 when no configuration row exists.
                     decimal seed = 1;
