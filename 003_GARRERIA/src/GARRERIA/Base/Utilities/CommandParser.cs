@@ -132,11 +132,11 @@ namespace GARRERIA.Base.Utilities
                     if (lastWasPrefixed)
                     {
                         // Two prefix chars in a row mark a long name; cmdLine[i + 1] is in range
-                        // because IsPrefixed only returns true when it is. Skipping two more plus
-                        // the loop's own increment also consumes the first char of the name, which
-                        // is why the name is never read here.
+                        // because IsPrefixed only returns true when it is. Skipping the second
+                        // prefix char here lets the loop's own increment land on the first char
+                        // of the name.
                         currentParameter += cmdLine[i + 1].ToString();
-                        i += 2;
+                        i += 1;
                     }
                 }
                 else if (activeArgument == null)
@@ -149,10 +149,10 @@ namespace GARRERIA.Base.Utilities
                     if (activeArgument != null)
                     {
                         currentParameter = String.Empty;
-                        // A switch without the Exclusive flag is recorded at once with an empty
-                        // parameter; only Exclusive switches go on collecting the following text
+                        // A switch without the HasParameter flag is recorded at once with an empty
+                        // parameter; only HasParameter switches go on collecting the following text
                         // as their parameter.
-                        if (CommandArgumentFlags.FlagDisabled(activeArgument.Flags, CommandArgumentFlags.Exclusive))
+                        if (CommandArgumentFlags.FlagDisabled(activeArgument.Flags, CommandArgumentFlags.HasParameter))
                         {
                             parsedArguments.Add(activeArgument);
                             activeArgument = this.AssignArgument(activeArgument, String.Empty);
