@@ -136,12 +136,12 @@ namespace GARRERIA.Base.Utilities
                             //3)Check if contains invalid Size
                             if (columnProperties["DataType"].ToString().Trim() == "varchar")
                             {
-                                var rowsInvalidsLengs = sourceTable.AsEnumerable().Where(x => x[columnProperties["ColumnName"].ToString().Trim()] == DBNull.Value).Select((row1, i) => new
+                                var rowsInvalidsLengs = sourceTable.AsEnumerable().Select((row1, i) => new
                                 {
                                     row1,
-                                    Index = i
+                                    Index = i + 1
 
-                                });
+                                }).Where(x => !x.row1.IsNull(columnProperties["ColumnName"].ToString().Trim()) && x.row1[columnProperties["ColumnName"].ToString().Trim()].ToString().Length > Convert.ToInt32(columnProperties["MaxLength"]));
                                 if (rowsInvalidsLengs.Any())
                                 {
                                     foreach (var item in rowsInvalidsLengs)
@@ -162,7 +162,7 @@ namespace GARRERIA.Base.Utilities
                             //4)Check if Value <= Get the type and size
                             if (sourcetableColumnType != typeof(object))
                             {
-                                if (Type.GetTypeCode(sourcetableColumnType) == TypeCode.Boolean)
+                                if (Type.GetTypeCode(sourcetableColumnType) == TypeCode.String)
                                 {
                                     if (columnProperties["MaxLength"] != (object)DBNull.Value)
                                     {
@@ -311,12 +311,12 @@ namespace GARRERIA.Base.Utilities
                         //3)Check if contains invalid Size
                         if (columnProperties["DataType"].ToString().Trim() == "varchar")
                         {
-                            var rowsInvalidsLengs = jsonDataTable.AsEnumerable().Where(x => x[columnProperties["ColumnName"].ToString().Trim()] == DBNull.Value).Select((row1, i) => new
+                            var rowsInvalidsLengs = jsonDataTable.AsEnumerable().Select((row1, i) => new
                             {
                                 row1,
-                                Index = i
+                                Index = i + 1
 
-                            });
+                            }).Where(x => !x.row1.IsNull(columnProperties["ColumnName"].ToString().Trim()) && x.row1[columnProperties["ColumnName"].ToString().Trim()].ToString().Length > Convert.ToInt32(columnProperties["MaxLength"]));
                             if (rowsInvalidsLengs.Any())
                             {
                                 foreach (var item in rowsInvalidsLengs)
@@ -337,7 +337,7 @@ namespace GARRERIA.Base.Utilities
                         //4)Check if contains invalid size
                         if (sourcetableColumnType != typeof(object))
                         {
-                            if (Type.GetTypeCode(sourcetableColumnType) == TypeCode.Boolean)
+                            if (Type.GetTypeCode(sourcetableColumnType) == TypeCode.String)
                             {
                                 if (columnProperties["MaxLength"] != (object)DBNull.Value)
                                 {
@@ -508,7 +508,7 @@ namespace GARRERIA.Base.Utilities
             dbTypeToCsharpType.Add(SqlDbType.SmallInt.ToString().ToLower(), typeof(short));
             dbTypeToCsharpType.Add(SqlDbType.Char.ToString().ToLower(), typeof(string));
             dbTypeToCsharpType.Add(SqlDbType.Date.ToString().ToLower(), typeof(DateTime));
-            dbTypeToCsharpType.Add("ntext", typeof(decimal));
+            dbTypeToCsharpType.Add("ntext", typeof(string));
             dbTypeToCsharpType.Add(SqlDbType.NChar.ToString().ToLower(), typeof(string));
             dbTypeToCsharpType.Add(SqlDbType.Text.ToString().ToLower(), typeof(string));
             dbTypeToCsharpType.Add(SqlDbType.DateTime.ToString().ToLower(), typeof(DateTime));
