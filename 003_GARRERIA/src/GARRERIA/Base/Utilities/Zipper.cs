@@ -212,6 +212,11 @@ namespace GARRERIA.Base.Utilities
                 // and as the name passed to the start and finish callbacks.
                 string fileName = Path.Combine(packageFolder, localFileName);
 
+                if (string.Equals(Path.GetFullPath(fileName), Path.GetFullPath(outputFile), StringComparison.OrdinalIgnoreCase))
+                {
+                    continue;
+                }
+
                 if (this.FileStarted != null)
                 {
                     this.FileStarted(fileName);
