@@ -165,7 +165,7 @@ namespace GARRERIA.Base.Web
         /// These strings are the settings written into a new row when an app_id is saved for the
         /// first time. They are stored as given, not encrypted.
         /// </summary>
-        public static string TOKEN_ZALO = @"<values attribute=""YOUR_ZALO_TOKEN"" cert_path="" cert_password="""" cert_type=""""/>";
+        public static string TOKEN_ZALO = @"<values attribute=""YOUR_ZALO_TOKEN"" cert_path="""" cert_password="""" cert_type=""""/>";
         public static string HSM_API_KEY = @"<values inputda=""java -jar /opt/esb-ws-2.2/InformationTechnology/HSM/signpdf-1.7.3.jar"" tempFilePath=""/opt/esb-ws-2.2/InformationTechnology/esb-ws/tempPdf/"" certificatePath=""/opt/esb-ws-2.2/InformationTechnology/HSM/client_2022.pfx"" certificatePassword=""YOUR_CERT_PASSWORD"" inputPw=""YOUR_HSM_PASSWORD"" stampMode=""frontback"" />";
         public static string FCM_SERVER_KEY = @"<values serverKey=""YOUR_FCM_SERVER_KEY"" senderId=""YOUR_SENDER_ID"" applicationId=""YOUR_APPLICATION_ID"" projectId=""YOUR_PROJECT_ID"" apiKey=""YOUR_API_KEY"" vapidKey=""YOUR_VAPID_KEY""/>";
         public static string SIGNATRE_2ID = @"<values inputda=""java -jar /ws_hsm_sign/doit.jar"" senderAddress=""https://apidev.2id.com.vn"" temLink=""/YOUR_TEMPLATE_KEY/tem-letter/download.pdf"" certFileName=""/ws_hsm_sign/cert/2022.p12"" temFileName=""/ws_hsm_sign/tem/tem.pdf"" tempDirString=""/ws_hsm_sign/temp"" feature_id=""1"" feature_code=""sign"" saveFileName="" ""/>";
