@@ -1546,7 +1546,7 @@ namespace GARRERIA.Base.Web
                                     }
                                 }
                                 //step1-5
-                                rowPosition = dt_transfer.Select(GlobalVariable.column_job_transfer_tran_type_order + " < 4", GlobalVariable.sort_job_transfer_tran_type_order);
+                                rowPosition = dt_transfer.Select(GlobalVariable.column_job_transfer_tran_type_order + " <= " + GlobalVariable.sign_step5, GlobalVariable.sort_job_transfer_tran_type_order);
                                 if (rowPosition.Length > GlobalVariable.int_default)
                                 {
                                     foreach (var itemRow in rowPosition)
@@ -2230,9 +2230,9 @@ namespace GARRERIA.Base.Web
             byte[] sign_output = null;
             try
             {
-                // A SignatureDate with year 0 counts as unset, and the server time is used
-                // instead.
-                DateTime dtServer = signInfo.SignatureDate.Year == GlobalVariable.int_default ? Utilities.Functions.GetDateTimeServer(garreriaMain) : signInfo.SignatureDate;
+                // A SignatureDate left at its default value counts as unset, and the server time
+                // is used instead.
+                DateTime dtServer = signInfo.SignatureDate == default(DateTime) ? Utilities.Functions.GetDateTimeServer(garreriaMain) : signInfo.SignatureDate;
 
                 // With no signature image, TypeSignature is forced to number3 before signing.
                 if (string.IsNullOrEmpty(signInfo.Base64))
