@@ -81,7 +81,7 @@ namespace GARRERIA.HotelBusiness.Hotel
         /// </summary>
         public decimal GetHTCommission(string businesssourceid,string commissiontype,DateTime date)
         {
-            DataView dv = new DataView(DataTable, "business_source_id='" + businesssourceid + "' and commission_type='" + commissiontype + "' and valid_date <=" + Functions.ParseDateFilter(date), "valid_date desc", DataViewRowState.CurrentRows);
+            DataView dv = new DataView(DataTable, "business_source_id='" + (businesssourceid ?? "").Replace("'", "''") + "' and commission_type='" + (commissiontype ?? "").Replace("'", "''") + "' and valid_date <=" + Functions.ParseDateFilter(date), "valid_date desc", DataViewRowState.CurrentRows);
             if (dv.Count > 0)
             {
                 return (decimal)dv[0]["COMMISSION"];
@@ -91,7 +91,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                 // If the source has no row of its own, any row of the same type is used, from
                 // whichever source has the newest valid date. Among sources with equal dates the
                 // pick depends on view order.
-                dv = new DataView(DataTable, "commission_type='" + commissiontype + "' and valid_date <=" + Functions.ParseDateFilter(date), "valid_date desc", DataViewRowState.CurrentRows);
+                dv = new DataView(DataTable, "commission_type='" + (commissiontype ?? "").Replace("'", "''") + "' and valid_date <=" + Functions.ParseDateFilter(date), "valid_date desc", DataViewRowState.CurrentRows);
                 if (dv.Count > 0)
                 {
                     return (decimal)dv[0]["COMMISSION"];
