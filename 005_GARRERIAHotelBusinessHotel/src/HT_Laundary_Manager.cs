@@ -451,7 +451,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                 DataRow row = base.DataSet.Tables["DM_PR_KEY_LINK"].Rows.Find(base.ObjectList[0].DataTable.Rows[0]["PR_KEY_LINK"]);
                 if (row != null)
                 {
-                    str = (string) row["PR_DETAIL_ID"];
+                    str = row["PR_DETAIL_ID"].ToString();
                 }
                 row = base.DataSet.Tables["DM_PR_DETAIL"].Rows.Find(str);
                 string str2 = string.Empty;
