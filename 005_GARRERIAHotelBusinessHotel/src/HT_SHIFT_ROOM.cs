@@ -101,7 +101,7 @@ namespace GARRERIA.HotelBusiness.Hotel
         {
             // The id value goes in as a parameter rather than being spliced into the text.
             string strCommandText = "SELECT " + TableNameOrig + ".*,HT_FOLIO.FIRST_NAME + ',' + HT_FOLIO.LAST_NAME AS GUEST_NAME, HT_FOLIO.ROOM_ID AS CURRENT_ROOM_ID, HT_FOLIO.ARRIVE_DATE, HT_FOLIO.ARRIVE_HOUR, HT_FOLIO.ARRIVE_MINUTE, HT_FOLIO.DEPART_DATE, HT_FOLIO.DEPART_HOUR, HT_FOLIO.DEPART_MINUTE  FROM "
-                    + TableNameOrig + " LEFT JOIN HT_FOLIO ON " + TableNameOrig + ".PR_KEY_FOLIO = HT_FOLIO.PR_KEY WHERE " + this.IdField + "=" + this.GARRERIAMain.BuildParameterName(this.IdField);
+                    + TableNameOrig + " LEFT JOIN HT_FOLIO ON " + TableNameOrig + ".PR_KEY_FOLIO = HT_FOLIO.PR_KEY WHERE " + TableNameOrig + "." + this.IdField + "=" + this.GARRERIAMain.BuildParameterName(this.IdField);
             DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(strCommandText);
             GARRERIAMain.DbMain.AddInParameter(cmd, this.IdField, this.IdFieldType, idvalue);
             LoadDataByCommand(cmd);
