@@ -465,6 +465,7 @@ namespace GARRERIA.HotelBusiness.Hotel
             {
                 foreach (DataRow rowBookingDetail in ht_booking_detail.DataTable.Rows)
                 {
+                    if (rowBookingDetail.RowState == DataRowState.Deleted) continue;
                     rowBookingDetail["DISCOUNT_TYPE"] = ht_booking.GetValue("DISCOUNT_TYPE");
                     rowBookingDetail.EndEdit();
                 }
@@ -476,6 +477,7 @@ namespace GARRERIA.HotelBusiness.Hotel
             {
                 foreach (DataRow rowBookingDetail in ht_booking_detail.DataTable.Rows)
                 {
+                    if (rowBookingDetail.RowState == DataRowState.Deleted) continue;
                     if (ht_booking.GetValue("COMMISSION_TYPE").ToString() == CommissionType.Detail.ToString() || ht_booking.GetValue("COMMISSION_TYPE").ToString() == CommissionType.Formula.ToString() || ht_booking.GetValue("COMMISSION_TYPE").ToString() == CommissionType.Contract.ToString())
                     {
                         rowBookingDetail["COMMISSION_AMOUNT_ORIG"] = ht_booking.GetValue("COMMISSION_RATE");
@@ -496,6 +498,7 @@ namespace GARRERIA.HotelBusiness.Hotel
             {
                 foreach (DataRow rowBookingDetail in ht_booking_detail.DataTable.Rows)
                 {
+                    if (rowBookingDetail.RowState == DataRowState.Deleted) continue;
                     if (ht_booking.GetValue("DISCOUNT_TYPE").ToString() == DiscountType.Detail.ToString() || ht_booking.GetValue("DISCOUNT_TYPE").ToString() == DiscountType.Formula.ToString() || ht_booking.GetValue("DISCOUNT_TYPE").ToString() == DiscountType.Contract.ToString())
                     {
                         rowBookingDetail["DISCOUNT_AMOUNT_ORIG"] = ht_booking.GetValue("DISCOUNT_RATE");
@@ -544,7 +547,8 @@ namespace GARRERIA.HotelBusiness.Hotel
         }
         /// <summary>
         /// Picks the season whose start and end, taken in the arrival year, contain the arrival
-        /// date, with both ends inclusive. If several seasons match, the last one wins. If none
+        /// date, with both ends inclusive. A season whose end falls before its start spans the
+        /// year end. If several seasons match, the last one wins. If none
         /// match, SEASON_ID is left unchanged.
         /// </summary>
         public void SetSeason()
@@ -557,7 +561,9 @@ namespace GARRERIA.HotelBusiness.Hotel
                     {
                         DateTime dtpStart = new DateTime(((DateTime)ht_booking.DataTable.Rows[0]["ARRIVE_DATE"]).Year, (int)row["MONTH_START"], (int)row["DAY_START"]);
                         DateTime dtpEnd = new DateTime(((DateTime)ht_booking.DataTable.Rows[0]["ARRIVE_DATE"]).Year, (int)row["MONTH_END"], (int)row["DAY_END"]);
-                        if (DateTime.Compare((DateTime)ht_booking.DataTable.Rows[0]["ARRIVE_DATE"], dtpStart) >= 0 && DateTime.Compare((DateTime)ht_booking.DataTable.Rows[0]["ARRIVE_DATE"], dtpEnd) <= 0)
+                        if (DateTime.Compare(dtpStart, dtpEnd) <= 0
+                            ? (DateTime.Compare((DateTime)ht_booking.DataTable.Rows[0]["ARRIVE_DATE"], dtpStart) >= 0 && DateTime.Compare((DateTime)ht_booking.DataTable.Rows[0]["ARRIVE_DATE"], dtpEnd) <= 0)
+                            : (DateTime.Compare((DateTime)ht_booking.DataTable.Rows[0]["ARRIVE_DATE"], dtpStart) >= 0 || DateTime.Compare((DateTime)ht_booking.DataTable.Rows[0]["ARRIVE_DATE"], dtpEnd) <= 0))
                         {
                             ht_booking.DataTable.Rows[0]["SEASON_ID"] = row["SEASON_ID"];
                         }
@@ -826,8 +832,8 @@ namespace GARRERIA.HotelBusiness.Hotel
         }
         /// <summary>
         /// Brings the folios in line with the booking before saving. A deleted booking removes all
-        /// of its folios. A new booking rebuilds them from scratch. A changed booking rebuilds
-        /// folios only for detail lines whose QUANTITY or PAX changed, and copies the header values
+        /// of its folios. A new booking rebuilds them from scratch. A changed booking builds
+        /// folios only for new detail lines and lines whose QUANTITY or PAX changed, and copies the header values
         /// onto the remaining folios.
         /// </summary>
         private void UpdateDataFolio()
@@ -1039,14 +1045,15 @@ namespace GARRERIA.HotelBusiness.Hotel
                                 }
                             }
                         }
-                        else if (rowBookingDetail.RowState == DataRowState.Modified)
+                        else if (rowBookingDetail.RowState == DataRowState.Modified || rowBookingDetail.RowState == DataRowState.Added)
                         {
                             int quantity = Convert.ToInt32(rowBookingDetail["QUANTITY"]);
                             int pax = Convert.ToInt32(rowBookingDetail["PAX"]);
-                            // Folios are rebuilt only when QUANTITY or PAX differs from the loaded
-                            // value. Any other change to the line leaves the existing folios and
-                            // their guests as they are.
-                            if (quantity != Convert.ToInt32(rowBookingDetail["QUANTITY", DataRowVersion.Original]) ||
+                            // Folios are built for a new line, and rebuilt only when QUANTITY or PAX
+                            // differs from the loaded value. Any other change to the line leaves the
+                            // existing folios and their guests as they are.
+                            if (rowBookingDetail.RowState == DataRowState.Added ||
+                                quantity != Convert.ToInt32(rowBookingDetail["QUANTITY", DataRowVersion.Original]) ||
                                 pax != Convert.ToInt32(rowBookingDetail["PAX", DataRowVersion.Original]))
                             {
                                 foreach (DataRow rowFolio in htFolio.DataTable.Rows)
