@@ -57,12 +57,24 @@ namespace GARRERIA.HotelBusiness.Hotel
                     // DeletedRowInaccessibleException.
                     if(dr.RowState!=DataRowState.Deleted)
                     {
-                        // Season bounds take the arrival year, so a range whose end month comes
-                        // before its start month (wrapping past December) never matches. An
+                        // Season bounds take the arrival year; a range whose end month comes
+                        // before its start month (wrapping past December) is stretched across the
+                        // year boundary next to the arrival. An
                         // invalid day in a given year, such as Feb 29 in a non-leap year, throws
                         // ArgumentOutOfRangeException.
                         DateTime start = new DateTime(((DateTime)row["ARRIVE_DATE"]).Year, (int)dr["MONTH_START"], (int)dr["DAY_START"]);
                         DateTime end = new DateTime(((DateTime)row["ARRIVE_DATE"]).Year, (int)dr["MONTH_END"], (int)dr["DAY_END"]);
+                        if(DateTime.Compare(end, start) < 0)
+                        {
+                            if(DateTime.Compare((DateTime)row["ARRIVE_DATE"], end) <= 0)
+                            {
+                                start = start.AddYears(-1);
+                            }
+                            else
+                            {
+                                end = end.AddYears(1);
+                            }
+                        }
 
                         // Both bounds are inclusive and start and end are at midnight, so an
                         // arrival on the end day with a time after midnight falls outside. When
