@@ -452,7 +452,7 @@ namespace GARRERIA.HotelBusiness.Hotel
         {
             // The organization filter names ROOM_CLASS_ID without a table, so it is qualified to
             // avoid an ambiguous column in the join.
-            string sql = "SELECT DM_ROOM_CLASS.ROOM_CLASS_ID,DM_ROOM_CLASS.ROOM_CLASS_NAME, COUNT(*) AS COUNT FROM DM_ROOM RIGHT OUTER JOIN DM_ROOM_CLASS ON DM_ROOM.ROOM_CLASS_ID = DM_ROOM_CLASS.ROOM_CLASS_ID"
+            string sql = "SELECT DM_ROOM_CLASS.ROOM_CLASS_ID,DM_ROOM_CLASS.ROOM_CLASS_NAME, COUNT(DM_ROOM.ROOM_CLASS_ID) AS COUNT FROM DM_ROOM RIGHT OUTER JOIN DM_ROOM_CLASS ON DM_ROOM.ROOM_CLASS_ID = DM_ROOM_CLASS.ROOM_CLASS_ID"
                                             + " WHERE " + ftsmain.IdManager.GetStringValue("DM_ROOM_CLASS", ftsmain.UserInfo.OrganizationID).Replace("ROOM_CLASS_ID", "DM_ROOM_CLASS.ROOM_CLASS_ID")
                                             + " GROUP BY DM_ROOM_CLASS.ROOM_CLASS_ID, DM_ROOM_CLASS.ROOM_CLASS_NAME";
 
