@@ -76,9 +76,9 @@ namespace GARRERIA.HotelBusiness.Hotel
 			// A range whose start is not before its end returns 0 and runs no query.
 			if (DateTime.Compare(from, to) >= 0) return 0;
 			short days = 0;
-			// Both ends are counted, so the 1st to the 3rd gives 3 days. The stay's last date is
-			// passed on as a night to check as well.
-			for (DateTime i = from; DateTime.Compare(i, to) <= 0; i = i.AddDays(1)) days++;
+			// The end date is not counted, so the 1st to the 3rd gives 2 days. The stay's last
+			// date is the departure day and is not checked as a night.
+			for (DateTime i = from; DateTime.Compare(i, to) < 0; i = i.AddDays(1)) days++;
 			return GetCountByRoomClass(ftsmain, from, days, room_class_id);
 		}
 
