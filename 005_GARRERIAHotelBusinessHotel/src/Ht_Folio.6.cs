@@ -250,7 +250,9 @@ namespace GARRERIA.HotelBusiness.Hotel
                 // exception is what gets rethrown.
                 try
                 {
-                    dbTransaction.Rollback();
+                    if (ftsmain.DbMain.WorkingMode == Microsoft.Practices.EnterpriseLibrary.Data.WorkingMode.Normal)
+                        dbTransaction.Rollback();
+                    else ftsmain.DbMain.RollbackTransaction(ftsmain.DbMain.CurrentTransaction);
                 }
                 catch (Exception)
                 {
@@ -356,7 +358,9 @@ namespace GARRERIA.HotelBusiness.Hotel
             {
                 try
                 {
-                    dbTransaction.Rollback();
+                    if (ftsmain.DbMain.WorkingMode == Microsoft.Practices.EnterpriseLibrary.Data.WorkingMode.Normal)
+                        dbTransaction.Rollback();
+                    else ftsmain.DbMain.RollbackTransaction(ftsmain.DbMain.CurrentTransaction);
                 }
                 catch (Exception)
                 {
