@@ -170,7 +170,14 @@ namespace GARRERIA.HotelBusiness.Hotel
                 // rethrown, wrapped in GARRERIAException.
                 try
                 {
-                    dbTrans.Rollback();
+                    if (ftsmain.DbMain.WorkingMode == WorkingMode.Offline)
+                    {
+                        dbTrans.Rollback();
+                    }
+                    else
+                    {
+                        ftsmain.DbMain.RollbackTransaction(ftsmain.DbMain.CurrentTransaction);
+                    }
                 }
                 catch (Exception)
                 {
@@ -277,7 +284,14 @@ namespace GARRERIA.HotelBusiness.Hotel
             {
                 try
                 {
-                    dbTrans.Rollback();
+                    if (ftsmain.DbMain.WorkingMode == WorkingMode.Offline)
+                    {
+                        dbTrans.Rollback();
+                    }
+                    else
+                    {
+                        ftsmain.DbMain.RollbackTransaction(ftsmain.DbMain.CurrentTransaction);
+                    }
                 }
                 catch (Exception)
                 {
@@ -381,7 +395,14 @@ namespace GARRERIA.HotelBusiness.Hotel
             {
                 try
                 {
-                    dbTrans.Rollback();
+                    if (ftsmain.DbMain.WorkingMode == WorkingMode.Offline)
+                    {
+                        dbTrans.Rollback();
+                    }
+                    else
+                    {
+                        ftsmain.DbMain.RollbackTransaction(ftsmain.DbMain.CurrentTransaction);
+                    }
                 }
                 catch (Exception)
                 {
