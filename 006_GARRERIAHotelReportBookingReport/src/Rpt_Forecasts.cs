@@ -76,7 +76,7 @@ namespace GARRERIA.HotelReport.BookingReport
                                     (string)dr["RATE_TYPE_ID"], (string)dr["ROOM_CLASS_ID"], (string)dr["CURRENCY_ID"],
                                     date, date);
                                 if ((string)dr["CURRENCY_ID"] != this.GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString())
-                                    row["AMOUNT"] = Convert.ToDecimal(row["AMOUNT"]) + GARRERIA.Base.Utilities.Functions.GetAmount(this.GARRERIAMain, amount, dr["EXCHANGE_RATE"]);
+                                    row["AMOUNT"] = Convert.ToDecimal(row["AMOUNT"]) + (amount = GARRERIA.Base.Utilities.Functions.GetAmount(this.GARRERIAMain, amount, dr["EXCHANGE_RATE"]));
                                 else
                                     row["AMOUNT"] = Convert.ToDecimal(row["AMOUNT"]) + amount;
                                 #region DISCOUNT_TYPE
