@@ -18,7 +18,7 @@ namespace GARRERIA.HotelReport.BookingReport
         }
 
         /// <summary>
-        /// Joins folio deposits and booking deposits into one result with UNION. Both branches use
+        /// Joins folio deposits and booking deposits into one result with UNION ALL. Both branches use
         /// the same DEPOSIT_DATE range and the same FilterString.
         /// </summary>
         public override void CalculateReport()
@@ -30,8 +30,8 @@ namespace GARRERIA.HotelReport.BookingReport
             // In the folio branch, the WHERE test on DM_GUEST.IS_PRIMARY still removes deposits
             // with no primary guest row. Both SELECT lists must keep the same column count and
             // order. The booking branch therefore supplies '' for ROOM_ID and ROOM_NAME and 1 for
-            // IS_PRIMARY. UNION merges rows that are equal in every selected column, so such rows
-            // show once. Replace qualifies EMPLOYEE_ID, which SEC_USER and HR_EMPLOYEE_INFO both
+            // IS_PRIMARY. UNION ALL keeps rows that are equal in every selected column, so each
+            // deposit shows. Replace qualifies EMPLOYEE_ID, which SEC_USER and HR_EMPLOYEE_INFO both
             // carry, and ORGANIZATION_ID. It rewrites every occurrence, including names already
             // qualified.
             string sqlString = "SELECT HT_DEPOSIT.DEPOSIT_DATE, HT_DEPOSIT.DEPOSIT_TYPE, HT_DEPOSIT.PAYMENT_METHOD_ID, HT_DEPOSIT.CURRENCY_ID, " +
@@ -54,7 +54,7 @@ namespace GARRERIA.HotelReport.BookingReport
                 + GARRERIAMain.BuildParameterName("DEPOSIT_DATE_DAU1") + " AND DEPOSIT_DATE <= "
                 + GARRERIAMain.BuildParameterName("DEPOSIT_DATE_CUOI1") + " " +
                 " AND " + FilterString.Replace("EMPLOYEE_ID", "HR_EMPLOYEE_INFO.EMPLOYEE_ID").Replace("ORGANIZATION_ID", "HT_DEPOSIT.ORGANIZATION_ID")
-                + " UNION" +
+                + " UNION ALL" +
                 " SELECT HT_DEPOSIT.DEPOSIT_DATE, HT_DEPOSIT.DEPOSIT_TYPE, HT_DEPOSIT.PAYMENT_METHOD_ID, HT_DEPOSIT.CURRENCY_ID, " +
                 " HT_DEPOSIT.EXCHANGE_RATE, HT_DEPOSIT.DEPOSIT_AMOUNT_ORIG, HT_DEPOSIT.DEPOSIT_AMOUNT, HT_DEPOSIT.COMMENTS, " +
                 " HT_BOOKING.ARRIVE_DATE, HT_BOOKING.DEPART_DATE, '' AS ROOM_ID, '' AS ROOM_NAME, DM_CURRENCY.CURRENCY_NAME, " +
