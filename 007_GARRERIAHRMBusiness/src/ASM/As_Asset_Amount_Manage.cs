@@ -178,7 +178,7 @@ namespace GARRERIA.HRMBusiness.ASM
                             }
                             else if (s["Type"].ToString() == vTransferOut)
                             {
-                                row["Balance"] = System.Convert.ToInt32(row["Balance"]) + System.Convert.ToInt32(s["Quantity"]);
+                                row["Balance"] = System.Convert.ToInt32(row["Balance"]) - System.Convert.ToInt32(s["Quantity"]);
                                 res = res + "Transfer out: " + System.Convert.ToInt32(s["Quantity"]).ToString() + "; ";
                             }
                             else if (s["Type"].ToString() == vNewInOutBalence)
