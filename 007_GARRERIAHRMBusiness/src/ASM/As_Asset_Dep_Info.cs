@@ -343,7 +343,8 @@ namespace GARRERIA.HRMBusiness.ASM
 						startDate = mPeriodDayEnd;
 					}
 
-					if(AssetTransaction_Type_List.BY_RATIO == mTransType)
+					if(AssetTransaction_Type_List.BY_RATIO == mTransType
+						|| AssetTransaction_Type_List.BY_YEAR == mTransType)
 					{
 						//Tinh ket qua khau hao dua vao ty le
 						DateTime srt = startDate.AddYears((int)Convert.ToInt32(mDepMonth));
