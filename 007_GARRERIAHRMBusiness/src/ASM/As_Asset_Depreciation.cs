@@ -197,6 +197,7 @@ namespace GARRERIA.HRMBusiness.ASM
                 // row the reader returns is the one kept.
                 sql = string.Format(@"SELECT Depr_Value_Accumulated FROM {0}
                                     WHERE Depr_Month < @{1} AND Asset_No = @{2}
+                                    ORDER BY Depr_Month
                                     ",
                                     this.TableName,
                                     this.GARRERIAMain.DbMain.BuildParameterName(FIELD_NAME.Depr_Month),
@@ -206,10 +207,12 @@ namespace GARRERIA.HRMBusiness.ASM
                 GARRERIAMain.DbMain.AddInParameter(cmd, FIELD_NAME.Depr_Month, DbType.DateTime, dt);
                 GARRERIAMain.DbMain.AddInParameter(cmd, FIELD_NAME.Asset_No, DbType.String, assetno);
 
-                var reader = GARRERIAMain.DbMain.ExecuteReader(cmd);
-                while (reader.Read())
+                using (var reader = GARRERIAMain.DbMain.ExecuteReader(cmd))
                 {
-                    vao_thang_truoc = reader.GetDecimal(0);
+                    while (reader.Read())
+                    {
+                        vao_thang_truoc = reader.GetDecimal(0);
+                    }
                 }
                 // Changes only the in-memory row and is not saved back to the database here.
                 tbl.Rows[0][FIELD_NAME.Remain_Value_Accumulated] = vao_thang_truoc;
@@ -224,8 +227,8 @@ namespace GARRERIA.HRMBusiness.ASM
                 decimal thang_da_khau_hao = Convert.ToDecimal(tbl.Rows[0][FIELD_NAME.Month_Change]);
 
                 // The class-level Month_Change takes priority over the stored value when IsSameAs
-                // reports it equal to 0.
-                if (GARRERIAFormat.IsSameAs(Month_Change, 0))
+                // reports it not equal to 0.
+                if (!GARRERIAFormat.IsSameAs(Month_Change, 0))
                 {
                     // The rate is 12 × months, rounded to Decimal_Maxlength places. For example, 5
                     // months gives a rate of 60.
