@@ -142,7 +142,7 @@ namespace GARRERIA.HRMBusiness.ASM
             if (Condittion != string.Empty)
                 if (Condittion != null)
                 {
-                    strsql = strsql + "Where" + Condittion;
+                    strsql = strsql + " AND " + Condittion;
                 }
 
             cmd = GARRERIAMain.DbMain.GetSqlStringCommand(strsql);
@@ -300,7 +300,7 @@ namespace GARRERIA.HRMBusiness.ASM
             string widcode = string.Empty;
             foreach (DataRow t in DataTable.Rows)
             {
-                if (t.RowState == DataRowState.Unchanged)
+                if (t.RowState == DataRowState.Unchanged || t.RowState == DataRowState.Deleted)
                 {
                     continue;
                 }
