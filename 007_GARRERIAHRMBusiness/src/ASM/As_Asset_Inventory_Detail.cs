@@ -20,7 +20,7 @@ namespace GARRERIA.HRMBusiness.ASM
         /// LoadFields runs in both cases.
         /// </summary>
         public As_Asset_Inventory_Detail(GARRERIAMain ftsmain, bool isempty)
-            : base(ftsmain, ASM.As_Asset_Inventory.TableNames.ROOT)
+            : base(ftsmain, "AS_ASSET_INVENTORY_DETAIL")
         {
             if (!isempty)
             {
@@ -34,7 +34,7 @@ namespace GARRERIA.HRMBusiness.ASM
         /// is already set.
         /// </summary>
         public As_Asset_Inventory_Detail(GARRERIAMain ftsmain, string condittion)
-            : base(ftsmain, ASM.As_Asset_Inventory.TableNames.ROOT)
+            : base(ftsmain, "AS_ASSET_INVENTORY_DETAIL")
         {
             this.Condittion = condittion;
             this.LoadData();
@@ -150,7 +150,7 @@ namespace GARRERIA.HRMBusiness.ASM
             if (!StringUtility.IsEmptyOrNull(Fr_key))
             {
                 strsql = strsql.Surround(@"
-					Where fr_key = @{1}");
+					Where fr_key = @fr_key");
             }
             dbc = this.GARRERIAMain.DbMain.GetSqlStringCommand(strsql);
             if (!StringUtility.IsEmptyOrNull(Fr_key))
