@@ -259,7 +259,7 @@ namespace GARRERIA.HRMBusiness.ASM
 
             // Only rows where ISACTIVE is 0 or null are returned. PRICE and PRANK read as 0 when
             // null.
-            strSqlCommand = "SELECT KEY_CODE,SO_PHIEU_RQ,NGAY_PHIEU_RQ,NGAY_TN,NGAY_DK_SD,NV_YEU_CAU,LY_DO_RQ,OFFICEID,TILE_SD,c.INV_RQ_TYPE, c.INV_RQ_NEW , c.LOAIDEXUAT,c.NGUOITAO,c.NGUOIPD,c.KETQUA,c.PD_STATUS, STATUS_NAME, nvl(PRICE,0) as PRICE, YEAR, PERIOD, a.INV_TYPE_CATE, a.PR_KEY_INV_DETAIL, IS_COPYED, RQ_COPY_TYPE, nvl(PRANK,0) as PRANK, WH_OUT_TYPE, COPY_INVOICE, COPYED  FROM AS_ASSET_RQ c WHERE  NVL(c.ISACTIVE,0)=0 ";
+            strSqlCommand = "SELECT KEY_CODE,SO_PHIEU_RQ,NGAY_PHIEU_RQ,NGAY_TN,NGAY_DK_SD,NV_YEU_CAU,LY_DO_RQ,OFFICEID,TILE_SD,c.INV_RQ_TYPE, c.INV_RQ_NEW , c.LOAIDEXUAT,c.NGUOITAO,c.NGUOIPD,c.KETQUA,c.PD_STATUS, STATUS_NAME, nvl(PRICE,0) as PRICE, YEAR, PERIOD, c.INV_TYPE_CATE, c.PR_KEY_INV_DETAIL, IS_COPYED, RQ_COPY_TYPE, nvl(PRANK,0) as PRANK, WH_OUT_TYPE, COPY_INVOICE, COPYED  FROM AS_ASSET_RQ c WHERE  NVL(c.ISACTIVE,0)=0 ";
             // The PR_KEY_INV_DETAIL filter and its parameter both depend on the same check, so the
             // SQL text and the bound parameters always match.
             if (!string.IsNullOrEmpty(Pr_key_Inv_detail))
