@@ -105,9 +105,9 @@ namespace GARRERIA.HRMBusiness.ASM
         public override DataRow AddNew()
         {
             DataRow dr = base.AddNew();
-            // A new line starts with As_Asset_Rq_Id set to an empty string rather than left at the
+            // A new line starts with As_Asset_Rq_Id set to null rather than left at the
             // base default.
-            dr["As_Asset_Rq_Id"] = string.Empty;
+            dr["As_Asset_Rq_Id"] = DBNull.Value;
             
             return dr;
         }
