@@ -183,8 +183,8 @@ namespace GARRERIA.HRMBusiness.ASM
         /// <summary>
         /// Builds the subquery that resolves the step user's organisation, manager and org
         /// director. The text is fragments joined in order, and the caller must bind the USER_ID
-        /// parameter. With no Step_Employee_Id it returns an empty string, so a caller that embeds
-        /// it in parentheses gets "()" in its SQL.
+        /// parameter. With no Step_Employee_Id it returns an empty string, so LoadDataByOrg then
+        /// selects NULL instead of embedding it.
         /// </summary>
         string GetPRorgConTly(string org = "STEP_1")
         {
@@ -311,7 +311,7 @@ namespace GARRERIA.HRMBusiness.ASM
             s7[2] = "' AND Job_tran_status.CATEGORY_FOR_MANAGER =";
             s7[3] = GARRERIAMain.BuildParameterName("LOGIN_EMPLOYEE_ID");
             s7[4] = ") as STATUS_NAME,END_USER.EMPLOYEE_NAME,(";
-            s7[5] = GetPRorgConTly("");
+            s7[5] = string.IsNullOrEmpty(Step_Employee_Id) ? "SELECT NULL" : "SELECT TOP 1 PR_ORG_CONTLY_ FROM (" + GetPRorgConTly("") + ") PRC";
             // INNER JOINs drop requests whose asset or employee has no matching row, unlike the
             // LEFT JOINs used in the PR_KEY loaders.
             s7[6] = $@") PR_ORG_CONTLY_,(SELECT WARRANTY_STATUS FROM as_warranty_status where as_warranty_status.PR_KEY = {TableName}.STYLES) WARRANTY_STATUS From {TableName} INNER JOIN as_assets as ar ON {TableName}.ASSETS_ID = ar.ASSETS_ID INNER JOIN END_USER ON {TableName}.EMPLOYEE_ID = END_USER.USER_ID Where 1=1";
