@@ -51,9 +51,8 @@ namespace GARRERIA.HRMBusiness.ASM
             {
                 fieldList = string.Format(@"{0} {1} {2} {3}", @"select", this.FieldList, @"from", this.TableNameOrig);
             }
-            // A null condition falls through to the filter-only branches. An empty condition skips
-            // every branch, leaving the query with no where clause.
-            if (this.Condittion != null)
+            // A null or empty condition falls through to the filter-only branches.
+            if (!string.IsNullOrEmpty(this.Condittion))
             {
                 if (this.Condittion.Length > 0)
                 {
@@ -79,8 +78,7 @@ namespace GARRERIA.HRMBusiness.ASM
             {
                 fieldList = string.Format(@"{0} {1} {2} {3} {4}", fieldList, @"where", GARRERIAMain.IdManager.GetStringValue(this.TableNameOrig, this.GARRERIAMain.UserInfo.OrganizationID), @"and", this.GARRERIAMain.OrgManager.GetCodeValue(this.TableNameOrig, this.GARRERIAMain.UserInfo.OrganizationID, this.GARRERIAMain.UserInfo.UserID));
             }
-            // This appends "and", which assumes a where clause already exists. With an empty
-            // condition there is none, and the statement is malformed.
+            // This appends "and", which assumes a where clause already exists.
             if (!string.IsNullOrEmpty(this.assets_no))
             {
                 // Single quotes are doubled so that the asset number stays inside the SQL string
