@@ -103,7 +103,7 @@ namespace GARRERIA.HRMBusiness.ASM
             }
 
             //Đk lọc
-            if (this.Condittion != null)
+            if (!string.IsNullOrEmpty(this.Condittion))
             {
                 if (this.Condittion.Length > 0)
                 {
