@@ -93,7 +93,8 @@ namespace GARRERIA.HRMBusiness.ASM
                                 if (as_assetRow!=null)
                                 {
                                     row["Assets_Code"] = as_assetRow["Assets_Code"];
-                                    row["Assets_Name"] = as_assetRow["Assets_Name"];
+                                    if (row.Table.Columns.Contains("Assets_Name") && as_assetRow.Table.Columns.Contains("Assets_Name"))
+                                        row["Assets_Name"] = as_assetRow["Assets_Name"];
                                     row["Group_Code"] = as_assetRow["Group_Code"];
                                     row["Group_Code_Old"] = as_assetRow["Group_Code_Old"];
                                 }
@@ -148,12 +149,12 @@ namespace GARRERIA.HRMBusiness.ASM
         {
 
             string TblName = "";
-            if (Condittion.CasEqual("AND 0=1"))
+            if (Condittion.Length > 0 && !Condittion.CasEqual("AND 0=1"))
             {
                 TblName = string.Format("Select {0} from {1}", GetFieldListWithoutExclude("", ExcludedFieldList), TableName);
                 if (GARRERIAMain.IsMultiOrganization)
                 {
-                    if (GARRERIAMain.UserInfo.OrganizationID.CasEqual(GlobalVars.SUPERVISORKEY))
+                    if (!GARRERIAMain.UserInfo.OrganizationID.CasEqual(GlobalVars.SUPERVISORKEY))
                     {
                         TblName = string.Format("{0} where {1} AND {2}", TblName, Condittion, GetOrganizationFilter());
                     }
