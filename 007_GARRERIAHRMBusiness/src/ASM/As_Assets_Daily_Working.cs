@@ -158,14 +158,14 @@ public  string Isyear =string.Empty;
 						}
 						else
 						{
-							// This text never uses @0 or @1, yet both are still added below, so
-							// this query returns all dates for the organisation.
-							sql=sql +" WHERE As_Assets_Daily_Working.Org_ID=" + Condittion ;
+							// This text uses @0 and @1, which are added below, so this query
+							// returns only the chosen dates for the organisation.
+							sql=sql +" WHERE As_Assets_Daily_Working.Org_ID=" + Condittion + " AND As_Assets_Daily_Working.AssetsDaily_Date >= @0 AND As_Assets_Daily_Working.AssetsDaily_Date <= @1";
 
 						}
 					}
 					else 
-					{ sql=sql +" WHERE As_Assets_Daily_Working.Org_ID=" + Condittion ;    
+					{ sql=sql +" WHERE As_Assets_Daily_Working.Org_ID=" + Condittion + " AND As_Assets_Daily_Working.AssetsDaily_Date >= @0 AND As_Assets_Daily_Working.AssetsDaily_Date <= @1";    
 					}
 					dbCommand=GARRERIAMain.DbMain.GetSqlStringCommand(sql);
 					// The names @0 and @1 must match the placeholders in the SQL text built above.
