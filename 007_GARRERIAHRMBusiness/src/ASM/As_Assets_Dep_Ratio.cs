@@ -124,7 +124,7 @@ namespace GARRERIA.HRMBusiness.ASM
             // otherwise the full list is loaded and every filter field and both dates are ignored.
             if (this.Assets_No != string.Empty)
             {
-                strSql = Constants.Queries.As_SIAssets_Item_LoadAll;
+                strSql = Constants.Queries.As_Assets_Dep_Ratio_All;
                 // The date range is added only when Condittion is non-empty, and the dates are
                 // written into the SQL text as strings rather than passed as parameters.
                 if (this.Condittion != string.Empty)
