@@ -181,6 +181,12 @@ namespace GARRERIA.HRMBusiness.ASM
                     base.GARRERIAMain.DbMain.AddInParameter(dbCommandWrapper, "year_end", DbType.DateTime, dayEnd.AddYears(-1));
                 }
                 DataTable table3 = base.GARRERIAMain.DbMain.LoadDataTable(dbCommandWrapper, As_Assets_Maintenance_Log.TABLE_NAME);
+                HashSet<string> seenAssets = new HashSet<string>();
+                for (int i = 0; i < table3.Rows.Count; i++)
+                {
+                    if (!seenAssets.Add(table3.Rows[i][As_Assets_Maintenance_Plan.Field.ASSETS_NO].ToString()))
+                        table3.Rows.RemoveAt(i--);
+                }
                 table3.PrimaryKey = new DataColumn[] { table3.Columns[As_Assets_Maintenance_Plan.Field.ASSETS_NO] };
                 DataRow row = null;
                 DataRow row2 = null;
@@ -329,6 +335,7 @@ namespace GARRERIA.HRMBusiness.ASM
                         row[As_Assets_Maintenance_Plan.Field.ASSETS_NO] = row2[As_Assets_Maintenance_Plan.Field.ASSETS_NO];
                         row["tran_id"] = Dm_Job_Tran.ASM_MAINTAIN_PLAN;
                         row["by"] = Asset_Maintain_Type.BY_MONTH;
+                        row["is_month"] = true;
                         row[As_Assets_Maintenance_Plan.Field.NOTE] = "";
                         row[As_Assets_Maintain_Log.Field.FREQUENCY] = Asset_Maintain_Type.BY_MONTH_NUMBER;
                         // When the catalog's planned date differs from its previous date, the
@@ -419,6 +426,8 @@ namespace GARRERIA.HRMBusiness.ASM
                     // previous date.
                     if (Convert.ToDateTime(row[As_Assets_Maintenance_Plan.Field.ASSETS_MAINTAIN_PLAN_DATE]) > Convert.ToDateTime(row2[As_Assets_Maintenance_Plan.Field.PRE_MAINTENANCE_DATE]))
                     {
+                            row[As_Assets_Maintenance_Plan.Field.NEXT_MAINTENANCE_DATE] = row2[As_Assets_Maintenance_Plan.Field.NEXT_MAINTENANCE_DATE];
+                            row[As_Assets_Maintenance_Plan.Field.PRE_MAINTENANCE_DATE] = row2[As_Assets_Maintenance_Plan.Field.PRE_MAINTENANCE_DATE];
                             DateTime end_date = Convert.ToDateTime(row2[As_Assets_Maintenance_Plan.Field.PRE_MAINTENANCE_DATE]);
                             rowMaintain = DataSet.Tables[As_Assets_Register.TABLE_NAME].Rows.Find(row2[As_Assets_Maintenance_Plan.Field.ASSETS_NO]);
                             if (rowMaintain != null)
@@ -701,6 +710,10 @@ namespace GARRERIA.HRMBusiness.ASM
             string sqlCommand = "select b.*" +
                 @" from (select a1.*,  ROW_NUMBER() OVER (ORDER BY a1.assets_no, a1.start_date) AS RowNo" +
                     @" from assets_maintence_plan a1 where a1.assets_no = @assets_no and start_date > @start_date and status <> 'Draft') b";
+            if (this.DataTable != null)
+            {
+                this.DataTable.Clear();
+            }
             DbCommand dbCommandWrapper = base.GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
             base.GARRERIAMain.DbMain.AddInParameter(dbCommandWrapper, "@assets_no", DbType.AnsiString, assets_no);
             base.GARRERIAMain.DbMain.AddInParameter(dbCommandWrapper, "@start_date", DbType.DateTime, start_date);
