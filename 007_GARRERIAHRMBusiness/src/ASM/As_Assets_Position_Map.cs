@@ -101,8 +101,9 @@ namespace GARRERIA.HRMBusiness.ASM
 			string SQLText = string.Empty;
             DbCommand dbCommand = null;
 			SQLText = SharedFunctions.FormatString(@"
-@Initilize
-SELECT * FROM [{1}]",InitDashboard, InitAssets, DIForm.Table_HR_Emp_Profile);
+{0}
+{1}
+SELECT * FROM [{2}]",InitDashboard, InitAssets, DIForm.Table_HR_Emp_Profile);
 			dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(SQLText);
 			// Rows are cleared before filling, because LoadDataSet merges into the existing table
 			// and would otherwise stack old and new rows.
