@@ -147,7 +147,7 @@ namespace GARRERIA.HRMBusiness.ASM
 		{
 			string strSql = " select " + SelectAllCommon(TableName,false);
 			strSql += "from " + TableName + " where 1 = 1";
-            if (!String.IsNullOrEmpty(Pr_Key))
+            if (!String.IsNullOrEmpty(listPrkey))
             {
 				strSql = strSql + " and id in " + Functions.PopulateString(listPrkey);
 			}
