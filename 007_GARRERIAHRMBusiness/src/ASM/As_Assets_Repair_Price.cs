@@ -69,6 +69,8 @@ namespace GARRERIA.HRMBusiness.ASM
             // calling; it stays empty unless set, which matches only rows whose TYPE is an empty
             // string.
             this.GARRERIAMain.DbMain.AddInParameter(cmd, "@TYPE", DbType.String, typeData ?? string.Empty);
+            if (this.DataSet.Tables.Contains(this.TableName))
+                this.DataSet.Tables[this.TableName].Clear();
             this.GARRERIAMain.DbMain.LoadDataSet(cmd, this.DataSet, this.TableName);
             this.DataTable = this.DataSet.Tables[this.TableName];
         }
