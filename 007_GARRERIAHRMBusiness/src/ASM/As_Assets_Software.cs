@@ -169,7 +169,7 @@ namespace GARRERIA.HRMBusiness.ASM
             }
             else
             {
-                sql = GARRERIA.Shared.Common.JoinString("*",this.TableName, "0");
+                sql = GARRERIA.Shared.Common.JoinString(GARRERIA.Shared.Common.GetSelectString( "*",this.TableName), " where ", "0=1");
 
                 var dbcmd = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(sql);
 
