@@ -65,9 +65,9 @@ namespace GARRERIA.HRMBusiness.ASM
         public override void LoadData()
         {
             string cmd = "";
-            if (Condittion.Substring(1, GARRERIAFieldCollection.AS_ASSETS_TASK_CLASS_NO.Length) == GARRERIAFieldCollection.AS_ASSETS_TASK_CLASS_NO)
+            if (Condittion.Length > GARRERIAFieldCollection.AS_ASSETS_TASK_CLASS_NO.Length && Condittion.Substring(1, GARRERIAFieldCollection.AS_ASSETS_TASK_CLASS_NO.Length) == GARRERIAFieldCollection.AS_ASSETS_TASK_CLASS_NO)
             {
-                cmd = GARRERIATableNameCollection.AS_ASSETS_TASK + " as t1 where Ascode in (Select Ascode from " + TableName + " where AS_ASSETS_TASK_CLASS_NO =" + Condittion + " And is_deleted<>1)";
+                cmd = GARRERIATableNameCollection.AS_ASSETS_TASK + " as t1 where Ascode in (Select Ascode from " + TableName + " where " + Condittion + " And is_deleted<>1)";
                 if (GARRERIAMain.IsMultiOrganization)
                 {
                     cmd = (GARRERIAMain.UserInfo.OrganizationID != "4824045941613828" ? "Select  * from " + cmd + " and t1.organization_id in (" + GetOrganizationFilter() + ")" : "Select  * from " + cmd);
@@ -76,7 +76,7 @@ namespace GARRERIA.HRMBusiness.ASM
                 {
                     cmd = "Select  * from " + cmd;
                 }
-                cmd = cmd + " order by " + GARRERIAFieldCollection.ASSETS_NO + " " + Condittion;
+                cmd = cmd + " order by " + GARRERIAFieldCollection.ASSETS_NO;
                 var command = GARRERIAMain.DbMain.GetSqlStringCommand(cmd);
                 DataTable?.Clear();
                 GARRERIAMain.DbMain.LoadDataSet(command, DataSet, TableName);
