@@ -251,7 +251,7 @@ public class As_Assets_Temp : GARRERIA.Base.Classes.ObjectBase
 					// one row per quantity record for the same employer. The result is still
 					// stored under the As_Assets table name, so consumers see a single table name
 					// whichever branch ran.
-					string sqlstring = "SELECT DISTINCT a.*, b.EmployerCode ,b.EmployerName,b.OrganizationCode,b.OrganizationName,c.DepartmentCode ,d.DepartmentName FROM As_Assurance a LEFT JOIN Ev_Employer b ON a.EmployerCode  = b.EmployerCode  LEFT JOIN Ascv_Assets_Quantity c ON b.EmployerCode = c.EmployerCode  LEFT JOIN Sy_DataDefine_Department d ON c.DepartmentCode = d.DepartmentCode ";
+					string sqlstring = "SELECT DISTINCT a.*, b.EmployerCode ,b.EmployerName,b.OrganizationCode,b.OrganizationName,c.DepartmentCode ,d.DepartmentName FROM As_Assets a LEFT JOIN Ev_Employer b ON a.EmployerCode  = b.EmployerCode  LEFT JOIN Ascv_Assets_Quantity c ON b.EmployerCode = c.EmployerCode  LEFT JOIN Sy_DataDefine_Department d ON c.DepartmentCode = d.DepartmentCode ";
 					System.Data.Common.DbCommand dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(sqlstring);
 					this.GARRERIAMain.DbMain.LoadDataSet(dbCommand, this.DataSet,"As_Assets");
 				}
@@ -303,7 +303,7 @@ public class As_Assets_Temp : GARRERIA.Base.Classes.ObjectBase
             // The where 1=0 clause returns no rows but keeps the column layout, so the table can
             // serve as an empty template. The extra Null columns give bound display fields a
             // column to bind to before any row exists.
-            string condition = @"Select *,Null as EmployeeCode,Null as EmployeeName,Null as EmployerCode,Null as EmployerName,Null as EmployerCode_ASM,Null as EmployerName_RAM,Null as CustomerCode,Null as CustomerName,Null as OrganizationCode,Null as OrganizationName,Null as DepartmentCode,Null as DepartmentName, Null as RelativeName,Null as AssetCode, Null as AssetName,Null as CustomerCode_ASM,Null as CustomerName_RAM  from As_Assets where 1=0 ";
+            string condition = @"Select *,Null as EmployeeCode,Null as EmployeeName,Null as EmployerCode,Null as EmployerName,Null as EmployerCode_ASM,Null as EmployerName_RAM,Null as CustomerCode,Null as CustomerName,Null as OrganizationCode,Null as OrganizationName,Null as DepartmentCode,Null as DepartmentName, Null as RelativeName,Null as AssetCode, Null as AssetName,Null as CustomerCode_ASM,Null as CustomerName_RAM  from As_Assets_Temp where 1=0 ";
             GARRERIAMain.DbMain.LoadDataSet(GARRERIAMain.DbMain.GetSqlStringCommand(condition), this.DataSet, this.TableName);
             // Keep DataTable pointing at the table LoadDataSet just filled. Code that reads
             // DataTable after this template load depends on it.
