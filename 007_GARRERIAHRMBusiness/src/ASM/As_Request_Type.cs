@@ -159,6 +159,13 @@ namespace GARRERIA.HRMBusiness.ASM
                         "Mượn"
                     });
                     break;
+                case "BORROWED":
+                    DataRow row3 = _dtb.Rows.Add(new object[]
+                    {
+                        BORROWED,
+                        "Được mượn"
+                    });
+                    break;
                 case "TRANSFERRED":
                     DataRow row4 = _dtb.Rows.Add(new object[]
                     {
@@ -215,8 +222,8 @@ namespace GARRERIA.HRMBusiness.ASM
                         "Xóa"
                     });
                     break;
-                // An Id matching no case above (any other spelling or casing, null, empty, or
-                // BORROWED, which has no case of its own) returns seven rows: ALLOCATION, BORROW,
+                // An Id matching no case above (any other spelling or casing, null or empty)
+                // returns seven rows: ALLOCATION, BORROW,
                 // TRANSFERRED, LIQUIDATE, MAINTENANCE, REPAIR and AWAIT. ADDNEW, UPDATE, DELETE
                 // and BORROWED are not among them.
                 default:
