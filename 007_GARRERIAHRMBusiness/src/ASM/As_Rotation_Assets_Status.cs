@@ -68,6 +68,7 @@ namespace GARRERIA.HRMBusiness.ASM
         }
 		public As_Rotation_Assets_Status(GARRERIAMain ftsmain, bool isEmpty, string tranID) : base(ftsmain, As_Rotation_Assets_Status_Const.TABLE_NAME)
         {
+            mTransId = tranID;
             if (!isEmpty)
             {
                 LoadData();
