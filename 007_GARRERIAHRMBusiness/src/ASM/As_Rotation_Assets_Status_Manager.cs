@@ -165,9 +165,14 @@ namespace GARRERIA.HRMBusiness.ASM
                 // against that one day. If there is no header row, Rows[0] throws before any asset
                 // is looked at.
                 DateTime tranDate = Convert.ToDateTime(as_rotation_assets_status?.DataTable?.Rows[0]?[As_Rotation_Assets_Status.TRAN_DATE]);
+                object currentId = as_rotation_assets_status.DataTable.Rows[0][As_Rotation_Assets_Status.ID];
                 List<string> assetNos = new List<string>();
                 foreach (DataRow rowDetail in as_rotation_assets_status_detail.DataTable.Rows)
                 {
+                    if (rowDetail.RowState == DataRowState.Deleted)
+                    {
+                        continue;
+                    }
                     assetNos.Add(rowDetail[As_Assets_Status.ASSET_NO].ToString());
                 }
                 int rowBase = 1;
@@ -177,7 +182,7 @@ namespace GARRERIA.HRMBusiness.ASM
                     {
                         // The same-day check runs before the loan check, so an asset that fails
                         // both always reports the same-day message.
-                        if (IsExistAssetsInCurrentDay(GARRERIAMain, assetNo, tranDate.Date))
+                        if (IsExistAssetsInDayExceptId(GARRERIAMain, assetNo, tranDate.Date, currentId))
                         {
                             if (!Is_Add_From_AsAsset)
                             {
@@ -277,8 +282,7 @@ namespace GARRERIA.HRMBusiness.ASM
         }
 
         /// <summary>
-        /// Same query as the overload above, but the caller supplies the day. CheckBusinessRules
-        /// passes the document date here, truncated to the day.
+        /// Same query as the overload above, but the caller supplies the day.
         /// </summary>
         public static bool IsExistAssetsInCurrentDay(GARRERIAMain garreriaMain, string AssetNo, DateTime inputDay)
         {
@@ -305,6 +309,26 @@ namespace GARRERIA.HRMBusiness.ASM
 
             }
             return false;
+        }
+        /// <summary>
+        /// Same query for the document date, leaving out the document with the given ID, so that
+        /// saving a stored document again does not find itself.
+        /// </summary>
+        private static bool IsExistAssetsInDayExceptId(GARRERIAMain garreriaMain, string AssetNo, DateTime inputDay, object id)
+        {
+            string sql = @"Select TranId from As_Rotation_Assets_Status 
+                            left join CORE_TRAN_TYPE on As_Rotation_Assets_Status.TRAN_TYPE = Core_Tran_Type.TRAN_TYPE    
+                                                              where As_Rotation_Assets_Status.ASSET_NO=@ASSET_NO 
+                            and As_Rotation_Assets_Status.TRAN_DATE=CONVERT(date,@Working_Day)
+                            and Core_Tran_Type.STATUS != 0
+                            and (@ID is null or As_Rotation_Assets_Status.ID <> @ID)
+                            ";
+            DbCommand cmd = garreriaMain.DbMain.GetSqlStringCommand(sql);
+            garreriaMain.DbMain.AddInParameter(cmd, "@ASSET_NO", DbType.String, AssetNo);
+            garreriaMain.DbMain.AddInParameter(cmd, "@Working_Day", DbType.Date, inputDay);
+            garreriaMain.DbMain.AddInParameter(cmd, "@ID", DbType.Decimal, id);
+            object value = garreriaMain.DbMain.ExecuteScalar(cmd);
+            return value != null && value != DBNull.Value;
         }
         /// <summary>
         /// The header object must stay at index 0, since it is loaded by its own key. Every later
