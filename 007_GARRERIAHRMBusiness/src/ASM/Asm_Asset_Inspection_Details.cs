@@ -146,9 +146,8 @@ namespace GARRERIA.HRMBusiness.ASM
 													AND Asm_Asset_Inspection_Details.BUSSINESS_KEY = MpEmpMast.BUSINESS_KEY 
 													AND Asm_Asset_Inspection_Details.COMP_ID = MpEmpMast.COMP_ID WHERE Asm_Asset_Inspection_Details.FR_KEY = @FR_KEY";
 
-            // When FR_KEY is empty the query gains business-key and company filters, but only
-            // @FR_KEY is bound below, so @BUSSINESS_KEY and @COMP_ID receive no value on that
-            // path.
+            // When FR_KEY is empty the query gains business-key and company filters, and
+            // @BUSSINESS_KEY and @COMP_ID are bound below as null on that path.
             if (StringUtil.IsEmpty(FR_KEY, string.Empty))
             {
                 strSql += @" AND Asm_Asset_Inspection_Details.BUSSINESS_KEY = @BUSSINESS_KEY AND Asm_Asset_Inspection_Details.COMP_ID = @COMP_ID ";
@@ -164,6 +163,11 @@ namespace GARRERIA.HRMBusiness.ASM
             // ConvertToNull turns FR_KEY into the parameter value; the equality test in the WHERE
             // clause matches no row when the value is null, so an unset key yields an empty table.
             GARRERIAMain.DbMain.AddInParameter(cmd, "FR_KEY", DbType.Guid, GARRERIAMain.CommonFunction.ConvertToNull(FR_KEY));
+            if (StringUtil.IsEmpty(FR_KEY, string.Empty))
+            {
+                GARRERIAMain.DbMain.AddInParameter(cmd, "BUSSINESS_KEY", DbType.Guid, DBNull.Value);
+                GARRERIAMain.DbMain.AddInParameter(cmd, "COMP_ID", DbType.String, DBNull.Value);
+            }
 
 
 
