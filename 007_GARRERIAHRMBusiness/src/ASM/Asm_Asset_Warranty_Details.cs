@@ -133,8 +133,8 @@ namespace GARRERIA.HRMBusiness.ASM
 													AND Asm_Asset_Warranty_Details.BUSSINESS_KEY = MpEmpMast.BUSINESS_KEY 
 													AND Asm_Asset_Warranty_Details.COMP_ID = MpEmpMast.COMP_ID WHERE Asm_Asset_Warranty_Details.FR_KEY = @FR_KEY";
 
-            // An empty FR_KEY adds business-key and company filters whose parameters are never
-            // bound below; only @FR_KEY gets a value.
+            // An empty FR_KEY adds business-key and company filters whose parameters are bound
+            // below as null.
             if (StringUtil.IsEmpty(FR_KEY, string.Empty))
             {
                 strSql += @" AND Asm_Asset_Warranty_Details.BUSSINESS_KEY = @BUSSINESS_KEY AND Asm_Asset_Warranty_Details.COMP_ID = @COMP_ID ";
@@ -150,6 +150,11 @@ namespace GARRERIA.HRMBusiness.ASM
             // A null key from ConvertToNull matches no row in the equality test, leaving the table
             // empty.
             GARRERIAMain.DbMain.AddInParameter(cmd, "FR_KEY", DbType.Guid, GARRERIAMain.CommonFunction.ConvertToNull(FR_KEY));
+            if (StringUtil.IsEmpty(FR_KEY, string.Empty))
+            {
+                GARRERIAMain.DbMain.AddInParameter(cmd, "BUSSINESS_KEY", DbType.Guid, DBNull.Value);
+                GARRERIAMain.DbMain.AddInParameter(cmd, "COMP_ID", DbType.String, DBNull.Value);
+            }
 
             GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, TableName);
 
