@@ -94,7 +94,7 @@ namespace GARRERIA.HRMBusiness.ASM
         private bool CheckLockStatusLock(DateTime dayStart, DateTime dayEnd, string ma_nv, string tableName)
         {
             string sqlstr = "SP_CHECKLOCK";
-            System.Data.Common.DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sqlstr);
+            System.Data.Common.DbCommand cmd = GARRERIAMain.DbMain.GetStoredProcCommand(sqlstr);
             GARRERIAMain.DbMain.AddInParameter(cmd, "@MA_NV", DbType.String, ma_nv);
             GARRERIAMain.DbMain.AddInParameter(cmd, "@TABLENAME", DbType.String, tableName);
             GARRERIAMain.DbMain.AddInParameter(cmd, "@DAYSTART", DbType.DateTime, dayStart);
@@ -115,7 +115,7 @@ namespace GARRERIA.HRMBusiness.ASM
             // Goes through the database check first, so rows are marked only when a matching lock
             // is reported there; if none is found, nothing is loaded or changed and false is
             // returned.
-            if (CheckLockStatusLock(dayStart, dayEnd, tableName, type))
+            if (CheckLockStatusLock(dayStart, dayEnd, type, tableName))
             {
                 LoadData();
                 DataTable tdb = DataTable;
@@ -151,7 +151,7 @@ namespace GARRERIA.HRMBusiness.ASM
         {
             // A new row is added only when the database check finds no existing lock, which keeps
             // duplicate locks for the same range out of the table.
-            if (!CheckLockStatusLock(dayStart, dayEnd, tableName, type))
+            if (!CheckLockStatusLock(dayStart, dayEnd, type, tableName))
             {
                 // USERID, DATELOCK and MACADDRESS are left unset here because CheckBusinessRules
                 // fills them for every added row.
