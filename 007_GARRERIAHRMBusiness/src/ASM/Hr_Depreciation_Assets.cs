@@ -253,9 +253,12 @@ namespace GARRERIA.HRMBusiness.ASM
                                                 {
                                                     mouth_dep = mouth_dep - 1;
 
-                                                    dep_rate = value_original / mouth_dep;
-                                                    sum_value_dep = sum_value_dep + dep_rate;
-                                                    value_original = StringSupport.GetDecimal(CurrentRow_Exists["Original_Amount"]) - sum_value_dep;
+                                                    if (mouth_dep != 0)
+                                                    {
+                                                        dep_rate = value_original / mouth_dep;
+                                                        sum_value_dep = sum_value_dep + dep_rate;
+                                                        value_original = StringSupport.GetDecimal(CurrentRow_Exists["Original_Amount"]) - sum_value_dep;
+                                                    }
                                                 }
                                             }
                                             else
@@ -275,8 +278,8 @@ namespace GARRERIA.HRMBusiness.ASM
                                     }
                                     else
                                     {
-                                        // The employee already has saved months, but the month
-                                        // after this one is not saved. Depreciation carries on
+                                        // The employee already has saved months, and the month
+                                        // after this one is saved too. Depreciation carries on
                                         // from the latest saved total.
                                         if (!Test_Enddate_Fromt)
                                         {
@@ -308,8 +311,8 @@ namespace GARRERIA.HRMBusiness.ASM
                                         }
                                         else
                                         {
-                                            // This path is taken when a later month is already
-                                            // saved. The loop below starts from the employee's
+                                            // This path is taken when the month after this one is
+                                            // not saved. The loop below starts from the employee's
                                             // latest saved row instead of from month one.
                                             value_original = StringSupport.GetDecimal(CurrentRow_Exists["Original_Amount"]);
                                             int x = (end_date_asset.Year - end_date.Year) * 12 + (end_date_asset.Month - end_date.Month);
@@ -326,8 +329,8 @@ namespace GARRERIA.HRMBusiness.ASM
                                                     mouth_dep = (end_date_asset.Year - dt.Year) * 12 + (end_date_asset.Month - dt.Month);
                                                     mouth_dep = mouth_dep - 1;
                                                     // The loop starts its total from that saved month's
-                                                    // Value_Dep, not from its Sum_Value_Dep.
-                                                    sum_value_dep = StringSupport.GetDecimal(CurrentRowquery["Value_Dep"]);
+                                                    // Sum_Value_Dep.
+                                                    sum_value_dep = StringSupport.GetDecimal(CurrentRowquery["Sum_Value_Dep"]);
                                                     value_original = value_original - sum_value_dep;
                                                     break;
                                                 }
