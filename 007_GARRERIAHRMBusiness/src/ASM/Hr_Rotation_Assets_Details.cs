@@ -158,7 +158,7 @@ namespace GARRERIA.HRMBusiness.ASM
                 // Only rows that were already stored and whose detail type is 4 get an asset row.
                 // Rows just added in this session are skipped. Convert.ToInt16 throws on DBNull or
                 // a non-numeric value in HR_Vacation_Requests_Details_Type.
-                if (dr.RowState != DataRowState.Added && Convert.ToInt16(dr["HR_Vacation_Requests_Details_Type"]) == 4)
+                if (dr.RowState != DataRowState.Added && dr.RowState != DataRowState.Deleted && Convert.ToInt16(dr["HR_Vacation_Requests_Details_Type"]) == 4)
                 {
                     // Rows are keyed by Employee_Key as a string, so an employee who already has
                     // an asset row, or appears twice in tblemployee, gets only one row.
