@@ -280,6 +280,10 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_INVENTORY
             // This parameter is added even when Type_Inventory is empty and the query does not
             // reference @job_tran_id.
             GARRERIAMain.DbMain.AddInParameter(cmd, "job_tran_id", System.Data.DbType.String, this.Type_Inventory);
+            if (!string.IsNullOrEmpty(this.Status))
+            {
+                GARRERIAMain.DbMain.AddInParameter(cmd, "STATUS_ID", System.Data.DbType.String, this.Status);
+            }
             // The table is cleared before reloading so that LoadDataSet does not merge the new
             // rows into stale ones.
             if (DataTable != null)
