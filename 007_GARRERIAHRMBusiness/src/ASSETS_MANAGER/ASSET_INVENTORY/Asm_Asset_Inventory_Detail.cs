@@ -158,7 +158,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_INVENTORY
                     null
                 };
                 strArray[2] = JobOfferManagement.Job_Tran_Status.WITHDRAW;
-                strArray[3] = "'\nOR NOT(A.STATUS = '";
+                strArray[3] = "'\nAND NOT(A.STATUS = '";
                 strArray[4] = JobOfferManagement.Job_Tran_Status.DRAFT;
                 strArray[5] = "'))";
                 strSql = string.Concat(strArray);
@@ -201,6 +201,8 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_INVENTORY
             GARRERIAMain.DbMain.AddInParameter(cmd, "STEP_EMPLOYEE_ID", DbType.String, GARRERIAMain.UserInfo.EmployeeId);
             GARRERIAMain.DbMain.AddInParameter(cmd, "INVENTORY_TYPE", DbType.String, Type_Inventory);
             GARRERIAMain.DbMain.AddInParameter(cmd, "PERIOD_INVENTORY_ID", DbType.String, Fr_key);
+            if (!string.IsNullOrEmpty(Status))
+                GARRERIAMain.DbMain.AddInParameter(cmd, "STATUS", DbType.String, Status);
             // Clearing first keeps rows from an earlier filter from mixing with this result in the
             // same table.
             if (DataTable != null) DataTable.Clear();
@@ -355,7 +357,8 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_INVENTORY
                                                     AND MONTH(CREATED_DATE) = MONTH(getdate()) 
                                                     AND CREATED_BY = @EMPLOYEE_ID ";
             if (!string.IsNullOrEmpty(Month_date) && (!string.IsNullOrEmpty(Year_date)))
-                strconmand += @"and MONTH(CREATED_DATE) = @MONTHCREATED
+                strconmand = @"SELECT * FROM ASM_ASSET_INVENTORY_PERIOD_DETAIL WHERE CREATED_BY = @EMPLOYEE_ID
+                                                and MONTH(CREATED_DATE) = @MONTHCREATED
                                                 and YEAR(CREATED_DATE) = @YEARCREATED";
             DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(strconmand);
             GARRERIAMain.DbMain.AddInParameter(cmd, "MONTHCREATED", DbType.String, Month_date);
