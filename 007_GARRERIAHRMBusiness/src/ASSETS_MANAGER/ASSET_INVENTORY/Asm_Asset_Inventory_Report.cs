@@ -168,7 +168,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_INVENTORY
             }
             if(!string.IsNullOrEmpty(Status))
             {
-                // The Status_Id placeholder is appended here, but no Status_Id parameter value is
+                // The Status_Id placeholder is appended here, and its Status_Id parameter value is
                 // added to the command below.
                 stringSqlSelec += " AND ASM_ASSET_INVENTORY_REPORT_VIEW.Status_Id = " + base.GARRERIAMain.BuildParameterName("Status_Id") + " ";
             }
@@ -217,7 +217,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_INVENTORY
                 if (!string.IsNullOrEmpty(Year_date))
                 {
                     // The ORDER BY must stay last, so no clause may be appended after this one.
-                    stringSqlSelec = stringSqlSelec + @" And MONTH <= @month And YEAR <= @year Order By PR_INVENTORY_NO desc";
+                    stringSqlSelec = stringSqlSelec + @" And (YEAR < @year Or (YEAR = @year And MONTH <= @month)) Order By PR_INVENTORY_NO desc";
                 }
             }
             DbCommand cmd = base.GARRERIAMain.DbMain.GetSqlStringCommand(stringSqlSelec);
@@ -233,6 +233,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_INVENTORY
             base.GARRERIAMain.DbMain.AddInParameter(cmd, "FR_KEY", DbType.String, Fr_key);
             base.GARRERIAMain.DbMain.AddInParameter(cmd, "month", DbType.String, Month_date);
             base.GARRERIAMain.DbMain.AddInParameter(cmd, "year", DbType.String, Year_date);
+            base.GARRERIAMain.DbMain.AddInParameter(cmd, "Status_Id", DbType.String, Status);
 
             // Clearing first keeps rows from an earlier load from merging with the new result in
             // the shared DataSet table.
@@ -442,9 +443,10 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_INVENTORY
             string managerPurchase_organization_id_List = string.Join(",", managerPurchase_organization_id);
             string sqlSelect = Global.StringBuilder("SELECT * FROM ASM_ASSET_INVENTORY_REPORT_VIEW WHERE Group_id IN (", managerPurchase_group_id_Sting, ") AND PR_TYPE IN (", managerPurchase_organization_id_List, ")");
             DbCommand cmd = base.GARRERIAMain.DbMain.GetSqlStringCommand(sqlSelect);
-            if (base.DataTable != null)
+            DataTable viewTable = base.DataSet.Tables["ASM_ASSET_INVENTORY_REPORT_VIEW"];
+            if (viewTable != null)
             {
-                base.DataTable.Clear();
+                viewTable.Clear();
             }
 
 
