@@ -180,7 +180,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_INVENTORY
 
             if (!String.IsNullOrEmpty(Fr_key))
             {
-                sql += " WHERE dbo.Asm_Asset_Rq_Detail.Fr_Asm_Asset_Rq_Key = @Fr_key";
+                sql += " WHERE dbo.Asm_Asset_Rq_Detail.Fr_As_Asset_Rq_Key = @Fr_key";
             }
 
             DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
