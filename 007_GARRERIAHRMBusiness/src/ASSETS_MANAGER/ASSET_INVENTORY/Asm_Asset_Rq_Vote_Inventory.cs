@@ -146,7 +146,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_INVENTORY
         public override void LoadEmptyData()
         {
             string sql = Asset_SA_Define.SELECT_CLAUSE + Asset_SA_Define.ASM_ASSET_RQ_VOTE_INVENTORY_TABLE
-                         + "/" + Asset_SA_Define.WHERE_CLAUSE + Asset_SA_Define.SYSTEM_ID_COLUMN + "=0";
+                         + " " + Asset_SA_Define.WHERE_CLAUSE + Asset_SA_Define.SYSTEM_ID_COLUMN + "=0";
 
             System.Data.Common.DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             GARRERIAMain.DbMain.LoadDataSet(dbCommand, base.DataSet, TableName);
