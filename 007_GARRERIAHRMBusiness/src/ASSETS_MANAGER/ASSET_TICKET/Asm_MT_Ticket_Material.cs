@@ -99,6 +99,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_TICKET
                 string strQuery = "Select * From [SYS_DM_MistAsmHelperDetail]";
                 using (DbConnection objConnection = this.GARRERIAMain.DBFTSERP.CreateConnection())
                 {
+                    objConnection.Open();
                     if (objConnection.State == ConnectionState.Open)
                         this.GARRERIAMain.DBFTSERP.LoadDataSet(this.GARRERIAMain.DBFTSERP.GetSqlStringCommand(strQuery), this.DataSet, "AsmHelperDetail");
                 }
@@ -148,8 +149,9 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_TICKET
             string strQuery = "Select * From [SYS_DM_MistAsmHelperDetail]";
             using (DbConnection objConnection = this.GARRERIAMain.DBFTSERP.CreateConnection())
             {
-                // The helper adjustment runs only when the new connection already reports Open;
-                // otherwise quantities stay as loaded.
+                // The new connection is opened, and the helper adjustment runs only when it
+                // reports Open; otherwise quantities stay as loaded.
+                objConnection.Open();
                 if (objConnection.State == ConnectionState.Open)
                 {
                     var asmtb = this.GARRERIAMain.DBFTSERP.LoadDataTable(this.GARRERIAMain.DBFTSERP.GetSqlStringCommand(strQuery), "AsmHelperDetail");
