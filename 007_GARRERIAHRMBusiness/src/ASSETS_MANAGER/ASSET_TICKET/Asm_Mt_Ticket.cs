@@ -501,10 +501,6 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_TICKET
             {
                 cSqlCommand = string.Concat(cSqlCommand, " AND RESTIME > DUEDATE");
             }
-            else
-            {
-                cSqlCommand = string.Concat(cSqlCommand, " AND RESTIME = ''");
-            }
 
             dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(cSqlCommand);
             // These four parameters are added whether or not the SQL text references them.
@@ -575,9 +571,8 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_TICKET
                 }
 
                 // PAY_STATUS is the sum of the three amounts. For example, 100 + 50 + 0 = 150.
-                // Convert.ToDecimal on a DBNull in any of the three columns throws
-                // InvalidCastException, so all three must be filled.
-                drrow["PAY_STATUS"] = (Convert.ToDecimal(drrow["REPAIRQUOTES"]) + Convert.ToDecimal(drrow["REPLACEMENTQUOTES"]) + Convert.ToDecimal(drrow["REPLACEMENTFORMS"]));
+                // A DBNull in any of the three columns counts as 0.
+                drrow["PAY_STATUS"] = ((drrow.IsNull("REPAIRQUOTES") ? 0m : Convert.ToDecimal(drrow["REPAIRQUOTES"])) + (drrow.IsNull("REPLACEMENTQUOTES") ? 0m : Convert.ToDecimal(drrow["REPLACEMENTQUOTES"])) + (drrow.IsNull("REPLACEMENTFORMS") ? 0m : Convert.ToDecimal(drrow["REPLACEMENTFORMS"])));
             }
 
         }
@@ -1011,10 +1006,10 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_TICKET
                 MonthDifference = (new DateTime(Years, 12, 31) - Convert.ToDateTime(Employee["CREATEDATE"].ToString())).Days / 30 + Range;
             }
 
-            // Walks month offsets downward in steps of 4, from MonthDifference down to Range + 1.
-            // With MonthDifference 11 and Range 0 the offsets are 11, 7 and 3. If MonthDifference
+            // Walks month offsets downward in steps of 1, from MonthDifference down to Range + 1.
+            // With MonthDifference 11 and Range 0 the offsets are 11 down to 1. If MonthDifference
             // is not above Range, the list comes back empty and no tickets are generated.
-            for (int j = MonthDifference; j >= Range + 1; j -= 4)
+            for (int j = MonthDifference; j >= Range + 1; j -= 1)
             {
                 // listTimes is sorted in descending order, so the largest interval that divides
                 // the offset wins. The break keeps it to at most one code per offset.
