@@ -407,11 +407,14 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_TICKET
                 " Group by Form_Id ";
 
             DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+            GARRERIAMain.DbMain.AddInParameter(cmd, "Years", DbType.Int32, Years);
             DataTable dt1 = GARRERIAMain.DbMain.LoadDataTable(cmd, "GetEmToGetQuantilyOfMonthWork");
 
             // The year span is the number of calendar years between the earliest and latest active
             // entries, counted inclusively. Dates in 2022 and 2024 give 3.
-            sql = "Select Year(Max(Date)) - Year(Min(Date)) + 1 as Nam_Set from Pr_Hr_Plan_Work_Schedule_L Where Status=1 ${filter}";
+            sql = "Select Year(Max(Date)) - Year(Min(Date)) + 1 as Nam_Set from Pr_Hr_Plan_Work_Schedule_L Where Status=1 AND Date >= "
+                + base.GARRERIAMain.BuildParameterName(GARRERIAMain.CONSTANST.FIELD_START_DATE)
+                + " AND Date < " + base.GARRERIAMain.BuildParameterName(GARRERIAMain.CONSTANST.FIELD_END_DATE);
             cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             GARRERIAMain.DbMain.AddInParameter(cmd, GARRERIAMain.CONSTANST.FIELD_START_DATE, DbType.DateTime, new DateTime(Years - 1, 1, 1));
             GARRERIAMain.DbMain.AddInParameter(cmd, GARRERIAMain.CONSTANST.FIELD_END_DATE, DbType.DateTime, new DateTime(Years, 1, 1));
