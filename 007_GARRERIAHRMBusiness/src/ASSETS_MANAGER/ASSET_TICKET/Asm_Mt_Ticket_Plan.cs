@@ -137,9 +137,26 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_TICKET
         {
             if (!string.IsNullOrEmpty(listPrKey))
             {
-                return " AND [pr_index] in (@listPrKey) ";
+                string[] keys = listPrKey.Split(',');
+                string[] names = new string[keys.Length];
+                for (int i = 0; i < keys.Length; i++)
+                {
+                    names[i] = this.GARRERIAMain.BuildParameterName(string.Concat("listPrKey", i.ToString()));
+                }
+                return string.Concat(" AND [pr_index] in (", string.Join(",", names), ") ");
             }
             return String.Empty;
+        }
+
+        private void AddListPrKeyParameters(DbCommand dbCommand)
+        {
+            if (string.IsNullOrEmpty(listPrKey))
+                return;
+            string[] keys = listPrKey.Split(',');
+            for (int i = 0; i < keys.Length; i++)
+            {
+                this.GARRERIAMain.DbMain.AddInParameter(dbCommand, string.Concat("listPrKey", i.ToString()), DbType.String, keys[i].Trim());
+            }
         }
 
         #endregion
@@ -287,7 +304,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_TICKET
             // These parameters are added whether or not the SQL above refers to them. A null
             // Employee_Id or Status is passed as a null value.
             this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "employee_id", DbType.String, this.Employee_Id);
-            this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "listPrKey", DbType.String, this.listPrKey);
+            this.AddListPrKeyParameters(dbCommand);
             // The step employee id is wrapped in wildcards, so "E12" becomes "%E12%". That pattern
             // matches any pr_org_tek containing that text, including "E123".
             this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "pr_org_tek", DbType.String, String.Concat("%", Step_Employee_Id, "%"));
@@ -526,6 +543,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_TICKET
             this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "employee_id", DbType.String, this.Employee_Id);
             this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "pr_org_tek", DbType.String, String.Concat("%", Employee_Id, "%"));
             this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "pr_org", DbType.String, Pr_Org);
+            this.AddListPrKeyParameters(dbCommand);
             // The date parameters are always added, even when the date clause is skipped.
             this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "date_start", DbType.DateTime, Start);
             this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "date_end", DbType.DateTime, End);
