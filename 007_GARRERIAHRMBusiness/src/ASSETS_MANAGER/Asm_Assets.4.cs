@@ -36,6 +36,11 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                 strSql += "AND T.Assets_Group_Id = @Assets_Group_Id ";
             }
 
+            if (!string.IsNullOrEmpty(Pr_Organization_id))
+            {
+                strSql += "AND T.Pr_Organization_Id = @Pr_Organization_id ";
+            }
+
             // Matches anywhere in the number because the parameter is wrapped in % wildcards
             // below. For example, "12" finds "A-0123".
             if(!string.IsNullOrEmpty(Assets_No))
@@ -86,7 +91,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                 }
                 else if (Inspection_period == "2Y")
                 {
-                    strSql += "AND ( (DATEDIFF('DAY', T.Valid_time, NOW()) > 0) OR (DATEDIFF('DAY', T.Valid_time, DATE_ADD(NOW(), INTERVAL 1 YEAR)) > 0) ) ";
+                    strSql += "AND ( (DATEDIFF('DAY', T.Valid_time, NOW()) > 0) OR (DATEDIFF('DAY', T.Valid_time, DATE_ADD(NOW(), INTERVAL 2 YEAR)) > 0) ) ";
                 }
                 else if (Inspection_period == "30D")
                 {
