@@ -138,7 +138,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                     // This ToString call throws if DATABASE_TYPE is not set, which is unlike the
                     // guarded reads below.
                     string check = GARRERIAMain.SystemVars["DATABASE_TYPE"].ToString();
-                    if (check.Equals("MSDE") || check.Equals("MSSQL"))
+                    if ((check.Equals("MSDE") || check.Equals("MSSQL")) && (int)GARRERIAMain.Customer != 160)
                     {
                         // On SQL Server the list is read directly, and ROW_NUMBER adds an ID
                         // column that numbers the rows in no defined order, so the ID of a given
@@ -147,11 +147,10 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                         DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
                         GARRERIAMain.DbMain.LoadDataSet(cmd, this.DataSet, "Customers");
                     }
-                    else if ((int)GARRERIAMain.Customer == 160)
+                    else if ((check.Equals("MSDE") || check.Equals("MSSQL")) && (int)GARRERIAMain.Customer == 160)
                     {
                         // Customer 160 reads from its own database and lists only the code, sorted
-                        // by code. Because the DATABASE_TYPE check comes first, this branch runs
-                        // only when the type is neither MSDE nor MSSQL.
+                        // by code. This branch runs only when the type is MSDE or MSSQL.
                         string sql = "Select ROW_NUMBER() OVER (ORDER BY (SELECT 0)) As [ID] ,id as [VALUE_FIELD], camnang_code as [TEXT_FIELD], NCCKBKDV_ID FROM [GARRERIA_TALVOLIN_TRAVEL].[dbo].[NCC_KB_KDV] kb where IS_ACTIVED = 1 ORDER BY camnang_code";
                         DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
                         GARRERIAMain.DbMain.LoadDataSet(cmd, this.DataSet, "Customers");
