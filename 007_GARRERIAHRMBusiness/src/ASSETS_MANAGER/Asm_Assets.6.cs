@@ -5,6 +5,7 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Data.Common;
+using System.Globalization;
 
 namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
 {
@@ -23,14 +24,14 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             // ends this year are listed.
             DateTime date = DateTime.Today;
             date = new DateTime(date.Year, 1, 1);
-            // The date text comes from DateTime.ToString() and depends on the current culture, so
-            // the server must read it in the same date order.
-            requestFieldNames[1] = date.ToString();
+            // The date text is written in the form the database stores (Functions.SQLDateFormat)
+            // with the invariant culture, whatever the current culture.
+            requestFieldNames[1] = date.ToString(Functions.SQLDateFormat, CultureInfo.InvariantCulture);
             requestFieldNames[2] = "' AND '";
             date = DateTime.Today;
             date = new DateTime(date.Year + 1, 1, 1);
             date = date.AddDays(-1);
-            requestFieldNames[3] = date.ToString();
+            requestFieldNames[3] = date.ToString(Functions.SQLDateFormat, CultureInfo.InvariantCulture);
             requestFieldNames[4] = "'";
             string cmdText = string.Concat(requestFieldNames);
             // An empty Cond lists every matching asset of the year; a non-empty Cond also
