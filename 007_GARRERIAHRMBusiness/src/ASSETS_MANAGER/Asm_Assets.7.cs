@@ -47,7 +47,8 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                 }
                 DateTime dateIventory = ftsmain.Get_Date_Asset_Inventory();
                 // Only the year of this date is used. The inventory date keeps its configured
-                // month and day but is moved into the year of effectiveDate.
+                // month and day but is moved into the year of effectiveDate, or into the year
+                // before when it would fall after effectiveDate.
                 DateTime StartDate = Functions.DayStartOfMonth(2, effectiveDate.Year);
                 dateIventory = new DateTime(StartDate.Year, dateIventory.Month, dateIventory.Day);
                 
@@ -56,6 +57,11 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                 // day of February and date_form is 1 March.
                 dateIventory = dateIventory.AddDays(-1);
                 DateTime date_form = dateIventory.AddDays(1);
+                if (date_form > effectiveDate)
+                {
+                    date_form = date_form.AddYears(-1);
+                    dateIventory = date_form.AddDays(-1);
+                }
                 s = SQLString.As_Assets.Get_Asset_Quantity_In_Day(ftsmain.DatabaseNameERP, ftsmain.DatabaseNameSYS);
                 if (asset_no.Length > 0)
                 {
