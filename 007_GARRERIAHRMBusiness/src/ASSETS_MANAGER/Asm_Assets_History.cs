@@ -41,7 +41,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             // With isEmpty false the constructor runs no query at all and the caller must load
             // data itself.
             if (isEmpty)
-                LoadData();
+                LoadEmptyData();
 
             LoadFields();
         }
@@ -55,7 +55,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
         {
             IsCheckId = false;
             if (isEmpty)
-                LoadData();
+                LoadEmptyData();
 
             LoadFields();
         }
@@ -237,16 +237,16 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             rowData["ASSETS_TYPE_ID"] = rowM["ASSETS_TYPE_ID"];
             rowData["ASSETS_GROUP_ID"] = rowM["ASSETS_GROUP_ID"];
             rowData["ASSETS_ID"] = rowM["ASSETS_ID"];
-            rowData["START_DATE"] = "";
-            rowData["END_DATE"] = "";
+            rowData["START_DATE"] = DBNull.Value;
+            rowData["END_DATE"] = DBNull.Value;
             rowData["TOTAL_DAY"] = rowM["TOTAL_DAY"];
             rowData["DATA"] = "";
-            rowData["PROVIDE_DATE"] = "";
+            rowData["PROVIDE_DATE"] = DBNull.Value;
             rowData["NOTE"] = "";
             rowData["CREATE_BY"] = 0;
-            rowData["CREATE_DATE"] = "";
+            rowData["CREATE_DATE"] = DBNull.Value;
             rowData["UPDATE_BY"] = "";
-            rowData["UPDATE_DATE"] = "";
+            rowData["UPDATE_DATE"] = DBNull.Value;
             rowData["ICON"] = "";
             rowData["DESCRIPTIONS_REPORT"] = "";
             this.DataTable.Rows.Add(rowData);
