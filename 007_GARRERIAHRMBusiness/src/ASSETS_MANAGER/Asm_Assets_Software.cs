@@ -117,6 +117,10 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER {
             // DataSet, and then points DataTable at that table.
             string sql;
             sql = this.GARRERIAMain.DataAccess.StrSqlSelectSubstitute("FK_KEY", TableName, "WHERE ");
+            if(this.DataTable != null)
+            {
+                this.DataTable.Clear();
+            }
             this.GARRERIAMain.DbMain.LoadDataSet(this.GARRERIAMain.DbMain.GetSqlStringCommand(sql), this.DataSet, this.TableName);
             // The DataTable reference is taken from the DataSet after loading, so it always names
             // the table that LoadDataSet filled.
@@ -140,7 +144,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER {
 				sql = this.GARRERIAMain.DataAccess.StrSqlInner("*", 
 					TableName, 
 					"", 
-					this.GARRERIAMain.DataAccess.StrSqlWhere(TableName + "FK_ASSETS_ID1", this.GARRERIAMain.posParameter + "FK_ASSETS_ID1"));
+					this.GARRERIAMain.DataAccess.StrSqlWhere(TableName + ".FK_ASSETS_ID", this.GARRERIAMain.posParameter + "FK_ASSETS_ID1"));
 				DbCommand cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
 				// The parameter is added without the posParameter prefix, while the SQL text uses
 				// the prefixed form. The name must stay identical to the one passed to StrSqlWhere
@@ -191,7 +195,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER {
 			string sql = this.GARRERIAMain.DataAccess.StrSqlInner("*", 
 				TableName, 
 				"", 
-				this.GARRERIAMain.DataAccess.StrSqlWhere(TableName + "FK_ASSETS_ID1", this.GARRERIAMain.posParameter + "FK_ASSETS_ID1"));
+				this.GARRERIAMain.DataAccess.StrSqlWhere(TableName + ".FK_ASSETS_ID", this.GARRERIAMain.posParameter + "FK_ASSETS_ID1"));
 			DbCommand cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
 			// fr_key is passed as text, so a non-string key is compared by its ToString form, for
 			// example 42 becomes "42".
