@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
+using System.Globalization;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.Global.Classes;
@@ -101,7 +102,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             DataRow dr = this.DataTable.NewRow();
             dr["id"] = dr["id"];
             dr["log_date"] = DateTime.Now;
-            dr["Assets_ID"] = int.Parse(DateTime.Now.ToString("MMyyyy"));
+            dr["log_period"] = int.Parse(DateTime.Now.ToString("MMyyyy", CultureInfo.InvariantCulture));
             this.DataTable.Rows.Add(dr);
             return dr;
         }
@@ -130,7 +131,10 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             {
                 strSQL = CmStr.Str_Format(strSQL, CM.Statement("LG.", "Assets_ID", Assets_ID.Replace("'", "''"), 2));
             }
-            strSQL = CM.Statement(strSQL, string.Format("(LG.log_date >= '{0}' and LG.log_date <= '{1}')", start_date, end_date));
+            if (start_date != default(DateTime) && end_date != default(DateTime))
+                strSQL = CM.Statement(strSQL, string.Format("(LG.log_date >= '{0}' and LG.log_date <= '{1}')",
+                    start_date.ToString(GARRERIA.Base.Utilities.Functions.SQLDateFormat, CultureInfo.InvariantCulture),
+                    end_date.ToString(GARRERIA.Base.Utilities.Functions.SQLDateFormat, CultureInfo.InvariantCulture)));
             DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(strSQL);
             if (this.DataSet.Tables[this.TableName] != null)
                 this.DataSet.Tables[this.TableName].Clear();
