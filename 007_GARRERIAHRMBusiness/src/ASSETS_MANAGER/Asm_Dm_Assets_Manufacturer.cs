@@ -21,12 +21,12 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             LoadData();
         }
         /// <summary>
-        /// The inherited LoadData runs only when isEmpty is true, and then before LoadFields.
+        /// The inherited LoadData runs only when isEmpty is false, and then before LoadFields.
         /// </summary>
         public Asm_Dm_Assets_Manufacturer(GARRERIAMain ftsmain, bool isEmpty) : base(ftsmain, "AssetsManager_DM_Assets_Manufacturer")
         {
             IsCheckId = string.IsNullOrEmpty("TX_ASSETS_MANUFACTURER");
-            if (isEmpty)
+            if (!isEmpty)
                 LoadData();
             LoadFields();
         }
@@ -34,7 +34,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
         {
             // The empty literal gives true, so only this overload sets IsCheckId to true.
             IsCheckId = string.IsNullOrEmpty("");
-            if (isEmpty)
+            if (!isEmpty)
                 LoadData();
             LoadFields();
         }
