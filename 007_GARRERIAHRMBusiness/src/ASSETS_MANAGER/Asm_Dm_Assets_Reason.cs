@@ -20,12 +20,12 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             LoadData();
         }
         /// <summary>
-        /// Rows load only when isEmpty is true, and LoadData then runs before LoadFields.
+        /// Rows load only when isEmpty is false, and LoadData then runs before LoadFields.
         /// </summary>
         public Asm_Dm_Assets_Reason(GARRERIAMain ftsmain, bool isEmpty) : base(ftsmain, "ASSETS_MANAGER_DM_ASSETS_REASON")
         {
             IsCheckId = string.IsNullOrEmpty("TX_REASON");
-            if (isEmpty)
+            if (!isEmpty)
                 LoadData();
             LoadFields();
         }
@@ -33,7 +33,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
         {
             // The empty literal yields true, so only this overload sets IsCheckId to true.
             IsCheckId = string.IsNullOrEmpty("");
-            if (isEmpty)
+            if (!isEmpty)
                 LoadData();
             LoadFields();
         }
