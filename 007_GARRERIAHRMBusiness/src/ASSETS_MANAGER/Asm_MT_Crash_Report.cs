@@ -188,10 +188,10 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             oparam[6] = " AND Job_Tran_Status_Id <>'"+ Job_Tran_Status.REJECT + "'";
             oparam[7] = $") T{TableName} ON {TableName}.Pr_Key = T{TableName}.RECORD_TRANSACTION_FILTER WHERE {TableName}.Job_Tran_Status_Id IN ('WAITING','UPDATE')";
             oparam[8] = GetStep();
-            // This ORDER BY is placed before the Employee_Id, status and step conditions that are
-            // appended below. Those appended fragments therefore end up after the ORDER BY in the
-            // final text.
-            oparam[9] = " ORDER BY TABLECONFIG_REJECT_NOTI_RECORD_TRANSACTION_NO";
+            // This ORDER BY is kept aside and appended after the Employee_Id, status and step
+            // conditions below, so it ends the final text.
+            string sOrderBy = " ORDER BY TABLECONFIG_REJECT_NOTI_RECORD_TRANSACTION_NO";
+            oparam[9] = string.Empty;
 	
             string sSQLcommand = GARRERIAStringUtil.ConcatFilter(oparam);
 
@@ -235,6 +235,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                     }
 
                 }
+                sSQLcommand = GARRERIAStringUtil.ConcatFilter(sSQLcommand, sOrderBy);
                 cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sSQLcommand);
                 #region add parameter
 
@@ -439,6 +440,10 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                             DbCommand comand = GARRERIAMain.DbMain.GetSqlStringCommand(SQL);
                             // The result is loaded into a "CHECKCODE" table in the shared DataSet,
                             // which later checks load into again.
+                            if (DataSet.Tables.IndexOf("CHECKCODE") >= 0)
+                            {
+                                DataSet.Tables["CHECKCODE"].Clear();
+                            }
                             GARRERIAMain.DbMain.LoadDataSet(comand, DataSet, "CHECKCODE");
                             DataTable dtCheckCode = DataSet.Tables["CHECKCODE"];
                             if (dtCheckCode.Rows.Count > 0)
