@@ -200,7 +200,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             // group rows whose TASK_ID is null. Because the WHERE clause tests b.GROUPID, an empty
             // groupid also matches templates that have no group row at all.
             string lSQL = "SELECT \n" +
-                                "       TASK_ID,\n" +
+                                "       a.TASK_ID,\n" +
                                 "       ASSETS_NO,\n" +
                                 "       TASK_NO,\n" +
                                 "       TASK_NAME,\n" +
