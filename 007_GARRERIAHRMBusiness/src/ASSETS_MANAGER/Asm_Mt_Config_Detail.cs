@@ -33,9 +33,9 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
         public Asm_Mt_Config_Detail(GARRERIAMain ftsmain, bool isEmpty) : base(ftsmain, TableList.ASM_MT_CONFIG_DETAIL_TABLE)
         {
             this.IsCheckId = false;
-            // When isEmpty is true, the load runs before LoadFields. When it is false, no rows are
+            // When isEmpty is false, the load runs before LoadFields. When it is true, no rows are
             // loaded and only the field list is built.
-            if (isEmpty)
+            if (!isEmpty)
             {
                 LoadData();
             }
@@ -45,7 +45,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             : base(ftsmain, TableList.ASM_MT_CONFIG_DETAIL_TABLE, NoDanhmuc)
         {
             this.IsCheckId = false;
-            if (isEmpty)
+            if (!isEmpty)
             {
                 LoadData();
             }
@@ -138,7 +138,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             string SqlCmd = SQLSyntax.Select(this.TableName, Field.ALL_FIELDS);
             // FR_KEY is bound as one string parameter to an IN clause. The list in it must already
             // be in the form the USING syntax expects.
-            SqlCmd = SQLSyntax.AppendWhereAnd(SqlCmd, FIELD_NAME.FR_KEY + CommandText.IN + CommandText.USING + FIELD_NAME.FR_KEY);
+            SqlCmd = SQLSyntax.AppendWhereAnd(SqlCmd, FIELD_NAME.FR_KEY + CommandText.IN + CommandText.LeftRoundBracket + CommandText.USING + FIELD_NAME.FR_KEY + CommandText.RightRoundBracket);
             DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(SqlCmd);
             GARRERIAMain.DbMain.AddInParameter(dbCommand, FIELD_NAME.FR_KEY, DbType.String, this.FR_KEY);
             if (this.DataTable != null)
@@ -155,7 +155,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
         public void LoadDataByFKey()
         {
             string SqlCmd = SQLSyntax.Select(this.TableName, Field.ALL_FIELDS);
-            SqlCmd = SQLSyntax.AppendWhereAnd(SqlCmd, FIELD_NAME.FR_KEY + CommandText.IN + CommandText.USING + FIELD_NAME.FR_KEY);
+            SqlCmd = SQLSyntax.AppendWhereAnd(SqlCmd, FIELD_NAME.FR_KEY + CommandText.IN + CommandText.LeftRoundBracket + CommandText.USING + FIELD_NAME.FR_KEY + CommandText.RightRoundBracket);
             DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(SqlCmd);
             GARRERIAMain.DbMain.AddInParameter(dbCommand, FIELD_NAME.FR_KEY, DbType.String, this.FR_KEY);
             if (this.DataTable != null)
