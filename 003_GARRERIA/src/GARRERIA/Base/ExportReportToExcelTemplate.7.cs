@@ -115,9 +115,9 @@ namespace GARRERIA.Base
                     return;
                 }
                 // When no rows match, DefaultIfEmpty supplies a single 0 for Aggregate,
-                // and Field<decimal> throws on null values. The delegate is created once and kept
+                // and null values are skipped. The delegate is created once and kept
                 // in a static field.
-                Context.Worksheet.Cells[RowIndex, System.Convert.ToInt32(selector.Row[StringTable.ReadInternedString(443237)]) + (Context.Columns.Length - EmbeddedDataReader.ReadInt32(148284))].Value = Context.TotalsTable.Select(ColumnName).Select(selector.SelectFieldValue).DefaultIfEmpty().Aggregate(Aggregates.AddDecimals ?? (Aggregates.AddDecimals = Aggregates.Instance.CompareDecimalPair));
+                Context.Worksheet.Cells[RowIndex, System.Convert.ToInt32(selector.Row[StringTable.ReadInternedString(443237)]) + (Context.Columns.Length - EmbeddedDataReader.ReadInt32(148284))].Value = Context.TotalsTable.Select(ColumnName).Where(r => !r.IsNull(selector.Row[StringTable.ReadInternedString(2046)].ToString())).Select(selector.SelectFieldValue).DefaultIfEmpty().Aggregate(Aggregates.AddDecimals ?? (Aggregates.AddDecimals = Aggregates.Instance.CompareDecimalPair));
             }
         }
 
@@ -135,9 +135,9 @@ namespace GARRERIA.Base
 
             internal decimal SelectFieldValue(DataRow source)
             {
-                // Needs the column to hold decimal already; any other stored type throws
-                // InvalidCastException.
-                return source.Field<decimal>(Row[StringTable.ReadInternedString(2046)].ToString());
+                // Any numeric column type is converted to decimal; null values are skipped by the
+                // caller before this runs.
+                return System.Convert.ToDecimal(source[Row[StringTable.ReadInternedString(2046)].ToString()]);
             }
         }
     }
