@@ -187,7 +187,6 @@ namespace GARRERIA.Base.Security
                 // The stored list is joined with ", " already; the Replace also turns a plain
                 // comma list into the spaced form, so a list saved as "A, B" becomes "A,  B".
                 FrmSelectEmployeeAddUser_EditList frm = new FrmSelectEmployeeAddUser_EditList(this.GARRERIAMain, SelectEmployeeAddUser.SELECT_USER, (this.strListUser ?? string.Empty).Replace(",", ", "), "");
-                frm.MdiParent = GARRERIAMain._FrmGARRERIAMain;
                 DialogResult result = frm.ShowDialog(this);
 
                 if (frm.DialogResult == DialogResult.OK)
