@@ -68,7 +68,7 @@ namespace GARRERIA.Base.Systems
                 FtpWebResponse ftpResult = (FtpWebResponse)ex.Response;
                 // The server answers 550 when the file is missing. Any other WebException also
                 // ends in false below, so a caller cannot tell "missing" from "error".
-                if (ftpResult.StatusCode == FtpStatusCode.ActionNotTakenFileUnavailable) //550エラー
+                if (ftpResult != null && ftpResult.StatusCode == FtpStatusCode.ActionNotTakenFileUnavailable) //550エラー
                 {
                     return false;
                 }
