@@ -390,7 +390,7 @@ namespace GARRERIA.Base.TransferData
                             int num2 = this.garreRiaMain.DbMain.ExecuteNonQuery(this.garreRiaMain.DbMain.GetSqlStringCommand("Delete from sysColumn where Id_Sys=1"), dbTransaction);
                             int num3 = this.garreRiaMain.DbMain.UpdateTable(dataTable2, this.garreRiaMain.DbMain.CreateInsertCommand("sysColumnCol", dataTable2), null, null, dbTransaction);
                             item = "sysGroupCaption";
-                            int num4 = this.garreRiaMain.DbMain.ExecuteNonQuery(this.garreRiaMain.DbMain.GetSqlStringCommand("Delete from sysGroup where Id_Sys=1"), dbTransaction);
+                            int num4 = this.garreRiaMain.DbMain.ExecuteNonQuery(this.garreRiaMain.DbMain.GetSqlStringCommand("Delete from sysGroup where Id_Group=1"), dbTransaction);
                             int num5 = this.garreRiaMain.DbMain.UpdateTable(dataTable3, this.garreRiaMain.DbMain.CreateInsertCommand("sysGroupCaption", dataTable3), null, null, dbTransaction);
                             item = "sys_Sys";
                             int num6 = this.garreRiaMain.DbMain.ExecuteNonQuery(this.garreRiaMain.DbMain.GetSqlStringCommand("Delete from sys_Sys WHERE IsSys=1"), dbTransaction);
