@@ -1402,7 +1402,7 @@ namespace GARRERIA.Base.Security
 					object objCutOff = GARRERIAMain.DbMain.ExecuteScalar(GARRERIAMain.DbMain.GetSqlStringCommand(strSql));
 					if (objCutOff != null && objCutOff != DBNull.Value)
 					{
-						date = Convert.ToDateTime(objCutOff.ToString(), GARRERIAMain.GARRERIACultureInfo);
+						date = DateTime.Today.AddYears(Convert.ToInt32(objCutOff));
 					}
 					if (GARRERIAMain.WorkingYear < date.Year)
 					{
