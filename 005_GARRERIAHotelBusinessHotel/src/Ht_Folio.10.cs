@@ -157,7 +157,14 @@ namespace GARRERIA.HotelBusiness.Hotel
                 // wrapped and rethrown.
                 try
                 {
-                    trans.Rollback();
+                    if (ftsmain.DbMain.WorkingMode == WorkingMode.Offline)
+                    {
+                        trans.Rollback();
+                    }
+                    else
+                    {
+                        ftsmain.DbMain.RollbackTransaction(ftsmain.DbMain.CurrentTransaction);
+                    }
                 }
                 catch (Exception)
                 {
@@ -283,7 +290,14 @@ namespace GARRERIA.HotelBusiness.Hotel
             {
                 try
                 {
-                    trans.Rollback();
+                    if (ftsmain.DbMain.WorkingMode == WorkingMode.Offline)
+                    {
+                        trans.Rollback();
+                    }
+                    else
+                    {
+                        ftsmain.DbMain.RollbackTransaction(ftsmain.DbMain.CurrentTransaction);
+                    }
                 }
                 catch (Exception)
                 {

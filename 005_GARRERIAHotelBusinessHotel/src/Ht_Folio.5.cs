@@ -272,7 +272,8 @@ namespace GARRERIA.HotelBusiness.Hotel
 				// wrapped and thrown.
 				try
 				{
-					trans.Rollback();
+					if (ftsmain.DbMain.WorkingMode == WorkingMode.Offline) trans.Rollback();
+					else ftsmain.DbMain.RollbackTransaction(ftsmain.DbMain.CurrentTransaction);
 
 				}
 				catch(Exception){}
