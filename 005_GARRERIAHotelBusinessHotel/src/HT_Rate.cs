@@ -148,6 +148,7 @@ namespace GARRERIA.HotelBusiness.Hotel
         public decimal GetHTRate(string seasonid,string marketid,string businesssourceid,string ratetypeid, string roomclassid, string currencyid,DateTime date,DateTime datecharge)
         {
             DataView dv;
+            businesssourceid = (businesssourceid ?? "").Replace("'", "''");
             // Holidays are matched as "day/month" with no leading zeros. For example, 5 March
             // becomes "5/3", so the HOLIDAYS system variable must list dates in that same form. A
             // holiday takes priority over a weekend check.
@@ -317,6 +318,7 @@ namespace GARRERIA.HotelBusiness.Hotel
         public decimal GetHTRate(string seasonid, string marketid, string businesssourceid, string ratetypeid, string roomclassid, string currencyid,int extra_adult, DateTime date, DateTime datecharge)
         {
             DataView dv;
+            businesssourceid = (businesssourceid ?? "").Replace("'", "''");
             // Holiday matching works the same way as in the overload above, using "day/month" text
             // compared against the HOLIDAYS system variable.
             if (Functions.InListRelative(datecharge.Day + "/" + datecharge.Month, (string)GARRERIAMain.SystemVars.GetSystemVar("HOLIDAYS")))
