@@ -454,6 +454,7 @@ namespace GARRERIA.HotelBusiness.Hotel
             {
                 foreach (DataRow rowBookingDetail in ht_booking_detail.DataTable.Rows)
                 {
+                    if (rowBookingDetail.RowState == DataRowState.Deleted) continue;
                     rowBookingDetail["COMMISSION_TYPE"] = ht_booking.GetValue("COMMISSION_TYPE");
                     rowBookingDetail.EndEdit();
                 }
