@@ -106,12 +106,17 @@ namespace GARRERIA.HotelBusiness.Hotel
                 // Deleted rows would throw when their values are read, so they are skipped.
                 if (season_row.RowState != DataRowState.Deleted)
                 {
-                    // Season bounds are built in the arrival year, so a season whose end month/day
-                    // comes before its start (one wrapping the new year) gives end_date <
-                    // start_date and never matches. An invalid month/day pair such as Feb 30
+                    // Season bounds are built in the arrival year; a season whose end month/day
+                    // comes before its start (one wrapping the new year) is stretched across the
+                    // year end next to the arrival. An invalid month/day pair such as Feb 30
                     // throws here.
                     DateTime start_date = new DateTime(((DateTime)newrow["ARRIVE_DATE"]).Year, (int)season_row["MONTH_START"], (int)season_row["DAY_START"]);
                     DateTime end_date = new DateTime(((DateTime)newrow["ARRIVE_DATE"]).Year, (int)season_row["MONTH_END"], (int)season_row["DAY_END"]);
+                    if (DateTime.Compare(end_date, start_date) < 0)
+                    {
+                        if (DateTime.Compare((DateTime)newrow["ARRIVE_DATE"], end_date) <= 0) start_date = start_date.AddYears(-1);
+                        else end_date = end_date.AddYears(1);
+                    }
                     // Both bounds are inclusive, and the loop keeps going after a match, so when
                     // seasons overlap the last matching row in table order sets SEASON_ID. If none
                     // match, SEASON_ID stays as base.AddNew left it.

@@ -881,10 +881,16 @@ namespace GARRERIA.HotelBusiness.Hotel
                     if (dr.RowState != DataRowState.Deleted)
                     {
                         // Seasons are placed in the arrival year. When several match, the last
-                        // matching row wins. A season that wraps over the year end never matches,
-                        // and an invalid day such as 29 February throws.
+                        // matching row wins. A season that wraps over the year end is stretched
+                        // across it next to the arrival, and an invalid day such as 29 February
+                        // throws.
                         DateTime seasonStart = new DateTime(((DateTime)ht_Folio.DataTable.Rows[0]["ARRIVE_DATE"]).Year, (int)dr["MONTH_START"], (int)dr["DAY_START"]);
                         DateTime seasonEnd = new DateTime(((DateTime)ht_Folio.DataTable.Rows[0]["ARRIVE_DATE"]).Year, (int)dr["MONTH_END"], (int)dr["DAY_END"]);
+                        if (seasonEnd.CompareTo(seasonStart) < 0)
+                        {
+                            if (((DateTime)ht_Folio.DataTable.Rows[0]["ARRIVE_DATE"]).CompareTo(seasonEnd) <= 0) seasonStart = seasonStart.AddYears(-1);
+                            else seasonEnd = seasonEnd.AddYears(1);
+                        }
                         if (((DateTime)ht_Folio.DataTable.Rows[0]["ARRIVE_DATE"]).CompareTo(seasonStart) >= 0 &&
                             ((DateTime)ht_Folio.DataTable.Rows[0]["ARRIVE_DATE"]).CompareTo(seasonEnd) <= 0)
                         {
