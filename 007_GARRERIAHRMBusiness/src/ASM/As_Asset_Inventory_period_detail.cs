@@ -19,7 +19,7 @@ namespace GARRERIA.HRMBusiness.ASM
         /// When isempty is true no rows are read; the field definitions are still built.
         /// </summary>
         public As_Asset_Inventory_period_detail(GARRERIAMain ftsmain, bool isempty)
-            : base(ftsmain, ASM.As_Asset_Inventory.TableNames.ROOT)
+            : base(ftsmain, "AS_ASSET_INVENTORY_PERIOD_DETAIL")
         {
             if (!isempty)
             {
@@ -29,7 +29,7 @@ namespace GARRERIA.HRMBusiness.ASM
         }
 
         public As_Asset_Inventory_period_detail(GARRERIAMain ftsmain, string condittion)
-            : base(ftsmain, ASM.As_Asset_Inventory.TableNames.ROOT)
+            : base(ftsmain, "AS_ASSET_INVENTORY_PERIOD_DETAIL")
         {
             this.Condittion = condittion;
             this.LoadData();
