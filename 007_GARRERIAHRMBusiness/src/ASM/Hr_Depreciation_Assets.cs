@@ -347,9 +347,12 @@ namespace GARRERIA.HRMBusiness.ASM
                                                     if (x == (mouth_dep - 1))
                                                     {
                                                         mouth_dep = mouth_dep - 1;
-                                                        dep_rate = value_original / mouth_dep;
-                                                        sum_value_dep = sum_value_dep + dep_rate;
-                                                        value_original = StringSupport.GetDecimal(CurrentRow_Exists["Original_Amount"]) - sum_value_dep;
+                                                        if (mouth_dep != 0)
+                                                        {
+                                                            dep_rate = value_original / mouth_dep;
+                                                            sum_value_dep = sum_value_dep + dep_rate;
+                                                            value_original = StringSupport.GetDecimal(CurrentRow_Exists["Original_Amount"]) - sum_value_dep;
+                                                        }
                                                     }
                                                 }
                                                 else
