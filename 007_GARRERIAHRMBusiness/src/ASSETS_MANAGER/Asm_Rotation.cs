@@ -19,8 +19,8 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
     public partial class Asm_Rotation : ObjectBase
     {
         /// <summary>
-        /// Job transaction id written into every row created by AddNew. It is set by the DataSet
-        /// constructor or by SetTranId.
+        /// Job transaction id written into every row created by AddNew. It is set by the
+        /// constructors given a tran id or by SetTranId.
         /// </summary>
         private string TranIdPrivate = string.Empty;
         public string Employee_Id = string.Empty;
@@ -72,11 +72,11 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
         }
 
         /// <summary>
-        /// tranID is not stored here. Call SetTranId before AddNew if new rows need a transaction
-        /// id.
+        /// The tran id is kept so that new rows belong to that transaction.
         /// </summary>
         public Asm_Rotation(GARRERIAMain ftsmain, bool isEmpty, string tranID) : base(ftsmain, Constants.TableView.Asm_Rotation)
         {
+            TranIdPrivate = tranID;
             if (!isEmpty)
                 LoadData();
             LoadFields();
@@ -412,7 +412,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
 
         /// <summary>
         /// Every new row is stamped with the stored transaction id. It is empty unless it was set
-        /// through the DataSet constructor or SetTranId.
+        /// through a constructor given a tran id or SetTranId.
         /// </summary>
         public override DataRow AddNew()
         {

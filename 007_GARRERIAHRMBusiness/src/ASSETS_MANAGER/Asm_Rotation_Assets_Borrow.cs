@@ -68,13 +68,12 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
         }
 
         /// <summary>
-        /// The tranID argument is not stored here; call SetTranId before AddNew, or new rows get a
-        /// null TRAN_ID.
+        /// Keeps tranID for AddNew.
         /// </summary>
         public Asm_Rotation_Assets_Borrow(GARRERIAMain ftsmain, bool isEmpty, string tranID)
             : base(ftsmain, "ASM_ROTATION_ASSETS_BORROW")
         {
-
+            this.TranId = tranID;
             if (!isEmpty) LoadData();
 
             LoadFields();
@@ -358,8 +357,8 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
         }
      
         /// <summary>
-        /// Stamps the TranId held at that moment on the new row; it is null unless the DataSet
-        /// constructor or SetTranId has set it.
+        /// Stamps the TranId held at that moment on the new row; it is null unless a constructor
+        /// given a tran id or SetTranId has set it.
         /// </summary>
         public override DataRow AddNew()
         {
