@@ -145,6 +145,8 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                 var lstAssetNo = new List<string>();
                 foreach (var row in asm_rotation_detail.DataTable.Rows)
                 {
+                    if (((DataRow)row).RowState == DataRowState.Deleted)
+                        continue;
                     lstAssetNo.Add(((DataRow)row)[Asm_Rotation_Detail.CONST_FIELD_ASSETSNO].ToString());
                 }
                 // row_index starts at the first grid row and moves one step per asset, so the
