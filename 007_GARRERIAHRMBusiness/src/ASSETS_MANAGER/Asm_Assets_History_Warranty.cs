@@ -16,7 +16,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             : base(ftsmain, "Asm_Assets_History_Warranty")
         {
             // The three constructors differ in order. This one always loads data after the fields
-            // are built; the others load data only when isEmpty is true, and they do it before
+            // are built; the others load the empty layout only when isEmpty is true, before
             // LoadFields.
             IsCheckId = false;
             LoadFields();
@@ -29,7 +29,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             IsCheckId = false;
             if (isEmpty)
             {
-                LoadData();
+                LoadEmptyData();
             }
 
             LoadFields();
@@ -46,7 +46,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
 
             if (isEmpty)
             {
-                LoadData();
+                LoadEmptyData();
             }
 
             LoadFields();
