@@ -27,9 +27,9 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             : base(ftsmain, "ASM_DM_ASSETS_COUNTRY")
         {
             IsCheckId = false;
-            // With isEmpty false no data is loaded, and fields are loaded after data here, the
+            // With isEmpty true no data is loaded, and fields are loaded after data here, the
             // reverse of the first constructor.
-            if (isEmpty)
+            if (!isEmpty)
             {
                 LoadData();
             }
@@ -50,7 +50,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             // Same as the two-argument form, but NoDanhmuc is passed to the base to choose an
             // independent or a dependent catalogue.
             IsCheckId = false;
-            if (isEmpty)
+            if (!isEmpty)
             {
                 LoadData();
             }

@@ -21,13 +21,13 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
         }
 
         /// <summary>
-        /// Rows are loaded only when isEmpty is true. Otherwise the list starts without data. When
+        /// Rows are loaded only when isEmpty is false. Otherwise the list starts without data. When
         /// it does load, LoadData runs before LoadFields.
         /// </summary>
         public Asm_Dm_Assets_Group(GARRERIAMain ftsmain, bool isEmpty) : base(ftsmain, "AssetsManager_DM_Assets_Group")
         {
             this.IsCheckId = string.IsNullOrEmpty("TX_ASSETS_GROUP");
-            if (isEmpty)
+            if (!isEmpty)
                 this.LoadData();
             this.LoadFields();
         }
@@ -37,7 +37,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             // The empty literal makes IsNullOrEmpty true, so this overload is the only one in this
             // class that sets IsCheckId to true.
             this.IsCheckId = string.IsNullOrEmpty("");
-            if (isEmpty)
+            if (!isEmpty)
                 this.LoadData();
             this.LoadFields();
         }

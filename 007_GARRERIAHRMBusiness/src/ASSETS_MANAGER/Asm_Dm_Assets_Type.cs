@@ -23,8 +23,8 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             : base(ftsmain, "Asm_Dm_Assets_Type")
         {
             IsCheckId = false;
-            // Rows load here only when isEmpty is true, and before LoadFields runs.
-            if (isEmpty)
+            // Rows load here only when isEmpty is false, and before LoadFields runs.
+            if (!isEmpty)
                 LoadData();
             LoadFields();
         }
@@ -33,7 +33,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             : base(ftsmain, "Asm_Dm_Assets_Type", NoDanhmuc)
         {
             IsCheckId = false;
-            if (isEmpty)
+            if (!isEmpty)
                 LoadData();
             LoadFields();
         }

@@ -22,8 +22,8 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             : base(ftsmain, "Asm_Dm_Assets_Type")
         {
             IsCheckId = false;
-            // Rows load here only when isEmpty is true, and before the columns are declared.
-            if (isEmpty)
+            // Rows load here only when isEmpty is false, and before the columns are declared.
+            if (!isEmpty)
                 LoadData();
             LoadFields();
         }
@@ -35,7 +35,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             : base(ftsmain, "Asm_Dm_Assets_Type", NoDanhmuc)
         {
             IsCheckId = false;
-            if (isEmpty)
+            if (!isEmpty)
                 LoadData();
             LoadFields();
         }

@@ -21,9 +21,9 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             : base(ftsmain, "Asm_Dm_Assets_Vendor")
         {
             IsCheckId = false;
-            // Rows load only when isEmpty is true, and before LoadFields runs. The one-argument
+            // Rows load only when isEmpty is false, and before LoadFields runs. The one-argument
             // constructor uses the opposite order.
-            if (isEmpty)
+            if (!isEmpty)
                 LoadData();
             LoadFields();
         }
@@ -36,7 +36,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             : base(ftsmain, "Asm_Dm_Assets_Vendor", NoDanhmuc)
         {
             IsCheckId = false;
-            if (isEmpty)
+            if (!isEmpty)
                 LoadData();
             LoadFields();
         }

@@ -21,8 +21,8 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             : base(ftsmain, "Asm_Dm_Crash_Type")
         {
             IsCheckId = false;
-            // Rows load only when isEmpty is true, and before LoadFields runs.
-            if (isEmpty)
+            // Rows load only when isEmpty is false, and before LoadFields runs.
+            if (!isEmpty)
                 LoadData();
             LoadFields();
         }
@@ -31,7 +31,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             : base(ftsmain, "Asm_Dm_Crash_Type", NoDanhmuc)
         {
             IsCheckId = false;
-            if (isEmpty)
+            if (!isEmpty)
                 LoadData();
             LoadFields();
         }

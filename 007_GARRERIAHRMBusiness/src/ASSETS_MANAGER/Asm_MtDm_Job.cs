@@ -36,8 +36,8 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
         {
             this.IsCheckId = true;
             // In this overload the records are loaded before the field list exists, and only when
-            // isEmpty is true. When isEmpty is false, no data is loaded at all.
-            if (isEmpty)
+            // isEmpty is false. When isEmpty is true, no data is loaded at all.
+            if (!isEmpty)
                 LoadData();
             LoadFields();
         }
@@ -51,7 +51,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             base(ftsmain, NameTable.Asm_MtDm_Job, NoDanhmuc)
         {
             this.IsCheckId = true;
-            if (isEmpty)
+            if (!isEmpty)
                 LoadData();
             LoadFields();
         }

@@ -33,8 +33,8 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
         {
             this.IsCheckId = true;
             // The records are loaded before the field list is built, and only when isEmpty is
-            // true.
-            if (isEmpty)
+            // false.
+            if (!isEmpty)
                 LoadData();
             LoadFields();
         }
@@ -47,7 +47,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             base(ftsmain, NameTable.Asm_MtDm_Job_Group, NoDanhmuc)
         {
             this.IsCheckId = true;
-            if (isEmpty)
+            if (!isEmpty)
                 LoadData();
             LoadFields();
         }

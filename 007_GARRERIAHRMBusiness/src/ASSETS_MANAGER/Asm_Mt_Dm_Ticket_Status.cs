@@ -26,9 +26,9 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             : base(ftsmain, "asm_mt_dm_ticket_status")
         {
             IsCheckId = false;
-            // The records are loaded only when isEmpty is true. With false, only the field list is
+            // The records are loaded only when isEmpty is false. With true, only the field list is
             // built.
-            if (isEmpty)
+            if (!isEmpty)
             {
                 LoadData();
             }
@@ -41,7 +41,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
            : base(ftsmain, "asm_mt_dm_ticket_status", NoDanhmuc)
         {
             IsCheckId = false;
-            if (isEmpty)
+            if (!isEmpty)
             {
                 LoadData();
             }

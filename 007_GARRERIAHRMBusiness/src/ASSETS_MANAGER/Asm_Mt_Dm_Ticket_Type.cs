@@ -26,9 +26,9 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             : base(ftsmain, "asm_mt_dm_ticket_type")
         {
             IsCheckId = false;
-            // The records are loaded only when isEmpty is true. With false, the object has fields
+            // The records are loaded only when isEmpty is false. With true, the object has fields
             // but no rows.
-            if (isEmpty)
+            if (!isEmpty)
             {
                 LoadData();
             }
@@ -41,7 +41,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
            : base(ftsmain, "asm_mt_dm_ticket_type", NoDanhmuc)
         {
             IsCheckId = false;
-            if (isEmpty)
+            if (!isEmpty)
             {
                 LoadData();
             }

@@ -27,7 +27,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
         }
 
         /// <summary>
-        /// When isEmpty is true, data is loaded before the fields. When it is false, no data is
+        /// When isEmpty is false, data is loaded before the fields. When it is true, no data is
         /// loaded.
         /// </summary>
         public Asm_Mt_Maintenance_Config(GARRERIAMain ftsmain, bool isEmpty)
@@ -35,7 +35,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
         {
 
             IsCheckId = false;
-            if (isEmpty)
+            if (!isEmpty)
             {
                 LoadData();
             }
@@ -51,7 +51,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
         {
 
             IsCheckId = false;
-            if (isEmpty)
+            if (!isEmpty)
             {
                 LoadData();
             }
