@@ -505,9 +505,9 @@ namespace GARRERIA.HRMBusiness.ASM
         {
             string[] aParam = new string[5];
             aParam[0] = "usp_As_Assets_Load_DATA '";
-            aParam[1] = new DateTime(DateTime.Today.Year, 1, 1).ToString();
+            aParam[1] = new DateTime(DateTime.Today.Year, 1, 1).ToString(GARRERIA.Base.Utilities.Functions.SQLDateFormat, System.Globalization.CultureInfo.InvariantCulture);
             aParam[2] = "', '";
-            aParam[3] = new DateTime(DateTime.Today.Year + 1, 1, 1).AddDays(-1).ToString();
+            aParam[3] = new DateTime(DateTime.Today.Year + 1, 1, 1).AddDays(-1).ToString(GARRERIA.Base.Utilities.Functions.SQLDateFormat, System.Globalization.CultureInfo.InvariantCulture);
             aParam[4] = "'";
             string sql = string.Concat(aParam);
             if (Cond != string.Empty)
