@@ -1,8 +1,11 @@
+using System.Collections.Generic;
 using System.Data;
 using System.Reflection;
 using System.Runtime.Serialization;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Controls;
+using GARRERIA.Base.Systems;
+using GARRERIA.Base.Utilities;
 using GARRERIA.HotelBusiness.Hotel;
 using GARRERIA.HotelUI.Hotel;
 using GARRERIA.ShareBusiness.Hotel;
@@ -15,8 +18,10 @@ namespace GARRERIA.Tests
 	/// keeps only the amenities given a quantity. Room assignment (HotelStartProcedure
 	/// ROOM_ASIGNMENT → FrmRoomAsignment, a FrmRoomAsignmentAdvanced) refuses a room already held
 	/// for the night asked. Laundry (HotelStartProcedure LAUNDARY → FrmHotel_Laundary) totals a
-	/// record with a deleted line. Objects are made without their constructors, which read tables
-	/// the test database lacks.
+	/// record with a deleted line. Booking (HotelStartProcedure HT_BOOKING → FrmHotel_Booking)
+	/// carries a new header discount to the lines left after one is deleted, and puts an arrival
+	/// in December in a season running from November to March. Objects are made without their
+	/// constructors, which read tables the test database lacks.
 	/// </summary>
 	public class HotelTests
 	{
@@ -84,6 +89,88 @@ namespace GARRERIA.Tests
 			form.CalculateData();
 			GARRERIAReadOnlyNumericCom amount = (GARRERIAReadOnlyNumericCom)typeof(FrmHotel_Laundary).GetField("txtAmount_Orig", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
 			Assert.Equal(100d, System.Convert.ToDouble(amount.NumericTextBox.EditValue));
+		}
+
+		[Fact]
+		public void NewDiscountRateReachesTheLinesLeftAfterOneIsDeleted()
+		{
+			GARRERIAMain main = new GARRERIAMain();
+			StartTests.Start(new List<string>(), main.Run, form => { }, "admin");
+			FrmHotel_Booking booking = new FrmHotel_Booking();
+			booking.GARRERIAMain = main;
+			Ht_Booking_Manager manager = (Ht_Booking_Manager)FormatterServices.GetUninitializedObject(typeof(Ht_Booking_Manager));
+			DataSet data = new DataSet();
+			DataTable head = data.Tables.Add("HT_BOOKING");
+			head.Columns.Add("DISCOUNT_TYPE");
+			head.Columns.Add("DISCOUNT_RATE", typeof(decimal));
+			head.Columns.Add("EXCHANGE_RATE", typeof(decimal));
+			head.Rows.Add(HotelEnum.DiscountType.Per_Of_All_Nights.ToString(), 0m, 1m);
+			DataTable detail = data.Tables.Add("HT_BOOKING_DETAIL");
+			foreach (string name in new[] { "DISCOUNT_RATE", "UNIT_PRICE", "AMOUNT", "DISCOUNT_AMOUNT", "SERVICE_AMOUNT", "COMMISSION_AMOUNT", "VAT_TAX_AMOUNT", "TOTAL_AMOUNT" })
+			{
+				detail.Columns.Add(name, typeof(decimal)).DefaultValue = 0m;
+				detail.Columns.Add(name + "_ORIG", typeof(decimal)).DefaultValue = 0m;
+			}
+			DataRow removed = detail.Rows.Add();
+			removed["AMOUNT_ORIG"] = 500m;
+			DataRow kept = detail.Rows.Add();
+			kept["AMOUNT_ORIG"] = 1000m;
+			DataTable formulas = data.Tables.Add("SYS_TRAN_CALCULATION_ORIG");
+			formulas.Columns.Add("FIELD_ID");
+			formulas.Columns.Add("FORMULA");
+			formulas.Rows.Add("DISCOUNT_AMOUNT_ORIG", ".AMOUNT_ORIG.*.DISCOUNT_RATE./100");
+			data.AcceptChanges();
+			Ht_Booking header = (Ht_Booking)FormatterServices.GetUninitializedObject(typeof(Ht_Booking));
+			typeof(ObjectBase).GetField("mTableName", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(header, "HT_BOOKING");
+			header.DataSet = data;
+			Ht_Booking_Detail lines = (Ht_Booking_Detail)FormatterServices.GetUninitializedObject(typeof(Ht_Booking_Detail));
+			lines.DataTable = detail;
+			manager.ht_booking = header;
+			manager.ht_booking_detail = lines;
+			typeof(ManagerBase).GetField("mGARRERIAMain", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(manager, main);
+			typeof(ManagerBase).GetField("mDataSet", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(manager, data);
+			typeof(ManagerBase).GetField("mObjectList", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(manager, new List<ObjectBase> { header });
+			booking.ObjectManager = manager;
+			typeof(FrmHotel_Booking).GetField("ht_booking_manager", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(booking, manager);
+			// The user deletes the first line, then types a discount of 10 % in the header.
+			removed.Delete();
+			head.Rows[0]["DISCOUNT_RATE"] = 10m;
+			GARRERIANumericCom discount = (GARRERIANumericCom)typeof(FrmHotel_Booking).GetField("txtDiscount", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(booking);
+			discount.IsChanged = true;
+			List<string> messages = new List<string>();
+			System.Action<string> shown = text => messages.Add(text);
+			GARRERIAMessageBox.Shown += shown;
+			try
+			{
+				typeof(FrmHotel_Booking).GetMethod("NumericCom_Leave", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(booking, new object[] { discount, System.EventArgs.Empty });
+			}
+			finally
+			{
+				GARRERIAMessageBox.Shown -= shown;
+			}
+			Assert.Empty(messages);
+			Assert.Equal(100m, kept["DISCOUNT_AMOUNT_ORIG"]);
+		}
+
+		[Fact]
+		public void ArrivalInDecemberFallsInASeasonFromNovemberToMarch()
+		{
+			Ht_Booking_Manager manager = (Ht_Booking_Manager)FormatterServices.GetUninitializedObject(typeof(Ht_Booking_Manager));
+			DataSet data = new DataSet();
+			DataTable seasons = data.Tables.Add("DM_SEASON");
+			seasons.Columns.Add("SEASON_ID");
+			foreach (string name in new[] { "MONTH_START", "DAY_START", "MONTH_END", "DAY_END" })
+				seasons.Columns.Add(name, typeof(int));
+			seasons.Rows.Add("WINTER", 11, 1, 3, 31);
+			typeof(ManagerBase).GetField("mDataSet", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(manager, data);
+			manager.ht_booking = (Ht_Booking)FormatterServices.GetUninitializedObject(typeof(Ht_Booking));
+			manager.ht_booking.DataTable = new DataTable();
+			manager.ht_booking.DataTable.Columns.Add("ARRIVE_DATE", typeof(System.DateTime));
+			manager.ht_booking.DataTable.Columns.Add("SEASON_ID");
+			manager.ht_booking.DataTable.Rows.Add(new System.DateTime(2024, 12, 15));
+			// The user leaves the arrival date box of the booking form (Date_Leave) after typing 15 December.
+			manager.SetSeason();
+			Assert.Equal("WINTER", manager.ht_booking.DataTable.Rows[0]["SEASON_ID"]);
 		}
 	}
 }

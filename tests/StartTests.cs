@@ -57,7 +57,8 @@ namespace GARRERIA.Tests
 		/// <summary>
 		/// Runs start on a fresh database; at each login form shown, the user ADMIN gives the next of
 		/// the passwords, and every other form the program opens is handed to other. Messages
-		/// shown are collected.
+		/// shown are collected. A login form still open when the passwords are used up is closed
+		/// as OK, so that start returns and the messages show the refusal.
 		/// </summary>
 		internal static void Start(List<string> messages, Action start, Action<Form> other, params string[] passwords)
 		{
@@ -78,7 +79,10 @@ namespace GARRERIA.Tests
 						continue;
 					}
 					if (step == passwords.Length)
+					{
+						login.DialogResult = DialogResult.OK;
 						return;
+					}
 					DevExpress.XtraEditors.ComboBoxEdit company = Field<GARRERIASingleComboCom>(login, "txtCompany_Name").ComboBox;
 					company.SelectedItem = company.Properties.Items[0];
 					Field<GARRERIATextCom>(login, "txtUser_Id").Textbox.EditValue = "ADMIN";
@@ -107,6 +111,30 @@ namespace GARRERIA.Tests
 			GARRERIAMain main = new GARRERIAMain();
 			Start(messages, main.Run, form => { }, "wrong", "admin");
 			Assert.Contains("Password is incorrect.", messages);
+			Assert.Equal("ADMIN", main.UserInfo.UserID);
+		}
+
+		/// <summary>
+		/// The login reads the pay cycle's cut-off as a number of years from today: a cut-off in
+		/// the current year lets the user in.
+		/// </summary>
+		[Fact]
+		public void UserLogsInWithAPayCycleOfTheCurrentYear()
+		{
+			List<string> messages = new List<string>();
+			GARRERIAMain main = new GARRERIAMain();
+			Start(messages, () =>
+			{
+				using (SqliteConnection cnn = new SqliteConnection("Data Source=garreria.db;Version=3;"))
+				{
+					cnn.Open();
+					SqliteCommand cmd = new SqliteCommand("insert into HRM_CYCLEPAY values (@cutoff)", cnn);
+					cmd.Parameters.AddWithValue("@cutoff", DateTime.Today.Year + "-01-31 00:00:00");
+					cmd.ExecuteNonQuery();
+				}
+				main.Run();
+			}, form => { }, "admin");
+			Assert.Empty(messages);
 			Assert.Equal("ADMIN", main.UserInfo.UserID);
 		}
 
