@@ -227,6 +227,10 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             GARRERIAMain.DbMain.AddInParameter(cmd, "assetType", DbType.String, assetType);
 
             dt = GARRERIAMain.DbMain.LoadDataTable(cmd, TableName);
+            if (!dt.Columns.Contains("op_cycle"))
+                dt.Columns.Add("op_cycle", typeof(int));
+            if (!dt.Columns.Contains("last_op_date"))
+                dt.Columns.Add("last_op_date", typeof(DateTime));
             int previousCycle = 0;
             foreach (DataRow row in dt.Rows)
             {
@@ -248,9 +252,19 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                 object lastOpdateNotDone = GARRERIAMain.DbMain.ExecuteScalar(cmdNotDone);
 
                 // The larger of the two latest dates is stored for each row.
-                row["last_op_date"] = Math.Max(Convert.ToDecimal(lastOpdate.ToString()), Convert.ToDecimal(lastOpdateNotDone.ToString()));
+                DateTime? doneDate = ToNullableDate(lastOpdate);
+                DateTime? notDoneDate = ToNullableDate(lastOpdateNotDone);
+                DateTime? latestDate = !doneDate.HasValue ? notDoneDate : (!notDoneDate.HasValue || doneDate.Value > notDoneDate.Value ? doneDate : notDoneDate);
+                row["last_op_date"] = latestDate.HasValue ? (object)latestDate.Value : DBNull.Value;
             }
             return dt;
+        }
+
+        private static DateTime? ToNullableDate(object value)
+        {
+            if (value == null || value == DBNull.Value)
+                return null;
+            return Convert.ToDateTime(value);
         }
     }
 }
