@@ -214,6 +214,11 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             }
             return string.Empty;
         }
+        private static decimal _toDecimal(object value)
+        {
+            return value == DBNull.Value ? 0m : System.Convert.ToDecimal(value);
+        }
+
         /// <summary>
         /// Only whether listPrKey is set matters; its value is not compared in the SQL.
         /// </summary>
@@ -269,7 +274,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             string filter = string.Concat(new string[]
             {
                 "select Asm_Mt_Ticket_Schedule.* from (", _getFilter(sqlSelect), ") as Asm_Mt_Ticket_Schedule where 1 = 1 ", _where_listPrkey(),
-                " and Asm_Mt_Ticket_Schedule.Status <> '", Job_Tran_Status.REJECT, "' ", _where_step("Asm_Mt_Ticket_Schedule.Step_Employee_Id"), " "
+                " and Asm_Mt_Ticket_Schedule.Status <> '", Job_Tran_Status.REJECT, "' ", (string.IsNullOrEmpty(listPrKey) ? string.Empty : _where_step("Asm_Mt_Ticket_Schedule.Step_Employee_Id")), " "
             });
             // These extra filters apply only when no listPrKey is given.
             if (string.IsNullOrEmpty(listPrKey))
@@ -333,12 +338,12 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             this.DataTable = this.DataSet.Tables[this.TableName];
             // Rows loaded from the database need Priority_Id and Repair_Status_Id normalised to
             // empty text. Total_Time is the sum of Nc_Time, Ot_Time and Free_Time, and a DBNull in
-            // any of them makes Convert.ToDecimal throw.
+            // any of them counts as zero.
             foreach (DataRow row in this.DataTable.Rows)
             {
                 row["Priority_Id"] = (!string.IsNullOrWhiteSpace(row["Priority_Id"].ToString()) ? row["Priority_Id"].ToString() : "");
                 row["Repair_Status_Id"] = (string.IsNullOrWhiteSpace(row["Repair_Status_Id"].ToString()) ? "" : row["Repair_Status_Id"].ToString());
-                row["Total_Time"] = System.Convert.ToDecimal(row["Nc_Time"]) + System.Convert.ToDecimal(row["Ot_Time"]) + System.Convert.ToDecimal(row["Free_Time"]);
+                row["Total_Time"] = _toDecimal(row["Nc_Time"]) + _toDecimal(row["Ot_Time"]) + _toDecimal(row["Free_Time"]);
             }
         }
 
@@ -425,18 +430,14 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
         public override void LoadData()
         {
             var sqlCmd = string.Concat(" ", _getFilter(""), " where 1 = 1 ");
-            // The Start_Date range is added only when Start and End hold the MinValue and MaxValue
-            // dates, so the parameters span the whole range.
-            if (Start == new DateTime(0001, 01, 01))
+            // The Start_Date range is added whenever Start or End has been set.
+            if (Start != new DateTime(0001, 01, 01) || End != new DateTime(0001, 01, 01))
             {
-                if (End == new DateTime(9999, 12, 31))
+                sqlCmd = string.Concat(new string[]
                 {
-                    sqlCmd = string.Concat(new string[]
-                    {
-                        sqlCmd, " and Asm_Mt_Ticket_Schedule.Start_Date >= ", GARRERIAMain.BuildParameterName("From_Date"),
-                        " and Asm_Mt_Ticket_Schedule.Start_Date <= ", GARRERIAMain.BuildParameterName("To_Date"), " "
-                    });
-                }
+                    sqlCmd, " and Asm_Mt_Ticket_Schedule.Start_Date >= ", GARRERIAMain.BuildParameterName("From_Date"),
+                    " and Asm_Mt_Ticket_Schedule.Start_Date <= ", GARRERIAMain.BuildParameterName("To_Date"), " "
+                });
             }
 
             if (this.IsViewer)
@@ -584,10 +585,10 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
 
             GARRERIAMain.DbMain.LoadDataSet(dbCommand, this.DataSet, this.TableName);
             this.DataTable = this.DataSet.Tables[this.TableName];
-            // A null time column throws in Convert.ToDecimal.
+            // A null time column counts as zero.
             foreach (DataRow row in this.DataTable.Rows)
             {
-                row["Total_Time"] = System.Convert.ToDecimal(row["Nc_Time"]) + System.Convert.ToDecimal(row["Ot_Time"]) + System.Convert.ToDecimal(row["Free_Time"]);
+                row["Total_Time"] = _toDecimal(row["Nc_Time"]) + _toDecimal(row["Ot_Time"]) + _toDecimal(row["Free_Time"]);
             }
         }
 
@@ -761,11 +762,10 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             string sqlSelect = string.Concat("select * from asm_mt_ticket_schedule where start_date >=",
                 GARRERIAMain.DbMain.BuildParameterName("Start_Date"), " and end_date <=",
                 GARRERIAMain.DbMain.BuildParameterName("End_Date"));
-            // Any non-empty Job_Status filters on the literal 'Complete'; the bound
-            // Job_Tran_Status_Id parameter is not used in the SQL.
+            // Any non-empty Job_Status filters on the bound Job_Tran_Status_Id parameter.
             if (!string.IsNullOrEmpty(Job_Status))
             {
-                sqlSelect = string.Concat(sqlSelect, " and Status ='Complete' ");
+                sqlSelect = string.Concat(sqlSelect, " and Status = ", GARRERIAMain.DbMain.BuildParameterName("Job_Tran_Status_Id"), " ");
             }
             sqlSelect = string.Concat(sqlSelect, " order by Asm_Mt_Ticket_Schedule_Id desc ");
             if (this.DataTable != null)
@@ -801,12 +801,15 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             GARRERIAMain.DbMain.AddInParameter(dbCmdAsm, "End_Date", DbType.DateTime, End);
             DataTable dtAsmSchedule = GARRERIAMain.DbMain.LoadDataTable(dbCmdAsm, "asm_mt_ticket_schedule");
 
-            // Each row of the second query becomes a new row in DataTable. The columns the loop
+            // Each row of the second query fills the DataTable row with the same key, or a new row
+            // when none exists. The columns the loop
             // reads, such as Schedule_Date, Employee, Year and Month, must exist in both tables,
             // or the indexer throws.
             foreach (DataRow dr in dtAsmSchedule.Rows)
             {
-                DataRow row = this.DataTable.NewRow();
+                DataRow row = this.DataTable.AsEnumerable().FirstOrDefault(r => object.Equals(r["Asm_Mt_Ticket_Schedule_Id"], dr["Asm_Mt_Ticket_Schedule_Id"]));
+                bool isNew = row == null;
+                if (isNew) row = this.DataTable.NewRow();
                 row["Asm_Mt_Ticket_Schedule_Id"] = dr["Asm_Mt_Ticket_Schedule_Id"];
                 row["Title"] = dr["Title"];
                 row["Description"] = "Schedule";
@@ -817,7 +820,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                 row["pr_hr_type_id"] = dr["pr_hr_type_id"];
                 row["Month"] = dr["Month"];
                 row["Repeat_Key"] = dr["Repeat_Key"];
-                this.DataTable.Rows.Add(row);
+                if (isNew) this.DataTable.Rows.Add(row);
             }
 
         }
