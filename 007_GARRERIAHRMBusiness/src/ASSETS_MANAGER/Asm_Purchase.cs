@@ -249,7 +249,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
 
             if (years != 0)
             {
-                strSQL += "and date_part('year', day_start)= @ksdf";
+                strSQL += " and date_part('year', day_start)= @ksdf";
             }
 
             cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(strSQL);
