@@ -100,11 +100,12 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
 		
 		public void LoadDataByLists(string fr_key,string group_id, string supplier_id)
 		{
-			// This is a stored procedure name, sent through a SQL string command. The three
+			// This is a stored procedure name, run as a stored procedure command. The three
 			// parameters below are the list criteria, and their names must match the procedure's
 			// parameters.
 			string sql = "SP_PR_ASSETS_INAOD_LOAD";
 			DbCommand cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+			cmd.CommandType = CommandType.StoredProcedure;
 			this.GARRERIAMain.DbMain.AddInParameter( cmd,"@fr_key", DbType.String, fr_key);
 			this.GARRERIAMain.DbMain.AddInParameter( cmd,"@group_id", DbType.String, group_id);
 			this.GARRERIAMain.DbMain.AddInParameter( cmd,"@supplier_id", DbType.String, supplier_id);
@@ -170,6 +171,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
 				sql = sql + "_years";
 			}
 			DbCommand cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+			cmd.CommandType = CommandType.StoredProcedure;
 			// The value of years is sent under the @fr_key parameter name. With years at 0 the
 			// base procedure gets 0. With years at 2023 the "_years" procedure gets 2023.
 			this.GARRERIAMain.DbMain.AddInParameter(cmd, "@fr_key", DbType.String, years);
