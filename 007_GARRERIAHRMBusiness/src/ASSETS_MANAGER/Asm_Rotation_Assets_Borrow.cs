@@ -280,19 +280,18 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
         {
             var userEmployeeParam = this.GARRERIAMain.DbMain.BuildParameterName("USER_EMPLOYEE_ID");
             var stepEmployeeParam = this.GARRERIAMain.DbMain.BuildParameterName("STEP_EMPLOYEE_ID");
-            // Rejected requests are always excluded and only rows entered by the current user
-            // match; getStepEmployee adds a STEP and STEP_EMPLOYEE_ID condition only when
+            // Rejected requests are always excluded and, unless IsApprove is set, only rows entered
+            // by the current user match; getStepEmployee adds a STEP and STEP_EMPLOYEE_ID condition only when
             // Step_Employee_Id is set, otherwise it contributes nothing.
-            var where = new[] { " WHERE JOB_TRAN_STATUS_ID <> '", Job_Tran_Status.REJECT, "' AND INPUT_EMPLOYEE_ID = ", userEmployeeParam, " ", getStepEmployee(), " " };
+            var where = new[] { " WHERE JOB_TRAN_STATUS_ID <> '", Job_Tran_Status.REJECT, "' ", this.IsApprove.Length > 0 ? string.Empty : string.Concat("AND INPUT_EMPLOYEE_ID = ", userEmployeeParam), " ", getStepEmployee(), " " };
             var strWhere = string.Concat(where);
             if (!string.IsNullOrEmpty(this.Pr_Key))
             {
                 strWhere = Functions.BuildStringSqlCommandWhere(strWhere, "PR_KEY", Functions.PopulateString(this.Pr_Key));
             }
 
-            // Any non-empty IsApprove value widens the match to approvers of steps 1 to 3, but it
-            // is ANDed onto the INPUT_EMPLOYEE_ID condition above, so it cannot bring in rows
-            // entered by someone else.
+            // Any non-empty IsApprove value widens the match to the current user's own rows and
+            // to rows where the user is the approver of steps 1 to 3.
             if (this.IsApprove.Length > 0)
             {
                 var wherIn = new[] { strWhere, " AND (INPUT_EMPLOYEE_ID = ", userEmployeeParam, " OR STEP_EMPLOYEE_ID_1 = ", stepEmployeeParam, " OR STEP_EMPLOYEE_ID_2 = ", stepEmployeeParam, " OR STEP_EMPLOYEE_ID_3 = ", stepEmployeeParam, ")" };
@@ -326,7 +325,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                 {
                     // The dates are written into the SQL text through ParseDate rather than passed
                     // as parameters, so their format must suit the database's literal parsing.
-                    var whereBetween = new[] { strWhere, string.Format("AND ((day_start BETWEEN '{0}' AND '{1}') or (day_end BETWEEN '{0}' AND '{1}'))", GARRERIA.Base.Utilities.Functions.ParseDate(Day_Start), GARRERIA.Base.Utilities.Functions.ParseDate(Day_End)) };
+                    var whereBetween = new[] { strWhere, string.Format(" AND ((day_start BETWEEN '{0}' AND '{1}') or (day_end BETWEEN '{0}' AND '{1}'))", GARRERIA.Base.Utilities.Functions.ParseDate(Day_Start), GARRERIA.Base.Utilities.Functions.ParseDate(Day_End)) };
                     strWhere = string.Concat(whereBetween);
                 }
             }
