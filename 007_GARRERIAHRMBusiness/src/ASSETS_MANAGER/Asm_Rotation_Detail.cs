@@ -78,16 +78,15 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             DbCommand sqlStringCommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(str);
             // The parameter is added in both branches because the text always names @Fr_Key, even
             // when "or 1=1" makes its value irrelevant.
-            base.GARRERIAMain.DbMain.AddInParameter(sqlStringCommand, "Fr_Key", DbType.Guid, this.FR_KEY);
+            base.GARRERIAMain.DbMain.AddInParameter(sqlStringCommand, "Fr_Key", DbType.Guid, this.FR_KEY == string.Empty ? (object)DBNull.Value : this.FR_KEY);
             base.GARRERIAMain.DbMain.LoadDataSet(sqlStringCommand, base.DataSet, base.TableName);
             base.DataTable = base.DataSet.Tables[base.TableName];
         }
 
         public override void LoadDataByFrkey(object fr_key)
         {
-            // Despite the method and parameter names, this matches PR_KEY, so it loads at most the
-            // one line whose own key is given, not the lines of a rotation.
-            string sqlCommand = "select *  from Asm_Rotation_Detail where PR_KEY=" + base.GARRERIAMain.DbMain.BuildParameterName("Fr_Key");
+            // This matches FR_KEY, so it loads the lines of the rotation whose header key is given.
+            string sqlCommand = "select *  from Asm_Rotation_Detail where FR_KEY=" + base.GARRERIAMain.DbMain.BuildParameterName("Fr_Key");
             DbCommand sqlStringCommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
             // The argument must be non-null and its text a valid Guid; null fails on ToString and
             // any other text makes Guid.Parse throw before the query runs.
