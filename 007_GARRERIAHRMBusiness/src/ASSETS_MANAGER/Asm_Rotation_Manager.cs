@@ -152,26 +152,26 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                 // row_index starts at the first grid row and moves one step per asset, so the
                 // exception points at the detail row holding the conflicting asset number.
                 var row_index = Asm_Rotation.FIRST_ROW_INDEX;
+                var currentTranId = this.asm_rotation.DataTable.Rows[0][Asm_Rotation.CONST_FIELD_TRANID];
                 if (lstAssetNo.Count > 0)
                 {
                     foreach (var assetNo in lstAssetNo)
                     {
-                        // Any rotation of the same asset on this posting date counts as a
+                        // Any other rotation of the same asset on this posting date counts as a
                         // conflict, including one whose posting date is still null, because the
                         // query matches null posting dates on every day.
-                        if (IsExistAssetsInCurrentDay(GARRERIAMain, assetNo,postingDate.Date))
+                        if (IsExistAssetsInOtherTran(GARRERIAMain, assetNo, postingDate.Date, currentTranId))
                         {
                             // When the rotation is created from the asset screen, a conflict is
-                            // not raised as an error. The method returns at once, so the
-                            // per-object rules and RowChange below are skipped for the whole
-                            // document, not just for this asset.
+                            // not raised as an error. The remaining checks for this asset are
+                            // skipped and the loop moves on to the next asset.
                             if (!Is_Add_From_AsAsset)
                             {
                                 throw new GARRERIAException(ResourcesMessage.Asm_Rotation_ExistAssetInCurDay, Asm_Rotation_Detail.CONST_FIELD_ASSETSNO, row_index, COL_DETAIL);
                             }
                             else
                             {
-                                return;
+                                continue;
                             }
                         }
                         // Only detail rows in the Waiting status on the same posting date count as
@@ -257,6 +257,21 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             object val = garreriaMain.DbMain.ExecuteScalar(dbCommand);
             return val != null && val != DBNull.Value && Convert.ToBoolean(val) ? true : false;
         }
+        private static bool IsExistAssetsInOtherTran(GARRERIAMain garreriaMain, string AssetNo, DateTime inputDay, object tranId)
+        {
+            string sqlStmt = @"select count(1) from Asm_Rotation_Detail, Asm_Rotation
+                            where Asm_Rotation_Detail.AssetsNo=@AssetsNo
+                            and Asm_Rotation_Detail.TranId=Asm_Rotation.TranId
+                            and Asm_Rotation.RequestType=1 
+                            and (@TranId IS NULL OR Asm_Rotation.TranId<>@TranId)
+                            and (Asm_Rotation.PostingDate IS NULL OR Convert(date,Asm_Rotation.PostingDate)=Convert(date,@PostingDate))";
+            DbCommand dbCommand = garreriaMain.DbMain.GetSqlStringCommand(sqlStmt);
+            garreriaMain.DbMain.AddInParameter(dbCommand, "AssetsNo", DbType.AnsiStringFixedLength, AssetNo);
+            garreriaMain.DbMain.AddInParameter(dbCommand, "TranId", DbType.AnsiString, tranId == null || tranId == DBNull.Value ? (object)DBNull.Value : tranId.ToString());
+            garreriaMain.DbMain.AddInParameter(dbCommand, "PostingDate", DbType.DateTime, inputDay);
+            object val = garreriaMain.DbMain.ExecuteScalar(dbCommand);
+            return val != null && val != DBNull.Value && Convert.ToBoolean(val) ? true : false;
+        }
         public override void LoadRecordWithPrkey(object key)
         {
             if (asm_rotation.DataTable != null)
@@ -299,12 +314,12 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
         }
 
         /// <summary>
-        /// Uses the server date and time as the day to match. The other overload receives a date
+        /// Uses the server date as the day to match. The other overload receives a date
         /// already cut to midnight.
         /// </summary>
         public static bool CheckIfAssetsBorrowed(GARRERIAMain garreriaMain, string AssetsNo)                    //check current borrow
         {
-            var currentDate = Functions.GetDateTimeServer(garreriaMain);
+            var currentDate = Functions.GetDateTimeServer(garreriaMain).Date;
             string sqlStmt = @"select count(1) from Asm_Rotation_Detail, Asm_Rotation
                             where Asm_Rotation_Detail.AssetsNo=@AssetsNo
                             and Asm_Rotation_Detail.TranId=Asm_Rotation.TranId
