@@ -162,18 +162,21 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
         {
             string SQL = "SELECT * FROM " + base.TableName + " WHERE FR_KEY = @FR_KEY";
             // The employee filter SQLString.REPORTER_DM is appended only when the given Employee
-            // equals the current user's EmployeeId and that id is also empty; in every other case
+            // equals the current user's EmployeeId and that id is not empty; in every other case
             // the query returns all rows for the parent key.
+            bool byReporter = false;
             if (Employee == ((GARRERIAMainBase)GARRERIAMain).UserInfo.EmployeeId)
             {
-                if (Employee == string.Empty)
+                if (Employee != string.Empty)
                 {
                     SQL = SQL + SQLString.REPORTER_DM;
+                    byReporter = true;
                 }
             }
             DbCommand dbCommand = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(SQL);
             ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(dbCommand, DatabaseFieldInfo.FR_KEY, DbType.Int64, fr_key.ToString());
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(dbCommand, DatabaseFieldInfo.EMPLOYEE_ID, DbType.Int64, ((GARRERIAMainBase)GARRERIAMain).UserInfo.EmployeeId);
+            if (byReporter)
+                ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(dbCommand, DatabaseFieldInfo.EMPLOYEE_ID, DbType.Int64, ((GARRERIAMainBase)GARRERIAMain).UserInfo.EmployeeId);
             ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(dbCommand, DataSet, TableName);
             DataTable = DataSet.Tables[TableName];
             LoadOtherDm();
