@@ -133,10 +133,10 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
         {
             // One row per HR_ASSETS_DVT branch of the asset, joined to its inspection detail on
             // both asset and branch.
-            string strCommand = $"Select DVT.ASSETS_NO, DET.BRANCH_NO, DET.QTY, DET.USE_TYPE, DET.COMPLETED, DET.DESCRIPTION, DET.PHOTO  from HR_ASSETS_DVT DVT LEFT JOIN HR_TECH_INSPECT_ASSETS_DETAIL AS DET ON DVT.ASSETS_NO = DET.ASSETS_NO AND DVT.BRANCH_NO = DET.BRANCH_NO";
-            // A branch with no detail row still appears, with null detail columns, but a branch
-            // whose only detail rows carry another date drops out entirely.
-            strCommand = MiscFuncs.FormatString2(strCommand, " where (DVT.ASSETS_NO = @ASSETS_NO and (DET.DATE_CHECK is null or DET.DATE_CHECK = @DATE_CHECK))");
+            string strCommand = $"Select DVT.ASSETS_NO, DET.BRANCH_NO, DET.QTY, DET.USE_TYPE, DET.COMPLETED, DET.DESCRIPTION, DET.PHOTO  from HR_ASSETS_DVT DVT LEFT JOIN HR_TECH_INSPECT_ASSETS_DETAIL AS DET ON DVT.ASSETS_NO = DET.ASSETS_NO AND DVT.BRANCH_NO = DET.BRANCH_NO AND DET.DATE_CHECK = @DATE_CHECK";
+            // A branch with no detail row for the given date still appears, with null detail
+            // columns.
+            strCommand = MiscFuncs.FormatString2(strCommand, " where (DVT.ASSETS_NO = @ASSETS_NO)");
 
             if (DataTable != null)
             {
