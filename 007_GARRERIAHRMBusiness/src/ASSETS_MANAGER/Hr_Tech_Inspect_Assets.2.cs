@@ -184,7 +184,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                 {
                     // x takes the same seven values as the column loop, giving one row per column
                     // pair.
-                    for (int x = 1; x < 37; x += 5)
+                    for (int x = 1; x <= 31; x += 5)
                     {
                         DataRow zzz = rs.NewRow();
                         j++;
