@@ -117,7 +117,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             }
 
             var n = 0;
-            // Counts are matched against the first day of Start_Years' month.
+            // Day columns are matched day by day from the first day of Start_Years' month.
             var dateTemp = new DateTime(Start_Years.Year, Start_Years.Month, 1);
             foreach (DataRow dr in dtDataAsset.Rows)
             {
@@ -135,16 +135,16 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             return dtList;
         }
         /// <summary>
-        /// Fills the month grid's day columns in the same way as Add_Total_DayInMonth, without the
-        /// unused n argument.
+        /// Fills the month grid's day columns "1" to end, one day of date's month per column, without
+        /// the unused n argument.
         /// </summary>
         private void Add_Total_DayInMonth1(DataRow tempRow, int end, DataTable dtData, DateTime date, string asset_code)
         {
-            for (int i = 1; i <= end - 1; i++)
+            for (int i = 0; i < end; i++)
             {
                 string l = i.ToString();
                 EnumerableRowCollection<DataRow> eDataRows = from dataRow in dtData.AsEnumerable()
-                                                             where dataRow.Field<String>("U_DATE") == Std.ConvertToStringSystemDate(date.ToString()) && dataRow.Field<String>("ASSET_CODE") == asset_code.Trim()
+                                                             where date.AddDays(i).Month == date.Month && dataRow.Field<String>("U_DATE") == Std.ConvertToStringSystemDate(date.AddDays(i).ToString()) && dataRow.Field<String>("ASSET_CODE") == asset_code.Trim()
                                                              select dataRow;
                 DataTable x = eDataRows.Any() ? eDataRows.CopyToDataTable() : dtData.Clone();
 
