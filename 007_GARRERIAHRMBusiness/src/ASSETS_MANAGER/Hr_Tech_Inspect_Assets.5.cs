@@ -27,6 +27,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             GARRERIAMain.DbMain.AddInParameter(cmd, "@ASSETS_NO", DbType.String, ASSETS_NO);
             GARRERIAMain.DbMain.AddInParameter(cmd, "@DayStart", DbType.DateTime, DayStart);
             GARRERIAMain.DbMain.AddInParameter(cmd, "@DayEnd", DbType.DateTime, DayEnd); 
+            GARRERIAMain.DbMain.AddInParameter(cmd, "@TECH_CODE", DbType.String, TECH_CODE);
             // The input date filter is bound as Int32 but compared with INPUT_DATE in the SQL, so
             // its value has to be something the database can compare with a date.
             GARRERIAMain.DbMain.AddInParameter(cmd, "@input_date", DbType.Int32, input_date);
@@ -45,12 +46,13 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             {
                 sql1 += " AND ROOM_ID=@ROOM_ID";
             }
-            // The date range names @DayEnd, but this command binds only @DayStart, @ASSETS_NO,
-            // @BLOCK_ID and @ROOM_ID.
+            // The date range names @DayStart and @DayEnd, and this command binds both along with
+            // @ASSETS_NO, @BLOCK_ID and @ROOM_ID.
             sql1 += " AND INSPECTION_DATE BETWEEN @DayStart AND @DayEnd";
             cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql1);
             GARRERIAMain.DbMain.AddInParameter(cmd, "@ASSETS_NO", DbType.String, ASSETS_NO);
             GARRERIAMain.DbMain.AddInParameter(cmd, "@DayStart", DbType.DateTime, DayStart);
+            GARRERIAMain.DbMain.AddInParameter(cmd, "@DayEnd", DbType.DateTime, DayEnd);
             GARRERIAMain.DbMain.AddInParameter(cmd, "@BLOCK_ID", DbType.String, BLOCK_ID);
             GARRERIAMain.DbMain.AddInParameter(cmd, "@ROOM_ID", DbType.String, ROOM_ID);
             DataTable dtEdit = GARRERIAMain.DbMain.LoadDataTable(cmd, "dtEdit");
@@ -96,7 +98,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             DataRow newIsCheckRow = dtIsChecktable.NewRow();
             DataRow newNotCheckRow = dtNotCheck.NewRow();
             // WeeklyCheck
-            for (int i = 1; i <= (day - 9); i++)
+            for (int i = 1; i <= day; i++)
             {
                 string j = i.ToString();
 
@@ -115,16 +117,15 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                 if (filteredTable.Rows.Count > 0)
                 {
                     var rowData = filteredTable.Rows[0];
-                    // Results go in column day + 1, one column past the day they belong to. Day 1
-                    // fills column "2", and column "1" is never set by this loop.
-                    var key = i + 1;
+                    // Results go in the column of the day they belong to.
+                    var key = i;
                     var keyStr = key.ToString();
                     newIsCheckRow[keyStr] = Convert.ToDateTime(rowData["INPUT_DATE"].ToString()).ToString("dd-MM-yyyy HH:mm");
                     newNotCheckRow[keyStr] = rowData["TECH_STATUS"].ToString();
                 }
                 else
                 {
-                    var key = i + 1;
+                    var key = i;
                     var keyStr = key.ToString();
                     newIsCheckRow[keyStr] = string.Empty;
                     newNotCheckRow[keyStr] = string.Empty;
@@ -142,7 +143,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
         /// </summary>
         private void GetDataWeeklycheck(DataRow newRow, int day, DataTable dt, DateTime DayStart, string ASSETS_NO)
         {
-            for (int i = 1; i <= day -9; i++)
+            for (int i = 1; i <= day; i++)
             {
 
                 var filteredRow = dt.AsEnumerable()
@@ -162,9 +163,9 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                     // When an asset has several inspections on the same day, only the first row
                     // returned by the query is used and the rest are dropped.
                     var rowData = filteredTable.Rows[0];
-                    // Same one-column shift as the summary rows: the inspection from day i lands
-                    // in column i + 1 and its detail in "(i+1)_time".
-                    var key = i + 1;
+                    // As in the summary rows, the inspection from day i lands in column i and its
+                    // detail in "i_time".
+                    var key = i;
                     var keyStr = key.ToString();
                     newRow[keyStr] = rowData["INSPECT_RESULT"].ToString();
                     // The detail text always has technician and time. Note and action are added
@@ -183,7 +184,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                 }
                 else
                 {
-                    var key = i + 1;
+                    var key = i;
                     var keyStr = key.ToString();
                     newRow[keyStr] = string.Empty;
                     newRow[$"{keyStr}_time"] = string.Empty;
@@ -228,11 +229,12 @@ FROM HR_TECH_INSPECT
             GARRERIAMain.DbMain.AddInParameter(cmd, "@ASSETS_NO", DbType.String, ASSETS_NO);
             GARRERIAMain.DbMain.AddInParameter(cmd, "@DayStart", DbType.DateTime, DayStart);
             GARRERIAMain.DbMain.AddInParameter(cmd, "@DayEnd", DbType.DateTime, DayEnd);
+            GARRERIAMain.DbMain.AddInParameter(cmd, "@TECH_CODE", DbType.String, TECH_CODE);
             GARRERIAMain.DbMain.AddInParameter(cmd, "@HOUR_INSPECTION", DbType.Int32, hour);
             DataTable dt = GARRERIAMain.DbMain.LoadDataTable(cmd, TableName);
 
             // With an asset number, the asset filter appears twice, once null-tolerant and once
-            // appended. The date range also appears twice. Here too only @DayStart is bound.
+            // appended. The date range also appears twice, with @DayStart and @DayEnd both bound.
             string sql1 = $@"SELECT * FROM HR_ASSETS_TE_TECH_INSPECT WHERE (@ASSETS_NO IS NULL OR ASSETS_NO= @ASSETS_NO) AND INSPECTION_DATE BETWEEN @DayStart AND @DayEnd";
 
             if (!string.IsNullOrWhiteSpace(ASSETS_NO))
@@ -253,6 +255,7 @@ FROM HR_TECH_INSPECT
             GARRERIAMain.DbMain.AddInParameter(cmd, "@DayStart", DbType.DateTime, DayStart);
             GARRERIAMain.DbMain.AddInParameter(cmd, "@BLOCK_ID", DbType.String, BLOCK_ID);
             GARRERIAMain.DbMain.AddInParameter(cmd, "@ROOM_ID", DbType.String, ROOM_ID);
+            GARRERIAMain.DbMain.AddInParameter(cmd, "@DayEnd", DbType.DateTime, DayEnd);
             DataTable dtEdit = GARRERIAMain.DbMain.LoadDataTable(cmd, "dtEdit");
 
             // The same asset and inspection tables are split into three result tables, one per
