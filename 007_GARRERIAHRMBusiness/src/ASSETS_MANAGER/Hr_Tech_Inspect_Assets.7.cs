@@ -134,7 +134,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
 
             // Records of the listed kinds, including an empty kind, are kept out of the sheet.
             string sql = "select * from HRM_TECH_INSPECT_LIST where" +
-            " SampleDate between @sampleDaySt and @sampleDayEd and Kind not in('THAY MỰC',N'THAY BÌNH MỰC', N'Bàn ăn ca','','KTGDV','PDB','BẢO VỆ',N'TV MÁY XÚC THÙNG','TV MÁY XÚC CÀNH') and IO_PERIOD=@SYS_ATTR_LOG_INTERVAL";
+            " SampleDate between @sampleDaySt and @sampleDayEd and Kind not in(N'THAY MỰC',N'THAY BÌNH MỰC', N'Bàn ăn ca','','KTGDV','PDB',N'BẢO VỆ',N'TV MÁY XÚC THÙNG',N'TV MÁY XÚC CÀNH') and IO_PERIOD=@SYS_ATTR_LOG_INTERVAL";
             DbCommand dbc = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             GARRERIAMain.DbMain.AddInParameter(dbc, "sampleDaySt", DbType.Date, DayStart);
             GARRERIAMain.DbMain.AddInParameter(dbc, "sampleDayEd", DbType.Date, DayEnd);
@@ -221,7 +221,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                         }
                         else
                         {
-                            newRow["SORT"] = k / 3;
+                            newRow["SORT"] = (k - 1) / 3 + 1;
                             newRow["Room"] = "";
                             makeRows(newRow, dayofMonth, cpyBienBan, DayStart, row["RoomID"].ToString());
                         }
