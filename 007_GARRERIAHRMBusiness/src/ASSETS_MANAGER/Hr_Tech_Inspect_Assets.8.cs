@@ -252,6 +252,10 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             GARRERIAMain.DbMain.AddInParameter(mySelectCommand, HRM_TECH_INSPECT_ASSETS.TO_DATE, DbType.Date, DayEnd);
             // The results are loaded into the shared DataSet table, not into dtList. dtList is
             // only returned on failure, and it is empty.
+            if (DataSet.Tables.Contains(HRM_TECH_INSPECT_ASSETS.TABLE_NAME))
+            {
+                DataSet.Tables[HRM_TECH_INSPECT_ASSETS.TABLE_NAME].Clear();
+            }
             GARRERIAMain.DbMain.LoadDataSet(mySelectCommand, DataSet, HRM_TECH_INSPECT_ASSETS.TABLE_NAME);
             DataTable dtAssets = DataSet.Tables[HRM_TECH_INSPECT_ASSETS.TABLE_NAME];
             string Sqlstr1 = @"SELECT CHECK_INTERVAL_ID FROM HRM_TASK_DEF WHERE ASSETS_NO = :ASSETS_NO";
