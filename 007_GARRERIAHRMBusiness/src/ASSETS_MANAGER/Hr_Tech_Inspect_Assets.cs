@@ -118,10 +118,11 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
 			}
 			if (base.DataSet.Tables.IndexOf("PR_TECH_WORKING_TYPE") < 0)
 			{
-				// The check is for a table named PR_TECH_WORKING_TYPE, but the table added is a
-				// copy of TablePr_Hr_Organization. That copy keeps its own name, so the check can
-				// keep failing on later calls.
-				base.DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy());
+				// The table added is a copy of TablePr_Hr_Organization, renamed to
+				// PR_TECH_WORKING_TYPE so the check finds it on later calls.
+				DataTable workingTypeTable = GARRERIAMain.TablePr_Hr_Organization.Copy();
+				workingTypeTable.TableName = "PR_TECH_WORKING_TYPE";
+				base.DataSet.Tables.Add(workingTypeTable);
 			}
 			if (base.DataSet.Tables.IndexOf("Pr_Tech_Room") < 0)
 			{
