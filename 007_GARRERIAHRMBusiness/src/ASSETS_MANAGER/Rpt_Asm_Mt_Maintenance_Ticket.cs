@@ -88,7 +88,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                 if (!string.IsNullOrEmpty(List_Pr_Key))
                     sql = Invariants.Concatenate(sql, " AND PR_KEY in(SELECT DISTINCT Sl From @ListSParameter(@List_Pr_Key))");
 
-                sql = Invariants.Concatenate(sql, " AND PO_KEY in(SELECT DISTINCT Sl From @ListSParameter）");
+                sql = Invariants.Concatenate(sql, " AND PO_KEY in(SELECT DISTINCT Sl From @ListSParameter(@List_Pr_Key))");
 
                 sel = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
                 // Start and End are passed as typed DateTime parameters, so the range never goes
@@ -114,7 +114,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
 
             // This reads Rows[0] directly, so the SysLanguageReports table must have at least one
             // row or an IndexOutOfRangeException is thrown.
-            Theme_Name = dstReport.Tables["SysLanguageReports"].Rows[0]["@List_Pr_Key"].ToString();
+            Theme_Name = dstReport.Tables["SysLanguageReports"].Rows[0]["Theme_Name"].ToString();
             CSS_Name = dstReport.Tables["SysLanguageReports"].Rows[0]["CSS_Name"].ToString();
 
             #region Load Title
