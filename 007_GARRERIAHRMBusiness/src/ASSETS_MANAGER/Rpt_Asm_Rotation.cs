@@ -54,12 +54,13 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
         public void LoadData()
         {
             string _sql = string.Empty;
+            bool keyed = !string.IsNullOrEmpty(_List_Pr_Key);
 
             if (!string.IsNullOrEmpty(_List_Pr_Key))
             {
-                // The first query fills "tablename" with usp_GetBarcode results for the given keys
-                // instead of the rotation table.
-                _sql = string.Format("EXEC {0} {1},'{2}'", "usp_GetBarcode", GARRERIA.Base.Utilities.Functions.PopulateString(this._List_Pr_Key), "en-US");
+                // The first query fills "tablename" with the rotation table; rotations without
+                // rows for the given keys are removed once the employee rows are loaded.
+                _sql = "SELECT * FROM AS_Sys_Rotation";
             }
             else
             {
@@ -70,8 +71,8 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
 
             (GARRERIAMain as GARRERIAMainBase).DbMain.LoadDataSet(dbCom, __DataSet, tablename);
 
-            // When no key list was passed, all rotations were loaded and only the first row's
-            // Pr_Key is used for the employee query. An empty table leaves the key empty.
+            // When no key list was passed, all rotations were loaded and each row's Pr_Key is
+            // used for the employee query. An empty table leaves the key empty.
             if (_List_Pr_Key == string.Empty)
             {
                 DataTable dt = __DataSet.Tables[tablename];
@@ -80,6 +81,11 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                     if (dt.Rows.Count > 0)
                     {
                         _List_Pr_Key = dt.Rows[0]["Pr_Key"].ToString();
+                        for (int i = 1; i < dt.Rows.Count; i++)
+                        {
+                            var rowCom = (GARRERIAMain as GARRERIAMainBase).DbMain.GetSqlStringCommand(string.Format("EXEC {0} {1},'{2}'", "usp_GetBarcode", GARRERIA.Base.Utilities.Functions.PopulateString(dt.Rows[i]["Pr_Key"].ToString()), "1"));
+                            (GARRERIAMain as GARRERIAMainBase).DbMain.LoadDataSet(rowCom, __DataSet, "EmpTable");
+                        }
                     }
                 }
                 // This branch passes "1" as the second argument where the key-list branch passes
@@ -101,6 +107,16 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             var relation = new DataRelation("Employee", __DataSet.Tables["Table"].Columns["Pr_Key"], __DataSet.Tables["EmpTable"].Columns["Rotation_Header_Id"]);
 
             __DataSet.Relations.Add(relation);
+
+            if (keyed)
+            {
+                DataTable parent = __DataSet.Tables[tablename];
+                for (int i = parent.Rows.Count - 1; i >= 0; i--)
+                {
+                    if (parent.Rows[i].GetChildRows(relation).Length == 0)
+                        parent.Rows.RemoveAt(i);
+                }
+            }
         }
 
 		#region Functions
