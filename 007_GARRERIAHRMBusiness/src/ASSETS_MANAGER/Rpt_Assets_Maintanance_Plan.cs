@@ -115,13 +115,13 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                     string mStrEmp_No = "";
                     foreach (DataRow myrow in LsMyData.Rows)
                     {
-                        mStrEmp_No = mStrEmp_No + myrow["EMP_NO"].ToString() + ",";
-                        // On the last row its EMP_NO is appended a second time after the comma.
+                        mStrEmp_No = mStrEmp_No + myrow["AS_LA_TSCD"].ToString() + ",";
+                        // On the last row its AS_LA_TSCD is appended a second time after the comma.
                         // For example, values A and B give "A,B,B".
                         if (LsMyData.Rows.IndexOf(myrow) == LsMyData.Rows.Count - 1)
                         {
 
-                            mStrEmp_No = mStrEmp_No + myrow["EMP_NO"].ToString();
+                            mStrEmp_No = mStrEmp_No + myrow["AS_LA_TSCD"].ToString();
                         }
                     }
                   
@@ -133,7 +133,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                       "vwAS_LA_DATA.AS_LA_TKHAO,vw_HR_ASS_BTSCTIETNAM.CHUKY, OPS_TIME_BEGIN FROM vwAS_LA_HDSD" +
                       " JOIN vwAS_LA_DATA ON vwAS_LA_DATA.AS_LA_DATA_CD=vwAS_LA_HDSD.AS_LA_DATA_CD" +
                       " JOIN vw_HR_ASS_BTSCTIETNAM ON vw_HR_ASS_BTSCTIETNAM.AS_LA_DATA_CD=vwAS_LA_HDSD.AS_LA_DATA_CD" +
-                      " WHERE vwAS_LA_HDSD.AS_LA_TGSD_EMP = 0 OR vwAS_LA_HDSD.AS_LA_TGSD_EMP IS NULL" + filterOrg;
+                      " WHERE (vwAS_LA_HDSD.AS_LA_TGSD_EMP = 0 OR vwAS_LA_HDSD.AS_LA_TGSD_EMP IS NULL)" + filterOrg;
                     command = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
                     GARRERIAMain.DbMain.AddInParameter(command,"@co_cbu",DbType.AnsiString,this.organization);
                     GARRERIAMain.DbMain.AddInParameter(command,"NGAY_BTSC",DbType.Int32,beginMonth.Year);
@@ -149,7 +149,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                     "vwAS_LA_DATA.AS_LA_TKHAO,vw_HR_ASS_BTSCTIETNAM.CHUKY, OPS_TIME_BEGIN FROM vwAS_LA_HDSD" +
                     " JOIN vwAS_LA_DATA ON vwAS_LA_DATA.AS_LA_DATA_CD=vwAS_LA_HDSD.AS_LA_DATA_CD" +
                     " JOIN vw_HR_ASS_BTSCTIETNAM ON vw_HR_ASS_BTSCTIETNAM.AS_LA_DATA_CD=vwAS_LA_HDSD.AS_LA_DATA_CD" +
-                    " WHERE vwAS_LA_HDSD.AS_LA_TGSD_EMP = 0 OR vwAS_LA_HDSD.AS_LA_TGSD_EMP IS NULL" + filterOrg;
+                    " WHERE (vwAS_LA_HDSD.AS_LA_TGSD_EMP = 0 OR vwAS_LA_HDSD.AS_LA_TGSD_EMP IS NULL)" + filterOrg;
                     command = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
                     GARRERIAMain.DbMain.AddInParameter(command, "@co_cbu", DbType.AnsiString, this.organization);
                     GARRERIAMain.DbMain.AddInParameter(command, "NGAY_BTSC", DbType.Int32, beginMonth.Year);
@@ -166,7 +166,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                 "vwAS_LA_DATA.AS_LA_TKHAO,vw_HR_ASS_BTSCTIETNAM.CHUKY,OPS_TIME_BEGIN FROM vwAS_LA_HDSD" +
                 " JOIN vwAS_LA_DATA ON vwAS_LA_DATA.AS_LA_DATA_CD=vwAS_LA_HDSD.AS_LA_DATA_CD" +
                 " JOIN vw_HR_ASS_BTSCTIETNAM ON vw_HR_ASS_BTSCTIETNAM.AS_LA_DATA_CD=vwAS_LA_HDSD.AS_LA_DATA_CD" +
-                " WHERE vwAS_LA_HDSD.AS_LA_TGSD_EMP = 0 OR vwAS_LA_HDSD.AS_LA_TGSD_EMP IS NULL " + filterOrg;
+                " WHERE (vwAS_LA_HDSD.AS_LA_TGSD_EMP = 0 OR vwAS_LA_HDSD.AS_LA_TGSD_EMP IS NULL) " + filterOrg;
                 command = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
                 GARRERIAMain.DbMain.AddInParameter(command, "@co_cbu", DbType.AnsiString, this.organization);
                 GARRERIAMain.DbMain.AddInParameter(command, "NGAY_BTSC", DbType.Int32, myYear);
@@ -179,9 +179,10 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             {
                 mypubRow["NGAY_SDUNG_LT"] = (Convert.ToDecimal(mypubRow["AS_LA_TSKHO"]) + Convert.ToDecimal(mypubRow["AS_LA_HDSD_GGIO"])) + Convert.ToDecimal(mypubRow["AS_SL_MAY"]);
             }
-            // Runs the same SQL text a second time without parameters. The result is used only to
+            // Runs the same SQL text a second time with only the organization parameter. The result is used only to
             // pick the BLACK or YELLOW flag per asset.
             DbCommand commandAll = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+            GARRERIAMain.DbMain.AddInParameter(commandAll, "@co_cbu", DbType.AnsiString, this.organization);
             DataTable mPUBDataTable = GARRERIAMain.DbMain.LoadDataTable(commandAll, "AS_LA_HDSD");
             // Collects the asset codes. Distinct on DataRow compares row references, so codes
             // repeat until the second Distinct further down.
