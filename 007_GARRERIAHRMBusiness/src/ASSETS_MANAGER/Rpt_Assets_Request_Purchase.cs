@@ -106,14 +106,14 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                 // lines in descending sequence order.
                 sql = "SELECT * "
                         + "FROM REQUEST_PURCHASE_DETAIL "
-                        + "WHERE PR_KEY IN (" + Functions.PopulateString(_List_Pr_KEY) + ") "
+                        + "WHERE PR_KEY_FK IN (" + Functions.PopulateString(_List_Pr_KEY) + ") "
                         + "ORDER BY PR_KEY, SEQUENCE_NO DESC ";
             }
             else
             {
                 sql = "SELECT * "
                         + "FROM REQUEST_PURCHASE_DETAIL "
-                        + "WHERE PR_KEY IN (" + Functions.PopulateString(_List_Pr_KEY) +") "
+                        + "WHERE PR_KEY_FK IN (" + Functions.PopulateString(_List_Pr_KEY) +") "
                         + "ORDER BY PR_KEY, SEQUENCE_NO DESC ";
             }
             cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
