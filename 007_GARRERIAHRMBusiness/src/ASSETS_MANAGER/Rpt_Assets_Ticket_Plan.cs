@@ -93,14 +93,14 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             {
                 sql = "SELECT * "
                           + "FROM ASSETS_TICKET_PLAN_GRID "
-                          + "WHERE PR_KEY=@PrKey "
+                          + "WHERE PR_KEY_FK=@PrKey "
                           + "ORDER BY COURSE_ID, LEARNING_METHOD_ID, SEQUENCE_NO";
             }
             else
             {
                 sql = "SELECT * "
                           + "FROM ASSETS_TICKET_PLAN_GRID "
-                          + "WHERE PR_KEY=@PrKey ";
+                          + "WHERE PR_KEY_FK=@PrKey ";
             }
 
             // With no key list, @PrKey stays in the grid SQL as written.
