@@ -58,6 +58,8 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             {
                 sql = @"Select * From [BELRATO].[Job_Plan_Insp] (nolock) WHERE [ASSETS_NO] = @ASSETS_NO AND [Input_Date] = @Input_Date";
                 dbResult = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+                GARRERIAMain.DbMain.AddInParameter(dbResult, "@ASSETS_NO", DbType.String, ASSETS_NO);
+                GARRERIAMain.DbMain.AddInParameter(dbResult, "@Input_Date", DbType.Int32, Input_date);
                 dtResult = GARRERIAMain.DbMain.LoadDataTable(dbResult, "Result");
                 // Rows[0] throws when no row matches, so a report with no plan rows fails here
                 // instead of printing empty.
@@ -71,14 +73,15 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                 GARRERIAMain.DbMain.AddInParameter(dbResult, "@DayStart", DbType.DateTime, DayStart);
                 GARRERIAMain.DbMain.AddInParameter(dbResult, "@DayEnd", DbType.DateTime, DayEnd);
                 dtResult = GARRERIAMain.DbMain.LoadDataTable(dbResult, "Result");
-                // Rows[0] throws when no plan row starts in the given range.
+                // When no plan row starts in the given range, one blank row is added so the report prints empty.
+                if (dtResult.Rows.Count == 0) dtResult.Rows.Add(dtResult.NewRow());
                 drResult = dtResult.Rows[0];
             }
 
             // When DayStart is exactly 1753-01-01 (the SQL Server datetime minimum), the month
             // comes from the first matched row's Start_Date; any other DayStart is replaced by the
             // current month, so the Start argument only acts as that switch.
-            DateTime d = DayStart == new DateTime(1753, 1, 1, 0, 0, 0) ? Convert.ToDateTime(drResult["Start_Date"].ToString()) : DateTime.Now;
+            DateTime d = DayStart == new DateTime(1753, 1, 1, 0, 0, 0) && !drResult.IsNull("Start_Date") ? Convert.ToDateTime(drResult["Start_Date"].ToString()) : DateTime.Now;
             ASSETS_NO = ASSETS_NO == "" ? drResult["ASSETS_NO"].ToString() : ASSETS_NO;
             TASK_ID = TASK_ID == "" ? drResult["TASK_ID"].ToString() : TASK_ID;
             // DayStart and DayEnd are widened to the whole calendar month of d, for example d =
@@ -105,9 +108,8 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
           
             DataTable dtData = GARRERIAMain.DbMain.LoadDataTable(dbResult, "005_Data");
             
-            // Each distinct Start_Date gives one grid row, so a task planned on several dates
-            // appears once per date.
-            string sqlTask = @"Select Distinct [Start_Date] from [BELRATO].[Job_Plan_Insp] (nolock) WHERE [ASSETS_NO] = @ASSETS_NO";
+            // Each distinct task gives one grid row.
+            string sqlTask = @"Select Distinct [ASSETS_NO], [TASK_ID], [TASK_NAME], [ASSETS_NAME], [FREQUENCY] from [BELRATO].[Job_Plan_Insp] (nolock) WHERE [ASSETS_NO] = @ASSETS_NO";
             DbCommand dbResultTask = GARRERIAMain.DbMain.GetSqlStringCommand(sqlTask);
             GARRERIAMain.DbMain.AddInParameter(dbResultTask, "@ASSETS_NO", DbType.String, ASSETS_NO);
             DataTable dtTask = GARRERIAMain.DbMain.LoadDataTable(dbResultTask, "Task");
