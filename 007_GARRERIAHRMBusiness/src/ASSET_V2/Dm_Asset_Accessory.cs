@@ -40,7 +40,7 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
         public Dm_Asset_Accessory(GARRERIAMain ftsmain, bool isEmpty,bool NoDanhmuc)
             : base(ftsmain, "Dm_Asset_Accessory",NoDanhmuc)
         {
-            if (isEmpty)
+            if (!isEmpty)
             {
                 LoadData();
             }
