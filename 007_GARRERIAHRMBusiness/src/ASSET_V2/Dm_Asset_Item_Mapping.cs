@@ -25,16 +25,16 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
         public Dm_Asset_Item_Mapping(GARRERIAMain ftsmain, bool isEmpty)
             : base(ftsmain, "Dm_Asset_Item_Mapping")
         {
-            // With isEmpty true, data is loaded before the fields are defined, the reverse of the
-            // one-argument constructor; with false, no rows are loaded.
-            if (isEmpty) { LoadData(); }
+            // With isEmpty false, data is loaded before the fields are defined, the reverse of the
+            // one-argument constructor; with true, no rows are loaded.
+            if (!isEmpty) { LoadData(); }
             LoadFields();
         }
 
         public Dm_Asset_Item_Mapping(GARRERIAMain ftsmain, bool isEmpty, bool NoDanhmuc)
             : base(ftsmain, "Dm_Asset_Item_Mapping", NoDanhmuc)
         {
-            if (isEmpty) { LoadData(); }
+            if (!isEmpty) { LoadData(); }
             LoadFields();
         }
 
