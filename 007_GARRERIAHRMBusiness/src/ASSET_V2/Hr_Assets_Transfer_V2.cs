@@ -271,9 +271,9 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
                                     // A row is added only when its key is in neither the database
                                     // copy nor the working table. Repeated keys inside the sheet
                                     // therefore keep only their first valid row.
-                                    if (dtOriginal.Rows.Find(new object[] { row["empl_no"], row["handover_date"] }) == null)
+                                    if (dtOriginal.Rows.Find(new object[] { row["empl_no"].ToString().Trim(), row["handover_date"] }) == null)
                                     {
-                                        if (DataTable.Rows.Find(new object[] { row["empl_no"], row["handover_date"] }) == null)
+                                        if (DataTable.Rows.Find(new object[] { row["empl_no"].ToString().Trim(), row["handover_date"] }) == null)
                                         {
                                             DataRow mewrow = this.AddNew();
                                             foreach (DataColumn column in excelData.Columns)
