@@ -239,7 +239,7 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
                     DataRow dataRow4 = dataRow3;
                     if (dataRow4[array3[0]] != null && dataRow4[array3[0]] != DBNull.Value && base.IsValidExcelData(dataRow4, dm_template_detail))
                     {
-                        text2 = text2 + "', ':" + ((dataRow4[array3[0]] != null) ? dataRow4[array3[0]].ToString().Replace("'", "''") : null);
+                        text2 = text2 + "','" + ((dataRow4[array3[0]] != null) ? dataRow4[array3[0]].ToString().Replace("'", "''") : null);
                     }
                 }
                 if (text2.Length > 3)
@@ -260,6 +260,8 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
                 }
                 base.GARRERIAMain.DbMain.LoadDataSet(sqlStringCommand, base.DataSet, this.TableName);
                 base.DataTable = base.DataSet.Tables[this.TableName];
+                DataColumn[] primaryKey0 = base.DataTable.PrimaryKey;
+                base.DataTable.PrimaryKey = primaryKey;
                 foreach (DataRow dataRow5 in excelData.Rows)
                 {
                     DataRow dataRow6 = dataRow5;
@@ -270,7 +272,7 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
                         {
                             if (excelData.Columns.IndexOf(array3[num3]) < 0)
                             {
-                                base.DataTable.PrimaryKey = primaryKey;
+                                base.DataTable.PrimaryKey = primaryKey0;
                                 return;
                             }
                             array[num3] = dataRow6[array3[num3]];
@@ -313,7 +315,7 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
                     dataRow8.Delete();
                 }
                 excelData.AcceptChanges();
-                base.DataTable.PrimaryKey = primaryKey;
+                base.DataTable.PrimaryKey = primaryKey0;
                 return;
             }
             DataColumn[] primaryKey2 = base.DataTable.PrimaryKey;
@@ -328,7 +330,7 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
                 DataRow dataRow10 = dataRow9;
                 if (dataRow10[this.IdField] != null && dataRow10[this.IdField] != DBNull.Value && base.IsValidExcelData(dataRow10, dm_template_detail))
                 {
-                    text4 = text4 + "', ':" + ((dataRow10[this.IdField] != null) ? dataRow10[this.IdField].ToString().Replace("'", "''") : null);
+                    text4 = text4 + "','" + ((dataRow10[this.IdField] != null) ? dataRow10[this.IdField].ToString().Replace("'", "''") : null);
                 }
             }
             if (text4.Length > 3)
