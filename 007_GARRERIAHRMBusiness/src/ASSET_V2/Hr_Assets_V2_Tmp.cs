@@ -234,17 +234,22 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
 
             foreach (DataRow dr in DataTable.Rows)
             {
+                if (dr.RowState == DataRowState.Deleted)
+                    continue;
                 if( dr["Part_ID"] == DBNull.Value || dr["Part_ID"].ToString().Trim() == "")
                 {
                     dr["Part_ID"] = "DWH1" + index.ToString("D4");
+                    index++;
                     continue;
                 }
                 else if( dr["Part_ID"].ToString().Trim() == duplicateKeyName)
                 {
                     dr["Part_ID"] = dr["Part_ID"].ToString().Trim() + size.ToString();
-
+                    size++;
+                    continue;
                 }
 
+                size = 1;
                 duplicateKeyName = dr["Part_ID"].ToString().Trim();
                 
             }
