@@ -363,7 +363,7 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
                 {
                     // Substring(1) drops the leading comma, so ",'A','B'" becomes "'A','B'"; only
                     // rows that are not deleted are matched.
-                    string text2 = "Select * from HR_ASSETS_V3 where  asset_code in (" + text.Substring(1, text.Length - 1) + ") and deleted = 0";
+                    string text2 = "Select * from HR_ASSETS_V3 where  asset_code in (" + text.Substring(1, text.Length - 1) + ") and (deleted = 0 or deleted is null)";
                     DbCommand sqlStringCommand = ((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(text2);
                     if (base.DataSet.Tables.IndexOf("TBL_DATA_TEMP") >= 0)
                     {
