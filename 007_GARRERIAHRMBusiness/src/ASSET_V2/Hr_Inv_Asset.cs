@@ -87,7 +87,7 @@ public class Hr_Inv_Asset : ObjectBase
             // Organisation and user come from the session at the moment the row is added, not when
             // it is saved.
             oDataRow[ColumNames.ORGANIZATION_ID] = ((GARRERIAMainBase)this.GARRERIAMain).UserInfo.OrganizationID;
-            oDataRow[ColumNames.APPROVED_BY] = ((GARRERIAMainBase)this.GARRERIAMain).UserInfo.EmployeeId;
+            oDataRow[ColumNames.CREATED_BY] = ((GARRERIAMainBase)this.GARRERIAMain).UserInfo.EmployeeId;
             oDataRow[ColumNames.MODIFIED_BY] = ((GARRERIAMainBase)this.GARRERIAMain).UserInfo.EmployeeId;
             // The defaults below are committed here, so callers get a row that is no longer in
             // edit mode.
