@@ -146,8 +146,8 @@ namespace GARRERIA.HRMBusiness.BRATENO
         public override void LoadEmptyData()
         {
             // Keeps every table column and adds a NULL column named after the table plus a _STATUS
-            // column holding 10. With no WHERE clause, every stored row is read.
-            string strSql = GetSqlString().ReplaceFirst("T.*", "T.*,NULL AS ASM_MT_ISSUE_REPORT," + "10" + " AS _STATUS");
+            // column holding 10. The WHERE clause is never true, so no stored row is read.
+            string strSql = GetSqlString().ReplaceFirst("T.*", "T.*,NULL AS ASM_MT_ISSUE_REPORT," + "10" + " AS _STATUS") + " WHERE 1=0";
             var dbCmd = GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
             if (DataTable != null)
             {
