@@ -111,7 +111,7 @@ namespace GARRERIA.HRMBusiness.BRATENO
         {
             // Appends a NULL column named after the level-1 table and a _STATUS column taking
             // Enterprise.STATUS_EMPTY, placed straight into the SQL text.
-            string strSql = GetSqlString().ReplaceFirst("T.*", "T.*,NULL AS VNHR_BC_REPORT_TYPE_LEVEL1," + Enterprise.STATUS_EMPTY + " AS _STATUS");
+            string strSql = GetSqlString().ReplaceFirst("T.*", "T.*,NULL AS VNHR_BC_REPORT_TYPE_LEVEL1," + Enterprise.STATUS_EMPTY + " AS _STATUS") + " WHERE 1=0";
             var dbCmd = GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
             if (DataTable != null)
             {
