@@ -273,8 +273,8 @@ namespace GARRERIA.HRMBusiness.BRATENO
                     // These are the coordinates.
                     double lat = result.geometry.location.lat;
                     double lng = result.geometry.location.lng;
-                    nr["Gps_latitude"] = lat.ToString();
-                    nr["Gps_longitude"] = lng.ToString();
+                    nr["Gps_latitude"] = lat.ToString(System.Globalization.CultureInfo.InvariantCulture);
+                    nr["Gps_longitude"] = lng.ToString(System.Globalization.CultureInfo.InvariantCulture);
                 }
             }
             // This runs outside the status check, so these two columns are filled even when
