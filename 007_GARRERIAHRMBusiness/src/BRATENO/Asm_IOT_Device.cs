@@ -94,9 +94,9 @@ namespace GARRERIA.HRMBusiness.BRATENO
                 str = str + @"   LEFT JOIN Asm_Type f ON a.status_id = f.record_id";
             }
             // Rows with record_status 99 are left out. A row whose employee join finds no match
-            // has a NULL c.record_status, so it fails this test and is also left out.
+            // has a NULL c.record_status and is kept.
             str = str + @"  WHERE a.record_status <> 99 
-                                     AND c.record_status <> 99 
+                                     AND (c.record_status IS NULL OR c.record_status <> 99) 
                                      AND d.record_status <> 99";
             if ((this.assets_id ?? "").Trim() != "")
             {
