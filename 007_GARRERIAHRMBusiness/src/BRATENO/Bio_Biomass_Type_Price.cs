@@ -115,6 +115,8 @@ namespace GARRERIA.HRMBusiness.BRATENO
         {
             string sSQL = String.Format("{0} WHERE " + TableName + ".Bio_Type_Id=@Bio_Type_Id AND Bio_START_DATE=@Bio_START_DATE",TableSelect());
             DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sSQL);
+            GARRERIAMain.DbMain.AddInParameter(dbCommand, "Bio_Type_Id", DbType.String, Bio_Type_Id);
+            GARRERIAMain.DbMain.AddInParameter(dbCommand, "Bio_START_DATE", DbType.DateTime2, Bio_START_DATE);
             if (DataSet.Tables[TableName] != null)
             {
                 DataSet.Tables[TableName].Clear();
@@ -150,13 +152,14 @@ namespace GARRERIA.HRMBusiness.BRATENO
                 {
                     // End dates change only when the new start is strictly later than the newest
                     // stored one. For example, a stored start of day 5 and a new start of day 10
-                    // writes day 5 as Bio_END_DATE; a new start equal to day 5 writes nothing.
+                    // writes day 10 as the day-5 row's Bio_END_DATE; a new start equal to day 5 writes nothing.
                     if (startDate > Bio_START_DATE)
                     {
-                        string sSQL_updateModifyEnd = "UPDATE Bio_Biomass_Type_Price SET Bio_END_DATE =@Bio_END_DATE WHERE Bio_Type_Id=@Bio_Type_Id";
+                        string sSQL_updateModifyEnd = "UPDATE Bio_Biomass_Type_Price SET Bio_END_DATE =@Bio_END_DATE WHERE Bio_Type_Id=@Bio_Type_Id AND Bio_START_DATE=@Bio_START_DATE";
                         DbCommand dbCommand_updateModifyEnd = GARRERIAMain.DbMain.GetSqlStringCommand(sSQL_updateModifyEnd);
                         GARRERIAMain.DbMain.AddInParameter(dbCommand_updateModifyEnd, "Bio_Type_Id", DbType.String, typeid);
-                        GARRERIAMain.DbMain.AddInParameter(dbCommand_updateModifyEnd, "Bio_END_DATE", DbType.DateTime, Bio_START_DATE);
+                        GARRERIAMain.DbMain.AddInParameter(dbCommand_updateModifyEnd, "Bio_START_DATE", DbType.DateTime, Bio_START_DATE);
+                        GARRERIAMain.DbMain.AddInParameter(dbCommand_updateModifyEnd, "Bio_END_DATE", DbType.DateTime, startDate);
                         int val_updateModifyEnd = GARRERIAMain.DbMain.ExecuteNonQuery(dbCommand_updateModifyEnd);
                     }
                 }
@@ -173,6 +176,7 @@ namespace GARRERIA.HRMBusiness.BRATENO
             string sSQL_Select = TableSelect() + " WHERE  " + TableName + ".Bio_Type_Id=@Bio_Type_Id AND " + TableName + ".Bio_START_DATE=@Bio_START_DATE";
             DbCommand dbCommand_select = GARRERIAMain.DbMain.GetSqlStringCommand(sSQL_Select);
             GARRERIAMain.DbMain.AddInParameter(dbCommand_select, "Bio_Type_Id", DbType.String, typeid);
+            GARRERIAMain.DbMain.AddInParameter(dbCommand_select, "Bio_START_DATE", DbType.DateTime, startDate);
             if (DataSet.Tables[TableName] != null)
             {
                 DataSet.Tables[TableName].Clear();
