@@ -104,10 +104,10 @@ namespace GARRERIA.HRMBusiness.Building
 			base.AddNewData();
             if (hr_building.IsValidRow(0))
             {
-                // Under auto approve a new document still starts unapproved; EndEdit decides later
+                // Under auto approve a new document starts approved; EndEdit decides later
                 // whether the user may keep it approved.
                 if(Functions.ConvertToBool(base.GetConfigValue(ConfigVariables.AUTO_APPROVE)))
-                    hr_building.DataTable.Rows[0][Hr_Building_Table.IS_APPROVED] = "0";
+                    hr_building.DataTable.Rows[0][Hr_Building_Table.IS_APPROVED] = "1";
             }
 		}
 
