@@ -147,6 +147,10 @@ namespace GARRERIA.HRMBusiness.Building
             string[] strParams = { "SELECT * FROM ", TableName, " hr_building_pay_ground" };
 
             strSql = string.Concat(strParams);
+            if (_building_oid != Guid.Empty)
+            {
+                strSql = string.Concat(strSql, " WHERE hr_building_pay_ground.building_oid = ", GARRERIAMain.BuildParameterName(Hr_Building_MyFields.BUILDING_OID));
+            }
 
             if (DataTable != null)
             {
@@ -156,6 +160,10 @@ namespace GARRERIA.HRMBusiness.Building
             }
 
             DbCommand dbcmd = GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
+            if (_building_oid != Guid.Empty)
+            {
+                GARRERIAMain.DbMain.AddInParameter(dbcmd, Hr_Building_MyFields.BUILDING_OID, IdFieldType, ioid);
+            }
             GARRERIAMain.DbMain.LoadDataSet(dbcmd, DataSet, TableName);
             // The property is re-pointed at the table held by DataSet under TableName, so it
             // refers to the table that was just filled.
