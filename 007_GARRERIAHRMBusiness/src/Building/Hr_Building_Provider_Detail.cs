@@ -173,7 +173,7 @@ where pr_key=" + this.GARRERIAMain.BuildParameterName("pr_key");
                 // are kept even when the column is empty.
                 if (dtrow.RowState == System.Data.DataRowState.Added)
                 {
-                    if (dtrow["pr_detail"].ToString() == string.Empty)
+                    if (dtrow["pr_name"].ToString() == string.Empty)
                     {
                         // Rejecting changes on an Added row removes it from the table, which
                         // invalidates this foreach. The method therefore restarts the scan on the
