@@ -170,7 +170,7 @@ namespace GARRERIA.HRMBusiness.Building
                     // Deleted rows are skipped because reading or writing their values throws.
                     if (row.RowState == DataRowState.Deleted)
                         continue;
-                    SetProperty(row, quotaRow[Fdm_Type_Code.Type_CodeField].ToString().Trim(), row[Hr_Contract_Provider.CommonRateField]);
+                    SetProperty(row, quotaRow[Fdm_Type_Code.Type_CodeField].ToString().Trim(), row[col]);
                     row.EndEdit();
                 }
                 hr_contract_provider_detail.DataTable.Columns.Remove(col);
@@ -206,7 +206,7 @@ namespace GARRERIA.HRMBusiness.Building
                     // column code used by the overload above.
                     var col = new DataColumn(Hr_Burden.KeyField,System.Type.GetType("System.Decimal"), quotaRow[Hr_Burden.ExpressionField].ToString().Replace(Fdm_Type_Code.CodeprefixField, string.Empty));
                     hr_contract_provider_detail.DataTable.Columns.Add(col);
-                    SetProperty(row, quotaRow[Fdm_Type_Code.Type_CodeField].ToString().Trim(), row[Hr_Contract_Provider.CommonRateField]);
+                    SetProperty(row, quotaRow[Fdm_Type_Code.Type_CodeField].ToString().Trim(), row[col]);
                     row.EndEdit();
                     hr_contract_provider_detail.DataTable.Columns.Remove(col);
                 }
