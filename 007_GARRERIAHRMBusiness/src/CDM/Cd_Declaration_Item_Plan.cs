@@ -144,8 +144,7 @@ namespace GARRERIA.HRMBusiness.CDM
 				{
 					sql=sql+" and Fr_Key=@Fr_Key";
 				}else{
-					// @Fr_Key is only added as a parameter when Fr_Key_Rq is not empty, so this
-					// branch leaves the placeholder with no bound value.
+					// With Fr_Key_Rq empty, @Fr_Key is bound to the empty Guid for this branch.
 					sql=sql+" and Fr_Key<>@Fr_Key";
 				}
 			}
@@ -155,6 +154,8 @@ namespace GARRERIA.HRMBusiness.CDM
 			if(!Fr_Key_Rq.Equals(string.Empty)){
 				// Guid.Parse throws a FormatException when Fr_Key_Rq is not a valid GUID.
 				GARRERIAMain.DbMain.AddInParameter(cmd, "Fr_Key",DbType.Guid,Guid.Parse(Fr_Key_Rq));
+			}else if(!isView){
+				GARRERIAMain.DbMain.AddInParameter(cmd, "Fr_Key",DbType.Guid,Guid.Empty);
 			}
 			GARRERIAMain.DbMain.AddInParameter(cmd, "Declaration_Id", DbType.String,Declaration_Id);
 			GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, TableName);
