@@ -173,15 +173,15 @@ namespace GARRERIA.HRMBusiness.CDM
             }
             else
             {
-                // The id condition opens the WHERE clause, so the Type_Data condition appended
-                // after it with AND is only valid when Declaration_Id is also set.
+                // The id condition opens the WHERE clause when set; otherwise the Type_Data
+                // condition opens it.
                 if (ConstHRM.IsContainText(Declaration_Id,null))
                 {
                     strSql = strSql + " where " + Rq_Declaration.C_TFL_Declaration_Id + " = @" + Rq_Declaration.C_TFL_Declaration_Id;
                 }
                 if (ConstHRM.IsContainText(Type_Data, null))
                 {
-                    strSql = strSql + " and " + Rq_Declaration.C_TFL_Type_Data + " = @" + Rq_Declaration.C_TFL_Type_Data;
+                    strSql = strSql + (ConstHRM.IsContainText(Declaration_Id, null) ? " and " : " where ") + Rq_Declaration.C_TFL_Type_Data + " = @" + Rq_Declaration.C_TFL_Type_Data;
                 }
             }
             // Both parameters are added whatever branch built the query, so a statement that does
