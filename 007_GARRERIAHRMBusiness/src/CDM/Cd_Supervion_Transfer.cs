@@ -188,7 +188,7 @@ namespace GARRERIA.HRMBusiness.CDM
                     // formatted by ParseDate, while the other filters stay parameters. The range
                     // includes both ends and compares only the date part of supervision_date. It
                     // uses mStartDate and mEndDate, which default to the moment of construction.
-                    sqlCommand = string.Concat(sqlCommand, "@Declaration_Type = @Declaration_Type and Cd_Supervision.Status = @Status and Cd_Supervision.Job_tran_status in (@Job_tran_status_edit, @Job_tran_status_cancel) and Cd_Supervision.Is_Confirm = 0 and Date(Cd_Supervision.supervision_date) between '", GARRERIA.Base.Utilities.Functions.ParseDate(mStartDate), "' and '", GARRERIA.Base.Utilities.Functions.ParseDate(mEndDate), "'");
+                    sqlCommand = string.Concat(sqlCommand, "Cd_Supervision.Declaration_Type = @Declaration_Type and Cd_Supervision.Status = @Status and Cd_Supervision.Job_tran_status in (@Job_tran_status_edit, @Job_tran_status_cancel) and Cd_Supervision.Is_Confirm = 0 and Date(Cd_Supervision.supervision_date) between '", GARRERIA.Base.Utilities.Functions.ParseDate(mStartDate), "' and '", GARRERIA.Base.Utilities.Functions.ParseDate(mEndDate), "'");
                 }
             }
             else
