@@ -196,10 +196,10 @@ namespace GARRERIA.HRMBusiness.CDM
 									}
 									else if (CheckIdStruct && dr.RowState == DataRowState.Modified)
 									{
-										// For an edited row the original code is passed, since the
-										// structure check must look at the key the row had before
-										// the edit.
-										GARRERIAMain.IdManager.Validate(DataTable, TableNameOrig, dr[IdField, DataRowVersion.Original].CStr());
+										// For an edited row the current code is passed, since the
+										// structure check must look at the key the row will be
+										// saved with.
+										GARRERIAMain.IdManager.Validate(DataTable, TableNameOrig, dr[IdField].CStr());
 									}
 								}
 								catch (GARRERIAException ex)
