@@ -88,9 +88,8 @@ namespace GARRERIA.HRMBusiness.CDM
 
                 if (IsValidRow(r))
                 {
-                    // Only Added and Deleted rows are field-checked here. Modified rows only set
-                    // isCheckEdit.
-                    if (r.RowState == DataRowState.Added || r.RowState == DataRowState.Deleted)
+                    // Added, Modified and Deleted rows are field-checked here.
+                    if (r.RowState == DataRowState.Added || r.RowState == DataRowState.Modified || r.RowState == DataRowState.Deleted)
                     {
                         foreach (FieldInfo fi in FieldCollection)
                         {
@@ -122,7 +121,7 @@ namespace GARRERIA.HRMBusiness.CDM
                         }
 
                         if (hasAutoID)
-                            if (r.RowState == DataRowState.Added || r.RowState == DataRowState.Deleted)
+                            if (r.RowState == DataRowState.Added || r.RowState == DataRowState.Modified || r.RowState == DataRowState.Deleted)
                             {
                                 // Every AppConst.ChildIndicator is removed from the ID. The row is
                                 // written back only when that changes the text, which leaves
