@@ -213,10 +213,9 @@ namespace GARRERIA.HRMBusiness.CDM
 										}
 										else
 										{
-											// A modified row is validated by the code it was
-											// loaded with, not the edited value, so a code change
-											// is checked against the existing code's structure.
-											GARRERIAMain.IdManager.Validate(base.DataTable, base.TableNameOrig, iRow[base.IdField, DataRowVersion.Original].ToString());
+											// A modified row is validated by its edited code, so a
+											// code change is checked against the required structure.
+											GARRERIAMain.IdManager.Validate(base.DataTable, base.TableNameOrig, iRow[base.IdField].ToString());
 										}
                                     }
 								}
