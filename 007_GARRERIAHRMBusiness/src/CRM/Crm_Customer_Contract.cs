@@ -216,7 +216,7 @@ namespace GARRERIA.HRMBusiness.CRM
                         }
                         if (!string.IsNullOrEmpty(multiHr))
                         {
-                            lstEmail = GetEmailApprove(multiHr, txtHrLegalEmail, lstEmail, "Job_Djcat");
+                            lstEmail = GetEmailApprove(multiHr, txtHrLegalEmail, lstEmail, "Job_Chart");
                         }                                              
 
                         // Rows without any recipient are skipped, and no mail or log entry is
