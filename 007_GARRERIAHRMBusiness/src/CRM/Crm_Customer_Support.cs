@@ -88,8 +88,7 @@ namespace GARRERIA.HRMBusiness.CRM
             // never appears here.
             string strsql = @"SELECT CSUP.*,CST.CORPORATENAME,EMPL.EMPLOYEECODE FROM CRM_CUSTOMER_SUPPORT AS CSUP
 				INNER JOIN Crm_Customer AS CST ON CST.CUSTOMERID=CSUP.CUSTOMERID
-				INNER JOIN HRM_EMPLOYEE AS EMPL ON EMPL.EMPLOYEEID=CSUP.EMPLOYEEID
-                WHERE CSUP.CUSTOMERSUPPORTID=0";
+				INNER JOIN HRM_EMPLOYEE AS EMPL ON EMPL.EMPLOYEEID=CSUP.EMPLOYEEID";
             System.Data.Common.DbCommand dbcom = this.GARRERIAMain.DbMain.GetSqlStringCommand(strsql);
             this.GARRERIAMain.DbMain.LoadDataSet(dbcom, this.DataSet, this.TableName);
             this.DataTable = this.DataSet.Tables[this.TableName];
