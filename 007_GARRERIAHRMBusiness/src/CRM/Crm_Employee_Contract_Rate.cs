@@ -67,9 +67,9 @@ namespace GARRERIA.HRMBusiness.CRM
                 }
             }
             System.Data.Common.DbCommand dbcom = this.GARRERIAMain.DbMain.GetSqlStringCommand(strsql);
-            if ((this.Prkey_Contract_Pay != null))
+            if (!string.IsNullOrEmpty(this.Prkey_Contract_Pay))
             {
-                if (GARRERIA.HRMBusiness.CRM.Crm_Employee_Contract_Rate.EMPTY.Equals(this.Prkey_Contract_Pay))
+                if (!GARRERIA.HRMBusiness.CRM.Crm_Employee_Contract_Rate.EMPTY.Equals(this.Prkey_Contract_Pay))
                 {
                     this.GARRERIAMain.DbMain.AddInParameter(dbcom, GARRERIA.HRMBusiness.HR.Dm_Contract_Pay_Rate.CONTRACTPAYID, System.Data.DbType.Int32, this.Prkey_Contract_Pay);
                 }
