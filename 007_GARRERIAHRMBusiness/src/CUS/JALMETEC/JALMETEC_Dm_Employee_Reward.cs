@@ -111,7 +111,7 @@ namespace GARRERIA.HRMBusiness.CUS.JALMETEC
 			string commandText = string.Concat(
 				string.Format("select {0}.* from {0} ", TableName),
 				string.Format("inner join {0} on {0}.{1}={2}.{3} ",
-					JALMETEC_Static.JALMETEC_DM_REWARD, JALMETEC_Static.ID_DM_REWARD, TableName, JALMETEC_Static.ID),
+					JALMETEC_Static.JALMETEC_DM_REWARD, JALMETEC_Static.ID, TableName, JALMETEC_Static.ID_DM_REWARD),
 				string.Format("where {0}!=1 and {1}!=1",
 					JALMETEC_Static.ARMORIAL, JALMETEC_Static.INSIGNIA));
 
