@@ -85,9 +85,10 @@ namespace GARRERIA.HRMBusiness.CUS.JALMETEC
 			}
 
 			var command = GARRERIAMain.DbMain.GetSqlStringCommand(commandText);
-			// The parameter is always added, even when the clause that uses it was not appended;
+			// The parameter is added only when the clause that uses it was appended;
 			// the string value is sent as DbType.Int32.
-			GARRERIAMain.DbMain.AddInParameter(command, JALMETEC_Static.ENTITLE, DbType.Int32, Type_Reward);
+			if (StringHelper.IsValid(Type_Reward))
+				GARRERIAMain.DbMain.AddInParameter(command, JALMETEC_Static.ENTITLE, DbType.Int32, Type_Reward);
 			GARRERIAMain.DbMain.LoadDataSet(command, DataSet, TableName);
 			DataTable = DataSet.Tables[TableName];
 		}
