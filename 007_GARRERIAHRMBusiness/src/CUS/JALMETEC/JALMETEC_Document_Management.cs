@@ -221,6 +221,9 @@ namespace GARRERIA.HRMBusiness.CUS.JALMETEC
             // This parameter is added even when Book_Document is empty. The book condition above
             // is only appended when it is non-empty.
             this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "Book_Document", DbType.AnsiStringFixedLength, this.Book_Document);
+            this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "Search", DbType.String, Functions.ConvertString(this.Condittion, string.Empty));
+            this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "Process_Id", DbType.AnsiStringFixedLength, this.Pr_Key);
+            this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "Employee_Id2", DbType.AnsiStringFixedLength, this.Employee_Id);
             this.GARRERIAMain.DbMain.LoadDataSet(dbCommand, this.DataSet, TableName);
             DataTable = this.DataSet.Tables[this.TableName];
         }
