@@ -172,8 +172,8 @@ namespace GARRERIA.HRMBusiness.CUS.JALMETEC
             }
         }
         /// <summary>
-        /// Walks every row in the table and rewrites workflow fields only on rows the user added,
-        /// edited or deleted, then hands the whole table to the base save inside the caller's
+        /// Walks every row in the table and rewrites workflow fields only on rows the user added
+        /// or edited, then hands the whole table to the base save inside the caller's
         /// transaction.
         /// </summary>
         public override void UpdateData(DbTransaction tran)
@@ -181,8 +181,8 @@ namespace GARRERIA.HRMBusiness.CUS.JALMETEC
             foreach (DataRow dr in this.DataTable.Rows)
             {
                 // Unchanged rows are skipped so that loading a list and saving it does not restamp
-                // every entry with the current user and time.
-                if (dr.RowState == DataRowState.Unchanged) continue;
+                // every entry with the current user and time; deleted rows cannot be read or written.
+                if (dr.RowState == DataRowState.Unchanged || dr.RowState == DataRowState.Deleted) continue;
                 // Decides per row whether the current user counts as the acceptor for that row's
                 // employee, judged by the row's EMP_ID against the logged-in employee id.
                 if (JALMETEC_Static.checkAcconceptEmp(dr["EMP_ID"].ToString(), GARRERIAMain.UserInfo.EmployeeId))
@@ -244,11 +244,11 @@ namespace GARRERIA.HRMBusiness.CUS.JALMETEC
             {
                 if (Is_View)
                 {
-                    strSQL = StringTool.AddString(strSQL, "WHERE EMP_ID = @EMP_ID ");
+                    strSQL = StringTool.AddString(strSQL, StringTool.IsEmpty(Fr_Key, string.Empty) ? "WHERE " : "AND ", "EMP_ID = @EMP_ID ");
                 }
                 else
                 {
-                    strSQL = StringTool.AddString(strSQL, "WHERE (KIND_DOC = 1 OR (KIND_DOC = 2 AND EMP_ID = @EMP_ID)) ");
+                    strSQL = StringTool.AddString(strSQL, StringTool.IsEmpty(Fr_Key, string.Empty) ? "WHERE " : "AND ", "(KIND_DOC = 1 OR (KIND_DOC = 2 AND EMP_ID = @EMP_ID)) ");
                 }
             }
             else
