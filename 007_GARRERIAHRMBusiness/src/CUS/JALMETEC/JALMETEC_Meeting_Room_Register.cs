@@ -117,7 +117,8 @@ namespace GARRERIA.HRMBusiness.CUS.JALMETEC
 
         /// <summary>
         /// Loads approved bookings for one employee in the date range. A booking matches when its
-        /// Start_Day or its Stop_Day falls within Day_Start..Day_End, both ends inclusive. Example:
+        /// Start_Day or its Stop_Day falls within Day_Start..Day_End, both ends inclusive, or when it
+        /// spans the whole range. Example:
         /// with a range of the 1st to the 7th, a booking from the 6th to the 10th matches on
         /// Start_Day.
         /// </summary>
@@ -134,7 +135,7 @@ namespace GARRERIA.HRMBusiness.CUS.JALMETEC
                 string[] strArray = new string[]
                 {
                     sCommand,
-                    " and ((@d_Day_Start <= Start_Day and Start_Day <= @d_Day_End) or (@d_Day_Start <= Stop_Day and Stop_Day <= @d_Day_End)) and",
+                    " and ((@d_Day_Start <= Start_Day and Start_Day <= @d_Day_End) or (@d_Day_Start <= Stop_Day and Stop_Day <= @d_Day_End) or (Start_Day <= @d_Day_Start and @d_Day_End <= Stop_Day)) and",
                     " (",  "ID in (Select Meeting_Id from JALMETEC_Employee_Meeting where Employee_Id = @Employee_Id)",  " ) and",  " Is_Approved = @s_Is_Approved"
                 };
                 sCommand = String.Concat(strArray);
