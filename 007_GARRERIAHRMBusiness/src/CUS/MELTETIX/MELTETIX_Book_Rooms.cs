@@ -168,17 +168,17 @@ namespace GARRERIA.HRMBusiness.CUS.MELTETIX
 			{
 				string[] conditions = new string[6];
 				conditions[0] = Select;
-				conditions[1] = "WHERE STATUS = @STATUS";
-				conditions[2] = Functions.ParseDate(Day_Start);
-				conditions[3] = "AND DAY_END >=";
-				conditions[4] = Functions.ParseDate(Day_End);
-				conditions[5] = "AND DAY_START <=";
+				conditions[1] = " WHERE 1 = 1";
+				conditions[2] = " AND DAY_END >= ";
+				conditions[3] = Functions.ParseDate(Day_Start);
+				conditions[4] = " AND DAY_START <= ";
+				conditions[5] = Functions.ParseDate(Day_End);
 				
 				Select = string.Concat(conditions);
 				
 				if(!String.IsNullOrEmpty(Status))
 				{	
-					Select += " And @STATUS = ";
+					Select += " AND STATUS = @STATUS";
 					
 					if(Status == MELTETIX_Status.WAITTING || Status == MELTETIX_Status.CHECK)
 					{
@@ -202,20 +202,21 @@ namespace GARRERIA.HRMBusiness.CUS.MELTETIX
 					
 				foreach (DataRow r in this.DataSet.Tables[this.TableName].Rows)
 				{
-					// The slot value is read again for each test, so a test sees any class written
-					// by an earlier test in the same row.
-					if(Convert.ToDecimal(r["Index_In_Room"].ToString()) <= 0)
+					// The slot value is read once per row, so a class written by an earlier test
+					// is not read by a later test.
+					decimal slot = Convert.ToDecimal(r["Index_In_Room"].ToString());
+					if(slot <= 0)
 					{
 						r["Index_In_Room"] ="C1";
 					}
-					if(0 <= Convert.ToDecimal(r["Index_In_Room"].ToString()))
+					if(0 <= slot)
 					{
-						if(Convert.ToDecimal(r["Index_In_Room"].ToString()) <= 13)
+						if(slot <= 13)
 						{
 							r["Index_In_Room"] ="C2";
 						}
 					}
-					if(Convert.ToDecimal(r["Index_In_Room"].ToString()) > 13)
+					if(slot > 13)
 					{
 						if(r["Status"].ToString() == MELTETIX_Status.CHECK)
 						{
@@ -261,18 +262,19 @@ namespace GARRERIA.HRMBusiness.CUS.MELTETIX
 			{
 				foreach (DataRow r in this.DataSet.Tables[this.TableName].Rows)
 				{
-					if(Convert.ToDecimal(r["Index_In_Room"].ToString()) <= 0)
+					decimal slot = Convert.ToDecimal(r["Index_In_Room"].ToString());
+					if(slot <= 0)
 					{
 						r["Index_In_Room"] ="C1";
 					}
-					if(0 <= Convert.ToDecimal(r["Index_In_Room"].ToString()))
+					if(0 <= slot)
 					{
-						if(Convert.ToDecimal(r["Index_In_Room"].ToString()) <= 13)
+						if(slot <= 13)
 						{
 							r["Index_In_Room"] ="C2";
 						}
 					}
-					if(Convert.ToDecimal(r["Index_In_Room"].ToString()) > 13)
+					if(slot > 13)
 					{
 						if(r["Status"].ToString() == MELTETIX_Status.CHECK)
 						{
