@@ -131,12 +131,13 @@ namespace GARRERIA.HRMBusiness.CUS.MELTETIX
                 // date range are returned.
                 if (!String.Equals(Status, String.Empty))
                 {
-                    sql = String.Concat(sql, " AND ", TINH_TRANG);
+                    sql = String.Concat(sql, " AND (", TINH_TRANG, " = @", TINH_TRANG);
                     if(String.Equals(Status, MELTETIX_Status.WAITTING) || String.Equals(Status, MELTETIX_Status.CHECK))
                     {
 
-                        sql = String.Format("{0} OR {1} IS NULL ", sql, MELTETIX_Status.WAITTING);
+                        sql = String.Format("{0} OR {1} IS NULL", sql, TINH_TRANG);
                     }
+                    sql = String.Concat(sql, ") ");
                 }
             }
             else if(String.Equals(Customer_Id, String.Empty) || !String.Equals(Condittion, String.Empty))
