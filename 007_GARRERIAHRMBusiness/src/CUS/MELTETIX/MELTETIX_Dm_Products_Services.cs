@@ -96,7 +96,7 @@ namespace GARRERIA.HRMBusiness.CUS.MELTETIX
                 arr[6] = " WHERE ";
                 arr[7] = Condittion;
                 arr[8] = " AND ";
-                arr[9] = " ps.nso2  <= " + Functions.ParseDate(Day_End) + " AND ps.nso2 <> 0 ";
+                arr[9] = " ps.ndso2  <= " + Functions.ParseDate(Day_End) + " AND ps.nso2 <> 0 ";
                 sql = string.Concat(arr);
             }
             DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
