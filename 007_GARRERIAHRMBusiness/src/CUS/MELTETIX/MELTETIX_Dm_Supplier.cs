@@ -150,7 +150,10 @@ namespace GARRERIA.HRMBusiness.CUS.MELTETIX
             }
             
             var cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(query);
-            this.GARRERIAMain.DbMain.AddInParameter(cmd, "SupplierType", DbType.Int32, Type_Supplier);
+            if (Type_Supplier != string.Empty)
+            {
+                this.GARRERIAMain.DbMain.AddInParameter(cmd, "SupplierType", DbType.Int32, Type_Supplier);
+            }
             this.GARRERIAMain.DbMain.LoadDataSet(cmd, this.DataSet, this.TableName);
         }
 
