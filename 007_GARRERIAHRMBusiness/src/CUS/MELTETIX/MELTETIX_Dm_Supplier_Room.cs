@@ -87,9 +87,9 @@ namespace GARRERIA.HRMBusiness.CUS.MELTETIX
             
             DbCommand sqlDbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
             // Both parameters are always added, even when the SQL has no placeholders for them;
-            // their values are the raw strings typed as Guid.
-            GARRERIAMain.DbMain.AddInParameter(sqlDbCommand, "Supplier_Id", DbType.Guid, Supplier_Id);
-            GARRERIAMain.DbMain.AddInParameter(sqlDbCommand, "Room_Type_Id", DbType.Guid, Room_Type_Id);
+            // their values are the raw strings typed as Guid, or DBNull when empty.
+            GARRERIAMain.DbMain.AddInParameter(sqlDbCommand, "Supplier_Id", DbType.Guid, string.Equals(Supplier_Id, string.Empty) ? (object)DBNull.Value : Supplier_Id);
+            GARRERIAMain.DbMain.AddInParameter(sqlDbCommand, "Room_Type_Id", DbType.Guid, string.Equals(Room_Type_Id, string.Empty) ? (object)DBNull.Value : Room_Type_Id);
             GARRERIAMain.DbMain.LoadDataSet(sqlDbCommand, DataSet, TableName);
             // DataTable is reset to the table just filled so bindings see these rows; the return
             // value is always empty.
