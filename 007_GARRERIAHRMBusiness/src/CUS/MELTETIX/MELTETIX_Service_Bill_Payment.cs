@@ -176,6 +176,11 @@ namespace GARRERIA.HRMBusiness.CUS.MELTETIX
             DbCommand objCommand = GARRERIAMain.DbMain.GetSqlStringCommand(strSQL);
             // The status parameter is added on every path, including when Status is empty.
             GARRERIAMain.DbMain.AddInParameter(objCommand, GARRERIAParameters.STATUS_DATE, DbType.String, Status);
+            if (string.Compare(Condittion, string.Empty) != 0)
+            {
+                GARRERIAMain.DbMain.AddInParameter(objCommand, "Day_Start", DbType.DateTime, Day_Start);
+                GARRERIAMain.DbMain.AddInParameter(objCommand, "Day_End", DbType.DateTime, Day_End);
+            }
             GARRERIAMain.DbMain.LoadDataSet(objCommand, DataSet, TableName);
 
             // For WAITTING or CHECK, the label comes from NUMBER. Each later test overwrites an
