@@ -181,10 +181,6 @@ namespace GARRERIA.HRMBusiness.CUS.MELTETIX
                 if (Status != String.Empty)
                 {
                     strCommandText = strCommandText + "AND A.Status = @Status; ";
-                    if (Status.Equals(MELTETIX_Status.WAITTING) || Status.Equals(MELTETIX_Status.CHECK))
-                    {
-                        strCommandText = "SELECT* FROM MELTETIX_Service_Other where RSID = @RSID";
-                    }
                 }
             }
 
@@ -215,12 +211,11 @@ namespace GARRERIA.HRMBusiness.CUS.MELTETIX
                         }
                     }
 
-                    // This check runs after the two above and overwrites their label, so any
-                    // Day_Quantity of 3 or less, negatives included, ends up labelled as waiting
-                    // for review or waiting for acceptance. Only values between 3 and 3 exclusive
-                    // of the boundary keep nothing; for example 2 gives the waiting label, not the
-                    // near-deadline one, and 5 keeps the status name loaded from the database.
-                    if (Convert.ToDecimal(dr["Day_Quantity"].ToString()) <= 3)
+                    // This check runs after the two above and labels any Day_Quantity of 3 or
+                    // more as waiting for review or waiting for acceptance, so the overdue and
+                    // near-deadline labels are kept; for example 2 gives the near-deadline label,
+                    // and 0 keeps the status name loaded from the database.
+                    if (Convert.ToDecimal(dr["Day_Quantity"].ToString()) >= 3)
                     {
                         if (dr["Status"].ToString().Equals(MELTETIX_Status.CHECK))
                         {
@@ -275,11 +270,11 @@ namespace GARRERIA.HRMBusiness.CUS.MELTETIX
                         if (Convert.ToDecimal(dr["Day_Quantity"].ToString()) < 3) dr["Status_Name"] = "Gần hết hạn";
 
                     }
-                    // Same ordering as the waiting branch: this overwrites the overdue and
-                    // near-deadline labels for every value up to 3, and the finished, cancelled
-                    // and cancel-review checks below run last, so a row's stored Status wins over
-                    // any deadline label.
-                    if (Convert.ToDecimal(dr["Day_Quantity"].ToString()) <= 3)
+                    // Same ordering as the waiting branch: this labels every value of 3 or more
+                    // as waiting, keeping the overdue and near-deadline labels, and the finished,
+                    // cancelled and cancel-review checks below run last, so a row's stored Status
+                    // wins over any deadline label.
+                    if (Convert.ToDecimal(dr["Day_Quantity"].ToString()) >= 3)
                     {
                         if (dr["Status"].ToString().Equals(MELTETIX_Status.CHECK))
                         {
