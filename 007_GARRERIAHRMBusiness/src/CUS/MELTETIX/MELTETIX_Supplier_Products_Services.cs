@@ -103,15 +103,17 @@ namespace GARRERIA.HRMBusiness.CUS.MELTETIX
             string sSQL = "SELECT * " +
                           "FROM MELTETIX_Supplier_Products_Services " +
                           "WHERE LASTSDATE>= @Day_Start AND LASTSDATE<= @Day_End";
-            // Condittion is added to the query as raw SQL text. The ID filter is added only when
-            // Condittion and Supplier_Id are both non-empty.
+            // Condittion is added to the query as raw SQL text. The ID filter is added whenever
+            // Supplier_Id is non-empty.
             if (Condittion != string.Empty)
             {
                 sSQL = sSQL + " AND " + Condittion;
-                if (Supplier_Id != string.Empty)
-                    sSQL = sSQL + " AND ID = @ID ";
             }
+            if (Supplier_Id != string.Empty)
+                sSQL = sSQL + " AND ID = @ID ";
             var cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sSQL);
+            GARRERIAMain.DbMain.AddInParameter(cmd, "Day_Start", DbType.DateTime, Day_Start);
+            GARRERIAMain.DbMain.AddInParameter(cmd, "Day_End", DbType.DateTime, Day_End);
             // The ID parameter is always added, even when the query text does not use @ID.
             GARRERIAMain.DbMain.AddInParameter(cmd, AppField.ID, DbType.String, Supplier_Id);
             // Rows go into the table named TableName in this object's DataSet.
