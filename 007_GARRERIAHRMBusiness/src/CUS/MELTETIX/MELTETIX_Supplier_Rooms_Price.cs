@@ -73,9 +73,9 @@ namespace GARRERIA.HRMBusiness.CUS.MELTETIX
                 // it changes the text sent to the database.
                 string[] param = new string[5];
                 param[0] = strSQL;
-                param[1] = GARRERIA.HRMBusiness.DatabaseBusiness.MELTETIX_Supplier_Rooms_Price.Supplier_Code;
+                param[1] = GARRERIA.HRMBusiness.DatabaseBusiness.MELTETIX_Supplier_Rooms_Price.Day_Start;
                 param[2] = GARRERIA.Base.Utilities.Functions.ParseDate(this.Day_Start);
-                param[3] = GARRERIA.HRMBusiness.DatabaseBusiness.MELTETIX_Supplier_Rooms_Price.Day_Start;
+                param[3] = GARRERIA.HRMBusiness.DatabaseBusiness.MELTETIX_Supplier_Rooms_Price.Day_End;
                 param[4] = GARRERIA.Base.Utilities.Functions.ParseDate(this.Day_End);
                 // string.Concat inserts no separators, so any spacing, quoting or commas between
                 // the procedure name, column names and dates must already be in those constants or
