@@ -51,8 +51,7 @@ namespace GARRERIA.HRMBusiness.CheckInOut
             double point_lat = 0;
             double point_long = 0;
             double point_distince = 0;
-            // With an empty employee_id the query has "where 1=2", so it returns no rows and this
-            // method is false.
+            // With an empty employee_id the query filters on the organization only.
             DataTable dtEmployee = getPointEmployee(employee_id, pr_organization_id);
             foreach (DataRow row in dtEmployee.Rows)
             {
@@ -78,7 +77,7 @@ namespace GARRERIA.HRMBusiness.CheckInOut
             string where = "";
             if (string.IsNullOrEmpty(employee_id))
             {
-                where = " where 1=2 ";
+                where = " where pr_organization_id = @pr_organization_id ";
             } else if (string.IsNullOrEmpty(pr_organization_id))
             {
                 where = " where pr_organization_id = @pr_organization_id ";
