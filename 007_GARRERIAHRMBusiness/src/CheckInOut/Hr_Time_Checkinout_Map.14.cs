@@ -260,7 +260,7 @@ namespace GARRERIA.HRMBusiness.CheckInOut
                         }
                         cmd = "SELECT ID AS POSITION_ID, CODE FROM HR_DM_POSITION";
                         tmpCmd = mGARRERIAMain.DbMain.GetSqlStringCommand(cmd);
-                        mGARRERIAMain.DbMain.AddInParameter(tmpCmd, "Py_Date", DbType.DateTime, datestart.ToString("dd/MM/yyyy"));
+                        mGARRERIAMain.DbMain.AddInParameter(tmpCmd, "Py_Date", DbType.DateTime, datestart.Date);
                         DataTable dtPositionID = mGARRERIAMain.DbMain.LoadDataTable(tmpCmd, "Terminal");
                         // The key columns are taken from dtPositionID, whose query selects only
                         // POSITION_ID and CODE.
