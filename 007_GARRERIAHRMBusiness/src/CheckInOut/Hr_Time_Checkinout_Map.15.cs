@@ -24,8 +24,8 @@ namespace GARRERIA.HRMBusiness.CheckInOut
         #endregion
         #region Get lich su cham cong
         /// <summary>
-        /// Fetches one day's time-clock detail rows; on any failure it returns an empty table with
-        /// no columns, so callers cannot tell an error from a day with no records.
+        /// Fetches one day's time-clock detail rows; on any failure the exception is passed on to
+        /// the caller, so an error is not mistaken for a day with no records.
         /// </summary>
         public static DataTable GetDatatableInOutPriroNorDN(GARRERIAMain garreRiaMain, HttpClient client, DateTime date, string page = "1")
         {
@@ -47,14 +47,14 @@ namespace GARRERIA.HRMBusiness.CheckInOut
                 var responseString = response.Result.Content.ReadAsStringAsync().Result;
                 JObject jsonObj = JObject.Parse(responseString);
                 // If the response has no data_prironor key this is null and the next line throws,
-                // which the catch turns into the empty table.
+                // which the catch passes on to the caller.
                 var dataPrironor = jsonObj["data_prironor"];
 
                 return (DataTable)StaticMain.ConvertDataTable(dataPrironor.ToString());
             }
             catch (Exception)
             {
-                return result;
+                throw;
             }
         }
 
