@@ -47,7 +47,7 @@ namespace GARRERIA.HRMBusiness.CheckInOut
             ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmdSql, StringTable.Get(79346), DbType.DateTime, Start);
             ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmdSql, StringTable.Get(2116786), DbType.DateTime, End);
             ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmdSql, StringTable.Get(79309), DbType.String, Status);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmdSql, StringTable.Get(36334), DbType.Int32, Pr_Org_Id);
+            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmdSql, StringTable.Get(36334), DbType.Int32, string.IsNullOrEmpty(Pr_Org_Id) ? (object)DBNull.Value : Pr_Org_Id);
             if (DataTable != null)
             {
                 DataTable.Clear();
