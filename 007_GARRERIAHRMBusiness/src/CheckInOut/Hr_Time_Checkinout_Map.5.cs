@@ -113,6 +113,10 @@ namespace GARRERIA.HRMBusiness.CheckInOut
                     sql.Append(GARRERIAMain.SqlPrKeyInRows("E.Position_Id", GARRERIAMain.GetPositions(Position_Id), $"'" + GARRERIAMain.IDLang + "'"));
                 }
             }
+            else
+            {
+                sql.Append(" AND E.Prkey IN (SELECT value FROM STRING_SPLIT(@PrkeyList, ','))");
+            }
 
             sql.Append(" Order by EA.Date Desc ");
             cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql.ToString());
