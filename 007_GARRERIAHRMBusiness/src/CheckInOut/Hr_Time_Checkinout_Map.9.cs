@@ -196,9 +196,10 @@ namespace GARRERIA.HRMBusiness.CheckInOut
 
                 // Co ban ghi khac bi trung khoa ngay cong + ma nhan vien + gio vao??
                 string employeeId = Convert.ToString(row["employee_id"]);
-                DateTime checkTimeI = Convert.ToDateTime(row[1737649.GetMessageTag()]);
+                bool hasCheckTimeI = Convert.ToString(row[1737649.GetMessageTag()]).Trim() != string.Empty;
+                DateTime checkTimeI = hasCheckTimeI ? Convert.ToDateTime(row[1737649.GetMessageTag()]) : DateTime.MinValue;
 
-                if (CheckDuplicateMode == 1)
+                if (CheckDuplicateMode == 1 && hasCheckTimeI)
                 {
                     // The key is the employee id, a separator tag and the check-in time to the
                     // second, for example "E01" + tag + "2024-03-05 08:00:00". It must be built in
@@ -212,7 +213,7 @@ namespace GARRERIA.HRMBusiness.CheckInOut
                 // Ban ghi bi trung khoa ngay cong + ma nhan vien + gio vao?
                 if (row.RowState == DataRowState.Added)
                 {
-                    if (CheckDuplicateMode == 1)
+                    if (CheckDuplicateMode == 1 && hasCheckTimeI)
                     {
                         // Unlike the check above, a new row is flagged when its key is absent from
                         // the trial set, so every added punch must have a matching trial entry.
