@@ -152,8 +152,8 @@ namespace GARRERIA.HRMBusiness.Common
                         // by "HR0157".
                         GARRERIAMain.DbMain.AddInParameter(sqlCommand, "MEMO", DbType.String, String.Concat("Biểu đồ", tran_id, Convert.ToInt64(pr_key).ToString()));
 
-                        GARRERIAMain.DbMain.AddInParameter(sqlCommand, "ENTEREDBY", DbType.Int32, GARRERIAMain.UserInfo.OrganizationID);
-                        GARRERIAMain.DbMain.AddInParameter(sqlCommand, "ENTEREDDATE", DbType.Int32, GARRERIAMain.UserInfo.UserID);
+                        GARRERIAMain.DbMain.AddInParameter(sqlCommand, "ENTEREDBY", DbType.String, GARRERIAMain.UserInfo.UserID);
+                        GARRERIAMain.DbMain.AddInParameter(sqlCommand, "ENTEREDDATE", DbType.DateTime, DateTime.Now);
 
                         int intReturn = GARRERIAMain.DbMain.ExecuteNonQuery(sqlCommand);
                     }
