@@ -64,7 +64,7 @@ namespace GARRERIA.HRMBusiness.Common
                     DataRow row = tempTable.NewRow();
                     row["Org_No"] = item["Org_No"];
                     row["Org_Name"] = item["Org_Name"];
-                    row["Month_No"] = String.Concat("{0:00}", from.AddMonths(i).ToString(@"yyyy-MM-dd"));
+                    row["Month_No"] = String.Format("{0:00}", from.AddMonths(i).Month);
                     row["Month_Name"] = from.AddMonths(i).ToString("MMMM");
                     // Counts PLAN rows matching this org, year and month; the SQL aliases the year
                     // as Product_Start, so that column holds an int year, not a date. Runs a full
@@ -145,14 +145,14 @@ namespace GARRERIA.HRMBusiness.Common
                 {
                     newRoww["Value"] = (i + 1);
 
-                    // Only the first returned row decides the March case, since both branches
-                    // break; for other months the loop continues until a match or the end.
+                    // For March rows the day is compared; in every case the loop continues until
+                    // a match or the end.
                     foreach (DataRow rew in tempDb.Tables["Draft"].Rows)
                     {
                         string month = Convert.ToDateTime(rew["Day_Start"]).ToString(@"yyyy-MM-dd");
                         if (month.Substring(5, 2) == @"03")
                         {
-                            if (month.Substring(8, 2) == ((i + 1).ToString() ?? ""))
+                            if (Convert.ToInt32(month.Substring(8, 2)) == (i + 1))
                             {
                                 newRoww["Count"] = rew["Draft"];
                                 break;
@@ -160,12 +160,11 @@ namespace GARRERIA.HRMBusiness.Common
                             else
                             {
                                 newRoww["Count"] = 0;
-                                break;
                             }
                         }
                         else
                         {
-                            if (Convert.ToDateTime(rew["Day_Start"]).ToString(@"yyyy-MM-dd") == ((i + 1).ToString() ?? ""))
+                            if (Convert.ToDateTime(rew["Day_Start"]).Month == (i + 1))
                             {
                                 newRoww["Count"] = rew["Draft"];
                                 break;
