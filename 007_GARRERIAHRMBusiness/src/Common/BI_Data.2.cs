@@ -221,11 +221,11 @@ namespace GARRERIA.HRMBusiness.Common
             tbl_employee_totallabor.Rows.Add(aNewRow);
             aNewRow = tbl_employee_totallabor.NewRow();
             aNewRow[Employee.Row_Name] = title_Number_Employee_Male;
-            aNewRow["Value"] = working_emp;
+            aNewRow["Value"] = totalmale_emp;
             tbl_employee_totallabor.Rows.Add(aNewRow);
             aNewRow = tbl_employee_totallabor.NewRow();
             aNewRow[Employee.Row_Name] = title_Number_Employee_Female;
-            aNewRow["Value"] = dailyworker_emp;
+            aNewRow["Value"] = totalfemale_emp;
             tbl_employee_totallabor.Rows.Add(aNewRow);
             aNewRow = tbl_employee_totallabor.NewRow();
             aNewRow[Employee.Row_Name] = Employee.Welfare_Rate;
