@@ -35,16 +35,16 @@ namespace GARRERIA.HRMBusiness.Common
             DataRow newDataRow = null;
 
             var mysqlStr = GARRERIAMain.LinkStr("Select a.DEP_CODE AS HAN,a.*,case WHEN b.Col_Count IS NULL THEN 0 ELSE b.Col_COUNT END AS Col_Count from STD_DEPARTMENTS a left join (Select DEP_CODE,COUNT(Employee_ID) AS Col_COUNT from HRM_Employees where Employee_Time <=@Birth_Date and Employee_Status=", GARRERIAMain.BuildParameterName("Employee_Status"));
-            // Staff count as active on the date if they have no leave date past it or
-            // Leave_Money_Status is 1.
-            mysqlStr = GARRERIAMain.LinkStr(mysqlStr, " and (Leave_Money_Status=1 OR Leave_Date>=@Birth_Date)");
+            // Staff count as active on the date if they have no leave date, a leave date on or after it,
+            // or Leave_Money_Status is 1.
+            mysqlStr = GARRERIAMain.LinkStr(mysqlStr, " and (Leave_Money_Status=1 OR Leave_Date IS NULL OR Leave_Date>=@Birth_Date)");
             if (!string.IsNullOrEmpty(org))
             {
                 // A quote in org marks a list of several units; without one, org is taken as a
                 // single code.
                 if (org.IndexOf("'") != -1)
                 {
-                    mysqlStr = GARRERIAMain.LinkStr(mysqlStr, " and DEP_CODE in ", BuildInList(org), ")");
+                    mysqlStr = GARRERIAMain.LinkStr(mysqlStr, " and DEP_CODE in (", BuildInList(org), ")");
                 }
                 else
                 {
@@ -61,7 +61,7 @@ namespace GARRERIA.HRMBusiness.Common
 
             var TC = AdtionFunc.StrToDecimal(SumColumn(dtTableHead, "Col_Count", "HAN"));
 
-            mysqlStr = GARRERIAMain.LinkStr("Select a.*,b.Col_Count from ORG_GROUPS a left join(Select T3.GroupCode,COUNT(Employee_ID) AS Col_COUNT from(Select T1.Employee_ID,T2.DEP_CODE from HRM_Employees T1 left join STD_DEPARTMENTS T2 USING(DEP_CODE)  where  Employee_Time<=@Birth_Date and Employee_Status=", GARRERIAMain.BuildParameterName("Employee_Status"));
+            mysqlStr = GARRERIAMain.LinkStr("Select a.*,b.Col_Count from ORG_GROUPS a left join(Select T3.GroupCode,COUNT(Employee_ID) AS Col_COUNT from(Select T1.Employee_ID,T2.DEP_CODE,GroupCode from HRM_Employees T1 left join STD_DEPARTMENTS T2 USING(DEP_CODE)  where  Employee_Time<=@Birth_Date and Employee_Status=", GARRERIAMain.BuildParameterName("Employee_Status"));
 
             if (!string.IsNullOrEmpty(section))
             {
@@ -71,21 +71,21 @@ namespace GARRERIA.HRMBusiness.Common
             {
                 if (org.IndexOf("'") != -1)
                 {
-                    mysqlStr = GARRERIAMain.LinkStr(mysqlStr, " and DEP_CODE in ", BuildInList(org), ")");
+                    mysqlStr = GARRERIAMain.LinkStr(mysqlStr, " and DEP_CODE in (", BuildInList(org), ")");
                 }
                 else
                 {
                     mysqlStr = GARRERIAMain.LinkStr(mysqlStr, " and DEP_CODE=", Functions.PopulateString(org));
                 }
             }
-            mysqlStr = GARRERIAMain.LinkStr(mysqlStr, @" as T3 Group By GroupCode) b on a.GroupCode=b.GroupCode where 1=1 order by GroupCode asc");
+            mysqlStr = GARRERIAMain.LinkStr(mysqlStr, @") as T3 Group By GroupCode) b on a.GroupCode=b.GroupCode where 1=1 order by GroupCode asc");
 
             dbcommand = GARRERIAMain.DbMain.GetSqlStringCommand(mysqlStr);
             GARRERIAMain.DbMain.AddInParameter(dbcommand, "Employee_Status", DbType.String, Employee_Status_Active);
             GARRERIAMain.DbMain.AddInParameter(dbcommand, "Birth_Date", DbType.DateTime, day_end);
             DataTable dtTableGroup = GARRERIAMain.DbMain.LoadDataTable(dbcommand, "STD_DEPARTMENTS");
 
-            var bi = AdtionFunc.StrToDecimal(SumColumn(dtTableGroup, "Col_Count", "HAN"));
+            var bi = AdtionFunc.StrToDecimal(SumColumn(dtTableGroup, "Col_Count", string.Empty));
 
             mysqlStr = "Select * from BI_Data_AddressLevel";
             // Clearing before LoadDataSet stops rows from an earlier call being kept alongside the
@@ -96,7 +96,7 @@ namespace GARRERIA.HRMBusiness.Common
             GARRERIAMain.DbMain.LoadDataSet(GARRERIAMain.DbMain.GetSqlStringCommand(mysqlStr), DataSet, "BI_Data_AddressLevel");
             var dtTable1 = DataSet.Tables["BI_Data_AddressLevel"];
 
-            mysqlStr = GARRERIAMain.LinkStr("Select a.*,b.Col_Count from ORG_GROUPS a left join(Select T3.GroupCode,COUNT(Employee_ID) AS Col_COUNT from(Select T1.Employee_ID,T2.DEP_CODE from HRM_Employees T1 left join STD_DEPARTMENTS T2 USING(DEP_CODE)  where  Employee_Time<=@Birth_Date and Employee_Status=", GARRERIAMain.BuildParameterName("Employee_Status"));
+            mysqlStr = GARRERIAMain.LinkStr("Select a.*,b.Col_Count from ORG_GROUPS a left join(Select T3.GroupCode,COUNT(Employee_ID) AS Col_COUNT from(Select T1.Employee_ID,T2.DEP_CODE,GroupCode from HRM_Employees T1 left join STD_DEPARTMENTS T2 USING(DEP_CODE)  where  Employee_Time<=@Birth_Date and Employee_Status=", GARRERIAMain.BuildParameterName("Employee_Status"));
 
             if (!string.IsNullOrEmpty(section))
             {
@@ -106,21 +106,21 @@ namespace GARRERIA.HRMBusiness.Common
             {
                 if (org.IndexOf("'") != -1)
                 {
-                    mysqlStr = GARRERIAMain.LinkStr(mysqlStr, " and DEP_CODE in ", BuildInList(org), ")");
+                    mysqlStr = GARRERIAMain.LinkStr(mysqlStr, " and DEP_CODE in (", BuildInList(org), ")");
                 }
                 else
                 {
                     mysqlStr = GARRERIAMain.LinkStr(mysqlStr, " and DEP_CODE=", Functions.PopulateString(org));
                 }
             }
-            mysqlStr = GARRERIAMain.LinkStr(mysqlStr, @" as T3 Group By GroupCode) b on a.GroupCode=b.GroupCode where 1=1 order by GroupCode asc");
+            mysqlStr = GARRERIAMain.LinkStr(mysqlStr, @") as T3 Group By GroupCode) b on a.GroupCode=b.GroupCode where 1=1 order by GroupCode asc");
 
             dbcommand = GARRERIAMain.DbMain.GetSqlStringCommand(mysqlStr);
             GARRERIAMain.DbMain.AddInParameter(dbcommand, "Employee_Status", DbType.String, Employee_Status_Active);
             GARRERIAMain.DbMain.AddInParameter(dbcommand, "Birth_Date", DbType.DateTime, day_end);
             DataTable dtTableTarget = GARRERIAMain.DbMain.LoadDataTable(dbcommand, "STD_DEPARTMENTS");
 
-            var totalTarget = AdtionFunc.StrToDecimal(SumColumn(dtTableTarget, "Col_Count", "HAN"));
+            var totalTarget = AdtionFunc.StrToDecimal(SumColumn(dtTableTarget, "Col_Count", string.Empty));
 
             var HAN = string.Empty;
             var ICT_TY = (decimal)0; //So người
