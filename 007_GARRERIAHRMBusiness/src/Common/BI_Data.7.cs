@@ -29,7 +29,7 @@ namespace GARRERIA.HRMBusiness.Common
         public void LoadDataBiRecExpense(DateTime day_start, DateTime day_end, string PrOrg)
         {
             DbCommand cmmd;
-            string sql = "select * from HR_RECRUITMENT2EXPENSE_BI where ORG_ID = @PrOrganization and DAY_START =@DayStart";
+            string sql = "select * from HR_RECRUITMENT2EXPENSE_BI where DAY_START =@DayStart and DAY_END =@DayEnd";
             if (!string.IsNullOrEmpty(PrOrg))
             {
                 sql = Sql.SqlFormatOrganization(sql, SqlUserContext.COL_ORG_ID, PrOrg, COL.CHECKED);
@@ -104,6 +104,9 @@ namespace GARRERIA.HRMBusiness.Common
             GARRERIAMain.DbMain.LoadDataSet(GARRERIAMain.DbMain.GetSqlStringCommand(sql), DataSet, "M");
             DataTable dtM = DataSet.Tables["M"];
             dtM.Clear();
+            dtM.Columns.Add("hire_local", typeof(int));
+            dtM.Columns.Add("hire_permanent", typeof(int));
+            dtM.Columns.Add("hire_hired_by_presenter", typeof(int));
             // Only months 1 to 4 are built. Each starts at zero, so a month with no hire row still
             // shows as 0.
             for (int i = 1; i <= 4; i++)
