@@ -58,10 +58,9 @@ namespace GARRERIA.HRMBusiness.Common
             string EMPLOYEE_TOTAL = GARRERIAMain.ResourceManager.GetString("EMPLOYEE_TOTAL");
             Hr_Employee_Situation_Month obj_sitation = new Hr_Employee_Situation_Month(GARRERIAMain,daystart,dayend,true);
             DataRow drHC = null;
-            // Walks month by month from daystart up to the first day of dayend's month. The loop
-            // tests Month numbers only, so a range that crosses a year end (daystart in a later
-            // month than dayend) runs no iterations and leaves only the three summary rows below.
-            while (tmpDate.Month <= dayend.Month && tmpDate.CompareTo(Functions.DayStartOfMonth(dayend.Month, dayend.Year)) <= 0)
+            // Walks month by month from daystart's month through dayend's month, comparing the
+            // first day of each month so that ranges crossing a year end are covered.
+            while (Functions.DayStartOfMonth(tmpDate.Month, tmpDate.Year).CompareTo(Functions.DayStartOfMonth(dayend.Month, dayend.Year)) <= 0)
             {
                 // Any failure while loading a month is swallowed. The counts then keep the
                 // previous month's values, so that month's rows repeat the earlier figures instead
