@@ -249,7 +249,7 @@ namespace GARRERIA.HRMBusiness.Common
                 item["attendence_lost"] = temp.Rows.Count;
 
 
-                double kdt_period = Convert.ToDouble(item["khan_duration"]) / temp.Rows.Count * 100;
+                double kdt_period = temp.Rows.Count > 0 ? Convert.ToDouble(item["khan_duration"]) / temp.Rows.Count * 100 : 0;
 
                 item["khand_period"] = Math.Round(kdt_period, 2);
             }
