@@ -88,9 +88,10 @@ namespace GARRERIA.HRMBusiness.Common
                 var t = tabEmpTop.Columns.Add(TableNames.HRM.XWDCD_MARK, typeof(string));
                 tabEmpTop.Columns[TableNames.HRM.XWDCD_MARK].DefaultValue = string.Empty;
             };
-            // The key pairs code with mark: the group heading row keeps the empty default mark, so
-            // it does not collide with its detail rows, which carry the top-employee mark.
-            tabEmpTop.PrimaryKey = new DataColumn[] { tabEmpTop.Columns[TableNames.GARRERIA.PER_CODE], tabEmpTop.Columns[TableNames.HRM.XWDCD_MARK] };
+            // The key pairs code with mark and word data: the group heading row keeps the empty
+            // default mark, so it does not collide with its detail rows, which carry the
+            // top-employee mark and are told apart by the year in LANG_WORD_DATA.
+            tabEmpTop.PrimaryKey = new DataColumn[] { tabEmpTop.Columns[TableNames.GARRERIA.PER_CODE], tabEmpTop.Columns[TableNames.HRM.XWDCD_MARK], tabEmpTop.Columns[TableNames.GARRERIA.LANG_WORD_DATA] };
 
             // Only rows marked as top employees are used. A DBNull mark becomes an empty string
             // through ToString, so it is excluded like an empty mark. Rows are grouped by code and
