@@ -56,10 +56,10 @@ namespace GARRERIA.HRMBusiness.Common
                         dtAllGroup.Columns[Language.GetAlias(6928935)].DefaultValue = string.Empty; //colChksum
                         var colDateName = dtAllGroup.Columns.Add(Language.GetAlias(6928956), typeof(String));
                         dtAllGroup.Columns[Language.GetAlias(6928956)].DefaultValue = string.Empty; //colDateName
-                        // The key is worker, checksum and summary id. Checksum is set to the
-                        // worker, so each worker and summary id pair may appear once; a second
-                        // group with the same pair would make Rows.Add throw.
-                        dtAllGroup.PrimaryKey = new[] { dtAllGroup.Columns[Language.GetAlias(36334)], dtAllGroup.Columns[Language.GetAlias(6928935)], dtAllGroup.Columns[Language.GetAlias(3864962)] };
+                        // The key is worker, line, checksum and summary id. Checksum is set to the
+                        // worker, so each worker, line and summary id may appear once; a second
+                        // row with the same values would make Rows.Add throw.
+                        dtAllGroup.PrimaryKey = new[] { dtAllGroup.Columns[Language.GetAlias(36334)], dtAllGroup.Columns[Language.GetAlias(36371)], dtAllGroup.Columns[Language.GetAlias(6928935)], dtAllGroup.Columns[Language.GetAlias(3864962)] };
                         // Only records with a non-empty value in this column go to the summary
                         // table; the lost-time table at line 134 takes exactly the records where
                         // it is empty. A null value passes this filter and fails the one at line
@@ -124,8 +124,8 @@ namespace GARRERIA.HRMBusiness.Common
                                             row[Language.GetAlias(3864962)] = row[Language.GetAlias(3864962)] + Language.GetAlias(553828) + group.Key.lineid.ToString();
                                             // When a group has only one row, the total row keeps
                                             // the default empty summary id. Its key is then
-                                            // worker, worker and empty, and a second single-row
-                                            // line for the same worker would clash on Rows.Add.
+                                            // worker, line, worker and empty, which stays unique
+                                            // as each worker and line gets one total row.
                                             if (countRow > 1)
                                             {
                                                 // The adjustment only runs when the summary id
@@ -170,9 +170,8 @@ namespace GARRERIA.HRMBusiness.Common
                             var colTotalQuantity1 = dtlosTime.Columns.Add(Language.GetAlias(6929111), typeof(Double));
                             var colChksum1 = dtlosTime.Columns.Add(Language.GetAlias(6928935), typeof(String));
                             dtlosTime.Columns[Language.GetAlias(6928935)].DefaultValue = string.Empty; //colChksum
-                            // Each worker appears once for each key value; more than one line per
-                            // worker would clash, since lineid is not part of the key.
-                            dtlosTime.PrimaryKey = new[] { dtlosTime.Columns[Language.GetAlias(36334)], dtlosTime.Columns[Language.GetAlias(6928935)] };
+                            // Each worker and line pair appears once for each key value.
+                            dtlosTime.PrimaryKey = new[] { dtlosTime.Columns[Language.GetAlias(36334)], dtlosTime.Columns[Language.GetAlias(36371)], dtlosTime.Columns[Language.GetAlias(6928935)] };
                             xResult.AsEnumerable().Where(row => row.Field<string>(Language.GetAlias(6925210)) == string.Empty)
                                 .GroupBy(row => new
                                 {
