@@ -12,7 +12,7 @@ namespace GARRERIA.HRMBusiness.Common
         {
             string query = $"exec HR_DW_DATA_MES" +
                 $" @FDATE='{Functions.ParseDate(dayStart)}'" +
-                $",@FDATE='{Functions.ParseDate(dayEnd)}'" +
+                $",@TDATE='{Functions.ParseDate(dayEnd)}'" +
                 $",@FILTER2={(FilterStr == string.Empty ? "''" : FilterStr)}" +
                 $",@FMO_ID=''";
             DbCommand dbCommand = cb8973ed4db7270eff8905dee5ad823a7.DbMain.GetSqlStringCommand(query);
@@ -105,7 +105,7 @@ namespace GARRERIA.HRMBusiness.Common
         {
             string query = $"exec HR_DW_DATA_MES" +
                 $" @FDATE='{Functions.ParseDate(dayStart)}'" +
-                $",@FDATE='{Functions.ParseDate(dayEnd)}'" +
+                $",@TDATE='{Functions.ParseDate(dayEnd)}'" +
                 $",@FMO_ID=''";
             DbCommand dbCommand = cb8973ed4db7270eff8905dee5ad823a7.DbMain.GetSqlStringCommand(query);
             DataTable dataTableBi_MES = cb8973ed4db7270eff8905dee5ad823a7.DbMain.LoadDataTable(dbCommand, $"dataTableBi_MES");
