@@ -443,6 +443,11 @@ namespace GARRERIA.HRMBusiness.Common
                                 select temp;
                 //Lấy ra dữ liệu cũ trong data source
                 DataTable tbl_HR_Action_Employment = context.GetDataTable("Select * From HR_ACTION_EMPLOYEE");
+                var key = new DataColumn[3];
+                key[0] = tbl_HR_Action_Employment.Columns["PR_ORGID"];
+                key[1] = tbl_HR_Action_Employment.Columns["MonthYear"];
+                key[2] = tbl_HR_Action_Employment.Columns["KEY_NAME"];
+                tbl_HR_Action_Employment.PrimaryKey = key;
                 DataSet ds_Monthly = new DataSet();
                 DataTable tbl_PR_ORG = context.GetDataTable("Select * From PR_ORG");
                 var t1 = new DataColumn[1];
@@ -459,10 +464,9 @@ namespace GARRERIA.HRMBusiness.Common
                     {
                         if (p.Count() > 0)
                         {
-                            // The group's rows are checked for an existing entry with this key
-                            // name and month. The join/off-work result must have KEY_NAME and
-                            // MonthYear columns, or Select throws.
-                            if (p.CopyToDataTable().Select(string.Format("KEY_NAME = '{0}' AND MonthYear = '{1}'", i < 10 ? "EMP0" + i : "EMP" + i, p.Key.Month_Year)).Length == 0)
+                            // The action-employee table is checked for an existing entry with
+                            // this org, key name and month.
+                            if (tbl_HR_Action_Employment.Select(string.Format("PR_ORGID = '{2}' AND KEY_NAME = '{0}' AND MonthYear = '{1}'", i < 10 ? "EMP0" + i : "EMP" + i, p.Key.Month_Year, p.Key.PrOrgId)).Length == 0)
                             {
                                 // A PR_ORGID missing from PR_ORG leaves drOrg null, and the row
                                 // assignments below throw.
