@@ -68,7 +68,7 @@ namespace GARRERIA.HRMBusiness.Common
                             this.mGARRERIAMain.DBFTSERP.AddInParameter(cmd, "EmployeeDate", DbType.DateTime, DateTime.Now);
                             this.mGARRERIAMain.DBFTSERP.AddInParameter(cmd, "Language", DbType.String, "vi");
                             this.mGARRERIAMain.DBFTSERP.AddInParameter(cmd, "ProductionID", DbType.String, this.mGARRERIAMain.UserInfo.ListPrOrganizationID);
-                            this.mGARRERIAMain.DBFTSERP.AddInParameter(cmd, "UserID", DbType.String, this.mGARRERIAMain.Language);
+                            this.mGARRERIAMain.DBFTSERP.AddInParameter(cmd, "UserID", DbType.String, this.mGARRERIAMain.LoginId);
                             this.mGARRERIAMain.DBFTSERP.LoadDataSet(cmd, ds, proceduceName);
                         }
                         else
@@ -77,7 +77,7 @@ namespace GARRERIA.HRMBusiness.Common
                             this.mGARRERIAMain.DbMain.AddInParameter(cmd, "EmployeeDate", DbType.DateTime, DateTime.Now);
                             this.mGARRERIAMain.DbMain.AddInParameter(cmd, "Language", DbType.String, "vi");
                             this.mGARRERIAMain.DbMain.AddInParameter(cmd, "ProductionID", DbType.String, this.mGARRERIAMain.UserInfo.ListPrOrganizationID);
-                            this.mGARRERIAMain.DbMain.AddInParameter(cmd, "UserID", DbType.String, this.mGARRERIAMain.Language);
+                            this.mGARRERIAMain.DbMain.AddInParameter(cmd, "UserID", DbType.String, this.mGARRERIAMain.LoginId);
                             this.mGARRERIAMain.DbMain.LoadDataSet(cmd, ds, proceduceName);
                         }
                         // Config_Select holds one row per source and is created on the first
