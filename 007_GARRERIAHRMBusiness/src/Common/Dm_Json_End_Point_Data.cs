@@ -97,10 +97,10 @@ namespace GARRERIA.HRMBusiness.Common
         /// </summary>
         public override void LoadData()
         {
-            // The procedure name goes through GetSqlStringCommand, so it is sent as command text
-            // with the two date parameters.
+            // The procedure name goes through GetStoredProcCommand, so it is run as a stored
+            // procedure with the two date parameters.
             string strsql = "SPQ_GET_JSON_END_POINT_DATA";
-            DbCommand comm = this.GARRERIAMain.DbMain.GetSqlStringCommand(strsql);
+            DbCommand comm = this.GARRERIAMain.DbMain.GetStoredProcCommand(strsql);
             // Only the date part is passed; a DayStart of 10:30 on a day still covers that whole
             // day as far as the parameter goes.
             this.GARRERIAMain.DbMain.AddInParameter(comm, "@DAY_START", DbType.Date, DayStart.Date);
