@@ -233,11 +233,11 @@ namespace GARRERIA.HRMBusiness.Common
         public static string GetImageUrl(System.Data.DataRow row)
         {
             string url = string.Empty;
-            if (row.Table.Columns.Contains("HIREDDAY"))
+            if (row.Table.Columns.Contains("HIREDDAY") && row["HIREDDAY"] != DBNull.Value)
             {
                 // Difference of calendar years only, not full years served: hired in December of
-                // last year gives 1 even after a few days. A null or DBNull HIREDDAY makes
-                // Convert.ToDateTime fail here.
+                // last year gives 1 even after a few days. A DBNull HIREDDAY takes the default
+                // image below.
                 int date = System.DateTime.Now.Year - Convert.ToDateTime(row["HIREDDAY"]).Year;
                 // Only the exact code "EMP" uses the user images; every other value, empty
                 // included, uses the worker images.
