@@ -152,10 +152,9 @@ namespace GARRERIA.HRMBusiness.Common
                     getDataSource(mdatabi, row["List_Function"].ToString().Split(GARRERIA.Base.Utilities.Config.SQLSPLIT.ToCharArray()), DateTime.Now, DateTime.Now, mGARRERIAMain.UserInfo.ListPrOrganizationID, mGARRERIAMain.Language, String.Empty);
                     foreach (DataTable dt in bi.DataSet.Tables)
                     {
-                        // The inner loop runs once per List_Function entry for every loader table,
-                        // so with two functions and two tables, each table's clone and schema are
-                        // added twice.
-                        for (int i = 0; i < list_function.Length; i++)
+                        // The inner loop makes a single pass for every loader table, so each
+                        // table's clone and schema are added once.
+                        for (int i = 0; i < Math.Min(list_function.Length, 1); i++)
                         {
                             DataTable mdatatable = dt.Clone();
                             // Clone copies the columns only, with no rows, which is enough for
@@ -314,9 +313,8 @@ namespace GARRERIA.HRMBusiness.Common
             {
                 if (String.Equals(name_function, "BI_HRM_Summary_StaffList"))//1.Labour summary
                 {
-                    // This branch passes the current moment as the end date and ignores End_Date,
-                    // unlike the other branches.
-                    bi.LoadDataBiHrmSummary(Start_Date, DateTime.Now, "", "", FilterStr);
+                    // This branch passes the requested end date, like the other branches.
+                    bi.LoadDataBiHrmSummary(Start_Date, End_Date, "", "", FilterStr);
                 }
                 else if (String.Equals(name_function, "BI_HRM_Summary_Work_Seniority"))//2.Background summary
                 {
@@ -456,8 +454,7 @@ namespace GARRERIA.HRMBusiness.Common
                 {
                     Bi_Data_V2 mdatabi = bi;
                     getDataSource_V2(mdatabi, row["List_Function"].ToString().Split(GARRERIA.Base.Utilities.Config.SQLSPLIT.ToCharArray()), GARRERIAMain.Language);
-                    // Here each loader table is cloned once. The first version clones each table
-                    // once per listed function.
+                    // Here each loader table is cloned once, as in the first version.
                     foreach (DataTable dt in bi.mDataSet_Public.Tables)
                     {
                         DataTable mdatatable = dt.Clone();
