@@ -307,8 +307,8 @@ namespace GARRERIA.HRMBusiness.Common
             foreach (DataRow dr in this.DataTable.Rows)
             {
                 // Only added or modified rows are checked; unchanged rows pass even if their
-                // organization or business unit is empty. Deleted rows also reach this check.
-                if (dr.RowState != DataRowState.Unchanged)
+                // organization or business unit is empty. Deleted rows are skipped.
+                if (dr.RowState != DataRowState.Unchanged && dr.RowState != DataRowState.Deleted)
                 {
                     // ToString turns a DBNull into an empty string, so null, empty and
                     // whitespace-only values all fail here. The first failing row stops the check,
