@@ -106,9 +106,13 @@ namespace GARRERIA.HRMBusiness.Common
 
         public void LoadDataByStep()
         {
-            // Only records with the CANCEL step status are loaded, ordered by insert_time. Unlike
-            // LoadData, the table is not cleared first.
+            // Only records with the CANCEL step status are loaded, ordered by insert_time. As in
+            // LoadData, the table is cleared first.
             string strSQL = Hrm_Bi_Strategic_Staffing_HistoryMap.Hrm_Bi_Strategic_Staffing_History_SelectByfr_key_step(base.TableName, GARRERIA.HRMBusiness.JobOfferManagement.Job_Tran_Status.CANCEL, "insert_time");
+            if (base.DataTable != null)
+            {
+                base.DataTable.Clear();
+            }
             DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(strSQL);
             GARRERIAMain.DbMain.LoadDataSet(cmd, base.DataSet, base.TableName);
             base.DataTable = base.DataSet.Tables[base.TableName];
