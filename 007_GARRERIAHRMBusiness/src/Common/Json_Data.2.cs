@@ -20,13 +20,13 @@ namespace GARRERIA.HRMBusiness.Common
         {
 			var param = new string[9];
 			param[0] = "SELECT JOB.* FROM APP_EMP_JCF_RQS JOB WHERE 1 = 1 ";
-			param[1] = PrKeys == string.Empty ? "AND JOB.Application_JCF_RQS_Id IN [PRKEYS]" : "AND JOB.Application_JCF_RQS_Id IN (SELECT Application_JCF_RQS_Id FROM APP_EMP_JCF_RQS WHERE FR_KEY = @PRKEYS)";
+			param[1] = PrKeys != string.Empty ? "AND JOB.Application_JCF_RQS_Id IN (SELECT Application_JCF_RQS_Id FROM APP_EMP_JCF_RQS WHERE FR_KEY = @PRKEYS)" : "";
 			param[2] = " AND JOB.Status_Id <> '";
 			param[3] = Job_Tran_Status.CANCEL;
-			param[4] = "AND (JOB.Status_Id = @Job_Tran_Status_Id) AND JOB.Status_Id <> @Job_Tran_Status_CANCEL";
-			param[5] = ((GARRERIAMainBase)GARRERIAMain).UserInfo.EmployeeId;
+			param[4] = "' AND (JOB.Status_Id = @Job_Tran_Status_Id) AND JOB.Status_Id <> @Job_Tran_Status_CANCEL";
+			param[5] = " ";
 			param[6] = "AND HEMP.Employee_Id= @EMPLOYEE_ID";
-			param[7] = PrKeys != string.Empty ? "[PRKEYS]" : "";
+			param[7] = " ";
 			param[8] = "AND APP.FR_KEY= @Employee_Id";
 			var query = string.Concat(param);
 			// The requester join, status, step and date filters are added only when PrKeys is
