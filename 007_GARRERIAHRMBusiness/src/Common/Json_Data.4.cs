@@ -50,10 +50,10 @@ namespace GARRERIA.HRMBusiness.Common
             // Strips every "TypeName." prefix so the excluded entries match bare column names.
             string excludedList = objectBase.ExcludedFieldList.Replace(objectBase.GetType().Name + ".", "");
             char[] splitChars = "."[0].ToString().ToCharArray();
-            // Splitting on '.' gives one name per excluded column, and any piece that still holds
+            // Splitting on '.' gives one name per excluded column, and any piece that equals
             // the type name is dropped. For type Employee, "Employee.Salary.Employee.Bonus"
             // becomes "Salary.Bonus" after the prefix is removed, then the list Salary, Bonus.
-            var arrList = excludedList.Split(splitChars).Select(p => p).Where(a => a.Contains(objectBase.GetType().Name) == false).ToList();
+            var arrList = excludedList.Split(splitChars).Select(p => p).Where(a => a.Equals(objectBase.GetType().Name) == false).ToList();
             // Only Modified and Deleted rows are checked; Added, Unchanged and Detached rows add
             // nothing to the result.
             foreach (DataRow item in objectBase.DataTable.Rows)
