@@ -199,7 +199,7 @@ namespace GARRERIA.HRMBusiness.Common
             }
 
             string SQLCommand = "SELECT DIM_MEASURE_CODE" +
-                                (string.IsNullOrEmpty(TF) ? "" : ", ROW_NUMBER() OVER(ORDER BY CASE DIM_MEASURE_CODE WHEN " + TF + " THEN 1 END DESC) as ROW_NUM")+
+                                (string.IsNullOrEmpty(TF) ? "" : ", ROW_NUMBER() OVER(ORDER BY CASE WHEN DIM_MEASURE_CODE IN (" + TF + ") THEN 1 END DESC) as ROW_NUM")+
                                 " FROM TBL_BUS_FACT_DATA";
 
             DbCommand cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(SQLCommand.ToString());
@@ -207,8 +207,12 @@ namespace GARRERIA.HRMBusiness.Common
             {
                 while (dt.Read())
                 {
-                    // Adds one entry per row read; the list is not de-duplicated here.
-                    List.Add(dt["DIM_MEASURE_CODE"].ToString());
+                    // Adds each code once, keeping the order of its first appearance.
+                    string code = dt["DIM_MEASURE_CODE"].ToString();
+                    if (!List.Contains(code))
+                    {
+                        List.Add(code);
+                    }
                 }
             }
             return List;
