@@ -285,11 +285,13 @@ namespace GARRERIA.HRMBusiness.Common
                // "Q" run fires once a year.
                bool isEndDateQuaterOf = date.Date == new DateTime(date.Year ,6 , 30);
 
-               // Each call returns an error message instead of throwing, and the result is not
-               // checked, so one failing measure does not stop the remaining ones.
+               // Each call returns an error message instead of throwing, and the messages are
+               // collected and returned, so one failing measure does not stop the remaining ones.
+               List<string> errors = new List<string>();
                foreach (var prow in dtDayMeasureDef)
                {
                    string result = this.UspRptAggregationEngine(date, date, prow["measure_id"].ToString(), "D");
+                   if (!string.IsNullOrEmpty(result)) errors.Add(result);
                }
 
                if (isMonday)
@@ -301,6 +303,7 @@ namespace GARRERIA.HRMBusiness.Common
                    foreach (var prow in dtWeeklyMeasureDef)
                    {
                        string result = this.UspRptAggregationEngine(fDate, tDate, prow["measure_id"].ToString(), "W");
+                       if (!string.IsNullOrEmpty(result)) errors.Add(result);
                    }
                }
                
@@ -311,6 +314,7 @@ namespace GARRERIA.HRMBusiness.Common
                    foreach (var prow in dtMonthyMeasureDef)
                    {
                        string result = this.UspRptAggregationEngine(fDate, tDate, prow["measure_id"].ToString(), "M");
+                       if (!string.IsNullOrEmpty(result)) errors.Add(result);
                    }
                }
 
@@ -323,11 +327,12 @@ namespace GARRERIA.HRMBusiness.Common
                    foreach (var prow in dtQuaterlyMeasureDef)
                    {
                        string result = this.UspRptAggregationEngine(fDate, tDate, prow["measure_id"].ToString(), "Q");
+                       if (!string.IsNullOrEmpty(result)) errors.Add(result);
                    }
                }
 
 
-               return "";
+               return string.Join(Environment.NewLine, errors);
            }
            catch (Exception ex)
            {
