@@ -72,7 +72,7 @@ namespace GARRERIA.HRMBusiness.Common.SAP
             if (!string.IsNullOrEmpty(PROJECT_ID))
             {
                 // Only orders with issued quantity above zero are loaded, so an ERP order with
-                // zero issued quantity is not in DataTable and is treated as new by Update_OWOR.
+                // zero issued quantity is not in DataTable after this load.
                 strQuery = SQLGlobal.CombineQuery(strQuery, "WHERE [PROJECT_ID] = @PROJECT_ID AND ISSUEQTY > 0");
             }
             else
@@ -81,9 +81,10 @@ namespace GARRERIA.HRMBusiness.Common.SAP
             }
                 
             System.Data.Common.DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(strQuery);
-            // The parameter is always added, even when the query has no @PROJECT_ID, and
+            // The parameter is added only when the query has @PROJECT_ID, and
             // PROJECT_ID is a string passed as Int32, so a non-numeric value fails at execution.
-            GARRERIAMain.DbMain.AddInParameter(cmd, "PROJECT_ID", DbType.Int32, PROJECT_ID);
+            if (!string.IsNullOrEmpty(PROJECT_ID))
+                GARRERIAMain.DbMain.AddInParameter(cmd, "PROJECT_ID", DbType.Int32, PROJECT_ID);
             if (DataTable != null)
             {
                 // Clearing before the reload keeps rows that no longer pass the filter from
@@ -102,9 +103,18 @@ namespace GARRERIA.HRMBusiness.Common.SAP
             System.Data.Common.DbCommand cmd = GARRERIAMain.DBFTSERP.GetSqlStringCommand(SQL);
             GARRERIAMain.DBFTSERP.AddInParameter(cmd, "PROJECT_ID", DbType.Int32, PROJECT_ID);
             System.Data.DataTable dt = GARRERIAMain.DBFTSERP.LoadDataTable(cmd, "#DATATABLE");
-            // LoadData runs after the ERP read and clears the local table first, so rows edited
+            // The project's local orders are reloaded after the ERP read, whatever their issued
+            // quantity, and the local table is cleared first, so rows edited
             // below are not saved here; the caller must persist DataTable to keep the refresh.
-            LoadData();
+            var strLocal = SQLGlobal.CombineQuery(SQLGlobal.CombineQuery("SELECT * FROM", TableName), "WHERE [PROJECT_ID] = @PROJECT_ID");
+            System.Data.Common.DbCommand cmdLocal = GARRERIAMain.DbMain.GetSqlStringCommand(strLocal);
+            GARRERIAMain.DbMain.AddInParameter(cmdLocal, "PROJECT_ID", DbType.Int32, PROJECT_ID);
+            if (DataTable != null)
+            {
+                DataTable.Clear();
+            }
+            GARRERIAMain.DbMain.LoadDataSet(cmdLocal, DataSet, TableName);
+            DataTable = DataSet.Tables[TableName];
             if (dt.Rows.Count > 0)
             {
                 foreach (System.Data.DataRow row in dt.Rows)
@@ -121,13 +131,12 @@ namespace GARRERIA.HRMBusiness.Common.SAP
                         rowNew["PLANQTY"] = Convert.ToDecimal(row["PLANQTY"]);
                         rowNew["COMPTQTY"] = Convert.ToDecimal(row["COMPTQTY"]);
                         rowNew["ISSUEQTY"] = Convert.ToDecimal(row["ISSUEQTY"]);
-                        // Convert.ToDateTime throws on DBNull, so any ERP order without a close,
-                        // start or due date stops the whole refresh partway, leaving earlier rows
-                        // changed.
+                        // A DBNull close date is copied as DBNull, so an ERP order that is still
+                        // open keeps its close date empty.
                         rowNew["CREATEDATE"] = Convert.ToDateTime(row["CREATEDATE"]);
                         rowNew["DUEDATE"] = Convert.ToDateTime(row["DUEDATE"]);
                         rowNew["STARTDATE"] = Convert.ToDateTime(row["STARTDATE"]);
-                        rowNew["CLOSEDATE"] = Convert.ToDateTime(row["CLOSEDATE"]);
+                        rowNew["CLOSEDATE"] = row["CLOSEDATE"] == DBNull.Value ? (object)DBNull.Value : Convert.ToDateTime(row["CLOSEDATE"]);
                         rowNew["PROJECT_ID"] = row["PROJECT_ID"];
                         rowNew["ITEMCODE"] = row["ITEMCODE"];
                     }
@@ -143,7 +152,7 @@ namespace GARRERIA.HRMBusiness.Common.SAP
                         rowNew["CREATEDATE"] = Convert.ToDateTime(row["CREATEDATE"]);
                         rowNew["DUEDATE"] = Convert.ToDateTime(row["DUEDATE"]);
                         rowNew["STARTDATE"] = Convert.ToDateTime(row["STARTDATE"]);
-                        rowNew["CLOSEDATE"] = Convert.ToDateTime(row["CLOSEDATE"]);
+                        rowNew["CLOSEDATE"] = row["CLOSEDATE"] == DBNull.Value ? (object)DBNull.Value : Convert.ToDateTime(row["CLOSEDATE"]);
                         rowNew["PROJECT_ID"] = row["PROJECT_ID"];
                         rowNew["ITEMCODE"] = row["ITEMCODE"];
                         DataTable.Rows.Add(rowNew);
