@@ -119,6 +119,7 @@ namespace GARRERIA.HRMBusiness.Common.SAP
         {
             string strSQL = "PELTAVEL_Query_Sch_GetByProperty";
             DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(strSQL);
+            dbCommand.CommandType = CommandType.StoredProcedure;
             GARRERIAMain.DbMain.AddInParameter(dbCommand, "Doc_Entry", DbType.String, listDocEntry);
             // Clearing first stops rows from an earlier load staying in the table alongside the
             // new result, because LoadDataSet fills into the existing table of that name.
@@ -139,7 +140,7 @@ namespace GARRERIA.HRMBusiness.Common.SAP
             string sql = @"SELECT T0.DocEntry, T0.DocNum, T0.ItemCode, T0.DueDate, T0.PlannedQty,T0.ProdName, T0.CmpltQty, T0.RjctQty, T0.Warehouse, T0.StartDate, T0.EndDate
                             FROM EVVOZA_DWA.[WOR] T0
                             WHERE T0.DocEntry in {0}";
-            DbCommand dbCommand = GARRERIAMain.DBFTSERP.GetSqlStringCommand(sql);
+            DbCommand dbCommand = GARRERIAMain.DBFTSERP.GetSqlStringCommand(string.Format(sql, listDocEntry));
             GARRERIAMain.DBFTSERP.AddInParameter(dbCommand, "Doc_Entry", DbType.String, listDocEntry);
             DataTable sapTransfer_Dmg = GARRERIAMain.DBFTSERP.LoadDataTable(dbCommand, "OIGN");
             // The local rows for the same entry list are reloaded before the loop, so the matching
@@ -187,9 +188,9 @@ namespace GARRERIA.HRMBusiness.Common.SAP
             r["RjctQty"] = Convert.ToDecimal(row["RjctQty"]);
             r["ItemCode"] = row["ItemCode"];
             r["DueDate"] = row["DueDate"];
-            r["ProdName"] = Convert.ToInt32(row["ProdName"]);
+            r["ProdName"] = row["ProdName"];
             r["Uom"] = Convert.ToDecimal(row["Uom"]);
-            r["Warehouse"] = Convert.ToInt32(row["Warehouse"]);
+            r["Warehouse"] = row["Warehouse"];
             r["IssuedQty"] = Convert.ToInt32(row["IssuedQty"]);
             r["TimeConsump"] = Convert.ToInt32(row["TimeConsump"]);
             r["CostTotal"] = Convert.ToDecimal(row["CostTotal"]);
@@ -197,9 +198,9 @@ namespace GARRERIA.HRMBusiness.Common.SAP
             r["TreeType"] = Convert.ToDecimal(row["TreeType"]);
             r["CloseData"] = Convert.ToDecimal(row["CloseData"]);
             r["CreateDate"] = Convert.ToDateTime(row["CreateDate"]);
-            r["CreateTime"] = Convert.ToDateTime(row["CreateTime"]);
+            r["CreateTime"] = Convert.ToInt32(row["CreateTime"]);
             r["CreateTS"] = Convert.ToDecimal(row["CreateTS"]);
-            r["UpdateDate"] = Convert.ToDecimal(row["UpdateDate"]);
+            r["UpdateDate"] = Convert.ToDateTime(row["UpdateDate"]);
             r["UpdateTime"] = Convert.ToDecimal(row["UpdateTime"]);
             r["UpdateTS"] = Convert.ToDecimal(row["UpdateTS"]);
             r["StartDate"] = row["StartDate"];
