@@ -30,9 +30,9 @@ namespace GARRERIA.HRMBusiness.Digital
         public Dg_Periodic_Reports(GARRERIAMain ftsmain, bool isEmpty)
             : base(ftsmain, @"DG_PERIODIC_REPORTS")
         {
-            // Data is loaded here only when isEmpty is true, and it happens before the fields are
+            // Data is loaded here only when isEmpty is false, and it happens before the fields are
             // built.
-            if (isEmpty) LoadData();
+            if (!isEmpty) LoadData();
 
             //Tạo cấu trúc Fields của bảng
             LoadFields();
@@ -42,7 +42,7 @@ namespace GARRERIA.HRMBusiness.Digital
             : base(ftsmain, @"DG_PERIODIC_REPORTS", NoDanhmuc)
         {
             // Same order as the constructor above, with NoDanhmuc passed on to the base.
-            if (isEmpty) LoadData();
+            if (!isEmpty) LoadData();
 
             //Tạo cấu trúc Fields của bảng
             LoadFields();
