@@ -75,7 +75,7 @@ namespace GARRERIA.HRMBusiness.Digital
         /// </summary>
         private string GetAutoNo()
         {
-            object objAuto = GARRERIAMain.DbMain.ExecuteScalar(GARRERIAMain.DbMain.GetSqlStringCommand("SELECT MAX(AUTONO) FROM AT57 WHERE AUTONO <> '**************'"));
+            object objAuto = GARRERIAMain.DbMain.ExecuteScalar(GARRERIAMain.DbMain.GetSqlStringCommand("SELECT TOP 1 AUTONO FROM AT57 WHERE AUTONO <> '**************' ORDER BY LEN(AUTONO) DESC, AUTONO DESC"));
 
             if (objAuto != null)
             {
