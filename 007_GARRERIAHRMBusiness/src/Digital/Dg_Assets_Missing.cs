@@ -181,6 +181,7 @@ namespace GARRERIA.HRMBusiness.Digital
             DbCommand dbCommand = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(sql);
 
             ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(dbCommand, "@FR_KEY", DbType.AnsiString, fr_key.ToString());
+            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(dbCommand, "@TYPE_ASSET", DbType.AnsiString, this.TYPE_ASSET);
             ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(dbCommand, this.DataSet, base.TableName);
             base.DataTable = this.DataSet.Tables[base.TableName];
         }
