@@ -91,11 +91,10 @@ namespace GARRERIA.HRMBusiness.Digital
             {
                 base.DataTable.Clear();
             }
-            // Unlike the exact match in Dg_Assets_Missing, FR_KEY is matched as a substring, so
-            // "12" also returns rows for "112" or "123". An empty key matches every row, and a
-            // null fr_key throws on ToString.
+            // As in Dg_Assets_Missing, FR_KEY is matched exactly. A null fr_key throws on
+            // ToString.
             string sql = string.Format(@"{0} 
-                         WHERE FR_KEY like '%'+@FR_KEY+'%' "
+                         WHERE FR_KEY = @FR_KEY "
             , GetSql(@"select A.*"));
             DbCommand cmd = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(sql);
 
