@@ -88,9 +88,9 @@ namespace GARRERIA.HRMBusiness.Digital
         /// </summary>
         private string GetNewID()
         {
-            // MAX works on the stored string values, so the result is the largest code in text
-            // order.
-            object objMaxID = this.GARRERIAMain.DbMain.ExecuteScalar(this.GARRERIAMain.DbMain.GetSqlStringCommand("SELECT MAX(ShiftID) FROM Dg_Dm_Shift"));
+            // Codes are ordered by length first and then by text, so the result is the longest
+            // code that is largest in text order.
+            object objMaxID = this.GARRERIAMain.DbMain.ExecuteScalar(this.GARRERIAMain.DbMain.GetSqlStringCommand("SELECT TOP 1 ShiftID FROM Dg_Dm_Shift ORDER BY LEN(ShiftID) DESC, ShiftID DESC"));
             if ((objMaxID != null) && (objMaxID != DBNull.Value))
             {
                 try
