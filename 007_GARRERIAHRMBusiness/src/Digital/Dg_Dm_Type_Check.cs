@@ -20,12 +20,12 @@ namespace GARRERIA.HRMBusiness.Digital
         }
 
         /// <summary>
-        /// Data is loaded only when isEmpty is true, and always before the field list is built.
+        /// Data is loaded only when isEmpty is false, and always before the field list is built.
         /// </summary>
         public Dg_Dm_Type_Check(GARRERIAMain ftsmain, bool isEmpty)
             : base(ftsmain, "Dg_Dm_Type_Check")
         {
-            if (isEmpty != false)
+            if (isEmpty == false)
             {
                 this.LoadData();
             }
