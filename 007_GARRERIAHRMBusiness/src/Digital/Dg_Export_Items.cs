@@ -16,8 +16,8 @@ namespace GARRERIA.HRMBusiness.Digital
     public partial class Dg_Export_Items : GARRERIA.Base.Classes.ObjectBase
     {
         //Defind Properties
-        public DateTime Start;
-        public DateTime End;
+        public DateTime Start = new DateTime(1900, 1, 1, 0, 0, 0);
+        public DateTime End = new DateTime(1900, 1, 1, 0, 0, 0);
         public string Job_Tran_Status_Id;
         public string PrkeyList;
         public bool IsViewer;
@@ -497,6 +497,11 @@ namespace GARRERIA.HRMBusiness.Digital
         //hàm lấy mã chứng từ
         public void GetPr_key(DataRow row)
         {
+            GetPr_key(row, null);
+        }
+
+        private void GetPr_key(DataRow row, DbTransaction tran)
+        {
             int max_pr_key_number = 0;
             string department_code = String.Empty;
             DateTime proceed_on = DateTime.Today;
@@ -523,13 +528,12 @@ namespace GARRERIA.HRMBusiness.Digital
             string auto_key_syntax = department_code + proceed_on.ToString(Globals.StringManager.GetString("Dg_Export_Detail___842583", "yyyyMMdd")) + Globals.StringManager.GetString("Dg_Export_Detail___776347", "KY");
 
             // Takes the highest running number for today's key prefix under update and
-            // serializable locks, so the range stays locked while the next number is issued and
-            // saved. Without those hints two saves in the same transaction window could read the
-            // same maximum and create duplicate keys.
-            string db_get_key = Globals.StringManager.GetString("Dg_Export_Detail___915840", "SELECT MAX(Data_Pr_Key) FROM Digital_Export WITH (updlock, serializable) WHERE Pr_Key LIKE @Pr_Key");
+            // serializable locks. When a transaction is given, the range stays locked until it
+            // ends, so two saves cannot read the same maximum and create duplicate keys.
+            string db_get_key = Globals.StringManager.GetString("Dg_Export_Detail___915840", "SELECT MAX(CAST(Data_Pr_Key AS INT)) FROM Digital_Export_Items WITH (updlock, serializable) WHERE Pr_Key LIKE @Pr_Key");
             DbCommand db = GARRERIAMain.DbMain.GetSqlStringCommand(db_get_key);
             GARRERIAMain.DbMain.AddInParameter(db, Globals.StringManager.GetString("Dg_Export_Detail___916586", "Pr_Key"), DbType.String, auto_key_syntax + Globals.StringManager.GetString("Dg_Export_Detail___337169", "%"));
-            object pr_key = GARRERIAMain.DbMain.ExecuteScalar(db);
+            object pr_key = tran == null ? GARRERIAMain.DbMain.ExecuteScalar(db) : GARRERIAMain.DbMain.ExecuteScalar(db, tran);
 
             // nếu pr_key trước đó đã có số thứ tự lớn nhất
             if (pr_key != null)
@@ -551,6 +555,18 @@ namespace GARRERIA.HRMBusiness.Digital
                 // A NULL maximum means no entry exists yet for this prefix, so numbering starts at
                 // 1.
                 max_pr_key_number = 1;
+            }
+            // Numbers already issued to unsaved rows with the same prefix are skipped.
+            int pending;
+            foreach (DataRow other in DataTable.Rows)
+            {
+                if (other != row && other.RowState == DataRowState.Added &&
+                    other[Globals.StringManager.GetString("Dg_Export_Detail___916586", "Pr_Key")].ToString().StartsWith(auto_key_syntax) &&
+                    int.TryParse(other[Globals.StringManager.GetString("Dg_Export_Detail___127624", "Data_Pr_Key")].ToString(), out pending) &&
+                    pending >= max_pr_key_number)
+                {
+                    max_pr_key_number = pending + 1;
+                }
             }
             // Data_Pr_Key keeps the bare running number that the next MAX lookup reads back, and
             // Pr_Key keeps the full composed key.
@@ -612,7 +628,7 @@ namespace GARRERIA.HRMBusiness.Digital
                     if (row[Globals.StringManager.GetString("Dg_Export_Detail___916586", "Pr_Key")].ToString() == Globals.StringManager.GetString("Dg_Export_Detail___737125", "direct-key") ||
                         string.IsNullOrEmpty(row[Globals.StringManager.GetString("Dg_Export_Detail___916586", "Pr_Key")].ToString()))
                     {
-                        GetPr_key(row);
+                        GetPr_key(row, tran);
                     }
                     row[Globals.StringManager.GetString("Dg_Export_Detail___476146", "PROCEED_ON")] = updateDate;
                     row[Globals.StringManager.GetString("Dg_Export_Detail___344747", "Created_By")] = GARRERIAMain.UserInfo.UserID;
