@@ -92,14 +92,12 @@ namespace GARRERIA.HRMBusiness.Digital
             // as equal and never show up as a change.
             string comment = string.Empty;
             DataTable dt = LoadDataByFrkeyS(nRow["fr_key"]);
-            // Only a result with two or more rows yields a change note, so a parent document whose
-            // query returns a single row always produces an empty comment.
-            if (dt.Rows.Count > 1)
+            // Any result with at least one row yields a change note.
+            if (dt.Rows.Count > 0)
             {
-                // The stored record is taken from the second row (index 1), not the first; with
-                // zero or one row returned, the method never compares anything and returns an
-                // empty string.
-                DataRow oldRow = dt.Rows[1];
+                // The stored record is taken from the first row (index 0); with zero rows
+                // returned, the method never compares anything and returns an empty string.
+                DataRow oldRow = dt.Rows[0];
                 //Thay đổi id người bàn giao dữ liệu IM
                 if (!nRow["id_auth_im"].ToString().Equals(oldRow["id_auth_im"].ToString())
                     || !nRow["nm_auth_im"].ToString().Equals(oldRow["nm_auth_im"].ToString()))
