@@ -20,8 +20,8 @@ namespace GARRERIA.HRMBusiness.Digital
         public Dg_Handover_Tank(GARRERIAMain ftsmain, bool isEmpty, bool NoDanhmuc)
             : base(ftsmain, "Dg_Handover_Tank", NoDanhmuc)
         {
-            // Data is loaded only when isEmpty is true, the opposite of what the name reads as.
-            if (isEmpty)
+            // Data is loaded only when isEmpty is false.
+            if (!isEmpty)
                 LoadData();
             LoadFields();
         }
