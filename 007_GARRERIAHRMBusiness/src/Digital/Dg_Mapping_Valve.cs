@@ -28,7 +28,7 @@ namespace GARRERIA.HRMBusiness.Digital
         public Dg_Mapping_Valve(GARRERIAMain ftsmain, bool isEmpty)
             : base(ftsmain, CTableName.TABLE__DG_MAPPING_VALUE)
         {
-            if (isEmpty)
+            if (!isEmpty)
             {
                 this.LoadData();
             }
@@ -41,7 +41,7 @@ namespace GARRERIA.HRMBusiness.Digital
         public Dg_Mapping_Valve(GARRERIAMain ftsmain, bool nodanhmuc, bool isEmpty)
             : base(ftsmain, CTableName.TABLE__DG_MAPPING_VALUE, nodanhmuc)
         {
-            if (isEmpty)
+            if (!isEmpty)
             {
                 this.LoadData();
             }
