@@ -169,10 +169,10 @@ namespace GARRERIA.HRMBusiness.Digital
             // employee id.
             row["Id"] = Guid.NewGuid();
             row["Note"] = "";
-            row["ShipId"] = "";
+            row["ShipId"] = DBNull.Value;
             row["CodeShip"] = 0;
-            row["ShipDate"] = 0;
-            row["PortId"] = 0;
+            row["ShipDate"] = DBNull.Value;
+            row["PortId"] = DBNull.Value;
             row["CreatedBy"] = GARRERIAMain.UserInfo.EmployeeId;
             row["CreatedDate"] = DateTime.Now;
             row["CreatedDateString"] = DateTime.Now;
