@@ -414,7 +414,7 @@ namespace GARRERIA.HRMBusiness.Digital
             // Example: User_Id "U1" with a Date_Plan on day 5 of month 3 of a year ending in 24
             // gives the prefix "U1050324-".
             string strid = string.Concat(id, dateSortFor.ToString("ddMMyy"), "-");
-            string strsql = "Select Max(isnull(PR_Key, 0)+1) as Pr_Key from Dg_Plan_Ex_Im WHERE Pr_Key like @Pr_Key";
+            string strsql = "Select Max(cast(isnull(Pr_Key_Source, 0) as bigint)) as Pr_Key from Dg_Plan_Ex_Im WHERE Pr_Key like @Pr_Key";
             DbCommand c = GARRERIAMain.DbMain.GetSqlStringCommand(strsql);
             // The LIKE pattern is the prefix plus "_%", so only keys that have at least one
             // character after the "-" are searched.
@@ -586,6 +586,8 @@ namespace GARRERIA.HRMBusiness.Digital
 			declare @User_Id nvarchar(100);
 			declare @IsGrant int;
 			set @Now = getdate();
+			set @User_Id = @Cur_User_Id;
+			select @IsGrant = count(*) from Emp_Qtrinh_Congtac where Ins_Employee_Id = @User_Id and Job_Positions_Id in (4432,24301)
             ";
             if (string.IsNullOrEmpty(Pr_Key_Source))
             {
@@ -619,6 +621,7 @@ namespace GARRERIA.HRMBusiness.Digital
             }
             DbCommand command = ftsmain.DbMain.GetSqlStringCommand(sql);
             ftsmain.DbMain.AddInParameter(command, "Pr_Key_Ref", DbType.String, Pr_Key_Source);
+            ftsmain.DbMain.AddInParameter(command, "Cur_User_Id", DbType.String, ftsmain.UserInfo.UserID);
             ftsmain.DbMain.AddInParameter(command, "Job_Tran_Id", DbType.String, job_tran_id);
             // Date_Plan is bound only for the branch whose SQL uses it, and it must be text that
             // Convert.ToDateTime can read.
@@ -640,6 +643,7 @@ namespace GARRERIA.HRMBusiness.Digital
 				declare @User_Id nvarchar(100);
 				declare @IsGrant int;
 				set @Now = getdate();
+				set @User_Id = @Cur_User_Id;
 
 				
 					select @IsGrant = count(*) from Emp_Qtrinh_Congtac where Ins_Employee_Id = @User_Id and Job_Positions_Id in (4432,24301)
@@ -648,11 +652,12 @@ namespace GARRERIA.HRMBusiness.Digital
 
 	        select Pr_Key,Pr_Organization_Id,Edu_Program_Id,Start_Plan, 
 	        @Date_Plan+Start_Plan as Start,@Date_Plan+End_Plan as [End]from Dg_Plan_Ex_Im where Job_Tran_Id=@Job_Tran_Id and (@Date_Plan+End_Plan >= @Now )
-            and Pr_Organization_Id in (select * from GARRERIA_USER_GROUP_LISTORG(@User_Id)) or (@User_Id='Admin') or(@IsGrant=1)
+            and (Pr_Organization_Id in (select * from GARRERIA_USER_GROUP_LISTORG(@User_Id)) or (@User_Id='Admin') or(@IsGrant=1))
             ";
             DbCommand command = ftsmain.DbMain.GetSqlStringCommand(sql);
             ftsmain.DbMain.AddInParameter(command, "Date_Plan", DbType.DateTime, Convert.ToDateTime(Date_Plan));
             ftsmain.DbMain.AddInParameter(command, "Job_Tran_Id", DbType.String, job_tran_id);
+            ftsmain.DbMain.AddInParameter(command, "Cur_User_Id", DbType.String, ftsmain.UserInfo.UserID);
             return ftsmain.DbMain.ExecuteScalar(command);
         }
         /// <summary>
