@@ -162,7 +162,7 @@ namespace GARRERIA.HRMBusiness.Digital
             }
             if (!string.IsNullOrEmpty(listFrKey))
             {
-                return "AND PR_KEY IN (SELECT PR_KEY FROM HR_TRA_JOB_TRANSACTION WHERE JOB_TRAN_STATUS_ID = '03')";
+                return string.Concat("AND PR_KEY IN (SELECT PR_KEY FROM HR_TRA_JOB_TRANSACTION WHERE JOB_TRAN_STATUS_ID = '03' AND ',' + ", GARRERIAMain.BuildParameterName("JOB_TRAN_REF_KEYS"), " + ',' LIKE '%,' + PR_KEY + ',%')");
             }
             return string.Empty;
         }
@@ -519,8 +519,8 @@ namespace GARRERIA.HRMBusiness.Digital
         /// <summary>
         /// Builds the next key as prefix + PLAN_DATE as yyyyMMdd + "001" + sequence. For example,
         /// with prefix P and PLAN_DATE formatted as 20240105, the search is LIKE 'P20240105001%'.
-        /// If the highest existing key is not a plain integer, it lands in the catch and the
-        /// sequence becomes 1, giving 'P202401050011'.
+        /// If what follows the prefix in the highest existing key is not a plain integer, it lands
+        /// in the catch and the sequence becomes 1, giving 'P202401050011'.
         /// </summary>
         public void GetPr_key(DataRow row)
         {
@@ -540,7 +540,7 @@ namespace GARRERIA.HRMBusiness.Digital
             // and the catch turns that into 1.
             if (val != null)
             {
-                try { intMax = Convert.ToInt32(val) + 1; }
+                try { intMax = Convert.ToInt32(val.ToString().Substring(s.Length)) + 1; }
                 catch (Exception) { intMax = 1; }
             }
             else intMax = 1;
