@@ -94,7 +94,7 @@ namespace GARRERIA.HRMBusiness.Digital
                     sqlCondittion = sqlCondittion + " and " + this.GARRERIAMain.IdManager.GetFilterBranchOnUser(this.TableName, this.GARRERIAMain.UserInfo.OrganizationID) + " and " + this.GARRERIAMain.OrgManager.GetOrgFilter(this.TableName, this.GARRERIAMain.UserInfo.OrganizationID, this.GARRERIAMain.UserInfo.UserID);
             }
             //Lọc theo id
-            if (this.IdField.Length > 0) sqlCondittion = sqlCondittion + " and " + this.IdField;
+            if (this.IdField.Length > 0) sqlCondittion = sqlCondittion + " order by " + this.IdField;
 
             // Clearing keeps the table's columns but drops old rows, so the fill below does not
             // mix them with the new result.
@@ -102,6 +102,8 @@ namespace GARRERIA.HRMBusiness.Digital
 
 
             this.GARRERIAMain.DbMain.LoadDataSet(this.GARRERIAMain.DbMain.GetSqlStringCommand(sqlCondittion), this.DataSet, this.TableName);
+
+            this.DataTable = this.DataSet.Tables[this.TableName];
 
             // Lookup tables are attached before RefreshDm runs.
             this.LoadOtherDm();//Load danh mục
