@@ -152,7 +152,7 @@ namespace GARRERIA.HRMBusiness.Digital
             {
                 this.DataTable.Clear();
             }
-            string sqlcmd = DataUtil.StringFormat("Select * from {0} where {1}='N'", TableName, "Delete_Flag");
+            string sqlcmd = DataUtil.StringFormat("Select * from {0} where {1}={2} and {3}='N'", TableName, "Plan_Id", GARRERIAMain.BuildParameterName("Fr_Key"), "Delete_Flag");
             if (this.DataTable != null)
             {
                 // Ordering by Org_Id is added only when a table from an earlier load already has
