@@ -111,9 +111,9 @@ namespace GARRERIA.HRMBusiness.Digital.Dg_Print
 				// Start time is the request date plus the hour and minute. For example, a date at
 				// midnight with start 8 and minute 30 gives 08:30 on that date.
 				myRow["org"] = System.Convert.ToDateTime(myRow["fromdate"]).AddHours(System.Convert.ToInt16(myRow["start_hour"])).AddMinutes(System.Convert.ToInt16(myRow["start_minute"]));
-				if (System.Convert.ToInt16(myRow["start_hour"]) > System.Convert.ToInt16(myRow["end_hour"]))
-				{ myRow["org"] = System.Convert.ToDateTime(myRow["org"]).AddDays(1); }
 				myRow["ed"] = System.Convert.ToDateTime(myRow["fromdate"]).AddHours(System.Convert.ToInt16(myRow["end_hour"])).AddMinutes(System.Convert.ToInt16(myRow["end_minute"]));
+				if (System.Convert.ToInt16(myRow["start_hour"]) > System.Convert.ToInt16(myRow["end_hour"]))
+				{ myRow["ed"] = System.Convert.ToDateTime(myRow["ed"]).AddDays(1); }
 
 				//Description
 				string desc = myRow["description"] == null ? "" : myRow["description"].ToString();
@@ -130,7 +130,7 @@ namespace GARRERIA.HRMBusiness.Digital.Dg_Print
 				myRow["docstart_date_description"] = start;
 				string end = myRow["end_date_description"] == null ? "" : myRow["end_date_description"].ToString();
 				end = string.Concat("  ", end);
-				if (!string.IsNullOrEmpty(myRow["start_date_description"].ToString()))
+				if (!string.IsNullOrEmpty(myRow["end_date_reason"].ToString()))
 				{
 					end = string.Concat(end, "; ", JoinWords(myRow["end_date_reason"].ToString()));
 				}
