@@ -101,7 +101,7 @@ namespace GARRERIA.HRMBusiness.Digital.Dg_Print
             {
                 //Trường hợp ko truyền vào pr_key => query all
                 cmd_Text = @"select Distinct a.*
-                            from shift_handover a";
+                            from dg_shift_handover_tbl a";
                 this.cmd = GARRERIAMain.DbMain.GetSqlStringCommand(cmd_Text);
                 data_Header = GARRERIAMain.DbMain.LoadDataTable(cmd, tablename);
             }
@@ -117,6 +117,12 @@ namespace GARRERIA.HRMBusiness.Digital.Dg_Print
                 // rows are loaded.
                 this.pr_Key = data_Header_Row["pr_key"].ToString();
                 pr_Key_Fst = data_Header_Row["emp_manage_id"].ToString();
+            }
+
+            if (data_Header_Row == null)
+            {
+                mDataSet.Tables.Add(data_Header);
+                return;
             }
 
 
