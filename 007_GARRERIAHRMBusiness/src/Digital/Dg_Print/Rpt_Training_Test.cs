@@ -141,8 +141,7 @@ namespace GARRERIA.HRMBusiness.Digital.Dg_Print {
 
 
         /// <summary>
-        /// Unrecognized parameter names return an empty string. dr1 is looked up here but not used
-        /// for any of the returned values.
+        /// Unrecognized parameter names return an empty string. dr1 supplies the company telephone.
         /// </summary>
         protected override string GetParameter(string paraname) {
             DataRow dr1 = null;
@@ -162,9 +161,8 @@ namespace GARRERIA.HRMBusiness.Digital.Dg_Print {
                 return GARRERIAMain.SystemVars[FIELD.COMPANY_ADDRESS].ToString().Trim();
             }
             else if(sUtils.IsCompare(paraname, "COM_Telephone")) {
-                // COM_Telephone is filled from the PR_YEAR system variable, not from the company
-                // phone column.
-                return GARRERIAMain.SystemVars["PR_YEAR"].ToString().Trim();
+                // COM_Telephone is filled from the company phone column of the loaded row.
+                return dr1 != null ? dr1["COM_Telephone"].ToString().Trim() : "";
             }
             else if(sUtils.IsCompare(paraname,"HRM_CURRENT_TIME")) {
                 // The date is built from 11 pieces, alternating text and single spaces: day label,
