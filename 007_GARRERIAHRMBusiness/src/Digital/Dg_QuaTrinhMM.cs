@@ -113,8 +113,10 @@ namespace GARRERIA.HRMBusiness.Digital
             // TypeLog arrives as a string but is bound as Int32, so it must hold an integer text;
             // the conversion happens when the command runs.
             mGARRERIAMain.DbMain.AddInParameter(cmd, "TypeLog", DbType.Int32, TypeLog);
-            // The table is not cleared before loading, so rows from an earlier load stay in the
+            // The table is cleared before loading, so rows from an earlier load do not stay in the
             // table alongside the new ones.
+            if (this.DataTable != null)
+                this.DataTable.Clear();
             mGARRERIAMain.DbMain.LoadDataSet(cmd, this.DataSet, this.TableName);
             this.DataTable = this.DataSet.Tables[this.TableName];
         }
