@@ -244,9 +244,9 @@ namespace GARRERIA.HRMBusiness.Digital
             // Keys take the form Company_Code + MMyyyy + "-" + n, and the LIKE prefix limits the
             // search to one company and month. For example, "ES" with a work date in March 2024
             // gives "ES032024-", so the next key is "ES032024-5" when the highest one found is 4.
-            // The substring starts at character 10, so the parsed number lines up with n only when
-            // the prefix is 9 characters long, which means a 2-character company code.
-            string sqlcommand = "Select Max(cast (substring(PR_KEY,10,255) as float)) as MaxNOP from Dg_Shift_Handover_Book Where PR_KEY LIKE @PR_KEY";
+            // The substring starts right after the prefix, so the parsed number lines up with n
+            // for a company code of any length.
+            string sqlcommand = "Select Max(cast (substring(PR_KEY," + (thang_nam.Length + 1).ToString() + ",255) as float)) as MaxNOP from Dg_Shift_Handover_Book Where PR_KEY LIKE @PR_KEY";
             DbCommand dbcmd = GARRERIAMain.DbMain.GetSqlStringCommand(sqlcommand);
             GARRERIAMain.DbMain.AddInParameter(dbcmd, "PR_KEY", DbType.String, thang_nam + "%");
             object val = GARRERIAMain.DbMain.ExecuteScalar(dbcmd);
@@ -298,7 +298,7 @@ namespace GARRERIA.HRMBusiness.Digital
         public void SendMailAsync(ObjectBase ob, string template_email, string template_msg = "")
         {
             var obcopy = ob.ToCopy();
-            DataColumn status_id = obcopy.DataTable.Columns.Add("STATUS_ID");
+            DataColumn status_id = obcopy.DataTable.Columns.Contains("STATUS_ID") ? obcopy.DataTable.Columns["STATUS_ID"] : obcopy.DataTable.Columns.Add("STATUS_ID");
             var send_mail = System.Threading.Tasks.Task.Run(() =>
             {
                 var Sent = SendEmail(obcopy, template_email, template_msg);
@@ -394,21 +394,24 @@ namespace GARRERIA.HRMBusiness.Digital
             cmd = GARRERIAMain.DbMain.GetSqlStringCommand(cmdgetr2e);
             GARRERIAMain.DbMain.AddInParameter(cmd, "value", DbType.String, tb_r2e);
             DataTable dt1 = GARRERIAMain.DbMain.LoadDataTable(cmd, "EMAIL_SETTING");
+            listEmail = string.Empty;
+            emailCC = string.Empty;
             foreach (DataRow i in dt1.Rows)
             {
-                // Rows whose Employee_Security differs from the handover row go to CC. emailCC is
-                // overwritten each time, so only the last such address is kept.
+                // Rows whose Employee_Security differs from the handover row go to CC. Every such
+                // address is collected.
                 if (i["Employee_Security"].ToString() != Row["Employee_Security"].ToString())
                 {
-                    emailCC = i["EMAIL"].ToString();
+                    emailCC = emailCC + i["EMAIL"]?.ToString() + ";";
                 }
                 else
                 {
-                    // listEmail is a field and is appended to rather than reset. Recipients from
-                    // earlier rows in the same send therefore carry over into later mails.
+                    // listEmail is reset for each handover row, so recipients from earlier rows
+                    // do not carry over into later mails.
                     listEmail = listEmail + i["EMAIL"]?.ToString() + ";";
                 }
             }
+            emailCC = string.Join(";", emailCC.Split(';').Distinct().Where(x => !string.IsNullOrEmpty(x)));
             // Distinct and the empty filter leave listEmail as a clean ';'-joined list with no
             // trailing separator.
             listEmail = string.Join(";", (listEmail ?? string.Empty).Split(';').Distinct().Where(x => !string.IsNullOrEmpty(x)));
