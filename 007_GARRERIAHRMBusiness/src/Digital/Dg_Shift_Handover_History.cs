@@ -75,7 +75,7 @@ namespace GARRERIA.HRMBusiness.Digital
             strSql = strSql + @"ORDER BY UPDATED_TIME desc";
             DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
             this.DataTable.Clear();
-            GARRERIAMain.DbMain.AddInParameter(dbCommand, "TK_KEY", DbType.Int32, FR_KEY);
+            GARRERIAMain.DbMain.AddInParameter(dbCommand, "TK_KEY", DbType.Int32, FR_KEY == string.Empty ? (object)DBNull.Value : FR_KEY);
             GARRERIAMain.DbMain.LoadDataSet(dbCommand, this.DataSet, this.TableName);
             this.DataTable = this.DataSet.Tables[this.TableName];
 
@@ -97,7 +97,7 @@ namespace GARRERIA.HRMBusiness.Digital
         {
 
             DataRow newHistory = this.DataTable.NewRow();
-            newHistory["FR_KEY"] = Guid.NewGuid();
+            newHistory["FR_KEY"] = DBNull.Value;
             // TK_KEY links the history entry to the request through the request's FR_KEY.
             newHistory["TK_KEY"] = row["FR_KEY"].ToString();
             newHistory["EMP_STATUS"] = status;
