@@ -62,7 +62,7 @@ namespace GARRERIA.HRMBusiness.Digital
             sql = SQL_DG_STATISTICS_DATA_EX_IMPORT + f + SQL_DG_STATISTICS_DATA_EX_IMPORT_GROUP;
             cmd = ftsmain.DBFTSERP.GetSqlStringCommand(sql);
             ftsmain.DBFTSERP.AddInParameter(cmd, ParameterName.LAST_DAY, DbType.DateTime, LAST_DAY);
-            ftsmain.DBFTSERP.AddInParameter(cmd, ParameterName.DAY_START, DbType.DateTime, LAST_DAY);
+            ftsmain.DBFTSERP.AddInParameter(cmd, ParameterName.DAY_START, DbType.DateTime, DAY_START);
             DataTable dataIM_EX_OTHER = ftsmain.DBFTSERP.LoadDataTable(cmd, NAME_TABLE.TABLE1);
 
             sql = SQL_DG_STATISTICS_DATA_EX_MM;
@@ -123,6 +123,7 @@ namespace GARRERIA.HRMBusiness.Digital
                         // SingleOrDefault throws if the start-day stock holds more than one row
                         // for the same unit, so each unit must appear at most once per stock date.
                         DataRow rowStart = tableDayStart.AsEnumerable().SingleOrDefault(c => c.Field<string>(ColumnName.UNIT_ID) == rowLast[ColumnName.UNIT_ID].ToString());
+                        decimal startQty = rowStart != null ? Convert.ToDecimal(rowStart[ColumnName.STOCK_QTY]) : 0;
                         DataRow rowChange = dataUnitChange.NewRow();
                         rowChange[ColumnName.UNIT_ID] = rowLast[ColumnName.UNIT_ID];
                         rowChange[ColumnName.ITEM_ID] = rowLast[ColumnName.ITEM_ID];
@@ -130,8 +131,8 @@ namespace GARRERIA.HRMBusiness.Digital
                         rowChange[ColumnName.STOCK_QTY] = rowLast[ColumnName.STOCK_QTY];
                         // EXPORT and IMPORT hold the same difference with opposite signs: with 120
                         // at the last day and 150 at the start, EXPORT is -30 and IMPORT is 30.
-                        rowChange[NameField.EXPORT] = Convert.ToDecimal(rowLast[ColumnName.STOCK_QTY]) - Convert.ToDecimal(rowStart[ColumnName.STOCK_QTY]);
-                        rowChange[NameField.IMPORT] = Convert.ToDecimal(rowStart[ColumnName.STOCK_QTY]) - Convert.ToDecimal(rowLast[ColumnName.STOCK_QTY]);
+                        rowChange[NameField.EXPORT] = Convert.ToDecimal(rowLast[ColumnName.STOCK_QTY]) - startQty;
+                        rowChange[NameField.IMPORT] = startQty - Convert.ToDecimal(rowLast[ColumnName.STOCK_QTY]);
                         dataUnitChange.Rows.Add(rowChange);
                     }
                 }
@@ -368,7 +369,7 @@ namespace GARRERIA.HRMBusiness.Digital
         }
 
         /// <summary>
-        /// Adds one row per changed unit of the current item, and only for units that have IMPORT
+        /// Adds one row per changed unit of the current item, and only for units that have
         /// movements or other-database rows.
         /// </summary>
         private static void AddUnitRows(DataTable dataresutl, DataTable dataImport, DataTable dataOther, DataTable dataChange, List<string> unitCommon, DataRow rowStock, DataRow rowOther)
@@ -376,9 +377,9 @@ namespace GARRERIA.HRMBusiness.Digital
             foreach (DataRow rowChange in dataChange.Rows)
             {
                 string unitId = rowChange[ColumnName.UNIT_ID].ToString();
-                // Only IMPORT-type movements are selected here, so the branches below for other
-                // transaction types receive no rows from this filter.
-                EnumerableRowCollection<DataRow> unitImport = dataImport != null ? dataImport.AsEnumerable().Where(c => c.Field<string>(ColumnName.UNIT_ID) == unitId && c.Field<string>(ColumnName.TRAN_TYPE) == Dg_Trans_Type.IMPORT) : null;
+                // All movements of the unit are selected here, so the branches below handle each
+                // transaction type.
+                EnumerableRowCollection<DataRow> unitImport = dataImport != null ? dataImport.AsEnumerable().Where(c => c.Field<string>(ColumnName.UNIT_ID) == unitId) : null;
                 EnumerableRowCollection<DataRow> unitOther = dataOther != null ? dataOther.AsEnumerable().Where(c => c.Field<string>(ColumnName.UNIT_ID) == unitId) : null;
                 int countImport = unitImport != null ? unitImport.Count() : 0;
                 int countOther = unitOther != null ? unitOther.Count() : 0;
