@@ -76,7 +76,7 @@ namespace GARRERIA.HRMBusiness.Digital
             // DateDiff in days equal to 0 matches records that arrive on the same calendar day as
             // START_TIME, whatever the time of day. TANK_ID is matched as a substring.
             string strDelete = string.Format(@"select top {0} * from {1} where 1 = 1 and DateDiff(dd, arrive_date, @START_TIME) = 0 
-                                                AND tank_id LIKE '%'+@TANK_ID+'%' or ''=@TANK_ID
+                                                AND (tank_id LIKE '%'+@TANK_ID+'%' or ''=@TANK_ID)
                                                 and(status != 0 or status is null)Order by arrive_date DESC", topCount, TableName);
             System.Data.Common.DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(strDelete);
             GARRERIAMain.DbMain.AddInParameter(dbCommand, "START_TIME", System.Data.DbType.AnsiString, START_TIME);
