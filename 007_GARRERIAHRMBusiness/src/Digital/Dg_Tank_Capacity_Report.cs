@@ -287,10 +287,10 @@ namespace GARRERIA.HRMBusiness.Digital
             r["Id"] = Guid.NewGuid();
             r["Code"] = string.Empty;
             r["Location"] = string.Empty;
-            r["Tank_Capacity"] = string.Empty;
+            r["Tank_Capacity"] = 0;
             r["UpdatedDate"] = DateTime.MinValue;
-            r["ModifiedBy"] = string.Empty;
-            r["CreatedDate"] = 0;
+            r["ModifiedBy"] = DBNull.Value;
+            r["CreatedDate"] = DateTime.Now;
             r["Tank_Fuel_Uesd"] = 0;
             r["Tank_Fuel_Saving"] = 0;
             r["Tank_Fuel_Ratio_Consumption"] = 0;
