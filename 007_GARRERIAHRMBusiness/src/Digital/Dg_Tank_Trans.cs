@@ -83,14 +83,13 @@ namespace GARRERIA.HRMBusiness.Digital
             catch (Exception)
             {
             }
-            // The key is built from the date text plus a counter, so max(PR_Key) is compared as a
-            // string; Convert.ToInt32 on such a value throws and the catch below resets the
-            // counter to 1.
-            string sql = "select max(PR_Key) from HRM_DG_Tank_Trans where TRANS_DATE = @TRANS_DATE";
+            // The key is built from the date text plus a counter, so the key with the longest and
+            // then highest text holds the highest counter, which is read from after the last '_'.
+            string sql = "select top 1 PR_Key from HRM_DG_Tank_Trans where TRANS_DATE >= @TRANS_DATE and TRANS_DATE < @NEXT_DATE order by len(PR_Key) desc, PR_Key desc";
             System.Data.Common.DbCommand cm = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
-            // The parameter carries the full DateTime, so the lookup only matches rows whose
-            // TRANS_DATE equals it exactly, time part included.
-            GARRERIAMain.DbMain.AddInParameter(cm, "TRANS_DATE", DbType.DateTime, ns);
+            // The parameters bound the whole day of TRANS_DATE, whatever its time part.
+            GARRERIAMain.DbMain.AddInParameter(cm, "TRANS_DATE", DbType.DateTime, ns.Date);
+            GARRERIAMain.DbMain.AddInParameter(cm, "NEXT_DATE", DbType.DateTime, ns.Date.AddDays(1));
             object val = GARRERIAMain.DbMain.ExecuteScalar(cm);
             // ExecuteScalar returns DBNull rather than null when no row matches; Convert.ToInt32
             // throws on DBNull, and the catch starts the sequence at 1.
@@ -98,7 +97,8 @@ namespace GARRERIA.HRMBusiness.Digital
             {
                 try
                 {
-                    mseq = Convert.ToInt32(val) + 1;
+                    string lastKey = Convert.ToString(val);
+                    mseq = Convert.ToInt32(lastKey.Substring(lastKey.LastIndexOf('_') + 1)) + 1;
                 }
                 catch (Exception)
                 {
@@ -187,8 +187,7 @@ namespace GARRERIA.HRMBusiness.Digital
         public override DataRow AddNew()
         {
             DataRow row = DataTable.NewRow();
-            // TRANS_DATE here includes the time of day, which feeds the exact-match lookup in
-            // GetPr_key.
+            // TRANS_DATE here includes the time of day; GetPr_key looks up keys by its whole day.
             row["TRANS_DATE"] = DateTime.Now;
             row["CREATED_DATE"] = DateTime.Now;
             row["LAST_UPDATE"] = DateTime.Now;
@@ -224,7 +223,7 @@ namespace GARRERIA.HRMBusiness.Digital
                 sql += " and PR_Key in (select items from dbo.Func_Split_To_Table(@prkey,','))";
             }
             System.Data.Common.DbCommand cm = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
-            GARRERIAMain.DbMain.AddInParameter(cm, "PR_KEY", DbType.String, listprkey);
+            GARRERIAMain.DbMain.AddInParameter(cm, "prkey", DbType.String, listprkey);
             GARRERIAMain.DbMain.LoadDataSet(cm, DataSet, TableName);
             DataTable = DataSet.Tables[TableName];
         }
