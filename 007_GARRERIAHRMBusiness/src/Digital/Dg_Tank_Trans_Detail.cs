@@ -104,7 +104,7 @@ namespace GARRERIA.HRMBusiness.Digital
                 sql += " Where 1=0";
             var dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             if (!string.IsNullOrEmpty(TRAN_NO))
-                GARRERIAMain.DbMain.AddInParameter(dbCommand, "TRAN_NO", DbType.Int32, TRAN_NO);
+                GARRERIAMain.DbMain.AddInParameter(dbCommand, "TRAN_NO", DbType.String, TRAN_NO);
 
             // Clearing first keeps rows from an earlier TRAN_NO from merging into the same named
             // table on reload.
