@@ -108,9 +108,8 @@ namespace GARRERIA.HRMBusiness.Digital
                 this.DataTable.Clear();
             }
 
-            // The selected columns are QUARTERS, SHIFT_ID and IS_APPROVAL rather than this table's
-            // declared fields.
-            string strSql = MyLib.EM("select", this.TableName, "USER_NO, QUARTERS, SHIFT_ID, MDKEY, IS_APPROVAL, REGIS_TIME from " + this.TableName + " where FR_KEY=@FR_KEY");
+            // The selected columns are this table's declared fields.
+            string strSql = MyLib.EM("select", this.TableName, "USER_NO, FR_KEY, FR_ROW_ID, REMARK, MDKEY, REGIS_TIME from " + this.TableName + " where FR_KEY=@FR_KEY");
             DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
             // fr_key is converted with ToString, so a null key throws before the query runs.
             GARRERIAMain.DbMain.AddInParameter(dbCommand, FIELD.FR_KEY, DbType.String, fr_key.ToString());
