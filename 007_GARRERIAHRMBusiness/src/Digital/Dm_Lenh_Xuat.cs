@@ -22,15 +22,19 @@ namespace GARRERIA.HRMBusiness.Digital
             LoadData();
         }
         /// <summary>
-        /// When isEmpty is true, data is loaded before the fields are defined; when false, nothing
-        /// is loaded. The third constructor uses the opposite test and loads when isEmpty is false.
+        /// When isEmpty is true, the blank set is loaded before the fields are defined; when false,
+        /// all data is loaded. The third constructor uses the same test and loads when isEmpty is false.
         /// </summary>
         public  Dm_Lenh_Xuat( GARRERIAMain ftsmain, bool isEmpty )
             : base(ftsmain,"LENH_XUAT")
         {
-            if (isEmpty)
+            if (!isEmpty)
             {
                 LoadData();
+            }
+            else
+            {
+                LoadEmptyData();
             }
             LoadFields();
         }
@@ -141,7 +145,7 @@ namespace GARRERIA.HRMBusiness.Digital
 			// in use.
 			if(EndDates != Convert.ToDateTime("1/1/1900"))
 			{
-				strSQL = strSQL + "_DATE" + GARRERIAMain.BuildParameterName("ENTER");
+				strSQL = strSQL + "_DATE " + GARRERIAMain.BuildParameterName("ENTER");
 			}
 			else
 			{
