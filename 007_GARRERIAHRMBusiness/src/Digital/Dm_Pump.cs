@@ -53,10 +53,10 @@ namespace GARRERIA.HRMBusiness.Digital
                 {
                     System.Data.DataTable dm = GARRERIAMain.TableManager.LoadTable(DataSet, new string[] { "DM_PETROL_TYPE" }, new string[] { "PETROL_TYPE_ID" }, null);
                 }
-                // DG_PUMP_STATUS is keyed on PUMP_STATUS_ID.
-                if (DataSet.Tables.IndexOf("DG_PUMP_STATUS") < 0)
+                // DM_PETRO_LINE is keyed on PILOT_LINE_ID.
+                if (DataSet.Tables.IndexOf("DM_PETRO_LINE") < 0)
                 {
-                    System.Data.DataTable pt = GARRERIAMain.TableManager.LoadTable(DataSet, new string[] { "DG_PUMP_STATUS" }, new string[] { "PUMP_STATUS_ID" }, null);
+                    System.Data.DataTable pt = GARRERIAMain.TableManager.LoadTable(DataSet, new string[] { "DM_PETRO_LINE" }, new string[] { "PILOT_LINE_ID" }, null);
                 }
             }
         }
