@@ -146,7 +146,7 @@ namespace GARRERIA.HRMBusiness.Digital
             row[F.PositionId] = PositionId;
             row[F.CompetencyCode] = "";
             row[F.HrAskId] = HrAskId;
-            row[F.CreatedBy] = 0;
+            row[F.CreatedBy] = GARRERIAMain.UserInfo.UserID;
             row[F.CreatedDate] = DateTime.Now;
             row[F.UpdatedDate] = DateTime.Now;
             row[F.CreatedActs] = 1;
