@@ -259,10 +259,10 @@ namespace GARRERIA.HRMBusiness.Digital
         public void LoadData_All_ASK_TRANS()
         {
             // Only requests fully approved at both status levels are returned. Pending_Emp must be
-            // below 1, and Day_Start must equal the start of the period exactly, while Day_End
+            // below 1, and Day_Start must fall on or after the start of the period, while Day_End
             // only has to fall on or before the end.
             string strSql = string.Format(@"
-                        select * from V_HR_ASK_TRAN where STRING_ID like '%ERP_ORTEM%' and (Day_Start = '{0}' And Day_End <= '{1}') and Ask_id not like 'AB6084581%' and STATUS_ID = '{2}'
+                        select * from V_HR_ASK_TRAN where STRING_ID like '%ERP_ORTEM%' and (Day_Start >= '{0}' And Day_End <= '{1}') and Ask_id not like 'AB6084581%' and STATUS_ID = '{2}'
                         and Pending_Emp < 1 and Comment_Status_Id = '{3}'
                             ", Functions.ParseDate(Day_Start), Functions.ParseDate(Day_End), Job_Tran_Status.APPROVED, GARRERIA.HRMBusiness.Common.Approve_Status.APPROVED);
             
@@ -290,9 +290,9 @@ namespace GARRERIA.HRMBusiness.Digital
                 return "STRING_ID LIKE '%' + @PR_KEY + '%'";
             }
 
-            // An empty string is returned when Pr_Key is empty, and this text is placed inside the
+            // An always-true condition is returned when Pr_Key is empty, and this text is placed inside the
             // parentheses of the WHERE clause.
-            return string.Empty;
+            return "1 = 1";
         }
     }
 }
