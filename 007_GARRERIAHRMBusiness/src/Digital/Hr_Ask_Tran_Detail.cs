@@ -89,15 +89,13 @@ namespace GARRERIA.HRMBusiness.Digital
         public override void LoadData()
         {
             // The shift type joins add no columns to the result because only hrdtl.* is selected;
-            // they matter only once they turn into INNER joins.
+            // they stay LEFT joins so no detail row is dropped.
             string strSql = @"SELECT hrdtl.* FROM HR_ASK_TRANS_DETAIL hrdtl LEFT JOIN HR_WD_SHIFT_TYPE WD ON hrdtl.Day1 = WD.ID LEFT JOIN HR_WD_SHIFT_TYPE WD1 ON hrdtl.Afternoon1 = WD1.ID";
             // An empty Fr_Key loads every detail row with no filter.
             if (!String.IsNullOrEmpty(Fr_Key)) 
             {
-                // When a parent key is set, every LEFT JOIN becomes an INNER JOIN, so detail rows
-                // whose Day1 or Afternoon1 has no matching shift type are dropped from the
-                // filtered result.
-                strSql = strSql.Replace("LEFT", "INNER") + @" WHERE hrdtl.Fr_Key = @Fr_Key";
+                // When a parent key is set, only that parent's detail rows are loaded.
+                strSql = strSql + @" WHERE hrdtl.Fr_Key = @Fr_Key";
             }
             DbCommand dbcomma = GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
             if (!String.IsNullOrEmpty(Fr_Key))
