@@ -271,7 +271,7 @@ namespace GARRERIA.HRMBusiness.Digital
                     // Reached only when _isFull is false, so each entry gets exactly one summary
                     // row on top of its detail rows; the status and check date come from the first
                     // row of the work-area-ordered schedule query.
-                    DataRow drWorkGroup = dt2.Rows[0];
+                    DataRow drWorkGroup = dt2.Rows.Count > 0 ? dt2.Rows[0] : dt2.NewRow();
                     DataRow newWgRow = newRows.NewRow();
                     // With schedule rows present, the header fields were already written on the
                     // first detail row, so the summary row only adds name, label and dates.
@@ -363,6 +363,7 @@ namespace GARRERIA.HRMBusiness.Digital
             catch (Exception ex) {
 
                 var exMessage = ex.Message;
+                throw;
             }
         }
 
@@ -381,7 +382,7 @@ namespace GARRERIA.HRMBusiness.Digital
                     // key there throws rather than returning empty.
                     return GARRERIAMain.SystemVars[Base.Constants.Variables.CAPTION].ToString().Trim();
                 case Base.Constants.Variables.STARTDATE:
-                    return GARRERIAMain.SystemVars["SystemName"].ToString().Trim();
+                    return GARRERIAMain.SystemVars[Base.Constants.Variables.STARTDATE].ToString().Trim();
                 case Base.Constants.Variables.ENDDATE:
                     return GARRERIAMain.SystemVars[Base.Constants.Variables.ENDDATE].ToString().Trim();
                 case Base.Constants.Variables.COMPANYCODE:
