@@ -232,14 +232,14 @@ namespace GARRERIA.HRMBusiness.Digital
                 _ds.Tables.Add(dtassessorjobs);
             }
 
-            // These relations link the header key to the id columns of the line and task tables.
+            // These relations link the header key to the pr_key columns of the line and task tables.
             // They need RPTGROUP, RPTINIT and RPTPROTASK to be present in _ds at this point.
             DataRelation relHeader = new DataRelation("REL_LIST_HEADER",
                 _ds.Tables["RPTGROUP"].Columns["pr_key"],
-                _ds.Tables["RPTINIT"].Columns["id"]);
+                _ds.Tables["RPTINIT"].Columns["pr_key"]);
             DataRelation relTargetHeader = new DataRelation("REL_LIST_TARGET_HEADER",
                 _ds.Tables["RPTGROUP"].Columns["pr_key"],
-                _ds.Tables["RPTPROTASK"].Columns["id"]);
+                _ds.Tables["RPTPROTASK"].Columns["pr_key"]);
             _ds.Relations.Add(relHeader);
             _ds.Relations.Add(relTargetHeader);
         }
