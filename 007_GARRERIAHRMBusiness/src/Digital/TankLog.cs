@@ -185,7 +185,8 @@ namespace GARRERIA.HRMBusiness.Digital
             // no type filter.
             GARRERIAMain.DbMain.AddInParameter(db, "@TypeLogs", System.Data.DbType.String, TypeLog);
             GARRERIAMain.DbMain.AddInParameter(db, "TypeLog", System.Data.DbType.String, TypeLog);
-            // Unlike LoadData, this method does not clear the table first.
+            // Like LoadData, this method clears the table first so that the rows are replaced.
+            if (DataTable != null) DataTable.Clear();
             GARRERIAMain.DbMain.LoadDataSet(db, DataSet, TableName);
             DataTable = DataSet.Tables[TableName];
         }
