@@ -69,7 +69,7 @@ namespace GARRERIA.HRMBusiness.Digital
             // TIME and CREATE_DATE read the clock separately and may differ by a few ticks.
             newRow[(Int32)CommonFieldName.TIME] = DateTime.Now;
             newRow[(Int32)CommonFieldName.CREATE_DATE] = DateTime.Now;
-            newRow[(Int32)CommonFieldName.UPDATE_DATE] = Constants.FTSP_ZERO;
+            newRow[(Int32)CommonFieldName.UPDATE_DATE] = DateTime.Now;
             newRow[(Int32)CommonFieldName.TANK_ID] = Constants.FTSP_ZERO;
             newRow[(Int32)CommonFieldName.QUA_TRINH] = Constants.FTSP_ZERO;
             newRow[(Int32)CommonFieldName.CREATE_BY] = Constants.FTSP_ZERO;
