@@ -196,8 +196,8 @@ namespace GARRERIA.HRMBusiness.DisciplinaryTreat
             loadsql = string.Concat(loadsql, String.Format(" ORDER BY {0}", this.LoadOrder));
             System.Data.Common.DbCommand dbcommand = GARRERIAMain.DbMain.GetSqlStringCommand(loadsql);
             //add para nếu dùng store
-            GARRERIAMain.DbMain.AddInParameter(dbcommand, "StartDate", System.Data.DbType.String, Start);
-            GARRERIAMain.DbMain.AddInParameter(dbcommand, "EndDate", System.Data.DbType.String, End);
+            GARRERIAMain.DbMain.AddInParameter(dbcommand, "StartDate", System.Data.DbType.DateTime, Start);
+            GARRERIAMain.DbMain.AddInParameter(dbcommand, "EndDate", System.Data.DbType.DateTime, End);
             GARRERIAMain.DbMain.AddInParameter(dbcommand, "Employee_Id", System.Data.DbType.String, GARRERIAMain.UserInfo.EmployeeId);
             GARRERIAMain.DbMain.AddInParameter(dbcommand, "Job_Tran_Type_Code", System.Data.DbType.String, GARRERIAMain.UserInfo.EmployeeId);
             //Xóa Datatable cu
