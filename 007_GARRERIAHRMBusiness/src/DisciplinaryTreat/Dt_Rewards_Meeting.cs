@@ -240,7 +240,7 @@ namespace GARRERIA.HRMBusiness.DisciplinaryTreat
                 whereValue = Row["MEETING_ID"].ToString();
             }
             sql = "GetEmailSteps_DT_REWARDS_MEETING";
-            cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+            cmd = GARRERIAMain.DbMain.GetStoredProcCommand(sql);
             GARRERIAMain.DbMain.AddInParameter(cmd, "@WHERE_VALUE", DbType.String, whereValue);
             // The result table is named "DM_ORG" but is standalone. It is not added to this
             // object's DataSet, so it does not collide with the org lookup of the same name.
