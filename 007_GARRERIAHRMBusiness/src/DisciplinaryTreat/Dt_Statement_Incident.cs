@@ -82,7 +82,7 @@ namespace GARRERIA.HRMBusiness.DisciplinaryTreat
             System.Data.Common.DbCommand cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(sQry);
             // The filter uses the public employee_id field, so it must be set before LoadData is
             // called; the constructors that load data run before any caller can set it.
-            this.GARRERIAMain.DbMain.AddInParameter(cmd, "EMPLOYEE_ID", System.Data.DbType.Int64, this.employee_id.ToString());
+            this.GARRERIAMain.DbMain.AddInParameter(cmd, "EMPLOYEE_ID", System.Data.DbType.Int64, string.IsNullOrEmpty(this.employee_id) ? (object)System.DBNull.Value : this.employee_id.ToString());
             this.GARRERIAMain.DbMain.LoadDataSet(cmd, this.DataSet, this.TableName);
             LoadOtherDm();
             RefreshDm();
