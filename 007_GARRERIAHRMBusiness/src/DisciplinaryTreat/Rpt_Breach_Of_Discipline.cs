@@ -70,7 +70,7 @@ namespace GARRERIA.HRMBusiness.DisciplinaryTreat
             {
                 sqlString = "PMC_LOA_Rpt_Breach_Of_Discipline";
                 mCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sqlString);
-                GARRERIAMain.DbMain.AddInParameter(mCommand, "Pr_Key", DbType.Byte, mPr_Key);
+                GARRERIAMain.DbMain.AddInParameter(mCommand, "Pr_Key", DbType.Int64, mPr_Key);
             }
             else
             {
