@@ -71,6 +71,7 @@ namespace GARRERIA.HRMBusiness.DisciplinaryTreat
                 _EmployeeId = this.GARRERIAMain.UserInfo.EmployeeId;
                 query = "SELECT distinct * FROM HRM_DISCIPLINARY_ACTION where Employee_Id = @Employee_Id";
                 _dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(query);
+                this.GARRERIAMain.DbMain.AddInParameter(_dbCommand, "Employee_Id", DbType.String, _EmployeeId);
             }
 
             this.GARRERIAMain.DbMain.LoadDataSet(_dbCommand, _dsData, tn_report_info);
@@ -84,26 +85,37 @@ namespace GARRERIA.HRMBusiness.DisciplinaryTreat
                 // queries all use the stored value.
                 _objID_Key = newRow["Disciplinary_Action"].ToString();
             }
+            else
+            {
+                return;
+            }
 
             query = "select * from HRM_EMPLOYEE where Employee_Id = @Employee_Id";
             DbCommand empCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(query);
             this.GARRERIAMain.DbMain.AddInParameter(empCommand, "Employee_Id", DbType.String, _EmployeeId);
             DataTable emp_dt = this.GARRERIAMain.DbMain.LoadDataTable(empCommand, "Susspension_table");
             // Only the first matching employee row is read.
-            DataRow emp_dr = emp_dt.Rows[0];
+            if (emp_dt.Rows.Count > 0)
+            {
+                DataRow emp_dr = emp_dt.Rows[0];
 
-            newRow["Employee_Name"] = emp_dr["Employee_Name"];
-            newRow["Department_Name"] = emp_dr["Department_Name"];
+                newRow["Employee_Name"] = emp_dr["Employee_Name"];
+                newRow["Department_Name"] = emp_dr["Department_Name"];
+            }
 
             query = "select * from HRM_DISCIPLINARY_ACTION_EMP_LIST where Disciplinary_Action = @Disciplinary_Action";
             _dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(query);
 
             this.GARRERIAMain.DbMain.AddInParameter(_dbCommand, "Disciplinary_Action", DbType.String, newRow["Disciplinary_Action"].ToString());
-            DataRow dr = this.GARRERIAMain.DbMain.LoadDataTable(_dbCommand, "Susspension_table").Rows[0];
+            DataTable list_dt = this.GARRERIAMain.DbMain.LoadDataTable(_dbCommand, "Susspension_table");
+            if (list_dt.Rows.Count > 0)
+            {
+                DataRow dr = list_dt.Rows[0];
 
-            // This runs after the HRM_EMPLOYEE lookup, so the name from the case's employee list
-            // replaces the one set just above.
-            newRow["Employee_Name"] = dr["Employee_Name"];
+                // This runs after the HRM_EMPLOYEE lookup, so the name from the case's employee list
+                // replaces the one set just above.
+                newRow["Employee_Name"] = dr["Employee_Name"];
+            }
 
             // The order is newest meeting first, so the attendee text lists the most recent
             // meeting's people at the top.
