@@ -81,7 +81,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldInfo.NGAY, DbType.AnsiString, false));
             this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldInfo.ID_FLOW, DbType.Int32, false));
             this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldInfo.CALC_FORMULA, DbType.AnsiString, false));
-            // These aliased columns form the select list of LoadEmptyData. MA_CHI_TIEU and
+            // These aliased columns are added to the select list of LoadEmptyData. MA_CHI_TIEU and
             // TEN_CHI_TIEU must keep the same names that LoadDataByID produces, so bound columns
             // exist in both cases.
             this.ExcludedFieldList = GARRERIATables.DM_EVALUATION_KPI + ".KPI_POINT,HRE_DM_KPI_PP.CODE AS MA_PP,HRE_DM_KPI_PP.ALIAS AS TEN_PP,HRE_DM_KPI_PP.PK_KPI_PP AS PK_PP,HRE_DM_KPI_MASTER.CODE AS MA_CHI_TIEU,HRE_DM_KPI_MASTER.ALIAS AS TEN_CHI_TIEU";
@@ -90,7 +90,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
         public override void LoadEmptyData()
         {
             var arr = new string[] { 
-                "SELECT ", this.ExcludedFieldList,
+                "SELECT ", TableNameOrig, ".*, ", this.ExcludedFieldList,
                 " FROM ", TableNameOrig, " WITH(NOLOCK)" +
                     " INNER JOIN HRE_DM_KPI_PP WITH(NOLOCK) ON HRE_DM_KPI_PP.CODE = " + TableNameOrig + ".MA_PP" +
                     " INNER JOIN HRE_DM_KPI_MASTER WITH(NOLOCK) ON HRE_DM_KPI_MASTER.PK_KPI_MASTER = " + TableNameOrig + ".PK_KPI_MASTER" +
@@ -106,7 +106,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 
         public override void LoadData()
         {
-            string sqlString = GARRERIATables.DM_EVALUATION_KPI;
+            string sqlString = "SELECT * FROM " + TableNameOrig;
             if (this.FieldList.Length > 0)
             {
                 sqlString = "SELECT " + this.FieldList + " FROM " + TableNameOrig;
