@@ -134,9 +134,9 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             // Parameter names here must match those produced by GetParameterName above, since the
             // SQL text refers to them by name.
             ftsmain.DbMain.AddInParameter(cmd, "date_end", DbType.DateTime, date_end);
-            // The score is bound as DbType.String although the column is decimal, so the
-            // comparison relies on the database converting the text back to a number.
-            ftsmain.DbMain.AddInParameter(cmd, "point", DbType.String, point);
+            // The score is bound as DbType.Decimal to match the decimal column, so the
+            // comparison does not depend on text formatting.
+            ftsmain.DbMain.AddInParameter(cmd, "point", DbType.Decimal, point);
             DataTable dt = ftsmain.DbMain.LoadDataTable(cmd, STR_TABLENAME);
             if (dt != null)
             {
@@ -182,7 +182,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             string cmdString = string.Concat(cmdLst);
             System.Data.Common.DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(cmdString);
             ftsmain.DbMain.AddInParameter(cmd, "date_end", DbType.DateTime, date_end);
-            ftsmain.DbMain.AddInParameter(cmd, "point", DbType.String, point);
+            ftsmain.DbMain.AddInParameter(cmd, "point", DbType.Decimal, point);
             DataTable dt = ftsmain.DbMain.LoadDataTable(cmd, STR_TABLENAME);
             if (dt != null)
             {
