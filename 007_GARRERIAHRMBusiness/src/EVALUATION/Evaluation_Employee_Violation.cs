@@ -241,7 +241,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             // Both parameters are always added, even when the chosen filter does not reference
             // them. Only Pr_Key is added conditionally, because only its branch uses it.
             GARRERIAMain.DbMain.AddInParameter(Cmd2, "EmployeeId", DbType.String, GARRERIAMain.UserInfo.EmployeeId);
-            GARRERIAMain.DbMain.AddInParameter(Cmd2, "StatusId", DbType.String, String.Format("{0}, {1}", JobOfferManagement.Job_Tran_Status.WITHDRAW, GARRERIAMain.UserInfo.EmployeeId));
+            GARRERIAMain.DbMain.AddInParameter(Cmd2, "StatusId", DbType.String, String.Format("{0}", JobOfferManagement.Job_Tran_Status.WITHDRAW));
 
             if (!string.IsNullOrEmpty(Pr_Key))
             {
