@@ -412,6 +412,8 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 
             String sql = string.Join("",arrSql);
 
+            sql += " WHERE CHARINDEX(',' + CAST(Pr_Key AS NVARCHAR(50)) + ',', ',' + @Where01 + ',') > 0";
+
             // Existing rows are cleared first so that LoadDataSet does not add this load's rows on
             // top of an earlier load's rows in the same table.
             if (this.DataTable != null)
@@ -423,8 +425,8 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                 this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "msg_Result_Rank_Month_" + month.ToString(), System.Data.DbType.String, string.Empty);
             }
             this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "AAA", System.Data.DbType.String, string.Empty);
-            // The query text has no WHERE clause that uses Where01, so lisIdKey does not filter
-            // the rows returned here.
+            // Where01 holds the comma-separated key values in lisIdKey; only rows whose Pr_Key is
+            // in that list are returned here.
             this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "Where01", System.Data.DbType.String, lisIdKey);
             this.GARRERIAMain.DbMain.LoadDataSet(dbCommand, this.DataSet, this.TableName);
             this.DataTable = this.DataSet.Tables[this.TableName];
