@@ -162,8 +162,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             {
                 // Managers see every non-draft, non-withdrawn, non-rejected record they created,
                 // are the subject of, evaluate, last modified, or that was created by someone
-                // reporting to them; in this branch the Pr_Key value itself is not added as a
-                // filter.
+                // reporting to them, limited to the record with the given Pr_Key.
                 if (isManager)
                 {
                     var str = new[]
@@ -188,6 +187,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                             + Dic.WhereClause + Main.CoreColumnName.MANAGER_ID + Dic.EqualTo,
                         GARRERIAMain.DbMain.BuildParameterName(Main.ColumnName.EMPLOYEE_ID),
                         Dic.CloseParenthesis + Dic.CloseParenthesis
+                            + Dic.And + " EP." + Main.ColumnName.PR_KEY + Dic.EqualTo + GARRERIAMain.DbMain.BuildParameterName(Main.ColumnName.PR_KEY)
                     };
                     strSQL = string.Concat(str);
                 }
@@ -561,8 +561,12 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                 row[Main.ColumnName.JOB_TRAN_ID].ToString(), row[Main.ColumnName.EMPLOYEE_ID].ToString(),
                 string.Empty, rowinsert);
 
-            // Adding dtstep to the caller's DataSet throws if a table with the same name is
-            // already there, so this method is meant to run once per DataSet.
+            // A table with dtstep's name left in the caller's DataSet by an earlier call is
+            // replaced, so the step data stays current.
+            if (ob.DataSet.Tables.Contains(dtstep.TableName))
+            {
+                ob.DataSet.Tables.Remove(dtstep.TableName);
+            }
             ob.DataSet.Tables.Add(dtstep);
             if (ob.DataSet.Tables.IndexOf("Evaluation_Protocol_info") < 0)
             {
