@@ -602,7 +602,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 						INNER JOIN HR_EMPLOYEE_INFO_CAREER_OPERATION ON  HR_EMPLOYEE_INFO_CAREER_TITLE.Employee_Information_Id = HR_EMPLOYEE_INFO_CAREER_OPERATION.Id
 						INNER JOIN HR_DEPARTMENT ON HR_EMPLOYEE_INFO_CAREER_OPERATION.Department_Id = HR_DEPARTMENT.Id
 						LEFT JOIN( SELECT CATEGORY.Id, CATEGORY.Name FROM CATEGORY WHERE CATEGORY.Status = 1 ) CATEGORY ON CATEGORY.Id = HR_CONTRACT_EVALUATION.Source_Id
-						LEFT JOIN(SELECT	Hr_Employee_Evaluation_Employee.* FROM RUNTIME.Hr_Employee_Evaluation_Employee ) Hr_Employee_Evaluation_Employee ON HR_POSITION.Id = Hr_Employee_Evaluation_Employee.Position_Id
+						OUTER APPLY(SELECT TOP 1	Hr_Employee_Evaluation_Employee.* FROM RUNTIME.Hr_Employee_Evaluation_Employee WHERE HR_POSITION.Id = Hr_Employee_Evaluation_Employee.Position_Id ) Hr_Employee_Evaluation_Employee
 						LEFT JOIN(SELECT Hr_Employee_Evaluation_Total.* FROM RUNTIME.Hr_Employee_Evaluation_Total ) Hr_Employee_Evaluation_Total ON Hr_Employee_Evaluation_Employee.Employee_Evaluation_Total_Id_Point_Sharing = Hr_Employee_Evaluation_Total.Id
 						LEFT JOIN( SELECT HR_EMP_ENTRY_EMPLOYEE_DIRECT.* FROM HR_EMP_ENTRY_EMPLOYEE_DIRECT) HR_EMP_ENTRY_EMPLOYEE_DIRECT ON HR_EMPLOYEE_INFO_CAREER_TITLE.Employee_Information_Id = HR_EMP_ENTRY_EMPLOYEE_DIRECT.Employee_Information_Id
 						LEFT JOIN (SELECT HR_POSITION_EVALUATIUON.*,HR_POSITION_EVALUATIUON.Score_Point Point_Evaluation FROM RUNTIME.HR_POSITION_EVALUATIUON) HR_POSITION_EVALUATIUON ON HR_EVALUATION_LIST_BOOKMARK.Eva_Form_Id = HR_POSITION_EVALUATIUON.Hr_Evaluation_Id AND HR_POSITION_EVALUATIUON.Position_Id = HR_POSITION_KPI.Position_Id 
