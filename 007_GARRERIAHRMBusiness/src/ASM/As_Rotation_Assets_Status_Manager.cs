@@ -193,10 +193,9 @@ namespace GARRERIA.HRMBusiness.ASM
                             }
                             else
                             {
-                                // When the movement comes from the asset screen, the first
-                                // conflicting asset ends the whole method. The remaining assets,
-                                // the per-object rules and RowChange do not run.
-                                return;
+                                // When the movement comes from the asset screen, a conflicting
+                                // asset is skipped and the loop moves on to the next asset.
+                                continue;
                             }
                         }
                         else if (CheckIfAssetsBorrowed(GARRERIAMain, assetNo, tranDate.Date))
