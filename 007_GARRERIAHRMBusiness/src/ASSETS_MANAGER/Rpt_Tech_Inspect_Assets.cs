@@ -61,8 +61,8 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                 GARRERIAMain.DbMain.AddInParameter(dbResult, "@ASSETS_NO", DbType.String, ASSETS_NO);
                 GARRERIAMain.DbMain.AddInParameter(dbResult, "@Input_Date", DbType.Int32, Input_date);
                 dtResult = GARRERIAMain.DbMain.LoadDataTable(dbResult, "Result");
-                // Rows[0] throws when no row matches, so a report with no plan rows fails here
-                // instead of printing empty.
+                // When no row matches, one blank row is added so the report prints empty.
+                if (dtResult.Rows.Count == 0) dtResult.Rows.Add(dtResult.NewRow());
                 drResult = dtResult.Rows[0];
             }
             else
