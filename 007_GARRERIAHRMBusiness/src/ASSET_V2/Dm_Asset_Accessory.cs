@@ -28,9 +28,7 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
         public Dm_Asset_Accessory(GARRERIAMain ftsmain,bool isEmpty)
             : base(ftsmain, "Dm_Asset_Accessory")
         {
-            // Here rows are loaded only when isEmpty is true, the opposite of what DmClassAssets
-            // does with its isempty flag.
-            if (isEmpty)
+            if (!isEmpty)
             {
                 LoadData();
             }
