@@ -387,7 +387,7 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
                     }
                     // When every code already exists the list is empty, and "''" keeps the NOT IN
                     // clause valid SQL.
-                    string text4 = "Select * from HR_ASSETS_V3 where  deleted = 0  and job_name not in (" + (text.Length > 0 ? text : "''") + ")";
+                    string text4 = "Select * from HR_ASSETS_V3 where  (deleted = 0 or deleted is null)  and job_name not in (" + (text.Length > 0 ? text : "''") + ")";
                     DbCommand sqlStringCommand2 = ((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(text4);
                     // Pending edits are saved before the table is cleared, otherwise they would be
                     // lost when the rows are reloaded.
