@@ -357,10 +357,8 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                             double lng = data.geometry.location.lng;
 
 
-                            // The doubles are turned into text with the current culture. Under a
-                            // culture that uses a decimal comma, 10.5 is stored as "10,5".
-                            nr["LATITUDE"] = lat.ToString();
-                            nr["LONGITUDE"] = lng.ToString();
+                            nr["LATITUDE"] = lat.ToString(System.Globalization.CultureInfo.InvariantCulture);
+                            nr["LONGITUDE"] = lng.ToString(System.Globalization.CultureInfo.InvariantCulture);
                         }
                     }
                 }
