@@ -31,8 +31,9 @@ namespace GARRERIA.HRMBusiness.CheckInOut
                 commandSqlText = commandSqlText + " And g.Organization_Id = @Employee_Id";
             }
 
-            // A non-empty PrkeyList skips every status, step, date, unit and position filter
-            // below. Only the cancel rule and the filter above stay in force.
+            // A non-empty PrkeyList replaces every status, step, date, unit and position filter
+            // below with a filter on the listed keys. The cancel rule and the filter above stay
+            // in force.
             if (string.IsNullOrEmpty(PrkeyList))
             {
                 if (!string.IsNullOrEmpty(Status))
@@ -105,6 +106,10 @@ namespace GARRERIA.HRMBusiness.CheckInOut
                 {
                     commandSqlText = commandSqlText + " And  g.PositionId In (" + GARRERIAMain.BuildParameterName("@Position_Id") + ")";
                 }
+            }
+            else
+            {
+                commandSqlText = commandSqlText + " And a.Prkey In (Select value From STRING_SPLIT(@PrkeyList, ','))";
             }
             // Newest requests come first.
             commandSqlText = commandSqlText + " Order By a.Created_Date Desc";
