@@ -59,7 +59,7 @@ namespace GARRERIA.HRMBusiness.Common
             GARRERIAMain.DbMain.AddInParameter(dbcommand, "Birth_Date", DbType.DateTime, day_end);
             DataTable dtTableHead = GARRERIAMain.DbMain.LoadDataTable(dbcommand, "STD_DEPARTMENTS");
 
-            var TC = AdtionFunc.StrToDecimal(SumColumn(dtTableHead, "Col_Count", "HAN"));
+            var TC = AdtionFunc.StrToDecimal(SumColumn(dtTableHead, "Col_Count", string.Empty));
 
             mysqlStr = GARRERIAMain.LinkStr("Select a.*,b.Col_Count from ORG_GROUPS a left join(Select T3.GroupCode,COUNT(Employee_ID) AS Col_COUNT from(Select T1.Employee_ID,T2.DEP_CODE,GroupCode from HRM_Employees T1 left join STD_DEPARTMENTS T2 USING(DEP_CODE)  where  Employee_Time<=@Birth_Date and Employee_Status=", GARRERIAMain.BuildParameterName("Employee_Status"));
 
