@@ -93,7 +93,7 @@ namespace GARRERIA.HRMBusiness.DisciplinaryTreat
             // new entries a table shaped like the real one without fetching data.
             string sQry = Global.Lib.RegisterLib.ExpFilter(GetSql("EP_DT_STATEMENT_INCIDENT"), "1 = 0");
             System.Data.Common.DbCommand cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(sQry);
-            this.GARRERIAMain.DbMain.AddInParameter(cmd, "EMPLOYEE_ID", System.Data.DbType.Int64, this.employee_id.ToString());
+            this.GARRERIAMain.DbMain.AddInParameter(cmd, "EMPLOYEE_ID", System.Data.DbType.Int64, string.IsNullOrEmpty(this.employee_id) ? (object)System.DBNull.Value : this.employee_id.ToString());
             this.GARRERIAMain.DbMain.LoadDataSet(cmd, this.DataSet, this.TableName);
             // DataTable is bound here because the first load may have created the table in the
             // DataSet; without this, callers would see a null DataTable after an empty load.
@@ -111,7 +111,7 @@ namespace GARRERIA.HRMBusiness.DisciplinaryTreat
             this.GARRERIAMain.DbMain.AddInParameter(cmd, "ID", System.Data.DbType.Int64, fr_key.ToString());
             // Both the record key and the employee are passed, so the query can restrict the key
             // lookup to the current employee's statements.
-            this.GARRERIAMain.DbMain.AddInParameter(cmd, "EMPLOYEE_ID", System.Data.DbType.Int64, this.employee_id.ToString());
+            this.GARRERIAMain.DbMain.AddInParameter(cmd, "EMPLOYEE_ID", System.Data.DbType.Int64, string.IsNullOrEmpty(this.employee_id) ? (object)System.DBNull.Value : this.employee_id.ToString());
             this.GARRERIAMain.DbMain.LoadDataSet(cmd, this.DataSet, TableName);
             // Rebinding keeps DataTable pointing at the table the DataSet now holds, even when it
             // had no table before this call.
