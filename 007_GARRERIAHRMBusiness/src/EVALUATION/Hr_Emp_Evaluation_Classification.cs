@@ -79,7 +79,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                     // save at the first match, so later rows are not checked. A row never matches
                     // itself. RECORD_DATE is converted inside the filter so both sides compare as
                     // dates, not text.
-                    if (DataTable.Select(string.Format("ID_EVALUATION <> {0} AND EMPLOYEE_ID = '{1}' AND EMPLOYEE_ID_EVA = '{2}' AND RECORD_DATE = CONVERT('{3}', 'System.DateTime')", Row["ID_EVALUATION"], Row["EMPLOYEE_ID"], Row["EMPLOYEE_ID"], Row["RECORD_DATE"], Row["RECORD_DATE"])).Length > 0)
+                    if (DataTable.Select(string.Format("ID_EVALUATION <> {0} AND EMPLOYEE_ID = '{1}' AND EMPLOYEE_ID_EVA = '{2}' AND RECORD_DATE = CONVERT('{3}', 'System.DateTime')", Row["ID_EVALUATION"], Row["EMPLOYEE_ID"], Row["EMPLOYEE_ID_EVA"], Row["RECORD_DATE"], Row["RECORD_DATE"])).Length > 0)
                     {
                         // The message shows EMPLOYEE_ID and RECORD_DATE joined by a semicolon.
                         throw new GARRERIAException(null, "err_CommonPrimaryKey", TableName, Row["EMPLOYEE_ID"].ToString() + ";" + Row["RECORD_DATE"].ToString(), Index);
@@ -89,7 +89,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                 {
                     // Edited rows use the same test, but the error reports a changed key instead
                     // of a new one.
-                    if (DataTable.Select(string.Format("ID_EVALUATION <> {0} AND EMPLOYEE_ID = '{1}' AND EMPLOYEE_ID_EVA = '{2}' AND RECORD_DATE = CONVERT('{3}', 'System.DateTime')", Row["ID_EVALUATION"], Row["EMPLOYEE_ID"], Row["EMPLOYEE_ID"], Row["RECORD_DATE"], Row["RECORD_DATE"])).Length > 0)
+                    if (DataTable.Select(string.Format("ID_EVALUATION <> {0} AND EMPLOYEE_ID = '{1}' AND EMPLOYEE_ID_EVA = '{2}' AND RECORD_DATE = CONVERT('{3}', 'System.DateTime')", Row["ID_EVALUATION"], Row["EMPLOYEE_ID"], Row["EMPLOYEE_ID_EVA"], Row["RECORD_DATE"], Row["RECORD_DATE"])).Length > 0)
                     {
                         throw new GARRERIAException(null, "err_CommonChangedPrimaryKey", TableName, Row["EMPLOYEE_ID"].ToString() + ";" + Row["RECORD_DATE"].ToString(), Index);
                     }
