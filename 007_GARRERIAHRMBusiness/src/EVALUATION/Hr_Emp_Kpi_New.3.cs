@@ -86,7 +86,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             items[nameof(Emp_Kpi_Log_New.EVALUATION_TYPE_NAME)] = GARRERIAMain.ResourceManager.GetLocalizedText(
                 TABLE_NAME + "." +"EVALUATION_TYPE_"+ Evaluation_Type_Id.RECURRENT,TABLE_NAME);
             
-            items[nameof(Emp_Kpi_Log_New.EVALUATION_COLOR)] = "700,700,255";
+            items[nameof(Emp_Kpi_Log_New.EVALUATION_COLOR)] = "200,200,255";
 
             items[nameof(Emp_Kpi_Log_New.EVALUATION_TYPE_TOPIC)] = Evaluation_Type_Id.TOPIC;
             items[nameof(Emp_Kpi_Log_New.EVALUATION_TYPE_NAME_TOPIC)] = GARRERIAMain.ResourceManager.GetLocalizedText(
