@@ -215,7 +215,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             this.DataTable.AsEnumerable().Where(r => r.Field<bool?>(Resources.EnableStr) == null).GroupBy(r => r.Field<object>(Resources.TopId)).ToList().ForEach(p =>
            {
                p.Where(r => r.Field<bool>(Resources.DisabledStr) == false).ForEach(r => r.SetField(Resources.EnableStr, true));
-               if (p.Any(r => r.Field<bool>(Resources.EnableStr) == true) == false)
+               if (p.Any(r => r.Field<bool?>(Resources.EnableStr) == true) == false)
                    p.Where(r => r.Field<bool>(Resources.DisabledStr) == false).Take(1).ForEach(r => r.SetField(Resources.EnableStr, true));
                p.Where(r => r.Field<bool?>(Resources.EnableStr) == null).ForEach(r => r.SetField(Resources.EnableStr, false));
            });
