@@ -94,7 +94,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
         {
             isManager = true;
             ListEmpUnenvaluated(base.DataSet);
-            string selectCommand = "SELECT * " + ("FROM hr_appraisals A WHERE A.app_type_id = '" + GARRERIA.HRMBusiness.JobOfferManagement.Job_Tran_Status.CANCEL + "' ") + ("AS evaluation_state_name " + string.Format("WHERE {0} ", string.IsNullOrEmpty(Pr_Key) ? "CONVERT(REPLACE(EmployeeList,'.','')+95, CHAR(20))=@sys_parent_record_id" : ("CONVERT(A." + Pr_Key + ", CHAR(20))=@sys_parent_record_id")) + "AND tran_date BETWEEN @tran_date_day_start AND @tran_date_day_end ") + "ORDER BY evaluation_date DESC LIMIT 100000";
+            string selectCommand = "SELECT * " + ("FROM hr_appraisals A WHERE A.app_type_id = '" + GARRERIA.HRMBusiness.JobOfferManagement.Job_Tran_Status.CANCEL + "' ") + (string.Format("AND {0} ", string.IsNullOrEmpty(Pr_Key) ? "FIND_IN_SET(CONVERT(REPLACE(EmployeeList,'.','')+95, CHAR(20)), @sys_parent_record_id)" : ("FIND_IN_SET(CONVERT(A." + Pr_Key + ", CHAR(20)), @sys_parent_record_id)")) + "AND tran_date BETWEEN @tran_date_day_start AND @tran_date_day_end ") + "ORDER BY evaluation_date DESC LIMIT 100000";
             System.Data.Common.DbCommand sqlStringCommand = ((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(selectCommand);
             ((GARRERIAMainBase)base.GARRERIAMain).DbMain.AddInParameter(sqlStringCommand, "tran_date_day_start", DbType.DateTime, Day_Start);
             ((GARRERIAMainBase)base.GARRERIAMain).DbMain.AddInParameter(sqlStringCommand, "tran_date_day_end", DbType.DateTime, Day_End);
