@@ -44,7 +44,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
         /// it to skip the lookup tables.
         /// </summary>
         public Hr_Emp_Kpi_New_Detail(GARRERIAMain garreriaMain, bool isEmpty, bool NoDanhMuc)
-            : base(garreriaMain, "Hr_Emp_Kpi", NoDanhMuc)
+            : base(garreriaMain, "Hr_Emp_Kpi_New", NoDanhMuc)
         {
             // Rows load before the field list is built, so LoadData must not depend on
             // FieldCollection.
@@ -313,10 +313,10 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                         "@Title_Kpi AS [Title_Kpi], " +
                         "A.Type_Calculation, " +
                         "@Target [Target], " +
-                        "CAST((Case WHEN A.KPIType = N'KPI' THEN (Hr_Emp_Kpi_New.Kpi_Percentage / 100)  " +
-                            "	WHEN A.KPIType = N'Thái độ' THEN (Hr_Emp_Kpi_New.Kpi_Percentage / 100)  " +
-                            "	WHEN A.KPIType = N'Kiến thức' THEN (Hr_Emp_Kpi_New.Kpi_Percentage / 100)  " +
-                            "	WHEN A.KPIType = N'Kỹ năng' THEN (Hr_Emp_Kpi_New.Kpi_Percentage / 100) END) * 100 AS INT) Kpi_Percentage, " +
+                        "CAST((Case WHEN A.KPIType = N'KPI' THEN (Hr_Emp_Kpi_New.Kpi_Percentage / 100.0)  " +
+                            "	WHEN A.KPIType = N'Thái độ' THEN (Hr_Emp_Kpi_New.Kpi_Percentage / 100.0)  " +
+                            "	WHEN A.KPIType = N'Kiến thức' THEN (Hr_Emp_Kpi_New.Kpi_Percentage / 100.0)  " +
+                            "	WHEN A.KPIType = N'Kỹ năng' THEN (Hr_Emp_Kpi_New.Kpi_Percentage / 100.0) END) * 100 AS INT) Kpi_Percentage, " +
                             "CAST(ACHIVEMENT AS INT) AS ACHIVEMENT, " +
                             "CAST((Case WHEN A.KPIType = N'KPI' THEN (Hr_Emp_Kpi_New.Weight_Ty_Le / 100)  " +
                             "	WHEN A.KPIType = N'Thái độ' THEN (Hr_Emp_Kpi_New.Weight_Ty_Le / 100)  " +
@@ -391,7 +391,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             }
             else
             {
-                sqlCommand = sqlCommand + " and Pr_Key = '')";
+                sqlCommand = sqlCommand + " and Pr_Key = ''";
             }
 
             DbCommand cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
