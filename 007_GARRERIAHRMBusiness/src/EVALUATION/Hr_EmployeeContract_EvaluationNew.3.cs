@@ -177,7 +177,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                 {
                     if(ds.Tables[Job_Tran_Config_Step.TableName].Rows.Count > 0)
                     {
-                        r[Hr_EmployeeContract.col_configid] = ds.Tables[Job_Tran_Config_Step.TableName].Rows[0][Hr_Employee.col_employee_id];
+                        r[Hr_EmployeeContract.col_configid] = ds.Tables[Job_Tran_Config_Step.TableName].Rows[0][Hr_EmployeeContract.col_configid];
                     }
                 }
 
