@@ -267,8 +267,8 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                         dr[Hr_EmployeeContract_EvaluationNew_TableName.Hr_EmployeeContract_Evaluation_Job_Tran_Reference] = Job_Tran_Status.CANCEL;
                         dr[Hr_EmployeeContract_EvaluationNew_TableName.Hr_EmployeeContract_Evaluation_Result_Attitude1] = 0;
                         dr[Hr_EmployeeContract_EvaluationNew_TableName.Hr_EmployeeContract_Evaluation_Result_Attitude2] = 0;
-                        dr[Hr_EmployeeContract_EvaluationNew_TableName.Hr_EmployeeContract_Evaluation_Result_Attitude3] = string.Empty;
-                        dr[Hr_EmployeeContract_EvaluationNew_TableName.Hr_EmployeeContract_Evaluation_Result_Attitude4] = string.Empty;
+                        dr[Hr_EmployeeContract_EvaluationNew_TableName.Hr_EmployeeContract_Evaluation_Result_Attitude3] = 0;
+                        dr[Hr_EmployeeContract_EvaluationNew_TableName.Hr_EmployeeContract_Evaluation_Result_Attitude4] = 0;
                         dr.EndEdit();
                         if (reject_id.Length == 0)
                         {
@@ -283,7 +283,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                     }
                 }
             }
-            // Any failure in saving or deleting is swallowed, so the caller gets no signal if the
+            // Any failure in saving or deleting is passed on to the caller, so it knows the
             // reject did not persist.
             try
             {
@@ -301,6 +301,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             }
             catch (Exception)
             {
+                throw;
             }
             
         }
