@@ -13,9 +13,10 @@ namespace GARRERIA.HRMBusiness.EVALUATION
     {
         public override void ImportData(DataTable excelData, DataTable dm_template_detail, bool is_modify)
         {
+            DataColumn[] old_key = this.DataTable.PrimaryKey;
+            DataRow newrow = null;
             try
             {
-                DataColumn[] old_key = this.DataTable.PrimaryKey;
                 object[] key_values;
                 string[] key_field;
                 string non_key_filed = string.Empty;
@@ -43,13 +44,14 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 
                     // Find returns null when no record has these key values. That spreadsheet row
                     // is left untouched and stays in excelData after the import.
-                    DataRow newrow = this.DataTable.Rows.Find(key_values);
+                    newrow = this.DataTable.Rows.Find(key_values);
                     if (newrow != null)
                     {
                         // Only records still in draft take imported values. Any other status adds
                         // the employee to the note reported at the end.
                         if (newrow["Status"].ToString() == Job_Tran_Status.DRAFT)
                         {
+                            newrow.BeginEdit();
                             foreach (DataColumn col in excelData.Columns)
                             {
                                 if (this.DataTable.Columns.IndexOf(col.ColumnName) < 0)
@@ -236,7 +238,13 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             }
             catch (Exception ex)
             {
+                if (newrow != null && newrow.HasVersion(DataRowVersion.Proposed))
+                    newrow.CancelEdit();
                 throw ex;
+            }
+            finally
+            {
+                this.DataTable.PrimaryKey = old_key;
             }
         }
     }
