@@ -233,8 +233,16 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                     sqlString += " AND DM02.end_date >= " + GARRERIAMain.BuildParameterName("start_date");
                     sqlString += " AND YEAR(DM02.start_date) = YEAR(" + GARRERIAMain.BuildParameterName("start_date");
                     sqlString += ")";
+                    if (this.employee_id != string.Empty)
+                    {
+                        sqlString += " AND DM02.employee_id = " + GARRERIAMain.GetParameterName("employee_id");
+                    }
                     cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sqlString);
                     GARRERIAMain.DbMain.AddInParameter(cmd, "start_date", DbType.DateTime, this.start_date);
+                    if (this.employee_id != string.Empty)
+                    {
+                        GARRERIAMain.DbMain.AddInParameter(cmd, "employee_id", DbType.String, this.employee_id);
+                    }
                 }
                 // The table is cleared before reloading so that rows from an earlier period do not
                 // remain alongside the new ones.
@@ -1035,10 +1043,9 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                     return dt;
                 }
 
-                // Rows from an earlier call are cleared only when the detail table is found at an
-                // index greater than BEGIN_INDEX. Otherwise the two loads below add to whatever
-                // rows the table already holds.
-                if (ds.Tables.IndexOf(Constants.TABLE.HR_EMPLOYEE_CHECK_POINT_DETAIL) > Constants.BEGIN_INDEX)
+                // Rows from an earlier call are cleared whenever the detail table is already in the
+                // DataSet, so the two loads below start from an empty table.
+                if (ds.Tables.IndexOf(Constants.TABLE.HR_EMPLOYEE_CHECK_POINT_DETAIL) >= Constants.BEGIN_INDEX)
                 {
                     ds.Tables[Constants.TABLE.HR_EMPLOYEE_CHECK_POINT_DETAIL].Clear();
                 }
