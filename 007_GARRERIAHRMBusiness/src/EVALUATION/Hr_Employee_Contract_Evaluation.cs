@@ -348,7 +348,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 
             foreach (DataRow rowSrc in Dm_KPI.Rows)
             {
-                if (rowSrc["Step_Ids"].ToString().Contains(step_id.ToString()) || rowSrc["Step_Ids"].ToString() == "ALL")
+                if (Array.Exists(rowSrc["Step_Ids"].ToString().Split(new char[] { ',', ';' }), s => s.Trim() == step_id.ToString()) || rowSrc["Step_Ids"].ToString() == "ALL")
                 {
                     DataRow rowDest = KPI_New.NewRow();
                     rowDest[colKPI_Pr_Key] = rowSrc[colKPI_Pr_Key.ColumnName];
