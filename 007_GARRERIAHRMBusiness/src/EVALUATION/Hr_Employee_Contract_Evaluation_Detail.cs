@@ -172,8 +172,9 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 
         public override void LoadDataByID(object idvalue)
         {
-            string sql = SQLAutoString.Trim("SELECT * FROM $TABLE_NAME WHERE AUTO_ID = $VALUES".Replace("$TABLE_NAME", this.TableName).Replace("$VALUES", idvalue.ToString()));
+            string sql = SQLAutoString.Trim("SELECT * FROM $TABLE_NAME WHERE AUTO_ID = @AUTO_ID".Replace("$TABLE_NAME", this.TableName));
             DbCommand DbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+            this.GARRERIAMain.DbMain.AddInParameter(DbCommand, "@AUTO_ID", DbType.String, idvalue.ToString());
             if (this.DataSet.Tables[this.TableName] != null)
             {
                 this.DataSet.Tables[this.TableName].Clear();
