@@ -137,7 +137,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                         {
                             DataRow dr = AddNew();
                             dr[Stingray.EVALUATION.Hr_Employee_Kpi_Detail.Hr_Evaluation_RMID] = FrKey;
-                            dr[Stingray.EVALUATION.Hr_Employee_Kpi_Detail.Employee_ID] = GARRERIAMain.UserInfo.EmployeeId;
+                            dr[Stingray.EVALUATION.Hr_Employee_Kpi_Detail.Employee_ID] = EmployeeID;
                             dr[Stingray.EVALUATION.Hr_Employee_Kpi_Detail.Create_By] = GARRERIAMain.UserInfo.UserName;
                             dr[Stingray.EVALUATION.Hr_Employee_Kpi_Detail.Create_Date] = DateTime.Today;
                             dr[Stingray.EVALUATION.Hr_Employee_Kpi_Detail.Modify_Date] = DateTime.Today;
