@@ -81,8 +81,8 @@ WHERE 1=0";
                 "','" ,  
                cc27ddc0eaf59ebb685ac2b206afc3413 ,
                 "','" ,    
-                querydt ,
-                "','" ,            
+                querydt.Replace("'", "''") ,
+                "'" ,            
             };
             query = String.Concat(v_Query2);
 
@@ -94,7 +94,7 @@ WHERE 1=0";
 
             querycon = String.Join(CSAGlobal.v13821, ds.Tables["TempLog"].AsEnumerable().Select(r => r.Field<string>("Code")).ToArray());
             string[] v_Query3 = new string[]{
-                "exec [dbo].[Hr_Employee_Kpi_Summary_INSERTL2] " ,  
+                "exec [dbo].[Hr_Employee_Kpi_Summary_INSERTL2] '" ,  
                 (EmployeeId ?? string.Empty).Replace("'", "''") ,  
                 "', '" ,  
                 GARRERIA.Base.Utilities.Functions.ParseDate(Day_End) ,  
