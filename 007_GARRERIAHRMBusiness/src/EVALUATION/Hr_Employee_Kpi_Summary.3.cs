@@ -220,18 +220,18 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 
 			DbCommand dbCom = null;
 
+			// This overwrites the field before the query is built and may also change the value
+			// passed by ref.
+			c1a5202f54c57b6b0816fb3aa97be53cb = Hr_Employee_Position.GetPositionOrgId(GARRERIAMain, cc4d229ac86116326557bc0e481148ca8, c152d947476ae003d1397b7a707007f2d, ref c7041698f1151251797f0c6c387e6d0ce);
+
 			// Only an empty string skips the filter. A null value still adds it, and the ?? below
 			// turns null into an empty string.
 			if (!string.Empty.Equals(cc4d229ac86116326557bc0e481148ca8))
 			{
 				// The filter matches either the given org itself or any org whose PARENT equals
 				// that value.
-				strWhere = strWhere + " and ((od.org_id = &&p_Org_Id_Org_Id ) or (OD.Org_Id in (SELECT ORG.ORG_ID FROM garreria_ORG ORG WHERE ORG.PARENT ='" + (cc4d229ac86116326557bc0e481148ca8 ?? string.Empty).Replace("'", "''") + "'))";
+				strWhere = strWhere + " and ((od.org_id = &&p_Org_Id_Org_Id ) or (OD.Org_Id in (SELECT ORG.ORG_ID FROM garreria_ORG ORG WHERE ORG.PARENT ='" + (c7041698f1151251797f0c6c387e6d0ce ?? string.Empty).Replace("'", "''") + "'))";
 			}
-
-			// This overwrites the field before the query is built and may also change the value
-			// passed by ref.
-			c1a5202f54c57b6b0816fb3aa97be53cb = Hr_Employee_Position.GetPositionOrgId(GARRERIAMain, cc4d229ac86116326557bc0e481148ca8, c152d947476ae003d1397b7a707007f2d, ref c7041698f1151251797f0c6c387e6d0ce);
 
 			// The array length must equal the number of pieces concatenated below.
 			var arr = new string[15];
