@@ -79,12 +79,12 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                     _strWhere = string.Concat("Where C.Approve_OrgId In ('", string.Join("','", orgIds), "' )");
                     if (Pr_Org_Id != string.Empty)
                     {
-                        _strWhere = string.Concat(_strWhere, "Where C.Approve_OrgId Like ", GARRERIAMain.BuildParameterName("Pr_Org_Id"));
+                        _strWhere = string.Concat(_strWhere, " And C.Approve_OrgId Like ", GARRERIAMain.BuildParameterName("Pr_Org_Id"));
                         _hasPrOrgId = true;
                     }
                     if (cc4d229ac86116326557bc0e481148ca8 != string.Empty)
                     {
-                        _strWhere = string.Concat(_strWhere, "Where C.Approve_OrgId = ", GARRERIAMain.BuildParameterName("Approve_OrgId"));
+                        _strWhere = string.Concat(_strWhere, " And C.Approve_OrgId = ", GARRERIAMain.BuildParameterName("Approve_OrgId"));
                         _hasApproveOrgId = true;
                     }
                 }
@@ -117,7 +117,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                 }
                 if (_hasApproveOrgId)
                 {
-                    this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "Approve_OrgId", DbType.AnsiString, string.Concat(cc4d229ac86116326557bc0e481148ca8, "%"));
+                    this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "Approve_OrgId", DbType.AnsiString, cc4d229ac86116326557bc0e481148ca8);
                 }
                 // Clearing first keeps the fill from adding to rows left by an earlier load.
                 if (DataTable != null) DataTable.Clear();
