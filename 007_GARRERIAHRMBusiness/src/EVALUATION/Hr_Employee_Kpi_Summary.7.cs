@@ -78,17 +78,13 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                     // last day of the month before. For example, 15 Mar becomes 15 Feb and then 31
                     // Jan.
                     frmSerdate = frmSerdate.AddDays(-frmSerdate.Day);
-                    consErrors = "SELECT * FROM Hr_Employee_Leave WHERE EmployeeId = '"
-                                 + cc4d229ac86116326557bc0e481148ca8
-                                 + "' AND Status = '"
+                    consErrors = "SELECT * FROM Hr_Employee_Leave WHERE Status = '"
                                  + Status_TS.Approve
                                  + "' AND FromDate BETWEEN "
                                  + Functions.ParseDate(fisrtMonth)
                                  + " AND "
                                  + Functions.ParseDate(frmSerdate)
-                                 + " UNION ALL SELECT * FROM Hr_Employee_Leave_Detail WHERE EmployeeId = '"
-                                 + cc4d229ac86116326557bc0e481148ca8
-                                 + "' AND Status = '"
+                                 + " UNION ALL SELECT * FROM Hr_Employee_Leave_Detail WHERE Status = '"
                                  + Status_TS.Approve
                                  + "' AND ToDate BETWEEN "
                                  + Functions.ParseDate(fisrtMonth)
@@ -96,7 +92,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                                  + Functions.ParseDate(frmSerdate)
                                  + " ORDER BY EmployeeId";
                     cmd = GARRERIAMain.DbMain.GetSqlStringCommand(consErrors);
-                    // Approved leave rows for the logged-in employee. They are passed to both
+                    // Approved leave rows for all employees in the period. They are passed to both
                     // day-off helpers for every employee added below.
                     var dtChamcong = GARRERIAMain.DbMain.LoadDataTable(cmd, "TableLeave");
 
