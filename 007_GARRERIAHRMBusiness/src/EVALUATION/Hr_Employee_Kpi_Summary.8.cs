@@ -52,7 +52,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 
             if (string.Equals(_Employee_Code, String.Empty))
             {
-                if (_Data_Row == null || _Data_Row["PR0027"].ToString().Equals(Job_Tran_Status.APPROVED) && _Data_Row["PR0027"].ToString().Equals(Job_Tran_Status.CANCEL))
+                if (_Data_Row == null || _Data_Row["PR0027"].ToString().Equals(Job_Tran_Status.APPROVED) || _Data_Row["PR0027"].ToString().Equals(Job_Tran_Status.CANCEL))
                 {
                     string Ted_Select = string.Empty;
                     DataTable dttTed = null;
