@@ -163,7 +163,6 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                             DataRow newRow = AddNew();
                             newRow["POSITION_ID"] = row["POSITION_ID"];
                             newRow["TEMP1"] = row["ORGANIZATION_CODE"];
-                            newRow["BT_REAL_TIME"] = row["EMPLOYEE_NAME"];
                             newRow.EndEdit();
                         }
                     }
