@@ -270,7 +270,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                 // The key subquery is used only when no Pr_Key is set.
                 return Sql.Hr_Evaluation_Profile.QueryPrKey_sql;
             }
-            return String.Empty;
+            return "@Pr_Key";
         }
     }
 }
