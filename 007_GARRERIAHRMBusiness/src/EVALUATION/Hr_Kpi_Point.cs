@@ -37,8 +37,8 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                 {
                     // The filter is built from the row's own values, and any match stops
                     // validation at once by throwing, so later rows are not checked.
-                    DataRow[] rowArray = base.DataTable.Select(string.Format("Evaluation_Kpi_Id='{0}' and Position_Id='{1}' and Point_From={2} and Point_To<>{3} and Level={4} and Level<>{5} and IsActive_Hr_Kpi_Point=1", new object[] { row["Evaluation_Kpi_Id"], row["Position_Id"], row["Point_From"], row["Point_From"], row["Level"], row["Level"] }));
-                    if (rowArray.Length != 0)
+                    DataRow[] rowArray = base.DataTable.Select(string.Format("Evaluation_Kpi_Id='{0}' and Position_Id='{1}' and Point_From={2} and Point_To<>{3} and Level={4} and IsActive_Hr_Kpi_Point=1", new object[] { row["Evaluation_Kpi_Id"], row["Position_Id"], row["Point_From"], row["Point_From"], row["Level"], row["Level"] }));
+                    if (Array.Exists(rowArray, r => r != row))
                     {
                         string moTa = base.GARRERIAMain.BusinessListDescriptionInvariant(0x99b, 0x1645);
                         string tableName = base.TableName;
@@ -50,8 +50,8 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                 {
                     // Edited rows use the same filter as added rows but a different message, so
                     // the user can tell a new band from a changed one.
-                    DataRow[] rowArray2 = base.DataTable.Select(string.Format("Evaluation_Kpi_Id='{0}' and Position_Id='{1}' and Point_From={2} and Point_To<>{3} and Level={4} and Level<>{5} and IsActive_Hr_Kpi_Point=1", new object[] { row["Evaluation_Kpi_Id"], row["Position_Id"], row["Point_From"], row["Point_From"], row["Level"], row["Level"] }));
-                    if (rowArray2.Length != 0)
+                    DataRow[] rowArray2 = base.DataTable.Select(string.Format("Evaluation_Kpi_Id='{0}' and Position_Id='{1}' and Point_From={2} and Point_To<>{3} and Level={4} and IsActive_Hr_Kpi_Point=1", new object[] { row["Evaluation_Kpi_Id"], row["Position_Id"], row["Point_From"], row["Point_From"], row["Level"], row["Level"] }));
+                    if (Array.Exists(rowArray2, r => r != row))
                     {
                         string str4 = base.GARRERIAMain.BusinessListDescriptionInvariant(0x9bf5, 0x51109e);
                         string str5 = base.TableName;
