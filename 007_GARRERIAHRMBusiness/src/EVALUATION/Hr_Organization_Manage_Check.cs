@@ -263,16 +263,16 @@ select
 
             string sqlStr = string.Empty;
 
-            // @Org_Id is taken from a scalar subquery. If the employee's unit has more than one
-            // child, SQL Server raises an error. If it has none, @Org_Id is NULL, the LIKE matches
-            // nothing, and the fallback branch runs.
+            // Every child of the employee's unit is matched against Org_Path. If the unit has no
+            // child, the LIKE matches nothing, and the fallback branch runs.
             sqlStr = @"
-DECLARE @Org_Id nvarchar(max) = (
- select Org_Id
- from viewget_Hr_Organization 
- where org_Parent = (select Org_Id from viewgetPositionbyEmployeeID where Employee_ID = @Employee_ID)
-);
-select Org_Id from Hr_Organization where Org_Path like @Org_Id + '%'";
+select o.Org_Id from Hr_Organization as o
+where exists (
+ select 1
+ from viewget_Hr_Organization as ch
+ where ch.org_Parent = (select Org_Id from viewgetPositionbyEmployeeID where Employee_ID = @Employee_ID)
+ and o.Org_Path like ch.Org_Id + '%'
+)";
             DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(sqlStr);
             ftsmain.DbMain.AddInParameter(cmd, FRTFRTable.Employee_ID, DbType.String, employee_id);
 
