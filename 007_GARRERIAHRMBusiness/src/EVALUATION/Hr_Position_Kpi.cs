@@ -470,7 +470,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                             {
                                 foreach (DataRow dr in dt.Rows)
                                 {
-                                    if (Array.IndexOf(levelDistincts, dr["POSITION_ID"].ToString()) > 0)
+                                    if (Array.IndexOf(levelDistincts, dr["POSITION_ID"].ToString()) >= 0)
                                     {
                                         dr["PARENT_PR_KEY"] = drDtl[0][IdField];
                                     }
