@@ -196,16 +196,17 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             DataTable = DataSet.Tables[this.TableName];
             LoadOtherDm();
 
-            // The distinct table is added only when no table of that name exists, which avoids a
+            // A distinct table of that name is removed before the new one is added, which avoids a
             // duplicate-name exception from Tables.Add.
             if (isGetTableDistinct)
             {
                 DataTable tb = GetTableDistinct(DataTable);
 
-                if (DataSet.Tables.IndexOf(tb.TableName) == -1)
+                if (DataSet.Tables.IndexOf(tb.TableName) != -1)
                 {
-                    DataSet.Tables.Add(tb);
+                    DataSet.Tables.Remove(tb.TableName);
                 }
+                DataSet.Tables.Add(tb);
             }
         }
 
