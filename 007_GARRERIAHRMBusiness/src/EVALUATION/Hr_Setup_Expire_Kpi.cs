@@ -81,7 +81,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
         public override void LoadEmptyData()
         {
             string filter = " 1 = 0";
-            GARRERIAMain.DbMain.LoadDataSet(GARRERIAMain.DbMain.GetSqlStringCommand(filter), DataSet, TableName);
+            GARRERIAMain.DbMain.LoadDataSet(GARRERIAMain.DbMain.GetSqlStringCommand("SELECT * FROM " + TableName + " WHERE" + filter), DataSet, TableName);
             DataTable = DataSet.Tables[TableName];
 
             this.DataTable.PrimaryKey = new DataColumn[] {
@@ -107,7 +107,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 
             SqlStr = string.Concat(SqlStr, " ORDER BY A.Expire_Kpi DESC ");
             DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(SqlStr);
-            GARRERIAMain.DbMain.AddInParameter(cmd, "Pr_key_pos_kpi", DbType.Guid, Pr_Key_Pos_Kpi);
+            GARRERIAMain.DbMain.AddInParameter(cmd, "Pr_key_pos_kpi", DbType.String, Pr_Key_Pos_Kpi);
             GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, TableName);
             DataTable = DataSet.Tables[TableName];
 
