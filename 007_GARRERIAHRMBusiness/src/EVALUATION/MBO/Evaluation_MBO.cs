@@ -395,7 +395,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION.MBO
                                             // In the closed branch the user is removed from the
                                             // result. The open branch below does not add this
                                             // exclusion.
-                                            Filterlistjob = Filterlistjob + " AND Employee_Id <> '" + GARRERIAMain.UserInfo.EmployeeId + "'";
+                                            Filterlistjob = (Filterlistjob == string.Empty ? string.Empty : Filterlistjob + " AND ") + "Employee_Id <> '" + GARRERIAMain.UserInfo.EmployeeId + "'";
                                             DataRow[] foundRows = dtGetEmpUnevaluated.Select(Filterlistjob);
                                             for (int i = 0; i < foundRows.Length; i++)
                                             {
