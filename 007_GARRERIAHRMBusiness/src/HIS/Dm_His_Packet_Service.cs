@@ -86,9 +86,9 @@ namespace GARRERIA.HRMBusiness.HIS
             }
             GARRERIAMain.DbMain.LoadDataSet(dbCommand, DataSet, TableName);
             this.DataTable = this.DataSet.Tables[this.TableName];
-            // The primary key is set only on this path, which lets rows be looked up by TepGoi_Id;
+            // The primary key is set only on this path, which lets rows be looked up by TepGoi_Id and DV_Id;
             // LoadData leaves the key as the DataSet already has it.
-            this.DataTable.PrimaryKey = new DataColumn[] { this.DataTable.Columns[DmField.TepGoi_Id] };
+            this.DataTable.PrimaryKey = new DataColumn[] { this.DataTable.Columns[DmField.TepGoi_Id], this.DataTable.Columns[DmField.DV_Id] };
 
             // Dependent catalogs load after the key is in place, into the same DataSet.
             this.LoadOtherDm();
