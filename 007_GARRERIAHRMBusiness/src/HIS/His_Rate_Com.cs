@@ -79,7 +79,8 @@ namespace GARRERIA.HRMBusiness.HIS
                 sSQL = sSQL.Replace(Constant.Sharp.WHERE_CONDITION, $"AND ({Condittion})");
             }
             DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sSQL);
-            GARRERIAMain.DbMain.AddInParameter(dbCommand, ApplicationVariables.Company_Id, DbType.String, dayStart);
+            GARRERIAMain.DbMain.AddInParameter(dbCommand, "dayStart", DbType.DateTime, dayStart);
+            GARRERIAMain.DbMain.AddInParameter(dbCommand, "dayEnd", DbType.DateTime, dayEnd);
         
 
             // The result is filled into the table named TableName inside the shared DataSet.
