@@ -78,11 +78,10 @@ namespace GARRERIA.HRMBusiness.HSB
                     strSelectCondition = string.Concat(strSelectCondition, " and ", GARRERIAMain.IdManager.GetCompanyID(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID));
                 }
 			}
-            // IdField is appended with no separator, so it must itself begin with an operator or
-            // space, such as " = 5".
+            // IdField must itself begin with an operator, such as " = 5".
             if(this.IdField.Length > 0)
             {
-                strSelectCondition = string.Concat(strSelectCondition, "Po_Vehicle.VehicleID", this.IdField);
+                strSelectCondition = string.Concat(strSelectCondition, " and ", "Po_Vehicle.VehicleID", this.IdField);
             }
 			// Clearing first keeps a reload from piling rows onto the earlier result.
 			if (DataTable != null)
