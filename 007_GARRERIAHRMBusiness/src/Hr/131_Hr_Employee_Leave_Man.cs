@@ -133,7 +133,16 @@ namespace GARRERIA.HRMBusiness.HR
         {
             string sSql = string.Empty;
             // Adds the same false CheckRow column that LoadData puts on each row.
-            sSql = @"select cast(0 as bit) CheckRow,* from SysCode";
+            sSql = @"select cast(0 as bit) CheckRow,l.*,c.typenamevn TypeName,e.username LeaveEmpName,a.username AdminUserName, d.departmentname DepartmentName,dbo.fn_Hr_Get_EmpName(l.EmployeeId) EmpName from [dbo].[Hr_Employee_Leave_Man] l 
+                    left join hr_department d
+                    on d.departmentid = l.departmentid
+                    left join syscode c
+                    on c.codeid = l.typecode
+                    left join ad_user e
+                    on e.userid = l.EmployeeId
+                    left join ad_user a
+                    on a.userid = l.AdminID
+                    where 1 = 0";
             var dbc = this.GARRERIAMain.DbMain.GetSqlStringCommand(sSql);
 
             LoadDataByCommand(dbc);
