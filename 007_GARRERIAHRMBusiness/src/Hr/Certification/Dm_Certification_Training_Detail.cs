@@ -149,9 +149,8 @@ namespace GARRERIA.HRMBusiness.HR.Certification
             dataRow1["Fr_Key"] = System.Guid.Empty;
             dataRow1["Training_Code"] = string.Empty;
             dataRow1["Training_Name_Vi"] = string.Empty;
-            // Training_Name_EN is given the integer 0 rather than an empty string as in the parent
-            // class.
-            dataRow1["Training_Name_EN"] = 0;
+            // Training_Name_EN is given an empty string as in the parent class.
+            dataRow1["Training_Name_EN"] = string.Empty;
             // Training_Id and Modified_Id are not set here, so they keep the column defaults.
             dataRow1["Created_Date"] = System.DateTime.Now;
             dataRow1["Modified_Date"] = System.DateTime.Now;
