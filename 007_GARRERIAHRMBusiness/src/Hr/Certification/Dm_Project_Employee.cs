@@ -109,7 +109,7 @@ namespace GARRERIA.HRMBusiness.HR.Certification
 			// loads every row.
 			if (GARRERIAMain.IsWeb)
             {
-				if (PROJECT_ID != null)
+				if (!String.IsNullOrEmpty(PROJECT_ID))
 				{
 					sqlString = CompleteScript.CompleteSelectScript(sqlString, " A.PROJECT_ID = @PROJECT_ID ");
 				}
@@ -137,7 +137,7 @@ namespace GARRERIA.HRMBusiness.HR.Certification
         {
 			DataSet ds = new DataSet();
 
-			string strHis = "SELECT * FROM dm_qualification_HISTORY WHERE qualification_ID = @p0";
+			string strHis = "SELECT * FROM dm_qualification_HISTORY WHERE EMPLOYEE_ID = @p0";
 			DbCommand cmdHis = GARRERIAMain.DbMain.GetSqlStringCommand(strHis);
 			GARRERIAMain.DbMain.AddInParameter(cmdHis, "p0", DbType.String, Employee);
 			DataTable tableHis = GARRERIAMain.DbMain.LoadDataTable(cmdHis, "COMPLETE_HIS");
@@ -170,7 +170,7 @@ namespace GARRERIA.HRMBusiness.HR.Certification
 			DataTable newTableS = tableT.Clone();
 			newTableS.TableName = "TableValueColumn";
 			DataColumn newColumn = newTableS.Columns.Add("EMPLOYEE_QUALIFICATION_ID");
-			DataColumn newColumn1 = newTableS.Columns.Add("ID");
+			DataColumn newColumn1 = newTableS.Columns.Contains("ID") ? newTableS.Columns["ID"] : newTableS.Columns.Add("ID");
 			DataColumn newColumn3 = newTableS.Columns.Add("TYPE");
 			DataColumn newColumn14 = newTableS.Columns.Add("STATUS");
 
