@@ -133,13 +133,13 @@ namespace GARRERIA.HRMBusiness.HR.Certification
             if (CheckPlan)
             {
                 // An empty key becomes Guid.Empty, and any other text must parse as a Guid or
-                // Guid.Parse throws. This parameter is named PROJECT_ID, while the query text
+                // Guid.Parse throws. This parameter is named FR_KEY, as the query text
                 // refers to @FR_KEY.
-                GARRERIAMain.DbMain.AddInParameter(dbCommand, "PROJECT_ID", DbType.Guid, (string.IsNullOrEmpty(fr_key.ToString()) ? new Guid() : Guid.Parse(fr_key.ToString())));
+                GARRERIAMain.DbMain.AddInParameter(dbCommand, "FR_KEY", DbType.Guid, (string.IsNullOrEmpty(fr_key.ToString()) ? new Guid() : Guid.Parse(fr_key.ToString())));
             }
             else
             {
-                GARRERIAMain.DbMain.AddInParameter(dbCommand, "PROJECT_ID", DbType.Guid, fr_key.ToString());
+                GARRERIAMain.DbMain.AddInParameter(dbCommand, "FR_KEY", DbType.Guid, fr_key.ToString());
             }
             GARRERIAMain.DbMain.LoadDataSet(dbCommand, DataSet, TableName);
             DataTable = DataSet.Tables[TableName];
@@ -154,19 +154,18 @@ namespace GARRERIA.HRMBusiness.HR.Certification
             // If PROJECT_ID is empty, the query is run only to get the table structure.
             if (!PROJECT_ID.Equals(""))
             {
-                // The AND conditions follow "WHERE 1 = 2", so this query still returns no rows
-                // whatever PROJECT_ID holds.
-                strSql = string.Format("{0} {1}", strSql, "AND PJ.IS_ACTIVE = 0 AND PP.PROJECT_ID = @PROJECT_ID");
+                // The shared query is filtered on the active flag and on PROJECT_ID.
+                strSql = string.Format("{0} {1}", GetCommonQuery(), "WHERE PJ.IS_ACTIVE = 0 AND PP.PROJECT_ID = @PROJECT_ID");
                 dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
-                GARRERIAMain.DbMain.AddInParameter(dbCommand, "BASIC_SALARY_ID", DbType.Guid, PROJECT_ID); // Đưa vào câu truy vấn
+                GARRERIAMain.DbMain.AddInParameter(dbCommand, "PROJECT_ID", DbType.Guid, PROJECT_ID); // Đưa vào câu truy vấn
                 if (DataTable != null) DataTable.Clear();
                 GARRERIAMain.DbMain.LoadDataSet(dbCommand, DataSet, TableName);
                 DataTable = DataSet.Tables[TableName];
             }
             else
             {
-                // This adds a second WHERE after the one already in the shared query.
-                strSql = string.Format("{0} WHERE 1 = 2", strSql); // Đưa vào câu truy vấn                
+                // The shared query with "WHERE 1 = 2" gives only the table structure.
+                strSql = string.Format("{0} {1}", GetCommonQuery(), "WHERE 1 = 2"); // Đưa vào câu truy vấn                
                 dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
                 if (DataTable != null) DataTable.Clear();
                 GARRERIAMain.DbMain.LoadDataSet(dbCommand, DataSet, TableName);
@@ -204,7 +203,7 @@ namespace GARRERIA.HRMBusiness.HR.Certification
                                     FROM FST_BASIC_SALARY BSL 
                                         LEFT JOIN FST_STAFF_GROUP STF ON STF.STAFF_GROUP = BSL.STAFF_GROUP";
                 dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
-                GARRERIAMain.DbMain.AddInParameter(dbCommand, "BASIC_SALARY_ID", DbType.Guid, PROJECT_ID); // Đưa vào câu truy vấn
+                GARRERIAMain.DbMain.AddInParameter(dbCommand, "BASIC_SALARY_ID", DbType.String, PROJECT_ID); // Đưa vào câu truy vấn
             }
             else
             {
