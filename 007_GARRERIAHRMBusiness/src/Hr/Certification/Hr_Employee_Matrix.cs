@@ -203,8 +203,8 @@ namespace GARRERIA.HRMBusiness.HR.Certification
             sqlParts[5] = GARRERIA.HRMBusiness.JobOfferManagement.Job_Tran_Status.REJECT;
             sqlParts[6] = "' ";
             // The column is passed explicitly so the default "STEP_1" is not used. This yields an
-            // exact match on A.STEP_EMPLOYEE_ID whenever Step_Employee_Id is set.
-            sqlParts[7] = GetIsManageWhere("A.STEP_EMPLOYEE_ID");
+            // exact match on A.STEP_EMPLOYEE_ID when listPrKey and Step_Employee_Id are both set.
+            sqlParts[7] = string.IsNullOrEmpty(this.listPrKey) ? string.Empty : GetIsManageWhere("A.STEP_EMPLOYEE_ID");
             sqlParts[8] = " ";
             string sql = string.Concat(sqlParts);
             if (!string.IsNullOrEmpty(this.employee_id))
@@ -234,8 +234,7 @@ namespace GARRERIA.HRMBusiness.HR.Certification
                 {
                     // The value is wrapped in '%' as STEP_EMPLOYEE_LIKE. For example, "E01"
                     // becomes "%E01%", so a row whose STEP_EMPLOYEE_ID holds a list that contains
-                    // the id also matches. The condition is ANDed with the exact match from
-                    // GetIsManageWhere above, so both must hold.
+                    // the id also matches. An exact match on the id is accepted as well.
                     string[] strArray2 = new string[10];
                     strArray2[0] = sql;
                     strArray2[1] = " AND (A.STEP_EMPLOYEE_ID LIKE ";
@@ -343,7 +342,7 @@ namespace GARRERIA.HRMBusiness.HR.Certification
 
             if (!string.IsNullOrEmpty(this.listPrKey))
             {
-                return " AND A.FR_KEY IN (@LIST_PR_KEY)";
+                return " AND ',' + @LIST_PR_KEY + ',' LIKE '%,' + A.FR_KEY + ',%'";
             }
             return string.Empty;
         }
@@ -411,8 +410,8 @@ namespace GARRERIA.HRMBusiness.HR.Certification
 
                 int k = GARRERIAMain.DBFTSERP.UpdateDataSet(ds, TableName,
                     GARRERIAMain.DBFTSERP.CreateInsertCommand(TableName, tb, ""),
-                    GARRERIAMain.DBFTSERP.CreateUpdateCommand(TableName, tb, "KEY_COLUMN", ""),
-                    GARRERIAMain.DBFTSERP.CreateDeleteCommand(TableName, tb, "KEY_COLUMN"), tran);
+                    GARRERIAMain.DBFTSERP.CreateUpdateCommand(TableName, tb, "PR_KEY", ""),
+                    GARRERIAMain.DBFTSERP.CreateDeleteCommand(TableName, tb, "PR_KEY"), tran);
                 #region DATALOG
                 // The data log is written only when logging is on and the system is multi-site. It
                 // uses the same transaction, so it commits or rolls back together with the main
