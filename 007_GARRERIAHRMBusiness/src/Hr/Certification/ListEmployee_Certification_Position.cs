@@ -151,7 +151,7 @@ namespace GARRERIA.HRMBusiness.HR.Certification
                             DateTime dateValid = Start.AddMonths(Convert.ToInt16(dr[BusinessUtlis.GetSQLStatement(5316786)]));
                             int qwer = dCert.AsEnumerable().Where(r => r.Field<string>(BusinessUtlis.GetSQLStatement(95473)) == item
                                                                && r.Field<string>(BusinessUtlis.GetSQLStatement(287706)) == dr[BusinessUtlis.GetSQLStatement(287706)].ToString()
-                                                               && r.Field<DateTime>(BusinessUtlis.GetSQLStatement(275383)) >= dateValid).ToList().Count;
+                                                               && (r.Field<DateTime?>(BusinessUtlis.GetSQLStatement(275383)) ?? new DateTime(2100, 12, 31, 23, 59, 59)) >= dateValid).ToList().Count;
                             // Worked example: 2 valid rows out of 3 gives 2 / 3 * 100 = 66.666…,
                             // which Math.Round stores as 66.67. A zero count gives 0 instead of a
                             // division error.
@@ -174,9 +174,8 @@ namespace GARRERIA.HRMBusiness.HR.Certification
                             {
                                 dr1 = dtData.NewRow();
                                 // Here the count covers the rows of this code across all groups,
-                                // while the numerator is still filtered by the outer group value
-                                // item. The percentage therefore takes its numerator and its
-                                // denominator from different sets.
+                                // and the numerator counts the held certificates of the employees
+                                // in those same rows.
                                 icount = dt11.Rows.Count;
                                 drPos = dt11.Rows[0];
                                 dr1[BusinessUtlis.GetSQLStatement(374740)] = drPos[BusinessUtlis.GetSQLStatement(12261)];
@@ -184,9 +183,9 @@ namespace GARRERIA.HRMBusiness.HR.Certification
                                 foreach (DataRow dr in dtTemp.Rows)
                                 {
                                     DateTime dateValid = Start.AddMonths(Convert.ToInt16(dr[BusinessUtlis.GetSQLStatement(5316786)]));
-                                    int qwer11 = dCert.AsEnumerable().Where(r => r.Field<string>(BusinessUtlis.GetSQLStatement(95473)) == item
+                                    int qwer11 = dCert.AsEnumerable().Where(r => dt11.AsEnumerable().Any(e => e.Field<string>(BusinessUtlis.GetSQLStatement(36984)) == r.Field<string>(BusinessUtlis.GetSQLStatement(36984)))
                                                                && r.Field<string>(BusinessUtlis.GetSQLStatement(287706)) == dr[BusinessUtlis.GetSQLStatement(287706)].ToString()
-                                                               && r.Field<DateTime>(BusinessUtlis.GetSQLStatement(275383)) >= dateValid).ToList().Count;
+                                                               && (r.Field<DateTime?>(BusinessUtlis.GetSQLStatement(275383)) ?? new DateTime(2100, 12, 31, 23, 59, 59)) >= dateValid).ToList().Count;
                                     decimal rate11 = icount != 0
                                         ? Convert.ToDecimal(Convert.ToDecimal(qwer11) / Convert.ToDecimal(icount) * 100)
                                         : decimal.Zero;
@@ -391,9 +390,8 @@ namespace GARRERIA.HRMBusiness.HR.Certification
                     DataTable dt2 = rQ.Any() == true
                         ? rQ.CopyToDataTable()
                         : dt.Clone();
-                    // A group with a single row produces no rows here, while GetTableHeader
-                    // accepts one.
-                    if (dt2.Rows.Count > 1)
+                    // As in GetTableHeader, a group with a single row is accepted.
+                    if (dt2.Rows.Count > 0)
                     {
                         DataRow drPos = dt2.Rows[0];
                         dr1[BusinessUtlis.GetSQLStatement(374740)] = drPos[BusinessUtlis.GetSQLStatement(36371)];
