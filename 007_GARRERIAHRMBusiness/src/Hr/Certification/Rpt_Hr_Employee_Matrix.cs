@@ -114,10 +114,9 @@ namespace GARRERIA.HRMBusiness.Hr.Certification
             }
 
             // An empty key selects records with no Record_tran_id. Otherwise the matrix query
-            // binds @pr_key. The condition text is followed directly by "cert.Issued_Date", so the
-            // SQL fragment in front of it must supply the spacing and the ORDER BY.
+            // binds @pr_key. The condition text is followed by an ORDER BY on "cert.Issued_Date".
             string condition = string.IsNullOrEmpty(Convert.ToString(pr_key)) ? " f.[Record_tran_id] is NULL" : " [Record_tran_id]=@pr_key";
-            strQuery = String.Concat(SQLCollections.GetAllData_Hr_Record_EmpMatrix, condition, "cert.Issued_Date");
+            strQuery = String.Concat(SQLCollections.GetAllData_Hr_Record_EmpMatrix, condition, " ORDER BY cert.Issued_Date");
 
             myCmd = myMain.DbMain.GetSqlStringCommand(strQuery);
             myMain.DbMain.AddInParameter(myCmd, "@pr_key", DbType.String, Convert.ToString(pr_key));
