@@ -71,7 +71,7 @@ namespace GARRERIA.HRMBusiness.HR
         }
         public override void LoadData()
         {
-            string sqlcommand = String.Format("Select * From [tbl_Hr_Employee_Bank_Account_Temp_Web] Where [Employee_ID]=@Employee_ID And [Raw_Data_File]={0}", DBNull.Value);
+            string sqlcommand = "Select * From [tbl_Hr_Employee_Bank_Account_Temp_Web] Where [Employee_ID]=@Employee_ID And [Raw_Data_File] Is Null";
             DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sqlcommand);
             // The id is bound as a parameter rather than placed in the SQL text.
             GARRERIAMain.DbMain.AddInParameter(cmd, "Employee_ID", DbType.String, pEmployee_ID);
