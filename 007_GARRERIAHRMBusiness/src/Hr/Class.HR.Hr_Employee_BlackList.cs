@@ -113,9 +113,9 @@ namespace GARRERIA.HRMBusiness.HR
             }
             catch (Exception)
             {
-                // Any query failure is reported the same way as "not barred", so callers cannot
-                // tell an error from a clean result.
-                return string.Empty;
+                // Any query failure is passed on to the caller, so it is never taken as a clean
+                // result.
+                throw;
             }
         }
         public override void LoadOtherDm()
