@@ -342,10 +342,9 @@ namespace GARRERIA.HRMBusiness.HR
         {
             object value;
             string strSQLQuery = SQLString.Get_IsOffical_ContactType;
-            // The parameter name and the literal "Dm_Contract_Type" are appended to the SQL text
-            // one after the other. The query therefore depends on how Get_IsOffical_ContactType
-            // ends.
-            strSQLQuery = strSQLQuery + garreriaMain.BuildParameterName("Contract_Type_ID") + "Dm_Contract_Type";
+            // The parameter name is appended directly to the SQL text. The query therefore
+            // depends on how Get_IsOffical_ContactType ends.
+            strSQLQuery = strSQLQuery + garreriaMain.BuildParameterName("Contract_Type_ID");
 
             DbCommand cmd = garreriaMain.DbMain.GetSqlStringCommand(strSQLQuery);
             garreriaMain.DbMain.AddInParameter(cmd, "Contract_Type_ID", DbType.String, contract_id);
