@@ -99,9 +99,8 @@ namespace GARRERIA.HRMBusiness.HR
             string sqlCommand = SQLManager.DM_EMPLOYEE_REWARD_LOAD;
             if (Employee_Id != string.Empty)
             {
-                // The employee filter is applied to the Ten_Nhom_Ke_Toan column, not to a column
-                // named Employee_Id.
-                sqlCommand += " where Ten_Nhom_Ke_Toan = @Employee_Id";
+                // The employee filter is applied to the Employee_Id column.
+                sqlCommand += " where Employee_Id = @Employee_Id";
             }
             if (Type_Reward != string.Empty)
             {
