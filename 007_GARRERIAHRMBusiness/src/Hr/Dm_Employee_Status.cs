@@ -181,12 +181,12 @@ namespace GARRERIA.HRMBusiness.HR
         }
         /// <summary>
         /// Returns the first working status id from the database, or an empty string when the
-        /// result is null or DBNull. The placeholder in the SQL text is not formatted here.
+        /// result is null or DBNull. The placeholder in the SQL text is formatted with the status table.
         /// </summary>
         public static string GetEmployee_Status_IsWorking(GARRERIAMain ftsmain)
         {
             string re = string.Empty;
-            string mSql = "SELECT STATUS_ID FROM  {0} WHERE IS_WORKING = 0";
+            string mSql = GARRERIATools.StringTools.FormatToUserConstructor("SELECT STATUS_ID FROM  {0} WHERE IS_WORKING = 0", ftsmain.SQLConstructorObject.GetTable(Business_Hrm.EmployeeStatus.FieldStatusIdKey));
             object obj = ftsmain.DbMain.ExecuteScalar(ftsmain.DbMain.GetSqlStringCommand(mSql));
 
             if (obj != null)
@@ -222,7 +222,7 @@ namespace GARRERIA.HRMBusiness.HR
             }
             else //get trực tiếp từ DB
             {
-                string mSql = "SELECT STATUS_ID FROM  {0} WHERE IS_WORKING = 0";
+                string mSql = GARRERIATools.StringTools.FormatToUserConstructor("SELECT STATUS_ID FROM  {0} WHERE IS_WORKING = 0", ftsmain.SQLConstructorObject.GetTable(Business_Hrm.EmployeeStatus.FieldStatusIdKey));
                 object dm_object = ftsmain.DbMain.ExecuteScalar(ftsmain.DbMain.GetSqlStringCommand(mSql));
                 if (dm_object != null && dm_object != DBNull.Value)
                 {
