@@ -71,13 +71,13 @@ namespace GARRERIA.HRMBusiness.HR
         }
 
         /// <summary>
-        /// Condition is stored and data reloaded only when the passed condition equals the empty
-        /// string; any other value leaves the supplied DataSet untouched.
+        /// Condition is stored and data reloaded only when the passed condition differs from the empty
+        /// string; an empty value leaves the supplied DataSet untouched.
         /// </summary>
         public Dm_Hr_Group_Salary_View(GARRERIAMain ftsmain, DataSet ds, string condition)
             : base(ftsmain, ds, ConDTO.HR_GROUP_SALARY)
         {
-            if (Globals.AreEqual(condition, string.Empty))
+            if (!Globals.AreEqual(condition, string.Empty))
             {
                 this.Condittion = condition;
                 LoadData();
