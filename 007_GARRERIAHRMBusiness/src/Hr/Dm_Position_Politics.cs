@@ -79,10 +79,10 @@ namespace GARRERIA.HRMBusiness.HR
 
         public override void LoadData()
         {
-            // The cell-type condition is appended only when the CompareString test on
-            // Party_Cell_Type passes.
+            // The cell-type condition is appended only when Party_Cell_Type is not
+            // empty.
             string select = Dm_Metadata.SQL_SELECT_HRM_DM_POSITION_POLITICS;
-            if (OtherLib.CompareString(_Party_Cell_Type,string.Empty))
+            if (!OtherLib.CompareString(_Party_Cell_Type,string.Empty))
             {
                 select = StringLib.SQLConcatWhere(select,TableName+"."+Fld_Party_Cell_Type,_Party_Cell_Type);
             }
