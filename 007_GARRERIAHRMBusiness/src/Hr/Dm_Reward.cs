@@ -76,7 +76,7 @@ namespace GARRERIA.HRMBusiness.HR
                 DataTable.Clear();
             }
             string select = StringLib.SQLConcatWhere(Dm_Metadata.SQL_SELECT_HRM,TableName,"general.sys_user_id=@SysUserId");
-            if(OtherLib.CompareString(Type_Reward,string.Empty))
+            if(!OtherLib.CompareString(Type_Reward,string.Empty))
             {
                 select = StringLib.SQLConcatWhere(select,TableName+"."+Fld_Type_Reward);
             }  
