@@ -53,7 +53,7 @@ namespace GARRERIA.HRMBusiness.HR
             dtbSendNotice.PrimaryKey = new DataColumn[1] { dtbSendNotice.Columns[0] };
             foreach (DataRow row in DataTable.Rows)
             {
-                DataRow rowFind = dtbSendNotice.Rows.Find(row[Fld_Pr_Org_Id]);
+                DataRow rowFind = dtbSendNotice.Rows.Find(row[Fld_Pr_Org_Id].ToString());
                 if (rowFind == null)
                 {
                     DataRow newRow = dtbSendNotice.NewRow();
