@@ -88,8 +88,7 @@ namespace GARRERIA.HRMBusiness.HR {
 									rowItem["TOMONTHWORKING"] = 0;
 									rowItem["CONTRACT_SABBATICAL"] = 0;
 									// Loaded values replace the zeros set above, but a DBNull
-									// leaves the zero in place. CONTRACT_SABBATICAL is copied even
-									// when it is DBNull.
+									// leaves the zero in place, CONTRACT_SABBATICAL included.
 									DataRow rowFind = m_Table.Rows.Find(rowItem["EMPLOYEE_ID"]);
 									if (rowFind != null) {
 										if (rowFind["TOTALSWORKED"] != null) {
@@ -152,7 +151,9 @@ namespace GARRERIA.HRMBusiness.HR {
 												rowItem["TOMONTHWORKING"] = rowFind["TOMONTHWORKING"];
 											}
 										}
-										rowItem["CONTRACT_SABBATICAL"] = rowFind["CONTRACT_SABBATICAL"];
+										if (rowFind["CONTRACT_SABBATICAL"] != (object)System.DBNull.Value) {
+											rowItem["CONTRACT_SABBATICAL"] = rowFind["CONTRACT_SABBATICAL"];
+										}
 									}
 
 									DateTime dateTemp, dateTmp = mToDate;
@@ -172,10 +173,10 @@ namespace GARRERIA.HRMBusiness.HR {
 														dateTmp = dateTemp.Date;
 													}
 													// An end date before the XDayInMonth cut-off is
-													// moved to the 2nd of its month.
+													// moved to the last day of the previous month.
 													if (dateTmp.Day < XDayInMonth) {
 														dateTmp = new DateTime(dateTmp.Year, dateTmp.Month, 1);
-														dateTmp = dateTmp.AddDays(1);
+														dateTmp = dateTmp.AddDays(-1);
 													}
 													#endregion
 
@@ -333,11 +334,11 @@ namespace GARRERIA.HRMBusiness.HR {
 											rowItem["TOYEARWORKING"] = (Convert.ToDecimal(rowItem["TOMONTHWORKING"]) - Convert.ToDecimal(rowItem["CONTRACT_SABBATICAL"])) - Convert.ToDecimal(rowItem["FROMYEARWORKED"]);
 										}
 
-										// For employees not in the default status with a zero
-										// balance, the zero is moved into FROMMONTHWORKING, and
+										// For employees not in the default status with a nonzero
+										// balance, the balance is moved into FROMMONTHWORKING, and
 										// the balance is set to 0.
 										if (rowItem["EMPLOYEE_STATUS"].ToString() != Hr_Default_Values.EMPLOYEE_STATUS) {
-											if (Convert.ToDecimal(rowItem["TOYEARWORKING"]).Equals(decimal.Zero)) {
+											if (!Convert.ToDecimal(rowItem["TOYEARWORKING"]).Equals(decimal.Zero)) {
 												rowItem["FROMMONTHWORKING"] = rowItem["TOYEARWORKING"];
 												rowItem["FROMYEARWORKED"] = Convert.ToDecimal(rowItem["TOYEARWORKING"]) + Convert.ToDecimal(rowItem["FROMYEARWORKED"]);
 												rowItem["TOYEARWORKING"] = 0;
