@@ -209,7 +209,7 @@ namespace GARRERIA.HRMBusiness.HR
                                             dr[Dm_Timesheet_Year_Sabbatical_Row.YEAR_DAY] = maxIncludeDay1;
                                             if (totalCalcIndefiniteNegative)
                                             {
-                                                if (end_date.CompareTo(lastDateOfYear) <= 0)
+                                                if (end_date.CompareTo(ini_date) < 0)
                                                 {
                                                     dr[Dm_Timesheet_Year_Sabbatical_Row.DAY_CHARACTER] = 0;
                                                 }
@@ -221,7 +221,7 @@ namespace GARRERIA.HRMBusiness.HR
                                             }
                                             else
                                             {
-                                                if (end_date.CompareTo(lastDateOfYear) <= 0)
+                                                if (end_date.CompareTo(ini_date) < 0)
                                                 {
                                                     dr[Dm_Timesheet_Year_Sabbatical_Row.DAY_CHARACTER] = 0;
                                                 }
@@ -238,7 +238,7 @@ namespace GARRERIA.HRMBusiness.HR
                                             if (ini_date.Day < thresholdno)
                                             {
                                                 dr[Dm_Timesheet_Year_Sabbatical_Row.BALANCE_DAY] = Functions.Round_05((Convert.ToDecimal(12 - ini_date.Month + 1) * indefiniteAnnualLeave) / 12);
-                                                if (end_date.CompareTo(lastDateOfYear) <= 0)
+                                                if (end_date.CompareTo(ini_date) < 0)
                                                 {
                                                     dr[Dm_Timesheet_Year_Sabbatical_Row.DAY_CHARACTER] = 0;
                                                 }
