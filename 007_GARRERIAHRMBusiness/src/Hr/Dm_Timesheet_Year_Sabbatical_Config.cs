@@ -319,7 +319,7 @@ namespace GARRERIA.HRMBusiness.HR
                         if (excelData.Columns.IndexOf("STT") >= 0)
                         {
                             // Matched rows are updated in place, and STT is never overwritten.
-                            DataRow find = DataTable.Rows.Find(new object[] { "FORM_NAME", dr["STT"] });
+                            DataRow find = DataTable.Rows.Find(new object[] { FormName, dr["STT"] });
 
                             //Nếu dữ liệu trùng
                             //Chi cap nhat lai phan imort
@@ -495,7 +495,7 @@ namespace GARRERIA.HRMBusiness.HR
                 string list_field = "FORM_NAME,STT_ID,STT"; //phan nay khong copy
                 foreach (DataRow dr in tb0.Rows)
                 {
-                    DataRow find = DataTable.Rows.Find(new object[] { dr["FORM_NAME"].ToString(), dr["STT"].ToString() });
+                    DataRow find = DataTable.Rows.Find(new object[] { FormName, dr["STT"].ToString() });
                     // Source rows without a matching key in DataTable are skipped. Nothing is
                     // added here.
                     if (find != null)
