@@ -195,6 +195,7 @@ namespace GARRERIA.HRMBusiness.HR
 					{
 						ExceptionManager.SaveLogError("Dm_Timesheet_Year_Sabbatical:SaveEditRow", Exc);
 						msg = Exc.Message;
+						return false;
 					}
 					finally
 					{
@@ -206,6 +207,7 @@ namespace GARRERIA.HRMBusiness.HR
 			{
 				ExceptionManager.SaveLogError("Dm_Timesheet_Year_Sabbatical:SaveEditRow", Exc);
 				msg = Exc.Message;
+				return false;
 			}
 			return true;
 		}
