@@ -668,7 +668,7 @@ namespace GARRERIA.HRMBusiness.HR
                     {
                         if (Convert.ToDecimal(dr["SabbaticalYear"]) > mSAB_HOURMAX)
                         {
-                            total_sabbatical = Convert.ToDecimal(dr["SabbaticalYear"]) - mSAB_HOURMAX;
+                            total_sabbatical = mSAB_HOURMAX;
                             if (isUpdateData(dr["SabbaticalYear"], total_sabbatical))
                             {
                                 dr["SabbaticalYear"] = total_sabbatical;
@@ -676,7 +676,7 @@ namespace GARRERIA.HRMBusiness.HR
                         }
                         if (Convert.ToDecimal(dr["SabbaticalCurrent"]) > mSAB_HOURMAX)
                         {
-                            total_sabbatical = Convert.ToDecimal(dr["SabbaticalCurrent"]) - mSAB_HOURMAX;
+                            total_sabbatical = mSAB_HOURMAX;
                             if (isUpdateData(dr["SabbaticalCurrent"], total_sabbatical))
                             {
                                 dr["SabbaticalCurrent"] = total_sabbatical;
@@ -684,13 +684,13 @@ namespace GARRERIA.HRMBusiness.HR
                         }
                         if (Convert.ToDecimal(dr["SabbaticalAvailable"]) > mSAB_HOURMAX)
                         {
-                            total_sabbatical = Convert.ToDecimal(dr["SabbaticalAvailable"]) - mSAB_HOURMAX;
+                            total_sabbatical = mSAB_HOURMAX;
                             if (isUpdateData(dr["SabbaticalAvailable"], total_sabbatical))
                             {
                                 dr["SabbaticalAvailable"] = total_sabbatical;
                             }
                         }
-                        total_sabbatical = Convert.ToDecimal(dr["SabbaticalAvailable"]) - Convert.ToDecimal(dr["SabbaticalUsed"]) - Convert.ToDecimal(dr["SabbaticalPaid"]);
+                        total_sabbatical = Convert.ToDecimal(dr["SabbaticalAvailable"]) - Convert.ToDecimal(dr["SabbaticalUsed"]) - Convert.ToDecimal(dr["SabbaticalPaid"]) + Convert.ToDecimal(dr["SabbaticalAdjust"]);
                         if (isUpdateData(dr["SabbaticalRemain"], total_sabbatical))
                         {
                             dr["SabbaticalRemain"] = total_sabbatical;
@@ -952,6 +952,7 @@ namespace GARRERIA.HRMBusiness.HR
                     {
                         Base.Systems.ExceptionManager.SaveLogError("clsDM_TIMESHEET_YEAR_SABBATICAL_TMP::UpdateData::", ex);
                         msg = ex.Message;
+                        return GARRERIA.Base.Classes.DefaultValue.DEFAULT_NO;
                     }
                     finally
                     {
@@ -964,6 +965,7 @@ namespace GARRERIA.HRMBusiness.HR
             {
                 Base.Systems.ExceptionManager.SaveLogError("clsDM_TIMESHEET_YEAR_SABBATICAL_TMP::UpdateData::", ex);
                 msg = ex.Message;
+                return GARRERIA.Base.Classes.DefaultValue.DEFAULT_NO;
             }
             return GARRERIA.Base.Classes.DefaultValue.DEFAULT_YES;
         }
