@@ -935,11 +935,11 @@ GARRERIAMain.FieldManager.GetFieldInfo(TableName, A.c3d586b2f2a690f87fde30de9e77
             if (toDate.CompareTo(fromDate) <= A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(432644))
                 return A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(432648);
             ret = toDate.Year * A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(432652) + toDate.Month - (fromDate.Year * A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(432656) + fromDate.Month) - A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(432660);
-            // Only one adjustment is ever applied: a from day before the cut-off takes precedence,
-            // and the to day is checked only otherwise.
+            // A from day before the cut-off and a to day after it are each checked on their own,
+            // so both adjustments can apply.
             if (fromDate.Day < day)
                 ret += A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(432664);
-            else if (toDate.Day > day)
+            if (toDate.Day > day)
                 ret += A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(432668);
             return ret;
         }
