@@ -150,13 +150,14 @@ namespace GARRERIA.HRMBusiness.HR
         {
             try
             {
-                // Errors here are logged and not rethrown, so a caller does not learn that the
-                // save failed.
+                // Errors here are logged and then rethrown, so a caller learns that the save
+                // failed.
                 base.UpdateData();
             }
             catch (Exception ex)
             {
                 ExceptionManager.SaveLogError("Dm_Tree_Position.Update_Date()", ex);
+                throw;
             }
         }
 
@@ -225,10 +226,16 @@ namespace GARRERIA.HRMBusiness.HR
                     // added is the parent of the last row found. Example: 5 under 3, and 3 under
                     // 1, gives ",5,3,1," and then whatever 1's parent column holds, followed by a
                     // comma.
-                    tr_hr_ids = tr_hr_ids + drTree[HRColumns.Depend_Tree_Position_Id].ToString() + ",";
+                    string parentId = drTree[HRColumns.Depend_Tree_Position_Id].ToString();
+                    if (tr_hr_ids.Contains("," + parentId + ","))
+                    {
+                        break;
+                    }
+                    tr_hr_ids = tr_hr_ids + parentId + ",";
 
-                    // The walk stops only when no row in this table has the parent id, so the
-                    // chain covers only positions loaded into this DataTable.
+                    // The walk stops when no row in this table has the parent id, or when a parent
+                    // is already in the chain, so the chain covers only positions loaded into this
+                    // DataTable.
                     drTree = Dm_Tree_Position.Rows.Find(drTree[HRColumns.Depend_Tree_Position_Id]);
 
 
