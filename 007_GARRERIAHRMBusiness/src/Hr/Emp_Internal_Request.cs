@@ -160,7 +160,7 @@ namespace GARRERIA.HRMBusiness.HR
         {
             if (!string.IsNullOrEmpty(this.IdList))
             {
-                return " and 1=1 ";
+                return string.Format(" {0} ", GARRERIASql.HRM1900071_SELECT_BY_IDLIST_B);
             }
             return string.Empty;
         }
@@ -218,7 +218,7 @@ namespace GARRERIA.HRMBusiness.HR
         public override void LoadData()
         {
 
-            string whereclause = string.Format("and a.{0} = @{0}", Key.Employee_Id);
+            string whereclause = string.IsNullOrEmpty(this.employee_id) ? string.Empty : string.Format("and a.{0} = @{0}", Key.Employee_Id);
 
 
             string sql = string.Format(" {0} {1} ", CommandToString(), whereclause);
