@@ -220,7 +220,7 @@ namespace GARRERIA.HRMBusiness.HR
             // When IsGetOnlyFileSign is set, only lines whose request has ismobile = 1 are kept.
             if (this.IsGetOnlyFileSign)
             {
-                strIsOnlyGetSignedData = " and emp_internal_request" + "." + "ismobile" + "=1";
+                strIsOnlyGetSignedData = " and " + HRMFieldName.B + "." + "ismobile" + "=1";
             }
             string sql = TSqlBuilder.Instance.With;
             sql += TSqlBuilder.Instance.BracketBegin;
@@ -231,14 +231,14 @@ namespace GARRERIA.HRMBusiness.HR
 
             sql += TSqlBuilder.Instance.BracketEnd;
             // The bracketed query is exposed under the name A. The outer select reads from A and
-            // filters it on the detail id.
+            // filters it on the master id.
             sql += TSqlBuilder.Instance.Select + TSqlBuilder.Instance.All + TSqlBuilder.Instance.From;
             sql += TSqlBuilder.Instance.BracketBegin;
             sql += TSqlBuilder.Instance.Select + TSqlBuilder.Instance.All + TSqlBuilder.Instance.From + HRMFieldName.A;
             sql += TSqlBuilder.Instance.Where;
             // The parameter name matches the one added to the command below. Renaming either
             // breaks the binding.
-            sql += HRMFieldName.EMP_INTERNAL_REQUEST_DETAIL_ID + TSqlBuilder.Instance.Equal + "@" + HRMFieldName.EMP_INTERNAL_REQUEST_DETAIL_ID;
+            sql += HRMFieldName.ID_MASTER + TSqlBuilder.Instance.Equal + "@" + HRMFieldName.EMP_INTERNAL_REQUEST_DETAIL_ID;
             sql += TSqlBuilder.Instance.BracketEnd;
 
             System.Data.Common.DbCommand pCmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
