@@ -280,7 +280,9 @@ namespace GARRERIA.HRMBusiness.HR
 			{
 				string sqlCommand = string.Format("SELECT Hr_ShiftsInfoID                    FROM Hr_Shifts_Schedule                     WHERE Hr_Shifts_Schedule.Hr_EmployeeId = @Hr_EmployeeId AND Month = @Month AND Year = @Year AND Day{0} IS NOT NULL", date.Day);
 				DbCommand sqlStringCommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
-				base.GARRERIAMain.DbMain.AddInParameter(sqlStringCommand, "Hr_EmployeeId", DbType.String, date);
+				base.GARRERIAMain.DbMain.AddInParameter(sqlStringCommand, "Hr_EmployeeId", DbType.String, employee_id);
+				base.GARRERIAMain.DbMain.AddInParameter(sqlStringCommand, "Month", DbType.Int32, date.Month);
+				base.GARRERIAMain.DbMain.AddInParameter(sqlStringCommand, "Year", DbType.Int32, date.Year);
 				object obj = base.GARRERIAMain.DbMain.ExecuteScalar(sqlStringCommand);
 				return (obj != null) ? obj.ToString() : string.Empty;
 			}
