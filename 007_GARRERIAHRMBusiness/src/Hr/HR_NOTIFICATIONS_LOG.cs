@@ -375,7 +375,7 @@ namespace GARRERIA.HRMBusiness.HR
                             {
                                 if (Array_To[i].Trim().Length > 5)
                                 {
-                                    if (Array_To[i].Contains(Global.GARRERIAMailUtilsMain._comma))
+                                    if (!Array_To[i].Contains(Global.GARRERIAMailUtilsMain._comma))
                                     {
                                         if (!Array_To[i].Trim().Contains(Global.GARRERIAMailUtilsMain._semi_colon))
                                         {
