@@ -69,6 +69,10 @@ namespace GARRERIA.HRMBusiness.HR
                         list_bcc = list_bcc.Any() ? string.Join(";", list_bcc.Select(s => s.Address).ToList()) : string.Empty,
                         bytesImg = this.bytesImg
                     }.Send_MailKit();
+                    if (!resultSendEmail)
+                    {
+                        result = Functions.String_Format(Customize_Localized_MessageID.The_Email_Has_Not_Been_Sent_Successful, string.Empty);
+                    }
 
                 }
                 else
@@ -135,8 +139,9 @@ namespace GARRERIA.HRMBusiness.HR
                     }
                 }
             }
-            catch 
+            catch (Exception ex)
             {
+                result = Functions.String_Format(Customize_Localized_MessageID.The_Email_Has_Not_Been_Sent_Successful, ex.Message);
             }
             return result;
         }
@@ -219,11 +224,15 @@ namespace GARRERIA.HRMBusiness.HR
                         bytesImg = this.bytesImg
                     }.Send_MailKit();
 
-                    // In the shared-sender branch the result stays empty whatever Send_MailKit
-                    // returns.
+                    // In the shared-sender branch the result stays empty only when Send_MailKit
+                    // succeeds.
                     if (isSend)
                     {
                         result = string.Empty;
+                    }
+                    else
+                    {
+                        result = Functions.String_Format(Customize_Localized_MessageID.The_Email_Has_Not_Been_Sent_Successful, string.Empty);
                     }
                 }
                 else
@@ -282,7 +291,7 @@ namespace GARRERIA.HRMBusiness.HR
             {
                 // Any other exception, including one from building a MailAddress out of an invalid
                 // From_Email, ends up in the returned failure text instead of being thrown.
-                result = Functions.String_Format(result, Customize_Localized_MessageID.The_Email_Has_Not_Been_Sent_Successful, ex.Message);
+                result = Functions.String_Format(Customize_Localized_MessageID.The_Email_Has_Not_Been_Sent_Successful, ex.Message);
             }
             return result;
         }
@@ -323,13 +332,14 @@ namespace GARRERIA.HRMBusiness.HR
             stringParam[6] = "\",\"body\":\"";
             // The message text is converted by Functions.ConvertStringVNtoEN before being placed
             // in the payload.
-            stringParam[7] = Functions.ConvertStringVNtoEN(message);
+            string body = JsonConvert.ToString(Functions.ConvertStringVNtoEN(message));
+            stringParam[7] = Uri.EscapeDataString(body.Substring(1, body.Length - 2));
             stringParam[8] = "\",\"send_time\":\"";
             stringParam[9] = sendTime;
             stringParam[10] = "\",\"session_id\":\"1316252\",\"authenticateUser\":\"";
             stringParam[11] = authenticateUser;
             stringParam[12] = "\",\"authenticatePass\":\"";
-            stringParam[13] = authenticatePass;
+            stringParam[13] = authenticatePass + "\"}";
             string url = String.Concat(stringParam);
 
             try
@@ -339,6 +349,8 @@ namespace GARRERIA.HRMBusiness.HR
 
                 Object objStatus = response.GetLifetimeService();
                 StreamReader sr = new StreamReader(response.GetResponseStream());
+                sr.Close();
+                response.Close();
 
             }
             catch (WebException wex)
