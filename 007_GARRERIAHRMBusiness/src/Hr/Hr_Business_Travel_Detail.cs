@@ -140,9 +140,15 @@ namespace GARRERIA.HRMBusiness.HR
 
         public override void LoadDataByIDList(string lisIdKey)
         {
-            // The whole list is bound as one string parameter, so IN matches only a row whose id
-            // equals that entire string, not each item of a list.
-            string subsql = "SELECT * FROM {0}" + SqlStatement.Where() + "{1} AND [id] IN (@ID)";
+            // Each item of the comma-separated list is bound as its own parameter, so IN matches
+            // every listed id.
+            string[] ids = (lisIdKey ?? string.Empty).Split(',');
+            List<string> paraNames = new List<string>();
+            for (int i = 0; i < ids.Length; i++)
+            {
+                paraNames.Add("@ID" + i);
+            }
+            string subsql = "SELECT * FROM {0}" + SqlStatement.Where() + "{1} AND [id] IN (" + string.Join(",", paraNames.ToArray()) + ")";
 
             string sql = string.Format(subsql, this.TableName, ToWhere());
             // clear data truoc khi load
@@ -150,7 +156,10 @@ namespace GARRERIA.HRMBusiness.HR
                 this.DataTable.Clear();
 
             DbCommand cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
-            this.GARRERIAMain.DbMain.AddInParameter(cmd, "ID", DbType.String, lisIdKey);
+            for (int i = 0; i < ids.Length; i++)
+            {
+                this.GARRERIAMain.DbMain.AddInParameter(cmd, "ID" + i, DbType.String, ids[i].Trim());
+            }
 
             this.GARRERIAMain.DbMain.LoadDataSet(cmd, this.DataSet, this.TableName);
             this.DataTable = this.DataSet.Tables[this.TableName];
