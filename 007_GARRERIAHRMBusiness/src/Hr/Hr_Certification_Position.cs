@@ -105,7 +105,7 @@ namespace GARRERIA.HRMBusiness.HR
 
         private String SelectionSql()
         {
-            return "SELECT * FROM ATTACHED_DOCUMENT";
+            return "SELECT * FROM " + TableName;
         }
         /// <summary>
         /// NoDanhmuc set to true skips all lookup loading. Each lookup table is loaded only if the
@@ -190,6 +190,7 @@ namespace GARRERIA.HRMBusiness.HR
                 GARRERIAMain.DbMain.AddInParameter(cmd, "@StartDate", DbType.Date, StartDate);
                 GARRERIAMain.DbMain.AddInParameter(cmd, "@EndDate", DbType.Date, EndDate);
                 GARRERIAMain.DbMain.AddInParameter(cmd, "@POSITION", DbType.String, POSITION);
+                GARRERIAMain.DbMain.AddInParameter(cmd, "@Position_id", DbType.String, m_Position_id);
                 // Rows are cleared before reloading so the fill does not add to rows left from an
                 // earlier load.
                 if (this.DataTable != null)
@@ -236,8 +237,8 @@ namespace GARRERIA.HRMBusiness.HR
                 return;
             }
 
-            // With no Position_id, every row that is not deleted is loaded in NgayVaoCum order.
-            strSql = strSql + " ORDER BY NgayVaoCum";
+            // With no Position_id, every row that is not deleted is loaded in Code order.
+            strSql = strSql + " ORDER BY Code";
             cmd = GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
             if (this.DataTable != null)
                 this.DataTable.Clear();
