@@ -96,12 +96,12 @@ namespace GARRERIA.HRMBusiness.HR
                         c268151e2aff9b09230af56e2c7b96509.Rows.Add(dr_DesPosition);
 
 
-                        var getNameCertification = dtblDesDataPosition.AsEnumerable().Distinct(DataRowComparer.Default).Select(r => r.Value<string>("PositionName")).ToList().AsEnumerable().Distinct().ToList();
+                        var getNameCertification = dtblDesDataPosition.AsEnumerable().Distinct(DataRowComparer.Default).Select(r => r.Value<string>("Certification_Name")).ToList().AsEnumerable().Distinct().ToList();
 
                         foreach (var certificationName in getNameCertification)
                         {
                             ///___Name of certification
-                            var dtblEmpTraining = dtblHeaderSource.AsEnumerable().Where(r => r.Value<string>("Position_Name") == certificationName);
+                            var dtblEmpTraining = dtblDesDataPosition.AsEnumerable().Where(r => r.Value<string>("Certification_Name") == certificationName);
                             // Falls back to an empty clone because CopyToDataTable throws when no
                             // rows match.
                             DataTable dataNameWork = dtblEmpTraining.Any() ? dtblEmpTraining.CopyToDataTable() : dtblHeaderSource.Clone();
@@ -170,7 +170,7 @@ namespace GARRERIA.HRMBusiness.HR
             DataSet _Result = new DataSet();
 
             string storeName = "CERTIFICATION_EMPLOYEE_BY_EMPLOYEE_ID";
-            DbCommand dbCommand = garreRiaMain.DbMain.GetSqlStringCommand(storeName);
+            DbCommand dbCommand = garreRiaMain.DbMain.GetStoredProcCommand(storeName);
             // The ids arrive as strings and are sent as Int32 parameters, so they must be numeric
             // text.
             garreRiaMain.DbMain.AddInParameter(dbCommand, "Position_Id", DbType.Int32, Position_Id);
