@@ -16,7 +16,7 @@ namespace GARRERIA.HRMBusiness.HR
             // parameter.
             string para_TC_Employee = string.Join(",", tbl.Distinct().Where(c => !string.IsNullOrEmpty(c)));
             string strSql = "spHrm_Get_Indicator_Table_Version2";
-            DbCommand cmd = garreRiaMain.DbMain.GetSqlStringCommand(strSql);
+            DbCommand cmd = garreRiaMain.DbMain.GetStoredProcCommand(strSql);
             garreRiaMain.DbMain.AddInParameter(cmd, "EmployeeID", DbType.String, para_TC_Employee);
             // Both date parameters cover the whole calendar year of TimeEnd, from 1 January to 31
             // December.
