@@ -41,7 +41,7 @@ namespace GARRERIA.HRMBusiness.HR
 
             // Limits tests to those whose date range overlaps the calendar year of TimeEnd, from 1
             // January to 31 December.
-            string str1 = "Select TM.*,TD.TEST_STATUS_SID,TD.TEST_LOGO_DATE,TD.TEST_CREATED_BY,TD.TEST_MODIFIED_BY,TD.TEST_STATUS_NAME,TD.TEST_LOGO_PATH,TD.TEST_LOGO_NAME,TD.FILE_FORMAT FROM TBL_HR_EMPLOYEE_HR_TEST TM LEFT JOIN TBL_HR_TEST_STATUS AS TD ON TM.TEST_STATUS = TD.TEST_STATUS_SID WHERE TM.DELFLG=0 AND (TEST_EMPLOYEE_SID=@sid) AND TEST_DATE_END>=@tu AND (TEST_DATE_START <= @tu1) AND TD.TEST_STATUS_TYPE=1";
+            string str1 = "Select TM.*,TD.TEST_STATUS_SID,TD.TEST_LOGO_DATE,TD.TEST_CREATED_BY,TD.TEST_MODIFIED_BY,TD.TEST_STATUS_NAME,TD.TEST_LOGO_PATH,TD.TEST_LOGO_NAME,TD.FILE_FORMAT FROM TBL_HR_EMPLOYEE_HR_TEST TM LEFT JOIN TBL_HR_TEST_STATUS AS TD ON TM.TEST_STATUS = TD.TEST_STATUS_SID WHERE TM.DELFLG=0 AND (TEST_EMPLOYEE_SID IN (SELECT value FROM STRING_SPLIT(@sid, ','))) AND TEST_DATE_END>=@tu AND (TEST_DATE_START <= @tu1) AND TD.TEST_STATUS_TYPE=1";
             var cmJob36 = garreRiaMain.DbMain.GetSqlStringCommand(str1);
             garreRiaMain.DbMain.AddInParameter(cmJob36, "@sid", DbType.AnsiString, PosSids);
             // Only the year of TimeEnd is used here; its month and day do not change the result.
