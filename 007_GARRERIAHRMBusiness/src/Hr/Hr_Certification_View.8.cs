@@ -48,6 +48,8 @@ namespace GARRERIA.HRMBusiness.HR
             Hr_Certification_View.table_.TableName = "Hr_CERTIFICATION_GET";
             foreach (DataRow dataRow1 in table.Rows)
             {
+                if (dataRow1["STATUS_KEY"].ToString().Trim() == "")
+                    continue;
                 // The key goes into the filter expression without quotes, so it has to parse as a
                 // literal in a DataTable.Select filter.
                 DataRow[] dataRowArray1 = dataTable.Select("EMPL_KEY = " + dataRow1["STATUS_KEY"].ToString());
