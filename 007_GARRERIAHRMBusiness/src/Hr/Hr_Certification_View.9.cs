@@ -25,7 +25,7 @@ namespace GARRERIA.HRMBusiness.HR
                 newRow["indicator_id"] = Convert.ToInt16(r_indicator["indicator_id"]);
                 newRow["hr_emp"] = emp["hr_emp"];
                 newRow["hr_dep"] = Employee["hr_dep"];
-                newRow["hr_pos"] = Employee["hr_dep"];
+                newRow["hr_pos"] = Employee["hr_pos"];
                 newRow["hr_startdate"] = Number.Zero;
                 newRow["hr_lastday"] = Number.Zero;
                 // An empty start date leaves the zero set above rather than failing the
