@@ -358,7 +358,10 @@ namespace GARRERIA.HRMBusiness.HR
                 if (r.RowState != DataRowState.Deleted)
                 {
                     Total_Index_Of_Con += Convert.ToDecimal(r["Index_Of_Con"]);
-                    Total_Number_Company += Convert.ToDecimal(r["Company_Num"]);
+                    if (!Convert.IsDBNull(r["Company_Num"]))
+                    {
+                        Total_Number_Company += Convert.ToDecimal(r["Company_Num"]);
+                    }
                 }
             }
 
