@@ -396,11 +396,11 @@ namespace GARRERIA.HRMBusiness.HR
         }
 
         /// <summary>
-        /// Fills Date_work_Off and Status_Off_Day by walking backwards from Start_day. The step
-        /// from a non-Sunday day gives Date_work_Off. The next such step gives Status_Off_Day.
+        /// Fills Date_work_Off and Status_Off_Day by walking backwards from Start_day. The first step
+        /// landing on a non-Sunday day gives Date_work_Off. The next such step gives Status_Off_Day.
         /// Example: if Start_day is a Wednesday, Date_work_Off is the Tuesday and Status_Off_Day is
         /// the Monday. If Start_day is a Monday, they are the preceding Saturday and Friday,
-        /// because the step away from Sunday is not counted.
+        /// because the step onto Sunday is not counted.
         /// </summary>
         public static void CalculateStatus_Off_Day(DataRow dataRow)
         {
@@ -418,14 +418,14 @@ namespace GARRERIA.HRMBusiness.HR
                     DateTime dateReport = Convert.ToDateTime(dataRow[@"Start_day"]);
                     DateTime newdate1 = dateReport;
                     DateTime newdate2 = dateReport;
-                    // The counter drops only when the step starts from a day other than Sunday.
+                    // The counter drops only when the step lands on a day other than Sunday.
                     // The loop therefore ends after seven such steps, and only the first two are
                     // kept.
                     for (int i = 7; i >= 1;)
                     {
-                        // The test looks at the day before stepping back. Starting from a Sunday,
-                        // the first step is not counted, so both results come from later steps.
-                        if (dateReport.DayOfWeek != DayOfWeek.Sunday)
+                        // The test looks at the day reached by stepping back. A step landing on a
+                        // Sunday is not counted, so neither result is ever a Sunday.
+                        if (dateReport.AddDays(-1).DayOfWeek != DayOfWeek.Sunday)
                         {
                             dateReport = dateReport.AddDays(-1);
                             if (i == 7)
