@@ -229,10 +229,11 @@ namespace GARRERIA.HRMBusiness.HR
                 sql = sql + " WHERE " + GetPrOrganizationFilter().Replace("PR_ORGANIZATION_ID", "HR_EMPLOYEE.PR_ORGANIZATION_ID");
             }
 
-            // When no other filter was added, this makes the query return the columns but no rows.
+            // This makes the query return the columns but no rows, joining any filter added above.
             if (this._isloadEmpty == true)
             {
-                sql = sql + " WHERE 1 = 2 ";
+                bool hasFilter = !string.IsNullOrEmpty(_EMPLOYEE_ID) || !string.IsNullOrEmpty(GARRERIAMain.UserInfo.ListPrOrganizationID);
+                sql = sql + (hasFilter ? " AND 1 = 2 " : " WHERE 1 = 2 ");
             }
 
             DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
@@ -445,7 +446,7 @@ namespace GARRERIA.HRMBusiness.HR
                     {
                         string lsAddress = string.Empty;
 
-                        for (int j = i - 2; j >= 0; j--)
+                        for (int j = 0; j <= i - 2; j++)
                         {
                             lsAddress += (string.IsNullOrEmpty(lsAddress) ? addressPart[j] : "," + addressPart[j]);
                         }
@@ -671,7 +672,7 @@ namespace GARRERIA.HRMBusiness.HR
                                             {
                                                 string lsAddress = string.Empty;
 
-                                                for (int j = i - 3; j >= 0; j--)
+                                                for (int j = 0; j <= i - 3; j++)
                                                 {
                                                     lsAddress += (string.IsNullOrEmpty(lsAddress) ? addressPart[j] : "," + addressPart[j]);
                                                 }
