@@ -316,6 +316,12 @@ namespace GARRERIA.HRMBusiness.HR
             }
             catch
             {
+                throw;
+            }
+            if (cmd == null)
+            {
+                LoadEmptyData();
+                return;
             }
             // Clearing before the reload keeps rows from an earlier range or type from staying
             // next to the new results.
