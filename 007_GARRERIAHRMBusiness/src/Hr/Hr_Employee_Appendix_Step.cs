@@ -192,7 +192,7 @@ namespace GARRERIA.HRMBusiness.HR
             try
             {
                 string condition = AddCondition();
-                condition = StringManager.AddString(condition, @"AND {HR_CONTRACT_APPENDIX_4.HR_EMPLOYEE_APPENDIX_ID in (?3)}");
+                condition = StringManager.AddString(condition, @"AND {HR_CONTRACT_APPENDIX_4.HR_EMPLOYEE_APPENDIX_ID in (?fr_key)}");
                 string sql = GetMainSql(condition);
 
 
@@ -541,7 +541,7 @@ namespace GARRERIA.HRMBusiness.HR
 
                 if (dr.RowState == DataRowState.Added)
                 {
-                    string job_tran_status_id = dr[SQLServerField.JOB_TRAN_CONFIG_EMPLOYEE_POS_DES].ToString();
+                    string job_tran_status_id = dr[SQLServerField.JOB_TRAN_STATUS_ID].ToString();
 
                     // CheckGuid fills defaultstatusid, and the row is rejected when the value
                     // compared with it matches.
