@@ -129,9 +129,9 @@ namespace GARRERIA.HRMBusiness.HR
                 {
                     // Only added or edited rows are recalculated; unchanged rows keep their stored
                     // values.
-                    if (row.RowState != DataRowState.Unchanged)
+                    if (row.RowState != DataRowState.Unchanged && row.RowState != DataRowState.Deleted)
                     {
-                        SetColumnValue(row, dtRow["assets_id"].ToString().Trim(), row["quantity"]);
+                        SetColumnValue(row, dtRow["assets_id"].ToString().Trim(), row["temp_column"]);
                         row.EndEdit();
                     }
                 }
@@ -159,12 +159,12 @@ namespace GARRERIA.HRMBusiness.HR
             {
                 // Assets in group OP are recalculated only when quantity is non-zero; all other
                 // groups always are.
-                if (!StringUtil.ExistInStringList(dtRow["assets_group"].ToString(), "OP") || !GARRERIANumber.GARRERIANotEquals(Convert.ToDecimal(row["quantity"]), decimal.Zero))
+                if (!StringUtil.ExistInStringList(dtRow["assets_group"].ToString(), "OP") || GARRERIANumber.GARRERIANotEquals(Convert.ToDecimal(row["quantity"]), decimal.Zero))
                 {
                     assetsAL.Add(dtRow["assets_id"].ToString().Trim());
                     System.Data.DataColumn col = new System.Data.DataColumn("temp_column", System.Type.GetType("System.Decimal"), dtRow["assets_name"].ToString().Replace(@"\", string.Empty));
                     this.hr_employee_assets_detail.DataTable.Columns.Add(col);
-                    SetColumnValue(row, dtRow["assets_id"].ToString().Trim(), row["quantity"]);
+                    SetColumnValue(row, dtRow["assets_id"].ToString().Trim(), row["temp_column"]);
                     row.EndEdit();
                     this.hr_employee_assets_detail.DataTable.Columns.Remove(col);
                 }
