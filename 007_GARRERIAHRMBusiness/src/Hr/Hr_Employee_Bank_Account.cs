@@ -164,9 +164,8 @@ namespace GARRERIA.HRMBusiness.HR
             }
 
             // Both queries return one row per account valid on the server date, keyed here by
-            // employee and main-account flag. Two valid accounts of one employee with the same
-            // flag violate this key.
-            this.DataTable.PrimaryKey = new DataColumn[] { this.DataTable.Columns[GARRERIA.Base.Business.Database.EMPLOYEE_ID], this.DataTable.Columns[GARRERIA.Base.Business.Database.IS_MAIN_ACC] };
+            // employee, bank and account number, so one employee may hold several valid accounts.
+            this.DataTable.PrimaryKey = new DataColumn[] { this.DataTable.Columns[GARRERIA.Base.Business.Database.EMPLOYEE_ID], this.DataTable.Columns[GARRERIA.Base.Business.Database.BANK_ID], this.DataTable.Columns[GARRERIA.Base.Business.Database.ACCOUNT_NO] };
             
         }
         /// <summary>
