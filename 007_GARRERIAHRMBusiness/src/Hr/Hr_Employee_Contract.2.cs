@@ -295,7 +295,7 @@ namespace GARRERIA.HRMBusiness.HR
                                                 throw new Exception("Lỗi ở số hợp đồng " + format);
                                             }
                                         }
-                                        else if (formats[j].ToUpper().StartsWith("CTY_YYYY"))
+                                        else if (formats[j].ToUpper().StartsWith("CTY_YYYY") && !formats[j].ToUpper().StartsWith("CTY_YYYY_CT"))
                                         {
                                             try
                                             {
