@@ -167,7 +167,7 @@ namespace GARRERIA.HRMBusiness.HR
 
             new_row[TN.BASIC_WAGES] = row[TN.BASIC_WAGES];
             new_row[TN.STATUS_ID] = row[TN.STATUS_ID];
-            new_row[TN.RECORD_STATUS] = row[FN.EMPLOYEE_NAME];
+            new_row[FN.EMPLOYEE_NAME] = row[FN.EMPLOYEE_NAME];
             new_row[TN.TAX_TYPE] = row[TN.TAX_TYPE];
             new_row[TN.INSURANCE_REF] = row[TN.INSURANCE_REF];
             new_row[TN.RECORD_DT] = row[TN.RECORD_DT];
