@@ -192,6 +192,7 @@ namespace GARRERIA.HRMBusiness.HR
 
                 cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
 
+                if (string.IsNullOrEmpty(_fr_key)) _fr_key = Guid.NewGuid().ToString();
                 GARRERIAMain.DbMain.AddInParameter(cmd, Hr_Employee_Contract_AppendixVarList.VARC_FR_KEY, DbType.Guid, _fr_key);
             }
             // The table is cleared before refilling so that LoadDataSet does not merge old rows
@@ -229,10 +230,9 @@ namespace GARRERIA.HRMBusiness.HR
                     GARRERIAMain.DbMain.AddInParameter(cmd, Hr_Employee_Contract_AppendixVarList.VARC_EMPLOYEE_ID, DbType.String, EmployeeID);
                     using (IDataReader reader = GARRERIAMain.DbMain.ExecuteReader(cmd))
                     {
-                        // Rows come back ordered by Start_date descending, and each row overwrites
-                        // the previous one. After the loop the ids belong to the last row read,
-                        // which is the earliest title.
-                        while (reader.Read())
+                        // Rows come back ordered by Start_date descending, and only the first row
+                        // is read. The ids belong to the most recent title.
+                        if (reader.Read())
                         {
                             _OGRANIZATION_ID = reader["OGRANIZATION_ID"].ToString();
                             _PR_OGRANIZATION_ID = reader["PR_OGRANIZATION_ID"].ToString();
