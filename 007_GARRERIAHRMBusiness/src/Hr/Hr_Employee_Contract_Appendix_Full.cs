@@ -176,7 +176,7 @@ namespace GARRERIA.HRMBusiness.HR
                         // of being checked.
                         if (listOrg[i] != string.Empty)
                         {
-                            if (listPrOrg.IndexOf(listOrg[i]) < 0) throw new Exception(string.Concat("Bạn chỉ được in Phụ lục hợp đồng của đơn vị:", ListPrOrg, ",không phù hợp."));
+                            if (!GARRERIA.Base.Utilities.Functions.InListAbsolute(listOrg[i], listPrOrg)) throw new Exception(string.Concat("Bạn chỉ được in Phụ lục hợp đồng của đơn vị:", ListPrOrg, ",không phù hợp."));
                         }
                     }
                     listPrOrg = ListPrOrg;
@@ -279,6 +279,8 @@ namespace GARRERIA.HRMBusiness.HR
             string taxCode = string.Empty;
             int sequence = 0;
             int number = 0;
+            int pendingAll = 0;
+            Dictionary<string, int> pendingByOrg = new Dictionary<string, int>();
             // Only employees with added or modified rows are processed. Distinct keeps an employee
             // with several changed rows from being processed more than once.
             string[] employeeKeys = this.DataTable.Rows.Cast<DataRow>()
@@ -304,6 +306,9 @@ namespace GARRERIA.HRMBusiness.HR
                     // template, and the tax code. These are read only when exactly one employee
                     // row is returned.
                     DataTable employee = GetEmployee(employeeKey);
+                    applyDay = new DateTime(1900, 1, 1);
+                    dutiesWageId = string.Empty;
+                    taxCode = string.Empty;
                     if (employee.Rows.Count == 1)
                     {
                         if (employee.Rows[0]["Code_Apply_Day"].ToString() != string.Empty)
@@ -365,16 +370,23 @@ namespace GARRERIA.HRMBusiness.HR
                                                     // For this customer the counter is kept per
                                                     // organization short name; for all others it counts
                                                     // every stored appendix. In both cases the counter
-                                                    // is COUNT(*) + 1, so 41 existing rows give 42.
+                                                    // starts at COUNT(*) + 1, so 41 existing rows give 42,
+                                                    // and each further code in the same save takes the
+                                                    // next number.
                                                     if (GARRERIAMain.Customer == GARRERIACustomer.ORGANIZATION_SEQUENCE)
                                                     {
                                                         object shortName = view[j]["ORGANIZATION_SHORT_NAME"];
                                                         string shortNameText = shortName == null ? string.Empty : shortName.ToString();
                                                         sequence = Convert.ToInt32(FunctionGlobal.ExecuteScalar("SELECT COUNT(*) + 1 FROM Hr_Employee_Contract_Appendix WHERE Organization_Short_Name = N'" + shortNameText.Replace("'", "''") + "'", GARRERIAMain));
+                                                        int pending;
+                                                        pendingByOrg.TryGetValue(shortNameText, out pending);
+                                                        sequence += pending;
+                                                        pendingByOrg[shortNameText] = pending + 1;
                                                     }
                                                     else
                                                     {
-                                                        sequence = Convert.ToInt32(FunctionGlobal.ExecuteScalar("SELECT COUNT(*) + 1 FROM Hr_Employee_Contract_Appendix", GARRERIAMain));
+                                                        sequence = Convert.ToInt32(FunctionGlobal.ExecuteScalar("SELECT COUNT(*) + 1 FROM Hr_Employee_Contract_Appendix", GARRERIAMain)) + pendingAll;
+                                                        pendingAll++;
                                                     }
                                                     // The token itself is the numeric format, so "0000"
                                                     // pads 42 to "0042". A number longer than the mask
@@ -549,6 +561,7 @@ namespace GARRERIA.HRMBusiness.HR
         {
             string commandText = "HR_CON_NHAN_VIEN_GET_NAM_THU";
             DbCommand cmd = garreriaMain.DbMain.GetSqlStringCommand(commandText);
+            cmd.CommandType = CommandType.StoredProcedure;
             garreriaMain.DbMain.AddInParameter(cmd, "Employee_Id", DbType.String, employeeId);
             garreriaMain.DbMain.AddInParameter(cmd, "dateView", DbType.DateTime, dateView);
             garreriaMain.DbMain.AddInParameter(cmd, "prKey", DbType.String, prKey);
