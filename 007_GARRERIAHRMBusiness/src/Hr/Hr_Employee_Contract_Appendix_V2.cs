@@ -421,12 +421,10 @@ namespace GARRERIA.HRMBusiness.HR
             row["MANAGER_ID"] = manager_id;
             row["PR_ORGANIZATION_ID"] = item["PR_ORGANIZATION_ID"].ToString();
             // Assignments in this block are skipped without error when row lacks a column or
-            // rejects a value; the return value does not show whether they applied. Note that
-            // EMPLOYEE_ID, set just above, is overwritten with DBNull here.
+            // rejects a value; the return value does not show whether they applied.
             try
             {
                 row["SIGN_TEAM_1"] = string.Empty;
-                row["EMPLOYEE_ID"] = DBNull.Value;
                 row["SIGN_TEAM_3"] = DBNull.Value;
                 row["SIGN_TEAM_1_STATUS"] = Sign_Status.Wait;
                 row["SIGN_TEAM_2_NAME"] = string.Empty;
