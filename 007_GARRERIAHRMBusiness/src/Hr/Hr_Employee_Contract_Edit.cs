@@ -113,17 +113,16 @@ namespace GARRERIA.HRMBusiness.HR
                 DataTable.DefaultView.Sort = "CONTRACT_DATE";
 
                 // The view is sorted by CONTRACT_DATE ascending, so count starts at Count and
-                // drops by 2 per row: with 3 rows ROW_COUNT yields 3, 1, -1 for rows 0, 1, 2. It
-                // can go negative and a format pattern then prints the minus sign.
-                int count = DataTable.DefaultView.Count + 2;
+                // drops by 1 per row: with 3 rows ROW_COUNT yields 3, 2, 1 for rows 0, 1, 2.
+                int count = DataTable.DefaultView.Count + 1;
 
                 int j = 0;
 
                 while (j < DataTable.DefaultView.Count)
                 {
                     // Decremented before the row is handled, so the first row already sees Count,
-                    // not Count + 2.
-                    count -= 2;
+                    // not Count + 1.
+                    count -= 1;
                     // Only rows with an empty CONTRACT_PERIOD_DATE get a value built here; rows
                     // that already hold one are left as they are.
                     if (DataTable.DefaultView[j]["CONTRACT_PERIOD_DATE"].ToString() == string.Empty)
@@ -275,8 +274,8 @@ namespace GARRERIA.HRMBusiness.HR
         /// </summary>
         private int Get_Contract_Period(string contract_id, string pr_key)
         {
-            // The SQL already adds 1 to COUNT(*) and the method adds 1 again, so an employee with
-            // no other contract of this type gets 2. Only a null or DBNull result gives 1.
+            // The SQL already adds 1 to COUNT(*), so an employee with no other contract of this
+            // type gets 1. A null or DBNull result also gives 1.
             string strSql = @"SELECT COUNT(*)+1
 								FROM HR_EMPLOYEE_CONTRACT
 								WHERE UPPER(EMPLOYEE_ID) = " + this.GARRERIAMain.BuildParameterName("EMPLOYEE_ID") + @"
@@ -298,7 +297,7 @@ namespace GARRERIA.HRMBusiness.HR
             if (result != null)
             {
                 if (result != DBNull.Value)
-                    return Convert.ToInt16(result) + 1;
+                    return Convert.ToInt16(result);
 
             }
             return 1;
@@ -469,7 +468,7 @@ namespace GARRERIA.HRMBusiness.HR
             DbCommand cmd = null;
 
             // The date range is written into the SQL as literal text from Functions.ParseDate
-            // instead of parameters. f.NORDER is compared with the same date bounds.
+            // instead of parameters.
             string[] strBuffer = new string[] {
                 "SELECT a.hr_employee_contract_id, a.modified_date, a.modified_userid, a.status, a.employee_id, a.contract_id"
                     + ", a.contract_date, a.is_official, a.is_official_old,"
@@ -493,10 +492,6 @@ namespace GARRERIA.HRMBusiness.HR
                 "' AND '",
                 Functions.ParseDate(End_Date),
                 "') AND (a.CONTRACT_PERIOD_DATE BETWEEN '",
-                Functions.ParseDate(Start_Date),
-                "' AND '",
-                Functions.ParseDate(End_Date),
-                "') AND (f.NORDER BETWEEN '",
                 Functions.ParseDate(Start_Date),
                 "' AND '",
                 Functions.ParseDate(End_Date),
@@ -1112,9 +1107,9 @@ namespace GARRERIA.HRMBusiness.HR
                 {
                     foreach (DataRow rowctype in DataSet.Tables["HR_CONTRACT_TYPE"].Rows)
                     {
-                        // The type is matched on the CONTRACT_ID column of HR_CONTRACT_TYPE, not
-                        // on contract_type_id as in the SQL queries.
-                        if (rowctype["CONTRACT_ID"].ToString() == row["CONTRACT_ID"].ToString())
+                        // The type is matched on the contract_type_id column of HR_CONTRACT_TYPE,
+                        // as in the SQL queries.
+                        if (rowctype["CONTRACT_TYPE_ID"].ToString() == row["CONTRACT_ID"].ToString())
                         {
                             row["contract_period"] = rowctype["contract_period"];
                             // A null contract_period in the type makes this throw; Int16 limits
