@@ -105,13 +105,14 @@ namespace GARRERIA.HRMBusiness.HR
         public override void LoadData()
         {
             string sSql = string.Empty;
+            string sFilter = string.Empty;
             sSql = @"PR_HR_EMPLOYEE_CONTRACT_EVALUATE_LOAD";
 
             if (GARRERIAMain.UserInfo.ListPrOrganizationID != null)
             {
                 // The organization filter is appended only when the user has an organization list;
                 // a null list loads without that restriction.
-                sSql = sSql + "@ID_FILTER" + Functions.PopulateString(GARRERIAMain.UserInfo.ListPrOrganizationID);
+                sFilter = ", @ID_FILTER = " + GARRERIAMain.BuildParameterName("ID_FILTER");
             }
 
             // A non-empty pr_key loads by key and skips the date range; otherwise Day_Start and
@@ -119,7 +120,7 @@ namespace GARRERIA.HRMBusiness.HR
             if (pr_key != string.Empty)
             {
                 // Nếu có tính PR thì lấy KHÓA để load vào
-                sSql = sSql + "@CALULATE_PR_KEY" + Functions.PopulateString(pr_key);
+                sSql = sSql + " @CALULATE_PR_KEY = " + GARRERIAMain.BuildParameterName("CALULATE_PR_KEY");
             }
             else
             {
@@ -129,9 +130,12 @@ namespace GARRERIA.HRMBusiness.HR
 
             // Both date parameters are added on every path, even when the key path leaves them out
             // of the statement text.
+            sSql = sSql + sFilter;
             DbCommand dbCommand1 = GARRERIAMain.DbMain.GetSqlStringCommand(sSql);
             GARRERIAMain.DbMain.AddInParameter(dbCommand1, "Day_Start", DbType.Date, this.Day_Start);
             GARRERIAMain.DbMain.AddInParameter(dbCommand1, "Day_End", DbType.Date, this.Day_End);
+            if (sFilter != string.Empty) GARRERIAMain.DbMain.AddInParameter(dbCommand1, "ID_FILTER", DbType.String, GARRERIAMain.UserInfo.ListPrOrganizationID);
+            if (pr_key != string.Empty) GARRERIAMain.DbMain.AddInParameter(dbCommand1, "CALULATE_PR_KEY", DbType.String, pr_key);
             // Clearing before loading keeps LoadDataSet from merging new rows into rows left by an
             // earlier load of the same table.
             if (this.DataSet.Tables[this.TableName] != null)
@@ -189,10 +193,9 @@ namespace GARRERIA.HRMBusiness.HR
                 // calculation.
                 if (row.RowState == DataRowState.Added)
                 {
-                    // The index is taken before Delete, while the row is still in the table; for
-                    // an Added row Delete removes it outright, so later indexes refer to positions
-                    // before earlier removals.
-                    list_index.Add(this.DataTable.Rows.IndexOf(row).ToString());
+                    // The index is taken from the copied array, whose positions do not shift when
+                    // Delete removes an Added row outright from the table.
+                    list_index.Add(Array.IndexOf(rows, row).ToString());
                     row.Delete(); //delete row không được import
                 }
             }
