@@ -781,7 +781,7 @@ namespace GARRERIA.HRMBusiness.HR
 
             DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(QueryString);
 
-            GARRERIAMain.DbMain.AddInParameter(cmd, A.Date_From, DbType.Date, this.Start_Date);
+            GARRERIAMain.DbMain.AddInParameter(cmd, F.Start_Date, DbType.Date, this.Start_Date);
 
             GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, TableName);
 
@@ -1127,8 +1127,8 @@ namespace GARRERIA.HRMBusiness.HR
             }
             catch { }
 
-            // The last-contract condition is added only when Is_Show_Contract_First is set, while
-            // LoadData always applies it.
+            // The last-contract condition is added here when Is_Show_Contract_First is set, and in
+            // the expiring-contract block below otherwise, as LoadData always applies it.
             string QueryString = @" SELECT 
                             Count(c.Employee_Id)
                             FROM VW_Hr_Employee_Contract_Exp AS c
@@ -1148,6 +1148,8 @@ namespace GARRERIA.HRMBusiness.HR
             // expiring-contract mode.
             if (!Is_Show_Contract_First)
             {
+                QueryString += " AND (c.Is_Last_Contract = 1 OR c.Is_Last_Contract IS NULL)";
+
                 if (!Is_Extended)
                 {
                     QueryString += string.Format(" AND c.Is_Extended = {0}", GARRERIAMain.BuildParameterName(DatetimeSql.True));
