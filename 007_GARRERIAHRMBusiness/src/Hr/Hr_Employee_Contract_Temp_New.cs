@@ -94,11 +94,11 @@ namespace GARRERIA.HRMBusiness.HR
             Guid emptyGuid = new Guid();
             SQL_QUERY.EmptyGuid(ref emptyGuid);
             string sqlCommand = TSqlBuilder.Instance.Select().From("V_HR_EMPLOYEE_CONTRACT_TEMP_NEW").END.ToQuery();
-            if (fr_key.Equals(emptyGuid))
+            if (!fr_key.Equals(emptyGuid))
             {
                 sqlCommand = TSqlBuilder.Instance.Select().From("V_HR_EMPLOYEE_CONTRACT_TEMP_NEW").Where(GARRERIAMain.GetFieldName(Hr_Employee_Contract_Temp_New_Name.FR_KEY)).Equal(GARRERIAMain.DbMain.BuildParameterName(Hr_Employee_Contract_Temp_New_Name.FR_KEY)).END.ToQuery();
             }
-            else if (fr_key_info.Equals(emptyGuid))
+            else if (!fr_key_info.Equals(emptyGuid))
             {
                 sqlCommand = TSqlBuilder.Instance.Select().From("V_HR_EMPLOYEE_CONTRACT_TEMP_NEW").Where(GARRERIAMain.GetFieldName(Hr_Employee_Contract_Temp_New_Name.FR_KEY_INFO)).Equal(GARRERIAMain.DbMain.BuildParameterName(Hr_Employee_Contract_Temp_New_Name.FR_KEY_INFO)).END.ToQuery();
             }
@@ -233,7 +233,7 @@ namespace GARRERIA.HRMBusiness.HR
             newRow.EndEdit();
             // Each copy moves the next start date forward by one day.
             dtNextRecord = dtNextRecord.AddDays(1);
-            return row;
+            return newRow;
         }
 
         public override void CheckBusinessRules()
