@@ -902,7 +902,10 @@ namespace GARRERIA.HRMBusiness.HR
                             if (reciever.Length > 0)
                             {
                                 ListReceiverTO = reciever[0]["personal_email"].ToString() + "," + reciever[0]["company_email"];
-                                ListReceiverTO = ListReceiverTO + "," + dhnd[0]["personal_email"].ToString() + "," + dhnd[0]["company_email"];
+                                if (dhnd != null && dhnd.Length > 0)
+                                {
+                                    ListReceiverTO = ListReceiverTO + "," + dhnd[0]["personal_email"].ToString() + "," + dhnd[0]["company_email"];
+                                }
                             }
                         }
                         if (dtrow != null)
