@@ -448,10 +448,10 @@ namespace GARRERIA.HRMBusiness.HR
                                             }
                                             else if (auto_type == Hr_Contract_AutoContractNo_Type.MONTH)
                                             {
-                                                // The MONTH counter key holds only the two-digit
-                                                // month, so the same month in different years shares
-                                                // one counter.
-                                                number = Convert.ToInt32(Functions.GetNewNumber("ESTATUS_NO" + month, GARRERIAMain));
+                                                // The MONTH counter key holds the year and the
+                                                // two-digit month, so each month of each year has
+                                                // its own counter.
+                                                number = Convert.ToInt32(Functions.GetNewNumber("ESTATUS_NO" + year + month, GARRERIAMain));
                                             }
                                             // The numeric part doubles as the .NET custom format
                                             // for the counter, so a part "0000" with counter 7
