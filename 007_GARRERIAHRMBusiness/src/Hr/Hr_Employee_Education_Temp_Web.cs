@@ -97,17 +97,17 @@ namespace GARRERIA.HRMBusiness.HR
 
         public override void LoadData()
         {
-            // The WHERE clause is added whenever Condittion is non-empty, yet the parameter value
-            // comes from pEmployee_ID, so both must be set together to filter by employee.
+            // The WHERE clause is added whenever Condittion or pEmployee_ID is non-empty, and the
+            // parameter value comes from pEmployee_ID.
             string sql = "Select * From " + this.TableName;
             bool byEmployee = false;
 
             if (this.Condittion != null)
             {
-                if (this.Condittion != "")
+                if (!string.IsNullOrEmpty(this.Condittion) || !string.IsNullOrEmpty(this.pEmployee_ID))
                 {
-                    // Filtering is driven by Condittion rather than by pEmployee_ID, so an
-                    // employee ID alone still loads every row of the table.
+                    // Filtering applies when either Condittion or pEmployee_ID is set, so an
+                    // employee ID alone loads only that employee's rows.
                     sql = SQLUtil.AddWhere(sql, " Employee_ID = @Employee_ID");
                     byEmployee = true;
                 }
@@ -159,9 +159,9 @@ namespace GARRERIA.HRMBusiness.HR
             // education rows.
             if (this.GARRERIAMain.Customer == CustomerList.OBSAVO)
             {
-                // Rows.Count includes rows marked deleted, so deleting every entry still passes
-                // this check.
-                if (this.DataTable.Rows.Count == 0)
+                // Only current rows are counted, so rows marked deleted do not satisfy this
+                // check.
+                if (this.DataTable.Select("", "", DataViewRowState.CurrentRows).Length == 0)
                 {
                     throw new GARRERIAException("Bắt buộc phải nhập trình độ học vấn.");
                 }
