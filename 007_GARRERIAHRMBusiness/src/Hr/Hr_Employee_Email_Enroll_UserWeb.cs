@@ -83,7 +83,7 @@ namespace GARRERIA.HRMBusiness.HR
             if (FR_KEY_JSON == string.Empty)
             {
 
-                SqlCmd += "SELECT datajson as " + Field.EMPLOYEE_ID + "," + Field.WEB_KEY + "," + Field.EMAIL_PASS + "," + Field.EMAIL_REMAIN + ", " + Field.WEB_PASS;
+                SqlCmd += "SELECT " + Field.EMPLOYEE_ID + "," + Field.WEB_KEY + "," + Field.EMAIL_PASS + "," + Field.EMAIL_REMAIN + ", " + Field.WEB_PASS;
                 SqlCmd += " from  HR_EMPLOYEE_EMAIL_ENROLL_USER_WEB where " + Field.EMPLOYEE_ID + "  =@employee_iD " ;
              
                 var db = this.GARRERIAMain.DbMain.GetSqlStringCommand(SqlCmd);
@@ -148,7 +148,7 @@ namespace GARRERIA.HRMBusiness.HR
             objemployeeother.SetValue(Field.WEB_PASS, Functions.Encrypt(this.DataTable.Rows[0][Field.WEB_PASS].ToString()));
 
             var objempinfor = new HR.Hr_Employee_Infor(GARRERIAMain, EMPLOYEE_ID);
-            objemployeeother.SetValue(Field.WEB_KEY, this.DataTable.Rows[0][Field.WEB_KEY]);
+            objempinfor.SetValue(Field.WEB_KEY, this.DataTable.Rows[0][Field.WEB_KEY]);
             objemployeeother.UpdateData(tran);
             objempinfor.UpdateData(tran);
 
