@@ -109,6 +109,8 @@ namespace GARRERIA.HRMBusiness.HR
                 }
             }
             DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
+            if (strSql.Contains("@pEmployee_ID"))
+                GARRERIAMain.DbMain.AddInParameter(cmd, "@pEmployee_ID", DbType.String, pEmployee_ID);
             // Clearing first keeps reloads from appending to rows left by an earlier load into the
             // same table.
             if (DataSet.Tables[TableName] != null)
