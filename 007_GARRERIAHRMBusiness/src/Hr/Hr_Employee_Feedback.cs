@@ -25,7 +25,7 @@ namespace GARRERIA.HRMBusiness.HR
     {
         public string Pr_key;
         public bool IsManage = false;
-        public DateTime Start, End;
+        public DateTime Start = new DateTime(1776, 7, 4), End = new DateTime(1776, 7, 4);
         public string employee_id = string.Empty;
         public string employee_name = string.Empty;
         public string feedback_content_reply = string.Empty;
