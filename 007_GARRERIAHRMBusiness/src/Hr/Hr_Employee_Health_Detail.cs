@@ -137,6 +137,10 @@ namespace GARRERIA.HRMBusiness.HR
                 // the filter added above stays a plain placeholder.
                 GARRERIAMain.DbMain.AddInParameter(cmd, "Fr_Key", DbType.Guid, Guid.Parse(Fr_Key));
             }
+            if (DataSet.Tables.IndexOf(TableName) >= 0)
+            {
+                DataSet.Tables[TableName].Clear();
+            }
             GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, TableName);
             DataTable = DataSet.Tables[TableName];
         }
