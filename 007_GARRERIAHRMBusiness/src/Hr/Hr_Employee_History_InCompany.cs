@@ -128,6 +128,11 @@ namespace GARRERIA.HRMBusiness.HR
                     this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "EMPLOYEE_ID", System.Data.DbType.Guid, this.mEMPLOYEE_ID);
                     this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "STATUS_CODE", System.Data.DbType.String, Hr_Default_Values.EMPLOYEE_STATUS);
 
+                    if (this.DataSet.Tables["INFO"] != null)
+                    {
+                        this.DataSet.Tables["INFO"].Clear();
+                    }
+
                     this.GARRERIAMain.DbMain.LoadDataSet(dbCommand, this.DataSet, "INFO");
 
                     if (this.DataSet.Tables["INFO"].Rows.Count > 0)
@@ -174,7 +179,7 @@ namespace GARRERIA.HRMBusiness.HR
                 {
                     // tempProbation_From_Date holds the last kept row's JOB_STATUS_ID as text, not
                     // a date, and starts empty before the first row.
-                    if (this.DataTable.Rows[i]["JOB_STATUS_ID"].ToString() == tempProbation_From_Date)
+                    if (i > 0 && this.DataTable.Rows[i]["JOB_STATUS_ID"].ToString() == tempProbation_From_Date)
                     {
                         // toDate still holds the start date of the first row in the run, so the
                         // merged row keeps the earliest start.
