@@ -119,14 +119,14 @@ namespace GARRERIA.HRMBusiness.HR
             string query = "Select * From hr_employee_history_salary";
             if (!string.IsNullOrEmpty(Condittion))
             {
-                query = string.Concat(query, " Where ", Condittion);
+                query = string.Concat(query, " Where (", Condittion, ")");
             }
 
             // Set Employee_Id before calling this to limit the load to one employee. Parameter
             // binding keeps the id out of the SQL text.
             if (!string.IsNullOrEmpty(Employee_Id))
             {
-                query = string.Concat(query, " WHERE Employee_Id = @Employee_Id");
+                query = string.Concat(query, string.IsNullOrEmpty(Condittion) ? " WHERE " : " AND ", "Employee_Id = @Employee_Id");
             }
 
             // History_ID ascending keeps each employee's history in the order it was recorded.
