@@ -77,7 +77,7 @@ namespace GARRERIA.HRMBusiness.HR
             {
                      sql = "select a.* from " + TableName + " a left join HR_EMPLOYEE  e on a.Employee_ID=e.Employee_ID where e.pos_no=" + this.GARRERIAMain.BuildParameterName("Employee_ID");
                      command = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
-		           this.GARRERIAMain.DbMain.AddInParameter(command, "Employee_ID", DbType.Decimal, pEmployee_ID);
+		           this.GARRERIAMain.DbMain.AddInParameter(command, "Employee_ID", DbType.String, pEmployee_ID);
             }
             else if (this.pEmployee_ID=="PRJNOM00")
                     {
@@ -165,7 +165,7 @@ namespace GARRERIA.HRMBusiness.HR
                             r["Age"] = totalmonth;
                             // The leftover months are the total minus whole years: 303 - 25*12 =
                             // 3, so the text holds 25 and 3.
-                            r["Remark"] = totalmonth2.ToString() + " " + t2 + " " + (totalmonth - (totalmonth2 * 12)).ToString() + " " + t1;
+                            r["Remark"] = totalmonth2.ToString() + " " + t1 + " " + (totalmonth - (totalmonth2 * 12)).ToString() + " " + t2;
                             r.EndEdit();
                         }
                     }
