@@ -65,6 +65,9 @@ namespace GARRERIA.HRMBusiness.HR
             if (this.DataTable != null)
                 this.DataTable.Clear();
             System.Data.Common.DbCommand dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
+            this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "EMPLOYEE_ID", DbType.String, this.EMPLOYEE_ID);
+            this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "TYPE_IDENTITY", DbType.String, this.TYPE_IDENTITY);
+            this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "ID_NUMBER", DbType.String, this.ID_NUMBER);
             this.GARRERIAMain.DbMain.LoadDataSet(dbCommand, this.DataSet, this.TableName);
             this.DataTable = this.DataSet.Tables[this.TableName];
         }
@@ -181,8 +184,8 @@ namespace GARRERIA.HRMBusiness.HR
                     newrow["ISSUE_PLACE"] = row["PASSPORT_ADDRESS"];
                     newrow["ISSUE_DATE"] = row["PASSPORT_UNTIL"];
                     newrow["ISSUE_PLACE_NAME"] = row["PASSPORT_ISSUED"];
-                    newrow["WORK_FROM"] = string.Empty;
-                    newrow["WORK_UNTIL"] = string.Empty;
+                    newrow["WORK_FROM"] = DBNull.Value;
+                    newrow["WORK_UNTIL"] = DBNull.Value;
                     newrow["DETAIL"] = row["PASSPORT_DETAIL"];
                     newrow["WORK_FROM_STR"] = DateTime.Today; //set today's date for it to make sure it is not null
                     newrow.EndEdit();
@@ -195,8 +198,8 @@ namespace GARRERIA.HRMBusiness.HR
                     findRow["ISSUE_PLACE"] = row["PASSPORT_ADDRESS"];
                     findRow["ISSUE_DATE"] = row["PASSPORT_UNTIL"];
                     findRow["ISSUE_PLACE_NAME"] = row["PASSPORT_ISSUED"];
-                    findRow["WORK_FROM"] = string.Empty;
-                    findRow["WORK_UNTIL"] = string.Empty;
+                    findRow["WORK_FROM"] = DBNull.Value;
+                    findRow["WORK_UNTIL"] = DBNull.Value;
                     findRow["DETAIL"] = row["PASSPORT_DETAIL"];
                     findRow["WORK_FROM_STR"] = DateTime.Today; //set today's date for it to make sure it is not null
                     findRow.EndEdit();
@@ -220,8 +223,8 @@ namespace GARRERIA.HRMBusiness.HR
                     newrow["ISSUE_PLACE"] = row["WORK_PERMIT_ADDRESS"];
                     newrow["ISSUE_DATE"] = row["WORK_PERMIT_UNTIL"];
                     newrow["ISSUE_PLACE_NAME"] = row["WORK_PERMIT_ISSUED"];
-                    newrow["WORK_FROM"] = string.Empty;
-                    newrow["WORK_UNTIL"] = string.Empty;
+                    newrow["WORK_FROM"] = DBNull.Value;
+                    newrow["WORK_UNTIL"] = DBNull.Value;
                     newrow["DETAIL"] = string.Empty;
                     newrow["WORK_FROM_STR"] = DateTime.Today; //set today's date for it to make sure it is not null
                     newrow.EndEdit();
@@ -234,8 +237,8 @@ namespace GARRERIA.HRMBusiness.HR
                     findRow["ISSUE_PLACE"] = row["WORK_PERMIT_ADDRESS"];
                     findRow["ISSUE_DATE"] = row["WORK_PERMIT_UNTIL"];
                     findRow["ISSUE_PLACE_NAME"] = row["WORK_PERMIT_ISSUED"];
-                    findRow["WORK_FROM"] = string.Empty;
-                    findRow["WORK_UNTIL"] = string.Empty;
+                    findRow["WORK_FROM"] = DBNull.Value;
+                    findRow["WORK_UNTIL"] = DBNull.Value;
                     findRow["DETAIL"] = string.Empty;
                     findRow["WORK_FROM_STR"] = DateTime.Today; //set today's date for it to make sure it is not null
                     findRow.EndEdit();
