@@ -195,8 +195,9 @@ namespace GARRERIA.HRMBusiness.HR
                     }
 
                     // Effective_Date here is the supervisor Start_Date copied in the loop above,
-                    // not the value loaded from the increase table. A DBNull here makes
-                    // Convert.ToDateTime throw, which stops the whole load.
+                    // not the value loaded from the increase table. A DBNull here leaves
+                    // seniority unset for this row and moves on to the next one.
+                    if (dr["Effective_Date"] == DBNull.Value) { dr.EndEdit(); continue; }
                     DateTime date = Convert.ToDateTime(dr["Effective_Date"]);
 
                     // Tinh tham nien
