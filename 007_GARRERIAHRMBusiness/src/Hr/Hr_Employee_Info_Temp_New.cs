@@ -309,7 +309,7 @@ namespace GARRERIA.HRMBusiness.HR
             DataRow row = base.AddNew();
             row[StringTable.Get(36984)] = StringTable.Get(1386514);
             row[StringTable.Get(1760260)] = Hr_Employee_Accept_Status.Approved;
-            if (mStatus_default == string.Empty) mStatus_default = Hr_Default_Values.GetEmployee_Status_Default(this.GARRERIAMain);
+            if (string.IsNullOrEmpty(mStatus_default)) mStatus_default = Hr_Default_Values.GetEmployee_Status_Default(this.GARRERIAMain);
             row[StringTable.Get(38328)] = mStatus_default;
             row[StringTable.Get(156569)] = DateTime.Now;
             row[StringTable.Get(1205188)] = GARRERIAMain.UserInfo.Local_network;
