@@ -161,7 +161,8 @@ namespace GARRERIA.HRMBusiness.HR
         public override void LoadData()
         {
 
-            // This column list matches the fields registered in LoadFields, plus REC_ID.
+            // This column list matches the fields registered in LoadFields, plus REC_ID and the
+            // street and permanent-address columns read by CheckBusinessRules.
             string sqlCommand = @"SELECT HR_EMPLOYEE_TEMP.REC_ID,
 							HR_EMPLOYEE_TEMP.EMPLOYEE_ID,
 							HR_EMPLOYEE_TEMP.FULLNAME,
@@ -259,7 +260,13 @@ namespace GARRERIA.HRMBusiness.HR
 							HR_EMPLOYEE_TEMP.WORKGROUP_OTH,
 							HR_EMPLOYEE_TEMP.NATIONALITY_1,
 							HR_EMPLOYEE_TEMP.NATIONALITY_1_OTH,
-							HR_EMPLOYEE_TEMP.VISA
+							HR_EMPLOYEE_TEMP.VISA,
+							HR_EMPLOYEE_TEMP.COMMUNICATION_STREET,
+							HR_EMPLOYEE_TEMP.TEMP_STREET,
+							HR_EMPLOYEE_TEMP.TEMP_PROVINCE,
+							HR_EMPLOYEE_TEMP.TEMP_DISTRICT,
+							HR_EMPLOYEE_TEMP.TEMP_COMMUNE,
+							HR_EMPLOYEE_TEMP.TEMP_ADDRESS_OTH
 							FROM HR_EMPLOYEE_TEMP";
  
 			
@@ -454,7 +461,7 @@ namespace GARRERIA.HRMBusiness.HR
         public string Get_Provinces_Name(string pPROVINCES_ID)
         {
 
-            string sqlCommand = " SELECT ID, FULLNAME FROM hr_provinces WHERE ID = " + GARRERIAMain.BuildParameterName("PROVINCES_ID");
+            string sqlCommand = " SELECT FULLNAME FROM hr_provinces WHERE ID = " + GARRERIAMain.BuildParameterName("PROVINCES_ID");
 
             DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
             GARRERIAMain.DbMain.AddInParameter(dbCommand, "PROVINCES_ID", DbType.String, pPROVINCES_ID.Trim());
@@ -478,7 +485,7 @@ namespace GARRERIA.HRMBusiness.HR
         public string Get_District_Name(string pDistrict_Id)
         {
 
-            string sqlCommand = " SELECT DISTRICT_ID, FULLNAME FROM hr_districts WHERE DISTRICT_ID = " + GARRERIAMain.BuildParameterName("DISTRICT_ID");
+            string sqlCommand = " SELECT FULLNAME FROM hr_districts WHERE DISTRICT_ID = " + GARRERIAMain.BuildParameterName("DISTRICT_ID");
 
             DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
             GARRERIAMain.DbMain.AddInParameter(dbCommand, "DISTRICT_ID", DbType.String, pDistrict_Id.Trim());
@@ -537,7 +544,7 @@ namespace GARRERIA.HRMBusiness.HR
         public string Get_Communes_Name(string pCommunes_Id)
         {
 
-            string sqlCommand = " SELECT ID, FULLNAME FROM hr_communes WHERE ID = " + GARRERIAMain.BuildParameterName("COMMUNE_ID");
+            string sqlCommand = " SELECT FULLNAME FROM hr_communes WHERE ID = " + GARRERIAMain.BuildParameterName("COMMUNE_ID");
 
             DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
             GARRERIAMain.DbMain.AddInParameter(dbCommand, "COMMUNE_ID", DbType.String, pCommunes_Id.Trim());
