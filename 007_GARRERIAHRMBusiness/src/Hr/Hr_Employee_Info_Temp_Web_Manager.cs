@@ -215,9 +215,11 @@ namespace GARRERIA.HRMBusiness.HR
                     else
                     {
                         string strOrganization_Current = headerObject.GetValue("OrganizationId").ToString();
-                        // The Original version is read without checking that the row has one; for
-                        // a row added since the last AcceptChanges ADO.NET throws here.
-                        string strOrganization_Original = headerObject.DataTable.Rows[0]["OrganizationId", DataRowVersion.Original].ToString();
+                        // The Original version is read only when the row has one; a row added
+                        // since the last AcceptChanges uses its current value instead.
+                        string strOrganization_Original = headerObject.DataTable.Rows[0].HasVersion(DataRowVersion.Original)
+                            ? headerObject.DataTable.Rows[0]["OrganizationId", DataRowVersion.Original].ToString()
+                            : strOrganization_Current;
                         if (strOrganization_Current == GARRERIAMain.UserInfo.OrganizationID)
                         {
                             if (Dm_Organization.IsDependentChild(GARRERIAMain, GetDm("Dm_Organization"), strOrganization_Current, GARRERIAMain.UserInfo.OrganizationID))
