@@ -316,12 +316,12 @@ namespace GARRERIA.HRMBusiness.HR
             sqlPara[1] = Job_Tran_Group.HR_INFO;
             sqlPara[2] = "' AND ORW.RefValues = Hr_Employee_Info_Temp.EmployeeID AND ORW.ModifyUserID = ";
             sqlPara[3] = GARRERIAMain.BuildParameterName("ModifyUserID");
-            sqlPara[4] = " ORDER BY ORW.ModifyStamp DESC) AS PriKey FROM [dbo].Hr_Employee_Info_Temp WHERE Hr_Employee_Info_Temp.WorkDate BETWEEN ";
+            sqlPara[4] = " ORDER BY ORW.ModifyStamp DESC) AS PriKey FROM [dbo].Hr_Employee_Info_Temp WHERE Hr_Employee_Info_Temp.WorkDate >= ";
             // Unlike LoadData, the dates are written into the SQL text rather than bound, and
-            // day_end is used as given, without the 23:59:59 extension.
+            // the upper bound is the start of the day after day_end, so the whole last day is kept.
             sqlPara[5] = Functions.ParseDate(day_start);
-            sqlPara[6] = " AND ";
-            sqlPara[7] = Functions.ParseDate(day_end);
+            sqlPara[6] = " AND Hr_Employee_Info_Temp.WorkDate < ";
+            sqlPara[7] = Functions.ParseDate(day_end.Date.AddDays(1));
             sqlPara[8] = " ";
             string str = FX.JoinStr(sqlPara);
             if (!string.IsNullOrEmpty(Condittion))
