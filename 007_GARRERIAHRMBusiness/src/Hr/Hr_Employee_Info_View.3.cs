@@ -76,7 +76,7 @@ namespace GARRERIA.HRMBusiness.HR
                     {
                         this.DataTable.Clear();
                     }
-                    string strSql = "Select top 5000 * from Hr_Employee_Info where UpdateTime between '1-Jan-2018' and '31-Jan-2018' and " + cc4d229ac86116326557bc0e481148ca8;
+                    string strSql = "Select top 5000 * from Hr_Employee_Info where " + cc4d229ac86116326557bc0e481148ca8;
                     #endregion
                     #region CommandLoadData
                     DbCommand oCommand = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(strSql);
@@ -132,7 +132,7 @@ namespace GARRERIA.HRMBusiness.HR
                     SELECT  *
                     FROM    Hr_Employee_Info
                     LEFT JOIN Hr_Contract_Info ON Hr_Contract_Info.EmployeeCode = Hr_Employee_Info.EmployeeCode
-                    where " + ((GARRERIAMainBase)this.GARRERIAMain).AddCondition("EmployeeCode");
+                    where Hr_Employee_Info." + ((GARRERIAMainBase)this.GARRERIAMain).AddCondition("EmployeeCode");
             #endregion
 
             #region CommandLoadData
