@@ -312,7 +312,7 @@ namespace GARRERIA.HRMBusiness.HR
                 }
                 catch (Exception ex)
                 {
-
+                    throw;
                 }
             }
             // The employee rows are saved before the document calls, so the employee records exist
@@ -370,8 +370,8 @@ namespace GARRERIA.HRMBusiness.HR
                         idNos = idNos + "," + dr["No"].ToString();
                         // Dates are sent as yyyy-MM-dd text, because every parameter of the
                         // procedure is a string.
-                        idIssuedDates = idIssuedDates + "," + Convert.ToDateTime(dr["IssuedDate"]).ToString("yyyy-MM-dd");
-                        idValidUntils = idValidUntils + "," + Convert.ToDateTime(dr["ValidUntil"]).ToString("yyyy-MM-dd");
+                        idIssuedDates = idIssuedDates + "," + (Functions.NVL(dr["IssuedDate"].ToString(), "") != "" ? Convert.ToDateTime(dr["IssuedDate"]).ToString("yyyy-MM-dd") : "");
+                        idValidUntils = idValidUntils + "," + (Functions.NVL(dr["ValidUntil"].ToString(), "") != "" ? Convert.ToDateTime(dr["ValidUntil"]).ToString("yyyy-MM-dd") : "");
                         idIssuedBys = idIssuedBys + "," + dr["IssuedBy"].ToString();
                         idCountries = idCountries + "," + dr["Country"].ToString();
                         idPlaces = idPlaces + "," + dr["Place"].ToString();
@@ -387,8 +387,8 @@ namespace GARRERIA.HRMBusiness.HR
                         ppEmployees = ppEmployees + "," + dr["EmployeeID"].ToString();
                         ppTypes = ppTypes + "," + dr["IdentityType"].ToString();
                         ppNos = ppNos + "," + dr["No"].ToString();
-                        ppIssuedDates = ppIssuedDates + "," + Convert.ToDateTime(dr["IssuedDate"]).ToString("yyyy-MM-dd");
-                        ppValidUntils = ppValidUntils + "," + Convert.ToDateTime(dr["ValidUntil"]).ToString("yyyy-MM-dd");
+                        ppIssuedDates = ppIssuedDates + "," + (Functions.NVL(dr["IssuedDate"].ToString(), "") != "" ? Convert.ToDateTime(dr["IssuedDate"]).ToString("yyyy-MM-dd") : "");
+                        ppValidUntils = ppValidUntils + "," + (Functions.NVL(dr["ValidUntil"].ToString(), "") != "" ? Convert.ToDateTime(dr["ValidUntil"]).ToString("yyyy-MM-dd") : "");
                         ppIssuedBys = ppIssuedBys + "," + dr["IssuedBy"].ToString();
                         ppCountries = ppCountries + ",";
                         // A passport sends "0" as its place, where the other two types send an
@@ -403,8 +403,8 @@ namespace GARRERIA.HRMBusiness.HR
                         wpEmployees = wpEmployees + "," + dr["EmployeeID"].ToString();
                         wpTypes = wpTypes + "," + dr["IdentityType"].ToString();
                         wpNos = wpNos + "," + dr["No"].ToString();
-                        wpIssuedDates = wpIssuedDates + "," + Convert.ToDateTime(dr["IssuedDate"]).ToString("yyyy-MM-dd");
-                        wpValidUntils = wpValidUntils + "," + Convert.ToDateTime(dr["ValidUntil"]).ToString("yyyy-MM-dd");
+                        wpIssuedDates = wpIssuedDates + "," + (Functions.NVL(dr["IssuedDate"].ToString(), "") != "" ? Convert.ToDateTime(dr["IssuedDate"]).ToString("yyyy-MM-dd") : "");
+                        wpValidUntils = wpValidUntils + "," + (Functions.NVL(dr["ValidUntil"].ToString(), "") != "" ? Convert.ToDateTime(dr["ValidUntil"]).ToString("yyyy-MM-dd") : "");
                         wpIssuedBys = wpIssuedBys + "," + dr["IssuedBy"].ToString();
                         wpCountries = wpCountries + ",";
                         wpPlaces = wpPlaces + ",";
@@ -487,7 +487,7 @@ namespace GARRERIA.HRMBusiness.HR
                 // table.
                 int iResult = this.GARRERIAMain.SyncEmployeeToDm_Pr_Detail(this.EMPLOYEE_ID, DataTable, Hr_Employee_Info.TableNameInfo);
             }
-            catch            {           }
+            catch            {           throw;           }
         }
     }
 }
