@@ -24,7 +24,7 @@ namespace GARRERIA.HRMBusiness.HR
                 {
                     string strSQL;
 
-                    strSQL = "Select * from " + this.TableName;
+                    strSQL = "Select * ";
                     strSQL += "\n From Hr_Employee_Infor ";
                     strSQL += "\nWhere Autokey = @Employee_Id";
                     DbCommand command = this.GARRERIAMain.DbMain.GetSqlStringCommand(strSQL);
@@ -45,7 +45,7 @@ namespace GARRERIA.HRMBusiness.HR
                 {
                     string strSQL;
 
-                    strSQL = "Select * from " + this.TableName;
+                    strSQL = "Select * ";
                     strSQL += "\n From Hr_Employee_Infor ";
                     strSQL += "\nWhere Employee_Id <> (Select Value from Config Where Name ='UserDefaultHR.Employee_Id' and Empty_Id = '')";
                     if (this.GARRERIAMain.IsMultiOrganization && this.GARRERIAMain.UserInfo.OrganizationID != "ORGSAMPLE%" && !loadAllNoGetOrganizationFilter)
@@ -68,7 +68,7 @@ namespace GARRERIA.HRMBusiness.HR
             else
             {
                 string strSQL;
-                strSQL = "Select * from " + this.TableName;
+                strSQL = "Select * ";
                 strSQL += "\n From Hr_Employee_Infor ";
                 strSQL += "\nWhere Employee_Id <> (Select Value from Config Where Name ='UserDefaultHR.Employee_Id' and Empty_Id = '')";
 
@@ -94,7 +94,7 @@ namespace GARRERIA.HRMBusiness.HR
         {
             string strSQL;
 
-            strSQL = "Select * from " + this.TableName;
+            strSQL = "Select * ";
             strSQL += "\n From Hr_Employee_Infor ";
             strSQL += "\nWhere Employee_Id <> (Select Value from Config Where Name ='UserDefaultHR.Employee_Id' and Empty_Id = '')";
             strSQL += "\nAnd Autokey = @Autokey";
@@ -111,7 +111,7 @@ namespace GARRERIA.HRMBusiness.HR
         {
             string strSQL;
 
-            strSQL = "Select * from " + this.TableName;
+            strSQL = "Select * ";
             strSQL += "\n From Hr_Employee_Infor ";
             strSQL += "\nWhere 1=2";
             DbCommand command = this.GARRERIAMain.DbMain.GetSqlStringCommand(strSQL);
