@@ -93,6 +93,14 @@ namespace GARRERIA.HRMBusiness.HR
                         }
                         dr.EndEdit();
                     }
+                    if (dr.RowState == DataRowState.Modified)
+                    {
+                        string First_Name = string.Empty;
+                        string Last_Name = string.Empty;
+                        GARRERIA.Base.Utilities.Functions.Split_First_Last_Name(dr["EmployeeName"].ToString(), out First_Name, out Last_Name);
+                        dr["Hr_First_Name"] = First_Name;
+                        dr["Hr_Last_Name"] = Last_Name;
+                    }
                     // Empty ID numbers skip both the format check and the duplicate check.
                     if (!string.IsNullOrEmpty(dr["IDNO"].ToString()))
                     {
