@@ -37,7 +37,7 @@ namespace GARRERIA.HRMBusiness.HR
                             garreriaMain.DbMain.LoadDataSet(cmd, dataSet, "xxx");
                         }
 
-                        string identityNoA = identityNo.Replace('-', '#');
+                        string identityNoA = identityNo;
                         string defaultFilter = "EMPLOYEE_ID<>'" + EscapeFilterValue(employee_id) + "' and IDENTITY_NO='" + EscapeFilterValue(identityNoA) + "'";
 
                         if (isCheckFlag_IdentityPerFacility)
