@@ -87,8 +87,13 @@ FROM Hr_Employee_Info_View_Now emp
 
         public override void LoadEmptyData()
         {
-            string sqlCommand = @"SELECT TOP(0) *
-        FROM Fac_Factory
+            string sqlCommand = @"SELECT TOP(0)
+CONCAT(emp.Employee_Id, ' | ', emp.Full_Name) Employee_Id,
+emp.Full_Name, emp.Details, emp.hr_company_wit_query, emp.hr_company_name,
+emp.hr_department_code, emp.hr_parent_department_code, emp.hr_department_name, emp.hr_position_name,
+CAST(NULL AS nvarchar(4000)) [PhysicalPath],
+emp.Equipment_Programming_Code, emp.equipment_creator
+        FROM Hr_Employee_Info_View_Now emp
         WHERE 1=0
 ";
 
