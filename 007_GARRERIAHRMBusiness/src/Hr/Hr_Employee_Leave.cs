@@ -6,6 +6,7 @@ namespace GARRERIA.HRMBusiness.HR
     using System.Collections.Generic;
     using System.Data;
     using System.Data.Common;
+    using System.Data.SqlTypes;
     using GARRERIA.Base.Classes;
     using GARRERIA.Base.Systems;
     using GARRERIA.Base.Utilities;
@@ -20,8 +21,8 @@ namespace GARRERIA.HRMBusiness.HR
         //lưu condition
         public string mOrganizationFilter = "";
         private string _employee_id = string.Empty;
-        private DateTime _start_date;
-        private DateTime _end_date;
+        private DateTime _start_date = SqlDateTime.MinValue.Value;
+        private DateTime _end_date = SqlDateTime.MaxValue.Value;
         private string _create_by = string.Empty;
         public string employeeIdTeam = string.Empty;
 
@@ -173,7 +174,7 @@ namespace GARRERIA.HRMBusiness.HR
             if (_employee_id != string.Empty)
             {
                 string[] myarray = new string[10];
-                myarray[0] = "SELECT * FROM Hr_Employee_Leave WHERE [employee_id] = ";
+                myarray[0] = "SELECT * FROM Hr_Employee_Leave CSB WHERE [employee_id] = ";
                 myarray[1] = GARRERIAMain.BuildParameterName("employee_id");
                 myarray[2] = " AND [start_date] >= ";
                 myarray[3] = GARRERIAMain.BuildParameterName("start_date");
@@ -182,7 +183,7 @@ namespace GARRERIA.HRMBusiness.HR
                 myarray[6] = " AND ";
                 myarray[7] = this.GetOrganizationFilter().Replace("organization_id", "CSB.organization_id");
                 myarray[8] = " AND ";
-                myarray[9] = this.GetPrOrganizationFilter().Replace("Pr_Organization_id", "IIV.[pr_organization_id]");
+                myarray[9] = this.GetPrOrganizationFilter().Replace("Pr_Organization_id", "CSB.[pr_organization_id]");
                 string strCommand = string.Concat(myarray);
 
                 DbCommand sqlSelectCommand = GARRERIAMain.DbMain.GetSqlStringCommand(strCommand);
@@ -205,7 +206,7 @@ namespace GARRERIA.HRMBusiness.HR
             if (!string.IsNullOrEmpty(employeeIdTeam))
             {
                 string[] myarray = new string[11];
-                myarray[0] = "SELECT * FROM Hr_Employee_Leave WHERE ([employee_id] IN (";
+                myarray[0] = "SELECT * FROM Hr_Employee_Leave CSB WHERE ([employee_id] IN (";
                 myarray[1] = Functions.PopulateString(employeeIdTeam);
                 myarray[2] = ") AND [start_date] >= ";
                 myarray[3] = GARRERIAMain.BuildParameterName("start_date");
@@ -214,7 +215,7 @@ namespace GARRERIA.HRMBusiness.HR
                 myarray[6] = " AND ";
                 myarray[7] = GetOrganizationFilter().Replace("organization_id", "CSB.organization_id");
                 myarray[8] = " AND ";
-                myarray[9] = GetPrOrganizationFilter().Replace("Pr_Organization_id", "IIV.[pr_organization_id]");
+                myarray[9] = GetPrOrganizationFilter().Replace("Pr_Organization_id", "CSB.[pr_organization_id]");
                 myarray[10] = ")";
 
                 string strCommand = string.Concat(myarray);
@@ -236,14 +237,14 @@ namespace GARRERIA.HRMBusiness.HR
             }
             {
                 string[] myarray = new string[8];
-                myarray[0] = "SELECT * FROM Hr_Employee_Leave WHERE [start_date] >= ";
+                myarray[0] = "SELECT * FROM Hr_Employee_Leave CSB WHERE [start_date] >= ";
                 myarray[1] = GARRERIAMain.BuildParameterName("start_date");
                 myarray[2] = " AND [end_date] <= ";
                 myarray[3] = GARRERIAMain.BuildParameterName("end_date");
                 myarray[4] = " AND ";
                 myarray[5] = GetOrganizationFilter().Replace("organization_id", "CSB.organization_id");
                 myarray[6] = " AND ";
-                myarray[7] = GetPrOrganizationFilter().Replace("Pr_Organization_id", "IIV.[pr_organization_id]");
+                myarray[7] = GetPrOrganizationFilter().Replace("Pr_Organization_id", "CSB.[pr_organization_id]");
 
                 string strCommand = string.Concat(myarray);
                 DbCommand sqlSelectCommand = GARRERIAMain.DbMain.GetSqlStringCommand(strCommand);
