@@ -538,8 +538,8 @@ namespace GARRERIA.HRMBusiness.HR
                         }
 
                         // mEmployee_id is set from the first row that reaches this point and is
-                        // kept for all later rows. The overlap query and messages use it rather
-                        // than each row's own EMPLOYEE_ID.
+                        // kept for all later rows. The overlap query and messages use each row's
+                        // own EMPLOYEE_ID.
                         mEmployee_id = string.IsNullOrEmpty(mEmployee_id) ? dr[FieldNames.EMPLOYEE_ID].ToString() : mEmployee_id;
                         // A request overlaps another when its date range intersects one of the
                         // employee's other Wait or OK requests. It also needs the same START_TIME
@@ -555,7 +555,7 @@ namespace GARRERIA.HRMBusiness.HR
                         GARRERIAMain.DbMain.AddInParameter(cmd, "ABOUT_ID", DbType.String, dr[FieldNames.ABOUT_ID].ToString());
                         GARRERIAMain.DbMain.AddInParameter(cmd, "STATUS_WAIT", DbType.String, Hr_Employee_Leave_Status.Wait);
                         GARRERIAMain.DbMain.AddInParameter(cmd, "STATUS_OK", DbType.String, Hr_Employee_Leave_Status.OK);
-                        GARRERIAMain.DbMain.AddInParameter(cmd, "EMPLOYEE_ID", DbType.String, mEmployee_id);
+                        GARRERIAMain.DbMain.AddInParameter(cmd, "EMPLOYEE_ID", DbType.String, dr[FieldNames.EMPLOYEE_ID].ToString());
                         GARRERIAMain.DbMain.AddInParameter(cmd, "START_DATE", DbType.DateTime, Convert.ToDateTime(dr[FieldNames.START_DATE]));
                         GARRERIAMain.DbMain.AddInParameter(cmd, "END_DATE", DbType.DateTime, Convert.ToDateTime(dr[FieldNames.END_DATE]));
                         GARRERIAMain.DbMain.AddInParameter(cmd, "START_TIME", DbType.Boolean, dr[FieldNames.START_TIME]);
@@ -570,7 +570,7 @@ namespace GARRERIA.HRMBusiness.HR
                                 this.TableName,
                                 FieldNames.START_DATE,
                                 i,
-                                string.Concat(mEmployee_id, ", ", Convert.ToDateTime(dr[FieldNames.START_DATE]).ToString("dd/MM/yyyy"), ", ", Convert.ToDateTime(dr[FieldNames.END_DATE]).ToString("dd/MM/yyyy")));
+                                string.Concat(dr[FieldNames.EMPLOYEE_ID].ToString(), ", ", Convert.ToDateTime(dr[FieldNames.START_DATE]).ToString("dd/MM/yyyy"), ", ", Convert.ToDateTime(dr[FieldNames.END_DATE]).ToString("dd/MM/yyyy")));
                             }
                             if (dr.RowState == DataRowState.Modified)
                             {
@@ -580,7 +580,7 @@ namespace GARRERIA.HRMBusiness.HR
                                     this.TableName,
                                     FieldNames.START_DATE,
                                     i,
-                                    string.Concat(mEmployee_id, ", ", Convert.ToDateTime(dr[FieldNames.START_DATE]).ToString("dd/MM/yyyy"), ", ", Convert.ToDateTime(dr[FieldNames.END_DATE]).ToString("dd/MM/yyyy")));
+                                    string.Concat(dr[FieldNames.EMPLOYEE_ID].ToString(), ", ", Convert.ToDateTime(dr[FieldNames.START_DATE]).ToString("dd/MM/yyyy"), ", ", Convert.ToDateTime(dr[FieldNames.END_DATE]).ToString("dd/MM/yyyy")));
                             }
                         }
 
@@ -1016,10 +1016,10 @@ namespace GARRERIA.HRMBusiness.HR
                             }
                         }
 
-                        // The first day gets LOT1 only when START_TIME is empty, and the last day
-                        // gets LOT2 only when END_TIME is empty. Existing records found by the
+                        // The first day gets LOT1 only when START_TIME is empty or false, and the last day
+                        // gets LOT2 only when END_TIME is empty or false. Existing records found by the
                         // (date, lot) key are updated rather than added.
-                        if (i != 0 || begin_time == "")
+                        if (i != 0 || begin_time == "" || begin_time == bool.FalseString)
                         {
                             System.Data.DataRowCollection rowCollection = mHr_Employee_Leave.DataTable.Rows;
                             drf = rowCollection.Find(new object[] { daydayweek, Hr_LOT_Status.LOT1 });
@@ -1057,7 +1057,7 @@ namespace GARRERIA.HRMBusiness.HR
                             numofDay++;
                         }
                         
-                        if (i == days && last_time != "")
+                        if (i == days && last_time != "" && last_time != bool.FalseString)
                         {
                             continue;
                         }
