@@ -113,14 +113,12 @@ namespace GARRERIA.HRMBusiness.HR
             GARRERIAMain.DbMain.AddInParameter(sql, Hr_Employee.Employee_Id, DbType.AnsiString, Employee_Id);
             GARRERIAMain.DbMain.AddInParameter(sql, Hr_Employee.Pr_Key, DbType.AnsiString, ListPrKey);
             GARRERIAMain.DbMain.AddInParameter(sql, Job_Tran.Job_Tran_Id, DbType.AnsiString, Job_Tran_Id);
-            GARRERIAMain.DbMain.AddInParameter(sql, Hr_Employee.Organization_Id, DbType.AnsiString, Functions.PopulateString(Step_Employee_Id));
             GARRERIAMain.DbMain.AddInParameter(sql, Step_Employee.Step_Employee_Id, DbType.AnsiString, Step_Employee_Id);
             GARRERIAMain.DbMain.AddInParameter(sql, Hr_Employee_Leave.Start_Date, DbType.DateTime, Start_Date);
             GARRERIAMain.DbMain.AddInParameter(sql, Hr_Employee_Leave.End_Date, DbType.DateTime, End_Date);
             GARRERIAMain.DbMain.AddInParameter(sql, Hr_Organization.Pr_Organization_Id, DbType.AnsiString, Pr_Organization_Id);
             GARRERIAMain.DbMain.AddInParameter(sql, Hr_Employee.Organization_Id, DbType.AnsiString, Organization_Id_Search);
             GARRERIAMain.DbMain.AddInParameter(sql, Hr_Employee.Position_Id, DbType.AnsiString, Position_Id_Search);
-            GARRERIAMain.DbMain.AddInParameter(sql, Hr_Organization.Name, DbType.AnsiString, Functions.PopulateString(Step_Employee_Id));
             GARRERIAMain.DbMain.AddInParameter(sql, Hr_Organization.Name, DbType.AnsiString, Functions.PopulateString(Step_Employee_Id));
 
 
