@@ -152,12 +152,12 @@ namespace GARRERIA.HRMBusiness.HR
 
             if (!string.IsNullOrEmpty(GARRERIAMain.UserInfo.ListPrOrganizationID))
             {
-                SQLScript = string.Concat(SQLScript, this.GetPrOrganizationFilter().Replace(".pr_organization_id", ".hr_employee_id"));
+                SQLScript = string.Concat(SQLScript, " AND ", this.GetPrOrganizationFilter().Replace("PR_ORGANIZATION_ID", "hr_employee_leave_about.pr_organization_id"));
             }
 
             if (!string.IsNullOrEmpty(Status))
             {
-                SQLScript = string.Concat(SQLScript, " AND " + Functions.PopulateString(Status));
+                SQLScript = string.Concat(SQLScript, " AND hr_employee_leave_about.pr_status_id IN " + Functions.PopulateString(Status));
             }
 
             SQLScript = string.Concat(SQLScript, " ORDER BY " + GetDatefilter() + " DESC");
