@@ -33,7 +33,7 @@ namespace GARRERIA.HRMBusiness.HR
             // The clone keeps an empty table with the same schema when there are no sabbatical
             // rows, because CopyToDataTable throws on an empty sequence.
             this.c90f3a761f3e11e6a678edba04afee129 = this.DataTable.Clone();
-            DataRow[] oRowSabbaticals = DataTable.AsEnumerable().Where(r => r.RowState.ToString().Trim() != "Unchanged" && r.Field<bool>("Is_Sabbatical") == true).ToArray();
+            DataRow[] oRowSabbaticals = DataTable.AsEnumerable().Where(r => r.RowState.ToString().Trim() != "Unchanged" && r.RowState.ToString().Trim() != "Deleted" && r.Field<bool>("Is_Sabbatical") == true).ToArray();
             if (oRowSabbaticals.Length > 0)
             {
                 this.c90f3a761f3e11e6a678edba04afee129 = oRowSabbaticals.CopyToDataTable<DataRow>();
@@ -71,7 +71,7 @@ namespace GARRERIA.HRMBusiness.HR
             }
             foreach (DataRow oRow in DataTable.Rows)
             {
-                if (oRow.RowState.ToString().Trim() != "Unchanged")
+                if (oRow.RowState.ToString().Trim() != "Unchanged" && oRow.RowState.ToString().Trim() != "Deleted")
                 {
                     string sJSON = string.Empty;
                     if (oRow.Table.Columns.Contains(cAttribute))
@@ -93,15 +93,15 @@ namespace GARRERIA.HRMBusiness.HR
 
                     // Date_Reg, Date_Reg_End and Hour_Reg_Total are synced from their source
                     // columns before any check, so every later rule sees the synced values.
-                    if (Convert.ToDateTime(oRow["Date_Reg"]).CompareTo(Convert.ToDateTime(oRow["Date_Reg_From"])) != 0)
+                    if (oRow["Date_Reg"] == DBNull.Value || oRow["Date_Reg_From"] == DBNull.Value || Convert.ToDateTime(oRow["Date_Reg"]).CompareTo(Convert.ToDateTime(oRow["Date_Reg_From"])) != 0)
                     {
                         oRow["Date_Reg"] = oRow["Date_Reg_From"];
                     }
-                    if (Convert.ToDateTime(oRow["Date_Reg_End"]).CompareTo(Convert.ToDateTime(oRow["Date_Reg_To"])) != 0)
+                    if (oRow["Date_Reg_End"] == DBNull.Value || oRow["Date_Reg_To"] == DBNull.Value || Convert.ToDateTime(oRow["Date_Reg_End"]).CompareTo(Convert.ToDateTime(oRow["Date_Reg_To"])) != 0)
                     {
                         oRow["Date_Reg_End"] = oRow["Date_Reg_To"];
                     }
-                    if (Convert.ToDecimal(oRow["Hour_Reg_Total"]) != Convert.ToDecimal(oRow["Coefficient_Total"]))
+                    if (oRow["Hour_Reg_Total"] == DBNull.Value || oRow["Coefficient_Total"] == DBNull.Value || Convert.ToDecimal(oRow["Hour_Reg_Total"]) != Convert.ToDecimal(oRow["Coefficient_Total"]))
                     {
                         oRow["Hour_Reg_Total"] = oRow["Coefficient_Total"];
                     }
@@ -156,7 +156,7 @@ namespace GARRERIA.HRMBusiness.HR
                     {
                         if (oRow["Leave_Reason"].ToString() == "AGA" || oRow["Leave_Reason"].ToString() == "AGAM")
                         {
-                            if (CheckMaternity(Convert.ToDateTime(oRow["Date_Reg"]), Convert.ToDateTime(oRow["Date_Reg_End"]), oRow["EmpId"].ToString()))
+                            if (oRow["Date_Reg"] != DBNull.Value && oRow["Date_Reg_End"] != DBNull.Value && CheckMaternity(Convert.ToDateTime(oRow["Date_Reg"]), Convert.ToDateTime(oRow["Date_Reg_End"]), oRow["EmpId"].ToString()))
                             {
                                 dRuleCheck.TryAdd("Leave_Reason", new List<string>()).Add("LABOR-578");
                             }
@@ -192,7 +192,7 @@ namespace GARRERIA.HRMBusiness.HR
                     string EmpId = oRow["EmpId"].ToString();
                     // The year is taken from Date_Reg_From. Line 90 has just copied it into
                     // Date_Reg, so it matches the Date_Reg year used to group the hours.
-                    int Year = (Convert.ToDateTime(oRow["Date_Reg_From"])).Year;
+                    int Year = oRow["Date_Reg_From"] == DBNull.Value ? 0 : (Convert.ToDateTime(oRow["Date_Reg_From"])).Year;
                     var key = (EmpId, Year);
                     if (ced3d95108f31ae9e662f6510ce819cb8 > 0)
                     {
@@ -212,7 +212,7 @@ namespace GARRERIA.HRMBusiness.HR
                     }
 
 
-                    if (oRow.RowState.ToString().Trim() == "Added")
+                    if (oRow.RowState.ToString().Trim() == "Added" && oRow["Date_Reg"] != DBNull.Value)
                     {
                         string empID = oRow["EmpId"].ToString();
                         // Leave before the company hire date is checked only for added rows and
