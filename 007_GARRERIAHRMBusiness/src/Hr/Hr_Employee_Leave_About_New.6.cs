@@ -161,11 +161,14 @@ namespace GARRERIA.HRMBusiness.HR
                         }
                     }
 
-                    // tong adds LEAVED over every non-deleted row of this employee in the table,
+                    // tong adds LEAVED over every non-deleted row of this employee in the table
+                    // with a leave type in _sabbaticalLeaveTypes starting in the same year,
                     // including the row being checked.
                     var rows = _DataTable.AsEnumerable().Where(x => x.RowState != DataRowState.Deleted &&
                                                                     x.Field<string>("Employee_ID") == row["Employee_ID"].ToString().Trim()).ToArray();
-                    var tong = rows.Sum(r => r.Field<decimal>("LEAVED"));
+                    var tong = rows.Where(r => r["Leave_Type"].ToString().InList(_sabbaticalLeaveTypes) &&
+                                               Convert.ToDateTime(r["Start_Date"]).Year == nam)
+                                   .Sum(r => r.Field<decimal>("LEAVED"));
                     var DK = new string[0];
                     if (_Dm_Type_Free != null)
                     {
