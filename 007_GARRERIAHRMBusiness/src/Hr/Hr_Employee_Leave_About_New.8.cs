@@ -14,7 +14,7 @@ namespace GARRERIA.HRMBusiness.HR
         {
             var l = new string[]{"SELECT top 1 * FROM Hr_Employee_Leave_About"
                     , " WHERE [Employee_ID] = @Employee_ID"
-                    , " AND ([Status] = '", Job_Tran_Status.WITHDRAW, "' OR [Status] = '", Job_Tran_Status.CANCEL, "' OR [Status] = '", Job_Tran_Status.REJECT, "')"
+                    , " AND ([Status] <> '", Job_Tran_Status.WITHDRAW, "' AND [Status] <> '", Job_Tran_Status.CANCEL, "' AND [Status] <> '", Job_Tran_Status.REJECT, "')"
                     , " AND [Type_Of_Leave] = 'NGHIMCON_F3'"
                     , " ORDER BY From_Date DESC"};
 
@@ -53,10 +53,10 @@ namespace GARRERIA.HRMBusiness.HR
                 if(!string.IsNullOrEmpty(Type_Leave))
                 {
                     int val_nums = 0;
-                    // The total starts at 1, not 0. With past rows of 2 and 3, a request of 1 and
-                    // a quota of 6, the total is 1 + 5 + 1 = 7, which is above 6, so the result is
-                    // true.
-                    int Day_Leave_Over = 1;
+                    // The total starts at 0. With past rows of 2 and 3, a request of 1 and a quota
+                    // of 6, the total is 0 + 5 + 1 = 6, which is not above 6, so the result is
+                    // false.
+                    int Day_Leave_Over = 0;
                     string sql_cot = "SELECT Day_Leave_Line1_quota, Day_Leave_Line2_quota, Day_Leave_Line3_quota, Day_Leave_Line4_quota, Day_Leave_Summer_quota,Subject,Start_Time,End_Time,Hr_Employee_Shift.Shift_Code FROM Hr_Employee_Calendar_Leave_Detail INNER JOIN Hr_Employee_Shift ON Hr_Employee_Calendar_Leave_Detail.Shift_Code=Hr_Employee_Shift.Shift_Code WHERE Type_Of_Leave = @Type_Of_Leave";
                     DbCommand cmd_quota = GARRERIAMain.DbMain.GetSqlStringCommand(sql_cot);
                     GARRERIAMain.DbMain.AddInParameter(cmd_quota, "Type_Of_Leave", DbType.String, Type_Leave);
