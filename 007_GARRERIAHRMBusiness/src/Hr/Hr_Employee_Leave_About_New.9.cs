@@ -82,7 +82,7 @@ namespace GARRERIA.HRMBusiness.HR
                     // The request's total_day is compared with that threshold. With a threshold of
                     // 3, a 3-day request takes the first flow and a 3.5-day request takes the
                     // second.
-                    if (Convert.ToDecimal(row["total_day"] ?? "25") <= lockdate_leave_damuc)
+                    if ((row["total_day"] == DBNull.Value ? 25m : Convert.ToDecimal(row["total_day"])) <= lockdate_leave_damuc)
                     {
                         row["job_tran_id"] = "1208";
                     }
