@@ -142,6 +142,7 @@ namespace GARRERIA.HRMBusiness.HR {
 											where modify_user = @modify_user
 													and employee_id = @employee_id
 													and (continue_calculate is null or continue_calculate = '')
+													and (tran_status is null or tran_status <> @tran_status)
 													and (datediff(day, @from_date, begin_date)>=0 and datediff(day, @to_date, begin_date)<=0)";
 							DbCommand cmm = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
 							GARRERIAMain.DbMain.AddInParameter(cmm, FieldInfo.Fieldname.MODIFY_USER, DbType.String, dr[FieldInfo.Fieldname.MODIFY_USER].ToString());
@@ -246,7 +247,7 @@ namespace GARRERIA.HRMBusiness.HR {
 							from	hr_employee_leave_about
 							where	employee_id = @employee_id
 									and (datediff(day, @from_date,begin_date)>=0 and datediff(day, @to_date,end_date)<=0 
-											or datediff(day, @from_date,begin_date)>=0 and datediff(day, @to_date,end_date)<=0)
+											or datediff(day, @from_date,end_date)>=0 and datediff(day, @to_date,end_date)<=0)
 									and (continue_calculate is null or continue_calculate = '')
 							if (select count(*) from #Hr_Employee_Leave_About)>0
 							begin
