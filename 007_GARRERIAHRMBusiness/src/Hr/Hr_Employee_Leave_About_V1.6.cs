@@ -121,6 +121,7 @@ namespace GARRERIA.HRMBusiness.HR
 							// update stops at that point.
 							if (dataTable.Columns.IndexOf(keyDmTemplateDetail[i]) < 0)
 							{
+								base.DataTable.PrimaryKey = primaryKey;
 								return;
 							}
 							array[i] = dataRow3[keyDmTemplateDetail[i]];
