@@ -91,7 +91,8 @@ namespace GARRERIA.HRMBusiness.HR
                         }
                     }
                     // Any failure while loading is swallowed. The sum below then reads from
-                    // whatever special-leave table the DataSet already holds.
+                    // whatever special-leave table the DataSet already holds, and is skipped
+                    // when it holds none.
                     try
                     {
                         var vstrDataLeaves = base.DataTable.AsEnumerable().Where(o => !o.RowState.Equals(DataRowState.Deleted)).Select(o => o[SYS_ReasonSetup_FieldName.ReasonSetupCode].ToString()).Distinct().ToArray();
@@ -110,21 +111,24 @@ namespace GARRERIA.HRMBusiness.HR
                         {
                             vMaxDateValue = Functions.DayEndOfMonth(vMaxDateValue.Value.Month, vMaxDateValue.Value.Year);
                         }
-                        // The special-leave table is loaded only once per DataSet. Later rows
-                        // checked against the same DataSet reuse that first load instead of
+                        // The special-leave rows are loaded once per employee and DataSet. Later
+                        // rows of an employee already loaded reuse that load instead of
                         // querying again.
-                        if (DataSet.Tables.IndexOf(tb_Tran_SpecialLeave) < 0)
+                        if (DataSet.Tables.IndexOf(tb_Tran_SpecialLeave) < 0 || !DataSet.Tables[tb_Tran_SpecialLeave].AsEnumerable().Any(o => o.RowState != DataRowState.Deleted && o[Hr_Leave_SpecialLeave_FieldName.EmployeeCode].ToString() == row[Hr_Employee_FieldName.EmployeeCode].ToString()))
                         {
                             var dt = @"SELECT * FROM " + tb_Tran_SpecialLeave.ToString()
                                                   + @" WHERE EmployeeCode = @" + Hr_Leave_SpecialLeave_FieldName.EmployeeCode
                                                   + @" AND ActingDate BETWEEN @FromDate"
                                                   + @" AND @ToDate";
                             DbCommand vdbcCommand = GARRERIAMain.DbMain.GetSqlStringCommand(dt);
-                            GARRERIAMain.DbMain.AddInParameter(vdbcCommand, Hr_Leave_SpecialLeave_FieldName.EmployeeCode, DbType.String, vstrLeaveCodes);
+                            GARRERIAMain.DbMain.AddInParameter(vdbcCommand, Hr_Leave_SpecialLeave_FieldName.EmployeeCode, DbType.String, row[Hr_Employee_FieldName.EmployeeCode].ToString());
                             GARRERIAMain.DbMain.AddInParameter(vdbcCommand, "FromDate", DbType.DateTime, vMinDateValue);
                             GARRERIAMain.DbMain.AddInParameter(vdbcCommand, "ToDate", DbType.DateTime, vMaxDateValue);
                             DataTable vdt = GARRERIAMain.DbMain.LoadDataTable(vdbcCommand, tb_Tran_SpecialLeave);
-                            DataSet.Tables.Add(vdt);
+                            if (DataSet.Tables.IndexOf(tb_Tran_SpecialLeave) < 0)
+                                DataSet.Tables.Add(vdt);
+                            else
+                                DataSet.Tables[tb_Tran_SpecialLeave].Merge(vdt);
                         }
                     }
                     catch (Exception ex)
@@ -133,10 +137,10 @@ namespace GARRERIA.HRMBusiness.HR
                     }
                     var vdteSpecialStartDate = Functions.DayStartOfMonth(vdteStartDate.Month, vdteStartDate.Year);
                     var vdteSpecialEndDate = Functions.DayEndOfMonth(vdteStartDate.Month, vdteStartDate.Year);
-                    // Days already recorded in the loaded special-leave table plus this request
+                    // Days already recorded for this employee in the start month plus this request
                     // must not exceed the maximum. For example, 2 taken plus 1.5 requested against
                     // a maximum of 3 fails, while 1.5 plus 1.5 passes because equality is allowed.
-                    if (DataSet.Tables[tb_Tran_SpecialLeave].AsEnumerable().Where(o => o.RowState != DataRowState.Deleted).Select(o => o[Hr_Leave_SpecialLeave_FieldName.No_OfDate].ToDecimal()).Sum() + vdeLeaves > vdeMaxSpecialLeave)
+                    if (DataSet.Tables.IndexOf(tb_Tran_SpecialLeave) >= 0 && DataSet.Tables[tb_Tran_SpecialLeave].AsEnumerable().Where(o => o.RowState != DataRowState.Deleted && o[Hr_Leave_SpecialLeave_FieldName.EmployeeCode].ToString() == row[Hr_Employee_FieldName.EmployeeCode].ToString() && Convert.ToDateTime(o["ActingDate"]) >= vdteSpecialStartDate && Convert.ToDateTime(o["ActingDate"]) <= vdteSpecialEndDate).Select(o => o[Hr_Leave_SpecialLeave_FieldName.No_OfDate].ToDecimal()).Sum() + vdeLeaves > vdeMaxSpecialLeave)
                     {
                         var vindex = base.DataTable.Rows.IndexOf(row);
                         var veex = new GARRERIAException(null, GARRERIA.Global.Strings.Error.Max_Leave_SpecialLeave, TableName, Hr_Employee_Leave_About_Web_FieldName.StartDate, vindex);
