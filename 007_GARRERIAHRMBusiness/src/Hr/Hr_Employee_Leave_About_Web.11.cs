@@ -36,7 +36,7 @@ namespace GARRERIA.HRMBusiness.HR
                 var check = dtHREmployeeLeaveAbout.AsEnumerable().Select(row => row["OldCode2"].ToString()).Where(c => !string.IsNullOrEmpty(c.Trim())).ToArray();
                 string oldCode2Check = string.Join(" or OldCode ", check);
 
-                // The key is needed by Rows.Find below. Duplicate or null EmployeeCode values make
+                // The key is set on EmployeeCode. Duplicate or null EmployeeCode values make
                 // this assignment throw.
                 dt.PrimaryKey = new DataColumn[] { dt.Columns["EmployeeCode"] };
 
@@ -58,24 +58,32 @@ namespace GARRERIA.HRMBusiness.HR
                         // B".
                         string oldCodeImport = string.Join(" or OldCode ", arr);
                         string bonchuImport = string.Join(" or OldCode ", arrBonchu);
+                        string importOldCodeParams = string.Join(", ", arr.Select((c, i) => "@ImportOldCodeItem" + i));
+                        string importOldCode2Params = string.Join(", ", arrBonchu.Select((c, i) => "@ImportOldCode2Item" + i));
 
                         // The query reuses the tail of the loaded SQL from "with ReportCTE"
                         // onward. If that text is absent, IndexOf returns -1 and Substring throws.
                         var strArg = new string[]
                         {
                             sql.Substring(sql.IndexOf("with ReportCTE")) + Environment.NewLine +
-                            "where ('DeletedUserID' = -1 " + Environment.NewLine +
+                            "where (DeletedUserID = -1 " + Environment.NewLine +
                             "and ThrowDate is  null "+ Environment.NewLine +
                             "or OldCode IS NULL or OldCode IS NULL or Status =0 ) "+ Environment.NewLine +
-                            "and(  t.OldCode in (@ImportOldCode) or t3.OldCode2 in (@ImportOldCode2) )" + Environment.NewLine
+                            "and(  t.OldCode in (" + importOldCodeParams + ") or t3.OldCode2 in (" + importOldCode2Params + ") )" + Environment.NewLine
                         };
                         
                         sql = string.Concat(strArg);
 
                         cmd =       GARRERIAMain.DbMain.GetSqlStringCommand(sql);
                         GARRERIAMain.DbMain.AddInParameter(cmd, "@EmployeeStatus", DbType.String, oldCodeImport);
-                        GARRERIAMain.DbMain.AddInParameter(cmd, "@ImportOldCode", DbType.String, oldCodeImport);
-                        GARRERIAMain.DbMain.AddInParameter(cmd, "@ImportOldCode2", DbType.String, bonchuImport);
+                        for (int i = 0; i < arr.Length; i++)
+                        {
+                            GARRERIAMain.DbMain.AddInParameter(cmd, "@ImportOldCodeItem" + i, DbType.String, arr[i]);
+                        }
+                        for (int i = 0; i < arrBonchu.Length; i++)
+                        {
+                            GARRERIAMain.DbMain.AddInParameter(cmd, "@ImportOldCode2Item" + i, DbType.String, arrBonchu[i]);
+                        }
                         DataTable dtRecordThrow = GARRERIAMain.DbMain.LoadDataTable(cmd, Const.DYNAMIC_SQL);
 
                         if (dtRecordThrow.Rows.Count > 0)
@@ -84,10 +92,10 @@ namespace GARRERIA.HRMBusiness.HR
                             var ex = new GARRERIAException(ConstTable.HR_EMPLOYEE_LEAVE_ABOUT, ConstTable.HR_EMPLOYEE_LEAVE_ABOUT);
                             foreach(DataRow row in dtRecordThrow.Rows)
                             {
-                                // Rows.Find searches the EmployeeCode key with the OldCode value
-                                // returned by the query. Returned rows with no matching key are
-                                // skipped.
-                                DataRow myRow = dt.Rows.Find(row[Fields.OLDCODE].ToString());
+                                // Looks up the import row whose OldCode equals the OldCode value
+                                // returned by the query. Returned rows with no matching import
+                                // row are skipped.
+                                DataRow myRow = listLut.FirstOrDefault(r => r["OldCode"].ToString() == row[Fields.OLDCODE].ToString());
                                 if (myRow!= null)
                                 {
                                     // Adds a newline between entries, with none before the first.
