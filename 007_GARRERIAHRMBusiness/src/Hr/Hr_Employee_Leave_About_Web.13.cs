@@ -136,10 +136,9 @@ namespace GARRERIA.HRMBusiness.HR
                         bool bFound = false;
                         if (mDictSabbaticals != null)
                         {
-                            // The lookup requires more than one cached year; with a single cached
-                            // year the employee is treated as not found and the advance allowance
-                            // is reset.
-                            if (mDictSabbaticals.Count > 1)
+                            // The lookup uses the cached table for the leave year; when the
+                            // employee is not found there the advance allowance is reset.
+                            if (mDictSabbaticals.Count > 0)
                             {
                                 if (mDictSabbaticals.ContainsKey(year))
                                 {
@@ -205,10 +204,10 @@ namespace GARRERIA.HRMBusiness.HR
                     {
                         try
                         {
-                            // This filter compares the employee code with the list of reason
-                            // codes. A malformed expression throws, and the catch then records or
-                            // rethrows the error.
-                            DataRow[] rows1 = mdtFabric.Select(string.Format("{0}={1}", row[HrEmployee.EMPLOYEE_CODE], GARRERIA.Base.Utilities.Functions.PopulateString(mRegistry_Code)));
+                            // This filter keeps rows whose leave reason is in the list of reason
+                            // codes. An error here is caught, and the catch then records or
+                            // rethrows it.
+                            DataRow[] rows1 = mdtFabric.AsEnumerable().Where(p => p[ConstFieldNames.LEAVE_REASON_CODE].ToString().InList(mRegistry_Code)).ToArray();
                             if (rows1.Length != 0)
                             {
                                 PHEP_DA_NGHI = rows1.Where(TimeCheckLeave).Sum(p => p.Field<decimal>("HOLIDAY_TIMES"));
