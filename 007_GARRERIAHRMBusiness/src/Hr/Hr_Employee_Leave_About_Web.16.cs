@@ -49,7 +49,7 @@ namespace GARRERIA.HRMBusiness.HR
                 {
                     foreach (DataRow row in DataSet.Tables["Pr_Hr_Mail_Employee"].Rows)
                     {
-                        if (DataTable.Rows[0]["Employee_Id"].ToString() == row["Employee_Id"].ToString())
+                        if (Employee_Id == row["Employee_Id"].ToString())
                         {
                             return row["Employee_Email"].ToString();
                         }
