@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Data.Common;
+using System.Globalization;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Tools;
@@ -33,8 +34,8 @@ namespace GARRERIA.HRMBusiness.HR
                 var row = this.DataTable.Rows[0];
                 objTran = new JobOfferManagement.Job_Transaction(this.GARRERIAMain, (row["sync_action"].ToInt(0) != 0));
 
-                var sqlJobTran = string.Format(@"Insert into Job_Transaction ([Code],[TransactionDate], [RefCode],[CheckType],[Action],[CreatedBy],[CreatedDate])
-Values('{0}',{1},'{2}','{3}','{4}',{5},GETDATE())", Guid.NewGuid().ToString(), row["created_date"], row["leave_code"], "Hr_Employees_Leave_Web", "Add", row["user_create"]);
+                var sqlJobTran = string.Format(CultureInfo.InvariantCulture, @"Insert into Job_Transaction ([Code],[TransactionDate], [RefCode],[CheckType],[Action],[CreatedBy],[CreatedDate])
+Values('{0}','{1:yyyyMMdd HH:mm:ss.fff}','{2}','{3}','{4}',{5},GETDATE())", Guid.NewGuid().ToString(), row["created_date"], row["leave_code"], "Hr_Employees_Leave_Web", "Add", row["user_create"]);
                 var rowTran = objTran.SycnCheck(row, row["location_code"].AsString(), sqlJobTran, "", "");
            
                 objTran.UpdateData(tran);
