@@ -67,7 +67,7 @@ namespace GARRERIA.HRMBusiness.HR
             {
                 // PrkeyList narrows the result further and is combined with the manager or
                 // employee filter, not used in place of it.
-                query = TBStringUtils.PolulateAnStatement(query, "Tbl.Frkey_Employee", Functions.PopulateString(PrkeyList), "=");
+                query = TBStringUtils.PolulateAnStatement(query, "Tbl.Frkey_Employee", Functions.PopulateString(PrkeyList));
             }
             query = TBStringUtils.PolulateOrderString(query, "Tbl.Frkey", 1);
             DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(query);
