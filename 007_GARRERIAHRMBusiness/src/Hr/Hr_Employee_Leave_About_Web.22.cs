@@ -29,7 +29,7 @@ namespace GARRERIA.HRMBusiness.HR
 			dtEmpsDetailCant = DataTable.Clone();
 
 			// กรองเฉพาะที่เป็นการลางานเท่านั้น
-			DataRow[] ess = (DataRow[])DataTable.AsEnumerable().Where(p => p["State"].ToString() != GARRERIA.HRMBusiness.HR.Dc_Hr_Leave_Type.LWP && !Functions.IsNullObj(p[ConstColumnNameLeaveAboutDelete])).ToArray();
+			DataRow[] ess = (DataRow[])DataTable.AsEnumerable().Where(p => p.RowState != DataRowState.Deleted && p["State"].ToString() != GARRERIA.HRMBusiness.HR.Dc_Hr_Leave_Type.LWP && !Functions.IsNullObj(p[ConstColumnNameLeaveAboutDelete])).ToArray();
 
 			if (ess.Length > 0)
 			{
