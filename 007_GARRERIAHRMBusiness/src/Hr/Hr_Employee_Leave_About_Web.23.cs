@@ -130,11 +130,11 @@ namespace GARRERIA.HRMBusiness.HR
             }
             if (!string.IsNullOrEmpty(Organization_Id_Search))
             {
-                sqlCommand = string.Concat(sqlCommand, " AND HR_EMPLOYEE_POSITION.Organization_Id IN (", ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).BuildParameterName("Organization_Id"), ")");
+                sqlCommand = string.Concat(sqlCommand, " AND HR_JOB_TRANS.Organization_Id IN (", ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).BuildParameterName("Organization_Id"), ")");
             }
             if (!string.IsNullOrEmpty(Position_Id_Search))
             {
-                sqlCommand = string.Concat(sqlCommand, " AND HR_EMPLOYEE_POSITION.Position_Id IN (", ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).BuildParameterName("Position_Id"), ")");
+                sqlCommand = string.Concat(sqlCommand, " AND HR_JOB_TRANS.Position_Id IN (", ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).BuildParameterName("Position_Id"), ")");
             }
             // Every parameter is added whether or not its clause was appended, so each condition
             // above can refer to any of these names without further bookkeeping. A parameter bound
