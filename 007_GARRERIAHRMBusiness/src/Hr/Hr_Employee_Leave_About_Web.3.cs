@@ -165,14 +165,14 @@ namespace GARRERIA.HRMBusiness.HR
             string Sql = string.Empty;            
             DbCommand cmd;
 
-            Sql = _WhereFtmDefault("") + " WHERE 1=1";
+            Sql = "SELECT A.* FROM [{TABLE}] A WHERE 1=1 AND " + _WhereFtmDefault("");
 
 
             if (!string.IsNullOrEmpty(this.Condittion))
             {
                 if (Condittion.Contains("HR_EMPLOYEE_LEAVE_TYPE_ID"))
                 {
-                    Sql +=string.Format(" AND {0}", Condittion.Replace("A.HR_EMPLOYEE_LEAVE_TYPE_ID","OT.HR_OVERTIME_TYPE_ID"));
+                    Sql +=string.Format(" AND {0}", Condittion);
                 }
             }
             if (!string.IsNullOrEmpty(mSearchFilter))
@@ -212,12 +212,8 @@ namespace GARRERIA.HRMBusiness.HR
                 string laden_cuadore = this.IsLoadNow ? " AND COALESCE(CC.EMAIL,'')<>'' " : "";
                 string[] v = new string[]
                 {
-                    Sql,
-                    " LEFT JOIN HR_EMPLOYEE EMP (NOLOCK) ON EMP.HR_EMPLOYEE_ID IN (",
-                    "@LOGIN_EMPLOYEE_ID",
-                    ") ",
-                    cc_empID,
-                    " WHERE COALESCE(EMP.EMAIL,'')<>'' AND A.HR_EMPLOYEE_ID NOT IN (",
+                    Sql.Replace(" WHERE 1=1", " LEFT JOIN HR_EMPLOYEE EMP (NOLOCK) ON EMP.HR_EMPLOYEE_ID IN (@LOGIN_EMPLOYEE_ID) " + cc_empID + " WHERE 1=1"),
+                    " AND COALESCE(EMP.EMAIL,'')<>'' AND A.HR_EMPLOYEE_ID NOT IN (",
                     "@LOGIN_EMPLOYEE_ID",
                     ") ",
                     laden_cuadore,
@@ -230,11 +226,11 @@ namespace GARRERIA.HRMBusiness.HR
 
             if (is_Register)
 			{
-                if (Start.Year != 1900)
+                if (Start.Year > 1900)
                 {
                     Sql = Sql + " AND " + this.DateValiable() + ">=@LEAVE_DATE_FROM";
                 }
-                if(End.Year != 1900)
+                if(End.Year > 1900)
                 {
                     Sql = Sql + " AND " + this.DateValiable() + "<=@LEAVE_DATE_TO";
                 }          
