@@ -40,9 +40,9 @@ namespace  GARRERIA.HRMBusiness.HR
             if (listLeaveType.ContainsKey(row[Hr_Employee_Leave_About_Field.LEAVETYPEID].ToString()))
             {
                 var leaveTypeCode = listLeaveType[row[Hr_Employee_Leave_About_Field.LEAVETYPEID].ToString()];
-                // The status is re-set only when it already equals the leave type code, so the
-                // write keeps the value and only marks the row for the manager step.
-                if (leaveTypeCode.IsEquals(row[Hr_Job_Tran_Field.TIME_ZONE_STATUS].ToString()))
+                // The status is re-set only when it differs from the leave type code, which also
+                // marks the row for the manager step.
+                if (!leaveTypeCode.IsEquals(row[Hr_Job_Tran_Field.TIME_ZONE_STATUS].ToString()))
                 {
                     approveStatus = true;
                     row[Hr_Job_Tran_Field.TIME_ZONE_STATUS] = leaveTypeCode;
@@ -59,14 +59,14 @@ namespace  GARRERIA.HRMBusiness.HR
                 try { minFulllTime = Convert.ToDecimal(GARRERIAMain.SystemVars.GetSystemVar(SystemVarsConst.MINHALFTIME)); } catch (Exception) { }
                 decimal minWorkTime = 0;
                 try { minWorkTime = Convert.ToDecimal(GARRERIAMain.SystemVars.GetSystemVar(SystemVarsConst.MINWORKTIME)); } catch (Exception) { }
-                // With no positive minimum work time, only a status of TASK_MORNING is treated as
-                // matching.
+                // With no positive minimum work time, any status other than TASK_MORNING is re-set
+                // to TASK_MORNING.
                 if (minWorkTime > 0)
                 {
                     var totalWrokRounded = Convert.ToDecimal(totalWork);
                     if (totalWrokRounded >= minWorkTime)
                     {
-                        if (row[Hr_Job_Tran_Field.TIME_ZONE_STATUS].ToString().IsEquals("TASK_AFTERNOON"))
+                        if (!row[Hr_Job_Tran_Field.TIME_ZONE_STATUS].ToString().IsEquals("TASK_AFTERNOON"))
                         {
                             approveStatus = true;
                             row[Hr_Job_Tran_Field.TIME_ZONE_STATUS] = "TASK_AFTERNOON";
@@ -83,32 +83,32 @@ namespace  GARRERIA.HRMBusiness.HR
                             {
                                 if (totalWrokRounded >= minFulllTime && totalWork < minWorkTime)
                                 {
-                                    if(row[Hr_Job_Tran_Field.TIME_ZONE_STATUS].ToString().IsEquals("TASK_MORNING"))
+                                    if(!row[Hr_Job_Tran_Field.TIME_ZONE_STATUS].ToString().IsEquals("TASK_MORNING"))
                                     {
                                         approveStatus = true;
                                         row[Hr_Job_Tran_Field.TIME_ZONE_STATUS] = "TASK_MORNING";
                                     }
                                 }
-                                else if (row[Hr_Job_Tran_Field.TIME_ZONE_STATUS].ToString().IsEquals("TASK_MORNING"))
+                                else if (!row[Hr_Job_Tran_Field.TIME_ZONE_STATUS].ToString().IsEquals("TASK_MORNING"))
                                 {
                                     approveStatus = true;
                                     row[Hr_Job_Tran_Field.TIME_ZONE_STATUS] = "TASK_MORNING";
                                 }
                             }
-                            else if (row[Hr_Job_Tran_Field.TIME_ZONE_STATUS].ToString().IsEquals("TASK_MORNING"))
+                            else if (!row[Hr_Job_Tran_Field.TIME_ZONE_STATUS].ToString().IsEquals("TASK_MORNING"))
                             {
                                 approveStatus = true;
                                 row[Hr_Job_Tran_Field.TIME_ZONE_STATUS] = "TASK_MORNING";
                             }
                         }
-                        else if (row[Hr_Job_Tran_Field.TIME_ZONE_STATUS].ToString().IsEquals("TASK_MORNING"))
+                        else if (!row[Hr_Job_Tran_Field.TIME_ZONE_STATUS].ToString().IsEquals("TASK_MORNING"))
                         {
                             approveStatus = true;
                             row[Hr_Job_Tran_Field.TIME_ZONE_STATUS] = "TASK_MORNING";
                         }
                     }
                 }
-                else if (row[Hr_Job_Tran_Field.TIME_ZONE_STATUS].ToString().IsEquals("TASK_MORNING"))
+                else if (!row[Hr_Job_Tran_Field.TIME_ZONE_STATUS].ToString().IsEquals("TASK_MORNING"))
                 {
                     approveStatus = true;
                     row[Hr_Job_Tran_Field.TIME_ZONE_STATUS] = "TASK_MORNING";
