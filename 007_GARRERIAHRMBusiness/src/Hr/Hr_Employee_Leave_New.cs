@@ -240,6 +240,10 @@ namespace GARRERIA.HRMBusiness.HR
             GARRERIAMain.DbMain.AddInParameter(dbcomm, "Start_date", DbType.DateTime, mEnd_date);
             GARRERIAMain.DbMain.AddInParameter(dbcomm, "User_organization_id", DbType.String, GARRERIAMain.UserInfo.OrganizationID);
 
+            if (DataSet.Tables[TableName] != null)
+            {
+                DataSet.Tables[TableName].Clear();
+            }
             GARRERIAMain.DbMain.LoadDataSet(dbcomm, this.DataSet, this.TableName);
             this.DataTable = DataSet.Tables[TableName];
 
