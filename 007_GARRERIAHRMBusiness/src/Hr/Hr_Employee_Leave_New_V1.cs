@@ -82,22 +82,21 @@ namespace GARRERIA.HRMBusiness.HR
         public override void LoadData()
         {
             string strSQL = "SELECT * FROM " + TableName;
-            // Fr_Key is dereferenced here, so it must be set before LoadData runs; an empty string
-            // loads every row.
-            if (!string.IsNullOrEmpty(Fr_Key.ToString()))
+            // A null or empty Fr_Key loads every row.
+            if (!string.IsNullOrEmpty(Convert.ToString(Fr_Key)))
             {
                 strSQL = strSQL.Cat(" WHERE FR_KEY = @FR_KEY");
             }
             if (!string.IsNullOrEmpty(Condittion))
             {
-                strSQL = strSQL.Cat(" AND " + Condittion);
+                strSQL = strSQL.Cat((string.IsNullOrEmpty(Convert.ToString(Fr_Key)) ? " WHERE " : " AND ") + Condittion);
             }         
 
             // Rows come back in RECORD_INDEX order, so the row numbers used in the business rule
             // errors follow that order.
             strSQL = strSQL.Cat(" Order by RECORD_INDEX"); 
             DbCommand commmand = GARRERIAMain.DbMain.GetSqlStringCommand(strSQL);
-            if (!string.IsNullOrEmpty(Fr_Key.ToString()))
+            if (!string.IsNullOrEmpty(Convert.ToString(Fr_Key)))
             {
                 // The key must parse as a Guid, because the FR_KEY parameter is typed as Guid.
                 GARRERIAMain.DbMain.AddInParameter(commmand, "FR_KEY", DbType.Guid, new Guid(Fr_Key.ToString()));
@@ -191,15 +190,24 @@ namespace GARRERIA.HRMBusiness.HR
         /// <param name="fr_key"></param>
         public void LoadDataByListFr_Key(string fr_key)
         {
-            // The whole list string is bound as one AnsiString parameter, so the IN clause
-            // compares FR_KEY against that single value.
-            string strSQL = "Select * from " + TableName + " where FR_KEY IN (@fr_key)";
+            // The list is split on commas and each key is bound as its own AnsiString parameter
+            // in the IN clause.
+            string[] keys = fr_key.Split(',');
+            List<string> names = new List<string>();
+            for (int i = 0; i < keys.Length; i++)
+            {
+                names.Add("@fr_key" + i);
+            }
+            string strSQL = "Select * from " + TableName + " where FR_KEY IN (" + string.Join(",", names.ToArray()) + ")";
             if (DataTable != null)
             {
                 DataTable.Clear();
             }
             DbCommand commmand = GARRERIAMain.DbMain.GetSqlStringCommand(strSQL);
-            GARRERIAMain.DbMain.AddInParameter(commmand, "fr_key", DbType.AnsiString, fr_key);
+            for (int i = 0; i < keys.Length; i++)
+            {
+                GARRERIAMain.DbMain.AddInParameter(commmand, "fr_key" + i, DbType.AnsiString, keys[i].Trim());
+            }
             GARRERIAMain.DbMain.LoadDataSet(commmand, DataSet, this.TableName);
             DataTable = DataSet.Tables[this.TableName];
             LoadOtherDm();
@@ -217,11 +225,10 @@ namespace GARRERIA.HRMBusiness.HR
             {
                 // Only added or edited rows are checked, so stored rows already holding a zero
                 // count do not block a save.
-                if (r.RowState != DataRowState.Unchanged)
+                if (r.RowState != DataRowState.Unchanged && r.RowState != DataRowState.Deleted)
                 {
-                    // Convert.ToDecimal turns a DBNull leave count into zero, so an empty count is
-                    // rejected the same as 0.
-                    if (Convert.ToDecimal(r["LEAVE_COUNT"]) == 0)
+                    // An empty (DBNull) leave count is rejected the same as 0.
+                    if (r["LEAVE_COUNT"] == DBNull.Value || Convert.ToDecimal(r["LEAVE_COUNT"]) == 0)
                     {
                         throw new GARRERIAException(null, "", TableName, "LEAVE_COUNT", rowInd);
                     }                   
