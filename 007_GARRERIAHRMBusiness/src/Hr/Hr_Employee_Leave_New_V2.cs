@@ -192,11 +192,11 @@ namespace GARRERIA.HRMBusiness.HR
         }
         public override void LoadData()
         {
-            string sql = "Hr_Employee_Leave_V2_SelectBy";
+            string sql = "Hr_Employee_Leave_V2_SelectBy WHERE 1=1";
 
             if (!string.IsNullOrEmpty(Fr_Key))
             {
-                sql += " WHERE Fr_Key = @Fr_Key";
+                sql += " AND Fr_Key = @Fr_Key";
             }
 
             if (!string.IsNullOrEmpty(Condittion))
@@ -207,7 +207,7 @@ namespace GARRERIA.HRMBusiness.HR
             {
                 if (End_Date != new DateTime(9999, 12, 30))
                 {
-                    sql += " WHERE  ((((Datetime >= @Start_Date) AND (Datetime <= @End_Date))))";
+                    sql += " AND  ((((Datetime >= @Start_Date) AND (Datetime <= @End_Date))))";
                 }
             }
 
