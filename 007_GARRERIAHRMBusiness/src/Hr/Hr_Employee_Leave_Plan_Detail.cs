@@ -65,7 +65,7 @@ namespace GARRERIA.HRMBusiness.Hr
 
         public override void LoadData()
         {
-            string sql = GARRERIAString.FormatString(FTSSQL.SELECTBYAUTO, TableName, "1=1");
+            string sql = GARRERIAString.FormatString(FTSSQL.SELECTBYAUTO, TableName, "WHERE", "1=1");
 
             if (Condittion.Length != 0)
             {
@@ -94,7 +94,7 @@ namespace GARRERIA.HRMBusiness.Hr
         }
         public override void LoadEmptyData()
         {
-            string sql = GARRERIAString.FormatString(FTSSQL.SELECTBYAUTO, TableName, FTSSQL.TRUECONDITION);
+            string sql = GARRERIAString.FormatString(FTSSQL.SELECTBYAUTO, TableName, FTSSQL.NOTTRUECONDITION);
             GARRERIAMain.DbMain.LoadDataSet(GARRERIAMain.DbMain.GetSqlStringCommand(sql), DataSet, TableName);
             DataTable = DataSet.Tables[TableName];
             LoadOtherDm();
@@ -127,7 +127,6 @@ namespace GARRERIA.HRMBusiness.Hr
             if (DataTable != null) DataTable.Clear();
             string sql = GARRERIAString.FormatString(FTSSQL.SELECTBYAUTO, TableName, "WHERE");
 
-            sql = FTSSQL.NOTALLOCATEVALUE;
             if (IsPrkey)
             {
                 sql = GARRERIAString.FormatString(sql, "PR_KEY");
@@ -136,8 +135,7 @@ namespace GARRERIA.HRMBusiness.Hr
             {
                 sql = GARRERIAString.FormatString(sql, "DETAIL_KEY");
             }
-            sql = GARRERIAString.FormatString(sql, "=");
-            sql = FTSSQL.NOTTRUECONDITION;
+            sql = GARRERIAString.FormatString(sql, "=", GARRERIAMain.BuildParameterName("KEY"));
 
             DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             GARRERIAMain.DbMain.AddInParameter(cmd, "KEY", DbType.String, fr_key.ToString());
