@@ -94,6 +94,9 @@ namespace GARRERIA.HRMBusiness.HR
             Hr_Pos_Concurrent = new Hr_Employee_Position_Concurrently(ftsmain, DataSet,
                                                                       GARRERIAConvertHelper.ToBoolean("52454"), "");
             Hr_Pos_Concurrent.LoadDefaultValue(TranId);
+            Hr_Address = new Hr_Employee_Address_New(ftsmain, DataSet, GARRERIAConvertHelper.ToBoolean("52538"), "",
+                                                     GARRERIAConvertHelper.ToBoolean("52542"));
+            Hr_Address.LoadDefaultValue(TranId);
             // The emergency contact part takes two string arguments where the other parts take a
             // flag and a key, so it is built with empty strings for both.
             Hr_Eme_Contact = new Hr_Employee_Emergency_Contact(ftsmain, DataSet, "", "");
@@ -853,7 +856,8 @@ namespace GARRERIA.HRMBusiness.HR
                                                              Hr_Position.GetValue("hr_employee_position",
                                                                                   "workposition_id"));
                                             Hr_Info.SetValue("hr_employee", "SENIORITY_DATE", _IssueDate);
-                                            Hr_Info.SetValue("hr_employee", "STATUS_WORK", _IssueDate);
+                                            Hr_Info.SetValue("hr_employee", "STATUS_WORK",
+                                                             Hr_Status.GetValue("hr_employee_status", "STATUS_WORK"));
                                             Hr_Info.SetValue("hr_employee", "CONTRACT_TYPE", _IssueDate);
                                             Hr_Info.SetValue("hr_employee", "CONTRACT_STATUS",
                                                              Hr_Status.GetValue("hr_employee_status", "STATUS_WORK"));
