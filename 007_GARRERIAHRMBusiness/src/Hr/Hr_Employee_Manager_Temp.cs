@@ -1065,7 +1065,7 @@ namespace GARRERIA.HRMBusiness.HR
                 using (DbConnection conn = GARRERIAMain.DbMain.CreateConnection())
                 {
 
-                    if (GARRERIAMain.DbMain.WorkingMode == WorkingModeEnums.ONLINE)
+                    if (GARRERIAMain.DbMain.WorkingMode == WorkingModeEnums.OFFLINE)
                     {
                         if (GARRERIAMain.DbMain.WorkingMode == WorkingModeEnums.OFFLINE)
                         {
@@ -1102,14 +1102,13 @@ namespace GARRERIA.HRMBusiness.HR
                         tran.Commit();
                         employeeid = new_employee_id;
                         // Every personal row whose enroll number equals enrollno gets the new
-                        // employee id. An empty enrollno matches only rows with an empty enroll
-                        // number.
+                        // employee id. An empty enrollno updates no rows.
                         string sql = "UPDATE " + Hr_Employee_Infor.BG_TABLE_NAME + "  SET " + Hr_Employee_Infor.FC_EMPLOYEE_ID + " = @" + Hr_Employee_Infor.FC_EMPLOYEE_ID + " WHERE  " + Hr_Employee_Infor.FC_ENROLL_NUMBER + " = @" + Hr_Employee_Infor.FC_ENROLL_NUMBER;
 
                         DbCommand cmd2 = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
                         GARRERIAMain.DbMain.AddInParameter(cmd2, Hr_Employee_Infor.FC_EMPLOYEE_ID, DbType.String, new_employee_id);
                         GARRERIAMain.DbMain.AddInParameter(cmd2, Hr_Employee_Infor.FC_ENROLL_NUMBER, DbType.String, enrollno);
-                        int rows_affected = GARRERIAMain.DbMain.ExecuteNonQuery(cmd2);
+                        int rows_affected = string.IsNullOrEmpty(enrollno) ? 0 : GARRERIAMain.DbMain.ExecuteNonQuery(cmd2);
 
                         // Training records are linked by CHARACTER_ID matching the enroll number,
                         // and they receive the new employee id.
@@ -1157,7 +1156,7 @@ namespace GARRERIA.HRMBusiness.HR
 
                 using (DbConnection conn = GARRERIAMain.DbMain.CreateConnection())
                 {
-                    if (GARRERIAMain.DbMain.WorkingMode == WorkingModeEnums.ONLINE)
+                    if (GARRERIAMain.DbMain.WorkingMode == WorkingModeEnums.OFFLINE)
                     {
                         if (GARRERIAMain.DbMain.WorkingMode == WorkingModeEnums.OFFLINE)
                         {
@@ -1204,9 +1203,10 @@ namespace GARRERIA.HRMBusiness.HR
         {
             string sql = GARRERIASelectSQL.SQL_HR_CHARACTER;
             DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
-            // Guid.Parse throws FormatException when the character id is empty or not a GUID. The
-            // exception leaves AddNewData uncaught.
-            GARRERIAMain.DbMain.AddInParameter(cmd, Hr_Candidates_Document_Detail.FC_CHARACTER_ID, DbType.Guid, Guid.Parse(characterid));
+            // A character id that is empty or not a GUID returns null.
+            Guid characterguid;
+            if (!Guid.TryParse(characterid, out characterguid)) { return null; }
+            GARRERIAMain.DbMain.AddInParameter(cmd, Hr_Candidates_Document_Detail.FC_CHARACTER_ID, DbType.Guid, characterguid);
             DataTable dt = GARRERIAMain.DbMain.LoadDataTable(cmd, Hr_Personal.FG_TABLE_NAME);
 
             // Only the first row is used when several match. Null means no match, and the caller
@@ -1228,8 +1228,10 @@ namespace GARRERIA.HRMBusiness.HR
             // organization, position and level.
             string sql = GARRERIASelectSQL.SQL_INACTIVE_HR_WORKS_BY_COMPANY_ID;
             DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
-            // The same GUID rule as GetHr_Character applies: a non-GUID character id throws.
-            GARRERIAMain.DbMain.AddInParameter(cmd, Hr_Candidates_Document_Detail.FC_CHARACTER_ID, DbType.Guid, Guid.Parse(characterid));
+            // The same GUID rule as GetHr_Character applies: a non-GUID character id returns null.
+            Guid characterguid;
+            if (!Guid.TryParse(characterid, out characterguid)) { return null; }
+            GARRERIAMain.DbMain.AddInParameter(cmd, Hr_Candidates_Document_Detail.FC_CHARACTER_ID, DbType.Guid, characterguid);
             DataTable dt = GARRERIAMain.DbMain.LoadDataTable(cmd, Hr_Personal.FG_TABLE_NAME);
 
             if (dt.Rows.Count > 0)
