@@ -198,7 +198,7 @@ namespace GARRERIA.HRMBusiness.HR
         public override void LoadEmptyData()
         {
             string strSelectSql = "SELECT * ";
-            strSelectSql += " FROM " + this.TableName;
+            strSelectSql += " FROM " + this.TableName + " WHERE 1 = 2";
 
             DbCommand cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(strSelectSql);
             this.GARRERIAMain.DbMain.LoadDataSet(cmd, this.DataSet, this.TableName);
@@ -335,7 +335,7 @@ namespace GARRERIA.HRMBusiness.HR
 
                         // This database-side check runs only for rows with a positive machine
                         // number. It covers records that are not loaded in this table.
-                        if (Convert.ToDecimal(row["ENROLL_NUMBER_OTHER"].ToString()) > 0)
+                        if (row["ENROLL_NUMBER_OTHER"] != DBNull.Value && Convert.ToDecimal(row["ENROLL_NUMBER_OTHER"].ToString()) > 0)
                         {
                             if (HaveUpdateException(row["ENROLL_NUMBER_OTHER"].ToString(), row["CL_NUMBER"].ToString(), out sEMPLOYEE_ID))
                             {
@@ -859,7 +859,7 @@ namespace GARRERIA.HRMBusiness.HR
         /// </summary>
         private bool HaveUpdateException(string enrollNumber, string clNumber, out string foundValue)
         {
-            string strSelectSql = "select ENROLL_NUMBER_OTHER from hr_employee_other";
+            string strSelectSql = "select EMPLOYEE_ID from hr_employee_other";
             strSelectSql += " where current_updated = 1";
             strSelectSql += " and current_deleted = 0";
             strSelectSql += " and ENROLL_NUMBER_OTHER = @ENROLL_NUMBER_OTHER";
@@ -912,7 +912,7 @@ namespace GARRERIA.HRMBusiness.HR
                 strSelectSql += " WHERE CURRENT_UPDATED = 1";
                 strSelectSql += " AND CURRENT_DELETED = 0";
                 strSelectSql += " AND CL_NUMBER = @CL_NUMBER";
-                strSelectSql += " AND EMPLOYEE_ID = @EMPLOYEE_ID";
+                strSelectSql += " AND EMPLOYEE_ID <> @EMPLOYEE_ID";
 
                 DbCommand cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(strSelectSql);
 
