@@ -111,19 +111,26 @@ namespace GARRERIA.HRMBusiness.HR
                 // as a string literal, not passed as a parameter.
                 if (this.list_enroll_error.Length > 0)
                     _strSQL += " '" + this.list_enroll_error.Substring(1).Replace("'", "''") + "', ";
-                // The organization list is appended only when non-empty. With no messages and no
-                // organizations the command ends in a trailing ", ", so the procedure must accept
-                // that shape.
+                else
+                    _strSQL += " default, ";
+                // An empty message list or organization list is passed as default, so each value
+                // keeps its position in the argument list.
                 if (this.GARRERIAMain.UserInfo.ListPrOrganizationID.Length > 0)
                     _strSQL += GARRERIA.Base.Utilities.Functions.PopulateString(this.GARRERIAMain.UserInfo.ListPrOrganizationID);
+                else
+                    _strSQL += "default";
             }
             else
             {
                 _strSQL = "exec hr_procHrEmployeeEnrollGetListByID " + GARRERIA.Base.Utilities.Functions.PopulateString(this.GARRERIAMain.UserInfo.UserID) + ", ";
                 if (this.list_enroll_error.Length > 0)
                     _strSQL += " '" + this.list_enroll_error.Substring(1).Replace("'", "''") + "', ";
+                else
+                    _strSQL += " default, ";
                 if (this.GARRERIAMain.UserInfo.ListPrOrganizationID.Length > 0)
                     _strSQL += GARRERIA.Base.Utilities.Functions.PopulateString(this.GARRERIAMain.UserInfo.ListPrOrganizationID);
+                else
+                    _strSQL += "default";
             }
             // This second command replaces the first one. Its result fills this.DataSet under
             // TableName, and DataTable is then pointed at that table before the lookup lists are
