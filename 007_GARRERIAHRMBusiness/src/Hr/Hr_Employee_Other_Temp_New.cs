@@ -167,7 +167,7 @@ namespace GARRERIA.HRMBusiness.HR
             // Employee_Id must be set before AddNew is called, or the row gets an empty employee
             // id.
             row["EMPLOYEE_ID"] = this.Employee_Id;
-            row["CITIZEN"] = "A24A10E276564F07>ECD9ED703B004193";
+            row["CITIZEN"] = "A24A10E276564F07ECD9ED703B004193";
             row["PROVINCE"] = "06E76EF49378416BB8484158B191636E";
             row["DISTRICT"] = "4DF8CB6AA97846FCAE81607BF39BD296";
             row["PRECINCT"] = "33EBA756ED6745B88F6FB3A0204FBF7F";
