@@ -157,9 +157,9 @@ namespace GARRERIA.HRMBusiness.HR
             }
             catch (Exception ex)
             {
-                // On an exception the caller gets an empty error list, the same as success, and
-                // the fault goes only to the log and background handler.
-                list_error = string.Empty;
+                // On an exception the caller gets the exception message as the error list, and
+                // the fault also goes to the log and background handler.
+                list_error = ex.Message;
                 ExceptionManager.SaveLogError("ReportBySP", ex);
                 GARRERIAMain.ExceptionManager.BackgroundProcessException(ex);
             }
@@ -282,8 +282,9 @@ namespace GARRERIA.HRMBusiness.HR
             }
             catch (Exception ex)
             {
-                // Any failure, including one in the mail step, is logged and handed to the
-                // background handler instead of reaching the caller.
+                // Any failure, including one in the mail step, is stored in sqlError, logged and
+                // handed to the background handler.
+                sqlError = ex.Message;
                 ExceptionManager.SaveLogError("Create_sp", ex);
                 GARRERIAMain.ExceptionManager.BackgroundProcessException(ex);
             }
