@@ -45,6 +45,7 @@ namespace GARRERIA.HRMBusiness.HR
         public Hr_Employee_Politics_Level(GARRERIAMain ftsmain, bool isempty,bool nodanhmuc,string _politics_level_type)
             : base(ftsmain, Hr_Employee_Politics_LevelTable.TABLE_NAME, nodanhmuc)
         {
+            this.politics_level_type = _politics_level_type;
             if (!isempty)
                 this.LoadData();
             this.LoadFields();
