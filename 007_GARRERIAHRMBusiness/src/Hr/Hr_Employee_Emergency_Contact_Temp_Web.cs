@@ -140,7 +140,7 @@ namespace GARRERIA.HRMBusiness.HR
             // fails with FTH0198 before the base rules run.
             if (GARRERIAMain.Customer == CustomerList.JALLALIA)
             {
-                if (DataTable.Rows.Count == 0)
+                if (DataTable.Select("", "", DataViewRowState.CurrentRows).Length == 0)
                 {
                     throw new GARRERIAException("FTH0198");
 
