@@ -41,7 +41,7 @@ namespace GARRERIA.HRMBusiness.HR
                 dt.PrimaryKey = new DataColumn[] { dt.Columns["EmployeeCode"] };
 
                 // Keeps only import rows whose EmployeeCode is not already in the OldCode2 list.
-                var listLut = dt.AsEnumerable().Where(rowz => !check.Contains(rowz["EmployeeCode"].ToString())).ToArray();
+                var listLut = dt.AsEnumerable().Where(rowz => rowz.RowState != DataRowState.Deleted && !check.Contains(rowz["EmployeeCode"].ToString())).ToArray();
                 if (listLut.Count() > 0 )
                 {
                     // Blank OldCode values are dropped. If none remain, no query runs and nothing
