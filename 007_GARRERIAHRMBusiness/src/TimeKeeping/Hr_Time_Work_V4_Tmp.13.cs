@@ -284,6 +284,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
                         ExceptionManager.SaveLogError("spu_UpdateData_TableTV", ex);
                         msg = ex.Message;
+                        return false;
                     }
                     finally
                     {
@@ -296,6 +297,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             {
                 ExceptionManager.SaveLogError("spu_UpdateData_TableTV", ex);
                 msg = ex.Message;
+                return false;
             }
 
             return true;
