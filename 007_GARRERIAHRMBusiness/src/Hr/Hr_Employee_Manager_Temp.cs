@@ -1117,7 +1117,7 @@ namespace GARRERIA.HRMBusiness.HR
                         cmd2 = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
                         GARRERIAMain.DbMain.AddInParameter(cmd2, Hr_Employee_Infor.FC_EMPLOYEE_ID, DbType.String, new_employee_id);
                         GARRERIAMain.DbMain.AddInParameter(cmd2, Hr_Employee_Infor.FC_ENROLL_NUMBER, DbType.String, enrollno);
-                        rows_affected = GARRERIAMain.DbMain.ExecuteNonQuery(cmd2);
+                        rows_affected = string.IsNullOrEmpty(enrollno) ? 0 : GARRERIAMain.DbMain.ExecuteNonQuery(cmd2);
 
 
                     }
