@@ -105,7 +105,7 @@ WHERE 1=0";
                 "','" ,  
                     GARRERIA.Base.Utilities.Functions.ParseDate(Day_End),
                 "','" ,  
-                    GARRERIA.Base.Utilities.Functions.PopulateString(querycon),
+                    GARRERIA.Base.Utilities.Functions.PopulateString(querycon).Replace("'", "''"),
                 "','" ,  
                     GARRERIA.Base.Utilities.Functions.ParseDate(Day_Start),
                 "','" ,  
