@@ -430,6 +430,7 @@ namespace GARRERIA.HRMBusiness.HR
                             {
                                 if (excelData.Columns.IndexOf(includeFieldsList[j]) < 0)
                                 {
+                                    DataTable.PrimaryKey = saveDataTablePrimaryKeys;
                                     return;
                                 }
                                 keys[j] = rowExcel[includeFieldsList[j]];
