@@ -52,11 +52,13 @@ namespace GARRERIA.HRMBusiness.PR
                         for (int i = 0; i < keyExcelColumns.Length; i++)
                         {
                             // A key column that is absent from the sheet ends the whole import at
-                            // once. Rows already changed stay changed, earlier rows are not
-                            // deleted from excelData, and the original primary key is never
-                            // restored.
+                            // once. Rows already changed stay changed and earlier rows are not
+                            // deleted from excelData.
                             if (excelData.Columns.IndexOf(keyExcelColumns[i]) < 0)
+                            {
+                                this.DataTable.PrimaryKey = primaryColumn;
                                 return;
+                            }
 
                             keyValues[i] = row[keyExcelColumns[i]];
                         }
