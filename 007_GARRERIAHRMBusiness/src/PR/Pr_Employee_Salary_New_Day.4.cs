@@ -260,8 +260,9 @@ namespace GARRERIA.HRMBusiness.PR
                                 if (excelData.Columns.IndexOf(field_PK[i]) < 0)
                                 {
                                     // If a key column is missing from the sheet, the whole import
-                                    // stops. The sheet rows are not removed, UpdateAllColumn is
-                                    // not run, and the original primary key is not restored.
+                                    // stops. The sheet rows are not removed and UpdateAllColumn is
+                                    // not run.
+                                    base.DataTable.PrimaryKey = key_Employee_In_Out;
                                     return;
                                 }
                                 array_PK[i] = row[field_PK[i]];
