@@ -273,10 +273,10 @@ namespace GARRERIA.HRMBusiness.PR
                             for (int i = 0; i < sFieldNames.Length; i++)
                             {
                                 // If any key field is missing from the sheet, the whole import
-                                // returns. It then skips the deletes, the primary key restore and
-                                // UpdateAllColumn.
+                                // returns. It then skips the deletes and UpdateAllColumn.
                                 if (excelData.Columns.IndexOf(sFieldNames[i]) < 0)
                                 {
+                                    this.DataTable.PrimaryKey = old_datatable_primarykey;
                                     return;
                                 }
                                 sKeyValues[i] = excelRow[sFieldNames[i]];
