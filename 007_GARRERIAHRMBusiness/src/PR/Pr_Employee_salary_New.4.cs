@@ -194,7 +194,10 @@ namespace GARRERIA.HRMBusiness.PR
                                 // Every key column must be present in the sheet, otherwise the
                                 // import stops at this point.
                                 if (excelData.Columns.IndexOf(dmDetailFields[i]) < 0)//cot bat buoc phai co tren file excel
+                                {
+                                    DataTable.PrimaryKey = pk;
                                     return;
+                                }
                                 keys[i] = dr[dmDetailFields[i]];
                             }
                             
