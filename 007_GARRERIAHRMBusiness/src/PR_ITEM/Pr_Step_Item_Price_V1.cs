@@ -345,7 +345,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                                 // keyFind is filled in the same order as columnNames, which is the
                                 // order of the key set above. If the file lacks any key column the
                                 // whole import stops here.
-                                if (excelData.Columns.IndexOf(columnNames[i]) < 0) return;
+                                if (excelData.Columns.IndexOf(columnNames[i]) < 0) { this.DataTable.PrimaryKey = pks; return; }
                                 keyFind[i] = row[columnNames[i]];
                             }
 
