@@ -91,8 +91,8 @@ namespace GARRERIA.HRMBusiness.HR
         }
 
         /// <summary>
-        /// Returns the raw table, which may be empty; employee_ids is bound as a single parameter
-        /// inside IN (...).
+        /// Returns the raw table, which may be empty; a comma-separated employee_ids string is
+        /// split as in GetWork_MailList.
         /// </summary>
         public static DataTable GetDataContact(GARRERIAMain ftsmain, string employee_ids)
         {
@@ -101,13 +101,18 @@ namespace GARRERIA.HRMBusiness.HR
                         FROM         HR.HS0206xx a inner join HR.hs0201xx b on a.hs_id=b.hs_id 
                         WHERE     Z300002 in (";
 
-            strSQL = strSQL + ftsmain.BuildParameterName("Z300002") + ")";
+            var ids = (employee_ids ?? string.Empty).Split(',');
+            var paramNames = new List<string>();
+            for (int i = 0; i < ids.Length; i++)
+                paramNames.Add(ftsmain.BuildParameterName("Z300002_" + i));
+            strSQL = strSQL + string.Join(",", paramNames) + ")";
             #region DbCommand
 
             var dbCommand = ftsmain.DbMain.GetSqlStringCommand(strSQL);
 
             #region Gán giá trị tham số cho DbCommand
-            ftsmain.DbMain.AddInParameter(dbCommand, "Z300002", DbType.String, employee_ids);
+            for (int i = 0; i < ids.Length; i++)
+                ftsmain.DbMain.AddInParameter(dbCommand, "Z300002_" + i, DbType.String, ids[i].Trim());
             #endregion
 
             var dtbReturn = ftsmain.DbMain.LoadDataTable(dbCommand, "");
