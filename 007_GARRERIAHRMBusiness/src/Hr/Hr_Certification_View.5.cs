@@ -26,7 +26,7 @@ namespace GARRERIA.HRMBusiness.HR
 
             
             strSql = "spHrm_Rpt_Indicator_Temp";
-            cmd = garreRiaMain.DbMain.GetSqlStringCommand(strSql);
+            cmd = garreRiaMain.DbMain.GetStoredProcCommand(strSql);
             garreRiaMain.DbMain.AddInParameter(cmd, "EmployeeID", DbType.String, para_TC_Employee);
             garreRiaMain.DbMain.AddInParameter(cmd, "DateEnd", DbType.DateTime, TimeEnd);
             DataTable dt_TC_Child = garreRiaMain.DbMain.LoadDataTable(cmd, "DataSet3");
