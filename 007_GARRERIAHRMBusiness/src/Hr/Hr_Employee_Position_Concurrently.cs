@@ -270,8 +270,10 @@ namespace GARRERIA.HRMBusiness.HR
         public override void RefreshDm()
         {
             string szAND = this.GetOrganizationFilter();
-            // Adding this table throws a DuplicateNameException if Pr_Hr_Organization is already
-            // in the DataSet, for example after GetOrganization has run.
+            // Any earlier copy of Pr_Hr_Organization, for example from GetOrganization, is
+            // replaced by a fresh one.
+            if (DataSet.Tables.IndexOf("Pr_Hr_Organization") >= 0)
+                DataSet.Tables.Remove("Pr_Hr_Organization");
             DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy());
             DataTable DtDm_Position = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Position", "Position_id", "");
             DataTable DtDm_Allowance_Utility_Group = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Allowance_Utility_Group", "Allowance_Utility_Group_id", "");
@@ -291,9 +293,9 @@ namespace GARRERIA.HRMBusiness.HR
                 DataTable.Clear();
             GARRERIAMain.DbMain.LoadDataSet(dbCommand, DataSet, TableName);
             DataTable = DataSet.Tables[TableName];
-            // The empty template is keyed by employee_id alone, so it can hold only one row per
-            // employee.
-            DataTable.PrimaryKey = new DataColumn[] { DataTable.Columns["employee_id"] };
+            // The empty template is keyed by employee_id and effective_date, so one employee can
+            // hold several dated rows.
+            DataTable.PrimaryKey = new DataColumn[] { DataTable.Columns["employee_id"], DataTable.Columns["effective_date"] };
             LoadOtherDm();
         }
 
