@@ -298,7 +298,7 @@ namespace GARRERIA.HRMBusiness.HR
             newRow[FieldName.STATUS] = FieldName.ACTIVED;
             newRow[FieldName.BEG_DT] = dtNextRecord;
             newRow[FieldName.DURATION] = 0;
-            newRow[FieldName.GR_MODE] = GARRERIAMain.UserInfo.OrganizationID;
+            newRow[FieldName.GR_MODE] = false;
             // Organization, position, level and career are taken from the defaults in
             // Hr_Default_Values, so the user starts from the organization's usual values.
             newRow[FieldName.DEP_KEY] = Hr_Default_Values.GetOrganization_Default(GARRERIAMain);
@@ -394,7 +394,7 @@ namespace GARRERIA.HRMBusiness.HR
             // EndEdit commits the values on the copy before the week counter advances.
             newRow.EndEdit();
             dtNextRecord = dtNextRecord.AddDays(7);
-            return row;
+            return newRow;
         }
 
         public override void SetRole()
