@@ -76,7 +76,7 @@ namespace GARRERIA.HRMBusiness.HR
                 {
                     sql = string.Concat(
                             sql,
-                            " And ", TableName, ".Status IN (", Job_Tran_Status.CHECK, ", ", Job_Tran_Status.CHECKED, ") "
+                            " And ", TableName, ".Status IN ('", Job_Tran_Status.CHECK, "', '", Job_Tran_Status.CHECKED, "') "
                     );
                 }
                 else
