@@ -38,15 +38,10 @@ namespace GARRERIA.HRMBusiness.HR
                 ,garreriaMain.DbMain.BuildParameterName("pr_key")
                 ," and a.pr_tran_status<>"
                 ,garreriaMain.DbMain.BuildParameterName("cancel")
-                ," and ((a.pr_start_date between "
-                ,garreriaMain.DbMain.BuildParameterName("start_date")
-                ," and "
+                ," and a.pr_start_date <= "
                 ,garreriaMain.DbMain.BuildParameterName("end_date")
-                ,") or (a.pr_end_date between "
+                ," and a.pr_end_date >= "
                 ,garreriaMain.DbMain.BuildParameterName("start_date")
-                ," and "
-                ,garreriaMain.DbMain.BuildParameterName("end_date")
-                ,"))"
             };
 
             stringBuilder = String.Concat(sqlStatements);
@@ -163,7 +158,7 @@ namespace GARRERIA.HRMBusiness.HR
                 string query = string.Empty; ;
                 // The stored routine is expected to return a row whose employee_ids column holds a
                 // comma-separated list of ids.
-                query = String.Concat("PK_Hr_Employee_Priority.GARRERIA_Get_Employee", ftsmain.BuildParameterName("pr_organization_id"));
+                query = String.Concat("PK_Hr_Employee_Priority.GARRERIA_Get_Employee ", ftsmain.BuildParameterName("pr_organization_id"));
                 
                 DbCommand dbCommand = ftsmain.DbMain.GetSqlStringCommand(query);
                 ftsmain.DbMain.AddInParameter(dbCommand, "pr_organization_id", DbType.String, pr_organization_id);
