@@ -95,8 +95,9 @@ namespace GARRERIA.HRMBusiness.HR
         {
             string sql = string.Empty;
             DbCommand dbCommand = null;
-            sql = "SELECT *  FROM HR_EMPLOYEE_PROFILE WHERE EMPLOYEE_ID = 'XXX'";
+            sql = "SELECT *  FROM HR_EMPLOYEE_PROFILE WHERE EMPLOYEE_ID = " + ((GARRERIAMainBase)base.GARRERIAMain).GetParameterName("EMPLOYEE_ID");
             dbCommand = ((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(sql);
+            ((GARRERIAMainBase)base.GARRERIAMain).DbMain.AddInParameter(dbCommand, "EMPLOYEE_ID", DbType.String, this.__EMPLOYEE_ID);
 
             // Clearing before the load keeps rows from an earlier load from staying mixed with the
             // new result in the same table.
