@@ -200,10 +200,9 @@ namespace GARRERIA.HRMBusiness.HR
             DataRow drResult =  base.AddNew();
             if (ismonth)
             {
-                // Dates are stored as dd/MM/yyyy text, matching the format ImportData parses from
-                // spreadsheets.
-                drResult["Date_Start"] = Day_Start.ToString("dd/MM/yyyy");
-                drResult["Create_Date"] = Day_End.ToString("dd/MM/yyyy");
+                // Dates are stored as DateTime values taken from the current filter period.
+                drResult["Date_Start"] = Day_Start;
+                drResult["Create_Date"] = Day_End;
                 // In month mode the evaluation starts as "no choice" and the edit is ended at
                 // once; in year mode it takes type_data, which is empty unless set, and the row
                 // stays in edit.
@@ -212,8 +211,8 @@ namespace GARRERIA.HRMBusiness.HR
             }
             else
             {
-                drResult["Date_Start"] = Day_Start.ToString("dd/MM/yyyy");
-                drResult["Create_Date"] = Day_End.ToString("dd/MM/yyyy");
+                drResult["Date_Start"] = Day_Start;
+                drResult["Create_Date"] = Day_End;
                 drResult["Evalution_Id"] = type_data;
             }
             return drResult;
@@ -253,11 +252,11 @@ namespace GARRERIA.HRMBusiness.HR
                 {
                     // Single quotes are doubled so a value like O'Neil cannot break the
                     // DataTable.Select filter expression.
-                    DataRow[] row_findfilters = this.DataSet.Tables["_FindFilter"].Select(String.Concat("Id = '", excelRow["Evalution_Id"].ToString().Replace("'", "''"), "'"));
+                    DataRow[] row_findfilters = this.DataSet.Tables["_FindFilter"].Select(String.Concat("TextField = '", excelRow["Evalution_Id"].ToString().Replace("'", "''"), "'"));
                     if (row_findfilters.Length > 0)
                     {
-                        // A match writes back the same Id it was found by, so a value is kept
-                        // whether or not it is one of the listed options.
+                        // A match writes back the option Id for the displayed text; a value that
+                        // matches no listed text is kept as it is.
                         excelRow["Evalution_Id"] = row_findfilters[0]["Id"];
                     }
                 }
