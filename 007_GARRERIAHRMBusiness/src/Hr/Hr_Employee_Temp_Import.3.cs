@@ -348,10 +348,10 @@ namespace GARRERIA.HRMBusiness.HR
                                 {
                                     if (DataTable.Columns.IndexOf(c.ColumnName) >= 0)
                                     {
-                                        // This branch tests the type of the new row's default
-                                        // value, not of the source column; the branch below tests
-                                        // the source column's type.
-                                        if (newDR[c.ColumnName].GetType() == Type.GetType("System.DateTime"))
+                                        // This branch tests the type of the target column, not of
+                                        // the source column; the branch below tests the source
+                                        // column's type.
+                                        if (DataTable.Columns[c.ColumnName].DataType == Type.GetType("System.DateTime"))
                                         {
                                             if ((dr[c.ColumnName] != null) && (dr[c.ColumnName] != DBNull.Value))
                                                 if (dr[c.ColumnName].ToString().Length >= 8)
