@@ -137,9 +137,9 @@ namespace GARRERIA.HRMBusiness.HR
                         }
 
                         // A staging row whose Employee_ID is already in the in-memory employee
-                        // table gets NO_CHANGE and creates no records. The lookup needs the
-                        // primary key set on that table above.
-                        if (_employee.DataTable.Rows.Find(drow["Employee_ID"].ToString().Trim()) == null)
+                        // table or already in use gets NO_CHANGE and creates no records. The lookup
+                        // needs the primary key set on that table above.
+                        if (_employee.DataTable.Rows.Find(drow["Employee_ID"].ToString().Trim()) == null && !Hr_Employee_Infor.Check_Employee_ID(GARRERIAMain, drow["Employee_ID"].ToString().Trim()))
                         {
                             newdrow = null;
                             try
@@ -198,7 +198,7 @@ namespace GARRERIA.HRMBusiness.HR
                                 }
 
                                 //Kiem tra xem nhan vien co nam trong danh sach den khong//
-                                tmpSTr = Hr_Employee_BlackList.CheckEmployeeBlackList(GARRERIAMain, drow["IDENTITY_NO"].ToString());
+                                tmpSTr = drow.Table.Columns.Contains("IDENTITY_NO") ? Hr_Employee_BlackList.CheckEmployeeBlackList(GARRERIAMain, drow["IDENTITY_NO"].ToString()) : string.Empty;
                                 if (drow.Table.Columns.Contains("IDENTITY_NO"))
                                 {
                                     if (!string.Equals(drow["IDENTITY_NO"].ToString(), string.Empty))
@@ -394,7 +394,8 @@ namespace GARRERIA.HRMBusiness.HR
                                                 break;
                                             case "ENROLL_NUMBER":
                                                 //Neu khong lay Max EnrollNumer//
-                                                if ((drow[strColumnName] != null) && (drow[strColumnName] != DBNull.Value) && (Convert.ToInt32(drow[strColumnName]) > 0))
+                                                int tmpEnrollValue = 0;
+                                                if ((drow[strColumnName] != null) && (drow[strColumnName] != DBNull.Value) && int.TryParse(drow[strColumnName].ToString(), out tmpEnrollValue) && (tmpEnrollValue > 0))
                                                     newdrow[strColumnName] = drow[strColumnName];
                                                 break;
                                             default:
