@@ -84,7 +84,7 @@ namespace GARRERIA.HRMBusiness.HR
                 {
                     // Only added or modified rows are imported. A row left Unchanged is skipped
                     // with no status written.
-                    if (dr.RowState != DataRowState.Unchanged)
+                    if (dr.RowState != DataRowState.Unchanged && dr.RowState != DataRowState.Deleted)
                     {
                         // Each row gets its own connection, and in offline mode its own
                         // transaction, so one row's failure stays separate from the others.
@@ -142,10 +142,10 @@ namespace GARRERIA.HRMBusiness.HR
                             DataRow foundRow = drs.Find(new object[] { dr["STAFF_TYPE"].ToString().Trim() });
                             if (foundRow != null)
                             {
-                                default_organization_name = dr["STAFF_TYPE"].ToString().Trim();
-                                // The id comes from the department name field of the matched row,
-                                // while the staff type text itself becomes the organization name.
-                                default_organization_id = foundRow[Hr_Defines.DEPARTMENT_NAME_FIELD].ToString().Trim();
+                                default_organization_id = dr["STAFF_TYPE"].ToString().Trim();
+                                // The staff type text itself becomes the id, while the name comes
+                                // from the department name field of the matched row.
+                                default_organization_name = foundRow[Hr_Defines.DEPARTMENT_NAME_FIELD].ToString().Trim();
                             }
                             else
                             {
