@@ -331,12 +331,11 @@ namespace GARRERIA.HRMBusiness.HR
                                                                         if (_rowCur[columnName] != System.DBNull.Value)
                                                                         {
                                                                             _update[columnName] = _rowCur[columnName];
-                                                                            // Convert.ToDateTime on a full-name string throws
-                                                                            // FormatException unless the text parses as a date.
-                                                                            // That exception is not a GARRERIAException, so it
-                                                                            // escapes both catch blocks and stops the whole
-                                                                            // import.
-                                                                            date_default_var = Convert.ToDateTime(_rowCur[columnName]);
+                                                                            // date_default_var changes only when the full-name
+                                                                            // text parses as a date.
+                                                                            DateTime parsedFullName;
+                                                                            if (DateTime.TryParse(_rowCur[columnName].ToString(), out parsedFullName))
+                                                                                date_default_var = parsedFullName;
                                                                         }
                                                                         else
                                                                         {
@@ -465,8 +464,8 @@ namespace GARRERIA.HRMBusiness.HR
                                                                             else
                                                                             {
                                                                                 string dt_Convert = _update["IDEmployee_Type"]?.ToString();
-                                                                                _update["IDEmployee_Type"] = Utilities.Utils.MergString(dt_Convert, ",", dt_Temp["IDType"].ToString());
-                                                                                _update["IDEmployee_Type_Alias"] = Utilities.Utils.MergString(dt_Convert, ",", dt_Temp["AliasType"].ToString());
+                                                                                _update["IDEmployee_Type"] = Utilities.Utils.MergString(dt_Convert, dt_Temp["IDType"].ToString(), ",");
+                                                                                _update["IDEmployee_Type_Alias"] = Utilities.Utils.MergString(_update["IDEmployee_Type_Alias"]?.ToString(), dt_Temp["AliasType"].ToString(), ",");
                                                                             }
 
 
@@ -508,7 +507,7 @@ namespace GARRERIA.HRMBusiness.HR
                                                                         }
                                                                         else
                                                                         {
-                                                                            _update["IDEmployee_Staff"] = Utilities.Utils.MergString(_rowCur[columnName]?.ToString(), ",", _update["IDEmployee_Staff"].ToString());
+                                                                            _update["IDEmployee_Staff"] = Utilities.Utils.MergString(_rowCur[columnName]?.ToString(), _update["IDEmployee_Staff"].ToString(), ",");
                                                                         }
 
                                                                     };
@@ -528,10 +527,10 @@ namespace GARRERIA.HRMBusiness.HR
                                                                         }
                                                                         else
                                                                         {
-                                                                            // This branch merges with IDEmployee_Staff_Type,
-                                                                            // while the test above checks
-                                                                            // IDEmployee_Staff_Alias.
-                                                                            _update["IDEmployee_Staff_Alias"] = Utilities.Utils.MergString(_rowCur[columnName]?.ToString(), ",", _update["IDEmployee_Staff_Type"].ToString());
+                                                                            // This branch merges with the existing
+                                                                            // IDEmployee_Staff_Alias, the column tested
+                                                                            // above.
+                                                                            _update["IDEmployee_Staff_Alias"] = Utilities.Utils.MergString(_rowCur[columnName]?.ToString(), _update["IDEmployee_Staff_Alias"].ToString(), ",");
                                                                         }
                                                                     };
                                                                     continue;
@@ -619,11 +618,10 @@ namespace GARRERIA.HRMBusiness.HR
                                                                 }
                                                             case "ORGANIZATIONCHART_GC":
                                                                 {
-                                                                    // IDOrganization is reset to empty for every row and
-                                                                    // never filled later. These two fields therefore end
-                                                                    // up empty, unlike Personnel_Branch.
-                                                                    _update1["IDOrganization"] = IDOrganization;
-                                                                    _update1["IDEmployee_Personnel_Alias"] = IDOrganization;
+                                                                    // Both fields take the branch resolved for this row,
+                                                                    // Personnel_Branch.
+                                                                    _update1["IDOrganization"] = Personnel_Branch;
+                                                                    _update1["IDEmployee_Personnel_Alias"] = Personnel_Branch;
                                                                     continue;
                                                                 }
 
@@ -705,7 +703,7 @@ namespace GARRERIA.HRMBusiness.HR
                                                                             _update2[columnName] = _rowCur[columnName];
 
                                                                         }
-                                                                        else _update2[columnName] = date_defaul;
+                                                                        else _update2[columnName] = string.Empty;
                                                                     }
                                                                     continue;
                                                                 }
@@ -820,7 +818,7 @@ namespace GARRERIA.HRMBusiness.HR
                                                                                         // IDEmployee_Position already copied. Because
                                                                                         // columns are visited in table order, the result
                                                                                         // depends on which column comes first.
-                                                                                        _update4["IDEmployee_Position"] = Utilities.Utils.MergString(_update4[columnName]?.ToString(), ",", _update4["IDEmployee_Position"].ToString());
+                                                                                        _update4["IDEmployee_Position"] = Utilities.Utils.MergString(_update4[columnName]?.ToString(), _update4["IDEmployee_Position"].ToString(), ",");
                                                                                     }
                                                                                     continue;
                                                                                 }
