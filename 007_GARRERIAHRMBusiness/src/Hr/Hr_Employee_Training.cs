@@ -19,8 +19,8 @@ namespace GARRERIA.HRMBusiness.HR
 		{
             // With isempty true no rows are loaded; the employee id stays empty until EMPLOYEE_ID
             // is set.
-            if (!isempty) LoadData();
             this.LoadFields();
+            if (!isempty) LoadEmptyData();
 		}
 	
 		public Hr_Employee_Training(GARRERIAMain ftsmain, string employee_id)
