@@ -343,13 +343,13 @@ namespace GARRERIA.HRMBusiness.HR
             // the placeholder names must keep matching the SQL text built above.
             sqlString = string.Concat(sqlString, " order by Hr_Employee_Transfer.modified_date desc");
             dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sqlString);
-            GARRERIAMain.DbMain.AddInParameter(dbCommand, "employee_id", DbType.Guid, employee_id);
+            GARRERIAMain.DbMain.AddInParameter(dbCommand, "employee_id", DbType.Guid, string.IsNullOrEmpty(employee_id) ? (object)DBNull.Value : employee_id);
             GARRERIAMain.DbMain.AddInParameter(dbCommand, "@LisIdKey", DbType.String, IdList);
             // The credit_type value wraps Step_Employee_Id in '%' for the LIKE test; with an empty
             // Step_Employee_Id it would be "%%", but that filter is only appended when the id is
             // non-empty.
             GARRERIAMain.DbMain.AddInParameter(dbCommand, "credit_type", DbType.String, string.Concat("%", Step_Employee_Id, "%"));
-            GARRERIAMain.DbMain.AddInParameter(dbCommand, "Step_Employee_Id", DbType.Guid, Step_Employee_Id);
+            GARRERIAMain.DbMain.AddInParameter(dbCommand, "Step_Employee_Id", DbType.Guid, string.IsNullOrEmpty(Step_Employee_Id) ? (object)DBNull.Value : Step_Employee_Id);
             GARRERIAMain.DbMain.AddInParameter(dbCommand, "day_start", DbType.Date, mDay_Start);
             GARRERIAMain.DbMain.AddInParameter(dbCommand, "day_end", DbType.Date, mDay_End);
             GARRERIAMain.DbMain.AddInParameter(dbCommand, "status_id", DbType.String, Status);
