@@ -119,14 +119,14 @@ namespace GARRERIA.HRMBusiness.HR
                     {
                         string[] pr_key = new string[9];
                         pr_key[0] = sql;
-                        pr_key[1] = "where MAIN.EMPLOYEE_ID=";
+                        pr_key[1] = "where (MAIN.EMPLOYEE_ID=";
                         pr_key[2] = employeeParam;
                         pr_key[3] = " OR MAIN.PR_ORG_KEY in (select PR_KEY from PR_ORGANIZATION where ";
                         pr_key[4] = Layout.ORG_LEVEL;                        
                         pr_key[5] = "=";
                         pr_key[6] = "(SELECT PR_KEY FROM PR_ORGANIZATION WHERE ORG_CODE=";
                         pr_key[7] = employeeParam;
-                        pr_key[8] = "))";
+                        pr_key[8] = ")))";
                         sql = string.Concat(pr_key);
                         useEmployeeParam = true;
                         if (Is_Calendar)
@@ -180,6 +180,11 @@ namespace GARRERIA.HRMBusiness.HR
                         pr_key[30] = " AND MAIN.PR_ORG_KEY IN (SELECT PR_KEY FROM PR_ORGANIZATION)";
                         sql = string.Concat(pr_key);
                         useEmployeeParam = true;
+                        break;
+                    }
+                default:
+                    {
+                        sql = string.Concat(sql, "WHERE 1=1 ");
                         break;
                     }
             }
