@@ -270,8 +270,7 @@ namespace GARRERIA.HRMBusiness.HR
                     return;
 
                 string sql_list_email = Globals.LIST_EMAIL_HR_EMPLOYEE + @" where 
-                ( a.employee_id in (" + RowJob["employee_id"].ToString() +
-                    @") OR a.nick_name in (" + RowJob["updater"].ToString() + @")" +
+                ( a.employee_id in (@employee_id) OR a.nick_name in (@updater)" +
                     @" OR a.employee_id = @employee_manager_id 
                            OR a.employee_id = @employee_manager_lvl2_id 
                           OR a.employee_id = @employee_recr_sourcer_id 
@@ -281,6 +280,8 @@ namespace GARRERIA.HRMBusiness.HR
                           OR a.employee_id = @employee_cc2 )
                 ";
                 DbCommand cmd_list_email = GarreriaMain.DbMain.GetSqlStringCommand(sql_list_email);
+                GarreriaMain.DbMain.AddInParameter(cmd_list_email, "@employee_id", DbType.String, RowJob["employee_id"].ToString());
+                GarreriaMain.DbMain.AddInParameter(cmd_list_email, "@updater", DbType.String, RowJob["updater"].ToString());
                 GarreriaMain.DbMain.AddInParameter(cmd_list_email, "@employee_manager_id", DbType.String, RowJob["employee_manager_id"].ToString());
                 GarreriaMain.DbMain.AddInParameter(cmd_list_email, "@employee_manager_lvl2_id", DbType.String, RowJob["employee_manager_lvl2_id"].ToString());
                 GarreriaMain.DbMain.AddInParameter(cmd_list_email, "@employee_recr_sourcer_id", DbType.String, RowJob["employee_recr_sourcer_id"].ToString());
@@ -363,7 +364,7 @@ namespace GARRERIA.HRMBusiness.HR
                                     ,[company_id]
                                     ,[employee_id]
                                     ,[latitude]
-                                    ,[longitude] FROM [GARRERIA.Demo_Data_02].[dbo].[HR_Check_in_out_location_his] where time > @start_date and time < @end_date and employee_id = @employee_id
+                                    ,[longitude] FROM [dbo].[HR_Check_in_out_location_his] where time > @start_date and time < @end_date and employee_id = @employee_id
                 ";
                 DbCommand cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(cmdText);
                 this.GARRERIAMain.DbMain.AddInParameter(cmd, "@start_date", DbType.DateTime, start_date);
