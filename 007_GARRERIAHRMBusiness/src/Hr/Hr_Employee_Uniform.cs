@@ -141,7 +141,7 @@ namespace GARRERIA.HRMBusiness.HR
             // The employee id picks the query. The ALL, INIT and NULL markers load no real
             // employee's rows but still give the table its columns. An empty id loads rows stored
             // under the INIT marker.
-            if (_employee_id.Length > 0)
+            if (!string.IsNullOrEmpty(_employee_id))
             {
                 if (_employee_id != Constants.EMPLOYEE_ID_ALL)
                 {
@@ -467,6 +467,7 @@ namespace GARRERIA.HRMBusiness.HR
         {
             if (!IsValidRow(row)) return;
             
+            if (row["UNIFORM_PERIOD"] == DBNull.Value) return;
             short uniform_period = Convert.ToInt16(row["UNIFORM_PERIOD"]);
             DateTime start_date = Convert.ToDateTime(row["START_DATE"]);
             if (row.RowState != DataRowState.Deleted)
@@ -547,7 +548,7 @@ namespace GARRERIA.HRMBusiness.HR
                 {
                     short uniform_period = Convert.ToInt16(_row["UNIFORM_PERIOD"]);
                     SetValue(_row, "START_DATE", dt);
-                    SetValue(_row, "END_DATE", dt.AddMonths(uniform_period));
+                    SetValue(_row, "END_DATE", dt.AddMonths(uniform_period).AddDays(-1));
                 }
             }
         }
