@@ -140,6 +140,9 @@ namespace GARRERIA.HRMBusiness.HR
 				DataSet.Tables["HR_EMPLOYEE"].Clear();
 			}
 			cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+			GARRERIAMain.DbMain.AddInParameter(cmd, "DepartmentId", DbType.String, DBNull.Value);
+			GARRERIAMain.DbMain.AddInParameter(cmd, "PositionId", DbType.String, DBNull.Value);
+			GARRERIAMain.DbMain.AddInParameter(cmd, "MemberType", DbType.String, DBNull.Value);
 			GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, "HR_EMPLOYEE");
 			foreach (DataRow rowprocess in DataSet.Tables["HR_EMPLOYEE"].Rows)
 			{
