@@ -16,7 +16,7 @@ namespace GARRERIA.HRMBusiness.HR
             }
             if (!string.IsNullOrEmpty(Name))
             {
-                if (GARRERIAMain.Language != "vi-VN")
+                if (GARRERIAMain.Language == "vi-VN")
                 {
                     sql = sql + " and vie_FullName like N'%' + @Name + N'%' ";
                 }
