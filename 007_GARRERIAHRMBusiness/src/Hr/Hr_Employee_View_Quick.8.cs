@@ -18,7 +18,7 @@ namespace GARRERIA.HRMBusiness.HR
             #region Update Start date employee in Hr_Employee
             // MIN over Start_Date per employee gives the earliest contract start. For contracts
             // starting in 2019 and 2021, the 2019 date is written.
-            string sqlString = string.Concat("SELECT Employee_ID, MIN(Start_Date) AS Start_Date FROM Hr_Contract WHERE Employee_ID IN (SELECT Employee_ID FROM Hr_Employee WHERE Employee_Status = ", GARRERIAMain.BuildParameterName("Employee_Status"), ") GROUP BY Employee_ID");
+            string sqlString = string.Concat("SELECT Employee_ID, MIN(Start_Date) AS Start_Date FROM Hr_Contract WHERE Employee_ID IN (SELECT Employee_ID FROM Hr_Employee WHERE Employee_Status = ", GARRERIAMain.BuildParameterName("Employee_Status"), ") AND Start_Date IS NOT NULL GROUP BY Employee_ID");
             var dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sqlString);
             // Only employees whose status equals the configured default are selected. Others keep
             // their current dates.
