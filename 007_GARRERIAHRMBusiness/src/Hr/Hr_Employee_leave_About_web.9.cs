@@ -106,7 +106,7 @@ namespace GARRERIA.HRMBusiness.HR
             // The row's own IATTENADDWORK is always first, so the ID list sent is never empty.
             List<string> list = new List<string>();
             list.Add(row["IATTENADDWORK"].ToString());
-            var dataRow = DataTable.Select(string.Format("IEMPLOYEECODE='{0}' and DSTART='{1}' and CVALUE='{2}' and DSTART >='{3}' and DSTART <='{4}'", row["IATTENADDWORK"], row["IEMPLOYEECODE"], Hr_Employee_Leave_Status.Leave_Type.Dx, Functions.ParseDateSQLSERVER(dateStart), Functions.ParseDateSQLSERVER(dateEnd)));
+            var dataRow = DataTable.Select(string.Format("IEMPLOYEECODE='{0}' and DSTART='{1}' and CVALUE='{2}' and DSTART >='{3}' and DSTART <='{4}'", row["IEMPLOYEECODE"], Functions.ParseDateSQLSERVER(dtime), Hr_Employee_Leave_Status.Leave_Type.Dx, Functions.ParseDateSQLSERVER(dateStart), Functions.ParseDateSQLSERVER(dateEnd)));
             if (dataRow.Length > 0)
             {
                 // ret starts as the number of matching local rows and the database count is added
