@@ -136,7 +136,7 @@ namespace GARRERIA.HRMBusiness.HR
             // The id is bound by name through a parameter, not concatenated into the SQL.
             var sql = "getHrFileManagementById @HrFileId,0,''";
             DbCommand mComm = garreRiaMain.DbMain.GetSqlStringCommand(sql);
-            garreRiaMain.DbMain.AddInParameter(mComm, SystemTableFieldName.CODE, DbType.String, PrKey);
+            garreRiaMain.DbMain.AddInParameter(mComm, "@HrFileId", DbType.String, PrKey);
             var row = garreRiaMain.DbMain.LoadDataTable(mComm, "ExistsTest").AsEnumerable().FirstOrDefault();
             // Null comes back for no row, for an empty FILE_TYPE when no host path is given, and
             // for an unknown SAVE_FILE_TYPE.
@@ -167,9 +167,9 @@ namespace GARRERIA.HRMBusiness.HR
             switch (saveFileType)
             {
                 case "FILE_FOLDER_ENCRYPT":
-                    // The folder case passes KEY through Functions.Decrypt, while the FTP case
-                    // below uses DecryptFilePass.
-                    return DecryptFile(path, Functions.Decrypt(row[SystemTableFieldName.KEY].ToString()));
+                    // The folder case passes KEY through DecryptFilePass, as the FTP case
+                    // below does.
+                    return DecryptFile(path, DecryptFilePass(row[SystemTableFieldName.KEY].ToString()));
                 case "FILE_FTP":
                     // For FTP, JOB_TRAN_ID selects the FTP settings; GetFileFromFTP returns an
                     // empty array when that server is not live.
