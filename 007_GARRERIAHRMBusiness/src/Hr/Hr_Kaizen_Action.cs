@@ -130,7 +130,7 @@ namespace GARRERIA.HRMBusiness.HR
             // SQL references it.
             if (INITIATIVE_ID != string.Empty)
             {
-                sql = CStringIM.Format(sql, " WHERE INITIATIVE_ID='{0}'");
+                sql = CStringIM.Format(sql, " WHERE INITIATIVE_ID=@INITIATIVE_ID");
             }
             var dbCommand = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(sql);
             // The table is emptied before LoadDataSet so a reload replaces the rows instead of
@@ -139,7 +139,7 @@ namespace GARRERIA.HRMBusiness.HR
             {
                 DataSet.Tables[TableName].Clear();
             }
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(dbCommand, "TITLEID", DbType.String, INITIATIVE_ID);
+            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(dbCommand, "INITIATIVE_ID", DbType.String, INITIATIVE_ID);
             ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(dbCommand, DataSet, TableName);
             DataTable = DataSet.Tables[TableName];
         }
