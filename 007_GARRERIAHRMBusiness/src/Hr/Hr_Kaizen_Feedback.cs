@@ -134,10 +134,10 @@ namespace GARRERIA.HRMBusiness.HR
             // Both filters depend on INITIATIVE_ID: with it empty, neither the initiative nor the
             // approver filter is applied.
             if (!String.IsNullOrEmpty(INITIATIVE_ID))
-                Query = ParamManager.AddAndWhereClause(Query, "InitiativeId=@InitiativeId");
-            // The approver filter is added whenever INITIATIVE_ID is set, even if
-            // EMPLOYEE_ID_APPROVED is null.
-            if (!String.IsNullOrEmpty(INITIATIVE_ID))
+                Query = ParamManager.AddAndWhereClause(Query, "INITIATIVE_ID=@InitiativeId");
+            // The approver filter is added only when INITIATIVE_ID and EMPLOYEE_ID_APPROVED are
+            // both set.
+            if (!String.IsNullOrEmpty(INITIATIVE_ID) && !String.IsNullOrEmpty(EMPLOYEE_ID_APPROVED))
                 Query = ParamManager.AddAndWhereClause(Query, "EMPLOYEE_ID_APPROVED=@EMPLOYEE_ID_APPROVED");
             DbCommand cmdToExecute = GARRERIAMain.DbMain.GetSqlStringCommand(Query);
             if (DataSet.Tables[this.TableName] != null)
