@@ -256,7 +256,7 @@ namespace GARRERIA.HRMBusiness.HR
                 DataTable.Clear();
             }
             var dbCmd = GARRERIAMain.DbMain.GetSqlStringCommand(query);
-            GARRERIAMain.DbMain.AddInParameter(dbCmd, prkey, DbType.String, prkey);
+            GARRERIAMain.DbMain.AddInParameter(dbCmd, ConstantData.cPR_KEY, DbType.String, prkey);
             GARRERIAMain.DbMain.LoadDataSet(dbCmd, DataSet, TableName);
             DataTable = DataSet.Tables[TableName];
             LoadOtherDm();
@@ -335,7 +335,7 @@ namespace GARRERIA.HRMBusiness.HR
             }
             if (string.IsNullOrEmpty(PR_KEY) == false)
             {
-                sql = sql + " AND a.PR_KEY=" + GARRERIAMain.BuildParameterName(ConstantData.cPR_KEY) + " ";
+                sql = sql + " AND a.PR_KEY=" + GARRERIAMain.BuildParameterName("PR_KEY_ONE") + " ";
             }
 
             // This second VIEW block is added independently of the first, so when VIEW and
@@ -378,7 +378,7 @@ namespace GARRERIA.HRMBusiness.HR
             GARRERIAMain.DbMain.AddInParameter(dbCmd, ConstantData.cPR_KEY, DbType.String, listPrKey);
             GARRERIAMain.DbMain.AddInParameter(dbCmd, ConstantData.cEMPLOYEE_ID, DbType.String, EMPLOYEE_ID_CHECK);
             GARRERIAMain.DbMain.AddInParameter(dbCmd, Base.Classes.ConstantData.cStep_Employee_Id, DbType.String, Step_Employee_Id);
-            GARRERIAMain.DbMain.AddInParameter(dbCmd, ConstantData.cPR_KEY, DbType.String, PR_KEY);
+            GARRERIAMain.DbMain.AddInParameter(dbCmd, "PR_KEY_ONE", DbType.String, PR_KEY);
             GARRERIAMain.DbMain.AddInParameter(dbCmd, "STATUS_ID_VIEW", DbType.String, Status_id);
             GARRERIAMain.DbMain.LoadDataSet(dbCmd, DataSet, "HR_KAIZEN_INITIATIVE");
             if (DataTable != null)
@@ -396,12 +396,12 @@ namespace GARRERIA.HRMBusiness.HR
         public override DataRow AddNew()
         {
             DataRow drow = DataTable.NewRow();
-            drow[Base.Classes.ConstantData.cEMPLOYEE_ID] = GARRERIAMain.UserInfo.UserID;
+            drow[Base.Classes.ConstantData.cEMPLOYEE_ID] = GARRERIAMain.UserInfo.EmployeeId;
             drow[Base.Classes.ConstantData.cDATE_CREATE] = DateTime.Today;
             drow["TITLE"] = "";
             drow[ConstantData.cSTATUS_ID] = Job_Tran_Status.DRAFT;
             drow[ConstantData.cPR_KEY] = string.Empty;
-            drow["ADJUST_DATE"] = string.Empty;
+            drow["ADJUST_DATE"] = DBNull.Value;
             drow[Base.Classes.ConstantData.cASSIGN_EMPLOYEE_ID] = GARRERIAMain.UserInfo.EmployeeId;
             drow["STATUS_LIST"] = Hr_Uspeed_Config.PR_DONE;
             drow[Base.Classes.ConstantData.cMANAGER_EMPLOYEE_ID] = string.Empty;
@@ -410,11 +410,11 @@ namespace GARRERIA.HRMBusiness.HR
             drow[Base.Classes.ConstantData.cStep_Employee_Id] = m_guid;     
             // When isGetManager is set, title, PR_KEY, adjust date, Step_Employee_Id and
             // STATUS_LIST are copied from the first row of the manager lookup. This only happens
-            // when the lookup returns more than one row; otherwise the defaults above remain.
+            // when the lookup returns at least one row; otherwise the defaults above remain.
             if(isGetManager)
             {
                 DataSet set = Job_Tran_Config_Employee_Step.GetManager(GARRERIAMain, Job_Tran_Id, GARRERIAMain.UserInfo.EmployeeId, "", null, Globals.cnameTableQuery);
-                if (set.Tables["QUERY_TABLE"].Rows.Count > 1)
+                if (set.Tables["QUERY_TABLE"].Rows.Count > 0)
                 {
                     DataRow row = set.Tables["QUERY_TABLE"].Rows[0];
                     drow["TITLE"] = row["STEP_POSITION"];
