@@ -192,7 +192,7 @@ namespace GARRERIA.HRMBusiness.HR
 
         public void GetDatabyCustomerID()
         {
-            string query = StepDataQuery() + " WHERE CUSTOMER_ID = @CUSTOMER_ID";
+            string query = StepDataQuery() + " AND CUSTOMER_ID = @CUSTOMER_ID";
             DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(query);
             if (DataSet.Tables[TableName] != null) DataSet.Tables[TableName].Clear();
             this.GARRERIAMain.DbMain.LoadDataSet(cmd, this.DataSet, this.TableName);
