@@ -21,12 +21,12 @@ namespace GARRERIA.HRMBusiness.HR
 			private string cEmployee_Level_ID = string.Empty;
 			private string cOrganization_ID = string.Empty;
 			private string cOrganization_Name = string.Empty;
-			private string filter_String = string.Empty;
+			private string filter_String = "Load Data Normal";
 			#endregion
 
 		/// <summary>
-		/// Builds the plan for one date range and loads it at once; filter_String stays empty, so
-		/// LoadData matches neither query branch.
+		/// Builds the plan for one date range and loads it at once; filter_String keeps its default,
+		/// so LoadData runs the normal query.
 		/// </summary>
 		public Hr_Labor_Plan(GARRERIAMain ftsmain, DateTime day_start, DateTime day_end) : base(ftsmain, TABLE_NAME)
 		{
