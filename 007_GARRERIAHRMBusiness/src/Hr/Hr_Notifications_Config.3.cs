@@ -608,10 +608,10 @@ namespace GARRERIA.HRMBusiness.HR
                                                         string[] status_emp_db = space_emp_temp.Split(splitter_emp);
                                                         char[] splitter_emp_temp = { Convert.ToChar(SystemType.Char_Space) };
                                                         // Splitting on single spaces yields an empty last
-                                                        // element when the text ends with a space. In that
-                                                        // case the replaced token is empty, and
-                                                        // String.Replace throws on an empty search string.
-                                                        check_employee_status_rela = space_emp.Replace(status_emp_db[check_employee_status_rela.Split(splitter_emp_temp).Count() - (int)SystemType.Global_Const_Status_One], "")
+                                                        // element when the text ends with a space, so the
+                                                        // token is indexed from the text with its trailing
+                                                        // spaces trimmed.
+                                                        check_employee_status_rela = space_emp.Replace(status_emp_db[check_employee_status_rela.TrimEnd(splitter_emp_temp).Split(splitter_emp_temp).Count() - (int)SystemType.Global_Const_Status_One], "")
                                                             .Replace(Hr_Notifications_Const_Label.EMPLOYEE_NAME_WORKOFF_INSERT + Constants.Str_Comma, Hr_Notifications_Const_Label.SUPERVISION_RANGE_NAME_WORKOFF_INSERT);
                                                     }
                                                 }
@@ -691,10 +691,11 @@ namespace GARRERIA.HRMBusiness.HR
                                                                 }
                                                             }
                                                         }
-                                                        // With no recipient, the collected text is dropped
-                                                        // and the row is not logged. For a File_Auto rule at
-                                                        // its last row, this loses the whole batch.
-                                                        if (To_Email.Count == (int)SystemType.Global_Const_Zero)
+                                                        // With no recipient and no other channel on, the
+                                                        // collected text is dropped and the row is not
+                                                        // logged. For a File_Auto rule at its last row, this
+                                                        // loses the whole batch.
+                                                        if (To_Email.Count == (int)SystemType.Global_Const_Zero && !Convert.ToBoolean(dataRow["Pop_Up"]) && !Convert.ToBoolean(dataRow["Für Unternehmen/Organisation"]))
                                                         {
                                                             check_employee_status_rela = string.Empty;
                                                             continue;
@@ -780,6 +781,7 @@ namespace GARRERIA.HRMBusiness.HR
                                                                 }
                                                             }
                                                         }
+                                                        if (To_Email.Count > (int)SystemType.Global_Const_Zero)
                                                         try
                                                         {
                                                             // Non-birthday rules that have a file send the
@@ -920,7 +922,7 @@ namespace GARRERIA.HRMBusiness.HR
                                                                     textContent = textContent.Replace(Constants.Str_SpaceCharLeft + namefield + Constants.Global_Const_StriLeftWithRight, namefield);
                                                                 }
                                                             }
-                                                            if (textContent.Length < (int)SystemType.Global_Const_Zero)
+                                                            if (textContent.Length > (int)SystemType.Global_Const_Zero)
                                                             {
                                                                 if (str_PopUp.Length > (int)SystemType.Global_Const_Zero)
                                                                 {
@@ -1023,7 +1025,7 @@ namespace GARRERIA.HRMBusiness.HR
                                                                 // mobile number, filled text and template before the
                                                                 // chat send.
                                                                 GARRERIAMain.WriteLog(dateTimeServer.ToString() + str_mobile + zalo_content + filepath);
-                                                                if (zalo_content.Length < (int)SystemType.Global_Const_Zero)
+                                                                if (zalo_content.Length > (int)SystemType.Global_Const_Zero)
                                                                 {
                                                                     bool zalo_sent = (bool)SystemType.Boolean_False;
                                                                     if (str_PopUp.Length > (int)SystemType.Global_Const_Zero)
@@ -1204,11 +1206,12 @@ namespace GARRERIA.HRMBusiness.HR
                                                         {
                                                             // The already-logged test works as in the first
                                                             // pass, but the last row is judged against one
-                                                            // unit's row count. This is the same count used by
-                                                            // the first File_Auto test below.
+                                                            // unit's row count. For File_Auto rules the last row
+                                                            // of every unit is kept, as the first File_Auto test
+                                                            // below sends the batch at the end of each unit.
                                                             if (notications_Config.check_had_log(hr_Notifications_Log.DataTable, dataRow["Notifications_type"].ToString(), row["Hr_Employee_ID"].ToString(), dateTimeServer))
                                                             {
-                                                                if (do_something_data_col != dataTable.Rows.Count)
+                                                                if (do_something_data_col != dataTable.Rows.Count && !(Convert.ToBoolean(dataRow["File_Auto"]) && do_something_data_col % dataTable.Rows.Count == (int)SystemType.Global_Const_Zero))
                                                                 {
                                                                     continue;
                                                                 }
@@ -1487,16 +1490,16 @@ namespace GARRERIA.HRMBusiness.HR
                                                             char[] splitter_emp = { Convert.ToChar(SystemType.Char_Space) };
                                                             string[] status_emp_db = space_emp_temp.Split(splitter_emp);
                                                             char[] splitter_emp_temp = { Convert.ToChar(SystemType.Char_Space) };
-                                                            check_employee_status_rela = space_emp.Replace(status_emp_db[check_employee_status_rela.Split(splitter_emp_temp).Count() - (int)SystemType.Global_Const_Status_One], "")
+                                                            check_employee_status_rela = space_emp.Replace(status_emp_db[check_employee_status_rela.TrimEnd(splitter_emp_temp).Split(splitter_emp_temp).Count() - (int)SystemType.Global_Const_Status_One], "")
                                                                 .Replace(Hr_Notifications_Const_Label.EMPLOYEE_NAME_WORKOFF_INSERT + Constants.Str_Comma, Hr_Notifications_Const_Label.SUPERVISION_RANGE_NAME_WORKOFF_INSERT);
                                                         }
+                                                        editlog = (bool)SystemType.Boolean_False;
                                                     }
-                                                    // The first and second File_Auto conditions differ
-                                                    // only in the target count. The batch is therefore
-                                                    // sent at the end of the first unit and again at the
+                                                    // The first File_Auto condition sends the batch at
+                                                    // the end of each unit, and the second covers the
                                                     // very last row. The third condition sends each
                                                     // matching row at once for non-File_Auto rules.
-                                                    if ((Convert.ToBoolean(dataRow["File_Auto"]) && !fullfilename.Equals(string.Empty) && do_something_data_col == dataTable.Rows.Count && check_employee_status_rela.Length > (int)SystemType.Global_Const_Zero)
+                                                    if ((Convert.ToBoolean(dataRow["File_Auto"]) && !fullfilename.Equals(string.Empty) && do_something_data_col % dataTable.Rows.Count == (int)SystemType.Global_Const_Zero && check_employee_status_rela.Length > (int)SystemType.Global_Const_Zero)
                                                         || (Convert.ToBoolean(dataRow["File_Auto"]) && !fullfilename.Equals(string.Empty) && do_something_data_col == dataTable.Rows.Count * Dept_Root_Ids.Rows.Count && check_employee_status_rela.Length > (int)SystemType.Global_Const_Zero)
                                                         || (!Convert.ToBoolean(dataRow["File_Auto"]) && check_employee_status_rela.Length > (int)SystemType.Global_Const_Zero))
                                                     {
@@ -1749,7 +1752,7 @@ namespace GARRERIA.HRMBusiness.HR
                                                                     }
                                                                 }
 
-                                                                if (textContent.Length < (int)SystemType.Global_Const_Zero)
+                                                                if (textContent.Length > (int)SystemType.Global_Const_Zero)
                                                                 {
                                                                     if (str_PopUp.Length > (int)SystemType.Global_Const_Zero)
                                                                     {
