@@ -78,7 +78,7 @@ namespace GARRERIA.HRMBusiness.HR
                 string smtpPassword = Functions.Base64Decode(
                     GARRERIAMain.SystemVars[GARRERIAGlobalKey.SmtpPassword].ToString());
                 // Convert.ToInt16 throws for ports above 32767. The outer catch then returns
-                // "Email sent" without sending anything.
+                // the error text without sending anything.
                 int smtpPort = Convert.ToInt16(GARRERIAMain.SystemVars[GARRERIAGlobalKey.SmtpPort].ToString());
                 int TimeOut = Convert.ToInt32(GARRERIAMain.SystemVars[GARRERIAGlobalKey.TimeOut].ToString());
                 bool EnableSsl = Convert.ToBoolean(GARRERIAMain.SystemVars[GARRERIAGlobalKey.EnableSsl]);
@@ -174,8 +174,8 @@ namespace GARRERIA.HRMBusiness.HR
                                     catch (SmtpException ex)
                                     {
                                         // SMTP failures replace the result text entirely. Other
-                                        // library failures fall through to the silent catch below,
-                                        // which leaves "Email sent".
+                                        // library failures fall through to the catch below,
+                                        // which also replaces the result with the error text.
                                         result = NvString.Concat(InvalidEmail, ex.Message);
                                     }
                                     catch (GARRERIAException ex)
@@ -188,9 +188,10 @@ namespace GARRERIA.HRMBusiness.HR
                                     }
                                 }
                             }
-                            catch
+                            catch (Exception ex)
                             {
                                 // loi
+                                result = NvString.Concat(InvalidEmail, ex.Message);
                             }
                         }
                         catch (Exception ex)
@@ -200,11 +201,10 @@ namespace GARRERIA.HRMBusiness.HR
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
-                // Failures while reading settings, such as a missing key, still return the default
-                // success text.
-                return result;
+                // Failures while reading settings, such as a missing key, return the error text.
+                return NvString.Concat(InvalidEmail, ex.Message);
             }
 
             return result;
