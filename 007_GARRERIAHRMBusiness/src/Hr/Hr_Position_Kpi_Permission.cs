@@ -106,7 +106,7 @@ namespace GARRERIA.HRMBusiness.HR
             {
                 if (IsOrganizationFilter)
                 {
-                    sql = sql.AppendANDCondition(" ORGANIZATION_PATH like  '%'" + this.GetOrganizationFilter());
+                    sql = sql.AppendANDCondition(" ORGANIZATION_PATH like  '%' and " + this.GetOrganizationFilter());
                 }
                 else
                 {
