@@ -251,7 +251,7 @@ namespace GARRERIA.HRMBusiness.HR
             selectColumns = EMP_DM.TableName + ".*" + ",HR_DEPARTMENT.PARENT_ID";
             DataTable dtEmp = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, EMP_DM.TableName, EMP_DM.EMPLOYEE_ID, EMP_DM.EMPLOYEE_NAME, selectColumns);
 
-            selectColumns = EMP_DM.TableName + ".*" + ",HR_DEPARTMENT.PARENT_ID";
+            selectColumns = REPLACE_EMP_DM.TableName + ".*" + ",HR_DEPARTMENT.PARENT_ID";
             // The replacement lookup refresh uses the EMP_DM key and name column names with the
             // REPLACE_EMP_DM table.
             DataTable dtEmpReplace = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, REPLACE_EMP_DM.TableName, EMP_DM.EMPLOYEE_ID, EMP_DM.EMPLOYEE_NAME, selectColumns);
