@@ -94,7 +94,12 @@ namespace GARRERIA.HRMBusiness.HR
             this.GARRERIAMain.DbMain.AddInParameter(sqlStringCommand, "Day_End", DbType.DateTime, this.Day_End);
             // Same procedure and filters as LoadData, but with ProfileType "HR".
             this.GARRERIAMain.DbMain.AddInParameter(sqlStringCommand, "ProfileType", DbType.String, "HR");
+            if (this.DataSet.Tables[this.TableName] != null)
+            {
+                this.DataSet.Tables[this.TableName].Clear();
+            }
             this.GARRERIAMain.DbMain.LoadDataSet(sqlStringCommand, this.DataSet, this.TableName);
+            this.DataTable = this.DataSet.Tables[this.TableName];
             this.LoadOtherDm();
         }
 
