@@ -173,9 +173,8 @@ namespace GARRERIA.HRMBusiness.HR
             DataRow dr = base.AddNew();
             dr[@"EMPLOYEE_ID"] = _Employee_id;
             dr[@"SALARY_TYPE_ID"] = _SALARY_TYPE_ID;
-            // A new key is generated for every added row, so it never takes the value held in
-            // PR_KEY_HR and the property is not updated to match the new row.
-            dr[@"PR_KEY_HR"] = Guid.NewGuid();
+            // The added row takes the value held in PR_KEY_HR, so it stays linked to that parent.
+            dr[@"PR_KEY_HR"] = _PR_KEY_HR;
             dr.EndEdit();
             return dr;
         }
