@@ -93,7 +93,7 @@ namespace GARRERIA.HRMBusiness.HR
             {
                 this.GARRERIAMain.DbMain.AddInParameter(dbcmd, "Pr_Organization_Id", DbType.String, this.Pr_Organization_Id);
             }
-            if (EffectiveDate != new DateTime(1979, 1, 1))
+            if (!this.Pr_Organization_Id.Equals(string.Empty) && EffectiveDate != new DateTime(1979, 1, 1))
             {
                 this.GARRERIAMain.DbMain.AddInParameter(dbcmd, "effectivedate", DbType.DateTime, this.EffectiveDate);
             }
