@@ -209,8 +209,8 @@ namespace GARRERIA.HRMBusiness.HR
                         }
                     }
 
-                    // The cleaned text is URL-encoded before storage, so "HSE Officer" is written
-                    // as "HSE+Officer".
+                    // The cleaned text is URL-encoded, so "HSE Officer" becomes
+                    // "HSE+Officer".
                     string jobdescXml = System.Web.HttpUtility.UrlEncode(jobdesc);
 
                     // The table name is fixed in this statement rather than taken from HSysTable
@@ -226,8 +226,8 @@ namespace GARRERIA.HRMBusiness.HR
                     // Description, level, workplace and the two ID columns are written as empty
                     // strings. All values, including the numeric keys, are sent as DbType.String.
                     GARRERIAMain.DbMain.AddInParameter(dbInsertCommand, FIELD_JOB_DESCRIPTION_UNID, DbType.String, "");
-                    // The cleaned, encoded position name is the value written to JOB_TITLE_UNID.
-                    GARRERIAMain.DbMain.AddInParameter(dbInsertCommand, FIELD_JOB_TITLE_UNID, DbType.String, jobdescXml);
+                    // The title key is written as NULL; the cleaned name is not a key.
+                    GARRERIAMain.DbMain.AddInParameter(dbInsertCommand, FIELD_JOB_TITLE_UNID, DbType.String, DBNull.Value);
                     GARRERIAMain.DbMain.AddInParameter(dbInsertCommand, FIELD_JOB_LEVEL_UNID, DbType.String, "");
                     GARRERIAMain.DbMain.AddInParameter(dbInsertCommand, FIELD_WORK_PLACE_UNID, DbType.String, "");
                     GARRERIAMain.DbMain.AddInParameter(dbInsertCommand, FIELD_JOB_POSITION_ID, DbType.String, "");
@@ -238,8 +238,8 @@ namespace GARRERIA.HRMBusiness.HR
                     GARRERIAMain.DbMain.AddInParameter(dbInsertCommand, FIELD_USER_PREPARED, DbType.String, GARRERIAMain.UserId);
                     GARRERIAMain.DbMain.AddInParameter(dbInsertCommand, FIELD_ATTACHED_FILES, DbType.String, "");
 
-                    // A failing insert is caught and the loop moves on to the next position.
-                    // Earlier inserts stay in place and nothing is reported to the caller.
+                    // A failing insert stops the loop and is passed on to the caller.
+                    // Earlier inserts stay in place.
                     try
                     {
                         int i = GARRERIAMain.DbMain.ExecuteNonQuery(dbInsertCommand);
@@ -247,7 +247,7 @@ namespace GARRERIA.HRMBusiness.HR
                         result += 1;
                     }
                     catch (Exception)
-                    { }
+                    { throw; }
                 }
             }
         }
