@@ -74,7 +74,10 @@ namespace GARRERIA.HRMBusiness.HR
                         }
                         else
                         {
-                            dataset.Tables[0].Columns.Clear();
+                            dataset.Tables[0].Columns.Remove(DIMData.ERROR);
+                            DataColumn column = new DataColumn(DIMData.ERROR, typeof(string));
+                            column.DefaultValue = c19e0eb81bf516d5d4d0552238adf8b10;
+                            dataset.Tables[0].Columns.Add(column);
                         }
                         try
                         {
