@@ -5,6 +5,7 @@ using OfficeOpenXml;
 using System.IO;
 using System.Data;
 using System.Windows.Forms;
+using System.Globalization;
 
 namespace GARRERIA.HRMBusiness.HR
 {
@@ -154,17 +155,17 @@ namespace GARRERIA.HRMBusiness.HR
                         {
                             try
                             {
-                                // Sheet column iCol is written to table column iCol - 1. A value
+                                // Sheet column iCol is written to table column iCol - Start.Column. A value
                                 // that does not fit the column type throws here and is logged
                                 // instead of stopping the import.
-                                dr[iCol - 1] = obj;
+                                dr[iCol - worksheet.Dimension.Start.Column] = obj;
                             }
                             catch
                             {
                                 // Each failure is appended to the earlier ones. The row is
                                 // reported as iRow - 1, followed by the column number, the
                                 // expected type without "System." and the cell text.
-                                string[] msg = new string[] { errorMessages, ",input string=", (iRow - 1).ToString(), " | not value convert= ", (iCol).ToString(), ";value= ", dt.Columns[iCol - 1].DataType.ToString().Replace("System.", ""), "|", obj.ToString(), "-!" };
+                                string[] msg = new string[] { errorMessages, ",input string=", (iRow - 1).ToString(), " | not value convert= ", (iCol).ToString(), ";value= ", dt.Columns[iCol - worksheet.Dimension.Start.Column].DataType.ToString().Replace("System.", ""), "|", obj.ToString(), "-!" };
                                 errorMessages = string.Concat(msg);
                             }
                         }
@@ -312,10 +313,10 @@ namespace GARRERIA.HRMBusiness.HR
         {
             try
             {
-                // Dots are turned into commas before parsing with the current culture. For
-                // example, "12.5" becomes "12,5", so the result depends on which separator that
-                // culture uses.
-                return decimal.TryParse(number.Replace('.', ','), out type_decimal);
+                // Dots are turned into the current culture's decimal separator before parsing. For
+                // example, "12.5" becomes "12,5" under a culture that uses a comma as its decimal
+                // separator.
+                return decimal.TryParse(number.Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator), out type_decimal);
             }
             catch (System.Exception)
             {
