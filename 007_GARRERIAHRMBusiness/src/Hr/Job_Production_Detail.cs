@@ -386,8 +386,7 @@ namespace GARRERIA.HRMBusiness.Hr
         }
 
         /// <summary>
-        /// Unlike the other loaders, this one neither clears DataTable first nor attaches lookup
-        /// tables.
+        /// Unlike the other loaders, this one does not attach lookup tables.
         /// </summary>
         public void LoadDataDetail()
         {
@@ -413,6 +412,10 @@ namespace GARRERIA.HRMBusiness.Hr
             if (tran_date != DateTime.MinValue)
             {
                 GARRERIAMain.DbMain.AddInParameter(dbcom, "TRAN_DATE", DbType.Date, tran_date);
+            }
+            if (DataTable != null)
+            {
+                DataTable.Clear();
             }
             GARRERIAMain.DbMain.LoadDataSet(dbcom, DataSet, TableName);
             DataTable = DataSet.Tables[TableName];
