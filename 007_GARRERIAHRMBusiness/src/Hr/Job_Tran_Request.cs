@@ -152,35 +152,7 @@ or tr.status_id = '";
 	string andStepStatus = @"')
 and s.status_id = '";
 	string nextBlock = @"'
-) tr
-left join hr_employee_all e on tr.manager_id = e.employee_id
-left join hr_emp_org o1 on e.emp_org_id = o1.emp_org_id
-left join hr_emp_org o2 on e.emp_org_id = o2.emp_org_id
-left join hr_pr_org o3 on e.pr_org_id = o3.pr_org_id
-left join hr_jo_tran_status s on tr.status_id = s.job_tran_status_id
-left join hr_jo_tran_request r on tr.job_tran_request_id = r.job_tran_request_id
-left join hr_job_job_title d1 on d1.job_title_id = e.job_title_id
-left join hr_employee_all  d2 on d2.employee_id = tr.manager_id
-left join hr_employee_all d3 on d3.employee_id = tr.iniciator
-left join hr_job_open_reason jo on jo.job_open_reason_id = tr.job_open_reason_id
-left join hr_salary_currency t1 on tr.cost_currency_id = t1.salary_currency_id
-left join hr_type_recruit t2 on tr.type_recruit_id = t2.type_recruit_id
-left join hr_jo_tran_profile_open_reason ao on tr.profile_open_reason_id = t2.type_recruit_id
-left join hr_employee_all t on t.employee_id = tr.approver_id
-left join hr_jo_tran_review rv on tr.job_tran_revi_id = rv.job_tran_revi_id
-left join hr_gender g on tr.type_gender_id = g.gender_id
-left join hr_jo_tran_expire t5 on tr.expired_id = t5.expired_id
-left join hr_jo_tran_send t6 on tr.send_id = t6.send_id
-
-select tr.*, d1.name as job_title_name, d2.name as manager_name, d3.name as iniciator_name
-, o1.name as emp_org_name, o2.name as emp_org_max_name, o3.name as pr_org_name
-, s.name as status_name, r.name as job_tran_request_name
-, jo.name as job_open_reason_name, t1.name as cost_currency_name
-, t2.name as type_recruit_name, ao.name as profile_open_reason_name
-, rv.name as job_tran_revi_name, t.name as approver_name
-, g.name as type_gender_name, t5.name as expired_name, t6.name as send_name
-from 
-(
+union all
 select '' as manager_id, s.employee_id, tr.*
 from hr_jo_tran_request tr
 , hr_jo_tran_request_step s
