@@ -89,7 +89,7 @@ namespace GARRERIA.HRMBusiness.HR
             // date. A STATUS_SIGN of 0 gives empty text, and any other value gives the
             // cancelled-signing label.
             commandsSelect[0] =
-                "case (T.A_DATE_OF_ISSUE IS  null or YEAR(T.A_DATE_OF_ISSUE) ='1900') when 0 then convert(nvarchar(10),DATEPART(day,T.A_DATE_OF_ISSUE))+'/'+convert(nvarchar,DATEPART(month,T.A_DATE_OF_ISSUE))+'/'+convert(nvarchar,YEAR(T.A_DATE_OF_ISSUE)) else null end AS DATE_OF_ISSUE_FORMAT" +
+                "case when (T.A_DATE_OF_ISSUE IS  null or YEAR(T.A_DATE_OF_ISSUE) ='1900') then null else convert(nvarchar(10),DATEPART(day,T.A_DATE_OF_ISSUE))+'/'+convert(nvarchar,DATEPART(month,T.A_DATE_OF_ISSUE))+'/'+convert(nvarchar,YEAR(T.A_DATE_OF_ISSUE)) end AS DATE_OF_ISSUE_FORMAT" +
                 ",case T.STATUS_SIGN when 0 then '' else N'Đã hủy ký' end AS STATUS_SIGN_VAL " +
                 ",case T.A_JTSIGNATURE when '";
             // The status codes go between the quotes exactly as they are. Only the display names
@@ -176,13 +176,18 @@ namespace GARRERIA.HRMBusiness.HR
         public override void LoadDataByIDList(string lisIdKey)
         {
             string commandSelect = GetSelectFieldsText();
-            string commandText = "SELECT " + commandSelect + " FROM " + TableName + " T WHERE T." + IdField + " IN (@ID)" + " ORDER BY T." + IdField;
+            var ids = lisIdKey.Split(',');
+            var paramNames = new string[ids.Length];
+            for (int i = 0; i < ids.Length; i++)
+                paramNames[i] = "@ID" + i;
+            string commandText = "SELECT " + commandSelect + " FROM " + TableName + " T WHERE T." + IdField + " IN (" + string.Join(",", paramNames) + ")" + " ORDER BY T." + IdField;
             if (DataTable != null)
                 DataTable.Clear();
             var Command = GARRERIAMain.DbMain.GetSqlStringCommand(commandText);
             
-            // The whole id list goes into the statement as a single string parameter.
-            GARRERIAMain.DbMain.AddInParameter(Command, "ID", DbType.String, lisIdKey);
+            // Each id in the list goes into the statement as its own string parameter.
+            for (int i = 0; i < ids.Length; i++)
+                GARRERIAMain.DbMain.AddInParameter(Command, "ID" + i, DbType.String, ids[i].Trim());
             GARRERIAMain.DbMain.LoadDataSet(Command, DataSet, TableName);
             DataTable = DataSet.Tables[TableName];
             LoadOtherDm();
