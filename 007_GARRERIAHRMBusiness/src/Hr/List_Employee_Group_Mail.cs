@@ -29,6 +29,7 @@ namespace GARRERIA.HRMBusiness.HR
             // With isempty true no query runs and only the field list is built.
             if (!isempty)
             {
+                this.day_start = DateTime.Today;
                 LoadData();
             }
             LoadFields();
