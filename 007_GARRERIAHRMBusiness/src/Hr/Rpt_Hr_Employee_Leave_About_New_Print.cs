@@ -91,7 +91,14 @@ namespace GARRERIA.HRMBusiness.HR
                     dbCommand = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(strSQL);
                 }
 
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(dbCommand, ds, tablename);
+            if (tbl_Hr_Employee_Leave_About_New != null)
+            {
+                DataTable copy = tbl_Hr_Employee_Leave_About_New.Copy();
+                copy.TableName = tablename;
+                ds.Tables.Add(copy);
+            }
+            else
+                ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(dbCommand, ds, tablename);
             // The parameter is reassigned here, so the field tbl_Hr_Employee_Leave_About_New keeps
             // whatever the constructor passed in; the report reads from ds, not from that field.
             tbl_Hr_Employee_Leave_About_New = ds.Tables[tablename];
