@@ -151,10 +151,10 @@ namespace GARRERIA.HRMBusiness.HR
             // Convert.ToInt16 throws if the value is not numeric.
             DateTime reportDate = new DateTime(GARRERIAMain.WorkingYear, Convert.ToInt16(GARRERIAMain.SystemVars["MONTH_START"]), 01);
 
-            // Rows[0] is read without a count check, so an empty leave table throws here before
-            // the summary query runs.
+            // With no leave row the report date stands in for the leave date, so the summary
+            // query still runs.
             SQLString = "EXEC Hr_Rpt_Employee_Leave @ReportDate = '" + reportDate.ToString(GARRERIA.Base.Constant.DateTimeFormat)
-                + "', @LeaveDate = '" + Convert.ToDateTime(tbl_Hr_Employee_Leave_About.Rows[0]["LEAVE_DATE"]).ToString(GARRERIA.Base.Constant.DateTimeFormat)
+                + "', @LeaveDate = '" + (drTemp != null ? Convert.ToDateTime(drTemp["LEAVE_DATE"]) : reportDate).ToString(GARRERIA.Base.Constant.DateTimeFormat)
                 + "', @DayStart = " + GARRERIAMain.BuildParameterName("DayStart")
                 + ", @DayEnd = " + GARRERIAMain.BuildParameterName("DayEnd")
                 + ", @OrganizationFilter = " + GARRERIAMain.DbMain.BuildParameterName("OrganizationFilter")
