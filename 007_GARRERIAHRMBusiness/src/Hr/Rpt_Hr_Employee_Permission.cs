@@ -61,7 +61,7 @@ namespace GARRERIA.HRMBusiness.HR
         {
             string strSql = "GetDisplayEmployeePermission";
 
-            this._dbCommandDataSource = this.GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
+            this._dbCommandDataSource = this.GARRERIAMain.DbMain.GetStoredProcCommand(strSql);
 
             // The resolved window is written back to the fields so the "_YEAR" and "_EMP_NAME"
             // header parameters show the same dates the query used.
