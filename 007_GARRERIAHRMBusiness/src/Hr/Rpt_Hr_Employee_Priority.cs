@@ -79,7 +79,7 @@ namespace GARRERIA.HRMBusiness.HR
                 dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(sqltxt);
                 // The parameter is added on both paths, including when the key is empty and the
                 // text holds no filter.
-                GARRERIAMain.DbMain.AddInParameter(dbCommand, Fields.PRIORITY_PROCEED, DbType.String, this.prarecid);
+                GARRERIAMain.DbMain.AddInParameter(dbCommand, "@REC_ID", DbType.String, this.prarecid);
                 GARRERIAMain.DbMain.LoadDataSet(dbCommand, this.dsReport, tablename);
             }
             return;
