@@ -24,7 +24,7 @@ namespace GARRERIA.HRMBusiness.HR
         /// </summary>
         public Status_Hr_Require(GARRERIAMain ftsmain, bool isEmpty) : base(ftsmain, SStatus_Hr_Require.thDataTable)
         {
-            if (isEmpty) LoadData();
+            if (!isEmpty) LoadData();
             LoadFields();
         }
         /// <summary>
