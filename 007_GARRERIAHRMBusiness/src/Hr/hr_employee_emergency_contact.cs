@@ -260,11 +260,13 @@ namespace GARRERIA.HRMBusiness.HR
                 DataTable dtPrTable = GARRERIAMain.DbMain.LoadDataTable(cmd, TableName + "_Old");
                 foreach (DataRow row in DataTable.Rows)
                 {
-                    // Deleted rows are skipped. So are rows flagged IS_SYSTEM, either originally
-                    // or now, so system-owned contacts never reach the tax-reduction update.
-                    if (row.RowState != DataRowState.Deleted && !
+                    // Deleted rows are passed on unless they were flagged IS_SYSTEM. Rows flagged
+                    // IS_SYSTEM, either originally or now, are skipped, so system-owned contacts
+                    // never reach the tax-reduction update.
+                    if ((row.RowState == DataRowState.Deleted && !true.Equals(row["IS_SYSTEM", DataRowVersion.Original])) ||
+                        (row.RowState != DataRowState.Deleted && !
                         ((row.RowState == DataRowState.Modified && Convert.ToBoolean(row["IS_SYSTEM", DataRowVersion.Original]) == true) ||
-                        (row.RowState != DataRowState.Added && Convert.ToBoolean(row["IS_SYSTEM"]) == true)))
+                        (row.RowState != DataRowState.Added && Convert.ToBoolean(row["IS_SYSTEM"]) == true))))
 				    {
                         DataRow newRow = dtPrTable.NewRow();
                         foreach (DataColumn column in dtPrTable.Columns)
