@@ -124,7 +124,7 @@ GARRERIAMain.DbMain.LoadDataSet(cmd,this.DataSet,TableName);DataTable=DataSet.Ta
 /// "Where 1=0" loads only the table schema, which gives an empty table to add new rows to.
 /// </summary>
 public override void LoadEmptyData() {string sqlstr="Select * from Hr_Candidates_Position Where 1=0 ";System.Data.Common.DbCommand cmd=GARRERIAMain.DbMain.GetSqlStringCommand(sqlstr);if(this.DataTable!=null){this.DataTable.Clear();}
-GARRERIAMain.DbMain.LoadDataSet(cmd,this.DataSet,TableName);DataTable=DataSet.Tables[TableName];LoadOtherDm();}
+GARRERIAMain.DbMain.LoadDataSet(cmd,this.DataSet,TableName);DataTable=DataSet.Tables[TableName];LoadOtherDm();ListLevel=GARRERIA.ShareBusiness.HR.Hr_Permission_Approval.GetPermission(GARRERIAMain, GARRERIA.ShareBusiness.HR.Hr_Permission_Approval_Type.Hr_Candidates_Position);}
 /// <summary>
 /// A non-admin user sees the rows for this candidate plus every row whose Employee_ID is their own.
 /// The group check is not case-sensitive. The parameters are added even when their conditions are
@@ -132,9 +132,9 @@ GARRERIAMain.DbMain.LoadDataSet(cmd,this.DataSet,TableName);DataTable=DataSet.Ta
 /// </summary>
 public void LoadDataProfile(){String SQLstr="Select * from Hr_Candidates_Position Where 1=0 ";if (!string.IsNullOrEmpty(Candidates_ID)) {SQLstr=StringUtil.AddWhereOr(SQLstr,"Candidates_ID="+GARRERIAMain.BuildParameterName("Candidates_ID"));}
 if(!GARRERIAMain.UserInfo.UserGroupID.ToUpper().Equals("ADMINGROUP")){SQLstr =GARRERIA.ShareBusiness.Basic.StringUtil.AddWhereOr(SQLstr,"Employee_ID="+GARRERIAMain.BuildParameterName("Employee_ID"));}
-System.Data.Common.DbCommand cmd=GARRERIAMain.DbMain.GetSqlStringCommand(SQLstr);GARRERIAMain.DbMain.AddInParameter(cmd,"Candidates_ID", DbType.String, Candidates_ID);GARRERIAMain.DbMain.AddInParameter(cmd,"Employee_ID", DbType.String, GARRERIAMain.UserInfo.EmployeeId);GARRERIAMain.DbMain.AddInParameter(cmd,"Desicion_ID_Level4", DbType.String, GARRERIAMain.UserInfo.EmployeeId);GARRERIAMain.DbMain.AddInParameter(cmd,"Desicion_ID_Level5", DbType.String, GARRERIAMain.UserInfo.EmployeeId);
+System.Data.Common.DbCommand cmd=GARRERIAMain.DbMain.GetSqlStringCommand(SQLstr);if(this.DataTable!=null){this.DataTable.Clear();}GARRERIAMain.DbMain.AddInParameter(cmd,"Candidates_ID", DbType.String, Candidates_ID);GARRERIAMain.DbMain.AddInParameter(cmd,"Employee_ID", DbType.String, GARRERIAMain.UserInfo.EmployeeId);GARRERIAMain.DbMain.AddInParameter(cmd,"Desicion_ID_Level4", DbType.String, GARRERIAMain.UserInfo.EmployeeId);GARRERIAMain.DbMain.AddInParameter(cmd,"Desicion_ID_Level5", DbType.String, GARRERIAMain.UserInfo.EmployeeId);
 GARRERIAMain.DbMain.LoadDataSet(cmd,this.DataSet,TableName);DataTable=DataSet.Tables[TableName];LoadOtherDm();ListLevel=GARRERIA.ShareBusiness.HR.Hr_Permission_Approval.GetPermission(GARRERIAMain, GARRERIA.ShareBusiness.HR.Hr_Permission_Approval_Type.Hr_Candidates_Position);}
-public override DataRow AddNew() {DataRow row=base.AddNew();if(tranId!=null){if(tranId.Length>255){row["Plan_Tran_ID"]=tranId;}}
+public override DataRow AddNew() {DataRow row=base.AddNew();if(tranId!=null){if(tranId.Length>0){row["Plan_Tran_ID"]=tranId;}}
 // A new row starts at the first approval level with Status_Level1 set to New. Candidates_ID comes
 // from the property, so the property should be set before calling AddNew.
 row["Candidates_ID"]=Candidates_ID;row["Status_Level1"]=Hr_Candidates_Position_Status.New;row.EndEdit();return row;}
@@ -193,8 +193,8 @@ int i=0;foreach(DataRow row in this.DataTable.Rows){if(row.RowState==DataRowStat
                         }
                         
                     }
-                    i++;
             }
+            i++;
         }
 
         
@@ -322,7 +322,7 @@ public override void UpdateData()
                                 }
                                 else if (rows["Level"].ToString().Equals(Hr_Level_Permission_Type.Level2.ToString()))
                                 {
-                                    row["Desicion_ID_Level3"] = rows["Employee_ID"];
+                                    row["Desicion_ID_Level2"] = rows["Employee_ID"];
                                 }
                                 else if (rows["Level"].ToString().Equals(Hr_Level_Permission_Type.Level3.ToString()))
                                 {
