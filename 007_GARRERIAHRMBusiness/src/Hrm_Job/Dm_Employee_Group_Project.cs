@@ -81,7 +81,7 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
         public override void LoadEmptyData()
         {
             string sql = string.Concat("SELECT *",
-                " FROM ", TableName, " WHERE 1=1");
+                " FROM ", TableName, " WHERE 1=0");
 
             GARRERIAMain.DbMain.LoadDataSet(GARRERIAMain.DbMain.GetSqlStringCommand(sql), DataSet, TableName);
             DataTable = DataSet.Tables[TableName];
