@@ -128,13 +128,14 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
 
         public override void LoadData()
         {
-            string strSql = string.Format("{0} {1} {2} ", "SELECT *", this.GetBaseSelectQuery(), "order by GroupProjectName");
+            string strSql = string.Format("{0} {1} ", "SELECT *", this.GetBaseSelectQuery());
             if (IsPrOrganizationFilter)
             {
                 // The filter text begins with " AND "; it is turned into " WHERE " because the
                 // base query has no WHERE clause.
                 strSql = string.Format("{0}{1}", strSql, GetPrOrganizationFilter().Replace(" AND ", " WHERE "));
             }
+            strSql = string.Format("{0} {1} ", strSql, "order by GroupProjectName");
             DbCommand tempCommand = ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(strSql);
             if (base.DataTable != null)
             {
