@@ -95,6 +95,9 @@ FROM Hrm_Job_Class AS T1";
             // The always-false condition loads just the table schema with no rows, giving an empty
             // table for new entries.
             string _sql = @"SELECT T1.* FROM Hrm_Job_Class AS T1 WHERE 1 <> 1";
+            if (DataTable != null)
+                DataTable.Clear();
+
             (GARRERIAMain as GARRERIAMainBase).DbMain.LoadDataSet((GARRERIAMain as GARRERIAMainBase).DbMain.GetSqlStringCommand(_sql), DataSet, TableName);
             DataTable = DataSet.Tables[TableName];
             LoadOtherDm();
