@@ -619,17 +619,17 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
         /// <summary>
         /// Chuyển hàng giữa 2 bồn (1)
         /// </summary>
-        public const string DG_TANK_TRANS1 = "DG_TANK_TRANS";
+        public const string DG_TANK_TRANS1 = "DG_TANK_TRANS1";
 
         /// <summary>
         /// Chuyển hàng giữa 2 bồn (2)
         /// </summary>
-        public const string DG_TANK_TRANS2 = "DG_TANK_TRANS";
+        public const string DG_TANK_TRANS2 = "DG_TANK_TRANS2";
 
         /// <summary>
         /// Chuyển hàng giữa 2 bồn (3)
         /// </summary>
-        public const string DG_TANK_TRANS3 = "DG_TANK_TRANS";
+        public const string DG_TANK_TRANS3 = "DG_TANK_TRANS3";
 
         /// <summary>
         /// Công ích
