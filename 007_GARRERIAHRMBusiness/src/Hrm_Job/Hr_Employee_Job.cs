@@ -225,10 +225,10 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
                                 // Nothing is written to the database here.
                                 _row = this.AddNew();
 
-                                // Without an HR_Org_Structure table loaded, pr_key is blanked.
+                                // Without an HR_Org_Structure table loaded, pr_key gets a new key.
                                 // With the table present but no row whose parent_id matches the
                                 // source job_id, pr_key keeps whatever AddNew gave it.
-                                if (this.DataSet.Tables.IndexOf("HR_Org_Structure") < 0) _row["pr_key"] = string.Empty;
+                                if (this.DataSet.Tables.IndexOf("HR_Org_Structure") < 0) _row["pr_key"] = Guid.NewGuid();
                                 else
                                 {
                                     DataRow[] _rows = this.DataSet.Tables["HR_Org_Structure"].Select(
@@ -319,12 +319,12 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
                     @"select sum(Total_Culmulative) as Total_Culmulative, sum(Month_Plan) as Month_Plan FROM 
                         (select isnull(sum(a.[plan_no]),0) as Total_Culmulative, 0 as Month_Plan from Hr_Plan_Year_Child a 
 	                        where job_id=@job_id and from_period<=(select max(period_no) from hr_plan_year) and (select max(period_no) from hr_plan_year)<=to_period  and is_layoff = 0
-	                        UNION
+	                        UNION ALL
 	                        select 0 as Total_Culmulative, isnull(sum([plan_no]) ,0) as Month_Plan from Hr_Plan_Year_Child a 
 	                        where job_id=@job_id and (select max(period_no) from hr_plan_year)= case when a.periodicity = N'Quý' then (case when len(from_period) = 1 then 1 else 2 end)
 						        when a.periodicity = N'Tháng' then from_period end			
 	                        and a.is_layoff = 0) as hr_plan
-                        union
+                        union all
                         select [plan_no] as Total_Culmulative, 0 as Month_Plan from Hr_Plan_AdHoc where job_id=@job_id and requisition_date<=getdate() 
                         and (select max(period_no) from hr_plan_year)=case when quarter = N'Q1' OR quarter = N'Q2'  OR quarter = N'Q3' OR quarter = N'Q4'
                                      then 2
