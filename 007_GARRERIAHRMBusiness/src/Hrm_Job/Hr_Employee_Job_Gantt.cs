@@ -111,25 +111,21 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
 		public override void LoadData()
 		{
 			string text = "[GARRERIA].[HR_SP0046] @CONDITION='ALL'";
-			if (this.pr_key == null || this.pr_key.Equals(string.Empty))
+			string filter = "*";
+			bool noKey = this.pr_key == null || this.pr_key.Equals(string.Empty);
+			if (noKey)
 			{
 				text = string.Concat(new string[]
 				{
 					text,
 					", @LEVEL=",
-					this.job_id,
+					base.GARRERIAMain.BuildParameterName("LEVEL"),
 					", @BASELINE_ID=",
-					this.job_id_reference,
-					", @FILTER_CONDITION="
+					base.GARRERIAMain.BuildParameterName("BASELINE_ID")
 				});
 				if (this.Condittion.Length > 0)
 				{
-					text = string.Concat(new string[]
-					{
-						text,
-						";",
-						this.Condittion
-					});
+					filter = this.Condittion;
 				}
 			}
 			else
@@ -138,16 +134,22 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
 				{
 					text,
 					",@LEVEL=",
-					this.pr_key,
-					", @FILTER_CONDITION="
+					base.GARRERIAMain.BuildParameterName("LEVEL")
 				});
 			}
 			text = string.Concat(new string[]
 			{
 				text,
-				",@FILTER_CONDITION=*"
+				",@FILTER_CONDITION=",
+				base.GARRERIAMain.BuildParameterName("FILTER_CONDITION")
 			});
 			DbCommand sqlStringCommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(text);
+			base.GARRERIAMain.DbMain.AddInParameter(sqlStringCommand, "LEVEL", DbType.String, noKey ? this.job_id : this.pr_key);
+			if (noKey)
+			{
+				base.GARRERIAMain.DbMain.AddInParameter(sqlStringCommand, "BASELINE_ID", DbType.String, this.job_id_reference);
+			}
+			base.GARRERIAMain.DbMain.AddInParameter(sqlStringCommand, "FILTER_CONDITION", DbType.String, filter);
 			if (base.DataTable != null)
 			{
 				base.DataTable.Clear();
