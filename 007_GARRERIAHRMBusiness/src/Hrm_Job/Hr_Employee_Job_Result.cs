@@ -136,8 +136,8 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
                     DateTime worksat = Convert.ToDateTime(dr[DEFINE.SO_JOB_PLAN_F_WORK_AT]);
 
                     DateTime newstart = new DateTime(worksat.Year, worksat.Month, DEFINE.NUMBER_ONE);
-                    DateTime workingend = worksat.AddMonths(DEFINE.NUMBER_ONE);
-                    DateTime newend = workingend.AddDays(-worksat.Day);
+                    DateTime workingend = newstart.AddMonths(DEFINE.NUMBER_ONE);
+                    DateTime newend = workingend.AddDays(-newstart.Day);
 
                     string filter = DEFINE.HR_EMPLOYEE_JOB_RESULT_SELECT_EMPLOYEE_ID + this.employee_id
                         + DEFINE.HR_EMPLOYEE_JOB_RESULT_SELECT_WORKING_DAY + Functions.ParseDate(newstart)
