@@ -163,7 +163,7 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
                     string[] filler_str = new string[6];
                     filler_str[0] = condition;
                     filler_str[1] = "@_employee_id";
-                    filler_str[2] = job_id;
+                    filler_str[2] = EscapeSql(employee_id);
                     filler_str[3] = "jb.salesman_id";
                     filler_str[4] = EscapeSql(job_id_reference);
                     filler_str[5] = "jb.job_id";
@@ -179,7 +179,13 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
                 }
                 else if (!string.IsNullOrEmpty(job_id_str))
                 {
-                    condition = condition + "jb.job_id IN  (@_jobId) AND ";
+                    string[] job_ids = job_id_str.Split(',');
+                    string[] job_params = new string[job_ids.Length];
+                    for (int i = 0; i < job_ids.Length; i++)
+                    {
+                        job_params[i] = "@_jobId" + i;
+                    }
+                    condition = condition + "jb.job_id IN  (" + string.Join(",", job_params) + ") ";
                 }
                 if (Condittion.Length > 0)
                 {
@@ -188,14 +194,22 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
             }
             else
             {
-                condition = condition + "@@@ Where 1=1" + EscapeSql(pr_key) + "jb.job_id";
+                condition = condition + "@@@ Where 1=1 AND jb.job_id=@_prKey ";
             }
 
             condition = condition + "Order By  ts.sort asc,jb.job_date desc";
             DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(condition);
             if (!string.IsNullOrEmpty(job_id_str))
             {
-                GARRERIAMain.DbMain.AddInParameter(cmd, "@_jobId", DbType.String, job_id_str);
+                string[] job_ids = job_id_str.Split(',');
+                for (int i = 0; i < job_ids.Length; i++)
+                {
+                    GARRERIAMain.DbMain.AddInParameter(cmd, "@_jobId" + i, DbType.String, job_ids[i].Trim());
+                }
+            }
+            if (!string.IsNullOrEmpty(pr_key))
+            {
+                GARRERIAMain.DbMain.AddInParameter(cmd, "@_prKey", DbType.String, pr_key);
             }
             if (DataTable != null)
             {
@@ -232,7 +246,7 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
             }
             DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(condition);
             GARRERIAMain.DbMain.AddInParameter(cmd, IdField, IdFieldType, idvalue);
-            GARRERIAMain.DbMain.AddInParameter(cmd, "@_idValue", DbType.String, GARRERIAMain.GetStringValue(IdField));
+            GARRERIAMain.DbMain.AddInParameter(cmd, "@_idValue", IdFieldType, idvalue);
             GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, TableName);
             DataTable = DataSet.Tables[TableName];
         }
@@ -242,10 +256,14 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
         /// </summary>
         public DataTable So_Plan(string job_id)
         {
-            object obj_count_w = GARRERIAMain.DBFTSERP.ExecuteScalar(GARRERIAMain.DBFTSERP.GetSqlStringCommand("SELECT  COUNT(*) count_w from So_Plan_Widthin wd " +
-                                                                                        "WHERE wd.so_plan_id=(SELECT TOP 1 so_plan_id FROM So_Plan_So_Job Where so_job_id ='@id')"));
-            object obj_count_h = GARRERIAMain.DBFTSERP.ExecuteScalar(GARRERIAMain.DBFTSERP.GetSqlStringCommand("SELECT  COUNT(*) count_w from So_Plan_Widthin wd " +
-                                                                                        "WHERE wd.so_plan_id=(SELECT TOP 1 so_plan_id FROM So_Plan_So_Job Where so_job_id ='@id')"));
+            DbCommand cmd_count_w = GARRERIAMain.DBFTSERP.GetSqlStringCommand("SELECT  COUNT(*) count_w from So_Plan_Widthin wd " +
+                                                                                        "WHERE wd.so_plan_id=(SELECT TOP 1 so_plan_id FROM So_Plan_So_Job Where so_job_id =@id)");
+            GARRERIAMain.DBFTSERP.AddInParameter(cmd_count_w, "id", DbType.String, job_id);
+            object obj_count_w = GARRERIAMain.DBFTSERP.ExecuteScalar(cmd_count_w);
+            DbCommand cmd_count_h = GARRERIAMain.DBFTSERP.GetSqlStringCommand("SELECT  COUNT(*) count_w from So_Plan_Widthin wd " +
+                                                                                        "WHERE wd.so_plan_id=(SELECT TOP 1 so_plan_id FROM So_Plan_So_Job Where so_job_id =@id)");
+            GARRERIAMain.DBFTSERP.AddInParameter(cmd_count_h, "id", DbType.String, job_id);
+            object obj_count_h = GARRERIAMain.DBFTSERP.ExecuteScalar(cmd_count_h);
 
             string[] v_colllection = { "Select  da.count_w,db.count_h,dc.count_slit,dd.count_sheet,de.count_split,df.count_xsheet from (Select Top 1 so_job_id from So_Plan_So_Job Where so_job_id='",
                                        EscapeSql(job_id),
