@@ -142,8 +142,8 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
                 // Lists every role type (KD, TK, SX, GS, QS) that has no row yet for this
                 // job_id/job_id_reference pair, and carries over contact, supplier, requester and
                 // sale manager from the row whose job_id equals job_id_reference. If several such
-                // rows share a role type, the LEFT JOIN yields one result per row, and one new
-                // assignment is added for each.
+                // rows share a role type, only one of them is taken, so each missing role gives
+                // one new assignment.
                 String[] paramameter = new String[]
                 {
                     "SELECT j.job_type_id, j.job_name, o.sale_manager_id, o.contact_employee_id, o.contact_employee_code, o.supplier_id, o.requester_id"
@@ -168,7 +168,8 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
                     "' AS job_type_id, N'",
                     Job_Mapping.GetName(GARRERIAMain, Job_Mapping.QS),
                     "' AS job_name) j"
-                    + " LEFT JOIN Hr_Employee_Job_Task o ON o.job_type_id = j.job_type_id AND o.job_id = @job_id_reference"
+                    + " OUTER APPLY (SELECT TOP 1 x.sale_manager_id, x.contact_employee_id, x.contact_employee_code, x.supplier_id, x.requester_id"
+                    + " FROM Hr_Employee_Job_Task x WHERE x.job_type_id = j.job_type_id AND x.job_id = @job_id_reference) o"
                     + " WHERE NOT EXISTS (SELECT 1 FROM Hr_Employee_Job_Task t WHERE t.job_type_id = j.job_type_id"
                     + " AND t.job_id = @job_id AND t.job_id_reference = @job_id_reference)"
                 };
@@ -424,8 +425,8 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
             // Empty parts from leading, trailing or doubled '&' are dropped before lookup.
             string[] orgid = OrgidAll.Split('&').Where(x => !string.IsNullOrEmpty(x)).ToArray();
             // Keys start with "CATMU", but GetOrgDBFTSERP removes every "CATMU" from the path
-            // before this split, so a split part can match only if it still has exactly a key's
-            // text.
+            // before this split, so a split part is matched against each key with "CATMU"
+            // removed the same way.
             Dictionary<string, string> DicCls = new Dictionary<string, string>
                 {
                     {"CATMU-CAT24-CAT132-2","BOT"},
@@ -436,9 +437,10 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
 
             foreach (var org in orgid)
             {
-                if (DicCls.ContainsKey(org))
+                string key = DicCls.Keys.FirstOrDefault(k => k.Replace("CATMU", "") == org);
+                if (key != null)
                 {
-                    classes.Add(DicCls[org]);
+                    classes.Add(DicCls[key]);
                 }
             }
 
