@@ -178,7 +178,7 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
             newrow["ExpectStartDate"] = new DateTime(dNow.Year, dNow.Month, dNow.Day, 8, 0, 0);
             newrow["ExpectEndDate"] = new DateTime(dNow.Year, dNow.Month, dNow.Day, 17, 0, 0);
             newrow["Job_Priority_Level"] = Job_Priority_Level.LOW;
-            newrow["Finish_Percentage"] = 70;
+            newrow["Finish_Percentage"] = 0;
             return newrow;
         }
 
