@@ -165,7 +165,7 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
                     // any rows whose ParentTaskID is that id, so child tasks are removed with
                     // their parent.
                     DataRow[] arrayDr2 = hr_Employee_Task_Assign_Gantt.DataTable.Select
-                        (string.Format("({0}='{1}' or ParentTaskID='{2}')", dr["ResourceID", DataRowVersion.Original], id, id));
+                        (string.Format("({0}='{1}' or ParentTaskID='{2}')", this.hr_Employee_Task_Assign_Gantt.IdField, id, id));
                     if (arrayDr2.Length > 0)
                     {
                         foreach (DataRow dr2 in arrayDr2)
