@@ -59,6 +59,7 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
                 {
                     send_mail = new GARRERIA.ShareBusiness.HR.Sys_SendMail(GARRERIAMain, to, Subj, Content);
                 }
+                string CcInput = Cc;
                 foreach (DataRow dtrow in dtb.Rows)
                 {
 
@@ -73,7 +74,7 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
                     mail_list = mail_list.Where(x => !string.IsNullOrEmpty(x)).Distinct().ToArray();
 
                     to = string.Join(";", mail_list);
-                    Cc = string.IsNullOrEmpty(Cc) ? dtrow["Email"].ToString() : Cc;
+                    Cc = string.IsNullOrEmpty(CcInput) ? dtrow["Email"].ToString() : CcInput;
                     Cc = GARRERIA.Base.Utilities.Functions.BuildString(Cc, ";", MailEmployee);
                     Cc = GARRERIA.Base.Utilities.Functions.BuildString(";", Cc, ";");
                     foreach (var mail in mail_list)
