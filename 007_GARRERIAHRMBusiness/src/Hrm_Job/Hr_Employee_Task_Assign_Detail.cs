@@ -218,7 +218,7 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
             DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(SqlString);
             // The key comes from listFrKey, not frkey, so set it before calling LoadData. The
             // constructors call LoadData while listFrKey is still empty.
-            GARRERIAMain.DbMain.AddInParameter(dbCommand, "fr_key", DbType.String, listFrKey);
+            GARRERIAMain.DbMain.AddInParameter(dbCommand, "fr_key", DbType.String, string.IsNullOrEmpty(listFrKey) ? (object)DBNull.Value : listFrKey);
             if (DataTable != null)
             {
                 DataTable.Clear();
