@@ -207,11 +207,11 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
             string[] arrSqlScript = new string[]
             {
                 "(T1.EmployeeID = '", employeeId,
-                "' OR T1.UserID LIKE '%", employeeId,
-                "%' OR T1.CreatedUserID = '", employeeId,
-                "' OR T1.SupportUserID LIKE '%", employeeId,
+                "' OR T1.CreatedUserID = '", employeeId,
+                "' OR ('", employeeId, "' <> '' AND (T1.UserID LIKE '%", employeeId,
+                "%' OR T1.SupportUserID LIKE '%", employeeId,
                 "%' OR T1.ApprovedPersonal LIKE '%", employeeId,
-                "%')"
+                "%')))"
             };
             return string.Concat(arrSqlScript);
         }
@@ -343,7 +343,7 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
             {
                 " ",
                 GetSQLscript(),
-                " where ", IdField, " in (@listIdKey)"
+                " where CHARINDEX(',' + CAST(", IdField, " AS NVARCHAR(MAX)) + ',', ',' + @listIdKey + ',') > 0"
             };
             string myscript = string.Concat(arrSqlScript);
             if (DataTable != null)
