@@ -197,7 +197,7 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
                          // The filter is matched against the organization id with '|' delimiters,
                          // and dissolved organizations are left out. A null mOrganizationFilter is
                          // sent as an empty string so the parameter is never null.
-                         string strSql = "Select * from Dm_Organization where concat(Dm_Organization_Id,'|') like '%|' + @OrganizationFilter + '|%' and Is_Dissolve=0";
+                         string strSql = "Select * from Dm_Organization where concat('|',Dm_Organization_Id,'|') like '%|' + @OrganizationFilter + '|%' and Is_Dissolve=0";
                          DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
                          GARRERIAMain.DbMain.AddInParameter(cmd, "OrganizationFilter", DbType.String, mOrganizationFilter ?? string.Empty);
                          GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, "Dm_Organization");
@@ -205,7 +205,7 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
                          DataColumn[] key = new DataColumn[1];
                          // The primary key is set so that lookups by Orginazation_Id work through
                          // Rows.Find.
-                         key[0] = DataSet.Tables["Dm_Organization"].Columns["Orginazation_Id"];
+                         key[0] = DataSet.Tables["Dm_Organization"].Columns["Dm_Organization_Id"];
                          dm_table.PrimaryKey = key;
                     }
                }
@@ -383,7 +383,10 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
                // fixed Job_Code condition must stay last to close the WHERE clause.
                if (!string.IsNullOrEmpty(listJobId))
                {
-                    part1 = "Job_Tran.Prj_Job_Id in ( @Job_Main_Id ) and  ";
+                    string[] jobIdNames = new string[listJobId.Split(',').Length];
+                    for (int i = 0; i < jobIdNames.Length; i++)
+                         jobIdNames[i] = "@Job_Main_Id" + i;
+                    part1 = "Job_Tran.Prj_Job_Id in ( " + string.Join(",", jobIdNames) + " ) and  ";
                }
                if (!string.IsNullOrEmpty(employee_id))
                {
@@ -402,10 +405,15 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
                strSql = Functions.StringLeft(strSql, "where");
 
                DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
-                   // Both parameters are always added, even when their filter text is absent.
-                   // Because each is a single Int64, "in ( @... )" matches exactly one id, not a
-                   // list.
-                   GARRERIAMain.DbMain.AddInParameter(cmd, "Job_Main_Id", DbType.Int64, listJobId);
+                   // The manager parameter is always added, even when its filter text is absent.
+                   // Because it is a single Int64, "in ( @Manager_Id )" matches exactly one id, not
+                   // a list. Each job id is bound as its own parameter.
+                   if (!string.IsNullOrEmpty(listJobId))
+                   {
+                        string[] jobIds = listJobId.Split(',');
+                        for (int i = 0; i < jobIds.Length; i++)
+                             GARRERIAMain.DbMain.AddInParameter(cmd, "Job_Main_Id" + i, DbType.Int64, jobIds[i].Trim());
+                   }
                    GARRERIAMain.DbMain.AddInParameter(cmd, "Manager_Id", DbType.Int64, employee_id);
 
                // The table is cleared before reloading, so rows from an earlier load do not mix
