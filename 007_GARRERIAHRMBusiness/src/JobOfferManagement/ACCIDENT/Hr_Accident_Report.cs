@@ -117,10 +117,11 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement.ACCIDENT
         }
         private string GetSelectSql()
         {
-            // The INNER JOIN on SYS_ATTACHMENT drops reports that have no attachment row. A report
-            // with several attachments comes back once per attachment, each row with its own
-            // ATT_ID and STT. The location join picks the assignment whose start_date..end_date
-            // range covers FK_DATE, and an open end_date counts as the current time.
+            // The LEFT JOIN on SYS_ATTACHMENT keeps reports that have no attachment row, with null
+            // ATT_ID and STT. A report with several attachments comes back once, with the ATT_ID
+            // and STT of its attachment with the lowest ATT_ID. The location join picks the
+            // assignment whose start_date..end_date range covers FK_DATE, and an open end_date
+            // counts as the current time.
             string vSql =
                 @"select a.*,b.EMPLOYEE_ID,c.FULL_NAME,d.ORG_NAME, b.LOC_NAME, g.ti_li_name, g.fr_key FINGERPRINT_ID,
                         h.ACC_TYPE_NAME, j.STATUS_ACC_NAME, i.ATT_ID, i.STT FROM hr_accident_report a 
@@ -132,7 +133,8 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement.ACCIDENT
                         LEFT JOIN hr_tilocations g ON e.ti_li_id = g.ti_li_id
                         LEFT JOIN (select * from DM_ACCIDENT_TYPE WHERE isactive = 1) h ON a.TYPE_ID = h.ACC_TYPE_ID
                         LEFT JOIN hr_status_accident j ON a.STATUS_ACC_ID = j.STATUS_ACC_ID
-                        INNER JOIN SYS_ATTACHMENT i ON a.FR_KEY COLLATE utf8_unicode_ci = i.PRE_TABLE_KEY
+                        LEFT JOIN SYS_ATTACHMENT i ON a.FR_KEY COLLATE utf8_unicode_ci = i.PRE_TABLE_KEY
+                            AND i.ATT_ID = (select MIN(x.ATT_ID) from SYS_ATTACHMENT x where x.PRE_TABLE_KEY = i.PRE_TABLE_KEY)
                         WHERE a.isactive = 1";
             return vSql;
         }
