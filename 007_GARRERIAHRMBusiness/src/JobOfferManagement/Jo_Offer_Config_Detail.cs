@@ -25,7 +25,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
 		}
 
 		public Jo_Offer_Config_Detail(GARRERIA.Base.Systems.GARRERIAMain ftsmain, DataSet ds, bool isempty) :
-				base(ftsmain, "JO_OFFER_CONFIG_DETAIL")
+				base(ftsmain, ds, "JO_OFFER_CONFIG_DETAIL")
 		{
 			if(!isempty)
 			{
