@@ -308,7 +308,7 @@ GROUP BY a.Hr_Employee_ID",
                                     // The loaded record must still carry the status of this group.
                                     // A record whose status changed after the first query is
                                     // skipped here.
-                                    if (Oro_Row[Job_Tran_Config.JOB_TRAN_TYPE_ID].ToString() != item.Key) continue;
+                                    if (Oro_Row[Job_Tran_Config.JOB_TRAN_STATUS_ID].ToString() != item.Key) continue;
                                     // Picks the transactions for this record and status, highest
                                     // ORDER_NO first, so rows[0] is the latest step.
                                     var rows = job_Transaction.DataTable.Select(Job_Tran_Config.FK_COMMAND + "='" + jobTranIdtemp + "' AND " +
