@@ -33,9 +33,16 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
                 strSqls = new string[9];
                 strSqls[0] = "SELECT HRM_JOBOFFER_ORDER_DTL.HRM_JOBOFFER_ORDER_DTL_ID\r\n";
                 strSqls[0] += " ,HRM_JOBOFFER_ORDER_DTL.TRAN_STATUS\r\n";
+                strSqls[0] += " ,HRM_JOBOFFER_ORDER_DTL.HRM_JOBOFFER_ORDER_ID\r\n";
+                strSqls[0] += " ,HRM_JOBOFFER_ORDER_DTL.ALIAS\r\n";
+                strSqls[0] += " ,ADM_EMPLOYEE.EmployeeCode\r\n";
+                strSqls[0] += " ,HRMHiringEmployee.HRM_EMPLOYEEPROFILE_ID\r\n";
                 strSqls[0] += " FROM ";
                 strSqls[1] = TableName;
                 strSqls[2] = " TB\r\n LEFT JOIN HRM_JOBOFFER_ORDER_DTL ON HRM_JOBOFFER_ORDER_DTL.HRM_JOBOFFER_ORDER_ID = TB.HRM_JOBOFFER_ORDER_ID";
+                strSqls[2] += "\r\n LEFT JOIN HRM_JOBOFFER_ORDER ON HRM_JOBOFFER_ORDER.HRM_JOBOFFER_ORDER_ID = HRM_JOBOFFER_ORDER_DTL.HRM_JOBOFFER_ORDER_ID";
+                strSqls[2] += "\r\n LEFT JOIN ADM_EMPLOYEE ON ADM_EMPLOYEE.ADM_EMPLOYEE_ID = HRM_JOBOFFER_ORDER.ADM_EMPLOYEE_ID";
+                strSqls[2] += "\r\n LEFT JOIN HRMHiringEmployee ON HRMHiringEmployee.HRMHiringEmployee_ID = HRM_JOBOFFER_ORDER.HRMHIRINGEMPLOYEE_ID";
                 strSqls[2] += "\r\nWHERE HRM_JOBOFFER_ORDER_DTL.TRAN_STATUS IN ('";
                 // The status constants are concatenated into the IN list as literals, so they must
                 // not contain a single quote.
@@ -158,7 +165,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
                     // related profile ID, joined by commas.
                     foreach (var item0 in TemaDataTable.AsEnumerable().Select(t => t["EmployeeCode"].ToString()).Distinct().ToList())
                     {
-                        var getListEmployeeChecked = TemaDataTable.AsEnumerable().Where(t => t["EmployeeCode"].ToString() == item0).Select(t => t["HRM_EMPLOYEEPROFILE_ID"].ToString()).ToList();
+                        var getListEmployeeChecked = TemaDataTable.AsEnumerable().Where(t => t["EmployeeCode"].ToString() == item0 && t["TEMPLATE"].ToString() == Convert.ToString(TemplateService.template_checked)).Select(t => t["HRM_EMPLOYEEPROFILE_ID"].ToString()).ToList();
                         if (getListEmployeeChecked.Count > 0)
                         {
                             // The sent flag is written only when SendEmail_Service returns true,
@@ -176,7 +183,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
                             }
                         }
 
-                        var getListEmployeeCancel = TemaDataTable.AsEnumerable().Where(t => t["EmployeeCode"].ToString() == item0).Select(t => t["HRM_EMPLOYEEPROFILE_ID"].ToString()).ToList();
+                        var getListEmployeeCancel = TemaDataTable.AsEnumerable().Where(t => t["EmployeeCode"].ToString() == item0 && t["TEMPLATE"].ToString() == Convert.ToString(TemplateService.template_canceled)).Select(t => t["HRM_EMPLOYEEPROFILE_ID"].ToString()).ToList();
                         if (getListEmployeeCancel.Count > 0)
                         {
                             if (SendEmail_Service(ftsmain, TableName, string.Join(",", getListEmployeeCancel), item0, getListEmployeeModified, job_tran_temp_mail, job_tran_id, TemplateService.template_canceled))
