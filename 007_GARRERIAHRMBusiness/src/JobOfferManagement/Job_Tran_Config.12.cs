@@ -121,9 +121,8 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
                         ex.Message
                         ));
                 }
-                // A failed send falls through to the final return true, so callers cannot tell it
-                // from success.
-                if (isSend) return true;
+                // A failed send returns false, so callers can tell it from success.
+                return isSend;
             }
             else
             {
