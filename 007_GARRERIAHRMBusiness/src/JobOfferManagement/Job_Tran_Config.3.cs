@@ -189,7 +189,7 @@ UNION ALL
             mCons[MEnumCollection.Condition.DisplayValue] = pr_organization_id;
             string query = MEnum.StringConditionTypeFormat(mCons);
             object rst = GarreriaMain.DbMain.ExecuteScalar(GarreriaMain.DbMain.GetSqlStringCommand(query));
-            rst = rst == null ? "0" : rst;
+            rst = rst == null ? (object)false : rst;
             return Convert.ToBoolean(rst);
         }
 
