@@ -177,7 +177,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
                     _job_step.listPrOrg = string.Join("','", DataTableExtensions.AsEnumerable(dm_OrgConfig).Select(a => a.Field<string>(Code.ORG_L5_KID) ?? a.Field<string>(Code.ORG_L4_KID) ?? a.Field<string>(Code.ORG_L3_KID)).Distinct().ToList());
                 }
                 else
-                    _job_step.listPrOrg = Functions.Replace(_job_step.listPrOrg, "','", string.Join("','", DataTableExtensions.AsEnumerable(dm_OrgConfig).Select(a => a.Field<string>(Code.ORG_L5_KID) ?? a.Field<string>(Code.ORG_L4_KID) ?? a.Field<string>(Code.ORG_L3_KID)).Distinct().ToList()));
+                    _job_step.listPrOrg = _job_step.listPrOrg + "','" + string.Join("','", DataTableExtensions.AsEnumerable(dm_OrgConfig).Select(a => a.Field<string>(Code.ORG_L5_KID) ?? a.Field<string>(Code.ORG_L4_KID) ?? a.Field<string>(Code.ORG_L3_KID)).Distinct().ToList());
 
                 foreach (DataRow dt2 in dm_OrgConfig.Rows)
                 {
