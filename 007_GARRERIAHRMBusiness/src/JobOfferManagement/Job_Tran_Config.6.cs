@@ -122,9 +122,9 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
                     }
                     else
                     {
-                        var arr = ret.Split(new char[] { ',' }).Where(c => (c.Trim().StartsWith("-"))).ToArray();
-                        // The filter keeps only entries starting with "-", and the match is exact
-                        // with no trimming, so a status padded with spaces is never found.
+                        var arr = ret.Split(new char[] { ',' }).Select(c => c.Trim()).Where(c => (c.StartsWith("-")) == false).ToArray();
+                        // The filter drops entries starting with "-" and trims the rest before
+                        // the exact match.
                         // Statuses not listed suppress the CC list entirely.
                         if (Array.IndexOf(arr, job_tran_status_id) != -1 )
                         {
