@@ -29,10 +29,11 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
                 {
                     if (!string.IsNullOrEmpty(ListKey) && StepEmail >= 0)
                     {
-                        string SQL_CMD = @"UPDATE TableName
+                        string SQL_CMD = @"DECLARE @sql nvarchar(max) = N'UPDATE ' + QUOTENAME(@Schema) + N'.' + QUOTENAME(@TableName) + N'
                                         SET IsSentMail = 1,
                                         StepEmailUser = @StepEmail
-                                        where KeyField in (select * from GARRERIA_SplitString(@List,','))";
+                                        where ' + QUOTENAME(@KeyField) + N' in (select * from GARRERIA_SplitString(@List,'',''))';
+                                        EXEC sp_executesql @sql, N'@StepEmail int, @List nvarchar(max)', @StepEmail = @StepEmail, @List = @List;";
                         DbCommand dbCommand = ((GARRERIAMainBase)ftsmain).DbMain.GetSqlStringCommand(SQL_CMD);
                         dbCommand.CommandType = System.Data.CommandType.Text;
                         DbParameter ps = dbCommand.CreateParameter();
@@ -130,7 +131,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
                             // eligible for the next pass.
                             if (sendmail == true)
                             {
-                                SetIsSendMail_Service(ftsmain, TableName, "KeyField", strLoginID, nStepEmailUser);
+                                SetIsSendMail_Service(ftsmain, TableName, "KeyField", lstKeyField_Cancel[i], nStepEmailUser);
                             }
                         }
                     }
@@ -215,9 +216,9 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
 
                                                 if (sendmail == true)
                                                 {
-                                                    // The step stored is i, the step just notified. Only
+                                                    // The step stored is i + 1, the step just notified. Only
                                                     // a successful send advances it.
-                                                    SetIsSendMail_Service(ftsmain, TableName, "KeyField", strUserID, i);
+                                                    SetIsSendMail_Service(ftsmain, TableName, "KeyField", itemTempKeyFiled, i + 1);
                                                 }
                                             }
 
