@@ -166,13 +166,13 @@ where job.job_no in (",
                     foreach (string jobOid in dtTemp.AsEnumerable().Select(datarow => Functions.PopulateString(datarow[dcJobOid.ColumnName])).Distinct().ToList())
                     {
                         List<string> CanceledEmpOid = dtTemp.AsEnumerable().Where(datarow1 => Functions.PopulateString(datarow1[dcJobOid.ColumnName]) == jobOid && datarow1[dcStatus.ColumnName].StringEqual(Job_Tran_Status.CANCEL)).Select(datarow1 => Functions.PopulateString(datarow1["Email"])).ToList();
-                        List<string> CheckedEmpOid = dtTemp.AsEnumerable().Where(datarow2 => Functions.PopulateString(datarow2[dcJobOid.ColumnName]) == jobOid && datarow2[dcStatus.ColumnName].StringEqual(Job_Tran_Status.CHECKED)).Select(datarow2 => Functions.PopulateString(datarow2["Email"])).ToList();
+                        List<string> CheckedEmpOid = dtTemp.AsEnumerable().Where(datarow2 => Functions.PopulateString(datarow2[dcJobOid.ColumnName]) == jobOid && datarow2[dcStatus.ColumnName].StringEqual(Job_Tran_Status.CHECK)).Select(datarow2 => Functions.PopulateString(datarow2["Email"])).ToList();
 
                         if (CanceledEmpOid.Count > 0)
                         {
                             // Rows are marked only after the send reports success. Failed sends
                             // leave them unmarked for a later run.
-                            if (SendEmail_Service(ftsmain, TableName, string.Join(",", CanceledEmpOid), jobOid, dtEmployeeInfo, job_tran_temp_mail, job_tran_id, temSrv.template_checked))
+                            if (SendEmail_Service(ftsmain, TableName, string.Join(",", CanceledEmpOid), jobOid, dtEmployeeInfo, job_tran_temp_mail, job_tran_id, temSrv.template_canceled))
                             {
                                 //Send Email success update is_send_mail
                                 foreach (string empOid in CanceledEmpOid)
@@ -187,7 +187,7 @@ where job.job_no in (",
                         }
                         if (CheckedEmpOid.Count > 0)
                         {
-                            if (SendEmail_Service(ftsmain, TableName, string.Join(",", CheckedEmpOid), jobOid, dtEmployeeInfo, job_tran_temp_mail, job_tran_id, temSrv.template_canceled))
+                            if (SendEmail_Service(ftsmain, TableName, string.Join(",", CheckedEmpOid), jobOid, dtEmployeeInfo, job_tran_temp_mail, job_tran_id, temSrv.template_checked))
                             {
                                 foreach (string iPOID in CheckedEmpOid)
                                 {
