@@ -161,7 +161,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
 						var itemEmployee = item;
 
 						var emailNames = dtListTable.AsEnumerable()
-							.Where(w => w.Field<string>("Order") == itemEmployee)
+							.Where(w => w.Field<string>("Order") == itemEmployee && w.Field<string>("Template") == template.template_checked)
 							.Select(s => s.Field<string>("Name")).ToList();
 
 						if (emailNames.Count > 0)
@@ -181,10 +181,10 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
 							}
 						}
 
-						// This repeats the same selection as emailNames, so the same names are
-						// sent again with the canceled template and marked again.
+						// This selects the names queued with the canceled template for this
+						// Order.
 						var inEmailname = dtListTable.AsEnumerable()
-							.Where(w => w.Field<string>("Order") == itemEmployee)
+							.Where(w => w.Field<string>("Order") == itemEmployee && w.Field<string>("Template") == template.template_canceled)
 							.Select(s => s.Field<string>("Name")).ToList();
 
 						if (inEmailname.Count > 0)
