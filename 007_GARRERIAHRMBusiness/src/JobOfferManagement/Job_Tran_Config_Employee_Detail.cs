@@ -159,7 +159,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
                     // Counts the active rows for this employee in this step, so the value is 0
                     // when the employee is inactive or absent and can exceed 1 if the employee is
                     // listed twice.
-                    var rows_count = dataEmployee.Select($"Is_Active = 1 and Job_Tran_Id='{Job_Tran_Id}' and Job_Tran_Config_Id = '{item["Job_Tran_Config_Id"]}' and Step_Employee_Id='{item["Step_Employee_Id"]}' and Employee_Id = '{r["Employee_Id"]}'").Count();
+                    var rows_count = dataEmployee.Select($"Is_Active = true and Job_Tran_Id='{Job_Tran_Id}' and Job_Tran_Config_Id = '{item["Job_Tran_Config_Id"]}' and Step_Employee_Id='{item["Step_Employee_Id"]}' and Employee_Id = '{r["Employee_Id"]}'").Count();
                     r["Step_Employee_Active"] = rows_count;
                 }
             }
