@@ -1565,10 +1565,10 @@ namespace GARRERIA.HRMBusiness.HR
                                                                     }
                                                                 }
                                                             }
-                                                            // With no recipient, the collected text for this row
-                                                            // is dropped, and the loop moves on to the next
-                                                            // employee of the same unit.
-                                                            if (To_address.Count == (int)SystemType.Global_Const_Zero)
+                                                            // With no recipient and SMS off, the collected text
+                                                            // for this row is dropped, and the loop moves on to
+                                                            // the next employee of the same unit.
+                                                            if (To_address.Count == (int)SystemType.Global_Const_Zero && !Convert.ToBoolean(dataRow["Pop_Up"]))
                                                             {
                                                                 check_employee_status_rela = string.Empty;
                                                                 continue;
@@ -1633,6 +1633,7 @@ namespace GARRERIA.HRMBusiness.HR
                                                                     }
                                                                 }
                                                             }
+                                                            if (To_address.Count > (int)SystemType.Global_Const_Zero)
                                                             try
                                                             {
                                                                 // This email step matches the first pass, but sends
