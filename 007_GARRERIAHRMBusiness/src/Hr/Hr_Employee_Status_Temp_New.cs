@@ -285,8 +285,7 @@ namespace GARRERIA.HRMBusiness.HR
         }
 
         /// <summary>
-        /// Builds a draft row that mirrors an edit to the given source row. It returns the source
-        /// row, not the draft that was built.
+        /// Builds a draft row that mirrors an edit to the given source row and returns that draft.
         /// </summary>
         public override DataRow AddNew(DataRow row)
         {
@@ -332,7 +331,7 @@ namespace GARRERIA.HRMBusiness.HR
             add.EndEdit();
             // The day counter moves on for every source state, even when DATE_TO was not set.
             this.dtNextRecord = this.dtNextRecord.AddDays(1.0);
-            return row;
+            return add;
         }
 
         /// <summary>
