@@ -25,9 +25,9 @@ namespace GARRERIA.HRMBusiness.TR
         }
 
         /// <summary>
-        /// The ds argument is never used here; the base keeps its own DataSet.
+        /// The table is kept in the given ds, so the caller sees the rows there.
         /// </summary>
-        public Rq_Advance_Payment_Detail(GARRERIAMain ftsmain, DataSet ds,bool isempty) : base(ftsmain, "Rq_Advance_Payment_Detail")
+        public Rq_Advance_Payment_Detail(GARRERIAMain ftsmain, DataSet ds,bool isempty) : base(ftsmain, ds, "Rq_Advance_Payment_Detail")
         {
             if (!isempty)
             {
