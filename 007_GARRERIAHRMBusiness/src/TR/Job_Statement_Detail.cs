@@ -19,7 +19,7 @@ namespace GARRERIA.HRMBusiness.TR
             LoadFields();
         }
         public Job_Statement_Detail(GARRERIAMain ftsmain, DataSet ds, bool isempty)
-            : base(ftsmain, "tbJob_Statement_Detail")
+            : base(ftsmain, ds, "tbJob_Statement_Detail")
         {
             // When isempty is true no query runs and only the field list is built.
             if (!isempty)
