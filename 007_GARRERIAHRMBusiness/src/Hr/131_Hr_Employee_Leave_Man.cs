@@ -20,7 +20,7 @@ namespace GARRERIA.HRMBusiness.HR
         }
 
         public Hr_Employee_Leave_Man_Detail(GARRERIAMain ftsmain, DataSet ds, bool isempty) :
-            base(ftsmain, "Hr_Employee_Leave_Man")
+            base(ftsmain, ds, "Hr_Employee_Leave_Man")
         {
 
             // When isempty is true, no rows are read, but the fields are still registered below.
