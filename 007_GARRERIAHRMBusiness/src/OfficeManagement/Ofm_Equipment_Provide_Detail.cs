@@ -24,7 +24,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
             LoadFields();
         }
         public Ofm_Equipment_Provide_Detail(GARRERIAMain ftsmain, DataSet ds, bool isempty)
-            : base(ftsmain, "Ofm_Equipment_Provide_Detail")
+            : base(ftsmain, ds, "Ofm_Equipment_Provide_Detail")
         {
             if (!isempty)
             {
