@@ -196,8 +196,7 @@ namespace GARRERIA.HRMBusiness.Question
 
         public override void LoadEmptyData()
         {
-            // Loads every row of the table, because the filter is always true.
-            string sql = "select * from QS_TEST_RESULT  where 1=1";
+            string sql = "select * from QS_TEST_RESULT  where 1=0";
 
             this.GARRERIAMain.DbMain.LoadDataSet(this.GARRERIAMain.DbMain.GetSqlStringCommand(sql), this.DataSet, this.TableName);
 
