@@ -132,9 +132,9 @@ namespace GARRERIA.HRMBusiness.HR
                     id_contract_type = string.Empty;
                     full_name = string.Empty;
                     check_message = string.Empty;
-                    // Rows whose state is Unchanged are skipped, so only rows added or edited in
-                    // the staged table are imported.
-                    if (vdrList.RowState != DataRowState.Unchanged)
+                    // Rows whose state is Unchanged or Deleted are skipped, so only rows added or
+                    // edited in the staged table are imported.
+                    if (vdrList.RowState != DataRowState.Unchanged && vdrList.RowState != DataRowState.Deleted)
                     {
                         // Each row gets its own connection. A transaction is opened on it only in
                         // direct database mode. Otherwise an online transaction is started and
