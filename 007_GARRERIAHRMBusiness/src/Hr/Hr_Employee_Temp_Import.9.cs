@@ -84,9 +84,9 @@ namespace GARRERIA.HRMBusiness.HR
                 {
                     DataRow _rowCur = (DataRow)enrow.Current;
 
-                    // Unchanged rows were not touched since loading and are skipped. Only new or
-                    // edited staging rows are imported.
-                    if (_rowCur.RowState != DataRowState.Unchanged)
+                    // Unchanged rows were not touched since loading, and deleted rows are gone; both
+                    // are skipped. Only new or edited staging rows are imported.
+                    if (_rowCur.RowState != DataRowState.Unchanged && _rowCur.RowState != DataRowState.Deleted)
                     {
                         // Only BehaviorID 1 does any work. Any other value leaves the rows
                         // unchanged and returns 0.
