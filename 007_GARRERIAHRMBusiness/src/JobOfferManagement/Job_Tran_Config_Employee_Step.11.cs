@@ -89,16 +89,16 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
                     // department with branch, exact department without branch, then a department
                     // listed inside Department_Ids (as "-id-") with branch, then without. The
                     // first non-empty result wins, sorted by eStep.
-                    DataRow[] dr = dtDepLine.Select(string.Format("Department_Id ={0} And Level = '{1}' And Branch_Id ={2}", drtemp["Department_Id"], drtemp["Emp_Ids"], drtemp["Department_Ids"]), "eStep");
+                    DataRow[] dr = dtDepLine.Select(string.Format("Department_Id ={0} And Level = '{1}' And Branch_Id ={2}", drtemp["Department_Id"], drtemp["Emp_Level"], drtemp["Emp_Branch_Id"]), "eStep");
                     if (dr.Length <= 0)
                     {
-                        dr = dtDepLine.Select(string.Format("Department_Id ={0} And Level = '{1}'", drtemp["Department_Id"], drtemp["Emp_Ids"]), "eStep");
+                        dr = dtDepLine.Select(string.Format("Department_Id ={0} And Level = '{1}'", drtemp["Department_Id"], drtemp["Emp_Level"]), "eStep");
                         if (dr.Length <= 0)
                         {
-                            dr = dtDepLine.Select(string.Format("Department_Ids like '%-{0}-%' And Level = '{1}' And Branch_Id ={2}", drtemp["Department_Id"], drtemp["Department_Ids"], drtemp["Emp_Branch_Id"]), "eStep");
+                            dr = dtDepLine.Select(string.Format("Department_Ids like '%-{0}-%' And Level = '{1}' And Branch_Id ={2}", drtemp["Department_Id"], drtemp["Emp_Level"], drtemp["Emp_Branch_Id"]), "eStep");
                             if (dr.Length <= 0)
                             {
-                                dr = dtDepLine.Select(string.Format("Department_Ids like '%-{0}-%' And Level = '{1}'", drtemp["Department_Id"], drtemp["Department_Ids"]), "eStep");
+                                dr = dtDepLine.Select(string.Format("Department_Ids like '%-{0}-%' And Level = '{1}'", drtemp["Department_Id"], drtemp["Emp_Level"]), "eStep");
                             }
 
                         }
@@ -140,7 +140,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
                                     {
                                         DataRow dr4 = AddDataRow(dtEmpI.NewRow(), dr2);
                                         dr4["Emp_Ids"] = EmpIds;
-                                        dr4["Department_Ids"] = drtemp["Emp_Branch_Id"];
+                                        dr4["Department_Ids"] = drtemp["Department_Ids"];
                                         if (dr4.Table.Columns.Contains("Emp_Branch_Id"))
                                         {
                                             dr4["Emp_Branch_Id"] = drtemp["Emp_Branch_Id"];
@@ -270,7 +270,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
                 // view only.
                 foreach (DataRow dr44 in dtDrop.Rows)
                 {
-                    DataRow[] drx = dtEmpLeader.Select(string.Format("Employee_Code ={0} And WorkDayoff_On ='{1}'", dr44["Emp_Ids"], dr44["Department_Id"]));
+                    DataRow[] drx = dtEmpLeader.Select(string.Format("Employee_Code ={0} And WorkDayoff_On ='{1}'", dr44["Employee_Code"], dr44["WorkDayoff_On"]));
                     foreach (DataRow drs in drx)
                     {
                         DataRow dr = AddDataRow(dtd.NewRow(), drs);
@@ -315,7 +315,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
                         dtOver = dicEmpLine[EmpUnique];
                     }
 
-                    System.Data.DataRow[] drv2 = ssG.DataTable.Select(string.Format("Emp_Id ={0}  And Department_Id ={1} And Emp_Branch_Id ={2}", dr["Department_Id"], dr["Emp_Ids"], dr["Emp_Ids"]));
+                    System.Data.DataRow[] drv2 = ssG.DataTable.Select(string.Format("Emp_Id ={0}  And Department_Id ={1} And Emp_Branch_Id ={2}", dr["Emp_Ids"], dr["Department_Id"], dr["Emp_Branch_Id"]));
                     // With no stored steps for the request, the step table is built fresh from its
                     // lines.
                     if (drv2.Length == 0)
@@ -453,7 +453,8 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
                 // Stored steps are saved once, after every request has been handled.
                 ssG.UpdateData();
 
-                DataTable dtOut = ssG.DataTable.AsEnumerable().Where(e => e.Field<int>("eForm_Id") != 0).CopyToDataTable();
+                DataRow[] drOut = ssG.DataTable.AsEnumerable().Where(e => e.Field<int>("eForm_Id") != 0).ToArray();
+                DataTable dtOut = drOut.Length > 0 ? drOut.CopyToDataTable() : ssG.DataTable.Clone();
                 dtOut.TableName = DBTableName.Job_Tran_Status;
             }
             return dt;
