@@ -107,6 +107,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
                         // A null USER_TYPE_ID_1 counts with the values below 5. Together with the
                         // filter below, every row that is not deleted goes to exactly one of the
                         // two sets.
+                        if (o.RowState == DataRowState.Deleted) return false;
                         bool userType = o["USER_TYPE_ID_1"] == DBNull.Value || Convert.ToInt32(o["USER_TYPE_ID_1"]) < 5;
                         return userType && o.RowState != DataRowState.Deleted;
                     })
@@ -114,6 +115,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
                     .Select(o => new {FR_KEY_STEP = o.Key.FR_KEY_STEP, JD_ID = o.Key.JD_ID, Row = o.First() });
                 var serviceDataDel = this.DataTable.AsEnumerable()
                     .Where(o => {
+                        if (o.RowState == DataRowState.Deleted) return false;
                         bool userType = o["USER_TYPE_ID_1"] != DBNull.Value && Convert.ToInt32(o["USER_TYPE_ID_1"]) >= 5;
                         return userType && o.RowState != DataRowState.Deleted;
                     })
