@@ -236,7 +236,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
                         int Max_Step_Order = dtTranHistory.Rows.Count > 0 ? dtTranHistory.AsEnumerable().Select(infor => infor.Field<int>(Job_Tran_Config_Employee_Step_Info.step_group)).Max() : 0;
                         // Before the last step only rows with is_final_apr = "Y" are returned, and
                         // an empty table with the manager columns is returned if none match. At or
-                        // past the last step the whole step manager table is returned unfiltered.
+                        // past the last step all matching approvers of the current step are returned.
                         if (current_step_order < Max_Step_Order)
                         {
                             dt_rows_Approver = dt_rows_Approver_Check.AsEnumerable().Where(infor => infor.Field<string>(Job_Config_Type_Step_Manager_Info.is_final_apr) == "Y");
@@ -246,11 +246,11 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
                         }
                         else if (current_step_order == Max_Step_Order)
                         {
-                            dt_Approver = dt_step_Manage.Copy();
+                            dt_Approver = dt_rows_Approver_Check.Copy();
                         }
                         else
                         {
-                            dt_Approver = dt_step_Manage.Copy();
+                            dt_Approver = dt_rows_Approver_Check.Copy();
                         }
                     }
                 }
