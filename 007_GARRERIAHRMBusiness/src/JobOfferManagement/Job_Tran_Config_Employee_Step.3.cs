@@ -187,7 +187,8 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
                 {
                     // An empty recipient list is logged rather than thrown, and stt is always
                     // empty at this point.
-                    Error_Log.Logging(ftsmain, "SendEmailStep", Row["method_name"].ToString(),
+                    Error_Log.Logging(ftsmain, "SendEmailStep",
+                        Row.Table.Columns.Contains("method_name") ? Row["method_name"].ToString() : "***",
                         string.Concat(new[] {"SendTo: ", email_cc, ", Stt: ", stt, ", Title: ", title,
                             ", Cannot send email, send to is empty"}));
                 }
@@ -196,7 +197,9 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
             {
                 // Every failure is logged with whatever recipient and title were set so far;
                 // nothing is rethrown to the caller.
-                Error_Log.Logging(ftsmain, "SendEmailStep", Row["method_name"].ToString(), string.Concat(new[]
+                Error_Log.Logging(ftsmain, "SendEmailStep",
+                    Row != null && Row.Table.Columns.Contains("method_name") ? Row["method_name"].ToString() : "***",
+                    string.Concat(new[]
                 {
                     "SendTo: ", email_cc, ", Stt: ", stt, ", Title: ", title, ", Message: ", ex.Message
                 }));
