@@ -248,8 +248,8 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
 		{
 			try
 			{
-				config = new Job_Tran_Config(GARRERIAMain, true, false);
-				detail = new Job_Tran_Config_Employee_Detail(GARRERIAMain, true, false);
+				config = new Job_Tran_Config(GARRERIAMain, false, false);
+				detail = new Job_Tran_Config_Employee_Detail(GARRERIAMain, false, false);
 				foreach (DataRow r in base.DataTable.Rows)
 				{
 					// Unchanged and detached rows carry nothing to save.
