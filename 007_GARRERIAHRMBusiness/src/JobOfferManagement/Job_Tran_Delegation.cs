@@ -600,7 +600,8 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
                                                             && r.Field<bool>(Constants.FIELD_ISDELEGATE)).ToArray();
                     foreach (var delegated_row in delegatedRows)
                     {
-                        var owner_row = stepRows.FirstOrDefault(r => r.Field<string>(Constants.FIELD_STEP_EMPLOYEE_ID) == employee_id
+                        var owner_row = stepRows.FirstOrDefault(r => r.RowState != DataRowState.Deleted
+                                                                     && r.Field<string>(Constants.FIELD_STEP_EMPLOYEE_ID) == employee_id
                                                                      && CanEditAction(r.Field<string>(Constants.FIELD_STATUSKEY))
                                                                      && r.Field<int>(Constants.FIELD_STEP_NO) == Convert.ToInt32(delegated_row[Constants.FIELD_STEP_NO]));
                         if (owner_row != null)
