@@ -249,7 +249,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
                             // The first row in tb2's sort order is compared with the registering
                             // position. The position_reg_id column is preferred when present, and
                             // ed_position_id is used only when it is absent.
-                            var dr2 = tb2.Select("ed_position_id", "step_no");
+                            var dr2 = tb2.Select(string.Empty, "step_no");
                             if (dr2.Length != 0)
                             {
                                 if (Row.Table.Columns.Contains("position_reg_id"))
