@@ -239,8 +239,8 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
                     var link_prefix = GarreriaMain.SystemVars["GARRERIA_SystemLink"].ToString();
                     link_prefix = link_prefix.TrimEnd("/".ToCharArray());
                     // The "garreria_system/" prefix is replaced by the configured system link with
-                    // its trailing slash removed, so the result does not get a double slash.
-                    gmailDetail.Link = gmailDetail.Link.Replace("garreria_system/",link_prefix);
+                    // its trailing slash removed plus one slash, so the result does not get a double slash.
+                    gmailDetail.Link = gmailDetail.Link.Replace("garreria_system/",link_prefix + "/");
                     gmailDetail.Link = gmailDetail.Link.TrimStart("/".ToCharArray());
 
                     if (!string.IsNullOrEmpty(gmailDetail.Link))
