@@ -43,7 +43,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
                 new TypeFormat(){ FORMAT = "DIV_6", DATA_TYPE = "String"},
                 new TypeFormat(){ FORMAT = "DIV_7", DATA_TYPE = "String"},
                 new TypeFormat(){ FORMAT = "DIV_8", DATA_TYPE = "String"},
-                new TypeFormat(){ FORMAT = "DIV_1", DATA_TYPE = "String"},
+                new TypeFormat(){ FORMAT = "DIV_9", DATA_TYPE = "String"},
                 new TypeFormat(){ FORMAT = "DIV_10", DATA_TYPE = "String"},
                 new TypeFormat(){ FORMAT = "GROSS_SALARY", DATA_TYPE = "Decimal"},
                 new TypeFormat(){ FORMAT = "HOUSE_RENT", DATA_TYPE = "Decimal"},
@@ -111,9 +111,13 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
                 int mstartindex = mString.IndexOf("##");
                 while (lastid > mstartindex)
                 {
-                    // Moving 2 past the current "##" makes each search find the next marker, and
-                    // the loop ends once the start reaches the last "##".
-                    mstartindex = mString.IndexOf("##", mstartindex + 2);
+                    // Searching past the current code's "##COL##" finds the next code, and
+                    // the loop ends once no further complete code remains.
+                    mstartindex = mString.IndexOf("##", mString.IndexOf("##COL##", mstartindex) + 7);
+                    if (mstartindex == -1 || mString.IndexOf("##COL##", mstartindex) == -1)
+                    {
+                        break;
+                    }
                     string foldtable = mString.Substring(mString.IndexOf("##", mstartindex), mString.IndexOf("##COL##", mstartindex) + 7 - mString.IndexOf("##", mstartindex));
 
                     if (foldtable != "")
