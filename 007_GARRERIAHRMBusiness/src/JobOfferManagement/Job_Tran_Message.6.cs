@@ -406,9 +406,9 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
                     for (int i = 0; i < propertyInfos.Length; i++)
                     {
                         PropertyInfo propInfo = propertyInfos[i];
-                        // Properties whose type implements IEnumerable are left untouched, as are
-                        // read-only ones.
-                        if (!typeof(IEnumerable).IsAssignableFrom(propInfo.PropertyType))
+                        // Properties whose type implements IEnumerable, other than string, are
+                        // left untouched, as are read-only ones.
+                        if (propInfo.PropertyType == typeof(string) || !typeof(IEnumerable).IsAssignableFrom(propInfo.PropertyType))
                         {
                             if (propInfo.CanWrite)
                             {
