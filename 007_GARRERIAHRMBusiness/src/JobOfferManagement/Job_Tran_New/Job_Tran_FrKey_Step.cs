@@ -86,9 +86,9 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement.Job_Tran_New
             sbSql[0] = "Select s.*, t.NAME as JOB_TRAN_NAME,t.ID as JOB_TRAN_ID,o.FULL_NAME as EMPLOYEE_FULL_NAME,o.CODE as EMPLOYEE_CODE,p.NAME as POSITION_ITLE_NAME,pi.NAME as INTERVIEW_PERSION_NAME,c.NAME as CANDIDATE_NAME,lc.NAME as REASON_COME_NAME,sour.SOURCE as SOURCE_NAME,c2.PLACE_OF_DELIVERY from ";
             sbSql[1] = TableName;
             // Every join is a left join, so a step row stays in the result even when a linked
-            // record is missing. Joining interviewers by position can repeat a step row once per
-            // matching interviewer.
-            sbSql[2] = " s left join HRM_JOB_TRAN t on s.JOB_TRAN_ID=t.ID left join HRM_EMPLOYEE o on t.EMPLOYMENT_STATUS_ID=o.ID left join (select ID,NAME from HRM_DM_POSITION_TITLE) p on o.CAREER_TITLE_ID = p.ID left join (select ID, NAME from HRM_INTERVIEW_PERSON) pi on p.ID=pi.HRM_POSITION_TITLE_ID left join (select ID, NAME from HRM_CANDIDATE) c on s.HRM_CANDIDATE_ID=c.ID left join (select ID, NAME from HRM_DM_REASON_COME) lc on c.REASON_COME_ID=lc.ID left join (select * from HRM_DM_CANDIDATE_SOURCE) sour on sour.ID= c.CANDIDATE_SOURCE_ID left join HRM_CANDIDATE_ASSESSMENT_2 c2 on c2.CANDIDATE_ASSESSMENT_ID=s.HRM_CANDIDATE_ASSESSMENT_ID WHERE s.ID in ( select ";
+            // record is missing. Interviewers are grouped by position, so each step row appears
+            // once.
+            sbSql[2] = " s left join HRM_JOB_TRAN t on s.JOB_TRAN_ID=t.ID left join HRM_EMPLOYEE o on t.EMPLOYEE_ID=o.ID left join (select ID,NAME from HRM_DM_POSITION_TITLE) p on o.CAREER_TITLE_ID = p.ID left join (select HRM_POSITION_TITLE_ID, MIN(NAME) as NAME from HRM_INTERVIEW_PERSON group by HRM_POSITION_TITLE_ID) pi on p.ID=pi.HRM_POSITION_TITLE_ID left join (select ID, NAME from HRM_CANDIDATE) c on s.HRM_CANDIDATE_ID=c.ID left join (select ID, NAME from HRM_DM_REASON_COME) lc on c.REASON_COME_ID=lc.ID left join (select * from HRM_DM_CANDIDATE_SOURCE) sour on sour.ID= c.CANDIDATE_SOURCE_ID left join HRM_CANDIDATE_ASSESSMENT_2 c2 on c2.CANDIDATE_ASSESSMENT_ID=s.HRM_CANDIDATE_ASSESSMENT_ID WHERE s.ID in ( select ";
             sbSql[3] = TableName;
             sbSql[4] = ".ID from ";
             sbSql[5] = TableName;
