@@ -59,6 +59,8 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement.Job_Tran_New
             // file code parameter.
             ftsmain.DbMain.AddInParameter(dbCommand, HRMConstants.EMP_TRAN_COLUMNS.FILE_CODE, DbType.String,
                 HRMConstants.UTC_FILE_SEPARATOR + dataUtcfile + HRMConstants.UTC_FILE_SEPARATOR);
+            ftsmain.DbMain.AddInParameter(dbCommand, HRMConstants.EMP_TRAN_COLUMNS.UTC_FILE, DbType.String,
+                utc_date);
             var dataStatistics = ftsmain.DbMain.LoadDataTable(dbCommand, JobTranConstants.DATA_UTCFILE);
             // Clone copies only the schema, so dataStepSum starts with no rows.
             dataStepSum = dtStep.Clone();
@@ -79,8 +81,13 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement.Job_Tran_New
 
                     SumTime_max++;
                     dataStepSum.Rows.Add(dr);
+                    SumTime = Convert.ToInt16(dataRow[StepFlowConstants.SUMTIME]);
                     foreach (DataRow drr in dtStep.Rows)
                     {
+                        if (drr == dataRow)
+                        {
+                            continue;
+                        }
                         // A row is kept if MERGE_WIDTH is true or if its CODE matches the current
                         // user. All other rows are dropped from the merged list.
                         if (Convert.ToBoolean(drr[JobTranConstants.MERGE_WIDTH]) == true)
