@@ -146,16 +146,15 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
             catch (Exception Ex)
             {
             }
-            // The new row also matches this loop when job_tran_id was left to default, so it goes
-            // through the same marking. If a different job_tran_id was passed, the new row is
-            // skipped, because the test compares against row's Transaction_Id and not job_tran_id.
+            // The new row also matches this loop, because it carries fr_key and job_tran_id, so it
+            // goes through the same marking.
             foreach (DataRow dr in base.DataTable.Rows)
             {
                 // Keys are compared case-insensitively, so "AB" and "ab" count as the same item.
                 // Transaction ids below are compared exactly.
                 if (dr[Job_TransactionAux.FR_KEY].ToString().ToLower() == fr_key.ToLower())
                 {
-                    if (dr[Job_TransactionAux.Transaction_Id].ToString() == row[Job_TransactionAux.Transaction_Id].ToString())
+                    if (dr[Job_TransactionAux.Transaction_Id].ToString() == job_tran_id)
                     {
                         // With the setting on, status is left as it is and only rows already in
                         // CHECK get the new department list. With it off, every matching row is
@@ -286,7 +285,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
             // expression. The match is on Transfer_Object_Id, which holds the key unless the Guid
             // fallback was taken.
             DataRow[] findRow = base.DataTable.Select(
-                Job_TransactionAux.Transfer_Object_Id + " = '" + fr_key.Replace("'", "''") + "' and " + Job_TransactionAux.Transaction_Id + " <> '" + job_tran_id.Replace("'", "''") + "'");
+                Job_TransactionAux.Transfer_Object_Id + " = '" + fr_key.Replace("'", "''") + "' and " + Job_TransactionAux.Transaction_Id + " = '" + job_tran_id.Replace("'", "''") + "'");
             for (int i = 0; i < findRow.Length; i = i + 1)
             {
                 findRow[i][Job_TransactionAux.Job_Tran_Status] = Job_Tran_Status.CHECK;
