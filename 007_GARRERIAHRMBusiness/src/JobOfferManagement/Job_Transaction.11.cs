@@ -369,9 +369,16 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
 
             rTemp["PERSON_ID"] = ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.EmployeeId;
 
-            // This reads VAC_ID with no column check, so the source row must have a VAC_ID column.
+            // This reads VAC_ID first and falls back to REQ_ID when there is no VAC_ID column.
             // It differs from the REQ_ID-first rule used above.
-            rTemp["REQ_ID_REF"] = row["VAC_ID"];
+            if (row.Table.Columns.Contains("VAC_ID"))
+            {
+                rTemp["REQ_ID_REF"] = row["VAC_ID"];
+            }
+            else if (row.Table.Columns.Contains("REQ_ID"))
+            {
+                rTemp["REQ_ID_REF"] = row["REQ_ID"];
+            }
             if (row.Table.Columns.Contains("EFFECT_DATE"))
             {
                 rTemp["EFFECT_DATE"] = row["EFFECT_DATE"];
