@@ -39,7 +39,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
             }
             catch (Exception)
             {
-                _reval["FR_KEY"] = new Guid();
+                _reval["FR_KEY"] = Guid.NewGuid();
             }
             _reval["SOURCE_FR_KEY"] = fr_key;
             _reval["JOB_TRAN_ID"] = job_tran_id;
@@ -159,7 +159,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
             }
             catch (Exception)
             {
-                _reval["FR_KEY"] = new Guid();
+                _reval["FR_KEY"] = Guid.NewGuid();
             }
             _reval["SOURCE_FR_KEY"] = fr_key;
             _reval["JOB_TRAN_ID"] = row["JOB_TRAN_ID"];
