@@ -95,10 +95,10 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
         public void SetShow(Job_Transaction transfer)
         {
             var exceptionsForSetShow = new ConcurrentQueue<Exception>();
-            // Parallel.ForEach runs the body on several threads against one DataTable, and
+            // Parallel.ForEach runs the body one row at a time against one DataTable, because
             // DataTable writes are not thread-safe. The first failure calls Stop, so later rows
             // may keep their old visibility.
-            var loopResult = Parallel.ForEach(transfer.DataTable.Rows.Cast<DataRow>(), (row, state) =>
+            var loopResult = Parallel.ForEach(transfer.DataTable.Rows.Cast<DataRow>(), new ParallelOptions { MaxDegreeOfParallelism = 1 }, (row, state) =>
             {
                 try
                 {
@@ -123,7 +123,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
             var exceptionsForSetShow = new ConcurrentQueue<Exception>();
             // Each row of ob is imported into transfer, and the copy is then looked up by its key
             // so the flag is set on transfer's row rather than on ob's.
-            var loopResult = Parallel.ForEach(ob.DataTable.Rows.Cast<DataRow>(), (row, state) =>
+            var loopResult = Parallel.ForEach(ob.DataTable.Rows.Cast<DataRow>(), new ParallelOptions { MaxDegreeOfParallelism = 1 }, (row, state) =>
             {
                 try
                 {
@@ -151,7 +151,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
         public void SetHide(Job_Transaction transfer)
         {
             var exceptionsForSetHide = new ConcurrentQueue<Exception>();
-            var loopResult = Parallel.ForEach(transfer.DataTable.Rows.Cast<DataRow>(), (row, state) =>
+            var loopResult = Parallel.ForEach(transfer.DataTable.Rows.Cast<DataRow>(), new ParallelOptions { MaxDegreeOfParallelism = 1 }, (row, state) =>
             {
                 try
                 {
@@ -173,7 +173,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
             var exceptionsForSetHide = new ConcurrentQueue<Exception>();
             // This is the hiding counterpart of SetShow(transfer, ob). It imports, commits and
             // looks up in the same way, but sets the visibility flag to false.
-            var loopResult = Parallel.ForEach(ob.DataTable.Rows.Cast<DataRow>(), (row, state) =>
+            var loopResult = Parallel.ForEach(ob.DataTable.Rows.Cast<DataRow>(), new ParallelOptions { MaxDegreeOfParallelism = 1 }, (row, state) =>
             {
                 try
                 {
@@ -202,13 +202,13 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
         /// </summary>
         public static string GetIdStr(System.Data.DataTable dt, string column, bool isDelete = false, bool isAll = false)
         {
-            // isAll does not filter on RowState, so a Deleted row is read too. Reading a current
-            // value from a deleted DataRow throws DeletedRowInaccessibleException.
+            // isAll does not filter on RowState, so a Deleted row is read too. A deleted DataRow
+            // has no current value, so its original version is read instead.
             if (isAll)
             {
                 string[] array = dt
                     .AsEnumerable()
-                    .Select(row => row[column].ToString())
+                    .Select(row => row[column, row.RowState == DataRowState.Deleted ? DataRowVersion.Original : DataRowVersion.Default].ToString())
                     .Distinct()
                     .ToArray();
                 if (array.Length > 0)
@@ -222,11 +222,11 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
             {
                 // Values are read from rows that are already Deleted. The default row[column]
                 // indexer reads the current version, which a deleted row does not expose, so this
-                // branch throws when any deleted row exists.
+                // branch reads the original version.
                 string[] array = dt.AsEnumerable()
                 .Where(x => x.RowState == DataRowState.Deleted)
                 .ToArray()
-                .Select(row => row[column].ToString())
+                .Select(row => row[column, DataRowVersion.Original].ToString())
                 .Distinct()
                 .ToArray();
                 if (array.Length > 0)
