@@ -138,7 +138,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
             // Kept as a local so the lambda reads IdField through it.
             Job_Transaction t = this;
             // Sets every row to CHECK without regard to its current status.
-            Parallel.ForEach(DataTable.AsEnumerable(), (row, state) =>
+            Parallel.ForEach(DataTable.AsEnumerable(), new ParallelOptions { MaxDegreeOfParallelism = 1 }, (row, state) =>
             {
                 try
                 {
@@ -153,6 +153,8 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
                     exceptions.Enqueue(ex);
                 }
             });
+            if (!exceptions.IsEmpty)
+                throw new AggregateException(exceptions);
         }
         public void CheckAllParallel()
         {
@@ -161,7 +163,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
             // Describes the map table only to name its key column, Job_Tran_Kn. All reads still go
             // to this object's own DataTable.
             ObjectBase ortherTable = new ObjectBase() { TableName = "tb_Job_Tran_Map", IdField = "Job_Tran_Kn" };
-            Parallel.ForEach(DataTable.AsEnumerable(), (row, state) =>
+            Parallel.ForEach(DataTable.AsEnumerable(), new ParallelOptions { MaxDegreeOfParallelism = 1 }, (row, state) =>
             {
                 try
                 {
@@ -189,7 +191,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
             ConcurrentQueue<Exception> exceptions = new ConcurrentQueue<Exception>();
             Job_Transaction t = this;
             // Sets every row to CHECKED, which is the approve step's target status.
-            Parallel.ForEach(DataTable.AsEnumerable(), (row, state) =>
+            Parallel.ForEach(DataTable.AsEnumerable(), new ParallelOptions { MaxDegreeOfParallelism = 1 }, (row, state) =>
             {
                 try
                 {
@@ -208,7 +210,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
             ConcurrentQueue<Exception> exceptions = new ConcurrentQueue<Exception>();
             Job_Transaction cur_this = this;
             ObjectBase ortherTable = new ObjectBase() { TableName = "tb_Job_Tran_Map", IdField = "Job_Tran_Kn" };
-            Parallel.ForEach(DataTable.AsEnumerable(), (row, state) =>
+            Parallel.ForEach(DataTable.AsEnumerable(), new ParallelOptions { MaxDegreeOfParallelism = 1 }, (row, state) =>
             {
                 try
                 {
