@@ -37,7 +37,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement {
 				// This is the value bound to the date parameter of every lookup below; date itself
 				// is only used in the gate that follows.
 				DateTime date2 = GARRERIA.Base.Utilities.Functions.DayEndOfMonth(today.Month, today.Year).AddMonths(2);
-				if (date.CompareTo(date2) > 0) {
+				if (date.CompareTo(date2) < 0) {
 					foreach (DataRow dataRow in DataTable.Rows) {
 						// Reading the fields of a deleted row throws, so deleted rows are passed
 						// over.
