@@ -20,11 +20,11 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
             param[4] = ",";
             string text = string.Concat(param);
             text = string.Concat(text, "@DepartmentHierarchy,VARCHAR(max),", this.GetOrganizationFilter().Replace("HRM_Department.", string.Empty));
-            text = string.Concat(text, "REFERENCES,VARCHAR(10),FEEDBACK");
+            text = string.Concat(text, ",REFERENCES,VARCHAR(10),FEEDBACK");
             System.Data.Common.DbCommand sqlStringCommand = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(text);
             if (guid != string.Empty)
             {
-                ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(sqlStringCommand, "@GuidData", DbType.StringFixedLength, System.Guid.Parse(guid));
+                ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(sqlStringCommand, "@GuidData", DbType.Guid, System.Guid.Parse(guid));
             }
             else
             {
@@ -36,6 +36,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
         {
             string sql = "SP_JobTransaction_LOAD_PIPELINE";
             System.Data.Common.DbCommand dbCmd = GarreriaMain.DbMain.GetSqlStringCommand(sql);
+            dbCmd.CommandType = CommandType.StoredProcedure;
             GarreriaMain.DbMain.AddInParameter(dbCmd, "@JobTransaction_id", DbType.String, JobTranId);
             GarreriaMain.DbMain.AddInParameter(dbCmd, "FRKEY", DbType.String, FrKey);
             GarreriaMain.DbMain.AddInParameter(dbCmd, "TypePlan", DbType.String, TypePlan);
