@@ -173,9 +173,9 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
                         if (id_org != pr_organization_id)
                         {
                             list_empl = GARRERIA.ShareBusiness.HR.Dm_Pr_Organization.GetIdNodeChild_Hr(GARRERIAMain, id_org);
-                            // Relative matching is used because the child list is a set of ids and
+                            // Absolute matching is used because the child list is a set of ids and
                             // pr_organization_id must be found as one of its entries.
-                            if (Functions.InListRelative(pr_organization_id, list_empl))
+                            if (Functions.InListAbsolute(pr_organization_id, list_empl))
                             {
                                 bool is_check = Convert.ToBoolean(dr[DefineKeyJson.IS_TYPE_IMPLIMENT]);
                                 value = dr[DefineKeyJson.TYPE_IMPLEMENT].ToString();
