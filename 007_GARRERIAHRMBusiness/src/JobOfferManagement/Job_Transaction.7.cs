@@ -205,7 +205,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
                 {
                     try
                     {
-                        newRow["DIVISION_ID"] = Convert.ToInt32(row["DIVISION_ID"]) + 1;
+                        newRow["DIVISION_ID"] = row["DIVISION_ID"];
                     }
                     catch (Exception)
                     {
