@@ -54,14 +54,10 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
             result[HRM_Company_Job_Transaction.FR_KEY] = fr_key;
             result[HRM_Company_Job_Transaction.JOB_TRAN_ID] = job_tran_id;
             // COMPANY_KEY is copied from the candidate when that column exists. Otherwise
-            // CANDIDATE_CURRENT_STATE is stored in its place. If neither column exists,
             // COMPANY_KEY stays unset.
             if (row.Table.Columns.Contains(HRM_Company_Job_Candidate.COMPANY_KEY))
             {
                 result[HRM_Company_Job_Transaction.COMPANY_KEY] = row[HRM_Company_Job_Candidate.COMPANY_KEY];
-            }else if(row.Table.Columns.Contains(HRM_Company_Job_Candidate.CANDIDATE_CURRENT_STATE))
-            {
-                result[HRM_Company_Job_Transaction.COMPANY_KEY] = row[HRM_Company_Job_Candidate.CANDIDATE_CURRENT_STATE];
             }
 
             result[HRM_Company_Job_Transaction.STATUS] = Job_Tran_Status.CHECK;
@@ -117,8 +113,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
             }
 
             // CANDIDATE_CURRENT_STATE is recorded only when it differs from COMPANY_KEY. This
-            // avoids storing the same value that the COMPANY_KEY fallback above might already
-            // hold.
+            // avoids storing a state that merely repeats the company key.
             if (result.Table.Columns.Contains(HRM_Company_Job_Transaction.CANDIDATE_CURRENT_STATE))
             {
                 if (row.Table.Columns.Contains(HRM_Company_Job_Candidate.COMPANY_KEY))
