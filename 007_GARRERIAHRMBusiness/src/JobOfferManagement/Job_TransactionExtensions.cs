@@ -97,11 +97,11 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
                 }
             }
             // Every row loaded by the earlier LoadByListFrKeyReference call is marked CHECKED,
-            // with no filter on keys. The new row from AddNew is created after that load, so it is
-            // left at CHECK only if AddNew puts it into a different table.
+            // with no filter on keys. The new row from AddNew is skipped, so it stays at CHECK.
             foreach (var item in DataTable.Rows)
             {
-                ((DataRow)item)[Job_Transaction_Cols.job_tran_status] = Job_Tran_Status.CHECKED;
+                if (!ReferenceEquals(item, ret_val))
+                    ((DataRow)item)[Job_Transaction_Cols.job_tran_status] = Job_Tran_Status.CHECKED;
             }
             return ret_val;
         }
