@@ -143,9 +143,9 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
                 // Entries are "step'emp'email", joined by spaces and wrapped in I'...'. For
                 // example, mandatory steps 1 and 3 give I'1'E1'a 3'E3'b'. With none it gives I''.
                 dr["NApprove_Str"] = "I'" + string.Join(" ", drs.Where(x => x.Field<bool>("Is_Mandatory") == true).Select(x => string.Format("{0}'{1}'{2}", x.Field<int>("Step"), x.Field<string>("Emp_Id"), x.Field<string>("Email")))) + "'";
-                // Step_Str keeps only mandatory steps that are either Is_Trans or exactly the next
-                // step. With cur = 2, it keeps step 3 plus every mandatory Is_Trans step.
-                dr["Step_Str"] = "I'" + string.Join(" ", from d in drs.AsEnumerable() where d.Field<bool>("Is_Mandatory") && (d.Field<bool>("Is_Trans") || d.Field<int>("Step") == cur + 1 || (d.Field<bool>("Is_Trans") && d.Field<int>("Step") > cur)) select string.Format("{0}'{1}'{2}", d.Field<int>("Step"), d.Field<string>("Emp_Id"), d.Field<string>("Email"))) + "'";
+                // Step_Str keeps only mandatory steps that are either Is_Trans after the current step
+                // or exactly the next step. With cur = 2, it keeps step 3 plus every mandatory Is_Trans step after 2.
+                dr["Step_Str"] = "I'" + string.Join(" ", from d in drs.AsEnumerable() where d.Field<bool>("Is_Mandatory") && (d.Field<int>("Step") == cur + 1 || (d.Field<bool>("Is_Trans") && d.Field<int>("Step") > cur)) select string.Format("{0}'{1}'{2}", d.Field<int>("Step"), d.Field<string>("Emp_Id"), d.Field<string>("Email"))) + "'";
             
             }
             // Commits the string edits so the rows read as unchanged.
