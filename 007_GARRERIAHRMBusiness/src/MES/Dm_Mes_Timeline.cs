@@ -24,7 +24,7 @@ namespace GARRERIA.HRMBusiness.MES
             base(ftsmain, ObjectName.DM_MES_TIMELINE)
         {
             LoadFields();
-            if (isempty)
+            if (!isempty)
             {
                 LoadData();
             }
