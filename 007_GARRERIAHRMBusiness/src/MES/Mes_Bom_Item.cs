@@ -90,7 +90,7 @@ namespace GARRERIA.HRMBusiness.MES
 					// filled.
 					decimal pr_key = Functions.GetPr_key("Mes_Bom_Item", this.GARRERIAMain, null);
 					
-					str = string.Concat(str, pr_key.ToString("D10"));
+					str = string.Concat(str, pr_key.ToString("0000000000"));
 					
 					if (row["Pr_key"].ToString() == "")
 					{
