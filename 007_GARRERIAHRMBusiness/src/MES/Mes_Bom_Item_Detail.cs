@@ -154,7 +154,7 @@ namespace GARRERIA.HRMBusiness.MES
             // Rows are compared on every column except IdField, joined as text, so two lines that
             // differ only in id count as duplicates and the save is rejected. An empty table
             // always passes.
-            if (DataTable.AsEnumerable().GroupBy(r => string.Join(",", from DataColumn c in DataTable.Columns where c.ColumnName.IsNotEquals(IdField) select r[c].ToString())).Any(x => x.Count() > 1))
+            if (DataTable.AsEnumerable().Where(r => r.RowState != DataRowState.Deleted).GroupBy(r => string.Join(",", from DataColumn c in DataTable.Columns where c.ColumnName.IsNotEquals(IdField) select r[c].ToString())).Any(x => x.Count() > 1))
             {
                 throw new Exception(GARRERIAMain.ResourceManager.GetLocalizedText("str_check_business_rules_failure", "str_existing_duplicate"));
             }
