@@ -188,6 +188,10 @@ namespace GARRERIA.HRMBusiness.MES
             GARRERIAMain.DbMain.AddInParameter(DbSelectCommand, "Material_Id", DbType.AnsiString, Material_Id);
             GARRERIAMain.DbMain.AddInParameter(DbSelectCommand, "Warehouse_Id", DbType.AnsiString, Warehouse_Id);
 
+            if (DataSet.Tables.IndexOf(this.TableName) >= 0)
+            {
+                DataSet.Tables[this.TableName].Clear();
+            }
             // The filtered rows are loaded into the DataSet table named after TableName.
             GARRERIAMain.DbMain.LoadDataSet(DbSelectCommand, DataSet, this.TableName);
             // The DataTable is re-read from the DataSet after loading so it points at the table
