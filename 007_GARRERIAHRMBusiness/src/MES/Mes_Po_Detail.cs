@@ -75,7 +75,7 @@ namespace GARRERIA.HRMBusiness.MES
         {
             // Existing rows are cleared first so a reload with a new Po_No or Pr_Key does not mix
             // old lines with new ones.
-            if (base.DataTable.Rows.Count > 0)
+            if (base.DataTable != null && base.DataTable.Rows.Count > 0)
                 base.DataTable.Clear();
 
             string[] selectFieldNames = new string[5];
@@ -85,7 +85,7 @@ namespace GARRERIA.HRMBusiness.MES
             selectFieldNames[3] = GetBomKeyFilter();
             selectFieldNames[4] = "BC_BOM";
 
-            string strCommand = string.Concat(selectFieldNames);
+            string strCommand = string.Concat("SELECT ", selectFieldNames[0], " FROM ", selectFieldNames[1], " ");
 
             // An empty Po_No selects lines by bill-of-materials key (Pr_Key); any other value
             // selects by order number, and Pr_Key is then ignored.
