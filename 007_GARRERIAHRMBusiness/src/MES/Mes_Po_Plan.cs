@@ -146,11 +146,11 @@ namespace GARRERIA.HRMBusiness.MES
             string sql = "SELECT * FROM " + this.TableName + " WHERE 1=1";
             if (Po_No != string.Empty)
             {
-                sql += " AND HRM.Po_Plan.Po_No=@Po_No";
+                sql += " AND MES.Po_Plan.Po_No=@Po_No";
             }
             if (Item_Id != string.Empty)
             {
-                sql += " AND HRM.Po_Plan.Item_Id=@Item_Id";
+                sql += " AND MES.Po_Plan.Item_Id=@Item_Id";
             }
             // The date range is added only when Condittion is set; DayStart and DayEnd alone do
             // not filter.
@@ -197,7 +197,7 @@ namespace GARRERIA.HRMBusiness.MES
                     // The key request is tagged with a time flag so that each call uses a separate
                     // key name.
                     decimal key = Functions.GetPr_key("HRM.Po_Plan[PLAN" + flag, this.GARRERIAMain, PrimaryKey.STANDARD);
-                    string returnvalue = key.ToString("D16");
+                    string returnvalue = key.ToString("0000000000000000");
                     // The flag is built again after the key call, so the value appended to the
                     // code can differ from the one used in the request.
                     flag = DateTime.Now.ToString("yyyyMMdd") + DateTime.Now.ToString("HHmmss") + DateTime.Now.ToString("ff");
