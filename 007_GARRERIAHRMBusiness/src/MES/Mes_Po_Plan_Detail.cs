@@ -11,7 +11,7 @@ using DbType = System.Data.DbType;
 namespace GARRERIA.HRMBusiness.MES
 {
     /// <summary>
-    /// Detail rows of one production plan, backed by table "Mes_Po_Plan". DayStart, DayEnd and
+    /// Detail rows of one production plan, backed by table "Mes_Po_Plan_Detail". DayStart, DayEnd and
     /// Plan_No must be set before UpdatePlan_Detail is called.
     /// </summary>
     public class Mes_Po_Plan_Detail : ObjectBase
@@ -37,7 +37,7 @@ namespace GARRERIA.HRMBusiness.MES
         /// data, for example with LoadEmptyData or LoadDataByFrkey. NoDanhMuc is passed to the base
         /// and later read by LoadOtherDm to skip the lookup tables.
         /// </summary>
-        public Mes_Po_Plan_Detail(GARRERIAMain garreriaMain, bool isEmpty, bool NoDanhMuc) : base(garreriaMain, "Mes_Po_Plan", NoDanhMuc)
+        public Mes_Po_Plan_Detail(GARRERIAMain garreriaMain, bool isEmpty, bool NoDanhMuc) : base(garreriaMain, "Mes_Po_Plan_Detail", NoDanhMuc)
         {
             //Thực thi truy vấn bình thường
             if (!isEmpty)
@@ -153,7 +153,7 @@ namespace GARRERIA.HRMBusiness.MES
             // Slot 73 takes the table name and slot 75 takes the condition text. Only slot 75
             // changes between the three loaders.
             v_sql[73] = this.TableName;
-            v_sql[75] = "email";
+            v_sql[75] = "1=0";
             // The command text is built by joining strings. Only the Plan_No value in
             // LoadDataByFrkey travels as a parameter.
             string v_command = GARRERIAStringBuilder.BuildString(v_sql);
@@ -293,25 +293,31 @@ namespace GARRERIA.HRMBusiness.MES
             // against that single string.
             GARRERIAMain.DbMain.AddInParameter(cmd, "PO_No", DbType.AnsiString, lstPONo);
             GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, "Mes_Po_Detail");
-            // The outer loop runs once per row already in the "Mes_Po_Plan_Detail" table. Each row
-            // gets its own full run of days.
-            foreach (DataRow row in DataSet.Tables["Mes_Po_Plan_Detail"].Rows)
+            // The outer loop runs once per order row loaded into "Mes_Po_Detail". Each order
+            // gets its own run of days, kept within that order's start and end days.
+            foreach (DataRow row in DataSet.Tables["Mes_Po_Detail"].Rows)
             {
                 // The time of day is dropped from DayStart, while DayEnd keeps its time. For
                 // example, with DayStart on the 3rd at 14:30 and DayEnd on the 5th at 09:00, the
-                // loop runs for the 3rd, 4th and 5th, making 3 rows per order. If DayEnd falls
+                // loop runs for the 3rd, 4th and 5th, making up to 3 rows per order. If DayEnd falls
                 // before DayStart's date, no rows are added.
                 DateTime Day_Current = new DateTime(DayStart.Year, DayStart.Month, DayStart.Day);
+                DateTime Day_Last = DayEnd;
+                DateTime poStart = Convert.ToDateTime(row["Day_Start"]);
+                if (poStart.Date > Day_Current) Day_Current = poStart.Date;
+                if (!string.IsNullOrEmpty(Convert.ToString(row["Day_End"])) && Convert.ToDateTime(row["Day_End"]) < Day_Last) Day_Last = Convert.ToDateTime(row["Day_End"]);
                 // iSTT starts again at 1 for each order and goes up by one per day.
                 int iSTT = 1;
 
                 // GHI NHẬN DETAIL
-                while (Day_Current <= DayEnd)
+                while (Day_Current <= Day_Last)
                 {
                     // AddNew appends the new row to this object's DataTable, which is separate
                     // from the rows being looped over.
                     DataRow rowNew = AddNew();
                     rowNew["Plan_No"] = Plan_No;
+                    rowNew["PO_No"] = row["Id"];
+                    rowNew["STT"] = iSTT;
 
                     // Tăng ngày lên 1
                     Day_Current = Day_Current.AddDays(1);
