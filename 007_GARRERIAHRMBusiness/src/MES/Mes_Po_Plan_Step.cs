@@ -114,9 +114,10 @@ namespace GARRERIA.HRMBusiness.MES
                     DataTable dtGzxStep = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Mes_Gzx_Step", "Pr_Key", "EID");
                 }
 
-                if (this.DataSet.Tables.IndexOf("Mes_Po_Plan_Step") < 0)
+                DataTable dtTypePlanStep = Mes_Status.Dm_Type_Plan_Step(GARRERIAMain);
+                if (this.DataSet.Tables.IndexOf(dtTypePlanStep.TableName) < 0)
                 {
-                    this.DataSet.Tables.Add(Mes_Status.Dm_Type_Plan_Step(GARRERIAMain));
+                    this.DataSet.Tables.Add(dtTypePlanStep);
                 }
                 if (this.DataSet.Tables.IndexOf("Dm_Item_Step") < 0)
                 {
@@ -260,12 +261,17 @@ namespace GARRERIA.HRMBusiness.MES
 
         public override void LoadDataByIDList(string lisIdKey)
         {
-            string sqlCommand = SQLString.GetTableFromSchema(IdKeys.Mes_Po_Plan_Step, this.TableName, "WHERE IDKEY IN ({0})");
+            string[] ids = lisIdKey.Split(new char[] { ',', ';' }, StringSplitOptions.RemoveEmptyEntries);
+            string[] names = new string[ids.Length];
+            for (int i = 0; i < ids.Length; i++)
+                names[i] = "@lisIdKey" + i;
+            string sqlCommand = SQLString.GetTableFromSchema(IdKeys.Mes_Po_Plan_Step, this.TableName, string.Format("WHERE IDKEY IN ({0})", string.Join(",", names)));
             // Existing rows are cleared first so the table holds only the requested ids.
             if (this.DataTable != null)
                 this.DataTable.Clear();
             DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
-            GARRERIAMain.DbMain.AddInParameter(cmd, "@lisIdKey", DbType.String, lisIdKey);
+            for (int i = 0; i < ids.Length; i++)
+                GARRERIAMain.DbMain.AddInParameter(cmd, names[i], DbType.String, ids[i].Trim().Trim('\''));
             GARRERIAMain.DbMain.LoadDataSet(cmd, this.DataSet, this.TableName);
             this.DataTable = this.DataSet.Tables[this.TableName];
         }
