@@ -151,8 +151,9 @@ namespace GARRERIA.HRMBusiness.MES
             arrSql[4] = ", (select billofMats.Id as billofMats from billofMats) t where t.billofMats = ";
             arrSql[5] = objPo_Detail.TableName;
             arrSql[6] = ".SanPham and ";
+            string[] PoIds = PoId_List.Split(new string[] { "', '" }, StringSplitOptions.None);
             arrSql[7] = IdField;
-            arrSql[8] = " = @parameter and Status = '";
+            arrSql[8] = " in (" + string.Join(", ", PoIds.Select((id, i) => "@parameter" + i)) + ") and Status = '";
             arrSql[9] = Mes_Status.WAITTING;
             arrSql[10] = "'";
 
@@ -160,9 +161,9 @@ namespace GARRERIA.HRMBusiness.MES
 
             DbCommand dbSel = GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
 
-            // The whole joined list goes in as one string parameter, so it is compared as a single
-            // value rather than split into separate ids.
-            GARRERIAMain.DbMain.AddInParameter(dbSel, "@parameter", System.Data.DbType.String, PoId_List);
+            // Each id in the joined list goes in as its own string parameter of the IN list.
+            for (int i = 0; i < PoIds.Length; i++)
+                GARRERIAMain.DbMain.AddInParameter(dbSel, "@parameter" + i, System.Data.DbType.String, PoIds[i]);
 
             // Only waiting detail lines whose product matches a billofMats row are loaded, so
             // lines with no bill of materials are never marked processed.
