@@ -71,9 +71,9 @@ namespace GARRERIA.HRMBusiness.MES
             {
                 query = string.Concat(query, " where Org_Id in(@Org_Id) ");
 
-                // A set Pr_Org_Id narrows the result to one organization. A null Pr_Org_Id also
-                // differs from string.Empty and takes this branch.
-                if (this.Pr_Org_Id != string.Empty)
+                // A set Pr_Org_Id narrows the result to one organization. A null or empty
+                // Pr_Org_Id takes the else branch.
+                if (!string.IsNullOrEmpty(this.Pr_Org_Id))
                 {
                     query = string.Concat(query, " and Org_Id =@Pr_Org_Id");
                 }
@@ -86,8 +86,8 @@ namespace GARRERIA.HRMBusiness.MES
             }
 
             DbCommand dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(query);
-            this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "Org_Id", System.Data.DbType.String, filterDate);
-            this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "Org_Id", System.Data.DbType.String, Pr_Org_Id);
+            this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "Org_Id", System.Data.DbType.String, this.Condittion);
+            this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "Pr_Org_Id", System.Data.DbType.String, Pr_Org_Id);
 
             this.GARRERIAMain.DbMain.LoadDataSet(dbCommand, this.DataSet, this.TableName);
             this.DataTable = this.DataSet.Tables[this.TableName];            
