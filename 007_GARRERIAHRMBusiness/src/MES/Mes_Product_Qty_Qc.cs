@@ -241,12 +241,11 @@ namespace GARRERIA.HRMBusiness.MES
             //Thêm dữ liệu vào table tạm 
             foreach (DataRow row in DataTable.Rows)
             {
-                // Each row is read even when it is deleted, so Timeline_Date must still be
-                // readable on deleted rows; the state check below only skips writing them into the
-                // pivot.
-                DateTime Day = Convert.ToDateTime(row[FieldName.Timeline_Date].ToString());
+                // Deleted rows are skipped, so Timeline_Date is read only from rows that are
+                // still present.
                 if(row.RowState != DataRowState.Deleted)
                 {
+                    DateTime Day = Convert.ToDateTime(row[FieldName.Timeline_Date].ToString());
                     // The key on Order_Id is set again for every source row. If DataTableTmp
                     // already holds two rows with the same Order_Id, this throws and the run stops
                     // with a message key.
