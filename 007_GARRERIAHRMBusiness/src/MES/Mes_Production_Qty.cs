@@ -163,7 +163,7 @@ namespace GARRERIA.HRMBusiness.MES
 
             }
 
-            strSQlString = strSQlString.StringConcat(" Order by Row_Number() OVER(ORDER BY Propose_Start_Date");
+            strSQlString = strSQlString.StringConcat(" Order by Row_Number() OVER(ORDER BY Propose_Start_Date)");
 
             DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(strSQlString);
             // Both parameters are bound whether or not the filter text above uses them.
