@@ -90,7 +90,7 @@ namespace GARRERIA.HRMBusiness.OBDAVEL {
                 "ail_chemicals.time_created, temp_testing_detail_chemicals.user_created, temp_te" +
                 "sting_detail_chemicals.time_updated, temp_testing_detail_chemicals.user_updated" +
                 " \r\nFROM temp_testing_detail_chemicals temp_testing_detail_chemicals\r\nWHERE temp_" +
-                "testing_detail_chemicals.row_id = row_id";
+                "testing_detail_chemicals.row_id <> row_id";
             this.GARRERIAMain.DbMain.LoadDataSet(this.GARRERIAMain.DbMain.GetSqlStringCommand(strsql), this.DataSet, this.TableName);
             this.DataTable = this.DataSet.Tables[this.TableName];
             this.LoadOtherDm();
@@ -142,7 +142,7 @@ namespace GARRERIA.HRMBusiness.OBDAVEL {
             // A non-empty IdField narrows the query further on row_id, appended after the
             // organization filter.
             if ((this.IdField.Length != 0)) {
-                strsql = FTSSQLTools.StringAppendTail(strsql, "temp_testing_detail_chemicals.row_id", this.IdField);
+                strsql = FTSSQLTools.StringAppendTail(strsql, " AND temp_testing_detail_chemicals.row_id = ", this.IdField);
             }
             // Clearing first stops a reload from adding rows on top of the earlier result in the
             // same table. On first load DataTable may still be null.
@@ -154,12 +154,13 @@ namespace GARRERIA.HRMBusiness.OBDAVEL {
         }
         
         /// <summary>
-        /// Each lookup table is added only when the DataSet does not already report it at an index
+        /// The temp_testing_detail lookup is added only when the DataSet does not already hold it;
+        /// each other lookup table only when the DataSet does not already report it at an index
         /// of 1 or more. This lets a shared DataSet skip reloading tables another object already
         /// added.
         /// </summary>
         public override void LoadOtherDm() {
-            if ((this.DataSet.Tables.IndexOf("temp_testing_detail") < 1)) {
+            if ((this.DataSet.Tables.IndexOf("temp_testing_detail") < 0)) {
                 // The detail and chemicals lookups are filtered to the user's organization. The
                 // organization and user_profile lookups take every row with row_id above zero.
                 DataTable t = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "temp_testing_detail", "ShareBusinessTempTestingDetailList", GARRERIA.Base.SqlBuilder.GetEmptyWhere("temp_testing_detail", this.GARRERIAMain.IdManager.GetStringValue("temp_testing_detail", this.GARRERIAMain.UserInfo.OrganizationID)));
