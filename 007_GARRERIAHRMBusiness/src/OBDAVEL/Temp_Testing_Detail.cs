@@ -252,6 +252,7 @@ namespace GARRERIA.HRMBusiness.OBDAVEL
                 row_new["PAY_CODE"] = row["PAY_CODE"];
                 row_new["EMPLOYEE_ID"] = row["EMPLOYEE_ID"];
                 
+                removenew = removerow;
                 if (removerow)
                 {
                     removerow = false;
