@@ -12,7 +12,7 @@ namespace GARRERIA.HRMBusiness.OBDAVEL
     public class Temp_Testing_Detail_Pc : ObjectBase
     {
         /// <summary>
-        /// Copied into empID of every row made by AddNew; left empty, new rows get an empty empID.
+        /// Copied into empID of every row made by AddNew; left empty, new rows keep the default empID.
         /// </summary>
         public string employee_id = "";
         public Temp_Testing_Detail_Pc(GARRERIAMain ftsmain)
@@ -68,7 +68,7 @@ namespace GARRERIA.HRMBusiness.OBDAVEL
         {
             // empCode comes from HRM_EmployeeShort.ShortName; the left join keeps test rows with
             // no short-name match, giving them a null empCode.
-            string sql = @"select * , HRM_EmployeeShort.ShortName as empCode from Temp_Testing_Detail_Pc left join HRM_EmployeeShort on HRM_EmployeeShort.EmployeeID=Temp_Testing_Detail_Pc.empID";
+            string sql = @"select * , HRM_EmployeeShort.ShortName as empCode from Temp_Testing_Detail_Pc left join HRM_EmployeeShort on HRM_EmployeeShort.EmployeeID=Temp_Testing_Detail_Pc.empID where 1=1";
             // Caller conditions, the organisation filter and the id filter are each appended with
             // " and ".
             if (Condittion.Length > 0)
@@ -139,9 +139,10 @@ namespace GARRERIA.HRMBusiness.OBDAVEL
         }
         public override DataRow AddNew()
         {
-            // Defaults come from the base row first; empID is then overwritten with employee_id.
+            // Defaults come from the base row first; empID is then overwritten with employee_id when one is set.
             var rev = base.AddNew();         
-            rev["empID"] = employee_id;
+            if (employee_id.Length > 0)
+                rev["empID"] = employee_id;
             return rev;
         }
     }
