@@ -170,10 +170,8 @@ namespace GARRERIA.HRMBusiness.OfficeManagement.DirectiveDocument
                     DataTable tbl = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HR_ORGANIZATION", "ORGANIZATION_ID", "ORG_FULL_NAME");
                     DataTable organizationTable = this.DataSet.Tables["HR_ORGANIZATION"];
                     DataColumn[] key = new DataColumn[1];
-                    // The key is taken from a column named EMPLOYEE_ID in the organisation table.
-                    // If the table returned by NewTable has no such column, this indexer yields
-                    // null.
-                    key[0] = this.DataSet.Tables["HR_ORGANIZATION"].Columns["EMPLOYEE_ID"];
+                    // The key is taken from the ORGANIZATION_ID column of the organisation table.
+                    key[0] = this.DataSet.Tables["HR_ORGANIZATION"].Columns["ORGANIZATION_ID"];
                     organizationTable.PrimaryKey = key;
                 }
 
@@ -404,6 +402,8 @@ namespace GARRERIA.HRMBusiness.OfficeManagement.DirectiveDocument
             this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "Other_Ref_ID", DbType.String, docId);
             this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "Place_Of_Date", DbType.DateTime, placeOfDate);
             this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "Directive_Date", DbType.DateTime, directiveDate);
+            this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "List_Employee_Id", DbType.String, StringExtension.BuildString("%", Step_Employee_Id, "%"));
+            this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "Step_Employee_Id", DbType.String, Step_Employee_Id);
             this.GARRERIAMain.DbMain.LoadDataSet(dbCommand, this.DataSet, this.TableName);
             this.DataTable = this.DataSet.Tables[this.TableName];
             this.DataTable.AcceptChanges();
@@ -850,6 +850,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement.DirectiveDocument
                     {
                         DataRow ddNewRow = null;
                         string docID;
+                        Dictionary<string, int> keyOffsets = new Dictionary<string, int>();
                         foreach (DataRow item in infor.Rows)
                         {
                             ddNewRow = AddDirectiveDocument(ddForm, item, ftsmain);
@@ -857,7 +858,13 @@ namespace GARRERIA.HRMBusiness.OfficeManagement.DirectiveDocument
                             // once per document row before the single save below.
                             keyDm.LoadDataByID(ddForm.PR_ORGANIZATION);
                             DataRow dr = keyDm.DataTable.Rows[0];
-                            dr["Num2"] = Convert.ToInt32(dr["Num2"].ToString()) + 1;
+                            int offset;
+                            keyOffsets.TryGetValue(ddForm.PR_ORGANIZATION, out offset);
+                            string storedNum2 = dr["Num2"].ToString();
+                            string storedKey = ddNewRow["Pr_Key"].ToString();
+                            ddNewRow["Pr_Key"] = StringExtension.Concat((Convert.ToInt32(storedNum2) + offset).ToString(), storedKey.Substring(storedNum2.Length));
+                            keyOffsets[ddForm.PR_ORGANIZATION] = offset + 1;
+                            dr["Num2"] = Convert.ToInt32(storedNum2) + offset + 1;
                         }
                         if (ddNewRow == null)
                         {
@@ -917,15 +924,21 @@ namespace GARRERIA.HRMBusiness.OfficeManagement.DirectiveDocument
             var folderInfo = Directory.CreateDirectory(serverPath);
             string savePath = Path.Combine(serverPath, fileName);
             System.IO.File.Copy(rootPath, savePath, true);
-            // The stored URL does not include the DraftStatus.DOCUMENT folder that is part of the
+            // The stored URL includes the DraftStatus.DOCUMENT folder that is part of the
             // physical path above.
-            string folderPath = StringExtension.BuildString("/_upload_/OFFICE_DOCUMENT/", docID, "/", fileName);
+            string folderPath = StringExtension.BuildString("/_upload_/OFFICE_DOCUMENT/", DraftStatus.DOCUMENT, "/", docID, "/", fileName);
             string rootPathDS = docID;
             string fileId;
             double latestVersion;
-            // The file id is the document key followed by yyyyMMddHHmmss. Two files saved for one
-            // document within the same second get the same id.
-            fileId = StringExtension.Concat(rootPathDS, System.DateTime.Now.ToString("yyyyMMddHHmmss"));
+            // The file id is the document key followed by yyyyMMddHHmmss. When that id is already
+            // pending for this document, the time is moved forward one second at a time.
+            DateTime fileTime = System.DateTime.Now;
+            fileId = StringExtension.Concat(rootPathDS, fileTime.ToString("yyyyMMddHHmmss"));
+            while (publicDoc.DataTable != null && publicDoc.DataTable.Select(string.Format("PR_KEY = '{0}'", fileId)).Length > 0)
+            {
+                fileTime = fileTime.AddSeconds(1);
+                fileId = StringExtension.Concat(rootPathDS, fileTime.ToString("yyyyMMddHHmmss"));
+            }
 
             var pb_row = publicDoc.AddNew();
             pb_row["PR_KEY"] = fileId;
@@ -1050,10 +1063,10 @@ namespace GARRERIA.HRMBusiness.OfficeManagement.DirectiveDocument
                     GARRERIA.HRMBusiness.TempHtml.TemplateHtm tempHTML = new GARRERIA.HRMBusiness.TempHtml.Rpt_Email_Employee_Signature(GARRERIAMain, row["Pr_Key"].ToString(), OTP);
                     if (row.Table.Columns.Contains("EMPLOYEE_ID"))
                     {
-                        // The account is looked up by USER_ID equal to the row's EMPLOYEE_ID. An
+                        // The account is looked up by EMPLOYEE_ID equal to the row's EMPLOYEE_ID. An
                         // empty match leaves _From_Mail empty, and SendMailTemplate then throws,
                         // which is logged below.
-                        drAccount = DataSet.Tables["ACCOUNT_USER"].Select(string.Format("USER_ID = '{0}'", row["EMPLOYEE_ID"]));
+                        drAccount = DataSet.Tables["ACCOUNT_USER"].Select(string.Format("EMPLOYEE_ID = '{0}'", row["EMPLOYEE_ID"]));
                     }
                     if (templateId == "All")
                     {
@@ -1074,9 +1087,8 @@ namespace GARRERIA.HRMBusiness.OfficeManagement.DirectiveDocument
                     }
                     else
                     {
-                        // Any templateId other than "All" that is not empty throws here. Only an
-                        // empty id reaches SendMailTemplate, which then rejects it as well.
-                        if (!string.IsNullOrEmpty(templateId))
+                        // An empty templateId throws here. Any other id reaches SendMailTemplate.
+                        if (string.IsNullOrEmpty(templateId))
                         {
                             throw new Exception("Mã template không hợp lệ");
                         }
