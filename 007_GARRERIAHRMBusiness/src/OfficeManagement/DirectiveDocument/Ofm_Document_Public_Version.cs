@@ -86,9 +86,9 @@ namespace GARRERIA.HRMBusiness.OfficeManagement.DirectiveDocument
             {
                 throw new ArgumentException("pr_key");
             }
-            // The procedure name is sent as SQL text, and the key travels only as the @PR_KEY
+            // The procedure is called as SQL text, with the key passed to it as the @PR_KEY
             // parameter.
-            string commandText = $"usp_LoadPublicedData_Newest";
+            string commandText = $"usp_LoadPublicedData_Newest @PR_KEY";
             DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(commandText);
             GARRERIAMain.DbMain.AddInParameter(cmd, "@PR_KEY", DbType.String, pr_key);
 
