@@ -101,11 +101,11 @@ namespace GARRERIA.HRMBusiness.OfficeManagement.DirectiveDocument
 
         public override void LoadData()
         {
-            // PR_KEY is selected twice so that PR_KEY_INST carries the document key for this load.
+            // PR_KEY_INST carries the document key, and rows are matched on it for this load.
             // POSITION is a NULL placeholder sized as NVARCHAR(50), filled in below from the
             // status list. Rows come oldest first, so the history reads in order.
             string sqla = string.Format(@"SELECT A.PR_KEY,
-                                                 A.PR_KEY PR_KEY_INST,
+                                                 A.PR_KEY_INST,
                                                  A.CREATE_DATE,
                                                  A.CREATE_BY,
                                                  A.UPDATE_DATE,
@@ -119,7 +119,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement.DirectiveDocument
                                                  DOCUMENT_FILE_NAME,
                                                  CAST(NULL AS NVARCHAR(50)) POSITION
                                            FROM {0} A
-                                           WHERE A.PR_KEY = @PR_KEY
+                                           WHERE A.PR_KEY_INST = @PR_KEY
                                            ORDER BY A.CREATE_DATE ASC", TableName);
 
             // Clears the rows already loaded before refilling, so reloading for another key does
