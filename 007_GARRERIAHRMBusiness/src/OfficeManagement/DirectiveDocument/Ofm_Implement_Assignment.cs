@@ -243,9 +243,9 @@ namespace GARRERIA.HRMBusiness.OfficeManagement.DirectiveDocument
         public void LoadDataByKey()
         {
             string strSQL = this.CreateQuery();
-            strSQL = strSQL + " AND {0}.KEY = @KEY";
+            strSQL = strSQL + string.Format(" AND {0}.KEY = @KEY", base.TableName);
             DbCommand sqlStringCommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(strSQL);
-            base.GARRERIAMain.DbMain.AddInParameter(sqlStringCommand, "ID", DbType.Guid, this.KEY);
+            base.GARRERIAMain.DbMain.AddInParameter(sqlStringCommand, "KEY", DbType.Guid, this.KEY);
             // The old rows are cleared first so that only the rows for this key remain in the
             // table.
             if (base.DataTable != null)
