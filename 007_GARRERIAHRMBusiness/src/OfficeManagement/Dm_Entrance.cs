@@ -91,7 +91,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
         /// </summary>
         private string GetNewCode()
         {
-            Object obj = GARRERIAMain.DbMain.ExecuteScalar(GARRERIAMain.DbMain.GetSqlStringCommand("select max(code) from Dm_Entrance"));
+            Object obj = GARRERIAMain.DbMain.ExecuteScalar(GARRERIAMain.DbMain.GetSqlStringCommand("select top 1 code from Dm_Entrance order by len(code) desc, code desc"));
             if (obj != null)
             {
                 if (obj != System.DBNull.Value)
