@@ -56,9 +56,9 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
         public override void LoadData()
         {
             // Joins each date with its time text into full timestamps: the date formatted as
-            // YYYY-MM-DD, then 'T', then a time such as 08:30, is read back with the
-            // YYYY-MM-DDTHH24:MI pattern.
-            string sqlstring = "SELECT ser_meeting.*,to_date(concat(to_char(to_fr_date, 'YYYY-MM-DD'),'T',to_time_fr),'YYYY-MM-DDTHH24:MI') as fr_date_full,to_date(concat(to_char(to_to_date, 'YYYY-MM-DD'),'T',to_end_time),'YYYY-MM-DDTHH24:MI') as to_date_full FROM public.ser_meeting WHERE 1=1";
+            // YYYY-MM-DD, then 'T', then a time such as 08:30, is read back as a timestamp with the
+            // YYYY-MM-DD"T"HH24:MI pattern.
+            string sqlstring = "SELECT ser_meeting.*,to_timestamp(concat(to_char(to_fr_date, 'YYYY-MM-DD'),'T',to_time_fr),'YYYY-MM-DD\"T\"HH24:MI') as fr_date_full,to_timestamp(concat(to_char(to_to_date, 'YYYY-MM-DD'),'T',to_end_time),'YYYY-MM-DD\"T\"HH24:MI') as to_date_full FROM public.ser_meeting WHERE 1=1";
 
             DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sqlstring);
             // Clearing the existing rows before reloading keeps a second LoadData from adding
