@@ -198,26 +198,30 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
 				strSQL += "2,";
 
 			}
-			strSQL += string.Format(" '{0}', '{1}'", FrYear, FrDate);
+			strSQL += string.Format(" @fr_year, '{0}'", FrDate);
 			string[] field = new string[8];
 			field[0] = strSQL;
-			field[1] = "@pr_key";
-			field[2] = GARRERIAMain.UserInfo.EmployeeId;
-			field[3] = "@QUESTION_ID";
-			field[4] = position;
-			field[5] = "@QUESTION_ID";
-			field[6] = pr_org;
-			field[7] = "@QUESTION_ID";
+			field[1] = ", ";
+			field[2] = "@employee_id";
+			field[3] = ", ";
+			field[4] = "@position";
+			field[5] = ", ";
+			field[6] = "@pr_org";
+			field[7] = string.Empty;
 			strSQL = String.Concat(field);
 			DbCommand bc = GARRERIAMain.DbMain.GetSqlStringCommand(strSQL);
 			GARRERIAMain.DbMain.AddInParameter(bc, "pr_key", DbType.Guid, Pr_Key);
+			GARRERIAMain.DbMain.AddInParameter(bc, "fr_year", DbType.String, FrYear);
+			GARRERIAMain.DbMain.AddInParameter(bc, "employee_id", DbType.String, GARRERIAMain.UserInfo.EmployeeId);
+			GARRERIAMain.DbMain.AddInParameter(bc, "position", DbType.String, position);
+			GARRERIAMain.DbMain.AddInParameter(bc, "pr_org", DbType.String, pr_org);
 			GARRERIAMain.DbMain.LoadDataSet(bc, DataSet, TableName);
 			DataTable = DataSet.Tables[TableName];
 			LoadOtherDm();
 		}
 		public void LoadData3()
 		{
-			string strSQL = "SELECT * FROM hr_vote_create WHERE pr_from_date!=''";
+			string strSQL = "SELECT * FROM hr_vote_create WHERE pr_from_date!='' AND pr_from_date >= @fr_from_date AND pr_to_date <= @fr_to_date";
 			DbCommand bc = GARRERIAMain.DbMain.GetSqlStringCommand(strSQL);
 			GARRERIAMain.DbMain.AddInParameter(bc, "fr_from_date", DbType.DateTime, startDate);
 			GARRERIAMain.DbMain.AddInParameter(bc, "fr_to_date", DbType.DateTime, endDate);
@@ -269,6 +273,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
         public virtual void SendMailVote(ObjectBase ob, string template_email, string template_msg = "")
         {
             ObjectBase obCopy = ob.ToCopy();
+            string baseEmail = listEmail;
             Task.Run(() =>
             {
                 var action = template_email == "tempEmailHrVote" ? "Thông báo" : template_email == "tempEmailHrVoteConfirm" ? "Thông báo lưu kết quả khảo sát" : "Thông báo kết thúc khảo sát";
@@ -281,6 +286,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
                         {
                             try
                             {
+                                listEmail = baseEmail;
                                 this.GetEmailStep(row);
                                 TemplateHtm template = new Rpt_Hr_Vote_Employee(this.GARRERIAMain, row["pr_key"].ToString());
                                 template.GetHtml(string.Empty, template_email);
