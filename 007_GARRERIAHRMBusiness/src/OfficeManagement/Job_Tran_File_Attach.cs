@@ -87,10 +87,10 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
         public override void LoadData()
         {
             string sql = Datasources.SystemDb.hrm_Job_Tran_File_Attach_SELECT + this.TableName + StringConstant.WhereDefault;
-            if (this.job_tran_id != string.Empty)
+            if (!string.IsNullOrEmpty(this.job_tran_id))
                 sql = sql + Datasources.SystemDb.hrm_Job_Tran_File_Attach_WHEREBYJOBTRAN + EscapeValue(this.job_tran_id) + StringConstant.ParamQuery;
 
-            if (this.Pr_key_reference != string.Empty)
+            if (!string.IsNullOrEmpty(this.Pr_key_reference))
                 sql = sql + Datasources.SystemDb.hrm_Job_Tran_File_Attach_WHEREBYPRKEYREF + EscapeValue(this.Pr_key_reference) + StringConstant.ParamQuery;
 
             if (this.Condittion.Length > 0)
@@ -103,9 +103,9 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
                 this.DataSet.Tables[this.TableName].Clear();
             }
 
-            if (this.job_tran_id == string.Empty)
+            if (string.IsNullOrEmpty(this.job_tran_id))
             {
-                if (this.Pr_key_reference == string.Empty)
+                if (string.IsNullOrEmpty(this.Pr_key_reference))
                     sql = sql + StringConstant.OrderByDefault;
             }
 
