@@ -86,7 +86,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement.Meal
         }
         public override void LoadData()
         {
-            string strSql = string.Concat("select  * from  ", TableName, " where Meal_ID=@Meal_ID");
+            string strSql = string.Concat("select  * from  ", TableName, " where 1=1");
             // With Is_Manage, only records of employees whose organisation the user manages are
             // returned. Otherwise the user's own records are returned as well.
             if (Is_Manage)
@@ -107,11 +107,11 @@ namespace GARRERIA.HRMBusiness.OfficeManagement.Meal
                 {
                     string[] where_string = new string[6];
                     where_string[0] = strSql;
-                    where_string[1] = " AND ";
+                    where_string[1] = " AND Date between ";
                     where_string[2] = GARRERIAMain.BuildParameterName("@Field_Date_Time");
-                    where_string[3] = "between";
+                    where_string[3] = " AND ";
                     where_string[4] = GARRERIAMain.BuildParameterName("@Field_Date_Time1");
-                    where_string[5] = "@Den_Ngay";
+                    where_string[5] = "";
                     strSql = string.Concat(where_string);
                 }
             }
