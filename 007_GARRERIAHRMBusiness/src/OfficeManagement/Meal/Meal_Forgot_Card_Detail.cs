@@ -95,7 +95,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement.Meal
                 // two days after that end date.
                 sql = @"select *
 ,case when datepart(dw,tt.ADDDATE) <> 1 and DATEDIFF(DAY,tt.[REGIST_ENDDATE],tt.ADDDATE) <= 0 then '1'
-when  datepart(dw,tt.ADDDATE) = 1 and DATEPART(dw,DATEADD(DAY,2,tt.[REGIST_ENDDATE])) = DATEPART(dw,tt.ADDDATE) then '1' else '0' end LATE_ALLOW
+when  datepart(dw,tt.ADDDATE) = 1 and DATEDIFF(DAY,tt.[REGIST_ENDDATE],tt.ADDDATE) = 2 then '1' else '0' end LATE_ALLOW
 from (
 SELECT EMP_GROUP.GROUP_KEY GROUP_KEY, Meal_Forgot_Card.*, isnull(v2.GROUP_MEAL_COUNT, 0) OFFICE_MEAL, EMP.LABOR_TYPE_KEY LABOR_TYPE_KEY, 
                   View_Meal_Card_Emp.MEAL_KEY MEAL_KEY, View_Meal_Card_Emp.DATE DATE, isnull(MEAL_BOM.AMOUNT, 0) AMOUNT, isnull(MEAL_BOM.OVER_TIME, 0) OVER_TIME, isnull(MEAL_BOM.LATE, 0) LATE, 
@@ -107,7 +107,7 @@ SELECT EMP_GROUP.GROUP_KEY GROUP_KEY, Meal_Forgot_Card.*, isnull(v2.GROUP_MEAL_C
 FROM     Meal_Forgot_Card left join HRM_EL_CARD_ID V5 on Meal_Forgot_Card.ADDDATE BETWEEN V5.REGIST_FROMDATE AND V5.REGIST_TODATE
   and Meal_Forgot_Card.EMP_KEY = V5.emp_key and V5.stat = 3 
   left join HRM_EL_FACTOR V7 on V5.factor_key = V7.FR_KEY AND V7.type = 2 and V7.TYPE_SERVICE = 0 
-   left join HRM_EL_FACTOR_GROUP V9 on V7.FR_KEY = V9.FACTOR_KEY inner join EMP_GROUP on V9.EMP_GROUP_KEY = EMP_GROUP.FR_KEY
+   left join HRM_EL_FACTOR_GROUP V9 on V7.FR_KEY = V9.FACTOR_KEY left join EMP_GROUP on V9.EMP_GROUP_KEY = EMP_GROUP.FR_KEY
                   inner join EMP on Meal_Forgot_Card.EMP_KEY = EMP.FR_KEY inner join View_Meal_Card_Emp on Meal_Forgot_Card.EMP_KEY = View_Meal_Card_Emp.EMP_KEY
                   and Meal_Forgot_Card.ADDDATE = View_Meal_Card_Emp.DATE inner join MEAL_BOM on View_Meal_Card_Emp.MEAL_KEY = MEAL_BOM.FR_KEY inner join ORG_COMPANY on EMP.ORG_KEY = ORG_COMPANY.FR_KEY left join
                       (SELECT     *
@@ -123,8 +123,8 @@ WHERE Meal_Forgot_Card.FR_KEY = @FR_KEY)tt
 						)*/";
             }
 
-            // The detail query also uses @MonthStart, but only @FR_KEY is bound here, so the
-            // parameter has to be supplied for the command to run.
+            // The detail query also uses @MonthStart, which is bound from StartDate together
+            // with @FR_KEY.
             DbCommand dbCmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             // Clearing the existing rows first keeps LoadDataSet from merging a new result into
             // the previous record.
@@ -138,6 +138,7 @@ WHERE Meal_Forgot_Card.FR_KEY = @FR_KEY)tt
                 // Guid.Parse throws FormatException when FR_KEY is not a GUID, so the key must be
                 // a valid GUID string before loading; the value is bound as DbType.String.
                 GARRERIAMain.DbMain.AddInParameter(dbCmd, "@FR_KEY", DbType.String, Guid.Parse(FR_KEY));
+                GARRERIAMain.DbMain.AddInParameter(dbCmd, "@MonthStart", DbType.DateTime, StartDate);
             }
 
             GARRERIAMain.DbMain.LoadDataSet(dbCmd, DataSet, TableName);
