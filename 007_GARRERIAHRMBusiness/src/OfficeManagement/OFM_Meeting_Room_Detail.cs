@@ -167,12 +167,11 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
             DateTime end = Convert.ToDateTime(row["END_TIME"]);
 
             DataTable dataTable = dtFrkey;
-            string filter = "(START_TIME <= '{0}' AND END_TIME >= '{1}') OR" +
-                " (START_TIME >= '{0}' AND START_TIME <= '{2}') AND " +
-                "(END_TIME >= '{1}' AND END_TIME <= '{3}') OR" +
-                " (START_TIME >= '{0}' AND END_TIME <= '{3}') OR" +
-                " (END_TIME >= '{0}' AND END_TIME <= '{3}') OR " +
-                "(START_TIME >= '{0}' AND START_TIME <= '{3}')";
+            string filter = "FRKEY = '{0}'" +
+                (row.IsNull("OFM_MEETING_ROOM_DETAIL_ID") ? "" : " AND OFM_MEETING_ROOM_DETAIL_ID <> {1}") +
+                " AND ((START_TIME <= '{2}' AND END_TIME >= '{5}') OR" +
+                " (START_TIME >= '{3}' AND START_TIME <= '{4}') OR" +
+                " (END_TIME >= '{6}' AND END_TIME <= '{7}'))";
              object[] param = new object[8];
             param[0] = row["FRKEY"];
             param[1] = row["OFM_MEETING_ROOM_DETAIL_ID"];
@@ -209,10 +208,10 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
                 .Select(row => row.Field<Guid>("FRKEY").ToString())
                 .Distinct()
                 .ToArray();
-            string inClause = string.Join(", ", distinctFrKeyIds);
+            string inClause = string.Join(",", distinctFrKeyIds);
             string sqlString = "SELECT OFM_MEETING_ROOM_DETAIL_ID,FRKEY,START_TIME,END_TIME" +
                             " FROM OFM_MEETING_ROOM_DETAIL" +
-                            " WHERE FRKEY IN (SELECT VALUE FROM @ParamId)";
+                            " WHERE FRKEY IN (SELECT TRY_CONVERT(UNIQUEIDENTIFIER, value) FROM STRING_SPLIT(@ParamId, ','))";
             DbCommand selectCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sqlString);
             GARRERIAMain.DbMain.AddInParameter(selectCommand,"@ParamId", DbType.String, inClause);
             DataTable dtFrKey = GARRERIAMain.DbMain.LoadDataTable(selectCommand, "DATA");
