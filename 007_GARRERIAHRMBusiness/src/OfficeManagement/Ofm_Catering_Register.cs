@@ -192,7 +192,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
                             D.TOTAL_T7,
                             D.TOTAL_CN
                         FROM
-                            ('ALL' AS EMPLOYEE_ID,
+                            (SELECT 'ALL' AS EMPLOYEE_ID,
                             TIME,
                             MAX(CASE
                                     WHEN ORD = 'T2' THEN COUNT
@@ -301,7 +301,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
                 // comparison is case-sensitive, unlike the checks above.
                 if (string.Equals(MEAL_TYPE, "TT"))
                 {
-                    strSql += @" AND CONTROL_TIME is NULL";
+                    strSql = strSql.Replace(" ORDER BY W.CODE", " AND CONTROL_TIME is NULL ORDER BY W.CODE");
                 }
 
 
@@ -313,9 +313,9 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
             DbCommand dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
             // Values are passed as bound parameters, while the date bounds above are written into
             // the SQL text via Functions.ParseDate.
-            this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "EMPLOYEE_ID", DbType.String, Employee_Id);
-            this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "WORK_DATE", DbType.DateTime, Select_Day);
-            this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "MEAL_TYPE", DbType.String, MEAL_TYPE);
+            if (strSql.Contains(":EMPLOYEE_ID")) this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "EMPLOYEE_ID", DbType.String, Employee_Id);
+            if (strSql.Contains(":WORK_DATE")) this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "WORK_DATE", DbType.DateTime, Select_Day);
+            if (strSql.Contains(":MEAL_TYPE")) this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "MEAL_TYPE", DbType.String, MEAL_TYPE);
 
             // Existing rows are cleared first because LoadDataSet fills into the table already in
             // DataSet. Without this, rows from an earlier load would stay mixed with the new ones.
@@ -365,6 +365,11 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
                                             INNER JOIN HRM_ORGANIZATION B ON A.ORG_ID=B.ORG_ID";
             this.GARRERIAMain.DbMain.LoadDataSet(this.GARRERIAMain.DbMain.GetSqlStringCommand(strSqlBookingMealTime), this.DataSet, "MEAL_DETAIL");
             DataTable replyTable = this.DataSet.Tables["MEAL_DETAIL"];
+            if (!replyTable.Columns.Contains("EMPLOYEE_ID")) replyTable.Columns.Add("EMPLOYEE_ID", typeof(string));
+            if (!replyTable.Columns.Contains("EMPLOYEE_CODE")) replyTable.Columns.Add("EMPLOYEE_CODE", typeof(string));
+            if (!replyTable.Columns.Contains("TOTAL_TT")) replyTable.Columns.Add("TOTAL_TT", typeof(decimal));
+            if (!replyTable.Columns.Contains("TOTAL_CN")) replyTable.Columns.Add("TOTAL_CN", typeof(decimal));
+            if (!replyTable.Columns.Contains("TOTAL_STT")) replyTable.Columns.Add("TOTAL_STT", typeof(decimal));
 
             //Lấy danh sách nhân viên
             string strSqlEmployee = @"select A.*, B.ORG_NAME from HRM_EMPLOYEE A JOIN HRM_ORGANIZATION B ON A.ORG_ID=B.ORG_ID
