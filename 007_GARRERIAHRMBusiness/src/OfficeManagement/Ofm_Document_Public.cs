@@ -185,6 +185,10 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
             DbCommand dbc;
             if (Is_Role_Look_Up)
 			{
+                if (this.DataTable != null && this.DataTable.Rows.Count > 0)
+                {
+                    this.DataTable.Clear();
+                }
                 string[] select = new string[]
                 {
                     "select * from v_ofm_document_public where 1=1 and employee_id_reg = @employee_id_reg and (",
