@@ -109,11 +109,11 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
            
             // Documnet_Pb_Id wins over Employee_Id, and only one filter is applied. If both are
             // empty strings, there is no WHERE clause and every row is loaded.
-            if (string.Compare(Documnet_Pb_Id, string.Empty) != 0)
+            if (!string.IsNullOrEmpty(Documnet_Pb_Id))
             {
                 sqlString = sqlString + " WHERE ODPD.Documnet_Pb_Id = @Documnet_Pb_Id";
             }
-            else if (string.Compare(Employee_Id, string.Empty) != 0)
+            else if (!string.IsNullOrEmpty(Employee_Id))
             {
                 sqlString = sqlString + " WHERE  ODPD.Employee_Id = @Employee_Id ";
             }
