@@ -200,8 +200,11 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
             {
                 words_conditionstr += "|SearchType=Personal";
             }
-            words_conditionstr += "|SearchType=Common";
-            if (Str.IsNullOrEmpty(Pr_Key, string.Empty))
+            else
+            {
+                words_conditionstr += "|SearchType=Common";
+            }
+            if (!Str.IsNullOrEmpty(Pr_Key, string.Empty))
             {
                 words_conditionstr += "|Pr_Key=";
             }
@@ -231,7 +234,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
             // day 1 of that same month, so results start at the beginning of the month and not at
             // today.
             GARRERIAMain.DbMain.AddInParameter(cmd, "FromDate", DbType.String, Str.Convert2StrSQL(Date.FirstDayOfMonth(Now.SystemDateTime()), GARRERIAMain.UserInfo.EmployeeId, "DateNorm"));
-            if (Str.IsNullOrEmpty(Pr_Key, string.Empty))
+            if (!Str.IsNullOrEmpty(Pr_Key, string.Empty))
             {
                 GARRERIAMain.DbMain.AddInParameter(cmd, "Pr_Key", DbType.String, Pr_Key);
             }
