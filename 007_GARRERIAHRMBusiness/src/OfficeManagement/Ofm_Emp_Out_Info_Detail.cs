@@ -179,15 +179,21 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
                             {
                                 throw new GARRERIAException(null,"MSG_EMPTY", TableName, "EMP_KEY", rowIndex);
                             }
-                            // A null POINT fails inside Convert.ToInt32 with a cast error instead
-                            // of raising MSG_LO1_010.
-                            if (Convert.ToInt32(dr["POINT"]) == 0)
+                            // A null POINT is treated like zero and raises MSG_LO1_010.
+                            if (dr["POINT"] == DBNull.Value || Convert.ToInt32(dr["POINT"]) == 0)
                             {
                                 throw new GARRERIAException(null, "MSG_LO1_010", TableName, "POINT", rowIndex);
                             }
-                            // An empty date cell gives an empty string here and DateTime.Parse
-                            // throws a FormatException. The result also depends on the current
-                            // culture's date format.
+                            // An empty date cell raises MSG_EMPTY before parsing. The result also
+                            // depends on the current culture's date format.
+                            if (dr["OUT_DATE_START"].ToString().Trim().Equals(string.Empty))
+                            {
+                                throw new GARRERIAException(null, "MSG_EMPTY", TableName, "OUT_DATE_START", rowIndex);
+                            }
+                            if (dr["OUT_DATE_END"].ToString().Trim().Equals(string.Empty))
+                            {
+                                throw new GARRERIAException(null, "MSG_EMPTY", TableName, "OUT_DATE_END", rowIndex);
+                            }
                             DateTime startOut = DateTime.Parse(dr["OUT_DATE_START"].ToString());
                             DateTime endOut = DateTime.Parse(dr["OUT_DATE_END"].ToString());
                             // Equal start and end dates are allowed, so a one-day request passes.
