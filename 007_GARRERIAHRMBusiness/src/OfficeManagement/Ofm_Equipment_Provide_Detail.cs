@@ -134,6 +134,10 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
                     sql += " WHERE {fr_key}= @fr_key";
                 }
             }
+            else
+            {
+                sql += " WHERE {fr_key}= @fr_key";
+            }
             System.Data.Common.DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             GARRERIAMain.DbMain.AddInParameter(cmd, "fr_key", this.IdFieldType, fr_key);
             GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, this.TableName);
