@@ -149,11 +149,16 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
         public override void UpdateData()
         {
             bool bisadd = false;
+            DataRow changedRow = null;
             foreach (DataRow r in base.DataTable.Rows)
             {
                 if (r.RowState == DataRowState.Added)
                 {
                     bisadd = true;
+                }
+                else if (r.RowState == DataRowState.Modified && changedRow == null)
+                {
+                    changedRow = r;
                 }
             }
             if (!bisadd)
@@ -161,9 +166,13 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
                 base.UpdateData();
                 // The copy is taken after the save, so the email reflects the values as stored,
                 // and the mail code cannot alter the bound table.
-                DataTable dt = base.DataTable.Copy();
+                if (changedRow != null)
+                {
+                    DataTable dt = base.DataTable.Clone();
+                    dt.ImportRow(changedRow);
 
-                bool sendMail = Send_Mail(dt);
+                    bool sendMail = Send_Mail(dt);
+                }
             }
             else
 
