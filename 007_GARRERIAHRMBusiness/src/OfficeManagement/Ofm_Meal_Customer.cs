@@ -179,7 +179,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
             string strsql = string.Empty;
             if (View_All == 0)
             {
-                strsql = "select m.* from Ofm_Meal_Customer as m" + GetCondition() + "Tran_Status in (12,13,16,17)";
+                strsql = "select m.* from Ofm_Meal_Customer as m where" + GetCondition() + " Tran_Status in (12,13,16,17)";
             }
             else
             {
@@ -205,13 +205,13 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
                 string[] s = new string[5];
                 s[0] = strsql;
 
-                s[1] = "and (convert(datetime,a.create_date,103) >= convert(datetime,'{0}',103)) ;";
+                s[1] = " and (convert(datetime,m.create_date,103) >= convert(datetime,'";
 
                 s[2] = GARRERIA.Base.Utilities.Functions.ParseDate(Start_Date);
 
-                s[3] = "and (convert(datetime,cast(right(a.create_date,10) as datetime),103) <= convert(datetime,'{0}',103)) ;";
+                s[3] = "',103)) and (convert(datetime,cast(right(m.create_date,10) as datetime),103) <= convert(datetime,'";
 
-                s[4] = GARRERIA.Base.Utilities.Functions.ParseDate(End_Date);
+                s[4] = GARRERIA.Base.Utilities.Functions.ParseDate(End_Date) + "',103))";
                 strsql = string.Concat(s);
                 // Managers get a filter on the DRAFT, WITHDRAW and REJECT statuses instead of the
                 // per-employee filter.
@@ -238,11 +238,11 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
                         strsql = strsql + "and (m.employee_id='{0}');";
                     }
                     else
-                        strsql = string.Concat(strsql, "and (m.employee_id='{0}' and m.crtd_by='{1}');", GARRERIAMain.UserInfo.EmployeeId, GARRERIAMain.UserInfo.UserName);
+                        strsql = string.Concat(strsql, string.Format(" and (m.employee_id='{0}' and m.crtd_by='{1}');", GARRERIAMain.UserInfo.EmployeeId, GARRERIAMain.UserInfo.UserName));
                 }
                 else
                 {
-                    strsql = string.Concat(strsql, "and (m.employee_id='{0}' and m.crtd_by='{1}');", GARRERIAMain.UserInfo.EmployeeId, GARRERIAMain.UserInfo.UserName);
+                    strsql = string.Concat(strsql, string.Format(" and (m.employee_id='{0}' and m.crtd_by='{1}');", GARRERIAMain.UserInfo.EmployeeId, GARRERIAMain.UserInfo.UserName));
                 }
             }
 
@@ -323,7 +323,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
         {
             if (PrKeys != string.Empty)
             {
-                return " Pr_Meal_Cus_Code in (select v from split('{2}',','));";
+                return " Pr_Meal_Cus_Code in (select v from split(@Pr_Keys,',')) and";
             }
             return string.Empty;
         }
@@ -344,9 +344,10 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
                 // Convert.ToDateTime throws on a DBNull Request_Date, so the row must carry a
                 // request date before this is called.
                 ResultValue = string.Concat(row["Employee_ID"]?.ToString(), Pr_keys, Convert.ToDateTime(row["Request_Date"]).ToString("yyyyMMdd"), DateTime.Now.ToString("yyyyMMddHHmmss"));
-                string sql = "UPDATE Ofm_Meal_Customer set Pr_Key= '{0}' where Pr_Meal_Cus_Code = '{1}'";
+                string sql = "UPDATE Ofm_Meal_Customer set Pr_Key= @Pr_Key where Pr_Meal_Cus_Code = @PR_Meal_Cus_Code";
                 DbCommand dbCom = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
-                GARRERIAMain.DbMain.AddInParameter(dbCom, "PR_Meal_Cus_Code", DbType.String, ResultValue + "(case when not exists (select top 1 1 from Ofm_Meal_Customer as m where m.pr_key= '{0}' ) then '{0}' else '{0}' + Cast(replace(convert(varchar(50),NEWID()),'-','') as nvarchar(50)) end);");
+                GARRERIAMain.DbMain.AddInParameter(dbCom, "Pr_Key", DbType.String, ResultValue);
+                GARRERIAMain.DbMain.AddInParameter(dbCom, "PR_Meal_Cus_Code", DbType.String, row["PR_Meal_Cus_Code"].ToString());
                 object obj = GARRERIAMain.DbMain.ExecuteScalar(dbCom);
             }
             return ResultValue;
@@ -358,7 +359,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
         /// </summary>
         public void LoadDataByPr_Key()
         {
-            string strsql = "select * from Ofm_Meal_Customer where pr_key='{0}'";
+            string strsql = "select * from Ofm_Meal_Customer where pr_key=@Pr_Keys";
             DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(strsql);
             GARRERIAMain.DbMain.AddInParameter(dbCommand, "Pr_Keys", DbType.String, PrKeys);
             if (this.DataTable.Rows.Count > 0)
