@@ -75,7 +75,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
         /// </summary>
         private string GetQueryLoadAllField()
         {
-            string sqlCols = string.Format("COPY_LOT_BIP(TABLE_COLUMNS, '{table_name}', 'COLUMN_NAME') AS SQL_CONTENT FROM  DUAL", this.TableName, "COPY_LOT_BIP");
+            string sqlCols = string.Format("COPY_LOT_BIP(TABLE_COLUMNS, '{0}', 'COLUMN_NAME') AS SQL_CONTENT FROM  DUAL", this.TableName, "COPY_LOT_BIP");
             return sqlCols;
         }
 
