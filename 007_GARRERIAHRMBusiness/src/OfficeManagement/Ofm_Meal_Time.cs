@@ -283,7 +283,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
                 strSql = string.Concat(strSql, @" AND A.ORG_LEVEL1 NOT IN (91322476,92155847)");
             DbCommand dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
             this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "MEAL_DATE", DbType.DateTime, this.MEAL_DATE);
-            this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "ORGANIZATION_PK", DbType.String, this.PR_ORGANIZATION);
+            this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "ORG_LEVEL1", DbType.String, this.PR_ORGANIZATION);
             this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "EXCLUSION_OG", DbType.String, this.EXCLUSION_OG);
             // Existing rows are cleared before the reload so old employees do not remain.
             if (this.DataTable != null)
@@ -511,7 +511,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
             // Each optional filter is appended only when its list is non-empty. The parameters are
             // bound whether or not the SQL uses them.
             if (!string.IsNullOrEmpty(this.LIST_EMPLOYEE))
-                strSql = strSql + @" AND R.EMPLOYEE_PK IN (:LIST_EMPLOYEE)";
+                strSql = strSql + @" AND INSTR(',' || REPLACE(:LIST_EMPLOYEE,' ','') || ',', ',' || R.EMPLOYEE_PK || ',') > 0";
 
             if (!string.IsNullOrEmpty(this.LIST_MEAL_TIME))
                 strSql = strSql + @" AND R.TYPE_TIME IN (:TYPE_TIME)";
@@ -569,6 +569,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
             // or 29 Feb. The query compares only 'YYYYMM', so any day in the month gives the same
             // result.
             this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "MEAL_DATE", DbType.DateTime, new DateTime(this.MEAL_DATE.Year, this.MEAL_DATE.Month, 1).AddMonths(1).AddDays(-1d));
+            this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "MEAL_DATE2", DbType.DateTime, this.MEAL_END);
             if (this.DataSet.Tables[this.TableName] != null)
                 this.DataSet.Tables[this.TableName].Clear();
             this.GARRERIAMain.DbMain.LoadDataSet(dbCommand, this.DataSet, this.TableName);
@@ -586,7 +587,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
                                               AND TO_CHAR(MEAL_DATE, 'YYYY-MM')= TO_CHAR(
                                                   :MEAL_DATE, 'YYYY-MM'
                                                 )
-                                              AND  EMPLOYEE_PK IN(:EMPLOYEE_PK)";
+                                              AND  INSTR(',' || REPLACE(:EMPLOYEE_PK,' ','') || ',', ',' || EMPLOYEE_PK || ',') > 0";
             // Only the year and month of MEAL_DATE matter here. EMPLOYEE_PK is bound as one string
             // value from LIST_EMPLOYEE.
             DbCommand dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
