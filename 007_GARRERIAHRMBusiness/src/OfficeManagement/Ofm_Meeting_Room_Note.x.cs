@@ -298,7 +298,8 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
             newRow["note_status"] = OfmNote_Status.Draft;
             // The status label is filled in by hand because new rows do not pass through the SQL
             // that normally computes it.
-            newRow["note_status_name"] = OfmNote_Status.GetName(this.GARRERIAMain, OfmNote_Status.Draft);
+            if (newRow.Table.Columns.Contains("note_status_name"))
+                newRow["note_status_name"] = OfmNote_Status.GetName(this.GARRERIAMain, OfmNote_Status.Draft);
             // No meeting time is assumed, so start and end stay null until they are set.
             newRow["start"] = DBNull.Value;
             newRow["end"] = DBNull.Value;
