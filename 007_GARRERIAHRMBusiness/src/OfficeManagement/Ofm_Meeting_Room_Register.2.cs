@@ -154,7 +154,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
             string[] BDH_Emp_List = BDH_Emp_Ids.Split(splitter);
             if (!string.IsNullOrEmpty(BDH_Employee_Id))
             {
-                if (Array.IndexOf(BDH_Emp_List, GARRERIAMain.UserInfo.EmployeeId) != 0)
+                if (Array.IndexOf(BDH_Emp_List, GARRERIAMain.UserInfo.EmployeeId) >= 0)
                 {
                     return Base.Utilities.Functions.Format(SqlStatementPromanager.Meeting_FILTER_BDH_Employee_Id, Dm_Ofm_Status.Personal_Work,SqlStatementPromanager._Or);
                 }
