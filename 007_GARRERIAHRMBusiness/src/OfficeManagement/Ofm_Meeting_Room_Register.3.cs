@@ -60,7 +60,8 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
         public void RenderHoliday(object year)
         {
             string sql = string.Empty;
-            sql = @"SELECT " + Dm_Holiday.cot_Year + @"
+            sql = @"SELECT " + Dm_Holiday.cot_ID + @"
+                        , " + Dm_Holiday.cot_Year + @"
                         , " + Dm_Holiday.cot_Holiday_Start_Time + @"
                         , " + Dm_Holiday.cot_Holiday_End_Time + @"
                         , " + Dm_Holiday.cot_Note + @"
