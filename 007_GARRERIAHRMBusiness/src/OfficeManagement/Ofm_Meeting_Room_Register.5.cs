@@ -27,22 +27,22 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
 			var arr = new string[]{
 				@"select c.for_user, COUNT(*) area
 				from Ofm_Meeting_Register a WITH (NOLOCK), Ofm_Meeting_Schedule c WITH (NOLOCK)
-				where charindex(',' + convert(nvarchar(50), a.meeting_type) + ',', ',' + @char_join + ',') > 0
+				where charindex(',' + convert(nvarchar(50), a.meeting_id) + ',', ',' + @char_join + ',') > 0
 				and a.del_if = 0
 				and a.meeting_id = c.meeting_id
 				and c.del_if = 0
-				and a.meeting_id = ",
+				and charindex(',' + convert(nvarchar(50), a.meeting_id) + ',', ',' + ",
 				this.GARRERIAMain.BuildParameterName(Ofm_Meeting_Register.MEETING_ID.FieldName),
-				@" and c.status in ('", Job_Tran_Status.ACCEPT, @"', '", Job_Tran_Status.REJECT, @"')
+				@" + ',') > 0 and c.status in ('", Job_Tran_Status.ACCEPT, @"', '", Job_Tran_Status.REJECT, @"')
 				GROUP BY c.for_user"
 			};
 
 			var sql_stringStr = string.Concat(arr);
 			DbCommand dbCmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql_stringStr);
 			GARRERIAMain.DbMain.AddInParameter(dbCmd, "@char_join", DbType.String, str_meeting);
-			// The meeting id bound here is fixed, so the count covers only that meeting even
-			// though the filter above lists the selected ones.
-			GARRERIAMain.DbMain.AddInParameter(dbCmd, Ofm_Meeting_Register.MEETING_ID.FieldName, DbType.String, @"312");
+			// The selected meeting ids are bound here as well, so the count covers the same
+			// meetings that the filter above lists.
+			GARRERIAMain.DbMain.AddInParameter(dbCmd, Ofm_Meeting_Register.MEETING_ID.FieldName, DbType.String, str_meeting);
 			var dt = GARRERIAMain.DbMain.LoadDataTable(dbCmd, "Table");
 
 			// Only personal-work rows receive a count; other statuses are left untouched.
