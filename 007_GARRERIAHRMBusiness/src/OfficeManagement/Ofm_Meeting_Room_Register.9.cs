@@ -129,7 +129,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
 
 			foreach (DataRow Dr in DataTable.Rows)
 			{
-				string id = Dr["Organization_Id"].ToString();
+				string id = Dr["Job_Tran_Id"].ToString();
 				string[] father = IdrDetail.Select("Job_Tran_Id = '" + id + "'").Select(x => x["Employee_Name"] as string).Where(x => !String.IsNullOrEmpty(x)).ToArray();
 				string s = String.Join(",", father);
 				if (!String.IsNullOrEmpty(s))
