@@ -141,7 +141,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
             string sqlstm = @"SELECT * FROM V_OFM_BOOKING_DETAIL WHERE FR_KEY = @FR_KEY ";
             DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sqlstm);
 
-            GARRERIAMain.DbMain.AddInParameter(cmd, "FR_KEY", DbType.Guid, fr_key);
+            GARRERIAMain.DbMain.AddInParameter(cmd, "FR_KEY", DbType.Guid, Guid.Parse(fr_key));
 
             GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, TableName);
             DataTable = DataSet.Tables[TableName];
