@@ -120,13 +120,13 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
             }
             if (!string.IsNullOrEmpty(this.GUEST_DETAIL_ID))
             {
-                sqlCommand = sqlCommand + "  ,@GUEST_DETAIL_ID  = @GUEST_DETAIL_ID";
+                sqlCommand = sqlCommand + (sqlCommand.EndsWith("]") ? "  " : "  ,") + "@GUEST_DETAIL_ID  = @GUEST_DETAIL_ID";
             }
             if(IS_GUARD == true)
             {
                 // Guard mode sends only Day_Start as the event day and always sets IS_AVG_TIME to
                 // 1.
-                sqlCommand = sqlCommand + "  ,@EVENT_DAY  = @Day_Start, @IS_AVG_TIME = 1";
+                sqlCommand = sqlCommand + (sqlCommand.EndsWith("]") ? "  " : "  ,") + "@EVENT_DAY  = @Day_Start, @IS_AVG_TIME = 1";
             }
             DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
 
