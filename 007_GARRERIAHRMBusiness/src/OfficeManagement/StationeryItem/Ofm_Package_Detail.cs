@@ -132,6 +132,8 @@ spHRM_14_012_OFM_PACKAGE_DETAIL_LOAD_DATA
                 GARRERIAMain.DbMain.AddInParameter(cmd, "FR_KEY", DbType.Guid, Guid.Parse(FR_KEY));
             }
 
+            GARRERIAMain.DbMain.AddInParameter(cmd, "PR_KEY", DbType.String, String.Empty);
+
 
             GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, TableName);
 
