@@ -213,8 +213,8 @@ namespace GARRERIA.HRMBusiness.OfficeManagement.StationeryItem
         {
             DataRow rowData = this.DataTable.NewRow();
             rowData[DCONST.PR_KEY] = string.Empty;
-            rowData[DCONST.EMPLOYEE_ID] = string.Empty;
-            rowData[DCONST.ORGANIZATION_ID] = this.GARRERIAMain.UserInfo.EmployeeId;
+            rowData[DCONST.EMPLOYEE_ID] = this.GARRERIAMain.UserInfo.EmployeeId;
+            rowData[DCONST.ORGANIZATION_ID] = string.Empty;
             rowData[DCONST.CREATE_DATE] = DateTime.Today;
             rowData[DCONST.CREATE_TIME] = DateTime.Now;
             rowData[DCONST.MODIFY_TIME] = DateTime.Now;
