@@ -126,6 +126,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement.StationeryItem
         {
             string sql = "uspg_Ofm_Load_Stationery_Organization";
             DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(sql);
+            cmd.CommandType = CommandType.StoredProcedure;
             ftsmain.DbMain.AddInParameter(cmd, "START_DATE", DbType.DateTime, Start);
             ftsmain.DbMain.AddInParameter(cmd, "END_DATE", DbType.DateTime, End);
             return ftsmain.DbMain.LoadDataTable(cmd, "Ofm_Stationery_Item");
@@ -134,6 +135,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement.StationeryItem
         {
             string sql = "uspg_Ofm_Load_Supplies_Report";
             DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(sql);
+            cmd.CommandType = CommandType.StoredProcedure;
             ftsmain.DbMain.AddInParameter(cmd, "START_DATE", DbType.DateTime, Start);
             ftsmain.DbMain.AddInParameter(cmd, "END_DATE", DbType.DateTime, End);
             return ftsmain.DbMain.LoadDataTable(cmd, "OfmMaster");
