@@ -91,7 +91,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement.StationeryItem
                     sqlCommandStart = string.Concat(startCommandElemnt);
 
                     //gán câu lệnh gồm start/end lọc
-                    string[] endCommandElement = { " AND WORK_DATE > ", GARRERIAMain.BuildParameterName("DAY_START"), " AND WORK_DATE <= ", GARRERIAMain.BuildParameterName("DAY_END"), " " };
+                    string[] endCommandElement = { " AND WORK_DATE >= ", GARRERIAMain.BuildParameterName("DAY_START"), " AND WORK_DATE <= ", GARRERIAMain.BuildParameterName("DAY_END"), " " };
                     sqlCommandEnd = string.Concat(endCommandElement);
 
                 }
