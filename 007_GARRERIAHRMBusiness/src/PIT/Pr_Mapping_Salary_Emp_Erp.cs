@@ -171,9 +171,12 @@ namespace GARRERIA.HRMBusiness.PIT
 
 		public override void RefreshDm()
 		{
-			// Unlike LoadOtherDm, this adds tables without checking for them, so it depends on the
-			// DataSet not already holding an organisation table of this name.
-			DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy());
+			// As in LoadOtherDm, the organisation table is added only if the DataSet does not
+			// already hold a table of this name.
+			if (DataSet.Tables.IndexOf("Pr_Hr_Organization") < 0)
+			{
+				DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy());
+			}
 			GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, String.Format("v_employee_hsns"),
 				"Status_Code='ACTIVE'", "Employee_Code");
 			DataTable t = DataSet.Tables[String.Format("v_employee_hsns")];
