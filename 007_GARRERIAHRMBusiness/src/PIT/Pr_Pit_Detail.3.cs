@@ -31,18 +31,19 @@ namespace GARRERIA.HRMBusiness.PIT
                                     , CONVERT(NVARCHAR(30) ,EFFECTIVE_DATE,112) + '#' + FROM_CURRENCY + '#' + TO_CURRENCY AS CURRENCY 
                                 from 
                                     SYS_Conversion 
-								where TO_CURRENCY =@TO_CURRENCY and EFFECTIVE_DATE<=@EFFECTIVE_DATE
+								where FROM_CURRENCY =@FROM_CURRENCY and TO_CURRENCY =@TO_CURRENCY and EFFECTIVE_DATE<=@EFFECTIVE_DATE
+								order by EFFECTIVE_DATE
 								";
 
                 DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
-                // Only TO_CURRENCY is filtered; rows from any FROM_CURRENCY into the second
-                // currency all qualify.
+                // Only rows from the main currency into the second currency qualify.
+                GARRERIAMain.DbMain.AddInParameter(cmd, "FROM_CURRENCY", DbType.String, GARRERIAMain.MainCurrency);
                 GARRERIAMain.DbMain.AddInParameter(cmd, "TO_CURRENCY", DbType.String, GARRERIAMain.SecondCurrency);
                 GARRERIAMain.DbMain.AddInParameter(cmd, "EFFECTIVE_DATE", DbType.DateTime, effective_date);
                 using (IDataReader reader = GARRERIAMain.DbMain.ExecuteReader(cmd))
                 {
-                    // The query has no ORDER BY, so the rate kept is from whichever matching row
-                    // the reader returns last, not necessarily the latest EFFECTIVE_DATE.
+                    // Rows come ordered by EFFECTIVE_DATE, so the rate kept is from the latest
+                    // matching row.
                     while (reader.Read())
                     {
                         rate = reader.GetDecimal(reader.GetOrdinal("RATE"));
@@ -279,10 +280,9 @@ namespace GARRERIA.HRMBusiness.PIT
 
             if (GARRERIAMain.IsMultiOrganization)
             {
-                // The filter text is expected to begin with "AND IN (" and supply its own closing
-                // parenthesis; the replace leaves only "IN (" after the column name already
-                // written here.
-                sql = sql + " and Pr_SORT.ORGANIZATION_ID IN (" + this.GetOrganizationFilter().Replace("AND IN (", "IN (");
+                // The filter is a whole " ORGANIZATION_ID IN (...) " condition; its column is
+                // pointed at Pr_SORT.
+                sql = sql + " and " + this.GetOrganizationFilter().Replace("ORGANIZATION_ID", "Pr_SORT.ORGANIZATION_ID");
             }
             sql += " order By Pr_SORT.ORDERS";
 
@@ -296,9 +296,9 @@ namespace GARRERIA.HRMBusiness.PIT
             }
             GARRERIAMain.DbMain.LoadDataSet(cmd, this.DataSet, this.TableName);
             this.DataTable = this.DataSet.Tables[this.TableName];
-            // SORT_ID is set as the key so rows can be found by it; loading fails if the result
-            // holds the same SORT_ID twice.
-            this.DataTable.PrimaryKey = new DataColumn[] { this.DataTable.Columns["SORT_ID"] };
+            // The employee ID is set as the key, so CreateData and the dependant passes can find
+            // rows by it.
+            this.DataTable.PrimaryKey = new DataColumn[] { this.DataTable.Columns[Tbl_HU_Employee.ID] };
             this.LoadOtherDm();
             // The lock object is created once and then reused; both branches set the same period
             // and PR_SALARY type and reload, so Check_LockData reflects the current period.
