@@ -62,9 +62,9 @@ namespace GARRERIA.HRMBusiness.PIT
             int so_nguoi_PT = 1;
             foreach (DataRow r in DataSet.Tables[C_TABLE].Rows)
             {
-                // Source rows whose state is Unchanged are skipped entirely. They are neither
+                // Source rows whose state is Deleted are skipped entirely. They are neither
                 // updated nor added, and no reduction count is fetched for them.
-                if (r.RowState != DataRowState.Unchanged) {
+                if (r.RowState != DataRowState.Deleted) {
                     so_nguoi_PT = GetNumberPerson_Reduction(r[Tbl_HU_Employee.ID].ToString(), dStart, dEnd);
                     // The match is made in this object's own DataTable by employee ID, so that
                     // table must carry a primary key on the ID. A hit updates the existing detail
