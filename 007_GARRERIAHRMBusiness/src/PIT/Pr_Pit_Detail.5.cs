@@ -155,7 +155,7 @@ namespace GARRERIA.HRMBusiness.PIT
                                                           "and  Hr_Taxdeclaration.date_declare >= @day_start ",
                                                           "and  Hr_Employee_Relation.employee_id = @employee_id ",
                                                           "and  Hr_Taxdeclaration.amended = 0 ",
-                                                          "and  Hr_Taxdeclaration.disable = 1");
+                                                          "and  Hr_Taxdeclaration.disable = 0");
 
                 DbCommand dbCommmand = GARRERIAMain.DbMain.GetSqlStringCommand(str_sql);
                 GARRERIAMain.DbMain.AddInParameter(dbCommmand, "day_end", System.Data.DbType.Date, day_end);
