@@ -55,9 +55,8 @@ namespace GARRERIA.HRMBusiness.PIT
                         {
                             while (cReader.Read())
                             {
-                                // The row is looked up by the "slug" column of the count result.
-                                // That column must exist in the result or the reader throws.
-                                DataRow row = base.DataTable.Rows.Find(cReader["slug"]);
+                                // The row is looked up by the "slug" column of the outer row.
+                                DataRow row = base.DataTable.Rows.Find(slug2);
                                 if (row != null)
                                 {
                                     //Giảm trừ cho người phụ thuộc
