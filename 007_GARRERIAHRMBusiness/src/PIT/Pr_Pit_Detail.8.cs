@@ -113,7 +113,7 @@ namespace GARRERIA.HRMBusiness.PIT
                                         }
                                     }
                                 }
-                                if (iPercentValue != decimal.Zero)
+                                if (iPercentValue != decimal.Zero && iPercentValue != decimal.MinusOne)
                                 {
                                     if (Isyear)
                                     {
