@@ -18,6 +18,7 @@ namespace GARRERIA.HRMBusiness.PIT
         public Pr_Pit_Final(GARRERIAMain ftsmain, short yeardata)
             : base(ftsmain, "tblPr_Pit_Final")
         {
+            _yearData = yeardata;
             // LoadData runs before LoadFields, so the first select uses whatever fields the base
             // class already holds.
             LoadData();
@@ -327,9 +328,8 @@ namespace GARRERIA.HRMBusiness.PIT
 
                         rowPitFinal["year_data"] = _yearData;
 
-                        // department_id is declared as a Guid field but is given an empty string
-                        // here.
-                        rowPitFinal["department_id"] = string.Empty;
+                        // department_id is declared as a Guid field and is left empty here.
+                        rowPitFinal["department_id"] = DBNull.Value;
 
                         // Months from the employee's applicable contract up to the period end.
                         rowPitFinal["month_from"] = GetMonthByContract(rowPitList["employee_id"].ToString(), _dayEnd);
