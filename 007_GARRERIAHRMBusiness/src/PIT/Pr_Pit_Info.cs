@@ -88,8 +88,9 @@ namespace GARRERIA.HRMBusiness.PIT
             }
             GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, TableName);
             DataTable = DataSet.Tables[TableName];
-            // Rows.Find below needs this key, so PersonalID must be unique among the loaded rows.
-            DataTable.PrimaryKey = new DataColumn[] { DataTable.Columns["PersonalID"] };
+            // Rows.Find below needs this key, so each PersonalID and YearData pair must be unique
+            // among the loaded rows.
+            DataTable.PrimaryKey = new DataColumn[] { DataTable.Columns["PersonalID"], DataTable.Columns["YearData"] };
 
             // With no employee table, the loaded rows are kept as they are and no rows are added.
             if (tblEmployee != null)
@@ -98,15 +99,15 @@ namespace GARRERIA.HRMBusiness.PIT
                 {
                     // Only employees with no loaded record get a new one; existing records are
                     // left unchanged.
-                    if (DataTable.Rows.Find(row["PersonalID"]) == null)
+                    if (DataTable.Rows.Find(new object[] { row["PersonalID"], yearData }) == null)
                     {
                         DataRow newrow = AddNew();
                         newrow["PersonalID"] = row["PersonalID"].ToString();
                         newrow["YearData"] = yearData;
                         newrow["DependentCodePositionBigEmployForTax"] = yearData;
-                        // ToString turns a DBNull source value into an empty string, unlike the
-                        // raw copies below, which keep DBNull.
-                        newrow["NumberFamilyDependent"] = row["NumberFamilyDependent"].ToString();
+                        // The count is copied raw, so a DBNull source stays DBNull; the ToString
+                        // copies below turn a DBNull source value into an empty string.
+                        newrow["NumberFamilyDependent"] = row["NumberFamilyDependent"];
                         newrow["TaxedByAgents"] = row["TaxedByAgents"].ToString();
                         newrow["HostileThatHouse"] = row["HostileThatHouse"].ToString();
                         newrow["DisabledCategory"] = row["DisabledCategory"];
