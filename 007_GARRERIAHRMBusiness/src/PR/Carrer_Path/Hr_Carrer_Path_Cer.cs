@@ -87,7 +87,7 @@ namespace GARRERIA.HRMBusiness.PR.Carrer_Path
         }
         private string getSql()
         {
-            return string.Format("SELECT {0} FROM {1} {2}", string.Empty, this.TableName, string.Empty);
+            return string.Format("SELECT {0} FROM {1} {2}", "*", this.TableName, string.Empty);
         }
         public override void LoadEmptyData()
         {
