@@ -77,10 +77,11 @@ namespace GARRERIA.HRMBusiness.PR.Carrer_Path
         public override void LoadEmptyData()
         {
             // Appending the always-false predicate returns the table schema with no rows; the
-            // @FR_KEY placeholder stays unbound, so the provider may reject the query.
+            // @FR_KEY placeholder is bound to an empty Guid so the query stays valid.
             var v_SqlCommand = GetSqlLoadData() + " AND 1!=1 ";
 
             var v_DbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(v_SqlCommand);
+            GARRERIAMain.DbMain.AddInParameter(v_DbCommand, "FR_KEY", DbType.Guid, Guid.Empty);
 
             if (DataTable != null) DataTable.Clear();
 
