@@ -101,6 +101,10 @@ namespace GARRERIA.HRMBusiness.PR
             string sql = Helpers.BuildWhere(Queries.Pr_SalaryAdvancePosition.AD_SELECT_BY_PK, this.IdField, SqlOperator.Equal, this.GARRERIAMain.BuildParameterName(this.IdField));
             DbCommand cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             this.GARRERIAMain.DbMain.AddInParameter(cmd, this.IdField, this.IdFieldType, idvalue);
+            if (this.DataTable != null)
+            {
+                this.DataTable.Clear();
+            }
             this.GARRERIAMain.DbMain.LoadDataSet(cmd, this.DataSet, this.TableName);
             this.DataTable = this.DataSet.Tables[this.TableName];
             this.LoadOtherDm();
