@@ -93,9 +93,14 @@ namespace GARRERIA.HRMBusiness.PR
         {
             if(listEmployee.Count > 0)
             {
-                // Clearing first stops the Rows.Find-based primary key from rejecting an employee
-                // that is already loaded.
-                DataTable.Clear();
+                // Rows of listed employees are deleted so the save replaces their old records and
+                // the Rows.Find-based primary key does not reject them; other rows are only
+                // dropped from the table.
+                foreach (DataRow drOld in DataTable.Select())
+                    if (listEmployee.Exists(x => Convert.ToString(x["employee_id"]) == Convert.ToString(drOld["employee_id"])))
+                        drOld.Delete();
+                    else
+                        DataTable.Rows.Remove(drOld);
                 foreach (DataRow drChosen in listEmployee)
                 {
                     DataRow nrow = this.AddNew();
@@ -629,7 +634,7 @@ namespace GARRERIA.HRMBusiness.PR
                                                 {
                                                     cou_index_error++;
                                                 }
-                                                dr["response_code"] = ResponseContent["code"].ToString();
+                                                _Dm_Employee_Salary_Advance.DataTable.Rows[0]["response_code"] = ResponseContent["code"].ToString();
                                             }
                                         }
                                     }
