@@ -255,9 +255,9 @@ WHERE Event_Day BETWEEN {5} AND {6} AND ISNULL(Award_Work_Day,Discipline_Work_Da
                                     if (dr0[mColumn_Type_ID + i] == null) continue;
                                     if (dr0[mColumn_Type_ID + i] == System.DBNull.Value) continue;
                                     var val = Convert.ToDecimal(dr0[mColumn_Type_ID + i]);
-                                    dr[mColumn_Type_ID + i] = val;
+                                    if (this.DataTable.Columns.Contains(mColumn_Type_ID + i)) dr[mColumn_Type_ID + i] = val;
                                     // The raw value goes into the column named after the column
-                                    // type, and the value returned by the round rules goes into
+                                    // type when the table has one, and the value returned by the round rules goes into
                                     // Day_N. Day_Total sums the raw values and Day_Total_Exception
                                     // sums the rounded ones, so the two totals can differ.
                                     var val0 = Hr_Time_Work_Round_Rule.GetRound_Value(DataSet.Tables["Hr_Time_Work_Round_Rule"], mColumn_Type_ID, val);
@@ -293,7 +293,7 @@ WHERE Event_Day BETWEEN {5} AND {6} AND ISNULL(Award_Work_Day,Discipline_Work_Da
                                     if (dr0[mColumn_Type_ID + i] == null) continue;
                                     if (dr0[mColumn_Type_ID + i] == System.DBNull.Value) continue;
                                     var val = Convert.ToDecimal(dr0[mColumn_Type_ID + i]);
-                                    dr2[mColumn_Type_ID + i] = val;
+                                    if (this.DataTable.Columns.Contains(mColumn_Type_ID + i)) dr2[mColumn_Type_ID + i] = val;
                                     var val0 = Hr_Time_Work_Round_Rule.GetRound_Value(DataSet.Tables["Hr_Time_Work_Round_Rule"], mColumn_Type_ID, val);
                                     dr2["Day_" + i] = val0;
                                     sum = sum + val;
