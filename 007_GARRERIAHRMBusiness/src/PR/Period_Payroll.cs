@@ -49,16 +49,16 @@ namespace GARRERIA.HRMBusiness.PR
 					// March with startPeriod 26 gives 26 April.
 					StartDate = new DateTime(inStartDate.AddMonths(1).Year, inStartDate.AddMonths(1).Month, startPeriod);
 				}
-				// Only endPeriod 2 keeps inEndDate; the return also skips the else branch. Any
-				// other value from 3 to 30 uses that day in inEndDate's month.
-				if (endPeriod == 2)
+				// Only endPeriod 31 keeps inEndDate; the return also skips the else branch. Any
+				// other value from 2 to 30 uses that day in inEndDate's month.
+				if (endPeriod == 31)
 				{
 					EndDate = inEndDate;
 					return;
 				}
 				if (endPeriod > 1 && endPeriod <= 30)
 				{
-					EndDate = new DateTime(inEndDate.Year, inEndDate.Month, endPeriod);
+					EndDate = new DateTime(inEndDate.Year, inEndDate.Month, Math.Min(endPeriod, DateTime.DaysInMonth(inEndDate.Year, inEndDate.Month)));
 					return;
 				}
 			}
