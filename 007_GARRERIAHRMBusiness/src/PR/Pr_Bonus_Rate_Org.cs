@@ -46,7 +46,7 @@ namespace GARRERIA.HRMBusiness.PR
         }
 
         public Pr_Bonus_Rate_Org(GARRERIAMain ftsmain, DataSet ds)
-            : base(ftsmain, UtilDefines.Pr_BONUS_RATE_ORG)
+            : base(ftsmain, ds, UtilDefines.Pr_BONUS_RATE_ORG)
         {
             LoadFields();
         }
