@@ -353,11 +353,11 @@ namespace GARRERIA.HRMBusiness.PR
         /// </summary>
         public override void ImportData(DataTable excelData, DataTable dm_template_detail)
         {
+            DataColumn[] pk_cols = this.DataTable.PrimaryKey;
             try
             {
                 // The key is narrowed to two columns for the lookup and restored at the end. Only
                 // GARRERIAException is caught here.
-                DataColumn[] pk_cols = this.DataTable.PrimaryKey;
                 this.DataTable.PrimaryKey = new DataColumn[2]
                 {
                 this.DataTable.Columns["TableName"],
@@ -424,12 +424,15 @@ namespace GARRERIA.HRMBusiness.PR
                     mDelRow.Delete();
                 }
                 excelData.AcceptChanges();
-                this.DataTable.PrimaryKey = pk_cols;
             }
             catch (GARRERIAException ex)
             {
                 ExceptionManager.SaveLogError("ImportData", ex);
                 GARRERIAMessageBox.ShowErrorMessage(ex.Message);
+            }
+            finally
+            {
+                this.DataTable.PrimaryKey = pk_cols;
             }
         }
 
@@ -532,7 +535,7 @@ namespace GARRERIA.HRMBusiness.PR
 
                 // The key fields and the stored procedure name are never copied, so the target
                 // rows keep their own identity.
-                string except_exit_fields = "TableName,TimeKeeping_Type,FormName,SP_Get_Data_StoredProcedure";
+                string except_exit_fields = "Pr_Data_Config_id,TableName,TimeKeeping_Type,FormName,SP_Get_Data_StoredProcedure";
                 foreach (DataRow dt_from in dt_copy.Rows)
                 {
                     // The lookup uses this.FormName, not the source form, so the copied values
@@ -585,7 +588,7 @@ namespace GARRERIA.HRMBusiness.PR
         }
         /// <summary>
         /// Upserts one rating row for FormName by deleting any existing row with the same rating
-        /// and type and then inserting it. The insert runs only when the delete removed nothing.
+        /// and type and then inserting it. The insert always runs after the delete.
         /// Errors are logged and not rethrown, so Copy_Config carries on with the next row.
         /// </summary>
         private void Save_SARating(DataRow dt_from)
@@ -619,9 +622,8 @@ namespace GARRERIA.HRMBusiness.PR
                 }
                 this.GARRERIAMain.DbMain.AddInParameter(cmd, "AbsRating_Type", DbType.String, type);
                 int result = this.GARRERIAMain.DbMain.ExecuteNonQuery(cmd);
-                if (result == 0)
                 {
-                    // A new key is taken only when an insert is needed.
+                    // A new key is taken for the insert.
                     decimal id = GARRERIA.Base.Utilities.Functions.GetPr_key("Pr_Data_Config_SARating", this.GARRERIAMain);
                     string sql_ins = string.Concat(
                         "INSERT INTO Pr_Data_Config_SARating (",
