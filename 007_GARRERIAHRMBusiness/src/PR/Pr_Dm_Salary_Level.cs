@@ -27,10 +27,10 @@ namespace GARRERIA.HRMBusiness.PR
 			LoadFields();
 		}
 		/// <summary>
-		/// The ds argument is not passed to the base here, unlike the four-argument overload.
+		/// The ds argument is passed to the base using the default table name.
 		/// </summary>
 		public Pr_Dm_Salary_Level(GARRERIAMain ftsmain, DataSet ds) :
-			base(ftsmain, "PR_DM_SALARY_LEVEL")
+			base(ftsmain, ds, "PR_DM_SALARY_LEVEL", "PR_DM_SALARY_LEVEL")
 		{
 			LoadFields();
 		}
