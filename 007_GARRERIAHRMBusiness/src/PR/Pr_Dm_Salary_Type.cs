@@ -239,7 +239,7 @@ namespace GARRERIA.HRMBusiness.PR
             var dt = ftsmain.DbMain.LoadDataTable(cmd, Pr_Dm_Salary_Type.TableName);
             if (dt.Rows.Count > 0)
             {
-                r = Convert.ToBoolean(dt.Rows[0][Pr_Dm_Salary_Type.si]);
+                r = Convert.ToBoolean(dt.Rows[0][Pr_Dm_Salary_Type.si_extra]);
             }
             return r;
         }
