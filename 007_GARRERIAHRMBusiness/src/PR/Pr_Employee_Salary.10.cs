@@ -179,6 +179,7 @@ namespace GARRERIA.HRMBusiness.PR
                                     if (DataTable.Rows[j][ET.Employee_ID].ToString() == ID_Enmp)
                                     {
                                         DataTable.Rows[j][column_name] = viewPit[i][ET.Personal_Income_Tax];
+                                        n = j + 1;
                                         DataTable.Rows[j][ET.StatusFlag] = SelectRows;
                                         DataTable.Rows[j].EndEdit();
                                         flag = false;
