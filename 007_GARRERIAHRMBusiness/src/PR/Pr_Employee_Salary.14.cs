@@ -62,7 +62,7 @@ namespace GARRERIA.HRMBusiness.PR
                 DataRow drByKey = null;
                 String keyTmp = string.Empty;
                 // Kiểm tra và add vào mảng có index TMP_
-                for (int index = "TMP_".Length; index < ARR_LIST_COLUMN_TMP.Length; index += 1)
+                for (int index = 0; index < ARR_LIST_COLUMN_TMP.Length; index += 1)
                 {
                     // Drops the "TMP_" prefix, because config rows are looked up by the bare
                     // column name, for example "TMP_BONUS" becomes "BONUS".
