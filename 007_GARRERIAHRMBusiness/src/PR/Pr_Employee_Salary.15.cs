@@ -41,8 +41,9 @@ namespace GARRERIA.HRMBusiness.PR
                     {
                         return ProgressReturnCode.Success + 1;
                     }
-                    var query = "SELECT FORMULAIC, Day_Start, Day_End FROM GL_Voucher_Template WHERE UPPER(Voucher_Type) = 'SALARY' and UPPER(Module) = 'PR' AND Active = 1 AND Payroll_Type = @Payroll_Type";
+                    var query = "SELECT FORMULAIC, Day_Start, Day_End, Account_Code, Debit, Credit FROM GL_Voucher_Template WHERE UPPER(Voucher_Type) = 'SALARY' and UPPER(Module) = 'PR' AND Active = 1 AND Payroll_Type = @Payroll_Type";
                     var sqlCommand = GARRERIAMain.DbMain.GetSqlStringCommand(query);
+                    GARRERIAMain.DbMain.AddInParameter(sqlCommand, "Payroll_Type", DbType.String, Payroll_Type);
                     DataTable iData = GARRERIAMain.DbMain.LoadDataTable(sqlCommand, "iData");
                     url_api = url_api + "JournalEntries";
                     url_api = string.Format(url_api);
@@ -81,6 +82,7 @@ namespace GARRERIA.HRMBusiness.PR
                     client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
                     var content = new StringContent(body, System.Text.Encoding.UTF8, "application/json");
                     HttpResponseMessage webResponse = client.PostAsync(url_api, content).Result;
+                    webResponse.EnsureSuccessStatusCode();
                     HttpStatusCode statusCode = webResponse.StatusCode;
                     string streamReader = statusCode.ToString();
                     var result = JsonConvert.DeserializeObject<Dictionary<string, Object>>(webResponse.Content.ReadAsStringAsync().Result);
@@ -168,7 +170,7 @@ namespace GARRERIA.HRMBusiness.PR
             DataTable oData = new DataTable();
             if (function_name.Length > 1)
             {
-                if (function_name.ToLower().Contains("micfindworkdays"))
+                if (function_name.ToLower().Contains("micfindworkdays") && !function_name.ToLower().Contains("micfindworkdaysnoovertime"))
                 {
                     oData = MICFindWorkDays(ContainsOvertime: true);
                 }
