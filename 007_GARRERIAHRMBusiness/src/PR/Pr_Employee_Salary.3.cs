@@ -61,8 +61,7 @@ namespace GARRERIA.HRMBusiness.PR
                 GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Pr_Attendance_Job", "1", "1=1");
                 DataTable table = DataSet.Tables["Pr_Attendance_Job"];
                 // The key here is EmployeeID with AttendanceJobID. RefreshDm sets
-                // AttendanceJobName with AttendanceJobID instead, so the key depends on which
-                // method ran last.
+                // the same key.
                 table.PrimaryKey = new DataColumn[] { DataSet.Tables["Pr_Attendance_Job"].Columns["EmployeeID"], DataSet.Tables["Pr_Attendance_Job"].Columns["AttendanceJobID"] };
             }
         }
@@ -81,7 +80,7 @@ namespace GARRERIA.HRMBusiness.PR
 			GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Title_Catalog", "1", "1=1");
 			GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Pr_Attendance_Job", "1", "1=1");
 			DataTable table = DataSet.Tables["Pr_Attendance_Job"];
-			table.PrimaryKey = new DataColumn[] { DataSet.Tables["Pr_Attendance_Job"].Columns["AttendanceJobName"], DataSet.Tables["Pr_Attendance_Job"].Columns["AttendanceJobID"] };
+			table.PrimaryKey = new DataColumn[] { DataSet.Tables["Pr_Attendance_Job"].Columns["EmployeeID"], DataSet.Tables["Pr_Attendance_Job"].Columns["AttendanceJobID"] };
 		}
 
         public override void CheckBusinessRules()
@@ -103,7 +102,7 @@ namespace GARRERIA.HRMBusiness.PR
             # region DELETE
             // The "1=2" filter returns no rows and only builds an empty table with the same
             // columns as TableName. Rows copied into it become the bulk-insert batch.
-            string a = "Select ID From " + TableName + " where 1=2";
+            string a = "Select * From " + TableName + " where 1=2";
             DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(a);
             DataTable dataTable = GARRERIAMain.DbMain.LoadDataTable(dbCommand, TableName);
             dataTable.PrimaryKey = new DataColumn[1] { dataTable.Columns["ID"] };
