@@ -155,7 +155,7 @@ namespace GARRERIA.HRMBusiness.PR
                     // with no match are skipped and stay in excelData.
                     if (f == null) continue;
                     //nếu có thì xem thử có dòng nào giống với dòng đó không
-                    var SearchRow = this.DataTable.Rows.Find(new object[] { f["Employee_ID"], f["Day_Start"], f["Day_End"] });
+                    var SearchRow = this.DataTable.Rows.Find(new object[] { f["Employee_ID"], f["Group_Code"], f["Day_Start"], f["Day_End"] });
                     if (SearchRow == null) continue;
                     //nếu có update vào dòng này
                     foreach (DataColumn col in excelData.Columns)
