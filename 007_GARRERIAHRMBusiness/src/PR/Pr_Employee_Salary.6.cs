@@ -273,9 +273,8 @@ namespace GARRERIA.HRMBusiness.PR
                                 }
                             }
                             // For each define column of the TypeData_Base type that exists in both
-                            // rows, the value is rounded with that define row's Great_Values. A
-                            // null source value would make Convert.ToDecimal throw, which ends the
-                            // whole method through the catch.
+                            // rows, the value is rounded with that define row's Great_Values. Null
+                            // source values are skipped.
                             sourceRow = this.Get_Kypl_NH_1(appendRow["Em_ID"].ToString(), Convert.ToDateTime(appendRow["Day_Start"]));
                             if (sourceRow != null)
                             {
@@ -287,7 +286,7 @@ namespace GARRERIA.HRMBusiness.PR
                                         {
                                             if (appendRow.Table.Columns.Contains(defineRow["Con_Write"].ToString()))
                                             {
-                                                if (sourceRow.Table.Columns.Contains(defineRow["Con_Write"].ToString()))
+                                                if (sourceRow.Table.Columns.Contains(defineRow["Con_Write"].ToString()) && (sourceRow[defineRow["Con_Write"].ToString()] != DBNull.Value))
                                                 {
                                                     appendRow[defineRow["Con_Write"].ToString()] = GARRERIA.Tools.Classes.Class_Math.Round(Convert.ToDecimal(sourceRow[defineRow["Con_Write"].ToString()]), Convert.ToDecimal(defineRow["Great_Values"]));
                                                     appendRow.EndEdit();
@@ -512,16 +511,19 @@ namespace GARRERIA.HRMBusiness.PR
                                     newRow[column.ColumnName] = appendRow[column.ColumnName];
                                 }
                             }
-                            // New rows with Check_OT = 1 get Total_Hour_OT set to the cap itself,
-                            // not capped at it, which overwrites the copied value.
+                            // New rows with Check_OT = 1 get Total_Hour_OT capped in the same way
+                            // as in the sync pass.
                             if (Convert.ToInt16(appendRow["Check_OT"]) == 1)
                             {
                                 employeeLimit = this.Gitime_Begin_End(appendRow["Em_ID"].ToString());
                                 if (employeeLimit != decimal.Zero)
                                 {
-                                    newRow["Total_Hour_OT"] = employeeLimit;
+                                    if (Convert.ToDecimal(newRow["Total_Hour_OT"]) > employeeLimit)
+                                    {
+                                        newRow["Total_Hour_OT"] = employeeLimit;
+                                    }
                                 }
-                                else
+                                else if (Convert.ToDecimal(newRow["Total_Hour_OT"]) > personalDeduction)
                                 {
                                     newRow["Total_Hour_OT"] = personalDeduction;
                                 }
@@ -538,8 +540,8 @@ namespace GARRERIA.HRMBusiness.PR
                     this.UpdateData();
                 }
                 defaultStatus = GARRERIA.HRMBusiness.HR.Hr_Default_Values.GetEmployee_Status_Default(base.GARRERIAMain);
-                // The off-day fields Num_Break_Day_P and Num_Holiday are first reset to 0 on every
-                // row, so the caps below only ever compare against 0 and never reduce anything.
+                // The off-day fields Num_Break_Day_P and Num_Holiday are first set to 0 where they
+                // are null, so the caps below compare against a number.
                 foreach (DataRow salaryRow in base.DataTable.Rows)
                 {
                     if (salaryRow.RowState != DataRowState.Deleted)
@@ -547,12 +549,12 @@ namespace GARRERIA.HRMBusiness.PR
                         DateTime statusDay = Convert.ToDateTime(salaryRow["Day_Status"]);
                         DateTime startDay = Convert.ToDateTime(salaryRow["Day_Start"]);
                         string status = salaryRow["Em_Status"].ToString();
-                        if (Convert.ToInt32(salaryRow["Num_Break_Day_P"]) != 0)
+                        if (salaryRow["Num_Break_Day_P"] == DBNull.Value)
                         {
                             salaryRow["Num_Break_Day_P"] = 0;
                             salaryRow["Lock"] = 1;
                         }
-                        if (Convert.ToInt32(salaryRow["Num_Holiday"]) != 0)
+                        if (salaryRow["Num_Holiday"] == DBNull.Value)
                         {
                             salaryRow["Num_Holiday"] = 0;
                             salaryRow["Lock"] = 1;
