@@ -127,19 +127,19 @@ namespace GARRERIA.HRMBusiness.PR
                 DateTime adv_BDate = this.Day_Start;
                 DateTime adv_EDate = this.Day_End;
 
-                // The window starts on the 25th. If Day_Start is on or after the 25th, the month
-                // of Day_End is used, otherwise the month of Day_Start. Example: Day_Start 26 Jan
-                // and Day_End 25 Feb give BDate 25 Feb, while Day_Start 1 Feb gives BDate 25 Feb
-                // as well.
+                // The window starts on the 25th of the month before: the month of Day_End is used
+                // if Day_Start is on or after the 25th, otherwise the month of Day_Start, and it is
+                // then moved one month back. The window ends 29 days later. Example: Day_Start 26
+                // Jan and Day_End 25 Feb give 25 Jan to 23 Feb, and Day_Start 1 Feb gives the same.
                 if (Day_Start.Day >= 25)
                 {
-                    adv_BDate = new DateTime(Day_End.Year, Day_End.Month, 25);
-                    adv_EDate = adv_BDate.AddMonths(-1).AddDays(29);
+                    adv_BDate = new DateTime(Day_End.Year, Day_End.Month, 25).AddMonths(-1);
+                    adv_EDate = adv_BDate.AddDays(29);
                 }
                 else
                 {
-                    adv_BDate = new DateTime(Day_Start.Year, Day_Start.Month, 25);
-                    adv_EDate = adv_BDate.AddMonths(-1).AddDays(29);
+                    adv_BDate = new DateTime(Day_Start.Year, Day_Start.Month, 25).AddMonths(-1);
+                    adv_EDate = adv_BDate.AddDays(29);
                 }
 
 
