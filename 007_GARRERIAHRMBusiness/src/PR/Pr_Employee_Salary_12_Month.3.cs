@@ -199,18 +199,20 @@ namespace GARRERIA.HRMBusiness.PR
             DbTransaction transaction = null;
             try
             {
-                // The delete filters only by date range, not by timekeeping type or organization,
-                // so it removes every type's rows in the period.
+                // The delete filters by date range and timekeeping type, not by organization,
+                // so it removes the loaded type's rows in the period.
                 string cmdText = ""
                             + " delete a from " + TableName
                             + " a where "
                             + "\r\na.TIME_EXSIT_BEGIN >= " + GARRERIAMain.BuildParameterName("DAY_START")
                             + "\r\n and a.TIME_EXSIT_END <=  " + GARRERIAMain.BuildParameterName("DAY_END")
+                            + "\r\n and a.TIMEKEEPING_TYPE = " + GARRERIAMain.BuildParameterName("TIMEKEEPING_TYPE")
                             + "";
 
                 DbCommand cmdDelete = GARRERIAMain.DbMain.GetSqlStringCommand(cmdText);
                 GARRERIAMain.DbMain.AddInParameter(cmdDelete, "DAY_START", DbType.DateTime, cb8d368a79b7aad7e47559a9683fcd4d0);
                 GARRERIAMain.DbMain.AddInParameter(cmdDelete, "DAY_END", DbType.DateTime, c8243badc6a5905726e2f04ab7b07a33a);
+                GARRERIAMain.DbMain.AddInParameter(cmdDelete, "TIMEKEEPING_TYPE", DbType.String, c70d6f5559b639748edaab1992ccf65d2);
 
                 if (IsDataLog)
                 {
