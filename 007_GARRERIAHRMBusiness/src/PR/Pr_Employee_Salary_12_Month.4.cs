@@ -64,9 +64,9 @@ namespace GARRERIA.HRMBusiness.PR
                     else if (rowDR.RowState == DataRowState.Deleted)
                     {
                         // A deleted row's Current version cannot be read, so this reads the
-                        // default indexer; a deleted row without an Original version would throw
+                        // Original version; a deleted row without an Original version would throw
                         // here.
-                        strnew_id = strnew_id + GARRERIA.TextField.SYMBOLEXCLAMATION + rowDR[GARRERIA.TextField.COL_ID].ToString() + GARRERIA.TextField.SYMBOLQUOTE;
+                        strnew_id = strnew_id + GARRERIA.TextField.SYMBOLEXCLAMATION + rowDR[GARRERIA.TextField.COL_ID, DataRowVersion.Original].ToString() + GARRERIA.TextField.SYMBOLQUOTE;
 
                     }
                 }
