@@ -41,21 +41,21 @@ namespace GARRERIA.HRMBusiness.PR
                                 + "\t" + "SUSER_SNAME() Edit_User_ID" + "\r\n"
                                 + "from   Pr_Employee e" + "\r\n"
                                 + "where " + "\r\n"
-                                + "\t" + "convert(varchar(10),e.Arrival_Date,101) <= convert(varchar(10),";
+                                + "\t" + "convert(varchar(10),e.Arrival_Date,112) <= convert(varchar(10),";
                             // The placeholder name comes from the same helper the provider uses,
                             // so it matches the parameter added after the command is built.
                             sqlList[1] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName("@GARRERIA_DateTo");
                             // Only the earliest arrival per employee code and organisation unit is
                             // kept, so re-hired records in the same unit yield a single row.
-                            sqlList[2] = ",101)" + "\r\n"
+                            sqlList[2] = ",112)" + "\r\n"
                                 + "   and e.Arrival_Date = (select min(ea.Arrival_Date) from dbo.Pr_Employee ea where ea.Pr_Employee_Code = e.Pr_Employee_Code and ea.Pr_Organizational_Structure_ID = e.Pr_Organizational_Structure_ID)" + "\r\n"
                                 + "   and not exists (select * from dbo.Pr_Organizational_Structure a where a.Pr_Organizational_Structure_ID = e.Pr_Organizational_Structure_ID and a.Organization_Code in ('OS002000027','OS003000008')) " + "\r\n"
                                 + "   and (e.StartOffWorking <= ";
                             sqlList[3] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName("@GARRERIA_DateTo");
                             sqlList[4] = " or e.StartOffWorking is null)" + "\r\n"
-                                + "   and (convert(varchar(10),e.ResignTimeStop,101) >= convert(varchar(10),";
+                                + "   and (convert(varchar(10),e.ResignTimeStop,112) >= convert(varchar(10),";
                             sqlList[5] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName("@GARRERIA_DateTo");
-                            sqlList[6] = ",101) or e.ResignTimeStop is null)" + "\r\n"
+                            sqlList[6] = ",112) or e.ResignTimeStop is null)" + "\r\n"
                                 + "   and e.EmployeeStatus = ";
                             sqlList[7] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName("@GARRERIA_Default_Data_EmployeeStatus");
                             sqlList[8] = "\r\n";
@@ -106,7 +106,7 @@ namespace GARRERIA.HRMBusiness.PR
                             }
                             // Rows whose employee no longer passes the filters are marked deleted
                             // here and are removed when changes are saved.
-                            foreach (DataRow row in DataTable.Rows)
+                            foreach (DataRow row in DataTable.Select())
                             {
                                 if (DataSet.Tables["Source"].Rows.Find(new object[] { row["Pr_Employee_ID"] }) == null)
                                 {
