@@ -32,21 +32,23 @@ namespace GARRERIA.HRMBusiness.PR
                     RowFilter = "DELETE_YN IN ('N','n')",
                     Sort = "REPORT_MONTH, CHECK_DATE, EMPLOYEE_ID"
                 }.ToTable();
-                // Keying the copy on EMPLOYEE_ID alone lets Find return one row per employee; the
-                // copy is sorted by REPORT_MONTH and CHECK_DATE, so the row it holds is one of the
-                // possibly many for that employee.
-                dtLastData.PrimaryKey = new DataColumn[1] { dtLastData.Columns["EMPLOYEE_ID"] };
+                // Indexing the copy by EMPLOYEE_ID keeps the last row seen per employee; the copy
+                // is sorted by REPORT_MONTH and CHECK_DATE, so the row it holds is the most recent
+                // for that employee.
+                Dictionary<string, DataRow> dtLastRows = new Dictionary<string, DataRow>();
+                foreach (DataRow last in dtLastData.Rows) dtLastRows[last["EMPLOYEE_ID"].ToString()] = last;
                 foreach (DataRow dr in excelData.Rows)
                 {
                     // ValidateRowData also fills empty cells with defaults, so it is run before
                     // the cells are copied.
                     if (!ValidateRowData(dr, dm_template_detail)) continue;
-                    DataRow rowLastData = dtLastData.Rows.Find(dr["EMPLOYEE_ID"]);
+                    DataRow rowLastData;
+                    dtLastRows.TryGetValue(dr["EMPLOYEE_ID"].ToString(), out rowLastData);
                     if (rowLastData == null) continue;
                     // The lookup key is built from the most recent non-deleted row for this
                     // employee, so an update-mode import only ever overwrites that single row and
                     // never adds rows.
-                    DataRow rowData = DataTable.Rows.Find(new[] { rowLastData["EMPLOYEE_ID"], rowLastData["REPORT_MONTH"], rowLastData["CHECK_DATE"] });
+                    DataRow rowData = DataTable.Rows.Find(new[] { rowLastData["EMPLOYEE_ID"], rowLastData["TEMPLATE_ID"], rowLastData["REPORT_MONTH"], rowLastData["CHECK_DATE"] });
                     if (rowData == null) continue;
                     foreach (DataColumn column in excelData.Columns)
                     {
@@ -155,7 +157,7 @@ namespace GARRERIA.HRMBusiness.PR
         /// <summary>
         /// Returns false on the first non-empty cell that will not convert to its template type;
         /// columns not listed in the template are not checked. Empty cells are overwritten in
-        /// place: VARCHAR gets an empty string, numeric types get 0 and date types get
+        /// place: VARCHAR and NVARCHAR get an empty string, numeric types get 0 and date types get
         /// DayStartOfFirstYear.
         /// </summary>
         private bool ValidateRowData(DataRow rowData, DataTable templateDetail)
@@ -178,14 +180,9 @@ namespace GARRERIA.HRMBusiness.PR
                         break;
                     case "NVARCHAR":
                         if ((rowData[column.ColumnName] != DBNull.Value) && (!(rowData[column.ColumnName].ToString().Trim() == string.Empty)))
-                        {
-                            // An NVARCHAR cell is accepted only if it converts to a decimal, so
-                            // text such as "abc" makes the whole row fail.
-                            try { decimal r = Convert.ToDecimal(rowData[column.ColumnName]); }
-                            catch (Exception e) { return false; }
-                        }
+                            continue;
                         else
-                            rowData[column.ColumnName] = 0;
+                            rowData[column.ColumnName] = string.Empty;
                         break;
                     case "INT":
                         if ((rowData[column.ColumnName] != DBNull.Value) && (!(rowData[column.ColumnName].ToString().Trim() == string.Empty)))
