@@ -169,9 +169,9 @@ namespace GARRERIA.HRMBusiness.PR
                 String calculate_pos_type = String.Empty;
                 Int16 decimal_place = 0;
                 vl = 0;
-                // Range rows are only added when data_total already holds rows. If it is empty,
+                // Range rows are only added when data_total is empty. If it already holds rows,
                 // nothing is recorded in this pass.
-                if (DataSet.Tables["data_total"].Rows.Count == 0)
+                if (DataSet.Tables["data_total"].Rows.Count != 0)
                 {
                     cal_total = false;
                 }
