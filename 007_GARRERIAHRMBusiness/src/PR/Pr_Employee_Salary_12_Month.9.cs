@@ -369,12 +369,12 @@ namespace GARRERIA.HRMBusiness.PR
                     // Columns with no config row are left out of every list.
                     if (dr != null)
                     {
-                        // Only an expression equal to Pr_Calculate_Position_Type.NONE sends the
-                        // column to the pending list. Every other expression, including an empty
-                        // one, is recorded directly as a column that is not an expression.
+                        // Only a non-empty expression other than Pr_Calculate_Position_Type.NONE
+                        // sends the column to the pending list. An empty expression or NONE is
+                        // recorded directly as a column that is not an expression.
                         if (!string.Empty.Equals((dr["expression"]).ToString()))
                         {
-                            if (string.Empty.Equals(dr["expression"].ToString()) || (Pr_Calculate_Position_Type.NONE).Equals(dr["expression"].ToString()))
+                            if (!string.Empty.Equals(dr["expression"].ToString()) && !(Pr_Calculate_Position_Type.NONE).Equals(dr["expression"].ToString()))
                             {
                                 ca7d025f98da4c9e7d51ccb0575b990a8.Add(ARR_LIST_COLUMN_TMP[i], dr["expression"].ToString());
                                 continue;
