@@ -115,14 +115,16 @@ namespace GARRERIA.HRMBusiness.PR
         }
         public override void LoadData()
         {
-            string cmdText = "SELECT ROWNUM AS Stt, * FROM (";
+            string cmdText = "SELECT ROWNUM AS Stt, t.* FROM (select emp.*, b.Employee_name_vn, per.org_name from pr_employee_salary_advance emp " +
+                             "left join dm_hr_employee_lang b on emp.employee_id = b.employee_id and b.language_id = 'VN' " +
+                             "left join pr_organization per on emp.Org_id = per.Org_id where (1=1";
 
             if (!string.IsNullOrEmpty(this.Condittion))
             {
                 cmdText = cmdText + " and " + this.Condittion.Replace("employee_id", "emp.employee_id");
             }
             cmdText = cmdText + " and " + this.GetPrOrganizationFilter().Replace("Org_Id", "per.Org_id") + ")";
-            cmdText = cmdText + " ORDER BY pr_key DESC)";
+            cmdText = cmdText + " ORDER BY emp.pr_key DESC) t";
             DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(cmdText);
 
             if (DataTable != null)
@@ -245,10 +247,10 @@ namespace GARRERIA.HRMBusiness.PR
 
             if (!string.IsNullOrEmpty(Condittion))
             {
-                cmdText = cmdText + " and " + Condittion.Replace("employee_id", "emp.employee_id");
+                cmdText = cmdText + " and " + Condittion.Replace("employee_id", "a.employee_id");
             }
 
-            cmdText = cmdText + " ORDER BY pr_key DESC)";
+            cmdText = cmdText + " ORDER BY pr_key DESC";
             cmd = GARRERIAMain.DbMain.GetSqlStringCommand(cmdText);
             if (DataTable != null)
             {
@@ -266,7 +268,7 @@ namespace GARRERIA.HRMBusiness.PR
                            + "' and approved_flg not in ('" + Job_Tran_Status.ACCEPT
                            + "', '" + Job_Tran_Status.APPROVED
                            + "', '" + Job_Tran_Status.REJECT
-                           + "', '" + Job_Tran_Status.CANCEL + "'";
+                           + "', '" + Job_Tran_Status.CANCEL + "')";
 
             if (!string.IsNullOrEmpty(pr_key))
             {
@@ -629,6 +631,11 @@ namespace GARRERIA.HRMBusiness.PR
         public static string GetEmployeeID(string ww_employee_code, Pr_Employee_Salary_Advance dm_Employee_Salary_Advance)
         {
             string empId = string.Empty;
+
+            if (dm_Employee_Salary_Advance.DataSet.Tables.IndexOf("Dm_Hr_Employee") < 0)
+            {
+                dm_Employee_Salary_Advance.LoadOtherDm();
+            }
 
             foreach (DataRow mRow in dm_Employee_Salary_Advance.DataSet.Tables["Dm_Hr_Employee"].Rows)
             {
