@@ -157,11 +157,9 @@ namespace GARRERIA.HRMBusiness.PR
 
         public override void LoadData()
         {
-            // TypeData is placed between the select list and the FROM clause, so it must be empty
-            // or valid SQL text for that position.
-            string sql = String.Format("{0}{1}{2}{3}",
+            // TypeData is a type code used only in the L1 filter below, not in the select list.
+            string sql = String.Format("{0}{1}{2}",
                                        this.SelectStatement,
-                                       TypeData,
                                        this.SqlFROM, GetPrOrganizationFilter().Replace("pt.ORGANIZATION_ID", "psb.ORGANIZATION_ID")
                                        );
             if (base.Condittion != string.Empty)
