@@ -151,6 +151,12 @@ namespace GARRERIA.HRMBusiness.PR
 			
 			if(this.DataSet.Tables.IndexOf(GARRERIA.HRMBusiness.TableName.ATT_SALARY_BASE_TABLE)<0)
 			{
+				this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, GARRERIA.HRMBusiness.TableName.ATT_SALARY_BASE_TABLE,
+                    "*", ATT_SALARY_BASE_FLD.ATT_SALARY_BASE_ID);
+			}
+			
+			if(this.DataSet.Tables.IndexOf(GARRERIAMain.TablePr_Hr_Organization.TableName)<0)
+			{
 				this.DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy());
 			}
 			
