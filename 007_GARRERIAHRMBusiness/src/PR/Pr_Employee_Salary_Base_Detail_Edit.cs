@@ -362,9 +362,9 @@ namespace GARRERIA.HRMBusiness.PR {
                             if (row[F.Criteria_Id] != null) {
                                 if (row[F.Criteria_Id] != DBNull.Value) {
                                     if (row[F.Criteria_Id].ToString().Trim() != string.Empty) {
-                                        if (row[F.Value_New] != null) {
+                                        if (row[F.Value_New] != null && row[F.Value_New] != DBNull.Value) {
                                             if (Convert.ToDecimal(row[F.Value_New]) != decimal.Zero) {
-                                                if (row[F.Effective_Date_New] != null) {
+                                                if (row[F.Effective_Date_New] != null && row[F.Effective_Date_New] != DBNull.Value) {
                                                     // The date comparison applies only when the row
                                                     // already has an effective date. Rows without one
                                                     // are always inserted.
