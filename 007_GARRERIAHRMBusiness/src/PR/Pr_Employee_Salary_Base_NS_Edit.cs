@@ -278,8 +278,9 @@ namespace GARRERIA.HRMBusiness.PR
                 }
             }
             // Drops the last character of the accumulated name list. When no SAL_PC column exists
-            // the list is empty, and Substring(0, -1) throws ArgumentOutOfRangeException.
-            _list_salary_names = _list_salary_names.Substring(0, _list_salary_names.Length - 1);
+            // the list is empty and is left as it is.
+            if (_list_salary_names.Length > 0)
+                _list_salary_names = _list_salary_names.Substring(0, _list_salary_names.Length - 1);
             // "1<>1" matches no rows, so the load below returns only the table's schema and leaves
             // it with zero rows.
             string sql = "1<>1";
@@ -640,6 +641,9 @@ namespace GARRERIA.HRMBusiness.PR
                 {
                     _dcols[i] = DataTable.Columns[valdcol[i]];
                 }
+                // The key columns read from the template become the table's primary key from this
+                // point on.
+                DataTable.PrimaryKey = _dcols;
                 List<DataRow> lstRow = new List<DataRow>();
                 foreach (DataRow r in excelData.Rows)
                 {
@@ -648,8 +652,8 @@ namespace GARRERIA.HRMBusiness.PR
                         for (int i = CommonConstant.INT_ZER0; i < valdcol.Length; i++)
                         {
                             // If a key column is missing from the spreadsheet, the method returns
-                            // at once. Rows updated so far stay updated, no spreadsheet rows are
-                            // deleted, and the primary key is not reassigned.
+                            // at once. Rows updated so far stay updated, and no spreadsheet rows
+                            // are deleted.
                             if (excelData.Columns.IndexOf(valdcol[i]) < 0)
                             {
                                 return;
@@ -693,9 +697,6 @@ namespace GARRERIA.HRMBusiness.PR
                 // AcceptChanges removes the rows deleted above, so excelData keeps only the rows
                 // that were not imported.
                 excelData.AcceptChanges();
-                // The key columns read from the template become the table's primary key from this
-                // point on.
-                DataTable.PrimaryKey = _dcols;
             }
             else
             {
