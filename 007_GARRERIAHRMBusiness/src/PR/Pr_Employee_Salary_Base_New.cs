@@ -432,7 +432,7 @@ namespace GARRERIA.HRMBusiness.PR
                 string strCondition = string.Empty;
                 // No mapping row leaves the expression empty, which makes EMPLOYEE_NM a plain,
                 // uncalculated column.
-                DataRow row = this.DataSet.Tables["Hr_Map_Column_API_Partner"].Rows.Find("EMPLOYEE_ID");
+                DataRow row = this.DataSet.Tables["Hr_Map_Column_API_Partner"].Rows.Find("EMPLOYEE_NM");
                 if (row != null)
                     strCondition = row["EXPRESSION"].ToString();
                 DataColumn column = new DataColumn("EMPLOYEE_NM", Type.GetType("System.String"));
