@@ -292,7 +292,7 @@ namespace GARRERIA.HRMBusiness.PR
 			// This repeats the TYPE_DATA match against the table column. The select-list constant
 			// above only labels the output rows.
 			text = text + " AND TYPE_DATA = '" + EscapeSqlValue(TypeData) + "'";
-			// Rows come back ordered by employee, the same column used as the primary key.
+			// Rows come back ordered by employee.
 			text = text + " ORDER BY EMPLOYEE_ID";
 			// The existing rows are cleared first so that LoadDataSet refills the table instead of
 			// merging the new result into rows from an earlier load.
@@ -305,12 +305,11 @@ namespace GARRERIA.HRMBusiness.PR
 			// GetParameterName above, or the command fails at execution.
 			base.GARRERIAMain.DbMain.AddInParameter(sqlStringCommand, Pr_Employee_Salary_Base.EFFECT_DATE, DbType.DateTime, Max_Eff_date);
 			base.GARRERIAMain.DbMain.LoadDataSet(sqlStringCommand, base.DataSet, TableName);
-			// The key is set after the fill. DataTable rejects a key over duplicate values, so the
-			// query must return at most one row per EMPLOYEE_ID. Rows for the same employee with
-			// several effect dates up to Max_Eff_date would make this assignment throw.
+			// The key is set after the fill. It is on the record ID, because one employee may have
+			// several records with effect dates up to Max_Eff_date.
 			base.DataTable.PrimaryKey = new DataColumn[1]
 			{
-				base.DataTable.Columns[Pr_Employee_Salary_Base.EMPLOYEE_ID]
+				base.DataTable.Columns[Pr_Employee_Salary_Base.ID]
 			};
 			// The bank/organization lookup is rebuilt on every load because its query also filters
 			// on TypeData, which may have changed since the last load.
@@ -329,8 +328,7 @@ namespace GARRERIA.HRMBusiness.PR
 			DbCommand sqlStringCommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(text);
 			base.GARRERIAMain.DbMain.LoadDataSet(sqlStringCommand, base.DataSet, TableName);
 			base.DataTable = base.DataSet.Tables[TableName];
-			// The key is on the employee, as in LoadData, so at most one new row per employee can
-			// be added.
+			// The key is on the employee, so at most one new row per employee can be added.
 			base.DataTable.PrimaryKey = new DataColumn[1]
 			{
 				base.DataTable.Columns[Pr_Employee_Salary_Base.EMPLOYEE_ID]
