@@ -219,6 +219,10 @@ public bool IS_NS;
 			{
 				DataSet.Tables[CommandTableNames[0]].Clear();
 			}
+			if(DataSet.Tables[CommandTableNames[1]] != null)
+			{
+				DataSet.Tables[CommandTableNames[1]].Clear();
+			}
 			// The command returns two result sets, which fill the two names in CommandTableNames
 			// in order.
 			GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, CommandTableNames);			
