@@ -201,13 +201,13 @@ namespace GARRERIA.HRMBusiness.PR
                     defaultform = _formname.Replace(_Timekeeping_type, "").ToUpper();
                 }
                 // On "GYM" forms, automatic items are brought back to their generated formulas.
-                // The only rows checked are those whose Windows_Type starts with "0101" and that
-                // have neither DataRow nor UI set.
+                // The only rows checked are those whose Windows_Type does not start with "0101"
+                // and that have neither DataRow nor UI set.
                 if (defaultform == "GYM")
                 {
                     foreach (DataRow dr in DataTable.Rows)
                     {
-                        if (dr["Windows_Type"].ToString().StartsWith("0101"))
+                        if (!dr["Windows_Type"].ToString().StartsWith("0101"))
                         {
                             if (!Convert.ToBoolean(dr["DataRow"]))
                             {
