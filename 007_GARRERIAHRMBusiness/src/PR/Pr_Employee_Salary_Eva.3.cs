@@ -200,6 +200,10 @@ namespace GARRERIA.HRMBusiness.PR
             // null in them.
             for (int idx_ARR_LIST_COLUMN_TMP = 0; idx_ARR_LIST_COLUMN_TMP < ARR_LIST_COLUMN_TMP.Length; idx_ARR_LIST_COLUMN_TMP++)
             {
+                if (DataSet.Tables[TableName].Columns.Contains(ARR_LIST_COLUMN_TMP[idx_ARR_LIST_COLUMN_TMP]))
+                {
+                    continue;
+                }
                 DataColumn _column_Add = new DataColumn(ARR_LIST_COLUMN_TMP[idx_ARR_LIST_COLUMN_TMP], Type.GetType("System.String"));
                 _column_Add.DefaultValue = "";
                 DataSet.Tables[TableName].Columns.Add(_column_Add);
