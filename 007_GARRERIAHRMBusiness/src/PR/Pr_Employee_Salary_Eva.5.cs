@@ -57,13 +57,15 @@ namespace GARRERIA.HRMBusiness.PR
                         ""
                     });
                     // The "Tt.Macv" placeholder in the query is replaced by the organization
-                    // filter. The filter's "data" alias is renamed to HR_Macv so that it matches
-                    // the employee column of the query.
-                    strQuery = strQuery.Replace("Tt.Macv", this.GetOrganizationFilter().Replace("data", "HR_Macv"));
+                    // filter, joined with Condittion when one is set. The filter's "data" alias
+                    // is renamed to HR_Macv so that it matches the employee column of the query.
+                    string strFilter = this.GetOrganizationFilter().Replace("data", "HR_Macv");
                     if (this.Condittion.Trim().Length > 0)
                     {
-                        strQuery = strQuery.Replace("Tt.Macv", this.Condittion.Replace("Mv.Macv", "HR_Macv").Replace("M.Macv", "HR_Macv"));
+                        string strCondition = this.Condittion.Replace("Mv.Macv", "HR_Macv").Replace("M.Macv", "HR_Macv");
+                        strFilter = strFilter.Trim().Length > 0 ? "(" + strFilter + ") AND (" + strCondition + ")" : strCondition;
                     }
+                    strQuery = strQuery.Replace("Tt.Macv", strFilter);
                     strQuery = strQuery + "";
                     com = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(strQuery);
                     ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(com, "From_Date", DbType.DateTime, this.From_Date);
@@ -170,7 +172,7 @@ namespace GARRERIA.HRMBusiness.PR
 
                     // Rows whose employee the query no longer returns are marked as deleted. The
                     // next loop skips them by checking their RowState.
-                    foreach (DataRow dr in this.DataTable.Rows)
+                    foreach (DataRow dr in this.DataTable.Rows.Cast<DataRow>().ToArray())
                     {
                         ResultRow = this.DataSet.Tables["Pr_Employee_Salary_Eva"].Rows.Find(new object[] { dr["HR_Macv"] });
                         if (ResultRow == null)
