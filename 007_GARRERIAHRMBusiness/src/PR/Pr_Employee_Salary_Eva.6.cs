@@ -58,7 +58,7 @@ namespace GARRERIA.HRMBusiness.PR
                                 // The first non-matching row after a run of matches ends the run.
                                 // That row becomes the starting point for the next company in the
                                 // view.
-                                if (has_product)
+                                if (has_product && this.DataTable.Rows[j].RowState != System.Data.DataRowState.Deleted)
                                 {
                                     start_head_index = j;
                                     break;
@@ -91,7 +91,7 @@ namespace GARRERIA.HRMBusiness.PR
             if (existOnSystem)
             {
                 var not_update = "cmp_id,cmp_id_dept,Ngay_dung";
-                var detail = new DataView(this.DataTable, "ngay_dung = null",
+                var detail = new DataView(this.DataTable, "ngay_dung IS NULL",
                     "cmp_id,cmp_id_dept,Ngay_dung", DataViewRowState.CurrentRows).ToTable();
                 // Keying the copy on cmp_id alone lets each spreadsheet row find its system row
                 // with a single-value Find.
@@ -143,9 +143,10 @@ namespace GARRERIA.HRMBusiness.PR
                     if (excelData.Columns.IndexOf("ADate_change") >= 0)
                         DateTime.TryParseExact(row["ADate_change"].ToString(), "dd/MM/yyyy",
                             CultureInfo.InvariantCulture, DateTimeStyles.None, out date_change);
-                    if (excelData.Columns.IndexOf("ADate_utils") >= 0)
-                        DateTime.TryParseExact(row["ADate_utils"].ToString(), "dd/MM/yyyy",
-                            CultureInfo.InvariantCulture, DateTimeStyles.None, out date_utils);
+                    if (excelData.Columns.IndexOf("ADate_utils") >= 0 &&
+                        !DateTime.TryParseExact(row["ADate_utils"].ToString(), "dd/MM/yyyy",
+                            CultureInfo.InvariantCulture, DateTimeStyles.None, out date_utils))
+                        date_utils = c8243badc6a5905726e2f04ab7b07a33a;
                     if (ValidateData(row, dm_template_detail))
                     {
                         // The row is written only when both parsed dates lie inside the allowed
