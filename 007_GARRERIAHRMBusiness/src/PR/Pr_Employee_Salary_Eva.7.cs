@@ -175,9 +175,9 @@ namespace GARRERIA.HRMBusiness.PR
                 }
 
 
-                // index_start starts at 1 and is bumped before the first row, so the first
-                // employee's INDEX_ROW is 2. Stored positions are offset from the view index.
-                index_start = 1;
+                // index_start starts at -1 and is bumped before the first row, so the first
+                // employee's INDEX_ROW is 0. Stored positions match the view index.
+                index_start = -1;
                 no_of_row = 0;
                 index_end = 0;
                 employee_id = string.Empty;
@@ -187,9 +187,9 @@ namespace GARRERIA.HRMBusiness.PR
 
                 decimal_value = 0;
 
-                // Group rows are only built when the group table is already populated. Otherwise
+                // Group rows are only built when the group table is empty. Otherwise
                 // only values are copied.
-                if (DataSet.Tables[Pr_Employee_Salary.TABLE_NAME].Rows.Count == 0)
+                if (DataSet.Tables[Pr_Employee_Salary.TABLE_NAME].Rows.Count != 0)
                 {
                     insert_group_total = false;
                 }
