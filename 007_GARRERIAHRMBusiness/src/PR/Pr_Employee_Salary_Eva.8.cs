@@ -136,7 +136,7 @@ namespace GARRERIA.HRMBusiness.PR
                 string str = string.Empty;
                 if (strExpress.IndexOf("#") >= 0)
                 {
-                    string text = strExpress.Substring(11, strExpress.IndexOf("#") + 11);
+                    string text = strExpress.Substring(0, strExpress.IndexOf("#"));
                     string text2 = strExpress.Substring(strExpress.IndexOf("#") + 12, strExpress.IndexOf("]") - strExpress.IndexOf("#") - 12);
                     string text3 = text2 + "]";
                     // A reference is followed only if it is still waiting in the pending list and
