@@ -309,10 +309,10 @@ namespace GARRERIA.HRMBusiness.PR
 
                                 if (dr_g != null)
                                 {
-                                    // The position is IS_FILE_COUNT_START + IS_FILE_COUNT - 1,
-                                    // used directly as a view index. For example, start 1 and size
-                                    // 3 give index 3.
-                                    count = Convert.ToInt32(dr_g["IS_FILE_COUNT_START"]) + Convert.ToInt32(dr_g["IS_FILE_COUNT"]) - 1;
+                                    // The position is IS_FILE_COUNT_START + IS_FILE_COUNT - 2,
+                                    // the 0-based view index of the group's last row. For example,
+                                    // start 1 and size 3 give index 2.
+                                    count = Convert.ToInt32(dr_g["IS_FILE_COUNT_START"]) + Convert.ToInt32(dr_g["IS_FILE_COUNT"]) - 2;
 
                                     N_VALUE_D_TMP = MathRoundDecimal(Convert.ToDecimal(view_DataTable[count][ARR_COLUMN_TMP_EXPRESSION_INDEX[m].ToString()]), decimal_places);
                                     if (MathRoundDecimal(Convert.ToDecimal(view_DataTable[count][column_name]), decimal_places) != N_VALUE_D_TMP)
