@@ -63,8 +63,8 @@ namespace GARRERIA.HRMBusiness.PR {
 			{
 				SqlString = "Select B.* ";
 				SqlString += ", Hr_Organization.Org_Name";
-				SqlString += ", IF(Hr_Employee.QT5251_Ngay_vao='','',Hr_Employee.Receive_Date) AS Work_Receive_Date";//Ngay vao cong ty (Default Quit_New_Employee)
-				SqlString += ", IF(Hr_Employee.QT5251_Ngay_vao='','',Hr_Employee.Join_Date) AS Work_Join_Date";//Ngay bat dau lam (Default Quit_New_Employee)
+				SqlString += ", IF(IFNULL(Hr_Employee_Work_Main.Receive_Date,'')='','',B.Receive_Date) AS Work_Receive_Date";//Ngay vao cong ty (Default Quit_New_Employee)
+				SqlString += ", IF(IFNULL(Hr_Employee_Work_Main.Receive_Date,'')='','',B.Join_Date) AS Work_Join_Date";//Ngay bat dau lam (Default Quit_New_Employee)
 				SqlString += ", Hr_Organization.Org_Rank ";
 				SqlString += ", if(Hr_Organization.Org_Rank=0,'',(select Org_Name From Hr_Organization where org_ID=case when Hr_Organization.Org_Rank=1 then Hr_Organization.ORG_ID else SUBSTRING_INDEX(Hr_Organization.Org_Love_Path,',',2) End )) as Org_Name_1 ";//Phong-Ban
 				SqlString += ", if(Hr_Organization.Org_Rank=0,'',(select Org_Name From Hr_Organization where org_ID=SUBSTRING_INDEX(Hr_Organization.Org_Love_Path,',',3) )) as Org_Name_2 ";//Bo-phan
@@ -72,6 +72,9 @@ namespace GARRERIA.HRMBusiness.PR {
 				SqlString += ", concat(Hr_Organization.Org_Love_Path,'[',B.Organization_ID,'[') as sub_filter2 ";
 				SqlString += " From Pr_Employee_Salary B";
 				SqlString += " Left Join Hr_Organization on Hr_Organization.ORG_ID = B.Organization_ID ";
+				SqlString += GARRERIATools.IIFString(ControlBase.GARRERIAMain.GARRERIA_Common.Function_Validate_Table(SqlString, "Hr_Employee_Work_Main"), "Left join Hr_Employee_Work_Main on Hr_Employee_Work_Main.Employee_ID=B.Employee_ID"
+					+ " and Hr_Employee_Work_Main.Effect_Date=B.Last_Work_Update_Date"
+					+ " ", "");//bổ sung lấy thông tin nhân viên nghỉ chế độ
 				SqlString += " Where Pr_Employee_Salary_Day=:p_Pr_Employee_Salary_Day And Pr_Employee_Salary_Eva<>:p_Pr_Employee_Salary_Eva";
 				SqlString += " And B.ORG_ID in (" + GetOrganizationFilter().Replace("'All'", "1=1") + ")";
 				if (Emp_filter.Trim().Length > 0)
