@@ -206,68 +206,67 @@ namespace GARRERIA.HRMBusiness.PR
                 string sql = "select * from Pr_Employee_Salary where 1 = 2";
                 DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
                 var dtOld = GARRERIAMain.DbMain.LoadDataTable(dbCommand, TableName);
-                // dtOld has FIELD_CODE as its only key, so two changed rows with the same code
-                // make Rows.Add throw before anything is written.
-                dtOld.PrimaryKey = new DataColumn[] { dtOld.Columns["FIELD_CODE"] };
+                // dtOld is keyed like DataTable, on code, organization and both dates together.
+                dtOld.PrimaryKey = new DataColumn[] {
+                    dtOld.Columns["FIELD_CODE"],
+                    dtOld.Columns["FIELD_HR_ORGANIZATION_ID"],
+                    dtOld.Columns["FIELD_DATE"],
+                    dtOld.Columns["FIELD_DATE_1"]
+                };
 
-                var field_code = string.Empty;
-
-                // Builds an OR list of the codes of added and modified rows, so their old copies
-                // are removed before the bulk insert.
-                foreach (DataRow currentRow in DataTable.Rows)
+                // The delete and the bulk insert share one connection and one transaction; if
+                // the transaction is not committed, disposing the connection rolls it back.
+                using (SqlConnection connection = new SqlConnection(GARRERIAMain.DbMain.CreateConnection().ConnectionString))
                 {
-                    switch (currentRow.RowState)
+                    connection.Open();
+                    SqlTransaction transaction = connection.BeginTransaction();
+
+                    // The old copy of each added, modified or deleted row is removed by its key
+                    // before the bulk insert; modified and deleted rows use their original key.
+                    foreach (DataRow currentRow in DataTable.Rows)
                     {
-                        case DataRowState.Added:
-                            // Single quotes are doubled so a code such as O'N becomes 'O''N' in
-                            // the SQL text.
-                            field_code += " FIELD_CODE = '" + currentRow["FIELD_CODE", DataRowVersion.Current].ToString().Replace("'", "''") + "' OR";
-                            break;
-                        case DataRowState.Modified:
-                            field_code += " FIELD_CODE = '" + currentRow["FIELD_CODE"].ToString().Replace("'", "''") + "' OR";
-                            break;
-                    }
-                }
-
-                if (field_code != string.Empty)
-                {
-                    // Drops the trailing " OR". For two codes A and B, " FIELD_CODE = 'A' OR
-                    // FIELD_CODE = 'B' OR" becomes " FIELD_CODE = 'A' OR FIELD_CODE = 'B'".
-                    sql = string.Format("delete from {0} where {1}", TableName, field_code.Substring(0, field_code.Length - 3));
-                    dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
-                    var iIvalue = GARRERIAMain.DbMain.ExecuteNonQuery(dbCommand);
-                }
-
-                foreach (DataRow currentRow in DataTable.Rows)
-                {
-                    if (currentRow.RowState == DataRowState.Added || currentRow.RowState == DataRowState.Modified)
-                    {
-                        var dataRowAdd = dtOld.NewRow();
-                        foreach (DataColumn column in dtOld.Columns)
+                        switch (currentRow.RowState)
                         {
-                            // Only columns that exist in the database table are copied, so the
-                            // extra decimal columns are left out.
-                            dataRowAdd[column.ColumnName] = currentRow[column.ColumnName];
+                            case DataRowState.Added:
+                                DeleteByKey(currentRow, DataRowVersion.Current, transaction);
+                                break;
+                            case DataRowState.Modified:
+                            case DataRowState.Deleted:
+                                DeleteByKey(currentRow, DataRowVersion.Original, transaction);
+                                break;
                         }
-                        dtOld.Rows.Add(dataRowAdd);
                     }
-                }
 
-                // The delete and the bulk insert run separately, with no shared transaction
-                // between them.
-                using (SqlBulkCopy bulkCopy = new SqlBulkCopy(GARRERIAMain.DbMain.CreateConnection().ConnectionString))
-                {
-                    bulkCopy.DestinationTableName = this.TableName;
-                    try
+                    foreach (DataRow currentRow in DataTable.Rows)
                     {
-                        bulkCopy.WriteToServer(dtOld);
-                        // Changes are accepted only after the bulk write succeeds. If it fails,
-                        // rows keep their Added or Modified state.
-                        DataSet.AcceptChanges();
+                        if (currentRow.RowState == DataRowState.Added || currentRow.RowState == DataRowState.Modified)
+                        {
+                            var dataRowAdd = dtOld.NewRow();
+                            foreach (DataColumn column in dtOld.Columns)
+                            {
+                                // Only columns that exist in the database table are copied, so the
+                                // extra decimal columns are left out.
+                                dataRowAdd[column.ColumnName] = currentRow[column.ColumnName];
+                            }
+                            dtOld.Rows.Add(dataRowAdd);
+                        }
                     }
-                    catch (Exception ex)
+
+                    using (SqlBulkCopy bulkCopy = new SqlBulkCopy(connection, SqlBulkCopyOptions.Default, transaction))
                     {
-                        throw ex;
+                        bulkCopy.DestinationTableName = this.TableName;
+                        try
+                        {
+                            bulkCopy.WriteToServer(dtOld);
+                            transaction.Commit();
+                            // Changes are accepted only after the bulk write succeeds. If it fails,
+                            // rows keep their Added, Modified or Deleted state.
+                            DataSet.AcceptChanges();
+                        }
+                        catch (Exception ex)
+                        {
+                            throw ex;
+                        }
                     }
                 }
             }
@@ -286,6 +285,21 @@ namespace GARRERIA.HRMBusiness.PR
                     );
                 DataSet.Tables[TableName].AcceptChanges();
             }
+        }
+
+        // Deletes the database row whose code, organization and both dates match the given
+        // version of the row's key.
+        private void DeleteByKey(DataRow row, DataRowVersion version, DbTransaction transaction)
+        {
+            string sql = string.Format("delete from {0} where FIELD_CODE = {1} and FIELD_HR_ORGANIZATION_ID = {2} and FIELD_DATE = {3} and FIELD_DATE_1 = {4}", TableName,
+                GARRERIAMain.BuildParameterName("FIELD_CODE"), GARRERIAMain.BuildParameterName("FIELD_HR_ORGANIZATION_ID"),
+                GARRERIAMain.BuildParameterName("FIELD_DATE"), GARRERIAMain.BuildParameterName("FIELD_DATE_1"));
+            DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+            GARRERIAMain.DbMain.AddInParameter(dbCommand, "FIELD_CODE", DbType.String, row["FIELD_CODE", version]);
+            GARRERIAMain.DbMain.AddInParameter(dbCommand, "FIELD_HR_ORGANIZATION_ID", DbType.String, row["FIELD_HR_ORGANIZATION_ID", version]);
+            GARRERIAMain.DbMain.AddInParameter(dbCommand, "FIELD_DATE", DbType.DateTime, row["FIELD_DATE", version]);
+            GARRERIAMain.DbMain.AddInParameter(dbCommand, "FIELD_DATE_1", DbType.DateTime, row["FIELD_DATE_1", version]);
+            GARRERIAMain.DbMain.ExecuteNonQuery(dbCommand, transaction);
         }
     }
 }
