@@ -109,7 +109,7 @@ namespace GARRERIA.HRMBusiness.PR
                                     newRow.EndEdit();
                                 }
                             }
-                            foreach (DataRow dr in DataTable.Rows)
+                            foreach (DataRow dr in DataTable.Select())
                             {
                                 r = DataSet.Tables["dt"].Rows.Find(new object[] { dr["Employee_ID"] });
                                 if (r == null)
