@@ -155,7 +155,7 @@ namespace GARRERIA.HRMBusiness.PR
                     }
                     else
                     {
-                        row["given_name"] = row["evaluation_date"];
+                        row["given_name"] = full_name;
                     }
                     row.EndEdit();
                 }
