@@ -185,6 +185,8 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
                     exceptions.Enqueue(exc);
                 }
             });
+            if (!exceptions.IsEmpty)
+                throw new AggregateException(exceptions);
         }
         public void ApproveAll()
         {
@@ -204,6 +206,8 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
                     exceptions.Enqueue(ex);
                 }
             });
+            if (!exceptions.IsEmpty)
+                throw new AggregateException(exceptions);
         }
         public void ApproveAllParallel()
         {
@@ -228,6 +232,8 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
                     exceptions.Enqueue(exc);
                 }
             });
+            if (!exceptions.IsEmpty)
+                throw new AggregateException(exceptions);
         }
 
         public string SubmitText(DataRow dr)
