@@ -88,6 +88,10 @@ namespace GARRERIA.HRMBusiness.MES
             // calling LoadData to load a different period.
             GARRERIAMain.DbMain.AddInParameter(dbCommand, "@Day_Start", System.Data.DbType.DateTime, Day_Start);
             GARRERIAMain.DbMain.AddInParameter(dbCommand, "@Day_End", System.Data.DbType.DateTime, Day_End);
+            if (DataSet.Tables.IndexOf(TableName) >= 0)
+            {
+                DataSet.Tables[TableName].Clear();
+            }
             GARRERIAMain.DbMain.LoadDataSet(dbCommand, DataSet, TableName);
 
             // Reassigned after each load so DataTable points at the table that was filled under
