@@ -78,12 +78,12 @@ namespace GARRERIA.HRMBusiness.Rendara
         }
 
         /// <summary>
-        /// Returns MAX(Code) plus one, left-padded with zeros to the width of the current maximum.
-        /// For example, "0041" gives "0042". An empty table gives an empty string.
+        /// Returns the highest code plus one, left-padded with zeros to the width of the current
+        /// maximum. For example, "0041" gives "0042". An empty table gives an empty string.
         /// </summary>
         private string GetStopReason()
         {
-            object result = GARRERIAMain.DbMain.ExecuteScalar(GARRERIAMain.DbMain.GetSqlStringCommand(string.Format("SELECT MAX(Code) FROM {0}", TableName)));
+            object result = GARRERIAMain.DbMain.ExecuteScalar(GARRERIAMain.DbMain.GetSqlStringCommand(string.Format("SELECT TOP 1 Code FROM {0} ORDER BY LEN(Code) DESC, Code DESC", TableName)));
             if (result != null && result != DBNull.Value)
             {
                 try

@@ -89,7 +89,7 @@ namespace GARRERIA.HRMBusiness.Rendara
         /// </summary>
         private string GetZone()
         {
-            object result = GARRERIAMain.DbMain.ExecuteScalar(GARRERIAMain.DbMain.GetSqlStringCommand(string.Format("SELECT MAX(Code) FROM Dm_Zone"))); 
+            object result = GARRERIAMain.DbMain.ExecuteScalar(GARRERIAMain.DbMain.GetSqlStringCommand(string.Format("SELECT TOP 1 Code FROM Dm_Zone ORDER BY LEN(Code) DESC, Code DESC"))); 
             if (result != null && result != DBNull.Value)
             {
                 try
