@@ -169,11 +169,11 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
 
         override public void LoadEmptyData()
         {
-            string[] textList = { "SELECT LEFT(A.* , len(A.*) -1) AS VW_JOB_TRAN FROM (SELECT (SELECT (CAST(VW.JOB_TRAN_ID AS NVARCHAR(MAX))  +  ', ')  " +
+            string[] textList = { "SELECT LEFT(A.JOB_TRAN , len(A.JOB_TRAN) -1) AS VW_JOB_TRAN FROM (SELECT (SELECT (CAST(VW.JOB_TRAN_ID AS NVARCHAR(MAX))  +  ', ')  " +
                 " FROM (SELECT JOB.JOB_TRAN_ID FROM HR_JOB_TRAN JOB INNER JOIN HR_JOB_TRAN_CONFIG_EMPLOYEE JCE ON JOB.JOB_TRAN_ID = JCE.JOB_TRAN_ID " +
                 "WHERE TRAN_STATUS <> '", JobOfferManagement.Job_Tran_Status.CANCEL, "' AND JCE.FORM_ID = '", Names.FormOFM_Patrol,
                 "' AND EMPLOYEE_ID= @EMPLOYEE_ID",
-                " Group by JOB.JOB_TRAN_ID) VW FOR XML PATH('') )) AS A)" };
+                " Group by JOB.JOB_TRAN_ID) VW FOR XML PATH('') ) AS JOB_TRAN) AS A" };
 
             string sql = string.Concat(textList);
             DbCommand dbCommand = ((GARRERIAMainBase)(this.GARRERIAMain)).DbMain.GetSqlStringCommand(sql);
