@@ -139,9 +139,10 @@ namespace GARRERIA.HRMBusiness.ASM{
     }
 
     public override void RefreshDm(){
-      // Adds the organisation copy without checking whether it is already there, unlike
-      // LoadOtherDm. A second table with the same name in the DataSet makes Add throw.
-      this.DataSet.Tables.Add(this.GARRERIAMain.TablePr_Hr_Organization.Copy());
+      // Adds the organisation copy only when it is not already there, as LoadOtherDm does. A
+      // second table with the same name in the DataSet would make Add throw.
+      if (this.DataSet.Tables.IndexOf(this.GARRERIAMain.TablePr_Hr_Organization.TableName) < 0)
+        this.DataSet.Tables.Add(this.GARRERIAMain.TablePr_Hr_Organization.Copy());
       DataTable _pr_organization = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet,"dm_Hr_Organization",MIRORIAFunctionCollection.R_HR_ORGANIZATION,GARRERIAParamCollection.PARAM_ORG_ID);
     }
 

@@ -140,7 +140,8 @@ namespace GARRERIA.HRMBusiness.HR
         public override void RefreshDm()
         {
             DataTable tblinfo = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, Strings.Get(3514654), Strings.Get(37454));
-            DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy());
+            if (DataSet.Tables.IndexOf(GARRERIAMain.TablePr_Hr_Organization.TableName) < 0)
+                DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy());
         }
 
         public override void LoadData()

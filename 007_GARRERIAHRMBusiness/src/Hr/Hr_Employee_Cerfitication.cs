@@ -174,7 +174,8 @@ namespace GARRERIA.HRMBusiness.HR
             DataTable Dm_Education_Level = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Education_Level", "ORDER BY EDUCATION_LEVEL_ID", "OrderByName");
             DataTable Dm_Lang_Level = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Lang_Level", "ORDER BY LANG_LEVEL_ID", "OrderByName");
 
-            DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy());
+            if (DataSet.Tables.IndexOf(GARRERIAMain.TablePr_Hr_Organization.TableName) < 0)
+                DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy());
         }
 
         public override void LoadData()

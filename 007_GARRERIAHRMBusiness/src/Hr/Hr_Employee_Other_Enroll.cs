@@ -188,9 +188,10 @@ namespace GARRERIA.HRMBusiness.HR
 
         public override void RefreshDm()
         {
-            // Unlike LoadOtherDm, nothing here checks whether the tables already exist. The caller
-            // must have removed the lookup tables first, or Add throws on the duplicate name.
-            this.DataSet.Tables.Add(this.GARRERIAMain.TablePr_Hr_Organization.Copy());
+            // As in LoadOtherDm, the organization table is added only when it is not already
+            // there, since Add throws on a duplicate name.
+            if (this.DataSet.Tables.IndexOf(this.GARRERIAMain.TablePr_Hr_Organization.TableName) < 0)
+                this.DataSet.Tables.Add(this.GARRERIAMain.TablePr_Hr_Organization.Copy());
             DataTable dtPr_Detail = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, DataConstant.TABLE_PR_DETAIL, DataConstant.TABLE_PR_DETAIL_TO_DIC, JoinType.INNER_JOIN);
             DataTable dtdm_employee_type = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, DataConstant.TABLE_SV_VIEW_EMPLOYEE_YPE, DataConstant.TABLE_DM_EMPLOYEE_TYPE_TO_HR_EMPLOYEE, JoinType.INNER_JOIN);
             DataTable dtHr_Job_Title = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, DataConstant.TABLE_HR_JOB_TITLE, DataConstant.TABLE_HR_JOB_TITLE_TO_DIC, JoinType.LEFT_JOIN);

@@ -286,7 +286,8 @@ namespace GARRERIA.HRMBusiness.HR
             string s_condition = string.Empty;
 
             s_condition = GetOrganizationFilter();
-            DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy());
+            if (DataSet.Tables.IndexOf(GARRERIAMain.TablePr_Hr_Organization.TableName) < 0)
+                DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy());
             DataTable ojofPosition = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Job_Position", "VALUE_KEY", "*");
             DataTable otype = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Employee_Status", "STATUS_ID", "*");
             DataTable o_HrWorkShift = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Work_Shift", "WORK_SHIFT_ID", "*");

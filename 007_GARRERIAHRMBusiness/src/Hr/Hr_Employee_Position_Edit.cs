@@ -135,7 +135,8 @@ namespace GARRERIA.HRMBusiness.HR
         public override void RefreshDm()
         {
             var org = GetOrganizationFilter();
-            DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy());
+            if (DataSet.Tables.IndexOf(GARRERIAMain.TablePr_Hr_Organization.TableName) < 0)
+                DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy());
             var posotion = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIATableCollection.POSITION, "A", Dm_Posotion.C_VIEW);
             var kind_labor_level = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIATableCollection.PR_KIND_LABOR_LEVEL, "A", Dm_Kind_Labor_Level.C_VIEW);
             var tblHr_Employee_Position_Job_Des = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIATableCollection.PR_POSITION_JOB_DES, "A", Dm_Hr_Employee_Position_Job_Des.C_VIEW);

@@ -180,7 +180,8 @@ namespace GARRERIA.HRMBusiness.PR
         /// </summary>
         public override void RefreshDm()
         {
-            DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy());
+            if (DataSet.Tables.IndexOf(GARRERIAMain.TablePr_Hr_Organization.TableName) < 0)
+                DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy());
         }
         #region Events
         public void BonusType_Change(DataRow row)

@@ -270,7 +270,8 @@ namespace GARRERIA.HRMBusiness.PR
                         "GetDataComboBox");
             var fn = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "TABLE_BROWSE_ORG",
                         "GetDataComboBox");
-            this.DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy());
+            if (this.DataSet.Tables.IndexOf(GARRERIAMain.TablePr_Hr_Organization.TableName) < 0)
+                this.DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy());
         }
     }
 

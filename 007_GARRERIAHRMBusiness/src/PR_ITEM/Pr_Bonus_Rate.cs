@@ -116,10 +116,10 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
 
 		    DataTable Fx_Staff = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "Fx_Staff", "Default");
 
-							// Tables.Add on a name that already exists is rejected by ADO.NET. A
-							// table called Pr_Hr_Organization must therefore not already be in
-							// DataSet when this runs.
-							DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy());
+							// Tables.Add on a name that already exists is rejected by ADO.NET, so
+							// the table is added only when it is not already in DataSet.
+							if (DataSet.Tables.IndexOf(GARRERIAMain.TablePr_Hr_Organization.TableName) < 0)
+								DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy());
 				
         }
 

@@ -165,7 +165,8 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                 DataTable dtPr_Item_Category = GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "Pr_Item_Category", "Name");
                 DataTable dtPr_Item = GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "Pr_Item", "Name");
 
-                this.DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy());
+                if (this.DataSet.Tables.IndexOf(GARRERIAMain.TablePr_Hr_Organization.TableName) < 0)
+                    this.DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy());
 
             #endregion
             

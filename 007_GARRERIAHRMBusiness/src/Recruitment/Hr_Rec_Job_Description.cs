@@ -147,9 +147,10 @@ namespace GARRERIA.HRMBusiness.Recruitment
 
         public override void RefreshDm()
         {
-            // Unlike LoadOtherDm this adds with no presence check; DataTableCollection.Add throws
+            // As in LoadOtherDm this adds only when absent; DataTableCollection.Add throws
             // DuplicateNameException if a table of that name is already in the DataSet.
-            DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy());
+            if (DataSet.Tables.IndexOf(GARRERIAMain.TablePr_Hr_Organization.TableName) < 0)
+                DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy());
            
             DataTable dt = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, MaHr.DmpViewEmployeeEasy, strLANG_CULTURE_NAME, COMM.LanguageTeminology);
         }

@@ -246,7 +246,8 @@ namespace GARRERIA.HRMBusiness.Recruitment
             //Dm_Position
             DataTable dtposition = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Dm_Position.__TABLE, Dm_Position.Fields.FState, TABLE_FILTER);
 
-            DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy());
+            if (DataSet.Tables.IndexOf(GARRERIAMain.TablePr_Hr_Organization.TableName) < 0)
+                DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy());
             DataSet.Tables.Add(GARRERIAMain.TableDm_Organization.Copy());
 
             //dm_employee

@@ -150,7 +150,8 @@ namespace GARRERIA.HRMBusiness.Recruitment
             DataTable dt4 = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "PR_HR_POSITION_NAME", "CODE", "NAME");
             DataTable dt5 = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HR_JOB_NATURE", "CODE", "NAME");
 
-            this.DataSet.Tables.Add(this.GARRERIAMain.TablePr_Hr_Organization.Copy());
+            if (this.DataSet.Tables.IndexOf(this.GARRERIAMain.TablePr_Hr_Organization.TableName) < 0)
+                this.DataSet.Tables.Add(this.GARRERIAMain.TablePr_Hr_Organization.Copy());
         }
 
         #endregion RefreshDm

@@ -207,7 +207,8 @@ namespace GARRERIA.HRMBusiness.Recruitment
             DataTable tr_type = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_TranType", "TranType_Id", "");
             DataTable post_hr = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Organization_Post", "Post_Id", "");
 
-            DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy());
+            if (DataSet.Tables.IndexOf(GARRERIAMain.TablePr_Hr_Organization.TableName) < 0)
+                DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy());
             DataSet.Tables.Add(GARRERIAMain.TableDm_Organization.Copy());
         }
         public override void AddNewData()

@@ -240,7 +240,8 @@ namespace GARRERIA.HRMBusiness.Recruitment
 			tmpTable = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, sz13813, sz37454);
 			tmpTable = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, sz174779, sz37454);
 			tmpTable = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, sz1210252, sz37454);
-			DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy());
+			if (DataSet.Tables.IndexOf(GARRERIAMain.TablePr_Hr_Organization.TableName) < 0)
+				DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy());
 			tmpTable = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, sz1203520, sz1631159 + GARRERIAMain.UserInfo.EmployeeId + sz71643);
 		}
 

@@ -246,8 +246,9 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
        
         public override void RefreshDm()
         {
-            // Unlike LoadOtherDm, nothing here checks whether the table is already present.
-            DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy());
+            // As in LoadOtherDm, the table is added only when it is not already present.
+            if (DataSet.Tables.IndexOf(GARRERIAMain.TablePr_Hr_Organization.TableName) < 0)
+                DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy());
             DataTable EmployeeTable = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "HR_EMPLOYEE", "evt_tagallsee");
             DataTable PositionTable = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "HR_POSITION", "ORGANIZATION_ID");
             DataTable WorkshiftTable = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "HR_WORKSHIFT", "ORGANIZATION_ID");

@@ -145,7 +145,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         }
         public override void RefreshDm()
         {
-            DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy());
+            if (DataSet.Tables.IndexOf(GARRERIAMain.TablePr_Hr_Organization.TableName) < 0)
+                DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy());
             DataTable t = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "tkc_employee_legend", "MODIFY", "hr_employee");
             DataTable v = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "tkc_leave_type", "new", "hr_employee");
         }

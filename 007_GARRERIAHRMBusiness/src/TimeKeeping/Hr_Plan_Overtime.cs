@@ -217,7 +217,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 		}
         public override void RefreshDm()
         {
-            this.DataSet.Tables.Add(this.GARRERIAMain.TablePr_Hr_Organization.Copy());
+            if (this.DataSet.Tables.IndexOf(this.GARRERIAMain.TablePr_Hr_Organization.TableName) < 0)
+                this.DataSet.Tables.Add(this.GARRERIAMain.TablePr_Hr_Organization.Copy());
              this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "pr_equipment_time_type", "typeid");
              this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "pr_employee", "employee_id", GetOrganizationFilter());
              this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "hr_overtime_type", "value_key", "type");

@@ -267,7 +267,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
         public override void RefreshDm()
         {
-            DataSet.Tables.Add(this.GARRERIAMain.TablePr_Hr_Organization.Copy());
+            if (DataSet.Tables.IndexOf(this.GARRERIAMain.TablePr_Hr_Organization.TableName) < 0)
+                DataSet.Tables.Add(this.GARRERIAMain.TablePr_Hr_Organization.Copy());
 
             this.GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "Hr_Employee", "1 = 0");
             this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Hr_Organization", "Hr_Organization_ID ", GARRERIAMain.UserInfo.ListPrOrganizationID.Length <= 0 ? "1 = 0" : "Pr_Organization_ID in (" + Functions.PopulateString(GARRERIAMain.UserInfo.ListPrOrganizationID) + ")");

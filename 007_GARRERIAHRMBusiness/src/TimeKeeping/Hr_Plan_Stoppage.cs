@@ -206,7 +206,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         }
         public override void RefreshDm()
         {
-            this.DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy());
+            if (this.DataSet.Tables.IndexOf(GARRERIAMain.TablePr_Hr_Organization.TableName) < 0)
+                this.DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy());
             DataTable in_hr_stoppage = GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, HRM_Table.Hr_Stoppage, HRM_Table.Hr_Stoppage);
 
             DataTable in_hr_shift = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HR_SHIFT", HRM_Table.Hr_Shift, HRM_Table.Hr_Shift);            

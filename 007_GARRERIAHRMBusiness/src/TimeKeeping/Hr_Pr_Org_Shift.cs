@@ -127,7 +127,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         public override void RefreshDm()
         {
             string cmd = string.Empty;
-            this.DataSet.Tables.Add(this.GARRERIAMain.TablePr_Hr_Organization.Copy());
+            if (this.DataSet.Tables.IndexOf(this.GARRERIAMain.TablePr_Hr_Organization.TableName) < 0)
+                this.DataSet.Tables.Add(this.GARRERIAMain.TablePr_Hr_Organization.Copy());
 
             cmd = String.Format(@"
                 select tag_value as flag, 'ACTIVE' as status_name, 'Hoạt động' as status_name_vn from sys_tag where tag_name = 'ACTIVE' and locale_id = 'vi-VN' 

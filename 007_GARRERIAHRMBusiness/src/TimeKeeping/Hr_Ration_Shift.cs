@@ -105,7 +105,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
         public override void RefreshDm()
         {
-            this.DataSet.Tables.Add(this.GARRERIAMain.TablePr_Hr_Organization.Copy());
+            if (this.DataSet.Tables.IndexOf(this.GARRERIAMain.TablePr_Hr_Organization.TableName) < 0)
+                this.DataSet.Tables.Add(this.GARRERIAMain.TablePr_Hr_Organization.Copy());
             DataTable shift = this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "PR_SHIFT", "SH");
         }
 

@@ -222,7 +222,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
             if (GARRERIAMain.TablePr_Hr_Organization != null)
             {
-                this.DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy());
+                if (this.DataSet.Tables.IndexOf(GARRERIAMain.TablePr_Hr_Organization.TableName) < 0)
+                    this.DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy());
             }
             else
             {

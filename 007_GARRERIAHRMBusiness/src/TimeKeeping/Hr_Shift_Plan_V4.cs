@@ -734,7 +734,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             ;
             if (GARRERIAMain.TablePr_Hr_Organization != null)
             {
-                DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy());
+                if (DataSet.Tables.IndexOf(GARRERIAMain.TablePr_Hr_Organization.TableName) < 0)
+                    DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy());
             }
             else
             {

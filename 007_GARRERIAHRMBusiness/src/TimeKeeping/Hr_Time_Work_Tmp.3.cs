@@ -53,9 +53,10 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
         public override void RefreshDm()
         {
-            // Unlike LoadOtherDm, this adds and loads the tables without checking whether they are
-            // already present.
-            DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy());
+            // Unlike LoadOtherDm, this loads the tables without checking whether they are already
+            // present; the organisation table is still added only when absent.
+            if (DataSet.Tables.IndexOf(GARRERIAMain.TablePr_Hr_Organization.TableName) < 0)
+                DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy());
             GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, StringDecoder.GetString(1756764), StringDecoder.GetString(2488999), StringDecoder.GetString(37454));
             GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, StringDecoder.GetString(1953173), StringDecoder.GetString(5553), StringDecoder.GetString(13907));
         }

@@ -183,7 +183,8 @@ namespace GARRERIA.HRMBusiness.Uniform
 			DataTable tblpremp = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Tbl_Pr_Employee", "Pr_Employee", TableName);
 			DataTable tblusrerinfo = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Tbl_UserInfo", "Tbl_UserInfo", TableName);
 			
-			DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy());
+			if (DataSet.Tables.IndexOf(GARRERIAMain.TablePr_Hr_Organization.TableName) < 0)
+				DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy());
 		}
 
 		#endregion LoadData

@@ -84,9 +84,10 @@ namespace GARRERIA.HRMBusiness.VM
             // This reload passes no group argument, so it differs from the vehicle-only request
             // type list built in LoadOtherDm.
             DataTable dt3 = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, GARRERIADmUtility.VM_LOAIVANTHU, IFTSTableName.RowId, IFTSTableName.Name);
-            // If the organisation table is still in the DataSet, adding a second table with the
-            // same name throws a DuplicateNameException.
-            this.DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy());
+            // The organisation table is added only when it is not in the DataSet yet; a second
+            // table with the same name would throw a DuplicateNameException.
+            if (this.DataSet.Tables.IndexOf(GARRERIAMain.TablePr_Hr_Organization.TableName) < 0)
+                this.DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy());
         }
 
         public override void SetRole()
