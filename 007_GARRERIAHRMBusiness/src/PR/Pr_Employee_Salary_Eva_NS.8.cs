@@ -40,10 +40,10 @@ namespace GARRERIA.HRMBusiness.PR
                         {
                             employee_id = dv[i]["employee_id"].ToString();
                             var is_empty = true;
-                            // The scan starts where the previous employee's scan stopped. Once a
-                            // row matches, it runs on to the end of the table. If the first row
-                            // checked does not match, it stops, and that row becomes the start for
-                            // the next employee.
+                            // The scan starts after the previous employee's last matching row, or
+                            // where its scan stopped. Once a row matches, it runs on to the end of
+                            // the table. If the first row checked does not match, it stops, and
+                            // that row becomes the start for the next employee.
                             for (int j = index; j < DataTable.Rows.Count; j++)
                             {
                                 if (DataTable.Rows[j].RowState != DataRowState.Deleted)
@@ -54,6 +54,7 @@ namespace GARRERIA.HRMBusiness.PR
                                         // Фиксация
                                         DataTable.Rows[j].EndEdit();
                                         is_empty = false;
+                                        index = j + 1;
                                         continue;
                                     }
                                 }

@@ -120,6 +120,7 @@ namespace GARRERIA.HRMBusiness.PR
                                         DataTable.Rows[i][column_name] = dvSetColumn[j][PR_Pr_Employee_Salary._value];
                                         DataTable.Rows[i].EndEdit();
                                         bchuathay = false;
+                                        start = i + 1;
                                         // A matching employee can own several consecutive rows, so
                                         // the scan keeps going after a match.
                                         continue;

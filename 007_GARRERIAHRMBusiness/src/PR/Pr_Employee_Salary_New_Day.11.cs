@@ -112,6 +112,7 @@ namespace GARRERIA.HRMBusiness.PR
                                 this.DataTable.Rows[i][C_PR_EMPLOYEE_SALARY_NEW.IS_UPDATE_PIT] = 1;
                                 this.DataTable.Rows[i].EndEdit();
                                 iscontinue = false;
+                                index = i + 1;
                                 continue;
                             }
                         }

@@ -126,6 +126,7 @@ namespace GARRERIA.HRMBusiness.PR
                                         this.DataTable.Rows[j][column_name] = v[i]["pit_exchange_unit"];
                                         this.DataTable.Rows[j].EndEdit();
                                         tiep = false;
+                                        x = j + 1;
                                         continue;
                                     }
                                 }
