@@ -172,9 +172,13 @@ namespace GARRERIA.HRMBusiness.PR
             // can hold one row per type and period; adding a duplicate throws ConstraintException.
             DataTable.PrimaryKey = new DataColumn[4] { DataTable.Columns["EMPLOYEE_ID"], DataTable.Columns["TIMEKEEPING_TYPE"], DataTable.Columns["DAY_START"], DataTable.Columns["DAY_END"] };
             // The working columns are decimal and default to 0, so new rows start from zero
-            // instead of DBNull. Adding a name that already exists throws DuplicateNameException.
+            // instead of DBNull. A name that already exists is skipped.
             for (int i = 0; i < ARR_LIST_COLUMN_TMP.Length; i += 1)
             {
+                if (DataSet.Tables[TableName].Columns.Contains(ARR_LIST_COLUMN_TMP[i]))
+                {
+                    continue;
+                }
                 DataColumn dc = new DataColumn(ARR_LIST_COLUMN_TMP[i], Type.GetType("System.Decimal"));
                 dc.DefaultValue = 0;
                 DataSet.Tables[TableName].Columns.Add(dc);

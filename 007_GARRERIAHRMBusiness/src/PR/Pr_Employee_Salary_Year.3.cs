@@ -243,6 +243,10 @@ namespace GARRERIA.HRMBusiness.PR
             // null in these columns.
             for (int i = 0; i <= ARR_LIST_COLUMN_TMP.Length - 1; i++)
             {
+                if (DataSet.Tables[TableName].Columns.Contains(ARR_LIST_COLUMN_TMP[i]))
+                {
+                    continue;
+                }
                 DataColumn col = new DataColumn(ARR_LIST_COLUMN_TMP[i], Type.GetType("System.Single"));
                 col.DefaultValue = 0;
                 DataSet.Tables[TableName].Columns.Add(col);
