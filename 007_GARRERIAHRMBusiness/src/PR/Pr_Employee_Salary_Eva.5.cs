@@ -172,7 +172,7 @@ namespace GARRERIA.HRMBusiness.PR
 
                     // Rows whose employee the query no longer returns are marked as deleted. The
                     // next loop skips them by checking their RowState.
-                    foreach (DataRow dr in this.DataTable.Rows.Cast<DataRow>().ToArray())
+                    foreach (DataRow dr in this.DataTable.Select())
                     {
                         ResultRow = this.DataSet.Tables["Pr_Employee_Salary_Eva"].Rows.Find(new object[] { dr["HR_Macv"] });
                         if (ResultRow == null)
