@@ -146,7 +146,7 @@ namespace GARRERIA.HRMBusiness.PR
                                 }
                             }
                             // xoa nhung employee deleted
-                            foreach (DataRow rSrc in DataTable.Rows)
+                            foreach (DataRow rSrc in DataTable.Select())
                             {
                                 // Rows whose employee is no longer in the loaded view are marked
                                 // deleted, so they are removed when the sheet is saved.
