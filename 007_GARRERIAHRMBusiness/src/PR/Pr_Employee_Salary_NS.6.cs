@@ -186,7 +186,7 @@ namespace GARRERIA.HRMBusiness.PR
 
                 // This loop walks this object's own rows. Each one is matched to a freshly loaded
                 // employee row or removed.
-                foreach (DataRow dr in DataTable.Rows)
+                foreach (DataRow dr in DataTable.Select())
                 {
 
                     if (dr.RowState != DataRowState.Deleted)
