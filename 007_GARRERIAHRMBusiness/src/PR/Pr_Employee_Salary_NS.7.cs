@@ -122,7 +122,7 @@ namespace GARRERIA.HRMBusiness.PR
                 drFind = null;
                 drSource = null;
                 bool b = true;
-                foreach (DataRow dr in DataTable.Rows)
+                foreach (DataRow dr in DataTable.Select())
                 {
                     if (dr.RowState != DataRowState.Deleted)
                     {
