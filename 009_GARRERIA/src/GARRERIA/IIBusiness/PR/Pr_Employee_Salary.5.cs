@@ -436,7 +436,7 @@ namespace GARRERIA.IIBusiness.PR
                 // Its length later decides whether the data is saved.
                 sLECount = string.Empty;
 
-                foreach (DataRow row8 in base.DataTable.Rows)
+                foreach (DataRow row8 in base.DataTable.Select())
                     {
                     if (row8.RowState == DataRowState.Deleted)
                         continue;
