@@ -394,7 +394,7 @@ namespace GARRERIA.HRMBusiness.PR
                 // Sync pass. A stored salary row with no matching append row on all three key
                 // values is deleted, and its ID is recorded so the deletion is saved. Matching
                 // rows take over differing values, except for the key columns and null sources.
-                foreach (DataRow salaryRow in base.DataTable.Rows)
+                foreach (DataRow salaryRow in base.DataTable.Select())
                 {
                     if (salaryRow.RowState != DataRowState.Deleted)
                     {
