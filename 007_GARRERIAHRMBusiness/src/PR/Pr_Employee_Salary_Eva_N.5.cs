@@ -37,6 +37,10 @@ namespace GARRERIA.HRMBusiness.PR
             // the database; each new row starts at 0 in every one of them.
             for (int i = 0; i < ARR_LIST_COLUMN_TMP.Length; i++)
             {
+                if (DataSet.Tables[TableName].Columns.Contains(ARR_LIST_COLUMN_TMP[i]))
+                {
+                    continue;
+                }
                 DataColumn newCol = new DataColumn(ARR_LIST_COLUMN_TMP[i], System.Type.GetType("System.Decimal"));
                 newCol.DefaultValue = 0;
                 DataSet.Tables[TableName].Columns.Add(newCol);

@@ -197,7 +197,11 @@ namespace GARRERIA.HRMBusiness.PR
             {
                 // Temporary columns are typed as string yet default to 0, so new rows show "0"
                 // until a value is set. They are added after the load and are not part of the
-                // stored table.
+                // stored table. A name that already exists is skipped.
+                if (DataSet.Tables[TableName].Columns.Contains(ARR_LIST_COLUMN_TMP[i]))
+                {
+                    continue;
+                }
                 var column = new DataColumn(ARR_LIST_COLUMN_TMP[i], Type.GetType("System.String"));
                 column.DefaultValue = 0;
                 DataSet.Tables[TableName].Columns.Add(column);
