@@ -73,15 +73,14 @@ namespace GARRERIA.HRMBusiness.PR
                     // Substring(1) drops the leading comma, so ",'a','b'" becomes "'a','b'". This
                     // only runs when at least one row was changed or removed.
                     _sql = string.Format("Delete from Pr_Employee_Salary_Eva_NS Where Id in ({0})", _str.Substring(1,_str.Length-1));
-                    _cmd = GARRERIAMain.DbMain.GetSqlStringCommand(_sql);
-                    int _tmp = GARRERIAMain.DbMain.ExecuteNonQuery(_cmd);
                 }
                 // Add bulk copy insert here
                 foreach (DataRow _row in DataTable.Rows)
                 {
-                    // Modified rows were deleted above and are re-inserted here. Deleted rows are
-                    // not re-inserted, and Unchanged rows are never touched. The delete must run
-                    // before the bulk copy or the re-inserted keys would collide.
+                    // Modified rows are deleted below, in the same transaction as the bulk
+                    // copy, and are re-inserted from here. Deleted rows are not re-inserted, and
+                    // Unchanged rows are never touched. The delete must run before the bulk copy
+                    // or the re-inserted keys would collide.
                     if (_row.RowState == DataRowState.Modified || _row.RowState == DataRowState.Added)
                     {
                         DataRow _newRow = _empTable.NewRow();
@@ -95,18 +94,31 @@ namespace GARRERIA.HRMBusiness.PR
                     }
                 }
                 String _conn = GARRERIAMain.DbMain.CreateConnection().ConnectionString;
-                using (var _bulkCopy = new System.Data.SqlClient.SqlBulkCopy(_conn))
+                using (var _sqlConn = new System.Data.SqlClient.SqlConnection(_conn))
                 {
-                    _bulkCopy.DestinationTableName = this.TableName;
-                    try
+                    _sqlConn.Open();
+                    using (var _tran = _sqlConn.BeginTransaction())
+                    using (var _bulkCopy = new System.Data.SqlClient.SqlBulkCopy(_sqlConn, System.Data.SqlClient.SqlBulkCopyOptions.Default, _tran))
                     {
-                        _bulkCopy.WriteToServer(_empTable);
-                        // update Original Table for upadte
-                        DataSet.AcceptChanges();
-                    }
-                    catch (Exception ex)
-                    {
-                        throw ex;
+                        _bulkCopy.DestinationTableName = this.TableName;
+                        try
+                        {
+                            if (_str != string.Empty)
+                            {
+                                using (var _delCmd = new System.Data.SqlClient.SqlCommand(_sql, _sqlConn, _tran))
+                                {
+                                    _delCmd.ExecuteNonQuery();
+                                }
+                            }
+                            _bulkCopy.WriteToServer(_empTable);
+                            _tran.Commit();
+                            // update Original Table for upadte
+                            DataSet.AcceptChanges();
+                        }
+                        catch (Exception ex)
+                        {
+                            throw ex;
+                        }
                     }
                 }
             }
