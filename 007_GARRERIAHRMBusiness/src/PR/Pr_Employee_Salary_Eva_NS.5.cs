@@ -28,7 +28,7 @@ namespace GARRERIA.HRMBusiness.PR
                         if (DataTable != null)
                         {
                             string sqlStr = string.Empty;
-                            sqlStr = "Select TerminationDate,TerminationDay,StartVDate,EmployeeID,EmployeeName,StartWorkDate,WSID,WSName,EmployeeType,Status_ID,OrganizationID,OrganizationStructureCode,WSDate,EmployeeStatusName" +
+                            sqlStr = "Select TerminationDate,TerminationDay,StartVDate,EmployeeID,EmployeeName,StartWorkDate,WSID,WSName,EmployeeType,Status_ID,OrganizationID,OrganizationStructureCode,WSDate,EmployeeStatusName,OrganizationName,EmployeeTypeName,WSCode,WSTimeOld,WSTimeNew,WSFromTime,WSToTime,WSDescription" +
                                 " From View_WorkShift_Employee Where (StartWorkDate<=@Date_To) And (TerminationDate Is null Or TerminationDate>=@Date_From) And Status_ID in (Select Status_ID From dbo.HR_EMPLOYEE_STATUS Where Status<>0)";
                             // The organization filter is added with a leading text fragment
                             // stripped, so it can be joined as a plain condition.
@@ -57,10 +57,9 @@ namespace GARRERIA.HRMBusiness.PR
                             }
                             GARRERIAMain.DbMain.LoadDataSet(dbCmd, DataSet, "View_WorkShift_Employee");
 
-                            // Keying the loaded view on EmployeeID alone means each employee must
-                            // appear once. A second row for the same employee makes setting the
-                            // key throw, and the catch below then ends the whole fill.
-                            DataSet.Tables["View_WorkShift_Employee"].PrimaryKey = new DataColumn[] { DataSet.Tables["View_WorkShift_Employee"].Columns["EmployeeID"] };
+                            // The loaded view is keyed on employee and shift date, so an employee
+                            // may appear once per shift date.
+                            DataSet.Tables["View_WorkShift_Employee"].PrimaryKey = new DataColumn[] { DataSet.Tables["View_WorkShift_Employee"].Columns["EmployeeID"], DataSet.Tables["View_WorkShift_Employee"].Columns["WSDate"] };
 
                             DataRow r;
                             foreach (DataRow rSrc in DataSet.Tables["View_WorkShift_Employee"].Rows)
@@ -148,9 +147,9 @@ namespace GARRERIA.HRMBusiness.PR
                             // xoa nhung employee deleted
                             foreach (DataRow rSrc in DataTable.Select())
                             {
-                                // Rows whose employee is no longer in the loaded view are marked
+                                // Rows whose employee and shift date are no longer in the loaded view are marked
                                 // deleted, so they are removed when the sheet is saved.
-                                DataRow rFind = DataSet.Tables["View_WorkShift_Employee"].Rows.Find(new object[] { rSrc["EmployeeID"] });
+                                DataRow rFind = DataSet.Tables["View_WorkShift_Employee"].Rows.Find(new object[] { rSrc["EmployeeID"], rSrc["WSDate"] });
                                 if (rFind == null)
                                 {
                                     rSrc.Delete();
@@ -165,7 +164,7 @@ namespace GARRERIA.HRMBusiness.PR
                                 // would throw.
                                 if (r1.RowState != DataRowState.Deleted)
                                 {
-                                    DateTime d_TerminationDate = Convert.ToDateTime(r1["TerminationDate"]); // Ngay Nghi viec
+                                    DateTime d_TerminationDate = r1.IsNull("TerminationDate") ? DateTime.MaxValue : Convert.ToDateTime(r1["TerminationDate"]); // Ngay Nghi viec
                                     DateTime d_StartVDate = Convert.ToDateTime(r1["StartVDate"]); // Ngay Vao Nghi
                                     string E_Status_ID = r1["Status_ID"].ToString();
                                     // Any stored nonzero count is first reset to 1. It is replaced
@@ -191,7 +190,7 @@ namespace GARRERIA.HRMBusiness.PR
                                             // with a period starting on the 1st and termination on
                                             // the 10th, days 1 to 9 are checked, and one Sunday
                                             // among them gives 8.
-                                            for (int i = 0; i < d_TerminationDate.Day - 1; i++)
+                                            for (int i = 0; i < (d_TerminationDate.Date - FromDate.Date).Days; i++)
                                             {
                                                 if (FromDate.AddDays(i).DayOfWeek != DayOfWeek.Sunday)
                                                 {
@@ -225,7 +224,7 @@ namespace GARRERIA.HRMBusiness.PR
                                                 // For example, returning on the 25th with the end on
                                                 // the 31st checks 7 days; one Sunday among them
                                                 // gives 6.
-                                                for (int i = 0; i <= EvaluationToDate.Day - d_StartVDate.Day; i++)
+                                                for (int i = 0; i <= (EvaluationToDate.Date - d_StartVDate.Date).Days; i++)
                                                 {
                                                     if (d_StartVDate.AddDays(i).DayOfWeek != DayOfWeek.Sunday)
                                                     {
