@@ -39,10 +39,9 @@ namespace GARRERIA.HRMBusiness.PR
                     }
                     for (int ix = 0; ix < ARR_COLUMN_TMP_EXPRESSION_INDEX.Count; ix++)
                     {
-                        // Here only "Tmp" (three characters) is stripped, unlike the "Tmp_"
-                        // handling above. The column name is therefore kept exactly as this
-                        // substring produces it.
-                        column_name = ARR_COLUMN_TMP_EXPRESSION_INDEX[ix].ToString().Substring("Tmp".Length, ARR_COLUMN_TMP_EXPRESSION_INDEX[ix].ToString().Length - "Tmp".Length);
+                        // These entries also carry the "Tmp_" prefix, so four characters are
+                        // stripped here as well, the same as the "Tmp_" handling above.
+                        column_name = ARR_COLUMN_TMP_EXPRESSION_INDEX[ix].ToString().Substring("Tmp_".Length, ARR_COLUMN_TMP_EXPRESSION_INDEX[ix].ToString().Length - "Tmp_".Length);
                         _place = this.GetDecimalPlaces(column_name, !true);
                         value_num = this.MathRoundDecimal(Convert.ToDecimal(view_DataTable[i][ARR_COLUMN_TMP_EXPRESSION_INDEX[ix].ToString()]), _place);
                         if (Convert.ToBoolean(view_DataTable[i]["Enable_Expression"]))
@@ -132,7 +131,7 @@ namespace GARRERIA.HRMBusiness.PR
                     }
                     for (int ix = 0; ix < ARR_COLUMN_TMP_EXPRESSION_INDEX.Count; ix++)
                     {
-                        _column_name = ARR_COLUMN_TMP_EXPRESSION_INDEX[ix].ToString().Substring("Tmp".Length, ARR_COLUMN_TMP_EXPRESSION_INDEX[ix].ToString().Length - "Tmp".Length);
+                        _column_name = ARR_COLUMN_TMP_EXPRESSION_INDEX[ix].ToString().Substring("Tmp_".Length, ARR_COLUMN_TMP_EXPRESSION_INDEX[ix].ToString().Length - "Tmp_".Length);
                         short place_ = this.GetDecimalPlaces(_column_name, !true);
                         value_num = this.MathRoundDecimal(Convert.ToDecimal(view_DataTable[i][ARR_COLUMN_TMP_EXPRESSION_INDEX[ix].ToString()]), place_);
                         if (this.MathRoundDecimal(Convert.ToDecimal(view_DataTable[i][_column_name]), place_) != value_num)
@@ -240,11 +239,11 @@ namespace GARRERIA.HRMBusiness.PR
                 {
                     string old = expression.Substring(0, expression.IndexOf("Tmp") + "Tmp".Length);
                     string _new = expression.Substring(expression.IndexOf("Tmp") + "Tmp".Length, expression.IndexOf("]") - expression.IndexOf("Tmp") - "Tmp".Length);
-                    // Names starting with "Input" or "Through" get "_of_group" added. In this
-                    // branch the closing "]" is not appended.
+                    // Names starting with "Input" or "Through" get "_of_group" added before
+                    // the closing "]".
                     if ((_new.StartsWith("Input") && !_new.EndsWith("_of_group")) || (_new.StartsWith("Through") && !_new.EndsWith("_of_group")))
                     {
-                        modified_expression = modified_expression + old + _new + "_of_group";
+                        modified_expression = modified_expression + old + _new + "_of_group" + "]";
                     }
                     else
                     {
