@@ -544,7 +544,18 @@ namespace GARRERIA.HRMBusiness.PR
                 findTheseVals[1] = "VI";
                 findTheseVals[2] = name_columns;
 
-                DataRow data = drc.Find(findTheseVals);
+                DataRow data = null;
+                foreach (DataRow row in drc)
+                {
+                    if (row.RowState != DataRowState.Deleted
+                        && string.Equals(row["Form_Name"].ToString(), (string)findTheseVals[0], StringComparison.OrdinalIgnoreCase)
+                        && string.Equals(row["lang_id"].ToString(), (string)findTheseVals[1], StringComparison.OrdinalIgnoreCase)
+                        && string.Equals(row["Col_Name"].ToString(), (string)findTheseVals[2], StringComparison.OrdinalIgnoreCase))
+                    {
+                        data = row;
+                        break;
+                    }
+                }
                 if (data != null)
                 {
                     // Grid callers never get a negative value. For example, a stored -2 gives 0
