@@ -114,7 +114,7 @@ namespace GARRERIA.HRMBusiness.PR
             // The period filter comes from mDay_Start and mDay_End, which both default to today,
             // so a caller must set them before calling LoadData again; the constructors load with
             // today's date on both ends.
-            var query = GARRERIAMain.DbMain.GetSqlStringCommand("Workschedule_GetEmployeeSalaryImport");
+            var query = GARRERIAMain.DbMain.GetStoredProcCommand("Workschedule_GetEmployeeSalaryImport");
             GARRERIAMain.DbMain.AddInParameter(query, "Day_Start", DbType.DateTime, mDay_Start);
             GARRERIAMain.DbMain.AddInParameter(query, "Day_End", DbType.DateTime, mDay_End);
             // The import is limited to the organizations the signed-in user may see, passed as one
