@@ -148,12 +148,15 @@ this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, 
                /// </summary>
                public override void LoadOtherDm()
                {
-                   // The organization table is added only when the main object has one. A
-                   // DataTable can belong to only one DataSet, and Add throws if the table already
-                   // belongs to one or if a table with the same name is already here.
-                   if (GARRERIAMain.TablePr_Hr_Organization != null)
+                   // The organization table is added only when the main object has one and no
+                   // table with that name is here yet. A DataTable can belong to only one DataSet,
+                   // so a copy is added when the shared table already belongs to one.
+                   if (GARRERIAMain.TablePr_Hr_Organization != null && !DataSet.Tables.Contains(GARRERIAMain.TablePr_Hr_Organization.TableName))
                      {
-                         DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization);
+                         if (GARRERIAMain.TablePr_Hr_Organization.DataSet == null)
+                             DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization);
+                         else
+                             DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy());
                      }
              
                            // The employee table is queried only once per DataSet. Later calls keep
