@@ -22,6 +22,7 @@ namespace GARRERIA.HRMBusiness.PR
                 {
                     string sql;
                     sql = commonStringVB.Concatenate((Convert.ToInt16(6)), "SELECT", " ", commonStringVB.Quote, "ELE_SI_INCREASE_DATE", commonStringVB.Quote, " = SI.HU_Employee_SI.DIS_INCREASE_DATE, ", commonStringVB.Quote, "ELE_Si_Tran_Type_Increase", commonStringVB.Quote, " = ", "@ELE_Si_Tran_Type_Increase", ", ", commonStringVB.Quote, "ELE_Si_Tran_Type_Adj_Increase", commonStringVB.Quote, " = ", "@ELE_Si_Tran_Type_Adj_Increase", ", ", commonStringVB.Quote, "ELE_Si_Tran_Type_Adj_Reduction", commonStringVB.Quote, " = ", "@ELE_Si_Tran_Type_Adj_Reduction");
+                    sql += ", HU_Employee_SI.EMPLOYEE_CODE";
                     sql += " FROM SI.HU_Employee_SI";
                     sql += " WHERE HU_Employee_SI.IS_PAID_INS = 1";
                     DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
@@ -75,7 +76,7 @@ namespace GARRERIA.HRMBusiness.PR
             }
             catch (Exception ex)
             {
-                return true;
+                return false;
             }
             
         }
