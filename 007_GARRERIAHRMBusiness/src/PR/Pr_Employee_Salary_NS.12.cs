@@ -127,10 +127,10 @@ namespace GARRERIA.HRMBusiness.PR
                                     }
                                 }
 
-                                // The scan stops at the first row that comes before any match for
+                                // The scan stops at the first row that follows the matches for
                                 // this employee, and that row becomes the starting point for the
                                 // next employee.
-                                if (bchuathay)
+                                if (!bchuathay && DataTable.Rows[i].RowState != DataRowState.Deleted)
                                 {
                                     start = i;
                                     break;
@@ -231,12 +231,22 @@ namespace GARRERIA.HRMBusiness.PR
 
                         if (excelData.Columns.IndexOf(PR_Pr_Employee_Salary._from) >= OFFIconst.NUMBER_0)
                         {
-                            bool bTuNgay = DateTime.TryParseExact(dr[PR_Pr_Employee_Salary._from].ToString(), DanhMuc.DANHMUC_shortdate, CultureInfo.InvariantCulture, DateTimeStyles.None, out tu_ngay);
+                            DateTime parsedTuNgay;
+                            bool bTuNgay = DateTime.TryParseExact(dr[PR_Pr_Employee_Salary._from].ToString(), DanhMuc.DANHMUC_shortdate, CultureInfo.InvariantCulture, DateTimeStyles.None, out parsedTuNgay);
+                            if (bTuNgay)
+                            {
+                                tu_ngay = parsedTuNgay;
+                            }
                         }
 
                         if (excelData.Columns.IndexOf(PR_Pr_Employee_Salary._to) >= OFFIconst.NUMBER_0)
                         {
-                            bool bDenNgay = DateTime.TryParseExact(dr[PR_Pr_Employee_Salary._to].ToString(), DanhMuc.DANHMUC_shortdate, CultureInfo.InvariantCulture, DateTimeStyles.None, out den_ngay);
+                            DateTime parsedDenNgay;
+                            bool bDenNgay = DateTime.TryParseExact(dr[PR_Pr_Employee_Salary._to].ToString(), DanhMuc.DANHMUC_shortdate, CultureInfo.InvariantCulture, DateTimeStyles.None, out parsedDenNgay);
+                            if (bDenNgay)
+                            {
+                                den_ngay = parsedDenNgay;
+                            }
                         }
 
                         if (IsValidExcelData(dr, dm_template_detail))
