@@ -33,8 +33,8 @@ namespace GARRERIA.HRMBusiness.PR
                     // (starts "_pa_" and not "_ss").
                     if ((_table2.StartsWith("_ps_")) && (!_table2.EndsWith("_ss")) || (_table2.StartsWith("_pa_")) && (!_table2.EndsWith("_ss")))
                     {
-                        // Such a value gets "_ps" appended in place of the ":" separator.
-                        this.modified_expression = this.modified_expression + _table1 + _table2 + "_ps";
+                        // Such a value is pointed at its "_ss" column, followed by the ":" separator.
+                        this.modified_expression = this.modified_expression + _table1 + _table2 + "_ss:";
                     }
                     else
                     {
