@@ -71,10 +71,11 @@ namespace GARRERIA.HRMBusiness.PR
                         //noi bo nhom chức vụ
                         if (rowt[db_pr_organization.Pr_OrganizationID].ToString().StartsWith(pr_organization_id))
                         {
-													// A null or non-numeric value throws and ends the
+													// A null value is skipped; a non-numeric value throws and ends the
 													// loop through the empty catch, so the method
 													// returns only the part summed before that row.
-													total += Convert.ToDecimal(rowt[fieldname]);
+													if (!Convert.IsDBNull(rowt[fieldname]))
+														total += Convert.ToDecimal(rowt[fieldname]);
                         }
                     }
                 }
