@@ -44,8 +44,8 @@ namespace GARRERIA.HRMBusiness.PR
 			bool _lock = Check_LockData(cb8d368a79b7aad7e47559a9683fcd4d0);
 			string sql = string.Empty;
 			DbCommand aCommandSel = null;
-			// Both branches build the same query; the first also binds the timekeeping type
-			// parameter, the second does not.
+			// Both branches build the same query, except that the second also filters on the
+			// timekeeping type; the first binds the timekeeping type parameter unused.
 			if (c70d6f5559b639748edaab1992ccf65d2 == string.Empty)
 			{
 				sql = new string[] 
@@ -79,7 +79,7 @@ namespace GARRERIA.HRMBusiness.PR
 				"		WHERE  " + Hr_Employee_Const.HR_DEPARTMENT_ID + " IN " + @"(SELECT Hr_Department.HrDepartmentID
                                     FROM   Hr_Department
                                        WHERE Hr_Department.DeptIndex.IsDescendantOf((SELECT Hr_Department.DeptIndex FROM Hr_Department WHERE Hr_Department.Hr_Department_Code LIKE @Hr_Department_Code)) = 1)",
-				"				AND " + Pr_Employee_Salary_Const.DAY_START + @" >= @Day_Up
+				"				AND " + Pr_Employee_Salary_Const.TIMEKEEPING_TYPE + " = @" + Pr_Employee_Salary_Const.TIMEKEEPING_TYPE + " AND " + Pr_Employee_Salary_Const.DAY_START + @" >= @Day_Up
 				AND  " + Pr_Employee_Salary_Const.DAY_END + " <= @Day_To" + 
 				(GARRERIAGlobal.CBool(GARRERIAMain.UserInfo.OrganizationID) ? GetOrganizationFilter().Replace(Hr_Employee_Const.HR_DEPARTMENT_ID, Hr_Department_Const.ORGANIZATION_ID) : string.Empty),
 			" ORDER BY " + Pr_Employee_Salary_Const.TIMEKEEPING_CODE + ""
@@ -88,6 +88,7 @@ namespace GARRERIA.HRMBusiness.PR
 				aCommandSel = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
 				GARRERIAMain.DbMain.AddInParameter(aCommandSel, Pr_Employee_Salary_Const.DAY_START, DbType.Date, cb8d368a79b7aad7e47559a9683fcd4d0);
 				GARRERIAMain.DbMain.AddInParameter(aCommandSel, Pr_Employee_Salary_Const.DAY_END, DbType.Date, c8243badc6a5905726e2f04ab7b07a33a);
+				GARRERIAMain.DbMain.AddInParameter(aCommandSel, Pr_Employee_Salary_Const.TIMEKEEPING_TYPE, DbType.String, c70d6f5559b639748edaab1992ccf65d2);
 				GARRERIAMain.DbMain.AddInParameter(aCommandSel, Hr_Default_Values.EMPLOYEE_STATUS, DbType.String, Hr_Default_Values.GetEmployee_Status_Default(GARRERIAMain));
 
 				if (DataTable != null) DataTable.Clear();
@@ -105,10 +106,10 @@ namespace GARRERIA.HRMBusiness.PR
 					Pr_Boc_Date_Const.DAY_UP, Pr_Boc_Date_Const.DAY_TO, sql);
 			}
 
-			sql = string.Concat(Pr_Employee_Salary_Advance_Const.IS_PAY, " = '0' AND ",
+			sql = string.Concat("SELECT * FROM ", Pr_Normal_Advance_Const.TABLE_NAME, " WHERE ", Pr_Employee_Salary_Advance_Const.IS_PAY, " = '0' AND ",
 											Pr_Employee_Salary_Advance_Const.DAY_ADVANCE,
 											" BETWEEN @Day_Up AND @Day_To ",
-											" AND , IS_VOID = '0'");
+											" AND IS_VOID = '0'");
 			aCommandSel = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
 			GARRERIAMain.DbMain.AddInParameter(aCommandSel, Pr_Employee_Salary_Advance_Const.DAY_ADVANCE, DbType.Date, cb8d368a79b7aad7e47559a9683fcd4d0);
 
