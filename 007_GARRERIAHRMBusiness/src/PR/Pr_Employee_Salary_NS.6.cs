@@ -330,6 +330,7 @@ namespace GARRERIA.HRMBusiness.PR
                         }
                     }
                 }
+                list_em_error = list_em_missing;
                 // Added, edited and deleted rows are saved together here.
                 UpdateData();
                 return;
