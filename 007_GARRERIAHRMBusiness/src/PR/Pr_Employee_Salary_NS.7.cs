@@ -28,8 +28,8 @@ namespace GARRERIA.HRMBusiness.PR
                 {
                     if (dr.RowState != DataRowState.Deleted)
                     {
-                        td1 = td1 + "OR( Em_Code= '" + dr[clsCommon.Em_Code].ToString().Replace("'", "''") + "' AND Time= '" + dr[clsCommon.Em_Code].ToString().Replace("'", "''") + "'";
-                        td2 = td2 + dr[clsCommon.Em_Code].ToString().Replace("'", "''") + "'";
+                        td1 = td1 + "OR( Em_Code= '" + dr[clsCommon.Em_Code].ToString().Replace("'", "''") + "' AND Time= '" + dr[clsCommon.Time].ToString().Replace("'", "''") + "')";
+                        td2 = td2 + " OR Em_Code = '" + dr[clsCommon.Em_Code].ToString().Replace("'", "''") + "'";
                         td3 = td3 + "OR( Em_Code = '" + dr[clsCommon.Em_Code].ToString().Replace("'", "''") + "'";
                     }
                 }
@@ -37,8 +37,8 @@ namespace GARRERIA.HRMBusiness.PR
                 {
                     if (td3.Length > 10)
                     {
-                        td2 = td2.Substring(6, td2.Length - 6);
-                        td1 = td1.Substring(7, td1.Length - 7);
+                        td2 = td2.Substring(4, td2.Length - 4);
+                        td1 = td1.Substring(2, td1.Length - 2);
                         td3 = td3.Substring(4, td3.Length - 4);
                     }
                 }
@@ -164,7 +164,7 @@ namespace GARRERIA.HRMBusiness.PR
                                                                 {
                                                                     if (dc.DataType.Name == "Int32" || dc.DataType.Name == "Int16")
                                                                     {
-                                                                        if (Convert.ToInt16(dr[dc.ColumnName]) == Convert.ToInt16(drSource[dc.ColumnName]))
+                                                                        if (dr[dc.ColumnName] != DBNull.Value && Convert.ToInt32(dr[dc.ColumnName]) == Convert.ToInt32(drSource[dc.ColumnName]))
                                                                         {
                                                                             continue;
                                                                         }
@@ -178,7 +178,7 @@ namespace GARRERIA.HRMBusiness.PR
                                                                     }
                                                                     else if (dc.DataType.Name == "Decimal" || dc.DataType.Name == "Double")
                                                                     {
-                                                                        if (Convert.ToDecimal(dr[dc.ColumnName]) == Convert.ToDecimal(drSource[dc.ColumnName]))
+                                                                        if (dr[dc.ColumnName] != DBNull.Value && Convert.ToDecimal(dr[dc.ColumnName]) == Convert.ToDecimal(drSource[dc.ColumnName]))
                                                                         {
                                                                             continue;
                                                                         }
