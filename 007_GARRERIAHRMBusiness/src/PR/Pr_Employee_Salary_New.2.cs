@@ -51,9 +51,9 @@ namespace GARRERIA.HRMBusiness.PR
 
                 DataTable table = GARRERIAMain.DbMain.LoadDataTable(cmd, Pr_Timesheet.c697e0600fb9618fedb002d64850ce265(5667979));
                 string result_check = cmd.Parameters[Pr_Timesheet.c697e0600fb9618fedb002d64850ce265(121879)].Value.ToString();
-                // An empty status from the procedure is treated as failure and aborts the whole
+                // A non-empty status from the procedure is treated as failure and aborts the whole
                 // fill before any sheet row is touched.
-                if (result_check.Equal(string.Empty))
+                if (!result_check.Equal(string.Empty))
                 {
                     throw new Exception(Pr_Timesheet.c697e0600fb9618fedb002d64850ce265(1458293) + result_check); ;
                 }
