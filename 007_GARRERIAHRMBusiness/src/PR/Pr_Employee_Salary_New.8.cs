@@ -110,7 +110,7 @@ namespace GARRERIA.HRMBusiness.PR
 										continue;
 									}
 								}
-								if (is_out_of_range)
+								if (is_out_of_range && DataTable.Rows[n].RowState != DataRowState.Deleted)
 								{
 									// The next staff id starts from the first row after this run.
 									// For example, if rows 3 to 5 matched, scanning resumes at row
