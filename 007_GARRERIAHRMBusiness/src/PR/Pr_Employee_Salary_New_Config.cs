@@ -160,12 +160,10 @@ namespace GARRERIA.HRMBusiness.PR
             {
                 if (foundRow.RowState != DataRowState.Deleted)
                 {
-                    // An editable column that is also visible is rejected. The message text and
-                    // the condition point in opposite directions, so the condition is what
-                    // actually decides.
+                    // An editable column that is not visible on the list is rejected.
                     if (Convert.ToBoolean(foundRow["Sys_Editable"]))
                     {
-                        if (Convert.ToBoolean(foundRow["Sys_Visible"]) )   
+                        if (!Convert.ToBoolean(foundRow["Sys_Visible"]) )   
                         { 
                             throw new GARRERIAException(null, "MSG_EXCEL_ERROR_EDIT_COLUMN_VISIBLE_MUST_BE_DISPLAY_ON_LIST"
                                     ,TableName, "Sys_Visible", rowNum); 
@@ -1243,9 +1241,8 @@ namespace GARRERIA.HRMBusiness.PR
                 {
                     DataTable.Clear();
                 } 
-                // FormName is bound as Int32, so idvalue must convert to an integer or the command
-                // fails.
-                GARRERIAMain.DbMain.AddInParameter(cmd, "FormName", DbType.Int32, idvalue);
+                // FormName is bound as text, matching the form name column.
+                GARRERIAMain.DbMain.AddInParameter(cmd, "FormName", DbType.String, idvalue);
                 GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, TableName);
                 DataTable = DataSet.Tables[TableName];
             }
