@@ -68,9 +68,8 @@ namespace GARRERIA.HRMBusiness.PR
                                 row["EditUser"] = garreriaMain.UserInfo.UserID;
                                 row["EditPC"] = garreriaMain.UserInfo.Local_network;
                                 // The first statement of the batch SQL touches only Status 5 rows
-                                // whose Empl_Salary_New_GUID is still null. The copies made here
-                                // already carry the batch id, so that statement does not select
-                                // them.
+                                // that carry this call's batch id. The copies made here carry that
+                                // id, so that statement moves them to Status 2.
                                 row["Status"] = 5;
                                 row.EndEdit();
 
@@ -147,7 +146,7 @@ namespace GARRERIA.HRMBusiness.PR
                     Status = 2,
                     EditDate = GETDATE()
                 where Status = 5
-                and Empl_Salary_New_GUID is null
+                and Empl_Salary_New_GUID = @Empl_Salary_New_GUID
 
                 declare @Empl_Salary_Percent int
                 select @Empl_Salary_Percent = Empl_Percent
@@ -387,17 +386,17 @@ namespace GARRERIA.HRMBusiness.PR
                     Empl_Salary_New_GUID,
                     Empl_Code,
                     Empl_Salary,
-                    (Row_Eff * Empl_Percent) Row_Eff,
-                    (Row_OT * Empl_Percent) Row_OT,
-                    (Row_OT_150 * Empl_Percent) Row_OT_150,
-                    (Row_OT_200 * Empl_Percent) Row_OT_200,
-                    (Row_OT_210 * Empl_Percent) Row_OT_210,
-                    (Row_OT_270 * Empl_Percent) Row_OT_270,
-                    (Row_OT_270_AB * Empl_Percent) Row_OT_270_AB,
-                    (Row_OT_270_N * Empl_Percent) Row_OT_270_N,
-                    (Row_OT_390 * Empl_Percent) Row_OT_390,
-                    (Row_OT_390_AB * Empl_Percent) Row_OT_390_AB,
-                    (Row_OT_390_N * Empl_Percent) Row_OT_390_N
+                    Row_Eff,
+                    Row_OT,
+                    Row_OT_150,
+                    Row_OT_200,
+                    Row_OT_210,
+                    Row_OT_270,
+                    Row_OT_270_AB,
+                    Row_OT_270_N,
+                    Row_OT_390,
+                    Row_OT_390_AB,
+                    Row_OT_390_N
                 INTO #ShiftData
                 FROM 
                 (
@@ -857,7 +856,7 @@ namespace GARRERIA.HRMBusiness.PR
                                         // Every parameter is sent as NVarChar(50). Longer values
                                         // for user id or computer name are cut to fit the declared
                                         // size.
-                                        SqlParameter pSqlError = new SqlParameter("sqlError", id);
+                                        SqlParameter pSqlError = new SqlParameter("Empl_Salary_New_GUID", id);
                                         pSqlError.Direction = ParameterDirection.Input;
                                         pSqlError.SqlDbType = SqlDbType.NVarChar;
                                         pSqlError.Size = 50;
