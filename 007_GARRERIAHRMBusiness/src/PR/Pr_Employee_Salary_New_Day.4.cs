@@ -329,7 +329,7 @@ namespace GARRERIA.HRMBusiness.PR
                             {
                                 // A sheet row whose id already exists is not added. It stays in
                                 // the sheet after the cleanup below.
-                                if (base.DataTable.Rows.Find(row[this.IdField]) == null)
+                                if (base.DataTable.Rows.Find(this.IdFieldType == GARRERIADataType.String ? (object)row[this.IdField].ToString().ToUpper().Trim() : row[this.IdField]) == null)
                                 {
                                     DataRow new_row = base.AddNew();
                                     foreach (DataColumn column_in_excel in excelData.Columns)
