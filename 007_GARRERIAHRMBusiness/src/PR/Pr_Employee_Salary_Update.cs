@@ -94,9 +94,8 @@ namespace GARRERIA.HRMBusiness.PR
                 DataTable = DataSet.Tables[TableName];
             }
 
-            // Shifts are loaded only once per data set, so a later call with a wider Day_End keeps
-            // the rows from the first load.
-            if (this.DataSet.Tables.IndexOf("WS_Shift") < 0)
+            // Shifts are reloaded on every call so they cover the current Day_End.
+            if (this.DataSet != null)
             {
                 Strsql = SQLParser.MakeSQL("SELECT * FROM WS_Shift WHERE FRDATE <= @Day_End", new SQLParserSetting(define.AliasSugget, define.CompanyID, define.OrgID));
 
