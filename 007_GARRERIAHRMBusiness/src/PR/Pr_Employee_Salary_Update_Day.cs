@@ -211,9 +211,9 @@ namespace GARRERIA.HRMBusiness.PR
 
         public override void LoadOtherDm()
         {
-            // The check is on the name "Pr_Contribution_Structure" while the table added is a copy
-            // of TablePr_Hr_Organization, so the add can run again if that copy's name differs.
-            if (base.DataSet.Tables.IndexOf("Pr_Contribution_Structure") < 0)
+            // The check is on the name of TablePr_Hr_Organization, the same table whose copy is
+            // added, so the copy is added only once.
+            if (base.DataSet.Tables.IndexOf(base.GARRERIAMain.TablePr_Hr_Organization.TableName) < 0)
             {
                 base.DataSet.Tables.Add(base.GARRERIAMain.TablePr_Hr_Organization.Copy());
             }
