@@ -175,7 +175,7 @@ namespace GARRERIA.HRMBusiness.PR
 									, Branch_Number
 									, TAX
 									, Tax_Number
-									, Union
+									, [Union]
 									, Approved_by
 									, Approved_Date
 									, Created_By
