@@ -349,8 +349,8 @@ namespace GARRERIA.HRMBusiness.PR
                                        || (_dayStart.CompareTo(dBreakFrom) >= 0
                                            && _dayEnd.CompareTo(dBreakTo) <= 0))
                             {
-                                dBreakFrom = _dayStart;
-                                dBreakTo = _dayEnd;
+                                dBreakFrom = dBreakFrom.CompareTo(_dayStart) > 0 ? dBreakFrom : _dayStart;
+                                dBreakTo = dBreakTo.CompareTo(_dayEnd) < 0 ? dBreakTo : _dayEnd;
                             }
                             else
                             {
