@@ -172,12 +172,12 @@ namespace GARRERIA.HRMBusiness.PR
                                     {
 
                                         decimal sunday_day_timekeeping = 0;
-                                        // Counts non-Sunday days from Day_Start over dayEnd.Day -
-                                        // 1 days, so the last working day itself is not counted.
+                                        // Counts non-Sunday days from Day_Start up to the day
+                                        // before dayEnd.
                                         // Example: with Day_Start on the 1st and dayEnd on the
                                         // 10th, days 1 to 9 are checked, and if one of them is a
                                         // Sunday the result is 8.
-                                        for (int i = 0; i < dayEnd.Day - 1; i++)
+                                        for (int i = 0; i < (dayEnd.Date - Day_Start.Date).Days; i++)
                                         {
                                             if (Day_Start.AddDays(i).DayOfWeek != DayOfWeek.Sunday)
                                             {
