@@ -206,9 +206,9 @@ namespace GARRERIA.HRMBusiness.PR
                     client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
                     var content = new StringContent(responseData, Encoding.UTF8, "application/json");
                     // The call blocks on Result, so this runs synchronously on the calling thread.
-                    // A non-success status is not checked, and the method still returns
-                    // Databases_NotError.
+                    // A non-success status throws, and the outer catch reports UnhandledException.
                     HttpResponseMessage response = client.PostAsync(urlAccounting, content).Result;
+                    response.EnsureSuccessStatusCode();
 
                     var str = response.StatusCode;
 
@@ -281,13 +281,13 @@ namespace GARRERIA.HRMBusiness.PR
                         ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(db_Command, "Account_Expense", DbType.String, accounting_name);
                         ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(db_Command, "RUN_TYPE", DbType.String, Payroll_Type ?? string.Empty);
                         ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(db_Command, "IS_EXPORT", DbType.String, "False");
-                        // A failed load for one department and account pair is skipped, so the
-                        // post-back can cover fewer rows than were fetched, with no error raised.
+                        // A failed load for one department and account pair aborts the transfer
+                        // and is reported by the outer catch.
                         try
                         {
                             ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(db_Command, ds1, "INV_INF_JOURNAL_CREDIT_NOT_NONE");
                         }
-                        catch { }
+                        catch { throw; }
                     }
 
                     Dictionary<string, string> keyValuePairs = new Dictionary<string, string>();
@@ -305,6 +305,7 @@ namespace GARRERIA.HRMBusiness.PR
                     var clientSave = new HttpClient();
                     var contentSave = new StringContent(dataJson, Encoding.UTF8, "application/json");
                     var response1 = clientSave.PostAsync(urlAccounting + "/api/Inventoray/PostSaveSalaryCredit/", contentSave).Result;
+                    response1.EnsureSuccessStatusCode();
                     var contents1 = response1.Content.ReadAsStringAsync().Result;
                     var json1 = JsonConvert.DeserializeObject<Dictionary<string, object>>(contents1.ToString());
 
