@@ -38,9 +38,9 @@ public partial class Pr_Employee_Salary_Year : ObjectBase
             string drTotal_column = String.Empty;
             mValue = 0;
 
-            // Group positions are recorded only when the notify table already holds rows; if it is
-            // empty, no rows are ever added to it here.
-            if (DataSet.Tables[Table_Name_Const.TEMP_TOTAL_POSITION_NOTIFY].Rows.Count == 0)
+            // Group positions are recorded only when the notify table is empty; if it already
+            // holds rows, no rows are ever added to it here.
+            if (DataSet.Tables[Table_Name_Const.TEMP_TOTAL_POSITION_NOTIFY].Rows.Count != 0)
             {
                 hasUpdateTotalRow = false;
             }
@@ -296,9 +296,9 @@ public partial class Pr_Employee_Salary_Year : ObjectBase
                             dr_total = DataSet.Tables[Table_Name_Const.TEMP_TOTAL_POSITION_NOTIFY].Rows.Find(new object[] { view_DataTable_Total[i][FldEmployee_Salary.Employee_Code] });
                             if (dr_total != null)
                             {
-                                // With begin index 1 and row count 3, this gives 1 + 3 - 1 = 3 as
+                                // With begin index 1 and row count 3, this gives 1 + 3 - 2 = 2 as
                                 // the position in view_DataTable.
-                                index = Convert.ToInt32(dr_total[FldEmployee_Salary.Employee_Code_Index]) + Convert.ToInt32(dr_total[FldEmployee_Salary.Employee_Code_Row_Count]) - 1;
+                                index = Convert.ToInt32(dr_total[FldEmployee_Salary.Employee_Code_Index]) + Convert.ToInt32(dr_total[FldEmployee_Salary.Employee_Code_Row_Count]) - 2;
                                 mValue = MathRoundDecimal(Convert.ToDecimal(view_DataTable[index][ARR_COLUMN_TMP_EXPRESSION_INDEX[j].ToString()]), mDecimalPlaces);
                                 if (MathRoundDecimal(Convert.ToDecimal(view_DataTable[index][full_column]), mDecimalPlaces) != mValue)
                                 {
