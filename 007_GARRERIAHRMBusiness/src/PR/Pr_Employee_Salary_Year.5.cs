@@ -60,6 +60,8 @@ namespace GARRERIA.HRMBusiness.PR
                 GARRERIAMain.DbMain.AddInParameter(cmdSQL, "hr_time_type_tmp.pr_employee_type_code", DbType.String, this.from_date);
                 GARRERIAMain.DbMain.AddInParameter(cmdSQL, "hr_calendar.hr_type_work_code", DbType.String, this.to_date);
                 GARRERIAMain.DbMain.LoadDataSet(cmdSQL, this.DataSet, "hr_calendar");
+                DataTable dtCalendar = this.DataSet.Tables["hr_calendar"];
+                dtCalendar.PrimaryKey = new DataColumn[] { dtCalendar.Columns["pr_employee_code"] };
 
                 string[] lst_string1 = { "select hr_time_type_tmp.pr_employee_code ", GARRERIAMain.BuildParameterName("hr_time_type_tmp.pr_employee_type_code"), ", ", GARRERIAMain.BuildParameterName("hr_calendar.hr_type_work_code"), ".noofhour" };
                 sql = string.Concat(lst_string1);
@@ -79,9 +81,8 @@ namespace GARRERIA.HRMBusiness.PR
 
                 if (this.DataTable != null)
                 {
-                    // Rows are filled only when the table holds two or more rows. A sheet with a
-                    // single row is left as it is.
-                    if (this.DataTable.Rows.Count > 1)
+                    // Rows are filled whenever the table holds at least one row.
+                    if (this.DataTable.Rows.Count > 0)
                     {
                         for (var j = 0; j < this.DataTable.Rows.Count; j++)
                         {
@@ -139,10 +140,8 @@ namespace GARRERIA.HRMBusiness.PR
                                             rowtmp = rd.Find(findPersonKey);
                                             if (rowtmp != null)
                                             {
-                                                // The value goes through its string form, so a
-                                                // DBNull noofhour ends up in Convert.ToDecimal("")
-                                                // and throws.
-                                                row1[item["name"].ToString()] = Convert.ToDecimal(rowtmp["noofhour"].ToString());
+                                                // A DBNull noofhour is written as 0.
+                                                row1[item["name"].ToString()] = Hour_Value(rowtmp["noofhour"]);
                                             }
                                             else
                                             {
@@ -171,6 +170,7 @@ namespace GARRERIA.HRMBusiness.PR
                                 // above for xmBu, xmGioBu, xmThucLinh, xmBu_Hoc and xmBu_Training
                                 // are always replaced by the time_tmp figures or by 0.
                                 b_over = false;
+                                decimal off_hour = 0;
                                 row1[xmBu] = 0;
                                 row1[xmGioBu] = 0;
                                 row1[xmThucLinh] = 0;
@@ -181,10 +181,9 @@ namespace GARRERIA.HRMBusiness.PR
                                 row1[xmTL_Hoc] = 0;
                                 row1[xmBangLuong] = 0;
 
-                                // When several time_tmp rows match the same slot, the last one
-                                // wins. For example, two day-off rows of 8 and 4 hours leave 4,
-                                // not 12.
-                                foreach (DataRow dr in this.DataSet.Tables["time_tmp"].Rows)
+                                // When several time_tmp rows match the same hour slot, their hours
+                                // are added. For example, two day-off rows of 8 and 4 hours give 12.
+                                foreach (DataRow dr in this.DataSet.Tables["time_tmp"].Select(string.Empty, "pr_employee_code"))
                                 {
                                     // b_over records that this employee's rows have been reached.
                                     if (dr.RowState != DataRowState.Deleted && row1["pr_employee_code"].ToString() == dr["pr_employee_code"].ToString())
@@ -201,32 +200,33 @@ namespace GARRERIA.HRMBusiness.PR
                                         {
                                             if ((dr["hr_leave_code"] + "").Equals(day_work))
                                             {
-                                                row1[xmBu] = dr["noofhour"];
+                                                row1[xmBu] = Convert.ToDecimal(row1[xmBu]) + Hour_Value(dr["noofhour"]);
                                                 row1[xmGioBu] = dr["leave_id"];
                                             }
                                             else if ((dr["hr_leave_code"] + "").Equals(day_off))
                                             {
-                                                row1[xmThucLinh] = dr["noofhour"];
+                                                off_hour += Hour_Value(dr["noofhour"]);
+                                                row1[xmThucLinh] = off_hour;
                                             }
                                             else if ((dr["hr_leave_code"] + "").Equals(holiday))
                                             {
-                                                row1[xmLe_Tet] = dr["noofhour"];
+                                                row1[xmLe_Tet] = Convert.ToDecimal(row1[xmLe_Tet]) + Hour_Value(dr["noofhour"]);
                                             }
                                         }
                                         else
                                         {
                                             if ((dr["hr_leave_code"] + "").Equals(day_work))
                                             {
-                                                row1[xmBu_Hoc] = dr["noofhour"];
+                                                row1[xmBu_Hoc] = Convert.ToDecimal(row1[xmBu_Hoc]) + Hour_Value(dr["noofhour"]);
                                                 row1[xmBu_Training] = dr["leave_id"];
                                             }
                                             else if ((dr["hr_leave_code"] + "").Equals(day_off))
                                             {
-                                                row1[xmTL_Hoc] = dr["noofhour"];
+                                                row1[xmTL_Hoc] = Convert.ToDecimal(row1[xmTL_Hoc]) + Hour_Value(dr["noofhour"]);
                                             }
                                             else if ((dr["hr_leave_code"] + "").Equals(holiday))
                                             {
-                                                row1[xmBangLuong] = dr["noofhour"];
+                                                row1[xmBangLuong] = Convert.ToDecimal(row1[xmBangLuong]) + Hour_Value(dr["noofhour"]);
                                             }
                                         }
                                     }
@@ -234,8 +234,8 @@ namespace GARRERIA.HRMBusiness.PR
                                     {
                                         // The scan stops at the first row of another employee
                                         // after a match. This relies on each employee's time_tmp
-                                        // rows being next to each other. Any row for the same
-                                        // employee that comes after a gap is never read.
+                                        // rows being next to each other, which the sort on
+                                        // employee code ensures.
                                         if (b_over == true)
                                         {
                                             break;
@@ -256,6 +256,11 @@ namespace GARRERIA.HRMBusiness.PR
             {
                 throw ex;
             }
+        }
+
+        private static decimal Hour_Value(object value)
+        {
+            return (value == null || value == DBNull.Value) ? 0 : Convert.ToDecimal(value);
         }
     }
 }
