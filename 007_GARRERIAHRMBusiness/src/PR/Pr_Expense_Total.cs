@@ -426,7 +426,7 @@ namespace GARRERIA.HRMBusiness.PR
                         }
                         foreach (DataRow dr in lstDataRowDeleted)
                         {
-                            DataTable.Rows.Remove(dr);
+                            dr.Delete();
                         }
                         DataRow drNew = null;
                         foreach (DataRow dr in dt.Rows)
@@ -470,9 +470,9 @@ namespace GARRERIA.HRMBusiness.PR
                 // This needs the config that LoadDataConfig loads, or it throws before any row is
                 // removed.
                 DataView dv = new DataView(mPr_Employee_Salary_Eva_Config.DataTable);
-                // Only config rows whose code starts with EV_ are used; the backslash keeps the
-                // underscore literal.
-                dv.RowFilter = "(CODE like 'EV\\_%')";
+                // Only config rows whose code starts with EV_ are used; the underscore is literal
+                // in a DataView filter.
+                dv.RowFilter = "(CODE like 'EV_%')";
 
                 if (dv.Count > 0)
                 {
@@ -516,7 +516,7 @@ namespace GARRERIA.HRMBusiness.PR
                         }
                         foreach (DataRow dr in lstDataRowDeleted)
                         {
-                            DataTable.Rows.Remove(dr);
+                            dr.Delete();
                         }
 
                         DataRow drNew = null;
