@@ -195,9 +195,9 @@ namespace GARRERIA.HRMBusiness.PR
                     }
                     else
                     {
-                        string[] arrayorder = new string[]{ @" SELECT * FROM (SELECT EMPLOYEE.NAME_VN AS ENG_HRM,  EMPLOYEE.BANK_ACCOUNT_NO AS ACCOUNT_NO, '"
-                        , PR_BankAttributes.ENG_NAME + @"'  AS BANK_STR, '"
-                        , PR_BankAttributes.VIE_NAME + @"'  AS BANK_ENG, "
+                        string[] arrayorder = new string[]{ @" SELECT * FROM (SELECT EMPLOYEE.NAME_VN AS ENG_HRM,  EMPLOYEE.BANK_ACCOUNT_NO AS ACCOUNT_NO, PR_BANK."
+                        , PR_BankAttributes.ENG_NAME + @"  AS BANK_STR, PR_BANK."
+                        , PR_BankAttributes.VIE_NAME + @"  AS BANK_ENG, "
 
                         , @"   PR_BANK_BRANCH.BRANCH_NO AS BANK_BRANCH_NO, "
                         , @"   PR_BANK_BRANCH.BRANCH_NAME AS BANK_BRANCH_NAME, "
@@ -310,9 +310,9 @@ namespace GARRERIA.HRMBusiness.PR
                     }
                     else
                     {
-                        string[] arrayorder = new string[]{ @" SELECT * FROM (SELECT EMPLOYEE.NAME_VN AS ENG_HRM,  EMPLOYEE.BANK_ACCOUNT_NO AS ACCOUNT_NO, '"
-                            , PR_BankAttributes.ENG_NAME + @"'  AS BANK_STR, '"
-                            , PR_BankAttributes.VIE_NAME + @"'   AS BANK_ENG, "
+                        string[] arrayorder = new string[]{ @" SELECT * FROM (SELECT EMPLOYEE.NAME_VN AS ENG_HRM,  EMPLOYEE.BANK_ACCOUNT_NO AS ACCOUNT_NO, PR_BANK."
+                            , PR_BankAttributes.ENG_NAME + @"  AS BANK_STR, PR_BANK."
+                            , PR_BankAttributes.VIE_NAME + @"   AS BANK_ENG, "
 
                             , @"   PR_BANK_BRANCH.BRANCH_NO AS BANK_BRANCH_NO, "
                             , @"   PR_BANK_BRANCH.BRANCH_NAME AS BANK_BRANCH_NAME, "
