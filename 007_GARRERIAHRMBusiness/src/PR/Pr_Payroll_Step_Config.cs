@@ -79,6 +79,7 @@ namespace GARRERIA.HRMBusiness.PR
 			string[] kwFields = { GARRERIA.HRMBusiness.Pr_Payroll_Step_Config.GUID, GARRERIA.HRMBusiness.Pr_Payroll_Step_Config.TableName,"*" };
 			string[] kwValues = { NumberUtil.CheckSqlStrControl(KeyFieldValue),TableName,"*"};
 			string sqlStr = DBAction.StrSqlSelect(FIELD_KEY_NAME,TableName, kwFields, kwValues,GARRERIAMain.DbMain.DatabaseType);
+			sqlStr += StringUtil.SqlAnd(TableName + "." + GARRERIA.HRMBusiness.Pr_Payroll_Step_Config.JOB_TRAN_ID + " = @" + GARRERIA.HRMBusiness.Pr_Payroll_Step_Config.JOB_TRAN_ID);
 			// An empty TimeKeeping_Type_Id loads the steps for every timekeeping type; set it
 			// before calling LoadData to narrow the result to one type.
 			if (!String.IsNullOrEmpty(TimeKeeping_Type_Id))
