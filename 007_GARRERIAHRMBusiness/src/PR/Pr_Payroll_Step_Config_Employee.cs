@@ -428,10 +428,9 @@ namespace GARRERIA.HRMBusiness.PR
                 if (dataTable.Rows.Count > 0)
                 {
                     // The loop bound is taken once, before manager rows are appended, so rows
-                    // added below are never visited; j advances by two, so only every other
-                    // original step row (0, 2, 4, ...) is checked for a manager. With five
-                    // original rows, rows 0, 2 and 4 are checked.
-                    for (int i = steps.Rows.Count, j = 0; j < i; j += 2)
+                    // added below are never visited; j advances by one, so every original
+                    // step row is checked for a manager.
+                    for (int i = steps.Rows.Count, j = 0; j < i; j++)
                     {
                         DataRow item_multi_manager = steps.Rows[j];
                         // A manager row matches when its Position_Id contains this step's
