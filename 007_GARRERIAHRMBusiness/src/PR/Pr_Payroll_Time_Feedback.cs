@@ -93,6 +93,10 @@ namespace GARRERIA.HRMBusiness.PR
             {
                 strSql = GARRERIASqlFormBuilder.AddWhere(strSql, "Field_Id");
             }
+            if (!string.IsNullOrEmpty(Timekeeping_Type))
+            {
+                strSql = GARRERIASqlFormBuilder.AddWhere(strSql, "Timekeeping_Type");
+            }
 
             // Year 1 is the default DateTime, used as "no date set".
             if (Date_Work.Year != 1)
