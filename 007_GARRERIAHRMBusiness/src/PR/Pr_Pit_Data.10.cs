@@ -74,11 +74,10 @@ namespace GARRERIA.HRMBusiness.PR
                     if (Convert.ToInt16(dr[Pr_Data_Config.COL_FOR_UPDATE]) != 0)
                         continue;
                     st_column = dr[Pr_Data_Config.COL_FORMULA].ToString();
-                    // Split takes the characters '_', 'T' and 'o' as separators, not the string
-                    // "_To_", so the name only passes the two-part check when those characters
-                    // fall just where the code expects.
-                    char[] separator = "_To_".ToCharArray();
-                    string[] args = st_column.Split(separator);
+                    // Split takes the whole string "_To_" as the separator, so the name passes the
+                    // two-part check when it holds exactly one "_To_".
+                    string[] separator = new string[] { "_To_" };
+                    string[] args = st_column.Split(separator, StringSplitOptions.None);
                     if (args.Length != 2)
                         continue;
                     if (this.DataTable.Columns.Contains(args[1].Trim()))
