@@ -75,14 +75,14 @@ namespace GARRERIA.HRMBusiness.PR
                             " and Org_Parent_ID in (",
                             c0e439abd9ce22b7457abfc16bb7ea83e};
             sql = string.Concat(str);
-            // The organization filter is added only for users whose organization id contains
-            // "TAX"; other users see every unit in the list.
-            if (GARRERIAMain.UserInfo.OrganizationID.Contains("TAX"))
+            // The organization filter is always added, as in the second query below.
+            if (IsOrganizationFilter)
             {
                // The filter is appended after closing the IN list, and the word "Where" is
                // stripped so the text can sit inside an AND clause.
                sql = string.Concat(sql, ") AND (", GetOrganizationFilter().Replace("Where", ""));
             }
+            else sql = string.Concat(sql, ") AND (", GARRERIAMain.IdManager.GetStringValue(TableName, GARRERIAMain.UserInfo.OrganizationID).Replace("Where", ""));
 
             // This closing parenthesis ends either the IN list or the appended filter, so both
             // branches above must leave exactly one group open.
@@ -124,7 +124,7 @@ namespace GARRERIA.HRMBusiness.PR
                            "Sum(Income) as Income, Sum(Insurances) as Insurances,Sum(Deductibile) as Deductibile, Sum(Amount_Of_Mandatory) as Amount_Of_Mandatory," +
                              "Sum(dependent) as dependent " +
                           "From HRM_PR_TaxPIT";
-            // This second query always applies an organization filter, unlike the first one, and
+            // This second query always applies an organization filter, like the first one, and
             // opens two parentheses that the filter branch and the final Group By close.
             string[] parts = {sql,
                               " Where (Org_Parent_ID in (",
@@ -138,9 +138,9 @@ namespace GARRERIA.HRMBusiness.PR
                 sql = string.Concat(sql, ") AND (", GetOrganizationFilter().Replace("Where", ""));
             else sql = string.Concat(sql, ") AND (", GARRERIAMain.IdManager.GetStringValue(TableName, GARRERIAMain.UserInfo.OrganizationID).Replace("Where", ""));
 
-            // Ordering uses OrganizationCode while grouping uses Org_Parent_ID, so the column must
-            // resolve in the grouped result for the query to run.
-            sql = string.Concat(sql, ") Group By Org_Parent_ID order by OrganizationCode");
+            // Ordering and grouping both use Org_Parent_ID, so the column resolves in the grouped
+            // result.
+            sql = string.Concat(sql, ") Group By Org_Parent_ID order by Org_Parent_ID");
             cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             GARRERIAMain.DbMain.AddInParameter(cmd, "Day_Start", DbType.DateTime, Day_Start);
             GARRERIAMain.DbMain.AddInParameter(cmd, "Day_End", DbType.DateTime, Day_End);
