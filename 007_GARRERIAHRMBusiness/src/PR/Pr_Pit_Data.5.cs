@@ -292,6 +292,7 @@ namespace GARRERIA.HRMBusiness.PR
 				// The loaded table is used only for its column layout and as the buffer for the
 				// bulk copy, so only rows added below are written to the server.
 				DataTable	dt  = GARRERIAMain.DbMain.LoadDataTable(cmd, TableName);
+				dt.Clear();
 			    dt.PrimaryKey = new DataColumn[]{ dt.Columns["ID"] };
 			
 				//Sao luu noi dung xoa
