@@ -37,6 +37,19 @@ namespace GARRERIA.HRMBusiness.PR
                 // Sorted newest period first and keyed by EMPLOYEE_ID alone, so Find below returns
                 // one row per employee from this copy, not from the live table.
                 DataTable dt = new DataView(DataTable, string.Empty, "day_insert_start desc", DataViewRowState.CurrentRows).ToTable();
+                Dictionary<object, bool> seenEmployees = new Dictionary<object, bool>();
+                for (int i = 0; i < dt.Rows.Count; )
+                {
+                    if (seenEmployees.ContainsKey(dt.Rows[i]["EMPLOYEE_ID"]))
+                    {
+                        dt.Rows.RemoveAt(i);
+                    }
+                    else
+                    {
+                        seenEmployees[dt.Rows[i]["EMPLOYEE_ID"]] = true;
+                        i++;
+                    }
+                }
                 dt.PrimaryKey = new DataColumn[] { dt.Columns["EMPLOYEE_ID"] };
                 foreach (DataRow drExcel in excelData.Rows)
                 {
@@ -86,9 +99,9 @@ namespace GARRERIA.HRMBusiness.PR
                     {
                         string EMPLOYEE_ID = string.Empty;
                         // The dates default to the period bounds when their columns are absent. If
-                        // a column is present but TryParseExact fails, the out value becomes
-                        // DateTime.MinValue, and the start check below then sends the row to the
-                        // RESULTS branch.
+                        // a column is present but TryParseExact fails, the start becomes
+                        // DateTime.MinValue and the end DateTime.MaxValue, and the checks below then
+                        // send the row to the RESULTS branch.
                         DateTime DAY_INSERT_START = Day_Start;
                         DateTime DAY_INSERT_END = Day_End;
 
@@ -108,7 +121,10 @@ namespace GARRERIA.HRMBusiness.PR
                         }
                         if (excelData.Columns.IndexOf("DAY_INSERT_END") >= 0)
                         {
-                            DateTime.TryParseExact(dr["DAY_INSERT_END"].ToString(), Consts.SQL_FORMAT_DATE_TIME, CultureInfo.InvariantCulture, DateTimeStyles.None, out DAY_INSERT_END);
+                            if (!DateTime.TryParseExact(dr["DAY_INSERT_END"].ToString(), Consts.SQL_FORMAT_DATE_TIME, CultureInfo.InvariantCulture, DateTimeStyles.None, out DAY_INSERT_END))
+                            {
+                                DAY_INSERT_END = DateTime.MaxValue;
+                            }
                         }
 
                         if (IsValidExcelData(dr, dm_template_detail))
@@ -120,10 +136,9 @@ namespace GARRERIA.HRMBusiness.PR
                             {
                                 if (DAY_INSERT_END.CompareTo(Day_End) <= 0)
                                 {
-                                    // The four values must follow the column order of
+                                    // The three values must follow the column order of
                                     // DataTable.PrimaryKey in this mode.
                                     DataRow currentRow = DataTable.Rows.Find(new object[] { dr["EMPLOYEE_ID"],
-								    												 EMPLOYEE_ID,
 																      				 DAY_INSERT_START,
 																     				 DAY_INSERT_END});
 
