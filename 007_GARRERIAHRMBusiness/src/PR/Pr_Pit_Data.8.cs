@@ -73,7 +73,7 @@ namespace GARRERIA.HRMBusiness.PR
                     // total_insurrance_this_time. Because of the left join, an employee with none
                     // gets nulls, not zero.
                     list[11] = "where pit_contract_period = 'O3M'";
-                    list[12] = " and day_start>= @DayStart and day_end <= @DayEnd";
+                    list[12] = " and day_start>= @DayStart and day_end <= @DayEnd ";
                     list[13] = "group by employeeid ";
                     list[14] = ") as pit_summary on pit_summary.employeeid = em.pk_seq ";
                     list[15] = "left join pr_pit_employee_direct as pr on pr.employeeid = em.pk_seq  and pr.date_est = ";
@@ -273,6 +273,8 @@ namespace GARRERIA.HRMBusiness.PR
                 GARRERIAMain.DbMain.AddInParameter(dbCommand, "DayStart", DbType.DateTime, this.Day_Start);
                 GARRERIAMain.DbMain.AddInParameter(dbCommand, "DayEnd", DbType.DateTime, this.Day_End);
                 GARRERIAMain.DbMain.AddInParameter(dbCommand, "type_data", DbType.String, this.TypeData); //loại dữ liệu
+                GARRERIAMain.DbMain.AddInParameter(dbCommand, "day_start", DbType.DateTime, this.Day_Start);
+                GARRERIAMain.DbMain.AddInParameter(dbCommand, "day_end", DbType.DateTime, this.Day_End);
             }
             // Clearing first keeps the reload from piling up rows from earlier calls.
             if (base.DataSet.Tables["pr01_summary_pay_detail"] != null)
