@@ -42,11 +42,11 @@ namespace GARRERIA.HRMBusiness.PR
                 if (DataSet.Tables[Config.TABLENAME_PR_PIT_DEPENDENT] != null)
                     DataSet.Tables[Config.TABLENAME_PR_PIT_DEPENDENT].Clear();
 
-                // The final pass runs six queries, with i = 2, 4, …, 12 passed into the SQL
-                // template, and d1 moves forward two months each time. For daystart of 1 January,
-                // the passes start in January, March, May, July, September and November. On each
+                // The final pass runs twelve queries, one per month, with i = 1 to 12 passed into
+                // the SQL template, and d1 moves forward one month each time. For daystart of
+                // 1 January, the passes start in each month from January to December. On each
                 // pass, d2 is the last day of d1's month.
-                for (int i = 2; i <= 12; i += 2)
+                for (int i = 1; i <= 12; i += 1)
                 {
                     d2 = Functions.DayEndOfMonth(d1.Month, d1.Year);
 
@@ -59,7 +59,7 @@ namespace GARRERIA.HRMBusiness.PR
                     GARRERIAMain.DbMain.AddInParameter(cmd, Config.VIEW_ORGANIZATIONSTRUCTURE_COLUMN_DAYEND, DbType.Date, d2);
                     GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, Config.TABLENAME_PR_PIT_DEPENDENT);
 
-                    d1 = d1.AddMonths(2);
+                    d1 = d1.AddMonths(1);
                 }
 
                 // The monthly rows are totalled per employee code into the config table for all
