@@ -97,8 +97,8 @@ namespace GARRERIA.HRMBusiness.PR
             // e.g. rows from January and July with a date in May give the January row.
             string strSql = GARRERIASqlFormBuilder.GetSqlCommandSelectTop(ftsmain.GetTableName("Pr_Reduce_Tax"), "*", "", "Effective_Date <= @date ORDER BY Effective_Date DESC", 1);
             DbCommand dbCommand = ftsmain.DbMain.GetSqlStringCommand(strSql);
-            // The parameter is added under the name "Pr_Reduce_Tax" while the query uses @date.
-            ftsmain.DbMain.AddInParameter(dbCommand, "Pr_Reduce_Tax", DbType.DateTime, effecitve_date);
+            // The parameter is added under the name @date that the query uses.
+            ftsmain.DbMain.AddInParameter(dbCommand, "@date", DbType.DateTime, effecitve_date);
             DataTable dt = ftsmain.DbMain.LoadDataTable(dbCommand, "Pr_Reduce_Tax");
             if (dt.Rows.Count > 0)
             {
