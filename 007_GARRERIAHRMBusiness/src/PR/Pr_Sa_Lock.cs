@@ -569,7 +569,7 @@ namespace GARRERIA.HRMBusiness.PR
             }
             catch
             {
-                return false;
+                throw;
             }
         }
         /// <summary>
@@ -603,7 +603,7 @@ namespace GARRERIA.HRMBusiness.PR
             }
             catch
             {
-                return false;
+                throw;
             }
         }
 
