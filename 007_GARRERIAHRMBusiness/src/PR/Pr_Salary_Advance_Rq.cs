@@ -114,7 +114,7 @@ namespace GARRERIA.HRMBusiness.PR
         {
             if (!string.IsNullOrEmpty(PrkeyList))
             {
-                return "READ_ONLY";
+                return " AND Pos.PR_ADV_RQ_ID IN (SELECT value FROM STRING_SPLIT(@PrkeyList, ',')) ";
             }
             else
             {
