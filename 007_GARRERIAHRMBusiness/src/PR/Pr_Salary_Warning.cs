@@ -139,6 +139,13 @@ namespace GARRERIA.HRMBusiness.PR
                 command_text = "select * from Pr_Salary_Warning where 1=2";
             }
             com = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(command_text);
+            if (is_warning == true)
+            {
+                ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(com, "TimeKeeping_Type", DbType.String, timekeeping_type);
+                ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(com, "TimeKeeping_Day", DbType.DateTime, day_start);
+                ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(com, "HR_Organization_ID", DbType.Int32, ((GARRERIAMainBase)GARRERIAMain).UserInfo.OrganizationID);
+                ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(com, "User_ID", DbType.Int32, ((GARRERIAMainBase)GARRERIAMain).UserInfo.UserID);
+            }
 
             ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(com, DataSet, TableName);
             DataTable = DataSet.Tables[TableName];
@@ -240,9 +247,9 @@ namespace GARRERIA.HRMBusiness.PR
                 }
                 foreach (DataRow tmp_row in DataSet.Tables["Pr_TimeKeeping_Detail"].Rows)
                 {
-                    // Only detail rows whose state is not Unchanged are copied, so rows the data
-                    // set still holds as unchanged are skipped.
-                    if (tmp_row.RowState != DataRowState.Unchanged)
+                    // Only detail rows whose state is not Deleted are copied, so rows the data
+                    // set holds as deleted are skipped.
+                    if (tmp_row.RowState != DataRowState.Deleted)
                     {
                         DataRow tmp_newrow = AddNew();
                         tmp_newrow["TimeKeeping_Type"] = timekeeping_type;
