@@ -72,8 +72,11 @@ namespace GARRERIA.HRMBusiness.PR
                             GARRERIAShiftInfo shift = GARRERIACheckTimeEvent.GetShiftFromStampTime1(date.ToString(Pr_Timesheet.c56626b136998c8bfc42118758586c750(10080564)), DBConvert.ToString(row[Pr_Timesheet.c56626b136998c8bfc42118758586c750(7099736)]), tb.StringToDateTime, tb.StringToDouble);
 
                             // Index stays 0, so the first check time of the shift is always used;
-                            // the guard only lowers it when the list is empty, which leaves it at
-                            // -1.
+                            // stamps whose shift has no check times are ignored.
+                            if (shift.ShiftLog.CheckList1.Length == 0)
+                            {
+                                continue;
+                            }
                             int index = 0;
 
                             if (index == shift.ShiftLog.CheckList1.Length)
