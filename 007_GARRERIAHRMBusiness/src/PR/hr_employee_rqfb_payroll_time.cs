@@ -129,7 +129,7 @@ namespace GARRERIA.HRMBusiness.PR
                 if (Data_Type == Feedback_Type.TK)
                 {
                     sqlCommand = sqlCommand + " Inner Join (Select Employee_Id, Date_Work, Max(Day_Start) As Max_Day From " + TableName +
-                                 " Where Data_Type = @Data_Type Group By Employee_Id, Date_Work) As Max_Time" +
+                                 " Where Data_Type = @Data_Type" + (string.IsNullOrEmpty(Timekeeping_Type) ? "" : " And Timekeeping_Type = @Timekeeping_Type") + " Group By Employee_Id, Date_Work) As Max_Time" +
                                  " On Max_Time.Employee_Id = " + TableName + ".Employee_Id" +
                                  " And Max_Time.Date_Work = " + TableName + ".Date_Work" +
                                  " And Max_Time.Max_Day = " + TableName + ".Day_Start";
@@ -137,7 +137,7 @@ namespace GARRERIA.HRMBusiness.PR
                 else
                 {
                     sqlCommand = sqlCommand + " Inner Join (Select Employee_Id, Date_Work, Max(Day_End) As Max_Day From " + TableName +
-                                 " Where Data_Type = @Data_Type Group By Employee_Id, Date_Work) As Max_Time" +
+                                 " Where Data_Type = @Data_Type" + (string.IsNullOrEmpty(Timekeeping_Type) ? "" : " And Timekeeping_Type = @Timekeeping_Type") + " Group By Employee_Id, Date_Work) As Max_Time" +
                                  " On Max_Time.Employee_Id = " + TableName + ".Employee_Id" +
                                  " And Max_Time.Date_Work = " + TableName + ".Date_Work" +
                                  " And Max_Time.Max_Day = " + TableName + ".Day_End";
