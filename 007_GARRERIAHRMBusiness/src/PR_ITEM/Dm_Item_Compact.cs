@@ -153,12 +153,13 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                     }
 
                     //Phục vụ kiểm tra giá trị không bé hơn 0
-                    if (Convert.ToDecimal(r["Item_Type"].ToString().Trim()) < 0)
+                    decimal itemValue;
+                    if (decimal.TryParse(r["Item_Type"].ToString().Trim(), out itemValue) && itemValue < 0)
                     {
                         throw new GARRERIAException(null, @"CheckValid_ValueNotSmaller0", TableName, "Item_Type", rownum);
                     }
 
-                    if (Convert.ToDecimal(r["Item_Group"].ToString().Trim()) < 0)
+                    if (decimal.TryParse(r["Item_Group"].ToString().Trim(), out itemValue) && itemValue < 0)
                     {
                         throw new GARRERIAException(null, @"CheckValid_ValueNotSmaller0", TableName, "Item_Group", rownum);
                     }
