@@ -110,7 +110,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
 						dr["ProjectID"]=dr["All"];
 					}
 					// DateFrom later than DateTh is rejected; equal dates pass.
-					if (DataManipulationUtil.isGreaterDate(System.Convert.ToDateTime(dr["DateFrom"]),System.Convert.ToDateTime(dr["DateTh"]))){
+					if (dr["DateFrom"]!=DBNull.Value && dr["DateTh"]!=DBNull.Value && DataManipulationUtil.isGreaterDate(System.Convert.ToDateTime(dr["DateFrom"]),System.Convert.ToDateTime(dr["DateTh"]))){
 						throw new GARRERIAException(ResourceUtil.getResMsg("datenotvalid"),"DateFrom",RowIndex,TablesName.Dm_Pr_Project);
 					}
 					if (DataBaseUtil.Trim(dr["Description"].ToString(),"")==""){
@@ -125,7 +125,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
 				{
 					// Deleted rows are checked against employee assignments so a project in use is
 					// not removed.
-					if (CheckIfProjectMaped(dr["All"].ToString().Trim()))
+					if (CheckIfProjectMaped(dr["All", DataRowVersion.Original].ToString().Trim()))
 					{
 						throw new GARRERIAException(ResourceUtil.getResMsg("Project_Error3"),"All",RowIndex,TablesName.Dm_Pr_Project);
 					}
@@ -144,8 +144,8 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
 			base.DeleteInData(id);
 		}
 		/// <summary>
-		/// Returns false only when the query gives no value or DBNull; any other scalar counts as
-		/// mapped.
+		/// Returns false when the query gives no value, DBNull or a zero count; a positive count
+		/// counts as mapped.
 		/// </summary>
 		public bool CheckIfProjectMaped(string projectID)
 		{
@@ -157,7 +157,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
 			object obj = GARRERIAMain.DbMain.ExecuteScalar(dbCommand);
 			if (obj !=null)
 			{
-				return (obj==DBNull.Value)?false:true;
+				return (obj==DBNull.Value)?false:System.Convert.ToInt32(obj)>0;
 			}				
 			return false;
 		}
