@@ -219,7 +219,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             // number is the row's 1-based position in the table.
             foreach (DataRow row in DataTable.Rows)
             {
-                if (row.RowState != DataRowState.Unchanged)
+                if (row.RowState != DataRowState.Unchanged && row.RowState != DataRowState.Deleted)
                 {
                     // ToString covers DBNull as empty, so null and whitespace-only values are both
                     // rejected, and the first failing field stops the save.
