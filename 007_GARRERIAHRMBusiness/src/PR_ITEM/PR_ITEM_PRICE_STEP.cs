@@ -91,7 +91,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             }
             // All periods are read here, with no date filter, so steps from earlier periods can be
             // offered as defaults.
-            strSql = string.Concat("SELECT PR_ITEM_PRICE_STEP.* FROM PR_ITEM_PRICE_STEP WHERE ITEM_ID = ", this.GARRERIAMain.BuildParameterName("ITEM_ID"), " ");
+            strSql = string.Concat("SELECT * FROM (SELECT PR_ITEM_PRICE_STEP.* , ROW_NUMBER ()OVER ( PARTITION BY ITEM_ID, QUANTITY_FROM ORDER BY REG_DATE DESC) NUM FROM PR_ITEM_PRICE_STEP WHERE ITEM_ID = ", this.GARRERIAMain.BuildParameterName("ITEM_ID"), " ) A WHERE NUM = '1'");
             command = this.GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
             this.GARRERIAMain.DbMain.AddInParameter(command, "ITEM_ID", DbType.String, this._item_id);
             this.GARRERIAMain.DbMain.LoadDataSet(command, this.DataSet, "PR_ITEM_PRICE_STEP_TMP");
@@ -233,11 +233,10 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                 {
                     DataRow newRow = this.AddNew();
                     Guid autoNumberGuid = (Guid)newRow["AUTONUMBER"];
-                    // ItemArray is assigned by position and overwrites every column, AUTONUMBER
-                    // included, so the new row's key is saved first and put back after. The source
-                    // row's column order must match this table's for the values to land in the
-                    // right columns.
-                    newRow.ItemArray = (object[])row.ItemArray.Clone();
+                    // Every column is copied by name, AUTONUMBER included, so the new row's key is
+                    // saved first and put back after.
+                    foreach (DataColumn col in dataTmp.Columns)
+                        newRow[col.ColumnName] = row[col];
                     newRow["AUTONUMBER"] = autoNumberGuid;
                     // Only the period is reset to this object's dates. ITEM_ID and the step values
                     // keep the source row's values.
