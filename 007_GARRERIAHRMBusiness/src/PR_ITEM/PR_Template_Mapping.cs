@@ -233,10 +233,10 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
         public override DataRow AddNew()
         {
             DataRow dr = base.AddNew();
-            // New mappings default to character data and the TIMESHEET type whatever TYPE_DATA
+            // New mappings default to character data and take the type that TYPE_DATA
             // holds on this object.
             dr["DATA_TYPE"] = "CHARACTER";
-            dr["TYPE_DATA"] = "TIMESHEET";
+            dr["TYPE_DATA"] = this.type_data;
             return dr;
         }
 
