@@ -45,7 +45,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                 "Atd_Item_36", "Atd_Item_37", "Atd_Item_38", "Atd_Item_39", "Atd_Item_40",
                 "Atd_Item_41", "Atd_Item_42", "Atd_Item_43", "Atd_Item_44", "Atd_Item_45",
                 "Atd_Item_46", "Atd_Item_47", "Atd_Item_48", "Atd_Item_49", "Atd_Item_50",
-                "Atd_Item_50", "Atd_Item_51", "Atd_Item_52", "Atd_Item_53", "Atd_Item_54",
+                "Atd_Item_51", "Atd_Item_52", "Atd_Item_53", "Atd_Item_54",
                 "Atd_Item_55", "Atd_Item_56", "Atd_Item_57", "Atd_Item_58", "Atd_Item_59",
                 "Atd_Item_60"
             };
@@ -77,7 +77,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                 "Salary_Item_36", "Salary_Item_37", "Salary_Item_38", "Salary_Item_39", "Salary_Item_40",
                 "Salary_Item_41", "Salary_Item_42", "Salary_Item_43", "Salary_Item_44", "Salary_Item_45",
                 "Salary_Item_46", "Salary_Item_47", "Salary_Item_48", "Salary_Item_49", "Salary_Item_50",
-                "Salary_Item_50", "Salary_Item_51", "Salary_Item_52", "Salary_Item_53", "Salary_Item_54",
+                "Salary_Item_51", "Salary_Item_52", "Salary_Item_53", "Salary_Item_54",
                 "Salary_Item_55", "Salary_Item_56", "Salary_Item_57", "Salary_Item_58", "Salary_Item_59",
                 "Salary_Item_60"
             };
