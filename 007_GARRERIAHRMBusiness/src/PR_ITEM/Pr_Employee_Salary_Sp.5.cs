@@ -85,7 +85,9 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             {
                 sSql = "chon tat phu cap cua nhan vien";
                 oCmd = GARRERIAMain.DbMain.GetSqlStringCommand(sSql);
-                GARRERIAMain.DbMain.LoadDataSet(oCmd, DataSet, "pr_pay_att_extra");
+                if (DataSet.Tables["pr_patt_emp"] != null)
+                    DataSet.Tables["pr_patt_emp"].Clear();
+                GARRERIAMain.DbMain.LoadDataSet(oCmd, DataSet, "pr_patt_emp");
 
                 string pt_list = string.Empty;
                 //Cho vao lan luot tung ma phu cap cua nhan vien
