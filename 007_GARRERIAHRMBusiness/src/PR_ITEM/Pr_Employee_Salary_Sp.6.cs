@@ -63,8 +63,8 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             {
                 var parts = new string[10];
                 // Each employee's rows are numbered by pr_organization_id, highest first, in
-                // number_tb, but this query does not keep only number 1, so an employee with
-                // salary rows in several units comes back more than once.
+                // number_tb, and only number 1 is kept, so an employee with salary rows in
+                // several units comes back once.
                 parts[0] = @"SELECT * FROM (
 	                                SELECT *, ROW_NUMBER() OVER(PARTITION BY hr_employee_id ORDER BY pr_organization_id DESC) AS number_tb 	
 	                                FROM
@@ -88,7 +88,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                 strSql = string.Concat(parts);
                 // Only units whose code contains SX or VP are read.
                 strSql = strSql + @" AND (c.code LIKE '%SX%' OR c.code LIKE '%VP%')
-                                    )aa) bb";
+                                    )aa) bb WHERE bb.number_tb = 1";
 
                 cmd = GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
                 GARRERIAMain.DbMain.AddInParameter(cmd, "status", DbType.String, Hr_Employee_Accept_Status.Approved);
