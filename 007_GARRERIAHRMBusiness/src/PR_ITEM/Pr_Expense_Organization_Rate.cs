@@ -110,7 +110,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
         {
             // Only rows dated on or before the given date qualify, so the result is the latest
             // rate in effect on that day.
-            string strSql = Functions.BuildString("Select max(Effective_Date) from ",ftsmain.TablePrefix,"Pr_Expense_Organization_Rate where Effective_Date<=@Effective_Date");
+            string strSql = Functions.BuildString("Select Organization_ID from ",ftsmain.TablePrefix,"Pr_Expense_Organization_Rate where Effective_Date=(Select max(Effective_Date) from ",ftsmain.TablePrefix,"Pr_Expense_Organization_Rate where Effective_Date<=@Effective_Date)");
             DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(strSql);
             ftsmain.DbMain.AddInParameter(cmd, "Effective_Date", DbType.DateTime, effective_date);
             DataTable dt = ftsmain.DbMain.LoadDataTable(cmd, "Pr_Expense_Organization_Rate");
