@@ -127,8 +127,8 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             if (this.DataTable.Rows.Count > 0)
             {
                 // Rows.Find searches by primary key, so the Pr_BonusTypePoint table needs one or
-                // Find throws. The key used is this row's VoucherID.
-                DataRow rowBonus = DataSet.Tables["Pr_BonusTypePoint"].Rows.Find(row["VoucherID"]);
+                // Find throws. The key used is this row's Pr_BonusTypePointID.
+                DataRow rowBonus = DataSet.Tables["Pr_BonusTypePoint"].Rows.Find(row["Pr_BonusTypePointID"]);
                 // When no bonus point matches, the existing Note is left unchanged.
                 if (rowBonus != null)
                 {
