@@ -135,17 +135,11 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             GARRERIAMain.DbMain.LoadDataSet(nCommand, DataSet, TableName);
             DataTable = DataSet.Tables[TableName];
 
-            // The key spans six columns, so a row is rejected only when all six match an existing
-            // row; two rows may share an ID if any other key column differs. DataTable.PrimaryKey
+            // The key is the ID column alone, so two rows may not share an ID. DataTable.PrimaryKey
             // also requires every key column to exist in the loaded schema and to hold no nulls.
             DataTable.PrimaryKey = new DataColumn[]
             {
-                DataTable.Columns["ID"],
-                DataTable.Columns["NAME"],
-                DataTable.Columns["CODE"],
-                DataTable.Columns["SEQ_ORDER"],
-                DataTable.Columns["ACCOUNT_CODE"],
-                DataTable.Columns["PR_ITEM_CATEGORY_PID"]
+                DataTable.Columns["ID"]
             };
 
             // This runs only after the key is set, so anything LoadOtherDm loads meets the
