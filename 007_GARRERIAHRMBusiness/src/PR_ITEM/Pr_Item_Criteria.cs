@@ -184,15 +184,14 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
 				dtTest.PrimaryKey = new DataColumn[] {dtTest.Columns["Pr_Org"], dtTest.Columns["item_code"], dtTest.Columns["timekeeping_type"]};
 				foreach (DataRow dr in dtTemp.Rows)
 				{
-					// When the target and source organisation are the same, the lookup key uses
-					// pr_org. Otherwise it keeps the source row's own Pr_Org. A row is added only
+					// The lookup key always uses the target organisation pr_org. A row is added only
 					// when no current row has that Pr_Org, item_code and timekeeping_type.
-					if (dtTest.Rows.Find(new object[] { (StringHandle.IsEquals(pr_org, pr_orgCopy)) ? pr_org : dr["Pr_Org"], dr["item_code"], dr["timekeeping_type"] }) == null)
+					if (dtTest.Rows.Find(new object[] { pr_org, dr["item_code"], dr["timekeeping_type"] }) == null)
 					{
 						var rowTemp = this.AddNew();
 						// This uses the same organisation choice as the lookup above, so the added
 						// row carries exactly the key that was checked.
-						rowTemp["Pr_org"] = (StringHandle.IsEquals(pr_org, pr_orgCopy)) ? pr_org : dr["Pr_Org"];
+						rowTemp["Pr_org"] = pr_org;
 						rowTemp["item_code"] = dr["item_code"];
 						// Dates come from the instance fields start_date and end_date, not from
 						// Start_Date and End_Date. Copied rows therefore land in the period
