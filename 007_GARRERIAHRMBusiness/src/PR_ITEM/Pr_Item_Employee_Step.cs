@@ -92,11 +92,12 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
 		    // calls reuse the first copy and never refresh it.
 		    if(this.DataSet.Tables.IndexOf("PR_ITEM_EMPLOYEE_STEP_DETAIL") < 0)
 			{
-				// The detail query declares @Step_ID but the command gets no value for it, so a
-				// non-null Step_ID can only come from whatever LoadDataSet supplies.
+				// The detail query takes the steps of the current item and organization.
 				var cmdtxt = "SELECT Step_ID,Pr_Organization_ID,Item_ID,Employee_ID,PIC_ID,Passed,Approve_Date,Note "+
-                    "FROM Pr_Item_Employee_Step_Detail WHERE Step_ID = @Step_ID ORDER BY APPROVE_DATE,Row_Number";
+                    "FROM Pr_Item_Employee_Step_Detail WHERE Step_ID IN (SELECT CODE FROM Pr_Item_Employee_Step WHERE Pr_Organization_ID = @Pr_Organization_ID AND Item_ID = @Item_ID) ORDER BY APPROVE_DATE,Row_Number";
 				DbCommand cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(cmdtxt);
+				GARRERIAMain.DbMain.AddInParameter(cmd, "@Pr_Organization_ID", DbType.String, this._Pr_OrganizationID ?? string.Empty);
+				GARRERIAMain.DbMain.AddInParameter(cmd, "@Item_ID", DbType.String, this._itemID ?? string.Empty);
 				GARRERIAMain.DbMain.LoadDataSet(cmd,this.DataSet,"PR_ITEM_EMPLOYEE_STEP_DETAIL");
 			}
             if (this.DataSet.Tables.IndexOf("PR_ORGANIZATION") < 0)
