@@ -174,7 +174,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             }
             // The PR_UNIT lookup is rebuilt on every load from the organisation list of the period
             // starting at day_start, so it follows Day_Start as it stands at load time.
-            sql = QueryOperation.Format("select * from pr_unit \r\n        where unit_id in ( {0} )", Pr_Item_Organization_List.List_Pr_OrganizationID(this.GARRERIAMain, this.day_start, 1));
+            sql = QueryOperation.Format("select * from pr_unit \r\n        where unit_id in ( {0} )", Pr_Item_Organization_List.List_Pr_OrganizationID(this.GARRERIAMain, this.day_start, 1).Trim('(', ')'));
             dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             this.GARRERIAMain.DbMain.LoadDataSet(dbCommand, this.DataSet, "PR_UNIT");
         }

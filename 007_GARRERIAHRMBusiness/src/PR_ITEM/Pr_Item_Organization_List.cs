@@ -70,8 +70,8 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
         public static string List_Pr_OrganizationID(GARRERIA.Base.Systems.GARRERIAMain ftsmain, DateTime effective_date, short is_fund)
         {
             // Keeps links whose effective date is on or before the given date and whose parent
-            // organization is enabled. Expire_Date is not checked here. Ordering by
-            // ORGANIZATION_ID decides which row counts as first.
+            // organization is enabled. Expire_Date is not checked here. Rows are ordered by
+            // ORGANIZATION_ID.
             string sqlCommand = "select t." + Field.ORGANIZATION_ID + " from " + PR_ITEM.TableName.PR_ITEM_ORGANIZATION_LIST + " t inner join " + PR_ITEM.TableName.SETUP_ORGANIZATION + " sub"
                 + " on t." + Field.ORGANIZATION_ID + "=sub." + Field.ID
                 + " where t.[" + Field.Effective_Date + "]<=" + ftsmain.BuildParameterName(Field.Effective_Date)
@@ -86,10 +86,15 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
 
             DataTable dt = ftsmain.DbMain.LoadDataTable(cmd, "Load department end date to date");
 
-            // Only the first row is used. With no match the result is an empty string, never null.
+            // All rows are used. With no match the result is an empty string, never null.
             if (dt.Rows.Count > 0)
             {
-                return Functions.PopulateString(dt.Rows[0][Field.ORGANIZATION_ID].ToString());
+                List<string> ids = new List<string>();
+                foreach (DataRow row in dt.Rows)
+                {
+                    ids.Add(row[Field.ORGANIZATION_ID].ToString());
+                }
+                return Functions.PopulateString(string.Join(",", ids));
             }
             else
             {

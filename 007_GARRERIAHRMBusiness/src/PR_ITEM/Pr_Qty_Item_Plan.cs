@@ -242,7 +242,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             }
 
             // get list organization
-            sql = HelpString.GetSqlCommonSelectFieldsStore("Pr_Organization", Pr_Item_Organization_List.List_Pr_OrganizationID(GARRERIAMain, day_start, 0));
+            sql = HelpString.GetSqlCommonSelectFieldsStore("Pr_Organization", Pr_Item_Organization_List.List_Pr_OrganizationID(GARRERIAMain, day_start, 0).Trim('(', ')'));
             cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, "Pr_Organization");
         }
