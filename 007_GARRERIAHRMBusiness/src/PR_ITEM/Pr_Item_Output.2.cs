@@ -26,7 +26,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             DbCommand cmd;
 
             string strPostSQL = String.Empty;
-            if (DataSet.Tables.IndexOf(Pr_ItemLookupInput.PR_ITEM_DETAIL_TABLE) > 0)
+            if (DataSet.Tables.IndexOf(Pr_ItemLookupInput.PR_ITEM_DETAIL_TABLE) >= 0)
             {
                 DataSet.Tables[Pr_ItemLookupInput.PR_ITEM_DETAIL_TABLE].Clear();
             }
@@ -299,9 +299,9 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                             {
                                 if (itemRow != null)
                                 {
-                                    r4["P_" + dr2[Pr_Item.FieldNames.ITEM_CODE].ToString()] = dr2[Pr_Item.FieldNames.AMOUNT];
-                                    r4["P_" + dr2[Pr_Item.FieldNames.ITEM_CODE].ToString() + "_UNIT_PRICE"] = GetUnit_Price(dr2[Pr_Item.FieldNames.ITEM_CODE].ToString());
-                                    r4["P_" + dr2[Pr_Item.FieldNames.ITEM_CODE].ToString() + "_UNIT_PRICE_TOTAL"] = GetUnit_PriceTotal(dr2[Pr_Item.FieldNames.ITEM_CODE].ToString());
+                                    r4["P_" + dr2[Pr_Item.FieldNames.ITEM_CODE].ToString().Trim()] = dr2[Pr_Item.FieldNames.AMOUNT];
+                                    r4["P_" + dr2[Pr_Item.FieldNames.ITEM_CODE].ToString().Trim() + "_UNIT_PRICE"] = GetUnit_Price(dr2[Pr_Item.FieldNames.ITEM_CODE].ToString());
+                                    r4["P_" + dr2[Pr_Item.FieldNames.ITEM_CODE].ToString().Trim() + "_UNIT_PRICE_TOTAL"] = GetUnit_PriceTotal(dr2[Pr_Item.FieldNames.ITEM_CODE].ToString());
                                     r4.EndEdit();
                                 }
                             }
@@ -337,9 +337,9 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                                 // PR_ORG_ID takes the entry's ORG_ID value.
                                 dr[Pr_Item.FieldNames.PR_ORG_ID] = dr2[Pr_Item.FieldNames.ORG_ID];
 
-                                dr["P_" + dr2[Pr_Item.FieldNames.ITEM_CODE].ToString()] = dr2[Pr_Item.FieldNames.AMOUNT];
-                                dr["P_" + dr2[Pr_Item.FieldNames.ITEM_CODE].ToString() + "_UNIT_PRICE"] = GetUnit_Price(dr2[Pr_Item.FieldNames.ITEM_CODE].ToString());
-                                dr["P_" + dr2[Pr_Item.FieldNames.ITEM_CODE].ToString() + "_UNIT_PRICE_TOTAL"] = GetUnit_PriceTotal(dr2[Pr_Item.FieldNames.ITEM_CODE].ToString());
+                                dr["P_" + dr2[Pr_Item.FieldNames.ITEM_CODE].ToString().Trim()] = dr2[Pr_Item.FieldNames.AMOUNT];
+                                dr["P_" + dr2[Pr_Item.FieldNames.ITEM_CODE].ToString().Trim() + "_UNIT_PRICE"] = GetUnit_Price(dr2[Pr_Item.FieldNames.ITEM_CODE].ToString());
+                                dr["P_" + dr2[Pr_Item.FieldNames.ITEM_CODE].ToString().Trim() + "_UNIT_PRICE_TOTAL"] = GetUnit_PriceTotal(dr2[Pr_Item.FieldNames.ITEM_CODE].ToString());
                                 dr[Pr_Item.FieldNames.PR_ITEM_ID] = mPrItemID;
                                 dr[Pr_Item.FieldNames.ITEM_NOTE] = dr2[Pr_Item.FieldNames.ITEM_NOTE];
 
