@@ -21,7 +21,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             // key throws.
             string sqlCommand = SQL.GetSQLString("PR_SEL068", GARRERIAMain.BuildParameterName("ITEM_ID"), "PR_ITEM_STEP");
             DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
-            GARRERIAMain.DbMain.AddInParameter(cmd, "ITEM_ID", DbType.String, c4555bab9772e9527d7ea648da9a97aae);
+            GARRERIAMain.DbMain.AddInParameter(cmd, "ITEM_ID", DbType.String, item_id);
             GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, "PR_ITEM_STEP");
             DataTable dtb_item_step = DataSet.Tables["PR_ITEM_STEP"];
             DataColumn[] dtcs_item_step = new DataColumn[1];
