@@ -64,10 +64,9 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
 
         protected override int GetLastOrder()
         {
-            // Only rows in the Added state are viewed, so the highest Order among rows added since
-            // the last accept is used; rows already saved are not considered. With no added rows
-            // the result is 0 and the next row gets Order 1.
-            DataView dvTmp = new DataView(DataSet.Tables["Pr_Item_Output"], string.Empty, "[Order] DESC", DataViewRowState.Added);
+            // Current rows are viewed, both saved and newly added, so the highest Order among them
+            // is used. With no rows the result is 0 and the next row gets Order 1.
+            DataView dvTmp = new DataView(DataSet.Tables["Pr_Item_Output"], string.Empty, "[Order] DESC", DataViewRowState.CurrentRows);
             if (dvTmp.Count > 0)
             {
                 return Convert.ToInt32(dvTmp[0]["Order"]);
@@ -102,7 +101,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                                 break;
 
                             case "Order":
-                                // For example, if added rows hold Order 3 and 7, the new row gets
+                                // For example, if current rows hold Order 3 and 7, the new row gets
                                 // 8. The row is not yet in the table here, so each call sees only
                                 // earlier additions.
                                 row[field.FieldName] = GetLastOrder() + 1;
