@@ -34,10 +34,9 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                     exists_price = 0;
                     row = null;
 
-                    // Only pay records that were added, edited or deleted are copied into step
-                    // rows. A deleted row throws when its fields are read, and the catch then ends
-                    // the pass.
-                    if (rowXml.RowState != DataRowState.Unchanged)
+                    // Only pay records that were added or edited are copied into step rows.
+                    // Deleted rows are skipped, since their fields cannot be read.
+                    if (rowXml.RowState != DataRowState.Unchanged && rowXml.RowState != DataRowState.Deleted)
                     {
                         foreach (DataRow rowStep in this.DataSet.Tables["hrmPrProductionStep"].Rows)
                         {
@@ -113,10 +112,9 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                             }
                             else
                             {
-                                // An existing row is refreshed only when it already holds pending
-                                // changes and the price is positive. An Unchanged row keeps its
-                                // stored figures even when the pay row differs.
-                                if (row.RowState != DataRowState.Unchanged)
+                                // An existing row is refreshed only when it is not deleted and the
+                                // price is positive.
+                                if (row.RowState != DataRowState.Deleted)
                                 {
                                     if (exists_price > 0)
                                     {
