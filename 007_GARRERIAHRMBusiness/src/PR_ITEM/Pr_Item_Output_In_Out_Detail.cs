@@ -143,6 +143,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                 Pr_Item_Output_In_Out_Type_Id, Id  
 				From Pr_Item_Output_In_Out_Detail_View
                 WHERE 1 = 1
+                AND CONVERT(date, Day_Start) BETWEEN @Day_Start AND @Day_End
                 ";
             // The permission filter is applied before the unit filter, and both extend the same
             // WHERE 1 = 1 clause.
@@ -173,7 +174,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             string query = @"
                         SELECT   Pr_Organization_Id, Pr_Item_Id, Pr_Item_Process_Step_Id, Employee_Id, Wm_Warehouse_Id, Quantity, Day_Start, Day_End, Pr_Item_Machines_Id, Status, Status_User, Status_Date, Sys_Time_Record_Id, Sys_Time_Record_Date, Sys_Time_Record_Year, Sys_Time_Record_Month, Sys_Time_Record_Day, Sys_Time_Record_Time, Sys_Record_Status, Sys_Record_User, Sys_Record_Date, Sys_Delete_Status, Sys_Delete_User, Sys_Delete_Date, Sys_Configuration_Status, Sys_Configuration_User, Sys_Configuration_Date, Partner_Id, Description, Detail, Sys_Approve_Id, Sys_Approve_Status, Pr_Item_Output_In_Out_Type_Id, "
                         + IdField + " FROM  Pr_Item_Output_In_Out_Master "
-                        + "WHERE " + TableName + ".Id = @Id ";
+                        + "WHERE 1 = 0 ";
             DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(query);
             GARRERIAMain.DbMain.LoadDataSet(dbCommand, this.DataSet, this.TableName);
             this.DataTable = this.DataSet.Tables[this.TableName];
