@@ -628,8 +628,10 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                 itemOut.PrOrganizationId = this.PrOrganizationId;
                 itemOut.TimeKeepingType = this.TimeKeepingType;
                 itemOut.DateWork = dateCopy;
+                itemOut.DayStart = dateCopy;
+                itemOut.DayEnd = dateCopy;
                 // LoadData filters on DayStart, DayEnd, PrOrganizationId and TimeKeepingType.
-                // DayStart and DayEnd keep their default of today unless a caller sets them.
+                // DayStart and DayEnd are set to the source date above.
                 itemOut.LoadData();
                 if (itemOut.DataTable.Rows.Count > 0)
                 {
