@@ -191,6 +191,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             //load the step matrix according to the item_id and date_work passed in
             string sql = "TbDmPrStepItemPrice_ListStepByItemId";
             DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+            dbCommand.CommandType = CommandType.StoredProcedure;
             GARRERIAMain.DbMain.AddInParameter(dbCommand, Columns.ITEM_ID, DbType.String, itemId);
             GARRERIAMain.DbMain.AddInParameter(dbCommand, Columns.DATE_WORK, DbType.DateTime, dateWork);
             // The step matrix depends on both the item and the work date, so a price change on a
@@ -242,7 +243,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                             // parse. Example: a price of 1500.5 and a step S1 give "1500.5 *
                             // isnull(S1, 0)". An empty or non-numeric price throws here and is
                             // swallowed by the catch below.
-                            col.Expression = Convert.ToDecimal(rowDM_PR_STEP[Columns.ITEM_PRICE].ToString(), CultureInfo.InvariantCulture).ToString(CultureInfo.InvariantCulture) + " *  isnull(" + rowDM_PR_STEP[Columns.COL_STEP_ITEM].ToString().Trim() + ", 0)";
+                            col.Expression = Convert.ToDecimal(rowDM_PR_STEP[Columns.ITEM_PRICE], CultureInfo.InvariantCulture).ToString(CultureInfo.InvariantCulture) + " *  isnull(" + rowDM_PR_STEP[Columns.COL_STEP_ITEM].ToString().Trim() + ", 0)";
                             // An expression column is computed and read-only, so price cells
                             // follow the quantity cells and cannot be edited directly.
                             DataTable.Columns.Add(col);
@@ -277,6 +278,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                 col = new DataColumn { ColumnName = Columns.HOUR_CALCULATION_HOLIDAY_2, DataType = Type.GetType("System.Decimal"), DefaultValue = 0M };
                 DataTable.Columns.Add(col);
                 col = new DataColumn { ColumnName = Columns.HOUR_CALCULATION_SUNDAY_2, DataType = Type.GetType("System.Decimal"), DefaultValue = 0M };
+                DataTable.Columns.Add(col);
                 col = new DataColumn { ColumnName = Columns.HOUR_CALCULATION_FILOT_2, DataType = Type.GetType("System.Decimal"), DefaultValue = 0M };
                 DataTable.Columns.Add(col);
                 col = new DataColumn { ColumnName = Columns.HOUR_CALCULATION_HOLIDAY_FILOT_2, DataType = Type.GetType("System.Decimal"), DefaultValue = 0M };
@@ -312,6 +314,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                 col = new DataColumn { ColumnName = Columns.HOUR_CALCULATION_HOLIDAY_5, DataType = Type.GetType("System.Decimal"), DefaultValue = 0M };
                 DataTable.Columns.Add(col);
                 col = new DataColumn { ColumnName = Columns.HOUR_CALCULATION_SUNDAY_5, DataType = Type.GetType("System.Decimal"), DefaultValue = 0M };
+                DataTable.Columns.Add(col);
                 col = new DataColumn { ColumnName = Columns.HOUR_CALCULATION_FILOT_5, DataType = Type.GetType("System.Decimal"), DefaultValue = 0M };
                 DataTable.Columns.Add(col);
                 col = new DataColumn { ColumnName = Columns.HOUR_CALCULATION_HOLIDAY_FILOT_5, DataType = Type.GetType("System.Decimal"), DefaultValue = 0M };
@@ -329,6 +332,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                 col = new DataColumn { ColumnName = Columns.HOUR_CALCULATION_HOLIDAY_FILOT_6, DataType = Type.GetType("System.Decimal"), DefaultValue = 0M };
                 DataTable.Columns.Add(col);
                 col = new DataColumn { ColumnName = Columns.HOUR_CALCULATION_SUNDAY_FILOT_6, DataType = Type.GetType("System.Decimal"), DefaultValue = 0M };
+                DataTable.Columns.Add(col);
 
                 // LoadFields runs last, because it reads the ListColStep that the loop above has
                 // just filled.
