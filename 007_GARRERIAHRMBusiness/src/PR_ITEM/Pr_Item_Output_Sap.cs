@@ -531,7 +531,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             // depends on its date settings.
             strSQL[3] = dateWork.ToString("MM/dd/yyyy");
             strSQL[4] = "' and DayStart_ToDate >='";
-            strSQL[5] = result.Replace("'", "''");
+            strSQL[5] = dateWork.ToString("MM/dd/yyyy");
             strSQL[6] = "'";
             var strCmd = string.Concat(strSQL);
             var command = garreriaMain.DbMain.GetSqlStringCommand(strCmd);
@@ -762,7 +762,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                 strSql[2] = "' and DayStart_FromDate <='";
                 strSql[3] = dateWork.ToString("MM/dd/yyyy");
                 strSql[4] = "' and DayStart_ToDate >='";
-                strSql[5] = result.Replace("'", "''");
+                strSql[5] = dateWork.ToString("MM/dd/yyyy");
                 strSql[6] = "'";
                 var strCmd = string.Concat(strSql);
                 var command = garreriaMain.DbMain.GetSqlStringCommand(strCmd);
@@ -776,13 +776,14 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                     }
                     else
                     {
-                        // The parameters carry form-name strings compared against the DayStart
-                        // date columns, so the matched rows depend on how the server converts
-                        // those strings.
-                        strCmd = "Update  Sys_FormCalculationCheck set FormName=@FormName where DayStart_FromDate =@DayStart_FromDate and DayStart_ToDate <=@DayStart_ToDate";
+                        // The row found above, whose period covers dateWork, is renamed to the
+                        // default form name for that date.
+                        strCmd = "Update  Sys_FormCalculationCheck set FormName=@FormName where FormName=@OldFormName and DayStart_FromDate <=@DayStart_FromDate and DayStart_ToDate >=@DayStart_ToDate";
                         command = garreriaMain.DbMain.GetSqlStringCommand(strCmd);
-                        garreriaMain.DbMain.AddInParameter(command, "DayStart_FromDate", DbType.String, string.Concat(result, dateWork.ToString("MM/dd/yyyy")));
-                        garreriaMain.DbMain.AddInParameter(command, "DayStart_ToDate", DbType.String, value.ToString());
+                        garreriaMain.DbMain.AddInParameter(command, "FormName", DbType.String, string.Concat(result, dateWork.ToString("MM/dd/yyyy")));
+                        garreriaMain.DbMain.AddInParameter(command, "OldFormName", DbType.String, value.ToString());
+                        garreriaMain.DbMain.AddInParameter(command, "DayStart_FromDate", DbType.DateTime, dateWork);
+                        garreriaMain.DbMain.AddInParameter(command, "DayStart_ToDate", DbType.DateTime, dateWork);
                         var result1 = garreriaMain.DbMain.ExecuteNonQuery(command);
                         return true;
                     }
