@@ -86,7 +86,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
         public override void LoadData()
         {
             string strCommand = "PR_ITEM_OUTPUT_KT_ADD_LIST_EMPLOYEE_Get";
-            DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(strCommand);
+            DbCommand dbCommand = GARRERIAMain.DbMain.GetStoredProcCommand(strCommand);
             GARRERIAMain.DbMain.AddInParameter(dbCommand, "FR_KEY", DbType.String, FrKey);
             GARRERIAMain.DbMain.AddInParameter(dbCommand, "ADD_TYPE", DbType.String, AddType);
             
