@@ -35,6 +35,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
         {
             mday_start = day_start;
             mday_end = day_end;
+            m_is_web = is_web;
             if (is_web)
             {
                 LoadDataWeb();
@@ -215,8 +216,9 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                 DataSet.Tables[Pr_Item_Plan_Organization_Item.TableName].Clear();
             }
             this.GARRERIAMain.DbMain.LoadDataSet(dbCommand, DataSet, Pr_Item_Plan_Organization_Item.TableName);
-            // Assumes at least one row was returned; with none, Rows[0] throws.
-            string[] sha = Functions.ParseString(DataSet.Tables[Pr_Item_Plan_Organization_Item.TableName].Rows[0][Pr_Item_Plan_Organization_Item.ITEM_ORGANIZATION_FIELD].ToString());
+            // With no row returned, no organisations are listed.
+            DataTable dtItemOrg = DataSet.Tables[Pr_Item_Plan_Organization_Item.TableName];
+            string[] sha = dtItemOrg.Rows.Count > 0 ? Functions.ParseString(dtItemOrg.Rows[0][Pr_Item_Plan_Organization_Item.ITEM_ORGANIZATION_FIELD].ToString()) : new string[0];
             DataTable dtOrg;
             if (DataSet.Tables.IndexOf("DworkType") < 0)
             {
@@ -294,8 +296,19 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
 
             try
             {
-                // The grid table is built only once per DataSet; later reloads reuse its columns,
-                // so items added since the first load get no column until a new DataSet is used.
+                // The grid table is reused on reload unless an item has no column in it yet,
+                // in which case it is built again.
+                if (DataSet.Tables.IndexOf(ORGANIZATION_CE) > -1)
+                {
+                    foreach (DataRow item in DataSet.Tables[ITEM_ORGANIZATION_EXTRA].Rows)
+                    {
+                        if (!DataSet.Tables[ORGANIZATION_CE].Columns.Contains("ORGANIZATION_ID_FIELD_" + item[ITEM_ID_FIELD].ToString()))
+                        {
+                            DataSet.Tables.Remove(ORGANIZATION_CE);
+                            break;
+                        }
+                    }
+                }
                 if (DataSet.Tables.IndexOf(ORGANIZATION_CE) < 0)
                 {
                     DataTable dtTemp = new DataTable(ORGANIZATION_CE);
@@ -559,12 +572,11 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                 {
                     if (field.FieldName != CODEITEM_FIELD)
                     {
-                        if (field.FieldName != AppReference.CREATEDON_FIELD && field.IsBound)
+                        if (field.FieldName != AppReference.CREATEDON_FIELD && field.IsBound && row.Table.Columns.Contains(field.FieldName))
                         {
                             if (field.FieldName == ITEM_PLAN_ORGANIZATION_ID_FIELD)
                             {
-                                // Only fields that exist as grid columns can be written; the plan
-                                // id field must be one of them or this assignment throws.
+                                // Only fields that exist as grid columns are written.
                                 row[field.FieldName] = GARRERIA.Base.Utilities.Functions.GetAutoCode(ORGANIZATION_CE, this.GARRERIAMain);
                             }
                             else if (field.FieldName == AppReference.CHANGEDBY_FIELD)
