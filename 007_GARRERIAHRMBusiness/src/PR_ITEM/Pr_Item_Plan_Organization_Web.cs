@@ -172,8 +172,8 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                 LEFT JOIN Pr_Position (NOLOCK) ON Pr_Position.PrK_Pr_Position=ItemInOut.PrK_Pr_Position
                 LEFT JOIN ME_User AS ME2 (NOLOCK) ON ItemInOut.Add_EmployeeID=ME2.UserID
                 WHERE 1=0";
-            // Both branches append the same date-overlap filter. A set Fr_key does not narrow the
-            // WHERE clause.
+            // Both branches append the date-overlap filter. A set Fr_key also narrows it to that
+            // organization.
             if (Helper.IsEqual(Fr_key, string.Empty))
             {
                 // The filter is "WHERE 1=0 OR ...", so a row matches only when its DateStart or
@@ -183,7 +183,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             }
             else
             {
-                sql += "\nOR (ItemInOut.DateStart>= @DayS AND ItemInOut.DateStart<=@Dayf) \n OR (ItemInOut.DateEnd>= @DayS AND ItemInOut.DateEnd<=@Dayf) ";
+                sql += "\nOR (((ItemInOut.DateStart>= @DayS AND ItemInOut.DateStart<=@Dayf) \n OR (ItemInOut.DateEnd>= @DayS AND ItemInOut.DateEnd<=@Dayf)) AND ItemInOut.PrK_Pr_Organization=@PrK_Pr_Organization) ";
             }
             cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             // The parameters are typed DbType.Date, so the time of day on day_start and day_end is
@@ -193,7 +193,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             if (!Helper.IsEqual(Fr_key, string.Empty))
             {
                 // Fr_key must parse as a Guid when it is not empty, otherwise Guid.Parse throws.
-                // The SQL text never references @PrK_Pr_Organization.
+                // The SQL text references it as @PrK_Pr_Organization.
                 GARRERIAMain.DbMain.AddInParameter(cmd, "PrK_Pr_Organization", DbType.Guid, Guid.Parse(Fr_key));
             }
             GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, TableName);
@@ -228,12 +228,11 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                     (SELECT Pr_Organization.PrK_Pr_Organization FROM  dbo.Pr_Item (NOLOCK) 
                         JOIN    dbo.Pr_Item_Service (NOLOCK) ON Pr_Item.PrK_Pr_Item = Pr_Item_Service.PrK_Pr_Item2 
                         JOIN    dbo.Pr_Organization (NOLOCK) ON  Pr_Item_Service.PrK_Pr_Organization=Pr_Organization.PrK_Pr_Organization
-                                WHERE Pr_Item.Pr_ItemID=(:Pr_ItemID))
+                                WHERE Pr_Item.Pr_ItemID=(@Pr_ItemID))
                     AND Pr_Organization.Pr_OrganizationID != (SELECT Pr_OrganizationID FROM dbo.Pr_Organization WITH(NOLOCK) WHERE Pr_OrganizationID = '0039');";
 
             cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
-            // The query text uses the (:Pr_ItemID) marker while the parameter is added by name.
-            // Whether the two bind together depends on the provider behind DbMain.
+            // The query text uses the (@Pr_ItemID) marker and the parameter is added by that name.
             GARRERIAMain.DbMain.AddInParameter(cmd, "Pr_ItemID", DbType.String, "FLXALORG");
             // The rows load into the same "Pr_OrganizationID" table that LoadOtherDm may already
             // have filled. Any overlap is resolved by the key set below only if this load happens
@@ -245,9 +244,8 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             DataSet.Tables["Pr_OrganizationID"].PrimaryKey = dkc3;
 
 
-            // In this statement "WHERE 1=0 AND ..." is always false, so only the appended OR
-            // clause selects rows. The working-status, EmployeeCheckWorking and PROCESSED
-            // conditions do not restrict the rows it returns.
+            // In this statement the working-status, EmployeeCheckWorking and PROCESSED
+            // conditions and the appended date range all restrict the rows it returns.
             sql = @"SELECT DISTINCT
                     ROW_NUMBER() OVER(ORDER BY DateStart) AS RN,
                     Pr_Item_Service.Pr_ItemID,
@@ -277,7 +275,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                         UNION ALL SELECT DISTINCT Ana04 FROM dbo.TimeKeepingMachine_ForMasterDB WHERE LEN(Ana04)=8
                     ) AS Pr_Working_InOut 
 	                    ON Pr_Person_Invite_View.Pr_Employee COLLATE SQL_Latin1_General_CP1_CI_AI = Pr_Working_InOut.Pr_Employee COLLATE SQL_Latin1_General_CP1_CI_AI
-                    WHERE 1=0 
+                    WHERE 1=1 
                     AND Pr_Working_InOut.Pr_Employee IS NULL
                     AND Pr_Item.EmployeeCheckWorking != 'True'
                     AND Pr_Person_Invite_View.Person_Status = 'PROCESSED'
@@ -285,11 +283,11 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
 
             if (Helper.IsEqual(Fr_key, string.Empty))
             {
-                sql += "\nOR Pr_Person_Invite_View.DateStart BETWEEN @DayS AND @Dayf";
+                sql += "\nAND Pr_Person_Invite_View.DateStart BETWEEN @DayS AND @Dayf";
             }
             else
             {
-                sql += "\nOR Pr_Person_Invite_View.DateStart BETWEEN @DayS AND @Dayf";
+                sql += "\nAND Pr_Person_Invite_View.DateStart BETWEEN @DayS AND @Dayf";
             }
 
 
@@ -317,9 +315,10 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                     {
                         DataRow dr2 = DataSet.Tables["Pr_Employee_SeminorSent"].NewRow();
                         dr2["Pr_Employee"] = SplitSeminorSent[i];
-                        // Each name comes from Dm_Pr_Organization.GetOrganizationName, called with
-                        // the employee code.
-                        dr2["Pr_EmployeeName"] = GARRERIA.ShareBusiness.HR.Dm_Pr_Organization.GetOrganizationName(GARRERIAMain, SplitSeminorSent[i]);
+                        // Each name comes from the loaded Pr_Employee table, matched on the
+                        // employee code.
+                        DataRow empRow = DataSet.Tables["Pr_Employee"].Rows.Cast<DataRow>().FirstOrDefault(r => r["Pr_Employee"].ToString() == SplitSeminorSent[i]);
+                        dr2["Pr_EmployeeName"] = empRow != null ? empRow["Pr_EmployeeName"] : DBNull.Value;
                         DataSet.Tables["Pr_Employee_SeminorSent"].Rows.Add(dr2);
                     }
                 }
