@@ -202,7 +202,8 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             DataRow row = base.AddNew();
             // A new row takes the period's start date as its date.
             row["spip_Date"] = StartDate;
-            row["spip_EndDate"] = EndDate;
+            if (row.Table.Columns.Contains("spip_EndDate"))
+                row["spip_EndDate"] = EndDate;
             return row;
         }
 
