@@ -153,7 +153,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                 mSql = mSql + " ORDER BY HR_EMP_CONTRACT.EMPLOYEEID ASC";
 
                 dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(mSql);
-                GARRERIAMain.DbMain.AddInParameter(dbCommand, "@DayStart", DbType.DateTime, mDay_End);
+                GARRERIAMain.DbMain.AddInParameter(dbCommand, "@DayStart", DbType.DateTime, mDay_Start);
                 GARRERIAMain.DbMain.AddInParameter(dbCommand, "@DayEnd", DbType.DateTime, mDay_End);
                 GARRERIAMain.DbMain.AddInParameter(dbCommand, "@Status", DbType.String, Hr_Default_Values.EMPLOYEE_STATUS);
                 GARRERIAMain.DbMain.AddInParameter(dbCommand, "@Accept", DbType.String, Hr_Employee_Accept_Status.Approved);
