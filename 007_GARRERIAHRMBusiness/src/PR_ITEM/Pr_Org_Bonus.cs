@@ -16,6 +16,8 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
         private DateTime day_start;
         private DateTime day_end;
         private string organization_id = string.Empty;
+        private DateTime? list_day_start;
+        private DateTime? list_day_end;
         bool isOrgChild = false;
         public Pr_Org_Bonus(GARRERIAMain ftsmain, DateTime day_start, DateTime day_end)
             : base(ftsmain, S.Name["Pr_Org_Bonus"])
@@ -270,11 +272,14 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
         public decimal GetDayTotalInMonth(DateTime day_start, DateTime day_end, string salary_type_id, string pr_organization_id)
         {
             decimal day_total_working = 0;
-            // The attendance list is loaded only on the first call. Later calls reuse it even when
-            // they pass other dates, so the dates of the first call decide its contents.
-            if (DataSet.Tables[S.Name["PR_List_Organization_Bonus"]] == null)
+            // The attendance list is loaded on the first call and reloaded whenever the dates
+            // differ from those it was last loaded for.
+            if (DataSet.Tables[S.Name["PR_List_Organization_Bonus"]] == null
+                || list_day_start != day_start || list_day_end != day_end)
             {
                 this.LoadDataActualWorkingDays(day_start, day_end);
+                list_day_start = day_start;
+                list_day_end = day_end;
             }
             // With ISORGCHILD on, the first attached row's ActualWorkingDays is returned whatever
             // pr_organization_id is.
