@@ -310,7 +310,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                             if (String.Equals(_sql, string.Empty) == true)
                                 _sql = Dm_HR_Employee.AMOUNT + r_Norm_Pro[Dm_PR_Production.ITEM_ID].ToString().Trim();
                             else
-                                _sql = _sql + "+'," + "'+" + r_Norm_Pro[Dm_PR_Production.ITEM_ID].ToString().Trim();
+                                _sql = _sql + "+'," + "'+" + Dm_HR_Employee.AMOUNT + r_Norm_Pro[Dm_PR_Production.ITEM_ID].ToString().Trim();
                         }
 
                         dc = new DataColumn(Dm_PR_Production.TOTAL_AMOUNT, Type.GetType("System.String"));
@@ -590,6 +590,11 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                 dt.PrimaryKey = new DataColumn[] {
                     DataSet.Tables[Dm_PR_Organization.TABLE_NAME].Columns[Dm_PR_Production.PR_ORGANIZATION_ID],};
             }
+            else if (DataSet.Tables[Dm_PR_Organization.TABLE_NAME].PrimaryKey.Length == 0)
+            {
+                DataSet.Tables[Dm_PR_Organization.TABLE_NAME].PrimaryKey = new DataColumn[] {
+                    DataSet.Tables[Dm_PR_Organization.TABLE_NAME].Columns[Dm_PR_Production.PR_ORGANIZATION_ID],};
+            }
 
             if (DataSet.Tables[Dm_PR_Organization.TABLE_NAME].Rows.Count > 0)
             {
@@ -742,13 +747,14 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                                     r_t[Dm_PR_Production.PR_ORGANIZATION_ROOT] = GARRERIA.ShareBusiness.HR.Dm_Pr_Organization.GetRootOrganizationID(GARRERIAMain, r_p[Dm_PR_Production.PR_ORGANIZATION_ID].ToString());
                                     r_t[Dm_PR_Production.ITEM_ID] = r_n[Dm_PR_Production.ITEM_ID];
                                     r_t[Dm_PR_Production.UNIT_PRICE] = r_n[Dm_PR_Production.UNIT_PRICE];
-                                    r_t[Dm_PR_Production.QUANTITY_NOW] = Convert.ToDecimal(r_p[PROCESS]);
+                                    decimal quantity = r_p[PROCESS].ToString().Length == 0 ? 0 : Convert.ToDecimal(r_p[PROCESS]);
+                                    r_t[Dm_PR_Production.QUANTITY_NOW] = quantity;
                                     r_t[Dm_PR_Production.TOTAL_PRODUCTION] = 0;
                                     // The amount is the sheet quantity times the norm unit price.
                                     // For example, 12 pieces at a price of 1500 give 18000. The Q_
                                     // column holds the default UNCHECK value until a quantity is
                                     // written, so it must convert to a decimal here.
-                                    r_t[Dm_PR_Production.TOTAL_AMOUNT] = Convert.ToDecimal(r_p[PROCESS]) * Convert.ToDecimal(r_n[Dm_PR_Production.UNIT_PRICE]);
+                                    r_t[Dm_PR_Production.TOTAL_AMOUNT] = quantity * Convert.ToDecimal(r_n[Dm_PR_Production.UNIT_PRICE]);
                                     r_t[Dm_PR_Production.CREATOR_ID] = GARRERIAMain.UserInfo.UserID;
 
                                     // The loop runs i = 1, 4, 7, ... 46, so it touches exactly 16
