@@ -19,8 +19,8 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             : base(ftsmain, "Pr_Production_Step_Emp_SA")
         {
             // FromDate and ToDate are still DateTime.MinValue at this point, so this first load
-            // only returns rows whose Create_Date falls at that exact value.
-            this.LoadData();
+            // only builds the empty table; the caller sets the period and calls LoadData.
+            this.LoadEmptyData();
             LoadFields();
         }
 
