@@ -27,7 +27,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
         public Pr_Production_Step_Salary(GARRERIAMain ftsmain) : base(ftsmain, "Pr_Production_Step_Salary")
         {
             // DayStart and DayEnd are still at their default values here, so the first load
-            // queries the default dates; set them and call LoadData again to load a real period.
+            // returns no rows; set them and call LoadData again to load a real period.
             LoadData();
             LoadFields();
         }
@@ -113,8 +113,8 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             // period with different start or end dates is not returned.
             string sSQLOtherDM = string.Concat("SELECT * FROM ", TableName, " WHERE DayStart = @DayStart AND DayEnd = @DayEnd");
             DbCommand cmdOtherDM = GARRERIAMain.DbMain.GetSqlStringCommand(sSQLOtherDM);
-            GARRERIAMain.DbMain.AddInParameter(cmdOtherDM, "@DayStart", DbType.DateTime, DayStart);
-            GARRERIAMain.DbMain.AddInParameter(cmdOtherDM, "@DayEnd", DbType.DateTime, DayEnd);
+            GARRERIAMain.DbMain.AddInParameter(cmdOtherDM, "@DayStart", DbType.DateTime, DayStart == default(DateTime) ? (object)DBNull.Value : DayStart);
+            GARRERIAMain.DbMain.AddInParameter(cmdOtherDM, "@DayEnd", DbType.DateTime, DayEnd == default(DateTime) ? (object)DBNull.Value : DayEnd);
             LoadDataByCommand(cmdOtherDM);
         }
 
