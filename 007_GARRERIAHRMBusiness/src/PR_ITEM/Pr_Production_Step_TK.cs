@@ -216,7 +216,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                 {
                     // A negative Expected_Quantity on any added or changed row aborts the whole
                     // check. Rows before it in the loop keep the stamps already written to them.
-                    if (Convert.ToDouble(dr["Expected_Quantity"].ToString().Trim()) < 0)
+                    if (!string.IsNullOrEmpty(dr["Expected_Quantity"].ToString().Trim()) && Convert.ToDouble(dr["Expected_Quantity"].ToString().Trim()) < 0)
                     {
                         // checkrule is the row's position in DataTable.Rows, passed on so the
                         // error can point at the offending row.
