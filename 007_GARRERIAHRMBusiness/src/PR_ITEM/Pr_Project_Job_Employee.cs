@@ -91,7 +91,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                 sql += " AND Pr_Org_Id = @Pr_Org_Id";
             }
 
-            sql += " AND " + this.GetPrOrganizationFilter().Replace("Pr_Org_Id", "VPOP.Pr_Org_Id");
+            sql += " AND Employee_Id IN (SELECT VPOP.Employee_Id from VPR_ORG_EMPLOYEE_POSITION VPOP where " + this.GetPrOrganizationFilter().Replace("Pr_Org_Id", "VPOP.Pr_Org_Id") + ")";
             DbCommand cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             if (!this.GARRERIAMain.IsWeb && this.DayStart != null && this.DayEnd != null)
             {
@@ -208,7 +208,6 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             newrow["StatusId"] = 100000;
             newrow["UpdatedDate"] = DateTime.Now;
             newrow["CreatedDate"] = DateTime.Now;
-            newrow["Project_Job_EMPLOYEE_ID"] = JobOfferManagement.Job_Tran_Status.APPROVED;
             return newrow;
         }
 
@@ -317,7 +316,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             if (project_Id == string.Empty)
             {
                 var dt = this.DataSet.Tables["PR_PROJECT_JOB_EMPLOYEE_MAP"].Copy();
-                var rows = dt.Select("ProjectJob" + "='" + jobID + "'" + "AND [Pr_Org_Id]='" + project_Id + "'");
+                var rows = dt.Select("ProjectJob" + "='" + jobID + "'");
                 List<string> lir = new List<string>();
                 foreach (var r in rows)
                 {
@@ -483,6 +482,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
         {
             string SQL ="USP_PR_PROJECT_GET_LIST_KEY";
             DbCommand cmd = garreriaMain.DbMain.GetSqlStringCommand(SQL);
+            cmd.CommandType = CommandType.StoredProcedure;
             garreriaMain.DbMain.AddInParameter(cmd, "DateWork", DbType.DateTime, DateWork);
             garreriaMain.DbMain.AddInParameter(cmd, "PR_ORG_ID_LIST", DbType.String, ListPrOrg);
             object nos = garreriaMain.DbMain.ExecuteScalar(cmd);
