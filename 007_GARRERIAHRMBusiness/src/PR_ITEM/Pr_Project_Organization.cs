@@ -94,9 +94,9 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                         throw new GARRERIAException("FR_RECORD_STATICS_ERROR_MUST_BE_VALID", "Project_Organization_Name", rows, "Pr_Project_Organization");
 
                     // Convert.ToDateTime turns DBNull into DateTime.MinValue, so an empty
-                    // Start_Date always passes and an empty End_Date fails whenever Start_Date is
-                    // set. Equal dates are allowed.
-                    if (Convert.ToDateTime(r["Start_Date"]) > Convert.ToDateTime(r["End_Date"]))
+                    // Start_Date always passes; an empty End_Date is not compared. Equal dates
+                    // are allowed.
+                    if (r["End_Date"] != DBNull.Value && Convert.ToDateTime(r["Start_Date"]) > Convert.ToDateTime(r["End_Date"]))
                         throw new GARRERIAException("FR_RECORD_BY_FIELD_IS_VALID", "Start_Date", rows, "Pr_Project_Organization");
 
                     // A DBNull Organization_Id gives an empty string here, so a missing
