@@ -42,7 +42,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
 		}
 
         public Pr_Project_Organization_Salary(GARRERIAMain ftsmain, DataSet ds)
-            : base(ftsmain, "Pr_Project_Organization_Salary")
+            : base(ftsmain, ds, "Pr_Project_Organization_Salary", "Pr_Project_Organization_Salary")
         {
             LoadFields();
 		}
@@ -107,7 +107,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             // The organization filter is rewritten to qualify its column as
             // Project.hr_organization_code. The period is bound through the named parameters
             // DayStart_sp and DayEnd_sp.
-            string sql = string.Format("Select * From Pr_Project_Organization_Salary Where {0}", GetPrOrganizationFilter().Replace("hr_organization_code", "Project.hr_organization_code"));
+            string sql = string.Format("Select Project.* From Pr_Project_Organization_Salary Project Where ({0}) And Project.dam = @DayStart_sp And Project.dateu = @DayEnd_sp", GetPrOrganizationFilter().Replace("hr_organization_code", "Project.hr_organization_code"));
 
             DbCommand cm = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             // Bound as DbType.Date, so any time part of DayStart or DayEnd plays no part in the
