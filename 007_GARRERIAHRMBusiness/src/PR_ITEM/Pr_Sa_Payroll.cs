@@ -552,7 +552,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             if (row.Length != Constant.Is_zero)
                 if (dtNew.Rows.Count > Constant.Rows_zero)
                 {
-                    dtNew.Rows[Constant.Rows_zero][Constant.CV_Code] = row[Constant.Is_zero][Constant.Laborer_CV_ID];
+                    dtNew.Rows[Constant.Rows_zero][Constant.CV_ID] = row[Constant.Is_zero][Constant.Laborer_CV_ID];
                     dtNew.Rows[Constant.Rows_zero][Constant.OrgB_CV_Code] =
                         row[Constant.Is_zero][Constant.Laborer_CV_Code];
                 }
