@@ -67,12 +67,13 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
         public Pr_Sa_Qty_Year(GARRERIAMain ftsmain, bool isempty)
             : base(ftsmain, Pr_Table.TABLE_PR_SA_QTY_YEAR)
         {
-            // The isempty flag skips the database read. The temporary table is created last, after
-            // the field list exists, because its columns come from FieldCollection.
-            if (!isempty)
-                LoadData();
+            // The isempty flag skips the database read. The temporary table is created before the
+            // read, after the field list exists, because its columns come from FieldCollection
+            // and LoadData fills it.
             LoadFields();
             CreateDataTableTmp();
+            if (!isempty)
+                LoadData();
         }
         /// <summary>
         /// This constructor does not create DataTableTmp, so members that use it need the other
@@ -154,10 +155,10 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             ftsmain.DbMain.LoadDataSet(cmd, DataSet, TableName);
             //Set datatable
             this.DataTable = DataSet.Tables[TableName];
-            //Set khóa chính
-            SetPrimaryKey();
             //Load Other Data Table
             LoadOtherDm();
+            //Set khóa chính
+            SetPrimaryKey();
         }
         /// <summary>
         /// load empty
@@ -247,7 +248,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                     string sNameCol = Pr_Sa_Qty_Year_Fields.QTY + i.ToString();
                     // The quantity columns here are strings, so an empty or blank cell means "no
                     // value for this month" and produces no row.
-                    if (!string.Empty.Equals(dr[sNameCol].ToString().Trim()))
+                    if (dr.RowState != DataRowState.Deleted && !string.Empty.Equals(dr[sNameCol].ToString().Trim()))
                     {
                         // Only rows that were added or edited since the last AcceptChanges are
                         // written. Unchanged rows are skipped even when they hold quantities.
@@ -339,9 +340,9 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
         {
             base.CheckBusinessRules();
             // The row number counts from 1 and includes deleted rows, so it matches the row
-            // position in DataTable rather than the number of live rows.
+            // position in DataTableTmp rather than the number of live rows.
             int i = 1;
-            foreach (DataRow dr in base.DataTable.Rows)
+            foreach (DataRow dr in DataTableTmp.Rows)
             {
                 if (dr.RowState != DataRowState.Deleted)
                 {
@@ -366,7 +367,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             if (DataTableTmp != null)
                 DataSet.Tables.Remove(DataTableTmp);
             //load dữ liệu
-            string SQLCommandText = @"Select TOP 0 " + StringUtil.AppendString(TableName, ".", "*") + @"
+            string SQLCommandText = @"Select TOP 0 " + StringUtil.AppendString(TableName, ".", Pr_Sa_Qty_Year_Fields.PR_SA_QTY_YEAR_ID) + @"
             from " + TableName + @"";
             DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(SQLCommandText);
             ftsmain.DbMain.LoadDataSet(cmd, DataSet, TableNameTmp);
@@ -416,7 +417,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             if (DataTableTmp != null)
                 DataTableTmp.Clear();
             #endregion
-            if (DataTable.Rows.Count >= 1)
+            if (DataTableTmp != null && DataTable.Rows.Count >= 1)
             {
                 #region Xử lý dữ liệu
                 // This pivots the monthly rows into one row per type, department and employee.
@@ -648,7 +649,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                                                                 // marker is compared with the target column name
                                                                 // after its first three characters. This pairs each
                                                                 // source column with one quantity column.
-                                                                if (StringUtil.AreStringsEqual(cds.ColumnName.Substring(cds.ColumnName.IndexOf("TABLEFIELD") + 9), cdf.ColumnName.Substring(3)))
+                                                                if (StringUtil.AreStringsEqual(cds.ColumnName.Substring(cds.ColumnName.IndexOf("TABLEFIELD") + 10), cdf.ColumnName.Substring(3)))
                                                                 {
                                                                     if (dr[cds.ColumnName] != null)
                                                                     {
@@ -694,7 +695,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                                                 {
                                                     if (cds.ColumnName.IndexOf("TABLEFIELD") > 0)
                                                     {
-                                                        if (StringUtil.AreStringsEqual(cds.ColumnName.Substring(cds.ColumnName.IndexOf("TABLEFIELD") + 9), cdf.ColumnName.Substring(3)))
+                                                        if (StringUtil.AreStringsEqual(cds.ColumnName.Substring(cds.ColumnName.IndexOf("TABLEFIELD") + 10), cdf.ColumnName.Substring(3)))
                                                         {
                                                             if (dr[cds.ColumnName] != null)
                                                             {
@@ -731,7 +732,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                                             {
                                                 if (cds.ColumnName.IndexOf("TABLEFIELD") > 0)
                                                 {
-                                                    if (StringUtil.AreStringsEqual(cds.ColumnName.Substring(cds.ColumnName.IndexOf("TABLEFIELD") + 9), cdf.ColumnName.Substring(3)))
+                                                    if (StringUtil.AreStringsEqual(cds.ColumnName.Substring(cds.ColumnName.IndexOf("TABLEFIELD") + 10), cdf.ColumnName.Substring(3)))
                                                     {
                                                         if (dr[cds.ColumnName] != null)
                                                         {
