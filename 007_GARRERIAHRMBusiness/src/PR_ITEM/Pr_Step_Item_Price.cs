@@ -423,7 +423,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                
                     foreach (DataRow row in tb.Rows)
                     {
-                        DataRow newrow = AddNew();
+                        DataRow newrow = AddNewNoStep();
                         // Setting ItemArray overwrites every column positionally, including ID.
                         // The new row's ID is saved here and put back so copied rows do not reuse
                         // the source IDs.
