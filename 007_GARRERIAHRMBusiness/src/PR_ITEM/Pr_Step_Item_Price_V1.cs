@@ -333,6 +333,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                         foreach (var item in excelDataGroupBy)
                             keysDuplicated += (string.IsNullOrEmpty(keysDuplicated) ? item.ToString() : "; " + item.ToString());
                         GARRERIAMessageBox.ShowErrorMessage(GARRERIALanguage.GetLanguage("imports.duplicate-keys-in-file-import", keysDuplicated, Constants.Fields.ITEM_MONEY_DONVI));
+                        this.DataTable.PrimaryKey = pks;
                         return;
                     }
                     List<DataRow> itemOutOfExcel = new List<DataRow>();
