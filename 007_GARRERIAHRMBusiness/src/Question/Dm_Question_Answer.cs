@@ -61,7 +61,7 @@ namespace GARRERIA.HRMBusiness.Question
 
             DbCommand DbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sSqlCommand);
 
-            GARRERIAMain.DbMain.AddInParameter(DbCommand, "PR_KEY", DbType.String, QUESTION_ID);
+            GARRERIAMain.DbMain.AddInParameter(DbCommand, "QUESTION_ID", DbType.String, QUESTION_ID);
 
             // Clearing first keeps a reload from appending to rows already held.
             if (DataTable != null) { DataTable.Clear(); }
