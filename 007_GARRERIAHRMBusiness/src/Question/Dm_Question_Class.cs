@@ -91,9 +91,11 @@ namespace GARRERIA.HRMBusiness.Question
         public DataTable LoadQuestion(string listQuest)
         {
             DataTable dt = new DataTable();
-            string SQL = @"Select * from DM_QUESTION where " + FieldConst.FIELD_PK + " not in(@FIELD_PK)";
+            string[] keys = listQuest.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+            string SQL = @"Select * from DM_QUESTION where " + FieldConst.FIELD_PK + " not in(" + string.Join(",", keys.Select((k, i) => "@FIELD_PK" + i)) + ")";
             DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(SQL);
-            GARRERIAMain.DbMain.AddInParameter(cmd, "@FIELD_PK", DbType.Int32, listQuest);
+            for (int i = 0; i < keys.Length; i++)
+                GARRERIAMain.DbMain.AddInParameter(cmd, "@FIELD_PK" + i, DbType.Int32, Convert.ToInt32(keys[i].Trim()));
 
             return GARRERIAMain.DbMain.LoadDataTable(cmd, TableName);
         }
