@@ -302,18 +302,22 @@ namespace GARRERIA.HRMBusiness.Question
             sql = string.Concat(
             @"Insert into qs_test_answered (DP_KEY, ANSWER_ID, ANSWER_NAME, NOTE, REMARK,
             QUESTION_ID, ORDER_NO, SCORE, TYPE, REFER_LASTER, IS_RANDOM,RESULT,EMPLOYEE_ID,CANDIDATES_ID)" +
-            "select @FR_KEY, ANSWER_ID, ANSWER_NAME, NOTE, REMARK, QUESTION_ID, ORDER_NO, 0 SCORE, 0 DEL_IF, DEL_IF REFER_LASTER, 1 IS_RANDOM,RESULT,null EMPLOYEE_ID,@CANDIDATES_ID CANDIDATES_ID from Dm_Answer where DEL_IF=0 ", where);
-            if (DataSet.Tables["Qs_Test_Answered"] != null)
+            "select @FR_KEY, ANSWER_ID, ANSWER_NAME, NOTE, REMARK, QUESTION_ID, ORDER_NO, 0 SCORE, 0 DEL_IF, DEL_IF REFER_LASTER, 1 IS_RANDOM,RESULT,@PERSON_EMPLOYEE_ID EMPLOYEE_ID,@PERSON_CANDIDATES_ID CANDIDATES_ID from Dm_Answer where DEL_IF=0 " +
+            "AND NOT EXISTS (SELECT 1 FROM qs_test_answered A WHERE A.DP_KEY=@FR_KEY AND A.ANSWER_ID=Dm_Answer.ANSWER_ID AND (A.EMPLOYEE_ID=@PERSON_EMPLOYEE_ID OR A.CANDIDATES_ID=@PERSON_CANDIDATES_ID)) ", where);
+            if (DataSet.Tables["Qs_Answer_Plan"] != null)
             {
-                DataSet.Tables["Qs_Test_Answered"].Clear();
+                DataSet.Tables["Qs_Answer_Plan"].Clear();
             }
             cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+            bool isEmployee = personId == EmployeeId;
+            GARRERIAMain.DbMain.AddInParameter(cmd, "@PERSON_EMPLOYEE_ID", DbType.String, isEmployee ? (object)personId : DBNull.Value);
+            GARRERIAMain.DbMain.AddInParameter(cmd, "@PERSON_CANDIDATES_ID", DbType.String, isEmployee ? (object)DBNull.Value : personId);
 
             GARRERIAMain.DbMain.AddInParameter(cmd, "@FR_KEY", DbType.Guid, FrKey);
             GARRERIAMain.DbMain.AddInParameter(cmd, "@EMPLOYEE_ID", DbType.String, EmployeeId);
             GARRERIAMain.DbMain.AddInParameter(cmd, "@CANDIDATES_ID", DbType.String, CandidatesId);
 
-            GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, "Qs_Test_Answered");
+            GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, "Qs_Answer_Plan");
         }
 
         /// <summary>
@@ -580,8 +584,8 @@ namespace GARRERIA.HRMBusiness.Question
 
             }
 
-            if (DataTable != null)
-                DataTable.Clear();
+            if (DataSet.Tables["Qs_Plan"] != null)
+                DataSet.Tables["Qs_Plan"].Clear();
             GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, "Qs_Plan");
 
             sql = "SELECT * FROM Qs_Test_Answered WHERE Candidates_ID is not NULL ";
