@@ -50,7 +50,7 @@ namespace GARRERIA.HRMBusiness.Question {
         /// Clears the current rows first so the result holds only the record matching FR_KEY.
         /// </summary>
         public void LoadDataByFrkey(string FR_KEY) {
-            string sqlCommand = "SELECT * FROM " + TableName + " WHERE FR_KEY = :FR_KEY";
+            string sqlCommand = "SELECT * FROM " + TableName + " WHERE FR_KEY = @FR_KEY";
             DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
             GARRERIAMain.DbMain.AddInParameter(cmd, "FR_KEY", System.Data.DbType.String, FR_KEY);
             // DataTable may still be null if the object was built empty and nothing has been
