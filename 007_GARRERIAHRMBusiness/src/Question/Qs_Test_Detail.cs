@@ -49,7 +49,7 @@ namespace GARRERIA.HRMBusiness.Question {
                 // nothing to clear.
                 if (DataSet.Tables.IndexOf("Dm_Question_Type") < 0) {
                     if (DataSet.Tables.Contains("Dm_Question_Type")) DataSet.Tables["Dm_Question_Type"].Clear();
-                    string commandText = "select a.* from dbo.Dm_Question_Type a where PAR_PH_KEY = ''-1'' ";
+                    string commandText = "select a.* from dbo.Dm_Question_Type a where PAR_PH_KEY = '-1' ";
 
                     GARRERIAMain.DbMain.LoadDataSet(GARRERIAMain.DbMain.GetSqlStringCommand(commandText), DataSet, "Dm_Question_Type");
                     var Question_Type = Dm_Question_Type.DM_QUESTION_TYPE(GARRERIAMain);
@@ -106,14 +106,14 @@ namespace GARRERIA.HRMBusiness.Question {
         public override void LoadData() {
             // The parameter is bound to Position_Id, and the POSITION_ID clause is added only when
             // Position_Id is set; otherwise Condittion is appended as given.
-            string sqlCommand = GetSelectStringById() + "  WHERE QUESTION_TYPE_ID = @QUESTION_TYPE_ID";
+            string sqlCommand = "SELECT * FROM " + TableName + " WHERE 1 = 1";
             if (!string.IsNullOrEmpty(Position_Id))
                 sqlCommand += " AND POSITION_ID = @POSITION_ID";
             else if (!string.IsNullOrEmpty(Condittion))
                 sqlCommand += Condittion;
             else sqlCommand += " AND 1 = 1";
             DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
-            GARRERIAMain.DbMain.AddInParameter(cmd, "QUESTION_TYPE_ID", System.Data.DbType.String, Position_Id);
+            GARRERIAMain.DbMain.AddInParameter(cmd, "POSITION_ID", System.Data.DbType.String, Position_Id);
             if (DataTable != null) DataTable.Clear();
 
             GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, TableName);
@@ -121,7 +121,7 @@ namespace GARRERIA.HRMBusiness.Question {
         }
 
         public void LoadDataByFrkey(string FR_KEY) {
-            string sqlCommand = "SELECT * FROM " + TableName + " WHERE FR_KEY = :FR_KEY";
+            string sqlCommand = "SELECT * FROM " + TableName + " WHERE FR_KEY = @FR_KEY";
             DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
             GARRERIAMain.DbMain.AddInParameter(cmd, "FR_KEY", System.Data.DbType.String, FR_KEY);
             if (DataTable != null) DataTable.Clear();
