@@ -141,14 +141,13 @@ namespace GARRERIA.HRMBusiness.Recruitment
 
             foreach (DataRow dr in this.DataTable.Rows)
             {
-                // Deleted rows cannot be written to, and they need no key.
-                if (dr.RowState == DataRowState.Deleted)
+                // Only new rows need a key; existing rows keep theirs and deleted rows cannot be written to.
+                if (dr.RowState != DataRowState.Added)
                 {
                     continue;
                 }
 
-                // Every row that is not deleted is given a newly fetched key here, whatever its
-                // row state.
+                // Every added row is given a newly fetched key here.
                 mykey = Functions.GetPr_key("DM_QUESTION_RECRUITMENT", this.GARRERIAMain);
                 seqformat = this.GARRERIAMain.SystemVars["Seqformat"].ToString();
                 // The number is formatted with the system "Seqformat" pattern. For example, 42
@@ -167,7 +166,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
 
             foreach (DataRow dr in this.DataTable.Rows)
             {
-                if (dr.RowState == DataRowState.Deleted)
+                if (dr.RowState != DataRowState.Added)
                 {
                     continue;
                 }
