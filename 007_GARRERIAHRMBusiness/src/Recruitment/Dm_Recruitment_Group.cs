@@ -94,9 +94,8 @@ namespace GARRERIA.HRMBusiness.Recruitment
 
                     #region Set Information
 
-                    // Only newly added rows have their update fields refreshed here. Rows that
-                    // were modified keep the values they already hold.
-                    if (dr.RowState == DataRowState.Added)
+                    // Newly added and modified rows have their update fields refreshed here.
+                    if (dr.RowState == DataRowState.Added || dr.RowState == DataRowState.Modified)
                     {
 
                         dr["USER_UPD"] = re;
