@@ -10,7 +10,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
 	public class Dm_Recruitment_Round_Position: ObjectBase
 	{
         /// <summary>
-        /// Both bounds default to today, so by default a load returns positions dated up to today.
+        /// Both bounds default to today, so by default a load returns positions dated today.
         /// </summary>
         public DateTime Day_Start = DateTime.Today;
         public DateTime Day_End = DateTime.Today;
@@ -61,21 +61,26 @@ namespace GARRERIA.HRMBusiness.Recruitment
 
         public override void LoadData()
         {
-            // Only positions dated on or before Day_End are read, sorted by Code; Day_Start never
-            // reaches the query.
-            string sql = @"SELECT * FROM Dm_Recruitment_Round_Position WHERE TDate <= @TDate ORDER BY Code";
+            // Only positions dated on or before Day_End, and on or after Day_Start when both bounds
+            // are set, are read, sorted by Code.
+            string sql = @"SELECT * FROM Dm_Recruitment_Round_Position WHERE TDate <= @TDate <@command> ORDER BY Code";
             if (this.Day_Start != new DateTime(1899, 12, 30))
             {
                 if (this.Day_End != new DateTime(1899, 12, 30))
                 {
                     // Replace changes the text only where it finds "<@command>", so the query
                     // stays as written unless that marker is in it.
-                    sql = sql.Replace("<@command>", " AND TDate >= @TDate");
+                    sql = sql.Replace("<@command>", " AND TDate >= @TDate_Start");
                 }
             }
+            sql = sql.Replace("<@command>", "");
             DbCommand cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
-            // The single @TDate parameter takes Day_End.
+            // The @TDate parameter takes Day_End and @TDate_Start takes Day_Start.
             this.GARRERIAMain.DbMain.AddInParameter(cmd, "TDate", DbType.DateTime, this.Day_End);
+            if (sql.Contains("@TDate_Start"))
+            {
+                this.GARRERIAMain.DbMain.AddInParameter(cmd, "TDate_Start", DbType.DateTime, this.Day_Start);
+            }
             this.GARRERIAMain.DbMain.LoadDataSet(cmd, this.DataSet, this.TableName);
             this.DataTable = this.DataSet.Tables[this.TableName];
         }
