@@ -77,7 +77,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
             {
                 DbCommand Command = null;
                 string SqlString = string.Empty;
-                SqlString = "SELECT * FROM  Hr_RegisterWebsite";
+                SqlString = "SELECT * FROM  Hr_RegisterWebsite WHERE %s";
                 // A blank condition is replaced by an always-true clause so a condition string is
                 // never empty.
                 if(Condittion.Trim().Length ==0)
