@@ -157,9 +157,11 @@ namespace GARRERIA.HRMBusiness.Recruitment
                 }
                 else if (_Employee_ID.Length > 0)
                 {
-                    strQuery = string.Format(GARRERIAConstant.T1211443, GARRERIAMain.GetSqlSelectAllFieldInTable(GARRERIAConstant.T36984));
+                    strQuery = string.Format(GARRERIAConstant.T1211443, GARRERIAMain.GetSqlSelectAllFieldInTable(GARRERIAConstant.T36984),
+                        GARRERIAConstant.T1211755, GARRERIAMain.GetSqlSelectAllFieldInTable(GARRERIAConstant.T500906));
                     dbcommand = GARRERIAMain.DbMain.GetSqlStringCommand(strQuery);
                     GARRERIAMain.DbMain.AddInParameter(dbcommand, GARRERIAConstant.T36984, DbType.String, _Employee_ID);
+                    GARRERIAMain.DbMain.AddInParameter(dbcommand, GARRERIAConstant.T500906, DbType.String, _Candidates_ID);
                 }
                 else
                 {
