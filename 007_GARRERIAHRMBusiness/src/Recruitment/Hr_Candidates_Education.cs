@@ -163,7 +163,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
                 SqlStringCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
 
                 // With no candidate id the query filters on the entry id instead of the candidate
-                // id. The bound parameter is still named after Candidates_id and carries
+                // id. The bound parameter is named after the filtered column and carries
                 // _candidates_id.
                 if (_candidates_id.EqualsWithIgnoreCase(string.Empty))
                 {
@@ -186,7 +186,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
                 // The command is built again here because the one built above predates the WHERE
                 // clause; only this command carries the final filter text.
                 SqlStringCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
-                GARRERIAMain.DbMain.AddInParameter(SqlStringCommand, Hr_Candidates_Education_Columns.Candidates_id, DbType.String, _candidates_id);
+                GARRERIAMain.DbMain.AddInParameter(SqlStringCommand, _candidates_id.EqualsWithIgnoreCase(string.Empty) ? Hr_Candidates_Education_Columns.Candidates_Education_id : Hr_Candidates_Education_Columns.Candidates_id, DbType.String, _candidates_id);
 
                 GARRERIAMain.DbMain.LoadDataSet(SqlStringCommand, DataSet, TableName);
                 DataTable = DataSet.Tables[TableName];
@@ -229,7 +229,15 @@ namespace GARRERIA.HRMBusiness.Recruitment
             // Numbering depends on the candidate id, so the candidate id is assigned on the line
             // above first. Entry numbers restart at 1 for each candidate and are unique only
             // together with Candidates_id.
-            row[Hr_Candidates_Education_Columns.Candidates_Education_id] = GetOrderFunction(GARRERIAMain, _candidates_id);
+            int nextId = GetOrderFunction(GARRERIAMain, _candidates_id);
+            foreach (DataRow other in row.Table.Rows)
+            {
+                if (other == row || other.RowState == DataRowState.Deleted) continue;
+                if (other[Hr_Candidates_Education_Columns.Candidates_id].ToString() != _candidates_id) continue;
+                if (other[Hr_Candidates_Education_Columns.Candidates_Education_id] == DBNull.Value) continue;
+                nextId = Math.Max(nextId, Convert.ToInt32(other[Hr_Candidates_Education_Columns.Candidates_Education_id]) + 1);
+            }
+            row[Hr_Candidates_Education_Columns.Candidates_Education_id] = nextId;
 
             // Commits the default values so the new row leaves here with its candidate and entry
             // number already in place.
