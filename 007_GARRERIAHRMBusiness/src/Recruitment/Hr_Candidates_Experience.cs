@@ -217,10 +217,10 @@ namespace GARRERIA.HRMBusiness.Recruitment
                 // of the lookup. A null id is not guarded here and would throw on Equals.
                 if (!this.mcandidates_id.Equals(string.Empty))
                 {
-                    // The procedure name is sent through GetSqlStringCommand, so it goes out as
-                    // command text with one parameter named by Resource.CANDIDATES_ID.
+                    // The procedure name is sent through GetStoredProcCommand, so it runs as a
+                    // stored procedure with one parameter named by Resource.CANDIDATES_ID.
                     sqlCommand = "prc_Hr_Candidates_Experience_selectby_candidates_id";
-                    dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
+                    dbCommand = GARRERIAMain.DbMain.GetStoredProcCommand(sqlCommand);
                     GARRERIAMain.DbMain.AddInParameter(dbCommand, Resource.CANDIDATES_ID, DbType.String, this.mcandidates_id);
                 }
                 else
