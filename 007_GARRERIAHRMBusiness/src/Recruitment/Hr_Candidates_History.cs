@@ -107,7 +107,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
             // ordered by CANDIDATES_ID.
             if (pCandidates_ID.Length > 0)
             {
-                if (pCandidates_ID.Equals(Guid.Empty.ToString()))
+                if (!pCandidates_ID.Equals(Guid.Empty.ToString()))
                 {
                     // The id goes in as a Guid parameter rather than being written into the SQL
                     // text.
