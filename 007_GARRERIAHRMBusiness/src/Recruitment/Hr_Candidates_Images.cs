@@ -100,6 +100,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
                 {
                     stringCommand = "SELECT * FROM HR_CANDIDATES_IMAGES WHERE ROWID=@CANDIDATES_ID";
                     selectCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(stringCommand);
+                    this.GARRERIAMain.DbMain.AddInParameter(selectCommand, "CANDIDATES_ID", DbType.String, this._Candidates_ID);
                     
                     // Existing rows are cleared before reloading so that rows from an earlier load
                     // do not pile up in the same table of the shared DataSet.
