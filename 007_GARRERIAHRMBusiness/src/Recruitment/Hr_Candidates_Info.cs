@@ -669,7 +669,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
                         }
                     }
                     // COMMITTRANS
-                    if (tran != null)
+                    if (tran != null || GARRERIAMain.DbMain.WorkingMode != DbMode.ONPREMISE)
                     {
                         if (GARRERIAMain.DbMain.WorkingMode == DbMode.ONPREMISE)
                             tran.Commit();
@@ -718,8 +718,8 @@ namespace GARRERIA.HRMBusiness.Recruitment
         /// </summary>
         public bool Check_IDENTITY_NO_Of_Candidates(string candidates_id, string pIDENTITY_NO, out DataRow dr)
         {
-            // When rows are already loaded, only those in-memory rows are searched, and the
-            // database is not queried.
+            // When rows are already loaded, those in-memory rows are searched first, then the
+            // database rows of candidates that are not loaded.
             if (DataTable.Rows.Count > 0)
             {
                 foreach (DataRow val in DataTable.Rows)
@@ -743,6 +743,19 @@ namespace GARRERIA.HRMBusiness.Recruitment
                                 }
                             }
                         }
+                    }
+                }
+
+                DbCommand cmdAll = GARRERIAMain.DbMain.GetSqlStringCommand(SQLCollection.HRMBusiness.DMGetAllCandidatesInfo);
+                DataTable dtAll = GARRERIAMain.DbMain.LoadDataTable(cmdAll, Tables.HR_CANDIDATES_INFO);
+                foreach (DataRow row in dtAll.Rows)
+                {
+                    string rowId = row[Fields.CANDIDATES_ID].ToString().Trim();
+                    if (rowId != candidates_id && !IsLoadedCandidate(rowId)
+                        && row[Fields.IDENTITY_NO].ToString().Trim().ToUpper() == pIDENTITY_NO)
+                    {
+                        dr = row;
+                        return true;
                     }
                 }
 
@@ -780,6 +793,17 @@ namespace GARRERIA.HRMBusiness.Recruitment
             }
 
             dr = null;
+            return false;
+        }
+
+        private bool IsLoadedCandidate(string candidates_id)
+        {
+            foreach (DataRow val in DataTable.Rows)
+            {
+                DataRowVersion version = val.RowState == DataRowState.Deleted ? DataRowVersion.Original : DataRowVersion.Current;
+                if (val[Fields.CANDIDATES_ID, version].ToString().Trim() == candidates_id)
+                    return true;
+            }
             return false;
         }
 
