@@ -19,6 +19,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
       bool bNewRow = false;
 
       DbTransaction trans = null;
+      DbConnection conn = null;
       mCandidatesId = string.Empty;
       decimal prekey = 1;
       // Every generated code starts with the company id. keyName selects which stored counter is
@@ -342,7 +343,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
             
             #region [Tao ma danh sach ho so]
 
-            using (var conn = GARRERIAMain.DbMain.CreateConnection())
+            conn = conn ?? GARRERIAMain.DbMain.CreateConnection();
             {
               if (rowSub[FNames.Hr_CandidatesId].ToString().Trim().ToUpper() == LibFTSRECRUITPREFIX)
               {
@@ -414,6 +415,8 @@ namespace GARRERIA.HRMBusiness.Recruitment
           }
         }
       }
+
+      conn?.Dispose();
 
       // The base save runs in every case, whether or not a code was generated.
       base.UpdateData();
