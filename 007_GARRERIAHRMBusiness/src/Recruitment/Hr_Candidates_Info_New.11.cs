@@ -159,9 +159,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
                             }
                             r["CandidatesId"] = c96c44b3bf9682fbf17f9cfcf5b2b879e;
                             this.CandidatesId = c96c44b3bf9682fbf17f9cfcf5b2b879e;
-                            // Leaves the row loop after the first generated code. Later rows are
-                            // not touched in this pass, and EndEdit is not reached for this row.
-                            break;
+                            // Later rows are handled in the same pass, each with its own code.
                         }
                         r.EndEdit();
                     }
@@ -189,7 +187,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
                 {
                     if (_arr[0].Length > 3)
                     {
-                        _cpID = GARRERIA.Base.Utilities.Functions.GetProvincesId(GARRERIAMain,"[TenTinh] = "+_arr[0].Trim());
+                        _cpID = GARRERIA.Base.Utilities.Functions.GetProvincesId(GARRERIAMain,"[TenTinh] = '"+_arr[0].Trim().Replace("'", "''")+"'");
                         row[pColumn + "ProvincesId"] = _cpID;
                     }
                     if (_arr[1].Length > 3)
@@ -199,7 +197,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
                             // The district lookup needs the province id found in this same call,
                             // and the commune lookup needs the district id. If an earlier part is
                             // short or gives no id, the later ones are skipped.
-                            _dID = GARRERIA.Base.Utilities.Functions.GetDistrictId(GARRERIAMain, "[TenTinh] = "+_arr[1].Trim(),_cpID);
+                            _dID = GARRERIA.Base.Utilities.Functions.GetDistrictId(GARRERIAMain, "[TenTinh] = '"+_arr[1].Trim().Replace("'", "''")+"'",_cpID);
                             row[pColumn + "DistricId"] = _dID;
                         }
                     }
@@ -207,7 +205,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
                     {
                         if (_dID != string.Empty)
                         {
-                            _comID = GARRERIA.Base.Utilities.Functions.GetCommunesId(GARRERIAMain, "[TenTinh] = "+_arr[2].Trim(), _dID);
+                            _comID = GARRERIA.Base.Utilities.Functions.GetCommunesId(GARRERIAMain, "[TenTinh] = '"+_arr[2].Trim().Replace("'", "''")+"'", _dID);
                             row[pColumn + "CommuneId"] = _comID;
                         }
                     }
@@ -221,14 +219,14 @@ namespace GARRERIA.HRMBusiness.Recruitment
                 {
                     if (_arr[0].Length > 3)
                     {
-                        _cpID = GARRERIA.Base.Utilities.Functions.GetProvincesId(GARRERIAMain, "[TenTinh] = "+_arr[0].Trim());
+                        _cpID = GARRERIA.Base.Utilities.Functions.GetProvincesId(GARRERIAMain, "[TenTinh] = '"+_arr[0].Trim().Replace("'", "''")+"'");
                         row[pColumn + "ProvincesId"] = _cpID;
                     }
                     if (_arr[1].Length > 3)
                     {
                         if (_cpID != string.Empty)
                         {
-                            _dID = GARRERIA.Base.Utilities.Functions.GetDistrictId(GARRERIAMain, "[TenTinh] = "+_arr[1].Trim(), _cpID);
+                            _dID = GARRERIA.Base.Utilities.Functions.GetDistrictId(GARRERIAMain, "[TenTinh] = '"+_arr[1].Trim().Replace("'", "''")+"'", _cpID);
                             row[pColumn + "DistricId"] = _dID;
                         }
                     }
@@ -236,7 +234,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
                     {
                         if (_dID != string.Empty)
                         {
-                            _comID = GARRERIA.Base.Utilities.Functions.GetCommunesId(GARRERIAMain, "[TenTinh] = "+_arr[2].Trim(), _dID);
+                            _comID = GARRERIA.Base.Utilities.Functions.GetCommunesId(GARRERIAMain, "[TenTinh] = '"+_arr[2].Trim().Replace("'", "''")+"'", _dID);
                             row[pColumn + "CommuneId"] = _comID;
                         }
                     }
