@@ -59,11 +59,12 @@ namespace GARRERIA.HRMBusiness.Recruitment
 							catch (GARRERIAException ex)
 							{
 								// On a failing table the transaction is rolled back here and the
-								// error text names the table and column; the outer catch then
-								// tries Rollback on the same transaction again.
+								// error text names the table and column; tran is then cleared so
+								// the outer catch does not roll it back again.
 								if (tran != null)
 								{
 									tran.Rollback();
+									tran = null;
 								}
 								error = " At Table: " + saveObject.TableName + ", with error: " + ex.ExceptionID + ", Column : " + ex.FieldName;
 								throw ex;
@@ -71,9 +72,9 @@ namespace GARRERIA.HRMBusiness.Recruitment
 							}
 						}
 
-						// Because tran is null in online mode, this block never runs online, and
-						// CommitTransactionOnline is not reached from here.
-						if (tran != null)
+						// tran is null in online mode, so the working mode is also checked to
+						// reach CommitTransactionOnline from here.
+						if (tran != null || this.GARRERIAMain.DbMain.WorkingMode != WorkingMode.OFFLINE)
 						{
 							if (this.GARRERIAMain.DbMain.WorkingMode == WorkingMode.OFFLINE)
 							{
