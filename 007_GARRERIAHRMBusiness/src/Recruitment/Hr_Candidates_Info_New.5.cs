@@ -186,7 +186,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
             }
             else
             {
-                if (GARRERIA.Global.Strings.CompareString(this.CandidatesId, string.Empty))
+                if (!GARRERIA.Global.Strings.CompareString(this.CandidatesId, string.Empty))
                 {
                     if (this.DataTable != null) this.DataTable.Clear();
 
