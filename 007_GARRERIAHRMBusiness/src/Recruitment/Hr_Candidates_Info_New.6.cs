@@ -150,7 +150,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
                 // Both parameters are always added, even when their filter text was not appended.
                 // An empty value then simply stays unused by the command.
                 GARRERIAMain.DbMain.AddInParameter(Cmd_Sel, Rec_Candidates.Candidates_Status, DbType.String, Candidates_Status);
-                GARRERIAMain.DbMain.AddInParameter(Cmd_Sel, Rec_Candidates_Position.Job_Id, DbType.String, Rec_Job_Id);
+                GARRERIAMain.DbMain.AddInParameter(Cmd_Sel, "Rec_Job_Id", DbType.String, Rec_Job_Id);
 
 
                 // Rows go into the DataSet table named TableName, and the DataTable reference is
