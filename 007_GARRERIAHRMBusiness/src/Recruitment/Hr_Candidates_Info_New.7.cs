@@ -16,7 +16,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
         /// </summary>
         public void LoadDataByOrgWithApproval()
         {
-            if (StringHelper.IsGuid(CandidatesId))
+            if (!StringHelper.IsGuid(CandidatesId))
             {
                 if (DataTable != null)
                 {
