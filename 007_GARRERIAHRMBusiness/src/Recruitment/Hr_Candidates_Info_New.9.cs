@@ -50,6 +50,8 @@ namespace GARRERIA.HRMBusiness.Recruitment
                         pr_key = pr_key + 1;
                         this.c96c44b3bf9682fbf17f9cfcf5b2b879e = prefix + pr_key.ToString(this.cc15dcdd69fe85a691d1532b3646362dd);
                     }
+                    tran.Commit();
+                    tran.Dispose();
                 }
                 else
                 {
