@@ -120,7 +120,8 @@ namespace GARRERIA.HRMBusiness.Recruitment
         public override void LoadEmptyData()
         {
             string sql = @"Select * 
-                          From Hr_Candidates_Info_New_Hist ";
+                          From Hr_Candidates_Info_New_Hist 
+                          Where 1 = 0";
 
             System.Data.Common.DbCommand dbCommand = ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(sql);
             // Clearing before the fill keeps the table from holding rows from an earlier load.
