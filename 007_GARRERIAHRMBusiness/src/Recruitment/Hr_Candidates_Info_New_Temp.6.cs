@@ -183,6 +183,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
                                         iPr_Key = iPr_Key + 1;
                                         c96c44b3bf9682fbf17f9cfcf5b2b879e = sPrefix + iPr_Key.ToString(cc15dcdd69fe85a691d1532b3646362dd);
                                     }
+                                    trans.Commit();
                                 }
                                 else
                                 {
@@ -201,10 +202,10 @@ namespace GARRERIA.HRMBusiness.Recruitment
                                 iRow[Hr_Candidates_Info_Object_Temp.CANDIDATES_ID] = c96c44b3bf9682fbf17f9cfcf5b2b879e;
                                 CandidatesId = c96c44b3bf9682fbf17f9cfcf5b2b879e;
 
-                                // Leaves the foreach as soon as one row has been given an
-                                // automatic code, so later rows in the table are not visited in
+                                // Moves on to the next row as soon as one row has been given an
+                                // automatic code, so later rows in the table are also visited in
                                 // this pass.
-                                break;
+                                continue;
                             }
                         }
                         iRow.EndEdit();
