@@ -137,12 +137,12 @@ namespace GARRERIA.HRMBusiness.Recruitment
         }
         public override void LoadData()
         {
-            string sqlCommand = @"select * from hr_candidates_interview_schedule";
+            string sqlCommand = @"select * from hr_candidates_interview_schedule where 1=1";
             if (this.GARRERIAMain.UserInfo.UserGroupID == "adminisStradors")
             {
                 if (!string.IsNullOrEmpty(this.interview_id))
                 {
-                    sqlCommand += " where 1=1 and interview_id=@interview_id";
+                    sqlCommand += " and interview_id=@interview_id";
                 }
             }
             // An empty candidates_id gives a zero-length array, so the parameter loop below adds
@@ -169,6 +169,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
             DbCommand dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
 
             this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "employee_id", System.Data.DbType.Int64, this.GARRERIAMain.UserInfo.EmployeeId);
+            this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "interview_id", System.Data.DbType.String, this.interview_id);
             this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "candidates_id", System.Data.DbType.String, this.candidates_id);
             // The parameter names and order must match the placeholders built above, index for
             // index.
