@@ -128,6 +128,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
                                     GARRERIA.GARRERIA_Account_Segment_Detail.description grade_desc FROM   GARRERIA.Hr_Candidates_Position_Detail LEFT OUTER JOIN
                                     GARRERIA.GARRERIA_Account_Segment_Value ON GARRERIA.Hr_Candidates_Position_Detail.dept_id = GARRERIA.GARRERIA_Account_Segment_Value.segment_value LEFT OUTER JOIN
                                     GARRERIA.Hr_Position_Title LEFT OUTER JOIN  GARRERIA.GARRERIA_Account_Segment_Detail ON GARRERIA.Hr_Position_Title.grade_id = GARRERIA.GARRERIA_Account_Segment_Detail.segment_detail_value
+                                    ON GARRERIA.Hr_Candidates_Position_Detail.position_id = GARRERIA.Hr_Position_Title.position_id
                                     WHERE  (NOT (GARRERIA.Hr_Candidates_Position_Detail.fr_key IN
                                                                 (SELECT max(fr_key)
                                                                   FROM   GARRERIA.Hr_Candidates_Position_Detail_Employee)))";
