@@ -161,7 +161,7 @@ namespace GARRERIA.HRMBusiness.Recruitment {
 					listRp.Add(r[Dm_Table_Detail.FIELD_NAME].ToString().Trim());
 					// This applies the same temporary-column technique to the single given row
 					// only.
-					DataColumn dtCol = new DataColumn(Dm_Table_Detail.LOOKUPFIELD, Type.GetType(DataType.STRING), r[Dm_Table_Detail.LOOKUPTABLE].ToString().Replace(Table.SCHEMA, string.Empty));
+					DataColumn dtCol = new DataColumn(Dm_Table_Detail.LOOKUPFIELD, Type.GetType(DataType.STRING), r[Dm_Table_Detail.EXPRESSION].ToString().Replace(Table.SCHEMA, string.Empty));
 					hr_detail.DataTable.Columns.Add(dtCol);
 					SetColumnValue(row, r[Dm_Table_Detail.FIELD_NAME].ToString().Trim(), row[Dm_Table_Detail.LOOKUPFIELD]);
 					row.EndEdit();
