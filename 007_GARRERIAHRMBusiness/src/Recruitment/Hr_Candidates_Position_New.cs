@@ -281,7 +281,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
             // ROUND_TIME is the number of times allowed for the row's round, taken from the plan.
             // A NULL or any value below 1 becomes 1, so callers can rely on it being at least 1.
             // Example: ROUND_TIME_TEST = 0 gives 1, and ROUND_TIME_TEST = 3 gives 3.
-            ArgField[72] = "(CASE WHEN " + Const.ColumName.ROUND + " = '" + Rec_Round.TEST_ROUND + "' THEN (CASE WHEN ISNULL(HR_RECRUITMENT_PLANS."
+            ArgField[72] = "(CASE WHEN " + Const.ColumName.ROUND_TYPE + " = '" + Rec_Round.TEST_ROUND + "' THEN (CASE WHEN ISNULL(HR_RECRUITMENT_PLANS."
                             + Const.ColumName.ROUND_TIME_TEST + ", 0) < 1 THEN 1 ELSE HR_RECRUITMENT_PLANS." + Const.ColumName.ROUND_TIME_TEST + " END) "
                             + "ELSE (CASE WHEN ISNULL(HR_RECRUITMENT_PLANS." + Const.ColumName.ROUND_TIME_INTERVIEW + ", 0) < 1 THEN 1 ELSE HR_RECRUITMENT_PLANS."
                             + Const.ColumName.ROUND_TIME_INTERVIEW + " END) END)" + Const.ColumName.ROUND_TIME;
@@ -726,11 +726,11 @@ namespace GARRERIA.HRMBusiness.Recruitment
                 cmdsql = Functions.SQLExecute(cmdsql, Const.SearhWhere.JOB_RECRUITMENT_PLANS);
             }
 
-            // The date-range filter is added only when StartDate and EndDate hold the values
-            // checked here. Any other pair of dates leaves the query without this filter.
-            if (Functions.StringCompare(StartDate, new DateTime(1754, 1, 1)))
+            // The date-range filter is added only when neither StartDate nor EndDate holds the
+            // default value checked here. Otherwise the query is left without this filter.
+            if (!Functions.StringCompare(StartDate, new DateTime(1754, 1, 1)))
             {
-                if (Functions.StringCompare(EndDate, new DateTime(9998, 12, 31)))
+                if (!Functions.StringCompare(EndDate, new DateTime(9998, 12, 31)))
                 {
                     string[] agrw = new string[5];
                     agrw[0] = cmdsql;
@@ -1089,10 +1089,10 @@ namespace GARRERIA.HRMBusiness.Recruitment
         {
             if (DataTable.Rows.Count > 0)
             {
-                // This finds the row by its primary key in the candidate-info table, so that table
+                // This finds the row by its primary key in the recruitment-position table, so that table
                 // must have a key set. When no row is found, RECRUITMENT_PLANS_ID is left as it
                 // was.
-                DataRow rowSelect = DataSet.Tables[Const.TableName.HR_CANDIDATES_INFO].Rows.Find(row[ColumnName.RECRUITMENT_POSITION_ID]);
+                DataRow rowSelect = DataSet.Tables[Const.TableName.HR_RECRUITMENT_POSITION].Rows.Find(row[ColumnName.RECRUITMENT_POSITION_ID]);
                 if (rowSelect != null)
                 {
                     row[ColumnName.RECRUITMENT_PLANS_ID] = rowSelect[ColumnName.RECRUITMENT_PLANS_ID].ToString();
@@ -1204,7 +1204,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
             string sqlGroup = string.Empty;
             sqlGroup = Functions.SQLExecute(Const.SearhWhere.RECEIVE_MAIL_GROUP, ftsmain.PopulateString(Const.ColumName.EMPLOYEE_ID));
             DbCommand sqlCmdGroup = ftsmain.DbMain.GetSqlStringCommand(sqlGroup);
-            ftsmain.DbMain.AddInParameter(sqlCmdGroup, Const.ColumName.EMPLOYEE_ID, DbType.Guid, ListEmail);
+            ftsmain.DbMain.AddInParameter(sqlCmdGroup, Const.ColumName.EMPLOYEE_ID, DbType.Guid, UserId);
             DataTable creatDtGroup = ftsmain.DbMain.LoadDataTable(sqlCmdGroup, Const.TableName.GET_TABLE);
             foreach (DataRow rowGroup in creatDtGroup.Rows)
             {
