@@ -84,15 +84,15 @@ namespace GARRERIA.HRMBusiness.Recruitment
                                     FROM 
                                         HRCandidatesFile f 
                                     WHERE 
-                                        f.Candidates_List = @IdValue
+                                        f.Candidates_List = " + GARRERIAMain.BuildParameterName(IdField) + @"
                                         OR f.candidates_list = ISNULL((
                                             select top 1 Candidates_List 
                                             from HRCandidatesPos 
-                                            where pos_list = @IdValue), '')
+                                            where pos_list = " + GARRERIAMain.BuildParameterName(IdField) + @"), '')
                                         OR f.candidates_list = ISNULL((
                                             select top 1 Candidates_List 
                                             from HRCandidatesFile 
-                                            where Pos_List = @IdValue), '')";
+                                            where Pos_List = " + GARRERIAMain.BuildParameterName(IdField) + @"), '')";
                 }
             }
             // This plain query runs off the web, and also on the web when the app setting is
