@@ -164,8 +164,8 @@ namespace GARRERIA.HRMBusiness.PR
 
             // In DirectDb mode changes are saved by deleting every modified or deleted row by ID
             // and then bulk inserting all added and modified rows, so a modified row is replaced
-            // rather than updated in place. The delete and the bulk copy run on separate
-            // connections with no shared transaction.
+            // rather than updated in place. The delete and the bulk copy run in one
+            // transaction.
             if (GARRERIAMain.DbMain.WorkingMode == GARRERIAWorkingMode.DirectDb)
             {
                 //update in bulkcopy to DB (that mean data write from client to DB directly using table insert in DbServer only)
@@ -197,11 +197,10 @@ namespace GARRERIA.HRMBusiness.PR
                 // The ID list starts with a comma, so the first character is dropped; for IDs 5
                 // and 7 the list ",'5','7'" becomes "'5','7'". When there are no deleted or
                 // modified rows, no DELETE is sent.
+                string sSql = string.Empty;
                 if (AuditLog != string.Empty)
                 {
-                    string sSql = "DELETE FROM Pr_Employee_Salary_Year WHERE ID IN (" + AuditLog.Substring(1, AuditLog.Length - 1) + ")";
-                    dbCmd = GARRERIAMain.DbMain.GetSqlStringCommand(sSql);
-                    int iRetVal = GARRERIAMain.DbMain.ExecuteNonQuery(dbCmd);
+                    sSql = "DELETE FROM Pr_Employee_Salary_Year WHERE ID IN (" + AuditLog.Substring(1, AuditLog.Length - 1) + ")";
                 }
 
                 foreach (DataRow dataRow in DataTable.Rows)
@@ -222,18 +221,25 @@ namespace GARRERIA.HRMBusiness.PR
                 }
 
                 // Insert a DataTable batch --------------------------------
-                using (SqlBulkCopy objSQlBulkCopy = new SqlBulkCopy(GARRERIAMain.DbMain.CreateConnection().ConnectionString))
+                using (SqlConnection sqlConn = new SqlConnection(GARRERIAMain.DbMain.CreateConnection().ConnectionString))
                 {
-                    objSQlBulkCopy.DestinationTableName = TableName;
-                    try
+                    sqlConn.Open();
+                    using (SqlTransaction sqlTran = sqlConn.BeginTransaction())
+                    using (SqlBulkCopy objSQlBulkCopy = new SqlBulkCopy(sqlConn, SqlBulkCopyOptions.Default, sqlTran))
                     {
-                        objSQlBulkCopy.WriteToServer(dtCacheInsert);
-                        // AcceptChanges runs only after WriteToServer succeeds, so on failure the
-                        // pending row states stay and a later save sees them again, even though
-                        // the DELETE may already have run.
-                        DataSet.AcceptChanges();
+                        objSQlBulkCopy.DestinationTableName = TableName;
+                        try
+                        {
+                            if (sSql != string.Empty)
+                                new SqlCommand(sSql, sqlConn, sqlTran).ExecuteNonQuery();
+                            objSQlBulkCopy.WriteToServer(dtCacheInsert);
+                            sqlTran.Commit();
+                            // AcceptChanges runs only after the commit, so on failure the DELETE
+                            // is rolled back and the pending row states stay for a later save.
+                            DataSet.AcceptChanges();
+                        }
+                        catch (Exception ex) { throw ex; }
                     }
-                    catch (Exception ex) { throw ex; }
                 }
             }
             else
