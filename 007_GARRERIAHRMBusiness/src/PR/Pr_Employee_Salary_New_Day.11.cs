@@ -44,7 +44,7 @@ namespace GARRERIA.HRMBusiness.PR
                         sqlCmd.Parameters.Add(new SqlParameter("@List_EmployeeID", listEmployee) { SqlDbType = SqlDbType.NVarChar });
                         sqlCmd.Parameters.Add(new SqlParameter("@DayWork", dayWork) { SqlDbType = SqlDbType.DateTime });
                         sqlCmd.Parameters.Add(new SqlParameter("@TimeKeepingType", timeKeepingType) { SqlDbType = SqlDbType.NVarChar });
-                        sqlCmd.Parameters.Add(new SqlParameter("@MSG", "") { SqlDbType = SqlDbType.NVarChar });
+                        sqlCmd.Parameters.Add(new SqlParameter("@MSG", "") { SqlDbType = SqlDbType.NVarChar, Size = -1, Direction = ParameterDirection.InputOutput });
 
                         var ad = new SqlDataAdapter(sqlCmd);
                         int countRow = ad.Fill(tbl);
