@@ -169,9 +169,9 @@ namespace GARRERIA.HRMBusiness.PR
                         {
                             ID_Enmp = viewPit[i][ET.Employee_ID].ToString();
                             var flag = true;
-                            // Until this employee has matched, the first non-matching or deleted
-                            // row ends the search and becomes the start point for the next
-                            // employee. After a match, non-matching rows no longer stop the scan.
+                            // Rows before this employee's first match are skipped. After a match,
+                            // the first live non-matching row ends the search and becomes the
+                            // start point for the next employee.
                             for (var j = n; j < DataTable.Rows.Count; j++)
                             {
                                 if (DataTable.Rows[j].RowState != DataRowState.Deleted)
@@ -183,9 +183,10 @@ namespace GARRERIA.HRMBusiness.PR
                                         DataTable.Rows[j][ET.StatusFlag] = SelectRows;
                                         DataTable.Rows[j].EndEdit();
                                         flag = false;
+                                        continue;
                                     }
                                 }
-                                if (flag)
+                                if (!flag && DataTable.Rows[j].RowState != DataRowState.Deleted)
                                 {
                                     n = j;
                                     break;

@@ -41,8 +41,8 @@ namespace GARRERIA.HRMBusiness.PR
                             employee_id = dv[i]["employee_id"].ToString();
                             var is_empty = true;
                             // The scan starts after the previous employee's last matching row, or
-                            // where its scan stopped. Once a row matches, it runs on to the end of
-                            // the table. If the first row checked does not match, it stops, and
+                            // where its scan stopped. Rows before the first match are skipped; the
+                            // first live row after the matches that does not match stops it, and
                             // that row becomes the start for the next employee.
                             for (int j = index; j < DataTable.Rows.Count; j++)
                             {
@@ -59,9 +59,9 @@ namespace GARRERIA.HRMBusiness.PR
                                     }
                                 }
                                     
-                                // No match yet at row j, so the next employee in sorted order
-                                // resumes from here.
-                                if (is_empty)
+                                // Row j follows this employee's matches, so the next employee in
+                                // sorted order resumes from here.
+                                if (!is_empty && DataTable.Rows[j].RowState != DataRowState.Deleted)
                                 {
                                     index = j;
                                     break;

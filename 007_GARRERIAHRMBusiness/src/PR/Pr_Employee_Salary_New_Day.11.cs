@@ -116,10 +116,10 @@ namespace GARRERIA.HRMBusiness.PR
                                 continue;
                             }
                         }
-                        // A live non-matching row reached before any match ends the scan for this
-                        // code and becomes the next start point; rows already matched are skipped
-                        // past.
-                        if (iscontinue)
+                        // Rows before this code's first match are skipped; the first live
+                        // non-matching row after the matches ends the scan and becomes the next
+                        // start point.
+                        if (!iscontinue && this.DataTable.Rows[i].RowState != DataRowState.Deleted)
                         {
                             index = i;
                             break;

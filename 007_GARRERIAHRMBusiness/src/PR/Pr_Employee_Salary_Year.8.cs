@@ -111,9 +111,9 @@ namespace GARRERIA.HRMBusiness.PR
 
                             // This inner loop resumes at index x rather than at zero. It assumes
                             // this.DataTable lists employees in the same employee_id order as the
-                            // sorted view. Rows matching the current employee are updated and
-                            // scanning continues. At the first row that does not match, x records
-                            // that position, so the next employee's search starts there instead of
+                            // sorted view. Rows before the current employee's first match are
+                            // skipped; matching rows are updated. At the first live row after the
+                            // matches that does not match, x records that position, so the next employee's search starts there instead of
                             // rescanning from the top.
                             for (int j = x; j < this.DataTable.Rows.Count; j++)
                             {
@@ -131,7 +131,7 @@ namespace GARRERIA.HRMBusiness.PR
                                     }
                                 }
 
-                                if (tiep)
+                                if (!tiep && this.DataTable.Rows[j].RowState != DataRowState.Deleted)
                                 {
                                     x = j;
                                     break;
