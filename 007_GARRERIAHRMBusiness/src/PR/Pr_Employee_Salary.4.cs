@@ -193,15 +193,14 @@ namespace GARRERIA.HRMBusiness.PR
                     if (excelData.Columns.IndexOf("Day_Start") >= 0)
                     {
                         // The sheet must give dates as dd/MM/yyyy, e.g. "05/03/2024" is 5 March.
-                        // If parsing fails, the out variable becomes DateTime.MinValue, not the
-                        // period default.
-                        System.DateTime.TryParseExact(dr["Day_Start"].ToString(), "dd/MM/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out Day_Start);
+                        // If parsing fails, the period default is kept.
+                        if (!System.DateTime.TryParseExact(dr["Day_Start"].ToString(), "dd/MM/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out Day_Start)) Day_Start = this.Day_Start;
                     }
 
                     if (excelData.Columns.IndexOf("Day_End") >= 0)
                     {
 
-                        System.DateTime.TryParseExact(dr["Day_End"].ToString(), "dd/MM/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out Day_End);
+                        if (!System.DateTime.TryParseExact(dr["Day_End"].ToString(), "dd/MM/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out Day_End)) Day_End = this.Day_End;
                     }
                     if (IsValidExcelData(dr, dm_template_detail))
                     {

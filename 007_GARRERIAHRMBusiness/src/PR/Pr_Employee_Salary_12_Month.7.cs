@@ -74,13 +74,12 @@ namespace GARRERIA.HRMBusiness.PR
                     if (excelData.Columns.IndexOf("EMPLOYEE_ID") < 0) return;
                     if (excelData.Columns.IndexOf("TEMPLATE_ID") >= 0)
                         template_id = dr["TEMPLATE_ID"].ToString();
-                    // When the cell is missing or not in dd/MM/yyyy form, TryParseExact writes
-                    // DateTime.MinValue to the out variable, so a bad date does not keep the
-                    // default set just above.
-                    if (excelData.Columns.IndexOf("REPORT_MONTH") >= 0)
-                        DateTime.TryParseExact(dr["REPORT_MONTH"].ToString(), "dd/MM/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out report_month);
-                    if (excelData.Columns.IndexOf("CHECK_DATE") >= 0)
-                        DateTime.TryParseExact(dr["CHECK_DATE"].ToString(), "dd/MM/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out check_date);
+                    // When the cell is missing or not in dd/MM/yyyy form, the default set just
+                    // above is kept.
+                    if (excelData.Columns.IndexOf("REPORT_MONTH") >= 0 && !DateTime.TryParseExact(dr["REPORT_MONTH"].ToString(), "dd/MM/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out report_month))
+                        report_month = cb8d368a79b7aad7e47559a9683fcd4d0;
+                    if (excelData.Columns.IndexOf("CHECK_DATE") >= 0 && !DateTime.TryParseExact(dr["CHECK_DATE"].ToString(), "dd/MM/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out check_date))
+                        check_date = c8243badc6a5905726e2f04ab7b07a33a;
 
                     if (ValidateRowData(dr, dm_template_detail))
                     {

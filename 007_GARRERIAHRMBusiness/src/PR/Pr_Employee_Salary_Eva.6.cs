@@ -140,9 +140,10 @@ namespace GARRERIA.HRMBusiness.PR
                     if (excelData.Columns.IndexOf("cmp_id") < 0) return;
                     if (excelData.Columns.IndexOf("Ngay_dung") >= 0)
                         cmp_id = row["Ngay_dung"].ToString();
-                    if (excelData.Columns.IndexOf("ADate_change") >= 0)
-                        DateTime.TryParseExact(row["ADate_change"].ToString(), "dd/MM/yyyy",
-                            CultureInfo.InvariantCulture, DateTimeStyles.None, out date_change);
+                    if (excelData.Columns.IndexOf("ADate_change") >= 0 &&
+                        !DateTime.TryParseExact(row["ADate_change"].ToString(), "dd/MM/yyyy",
+                            CultureInfo.InvariantCulture, DateTimeStyles.None, out date_change))
+                        date_change = cb8d368a79b7aad7e47559a9683fcd4d0;
                     if (excelData.Columns.IndexOf("ADate_utils") >= 0 &&
                         !DateTime.TryParseExact(row["ADate_utils"].ToString(), "dd/MM/yyyy",
                             CultureInfo.InvariantCulture, DateTimeStyles.None, out date_utils))

@@ -213,13 +213,11 @@ namespace GARRERIA.HRMBusiness.PR
                         }
                        
                       
-                        // If the parse fails, the out value becomes DateTime.MinValue rather than
-                        // the default above. That value is then checked against the bounds like
-                        // any other date.
-                        if (excelData.Columns.IndexOf("Tu_ngay") >= 0)
-                            DateTime.TryParseExact(dr["Tu_ngay"].ToString(), "dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out mFormDate);
-                        if (excelData.Columns.IndexOf("Den_ngay") >= 0)
-                            DateTime.TryParseExact(dr["Den_ngay"].ToString(), "dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out mToDate);
+                        // If the parse fails, the default above is kept.
+                        if (excelData.Columns.IndexOf("Tu_ngay") >= 0 && !DateTime.TryParseExact(dr["Tu_ngay"].ToString(), "dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out mFormDate))
+                            mFormDate = cb8d368a79b7aad7e47559a9683fcd4d0;
+                        if (excelData.Columns.IndexOf("Den_ngay") >= 0 && !DateTime.TryParseExact(dr["Den_ngay"].ToString(), "dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out mToDate))
+                            mToDate = c8243badc6a5905726e2f04ab7b07a33a;
 
                         if (IsValidExcelData(dr, dm_template_detail))
                         {

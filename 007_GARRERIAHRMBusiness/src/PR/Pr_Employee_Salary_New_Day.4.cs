@@ -104,17 +104,13 @@ namespace GARRERIA.HRMBusiness.PR
                         }
                         if (excelData.Columns.IndexOf("Day_Start") >= 0)
                         {
-                            // When parsing fails, TryParseExact sets workday to DateTime.MinValue
-                            // rather than leaving the period start in place. A start cell like
-                            // "2024-01-05" therefore fails the range check below and gets a note.
-                            // Only a missing Day_Start column keeps the period default.
-                            DateTime.TryParseExact(row["Day_Start"].ToString(), "dd/MM/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out workday);
+                            // When parsing fails, the period start is kept.
+                            if (!DateTime.TryParseExact(row["Day_Start"].ToString(), "dd/MM/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out workday)) workday = this.Day_Start;
                         }
                         if (excelData.Columns.IndexOf("Day_End") >= 0)
                         {
-                            // A failed parse sets endday to DateTime.MinValue as well. The period
-                            // default is kept only when the Day_End column is absent.
-                            DateTime.TryParseExact(row["Day_End"].ToString(), "dd/MM/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out endday);
+                            // A failed parse keeps the period end as well.
+                            if (!DateTime.TryParseExact(row["Day_End"].ToString(), "dd/MM/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out endday)) endday = this.Day_End;
                         }
                         // This repeats the check made above, so the result is the same for this
                         // row.
