@@ -109,7 +109,7 @@ namespace GARRERIA.HRMBusiness.PR
                                     continue;
                                 }
                             }
-                            if (mTimThay)
+                            if (mTimThay && DataTable.Rows[i].RowState != DataRowState.Deleted)
                             {
                                 mFrom = i;
                                 break;

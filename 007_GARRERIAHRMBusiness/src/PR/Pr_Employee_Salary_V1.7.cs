@@ -337,10 +337,10 @@ namespace GARRERIA.HRMBusiness.PR
                                     }
                                 }
 
-                                // Reached only on the first row after a run of matches, because
-                                // the continue in the match branch skips this check; nRowStart
-                                // then points at that row.
-                                if (bOk) { nRowStart = j; break; }
+                                // Reached only on the first live row after a run of matches,
+                                // because the continue in the match branch skips this check;
+                                // nRowStart then points at that row.
+                                if (bOk && (int)(DataTable.Rows[j].RowState) != (int)((DataRowState.Deleted))) { nRowStart = j; break; }
                             }
 
                         }

@@ -184,7 +184,7 @@ namespace GARRERIA.IIBusiness.PR
                                 }
                                 // The next search starts at t, the first row after the run. Rows
                                 // before it are not looked at again.
-                                if (k)
+                                if (k && this.DataTable.Rows[t].RowState != DataRowState.Deleted)
                                 {
                                     i = t;
                                     break;
