@@ -425,7 +425,7 @@ namespace GARRERIA.HRMBusiness.PR
                                                 // Int32 values are narrowed to Int16 for comparison,
                                                 // so a value outside ±32767 throws an
                                                 // OverflowException.
-                                                changed = Convert.ToInt16(salaryRow[column.ColumnName]) != Convert.ToInt16(sourceRow[column.ColumnName]);
+                                                changed = salaryRow[column.ColumnName] == DBNull.Value || Convert.ToInt16(salaryRow[column.ColumnName]) != Convert.ToInt16(sourceRow[column.ColumnName]);
                                             }
                                             else if (typeName == "String")
                                             {
@@ -433,7 +433,7 @@ namespace GARRERIA.HRMBusiness.PR
                                             }
                                             else if ((typeName == "Decimal") || (typeName == "Double"))
                                             {
-                                                changed = Convert.ToDecimal(salaryRow[column.ColumnName]) != Convert.ToDecimal(sourceRow[column.ColumnName]);
+                                                changed = salaryRow[column.ColumnName] == DBNull.Value || Convert.ToDecimal(salaryRow[column.ColumnName]) != Convert.ToDecimal(sourceRow[column.ColumnName]);
                                             }
                                             else if (typeName == "DateTime")
                                             {

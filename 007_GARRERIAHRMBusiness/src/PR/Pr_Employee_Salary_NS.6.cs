@@ -235,7 +235,7 @@ namespace GARRERIA.HRMBusiness.PR
                                                                     // Int16.
                                                                     if ((dc.DataType.Name == Pr_Employee_Salary.Pr_Employee_Salary_Column.Salary_Number_Day.ToString()) || (dc.DataType.Name == GARRERIAStaticDataTypes.Int_t))
                                                                     {
-                                                                        changed = Convert.ToInt16(dr[dc.ColumnName]) != Convert.ToInt16(dr_s[dc.ColumnName]);
+                                                                        changed = dr[dc.ColumnName] == System.DBNull.Value || Convert.ToInt16(dr[dc.ColumnName]) != Convert.ToInt16(dr_s[dc.ColumnName]);
                                                                     }
                                                                     else
                                                                         if (dc.DataType.Name == GARRERIAStaticDataTypes.String_t)
@@ -248,7 +248,7 @@ namespace GARRERIA.HRMBusiness.PR
                                                                     {
                                                                         // Decimal-type columns are compared as decimals, so
                                                                         // 1.0 and 1.00 count as equal.
-                                                                        changed = Convert.ToDecimal(dr[dc.ColumnName]) != Convert.ToDecimal(dr_s[dc.ColumnName]);
+                                                                        changed = dr[dc.ColumnName] == System.DBNull.Value || Convert.ToDecimal(dr[dc.ColumnName]) != Convert.ToDecimal(dr_s[dc.ColumnName]);
 
                                                                     }
                                                                     else

@@ -480,7 +480,7 @@ namespace GARRERIA.IIBusiness.PR
                                         // as different and are always copied.
                                         if (column4.DataType.Name == "Boolean" || column4.DataType.Name == "Int16")
                                             {
-                                            isDifferent = Convert.ToInt16(row8[column4.ColumnName]) != Convert.ToInt16(row9[column4.ColumnName]);
+                                            isDifferent = row8[column4.ColumnName] == DBNull.Value || Convert.ToInt16(row8[column4.ColumnName]) != Convert.ToInt16(row9[column4.ColumnName]);
                                             }
                                         else if (column4.DataType.Name == "String")
                                             {
@@ -488,7 +488,7 @@ namespace GARRERIA.IIBusiness.PR
                                             }
                                         else if (column4.DataType.Name == "Byte" || column4.DataType.Name == "Decimal")
                                             {
-                                            isDifferent = Convert.ToDecimal(row8[column4.ColumnName]) != Convert.ToDecimal(row9[column4.ColumnName]);
+                                            isDifferent = row8[column4.ColumnName] == DBNull.Value || Convert.ToDecimal(row8[column4.ColumnName]) != Convert.ToDecimal(row9[column4.ColumnName]);
                                             }
                                         else if (column4.DataType.Name == "DateTime"
                                             && (row8[column4.ColumnName] != null
