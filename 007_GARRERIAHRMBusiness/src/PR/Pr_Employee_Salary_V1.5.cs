@@ -118,10 +118,12 @@ namespace GARRERIA.HRMBusiness.PR
                         }
                         if (excelData.Columns.IndexOf("DAY_END") >= 0)
                         {
-                            // On a parse failure, day_end becomes DateTime.MinValue. That passes
-                            // the upper-bound check, so only the start date decides whether such a
-                            // row is imported.
-                            DateTime.TryParseExact(dataRow["DAY_END"].ToString(), Consts.FORMAT_YMD, CultureInfo.InvariantCulture, DateTimeStyles.None, out day_end);
+                            // On a parse failure, day_end is set to DateTime.MaxValue. That fails
+                            // the upper-bound check, so such a row is flagged and not imported.
+                            if (!DateTime.TryParseExact(dataRow["DAY_END"].ToString(), Consts.FORMAT_YMD, CultureInfo.InvariantCulture, DateTimeStyles.None, out day_end))
+                            {
+                                day_end = DateTime.MaxValue;
+                            }
                         }
                         if (this.IsDataValid(dataRow, dm_template_detail))
                         {
