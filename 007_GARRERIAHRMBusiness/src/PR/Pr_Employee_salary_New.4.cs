@@ -43,7 +43,8 @@ namespace GARRERIA.HRMBusiness.PR
                                 DataRow drFind = dtView.Rows.Find(new object[] { dr["employee_code"], dr["salary_start"], dr["salary_end"] });
                                 if (drFind != null)
                                 {
-                                    DataRow dataRow = DataTable.Rows.Find(new object[] { drFind["employee_code"], drFind["salary_start"], drFind["salary_end"] });
+                                    DataRowView[] found = dv.FindRows(new object[] { drFind["employee_code"], drFind["salary_start"], drFind["salary_end"] });
+                                    DataRow dataRow = found.Length > 0 ? found[0].Row : null;
                                     if (dataRow != null)
                                     {
                                         foreach (DataColumn dc in excelData.Columns)
@@ -89,7 +90,7 @@ namespace GARRERIA.HRMBusiness.PR
                                     // current period. For example, with Day_Start 01/03 and
                                     // Day_End 31/03, a row of 05/03 to 20/03 passes, but 25/02 to
                                     // 10/03 is flagged.
-                                    if (start.CompareTo(Day_Start) >= 0 && end.CompareTo(Day_End) <= 0)
+                                    if (start.CompareTo(Day_Start) >= 0 && end.CompareTo(Day_End) <= 0 && end.CompareTo(Day_Start) >= 0)
                                     {
                                         // The lookup passes four values: employee, group code,
                                         // start and end. It therefore assumes DataTable's current
@@ -247,7 +248,7 @@ namespace GARRERIA.HRMBusiness.PR
                             {
                                 // Rows whose id is already present stay in the sheet and are not
                                 // added.
-                                if (DataTable.Rows.Find(dr[IdField]) == null)
+                                if (DataTable.Rows.Find(IdFieldType == IdType.Code ? (object)dr[IdField].ToString().ToUpper().Trim() : dr[IdField]) == null)
                                 {
                                     DataRow newRow = AddNew();
                                     foreach (DataColumn dc in excelData.Columns)
