@@ -353,7 +353,7 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
                 {
                     if (excelData.Columns.IndexOf(this.IdField) >= 0)
                     {
-                        if (base.DataTable.Rows.Find(dataRow12[this.IdField]) == null)
+                        if (base.DataTable.Rows.Find(this.IdFieldType == DbType.String ? (object)dataRow12[this.IdField].ToString().ToUpper().Trim() : dataRow12[this.IdField]) == null)
                         {
                             DataRow dataRow13 = this.AddNew();
                             foreach (DataColumn dataColumn3 in excelData.Columns)

@@ -514,7 +514,7 @@ namespace GARRERIA.HRMBusiness.HR
                             // is not already loaded; duplicates are skipped and left in excelData.
                             if (excelData.Columns.IndexOf(IdField) >= 0)
                             {
-                                if (DataTable.Rows.Find(rowExcel[IdField]) == null)
+                                if (DataTable.Rows.Find(this.IdFieldType == DbType.String ? (object)rowExcel[IdField].ToString().ToUpper().Trim() : rowExcel[IdField]) == null)
                                 {
                                     DataRow importRow = AddNew();
 

@@ -197,7 +197,7 @@ namespace GARRERIA.HRMBusiness.HR
 				{
 					if (dataTable.Columns.IndexOf(base.IdField) >= 0)
 					{
-						if (base.DataTable.Rows.Find(dataRow5[base.IdField]) == null)
+						if (base.DataTable.Rows.Find(this.IdFieldType == System.Data.DbType.AnsiString ? (object)dataRow5[base.IdField].ToString().ToUpper().Trim() : dataRow5[base.IdField]) == null)
 						{
 							System.Data.DataRow dataRow6 = this.AddNew();
 							foreach (object obj5 in dataTable.Columns)

@@ -339,7 +339,7 @@ namespace GARRERIA.HRMBusiness.HR
                     {
                         // Source rows whose ID already exists in the table are skipped and stay in
                         // excelData.
-                        if (DataTable.Rows.Find(dr[IdField]) == null)
+                        if (DataTable.Rows.Find(IdFieldType == FieldInfoType.STRING_UPPER ? (object)dr[IdField].ToString().ToUpper().Trim() : dr[IdField]) == null)
                         {
                             try
                             {

@@ -134,7 +134,7 @@ namespace GARRERIA.HRMBusiness.PR
                         // added.
                         if (excelData.Columns.IndexOf(this.IdField) >= 0)
                         {
-                            if (this.DataTable.Rows.Find(row[this.IdField]) == null)
+                            if (this.DataTable.Rows.Find(this.IdFieldType == IdFieldDataType.CHAR ? (object)row[this.IdField].ToString().ToUpper().Trim() : row[this.IdField]) == null)
                             {
                                 DataRow dataRow = this.AddNew();
 
@@ -160,8 +160,7 @@ namespace GARRERIA.HRMBusiness.PR
                                 }
 
                                 // CHAR ids are upper-cased and trimmed after copying, so " ab1 "
-                                // is stored as "AB1". The duplicate check above compared the raw
-                                // sheet value, so it is case-sensitive.
+                                // is stored as "AB1", as in the duplicate check above.
                                 if (this.IdFieldType == IdFieldDataType.CHAR)
                                 {
                                     dataRow[this.IdField] = dataRow[this.IdField].ToString().ToUpper().Trim();

@@ -634,7 +634,7 @@ namespace GARRERIA.HRMBusiness.PR
                         // master
                         if (excelData.Columns.IndexOf(IdField) >= 0)
                         {
-                            if (DataTable.Rows.Find(r[IdField]) == null)
+                            if (DataTable.Rows.Find(IdFieldType == DbType.String ? (object)r[IdField].ToString().ToUpper().Trim() : r[IdField]) == null)
                             {
                                 DataRow drv = AddNew();
                                 foreach (DataColumn col in excelData.Columns)

@@ -625,7 +625,7 @@ namespace GARRERIA.HRMBusiness.PR
                         // row is added.
                         if (excelData.Columns.IndexOf(base.IdField) >= 0)
                         {
-                            if (base.DataTable.Rows.Find(rowFrom[IdField]) == null)
+                            if (base.DataTable.Rows.Find(IdFieldType == System.Data.DbType.String ? (object)rowFrom[IdField].ToString().ToUpper().Trim() : rowFrom[IdField]) == null)
                             {
                                 System.Data.DataRow rowTo = AddNew();
                                 foreach (System.Data.DataColumn colFrom in excelData.Columns)

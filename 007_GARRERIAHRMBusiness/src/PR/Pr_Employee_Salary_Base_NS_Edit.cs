@@ -713,7 +713,7 @@ namespace GARRERIA.HRMBusiness.PR
                         // are skipped. Without that column, every valid row is appended.
                         if (excelData.Columns.IndexOf(base.IdField) >= 0)
                         {
-                            if (DataTable.Rows.Find(r[base.IdField]) == null)
+                            if (DataTable.Rows.Find((int)base.IdFieldType == CommonConstant.INT_TWO ? (object)r[base.IdField].ToString().ToUpper().Trim() : r[base.IdField]) == null)
                             {
                                 DataRow newRow = AddNew();
                                 foreach (DataColumn c in excelData.Columns)

@@ -344,7 +344,7 @@ namespace GARRERIA.HRMBusiness.PR
                             if (excelData.Columns.IndexOf(IdField) >= 0)
                             {
                                 //Nếu tồn tại ID trong Excel nhưng ID không tồn tại trong DataTable thì AddNew và đi gán cột
-                                DataRow findDR = this.DataTable.Rows.Find(excelRow[IdField]);
+                                DataRow findDR = this.DataTable.Rows.Find((SearchDataColumnType)IdFieldType == SearchDataColumnType.String ? (object)excelRow[IdField].ToString().ToUpper().Trim() : excelRow[IdField]);
                                 // A sheet row whose Id already exists is neither changed nor
                                 // removed, so it stays in the sheet.
                                 if (findDR == null)

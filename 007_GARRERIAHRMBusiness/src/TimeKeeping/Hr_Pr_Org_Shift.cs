@@ -270,7 +270,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     if (excelData.Columns.IndexOf(this.IdField) >= 0)
                     {
                         // A row whose id is already in the table is skipped and left in excelData.
-                        if (this.DataTable.Rows.Find(excelRow[this.IdField]) == null)
+                        if (this.DataTable.Rows.Find(this.IdFieldType == DbType.AnsiString ? (object)excelRow[this.IdField].ToString().ToUpper().Trim() : excelRow[this.IdField]) == null)
                         {
                             DataRow newRow = this.AddNew();
                             foreach (DataColumn col in excelData.Columns)
@@ -280,8 +280,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                     newRow[col.ColumnName] = excelRow[col.ColumnName];
                                 }
                             }
-                            // String ids are upper-cased and trimmed, so ids differing only in
-                            // case or spacing collide with existing keys.
+                            // String ids are upper-cased and trimmed, as in the lookup above.
                             if (this.IdFieldType == DbType.AnsiString)
                             {
                                 newRow[this.IdField] = newRow[this.IdField].ToString().ToUpper().Trim();
