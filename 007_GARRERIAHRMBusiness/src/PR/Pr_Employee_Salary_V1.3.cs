@@ -205,10 +205,10 @@ namespace GARRERIA.HRMBusiness.PR
                                         {
                                             decimal sunday_day_timekeeping = 0;
                                             // Counts non-Sunday days from dayStart through Day_End
-                                            // inclusive, using day-of-month numbers. Example:
+                                            // inclusive. Example:
                                             // dayStart on the 20th and Day_End on the 30th gives
                                             // 11 days, minus any Sundays among them.
-                                            for (int i = 0; i <= Day_End.Day - dayStart.Day; i++)
+                                            for (int i = 0; i <= (Day_End.Date - dayStart.Date).Days; i++)
                                             {
                                                 if (dayStart.AddDays(i).DayOfWeek != DayOfWeek.Sunday)
                                                 {
