@@ -215,11 +215,11 @@ namespace GARRERIA.HRMBusiness.PR
                                     if (To_date.CompareTo(To_Date) <= 0)
                                     {
                                         decimal ngay_ccu = 0;
-                                        // The loop counts non-Sunday days among the first
-                                        // (To_date.Day - 1) days from the period start. Example:
+                                        // The loop counts non-Sunday days from the period start
+                                        // up to the day before To_date. Example:
                                         // if Toden is day 10 of the month, nine days are checked
                                         // from From_Date, and Sundays are skipped.
-                                        for (int i = 0; i < To_date.Day - 1; i++)
+                                        for (int i = 0; i < (To_date.Date - From_Date.Date).Days; i++)
                                         {
                                             if (From_Date.AddDays(i).DayOfWeek != DayOfWeek.Sunday)
                                             {
@@ -250,9 +250,8 @@ namespace GARRERIA.HRMBusiness.PR
                                             // day-of-month of To_Date, inclusive, and skips
                                             // Sundays. Example: Tungay on day 25 and To_Date on
                                             // day 30 gives six days checked, with any Sunday
-                                            // excluded. Only the day-of-month numbers are
-                                            // compared, so the months are not taken into account.
-                                            for (int i = 0; i <= To_Date.Day - From_date.Day; i++)
+                                            // excluded.
+                                            for (int i = 0; i <= (To_Date.Date - From_date.Date).Days; i++)
                                             {
                                                 if (From_date.AddDays(i).DayOfWeek != DayOfWeek.Sunday)
                                                 {

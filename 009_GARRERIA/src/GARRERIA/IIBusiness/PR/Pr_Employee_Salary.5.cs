@@ -606,13 +606,11 @@ namespace GARRERIA.IIBusiness.PR
                         row12[GARRERIA_Names.Luong_thoai_viec_tru_con] = 0;
 
                     // Counts the non-Sunday days from startDate up to the day before joining. For
-                    // example, joining on the 10th counts days 1 to 9 less any Sundays. The loop
-                    // uses joinDate.Day, so it assumes startDate is the first day of joinDate's
-                    // month.
+                    // example, joining on the 10th counts days 1 to 9 less any Sundays.
                     if (joinDate.CompareTo(startDate) > 0 && joinDate.CompareTo(endDate) <= 0)
                         {
                         int num9 = 0;
-                        for (int i = 0; i < (joinDate.Day - 1); i++)
+                        for (int i = 0; i < (joinDate.Date - startDate.Date).Days; i++)
                             {
 
                             if (startDate.AddDays(i).DayOfWeek != DayOfWeek.Sunday)
@@ -634,9 +632,8 @@ namespace GARRERIA.IIBusiness.PR
 
                         // Counts the non-Sunday days from the termination date through endDate,
                         // inclusive. For example, leaving on the 25th with an endDate of the 31st
-                        // checks 7 days, less any Sundays. Day numbers are subtracted, so both
-                        // dates must be in the same month.
-                        for (int i = 0; i <= (endDate.Day - terminatedDate.Day); i++)
+                        // checks 7 days, less any Sundays.
+                        for (int i = 0; i <= (endDate.Date - terminatedDate.Date).Days; i++)
                             {
 
                             if (terminatedDate.AddDays(i).DayOfWeek != DayOfWeek.Sunday)
