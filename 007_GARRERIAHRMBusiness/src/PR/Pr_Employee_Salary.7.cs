@@ -263,7 +263,7 @@ namespace GARRERIA.HRMBusiness.PR
                                                         // The number of days comes from the employee's
                                                         // timesheet record for this leave type. If there is
                                                         // no record, the column is set to 0.
-                                                        _dr[_drTmp["Short_Name"].ToString()] = Convert.ToDecimal(_rowTmp[PrEm_CaNgay].ToString());
+                                                        _dr[_drTmp["Short_Name"].ToString()] = _rowTmp.IsNull(PrEm_CaNgay) ? 0 : Convert.ToDecimal(_rowTmp[PrEm_CaNgay].ToString());
                                                     }
                                                     else
                                                     {

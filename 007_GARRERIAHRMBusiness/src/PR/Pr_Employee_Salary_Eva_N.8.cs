@@ -148,7 +148,7 @@ namespace GARRERIA.HRMBusiness.PR
                                             // those string forms.
                                             _DataRow = this.DataSet.Tables[CONST_TABLE_HR_TIMESHEET_LIST_DETAIL].Rows.Find(new object[] { dr[CONST_COLUMN_PR_TYPE_ON_ID].ToString(), _DataRow_Day[CONST_COLUMN_HR_LEAVE_REASON_ID].ToString() });
                                             if (_DataRow != null)
-                                                dr[_DataRow_Day[CONST_COLUMN_LEAVE_REASON_CODE].ToString()] = Convert.ToDecimal(_DataRow[CONST_COLUMN_HR_SUM].ToString());
+                                                dr[_DataRow_Day[CONST_COLUMN_LEAVE_REASON_CODE].ToString()] = _DataRow.IsNull(CONST_COLUMN_HR_SUM) ? 0 : Convert.ToDecimal(_DataRow[CONST_COLUMN_HR_SUM].ToString());
                                             else
                                                 dr[_DataRow_Day[CONST_COLUMN_LEAVE_REASON_CODE].ToString()] = 0;
                                         }

@@ -173,10 +173,8 @@ namespace GARRERIA.HRMBusiness.PR
                                                                                                                                 row2["hr_time_type"].ToString() });
                                                 if (src_row != null)
                                                 {
-                                                    // Going through ToString and Convert.ToDecimal makes
-                                                    // a DBNull in timework_ols_use throw rather than
-                                                    // yield zero.
-                                                    row[row2["hr_time_type_name"].ToString()] = Convert.ToDecimal(src_row["timework_ols_use"].ToString());
+                                                    // A DBNull in timework_ols_use is written as 0.
+                                                    row[row2["hr_time_type_name"].ToString()] = src_row.IsNull("timework_ols_use") ? 0 : Convert.ToDecimal(src_row["timework_ols_use"].ToString());
                                                 }
                                                 else
                                                 {

@@ -273,7 +273,7 @@ namespace GARRERIA.HRMBusiness.PR
                             if (rowInfRule != null)
                             {
                                 rowSalaryEmp[columnName] =
-                                    Convert.ToDecimal(rowInfRule[TIMEKEEPER_COLUMN_NAMES.TKC_NUM_OF_DAY].ToString());
+                                    rowInfRule.IsNull(TIMEKEEPER_COLUMN_NAMES.TKC_NUM_OF_DAY) ? 0 : Convert.ToDecimal(rowInfRule[TIMEKEEPER_COLUMN_NAMES.TKC_NUM_OF_DAY].ToString());
                             }
                             else
                             {
