@@ -243,7 +243,11 @@ namespace GARRERIA.HRMBusiness.PR
                         }
                         if (excelData.Columns.IndexOf("pit_exchange_unit") != -1)
                         {
-                            DateTime.TryParseExact(dr["pit_exchange_unit"].ToString(), "dd/MM/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out dPit_exchange_unit);
+                            if (!DateTime.TryParseExact(dr["pit_exchange_unit"].ToString(), "dd/MM/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out dPit_exchange_unit))
+                            {
+                                dr["ImportStatus"] = "pit_exchange_unit is not correct!";
+                                continue;
+                            }
                         }
 
                         if (IsValidExcelData(dr, dm_template_detail))
