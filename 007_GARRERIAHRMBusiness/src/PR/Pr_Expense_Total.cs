@@ -376,9 +376,9 @@ namespace GARRERIA.HRMBusiness.PR
                 // Otherwise this line throws before anything changes.
                 DataView dv = new DataView(mPr_Employee_Salary_Eva_Config.DataTable);
                 // Salary rows are chosen from the config by an SA_ code with a non-empty money id,
-                // or by one of the three salary total codes. The backslash makes the underscore
-                // literal in the LIKE pattern.
-                dv.RowFilter = "(CODE like 'SA\\_%' AND GARRERIA_ID_MONEY <> '') or (CODE='TOTAL_SALARY_FACTORY' OR CODE='TOTAL_SALARY_OFFICE' OR CODE='TOTAL_SALARY_FARM')";
+                // or by one of the three salary total codes. The underscore is literal in a
+                // DataView filter.
+                dv.RowFilter = "(CODE like 'SA_%' AND GARRERIA_ID_MONEY <> '') or (CODE='TOTAL_SALARY_FACTORY' OR CODE='TOTAL_SALARY_OFFICE' OR CODE='TOTAL_SALARY_FARM')";
 
                 if (dv.Count > 0)
                 {
