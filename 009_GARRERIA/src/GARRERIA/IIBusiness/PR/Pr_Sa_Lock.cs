@@ -553,8 +553,7 @@ namespace GARRERIA.IIBusiness.PR
         }
 
         /// <summary>
-        /// Returns false when the query fails or gives no value. Callers cannot tell an error apart
-        /// from an unlocked period.
+        /// Returns false when the query gives no value; a failing query throws.
         /// </summary>
         public static bool Check_LockData(GARRERIAMain garreriaMain, DateTime start_date, string lock_type)
         {
@@ -582,7 +581,7 @@ namespace GARRERIA.IIBusiness.PR
             }
             catch
             {
-                return false;
+                throw;
             }
         }
 
