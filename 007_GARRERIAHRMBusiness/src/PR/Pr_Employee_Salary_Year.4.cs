@@ -173,11 +173,9 @@ namespace GARRERIA.HRMBusiness.PR
                 string sqlExecute = "Select * from Pr_Employee_Salary_Year";
                 DbCommand dbCmd = GARRERIAMain.DbMain.GetSqlStringCommand(sqlExecute);
                 // The destination schema comes from loading the whole table; only its columns are
-                // used and its loaded rows are not written back by the bulk copy, so rows already
-                // loaded do not go back to the server.
+                // used, so the loaded rows are cleared and do not go back to the server.
                 DataTable dtCacheInsert = GARRERIAMain.DbMain.LoadDataTable(dbCmd, TableName);
-                // The primary key on the loaded table makes Rows.Add throw if an added or modified
-                // row has an ID that is already in the loaded copy.
+                dtCacheInsert.Clear();
                 dtCacheInsert.PrimaryKey = new DataColumn[] { dtCacheInsert.Columns[IdField] }; //Add Key_ID
 
                 // Deleted rows must be read through DataRowVersion.Original, because reading a
