@@ -542,7 +542,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
         public override void LoadData()
         {
             string sSql = "PR_ITEM_OUTPUT_DM_LIST_KT";
-            DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sSql);
+            DbCommand dbCommand = GARRERIAMain.DbMain.GetStoredProcCommand(sSql);
             // DayStart and DayEnd both default to today, so without setting them only today's rows
             // are loaded.
             this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "DateFrom", DbType.DateTime, this.DayStart);
