@@ -30,7 +30,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             // Passing true skips the load so the caller can set FromDate and ToDate and call
             // LoadData itself.
             if (!isempty)
-                this.LoadData();
+                this.LoadEmptyData();
             LoadFields();
         }
 
