@@ -49,6 +49,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
             : base(ftsmain, "CANDIDATES_RECRUITMENT")
         {
             _mId = candidates_id;
+            base.Condittion = "CANDIDATES_ID = '" + (_mId ?? string.Empty).Replace("'", "''") + "'";
             this.LoadFields();
             this.LoadData();
         }
@@ -89,7 +90,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
         }
         public override void LoadOtherDm()
         {
-            if (base.DataSet.Tables.IndexOf("TAB_CANDIDATES") < 0)
+            if (base.DataSet.Tables.IndexOf(base.GARRERIAMain.TablePr_Hr_Organization.TableName) < 0)
             {
                 base.DataSet.Tables.Add(base.GARRERIAMain.TablePr_Hr_Organization.Copy());
             }
