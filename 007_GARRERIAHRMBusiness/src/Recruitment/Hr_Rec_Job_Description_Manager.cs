@@ -103,6 +103,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
             {
                 mHr_Rec_Job_Description.SetTranId(TranId);
                 mHr_Rec_Job_Description.LoadDefaultValue(TranId);
+                mHr_Rec_Job_Description_Detail.LoadDefaultValue(TranId);
                 RegisterDefaultValues();
                 LoadConfigValue();
             }
@@ -200,7 +201,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
                     // Deleted rows are skipped because reading a field of a deleted row throws.
                     if (hhh.RowState != DataRowState.Deleted)
                     {
-                        SetObjectValue(hhh, r["COL_CODE"].ToString().Trim(), hhh[r["COL_CODE"].ToString().Trim()]);
+                        SetObjectValue(hhh, r["COL_CODE"].ToString().Trim(), hhh[tmp]);
                         hhh.EndEdit();
                     }
                 }
@@ -234,7 +235,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
                     list.Add(r["COL_CODE"].ToString().Trim());
                     DataColumn tmp = new DataColumn("#" + "_" + r["COL_CODE"].ToString().Trim(), Type.GetType("System.Object"), r["COL_NAME"].ToString().Replace(" ", string.Empty));
                     mHr_Rec_Job_Description_Detail.DataTable.Columns.Add(tmp);
-                    SetObjectValue(row, r["COL_CODE"].ToString().Trim(), row[r["COL_CODE"].ToString().Trim()]);
+                    SetObjectValue(row, r["COL_CODE"].ToString().Trim(), row[tmp]);
                     row.EndEdit();
                     mHr_Rec_Job_Description_Detail.DataTable.Columns.Remove(tmp);
                 }
