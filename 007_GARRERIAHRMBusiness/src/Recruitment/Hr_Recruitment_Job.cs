@@ -217,9 +217,9 @@ namespace GARRERIA.HRMBusiness.Recruitment
         {
             if (string.IsNullOrEmpty(partner_id))
             {
-                partner_id = GetSqlByReference();
+                partner_id = "1=1";
             }
-            return StringManager.Instance.FormatText("TRAN_ID = @TRAN_ID", partner_id, "");
+            return partner_id;
         }
         private string GetWhereClauseApproveEm(string where = "STEP_1")
         {
@@ -255,13 +255,13 @@ namespace GARRERIA.HRMBusiness.Recruitment
             }
             else if (!string.IsNullOrEmpty(Rec_Job_Id))
             {
-                return "	AND REJECT.REC_JOB_ID IN (SELECT STRING_VALUE FROM GET_STRING_TABLE(@REC_JOB_ID,';')) ";
+                return "	AND HR_RECRUITMENT_JOB.REC_JOB_ID IN (SELECT STRING_VALUE FROM GET_STRING_TABLE(@REC_JOB_ID,';')) ";
             }
             return string.Empty;
         }
         public override void LoadData()
         {
-            string sql = StringManager.Instance.FormatText(GetSqlByReference(), TableName,GetWhereClause());
+            string sql = string.Format(GetSqlByReference(), GetWhereClause(), "", "", "", "", "", "", "");
             // The TRAN_ID filter is appended only when Rec_Job_Id is non-empty. The REC_JOB_ID
             // parameter is still always added, unused or not.
             if(!StringManager.Instance.EqualsWithNoCase(Rec_Job_Id,string.Empty))
@@ -283,7 +283,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
         public override void LoadEmptyData()
         {
             string sql_from = StringManager.Instance.Concat(GetSqlByReference(), " ", GetWhereClause(" AND 1=2"));
-            string sql = StringManager.Instance.FormatText(sql_from, TableName,GetWhereClause());
+            string sql = string.Format(sql_from, GetWhereClause(), "", "", "", "", "", "", "");
             DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             // Clearing first keeps rows from an earlier load from staying in the shared DataSet
             // table when LoadDataSet fills it again.
@@ -314,18 +314,18 @@ namespace GARRERIA.HRMBusiness.Recruitment
             
 
             System.Data.Common.DbCommand cmd;
-            string sql = StringManager.Instance.Concat(GetSqlByReference(), " ", GetWhereClause(" AND 1=2"));
+            string sql = GetSqlByReference();
             string sqlCom = sql;
             string[] value = new string[8];
-            value[0] = sqlCom;
+            value[0] = "1=1";
             value[1] = GetWhereClause(partner_id: " ");
-            value[2] = "    AND HR_RECRUITMENT_JOB.TRAN_TYPE IN ";
+            value[2] = " ";
             value[3] = GetWhereClauseForCreate();
-            value[4] = "   AND HR_RECRUITMENT_JOB.STATUS IN ";
-            value[5] = Job_Tran_Status.REJECT;
-            value[6] = "   AND HR_RECRUITMENT_JOB.STEP IN ";
-            value[7] = GetWhereClauseApproveEm("STEP_1");
-            sqlCom = StringManager.Instance.Concat(value);
+            value[4] = " ";
+            value[5] = " ";
+            value[6] = " ";
+            value[7] = " ";
+            sqlCom = string.Format(sql, value);
 
             // All the filters below apply only when neither ListPrKey nor Rec_Job_Id is set. A
             // keyed load returns the base query with no status, date or order clauses.
@@ -348,9 +348,8 @@ namespace GARRERIA.HRMBusiness.Recruitment
                     {
                         if (!string.IsNullOrEmpty(employee_id))
                         {
-                            // This clause names REQUEST_SETEMPLOYEE, a table that the FROM clause
-                            // in GetSqlByReference does not join.
-                            sqlCom += "  AND REQUEST_SETEMPLOYEE.EMPLOYEE_ID = @EMPLOYEE_ID ";
+                            // This clause filters on the request owner in HR_RECRUITMENT_JOB.
+                            sqlCom += "  AND HR_RECRUITMENT_JOB.EMPLOYEE_ID = @EMPLOYEE_ID ";
                         }
                         // The manage list leaves out withdrawn, rejected and draft requests, so
                         // only requests in progress remain.
@@ -358,13 +357,13 @@ namespace GARRERIA.HRMBusiness.Recruitment
                         {
                             string[] value9 = new string[8];
                             value9[0] = sqlCom;
-                            value9[1] = "    AND HR_RECRUITMENT_JOB.STATUS NOT IN ";
+                            value9[1] = "    AND HR_RECRUITMENT_JOB.STATUS NOT IN ('";
                             value9[2] = Job_Tran_Status.WITHDRAW;
-                            value9[3] = "    AND HR_RECRUITMENT_JOB.STATUS <> ";
+                            value9[3] = "')    AND HR_RECRUITMENT_JOB.STATUS <> '";
                             value9[4] = Job_Tran_Status.REJECT;
-                            value9[5] = "    AND HR_RECRUITMENT_JOB.STATUS <> ";
+                            value9[5] = "'    AND HR_RECRUITMENT_JOB.STATUS <> '";
                             value9[6] = Job_Tran_Status.DRAFT;
-                            value9[7] = "   ";
+                            value9[7] = "'   ";
                             sqlCom = StringManager.Instance.Concat(value9);
                         }
                         if (!string.IsNullOrEmpty(Status))
@@ -399,11 +398,11 @@ namespace GARRERIA.HRMBusiness.Recruitment
                         {
                             string[] value12 = new string[8];
                             value12[0] = sqlCom;
-                            value12[1] = "    AND ISNULL(HR_RECRUITMENT_JOB.STATUS,'') IN ";
+                            value12[1] = "    AND ISNULL(HR_RECRUITMENT_JOB.STATUS,'') IN ('";
                             value12[2] = Job_Tran_Status.NEW;
-                            value12[3] = "      , ";
+                            value12[3] = "'      , ";
                             value12[4] = GARRERIAMain.BuildParameterName("Step_Employee_Id");
-                            value12[5] = " ";
+                            value12[5] = ") ";
                             value12[6] = "   ";
                             value12[7] = "   ";
                             sqlCom = StringManager.Instance.Concat(value12);
