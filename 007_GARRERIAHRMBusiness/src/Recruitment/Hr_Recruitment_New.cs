@@ -199,10 +199,12 @@ namespace GARRERIA.HRMBusiness.Recruitment
             // The serial is strDate followed by yyyyMMdd and a trailing underscore. The counter is
             // appended after that.
             string strSerial = strDate + dt.ToString("yyyyMMdd") + "_";
-            string strSql = @"SELECT max([hostname])
-                            FROM tbl_Hr_Recruitment_New";
+            string strSql = @"SELECT max(CASE WHEN ISNUMERIC(SUBSTRING([id], @start, LEN([id]))) = 1 THEN CAST(SUBSTRING([id], @start, LEN([id])) AS int) END)
+                            FROM tbl_Hr_Recruitment_New
+                            WHERE [id] LIKE @id";
             DbCommand objCMD = GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
             GARRERIAMain.DbMain.AddInParameter(objCMD, "@id", DbType.String, strSerial + "%");
+            GARRERIAMain.DbMain.AddInParameter(objCMD, "@start", DbType.Int32, strSerial.Length + 1);
             object obj = GARRERIAMain.DbMain.ExecuteScalar(objCMD);
             if (obj != null)
             {
@@ -227,9 +229,9 @@ namespace GARRERIA.HRMBusiness.Recruitment
         {
             string strSql = @"SELECT pr_key 
                                 FROM tbl_Hr_Recruitment_New
-                                WHERE HostName = @HostName";
+                                WHERE id = @id";
             DbCommand objCommand = GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
-            GARRERIAMain.DbMain.AddInParameter(objCommand, "@HostName", DbType.String, strid);
+            GARRERIAMain.DbMain.AddInParameter(objCommand, "@id", DbType.String, strid);
             object objResult = GARRERIAMain.DbMain.ExecuteScalar(objCommand);
             // This returns true only when a matching row exists and its pr_key is not blank.
             if (objResult != null)
@@ -277,9 +279,9 @@ namespace GARRERIA.HRMBusiness.Recruitment
                 {
                     if (row.RowState == DataRowState.Modified)
                     {
-                        this.DataTable.Rows[0]["lastupdatedBy"] = GARRERIAMain.UserInfo.UserID;
-                        this.DataTable.Rows[0]["lastupdatedDate"] = dt_now;
-                        this.DataTable.Rows[0]["Last_HostName"] = gt_localnetwork;
+                        row["lastupdatedBy"] = GARRERIAMain.UserInfo.UserID;
+                        row["lastupdatedDate"] = dt_now;
+                        row["Last_HostName"] = gt_localnetwork;
                     }
                     row.EndEdit();
                 }
