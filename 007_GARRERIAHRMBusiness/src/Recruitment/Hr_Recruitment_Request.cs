@@ -224,7 +224,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
             {
                 if (Day_End != new DateTime(1999, 1, 1))
                 {
-                    _sql = _sql + " AND t.created_date_time between @Day_Start and @Day_End";
+                    _sql = _sql + " AND t.created_date_time >= @Day_Start AND t.created_date_time < DATEADD(day, 1, CAST(@Day_End AS date))";
                 }
             }
             DbCommand cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(_sql);
@@ -346,7 +346,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
                 {
                     if (Day_End != new DateTime(1999, 1, 1))
                     {
-                        sql = sql + " AND t.created_date_time between @Day_Start and @Day_End";
+                        sql = sql + " AND t.created_date_time >= @Day_Start AND t.created_date_time < DATEADD(day, 1, CAST(@Day_End AS date))";
                     }
                 }
             }
@@ -479,9 +479,9 @@ namespace GARRERIA.HRMBusiness.Recruitment
                     {
                         case DataRowState.Modified:
                             {
-                                this.DataTable.Rows[0][JobParam.MODIFIED_BY] = ((GARRERIAMainBase)this.GARRERIAMain).UserInfo.UserID;
-                                this.DataTable.Rows[0][JobParam.MODIFIED_DATE_TIME] = currdatetime;
-                                this.DataTable.Rows[0][JobParam.MODIFY_COMPUTER_IP] = NetWorkName;
+                                row1[JobParam.MODIFIED_BY] = ((GARRERIAMainBase)this.GARRERIAMain).UserInfo.UserID;
+                                row1[JobParam.MODIFIED_DATE_TIME] = currdatetime;
+                                row1[JobParam.MODIFY_COMPUTER_IP] = NetWorkName;
                             }
                             break;
                     }
@@ -663,6 +663,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
                         if (transaction!=null)
                         {
                             transaction.Commit();
+                            transaction = conn.BeginTransaction();
                             DataRow[] row_send_mail = job_tran.DataTable.Select(string.Format("recruitment_request_id = '{0}' and status = {1}", row["recruitment_request_id"].ToString(), row["status"]), "created_date_time desc");
                             this.SendMailAsync(this, job_tran, TempHtml_Temp.Rpt_Recruitment_Request_List_Result, "");
                         }
@@ -820,6 +821,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
                         if (transaction != null)
                         {
                             transaction.Commit();
+                            transaction = conn.BeginTransaction();
                             this.SendMailAsync(this, job_tran, TempHtml_Temp.Rpt_Recruitment_Request_List_Result, "");
                         }
                     }
@@ -981,16 +983,16 @@ namespace GARRERIA.HRMBusiness.Recruitment
                     if (transaction != null)
                     {
                         transaction.Rollback();
-                        throw ex;
                     }
+                    throw ex;
                 }
                 catch (Exception ex)
                 {
                     if (transaction != null)
                     {
                         transaction.Rollback();
-                        throw ex;
                     }
+                    throw ex;
                 }
             }
         }
