@@ -302,6 +302,12 @@ namespace GARRERIA.HRMBusiness.Recruitment
                     }
                     // Rows that fail IsValidRow are not ended here and stay in edit mode.
                     aRow.EndEdit();
+                    if (aRow.RowState == DataRowState.Added || aRow.RowState == DataRowState.Modified)
+                    {
+                        aRow["Modi_userid"] = GARRERIAMain.UserInfo.UserID;
+                        aRow["Modi_date"] = dtmDate;
+                        aRow["Local_modi_id"] = localName;
+                    }
                 }
                 aRowIndex += GARRERIAException.ROW_INDEX_INCRE;
             }
