@@ -72,7 +72,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
                 GARRERIAMain.DbMain.AddInParameter(cmd, "pStatusOld", DbType.String, Hr_Candidates_Rec_Status.Waiting_browse);
                 // This reads the rounds already held in DataSet, so LoadData must have run with
                 // the intended range first. Otherwise the wrong round is used, or the call throws.
-                GARRERIAMain.DbMain.AddInParameter(cmd, "pScheduleOrder", DbType.Int32, GetFirstRoundID());
+                GARRERIAMain.DbMain.AddInParameter(cmd, "pScheduleOrder", DbType.String, GetFirstRoundID());
                 GARRERIAMain.DbMain.AddInParameter(cmd, "pStatusNew", DbType.String, Hr_Candidates_Rec_Status.Not_Join_Recruitment);
                 GARRERIAMain.DbMain.AddInParameter(cmd, "pStatusNewJoin", DbType.String, Hr_Candidates_Rec_Status.New_Join_Recruitment);
                 GARRERIAMain.DbMain.AddInParameter(cmd, "pStatusJoining", DbType.String, Hr_Candidates_Rec_Status.Joining_Recruitment);
@@ -105,7 +105,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
                 GARRERIAMain.DbMain.AddInParameter(cmd, "pcanCandidateID", DbType.String, listCandidates);
                 // This depends on the currently loaded rounds, just as GetFirstRoundID does in
                 // CreateDSRecRoundFilter_SP.
-                GARRERIAMain.DbMain.AddInParameter(cmd, "pscheduleOrder", DbType.Int32, GetLastRoundID());
+                GARRERIAMain.DbMain.AddInParameter(cmd, "pscheduleOrder", DbType.String, GetLastRoundID());
                 GARRERIAMain.DbMain.AddInParameter(cmd, "pstatus", DbType.String, Hr_Candidates_Rec_Status.Can_Approved);
                 GARRERIAMain.DbMain.AddInParameter(cmd, "ppositionID", DbType.String, Hr_Default_Values.GetPosition_Default(GARRERIAMain));
                 GARRERIAMain.DbMain.AddInParameter(cmd, "plevelID", DbType.String, Hr_Default_Values.GetLevel_Default(GARRERIAMain));
