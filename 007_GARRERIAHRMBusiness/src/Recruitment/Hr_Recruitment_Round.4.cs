@@ -177,17 +177,15 @@ namespace GARRERIA.HRMBusiness.Recruitment
             
                         DataTable dtDm_Vi_Tri_Cong_Viec = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadTableData(DataSet, "Dm_Vi_Tri_Cong_Viec", Global.ServerDB, "FASTACC");
             
-                        // Unlike the first load, no Actived/Status condition is passed here, so
-                        // after a refresh this table can hold requests that were excluded when the
-                        // screen opened.
-                        DataTable dtHr_Recruitment_Request = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadTableData(DataSet, "Hr_Recruitment_Request", Global.ServerDB, "FASTACC");
+                        // The same Actived/Status condition as the first load is passed here.
+                        string strRecruitment_Request = "Actived = 1 AND Status = 1";
+                        DataTable dtHr_Recruitment_Request = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadTableData(DataSet, "Hr_Recruitment_Request", Global.ServerDB, "FASTACC", strRecruitment_Request);
             
                         DataTable dtHr_Nhom_Kich_Thuoc = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadTableData(DataSet, "Hr_Nhom_Kich_Thuoc", Global.ServerDB, "FASTACC");
             
-                        // Unlike the first load, no IsConnected condition is passed here, so after
-                        // a refresh this table can include CVs that were excluded when the screen
-                        // opened.
-                        DataTable dtHr_Employee_CV = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadTableData(DataSet, "Hr_Employee_CV", Global.ServerDB, "FASTACC");
+                        // The same IsConnected condition as the first load is passed here.
+                        string strEmployee_CV = "IsConnected = 1";
+                        DataTable dtHr_Employee_CV = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadTableData(DataSet, "Hr_Employee_CV", Global.ServerDB, "FASTACC", strEmployee_CV);
             
                         DataTable dtHr_Kich_Thuoc = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadTableData(DataSet, "Hr_Kich_Thuoc", Global.ServerDB, "FASTACC");
             
