@@ -272,7 +272,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
                 GARRERIAMain.DbMain.AddInParameter(cmd, MultiLanguageResource.Str_Round_RestoreRound_JoiningStatusParam, DbType.String, Hr_Candidates_Rec_Status.Joining_Recruitment);
                 GARRERIAMain.DbMain.AddInParameter(cmd, MultiLanguageResource.Str_Round_RestoreRound_IsEmployeeStatusParam, DbType.String, Hr_Candidates_Rec_Status.Is_Employee);
                 GARRERIAMain.DbMain.AddInParameter(cmd, MultiLanguageResource.Str_Round_RestoreRound_FailRecruitmentStatusParam, DbType.String, Hr_Candidates_Rec_Status.Fail_Recruitment);
-                GARRERIAMain.DbMain.AddInParameter(cmd, MultiLanguageResource.Str_Round_RestoreRound_NewJoinStatus, DbType.String, Hr_Candidates_Rec_Status.Not_Join_Recruitment);
+                GARRERIAMain.DbMain.AddInParameter(cmd, MultiLanguageResource.Str_Round_RestoreRound_NewJoinStatus, DbType.String, Hr_Candidates_Rec_Status.New_Join_Recruitment);
                 GARRERIAMain.DbMain.AddOutParameter(cmd, MultiLanguageResource.Str_Round_RestoreRound_OutputParam, DbType.Int32, MultiLanguageResource.Int_Round_RestoreRound_OutputParamSize);
                 int i = GARRERIAMain.DbMain.ExecuteNonQuery(cmd);
                 // The output is read only after execution. A null output value makes ToString
