@@ -125,6 +125,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
             {
                 this.hr_recruitment.SetTranId(this.TranId);
                 this.hr_recruitment.LoadDefaultValue(TranId);
+                this.hr_recruitment_detail.LoadDefaultValue(TranId);
                 RegisterDefaultValues();
 				base.LoadConfigValue();
             }
