@@ -195,6 +195,8 @@ namespace GARRERIA.HRMBusiness.Recruitment
             GARRERIAMain.DbMain.AddInParameter(cmd, "end_date", DbType.DateTime, End_Date);
 
             GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, TableName);
+            DataTable = DataSet.Tables[TableName];
+            LoadOtherDm();
         }
         public override void LoadEmptyData()
         {
@@ -247,7 +249,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
         public override void LoadOtherDm()
         {
             //Load DM_Organization
-            if (DataSet.Tables.IndexOf("dm_organization") < 0) DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy());
+            if (DataSet.Tables.IndexOf(GARRERIAMain.TablePr_Hr_Organization.TableName) < 0) DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy());
 
             //Load DM_Calendar_Event_info_Training
             if (DataSet.Tables.IndexOf("DM_CALENDAR_EVENT") < 0)
