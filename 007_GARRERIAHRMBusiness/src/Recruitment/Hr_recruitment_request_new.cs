@@ -240,23 +240,23 @@ namespace GARRERIA.HRMBusiness.Recruitment
                 DataSet.Tables.Add(step.Dm_Approver);
             }
 
-            if (DataSet.Tables.IndexOf(Hr_Recruitment_Request_New.DM_REC_REQUEST_ORG) < 0)
+            var lstSource = step.listPrOrg.Split(',').Where(s => !string.IsNullOrEmpty(s)).ToList();
+            var lstDes = GARRERIAMain.UserInfo.ListPrOrganizationID.Split(',').Where(s => !string.IsNullOrEmpty(s)).ToList();
+            List<string> lstMatch = new List<string>();
+            foreach (var str in lstSource)
             {
-                var lstSource = step.listPrOrg.Split(',').Where(s => !string.IsNullOrEmpty(s)).ToList();
-                var lstDes = GARRERIAMain.UserInfo.ListPrOrganizationID.Split(',').Where(s => !string.IsNullOrEmpty(s)).ToList();
-                List<string> lstMatch = new List<string>();
-                foreach (var str in lstSource)
+                foreach (var item in lstDes)
                 {
-                    foreach (var item in lstDes)
+                    if (str == item)
                     {
-                        if (str == item)
-                        {
-                            lstMatch.Add(str);
-                        }
+                        lstMatch.Add(str);
                     }
                 }
-                strTopUnderLine = string.Join(",", lstMatch);
+            }
+            strTopUnderLine = string.Join(",", lstMatch);
 
+            if (DataSet.Tables.IndexOf(Hr_Recruitment_Request_New.DM_REC_REQUEST_ORG) < 0)
+            {
                 string strCommand = string.Format(Hr_Divisions.REC_REQUEST_ORG, Functions.PopulateString(strTopUnderLine));
                 DbCommand command = GARRERIAMain.DbMain.GetSqlStringCommand(strCommand);
                 DataTable tbl = GARRERIAMain.DbMain.LoadDataTable(command, Hr_Recruitment_Request_New.DM_REC_REQUEST_ORG);
@@ -487,7 +487,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
 
             if (DataTable != null && DataTable.Columns.IndexOf("OBJECT_TYPE") >= 0)
             {
-                query = query + " and a.rec_request_id='@ReqId'";
+                query = query + " and CHARINDEX(CONVERT(NVARCHAR(36), a.rec_request_id), @ReqId) > 0";
             }
 
             DbCommand com = GARRERIAMain.DbMain.GetSqlStringCommand(query);
