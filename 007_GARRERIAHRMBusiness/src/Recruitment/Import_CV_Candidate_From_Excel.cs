@@ -287,7 +287,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
 																		}
 																		else if (column.DataType == typeof(DateTime))
 																		{
-																			if (GetDateTime(Candidates_education_row[column.ColumnName].ToString(), '#', out dateStart))
+																			if (GetDateTime(Candidates_education_row[column.ColumnName].ToString(), '/', out dateStart))
 																			{
 																				row[column.ColumnName] = dateStart;
 																			}
@@ -415,7 +415,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
 																		}
 																		else if (column.DataType == typeof(DateTime))
 																		{
-																			if (GetDateTime(Candidates_Certification_row[column.ColumnName].ToString(), '#', out dateStart))
+																			if (GetDateTime(Candidates_Certification_row[column.ColumnName].ToString(), '/', out dateStart))
 																			{
 																				row[column.ColumnName] = dateStart;
 																			}
@@ -765,7 +765,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
 		{
 			try
 			{
-				return Decimal.TryParse(psValue.Replace(',', '.'), out lValue);
+				return Decimal.TryParse(psValue.Replace(',', '.'), System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out lValue);
 			}
 			catch (Exception)
 			{
