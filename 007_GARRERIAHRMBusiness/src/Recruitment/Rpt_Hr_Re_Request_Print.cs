@@ -107,14 +107,13 @@ namespace GARRERIA.HRMBusiness.Recruitment
                 dr = rpt_ds.Tables[tablename].Rows[0];
                 pr_key = dr[UnicodeUTF8.co_pk].ToString();
             }
-            // An empty key selects status "0,1" and any other key selects the c_na suffix. The key
-            // must not be null here, or ToString throws when no key was given and no rows came
-            // back.
-            var pr_status = string.IsNullOrEmpty(pr_key.ToString()) ? "0,1" : UnicodeUTF8.c_na;
+            // An empty key selects status "0,1" and any other key selects the c_na suffix. A null
+            // key counts as empty.
+            var pr_status = string.IsNullOrEmpty(Convert.ToString(pr_key)) ? "0,1" : UnicodeUTF8.c_na;
 
             query = String.Concat("SP_HRT_RE_REQUEST_APP", pr_status, String.Empty);
             DbCmd = GARRERIAMain.DbMain.GetSqlStringCommand(query);
-            GARRERIAMain.DbMain.AddInParameter(DbCmd, "PK", DbType.Guid, pr_key.ToString());
+            GARRERIAMain.DbMain.AddInParameter(DbCmd, "PK", DbType.Guid, string.IsNullOrEmpty(Convert.ToString(pr_key)) ? (object)DBNull.Value : pr_key.ToString());
             DataTable tutable = GARRERIAMain.DbMain.LoadDataTable(DbCmd, Constant.TABLE_HRL_RE_REQUEST_APP_ORG);
             // Adds the approval table only once, so a second load reuses the table already in the
             // set.
