@@ -66,10 +66,26 @@ namespace GARRERIA.HRMBusiness.Rendara
             string tmp = getNextPrimaryId();
             if (tmp!= string.Empty)
             {
-                row["strConfigId"] = tmp;
+                row["strConfigId"] = NextUnusedId(row, "strConfigId", tmp, false);
             }
             row.EndEdit();
             return row;
+        }
+        /// <summary>
+        /// Raises the proposed code past the codes that the table's other rows already hold (only
+        /// the unsaved ones when addedOnly is set), so rows added before a save get distinct codes.
+        /// </summary>
+        internal static string NextUnusedId(DataRow row, string column, string tmp, bool addedOnly)
+        {
+            int next = Convert.ToInt32(tmp);
+            foreach (DataRow other in row.Table.Rows)
+            {
+                int used;
+                if (other != row && (addedOnly ? other.RowState == DataRowState.Added : other.RowState != DataRowState.Deleted)
+                    && int.TryParse(Convert.ToString(other[column]), out used) && used >= next)
+                    next = used + 1;
+            }
+            return next.ToString().PadLeft(tmp.Length, '0');
         }
         /// <summary>
         /// lấy mã tiếp theo 
