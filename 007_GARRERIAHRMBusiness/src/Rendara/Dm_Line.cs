@@ -99,7 +99,7 @@ namespace GARRERIA.HRMBusiness.Rendara
             DataRow row = base.AddNew();
             string tmp = getNextPrimaryId();
             if (tmp != string.Empty){
-                row["strLineId"] = tmp;
+                row["strLineId"] = Dm_Configuration.NextUnusedId(row, "strLineId", tmp, false);
             }
             row.EndEdit();
             return row;
