@@ -49,9 +49,21 @@ namespace GARRERIA.HRMBusiness.Rendara
         public override System.Data.DataRow AddNew()
         {
             System.Data.DataRow dr = base.AddNew();
-            // Id is taken from the database, not from rows added in this session, so two AddNew
-            // calls before saving get the same value.
-            dr[@"Id"] = GetNewSequence();
+            // Id is taken from the database and from rows already held in the table, so two AddNew
+            // calls before saving get different values.
+            int newId = GetNewSequence();
+            if (DataTable != null)
+            {
+                foreach (System.Data.DataRow row in DataTable.Rows)
+                {
+                    if (row == dr || row.RowState == System.Data.DataRowState.Deleted || row[@"Id"] == System.DBNull.Value)
+                        continue;
+                    int rowId = System.Convert.ToInt32(row[@"Id"], System.Globalization.CultureInfo.InvariantCulture);
+                    if (rowId >= newId)
+                        newId = rowId + 1;
+                }
+            }
+            dr[@"Id"] = newId;
 
             return dr;
         }
