@@ -157,8 +157,8 @@ namespace GARRERIA.HRMBusiness.Rendara
                 tmp[4] = ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("DenNgay");
                 sql = String.Concat(tmp);
             }
-            // Only the empty string skips this filter.
-            if (Line_Id != String.Empty)
+            // A null or empty Line_Id skips this filter.
+            if (!String.IsNullOrEmpty(Line_Id))
             {
                 sql = sql + " AND Mes_Event_Record.Line_Id = " + ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("Line_Id");
             }
@@ -249,8 +249,8 @@ namespace GARRERIA.HRMBusiness.Rendara
             {
                 if (Start.Date >= Now.AddDays(-1).Date)
                 {
-                    // Both bounds come from the reset Start and End, which share one date. Only
-                    // records lying wholly within that date's midnight boundaries match.
+                    // The bounds are the reset date's midnight and the following midnight. Only
+                    // records lying wholly within that day match.
                     sql = sql + " and  convert(datetime, Start) >= convert(datetime, @TuNgay)\r\n                                \t\t\t\tand  convert(datetime, [End]) <= convert(datetime, @DenNgay)  ";
                 }
                 else
@@ -265,8 +265,8 @@ namespace GARRERIA.HRMBusiness.Rendara
             }
             else
             {
-                // Start is today. @Start is 0001/01/01, so every record of the line with an End
-                // value matches.
+                // Start is today. @Start is today's date, so records of the line ending at or
+                // after today's midnight match.
                 sql = sql + " and  convert(datetime, [End]) >= convert(datetime, @Start)  ";
             }
 
@@ -299,7 +299,7 @@ namespace GARRERIA.HRMBusiness.Rendara
                 if (Start.Date >= Now.AddDays(-1).Date)
                 {
                     ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(cmd, "TuNgay", DbType.String, Start.ToString("yyyy/MM/dd"));
-                    ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(cmd, "DenNgay", DbType.String, End.ToString("yyyy/MM/dd"));
+                    ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(cmd, "DenNgay", DbType.String, End.AddDays(1).ToString("yyyy/MM/dd"));
                 }
                 else
                 {
@@ -309,7 +309,7 @@ namespace GARRERIA.HRMBusiness.Rendara
             }
             else
             {
-                ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(cmd, "Start", DbType.String, new DateTime(1, 1, 1).ToString("yyyy/MM/dd"));
+                ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(cmd, "Start", DbType.String, Start.ToString("yyyy/MM/dd"));
             }
 
             ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(cmd, "Line_Id", DbType.String, Line_Id);
