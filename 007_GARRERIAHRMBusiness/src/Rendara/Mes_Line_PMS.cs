@@ -184,7 +184,7 @@ namespace GARRERIA.HRMBusiness.Rendara
             }
             if (Plan_code != string.Empty)
             {
-                sqlCommand = GARRERIAMain.GetComboFilter(sqlCommand, GARRERIA.HRMBusiness.Properties.Resources.Plan_code, GARRERIA.HRMBusiness.Properties.Resources.HrmMesLinePmslistgId);
+                sqlCommand = GARRERIAMain.GetComboFilter(sqlCommand, GARRERIA.HRMBusiness.Properties.Resources.Plan_code, GARRERIA.HRMBusiness.Properties.Resources.Plan_code);
             }
             // This filter on the id column is always added, whatever else was chosen.
             sqlCommand = GARRERIAMain.GetComboFilter(sqlCommand, GARRERIA.HRMBusiness.Properties.Resources.HrmMesLinePmslistgId, GARRERIA.HRMBusiness.Properties.Resources.HrmMesLinePmslistgId);
