@@ -83,7 +83,14 @@ namespace GARRERIA.HRMBusiness.Rendara
             }
             // The value goes in as a bound parameter, not as text in the query.
             var command = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(qury);
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(command, "work_plan_id", DbType.Int32, work_plan_id);
+            if (!string.IsNullOrEmpty(work_plan_id))
+            {
+                ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(command, "work_plan_id", DbType.Int32, work_plan_id);
+            }
+            if (this.DataSet.Tables.Contains(this.TableName))
+            {
+                this.DataSet.Tables[this.TableName].Clear();
+            }
             ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(command, this.DataSet, this.TableName);
             // The table is taken by TableName from the shared DataSet, so it matches the name
             // LoadDataSet filled.
