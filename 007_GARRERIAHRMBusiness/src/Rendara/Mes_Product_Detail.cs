@@ -201,7 +201,8 @@ namespace GARRERIA.HRMBusiness.Rendara
 
         public override void LoadData()
         {
-            // DateTime.Now is read once, so every comparison in this method sees the same instant.
+            // DateTime.Now is read once, so every comparison in this method sees the same instant,
+            // or the working day it is moved to below.
             // Reading it again could straddle midnight or the cut-over hour and mix two working
             // days.
             DateTime todayDt = DateTime.Now;
@@ -227,6 +228,8 @@ namespace GARRERIA.HRMBusiness.Rendara
                         // parameters.
                         startDate = todayDt.AddDays(-1);
                         endDate = todayDt;
+                        // The later checks compare against the working day, not the calendar day.
+                        todayDt = startDate;
                     }
                     else 
                     {
