@@ -157,7 +157,7 @@ namespace GARRERIA.HRMBusiness.Rendara
 
             if (!string.IsNullOrEmpty(Line_Id))
             {
-                sql += " and Line_Id = @Line_Id ";
+                sql += (sql.Contains(" where ") ? " and" : " where") + " Line_Id = @Line_Id ";
             }
             // Rows are ordered by smt first, then by Line_Id. smt is the extra text column that
             // LoadEmptyData also declares.
@@ -209,12 +209,12 @@ namespace GARRERIA.HRMBusiness.Rendara
 
             if (!string.IsNullOrEmpty(Line_Id))
             {
-                sql += " and Line_Id = @Line_Id ";
+                sql += (sql.Contains(" where ") ? " and" : " where") + " Line_Id = @Line_Id ";
             }
 
             if (!string.IsNullOrEmpty(Product_Code))
             {
-                sql += " and Product_Code = @Product_Code";
+                sql += (sql.Contains(" where ") ? " and" : " where") + " Product_Code = @Product_Code";
             }
             sql += " order by Line_Id";
             var dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
@@ -282,11 +282,11 @@ namespace GARRERIA.HRMBusiness.Rendara
             }
             if (!string.IsNullOrEmpty(Product_Code))
             {
-                sql += " and m.product_code = @Product_Code";
+                sql += (sql.Contains(" where ") ? " and" : " where") + " m.product_code = @Product_Code";
             }
             if (!string.IsNullOrEmpty(Category_Id))
             {
-                sql += " and m.category_id = @Category_Id";
+                sql += (sql.Contains(" where ") ? " and" : " where") + " m.category_id = @Category_Id";
             }
             sql += " order by m.line_id";
             var dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
@@ -325,7 +325,8 @@ namespace GARRERIA.HRMBusiness.Rendara
                     // DLE is 1 / (1 - plan / actual) * 100, rounded. With Plan_Quantity 60 and
                     // Actual_Quantity 45 it is 1 / (1 - 1.3333) * 100 = -300. The inner term
                     // becomes zero when plan equals actual.
-                    row["DLE"] = Math.Round((Decimal.One / (Decimal.One - Convert.ToDecimal(row["Plan_Quantity"]) / Convert.ToDecimal(row["Actual_Quantity"]))) * 100, 0);
+                    if (Convert.ToDecimal(row["Plan_Quantity"]) != Convert.ToDecimal(row["Actual_Quantity"]))
+                        row["DLE"] = Math.Round((Decimal.One / (Decimal.One - Convert.ToDecimal(row["Plan_Quantity"]) / Convert.ToDecimal(row["Actual_Quantity"]))) * 100, 0);
                 }
             }
         }
