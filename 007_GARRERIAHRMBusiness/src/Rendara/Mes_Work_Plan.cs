@@ -85,7 +85,7 @@ namespace GARRERIA.HRMBusiness.Rendara
             // The date range filter is skipped only when Start and End both hold these exact
             // sentinel values. Fields left at their default of 0001-01-01 don't match the
             // sentinels, so the filter is applied.
-            if (Start != new DateTime(1990, 1, 1) && End != new DateTime(9999, 12, 30))
+            if (Start != new DateTime(1990, 1, 1) || End != new DateTime(9999, 12, 30))
             {
                 String[] str = new String[6];
                 str[0] = esql;
@@ -139,7 +139,7 @@ namespace GARRERIA.HRMBusiness.Rendara
             DbCommand objCommand = GARRERIAMain.DbMain.GetSqlStringCommand(esql);
             // Both parameters are bound even when their clause is omitted. An unused parameter has
             // no effect on the result.
-            GARRERIAMain.DbMain.AddInParameter(objCommand, "work_day", DbType.DateTime, Day);
+            GARRERIAMain.DbMain.AddInParameter(objCommand, "work_day", DbType.DateTime, string.IsNullOrEmpty(Day) ? (object)DBNull.Value : Day);
             GARRERIAMain.DbMain.AddInParameter(objCommand, "line_id", DbType.String, Line_Id);
             if (DataTable != null)
             {
@@ -204,7 +204,7 @@ namespace GARRERIA.HRMBusiness.Rendara
         public void LoadDataImport()
         {
             String esql = "SELECT * FROM @TABLENAME WHERE 1=1";
-            if (Start != new DateTime(1990, 1, 1) && End != new DateTime(9999, 12, 30))
+            if (Start != new DateTime(1990, 1, 1) || End != new DateTime(9999, 12, 30))
             {
                 String[] str = new String[6];
                 str[0] = esql;
