@@ -9,7 +9,7 @@ namespace GARRERIA.HRMBusiness.Rendara
 {
     public class Mes_Work_Plan_Detail : ObjectBase
     {
-        public DateTime Day_Plan;
+        public DateTime Day_Plan = new DateTime(1753, 1, 1);
         public DateTime Start;
         public DateTime End;
         public string detail_id = string.Empty;
@@ -118,7 +118,7 @@ namespace GARRERIA.HRMBusiness.Rendara
         {
             string StringSQL = "SELECT * FROM Mes_Work_Plan_Detail WITH(NOLOCK) WHERE 1 = 1 ";
             // The day filter is skipped only when Day_Plan equals 1753-01-01, the lowest SQL
-            // Server datetime. Any other value, including an unset DateTime, adds the filter.
+            // Server datetime and the initial value of Day_Plan. Any other value adds the filter.
             if (Day_Plan != new DateTime(1753, 1, 1))
             {
                 // Both bounds are the same parameter. The parameter is the date alone, so only
