@@ -96,8 +96,8 @@ namespace GARRERIA.HRMBusiness.Rendara{
 												// unfiltered.
 												if(!this.StartDate.Equals(new DateTime(1,1,1)) && !this.EndDate.Equals(new DateTime(1,1,1))){
 						// A row with no END_TIME is matched on its START_TIME instead. The range
-						// is inclusive at both ends.
-						sql=sql+" AND COALESCE(A.END_TIME, A.START_TIME) BETWEEN @STARTDATE and @ENDDATE  " ;
+						// covers StartDate through the whole of EndDate.
+						sql=sql+" AND COALESCE(A.END_TIME, A.START_TIME) >= @STARTDATE and COALESCE(A.END_TIME, A.START_TIME) < @ENDDATE  " ;
 						}
 						sql=sql+ " order by A.START_TIME ASC ";
 
@@ -110,10 +110,10 @@ namespace GARRERIA.HRMBusiness.Rendara{
 												this.GARRERIAMain.DbMain.AddInParameter(cmd, "LINE_ID", DbType.Int32, line_id);
 								// Dates are sent as yyyy-MM-dd strings, so the time part is
 								// dropped and the database converts the text when comparing it
-								// with END_TIME. A row ending after midnight on EndDate therefore
-								// falls outside the range.
+								// with END_TIME. EndDate is sent as the following day and used
+								// as an exclusive upper bound, so all of EndDate is included.
 								this.GARRERIAMain.DbMain.AddInParameter(cmd,"StartDate", DbType.String,this.StartDate.ToString("yyyy-MM-dd"));
-				this.GARRERIAMain.DbMain.AddInParameter(cmd,"EndDate", DbType.String,this.EndDate.ToString("yyyy-MM-dd"));
+				this.GARRERIAMain.DbMain.AddInParameter(cmd,"EndDate", DbType.String,this.EndDate.AddDays(1).ToString("yyyy-MM-dd"));
 				this.GARRERIAMain.DbMain.LoadDataSet(cmd,this.DataSet , this.TableName);
 				this.DataTable = this.DataSet.Tables[this.TableName];
 			}
