@@ -153,7 +153,7 @@ namespace GARRERIA.HRMBusiness.SI
                 }
                 else
                 {
-                    string filter3 = "isnull(Character_id,'') = 'BHXH'";
+                    string filter3 = "Select * from Employee_Type (nolock) WHERE isnull(Character_id,'') = 'BHXH'";
                     GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Employee_Type", "Code", string.Empty, filter3);
                 }
             }
