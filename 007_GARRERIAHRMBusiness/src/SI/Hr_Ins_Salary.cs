@@ -178,7 +178,7 @@ namespace GARRERIA.HRMBusiness.SI
         /// </summary>
         public override void LoadData()
         {
-            string strSql = @"exec [sp_HR_BD003_CalculateSocialInsurance_fix] ?,?,?,?";
+            string strSql = @"exec [sp_HR_BD003_CalculateSocialInsurance_fix] ?,?, '', ''";
             if (GARRERIAMain.UserInfo.ListPrOrganizationID != "")
             {
                 strSql = strSql.Replace(", '', ", ", " + GetPrOrganizationFilter().Replace("AND", ", "));
@@ -210,7 +210,7 @@ namespace GARRERIA.HRMBusiness.SI
         /// </summary>
         public override void LoadEmptyData()
         {
-            string strSql = string.Format(@"DECLARE @SQLString AS VARCHAR(MAX) SELECT @SQLString = {0} FROM SYS.columns WHERE object_id = OBJECT_ID('[dbo].{1}') AND [name] != 'EMPLOYEE_ID' SET @SQLString = 'SELECT EMPLOYEE_ID,' + @SQLString + ' FROM {1}' EXEC(@SQLString)", "STUFF((SELECT ',[' + [name] + ']' FROM sys.[columns] FOR XML PATH('')),1,1,'')", TableName);
+            string strSql = string.Format(@"DECLARE @SQLString AS VARCHAR(MAX) SELECT @SQLString = {0} FROM SYS.columns WHERE object_id = OBJECT_ID('[dbo].{1}') AND [name] != 'EMPLOYEE_ID' SET @SQLString = 'SELECT EMPLOYEE_ID,' + @SQLString + ' FROM {1}' EXEC(@SQLString)", "STUFF((SELECT ',[' + [name] + ']' FROM sys.[columns] WHERE object_id = OBJECT_ID('[dbo]." + TableName + "') AND [name] != 'EMPLOYEE_ID' FOR XML PATH('')),1,1,'')", TableName);
             DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
             if (DataTable != null)
             {
@@ -595,6 +595,7 @@ namespace GARRERIA.HRMBusiness.SI
                                             dr["INC_EMPLOYEE_PERCENT"] = 0;
                                             dr["INS_EMPLOYEE"] = 0;
                                             dr["INC_EMPLOYER_PERCENT"] = 0;
+                                            dr["INS_TOTAL"] = 0;
                                             // The arrears are negated so a back-dated reduction
                                             // returns the y months already charged. For example, a
                                             // retro of 2400 becomes -2400.
