@@ -505,10 +505,9 @@ namespace GARRERIA.HRMBusiness.SI
                             }
                             else
                             {
-                                // Here the salary is weighted by num_month_check1 - num_month2 and
-                                // not by the months just added, so this amount depends on how far
-                                // short of check1 the earlier rows were.
-                                salary_amount_avg = salary_amount_avg + Decimal.Round(Convert.ToDecimal(dtbZ.Rows[a]["SALARY_AMOUNT_BASE"]) * Convert.ToInt32(num_month_check1 - num_month2));
+                                // Here the salary is weighted by the months inside the window,
+                                // capped at the months still missing from num_month_check1.
+                                salary_amount_avg = salary_amount_avg + Decimal.Round(Convert.ToDecimal(dtbZ.Rows[a]["SALARY_AMOUNT_BASE"]) * Convert.ToInt32(Math.Min(num_month_limit - R1 + 1, num_month_check1 - num_month2)));
                                 break;
                             }
                         }
@@ -539,11 +538,10 @@ namespace GARRERIA.HRMBusiness.SI
                 // When the counted months are at or below num_month_check1, the sum is divided by
                 // the months actually counted, or it becomes 0 when they fall below
                 // num_month_check2. When they are above check1, the sum is divided by check1
-                // itself. If num_month is 0 and num_month_check2 is also 0 or less, the division
-                // throws DivideByZeroException.
+                // itself. If num_month is 0, the average is 0.
                 if (num_month <= num_month_check1)
                 {
-                    if (num_month >= num_month_check2)
+                    if (num_month >= num_month_check2 && num_month > 0)
                         salary_amount_avg = salary_amount_avg / Convert.ToInt32(num_month);
                     else
                         salary_amount_avg = 0;
