@@ -89,9 +89,9 @@ namespace GARRERIA.HRMBusiness.SI
 
         public override void LoadData()
         {
-            if (StringUtils.Instance.Equals(pEmployee_ID, string.Empty))
+            if (!StringUtils.Instance.Equals(pEmployee_ID, string.Empty))
             {
-                if (DataTable.Rows.Count > 0)
+                if (DataTable != null && DataTable.Rows.Count > 0)
                 {
                     // Clears rows left from an earlier load so reloading does not pile up
                     // duplicate periods.
