@@ -133,7 +133,7 @@ namespace GARRERIA.HRMBusiness.SI
             foreach (DataRow r in DataTable.Rows)
             {
                 // Unchanged rows are skipped, so only new and edited rows are validated.
-                if (r.RowState != DataRowState.Unchanged)
+                if (r.RowState != DataRowState.Unchanged && r.RowState != DataRowState.Deleted)
                 {
                     //1. check valid data
                     if (r[RoutineTableType.SI_S30.Hr_Payment_Period.Organization_ID].ToString() == string.Empty)
