@@ -741,14 +741,14 @@ namespace GARRERIA.HRMBusiness.SI
         }
         /// <summary>
         /// Returns the first Ins_Season_Employee row for the employee created on or before
-        /// end_date, or null. A missing Day_Create counts as the current time. Rows sort by month
-        /// first and then by year.
+        /// end_date, or null. A missing Day_Create counts as the current time. Rows sort by year
+        /// first and then by month.
         /// </summary>
         public static DataRow GetLast_Ins_Employee_Info(GARRERIAMain ftsmain, string employee_id, DateTime end_date)
         {
             string sql = "select * from Ins_Season_Employee where " + Hr_Employee.EMPLOYEE_ID + "=" + ftsmain.BuildParameterName(Hr_Employee.EMPLOYEE_ID)
                 + " and isnull(Day_Create,getdate())<=" + ftsmain.BuildParameterName("Date_End")
-                + " order by Month_obligatory desc, Year_obligatory desc";
+                + " order by Year_obligatory desc, Month_obligatory desc";
             DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(sql);
             ftsmain.DbMain.AddInParameter(cmd, Hr_Employee.EMPLOYEE_ID, DbType.String, employee_id);
             ftsmain.DbMain.AddInParameter(cmd, "Date_End", DbType.DateTime, end_date);
@@ -823,9 +823,9 @@ namespace GARRERIA.HRMBusiness.SI
 
         }
         /// <summary>
-        /// ExecuteScalar returns the first column of the first row. The query has no ORDER BY, so
-        /// when several rows match, which income is returned is not fixed. The result is 0 when no
-        /// row or a DBNull matches.
+        /// ExecuteScalar returns the first column of the first row. The query orders by start date
+        /// descending, so when several rows match, the latest income is returned. The result is 0
+        /// when no row or a DBNull matches.
         /// </summary>
         public static decimal GetBasicSalary_Last(GARRERIAMain ftsmain, String mEmployee_id, DateTime effective_date)
         {
@@ -833,7 +833,8 @@ namespace GARRERIA.HRMBusiness.SI
             decimal result = 0;
             string sql = "SELECT " + Ins_Season_DM.INCOME + " FROM " + Ins_Season_DM.INS_SEASON_DM
                     + " WHERE " + Hr_Employee.EMPLOYEE_ID + " = " + ftsmain.BuildParameterName(Hr_Employee.EMPLOYEE_ID)
-                    + " and isnull(" + Ins_Period_Employee.DATE_START + ",getdate())<=" + ftsmain.BuildParameterName(Ins_Period_Employee.DATE_START);
+                    + " and isnull(" + Ins_Period_Employee.DATE_START + ",getdate())<=" + ftsmain.BuildParameterName(Ins_Period_Employee.DATE_START)
+                    + " order by isnull(" + Ins_Period_Employee.DATE_START + ",getdate()) desc";
             cmd = ftsmain.DbMain.GetSqlStringCommand(sql);
             ftsmain.DbMain.AddInParameter(cmd, Hr_Employee.EMPLOYEE_ID, DbType.String, mEmployee_id);
             ftsmain.DbMain.AddInParameter(cmd, Ins_Period_Employee.DATE_START, DbType.DateTime, effective_date);
