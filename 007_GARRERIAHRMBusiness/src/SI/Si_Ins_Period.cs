@@ -129,8 +129,7 @@ namespace GARRERIA.HRMBusiness.SI
 
                     // The duplicate check runs only for added rows, so an edit that changes
                     // retired_date to a value already used is not rejected here.
-                    // Convert.ToDateTime throws if retired_date is DBNull.
-                    if (dr.RowState == DataRowState.Added)
+                    if (dr.RowState == DataRowState.Added && dr["retired_date"] != DBNull.Value)
                     {
                         DateTime emp_retired_date = Convert.ToDateTime(dr["retired_date"]);
                         string org_id = dr["org_id"].ToString();
