@@ -115,7 +115,7 @@ namespace GARRERIA.HRMBusiness.School
         public override void LoadData()
         {
             // "1=1" matches every row, so the whole catalogue is loaded in the given order.
-            string StringCommand = SQLHelper.FilterCommand(this.SQLLoadData(), " Where 1=1 Order By TeacherId , TeacherName");
+            string StringCommand = SQLHelper.FilterCommand(this.SQLLoadData(), " Where 1=1 Order By ClassId , ClassName");
             DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(StringCommand);
 
             // The table is looked up in the DataSet rather than through DataTable, because
