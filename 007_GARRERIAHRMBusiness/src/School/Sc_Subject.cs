@@ -84,16 +84,16 @@ namespace GARRERIA.HRMBusiness.School
         }
         private string getSql()
         {
-            // The where 1=0 clause matches no rows, so LoadData and LoadEmptyData both return only
+            // LoadData reads every row; LoadEmptyData adds a 1=0 condition so it returns only
             // the view's column layout.
             string sqlString = @"select * from v_sc_subject a"
-                                + " where 1=0";
+                                + " where 1=1";
           return sqlString;
         }
 
         public override void LoadEmptyData()
         {
-            string sql = string.Format("{0} ORDER BY {1}",getSql(),"SUBJECT_ID");
+            string sql = string.Format("{0} and 1=0 ORDER BY {1}",getSql(),"SUBJECT_ID");
 
             DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
 
