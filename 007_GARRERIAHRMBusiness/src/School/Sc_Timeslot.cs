@@ -17,17 +17,17 @@ namespace GARRERIA.HRMBusiness.School
     public class Sc_Timeslot : ObjectBase
     {
         /// <summary>
-        /// The base table name passed here is "Sc_Subject", so TableName, the field lookups and the
-        /// DataSet table share that name with the subject record.
+        /// The base table name passed here is "Sc_Timeslot", which TableName, the field lookups and the
+        /// DataSet table use.
         /// </summary>
-        public Sc_Timeslot(GARRERIAMain ftsmain) : base(ftsmain,"Sc_Subject")
+        public Sc_Timeslot(GARRERIAMain ftsmain) : base(ftsmain,"Sc_Timeslot")
         {
             IsCheckId = GARRERIAMain.ApplicationMenu.SelectedObject.CheckID;
 
             LoadFields();
             LoadData();
         }
-        public Sc_Timeslot(GARRERIAMain ftsmain, bool isEmpty) : base(ftsmain,"Sc_Subject")
+        public Sc_Timeslot(GARRERIAMain ftsmain, bool isEmpty) : base(ftsmain,"Sc_Timeslot")
         {
             // IsCheckId comes from the menu's selected object, which must exist at construction.
             IsCheckId = GARRERIAMain.ApplicationMenu.SelectedObject.CheckID;
@@ -39,7 +39,7 @@ namespace GARRERIA.HRMBusiness.School
             LoadFields();
         }
 
-        public Sc_Timeslot(GARRERIAMain ftsmain, bool isEmpty, bool NoDanhmuc) : base(ftsmain, "Sc_Subject", NoDanhmuc)
+        public Sc_Timeslot(GARRERIAMain ftsmain, bool isEmpty, bool NoDanhmuc) : base(ftsmain, "Sc_Timeslot", NoDanhmuc)
         {
             IsCheckId = GARRERIAMain.ApplicationMenu.SelectedObject.CheckID;
             if (!isEmpty)
@@ -78,7 +78,7 @@ namespace GARRERIA.HRMBusiness.School
                 {
                     DataTable dmUser = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Department", GARRERIAMain.ApplicationMenu.ObjId, GARRERIAMain.ApplicationMenu.TableName);
                 }
-                // The table name is checked here as "Sc_subject" while TableName is "Sc_Subject";
+                // The table name is checked here as "Sc_subject";
                 // DataTableCollection.IndexOf does a case-insensitive match when no exact one
                 // exists.
                 if (DataSet.Tables.IndexOf("Sc_subject") < 0)
@@ -91,15 +91,15 @@ namespace GARRERIA.HRMBusiness.School
 
         private string getSql()
         {
-            // where 1=0 returns no rows, giving only the view's column schema.
-            string sqlString = @"select * from v_sc_timeslot a"
-                                + " where 1=0";
+            // Reads all rows of the view.
+            string sqlString = @"select * from v_sc_timeslot a";
           return sqlString;
         }
 
         public override void LoadEmptyData()
         {
-            string sql = string.Format("{0} ORDER BY {1}",getSql(),"TIMESLOT_ID");
+            // where 1=0 returns no rows, giving only the view's column schema.
+            string sql = string.Format("{0} where 1=0 ORDER BY {1}",getSql(),"TIMESLOT_ID");
 
             DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
 
