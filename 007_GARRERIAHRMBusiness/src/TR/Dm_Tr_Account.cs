@@ -149,7 +149,7 @@ namespace GARRERIA.HRMBusiness.TR
             // The organisation ID is put straight into the SQL text, so only rows whose account
             // number equals that ID are loaded.
             string req = string.Format("select dm_tr_account.default_currency,dm_tr_account.description," +
-                                       "dm_tr_account.account_no from dm_tr_account where dm_tr_account.account_no ={0}", this.GARRERIAMain.UserInfo.OrganizationID);
+                                       "dm_tr_account.account_no from dm_tr_account where dm_tr_account.account_no ='{0}'", this.GARRERIAMain.UserInfo.OrganizationID.ToString().Replace("'", "''"));
 
             // Each table is fetched only when the DataSet does not hold it yet, so calling this
             // again does not query twice.
