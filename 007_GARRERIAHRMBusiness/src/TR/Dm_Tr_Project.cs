@@ -385,13 +385,15 @@ namespace GARRERIA.HRMBusiness.TR
 					
 					if (row.RowState==DataRowState.Added || row.RowState==DataRowState.Modified)
 					{
-						// The start date is reset to today on every add or edit, not only on the
-						// first save.
-						row[cn.Project_Start_Date]=System.DateTime.Today;
+						// The start date is set to today only when the row has no start date yet.
+						if (row[cn.Project_Start_Date] == DBNull.Value)
+						{
+							row[cn.Project_Start_Date]=System.DateTime.Today;
+						}
 						// Convert.ToBoolean throws on DBNull, so IsApproved must hold a value in
-						// every added or modified row. An unapproved row has its Approved_Date
-						// moved to today on each save.
-						if (!System.Convert.ToBoolean(row[cn.IsApproved]))
+						// every added or modified row. A row has its Approved_Date set to today
+						// on the save where it becomes approved.
+						if (System.Convert.ToBoolean(row[cn.IsApproved]) && (row.RowState==DataRowState.Added || !true.Equals(row[cn.IsApproved, DataRowVersion.Original])))
 						{
 							row[cn.Approved_Date]=System.DateTime.Today;
 						}
