@@ -42,6 +42,10 @@ namespace GARRERIA.HRMBusiness.TR
             {
                 LoadData();
             }
+            else
+            {
+                LoadOtherDm();
+            }
             LoadFields();
         }
         #endregion
@@ -95,6 +99,7 @@ namespace GARRERIA.HRMBusiness.TR
 
             GARRERIAMain.DbMain.LoadDataSet(GARRERIAMain.DbMain.GetSqlStringCommand(strSQL), DataSet, TableName);
             DataTable = DataSet.Tables[TableName];
+            LoadOtherDm();
 
             // The pivot table is built only once per DataSet. Later reloads reuse it, so its
             // columns stay tied to the TR_BOQ_ITEM rows present on the first load.
@@ -123,6 +128,7 @@ namespace GARRERIA.HRMBusiness.TR
 
                 DataSet.Tables.Add(_tbl_Work_Plan_Node);
             }
+            DataSet.Tables[Tables.PROJECT_WORK_PLAN_NODE].Clear();
 
             // Collects the distinct node IDs in the order they first appear in the loaded rows.
             // That order comes from the ORDER BY, so the pivot rows follow the same order.
@@ -183,10 +189,9 @@ namespace GARRERIA.HRMBusiness.TR
                             dr[dtRow[Fields.NAME].ToString() + GARRERIA.HRMBusiness.TR.Fields.END_ACTUAL] = dtRow[Fields.ACTUAL_END];
                             // Only the END_DAY and ACTUAL_END values are summed, not the start
                             // days. For example, END_DAY values of 3 and 5 give TOTAL 8.
-                            // decimal.Parse throws if a column holds DBNull, because its ToString
-                            // is empty.
-                            _Level_Total = _Level_Total + decimal.Parse(dtRow[Fields.END_DAY].ToString());
-                            _Actual_Total = _Actual_Total + decimal.Parse(dtRow[Fields.ACTUAL_END].ToString());
+                            // A column that holds DBNull counts as 0.
+                            _Level_Total = _Level_Total + (dtRow[Fields.END_DAY] == DBNull.Value ? 0 : decimal.Parse(dtRow[Fields.END_DAY].ToString()));
+                            _Actual_Total = _Actual_Total + (dtRow[Fields.ACTUAL_END] == DBNull.Value ? 0 : decimal.Parse(dtRow[Fields.ACTUAL_END].ToString()));
                             dr.EndEdit();
                         }
                     }
@@ -345,7 +350,7 @@ namespace GARRERIA.HRMBusiness.TR
             // DeleteRow sets the key on IdField, not on PROJECT_WORK_PLAN_NODE_ID, and only when
             // no key is set yet. If SetPrimaryKey has already run, the node ID key is the one
             // used.
-            if (DataSet.Tables[GARRERIA.HRMBusiness.TR.Tables.PROJECT_WORK_PLAN_NODE].PrimaryKey == null)
+            if (DataSet.Tables[GARRERIA.HRMBusiness.TR.Tables.PROJECT_WORK_PLAN_NODE].PrimaryKey.Length == 0)
             {
                 DataSet.Tables[GARRERIA.HRMBusiness.TR.Tables.PROJECT_WORK_PLAN_NODE].PrimaryKey = new DataColumn[] { DataSet.Tables[GARRERIA.HRMBusiness.TR.Tables.PROJECT_WORK_PLAN_NODE].Columns[IdField] };
             }
@@ -365,8 +370,8 @@ namespace GARRERIA.HRMBusiness.TR
         public override bool HasChanged()
         {
             // Changes in the pivot table alone count as a change. _Tr_Project is consulted only
-            // when there are none, and it must not be null at that point.
-            return DataSet.Tables[Tables.PROJECT_WORK_PLAN_NODE].GetChanges() == null ? _Tr_Project.HasChanged() : true;
+            // when there are none, and only if it is set.
+            return DataSet.Tables[Tables.PROJECT_WORK_PLAN_NODE].GetChanges() == null ? (_Tr_Project != null && _Tr_Project.HasChanged()) : true;
         }
 
         public override void EndEdit()
