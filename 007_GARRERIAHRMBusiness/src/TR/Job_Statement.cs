@@ -205,7 +205,7 @@ NHAN_SU_LD3_TAI_TR_JOB_STATEMENT A (NOLOCK)
 				if (DataTable.Rows.Count > 0)
 				{
 					if (DataTable.Rows[0].RowState != DataRowState.Deleted)
-					    return Convert.ToDateTime(DataTable.Rows[0]["PAYMENT_DATE"]);
+					    return DataTable.Rows[0]["PAYMENT_DATE"] != DBNull.Value ? Convert.ToDateTime(DataTable.Rows[0]["PAYMENT_DATE"]) : DateTime.Today;
 				}
 				return DateTime.Today;
 			  }
