@@ -459,9 +459,9 @@ namespace GARRERIA.HRMBusiness.TR
 
                     default:
                         {
-                            // The back-dating check runs only when the user type is SYSADM; other
-                            // user types skip it entirely.
-                            if (this.GARRERIAMain.UserType.In(UserType.SYSADM))
+                            // The back-dating check runs for every user type except SYSADM, which
+                            // skips it entirely.
+                            if (!this.GARRERIAMain.UserType.In(UserType.SYSADM))
                             {
                                 // Kiểm tra quá hạn
                                 DateTime DueDate = DateTime.Parse(row["TRAN_DATE"].ToString());
