@@ -165,20 +165,19 @@ namespace GARRERIA.HRMBusiness.TR
                             // configured function day.
                             int _Day = DateTime.Now.DayOfWeek == 0 ? (int)DayOfWeek.Sunday : (int)DateTime.Now.DayOfWeek;
                             if ((totalDay_1 <= totalDay_2 && totalDay_1 >= totalDay && _Day <= day_fuction) // Ngày Hiện tại <= Ngày thực hiện trong tháng này
-                                && DateTime.Now <= Convert.ToDateTime(DateTime.Now.ToString("dd/MM/yyyy"))
+                                && DateTime.Now <= DateTime.Today
                                 || totalDay_1 > totalDay_2)  // Ngày đến sau ngày hiện tại
                                 result = true;
                         }
                     }
                     else // Đến ngày bị lock rồi mới được điều chỉnh
                     {
-                        // This trims the time of day by going through a dd/MM/yyyy string, which
-                        // relies on the current culture parsing that format back.
-                        DateTime dayInc_function_lock = Convert.ToDateTime(DateTime.Now.ToString("dd/MM/yyyy"));
+                        // This trims the time of day.
+                        DateTime dayInc_function_lock = DateTime.Today;
                         // Once the window has passed, edits are still allowed up to day_locked
                         // days after this month's window start.
                         DateTime _toDate_locked = _fromDate.AddDays(day_locked);
-                        if (dayInc_function_lock <= Convert.ToDateTime(_toDate_locked.ToString("dd/MM/yyyy")))
+                        if (dayInc_function_lock <= _toDate_locked.Date)
                         {
                             result = true;
                         }
