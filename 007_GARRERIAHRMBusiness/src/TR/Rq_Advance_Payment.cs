@@ -111,7 +111,7 @@ namespace GARRERIA.HRMBusiness.TR
         public override DataRow AddNew()
         {
             DataRow dr = base.AddNew();
-            dr["EMPLOYEE_ID"] = Transit_type;
+            dr["EMPLOYEE_ID"] = employee_id;
             dr["ORGANIZATION_ID"] = Organization_id;
 
             if (isAdvance)
@@ -224,7 +224,7 @@ namespace GARRERIA.HRMBusiness.TR
             {
                 if (this.mEndDate != new DateTime(9999, 12, 31))
                 {
-                    sbSql += string.Format(" {0} FROM_DATE >= '{1}'", and, Functions.ParseDate(this.mStartDate));
+                    sbSql = string.Format("({0}) {1} FROM_DATE >= '{2}'", sbSql, and, Functions.ParseDate(this.mStartDate));
                     sbSql += string.Format(" AND FROM_DATE <= '{0}'", Functions.ParseDate(this.mEndDate));
                 }
             }
@@ -260,9 +260,9 @@ namespace GARRERIA.HRMBusiness.TR
         {
             // gan prk truoc khi update du lieu
             DataRow dr = DataTable.Rows[0];
-            // Only the first row's state and JOB_TRAN_ID are checked. All rows in the table get
+            // Only the first row's JOB_TRAN_ID is checked. All rows in the table get
             // keys from that single form type.
-            if (dr.RowState != DataRowState.Unchanged)
+            if (DataTable.GetChanges(DataRowState.Added) != null)
             {
 
                 string job_tran_id = dr["JOB_TRAN_ID"].ToString();
@@ -273,7 +273,7 @@ namespace GARRERIA.HRMBusiness.TR
                 string yearid = string.Empty;
                 foreach (DataRow drs in DataTable.Rows)
                 {
-                    if (drs.RowState != DataRowState.Unchanged)
+                    if (drs.RowState != DataRowState.Unchanged && drs.RowState != DataRowState.Deleted)
                     {
                         // Only rows still holding this marker value as PR_KEY get a new key. Rows
                         // that already have a real key keep it.
