@@ -81,7 +81,7 @@ namespace GARRERIA.HRMBusiness.TR
                     _Client_Id.Add(item[Job_Statement_Detail.Client_Code_ST]);
                     _Project_Id.Add(item[Job_Statement_Detail.PROJECT_NO]);
 
-                    DataRow drClient = manager.DataSet.Tables[Client.__TableName].Rows.Find(item[Job_Statement_Detail.PROJECT_NO]);
+                    DataRow drClient = manager.DataSet.Tables[Client.__TableName].Rows.Find(item[Job_Statement_Detail.Client_Code_ST]);
                     if (drClient != null)
                     {
                         _Client_Name.Add(drClient[Client.Client_Name]);
@@ -192,7 +192,6 @@ namespace GARRERIA.HRMBusiness.TR
 
                         newRow.EndEdit();
                         addRows.Add(newRow);
-                        break;
                     }
                 }
 
@@ -246,7 +245,7 @@ namespace GARRERIA.HRMBusiness.TR
         {
             get
             {
-                return _Client_Name;
+                return _Client_Id;
             }
         }
         public List<object> Project_Id
