@@ -116,8 +116,8 @@ namespace GARRERIA.HRMBusiness.TR
                     this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Ts" + att_date.Day.ToString(), DbType.Decimal, true));
                     this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Ts" + att_date.Day.ToString() + "_isholiday", DbType.Boolean, false));
 
-                    this.ExcludedFieldList = this.ExcludedFieldList + "," + att_date.Day.ToString();
-                    this.ExcludedFieldList = this.ExcludedFieldList + "," + att_date.Day.ToString() + "_isholiday";
+                    this.ExcludedFieldList = this.ExcludedFieldList + ",Ts" + att_date.Day.ToString();
+                    this.ExcludedFieldList = this.ExcludedFieldList + ",Ts" + att_date.Day.ToString() + "_isholiday";
 
                     icount = icount + 1;
                 }
@@ -627,7 +627,7 @@ namespace GARRERIA.HRMBusiness.TR
         /// <summary>
         /// The order matters. The primary key must exist before CopyData calls Rows.Find. UpdateSum
         /// needs the detail rows in place to build the grid. LoadOtherDm adds the lookup tables
-        /// afterwards.
+        /// before UpdateSum, which reads project names from them.
         /// </summary>
         public override void LoadData()
         {
@@ -682,8 +682,8 @@ namespace GARRERIA.HRMBusiness.TR
 
 
             CopyData();
-            UpdateSum();
             LoadOtherDm();
+            UpdateSum();
         }
 
         /// <summary>
