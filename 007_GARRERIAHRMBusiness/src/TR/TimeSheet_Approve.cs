@@ -617,7 +617,7 @@ namespace GARRERIA.HRMBusiness.TR
                         if (dataReader.GetValue(0) != DBNull.Value)
                             str2 = dataReader.GetString(0);
                         else
-                            str2 = String.Concat(str2, ";", dataReader.GetString(0));
+                            continue;
                     }
                     else
                     {
