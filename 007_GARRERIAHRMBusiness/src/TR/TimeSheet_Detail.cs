@@ -55,6 +55,8 @@ namespace GARRERIA.HRMBusiness.TR
         public TimeSheet_Detail(GARRERIAMain ftsmain, bool isEmpty, bool NoDanhmuc, string Day_Start, string Day_End)
             : base(ftsmain, "TS_DETAIL", NoDanhmuc)
         {
+            this.FromDate = Convert.ToDateTime(Day_Start);
+            this.ToDate = Convert.ToDateTime(Day_End);
             if (!isEmpty)
             {
                 this.LoadData();
@@ -140,10 +142,10 @@ namespace GARRERIA.HRMBusiness.TR
 
         public override void LoadEmptyData()
         {
-            // FR_Key is compared with a literal that is not a Guid, so the query is only meant to
+            // The filter never matches, so the query is only meant to
             // return the column layout. Create_Table then builds the pivot table from that empty
             // layout.
-            string sCommandText = "SELECT *, 'TKTS_20'+CONVERT(varchar(2), " + this.TableName + ".Work_Day) AS Work_Date FROM " + this.TableName + " WITH (NOLOCK) WHERE FR_Key = 'empty'";
+            string sCommandText = "SELECT *, 'TKTS_20'+CONVERT(varchar(2), " + this.TableName + ".Work_Day) AS Work_Date FROM " + this.TableName + " WITH (NOLOCK) WHERE 1 = 0";
 
             DbCommand dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(sCommandText);
             this.LoadDataByCommand(dbCommand);
@@ -155,7 +157,7 @@ namespace GARRERIA.HRMBusiness.TR
         {
             // Work_Date is returned as a grid column name such as TKTS_2015. It gets the suffix
             // '_NOW' when it matches the same expression built from GETDATE().
-            string sCommandText = "SELECT *, 'TKTS_20'+CONVERT(varchar(2), " + this.TableName + ".Work_Day) + case when 'TKTS_20'+CONVERT(varchar(2), " + this.TableName + ".Work_Day) = 'TKTS_20'+CONVERT(varchar(2),  GETDATE()) THEN '_NOW' ELSE '' END AS Work_Date FROM " + this.TableName + " WITH (NOLOCK)";
+            string sCommandText = "SELECT *, 'TKTS_20'+CONVERT(varchar(2), " + this.TableName + ".Work_Day) + case when 'TKTS_20'+CONVERT(varchar(2), " + this.TableName + ".Work_Day) = 'TKTS_20'+CONVERT(varchar(2),  DAY(GETDATE())) THEN '_NOW' ELSE '' END AS Work_Date FROM " + this.TableName + " WITH (NOLOCK)";
             // The filter and its parameter are added under the same condition, so the SQL and the
             // parameter list always agree.
             if (!string.IsNullOrEmpty(Fr_Key))
