@@ -260,9 +260,9 @@ namespace GARRERIA.HRMBusiness.TR
             }
 
             DbCommand Command = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
-            // Pr_Key is bound as a Guid parameter in every case, including when it is an empty
-            // string.
-            this.GARRERIAMain.DbMain.AddInParameter(Command, "Pr_Key", DbType.Guid, Pr_Key);
+            // Pr_Key is bound as a Guid parameter in every case. An empty string is bound as
+            // DBNull.
+            this.GARRERIAMain.DbMain.AddInParameter(Command, "Pr_Key", DbType.Guid, Pr_Key == string.Empty ? (object)DBNull.Value : new Guid(Pr_Key));
             this.GARRERIAMain.DbMain.AddInParameter(Command, "Employee_ID", DbType.String, GARRERIAMain.UserInfo.EmployeeId);
 
             this.GARRERIAMain.DbMain.LoadDataSet(Command, this.DataSet, this.TableName);
@@ -275,7 +275,7 @@ namespace GARRERIA.HRMBusiness.TR
             {
                 // The extra Pr_Key column is added only when Pr_Key is set. Otherwise this returns
                 // an empty string.
-                return " ,((Select Pr_Key FROM " + Constant.POSITION + " WHERE " + Constant.POSITION + "." + Constant.POSITION_ID + "=" + Constant.JOB_TRANS + "." + Constant.POSITION_ID + ") AS Pr_Key";
+                return " ,(Select Pr_Key FROM " + Constant.POSITION + " WHERE " + Constant.POSITION + "." + Constant.POSITION_ID + "=" + Constant.JOB_TRANS + "." + Constant.POSITION_ID + ") AS Pr_Key";
             }
             return "";
         }
