@@ -195,15 +195,15 @@ namespace GARRERIA.HRMBusiness.TR
                 }
 
                 // Every row in the result has the same LINE_MAN_ID because of the WHERE clause.
-                // Without a seed, the first row contributes the manager id itself, and each row
-                // after that appends its EMPLOYEE_ID. For example, manager M with rows E1 and E2
-                // gives "M,E2", while a seeded PARTNER user P gives "P,E1,E2".
+                // Without a seed, the first row contributes the manager id and its EMPLOYEE_ID,
+                // and each row after that appends its EMPLOYEE_ID. For example, manager M with rows
+                // E1 and E2 gives "M,E1,E2", while a seeded PARTNER user P gives "P,E1,E2".
                 while (dr.Read())
                 {
                     if (lstrRet.Length == 0)
                     {
                         if (dr.GetValue(0) != DBNull.Value)
-                            lstrRet = dr.GetString(0);
+                            lstrRet = dr.GetString(0) + "," + dr.GetString(1);
                         else
                             lstrRet += "," + dr.GetString(1);
                     }
