@@ -82,10 +82,13 @@ namespace GARRERIA.HRMBusiness.TR
         {
             return new List<ItemCombobox>()
             {
-                new ItemCombobox(ProjectStatus.NEW,ProjectStatus.GetName(ProjectStatus.NEW)),
-                new ItemCombobox(ProjectStatus.INPROGRESS,ProjectStatus.GetName(ProjectStatus.INPROGRESS)),
-                new ItemCombobox(ProjectStatus.COMPLETED,ProjectStatus.GetName(ProjectStatus.COMPLETED)),
-                new ItemCombobox(ProjectStatus.ONHOLD,ProjectStatus.GetName(ProjectStatus.ONHOLD))
+                new ItemCombobox(SYSADM,GetName(SYSADM)),
+                new ItemCombobox(PARTNER,GetName(PARTNER)),
+                new ItemCombobox(MANAGER,GetName(MANAGER)),
+                new ItemCombobox(NORMALUSER,GetName(NORMALUSER)),
+                new ItemCombobox(HRMANAGER,GetName(HRMANAGER)),
+                new ItemCombobox(PROJECTMANAGER,GetName(PROJECTMANAGER)),
+                new ItemCombobox(JOBSECRETARY,GetName(JOBSECRETARY))
             };
         }
 
