@@ -30,7 +30,7 @@ namespace GARRERIA.HRMBusiness.TempHtml.DisciplinaryTreatTemp
                                 FROM  SYS_PARTNER";
             if (!string.IsNullOrEmpty(List_Prkey))
             {
-                sqlSelectClause = Functions.Add_Condition(sqlSelectClause, "aa.PRKEY", Functions.PopulateString(List_Prkey));
+                sqlSelectClause = Functions.Add_Condition(sqlSelectClause, "PRKEY", Functions.PopulateString(List_Prkey));
             }
             //Set Condition
             if (!string.IsNullOrEmpty(this.Condittion))
