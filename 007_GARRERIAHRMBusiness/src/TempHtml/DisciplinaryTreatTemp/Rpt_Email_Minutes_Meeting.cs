@@ -27,7 +27,7 @@ namespace GARRERIA.HRMBusiness.TempHtml.DisciplinaryTreatTemp
             DbCommand DBSelectMaster = null;
             //Load Table
             sqlSelectClause = @"SELECT *
-                                FROM  VIEW_HRM_MINUTESMEETING  ";
+                                FROM  VIEW_HRM_MINUTESMEETING aa ";
             if (!string.IsNullOrEmpty(List_Prkey))
             {
                 sqlSelectClause = Functions.Add_Condition(sqlSelectClause, "aa.PRKEY", Functions.PopulateString(List_Prkey));
