@@ -199,7 +199,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                             };
                         </script>";
                 case "ToDate":
-                    using (FileStream SourceStream = File.Open(server_map + @"Srcipts\logoPortal.png", FileMode.Open))
+                    using (FileStream SourceStream = File.Open(server_map + @"Srcipts\logoPortal.png", FileMode.Open, FileAccess.Read, FileShare.Read))
                     {
                         MemoryStream ms = new MemoryStream();
                         SourceStream.CopyTo(ms);
