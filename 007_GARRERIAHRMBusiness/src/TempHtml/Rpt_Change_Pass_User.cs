@@ -22,7 +22,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
             : base(garreriaMain, "V_Rpt_Change_Pass_User")
         {
             Report_File_Name = "Rpt_Change_Pass_User.html";
-            base.Condittion = "1=2";
+            base.Condittion = string.Empty;
             UserName = User;
             PassWord = password;
             // UserName and PassWord must be set before LoadData, because it filters by UserName
@@ -34,7 +34,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
 
         void LoadData(DataTable dataTable)
         {
-            string myCommandString = "SELECT * FROM " + mTableName + " Where " + "UserName" + base.Strsymbol + "'{0}'";
+            string myCommandString = "SELECT * FROM " + mTableName + " Where " + "UserName" + base.Strsymbol + "@UserName";
             if (!string.IsNullOrEmpty(Condittion))
             {
                 // Any base condition is ANDed in brackets after the user-name filter, so it can
