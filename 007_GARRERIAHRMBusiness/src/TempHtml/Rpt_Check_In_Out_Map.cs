@@ -63,7 +63,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
             strSqlCommand = "Select * from Hrm_Report_Deduct_Late";
             if (!StringHelper.IsEquals(PrKeys.ToString().Trim(), string.Empty))
             {
-                strSqlCommand = StringHelper.Replace(strSqlCommand, "Where (1=0)", "Where PRKEY = '" + PrKeys.ToString().Replace("'", "''") + "'", " ");
+                strSqlCommand = strSqlCommand + " Where PRKEY = '" + PrKeys.ToString().Replace("'", "''") + "'";
             }
             else if (!StringHelper.IsEquals(Condittion, string.Empty))
             {
@@ -143,14 +143,14 @@ namespace GARRERIA.HRMBusiness.TempHtml
             DataRow report = null;
             if (_row != null)
             {
-                if (mDataSet.Tables["Hrm_Employee_Month"].Rows.Count > 0)
+                if (mDataSet.Tables.Contains("Hrm_Employee_Month") && mDataSet.Tables["Hrm_Employee_Month"].Rows.Count > 0)
                 {
-                    var arr = mDataSet.Tables["Hrm_Employee_Month"].Select(string.Format("REPORT_CODE = '{0}'", _row["EMPLOYEE_ID"]));
+                    var arr = mDataSet.Tables["Hrm_Employee_Month"].Select(string.Format("EMPLOYEE_ID = '{0}'", _row["EMPLOYEE_ID"].ToString().Replace("'", "''")));
                     if (arr.Length != 0)
                         report = arr[0];
                 }
             }
-            else if (mDataSet.Tables["Hrm_Employee_Month"].Rows.Count > 0)
+            else if (mDataSet.Tables.Contains("Hrm_Employee_Month") && mDataSet.Tables["Hrm_Employee_Month"].Rows.Count > 0)
                 report = mDataSet.Tables["Hrm_Employee_Month"].Rows[0];
             var strListCheckerId = ListCheckerId(_ListChecker);
 
@@ -158,6 +158,8 @@ namespace GARRERIA.HRMBusiness.TempHtml
             {
                 case "GARRERIA_COMPANY_NAME":
                     return GARRERIAMain.SystemVars["GARRERIA_COMPANY_NAME"].ToString().Trim();
+                case "GARRERIA_COMPANY_ADDRESS":
+                    return garreriaCompanyAddress;
                 case "CURRENT_USER":
                     return GARRERIAMain.SystemVars["CURRENT_USER"].ToString().Trim();
                 case "YEAR":
