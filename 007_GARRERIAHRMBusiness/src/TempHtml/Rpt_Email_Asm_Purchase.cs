@@ -72,7 +72,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
             string CheckerList = string.Empty;
             if (!string.IsNullOrEmpty(ListChecker))
             {
-                string _dataSqlStr = "SELECT U_FULLNAME FROM mgr_user WHERE U_PKEY IN (" + ListChecker.PopulateString();
+                string _dataSqlStr = "SELECT U_FULLNAME FROM mgr_user WHERE U_PKEY IN " + ListChecker.PopulateString();
 
              
                 System.Data.Common.DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(_dataSqlStr);
