@@ -25,13 +25,13 @@ namespace GARRERIA.HRMBusiness.TempHtml
             string pSql = string.Empty;
             DbCommand aCommand = null;
 
-            pSql = "SELECT distinct PAYROLL.*, lang_Admin_Lang.* FROM ((select *, RequestType Request_types from [dbo].tblhrmRequest WHERE IsNull(SYS_DEL,0)=0 " + 
+            pSql = "SELECT distinct PAYROLL.*, lang_Admin_Lang.* FROM (select * from ((select *, RequestType Request_types from [dbo].tblhrmRequest WHERE IsNull(SYS_DEL,0)=0 " + 
                 "union all select *, RequestType Request_types from [dbo].tblhrmRequest_His WHERE IsNull(SYS_DEL,0)=0)" +
             " union all select *,'Request_Types' Request_types from " +
             " (select *, Get_Request_Type=case when IsNull(Annual_Leave_Advance,0)=1 then Request_Types ELSE 'AbsentRecord' End from [dbo].tblhrmRequest_Absent WHERE IsNull(SYS_DEL,0)=0" +
             " union all select *, Get_Request_Type=case when IsNull(Annual_Leave_Advance,0)=1 then 'AnnualLeaveAdvance' ELSE 'AbsentRecord' End from [dbo].tblhrmRequest_Absent_His WHERE IsNull(SYS_DEL,0)=0) a" +
-            " )" +
-            " where IsNull(PAYROLL.SYS_DEL,0)=0) LEFT JOIN lang_Admin_Lang ON LOWER(PAYROLL.Request_types) = LOWER(lang_Admin_Lang.ADMIN_GROUP_NAME) ";
+            " ) PAYROLL" +
+            " where IsNull(PAYROLL.SYS_DEL,0)=0) PAYROLL LEFT JOIN lang_Admin_Lang ON LOWER(PAYROLL.Request_types) = LOWER(lang_Admin_Lang.ADMIN_GROUP_NAME) ";
             if (!string.IsNullOrEmpty(mList_Prkey))
             {
                 pSql += " and [Prkey] in (" + GARRERIA.Base.Utilities.Functions.PopulateString(mList_Prkey) + ") ";
@@ -92,6 +92,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                     }
                     return "";
                 case "From_Name":
+                case "From":
                     if (mRow != null)
                     {
                         string mSubject = mHrmAsm + "@Admin_Lang_value" + mRow["ADMIN_GROUP_VALUE"].ToString();
@@ -99,6 +100,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                     }
                     return "";
                 case "Content_Leader":
+                case "Title_Mail":
                     if (mRow != null) {
                         string mTitle = mHrmAsm + "@TitleMail";
                         return "<p>" + mTitle + "</p>";
