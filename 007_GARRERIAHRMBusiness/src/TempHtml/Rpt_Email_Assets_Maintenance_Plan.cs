@@ -68,7 +68,8 @@ namespace GARRERIA.HRMBusiness.TempHtml
             System.Data.Common.DbCommand dbCommand;
             sql = "SELECT * FROM dbo.rptHtmMaintenancePlan_Period_rtblognoidung";
 
-            // A condition takes precedence over PrKey. With neither set, every row is loaded.
+            // A condition takes precedence over the year, and the year over PrKey. With none set,
+            // every row is loaded.
             if (!string.IsNullOrEmpty(Condittion))
             {
                 int fromIndex = Condittion.IndexOf("'") + 1;
@@ -88,6 +89,13 @@ namespace GARRERIA.HRMBusiness.TempHtml
 
                 sql = sql + " WHERE bdate BETWEEN @FromDate AND @ToDate";
             }
+            else if (this.year != 0)
+            {
+                fromDate = Functions.DayStartOfMonth(1, this.year);
+                toDate = Functions.DayEndOfMonth(12, this.year);
+
+                sql = sql + " WHERE bdate BETWEEN @FromDate AND @ToDate";
+            }
             else if (PrKey != null)
             {
                 sql = sql + " WHERE pr_key = @PrKey";
@@ -101,7 +109,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
 
             // These branches must match the ones that built the SQL, so that each placeholder gets
             // exactly one parameter.
-            if (!string.IsNullOrEmpty(Condittion))
+            if (!string.IsNullOrEmpty(Condittion) || this.year != 0)
             {
                 GARRERIAMain.DbMain.AddInParameter(dbCommand, "@FromDate", System.Data.DbType.DateTime, fromDate);
                 GARRERIAMain.DbMain.AddInParameter(dbCommand, "@ToDate", System.Data.DbType.DateTime, toDate);
