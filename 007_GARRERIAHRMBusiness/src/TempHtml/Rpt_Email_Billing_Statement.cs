@@ -85,7 +85,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                 mAGREEMENT = mJob_Statement.Job_Statement_Detail.DataTable.Rows[0]["REMARK"].ToString();
             }
 
-            System.Data.DataTable dtEmail = GetProject(mAGREEMENT);
+            System.Data.DataTable dtEmail = GetProject(Convert.ToString(mPR_KEY));
             if (!mDataSet.Tables.Contains("PROJECT"))
             {
                 mDataSet.Tables.Add(dtEmail);
