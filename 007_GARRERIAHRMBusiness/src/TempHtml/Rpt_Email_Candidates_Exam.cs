@@ -27,13 +27,13 @@ namespace GARRERIA.HRMBusiness.TempHtml
 
             if (!string.IsNullOrEmpty(Pr_key))
             {
-                sSQL = sSQL + "WHERE Pr_Key = @Pr_Key";
+                sSQL = sSQL + " WHERE Pr_Key = @Pr_Key";
             }
 
             if (!string.IsNullOrEmpty(
                Condittion))
             {
-                sSQL = sSQL + "WHERE" + Condittion;
+                sSQL = sSQL + (string.IsNullOrEmpty(Pr_key) ? " WHERE " : " AND ") + Condittion;
             }
 
             var _dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sSQL);
