@@ -33,9 +33,9 @@ namespace GARRERIA.HRMBusiness.TempHtml
             sSQL = "SELECT Pr_Key,Title,Email_Candidates_Standard_Pr_Key FROM view_hrm_Recruitment_Evaluation";
                
 
-            if (Row_Can != null || !string.IsNullOrEmpty(Condittion))
+            if (!string.IsNullOrEmpty(Condittion))
             {
-                sSQL = sSQL + "WHERE";
+                sSQL = sSQL + " WHERE " + Condittion;
             }
             
             _dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sSQL);
