@@ -51,7 +51,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
             }
             if (!string.IsNullOrEmpty(this.Condittion))
             {
-                strSql = strSql + ",@cCondittion=@cCondittion";
+                strSql = strSql + (string.IsNullOrEmpty(List_Prkey) ? " " : ",") + "@cCondittion=@cCondittion";
             }
             dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
             if (!string.IsNullOrEmpty(this.Condittion))
