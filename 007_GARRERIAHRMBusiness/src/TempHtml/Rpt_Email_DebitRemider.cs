@@ -66,7 +66,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
             }
             else
             {
-                strSQL = string.Concat(strSQL, " where 1=2 ");
+                strSQL = string.Concat(strSQL, string.IsNullOrEmpty(Condittion) ? " where 1=2 " : " where " + Condittion);
                 dbCommand = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(strSQL);
             }
 
@@ -86,9 +86,10 @@ namespace GARRERIA.HRMBusiness.TempHtml
         public override string GetParameter(string paraname)
         {
             string sysIdCompany = ((GARRERIAMainBase)GARRERIAMain).SystemVars[SystemVarNames.FK_Company_Key].ToString();
+            DataRow crow = null;
             if (this.mDataSet.Tables[mTableName].Rows.Count > 0)
             {
-                DataRow crow = this.mDataSet.Tables[mTableName].Rows[0];
+                crow = this.mDataSet.Tables[mTableName].Rows[0];
             }
             if (paraname != null)
             {
@@ -151,6 +152,10 @@ namespace GARRERIA.HRMBusiness.TempHtml
                             break;
                         }
                 }
+            }
+            if (crow != null && paraname != null && crow.Table.Columns.Contains(paraname))
+            {
+                return Convert.ToString(crow[paraname]).Trim();
             }
             return "";
         }
