@@ -40,6 +40,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
 
             if (!string.IsNullOrEmpty(Condittion))
             {
+                sqlCommand += " AND @Condittion";
                 sqlCommand = sqlCommand.Replace("@Condittion", Condittion);
             }
 
