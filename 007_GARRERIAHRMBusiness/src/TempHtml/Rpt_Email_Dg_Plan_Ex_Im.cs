@@ -40,7 +40,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
             }
             if (!string.IsNullOrEmpty(Condittion))
             {
-                sTable = string.Format("{0} Where {1}", sTable, Condittion);
+                sTable = string.Format("{0} {1}", sTable, string.IsNullOrEmpty(prkey) ? "Where " + Condittion : "AND (" + Condittion + ")");
             }
             //Tao doi tuong command
             dbCommand = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(sTable);
