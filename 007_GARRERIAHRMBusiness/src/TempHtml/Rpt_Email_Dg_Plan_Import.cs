@@ -35,7 +35,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
 
             if (!string.IsNullOrEmpty(this.Condittion))
             {
-                query = query += $" and {this.Condittion}";
+                query = query += $" {(string.IsNullOrEmpty(List_Prkey) ? "WHERE" : "and")} {this.Condittion}";
             }
 
             dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(query);
