@@ -35,7 +35,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
             strSql = "Select * From AUD_DG_SHIFT_HANDOVERS ";
             if (!string.IsNullOrEmpty(List_Prkey))
             {
-                strSql = Microsoft.VisualBasic.Strings.Replace(strSql, "@List_Prkey", Functions.PopulateString(List_Prkey));
+                strSql = Microsoft.VisualBasic.Strings.Replace(strSql + "Where PRKEY IN @List_Prkey ", "@List_Prkey", Functions.PopulateString(List_Prkey));
             }
             if (!string.IsNullOrEmpty(Condittion))
             {
@@ -84,7 +84,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                 case "ToDate":
                     return Conversions.ToString(this.GARRERIAMain.SystemVars[GARRERIADefine.v_SERVER_TIME]).Trim();
                 case "DateFind":
-                    return Conversions.ToString(this.GARRERIAMain.SystemVars[GARRERIADefine.v_ACCESS_TOKEN]).Trim();
+                    return Conversions.ToString(this.GARRERIAMain.SystemVars["DateFind"]).Trim();
                 case "MONTH":
                     return Conversions.ToString(this.GARRERIAMain.SystemVars[GARRERIADefine.v_logon_PRKEY_DEPT]).Trim();
                 case "Day":
