@@ -208,9 +208,10 @@ namespace GARRERIA.HRMBusiness.TempHtml
                 if (!this.DataTable.Columns.Contains("Return_Day")) this.DataTable.Columns.Add("Return_Day", typeof(System.Int32));
                 if (!this.DataTable.Columns.Contains("Return_Hour")) this.DataTable.Columns.Add("Return_Hour", typeof(System.Int32));
 
-                DateTime dtNow = DateTime.Now;
+                DateTime dtStart = DateTime.Now;
                 foreach (DataRow drEvaluaion in this.DataTable.Rows)
                 {
+                    DateTime dtNow = dtStart;
                     // Field03 is the finish date. A DBNull here makes Convert.ToDateTime throw and
                     // aborts the whole load.
                     var finishdate = Convert.ToDateTime(drEvaluaion["Field03"]);
@@ -233,8 +234,8 @@ namespace GARRERIA.HRMBusiness.TempHtml
                     if (drEvaluaion["Field05"].ToString() == EVALUATION.Project_Status.Finish)
                     {
                         // For a finished project, dtNow is replaced by its own Field03. finishdate
-                        // < dtNow is then false, so a finished row is marked Ontime. dtNow keeps
-                        // that value for every following row in the loop.
+                        // < dtNow is then false, so a finished row is marked Ontime. dtNow is
+                        // reset to the current time for each following row.
                         dtNow = Convert.ToDateTime(drEvaluaion["Field03"]);
                         if (finishdate < dtNow)
                         {
@@ -299,12 +300,12 @@ namespace GARRERIA.HRMBusiness.TempHtml
                                 " WHERE rl.pr_key = @Pr_Key" +
                                 " AND rl.RepLaw_type_Id = 'NDN'";
                 dbcm = this.GARRERIAMain.DbMain.GetSqlStringCommand(sqlText);
-                // The current plaintiff_de value is used as the project key for the lookup. It
-                // must be read before it is overwritten below.
-                this.GARRERIAMain.DbMain.AddInParameter(dbcm, "Pr_Key", System.Data.DbType.String, dr["plaintiff_de"].ToString());
+                // The row's PR_KEY is used as the project key for the lookup, and plaintiff_de
+                // is overwritten below.
+                this.GARRERIAMain.DbMain.AddInParameter(dbcm, "Pr_Key", System.Data.DbType.String, dr["PR_KEY"].ToString());
                 var plaintiff_de = this.GARRERIAMain.DbMain.ExecuteScalar(dbcm);
                 // Cleared first, so a project with no NDN representative ends with an empty string
-                // rather than the key.
+                // rather than its previous value.
                 dr["plaintiff_de"] = string.Empty;
                 if (plaintiff_de != null)
                 {
@@ -317,9 +318,9 @@ namespace GARRERIA.HRMBusiness.TempHtml
                                 " WHERE rl.pr_key = @Pr_Key" +
                                 " AND rl.RepLaw_type_Id = 'NUQ'";
                 dbcm = this.GARRERIAMain.DbMain.GetSqlStringCommand(sqlText);
-                // Same pattern as above for the NUQ representative. The value read here is the
-                // key, and it is replaced by the title.
-                this.GARRERIAMain.DbMain.AddInParameter(dbcm, "Pr_Key", System.Data.DbType.String, dr["plaintiff_uq"].ToString());
+                // Same pattern as above for the NUQ representative. The plaintiff_uq value is
+                // replaced by the title.
+                this.GARRERIAMain.DbMain.AddInParameter(dbcm, "Pr_Key", System.Data.DbType.String, dr["PR_KEY"].ToString());
                 var plaintiff_uq = this.GARRERIAMain.DbMain.ExecuteScalar(dbcm);
                 dr["plaintiff_uq"] = string.Empty;
                 if (plaintiff_uq != null)
@@ -585,7 +586,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
             }
         }
         /// <summary>
-        /// Sends each employee one e-mail listing their projects whose Field05 equals
+        /// Sends each employee one e-mail listing their projects whose Field05 is not
         /// Project_Status.Finish. It runs only for EXTEND, with format_zalo set and MSC0004 true.
         /// </summary>
         public void SendEmail_Reminders(string TemplateId)
@@ -629,7 +630,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                             if(!string.IsNullOrEmpty(employeeId))
                             {
                                 var tableSetRow = mDataSet.Tables[TableName];
-                                var drsDataEvaluation = tableSetRow.Select(string.Format("{1} = {0} and {2} = '" + GARRERIA.HRMBusiness.EVALUATION.Project_Status.Finish + "'", "'" + employeeId + "'", "Employee_Id", "Field05"));
+                                var drsDataEvaluation = tableSetRow.Select(string.Format("{1} = {0} and {2} <> '" + GARRERIA.HRMBusiness.EVALUATION.Project_Status.Finish + "'", "'" + employeeId + "'", "Employee_Id", "Field05"));
                                 // With no matching rows, CopyToDataTable throws. The catch below
                                 // logs it and moves on to the next employee.
                                 var tableSetRow1 = drsDataEvaluation.CopyToDataTable();
@@ -703,7 +704,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                         if (!string.IsNullOrEmpty(employeeObj))
                         {
                             var tableSetRow = mDataSet.Tables[TableName];
-                            var drsDataEvaluation = tableSetRow.Select(string.Format("{1} = {0} and {2} = '" + GARRERIA.HRMBusiness.EVALUATION.Project_Status.Finish + "'", "'" + employeeObj + "'", "Employee_Id", "Field05"));
+                            var drsDataEvaluation = tableSetRow.Select(string.Format("{1} = {0} and {2} <> '" + GARRERIA.HRMBusiness.EVALUATION.Project_Status.Finish + "'", "'" + employeeObj + "'", "Employee_Id", "Field05"));
                             var tableSetRow1 = drsDataEvaluation.CopyToDataTable();
                             tableSet.Tables[TableName].Clear();
                             foreach (DataRow temrow in tableSetRow1.Rows)
@@ -774,7 +775,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
         }
 
         /// <summary>
-        /// Push reminder per employee, with the same per-employee Finish filter. Unlike the other
+        /// Push reminder per employee, with the same per-employee non-Finish filter. Unlike the other
         /// senders, it does not check the template id. One employee's failure is rethrown and ends
         /// the loop for all the rest.
         /// </summary>
@@ -798,7 +799,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                     if (!string.IsNullOrEmpty(employeeObj))
                     {
                         var tableSetRow = mDataSet.Tables[TableName];
-                        var drsDataEvaluation = tableSetRow.Select(string.Format("{1} = {0} and {2} = '" + GARRERIA.HRMBusiness.EVALUATION.Project_Status.Finish + "'", "'" + employeeObj + "'", "Employee_Id", "Field05"));
+                        var drsDataEvaluation = tableSetRow.Select(string.Format("{1} = {0} and {2} <> '" + GARRERIA.HRMBusiness.EVALUATION.Project_Status.Finish + "'", "'" + employeeObj + "'", "Employee_Id", "Field05"));
                         var tableSetRow1 = drsDataEvaluation.CopyToDataTable();
                         tableSet.Tables[TableName].Clear();
                         foreach (DataRow temrow in tableSetRow1.Rows)
