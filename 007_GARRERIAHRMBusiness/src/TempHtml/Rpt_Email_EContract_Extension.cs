@@ -77,7 +77,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                 " FROM FTSHR_EMPL_E_CONTRACT EContracts " +
                     "LEFT JOIN FTSHR_EMPL_PERSONAL_FAMILY EMP ON EMP.Profile_ID = EContracts.Profile_ID  AND EMP.IsBenefitFamily = 0 " +
                     "LEFT JOIN FTSHR_EMPL_PERSONAL ON FTSHR_EMPL_PERSONAL.Profile_ID = EMP.Profile_ID " +
-                    "LEFT JOIN NOTICE_MAIL ON NOTICE_MAIL.OBJECT_ID = FTSHR_EMPL_E_CONTRACT.PRKEY AND NOTICE_MAIL.OBJECT_TABLE = 'FTSHR_EMPL_E_CONTRACT' AND NOTICE_MAIL.OBJECT_METHOD = '13'" +
+                    "LEFT JOIN NOTICE_MAIL ON NOTICE_MAIL.OBJECT_ID = EContracts.PRKEY AND NOTICE_MAIL.OBJECT_TABLE = 'FTSHR_EMPL_E_CONTRACT' AND NOTICE_MAIL.OBJECT_METHOD = '13'" +
                         " LEFT JOIN FTSHR_S_GENERAL AS AA ON AA.Code = EContracts.Status AND AA.Group = '005' " +
             " LEFT JOIN FTSHR_S_GENERAL AS AB ON AB.Code = EContracts.SignType1Status AND AB.Group = '058' " +
             " LEFT JOIN FTSHR_S_GENERAL AS AC ON AC.Code = EContracts.SignType2Status AND AC.Group = '058' " +
