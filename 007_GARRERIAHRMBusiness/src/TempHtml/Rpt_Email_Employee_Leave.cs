@@ -77,7 +77,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                     ,He_Email_Send.Send_Date,He_Email_Send.Email,He_Email_Send.Email_Cc
                     from He_Timesheet_Transfer
                     inner join He_Timesheet on He_Timesheet.Timesheet_Prkey = He_Timesheet_Transfer.Transfer_FromKey
-                    inner join He_Timesheet He_Timesheet_Transfer on He_Timesheet_Transfer.Timesheet_Prkey = He_Timesheet_Transfer.Transfer_ToKey
+                    inner join He_Timesheet He_Timesheet_To on He_Timesheet_To.Timesheet_Prkey = He_Timesheet_Transfer.Transfer_ToKey
                     inner join He_Hr_Employee on He_Hr_Employee.Employee_Prkey = He_Timesheet.fingerid
                     inner join Dm_Timesheet_Leave on Dm_Timesheet_Leave.Leave_Prkey = He_Timesheet.Leave_ID
                     left join He_Email_Send on He_Email_Send.Doc_Prkey = He_Timesheet_Transfer.Transfer_Key  and He_Email_Send.Status ='1'
@@ -88,7 +88,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
             }
             else if (prkey != null)
             {
-                Sql = Sql + "He_Timesheet_Transfer.Transfer_Prkey = " + prkey?.ToString().Replace("'", "''") + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(71643);
+                Sql = Sql + " where He_Timesheet_Transfer.Transfer_Prkey = " + prkey?.ToString().Replace("'", "''") + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(71643);
             }
             if (!string.IsNullOrEmpty(List_prkey))
             {
