@@ -60,10 +60,8 @@ namespace GARRERIA.HRMBusiness.TempHtml
                 // The condition is written against the template alias, so the alias is swapped for
                 // the real table name before it goes into the SQL.
                 this.Condittion = this.Condittion.Replace(@"@@@Rpt_Email_Hr_Candidates_Interview_Schedule", @"HRM_Interview_Schedule_Candidates");
-                // The base query has no @@@Condittion placeholder, so this replacement only
-                // changes the SQL if ReplaceVariable does more than a literal substitution. The
-                // rewritten condition is not appended as a WHERE clause here.
-                vsql = vsql.ReplaceVariable(@"@@@Condittion", this.Condittion);
+                // The rewritten condition is appended as a WHERE clause here.
+                vsql = vsql.AppendWhere(this.Condittion);
             }
 
             if (!string.IsNullOrEmpty(candidates_id)){
@@ -76,10 +74,9 @@ namespace GARRERIA.HRMBusiness.TempHtml
 
             DbCommand dbcmd = GARRERIAMain.DbMain.GetSqlStringCommand(vsql);
             // Both parameters are added even when the WHERE clause was not appended. With the
-            // condition constructor the ids stay empty strings and are still passed as Int32
-            // values.
-            GARRERIAMain.DbMain.AddInParameter(dbcmd, "@@@candidates_id", DbType.Int32, candidates_id);
-            GARRERIAMain.DbMain.AddInParameter(dbcmd, "@@@Interview_Id", DbType.Int32, interview_id);
+            // condition constructor the ids stay empty strings and are passed as null values.
+            GARRERIAMain.DbMain.AddInParameter(dbcmd, "@@@candidates_id", DbType.Int32, string.IsNullOrEmpty(candidates_id) ? (object)DBNull.Value : candidates_id);
+            GARRERIAMain.DbMain.AddInParameter(dbcmd, "@@@Interview_Id", DbType.Int32, string.IsNullOrEmpty(interview_id) ? (object)DBNull.Value : interview_id);
 
             GARRERIAMain.DbMain.LoadDataSet(dbcmd, mDataSet, mTableName);
             // The table is read back by this.TableName after loading under mTableName, so the two
