@@ -58,7 +58,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
             }
 
             dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
-            GARRERIAMain.DbMain.AddInParameter(dbCommand, "@Certification_Key", DbType.Int32, this.mPrKey);          
+            GARRERIAMain.DbMain.AddInParameter(dbCommand, "@Certification_Key", DbType.Int32, (this.mPrKey != null && string.Equals(this.mPrKey.ToString(), string.Empty)) ? (object)DBNull.Value : this.mPrKey);          
             GARRERIAMain.DbMain.LoadDataSet(dbCommand, mDataSet, mTableName);            
             this.DataTable = this.mDataSet.Tables[this.TableName];
 
