@@ -88,7 +88,7 @@ WHERE 1 = 1
             }
             
             dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(SQL);
-            GARRERIAMain.DbMain.AddInParameter(dbCommand, "@Key", DbType.String, (this.Pr_key).ToString());
+            GARRERIAMain.DbMain.AddInParameter(dbCommand, "@Key", DbType.String, Convert.ToString(this.Pr_key));
             GARRERIAMain.DbMain.LoadDataSet(dbCommand, this.mDataSet, this.mTableName);
             this.DataTable = this.mDataSet.Tables[this.mTableName];
         }
@@ -117,13 +117,13 @@ WHERE 1 = 1
                 case "DepartmentName":
                     return GARRERIAMain.SystemVars.GetSystemVar("DepartmentName").ToString().Trim();
                 case "DayStart":
-                    if (DateStart.Year != 2000)
+                    if (DateStart.Year != 2000 && DateStart != default(DateTime))
                         return this.DateStart.ToString("dd/MM/yyyy");
                     else if (dr != null)
                         return (Convert.ToDateTime(dr["DayStart"])).ToString("dd/MM/yyyy");
                     return (this.DateStart).ToString("dd/MM/yyyy");
                 case "DayEnd":
-                    if (DateEnd.Year != 2000)
+                    if (DateEnd.Year != 2000 && DateEnd != default(DateTime))
                         return this.DateEnd.ToString("dd/MM/yyyy");
                     else if (dr != null)
                         return (Convert.ToDateTime(dr["DayEnd"])).ToString("dd/MM/yyyy");
