@@ -49,6 +49,10 @@ namespace GARRERIA.HRMBusiness.TempHtml
             {
                 mDataSet.Tables.Add(Table);
                 DataTable = mDataSet.Tables[TableName];
+                if (Detail != null && Detail.Rows.Count > 0)
+                {
+                    mDataSet.Tables.Add(Detail);
+                }
                 return;
             }
 
