@@ -92,6 +92,10 @@ namespace GARRERIA.HRMBusiness.TempHtml
             {
                 mDataSet.Tables.Add(Table);
                 DataTable = mDataSet.Tables[TableName];
+                if (Detail.Rows.Count > 0)
+                {
+                    mDataSet.Tables.Add(Detail);
+                }
             }
             else
             {
@@ -181,7 +185,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
             // every employee field renders empty.
             if (rowTransfer != null)
             {
-                if (mDataSet.Tables[DetailTableName].Rows.Count > 0)
+                if (mDataSet.Tables.Contains(DetailTableName) && mDataSet.Tables[DetailTableName].Rows.Count > 0)
                 {
                     // The key is written inside single quotes in the DataTable filter, so it is
                     // compared as text.
@@ -195,7 +199,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
             }
             else
             {
-                if (mDataSet.Tables[DetailTableName].Rows.Count > 0)
+                if (mDataSet.Tables.Contains(DetailTableName) && mDataSet.Tables[DetailTableName].Rows.Count > 0)
                 {
                     row = mDataSet.Tables[DetailTableName].Rows[0];
                 }
