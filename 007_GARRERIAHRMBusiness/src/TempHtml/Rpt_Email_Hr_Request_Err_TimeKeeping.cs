@@ -60,7 +60,8 @@ namespace GARRERIA.HRMBusiness.TempHtml
 
             if (Condittion !=  String.Empty)
             {
-                strSql += " WHERE " + Condittion.Replace("AND ", "");
+                var cond = Condittion.TrimStart();
+                strSql += " WHERE " + (cond.StartsWith("AND ") ? cond.Substring(4) : cond);
             }
 
             if (Pr_key.ToString() != String.Empty)
@@ -116,7 +117,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
             DataRow drTimeKeeping = null;
             if (rowTransfer != null)
             {
-                if (mDataSet.Tables["SUMMARY_TK"].Rows.Count > 0)
+                if (mDataSet.Tables.Contains("SUMMARY_TK") && mDataSet.Tables["SUMMARY_TK"].Rows.Count > 0)
                 {
                     var drSummary =
                         mDataSet.Tables["SUMMARY_TK"].Select("TK_CD='" + rowTransfer["MA_CC"] + "'");
@@ -126,7 +127,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                     }
                 }
             }
-            else if (mDataSet.Tables["SUMMARY_TK"].Rows.Count > 0)
+            else if (mDataSet.Tables.Contains("SUMMARY_TK") && mDataSet.Tables["SUMMARY_TK"].Rows.Count > 0)
             {
                 drTimeKeeping = mDataSet.Tables["SUMMARY_TK"].Rows[0];
             }
