@@ -69,8 +69,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                 DataRow row = mDataSet.Tables[mTableName].Rows[0];
 
                 // The second query runs only when the job was found, so "Table1" exists only then;
-                // GetParameter reads Tables["Table1"] unguarded and fails when the job lookup
-                // returned no rows.
+                // GetParameter checks for it and leaves the position fields empty when it is absent.
                 sqlCmd = "org_Job_LoadWIterm_Letter 0, @pr_key, @das_cpn_key, ''";
                 com = GARRERIAMain.DbMain.GetSqlStringCommand(sqlCmd);
                 GARRERIAMain.DbMain.AddInParameter(com, "pr_key", DbType.String, row["pr_key"].ToString());
@@ -111,7 +110,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
             // _xrow2 is set only by the constructor that takes a job row.
             if (_xrow2 != null)
             {
-                if (mDataSet.Tables["Table1"].Rows.Count > 0)
+                if (mDataSet.Tables.Contains("Table1") && mDataSet.Tables["Table1"].Rows.Count > 0)
                 {
                     // When a job row was passed in, the sub-row is matched by that row's pr_key,
                     // and stays null when none matches; the key is quoted into the filter
@@ -127,7 +126,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
             {
                 // Without a job row, the first row returned for the job is used, whatever position
                 // it belongs to.
-                if (mDataSet.Tables["Table1"].Rows.Count > 0)
+                if (mDataSet.Tables.Contains("Table1") && mDataSet.Tables["Table1"].Rows.Count > 0)
                 {
                     rowSub1 = mDataSet.Tables["Table1"].Rows[0];
                 }
