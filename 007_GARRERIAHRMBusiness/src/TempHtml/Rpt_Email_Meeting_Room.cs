@@ -45,21 +45,25 @@ namespace GARRERIA.HRMBusiness.TempHtml
                     sql = StringTool.Cats(sql, " Where Approve_Stage = 'WAITING-US00013' and Pr_key = @Pr_key");
                 }          
             }
-            sql = StringTool.Cats(sql, " Order by Approve_Stage desc");
             if (Condittion != string.Empty)
             {
-                sql = StringTool.Cats(sql, Condittion.Replace("WHERE", " "));
+                sql = StringTool.Cats(sql, " WHERE ", Condittion.Replace("WHERE", " "));
             }
+            sql = StringTool.Cats(sql, " Order by Approve_Stage desc");
             DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
-            GARRERIAMain.DbMain.AddInParameter(dbCommand, "@Pr_key", DbType.Int64, this.Pr_key);
+            if (Pr_key != null && this.Pr_key.ToString() != string.Empty)
+                GARRERIAMain.DbMain.AddInParameter(dbCommand, "@Pr_key", DbType.Int64, this.Pr_key);
             GARRERIAMain.DbMain.LoadDataSet(dbCommand, this.mDataSet, this.TableName);
             base.DataTable = mDataSet.Tables[this.TableName];
 
-            string strApproveStage = mDataSet.Tables[this.TableName].Rows[0]["Approve_Stage"].ToString();
-            string sqlRoom = "SELECT * FROM HRM_MEETING_ROOM (nolock) WHERE Pr_key = @Approve_Stage Order By Room_Name";
-            dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sqlRoom);
-            GARRERIAMain.DbMain.AddInParameter(dbCommand, "@Approve_Stage", DbType.String, strApproveStage);
-            GARRERIAMain.DbMain.LoadDataSet(dbCommand, this.mDataSet, "Room");
+            if (mDataSet.Tables[this.TableName].Rows.Count > 0)
+            {
+                string strApproveStage = mDataSet.Tables[this.TableName].Rows[0]["Approve_Stage"].ToString();
+                string sqlRoom = "SELECT * FROM HRM_MEETING_ROOM (nolock) WHERE Pr_key = @Approve_Stage Order By Room_Name";
+                dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sqlRoom);
+                GARRERIAMain.DbMain.AddInParameter(dbCommand, "@Approve_Stage", DbType.String, strApproveStage);
+                GARRERIAMain.DbMain.LoadDataSet(dbCommand, this.mDataSet, "Room");
+            }
         }
         /// <summary>
         /// Get parameter
@@ -82,7 +86,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                 case "CORPOR_CODE":
                     return GARRERIAMain.SystemVars["CORPOR_CODE"].ToString().Trim();
                 case "CORPOR_TEL":
-                    return GARRERIAMain.SystemVars["CORPOR_CODE"].ToString().Trim();
+                    return GARRERIAMain.SystemVars["CORPOR_TEL"].ToString().Trim();
                 case "Company":
                     return GARRERIAMain.SystemVars["Company"].ToString().Trim();
                 case "CompName":
