@@ -43,7 +43,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
             }
             if (!string.IsNullOrEmpty(Condittion))
             {
-                sql = StringTool.Cats(sql, " ORDER BY DOCNO DESC", Condittion.Replace("WHERE", " AND "));
+                sql = StringTool.Cats(sql, " WHERE 1=1 ", Condittion.Replace("WHERE", " AND "), " ORDER BY DOCNO DESC");
             }
             dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             if (!string.IsNullOrEmpty(_sDocumentId))
@@ -77,7 +77,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                 case "CORPOR_CODE":
                     return GARRERIAMain.SystemVars["CORPOR_CODE"].ToString().Trim();
                 case "CORPOR_TEL":
-                    return GARRERIAMain.SystemVars["CORPOR_CODE"].ToString().Trim();
+                    return GARRERIAMain.SystemVars["CORPOR_TEL"].ToString().Trim();
                 case "Company":
                     return GARRERIAMain.SystemVars["Company"].ToString().Trim();
                 case "CompName":
