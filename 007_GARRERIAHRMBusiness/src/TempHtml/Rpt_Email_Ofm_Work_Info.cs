@@ -24,17 +24,18 @@ namespace GARRERIA.HRMBusiness.TempHtml
             var dbCommand = default(System.Data.Common.DbCommand);
 
             SqlCommand = @"SELECT * FROM dbo.v_OfmOfficialWorking_H
- WHERE Record_Status = 'A'";
+ WHERE Record_Status = 'A' @Condition";
 
 
             if (!string.IsNullOrEmpty(List_Prkey))
             {
-                SqlCommand = SqlCommand.Replace("@Condition", "and v_OfmOfficialWorking_H.Prkey in (@Prkey)".Replace("@Prkey", Functions.PopulateString(List_Prkey)));
+                SqlCommand = SqlCommand.Replace("@Condition", "and v_OfmOfficialWorking_H.Prkey in @Prkey".Replace("@Prkey", Functions.PopulateString(List_Prkey)));
             }
             if (!string.IsNullOrEmpty(Condittion))
             {
                 SqlCommand = SqlCommand.Replace("@Condition", Condittion);
             }
+            SqlCommand = SqlCommand.Replace("@Condition", string.Empty);
 
             dbCommand = (System.Data.Common.DbCommand)GARRERIAMain.DbMain.GetSqlStringCommand(SqlCommand);
             if (DataTable != null)
@@ -85,7 +86,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                     if (row != null)
                     {
                         string SqlCommand = strSchemaOracle.Replace("@DUE_DATE", row["DUE_DATE"].ToString());
-                        return @"Extract(Year from vv.DUE_DATE)".Replace(SqlCommand, "vv.DUE_DATE Year");
+                        return row["WORK_CD_BY"].ToString();
                     }
                     else { return ""; }
 
