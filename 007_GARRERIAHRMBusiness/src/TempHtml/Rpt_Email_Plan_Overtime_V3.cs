@@ -32,6 +32,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
         public Rpt_Email_Plan_Overtime_V3(GARRERIA.Base.Systems.GARRERIAMain garreriaMain, string ReportFileName,  DateTime day_start, DateTime day_end, string employee_id)
             : base(garreriaMain, "rpt_overtime_v3")
         {
+            Report_File_Name = ReportFileName;
             Start_date = day_start;
             End_date = day_end;
             Employee_ID = employee_id;
