@@ -74,7 +74,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                 sqlExt = WhereConditionBase.AddAnd(sqlExt, Condittion.Replace("house.Dm_Person_Id", "person_h.Dm_Person_Id"));
             }
             cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sqlExt);
-            GARRERIAMain.DbMain.AddInParameter(cmd, "Dm_Person_KeyGuid", DbType.Guid, Pr_key.ToString());
+            GARRERIAMain.DbMain.AddInParameter(cmd, "Dm_Person_KeyGuid", DbType.Guid, Guid.TryParse(Pr_key.ToString(), out guid) ? (object)guid : DBNull.Value);
             GARRERIAMain.DbMain.LoadDataSet(cmd, mDataSet, TableName);
             DataTable = mDataSet.Tables[TableName];
             if (DataTable.Rows.Count > 0)
