@@ -37,7 +37,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
         public Rpt_Email_RQ_AdvancePayment(GARRERIAMain garreriaMain, object pr_key, int byUSD) : base(garreriaMain, "advance_payment")
         {
             Report_File_Name = "Rpt_Email_RQ_AdvancePayment";
-
+            this.pr_key = pr_key;
             GetData(null);
             LoadParameter();
         }
@@ -70,7 +70,9 @@ namespace GARRERIA.HRMBusiness.TempHtml
             sql = " 	SELECT   a.* FROM dbo.Rq_Advance_Payment AS a ";
             if (!StringTool.IsEqualString(pr_key.ToString(), string.Empty))
             {
-                sql = string.Concat(sql, " WHERE a.pr_key = ", GARRERIAMain.BuildParameterName("pr_key"), " AND a.tran_id = ", GARRERIAMain.BuildParameterName("tran_id"));
+                sql = string.Concat(sql, " WHERE a.pr_key = ", GARRERIAMain.BuildParameterName("pr_key"));
+                if (!StringTool.IsEqualString(tran_id, string.Empty))
+                    sql = string.Concat(sql, " AND a.tran_id = ", GARRERIAMain.BuildParameterName("tran_id"));
             }
 
             else if (!StringTool.IsEqualString(Condittion, string.Empty))
