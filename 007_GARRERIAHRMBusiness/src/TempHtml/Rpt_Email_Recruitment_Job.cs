@@ -34,7 +34,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
         public override void LoadData()
         {
             DbCommand selectCmd;
-            string strSQL = @"select * from HRM_COBUVACANCYREGISTER";
+            string strSQL = @"select * from HRM_COBUVACANCYREGISTER where 1=1";
             if (!string.IsNullOrEmpty(Condittion))
             {
                 Condittion = Condittion.Replace("r.", "");
@@ -43,6 +43,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
 
             if (!string.IsNullOrEmpty(mROID))
             {
+                strSQL += " and ROID = @ROID";
                 strSQL = strSQL.Replace("@ROID", Functions.PopulateString(mROID));
             }
 
