@@ -36,7 +36,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
             if (Pr_key.ToString() != string.Empty)
             {
                 prKey = Pr_key?.ToString();
-                cmdStr += " WHERE CMS_Recruitment_Register.IDX = @IDX";
+                cmdStr += " @IDX";
             }
             else if (this.Condittion != string.Empty)
             {
@@ -104,7 +104,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                 case "Employee_Name_vn":
                     if (drSelect != null)
                     {
-                        var link = GetImageUrl(drSelect);
+                        var link = GetHtmlLink(drSelect);
                         return string.Concat("", link, "");
                     }
                     return "";
