@@ -117,7 +117,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                         string text = string.Empty;
                         if (mTableName == "Rpt_Email_Recruitment_Request_New")
                         {
-                            text = String.Format(DoB, "Recruitment Request", rReportHeader["log_CompanyNameVi"].ToString());
+                            text = rReportHeader["log_CompanyNameVi"].ToString();
                         }
                         return String.Format("<h1 id= 'ReportCompanyEng'> {0}</h1>", text);
                     }
