@@ -54,8 +54,8 @@ namespace GARRERIA.HRMBusiness.TempHtml
         }
 
         /// <summary>
-        /// The query is filtered by pr_key, so which release row is loaded depends on the key given
-        /// to the constructor.
+        /// When a table is given its rows are used directly. Otherwise the query is filtered by
+        /// pr_key, so which release row is loaded depends on the key given to the constructor.
         /// </summary>
         private void LoadData(DataTable dt)
         {
@@ -63,6 +63,15 @@ namespace GARRERIA.HRMBusiness.TempHtml
 SELECT *
 FROM TM_EMAIL_RELEASE
 WHERE 1=1 AND TM_EMAIL_RELEASE.EMAIL_RELEASE_KEY = :EMAIL_RELEASE_KEY";
+
+            if (dt != null)
+            {
+                DataTable copy = dt.Copy();
+                copy.TableName = this.mTableName;
+                this.mDataSet.Merge(copy);
+                this.DataTable = this.mDataSet.Tables[this.TableName];
+                return;
+            }
 
 
             // The key is passed as a bound parameter instead of being joined into the SQL text.
