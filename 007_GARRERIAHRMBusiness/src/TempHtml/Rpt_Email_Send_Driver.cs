@@ -38,11 +38,19 @@ namespace GARRERIA.HRMBusiness.TempHtml
         private void Initialize()
         {
             string tSql = table_name;
-            var cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(tSql);
-            // The key is sent as a Double parameter, so it must convert to a number. The table
-            // constructor leaves it unset.
-            this.GARRERIAMain.DbMain.AddInParameter(cmd, GARRERIASqlKeyWord.PR_KEY, DbType.Double, key);
-            this.GARRERIAMain.DbMain.LoadDataSet(cmd, mDataSet, mTableName);
+            if (data != null)
+            {
+                var table = data.Copy();
+                table.TableName = mTableName;
+                mDataSet.Merge(table);
+            }
+            else
+            {
+                var cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(tSql);
+                // The key is sent as a Double parameter, so it must convert to a number.
+                this.GARRERIAMain.DbMain.AddInParameter(cmd, GARRERIASqlKeyWord.PR_KEY, DbType.Double, key);
+                this.GARRERIAMain.DbMain.LoadDataSet(cmd, mDataSet, mTableName);
+            }
             // DataTable is replaced only when the load produced the named table. Otherwise it
             // keeps its previous value.
             if (mDataSet.Tables.Contains(mTableName))
