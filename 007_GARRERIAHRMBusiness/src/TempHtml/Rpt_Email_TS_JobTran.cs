@@ -116,7 +116,10 @@ namespace GARRERIA.HRMBusiness.TempHtml
             sqlComm = string.Format(sqlComm, string.Join("' , '", DataTable.AsEnumerable().Select(a => a["pr_key"].ToString())));
             sqlCmd = GARRERIAMain.DbMain.GetSqlStringCommand(sqlComm);
 
-            GARRERIAMain.DbMain.AddInParameter(sqlCmd, "@pr_key", DbType.Guid, Guid.Parse(DataTable.Rows[0]["pr_key"].ToString()));
+            if (DataTable.Rows.Count > 0)
+            {
+                GARRERIAMain.DbMain.AddInParameter(sqlCmd, "@pr_key", DbType.Guid, Guid.Parse(DataTable.Rows[0]["pr_key"].ToString()));
+            }
             GARRERIAMain.DbMain.LoadDataSet(sqlCmd, mDataSet, "Table4");
 
 
@@ -129,8 +132,8 @@ namespace GARRERIA.HRMBusiness.TempHtml
                 GARRERIAMain.DbMain.LoadDataSet(sqlCmd, mDataSet, "Table5");
                 return;
             }
-            DateTime Start_Date = DataTable.AsEnumerable().Max(a => Convert.ToDateTime(a["tmsh_dt"]));
-            DateTime End_Date = DataTable.AsEnumerable().Max(a => Convert.ToDateTime(a["OT_End_DtTm"]));
+            DateTime Start_Date = DataTable.AsEnumerable().Select(a => Convert.ToDateTime(a["tmsh_dt"])).DefaultIfEmpty(Start_date).Min();
+            DateTime End_Date = DataTable.AsEnumerable().Select(a => Convert.ToDateTime(a["OT_End_DtTm"])).DefaultIfEmpty(End_date).Max();
 
             string[] s = new string[7];
             s[0] = @"select *,
@@ -138,15 +141,16 @@ namespace GARRERIA.HRMBusiness.TempHtml
 (select Tr_TS_OT_Flt.description from Tr_TS_OT_Flt where Tr_TS_OT_Flt.pr_key =tstp_ot2_flt ) tstp_ot2_Name ,
 (select Tr_TS_OT_Flt.description from Tr_TS_OT_Flt where Tr_TS_OT_Flt.pr_key =tstp_ot3_flt ) tstp_ot3_Name ,
 (select Tr_TS_OT_Flt.description from Tr_TS_OT_Flt where Tr_TS_OT_Flt.pr_key =tstp_ot4_flt ) tstp_ot4_Name  from Tr_TS_ot_tmsh
-where TrTS_ot_tmsh.tmsh_dt  between '";
+where Tr_TS_ot_tmsh.tmsh_dt  between '";
             s[1] = Functions.ParseDate(Start_Date);
             s[2] = @"'  and '";
-            s[3] = Functions.ParseDate(Start_Date);
-            s[4] = @"' and TrTS_ot_tmsh.OT_End_DtTm  between '";
+            s[3] = Functions.ParseDate(End_Date);
+            s[4] = @"' and Tr_TS_ot_tmsh.OT_End_DtTm  between @Start_Date and '";
             s[5] = Functions.ParseDate(End_Date);
             s[6] = @"' order by tmsh_dt asc";
             sqlComm = string.Concat(s);
             sqlCmd = GARRERIAMain.DbMain.GetSqlStringCommand(sqlComm);
+            GARRERIAMain.DbMain.AddInParameter(sqlCmd, "@Start_Date", DbType.DateTime, Start_Date.Date);
             DataTable t6 = GARRERIAMain.DbMain.LoadDataTable(sqlCmd, "Table5");
             GARRERIAMain.DbMain.LoadDataSet(sqlCmd, mDataSet, "Table5");
         }
