@@ -408,10 +408,9 @@ namespace GARRERIA.HRMBusiness.TempHtml
                 if (TemplateId == Email_Temp_Type.Email_Assign)
                 {
                     System.Data.DataSet tmpmDataSet = mDataSet.Copy();
-                    // The projection keeps one row per loaded task row without removing
-                    // duplicates. An employee with several rows is therefore processed, and
-                    // mailed, once per row.
-                    System.Data.DataTable dt = new DataView(tmpmDataSet.Tables[TableName]).ToTable(false, "Employee_Inssuer", "EMPLOYEE_ID", "EMAIL");
+                    // The projection removes duplicates, so an employee with several rows is
+                    // processed, and mailed, once.
+                    System.Data.DataTable dt = new DataView(tmpmDataSet.Tables[TableName]).ToTable(true, "Employee_Inssuer", "EMPLOYEE_ID", "EMAIL");
 
                     foreach (DataRow row in dt.Rows)
                     {
@@ -497,9 +496,8 @@ namespace GARRERIA.HRMBusiness.TempHtml
                 if (TemplateId == Email_Temp_Type.Email_Assign)
                 {
                     System.Data.DataSet tmpmDataSet = mDataSet.Copy();
-                    // Same per-row projection as email, so repeated rows for an employee mean
-                    // repeated chat messages.
-                    System.Data.DataTable dt = new DataView(tmpmDataSet.Tables[TableName]).ToTable(false, "Employee_Inssuer", "EMPLOYEE_ID", "EMAIL");
+                    // Same distinct projection as email, so each employee gets one chat message.
+                    System.Data.DataTable dt = new DataView(tmpmDataSet.Tables[TableName]).ToTable(true, "Employee_Inssuer", "EMPLOYEE_ID", "EMAIL");
 
                     Hr_Zalo_Oa zalo = new Hr_Zalo_Oa(GARRERIAMain);
 
@@ -605,9 +603,9 @@ namespace GARRERIA.HRMBusiness.TempHtml
 
                 GARRERIA.ShareBusiness.FCM.Fcm_User_Device fcm = new ShareBusiness.FCM.Fcm_User_Device(GARRERIAMain, true);
                 System.Data.DataSet tmpmDataSet = mDataSet.Copy();
-                // Push goes to every employee row regardless of template, unlike email and chat,
+                // Push goes to every employee regardless of template, unlike email and chat,
                 // which only handle the assignment template.
-                System.Data.DataTable dt = new DataView(tmpmDataSet.Tables[TableName]).ToTable(false, "Employee_Inssuer", "EMPLOYEE_ID", "EMAIL");
+                System.Data.DataTable dt = new DataView(tmpmDataSet.Tables[TableName]).ToTable(true, "Employee_Inssuer", "EMPLOYEE_ID", "EMAIL");
 
                 foreach (DataRow row in dt.Rows)
                 {
