@@ -134,10 +134,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                 case "start_date":
                     if (dr != null)
                     {
-                        string ds = dr["START_DATE"].ToString();
-                        string dm = dc;
-                        dc = dm.Replace("dd", ds);
-                        return dc.Replace("mm", ds);
+                        return FormatDate(dr["START_DATE"], dc);
                     }
                     else
                     {
@@ -146,10 +143,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                 case "start_time":
                     if (dr != null)
                     {
-                        string ds = dr["START_TIME"].ToString();
-                        string dm = dc;
-                        dc = dm.Replace("dd", ds);
-                        return dc.Replace("mm", ds);
+                        return dr["START_TIME"].ToString();
                     }
                     else
                     {
@@ -158,10 +152,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                 case "end_date":
                     if (dr != null)
                     {
-                        string ds = dr["END_DATE"].ToString();
-                        string dm = dc;
-                        dc = dm.Replace("dd", ds);
-                        return dc.Replace("mm", ds);
+                        return FormatDate(dr["END_DATE"], dc);
                     }
                     else
                     {
@@ -170,10 +161,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                 case "end_time":
                     if (dr != null)
                     {
-                        string ds = dr["END_TIME"].ToString();
-                        string dm = dc;
-                        dc = dm.Replace("dd", ds);
-                        return dc.Replace("mm", ds);
+                        return dr["END_TIME"].ToString();
                     }
                     else
                     {
@@ -182,6 +170,14 @@ namespace GARRERIA.HRMBusiness.TempHtml
 
             }
             return "";
+        }
+        private static string FormatDate(object value, string format)
+        {
+            if (value == null || value is DBNull)
+                return "";
+            DateTime d = Convert.ToDateTime(value);
+            return format.Replace("dd", d.Day.ToString("00")).Replace("mm", d.Month.ToString("00"))
+                .Replace("yyyy", d.Year.ToString("0000")).Replace("yy", (d.Year % 100).ToString("00"));
         }
         /// <summary>
         /// These names must match the cases handled in GetParameter. A name listed here with no
