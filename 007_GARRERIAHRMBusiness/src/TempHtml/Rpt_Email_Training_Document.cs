@@ -55,7 +55,7 @@ left join hrm_emp_general e on h.request_by= e.pr_key";
             }
 
             DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sqlString);
-            GARRERIAMain.DbMain.AddInParameter(cmd, "pr_key", DbType.Int64, Pr_key);
+            GARRERIAMain.DbMain.AddInParameter(cmd, "pr_key", DbType.Int64, (Pr_key == null || string.IsNullOrEmpty(Pr_key.ToString())) ? DBNull.Value : Pr_key);
 
             GARRERIAMain.DbMain.LoadDataSet(cmd, mDataSet, TableName);
 
