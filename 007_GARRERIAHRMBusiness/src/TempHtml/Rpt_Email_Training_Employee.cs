@@ -49,19 +49,19 @@ where
             {
                 if (!string.IsNullOrEmpty(Pr_key.ToString()))
                 {
-                     sqlString = sqlString + " and h.pr_key=@pr_key";
+                     sqlString = sqlString + " and e.pr_key=@pr_key";
                 }
             }
 
-            sqlString = sqlString + " ORDER BY EMPNO DESC";
-            
             if (!string.IsNullOrEmpty(Condittion))
             { 
                 sqlString = sqlString + Condittion;
             }
+            
+            sqlString = sqlString + " ORDER BY EMPNO DESC";
 
             DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sqlString);
-            GARRERIAMain.DbMain.AddInParameter(cmd, "pr_key", DbType.Int64, Pr_key);
+            GARRERIAMain.DbMain.AddInParameter(cmd, "pr_key", DbType.Int64, (Pr_key == null || string.IsNullOrEmpty(Pr_key.ToString())) ? DBNull.Value : Pr_key);
 
             GARRERIAMain.DbMain.LoadDataSet(cmd, mDataSet, TableName);
 
