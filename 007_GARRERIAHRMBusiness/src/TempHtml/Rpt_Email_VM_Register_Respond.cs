@@ -99,7 +99,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                 HasData = false;
             }
 
-            if (mDataSet.Tables[TableName].Rows.Count > 0)
+            if (mDataSet.Tables[TableName].Rows.Count > 0 && mDataSet.Tables[TableName].Columns.Contains("EMPLOYEE_PK"))
             {
                 String Employee_Pk = mDataSet.Tables[TableName].Rows[0]["EMPLOYEE_PK"].ToString();
                 String cmd1 = "Select * from [Hr_Employee] where Pr_key = @Employee_Pk";
