@@ -182,7 +182,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
             }
             return string.Format(AssignInfo,
                 gender, tel, data["PERSONAL_CODE"],
-                StartDate, EndDate, Is_Cross);
+                StartDate, EndDate, Is_Cross, data["DEPARTMENT_CODE"]);
         }
     }
 }
