@@ -30,7 +30,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
         public void LoadData(DataTable data)
         {
             string sql = "spr_Rpt_Evaluation_Kpi_New_Detail";
-            DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+            DbCommand dbCommand = GARRERIAMain.DbMain.GetStoredProcCommand(sql);
             // Pr_key must convert to text that parses as a Guid. Any other value throws here, so
             // the constructor fails before parameters load.
             GARRERIAMain.DbMain.AddInParameter(dbCommand, "Parameter_Key", DbType.Guid, Guid.Parse(Pr_key.ToString()));
