@@ -25,6 +25,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
         {
             Report_File_Name = "Rpt-Hr-Assets-Repair.htm";
             Condittion = Condition;
+            this.Pr_key = Condition;
             // LoadData runs first so that the data set GetParameter reads is filled before
             // parameters are loaded.
             LoadData();
