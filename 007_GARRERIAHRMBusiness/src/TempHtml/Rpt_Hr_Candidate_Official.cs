@@ -34,7 +34,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
 		public void LoadData(DataTable data = null)
 		{
 			string s = @"Select * From HR_Staff_Contracts inner join View_HR_Person_Info on HR_Staff_Contracts.Person_ID=View_HR_Person_Info.Person_ID Where {0}";
-			string s2 = Pr_key.ToString() != string.Empty ? " 1>0 " : Condittion;
+			string s2 = Pr_key.ToString() != string.Empty ? " HR_Staff_Contracts.Pr_key = @Pr_key " : Condittion;
 
 		
 			string sql=string.Format(s,s2);
