@@ -38,7 +38,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
             {
                 sql = sql + Condittion;
             }
-            else if (!_pr_key.ToString().IsEmpty())
+            else if (!$"{_pr_key}".IsEmpty())
             {
                 sql = sql + "@pr_key_value";
                 byKey = true;
