@@ -37,6 +37,13 @@ namespace GARRERIA.HRMBusiness.TempHtml
         }
         private void SetTable(DataTable dtb)
         {
+            if (dtb != null)
+            {
+                DataTable copy = dtb.Copy();
+                copy.TableName = mTableName;
+                this.mDataSet.Merge(copy);
+                return;
+            }
             string imgURL = string.Empty;
             try
             {
