@@ -96,9 +96,7 @@ public override string GetParameter(string paraname)
     DataRow rowTransf = null;    
     if (mrowTransf!=null)
     {
-        // Reading Tables["Hr_Employee"] assumes LoadData filled that table, which happens only
-        // when a transfer row exists.
-        if (mDataSet.Tables["Hr_Employee"].Rows.Count>0)
+        if (mDataSet.Tables.Contains("Hr_Employee") && mDataSet.Tables["Hr_Employee"].Rows.Count>0)
         {
             // Looks up by the Pr_Key of the row passed in, not by mPrKey, so the passed row
             // decides which loaded employee is used. If nothing matches, the employee fields come
@@ -108,7 +106,7 @@ public override string GetParameter(string paraname)
                 rowTransf = rows[0];                
         }
     }
-    else if (mDataSet.Tables["Hr_Employee"].Rows.Count>0)
+    else if (mDataSet.Tables.Contains("Hr_Employee") && mDataSet.Tables["Hr_Employee"].Rows.Count>0)
         rowTransf = mDataSet.Tables["Hr_Employee"].Rows[0];
     // Every setting lookup above runs before this check, even when paraname is null.
     if (paraname==null)
