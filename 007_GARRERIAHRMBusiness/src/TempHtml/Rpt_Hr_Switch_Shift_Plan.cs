@@ -65,9 +65,9 @@ namespace GARRERIA.HRMBusiness.TempHtml
                 DataRow row = mDataSet.Tables[mTableName].Rows[0];
 
                 // Pulls every switch detail for the employee up to and including the request's
-                // working day. There is no ORDER BY, so the row order is whatever the database
-                // returns.
-                namecommand = @" SELECT * FROM HR_SWITCH_SHIFT_DETAIL WHERE HR_EMPLOYEE_KEY = :HR_EMPLOYEE_KEY AND WORKINGDAY <= :WORKINGDAY  ";
+                // working day. Rows are ordered newest working day first, so the first row is the
+                // detail closest to the request's working day.
+                namecommand = @" SELECT * FROM HR_SWITCH_SHIFT_DETAIL WHERE HR_EMPLOYEE_KEY = :HR_EMPLOYEE_KEY AND WORKINGDAY <= :WORKINGDAY ORDER BY WORKINGDAY DESC ";
                 cmddetail = GARRERIAMain.DbMain.GetSqlStringCommand(namecommand);
                 GARRERIAMain.DbMain.AddInParameter(cmddetail, "HR_EMPLOYEE_KEY", DbType.Decimal, row["HR_EMPLOYEE_KEY"]);
                 // WORKINGDAY's parameter type follows the runtime value. A DateTime binds as
