@@ -17,6 +17,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
             Report_File_Name = "HrWorkOnlineHtml";
             Table = table;
             Detail =detail;
+            this.RowTranf = RowTranf;
             LoadData();
             LoadParameter();
         }
@@ -57,6 +58,8 @@ namespace GARRERIA.HRMBusiness.TempHtml
             {
                 mDataSet.Tables.Add(Table);
                 DataTable = mDataSet.Tables[TableName];
+                if (Detail.Rows.Count > 0)
+                    mDataSet.Tables.Add(Detail);
             }
             else
             {
@@ -66,6 +69,8 @@ namespace GARRERIA.HRMBusiness.TempHtml
 
                 if (!Condittion.Equals(string.Empty))
                 {
+                    if (Pr_key.ToString().Equals(string.Empty))
+                        sql += " WHERE 1=1";
                     sql += Condittion.Replace("where", "AND").Replace("WHERE", "AND");
                 }
                 cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
@@ -120,7 +125,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
             DataRow row = null;
             if (RowTranf != null)
             {
-                if (mDataSet.Tables["HrCompany"].Rows.Count > 0)
+                if (mDataSet.Tables.Contains("HrCompany") && mDataSet.Tables["HrCompany"].Rows.Count > 0)
                 {
                     var rows = mDataSet.Tables["HrCompany"].Select(String.Format("pr_key=N'{0}'",RowTranf["pr_key"]));
                     if (rows.Length != 0)
@@ -130,7 +135,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                 }
             }
             else
-            if (mDataSet.Tables["HrCompany"].Rows.Count > 0)
+            if (mDataSet.Tables.Contains("HrCompany") && mDataSet.Tables["HrCompany"].Rows.Count > 0)
                 row = mDataSet.Tables["HrCompany"].Rows[0];
 
             switch (paraname)
