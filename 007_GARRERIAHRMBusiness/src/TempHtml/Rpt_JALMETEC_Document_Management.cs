@@ -80,6 +80,10 @@ namespace GARRERIA.HRMBusiness.TempHtml
             {
                 mQuery = mQuery + " Where A.Pr_Key = @Pr_Key)AS TEMPP ";
             }
+            else
+            {
+                mQuery = mQuery + ")AS TEMPP ";
+            }
             DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(mQuery);
             if (mPr_Key != string.Empty)
             {
