@@ -29,15 +29,19 @@ namespace GARRERIA.HRMBusiness.TempHtml
             string sql = string.Empty;
             DbCommand dbCM = null;
             sql = LoadSql();
-            // An empty key means no filter, so all detail rows load, ordered by pr_key.
+            // An empty key with no condition means no filter, so all detail rows load, ordered by pr_key.
             if (Pr_key.ToString() != string.Empty)
             {
                 sql = sql + " WHERE pr_mnth_detail.pr_key = " + GARRERIAMain.BuildParameterName("pr_key");
             }
+            else if (Condittion != null && Condittion.ToString() != string.Empty)
+            {
+                sql = sql + " WHERE " + Condittion.ToString();
+            }
             sql = sql + " ORDER BY pr_mnth_detail.pr_key";
             dbCM = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             // pr_key is always added, even when no WHERE uses it; the string-key constructor
-            // leaves Pr_key as an empty string, so the query returns every row.
+            // leaves Pr_key as an empty string, so the query is filtered by the condition instead.
             GARRERIAMain.DbMain.AddInParameter(dbCM, "pr_key", DbType.String, Pr_key);
             GARRERIAMain.DbMain.LoadDataSet(dbCM, mDataSet, TableName);
             DataTable = mDataSet.Tables[TableName];
