@@ -138,15 +138,15 @@ namespace GARRERIA.HRMBusiness.TempHtml
 
             string strCommand = string.Empty;
             DbCommand cmd = null;
-            strCommand = "hr_rpt_leave_hour_result";
-            cmd = GARRERIAMain.DbMain.GetSqlStringCommand(strCommand);
+            strCommand = SQLStoreProcedure.USPGET_HR_EMPLOYEE_VIEW_BY_IDS;
+            cmd = GARRERIAMain.DbMain.GetStoredProcCommand(strCommand);
 
             // The employee view is queried with the same comma-separated id list.
             GARRERIAMain.DbMain.AddInParameter(cmd, "pr_str_id", System.Data.DbType.String, mPr_Key);
             System.Data.DataTable dtEmployees = GARRERIAMain.DbMain.LoadDataTable(cmd, SQLStoreProcedure.USPGET_HR_EMPLOYEE_VIEW_BY_IDS);
 
             strCommand = SQLStoreProcedure.USPGET_SYS_REPORT_LEAVE_VIEW;
-            cmd = GARRERIAMain.DbMain.GetSqlStringCommand(strCommand);
+            cmd = GARRERIAMain.DbMain.GetStoredProcCommand(strCommand);
 
             GARRERIAMain.DbMain.AddInParameter(cmd, "pr_str_id", System.Data.DbType.String, mPr_Key);
             // Clear first so that rows from an earlier load do not pile up when LoadDataSet fills
