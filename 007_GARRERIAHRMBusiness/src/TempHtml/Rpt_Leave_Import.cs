@@ -107,12 +107,12 @@ namespace GARRERIA.HRMBusiness.TempHtml
             // This recipient table can hold several rows per leave, one for each person to notify.
             // The report rows below are built from it.
             sqlCommand = "[dbo].[sp_Rpl_Hr_SendMail]";
-            dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
+            dbCommand = GARRERIAMain.DbMain.GetStoredProcCommand(sqlCommand);
             GARRERIAMain.DbMain.AddInParameter(dbCommand, "@Leave_Key", DbType.String, uniqueId);
             var dtNTD_Key = GARRERIAMain.DbMain.LoadDataTable(dbCommand, "New_Table_Def");
 
             sqlCommand = "[dbo].[sp_htm_Rpt_Leave_Import]";
-            dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
+            dbCommand = GARRERIAMain.DbMain.GetStoredProcCommand(sqlCommand);
             GARRERIAMain.DbMain.AddInParameter(dbCommand, "@Leave_Key", DbType.String, uniqueId);
             // Results are loaded into the existing table. The table is emptied first only when it
             // holds more than 500 rows.
@@ -247,9 +247,9 @@ namespace GARRERIA.HRMBusiness.TempHtml
                 case "require_field":
                     if (curRow != null)
                     {
-                        // Only the require_fields part is URI-escaped, including its closing "';".
+                        // Only the require_fields value is URI-escaped; its closing "';" is not.
                         // The page script has to decode it before use.
-                        string htm = Json_Fields + "'; var require_fields = '" + Uri.EscapeDataString(Json_Require + "';");
+                        string htm = Json_Fields + "'; var require_fields = '" + Uri.EscapeDataString(Json_Require) + "';";
                         return "<script type=\"text/javascript\">var json_fields = '" + htm + "require_field();</script>";
                     }
                     else
