@@ -42,7 +42,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
         private void f_LoadData(DataSet ds)
         {
             string cSQLString = SqlString_SELECT;
-            if (string.Compare(mPr_Key, string.Empty) == 0)
+            if (!string.IsNullOrEmpty(mPr_Key))
             {
                 cSQLString = string.Concat(cSQLString, " ", GARRERIAMain.BuildParameterName("Pr_Key"));
             }
