@@ -32,7 +32,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
             string cmdStr = " SELECT * FROM [dbo].[MELTETIX_VIEW] WHERE 1 = 1 ";
             if (!string.IsNullOrEmpty(mCuatom_Id))
             {
-                cmdStr = cmdStr + " WHERE " + ((GARRERIAMainBase)GARRERIAMain).BuildParameterName("Pr_Key");
+                cmdStr = cmdStr + " AND Pr_Key = " + ((GARRERIAMainBase)GARRERIAMain).BuildParameterName("Pr_Key");
             }
             else
             {
