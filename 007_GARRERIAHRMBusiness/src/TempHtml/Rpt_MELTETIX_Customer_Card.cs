@@ -56,15 +56,20 @@ namespace GARRERIA.HRMBusiness.TempHtml
 
             if (mPr_Key == string.Empty)
             {
-                sSql = sSql.Replace("{0}", GARRERIAMain.BuildParameterName("CUSTOMER_ID"));
+                sSql = string.Concat(sSql.Replace("CUSTOMER_ID ={0} ", "1=1 "), Condittion);
             }
             else
             {
-                sSql = string.Concat(sSql, Condittion);
+                sSql = sSql.Replace("{0}", GARRERIAMain.BuildParameterName("CUSTOMER_ID"));
+                sSql = string.Concat(sSql, " AND A.", Condittion, " = ", GARRERIAMain.BuildParameterName(Condittion));
             }
             System.Data.Common.DbCommand dbCmd = GARRERIAMain.DbMain.GetSqlStringCommand(sSql);
 
-            GARRERIAMain.DbMain.AddInParameter(dbCmd, "CUSTOMER_ID", DbType.String, mPr_Key);
+            if (mPr_Key != string.Empty)
+            {
+                GARRERIAMain.DbMain.AddInParameter(dbCmd, "CUSTOMER_ID", DbType.String, mCustomer_Id);
+                GARRERIAMain.DbMain.AddInParameter(dbCmd, Condittion, DbType.String, mPr_Key);
+            }
 
             GARRERIAMain.DbMain.LoadDataSet(dbCmd, mDataSet, TableName);
 
