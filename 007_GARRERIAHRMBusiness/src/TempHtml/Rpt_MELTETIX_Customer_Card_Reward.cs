@@ -39,7 +39,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
         }
         private void LoadDataReport(DataTable TemplateDT)
         {
-            string sSQL = SQLHelpper.SetParameter("Select * from {0}{1} with(nolock) where PR_KEY=@PR_KEY",TableName,Condittion);
+            string sSQL = SQLHelpper.SetParameter("Select * from {0} with(nolock) where {1}" + (String.IsNullOrEmpty(_PR_KEY) ? "" : " and PR_KEY=@PR_KEY"),TableName,Condittion);
             if (!String.IsNullOrEmpty(_PR_KEY))
             {
                 sSQL = SQLHelpper.SetParameter(sSQL, "Select * from TBGiftsStatus with(nolock) where PR_KEY=@PR_KEY AND ID IN ('{0}')", GARRERIAGlobal.DbFunction.GetListIn(_PR_KEY));
