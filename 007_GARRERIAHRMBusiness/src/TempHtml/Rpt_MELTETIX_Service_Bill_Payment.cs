@@ -19,7 +19,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
         {
             Report_File_Name = "Temp_MELTETIX_Service_Bill_Payment.htm";
             ///* them dong dieu kien bat buoc*/
-            Condittion = this.Condittion;
+            Condittion = Condition;
             reportday(mDataSet.Tables[mTableName]);
 
              LoadParameter();
