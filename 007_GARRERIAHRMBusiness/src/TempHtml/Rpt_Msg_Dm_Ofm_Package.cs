@@ -123,7 +123,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                     case 15:
                         if (paraname == "$FORGANIZECODE5")
                         {
-                            return GARRERIAMain.SystemVars["fsmisid"].ToString().Trim();
+                            return GARRERIAMain.SystemVars["$FORGANIZECODE5"].ToString().Trim();
                         }
                         if (paraname == "$FORGANIZECODE5")
                         {
