@@ -162,14 +162,14 @@ namespace GARRERIA.HRMBusiness.TempHtml
             DataRow dtotemp = null;
             if (drowTransf == null)
             {
-                if (mDataSet.Tables[TableName.EMPLOYEE_EVALUATION_VIOLATION_WORKING_TIME_DETAIL_TABLE].Rows.Count > 0)
+                if (mDataSet.Tables.Contains(TableName.EMPLOYEE_EVALUATION_VIOLATION_WORKING_TIME_DETAIL_TABLE) && mDataSet.Tables[TableName.EMPLOYEE_EVALUATION_VIOLATION_WORKING_TIME_DETAIL_TABLE].Rows.Count > 0)
                 {
                     dtotemp = mDataSet.Tables[TableName.EMPLOYEE_EVALUATION_VIOLATION_WORKING_TIME_DETAIL_TABLE].Rows[0];
                 }
             }
             else
             {
-                if (mDataSet.Tables[TableName.EMPLOYEE_EVALUATION_VIOLATION_WORKING_TIME_DETAIL_TABLE].Rows.Count > 0)
+                if (mDataSet.Tables.Contains(TableName.EMPLOYEE_EVALUATION_VIOLATION_WORKING_TIME_DETAIL_TABLE) && mDataSet.Tables[TableName.EMPLOYEE_EVALUATION_VIOLATION_WORKING_TIME_DETAIL_TABLE].Rows.Count > 0)
                 {
                     // The key is formatted into the filter text, so key 25 gives
                     // "[EMPLOYEE_KEY]=25". Only the first match is used.
@@ -187,7 +187,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
             // lookups above. Any name not listed returns an empty string.
             switch (paraname)
             {
-                case "TO_EMAIL": return GARRERIAMain.SystemVars["TO_EMAIL"].ToString().Trim();
+                case "TO_EMAIL": return dtoDataDefault == null ? string.Empty : dtoDataDefault["WORK_EMAIL"].ToString().Trim();
                 case "CC_EMAIL": return GARRERIAMain.SystemVars["HRM_CC_EMAIL"].ToString().Trim();
                 case "BCC_EMAIL": return GARRERIAMain.SystemVars["HRM_BCC_EMAIL"].ToString().Trim();
                 case "SUBJECT": return GARRERIAMain.SystemVars["HRM_SUBJECT_VIOLATION"].ToString().Trim();
