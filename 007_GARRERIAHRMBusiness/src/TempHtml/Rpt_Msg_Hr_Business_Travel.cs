@@ -38,7 +38,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
         {
             string sqlCmd = String.Empty;
             DbCommand cmd = null;
-            sqlCmd = "SELECT CAN_BUSINESS_TRAVEL||CAN_NAME||DEPT_NAME||','||PAY_ROLL_ID||' - '||FULL_NAME CAN_BUSINESS_TRAVEL,YEAR_MONTH,\r\n" +
+            sqlCmd = "SELECT PR_KEY,APPROVE_KEY,CAN_BUSINESS_TRAVEL||CAN_NAME||DEPT_NAME||','||PAY_ROLL_ID||' - '||FULL_NAME CAN_BUSINESS_TRAVEL,YEAR_MONTH,\r\n" +
                 "P_SEX_ID,'" + Acc_Confirm.ACC_PENDING + "','" + Acc_Confirm.GetName(GARRERIAMain, Acc_Confirm.ACC_PENDING) + "' MALE_CAPTION,\r\n" +
                 "P_SEX_ID,'" + Acc_Confirm.ACC_ACCEPT + "','" + Acc_Confirm.GetName(GARRERIAMain, Acc_Confirm.ACC_ACCEPT) + "' FEMAIL_CAPTION,\r\n ";
             // With no key, "WHERE 1=0" returns no rows but still gives the table its columns, so
@@ -108,7 +108,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
             // because of the query's ordering.
             if (mRowTransf != null)
             {
-                if (mDataSet.Tables["TRAVEL_LIST"].Rows.Count > 0)
+                if (mDataSet.Tables["TRAVEL_LIST"] != null && mDataSet.Tables["TRAVEL_LIST"].Rows.Count > 0)
                 {
                     // The key is put into the filter text as it stands, so it has to read as a
                     // literal that DataTable.Select accepts.
@@ -123,7 +123,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
             }
             else
             {
-                if (mDataSet.Tables["TRAVEL_LIST"].Rows.Count > 0)
+                if (mDataSet.Tables["TRAVEL_LIST"] != null && mDataSet.Tables["TRAVEL_LIST"].Rows.Count > 0)
                 {
                     dataDepartmentroleall = mDataSet.Tables["TRAVEL_LIST"].Rows[0];
                 }
