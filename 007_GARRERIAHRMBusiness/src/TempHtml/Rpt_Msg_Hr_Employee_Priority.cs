@@ -90,7 +90,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                 this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "orgn_id", DbType.String, r["Job_Tran_Obj_Id"]);
                 this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "org_type", DbType.String, r["Org_Type"]);
                 // The ORG_TRANS_PATH table is created only when a transaction row exists. With no
-                // transactions, GetParameter's reads of this table would fail.
+                // transactions, GetParameter finds no table and leaves the path row null.
                 this.GARRERIAMain.DbMain.LoadDataSet(dbCommand, mDataSet, "ORG_TRANS_PATH");
             }
         }
@@ -125,7 +125,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
             DataRow r = null;
             if (r_row != null)
             {
-                if (mDataSet.Tables["ORG_TRANS_PATH"].Rows.Count > 0)
+                if (mDataSet.Tables["ORG_TRANS_PATH"] != null && mDataSet.Tables["ORG_TRANS_PATH"].Rows.Count > 0)
                 {
                     // Matches a path that ends in "/" plus the object id, for example ".../A/123"
                     // for id 123. The first match in the query's order_by order wins.
@@ -136,7 +136,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                     }
                 }
             }
-            else if (mDataSet.Tables["ORG_TRANS_PATH"].Rows.Count > 0)
+            else if (mDataSet.Tables["ORG_TRANS_PATH"] != null && mDataSet.Tables["ORG_TRANS_PATH"].Rows.Count > 0)
             {
                 r = mDataSet.Tables["ORG_TRANS_PATH"].Rows[0];
             }
