@@ -94,7 +94,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
             {
                 DataRow row = mDataSet.Tables[mTableName].Rows[0];
 
-                mySql = @"Select line_token, context_login
+                mySql = @"Select pr_userid, line_token, context_login
                                                 From ApiLoginLine
                                                 Where pr_userid = @pr_userid and pr_menu = 'T0B13'";
 
@@ -148,7 +148,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
             // and no match leaves rowCreate null. Without one, the first login row is used.
             if (_rowTransf != null)
             {
-                if (mDataSet.Tables["LineToken"].Rows.Count > 0)
+                if (mDataSet.Tables.Contains("LineToken") && mDataSet.Tables["LineToken"].Rows.Count > 0)
                 {
                     DataRow[] rowYear = mDataSet.Tables["LineToken"].Select(string.Format(@"pr_userid = '{0}'", _rowTransf["job_tran_id"]));
 
@@ -158,7 +158,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                     }
                 }
             }
-            else if (mDataSet.Tables["LineToken"].Rows.Count > 0)
+            else if (mDataSet.Tables.Contains("LineToken") && mDataSet.Tables["LineToken"].Rows.Count > 0)
             {
                 rowCreate = mDataSet.Tables["LineToken"].Rows[0];
             }
