@@ -48,6 +48,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
 			" e.pr_key as pr_key_emp, e.employee_code as employee_code, e.employee_name as employee_name, dept.department_name as department_name",
             ",pos.position_name as position_name, cons.designation_name as designation_name, br.branch_name as branch_name",
             ", ents.entities_name as entities_name, pl.place_name as place_name",
+            ", tdept.department_name as transfer_dept_name, tcons.designation_name as transfer_dsig_name, tpos.position_name as transfer_pos_name, br.branch_name as transfer_branch_name",
             ", case when th.transfer_status='WITHDRAW' THEN N'Rút lại' ELSE case when th.transfer_status='CANCEL' THEN N'Hủy bỏ' ELSE",
             " case when th.transfer_status='DRAFT' THEN N'Dự thảo' ELSE case when th.transfer_status='REJECT' THEN N'Bị từ chối' ELSE",
             " case when th.transfer_status='CHECK' THEN N'Chờ duyệt' ELSE case when th.transfer_status='CHECKED' THEN N'Đã duyệt' ELSE th.transfer_status",
@@ -60,9 +61,9 @@ namespace GARRERIA.HRMBusiness.TempHtml
             " left join employee_position pos on pos.pr_key=th.emp_pos_key",            
             " left join places pl on pl.pr_key=th.transfer_place_key", 
             " left join employee_branch br on br.pr_key=th.transfer_branch_key",
-            " left join employee_dept dept on dept.pr_key=th.transfer_dept_key",
-            " left join employee_cons_position cons on cons.pr_key=th.transfer_pos_key",
-            " left join employee_position pos on pos.pr_key=th.transfer_emp_pos_key",
+            " left join employee_dept tdept on tdept.pr_key=th.transfer_dept_key",
+            " left join employee_cons_position tcons on tcons.pr_key=th.transfer_pos_key",
+            " left join employee_position tpos on tpos.pr_key=th.transfer_emp_pos_key",
             " Where th.pr_key=@pr_key");
             // A null or empty key appends a condition that is never true, so the query still runs
             // but returns no rows. Any other key also limits the match to records whose
@@ -95,9 +96,9 @@ namespace GARRERIA.HRMBusiness.TempHtml
                 DataRow dr = this.mDataSet.Tables[mTableName].Rows[0];
                 // The IN list returns one name row for each distinct key that exists. If both keys
                 // are equal, there is one row. If neither key exists, there are none.
-                sql = @"Select employee_name from employees where pr_key in (@emp_key,@emp_key_sub)";
+                sql = @"Select pr_key, employee_name from employees where pr_key in (@emp_key,@emp_key_sub)";
                 cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
-                GARRERIAMain.DbMain.AddInParameter(cmd, "@emp_key", DbType.Int32, dr["pr_key"]);
+                GARRERIAMain.DbMain.AddInParameter(cmd, "@emp_key", DbType.Int32, dr["emp_key"]);
                 GARRERIAMain.DbMain.AddInParameter(cmd, "@emp_key_sub", DbType.Int32, dr["emp_pay_key_sub"]);
                 GARRERIAMain.DbMain.LoadDataSet(cmd, this.mDataSet, "Employees_Temp");
             }
@@ -181,7 +182,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                 case "employee_code":
                     if (rowEmp != null)
                     {
-                        return rowEmp["employee_code"].ToString();
+                        return rowData["employee_code"].ToString();
                     }
                     return string.Empty;
                 case "employee_name":
@@ -193,49 +194,49 @@ namespace GARRERIA.HRMBusiness.TempHtml
                 case "department_name":
                     if (rowEmp != null)
                     {
-                        return rowEmp["department_name"].ToString();
+                        return rowData["department_name"].ToString();
                     }
                     return string.Empty;
                 case "designation_name":
                     if (rowEmp != null)
                     {
-                        return rowEmp["designation_name"].ToString();
+                        return rowData["designation_name"].ToString();
                     }
                     return string.Empty;
                 case "position_name":
                     if (rowEmp != null)
                     {
-                        return rowEmp["position_name"].ToString();
+                        return rowData["position_name"].ToString();
                     }
                     return string.Empty;
                 case "transfer_dept_name":
                     if (rowEmp != null)
                     {
-                        return rowEmp["transfer_dept_name"].ToString();
+                        return rowData["transfer_dept_name"].ToString();
                     }
                     return string.Empty;
                 case "transfer_dsig_name":
                     if (rowEmp != null)
                     {
-                        return rowEmp["transfer_dsig_name"].ToString();
+                        return rowData["transfer_dsig_name"].ToString();
                     }
                     return string.Empty;
                 case "transfer_pos_name":
                     if (rowEmp != null)
                     {
-                        return rowEmp["transfer_pos_name"].ToString();
+                        return rowData["transfer_pos_name"].ToString();
                     }
                     return string.Empty;               
                 case "transfer_branch_name":
                     if (rowEmp != null)
                     {
-                        return rowEmp["transfer_branch_name"].ToString();
+                        return rowData["transfer_branch_name"].ToString();
                     }
                     return string.Empty;
                 case "transfer_remark":
                     if (rowEmp != null)
                     {
-                        return rowEmp["transfer_remark"].ToString();
+                        return rowData["transfer_remark"].ToString();
                     }
                     return string.Empty;
                 // DateTime.Now.ToString() formats the time with the current thread culture, so the
