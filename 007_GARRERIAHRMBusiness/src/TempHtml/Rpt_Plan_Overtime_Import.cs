@@ -103,11 +103,11 @@ namespace GARRERIA.HRMBusiness.TempHtml
             DbCommand cmd1559697816 = null;
             // The whole joined string is compared to plan_ot_group_no as one value, so it is not
             // split into separate ids.
-            createCommand1559697816 = "SELECT HR_Plan_Overtime_Id from Hr_Plan_Overtime_Detail where Distributing_Status = 2 and plan_ot_group_no = @List_EmployeeId ";
+            createCommand1559697816 = "SELECT * from Hr_Plan_Overtime_Detail where Distributing_Status = 2 and plan_ot_group_no = @List_EmployeeId ";
             cmd1559697816 = GARRERIAMain.DbMain.GetSqlStringCommand(createCommand1559697816);
             GARRERIAMain.DbMain.AddInParameter(cmd1559697816, "@List_EmployeeId", DbType.String, _list_employeeid);
             DataTable dt = GARRERIAMain.DbMain.LoadDataTable(cmd1559697816, "TableGetTransferName");
-            string cmdText1559697816 = "SPHR_ERP_Rpt_Plan_Overtime_Import";
+            string cmdText1559697816 = "EXEC SPHR_ERP_Rpt_Plan_Overtime_Import @List_EmployeeId";
             cmd1559697816 = GARRERIAMain.DbMain.GetSqlStringCommand(cmdText1559697816);
             GARRERIAMain.DbMain.AddInParameter(cmd1559697816, "@List_EmployeeId", DbType.String, _list_employeeid);
             // The table is cleared before the reload so rows from an earlier load are not kept
