@@ -134,7 +134,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                 foreach (DataRow dr4 in j_Planning.DataSet.Tables["Job_Planning_View"].Rows)
                 {
                     Sum_total = Sum_total + decimal.Parse(dr4[Source_name + "2"].ToString());
-                    Sum_male = decimal.Parse(dr4[Source_name + "1"].ToString());
+                    Sum_male = Sum_male + decimal.Parse(dr4[Source_name + "1"].ToString());
                 }
                 // The first row receives Sum_male. The second row receives the result of Mu.Divide
                 // applied to Sum_total and Sum_male.
